@@ -1,0 +1,623 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing.Drawing2D;
+using System.IO;
+using System.Messaging;
+using System.Security;
+using System.Windows.Forms;
+using System.Management;
+using System.Xml;
+using GalriVia;
+using GalriVia.Controls;
+using BitMiracle.LibJpeg;
+using BitMiracle.LibTiff;
+
+namespace EvviVan
+{
+public partial class DemoP5MainForm : System.Windows.Forms.Form
+{
+private void MenuItemExport_Click(object sender,EventArgs e)
+{
+	try {
+		FTProject Project=(_f11fc_!=null && _f11fc_._f288_!=null) ? _f7d5_(_f11fc_._f288_) : null;
+		if (Project==null) Project=_f10ba_;
+		string FileName="";
+		List<FTCircuit> Circuits=new List<FTCircuit>();
+		// A circuit outside the resolved project is exported alone under its own file name.
+		// Otherwise every circuit of the project is exported under the project's name.
+		if (_f11fc_!=null && _f11fc_._f288_!=null && (Project==null || Project._f3290_==null || !Project._f3290_._f20a1_(_f11fc_._f288_))) {
+			FileName=_f11fc_._f288_.file_name; Circuits.Add(_f11fc_._f288_);
+		}
+		else if (Project!=null && Project._f3290_!=null) {
+			FileName=Project.file_name;
+			foreach (FTCircuit c in Project._f3290_) Circuits.Add(c);
+		}
+		
+		bool IgnoreNonPrinted=false;
+		List<string> Lines=new List<string>();
+		foreach (FTCircuit c in Circuits) {
+		if (c._f2009_!=false) continue;
+		FTCircuit._cf0_[] Layers=c.Layers;
+		foreach (FTComponent o in c.Components) {
+			// Components whose _f64d_ is false are skipped. The CSV export has no such check.
+			if (!o._f64d_!=false) continue;
+			if (o._f2a3f_ || o._f2a34_ || o._f26ca_ || o._f26cc_) continue;
+			int obj_layer=o.GraphProps.layer;
+			// Only layers 1 to 255 pass, and a layer whose entry is not visible is skipped. A
+			// circuit without Layers is not filtered by layer.
+			if (Layers!=null && (obj_layer<=0 || obj_layer>255 || obj_layer<1 || (!IgnoreNonPrinted && Layers[obj_layer]!=null && !Layers[obj_layer].visible))) continue;
+			if (o.is_cross_reference_object || o._f26ad_==FTObject.ObjectType.FunctionalDiagram || o._f26ad_==FTObject.ObjectType.LineEnd) continue;
+				// Hidden terminal strips and plugs still list their connectors.
+				if (!o.GraphProps.visible && o._f26ad_!=FTObject.ObjectType.TerminalStrip && o._f26ad_!=FTObject.ObjectType.Plug) continue;
+ 			foreach (FTConnector conn in o) {
+			if (!conn.GraphProps.visible || string.IsNullOrEmpty(conn.designation)) continue;
+				bool include_address;
+				// With _f2a6e_._f2a67_ set, the name comes from _f2a75_ instead of the plain
+				// designation.
+				string name=o._f2a6e_._f2a67_ ? o._f2a75_(false,c,c,Project,out include_address) : o.designation;
+				Lines.Add(name+":"+conn.designation);
+			}
+		}
+		}
+				
+		if (Lines.Count>0) {
+			_c1eb_ tb=new _c1eb_(_f808_);
+			_c163_ dlg =new _c163_(new _c1eb_.GetBitmapFromFileDelegate(tb._f2cbf_),true);
+			dlg._f311b_.FileName=Path.GetFileNameWithoutExtension(FileName)+".txt";
+			dlg._f310b_=GalriVia.Controls._f3117_.Bottom;
+			dlg._f311b_.AddExtension=true;
+			dlg._f311b_.Filter=SharedResources.TransProg("~FileTypeTextFiles")+" (*.txt;*.csv)|*.txt;*.csv|"+SharedResources.TransProg("~FileTypeAllFiles")+"|*.*";
+			DialogResult r=dlg.ShowDialog(this); string FileName2=dlg._f311b_.FileName; dlg.Dispose();
+			// One "component:connector" line is written per connector, only after OK. When no line
+			// was collected, no dialog appears.
+			if (r==DialogResult.OK) File.WriteAllLines(FileName2,Lines.ToArray());
+		}
+	}
+	catch {}
+}
+private void MenuItemExport2_Click(object sender,EventArgs e)
+{
+	try {
+		FTProject Project=(_f11fc_!=null && _f11fc_._f288_!=null) ? _f7d5_(_f11fc_._f288_) : null;
+		if (Project==null) Project=_f10ba_;
+		string FileName="";
+		List<FTCircuit> Circuits=new List<FTCircuit>();
+		if (_f11fc_!=null && _f11fc_._f288_!=null && (Project==null || Project._f3290_==null || !Project._f3290_._f20a1_(_f11fc_._f288_))) {
+			FileName=_f11fc_._f288_.file_name; Circuits.Add(_f11fc_._f288_);
+		}
+		else if (Project!=null && Project._f3290_!=null) {
+			FileName=Project.file_name;
+			foreach (FTCircuit c in Project._f3290_) Circuits.Add(c);
+		}
+		
+		bool IgnoreNonPrinted=false;
+		List<string> Lines=new List<string>();
+		int idx=1;
+		foreach (FTCircuit c in Circuits) {
+		if (c._f2009_!=false) continue;
+		FTCircuit._cf0_[] Layers=c.Layers;
+		foreach (FTComponent o in c.Components) {
+			if (o._f2a3f_ || o._f2a34_ || o._f26ca_ || o._f26cc_) continue;
+			int obj_layer=o.GraphProps.layer;
+			if (Layers!=null && (obj_layer<=0 || obj_layer>255 || obj_layer<1 || (!IgnoreNonPrinted && Layers[obj_layer]!=null && !Layers[obj_layer].visible))) continue;
+			if (o.is_cross_reference_object || o._f26ad_==FTObject.ObjectType.FunctionalDiagram || o._f26ad_==FTObject.ObjectType.LineEnd) continue;
+			if (o._f2a5d_!=null) continue;
+				if (!o.GraphProps.visible && o._f26ad_!=FTObject.ObjectType.TerminalStrip && o._f26ad_!=FTObject.ObjectType.Plug) continue;
+				// Driven elements are listed only when _f2a33_ is set.
+				if (o._f26ad_==FTObject.ObjectType.DrivenElement && !o._f2a33_) continue;
+				if (o._f26ad_==FTObject.ObjectType.Terminal || o._f26ad_==FTObject.ObjectType.Note || o._f26ad_==FTObject.ObjectType.Table || o._f2a36_) continue;
+				bool include_address;
+				string name=o._f2a6e_._f2a67_ ? o._f2a75_(false,c,c,Project,out include_address) : o.designation;
+				string descr=o._f56a_;
+				// An empty description becomes "-\t-", so Ort reads "-". Only the text before the
+				// first tab is exported.
+				if (string.IsNullOrEmpty(descr)) descr="-\t-";
+				string[] descr_parts=descr.Split(new char[]{'\t'});
+				string type="Haupt";
+				if (o._f2a6e_._f2a67_ && o._f2a6e_._f801_>0) type="untergeordnet";
+				// This check comes last, so a component matching both conditions is "Neben".
+				if (o._f26ff_) type="Neben";
+				// Every row has six tab fields, so with the index it fits the seven header
+				// columns.
+				Lines.Add(name+"\t"+descr_parts[0]+"\tSymbol\t"+c._f2107_+"\t"+type+"\t"+(o.DKI.description ?? ""));
+			foreach (FTConnector conn in o) {
+			if (!conn.GraphProps.visible || string.IsNullOrEmpty(conn.designation)) continue;
+				string type2="pneumatisch";
+				if (conn._f1d51_==FTObject._c297_.Hydraulic) type2="hydraulisch";
+				if (conn._f1d51_==FTObject._c297_.Electric) type2="elektrisch";
+				if (conn._f1d51_==FTObject._c297_.Marked) type2="elektrisch (Marke)";
+				if (conn._f1d51_==FTObject._c297_.Digital) type2="digital";
+				Lines.Add(name+":"+conn.designation+"\t\tAnschluss ("+type2+")\t"+c._f2107_+"\t"+type+"\t");
+				if (conn.line!=null && !string.IsNullOrEmpty(conn.line.designation)) {
+				Lines.Add(conn.line.designation+"\t\tLeitung\t"+c._f2107_+"\t\t"+(conn.line.DKI.description ?? ""));
+				}
+			}
+		}
+		}
+				
+		if (Lines.Count>0) {
+			_c1eb_ tb=new _c1eb_(_f808_);
+			_c163_ dlg =new _c163_(new _c1eb_.GetBitmapFromFileDelegate(tb._f2cbf_),true);
+			dlg._f311b_.FileName=Path.GetFileNameWithoutExtension(FileName)+".txt";
+			dlg._f310b_=GalriVia.Controls._f3117_.Bottom;
+			dlg._f311b_.AddExtension=true;
+			dlg._f311b_.Filter=SharedResources.TransProg("~FileTypeTextFiles")+" (*.txt;*.csv)|*.txt;*.csv|"+SharedResources.TransProg("~FileTypeAllFiles")+"|*.*";
+			DialogResult r=dlg.ShowDialog(this); string FileName2=dlg._f311b_.FileName; dlg.Dispose();
+			if (r==DialogResult.OK) {
+				// Rows are ordered by their fourth tab field, which holds c._f2107_ and ends up
+				// under BlattNr, compared through FTCompare._f2fb6_, and then by the whole row
+				// text. Null rows sort first, and any exception makes the pair equal.
+				Lines.Sort(delegate (string x,string y) {
+					try {
+						if (x==null && y==null) return 0; else if (x==null) return -1; else if (y==null) return 1;
+						string[] p1=x.Split("\t".ToCharArray());
+						string[] p2=y.Split("\t".ToCharArray());
+						if (p1.Length>3 && p2.Length>3) {
+						int res=FTCompare._f2fb6_(p1[3]).CompareTo(FTCompare._f2fb6_(p2[3]));
+						if (res!=0) return res;
+						}
+						return x.CompareTo(y);
+					} catch {}
+					return 0;
+				});
+				List<string> Lines2=new List<string>(Lines.Count+1); Lines2.Add("Index;BMK;Ort;Objekt;BlattNr;Symbolart;Beschreibung");
+				foreach (string l in Lines) {
+					// Indices are given after sorting, so they count sorted rows from 1. For
+					// example, the tab row "-M1:1, empty, Anschluss (elektrisch), 2, Haupt, empty"
+					// in third place becomes "3;-M1:1;;Anschluss (elektrisch);2;Haupt;".
+					int old_idx=idx++;
+					string l2=old_idx.ToString()+";"+l.Replace("\t",";");
+					Lines2.Add(l2);
+				}
+				File.WriteAllLines(FileName2,Lines2.ToArray());
+			}
+		}
+	}
+	catch {}
+}
+private void MenuItemSortComponents_Click(object sender,EventArgs e)
+{
+}
+private void MenuItemFindReplace_Click(object sender,EventArgs e)
+{
+}
+private void MenuItemReRenumerate_Click(object sender,EventArgs e)
+{
+}
+private void MenuItemRenoveUnusedReferenceData_Click(object sender,EventArgs e)
+{
+}
+private void MenuItemCheckDesignations_Click(object sender,EventArgs e)
+{
+}
+private void MenuItemUpdateCrossReferences_Click(object sender,EventArgs e)
+{
+}
+private void MenuItemDefineLineTypes_Click(object sender,EventArgs e)
+{
+	try {
+		ViewQuantityValuesDlg d=new ViewQuantityValuesDlg(); DialogResult r=d.ShowDialog();
+		if (r==DialogResult.OK) {
+			foreach (_c17_ dida in _f10ac_) {
+				// After OK, every open view's circuit of kind Normal is marked changed.
+				if (dida._f288_!=null && dida._f288_._f2023_==FTProject._c301_.Normal) dida._f288_.SetChangedFlag();
+			}
+		}
+	} catch {}
+}
+private void MenuItemParts_Click(object sender,EventArgs e)
+{
+	_f11dc_._f111d_=!_f11dc_._f111d_;
+}
+private void MenuItemCAMTool_Click(object sender,EventArgs e)
+{
+}
+private void MenuItemRemoveObsoleteTableEntries_Click(object sender,EventArgs e)
+{
+}
+private void MenuItemRemoveOldSymbols_Click(object sender,EventArgs e)
+{
+}
+private void MenuItemRemoveOldFrames_Click(object sender,EventArgs e)
+{
+}
+private void MenuItemCheckIllegalSymbols_Click(object sender,EventArgs e)
+{
+}
+private void MenuItemUpdate_Click(object sender,EventArgs e)
+{
+if (_f11fc_!=null && _f11fc_._f288_!=null) UpdateCircuit(_f11fc_._f288_,true);
+}
+public void UpdateCircuit(FTCircuit circ,bool dida_page)
+{
+}
+private void MenuItemGrafcetSymbolStyle_Click(object sender,EventArgs e)
+{
+	try {
+		if (SharedResources._f24ff_(SharedResources._f24f9_.Grafcet)) {
+		if (_f11fc_!=null && _f11fc_._f288_!=null) {
+			_ce5_ d=new _ce5_();
+			FTCircuit._f2013_ t=_f11fc_._f288_._f2014_;
+			d.radioButton1.Checked=t==FTCircuit._f2013_.Individual;
+			d.radioButton3.Checked=t==FTCircuit._f2013_.Description;
+			d.radioButton2.Checked=t==FTCircuit._f2013_.DIN40719;
+			DialogResult r=d.ShowDialog();
+			if (r==DialogResult.OK) {
+				if (d.radioButton3.Checked) _f11fc_._f288_._f2014_=FTCircuit._f2013_.Description;
+				else if (d.radioButton2.Checked) _f11fc_._f288_._f2014_=FTCircuit._f2013_.DIN40719;
+				else _f11fc_._f288_._f2014_=FTCircuit._f2013_.Individual;
+				// Only a real change marks the circuit (_f215d_) and redraws all views. Any state
+				// other than radioButton2 or radioButton3 falls back to Individual.
+				if (t!=_f11fc_._f288_._f2014_) { _f11fc_._f288_._f215d_=true; _f11fc_.InvalidateAllViews(false); }
+			}
+		}
+		}
+	} catch {}
+}
+private void MenuFEsimulate_Click(object sender,EventArgs e)
+{
+}
+private void MenuItemlistNYI_Click(object sender,EventArgs e)
+{
+}
+private String LockFileContent
+{
+get {
+	try {
+		XmlDocument xmlDoc=new XmlDocument();
+		XmlElement root=xmlDoc.CreateElement("EvviVan");
+		root.SetAttribute("creator",_f10a6_);
+		root.SetAttribute("version",_f10a8_);
+		xmlDoc.AppendChild(root);
+		XmlElement file=xmlDoc.CreateElement("lock-file");
+		file.SetAttribute("user",Environment.UserName);
+		file.SetAttribute("machine",Environment.MachineName);
+		root.AppendChild(file);
+		return xmlDoc.OuterXml;
+	} catch {}
+	// This plain text is used if building the XML throws. RemoveLockFile compares against this
+	// same property, so writing and removing use the same form.
+	return "This file is currently in use by user '"+Environment.UserName+"' on machine '"+Environment.MachineName+"'.";
+}
+}
+private void RemoveLockFile(String file)
+{
+	if (_f11dc_._f1151_==false) return;
+	try {
+		file=Path.ChangeExtension(file,".lck");
+		if (!String.IsNullOrEmpty(file) && File.Exists(file)) {
+			String content=File.ReadAllText(file);
+			if (!String.IsNullOrEmpty(content)) {
+				String expected=LockFileContent;
+				// Deletes only when the text matches exactly what this instance would write now,
+				// so a lock from another user, machine, creator or version stays. AllLockFiles
+				// keys are lower-cased paths.
+				if (content==expected) { File.Delete(file); if (AllLockFiles.ContainsKey(file.ToLower())) AllLockFiles.Remove(file.ToLower()); return; }
+			}
+		}
+	} catch {}
+}
+private bool CheckLockFile(String file)
+{
+	// With locking off (_f1151_ false) opening is always allowed, while CreateLockFile and
+	// ReleaseLockFile return false.
+	if (_f11dc_._f1151_==false) return true;
+	try {
+		if (file==null) return true;
+		String file2=Path.ChangeExtension(file,".lck");
+		// Our own lock is deleted first, so any .lck still present afterwards came from another
+		// user, machine or program build. Passing the .lck path is fine because ChangeExtension
+		// leaves it unchanged.
+		RemoveLockFile(file2);
+		if (File.Exists(file2)) {
+			String content=File.ReadAllText(file2);
+			// The question is only asked on the UI thread. From another thread an existing lock
+			// does not block, and the method returns true.
+			if (InvokeRequired==false) {
+				try {
+					XmlDocument xmlDoc=new XmlDocument();
+					// With no resolver, the lock file text cannot pull in external entities or
+					// DTDs.
+					xmlDoc.XmlResolver=null;
+					xmlDoc.LoadXml(content);
+					if (xmlDoc.DocumentElement.Name=="EvviVan") {
+						XmlNodeList nodes=xmlDoc.GetElementsByTagName("lock-file");
+						if (nodes!=null && nodes.Count>0) {
+						String UserName=nodes[0].Attributes["user"].Value;
+						String MachineName=nodes[0].Attributes["machine"].Value;
+						content=SharedResources.TransProg("~MessageFileCurrentlyInUse").Replace("#UserName#",UserName).Replace("#MachineName#",MachineName);
+						}
+					}
+				} catch {}
+				// The raw file text is shown when it is not EvviVan lock XML. No is the default
+				// button; only Yes lets the caller open the file.
+				DialogResult r=MessageBox.Show(this,content+"",file,MessageBoxButtons.YesNo,MessageBoxIcon.Warning,MessageBoxDefaultButton.Button2);
+				if (r!=DialogResult.Yes) return false;
+			}
+		}
+	} catch {}
+	return true;
+}
+private bool CreateLockFile(String file,bool force)
+{
+	if (_f11dc_._f1151_==false) return false;
+	try {
+		if (file==null) return false;
+		String file2=Path.ChangeExtension(file,".lck");
+		// A path whose write once failed stays in AccessExceptions and is never retried; the call
+		// then returns false.
+		if (AccessExceptions.ContainsKey(file2.ToLower())) return false;
+		if (force || !File.Exists(file2)) {
+			// File.WriteAllText throws UnauthorizedAccessException on a hidden file, so the
+			// attribute is reset before writing and set again after it.
+			if (File.Exists(file2)) { try { File.SetAttributes(file2,FileAttributes.Normal); } catch {} }
+			try {
+				File.WriteAllText(file2,LockFileContent);
+				AllLockFiles[file2.ToLower()]=true;
+			}
+			catch (UnauthorizedAccessException e1) { AccessExceptions.Add(file2.ToLower(),e1.Message); return false; }
+			catch (SecurityException e2) { AccessExceptions.Add(file2.ToLower(),e2.Message); return false; }
+			try { File.SetAttributes(file2,FileAttributes.Hidden); } catch {}
+			return true;
+		}
+	} catch {}
+	return false;
+}
+public bool ReleaseLockFile(String file_name)
+{
+	if (_f11dc_._f1151_==false) return false;
+	try {
+		// The lock stays while any open project lists this file or two or more views show it. True
+		// means removal was attempted.
+		foreach (FTProject p in Projects) if (p!=null && p._f3290_!=null && p._f3290_._f20a1_(file_name)) return false;
+		_c17_[] views=_f1203_(file_name);
+		if (views==null || views.Length<2) { RemoveLockFile(file_name); return true; }
+	} catch {}
+	return false;
+}
+private void ReleaseProjectLockFiles(FTProject Project)
+{
+	if (_f11dc_._f1151_==false) return;
+	try {
+		// Nothing is released for a project with _f14e7_ set.
+		if (Project!=null && Project._f3290_!=null && !Project._f14e7_) {
+			foreach (FTCircuit c in Project._f3290_) {
+				bool okay=true;
+				// A circuit shared with another open project keeps its lock.
+				foreach (FTProject p in Projects) {
+					if (Project!=p && p._f3290_!=null && p._f3290_._f20a1_(c.file_name)) { okay=false; break; }
+				}
+				if (okay) RemoveLockFile(c.file_name);
+			}
+		}
+	} catch {}
+}
+public void RemoveAllLockFiles()
+{
+	if (_f11dc_._f1151_==false) return;
+	try {
+		if (AllLockFiles.Count>0) {
+			// Keys are copied first because RemoveLockFile removes entries from AllLockFiles, and
+			// changing a Dictionary while enumerating it throws.
+			String[] keys=new String[AllLockFiles.Count];
+			AllLockFiles.Keys.CopyTo(keys,0);
+			foreach (String k in keys) RemoveLockFile(k);
+		}
+	} catch {}
+}
+private void MenuItemDesignationScheme_Click(object sender,System.EventArgs e)
+{
+if (_f13df_(_f10ba_,null)==false) return;
+	try {
+		if (_f10ba_!=null && _f10ba_._f3290_!=null) {
+			// The current scheme is read from the project's first circuit only.
+			FTCircuit first=null; foreach (FTCircuit c in _f10ba_._f3290_) { first=c; break; }
+			if (first!=null) {
+			bool DoNameAdjustment=false;
+			int CurrentDKI; String CurrentHeadlineText, CurrentSubHeadlineText;
+			int CurrentStartCount;
+			if (!first._f202f_(_f10ba_,out CurrentDKI,out CurrentHeadlineText,out CurrentSubHeadlineText,out CurrentStartCount)) {
+				// Defaults when that circuit holds no scheme: DKI 1, empty headlines, start count
+				// 0.
+				CurrentDKI=1; CurrentHeadlineText=""; CurrentSubHeadlineText=""; CurrentStartCount=0;
+			}
+			_cbd_ d=new _cbd_(CurrentHeadlineText,CurrentSubHeadlineText,CurrentDKI,CurrentStartCount,DoNameAdjustment);
+			DialogResult dr=d.ShowDialog();
+			if (dr==DialogResult.OK) _f1493_(_f10ba_,first,d.Prefix,d._f1cc2_,d._f1b80_,d._f1cc3_,d._f1cc4_);
+			}
+		}
+	} catch {}
+}
+public FTProject LoadUserProject(String project_type)
+{
+	try {
+	String file="frames.prj";
+	String key2="~LabelUserFrames";
+	String path2=_f11dc_._f1149_;
+	// "lst" selects lists.prj in _f114a_. Any other value, null included, gives frames.prj in
+	// _f1149_.
+	if (project_type=="lst") { file="lists.prj"; key2="~LabelUserLists"; path2=_f11dc_._f114a_; }
+	_c1eb_ tb=new _c1eb_(_f808_);
+	tb._f370d_=new _c1eb_.AskForPasswordDelegate(_f13d0_);
+	FTProject User_Frames=null;
+	String FileName=Path.Combine(path2,file);
+	if (File.Exists(FileName)) User_Frames=tb._f385c_(FileName,null);
+	else {
+		// A missing file is created as an empty project with a translated root label. If saving
+		// fails, an error is shown and null is returned.
+		User_Frames=new FTProject(FileName);
+		User_Frames._f3290_=new FTTreeNode(null);
+		User_Frames._f3290_.text=SharedResources.TransProg(key2);
+		if (tb._f3893_(FileName,User_Frames,false,null)==false) {
+			MessageBox.Show(FileName+"\n"+SharedResources.TransProg("~MessageFailedToSaveFile"),_f10a6_,MessageBoxButtons.OK,MessageBoxIcon.Hand);
+			User_Frames=null;
+		}
+	}
+	if (User_Frames!=null && User_Frames._f3290_!=null) User_Frames._f3290_.file_name=FileName;
+	return User_Frames;
+	} catch {}
+	return null;
+}
+private void MenuItemEditFrames_Click(object sender,System.EventArgs e)
+{
+	try {
+		_c1eb_ tb=new _c1eb_(_f808_);
+		tb._f370d_=new _c1eb_.AskForPasswordDelegate(_f13d0_);	
+		FTProject User_Frames=null;
+		String path=Path.Combine(SharedResources._f2563_,"frm");
+		if (User_Frames==null) User_Frames=tb._f385c_(Path.Combine(path,"frames.prj"),null);
+		// Built-in frames are read from frm\frames.prj first, then from the subfolder named by
+		// _f11dc_._f110a_.
+		if (User_Frames==null) User_Frames=tb._f385c_(Path.Combine(path,_f11dc_._f110a_+"\\frames.prj"),null);
+		if (User_Frames!=null && User_Frames._f3290_!=null) {
+		User_Frames._f3290_.text=SharedResources.TransProg("~LabelDrawingFrames");
+		FTProject User_Frames2=LoadUserProject("frm");
+		String file_name=(User_Frames2!=null && User_Frames2._f3290_!=null) ? User_Frames2._f3290_.file_name : null;
+		_cc4_ d=new _cc4_(User_Frames,User_Frames2,null,_f808_,this,null,null);
+		DialogResult r=d.ShowDialog(this);
+		// User frames are saved only after OK and when marked changed (_f215d_).
+		if (r==DialogResult.OK && User_Frames2!=null && User_Frames2._f215d_) {
+			if (tb._f3893_(User_Frames2.file_name,User_Frames2,false,null)==false) MessageBox.Show(file_name+"\n"+SharedResources.TransProg("~MessageFailedToSaveFile"),_f10a6_,MessageBoxButtons.OK,MessageBoxIcon.Hand);
+		}
+		}
+	} catch {}
+}
+private void LayerComboBox_SelectedIndexChanged(object sender,EventArgs e)
+{
+try {
+	int layer=_f17a1_.SelectedIndex;
+	if (_f11fc_!=null && _f11fc_._f288_!=null) {
+	// Index 0 assigns no layer. It only sets _f2081_ when _f24b8_(1) returns no items.
+	if (layer>0) {
+		_f11fc_._f288_._f2158_();
+		FTCircuit._cee_<FTComponent> comps; List<FTLine> lines;
+		int layer_old=_f1212_(out comps,out lines);
+		if (comps.Count+lines.Count>0) {
+			if (layer_old!=layer) {
+			DialogResult r=MessageBox.Show(SharedResources.TransProg("~QuestionAssignPropertiesToSelectedObjects"),_f10a6_,MessageBoxButtons.YesNoCancel,MessageBoxIcon.Question);
+			// After Yes, the selected components and lines get the new layer between _f21be_ and
+			// _f21f2_, and the circuit is marked changed.
+			if (r==DialogResult.Yes) {
+				_f11fc_._f288_._f21be_();
+				foreach (FTComponent comp in comps) comp.GraphProps.layer=layer;
+				foreach (FTLine l in lines) l.GraphProps.layer=layer;
+				_f11fc_._f288_._f21f2_("~ActionEditProperties",true);
+				_f11fc_._f288_.SetChangedFlag();
+				_f1214_();
+			}
+			else if (r==DialogResult.No) { layer_old=-1; }
+			}
+		}
+		_f11fc_._f288_._f215a_();
+		// After No, layer_old is -1, so the chosen layer becomes the circuit's _f2080_ and _f2081_
+		// is cleared. After Yes or Cancel this happens only if _f1212_ returned a negative value.
+		if (layer_old<0) { _f11fc_._f288_._f2080_=layer; _f11fc_._f288_._f2081_=false; }
+	}
+	else if (_f11fc_._f288_._f24b8_(1).Count<1) _f11fc_._f288_._f2081_=true;
+	// Keeps _f2080_ within 1 to 255, the range the exports accept; 256 becomes 1.
+	if (_f11fc_._f288_._f2080_>255) _f11fc_._f288_._f2080_=1;
+	}
+	else _f17a1_.Enabled=false;
+} catch {}
+}
+private void MenuItemDrawStaticTable_Click(Object sender,EventArgs e)
+{
+	if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6)) {
+	// Only available with the FluidDrawV6 feature. _f10e3_, _f10e2_, _f10e5_ and _f10e4_ are
+	// cleared before _f157e_ runs.
+	_f10e3_=_f10e2_=_f10e5_=_f10e4_=false;
+	_f157e_((ToolStripMenuItem)sender);
+	}
+}
+private void ToolDrawStaticTable_Click(Object sender,EventArgs e)
+{
+	MenuItemDrawStaticTable_Click(this.MenuItemDrawStaticTable,e);
+}
+private void ToolStripNoAction_Click(object sender,EventArgs e)
+{
+}
+private void MenuItemInsertVirtualVoltageMeter_Click(Object sender,EventArgs e)
+{
+	_f10e3_=_f10e2_=_f10e5_=_f10e4_=false;
+	_f157e_((ToolStripMenuItem)sender);
+}
+private void ToolInsertVirtualVoltageMeter_Click(Object sender,EventArgs e)
+{
+	MenuItemInsertVirtualVoltageMeter_Click(this.MenuItemInsertVirtualVoltageMeter,e);
+}
+private void MenuItemInsertVirtualCurrentMeter_Click(Object sender,EventArgs e)
+{
+	_f10e3_=_f10e2_=_f10e5_=_f10e4_=false;
+	_f157e_((ToolStripMenuItem)sender);
+}
+private void ToolInsertVirtualCurrentMeter_Click(Object sender,EventArgs e)
+{
+	// The shared handler only clears the four flags and hands sender to _f157e_, so passing the
+	// current meter item starts that item's tool. The pressure, flow and universal buttons rely on
+	// the same behaviour.
+	MenuItemInsertVirtualVoltageMeter_Click(this.MenuItemInsertVirtualCurrentMeter,e);
+}
+private void MenuItemInsertVirtualPressureMeter_Click(Object sender,EventArgs e)
+{
+	_f10e3_=_f10e2_=_f10e5_=_f10e4_=false;
+	_f157e_((ToolStripMenuItem)sender);
+}
+private void ToolInsertVirtualPressureMeter_Click(Object sender,EventArgs e)
+{
+	MenuItemInsertVirtualVoltageMeter_Click(this.MenuItemInsertVirtualPressureMeter,e);
+}
+private void MenuItemInsertVirtualFlowMeter_Click(Object sender,EventArgs e)
+{
+	_f10e3_=_f10e2_=_f10e5_=_f10e4_=false;
+	_f157e_((ToolStripMenuItem)sender);
+}
+private void ToolInsertVirtualFlowMeter_Click(Object sender,EventArgs e)
+{
+	MenuItemInsertVirtualVoltageMeter_Click(this.MenuItemInsertVirtualFlowMeter,e);
+}
+private void MenuItemInsertVirtualUniversalMeter_Click(Object sender,EventArgs e)
+{
+	_f10e3_=_f10e2_=_f10e5_=_f10e4_=false;
+	_f157e_((ToolStripMenuItem)sender);
+}
+private void ToolInsertVirtualUniversalMeter_Click(Object sender,EventArgs e)
+{
+	MenuItemInsertVirtualVoltageMeter_Click(this.MenuItemInsertVirtualUniversalMeter,e);
+}
+private void MenuItemActivateRepairMode_Click(Object sender,EventArgs e)
+{
+	_f10e3_=_f10e2_=_f10e5_=_f10e4_=false;
+	_f157e_((ToolStripMenuItem)sender);
+}
+private void ToolActivateRepairMode_Click(Object sender,EventArgs e)
+{
+	MenuItemActivateRepairMode_Click(this.MenuItemActivateRepairMode,e);
+}
+private void TitleComboBox_SelectedIndexChanged(object sender,EventArgs e)
+{
+try {
+	if (_f17a4_.SelectedItem is _c15a_._c15b_._c15c_) {
+	_c15a_._c15b_._c15c_ si=(_c15a_._c15b_._c15c_)_f17a4_.SelectedItem;
+	// A circuit outside _f10ba_ gets the title itself; otherwise the project gets it.
+	if (_f11fc_!=null && _f11fc_._f288_!=null && (_f10ba_==null || _f10ba_._f3290_==null || !_f10ba_._f3290_._f20a1_(_f11fc_._f288_))) {
+		_f11fc_._f288_._f2003_=si.Title;
+	}
+	else if (_f10ba_!=null) _f10ba_._f2003_=si.Title;
+	}
+} catch {}
+}
+private void MenuItemListAppendInfoFields_Click(object sender,EventArgs e)
+{
+}
+
+private void MenuItemEditWireMarkers_Click(object sender,EventArgs e)
+{
+}
+protected override void Dispose(bool disposing)
+{
+	if (disposing && components!=null) components.Dispose();
+	base.Dispose(disposing);
+}
+}
+}

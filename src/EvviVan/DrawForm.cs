@@ -1,0 +1,2729 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using ValdeVan.EvviVan.FlexList.Adapter;
+using ValdeVan.EvviVan.FlexList.Base;
+using ValdeVan.EvviVan.FlexList.Controls;
+using ValdeVan.EvviVan.Table.Base;
+using ValdeVan.EvviVan.Table.Controls;
+using GalriVia;
+
+namespace EvviVan
+{
+    public partial class DrawForm : Form
+    {
+        #region Event Handlers - Mouse
+        /// <summary>
+        /// Completes a mouse gesture in the drawing panel. The active edit_mode selects one branch,
+        /// and that branch either creates objects, finishes a move, scale or rotate, or only
+        /// updates the selection. The mode for the next gesture is collected in emode and written
+        /// back to edit_mode near the end. Any exception thrown here is swallowed by the outer
+        /// catch, so a failed branch leaves edit_mode as it was.
+        /// </summary>
+        private void DrawPanel_MouseUp(object sender, MouseEventArgs e)
+        {
+            // no_mouse_move acts as the mouse-down marker. A release that arrives without a
+            // matching press is ignored. The flag is cleared below, so each press is handled only
+            // once.
+            if (!ParentWnd.no_mouse_move) return;
+
+            // In the demo build, once demo_end is set, releases are ignored and nothing can be
+            // drawn.
+            if (GalriVia.SharedResources.FluidDrawDemo && DemoInfo.demo_end) return;
+
+            ParentWnd.no_mouse_move = false;
+
+            // Scaling an image finishes on release. Nothing is recorded here; only the preview is
+            // invalidated.
+            if (edit_mode == EditMode.ScaleImageMode)
+            {
+                edit_mode = EditMode.NormalMode;
+                Circuit.InvalidateLast();
+                scale_smallest_box = false;
+                return;
+            }
+
+            // Measure mode never changes the circuit. The open command list is released rather
+            // than pushed, so no undo step is created.
+            if (edit_mode == EditMode.MeasureMode)
+            {
+                Circuit.InvalidateLast();
+                PerformMeasurement();
+                Circuit.ReleaseCmdList();
+                return;
+            }
+
+            if (edit_mode == EditMode.DistortionMode)
+            {
+                edit_mode = EditMode.NormalMode;
+                SetDrawCursor(Cursors.Default);
+                return;
+            }
+
+            if (!DrawPanel.Focused)
+            {
+                DrawPanel.Focus();
+                this.Focus();
+            }
+
+            // Mouse positions are in panel pixels. Dividing diff_x and diff_y by zoom gives
+            // drawing coordinates. For example, e.X = 300 at zoom 1.5 gives x = 200.
+            Point p = Point.Empty;
+            p = mouse_down_point;
+            int diff_x = e.X - p.X;
+            int diff_y = e.Y - p.Y;
+
+            ParentWnd.InvalidateLastDrawing(this);
+            DrawForm active_form = ParentWnd.GetDrawFormFromScreenPoint(DrawPanel.PointToScreen(e.Location));
+            GalriVia.FTConnector active_con = null;
+
+            // A release over another drawing window ends the gesture without changes. Connect mode
+            // is the exception, because a connection may end in another view.
+            if (active_form != this && edit_mode != EditMode.ConnectMode)
+            {
+                PerformMeasurement();
+                Circuit.ReleaseCmdList();
+                ParentWnd.PropertyEditor.Browse();
+                InvalidateAllViews(true);
+                return;
+            }
+
+            // In normal mode, a release over a component with a uuid list selects related objects.
+            // If several objects overlap at that point, the user picks one first.
+            if (edit_mode == EditMode.NormalMode && mouse_over_component != null && mouse_over_uuid != null
+                && IsLayerVisible(mouse_over_component.GraphProps.layer))
+            {
+                try
+                {
+                    // mouse_over_uuid is a ';'-separated list. Each entry is a one-character
+                    // prefix followed by a numeric id, which is why Substring(1) is used before
+                    // parsing.
+                    string[] uuids = mouse_over_uuid.Split(";".ToCharArray());
+                    if (uuids.Length > 1)
+                    {
+                        var circs = new List<_AmbiguityDlg.UnidentifiedObject>();
+                        // Entries that do not parse are skipped. Each id is looked up in this
+                        // circuit first and then in the whole project, so objects from linked
+                        // circuits can also be offered.
+                        foreach (string str in uuids)
+                        {
+                            long id;
+                            if (!long.TryParse(str.Substring(1), out id))
+                                continue;
+                            FTProject prj_circ = null;
+                            FTCircuit circ = Circuit;
+                            FTObject ftobj = Circuit.GetObjectFromID(id);
+                            if (ftobj == null)
+                                if ((prj_circ = ParentWnd.GetFTProject(Circuit)) != null)
+                                    ftobj = prj_circ.GetObjectFromID(id, out circ);
+
+                            if (ftobj is FTComponent)
+                            {
+                                FTComponent comp = (FTComponent)ftobj;
+                                circs.Add(new _AmbiguityDlg.UnidentifiedObject(comp.GetBitmap(null, 64, 64, 1), comp.designation, comp.DKI.description));
+                            }
+                        }
+                        // The thumbnails are only needed while the dialog is open and are disposed
+                        // right after it closes. If the dialog is cancelled, the whole release is
+                        // abandoned.
+                        if (circs.Count > 0)
+                        {
+                            _AmbiguityDlg dlg = new _AmbiguityDlg(circs);
+                            DialogResult dres = dlg.ShowDialog();
+                            try
+                            {
+                                foreach (var uo in circs)
+                                    uo.bmp.Dispose();
+                            }
+                            catch { }
+                            if (dres == DialogResult.OK)
+                                uuids[0] = uuids[dlg.SelectedIndex];
+                            else
+                                return;
+                        }
+                    }
+                    long sel_id;
+                    if (uuids.Length > 0 && long.TryParse(uuids[0].Substring(1), out sel_id))
+                    {
+                        FTProject prj_circ = null;
+                        FTCircuit circ = Circuit;
+                        FTObject ftobj = Circuit.GetObjectFromID(sel_id);
+                        if (ftobj == null)
+                            if ((prj_circ = ParentWnd.GetFTProject(Circuit)) != null)
+                                ftobj = prj_circ.GetObjectFromID(sel_id, out circ);
+
+                        // Component, connector and line hits each widen the selection to related
+                        // objects. Each one then releases the command list, because selecting
+                        // alone is not recorded as an undo step.
+                        if (ftobj != null)
+                        {
+                            if (ftobj is FTComponent)
+                            {
+                                FTComponent comp = (FTComponent)ftobj;
+                                ParentWnd.SelectComponentsOfSameType(comp);
+                                SetDrawCursor(Cursors.Default);
+                                Circuit.ReleaseCmdList();
+                                return;
+                            }
+                            else if (ftobj is FTConnector)
+                            {
+                                FTConnector con = (FTConnector)ftobj;
+                                ParentWnd.SelectAllConnectorsOfParent(con);
+                                SetDrawCursor(Cursors.Default);
+                                Circuit.ReleaseCmdList();
+                                return;
+                            }
+                            else if (ftobj is FTLine)
+                            {
+                                FTLine line = (FTLine)ftobj;
+                                ParentWnd.SelectAllLinesOfMultiPath(line);
+                                SetDrawCursor(Cursors.Default);
+                                Circuit.ReleaseCmdList();
+                                return;
+                            }
+                        }
+                        else
+                        {
+                            // The id can also name a circuit rather than an object. If it is this
+                            // circuit, nothing happens. If it is another circuit in the project,
+                            // that circuit is opened in a view.
+                            if (Circuit.ID == sel_id)
+                                return;
+                            else if (prj_circ != null)
+                            {
+                                FTCircuit parent_circ = prj_circ.GetCircuitFromID(sel_id);
+                                if (parent_circ != null)
+                                {
+                                    ParentWnd.Open1ViewDrawForm(parent_circ, -1, true);
+                                    return;
+                                }
+                            }
+                        }
+                    }
+                }
+                catch
+                {
+                }
+            }
+
+            // Click tolerance in drawing units: 10 screen pixels plus 1. At zoom 2, click_range is
+            // 6. A release closer than this to the press counts as a click, not a drag.
+            double click_range = 10.0 / zoom + 1;
+            double dist_x = Math.Abs(mouse_rectangle.X - diff_x / zoom);
+            double dist_y = Math.Abs(mouse_rectangle.Y - diff_y / zoom);
+            // For two-point tools, a plain click leaves the tool waiting for a second point. The
+            // return is skipped only when the second point is already pending.
+            if ((edit_mode == EditMode.ConnectionLineMode || edit_mode == EditMode.LineMode || edit_mode == EditMode.ElecCableMode || edit_mode == EditMode.DrawPolyLine || edit_mode == EditMode.DrawRectangle || edit_mode == EditMode.DrawCircle) && dist_x < click_range && dist_y < click_range && second_point_mode != SecondPointMode.SecondPoint)
+                return;
+
+            // Ellipses and linear dimensions need three points. A click only finishes them once
+            // the third point is pending.
+            if (edit_mode == EditMode.DrawEllipse || edit_mode == EditMode.Dimension || edit_mode == EditMode.Dimension_XY || edit_mode == EditMode.Dimension_Polar || edit_mode == EditMode.Dimension_C)
+                if (dist_x < click_range && dist_y < click_range && second_point_mode != SecondPointMode.ThirdPoint)
+                    return;
+            // Angle dimensions need four points, so a click finishes them only at the fourth
+            // point.
+            if (edit_mode == EditMode.Dimension_Angle)
+            {
+                if (dist_x < click_range && dist_y < click_range && second_point_mode != SecondPointMode.FourthPoint)
+                    return;
+            }
+
+            // Crop mode zooms to the dragged rectangle. The rectangle is first widened so that it
+            // matches the panel's aspect ratio.
+            if (edit_mode == EditMode.CropMode)
+            {
+                try
+                {
+                    Double left = 0;
+                    Double top = 0;
+                    Double width = DrawPanel.ClientRectangle.Width / zoom;
+                    Double height = DrawPanel.ClientRectangle.Height / zoom;
+
+                    GalriVia.RectangleD Old = new GalriVia.RectangleD(left, top, width, height);
+                    GalriVia.RectangleD New = new GalriVia.RectangleD((RectangleF)mouse_rectangle);
+
+                    // A drag toward the left or upward gives a negative size. This block
+                    // normalises the rectangle so that X and Y are always its top-left corner.
+                    if (New.Width < 0)
+                    {
+                        New.X += New.Width;
+                        New.Width = -New.Width;
+                    }
+                    if (New.Height < 0)
+                    {
+                        New.Y += New.Height;
+                        New.Height = -New.Height;
+                    }
+
+                    // dax and day are the extra width or height needed to match the panel ratio.
+                    // At most one of them is positive. Example: panel 800x400, selection 100x100
+                    // gives dax = 100 and day = -50, so the width grows to 200, centred on the
+                    // selection.
+                    double dax = (New.Height / Old.Height) * Old.Width - New.Width;
+                    double day = (New.Width / Old.Width) * Old.Height - New.Height;
+
+                    if (dax > 0)
+                    {
+                        New.X -= dax / 2;
+                        New.Width += dax;
+                    }
+                    if (day > 0)
+                    {
+                        New.Y -= day / 2;
+                        New.Height += day;
+                    }
+
+                    GalriVia.RectangleD New2 = new GalriVia.RectangleD(New.X, New.Y, New.Width, New.Height);
+
+                    // A side smaller than 2 units would produce an extreme zoom, so that axis
+                    // keeps the current zoom. The result is then clamped to the range
+                    // min_zoom..max_zoom.
+                    double z_x = New2.Width < 2 ? zoom : DrawPanel.ClientRectangle.Width / New2.Width;
+                    double z_y = New2.Height < 2 ? zoom : DrawPanel.ClientRectangle.Height / New2.Height;
+                    double z = Math.Min(z_x, z_y);
+                    if (z < min_zoom) z = min_zoom;
+                    if (z > max_zoom) z = max_zoom;
+
+                    // The scroll position is passed in zoomed pixels: the crop corner multiplied
+                    // by the new zoom.
+                    SetZoom(z, new PointD(New.X * z, New.Y * z));
+                }
+                catch
+                {
+                }
+                this.Invalidate();
+            }
+
+            if (!this.Focused)
+            {
+                ParentWnd.Focus();
+                this.Focus();
+            }
+
+            try
+            {
+                SetRaster(false);
+                // emode starts as NormalMode. Every branch that wants to stay in its tool has to
+                // set emode explicitly.
+                EditMode emode = EditMode.NormalMode;
+                scale_rectangle = new System.Drawing.Rectangle(0, 0, 0, 0);
+                Circuit.InvalidateLast();
+                EditPanel.Hide(DrawPanel);
+                int cmd2_id = -1;
+                scale_smallest_box = false;
+
+                SetCurrentMousePosition(diff_x, diff_y);
+                // Circuits shown as flex lists, or locked against electrical editing, take no
+                // edits. Only the measurement and the redraw run before returning.
+                if (Circuit.FlexListMode || (Circuit.Properties.lock_electrical & GalriVia.LockElectrical.WBT_NOEDIT) != 0)
+                {
+                    if (co_components != null)
+                        co_components.Clear();
+                    PerformMeasurement();
+                    InvalidateAllViews(false);
+                    return;
+                }
+
+                PointD old_connection_point = new PointD();
+                PointD old_connection_point2 = new PointD();
+
+                // The previews become real objects before the mode branches run. The connection
+                // point of the connector or line is remembered first, because the branches below
+                // use it to place potentials at the previewed spot.
+                if (preview != null)
+                {
+                    try
+                    {
+                        if (preview_con != null && preview_con.connection != null)
+                        {
+                            old_connection_point = preview_con.connection.Center;
+                            // The preview connector is detached before the preview is added, so
+                            // that it does not stay connected to its former target.
+                            preview_con.Disconnect();
+                        }
+                        else if (preview_line != null)
+                            old_connection_point = preview.GraphProps.center;
+                    }
+                    catch
+                    {
+                    }
+                    AddObjectAndIsConElectricalPortUpdateMembers(ref preview);
+                }
+                if (preview2 != null)
+                {
+                    if (preview_line != null)
+                        old_connection_point2 = preview2.GraphProps.center;
+                    AddObjectAndIsConElectricalPortUpdateMembers(ref preview2);
+                }
+
+                if (edit_mode == EditMode.DeletePolyPointMode)
+                {
+                    try
+                    {
+                        var comp = _SelectObject(diff_x / zoom, diff_y / zoom, zoom, out hit_text_index, out hit_line_index, out hit_table_index, false, false, false, false, (Panel)sender);
+                        // A point can only be deleted from a polyline, and only when a segment
+                        // index was hit. If DeletePoint refuses, the command list is released and
+                        // no undo step is recorded.
+                        if (comp != null && comp.OBJECT_TYPE == FTObject.ObjectType.PolyLine && hit_line_index >= 0)
+                        {
+                            if (comp.GraphProps.Layers[0].DeletePoint(hit_line_index))
+                            {
+                                // Removing a point can shift the polyline's bounds. The size and
+                                // position are recomputed so that the selection box still fits the
+                                // shape.
+                                comp.GraphProps.PerformAutoSizeAndReadjustPosition();
+                                emode = EditMode.NormalMode;
+                                Circuit.SetChangedFlag();
+                                cmd2_id = Circuit.PushCmdList("~ActionEditPolyLine", true);
+                            }
+                            else
+                                Circuit.ReleaseCmdList();
+                        }
+                    }
+                    catch
+                    {
+                        Circuit.ReleaseCmdList();
+                    }
+                }
+                // Define-connector mode. On a line, a potential is inserted at the snapped point
+                // and then connected. On a component without a connector at that point, a new
+                // connector is added. Anywhere else, a warning is shown and the tool stays active.
+                if (edit_mode == EditMode.DefineConnectorMode) //Connector
+                {
+                    try
+                    {
+                        double pt_x = last_down_point.X;
+                        double pt_y = last_down_point.Y;
+                        FTConnector con = _SearchConnector(pt_x, pt_y, false, true, FTObject.ED_CON_TYPE.NA);
+                        int line_index;
+                        FTLine l = _SelectLine(diff_x / zoom, diff_y / zoom, out line_index, false, null, edConnectorMode);
+
+                        FTComponent comp = _SelectObject(pt_x, pt_y, zoom, out hit_text_index, out hit_line_index, out hit_table_index, true, false, false, false, (Panel)sender);
+                        if (con == null && l != null)
+                        {
+                            Circuit.FinalizeUndoFlags(true);
+                            try
+                            {
+                                double dist1 = 0, dist2 = 0;
+                                GalriVia.LineSegment[] dist_line1;
+                                GalriVia.LineSegment[] dist_line2;
+
+                                //Update SnapPoint:
+                                if ((Control.ModifierKeys & Keys.Control) != Keys.Control)
+                                    Circuit._SetAllSnapPoints((double)diff_x, (double)diff_y, zoom, ref dist1, ref dist2, out dist_line1, out dist_line2, ParentWnd.G_Props.SnapDist(Circuit.scale_factor), ParentWnd.G_Props.ShowUpper7Pts(), out selected_sp, ParentWnd.G_Props.SPWeightLine, graphics_settings);
+
+                                double x = dist1 + diff_x / zoom;
+                                double y = dist2 + diff_y / zoom;
+                                FTComponent new_con = l._DefinePotential(Circuit, line_index, x, y, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.PotentialSymbol);
+                                cmd2_id = Circuit.PushCmdList("~ActionDefineConnector", true);
+                                // The connector is searched again at the new potential so that a
+                                // connection line can be drawn to it straight away.
+                                con = _SearchConnector(x, y, true, true, l.connector.CON_TYPE);
+                                if (con != null)
+                                {
+                                    if (new_con != null)
+                                    {
+                                        Circuit._UnselectAll();
+                                        new_con.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                                    }
+                                    Circuit.FinalizeUndoFlags();
+                                    if (_ConnectionLine())
+                                        cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                                    else Circuit.ReleaseCmdList();
+                                }
+                                if (keep_edit_mode)
+                                    emode = EditMode.DefineConnectorMode;
+                                else emode = EditMode.NormalMode;
+                                Circuit.SetChangedFlag();
+                            }
+                            catch
+                            {
+                                Circuit.ReleaseCmdList();
+                            }
+                        }
+                        else if (con == null && l == null && comp != null && comp.GraphProps != null && comp.GraphProps.Layers != null)
+                        {
+                            Circuit.FinalizeUndoFlags(true);
+                            // Connectors are stored on a layer, so a component without any layer
+                            // gets a default layer first.
+                            if (comp.GraphProps.Layers.Length < 1)
+                                comp.GraphProps.AddLayer("default");
+                            try
+                            {
+                                // The click is turned into the component's local frame. First it
+                                // is made relative to the centre, then rotated back by the
+                                // component's rotation, then divided by the scale and shifted by
+                                // the layer reference. This way the connector stays in place when
+                                // the component is later rotated or scaled.
+                                double mdp_x = comp.GraphProps.origin.X + comp.GraphProps.extent.Width / 2.0;
+                                double mdp_y = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height / 2.0;
+                                double diff_x2 = pt_x - mdp_x;
+                                double diff_y2 = pt_y - mdp_y;
+                                double n_x = GalriVia.FTObject.rem_x2(1, -(comp.GraphProps.rotation), diff_x2, diff_y2);
+                                double n_y = GalriVia.FTObject.rem_x2(0, -(comp.GraphProps.rotation), diff_x2, diff_y2);
+                                FTConnector new_con = new FTConnector(edConnectorMode);
+                                if (edConnectorMode == FTObject.ED_CON_TYPE.ELECTRICAL_COIL)
+                                {
+                                    new_con.CON_DEF = new FTConnector.ConnectorDefinition();
+                                    new_con.CON_DEF.icone_id = "solenoid-valve-coil-target";
+                                    new_con.CON_DEF.description = "~ElectricValveActuation";
+                                }
+                                new_con.GraphProps.extent = new SizeD(10, 10);
+                                FTComponent.ComponentGraphics.Layer layer = comp.GraphProps.Layers[0];
+                                new_con.GraphProps.PosDefault = new PointD(n_x / comp.GraphProps.scale_x - layer.reference_x, n_y / comp.GraphProps.scale_y - layer.reference_y);
+                                comp.AddConnector(layer, new_con);
+                            }
+                            catch
+                            {
+                                Circuit.ReleaseCmdList();
+                            }
+                            if (keep_edit_mode)
+                                emode = EditMode.DefineConnectorMode;
+                            else emode = EditMode.NormalMode;
+                            Circuit.SetChangedFlag();
+                            cmd2_id = Circuit.PushCmdList("~ActionDefineConnector", true);
+                        }
+                        else
+                        {
+                            // No line or component was found, so no undo step is created. The tool
+                            // stays in define-connector mode so the user can click again.
+                            MessageBox.Show(GalriVia.SharedResources.TransProg("~MessageNoObjectFound"), "FluidDraw Demo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            emode = EditMode.DefineConnectorMode;
+                        }
+                    }
+                    catch { }
+                }
+
+                if (edit_mode == EditMode.SetPotentialMode) //Potential
+                {
+                    try
+                    {
+                        double pt_x = last_down_point.X;
+                        double pt_y = last_down_point.Y;
+                        FTConnector con = _SearchConnector(pt_x, pt_y, false, true, FTObject.ED_CON_TYPE.NA);
+                        int line_index;
+                        FTLine l = _SelectLine(pt_x, pt_y, out line_index, false, null, FTObject.ED_CON_TYPE.NA);
+                        // A potential is placed on empty space, or on a line between its points.
+                        // It is never placed on a connector. line_index must lie in
+                        // 1..point.Count-1.
+                        if (con == null && (l == null || (l != null && l.GraphProps.point != null && line_index >= 1 && line_index < l.GraphProps.point.Count)))
+                        {
+                            Circuit.FinalizeUndoFlags(true);
+                            try
+                            {
+                                FTComponent pot = null;
+                                if (l != null)
+                                {
+                                    // Normalize can renumber the line points. The hit is looked up
+                                    // again afterwards so that line_index matches the changed
+                                    // line.
+                                    if (l.Normalize())
+                                        _SelectLine(pt_x, pt_y, out line_index, false, null, FTObject.ED_CON_TYPE.NA);
+                                    pot = l._DefinePotential(Circuit, line_index, pt_x, pt_y, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style,
+                                        FTComponent.ComponentGraphics.SymbolType.Small);
+                                    // The designation helper is cleared and marked as changed, so
+                                    // a potential defined on a line gets its designation from the
+                                    // line and not from earlier values.
+                                    pot.SetAttribute(FTConst.DESIG_HELPER, "", "");
+                                    pot._DESIG_HELPER_CHANGED = true;
+                                }
+                                else
+                                    pot = Circuit.AddPotential(edConnectorMode, pt_x, pt_y, FTComponent.ComponentGraphics.SymbolType.Small, true,
+                                        Circuit._GraphicsProps(graphics_settings));
+                                // While all layers are shown, the new object keeps its own layer.
+                                // Otherwise it goes onto the current layer. The same rule is used
+                                // for every object created below.
+                                pot.GraphProps.layer = Circuit.layers_visible ? pot.GraphProps.layer : Circuit.current_layer;
+
+                                MovePotential(new FTCircuit.ObjectList<FTComponent>() { pot }, true, true, Circuit, ParentWnd.GetFTProject(Circuit));
+                                second_point_mode = SecondPointMode.NormalMode;
+                                Circuit.SetChangedFlag();
+                                cmd2_id = Circuit.PushCmdList("~ActionSetPotential", true);
+                            }
+                            catch
+                            {
+                                Circuit.ReleaseCmdList();
+                            }
+                            emode = EditMode.SetPotentialMode;
+                            if (!keep_edit_mode)
+                                emode = EditMode.NormalMode;
+                        }
+                        else
+                        {
+                            if (MessageBox.Show(GalriVia.SharedResources.TransProg("~MessagePotentialsNotOnConnectors"),
+                            "FluidDraw Demo", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
+                                emode = EditMode.SetPotentialMode;
+                            else emode = EditMode.NormalMode;
+                        }
+                    }
+                    catch { }
+                }
+
+                if (edit_mode == EditMode.TerminalMode) //Terminal
+                {
+                    try
+                    {
+                        double pt_x = last_down_point.X;
+                        double pt_y = last_down_point.Y;
+                        FTConnector con = _SearchConnector(pt_x, pt_y, false, true, FTObject.ED_CON_TYPE.NA);
+                        int line_index;
+                        FTLine l = _SelectLine(pt_x, pt_y, out line_index, false, null, FTObject.ED_CON_TYPE.NA);
+                        // Terminals are only allowed on electric lines or on empty space. A click
+                        // on a fluid line or on a connector shows the warning instead.
+                        if (con == null && (l == null || (l != null && l.IsElectric && l.GraphProps.point != null && line_index >= 1 && line_index < l.GraphProps.point.Count)))
+                        {
+                            Circuit.FinalizeUndoFlags(true);
+                            try
+                            {
+                                FTComponent term = null;
+                                if (l != null)
+                                {
+                                    if (l.Normalize())
+                                        _SelectLine(pt_x, pt_y, out line_index, false, null, FTObject.ED_CON_TYPE.NA);
+                                    term = l._DefineTerminal(Circuit, line_index, pt_x, pt_y, ParentWnd.G_Props.LineColor,
+                                        ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, Circuit._GraphicsProps(graphics_settings));
+                                }
+                                else
+                                    term = Circuit.AddElectricalPort(FTObject.ED_CON_TYPE.Electric, pt_x, pt_y, 0, Circuit._GraphicsProps(graphics_settings));
+                                term.GraphProps.layer = Circuit.layers_visible ? term.GraphProps.layer : Circuit.current_layer;
+                                second_point_mode = SecondPointMode.NormalMode;
+                                Circuit.SetChangedFlag();
+                                cmd2_id = Circuit.PushCmdList("~ActionSetTerminal", true);
+
+                                // The property dialog for the new terminal opens only after the
+                                // undo step has been pushed, so creating the terminal is recorded
+                                // separately from editing it.
+                                EditComponentProperties(term);
+                            }
+                            catch
+                            {
+                                Circuit.ReleaseCmdList();
+                            }
+                            emode = EditMode.TerminalMode;
+                            if (!keep_edit_mode)
+                                emode = EditMode.NormalMode;
+                        }
+                        else
+                        {
+                            if (MessageBox.Show(GalriVia.SharedResources.TransProg("~MessagePlaceTerminalsOnElectricalLines"),
+                            "FluidDraw Demo", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
+                                emode = EditMode.TerminalMode;
+                            else emode = EditMode.NormalMode;
+                        }
+                    }
+                    catch { }
+                }
+
+                if (edit_mode == EditMode.ElecConnectionMode) //Electric Connection
+                {
+                    try
+                    {
+                        double pt_x = last_down_point.X;
+                        double pt_y = last_down_point.Y;
+                        FTConnector con = _SearchConnector(pt_x, pt_y, false, true, FTObject.ED_CON_TYPE.NA);
+                        int line_index;
+                        FTLine l = _SelectLine(pt_x, pt_y, out line_index, false, null, FTObject.ED_CON_TYPE.NA);
+                        if (con == null && (l == null || (l != null && l.IsElectric && l.GraphProps.point != null && line_index >= 1 && line_index < l.GraphProps.point.Count)))
+                        {
+                            Circuit.FinalizeUndoFlags(true);
+                            try
+                            {
+                                FTComponent term = null;
+                                if (l != null)
+                                {
+                                    if (l.Normalize())
+                                        _SelectLine(pt_x, pt_y, out line_index, false, null, FTObject.ED_CON_TYPE.NA);
+                                    term = l._DefineTerminal(Circuit, line_index, pt_x, pt_y, ParentWnd.G_Props.LineColor,
+                                        ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, Circuit._GraphicsProps(graphics_settings));
+                                }
+                                else
+                                    term = Circuit.AddElectricalPort(FTObject.ED_CON_TYPE.Electric, pt_x, pt_y, 0, Circuit._GraphicsProps(graphics_settings));
+
+                                // When a device-table entry is preset, the new terminal takes its
+                                // designation, type, current and layer from that entry. If
+                                // keep_number is false, the designation is left empty so that
+                                // numbering can assign one.
+                                if (!string.IsNullOrEmpty(_DT_ElConn_designation))
+                                {
+                                    if (_DT_ElConn_keep_number)
+                                        term.Terminal.designation = _DT_ElConn_pin;
+                                    else
+                                        term.Terminal.designation = "";
+                                    term.Terminal.terminal_type = _DT_Beschaltung_Terminal_Type;
+                                    term.Terminal.nominal_current = _DT_ElConn_nominal_current;
+                                    term.GraphProps.layer = _DT_ElConn_layer;
+                                    Circuit.SetTerminalAccordingToDT(_DT_ElConn_designation, term, ParentWnd.GetFTProject(Circuit), ParentWnd.G_Props.Beschaltung_Type_DataTable, ParentWnd.G_Props.Beschaltung_Layer_DataTable,
+                                        _DT_ElConn_keep_number, _DT_ElConn_pin, _DT_ElConn_position, _DT_ElConn_min_distance);
+                                }
+
+                                second_point_mode = SecondPointMode.NormalMode;
+                                Circuit.SetChangedFlag();
+                                cmd2_id = Circuit.PushCmdList("~ActionSetTerminal", true);
+                            }
+                            catch
+                            {
+                                Circuit.ReleaseCmdList();
+                            }
+                            emode = EditMode.ElecConnectionMode;
+                            if (!keep_edit_mode)
+                                emode = EditMode.NormalMode;
+                        }
+                        else
+                        {
+                            if (MessageBox.Show(GalriVia.SharedResources.TransProg("~MessagePlaceTerminalsOnElectricalLines"),
+                            "FluidDraw Demo", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
+                                emode = EditMode.ElecConnectionMode;
+                            else emode = EditMode.NormalMode;
+                        }
+                    }
+                    catch { }
+                }
+
+                if (edit_mode == EditMode.ConnectionLineMode)
+                {
+                    // Connection-line mode. The drag ends either on empty space, where a new end
+                    // potential is created, or on a connector or line, which is handled by the
+                    // shared connector code further down.
+                    if (second_point_mode == SecondPointMode.FirstPoint || second_point_mode == SecondPointMode.SecondPoint)
+                    {
+                        var start_pots = new FTCircuit.ObjectList<FTComponent>();
+                        var end_pots = new FTCircuit.ObjectList<FTComponent>();
+                        draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
+                        second_point_mode = SecondPointMode.None;
+                        FTConnector hit_con = _SearchConnector(diff_x / zoom, diff_y / zoom, false, true, FTObject.ED_CON_TYPE.NA);
+                        int hit_index;
+                        FTLine hit_line = _SelectLine(diff_x / zoom, diff_y / zoom, out hit_index, true, null, FTObject.ED_CON_TYPE.NA);
+                        if (hit_con == null && hit_line == null)
+                        {
+                            // When an end point is known from the preview, it is used instead of
+                            // the raw mouse point. Coordinates that differ only by rounding are
+                            // snapped to the start, so that straight lines stay exactly straight.
+                            if (old_connection_point.X > 0 && old_connection_point.Y > 0)
+                            {
+                                draw_point2 = old_connection_point;
+                                if (FTCompare.IsEqual(draw_point2.X, last_down_point.X)) draw_point2.X = last_down_point.X;
+                                if (FTCompare.IsEqual(draw_point2.Y, last_down_point.Y)) draw_point2.Y = last_down_point.Y;
+                            }
+                            FTComponent end_pot = Circuit.AddPotential(edConnectorMode, draw_point2, ParentWnd.PotentialSymbolType, true, Circuit._GraphicsProps(graphics_settings));
+                            if (!Circuit.layers_visible)
+                                end_pot.GraphProps.layer = Circuit.current_layer;
+                            Circuit.SetChangedFlag();
+                            active_con = end_pot.GetFirstConnector();
+                            var end_symbol = ParentWnd.PotentialSymbolType;
+                            var start_symbol = preview_con.component.GraphProps.symbol_type;
+                            try
+                            {
+                                if (active_con != null)
+                                {
+                                    start_pots.Add(preview_con.component);
+                                    end_pots.Add(end_pot);
+                                    double dx = Math.Abs(preview_con.Origin.X - active_con.Origin.X);
+                                    double dy = Math.Abs(preview_con.Origin.Y - active_con.Origin.Y);
+                                    // For a mostly vertical line, side-facing symbols are turned
+                                    // to face top or bottom, on both the new end potential and the
+                                    // start potential.
+                                    if (dy > dx)
+                                    {
+                                        if (end_pot.GraphProps.symbol_type == FTComponent.ComponentGraphics.SymbolType.INTL) end_pot.GraphProps.symbol_type = FTComponent.ComponentGraphics.SymbolType.INTT;
+                                        if (end_pot.GraphProps.symbol_type == FTComponent.ComponentGraphics.SymbolType.INTR) end_pot.GraphProps.symbol_type = FTComponent.ComponentGraphics.SymbolType.INTB;
+                                        end_symbol = end_pot.GraphProps.symbol_type;
+                                        if (preview_con.component.GraphProps.symbol_type == FTComponent.ComponentGraphics.SymbolType.INTL) preview_con.component.GraphProps.symbol_type = FTComponent.ComponentGraphics.SymbolType.INTT;
+                                        if (preview_con.component.GraphProps.symbol_type == FTComponent.ComponentGraphics.SymbolType.INTR) preview_con.component.GraphProps.symbol_type = FTComponent.ComponentGraphics.SymbolType.INTB;
+                                        start_symbol = preview_con.component.GraphProps.symbol_type;
+                                    }
+                                }
+                            }
+                            catch
+                            {
+                            }
+                            preview_con.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd.SetStatusText), Circuit, active_con, false, null, 0, null, 0,
+                                ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap,
+                                Circuit.layers_visible ? 1 : Circuit.current_layer, ParentWnd.G_Props.SnapDist(Circuit.scale_factor));
+                            // active_con is cleared once it has been used, so that the shared
+                            // connector code below does not connect it a second time.
+                            active_con = null;
+                            double start_x = last_down_point.X;
+                            double start_y = last_down_point.Y;
+                            double end_x = draw_point2.X;
+                            double end_y = draw_point2.Y;
+                            // Only exactly horizontal or vertical lines are repeated as parallels.
+                            // ParallelLineCount includes the line just drawn, so a count of 3 adds
+                            // 2 copies, each shifted by the set spacing.
+                            if (FTCompare.IsEqual(start_x, end_x) || FTCompare.IsEqual(start_y, end_y))
+                            {
+                                bool vertical = FTCompare.IsEqual(start_x, end_x);
+                                for (int i = 0; i < ParentWnd.ParallelLineCount - 1; i++)
+                                {
+                                    double spacing = GalriVia.FTConvert.Value2PX(ParentWnd.ParallelLineDistance, ParentWnd.ParallelLineUnit, Circuit.scale_factor);
+                                    if (vertical)
+                                    {
+                                        start_x += spacing;
+                                        end_x += spacing;
+                                    }
+                                    else
+                                    {
+                                        start_y += spacing;
+                                        end_y += spacing;
+                                    }
+                                    FTComponent start_pot = Circuit.AddPotential(edConnectorMode, new PointD(start_x, start_y), start_symbol, true, Circuit._GraphicsProps(graphics_settings));
+                                    if (!Circuit.layers_visible)
+                                        start_pot.GraphProps.layer = Circuit.current_layer;
+                                    FTConnector start_con = start_pot.GetFirstConnector();
+                                    FTComponent next_pot = Circuit.AddPotential(edConnectorMode, new PointD(end_x, end_y), end_symbol, true, Circuit._GraphicsProps(graphics_settings));
+                                    if (!Circuit.layers_visible)
+                                        next_pot.GraphProps.layer = Circuit.current_layer;
+                                    FTConnector end_con = next_pot.GetFirstConnector();
+                                    start_pots.Add(start_pot);
+                                    end_pots.Add(next_pot);
+                                    start_con.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd.SetStatusText), Circuit, end_con, false, null, 0, null, 0,
+                                        ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap,
+                                        Circuit.layers_visible ? 1 : Circuit.current_layer, ParentWnd.G_Props.SnapDist(Circuit.scale_factor));
+                                }
+                            }
+                            Circuit.UpdateConnections();
+                        }
+                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode.ConnectionLineMode;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                        if (preview_con != null && preview_con.component.OBJECT_TYPE == FTObject.ObjectType.Potential)
+                        {
+                            preview_con.GraphProps.state = FTConnector.ConnectorGraphics.State.Normal;
+                            preview_con.component.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                        }
+                        // The start and end potentials, including the parallel ones, are moved by
+                        // the configured offsets after all lines exist.
+                        MovePotential(start_pots, ParentWnd.MoveStartPotentialX, ParentWnd.MoveStartPotentialY, Circuit, ParentWnd.GetFTProject(Circuit));
+                        MovePotential(end_pots, ParentWnd.MoveEndPotentialX, ParentWnd.MoveEndPotentialY, Circuit, ParentWnd.GetFTProject(Circuit));
+                        cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                    }
+                }
+                else if (edit_mode == EditMode.LineMode || (edit_mode == EditMode.DrawPolyLine && poly_points.Count < 3))
+                {
+                    if (second_point_mode == SecondPointMode.FirstPoint || second_point_mode == SecondPointMode.SecondPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        // A point at (0,0) means the second point was never set. Because of this,
+                        // the real drawing origin cannot be used as an end point.
+                        if (draw_point2.X == 0 && draw_point2.Y == 0)
+                            draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
+                        second_point_mode = SecondPointMode.None;
+                        if (edit_mode == EditMode.DrawPolyLine)
+                        {
+                            last_down_point = poly_points[0];
+                            if (poly_points.Count > 1)
+                                draw_point2 = poly_points[1];
+                            poly_points.Clear();
+                        }
+                        if (!FTCompare.IsEqual(last_down_point, draw_point2))
+                        {
+                            var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
+                            // The line is stored centred on its midpoint, lying horizontally, and
+                            // rotated by angle. Example: from (0,0) to (10,10) with Y pointing
+                            // down gives length about 14.1 and angle 315.
+                            var center = new PointD((last_down_point.X + draw_point2.X) / 2.0, (last_down_point.Y + draw_point2.Y) / 2.0);
+                            last_down_point.Offset(-center.X, -center.Y);
+                            draw_point2.Offset(-center.X, -center.Y);
+                            double length = FTCompare.Dist(last_down_point, draw_point2);
+                            double angle = Math.Atan2(last_down_point.Y - draw_point2.Y, draw_point2.X - last_down_point.X) * 180.0 / Math.PI;
+                            while (angle < 0)
+                                angle += 360;
+                            shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap);
+                            var comp = new FTComponent(FTObject.ObjectType.Line, Circuit._GraphicsProps(graphics_settings));
+                            comp.in_project = false;
+                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Foreground;
+                            comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
+                            comp.GraphProps.rotation = angle;
+                            // The box is padded by 1 unit at each end and is 4 units tall, so that
+                            // a thin line can still be hit.
+                            comp.GraphProps.origin = new PointD(center.X - length / 2.0 - 1, center.Y - 2);
+                            comp.GraphProps.extent = new SizeD(length + 2, 4);
+                            if (!Circuit.layers_visible)
+                                comp.GraphProps.layer = Circuit.current_layer;
+                            Circuit.Components.Add(comp);
+                            Circuit._UnselectAll();
+                            comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                            cmd2_id = Circuit.PushCmdList("~ActionDrawLine", true);
+                        }
+                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = edit_mode == EditMode.DrawPolyLine ? EditMode.DrawPolyLine : EditMode.LineMode;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                    }
+                }
+                else if (edit_mode == EditMode.ElecCableMode)
+                {
+                    if (second_point_mode == SecondPointMode.FirstPoint || second_point_mode == SecondPointMode.SecondPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        if (draw_point2.X == 0 && draw_point2.Y == 0)
+                            draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
+                        second_point_mode = SecondPointMode.None;
+                        if (!FTCompare.IsEqual(last_down_point, draw_point2))
+                        {
+                            var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
+                            var center = new PointD((last_down_point.X + draw_point2.X) / 2.0, (last_down_point.Y + draw_point2.Y) / 2.0);
+                            last_down_point.Offset(-center.X, -center.Y);
+                            draw_point2.Offset(-center.X, -center.Y);
+                            double length = FTCompare.Dist(last_down_point, draw_point2);
+                            // An exactly vertical cable gets 90 degrees directly. Negative angles
+                            // are not normalised here, unlike in line mode.
+                            double angle = last_down_point.X == draw_point2.X ? 90 : Math.Atan2(last_down_point.Y - draw_point2.Y, draw_point2.X - last_down_point.X) * 180.0 / Math.PI;
+                            shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap);
+                            var cable = new FTComponent(FTObject.ObjectType.Cable, Circuit._GraphicsProps(graphics_settings));
+                            cable.Cable = new FTComponent.CableInfo();
+                            cable.Cable.prefix = "W";
+                            cable.Cable.auto_designation = true;
+                            cable.in_project = false;
+                            cable.GraphProps.AddLayer("default");
+                            cable.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Symbols;
+                            cable.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
+                            cable.GraphProps.rotation = angle;
+                            cable.GraphProps.origin = new PointD(center.X - length / 2.0 - 1, center.Y - 2);
+                            cable.GraphProps.extent = new SizeD(length + 2, 4);
+                            // Cable designations are renumbered before the new cable gets its "W"
+                            // prefix designation.
+                            Circuit.UpdateCableDesignations(ParentWnd.GetFTProject(Circuit));
+                            if (!Circuit.layers_visible)
+                                cable.GraphProps.layer = Circuit.current_layer;
+                            Circuit.Components.Add(cable);
+                            Circuit._UnselectAll();
+                            cable.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                            try
+                            {
+                                var desig_att = cable.SetAttribute(FTConst.DESIGNATION, cable.Cable.prefix, "");
+                                var h_align = FTComponent.ComponentGraphics.HAlign.Center;
+                                var v_align = FTComponent.ComponentGraphics.VAlign.Center;
+                                var text = new FTComponent(FTObject.ObjectType.Text, cable.MirrorParent);
+                                double text_height = ParentWnd.G_Props.DesignationTextHeight;
+                                string text_str = "?";
+                                // The designation text starts as a "?" placeholder sized by
+                                // GetDesignationPosition. It is then bound to the designation
+                                // attribute and fitted to the cable.
+                                text.GraphProps.origin = cable.GetDesignationPosition(Circuit.translator, (FTConnector)null, out h_align, out v_align, ref text_height, ref text_str, true, Circuit.scale_factor);
+                                text.GraphProps.extent.Width = 10;
+                                text.GraphProps.extent.Height = 10;
+                                text.GraphProps.layer = Circuit.layers_visible ? cable.GraphProps.layer : Circuit.current_layer;
+                                string[] lines = new string[] { cable.designation + FTConst.DESIG_SUFFIX };
+                                text.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(lines, "Arial", text_height, FontStyle.Regular, 0, Color.Black, h_align, v_align, FTComponent.ComponentGraphics.FTTextBox.TextType.Attribute);
+                                text.GraphProps.text_box.attribute_ids = new long[] { desig_att.ID };
+                                Circuit.Components.Add(text);
+                                cable.SetAttributeText(FTConst.DESIGNATION, text);
+                                Circuit.PushObjectInfo();
+                                // The old rotation and scale are reset so that FitToParent places
+                                // the text as if the cable had just been created, without any
+                                // earlier transform.
+                                cable.GraphProps.old_rotation = 0;
+                                cable.GraphProps.old_scale_x = 1;
+                                cable.GraphProps.old_scale_y = 1;
+                                double mid_x = cable.GraphProps.origin.X + cable.GraphProps.extent.Width / 2.0;
+                                double mid_y = cable.GraphProps.origin.Y + cable.GraphProps.extent.Height / 2.0;
+                                text.FitToParent(cable, cable.GraphProps.scale_x, cable.GraphProps.scale_y, cable.GraphProps.rotation, mid_x, mid_y, false, false);
+                                text.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                            }
+                            catch
+                            {
+                            }
+                            cmd2_id = Circuit.PushCmdList("~ActionDrawElectricCable", true);
+                            Circuit.SetChangedFlag();
+                        }
+                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode.ElecCableMode;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                    }
+                }
+                else if (edit_mode == EditMode.DrawPolyLine)
+                {
+                    if (second_point_mode == SecondPointMode.FirstPoint || second_point_mode == SecondPointMode.SecondPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        if (draw_point2.X == 0 && draw_point2.Y == 0)
+                            draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
+                        second_point_mode = SecondPointMode.None;
+                        // A polyline needs at least two collected points. Its shape is then
+                        // shifted so that the real bounds are centred on the origin.
+                        if (poly_points.Count > 1)
+                        {
+                            var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
+                            shape.AddPolyLine(poly_points.ToArray(), ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, Color.Transparent, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap);
+                            var comp = new FTComponent(FTObject.ObjectType.PolyLine, Circuit._GraphicsProps(graphics_settings));
+                            comp.in_project = false;
+                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Foreground;
+                            comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
+                            comp.GraphProps.rotation = 0;
+                            GalriVia.RectangleD real_ext = comp.GraphProps.GetRealExtent();
+                            comp.GraphProps.extent = real_ext.Extent;
+                            // Minimum extent of 4 units, so that straight horizontal or vertical
+                            // polylines still have a box that can be selected.
+                            if (comp.GraphProps.extent.Width < 4) comp.GraphProps.extent.Width = 4;
+                            if (comp.GraphProps.extent.Height < 4) comp.GraphProps.extent.Height = 4;
+                            comp.GraphProps.Layers[0].Offset(-real_ext.Left - real_ext.Width / 2.0, -real_ext.Top - real_ext.Height / 2.0);
+                            comp.GraphProps.origin = new PointD(real_ext.Left, real_ext.Top);
+                            if (!Circuit.layers_visible)
+                                comp.GraphProps.layer = Circuit.current_layer;
+                            Circuit.Components.Add(comp);
+                            Circuit._UnselectAll();
+                            comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                            cmd2_id = Circuit.PushCmdList("~ActionDrawPolyLine", true);
+                        }
+                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode.DrawPolyLine;
+                        poly_points.Clear();
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                    }
+                }
+                else if (edit_mode == EditMode.DrawRectangle)
+                {
+                    if (second_point_mode == SecondPointMode.FirstPoint || second_point_mode == SecondPointMode.SecondPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        if (draw_point2.X == 0 && draw_point2.Y == 0)
+                            draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
+                        second_point_mode = SecondPointMode.None;
+                        // A rectangle needs a non-zero width and a non-zero height. A drag along
+                        // one axis creates nothing.
+                        if (!FTCompare.IsEqual(last_down_point.X, draw_point2.X) && !FTCompare.IsEqual(last_down_point.Y, draw_point2.Y))
+                        {
+                            var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
+                            var center = new PointD((last_down_point.X + draw_point2.X) / 2.0, (last_down_point.Y + draw_point2.Y) / 2.0);
+                            last_down_point.Offset(-center.X, -center.Y);
+                            draw_point2.Offset(-center.X, -center.Y);
+                            double min_x = Math.Min(last_down_point.X, draw_point2.X);
+                            double max_x = Math.Max(last_down_point.X, draw_point2.X);
+                            double min_y = Math.Min(last_down_point.Y, draw_point2.Y);
+                            double max_y = Math.Max(last_down_point.Y, draw_point2.Y);
+                            double rect_width = max_x - min_x;
+                            double rect_height = max_y - min_y;
+                            shape.AddRectangle(new PointD(-rect_width / 2.0, -rect_height / 2.0), new SizeD(rect_width, rect_height), ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor,
+                                Color.Transparent, Color.Transparent, ParentWnd.G_Props.Style, FTComponent.ComponentGraphics.Layer.Shape.GratientDirection.None);
+                            var comp = new FTComponent(FTObject.ObjectType.Rectangle, Circuit._GraphicsProps(graphics_settings));
+                            comp.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Foreground;
+                            comp.in_project = false;
+                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
+                            comp.GraphProps.origin = new PointD(center.X - rect_width / 2.0, center.Y - rect_height / 2.0);
+                            comp.GraphProps.extent = new SizeD(rect_width, rect_height);
+                            if (!Circuit.layers_visible)
+                                comp.GraphProps.layer = Circuit.current_layer;
+                            Circuit.Components.Add(comp);
+                            Circuit._UnselectAll();
+                            comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                            cmd2_id = Circuit.PushCmdList("~ActionDrawRectangle", true);
+                        }
+                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode.DrawRectangle;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                    }
+                }
+                else if (edit_mode == EditMode.DrawCircle)
+                {
+                    if (second_point_mode == SecondPointMode.FirstPoint || second_point_mode == SecondPointMode.SecondPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        if (draw_point2.X == 0 && draw_point2.Y == 0)
+                            draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
+                        second_point_mode = SecondPointMode.None;
+                        if (!FTCompare.IsEqual(last_down_point, draw_point2))
+                        {
+                            var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
+                            // For circles, the first point is the centre and the distance to the
+                            // second point is the radius.
+                            var center = last_down_point;
+                            last_down_point.Offset(-center.X, -center.Y);
+                            draw_point2.Offset(-center.X, -center.Y);
+                            double radius = FTCompare.Dist(last_down_point, draw_point2);
+                            shape.AddCircle(new PointD(0, 0), radius, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, Color.Transparent, ParentWnd.G_Props.Style, true);
+                            var comp = new FTComponent(FTObject.ObjectType.Ellipse, Circuit._GraphicsProps(graphics_settings));
+                            comp.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Foreground;
+                            comp.in_project = false;
+                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
+                            comp.GraphProps.origin = new PointD(center.X - radius, center.Y - radius);
+                            comp.GraphProps.extent = new SizeD(2.0 * radius, 2.0 * radius);
+                            if (!Circuit.layers_visible)
+                                comp.GraphProps.layer = Circuit.current_layer;
+                            Circuit.Components.Add(comp);
+                            Circuit._UnselectAll();
+                            comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                            cmd2_id = Circuit.PushCmdList("~ActionDrawCircle", true);
+                        }
+                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode.DrawCircle;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                    }
+                }
+                else if (edit_mode == EditMode.DrawEllipse)
+                {
+                    // The ellipse takes three releases. The first fixes the X radius point. The
+                    // next release fixes the Y radius point and creates the shape.
+                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    {
+                        if (draw_point2.X == 0 && draw_point2.Y == 0)
+                            draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
+                        second_point_mode = SecondPointMode.SecondPoint;
+                        return;
+                    }
+                    if (second_point_mode == SecondPointMode.SecondPoint || second_point_mode == SecondPointMode.ThirdPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        if (draw_point3.X == 0 && draw_point3.Y == 0)
+                            draw_point3 = new PointD(diff_x / zoom, diff_y / zoom);
+                        second_point_mode = SecondPointMode.None;
+                        // len_x comes from the second point's X and len_y from the third point's
+                        // Y, each measured from the centre point.
+                        if (!FTCompare.IsEqual(last_down_point.X, draw_point2.X) && !FTCompare.IsEqual(last_down_point.Y, draw_point3.Y))
+                        {
+                            var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
+                            var center = last_down_point;
+                            last_down_point.Offset(-center.X, -center.Y);
+                            draw_point2.Offset(-center.X, -center.Y);
+                            draw_point3.Offset(-center.X, -center.Y);
+                            double len_x = Math.Abs(last_down_point.X - draw_point2.X);
+                            double len_y = Math.Abs(last_down_point.Y - draw_point3.Y);
+                            shape.AddEllipse(new PointD(0, 0), len_x, len_y, 0, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, Color.Transparent, ParentWnd.G_Props.Style, true);
+                            var comp = new FTComponent(FTObject.ObjectType.Ellipse, Circuit._GraphicsProps(graphics_settings));
+                            comp.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Foreground;
+                            comp.in_project = false;
+                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
+                            comp.GraphProps.origin = new PointD(center.X - len_x, center.Y - len_y);
+                            comp.GraphProps.extent = new SizeD(2.0 * len_x, 2.0 * len_y);
+                            if (!Circuit.layers_visible)
+                                comp.GraphProps.layer = Circuit.current_layer;
+                            Circuit.Components.Add(comp);
+                            Circuit._UnselectAll();
+                            comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                            cmd2_id = Circuit.PushCmdList("~ActionDrawEllipse", true);
+                        }
+                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode.DrawEllipse;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                    }
+                }
+                else if (edit_mode == EditMode.DrawText)
+                {
+                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        second_point_mode = SecondPointMode.None;
+
+                        var comp = new FTComponent(FTObject.ObjectType.Text, Circuit._GraphicsProps(graphics_settings));
+                        comp.in_project = false;
+                        comp.GraphProps.AddLayer("default");
+                        comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
+                        comp.GraphProps.text_box.color = ParentWnd.G_Props.LineColor;
+                        comp.GraphProps.text_box.height = ParentWnd.G_Props.DefaultTextHeight;
+                        comp.GraphProps.text_box.font_name = ParentWnd.G_Props.FontName;
+                        comp.GraphProps.text_box.text_color = ParentWnd.G_Props.TextColor;
+                        comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                        comp.GraphProps.extent = new SizeD(20, 20);
+                        if (!Circuit.layers_visible)
+                            comp.GraphProps.layer = Circuit.current_layer;
+                        Circuit.Components.Add(comp);
+
+                        EditComponentProperties(comp);
+
+                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode.DrawText;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                        cmd2_id = Circuit.PushCmdList("~ActionInsertText", true);
+                    }
+                }
+                else if (edit_mode == EditMode.PartsListMode)
+                {
+                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        second_point_mode = SecondPointMode.None;
+                        // Parts lists and the table objects below all start as 20x20 boxes at the
+                        // click point. RefreshTables fills them in and sizes them after they have
+                        // been added.
+                        var comp = new FTComponent(FTObject.ObjectType.PartsList, Circuit._GraphicsProps(graphics_settings));
+                        comp.in_project = false;
+                        comp.GraphProps.AddLayer("default");
+                        comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
+                        comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                        comp.GraphProps.extent = new SizeD(20, 20);
+                        comp.GraphProps.text_box.is_partslist = true;
+                        comp.GraphProps.text_box.PartsListSettings = new FTCircuit.PartsListSettings();
+                        comp.GraphProps.text_box.PartsListSettings.font_name = ParentWnd.G_Props.FontName;
+                        comp.GraphProps.text_box.PartsListSettings.header_fillcolor = ParentWnd.G_Props.header_fillcolor;
+                        comp.GraphProps.text_box.PartsListSettings.header_font_color = ParentWnd.G_Props.TextColor;
+                        comp.GraphProps.text_box.PartsListSettings.header_border_color = ParentWnd.G_Props.LineColor;
+                        comp.GraphProps.text_box.PartsListSettings.cells_border_color = ParentWnd.G_Props.LineColor;
+                        if (!Circuit.layers_visible)
+                            comp.GraphProps.layer = Circuit.current_layer;
+                        Circuit.Components.Add(comp);
+                        Circuit._UnselectAll();
+                        comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+
+                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode.PartsListMode;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                        cmd2_id = Circuit.PushCmdList("~ActionInsertPartsList", true);
+                        Circuit.RefreshTables();
+                    }
+                }
+                else if (edit_mode == EditMode.TermAssignMode)
+                {
+                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        second_point_mode = SecondPointMode.None;
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._GraphicsProps(graphics_settings));
+                        comp.in_project = false;
+                        comp.GraphProps.AddLayer("default");
+                        comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
+                        comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                        comp.GraphProps.extent = new SizeD(20, 20);
+                        comp.GraphProps.text_box.text = new string[] { "<...>" };
+                        comp.GraphProps.text_box.is_terminal_assignment_diagram = true;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram = new FTCircuit.TerminalAssignmentDiagram();
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.font_name = ParentWnd.G_Props.FontName;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_fillcolor = ParentWnd.G_Props.terminal_list_header_fillcolor;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_font_color = ParentWnd.G_Props.TextColor;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_border_color = ParentWnd.G_Props.LineColor;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.cells_border_color = ParentWnd.G_Props.LineColor;
+                        if (!Circuit.layers_visible)
+                            comp.GraphProps.layer = Circuit.current_layer;
+                        Circuit.Components.Add(comp);
+                        EditComponentProperties(comp);
+                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode.TermAssignMode;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                        cmd2_id = Circuit.PushCmdList("~ActionInsertTerminalAssignmentDiagram", true);
+                        Circuit.RefreshTables();
+                    }
+                }
+                else if (edit_mode == EditMode.WiringDiagramMode)
+                {
+                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        second_point_mode = SecondPointMode.None;
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._GraphicsProps(graphics_settings));
+                        comp.in_project = false;
+                        comp.GraphProps.AddLayer("default");
+                        comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
+                        comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                        comp.GraphProps.extent = new SizeD(20, 20);
+                        comp.GraphProps.text_box.text = new string[] { "<...>" };
+                        comp.GraphProps.text_box.is_cable_map = true;
+                        comp.GraphProps.text_box.CableMap = new FTCircuit.CableMap();
+                        comp.GraphProps.text_box.CableMap.font_name = ParentWnd.G_Props.FontName;
+                        comp.GraphProps.text_box.CableMap.header_fillcolor = ParentWnd.G_Props.cable_map_header_fillcolor;
+                        comp.GraphProps.text_box.CableMap.header_font_color = ParentWnd.G_Props.TextColor;
+                        comp.GraphProps.text_box.CableMap.header_border_color = ParentWnd.G_Props.LineColor;
+                        comp.GraphProps.text_box.CableMap.cells_border_color = ParentWnd.G_Props.LineColor;
+                        if (!Circuit.layers_visible)
+                            comp.GraphProps.layer = Circuit.current_layer;
+                        Circuit.Components.Add(comp);
+                        EditComponentProperties(comp);
+                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode.WiringDiagramMode;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                        cmd2_id = Circuit.PushCmdList("~ActionInsertCableMap", true);
+                        Circuit.RefreshTables();
+                    }
+                }
+                else if (edit_mode == EditMode.CablesMode)
+                {
+                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        second_point_mode = SecondPointMode.None;
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._GraphicsProps(graphics_settings));
+                        comp.in_project = false;
+                        comp.GraphProps.AddLayer("default");
+                        comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
+                        comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                        comp.GraphProps.extent = new SizeD(20, 20);
+                        comp.GraphProps.text_box.text = new string[] { "<...>" };
+                        comp.GraphProps.text_box.is_cable_list = true;
+                        comp.GraphProps.text_box.CableList = new FTCircuit.CableList();
+                        comp.GraphProps.text_box.CableList.font_name = ParentWnd.G_Props.FontName;
+                        comp.GraphProps.text_box.CableList.header_fillcolor = ParentWnd.G_Props.cable_list_header_fillcolor;
+                        comp.GraphProps.text_box.CableList.header_font_color = ParentWnd.G_Props.TextColor;
+                        comp.GraphProps.text_box.CableList.header_border_color = ParentWnd.G_Props.LineColor;
+                        comp.GraphProps.text_box.CableList.cells_border_color = ParentWnd.G_Props.LineColor;
+                        if (!Circuit.layers_visible)
+                            comp.GraphProps.layer = Circuit.current_layer;
+                        Circuit.Components.Add(comp);
+                        EditComponentProperties(comp);
+                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode.CablesMode;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                        cmd2_id = Circuit.PushCmdList("~ActionInsertCableList", true);
+                        Circuit.RefreshTables();
+                    }
+                }
+                else if (edit_mode == EditMode.LinesMode)
+                {
+                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        second_point_mode = SecondPointMode.None;
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._GraphicsProps(graphics_settings));
+                        comp.in_project = false;
+                        comp.GraphProps.AddLayer("default");
+                        comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
+                        comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                        comp.GraphProps.extent = new SizeD(20, 20);
+                        comp.GraphProps.text_box.text = new string[] { "<...>" };
+                        comp.GraphProps.text_box.is_connection_list = true;
+                        comp.GraphProps.text_box.ConnectionList = new FTCircuit.ConnectionList();
+                        comp.GraphProps.text_box.ConnectionList.font_name = ParentWnd.G_Props.FontName;
+                        comp.GraphProps.text_box.ConnectionList.header_fillcolor = ParentWnd.G_Props.connection_list_header_fillcolor;
+                        comp.GraphProps.text_box.ConnectionList.header_font_color = ParentWnd.G_Props.TextColor;
+                        comp.GraphProps.text_box.ConnectionList.header_border_color = ParentWnd.G_Props.LineColor;
+                        comp.GraphProps.text_box.ConnectionList.cells_border_color = ParentWnd.G_Props.LineColor;
+                        if (!Circuit.layers_visible)
+                            comp.GraphProps.layer = Circuit.current_layer;
+                        Circuit.Components.Add(comp);
+                        EditComponentProperties(comp);
+                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode.LinesMode;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                        cmd2_id = Circuit.PushCmdList("~ActionInsertTubeList", true);
+                        Circuit.RefreshTables();
+                    }
+                }
+                else if (edit_mode == EditMode.WiringListMode)
+                {
+                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        second_point_mode = SecondPointMode.None;
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._GraphicsProps(graphics_settings));
+                        comp.in_project = false;
+                        comp.GraphProps.AddLayer("default");
+                        comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
+                        comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                        comp.GraphProps.extent = new SizeD(20, 20);
+                        comp.GraphProps.text_box.text = new string[] { "<...>" };
+                        comp.GraphProps.text_box.is_wiring_list = true;
+                        comp.GraphProps.text_box.ConnectionList = new FTCircuit.ConnectionList();
+                        comp.GraphProps.text_box.ConnectionList.font_name = ParentWnd.G_Props.FontName;
+                        comp.GraphProps.text_box.ConnectionList.header_fillcolor = ParentWnd.G_Props.wiring_list_header_fillcolor;
+                        comp.GraphProps.text_box.ConnectionList.header_font_color = ParentWnd.G_Props.TextColor;
+                        comp.GraphProps.text_box.ConnectionList.header_border_color = ParentWnd.G_Props.LineColor;
+                        comp.GraphProps.text_box.ConnectionList.cells_border_color = ParentWnd.G_Props.LineColor;
+                        if (!Circuit.layers_visible)
+                            comp.GraphProps.layer = Circuit.current_layer;
+                        Circuit.Components.Add(comp);
+                        EditComponentProperties(comp);
+                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode.WiringListMode;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                        cmd2_id = Circuit.PushCmdList("~ActionInsertWiringList", true);
+                        Circuit.RefreshTables();
+                    }
+                }
+                else if (edit_mode == EditMode.FlexListMode)
+                {
+                    // Flex lists need the FlexList feature. The template list is loaded from the
+                    // common application-data folder.
+                    if (GalriVia.SharedResources.TstFluidDrawFeature(GalriVia.SharedResources.FluidDrawFeatureStatus.FlexList) && second_point_mode == SecondPointMode.FirstPoint)
+                    {
+                        try
+                        {
+                            IFlexListObject flexListObject;
+                            if (ParentWnd.Circuit_ptr == null)
+                                flexListObject = new FTCircuitToFlexListAdapter(null, Circuit);
+                            else
+                                flexListObject = new FTProjectToFlexListAdapter(ParentWnd.Circuit_ptr);
+
+                            var file_list_select_dlg = new FlexListDefinitionManagementDialog(new System.Drawing.Point(int.MinValue, int.MinValue), flexListObject, false);
+
+                            var my_template_dir = Path.Combine(SharedResources.EvviVanCommonAppData, "lst");
+                            GalriVia.FTFileConverter ftlib_conv = new GalriVia.FTFileConverter(ParentWnd.FTTranslate);
+
+                            var myTemplateFiles = ftlib_conv.LoadProject(Path.Combine(my_template_dir, "lists.prj"), (FTCircuit[])null);
+                            if (myTemplateFiles != null && myTemplateFiles.file_info != null)
+                            {
+                                myTemplateFiles.file_info.text = GalriVia.SharedResources.TransProg("~LabelListsAndTables");
+                                var prj = ParentWnd.GetProjectFile("lst");
+                                file_list_select_dlg.SetProjectTemplates(myTemplateFiles.GetCircuitSymbols());
+                                string[] now_used = null;
+                                if (prj != null)
+                                {
+                                    now_used = prj.GetCircuitSymbols();
+                                    file_list_select_dlg.SetUserDefinedTemplates(now_used);
+                                }
+
+                                if (file_list_select_dlg.ShowDialog() == DialogResult.OK && File.Exists(file_list_select_dlg.FileName))
+                                {
+                                    //Save defined Templates:
+                                    if (prj != null)
+                                    {
+                                        try
+                                        {
+                                            string file_name = prj.file_info != null ? prj.file_info.file_name : null;
+                                            if (file_name != null)
+                                            {
+                                                string[] templates = file_list_select_dlg.UserDefinedTemplates;
+                                                string now_str = now_used == null ? "" : String.Join(":", now_used);
+                                                string new_str = templates == null ? "" : String.Join(":", templates);
+                                                // The project file is rewritten only when the chosen
+                                                // templates differ. The comparison ignores case.
+                                                if (now_str.ToUpper() != new_str.ToUpper())
+                                                {
+                                                    prj.file_info.Circuits = new List<FTCircuit>();
+                                                    prj.file_info.symbol_info = null;
+                                                    if (templates != null)
+                                                    {
+                                                        foreach (var symbol in templates)
+                                                            prj.file_info.AddCircuit(new FTCircuit(symbol, (GalriVia.LibraryDefinition)null));
+                                                    }
+
+                                                    if (!ftlib_conv.SaveProject(prj.file_name, prj, false, null))
+                                                        MessageBox.Show(file_name + "\n" + GalriVia.SharedResources.TransProg("~MessageFailedToSaveFile"),
+                                                        "FluidDraw Demo", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                                }
+                                            }
+                                        }
+                                        catch
+                                        {
+                                        }
+                                    }
+
+                                    Circuit.FinalizeUndoFlags();
+                                    second_point_mode = SecondPointMode.None;
+                                    var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._GraphicsProps(graphics_settings));
+                                    comp.in_project = false;
+                                    comp.GraphProps.AddLayer("default");
+                                    comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
+                                    comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                                    comp.GraphProps.extent = new SizeD(20, 20);
+                                    comp.GraphProps.text_box.text = new string[] { "<...>" };
+                                    comp.GraphProps.text_box.is_flexlist = true;
+                                    comp.GraphProps.text_box.FlexList = new FTCircuit.FlexList();
+                                    comp.GraphProps.text_box.FlexList.flex_def = new FlexListDefinition();
+                                    comp.GraphProps.text_box.FlexList.flex_def.Load(file_list_select_dlg.FileName);
+
+                                    if (!Circuit.layers_visible)
+                                        comp.GraphProps.layer = Circuit.current_layer;
+                                    Circuit.Components.Add(comp);
+                                    EditComponentProperties(comp);
+                                    last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                                    emode = EditMode.FlexListMode;
+                                    if (!keep_edit_mode)
+                                        emode = EditMode.NormalMode;
+                                    cmd2_id = Circuit.PushCmdList("~ActionInsertFlexList", true);
+                                    Circuit.RefreshTables();
+                                }
+                                else
+                                    Circuit.ReleaseCmdList();
+                            }
+                        }
+                        catch
+                        {
+                        }
+                    }
+                }
+                else if (edit_mode == EditMode.StaticTableMode)
+                {
+                    // Static tables need the V6 feature. The dialog suggests 6 by 4 cells.
+                    if (GalriVia.SharedResources.TstFluidDrawFeature(GalriVia.SharedResources.FluidDrawFeatureStatus.FluidDrawV6) && second_point_mode == SecondPointMode.FirstPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        second_point_mode = SecondPointMode.None;
+                        var insert_table_dlg = new InsertTableDialog(new System.Drawing.Point(int.MinValue, int.MinValue), 6, 4);
+                        if (insert_table_dlg.ShowDialog(this) == DialogResult.OK)
+                        {
+                            Table2D table = insert_table_dlg.CreateTable();
+                            var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._GraphicsProps(graphics_settings));
+                            comp.in_project = false;
+                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
+                            comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                            comp.GraphProps.extent = new SizeD(20, 20);
+                            comp.GraphProps.text_box.text = new string[] { "<...>" };
+                            comp.GraphProps.text_box.is_static_table = true;
+                            comp.GraphProps.text_box.StaticTable = new FTCircuit.StaticTable();
+                            comp.GraphProps.text_box.StaticTable.table = table;
+                            if (!Circuit.layers_visible)
+                                comp.GraphProps.layer = Circuit.current_layer;
+                            Circuit.Components.Add(comp);
+
+                            last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                            emode = EditMode.StaticTableMode;
+                            if (!keep_edit_mode)
+                                emode = EditMode.NormalMode;
+                            cmd2_id = Circuit.PushCmdList("~ActionInsertStaticTable", true);
+                            Circuit.RefreshTables();
+                            EditComponentProperties(comp);
+                        }
+                        else
+                            Circuit.ReleaseCmdList();
+                    }
+                }
+                else if (edit_mode == EditMode.DrawImage)
+                {
+                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    {
+                        GalriVia.FTFileConverter bmp_conv = new GalriVia.FTFileConverter(ParentWnd.FTTranslate);
+                        GalriVia.FileSelectDlg file_select_dlg = new GalriVia.FileSelectDlg(new GalriVia.FTFileConverter.GetBitmapFromFileDelegate(bmp_conv.GetBitmapFromFile), false,
+                            GalriVia.SharedResources.TransProg("~TitleSelectFile"));
+                        file_select_dlg.ToolbarLocation = GalriVia.Controls.ToolbarPosition.Bottom;
+                        file_select_dlg.SaveFileDialog.AddExtension = true;
+                        file_select_dlg.SaveFileDialog.Filter = GalriVia.SharedResources.TransProg("~FileTypeImageFiles") + "|*.jpg;*.jpeg;*.jpe;*.bmp;*.gif;*.tif;*.tiff;*.png" +
+                            "|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+                        DialogResult res = file_select_dlg.ShowDialog(this);
+                        string file_name = file_select_dlg.SaveFileDialog.FileName;
+                        file_select_dlg.Dispose();
+                        if (res == DialogResult.OK && File.Exists(file_name))
+                        {
+                            Circuit.FinalizeUndoFlags();
+                            second_point_mode = SecondPointMode.None;
+                            var symbol = default(FTComponent.ComponentGraphics.Layer.Shape);
+                            var comp = new FTComponent(FTObject.ObjectType.Bitmap, Circuit._GraphicsProps(graphics_settings));
+                            comp.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Foreground;
+                            comp.in_project = false;
+                            comp.GraphProps.AddLayer("default");
+                            System.Drawing.Size bitmapSize;
+                            // The bitmap is opened only to read its size and is disposed right
+                            // away. The shape keeps the file name, not the image.
+                            using (Bitmap bmp = new Bitmap(file_name))
+                            {
+                                bitmapSize = bmp.Size;
+                            }
+                            // An image with zero size falls back to 20x20.
+                            if (bitmapSize.Width > 0 && bitmapSize.Height > 0)
+                                comp.GraphProps.extent = new SizeD((SizeF)bitmapSize);
+                            else
+                                comp.GraphProps.extent = new SizeD(20, 20);
+
+                            symbol.AddBMP(file_name, new PointD(-comp.GraphProps.extent.Width / 2.0, -comp.GraphProps.extent.Height / 2.0), comp.GraphProps.extent, true);
+                            comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { symbol }, 0);
+                            comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                            if (!Circuit.layers_visible)
+                                comp.GraphProps.layer = Circuit.current_layer;
+                            Circuit.Components.Add(comp);
+                            Circuit._UnselectAll();
+                            comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
+                            last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                            emode = EditMode.DrawImage;
+                            if (!keep_edit_mode)
+                                emode = EditMode.NormalMode;
+                            cmd2_id = Circuit.PushCmdList("~ActionInsertImage", true);
+                        }
+                    }
+                }
+                else if (edit_mode == EditMode.Dimension || edit_mode == EditMode.Dimension_XY || edit_mode == EditMode.Dimension_Polar || edit_mode == EditMode.Dimension_C)
+                {
+                    // Linear dimensions take three releases: two measured points, then the
+                    // position of the dimension line.
+                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    {
+                        if (draw_point2.X == 0 && draw_point2.Y == 0)
+                            draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
+                        second_point_mode = SecondPointMode.SecondPoint;
+                        return;
+                    }
+                    if (second_point_mode == SecondPointMode.SecondPoint || second_point_mode == SecondPointMode.ThirdPoint || second_point_mode == SecondPointMode.FourthPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        if (draw_point3.X == 0 && draw_point3.Y == 0)
+                            draw_point3 = new PointD(diff_x / zoom, diff_y / zoom);
+                        // draw_point4 is set the same way, so the shared offset code below always
+                        // has all four points.
+                        if (draw_point4.X == 0 && draw_point4.Y == 0)
+                            draw_point4 = new PointD(diff_x / zoom, diff_y / zoom);
+                        second_point_mode = SecondPointMode.None;
+                        double angle = 0;
+                        // XY dimensions are measured at 90 degrees. Polar dimensions are measured
+                        // along the line between the two points. Both are computed in a rotated
+                        // frame and turned back after creation.
+                        if (edit_mode == EditMode.Dimension_XY || edit_mode == EditMode.Dimension_Polar)
+                        {
+                            if (edit_mode == EditMode.Dimension_XY)
+                                angle = 90;
+                            else
+                                angle = 360.0 - Math.Atan2(draw_point2.Y - last_down_point.Y, draw_point2.X - last_down_point.X) / Math.PI * 180.0;
+                            double rx2 = GalriVia.FTObject.rem_x2(1, -angle, draw_point2.X - last_down_point.X, draw_point2.Y - last_down_point.Y) + last_down_point.X;
+                            double ry2 = GalriVia.FTObject.rem_x2(0, -angle, draw_point2.X - last_down_point.X, draw_point2.Y - last_down_point.Y) + last_down_point.Y;
+                            draw_point2 = new PointD(rx2, ry2);
+                            double rx3 = GalriVia.FTObject.rem_x2(1, -angle, draw_point3.X - last_down_point.X, draw_point3.Y - last_down_point.Y) + last_down_point.X;
+                            double ry3 = GalriVia.FTObject.rem_x2(0, -angle, draw_point3.X - last_down_point.X, draw_point3.Y - last_down_point.Y) + last_down_point.Y;
+                            draw_point3 = new PointD(rx3, ry3);
+                        }
+                        if (!FTCompare.IsEqual(last_down_point.X, draw_point2.X))
+                        {
+                            var symbols = new FTComponent.ComponentGraphics.Layer.Shape[3];
+
+                            // A is the measured width. The extension lines run from the measured
+                            // points, with a 6-unit gap, to the dimension line at draw_point3.Y. B
+                            // is the total height that covers all of them.
+                            double A = Math.Abs(last_down_point.X - draw_point2.X);
+                            double diffYorg = 6;
+                            double signO2O3 = Math.Sign(last_down_point.Y - draw_point3.Y);
+                            double O2 = last_down_point.Y;
+                            // When the dimension line sits at the same height as a measured point,
+                            // the sign would be zero. The code then picks -1 and offsets the
+                            // start, so that the extension line keeps its gap.
+                            if (GalriVia.FTCompare.IsZero(signO2O3))
+                            {
+                                signO2O3 = -1;
+                                O2 = O2 + signO2O3 * diffYorg;
+                            }
+                            double O3 = draw_point3.Y - signO2O3 * diffYorg;
+                            double signO1O4 = Math.Sign(draw_point2.Y - draw_point3.Y);
+                            double O1 = draw_point2.Y;
+                            if (GalriVia.FTCompare.IsZero(signO1O4))
+                            {
+                                signO1O4 = -1;
+                                O1 = O1 + signO1O4 * diffYorg;
+                            }
+                            double O4 = draw_point3.Y - signO1O4 * diffYorg;
+                            double minO = Math.Min(last_down_point.Y, draw_point2.Y);
+                            minO = Math.Min(minO, O3);
+                            minO = Math.Min(minO, O4);
+                            double maxO = Math.Max(last_down_point.Y, draw_point2.Y);
+                            maxO = Math.Max(maxO, O3);
+                            maxO = Math.Max(maxO, O4);
+                            double B = maxO - minO;
+
+                            // All points are moved so that the box centre is at (0,0). Shapes are
+                            // stored relative to their component.
+                            var offset = new PointD((last_down_point.X + draw_point2.X) / 2.0, (maxO + minO) / 2.0);
+                            last_down_point.Offset(-offset.X, -offset.Y);
+                            draw_point2.Offset(-offset.X, -offset.Y);
+                            draw_point3.Offset(-offset.X, -offset.Y);
+                            draw_point4.Offset(-offset.X, -offset.Y);
+                            O3 -= offset.Y;
+                            O4 -= offset.Y;
+                            O2 -= offset.Y;
+                            O1 -= offset.Y;
+
+                            if (edit_mode == EditMode.Dimension_C)
+                            {
+                                symbols[0].AddLine(last_down_point.X, last_down_point.Y, draw_point2.X, draw_point2.Y,
+                                    ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style,
+                                    GalriVia.LineCapStyle.CAP_ARROW2, GalriVia.LineCapStyle.CAP_NONE);
+
+                                symbols[1].AddLine(draw_point2.X, draw_point2.Y, draw_point3.X, draw_point2.Y,
+                                    ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style,
+                                    GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
+
+                                symbols[2].AddRectangle(new PointD(last_down_point.X, last_down_point.Y), new PointD(draw_point2.X, draw_point2.Y), ParentWnd.G_Props.Thickness,
+                                    Color.Transparent, Color.Transparent, ParentWnd.G_Props.Style);
+                            }
+                            else
+                            {
+                                symbols[0].AddLine(last_down_point.X, O2 - 3 * signO2O3, last_down_point.X, O3,
+                                    ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style,
+                                    GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
+
+                                symbols[1].AddLine(draw_point2.X, O1 - 3 * signO1O4, draw_point2.X, O4,
+                                    ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style,
+                                    GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
+
+                                symbols[2].AddLine(last_down_point.X, draw_point3.Y, draw_point2.X, draw_point3.Y,
+                                    ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style,
+                                    GalriVia.LineCapStyle.CAP_ARROW2, GalriVia.LineCapStyle.CAP_ARROW2);
+                            }
+
+                            var comp = new FTComponent(FTObject.ObjectType.Dimension, Circuit._GraphicsProps(graphics_settings));
+                            comp.in_project = false;
+                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps._AddSymbol(symbols, 0);
+                            comp.GraphProps.origin = new GalriVia.PointD(offset.X - A / 2.0, offset.Y - B / 2.0);
+                            comp.GraphProps.extent = new SizeD(A, B);
+
+                            // The nominal A by B box can differ from what the shapes really cover.
+                            // The origin and the shapes are re-centred onto the real extent.
+                            GalriVia.RectangleD d_o = comp.GraphProps.GetRealExtent();
+                            var diffwx = comp.GraphProps.extent.Width - d_o.Width;
+                            var diffwy = comp.GraphProps.extent.Height - d_o.Height;
+                            var tra_x = -d_o.X + comp.GraphProps.origin.X + diffwx / 2.0;
+                            var tra_y = -d_o.Y + comp.GraphProps.origin.Y + diffwy / 2.0;
+                            comp.GraphProps._SetOriginPoint(tra_x, tra_y, false);
+                            comp.GraphProps._Offset(-tra_x + diffwx / 2.0, -tra_y + diffwy / 2.0);
+                            comp.GraphProps.extent = d_o.Extent;
+
+                            // PlaceAt, when positive, puts dimensions on a fixed layer ahead of
+                            // the usual layer rule.
+                            if (ParentWnd.G_Props.PlaceAt > 0)
+                                comp.GraphProps.layer = ParentWnd.G_Props.PlaceAt;
+                            else if (!Circuit.layers_visible)
+                                comp.GraphProps.layer = Circuit.current_layer;
+
+                            Circuit.Components.Add(comp);
+                            Circuit._UnselectAll();
+                            comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
+
+                            comp.ComponentAttributes = new List<FTComponent.ComponentAttribute>();
+                            comp.SetAttribute("~DimensionUnit", GalriVia.FTConvert.GetUnitLengthStr(ParentWnd.G_Props.Unit), "");
+                            if (ParentWnd.G_Props.ShowCaption)
+                                comp.SetAttribute("~ShowUnit", "True", "");
+                            comp.SetAttribute("~DimensionScale", ParentWnd.G_Props.Scale.ToString(), "");
+                            comp.SetAttribute("~DimensionDecimals", ParentWnd.G_Props.Decimals.ToString(), "");
+                            var caption = new FTComponent.ComponentAttribute("~DimensionValueString", "", "");
+                            comp.ComponentAttributes.Add(caption);
+
+                            // With ShowValue off, the value is stored as fixed text; otherwise it
+                            // is computed from the geometry.
+                            if (!ParentWnd.G_Props.ShowValue)
+                                comp.SetAttribute("~DimensionValue", comp.GetValueStr(true, ParentWnd.G_Props.Unit).ToString(), "");
+                            if (edit_mode == EditMode.Dimension_XY || edit_mode == EditMode.Dimension_Polar)
+                                comp.OffsetRotation(angle, last_down_point.X + offset.X, last_down_point.Y + offset.Y, false);
+
+                            FTComponent sub_comp = comp.CreateDimensionText(ParentWnd.G_Props.DimensionTextSettings);
+                            if (sub_comp != null)
+                            {
+                                Circuit.Components.Add(sub_comp);
+                                // The C-style text is centred on the horizontal leg, between point
+                                // 2 and point 3.
+                                if (edit_mode == EditMode.Dimension_C)
+                                    sub_comp.GraphProps.origin.X = (draw_point2.X + draw_point3.X) / 2 + offset.X - sub_comp.GraphProps.extent.Width / 2;
+                                sub_comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
+                            }
+
+                            FTCircuit.UpdatePartsList(Circuit, ParentWnd.GetFTProject(Circuit), ParentWnd.FTTranslate);
+                            cmd2_id = Circuit.PushCmdList("~ActionDimension", true);
+                            Circuit.SetChangedFlag();
+                        }
+
+                        last_down_point = draw_point2 = draw_point3 = draw_point4 = new PointD(0, 0);
+                        emode = edit_mode;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                    }
+                }
+                else if (edit_mode == EditMode.Dimension_Angle)
+                {
+                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    {
+                        if (draw_point2.X == 0 && draw_point2.Y == 0)
+                            draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
+                        second_point_mode = SecondPointMode.SecondPoint;
+                        return;
+                    }
+                    if (second_point_mode == SecondPointMode.SecondPoint || second_point_mode == SecondPointMode.ThirdPoint || second_point_mode == SecondPointMode.FourthPoint)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        if (draw_point3.X == 0 && draw_point3.Y == 0)
+                            draw_point3 = new PointD(diff_x / zoom, diff_y / zoom);
+                        if (draw_point4.X == 0 && draw_point4.Y == 0)
+                            draw_point4 = new PointD(diff_x / zoom, diff_y / zoom);
+                        second_point_mode = SecondPointMode.None;
+                        double angle = 0;
+
+                        // Angle dimension. The first point is the vertex. Points two and three are
+                        // the two arms, and point four sets the arc radius.
+                        if (!FTCompare.IsEqual(last_down_point, draw_point2) || !FTCompare.IsEqual(last_down_point, draw_point3))
+                        {
+                            var symbols = new FTComponent.ComponentGraphics.Layer.Shape[3];
+
+                            double A = Math.Abs(last_down_point.X - draw_point2.X);
+                            double diffYorg = 6;
+                            double signO2O3 = Math.Sign(last_down_point.Y - draw_point3.Y);
+                            double O2 = last_down_point.Y;
+                            if (GalriVia.FTCompare.IsZero(signO2O3))
+                            {
+                                signO2O3 = -1;
+                                O2 = O2 + signO2O3 * diffYorg;
+                            }
+                            double O3 = draw_point3.Y - signO2O3 * diffYorg;
+                            double signO1O4 = Math.Sign(draw_point2.Y - draw_point3.Y);
+                            double O1 = draw_point2.Y;
+                            if (GalriVia.FTCompare.IsZero(signO1O4))
+                            {
+                                signO1O4 = -1;
+                                O1 = O1 + signO1O4 * diffYorg;
+                            }
+                            double O4 = draw_point3.Y - signO1O4 * diffYorg;
+                            double minO = Math.Min(last_down_point.Y, draw_point2.Y);
+                            minO = Math.Min(minO, O3);
+                            minO = Math.Min(minO, O4);
+                            double maxO = Math.Max(last_down_point.Y, draw_point2.Y);
+                            maxO = Math.Max(maxO, O3);
+                            maxO = Math.Max(maxO, O4);
+                            double B = maxO - minO;
+
+                            var offset = last_down_point;
+                            last_down_point.Offset(-offset.X, -offset.Y);
+                            draw_point2.Offset(-offset.X, -offset.Y);
+                            draw_point3.Offset(-offset.X, -offset.Y);
+                            draw_point4.Offset(-offset.X, -offset.Y);
+                            double radius = 0;
+                            // The arc is only drawn when a sweep angle has been set during the
+                            // drag.
+                            if (!GalriVia.FTCompare.IsZero(arc_sweep_angle))
+                            {
+                                var p_m = last_down_point;
+                                var p_b = draw_point2;
+                                var p_a3 = draw_point3;
+                                var p_ao3 = draw_point4;
+
+                                radius = GalriVia.FTCompare.Dist(p_m, p_ao3);
+                                var a_b = 360.0 - Math.Atan2(p_b.Y - p_m.Y, p_b.X - p_m.X) / Math.PI * 180.0;
+                                while (a_b < 0)
+                                    a_b += 360.0;
+                                while (a_b > 360)
+                                    a_b -= 360.0;
+
+                                var a_a = 360.0 - Math.Atan2(p_a3.Y - p_m.Y, p_a3.X - p_m.X) / Math.PI * 180.0;
+                                while (a_a < 0)
+                                    a_a += 360.0;
+                                while (a_a > 360)
+                                    a_a -= 360.0;
+
+                                var a45x = p_m.X + Math.Cos(a_b * Math.PI / 180) * radius;
+                                var a45y = p_m.Y - Math.Sin(a_b * Math.PI / 180) * radius;
+                                var a90x = p_m.X + Math.Cos(a_a * Math.PI / 180) * radius;
+                                var a90y = p_m.Y - Math.Sin(a_a * Math.PI / 180) * radius;
+                                // angle is the direction of the chord between the arm points on
+                                // the arc. The arms are rotated by it here and rotated back later
+                                // with OffsetRotation, so that the shapes are stored in that
+                                // frame.
+                                angle = 360.0 - Math.Atan2(a45y - a90y, a45x - a90x) / Math.PI * 180.0;
+                                while (angle < 0)
+                                    angle += 360;
+                                while (angle > 360)
+                                    angle -= 360;
+
+                                var rot_x = GalriVia.FTObject.rem_x2(1, -angle, p_b.X - p_m.X, p_b.Y - p_m.Y) + p_m.X;
+                                var rot_y = GalriVia.FTObject.rem_x2(0, -angle, p_b.X - p_m.X, p_b.Y - p_m.Y) + p_m.Y;
+                                p_b = new GalriVia.PointD(rot_x, rot_y);
+
+                                var rot_x1 = GalriVia.FTObject.rem_x2(1, -angle, p_a3.X - p_m.X, p_a3.Y - p_m.Y) + p_m.X;
+                                var rot_y1 = GalriVia.FTObject.rem_x2(0, -angle, p_a3.X - p_m.X, p_a3.Y - p_m.Y) + p_m.Y;
+                                p_a3 = new GalriVia.PointD(rot_x1, rot_y1);
+
+                                a_b = 360.0 - Math.Atan2(p_b.Y - p_m.Y, p_b.X - p_m.X) / Math.PI * 180.0;
+                                while (a_b < 0)
+                                    a_b += 360.0;
+                                while (a_b > 360)
+                                    a_b -= 360.0;
+
+                                a_a = 360.0 - Math.Atan2(p_a3.Y - p_m.Y, p_a3.X - p_m.X) / Math.PI * 180.0;
+                                while (a_a < 0)
+                                    a_a += 360.0;
+                                while (a_a > 360)
+                                    a_a -= 360.0;
+
+                                a45x = p_m.X + Math.Cos(a_b * Math.PI / 180) * radius;
+                                a45y = p_m.Y - Math.Sin(a_b * Math.PI / 180) * radius;
+                                a90x = p_m.X + Math.Cos(a_a * Math.PI / 180) * radius;
+                                a90y = p_m.Y - Math.Sin(a_a * Math.PI / 180) * radius;
+
+                                symbols[0].AddLine(p_b.X, p_b.Y, a45x, a45y,
+                                       ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style,
+                                       GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
+
+                                symbols[1].AddLine(p_a3.X, p_a3.Y, a90x, a90y,
+                                    ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style,
+                                    GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
+                                // Angles are converted to the shape's clockwise convention. For a
+                                // positive sweep, start and end are swapped, so the arc always
+                                // runs from start to end, wrapped into 0..360.
+                                var start = 360.0 - arc_start_angle;
+                                var end = start - arc_sweep_angle;
+                                if (arc_sweep_angle > 0)
+                                {
+                                    var temp = end;
+                                    end = start;
+                                    start = temp;
+                                }
+                                start -= angle;
+                                while (start < 0)
+                                    start += 360.0;
+                                while (start > 360)
+                                    start -= 360.0;
+
+                                end -= angle;
+                                while (end < 0)
+                                    end += 360.0;
+                                while (end > 360)
+                                    end -= 360.0;
+                                symbols[2].AddArc(p_m, radius, start, end,
+                                       ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, Color.Transparent, ParentWnd.G_Props.Style,
+                                       GalriVia.LineCapStyle.CAP_ARROW2, GalriVia.LineCapStyle.CAP_ARROW2,
+                                       true);
+                            }
+
+                            var comp = new FTComponent(FTObject.ObjectType.Dimension, Circuit._GraphicsProps(graphics_settings));
+                            comp.in_project = false;
+                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps._AddSymbol(symbols, 0);
+                            comp.GraphProps.origin = new GalriVia.PointD(offset.X - A / 2.0, offset.Y - B / 2.0);
+                            comp.GraphProps.extent = new SizeD(A, B);
+
+                            GalriVia.RectangleD d_o = comp.GraphProps.GetRealExtent();
+                            var diffwx = comp.GraphProps.extent.Width - d_o.Width;
+                            var diffwy = comp.GraphProps.extent.Height - d_o.Height;
+                            var tra_x = -d_o.X + comp.GraphProps.origin.X + diffwx / 2.0;
+                            var tra_y = -d_o.Y + comp.GraphProps.origin.Y + diffwy / 2.0;
+                            comp.GraphProps._SetOriginPoint(tra_x, tra_y, false);
+                            comp.GraphProps._Offset(-tra_x + diffwx / 2.0, -tra_y + diffwy / 2.0);
+                            comp.GraphProps.extent = d_o.Extent;
+
+                            if (ParentWnd.G_Props.PlaceAt > 0)
+                                comp.GraphProps.layer = ParentWnd.G_Props.PlaceAt;
+                            else if (!Circuit.layers_visible)
+                                comp.GraphProps.layer = Circuit.current_layer;
+
+                            Circuit.Components.Add(comp);
+                            Circuit._UnselectAll();
+                            comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
+
+                            comp.ComponentAttributes = new List<FTComponent.ComponentAttribute>();
+                            comp.SetAttribute("~DimensionUnit", GalriVia.FTConvert.GetUnitStr(GalriVia.PhysicalUnit.Angle), "");
+                            if (ParentWnd.G_Props.ShowCaption)
+                                comp.SetAttribute("~ShowUnit", "True", "");
+                            comp.SetAttribute("~DimensionScale", ParentWnd.G_Props.Scale.ToString(), "");
+                            comp.SetAttribute("~DimensionDecimals", ParentWnd.G_Props.Decimals.ToString(), "");
+                            var caption = new FTComponent.ComponentAttribute("~DimensionValueString", "", "");
+                            comp.ComponentAttributes.Add(caption);
+
+                            if (!ParentWnd.G_Props.ShowValue)
+                                comp.SetAttribute("~DimensionValue", comp.GetValueStr(true, ParentWnd.G_Props.Unit).ToString(), "");
+                            comp.OffsetRotation(angle, last_down_point.X + offset.X, last_down_point.Y + offset.Y, false);
+
+                            FTComponent sub_comp = comp.CreateDimensionText(ParentWnd.G_Props.DimensionTextSettings);
+                            if (sub_comp != null)
+                            {
+                                Circuit.Components.Add(sub_comp);
+                                sub_comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
+                            }
+
+                            FTCircuit.UpdatePartsList(Circuit, ParentWnd.GetFTProject(Circuit), ParentWnd.FTTranslate);
+                            cmd2_id = Circuit.PushCmdList("~ActionDimension", true);
+                            Circuit.SetChangedFlag();
+                        }
+
+                        last_down_point = draw_point2 = draw_point3 = draw_point4 = new PointD(0, 0);
+                        emode = edit_mode;
+                        if (!keep_edit_mode)
+                            emode = EditMode.NormalMode;
+                    }
+                }
+                else if (edit_mode == EditMode.MoveMode || (edit_mode == EditMode.MoveConnectorMode && move_con == null))
+                {
+                    // In move mode, releasing over an electrical description binds it to the last
+                    // element found whose parameters match it.
+                    FTComponent component_add2 = _SelectElectricalDescription(diff_x / zoom, diff_y / zoom, zoom);
+                    if (component_add2 != null && component_add2.OBJECT_TYPE == FTObject.ObjectType.ElectricalDescription && component_add2.GraphProps.state == FTComponent.ComponentGraphics.State.Normal)
+                    {
+                        long eldes_id = -1;
+                        bool found_element = false;
+                        FTCircuit.ElectricalDescriptionInfo ed = component_add2.GraphProps.ElectricalDesription;
+                        foreach (FTComponent comp in Circuit.GetComponents())
+                        {
+                            if (ed == null)
+                                ed = component_add2.GraphProps.ElectricalDesription = new FTCircuit.ElectricalDescriptionInfo();
+                            if (comp != null && comp.ElectricElement != null && comp.ElectricElement.Parameter != null)
+                            {
+                                FTCircuit.ElectricalDescriptionInfo.ElementParameter param = ed.SelectElementDescription(comp, true);
+                                if (param != null)
+                                {
+                                    found_element = true;
+                                    eldes_id = comp.ID;
+                                }
+                            }
+                        }
+                        Circuit.PopObjectInfo();
+                        if (found_element)
+                        {
+                            cmd2_id = Circuit.PushCmdList("~ActionEditComponentProperties", true);
+                            component_add2.GraphProps.ElectricalDesription.target_id = eldes_id;
+                            ParentWnd.DrawForm_InvokeOpenComponentProperties(Circuit, component_add2);
+                        }
+                        else
+                            Circuit.CancelCmdList();
+                    }
+                    FTComponent component_add3 = _SelectComponent(diff_x / zoom, diff_y / zoom, zoom);
+                    if (component_add3 == null)
+                        component_add3 = _SelectTextBox(diff_x / zoom, diff_y / zoom, zoom);
+                    // Mirror grouping only happens when every component with connectors can follow
+                    // the grip's vertical or horizontal mirroring.
+                    if (component_add3 != null && component_add3.GraphProps.state == FTComponent.ComponentGraphics.State.Normal)
+                    {
+                        bool all_have_connectors = true;
+
+                        bool v_mirror = component_add3.mirrored_v;
+                        bool h_mirror = component_add3.mirrored_h;
+                        foreach (FTComponent comp in Circuit.GetComponents())
+                        {
+                            if (v_mirror && comp.connectors && !comp.can_mirror_v)
+                            {
+                                all_have_connectors = false;
+                                break;
+                            }
+                            if (h_mirror && comp.connectors && !comp.can_mirror_h)
+                            {
+                                all_have_connectors = false;
+                                break;
+                            }
+                        }
+
+                        bool flag = false;
+
+                        Circuit.PopObjectInfo();
+                        if (all_have_connectors)
+                        {
+                            foreach (FTComponent comp in Circuit.GetComponents())
+                            {
+                                comp.MirrorParent = component_add3;
+                                if (component_add3.MirrorChilds == null)
+                                    component_add3.MirrorChilds = new List<FTComponent>();
+                                if (!component_add3.MirrorChilds.Contains(comp))
+                                {
+                                    component_add3.MirrorChilds.Add(comp);
+                                    flag = true;
+                                }
+                            }
+                            if (flag)
+                            {
+                                foreach (FTComponent cs in Circuit.GetComponents())
+                                {
+                                    // Connections that cross into a different mirror group are cut
+                                    // at the end that owns the line, from both sides.
+                                    foreach (FTConnector con in cs)
+                                        if (con.connection != null && con.connection.component.MirrorParent != cs.MirrorParent)
+                                        {
+                                            var con_to_delete = con;
+                                            if (con_to_delete.connection != null && con_to_delete.line == null)
+                                                con_to_delete = con_to_delete.connection;
+                                            if (con_to_delete.line != null)
+                                            {
+                                                if (con_to_delete.connection != null)
+                                                    con_to_delete.connection.connection = null;
+                                                con_to_delete.connection = null;
+                                                con_to_delete.line = null;
+                                            }
+                                        }
+                                }
+                                cmd2_id = Circuit.PushCmdList("~ActionEditComponentProperties", true);
+                                ParentWnd.DrawForm_InvokeOpenComponentProperties(Circuit, component_add3);
+                            }
+                        }
+                        else
+                            Circuit.CancelCmdList();
+                    }
+
+                    // A move is recorded only if some origin has changed. The positions are then
+                    // stored as the new base for the next move.
+                    bool all_unchanged = true;
+                    foreach (FTComponent comp in Circuit.Components)
+                    {
+                        if (!FTCompare.IsEqual(comp.GraphProps.old_origin, comp.GraphProps.origin))
+                        {
+                            cmd2_id = Circuit.PushCmdList("~ActionMoveObjects", true);
+                            all_unchanged = false;
+                            break;
+                        }
+                    }
+                    if (!all_unchanged)
+                        Circuit.StoreOldPositions();
+
+                    // After a plain click without Ctrl, attribute texts that follow the single
+                    // selected object are placed again.
+                    if (all_unchanged && (ModifierKeys & Keys.Control) != Keys.Control)
+                    {
+                        var sel_list = Circuit.GetSelectedComponents();
+                        if (sel_list.Count == 1)
+                        {
+                            var movdrag_with_obj = (FTComponent)sel_list[0];
+                            foreach (FTComponent.SubObject moveobj in movdrag_with_obj.subobjects_with_att_pos)
+                                if (moveobj.attributes_position == FTComponent.SubObject.PositionMode.MoveWithParent)
+                                    Update_attribute_pos(moveobj);
+                        }
+                    }
+
+                    // If nothing moved, a click that started a line move is turned back into a
+                    // selection of that line point.
+                    if (all_unchanged && auto_move_sel_line != null && auto_move_sel_line_con_index > 0)
+                    {
+                        UnselectAll();
+                        auto_move_sel_line.SetState(GalriVia.FTLine.LineGraphics.State.Selected);
+                        auto_move_sel_line.GraphProps.point_sel = auto_move_sel_line_con_index;
+                    }
+                    auto_move_sel_line = null;
+                    auto_move_sel_line_con_index = -1;
+
+                    if (!all_unchanged && ParentWnd.G_Props.DrawConnectionLineAffterMoving)
+                    {
+                        Circuit.FinalizeUndoFlags();
+                        bool isLineDrawn = Circuit.ConnectionLine(ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style);
+                        if (this._ConnectionLine())
+                            isLineDrawn = true;
+                        if (isLineDrawn)
+                            cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                        else Circuit.ReleaseCmdList();
+                    }
+                }
+                else if (edit_mode == EditMode.CopyMode)
+                {
+                    FTProject prj_circ = null;
+                    second_point_mode = SecondPointMode.NormalMode;
+                    // co_components holds the pending copy. Pasting into a different circuit
+                    // cancels the source circuit's open command list first.
+                    if (co_components != null)
+                    {
+                        Circuit.SetChangedFlag();
+                        if (ParentWnd.PaC == null || ParentWnd.PaC.Circuit != Circuit)
+                        {
+                            Circuit.FinalizeUndoFlags();
+                            if (ParentWnd.PaC != null)
+                                ParentWnd.PaC.Circuit.CancelCmdList();
+                        }
+                        foreach (FTComponent comp in co_components)
+                            comp.SetCSPos();
+                        // Without PaC, only the graphics are moved with the paste offset.
+                        bool only_move_g = ParentWnd.PaC == null;
+                        Circuit.AddComponents(co_components, only_move_g, ParentWnd.G_Props.PasteOffsetX, ParentWnd.G_Props.PasteOffsetY, true, true,
+                            ParentWnd.GetFTProject(Circuit), ParentWnd.G_Props.DesignationTextHeight, ParentWnd.G_Props.Beschaltung_Type_DataTable, ParentWnd.G_Props.PasteSettings, only_move_g);
+                        Circuit.Components.AddRange(co_components);
+                        SetPartsList(co_components, ref prj_circ);
+                        ParentWnd.PaC = null;
+                        cmd2_id = Circuit.PushCmdList("~ActionCopyObjects", true);
+                        if (ParentWnd.G_Props.DrawConnectionLineAffterMoving)
+                        {
+                            Circuit.FinalizeUndoFlags();
+                            bool isLineDrawn = Circuit.ConnectionLine(ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style);
+                            if (this._ConnectionLine())
+                                isLineDrawn = true;
+                            if (isLineDrawn)
+                                cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                            else Circuit.ReleaseCmdList();
+                        }
+                    }
+
+                    //Insert Link
+                    if (ParentWnd.PropertyEditor.InsertLink(Circuit, ref prj_circ) || prj_circ != null)
+                    {
+                        if (prj_circ != null)
+                            Circuit.LinkProject(prj_circ, true);
+                        FTProject project = ParentWnd.GetFTProject(Circuit);
+                        if (project != null)
+                        {
+                            project.IsChanged = true;
+                            ParentWnd.OpenProjectTableDialog(project);
+                        }
+                    }
+
+                    co_components = null;
+                    if (!scale_smallest_box)
+                        ParentWnd.ResetCopyMode();
+                    this.BringToFront();
+                }
+                else if (edit_mode == EditMode.ScaleMode)
+                {
+                    bool changed = false;
+                    foreach (FTComponent comp in Circuit.Components)
+                    {
+                        if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && comp.OBJECT_TYPE == FTObject.ObjectType.Group)
+                        {
+                            comp.SetGroupState(FTComponent.ComponentGraphics.State.Selected, FTCircuit.SelectFlags.All, false, 0);
+                            comp.UpdateGroupSelection();
+                        }
+                        // Changes are found by comparing old and new scale and extent. Dimensions
+                        // recompute their value, because that value depends on the size.
+                        if (comp.GraphProps.old_scale_x != comp.GraphProps.scale_x || comp.GraphProps.old_scale_y != comp.GraphProps.scale_y
+                            || !FTCompare.IsEqual(comp.GraphProps.extent, comp.GraphProps.old_extent))
+                        {
+                            if (comp.OBJECT_TYPE == FTObject.ObjectType.Dimension)
+                            {
+                                try
+                                {
+                                    comp.UpdateDimensionValue();
+                                }
+                                catch
+                                {
+                                }
+                            }
+                            changed = true;
+                        }
+                    }
+                    if (changed)
+                        cmd2_id = Circuit.PushCmdList("~ActionScaleObjects", true);
+                }
+                else if (edit_mode == EditMode.MovePositionMode)
+                    cmd2_id = Circuit.PushCmdList("~ActionScaleObjects", true);
+                else if (edit_mode == EditMode.MovePolyPointMode)
+                    cmd2_id = Circuit.PushCmdList("~ActionEditPolyLine", true);
+                else if (edit_mode == EditMode.MovePolyPointMode_Free)
+                    cmd2_id = Circuit.PushCmdList("~ActionEditPolyLine", true);
+                else if (edit_mode == EditMode.RotateMode)
+                {
+                    bool changed = false;
+                    foreach (FTComponent comp in Circuit.Components)
+                    {
+                        if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && comp.OBJECT_TYPE == FTObject.ObjectType.Group)
+                        {
+                            comp.SetGroupState(FTComponent.ComponentGraphics.State.Selected, FTCircuit.SelectFlags.All, false, 0);
+                            comp.UpdateGroupSelection();
+                        }
+                        if (comp.GraphProps.old_rotation != comp.GraphProps.rotation)
+                            changed = true;
+                    }
+                    if (changed)
+                        cmd2_id = Circuit.PushCmdList("~ActionRotateObjects", true);
+                }
+                else if (edit_mode == EditMode.MoveLineMode && preview_line != null && preview_line.GraphProps.point != null && !preview_line.is_locked)
+                {
+                    // Dragging a line onto a free connector that nobody occupies adds a potential
+                    // at the drag point and connects it to that connector.
+                    FTConnector target_con = _SearchConnector(diff_x / zoom, diff_y / zoom, false, true, preview_line.connector.CON_TYPE);
+                    if (target_con != null)
+                    {
+                        if (target_con.is_free && !target_con.IsOccupied(Circuit.Components))
+                        {
+                            cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                            preview_line.SaveUndo();
+                            FTComponent line_pot = preview_line._DefinePotential(Circuit, preview_line_index, mouse_rectangle.X, mouse_rectangle.Y, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.PotentialSymbol);
+                            line_pot.GetFirstConnector().Connect(new GalriVia.SetStatusTextDelegate(ParentWnd.SetStatusText), Circuit, target_con, false, null, 0, null, 0,
+                                ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap,
+                                Circuit.layers_visible ? 1 : Circuit.current_layer, ParentWnd.G_Props.SnapDist(Circuit.scale_factor));
+                        }
+                    }
+                    else
+                    {
+                        int target_index = 0;
+                        FTLine target_line = _SelectLine(diff_x / zoom, diff_y / zoom, out target_index, true, null, preview_line.connector.CON_TYPE);
+                        if (target_line != null && target_line != preview_line)
+                        {
+                            cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                            preview_line.SaveUndo();
+                            double x1 = old_connection_point.X;
+                            double y1 = old_connection_point.Y;
+                            double x2 = old_connection_point2.X;
+                            double y2 = old_connection_point2.Y;
+                            // A coordinate below 1 means no stored point. The drag point or the
+                            // release point is used instead.
+                            if (x1 < 1 || y1 < 1)
+                            {
+                                x1 = mouse_rectangle.X;
+                                y1 = mouse_rectangle.Y;
+                            }
+                            if (x2 < 1 || y2 < 1)
+                            {
+                                x2 = diff_x / zoom;
+                                y2 = diff_y / zoom;
+                            }
+                            FTComponent pot1 = preview_line._DefinePotential(Circuit, preview_line_index, x1, y1, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.PotentialSymbol);
+                            FTComponent pot2 = target_line._DefinePotential(Circuit, target_index, x2, y2, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.PotentialSymbol);
+                            pot1.GetFirstConnector().Connect(new GalriVia.SetStatusTextDelegate(ParentWnd.SetStatusText), Circuit, pot2.GetFirstConnector(), false, null, 0, null, 0,
+                                ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap,
+                                Circuit.layers_visible ? 1 : Circuit.current_layer, ParentWnd.G_Props.SnapDist(Circuit.scale_factor));
+                        }
+                        else if (preview_line.HasMoved())
+                        {
+                            cmd2_id = Circuit.PushCmdList("~ActionMoveConnectionLine", true);
+                            if (preview_line.Normalize())
+                                preview_line = _SelectLine(diff_x / zoom, diff_y / zoom, out preview_line_index, true, null, FTObject.ED_CON_TYPE.NA);
+                        }
+                    }
+                }
+
+                if (edit_mode == EditMode.MoveConnectorMode && move_con != null)
+                {
+                    if (move_con.connection != null)
+                    {
+                        try
+                        {
+                            if (move_con.line != null)
+                                move_con.line = Circuit.OptimizeLine(move_con.line);
+                        }
+                        catch
+                        {
+                        }
+                        Circuit.UpdateConnections();
+                        // With strict types, a connection between different connector types is
+                        // undone rather than recorded.
+                        if (ParentWnd.G_Props.StrictConnectorTypes && move_con.CON_TYPE != move_con.connection.CON_TYPE)
+                            move_con.Disconnect();
+                        else
+                            cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                    }
+                    else
+                    {
+                        // A moved connector that is not connected continues as a new connection
+                        // from this connector.
+                        preview_con = move_con;
+                        edit_mode = EditMode.ConnectorMode;
+                    }
+                }
+
+                bool type_mismatch = false;
+                if (edit_mode == EditMode.ConnectorMode || edit_mode == EditMode.ConnectionLineMode)
+                {
+                    // Connector mode and connection-line mode share this part. A drop on a line
+                    // branches via a new potential. A drop on a component that allows it adds a
+                    // connector. The code then connects to a found connector, or starts a routed
+                    // path when there is none.
+                    bool start_occupied = preview_con.IsOccupied(Circuit.Components);
+                    FTConnector new_con = null;
+                    if (preview_con != null && preview_con.is_free && !start_occupied && preview_line != null && preview_line.GraphProps.point != null && !preview_line.is_locked)
+                    {
+                        preview_line = _SelectLine(diff_x / zoom, diff_y / zoom, out preview_line_index, true, null, preview_con.CON_TYPE);
+                        if (preview_line != null && preview_line_index >= 1 && preview_line_index < preview_line.GraphProps.point.Count)
+                        {
+                            FTComponent start_comp = preview_con.component;
+                            bool moved = false;
+                            if (edit_mode == EditMode.ConnectorMode && start_comp.OBJECT_TYPE == FTObject.ObjectType.Potential)
+                            {
+                                // A potential that did not move sideways can be moved onto the
+                                // line itself, instead of adding a second potential.
+                                if (FTCompare.IsEqual(old_connection_point.X, start_comp.GraphProps.center.X))
+                                    moved = Circuit.MovePotentialToLine(start_comp, old_connection_point, preview_line, preview_line_index);
+                            }
+                            if (!moved)
+                            {
+                                FTComponent line_pot = null;
+                                if (old_connection_point.X > 0 && old_connection_point.Y > 0)
+                                    line_pot = preview_line._DefinePotential(Circuit, preview_line_index, old_connection_point.X, old_connection_point.Y, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.PotentialSymbol);
+                                else
+                                    line_pot = preview_line._DefinePotential(Circuit, preview_line_index, diff_x / zoom, diff_y / zoom, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.PotentialSymbol);
+                                if (line_pot != null)
+                                    new_con = line_pot.GetFirstConnector();
+                            }
+                            Circuit.UpdateConnections();
+                            Circuit.SetChangedFlag();
+                        }
+                    }
+                    if (preview_con != null && preview_con.is_free && mouse_over_component != null && mouse_over_component.allow_add_connectors)
+                    {
+                        if (!ParentWnd.G_Props.StrictConnectorTypes || preview_con.CON_TYPE == FTObject.ED_CON_TYPE.Grafcet)
+                        {
+                            FTConnector added_con = new FTConnector(preview_con.CON_TYPE);
+                            if (mouse_over_component.GraphProps.Layers.Length < 1)
+                                mouse_over_component.GraphProps.AddLayer("connectors");
+                            if (mouse_over_component.AddConnector(mouse_over_component.GraphProps.Layers[0], added_con))
+                            {
+                                double pos_x = mouse_over_component.GraphProps.center.X - old_connection_point.X;
+                                // Precedence: the comparison is evaluated first. The connector
+                                // goes on the top or bottom edge, depending on which half was hit.
+                                double pos_y = mouse_over_component.GraphProps.center.Y - diff_y / zoom < 0 ? -mouse_over_component.GraphProps.extent.Height / 2.0 : mouse_over_component.GraphProps.extent.Height / 2.0;
+                                added_con.GraphProps.PosDefault = new PointD(pos_x, pos_y);
+                                added_con.GraphProps.extent = new SizeD(10, 10);
+                                new_con = added_con;
+                                Circuit.SetChangedFlag();
+                            }
+                        }
+                        else
+                        {
+                            emode = EditMode.NormalMode;
+                            type_mismatch = true;
+                        }
+                    }
+                    if (!type_mismatch)
+                    {
+                        if (preview_con != null && preview_con.is_free && !start_occupied)
+                        {
+                            bool blocked = false;
+                            FTConnector target_con = _SearchConnector(diff_x / zoom, diff_y / zoom, false, true, preview_con.CON_TYPE);
+                            if (target_con == null && new_con != null && new_con.connection == null)
+                                target_con = new_con;
+                            if (target_con == null)
+                            {
+                                target_con = _SearchConnector(diff_x / zoom, diff_y / zoom, false, true, FTObject.ED_CON_TYPE.NA);
+                                // A connector of another type blocks the connection unless it
+                                // accepts any type. With strict types, it always blocks.
+                                if (target_con != null && !target_con.accepts_any)
+                                    blocked = true;
+                                if (target_con != null && ParentWnd.G_Props.StrictConnectorTypes)
+                                    blocked = true;
+                            }
+                            if (!blocked)
+                            {
+                                if (edit_mode == EditMode.ConnectionLineMode && target_con == null)
+                                    target_con = active_con;
+                                if (target_con != null)
+                                {
+                                    bool target_occupied = target_con.IsOccupied(Circuit.Components);
+                                    // A potential is never connected to itself. The target must be
+                                    // free and unoccupied.
+                                    if (preview_con != target_con && target_con.is_free && !target_occupied
+                                        && (preview_con.component != target_con.component || preview_con.component.OBJECT_TYPE != FTObject.ObjectType.Potential))
+                                    {
+                                        // Connection-line mode pushes its own undo step later, so
+                                        // this one would be recorded twice.
+                                        if (edit_mode != EditMode.ConnectionLineMode)
+                                            cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                                        preview_con.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd.SetStatusText), Circuit, target_con, false, null, 0, null, 0,
+                                            ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap,
+                                            Circuit.layers_visible ? 1 : Circuit.current_layer, ParentWnd.G_Props.SnapDist(Circuit.scale_factor));
+                                        try
+                                        {
+                                            if (preview_con.line != null)
+                                                preview_con.line = Circuit.OptimizeLine(preview_con.line);
+                                        }
+                                        catch
+                                        {
+                                        }
+                                        if (edit_mode == EditMode.ConnectionLineMode)
+                                        {
+                                            try
+                                            {
+                                                var pots = new FTCircuit.ObjectList<FTComponent>();
+                                                pots.Add(preview_con.component);
+                                                MovePotential(pots, ParentWnd.MoveStartPotentialX, ParentWnd.MoveStartPotentialY, Circuit, ParentWnd.GetFTProject(Circuit));
+                                            }
+                                            catch
+                                            {
+                                            }
+                                        }
+                                        Circuit.UpdateConnections();
+                                        Circuit.SetChangedFlag();
+                                    }
+                                }
+                                else if (move_con == null)
+                                {
+                                    // With no target, a path line with a right-angle bend is
+                                    // started. Further clicks extend it in ConnectionPathMode.
+                                    // Points are stored relative to the connector origin, with a
+                                    // 5-unit offset.
+                                    FTLine path_line = new FTLine();
+                                    preview_con.line = path_line;
+                                    path_line.connector = preview_con;
+                                    path_line.GraphProps.point = new List<PointD>(4);
+                                    path_line.GraphProps.point.Add(new PointD(0, 0));
+                                    path_line.GraphProps.color = ParentWnd.G_Props.LineColor;
+                                    path_line.GraphProps.thickness = ParentWnd.G_Props.Thickness;
+                                    path_line.GraphProps.style = ParentWnd.G_Props.Style;
+                                    path_line.GraphProps.layer = Circuit.layers_visible ? 1 : Circuit.current_layer;
+                                    FTConnector.Pos start_pos = preview_con.GetPosition();
+                                    last_up_point = new PointD(diff_x, diff_y);
+                                    double end_x = old_connection_point.X;
+                                    double end_y = old_connection_point.Y;
+                                    if (FTCompare.IsZero(old_connection_point))
+                                    {
+                                        end_x = diff_x / zoom;
+                                        end_y = diff_y / zoom;
+                                    }
+                                    path_line.InitStyle(Circuit.translator);
+                                    if (start_pos == FTConnector.Pos.Top || start_pos == FTConnector.Pos.Bottom)
+                                        path_line.GraphProps.point.Add(new PointD(0, end_y - preview_con.Origin.Y - 5));
+                                    else
+                                        path_line.GraphProps.point.Add(new PointD(end_x - preview_con.Origin.X - 5, 0));
+                                    path_line.GraphProps.point.Add(new PointD(end_x - preview_con.Origin.X - 5, end_y - preview_con.Origin.Y - 5));
+                                    path_line.UpdateExtent();
+                                    // Only the active view keeps path mode for the next clicks.
+                                    // Another view keeps the mode only while this release is being
+                                    // handled.
+                                    if (ParentWnd.ActiveDrawForm == this)
+                                        emode = EditMode.ConnectionPathMode;
+                                    else
+                                    {
+                                        emode = EditMode.NormalMode;
+                                        edit_mode = EditMode.ConnectionPathMode;
+                                    }
+                                }
+                            }
+                        }
+                        // If nothing else was recorded, any moved component is recorded as a move,
+                        // followed by an automatic connection line when one can be drawn.
+                        if (cmd2_id < 0)
+                        {
+                            foreach (FTComponent comp in Circuit.Components)
+                            {
+                                if (!FTCompare.IsEqual(comp.GraphProps.old_origin, comp.GraphProps.origin))
+                                {
+                                    cmd2_id = Circuit.PushCmdList("~ActionMoveObjects", true);
+                                    Circuit.FinalizeUndoFlags();
+                                    if (_ConnectionLine())
+                                    {
+                                        cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                                        break;
+                                    }
+                                    Circuit.ReleaseCmdList();
+                                    break;
+                                }
+                            }
+                        }
+                    }
+                }
+
+                // Path mode adds one orthogonal segment per click. The path ends on a connector,
+                // on a line through a potential, or with a line end on a double click at the same
+                // spot.
+                if (!type_mismatch && edit_mode == EditMode.ConnectionPathMode && preview_con != null)
+                {
+                    FTLine line = preview_con.line;
+                    if (line != null && line.GraphProps.point.Count > 1)
+                    {
+                        PointD last_point = line.Point(line.GraphProps.point.Count - 1);
+                        line.SaveUndo();
+                        int count = line.GraphProps.point.Count;
+                        PointD p_prev = line.Point(count - 2);
+                        PointD p_last = line.Point(count - 1);
+                        FTConnector new_con = null;
+                        if (preview_con != null && preview_con.is_free && mouse_over_component != null && mouse_over_component.allow_add_connectors)
+                        {
+                            if (!ParentWnd.G_Props.StrictConnectorTypes || preview_con.CON_TYPE == FTObject.ED_CON_TYPE.Grafcet)
+                            {
+                                FTConnector added_con = new FTConnector(preview_con.CON_TYPE);
+                                if (mouse_over_component.GraphProps.Layers.Length < 1)
+                                    mouse_over_component.GraphProps.AddLayer("connectors");
+                                if (mouse_over_component.AddConnector(mouse_over_component.GraphProps.Layers[0], added_con))
+                                {
+                                    double pos_x = mouse_over_component.GraphProps.center.X - diff_x / zoom;
+                                    double pos_y = mouse_over_component.GraphProps.center.Y - diff_y / zoom < 0 ? -mouse_over_component.GraphProps.extent.Height / 2.0 : mouse_over_component.GraphProps.extent.Height / 2.0;
+                                    added_con.GraphProps.PosDefault = new PointD(pos_x, pos_y);
+                                    added_con.GraphProps.extent = new SizeD(10, 10);
+                                    new_con = added_con;
+                                    Circuit.SetChangedFlag();
+                                }
+                            }
+                        }
+                        FTConnector target_con = _SearchConnector(diff_x / zoom, diff_y / zoom, false, true, preview_con.CON_TYPE);
+                        if (target_con == null && new_con != null && new_con.connection == null)
+                            target_con = new_con;
+                        if (target_con != null)
+                        {
+                            bool target_occupied = target_con.IsOccupied(Circuit.Components);
+                            if (preview_con != target_con && target_con.is_free && !target_occupied)
+                            {
+                                // For line ends, only the final point is added. Other targets
+                                // first get a bend that approaches from the connector's side, 5
+                                // units out.
+                                if (target_con.component != preview_con.component || preview_con.component.OBJECT_TYPE != FTObject.ObjectType.LineEnd)
+                                {
+                                    cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                                    FTConnector.Pos target_pos = target_con.GetPosition();
+                                    preview_con.connection = target_con;
+                                    target_con.connection = preview_con;
+                                    target_con.component.GraphProps.UpdateConnector(target_con, false);
+                                    if (FTCompare.IsEqual(p_prev.X, p_last.X))
+                                    {
+                                        if (target_pos == FTConnector.Pos.Bottom)
+                                        {
+                                            double y = target_con.Origin.Y - preview_con.Origin.Y + 5;
+                                            line.GraphProps.point.Add(new PointD(p_last.X, y));
+                                            line.GraphProps.point.Add(new PointD(target_con.Origin.X - preview_con.Origin.X, y));
+                                        }
+                                        else if (target_pos == FTConnector.Pos.Top)
+                                        {
+                                            double y = target_con.Origin.Y - preview_con.Origin.Y - 5;
+                                            line.GraphProps.point.Add(new PointD(p_last.X, y));
+                                            line.GraphProps.point.Add(new PointD(target_con.Origin.X - preview_con.Origin.X, y));
+                                        }
+                                        else
+                                            line.GraphProps.point.Add(new PointD(p_last.X, target_con.Origin.Y - preview_con.Origin.Y));
+                                    }
+                                    else if (target_pos == FTConnector.Pos.Left)
+                                    {
+                                        double x = target_con.Origin.X - preview_con.Origin.X - 5;
+                                        line.GraphProps.point.Add(new PointD(x, p_last.Y));
+                                        line.GraphProps.point.Add(new PointD(x, target_con.Origin.Y - preview_con.Origin.Y));
+                                    }
+                                    else if (target_pos == FTConnector.Pos.Right)
+                                    {
+                                        double x = target_con.Origin.X - preview_con.Origin.X + 5;
+                                        line.GraphProps.point.Add(new PointD(x, p_last.Y));
+                                        line.GraphProps.point.Add(new PointD(x, target_con.Origin.Y - preview_con.Origin.Y));
+                                    }
+                                    else
+                                        line.GraphProps.point.Add(new PointD(target_con.Origin.X - preview_con.Origin.X, p_last.Y));
+                                }
+                                line.GraphProps.point.Add(new PointD(target_con.Origin.X - preview_con.Origin.X, target_con.Origin.Y - preview_con.Origin.Y));
+                                if (preview_con.line != null)
+                                    preview_con.line = Circuit.OptimizeLine(preview_con.line);
+                            }
+                            else
+                                emode = EditMode.ConnectionPathMode;
+                        }
+                        else
+                        {
+                            preview_line = _SelectLine(diff_x / zoom, diff_y / zoom, out preview_line_index, true, null, preview_con.CON_TYPE);
+                            if (preview_line == null)
+                            {
+                                try
+                                {
+                                    count = line.GraphProps.point.Count;
+                                    double tolerance = 2;
+                                    if (ParentWnd.G_Props.SnapToGrid)
+                                        tolerance = ParentWnd.G_Props.SnapDist(Circuit.scale_factor) / 2.0;
+                                    PointD end_pt = line.Point(count - 1);
+                                    // A click near the path's own end point counts as a hit on the
+                                    // path, even when line selection misses it.
+                                    if (FTCompare.IsNear(new PointD(preview_con.Origin.X + 5 + end_pt.X, preview_con.Origin.Y + 5 + end_pt.Y), new PointD(diff_x / zoom, diff_y / zoom), tolerance))
+                                    {
+                                        preview_line = line;
+                                        preview_line_index = preview_line.GraphProps.point.Count - 1;
+                                    }
+                                }
+                                catch
+                                {
+                                    preview_line = null;
+                                }
+                            }
+                            // A second release within 3 pixels of the previous one ends the path.
+                            // The path is trimmed to the hit point and closed with a line-end
+                            // component carrying two connectors.
+                            if (preview_line != null && preview_line == preview_con.line && FTCompare.IsNear(last_up_point, new PointD(diff_x, diff_y), 3))
+                            {
+                                cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                                line.GraphProps.point.RemoveRange(preview_line_index + 1, count - preview_line_index - 1);
+                                count = line.GraphProps.point.Count;
+                                p_prev = line.Point(count - 2);
+                                p_last = line.Point(count - 1);
+                                // If trimming leaves the last two points equal, the duplicate
+                                // point is removed, so that the direction can be found from the
+                                // final segment.
+                                if (FTCompare.IsEqual(p_prev, p_last) && count > 2)
+                                {
+                                    line.GraphProps.point.RemoveAt(count - 1);
+                                    count = line.GraphProps.point.Count;
+                                    p_prev = line.Point(count - 2);
+                                    p_last = line.Point(count - 1);
+                                }
+                                FTComponent line_end = new FTComponent(FTObject.ObjectType.LineEnd, Circuit._GraphicsProps(graphics_settings));
+                                Circuit.Components.Add(line_end);
+                                // The line end is rotated to face the direction of the final
+                                // segment: 0 or 180 for vertical, 90 or 270 for horizontal.
+                                if (FTCompare.IsEqual(p_prev.X, p_last.X))
+                                {
+                                    if (p_last.Y < p_prev.Y)
+                                        line_end.GraphProps.rotation = 180;
+                                    else
+                                        line_end.GraphProps.rotation = 0;
+                                    line_end.GraphProps.origin = new PointD(preview_con.Origin.X + p_prev.X - 1, preview_con.Origin.Y + p_last.Y - 1);
+                                }
+                                else
+                                {
+                                    line_end.GraphProps.origin = new PointD(preview_con.Origin.X + p_last.X - 1, preview_con.Origin.Y + p_prev.Y - 1);
+                                    if (p_last.X < p_prev.X)
+                                        line_end.GraphProps.rotation = 270;
+                                    else
+                                        line_end.GraphProps.rotation = 90;
+                                }
+                                line.GraphProps.point.Add(new PointD(line_end.GraphProps.origin.X - preview_con.Origin.X + 1, line_end.GraphProps.origin.Y - preview_con.Origin.Y + 1));
+                                line_end.GraphProps.extent = new SizeD(12, 12);
+                                FTConnector end_con1 = new FTConnector(preview_con.CON_TYPE);
+                                FTConnector end_con2 = new FTConnector(preview_con.CON_TYPE);
+                                if (line_end.GraphProps.Layers.Length < 1)
+                                    line_end.GraphProps.AddLayer("connectors");
+                                line_end.AddConnector(line_end.GraphProps.Layers[0], end_con1);
+                                line_end.AddConnector(line_end.GraphProps.Layers[0], end_con2);
+                                if (Circuit.translator != null)
+                                {
+                                    end_con1.definition = Circuit.GetConnectorDefinition(preview_con.CON_TYPE, 0);
+                                    end_con2.definition = Circuit.GetConnectorDefinition(preview_con.CON_TYPE, 1);
+                                }
+                                end_con1.GraphProps.PosDefault = end_con2.GraphProps.PosDefault = new PointD(0, 0);
+                                end_con1.GraphProps.extent = end_con2.GraphProps.extent = new SizeD(10, 10);
+                                end_con1.connection = preview_con;
+                                preview_con.connection = end_con1;
+                            }
+                            else if (preview_line != null && preview_line != preview_con.line)
+                            {
+                                FTComponent line_pot = preview_line._DefinePotential(Circuit, preview_line_index, last_down_point.X, last_down_point.Y, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.PotentialSymbol);
+                                if (line_pot != null)
+                                {
+                                    cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                                    target_con = line_pot.GraphProps.Layers[0].connectors[0];
+                                    preview_con.connection = target_con;
+                                    target_con.connection = preview_con;
+                                    if (FTCompare.IsEqual(p_prev.X, p_last.X))
+                                        line.GraphProps.point.Add(new PointD(p_last.X, target_con.Origin.Y - preview_con.Origin.Y));
+                                    else
+                                        line.GraphProps.point.Add(new PointD(target_con.Origin.X - preview_con.Origin.X, p_last.Y));
+                                    line.GraphProps.point.Add(new PointD(target_con.Origin.X - preview_con.Origin.X, target_con.Origin.Y - preview_con.Origin.Y));
+                                }
+                            }
+                            else
+                            {
+                                // Any other click adds an L-shaped segment to the clicked point
+                                // and stays in path mode.
+                                if (FTCompare.IsEqual(p_prev.X, p_last.X))
+                                    line.GraphProps.point.Add(new PointD(p_last.X, last_point.Y));
+                                else
+                                    line.GraphProps.point.Add(new PointD(last_point.X, p_last.Y));
+                                line.GraphProps.point.Add(last_point);
+                                line.UpdateExtent();
+                                emode = EditMode.ConnectionPathMode;
+                            }
+                        }
+                        last_up_point = new PointD(diff_x, diff_y);
+                        Circuit.UpdateConnections();
+                        line.Normalize();
+                        sel_point_index = preview_line_index = -1;
+                    }
+                }
+
+                // When no action was recorded, auto-selection states are made final. A selection
+                // step is pushed only if some state actually changed, and it is marked as not
+                // being a change to the circuit.
+                if (cmd2_id < 0 && emode != EditMode.ConnectionPathMode)
+                {
+                    bool changed = false;
+                    foreach (FTComponent comp in Circuit.Components)
+                    {
+                        if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.AutoSelected)
+                        {
+                            // Static components are never made Selected from an auto-selection.
+                            if ((comp.GraphProps.flags & FTComponent.ComponentGraphics.Flags.Static) == 0)
+                                comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                            comp.SetLockState(comp.GraphProps.state, ParentWnd.ObjectRasterColor, ParentWnd.ObjectRasterWidth, Circuit.current_layer);
+                            changed = true;
+                        }
+                        else if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.AutoUnselected)
+                        {
+                            comp.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
+                            changed = true;
+                            comp.SetLockState(comp.GraphProps.state, ParentWnd.ObjectRasterColor, ParentWnd.ObjectRasterWidth, Circuit.current_layer);
+                        }
+                        if (comp.GraphProps.state != comp.GraphProps.old_state)
+                            changed = true;
+
+                        foreach (FTConnector con in comp)
+                        {
+                            if (con.GraphProps.state != con.GraphProps.old_state)
+                                changed = true;
+                            if (con.line != null && con.line.GraphProps.state != con.line.GraphProps.old_state)
+                                changed = true;
+                            if (con.line != null && con.line.GraphProps.point_sel != con.line.GraphProps.old_point_sel)
+                                changed = true;
+                        }
+                    }
+
+                    if (!changed)
+                        Circuit.ReleaseCmdList();
+                    else
+                    {
+                        Circuit.PushCmdList("~ActionSelectObjects", false);
+                        if (GalriVia.SharedResources.TstFluidDrawFeature(GalriVia.SharedResources.FluidDrawFeatureStatus.FluidDrawV6))
+                            Circuit.PushObjectInfo();
+                    }
+                }
+                if (edit_mode == EditMode.MoveMode)
+                    FinishMove();
+                // The next mode is applied only after all branches have read the current
+                // edit_mode.
+                edit_mode = emode;
+                // Path mode keeps preview_con so the next click can extend the same line.
+                if (edit_mode != EditMode.ConnectionPathMode)
+                    preview_con = move_con = null;
+                mouse_rectangle.Width = mouse_rectangle.Height = 0;
+                ParentWnd.SetStatusBarTexts();
+                InvalidateAllViews(true);
+            }
+            catch
+            {
+            }
+        }
+        #endregion
+    }
+}

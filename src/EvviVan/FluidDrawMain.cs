@@ -1,0 +1,711 @@
+using System;
+using System.IO;
+using System.Drawing;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO.Compression;
+using System.Windows.Forms;
+using System.Management;
+using System.Xml.XPath;
+using Microsoft.Win32;
+using OpcRcw.Comn;
+using OpcRcw.Da;
+using ComTypes = System.Runtime.InteropServices.ComTypes;
+
+using GalriVia;
+
+using BitMiracle.LibTiff.Classic;
+using BitMiracle.LibJpeg;
+
+namespace EvviVan
+{
+// ---------------------------- FluidDrawMain ---------------------------
+//  
+//  Main window of FluidDraw
+//
+// ---------------------------------------------------------------------------
+
+#region FluidDrawMain  Main window of FluidDraw, contains the main menu and important functions for the project and circuit management
+ ///////////////////////////////////////////////////////////////////////////
+//
+public partial class FluidDrawMain : Form
+{
+#region Views
+ //*******************************************************************
+ //
+  public void LimitCurrentPage(FTCircuit circ)
+  {
+    int max_page = circ._f203f_();
+
+    // The current page is clamped to the circuit's maximum so views never point past the last page
+    // after pages are removed.
+    if (circ._f1568_ > max_page)
+      circ._f1568_ = max_page;  
+      
+    foreach (_c17_ child in _f10ac_)
+      if (child._f288_ == circ)
+        child._f5d5_();
+  }
+
+  public void RefreshObjectBrowser(FTProject prj)
+  {
+    try
+    {
+      // Only the browser showing this same project is refreshed; any exception during refresh is
+      // ignored.
+      if ((obj_wnd != null) && (prj != null) && (obj_wnd._f187b_ == prj))
+        obj_wnd._f13e4_(prj);
+    }
+    catch { }
+  }
+
+  public void InvalidateAllViews(FTCircuit circ, bool force_refresh)
+  {
+    foreach (_c17_ child in _f10ac_)
+    {
+      if (child._f288_ == circ)
+      {
+        child.Invalidate();
+        child._f5d6_();
+        
+        if (force_refresh)
+          child.Update();
+      }
+      
+      // Views of this kind are refreshed whatever circuit they show, not only views of the given
+      // circuit.
+      if (child._f2a0_ == _c17_._f29f_._e36_)
+        child._f328_(force_refresh);
+    }
+  }
+
+  public void RefreshAllViews()
+  {
+    foreach (_c17_ child in _f10ac_)
+    {
+      child._f544_();
+      child.Invalidate();
+    }
+
+    _f805_._f7b8_();
+  }
+
+  public void InvalidateAllViews(FTCircuit circ, RectangleD rect, bool force_refresh)
+  {
+    foreach (_c17_ child in _f10ac_)
+      if (child._f288_ == circ)
+      {
+        child.Invalidate();
+        
+        if (force_refresh)
+          child.Update();
+      }
+  }
+
+  public void UpdateAllViews(FTCircuit circ)
+  {
+    foreach (_c17_ child in _f10ac_)
+      if (child._f288_ == circ)
+        child.Update();
+  }
+
+  public bool UpdatePartsLists(FTCircuit circ, bool force_refresh)
+  {
+    bool partslist_chg = false;
+    FTProject prj = _f7d5_(circ);
+    
+    // A forced refresh uses -1 so the comparison below always takes the update path, and -1 is
+    // then stored, which means the next unforced call also updates.
+    long val = force_refresh ? -1L : circ.PartsListSettings._f20ee_(circ, prj);
+    
+    // The stored value acts as a change stamp: lists are rebuilt only when the computed stamp
+    // differs from the last one, or when it is negative.
+    if ((circ.PartsListSettings._f20e0_ != val) || (val < 0))
+    {
+      // Dialogs are collected first and set up afterwards, keyed by dialog, so a dialog found
+      // through several views is set up only once, with the circuit seen last.
+      Dictionary<_ca6_, FTCircuit> DlgList = new Dictionary<_ca6_, FTCircuit>();
+      
+      foreach (_c17_ child in _f10ac_)
+      {
+      // resize of PartsList needed ?
+
+        if ((child._f288_ == circ) || (child._f288_.PartsListSettings._f209c_ == FTCircuit._c100_._f209b_._ea1_) ||
+            (child._f288_.PartsListSettings._f20a1_(circ, prj)))
+        {
+          child._f30a_();
+          
+          if (force_refresh)
+            child.Update();
+        }
+        
+      // update of PartsList in Textbox needed ?
+
+        foreach (FTComponent c in child._f288_.Components)
+          if ((c.GraphProps.text_box != null) && (c.GraphProps.text_box._f2776_ == true) && (c.GraphProps.text_box.PartsListSettings != null))
+            if ((child._f288_ == circ) || (c.GraphProps.text_box.PartsListSettings._f209c_ == FTCircuit._c100_._f209b_._ea1_) ||
+                (c.GraphProps.text_box.PartsListSettings._f20a1_(circ, prj)))
+            {
+              child._f288_._f215e_();
+
+              foreach (Form dlg in _f10eb_)
+                if ((dlg is _ca6_) && (((_ca6_)dlg)._f5d_ == c.ID))
+                  DlgList[(_ca6_)dlg] = child._f288_;
+           }
+      }
+      
+      foreach (_ca6_ dlg in DlgList.Keys)
+      {
+        FTCircuit circ2 = DlgList[dlg];
+        
+        List<GalriVia._c1eb_._c1f1_> DK_IdbList = null;
+        GalriVia.SharedResources._c11f_ ModifDate = null;
+        
+        string prjname = circ2._f212a_(prj);
+        
+        DK_IdbList = GetDKIDBList(prjname);
+        
+        ModifDate = GalriVia.SharedResources._f2595_(circ2, prj);
+
+        FTComponent comp = circ2._f3e2_(dlg._f5d_);
+        
+        // The component may have been removed since the dialog opened; in that case the dialog
+        // keeps its old contents.
+        if (comp != null)
+          dlg._f2ec_.Setup(comp.GraphProps.text_box.PartsListSettings, circ2, prj, DK_IdbList, ModifDate);
+      }
+
+      // The stamp is stored only after all views and dialogs are updated.
+      circ.PartsListSettings._f20e0_ = val;
+      
+      partslist_chg = true;
+    }
+    
+    return partslist_chg;
+  }
+
+  private void FluidDrawMain_Load(object sender, EventArgs e)
+  {
+
+  }
+
+  public void HideUnusedSidePanels()
+  {
+    // A side panel is hidden only when none of its three tabs is checked and, after the call
+    // above, it holds no child controls.
+    if (!CompLibTab1.Checked && !ProjectFilesTab1.Checked && !ObjectBrowserTab1.Checked)
+    {
+      _f1396_(0, _f7f0_);
+      if (!_f7f0_.HasChildren)
+        _f16fa_.Hide();
+    }
+
+    if (!CompLibTab2.Checked && !ProjectFilesTab2.Checked && !ObjectBrowserTab2.Checked)
+    {
+      _f1396_(0, _f1726_);
+      if (!_f1726_.HasChildren)
+        _f1728_.Hide();
+    }
+  }
+#endregion Views
+
+#region TranslateMenus
+  //*******************************************************************
+  // translates the menus if necessary
+  //
+  private void TranslateMenus()
+  {
+    // Only these two language codes replace the shared resource set; any other language keeps the
+    // set already loaded.
+    if (_f11dc_._f110a_ == "DE") GalriVia.SharedResources._fb43_ = _c6a_._fb42_();
+    if (_f11dc_._f110a_ == "ENUS") GalriVia.SharedResources._fb43_ = _c6b_._fb42_();
+
+    // Right-to-left layout is switched on or off for the menu, status bar and every top toolbar
+    // together, so a change of language also undoes an earlier right-to-left setting.
+    if (GalriVia.SharedResources._f2587_(GalriVia.SharedResources._f110a_))
+    {
+      menuStrip1.RightToLeft = RightToLeft.Yes;
+      statusStrip1.RightToLeft = RightToLeft.Yes;
+      foreach (ToolStrip toolstrip in toolStripContainer1.TopToolStripPanel.Controls)
+        toolstrip.RightToLeft = RightToLeft.Yes;
+    }
+    else
+    {
+      menuStrip1.RightToLeft = RightToLeft.No;
+      statusStrip1.RightToLeft = RightToLeft.No;
+      foreach (ToolStrip toolstrip in toolStripContainer1.TopToolStripPanel.Controls)
+        toolstrip.RightToLeft = RightToLeft.No;
+    }
+
+    GalriVia.SharedResources.TranslateControls(menuStrip1.Items);
+    GalriVia.SharedResources.TranslateControls(_f16f2_.Items);
+    GalriVia.SharedResources.TranslateControls(_f1732_.Items);
+    GalriVia.SharedResources.TranslateControls(_f171d_.Items);
+    GalriVia.SharedResources.TranslateControls(_f171e_.Items);
+    GalriVia.SharedResources.TranslateControls(_f171f_.Items);
+    GalriVia.SharedResources.TranslateControls(_f1734_.Items);
+    GalriVia.SharedResources.TranslateControls(_f1765_.Items);
+    GalriVia.SharedResources.TranslateControls(_f1768_.Items);
+    GalriVia.SharedResources.TranslateControls(_f16fa_.Items);
+    GalriVia.SharedResources.TranslateControls(_f1728_.Items);
+    _f1311_();
+    GalriVia.SharedResources.TranslateControls(statusStrip1);
+     //top toolstrips
+    ToolStripButtonAlignLeft.Text = GalriVia.SharedResources.TransProg("~MenuItemAlignObjects") + ": " +GalriVia.SharedResources.TransProg("~MenuItemAlignLeft");
+    ToolStripButtonAlignHCenter.Text = GalriVia.SharedResources.TransProg("~MenuItemAlignObjects") + ": " + GalriVia.SharedResources.TransProg("~MenuItemAlignHCenter");
+    ToolStripButtonAlignRight.Text = GalriVia.SharedResources.TransProg("~MenuItemAlignObjects") + ": " + GalriVia.SharedResources.TransProg("~MenuItemAlignRight");
+    ToolStripButtonAlignTop.Text = GalriVia.SharedResources.TransProg("~MenuItemAlignObjects") + ": " + GalriVia.SharedResources.TransProg("~MenuItemAlignTop");
+    ToolStripButtonAlignVCenter.Text = GalriVia.SharedResources.TransProg("~MenuItemAlignObjects") + ": " + GalriVia.SharedResources.TransProg("~MenuItemAlignVCenter");
+    ToolStripButtonAlignBottom.Text = GalriVia.SharedResources.TransProg("~MenuItemAlignObjects") + ": " + GalriVia.SharedResources.TransProg("~MenuItemAlignBottom");
+    ToolStripButtonRotate.Text = GalriVia.SharedResources.TransProg("~MenuItemRotate") + ": 90°";
+    ToolStripButtonHMirror.Text = GalriVia.SharedResources.TransProg("~MenuItemMirror") + ": " + GalriVia.SharedResources.TransProg("~MenuItemMirrorHorizontally");
+    ToolStripButtonVMirror.Text = GalriVia.SharedResources.TransProg("~MenuItemMirror") + ": " + GalriVia.SharedResources.TransProg("~MenuItemMirrorVertically");
+    //scaletools
+    ToolStripButtonDimH.Text = GalriVia.SharedResources.TransProg("~MenuItemDimension") + ": " + GalriVia.SharedResources.TransProg("~MenuItemDimensionHorizontal");
+    ToolStripButtonDimV.Text = GalriVia.SharedResources.TransProg("~MenuItemDimension") + ": " + GalriVia.SharedResources.TransProg("~MenuItemDimensionVertical");
+    ToolStripButtonDimD.Text = GalriVia.SharedResources.TransProg("~MenuItemDimension") + ": " + GalriVia.SharedResources.TransProg("~MenuItemDimensionAlign");
+    ToolStripButtonDimA.Text = GalriVia.SharedResources.TransProg("~MenuItemDimension") + ": " + GalriVia.SharedResources.TransProg("~MenuItemDimensionAngular");
+    ToolStripButtonDimF.Text = GalriVia.SharedResources.TransProg("~MenuItemDimension") + ": " + GalriVia.SharedResources.TransProg("~MenuItemDimensionFlag");
+    GalriVia.SharedResources.TranslateControls(toolStripSplitButtonCodeMeter.DropDownItems);
+    if (prj_wnd != null)
+      prj_wnd.Text = GalriVia.SharedResources.TransProg("~TitleProject");
+    if (_f805_ != null)
+      _f805_.Text = GalriVia.SharedResources.TransProg("~TitleComponentLibrary");
+    if (_f10d7_ != null)
+      _f10d7_.Text = GalriVia.SharedResources.TransProg("~TitleNavigationPane");
+
+    foreach (_c17_ child in _f10ac_)
+      child._f31c_();
+    
+    // Project trees are rebuilt so their labels use the new language.
+    foreach (FTProject prj in Projects)
+      _f13e4_(prj);
+  }
+#endregion TranslateMenus
+
+  private bool IsMainToolStrip(ToolStrip toolStrip)
+  {
+    foreach (ToolStrip toolstrip in _f10f0_)
+      if (toolstrip == toolStrip)
+        return true;
+    return false;
+  }
+
+  public void DimensionConnector_Click(object sender, System.EventArgs e)
+  {
+    try
+    {
+      // The button's Tag names the tool; a .bat file is preferred, and an .exe of the same name is
+      // tried only when no .bat exists. Nothing happens if neither is found, and start errors are
+      // ignored.
+      if (sender is ToolStripButton && ((ToolStripButton)sender).Tag is string)
+      {
+        string batfile = (string)((ToolStripButton)sender).Tag;
+
+        string pathString = Path.Combine(GalriVia.SharedResources._f2581_, batfile + ".bat");
+
+        if(!File.Exists(pathString))
+          pathString = Path.Combine(GalriVia.SharedResources._f2581_, batfile + ".exe");
+
+        if (File.Exists(pathString))
+        {
+          ProcessStartInfo startInfo = new ProcessStartInfo(pathString);
+          startInfo.WindowStyle = ProcessWindowStyle.Hidden;
+          Process.Start(startInfo);
+        }
+      }
+    }
+    catch { }
+  }
+
+    private void InitializeMenusAndToolStrips()
+    {
+        try
+        {
+            // Any add-ons menu left from an earlier call is removed first, so calling this again
+            // after a reset does not add a second menu.
+            foreach (ToolStripMenuItem menu_i in menuStrip1.Items)
+                if (menu_i.Text == "~MenuItemAddOns" || (string)menu_i.Tag == "~MenuItemAddOns")
+                {
+                    menuStrip1.Items.Remove(menu_i);
+                    break;
+                }
+            if (_f11dc_._f115c_)
+            {
+                ToolStripMenuItem addOnsMenu = new ToolStripMenuItem("~MenuItemAddOns");
+                // The add-ons menu is inserted before the last three top-level menu items; this
+                // assumes the strip already holds at least three items.
+                this.menuStrip1.Items.Insert(this.menuStrip1.Items.Count - 3, addOnsMenu);
+
+                ToolStripMenuItem exportConnectorListPDF = new ToolStripMenuItem("~MenuItemExportConnectorsList", null, _f1669_);
+                addOnsMenu.DropDownItems.Add(exportConnectorListPDF);
+                ToolStripMenuItem exportAllListPDF = new ToolStripMenuItem("~MenuItemExportAllList", null, _f166c_);
+                addOnsMenu.DropDownItems.Add(exportAllListPDF);
+
+            }
+        }
+        catch { }
+
+        TranslateMenus();
+
+        _f14b6_();
+
+        if (!IsMainToolStrip(_f171b_))
+            _f171b_.Visible = false;
+        if (!IsMainToolStrip(_f1765_))
+            _f1765_.Visible = false;
+        if (!IsMainToolStrip(_f1768_))
+            _f1768_.Visible = false;
+        if (!IsMainToolStrip(_f17a0_))
+            _f17a0_.Visible = false;
+        if (!IsMainToolStrip(_f17a3_))
+            _f17a3_.Visible = false;
+
+        // A scale below 1.05 is treated as unset and is read from the screen, for example 144 dpi
+        // / 96 = 1.5.
+        if (GalriVia.SharedResources.dpi_scale < 1.05)
+        {
+            using (Graphics graphics = this.CreateGraphics())
+            {
+                GalriVia.SharedResources.dpi_scale = (double)graphics.DpiX / 96d;
+            }
+
+        }
+
+        if (GalriVia.SharedResources.dpi_scale > 1d)
+        {
+            // Only a menu font smaller than 9 points is enlarged, so a font that is already large
+            // is not scaled twice.
+            if (menuStrip1.Font.Size < 9f)
+                menuStrip1.Font = new Font(menuStrip1.Font.Name, (float)(menuStrip1.Font.Size * GalriVia.SharedResources.dpi_scale));
+            foreach (ToolStrip tolstrp in _f10f0_)
+            {
+                foreach (ToolStripItem tstitm in tolstrp.Items)
+                    if (tstitm.AutoSize && tstitm is ToolStripButton)
+                    {
+                        tstitm.AutoSize = false;
+                        // Buttons get fixed sizes of 23 x 22 at 96 dpi; at scale 1.5 this gives 34
+                        // x 33, and the image is redrawn at 28 x 27, leaving a 6 pixel margin,
+                        // with scaling turned off so it stays that size.
+                        tstitm.Width = (int)(23 * GalriVia.SharedResources.dpi_scale);
+                        tstitm.Height = (int)(22 * GalriVia.SharedResources.dpi_scale);
+                        if (tstitm.Image != null)
+                        {
+                            System.Drawing.Bitmap myBitmap = new Bitmap(tstitm.Image, tstitm.Width - 6, tstitm.Height - 6);
+                            tstitm.Image = myBitmap;
+                            tstitm.ImageScaling = ToolStripItemImageScaling.None;
+                        }
+                    }
+                    else if (tstitm is ToolStripDropDownButton && (int)tstitm.Height < 23)
+                    {
+                        tstitm.AutoSize = false;
+                        tstitm.Width = (int)((double)tstitm.Width * GalriVia.SharedResources.dpi_scale);
+                        // Drop-down buttons never become lower than 23 pixels.
+                        tstitm.Height = Math.Max(23, (int)(22 * GalriVia.SharedResources.dpi_scale));
+                    }
+                    else if (tstitm is ToolStripSplitButton && (int)tstitm.Width < 33)
+                    {//for those buttons with a dropdown we specify the with - only it is not necessary for the button with Codemeter, Dropdown is controlled by the text
+                        tstitm.AutoSize = false;
+                        tstitm.Width = (int)((double)tstitm.Width * GalriVia.SharedResources.dpi_scale);
+                        if (tstitm.Image != null)
+                        {
+                            System.Drawing.Bitmap myBitmap = new Bitmap(tstitm.Image, tstitm.Height - 5, tstitm.Height - 6);
+                            tstitm.Image = myBitmap;
+                            tstitm.ImageScaling = ToolStripItemImageScaling.None;
+                        }
+                    }
+                    else if (tstitm is ToolStripComboBox && tstitm.Width < 120 * GalriVia.SharedResources.dpi_scale - 2)
+                    {
+                        tstitm.AutoSize = false;
+                        tstitm.Width = (int)(120 * GalriVia.SharedResources.dpi_scale);
+                    }
+                    else if (tstitm is ToolStripComboBox && tstitm == _f17a1_ && tstitm.Width < 250 * GalriVia.SharedResources.dpi_scale - 2)
+                    {
+                        tstitm.AutoSize = false;
+                        tstitm.Width = (int)(250 * GalriVia.SharedResources.dpi_scale);
+                    }
+            }
+        }
+
+        //Correcting the display of toolstrip objects
+        int tool_stripcount = (int)_f10f0_.Length * 2;
+        int tsctop = 0;
+        Rectangle rec = _f16f2_.Bounds;
+        // A row is the height of the first toolbar plus 2 pixels; every toolbar is first stacked
+        // two rows apart so that none overlaps another while it is placed.
+        int arow = (int)rec.Height + 2;
+        foreach (ToolStrip tst in _f10f0_)
+        {
+            tst.Top = tsctop;
+            tst.Left = 0;
+            tsctop += (int)(2 * arow);
+        }
+
+        //actual row layout, two rows possible
+        for (int irow = 1; irow <= tool_stripcount; irow++)
+        {
+            int aTop = ((int)irow - 1) * arow;
+            // This first pass only sets Left values, starting at MaxLRUItems; the second pass
+            // below restarts at 3 and sets the final Top and Left positions.
+            int aLeft = MaxLRUItems;
+            //do right side first
+            for (int icol = 1; icol <= tool_stripcount; icol++)
+            {
+                if (_f11dc_._f11b4_ == irow && _f11dc_._f11b3_ == icol)
+                {
+                    _f16f2_.Left = aLeft;
+                    aLeft = _f16f2_.Bounds.Right;
+                }
+                if (_f11dc_._f11b6_ == irow && _f11dc_._f11b5_ == icol)
+                {
+                    _f171d_.Left = aLeft;
+                    aLeft = _f171d_.Bounds.Right;
+                }
+                if (_f11dc_._f11b8_ == irow && _f11dc_._f11b7_ == icol)
+                {
+                    _f171e_.Left = aLeft;
+                    aLeft = _f171e_.Bounds.Right;
+                }
+                if (_f11dc_._f11ba_ == irow && _f11dc_._f11b9_ == icol)
+                {
+                    _f171f_.Left = aLeft;
+                    aLeft = _f171f_.Bounds.Right;
+                }
+                if (_f11dc_._f11bc_ == irow && _f11dc_._f11bb_ == icol)
+                {
+                    _f1732_.Left = aLeft;
+                    aLeft = _f1732_.Bounds.Right;
+                }
+                // The optional toolbars are positioned only while they are in the main toolbar
+                // list; hidden ones keep the places they had.
+                if (IsMainToolStrip(_f1765_) && _f11dc_._f11be_ == irow && _f11dc_._f11bd_ == icol)
+                {
+                    _f1765_.Left = aLeft;
+                    aLeft = _f1765_.Bounds.Right;
+                }
+                if (IsMainToolStrip(_f1768_) && _f11dc_._f11c0_ == irow && _f11dc_._f11bf_ == icol)
+                {
+                    _f1768_.Left = aLeft;
+                    aLeft = _f1768_.Bounds.Right;
+                }
+                if (IsMainToolStrip(_f17a0_) && _f11dc_._f11c2_ == irow && _f11dc_._f11c1_ == icol)
+                {
+                    _f17a0_.Left = aLeft;
+                    aLeft = _f17a0_.Bounds.Right;
+                }
+                if (_f11dc_._f11c4_ == irow && _f11dc_._f11c3_ == icol)
+                {
+                    _f1734_.Left = aLeft;
+                    aLeft = _f1734_.Bounds.Right;
+                }
+                if (IsMainToolStrip(_f171b_) && _f11dc_._f11c6_ == irow && _f11dc_._f11c5_ == icol)
+                {
+                    _f171b_.Left = aLeft;
+                    aLeft = _f171b_.Bounds.Right;
+                }
+                if (IsMainToolStrip(_f17a3_) && _f11dc_._f11c8_ == irow && _f11dc_._f11c7_ == icol)
+                {
+                    _f17a3_.Left = aLeft;
+                    aLeft = _f17a3_.Bounds.Right;
+                }
+            }
+            //now the left side
+            aLeft = 3;
+            for (int icol = 1; icol <= tool_stripcount; icol++)
+            {
+                if (_f11dc_._f11b4_ == irow && _f11dc_._f11b3_ == icol)
+                {
+                    _f16f2_.Top = aTop;
+                    _f16f2_.Left = aLeft;
+                    aLeft = _f16f2_.Bounds.Right;
+                }
+                if (_f11dc_._f11b6_ == irow && _f11dc_._f11b5_ == icol)
+                {
+                    _f171d_.Top = aTop;
+                    _f171d_.Left = aLeft;
+                    aLeft = _f171d_.Bounds.Right;
+                }
+                if (_f11dc_._f11b8_ == irow && _f11dc_._f11b7_ == icol)
+                {
+                    _f171e_.Top = aTop;
+                    _f171e_.Left = aLeft;
+                    aLeft = _f171e_.Bounds.Right;
+                }
+                if (_f11dc_._f11ba_ == irow && _f11dc_._f11b9_ == icol)
+                {
+                    _f171f_.Top = aTop;
+                    _f171f_.Left = aLeft;
+                    aLeft = _f171f_.Bounds.Right;
+                }
+                if (_f11dc_._f11bc_ == irow && _f11dc_._f11bb_ == icol)
+                {
+                    _f1732_.Top = aTop;
+                    _f1732_.Left = aLeft;
+                    aLeft = _f1732_.Bounds.Right;
+                }
+                if (IsMainToolStrip(_f1768_) && _f11dc_._f11c0_ == irow && _f11dc_._f11bf_ == icol)
+                {
+                    _f1768_.Top = aTop;
+                    _f1768_.Left = aLeft;
+                    aLeft = _f1768_.Bounds.Right;
+                }
+                if (IsMainToolStrip(_f17a0_) && _f11dc_._f11c2_ == irow && _f11dc_._f11c1_ == icol)
+                {
+                    _f17a0_.Top = aTop;
+                    _f17a0_.Left = aLeft;
+                    aLeft = _f17a0_.Bounds.Right;
+                }
+                if (IsMainToolStrip(_f1765_) && _f11dc_._f11be_ == irow && _f11dc_._f11bd_ == icol)
+                {
+                    _f1765_.Top = aTop;
+                    _f1765_.Left = aLeft;
+                    aLeft = _f1765_.Bounds.Right;
+                }
+                if (_f11dc_._f11c4_ == irow && _f11dc_._f11c3_ == icol)
+                {
+                    _f1734_.Top = aTop;
+                    _f1734_.Left = aLeft;
+                    aLeft = _f1734_.Bounds.Right;
+                }
+                if (IsMainToolStrip(_f171b_) && _f11dc_._f11c6_ == irow && _f11dc_._f11c5_ == icol)
+                {
+                    _f171b_.Top = aTop;
+                    _f171b_.Left = aLeft;
+                    aLeft = _f171b_.Bounds.Right;
+                }
+                if (IsMainToolStrip(_f17a3_) && _f11dc_._f11c8_ == irow && _f11dc_._f11c7_ == icol)
+                {
+                    _f17a3_.Top = aTop;
+                    _f17a3_.Left = aLeft;
+                    aLeft = _f17a3_.Bounds.Right;
+                }
+            }
+        }
+
+        // The container starts at one toolbar's height and then grows automatically to fit the
+        // rows in use.
+        toolStripContainer1.Height = _f16f2_.Bounds.Height;
+        toolStripContainer1.AutoSize = true;
+
+        _f16f1_.Visible = false;
+
+        MenuItemDidactics.Visible = false;
+        MenuItemExpertMode.Visible = false;
+        _f1794_.Visible = false;
+        _f17b3_.Visible = false;
+        _f1798_.Visible = false;
+        _f1799_.Checked = false;
+        _f179b_.Visible = false;
+
+        MenuItemDiagnosis.Visible = false;
+        // These items are always hidden here; the permission checks below can only hide further
+        // items, never show them again.
+        _f1799_.Visible = _f179a_.Visible = false;
+
+        if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.Diagnosis))
+            MenuItemDiagnosis.Visible = false;
+
+        if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.Grafcet))
+            MenuItemViewGrafcet.Visible = false;
+
+        if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6))
+        {
+            MenuItemDrawStaticTable.Visible = false;
+            _f17a2_.Visible = false;
+        }
+
+        // The cleared collection and the new Hashtable above are rebuilt later, so no state from
+        // before the reset remains in them.
+        _f10e0_.Clear();
+
+        _f170c_.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(_f11dc_._f11cb_, _f11dc_._f11cd_, _f11dc_._f11cc_, _f11dc_._f11ce_);
+    }
+
+    private void ResetAllOptionsMenuItem_Click(object sender, EventArgs e)
+    {
+    if (MessageBox.Show(GalriVia.SharedResources.TransProg("~QuestionRestoreDefaults"), _f10a6_, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+      return;
+
+    try
+    {
+    // Deleting the whole key tree removes all stored options; failure, for example when the key
+    // does not exist, is ignored so the reset continues.
+    Registry.CurrentUser.DeleteSubKeyTree(RegKeyRoot);
+    }
+    catch { }
+
+    // Every project must close before defaults are restored; if the user cancels any close, the
+    // reset stops here, with the registry keys already deleted and the current window state kept.
+    while (Projects.Count > 0)
+      if (!_f1419_(_f10ba_))
+        return;
+
+    this.Hide();
+    this.SuspendLayout();
+
+    foreach (_c17_ child in _f10ac_)
+      child._f2f0_();
+    
+    _f10d8_ = 0;
+
+    // Language and the layer and palette paths survive the reset; they are copied out before the
+    // option object is replaced and written back to both the new options and the shared resources
+    // so the two stay in step.
+    string lang = _f11dc_._f110a_;
+    string layer_path = _f11dc_._f110c_;
+    string palette_path = _f11dc_._f110d_;
+    string pallette_path_pro = _f11dc_._f110e_;
+    _f11dc_ = new _c88_(this, null, null);
+
+    _f11dc_._f110a_ = GalriVia.SharedResources._f110a_ = lang;
+    _f11dc_._f110c_ = GalriVia.SharedResources._f2584_ = layer_path;
+    _f11dc_._f110d_ = GalriVia.SharedResources._f2585_ = palette_path;
+    _f11dc_._f110e_ = GalriVia.SharedResources._f2586_ = pallette_path_pro;
+
+
+    _f11e0_ = new _c89_(null);
+    _f11e5_ = new ManageDataBase._c8b_(null, null, null, null, null, null);
+
+
+    _f10df_ = new Hashtable();
+    InitializeMenusAndToolStrips();
+
+    GalriVia.SharedResources._f2528_ = false;
+    _f1310_();
+
+    _f6d9_ = new GalriVia._c1ca_(GalriVia.SharedResources.TransProg("~TitleWaitWhileLoading"));
+
+    _f6d9_.Show(this);
+    _f6d9_.SetValue(0);
+    _f1306_();
+    _f1416_();
+    _f6d9_.SetValue(100);
+    _f6d9_.Close();
+    HideUnusedSidePanels();
+
+    _f11dc_.SaveOptions(RegKeyOptions, RegKeyOptionsProf);
+    _f11e0_.SaveOptions(RegKeyCompLib, _f805_._f723_(), _f805_._f6cb_ == null);
+    _f11e5_.SaveOptions(RegKeyDataBase);
+
+    this.ResumeLayout();
+    this.Show();
+    this.BringToFront();
+
+    // A full garbage collection frees the views, options and library data released during the
+    // reset.
+    System.GC.Collect();
+
+    _f1214_();
+    }
+
+  public static string RenderPageDivision(string file_name)
+  {
+    ValdeVan.EvviVan.DrawingFrame.Base.FTDrawingFrame drawing_frame = new ValdeVan.EvviVan.DrawingFrame.Base.FTDrawingFrame();
+
+    return drawing_frame.RenderPageDivision(file_name);
+  }
+
+  }
+#endregion // FluidDrawMain
+}

@@ -1,0 +1,976 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing.Printing;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using System.Collections;
+using System.IO;
+using System.Drawing;
+using System.Collections.Generic;
+using TBN20;
+using System.Data;
+using System.Data.Odbc;
+using System.Data.OleDb;
+using Microsoft.Win32;
+using System.Data.SqlClient;
+using GalriVia;
+
+namespace EvviVan
+{
+	public partial class FluidDrawP5 : System.Windows.Forms.Form
+	{
+		#region Primary application methods
+		/// <summary>
+		/// Registers each product under its product name as an alias of its mapped help entry.
+		/// Existing names are never overwritten, and any failure leaves the aliases added so far in
+		/// place.
+		/// </summary>
+		private void RegisterProductHelpAliases()
+        {
+            try
+            {
+                if (_f808_ != null)
+                {
+                    foreach (var c in _f808_._f2df0_)
+                    {
+                        if (!string.IsNullOrEmpty(c._f2d09_) && SharedResources._fb43_.ContainsKey(c._f2d09_) && !SharedResources._fb43_.ContainsKey(c.ProductName))
+                        {
+                            SharedResources._fb43_.Add(c.ProductName, SharedResources._fb43_[c._f2d09_]);
+                            SharedResources.help_anchor_mapping[c.ProductName] = c._f2d09_;
+                        }
+                    }
+                }
+            }
+            catch { }
+        }
+        public void LoadCustomDatabaseLibraries()
+        {
+            // Each custom database path is paired with a ".lib" file of the same name, which is
+            // loaded only if it exists and is not loaded already.
+            foreach (string st in _f11e5_._f11e1_)
+            {
+                string fn = System.IO.Path.ChangeExtension(st, ".lib");
+                if (System.IO.File.Exists(fn) && _f805_._f72d_(fn) == null)
+                    _f805_._f71b_(fn);
+            }
+        }
+        public void UpdateCustomDatabaseMenu()
+        {
+            try
+            {
+                MenuItemInsertFromCustomDB.DropDownItems.Clear();
+                // The menu stays empty when the custom product database feature is not available.
+                if (!SharedResources._f24ff_(SharedResources._f24f9_.CustomProductDataBase))
+                    return;
+                if (_f11e5_ != null && _f11e5_._f11e1_ != null && _f11e5_._f11e1_.Count > 0)
+                {
+                    System.Windows.Forms.ToolStripItem[] tsi_arr = new System.Windows.Forms.ToolStripItem[_f11e5_._f11e1_.Count];
+                    int i_it = 0;
+                    foreach (string st in _f11e5_._f11e1_)
+                    {
+                        System.Windows.Forms.ToolStripMenuItem mi = new System.Windows.Forms.ToolStripMenuItem();
+                        mi.Text = System.IO.Path.GetFileNameWithoutExtension(st) + "...";
+                        mi.ToolTipText = st;
+                        mi.Tag = st;
+                        mi.Click += new EventHandler(_f1338_);
+                        tsi_arr[i_it] = mi;
+                        // The post-increment checks the old index, so up to
+                        // MaxOpenPassedFilesItems + 1 items are filled; any array slots left over
+                        // stay null.
+                        if (i_it++ >= MaxOpenPassedFilesItems)
+                            break;
+                    }
+                    MenuItemInsertFromCustomDB.DropDownItems.AddRange(tsi_arr);
+                    MenuItemInsertFromCustomDB.Enabled = true;
+                }
+                else
+                    MenuItemInsertFromCustomDB.Enabled = false;
+            }
+            catch { }
+        }
+        private void DeleteRecoverFiles()
+        {
+            RegistryKey rkey = Registry.CurrentUser.OpenSubKey(RegKeyRecover);
+            if (rkey != null)
+            {
+                try
+                {
+                    string[] names = rkey.GetValueNames();
+                    foreach (string name in names)
+                    {
+                        try
+                        {
+                            string filename = (string)rkey.GetValue(name, "");
+                            if (filename.Length > 0 && System.IO.File.Exists(filename))
+                                File.Delete(filename);
+                        }
+                        catch { }
+                    }
+                }
+                catch { }
+                rkey.Close();
+
+                // The whole recovery key is removed even if some files could not be deleted, so
+                // the recovery prompt does not return for them on the next start.
+                try { Registry.CurrentUser.DeleteSubKeyTree(RegKeyRecover); }
+                catch { }
+            }
+        }
+        private void RecoverFiles()
+        {
+            try
+            {
+                RegistryKey rkey = Registry.CurrentUser.OpenSubKey(RegKeyRecover);
+                if (rkey != null)
+                {
+                    try
+                    {
+                        string[] names = rkey.GetValueNames();
+                        foreach (string name in names)
+                        {
+                            try
+                            {
+                                string filename = (string)rkey.GetValue(name, "");
+                                if (filename.Length > 0 && System.IO.File.Exists(filename))
+                                {
+                                    string msg = SharedResources.TransProg("~QuestionRecoverFile");
+                                    msg = msg.Replace(". ", ".\n");
+                                    msg = msg.Replace("#FileName#", "\n\n" + name + "\n\n");
+                                    msg = msg.Replace("#ApplicationName#", _f10a6_);
+                                    DialogResult dr = MessageBox.Show(msg, _f10a6_, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                                    // Cancel stops asking about the remaining recovery entries,
+                                    // while No skips only this one and moves on to the next.
+                                    if (dr == DialogResult.Cancel)
+                                        break;
+                                    if (dr != DialogResult.No)
+                                    {
+                                        bool modified;
+                                        currWin cw = _f13da_(filename, out modified, true, false);
+                                        if (cw != null)
+                                        {
+                                            // The recovered drawing gets the entry's name with a
+                                            // ".rec" extension instead of the temporary file path,
+                                            // so a later save does not overwrite the recovery file
+                                            // in place.
+                                            cw._f288_.file_name = System.IO.Path.ChangeExtension(System.IO.Path.GetFileName(name), ".rec");
+                                            cw._f288_._f3fb_();
+                                            cw._f2f7_();
+                                            // The flag is set after the reload so the recovered
+                                            // window counts as changed and prompts before closing.
+                                            cw._f288_._f215d_ = true;
+                                        }
+                                    }
+                                }
+                            }
+                            catch { }
+                        }
+                    }
+                    catch { }
+                    rkey.Close();
+                }
+            }
+            catch { }
+        }
+        private void CreateLibraryWindow()
+        {
+            if (_f805_ != null)
+                _f805_.Dispose();
+            _f805_ = null;
+            // The old library window is disposed and collected before the new one is built, so two
+            // symbol libraries are not held in memory at once.
+            GC.Collect();
+            _f805_ = new currLib(this, SharedResources.SymbolSpecification);
+            // The library window is docked to one of two hosts, or otherwise shown floating with
+            // its saved bounds, clipped to the visible screen.
+            if (_f11dc_._f1173_)
+                _f1346_(_f805_, _f7f0_);
+            else if (_f11dc_._f1174_)
+                _f1346_(_f805_, _f1726_);
+            else
+            {
+                _f805_.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
+                _f1347_(_f805_);
+                _f805_.Show();
+                _f805_.Location = GalriVia.Geometry.ClipToScreen(_f11dc_._f1176_);
+                _f805_.Size = _f11dc_._f1177_;
+            }
+            if (_f11e0_._f11de_ != null)
+            {
+                foreach (DatabaseSettings._c8a_ cs in _f11e0_._f11de_)
+                    if (cs.file_name != null)
+                        _f805_._f71b_(cs.file_name);
+                // Selection restore and show-all are done in one try, so a failure in either
+                // leaves the loaded libraries in place.
+                try
+                {
+                    if (_f11e0_._f11dd_ != null)
+                        _f805_._f725_(_f11e0_._f11dd_);
+                    else
+                        _f805_._f72a_(_f805_._f6ca_);
+                    if (_f11e0_._f11df_)
+                        _f805_.ShowAllSymbols();
+                }
+                catch { }
+            }
+        }
+        public string GetDefaultDirectory(string ext)
+        {
+            // The extension is upper-cased so ".lib" and ".LIB" share one entry; a folder
+            // remembered in this session takes priority over the configured default.
+            ext = ext.ToUpperInvariant();
+            if (_f10e0_.ContainsKey(ext))
+                return (string)_f10e0_[ext];
+            // ".CT" files share the circuit folder.
+            if (ext == ".CT")
+                ext = ".CIRC";
+            switch (ext)
+            {
+                case ".CIRC": return _f11dc_._f1146_;
+                case ".LIB": return _f11dc_._f1148_;
+                case ".PRJ": return _f11dc_._f1147_;
+                case ".XMLDB": return _f11dc_._f114b_;
+                case ".XMLTT": return _f11dc_._f114c_;
+            }
+            return SharedResources._f2564_;
+        }
+        public void SetDefaultDirectory(string file)
+        {
+            string ext = System.IO.Path.GetExtension(file).ToUpperInvariant();
+            // Project folders are never remembered here, so ".PRJ" always falls back to the
+            // configured project folder.
+            if (ext == ".PRJ")
+                return;
+            if (ext == ".CT")
+                ext = ".CIRC";
+            if (_f10e0_.ContainsKey(ext))
+            {
+                // The full path of the file is stored, not its folder.
+                _f10e0_[ext] = System.IO.Path.GetFullPath(file);
+                return;
+            }
+            _f10e0_.Add(ext, System.IO.Path.GetFullPath(file));
+        }
+
+        private void MenuItemInsertFromStandardDB_Click(object sender, System.EventArgs e)
+        {
+            GalriVia.DkiConversion dc = new GalriVia.DkiConversion(_f808_);
+            GalriVia.FileDialogExt fde = new GalriVia.FileDialogExt(new GalriVia.DkiConversion.GetBitmapFromFileDelegate(dc.RenderComponentFile), false, SharedResources.TransProg("~TitleOpenLibrary"));
+            fde._f310b_ = GalriVia.Controls.PreviewPosition.Bottom;
+            fde._f310a_.AddExtension = true;
+            fde._f310a_.InitialDirectory = GetDefaultDirectory(".LIB");
+            fde._f310a_.Filter = SharedResources.TransProg("~FileTypeLibraryFiles") + " (*.lib)|*.lib;|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+            DialogResult dlgres = fde.ShowDialog(this);
+            string fn = fde._f310a_.FileName;
+            // The file name is read before Dispose so it stays usable after the dialog is
+            // released.
+            fde.Dispose();
+            if (dlgres == DialogResult.OK)
+            {
+                SetDefaultDirectory(fn);
+                _f805_._f71b_(fn);
+            }
+        }        
+		private void MenuItemInsertFromCustomDB_Click(object sender, System.EventArgs e)
+		{
+            if (_f805_ != null)
+            {
+                _fdc5_.SelectedPath = _f11dc_._f1148_;
+                if (_fdc5_.ShowDialog() == DialogResult.OK)
+                {
+                    string fn = _fdc5_.SelectedPath;
+                    if (Directory.Exists(fn))
+                    {
+                        _f805_._f71b_(fn);
+                        _f1214_();
+                    }
+                }
+            }
+		}
+		private void MenuItemCloseProductFiles_Click(object sender, System.EventArgs e)
+		{
+			MessageBox.Show(SharedResources.TransProg("~MessageNotAvailableInDemoVersion"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+		}
+        private void MenuItemClearSelected_Click(object sender, System.EventArgs e)
+        {
+            _f805_._f722_(false);
+            _f1214_();
+        }
+        private void MenuItemClearSelectedUndoable_Click(object sender, System.EventArgs e)
+        {
+            _f805_._f72f_(false);
+            _f1214_();
+        }
+        private void MenuItemClearAll_Click(object sender, System.EventArgs e)
+        {
+            MessageBox.Show(SharedResources.TransProg("~MessageNotAvailableInDemoVersion"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        }
+		private void RestoreWindowPlacement()
+		{
+			Point loc = this.Location;
+			int x = loc.X;
+			int y = loc.Y;
+			int width = this.Size.Width;
+			int height = this.Size.Height;
+			bool maximized = _f11dc_._f1157_;
+			// Any coordinate at or below -65535 means no stored value, and the current one is
+			// kept. Each coordinate and size is checked on its own.
+			if (_f11dc_._f1155_.X > -65535)
+				x = _f11dc_._f1155_.X;
+			if (_f11dc_._f1155_.Y > -65535)
+				y = _f11dc_._f1155_.Y;
+			if (_f11dc_._f1156_.Width > -65535)
+				width = _f11dc_._f1156_.Width;
+			if (_f11dc_._f1156_.Height > -65535)
+				height = _f11dc_._f1156_.Height;
+			this.Location = GalriVia.Geometry.ClipToScreen(new Point(x, y));
+			this.Size = new Size(width, height);
+			if (maximized)
+				this.WindowState = FormWindowState.Maximized;
+		}
+		private void FillZoomComboBox()
+		{
+            // The typed or selected zoom text is saved and put back because clearing the items
+            // would reset it.
+            string s = _f1760_.Text;
+            _f1760_.Items.Clear();
+            _f1760_.Items.Add("1000 %");
+			_f1760_.Items.Add("750 %");
+			_f1760_.Items.Add("500 %");
+			_f1760_.Items.Add("400 %");
+			_f1760_.Items.Add("250 %");
+			_f1760_.Items.Add("200 %");
+			_f1760_.Items.Add("150 %");
+			_f1760_.Items.Add("100 %");
+			_f1760_.Items.Add("75 %");
+			_f1760_.Items.Add("50 %");
+			_f1760_.Items.Add("25 %");
+			_f1760_.Items.Add("10 %");
+            _f1760_.Items.Add(GalriVia.SharedResources.TransProg("~MenuItemViewFitToWindow"));
+            _f1760_.Text = s;
+        }
+        private void DkiReader_DoWork(object sender, DoWorkEventArgs e)
+        {
+            string lang = (string)e.Argument;
+            // Each result carries its language so the completion handler can update the matching
+            // cache entry.
+            e.Result = null;
+            e.Result = new object[] { lang, ReadDkiDb(lang) };
+        }
+        private void DkiReader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // objs is read before the error and cancel checks, so a worker that threw or was
+            // cancelled would fail here on a null result.
+            object[] objs = (object[])e.Result;
+            string lang = (string)objs[0];
+            if (e.Cancelled)
+            {
+                if (_f10df_.ContainsKey(lang))
+                    _f10df_.Remove(lang);
+            }
+            else if (e.Error != null)
+            {
+                if (_f10df_.ContainsKey(lang))
+                    _f10df_.Remove(lang);
+            }
+            else
+            {
+                try
+                {
+                    if (e.Result != null)
+                    {
+                        // An existing entry for the language is replaced by the new list. The lock
+                        // guards against another thread that reads or fills the same cache.
+                        if (_f10df_.ContainsKey(lang))
+                            _f10df_.Remove(lang);
+                        lock (_f10df_)
+                            if (!_f10df_.ContainsKey(lang))
+                                _f10df_.Add(lang, (List<GalriVia.DkiConversion.dki_data_record>)objs[1]);
+                    }
+                }
+                catch
+                {
+                    if (_f10df_.ContainsKey(lang))
+                        _f10df_.Remove(lang);
+                }
+            }
+            try
+            {
+                // Any waiting dialog is closed with OK however the read ended, so callers must
+                // check the cache themselves.
+                if (_f10d2_ != null)
+                {
+                    _f10d2_.DialogResult = DialogResult.OK;
+                    _f10d2_.Close();
+                }
+            }
+            catch { }
+
+        }
+
+        public List<GalriVia.DkiConversion.dki_data_record> ReadDkiDb(string lang) { return ReadDkiDb(lang, null); }
+        public List<GalriVia.DkiConversion.dki_data_record> ReadDkiDb(string lang, string dest_path)
+        {
+            if (!SharedResources._f24ff_(SharedResources._f24f9_.ProductCatalog))
+                return null;
+            List<GalriVia.DkiConversion.dki_data_record> list = null;
+
+            GalriVia.DkiConversion dc = new GalriVia.DkiConversion(null);
+            dc._f2532_ = _f10a6_;
+            dc._f13b6_ = _f10a8_;
+            string fn, fn2, fn3, fn5;
+            // A null language selects the accessory database; any other value selects the
+            // per-language file, for example "de" gives "xdki_de.db".
+            fn = (lang == null ? "xdkiacc.db" : "xdki_" + lang + ".db");
+            RegistryKey app_key1 = GalriVia.RegistryExt.OpenSubKey(@"SOFTWARE\Zallevia\xDKI\App");
+            if (app_key1 != null)
+            {
+                string dki_dir = (string)app_key1.GetValue("BinDirectory", "");
+                app_key1.Close();
+                string folder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
+                // The cache goes in the user's roaming application data unless the caller gives
+                // another destination.
+                string dir_path = System.IO.Path.Combine(folder, "Zallevia" + System.IO.Path.DirectorySeparatorChar + "FTCache");
+                if (dest_path != null)
+                    dir_path = dest_path;
+                fn2 = System.IO.Path.Combine(SharedResources._f1fc2_, fn);
+                fn3 = System.IO.Path.Combine(dir_path, fn);
+
+                fn5 = System.IO.Path.Combine(dki_dir, @"data\tables\ado\DKI3RUN_2K.mdb");
+                bool read_raw = false;
+                // When the shipped database in the program folder is at least as new as the
+                // required version, the cache is skipped and the shipped file is read further
+                // down.
+                try
+                {
+                    if (System.IO.File.Exists(fn2) &&
+                        string.Compare(_f127d_, dc._f3803_(fn2)) <= 0)
+                    {
+                        list = null;
+                        read_raw = true;
+                    }
+                }
+                catch { }
+                // The cached copy is used only if it is no older than both the catalog source
+                // database and the shipped database, and its stored version is not below the
+                // required one when the source exists.
+                if (!read_raw)
+                {
+                    if (System.IO.File.Exists(fn3))
+                    {
+                        bool outdated = false;
+                        if (System.IO.File.Exists(fn5) &&
+                            System.IO.File.GetLastWriteTime(fn3).CompareTo(System.IO.File.GetLastWriteTime(fn5)) < 0)
+                            outdated = true;
+                        else if (System.IO.File.Exists(fn2) &&
+                            System.IO.File.GetLastWriteTime(fn3).CompareTo(System.IO.File.GetLastWriteTime(fn2)) < 0)
+                            outdated = true;
+                        if (outdated)
+                            list = null;
+                        else if (System.IO.File.Exists(fn5) &&
+                            string.Compare(dc._f3803_(fn3), _f127d_) < 0)
+                            list = null;
+                        else
+                        {
+                            try { list = dc._f38fe_(fn3, true, true, null); }
+                            catch { list = null; }
+                        }
+                    }
+                    // The cache is rebuilt only when the application data folder exists; a failure
+                    // to create the cache folder is reported but the build still runs.
+                    if (list == null && System.IO.Directory.Exists(folder))
+                    {
+                        if (!System.IO.Directory.Exists(dir_path))
+                        {
+                            try { System.IO.Directory.CreateDirectory(dir_path); }
+                            catch
+                            {
+                                System.Windows.Forms.MessageBox.Show(dir_path + "\n" + SharedResources.TransProg("~MessageFailedToSaveFile"), _f10a6_, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+                            }
+                        }
+                        try
+                        {
+                            GalriVia.ConvertingCircuits cc = new GalriVia.ConvertingCircuits();
+                            if (lang == null)
+                                list = cc.MakeXmlAccessoryDb();
+                            else
+                                list = cc.MakeXmlDb(lang, _f11dc_._f110f_);
+                            if (list != null)
+                            {
+                                // Only the first record with a non-empty symbol decides the check;
+                                // a symbol longer than 24 characters marks the whole list as
+                                // having long symbols.
+                                bool long_sym = false;
+                                foreach (GalriVia.DkiConversion.dki_data_record rec in list)
+                                    if (rec.sym != null && rec.sym.Length > 0)
+                                    {
+                                        long_sym = (rec.sym.Length > 24);
+                                        break;
+                                    }
+                                // Take the symbol info over from the base database.
+                                if (long_sym && lang != null)
+                                {
+                                    List<GalriVia.DkiConversion.dki_data_record> base_list = dc._f38fe_(System.IO.Path.Combine(SharedResources._f1fc2_, fn), true, false, null);
+                                    Dictionary<string, string> dict = new Dictionary<string, string>(base_list.Count);
+                                    foreach (GalriVia.DkiConversion.dki_data_record r in base_list)
+                                        if (r.sym != null && r.sym.Length > 0)
+                                            if (!dict.ContainsKey(r.partno))
+                                                dict.Add(r.partno, r.sym);
+                                    foreach (GalriVia.DkiConversion.dki_data_record r in list)
+                                        if (r.sym != null && dict.ContainsKey(r.partno))
+                                            r.sym = dict[r.partno];
+                                }
+                                // The cache file's write time is set to the newer source (the
+                                // catalog database if it is newer than the shipped file) so the
+                                // staleness check above sees it as current on the next run.
+                                dc._f3807_(list, _f127d_, fn3);
+                                try
+                                {
+                                    if (System.IO.File.Exists(fn5) && System.IO.File.GetLastWriteTime(fn2).CompareTo(System.IO.File.GetLastWriteTime(fn5)) < 0)
+                                        System.IO.File.SetLastWriteTime(fn3, System.IO.File.GetLastWriteTime(fn5));
+                                    else
+                                        System.IO.File.SetLastWriteTime(fn3, System.IO.File.GetLastWriteTime(fn2));
+                                }
+                                catch { }
+                            }
+                        }
+                        catch { list = null; }
+                    }
+                }
+            }
+            // This is the fallback for every failed or skipped path: no registry key, an
+            // up-to-date shipped file, or a failed rebuild.
+            if (list == null)
+                list = dc._f38fe_(System.IO.Path.Combine(SharedResources._f1fc2_, fn), true, false, null);
+            // User part numbers and line colors are applied only to language databases, never to
+            // the accessory database (lang null), and are added after loading, so they are never
+            // written into the cache.
+            if (lang != null)
+            {
+                Hashtable ht = null;
+                try
+                {
+                    GalriVia.ConvertingCircuits cc = new GalriVia.ConvertingCircuits();
+                    List<GalriVia.DkiConversion.dki_data_record.user_part_number> upnl = cc.ReadUserPartNumbers();
+                    if (upnl != null && upnl.Count > 0)
+                    {
+                        if (ht == null)
+                        {
+                            // The part number index is built lazily and shared by both overlays;
+                            // for duplicate part numbers only the first record receives the
+                            // overlay.
+                            ht = new Hashtable(list.Count);
+                            foreach (GalriVia.DkiConversion.dki_data_record r in list)
+                                if (!ht.ContainsKey(r.partno))
+                                    ht.Add(r.partno, r);
+                        }
+                        foreach (GalriVia.DkiConversion.dki_data_record.user_part_number upn in upnl)
+                            if (ht.ContainsKey(upn.packaged_to))
+                            {
+                                GalriVia.DkiConversion.dki_data_record r = (GalriVia.DkiConversion.dki_data_record)ht[upn.packaged_to];
+                                if (r != null)
+                                {
+                                    if (r.modified_part_nos == null)
+                                        r.modified_part_nos = new List<GalriVia.DkiConversion.dki_data_record.user_part_number>();
+                                    r.modified_part_nos.Add(upn);
+                                }
+                            }
+                    }
+                }
+                catch { }
+                try
+                {
+                    GalriVia.ConvertingCircuits cc = new GalriVia.ConvertingCircuits();
+                    List<GalriVia.DkiConversion.dki_data_record> lcr = cc.ReadUserLineColors(lang);
+                    if (lcr != null && lcr.Count > 0)
+                    {
+                        if (ht == null)
+                        {
+                            ht = new Hashtable(list.Count);
+                            foreach (GalriVia.DkiConversion.dki_data_record r in list)
+                                if (!ht.ContainsKey(r.partno))
+                                    ht.Add(r.partno, r);
+                        }
+                        foreach (GalriVia.DkiConversion.dki_data_record r in lcr)
+                            if (ht.ContainsKey(r.partno))
+                            {
+                                GalriVia.DkiConversion.dki_data_record r2 = (GalriVia.DkiConversion.dki_data_record)ht[r.partno];
+                                if (r2 != null)
+                                {
+                                    r2.color = r.color;
+                                    r2.line_art = r.line_art;
+                                    r2.linetype = r.linetype;
+                                    r2.color_s = r.color_s;
+                                    r2.bg_color_s = r.bg_color_s;
+                                    r2.info_id_s = r.info_id_s;
+                                }
+                            }
+                    }
+                }
+                catch { }
+            }
+            return list;
+        }
+
+        private void FileMenuItem_MouseEnter(object sender, EventArgs e)
+        {
+            string fn = (string)((ToolStripMenuItem)sender).Tag;
+            _f640_.Tag = fn;
+            Rectangle rec = ((ToolStripMenuItem)sender).Owner.DisplayRectangle;
+            // The preview is placed one preview width to the left of the drop-down, at the cursor
+            // height, converted into menu strip coordinates.
+            Point p = new Point(-ToolTipMenuPreviewSize, rec.Y);
+            p = ((ToolStripMenuItem)sender).Owner.PointToScreen(p);
+            p.Y = Control.MousePosition.Y;
+            p = menuStrip1.PointToClient(p);
+            // The position is kept so the worker's completion handler can show the tooltip again
+            // in the same place once the thumbnail is ready.
+            _f640_.Show(_f10a6_, menuStrip1, _f132a_ = p);
+        }
+        #endregion //Primary application methods
+
+		#region Major application methods
+		string[] GetLRUFiles()
+		{
+			RegistryKey key = GalriVia.RegistryExt.OpenSubKey(RegKeyLRU);
+			if (key != null)
+			{
+				ArrayList files = new ArrayList();
+				// Values are numbered from 1 to MaxLRUItems; gaps and empty values are skipped,
+				// and null is returned when nothing is found.
+				for (int i = 1; i <= MaxLRUItems; ++i)
+				{
+					string s = (string)key.GetValue(RegStringFile + Convert.ToString(i));
+					if (s != null && s.Length > 0)
+						files.Add(s);
+				}
+				key.Close();
+				if (files.Count > 0) return (string[])files.ToArray(typeof(string));
+			}
+			return null;
+		}
+        void UpdateLRUFilesMenu()
+		{
+            string[] files = GetLRUFiles();
+			_f16f0_.DropDownItems.Clear();
+			if (files != null && files.Length > 0)
+			{
+                System.Collections.Generic.List<ToolStripItem> mi_l =
+                new System.Collections.Generic.List<ToolStripItem>(files.Length);
+				for (int it = 0; it < files.Length; ++it)
+				{
+					if (it >= MaxLRUItems)
+						break;
+					try
+					{
+						ToolStripMenuItem mi = new ToolStripMenuItem();
+						mi.Text = System.IO.Path.GetFileName(files[it]);
+						mi.ToolTipText = files[it];
+						mi.Tag = files[it];
+						mi.Click += new EventHandler(MenuItemFileLRU_Click);
+						mi.MouseLeave += new EventHandler(MenuItem_MouseLeave);
+						mi.MouseEnter += new EventHandler(FileMenuItem_MouseEnter);
+                        mi_l.Add(mi);
+                    }
+					catch { }
+				}
+                _f16f0_.DropDownItems.AddRange(mi_l.ToArray());
+				_f16f0_.Enabled = true;
+			}
+			else
+				_f16f0_.Enabled = false;
+        }
+		private bool OnLRUFileOpened(string filename)
+		{
+			return true;
+		}
+		private void MenuItemFileLRU_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				string s = (string)((ToolStripMenuItem)sender).Tag;
+				bool m;
+				_f13da_(s, out m, true, true);
+				OnLRUFileOpened(s);
+			}
+			catch
+			{ }
+		}
+        string[] GetLRUProjects()
+		{
+            RegistryKey key = GalriVia.RegistryExt.OpenSubKey(RegKeyLRUPrj);
+            if (key != null)
+            {
+                ArrayList files = new ArrayList();
+                for (int i = 1; i <= MaxLRUItems; ++i)
+                {
+                    string s = (string)key.GetValue(RegStringProject + Convert.ToString(i));
+                    if (s != null && s.Length > 0)
+                        files.Add(s);
+                }
+                key.Close();
+                if (files.Count > 0) return (string[])files.ToArray(typeof(string));
+            }
+            return null;
+		}
+        private bool OnLRUProjectOpened(string filename) => true;
+        void UpdateLRUProjectsMenu()
+		{
+			string[] files = GetLRUProjects();
+			_f1783_.DropDownItems.Clear();
+			if (files != null && files.Length > 0)
+			{
+				// When entries are skipped past MaxLRUItems, trailing null slots remain in the
+				// array.
+				ToolStripItem[] tsi_arr = new ToolStripItem[files.Length];
+				for (int it=0; it<files.Length; ++it)
+				{
+					if (it >= MaxLRUItems)
+						break;
+					ToolStripMenuItem mi = new ToolStripMenuItem();
+					mi.Text = System.IO.Path.GetFileName(files[it]);
+					mi.ToolTipText = files[it];
+					mi.Tag = files[it];
+					mi.Click += new EventHandler(MenuItemWindowLRUPrj_Click);
+					tsi_arr[it] = mi;
+				}
+				_f1783_.DropDownItems.AddRange(tsi_arr);
+				_f1783_.Enabled = true;
+			}
+			else
+				_f1783_.Enabled = false;
+		}
+		private void MenuItemWindowLRUPrj_Click(object sender, System.EventArgs e)
+		{
+			_f640_.Hide(menuStrip1);
+			string s = (string)((ToolStripMenuItem)sender).Tag;
+			bool m;
+			_f13da_(s, out m, true, true);
+			OnLRUProjectOpened(s);
+		}
+        private void DoLoadThumbnailFromFile(object sender, DoWorkEventArgs e)
+        {
+            // The previous thumbnail is released before rendering, so only one bitmap is held at a
+            // time.
+            try
+            {
+                if (_f1329_ != null)
+                    _f1329_.Dispose();
+            }
+            catch { }
+            _f1329_ = null;
+            BackgroundWorker wrk = sender as BackgroundWorker;
+            try
+            {
+                if (_f132b_ is string)
+                {
+                    string file = (string)_f132b_;
+                    GalriVia.DkiConversion dc = new GalriVia.DkiConversion(_f808_);
+                    // Thumbnails are rendered at 157 by 157 pixels, and the worker is passed in so
+                    // the render can be cancelled partway.
+                    e.Result = dc.RenderComponentFile(file, null, 157, 157,
+                        false, wrk);
+                }
+                else if (_f132b_ is GalriVia.FTCircuit)
+                {
+                    GalriVia.FTCircuit fc = (GalriVia.FTCircuit)_f132b_;
+                    if (fc != null)
+                        e.Result = fc.GetBitmap(null, 157, 157, 0, false,
+                            0, wrk);
+                }
+            }
+            catch { }
+            if (wrk.CancellationPending)
+                e.Cancel = true;
+        }
+        private void DoLoadThumbnailFromFile_Completed(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Cancelled)
+            {
+                // A cancelled render restarts for the item now being hovered, unless the preview
+                // has already closed and cleared the target.
+                if (_f132b_ == null)
+                    return;
+                _f123d_.RunWorkerAsync();
+            }
+            else if (e.Error != null)
+            {
+                _f1329_ = null;
+                _f132b_ = null;
+            }
+            else
+            {
+                try
+                {
+                    if (e.Result != null)
+                    {
+                        if (_f1329_ != null)
+                            _f1329_.Dispose();
+                        _f1329_ = (System.Drawing.Bitmap)e.Result;
+                        _f640_.Show(_f10a6_, menuStrip1, _f132a_);
+                    }
+                }
+                catch { }
+            }
+        }
+        private void ToolTipPreview_Popup(object sender, System.Windows.Forms.PopupEventArgs e)
+        {
+            try
+            {
+                e.ToolTipSize = new Size(ToolTipMenuPreviewSize, ToolTipMenuPreviewSize);
+            }
+            catch { }
+        }
+        private void ToolTipPreview_Draw(object sender, DrawToolTipEventArgs e)
+        {
+            e.DrawBackground();
+            Graphics g = e.Graphics;
+            try
+            {
+                // A changed Tag means the cursor moved to another menu item; the old bitmap is
+                // dropped and a new render starts. A busy worker is only cancelled here, and its
+                // completion handler then starts the new render.
+                if (_f1329_ == null || _f640_.Tag != _f132b_)
+                {
+                    _f132b_ = _f640_.Tag;
+                    try
+                    {
+                        if (_f1329_ != null)
+                            _f1329_.Dispose();
+                    }
+                    catch { }
+                    _f1329_ = null;
+                    if (_f123d_.IsBusy || _f123d_.CancellationPending)
+                    {
+                        _f123d_.CancelAsync();
+                        g.Clear(Color.FromKnownColor(KnownColor.Control));
+                        e.DrawBorder();
+                        return;
+                    }
+                    g.Clear(Color.FromKnownColor(KnownColor.Control));
+                    _f123d_.RunWorkerAsync();
+                }
+                else
+                {
+                    // White is made transparent so the thumbnail blends with the tooltip
+                    // background.
+                    _f1329_.MakeTransparent(Color.White);
+                    g.DrawImage(_f1329_, 1, 1);
+                }
+            }
+            catch
+            {
+                g.Clear(Color.FromKnownColor(KnownColor.Control));
+            }
+            e.DrawBorder();
+        }
+        private void MenuItem_MouseLeave(object sender, EventArgs e)
+        {
+            try { _f640_.Hide(menuStrip1); }
+            catch { }
+        }
+        private void MenuPreview_Closed(object sender, System.EventArgs e)
+        {
+            // Clearing the target first makes a cancelled render end without restarting.
+            _f132b_ = null;
+            try
+            {
+                if (_f1329_ != null)
+                    _f1329_.Dispose();
+            }
+            catch { }
+            _f1329_ = null;
+            try
+            {
+                if (_f123d_.IsBusy || _f123d_.CancellationPending)
+                    _f123d_.CancelAsync();
+                _f640_.Hide(menuStrip1);
+            }
+            catch { }
+        }
+
+        private void WindowMenuItem_MouseEnter(object sender, EventArgs e)
+        {
+            try
+            {
+                currWin cw = (currWin)((ToolStripMenuItem)sender).Tag;
+                // The two calls around the clone appear to bracket a snapshot of the circuit. The
+                // copy is taken so the background worker never renders the live drawing.
+                cw._f288_._f2158_();
+                GalriVia.FTCircuit fc = new GalriVia.FTCircuit(_f808_);
+                fc.Components = cw._f288_.Clone(true, true, true);
+                fc.Layers = (GalriVia.FTCircuit._cf0_[])cw._f288_.Layers.Clone();
+                _f640_.Tag = fc;
+                cw._f288_._f215a_();
+                Rectangle rec = ((ToolStripMenuItem)sender).Owner.DisplayRectangle;
+                Point p = new Point(-ToolTipMenuPreviewSize, rec.Y);
+                p = ((ToolStripMenuItem)sender).Owner.PointToScreen(p);
+                p.Y = Control.MousePosition.Y;
+                p = menuStrip1.PointToClient(p);
+                _f640_.Show(_f10a6_, menuStrip1, _f132a_ = p);
+            }
+            catch { }
+        }
+        public void WinMenu_Update()
+		{
+			try
+			{
+				ArrayList dp = new ArrayList();
+				// Only the window entries, tagged with currWin, are rebuilt; fixed items in the
+				// Window menu stay.
+				foreach (ToolStripItem mi in MenuItemWindow.DropDownItems)
+					if (mi.Tag != null && mi.Tag is currWin)
+						dp.Add(mi);
+				foreach (ToolStripItem mi in dp)
+					MenuItemWindow.DropDownItems.Remove(mi);
+				if (_f10ac_ != null && _f10ac_.Count > 0)
+				{
+					_f1720_.Visible = true;
+					System.Collections.Generic.List<ToolStripItem> mi_l = new System.Collections.Generic.List<ToolStripItem>(_f10ac_.Count);
+					for (int it = 0; it < _f10ac_.Count; ++it)
+					{
+						// The check happens before adding, so at most MaxOpenPassedFilesItems
+						// windows are listed.
+						if (it >= MaxOpenPassedFilesItems)
+							break;
+						ToolStripMenuItem mi = new ToolStripMenuItem();
+						currWin cw = (currWin)_f10ac_[it];
+						mi.Text = cw.Text;
+						GalriVia.FTProject fp = _f7d5_(cw._f288_);
+						// For windows that belong to a project, the tooltip shows the project file
+						// instead of the drawing file.
+						if (fp != null && fp._f14e7_)
+							mi.ToolTipText = fp.file_name;
+						else
+							mi.ToolTipText = cw._f288_.file_name;
+						mi.Tag = cw;
+						mi.Click += new EventHandler(this.WindowMenuItem_Click);
+						mi.MouseLeave += new EventHandler(MenuItem_MouseLeave);
+						mi.MouseEnter += new EventHandler(WindowMenuItem_MouseEnter);
+						mi_l.Add(mi);
+						if (cw == _f11fc_)
+							mi.Checked = true;
+					}
+					MenuItemWindow.DropDownItems.AddRange(mi_l.ToArray());
+				}
+				else
+					_f1720_.Visible = false;
+			}
+			catch { }
+		}
+
+		void WindowMenuItem_Click(object sender, System.EventArgs e)
+		{
+			try
+			{
+				_f640_.Hide(menuStrip1);
+				currWin cw = (currWin)((ToolStripMenuItem)sender).Tag;
+				// The window is brought forward only if it is still open, since the menu may have
+				// been built before it closed.
+				if (cw != null && _f10ac_.Contains(cw))
+					cw.BringToFront();
+			}
+			catch { }
+		}
+		#endregion //Major application methods
+	}
+}

@@ -1,0 +1,692 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Windows.Forms;
+using GalriVia;
+using FTUpdateDLL;
+using Microsoft.Win32;
+
+
+namespace EvviVan
+{
+    public partial class MainApp : System.Windows.Forms.Form
+    {
+        #region Global Data
+        public string ProductVersion { get { return AssemblyInfo.AssemblyVersion; } }
+
+        public ArrayList liveCompList = new ArrayList();
+        public Dictionary<string, FTComponent> selectedTerminals = new Dictionary<string, FTComponent>();
+
+        public FTCircuit.FilterTypes glob_SelectionFilterTypes = FTCircuit.FilterTypes.All;
+        public List<FTProject> Projects = new List<FTProject>();
+        private object stateLock = new object();
+        private bool initPending = true;
+        public Hashtable fileTable = new Hashtable();
+        public Hashtable circuitTable = new Hashtable();
+        public List<Form> childForms = new List<Form>();
+        private int LicensedProduct = 6528;
+        private Dictionary<ToolStripMenuItem, FTCircuit.FilterTypes> SelectionMenuItemAssignment = new Dictionary<ToolStripMenuItem, FTCircuit.FilterTypes>();
+        private BitmapExport bw1 = new BitmapExport(), bw2 = new BitmapExport();
+        private long startTicks = DateTime.Now.Ticks;
+        private long lastActionTicks = DateTime.Now.Ticks;
+        private long lastCheckTicks = DateTime.Now.Ticks;
+        private int sessionId = SystemInfo.GetSessionId();
+        private string lastCommandId = "0";
+        private EditState editState = new EditState();
+        private Random rnd = new Random();
+        private SizeD scrollOffset = new SizeD(0, 0);
+        private double zoomFactor = 1;
+        public double printScale = 1;
+        public bool showGrid = true;
+        public int snapStep = 1;
+        public double lastScale = -1;
+        public FTComponent.ComponentGraphics.MarkTypes defaultMarkType = FTComponent.ComponentGraphics.MarkTypes.None;
+        public FTComponent.ComponentGraphics.MarkTypes currentMarkType = FTComponent.ComponentGraphics.MarkTypes.None;
+
+        private enum Con3dEvent
+        {
+            APP_EV_MOTION = 1,
+            APP_EV_BUTTON_PRESSED = 3
+        }
+
+        public bool GetGlobalSelection(FTCircuit.FilterTypes types)
+        {
+            // All requested bits must be set. Asking about a combination of types returns false if
+            // even one of them is filtered out.
+            return ((this.glob_SelectionFilterTypes & types) == types);
+        }
+        public void SetGlobalSelection(FTCircuit.FilterTypes types)
+        {
+            this.glob_SelectionFilterTypes = types;
+        }
+        public void AddGlobalSelection(FTCircuit.FilterTypes types)
+        {
+            this.glob_SelectionFilterTypes |= types;
+        }
+        public void RemoveGlobalSelection(FTCircuit.FilterTypes types)
+        {
+            // This clears only the given bits and leaves every other filter type as it was.
+            this.glob_SelectionFilterTypes &= ~types;
+        }
+
+        public FTProject LiveProject
+        {
+            get
+            {
+                try
+                {
+                    // A stored project that has since been removed from Projects reads as null.
+                    if (this.Projects.Contains(_f10b9_)) return _f10b9_;
+                }
+                catch { }
+                return null;
+            }
+            set
+            {
+                try
+                {
+                    // Projects not held in Projects are ignored, and so is setting the same
+                    // project again. Only a real change updates both project windows, the snap
+                    // menu and the content.
+                    if (_f10b9_ != value && this.Projects.Contains(value))
+                    {
+                        if (_f10b9_ == value) return;
+                        _f10b9_ = value;
+                        prj_wnd.SelectedProject = _f10b9_;
+                        if (this.obj_wnd != null) this.obj_wnd.SelectedProject = _f10b9_;
+
+                        FillSnapMenu();
+                        ContentChanged();
+                    }
+                }
+                catch { }
+                // This runs on every assignment, including ignored ones and ones that threw.
+                UpdateSelApplMenu();
+            }
+        }
+        public void ContentChanged()
+        {
+            try
+            {
+                // The selection is taken before projects are removed, so it can be restored at the
+                // end.
+                FTProject selConnect = this._f805_.GetSelectedProject();
+
+                FTProject[] prjs = _f805_.GetProjects();
+                bool will_place_objects = _f10b9_ != null && _f10b9_.SketchSheet != null && _f10b9_.would_place_objects &&
+                    _f11fc_ != null && _f10b9_.SketchSheet.has_circuit(_f11fc_.liveconn_Circuit);
+
+                if (prjs != null && prjs.Length > 0) foreach (var prj in prjs)
+                    {
+                        // remove vanished projects
+                        if (!will_place_objects || this._f10b9_.SketchSheet != prj.SketchSheet.Parent)
+                            this._f805_.RemoveProject(prj);
+                    }
+
+                if (this._f10b9_ != null)
+                {
+                    if (will_place_objects)
+                    {
+                        FTTreeNode node = this._f10b9_.SketchSheet.GetObjectsToBePlacedTreeNode();
+                        // The node is added only when it is the objects-to-be-placed node and is
+                        // not already present, so repeated calls do not duplicate it.
+                        if (node != null && node.text == FTConst._ObjectsToBePlaced && !this._f805_.HasProject(node))
+                            this._f805_.AddProject(node, this._f10b9_.file_name, true);
+                    }
+                }
+
+                if (selConnect != null) this._f805_.SelectProject(selConnect);
+            }
+            catch { }
+        }
+
+        public void set_active_circuit(LiveCircuit circ)
+        {
+            try
+            {
+                // A null circuit still refreshes the content and the title; only the project
+                // selection is skipped.
+                FTProject proj = circ == null ? null : GetParentProject(circ.liveconn_Circuit);
+
+                if (proj != null) this.prj_wnd.SelectedProject = proj;
+                ContentChanged();
+                SetTitle();
+            }
+            catch { }
+        }
+        #endregion
+
+        #region Construction
+        public MainApp(string[] args)
+        {
+            this._f11f1_ = args;
+
+            SharedResources.enable_subsheets = false;
+            SharedResources.enable_PresentationMode = true;
+
+            // Full initialisation runs only when the shared licensed product equals
+            // LicensedProduct.
+            if (SharedResources.LicensedProduct == LicensedProduct) init_();
+            _f10f0_ = new ToolStrip[] { _f16f2_, _f171d_, _f171e_, _f171f_, _f1732_, _f1734_, _f1768_, _f17a0_, _f1765_ };
+
+            _f179c_.Visible = SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.RenumberComponentDesignations) && SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.RenumberProjectDesignations);
+
+            if (SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.FluidDrawV6))
+            {
+                _f10ae_ = new ToolStripMenuItem("~MenuItemSelect");
+                _f10b0_ = AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionAllObjects", FTCircuit.FilterTypes.All);
+                _f10ae_.DropDownItems.Add(new ToolStripSeparator());
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionMainComponents", FTCircuit.FilterTypes.MainComponents);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionSubComponents", FTCircuit.FilterTypes.SubComponents);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectionLines", FTCircuit.FilterTypes.ConnectionLines);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectors", FTCircuit.FilterTypes.Connectors);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionComponentDesignations", FTCircuit.FilterTypes.ComponentDesignations);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectorDesignations", FTCircuit.FilterTypes.ConnectorDesignations);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionTextObjects", FTCircuit.FilterTypes.TextBoxes);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionAttributeLinks", FTCircuit.FilterTypes.AttributeLinks);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionTerminals", FTCircuit.FilterTypes.Terminals);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionLines", FTCircuit.FilterTypes.CADLines);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionRectangles", FTCircuit.FilterTypes.CADRectangles);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionEllispes", FTCircuit.FilterTypes.CADEllipses);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionPolylines", FTCircuit.FilterTypes.CADPolylines);
+                // The filter is cleared first and the "all objects" item is then clicked, so the
+                // selection handler starts from an empty filter.
+                SetGlobalSelection(FTCircuit.FilterTypes.None);
+                menuItem_Select_Click(_f10b0_, new EventArgs());
+
+                _f10ae_.DropDownItems.Add(new ToolStripSeparator());
+                _f10af_ = new ToolStripMenuItem("~MenuItemSelectionActiveDrawingLayerOnly", null,
+                    new EventHandler(menuItem_Select_Click));
+                _f10ae_.DropDownItems.Add(_f10af_);
+                // The select menu goes at index 2 of the main menu strip.
+                menuStrip1.Items.Insert(2, _f10ae_);
+            }
+
+            if (SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.FluidDrawV6))
+            {
+                _f10b1_ = new ToolStripMenuItem("Classic Menu Style", null, new EventHandler(mnuMenuClassicStyle_Click));
+                _f10b1_.Checked = true;
+                MenuItemView.DropDownItems.Add(_f10b1_);
+            }
+
+            SharedResources.help_mapping_enus = SharedFunctions.get_help_mapping_enus();
+            SharedResources.help_mapping = SharedResources.help_mapping_enus;
+
+            this.DragDrop += new System.Windows.Forms.DragEventHandler(MainApp_DragDrop);
+            this.DragEnter += new System.Windows.Forms.DragEventHandler(MainApp_DragEnter);
+
+            // A relative File.Exists resolves against the current directory. The working directory
+            // is used when it holds ad_kb.dll, and the executable's folder otherwise.
+            SharedResources.AppPath = Directory.GetCurrentDirectory();
+            if (!File.Exists("ad_kb.dll"))
+                SharedResources.AppPath = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
+            // A trailing \bin is removed, so a path ending in \bin goes up one level to the folder
+            // above it.
+            if (SharedResources.AppPath.EndsWith(@"\bin", StringComparison.InvariantCultureIgnoreCase)) 
+                SharedResources.AppPath = SharedResources.AppPath.Remove(SharedResources.AppPath.LastIndexOf(@"\bin", StringComparison.InvariantCultureIgnoreCase));
+            // A bare drive such as "C:" gets a separator appended. Without it, combining paths
+            // would give a drive-relative path.
+            if (SharedResources.AppPath.Length == 2 && SharedResources.AppPath[1] == Path.VolumeSeparatorChar)
+                SharedResources.AppPath += Path.DirectorySeparatorChar;
+
+            bool pdf_exists = true;
+            // The GUI flag is set only when bin\pdf.dll exists under AppPath.
+            if (pdf_exists && File.Exists(Path.Combine(Path.Combine(SharedResources.AppPath, "bin"), "pdf.dll")))
+                SharedResources.guiAvailable = true;
+
+            // This defaults to AppPath. It is replaced below when the Personal shell folder can be
+            // read.
+            SharedResources._AppPath = SharedResources.AppPath;
+
+            try
+            {
+                RegistryKey shf_account = RegistryHelper.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders");
+
+                if (shf_account != null)
+                {
+                    string personaldirpath = (string)shf_account.GetValue("Personal", null);
+
+                    if (personaldirpath != null && Directory.Exists(personaldirpath))
+                    {
+                        // This is the per-user folder under the Personal folder. If it cannot be
+                        // created, the Personal folder itself is used. Any registry failure keeps
+                        // AppPath.
+                        SharedResources._AppPath = personaldirpath + Path.DirectorySeparatorChar + _f10a5_;
+
+                        if (!Directory.Exists(SharedResources._AppPath))
+                        {
+                            try
+                            {
+                                Directory.CreateDirectory(SharedResources._AppPath);
+                            }
+                            catch
+                            {
+                                SharedResources._AppPath = personaldirpath;
+                            }
+                        }
+                    }
+                }
+            }
+            catch { }
+
+            // Library, settings, temp, backup, demo, fast menu and image cache all share the one
+            // folder chosen above.
+            SharedResources.AppPathLibrary = SharedResources._AppPath;
+            SharedResources.AppPathSettings = SharedResources._AppPath;
+            SharedResources.AppPathTemp = SharedResources._AppPath;
+            SharedResources.AppPathAutoBackup = SharedResources._AppPath;
+            SharedResources.AppPathDemo = SharedResources._AppPath;
+            SharedResources.AppPathFastMenu = SharedResources._AppPath;
+            SharedResources.AppPathImageCache = SharedResources._AppPath;
+            SharedResources.AppPathTemp = SharedResources._AppPath;
+        }
+
+        /// <summary>
+        /// Each item maps to its filter type for the click handler. Dictionary.Add throws if the
+        /// same item is added twice.
+        /// </summary>
+        private ToolStripMenuItem AppendSelectMenuItem(ToolStripMenuItem _SelectMenu, string text, FTCircuit.FilterTypes sel_type)
+        {
+            var tsi = new ToolStripMenuItem(text, null, new EventHandler(menuItem_Select_Click));
+            SelectionMenuItemAssignment.Add(tsi, sel_type);
+            _SelectMenu.DropDownItems.Add(tsi);
+            return tsi;
+        }
+
+        void init_FluidToolBars()
+        {
+            try
+            {
+                List<ToolStrip> toolBars = new List<ToolStrip>();
+                if (SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.FileEdit)) toolBars.Add(_f16f2_);
+                if (SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.AlignTransform)) toolBars.Add(_f171d_);
+                if (SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.View)) toolBars.Add(_f171e_);
+                if (SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.Help)) toolBars.Add(_f171f_);
+                if (SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.Draw)) toolBars.Add(_f1732_);
+                if (SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.PenBrush)) toolBars.Add(_f1734_);
+                if (SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.Snap) && SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.Snap)) toolBars.Add(_f1768_);
+                if (SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.Layer)) toolBars.Add(_f17a0_);
+                if (SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.Dimensioning) && SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.Dimension)) toolBars.Add(_f1765_);
+                if (SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.Simulation) && SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.Simulate)) toolBars.Add(_f171b_);
+                // The toolbar array is replaced by the licensed and visible subset. Each control
+                // in the toolbar host is then shown only if it is in that subset.
+                _f10f0_ = toolBars.ToArray();
+
+                foreach (ToolStrip cntr in _f171e_.Parent.Controls)
+                    cntr.Visible = toolBars.Contains(cntr);
+            }
+            catch { }
+        }
+        #endregion
+
+        #region Console and Logging
+        private void SetProgressBarValue(int val)
+        {
+            // Calls from a worker thread are marshalled to the UI thread through a blocking
+            // Invoke.
+            if (this._f10c9_.InvokeRequired)
+            {
+                SetProgressBarValueDelegate d = new SetProgressBarValueDelegate(SetProgressBarValue);
+                this.Invoke(d, new object[] { val });
+            }
+            else
+                this._f10c9_.SetValue(val);
+        }
+        #endregion
+
+        #region Automatic Update Stuff
+        private void StartQuickUpdateCheckBW(object sender, DoWorkEventArgs e)
+        {
+            try
+            {
+                // The caller's list receives two values in this order: the update result, then the
+                // failed flag. If the argument is not a List<bool>, nothing is added.
+                List<bool> args = e.Argument as System.Collections.Generic.List<bool>;
+                bool failed;
+                bool result = CheckForUpdate(false, false, out failed);
+
+                args.Add(result);
+                args.Add(failed);
+            }
+            catch { }
+        }
+
+        private void StartQuickUpdateCheckBWCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            try
+            {
+                // The waiting dialog, if any, closes with Cancel when the worker was cancelled and
+                // with OK otherwise.
+                if (this._f10d4_ != null)
+                {
+                    if (e.Cancelled) this._f10d4_.DialogResult = DialogResult.Cancel;
+                    else this._f10d4_.DialogResult = DialogResult.OK;
+                    this._f10d4_.Close();
+                }
+            }
+            catch { }
+        }
+
+        private bool CheckForUpdate(bool auto_download, bool async, out bool failed)
+        {
+            // The result counts as failed unless the synchronous check sets it otherwise.
+            failed = true;
+            try
+            {
+                string check_url = ASUpdateURLTemplate;
+                // %LANG% and %CT% in the template are replaced with the settings language and the
+                // license product type.
+                check_url = check_url.Replace("%LANG%", this._f11dc_.Language).Replace("%CT%", SharedResources.LicenseProductType.ToString());
+              
+                // The updater is created once, so its three event handlers are attached only once.
+                if (_f10c8_ == null)
+                {
+                    _f10c8_ = new FTUpdater(this, System.Windows.Forms.Application.ExecutablePath);
+                    _f10c8_.FTUpdateCheckUpdateCompleted += new EventHandler<RunWorkerCompletedEventArgs>(FTUpdateCheckUpdateCompleted);
+                    _f10c8_.FTUpdateDownloadCompleted += new EventHandler<FTUpdater.FTUpdateDownloadCompletedEventArgs>(ftUpdate_FTUpdateDownloadCompleted);
+                    _f10c8_.FTUpdateProgressChanged += new EventHandler<System.Net.DownloadProgressChangedEventArgs>(ftUpdate_FTUpdateProgressChanged);
+                }
+
+                // The asynchronous path always returns false. Its outcome arrives later through
+                // FTUpdateCheckUpdateCompleted.
+                if (async)
+                 _f10c8_.CheckUpdateAsync(check_url, ASUpdateReturnTemplate, auto_download);
+                else
+                    return _f10c8_.CheckUpdateSync(check_url, ASUpdateReturnTemplate, out failed);
+
+            }
+            catch { }
+
+            return false;
+        }
+
+        public bool CheckForUpdateDemo(bool auto_download, bool async, out bool failed)
+        {
+            // Failed is false here, so callers see "no update" rather than an error.
+            failed = false;
+            MessageBox.Show(SharedResources.TransProg("~MessageNotAvailableInDemoVersion"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return false;
+        }
+
+        public void FTUpdateCheckUpdateCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // Completion may arrive off the UI flow, so the updater's lock is held while the
+            // result is handled.
+            if (_f10c8_ != null && e.Result is cUpdate)
+                lock (_f10c8_.Locker) // caution: async
+                {
+                    try
+                    {
+                        cUpdate fu = (cUpdate)e.Result;
+                        if (fu.Error == null)
+                            if (fu.Downloaded) // automatically or manually downloaded?
+                            {
+                                DialogResult dr = MessageBox.Show(SharedResources.TransProg("~MessageNewUpdateAvailable") + "\n" + SharedResources.TransProg("~QuestionInstallNewUpdateNow"),
+                                _f10a6_ + " " + _f10c8_.GetLocalVersionString(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+
+                                if (dr == DialogResult.Yes)
+                                {
+                                    // The install flag is set before Close only when the
+                                    // downloaded file exists, so the closing logic can act on it.
+                                    // Answering No resets the flag.
+                                    if (File.Exists(fu.LocalFullPath))
+                                    {
+                                        this._f10ee_ = true;
+                                        Close();
+                                    }
+                                }
+                                else this._f10ee_ = false; 
+                            }
+                            else if (!_f10c8_.DownloadIsBusy && this._f11dc_.num_automatic_updates < 2)
+                            {
+                                DialogResult dr = MessageBox.Show(SharedResources.TransProg("~MessageNewUpdateAvailable") + "\n" + SharedResources.TransProg("~QuestionDownloadNewUpdateNow"),
+                                _f10a6_ + " " + _f10c8_.GetLocalVersionString(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+
+                                if (dr == DialogResult.Yes) _f10c8_.DownloadUpdate();
+                            }
+                    }
+                    catch { }
+                }
+        }
+
+        private void ftUpdate_FTUpdateDownloadCompleted(object sender, FTUpdater.FTUpdateDownloadCompletedEventArgs e)
+        {
+            try
+            {
+                // The progress bar and label are hidden whether or not the user installs.
+                this._f1777_.Visible = this._f1778_.Visible = false;
+                if (_f10c8_ != null)
+                    lock (e.ftUpdate.Locker) // caution: async
+                    {
+                        try
+                        {
+                            DialogResult dr = MessageBox.Show(SharedResources.TransProg("~MessageNewUpdateAvailable") + "\n" + SharedResources.TransProg("~QuestionInstallNewUpdateNow"),
+                            _f10a6_ + " " + _f10c8_.GetLocalVersionString(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+
+                            if (dr == DialogResult.Yes && File.Exists(e.ftUpdate.Update.LocalFullPath))
+                            {
+                                this._f10ee_ = true;
+                                Close();
+                            }
+                        }
+                        catch { }
+                    }
+            }
+            catch { }
+        }
+
+        private void ftUpdate_FTUpdateProgressChanged(object sender, System.Net.DownloadProgressChangedEventArgs e)
+        {
+            if (_f10c8_ != null)
+            {
+                try
+                {
+                    this._f1778_.Text = SharedResources.TransProg("~MessageDownloadingUpdate") + ": " + _f10c8_.Update.ProductString + " (" + e.ProgressPercentage.ToString() + "%)";
+                    // Both controls become visible on the first progress report above 0%.
+                    if (e.ProgressPercentage > 0)
+                    {
+                        if (!this._f1777_.Visible)
+                            this._f1777_.Visible = this._f1778_.Visible = true;
+                        this._f1777_.Value = e.ProgressPercentage;
+                    }
+                }
+                catch { }
+            }
+        }
+        #endregion
+
+        #region Proj File Access
+        public List<string> GetProtectedProjectFiles(string file_name)
+        {
+            try
+            {
+                foreach (EntryManagement.Project p in _f11e0_.Projects)
+                {
+                    // An exact match is tried first, then a case-insensitive one. Null means no
+                    // project has that file name.
+                    if (file_name == p.file_name) return p.protectedFiles;
+                    if (file_name != null && p.file_name != null && file_name.ToUpperInvariant() == p.file_name.ToUpperInvariant()) return p.protectedFiles;
+                }
+            }
+            catch { }
+            return null;
+        }
+
+        bool use_global_user { get { return _f11dc_.use_global_user; } }
+        bool SharedFolderAccess { get { return _f11dc_.shared_folder_access; } }
+
+        private List<string> AllLockFilesAccessed = new List<string>();
+        private Dictionary<string, bool> AllLockFiles = new Dictionary<string, bool>();
+        private Dictionary<string, string> AccessExceptions = new Dictionary<string, string>();
+        #endregion
+
+        #region Module Common Functions
+        public FTComponent[] GetCircuitComponents(FTCircuit circ)
+        {
+            try
+            {
+                var proj = GetParentProject(circ);
+                // The parent project's sketch sheet supplies the components when there is one.
+                // Otherwise the circuit's own list is used.
+                return (proj != null && proj.SketchSheet != null) ? proj.SketchSheet.GetCircuitComponents() : circ.GetCircuitComponents();
+            }
+            catch { }
+            return null;
+        }
+
+        public void MarkCircuitComponent(FTComponent comp)
+        {
+            try
+            {
+                MarkCircuitComponent(comp, null, null);
+            }
+            catch { }
+        }
+
+        public void MarkCircuitConnector(FTConnector con)
+        {
+            try
+            {
+                // The owning component is marked first. The connector's highlight is then set, and
+                // Add keeps the component's other identification types.
+                MarkCircuitComponent(con.component);
+                con.GraphProps.SetIdentificationType(FTConnector.ConnectorGraphics.IdentificationTypes.AnimatedHighlighted);
+                con.component.GraphProps.AddIdentificationType(FTComponent.ComponentGraphics.IdentificationTypes.AnimatedHighlighted);
+            }
+            catch { }
+        }
+
+        public void MarkCircuitLine(FTLine line)
+        {
+            try
+            {
+                // A line without a connector is not highlighted.
+                if (line.connector != null)
+                {
+                    MarkCircuitComponent(line.connector.component);
+                    line.GraphProps.SetIdentificationType(FTLine.LineGraphics.IdentificationTypes.AnimatedHighlighted);
+                    line.connector.component.GraphProps.AddIdentificationType(FTComponent.ComponentGraphics.IdentificationTypes.AnimatedHighlighted);
+                }
+            }
+            catch { }
+        }
+
+        public void MarkCircuitComponent(FTComponent comp, FTCircuit _inCircuit, FTComponent insert_comp)
+        {
+            try
+            {
+                // Hidden components are never highlighted.
+                if (comp != null && comp.GraphProps.visible) comp.GraphProps.SetIdentificationType(FTComponent.ComponentGraphics.IdentificationTypes.AnimatedHighlighted);
+
+                bool found = false;
+                foreach (FTProject proj in Projects)
+                {
+                    if (proj != null && proj.SketchSheet != null)
+                    {
+                        foreach (FTCircuit circ in proj.SketchSheet)
+                            if (circ.Components.Contains(comp))
+                            {
+                                // Circuits with subsheets and terminal strips are handed to
+                                // subsheet navigation, which ends the search there.
+                                if (circ.has_subsheets || comp.ObjectType == FTObject.ObjectType.TerminalStrip)
+                                {
+                                    this.NavigateSubsheet(circ, comp, NavigationInPlanDirections.___SYMBOLIC, _inCircuit, insert_comp);
+                                    return;
+                                }
+
+                                bool new_circuit;
+                                // The live circuit is opened and its data refreshed before the
+                                // components are invalidated under the circuit lock.
+                                Create_liveCircuit(circ.file_name, out new_circuit, true, false);
+
+                                UpdateConnectData(circ);
+                                FTCircuit.CopyProjectComponents(circ, proj, _f808_);
+
+                                lock (circ)
+                                {
+                                    if (circ.Components != null)
+                                    {
+                                        foreach (var c in circ.Components) c.GraphProps.Invalidate();
+                                    }
+                                    circ.SetChangedFlag();
+                                }
+                                // The highlight is set again after the refresh. The search stops
+                                // at the first circuit containing the component.
+                                if (comp.GraphProps.visible) comp.GraphProps.SetIdentificationType(FTComponent.ComponentGraphics.IdentificationTypes.AnimatedHighlighted);
+
+                                found = true;
+                                break;
+                            }
+                    }
+                    if (found) break;
+                }
+                // If no project holds the component but the live circuit does, the view is fitted
+                // to the window instead.
+                if (!found && _f11fc_ != null && _f11fc_.liveconn_Circuit != null && _f11fc_.liveconn_Circuit.Components.Contains(comp))
+                    _f11fc_.FitToWindow();
+            }
+            catch { }
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            bool isHandled = false;
+
+            // Only this exact message, wParam and lParam combination sets _f10dd_. isHandled stays
+            // false, so the message still reaches base.WndProc.
+            if (m.Msg == 0x6 && m.WParam == (IntPtr)11067 && m.LParam == (IntPtr)2265)
+            {
+                _f10dd_ = true;
+            }
+            else if (_f10aa_ != 0 && m.Msg > 0x0400/*WM_USER*/)
+            {
+                try
+                {
+                    // Handle3DEvent fills nine ints. Index 8 is the event kind, index 7 the button
+                    // number, and indices 0 to 2 the motion axes used below.
+                    int[] array = new int[9];
+                    int result = Handle3DEvent((uint)m.Msg, (uint)(int)m.WParam, (uint)(int)m.LParam, array);
+                    if (result != 0 && _f11fc_ != null)
+                    {
+                        if (array[8] == (int)Con3dEvent.APP_EV_MOTION)
+                        {
+                            // Axis values of 20 or less in magnitude are ignored, so small jitter
+                            // neither zooms nor scrolls. A strong axis 2 value means zoom. The
+                            // scale factor is 1 + value/10000, so 500 zooms to 1.05 times the
+                            // current scale and -500 to 0.95 times.
+                            if (System.Math.Abs(array[2]) > 20)
+                                if (System.Math.Abs(array[0]) > 20 || System.Math.Abs(array[1]) > 20)
+                                    _f11fc_.Zoom(_f11fc_.GetScale() * (1 + (double)array[2] / 10000), false, new PointD(array[0] / 10, -array[1] / 10));
+                                else
+                                    _f11fc_.Zoom(_f11fc_.GetScale() * (1 + (double)array[2] / 10000), false);
+                            else
+                                if (System.Math.Abs(array[0]) > 20 || System.Math.Abs(array[1]) > 20)
+                                _f11fc_.ScrollBy(new SizeD(-array[0] / 10, array[1] / 10));
+                        }
+
+                        if (array[8] == (int)Con3dEvent.APP_EV_BUTTON_PRESSED)
+                        {
+                            if (array[7] == 1)
+                                mnuRefresh_Click(null, new EventArgs());
+                            else if (array[7] == 2)
+                                _f11fc_.SetZoom(1, new PointD(0, 0));
+                            else if (array[7] == 31)
+                                _f11fc_.FitToWindow(1);
+                        }
+                        // This runs only when Handle3DEvent returned non-zero and a live circuit
+                        // exists. The message is then treated as handled and is not passed to
+                        // base.WndProc.
+                        _f11fc_.Update();
+                        isHandled = true;
+                    }
+                }
+                catch { }
+            }
+            if (!isHandled)
+                base.WndProc(ref m);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,1110 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using GalriVia;
+
+namespace EvviVan
+{
+    public partial class TabbedWindow : Form
+    {
+        /// <summary>
+        /// Returns the first open tab whose project tree text equals the given text exactly
+        /// (case-sensitive), or null when no tab matches. Tabs whose Tag is not an FTProject are
+        /// skipped.
+        /// </summary>
+        public FTProject FindProjectByNodeText(string text)
+        {
+            foreach (TabPage page in _f7ea_.TabPages)
+            {
+                if (page != null && page.Tag is FTProject)
+                {
+                    FTProject tag = (FTProject)page.Tag;
+                    if (tag.Tree != null && tag.Tree.text != null && tag.Tree.text == text)
+                        return tag;
+                }
+            }
+            return (FTProject)null;
+        }
+
+        /// <summary>
+        /// Collects the projects of all open tabs that have a tree and are flagged NoInsert. The
+        /// result is an empty array, never null, when none qualify.
+        /// </summary>
+        public FTProject[] GetNoInsertProjects()
+        {
+            List<FTProject> ftProjectList = new List<FTProject>();
+            foreach (TabPage page in _f7ea_.TabPages)
+            {
+                if (page != null && page.Tag is FTProject)
+                {
+                    FTProject tag = (FTProject)page.Tag;
+                    if (tag.Tree != null && tag.NoInsert)
+                        ftProjectList.Add(tag);
+                }
+            }
+            return ftProjectList.ToArray();
+        }
+
+        public bool SelectProject(FTProject prj)
+        {
+            foreach (TabPage page in _f7ea_.TabPages)
+            {
+                // Matches by reference, not by value, so only the very instance passed in selects
+                // a tab.
+                if (page != null && page.Tag is FTProject && (object)(FTProject)page.Tag == (object)prj)
+                {
+                    _f7ea_.SelectedTab = page;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// True when some open tab shows exactly this tree node, compared by reference.
+        /// </summary>
+        public bool CheckIfWindowOpen(FTTreeNode node)
+        {
+            foreach (TabPage page in _f7ea_.TabPages)
+            {
+                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag).Tree == (object)node)
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Brings the tab showing this node to the front and returns its project; returns null and
+        /// leaves the selection unchanged when no tab shows it.
+        /// </summary>
+        public FTProject SelectProject(FTTreeNode node)
+        {
+            foreach (TabPage page in _f7ea_.TabPages)
+            {
+                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag).Tree == (object)node)
+                {
+                    _f7ea_.SelectedTab = page;
+                    return (FTProject)page.Tag;
+                }
+            }
+            return (FTProject)null;
+        }
+
+        /// <summary>
+        /// Same lookup as SelectProject(FTTreeNode) but without changing the selected tab.
+        /// </summary>
+        public FTProject GetSelectedProject(FTTreeNode node)
+        {
+            foreach (TabPage page in _f7ea_.TabPages)
+            {
+                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag).Tree == (object)node)
+                    return (FTProject)page.Tag;
+            }
+            return (FTProject)null;
+        }
+
+        /// <summary>
+        /// Case-insensitive file name match using invariant upper-casing, so it behaves the same
+        /// under any culture. A null file_name argument throws here, because it is dereferenced
+        /// before the comparison.
+        /// </summary>
+        public FTProject FindProjectByName(string file_name)
+        {
+            foreach (TabPage page in _f7ea_.TabPages)
+            {
+                if (page != null && page.Tag is FTProject && (((FTProject)page.Tag).file_name != null && ((FTProject)page.Tag).file_name.ToUpperInvariant() == file_name.ToUpperInvariant()))
+                    return (FTProject)page.Tag;
+            }
+            return (FTProject)null;
+        }
+
+        /// <summary>
+        /// With just_check set, only reports whether fitting is possible, so a menu command can be
+        /// enabled or disabled without changing the view. Temporary and NoInsert projects always
+        /// report false. Any exception is swallowed and reported as false.
+        /// </summary>
+        public bool FitView(bool just_check)
+        {
+            if (_f6cd_ == null || (_f6cd_.IsTemporary || _f6cd_.NoInsert))
+                return false;
+            TabPage selectedTab;
+            try
+            {
+                selectedTab = _f7ea_.SelectedTab;
+                if (selectedTab != null)
+                {
+                    if (!(selectedTab.Tag is FTProject))
+                        return false;
+                    // The view is refitted and repainted only when the caller asks for the real
+                    // action.
+                    if (!just_check)
+                    {
+                        DoFitPageView(_f6cd_.Tree);
+                        _f7f0_.Invalidate();
+                    }
+                }
+            }
+            catch
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Same pattern as FitView, but NoInsert projects are allowed here; only temporary projects
+        /// are refused.
+        /// </summary>
+        public bool ZoomToFit(bool just_check)
+        {
+            if (_f6cd_ == null || _f6cd_.IsTemporary)
+                return false;
+            TabPage selectedTab;
+            try
+            {
+                selectedTab = _f7ea_.SelectedTab;
+                if (selectedTab != null)
+                {
+                    if (!(selectedTab.Tag is FTProject))
+                        return false;
+                    if (!just_check)
+                    {
+                        ZoomTreeCircuitsInternal(_f6cd_.Tree);
+                        _f7f0_.Invalidate();
+                    }
+                }
+            }
+            catch
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Copies each circuit's drawn rectangle into RealBox. This gives a drag a fixed origin:
+        /// MouseMove places draw_rect at RealBox plus the mouse delta, so RealBox must be set
+        /// before the drag starts.
+        /// </summary>
+        private void ResetCircuitRectangles(FTTreeNode tree)
+        {
+            if (tree == null)
+                return;
+            foreach (FTCircuit circuit in (IEnumerable)tree)
+                circuit.graphic.RealBox = circuit.graphic.draw_rect;
+        }
+
+        /// <summary>
+        /// Resets every circuit in the tree, and each of its components, to Normal, then empties
+        /// SelectedCircuits so the list and the per-circuit states stay in step.
+        /// </summary>
+        private void DeselectAll(FTTreeNode tree)
+        {
+            foreach (FTCircuit circuit in (IEnumerable)tree)
+            {
+                circuit.graphic.state = Normal;
+                foreach (FTComponent component in circuit.Components)
+                    component.GraphProps.state = Normal;
+            }
+            SelectedCircuits.Clear();
+        }
+
+        /// <summary>
+        /// Only acts on a NoInsert project with a tree. If the circuit exists in the parent,
+        /// selected visible circuits are hidden; otherwise all hidden circuits are shown again.
+        /// Repaints only when some visibility actually changed.
+        /// </summary>
+        public void DisplayOnlyOneCircuit(FTCircuit dest_circ)
+        {
+            try
+            {
+                if (dest_circ == null || _f6cd_ == null || (_f6cd_.Tree == null || !_f6cd_.NoInsert))
+                    return;
+                bool flag = false;
+                if (_f6cd_.Tree.Parent.CircuitExists(dest_circ))
+                {
+                    foreach (FTCircuit circuit in (IEnumerable)_f6cd_.Tree)
+                    {
+                        if (circuit.graphic.state != FTComponent.ComponentGraphics.State.Normal && circuit.graphic.visible)
+                        {
+                            circuit.graphic.visible = false;
+                            flag = true;
+                        }
+                    }
+                }
+                else
+                {
+                    foreach (FTCircuit circuit in (IEnumerable)_f6cd_.Tree)
+                    {
+                        if (!circuit.graphic.visible)
+                        {
+                            circuit.graphic.visible = true;
+                            flag = true;
+                        }
+                    }
+                }
+                if (flag)
+                    _f7f0_.Invalidate();
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Deletes the selected circuits of a NoInsert project, together with their files on disk.
+        /// Before deleting, it hands back through out_prj a clone of the tree as it was, so the
+        /// caller still holds the pre-delete state. Returns true only if at least one circuit was
+        /// deleted. Errors are swallowed, so a failure partway through leaves the deletions done so
+        /// far in place.
+        /// </summary>
+        public bool RemoveCircuit(FTCircuit dest_circ, ref FTProject out_prj)
+        {
+            bool flag = false;
+            try
+            {
+                // Any drag or selection gesture in progress is cancelled first, so a pending
+                // MouseUp does not act on circuits that are about to be removed.
+                _f296_ = TabbedWindow.EditMode.NormalMode;
+                _f28f_ = false;
+                if (_f6cd_ != null && _f6cd_.Tree != null && _f6cd_.NoInsert)
+                {
+                    if (_f6cd_.Tree.Parent.CircuitExists(dest_circ))
+                    {
+                        List<FTCircuit> ftCircuitList = new List<FTCircuit>();
+                        foreach (FTCircuit circuit in (IEnumerable)_f6cd_.Tree)
+                        {
+                            if (circuit.graphic.state == FTComponent.ComponentGraphics.State.Selected)
+                                ftCircuitList.Add(circuit);
+                        }
+                        // out_prj is left untouched when nothing is selected, so the caller's
+                        // reference keeps whatever it held before.
+                        if (ftCircuitList.Count > 0)
+                        {
+                            out_prj = new FTProject(_f6cd_.Tree.Clone(false));
+                            out_prj.IsClone = true;
+                        }
+                        foreach (FTCircuit dest_circ1 in ftCircuitList)
+                        {
+                            _f6cd_.Tree.DeleteCircuit(dest_circ1);
+                            flag = true;
+                            // The file is deleted only after the circuit has left the tree. A
+                            // missing file is skipped rather than treated as an error.
+                            if (File.Exists(dest_circ1.file_name))
+                                File.Delete(dest_circ1.file_name);
+                        }
+                        _f6cd_.Dirty = true;
+                        DeselectAll(_f6cd_.Tree);
+                        UpdateStatus(false);
+                    }
+                    else
+                    {
+                        foreach (FTCircuit circuit in (IEnumerable)_f6cd_.Tree)
+                            circuit.graphic.visible = true;
+                    }
+                }
+                _f7f0_.Invalidate();
+            }
+            catch
+            {
+            }
+            return flag;
+        }
+
+        /// <summary>
+        /// Searches every NoInsert project and selects the first circuit with a matching connection
+        /// id. Each project's selection is cleared before it is searched, so projects searched
+        /// before the match end with nothing selected.
+        /// </summary>
+        public void SelectCircuit(long connectionId)
+        {
+            try
+            {
+                FTProject[] noInsertProjects = GetNoInsertProjects();
+                foreach (FTProject ftProject in noInsertProjects)
+                {
+                    if (ftProject != null && ftProject.Tree != null)
+                    {
+                        DeselectAll(ftProject.Tree);
+                        foreach (FTCircuit circuit in (IEnumerable)ftProject.Tree)
+                        {
+                            if (circuit.ConnectionId == connectionId)
+                            {
+                                circuit.graphic.state = FTComponent.ComponentGraphics.State.Selected;
+                                UpdateStatus(false);
+                                _f7f0_.Invalidate();
+                                return;
+                            }
+                        }
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// A right click only records the click point and enters ContextMenu mode. A left click
+        /// starts a rectangle selection, which is upgraded to a circuit move or a node drag
+        /// depending on what lies under the cursor.
+        /// </summary>
+        private void CircuitBox_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (_f6c6_ != null)
+                _f6c6_.CloseTip();
+            ParentWnd.MouseLeftButtonDown = true;
+            _f28f_ = true;
+            if ((e.Button & MouseButtons.Right) != MouseButtons.None)
+            {
+                _f6d1_ = e.Location;
+                UpdateStatus(false);
+                _f296_ = TabbedWindow.EditMode.ContextMenu;
+            }
+            else
+            {
+                _f296_ = TabbedWindow.EditMode.SelectRectangle;
+                Point autoScrollPosition = _f7f0_.AutoScrollPosition;
+                // The anchor is stored in content coordinates. AutoScrollPosition is zero or
+                // negative, so subtracting it adds the scrolled distance; for example, e.X=50 with
+                // scroll (0,-200) gives y offset by +200.
+                int x = e.X - autoScrollPosition.X;
+                int y = e.Y - autoScrollPosition.Y;
+                _f6d0_.X = x;
+                _f6d0_.Y = y;
+                _f6d0_.Width = _f6d0_.Height = 0;
+                if (_f6cd_ == null)
+                    return;
+                ResetCircuitRectangles(_f6cd_.Tree);
+                FTCircuit objectUnderCursor = (FTCircuit)null;
+                if (!_f6cd_.Tree.NoInsert)
+                    objectUnderCursor = GetCircutAtPos(new Point(e.X, e.Y), _f6cd_.Tree);
+                // Clicking a circuit that is already selected keeps the existing selection, so a
+                // group can be dragged together. Holding Ctrl also keeps the selection, for
+                // additive picking.
+                if (objectUnderCursor == null || objectUnderCursor.graphic.state != Selected)
+                {
+                    if (Control.ModifierKeys != Keys.Control)
+                        DeselectAll(_f6cd_.Tree);
+                }
+                if (objectUnderCursor != null)
+                {
+                    // Ctrl-click on a selected circuit toggles it off. Any other click selects it.
+                    objectUnderCursor.graphic.state = objectUnderCursor.graphic.state == Normal || Control.ModifierKeys != Keys.Control ? Selected : Normal;
+                    if (objectUnderCursor.graphic.state == Selected)
+                    {
+                        _f296_ = TabbedWindow.EditMode.MoveCircuits;
+                        if (!SelectedCircuits.Contains(objectUnderCursor))
+                            SelectedCircuits.Add(objectUnderCursor);
+                    }
+                    else if (SelectedCircuits.Contains(objectUnderCursor))
+                        SelectedCircuits.Remove(objectUnderCursor);
+                    _f28f_ = true;
+                }
+                else
+                {
+                    _f740_ = FindHitNode(e.Location, _f6cd_.Tree);
+                    if (_f740_ != null)
+                    {
+                        // The root node and nodes of temporary projects cannot be dragged;
+                        // clicking them returns to normal mode.
+                        if (!_f6cd_.IsTemporary && (_f740_ != _f6cd_.Tree))
+                        {
+                            _f28f_ = true;
+                            _f296_ = TabbedWindow.EditMode.DragNode;
+                        }
+                        else
+                        {
+                            _f28f_ = false;
+                            _f296_ = TabbedWindow.EditMode.NormalMode;
+                        }
+                    }
+                }
+                // Snapshots the selection into the move list that MouseMove drags.
+                _f6cf_.Clear();
+                _f6cf_.AddRange((IEnumerable<FTCircuit>)SelectedCircuits);
+                _f7f0_.Invalidate();
+                UpdateStatus(false);
+            }
+        }
+
+        /// <summary>
+        /// Starts a move with the offset scaled by zoom. MouseMove later divides by zoom again, so
+        /// offset is in unzoomed units.
+        /// </summary>
+        public void BeginDrag(Point offset)
+        {
+            _f296_ = TabbedWindow.EditMode.MoveCircuits;
+            _f28f_ = true;
+            _f6d0_ = new Rectangle((int)((double)offset.X * zoom), (int)((double)offset.Y * zoom), 0, 0);
+        }
+
+        /// <summary>
+        /// Marks the circuits the rubber band covers with the provisional states _f6c4_ (from
+        /// Normal) and _f6c5_ (from Selected). Circuits outside the band revert to their prior
+        /// state, so shrinking the band undoes any marks it made. ResetSelection commits these
+        /// states on mouse up. The walk recurses into sub-nodes; NoInsert subtrees are skipped.
+        /// </summary>
+        private void SelectObjects(FTTreeNode tree, Point scroll, Rectangle draw_rect)
+        {
+            try
+            {
+                if (tree.NoInsert)
+                    return;
+                if (tree.Circuits != null)
+                {
+                    foreach (FTCircuit circuit in tree.Circuits)
+                    {
+                        if (draw_rect.IntersectsWith(circuit.graphic.draw_rect))
+                        {
+                            if (circuit.graphic.state == Normal)
+                                circuit.graphic.state = _f6c4_;
+                            if (circuit.graphic.state == Selected)
+                                circuit.graphic.state = _f6c5_;
+                        }
+                        else
+                        {
+                            if (circuit.graphic.state == _f6c4_)
+                                circuit.graphic.state = Normal;
+                            if (circuit.graphic.state == _f6c5_)
+                                circuit.graphic.state = Selected;
+                        }
+                    }
+                }
+                if (tree.SubCircuits == null)
+                    return;
+                foreach (FTTreeNode tree1 in tree.SubCircuits)
+                    SelectObjects(tree1, scroll, draw_rect);
+            }
+            catch
+            {
+            }
+        }
+
+        private void CircuitBox_MouseMove(object sender, MouseEventArgs e)
+        {
+            Point autoScrollPosition = _f7f0_.AutoScrollPosition;
+            int x = e.X - autoScrollPosition.X;
+            int y = e.Y - autoScrollPosition.Y;
+            if (_f6cd_ == null)
+                return;
+            // In DragNode mode only the height of the band is tracked, and it is repainted
+            // immediately with Update so the drop indicator follows the mouse.
+            if (_f296_ == TabbedWindow.EditMode.DragNode)
+            {
+                _f6d0_.Height = y - _f6d0_.Y;
+                _f7f0_.Invalidate();
+                _f7f0_.Update();
+            }
+            else
+            {
+                if (!_f6cd_.Tree.NoInsert)
+                {
+                    FTCircuit circutAtPos = GetCircutAtPos(new Point(e.X, e.Y), _f6cd_.Tree);
+                    if (circutAtPos != null)
+                    {
+                        try
+                        {
+                            if (circutAtPos.file_name != null)
+                            {
+                                try
+                                {
+                                    _f6c8_.SetStatusText(Path.GetFileNameWithoutExtension(circutAtPos.file_name));
+                                }
+                                catch
+                                {
+                                    _f6c8_.SetStatusText(circutAtPos.file_name);
+                                }
+                            }
+                            else
+                                _f6c8_.SetStatusText("");
+                        }
+                        catch
+                        {
+                        }
+                        _f739_ = (FTTreeNode)null;
+                        // The tooltip is refreshed only when the hovered circuit changes and no
+                        // button gesture is active, which avoids flicker while dragging.
+                        if ((object)_f738_ != circutAtPos && !_f28f_)
+                        {
+                            try
+                            {
+                                // Comma-separated descriptions become one entry per line; for
+                                // example, "A, B,C" becomes three lines.
+                                string description = Regex.Replace(circutAtPos.description, ",\\s*", Environment.NewLine);
+                                // A stale tooltip window is recreated rather than reused.
+                                // Right-to-left direction is set only on the new instance.
+                                if (_f6c6_ != null && _f6c6_.IsStale)
+                                {
+                                    _f6c6_.Dispose();
+                                    _f6c6_ = new ToolTipWnd(this);
+                                    if (TextUtils.IsAnyCharacterRightToLeft(description))
+                                        _f6c6_.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
+                                }
+                                _f6c6_.DisplayTooltip(description);
+                            }
+                            catch
+                            {
+                            }
+                            _f738_ = circutAtPos;
+                        }
+                    }
+                    else
+                    {
+                        _f6c8_.SetStatusText("");
+                        _f738_ = (FTCircuit)null;
+                        FTTreeNode nodeUnderCursor = FindHitNode(new Point(e.X, e.Y), _f6cd_.Tree);
+                        if (nodeUnderCursor != null)
+                        {
+                            if ((object)_f739_ != nodeUnderCursor)
+                            {
+                                if (_f6c6_ != null && _f6c6_.IsStale)
+                                {
+                                    _f6c6_.Dispose();
+                                    _f6c6_ = new ToolTipWnd(this);
+                                }
+                                _f6c6_.DisplayTooltip(nodeUnderCursor.text);
+                                _f739_ = nodeUnderCursor;
+                            }
+                        }
+                        else
+                            _f739_ = (FTTreeNode)null;
+                    }
+                }
+                // The tip closes only when neither a circuit nor a node is under the cursor.
+                if (_f738_ == null && _f739_ == null && _f6c6_ != null)
+                    _f6c6_.CloseTip();
+                if (_f296_ == TabbedWindow.EditMode.SelectRectangle)
+                {
+                    _f6d0_.Width = x - _f6d0_.X;
+                    _f6d0_.Height = y - _f6d0_.Y;
+                    Rectangle draw_rect = _f6d0_;
+                    draw_rect.Offset(autoScrollPosition);
+                    // The band is normalised so Width and Height are non-negative before the
+                    // intersection test; for example, X=100, Width=-30 becomes X=70, Width=30.
+                    if (draw_rect.Width < 0)
+                    {
+                        draw_rect.X = draw_rect.X + draw_rect.Width;
+                        draw_rect.Width = -draw_rect.Width;
+                    }
+                    if (draw_rect.Height < 0)
+                    {
+                        draw_rect.Y = draw_rect.Y + draw_rect.Height;
+                        draw_rect.Height = -draw_rect.Height;
+                    }
+                    SelectObjects(_f6cd_.Tree, autoScrollPosition, draw_rect);
+                    _f7f0_.Invalidate();
+                    _f7f0_.Update();
+                    return;
+                }
+                else if (_f296_ == TabbedWindow.EditMode.MoveCircuits && _f6cf_.Count > 0)
+                {
+                    // When the cursor is over another editor window that is writable and has no
+                    // edit dialog open, the move turns into a cross-window drag: the selection is
+                    // cloned and handed to that window, which takes mouse capture.
+                    FormTabbedMain tabbedParent = ParentWnd.GetTabbedParent(_f7f0_.PointToScreen(e.Location));
+                    if (tabbedParent != null && tabbedParent.Canvas.DialogState != FormTabbedMain.EditDialogState.Hidden)
+                        return;
+                    if (tabbedParent != null && !tabbedParent.IsReadOnly())
+                    {
+                        SetCapture(false);
+                        FTCircuit.ComponentList<FTComponent> components = CloneSelectedCircuits();
+                        ParentWnd.SelectComponents(components);
+                        if (SharedResources.IsFeatureEnabled(SharedResources.Feature.CustomProductDataBase))
+                        {
+                            try
+                            {
+                                if (!_f6cd_.IsTemporary && ParentWnd.LibraryManager != null && ParentWnd.LibraryManager.LibraryFiles != null)
+                                {
+                                    foreach (string str in ParentWnd.LibraryManager.LibraryFiles)
+                                    {
+                                        // When the project file is the .lib counterpart of a
+                                        // library file, the dragged components are tagged with
+                                        // that library's lower-cased base name.
+                                        if (string.Compare(Path.ChangeExtension(str, ".lib"), _f6cd_.file_name, true) == 0)
+                                        {
+                                            string lower = Path.GetFileNameWithoutExtension(str).ToLowerInvariant();
+                                            foreach (FTComponent ftComponent in components)
+                                                ftComponent.DKI.LibraryName = lower;
+                                        }
+                                    }
+                                }
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        ParentWnd.DragFromLibrary = !_f6cd_.IsTemporary;
+                        // The anchor is converted back to unzoomed units. It was multiplied by
+                        // zoom in BeginDrag.
+                        tabbedParent.BeginDrag(components, new Point((int)((double)_f6d0_.X / zoom), (int)((double)_f6d0_.Y / zoom)), 1.0, _f6cd_ != null && _f6cd_.NoInsert, (object)_f6cd_ == (object)_f6ca_);
+                        tabbedParent.SetCapture(true);
+                        _f7f0_.Invalidate();
+                        _f7f0_.Update();
+                        return;
+                    }
+                    else
+                    {
+                        if (_f6cf_.Count > 0)
+                        {
+                            // Otherwise the circuits move inside this window. Each new position is
+                            // RealBox plus the mouse delta divided by zoom, so the stored
+                            // positions stay unzoomed.
+                            double num1 = (double)(x - _f6d0_.X) / zoom;
+                            double num2 = (double)(y - _f6d0_.Y) / zoom;
+                            foreach (FTCircuit selectedCircuit in _f6cf_)
+                            {
+                                selectedCircuit.graphic.draw_rect.X = selectedCircuit.graphic.RealBox.X + (int)num1;
+                                selectedCircuit.graphic.draw_rect.Y = selectedCircuit.graphic.RealBox.Y + (int)num2;
+                            }
+                        }
+                        _f7f0_.Invalidate();
+                        _f7f0_.Update();
+                    }
+                }
+                // Repaints only when the highlighted owner node changes.
+                FTTreeNode hideOwnerNode = FindOwnerNode(new Point(e.X, e.Y), _f6cd_.Tree);
+                if ((object)hideOwnerNode == (object)_f6ce_)
+                    return;
+                _f6ce_ = hideOwnerNode;
+                _f7f0_.Invalidate();
+            }
+        }
+
+        /// <summary>
+        /// A missing project counts as in edit mode (true).
+        /// </summary>
+        public bool ProjectIsInEditMode()
+        {
+            if (_f6cd_ != null)
+                return _f6cd_.IsTemporary;
+            return true;
+        }
+
+        /// <summary>
+        /// Receives a drop from another window: the components are wrapped in a single new circuit
+        /// at zoom 1.0 with a square box of side _f6d3_ times _f6d2_ at the offset. In NoInsert
+        /// projects, the first connector that has a connection gives the circuit its id and
+        /// description.
+        /// </summary>
+        public void BeginDrag(FTCircuit.ComponentList<FTComponent> list, Point offset, double old_basic_unit)
+        {
+            _f6cf_ = new List<FTCircuit>(1);
+            FTCircuit ftCircuit = new FTCircuit(ParentWnd.CircuitContext, list);
+            ftCircuit.BasicUnit = old_basic_unit;
+            ftCircuit.ZoomTo(1.0);
+            _f6cf_.Add(ftCircuit);
+            _f296_ = TabbedWindow.EditMode.MoveCircuits;
+            _f28f_ = true;
+            _f6d0_ = new Rectangle((int)((double)offset.X * zoom), (int)((double)offset.Y * zoom), 0, 0);
+            Point autoScrollPosition = _f7f0_.AutoScrollPosition;
+            int x = autoScrollPosition.X;
+            int y = autoScrollPosition.Y;
+            Rectangle rectangle = new Rectangle(_f6d0_.X + x, _f6d0_.Y + y, (int)((double)_f6d3_ * _f6d2_), (int)((double)_f6d3_ * _f6d2_));
+            ftCircuit.graphic.RealBox = ftCircuit.graphic.draw_rect = rectangle;
+            if (_f6cd_ != null && _f6cd_.Tree != null && _f6cd_.NoInsert)
+            {
+                foreach (FTComponent ftComponent in ftCircuit.Components)
+                {
+                    FTConnector ftConnector1 = (FTConnector)null;
+                    FTConnector ftConnector2 = ftComponent.FindConnector();
+                    ftConnector1 = ftConnector2;
+                    if (ftConnector2 != null && ftConnector1.conn != null)
+                    {
+                        ftCircuit.ConnectionId = ftConnector1.conn.ConnectionId;
+                        ftCircuit.description = ftConnector1.designation;
+                        break;
+                    }
+                }
+                foreach (FTCircuit circuit in (IEnumerable)_f6cd_.Tree)
+                    circuit.graphic.visible = true;
+            }
+        }
+
+        /// <summary>
+        /// Clones the components of each selected circuit, re-based so that their real extent is
+        /// centred in the circuit's box and shifted by the scroll position. The pre-move origin,
+        /// extent and layer references are recorded so a later move can start from them. If a clone
+        /// fails, circuits already cloned are still returned.
+        /// </summary>
+        public FTCircuit.ComponentList<FTComponent> CloneSelectedCircuits()
+        {
+            FTCircuit.ComponentList<FTComponent> componentList = new FTCircuit.ComponentList<FTComponent>();
+            FTComponent.ComponentGraphics.Layer.ExtentOptions selectionFlags = new FTComponent.ComponentGraphics.Layer.ExtentOptions(true, true, true, true, true, true, true);
+            Point autoScrollPosition = _f7f0_.AutoScrollPosition;
+            int x1 = autoScrollPosition.X;
+            int y = autoScrollPosition.Y;
+            try
+            {
+                foreach (FTCircuit circuit in SelectedCircuits)
+                {
+                    RectangleD realExtent = circuit.GetRealExtent(selectionFlags);
+                    if (circuit.Components != null)
+                    {
+                        FTCircuit.ComponentList<FTComponent> cloneList = circuit.Clone(true, true, true);
+                        foreach (FTComponent ftComponent in cloneList)
+                        {
+                            // Linked components keep their origin, because they follow the
+                            // component they are linked to.
+                            if (ftComponent.LinkedComponent == null)
+                            {
+                                ftComponent.GraphProps.state = Selected;
+                                ftComponent.GraphProps.origin = new PointD(ftComponent.GraphProps.origin.X - realExtent.X + (double)circuit.graphic.RealBox.X + (double)(circuit.graphic.draw_rect.Width / 2) - realExtent.Width / 2.0 - x1, ftComponent.GraphProps.origin.Y - realExtent.Y + (double)circuit.graphic.RealBox.Y + (double)(circuit.graphic.draw_rect.Height / 2) - realExtent.Height / 2.0 - y);
+                            }
+                            ftComponent.GraphProps.OriginBeforeMove = ftComponent.GraphProps.origin;
+                            ftComponent.GraphProps.ExtentBeforeMove = ftComponent.GraphProps.extent;
+                            FTConnector ftConnector1 = (FTConnector)null;
+                            if (circuit.ConnectionId > 0L)
+                            {
+                                FTConnector ftConnector2 = ftComponent.FindConnector();
+                                ftConnector1 = ftConnector2;
+                                if (ftConnector2 != null && ftConnector1.conn != null)
+                                    ftConnector1.conn.ConnectionId = circuit.ConnectionId;
+                            }
+                            foreach (FTComponent.ComponentGraphics.Layer component in ftComponent.GraphProps.Layers)
+                            {
+                                component.reference_x_before_move = component.reference_x;
+                                component.reference_y_before_move = component.reference_y;
+                            }
+                        }
+                        componentList.AddRange((IEnumerable<FTComponent>)cloneList);
+                    }
+                }
+            }
+            catch
+            {
+            }
+            return componentList;
+        }
+
+        /// <summary>
+        /// Commits the provisional rubber-band states: _f6c4_ becomes Selected and _f6c5_ becomes
+        /// Normal, and SelectedCircuits is kept matching. The status is refreshed only if something
+        /// changed.
+        /// </summary>
+        private void ResetSelection(FTTreeNode tree)
+        {
+            if (tree == null)
+                return;
+            bool flag = false;
+            foreach (FTCircuit circuit in (IEnumerable)tree)
+            {
+                if (circuit.graphic.state == _f6c4_)
+                {
+                    if (circuit.graphic.state != Selected)
+                    {
+                        circuit.graphic.state = Selected;
+                        if (!SelectedCircuits.Contains(circuit))
+                            SelectedCircuits.Add(circuit);
+                        flag = true;
+                    }
+                }
+                else if (circuit.graphic.state == _f6c5_ && circuit.graphic.state != Normal)
+                {
+                    circuit.graphic.state = Normal;
+                    if (SelectedCircuits.Contains(circuit))
+                        SelectedCircuits.Remove(circuit);
+                    flag = true;
+                }
+            }
+            if (!flag)
+                return;
+            UpdateStatus(false);
+        }
+
+        /// <summary>
+        /// Ignored unless this window saw the matching MouseDown flag, so a button released after
+        /// entering from elsewhere does nothing.
+        /// </summary>
+        private void CircuitBox_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (!ParentWnd.MouseLeftButtonDown)
+                return;
+            ParentWnd.MouseLeftButtonDown = false;
+            if (_f296_ == TabbedWindow.EditMode.ContextMenu)
+            {
+                _f296_ = TabbedWindow.EditMode.NormalMode;
+            }
+            else
+            {
+                if (!Focused)
+                    Focus();
+                if (_f28f_)
+                {
+                    try
+                    {
+                        if (_f296_ == TabbedWindow.EditMode.DragNode)
+                        {
+                            if (_f740_ != null)
+                            {
+                                FTTreeNode hideDestNode = FindHitNode(e.Location, _f6cd_.Tree);
+                                if (hideDestNode != null && hideDestNode != _f740_)
+                                {
+                                    // Dropping a node on another node moves it to sit just before
+                                    // that node, under the target's parent. Dropping on the root
+                                    // is ignored.
+                                    if (hideDestNode != _f6cd_.Tree)
+                                    {
+                                        _f740_.Parent.SubCircuits.Remove(_f740_);
+                                        FTTreeNode parent = hideDestNode.Parent;
+                                        parent.SubCircuits.Insert(parent.SubCircuits.IndexOf(hideDestNode), _f740_);
+                                        _f740_.Parent = parent;
+                                        _f6cd_.Dirty = true;
+                                    }
+                                }
+                                else
+                                {
+                                    // Otherwise the node becomes a child of the owner node under
+                                    // the cursor. If that owner lies inside the dragged node, the
+                                    // owner is first lifted to the dragged node's old parent, so
+                                    // no cycle forms.
+                                    hideDestNode = FindOwnerNode(e.Location, _f6cd_.Tree);
+                                    if (hideDestNode != null && hideDestNode != _f740_ && hideDestNode != _f740_.Parent)
+                                    {
+                                        _f740_.Parent.SubCircuits.Remove(_f740_);
+                                        if (hideDestNode.SubCircuits == null)
+                                            hideDestNode.SubCircuits = new List<FTTreeNode>(1);
+                                        hideDestNode.SubCircuits.Add(_f740_);
+                                        if (hideDestNode.IsDescendantOf(_f740_))
+                                        {
+                                            _f740_.Parent.SubCircuits.Add(hideDestNode);
+                                            hideDestNode.Parent.SubCircuits.Remove(hideDestNode);
+                                            hideDestNode.Parent = _f740_.Parent;
+                                        }
+                                        _f740_.Parent = hideDestNode;
+                                        hideDestNode.NoInsert = false;
+                                        _f6cd_.Dirty = true;
+                                    }
+                                }
+                            }
+                            _f740_ = (FTTreeNode)null;
+                            _f296_ = TabbedWindow.EditMode.NormalMode;
+                        }
+                        if (_f6cf_ != null && _f6cf_.Count > 0 && _f296_ != TabbedWindow.EditMode.SelectRectangle)
+                        {
+                            if (_f6cd_ != null && !_f6cd_.IsTemporary)
+                            {
+                                if (ParentWnd.DragSource != null && ParentWnd.DragSource.Canvas != null)
+                                {
+                                    // A cross-window drop delivers a single circuit. It is
+                                    // inserted before the circuit under the cursor, or else into
+                                    // the node under the cursor, its owner, or the root.
+                                    FTCircuit circuit1 = _f6cf_[0];
+                                    _f6cf_.Clear();
+                                    SelectedCircuits.Clear();
+                                    ParentWnd.DragSource.Canvas.DisconnectGraphics();
+                                    FTCircuit circutAtPos = GetCircutAtPos(e.Location, _f6cd_.Tree);
+                                    if (circutAtPos != null)
+                                    {
+                                        FTTreeNode treeFromCircuits = _f6cd_.Tree.FindTreeFromCircuits(circutAtPos);
+                                        if (treeFromCircuits != null)
+                                        {
+                                            treeFromCircuits.NoInsert = false;
+                                            List<FTCircuit> circuits = treeFromCircuits.Circuits;
+                                            if (circuits != null)
+                                            {
+                                                _f6cd_.Dirty = true;
+                                                // The list is rebuilt so the dropped circuit lands
+                                                // just ahead of the hit circuit while the order of
+                                                // the other circuits is kept.
+                                                treeFromCircuits.Circuits = new List<FTCircuit>();
+                                                foreach (FTCircuit circuit2 in circuits)
+                                                {
+                                                    if (circuit2 == circutAtPos)
+                                                        treeFromCircuits.InsertCircuit(circuit1);
+                                                    treeFromCircuits.InsertCircuit(circuit2);
+                                                }
+                                            }
+                                        }
+                                    }
+                                    else
+                                    {
+                                        _f6cd_.Dirty = true;
+                                        FTTreeNode parentNode = FindHitNode(e.Location, _f6cd_.Tree) ?? FindOwnerNode(e.Location, _f6cd_.Tree) ?? _f6cd_.Tree;
+                                        parentNode.InsertCircuit(circuit1);
+                                        parentNode.NoInsert = false;
+                                    }
+                                    DeselectAll(_f6cd_.Tree);
+                                    circuit1.graphic.state = FTComponent.ComponentGraphics.State.Selected;
+                                    SelectedCircuits.Add(circuit1);
+                                    ParentWnd.DragSource.RemoveTemporaryComponents();
+                                    ParentWnd.DragSource = (FormTabbedMain)null;
+                                    _f6d0_.Width = _f6d0_.Height = 0;
+                                    _f7f0_.Invalidate();
+                                    Update();
+                                    string circuitTagDescription = "";
+                                    if (_f6cd_.NoInsert)
+                                    {
+                                        if (circuit1.ConnectionId > 0L)
+                                            circuitTagDescription = circuit1.description;
+                                        else
+                                        {
+                                            // When exactly one top-level component has no
+                                            // definition, its designation becomes the name.
+                                            // Finding two clears the name.
+                                            foreach (FTComponent component in circuit1.Components)
+                                            {
+                                                if (component.ComponentDefinition == null && component.GroupParent == null)
+                                                {
+                                                    if (circuitTagDescription.Length > 0)
+                                                    {
+                                                        circuitTagDescription = circuit1.description = "";
+                                                        break;
+                                                    }
+                                                    circuitTagDescription = circuit1.description = component.designation;
+                                                }
+                                            }
+                                        }
+                                    }
+                                    string symbolName = "";
+                                    if (circuitTagDescription.Length < 1)
+                                    {
+                                        foreach (FTComponent component in circuit1.Components)
+                                        {
+                                            // Only components larger than 20 by 20 are considered.
+                                            // If more than one has a description, no name is
+                                            // proposed.
+                                            if (component.ComponentDefinition == null && component.ObjectType == FTObject.ObjectType.Component && (component.GraphProps.extent.Width > 20.0 && component.GraphProps.extent.Height > 20.0))
+                                            {
+                                                if (!string.IsNullOrEmpty(component.DKI.description) && circuitTagDescription.Length > 0)
+                                                {
+                                                    symbolName = circuitTagDescription = "";
+                                                    break;
+                                                }
+                                                circuitTagDescription = component.DKI.description;
+                                                symbolName = component.DKI.sym_name;
+                                            }
+                                        }
+                                        PromptCircuitDescriptionDialog descriptionDialog = new PromptCircuitDescriptionDialog();
+                                        descriptionDialog.descriptionEdit.Text = circuitTagDescription;
+                                        if (_f6cd_.NoInsert)
+                                            descriptionDialog.symbolNameEdit.Visible = descriptionDialog.symbolNameLabel.Visible = false;
+                                        else
+                                            descriptionDialog.symbolNameEdit.Text = symbolName;
+                                        // The loop repeats the dialog when the user refuses to
+                                        // overwrite an existing symbol name. Cancel leaves the
+                                        // circuit unnamed.
+                                        while (descriptionDialog.ShowDialog() == DialogResult.OK)
+                                        {
+                                            if (descriptionDialog.descriptionEdit.Text != null && descriptionDialog.descriptionEdit.Text.Length > 0)
+                                                circuit1.description = descriptionDialog.descriptionEdit.Text;
+                                            if (_f6cd_.NoInsert)
+                                                break;
+                                            if (!string.IsNullOrEmpty(descriptionDialog.symbolNameEdit.Text) && _f6cd_.Tree.CircuitExists(descriptionDialog.symbolNameEdit.Text))
+                                            {
+                                                if (MessageBox.Show(SharedResources.TransProg("~QuestionDataBaseOverrideSymbolName").Replace("#SymbolName#", descriptionDialog.symbolNameEdit.Text), "FluidDraw Demo", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                                                    continue;
+                                                _f6cd_.DeleteCircuit(_f6cd_.Tree.FindCircuitByFileName(descriptionDialog.symbolNameEdit.Text));
+                                            }
+                                            circuit1.file_name = descriptionDialog.symbolNameEdit.Text;
+                                            UpdateCircuitFile(circuit1);
+                                            break;
+                                        }
+                                    }
+                                    if (_f6cd_.NoInsert)
+                                    {
+                                        FTProject selectedProject = ParentWnd.FindProjectForTree(_f6cd_.Tree);
+                                        if (selectedProject != null)
+                                        {
+                                            selectedProject.Dirty = true;
+                                            foreach (FTCircuit circuit2 in (IEnumerable)_f6cd_.Tree)
+                                            {
+                                                // Circuits without a file get a unique "unplaced"
+                                                // name in the project folder before saving.
+                                                if (circuit2.file_name == null || circuit2.file_name.Length < 1)
+                                                {
+                                                    circuit2.file_name = ParentWnd.GetUniqueFileName("unplaced", Path.GetDirectoryName(selectedProject.file_name));
+                                                    circuit2.Dirty = true;
+                                                }
+                                            }
+                                            ParentWnd.SaveProjectWithTabs(selectedProject);
+                                            ParentWnd.ProjectBrowser.RefreshView();
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    // Within the same window, the selected circuits are taken out
+                                    // and reinserted before the circuit under the cursor, or
+                                    // appended to the owner node.
+                                    FTCircuit circutAtPos = GetCircutAtPos2(e.Location, _f6cd_.Tree);
+                                    if (circutAtPos != null)
+                                    {
+                                        foreach (FTCircuit circuit1 in SelectedCircuits)
+                                            _f6cd_.DeleteCircuit(circuit1);
+                                        FTTreeNode treeFromCircuits = _f6cd_.Tree.FindTreeFromCircuits(circutAtPos);
+                                        if (treeFromCircuits != null)
+                                        {
+                                            _f6cd_.Dirty = true;
+                                            treeFromCircuits.NoInsert = false;
+                                            List<FTCircuit> circuits = treeFromCircuits.Circuits;
+                                            if (circuits != null)
+                                            {
+                                                treeFromCircuits.Circuits = new List<FTCircuit>();
+                                                foreach (FTCircuit circuit1 in circuits)
+                                                {
+                                                    if (circuit1 == circutAtPos)
+                                                    {
+                                                        if (treeFromCircuits.Circuits == null)
+                                                            treeFromCircuits.Circuits = new List<FTCircuit>(SelectedCircuits.Count);
+                                                        treeFromCircuits.Circuits.AddRange((IEnumerable<FTCircuit>)SelectedCircuits);
+                                                    }
+                                                    treeFromCircuits.InsertCircuit(circuit1);
+                                                }
+                                            }
+                                        }
+                                    }
+                                    else
+                                    {
+                                        circutAtPos = GetRightCircuitAtPos(e.Location, _f6cd_.Tree);
+                                        if (circutAtPos == null)
+                                        {
+                                            _f6cd_.Dirty = true;
+                                            foreach (FTCircuit circuit in SelectedCircuits)
+                                                _f6cd_.DeleteCircuit(circuit);
+                                            FTTreeNode ownerNode = FindOwnerNode(e.Location, _f6cd_.Tree) ?? _f6cd_.Tree;
+                                            if (ownerNode != null)
+                                            {
+                                                ownerNode.NoInsert = false;
+                                                if (ownerNode.Circuits == null)
+                                                    ownerNode.Circuits = new List<FTCircuit>(SelectedCircuits.Count);
+                                                ownerNode.Circuits.AddRange((IEnumerable<FTCircuit>)SelectedCircuits);
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                // Drops on temporary projects discard the drag and clean up the
+                                // source window.
+                                _f6cf_.Clear();
+                                if (ParentWnd.DragSource != null)
+                                {
+                                    ParentWnd.DragSource.Canvas.DisconnectGraphics();
+                                    ParentWnd.DragSource.RemoveTemporaryComponents();
+                                    ParentWnd.DragSource = (FormTabbedMain)null;
+                                }
+                            }
+                        }
+                        else
+                            ResetSelection(_f6cd_.Tree);
+                    }
+                    catch
+                    {
+                    }
+                    _f28f_ = false;
+                }
+                _f6d0_.Width = _f6d0_.Height = 0;
+                _f296_ = TabbedWindow.EditMode.NormalMode;
+                _f7f0_.Invalidate();
+                ParentWnd.KillComponentToolTip();
+                UpdateStatus(false);
+            }
+        }
+    }
+}

@@ -1,0 +1,468 @@
+namespace EvviVan
+{
+	using System;
+	using System.IO;
+	using System.Xml;
+	using System.Drawing;
+	using System.Security.AccessControl;
+	using System.Security.Permissions;
+	using System.Collections;
+	using System.Collections.Generic;
+	using System.Windows.Forms;
+	using System.Resources;
+
+	using BitMiracle.LibJpeg;
+	using BitMiracle.LibTiff.Classic;
+
+	using Changelog_Namespace;
+	using EvviVan.CommercialDll;
+	using EvviVan.Dialogs;
+	using GalriVia;
+	using FTLib.Dialogs;
+	using FTLib.DrawingObjects;
+	using FTLib.MyInfoDialogs;
+	using FTLib.PropCtrl;
+	using FTLib.Tools;
+	using FTLib.UndoRedo;
+	using FTUpdateDLL;
+	using FTUpdateGUI;
+	using ManageDataBase;
+
+
+	/// <summary>
+	/// MainForm	
+	/// 
+	/// All top-level menu item code goes here.
+	/// 
+	/// </summary>
+	public partial class _c86_ : System.Windows.Forms.Form
+	{
+		private void Settings_Click(object sender, EventArgs e)
+		{
+			Settings(this, _ca1_._f1906_._e48_);
+		}
+		private void setTNG_Click(object sender, EventArgs e)
+		{
+			// Only available with the product catalog feature. "*" and null are the two arguments
+			// these menu items pass to _f1498_.
+			if (SharedResources._f24ff_(SharedResources._f24f9_.ProductCatalog))
+				_f1498_("*");
+		}
+		private void delTNG_Click(object sender, EventArgs e)
+		{
+			if (SharedResources._f24ff_(SharedResources._f24f9_.ProductCatalog))
+				_f1498_(null);
+		}
+
+		/// <summary>
+		/// Shows the settings dialog starting on initialPage. Returns true only when the user
+		/// confirms with OK, and only then are changes applied and options saved.
+		/// </summary>
+		public bool Settings(System.Windows.Forms.Form ParentDlg, _ca1_._f1906_ initialPage)
+		{
+			// The 3D preference is captured before the dialog so a change to it can be detected
+			// afterwards.
+			bool pref_3d = _f11dc_._f114f_;
+			_ca1_ custom_settings = new _ca1_(_f11dc_, new _c86_.CheckForUpdateDelegate(this._f10ce_), this._f127e_, this._f80c_, _f11e5_._f11e2_.ToArray(), initialPage);
+			custom_settings._f1903_ = _f14b0_;
+			custom_settings._f10ea_ = _f10ea_;
+			if (custom_settings.ShowDialog(ParentDlg) == DialogResult.OK)
+			{
+				_f14b0_ = custom_settings._f1903_;
+				// A new data version clears the _f10df_ hashtable. This happens before
+				// SharedResources._f2584_ is updated further down, so the version check below
+				// still sees the change.
+				if (_f11dc_._f110c_ != SharedResources._f2584_) 
+					_f10df_ = new System.Collections.Hashtable();
+				// These five shared values affect components on inheriting circuits. They are
+				// copied over and the circuits are rebuilt only when at least one of them has
+				// changed.
+				if (SharedResources._f1100_ != _f11dc_._f1100_ || SharedResources._f1101_ != _f11dc_._f1101_ || SharedResources._f1102_ != _f11dc_._f1102_ || 
+					SharedResources._f1108_ != _f11dc_._f1108_ || SharedResources._f1109_ != _f11dc_._f1109_)
+				{
+                    SharedResources._f1100_ = _f11dc_._f1100_;
+                    SharedResources._f1101_ = _f11dc_._f1101_;
+                    SharedResources._f1102_ = _f11dc_._f1102_;
+                    SharedResources._f1108_ = _f11dc_._f1108_;
+                    SharedResources._f1109_ = _f11dc_._f1109_;
+                    List<FTCircuit> circuits = new List<FTCircuit>();
+					foreach (_c17_ child in this._f10ac_)	// collect circuits for which needed
+						if (!circuits.Contains(child._f288_) && child._f288_._f2025_.inherit && child._f288_.Components.Count > 0) 
+							circuits.Add(child._f288_);
+					if (circuits.Count > 0)
+						foreach (FTCircuit circuit in circuits)	// update components on them
+							circuit._f2070_(_f7d5_(circuit));
+                    foreach (FTProject project in Projects)
+						if (project != null && project._f3290_ != null)
+							project._f2070_(project._f3290_);
+				}
+                if (SharedResources._f1108_ != _f11dc_._f1108_) SharedResources._f1108_ = _f11dc_._f1108_;
+                if (SharedResources._f1109_ != _f11dc_._f1109_) SharedResources._f1109_ = _f11dc_._f1109_;
+                _f11dc_.SaveOptions(RegKeyOptions, RegKeyOptionsProf);
+				foreach (_c17_ child in this._f10ac_)		// Redraw all circuits
+					child._f288_.SetChangedFlag();
+				foreach (FTProject project in Projects)		// Redraw all projects
+					if (project._f3290_ != null && _f11dc_._f114f_ != pref_3d)
+						project._f215d_ = true;
+
+				if (_f11dc_._f110a_ != SharedResources._f110a_)	// only update itemlist database when needed
+				{
+                    SharedResources._f110a_ = _f11dc_._f110a_;
+                    _f1271_();
+					if (this._f805_ != null)
+					{
+						this._f805_._f6e3_(_f11dc_._f110a_);
+						this._f805_._f7a2_();
+					}
+				}
+                if (_f11dc_._f110c_ != SharedResources._f2584_)	// only update dataversion database when needed
+				{
+                    SharedResources._f2584_ = _f11dc_._f110c_;
+                    List<FTCircuit> circuits = new List<FTCircuit>();
+					foreach (_c17_ child in this._f10ac_)	// collect circuits for which needed
+						if (!circuits.Contains(child._f288_) && child._f288_._f110c_ == null && 
+							child._f288_._f212a_(_f7d5_(child._f288_)) == _f11dc_._f110c_ && child._f288_.Components.Count > 0)
+							circuits.Add(child._f288_);
+						{
+							// The background load runs only when this version is not yet cached
+							// and the worker is idle. A second change made while it runs is not
+							// queued.
+							if (!_f10df_.ContainsKey(_f11dc_._f110c_) && !_f123e_.IsBusy)
+								_f123e_.RunWorkerAsync(_f11dc_._f110c_);
+						}
+				}
+				if (_f11dc_._f110d_ != SharedResources._f2585_ ||
+					_f11dc_._f110e_.ToUpper() != SharedResources._f2586_.ToUpper())	// only update language database when needed
+				{
+                    SharedResources._f2585_ = _f11dc_._f110d_;
+                    SharedResources._f2586_ = _f11dc_._f110e_;
+                    List<FTCircuit> circuits = new List<FTCircuit>();
+					foreach (_c17_ child in this._f10ac_)	// collect circuits for which needed
+						if (!circuits.Contains(child._f288_) && child._f288_._f110d_ == null && 
+							child._f288_._f2129_(_f7d5_(child._f288_)) == _f11dc_._f110d_ && child._f288_.Components.Count > 0)
+							circuits.Add(child._f288_);
+				}
+				if (!_f11dc_._f1123_)
+					foreach (FTProject project in Projects)
+						_f1384_(project, true);
+				// The showFAU option follows the four favourite flags: on if any of them is set,
+				// off if none is.
+				if (!_f11dc_._f1137_ && !_f11dc_._f1138_ && !_f11dc_._f1135_ && !_f11dc_._f1136_) 
+					_f11dc_._f113f_ = false;	// no more favourites shown, switch off showFAU option
+				else 
+					_f11dc_._f113f_ = true;		// at least one favourite shown, switch on showFAU option
+				_f1210_();
+				_f1214_();
+				return true;
+			}
+			else
+				return false;
+	}
+		
+		private void AttachMainForm(_c86_ mainForm)
+		{
+		}
+		
+		private void About_Click(object sender, EventArgs e)
+		{
+			_c2b_ version = new _c2b_(_f11dc_);
+			// Render mode and options are applied and saved only when the dialog returns OK.
+			if (version.ShowDialog() == DialogResult.OK)
+			{
+				ApplyRenderMode();
+				_f11dc_.SaveOptions(RegKeyOptions, RegKeyOptionsProf);
+				_f1214_();
+			}
+		}
+
+		/// <summary>
+		/// Applies the renderer chosen in the options to every tool strip, the menu strip and the
+		/// status strip.
+		/// </summary>
+		private void ApplyRenderMode()
+		{
+			ToolStripRenderMode RenderMode = _f11dc_._f1111_;
+            toolStripContainer1.TopToolStripPanel.RenderMode = RenderMode;
+            menuStrip1.RenderMode = RenderMode;
+            // With the System renderer the menu strip's back color is reset to the control color.
+            if (RenderMode == ToolStripRenderMode.System)
+                menuStrip1.BackColor = SystemColors.Control;
+            _f16f2_.RenderMode = RenderMode;
+			_f1732_.RenderMode = RenderMode;
+			_f1734_.RenderMode = RenderMode;
+			_f171d_.RenderMode = RenderMode;
+			_f171e_.RenderMode = RenderMode;
+			_f171f_.RenderMode = RenderMode;
+			_f1768_.RenderMode = RenderMode;
+			_f17a0_.RenderMode = RenderMode;
+			_f1765_.RenderMode = RenderMode;
+			_f171b_.RenderMode = RenderMode;
+			_f16fa_.RenderMode = RenderMode;
+			_f1728_.RenderMode = RenderMode;
+			statusStrip1.RenderMode = RenderMode;
+		}
+
+		private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			// When _f10ed_ is set, nothing is saved and no update is started.
+			if (_f10ed_) return;
+
+			// Save all Options
+			if (_f11dc_ != null) 
+			{
+				_f11dc_._f1155_ = this.Location;
+				_f11dc_._f1156_ = this.Size;
+				_f11dc_._f1157_ = this.WindowState == FormWindowState.Maximized;
+				_f11dc_._f1158_ = this.WindowState == FormWindowState.Minimized;
+				_f11dc_._f1181_ = _f126d_;
+				_f11dc_._f1182_ = _f126e_;
+				// Tab codes are 1 for project files, 2 for object browser and 0 for neither. The
+				// object browser check is done second, so it wins if both are checked.
+				_f11dc_._f1183_ = (this.ProjectFilesTab1.Checked ? 1 : 0);
+                if (this.ObjectBrowserTab1.Checked) _f11dc_._f1183_ = 2;
+                _f11dc_._f1184_ = (this.ProjectFilesTab2.Checked ? 1 : 0);
+                if (this.ObjectBrowserTab2.Checked) _f11dc_._f1184_ = 2;
+                _f11dc_.SaveOptions(RegKeyOptions, RegKeyOptionsProf);
+			}
+			if (_f11e5_ != null)
+				_f11e5_.SaveOptions(RegKeyDataBase);
+
+			if (this._f805_ != null && _f11e0_ != null)
+			{
+				// The saved library list is rebuilt from the currently open projects, so libraries
+				// that have been closed are no longer saved.
+				_f11e0_._f11de_.Clear();
+				FTProject[] projects = this._f805_._f719_();
+				if (projects != null && projects.Length > 0)
+				{
+					foreach (FTProject c in projects)
+					{
+						_c86_._c89_._c8a_ arch = new _c86_._c89_._c8a_();
+						arch.file_name = c.file_name;
+						arch._f6df_ = this._f805_._f7bd_(c);
+						_f11e0_._f11de_.Add(arch);
+					}
+				}
+				_f11e0_.SaveOptions(RegKeyCompLib, this._f805_._f723_(), this._f805_._f6cb_ == null);
+			}
+
+			_f1303_();
+
+			// A pending update is started only while closing and only if its file exists. Any
+			// failure is swallowed so that closing still completes.
+			if (_f10ee_ && _f10c8_ != null && _f10c8_.Update != null)
+			{
+				try
+				{
+					if (File.Exists(_f10c8_.Update.LocalFullPath))
+					{
+						string root = Path.GetPathRoot(Application.ExecutablePath);
+						string starterPath = Path.Combine(root, "start.exe");
+						string cmstick = Path.Combine(root, "CM-Stick");
+						string bin = Path.Combine(root, @"FluidDrawP5");
+						string app = Path.Combine(bin, @"bin\FluidDrawP5.exe");
+						// When this layout of starter, folders and executable is found on the root
+						// of the executable's drive, the starter is used. Otherwise an .msi file
+						// goes through msiexec and any other file is run directly.
+						if (File.Exists(starterPath) && Directory.Exists(cmstick) && Directory.Exists(bin) && File.Exists(app))
+							_f10c8_.StartInstallation(starterPath, "ACTION=UPDATESTICK");
+						else if (_f10c8_.Update.LocalFullPath.ToLower().EndsWith(".msi"))
+							_f10c8_.StartInstallation("msiexec.exe", string.Format(CallMSIUpdate, _f10c8_.Update.LocalFullPath));
+						else
+							_f10c8_.StartInstallation(_f10c8_.Update.LocalFullPath, "");
+					}
+				}
+				catch {}
+			}
+		}
+
+		private void ImportItemList_Click(object sender, EventArgs e)
+		{
+			if (!SharedResources._f24ff_(SharedResources._f24f9_.ProductCatalog))
+				return;
+			if (_f11fc_ != null)
+			{
+				try
+				{
+					_c1eb_ dlg = new _c1eb_(_f808_);
+					_c163_ fd = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(dlg._f2cbf_), false);
+					fd._f310b_ = GalriVia.Controls._f3117_.Bottom;
+					fd._f310a_.InitialDirectory = _f1307_(".CSV");
+					fd._f310a_.AddExtension = true;
+					fd._f310a_.Filter = SharedResources.TransProg("~FileTypeCSV") + " (*.csv)|*.csv" + "|" + 
+						SharedResources.TransProg("~FileTypeXML") + " (*.xml)|*.xml" + "|" + 
+						SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+
+					DialogResult res = fd.ShowDialog(this);
+					// The file name is read before the dialog is disposed.
+					string fileName = fd._f310a_.FileName;
+					fd.Dispose();
+					if (res == DialogResult.OK)
+					{
+						_f1308_(fileName);
+						List<_c86_._s8_> allItems = _f14ca_(fileName);
+						// A null or empty result is reported as a failed load. The sheet is
+						// refreshed only when the insert reports success.
+						if (allItems != null && allItems.Count > 0)
+						{
+							if (_f14da_(allItems, _f11fc_, true, true))	// insert into current sheet
+								_f1534_();
+						}
+						else
+							MessageBox.Show(fileName + "\n" + SharedResources.TransProg("~MessageFailedToLoadFile"), _f10a6_,
+								MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					}
+				}
+				catch { }
+			}
+		}
+
+		/// <summary>
+		/// Returns an empty string, never null, when the attribute is absent.
+		/// </summary>
+		private static string GetXmlAttribute(XmlNode item, string attrib)
+		{
+			if (item.Attributes[attrib] != null)
+				return item.Attributes[attrib].Value;
+			return "";
+		}
+
+		// fill in component attributes from component list and csv item - return main category
+		private string FillItemAttributes(_c86_._c92_ csv_item, _c1eb_._c1f1_ dbs2, ref _c86_._s8_ current_item, List<_c86_._s8_> all_items, string lang)
+		{
+			string cat = "";
+			string cat2 = "";
+			Dictionary<string, FTComponent.ComponentAttribute> compAttribs = new Dictionary<string, FTComponent.ComponentAttribute>();
+			current_item._f14c5_ = new List<FTComponent.ComponentAttribute>();
+			if (csv_item._f14c5_ != null)
+			{
+				string[] singles = csv_item._f14c5_.Split("&".ToCharArray());
+				if (singles != null && singles.Length % 2 == 0)
+				{
+					for (int n = 0; n < singles.Length / 2; n++)	// import name/value pairs from what we have in csv/xml
+					{
+						// Attributes arrive as one "&"-separated list read in pairs, so "A&1&B&2"
+						// yields A=1 and B=2. The pair loop runs only when the piece count is
+						// even; an odd count such as "A&1&B" imports none of them.
+						try
+						{
+							string name = singles[n * 2];
+							string val = singles[n * 2 + 1];
+
+							if (name == FTConst._f2f58_ && val.Length > 0) cat = val;
+
+							// The first value seen for a name wins. Later duplicates in the input,
+							// and component-list entries with the same name, are dropped.
+							if (!compAttribs.ContainsKey(name))
+							{
+								FTComponent.ComponentAttribute attrib = new FTComponent.ComponentAttribute(name, val, "");
+								current_item._f14c5_.Add(attrib);
+								compAttribs[name] = attrib;
+							}
+						}
+						catch
+						{ }
+					}
+				}
+			}
+			// taken from component list item
+			if (dbs2 != null && dbs2._f14c5_ != null)
+			{
+				foreach (string[] attribs in dbs2._f14c5_)
+				{
+					try
+					{
+						string name = attribs[0];
+						string val = attribs[1];
+
+						// Category names are compared after passing both through _f259f_ with the
+						// current language, so the component-list category is found whatever
+						// language its name is stored in.
+						if (SharedResources._f259f_(name, lang) == SharedResources._f259f_(FTConst._f2f58_, lang) && val.Length > 0) cat2 = val;
+						if (!compAttribs.ContainsKey(name))
+						{
+							FTComponent.ComponentAttribute attrib = new FTComponent.ComponentAttribute(name, val, "");
+							current_item._f14c5_.Add(attrib);
+							compAttribs[name] = attrib;
+						}
+					}
+					catch
+					{ }
+				}
+			}
+			// An empty attribute list is stored as null, not as an empty list.
+			if (current_item._f14c5_.Count < 1)
+				current_item._f14c5_ = null;
+
+			// add remaining from csv input
+			if (!string.IsNullOrEmpty(csv_item.designation)) current_item.designation = csv_item.designation;
+			if (dbs2 != null)
+			if ((String.IsNullOrEmpty(cat2) && (String.IsNullOrEmpty(cat) || cat.ToLower() == "zallevia")) ||
+				cat.ToLower() == cat2.ToLower())
+			{
+				// The item is cloned before its blank fields are filled from the component list,
+				// so the caller's own item is never changed.
+				csv_item = csv_item.Clone();
+				if (current_item.sym_name == null || current_item.sym_name.Length < 1) current_item.sym_name = dbs2.sym;
+				if (csv_item.type == null || csv_item.type.Length < 1) csv_item.type = dbs2.type;
+				if (csv_item._f14c1_ == null || csv_item._f14c1_.Length < 1) csv_item._f14c1_ = dbs2._f14c1_;
+				if (csv_item._f14c2_ == null || csv_item._f14c2_.Length < 1) csv_item._f14c2_ = dbs2._f14c2_;
+				// For this field a negative value means unset. Only a value above zero is written
+				// as an attribute further down.
+				if (csv_item._f14c3_ < 0) csv_item._f14c3_ = dbs2._f14c3_;
+				if (csv_item._f14c4_ == null || csv_item._f14c4_.Length < 1) csv_item._f14c4_ = dbs2._f14c4_;
+				if (!dbs2._f14bc_)
+				{
+                    current_item.attribs.Add(new FTComponent.ComponentAttribute("~DKIAmountOfItems", SharedResources._f259f_("~DKIAmountOfItems", lang), current_item.count.ToString(), ""));
+					current_item._f14bc_ = false;
+				}
+			}
+				string text2;
+				text2 = csv_item._f14c0_;
+				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f5c_, SharedResources._f259f_(FTConst._f2f5c_, lang), text2, ""));
+				text2 = csv_item.type;
+				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f5d_, SharedResources._f259f_(FTConst._f2f5d_, lang), text2, ""));
+				if (csv_item._f14c3_ > 0)
+				{
+						text2 = csv_item._f14c3_.ToString();
+						if (text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f61_, SharedResources._f259f_(FTConst._f2f61_, lang), text2, ""));
+				}
+				text2 = csv_item._f14c1_;
+				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f62_, SharedResources._f259f_(FTConst._f2f62_, lang), text2, ""));
+				text2 = csv_item._f14c2_;
+				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f63_, SharedResources._f259f_(FTConst._f2f63_, lang), text2, ""));
+				text2 = csv_item._f14c4_;
+				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f64_, SharedResources._f259f_(FTConst._f2f64_, lang), text2, ""));
+				text2 = csv_item._f940_;
+				if (text2 != null && text2.Length > 0)
+				{
+                    current_item._f940_ = text2;
+                    current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang), text2, ""));
+				}
+				text2 = csv_item._f941_;
+				if (text2 != null && text2.Length > 0)
+				{
+                    current_item._f941_ = text2;
+                    current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f66_, SharedResources._f259f_(FTConst._f2f66_, lang), text2, ""));
+				}
+				text2 = csv_item._ffd1_;
+				if (text2 != null && text2.Length > 0) current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f67_, SharedResources._f259f_(FTConst._f2f67_, lang), text2, ""));
+
+				try
+				{
+					// When _f10f2_ is set, the list entry has no _f2a93_ and the input gives no
+					// _f940_ value, the type is used as a fallback for _f940_.
+					if (this._f11dc_._f10f2_ && dbs2 != null && String.IsNullOrEmpty(dbs2._f2a93_) &&
+						String.IsNullOrEmpty(current_item._f940_) && !String.IsNullOrEmpty(csv_item.type))
+					{
+                        current_item._f940_ = csv_item.type;
+                        current_item.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang), csv_item.type, ""));
+					}
+				}
+				catch
+				{ }
+			return cat;
+		}
+
+	}
+}

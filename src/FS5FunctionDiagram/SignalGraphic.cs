@@ -1,0 +1,1398 @@
+namespace FS5FunctionDiagram
+{
+  using System;
+  using System.Collections.Generic;
+  using System.Drawing;
+  using System.Linq;
+  using System.Text;
+  using System.Windows.Forms;
+  using System.Xml;
+  using System.Globalization;
+  using System.Text.RegularExpressions;
+
+    /// <summary>
+    /// SignalGraphic graphical object of derivate _c2a1_ 
+    /// draws signals and the signal definition dialog
+    /// connects to SignalLinePointGraphic
+    /// </summary>
+    internal class SignalGraphic : _c2a1_
+    {
+        private SignalType type;
+        private bool showText;
+        private TextboxGraphic descriptionBox;
+        private SignalLinePointGraphic slpConnector;
+        private double xCenterRel, yCenterRel;
+        //static general sign width, heigth
+        private static double signSize = 20d;
+        public static double _f47b4_
+        {
+            get { return SignalGraphic.signSize; }
+        }
+        internal SignalLinePointGraphic Connector
+        {
+            get { return slpConnector; }
+        }
+        internal bool _fc7d_
+        {
+            get { return showText; }
+            set { showText = value; }
+        }
+        internal double _f47b6_
+        {
+            get { return yCenterRel; }
+            set { yCenterRel = value; }
+        }
+        internal double _f47b7_
+        {
+            get { return xCenterRel; }
+            set { xCenterRel = value; }
+        }
+        internal TextboxGraphic _f47b8_
+        {
+            get { return descriptionBox; }
+        }
+        //width, heigth of selection signals
+        private static double arrowInset = 4d;
+        //signal color
+        private System.Drawing.Color color = System.Drawing.Color.Black;
+        //default constructor
+        internal SignalGraphic()
+        {
+            this.Resizable = false;
+        }
+        //construktor
+        internal SignalGraphic(double x, double y, double width, double height, DSD dsd, SignalType type)
+            : base(x - _f47b4_ / 2, y - _f47b4_ / 2, width, height, dsd)
+        {
+            //pass type
+            this.type = type;
+            //not resizeable
+            this.Resizable = false;
+            //create connector
+            slpConnector = new SignalLinePointGraphic(_f47b4_ / 2, _f47b4_, dsd);
+            //add to subobject
+            _f4745_(slpConnector);
+            //set type to input
+            slpConnector._f47ea_ = true;
+            //calc central x position
+            xCenterRel = x / dsd._f46d1_;
+            //calc central y position
+            yCenterRel = y / dsd._f46d2_;
+        }
+
+        #region clone, read/write, xml
+
+        /// <summary>
+        /// esstential function
+        /// Clone all attributes of top level SignalGraphic to a new SignalGraphic
+        /// Clone all attributes of all subObjects
+        /// depending wether its a clone or a copy with cloneAll boolean
+        /// and store them in the new object
+        ///! Call the cloneNew() routine of all subobjects
+        /// </summary>
+        /// <param name="cloneAll">
+        /// clone all innder SignalLineGraphic
+        /// false leaves all SignalLineGraphic not cloned
+        /// so they canot be switched/reconnected to the cloned signal
+        /// </param>
+        /// <returns>cloned SignalGraphic</returns>
+        protected internal override _c2a1_ _f4806_(bool cloneAll)
+        {
+            try
+            {
+                //check CloneDictionary if object was already cloned
+                if (CloneDic.ContainsKey(this)) return CloneDic[this];
+                // Half the sign size is added back because the constructor subtracts it again.
+                // Without this the clone would sit 10 units up and left of the original.
+                SignalGraphic clone = new SignalGraphic(
+                    this.x + SignalGraphic.signSize / 2,
+                    this.y + SignalGraphic.signSize / 2, 
+                    base.width, base.height, base.Dsd, type);
+                clone.Resizable = Resizable;
+                clone.Moveable = Moveable;
+                clone.Selectable = Selectable;
+                clone.color = color;
+                clone.showText = showText;
+                clone.type = type;
+                // The constructor has already added a fresh connector to the clone. It is dropped
+                // here so that only the cloned sub objects remain, in the original order.
+                clone.subObjects.Clear();
+                foreach (_c2a1_ obj in _f473c_)
+                {
+                    if (CloneDic.ContainsKey(obj)) clone._f4745_(CloneDic[obj]);
+                    else
+                    {
+                        _c2a1_ newObj = obj._f4806_(cloneAll);
+                        clone._f4745_(newObj);
+                    }
+                    // This looks the sub object up in CloneDic, so every sub object clone must
+                    // have registered itself there by this point. Otherwise the cast yields null
+                    // and the clone loses its caption or connector reference.
+                    if (obj == _f47b8_) clone.descriptionBox = CloneDic[obj] as TextboxGraphic;
+                    else if (obj == slpConnector) clone.slpConnector = CloneDic[obj] as SignalLinePointGraphic;
+                }
+                // Without cloneAll the clone's connector drops this link reference. The clone then
+                // is not tied to the original's signal line.
+                if (!cloneAll) clone.slpConnector._f47e8_ = null;
+                // The clone is registered only after all sub objects are done. A cycle back to
+                // this object during the loop would therefore not find it.
+                CloneDic.Add(this, clone);
+                return clone;
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// read a SignalGraphic from binary encode file
+        /// and all subobjects, recursive called
+        /// </summary>
+        /// <param name="data">binary array read from file</param>
+        /// <param name="id">retrieved id of object</param>
+        /// <param name="index">index in specific file data, is incremented</param>
+        /// <param name="dsdTop">top DistanceStepDiagram data structure, needed for recursion</param>
+        /// <returns>true if sucessful</returns>
+        protected internal override bool readFromFile(byte[] data, out int id, ref int index, out bool hasSubs, DSD dsdTop)
+        {
+            id = -1;
+            hasSubs = false;//subs exist or net
+            try
+            {
+                // The base reader consumes the common header first. Every field below must be read
+                // in exactly the order and size it was written, or all following offsets shift.
+                if (!base.readFromFile(data, out id, ref index, out hasSubs, dsdTop)) return false;
+                //SignalType
+                index += sizeof(Int32);
+                switch ((_f4736_)_c2a1_.getInt(data, ref index))
+                {
+                    case _f4736_.SignalOnOff:
+                        type = SignalType.OnOff;
+                        break;
+                    case _f4736_.SignalTouch:
+                        type = SignalType.Touch;
+                        break;
+                    case _f4736_.SignalOff:
+                        type = SignalType.Off;
+                        break;
+                    case _f4736_.SignalOn:
+                        type = SignalType.On;
+                        break;
+                    case _f4736_.SignalAuto:
+                        type = SignalType.Auto;
+                        break;
+                    case _f4736_.SignalTwoHand:
+                        type = SignalType.TwoHand;
+                        break;
+                    case _f4736_.SignalSelection1:
+                        type = SignalType.Selection1;
+                        break;
+                    case _f4736_.SignalSelection2:
+                        type = SignalType.Selection2;
+                        break;
+                    case _f4736_.SignalEmergencyStop:
+                        type = SignalType.EmergencyStop;
+                        break;
+                    case _f4736_.SignalEmergencyCircle:
+                        type = SignalType.EmergencyCircle;
+                        break;
+                    case _f4736_.SignalEmergencyFCircle:
+                        type = SignalType.EmergencyFCircle;
+                        break;
+                    // An unknown type code rejects the whole object rather than falling back to a
+                    // default symbol.
+                    default: return false;
+                }
+
+                // Another Int32 is skipped ahead of the two relative centre doubles.
+                index += sizeof(Int32);
+                xCenterRel = _c2a1_.getDouble(data, ref index);
+                yCenterRel = _c2a1_.getDouble(data, ref index);
+
+                // These two doubles are read only to advance the index past them. Their values are
+                // not used here.
+                double x, y;
+                x = getDouble(data, ref index);
+                y = getDouble(data, ref index);
+                
+                int col = getInt(data, ref index);
+                // The stored integer has its lowest and third-lowest bytes swapped, and alpha is
+                // forced to opaque. For a value whose top byte is zero, 0x00112233 becomes
+                // 0xFF332211. Any bits shifted into the top byte are overwritten by the alpha
+                // mask.
+                int b = (col << 16) | (col & 0xFF00) | (col >> 16) | unchecked((int)0xff000000);
+                this.color = Color.FromArgb(b);
+                // A trailing Int32 after the colour is skipped before any sub objects.
+                index += sizeof(Int32);
+
+                // Sub objects follow the fixed fields directly. They are only present when the
+                // header reported them, and references are fixed up later.
+                if (hasSubs)
+                {
+                    _c2a1_.createSubsBinary(data, id, ref index, dsdTop);
+                }
+                //further processing in post function
+                return true;
+            }
+            catch (Exception ex)
+            {
+                _c29a_._f468a_("SignalGraphic readFromFile binary failed: " + ex.Message);
+                throw;
+            }
+        }
+        /// <summary>
+        /// read a SignalGraphic from encoded string
+        /// called all subobjects, recursive
+        /// </summary>
+        /// <param name="objectString">encoded string read from file</param>
+        /// <param name="id">retrieved id of object</param>
+        /// <param name="index">index in specific file data, is incremented</param>
+        /// <param name="dsdTop">top DistanceStepDiagram data structure, needed for recursion</param>
+        /// <returns>true if sucessful</returns>
+        protected internal override bool readFromFile(string objectString, out int id, ref int index, DSD dsdTop)
+        {
+            id = -1;
+            // Parsing restarts at token 0. The base reader advances index past the shared tokens,
+            // and this object's fields are read from there.
+            index = 0;
+            try
+            {
+                MatchCollection parts = regGetToken.Matches(
+                    objectString);
+                if (parts == null || parts.Count == 0) return false;
+                if (!base.readFromFile(objectString, out id, ref index, dsdTop)) return false;
+
+                //SignalType
+                string token;
+                int r;
+                // The text form is a fixed sequence of name/value token pairs: signalType,
+                // xCenterRel, yCenterRel, xConn, yConn, color. Any missing, misnamed or unparsable
+                // pair makes the read fail with false.
+                switch (token = _c2a1_.getToken(index++, parts))
+                {
+                    case "signalType":
+                        if ((token = _c2a1_.getToken(index++, parts)) != null)
+                        {
+                            int res;
+                            if (!int.TryParse(token, out res)) return false;
+                            switch ((_f4736_)res)
+                            {
+                                case _f4736_.SignalOnOff:
+                                    type = SignalType.OnOff;
+                                    break;
+                                case _f4736_.SignalTouch:
+                                    type = SignalType.Touch;
+                                    break;
+                                case _f4736_.SignalOff:
+                                    type = SignalType.Off;
+                                    break;
+                                case _f4736_.SignalOn:
+                                    type = SignalType.On;
+                                    break;
+                                case _f4736_.SignalAuto:
+                                    type = SignalType.Auto;
+                                    break;
+                                case _f4736_.SignalTwoHand:
+                                    type = SignalType.TwoHand;
+                                    break;
+                                case _f4736_.SignalSelection1:
+                                    type = SignalType.Selection1;
+                                    break;
+                                case _f4736_.SignalSelection2:
+                                    type = SignalType.Selection2;
+                                    break;
+                                case _f4736_.SignalEmergencyStop:
+                                    type = SignalType.EmergencyStop;
+                                    break;
+                                case _f4736_.SignalEmergencyCircle:
+                                    type = SignalType.EmergencyCircle;
+                                    break;
+                                case _f4736_.SignalEmergencyFCircle:
+                                    type = SignalType.EmergencyFCircle;
+                                    break;
+                                default: return false;
+                            }
+                        }
+                        else return false;
+                        break;
+                    default: return false;
+                }
+
+                switch (token = _c2a1_.getToken(index++, parts))
+                {
+                    case "xCenterRel":
+                        if ((token = _c2a1_.getToken(index++, parts)) != null)
+                        {
+                            double res;
+                            // Numbers use the invariant culture, so a '.' decimal point is
+                            // expected regardless of the machine locale.
+                            if (!double.TryParse(token,
+                                NumberStyles.Any,
+                                CultureInfo.InvariantCulture,
+                                out res))
+                                return false;
+                            this.xCenterRel = res;
+                        }
+                        else return false;
+                        break;
+                    default: return false;
+                }
+
+                switch (token = _c2a1_.getToken(index++, parts))
+                {
+                    case "yCenterRel":
+                        if ((token = _c2a1_.getToken(index++, parts)) != null)
+                        {
+                            double res;
+                            if (!double.TryParse(token,
+                                NumberStyles.Any,
+                                CultureInfo.InvariantCulture,
+                                out res))
+                                return false;
+                            this.yCenterRel = res;
+                        }
+                        else return false;
+                        break;
+                    default: return false;
+                }
+
+                double x, y;
+                // The connector coordinates must be present and numeric, but their values are not
+                // stored by this reader.
+                switch (token = _c2a1_.getToken(index++, parts))
+                {
+                    case "xConn":
+                        if ((token = _c2a1_.getToken(index++, parts)) != null)
+                        {
+                            double res;
+                            if (!double.TryParse(token,
+                                NumberStyles.Any,
+                                CultureInfo.InvariantCulture,
+                                out res))
+                                return false;
+                        }
+                        else return false;
+                        break;
+                    default: return false;
+                }
+                switch (token = _c2a1_.getToken(index++, parts))
+                {
+                    case "yConn":
+                        if ((token = _c2a1_.getToken(index++, parts)) != null)
+                        {
+                            double res;
+                            if (!double.TryParse(token,
+                                NumberStyles.Any,
+                                CultureInfo.InvariantCulture,
+                                out res))
+                                return false;
+                        }
+                        else return false;
+                        break;
+                    default: return false;
+                }
+
+                switch (token = _c2a1_.getToken(index++, parts))
+                {
+                    case "color":
+                        if ((token = _c2a1_.getToken(index++, parts)) != null)
+                        {
+                            int res;
+                            if (!int.TryParse(token, out res)) return false;
+                            // Same byte swap as the binary reader: the third-lowest and lowest
+                            // bytes trade places and alpha is forced to 0xFF. For example,
+                            // 0x00AABBCC becomes 0xFFCCBBAA.
+                            int b = (res << 16) | (res & 0xFF00) | (res >> 16) | unchecked((int)0xff000000);
+                            this.color = Color.FromArgb(b);
+                        }
+                        else return false;
+                        break;
+                    default: return false;
+                }
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+                _c29a_._f468a_("SignalGraphic readFromFile plain failed: " + ex.Message);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// This fills a raw record in the same token order as the plain reader. It returns null
+        /// instead of false on any mismatch.
+        /// </summary>
+        protected internal override _c2ac_ fillSkeletonFromRead(string objectString, out int id, out int index)
+        {
+            //exception thrown
+            MatchCollection parts = regGetToken.Matches(objectString);
+            _c2ac_ res = base.fillSkeletonFromRead(objectString, out id, out index);
+            //SignalType
+            string token;
+            int r;
+            switch (token = _c2a1_.getToken(index++, parts))
+            {
+                case "signalType":
+                    if ((token = _c2a1_.getToken(index++, parts)) != null)
+                    {
+                        if (!int.TryParse(token, out r)) return null;
+                        // The raw enum value is kept without checking it against the known signal
+                        // types.
+                        res.signalType = (_f4736_)r;
+                    }
+                    else return null;
+                    break;
+                default: return null;
+            }
+            //xCenterRel
+            switch (token = _c2a1_.getToken(index++, parts))
+            {
+                case "xCenterRel":
+                    if ((token = _c2a1_.getToken(index++, parts)) != null)
+                    {
+                        double w;
+                        if (!double.TryParse(token,
+                            NumberStyles.Any,
+                            CultureInfo.InvariantCulture,
+                            out w))
+                            return null;
+                        res.xCenterRel = w;
+                    }
+                    else return null;
+                    break;
+                default: return null;
+            }
+            //yCenterRel
+            switch (token = _c2a1_.getToken(index++, parts))
+            {
+                case "yCenterRel":
+                    if ((token = _c2a1_.getToken(index++, parts)) != null)
+                    {
+                        double w;
+                        if (!double.TryParse(token,
+                            NumberStyles.Any,
+                            CultureInfo.InvariantCulture,
+                            out w))
+                            return null;
+                        res.yCenterRel = w;
+                    }
+                    else return null;
+                    break;
+                default: return null;
+            }
+            //xConn
+            switch (token = _c2a1_.getToken(index++, parts))
+            {
+                case "xConn":
+                    if ((token = _c2a1_.getToken(index++, parts)) != null)
+                    {
+                        double w;
+                        if (!double.TryParse(token,
+                            NumberStyles.Any,
+                            CultureInfo.InvariantCulture,
+                            out w))
+                            return null;
+                        res.xConn = w;
+                    }
+                    else return null;
+                    break;
+                default: return null;
+            }
+            //yConn
+            switch (token = _c2a1_.getToken(index++, parts))
+            {
+                case "yConn":
+                    if ((token = _c2a1_.getToken(index++, parts)) != null)
+                    {
+                        double w;
+                        if (!double.TryParse(token,
+                            NumberStyles.Any,
+                            CultureInfo.InvariantCulture,
+                            out w))
+                            return null;
+                        res.yConn = w;
+                    }
+                    else return null;
+                    break;
+                default: return null;
+            }
+            //color
+            switch (token = _c2a1_.getToken(index++, parts))
+            {
+                case "color":
+                    if ((token = _c2a1_.getToken(index++, parts)) != null)
+                    {
+                        long iCol;
+                        // The colour is kept as the raw stored number, without the byte swap that
+                        // the full readers apply.
+                        if (!long.TryParse(token, out iCol)) return null;
+                        res.color = iCol;
+                    }
+                    else return null;
+                    break;
+                default: return null;
+            }
+            return res;
+        }
+        /// <summary>
+        /// The binary skeleton reader mirrors the binary reader's layout, including its skipped
+        /// Int32s. Here the connector coordinates and the unswapped colour are kept in the record.
+        /// </summary>
+        protected internal override _c2ac_ fillSkeletonFromRead(byte[] data, out int id, ref int index)
+        {
+            try
+            {
+                _c2ac_ res = base.fillSkeletonFromRead(data, out id, ref index);
+                //SignalType
+                index += sizeof(Int32);
+                res.signalType = (_f4736_)_c2a1_.getInt(data, ref index);
+
+                index += sizeof(Int32);
+                res.xCenterRel = _c2a1_.getDouble(data, ref index);
+                res.yCenterRel = _c2a1_.getDouble(data, ref index);
+                res.xConn = _c2a1_.getDouble(data, ref index);
+                res.yConn = _c2a1_.getDouble(data, ref index);
+                res.color = _c2a1_.getInt(data, ref index);
+                index += sizeof(Int32);
+
+                // Sub objects are collected into the record only when the header flag says they
+                // exist.
+                if (res._f46f0_) res.subs = _c2a1_.createSubsBinary(data, ref index);
+                return res;
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+        }
+
+
+        /// <summary>
+        /// Create an XML element from this SignalGraphic, for serialization
+        /// called all subobjects, recursiv
+        /// </summary>
+        /// <returns>XML element</returns>
+        protected internal override XmlElement createXML()
+        {
+            try
+            {
+                XmlDocument doc = new XmlDocument();
+                base.createBaseXML(doc, "signal");
+                XmlElement element = doc.DocumentElement;
+                //set xml attribute color
+                XmlAttribute colorAttr = doc.CreateAttribute("color");
+                // The XML colour is stored as a plain signed ARGB integer. createFromXML reads it
+                // back with FromArgb, without the byte swap used by the binary and text formats.
+                colorAttr.Value = color.ToArgb().ToString();
+                element.SetAttributeNode(colorAttr);
+
+                XmlAttribute canvasAttr = doc.CreateAttribute("x-center-rel");
+                // The relative centre is written with the current culture's formatting.
+                canvasAttr.Value = xCenterRel.ToString();
+                element.SetAttributeNode(canvasAttr);
+                canvasAttr = doc.CreateAttribute("y-center-rel");
+                canvasAttr.Value = yCenterRel.ToString();
+                element.SetAttributeNode(canvasAttr);
+                //set xml attribute descriptionbox
+
+                XmlAttribute showTextAttr = doc.CreateAttribute("show-text");
+                showTextAttr.Value = showText.ToString();
+                element.SetAttributeNode(showTextAttr);
+
+                XmlAttribute typeAttr = doc.CreateAttribute("type");
+                // The type is written by enum name. Renaming a SignalType member breaks loading of
+                // existing XML.
+                typeAttr.Value = type.ToString();
+                element.SetAttributeNode(typeAttr);
+
+                // Each child is built in its own document, so it is imported before it is
+                // appended.
+                foreach (_c2a1_ obj in subObjects)
+                {
+                    XmlNode objectNode = obj.createXML();
+                    XmlElement objElement = doc.ImportNode(objectNode, true) as XmlElement;
+                    element.AppendChild(objElement);
+                }
+                return doc.DocumentElement;
+            }
+            catch (Exception ex)
+            {
+                _c29a_._f468a_("SignalGraphic createXML failed: " + ex.Message);
+                throw;
+            }
+        }
+        /// <summary>
+        /// create a SignalGraphic from XML
+        /// </summary>
+        /// <param name="element">XML element</param>
+        /// <param name="dsdTop">top DistanceStepDiagram data structur, needed for recursion</param>
+        /// <returns>true if sucessful</returns>
+        protected internal override bool createFromXML(XmlElement element, DSD dsdTop)
+        {
+            try
+            {
+                if (!base.createFromXML(element, dsdTop)) return false;
+                string token = null;
+                //set color
+                token = element.GetAttribute("color");
+                color = Color.FromArgb(int.Parse(token));
+                //set xCenterRel
+                token = element.GetAttribute("x-center-rel");
+                xCenterRel = double.Parse(token);
+                //set yCenterRel
+                token = element.GetAttribute("y-center-rel");
+                yCenterRel = double.Parse(token);
+                //set descriptionBox
+                token = element.GetAttribute("show-text");
+                showText = bool.Parse(token);
+
+                token = element.GetAttribute("type");
+                type = (SignalType)Enum.Parse(typeof(SignalType), token);
+                // Every child element becomes a sub object. The caption box is only bound when
+                // show-text is true, so a text box child in a file with show-text false stays a
+                // plain sub object.
+                foreach (XmlElement ele in element.ChildNodes)
+                {
+                    _c2a1_ obj = _c2a1_.readXML(ele, dsdTop);
+                    _f4745_(obj);
+                    if (showText && obj.GetType() == typeof(TextboxGraphic)) this.descriptionBox = obj as TextboxGraphic;
+                    if (obj.GetType() == typeof(SignalLinePointGraphic))
+                    {
+                        this.slpConnector = obj as SignalLinePointGraphic;
+                    }
+                }
+                // Connector placement and size depend on the type. They are reset here because the
+                // loaded child connector still carries the coordinates it was saved with. TwoHand
+                // with signSize 20 gives the connector at (30, 24) and a 60 by 24 box.
+                if (this.type == SignalType.TwoHand)
+                {
+                    slpConnector.X = _f47b4_ * 1.5;
+                    slpConnector.Y = _f47b4_ * 1.2;
+                    Width = _f47b4_ * 3;
+                    Height = _f47b4_ * 1.2;
+                }
+                else if (this.type == SignalType.Selection1 || this.type == SignalType.Selection2)
+                {
+                    // Selection symbols keep their current width and height. The connector is at x
+                    // 20 (Selection2: 19), and y is 30 minus two thirds of the point diameter,
+                    // under the rim drawn shifted by the label size.
+                    slpConnector.X = (_f47b4_) + (this.type == SignalType.Selection2 ? -1 : 0);
+                    slpConnector.Y = _f47b4_ * 1.5 - (SignalLinePointGraphic.PointDiameter / 3 * 2);
+                }
+                else
+                {
+                    slpConnector.X = _f47b4_ / 2;
+                    slpConnector.Y = _f47b4_;
+                    Width = Height = _f47b4_;
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                _c29a_._f468a_("SignalGraphic createFromXML failed: " + ex.Message);
+                // A failed XML read is logged and reported as false rather than rethrown.
+                return false;
+            }
+        }
+        #endregion
+
+        #region input
+        protected internal override int LeftMouseDown(double x, double y)
+        {
+            // A click starts a signal line from this sign only while drawing lines, when the click
+            // hits the sign and the connector has no line yet. Any current selection must also be
+            // something other than a line point, or a line point whose owning line exists and that
+            // is either free of the _f47ee_ and _f47ef_ flags or flagged _f47ea_ or _f47e9_.
+            if (
+              Dsd._f46ca_ == _f4809_.DrawSignalLine &&
+              _f3938_(x, y) &&
+              Connector._f47eb_ == null &&
+              (
+                Dsd._f46c9_ == null ||
+                !(Dsd._f46c9_ is SignalLinePointGraphic) ||
+                (
+                  (Dsd._f46c9_ as SignalLinePointGraphic)._f47eb_ != null &&
+                  (
+                    (!(Dsd._f46c9_ as SignalLinePointGraphic)._f47ee_ &&
+                    !(Dsd._f46c9_ as SignalLinePointGraphic)._f47ef_) ||
+                      (Dsd._f46c9_ as SignalLinePointGraphic)._f47ea_ ||
+                      (Dsd._f46c9_ as SignalLinePointGraphic)._f47e9_
+                  )
+                )
+              )
+            )
+            {
+                // The click is forwarded at the connector's own position, so the line always
+                // starts exactly on the connector.
+                return Connector.LeftMouseDown(Connector.X, Connector.Y);
+            }
+            else return base.LeftMouseDown(x, y);
+        }
+
+        protected internal override int LeftMouseUp(double x, double y)
+        {
+            if (Dsd._f46c9_ != null && Dsd._f46c9_ == this && Dsd._f46ca_ == _f4809_.Move)
+            {
+                // When the move is not confirmed, base handling takes over and the sign stays
+                // where it was.
+                if (!Dsd._f46cb_) return base.LeftMouseUp(x, y);
+
+                double xAbs = x, yAbs = y;
+                // This needs absolute coordinates. If the conversion against the parent fails, the
+                // drop is refused.
+                if (!Dsd._f4722_(ref xAbs, ref yAbs, this.parent)) return -1;
+
+                _c2a1_ objOfY = null;
+                double absuluteYParentStep = .0;
+                try
+                {
+                    // The object found at the drop height becomes the new parent. A lookup that
+                    // throws cancels the move and marks it as not allowed.
+                    objOfY = Dsd._f4723_(yAbs);
+                    if (objOfY == null) return -1;
+                }
+                catch (Exception e)
+                {
+                    Dsd._f46c5_ = false;
+                    return -1;
+                }
+
+                // This call runs before any change to position or parent.
+                Dsd._f4709_();
+                if (Dsd._f46c5_ && Dsd._f46cb_)
+                {
+                    // On a parent change, both parents' absolute Y values are taken. The sign's
+                    // relative y is then reduced by their difference, so it stays at the dropped
+                    // height. For example, old parent at 100 and new parent at 160 gives y minus
+                    // 60.
+                    if (objOfY != this.parent)
+                    {//parent changed
+                        double yold = parent.Y, ynew = objOfY.Y;
+                        double dummy = 0;
+                        Dsd._f4722_(ref dummy, ref yold, this.parent);
+                        Dsd._f4722_(ref dummy, ref ynew, objOfY);
+                        if (Parent != null) Parent._f473c_.Remove(this);
+                        Parent = null;
+                        objOfY._f4745_(this);
+                        absuluteYParentStep = ynew - yold;
+                    }
+
+                    double xPlus = x - this.x, yPlus = y - this.y;
+                    // The grab offset recorded when the drag began is subtracted, so the sign does
+                    // not jump to put its corner under the cursor.
+                    this.x += xPlus - Dsd._f46c7_;
+                    this.y += yPlus - Dsd._f46c8_;
+                    this.y -= absuluteYParentStep;
+
+                    if (_fc7d_)
+                    {
+                        double __immediateXT = _f47b8_.X;
+                        double __immediateYT = _f47b8_.Y;
+                        double __dummy = 0.0;
+
+                        Dsd._f4722_(ref __immediateXT, ref __immediateYT, this);
+
+                        // A caption dragged more than 10 units past the drawing origin is pulled
+                        // back onto the origin, converted into this sign's coordinates.
+                        if (__immediateXT < (Dsd._f46dd_.X - 10))
+                        {
+                            __immediateXT = Dsd._f46dd_.X;
+                            Dsd._f46dd_.calculateCoordinatesForGraphicObject(this, ref __immediateXT, ref __dummy);
+                            _f47b8_.X = __immediateXT;
+                        }
+                        if (__immediateYT < (Dsd._f46dd_.Y - 10))
+                        {
+                            __immediateYT = Dsd._f46dd_.Y;
+                            Dsd._f46dd_.calculateCoordinatesForGraphicObject(this, ref __dummy, ref __immediateYT);
+                            _f47b8_.Y = __immediateYT;
+                        }
+                    }
+                    Dsd._f46e4_(Cursors.Arrow);
+                }
+                else return base.LeftMouseUp(x, y);
+
+                Dsd._f46ca_ = _f4809_.Select;
+                // Primitives are rebuilt before the centres are refreshed. The centres always use
+                // half the base sign size, not the rebuilt width.
+                this._f46e6_();
+                xCenterRel = (this.x + _f47b4_ / 2) / Dsd._f46d1_;
+                yCenterRel = (this.y + _f47b4_ / 2) / Dsd._f46d2_;
+
+                // A connected line must follow the moved connector. All lines are then refreshed
+                // because other lines may depend on it.
+                if (slpConnector != null && slpConnector._f47eb_ != null)
+                {
+                    slpConnector._f47eb_._f47dd_();
+                    try
+                    {
+                        Dsd._f46db_.ForEach(slg => slg._f47dd_());
+                    }
+                    catch (_c2b0_)
+                    {
+                        System.Windows.Forms.MessageBox.Show(
+                            "The DistanceStepDiagram data structure " +
+                            "is corrupted. The current state of work " +
+                            "is copied to the clipboard.");
+                    }
+                }
+                return 1;
+            }
+            return base.LeftMouseUp(x, y);
+        }
+        protected internal override int MouseDoubleClick(double x, double y)
+        {
+            int res = 0;
+            res = base.MouseDoubleClick(x, y);
+            if (res != 0) return res;
+            // The dialog opens on a double click inside the sign in mode 0, or in Move mode when
+            // no move is confirmed.
+            if (_f3938_(x, y) && (Dsd._f46ca_ == 0 || Dsd._f46ca_ == _f4809_.Move && !Dsd._f46cb_))
+            {
+                if (Dsd._f46c9_ != null && Dsd._f46c9_ != this)
+                {
+                    Dsd._f46c9_ = this;
+                    _f46e6_();
+                }
+                _c2b4_ dialog = new _c2b4_(type, color, Dsd._f46b2_);
+                dialog._fc7d_ = showText;
+                // Cancelling, or choosing SignalType.None, leaves type, colour and caption
+                // untouched.
+                if (dialog.ShowDialog() == DialogResult.OK && dialog._f482a_ != SignalType.None)
+                {
+                    Dsd._f4709_();
+                    // The layout is chosen from the dialog's new type before the type field is
+                    // overwritten. The sizes match those used in createFromXML.
+                    if (dialog._f482a_ == SignalType.TwoHand)
+                    {
+                        slpConnector.X = _f47b4_ * 1.5;
+                        slpConnector.Y = _f47b4_ * 1.2;
+                        Width = _f47b4_ * 3;
+                        Height = _f47b4_ * 1.2;
+                    }
+                    else if (dialog._f482a_ == SignalType.Selection1 || dialog._f482a_ == SignalType.Selection2)
+                    {
+                        slpConnector.X = (_f47b4_) + (dialog._f482a_ == SignalType.Selection2 ? -1 : 0);
+                        slpConnector.Y = _f47b4_ * 1.5 - (SignalLinePointGraphic.PointDiameter / 3 * 2);
+                    }
+                    else
+                    {
+                        slpConnector.X = _f47b4_ / 2;
+                        slpConnector.Y = _f47b4_;
+                        Width = Height = _f47b4_;
+                    }
+                    this.type = dialog._f482a_;
+                    showText = dialog._fc7d_;
+                    color = dialog._f482b_;
+                    if (dialog._fc7d_)
+                    {
+                        // A caption is added only when no text box sub object exists yet. An
+                        // earlier box is reused rather than replaced.
+                        if (!subObjects.Exists(obj => obj.GetType() == typeof(TextboxGraphic)))
+                        {
+                            if (descriptionBox == null)
+                            {
+                                // A new caption sits above the sign: with signSize 20 it starts at
+                                // (-10, -30) and is 40 by 20. The flag set next marks it as this
+                                // sign's caption for _f47bb_.
+                                descriptionBox = new TextboxGraphic(-SignalGraphic.signSize / 2, -SignalGraphic.signSize * 1.5, SignalGraphic.signSize * 2, SignalGraphic.signSize, -1, Dsd);
+                                descriptionBox._f4793_ = true;
+                            }
+                            _f4745_(_f47b8_);
+                        }
+                    }
+                    else
+                    {
+                        if (descriptionBox != null)
+                        {
+                            // Hiding the caption removes the box from the tree and forgets it, so
+                            // showing it again creates a new one.
+                            descriptionBox.removeFromParent();
+                            descriptionBox = null;
+                        }
+                    }
+                }
+                this._f46e6_();
+                return 1;
+            }
+            return 0;
+        }
+
+        protected internal override int MouseMove(double x, double y)
+        {
+            // This uses the same connect rule as LeftMouseDown, so the connect cursor appears
+            // exactly where a click would start a line.
+            if (Dsd._f46ca_ == _f4809_.DrawSignalLine &&
+              _f3938_(x, y) &&
+              Connector._f47eb_ == null &&
+                (Dsd._f46c9_ == null ||
+                !(Dsd._f46c9_ is SignalLinePointGraphic) ||
+                (
+                  (Dsd._f46c9_ as SignalLinePointGraphic)._f47eb_ != null &&
+                  (
+                    (!(Dsd._f46c9_ as SignalLinePointGraphic)._f47ee_ &&
+                    !(Dsd._f46c9_ as SignalLinePointGraphic)._f47ef_) ||
+                      (Dsd._f46c9_ as SignalLinePointGraphic)._f47ea_ ||
+                      (Dsd._f46c9_ as SignalLinePointGraphic)._f47e9_
+                  )
+                )
+              ))
+            {
+                Dsd._f46e4_(DSD.ConnectCursor);
+                return 1;
+            }
+            else if (Dsd._f46ca_ == _f4809_.Move)
+            {
+                if (Dsd._f46c9_ != null && Dsd._f46c9_ == this)
+                {
+                    double xAbs = x - this.x, yAbs = y - this.y;
+                    Dsd._f4722_(ref xAbs, ref yAbs, this);
+                    // The sign may not be dragged more than 10 units left of or above the drawing
+                    // origin. Outside that, the move is flagged as not allowed and base handling
+                    // runs.
+                    if (xAbs < (Dsd._f46dd_.X - 10) || yAbs < (Dsd._f46dd_.Y - 10))
+                    {
+                        Dsd._f46c5_ = false;
+                        return base.MouseMove(x, y);
+                    }
+                    Dsd._f46c5_ = true;
+                    Dsd._f46e4_(Cursors.SizeAll);
+                    updatePreviewPrimitives(x, y);
+                    return 1;
+                }
+            }
+            return base.MouseMove(x, y);
+        }
+        protected internal override int KeyDown(Keys key, bool control, bool shift, bool alt)
+        {
+            try
+            {
+                if (Keys.Delete == key)
+                {
+                    // Delete only acts when this sign is the current selection. The connected line
+                    // is removed before the sign, then the sign and its caption are dropped from
+                    // the type index.
+                    if (Dsd._f46c9_ != null && this == Dsd._f46c9_)
+                    {
+                        Dsd._f4709_();
+                        if (slpConnector != null)
+                        {
+                            if (slpConnector._f47eb_ != null)
+                            {
+                                slpConnector._f47eb_.deleteSignalLine();
+                            }
+                            this.removeFromParent();
+                            if (_fc7d_ && Dsd.TypeDic.ContainsKey(_f47b8_.GetType()))
+                            {
+                                Dsd.TypeDic[_f47b8_.GetType()].Remove(_f47b8_);
+                            }
+                            if (Dsd.TypeDic.ContainsKey(GetType()))
+                            {
+                                Dsd.TypeDic[GetType()].Remove(this);
+                            }
+                            return 1;
+                        }
+                    }
+                }
+                return base.KeyDown(key, control, shift, alt);
+            }
+            catch (Exception)
+            {
+                return base.KeyDown(key, control, shift, alt);
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Rebuild the drawing primitives and fit width and height
+        /// to their bounding box
+        /// </summary>
+        protected internal override void _f46e6_()
+        {
+            // The base rebuild runs first. Own primitives are then regenerated and the size is
+            // taken from their bounding box, so width and height always follow the drawn symbol.
+            base._f46e6_();
+            Primitives.Clear();
+            createPrimitives(Primitives);
+            double minX = double.MaxValue, minY = double.MaxValue;
+            double maxX = double.MinValue, maxY = double.MinValue;
+            Primitives.ForEach(prim =>
+            {
+                if (prim.X < minX) minX = prim.X;
+                if (prim.Y < minY) minY = prim.Y;
+                if (prim.X + prim.Width > maxX) maxX = prim.X + prim.Width;
+                if (prim.Y + prim.Height > maxY) maxY = prim.Y + prim.Height;
+            });
+            double w = maxX - minX;
+            double h = maxY - minY;
+            this.Width = w;
+            this.Height = h;
+        }
+
+        /// <summary>
+        /// This adds the primitives for one symbol of the given type at x, y to prim. A null list
+        /// draws nothing, and an unknown type adds nothing.
+        /// </summary>
+        internal static void _f47ba_(List<_c2a3_> prim, double x, double y, SignalType sigType, bool selected, Color color, DSD dsd)
+        {
+            if (prim == null) return;
+
+            double diameter = SignalGraphic.signSize;//width, height of signal
+            double radius = SignalGraphic.signSize / 2;//center point x and y of signal
+            double gap = 2;//distance of inner circle from rim
+            double chordY = 0.2 * diameter;//y of circle center
+            // This is the half length of the horizontal chord across the inner circle at height
+            // chordY above the centre. With signSize 20: radius 10, gap 2, chordY 4, so sqrt(8*8 -
+            // 4*4) = sqrt(48), about 6.93.
+            double halfChord = Math.Sqrt(((radius - gap) * (radius - gap)) - (chordY * chordY));//delta x for half chord
+            double hatY = 0.3 * diameter;//y of hat
+            // This is the half width where the hat's base line at hatY below the centre meets the
+            // rim. With signSize 20: hatY 6, so sqrt(100 - 36) = 8.
+            double hatHalf = Math.Sqrt(radius * radius - (hatY * hatY));//delta x for half side length of hat
+            double x1 = 0;
+            double y1 = 0;
+            double x2 = 0;
+            double y2 = 0;
+
+            Font arrowFont = new System.Drawing.Font("Arial", 6);//font for desired arrow symbol
+
+            // The shared styles are copied before their colours are set, so tinting one sign does
+            // not recolour others.
+            _c2aa_ selectedStyle = DSD._c29f_._f4697_._f4806_();
+            selectedStyle.BorderColor = color;
+            _c2aa_ normalStyle = DSD._c29f_._f4693_._f4806_();
+            normalStyle.BorderColor = color;
+            _c2aa_ fillStyle = DSD._c29f_._f4694_._f4806_();
+            fillStyle.BorderColor = fillStyle._f3957_ = color;
+
+            _c2aa_ rim = selected ? selectedStyle : normalStyle;
+
+            switch (sigType)
+            {
+                case SignalType.On:
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a5_(x + radius, y, x + radius, diameter + y, fillStyle));//arrow
+                    break;
+                case SignalType.Off:
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
+                    break;
+                case SignalType.OnOff:
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
+                    prim.Add(new _c2a5_(x + radius, y + gap, x + radius, diameter + y - gap, fillStyle));//arrow
+                    break;
+                case SignalType.Touch:
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
+                    prim.Add(new _c2a5_(x + radius, y + radius - chordY, x + radius, y + diameter - gap, fillStyle));//arrow
+                    prim.Add(new _c2a5_(x + radius - halfChord, y + radius - chordY, x + radius + halfChord, y + radius - chordY, fillStyle));//3 1 hand
+                    break;
+                case SignalType.Auto:
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a5_(x + radius - hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat left
+                    prim.Add(new _c2a5_(x + radius + hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat right
+                    // The hat sides are intersected with the horizontal line at 1.2 radius below
+                    // the top. The two intersection points give the cross bar.
+                    _c2a1_._f3983_(x + radius - hatHalf, y + radius + hatY, x + radius, y, x, radius * 1.2 + y, diameter + x, y + radius * 1.2, ref x1, ref y1);
+                    _c2a1_._f3983_(x + radius + hatHalf, y + radius + hatY, x + radius, y, x, radius * 1.2 + y, diameter + x, y + radius * 1.2, ref x2, ref y2);
+                    prim.Add(new _c2a5_(x1, y1, x2, y2, fillStyle));//intersection line
+                    break;
+                case SignalType.TwoHand:
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim1
+                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle1
+                    prim.Add(new _c2a7_(x + radius * 4, y, diameter, diameter, rim));//rim2
+                    prim.Add(new _c2a7_(x + radius * 4 + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle2
+                    prim.Add(new _c2a5_(x + radius, y + radius - chordY, x + radius, y + diameter - gap, fillStyle));//arrow1
+                    prim.Add(new _c2a5_(x + radius - halfChord, y + radius - chordY, x + radius + halfChord, y + radius - chordY, fillStyle));//1 hand
+                    prim.Add(new _c2a5_(radius * 4 + x + radius, y + radius - chordY, radius * 4 + x + radius, y + diameter - gap, fillStyle));//arrow2
+                    prim.Add(new _c2a5_(radius * 4 + x + radius - halfChord, y + radius - chordY, radius * 4 + x + radius + halfChord, y + radius - chordY, fillStyle));//2 hand
+
+                    // Both hats meet at one apex midway between the two rims: with signSize 20
+                    // that is at (30, 24), relative to x, y.
+                    x1 = diameter + radius;
+                    y1 = diameter * 1.2;
+                    prim.Add(new _c2a5_(x + radius, y + diameter, x + x1, y + y1, fillStyle));//hat1
+                    prim.Add(new _c2a5_(radius * 4 + x + radius, y + diameter, x + x1, y + y1, fillStyle));//hat2
+                    break;
+                case SignalType.Selection1:
+                    Size size = (TextRenderer.MeasureText("E", arrowFont));
+                    // The whole selection symbol is shifted right and down by the label size to
+                    // leave room for the labels at its left and top.
+                    x += size.Width; y += (size.Height / 2);
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a5_(x + diameter - arrowInset, y + arrowInset, x + arrowInset, y + diameter - arrowInset, fillStyle));
+                    _c2a1_.calcArrow(x + arrowInset, y + diameter - arrowInset, x + diameter - arrowInset, y + arrowInset, arrowInset * 2, arrowInset, out x1, out y1, out x2, out y2);
+                    prim.Add(new _c2a8_(x + diameter - arrowInset, y + arrowInset, x1, y1, x2, y2, fillStyle));
+                    prim.Add(new _c2a9_(x - size.Width, y - size.Height, size.Width, size.Height, fillStyle, "E", arrowFont, dsd));
+                    size = (TextRenderer.MeasureText("A", arrowFont));
+                    prim.Add(new _c2a9_(x + diameter, y - size.Height, size.Width, size.Height, fillStyle, "A", arrowFont, dsd));
+                    break;
+                case SignalType.Selection2:
+                    size = (TextRenderer.MeasureText("1", arrowFont));
+                    x += size.Width; y += (size.Height / 2);
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a5_(x + diameter - arrowInset, y + arrowInset, x + arrowInset, y + diameter - arrowInset, fillStyle));
+                    _c2a1_.calcArrow(x + arrowInset, y + diameter - arrowInset, x + diameter - arrowInset, y + arrowInset, arrowInset * 2, arrowInset, out x1, out y1, out x2, out y2);
+                    prim.Add(new _c2a8_(x + diameter - arrowInset / 1, y + arrowInset / 1, x1, y1, x2, y2, fillStyle));
+                    prim.Add(new _c2a9_(x - size.Width, y + radius - size.Height / 2, size.Width, size.Height, fillStyle, "1", arrowFont, dsd));
+                    size = (TextRenderer.MeasureText("2", arrowFont));
+                    prim.Add(new _c2a9_(x - size.Width / 2, y + (radius) / 2 - size.Height, size.Width, size.Height, fillStyle, "2", arrowFont, dsd));
+                    size = (TextRenderer.MeasureText("3", arrowFont));
+                    prim.Add(new _c2a9_(x + radius - size.Width / 2, y - size.Height, size.Width, size.Height, fillStyle, "3", arrowFont, dsd));
+                    size = (TextRenderer.MeasureText("4", arrowFont));
+                    prim.Add(new _c2a9_(x + radius * 0.75 + size.Width, y + (radius) / 2 - size.Height, size.Width, size.Height, fillStyle, "4", arrowFont, dsd));
+                    size = (TextRenderer.MeasureText("5", arrowFont));
+                    prim.Add(new _c2a9_(x + diameter * 1.05, y + radius - size.Height / 2, size.Width, size.Height, fillStyle, "5", arrowFont, dsd));
+                    break;
+                case SignalType.EmergencyStop:
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    // The filled dot is centred in the rim. With signSize 20 its offset is (10 +
+                    // 3) / 2 = 6.5 and its size is 7, so its middle is at 6.5 + 3.5 = 10, the rim
+                    // centre.
+                    prim.Add(new _c2a7_(x + (radius + 3) / 2, y + (radius + 3) / 2, radius - 3, radius - 3, fillStyle));//arrow
+                    break;
+                case SignalType.EmergencyCircle:
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    break;
+                case SignalType.EmergencyFCircle:
+                    // The filled circle copies its border colour into the fill only when
+                    // unselected. The selection style keeps its own fill.
+                    if (!selected) rim._f3957_ = rim.BorderColor;
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    break;
+            }
+        }
+
+        private void createPrimitives(List<_c2a3_> prim)//for selection designation of input and output points must be sugested
+        {
+            // The sign also counts as selected while its own caption is selected and _f46cf_ is
+            // set.
+            Boolean selected = Dsd._f46c9_ != null && (Dsd._f46c9_ == this || (_f47b8_ != null && Dsd._f46c9_ == _f47b8_ && Dsd._f46cf_));
+            _f47ba_(prim, x, y, type, selected, color, Dsd);
+        }
+
+        private void createPrimitives(List<_c2a3_> prim, double xAbs, double yAbs) //for selection designation of input and output points must be sugested
+        {
+            Boolean selected = Dsd._f46c9_ != null && (Dsd._f46c9_ == this || (_f47b8_ != null && Dsd._f46c9_ == _f47b8_ && Dsd._f46cf_));
+            _f47ba_(prim, xAbs, yAbs, type, selected, color, Dsd);
+        }
+
+        protected internal override void updatePreviewPrimitives(double x, double y)
+        {
+            _f4809_ drawMode = Dsd._f46ca_;
+            switch (drawMode)
+            {
+                case _f4809_.Move:
+                    if (Dsd._f46c9_ != null && this == Dsd._f46c9_)
+                    {
+                        double xAbs = x, yAbs = y;
+                        // When the move is not allowed, the preview stays at the sign's current
+                        // place and a "no" cursor is shown.
+                        if (!Dsd._f46c5_)  //dont move
+                        {
+                            xAbs = this.x;
+                            yAbs = this.y;
+                            Dsd._f4722_(ref xAbs, ref yAbs, this.parent);
+                            try
+                            {
+                                createPrimitives(Dsd._f46dc_, xAbs, yAbs);
+                            }
+                            catch (_c2b0_ ex)
+                            {
+                                return;
+                            }
+                            foreach (_c2a1_ sub in subObjects)
+                            {
+                                sub.updatePreviewPrimitives(sub.X + Dsd._f46c7_, sub.Y + Dsd._f46c8_);
+                            }
+                            Dsd._f46e4_(Cursors.No);
+                        }
+                        else
+                        {
+                            // This uses the absolute cursor minus the grab offset, so the preview
+                            // follows the cursor the same way the drop will place the sign.
+                            Primitives.Clear();
+                            Dsd._f4722_(ref xAbs, ref yAbs, this.parent);
+                            double xStart = xAbs, yStart = yAbs;
+                            xAbs -= Dsd._f46c7_;
+                            yAbs -= Dsd._f46c8_;
+                            try
+                            {
+                                createPrimitives(Dsd._f46dc_, xAbs, yAbs);
+                            }
+                            catch (_c2b0_ ex)
+                            {
+                                return;
+                            }
+                            xStart = xAbs;
+                            yStart = yAbs;
+                            foreach (_c2a1_ obj in subObjects)
+                            {
+                                xAbs = xStart;
+                                yAbs = yStart;
+                                // With Alt held, sub objects follow the cursor by their own
+                                // offset. Otherwise the caption is placed through the drawing's
+                                // coordinate conversion relative to the parent.
+                                if ((Control.ModifierKeys == Keys.Alt))
+                                {
+                                    xAbs = x - this.x + obj.X;
+                                    yAbs = y - this.y + obj.Y;
+                                }
+                                else
+                                {
+                                    if (obj == _f47b8_)
+                                    {
+                                        Dsd._f46dd_.calculateCoordinatesForGraphicObject(this.Parent, ref xAbs, ref yAbs);
+                                        xAbs += -this.x + obj.X + Dsd._f46c7_;
+                                        yAbs += -this.y + obj.Y + Dsd._f46c8_;
+                                    }
+                                    else
+                                    {
+                                        xAbs += obj.X;
+                                        yAbs += obj.Y;
+                                    }
+                                }
+                                obj.updatePreviewPrimitives(xAbs, yAbs);
+                            }
+                        }
+                    }//end if
+                    break;
+                default:
+                    break;
+            }//end switch
+        }
+
+        /// <summary>
+        /// This rebinds the caption and connector references from the current sub objects, for
+        /// example after loading. Only text boxes flagged by _f4793_ count as the caption. If
+        /// several connectors exist, the last one wins.
+        /// </summary>
+        internal void _f47bb_()
+        {
+            this.descriptionBox = null;
+            slpConnector = null;
+            foreach (_c2a1_ obj in _f473c_)
+            {
+                if (obj.GetType() == typeof(TextboxGraphic))
+                {
+                    if ((obj as TextboxGraphic)._f4793_) this.descriptionBox = obj as TextboxGraphic;
+                }
+                if (obj.GetType() == typeof(SignalLinePointGraphic))
+                {
+                    this.slpConnector = obj as SignalLinePointGraphic;
+                }
+            }
+        }
+        protected internal override _f4740_ getPosition(double x, double y)
+        {
+            if (_f3938_(x, y)) return _f4740_._f31cd_;
+            return _f4740_.Outside;
+        }
+        protected internal override Boolean _f3938_(double x, double y)
+        {
+            Boolean res;
+            // Ordinary signs are hit-tested on their own box, then on sub objects in local
+            // coordinates.
+            if (type != SignalType.Selection1 && type != SignalType.Selection2)
+            {
+                res = base._f3938_(x, y);
+                if (res) return res;
+                else
+                {
+                    foreach (_c2a1_ obj in _f473c_)
+                    {
+                        if (obj._f3938_((x - X), (y - Y))) return true;
+                    }
+                    return false;
+                }
+            }
+            else
+            {//y coordinate of text box must be registered
+                // Selection symbols are drawn shifted by their labels. The point is moved by the
+                // distance to the lowest primitive corner before the base test.
+                MinCoord mc = new MinCoord();
+                mc.x = mc.y = double.MaxValue;
+                Primitives.ForEach(prim =>
+                {
+                    if (prim.X < mc.x) mc.x = prim.X;
+                    if (prim.Y < mc.y) mc.y = prim.Y;
+                });
+                res = base._f3938_(x + (this.x - mc.x), y + (this.y - mc.y));
+                if (res) return res;
+                else
+                {
+                    foreach (_c2a1_ obj in _f473c_)
+                    {
+                        if (obj._f3938_((x - this.x), (y - this.y))) return true;
+                    }
+                    return false;
+                }
+            }
+        }
+        struct MinCoord
+        {
+            public double x, y, maxX, maxY;
+        }
+        /// <summary>
+        /// The connector is detached from its line and its link before the sign leaves its parent.
+        /// </summary>
+        protected internal override void removeFromParent()
+        {
+            if (slpConnector._f47eb_ != null)
+                slpConnector._f47eb_.deletePoint(slpConnector);
+            if (slpConnector._f47e8_ != null)
+                slpConnector._f47e8_._f47d7_(slpConnector);
+            base.removeFromParent();
+        }
+        protected internal override void _f474a_(double xOffset, double yOffset, ref StringBuilder builder)
+        {
+            foreach (_c2a3_ prim in Primitives)
+            {
+                //handle textboxes here
+                if (prim is _c2a9_)
+                {
+                    double xAbs = X, yAbs = Y;
+                    Dsd._f4722_(ref xAbs, ref yAbs, this.Parent);
+                    prim.createCircString((xAbs - X), (yAbs - Y), ref builder);
+                }
+                else prim.createCircString(xOffset, yOffset, ref builder);
+            }
+            // Sub objects are relative to this sign, so its position is added to the offset.
+            foreach (_c2a1_ obj in subObjects) obj._f474a_((xOffset + x), (yOffset + y), ref builder);
+        }
+        protected internal override Boolean getToplevelCoordinates(out double xmin, out double xmax, out double ymin, out double ymax)
+        {
+            ymax = ymin = xmax = xmin = 0;
+            try
+            {
+                if (parent == null)
+                {
+                    xmin = x;
+                    ymin = y;
+                    xmax = x + Width;
+                    ymax = y + Height;
+                }
+                else
+                {
+                    double xAbs = x, yAbs = y;
+                    // If the conversion fails, the bounds stay at zero while the method still
+                    // returns true.
+                    if (Dsd._f4722_(ref xAbs, ref yAbs, Parent))
+                    {
+                        xmin = xAbs;
+                        ymin = yAbs;
+                        xmax = xAbs + Width;
+                        ymax = yAbs + Height;
+                    }
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                return false;
+            }
+        }
+    }
+}

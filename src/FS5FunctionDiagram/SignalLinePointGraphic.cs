@@ -1,0 +1,1381 @@
+namespace FS5FunctionDiagram
+{
+    #region namespaces
+
+    using System;
+    using System.Collections.Generic;
+    using System.Xml;
+    using System.Windows.Forms;
+    using System.Globalization;
+    using System.Text.RegularExpressions;
+
+    #endregion namespaces
+
+    internal class SignalLinePointGraphic: _c2a1_
+    {
+        #region static area
+
+        #region properties
+
+        internal static double PointDiameter { get { return 8; } }
+
+        internal static double ConnectionDiameter { get { return 10; } }
+
+        #endregion properties
+
+        #endregion static area
+
+        private SignalLineGraphic signalLine = null;
+        private SignalLineGraphic connectionParentLine = null;
+
+        private bool isSignalConnector = false;
+        private bool isSignalLineConnectionPoint = false;
+
+        private _f480a_ connectionType = _f480a_.Or;
+
+        private double connectionRelPos = 0.0;
+        private double xRel = 0.0;
+        private double yRel = 0.0;
+
+        private int connectionPointNo = 0;// previous point number
+
+        internal SignalLinePointGraphic() { }
+
+        internal SignalLinePointGraphic(double x, double y, DSD dsd)
+            : base(x, y, PointDiameter, PointDiameter, dsd)
+        {
+            Moveable = true;
+            Selectable = true;
+            Resizable = false;
+            xRel = x / dsd._f46d1_;
+            yRel = y / dsd._f46d2_;
+        }
+
+        #region properties
+
+        public double _f47e4_
+        {
+            get { return xRel; }
+            set { xRel = value; }
+        }
+
+        public double _f47e5_
+        {
+            get { return yRel; }
+            set { yRel = value; }
+        }
+
+        public int _f47e6_
+        {
+            get { return connectionPointNo; }
+            set { connectionPointNo = value; }
+        }
+
+        public double _f47e7_
+        {
+            get { return connectionRelPos; }
+            set { connectionRelPos = value; }
+        }
+
+        internal SignalLineGraphic _f47e8_
+        {
+            get { return connectionParentLine; }
+            set
+            {
+                // On clearing, the point first unregisters from the old parent line before the
+                // reference is dropped; on setting, the relative position is computed before the
+                // point registers with the new line.
+                if (value == null)
+                    if (connectionParentLine != null) connectionParentLine._f47d7_(this);
+                connectionParentLine = value;
+                if (value == null) return;
+                // _f47f7_ reads connectionParentLine, so the field must already hold the new line
+                // at this point.
+                _f47f7_();
+                connectionParentLine._f3a81_(this);
+            }
+        }
+
+        internal bool _f47e9_
+        {
+            get { return isSignalLineConnectionPoint; }
+            set
+            {
+                if (isSignalLineConnectionPoint != value)
+                {
+                    isSignalLineConnectionPoint = value;
+                    double d = value ? ConnectionDiameter : PointDiameter;
+                    Width = d;
+                    Height = d;
+                    _f46e6_();
+                }
+            }
+        }
+
+        internal bool _f47ea_
+        {
+            get { return isSignalConnector; }
+            set
+            {
+                isSignalConnector = value;
+                Moveable = !value;
+            }
+        }
+
+        internal SignalLineGraphic _f47eb_
+        {
+            get { return signalLine; }
+            set
+            {
+                signalLine = value;
+            }
+        }
+
+        internal SignalLinePointGraphic _f47ec_
+        {
+            get
+            {
+                if (_f47eb_ != null)
+                {
+                    int i = _f47eb_._f47d2_(this);
+                    return signalLine._f47cf_(i + 1);
+                }
+                else return null;
+            }
+        }
+
+        internal SignalLinePointGraphic _f47ed_
+        {
+            get
+            {
+                if (_f47eb_ != null)
+                {
+                    int i = _f47eb_._f47d2_(this);
+                    return signalLine._f47cf_(i - 1);
+                }
+                else return null;
+            }
+        }
+
+        internal bool _f47ee_
+        {
+            get
+            {
+                if (signalLine == null) return false;
+                else if (signalLine._f47cd_(this)) return true;
+                else return false;
+            }
+        }
+
+        internal bool _f47ef_
+        {
+            get
+            {
+                if (signalLine == null) return false;
+                else if (signalLine._f47ce_(this)) return true;
+                else return false;
+            }
+        }
+        #endregion properties
+
+        #region methods
+
+        protected internal override _c2a1_ _f4806_(bool cloneAll)
+        {
+            try
+            {
+                // A point that has already been cloned, for example through a shared sub object,
+                // is returned as is, so each point is copied only once per clone run.
+                if (CloneDic.ContainsKey(this)) return CloneDic[this];
+                // The constructor recomputes xRel and yRel from the current diagram size; the
+                // values copied below then overwrite them with the stored ones.
+                SignalLinePointGraphic sig_p = new SignalLinePointGraphic(x, y, Dsd);
+                sig_p.Selectable = Selectable;
+                sig_p.Moveable = Moveable;
+                sig_p.Resizable = Resizable;
+                sig_p.isSignalLineConnectionPoint = isSignalLineConnectionPoint;
+                sig_p.isSignalConnector = isSignalConnector;
+                sig_p.connectionType = connectionType;
+                sig_p.connectionRelPos = connectionRelPos;
+                sig_p.connectionPointNo = connectionPointNo;
+                sig_p.xRel = xRel;
+                sig_p.yRel = yRel;
+                // signalLine setting must be done later in progress of the cloning of the superior line
+                foreach (_c2a1_ p in _f473c_)
+                {
+                    if (CloneDic.ContainsKey(p))
+                        sig_p._f4745_(CloneDic[p]);
+                    else
+                    {
+                        _c2a1_ p_ = p._f4806_(cloneAll);
+                        sig_p._f4745_(p_);
+                    }
+                }
+                // Cloning the sub objects can clone this point again through a back reference, so
+                // the dictionary is checked once more before adding; this keeps the key from being
+                // added twice.
+                if (CloneDic.ContainsKey(this)) return CloneDic[this];
+                CloneDic.Add(this, sig_p);
+                return sig_p;
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        protected internal override bool readFromFile(byte[] data, out int id, ref int index, out bool isPluginData, DSD dsdTop)
+        {
+            id = -1;
+            isPluginData = false;
+            try
+            {
+                // Reading is position based, so the order of the fields below must match the
+                // writer exactly.
+                base.readFromFile(data, out id, ref index, out isPluginData, dsdTop);
+                // Skips the 4-byte super field, which this format always writes as -1; the text
+                // reader instead uses the skeleton's super value.
+                index = index + 4;// for super (always -1)
+                int hfunc = dsdTop.IdParentMap[id];
+                _c2a1_ preObject = dsdTop.IdObjectMap[hfunc];
+                // The owner decides the role: a point owned by a SignalGraphic becomes a signal
+                // connector and cannot be moved; any other owner is treated as the signal line
+                // this point connects to.
+                if (preObject.GetType() == typeof(SignalGraphic))
+                    _f47ea_ = true;
+                else
+                {
+                    isSignalLineConnectionPoint = true;
+                    connectionParentLine = dsdTop.IdObjectMap[hfunc] as SignalLineGraphic;
+                }
+                // An unknown connection type value leaves the current type, which defaults to Or.
+                switch (_c2a1_.getInt(data, ref index))
+                {
+                    case (int)_f480a_.And:
+                        connectionType = _f480a_.And;
+                        break;
+                    case (int)_f480a_.Or:
+                        connectionType = _f480a_.Or;
+                        break;
+                    case (int)_f480a_.And2:
+                        connectionType = _f480a_.And2;
+                        break;
+                }
+                int ofunc = _c2a1_.getInt(data, ref index);
+                if (ofunc != -1)
+                    signalLine = dsdTop.IdObjectMap[ofunc] as SignalLineGraphic;
+                // This flag is read only to advance the index; its value is not used.
+                bool startPointConnected = _c2a1_.getBool(data, ref index);
+                connectionPointNo = _c2a1_.getInt(data, ref index);
+                connectionRelPos = _c2a1_.getDouble(data, ref index);
+                if (isPluginData)
+                {
+                    // Plugin data carries sub objects after the fixed fields, so they must be read
+                    // last.
+                    _c2a1_.createSubsBinary(data, id, ref index, dsdTop); // fill SignalLinePointGraphic.subs 
+                }
+                return true;
+            }
+            catch (System.Exception e)
+            {
+                _c29a_._f468a_("SignalLinePointGraphic readFromFile binary failed: " + e.Message);
+                return false;
+            }
+        }
+
+        protected internal override bool readFromFile(string objectString, out int id, ref int index, DSD dsdTop)
+        {
+            id = -1;
+            try
+            {
+                // Tokens are consumed strictly in the order connectionType, connLine,
+                // connectedWithStartPointP, connectionPointNo, connectionRelPos; any other name or
+                // a non-numeric value makes the read fail.
+                index = 0;
+                MatchCollection mc = _c2a1_.regGetToken.Matches(objectString);
+                if (mc == null || mc.Count == 0) return false;
+                try
+                {
+                    if (!base.readFromFile(objectString, out id, ref index, dsdTop)) return false;
+                    int hfunc = dsdTop.IdParentMap[id];
+                    _c2a1_ preObject = dsdTop.IdObjectMap[hfunc];
+                    if (preObject.GetType() == typeof(SignalGraphic))
+                        _f47ea_ = true;
+                    else
+                    {
+                        isSignalLineConnectionPoint = true;
+                        // Here the parent line comes from the skeleton's super id, whereas the
+                        // binary reader uses the parent map entry.
+                        connectionParentLine = dsdTop.IdObjectMap[dsdTop.IdSkeletonMap[id].super] as SignalLineGraphic;
+                    }
+                    string var = _c2a1_.getToken(index++, mc);
+                    if (var == "connectionType")
+                    {
+                        var = _c2a1_.getToken(index++, mc);
+                        if (var == null) return false;
+                        long lLineConnectionType;
+                        if (long.TryParse(var, out lLineConnectionType) == false) return false;
+                        else if (!isSignalConnector)
+                        {
+                            switch (lLineConnectionType)
+                            {
+                                case (long)_f480a_.And: connectionType = _f480a_.And;
+                                    break;
+                                case (long)_f480a_.Or: connectionType = _f480a_.Or;
+                                    break;
+                                case (long)_f480a_.And2: connectionType = _f480a_.And2;
+                                    break;
+                            }
+                        }
+                    }
+                    else return false;
+                    var = _c2a1_.getToken(index++, mc);
+                    if (var == "connLine")
+                    {
+                        var = _c2a1_.getToken(index++, mc);
+                        if (var == null) return false;
+                        int ifunc;
+                        if (int.TryParse(var, out ifunc) == false) return false;
+                        if (ifunc != -1)
+                            signalLine = dsdTop.IdObjectMap[ifunc] as SignalLineGraphic;
+                    }
+                    else return false;
+                    var = _c2a1_.getToken(index++, mc);
+                    if (var == "connectedWithStartPointP")
+                    {
+                        var = _c2a1_.getToken(index++, mc);
+                        if (var == null) return false;
+                        // The start-point flag is only checked for being an integer and is then
+                        // discarded.
+                        int ifunc = 0;
+                        if (int.TryParse(var, out ifunc) == false) return false;
+                    }
+                    else return false;
+                    var = _c2a1_.getToken(index++, mc);
+                    if (var == "connectionPointNo")
+                    {
+                        var = _c2a1_.getToken(index++, mc);
+                        if (var == null) return false;
+                        int ifunc;
+                        if (int.TryParse(var, out ifunc) == false) return false;
+                        connectionPointNo = ifunc;
+                    }
+                    else return false;
+                    var = _c2a1_.getToken(index++, mc);
+                    if (var == "connectionRelPos")
+                    {
+                        var = _c2a1_.getToken(index++, mc);
+                        if (var == null) return false;
+                        double dfunc;
+                        // InvariantCulture is used so that a decimal point parses the same way on
+                        // every locale.
+                        if (double.TryParse(var, System.Globalization.NumberStyles.Any,
+                            System.Globalization.CultureInfo.InvariantCulture, out dfunc) == false) return false;
+                        connectionRelPos = dfunc;
+                    }
+                    else return false;
+                }
+                catch { return false; }
+                return true;
+            }
+            catch (System.Exception e)
+            {
+                _c29a_._f468a_("SignalLinePointGraphic readFromFile plain failed: " + e.Message);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Builds a skeleton from a text record. It returns null on the first missing or malformed
+        /// field, using the same token order as readFromFile.
+        /// </summary>
+        protected internal override _c2ac_ fillSkeletonFromRead(string objectString, out int id, out int index)
+        {
+            MatchCollection mc = _c2a1_.regGetToken.Matches(objectString);
+            _c2ac_ skel = base.fillSkeletonFromRead(objectString, out id, out index);
+            string var = _c2a1_.getToken(index++, mc);
+            if (var == "connectionType")
+            {
+                var = _c2a1_.getToken(index++, mc);
+                if (var == null) return null;
+                int parse;
+                if (int.TryParse(var, out parse) == false) return null;
+                skel.signalType = (_f4736_)parse;
+            }
+            else return null;
+            var = _c2a1_.getToken(index++, mc);
+            if (var == "connLine")
+            {
+                var = _c2a1_.getToken(index++, mc);
+                if (var == null) return null;
+                int slg_id;
+                if (int.TryParse(var, out slg_id) == false) return null;
+                skel.connLine = slg_id;
+            }
+            else return null;
+            var = _c2a1_.getToken(index++, mc);
+            if (var == "connectedWithStartPointP")
+            {
+                var = _c2a1_.getToken(index++, mc);
+                if (var == null) return null;
+                int parse;
+                if (int.TryParse(var, out parse) == false) return null;
+                // In the text form the start-point flag is stored as an integer, and only 1 means
+                // true.
+                skel._f47f1_ = parse == 1;
+            }
+            else return null;
+            var = _c2a1_.getToken(index++, mc);
+            if (var == "connectionPointNo")
+            {
+                var = _c2a1_.getToken(index++, mc);
+                if (var == null) return null;
+                int parse;
+                if (int.TryParse(var, out parse) == false) return null;
+                skel.connectionPointNo = parse;
+            }
+            else return null;
+            var = _c2a1_.getToken(index++, mc);
+            if (var == "connectionRelPos")
+            {
+                var = _c2a1_.getToken(index++, mc);
+                if (var == null) return null;
+                double parse;
+                if (double.TryParse(var, System.Globalization.NumberStyles.Any,
+                    System.Globalization.CultureInfo.InvariantCulture, out parse) == false) return null;
+                skel.connectionRelPos = parse;
+            }
+            else return null;
+            return skel;
+        }
+
+        protected internal override _c2ac_ fillSkeletonFromRead(byte[] data, out int id, ref int index)
+        {
+            try
+            {
+                _c2ac_ skel = base.fillSkeletonFromRead(data, out id, ref index);
+                index = index + 4;// for super (always -1)
+                skel.connectionType = _c2a1_.getInt(data, ref index);
+                skel.connLine = _c2a1_.getInt(data, ref index);
+                skel._f47f1_ = _c2a1_.getBool(data, ref index);
+                skel.connectionPointNo = _c2a1_.getInt(data, ref index);
+                skel.connectionRelPos = _c2a1_.getDouble(data, ref index);
+                if (skel._f46f0_)
+                {
+                    skel.subs = _c2a1_.createSubsBinary(data, ref index); // fill SignalLinePointGraphic.subs 
+                }
+                return skel;
+            }
+            catch (System.Exception)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Builds the XML element for this point. The connection type is written only for
+        /// connection points, and the line id and points index only when the point belongs to a
+        /// line.
+        /// </summary>
+        protected internal override XmlElement createXML()
+        {
+            try
+            {
+                XmlDocument xmlDocument = new XmlDocument();
+                createBaseXML(xmlDocument, "signal-line-point");
+                XmlElement xmlElement = xmlDocument.DocumentElement;
+                XmlAttribute xmlAttribute = xmlDocument.CreateAttribute("is-signal-connector");
+                xmlAttribute.Value = isSignalConnector.ToString();
+                xmlElement.SetAttributeNode(xmlAttribute);
+                xmlAttribute = xmlDocument.CreateAttribute("is-signal-line-connection");
+                xmlAttribute.Value = isSignalLineConnectionPoint.ToString();
+                xmlElement.SetAttributeNode(xmlAttribute);
+                if (isSignalLineConnectionPoint)
+                {
+                    xmlAttribute = xmlDocument.CreateAttribute("signal-line-connection-type");
+                    xmlAttribute.Value = connectionType.ToString();
+                    xmlElement.SetAttributeNode(xmlAttribute);
+                }
+                xmlAttribute = xmlDocument.CreateAttribute("relative-pos");
+                // ToString here uses the current culture, while createFromXML parses with
+                // double.Parse, also in the current culture, so files are tied to the locale's
+                // number format.
+                xmlAttribute.Value = connectionRelPos.ToString();
+                xmlElement.SetAttributeNode(xmlAttribute);
+                xmlAttribute = xmlDocument.CreateAttribute("previous-relative-point-number");
+                xmlAttribute.Value = connectionPointNo.ToString();
+                xmlElement.SetAttributeNode(xmlAttribute);
+                xmlAttribute = xmlDocument.CreateAttribute("x-rel");
+                xmlAttribute.Value = xRel.ToString();
+                xmlElement.SetAttributeNode(xmlAttribute);
+                xmlAttribute = xmlDocument.CreateAttribute("y-rel");
+                xmlAttribute.Value = yRel.ToString();
+                xmlElement.SetAttributeNode(xmlAttribute);
+                if (signalLine != null)
+                {
+                    xmlAttribute = xmlDocument.CreateAttribute("signal-line-id");
+                    xmlAttribute.Value = Dsd.ObjectIdMap[signalLine].ToString();
+                    xmlElement.SetAttributeNode(xmlAttribute);
+                    xmlAttribute = xmlDocument.CreateAttribute("points-index");
+                    // The position in the line's point list is stored so that the loader can put
+                    // this instance back into the same slot.
+                    xmlAttribute.Value = signalLine._f47d2_(this).ToString();
+                    xmlElement.SetAttributeNode(xmlAttribute);
+                }
+                if (connectionParentLine != null)
+                {
+                    xmlAttribute = xmlDocument.CreateAttribute("connection-signal-line-id");
+                    xmlAttribute.Value = Dsd.ObjectIdMap[connectionParentLine].ToString();
+                    xmlElement.SetAttributeNode(xmlAttribute);
+                }
+                foreach (_c2a1_ sub in subObjects)
+                {
+                    XmlNode xmlSub = sub.createXML();
+                    XmlElement sub_e = xmlDocument.ImportNode(xmlSub, true) as XmlElement;
+                    xmlElement.AppendChild(sub_e);
+                }
+                return xmlDocument.DocumentElement;
+            }
+            catch (System.Exception e)
+            {
+                _c29a_._f468a_("SignalLinePointGraphic createXML failed: " + e.Message);
+                throw;
+            }
+        }
+
+        protected internal override bool createFromXML(XmlElement element, DSD dsdTop)
+        {
+            try
+            {
+                if(!base.createFromXML(element, dsdTop)) return false;
+                string var = null;
+                var = element.GetAttribute("is-signal-connector");
+                isSignalConnector = bool.Parse(var);
+                var = element.GetAttribute("is-signal-line-connection");
+                isSignalLineConnectionPoint = bool.Parse(var);
+                SignalLineGraphic slg;
+                // Without a connection type attribute, the point stays a connection point with no
+                // parent line set.
+                if (isSignalLineConnectionPoint && element.HasAttribute("signal-line-connection-type"))
+                {
+                    var = element.GetAttribute("signal-line-connection-type");
+                    connectionType = (_f480a_)Enum.Parse(typeof(_f480a_), var);
+                    var = element.GetAttribute("connection-signal-line-id");
+                    slg = dsdTop.IdObjectMap[int.Parse(var)] as SignalLineGraphic;
+                    // The point is registered with the parent line before the field is set,
+                    // without going through the property setter, so the relative position is not
+                    // recomputed and is taken from the file below.
+                    slg._f3a81_(this);
+                    connectionParentLine = slg;
+                }
+                if (element.HasAttribute("signal-line-id"))
+                {
+                    var = element.GetAttribute("signal-line-id");
+                    slg = dsdTop.IdObjectMap[int.Parse(var)] as SignalLineGraphic;
+                    signalLine = slg;
+                    var = element.GetAttribute("points-index");
+                    int index = int.Parse(var);
+                    List<SignalLinePointGraphic> slg_Points = slg._f47d1_();
+                    // The line already holds an entry at this index, which is replaced by this
+                    // instance; the index must be inside the list or an exception occurs and the
+                    // read returns false.
+                    slg_Points.RemoveAt(index);
+                    slg_Points.Insert(index, this);
+                    slg._f47d0_(slg_Points);
+                }
+                var = element.GetAttribute("relative-pos");
+                connectionRelPos = double.Parse(var);
+                var = element.GetAttribute("previous-relative-point-number");
+                connectionPointNo = int.Parse(var);
+                var = element.GetAttribute("x-rel");
+                xRel = double.Parse(var);
+                var = element.GetAttribute("y-rel");
+                yRel = double.Parse(var);
+                foreach (XmlElement subElement in element.ChildNodes)
+                {
+                    _c2a1_ sub = _c2a1_.readXML(subElement, dsdTop);
+                    _f4745_(sub);
+                }
+                return true;
+            }
+            catch (System.Exception e)
+            {
+                _c29a_._f468a_("SignalLinePointGraphic createXML failed: " + e.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the drawing primitives. Connection points draw their type symbol: a circle for
+        /// Or, and diagonal strokes in two directions for And and And2.
+        /// </summary>
+        protected internal override void _f46e6_()
+        {
+            base._f46e6_();
+            Primitives.Clear();
+            if (isSignalLineConnectionPoint)
+            {
+                // Show the selection frame, the signal line connection sign and the control circle
+                if (Dsd._f46c9_ != null && this == Dsd._f46c9_)
+                {
+                    // show control frame at selected connection points
+                    Primitives.Add(new _c2a4_(x - ConnectionDiameter / 2 - ConnectionDiameter / 4,
+                        y - ConnectionDiameter / 2 - ConnectionDiameter / 4,
+                        ConnectionDiameter + ConnectionDiameter / 2, ConnectionDiameter + ConnectionDiameter / 2,
+                        DSD._c29f_._f4693_));
+                }
+                switch (connectionType)
+                {
+                    case _f480a_.Or: Primitives.Add(new _c2a7_(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2, 
+                        ConnectionDiameter, ConnectionDiameter, DSD._c29f_._f4694_)); break;
+                    case _f480a_.And: Primitives.Add(new _c2a5_(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2 + ConnectionDiameter,
+                        x - ConnectionDiameter / 2 + ConnectionDiameter, y - ConnectionDiameter / 2, 
+                        DSD._c29f_._f468e_)); break;
+                    case _f480a_.And2: Primitives.Add(new _c2a5_(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2, 
+                        x - ConnectionDiameter / 2 + ConnectionDiameter, y - ConnectionDiameter / 2 + ConnectionDiameter,
+                        DSD._c29f_._f468e_)); break;
+                }
+                // The && operator binds tighter than ||, so the point is shown while in line
+                // drawing mode or when its own line is the selected object.
+                if (Dsd._f46ca_ == _f4809_.DrawSignalLine || Dsd._f46c9_ != null && Dsd._f46c9_ == signalLine)
+                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, PointDiameter, PointDiameter,
+                        DSD._c29f_._f4693_));
+            }
+            else
+            {
+                // Show the control circle and the segment points of a selected signal line and the selection frame of a selected point
+                if (Dsd._f46ca_ == _f4809_.DrawSignalLine || Dsd._f46c9_ != null && Dsd._f46c9_ == signalLine)
+                {
+                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, PointDiameter, PointDiameter,
+                        DSD._c29f_._f4693_));
+                    if (Dsd._f46c9_ != null && this == Dsd._f46c9_)
+                    {
+                        Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, 
+                            PointDiameter, PointDiameter, DSD._c29f_._f4697_));
+                    }
+                }
+                // A selected free point gets its control circle and frame even when its line is
+                // not selected.
+                if (Dsd._f46c9_ != null && this == Dsd._f46c9_)
+                {
+                    // Show control circle for this point in a selected line and a selection frame around
+                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, 
+                        PointDiameter, PointDiameter, DSD._c29f_._f4693_));
+                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, 
+                        PointDiameter, PointDiameter, DSD._c29f_._f4697_));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Draws the feedback for the current mode into the diagram's shared preview list.
+        /// Inserting at index 0 puts these items ahead of anything added earlier.
+        /// </summary>
+        protected internal override void updatePreviewPrimitives(double x, double y)
+        {
+            List<_c2a3_> previewPrimList;
+            try
+            {
+                previewPrimList = Dsd._f46dc_;
+                if (previewPrimList == null) return;
+            }
+            catch (_c2b0_)
+            {
+                // ignored, called on MouseMove
+                return;
+            }
+            bool clickIsHolds = false;
+            double x_ = this.x - PointDiameter / 2;
+            double y_ = this.y - PointDiameter / 2;
+            double x2 = x;
+            double y2 = y;
+            switch (Dsd._f46ca_)
+            {
+                case _f4809_.Select:
+                    // check for double click - Mouse down did select the point so it must be ignored for preview
+                    if (Dsd._f46c9_ == this) return;
+                    x_ = this.x - PointDiameter / 2;
+                    y_ = this.y - PointDiameter / 2;
+                    Dsd._f4722_(ref x_, ref y_, parent);
+                    previewPrimList.Add(new _c2a7_(x_, y_, PointDiameter, PointDiameter,
+                        DSD._c29f_._f4693_));
+                    break;
+                case _f4809_.DrawSignalLine:
+                    // preview drawing of signal line as a straight line
+                    if (signalLine != null && (_f47ea_ || _f47e9_)) return;
+                    x_ = this.x - PointDiameter / 2;
+                    y_ = this.y - PointDiameter / 2;
+                    x2 = x;
+                    y2 = y;
+                    Dsd._f4722_(ref x2, ref y2, parent);
+                    Dsd._f4722_(ref x_, ref y_, parent);
+                    // From a signal connector, with the flag set, the preview is a three-segment
+                    // route to the grid node under the mouse instead of a straight line.
+                    if (_f47ea_ && Dsd._f46cc_)
+                    {
+                        DiagramColumnGraphic dcg;
+                        try
+                        {
+                            dcg = (DiagramColumnGraphic)Dsd._f4723_(y2);
+                        }
+                        catch (System.Exception)
+                        {
+                            break;
+                        }
+                        Dsd._f46dd_.calculateCoordinatesForGraphicObject(dcg, ref x2, ref y2);
+                        int a, b;
+                        dcg._f4781_(x2, y2, out x2, out y2, out a, out b);
+                        Dsd._f4722_(ref x2, ref y2, dcg);
+                        double x3 = x_;
+                        // Offsets the bend vertically by half the horizontal distance, so the
+                        // diagonal part runs at a 1:2 slope. Example: x_=0 and x2=100 give
+                        // y3=y2-50.
+                        double y3 = y2 + ((x_ < x2) ? .5 : -.5) * (x_ - x2);
+                        double hxc, vyc;
+                        // If the bend would lie above the start point, the route is split at the
+                        // midpoint instead.
+                        if (y3 < y_)
+                        {
+                            double midx = (x_ + x2) / 2;
+                            double midy = (y_ + y2) / 2;
+                            hxc = midx;
+                            x3 = midx;
+                            vyc = (y_ + midy) / 2;
+                            y3 = (y2 + midy) / 2;
+                        }
+                        else
+                        {
+                            vyc = (y_ + y3) / 2;
+                            hxc = x_;
+                        }
+                        previewPrimList.Insert(0, new _c2a5_(x_ + PointDiameter / 2, y_ + PointDiameter / 2,
+                            hxc + PointDiameter / 2, vyc + PointDiameter / 2, DSD._c29f_._f4691_));
+                        previewPrimList.Insert(0, new _c2a5_(hxc + PointDiameter / 2, vyc + PointDiameter / 2,
+                            x3 + PointDiameter / 2, y3 + PointDiameter / 2, DSD._c29f_._f4691_));
+                        previewPrimList.Insert(0, new _c2a5_(x3 + PointDiameter / 2, y3 + PointDiameter / 2,
+                            x2, y2, DSD._c29f_._f4691_));
+                        Dsd._f46e4_(Cursors.Arrow);
+                        break;
+                    }
+                    if (Dsd._f46cd_ && Dsd._f46cb_)
+                    {
+                        // Hold the point at the border of DistanceStepDiagram
+                        double xt = x, yt = y;
+                        Dsd._f4722_(ref xt, ref yt, parent);
+                        DiagramColumnGraphic dcg = parent as DiagramColumnGraphic;
+                        if (dcg == null)
+                        {
+                            // the point muss be moved in a diagram column
+                            break;
+                        }
+                        DiagramColumnGraphic dcg2;
+                        try
+                        {
+                            dcg2 = (DiagramColumnGraphic)Dsd._f4723_(yt);
+                            if (dcg2 == null)
+                            {
+                                break;
+                            }
+                        }
+                        catch (System.Exception)
+                        {
+                            break;
+                        }
+                        Dsd._f46dd_.calculateCoordinatesForGraphicObject(dcg2, ref xt, ref yt);
+                        int a = dcg2._f4782_(xt);
+                        int b = dcg2._f4783_(yt);
+                        NodeGraphic mg = dcg2._f477c_(a, b);
+                        double rx, ry;
+                        // A guide is drawn only when the node under the mouse differs from the
+                        // node this point currently sits on.
+                        if (mg != null && dcg._f4781_(this.x, this.y, out rx, out ry, out a, out b) &&
+                            mg != dcg._f477c_(a, b) && mg._f3938_(xt, yt))
+                        {
+                            xt = X; yt = Y;
+                            double x3 = mg.X + NodeGraphic.Radius;
+                            double y3 = mg.Y + NodeGraphic.Radius;
+                            Dsd._f4722_(ref xt, ref yt, Parent);
+                            Dsd._f4722_(ref x3, ref y3, mg.Parent);
+                            double midy = (yt + y3) / 2;
+                            double vxc = (xt + x3) / 2;
+                            double vyc = (yt + midy) / 2;
+                            double hyc = (y3 + midy) / 2;
+                            // The vertical part is shifted 20 units to the side, depending on
+                            // direction, so the route does not overlap the straight line.
+                            if (yt <= y3) vxc -= 20; else vxc += 20;
+                            double hxc = vxc;
+                            previewPrimList.Insert(0, new _c2a5_(xt, yt, vxc, vyc, DSD._c29f_._f4691_));
+                            previewPrimList.Insert(0, new _c2a5_(vxc, vyc, hxc, hyc, DSD._c29f_._f4691_));
+                            previewPrimList.Insert(0, new _c2a5_(hxc, hyc, x3, y3, DSD._c29f_._f4691_));
+                            Dsd._f46e4_(DSD.ConnectCursor);
+                            break;
+                        }
+                        Dsd._f46e4_(Cursors.Arrow);
+                    }
+                    double d_x2 = x2;
+                    double d_y2 = y2;
+                    // Straighten the line
+                    if (Control.ModifierKeys == Keys.Shift)
+                    {
+                        // Shift aligns the end point; if alignment is not possible, the raw mouse
+                        // position is restored.
+                        if (!(clickIsHolds = SignalLineGraphic.allignPoint(ref x2, ref y2, this)))
+                        {
+                            x2 = d_x2;
+                            y2 = d_y2;
+                        }
+                    }
+                    // search for connection points of an defined signal line only at the ends and inside of an ORed Or an ANDed line 
+                    if (signalLine == null || signalLine._f47cd_(this) || signalLine._f47ce_(this))
+                    {
+                        bool connectionPointFound = false;
+                        double x3 = d_x2;
+                        double y3 = d_y2;
+                        try
+                        {
+                            SignalLineGraphic g = null;
+                            if (!clickIsHolds) connectionPointFound = Dsd._f4727_(x3, y3, Dsd._f46dd_, out g, out x3, out y3);
+                            // Connecting a line to itself is not allowed.
+                            if (connectionPointFound && signalLine != null && g == signalLine) connectionPointFound = false;
+                            if (!connectionPointFound && !clickIsHolds)
+                            {
+                                x3 = x;
+                                y3 = y;
+                                Dsd._f4722_(ref x3, ref y3, Parent);
+                                // search for a diagram column where a grid point would snap,
+                                // ignoring an parent to avoid exception if the mouse is outside an diagram column
+                                DiagramColumnGraphic dcg = null;
+                                try
+                                {
+                                    dcg = (DiagramColumnGraphic)Dsd._f4723_(y3);
+                                    if (dcg == null)
+                                    {
+                                        // This break leaves the switch, so no preview is drawn
+                                        // when the mouse is outside every diagram column.
+                                        break;
+                                    }
+                                }
+                                catch (System.Exception)
+                                {
+                                }
+                                // If the column lookup threw an exception, dcg is still null here,
+                                // and the outer catch handles only _c2b0_.
+                                Dsd._f46dd_.calculateCoordinatesForGraphicObject(dcg, ref x3, ref y3);
+                                int i, j;
+                                if (dcg._f4786_(x3, y3, out i, out j) &&
+                                    Control.ModifierKeys != Keys.Alt)
+                                {
+                                    connectionPointFound = true;
+                                    x3 = dcg._f4784_(i);
+                                    y3 = dcg._f4785_(j);
+                                    Dsd._f4722_(ref x3, ref y3, dcg);
+                                }
+                                else
+                                {
+                                    x3 = d_x2;
+                                    y3 = d_y2;
+                                }
+                            }
+                        }
+                        catch (_c2b0_)
+                        {
+                            MessageBox.Show("The DistanceStepDiagram data structure is corrupted. " +
+                                "The current state of work is copied to the clipboard.");
+                        }
+                        if (!connectionPointFound)
+                        {
+                            previewPrimList.Insert(0, new _c2a5_(x_ + PointDiameter / 2,
+                                y_ + PointDiameter / 2,
+                                x2, y2, DSD._c29f_._f4691_));
+                            previewPrimList.Insert(0, new _c2a7_(x2 - PointDiameter / 2,
+                                y2 - PointDiameter / 2,
+                                PointDiameter, PointDiameter, DSD._c29f_._f4690_));
+                            Dsd._f46e4_(Cursors.Arrow);
+                        }
+                        else
+                        {
+                            previewPrimList.Insert(0, new _c2a5_(x_ + ConnectionDiameter / 2,
+                                y_ + ConnectionDiameter / 2,
+                                x3, y3, DSD._c29f_._f4691_));
+                            previewPrimList.Insert(0, new _c2a7_(x3 - ConnectionDiameter / 2,
+                                y3 - ConnectionDiameter / 2,
+                                ConnectionDiameter, ConnectionDiameter, DSD._c29f_._f4690_));
+                            Dsd._f46e4_(DSD.ConnectCursor);
+                        }
+                    }
+                    break;
+                case _f4809_.Move:
+                    // preview moving a selected signal line point
+                    if (!Dsd._f46cb_ || !Dsd._f46c5_) return;
+                    // Redrawing the line removes the red control points so that the preview does
+                    // not show them twice.
+                    if (signalLine != null) signalLine._f46e6_(); // remove red control points
+                    x2 = x - Dsd._f46c7_;
+                    y2 = y - Dsd._f46c8_;
+                    Dsd._f4722_(ref x2, ref y2, parent);
+                    if (_f47e9_ && _f47e8_ != null)
+                    {
+                        int n = 0;
+                        // A connection point can only slide along its parent line, so the dragged
+                        // position is projected onto that line.
+                        _f47e8_._f47d3_(ref x2, ref y2, ref n);
+                        switch (connectionType)
+                        {
+                            case _f480a_.Or: previewPrimList.Add(new _c2a7_(x2 - ConnectionDiameter / 2, y2 - ConnectionDiameter / 2,
+                                ConnectionDiameter, ConnectionDiameter, DSD._c29f_._f4690_)); break;
+                            case _f480a_.And: previewPrimList.Add(new _c2a5_(x2 - ConnectionDiameter / 2,
+                                y2 - ConnectionDiameter / 2 + ConnectionDiameter,
+                                x2 - ConnectionDiameter / 2 + ConnectionDiameter,
+                                y2 - ConnectionDiameter / 2, DSD._c29f_._f468e_)); break;
+                            case _f480a_.And2: previewPrimList.Add(new _c2a5_(x2 - ConnectionDiameter / 2,
+                                y2 - ConnectionDiameter / 2,
+                                x2 - ConnectionDiameter / 2 + ConnectionDiameter,
+                                y2 - ConnectionDiameter / 2 + ConnectionDiameter, DSD._c29f_._f468e_)); break;
+                        }
+                    }
+                    else
+                    {
+                        x2 = x - Dsd._f46c7_;
+                        y2 = y - Dsd._f46c8_;
+                        Dsd._f4722_(ref x2, ref y2, parent);
+                        if (_f47eb_ != null && Control.ModifierKeys == Keys.Shift)
+                        {
+                            clickIsHolds = SignalLineGraphic.allignPoint(ref x2, ref y2, this);
+                        }
+                        if(!clickIsHolds && Control.ModifierKeys != Keys.Alt) {
+                            // check for connection to target column
+                            DiagramColumnGraphic dcg = null;
+                            try
+                            {
+                                dcg = (DiagramColumnGraphic)Dsd._f4723_(y2);
+                                if (dcg == null)
+                                {
+                                    // if mouse is out of diagram targetColumn will be null
+                                    break;
+                                }
+                                x_ = x2;
+                                y_ = y2;
+                                Dsd._f46dd_.calculateCoordinatesForGraphicObject(dcg, ref x_, ref y_);
+                                int i = dcg._f4782_(x_);
+                                int j = dcg._f4783_(y_);
+                                NodeGraphic mg = dcg._f477c_(i, j);
+                                if (mg != null && mg._f3938_(x_, y_))
+                                {
+                                    x2 = dcg._f4784_(i);
+                                    y2 = dcg._f4785_(j);
+                                    Dsd._f4722_(ref x2, ref y2, dcg);
+                                    Dsd._f46e4_(DSD.ConnectCursor);
+                                }
+                                else Dsd._f46e4_(Cursors.Arrow);
+                            }
+                            catch (System.Exception)
+                            { break; }
+                        }
+                        else
+                        {
+                            Dsd._f46e4_(Cursors.Arrow);
+                        }
+                        // A connector cannot be moved, so its preview stays at the mouse position.
+                        if (_f47ea_)
+                        {
+                            x2 = x;
+                            y2 = y;
+                        }
+                        previewPrimList.Insert(0, new _c2a7_(x2 - PointDiameter / 2,
+                            y2 - PointDiameter / 2,
+                            PointDiameter, PointDiameter, DSD._c29f_._f4690_));
+                    }
+                    // The segments to the neighbouring points are drawn to show how the line will
+                    // be stretched.
+                    SignalLinePointGraphic spl = _f47ec_;
+                    if (spl != null)
+                    {
+                        x_ = spl.x;
+                        y_ = spl.y;
+                        Dsd._f4722_(ref x_, ref y_, spl.parent != parent ? spl.parent : parent);
+                        previewPrimList.Insert(0, new _c2a5_(x2, y2, x_, y_, DSD._c29f_._f4691_));
+                    }
+                    SignalLinePointGraphic spl2 = _f47ed_;
+                    if (spl2 != null)
+                    {
+                        x_ = spl2.x;
+                        y_ = spl2.y;
+                        Dsd._f4722_(ref x_, ref y_, spl2.parent != parent ? spl2.parent : parent);
+                        previewPrimList.Insert(0, new _c2a5_(x2, y2, x_, y_, DSD._c29f_._f4691_));
+                    }
+                    break;
+            }
+        }
+
+        /// <summary>Mouse handle.</summary>
+        /// <param name="x">X-coordinate of the mouse click.</param>
+        /// <param name="y">Y-coordinate of the mouse click.</param>
+        protected internal override int LeftMouseDown(double x, double y)
+        {
+            switch (Dsd._f46ca_)
+            {
+                case _f4809_.DrawSignalLine:
+                    // test on connector (point or line connection), allow selecting connectors of a new line only if
+                    // no line is defined yet
+                    SignalLinePointGraphic spg = Dsd._f46c9_ as SignalLinePointGraphic;
+                    // A new line may start only at a free point or at an end point of an existing
+                    // line, and only if the currently selected point is not already an inner
+                    // point, a connector or a connection point of a defined line.
+                    if ((spg == null || spg._f47eb_ != null && (
+                        (!spg._f47ef_ && !spg._f47ee_) || spg._f47ea_ || spg._f47e9_)) &&
+                        _f3938_(x, y) && (_f47eb_ == null || 
+                        ((_f47ee_ || _f47ef_) && !_f47ea_ && !_f47e9_)))
+                    {
+                        // accept only end or break or OR connection points of an undefined line
+                        Dsd._f46c9_ = this;
+                        return 1;
+                    }
+                    return 0;
+            }
+            return base.LeftMouseDown(x, y);
+        }
+
+        /// <summary>Mouse handle.</summary>
+        protected internal override int LeftMouseUp(double x, double y)
+        {
+            switch(Dsd._f46ca_) 
+            {
+                case _f4809_.Move:
+                    try
+                    {
+                        if (Dsd._f46c9_ == null || this != Dsd._f46c9_ || !Dsd._f46cb_) break;
+                        double x_ = x;
+                        double y_ = y;
+                        if (!Dsd._f4722_(ref x_, ref y_, parent))
+                        {
+                            break;
+                        }
+                        // test for point outside of diagram and shift to border
+                        if (x_ < Dsd._f46dd_.X - 10) x_ = Dsd._f46dd_.X;
+                        if (y_ < Dsd._f46dd_.Y - 10) y_ = Dsd._f46dd_.Y;
+                        // search for target diagram column
+                        DiagramColumnGraphic l_dcg = null;
+                        try
+                        {
+                            l_dcg = (DiagramColumnGraphic)Dsd._f4723_(y_);
+                            if (l_dcg == null)
+                            {
+                                return -1;
+                            }
+                        }
+                        catch (System.Exception)
+                        {
+                            return -1;
+                        }
+                        bool isAlligned = false;
+                        // Straighten the line
+                        if (_f47eb_ != null && Control.ModifierKeys == Keys.Shift)
+                        {
+                            isAlligned = SignalLineGraphic.allignPoint(ref x_, ref y_, this);
+                            l_dcg = (DiagramColumnGraphic)Dsd._f4723_(y_);
+                        }
+                        // A free point can move across columns and snap to nodes; a connection
+                        // point stays on its parent line.
+                        if (!_f47e9_)
+                        {
+                            if (l_dcg == null)
+                            {
+                                Dsd._f46c5_ = false;
+                                break;
+                            }
+                            if (!Dsd._f46cb_)
+                            {
+                                return base.LeftMouseUp(x, y);
+                            }
+                            // step up to new parent diagram column
+                            Dsd._f4709_();
+                            // Changing the parent changes the coordinate frame, so the coordinates
+                            // are converted afterwards using the new parent.
+                            if (l_dcg != parent) // a new diagram column
+                            {
+                                removeFromParent();
+                                l_dcg._f4745_(this);
+                            }
+                            Dsd._f46dd_.calculateCoordinatesForGraphicObject(parent, ref x_, ref y_);
+                            if (!isAlligned)
+                            {
+                                double x2 = x_;
+                                double y2 = y_;
+                                int i = l_dcg._f4782_(x2);
+                                int j = l_dcg._f4783_(y2);
+                                NodeGraphic mg = l_dcg._f477c_(i, j);
+                                if (mg != null && mg._f3938_(x2, y2) && Control.ModifierKeys != Keys.Alt)
+                                {
+                                    this.x = l_dcg._f4784_(i);
+                                    this.y = l_dcg._f4785_(j);
+                                }
+                                else
+                                {
+                                    // isAlligned is always false in this branch, so the grab
+                                    // offset is always subtracted.
+                                    this.x = x_ - (isAlligned ? 0 : Dsd._f46c7_);
+                                    this.y = y_ - (isAlligned ? 0 : Dsd._f46c8_);
+                                }
+                            }
+                            else
+                            {
+                                this.x = x_;
+                                this.y = y_;
+                            }
+                            // Relative coordinates are kept as fractions of the diagram size so
+                            // the point follows the diagram when it is resized.
+                            xRel = this.x / Dsd._f46d1_;
+                            yRel = this.y / Dsd._f46d2_;
+                            if (signalLine != null)
+                            {
+                                try 
+                                {
+                                    // Every signal line is recalculated because connection points
+                                    // on other lines may depend on this point.
+                                    Dsd._f46db_.ForEach((slg) => slg._f47dd_());
+                                }
+                                catch (_c2b0_)
+                                {
+                                    return -1;
+                                }
+                            }
+                            Dsd._f46ca_ = _f4809_.Select;// set escape from move mode
+                            _f46e6_();
+                            Dsd._f46e4_(Cursors.Arrow);
+                            return 1;
+                        }
+                        else
+                        {   
+                            x_ = x;
+                            y_ = y;
+                            Dsd._f4722_(ref x_, ref y_, parent);
+                            if (_f47e8_ != null && Dsd._f46c5_)
+                            {
+                                int a = -1;
+                                x_ -= Dsd._f46c7_;
+                                y_ -= Dsd._f46c8_;
+                                // The drop point is projected onto the parent line before the
+                                // target column is looked up.
+                                connectionParentLine._f47d3_(ref x_, ref y_, ref a);
+                                l_dcg = (DiagramColumnGraphic)Dsd._f4723_(y_);
+                                if (l_dcg == null)
+                                {
+                                    Dsd._f46c5_ = false;
+                                    break;
+                                }
+                                if (!Dsd._f46cb_)
+                                {
+                                    return base.LeftMouseUp(x, y);
+                                }
+                                Dsd._f4709_();
+                                if (parent != l_dcg) // a new target diagram column
+                                {
+                                    removeFromParent();
+                                    l_dcg._f4745_(this);
+                                }
+                                Dsd._f46dd_.calculateCoordinatesForGraphicObject(parent, ref x_, ref y_);
+                                X = x_;
+                                Y = y_;
+                                // The relative position and segment index are recomputed from the
+                                // new location.
+                                _f47f7_();
+                                if (signalLine != null)
+                                {
+                                    try
+                                    {
+                                        Dsd._f46db_.ForEach((slg) => slg._f47dd_());
+                                    }
+                                    catch (_c2b0_) 
+                                    {
+                                        MessageBox.Show("The DistanceStepDiagram data structure is corrupted. " +
+                                            "The current state of work is copied to the clipboard.");
+                                    }
+                                }
+                                Dsd._f46ca_ = _f4809_.Select;// set escape from this move mode
+                                Dsd._f46e4_(Cursors.Arrow);
+                                return 1;
+                            }
+                        }
+                    }
+                    catch (System.Exception)
+                    { return -1; }
+                    break;
+                case _f4809_.DrawSignalLine:
+                    // In line drawing mode with the flag set, the release keeps the point and
+                    // creates nothing.
+                    if (Dsd._f46cd_) return 0;// hold point, but nothing created
+                    break;
+            }
+            int ret = base.LeftMouseUp(x, y);
+            return ret;
+        }
+
+        /// <summary>Mouse handle.</summary>
+        protected internal override int MouseMove(double x, double y)
+        {
+            int ret = 0;
+            switch (Dsd._f46ca_)
+            {
+                case _f4809_.Select:
+                    // for preview point
+                    if (_f3938_(x, y) && (Dsd._f46c9_ == null || (Dsd._f46c9_ != null && this != Dsd._f46c9_)))
+                    {
+                        updatePreviewPrimitives(x, y);
+                        return 1;
+                    }
+                    break;
+                case _f4809_.DrawSignalLine:
+                case _f4809_.Move:
+                    // for preview selected or moving point (preview on mouse down or move)
+                    if (Dsd._f46c9_ != null && Dsd._f46c9_ == this)
+                    {
+                        if (Dsd._f46ca_ == _f4809_.DrawSignalLine && _f47eb_ != null &&
+                            ((!_f47ee_ && !_f47ef_) || _f47ea_ || _f47e9_)) return 0;// no start of defined lines supported
+                        updatePreviewPrimitives(x, y);
+                        ret = 1;
+                    }
+                    if(ret != 0) 
+                        return ret;
+                    break;
+            }
+            return base.MouseMove(x, y);
+        }
+
+        /// <summary>Key handle.</summary>
+        protected internal override int KeyDown(Keys key, bool control, bool shift, bool alt)
+        {
+            if (Dsd._f46c9_ != null && Dsd._f46c9_ == this && key == Keys.Delete)
+            {
+                Dsd._f4709_();
+                // Deleting a connector only detaches it from its line; the connector stays with
+                // its owner, because deletePoint may remove it from its parent.
+                if (isSignalConnector)
+                {
+                    if (signalLine != null)
+                    {
+                        _c2a1_ oldParent = parent;
+                        _f47eb_.deletePoint(this);
+                        oldParent._f4745_(this);
+                        signalLine = null;
+                    }
+                }
+                else
+                {
+                    // A connection point is unregistered from its parent line before it is
+                    // removed.
+                    if (_f47e9_) _f47e8_._f47d7_(this);
+                    if (_f47eb_ == null)
+                    {
+                        removeFromParent();
+                    }
+                    else
+                    {
+                        _f47eb_.deletePoint(this);
+                    }
+                }
+                Dsd._f46c9_ = null;
+                return 1;
+            }
+            return base.KeyDown(key, control, shift, alt);
+        }
+
+        protected internal override int MouseDoubleClick(double x, double y)
+        {
+            int ret = 0;
+            if (!_f3938_(x, y)) return 0;
+            else if(_f47e9_ && (Dsd._f46ca_ == _f4809_.Select || 
+                Dsd._f46ca_ == _f4809_.Move && !Dsd._f46cb_))
+            {
+                _c2b5_ signallineconnectiontype = new _c2b5_(connectionType, Dsd._f46b2_);
+                if (signallineconnectiontype.ShowDialog() == DialogResult.OK)
+                {
+                    if (connectionType != signallineconnectiontype._c297_)
+                    {
+                        Dsd._f4709_();
+                        connectionType = signallineconnectiontype._c297_;
+                        _f46e6_();// update point representation
+                    }
+                }
+                return 1;
+            } 
+            else if (_f47ea_) 
+            {
+                // A double click on a connector is passed on to its owner.
+                return Parent.MouseDoubleClick(Parent.X, Parent.Y);
+            }
+            return ret;
+        }
+
+        protected internal override bool _f3938_(double x, double y)
+        {
+            // Connectors are hit only inside their exact diameter; other points get the extra
+            // bounding-box tolerance.
+            if (x > this.x - PointDiameter / 2 - (_f47ea_ ? 0 : BoundingBoxTolerance))
+                if (x < this.x + PointDiameter / 2 + (_f47ea_ ? 0 : BoundingBoxTolerance))
+                    if (y > this.y - PointDiameter / 2 - (_f47ea_ ? 0 : BoundingBoxTolerance))
+                        if (y < this.y + PointDiameter / 2 + (_f47ea_ ? 0 : BoundingBoxTolerance))
+                            return true;
+            return false;
+        }
+
+        protected internal override _f4740_ getPosition(double x, double y)
+        {
+            return this._f3938_(x, y) ? _f4740_._f31cd_ : _f4740_.Outside;
+        }
+
+        protected internal override bool getToplevelCoordinates(out double _f37e7_, out double _f37e8_, out double ymin,
+            out double _f46c2_)
+        {
+            // The bounds are offset by half a diameter because x and y are the point's centre.
+            _f37e7_ = -PointDiameter / 2;
+            _f37e8_ = width - PointDiameter / 2;
+            ymin = -PointDiameter / 2;
+            _f46c2_ = height - PointDiameter / 2;
+            Dsd._f4722_(ref _f37e7_, ref ymin, this);
+            Dsd._f4722_(ref _f37e8_, ref _f46c2_, this);
+            return true;
+        }
+
+        #endregion methods
+
+        #region private
+
+        internal void _f47f6_(SignalLineGraphic connLine)
+        {
+            connectionParentLine = connLine;
+        }
+
+        internal void _f47f7_()
+        {
+            // Only connection points have a parent line to be measured against; for other points
+            // connectionParentLine may be null.
+            if(!_f47e9_) return;
+            double x_ = x;
+            double y_ = y;
+            int i = -1;
+            // The parent line works in top-level coordinates, so the local position is converted
+            // before the nearest-segment search.
+            Dsd._f4722_(ref x_, ref y_, parent);
+            connectionParentLine._f47d3_(ref x_, ref y_, ref i);
+            // calculate the relative position and the previous point number
+            double f = 0.5;
+            SignalLinePointGraphic spg1 = connectionParentLine._f47cf_(i);
+            SignalLinePointGraphic spg2 = connectionParentLine._f47cf_(i + 1);
+            // If the nearest-segment search yields no valid pair of points, the stored relative
+            // position and point number are left unchanged.
+            if (spg1 == null || spg2 == null) return;
+            double x1 = spg1.X, x2 = spg2.X, y1 = spg1.Y, y2 = spg2.Y;
+            Dsd._f4722_(ref x1, ref y1, spg1.Parent);
+            Dsd._f4722_(ref x2, ref y2, spg2.Parent);
+            // Relative position f is measured from the following point (x2,y2) toward the point
+            // with index i (x1,y1): f=1 at point i, f=0 at point i+1. Example: x1=100, x2=200,
+            // x_=150 gives f=(150-200)/(100-200)=0.5.
+            if (Math.Abs(x1 - x2) > .01) f = (x_ - x2) / (x1 - x2);
+            else if (Math.Abs(y1 - y2) > .01) f = (y_ - y2) / (y1 - y2);
+            _f47e7_ = f;// relative position here (0..1)
+            _f47e6_ = i;
+        }
+
+        #endregion private
+    }
+}

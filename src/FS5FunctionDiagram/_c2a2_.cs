@@ -1,0 +1,1719 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Xml;
+
+namespace FS5FunctionDiagram
+{
+    /// <summary>
+    /// A drawing-viewport contains description-column(s), diagram-columm(s),
+    /// textboxs, signals, etc.
+    /// </summary>
+    class _c2a2_ : _c2a1_
+    {
+        /// <summary>
+        /// The current rows displayed.
+        /// Setting any value recalculates the amount of rows from the
+        /// row-graphics stored in this viewport.
+        /// </summary>
+        internal int RowCount
+        {
+            get
+            {
+                return rowCount;
+            }
+            set
+            {
+                // The assigned value is ignored; any assignment recounts the RowGraphic
+                // subobjects, so "RowCount = -1" is the idiom used to resync after adding rows.
+                // Only the exact type RowGraphic is counted, not subclasses.
+                rowCount = subObjects.FindAll((_c2a1_ sobj) =>
+                {
+                    if (sobj.GetType() == typeof(RowGraphic))
+                        return true;
+                    else
+                        return false;
+                })
+                .Count;
+            }
+        }
+        /// <summary>
+        /// Special non-drawn, non-moveable, non-selectable, non-resizeable
+        /// rectangles that mark the item(s) that have to be redrawn in the next
+        /// repaint-process.
+        /// </summary>
+        internal List<_c2a3_> _f46dc_
+        {
+            get
+            {
+                return previewPrimitives;
+            }
+        }
+        /// <summary>
+        /// The signallines drawn in this viewport
+        /// </summary>
+        internal List<SignalLineGraphic> _f46db_
+        {
+            get
+            {
+                return signalLines;
+            }
+        }
+
+        // lists of graphic objects used for handling events
+        private List<DiagramColumnGraphic> diagramColumns;
+        private List<DescriptionColumnGraphic> descriptionColumns;
+        private List<TextboxGraphic> textboxes;
+        private List<SignalGraphic> universeSignals;
+        private List<TextboxGraphic> universeTextboxes;
+        private List<TextboxGraphic> foreignTextboxes;
+        private List<SignalLinePointGraphic> connectorPoints;
+        private List<SignalLinePointGraphic> signalLinePoints;
+        private List<NodeGraphic> nodes;
+
+        // the current amount of rows hold by this graphic
+        private int rowCount = 0;
+        // the signal lines stored in this object
+        private List<SignalLineGraphic> signalLines = new List<SignalLineGraphic>();
+        // the preview lines stored in this object (used for displaying
+        // the lines that may have to be redrawn in the next repaint-process)
+        private List<_c2a3_> previewPrimitives = new List<_c2a3_>();
+
+        /// <summary>
+        /// Simple but important constructor (currently only used for cloning)
+        /// </summary>
+        public _c2a2_()
+        {
+            Resizable = true;
+            Moveable = false;
+            Selectable = false;
+        }
+        /// <summary>
+        /// Creates a viewport with RowCount 1 (with DescriptionColumnCount and DiagramColumnCount
+        /// from Dsd). Viewports are not resizeable in x-direction but in y-direction.
+        /// Graphic-objects are not moveable nor selectable.
+        /// </summary>
+        /// <param name="x">x-coordinate (screen)</param>
+        /// <param name="y">y-coordinate (screen)</param>
+        /// <param name="dsd"></param>
+        internal _c2a2_(double x, double y, DSD dsd)
+            : base(x, y, 1, 1, dsd)
+        {
+            Resizable = true;
+            Moveable = false;
+            Selectable = false;
+
+            _f470d_();  // create a row at index 0
+        }
+
+        /// <summary>
+        /// Clones anything and exchanges references of clones (signal-lines, textboxes to make
+        /// correct clones on the next iteration. Use only with clones of other objects.
+        /// </summary>
+        /// <param name="cloneAll"> true: clones references, too; false: doesn't clone referenced
+        ///     items and clones only subobjects with moveable = true</param>
+        /// <returns></returns>
+        protected internal override _c2a1_ _f4806_(bool cloneAll)
+        {
+            try
+            {
+                // check if this item has a clone
+                if (CloneDic.ContainsKey(this))
+                    return CloneDic[this];
+                // create a completly new item and set all properties
+                _c2a2_ c = new _c2a2_();
+                // i don't use the localised properties here cause they're properties of unallocated objects
+                c.X = this.x;
+                c.Y = this.y;
+                c.Width = this.width;
+                c.Height = this.height;
+                c.Dsd = this.Dsd;
+                c.Resizable = Resizable;
+                c.Moveable = Moveable;
+                c.Selectable = Selectable;
+                c.rowCount = this.rowCount;
+                // clone subobjects
+                foreach (_c2a1_ i in subObjects)
+                {
+                    // clone subobject if it hasn't been cloned already
+                    if (CloneDic.ContainsKey(i))
+                        // if the object was cloned (already), add the clone
+                        c._f4745_(CloneDic[i]);
+                    else
+                    {
+                        // if the object wasn't cloned already, clone it and add it
+                        // to subObjects
+                        _c2a1_ cop = i._f4806_(cloneAll);
+                        c._f4745_(cop);
+                    }
+                    // if this object is a signal-line add it to certain lists
+                    if (i.GetType() == typeof(SignalLineGraphic))
+                    {
+                        if (c.signalLines == null)
+                            c.signalLines = new List<SignalLineGraphic>();
+                        c.signalLines.Add(CloneDic[i] as SignalLineGraphic);
+                    }
+                }
+
+                // add this clone to the clone-dictioniary so it gets disposed
+                // after all objects have been cloned
+                CloneDic.Add(this, c);
+
+                // return the clone
+                return c;
+            }
+            catch (System.Exception)
+            {
+                throw;
+            }
+        }
+        protected internal override int LeftMouseDown(double x, double y)
+        {
+            switch (Dsd._f46ca_)
+            {
+                case _f4809_.AddTextbox:
+                    // add a textbox to certain place
+                    Dsd._f4709_(); // add state to history
+                    // create a textbox with default size at the click of the mouse
+                    TextboxGraphic t = new TextboxGraphic(
+                        x - TextboxGraphic.DefaultSize / 2 - this.x,
+                        y - TextboxGraphic.DefaultSize / 2 - this.y,
+                        TextboxGraphic.DefaultSize,
+                        TextboxGraphic.DefaultSize,
+                        -1, Dsd);
+                    _f4745_(t); // add textbox to subobjects
+                    Dsd._f46c9_ = t; // select textbox
+                    // if only add one textbox, set mousestate to select
+                    if (!Dsd._f46d8_)
+                        Dsd._f46ca_ = _f4809_.Select;
+                    // If _f47ac_ fails, the history state saved above is discarded with _f470a_;
+                    // otherwise the new state is stored for redo.
+                    if (t._f47ac_())
+                        Dsd._f4708_(); // add state to 'redo'-history
+                    else    // redo failed, remove state from list of states
+                        Dsd._f470a_();
+                    _f46e6_();
+                    return 1;
+                default:
+                    // let subobjects handle the event
+                    int retVal = 0;
+                    retVal = handleViewportEvent(ViewportEvent.LeftMouseDown, x, y);
+                    _f46e6_();
+                    return retVal;
+            }
+        }
+        protected internal override int LeftMouseUp(double x, double y)
+        {
+            if (Dsd._f46ca_ == _f4809_.Resize && Dsd._f46c9_ == null)
+            {
+                // resizing the row-height (with several rows in there)
+                try
+                {
+                    if (!Dsd._f46cb_)
+                    {
+                        // row can't be resized - return
+                        return 1;
+                    }
+                    // get x and y-coordinates in the new coordinatesystem
+                    double rowHeight = y - this.y;
+                    double xPos = x - this.x;
+                    RowGraphic r = null;
+                    try
+                    {
+                        r = Dsd.getRowAt(0);
+                        if (r == null)
+                            return -1;
+                    }
+                    catch (System.Exception)
+                    {
+                        StandOut.Exceptions._c29a_._f468a_(
+                            "getRow(0) failed.");
+                        return -1;
+                    }
+                    // don't allow heights smaller than (default-)row-height for this viewport
+                    if (DSD._f46a9_ * Dsd.RowCount > rowHeight)
+                        rowHeight = RowCount * DSD._f46a9_;
+                    // rowHeight is now the height of a single row, because every row shares
+                    // Dsd._f46d2_.
+                    rowHeight /= RowCount;
+                    // next if-part calculates the new column-count
+                    int columnCount = 1;    // amount of new columns
+                    // Drags left of the first diagram column's end always give one column.
+                    if (xPos < r.DescriptionColumnGraphic.Width + Dsd._f46d1_)
+                        columnCount = 1;
+                    else
+                    {
+                        // The column count is the width dragged past the description column,
+                        // divided by the column width and rounded, with a floor of 1; e.g.
+                        // description width 100, column width 30 and xPos 190 gives round(3.0) =
+                        // 3.
+                        columnCount = (int)Math.Round(
+                            (xPos - r.DescriptionColumnGraphic.Width)
+                            / Dsd._f46d1_);
+                        if (columnCount < 1)
+                            columnCount = 1;
+                    }
+                    // update DSD with new info
+                    if (Dsd._f46d0_ == columnCount && Dsd._f46d2_ == rowHeight)
+                        return 1;       // nothing to change
+                    bool heightChanged = false;   // true if the row height changed
+                    // Only the edges that start a resize in handleViewportEvent are handled here;
+                    // other positions change nothing, and no history state is saved for them.
+                    switch (Dsd._f46c6_)
+                    {
+                        case _f4740_.Bottom: // allow variing height-size
+                        case _f4740_.BottomLeftCorner:   // -> allow variing height-size
+                            if (Dsd._f46d2_ == rowHeight)
+                                return 1;   // grafcet row height didn't change
+                            Dsd._f4709_(); // add state to history
+                            Dsd._f46d2_ = rowHeight;
+                            heightChanged = true;
+                            break;
+                        case _f4740_.Right: // allow variing column-size
+                        case _f4740_.TopRightCorner:   // -> allow variing column-size
+                            if (Dsd._f46d0_ == columnCount)
+                                return 1;   // grafcet column count didn't change
+                            Dsd._f4709_(); // add state to history
+                            Dsd._f46d0_ = (int)columnCount;
+                            break;
+                        case _f4740_.BottomRightCorner: // allow variing height-/column-size
+                            Dsd._f4709_(); // add state to history
+                            Dsd._f46d2_ = rowHeight;
+                            Dsd._f46d0_ = (int)columnCount;
+                            heightChanged = true;
+                            break;
+                    }
+
+                    // update textboxes if the row height changed
+                    if (heightChanged)
+                        foreach (_c2a1_ sobj in _f473c_)
+                            if (sobj.GetType() == typeof(TextboxGraphic))
+                            {
+                                TextboxGraphic tb = sobj as TextboxGraphic;
+                                // Textboxes keep their relative vertical position: the centre's
+                                // fraction of the old Height is applied to the new total height,
+                                // e.g. centre 50 of height 100 becomes 80 when the total grows to
+                                // 160.
+                                double tbCenterOff = tb.Y + tb.Height / 2;
+                                double percentOff = tbCenterOff / Height;
+                                double newCenter = rowHeight * RowCount;
+                                tb.Y = newCenter * percentOff - tb.Height / 2;
+                            }
+                    // row-number-changes should be updated immediately - signals-lines too
+                    Dsd._f4710_(r);
+
+                    // reset cursor to default
+                    Dsd._f46e4_(Cursors.Arrow);
+                    return 1;
+                }
+                finally
+                {
+                    // The finally block returns to Select mode and repaints on every exit,
+                    // including early returns and errors.
+                    Dsd._f46ca_ = _f4809_.Select;
+                    _f46e6_();
+                }
+            }
+            else
+            {
+                // let subobjects handle the event
+                int retVal = 0;
+                retVal = handleViewportEvent(ViewportEvent.LeftMouseUp, x, y);
+                return retVal;
+            }
+        }
+        protected internal override int MouseMove(double x, double y)
+        {
+            int retVal = 0;
+            // update preview primitives
+            updatePreviewPrimitives(x, y);
+
+            // use Dsd._f46c5_ to 'lazy evaluate' - this saves unncessary
+            // process-cycles
+            Dsd._f46c5_ = true;
+
+            // standard return value - no subobject handled the event
+            int retV = 0;
+
+            // let subobjects handle the event
+            retV = handleViewportEvent(ViewportEvent.MouseMove, x, y);
+
+            switch (Dsd._f46ca_)
+            {
+                case _f4809_.AddTextbox:
+                    updatePreviewPrimitives(x, y);
+                    break;
+                case _f4809_.Select:
+                    // The resize cursor is shown only when no subobject took the move, so items
+                    // keep their own cursor.
+                    if (retV == 0 && Dsd._f46c5_)
+                    {
+                        // move cursor to resize-cursor
+                        switch (getPosition(x, y))
+                        {
+                            case _f4740_.Bottom: // allow variing height-size
+                            case _f4740_.BottomLeftCorner:   // -> allow variing height-size
+                                Dsd._f46e4_(Cursors.SizeNS);
+                                retVal = 1;
+                                break;
+                            case _f4740_.Right: // allow variing column-size
+                            case _f4740_.TopRightCorner:   // -> allow variing column-size
+                                Dsd._f46e4_(Cursors.SizeWE);
+                                retVal = 1;
+                                break;
+                            case _f4740_.BottomRightCorner: // allow variing height-/column-size
+                                Dsd._f46e4_(Cursors.SizeNWSE);
+                                retVal = 1;
+                                break;
+                            default:
+                                Dsd._f46e4_(Cursors.Arrow);
+                                break;
+                        }
+                    }
+                    break;
+                case _f4809_.Resize:
+                    // display proper image only if relevant bool (Dsd._f46c5_) is true
+                    if (Dsd._f46c5_)
+                        switch (Dsd._f46c6_)
+                        {
+                            case _f4740_.Bottom:
+                            case _f4740_.Top:
+                                Dsd._f46e4_(Cursors.SizeNS);
+                                break;
+                            case _f4740_.Left:
+                            case _f4740_.Right:
+                                Dsd._f46e4_(Cursors.SizeWE);
+                                break;
+                            case _f4740_.BottomRightCorner:
+                            case _f4740_.TopLeftCorner:
+                                Dsd._f46e4_(Cursors.SizeNWSE);
+                                break;
+                            case _f4740_.BottomLeftCorner:
+                            case _f4740_.TopRightCorner:
+                                Dsd._f46e4_(Cursors.SizeNESW);
+                                break;
+                        }
+                    break;
+                case _f4809_.Move:
+                    break;
+                default:
+                    break;
+            }
+
+            return retVal;
+        }
+        protected internal override int MouseDoubleClick(double x, double y)
+        {
+            // let subobjects handle the event
+            int retVal = 0;
+            retVal = handleViewportEvent(ViewportEvent.MouseDoubelClick, x, y);
+            return retVal;
+        }
+        protected internal override int KeyDown(Keys key, bool control, bool shift, bool alt)
+        {
+            int retV = base.KeyDown(key, control, shift, alt);
+            if (retV != 0)
+                _f46e6_();
+            return retV;
+        }
+        private int handleViewportEvent(ViewportEvent vpEvent, double x, double y)
+        {
+            // store the return value
+            int retVal = 0;
+
+            // update lists
+            if (signalLinePoints == null || 
+                vpEvent != ViewportEvent.MouseMove)
+                Dsd._f4728_(out diagramColumns, out descriptionColumns,
+                    out textboxes, out universeSignals,
+                    out foreignTextboxes, out universeTextboxes,
+                    out connectorPoints, out signalLinePoints,
+                    out nodes);
+            // first of all, let the subobjects handle the event
+            if (retVal == 0)
+            {
+                // textboxses
+                foreach(TextboxGraphic textbox in textboxes)
+                {
+                    TextboxGraphic tb = textbox;
+                    double x2 = x;
+                    double y2 = y;
+                    // no need to calculate coordinates here because
+                    // textboxes subordinated to this viewport are
+                    // no universe textboxes but textboxes used to label
+                    // a signalline
+                    switch (vpEvent)
+                    {
+                        case ViewportEvent.LeftMouseDown:
+                            retVal = tb.LeftMouseDown(x2, y2);
+                            break;
+                        case ViewportEvent.MouseMove:
+                            retVal = tb.MouseMove(x2, y2);
+                            break;
+                        case ViewportEvent.MouseDoubelClick:
+                            retVal = tb.MouseDoubleClick(x2, y2);
+                            break;
+                        case ViewportEvent.LeftMouseUp:
+                            retVal = tb.LeftMouseUp(x2, y2);
+                            break;
+                        default:
+                            retVal = 0;
+                            break;
+                    }
+                    if (retVal != 0)
+                        break;
+                }
+            }
+            // Only a handled LeftMouseDown on a textbox moves the selected item to index 0 of the
+            // subobjects, so it is hit-tested first on the next event.
+            if (retVal == 1 &&
+                vpEvent == ViewportEvent.LeftMouseDown)
+            {
+                // move selected textbox on top
+                if (Dsd._f46c9_ != null &&
+                    _f473c_.Contains(Dsd._f46c9_))
+                    if (_f473c_.Remove(Dsd._f46c9_))
+                        _f473c_.Insert(0, Dsd._f46c9_);
+            }
+            if (retVal == 0)
+            {
+                // universe textboxses
+                foreach (TextboxGraphic textbox in universeTextboxes)
+                {
+                    TextboxGraphic tb = textbox;
+                    // calculate coordinates relative to the parent of the textbox
+                    double x2 = x;
+                    double y2 = y;
+                    calculateCoordinatesForGraphicObject(tb.Parent,
+                        ref x2, ref y2);
+                    switch (vpEvent)
+                    {
+                        case ViewportEvent.LeftMouseDown:
+                            retVal = tb.LeftMouseDown(x2, y2);
+                            break;
+                        case ViewportEvent.MouseMove:
+                            retVal = tb.MouseMove(x2, y2);
+                            break;
+                        case ViewportEvent.MouseDoubelClick:
+                            retVal = tb.MouseDoubleClick(x2, y2);
+                            break;
+                        case ViewportEvent.LeftMouseUp:
+                            retVal = tb.LeftMouseUp(x2, y2);
+                            break;
+                        default:
+                            retVal = 0;
+                            break;
+                    }
+                    if (retVal != 0)
+                        break;
+                }
+            }
+            if (retVal == 0)
+            {
+                // universe signals
+                foreach (SignalGraphic signal in universeSignals)
+                {
+                    SignalGraphic vpl = signal;
+                    double x2 = x;
+                    double y2 = y;
+                    calculateCoordinatesForGraphicObject(vpl.Parent,
+                        ref x2, ref y2);
+                    switch (vpEvent)
+                    {
+                        case ViewportEvent.LeftMouseDown:
+                            retVal = vpl.LeftMouseDown(x2, y2);
+                            break;
+                        case ViewportEvent.MouseMove:
+                            retVal = vpl.MouseMove(x2, y2);
+                            break;
+                        case ViewportEvent.MouseDoubelClick:
+                            retVal = vpl.MouseDoubleClick(x2, y2);
+                            break;
+                        case ViewportEvent.LeftMouseUp:
+                            retVal = vpl.LeftMouseUp(x2, y2);
+                            break;
+                        default:
+                            retVal = 0;
+                            break;
+                    }
+                    if (retVal != 0)
+                        break;
+                }
+            }
+            if (retVal == 0)
+            {
+                // signallines
+                foreach (SignalLineGraphic signalLine in _f46db_)
+                {
+                    SignalLineGraphic sl = signalLine;
+                    // This check never fires on entry because the loop is only entered with retVal
+                    // 0; the inner break only leaves the textbox loop, so this line stops the
+                    // outer loop on the next pass.
+                    if (retVal != 0)
+                        break;
+                    double x2 = x;
+                    double y2 = y;
+                    calculateCoordinatesForGraphicObject(sl,
+                        ref x2, ref y2);
+                    // textboxes first (textboxes are in
+                    // the foreground of the signallines)
+                    foreach (_c2a1_ tb in sl._f473c_)
+                    {
+                        switch (vpEvent)
+                        {
+                            case ViewportEvent.LeftMouseDown:
+                                retVal = tb.LeftMouseDown(x2, y2);
+                                break;
+                            case ViewportEvent.MouseMove:
+                                retVal = tb.MouseMove(x2, y2);
+                                break;
+                            case ViewportEvent.MouseDoubelClick:
+                                retVal = tb.MouseDoubleClick(x2, y2);
+                                break;
+                            case ViewportEvent.LeftMouseUp:
+                                retVal = tb.LeftMouseUp(x2, y2);
+                                break;
+                            default:
+                                retVal = 0;
+                                break;
+                        }
+                        if (retVal != 0)
+                            break;
+                    }
+                }
+            }
+            if (retVal == 0)
+            {
+                // signallinepoints
+                foreach (SignalLinePointGraphic point in signalLinePoints)
+                {
+                    SignalLinePointGraphic slp = point;
+                    double x2 = x;
+                    double y2 = y;
+                    calculateCoordinatesForGraphicObject(slp.Parent,
+                        ref x2, ref y2);
+                    switch (vpEvent)
+                    {
+                        case ViewportEvent.LeftMouseDown:
+                            retVal = slp.LeftMouseDown(x2, y2);
+                            break;
+                        case ViewportEvent.MouseMove:
+                            retVal = slp.MouseMove(x2, y2);
+                            break;
+                        case ViewportEvent.MouseDoubelClick:
+                            retVal = slp.MouseDoubleClick(x2, y2);
+                            break;
+                        case ViewportEvent.LeftMouseUp:
+                            retVal = slp.LeftMouseUp(x2, y2);
+                            break;
+                        default:
+                            retVal = 0;
+                            break;
+                    }
+                    if (retVal != 0)
+                        break;
+                }
+            }
+            if (retVal == 0)
+            {
+                // connectorpoints (endings of sublines inside a signal-line)
+                foreach (SignalLinePointGraphic point in connectorPoints)
+                {
+                    SignalLinePointGraphic slp = point;
+                    double x2 = x;
+                    double y2 = y;
+                    calculateCoordinatesForGraphicObject(slp.Parent,
+                        ref x2, ref y2);
+                    switch (vpEvent)
+                    {
+                        case ViewportEvent.LeftMouseDown:
+                            retVal = slp.LeftMouseDown(x2, y2);
+                            break;
+                        case ViewportEvent.MouseMove:
+                            retVal = slp.MouseMove(x2, y2);
+                            break;
+                        case ViewportEvent.MouseDoubelClick:
+                            retVal = slp.MouseDoubleClick(x2, y2);
+                            break;
+                        case ViewportEvent.LeftMouseUp:
+                            retVal = slp.LeftMouseUp(x2, y2);
+                            break;
+                        default:
+                            retVal = 0;
+                            break;
+                    }
+                    if (retVal != 0)
+                        break;
+                }
+            }
+            if (retVal == 0)
+            {
+                // signallines (a second time - signallines are not
+                // only graphics out of the foreground but also some
+                // (small) parts of the connecting signals)
+                foreach (SignalLineGraphic signalLine in _f46db_)
+                {
+                    SignalLineGraphic sl = signalLine;
+                    double x2 = x;
+                    double y2 = y;
+                    // no need to calculate coordinates here - graphics are
+                    // neither in a viewport nor in a textbox
+                    switch (vpEvent)
+                    {
+                        case ViewportEvent.LeftMouseDown:
+                            retVal = sl.LeftMouseDown(x2, y2);
+                            break;
+                        case ViewportEvent.MouseMove:
+                            retVal = sl.MouseMove(x2, y2);
+                            break;
+                        case ViewportEvent.MouseDoubelClick:
+                            retVal = sl.MouseDoubleClick(x2, y2);
+                            break;
+                        case ViewportEvent.LeftMouseUp:
+                            retVal = sl.LeftMouseUp(x2, y2);
+                            break;
+                        default:
+                            retVal = 0;
+                            break;
+                    }
+                    if (retVal != 0)
+                        break;
+                }
+            }
+            if (retVal == 0)
+            {
+                // nodes
+                foreach (NodeGraphic node in nodes)
+                {
+                    NodeGraphic n = node;
+                    double x2 = x;
+                    double y2 = y;
+                    calculateCoordinatesForGraphicObject(n.Parent,
+                        ref x2, ref y2);
+                    switch (vpEvent)
+                    {
+                        case ViewportEvent.LeftMouseDown:
+                            retVal = n.LeftMouseDown(x2, y2);
+                            break;
+                        case ViewportEvent.MouseMove:
+                            retVal = n.MouseMove(x2, y2);
+                            break;
+                        case ViewportEvent.LeftMouseUp:
+                            retVal = n.LeftMouseUp(x2, y2);
+                            break;
+                        default:
+                            retVal = 0;
+                            break;
+                    }
+                    if (retVal != 0)
+                        break;
+                }
+            }
+            if (retVal == 0)
+            {
+                // diagram columns
+                foreach (DiagramColumnGraphic column in diagramColumns)
+                {
+                    DiagramColumnGraphic dc = column;
+                    double x2 = x;
+                    double y2 = y;
+                    calculateCoordinatesForGraphicObject(dc.Parent,
+                        ref x2, ref y2);
+                    switch (vpEvent)
+                    {
+                        case ViewportEvent.LeftMouseDown:
+                            retVal = dc.LeftMouseDown(x2, y2);
+                            break;
+                        case ViewportEvent.MouseMove:
+                            retVal = dc.MouseMove(x2, y2);
+                            break;
+                        case ViewportEvent.MouseDoubelClick:
+                            retVal = dc.MouseDoubleClick(x2, y2);
+                            break;
+                        case ViewportEvent.LeftMouseUp:
+                            retVal = dc.LeftMouseUp(x2, y2);
+                            break;
+                        default:
+                            retVal = 0;
+                            break;
+                    }
+                    if (retVal != 0)
+                        break;
+                }
+            }
+            if (retVal == 0)
+            {
+                // description columns
+                foreach (DescriptionColumnGraphic column in descriptionColumns)
+                {
+                    DescriptionColumnGraphic dc = column;
+                    double x2 = x;
+                    double y2 = y;
+                    calculateCoordinatesForGraphicObject(dc.Parent,
+                        ref x2, ref y2);
+                    switch (vpEvent)
+                    {
+                        case ViewportEvent.LeftMouseDown:
+                            retVal = dc.LeftMouseDown(x2, y2);
+                            break;
+                        case ViewportEvent.MouseMove:
+                            retVal = dc.MouseMove(x2, y2);
+                            break;
+                        case ViewportEvent.MouseDoubelClick:
+                            retVal = dc.MouseDoubleClick(x2, y2);
+                            break;
+                        case ViewportEvent.LeftMouseUp:
+                            retVal = dc.LeftMouseUp(x2, y2);
+                            break;
+                        default:
+                            retVal = 0;
+                            break;
+                    }
+                    if (retVal != 0)
+                        break;
+                }
+            }
+            // handle mousedown - event
+            //   here because we need retVal for handling corresponding
+            //   referenced objects
+            if (retVal == 0 && vpEvent == ViewportEvent.LeftMouseDown)
+                if (Dsd._f46ca_ == _f4809_.Select)
+                {
+                    // get relative position
+                    _f4740_ relativePosition = getPosition(x, y);
+                    switch (relativePosition)
+                    {
+                        // check if user is trying to resize this
+                        // viewport
+                        case _f4740_.Bottom: // allow variing height-size
+                        case _f4740_.Right: // allow variing column-size
+                        case _f4740_.BottomLeftCorner:   // -> allow variing height-size
+                        case _f4740_.BottomRightCorner: // allow variing height-/column-size
+                        case _f4740_.TopRightCorner:   // -> allow variing column-size:
+                            // set select mode to resize mode
+                            Dsd._f46ca_ = _f4809_.Resize;
+                            Dsd._f46c7_ = x; // store x-position of mouse
+                            Dsd._f46c8_ = y; // store y-position of mouse
+                            Dsd._f46c6_ = relativePosition; // store relative mouse-position
+                            retVal = 1; // event has been handled
+                            Dsd._f46c9_ = null; // no selected item in this viewport
+                            break;
+                        case _f4740_.Outside:
+                            Dsd._f46c9_ = null; // no selected item in this viewport
+                            break;
+                        default:
+                            break;
+                    }
+                }
+            return retVal;
+        }
+
+        /// <summary>
+        /// Adds a new row to this viewport and updates width and height of this viewport.
+        /// </summary>
+        /// <returns></returns>
+        internal bool _f470d_()
+        {
+            RowGraphic r = null;
+            // History is saved before the row is built, so an undo includes the row count at this
+            // time.
+            Dsd._f4709_(); // save current state in history object
+            // The new row is placed below the existing rows: y = rowCount times row height, width
+            // = description columns times their width plus diagram columns times their width.
+            r = new RowGraphic(0,
+                rowCount * Dsd._f46d2_,
+                Dsd.DescriptionColumnCount * Dsd._f46d3_ + Dsd._f46d1_ * Dsd._f46d0_,
+                Dsd._f46d2_, Dsd);
+            // RowIndex takes the old count and rowCount is then increased; rows stay numbered
+            // 0..rowCount-1.
+            r.RowIndex = rowCount++;
+            if (!_f4745_(r))
+                return false;
+            // re-paint the 'real' row at index 0
+            // to avoid empty areas
+            if (rowCount > 1)
+                Dsd._f4710_(
+                    subObjects.Find(
+                    (_c2a1_ o) => o is RowGraphic
+                                  && (o as RowGraphic).RowIndex == 0)
+                                  as RowGraphic);
+            Width = r.DescriptionColumnGraphic.Width + Dsd._f46d0_ * Dsd._f46d1_;
+            Height = rowCount * Dsd._f46d2_;
+            // repaint this viewport
+            Dsd._f46e6_();
+            return true;
+        }
+        /// <summary>
+        /// Copies the specified row and re-orders all following rows.
+        /// </summary>
+        /// <param name="rowIndex">The index of the row to copy, starting with 0</param>
+        /// <exception cref="System.ArgumentOutOfRangeException">If rowIndex is out of range</exception>
+        /// <returns></returns>
+        internal bool copyRow(int rowIndex)
+        {
+            // ceeheck if rowIndex is valid
+            if (rowIndex < 0 || rowIndex >= RowCount)
+                throw new System.ArgumentOutOfRangeException(
+                    "rowIndex", "rowIndex has to be equal or greater than 0 and less than RowCount");
+            RowGraphic rg = getRow(rowIndex);
+            if (rg == null)
+                return false;   // this should never happen
+            // create clone of row
+            RowGraphic clone;
+            try
+            {
+                // Cloning with false clones only moveable subobjects and not the referenced items.
+                clone = rg._f4806_(false) as RowGraphic;
+            }
+            catch (System.Exception)
+            {
+                return false;
+            }
+            // clear clone dictionary before next call
+            CloneDic.Clear();
+
+            // correct row number and place of clone
+            clone.RowIndex += 1;
+            // The clone goes directly below the source row; all rows below it are shifted by one
+            // row height in the loop that follows.
+            clone.applyOffset(0, Dsd._f46d2_);
+
+            Dsd._f4709_(); // save state in history
+
+            // graphicObjects need to be recalculated in y-direction
+            // reposition/change row-index of graphic-objects of rows that need to be moved
+            foreach (_c2a1_ g in _f473c_)
+            {
+                if (g.GetType() == typeof(RowGraphic))
+                {
+                    RowGraphic r = g as RowGraphic;
+                    // Only rows after the source move, so the source stays in place and the clone
+                    // fills the gap.
+                    if (r.RowIndex > rg.RowIndex)
+                    {
+                        r.applyOffset(0, Dsd._f46d2_);
+                        r.RowIndex += 1;
+                    }
+                }
+            }
+
+            // add clone to graphic-objects list
+            _f4745_(clone);
+
+            // update
+            RowCount = -1;	// -1 causes RowCount to be calculated
+            Height = rowCount * Dsd._f46d2_;
+            // redraw everything that has changed
+            Dsd._f4710_(rg);
+            Dsd._f46e6_();
+            return true;
+        }
+        /// <summary>
+        /// Inserts a new row at the specified place.
+        /// </summary>
+        /// <param name="rowIndex">The index at which the new row should
+        /// be inserted (starting with 0)</param>
+        /// <exception cref="System.ArgumentOutOfRangeException">If rowIndex is out of range</exception>
+        /// <returns></returns>
+        internal bool _f3c20_(int rowIndex)
+        {
+            // check if rowIndex is valid
+            if (rowIndex < 0 || rowIndex >= RowCount)
+                throw new System.ArgumentOutOfRangeException(
+                    "rowIndex",
+                    "rowIndex has to be equal or greater than 0 and less than RowCount"
+                    );
+            Dsd._f4709_();  // save state in history
+            RowGraphic row = getRow(rowIndex);  // row at whose place the new row is inserted
+            // create a new row
+            RowGraphic r = new RowGraphic(0,
+                Dsd._f46d2_ * row.RowIndex, // row-index of row is 0-based - multiply by height
+                Dsd.DescriptionColumnCount * Dsd._f46d3_ + Dsd._f46d1_ * Dsd._f46d0_,
+                Dsd._f46d2_, Dsd);
+            r.RowIndex = row.RowIndex;
+            // graphicObjects need to be recalculated in y-direction
+            // reposition graphic-objects of rows from rowIndex on
+            foreach (_c2a1_ g in _f473c_)
+            {
+                // check if the current object is a row
+                if (g.GetType() == typeof(RowGraphic))
+                {
+                    RowGraphic rg = g as RowGraphic;
+                    // offset all rows at or behind the place of the new
+                    // row in y-direction
+                    if (rg.RowIndex >= r.RowIndex)
+                    {
+                        rg.applyOffset(0, Dsd._f46d2_);
+                        // increase rowIndex
+                        rg.RowIndex += 1;
+                    }
+                }
+
+            }
+            // add new row to subobject-list (of this viewport)
+            _f4745_(r);
+            // update
+            RowCount = -1;	// -1 causes RowCount to be calculated
+            Height = RowCount * Dsd._f46d2_;
+            // repaint the whole row below and above because we've changed the row-index
+            // of the added row
+            Dsd._f4710_(row);
+            // repaint
+            _f46e6_();
+            return true;
+        }
+        /// <summary>
+        /// Deletes a specific row.
+        /// </summary>
+        /// <param name="rowIndex">index of which the row should be deleted (0-based)</param>
+        /// <exception cref="System.ArgumentOutOfRangeException">if rowIndex is out of range</exception>
+        /// <returns></returns>
+        internal bool deleteRow(int rowIndex)
+        {
+            // check if rowIndex is valid
+            if (rowIndex < 0 || rowIndex >= RowCount)
+                throw new System.ArgumentOutOfRangeException(
+                    "rowIndex",
+                    "rowIndex has to be equal or greater than 0 and less than RowCount"
+                    );
+            // viewport must not be empty
+            if (rowCount == 1)
+                return false;
+            // get row
+            RowGraphic r = _f473c_.Find((_c2a1_ rg) => rg.GetType() == typeof(RowGraphic)
+                               && (rg as RowGraphic).RowIndex == rowIndex) as RowGraphic;
+            if (r == null)
+                return false;
+            // clear subobjects of this row - before doing that
+            // check if objects stored in this row contain endings
+            // of signallines and remove these signals from
+            // the signal-line
+            List<_c2a1_> subObjs = r.DiagramColumnGraphic._f473c_;
+            // removeFromParent removes the object from subObjs, so taking index 0 each time
+            // empties the list; an object whose removal leaves it in the list would keep this loop
+            // running.
+            while (subObjs.Count > 0)
+            {
+                _c2a1_ obj = subObjs[0];
+                if (obj.GetType() == typeof(SignalLinePointGraphic))
+                {
+                    SignalLinePointGraphic slp = obj as SignalLinePointGraphic;
+                    // Signal-line points in the row are first unlinked from their lines so that no
+                    // line keeps a point that is deleted.
+                    if (slp._f47eb_ != null)
+                        slp._f47eb_.deletePoint(slp);
+                    if (slp._f47e8_ != null)
+                        slp._f47e8_._f47d7_(slp);
+                }
+                obj.removeFromParent();     // this will remove this object from subObjects of diagramColumnGraphic
+            }
+            // remove the row itself
+            if (_f473c_.Remove(r))
+            {
+                // rowCount is decreased by hand here, unlike copyRow and _f3c20_, which recount.
+                rowCount--;	// reduce rowcount
+                // readjust graphic-objects to fit the upper screen-place
+                // reposition graphic-objects of rows after rowIndex 
+                foreach (_c2a1_ g in _f473c_)
+                {
+                    // check if the current object is a row
+                    if (g.GetType() == typeof(RowGraphic) &&
+                        (g as RowGraphic).RowIndex > rowIndex)
+                    {
+                        // offset this row in y-direction
+                        (g as RowGraphic).RowIndex -= 1;
+                        (g as RowGraphic).applyOffset(0, -Dsd._f46d2_);
+                    }
+
+                }
+                // update
+                Height = Dsd._f46d2_ * rowCount;
+                Dsd._f4710_(getRow(0));
+                // reset selected item
+                Dsd._f46c9_ = null;
+                return true;
+            }
+            else
+                return false;
+        }
+        /// <summary>
+        /// Gets a specific row by its index.
+        /// </summary>
+        /// <param name="index">Index of row (0-based)</param>
+        /// <exception cref="System.ArgumentOutOfRangeException">if index is out of range</exception>
+        /// <returns>The row or null if there was an error</returns>
+        internal RowGraphic getRow(int index)
+        {
+            // check if index is valid
+            if (index < 0 || index >= RowCount)
+                throw new System.ArgumentOutOfRangeException(
+                    "index",
+                    "index has to be equal or greater than 0 and less than RowCount"
+                    );
+            try
+            {
+                // Returns null when no row has this index; the range check above already throws
+                // for indices outside 0..RowCount-1.
+                return subObjects.Find((_c2a1_ sObj) => sObj.GetType() == typeof(RowGraphic)
+                    && (sObj as RowGraphic).RowIndex == index
+                    ) as RowGraphic;
+            }
+            catch (System.Exception)
+            {
+                return null;
+            }
+        }
+        public bool _f3c38_(bool up)
+        {
+            // check if user selected a row
+            _c2a1_ obj;
+            // Throws if no item is selected, since _f46c9_ is read without a null check.
+            if (Dsd._f46c9_._f4746_(typeof(RowGraphic), out obj))
+            {
+                RowGraphic r = obj as RowGraphic;
+                // The first row cannot move up and the last row cannot move down; the method then
+                // returns false without saving history.
+                if ((r.RowIndex == 0 && up) ||
+                    (r.RowIndex == RowCount - 1 && !up))
+                    return false;
+                // ok, user selected a row
+                Dsd._f4709_(); // save state in history
+                RowGraphic r2 = null;
+                if (up)
+                {
+                    r2 = getRow(r.RowIndex - 1);
+                    // The neighbour row and the selected row swap RowIndex and y-offset by one row
+                    // height, e.g. with row height 40 rows 2 and 3 trade y 80 and y 120.
+                    r2.RowIndex += 1;
+                    r2.applyOffset(0, Dsd._f46d2_);
+                    r.RowIndex -= 1;
+                    r.applyOffset(0, -Dsd._f46d2_);
+                }
+                else
+                {
+                    r2 = getRow(r.RowIndex + 1);
+                    r2.RowIndex -= 1;
+                    r2.applyOffset(0, -Dsd._f46d2_);
+                    r.RowIndex += 1;
+                    r.applyOffset(0, Dsd._f46d2_);
+                }
+
+                try
+                {
+                    // order subobjects
+                    DSD.InsertionSort<_c2a1_>(subObjects, _c2a1_.compareGraphicObjects);
+                }
+                catch (System.Exception e)
+                {
+                    StandOut.Exceptions._c29a_
+                        ._f468a_("InsertionSort failed: " + e.Message);
+                }
+                // recalculate signal-lines and repaint everything
+                foreach (SignalLineGraphic sl in signalLines)
+                    sl._f47dd_();
+                _f46e6_();
+                Dsd._f46e5_();
+                return true;
+            }
+            return false;
+        }
+        internal void _f4753_(int count)
+        {
+            subObjects.ForEach(delegate(_c2a1_ sobj)
+            {
+                if (sobj is RowGraphic)
+                {
+                    RowGraphic r = sobj as RowGraphic;
+                    // The description-column count is applied to every row and each row's width is
+                    // rebuilt from its two columns; the viewport Width is left unchanged here.
+                    r.DescriptionColumnGraphic.ColumnCount = count;
+                    r.Width = r.DescriptionColumnGraphic.Width
+                              + r.DiagramColumnGraphic.Width;
+                }
+            });
+        }
+        protected internal override void _f46e6_()
+        {
+            try
+            {
+                // clear primitives and redraw the whole viewport
+                Primitives.Clear();
+                // Rows are grouped in blocks: lastRow is the first row of a block and tr its last
+                // row; vertical grid lines run from the top of lastRow to the bottom of tr.
+                RowGraphic lastRow = null;       // first row of the current block of rows
+                RowGraphic r = null, tr = null;
+                int zoom = Dsd._f46d0_;
+                _c2aa_ style = DSD._c29f_.GridStyle._f4806_();
+                style.BorderColor = style._f3957_ = Dsd.GridColor;
+
+                // The loop depends on rows having contiguous indices 0..rowCount-1, because
+                // getRow(i) is used directly.
+                for (int i = 0; i < rowCount; i++)
+                {
+                    // the horizontals
+                    if (lastRow == null)
+                    {
+                        lastRow = getRow(i);
+                        // check if we already have to add horizontals (too)
+                        if (lastRow.DiagramColumnGraphic._f476b_)
+                        {
+                            // draw all horizontals
+                            double rxOffset, ryOffset, h;
+                            DiagramColumnGraphic dcg;
+                            addHorizontalGridLines(lastRow, style, out rxOffset,
+                                out ryOffset, out h, out dcg);
+                        }
+                        // A block starts only on a row whose _f476a_ flag is set; other rows are
+                        // skipped as a start.
+                        if (!lastRow.DiagramColumnGraphic._f476a_)
+                        {
+                            lastRow = null;
+                            continue;
+                        }
+                        else if (i != rowCount - 1)
+                            continue;
+                    }
+                    r = getRow(i);
+                    // draw the horizontals of this row if needed
+                    if (r.DiagramColumnGraphic._f476b_)
+                    {
+                        double rxOffset, ryOffset, h;
+                        DiagramColumnGraphic dcg;
+                        addHorizontalGridLines(r, style, out rxOffset,
+                            out ryOffset, out h, out dcg);
+                    }
+                    if (r.DiagramColumnGraphic._f476a_)
+                    {
+                        tr = r;
+                        if (i != rowCount - 1)
+                            continue;
+                        // the verticals
+                        for (int j = 1; j < zoom; j++)
+                        {
+                            // the coordinates
+                            double x2 = 0, x1 = 0;
+                            double y2 = 0, y1 = 0;
+                            // first coordinate
+                            double firstX = 0;
+
+                            // calculate offsets of the first and the last row
+                            lastRow.DiagramColumnGraphic.calculateCoordinatesForGraphicObject(this, ref firstX,
+                                                                                       ref y1);
+                            tr.DiagramColumnGraphic.calculateCoordinatesForGraphicObject(this,
+                                                                                     ref x1, ref y2);
+                            // horizontal position of the line
+                            x2 = firstX + j * Dsd._f46d1_;
+                            // the heights
+                            y2 += (i == rowCount - 1 ? Dsd._f46d2_ : 0);
+                            // add primitive to draw a line
+                            Primitives.Add(new _c2a5_(x2, y1, x2, y2, style));
+                        }
+                        lastRow = null;
+                        tr = null;
+                    }
+                    else
+                    {
+                        if (tr == null && lastRow != null)
+                            tr = lastRow;
+                        // the verticals
+                        for (int j = 1; j < zoom; j++)
+                        {
+                            // the coordinates
+                            double x2 = 0, x1 = 0;
+                            double y2 = 0, y1 = 0;
+                            // first coordinate
+                            double firstX = 0;
+
+                            // calculate offsets of the first and the last row
+                            lastRow.DiagramColumnGraphic.calculateCoordinatesForGraphicObject(this,
+                                                                                       ref firstX, ref y1);
+                            tr.DiagramColumnGraphic.calculateCoordinatesForGraphicObject(this,
+                                                                                     ref x1, ref y2);
+                            // horizontal position of the line
+                            x2 = firstX + j * Dsd._f46d1_;
+                            // the heights
+                            y2 += Dsd._f46d2_;
+                            // add primitive to draw a line
+                            Primitives.Add(new _c2a5_(x2, y1, x2, y2, style));
+                        }
+                        lastRow = null;
+                        tr = null;
+                    }	// the verticals
+
+                }	// the horizontals
+                base._f46e6_();
+
+                // update signal-lines
+                foreach (SignalLineGraphic sl in signalLines)
+                    sl._f47dd_();
+
+                // add border
+                Primitives.Add(
+                    new _c2a4_(x, y, width, height, DSD._c29f_._f4695_));
+            }
+            catch (System.Exception)
+            {
+                base._f46e6_();
+            }
+        }
+        private void addHorizontalGridLines(RowGraphic row,
+            _c2aa_ gridStyle, out double xOffset,
+            out double yOffset, out double lineDistance,
+            out DiagramColumnGraphic dcg)
+        {
+            dcg = row.DiagramColumnGraphic;
+            xOffset = dcg.X;
+            yOffset = dcg.Y;
+            // Line spacing spreads _f4650_ lines over the row height minus a margin of _f4761_ at
+            // top and bottom; with one line the divisor is kept at 1 to avoid dividing by zero.
+            // E.g. height 60, margin 5 and 6 lines gives spacing 10.
+            lineDistance = (Dsd._f46d2_ - DiagramColumnGraphic._f4761_ * 2)
+                      / (dcg._f4650_ - 1 == 0 ? 1
+                                              : dcg._f4650_ - 1);
+            dcg.Parent.calculateCoordinatesForGraphicObject(this,
+                ref xOffset, ref yOffset);
+            for (int j = 0; j < dcg._f4650_; j++)
+            {
+                Primitives.Add(new _c2a5_(xOffset, yOffset
+                    + DiagramColumnGraphic._f4761_
+                    + j * lineDistance,
+                    xOffset + dcg.Width,
+                    yOffset + DiagramColumnGraphic._f4761_
+                    + j * lineDistance,
+                    gridStyle));
+            }
+        }
+        protected internal override void updatePreviewPrimitives(double x, double y)
+        {
+            // go through sublines and update their preview-primitives
+            foreach (SignalLineGraphic sl in signalLines)
+                sl.updatePreviewPrimitives(x, y);
+            // update preview primitives of this viewport (if we have a list
+            // in which we can store data, that is)
+            List<_c2a3_> pList;
+            try
+            {
+                // A missing list or the _c2b0_ exception leaves the viewport previews unchanged,
+                // after signal-line previews were already updated.
+                pList = Dsd._f46dc_;
+                if (pList == null)
+                    // list doesn't exist, return
+                    return;
+            }
+            catch (_c2b0_)
+            {
+                return;
+            }
+            switch (Dsd._f46ca_)
+            {
+                case _f4809_.AddTextbox:
+                    // recalculate x and y so the mouse is in the center of
+                    // this object
+                    pList.Add(new _c2a4_(x - TextboxGraphic.DefaultSize / 2,
+                                         y - TextboxGraphic.DefaultSize / 2,
+                                         TextboxGraphic.DefaultSize,
+                                         TextboxGraphic.DefaultSize, DSD._c29f_._f4690_));
+                    break;
+                case _f4809_.Resize:
+                    // only handle if no textbox (or one of its subobjects)
+                    // is selected
+                    if (Dsd._f46c9_ == null)
+                    {
+                        // resizing the row-height (with several rows in there)
+                        // get x and y-coordinates in the new coordinatesystem
+                        double yPos = y - this.y;
+						// following should never happen, but just in case...
+                        if (yPos < Dsd.RowCount * DSD._f46a9_)
+                            yPos = Dsd.RowCount * DSD._f46a9_;
+                        RowGraphic r2 = null;
+                        try
+                        {
+                            r2 = Dsd.getRowAt(0);
+                            if (r2 == null)
+                            {
+                                break;
+                            }
+                        }
+                        catch (System.Exception)
+                        {
+                            StandOut.Exceptions._c29a_._f468a_("getRowAt(0) while " +
+                                        "updating preview primitives failed");
+                            break;
+                        }
+                        // get x and y-coordinates in the new coordinatesystem
+                        double xPos = x - this.x;
+                        // calculate column count
+                        int ccnt = 1; // amount of new cols
+                        if (xPos < r2.DescriptionColumnGraphic.Width +
+                            Dsd._f46d1_)
+                            ccnt = 1;
+                        else
+                        {
+                            ccnt = (int)Math.Round(
+                                (xPos - r2.DescriptionColumnGraphic.Width)
+                                / Dsd._f46d1_);
+                            if (ccnt < 1)
+                                ccnt = 1;
+                        }
+                        // get width of DiagramColumnGraphic
+                        xPos = r2.DescriptionColumnGraphic.Width + 
+							ccnt * Dsd._f46d1_;
+                        switch (Dsd._f46c6_)
+                        {
+                            case _f4740_.Bottom: // allow variing height-size
+                            case _f4740_.BottomLeftCorner:   // -> allow variing height-size
+                                // paint dotted line around whole viewport
+                                pList.Add(new _c2a4_(X, Y,
+                                            Width, yPos,
+                                            DSD._c29f_._f4697_));
+                                // paint dotted line around each row
+                                for (int i = 0; i < Dsd.RowCount; i++)
+                                {
+                                    // Each row's preview box has the new height divided evenly
+                                    // across the rows.
+                                    pList.Add(new _c2a4_(this.x,
+                                                     i * yPos / Dsd.RowCount,
+                                                     Width, yPos / Dsd.RowCount,
+                                                DSD._c29f_._f4697_));
+                                }
+                                break;
+                            case _f4740_.Right: // allow variing column-size
+                            case _f4740_.TopRightCorner:   // -> allow variing column-size
+                                // paint dotted line around viewport with
+                                // values calculated above
+                                pList.Add(new _c2a4_(X, Y, xPos, Height,
+                                            DSD._c29f_._f4697_));
+                                break;
+                            case _f4740_.BottomRightCorner: // allow variing height-/column-size
+                                // paint dotted line around viewport with
+                                // values calculated above
+                                pList.Add(new _c2a4_(X, Y, xPos, yPos,
+                                            DSD._c29f_._f4697_));
+                                // paint dotted line around each row
+                                for (int i = 0; i < Dsd.RowCount; i++)
+                                {
+                                    pList.Add(new _c2a4_(this.x,
+                                                     i * yPos / Dsd.RowCount,
+                                                     xPos, yPos / Dsd.RowCount,
+                                                DSD._c29f_._f4697_));
+                                }
+                                break;
+                        }
+                    }
+                    break;
+            }
+        }
+        protected internal override void draw(Graphics g,
+            double offsetX, double offsetY, double zoom)
+        {
+            // draw viewport
+            drawPrimitives(g, offsetX, offsetY, zoom);
+
+            // draw subobjects (with a little hacking)
+            List<DiagramColumnGraphic> diagramColumnList;
+            List<DescriptionColumnGraphic> descriptionColumnList;
+            List<TextboxGraphic> textboxList;
+            List<SignalGraphic> signalList;
+            List<TextboxGraphic> textboxList2, textboxList3;
+            List<SignalLinePointGraphic> pointList, pointList2;
+            List<NodeGraphic> nodeList;
+            Dsd._f4728_(out diagramColumnList, out descriptionColumnList, out textboxList,
+                               out signalList, out textboxList2,
+                               out textboxList3, out pointList,
+                               out pointList2, out nodeList);
+            // draw lines here (diagram columns, signal-lines)
+            double xOff = offsetX; // copy to not change them each loop
+            double yOff = offsetY; // -"-
+            try
+            {
+                foreach (DescriptionColumnGraphic dcg in descriptionColumnList)
+                {
+                    // calculate new offsets
+                    xOff = offsetX; yOff = offsetY;
+                    Dsd._f4722_(ref xOff, ref yOff, dcg.Parent);
+                    dcg.draw(g, xOff, yOff, zoom);
+                }
+                // Diagram columns and most lists are drawn last to first, so items earlier in a
+                // list end up on top.
+                for (int i = diagramColumnList.Count - 1; i >= 0; i--)
+                {
+                    DiagramColumnGraphic dcg = diagramColumnList[i];
+                    // calculate new offsets
+                    xOff = offsetX; yOff = offsetY;
+                    Dsd._f4722_(ref xOff, ref yOff, dcg.Parent);
+                    dcg.draw(g, xOff, yOff, zoom);
+                }
+                foreach (NodeGraphic n in nodeList)
+                {
+                    // calculate new offsets
+                    xOff = offsetX; yOff = offsetY;
+                    Dsd._f4722_(ref xOff, ref yOff, n.Parent);
+                    n.draw(g, xOff, yOff, zoom);
+                }
+                for (int i = _f46db_.Count - 1; i >= 0; i--)
+                {
+                    SignalLineGraphic slg = _f46db_[i];
+                    // signal-lines are drawn with the offsets of this viewport
+                    xOff = offsetX; yOff = offsetY;
+                    slg.draw(g, xOff, yOff, zoom);
+                }
+                for (int i = pointList.Count - 1; i >= 0; i--)
+                {
+                    SignalLinePointGraphic slpg = pointList[i];
+                    // calculate new offsets
+                    xOff = offsetX; yOff = offsetY;
+                    Dsd._f4722_(ref xOff, ref yOff, slpg.Parent);
+                    // each point can have a different parent
+                    slpg.draw(g, xOff, yOff, zoom);
+                }
+                for (int i = pointList2.Count - 1; i >= 0; i--)
+                {
+                    SignalLinePointGraphic slpg = pointList2[i];
+                    // calculate new offsets
+                    xOff = offsetX; yOff = offsetY;
+                    Dsd._f4722_(ref xOff, ref yOff, slpg.Parent);
+                    // each point can have a different parent
+                    slpg.draw(g, xOff, yOff, zoom);
+                }
+                // draw textboxes of 'real' signallines on top
+                for (int i = _f46db_.Count - 1; i >= 0; i--)
+                {
+                    SignalLineGraphic slg = _f46db_[i];
+                    for (int j = slg._f473c_.Count - 1; j >= 0; j--)
+                    {
+                        _c2a1_ tbox = (slg._f473c_[j]);
+                        // calculate new offsets
+                        xOff = offsetX; yOff = offsetY;
+                        Dsd._f4722_(ref xOff, ref yOff, slg as _c2a1_);
+                        tbox.draw(g, xOff, yOff, zoom);
+                    }
+                }
+                for (int i = signalList.Count - 1; i >= 0; i--)
+                {
+                    SignalGraphic vpl = signalList[i];
+                    // calculate new offsets
+                    xOff = offsetX; yOff = offsetY;
+                    Dsd._f4722_(ref xOff, ref yOff, vpl.Parent);
+                    // we need to calculate coordinates here because
+                    // these signals aren't subobjects of this viewport
+                    vpl.draw(g, xOff, yOff, zoom);
+                }
+                for (int i = textboxList2.Count - 1; i >= 0; i--)
+                {
+                    TextboxGraphic tb = textboxList2[i];
+                    xOff = offsetX; yOff = offsetY;
+                    // calculate new offsets
+                    Dsd._f4722_(ref xOff, ref yOff, tb.Parent);
+					// we need to calculate coordinates here because 
+					// these textboxes aren't subobjects of this viewport
+                    tb.draw(g, xOff, yOff, zoom);
+                }
+                for (int i = textboxList3.Count - 1; i >= 0; i--)
+                {
+                    TextboxGraphic tb = textboxList3[i];
+                    xOff = offsetX; yOff = offsetY;
+                    // calculate new offsets
+                    Dsd._f4722_(ref xOff, ref yOff, tb.Parent);
+					// we need to calculate coordinates here because 
+					// these textboxes aren't subobjects of this viewport
+                    tb.draw(g, xOff, yOff, zoom);
+                }
+                for (int i = textboxList.Count - 1; i >= 0; i--)
+                {
+                    TextboxGraphic tb = textboxList[i];
+                    xOff = offsetX; yOff = offsetY;
+					// we don't need to calculate coordinates cause these textboxes
+					// are real subobjects of this viewport
+                    tb.draw(g, xOff, yOff, zoom);
+                }
+            }
+            catch (System.Exception)
+            {
+                // abort drawing process
+                // better do nothing in this case cause it happens caused
+                // of unfinished lists
+            }
+            drawPreviewPrimitives(g, offsetX, offsetY, zoom);
+
+            // draw bounding boxes of subobjects (only for debugging purposes)
+            if (Dsd._f46d5_)
+            {
+                List<RectangleF> boundingBoxes = Dsd._f472a_();
+                foreach (RectangleF r in boundingBoxes)
+                {
+                    _c2a3_ p = new _c2a4_(r.X, r.Y, r.Width, r.Height,
+                        DSD._c29f_._f469b_);
+                    p.draw(g, offsetX, offsetY, zoom, null, null);
+                }
+            }
+        }
+        private void drawPreviewPrimitives(Graphics g, double offsetX, double offsetY, double zoom)
+        {
+            foreach (_c2a3_ p in previewPrimitives)
+                p.draw(g, offsetX, offsetY, zoom, null, null);
+        }
+        protected internal override XmlElement createXML()
+        {
+            try
+            {
+                XmlDocument doc = new XmlDocument();
+                createBaseXML(doc, "viewport");
+                XmlElement retElem = doc.DocumentElement; // just shorter to write as 'retElem'
+                // register the signal-lines in the object-id map first
+                foreach (SignalLineGraphic sl in signalLines)
+                {
+                    // Signal lines get their ids before any subobject writes its XML, so that
+                    // points and textboxes serialized later can refer to a line by id even if the
+                    // line element comes after them.
+                    Dsd.ObjectIdMap.Add(sl, Dsd._f46da_++);
+                }
+                // add the XML of all subobjects
+                foreach (_c2a1_ o in subObjects)
+                {
+                    XmlNode child = o.createXML();
+                    XmlElement importedChild = doc.ImportNode(child, true) as XmlElement;
+                    retElem.AppendChild(importedChild);
+                }
+                return retElem;
+            }
+            catch (System.Exception e)
+            {
+                StandOut.Exceptions._c29a_._f468a_("Viewport create XML failed: " + e.Message);
+                throw;
+            }
+        }
+        protected internal override bool createFromXML(XmlElement element, DSD dsdTop)
+        {
+            if (!base.createFromXML(element, dsdTop))
+                return false;
+            // read all signallines first, therefore go through loop twice, first with
+            // signallines only
+            foreach (object child in element.ChildNodes)
+            {
+                XmlElement childEle = (XmlElement)child;
+                if (childEle.Name != "signal-line")
+                    continue;
+                _c2a1_ o = readXML(childEle, dsdTop);
+                _f4745_(o);
+                signalLines.Add(o as SignalLineGraphic);
+            }
+            // second loop for anything that's not a signal-line
+            foreach (object child in element.ChildNodes)
+            {
+                XmlElement childEle = (XmlElement)child;
+                if (childEle.Name == "signal-line")
+                    continue;
+
+                _c2a1_ o = readXML(childEle, dsdTop);
+                // check additionaly if this is a row - count rows
+                if (o.GetType() == typeof(RowGraphic))
+                {
+                    RowGraphic r = o as RowGraphic;
+                    // Row indices are assigned in document order, starting from the current
+                    // rowCount, so the XML order of rows defines their vertical order.
+                    r.RowIndex = rowCount++;		// count up
+                }
+                _f4745_(o);
+            }
+
+            return true;
+        }
+        protected internal override _c2a1_ _f4721_(double x, double y)
+        {
+            _c2a1_ connectionToSearchFor = null;
+            _c2a1_ connectionByChance = null;
+            if (_f3938_(x, y))
+            {
+                foreach (_c2a1_ o in subObjects)
+                {
+                    connectionToSearchFor = o._f4721_(x - this.x, y - this.y);
+                    if (connectionToSearchFor != null)
+                    {
+                        // A textbox owned directly by this viewport is only a fallback; any other
+                        // hit, such as a signal line's, is returned first.
+                        if (connectionToSearchFor.GetType() == typeof(TextboxGraphic)
+                            && this == connectionToSearchFor.Parent)
+                        {
+                            connectionByChance = connectionToSearchFor;
+                        }
+                        else
+                            return connectionToSearchFor;
+                    }
+                }
+                // A point inside the viewport with no hit gives the viewport itself; outside gives
+                // null.
+                if (connectionByChance == null)
+                    return this;
+                else
+                    return connectionByChance;
+            }
+            else
+                return null;
+        }
+        protected internal override void _f474a_(double xOffset,
+            double yOffset, ref StringBuilder builder)
+        {
+            // create primitives
+            foreach (_c2a3_ p in Primitives)
+                p.createCircString(xOffset, yOffset, ref builder);
+
+            // create subobjects
+            foreach (_c2a1_ o in subObjects)
+            {
+                // Textboxes are written in a second pass, so their output follows all other
+                // subobjects.
+                if (o.GetType() != typeof(TextboxGraphic))
+                    o._f474a_(xOffset + this.x, yOffset + this.y, ref builder);
+            }
+            // create textboxes
+            foreach (_c2a1_ o in subObjects)
+            {
+                if (o.GetType() == typeof(TextboxGraphic))
+                {
+                    o._f474a_(xOffset + this.x, yOffset + this.y, ref builder);
+                }
+            }
+        }
+        protected internal override bool getToplevelCoordinates(
+            out double xmin, out double xmax, out double ymin, out double ymax)
+        {
+            List<RectangleF> bbs = new List<RectangleF>(); // bounding boxes of subobjects
+            RectangleF bb = new RectangleF((float)X, (float)Y, (float)Width, (float)Height);
+            List<DiagramColumnGraphic> diagramColumnList;
+            List<DescriptionColumnGraphic> descriptionColumnList;
+            List<TextboxGraphic> textboxList;
+            List<SignalGraphic> signalList;
+            List<TextboxGraphic> textboxList2, textboxList3;
+            List<SignalLinePointGraphic> pointList, pointList2;
+            List<NodeGraphic> nodeList;
+            Dsd._f4728_(out diagramColumnList, out descriptionColumnList, out textboxList,
+                               out signalList, out textboxList2, out textboxList3,
+                               out pointList, out pointList2, out nodeList);
+            // get bb for subobjects
+            foreach (KeyValuePair<_c2a1_, RectangleF> kv in Dsd.BoundingBoxDic)
+            {
+                RectangleF r = kv.Value;
+                bb = RectangleF.Union(bb, r);
+            }
+
+            xmin = bb.X;
+            xmax = xmin + bb.Width;
+            ymin = bb.Y;
+            ymax = ymin + bb.Height;
+            return true;
+        }
+
+        #region subtypes
+        private enum ViewportEvent
+        {
+            LeftMouseDown,
+            LeftMouseUp,
+            MouseDoubelClick,
+            MouseMove,
+            KeyDown
+        }		
+		#endregion
+    }
+}

@@ -1,0 +1,12 @@
+using DevAge.Windows.Forms;
+using System.Windows.Forms;
+using DevAge.Drawing;
+
+namespace FS5PropertyControlManual
+{
+    /// <summary>
+    /// Draw callback for a grid cell; the bool result is the handler's outcome, and its meaning is
+    /// set by the caller.
+    /// </summary>
+    internal delegate bool DrawGrid(_cb5_ cell, PaintEventArgs e);
+}

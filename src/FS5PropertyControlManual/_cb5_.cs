@@ -1,0 +1,1444 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace FS5PropertyControlManual
+{
+	#region _cb5_ class
+
+	/// <summary>
+	/// This class contains the cells of the <see cref="PropertyGrid"/>.
+	/// </summary>
+	internal class _cb5_
+	{
+
+
+        #region Fields
+
+        #region _cb5_ class static fields
+        private static Label measureLabel = new Label();
+        private static Panel measurePanel = new Panel();
+        private static bool measureLabelReady = false;
+        #endregion // _cb5_ class static fields
+
+        #region instance fields of the _cb5_ class
+
+        // next few are for temp GUI display issues - does not effect table topology at runtime.
+        private int paddingRight = 2;
+        private int paddingLeft = 2;
+        private int paddingTop = 2;
+        private int paddingBottom = 2;
+        private string valueButtonText = "...";
+
+        private Point location;
+        private _cb1_ ownerTable;
+        private _f1c30_ type;
+        private string value;
+        private string ident;
+
+        // for DrawGrid
+        private Control controlToAlign;
+        private List<string> values = new List<string>();
+        private List<string> valueNames = new List<string>();
+        private int maxWidth = -1;
+        private int minWidth = -1;  // -1 = ignored
+        private int maxHeight = -1;
+        private int minHeight = -1;
+        private int rowSpan = 1;
+        private int columnSpan = 1;
+        private int rowIndex = -1;
+        private int columnIndex = -1;
+        private int neededWidth;
+        private int neededHeight;
+        private _f1c31_ role = _f1c31_.Nothing;
+        private Control control;
+        internal bool _f1c54_;
+        private bool visible;
+
+        private List<string> valuesBkp;
+        private List<string> valueNamesBkp;
+
+        internal bool enabled = true;
+        internal bool enabledNew = true;
+
+        /// <summary>
+        /// Handles the <see cref="CellEvent"/> of the cell.
+        /// </summary>
+        private EventHandler<_cb8_> cellEvent;
+        #endregion // instance fields of the _cb5_ class
+        #endregion // Fields
+
+
+        #region Properties
+
+        #region Properties of _cb5_ class
+
+        // next few are for temp GUI display issues - does not effect table topology at runtime.
+        public int _f1c4b_ { get { return paddingLeft + paddingRight; } }
+        public int _f1c4c_ { get { return paddingTop + paddingBottom; } }
+        public int _f1c4d_
+        {
+            get { return paddingBottom; }
+            set
+            {
+                paddingBottom = value;
+                try
+                {
+                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    paddingBottom = (int)(paddingBottom * (graphics.DpiY / 96f));
+                    graphics.Dispose();
+                }
+                catch(Exception exc)
+                {
+                }
+            }
+        }
+        public int _f1c4e_
+        {
+            get { return paddingTop; }
+            set
+            {
+                paddingTop = value;
+                try
+                {
+                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    paddingTop = (int)(paddingTop * (graphics.DpiY / 96f));
+                    graphics.Dispose();
+                }
+                catch(Exception exc)
+                {
+                }
+            }
+        }
+        public int _f1c4f_
+        {
+            get { return paddingLeft; }
+            set
+            {
+                paddingLeft = value;
+                try
+                {
+                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    paddingLeft = (int)(paddingLeft * (graphics.DpiX / 96f));
+                    graphics.Dispose();
+                }
+                catch
+                {
+                }
+            }
+        }
+        public int _f1c50_
+        {
+            get { return paddingRight; }
+            set
+            {
+                paddingRight = value;
+                try
+                {
+                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    paddingRight = (int)(paddingRight * (graphics.DpiX / 96f));
+                    graphics.Dispose();
+                }
+                catch(Exception exc)
+                {
+                }
+            }
+        }
+
+        internal _cb1_ _f1c56_ { get { return ownerTable; } }
+
+        public _f1c31_ _f1c57_
+        {
+            get { return role; }
+            set { role = value; }
+        }
+
+
+        #region Ident
+        /// <summary>
+        /// Identifier. This can be used to give a name to the cell.
+        /// </summary>
+        public string Ident
+        {
+            get { return ident; }
+            set { ident = value; }
+        }
+
+        #endregion Ident
+
+        #region _f1c58_
+        /// <summary>
+        /// Set this for a combobox, listbox, checkedlistbox, radiobutton or listview.
+        /// </summary>
+        public List<string> _f1c58_
+        {
+            get
+            {
+                valueNamesBkp = new List<string>(valueNames);
+                return valueNames;
+            }
+            // Both the setter and the getter refresh valueNamesBkp, so _f1c74_ compares the new
+            // list with the copy taken at the last read or write. If the list returned by the
+            // getter is changed in place, _f1c74_ will still see a difference when it runs.
+            set
+            {
+                // Assigning an equal list does nothing, so the radio buttons are not rebuilt and
+                // the combo box formatting is not reset. The check is by element equality, not by
+                // reference.
+                if (ListsEqual(valueNames, value)) return;
+                // The assigned list is stored as it is, not copied, so whoever assigned it and
+                // this cell share the same list.
+                this.valueNames = value;
+                // The backup is still the old snapshot at this point, so _f1c74_ sees the change
+                // and rebuilds. Refreshing the backup before this call would make _f1c74_ return
+                // without doing anything.
+                _f1c74_();
+                valueNamesBkp = new List<string>(valueNames);
+            }
+        }
+
+        #endregion _f1c58_
+
+        #region _fc70_
+        /// <summary>
+        /// Set this for a combobox, listbox, checkedlistbox, radiobutton or listview.
+        /// </summary>
+        public List<string> _fc70_
+        {
+            // Each read takes a new snapshot into valuesBkp. A caller can then change the returned
+            // list in place and call _f1c72_, which will find a difference and rebuild the
+            // controls.
+            get
+            {
+                valuesBkp = new List<string>(values);
+                return values;
+            }
+            set
+            {
+                // Assigning an equal list does nothing, so the combo box items and radio buttons
+                // are not rebuilt.
+                if (ListsEqual(values, value)) return;
+                this.values = value;
+                // The rebuild has to run before the backup is refreshed. Otherwise _f1c72_ would
+                // compare the new list with itself and return early.
+                _f1c72_();
+                valuesBkp = new List<string>(values);
+            }
+        }
+
+        #endregion _fc70_
+
+        #region Type
+        /// <summary>
+        /// Normally a cell uses a label for display and a textbox for values.
+        /// This property determines whether e.g. a combobox, a button, etc. should be instantiated.
+        /// </summary>
+        public _f1c30_ Type
+        {
+            get { return type; }
+            // Each assignment creates a new control and drops the old one. Setting Type twice
+            // leaves the first control unreferenced, and its event handlers are still attached to
+            // this cell.
+            set
+            {
+                type = value;
+                switch(type)
+                {
+                    case _f1c30_.GroupCell:
+                        // The padding setters below run the incoming values through DPI scaling
+                        // again.
+                        control = new _cb6_(this);
+                        _cb6_ groupControl = control as _cb6_;
+                        groupControl.LocationChanged += OnGroupLocationChanged;
+                        if(ownerTable != null) groupControl._f1c7d_ = new DrawGrid(ownerTable._f1c2a_);
+                        // These go through the property setters, not the fields, so each value is
+                        // multiplied by the DPI factor. Values that are already scaled get scaled
+                        // a second time, for example 2 at 144 DPI becomes 3.
+                        _f1c4d_ = groupControl._f1c4d_;
+                        _f1c4f_ = groupControl._f1c4f_;
+                        _f1c50_ = groupControl._f1c50_;
+                        _f1c4e_ = groupControl._f1c4e_;
+                        Visible = true;
+                        break;
+                    case _f1c30_.PanelCell:
+                        control = new _cb7_(this);
+                        if(ownerTable != null) (control as _cb7_)._f1c7d_ = new DrawGrid(ownerTable._f1c2a_);
+                        Visible = true;
+                        break;
+                    case _f1c30_.MultiCell:
+                        // A MultiCell is covered by the cell to its left, so it has no control and
+                        // needs no space.
+                        neededHeight = neededWidth = 0;
+                        break;
+                    case _f1c30_.LabelCell:
+                        control = new Label();
+                        Visible = true;
+                        break;
+                    // This builds a panel that holds a borderless TextBox and a hidden "..."
+                    // button. The button's Tag points back to the TextBox, so the handlers can
+                    // find the TextBox from the button.
+                    case _f1c30_._c224_:
+                        control = new Panel();
+                        control.BackColor = Color.Transparent;
+                        TextBox textBox = new TextBox();
+                        textBox.Anchor = AnchorStyles.None;
+                        if(this.value != null) textBox.Text = this.value;
+                        textBox.BorderStyle = BorderStyle.None;
+                        textBox.TextChanged += new EventHandler(OnValueChanged);
+                        textBox.GotFocus += new EventHandler(OnValueTextBoxGotFocus);
+                        control.Controls.Add(textBox);
+                        Button valueButton = new Button();
+                        valueButton.Anchor = AnchorStyles.None;
+                        valueButton.Visible = false;
+                        valueButton.Text = valueButtonText;
+                        valueButton.FlatStyle = FlatStyle.System;
+                        valueButton.Tag = textBox;
+                        valueButton.VisibleChanged += OnValueButtonVisibleChanged;
+                        valueButton.Click += new EventHandler(OnValueButtonClick);
+                        control.Controls.Add(valueButton);
+                        break;
+                    case _f1c30_.ButtonCell:
+                        control = new Button();
+                        (control as Button).Click += new EventHandler(OnValueChanged);
+                        control.GotFocus += new EventHandler(OnControlGotFocus);
+                        break;
+                    case _f1c30_.RadioButtonCell:
+                        // With no values there is nothing to choose from, so no control is created
+                        // and control stays null.
+                        if(_fc70_.Count == 0) break;
+                        control = new _cb7_();
+                        control.BackColor = _cb1_._f1c17_;
+                        // When the value names do not line up one for one with the values, each
+                        // value is shown as its own caption and Tag is left null. OnValueChanged
+                        // then reads the caption instead.
+                        if(_f1c58_.Count != _fc70_.Count)
+                        {
+                            foreach(string item in _fc70_)
+                            {
+                                RadioButton radioButton = new RadioButton();
+                                // This is needed because the Location is set relative to the tablest.Location which will be the overall grid control.Locatin.
+                                // Need Anchor left and right in case of need for scroling.
+                                radioButton.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+                                radioButton.Text = item;
+                                radioButton.GotFocus += OnControlGotFocus;
+                                control.Controls.Add(radioButton);
+                                if(item == this.value) radioButton.Checked = true;
+                                radioButton.CheckedChanged += OnValueChanged;
+                            }
+                        }
+                        else
+                        {
+                            for(int i = 0; i < _fc70_.Count; i++)
+                            {
+                                RadioButton radioButton = new RadioButton();
+                                // This is needed because the Location is set to 0, on the tablest.Location which will be the .Location of tablest which is semi-floating.
+                                // Need Anchor left and right in case of need for scroling.
+                                radioButton.Anchor = AnchorStyles.Left | AnchorStyles.Right;
+                                radioButton.Text = _f1c58_[i];
+                                radioButton.GotFocus += OnControlGotFocus;
+                                // Tag holds the stored value and Text holds the name shown to the
+                                // user. Both OnValueChanged and the Value setter rely on Tag when
+                                // it is set.
+                                radioButton.Tag = _fc70_[i];
+                                control.Controls.Add(radioButton);
+                                if(_fc70_[i] == this.value) radioButton.Checked = true;
+                                radioButton.CheckedChanged += OnValueChanged;
+                            }
+                        }
+                        break;
+                    case _f1c30_.ComboBoxCell:
+                        control = new _c4a_();
+                        // The fields are set directly here, so these paddings skip DPI scaling,
+                        // unlike the values set through the properties.
+                        paddingLeft = paddingTop = 2;
+                        _c4a_ comboBox = control as _c4a_;
+                        control.GotFocus += OnControlGotFocus;
+                        comboBox.BackColor = _cb1_._f1c17_;
+                        comboBox.Format += OnComboBoxFormat;
+                        comboBox.FormattingEnabled = true;
+                        comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+                        // The items are the raw values. OnComboBoxFormat maps them to display
+                        // names when the two lists have the same length.
+                        comboBox.Items.AddRange(_fc70_.ToArray());
+                        comboBox.SelectedItem = this.value;
+                        comboBox.SelectedIndexChanged += new EventHandler(OnValueChanged);
+                        break;
+                    case _f1c30_.CheckBoxCell:
+                        control = new CheckBox();
+                        control.GotFocus += OnControlGotFocus;
+                        control.BackColor = _cb1_._f1c17_;
+                        (control as CheckBox).CheckedChanged += new EventHandler(OnValueChanged);
+                        break;
+                    case _f1c30_.HeaderCell:
+                        control = new Label();
+                        // A header cell starts out hidden, and Visible is set before control is
+                        // replaced, so the cell keeps reporting zero size until it is made visible
+                        // again.
+                        this.Visible = false;
+                        break;
+                    case _f1c30_.GroupCornerCell:
+                        this.Visible = true;
+                        break;
+                }
+            }
+        }
+        private void OnGroupLocationChanged(object sender, EventArgs e)
+        {
+        }
+
+        #endregion Type
+
+        #region ControlToAlign
+        /// <summary>
+        /// This cell's location will always be aligned with some other cell, default = none.
+        /// </summary>
+        public Control _f1c5a_
+        {
+            get { return controlToAlign; }
+            set { controlToAlign = value;  }
+        }
+        #endregion ControlToAlign
+
+        #region Value
+        /// <summary>
+        /// The cell's value.
+        /// </summary>
+        public string Value
+        {
+            get { return value; }
+            set
+            {
+                // Assigning the same value returns before the owner table's flag is cleared and
+                // before any control is touched.
+                if(this.value == value) return;
+                this.value = value;
+                // This dereferences ownerTable before the null checks below, so a cell with no
+                // owner throws here.
+                ownerTable._f1c1e_ = false;
+                if(this.control == null) return;
+                // The flag stays raised while the control is updated, so the resulting
+                // TextChanged, CheckedChanged or SelectedIndexChanged events are dropped in
+                // OnCellEvent and do not come back as user edits.
+                if(this.ownerTable != null && this.ownerTable._f1c18_ != null) this.ownerTable._f1c18_._fc47_ = true;
+                switch(type)
+                {
+                    case _f1c30_.GroupCell:
+                    case _f1c30_.LabelCell:
+                    case _f1c30_.ButtonCell:
+                    case _f1c30_.HeaderCell:
+                        control.Text = value;
+                        break;
+                    case _f1c30_._c224_:
+                        foreach(Control ctrl in control.Controls)
+                            if(ctrl is TextBox) ctrl.Text = value;
+                        break;
+                    case _f1c30_.RadioButtonCell:
+                        // A value that is not among the options leaves the current selection as it
+                        // is.
+                        if(_fc70_.Contains(value))
+                        {
+                            foreach(RadioButton radioButton in control.Controls)
+                                if(radioButton.Tag.ToString() == value)
+                                {
+                                    radioButton.Checked = true;
+                                    break;
+                                }
+                        }
+                        break;
+                    case _f1c30_.ComboBoxCell:
+                        if(_fc70_.Contains(value)) (control as ComboBox).SelectedItem = value;
+                        break;
+                    case _f1c30_.CheckBoxCell:
+                        bool state;
+                        // Text that does not parse as a boolean, such as "yes", leaves the
+                        // checkbox unchanged.
+                        if(bool.TryParse(value, out state)) (control as CheckBox).Checked = state;
+                        break;
+                    default:
+                        break;
+                }
+                // The flag is cleared unconditionally rather than restored, unlike _f1c72_ and
+                // _f1c74_. If it was already raised by the caller, it ends up cleared.
+                if(this.ownerTable != null && this.ownerTable._f1c18_ != null) this.ownerTable._f1c18_._fc47_ = false;
+            }
+        }
+
+        #endregion Value
+
+        #region _f1c5b_
+        public int _f1c5b_
+        {
+            get { return rowSpan; }
+            set { rowSpan = value; }
+        }
+        #endregion _f1c5b_
+
+        #region ColumnSpan
+        /// <summary>
+        /// The number of columns this cell spans (i.e right-merge cells).
+        /// Not needed if you merge groupcell titles - automatically assigned.
+        /// </summary>
+        public int ColumnSpan
+        {
+            get { return columnSpan; }
+            set
+            {
+                columnSpan = value;
+                if(ownerTable == null) return;
+                // For example, with columnIndex 1 and a span of 4, only columns 2 and 3 become
+                // MultiCell, because the loop stops at columnIndex + value - 1.
+                for(int col = columnIndex + 1; col < columnIndex + value - 1; col++)
+                    if(ownerTable[rowIndex, col] != null) ownerTable[rowIndex, col].Type = _f1c30_.MultiCell;
+            }
+        }
+        #endregion ColumnSpan
+
+        #region ColumnIndex
+        /// <summary>
+        /// The index of the column this cell is in.
+        /// </summary>
+        public int ColumnIndex
+        {
+            get { return columnIndex; }
+            set { columnIndex = value; }
+        }
+        #endregion ColumnIndex
+
+        #region RowIndex
+        /// <summary>
+        /// The index of the row this cell is in.
+        /// </summary>
+        public int RowIndex
+        {
+            get { return rowIndex; }
+            set { rowIndex = value; }
+        }
+        #endregion RowIndex
+
+        #region _f1c5c_
+        /// <summary>
+        /// Used internally to paint the cells. This is the height (in pixels)
+        /// that this cell would need if it were not resized.
+        /// </summary>
+        public int _f1c5c_
+        {
+            get { return neededHeight; }
+            set { neededHeight = value; }
+        }
+        #endregion _f1c5c_
+
+        #region _f1c5d_
+        /// <summary>
+        /// Used internally to paint the cells. This is the width (in pixels)
+        /// that this cell would need if it were not resized.
+        /// </summary>
+        public int _f1c5d_
+        {
+            get { return neededWidth; }
+            set { neededWidth = value; }
+        }
+        #endregion _f1c5d_
+
+        #region Control
+        /// <summary>
+        /// Returns the control associated with the cell.
+        /// </summary>
+        public Control Control
+        {
+            get { return control; }
+            set { control = value; }
+        }
+        #endregion Control
+
+        #region _f1c5e_
+        /// <summary>
+        /// The minimum height (in pixels) of this cell.
+        /// </summary>
+        public int _f1c5e_
+        {
+            get { return minHeight; }
+            set
+            {
+                minHeight = value;
+                try
+                {
+                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    // The incoming pixel value is treated as 96-DPI units and scaled. For example,
+                    // 20 at 120 DPI is stored as 25.
+                    minHeight = (int)(minHeight * (graphics.DpiY / 96f));
+                    graphics.Dispose();
+                    // Any negative input, after scaling, is normalised to -1, which means no
+                    // limit.
+                    if(minHeight < 0) minHeight = -1;  // -1 = ignored
+                }
+                catch(Exception exc)
+                {
+                }
+            }
+        }
+        #endregion _f1c5e_
+
+        #region _f1c43_
+        /// <summary>
+        /// The maximum height (in pixels) of this cell or -1 for ignored.
+        /// </summary>
+        public int _f1c43_
+        {
+            get { return maxHeight; }
+            set
+            {
+                maxHeight = value;
+                try
+                {
+                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    maxHeight = (int)(maxHeight * (graphics.DpiY / 96f));
+                    graphics.Dispose();
+                    if(maxHeight < 0) maxHeight = -1;  // -1 = ignored
+                }
+                catch(Exception exc)
+                {
+                }
+            }
+        }
+        #endregion _f1c43_
+
+        #region _f1c5f_
+        /// <summary>
+        /// The minimum width (in pixels) of this cell or -1 for ignored.
+        /// </summary>
+        public int _f1c5f_
+        {
+            get { return minWidth; }
+            set
+            {
+                minWidth = value;
+                try
+                {
+                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    minWidth = (int)(minWidth * (graphics.DpiX / 96f));
+                    graphics.Dispose();
+                    if(minWidth < 0) minWidth = -1;  // -1 = ignored
+                }
+                catch(Exception exc)
+                {
+                }
+            }
+        }
+        #endregion _f1c5f_
+
+        #region _f1c46_
+        /// <summary>
+        /// The maximum width (in pixels) of this cell or -1 for ignored.
+        /// </summary>
+        public int _f1c46_
+        {
+            get { return maxWidth; }
+            set
+            {
+                maxWidth = value;
+                try
+                {
+                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    maxWidth = (int)(maxWidth * (graphics.DpiX / 96f));
+                    graphics.Dispose();
+                    if(maxWidth < 0) maxWidth = -1;  // -1 = ignored
+                }
+                catch(Exception exc)
+                {
+                }
+            }
+        }
+        #endregion _f1c46_
+
+        #region Visible
+        /// <summary>
+        /// Is used internally to make a cell (in)visible. An invisible cell occupies no space!
+        /// </summary>
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                // This also returns early only when the control already matches, so a stale
+                // control.Visible still gets corrected even if the flag is unchanged.
+                if(visible == value && control != null && control.Visible == value) return;
+                visible = value;
+                if(control != null && control.Visible != value) control.Visible = value;
+            }
+        }
+        #endregion Visible
+
+        #endregion Properties of _cb5_ class
+
+        #endregion Properties
+
+
+        #region Constructor
+
+        /// <summary>
+        /// This instantiates a table cell.
+        /// </summary>
+        /// <param name="row">The row to place this cell in.</param>
+        /// <param name="col">The column to place this cell in.</param>
+        /// <param name="tab">The table instance that owns this cell.</param>
+        public _cb5_(int row, int col, _cb1_ tab)
+        {
+            // measureLabelReady is never set to true here, so every new cell runs this block
+            // again. The shared label is added to the shared panel each time, which in Windows
+            // Forms just keeps it in that panel.
+            if(!measureLabelReady)
+            {
+                measureLabel.AutoSize = true;
+                measurePanel.Controls.Add(measureLabel);
+            }
+            this.ownerTable = tab;
+            this.rowIndex = row;
+            this.columnIndex = col;
+            // If the table has no _f1c18_ yet, or CreateGraphics fails, the exception is swallowed
+            // and the paddings stay at their unscaled value of 2.
+            try
+            {
+                Graphics graphics = tab._f1c18_.CreateGraphics();
+                paddingBottom = (int)(paddingBottom * (graphics.DpiY / 96f));
+                paddingLeft = (int)(paddingLeft * (graphics.DpiX / 96f));
+                paddingRight = (int)(paddingRight * (graphics.DpiX / 96f));
+                paddingTop = (int)(paddingTop * (graphics.DpiY / 96f));
+                graphics.Dispose();
+            }
+            catch
+            {
+            }
+        }
+
+        #endregion Constructor
+
+
+        #region _f1c60_
+        /// <summary>
+        /// This calculates the height (in pixels) this cell would need if it were not resized.
+        /// </summary>
+        /// <param name="g">The Graphics instance to use for calculating.</param>
+        /// <returns>Returns the height (in pixels) this cell would need if it were not resized.</returns>
+        public Size _f1c60_(Graphics g)
+        {
+            // Invisible cells take up no space, which matches the summary of the Visible property.
+            if(!Visible) return new Size(0, 0);
+            Font font = null;
+            Size size = new Size();
+            int extraWidth = 0;
+            int extraHeight = 0;
+            switch(type)
+            {
+                case _f1c30_.GroupCell:
+                case _f1c30_.PanelCell:
+                    // The width also adds the vertical paddings (_f1c4d_ and _f1c4e_). The result
+                    // is then scaled by DPI on top of paddings that were already scaled.
+                    size.Height = (type == _f1c30_.PanelCell ? 0 : 10) + _f1c4d_ + _f1c4e_;
+                    size.Width = (type == _f1c30_.PanelCell ? 0 : 5) + _f1c4d_ + _f1c4e_;
+                    size.Height = (int)(size.Height * (g.DpiY / 96f));
+                    size.Width = (int)(size.Width * (g.DpiX / 96f));
+                    if(maxHeight != -1 && size.Height > maxHeight) size.Height = maxHeight;
+                    if(maxWidth > -1 && size.Width > maxWidth) size.Width = maxWidth;
+                    return size;
+                case _f1c30_.GroupCornerCell:
+                    // Here the limits are applied before DPI scaling, while the GroupCell branch
+                    // applies them after. So at 144 DPI a maxHeight of 8 still gives a height of
+                    // 12.
+                    size = new Size(10, 10);
+                    if(maxHeight != -1 && size.Height > maxHeight) size.Height = maxHeight;
+                    if(maxWidth > -1 && size.Width > maxWidth) size.Width = maxWidth;
+                    size.Height = (int)(size.Height * (g.DpiY / 96f));
+                    size.Width = (int)(size.Width * (g.DpiX / 96f));
+                    return size;
+                case _f1c30_.None:
+                case _f1c30_.MultiCell:
+                    return new Size(0, 0);
+                case _f1c30_.LabelCell:
+                case _f1c30_.HeaderCell:
+                    measureLabel.Text = value;
+                    // This needs control to be non-null. A HeaderCell or LabelCell always creates
+                    // a Label when its Type is set.
+                    measureLabel.Font = control.Font;
+                    Size size1 = measureLabel.Size;
+                    size1.Height += _f1c4c_;
+                    size1.Width += _f1c4b_;
+                    if(maxHeight != -1 && size1.Height > maxHeight) size1.Height = maxHeight;
+                    if(maxWidth > -1 && size1.Width > maxWidth) size1.Width = maxWidth;
+                    this.neededHeight = size1.Height;
+                    this.neededWidth = size1.Width;
+                    return size1;
+                case _f1c30_._c224_:
+                    font = Control.DefaultFont;
+                    // An empty text value gets a fixed minimum of 23 by 13 at 96 DPI, which is
+                    // about the size of the "..." button. It returns before the padding and
+                    // min/max rules are applied.
+                    if(this.value == "")
+                    {
+                        this.neededWidth = (int)(23f * (g.DpiX / 96f));
+                        this.neededHeight = (int)(13f * (g.DpiY / 96f));
+                        return new Size(this.neededWidth, this.neededHeight);
+                    }
+                    // The 23 pixels at 96 DPI leave room for the value button next to the text.
+                    extraWidth = (int)(23f * (g.DpiX / 96f));
+                    extraHeight = 0;
+                    break;
+                case _f1c30_.ButtonCell:
+                    font = Control.DefaultFont;
+                    extraWidth = (int)(13f * (g.DpiX / 96f));
+                    extraHeight = (int)(10f * (g.DpiY / 96f));
+                    break;
+                case _f1c30_.RadioButtonCell:
+                    font = Control.DefaultFont;
+                    extraHeight = (int)(6f * (g.DpiY / 96f));
+                    extraWidth = (int)(22f * (g.DpiX / 96f));
+                    break;
+                case _f1c30_.ComboBoxCell:
+                    font = Control.DefaultFont;
+                    extraHeight = (int)(8f * (g.DpiY / 96f));
+                    extraWidth = (int)(20f  * (g.DpiX / 96f));
+                    break;
+                case _f1c30_.CheckBoxCell:
+                    size.Height = size.Width = 15 + _f1c4e_ + _f1c4d_;  // the 15 is the size (in pixels) of a checkbox
+                    if(maxHeight != -1 && size.Height > maxHeight) size.Height = maxHeight;
+                    if(maxWidth > -1 && size.Width > maxWidth) size.Width = maxWidth;
+                    size.Height = (int)(size.Height * (g.DpiY / 96f));
+                    size.Width = (int)(size.Width * (g.DpiX / 96f));
+                    this.neededHeight = size.Height;
+                    this.neededWidth = size.Width;
+                    return size;
+                default:
+                    font = Control.DefaultFont;
+                    break;
+            }
+            // The base size is the current value. The loops below widen it to the largest option
+            // text, so the cell does not resize when the selection changes.
+            size = g.MeasureString(this.value, font).ToSize();
+            if(type == _f1c30_.ButtonCell && this.value == "")
+                size = new Size(0, g.MeasureString("X", font).ToSize().Height);
+            foreach(string text in _fc70_)
+            {
+                SizeF szf = g.MeasureString(text, font);
+                Size textSize = szf.ToSize();
+                if(textSize.Width > size.Width) size.Width = textSize.Width;
+                if(textSize.Height > size.Height) size.Height = textSize.Height;
+            }
+            foreach(string text in _f1c58_)
+            {
+                Size textSize = g.MeasureString(text, font).ToSize();
+                if(textSize.Width > size.Width) size.Width = textSize.Width;
+                if(textSize.Height > size.Height) size.Height = textSize.Height;
+            }
+
+            // A spanning cell's width ignores the text and includes only the fixed extra width
+            // plus padding. The merged columns supply the rest.
+            if(columnSpan > 1)
+            {
+                size.Width = extraWidth + _f1c4b_;
+                size.Height += extraHeight + _f1c4c_;
+                if(type == _f1c30_.RadioButtonCell) size.Height *= this._fc70_.Count;
+                return size;
+            }
+            if(this.minWidth != -1 && size.Width < this.minWidth) size.Width = this.minWidth;
+            size.Height += extraHeight;
+            // Each radio button gets a row the height of the tallest option. With 3 options 20
+            // pixels high, the height is 60 before padding.
+            if(type == _f1c30_.RadioButtonCell) size.Height *= this._fc70_.Count;
+            size.Height += _f1c4c_;
+            size.Width += extraWidth;
+            size.Width += _f1c4b_;
+            if(maxHeight != -1 && size.Height > maxHeight) size.Height = maxHeight;
+            if(maxWidth > -1 && size.Width > maxWidth) size.Width = maxWidth;
+            // The needed size is stored before minHeight is applied, so _f1c62_ centres using the
+            // natural height while the row can still be made taller.
+            this.neededHeight = size.Height;
+            this.neededWidth = size.Width;
+            if(size.Height < this.minHeight) size.Height = this.minHeight;
+            return size;
+        }
+        #endregion _f1c60_
+
+        #region _f1c62_
+        /// <summary>
+        /// Draws a cell's control.
+        /// </summary>
+        /// <param name="rect">The rectangle to draw in.</param>
+        internal void _f1c62_(Rectangle rect, int offsetX, int offsetY)
+        {
+            if(control == null) return;
+            int totalWidth = rect.Width;
+            int totalHeight = rect.Height;
+            Point rectLoc = rect.Location;
+            int rectLocX = rectLoc.X;
+            Point rectLoc1 = rect.Location;
+            int rectLocY = rectLoc1.Y;
+            int extraWidth = 0;
+            int extraHeight = 0;
+            Size size = new Size(this.control.Size.Width, this.control.Size.Height);
+            // Containers, the text-with-button panel and radio panels fill the whole cell. Other
+            // controls keep their needed size and are centred when there is room.
+            if(type != _f1c30_.GroupCell && type != _f1c30_.PanelCell
+                    && type != _f1c30_._c224_ && type != _f1c30_.RadioButtonCell
+            )
+            {
+                if(totalWidth >= this.neededWidth && type != _f1c30_._c224_ && type != _f1c30_.ButtonCell && type != _f1c30_.ComboBoxCell)
+                {
+                    size.Width = this.neededWidth;
+                    // This centres the control in the spare width. For example, 100 - 61 = 39, and
+                    // 39 / 2 is 19 in integer division, so adding 0.6 still truncates to 19.
+                    extraWidth = (int)((totalWidth - this.neededWidth) / 2 + 0.6);
+                }
+                else
+                    size.Width = totalWidth;
+                if(totalHeight >= this.neededHeight && type != _f1c30_.ButtonCell && type != _f1c30_.ComboBoxCell)
+                {
+                    size.Height = this.neededHeight;
+                    extraHeight = (int)((totalHeight - this.neededHeight) / 2 + 0.6);
+                }
+                else
+                    size.Height = totalHeight;
+            }
+            else
+                size = new Size(totalWidth, totalHeight);
+            // Padding is taken off both axes, and the control is moved by the left and top padding
+            // further down.
+            size.Width -= this._f1c4b_;
+            size.Height -= this._f1c4c_;
+            // The size and location are only assigned when they change, which avoids extra layout
+            // and resize events on every redraw.
+            if(this.control.Size.Width != size.Width || this.control.Size.Height != size.Height) this.control.Size = size;
+            Point location = new Point();
+            // If there is no align control, the location stays at (0,0). A _c99_ is taken as the
+            // coordinate origin itself, so its own location is not subtracted.
+            if(controlToAlign != null)
+                if(controlToAlign.GetType() != typeof(_c99_))
+                    location = new Point(rectLocX - controlToAlign.Location.X + this._f1c4f_ + (this.type == _f1c30_.CheckBoxCell ? extraWidth : 0) - offsetX,
+                                            rectLocY - controlToAlign.Location.Y + this._f1c4e_ + extraHeight - offsetY
+                                        );
+                else
+                    location = new Point(rectLocX + this._f1c4f_ + (this.type == _f1c30_.CheckBoxCell ? extraWidth : 0) - offsetX,
+                                            rectLocY + this._f1c4e_ + extraHeight - offsetY
+                                        );
+            if(this.control.Location != location) this.control.Location = location;
+            this.location = location;
+            Button focusButton = null;
+            switch(type)
+            {
+                case _f1c30_._c224_:
+                    foreach(Control ctrl in control.Controls)
+                    {
+                        if(ctrl is TextBox)
+                        {
+                            if(ctrl.Size.Width != control.Width) ctrl.Size = new Size(control.Width, ctrl.Size.Height);
+                            // The TextBox's full width is stored in its Tag.
+                            // OnValueButtonVisibleChanged uses it to shrink or restore the box
+                            // when the button shows or hides.
+                            ctrl.Tag = ctrl.Width;
+                            if(ctrl.Location != new Point(0, (control.Height - ctrl.Size.Height) / 2)) ctrl.Location = new Point(0, (control.Height - ctrl.Size.Height) / 2);
+                            if(ctrl.Text != value) ctrl.Text = value;
+                            continue;
+                        }
+                        if(ctrl is Button)
+                        {
+                            Graphics graphics = this.control.CreateGraphics();
+                            ctrl.Size = new Size((int)(graphics.MeasureString(valueButtonText, ctrl.Font).Width + this._f1c4b_), control.Height);
+                            ctrl.Location = new Point(control.Width - ctrl.Size.Width, 0);
+                            // If this cell's button is the one the table currently shows,
+                            // re-running the focus handler keeps it visible after the layout
+                            // changes.
+                            if(ownerTable._f1c1c_ == ctrl)
+                            {
+                                OnValueTextBoxGotFocus(ctrl.Tag, null);
+                                focusButton = ctrl as Button;
+                            }
+                            graphics.Dispose();
+                            continue;
+                        }
+                    }
+                    break;
+                case _f1c30_.GroupCell:
+                case _f1c30_.LabelCell:
+                case _f1c30_.ButtonCell:
+                case _f1c30_.HeaderCell:
+                    if(this.control.Text != this.value) this.control.Text = this.value;
+                    break;
+                case _f1c30_.RadioButtonCell:
+                    Size panelSize = control.Size;
+                    // This divides the panel evenly among its radio buttons. An empty panel would
+                    // divide by zero, but RadioButtonCell with no values never creates a control.
+                    int rowHeight = panelSize.Height / control.Controls.Count;
+                    foreach(RadioButton radioButton in control.Controls)
+                    {
+                        int index = control.Controls.IndexOf(radioButton);
+                        if(radioButton.Location != new Point(_f1c4f_, index * rowHeight)) radioButton.Location = new Point(_f1c4f_, index * rowHeight);
+                        radioButton.Width = control.Width - 3;
+                    }
+                    break;
+                case _f1c30_.CheckBoxCell:
+                    bool state;
+                    if(bool.TryParse(this.value, out state) && (control as CheckBox).Checked != state) (control as CheckBox).Checked = state;
+                    break;
+            }
+            if(focusButton != null)
+                OnValueTextBoxGotFocus(focusButton.Tag, null);
+        }
+        #endregion _f1c62_
+
+        #region _f1c65_
+        /// <summary>
+        /// Assigns a control to it's final parent.
+        /// </summary>
+        internal void _f1c65_()
+        {
+            if(this.control != null && this.controlToAlign != null && this.control.Parent != this.controlToAlign) this.control.Parent = this.controlToAlign;
+        }
+        #endregion _f1c65_
+
+        #region OnValueChanged
+        /// <summary>
+        /// Handles the <see cref="Control.TextChanged"/> event of the TextBox, <see
+        /// cref="ComboBox.SelectedIndexChanged"/> of the ComboBox and <see
+        /// cref="RadioButton.CheckedChanged"/> of the RadioButtons.
+        /// </summary>
+        /// <param name="sender">The control of the event.</param>
+        /// <param name="e">A <see cref="EventArgs"/> containing the event data.</param>
+        private void OnValueChanged(object sender, EventArgs e)
+        {
+            if(sender is RadioButton)
+            {
+                // Switching a selection fires CheckedChanged on both buttons. Only the newly
+                // checked one is used, so the event is raised once.
+                if(!(sender as RadioButton).Checked) return;
+                if((sender as RadioButton).Tag != null)
+                    this.value = (sender as RadioButton).Tag.ToString();
+                else
+                    this.value = (sender as RadioButton).Text;
+            }
+            else if(sender is TextBox)
+                this.value = (sender as TextBox).Text;
+            else if(sender is _c4a_)
+                this.value = (sender as _c4a_).SelectedItem.ToString();
+            else if(sender is CheckBox)
+                this.value = (sender as CheckBox).Checked.ToString();
+            // This is raised for every change, but OnCellEvent swallows it while the table is
+            // being filled.
+            OnCellEvent(sender, new _cb8_(this));
+        }
+        #endregion OnValueChanged
+
+        #region _cb5_ class custom eventhandlers
+
+        #region CellEvent
+
+        /// <summary>
+        /// An event that clients can use to be notified whenever the value of a <see cref="_cb5_"/> changed.
+        /// </summary>
+        public event EventHandler<_cb8_> CellEvent { add { EventHandler<_cb8_> twoEvents, onFirstEvent = this.cellEvent; do { twoEvents = onFirstEvent; EventHandler<_cb8_> combo = (EventHandler<_cb8_>)System.Delegate.Combine(twoEvents, value); onFirstEvent = System.Threading.Interlocked.CompareExchange<EventHandler<_cb8_>>(ref this.cellEvent, combo, twoEvents); } while(onFirstEvent != twoEvents); } remove { EventHandler<_cb8_> twoEvents, onFirstEvent = this.cellEvent; do { twoEvents = onFirstEvent; EventHandler<_cb8_> combo = (EventHandler<_cb8_>)System.Delegate.Remove(twoEvents, value); onFirstEvent = System.Threading.Interlocked.CompareExchange<EventHandler<_cb8_>>(ref this.cellEvent, combo, twoEvents); } while(onFirstEvent != twoEvents); } }
+
+        /// <summary>
+        /// Raises the <see cref="CellEvent"/> of the <see cref="_cb5_"/>.
+        /// </summary>
+        /// <param name="sender">The control of the event.</param>
+        /// <param name="e">A <see cref="_cb8_"/> containing the event data.</param>
+        /// <remarks>
+        /// It raises the event by invoking the delegates. <see cref="OnCellEvent"/> can be overridden
+        /// in a derived class.
+        /// When overriding it you should call the base class method so the registered
+        /// delegates will be invoked.
+        /// </remarks>
+        protected virtual void OnCellEvent(object sender, _cb8_ e)
+        {
+            // While the table flag is raised, which happens during programmatic updates, no event
+            // reaches subscribers.
+            if(this.ownerTable != null && this.ownerTable._f1c18_ != null && this.ownerTable._f1c18_._fc47_) return;
+            if(this.cellEvent != null) this.cellEvent(sender, e);
+        }
+        #endregion CellEvent
+
+        #endregion _cb5_ class custom eventhandlers
+
+        #region _f1c67_
+        /// <summary>
+        /// Paints the text of the cell's control black - valid values.
+        /// </summary>
+        /// <param name="valid">Is it valid.</param>
+        internal void _f1c67_(bool valid)
+        {
+            if(valid && this.control != null)
+            {
+                if(type == _f1c30_._c224_)
+                    foreach(Control item in this.control.Controls)
+                        if(item is TextBox) item.ForeColor = Color.Empty;
+                this.control.ForeColor = Color.Empty;
+            }
+            else
+                if(this.control != null)
+                    {
+                    if(type == _f1c30_._c224_)
+                        foreach(Control item in this.control.Controls)
+                            if(item is TextBox) { item.ForeColor = Color.Red; break; }
+                    this.control.ForeColor = Color.Red;
+                }
+        }
+        #endregion _f1c67_
+
+        #region _f1c68_
+        /// <summary>
+        /// Paints the text of the cell's control orange - corrected values.
+        /// </summary>
+        /// <param name="corrected">Is it corrected.</param>
+        internal void _f1c68_(bool corrected)
+        {
+            if(!corrected && this.control != null)
+            {
+                if(type == _f1c30_._c224_)
+                    foreach(Control item in this.control.Controls)
+                        if(item is TextBox) item.ForeColor = Color.Empty;
+                this.control.ForeColor = Color.Empty;
+            }
+            else
+                if(this.control != null)
+                    {
+                    if(type == _f1c30_._c224_)
+                        foreach(Control item in this.control.Controls)
+                            if(item is TextBox) { item.ForeColor = Color.OrangeRed; break; }
+                    this.control.ForeColor = Color.OrangeRed;
+                }
+        }
+        #endregion _f1c68_
+
+        #region _f1c69_
+        /// <summary>
+        /// Enables/disables the cell
+        /// </summary>
+        /// <param name="enabled"></param>
+        internal void _f1c69_(bool enabled)
+        {
+            this.enabled = enabled;
+            switch(this.role)
+            {
+                case _f1c31_.ValueCell:
+                    if(this.control != null)
+                        if(this.type == _f1c30_._c224_)
+                            foreach(Control item in this.control.Controls)
+                            {
+                                if(item is TextBox) (item as TextBox).ReadOnly = !enabled;
+                                // When a value cell becomes read-only while it owns the table's
+                                // visible "..." button, that button is hidden.
+                                if(!enabled && item is Button && this.ownerTable._f1c1c_ == item) OnControlGotFocus(null, null);
+                            }
+                        else
+                            this.control.Enabled = enabled;
+                    break;
+                case _f1c31_.DescriptionCell:
+                    break;
+                case _f1c31_.MinMaxCell:
+                    break;
+                case _f1c31_.UnitCell:
+                    break;
+                case _f1c31_.ShowCell:
+                    break;
+                case _f1c31_.ButtonCell:
+                    break;
+                case _f1c31_.Nothing:
+                    break;
+            }
+            // A redraw is skipped while the table's _f1c1d_ flag is set, which lets batch updates
+            // repaint only once.
+            if(!ownerTable._f1c1d_ && controlToAlign != null) controlToAlign.Invalidate();
+        }
+        #endregion _f1c69_
+
+        #region _f1c6a_
+        /// <summary>
+        /// Enables or disables cells with contents unrelated to their readonly status.
+        /// </summary>
+        /// <param name="enabledNew">The new enabled status.</param>
+        internal void _f1c6a_(bool enabledNew)
+        {
+            this.enabledNew = enabledNew;
+            if(this.control == null) return;
+            switch(type)
+            {
+                case _f1c30_._c224_:
+                case _f1c30_.RadioButtonCell:
+                    this.control.Enabled = enabledNew;
+                    foreach(Control item in this.control.Controls) item.Enabled = enabledNew;
+                    break;
+                case _f1c30_.LabelCell:
+                case _f1c30_.ButtonCell:
+                case _f1c30_.ComboBoxCell:
+                case _f1c30_.CheckBoxCell:
+                case _f1c30_.HeaderCell:
+                case _f1c30_.PanelCell:
+                    this.control.Enabled = enabledNew;
+                    break;
+                default:
+                    break;
+            }
+        }
+        #endregion _f1c6a_
+
+        internal void _f1c6b_(bool showValueButton)
+        {
+            // The value button is only offered for value cells of the text-with-button type. For
+            // any other cell the request is ignored.
+            if(_f1c57_ == _f1c31_.ValueCell
+                && Type == _f1c30_._c224_)
+                this._f1c54_ = showValueButton;
+        }
+
+
+        #region OnComboBoxFormat
+        /// <summary>
+        /// Handles the <see cref="ListControl.Format"/> event of the <see cref="_c4a_"/>.
+        /// </summary>
+        /// <param name="sender">The <see cref="_c4a_"/> of the event.</param>
+        /// <param name="e">A <see cref="ListControlConvertEventArgs"/> containing the event data.</param>
+        private void OnComboBoxFormat(object sender, ListControlConvertEventArgs e)
+        {
+            // Names replace values only when the two lists have the same length. A value that is
+            // not in the list gives IndexOf -1 and throws.
+            if(this._fc70_.Count == _f1c58_.Count
+                && this._fc70_.Count > 0
+            )
+            {
+                e.Value = _f1c58_[this._fc70_.IndexOf(e.ListItem.ToString())];
+            }
+            else
+            {
+                e.Value = e.ListItem;
+            }
+        }
+        #endregion OnComboBoxFormat
+
+        #region OnValueButtonVisibleChanged
+        /// <summary>
+        /// Handles the <see cref="Control.VisibleChanged"/> event of the value button.
+        /// </summary>
+        /// <param name="sender">The button of the event.</param>
+        /// <param name="e">A <see cref="EventArgs"/> containing the event data.</param>
+        private void OnValueButtonVisibleChanged(object sender, EventArgs e)
+        {
+            Button button = sender as Button;
+            if(button == null || button.Tag == null) return;
+            TextBox textBox = button.Tag as TextBox;
+            if(textBox != null)
+            {
+                if(button.Visible)
+                    textBox.Size = new Size((int)textBox.Tag - button.Width, textBox.Height);
+                else
+                    textBox.Size = new Size((int)textBox.Tag, textBox.Height);
+            }
+        }
+        #endregion OnValueButtonVisibleChanged
+
+        #region OnControlGotFocus
+        /// <summary>
+        /// Handles the <see cref="Control.GotFocus"/> event of the cell's control.
+        /// </summary>
+        /// <param name="sender">The control of the event.</param>
+        /// <param name="e">A <see cref="EventArgs"/> containing the event data.</param>
+        private void OnControlGotFocus(object sender, EventArgs e)
+        {
+            Button button = this.ownerTable._f1c1c_;
+            if(button != null) button.Visible = false;
+        }
+        #endregion OnControlGotFocus
+
+        #region OnValueButtonClick
+        /// <summary>
+        /// Handles the <see cref="Control.Click"/> event of the value button.
+        /// </summary>
+        /// <param name="sender">The button of the event.</param>
+        /// <param name="e">A <see cref="EventArgs"/> containing the event data.</param>
+        private void OnValueButtonClick(object sender, EventArgs e)
+        {
+            Button button = sender as Button;
+            // The second argument marks this event as a button click rather than a value change,
+            // so subscribers can tell the two apart.
+            OnCellEvent(button, new _cb8_(this, true));
+            // Focus goes back to the TextBox, which runs OnValueTextBoxGotFocus and shows the
+            // button again.
+            foreach(Control ctrl in button.Parent.Controls)
+                if(ctrl is TextBox)
+                {
+                    ctrl.Focus();
+                    break;
+                }
+        }
+        #endregion OnValueButtonClick
+
+        #region OnValueTextBoxGotFocus
+        /// <summary>
+        /// Handles the <see cref="Control.GotFocus"/> event of the value's TextBox.
+        /// </summary>
+        /// <param name="sender">The textbox of the event.</param>
+        /// <param name="e">A <see cref="EventArgs"/> containing the event data.</param>
+        private void OnValueTextBoxGotFocus(object sender, EventArgs e)
+        {
+            // Only one "..." button is visible in the whole table at a time. The previous one is
+            // hidden before this cell's button may be shown.
+            Button button = this.ownerTable._f1c1c_;
+            if(button != null) button.Visible = false;
+            TextBox textbox = sender as TextBox;
+            // The handler is also called with the button's Tag from _f1c62_, so the sender is
+            // always this cell's TextBox.
+            if(!textbox.ReadOnly && this._f1c54_)
+            {
+                foreach(Control ctrl in textbox.Parent.Controls)
+                    if(ctrl is Button)
+                    {
+                        ctrl.Visible = true;
+                        this.ownerTable._f1c1c_ = ctrl as Button;
+                    }
+            }
+        }
+        #endregion OnValueTextBoxGotFocus
+
+        #region ListsEqual
+
+        private bool ListsEqual<T>(List<T> list1, List<T> list2)
+        {
+            // A null list never counts as equal, even when both are null, so an assignment
+            // involving null always goes through.
+            if(list1 == null || list2 == null) return false;
+            if(list1.Count == list2.Count)
+            {
+                // The elements are compared with Equals, so a null element in the first list
+                // throws.
+                for(int i = 0; i < list1.Count; i++) if(!list1[i].Equals(list2[i])) return false;
+                return true;
+            }
+            return false;
+        }
+        #endregion ListsEqual
+
+        #region _f1c72_
+        /// <summary>
+        /// Updates lists of values in comboboxes and radiobuttons when the value list has changed.
+        /// </summary>
+        internal void _f1c72_()
+        {
+            // This returns early when nothing has changed since the last snapshot. The first call,
+            // with no snapshot yet, always rebuilds.
+            if(valuesBkp != null
+                && this.ListsEqual<string>(_fc70_, valuesBkp)
+            ) return;
+            // This dereferences ownerTable before the null-safe checks that follow.
+            ownerTable._f1c1e_ = false;
+            bool fillingProps = false;
+            if(ownerTable != null && ownerTable._f1c18_ != null)
+            {
+                fillingProps = ownerTable._f1c18_._fc47_;
+                // The previous flag is saved and restored at the end, so nested refills do not
+                // clear the flag on an outer caller.
+                ownerTable._f1c18_._fc47_ = true;
+            }
+            if(this.type == _f1c30_.ComboBoxCell)
+            {
+                _c4a_ comboBox = this.control as _c4a_;
+                comboBox.Items.Clear();
+                comboBox._f1847_();
+                comboBox.Items.AddRange(this._fc70_.ToArray());
+                // A value that is not among the new options leaves the combo box with no
+                // selection.
+                if(_fc70_.Contains(value)) comboBox.SelectedItem = value;
+            }
+            else if(this.type == _f1c30_.RadioButtonCell)
+            {
+                Panel panel = this.control as _cb7_;
+                foreach(RadioButton item in panel.Controls)
+                    item.CheckedChanged -= OnValueChanged;
+                panel.Controls.Clear();
+                if(this._f1c58_.Count != this._fc70_.Count)
+                {
+                    foreach(string item in this._fc70_)
+                    {
+                        RadioButton btn = new RadioButton();
+                        btn.Text = item;
+                        // Buttons rebuilt here get no anchor, focus handler or location. Their
+                        // location is set on the next _f1c62_ pass.
+                        this.control.Controls.Add(btn);
+                        if(item == this.value) btn.Checked = true;
+                        btn.CheckedChanged += OnValueChanged;
+                    }
+                }
+                else
+                {
+                    for(int i = 0; i < this._fc70_.Count; i++)
+                    {
+                        RadioButton btn = new RadioButton();
+                        btn.Text = this._f1c58_[i];
+                        btn.Tag = this._fc70_[i];
+                        this.control.Controls.Add(btn);
+                        if(this._fc70_[i] == this.value) btn.Checked = true;
+                        btn.CheckedChanged += OnValueChanged;
+                    }
+                }
+            }
+            if(ownerTable != null && ownerTable._f1c18_ != null) ownerTable._f1c18_._fc47_ = fillingProps;
+        }
+        #endregion _f1c72_
+
+        #region _f1c74_
+        /// <summary>
+        /// Updates lists of values in comboboxes and RadioButtons when the value list has changed.
+        /// </summary>
+        internal void _f1c74_()
+        {
+            if(valueNamesBkp != null
+                && this.ListsEqual<string>(_f1c58_, valueNamesBkp)
+            ) return;
+            ownerTable._f1c1e_ = false;
+            bool fillingProps = false;
+            if(ownerTable != null && ownerTable._f1c18_ != null)
+            {
+                fillingProps = ownerTable._f1c18_._fc47_;
+                ownerTable._f1c18_._fc47_ = true;
+            }
+            if(this.type == _f1c30_.RadioButtonCell)
+            {
+                Panel panel = this.control as _cb7_;
+                foreach(RadioButton item in panel.Controls)
+                    item.CheckedChanged -= OnValueChanged;
+                panel.Controls.Clear();
+                if(this._f1c58_.Count != this._fc70_.Count)
+                {
+                    foreach(string item in this._fc70_)
+                    {
+                        RadioButton btn = new RadioButton();
+                        btn.Text = item;
+                        this.control.Controls.Add(btn);
+                        if(item == this.value) btn.Checked = true;
+                        btn.CheckedChanged += OnValueChanged;
+                    }
+                }
+                else
+                {
+                    for(int i = 0; i < _fc70_.Count; i++)
+                    {
+                        RadioButton btn = new RadioButton();
+                        btn.Text = this._f1c58_[i];
+                        btn.Tag = this._fc70_[i];
+                        this.control.Controls.Add(btn);
+                        if(this._fc70_[i] == this.value) btn.Checked = true;
+                        btn.CheckedChanged += OnValueChanged;
+                    }
+                }
+            }
+            else if(this.type == _f1c30_.ComboBoxCell)
+            {
+                _c4a_ comboBox = this.control as _c4a_;
+                // Switching FormattingEnabled off and back on makes the combo box reformat its
+                // items, so OnComboBoxFormat picks up the new names.
+                comboBox.FormattingEnabled = false;
+                comboBox.FormattingEnabled = true;
+            }
+            if(ownerTable != null && ownerTable._f1c18_ != null) ownerTable._f1c18_._fc47_ = fillingProps;
+        }
+    #endregion _f1c74_
+    }
+
+	#endregion _cb5_ class
+}

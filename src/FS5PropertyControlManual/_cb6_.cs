@@ -1,0 +1,170 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace FS5PropertyControlManual
+{
+    /// <summary>
+    /// GroupBox that shades the value and show cells inside the block spanned by its owning cell,
+    /// then hands grid drawing to a delegate.
+    /// </summary>
+    internal class _cb6_ : GroupBox
+    {
+        private int lineWidth = 1;
+        private int paddingLeft = 3;
+        private int paddingTop = 1;
+        private int paddingBottom = 5;
+        private bool drawGrid = false;
+        private DrawGrid drawGridHandler;
+
+
+        public int _f1c4d_
+        {
+            get
+            {
+                return paddingBottom;
+            }
+            set
+            {
+                this.paddingBottom = value;
+            }
+        }
+
+        public int _f1c4e_
+        {
+            get
+            {
+                return paddingTop;
+            }
+            set
+            {
+                this.paddingTop = value;
+            }
+        }
+
+        public int _f1c4f_
+        {
+            get
+            {
+                return paddingLeft;
+            }
+            set
+            {
+                this.paddingLeft = value;
+            }
+        }
+
+        public int _f1c50_
+        {
+            get
+            {
+                return this.lineWidth;
+            }
+            set
+            {
+                this.lineWidth = value;
+            }
+        }
+
+        internal DrawGrid _f1c7d_
+        {
+            get
+            {
+                return this.drawGridHandler;
+            }
+            set
+            {
+                this.drawGridHandler = value;
+            }
+        }
+
+        public bool DrawGrid
+        {
+            get
+            {
+                return this.drawGrid;
+            }
+            set
+            {
+                this.drawGrid = value;
+                // Refresh repaints at once, so the grid appears or disappears without waiting for
+                // another invalidation.
+                this.Refresh();
+            }
+        }
+
+        internal _cb6_()
+        {
+
+        }
+
+        internal _cb6_(_cb5_ c)
+            : this()
+        {
+            this.cell = c;
+        }
+
+        private _cb5_ cell;
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            // Built without a cell, the box paints only as a plain GroupBox.
+            if (this.cell == null) return;
+            _cb1_ table = this.cell._f1c56_;
+            // x and y begin at the width of the first column and the height of the first row. The
+            // loops skip the outer ring of rows and columns. Example: RowIndex 2 with _f1c5b_ 5
+            // visits rows 3 to 5; ColumnIndex 0 with span 4 visits columns 1 and 2.
+            int x = table.Columns[this.cell.ColumnIndex]._f1c46_, y = table.Rows[this.cell.RowIndex]._f1c43_;
+            for (int i = this.cell.RowIndex + 1; i < this.cell.RowIndex + this.cell._f1c5b_ - 1; i++)
+            {
+                for (int j = this.cell.ColumnIndex + 1; j < this.cell.ColumnIndex + this.cell.ColumnSpan - 1; x += table.Columns[j]._f1c46_, j++)
+                {
+                    _cb5_ tempCell = table[i, j];
+                    // Header cells are never shaded. The _f1c16_ brush needs both enabled flags;
+                    // otherwise _fc4e_ is used.
+                    if (tempCell.Type != _f1c30_.HeaderCell)
+                        if (tempCell._f1c57_ == _f1c31_.ValueCell || tempCell._f1c57_ == _f1c31_.ShowCell)
+                            if (tempCell.enabled && tempCell.enabledNew)
+                            {
+                                // A spanning cell is filled once across the sum of its column
+                                // widths. j then jumps to its last column so the loop's increment
+                                // steps past it.
+                                if (tempCell.ColumnSpan > 1)
+                                {
+                                    int spanWidth = 0;
+                                    for (int k = tempCell.ColumnIndex; k < tempCell.ColumnIndex + tempCell.ColumnSpan; k++)
+                                        spanWidth += table.Columns[k]._f1c46_;
+                                    // Shifted left by the left padding; unlike the panel variant,
+                                    // y is not shifted.
+                                    e.Graphics.FillRectangle(_cb1_._f1c16_, x - this._f1c4f_, y, spanWidth, table.Rows[i]._f1c43_);
+                                    j = j + tempCell.ColumnSpan - 1;
+                                    x = x + spanWidth - table.Columns[j]._f1c46_;
+                                }
+                                else
+                                    e.Graphics.FillRectangle(_cb1_._f1c16_, x - this._f1c4f_, y, table.Columns[j]._f1c46_, table.Rows[i]._f1c43_);
+                            }
+                            else
+                            {
+                                if (tempCell.ColumnSpan > 1)
+                                {
+                                    int spanWidth = 0;
+                                    for (int k = tempCell.ColumnIndex; k < tempCell.ColumnIndex + tempCell.ColumnSpan; k++)
+                                        spanWidth += table.Columns[k]._f1c46_;
+                                    e.Graphics.FillRectangle(_cb1_._fc4e_, x - this._f1c4f_, y, spanWidth, table.Rows[i]._f1c43_);
+                                    j = j + tempCell.ColumnSpan - 1;
+                                    x = x + spanWidth - table.Columns[tempCell.ColumnIndex]._f1c46_;
+                                }
+                                else
+                                    e.Graphics.FillRectangle(_cb1_._fc4e_, x - this._f1c4f_, y, table.Columns[j]._f1c46_, table.Rows[i]._f1c43_);
+                            }
+                }
+                // x returns to its starting offset for every row, while y accumulates row heights.
+                x = table.Columns[this.cell.ColumnIndex]._f1c46_;
+                y += table.Rows[i]._f1c43_;
+            }
+            // The grid is drawn after the fills so its lines stay on top.
+            if (this.DrawGrid && this.drawGridHandler != null) this.drawGridHandler(this.cell, e);
+        }
+    }
+}

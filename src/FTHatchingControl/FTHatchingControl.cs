@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace FTHatchingControl
+{
+    /// <summary>
+    /// Receives true to activate and false to deactivate.
+    /// </summary>
+    public delegate void ActivateCallBackDelegate(bool activate);
+
+    public delegate void HatchingCallBackDelegate(GalriVia._c1a3_ hatchingSettings);
+}

@@ -1,0 +1,107 @@
+using System;
+
+namespace FTTable
+{
+    /// <summary>
+    /// A link element.
+    /// </summary>
+    public class TableLink
+    {
+        /// <summary>
+        /// Kind of link element. The constructor and the setter accept any value of this enum.
+        /// </summary>
+        public enum Type
+        {
+            Connection,
+            Break,
+            Branch
+        }
+
+        /// <summary>
+        /// Every member has a public setter, so a link can be retargeted after construction.
+        /// </summary>
+        Type m_type;
+        /// <summary>
+        /// access to the type. This must be one of Connection, Break, Branch.
+        /// </summary>
+        public Type LinkType
+        {
+            get { return this.m_type; }
+            set { this.m_type = value; }
+        }
+
+        string m_fromPin;
+        /// <summary>
+        /// access to the name of the from (left) pin
+        /// </summary>
+        public string FromPin
+        {
+            get { return this.m_fromPin; }
+            set { this.m_fromPin = value; }
+        }
+
+        string m_toPin;
+        /// <summary>
+        /// access to the name of the to (right) pin
+        /// </summary>
+        public string ToPin
+        {
+            get { return this.m_toPin; }
+            set { this.m_toPin = value; }
+        }
+
+        string m_upperPin;
+        /// <summary>
+        /// access to the name of the upper pin
+        /// </summary>
+        public string UpperPin
+        {
+            get { return this.m_upperPin; }
+            set { this.m_upperPin = value; }
+        }
+
+        string m_link;
+        /// <summary>
+        /// access to the name of the link object
+        /// </summary>
+        public string Link
+        {
+            get { return this.m_link; }
+            set { this.m_link = value; }
+        }
+
+        string m_linkPoint;
+        /// <summary>
+        /// access to the linked object's link point
+        /// </summary>
+        public string LinkPoint
+        {
+            get { return this.m_linkPoint; }
+            set { this.m_linkPoint = value; }
+        }
+
+        /// <summary>
+        /// CTOR
+        /// </summary>
+        /// <param name="type">element type. This must be one of [Connection, Break, Branch]</param>
+        /// <param name="pin1">from: left</param>
+        /// <param name="pin2">to: right</param>
+        /// <param name="pin3">upper pin</param>
+        /// <param name="link">name of this link</param>
+        /// <param name="linkPoint">name of the link point</param>
+        public TableLink(Type type, String pin1, String pin2, String pin3, String link, String linkPoint)
+        {
+            // Names are stored as given, with no checks. Any of them may be null, and the pins are
+            // not looked up here.
+            m_type = type;
+
+            // Argument order matters: pin1 is the left pin, pin2 the right pin, pin3 the upper
+            // pin.
+            m_fromPin = pin1;
+            m_toPin = pin2;
+            m_upperPin = pin3;
+            m_link = link;
+            m_linkPoint = linkPoint;
+        }
+    }
+}

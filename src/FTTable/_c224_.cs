@@ -1,0 +1,116 @@
+namespace FTTable
+{
+    using WellaZa;
+    using System.Drawing;
+
+    /// <summary>
+    /// Defines a table Row
+    /// </summary>
+    public class _c224_ : _c227_
+    {
+        private static int s_instanceCounter = 0;
+        private int m_instanceId;
+        private _c1f5_._c1fb_ m_textbox;
+
+        public string _f3c44_;
+        public string _f3c45_;
+
+        /// <summary>
+        /// Defines a Row at the specified position
+        /// </summary>
+        /// <param name="row">row index</param>
+        /// <param name="column">column index</param>
+        public _c224_(int row, int column)
+        {
+            // Ids are assigned in creation order from a static counter shared by all rows and not
+            // synchronised between threads.
+            m_instanceId = ++s_instanceCounter;
+            this.m_properties.Row = row;
+            this.m_properties.Column = column;
+            m_textbox = new _c1f5_._c1fb_(0, 0, 0, 0, "", null, -1, FontStyle.Regular, 0, false, Color.Black, Color.Transparent, 1, false, false, null, "", null);
+        }
+
+        public _c1f5_._c1fb_ Textbox { get { return m_textbox; } }
+
+        public string _f3953_ { get { return m_textbox._f3953_; } set { m_textbox._f3953_ = value; } }
+
+        public string FontName { get { return m_textbox.FontName; } set { m_textbox.FontName = value; } }
+
+        public string _f395a_ { get { return m_textbox._f395a_; } set { m_textbox._f395a_ = value; } }
+
+        public double FontHeight { get { return m_textbox.FontHeight; } set { m_textbox.FontHeight = value; } }
+
+        public FontStyle FontStyle { get { return m_textbox._f3954_; } set { m_textbox._f3954_ = value; } }
+
+        public Color FontColor { get { return m_textbox.FontColor; } set { m_textbox.FontColor = value; } }
+
+        public Color _f3957_ { get { return m_textbox._f3957_; } set { m_textbox._f3957_ = value; } }
+
+        public _c1f5_._c1fb_.Alignment Alignment { get { return m_textbox._f3955_; } set { m_textbox._f3955_ = value; } }
+
+        public bool _f3956_ { get { return m_textbox._f3956_; } set { m_textbox._f3956_ = value; } }
+
+        public bool _f3958_ { get { return m_textbox._f3958_; } set { m_textbox._f3958_ = value; } }
+
+        public string _f3c46_ { get { return m_textbox._f3951_; } set { m_textbox._f3951_ = value; } }
+
+        public bool _f3959_ { get { return m_textbox._f3959_; } set { m_textbox._f3959_ = value; } }
+
+        public string _f395b_ { get { return m_textbox._f395b_; } set { m_textbox._f395b_ = value; } }
+
+        public override void _f3979_()
+        {
+            _f3939_();
+
+            // A zero width or height leaves nothing to draw, so the text and outline are skipped
+            // as well.
+            if (_f3c6c_ == 0 || _f3c6d_ == 0) return;
+
+            if (!isVisible())
+                return;
+
+            Style compEffective = _f3c72_;
+
+            if (m_textbox != null)
+            {
+                Color backColor = m_textbox._f3957_;
+                // Transparent means unset here, so the style background is used; if that is
+                // transparent too, no fill is drawn.
+                if (backColor == Color.Transparent)
+                    backColor = compEffective._f3957_;
+
+                if (backColor != Color.Transparent)
+                    _f393b_(0, 0, Width, Height, System.Drawing.Drawing2D.DashStyle.Solid, Color.Transparent, backColor, 1);
+
+                string fontName = (m_textbox.FontName != null ? m_textbox.FontName : compEffective.FontName);
+                // A negative font height means unset, so the style's height is taken; the -0.5
+                // threshold keeps a deliberate height of 0 as a cell value.
+                double fontHeight = (m_textbox.FontHeight > -0.5 ? m_textbox.FontHeight : compEffective.FontHeight);
+                FontStyle fontStyle = (m_textbox._f3954_ != 0 ? m_textbox._f3954_ : compEffective.FontStyle);
+                _c1f5_._c1fb_.Alignment alignment = (m_textbox._f3955_ != 0 ? m_textbox._f3955_ : compEffective.Alignment);
+                // Black is the textbox default from the constructor, so an explicit black in the
+                // cell cannot override a non-black style colour.
+                Color fontColor = (m_textbox.FontColor != Color.Black ? m_textbox.FontColor : compEffective.FontColor);
+                // Word wrapping can only be switched on per cell; a false cell value always defers
+                // to the style.
+                bool wordWrapping = (m_textbox._f3956_ ? m_textbox._f3956_ : compEffective._f3956_);
+
+                _f393d_(m_textbox.X, m_textbox.Y, m_textbox.Width, m_textbox.Height, m_textbox._f3953_, fontName, fontHeight, fontStyle, alignment, wordWrapping, fontColor, backColor, m_textbox._f2e58_, m_textbox._f3958_, m_textbox._f3959_, m_textbox._f395a_, m_textbox._f3951_, m_textbox._f395b_);
+            }
+
+            // The outline is drawn when exactly one of the selection flag or the rubber mark is
+            // set while _f392d_ is set, and when either is set while it is not; both set under
+            // _f392d_ cancels out.
+            if ((!_c1f5_._f392d_ && (_f392c_ || RubberMarked)) ||
+                (_c1f5_._f392d_ && !_f392c_ && RubberMarked) ||
+                (_c1f5_._f392d_ && _f392c_ && !RubberMarked))
+            {
+                Color lineColor = Color.FromArgb(128, 128, 128, 128);
+                _f393b_(0, 0, Width, Height, System.Drawing.Drawing2D.DashStyle.Solid, Color.Transparent, lineColor, 2);
+            }
+
+            // Runs last so its output is painted over the fill and text.
+            _f3c7c_(compEffective);
+        }
+    }
+}

@@ -1,0 +1,875 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using GalriVia;
+using KB;
+using System.Text;
+
+namespace GalriVia
+{
+    public partial class FTCircuit
+    {
+        #region private vars
+
+
+        #endregion[private vars]
+
+        #region helper public functions
+        //Get cable components
+        private static void CollectCables(FTComponent[] cbls, FTComponent[] components,
+            Hashtable table, Hashtable cables, DesignationFormat format, string prefix,
+            string infix, string suffix, BackgroundWorker worker)
+        {
+            // Any exception ends the whole collection silently, so cables after the failing one
+            // are left unmapped.
+            try
+            {
+                foreach (FTComponent c in cbls)
+                {
+                    // -1 means no source found; only IDs above zero are mapped, so a component
+                    // with ID 0 can never be a cable source.
+                    long source_id = -1;
+                    // Bridges are skipped, so only real cables are grouped under a source
+                    // component.
+                    if (c.type == FTObject.ObjectType.Cable && c.Cable != null && !c.Cable.is_bridge)
+                    {
+                        // Cancellation is checked only for cables that pass the filter, so a long
+                        // run of non-cables is never interrupted.
+                        if (worker != null && worker.CancellationPending) return;
+                        //try to find cable source component
+                        if (c.Cable.startDesignation != null)
+                            foreach (FTComponent f1 in components)
+                            {
+                                // Only equipment can be a cable source; every other type is
+                                // skipped before any designation check.
+                                if (f1.type != FTObject.ObjectType.Equipment) continue;
+                                // The full designation is built with the same prefix, infix and
+                                // suffix for both parts, and is matched only for sequence-numbered
+                                // equipment. The first match in array order wins.
+                                if (f1.equipment.have_seq_num
+                                    && f1.GetFullDesignation(format, true, prefix, infix, suffix, prefix, infix, suffix) == c.Cable.startDesignation)
+                                {
+                                    source_id = f1.ID;
+                                    break;
+                                }
+                                // The plain designation is the fallback, so equipment without a
+                                // sequence number can still match.
+                                if (f1.designation == c.Cable.startDesignation)
+                                {
+                                    source_id = f1.ID; break;
+                                }
+                            }
+                        if (source_id > 0)
+                        {
+                            // The cables table maps a source ID to a Hashtable keyed by cable ID;
+                            // the inner table is created the first time a cable is found for that
+                            // source.
+                            Hashtable h2 = (Hashtable)cables[source_id];
+                            if (h2 == null)
+                            {
+                                h2 = new Hashtable();
+                                cables.Add(source_id, h2);
+                            }
+                            // Checking for the key first lets the same cable appear twice in the
+                            // input without throwing a duplicate-key error.
+                            if (!h2.ContainsKey(c.ID))
+                                h2.Add(c.ID, c);
+                        }
+                    }
+                }
+            }
+            catch { }
+        }
+
+        //get components by type - if only_free only free components are returned
+        public FTComponent[] GetComponentsByType(FTObject.DesignationType type, bool only_free, long exclude_id, FTProject prj)
+        {
+            // Returns null when an exception occurs or when no component array is available.
+            // Callers must handle null as well as an empty array.
+            try
+            {
+                FTComponent[] coms = null;
+                // The project's preloaded cache is used only if it holds this circuit; otherwise
+                // the circuit's own component list is copied.
+                if (prj != null && prj.component_cache != null && prj.component_cache.Contains(this))//our components -- use preloaded
+                    coms = prj.component_cache.GetComponents();
+                else
+                    coms = this.Components.ToArray();
+
+                if (coms != null)
+                {
+
+                    ObjectList<FTComponent> ret = new ObjectList<FTComponent>(coms.Length, 0d);
+                    Dictionary<string, int> counts = new Dictionary<string, int>(coms.Length);
+
+                    // The excluded component's potential is remembered so that components sharing
+                    // it are returned whatever their designation type.
+                    string own_potential = string.Empty;
+                    foreach (FTComponent cm in coms)
+                        if (cm.ID == exclude_id)
+                        {
+                            own_potential = cm.GetAttribute(FTConst.PotentialKey);
+                            break;
+                        }
+
+                    // Only source components of type Revision other than the excluded one are
+                    // candidates.
+                    foreach (FTComponent c in coms)
+                        if (c.ID != exclude_id && c.type == FTObject.ObjectType.Revision && c.is_source)
+                        {
+                            try
+                            {
+                                // A DesignationType of NA accepts every candidate. Otherwise a
+                                // candidate qualifies by matching type or by sharing the excluded
+                                // component's non-empty potential.
+                                if (type == FTObject.DesignationType.NA || c.GetDesignationType() == type ||
+                                    !string.IsNullOrEmpty(own_potential) && own_potential == c.GetAttribute(FTConst.PotentialKey))
+                                    ret.Add(c);
+                            }
+                            catch { }
+
+                            // Counts are taken over all candidates, including ones rejected by
+                            // type. A potential held by another candidate therefore still counts
+                            // as shared.
+                            if (only_free)
+                            {
+                                string potential = c.GetAttribute(FTConst.PotentialKey);
+                                if (!string.IsNullOrEmpty(potential))
+                                {
+                                    if (!counts.ContainsKey(potential))
+                                        counts.Add(potential, 1);
+                                    else
+                                        counts[potential] = counts[potential] + 1;
+                                }
+                            }
+                        }
+
+
+
+                    // With no filtering requested, the candidate list is returned as is, skipping
+                    // the removal pass.
+                    if (!only_free && type == FTObject.DesignationType.NA)
+                        return ret.ToArray();
+
+
+                    // The loop walks a copy because items are removed from ret while iterating.
+                    // Example: if two candidates carry potential "L1", both are dropped and only
+                    // candidates with a unique or empty potential stay.
+                    foreach (FTComponent c in ret.ToArray())
+                    {
+                        string potential = c.GetAttribute(FTConst.PotentialKey);
+                        if (!string.IsNullOrEmpty(potential) && counts.ContainsKey(potential) && counts[potential] > 1)
+                            ret.Remove(c);
+                    }
+                    return ret.ToArray();
+                }
+            }
+            catch { }
+
+            return null;
+        }
+
+        #endregion [helper public functions]
+
+
+        #region Recursive Designation calculation
+
+        /// <summary>
+        /// Recursively collects the terminal connectors of strip term_stip that can be reached from
+        /// con at the given hierarchy level. Results are memoised in results; visited stops loops
+        /// through Revision components.
+        /// </summary>
+        public static List<FTConnector> FindTerminals(FTConnector con, Hashtable results,
+            Hashtable visited, string term_stip, int level, int found_level,
+            Dictionary<string, List<FTComponent>> potentials)
+        {
+            // The cache key holds connector, strip and level, so the same connector is evaluated
+            // separately for each strip and level.
+            string key = con.ID.ToString() + "\t" + term_stip + "\t" + level.ToString();
+            //first check in table
+            if (results.ContainsKey(key)) return (List<FTConnector>)results[key];
+
+            List<FTConnector> found = new List<FTConnector>();
+
+            try
+            {
+                if (con.connection != null && con.connection.component != null)
+                {
+                    FTLine line = con.line;
+                    if (line == null) line = con.connection.line;
+
+                    // A bridge on the line sets the level at which the search accepts hits.
+                    // Without a bridge the inherited found_level stays, and -1 means no bridge has
+                    // been crossed yet.
+                    found_level = (line.bridge == null) ? found_level : line.bridge.level;//bridge level?
+                    //Note here - all cables pass as level cables and as sub-levels as well
+
+                    if (level == found_level || found_level < 0) //accept only at our 'level' of hierarchy -- except components that are not inside cable
+                    {
+                        // Revision components are passed through: the search continues on their
+                        // other connectors instead of stopping there.
+                        if (con.connection.component.type == FTObject.ObjectType.Revision)//just continue in circuit
+                        {
+                            if (!visited.Contains(con.connection.component)) //not done yet
+                            {
+                                // The component is marked before recursing so that cycles back to
+                                // it end at once.
+                                visited.Add(con.connection.component, true);
+
+                                foreach (FTConnector c in con.connection.component)
+                                    if (c != con.connection && c.connection != null)
+                                    {
+                                        FTLine next_line = c.line; if (next_line == null) next_line = c.connection.line;
+                                        // The walk goes on only when a bridge is involved on one
+                                        // of the two lines. Plain wires between two Revision
+                                        // components are not followed.
+                                        if (line.bridge != null || (next_line.bridge != null && (con.component.type != FTObject.ObjectType.Revision)))//same?
+                                            found.AddRange(FindTerminals(c, results, visited, term_stip, level, found_level, potentials));
+                                    }
+
+                                // Source components with a potential link to every other component
+                                // with that same potential, reached through their virtual
+                                // (non-physical) connectors.
+                                if (con.connection.component.is_source && potentials != null)
+                                {
+                                    //check other free components with same designations
+                                    try
+                                    {
+                                        string potential = con.connection.component.GetAttribute(FTConst.PotentialKey);
+                                        if (!string.IsNullOrEmpty(potential) && potentials.ContainsKey(potential))
+                                        {
+                                            List<FTComponent> plts = potentials[potential];
+                                            foreach (FTComponent other in plts)
+                                                if (other.ID != con.connection.component.ID)
+                                                {//search virtual connectors of this potential component
+                                                    foreach (FTConnector c in other)
+                                                        if (!c.is_physical)
+                                                            found.AddRange(FindTerminals(c, results, visited, term_stip, level, found_level, potentials));
+                                                }
+                                        }
+
+                                    }
+                                    catch { }
+                                }
+                            }
+                        }
+                        else if (con.connection.component.type == FTObject.ObjectType.Terminal && con.connection.component.Terminal != null
+                            && con.connection.component.Terminal.stip == term_stip && found_level >= 0)
+                            found.Add(con.connection);
+
+
+                    }//..on level
+                }
+
+                // The result is stored only after the whole subtree has been searched. A cycle cut
+                // short by visited can therefore leave a partial list cached for that key.
+                key = con.ID.ToString() + "\t" + term_stip + "\t" + level.ToString();
+                if (!results.ContainsKey(key)) results.Add(key, found); //add result to table
+            }
+            catch { }
+
+            return found;
+        }
+
+        //PE calculation
+        public static ObjectList<FTComponent> CalculateEquipotentials(ObjectList<FTComponent> comps, FTCircuit circ, FTProject prj,
+           BackgroundWorker worker, out bool changed)
+        {
+            // changed reports whether any terminal's equipotential text differs from its value
+            // before the run.
+            changed = false;
+            // One memo table is shared by all terminals and levels; the level is part of each
+            // cache key.
+            Hashtable results = new Hashtable(comps.Count * 5);
+            foreach (FTComponent c in comps)
+                if (c.type == FTObject.ObjectType.Terminal && c.Terminal != null)//not anymore a switching element
+                {
+                    if (worker != null && worker.CancellationPending) return comps;
+
+                    string t_old = c.Terminal.equipotential;
+                    // The text is rebuilt from empty and compared with t_old afterwards to detect
+                    // a change.
+                    c.Terminal.equipotential = "";
+
+                    // Hierarchy levels 0 to 4 are searched. Each level with more than one member
+                    // adds its own "(level)--> positions" segment.
+                    for (int level = 0; level < 5; level++)
+                    {
+                        Dictionary<FTComponent, string> eq = new Dictionary<FTComponent, string>();
+                        // The terminal itself is always a member, so a set with one entry means
+                        // nothing else was found.
+                        eq.Add(c, c.Terminal.designation);
+
+                        foreach (FTConnector con in c)
+                            if (con.connection != null)
+                            {
+                                // visited is reset for each connector. Each start connector
+                                // explores on its own, while results stays shared.
+                                Hashtable visited = new Hashtable(comps.Count);
+
+                                //Points all equipotential components
+                                Dictionary<string, List<FTComponent>> potentials = new Dictionary<string, List<FTComponent>>();
+                                // The potential map is rebuilt for every connector and level. It
+                                // comes from all source components of the circuit or project
+                                // cache.
+                                FTComponent[] pots = circ.GetComponentsByType(FTObject.DesignationType.NA, false, -1, prj);
+                                if (pots != null)
+                                    foreach (FTComponent cc in pots)
+                                    {
+                                        string potential = cc.GetAttribute(FTConst.PotentialKey);
+                                        if (!string.IsNullOrEmpty(potential))
+                                        {
+                                            List<FTComponent> plts = null;
+                                            if (potentials.ContainsKey(potential)) plts = potentials[potential];
+                                            else potentials.Add(potential, plts = new List<FTComponent>(1));
+                                            plts.Add(cc);
+                                        }
+                                    }
+
+                                // found_level starts at -1, meaning no bridge has been crossed
+                                // yet.
+                                List<FTConnector> terminals = FTCircuit.FindTerminals(con, results, visited, c.Terminal.stip, level, -1, potentials);
+
+                                if (terminals.Count > 0)
+                                {
+                                    foreach (FTConnector cc in terminals)
+                                        if (cc.component != null && cc.component.Terminal != null
+                                            && !eq.ContainsKey(cc.component))
+                                            eq.Add(cc.component, cc.component.Terminal.designation);
+                                }
+                            }
+
+                        //create string
+                        long[] ps = new long[eq.Keys.Count];
+                        int index = 0;
+                        foreach (FTComponent cm in eq.Keys)
+                            ps[index++] = cm.Terminal.position;
+                        // Positions are sorted so the text is the same whatever order the search
+                        // found the terminals in. Example: positions 7, 3 and 5 give "3;5;7;".
+                        Array.Sort(ps);
+
+                        string positions = "";
+                        for (int i = 0; i < ps.Length; i++)
+                            positions += ps[i].ToString() + ";";
+                        if (ps.Length > 1)
+                        {
+                            // At level 0, a group of three or more sets the equipotential to null
+                            // and drops any text built so far. Groups of two, and all groups at
+                            // higher levels, are appended.
+                            if (level > 0 || ps.Length < 3)
+                                c.Terminal.equipotential += "(" + level.ToString() + ")--> " + positions;
+                            else
+                                c.Terminal.equipotential = null;
+                        }
+                    }
+
+
+                    // Only a terminal whose text actually changed is flagged.
+                    if (c.Terminal.equipotential != t_old)
+                        c.changed = changed = true;
+                }
+
+            return comps;
+        }
+
+        #endregion [Recursive Designation calculation]
+
+        #region component designation calculation and circuit resolution
+
+        //resolve potential switching components
+        public static void ResolveSwitchingElements(FTProject prj, FTCircuit ref_circ, ObjectList<FTComponent> comps, Dictionary<FTComponent, FTCircuit> switch_comps,
+            Dictionary<long, FTCircuit> circs, ref bool changed, BackgroundWorker worker)
+        {
+            // Without the symbol library, no switching table is built or reset.
+            Dictionary<string, EE_Symbol> ss = SharedResources.SymbolSpecification;
+            if (ss == null) return;
+
+            try
+            {
+                //create connection maps according to designation of switching elements
+                Dictionary<string, ObjectList<FTComponent>> switch_comps_d = new Dictionary<string, ObjectList<FTComponent>>();
+                // Switching components are grouped by their plain designation so a table can find
+                // all elements whose designation matches its source.
+                if (switch_comps != null)
+                {
+                    switch_comps_d = new Dictionary<string, ObjectList<FTComponent>>(switch_comps.Count);
+                    foreach (FTComponent c in switch_comps.Keys)
+                    {
+                        ObjectList<FTComponent> comls;
+                        if (!switch_comps_d.ContainsKey(c.designation))
+                        {
+                            comls = new ObjectList<FTComponent>();
+                            switch_comps_d.Add(c.designation, comls);
+                        }
+                        ObjectList<FTComponent> cl = switch_comps_d[c.designation];
+                        cl.Add(c);
+                    }
+                }
+
+                foreach (FTComponent table_comp in comps)
+                    if (table_comp.GraphProps.text_box != null && table_comp.GraphProps.text_box.SwitchingElementsTable != null)
+                    {
+                        // Only tables linked to a connector are filled; the table belongs to that
+                        // connector's component.
+                        FTObject o1 = table_comp.linked_object;
+                        if (o1 != null && o1 is FTConnector)
+                        {
+                            FTComponent src = ((FTConnector)o1).component;
+                            // The table is reset to empty before the search, so a source with no
+                            // matching elements ends up with an empty table rather than stale
+                            // entries.
+                            src.switching_table = new FTComponent.SwitchingTable();
+                            src.switching_table.elements = new FTComponent.SwitchingTable.SwitchingElement[0];
+
+                            //search all matching switching elements
+                            if (switch_comps_d.ContainsKey(src.designation))
+                            {
+                                ObjectList<FTComponent> scl = switch_comps_d[src.designation];
+
+                                List<FTComponent.SwitchingTable.SwitchingElement> elements = new List<FTComponent.SwitchingTable.SwitchingElement>();
+
+                                if (ss != null) //check symbol database
+                                {
+                                    //if found in symbols database - 
+                                    foreach (FTComponent cm in scl)
+                                        if (ss.ContainsKey(cm.revision.symbol.ToUpper()))
+                                        {
+                                            // Symbol names are looked up in upper case, so
+                                            // matching the library ignores case.
+                                            EE_Symbol es = ss[cm.revision.symbol.ToUpper()];//can rise exception
+
+                                            foreach (EE_Contact c in es.contacts)
+                                            {
+                                                FTComponent.SwitchingTable.SwitchingElement sce = new FTComponent.SwitchingTable.SwitchingElement();
+                                                sce.contact_type = c.type;
+
+                                                // Contact pin numbers in the library are 1-based
+                                                // indexes into this connector array. Example: pin
+                                                // "2" maps to its[1]. Numbers that fail to parse or
+                                                // fall out of range leave the pin empty.
+                                                FTConnector[] its = cm.GetConnectors(false, true);
+                                                FTConnector con1 = null;
+                                                FTConnector con2 = null;
+                                                FTConnector con3 = null;
+                                                int count, pin1, pin2, pin3;
+                                                try
+                                                {
+                                                    count = its.Length; pin1 = 0; pin2 = 0; pin3 = 0;
+                                                    if (int.TryParse(c.pin1, out pin1))
+                                                        if (pin1 > 0 && pin1 <= count)
+                                                            con1 = its[pin1 - 1];
+                                                    if (int.TryParse(c.pin2, out pin2))
+                                                        if (pin2 > 0 && pin2 <= count)
+                                                            con2 = its[pin2 - 1];
+                                                    if (int.TryParse(c.pin3, out pin3))
+                                                        if (pin3 > 0 && pin3 <= count)
+                                                            con3 = its[pin3 - 1];
+                                                }
+                                                catch { }
+
+                                                // Pins stay empty strings, not null, when no
+                                                // connector or designation is found.
+                                                sce.pin1 = ""; sce.pin2 = ""; sce.pin3 = "";
+
+                                                if (con1 != null && !string.IsNullOrEmpty(con1.designation))
+                                                    sce.pin1 = con1.designation;
+                                                if (con2 != null && !string.IsNullOrEmpty(con2.designation))
+                                                    sce.pin2 = con2.designation;
+                                                if (con3 != null && !string.IsNullOrEmpty(con3.designation))
+                                                    sce.pin3 = con3.designation;
+
+                                                string designation = GetComponentDesignation(prj, ref_circ, cm, true, circs);
+                                                // "?" marks an element whose owner designation could
+                                                // not be resolved.
+                                                sce.owner_designation = (designation != null) ? designation : "?";
+                                                sce.owner_id = cm.ID;
+
+                                                elements.Add(sce);
+                                            }
+                                        }
+                                }
+
+                                // Any exception skips the rest of the tables, so some tables may
+                                // already be filled and others only reset.
+                                src.switching_table.elements = elements.ToArray();
+                            }//... any more to search?-- no
+                        }
+                    }
+
+
+            }
+            catch { }
+        }
+
+        //sort designations for triangle connectors
+        // Four directions:
+        //        4 - west
+        //        6 - east
+        //        8 - north
+        //        2 - south
+
+        private static List<FTConnector> SortTriangleConnectors(FTComponent tri, FTConnector src_con, List<FTConnector> cons)
+        {
+            // Only exactly three connectors are reordered; any other count is returned unchanged.
+            if (cons == null || cons.Count != 3) return cons;
+
+            try
+            {
+                List<FTConnector> sorted = new List<FTConnector>(cons.Count);
+
+                List<FTConnector> west = new List<FTConnector>(1);
+                List<FTConnector> east = new List<FTConnector>(1);
+                List<FTConnector> north = new List<FTConnector>(1);
+                List<FTConnector> south = new List<FTConnector>(1);
+
+                foreach (FTConnector con in cons)
+                    if (con.connection != null)
+                    {
+                        int dir = con.GetDirection();
+
+                        if (dir == 4) west.Add(con);
+                        else if (dir == 6) east.Add(con);
+                        else if (dir == 8) north.Add(con);
+                        else if (dir == 2) south.Add(con);
+                    }
+
+                // The first letter of the orientation is the lone direction. If the source is not
+                // there, only that connector is returned. Otherwise the other two follow in the
+                // order the second and third letters give. An orientation not listed here returns
+                // the input unchanged.
+                switch (tri.GraphProps.orientation)
+                {
+                    case FTComponent.ComponentGraphics.Orientation.SNW:
+                        if (!south.Contains(src_con)) sorted.AddRange(south);
+                        else { sorted.AddRange(north); sorted.AddRange(west); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.SNE:
+                        if (!south.Contains(src_con)) sorted.AddRange(south);
+                        else { sorted.AddRange(north); sorted.AddRange(east); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.SWE:
+                        if (!south.Contains(src_con)) sorted.AddRange(south);
+                        else { sorted.AddRange(west); sorted.AddRange(east); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.SEW:
+                        if (!south.Contains(src_con)) sorted.AddRange(south);
+                        else { sorted.AddRange(east); sorted.AddRange(west); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.NSW:
+                        if (!north.Contains(src_con)) sorted.AddRange(north);
+                        else { sorted.AddRange(south); sorted.AddRange(west); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.NSE:
+                        if (!north.Contains(src_con)) sorted.AddRange(north);
+                        else { sorted.AddRange(south); sorted.AddRange(east); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.NWE:
+                        if (!north.Contains(src_con)) sorted.AddRange(north);
+                        else { sorted.AddRange(west); sorted.AddRange(east); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.NEW:
+                        if (!north.Contains(src_con)) sorted.AddRange(north);
+                        else { sorted.AddRange(east); sorted.AddRange(west); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.WES:
+                        if (!west.Contains(src_con)) sorted.AddRange(west);
+                        else { sorted.AddRange(east); sorted.AddRange(south); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.WEN:
+                        if (!west.Contains(src_con)) sorted.AddRange(west);
+                        else { sorted.AddRange(east); sorted.AddRange(north); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.WSN:
+                        if (!west.Contains(src_con)) sorted.AddRange(west);
+                        else { sorted.AddRange(south); sorted.AddRange(north); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.WNS:
+                        if (!west.Contains(src_con)) sorted.AddRange(west);
+                        else { sorted.AddRange(north); sorted.AddRange(south); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.EWS:
+                        if (!east.Contains(src_con)) sorted.AddRange(east);
+                        else { sorted.AddRange(west); sorted.AddRange(south); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.EWN:
+                        if (!east.Contains(src_con)) sorted.AddRange(east);
+                        else { sorted.AddRange(west); sorted.AddRange(north); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.ESN:
+                        if (!east.Contains(src_con)) sorted.AddRange(east);
+                        else { sorted.AddRange(south); sorted.AddRange(north); }
+                        break;
+                    case FTComponent.ComponentGraphics.Orientation.ENS:
+                        if (!east.Contains(src_con)) sorted.AddRange(east);
+                        else { sorted.AddRange(north); sorted.AddRange(south); }
+                        break;
+
+                    default:
+                        return cons;
+                }
+
+                return sorted;
+            }
+            catch { }
+            return cons;
+        }
+
+
+        /// <summary>
+        /// IDs are joined with no separator, so different ID sequences can produce the same key;
+        /// for example component 1 with connector 23 matches component 12 with connector 3.
+        /// </summary>
+        private static string GetVisitKey(FTComponent comp, List<FTConnector> cons)
+        {
+            StringBuilder key = new StringBuilder(comp.ID.ToString());
+            try
+            {
+                foreach (FTConnector c in cons)
+                    key.Append(c.ID.ToString());
+            }
+            catch { }
+            return key.ToString();
+        }
+
+
+        //select connected connectors according to different directions
+        //e.g.potentials
+        public static List<FTConnector> FindConnectedConnectors(FTConnector con,
+            Dictionary<long, List<FTConnector>> results, Dictionary<string, bool> visited,
+            Dictionary<string, List<FTComponent>> potentials,
+            KBFault kb,
+            bool search_through_bridges, bool search_through_galvanic_clusters,
+            bool search_through_terminals, bool consider_tri_con_directions)
+        {
+            // A connector already in results returns an empty list, not the cached one. Each
+            // connector's hits are therefore reported only once per search.
+            if (results.ContainsKey(con.ID) || con.connection == null) return new List<FTConnector>();
+            List<FTConnector> found = new List<FTConnector>();
+            FTLine line = con.line;
+
+            // Lines carrying a bridge are followed only when search_through_bridges is set.
+            bool first_line = (line != null) && (search_through_bridges || (con.line.bridge == null));
+            bool second_line = (con.connection.line != null) && (search_through_bridges || (con.connection.line.bridge == null));
+
+            if (con.connection != null && con.connection.component != null)
+                if (first_line || second_line)//either first or second line (in the case of switches
+                {
+                    List<FTConnector> cons = null;
+                    bool terminal = false;
+                    // Revision components that are not sources, or that carry a potential, are
+                    // passed through. Everything else is a hit, and its connector is added.
+                    if (con.connection.component.type == FTObject.ObjectType.Revision)
+                        if (!con.connection.component.is_source || !string.IsNullOrEmpty(con.connection.component.GetAttribute(FTConst.PotentialKey)))
+                            terminal = true;
+
+                    if (terminal)
+                    {
+                        FTComponent target = con.connection.component;
+
+                        // The visit key holds both the component and its galvanic group, so it
+                        // changes if the group's connectors change.
+                        string key = (target.type == FTObject.ObjectType.Revision) ? GetVisitKey(target, target.GetGalvanicGroup()) : GetVisitKey(target, cons);//cable or terminal
+                        if (!visited.ContainsKey(key))
+                        {
+                            visited.Add(key, true);
+
+                            List<FTConnector> cons3 = target.GetGalvanicGroup();
+                            if (cons != null)
+                            {
+                                cons3 = new List<FTConnector>();
+                                if (cons != null)
+                                    foreach (FTConnector c in cons)
+                                        if (c.designationType == FTObject.DesignationType.Electric)//terminals
+                                            cons3.Add(c);
+                            }
+
+                            bool triangle = false;
+                            // At a triangle, connectors are tried in orientation order and only
+                            // the first direction that gives hits is followed.
+                            if (consider_tri_con_directions && target.is_triangle)
+                            {
+                                triangle = true;
+                                cons3 = SortTriangleConnectors(target, con.connection, cons3);
+                                // sort cons3 according to some direction to make sure in equipment potential we pick the right source direction
+                            }
+
+                            foreach (FTConnector c in cons3)
+                                if (c != con.connection)
+                                {
+                                    List<FTConnector> next = FindConnectedConnectors(c, results, visited, potentials, kb, search_through_bridges, search_through_galvanic_clusters,
+                                        search_through_terminals, consider_tri_con_directions);
+                                    if (next.Count > 0)
+                                    {
+                                        found.AddRange(next);
+                                        if (triangle)// stop after first direction
+                                            break;
+                                    }
+                                }
+
+                            //find in potentials
+                            if (con.connection.component.is_source && potentials != null)
+                            {
+                                try
+                                {
+                                    string potential = con.connection.component.GetAttribute(FTConst.PotentialKey);
+
+                                    if (!string.IsNullOrEmpty(potential) && potentials.ContainsKey(potential))
+                                    {
+                                        List<FTComponent> plts = potentials[potential];
+                                        //get all concatenated connectors in free components -- and add conductor comps
+
+                                        foreach (FTComponent other in plts)
+                                            if (other.ID != con.connection.component.ID && other.ID != con.component.ID)
+                                            {//search virtual connectors of this potential component
+                                                foreach (FTConnector c in other)
+                                                    if (!c.is_physical)
+                                                    {
+                                                        List<FTConnector> fgf = FindConnectedConnectors(c, results, visited, potentials, kb, search_through_bridges, search_through_galvanic_clusters,
+                                                            search_through_terminals, consider_tri_con_directions);
+                                                        if (fgf.Count > 0)
+                                                        {
+                                                            // Connectors already found are removed from the new
+                                                            // hits so the result holds no duplicates.
+                                                            foreach (FTConnector known in found)
+                                                                if (fgf.Contains(known))
+                                                                    fgf.Remove(known);
+                                                            found.AddRange(fgf);
+                                                            if (triangle && fgf.Count > 0)// stop after first direction
+                                                                break;
+                                                        }
+
+                                                    }
+                                            }
+                                    }
+                                }
+                                catch { }
+                            }
+                        }
+                    }
+                    else found.Add(con.connection);
+
+
+                }
+            if (!results.ContainsKey(con.ID)) results.Add(con.ID, found);
+            return found;
+        }
+
+
+        /// <summary>
+        /// Same walk as FindConnectedConnectors, but with every line followed, triangle ordering
+        /// always applied, and visited keyed by component ID alone.
+        /// </summary>
+        public static List<FTConnector> PropagateConnections(FTConnector con, Dictionary<long, List<FTConnector>> results,
+            Dictionary<long, bool> visited, Dictionary<string, List<FTComponent>> potentials)
+        {
+            if (results.ContainsKey(con.ID) || con.connection == null) return new List<FTConnector>();
+            List<FTConnector> found = new List<FTConnector>();
+            FTLine line = con.line;
+
+            bool first_line = (line != null);
+            bool second_line = (con.connection.line != null);
+
+            if (con.connection != null && con.connection.component != null)
+                if (first_line || second_line)//either first or second line
+                {
+                    List<FTConnector> cons = null;
+                    bool terminal = false;
+                    if (con.connection.component.type == FTObject.ObjectType.Revision)
+                        if (!con.connection.component.is_source || !string.IsNullOrEmpty(con.connection.component.GetAttribute(FTConst.PotentialKey)))
+                            terminal = true;
+
+                    if (terminal)
+                    {
+                        FTComponent target = con.connection.component;
+
+                        // Marking by component ID means a component is crossed at most once per
+                        // propagation, whatever connector it is entered by.
+                        if (!visited.ContainsKey(target.ID))
+                        {
+                            visited.Add(target.ID, true);
+
+                            List<FTConnector> cons3 = target.GetGalvanicGroup();
+                            if (cons != null) cons3 = cons;  //cable/terminal-- just continue
+
+
+                            bool triangle = false;
+                            if (target.is_triangle)
+                            {
+                                triangle = true;
+                                cons3 = SortTriangleConnectors(target, con.connection, cons3);
+                                // sort cons3 according to some direction to make sure in equipment potential we pick the right source direction
+                            }
+
+                            foreach (FTConnector c in cons3)
+                                if (c != con.connection)
+                                {
+                                    List<FTConnector> next = PropagateConnections(c, results, visited, potentials);
+                                    if (next.Count > 0)
+                                    {
+                                        found.AddRange(next);
+                                        if (triangle)// stop after first direction
+                                            break;
+                                    }
+                                }
+
+                            //find in potentials
+                            if (con.connection.component.is_source && potentials != null)
+                            {
+                                try
+                                {
+                                    string potential = con.connection.component.GetAttribute(FTConst.PotentialKey);
+
+                                    if (!string.IsNullOrEmpty(potential) && potentials.ContainsKey(potential))
+                                    {
+                                        List<FTComponent> plts = potentials[potential];
+                                        //get all concatenated connectors in free components -- and add conductor comps
+
+                                        foreach (FTComponent other in plts)
+                                            if (other.ID != con.connection.component.ID && other.ID != con.component.ID)
+                                            {//search virtual connectors of this potential component
+                                                foreach (FTConnector c in other)
+                                                    if (!c.is_physical)
+                                                    {
+                                                        List<FTConnector> fgf = PropagateConnections(c, results, visited, potentials);
+                                                        if (fgf.Count > 0)
+                                                        {
+                                                            foreach (FTConnector known in found)
+                                                                if (fgf.Contains(known))
+                                                                    fgf.Remove(known);
+                                                            found.AddRange(fgf);
+                                                            if (triangle && fgf.Count > 0)// stop after first direction
+                                                                break;
+                                                        }
+
+                                                    }
+                                            }
+                                    }
+                                }
+                                catch { }
+                            }
+                        }
+
+                    }
+                    else
+                    {
+                        found.Add(con.connection);
+                    }
+                }
+            if (!results.ContainsKey(con.ID)) results.Add(con.ID, found);
+            return found;
+        }
+        
+        #endregion [component designation calculation and circuit resolution]
+
+        /// <summary>
+        /// Always returns false, whatever components are passed.
+        /// </summary>
+        private bool IsReversed(FTComponent c1, FTComponent c2)
+        {
+            return false;
+        }
+    }
+
+}

@@ -1,0 +1,101 @@
+namespace GalriVia
+{
+  public partial class FTCircuit
+  {
+    /// <summary>
+    /// Flag values are powers of two so they can be combined with bitwise OR; All is 2^24 - 1,
+    /// which sets every bit up to and including Cable (2^22) plus one more unassigned bit.
+    /// </summary>
+    public enum ObjectTypes : int
+    {
+      None = 0,
+      MainComponents = 1,
+      SecondaryComponents = 2,
+      SubComponents = 4,
+      TerminalStrips = 8,
+      Terminals = 16,
+      Cables = 32,
+      Interruptions = 64,
+      CrossReferences = 128,
+      Connectors = 256,
+      ConnectionLines = 512,
+      Tubes = 1024,
+      Wires = 2048,
+      ComponentDesignations = 4096,
+      ConnectorDesignations = 8192,
+      LineDesignations = 16384,
+      AttributeLinks = 32768,
+      TextBoxes = 65536,
+      CADLines = 131072,
+      CADRectangles = 262144,
+      CADEllipses = 524288,
+      CADPolylines = 1048576,
+      GridPoints = 2097152,
+      Cable = 4194304,
+      /// <summary>
+      /// A new flag above 2^23 would fall outside All unless All is widened too.
+      /// </summary>
+      All = 16777215
+    }
+
+    public enum SimulationCommand : int
+    {
+      None,
+      Start,
+      Build,
+      Step,
+      Simulate,
+      Stop,
+      Reset,
+      Error,
+      Quit
+    }
+
+    public enum Scope : int
+    {
+      Circuit,
+      Node
+    }
+
+    public struct LineRow
+    {
+      public FTLine line;
+      public string[] columns;
+    }
+
+    public struct ReportOption
+    {
+      public string text;
+      public string command;
+      public bool value;
+    }
+
+    public struct Report
+    {
+      public bool enabled;
+      public ReportOption[] options;
+      public LineRow[] lines;
+    }
+
+    /// <summary>
+    /// Holds the fields needed to restore the circuit's earlier state, including its modified flag
+    /// and file name.
+    /// </summary>
+    private struct SavedState
+    {
+      public bool modified;
+      public _cee_<FTComponent> Components;
+      public FTProject project;
+      public double scale;
+      public string name;
+      public string description;
+      public string fileName;
+    }
+
+    public struct ObjectRow
+    {
+      public FTObject obj;
+      public string[] columns;
+    }
+  }
+}

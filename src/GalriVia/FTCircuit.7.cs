@@ -1,0 +1,763 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Xml.Serialization;
+using System.Text.RegularExpressions;
+using System.ComponentModel;
+
+namespace GalriVia
+{
+    public partial class FTCircuit
+    {
+
+        #region new circuit
+        /// <summary>
+        /// Neuen Schaltkreis in vorhandenen einfügen
+        /// </summary>
+        public void add_new_circuit(ComponentList<FTComponent> new_comps, bool add_quotation_mark, bool do_auto_designation, bool consider_project, bool set_layer, bool change_selection, FTProject prj, double originalConSize, double con_font_size, double cross_reference_font_size, bool set_font_sizes)
+        {
+            bool cons_assigned;
+            assign_def_cons(new_comps, this, prj, out cons_assigned, null);
+            List<int> used_list_numbers = new List<int>();
+            Dictionary<string, FTComponent> designations = new Dictionary<string, FTComponent>(Components.Count);
+            Dictionary<long, FTComponent> new_ids = new Dictionary<long, FTComponent>(Components.Count);
+            // Collects designations already in use in this circuit; fixed designations are left
+            // out unless they are still open ("?" prefix). The first component wins on duplicates.
+            foreach (FTComponent comp in Components)
+                if ((!comp.is_designation_fixed || comp.designation.StartsWith("?")) && (!comp.is_without_designation && !designations.ContainsKey(comp.designation)))
+                    designations.Add(comp.designation, comp);
+            foreach (FTComponent comp in new_comps)
+                if (!new_ids.ContainsKey(comp.ID))
+                    new_ids.Add(comp.ID, comp);
+            // Before renaming, components referenced through a connector get the connector's
+            // component as reference, but only when they have none yet and are part of the pasted
+            // set.
+            foreach (FTComponent comp in new_comps)
+                foreach (FTConnector con in (IEnumerable)comp) {
+                    FTComponent anc_comp = con.get_ref_component(new_comps);
+                    if (anc_comp != null && anc_comp.auto_designation.ref_component_id < 1 && new_comps.Contains(anc_comp))
+                        anc_comp.auto_designation.ref_component_id = con.component.ID;
+                }
+            // With project scope, designations from all circuits in the project index also count
+            // as taken, so new ones are unique project-wide.
+            if (consider_project && prj != null && prj.circuit_index != null && prj.circuit_index.contains_circuit(this)) {
+                FTComponent[] comps = prj.circuit_index.get_all_components();
+                if (comps != null) {
+                    foreach (FTComponent comp in comps)
+                        if (!comp.is_designation_fixed && !comp.is_without_designation && !comp.is_excluded && comp.auto_designation.enabled && !designations.ContainsKey(comp.designation))
+                            designations.Add(comp.designation, comp);
+                }
+            }
+            if (change_selection)
+                unselect();
+            Dictionary<string, string> designation_map = new Dictionary<string, string>(new_comps.Count);
+            string default_manufacturer = get_default_manufacturer(prj);
+            string default_category = get_default_category(prj);
+            string default_para = get_default_para(prj);
+            DesignationFormat df = get_designation_format(prj);
+            // Maps anchor IDs already used by existing components; pasted connectors pointing at
+            // one of them are detached below so a paste does not hijack an existing anchor.
+            Dictionary<long, FTComponent> anchor_comps = new Dictionary<long, FTComponent>(designations.Values.Count);
+            foreach (FTComponent comp in designations.Values)
+                foreach (FTConnector con in (IEnumerable)comp)
+                    if (con.anchor != null && con.anchor.ID > 0 && !anchor_comps.ContainsKey(con.anchor.ID))
+                        anchor_comps.Add(con.anchor.ID, comp);
+
+            foreach (FTComponent comp in new_comps) {
+                if (set_layer && !_f2081_) {
+                    comp.GraphProps.layer = _f2080_;
+                    foreach (FTConnector con in (IEnumerable)comp)
+                        if (con.line != null)
+                            con.line.GraphProps.layer = _f2080_;
+                }
+                if (set_font_sizes) {
+                    try {
+                        if (comp.is_cross_reference_object && comp.GraphProps.text_box != null)
+                            comp.GraphProps.text_box.height = cross_reference_font_size;
+                    } catch { }
+                    try {
+                        if (comp.designation_label != null && new_comps.Contains(comp.designation_label) && comp.designation_label != null)
+                            comp.designation_label.GraphProps.text_box.height = originalConSize;
+                    } catch { }
+                    foreach (FTConnector con in (IEnumerable)comp)
+                        try {
+                            if (con.label != null && new_comps.Contains(con.label) && con.label.GraphProps.text_box != null)
+                                con.label.GraphProps.text_box.height = con_font_size;
+                        } catch { }
+                }
+                if (change_selection)
+                    if (comp.parent_component == null || !new_comps.Contains(comp.parent_component))
+                        comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+
+
+                int con_index = 0;
+                foreach (FTConnector con in (IEnumerable)comp) {
+                    if (con.anchor != null && con.anchor.ID > 0 && anchor_comps.ContainsKey(con.anchor.ID)) {
+                        con.anchor.ID = 0;
+                        con.anchor.connector_id = 0;
+                        con.anchor.anchor = null;
+                    }
+                    // Connectors with a non-designation anchor are renumbered per component:
+                    // electric plugs as X1, X2, other anchors as M1, M2, sharing one running
+                    // index.
+                    if (con.connector_type == FTObject.ConnectorType.Electric && con.anchor != null && !con.anchor.is_designation_ref)
+                        if (con.anchor.anchor_type == "electric-plug")
+                            con.designation = "X" + (++con_index).ToString();
+                        else
+                            con.designation = "M" + (++con_index).ToString();
+                    else if (con.connector_type == FTObject.ConnectorType.Fluidic && con.anchor != null && !con.anchor.is_designation_ref)
+                        con.designation = "M" + (++con_index).ToString();
+                }
+                // An open designation is one starting with "?", on the component or on its enabled
+                // auto serial; such components get no new label.
+                bool has_open_designation = comp.designation.StartsWith("?") || (comp.auto_designation != null && comp.auto_designation.enabled && !string.IsNullOrEmpty(comp.auto_designation.serial) && comp.auto_designation.serial.StartsWith("?"));
+
+                if (add_quotation_mark && !string.IsNullOrEmpty(comp.designation) && !has_open_designation && comp.designation_label == null && !comp.is_excluded && comp.GrObjectType != FTObject.ObjectType.FunctionalDiagram) {
+                    // A label is only created for components without a reference component, unless
+                    // they always show their label.
+                    if (comp.auto_designation.ref_component_id < 1 || comp.show_label_always) {
+                        FTComponent.ComponentGraphics.Align align = FTComponent.ComponentGraphics.Align.Right;
+                        FTComponent.ComponentGraphics.Valign valign = FTComponent.ComponentGraphics.Valign.Center;
+                        FTComponent label = new FTComponent(FTObject.ObjectType.Text, comp.parent_component);
+                        label.GraphProps.extent.Width = 10.0;
+                        label.GraphProps.extent.Height = 10.0;
+                        if (comp.GrObjectType == FTObject.ObjectType.Cable) {
+                            label.GraphProps.origin = comp.get_label_position(comp.cable_path);
+                            label.GraphProps.origin.Y -= 5d;
+                            // Cable labels sit 5 units above the label point and are left-aligned
+                            // when that point lies right of the cable centre, so the text runs
+                            // away from the cable.
+                            if (label.GraphProps.origin.X > comp.GraphProps.center.X)
+                                align = FTComponent.ComponentGraphics.Align.Left;
+                        } else {
+                            string placeholder = "?";
+                            label.GraphProps.origin = comp.get_label_position(_f808_, null, out align, out valign, ref originalConSize, ref placeholder, true, new_comps.text_scale);
+                        }
+                        label.GraphProps.layer = comp.GraphProps.layer;
+                        label.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                        label.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new string[] { comp.designation + FTConst.DesignationSeparator }, "Arial", originalConSize, System.Drawing.FontStyle.Regular, 0, System.Drawing.Color.Black, align, valign, FTComponent.ComponentGraphics.FTTextBox.TextType.Designation);
+                        label.GraphProps.text_box.para = comp.get_designation_para(df);
+                        Components.Add(label);
+                        comp.designation_label = label;
+                        label.label_owner = comp;
+                        FTComponent[] con_labels = comp.create_connector_labels(con_font_size, true, new_comps.text_scale, _f808_);
+                        if (con_labels != null && con_labels.Length > 0)
+                            Components.AddRange(con_labels);
+                    }
+                }
+
+                if (!comp.is_excluded) {
+                    // Fixed designations are not renumbered; with quotation marks they are only
+                    // marked open with "?", and designation-referencing connectors follow.
+                    if (comp.is_designation_fixed && !comp.designation.StartsWith("?")) {
+                        if (add_quotation_mark && !comp.designation.StartsWith("?"))
+                            comp.designation = "?" + comp.designation;
+                        foreach (FTConnector con in (IEnumerable)comp)
+                            if (con.anchor != null && con.anchor.is_designation_ref)
+                                con.designation = comp.designation;
+                    } else if (!comp.is_without_designation) {
+                        string old_designation = comp.designation;
+                        string new_designation;
+                        if (comp.auto_designation.enabled) { //Verwende automatische Bezeichnung
+                            bool auto_number = do_auto_designation;
+                            if (comp.auto_designation.use_default_manufacturer)
+                                comp.auto_designation.manufacturer = default_manufacturer;
+                            if (comp.auto_designation.use_default_category)
+                                comp.auto_designation.category = default_category;
+                            if (comp.auto_designation.use_default_para)
+                                comp.auto_designation.para = default_para;
+                            if (add_quotation_mark && !do_auto_designation && !comp.auto_designation.serial.StartsWith("?")) comp.auto_designation.serial = "?" + comp.auto_designation.serial;
+                            string number = comp.auto_designation.serial;
+                            string format = df.fluidic;
+                            if (comp.auto_designation.designating_system == FTComponent.DesignatingSystem.Electric) {
+                                format = df.electric;
+                            } else if (comp.auto_designation.designating_system == FTComponent.DesignatingSystem.UserDefined) {
+                                format = df.user;
+                            }
+                            if (format == null) {
+                                format = SharedResources.DefaultFluidicFormat;
+                                if (comp.auto_designation.designating_system == FTComponent.DesignatingSystem.Electric) format = SharedResources.DefaultElectricFormat;
+                                else if (comp.auto_designation.designating_system == FTComponent.DesignatingSystem.UserDefined) format = SharedResources.DefaultUserFormat;
+                            }
+                            new_designation = FTComponent.AutoDesignation.Format(format, default_manufacturer, default_category, comp.auto_designation.plant, comp.auto_designation.location, number, comp.auto_designation.function, default_para, null);
+                            int counter = 2;
+                            if (format != null && format.Contains("%CM%")) {
+                                string prefix = null;
+                                if (auto_number) {
+                                    try {
+                                        // In auto-numbering mode the prefix is the serial with any
+                                        // trailing digits and underscores stripped, e.g. serial
+                                        // "V12" or "V_3" gives prefix "V", so the search below
+                                        // appends bare numbers to it.
+                                        prefix = Regex.Replace(comp.auto_designation.serial, @"^(?<pre>.*?)[\d_]*$", @"${pre}", RegexOptions.RightToLeft);
+                                    } catch {
+                                        auto_number = false;
+                                    }
+                                }
+                                if (!auto_number) {
+                                    try {
+                                        // Otherwise the prefix is the serial without a trailing
+                                        // "_digits" group plus "_", e.g. "?V1_4" gives "?V1_", and
+                                        // the counter starts one above the trailing number, here
+                                        // 5.
+                                        prefix = Regex.Replace(comp.auto_designation.serial, @"_\d*$", "", RegexOptions.RightToLeft) + "_";
+                                        Match match = Regex.Match(comp.auto_designation.serial, @"\d+$", RegexOptions.RightToLeft);
+                                        if (match.Groups.Count > 0) {
+                                            int value;
+                                            if (int.TryParse(match.Groups[0].ToString(), out value))
+                                                counter = value + 1;
+                                        }
+                                    } catch {
+                                    }
+                                }
+                                if (prefix == null)
+                                    prefix = "";
+                                bool search_free = true;
+                                try {
+                                    FTConnector comp_from_con = comp.get_source_connector();
+                                    if (comp_from_con != null && comp_from_con.anchor != null && comp_from_con.anchor.is_designation_ref) {
+                                        long ref_id = comp_from_con.anchor.anchor_id;
+                                        FTConnector ref_con = find_connector(ref_id);
+                                        if (ref_con == null && prj != null)
+                                            ref_con = prj.find_connector(ref_id);
+                                        if (ref_con != null) {
+                                            if (SharedResources.IsModuleEnabled(SharedResources.Module.AutoDesignation)) {
+                                                comp.auto_designation.ref_component_id = ref_con.component.ID;
+                                                comp.auto_designation.use_special_designation = false;//verwende normale Bezeichnung
+                                            }
+                                            if (!string.IsNullOrEmpty(ref_con.designation)) {
+                                                number = ref_con.designation;
+                                                // If the format puts a fixed character directly
+                                                // before %CM% and the connector designation starts
+                                                // with that character, it is dropped so it is not
+                                                // doubled, e.g. format "-%CM%" and "-K1" give "K1".
+                                                if (number != null && number.Length > 1 && format.Contains(number[0] + "%CM%"))
+                                                    number = number.Substring(1);
+                                                if (!string.IsNullOrEmpty(ref_con.component.designation)) {
+                                                    // A connector designation that repeats its
+                                                    // component's designation is reduced to the part
+                                                    // after it and any separator characters, e.g.
+                                                    // "K1.13" on component "K1" gives "13"; if nothing
+                                                    // is left the full value stays.
+                                                    if (number.StartsWith(ref_con.component.designation)) {
+                                                        string rest = number.Substring(ref_con.component.designation.Length);
+                                                        rest = rest.TrimStart(".-:_,;*+/\\|".ToCharArray());
+                                                        if (rest.Length > 0)
+                                                            number = rest;
+                                                    }
+                                                }
+                                                new_designation = FTComponent.AutoDesignation.Format(format, comp.auto_designation.manufacturer, comp.auto_designation.category, comp.auto_designation.plant, comp.auto_designation.location, number, comp.auto_designation.function, comp.auto_designation.para, null);
+                                                search_free = false;
+                                            }
+                                        }
+                                    }
+                                } catch { }
+                                try {
+                                    if (comp.auto_designation.ref_component_id > 0 && new_ids.ContainsKey(comp.auto_designation.ref_component_id))
+                                        search_free = false;
+                                } catch {
+                                }
+                                // Only runs when the designation was not taken from a referenced
+                                // connector and the reference component is not part of the pasted
+                                // set; those keep the shared number instead of a free one.
+                                if (search_free)
+                                    while (true) {
+                                        // The candidate uses counter - 1, so with the default
+                                        // counter of 2 the first try is prefix + "1"; after "_4"
+                                        // was parsed (counter 5) the first try is prefix + "4",
+                                        // the serial's own number.
+                                        number = prefix + (counter - 1).ToString();
+                                        new_designation = FTComponent.AutoDesignation.Format(format, comp.auto_designation.manufacturer, comp.auto_designation.category, comp.auto_designation.plant, comp.auto_designation.location, number, comp.auto_designation.function, comp.auto_designation.para, null);
+                                        // The search stops after about 100000 tries and keeps the
+                                        // last candidate even if it is still taken, so a duplicate
+                                        // designation is possible then.
+                                        if (counter++ > 100000)
+                                            break;
+                                        if (designations.ContainsKey(new_designation))
+                                            continue;
+                                        break;
+                                    }
+                            } else {
+                                // Formats without %CM%: appends "_" and a counter from 2 to the
+                                // serial until the result is free, capped at about 100000 tries.
+                                while (designations.ContainsKey(new_designation)) {
+                                    new_designation = number = comp.auto_designation.serial + "_" + counter.ToString();
+                                    if (counter++ > 100000)
+                                        break;
+                                }
+                            }
+                            // The serial is overwritten with the number actually used, so a later
+                            // paste starts from it.
+                            comp.auto_designation.serial = number;
+                        } else {
+                            if (add_quotation_mark && !comp.designation.StartsWith("?")) {
+                                try {
+                                    // The "?" is not added when the component's single text line
+                                    // already has the form "designation.something", so that text
+                                    // keeps matching the designation.
+                                    if (comp.GraphProps.text_box == null || comp.GraphProps.text_box.lines == null || comp.GraphProps.text_box.lines.Length != 1 || !comp.GraphProps.text_box.lines[0].StartsWith(comp.designation + "."))
+                                        comp.designation = "?" + comp.designation;
+                                } catch { }
+                            }
+                            new_designation = comp.designation;
+                            string base_designation = Regex.Replace(comp.designation, @"_\d*$", "", RegexOptions.RightToLeft) + "_";
+                            int index = 2;
+                            // A component whose old designation was already renamed in this paste,
+                            // and which like the holder of the name has a source connector, reuses
+                            // that earlier new name instead of getting a new index, so linked
+                            // copies stay together.
+                            if (designations.ContainsKey(new_designation) && designation_map.ContainsKey(old_designation) && comp.get_source_connector() != null && designations[new_designation].get_source_connector() != null) {
+                                new_designation = designation_map[old_designation];
+                            } else
+                                while (designations.ContainsKey(new_designation)) {
+                                    new_designation = base_designation + index.ToString();
+                                    if (index++ > 1000000)
+                                        break;
+                                }
+                        }
+                        // Only the first mapping of an old designation is kept; later duplicates
+                        // of the same old name do not replace it, so the cross-reference rewrite
+                        // at the end uses the first new name.
+                        if (!designation_map.ContainsKey(old_designation))
+                            designation_map.Add(old_designation, new_designation);
+                        if (old_designation != new_designation) {
+                            if (comp.GraphProps.text_box != null && comp.GraphProps.text_box.visiblevar && comp.GraphProps.text_box.lines != null)
+                                for (int i = 0; i < comp.GraphProps.text_box.lines.Length; i++) {
+                                    string line = comp.GraphProps.text_box.lines[i];
+                                    // Only text lines of the form "designation.attribute" where
+                                    // the attribute exists on the component are renamed, so free
+                                    // text that happens to start the same way is left as it is.
+                                    if (line.StartsWith(old_designation + ".") && comp.get_attribute_id(line.Substring(old_designation.Length + 1)) > 0)
+                                        comp.GraphProps.text_box.lines[i] = line.Replace(old_designation + ".", new_designation + ".");
+                                }
+                            comp.designation = new_designation;
+                            foreach (FTConnector con in (IEnumerable)comp)
+                                if (con.anchor != null && con.anchor.is_designation_ref)
+                                    con.designation = comp.designation;
+                        }
+                        // Every designation given out is recorded at once so later components in
+                        // the same paste cannot receive it.
+                        if (!comp.is_designation_fixed || comp.designation.StartsWith("?"))
+                            if (!comp.is_without_designation && !designations.ContainsKey(comp.designation))
+                                designations.Add(comp.designation, comp);
+                    }
+                }
+                // A label no wider than the default 10 units is treated as auto-created and its
+                // text is reset to the final designation, without the separator added on creation.
+                if (comp.designation_label != null && comp.designation_label.GraphProps.extent.Width < 11)
+                {
+                    comp.designation_label.GraphProps.text_box.Lines = new string[] { comp.designation };
+                    comp.designation_label.GraphProps.updateBoundingBox();
+                }
+                //Automatische Listennummerierung
+                try {
+                    if (comp.grafcet_info != null && comp.grafcet_info.MoName != null && SharedResources.IsModuleEnabled(SharedResources.Module.Grafcet) && comp.is_list_numbered) {
+                        //Suche höchste ID
+                        int next_number = 1;
+                        // The next list number is one above the highest numeric "name" in the
+                        // circuit, skipping numbers already handed out in this paste.
+                        foreach (FTComponent c in Components)
+                            if (c.is_list_numbered) {
+                                string name = c.grafcet_info.get_value("name");
+                                int value;
+                                if (int.TryParse(name, out value) && value >= next_number)
+                                    next_number = value + 1;
+                            }
+                        while (used_list_numbers.Contains(next_number)) next_number++;
+                        comp.grafcet_info.set_value("name", next_number.ToString());
+                        used_list_numbers.Add(next_number);
+                    }
+                } catch { }
+            }
+            // Connections inside the pasted set are made only after all renaming, so they join the
+            // components under their final designations.
+            foreach (FTComponent comp in new_comps)
+                foreach (FTConnector con in (IEnumerable)comp) {
+                    FTComponent con_comp = con.get_ref_component(new_comps);
+                    if (con_comp != null && new_comps.Contains(con_comp))
+                        con.connect_to(con_comp, new_comps);
+                }
+            // Cross-reference connectors are repointed to the new designation of the component
+            // they named before the paste.
+            foreach (FTComponent comp in new_comps)
+                foreach (FTConnector con in (IEnumerable)comp)
+                    if (con.is_cross_reference && !string.IsNullOrEmpty(con.designation) && designation_map.ContainsKey(con.designation))
+                        con.designation = designation_map[con.designation];
+        }
+        /// <summary>
+        /// Verschiebt die Komponenten um den Offset
+        /// </summary>
+        /// <param name="new_comps"></param>
+        /// <param name="offset"></param>
+        public static void offset_components(ComponentList<FTComponent> new_comps, PointD offset) {
+            foreach (FTComponent comp in new_comps)
+                comp.GraphProps.origin.Offset(offset);
+        }
+        /// <summary>
+        /// Kopiert die aktuellen Schaltkreise
+        /// </summary>
+        /// <returns></returns>
+        public ComponentList<FTComponent> copy_components(bool include_logo_box_comps) {
+            // Works on a clone, so removing cross-reference labels does not touch this circuit.
+            FTCircuit copy = new FTCircuit((CircuitSettings)null) { Layers = (LayerInfo[])this.Layers.Clone() };
+            copy.Components = this.Clone(true, false, true);
+            copy.Components = copy.GetComponents(false, include_logo_box_comps);
+            ComponentList<FTComponent> remove_list = new ComponentList<FTComponent>();
+            foreach (FTComponent comp in copy.Components) {
+                // Labels owned by cross-reference objects are dropped from the copy; the source
+                // component found in this circuit also loses them from its cross-reference list.
+                if (comp.label_owner != null && comp.is_cross_reference_object)
+                    remove_list.Add(comp);
+                comp.drawing_cache = null;
+            }
+            foreach (FTComponent comp in remove_list) {
+                if (comp.GroupParent != null && comp.GroupParent.group_members != null) comp.GroupParent.group_members.Remove(comp);
+                if (comp.cross_reference_source_id > 0) {
+                    FTComponent mo_r = find_component(comp.cross_reference_source_id);
+                    if (mo_r != null && mo_r.cross_references != null)
+                        mo_r.cross_references.Remove(comp);
+                }
+                copy.Components.Remove(comp);
+            }
+            // The result is cloned again so the returned components are detached from the
+            // temporary copy.
+            return copy.Clone(true, true, true);
+        }
+
+        /// <summary>
+        /// Component finden
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        public FTComponent find_component(long id) {
+            try {
+                if (Components != null) {
+                    foreach (FTComponent comp in Components)
+                        if (comp.ID == id)
+                            return comp;
+                }
+            } catch { }
+            return null;
+        }
+
+        /// <summary>
+        /// Verbinder finden
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        public FTConnector find_connector(long id) {
+            try {
+                if (Components != null) {
+                    foreach (FTComponent comp in Components)
+                        foreach (FTConnector con in (IEnumerable)comp)
+                            if (con.ID == id)
+                                return con;
+                }
+            } catch { }
+            return null;
+        }
+
+        /// <summary>
+        /// Linie finden
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        public FTLine find_line(long id) {
+            try {
+                if (Components != null) {
+                    foreach (FTComponent comp in Components)
+                        foreach (FTConnector con in (IEnumerable)comp)
+                            if (con.line != null && con.line.ID == id)
+                                return con.line;
+                }
+            } catch { }
+            return null;
+        }
+
+        /// <summary>
+        /// Klemme finden
+        /// </summary>
+        /// <param name="terminal_id"></param>
+        /// <returns></returns>
+        public FTComponent find_terminal_strip(long terminal_id) {
+            try {
+                if (Components != null) {
+                    foreach (FTComponent comp in Components)
+                        if (comp.GrObjectType == FTObject.ObjectType.TerminalStrip && comp.TerminalStrip != null && comp.TerminalStrip.terminals != null)
+                            foreach (FTComponent.TerminalStripData.Terminal terminal in comp.TerminalStrip.terminals)
+                                if (terminal.ID == terminal_id)
+                                    return comp;
+                }
+            } catch { }
+            return null;
+        }
+
+
+
+        /// <summary>
+        /// Klemmleiste finden
+        /// </summary>
+        /// <param name="designation"></param>
+        /// <param name="prj"></param>
+        /// <returns></returns>
+        public FTComponent find_terminal_strip_by_designation(string designation, FTProject prj) {
+            DesignationFormat df = get_designation_format(prj);
+            foreach (FTComponent comp in Components)
+                if (comp.GrObjectType == FTObject.ObjectType.TerminalStrip) {
+                    // With auto designation the match is against the stored designation or the one
+                    // built from the designation format; otherwise only the stored designation.
+                    if (comp.auto_designation.enabled) {
+                        if (comp.designation == designation)
+                            return comp;
+                        else if (comp.get_attribute_design(df, true, "", "", "", "", "", "") == designation)
+                            return comp;
+                    } else if (comp.designation == designation)
+                        return comp;
+                }
+            return null;
+        }
+
+        /// <summary>
+        /// Liste aller Kabel mit dieser Bezeichnung finden
+        /// </summary>
+        /// <param name="designation"></param>
+        /// <returns></returns>
+        public FTComponent[] find_cable_harnesses(string designation) {
+            List<FTComponent> list = new List<FTComponent>();
+            try {
+                foreach (FTComponent comp in Components)
+                    if (comp.GrObjectType == FTObject.ObjectType.CableHarness && comp.designation == designation)
+                        list.Add(comp);
+                // Returns null, not an empty array, when nothing matches.
+                return list.Count > 0 ? list.ToArray() : null;
+            } catch {
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Kabel finden
+        /// </summary>
+        /// <param name="cable_id"></param>
+        /// <returns></returns>
+        public FTComponent find_cable_harness(long cable_id) {
+            foreach (FTComponent comp in Components)
+                if (comp.GrObjectType == FTObject.ObjectType.CableHarness && comp.CableHarness != null && comp.CableHarness.cables != null)
+                    foreach (FTComponent.CableHarnessData.Cable cable in comp.CableHarness.cables)
+                        if (cable.ID == cable_id)
+                            return comp;
+            return null;
+        }
+
+        /// <summary>
+        /// Kabel finden
+        /// </summary>
+        /// <param name="designation"></param>
+        /// <param name="prj"></param>
+        /// <returns></returns>
+        public FTComponent find_cable_harness_by_designation(string designation, FTProject prj) {
+            DesignationFormat df = get_designation_format(prj);
+            foreach (FTComponent comp in Components)
+                if (comp.GrObjectType == FTObject.ObjectType.CableHarness) {
+                    if (comp.auto_designation.enabled) {
+                        if (comp.designation == designation)
+                            return comp;
+                        else if (comp.get_attribute_design(df, true, "", "", "", "", "", "") == designation)
+                            return comp;
+                    } else if (comp.designation == designation)
+                        return comp;
+                }
+            return null;
+        }
+
+        /// <summary>
+        /// Liste von Verbindern in einem Block mit Auswahloption
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        public FTComponent[] get_components_in_block(long id) {
+            List<FTComponent> list = new List<FTComponent>();
+            foreach (FTComponent comp in Components)
+                if (comp.block_id == id)
+                    list.Add(comp);
+            return list.Count > 0 ? list.ToArray() : null;
+        }
+
+        /// <summary>
+        /// Liste der Verbinder für diese Komponente
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        public FTConnector[] get_anchored_connectors(long id) {
+            List<FTConnector> list = new List<FTConnector>();
+            foreach (FTComponent comp in Components)
+                foreach (FTConnector con in (IEnumerable)comp)
+                    if (con.anchor != null && con.anchor.ID == id)
+                        list.Add(con);
+            return list.Count > 0 ? list.ToArray() : null;
+        }
+
+        /// <summary>
+        /// Objektreferenz finden
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        public FTObject find_object(long id) {
+            foreach (FTComponent comp in Components) {
+                if (comp.ID == id)
+                    return comp;
+                foreach (FTConnector con in (IEnumerable)comp) {
+                    if (con.ID == id)
+                        return con;
+                    else if (con.line != null && con.line.ID == id)
+                        return con.line;
+                }
+            }
+            return null;
+        }
+
+        public FTComponent.ComponentAttribute find_attribute(long id, out FTObject ref_obj) {
+            foreach (FTComponent comp in Components) {
+                foreach (FTComponent.ComponentAttribute attr in comp.attributes)
+                    if (attr.ID == id) {
+                        ref_obj = comp;
+                        return attr;
+                    }
+                foreach (FTConnector con in (IEnumerable)comp)
+                    if (con.line != null)
+                        foreach (FTComponent.ComponentAttribute attr in con.line.attributes)
+                            if (attr.ID == id) {
+                                ref_obj = con.line;
+                                return attr;
+                            }
+            }
+            ref_obj = null;
+            return null;
+        }
+        #endregion
+
+        #region Bitmap/JPEG
+
+
+        /// <summary>
+        /// Erstellt ein Bitmap (Bild) im Arbeitsspeicher
+        /// </summary>
+        /// <param name="g">Graphics-Objekt</param>
+        /// <param name="w">Bitmapbreite</param>
+        /// <param name="h">Bitmaphöhe</param>
+        /// <param name="zoom">Zoomfaktor (0 = automatisch)</param>
+        /// <returns></returns>
+        public Bitmap GetBitmap(Graphics g, int w, int h, double zoom) {
+            return GetBitmap(g, w, h, zoom, false, 0, null);
+        }
+
+        /// <summary>
+        /// Erstellt ein Bitmap (Bild) im Arbeitsspeicher
+        /// </summary>
+        /// <param name="w">Bitmapbreite</param>
+        /// <param name="h">Bitmaphöhe</param>
+        /// <param name="dpi">Auflösung</param>
+        /// <returns></returns>
+        public Bitmap GetBitmap(int w, int h, int dpi) {
+            return GetBitmap(null, w, h, 0.0, false, dpi, null);
+        }
+
+        /// <summary>
+        /// Erstellt ein Bitmap (Bild) im Arbeitsspeicher
+        /// </summary>
+        /// <param name="g">Graphics-Objekt</param>
+        /// <param name="w">Bitmapbreite</param>
+        /// <param name="h">Bitmaphöhe</param>
+        /// <param name="zoom">Zoomfaktor (0 = automatisch)</param>
+        /// <param name="force_width">Höhe wird abhängig von der Breite bestimmt (selbes Seitenverhältnis)</param>
+        /// <returns></returns>
+        public Bitmap GetBitmap(Graphics g, int w, int h, double zoom, bool force_width, int dpi, BackgroundWorker BGWorker) {
+            return GetBitmap(g, w, h, -1, zoom, force_width, dpi, BGWorker);
+        }
+
+        /// <summary>
+        /// Erstellt ein Bitmap (Bild) im Arbeitsspeicher
+        /// </summary>
+        /// <param name="g">Graphics-Objekt</param>
+        /// <param name="w">Bitmapbreite</param>
+        /// <param name="h">Bitmaphöhe</param>
+        /// <param name="zoom">Zoomfaktor (0 = automatisch)</param>
+        /// <param name="force_width">Höhe wird abhängig von der Breite bestimmt (selbes Seitenverhältnis)</param>
+        /// <returns></returns>
+        public Bitmap GetBitmap(Graphics g, int w, int h, long layer_filter, double zoom, bool force_width, int dpi, BackgroundWorker BGWorker) {
+            if (Components.Count > 0) {
+                try {
+                    // A size of 0 or less takes the size of the graphics clip area, so g must not
+                    // be null then.
+                    int width = w > 0 ? w : (int)g.VisibleClipBounds.Width;
+                    int height = h > 0 ? h : (int)g.VisibleClipBounds.Height;
+
+                    var ext_parameter = new FTComponent.ComponentGraphics.ExtentCalculation.Options(true, true, true, true, true, true, true) { showClamp = true };
+                    RectangleD extent = GetRealExtent(layer_filter, ext_parameter);
+                    // Keeps the extent's aspect ratio by deriving the height from the width, e.g.
+                    // width 800 and extent 200x100 give height 400.
+                    if (force_width)
+                        height = (int)(width * extent.Height / extent.Width);
+                    double zoomfact = 1.0;
+                    double border = 0.0;
+                    Rectangle totalextent_container = new Rectangle(0, 0, width, height);
+                    if (zoom > 0.0) zoomfact = zoom;
+                    else {
+                        border = 1.0;
+                        totalextent_container.Inflate((int)(-border), (int)(-border));
+                        // Automatic zoom fits the extent into the area less a 1 pixel border;
+                        // extents under 1 unit use zoom 1 to avoid huge factors.
+                        if (extent.Height < 1.0 || extent.Width < 1.0)
+                            zoomfact = 1.0;
+                        else
+                            zoomfact = Math.Min((double)totalextent_container.Height / extent.Height, (double)totalextent_container.Width / extent.Width);
+                    }
+                    Bitmap bmp = dpi < 1 ? new Bitmap(width, height) : new Bitmap(width, height, SharedResources.GetResolutionGraphics(dpi));
+                    using (Graphics g0 = Graphics.FromImage(bmp)) {
+                        g0.Clear(System.Drawing.Color.White);
+                        // The offset moves the extent's corner to the border and centres the
+                        // scaled drawing in the remaining space on both axes.
+                        PointD offset = new PointD(-(border / zoomfact - extent.X + ((totalextent_container.Width - extent.Width * zoomfact) / (double)zoomfact) / 2.0),
+                                                    -(border / zoomfact - extent.Y + ((totalextent_container.Height - extent.Height * zoomfact) / (double)zoomfact) / 2.0));
+                        // Drawing at 99 % of the zoom leaves a small margin so edge lines are not
+                        // clipped; a failed draw returns null and frees the bitmap.
+                        if (!draw_to_graphics(g0, layer_filter, offset, zoomfact * 0.99, false, false, BGWorker)) {
+                            bmp.Dispose();
+                            return null;
+                        }
+                    }
+                    return bmp;
+                } catch { }
+            }
+            return null;
+        }
+
+        private static bool is_visible(FTComponent comp, long layer) {
+            return comp.GraphProps.visible;
+        }
+        #endregion
+
+        /// <summary>
+        /// Zeichnen der Objekte im Arbeitsspeicher
+        /// </summary>
+        /// <param name="g">Graphics-Objekt</param>
+        /// <param name="layer_filter">Nur Komponenten dieser Ebene zeichnen (-1 = alle  zeichnen)</param>
+        /// <param name="offset">übers. Offset für alle Objekte</param>
+        /// <returns></returns>
+        public bool draw_to_graphics(Graphics g, long layer_filter, PointD offset, double zoom, bool show_selection, bool use_drawing_cache, BackgroundWorker BGWorker) {
+            return draw_to_graphics(g, layer_filter, offset, zoom, show_selection, use_drawing_cache, null, null, BGWorker);
+        }
+
+        /// <summary>
+        /// Zeichnen der Objekte im Arbeitsspeicher
+        /// </summary>
+        /// <param name="g">Graphics-Objekt</param>
+        /// <param name="layer_filter">Nur Komponenten dieser Ebene zeichnen (-1 = alle  zeichnen)</param>
+        /// <param name="offset">übers. Offset für alle Objekte</param>
+        /// <returns></returns>
+        public bool draw_to_graphics(Graphics g, long layer_filter, PointD offset, double zoom, bool show_selection, bool use_drawing_cache, FTProject prj, BackgroundWorker BGWorker) {
+            return draw_to_graphics(g, layer_filter, offset, zoom, show_selection, use_drawing_cache, prj, null, BGWorker);
+        }
+    }
+}

@@ -1,0 +1,160 @@
+using System;
+using System.Drawing;
+using System.Collections.Generic;
+
+namespace GalriVia
+{
+  public class ExportConfiguration
+  {
+    public string description = "";
+    public bool aspect = true;
+    public bool useSize = true;
+    public bool useOffset = false;
+    public bool useMargin = false;
+    public bool includeComponents = true;
+    public bool includeLines = true;
+    public bool includeGrid = false;
+    public bool includeText = true;
+    public bool fullLayout = false;
+    public bool transparent = false;
+    public bool grayscale = false;
+    public bool monochrome = false;
+    public double lineThickness = SharedResources._f252d_;
+    public int pageIndex;
+    public bool export_con_d = true;
+    public bool export_con_e = true;
+    public bool export_con_p = true;
+    public bool export_con_h = true;
+    public bool export_con_m = true;
+    public bool export_con_el = true;
+    public bool exportConnectors = true;
+    public int selectedIndex = -1;
+    public bool exportDesignations = true;
+    public int offsetX = 0;
+    public int offsetY = 0;
+    public int marginX = 0;
+    public int marginY = 0;
+    public int width = 100;
+    public int height = 100;
+    public bool useScale = false;
+    public int scale = 100;
+    public System.Drawing.Font font = null;
+    public int res = 300;
+    public int colorDepth = 24;
+    public Color color = Color.Black;
+    public List<string> formats = new List<string>(new string[] { "PNG" });
+
+    public ExportConfiguration(string descr)
+    {
+      description = descr;
+    }
+
+    public override string ToString()
+    {
+      return description;
+    }
+
+    /// <summary>
+    /// Font and the formats list are copied so the clone does not share them with the source. The
+    /// remaining fields are plain values or references to immutable data.
+    /// </summary>
+    public ExportConfiguration Clone()
+    {
+      ExportConfiguration ret = (ExportConfiguration)this.MemberwiseClone();
+      if (this.font != null)
+        ret.font = (System.Drawing.Font)this.font.Clone();
+      else
+        ret.font = null;
+      ret.formats = new List<string>(this.formats.Count);
+      ret.formats.AddRange(this.formats);
+      return ret;
+    }
+
+    /// <summary>
+    /// Size, offset, margin and scale are compared only when their use-flag is set on this
+    /// instance, so the comparison can be asymmetric between the two objects. pageIndex,
+    /// selectedIndex, exportConnectors and description are ignored. Formats must match in count and
+    /// be contained in each other, but order does not matter; duplicates could make unequal lists
+    /// pass. Any exception gives false.
+    /// </summary>
+    public override bool Equals(object obj)
+    {
+      try
+      {
+        if (!(obj is ExportConfiguration))
+          return false;
+        ExportConfiguration e = (ExportConfiguration)obj;
+        if (this.aspect != e.aspect) return false;
+        // Scale usage is compared only when aspect is on.
+        if (this.aspect && (this.useScale != e.useScale)) return false;
+        if (this.useSize != e.useSize) return false;
+        if (this.useOffset != e.useOffset) return false;
+        if (this.useMargin != e.useMargin) return false;
+        if (this.includeComponents != e.includeComponents) return false;
+        if (this.includeLines != e.includeLines) return false;
+        if (this.includeGrid != e.includeGrid) return false;
+        if (this.includeText != e.includeText) return false;
+        if (this.fullLayout != e.fullLayout) return false;
+        if (this.transparent != e.transparent) return false;
+        if (this.grayscale != e.grayscale) return false;
+        if (this.monochrome != e.monochrome) return false;
+        if (!FTCompare._f2c3b_(this.lineThickness, e.lineThickness)) return false;
+        if (this.useScale && (this.scale != e.scale)) return false;
+        if (this.useSize && (this.width != e.width)) return false;
+        if (this.useSize && (this.height != e.height)) return false;
+        if (this.useOffset && (this.offsetX != e.offsetX)) return false;
+        if (this.useOffset && (this.offsetY != e.offsetY)) return false;
+        if (this.useMargin && (this.marginX != e.marginX)) return false;
+        if (this.useMargin && (this.marginY != e.marginY)) return false;
+        if (this.res != e.res) return false;
+        if (this.colorDepth != e.colorDepth) return false;
+        if (!FTCompare._f2fca_(this.color, e.color)) return false;
+        if (this.font == null && e.font != null || this.font != null && e.font == null) return false;
+        if (this.font != null && e.font != null)
+        {
+          // Fonts are compared by size, style and name rather than by reference.
+          if (!FTCompare._f2c3b_(this.font.Size, e.font.Size)) return false;
+          if (this.font.Style != e.font.Style) return false;
+          if (this.font.Name != e.font.Name) return false;
+        }
+        if (this.formats.Count != e.formats.Count) return false;
+        if (this.export_con_d != e.export_con_d) return false;
+        if (this.export_con_e != e.export_con_e) return false;
+        if (this.export_con_p != e.export_con_p) return false;
+        if (this.export_con_h != e.export_con_h) return false;
+        if (this.export_con_m != e.export_con_m) return false;
+        if (this.export_con_el != e.export_con_el) return false;
+        if (this.exportDesignations != e.exportDesignations) return false;
+        foreach (string format in this.formats)
+          if (!e.formats.Contains(format)) return false;
+        return true;
+      }
+      catch
+      {
+      }
+      return false;
+    }
+  }
+
+  public class LineProperties
+  {
+    public string description = "";
+    public Color color = System.Drawing.Color.Black;
+    public Color bgColor = System.Drawing.Color.Transparent;
+    public Color bg_color2 = System.Drawing.Color.Transparent;
+    public double thickness = SharedResources._f252d_;
+    public LineStyle style = LineStyle.STY_STDLINE;
+    public _f2e83_ startCap = _f2e83_.CAP_NONE;
+    public _f2e83_ endCap = _f2e83_.CAP_NONE;
+
+    public LineProperties(string descr)
+    {
+      description = descr;
+    }
+
+    public override string ToString()
+    {
+      return description;
+    }
+  }
+}

@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using System.Globalization;
+
+namespace GalriVia
+{
+    /// <summary>
+    /// A finite segment from A to B. It is written under the same "line" element as FTHatchingLine,
+    /// so the element name alone cannot tell them apart.
+    /// </summary>
+    public class FTHatchingLineSegment : FTHatchingShape
+    {
+        #region FTHatchingLineSegment XML constant
+
+        public const string XMLELEMENT = "line";    // same as for FTHatchingLine
+
+        #endregion
+
+        #region Constructor
+
+        public FTHatchingLineSegment(_s4c_ a, _s4c_ b)
+        {
+            A = a;
+            B = b;
+        }
+
+        #region XML Constructor
+        /// <summary>
+        /// create a line segment object from its XML description
+        /// </summary>
+        /// <param name="circNode">the XML node</param>
+        public FTHatchingLineSegment(XmlNode circNode)
+        {
+            double x1 = 0.0;
+            GetAttributeValue(circNode, "x1", out x1);
+            double y1 = 0.0;
+            if (GetAttributeValue(circNode, "y1", out y1))
+                y1 *= -1.0;
+            double x2 = x1;
+            // A missing end point falls back to the start, which gives a segment of zero length.
+            if (!GetAttributeValue(circNode, "x2", out x2))
+                x2 = x1;
+            double y2 = y1;
+            if (!GetAttributeValue(circNode, "y2", out y2))
+                y2 = y1;
+            else
+                y2 *= -1.0;
+            A = new _s4c_(x1, y1);
+            B = new _s4c_(x2, y2);
+        }
+
+        #endregion
+
+        #endregion
+
+        #region Public Properties
+
+        /// <summary>
+        /// start point of the line segment
+        /// </summary>
+        public _s4c_ A
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// end point of the line segment
+        /// </summary>
+        public _s4c_ B
+        {
+            get;
+            set;
+        }
+
+        #endregion
+
+        #region Public Override Methods
+
+        public override _s4c_ GetCenter()
+        {
+            return new _s4c_(A.X + (B.X - A.X) / 2.0, A.Y + (B.Y - A.Y) / 2.0);
+        }
+
+        /// <summary>
+        /// Returns the intersection points between this shape and the given line
+        /// The results are filled in the given array (if not null)
+        /// The function returns _f32f7_ indicating whether the given line
+        /// intersected this shape at all and/or whether there were an unlimited
+        /// number of intersections (i.e. whether the given line is on this shape)
+        /// </summary>
+        /// <param name="line"></param>
+        /// <param name="intersectionPoints"></param>
+        /// <returns></returns>
+        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<_s4c_> intersectionPoints)
+        {
+            if (line == null)
+                return _f32f7_.InvalidArguments;
+            if (intersectionPoints == null)
+                return _f32f7_.InvalidArguments;
+            try
+            {
+                _s4c_ Pa = this.A;
+                _s4c_ Da = this.B - this.A; // not a unit vector!!!
+                _s4c_ Pb = line.StartVector;
+                _s4c_ Db = line.DirectionVector;  // unit vector
+
+                // Compute denominator in order to find out whether there are an
+                // unlimited number of intersections or none at all
+
+                // Parallel lines
+                double d = (Da.Y * Db.X - Da.X * Db.Y);
+                // Da is not a unit vector, so the 0.01 limit on d scales with the segment length.
+                // A longer segment counts as parallel over a smaller angle, and a very short one
+                // can count as parallel at any angle.
+                if (Math.Abs(d) < 0.01)
+                {
+                    double n1 = (Pa - Pb).X * Da.Y - (Pa - Pb).Y * Da.X;
+                    if (Math.Abs(n1) < 0.01)
+                        return _f32f7_.UnlimitedIntersections;
+                    return _f32f7_.OK;
+                }
+
+                // Compute intersection vector
+                _s4c_ AB = (Pb - Pa);
+                // tau is the position along the segment, from 0 at A to 1 at B. The small
+                // tolerance keeps crossings that fall exactly on an end point despite rounding.
+                double tau = (AB.Y * Db.X - AB.X * Db.Y) / d;
+                if (tau >= -0.00001 && tau <= 1.00001)
+                {
+                    _s4c_ p = Pa + tau * Da;
+                    intersectionPoints.Add(p);
+                }
+                return _f32f7_.OK;
+            }
+            catch (Exception)
+            {
+                return _f32f7_.ExceptionOccurred;
+            }
+        }
+
+        /// <summary>
+        /// Returns the intersection points between this shape and the given line
+        /// The results are filled in the given array (if not null)
+        /// The function returns _f32f7_ indicating whether the given line
+        /// intersected this shape at all and/or whether there were an unlimited
+        /// number of intersections (i.e. whether the given line is on this shape)
+        /// </summary>
+        /// <param name="line"></param>
+        /// <param name="intersectionPoints"></param>
+        /// <returns></returns>
+        public _f32f7_ CalculateIntersectionPoints(FTHatchingLineSegment line, List<_s4c_> intersectionPoints)
+        {
+            if (line == null)
+                return _f32f7_.InvalidArguments;
+            if (intersectionPoints == null)
+                return _f32f7_.InvalidArguments;
+            try
+            {
+                _s4c_ Pa = this.A;
+                _s4c_ Da = this.B - this.A; // not a unit vector!!!
+                _s4c_ Pb = line.A;
+                _s4c_ Db = line.B - line.A; // not a unit vector!!!
+
+                // Compute denominator in order to find out whether there are an
+                // unlimited number of intersections or none at all
+
+                // Parallel lines
+                double d = (Da.Y * Db.X - Da.X * Db.Y);
+                // Both directions are unscaled here, so the parallel limit depends on the product
+                // of the two segment lengths.
+                if (Math.Abs(d) < 0.01)
+                {
+                    double n1 = (Pa - Pb).X * Da.Y - (Pa - Pb).Y * Da.X;
+                    if (Math.Abs(n1) < 0.01)
+                        return _f32f7_.UnlimitedIntersections;
+                    return _f32f7_.OK;
+                }
+
+                // Compute intersection vector
+                _s4c_ AB = (Pb - Pa);
+                double ta = (AB.Y * Db.X - AB.X * Db.Y) / d;
+                // tb is the position along the other segment. A point is added only when it lies
+                // within both segments, within 0.0001.
+                double tb = (AB.Y * Da.X - AB.X * Da.Y) / d;
+                if (ta >= -0.0001 && ta <= 1.0001 && tb >= -0.0001 && tb <= 1.0001)
+                {
+                    _s4c_ p = Pa + ta * Da;
+                    intersectionPoints.Add(p);
+                }
+                return _f32f7_.OK;
+            }
+            catch (Exception)
+            {
+                return _f32f7_.ExceptionOccurred;
+            }
+        }
+
+        /// <summary>
+        /// Returns the XML representation of the line segment
+        /// </summary>
+        /// <param name="doc"></param>
+        /// <returns></returns>
+        public override XmlElement ToXmlElement(XmlDocument doc)
+        {
+            if (doc == null)
+            {
+                XmlDocument doc2 = new XmlDocument();
+                return doc2.CreateElement(XMLELEMENT);
+            }
+            XmlElement node = doc.CreateElement(FTHatchingLineSegment.XMLELEMENT);
+            try
+            {
+                XmlAttribute x1 = doc.CreateAttribute("x1");
+                x1.Value = A.X.ToString(CultureInfo.InvariantCulture);
+                XmlAttribute y1 = doc.CreateAttribute("y1");
+                y1.Value = (A.Y * -1.0).ToString(CultureInfo.InvariantCulture);
+                XmlAttribute x2 = doc.CreateAttribute("x2");
+                x2.Value = B.X.ToString(CultureInfo.InvariantCulture);
+                XmlAttribute y2 = doc.CreateAttribute("y2");
+                y2.Value = (B.Y * -1.0).ToString(CultureInfo.InvariantCulture);
+                node.Attributes.Append(x1);
+                node.Attributes.Append(y1);
+                node.Attributes.Append(x2);
+                node.Attributes.Append(y2);
+            }
+            catch (Exception)
+            {
+                // dummy
+            }
+            return node;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,4 @@
+namespace GalriVia
+{
+    public delegate string SetStatusTextDelegate(string text);
+}

@@ -1,0 +1,740 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Text;
+using System.Resources;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+
+
+namespace GalriVia
+{
+	public partial class _c1eb_
+	{
+
+		/// <summary>
+		/// Writes one connector element. Nothing is written when the connector has no component or
+		/// no layer, so no start element is left open.
+		/// </summary>
+		private void _f3868_ ( FTConnector con, int id, Dictionary<string, FTConnector> mo_mappings, bool save_selection_flag )
+		{
+			FTComponent component = con.component;
+			if ( component != null )
+			{
+				FTComponent.ComponentGraphics._c12c_ layer = con.layer;
+				if ( layer != null )
+				{
+					_f3754_ ( _f3556_ );
+					// A connector without a name gets one built from the layer name and the id.
+					// The suffix counts up from the id until the name is not yet in mo_mappings.
+					// For example, with layer "A" and id 3, if "A.3" is taken the name becomes
+					// "A.4".
+					if ( con._f2b08_ == null || con._f2b08_.Length < 1 )
+					{
+						int suffix = id;
+						do
+						{
+							con._f2b08_ = layer.name + "." + suffix.ToString ( );
+							suffix++;
+						} while ( mo_mappings.ContainsKey ( con._f2b08_ ) );
+					}
+					// If the name already exists in mo_mappings, the first connector registered
+					// under it is kept. The assigned name is still written.
+					if ( !mo_mappings.ContainsKey ( con._f2b08_ ) )
+						mo_mappings.Add ( con._f2b08_, con );
+					_f3751_ ( _f35b6_, con._f2b08_ );
+					// This always writes the plain layer.id form, even when the name written above
+					// got a higher suffix.
+					_f3751_ ( _f35bb_, layer.name + "." + id.ToString ( ) );
+
+					// Bit 1 stands for show_p and bit 2 for show_q. The value is written only when
+					// at least one bit is set, so 0 means neither is shown.
+					int flow_flags = 0;
+					if ( con.show_p )
+						flow_flags |= 1;
+					if ( con.show_q )
+						flow_flags |= 2;
+					if ( flow_flags != 0 )
+						_f372d_ ( _f3595_, flow_flags );
+
+					// The child element is opened only if one of these three conditions holds. The
+					// flags tested inside that are not part of this condition (_f2aec_, _f2419_,
+					// _f85_) are written only in that case.
+					if ( con._f2b00_ != null && ( con._f2b00_._f8e1_ != null || con._f2b00_.editable || con._f2b00_._f2ae9_ ) )
+					{
+						_f3754_ ( _f35f7_ );
+						if ( con._f2b00_._f8e1_ != null )
+						{
+							output.WriteStartElement ( _f355d_ );
+							_f3751_ ( _f35c7_, con._f2b00_._f8e1_ );
+							output.WriteEndElement ( );
+						}
+						// This is written only when the flag is false, so a missing element means
+						// true.
+						if ( !con._f2b00_._f2aec_ )
+						{
+							output.WriteStartElement ( _f3509_ );
+							_f3751_ ( _f35c7_, _f350c_ );
+							output.WriteEndElement ( );
+						}
+						if ( con._f2b00_.description != null )
+						{
+							output.WriteStartElement ( _f35f9_ );
+							_f3751_ ( _f35c7_, con._f2b00_.description );
+							output.WriteEndElement ( );
+						}
+						if ( con._f2b00_.editable )
+						{
+							output.WriteStartElement ( _f3615_ );
+							_f372a_ ( _f35c7_, con._f2b00_.editable );
+							output.WriteEndElement ( );
+						}
+						if ( con._f2b00_._f2ae9_ )
+						{
+							output.WriteStartElement ( _f35f8_ );
+							_f372a_ ( _f35c7_, con._f2b00_._f2ae9_ );
+							output.WriteEndElement ( );
+						}
+						// Like _f2aec_, this is written only when false, so a reader should take a
+						// missing element to mean true.
+						if ( !con._f2b00_._f2419_ )
+						{
+							output.WriteStartElement ( _f35e9_ );
+							_f372a_ ( _f35c7_, con._f2b00_._f2419_ );
+							output.WriteEndElement ( );
+						}
+						if ( con._f2b00_._f85_ != null )
+						{
+							output.WriteStartElement ( _f36b2_ );
+							if ( con._f2b00_._f85_ != null )
+								output.WriteAttributeString ( _f35c7_, con._f2b00_._f85_ );
+							if ( con._f2b00_._f82_ > 0L )
+								_f3744_ ( _f36b0_, con._f2b00_._f82_ );
+							// Identifiers written as references carry an "O" prefix, the same form
+							// used for line and component IDs elsewhere in this file.
+							if ( con._f2b00_._f2aea_ > 0L )
+								_f3751_ ( _f36b3_, "O" + con._f2b00_._f2aea_.ToString ( ) );
+							output.WriteEndElement ( );
+						}
+						// This closes the element opened by _f3754_(_f35f7_). The next line closes
+						// the connector element opened at the top.
+						output.WriteEndElement ( );
+					}
+					output.WriteEndElement ( );
+				}
+			}
+		}
+
+		/// <summary>
+		/// Writes one connection, with its optional line element first, then the connection element
+		/// itself. It does nothing unless both ends have a component. The line element is written
+		/// before the connection that refers to it through "O"+line.ID.
+		/// </summary>
+		private void _f386a_ ( FTConnector con, bool save_selection_flag )
+		{
+			FTComponent component = con.component;
+			FTConnector partner = con.connection;
+			FTComponent partner_component = partner != null ? partner.component : null;
+			if ( component != null && partner != null && partner_component != null )
+			{
+				FTComponent.ComponentGraphics._c12c_ layer = con.layer;
+				if ( layer != null )
+				{
+					if ( con.line != null )
+					{
+						FTLine line = con.line;
+						_f3754_ ( _f3528_ );
+						_f3751_ ( _f35b6_, "O" + line.ID.ToString ( ) );
+						if ( line._f261a_ != null && !string.IsNullOrEmpty ( line._f261a_.MoName ) )
+							_f3751_ ( _f35b9_, line._f261a_.MoName );
+						// The block is written only if some flag differs from its default: _f91d_
+						// defaults to false, and the other two default to true. Only the values
+						// that differ are written.
+						if ( line._f261a_ != null && ( line._f261a_._f91d_ || !line._f261a_._f29dd_ || !line._f261a_._f91f_ ) )
+						{
+							_f3754_ ( _f364e_ );
+							if ( line._f261a_._f91d_ )
+								_f372a_ ( _f35d5_, line._f261a_._f91d_ );
+							if ( !line._f261a_._f29dd_ )
+								_f372a_ ( _f366d_, line._f261a_._f29dd_ );
+							if ( !line._f261a_._f91f_ )
+								_f372a_ ( _f366c_, line._f261a_._f91f_ );
+							output.WriteEndElement ( );
+						}
+						if ( line.DKI != null )
+						{
+							_f3754_ ( _f35e1_ );
+							if ( !string.IsNullOrEmpty ( line.DKI.part_nr ) )
+							{
+								output.WriteStartElement ( _f35e3_ );
+								output.WriteAttributeString ( _f35c7_, line.DKI.part_nr );
+								output.WriteEndElement ( );
+							}
+							if ( line.DKI._f133c_ != null )
+							{
+								output.WriteStartElement ( _f3592_ );
+								output.WriteAttributeString ( _f35c7_, line.DKI._f133c_ );
+								output.WriteEndElement ( );
+							}
+							if ( line.designation != null || line._f21cd_ )
+							{
+								output.WriteStartElement ( _f35e5_ );
+								if ( line.designation != null )
+									output.WriteAttributeString ( _f35c7_, line.designation );
+								if ( line._f262c_ != null )
+									output.WriteAttributeString ( _f35ba_, "O" + line._f262c_.ID.ToString ( ) );
+								if ( line._f21cd_ )
+									_f372a_ ( _f36d0_, line._f21cd_ );
+								output.WriteEndElement ( );
+							}
+							if ( !string.IsNullOrEmpty ( line.DKI.description ) )
+							{
+								output.WriteStartElement ( _f35f9_ );
+								output.WriteAttributeString ( _f35c7_, line.DKI.description );
+								output.WriteEndElement ( );
+							}
+							foreach ( FTComponent.ComponentAttribute attribute in line.DKI )
+								_f386e_ ( attribute, save_selection_flag );
+							output.WriteEndElement ( );
+						}
+						// An empty list is not written at all, so a missing element and an empty
+						// one read back the same.
+						if ( line._f2ad1_ != null && line._f2ad1_.Count > 0 )
+						{
+							_f3754_ ( _f35e2_ );
+							foreach ( FTComponent.ComponentAttribute attribute in line._f2ad1_ )
+								_f386e_ ( attribute, save_selection_flag );
+							output.WriteEndElement ( );
+						}
+						if ( line._f266e_ != null )
+						{
+							_f3754_ ( _f3590_ );
+							// Wire type writes a fixed value. Any other type writes its level only
+							// when that level is not 1.
+							if ( line._f266e_.type == FTLine._c125_._f266c_.Wire )
+								_f3751_ ( _f355d_, _f3591_ );
+							else if ( line._f266e_.level != 1 )
+								_f372d_ ( _f3568_, line._f266e_.level );
+							output.WriteEndElement ( );
+						}
+						// The element is written only when at least one of the two IDs is
+						// positive. Each child element is written only for its own positive ID.
+						if ( line.Wire != null && ( line.Wire._f2630_ > 0L || line.Wire._f2636_ > 0L ) )
+						{
+							_f3754_ ( _f3645_ );
+							if ( line.Wire._f1d71_ )
+							{
+								output.WriteStartElement ( _f36b4_ );
+								_f372a_ ( _f35c7_, line.Wire._f1d71_ );
+								output.WriteEndElement ( );
+							}
+							if ( line.Wire._f2630_ > 0L )
+							{
+								output.WriteStartElement ( _f36b0_ );
+								output.WriteAttributeString ( _f35bb_, line.Wire._f2633_ );
+								output.WriteEndElement ( );
+							}
+							if ( line.Wire._f2636_ > 0L )
+							{
+								output.WriteStartElement ( _f36b1_ );
+								output.WriteAttributeString ( _f35bb_, line.Wire._f2639_ );
+								output.WriteEndElement ( );
+							}
+							output.WriteEndElement ( );
+						}
+						if ( line._f261a_ != null && line._f261a_.Parameter != null )
+						{
+							foreach ( _c166_._c167_._c194_ param in line._f261a_.Parameter.Values )
+								_f386c_ ( param );
+						}
+						output.WriteEndElement ( );
+					}
+
+					_f3754_ ( _f35bc_ );
+					// Endpoint names have the form "O<componentID>.<connectorName>". The
+					// connection id is from_name_to_name, for example "O5.A.1_O7.B.2". This
+					// depends on both connectors already having names.
+					string from_name = "O" + component.ID + "." + con._f2b08_;
+					_f3751_ ( _f35bd_, from_name );
+					string to_name = "O" + partner_component.ID + "." + partner._f2b08_;
+					_f3751_ ( _f35be_, to_name );
+					_f3751_ ( _f35b6_, from_name + "_" + to_name );
+
+					// Geometry is written only for a line that has at least one point.
+					if ( con.line != null && con.line.GraphProps.point.Count > 0 )
+					{
+						FTLine line = con.line;
+						_f3751_ ( _f3576_, "O" + line.ID.ToString ( ) );
+						if ( save_selection_flag )
+							_f3744_ ( _f35b7_, line.ID );
+						// The capacity of about 20 characters per point is only a starting size.
+						// The builder grows if it needs more.
+						StringBuilder points = new StringBuilder ( line.GraphProps.point.Count * 20 );
+						for ( int i = 0; i < line.GraphProps.point.Count; i++ )
+						{
+							PointD point = line.GraphProps.point[i];
+							if ( i > 0 )
+								points.Append ( " " );
+							// Coordinates are written as space-separated "x,y" pairs, using
+							// general format and the culture held in _f3a_.
+							points.AppendFormat ( _f3a_, "{0:G},{1:G}", point.X, point.Y );
+						}
+						_f3751_ ( _f354e_, points.ToString ( ) );
+						if ( line.GraphProps._f265a_ )
+							_f372a_ ( _f36b5_, line.GraphProps._f265a_ );
+						if ( line._f64d_ )
+							_f372a_ ( _f362c_, line._f64d_ );
+						// Unlike the other flags, this one is always written, even when false.
+						_f372a_ ( _f3640_, line.display_in_tube_or_wiring_lists );
+						if ( line.GraphProps.color.ToArgb ( ) != Color.Black.ToArgb ( ) )
+							_f372f_ ( _f352f_, line.GraphProps.color );
+						if ( line.GraphProps.style != LineStyle.STY_STDLINE )
+							_f3730_ ( _f3537_, line.GraphProps.style );
+						if ( !FTCompare._f2c3b_ ( line.GraphProps.thickness, _f252d_ ) )
+							_f3729_ ( _f353b_, line.GraphProps.thickness );
+						if ( line.GraphProps.layer != 1 )
+							_f372d_ ( _f3614_, line.GraphProps.layer );
+						if ( line.GraphProps._f2654_ )
+							_f372a_ ( _f36b4_, line.GraphProps._f2654_ );
+						if ( line.GraphProps._f265c_ != _f2e83_.CAP_NONE )
+							_f374d_ ( _f3538_, line.GraphProps._f265c_ );
+						if ( line.GraphProps._f265d_ != _f2e83_.CAP_NONE )
+							_f374d_ ( _f3539_, line.GraphProps._f265d_ );
+						if ( save_selection_flag && line.GraphProps.state == FTLine._c124_.State.Selected )
+						{
+							_f372a_ ( _f3617_, true );
+							// The selected point index is written only when it lies within the
+							// point list. Any other value, such as -1, is left out.
+							if ( line.GraphProps._f1046_ >= 0 && line.GraphProps._f1046_ < line.GraphProps.point.Count )
+								_f372d_ ( _f3618_, line.GraphProps._f1046_ );
+						}
+					}
+					output.WriteEndElement ( );
+				}
+			}
+		}
+
+		/// <summary>
+		/// Writes one drawing shape as an element. Types not listed here write nothing. Attributes
+		/// equal to their defaults (black stroke, transparent fill, standard style, no caps,
+		/// default thickness) are left out, so a reader has to supply those same defaults.
+		/// </summary>
+		private void _f386b_ ( FTComponent.ComponentGraphics._c12c_._s23_ prim, Dictionary<string, int> bin_ref, Hashtable ref_names )
+		{
+			switch ( prim._f27a1_ )
+			{
+				default:
+					return;
+
+				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line:
+					_f3754_ ( _f3528_ );
+					// Coordinates are written as attributes only when the compact binary mode
+					// (both _f3700_ and _f3702_) is off. Otherwise they go into the element
+					// content as BinHex further below.
+					if ( !_f3700_ || !_f3702_ )
+					{
+						_f3729_ ( _f352a_, prim.x1 );
+						_f3729_ ( _f352b_, prim.y1 );
+						if ( !FTCompare._f2c3b_ ( prim.x1, prim.x2 ) )
+							_f3729_ ( _f352c_, prim.x2 );
+						if ( !FTCompare._f2c3b_ ( prim.y1, prim.y2 ) )
+							_f3729_ ( _f352d_, prim.y2 );
+					}
+					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
+						_f3729_ ( _f352e_, prim.thickness );
+					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
+						_f372f_ ( _f352f_, prim._f24eb_ );
+					if ( prim.style != LineStyle.STY_STDLINE )
+						_f3730_ ( _f3537_, prim.style );
+					if ( prim._f265c_ != _f2e83_.CAP_NONE )
+						_f374d_ ( _f3538_, prim._f265c_ );
+					if ( prim._f265d_ != _f2e83_.CAP_NONE )
+						_f374d_ ( _f3539_, prim._f265d_ );
+					if ( prim._f27a2_ )
+						_f372a_ ( _f36c3_, true );
+					// The binary order is x1, x2, y1, y2: four doubles, or 32 bytes. A reader must
+					// follow this order, which is not the same as the attribute order.
+					if ( _f3700_ && _f3702_ )
+					{
+						double[] coords = new double[4];
+						coords[0] = prim.x1;
+						coords[1] = prim.x2;
+						coords[2] = prim.y1;
+						coords[3] = prim.y2;
+						int byte_count = 32;
+						output.WriteBinHex ( _f3864_ ( coords, byte_count ), 0, byte_count );
+					}
+					output.WriteEndElement ( );
+					return;
+
+				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Marker:
+					_f3754_ ( _f3541_ );
+					_f3729_ ( _f352a_, prim.x1 );
+					_f3729_ ( _f352b_, prim.y1 );
+					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
+						_f372f_ ( _f352f_, prim._f24eb_ );
+					if ( prim.comment != null && prim.comment.Length > 0 )
+						_f3751_ ( _f360b_, prim.comment );
+					output.WriteEndElement ( );
+					return;
+
+				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Rectangle:
+					_f3754_ ( _f353a_ );
+					_f3729_ ( _f352a_, prim.x1 );
+					_f3729_ ( _f352b_, prim.y1 );
+					_f3729_ ( _f353b_, prim.w );
+					_f3729_ ( _f353c_, prim.h );
+					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
+						_f3729_ ( _f352e_, prim.thickness );
+					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
+						_f372f_ ( _f352f_, prim._f24eb_ );
+					if ( prim._f20b0_.ToArgb ( ) != Color.Transparent.ToArgb ( ) )
+						_f372f_ ( _f353d_, prim._f20b0_ );
+					// A second fill colour is written only when it is not transparent and differs
+					// from the first, which would make a gradient. The same rule applies to
+					// _f27a3_ below.
+					if ( prim.bg_color2.ToArgb ( ) != Color.Transparent.ToArgb ( ) && prim._f20b0_.ToArgb ( ) != prim.bg_color2.ToArgb ( ) )
+						_f372f_ ( _f36e3_, prim.bg_color2 );
+					if ( prim.style != LineStyle.STY_STDLINE )
+						_f3730_ ( _f3537_, prim.style );
+					if ( prim._f27a3_ != 0 && prim._f20b0_.ToArgb ( ) != prim.bg_color2.ToArgb ( ) )
+						_f3731_ ( _f36e1_, prim._f27a3_ );
+					output.WriteEndElement ( );
+					return;
+
+				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_._e15f_:
+					_f3754_ ( _f3583_ );
+					_f3729_ ( _f352a_, prim.x1 );
+					_f3729_ ( _f352b_, prim.y1 );
+					_f3729_ ( _f353b_, prim.w );
+					_f3729_ ( _f353c_, prim.h );
+					if ( prim._f90e_ )
+						_f3751_ ( _f3584_, prim.image_link );
+					else if ( bin_ref != null && bin_ref.ContainsKey ( prim.image_link ) )
+						_f3751_ ( _f3664_, _f3667_ + bin_ref[prim.image_link].ToString ( ) );
+					output.WriteEndElement ( );
+					return;
+
+				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_._e15e_:
+					// A polyline needs at least two points in both arrays. A shorter one writes
+					// nothing and falls through to break. The code assumes both arrays have the
+					// same length.
+					if ( prim._f27aa_.Length > 1 && prim._f27ab_.Length > 1 )
+					{
+						_f3754_ ( _f354d_ );
+						if ( !_f3700_ || !_f3702_ )
+						{
+							StringBuilder points = new StringBuilder ( prim._f27aa_.Length * 20 );
+							for ( int i = 0; i < prim._f27aa_.Length; i++ )
+							{
+								if ( i > 0 )
+									points.Append ( " " );
+								points.AppendFormat ( _f3a_, "{0:G},{1:G}", prim._f27aa_[i], prim._f27ab_[i] );
+							}
+							_f3751_ ( _f354e_, points.ToString ( ) );
+						}
+						if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
+							_f3729_ ( _f352e_, prim.thickness );
+						if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
+							_f372f_ ( _f352f_, prim._f24eb_ );
+						if ( prim._f20b0_.ToArgb ( ) != Color.Transparent.ToArgb ( ) )
+							_f372f_ ( _f353d_, prim._f20b0_ );
+						if ( prim.style != LineStyle.STY_STDLINE )
+							_f3730_ ( _f3537_, prim.style );
+						if ( prim._f265c_ != _f2e83_.CAP_NONE )
+							_f374d_ ( _f3538_, prim._f265c_ );
+						if ( prim._f265d_ != _f2e83_.CAP_NONE )
+							_f374d_ ( _f3539_, prim._f265d_ );
+						// The point count is written first, so a reader knows the size of each
+						// block. Then all x values follow as one BinHex block and all y values as
+						// another, each count*8 bytes.
+						if ( _f3700_ && _f3702_ )
+						{
+							int byte_count = prim._f27aa_.Length * 8;
+							_f372d_ ( _f35fe_, prim._f27aa_.Length );
+							output.WriteBinHex ( _f3864_ ( prim._f27aa_, byte_count ), 0, byte_count );
+							output.WriteBinHex ( _f3864_ ( prim._f27ab_, byte_count ), 0, byte_count );
+						}
+						output.WriteEndElement ( );
+						return;
+					}
+					break;
+
+				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Circle:
+					_f3754_ ( _f3540_ );
+					_f3729_ ( _f3542_, prim.x1 );
+					_f3729_ ( _f3543_, prim.y1 );
+					_f3729_ ( _f3544_, prim.r1 );
+					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
+						_f3729_ ( _f352e_, prim.thickness );
+					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
+						_f372f_ ( _f352f_, prim._f24eb_ );
+					if ( prim._f20b0_.ToArgb ( ) != Color.Transparent.ToArgb ( ) )
+						_f372f_ ( _f353d_, prim._f20b0_ );
+					if ( prim.style != LineStyle.STY_STDLINE )
+						_f3730_ ( _f3537_, prim.style );
+					// When this flag is set, false is written.
+					if ( prim._f27a6_ )
+						_f372a_ ( _f36ca_, false );
+					output.WriteEndElement ( );
+					return;
+
+				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Arc:
+					_f3754_ ( _f3545_ );
+					_f3729_ ( _f3542_, prim.x1 );
+					_f3729_ ( _f3543_, prim.y1 );
+					_f3729_ ( _f3544_, prim.r1 );
+					_f3729_ ( _f3546_, prim._f21a8_ );
+					_f3729_ ( _f3547_, prim.end );
+					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
+						_f3729_ ( _f352e_, prim.thickness );
+					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
+						_f372f_ ( _f352f_, prim._f24eb_ );
+					if ( prim._f20b0_.ToArgb ( ) != Color.Transparent.ToArgb ( ) )
+						_f372f_ ( _f353d_, prim._f20b0_ );
+					if ( prim.style != LineStyle.STY_STDLINE )
+						_f3730_ ( _f3537_, prim.style );
+					if ( prim._f265c_ != _f2e83_.CAP_NONE )
+						_f374d_ ( _f3538_, prim._f265c_ );
+					if ( prim._f265d_ != _f2e83_.CAP_NONE )
+						_f374d_ ( _f3539_, prim._f265d_ );
+					if ( prim._f27a6_ )
+						_f372a_ ( _f36ca_, false );
+					output.WriteEndElement ( );
+					return;
+
+				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Ellipse:
+					_f3754_ ( _f3548_ );
+					_f3729_ ( _f3542_, prim.x1 );
+					_f3729_ ( _f3543_, prim.y1 );
+					_f3729_ ( _f3549_, prim.r1 );
+					_f3729_ ( _f354a_, prim._f2797_ );
+					if ( !FTCompare._f2c3b_ ( prim._f27a5_, 0f ) )
+						_f3729_ ( _f354b_, prim._f27a5_ );
+					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
+						_f3729_ ( _f352e_, prim.thickness );
+					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
+						_f372f_ ( _f352f_, prim._f24eb_ );
+					if ( prim._f20b0_.ToArgb ( ) != Color.Transparent.ToArgb ( ) )
+						_f372f_ ( _f353d_, prim._f20b0_ );
+					if ( prim.style != LineStyle.STY_STDLINE )
+						_f3730_ ( _f3537_, prim.style );
+					if ( prim._f27a6_ )
+						_f372a_ ( _f36ca_, false );
+					output.WriteEndElement ( );
+					return;
+
+				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_._e160_:
+					_f3754_ ( _f354c_ );
+					_f3729_ ( _f3542_, prim.x1 );
+					_f3729_ ( _f3543_, prim.y1 );
+					_f3729_ ( _f3549_, prim.r1 );
+					_f3729_ ( _f354a_, prim._f2797_ );
+					_f3729_ ( _f3546_, prim._f21a8_ );
+					_f3729_ ( _f3547_, prim.end );
+					if ( !FTCompare._f2c3b_ ( prim._f27a5_, 0f ) )
+						_f3729_ ( _f354b_, prim._f27a5_ );
+					if ( !FTCompare._f2c3b_ ( prim.thickness, _f252d_ ) )
+						_f3729_ ( _f352e_, prim.thickness );
+					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
+						_f372f_ ( _f352f_, prim._f24eb_ );
+					if ( prim._f20b0_.ToArgb ( ) != Color.Transparent.ToArgb ( ) )
+						_f372f_ ( _f353d_, prim._f20b0_ );
+					if ( prim.style != LineStyle.STY_STDLINE )
+						_f3730_ ( _f3537_, prim.style );
+					if ( prim._f265c_ != _f2e83_.CAP_NONE )
+						_f374d_ ( _f3538_, prim._f265c_ );
+					if ( prim._f265d_ != _f2e83_.CAP_NONE )
+						_f374d_ ( _f3539_, prim._f265d_ );
+					if ( prim._f27a6_ )
+						_f372a_ ( _f36ca_, false );
+					output.WriteEndElement ( );
+					return;
+
+				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Text:
+					_f3754_ ( _f354f_ );
+					_f3729_ ( _f352a_, prim._f5db_ );
+					_f3729_ ( _f352b_, prim._f5ea_ );
+					_f3729_ ( _f353c_, prim._f97_ );
+					_f3751_ ( _f3551_, prim.font_name );
+					if ( prim._fade_ != 0 )
+						_f3747_ ( _f3537_, prim._fade_ );
+					if ( prim._f2773_ != FTComponent.ComponentGraphics._f2721_.Left )
+						_f3749_ ( _f3553_, prim._f2773_ );
+					if ( prim._f2774_ != FTComponent.ComponentGraphics._f2722_.Center )
+						_f374a_ ( _f3554_, prim._f2774_ );
+					if ( !FTCompare._f2c3b_ ( prim._f27a5_, 0f ) )
+						_f3729_ ( _f354b_, prim._f27a5_ );
+					if ( !FTCompare._f2c3b_ ( prim._f2785_, 1f ) )
+						_f3729_ ( _f3555_, prim._f2785_ );
+					if ( !FTCompare._f2c3b_ ( prim._f27a9_, 1f ) )
+						_f3729_ ( _f36eb_, prim._f27a9_ );
+					if ( prim._f24eb_.ToArgb ( ) != Color.Black.ToArgb ( ) )
+						_f372f_ ( _f352f_, prim._f24eb_ );
+					if ( prim._f20b0_.ToArgb ( ) != Color.Transparent.ToArgb ( ) )
+						_f372f_ ( _f353d_, prim._f20b0_ );
+					// The reference name is written only when the key is positive and ref_names
+					// contains it.
+					if ( ref_names != null && prim._fac4_ > 0L && ref_names.ContainsKey ( prim._fac4_ ) )
+						_f3751_ ( _f35bb_, (string) ref_names[prim._fac4_] );
+					if ( prim._f27a8_ )
+						_f372a_ ( _f36d5_, prim._f27a8_ );
+					if ( prim._f2218_ != null )
+						_f3753_ ( _f354f_, prim._f2218_ );
+					output.WriteEndElement ( );
+					break;
+			}
+		}
+
+		/// <summary>
+		/// Writes one parameter element. Static parameters are never written. An Output parameter
+		/// with no text, no unit and no _f9d2_ is also left out.
+		/// </summary>
+		private void _f386c_ ( _c166_._c167_._c194_ param )
+		{
+			if ( param._f2d64_ == _c166_._c167_._c194_._f2d63_.Static )
+				return;
+
+			if ( param._f2d64_ == _c166_._c167_._c194_._f2d63_.Output
+				&& string.IsNullOrEmpty ( param._f9d6_ )
+				&& string.IsNullOrEmpty ( param.unit.GetUnitString ( ) )
+				&& string.IsNullOrEmpty ( param._f9d2_ ) )
+				return;
+
+			output.WriteStartElement ( param._f2dc1_ ( ) );
+			output.WriteAttributeString ( _f35b6_, param.name );
+			// Output parameters get no value attribute.
+			if ( param._f2d64_ != _c166_._c167_._c194_._f2d63_.Output )
+				output.WriteAttributeString ( _f35c7_, param._f2dd6_ ( -1 ) );
+			string unit_string = param.unit.GetUnitString ( );
+			if ( !string.IsNullOrEmpty ( unit_string ) )
+				output.WriteAttributeString ( _f366c_, unit_string );
+			if ( !string.IsNullOrEmpty ( param._f9d6_ ) )
+				output.WriteAttributeString ( _f356b_, param._f9d6_ );
+			if ( !string.IsNullOrEmpty ( param._f9d2_ ) )
+				output.WriteAttributeString ( _f35d0_, param._f9d2_ );
+			if ( !double.IsNaN ( param._f2d73_ ) )
+				_f3729_ ( _f35d1_, param._f2d73_ );
+			if ( !double.IsNaN ( param._f2d74_ ) )
+				_f3729_ ( _f35d2_, param._f2d74_ );
+			if ( param._f2d72_ > 0 )
+				_f372a_ ( _f36d8_, true );
+			if ( param._f2d6b_ )
+			{
+				// This writes the inverse of the flag, so it is always false here.
+				_f372a_ ( _f36cd_, !param._f2d6b_ );
+				if ( param is _c166_._c167_.FTParameterReal )
+					output.WriteAttributeString ( "recommended", ( (_c166_._c167_.FTParameterReal) param )._f2dd5_ ( -1 ) );
+			}
+			// Slider limits are written only when the slider has a range, and only for a bound
+			// that differs from the parameter's own limit.
+			if ( param.GetSliderMoUnitMinValue ( ) != param.GetSliderMoUnitMaxValue ( ) )
+			{
+				if ( param.GetSliderMoUnitMinValue ( ) != param.GetMoUnitMinValue ( ) )
+					output.WriteAttributeString ( _f35d3_, param.GetSliderMinString ( unit_string, -1 ) );
+				if ( param.GetSliderMoUnitMaxValue ( ) != param.GetMoUnitMaxValue ( ) )
+					output.WriteAttributeString ( _f35d4_, param.GetSliderMaxString ( unit_string, -1 ) );
+			}
+			output.WriteEndElement ( );
+		}
+
+		/// <summary>
+		/// Writes one event element. Kinds not covered by a case leave the matching attribute out.
+		/// The attribute name used for ev.obj depends on the object kind.
+		/// </summary>
+		private void _f386d_ ( FTComponent._c135_ ev )
+		{
+			output.WriteStartElement ( _f3651_ );
+			switch ( ev._f2a13_ )
+			{
+				case FTComponent._c135_._f2a11_._e161_:
+					output.WriteAttributeString ( _f355d_, _f3652_ );
+					break;
+				case FTComponent._c135_._f2a11_._e162_:
+					output.WriteAttributeString ( _f355d_, _f3653_ );
+					break;
+				case FTComponent._c135_._f2a11_._e163_:
+					output.WriteAttributeString ( _f355d_, _f3654_ );
+					break;
+				case FTComponent._c135_._f2a11_._e164_:
+					output.WriteAttributeString ( _f355d_, _f3655_ );
+					break;
+				case FTComponent._c135_._f2a11_._e165_:
+					output.WriteAttributeString ( _f355d_, _f3656_ );
+					break;
+			}
+			switch ( ev._fe7c_ )
+			{
+				case FTComponent._c135_._f2a12_._e166_:
+					output.WriteAttributeString ( _f3661_, _f3657_ );
+					output.WriteAttributeString ( _f35b9_, ev.obj );
+					break;
+				case FTComponent._c135_._f2a12_._e167_:
+					output.WriteAttributeString ( _f3661_, _f3658_ );
+					output.WriteAttributeString ( _f365f_, ev.obj );
+					break;
+				case FTComponent._c135_._f2a12_._e168_:
+					output.WriteAttributeString ( _f3661_, _f3659_ );
+					output.WriteAttributeString ( _f35b9_, ev.obj );
+					break;
+				case FTComponent._c135_._f2a12_._e169_:
+					output.WriteAttributeString ( _f3661_, _f365a_ );
+					output.WriteAttributeString ( _f365f_, ev.obj );
+					break;
+				case FTComponent._c135_._f2a12_._e16a_:
+					output.WriteAttributeString ( _f3661_, _f365b_ );
+					output.WriteAttributeString ( _f35b9_, ev.obj );
+					break;
+			}
+			output.WriteEndElement ( );
+		}
+
+		/// <summary>
+		/// Writes an attribute only if it has an id or a name. Otherwise nothing is written, even
+		/// when a value is set.
+		/// </summary>
+		private void _f386e_ ( FTComponent.ComponentAttribute attrib, bool save_selection_flag )
+		{
+			bool has_id = !string.IsNullOrEmpty ( attrib.id );
+			bool has_name = !string.IsNullOrEmpty ( attrib.name );
+			bool has_display_name = has_name && !string.IsNullOrEmpty ( attrib._f2a15_ );
+			if ( has_id || has_name )
+			{
+				output.WriteStartElement ( _f35c5_ );
+				if ( has_id )
+					output.WriteAttributeString ( _f35b6_, attrib.id );
+				if ( has_name )
+				{
+					// When there is a display name, the name goes under _f35b8_ and the display
+					// name under _f35d5_. When there is none, the name itself goes under _f35d5_.
+					if ( has_display_name )
+					{
+						output.WriteAttributeString ( _f35b8_, attrib.name );
+						output.WriteAttributeString ( _f35d5_, attrib._f2a15_ );
+					}
+					else
+					{
+						output.WriteAttributeString ( _f35d5_, attrib.name );
+					}
+				}
+				if ( !string.IsNullOrEmpty ( attrib.value ) )
+					output.WriteAttributeString ( _f35c7_, attrib.value );
+				if ( attrib._f2a19_ )
+					_f372a_ ( _f360c_, attrib._f2a19_ );
+				if ( attrib.inherited )
+					_f372a_ ( _f360d_, attrib.inherited );
+				if ( !string.IsNullOrEmpty ( attrib.comment ) )
+					output.WriteAttributeString ( _f360b_, attrib.comment );
+				if ( attrib._f2a18_ != null )
+					output.WriteAttributeString ( _f35ba_, "O" + attrib._f2a18_.ID.ToString ( ) );
+				// The runtime ID is written only when the selection is being saved.
+				if ( save_selection_flag )
+					_f3744_ ( _f35b7_, attrib.ID );
+				output.WriteEndElement ( );
+			}
+		}
+	}
+}

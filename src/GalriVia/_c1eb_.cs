@@ -1,0 +1,3759 @@
+using System.Xml;
+
+namespace GalriVia
+{
+  public partial class _c1eb_
+  {
+    /// <summary>
+    /// Kept verbatim as a string because other code compares against it or writes it out. Changing
+    /// the spelling breaks any stored drawing or caller that uses the old text.
+    /// </summary>
+    internal const string string_inherit_from_current_paths = "inherit-from-current-paths";
+    /// <summary>
+    /// Name of the clipboard data format. Writing and reading code must use the same string, or a
+    /// paste will not find data that a copy put on the clipboard.
+    /// </summary>
+    internal const string FTClipBoardDataFormat = "EvviVanXML";
+    /// <summary>
+    /// Private, so only code inside this partial class can write through it. It is null until that
+    /// code assigns it.
+    /// </summary>
+    private XmlWriter output;
+    /// <summary>
+    /// Private like the writer above. It is null until the partial class assigns it, so any member
+    /// that reads from it must run after that assignment.
+    /// </summary>
+    private XmlReader input;
+    public bool _f3701_;
+    public bool _f3703_;
+    public bool _f3704_;
+    public bool _f3705_;
+    public string _f2532_;
+    public string _f13b6_;
+    public string _f3706_;
+    public bool _f3707_;
+    /// <summary>
+    /// A plain public field with no validation. Whatever a caller sets is what the reading and
+    /// writing code sees, and nothing here keeps it consistent with password.
+    /// </summary>
+    public bool encrypt;
+    /// <summary>
+    /// Starts as null like any unset string field. Nothing in this part checks it for null or empty
+    /// before use, so callers that turn on encrypt should set it too.
+    /// </summary>
+    public string password;
+    public bool _f3708_;
+    public bool _f3709_;
+    public bool _f370a_;
+    public bool _f370b_;
+    /// <summary>
+    /// An array field that starts as null. Code that reads it must handle a null reference and an
+    /// empty array, because this part never assigns one.
+    /// </summary>
+    public string[] _f370c_;
+    public bool _f3293_;
+    /// <summary>
+    /// Delegate field that starts as null. Invoking it without a null check throws
+    /// NullReferenceException, so callers should test it or use the null-conditional Invoke.
+    /// </summary>
+    public _c1eb_.ShowValidationMessagesDelegate _f370e_;
+    public bool _f370f_;
+    /// <summary>
+    /// Private reference that starts as null. Only members of this partial class can set or read
+    /// it.
+    /// </summary>
+    private _c166_ _f808_;
+
+    /// <summary>
+    /// Each static property from here on returns one entry of the shared table _f34f7_ at a fixed
+    /// position. The position is part of the contract: inserting, removing or reordering entries in
+    /// the table shifts what every later property returns. Nothing is cached, so every get reads
+    /// the table again and sees any change made to it.
+    /// </summary>
+    public static string _f34f8_
+    {
+      get
+      {
+        // Position 0 is the first entry. If _f34f7_ is null this throws NullReferenceException. If
+        // the table is empty it throws IndexOutOfRangeException.
+        return _c1eb_._f34f7_[0];
+      }
+    }
+
+    public static string _f34f9_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[1];
+      }
+    }
+
+    public static string _f34fa_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[2];
+      }
+    }
+
+    public static string _f34fb_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[3];
+      }
+    }
+
+    public static string _f34fc_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[4];
+      }
+    }
+
+    public static string _f34fd_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[5];
+      }
+    }
+
+    public static string _f34fe_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[6];
+      }
+    }
+
+    public static string _f34ff_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[7];
+      }
+    }
+
+    public static string _f3500_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[8];
+      }
+    }
+
+    public static string _f3501_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[9];
+      }
+    }
+
+    public static string _f3502_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[10];
+      }
+    }
+
+    public static string _f3503_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[11];
+      }
+    }
+
+    public static string _f3504_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[12];
+      }
+    }
+
+    public static string _f3505_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[13];
+      }
+    }
+
+    public static string _f3506_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[14];
+      }
+    }
+
+    public static string _f3507_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[15];
+      }
+    }
+
+    public static string _f3508_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[16];
+      }
+    }
+
+    public static string _f3509_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[17];
+      }
+    }
+
+    public static string _f350a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[18];
+      }
+    }
+
+    public static string _f350b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[19];
+      }
+    }
+
+    public static string _f350c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[20];
+      }
+    }
+
+    public static string _f350d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[21];
+      }
+    }
+
+    public static string _f350e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[22];
+      }
+    }
+
+    public static string _f350f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[23];
+      }
+    }
+
+    public static string _f3510_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[24];
+      }
+    }
+
+    public static string _f3511_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[25];
+      }
+    }
+
+    public static string _f3512_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[26];
+      }
+    }
+
+    public static string _f3513_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[27];
+      }
+    }
+
+    public static string _f3514_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[28];
+      }
+    }
+
+    public static string _f3515_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[29];
+      }
+    }
+
+    public static string _f3516_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[30];
+      }
+    }
+
+    public static string _f3517_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[31];
+      }
+    }
+
+    public static string _f3518_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[32];
+      }
+    }
+
+    public static string _f3519_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[33];
+      }
+    }
+
+    public static string _f351a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[34];
+      }
+    }
+
+    public static string _f351b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[35];
+      }
+    }
+
+    public static string _f351c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[36];
+      }
+    }
+
+    public static string _f351d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[37];
+      }
+    }
+
+    public static string _f351e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[38];
+      }
+    }
+
+    public static string _f351f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[39];
+      }
+    }
+
+    public static string _f3520_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[40];
+      }
+    }
+
+    public static string _f3521_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[41];
+      }
+    }
+
+    public static string _f3522_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[42];
+      }
+    }
+
+    public static string _f3523_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[43];
+      }
+    }
+
+    public static string _f3524_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[44];
+      }
+    }
+
+    public static string _f3525_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[45];
+      }
+    }
+
+    public static string _f3526_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[46];
+      }
+    }
+
+    public static string _f3527_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[47];
+      }
+    }
+
+    public static string _f3528_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[48];
+      }
+    }
+
+    public static string _f3529_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[49];
+      }
+    }
+
+    public static string _f352a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[50];
+      }
+    }
+
+    public static string _f352b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[51];
+      }
+    }
+
+    public static string _f352c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[52];
+      }
+    }
+
+    public static string _f352d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[53];
+      }
+    }
+
+    public static string _f352e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[54];
+      }
+    }
+
+    public static string _f352f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[55];
+      }
+    }
+
+    public static string _f3530_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[56];
+      }
+    }
+
+    public static string _f3531_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[57];
+      }
+    }
+
+    public static string _f3532_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[58];
+      }
+    }
+
+    public static string _f3533_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[59];
+      }
+    }
+
+    public static string _f3534_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[60];
+      }
+    }
+
+    public static string _f3535_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[61];
+      }
+    }
+
+    public static string _f3536_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[62];
+      }
+    }
+
+    public static string _f3537_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[63];
+      }
+    }
+
+    public static string _f3538_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[64];
+      }
+    }
+
+    public static string _f3539_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[65];
+      }
+    }
+
+    public static string _f353a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[66];
+      }
+    }
+
+    public static string _f353b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[67];
+      }
+    }
+
+    public static string _f353c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[68];
+      }
+    }
+
+    public static string _f353d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[69];
+      }
+    }
+
+    public static string _f353e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[70];
+      }
+    }
+
+    public static string _f353f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[71];
+      }
+    }
+
+    public static string _f3540_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[72];
+      }
+    }
+
+    public static string _f3541_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[73];
+      }
+    }
+
+    public static string _f3542_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[74];
+      }
+    }
+
+    public static string _f3543_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[75];
+      }
+    }
+
+    public static string _f3544_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[76];
+      }
+    }
+
+    public static string _f3545_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[77];
+      }
+    }
+
+    public static string _f3546_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[78];
+      }
+    }
+
+    public static string _f3547_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[79];
+      }
+    }
+
+    public static string _f3548_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[80];
+      }
+    }
+
+    public static string _f3549_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[81];
+      }
+    }
+
+    public static string _f354a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[82];
+      }
+    }
+
+    public static string _f354b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[83];
+      }
+    }
+
+    public static string _f354c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[84];
+      }
+    }
+
+    public static string _f354d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[85];
+      }
+    }
+
+    public static string _f354e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[86];
+      }
+    }
+
+    public static string _f354f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[87];
+      }
+    }
+
+    public static string _f3550_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[88];
+      }
+    }
+
+    public static string _f3551_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[89];
+      }
+    }
+
+    public static string _f3552_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[90];
+      }
+    }
+
+    public static string _f3553_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[91];
+      }
+    }
+
+    public static string _f3554_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[92];
+      }
+    }
+
+    public static string _f3555_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[93];
+      }
+    }
+
+    public static string _f3556_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[94];
+      }
+    }
+
+    public static string _f3557_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[95];
+      }
+    }
+
+    public static string _f3558_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[96];
+      }
+    }
+
+    public static string _f3559_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[97];
+      }
+    }
+
+    public static string _f355a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[98];
+      }
+    }
+
+    public static string _f355b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[99];
+      }
+    }
+
+    public static string _f355c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[100];
+      }
+    }
+
+    public static string _f355d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[101];
+      }
+    }
+
+    public static string _f355e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[102];
+      }
+    }
+
+    public static string _f355f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[103];
+      }
+    }
+
+    public static string _f3560_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[104];
+      }
+    }
+
+    public static string _f3561_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[105];
+      }
+    }
+
+    public static string _f3562_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[106];
+      }
+    }
+
+    public static string _f3563_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[107];
+      }
+    }
+
+    public static string _f3564_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[108];
+      }
+    }
+
+    public static string _f3565_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[109];
+      }
+    }
+
+    public static string _f3566_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[110];
+      }
+    }
+
+    public static string _f3567_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[111];
+      }
+    }
+
+    public static string _f3568_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[112];
+      }
+    }
+
+    public static string _f3569_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[113];
+      }
+    }
+
+    public static string _f356a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[114];
+      }
+    }
+
+    public static string _f356b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[115];
+      }
+    }
+
+    public static string _f356c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[116];
+      }
+    }
+
+    public static string _f356d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[117];
+      }
+    }
+
+    public static string _f356e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[118];
+      }
+    }
+
+    public static string _f356f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[119];
+      }
+    }
+
+    public static string _f3570_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[120];
+      }
+    }
+
+    public static string _f3571_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[121];
+      }
+    }
+
+    public static string _f3572_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[122];
+      }
+    }
+
+    public static string _f3573_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[123];
+      }
+    }
+
+    public static string _f3574_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[124];
+      }
+    }
+
+    public static string _f3575_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[125];
+      }
+    }
+
+    public static string _f3576_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[126];
+      }
+    }
+
+    public static string _f3577_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[127];
+      }
+    }
+
+    public static string _f3578_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[128];
+      }
+    }
+
+    public static string _f3579_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[129];
+      }
+    }
+
+    public static string _f357a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[130];
+      }
+    }
+
+    public static string _f357b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[131];
+      }
+    }
+
+    public static string _f357c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[132];
+      }
+    }
+
+    public static string _f357d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[133];
+      }
+    }
+
+    public static string _f357e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[134];
+      }
+    }
+
+    public static string _f357f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[135];
+      }
+    }
+
+    public static string _f3580_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[136];
+      }
+    }
+
+    public static string _f3581_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[137];
+      }
+    }
+
+    public static string _f3582_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[138];
+      }
+    }
+
+    public static string _f3583_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[139];
+      }
+    }
+
+    public static string _f3584_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[140];
+      }
+    }
+
+    public static string _f3585_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[141];
+      }
+    }
+
+    public static string _f3586_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[142];
+      }
+    }
+
+    public static string _f3587_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[143];
+      }
+    }
+
+    public static string _f3588_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[144];
+      }
+    }
+
+    public static string _f3589_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[145];
+      }
+    }
+
+    public static string _f358a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[146];
+      }
+    }
+
+    public static string _f358b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[147];
+      }
+    }
+
+    public static string _f358c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[148];
+      }
+    }
+
+    public static string _f358d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[149];
+      }
+    }
+
+    public static string _f358e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[150];
+      }
+    }
+
+    public static string _f358f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[151];
+      }
+    }
+
+    public static string _f3590_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[152];
+      }
+    }
+
+    public static string _f3591_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[153];
+      }
+    }
+
+    public static string _f3592_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[154];
+      }
+    }
+
+    public static string _f3593_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[155];
+      }
+    }
+
+    public static string _f3594_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[156];
+      }
+    }
+
+    public static string _f3595_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[157];
+      }
+    }
+
+    public static string _f3596_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[158];
+      }
+    }
+
+    public static string _f3597_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[159];
+      }
+    }
+
+    public static string _f3598_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[160];
+      }
+    }
+
+    public static string _f3599_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[161];
+      }
+    }
+
+    public static string _f359a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[162];
+      }
+    }
+
+    public static string _f359b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[163];
+      }
+    }
+
+    public static string _f359c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[164];
+      }
+    }
+
+    public static string _f359d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[165];
+      }
+    }
+
+    public static string _f359e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[166];
+      }
+    }
+
+    public static string _f359f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[167];
+      }
+    }
+
+    public static string _f35a0_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[168];
+      }
+    }
+
+    public static string _f35a1_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[169];
+      }
+    }
+
+    public static string _f35a2_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[170];
+      }
+    }
+
+    public static string _f35a3_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[171];
+      }
+    }
+
+    public static string _f35a4_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[172];
+      }
+    }
+
+    public static string _f35a5_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[173];
+      }
+    }
+
+    public static string _f35a6_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[174];
+      }
+    }
+
+    public static string _f35a7_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[175];
+      }
+    }
+
+    public static string _f35a8_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[176];
+      }
+    }
+
+    public static string _f35a9_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[177];
+      }
+    }
+
+    public static string _f35aa_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[178];
+      }
+    }
+
+    public static string _f35ab_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[179];
+      }
+    }
+
+    public static string _f35ac_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[180];
+      }
+    }
+
+    public static string _f35ad_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[181];
+      }
+    }
+
+    public static string _f35ae_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[182];
+      }
+    }
+
+    public static string _f35af_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[183];
+      }
+    }
+
+    public static string _f35b0_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[184];
+      }
+    }
+
+    public static string _f35b1_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[185];
+      }
+    }
+
+    public static string _f35b2_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[186];
+      }
+    }
+
+    public static string _f35b3_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[187];
+      }
+    }
+
+    public static string _f35b4_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[188];
+      }
+    }
+
+    public static string _f35b5_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[189];
+      }
+    }
+
+    public static string _f35b6_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[190];
+      }
+    }
+
+    public static string _f35b7_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[191];
+      }
+    }
+
+    public static string _f35b8_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[192];
+      }
+    }
+
+    public static string _f35b9_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[193];
+      }
+    }
+
+    public static string _f35ba_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[194];
+      }
+    }
+
+    public static string _f35bb_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[195];
+      }
+    }
+
+    public static string _f35bc_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[196];
+      }
+    }
+
+    public static string _f35bd_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[197];
+      }
+    }
+
+    public static string _f35be_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[198];
+      }
+    }
+
+    public static string _f35bf_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[199];
+      }
+    }
+
+    public static string _f35c0_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[200];
+      }
+    }
+
+    public static string _f35c1_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[201];
+      }
+    }
+
+    public static string _f35c2_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[202];
+      }
+    }
+
+    public static string _f35c3_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[203];
+      }
+    }
+
+    public static string _f35c4_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[204];
+      }
+    }
+
+    public static string _f35c5_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[205];
+      }
+    }
+
+    public static string _f35c6_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[206];
+      }
+    }
+
+    public static string _f35c7_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[207];
+      }
+    }
+
+    public static string _f35c8_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[208];
+      }
+    }
+
+    public static string _f35c9_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[209];
+      }
+    }
+
+    public static string _f35ca_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[210];
+      }
+    }
+
+    public static string _f35cb_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[211];
+      }
+    }
+
+    public static string _f35cc_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[212];
+      }
+    }
+
+    public static string _f35cd_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[213];
+      }
+    }
+
+    public static string _f35ce_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[214];
+      }
+    }
+
+    public static string _f35cf_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[215];
+      }
+    }
+
+    public static string _f35d0_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[216];
+      }
+    }
+
+    public static string _f35d1_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[217];
+      }
+    }
+
+    public static string _f35d2_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[218];
+      }
+    }
+
+    public static string _f35d3_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[219];
+      }
+    }
+
+    public static string _f35d4_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[220];
+      }
+    }
+
+    public static string _f35d5_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[221];
+      }
+    }
+
+    public static string _f35d6_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[222];
+      }
+    }
+
+    public static string _f35d7_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[223];
+      }
+    }
+
+    public static string _f35d8_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[224];
+      }
+    }
+
+    public static string _f35d9_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[225];
+      }
+    }
+
+    public static string _f35da_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[226];
+      }
+    }
+
+    public static string _f35db_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[227];
+      }
+    }
+
+    public static string _f35dc_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[228];
+      }
+    }
+
+    public static string _f35dd_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[229];
+      }
+    }
+
+    public static string _f35de_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[230];
+      }
+    }
+
+    public static string _f35df_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[231];
+      }
+    }
+
+    public static string _f35e0_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[232];
+      }
+    }
+
+    public static string _f35e1_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[233];
+      }
+    }
+
+    public static string _f35e2_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[234];
+      }
+    }
+
+    public static string _f35e3_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[235];
+      }
+    }
+
+    public static string _f35e4_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[236];
+      }
+    }
+
+    public static string _f35e5_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[237];
+      }
+    }
+
+    public static string _f35e6_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[238];
+      }
+    }
+
+    public static string _f35e7_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[239];
+      }
+    }
+
+    public static string _f35e8_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[240];
+      }
+    }
+
+    public static string _f35e9_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[241];
+      }
+    }
+
+    public static string _f35ea_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[242];
+      }
+    }
+
+    public static string _f35eb_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[243];
+      }
+    }
+
+    public static string _f35ec_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[244];
+      }
+    }
+
+    public static string _f35ed_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[245];
+      }
+    }
+
+    public static string _f35ee_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[246];
+      }
+    }
+
+    public static string _f35ef_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[247];
+      }
+    }
+
+    public static string _f35f0_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[248];
+      }
+    }
+
+    public static string _f35f1_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[249];
+      }
+    }
+
+    public static string _f35f2_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[250];
+      }
+    }
+
+    public static string _f35f3_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[251];
+      }
+    }
+
+    public static string _f35f4_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[252];
+      }
+    }
+
+    public static string _f35f5_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[253];
+      }
+    }
+
+    public static string _f35f6_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[254];
+      }
+    }
+
+    /// <summary>
+    /// Position 255. The positions keep counting past one byte's range, so the table must hold at
+    /// least 458 entries for every property here to work.
+    /// </summary>
+    public static string _f35f7_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[255];
+      }
+    }
+
+    public static string _f35f8_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[256];
+      }
+    }
+
+    public static string _f35f9_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[257];
+      }
+    }
+
+    public static string _f35fa_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[258];
+      }
+    }
+
+    public static string _f35fb_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[259];
+      }
+    }
+
+    public static string _f35fc_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[260];
+      }
+    }
+
+    public static string _f35fd_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[261];
+      }
+    }
+
+    public static string _f35fe_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[262];
+      }
+    }
+
+    public static string _f35ff_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[263];
+      }
+    }
+
+    public static string _f3600_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[264];
+      }
+    }
+
+    public static string _f3601_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[265];
+      }
+    }
+
+    public static string _f3602_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[266];
+      }
+    }
+
+    public static string _f3603_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[267];
+      }
+    }
+
+    public static string _f3604_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[268];
+      }
+    }
+
+    public static string _f3605_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[269];
+      }
+    }
+
+    public static string _f3606_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[270];
+      }
+    }
+
+    public static string _f3607_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[271];
+      }
+    }
+
+    public static string _f3608_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[272];
+      }
+    }
+
+    public static string _f3609_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[273];
+      }
+    }
+
+    public static string _f360a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[274];
+      }
+    }
+
+    public static string _f360b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[275];
+      }
+    }
+
+    public static string _f360c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[276];
+      }
+    }
+
+    public static string _f360d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[277];
+      }
+    }
+
+    public static string _f360e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[278];
+      }
+    }
+
+    public static string _f360f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[279];
+      }
+    }
+
+    public static string _f3610_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[280];
+      }
+    }
+
+    public static string _f3611_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[281];
+      }
+    }
+
+    public static string _f3612_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[282];
+      }
+    }
+
+    public static string _f3613_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[283];
+      }
+    }
+
+    public static string _f3614_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[284];
+      }
+    }
+
+    public static string _f3615_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[285];
+      }
+    }
+
+    public static string _f3616_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[286];
+      }
+    }
+
+    public static string _f3617_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[287];
+      }
+    }
+
+    public static string _f3618_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[288];
+      }
+    }
+
+    public static string _f3619_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[289];
+      }
+    }
+
+    public static string _f361a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[290];
+      }
+    }
+
+    public static string _f361b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[291];
+      }
+    }
+
+    public static string _f361c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[292];
+      }
+    }
+
+    public static string _f361d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[293];
+      }
+    }
+
+    public static string _f361e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[294];
+      }
+    }
+
+    public static string _f361f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[295];
+      }
+    }
+
+    public static string _f3620_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[296];
+      }
+    }
+
+    public static string _f3621_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[297];
+      }
+    }
+
+    public static string _f3622_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[298];
+      }
+    }
+
+    public static string _f3623_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[299];
+      }
+    }
+
+    public static string _f3624_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[300];
+      }
+    }
+
+    public static string _f3625_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[301];
+      }
+    }
+
+    public static string _f3626_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[302];
+      }
+    }
+
+    public static string _f3627_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[303];
+      }
+    }
+
+    public static string _f3628_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[304];
+      }
+    }
+
+    public static string _f3629_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[305];
+      }
+    }
+
+    public static string _f362a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[306];
+      }
+    }
+
+    public static string _f362b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[307];
+      }
+    }
+
+    public static string _f362c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[308];
+      }
+    }
+
+    public static string _f362d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[309];
+      }
+    }
+
+    public static string _f362e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[310];
+      }
+    }
+
+    public static string _f362f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[311];
+      }
+    }
+
+    public static string _f3630_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[312];
+      }
+    }
+
+    public static string _f3631_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[313];
+      }
+    }
+
+    public static string _f3632_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[314];
+      }
+    }
+
+    public static string _f3633_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[315];
+      }
+    }
+
+    public static string _f3634_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[316];
+      }
+    }
+
+    public static string _f3635_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[317];
+      }
+    }
+
+    public static string _f3636_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[318];
+      }
+    }
+
+    public static string _f3637_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[319];
+      }
+    }
+
+    public static string _f3638_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[320];
+      }
+    }
+
+    public static string _f3639_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[321];
+      }
+    }
+
+    public static string _f363a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[322];
+      }
+    }
+
+    public static string _f363b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[323];
+      }
+    }
+
+    public static string _f363c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[324];
+      }
+    }
+
+    public static string _f363d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[325];
+      }
+    }
+
+    public static string _f363e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[326];
+      }
+    }
+
+    public static string _f363f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[327];
+      }
+    }
+
+    public static string _f3640_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[328];
+      }
+    }
+
+    public static string _f3641_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[329];
+      }
+    }
+
+    public static string _f3642_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[330];
+      }
+    }
+
+    public static string _f3643_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[331];
+      }
+    }
+
+    public static string _f3644_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[332];
+      }
+    }
+
+    public static string _f3645_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[333];
+      }
+    }
+
+    public static string _f3646_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[334];
+      }
+    }
+
+    public static string _f3647_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[335];
+      }
+    }
+
+    public static string _f3648_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[336];
+      }
+    }
+
+    public static string _f3649_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[337];
+      }
+    }
+
+    public static string _f364a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[338];
+      }
+    }
+
+    public static string _f364b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[339];
+      }
+    }
+
+    public static string _f364c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[340];
+      }
+    }
+
+    public static string _f364d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[341];
+      }
+    }
+
+    public static string _f364e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[342];
+      }
+    }
+
+    public static string _f364f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[343];
+      }
+    }
+
+    public static string _f3650_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[344];
+      }
+    }
+
+    public static string _f3651_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[345];
+      }
+    }
+
+    public static string _f3652_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[346];
+      }
+    }
+
+    public static string _f3653_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[347];
+      }
+    }
+
+    public static string _f3654_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[348];
+      }
+    }
+
+    public static string _f3655_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[349];
+      }
+    }
+
+    public static string _f3656_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[350];
+      }
+    }
+
+    public static string _f3657_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[351];
+      }
+    }
+
+    public static string _f3658_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[352];
+      }
+    }
+
+    public static string _f3659_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[353];
+      }
+    }
+
+    public static string _f365a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[354];
+      }
+    }
+
+    public static string _f365b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[355];
+      }
+    }
+
+    public static string _f365c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[356];
+      }
+    }
+
+    public static string _f365d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[357];
+      }
+    }
+
+    public static string _f365e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[358];
+      }
+    }
+
+    public static string _f365f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[359];
+      }
+    }
+
+    public static string _f3660_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[360];
+      }
+    }
+
+    public static string _f3661_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[361];
+      }
+    }
+
+    public static string _f3662_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[362];
+      }
+    }
+
+    public static string _f3663_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[363];
+      }
+    }
+
+    public static string _f3664_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[364];
+      }
+    }
+
+    public static string _f3665_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[365];
+      }
+    }
+
+    public static string _f3666_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[366];
+      }
+    }
+
+    public static string _f3667_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[367];
+      }
+    }
+
+    public static string _f3668_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[368];
+      }
+    }
+
+    public static string _f3669_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[369];
+      }
+    }
+
+    public static string _f366a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[370];
+      }
+    }
+
+    public static string _f366b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[371];
+      }
+    }
+
+    public static string _f366c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[372];
+      }
+    }
+
+    public static string _f366d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[373];
+      }
+    }
+
+    public static string _f366e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[374];
+      }
+    }
+
+    public static string _f366f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[375];
+      }
+    }
+
+    public static string _f3670_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[376];
+      }
+    }
+
+    public static string _f3671_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[377];
+      }
+    }
+
+    public static string _f3672_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[378];
+      }
+    }
+
+    public static string _f3673_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[379];
+      }
+    }
+
+    public static string _f3674_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[380];
+      }
+    }
+
+    public static string _f3675_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[381];
+      }
+    }
+
+    public static string _f3676_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[382];
+      }
+    }
+
+    public static string _f3677_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[383];
+      }
+    }
+
+    public static string _f3678_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[384];
+      }
+    }
+
+    public static string _f3679_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[385];
+      }
+    }
+
+    public static string _f367a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[386];
+      }
+    }
+
+    public static string _f367b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[387];
+      }
+    }
+
+    public static string _f367c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[388];
+      }
+    }
+
+    public static string _f367d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[389];
+      }
+    }
+
+    public static string _f367e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[390];
+      }
+    }
+
+    public static string _f367f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[391];
+      }
+    }
+
+    public static string _f3680_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[392];
+      }
+    }
+
+    public static string _f3681_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[393];
+      }
+    }
+
+    public static string _f3682_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[394];
+      }
+    }
+
+    public static string _f3683_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[395];
+      }
+    }
+
+    public static string _f3684_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[396];
+      }
+    }
+
+    public static string _f3685_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[397];
+      }
+    }
+
+    public static string _f3686_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[398];
+      }
+    }
+
+    public static string _f3687_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[399];
+      }
+    }
+
+    public static string _f3688_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[400];
+      }
+    }
+
+    public static string _f3689_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[401];
+      }
+    }
+
+    public static string _f368a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[402];
+      }
+    }
+
+    public static string _f368b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[403];
+      }
+    }
+
+    public static string _f368c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[404];
+      }
+    }
+
+    public static string _f368d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[405];
+      }
+    }
+
+    public static string _f368e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[406];
+      }
+    }
+
+    public static string _f368f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[407];
+      }
+    }
+
+    public static string _f3690_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[408];
+      }
+    }
+
+    public static string _f3691_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[409];
+      }
+    }
+
+    public static string _f3692_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[410];
+      }
+    }
+
+    public static string _f3693_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[411];
+      }
+    }
+
+    public static string _f3694_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[412];
+      }
+    }
+
+    public static string _f3695_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[413];
+      }
+    }
+
+    public static string _f3696_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[414];
+      }
+    }
+
+    public static string _f3697_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[415];
+      }
+    }
+
+    public static string _f3698_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[416];
+      }
+    }
+
+    public static string _f3699_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[417];
+      }
+    }
+
+    public static string _f369a_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[418];
+      }
+    }
+
+    public static string _f369b_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[419];
+      }
+    }
+
+    public static string _f369c_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[420];
+      }
+    }
+
+    public static string _f369d_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[421];
+      }
+    }
+
+    public static string _f369e_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[422];
+      }
+    }
+
+    public static string _f369f_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[423];
+      }
+    }
+
+    public static string _f36a0_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[424];
+      }
+    }
+
+    public static string _f36a1_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[425];
+      }
+    }
+
+    public static string _f36a2_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[426];
+      }
+    }
+
+    public static string _f36a3_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[427];
+      }
+    }
+
+    public static string _f36a4_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[428];
+      }
+    }
+
+    public static string _f36a5_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[429];
+      }
+    }
+
+    public static string _f36a6_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[430];
+      }
+    }
+
+    public static string _f36a7_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[431];
+      }
+    }
+
+    public static string _f36a8_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[432];
+      }
+    }
+
+    public static string _f36a9_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[433];
+      }
+    }
+
+    public static string _f36aa_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[434];
+      }
+    }
+
+    public static string _f36ab_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[435];
+      }
+    }
+
+    public static string _f36ac_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[436];
+      }
+    }
+
+    public static string _f36ad_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[437];
+      }
+    }
+
+    public static string _f36ae_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[438];
+      }
+    }
+
+    public static string _f36af_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[439];
+      }
+    }
+
+    public static string _f36b0_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[440];
+      }
+    }
+
+    public static string _f36b1_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[441];
+      }
+    }
+
+    public static string _f36b2_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[442];
+      }
+    }
+
+    public static string _f36b3_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[443];
+      }
+    }
+
+    public static string _f36b4_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[444];
+      }
+    }
+
+    public static string _f36b5_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[445];
+      }
+    }
+
+    public static string _f36b6_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[446];
+      }
+    }
+
+    public static string _f36b7_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[447];
+      }
+    }
+
+    public static string _f36b8_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[448];
+      }
+    }
+
+    public static string _f36b9_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[449];
+      }
+    }
+
+    public static string _f36ba_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[450];
+      }
+    }
+
+    public static string _f36bb_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[451];
+      }
+    }
+
+    /// <summary>
+    /// Position 452. After this, the names and positions stop running together, because the next
+    /// property does not follow the naming sequence.
+    /// </summary>
+    public static string _f36bc_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[452];
+      }
+    }
+
+    /// <summary>
+    /// This name is out of sequence with its neighbours, but it reads position 453, which sits
+    /// between _f36bc_ (452) and _f36bd_ (454). Positions are fixed by the table, not by the name.
+    /// Renaming or moving this property must keep index 453.
+    /// </summary>
+    public static string _f34f6_
+    {
+      get
+      {
+        // A table with 453 or fewer entries makes this throw IndexOutOfRangeException, even though
+        // every earlier property still works.
+        return _c1eb_._f34f7_[453];
+      }
+    }
+
+    public static string _f36bd_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[454];
+      }
+    }
+
+    public static string _f36be_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[455];
+      }
+    }
+
+    public static string _f36bf_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[456];
+      }
+    }
+
+    /// <summary>
+    /// Position 457 is the highest index read here, so _f34f7_ needs at least 458 entries. With 458
+    /// entries the last valid index is 457. A shorter table makes only the properties at or past
+    /// its length throw.
+    /// </summary>
+    public static string _f36c0_
+    {
+      get
+      {
+        return _c1eb_._f34f7_[457];
+      }
+    }
+  }
+}

@@ -1,0 +1,345 @@
+using System;
+using System.Collections.Generic;
+using ValdeVan.EvviVan.FlexList.Base;
+using GalriVia;
+
+namespace ValdeVan.EvviVan.FlexList.Adapter
+{
+	/// <summary>
+	/// Flex-list adapter for one terminal, placed or not: it gives description, position, level and
+	/// strip, and resolves the connectors wired to the inner and outer sides.
+	/// </summary>
+	public class TerminalToFlexListAdapter : _c2d8_
+	{
+		/// <summary>
+		/// Shared by every instance and filled once on first use. It goes stale when circuits
+		/// change until _f4c34_ clears it.
+		/// </summary>
+		protected static Dictionary<long, FTConnector> m_Connectors;
+
+		/// <summary>
+		/// With the flag below, this caches a lookup result that can be null, so a missing
+		/// connector is not searched for again.
+		/// </summary>
+		protected FTConnector m_InternalConnector;
+
+		protected bool m_InternalConnectorSearched;
+
+		protected FTConnector m_ExternalConnector;
+
+		protected bool m_ExternalConnectorSearched;
+
+		protected FTComponent m_TerminalStrip;
+
+		protected string m_DescriptionOfUnplacedTerminal;
+	    public override FlexListObjectClass _f4ca5_ => FlexListAdapterBase._c2d6_.Terminal;
+
+	    public FTComponent TerminalStrip
+	    {
+	      get
+	      {
+	        // A strip given to the constructor takes precedence over the lookup by the terminal's
+	        // strip designation.
+	        if (m_TerminalStrip != null)
+	          return m_TerminalStrip;
+	        try
+	        {
+	          if (Component != null && Component.Terminal != null)
+	          {
+	            if (_f4c2e_ != null)
+	            {
+	              // The project lookup is tried first. The circuit lookup is used only when there
+	              // is no project.
+	              m_TerminalStrip = _f4c2e_._f1596_(Component.Terminal._f2a81_, out FTCircuit _);
+	            }
+	            else
+	            {
+	              if (_f4c2f_ != null)
+	                m_TerminalStrip = _f4c2f_._f1596_(Component.Terminal._f2a81_, null);
+	            }
+	          }
+	        }
+	        catch (Exception ex)
+	        {
+	        }
+	        return m_TerminalStrip;
+	      }
+	    }
+
+	    public FTConnector _f4c3f_
+	    {
+	      get
+	      {
+	        // The search runs once per instance, even when it finds nothing.
+	        if (!m_InternalConnectorSearched)
+	        {
+	          Dictionary<long, FTConnector> dictionary;
+	          if (Component != null && Component.Terminal != null)
+	          {
+	            bool flag = false;
+	            // The connector ID counts only if it also appears in the terminal's own connector
+	            // list. Otherwise the inner side reads as unconnected.
+	            if (Component.Terminal._f2634_ != null)
+	            {
+	              foreach (long num in Component.Terminal._f2634_)
+	              {
+	                if (num == Component.Terminal._f2630_)
+	                {
+	                  flag = true;
+	                  break;
+	                }
+	              }
+	            }
+	            if (flag)
+	            {
+	              dictionary = GetConnectors();
+	              // A null dictionary or an unknown ID both give null, never an exception.
+	              if (dictionary == null || !dictionary.TryGetValue(Component.Terminal._f2630_, out m_InternalConnector))
+	                m_InternalConnector = null;
+	            }
+	          }
+	          m_InternalConnectorSearched = true;
+	        }
+	        return m_InternalConnector;
+	      }
+	    }
+
+	    public FTConnector _f4c40_
+	    {
+	      get
+	      {
+	        // Mirrors the inner-side search, using the outer-side ID and its list.
+	        if (!m_ExternalConnectorSearched)
+	        {
+	          Dictionary<long, FTConnector> dictionary;
+	          if (Component != null && Component.Terminal != null)
+	          {
+	            bool flag = false;
+	            if (Component.Terminal._f263a_ != null)
+	            {
+	              foreach (long num in Component.Terminal._f263a_)
+	              {
+	                if (num == Component.Terminal._f2636_)
+	                {
+	                  flag = true;
+	                  break;
+	                }
+	              }
+	            }
+	            if (flag)
+	            {
+	              dictionary = GetConnectors();
+	              if (dictionary == null || !dictionary.TryGetValue(Component.Terminal._f2636_, out m_ExternalConnector))
+	                m_ExternalConnector = null;
+	            }
+	          }
+	          m_ExternalConnectorSearched = true;
+	        }
+	        return m_ExternalConnector;
+	      }
+	    }
+
+	    /// <summary>
+	    /// Placed terminal: the strip may be null and is then resolved on demand from the
+	    /// terminal's strip designation.
+	    /// </summary>
+	    public TerminalToFlexListAdapter(FTProject parentProject, FTCircuit parentCircuit, FTComponent terminalStrip, FTComponent terminal)
+			: base(parentProject, parentCircuit, terminal)
+		{
+			m_TerminalStrip = terminalStrip;
+		}
+
+		/// <summary>
+		/// Unplaced terminal: there is no component, so only the description is reported. The
+		/// terminalStrip argument is not stored, so TerminalStrip stays null.
+		/// </summary>
+		public TerminalToFlexListAdapter(FTProject parentProject, FTCircuit parentCircuit, FTComponent terminalStrip, string description)
+			: base(parentProject, parentCircuit, null)
+		{
+			m_DescriptionOfUnplacedTerminal = description;
+		}
+
+		public override FlexListPropertyValue GetPropertyValue(string propertyName)
+		{
+			try
+			{
+				propertyName = FlexListAdapterBase.NormalizePropertyName(propertyName);
+				if (string.IsNullOrEmpty(propertyName))
+				{
+					return FlexListPropertyValue.Empty;
+				}
+				// Description is checked before the null-component guard, so unplaced terminals
+				// can still report their text, with ID 0 when no strip is known.
+				if (propertyName.StartsWith(FlexListAdapterBase.Properties.Description.Name, StringComparison.OrdinalIgnoreCase))
+				{
+					if (Component != null && Component.Terminal != null)
+					{
+						return new FlexListPropertyValue(Component.Terminal.designation, Component.ID);
+					}
+					return new FlexListPropertyValue(m_DescriptionOfUnplacedTerminal, (TerminalStrip != null) ? TerminalStrip.ID : 0);
+				}
+				if (Component == null)
+				{
+					return FlexListPropertyValue.Empty;
+				}
+				if (Component.Terminal == null)
+				{
+					// A component that is not a terminal falls back to the generic properties.
+					return base.GetPropertyValue(propertyName);
+				}
+				if (propertyName.StartsWith(FlexListAdapterBase.Properties.Position.Name, StringComparison.OrdinalIgnoreCase))
+				{
+					return new FlexListPropertyValue(Component.Terminal.position, Component.ID);
+				}
+				if (propertyName.StartsWith(FlexListAdapterBase.Properties.Level.Name, StringComparison.OrdinalIgnoreCase))
+				{
+					return new FlexListPropertyValue(Component.Terminal.level, Component.ID);
+				}
+				if (propertyName.StartsWith(FlexListAdapterBase.Properties.TerminalStrip.Name, StringComparison.OrdinalIgnoreCase))
+				{
+					// An exact name returns the strip designation. A longer name, such as the
+					// strip prefix followed by a property, forwards the remaining text to a strip
+					// adapter.
+					if (propertyName.Length == FlexListAdapterBase.Properties.TerminalStrip.Name.Length)
+					{
+						return new FlexListPropertyValue(Component.Terminal._f2a81_, Component.ID);
+					}
+					string propertyName2 = propertyName.Substring(FlexListAdapterBase.Properties.TerminalStrip.Name.Length);
+					return new TerminalStripToFlexListAdapter(_f4c2e_, TerminalStrip).GetPropertyValue(propertyName2);
+				}
+				// If no connector or no wired component exists, the match falls through to later
+				// checks and finally to the base class, rather than returning empty.
+				if (propertyName.StartsWith(FlexListAdapterBase.Properties.ExternalComponent.Name, StringComparison.OrdinalIgnoreCase) && _f4c40_ != null && _f4c40_.component != null)
+				{
+					if (propertyName.Length == FlexListAdapterBase.Properties.ExternalComponent.Name.Length)
+					{
+						if (_f4c40_.component.Terminal != null)
+						{
+							return new FlexListPropertyValue(_f4c40_.component.Terminal._f2a83_, _f4c40_.component.ID);
+						}
+						return new FlexListPropertyValue(_f4c40_.component._f2a3a_().designation, _f4c40_.component.ID);
+					}
+					string propertyName3 = propertyName.Substring(FlexListAdapterBase.Properties.ExternalComponent.Name.Length);
+					return new _c2d8_(_f4c2e_, _f4c40_.component._f2a3a_()).GetPropertyValue(propertyName3);
+				}
+				if (propertyName.StartsWith(FlexListAdapterBase.Properties._f4c40_.Name, StringComparison.OrdinalIgnoreCase) && _f4c40_ != null && _f4c40_.component != null)
+				{
+					if (propertyName.Length == FlexListAdapterBase.Properties._f4c40_.Name.Length)
+					{
+						if (_f4c40_.component.Terminal != null)
+						{
+							return new FlexListPropertyValue(_f4c40_.component.Terminal.designation, _f4c40_.ID);
+						}
+						// A wired part that is not a terminal reports this terminal's own
+						// outer-side value instead.
+						return new FlexListPropertyValue(Component.Terminal._f2635_, _f4c40_.ID);
+					}
+					string propertyName4 = propertyName.Substring(FlexListAdapterBase.Properties._f4c40_.Name.Length);
+					return new FTConnectorToFlexListAdapter(_f4c40_).GetPropertyValue(propertyName4);
+				}
+				if (propertyName.StartsWith(FlexListAdapterBase.Properties.InternalComponent.Name, StringComparison.OrdinalIgnoreCase) && _f4c3f_ != null && _f4c3f_.component != null)
+				{
+					if (propertyName.Length == FlexListAdapterBase.Properties.InternalComponent.Name.Length)
+					{
+						if (_f4c3f_.component.Terminal != null)
+						{
+							return new FlexListPropertyValue(_f4c3f_.component.Terminal._f2a83_, _f4c3f_.component.ID);
+						}
+						return new FlexListPropertyValue(_f4c3f_.component._f2a3a_().designation, _f4c3f_.component.ID);
+					}
+					string propertyName5 = propertyName.Substring(FlexListAdapterBase.Properties.InternalComponent.Name.Length);
+					return new _c2d8_(_f4c2e_, _f4c3f_.component._f2a3a_()).GetPropertyValue(propertyName5);
+				}
+				if (propertyName.StartsWith(FlexListAdapterBase.Properties._f4c3f_.Name, StringComparison.OrdinalIgnoreCase) && _f4c3f_ != null && _f4c3f_.component != null)
+				{
+					if (propertyName.Length == FlexListAdapterBase.Properties._f4c3f_.Name.Length)
+					{
+						if (_f4c3f_.component.Terminal != null)
+						{
+							return new FlexListPropertyValue(_f4c3f_.component.Terminal.designation, _f4c3f_.ID);
+						}
+						// The inner-side counterpart of the outer-side fallback above.
+						return new FlexListPropertyValue(Component.Terminal._f262f_, _f4c3f_.ID);
+					}
+					string propertyName6 = propertyName.Substring(FlexListAdapterBase.Properties._f4c3f_.Name.Length);
+					return new FTConnectorToFlexListAdapter(_f4c3f_).GetPropertyValue(propertyName6);
+				}
+				return base.GetPropertyValue(propertyName);
+			}
+			catch (Exception ex)
+			{
+			}
+			return FlexListPropertyValue.Empty;
+		}
+
+		public override IEnumerable<FlexListProperty> GetSupportedProperties()
+		{
+			yield return FlexListAdapterBase.Properties.Position;
+			yield return FlexListAdapterBase.Properties.Level;
+			yield return FlexListAdapterBase.Properties.TerminalStrip;
+			yield return FlexListAdapterBase.Properties.InternalComponent;
+			yield return FlexListAdapterBase.Properties._f4c3f_;
+			yield return FlexListAdapterBase.Properties.ExternalComponent;
+			yield return FlexListAdapterBase.Properties._f4c40_;
+			IEnumerable<FlexListProperty> supportedProperties = base.GetSupportedProperties();
+			foreach (FlexListProperty item in supportedProperties)
+			{
+				yield return item;
+			}
+		}
+
+		public override IEnumerable<FlexListObjectClass> GetSupportedSubClasses()
+		{
+			yield break;
+		}
+
+		/// <summary>
+		/// Indexes every connector of every component in the project's circuits, or in the parent
+		/// circuit alone when there is no project.
+		/// </summary>
+		protected Dictionary<long, FTConnector> GetConnectors()
+		{
+			try
+			{
+				if (m_Connectors != null)
+				{
+					return m_Connectors;
+				}
+				// The cache is assigned before it is filled, so if an exception occurs, such as a
+				// duplicate connector ID in Add, the partial map stays cached.
+				m_Connectors = new Dictionary<long, FTConnector>();
+				List<FTCircuit> list = new List<FTCircuit>();
+				if (_f4c2e_ != null)
+				{
+					list.AddRange(_f4c2e_._f32a5_());
+				}
+				else if (_f4c2f_ != null)
+				{
+					list.Add(_f4c2f_);
+				}
+				foreach (FTCircuit item in list)
+				{
+					foreach (FTComponent component in item.Components)
+					{
+						foreach (FTConnector item2 in component)
+						{
+							m_Connectors.Add(item2.ID, item2);
+						}
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+			}
+			return m_Connectors;
+		}
+
+		/// <summary>
+		/// Drops the shared connector index, which is rebuilt on the next lookup.
+		/// </summary>
+		public static void _f4c34_()
+		{
+			m_Connectors = null;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+using DevAge.Drawing;
+using ValdeVan.EvviVan.Table.Base;
+
+namespace ValdeVan.EvviVan.Table.Controls
+{
+    /// <summary>
+    /// Delegate event for an SubComponentIdChangedArgs EventHandler
+    /// </summary>
+    public delegate void SubComponentIdChangedEventHandler(object sender, SubComponentIdChangedArgs e);
+}
