@@ -36,7 +36,7 @@ namespace BririLio
 			} 
 		}
 		private string[] aliasTexts;  // texts
-		public string[] _f399a_
+		public string[] StopTexts
 		{ 
 			get { return aliasTexts;} 
 			set {
@@ -52,11 +52,11 @@ namespace BririLio
 		private double zoom = 1D;  // zoom factor
 		private bool horizontal = true;  // horizontal
 		private string fontName = "Microsoft Sans Serif";  // font name
-		public string _f399b_   { get { return fontName;   } set { fontName   = value; viewport._f3979_(); viewport.Invalidate();} }
+		public string FontName   { get { return fontName;   } set { fontName   = value; viewport._f3979_(); viewport.Invalidate();} }
 		private double fontSize = 8.25;  // font size in pt
-		public double _f399c_    { get { return fontSize;    } set { fontSize    = value; viewport._f3979_(); viewport.Invalidate();} }
+		public double FontSize    { get { return fontSize;    } set { fontSize    = value; viewport._f3979_(); viewport.Invalidate();} }
 		private FontStyle fontStyle  = System.Drawing.FontStyle.Regular;  // font style
-		public FontStyle _f3954_  { get { return fontStyle;   }  set { fontStyle   = value; viewport._f3979_(); viewport.Invalidate(); } }
+		public FontStyle FontStyle  { get { return fontStyle;   }  set { fontStyle   = value; viewport._f3979_(); viewport.Invalidate(); } }
 		private Color textColor  = System.Drawing.Color.Black; // text color
 		public Color _f399d_   { get { return textColor;    } set { textColor    = value; viewport._f3979_(); viewport.Invalidate(); } }
 		public bool _f399e_    { get { return WellaZa._c1f5_._f396d_;  } }
@@ -84,8 +84,8 @@ namespace BririLio
 			_c1ff_ axis = new _c1ff_ (this);
 			// These flags are copied once, so later changes to the properties do not reach the
 			// axis.
-			axis._f3996_ = _f3996_;
-			axis._f3998_ = _f3998_;
+			axis.CanMove = _f3996_;
+			axis.CanResize = _f3998_;
 			viewport._f398d_ (axis);
 			viewport._f39b8_ = axis;
 		}

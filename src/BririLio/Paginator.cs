@@ -11,7 +11,7 @@ namespace BririLio
 	/// at (stop + Offset) * Zoom pixels. While a drag runs, the preview lives in _modifiedStops and
 	/// the splitter's stops change only on mouse up.
 	/// </summary>
-	public class Paginator : WellaZa._c1f5_
+	public class _c1ff_ : WellaZa._c1f5_
 	{
 		private const double MinStopDistance = 4;          // minimum distance between two stops
 		private Color _edgeColor1;
@@ -47,7 +47,7 @@ namespace BririLio
 		private int _draggedIndex = -1;
 
 		//	----
-		public Paginator(PageSplitter splitter)
+		public _c1ff_(PageSplitter splitter)
 		{
 			_splitter = splitter;
 			Color cControlDark = SystemColors.ControlDark;
@@ -246,10 +246,10 @@ namespace BririLio
 			double zoom = _splitter.Zoom;
 			double offset = _splitter.Offset;
 
-			string[] texts = _splitter._f399a_;
-			string fontName = _splitter._f399b_;
-			double fontSize = _splitter._f399c_;
-			FontStyle fontStyle = _splitter._f3954_;
+			string[] texts = _splitter.StopTexts;
+			string fontName = _splitter.FontName;
+			double fontSize = _splitter.FontSize;
+			FontStyle fontStyle = _splitter.FontStyle;
 			Color foreColor = _splitter._f399d_;
 			double x, y;
 
@@ -354,7 +354,7 @@ namespace BririLio
 			Positions localPositions = this.getPositions(args.X, args.Y, 0);
 
 			// at least close to the paginator ?
-			if ((localPositions & Positions._f31cd_) == 0)
+			if ((localPositions & Positions.Inside) == 0)
 				return 0;
 
 			_f3928_ = Mode._e1db_;

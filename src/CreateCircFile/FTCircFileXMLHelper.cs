@@ -1,6 +1,8 @@
 using System;
 using System.Xml;
 using System.Drawing;
+using FTXmlExtensions = CreateCircFile.FTXMLHelper;
+using Style = CreateCircFile.DashStyle;
 
 namespace CreateCircFile
 {
@@ -100,6 +102,7 @@ namespace CreateCircFile
 			public const string refX = "ref-x";
 			public const string refY = "ref-y";
 			public const string visible = "visible";
+			public const string plain = "plain";
 		}
 
 		/// <summary>
@@ -530,7 +533,7 @@ namespace CreateCircFile
 				// the file stays short and the reader supplies the same defaults.
 				if (thickness != 0.0)
 					lineNode.SetAttributeNode(circDoc.CreateAttribute(ElementName.penWidth, thickness));
-				if (style != Style.solid)
+				if (style != Style.Solid)
 					lineNode.SetAttributeNode(circDoc.CreateAttribute(ElementName.style, style));
 				if (color != Color.Black)
 					lineNode.SetAttributeNode(circDoc.CreateAttribute(ElementName.color, color));
@@ -871,7 +874,7 @@ namespace CreateCircFile
 				rectNode.SetAttributeNode(circDoc.CreateAttribute(ElementName.height, height));
 				if (thickness != 0.0)
 					rectNode.SetAttributeNode(circDoc.CreateAttribute(ElementName.penWidth, thickness));
-				if (style != Style.solid)
+				if (style != Style.Solid)
 					rectNode.SetAttributeNode(circDoc.CreateAttribute(ElementName.style, style));
 				if (color != Color.Black)
 					rectNode.SetAttributeNode(circDoc.CreateAttribute(ElementName.color, color));
@@ -1288,6 +1291,22 @@ namespace CreateCircFile
 
 			// The return value comes from the SetAttribute extension.
 			return node.SetAttribute(ElementName.visible, val);
+		}
+
+		//------------------------------------------------------------------------
+		/// <summary>
+		/// Sets the plain attribute of a symbol layer.
+		/// </summary>
+		/// <param name="symbolLayerNode">The symbol layer node to change.</param>
+		/// <param name="val">True or false.</param>
+		/// <returns>True if ok.</returns>
+		//------------------------------------------------------------------------
+		public static bool SetIsPlainLayer(XmlElement symbolLayerNode, bool val)
+		{
+			if (symbolLayerNode == null)
+				return false;
+
+			return symbolLayerNode.SetAttribute(ElementName.plain, val);
 		}
 
 		//----------------------------------------------------------------

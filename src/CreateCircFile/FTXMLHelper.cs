@@ -167,22 +167,22 @@ namespace CreateCircFile
 
 
         // without optional output parameter
-        public static bool SetAttribute(XmlElement parentNode, string name, double value)
+        public static bool SetAttribute(this XmlElement parentNode, string name, double value)
         {
             return SetAttribute(parentNode, name, value.ToString(CultureInfo.InvariantCulture));
         }
 
-        public static bool SetAttribute(XmlElement parentNode, string name, int value)
+        public static bool SetAttribute(this XmlElement parentNode, string name, int value)
         {
             return SetAttribute(parentNode, name, value.ToString(CultureInfo.InvariantCulture));
         }
 
-        public static bool SetAttribute(XmlElement parentNode, string name, bool value)
+        public static bool SetAttribute(this XmlElement parentNode, string name, bool value)
         {
             return SetAttribute(parentNode, name, value.ToString(CultureInfo.InvariantCulture).ToLower());
         }
 
-        public static bool SetAttribute(XmlElement parentNode, string name, DashStyle style)
+        public static bool SetAttribute(this XmlElement parentNode, string name, DashStyle style)
         {
             string styleName;
             switch (style)
@@ -204,7 +204,7 @@ namespace CreateCircFile
             return SetAttribute(parentNode, name, styleName);
         }
 
-        public static bool SetAttribute(XmlElement parentNode, string name, Color color)
+        public static bool SetAttribute(this XmlElement parentNode, string name, Color color)
         {
             string colorString = string.Format("#{0:X2}{1:X2}{2:X2}{3:X2}", 
                 color.A,
@@ -245,22 +245,22 @@ namespace CreateCircFile
 			return attNew;
         }
 
-        public static XmlAttribute CreateAttribute(XmlDocument doc, string name, double value)
+        public static XmlAttribute CreateAttribute(this XmlDocument doc, string name, double value)
         {
             return CreateAttribute(doc, name, value.ToString(CultureInfo.InvariantCulture));
         }
 
-        public static XmlAttribute CreateAttribute(XmlDocument doc, string name, Int32 value)
+        public static XmlAttribute CreateAttribute(this XmlDocument doc, string name, Int32 value)
         {
             return CreateAttribute(doc, name, value.ToString(CultureInfo.InvariantCulture));
         }
 
-        public static XmlAttribute CreateAttribute(XmlDocument doc, string name, bool value)
+        public static XmlAttribute CreateAttribute(this XmlDocument doc, string name, bool value)
         {
             return CreateAttribute(doc, name, value.ToString(CultureInfo.InvariantCulture).ToLower());
         }
 
-        public static XmlAttribute CreateAttribute(XmlDocument doc, string name, DashStyle style)
+        public static XmlAttribute CreateAttribute(this XmlDocument doc, string name, DashStyle style)
         {
             string styleName;
             switch (style)
@@ -282,7 +282,7 @@ namespace CreateCircFile
             return CreateAttribute(doc, name, styleName);
         }
 
-        public static XmlAttribute CreateAttribute(XmlDocument doc, string name, Color color)
+        public static XmlAttribute CreateAttribute(this XmlDocument doc, string name, Color color)
         {
             string colorString = string.Format("#{0:X2}{1:X2}{2:X2}{3:X2}", 
                 color.A,

@@ -100,8 +100,8 @@ namespace CreateCircFileM2
             {
                 switch (numberingScheme)
                 {
-                    case GalriVia.PageDivisionData.DividerCountMode.CapitalLetters: attribute.Value = AttributeValues.capitalLetters; break;
-                    case GalriVia.PageDivisionData.DividerCountMode.LowerLetters: attribute.Value = AttributeValues.lowerLetters; break;
+                    case GalriVia.PageDivisionData.DividerCountMode._ea7_: attribute.Value = AttributeValues.capitalLetters; break;
+                    case GalriVia.PageDivisionData.DividerCountMode._ea8_: attribute.Value = AttributeValues.lowerLetters; break;
                     case GalriVia.PageDivisionData.DividerCountMode.Number: attribute.Value = AttributeValues.numbers; break;
                     default: attribute.Value = AttributeValues.numbers; break;
                 }
@@ -311,8 +311,8 @@ namespace CreateCircFileM2
                     XmlAttribute att = node.Attributes[attribute];
                     if (att != null)
                     {                        
-                        if (att.Value.Equals(AttributeValues.capitalLetters,StringComparison.InvariantCultureIgnoreCase)) unit = PageDivisionData.DividerCountMode.CapitalLetters;
-                        if (att.Value.Equals(AttributeValues.lowerLetters, StringComparison.InvariantCultureIgnoreCase)) unit = PageDivisionData.DividerCountMode.LowerLetters;
+                        if (att.Value.Equals(AttributeValues.capitalLetters,StringComparison.InvariantCultureIgnoreCase)) unit = PageDivisionData.DividerCountMode._ea7_;
+                        if (att.Value.Equals(AttributeValues.lowerLetters, StringComparison.InvariantCultureIgnoreCase)) unit = PageDivisionData.DividerCountMode._ea8_;
                         if (att.Value.Equals(AttributeValues.numbers, StringComparison.InvariantCultureIgnoreCase)) unit = PageDivisionData.DividerCountMode.Number;
                       
                         return true;

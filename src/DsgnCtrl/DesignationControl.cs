@@ -34,7 +34,7 @@ namespace DsgnCtrl
             InitializeComponent();
         }
 
-        public string InheritSourceText
+        public string _f3afb_
         {
             set
             {

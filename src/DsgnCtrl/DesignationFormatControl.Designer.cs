@@ -1,6 +1,6 @@
 namespace DsgnCtrl
 {
-    partial class DesignationFormatControl
+    partial class _c212_
     {
         /// <summary> 
         /// Variable nécessaire au concepteur.

@@ -7,9 +7,9 @@ using GalriVia;
 
 namespace DsgnCtrl
 {
-	public partial class DesignationFormatControl : UserControl
+	public partial class _c212_ : UserControl
 	{
-		public bool ResetButtonVisible
+		public bool _fcf0_
 		{
 			set
 			{
@@ -31,7 +31,7 @@ namespace DsgnCtrl
 		string circuitId = "2";
 		string connectorId = "4";
 
-		public DesignationFormatControl() 
+		public _c212_() 
 		{
 			InitializeComponent();
 
@@ -142,7 +142,7 @@ namespace DsgnCtrl
 			if (format_designation_user_defined != null) SetFormat(format_designation_user_defined, textBoxUserDefinedPre1, comboBoxUserDefined1, textBoxUserDefinedPost1, textBoxUserDefinedPre2, comboBoxUserDefined2, textBoxUserDefinedPost2, textBoxUserDefinedPre3, comboBoxUserDefined3, textBoxUserDefinedPost3, textBoxUserDefinedPre4, comboBoxUserDefined4, textBoxUserDefinedPost4);
 		}
 
-		public void SetDesignationFormat(DesignationFormat designationFormat)
+		public void _f3ab9_(DesignationFormat designationFormat)
 		{
 			// A null format leaves every control untouched.
 			if (designationFormat != null)
@@ -191,7 +191,7 @@ namespace DsgnCtrl
 				textBoxUserDefinedPre4, comboBoxUserDefined4, textBoxUserDefinedPost4);
 		}
 
-		public bool FluidicFrameDesignationAutomatically
+		public bool _f3abc_
 		{
 			get
 			{
@@ -202,7 +202,7 @@ namespace DsgnCtrl
 				checkBoxFluidicFrameDesignation.Checked = value;
 			}
 		}
-		public bool ElectricFrameDesignationAutomatically
+		public bool _f3abd_
 		{
 			get
 			{
@@ -214,7 +214,7 @@ namespace DsgnCtrl
 			}
 		}
 
-		public bool UserDefinedFrameDesignationAutomatically
+		public bool _f3abe_
 		{
 			get
 			{
@@ -226,7 +226,7 @@ namespace DsgnCtrl
 			}
 		}
 
-		public bool FreeInputFrameDesignationAutomatically
+		public bool _f3abf_
 		{
 			get
 			{
@@ -256,7 +256,7 @@ namespace DsgnCtrl
 			return format;
 		}
 
-		public string GetFluidicFormat()
+		public string _f3ac1_()
 		{
 			return GetFormat(
 				textBoxFluidicPre1, comboBoxFluidic1, textBoxFluidicPost1,
@@ -265,7 +265,7 @@ namespace DsgnCtrl
 				textBoxFluidicPre4, comboBoxFluidic4, textBoxFluidicPost4);
 		}
 
-		public string GetElectricFormat()
+		public string _f3ac2_()
 		{
 			return GetFormat(
 				textBoxElectricPre1, comboBoxElectric1, textBoxElectricPost1,
@@ -274,7 +274,7 @@ namespace DsgnCtrl
 				textBoxElectricPre4, comboBoxElectric4, textBoxElectricPost4);
 		}
 
-		public string GetUserDefinedFormat()
+		public string _f3ac3_()
 		{
 			return GetFormat(
 				textBoxUserDefinedPre1, comboBoxUserDefined1, textBoxUserDefinedPost1,
@@ -297,9 +297,9 @@ namespace DsgnCtrl
 			string designation = string.Empty;
 			// Only the format on the selected tab is previewed, so switching tabs must refresh the
 			// preview as well.
-			if (tabControl.SelectedTab == tabPageFluidics) designation = GetFluidicFormat();
-			else if (tabControl.SelectedTab == tabPageElectric) designation = GetElectricFormat();
-			else if (tabControl.SelectedTab == tabPageUserDefined) designation = GetUserDefinedFormat();
+			if (tabControl.SelectedTab == tabPageFluidics) designation = _f3ac1_();
+			else if (tabControl.SelectedTab == tabPageElectric) designation = _f3ac2_();
+			else if (tabControl.SelectedTab == tabPageUserDefined) designation = _f3ac3_();
 			// An empty format, for example when every row is blank, is still passed through the
 			// formatter.
 			textBoxExample.Text = FormatExample(designation);

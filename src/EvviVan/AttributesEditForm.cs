@@ -8,7 +8,6 @@ using System.IO;
 using System.Management; 
 using System.Windows.Forms;
 using Microsoft.Win32;
-using BitMiracle.LibJpeg;
 using GalriVia;
 
 namespace EvviVan
@@ -984,7 +983,7 @@ namespace EvviVan
 					if(row.Tag!=null && row.Tag is FTComponent.ComponentAttribute)
 					{
 						string att_id=((FTComponent.ComponentAttribute)row.Tag).id;
-						FTComponent.ComponentAttribute att_info=component.DKI._f2a9b_(att_id);
+						FTComponent.ComponentAttribute att_info=component.DKI.GetAttribute(att_id);
 						if(att_info==null)
 						{
 							// Rows whose attribute is not yet in DKI are copied into the
@@ -1023,7 +1022,7 @@ namespace EvviVan
 			// The else binds to the inner if. So with an empty part number nothing is written, and
 			// otherwise it goes through DKI when it already holds that attribute.
 			if(!string.IsNullOrEmpty(component.DKI.part_nr))
-				if(component.DKI._f2a9b_(FTConst._f2f5b_)!=null)
+				if(component.DKI.GetAttribute(FTConst._f2f5b_)!=null)
 			{
 				string prefix=circ._f212a_(prj);
 				component.DKI.SetAttribute(FTConst._f2f5b_,GalriVia.SharedResources._f259f_(FTConst._f2f5b_,prefix),component.DKI.part_nr,"");
@@ -1031,7 +1030,7 @@ namespace EvviVan
 			else
 				component.SetAttribute(FTConst._f2f5b_,component.DKI.part_nr,component._f2650_(FTConst._f2f5b_));
 			if(!string.IsNullOrEmpty(component.DKI.description))
-				if(component.DKI._f2a9b_(FTConst._f2f60_)!=null)
+				if(component.DKI.GetAttribute(FTConst._f2f60_)!=null)
 			{
 				string prefix=circ._f212a_(prj);
 				component.DKI.SetAttribute(FTConst._f2f60_,GalriVia.SharedResources._f259f_(FTConst._f2f60_,prefix),component.DKI.description,"");

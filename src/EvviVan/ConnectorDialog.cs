@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Forms;
 using GalriVia;
-using FTLib.FTComponent;
+using static GalriVia.FTComponent;
 namespace EvviVan
 {
 	/// <summary>

@@ -15,7 +15,7 @@ using BitMiracle.LibTiff;
 
 namespace EvviVan
 {
-public partial class DemoP5MainForm : System.Windows.Forms.Form
+public partial class _c86_ : System.Windows.Forms.Form
 {
 private void MenuItemExport_Click(object sender,EventArgs e)
 {

@@ -3,11 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using EvviVan;
-using FluidDrawP5;
 using GalriVia;
 using System.Resources;
 using System.ComponentModel.Design;
-using FTLib.Displays;
 namespace EvviVan
 {
         /// <summary>

@@ -7,8 +7,8 @@ namespace EvviVan
     using System.Drawing.Imaging;
     using System.Windows.Forms;
     using GalriVia;
-    using FTLib._c165_;
-    using FTLib._c166_;
+    using static GalriVia._c165_;
+    using static GalriVia._c166_;
     using GrafcetUserControl;
 
     public partial class DlgGrfEdgeDescr : Form

@@ -8,7 +8,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class Draw : Form
+    public partial class _c17_ : Form
     {
         /// <summary>
         /// Adds to the list every component that hangs off a line running between two components

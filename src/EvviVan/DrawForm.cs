@@ -12,7 +12,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class DrawForm : Form
+    public partial class _c17_ : Form
     {
         #region Event Handlers - Mouse
         /// <summary>
@@ -76,7 +76,7 @@ namespace EvviVan
             int diff_y = e.Y - p.Y;
 
             ParentWnd.InvalidateLastDrawing(this);
-            DrawForm active_form = ParentWnd.GetDrawFormFromScreenPoint(DrawPanel.PointToScreen(e.Location));
+            _c17_ active_form = ParentWnd.GetDrawFormFromScreenPoint(DrawPanel.PointToScreen(e.Location));
             GalriVia.FTConnector active_con = null;
 
             // A release over another drawing window ends the gesture without changes. Connect mode
@@ -471,7 +471,7 @@ namespace EvviVan
                                     new_con.CON_DEF.icone_id = "solenoid-valve-coil-target";
                                     new_con.CON_DEF.description = "~ElectricValveActuation";
                                 }
-                                new_con.GraphProps.extent = new SizeD(10, 10);
+                                new_con.GraphProps.extent = new _s19_(10, 10);
                                 FTComponent.ComponentGraphics.Layer layer = comp.GraphProps.Layers[0];
                                 new_con.GraphProps.PosDefault = new PointD(n_x / comp.GraphProps.scale_x - layer.reference_x, n_y / comp.GraphProps.scale_y - layer.reference_y);
                                 comp.AddConnector(layer, new_con);
@@ -538,7 +538,7 @@ namespace EvviVan
                                 // for every object created below.
                                 pot.GraphProps.layer = Circuit.layers_visible ? pot.GraphProps.layer : Circuit.current_layer;
 
-                                MovePotential(new FTCircuit.ObjectList<FTComponent>() { pot }, true, true, Circuit, ParentWnd.GetFTProject(Circuit));
+                                MovePotential(new FTCircuit._cee_<FTComponent>() { pot }, true, true, Circuit, ParentWnd.GetFTProject(Circuit));
                                 second_point_mode = SecondPointMode.NormalMode;
                                 Circuit.SetChangedFlag();
                                 cmd2_id = Circuit.PushCmdList("~ActionSetPotential", true);
@@ -689,8 +689,8 @@ namespace EvviVan
                     // shared connector code further down.
                     if (second_point_mode == SecondPointMode.FirstPoint || second_point_mode == SecondPointMode.SecondPoint)
                     {
-                        var start_pots = new FTCircuit.ObjectList<FTComponent>();
-                        var end_pots = new FTCircuit.ObjectList<FTComponent>();
+                        var start_pots = new FTCircuit._cee_<FTComponent>();
+                        var end_pots = new FTCircuit._cee_<FTComponent>();
                         draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
                         second_point_mode = SecondPointMode.None;
                         FTConnector hit_con = _SearchConnector(diff_x / zoom, diff_y / zoom, false, true, FTObject.ED_CON_TYPE.NA);
@@ -704,8 +704,8 @@ namespace EvviVan
                             if (old_connection_point.X > 0 && old_connection_point.Y > 0)
                             {
                                 draw_point2 = old_connection_point;
-                                if (FTCompare.IsEqual(draw_point2.X, last_down_point.X)) draw_point2.X = last_down_point.X;
-                                if (FTCompare.IsEqual(draw_point2.Y, last_down_point.Y)) draw_point2.Y = last_down_point.Y;
+                                if (FTCompare._f2fc7_(draw_point2.X, last_down_point.X)) draw_point2.X = last_down_point.X;
+                                if (FTCompare._f2fc7_(draw_point2.Y, last_down_point.Y)) draw_point2.Y = last_down_point.Y;
                             }
                             FTComponent end_pot = Circuit.AddPotential(edConnectorMode, draw_point2, ParentWnd.PotentialSymbolType, true, Circuit._GraphicsProps(graphics_settings));
                             if (!Circuit.layers_visible)
@@ -752,9 +752,9 @@ namespace EvviVan
                             // Only exactly horizontal or vertical lines are repeated as parallels.
                             // ParallelLineCount includes the line just drawn, so a count of 3 adds
                             // 2 copies, each shifted by the set spacing.
-                            if (FTCompare.IsEqual(start_x, end_x) || FTCompare.IsEqual(start_y, end_y))
+                            if (FTCompare._f2fc7_(start_x, end_x) || FTCompare._f2fc7_(start_y, end_y))
                             {
-                                bool vertical = FTCompare.IsEqual(start_x, end_x);
+                                bool vertical = FTCompare._f2fc7_(start_x, end_x);
                                 for (int i = 0; i < ParentWnd.ParallelLineCount - 1; i++)
                                 {
                                     double spacing = GalriVia.FTConvert.Value2PX(ParentWnd.ParallelLineDistance, ParentWnd.ParallelLineUnit, Circuit.scale_factor);
@@ -791,7 +791,7 @@ namespace EvviVan
                             emode = EditMode.NormalMode;
                         if (preview_con != null && preview_con.component.OBJECT_TYPE == FTObject.ObjectType.Potential)
                         {
-                            preview_con.GraphProps.state = FTConnector.ConnectorGraphics.State.Normal;
+                            preview_con.GraphProps.state = FTConnector._c145_.State.Normal;
                             preview_con.component.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
                         }
                         // The start and end potentials, including the parallel ones, are moved by
@@ -818,7 +818,7 @@ namespace EvviVan
                                 draw_point2 = poly_points[1];
                             poly_points.Clear();
                         }
-                        if (!FTCompare.IsEqual(last_down_point, draw_point2))
+                        if (!FTCompare._f2fc7_(last_down_point, draw_point2))
                         {
                             var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
                             // The line is stored centred on its midpoint, lying horizontally, and
@@ -841,7 +841,7 @@ namespace EvviVan
                             // The box is padded by 1 unit at each end and is 4 units tall, so that
                             // a thin line can still be hit.
                             comp.GraphProps.origin = new PointD(center.X - length / 2.0 - 1, center.Y - 2);
-                            comp.GraphProps.extent = new SizeD(length + 2, 4);
+                            comp.GraphProps.extent = new _s19_(length + 2, 4);
                             if (!Circuit.layers_visible)
                                 comp.GraphProps.layer = Circuit.current_layer;
                             Circuit.Components.Add(comp);
@@ -863,7 +863,7 @@ namespace EvviVan
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
                         second_point_mode = SecondPointMode.None;
-                        if (!FTCompare.IsEqual(last_down_point, draw_point2))
+                        if (!FTCompare._f2fc7_(last_down_point, draw_point2))
                         {
                             var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
                             var center = new PointD((last_down_point.X + draw_point2.X) / 2.0, (last_down_point.Y + draw_point2.Y) / 2.0);
@@ -884,7 +884,7 @@ namespace EvviVan
                             cable.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
                             cable.GraphProps.rotation = angle;
                             cable.GraphProps.origin = new PointD(center.X - length / 2.0 - 1, center.Y - 2);
-                            cable.GraphProps.extent = new SizeD(length + 2, 4);
+                            cable.GraphProps.extent = new _s19_(length + 2, 4);
                             // Cable designations are renumbered before the new cable gets its "W"
                             // prefix designation.
                             Circuit.UpdateCableDesignations(ParentWnd.GetFTProject(Circuit));
@@ -989,7 +989,7 @@ namespace EvviVan
                         second_point_mode = SecondPointMode.None;
                         // A rectangle needs a non-zero width and a non-zero height. A drag along
                         // one axis creates nothing.
-                        if (!FTCompare.IsEqual(last_down_point.X, draw_point2.X) && !FTCompare.IsEqual(last_down_point.Y, draw_point2.Y))
+                        if (!FTCompare._f2fc7_(last_down_point.X, draw_point2.X) && !FTCompare._f2fc7_(last_down_point.Y, draw_point2.Y))
                         {
                             var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
                             var center = new PointD((last_down_point.X + draw_point2.X) / 2.0, (last_down_point.Y + draw_point2.Y) / 2.0);
@@ -1001,7 +1001,7 @@ namespace EvviVan
                             double max_y = Math.Max(last_down_point.Y, draw_point2.Y);
                             double rect_width = max_x - min_x;
                             double rect_height = max_y - min_y;
-                            shape.AddRectangle(new PointD(-rect_width / 2.0, -rect_height / 2.0), new SizeD(rect_width, rect_height), ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor,
+                            shape.AddRectangle(new PointD(-rect_width / 2.0, -rect_height / 2.0), new _s19_(rect_width, rect_height), ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor,
                                 Color.Transparent, Color.Transparent, ParentWnd.G_Props.Style, FTComponent.ComponentGraphics.Layer.Shape.GratientDirection.None);
                             var comp = new FTComponent(FTObject.ObjectType.Rectangle, Circuit._GraphicsProps(graphics_settings));
                             comp.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Foreground;
@@ -1009,7 +1009,7 @@ namespace EvviVan
                             comp.GraphProps.AddLayer("default");
                             comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - rect_width / 2.0, center.Y - rect_height / 2.0);
-                            comp.GraphProps.extent = new SizeD(rect_width, rect_height);
+                            comp.GraphProps.extent = new _s19_(rect_width, rect_height);
                             if (!Circuit.layers_visible)
                                 comp.GraphProps.layer = Circuit.current_layer;
                             Circuit.Components.Add(comp);
@@ -1031,7 +1031,7 @@ namespace EvviVan
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
                         second_point_mode = SecondPointMode.None;
-                        if (!FTCompare.IsEqual(last_down_point, draw_point2))
+                        if (!FTCompare._f2fc7_(last_down_point, draw_point2))
                         {
                             var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
                             // For circles, the first point is the centre and the distance to the
@@ -1047,7 +1047,7 @@ namespace EvviVan
                             comp.GraphProps.AddLayer("default");
                             comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - radius, center.Y - radius);
-                            comp.GraphProps.extent = new SizeD(2.0 * radius, 2.0 * radius);
+                            comp.GraphProps.extent = new _s19_(2.0 * radius, 2.0 * radius);
                             if (!Circuit.layers_visible)
                                 comp.GraphProps.layer = Circuit.current_layer;
                             Circuit.Components.Add(comp);
@@ -1080,7 +1080,7 @@ namespace EvviVan
                         second_point_mode = SecondPointMode.None;
                         // len_x comes from the second point's X and len_y from the third point's
                         // Y, each measured from the centre point.
-                        if (!FTCompare.IsEqual(last_down_point.X, draw_point2.X) && !FTCompare.IsEqual(last_down_point.Y, draw_point3.Y))
+                        if (!FTCompare._f2fc7_(last_down_point.X, draw_point2.X) && !FTCompare._f2fc7_(last_down_point.Y, draw_point3.Y))
                         {
                             var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
                             var center = last_down_point;
@@ -1096,7 +1096,7 @@ namespace EvviVan
                             comp.GraphProps.AddLayer("default");
                             comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - len_x, center.Y - len_y);
-                            comp.GraphProps.extent = new SizeD(2.0 * len_x, 2.0 * len_y);
+                            comp.GraphProps.extent = new _s19_(2.0 * len_x, 2.0 * len_y);
                             if (!Circuit.layers_visible)
                                 comp.GraphProps.layer = Circuit.current_layer;
                             Circuit.Components.Add(comp);
@@ -1126,7 +1126,7 @@ namespace EvviVan
                         comp.GraphProps.text_box.font_name = ParentWnd.G_Props.FontName;
                         comp.GraphProps.text_box.text_color = ParentWnd.G_Props.TextColor;
                         comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
-                        comp.GraphProps.extent = new SizeD(20, 20);
+                        comp.GraphProps.extent = new _s19_(20, 20);
                         if (!Circuit.layers_visible)
                             comp.GraphProps.layer = Circuit.current_layer;
                         Circuit.Components.Add(comp);
@@ -1154,7 +1154,7 @@ namespace EvviVan
                         comp.GraphProps.AddLayer("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
-                        comp.GraphProps.extent = new SizeD(20, 20);
+                        comp.GraphProps.extent = new _s19_(20, 20);
                         comp.GraphProps.text_box.is_partslist = true;
                         comp.GraphProps.text_box.PartsListSettings = new FTCircuit.PartsListSettings();
                         comp.GraphProps.text_box.PartsListSettings.font_name = ParentWnd.G_Props.FontName;
@@ -1187,7 +1187,7 @@ namespace EvviVan
                         comp.GraphProps.AddLayer("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
-                        comp.GraphProps.extent = new SizeD(20, 20);
+                        comp.GraphProps.extent = new _s19_(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_terminal_assignment_diagram = true;
                         comp.GraphProps.text_box.TerminalAssignmentDiagram = new FTCircuit.TerminalAssignmentDiagram();
@@ -1219,7 +1219,7 @@ namespace EvviVan
                         comp.GraphProps.AddLayer("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
-                        comp.GraphProps.extent = new SizeD(20, 20);
+                        comp.GraphProps.extent = new _s19_(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_cable_map = true;
                         comp.GraphProps.text_box.CableMap = new FTCircuit.CableMap();
@@ -1251,7 +1251,7 @@ namespace EvviVan
                         comp.GraphProps.AddLayer("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
-                        comp.GraphProps.extent = new SizeD(20, 20);
+                        comp.GraphProps.extent = new _s19_(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_cable_list = true;
                         comp.GraphProps.text_box.CableList = new FTCircuit.CableList();
@@ -1283,7 +1283,7 @@ namespace EvviVan
                         comp.GraphProps.AddLayer("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
-                        comp.GraphProps.extent = new SizeD(20, 20);
+                        comp.GraphProps.extent = new _s19_(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_connection_list = true;
                         comp.GraphProps.text_box.ConnectionList = new FTCircuit.ConnectionList();
@@ -1315,7 +1315,7 @@ namespace EvviVan
                         comp.GraphProps.AddLayer("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
-                        comp.GraphProps.extent = new SizeD(20, 20);
+                        comp.GraphProps.extent = new _s19_(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_wiring_list = true;
                         comp.GraphProps.text_box.ConnectionList = new FTCircuit.ConnectionList();
@@ -1411,7 +1411,7 @@ namespace EvviVan
                                     comp.GraphProps.AddLayer("default");
                                     comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                                     comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
-                                    comp.GraphProps.extent = new SizeD(20, 20);
+                                    comp.GraphProps.extent = new _s19_(20, 20);
                                     comp.GraphProps.text_box.text = new string[] { "<...>" };
                                     comp.GraphProps.text_box.is_flexlist = true;
                                     comp.GraphProps.text_box.FlexList = new FTCircuit.FlexList();
@@ -1454,7 +1454,7 @@ namespace EvviVan
                             comp.GraphProps.AddLayer("default");
                             comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                             comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
-                            comp.GraphProps.extent = new SizeD(20, 20);
+                            comp.GraphProps.extent = new _s19_(20, 20);
                             comp.GraphProps.text_box.text = new string[] { "<...>" };
                             comp.GraphProps.text_box.is_static_table = true;
                             comp.GraphProps.text_box.StaticTable = new FTCircuit.StaticTable();
@@ -1507,9 +1507,9 @@ namespace EvviVan
                             }
                             // An image with zero size falls back to 20x20.
                             if (bitmapSize.Width > 0 && bitmapSize.Height > 0)
-                                comp.GraphProps.extent = new SizeD((SizeF)bitmapSize);
+                                comp.GraphProps.extent = new _s19_((SizeF)bitmapSize);
                             else
-                                comp.GraphProps.extent = new SizeD(20, 20);
+                                comp.GraphProps.extent = new _s19_(20, 20);
 
                             symbol.AddBMP(file_name, new PointD(-comp.GraphProps.extent.Width / 2.0, -comp.GraphProps.extent.Height / 2.0), comp.GraphProps.extent, true);
                             comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { symbol }, 0);
@@ -1565,7 +1565,7 @@ namespace EvviVan
                             double ry3 = GalriVia.FTObject.rem_x2(0, -angle, draw_point3.X - last_down_point.X, draw_point3.Y - last_down_point.Y) + last_down_point.Y;
                             draw_point3 = new PointD(rx3, ry3);
                         }
-                        if (!FTCompare.IsEqual(last_down_point.X, draw_point2.X))
+                        if (!FTCompare._f2fc7_(last_down_point.X, draw_point2.X))
                         {
                             var symbols = new FTComponent.ComponentGraphics.Layer.Shape[3];
 
@@ -1579,7 +1579,7 @@ namespace EvviVan
                             // When the dimension line sits at the same height as a measured point,
                             // the sign would be zero. The code then picks -1 and offsets the
                             // start, so that the extension line keeps its gap.
-                            if (GalriVia.FTCompare.IsZero(signO2O3))
+                            if (GalriVia.FTCompare._f2fc8_(signO2O3))
                             {
                                 signO2O3 = -1;
                                 O2 = O2 + signO2O3 * diffYorg;
@@ -1587,7 +1587,7 @@ namespace EvviVan
                             double O3 = draw_point3.Y - signO2O3 * diffYorg;
                             double signO1O4 = Math.Sign(draw_point2.Y - draw_point3.Y);
                             double O1 = draw_point2.Y;
-                            if (GalriVia.FTCompare.IsZero(signO1O4))
+                            if (GalriVia.FTCompare._f2fc8_(signO1O4))
                             {
                                 signO1O4 = -1;
                                 O1 = O1 + signO1O4 * diffYorg;
@@ -1646,7 +1646,7 @@ namespace EvviVan
                             comp.GraphProps.AddLayer("default");
                             comp.GraphProps._AddSymbol(symbols, 0);
                             comp.GraphProps.origin = new GalriVia.PointD(offset.X - A / 2.0, offset.Y - B / 2.0);
-                            comp.GraphProps.extent = new SizeD(A, B);
+                            comp.GraphProps.extent = new _s19_(A, B);
 
                             // The nominal A by B box can differ from what the shapes really cover.
                             // The origin and the shapes are re-centred onto the real extent.
@@ -1729,7 +1729,7 @@ namespace EvviVan
 
                         // Angle dimension. The first point is the vertex. Points two and three are
                         // the two arms, and point four sets the arc radius.
-                        if (!FTCompare.IsEqual(last_down_point, draw_point2) || !FTCompare.IsEqual(last_down_point, draw_point3))
+                        if (!FTCompare._f2fc7_(last_down_point, draw_point2) || !FTCompare._f2fc7_(last_down_point, draw_point3))
                         {
                             var symbols = new FTComponent.ComponentGraphics.Layer.Shape[3];
 
@@ -1737,7 +1737,7 @@ namespace EvviVan
                             double diffYorg = 6;
                             double signO2O3 = Math.Sign(last_down_point.Y - draw_point3.Y);
                             double O2 = last_down_point.Y;
-                            if (GalriVia.FTCompare.IsZero(signO2O3))
+                            if (GalriVia.FTCompare._f2fc8_(signO2O3))
                             {
                                 signO2O3 = -1;
                                 O2 = O2 + signO2O3 * diffYorg;
@@ -1745,7 +1745,7 @@ namespace EvviVan
                             double O3 = draw_point3.Y - signO2O3 * diffYorg;
                             double signO1O4 = Math.Sign(draw_point2.Y - draw_point3.Y);
                             double O1 = draw_point2.Y;
-                            if (GalriVia.FTCompare.IsZero(signO1O4))
+                            if (GalriVia.FTCompare._f2fc8_(signO1O4))
                             {
                                 signO1O4 = -1;
                                 O1 = O1 + signO1O4 * diffYorg;
@@ -1767,7 +1767,7 @@ namespace EvviVan
                             double radius = 0;
                             // The arc is only drawn when a sweep angle has been set during the
                             // drag.
-                            if (!GalriVia.FTCompare.IsZero(arc_sweep_angle))
+                            if (!GalriVia.FTCompare._f2fc8_(arc_sweep_angle))
                             {
                                 var p_m = last_down_point;
                                 var p_b = draw_point2;
@@ -1866,7 +1866,7 @@ namespace EvviVan
                             comp.GraphProps.AddLayer("default");
                             comp.GraphProps._AddSymbol(symbols, 0);
                             comp.GraphProps.origin = new GalriVia.PointD(offset.X - A / 2.0, offset.Y - B / 2.0);
-                            comp.GraphProps.extent = new SizeD(A, B);
+                            comp.GraphProps.extent = new _s19_(A, B);
 
                             GalriVia.RectangleD d_o = comp.GraphProps.GetRealExtent();
                             var diffwx = comp.GraphProps.extent.Width - d_o.Width;
@@ -2026,7 +2026,7 @@ namespace EvviVan
                     bool all_unchanged = true;
                     foreach (FTComponent comp in Circuit.Components)
                     {
-                        if (!FTCompare.IsEqual(comp.GraphProps.old_origin, comp.GraphProps.origin))
+                        if (!FTCompare._f2fc7_(comp.GraphProps.old_origin, comp.GraphProps.origin))
                         {
                             cmd2_id = Circuit.PushCmdList("~ActionMoveObjects", true);
                             all_unchanged = false;
@@ -2140,7 +2140,7 @@ namespace EvviVan
                         // Changes are found by comparing old and new scale and extent. Dimensions
                         // recompute their value, because that value depends on the size.
                         if (comp.GraphProps.old_scale_x != comp.GraphProps.scale_x || comp.GraphProps.old_scale_y != comp.GraphProps.scale_y
-                            || !FTCompare.IsEqual(comp.GraphProps.extent, comp.GraphProps.old_extent))
+                            || !FTCompare._f2fc7_(comp.GraphProps.extent, comp.GraphProps.old_extent))
                         {
                             if (comp.OBJECT_TYPE == FTObject.ObjectType.Dimension)
                             {
@@ -2285,7 +2285,7 @@ namespace EvviVan
                             {
                                 // A potential that did not move sideways can be moved onto the
                                 // line itself, instead of adding a second potential.
-                                if (FTCompare.IsEqual(old_connection_point.X, start_comp.GraphProps.center.X))
+                                if (FTCompare._f2fc7_(old_connection_point.X, start_comp.GraphProps.center.X))
                                     moved = Circuit.MovePotentialToLine(start_comp, old_connection_point, preview_line, preview_line_index);
                             }
                             if (!moved)
@@ -2316,7 +2316,7 @@ namespace EvviVan
                                 // goes on the top or bottom edge, depending on which half was hit.
                                 double pos_y = mouse_over_component.GraphProps.center.Y - diff_y / zoom < 0 ? -mouse_over_component.GraphProps.extent.Height / 2.0 : mouse_over_component.GraphProps.extent.Height / 2.0;
                                 added_con.GraphProps.PosDefault = new PointD(pos_x, pos_y);
-                                added_con.GraphProps.extent = new SizeD(10, 10);
+                                added_con.GraphProps.extent = new _s19_(10, 10);
                                 new_con = added_con;
                                 Circuit.SetChangedFlag();
                             }
@@ -2376,7 +2376,7 @@ namespace EvviVan
                                         {
                                             try
                                             {
-                                                var pots = new FTCircuit.ObjectList<FTComponent>();
+                                                var pots = new FTCircuit._cee_<FTComponent>();
                                                 pots.Add(preview_con.component);
                                                 MovePotential(pots, ParentWnd.MoveStartPotentialX, ParentWnd.MoveStartPotentialY, Circuit, ParentWnd.GetFTProject(Circuit));
                                             }
@@ -2407,7 +2407,7 @@ namespace EvviVan
                                     last_up_point = new PointD(diff_x, diff_y);
                                     double end_x = old_connection_point.X;
                                     double end_y = old_connection_point.Y;
-                                    if (FTCompare.IsZero(old_connection_point))
+                                    if (FTCompare._f2fc8_(old_connection_point))
                                     {
                                         end_x = diff_x / zoom;
                                         end_y = diff_y / zoom;
@@ -2438,7 +2438,7 @@ namespace EvviVan
                         {
                             foreach (FTComponent comp in Circuit.Components)
                             {
-                                if (!FTCompare.IsEqual(comp.GraphProps.old_origin, comp.GraphProps.origin))
+                                if (!FTCompare._f2fc7_(comp.GraphProps.old_origin, comp.GraphProps.origin))
                                 {
                                     cmd2_id = Circuit.PushCmdList("~ActionMoveObjects", true);
                                     Circuit.FinalizeUndoFlags();
@@ -2481,7 +2481,7 @@ namespace EvviVan
                                     double pos_x = mouse_over_component.GraphProps.center.X - diff_x / zoom;
                                     double pos_y = mouse_over_component.GraphProps.center.Y - diff_y / zoom < 0 ? -mouse_over_component.GraphProps.extent.Height / 2.0 : mouse_over_component.GraphProps.extent.Height / 2.0;
                                     added_con.GraphProps.PosDefault = new PointD(pos_x, pos_y);
-                                    added_con.GraphProps.extent = new SizeD(10, 10);
+                                    added_con.GraphProps.extent = new _s19_(10, 10);
                                     new_con = added_con;
                                     Circuit.SetChangedFlag();
                                 }
@@ -2505,7 +2505,7 @@ namespace EvviVan
                                     preview_con.connection = target_con;
                                     target_con.connection = preview_con;
                                     target_con.component.GraphProps.UpdateConnector(target_con, false);
-                                    if (FTCompare.IsEqual(p_prev.X, p_last.X))
+                                    if (FTCompare._f2fc7_(p_prev.X, p_last.X))
                                     {
                                         if (target_pos == FTConnector.Pos.Bottom)
                                         {
@@ -2558,7 +2558,7 @@ namespace EvviVan
                                     PointD end_pt = line.Point(count - 1);
                                     // A click near the path's own end point counts as a hit on the
                                     // path, even when line selection misses it.
-                                    if (FTCompare.IsNear(new PointD(preview_con.Origin.X + 5 + end_pt.X, preview_con.Origin.Y + 5 + end_pt.Y), new PointD(diff_x / zoom, diff_y / zoom), tolerance))
+                                    if (FTCompare._f2fc9_(new PointD(preview_con.Origin.X + 5 + end_pt.X, preview_con.Origin.Y + 5 + end_pt.Y), new PointD(diff_x / zoom, diff_y / zoom), tolerance))
                                     {
                                         preview_line = line;
                                         preview_line_index = preview_line.GraphProps.point.Count - 1;
@@ -2572,7 +2572,7 @@ namespace EvviVan
                             // A second release within 3 pixels of the previous one ends the path.
                             // The path is trimmed to the hit point and closed with a line-end
                             // component carrying two connectors.
-                            if (preview_line != null && preview_line == preview_con.line && FTCompare.IsNear(last_up_point, new PointD(diff_x, diff_y), 3))
+                            if (preview_line != null && preview_line == preview_con.line && FTCompare._f2fc9_(last_up_point, new PointD(diff_x, diff_y), 3))
                             {
                                 cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
                                 line.GraphProps.point.RemoveRange(preview_line_index + 1, count - preview_line_index - 1);
@@ -2582,7 +2582,7 @@ namespace EvviVan
                                 // If trimming leaves the last two points equal, the duplicate
                                 // point is removed, so that the direction can be found from the
                                 // final segment.
-                                if (FTCompare.IsEqual(p_prev, p_last) && count > 2)
+                                if (FTCompare._f2fc7_(p_prev, p_last) && count > 2)
                                 {
                                     line.GraphProps.point.RemoveAt(count - 1);
                                     count = line.GraphProps.point.Count;
@@ -2593,7 +2593,7 @@ namespace EvviVan
                                 Circuit.Components.Add(line_end);
                                 // The line end is rotated to face the direction of the final
                                 // segment: 0 or 180 for vertical, 90 or 270 for horizontal.
-                                if (FTCompare.IsEqual(p_prev.X, p_last.X))
+                                if (FTCompare._f2fc7_(p_prev.X, p_last.X))
                                 {
                                     if (p_last.Y < p_prev.Y)
                                         line_end.GraphProps.rotation = 180;
@@ -2610,7 +2610,7 @@ namespace EvviVan
                                         line_end.GraphProps.rotation = 90;
                                 }
                                 line.GraphProps.point.Add(new PointD(line_end.GraphProps.origin.X - preview_con.Origin.X + 1, line_end.GraphProps.origin.Y - preview_con.Origin.Y + 1));
-                                line_end.GraphProps.extent = new SizeD(12, 12);
+                                line_end.GraphProps.extent = new _s19_(12, 12);
                                 FTConnector end_con1 = new FTConnector(preview_con.CON_TYPE);
                                 FTConnector end_con2 = new FTConnector(preview_con.CON_TYPE);
                                 if (line_end.GraphProps.Layers.Length < 1)
@@ -2623,7 +2623,7 @@ namespace EvviVan
                                     end_con2.definition = Circuit.GetConnectorDefinition(preview_con.CON_TYPE, 1);
                                 }
                                 end_con1.GraphProps.PosDefault = end_con2.GraphProps.PosDefault = new PointD(0, 0);
-                                end_con1.GraphProps.extent = end_con2.GraphProps.extent = new SizeD(10, 10);
+                                end_con1.GraphProps.extent = end_con2.GraphProps.extent = new _s19_(10, 10);
                                 end_con1.connection = preview_con;
                                 preview_con.connection = end_con1;
                             }
@@ -2636,7 +2636,7 @@ namespace EvviVan
                                     target_con = line_pot.GraphProps.Layers[0].connectors[0];
                                     preview_con.connection = target_con;
                                     target_con.connection = preview_con;
-                                    if (FTCompare.IsEqual(p_prev.X, p_last.X))
+                                    if (FTCompare._f2fc7_(p_prev.X, p_last.X))
                                         line.GraphProps.point.Add(new PointD(p_last.X, target_con.Origin.Y - preview_con.Origin.Y));
                                     else
                                         line.GraphProps.point.Add(new PointD(target_con.Origin.X - preview_con.Origin.X, p_last.Y));
@@ -2647,7 +2647,7 @@ namespace EvviVan
                             {
                                 // Any other click adds an L-shaped segment to the clicked point
                                 // and stays in path mode.
-                                if (FTCompare.IsEqual(p_prev.X, p_last.X))
+                                if (FTCompare._f2fc7_(p_prev.X, p_last.X))
                                     line.GraphProps.point.Add(new PointD(p_last.X, last_point.Y));
                                 else
                                     line.GraphProps.point.Add(new PointD(last_point.X, p_last.Y));

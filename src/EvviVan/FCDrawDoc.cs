@@ -16,12 +16,12 @@ using BririLio;
 
 namespace EvviVan
 {
-// Summary description for FCDrawDoc.
+// Summary description for _c17_.
 
-	public partial class FCDrawDoc : System.Windows.Forms.Form
+	public partial class _c17_ : System.Windows.Forms.Form
 	{
 	// construct new document
-		public FCDrawDoc(_c86_ parent, GalriVia.FTCircuit Circuit)
+		public _c17_(_c86_ parent, GalriVia.FTCircuit Circuit)
 		{
 			InitializeComponent();
 			MdiParent = parent;
@@ -45,30 +45,30 @@ namespace EvviVan
 		public double max_zoom=(100.0f);		// zoom 100% (100:1)
 		public double virtual_size_x=10000;			// virtual size x in mm
 		public double virtual_size_y=10000;			// virtual size y in mm
-		public bool auto_size=true;				// auto-size document by default
-		System.Drawing.Rectangle edit_rect=new System.Drawing.Rectangle(0,0,0,0);
-		System.Drawing.Rectangle edit_rect2=new System.Drawing.Rectangle(0,0,0,0);
-		RectangleD circuit_frame=new RectangleD(0,0,0,0);
-		System.Collections.ArrayList move_refs=new System.Collections.ArrayList();			// move refs or component template
-		System.Collections.ArrayList move_refs2=new System.Collections.ArrayList();
+		public bool _f290_=true;				// auto-size document by default
+		System.Drawing.Rectangle _f291_=new System.Drawing.Rectangle(0,0,0,0);
+		System.Drawing.Rectangle _f292_=new System.Drawing.Rectangle(0,0,0,0);
+		RectangleD _f293_=new RectangleD(0,0,0,0);
+		System.Collections.ArrayList _f294_=new System.Collections.ArrayList();			// move refs or component template
+		System.Collections.ArrayList _f295_=new System.Collections.ArrayList();
 
 		// Edit modes
-		public GalriVia.FTObject._c297_ technology= GalriVia.FTObject._c297_.Pneumatic;
+		public GalriVia.FTObject._c297_ _f299_= GalriVia.FTObject._c297_.Pneumatic;
 		FTCircuit._cee_<FTComponent> insert_list=null;
 		bool edit_pending=false;
 		EditMode edit_mode;
-		bool edit_flag=false;
-		PointD draw_point1;	// general point variable
+		bool _f297_=false;
+		PointD _f29a_;	// general point variable
 		PointD draw_point2,draw_point3,draw_point4; // triple knot
-		long connector1ID=0;
+		long _f29b_=0;
 		long connector2ID, connector3ID;
-		List<PointD> edit_points=new List<PointD>();
-		public long selected_id=-1;
-		long edit_id=0;
-		_f298_ edit_submode;
+		List<PointD> _f29d_=new List<PointD>();
+		public long _f2a7_=-1;
+		long _f29c_=0;
+		_f298_ _f29e_;
 		FTComponent._c143_._ce7_ edit_vmeter_type;
 		public _f29f_ view_mode;
-		_cea_ edit_info;
+		_cea_ _f2a1_;
 		System.Drawing.Font edit_font=null;
 		FTComponent last_hover_comp=null;
 
@@ -79,48 +79,48 @@ namespace EvviVan
 			return edit_font;
 		}
 
-		GalriVia.FTConnector edit_connector;
-		GalriVia.FTConnector edit_triple_connector;
-		GalriVia.FTConnector edit_connector3;
-		GalriVia.FTLine edit_line;
-		int edit_line_segment=-1;	// line segment number that contains selected point
+		GalriVia.FTConnector _f2ac_;
+		GalriVia.FTConnector _f2ad_;
+		GalriVia.FTConnector _f2ae_;
+		GalriVia.FTLine _f2af_;
+		int _f2b0_=-1;	// line segment number that contains selected point
 		GalriVia.FTLine auto_move_sel_line = null;
-		int hyp_segment1=-1;       // hyp line segment begin
-		int hyp_segment2=-1;
-		GalriVia.FTComponent edit_component;
-		string edit_text;
-		GalriVia.FTComponent ref_comp1,ref_comp2,ref_comp3,ref_comp4;
-		GalriVia.FTComponent link_comp1,link_comp2;
-		_f3e0_ edit_area;
-		int hyp_handle=-1;		// hyp handle point selected
-		int line_handle=-1;	// line handle selected to sel. 2 lines
-		GalriVia.FTComponent line_partner1,line_partner2;
+		int _f2b4_=-1;       // hyp line segment begin
+		int _f2b5_=-1;
+		GalriVia.FTComponent _f2b6_;
+		string _f2b7_;
+		GalriVia.FTComponent _f2ba_,_f2bb_,_f2bc_,_f2bd_;
+		GalriVia.FTComponent _f2c1_,_f2c2_;
+		_f3e0_ _f2be_;
+		int _f2bf_=-1;		// hyp handle point selected
+		int _f2c0_=-1;	// line handle selected to sel. 2 lines
+		GalriVia.FTComponent comp_from,comp_to;
 
 		// mouse cursors
-		Cursor cursor1,cursor2,cursor3,cursor4,cursor5,cursor6,cursor7,cursor8,cursor9,cursor10,cursor11,cursor12,cursor13,cursor14,cursor15,cursor16,cursor17,cursor18,cursor19;
+		Cursor _f2c3_,_f2c4_,_f2c5_,_f2c6_,_f2c7_,_f2c8_,_f2c9_,_f2ca_,_f2cb_,_f2cc_,_f2cd_,_f2ce_,_f2cf_,_f2d0_,_f2d1_,_f2d2_,_f2d3_,_f2d4_,_f2d5_;
 
 		PointD scroll_pos_cache = default(PointD);	// saves the scroll pos to detect change
-		PointD last_scroll_pos;
+		PointD _f2d7_;
 
-		double zoom_factor_x=1.0/1.0;	// zoom defaults to 1:1 -> zoomfactors are compared to 1:1 = 1,0
-		double zoom_factor_y=1.0/1.0;
-		bool mouse_below_area;	// flag if mouse is below drawing area
-		bool mouse_flag;
-		public bool ortho_angles=true;	// ortho angles ?
+		double _f2d8_=1.0/1.0;	// zoom defaults to 1:1 -> zoomfactors are compared to 1:1 = 1,0
+		double _f2d9_=1.0/1.0;
+		bool _f2da_;	// flag if mouse is below drawing area
+		bool _f2db_;
+		public bool _f2dc_=true;	// ortho angles ?
 		public bool keep_cached_bitmaps	// don't delete cached bitmaps yet. do that after successful export or copy.
 			;
-		public bool show_labels=true;	// Measurements, description and connector labels shown?
+		public bool _f2dd_=true;	// Measurements, description and connector labels shown?
 		public bool pinned_connectors_max_zoom_only=true;	// Should pinned connectors be only shown in maximum zoom?
-		Cursor temp_cursor;		// temporary to determine if cursor is a pointing Hand -> pointer is above a component
-		public int page_number=1;	// page number of this drawing canvas
+		Cursor _f2fd_;		// temporary to determine if cursor is a pointing Hand -> pointer is above a component
+		public int _f2ea_=1;	// page number of this drawing canvas
 		bool use_cached_bitmaps;			// true if caches bitmaps are used - highly increases speed if true
-		public PartsListCtrl._c205_ parts_list;
+		public PartsListCtrl._c205_ _f2ec_;
 
 		bool pan_mode=false; // Pan Mode (true) or Select Mode (false)
 		PointD page_offset=new PointD(0,0);	// custom offset used to adjust drawing points for doc by a page canvas move offset
 
 		Cursor saved_cursor;
-		GalriVia.FTComponent[] temp_components;
+		GalriVia.FTComponent[] _f321_;
 		int edit_index;
 		double edit_value_x;
 		double edit_value_y;
@@ -153,7 +153,7 @@ namespace EvviVan
 			return false;
 		}
 
-		bool update_pending=false;
+		bool _f2ee_=false;
 		public DateTime creation_time=DateTime.Now;
 
 		public bool Changed

@@ -9,7 +9,7 @@ using GalriVia;
 namespace EvviVan
 {
 		
-	public partial class FTCircuitForm : System.Windows.Forms.Form
+	public partial class _c17_ : System.Windows.Forms.Form
 	{
 	
 		//
@@ -121,7 +121,7 @@ namespace EvviVan
 								// any circuit form, only a broken pipe connector that is not yet
 								// connected accepts it.
 								if( parametriseTool ) {
-									FTCircuitForm form=ParentWnd.FormUnderPoint(Cursor.Position);
+									_c17_ form=ParentWnd.FormUnderPoint(Cursor.Position);
 									if( ParentWnd.parametriseTool != null ) {
 										if( form==null ) {
 											FTPipeConnector pc = ParentWnd.BrokenPipeconnectorUnderPoint(Cursor.Position);
@@ -1162,7 +1162,7 @@ namespace EvviVan
 												
 												// ANIMATED HIGHLIGHT
 												if( cc.GraphProps.HasFlag(FTConnector.Connect._ExtendedFlags.AnimatedHighlighted) ) {
-													RectangleD cr2 = new RectangleD( cc.Center, new SizeD(0.0,0.0) );
+													RectangleD cr2 = new RectangleD( cc.Center, new _s19_(0.0,0.0) );
 													cr2.Inflate( cc.GraphProps.extent.Width/2, cc.GraphProps.extent.Height/2 );
 													cr2.X*=input_zoom;
 													cr2.Y*=input_zoom;
@@ -1240,7 +1240,7 @@ namespace EvviVan
 																Pen line_pen = SharedResources.CreatePen( input_zoom, line_color, input_zoom * line_thickness, line_style );
 																// The segment under the mouse (or the selected
 																// segment) is marked only on the line being edited.
-																line.Draw( graphics, line_pen, new SizeD(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, pCircuit.locale, new SizeF(origin),
+																line.Draw( graphics, line_pen, new _s19_(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, pCircuit.locale, new SizeF(origin),
 																          line==draw_line ? (hover_segment>0 ? hover_segment : selected_segment) : -1,
 																          line_brush, overlaps_unactuated.ContainsKey(line.ID), overlaps_actuated.ContainsKey(line.ID), false );
 																// line.Draw paints the whole line, so the first
@@ -1518,7 +1518,7 @@ namespace EvviVan
 														fourth = new PointF( (float)(draw_point4.X * zoom + origin.X), (float)(draw_point4.Y * zoom + origin.Y) );
 													PointD p3 = new PointD( fourth );
 													double radius = FTCompare.XYDistance( center, p3 );
-													RectangleD arc_rect = new RectangleD( new PointD( center.X - radius, center.Y - radius ), new SizeD( 2.0 * radius, 2.0 * radius ) );
+													RectangleD arc_rect = new RectangleD( new PointD( center.X - radius, center.Y - radius ), new _s19_( 2.0 * radius, 2.0 * radius ) );
 													if( arc_rect.Height>0.0 && arc_rect.Width>0.0 ) {
 														double start_angle = Math.Atan2( p1.Y - center.Y, p1.X - center.X ) / Math.PI * 180.0;
 														double end_angle = Math.Atan2( p2.Y - center.Y, p2.X - center.X ) / Math.PI * 180.0;
@@ -1695,7 +1695,7 @@ namespace EvviVan
 															line_pen = SharedResources.CreatePen( input_zoom, Color.White, input_zoom * line.GraphProps.thickness, line.GraphProps.style );
 														else
 															line_pen = SharedResources.CreatePen( input_zoom, line.GraphProps.color, input_zoom * line.GraphProps.thickness, line.GraphProps.style );
-														line.Draw( graphics, line_pen, new SizeD(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, pCircuit.locale, new SizeF(origin), -1, null, false, false, false );
+														line.Draw( graphics, line_pen, new _s19_(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, pCircuit.locale, new SizeF(origin), -1, null, false, false, false );
 														break;
 													}
 												}

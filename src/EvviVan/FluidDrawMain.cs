@@ -29,7 +29,7 @@ namespace EvviVan
 #region FluidDrawMain  Main window of FluidDraw, contains the main menu and important functions for the project and circuit management
  ///////////////////////////////////////////////////////////////////////////
 //
-public partial class FluidDrawMain : Form
+public partial class _c86_ : Form
 {
 #region Views
  //*******************************************************************

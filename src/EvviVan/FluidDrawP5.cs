@@ -17,7 +17,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-	public partial class FluidDrawP5 : System.Windows.Forms.Form
+	public partial class _c86_ : System.Windows.Forms.Form
 	{
 		#region Primary application methods
 		/// <summary>

@@ -19,11 +19,11 @@ using GalriVia;
 
 namespace EvviVan
 {
-  public partial class FluidDrawP5Demo_new : Form
+  public partial class _c86_ : Form
   {
-    public partial class RegistryKey
+    public partial class _c88_
     {
-      public RegistryKey(FluidDrawP5Demo_new owner, string reg_path, string reg_path_prof)
+      public _c88_(_c86_ owner, string reg_path, string reg_path_prof)
       {
         // Both culture calls run before the early return, so they happen even when reg_path is
         // null.
@@ -42,18 +42,18 @@ namespace EvviVan
         // The program and catalogue languages are both seeded here, before any registry access, so
         // a null reg_path or a missing registry value still leaves the auto-detected language in
         // place. Stored languages read later override these seeds.
-        GalriVia.SharedResources.language_program = language_program = auto;
-        GalriVia.SharedResources.language_product_catalog = language_product_catalog = auto;
+        GalriVia.SharedResources._f110a_ = _f110a_ = auto;
+        GalriVia.SharedResources._f2584_ = _f110c_ = auto;
 
         // With no registry path, only the culture-based language defaults apply and every other
         // setting keeps its field initializer.
         if (reg_path == null) return;
-        Microsoft.Win32.RegistryKey regKey = GalriVia.RegistryTools.OpenSubKey(reg_path);
+        Microsoft.Win32.RegistryKey regKey = GalriVia._c1af_.OpenSubKey(reg_path);
         Microsoft.Win32.RegistryKey regKeyLocation = regKey;
         // The writable open of the same path serves only to read the force-folder flag. When that
         // flag is true, folder paths are read through this key instead of regKey. It is closed
         // separately at the end.
-        Microsoft.Win32.RegistryKey forcedLocation = GalriVia.RegistryTools.OpenSubKeyWritable(reg_path);
+        Microsoft.Win32.RegistryKey forcedLocation = GalriVia._c1af_.OpenSubKeyRO(reg_path);
         if (forcedLocation != null)
         {
           try { userForceFolderLocation = bool.Parse((string)forcedLocation.GetValue(RegStringForceFolderLocations, userForceFolderLocation.ToString())); }
@@ -63,7 +63,7 @@ namespace EvviVan
           if (userForceFolderLocation) regKeyLocation = forcedLocation;
         }
 
-        Microsoft.Win32.RegistryKey regKeyProf = GalriVia.RegistryTools.OpenSubKey(reg_path_prof);
+        Microsoft.Win32.RegistryKey regKeyProf = GalriVia._c1af_.OpenSubKey(reg_path_prof);
 
         // If the main key cannot be opened, nothing is read and nothing is closed, including
         // forcedLocation and regKeyProf when those did open.
@@ -77,28 +77,28 @@ namespace EvviVan
             // These toolbar positions are direct int casts with no try of their own. A value of
             // the wrong registry type throws, which skips every later setting through the outer
             // catch.
-            ftEditX = (int)regKey.GetValue(RegStringToolStripFileEditX, ftEditX);
-            ftEditY = (int)regKey.GetValue(RegStringToolStripFileEditY, ftEditY);
-            ftAlignX = (int)regKey.GetValue(RegStringtoolStripAlignTransformX, ftAlignX);
-            ftAlignY = (int)regKey.GetValue(RegStringtoolStripAlignTransformY, ftAlignY);
-            ftViewX = (int)regKey.GetValue(RegStringToolStripViewX, ftViewX);
-            ftViewY = (int)regKey.GetValue(RegStringToolStripViewY, ftViewY);
-            ftHelpX = (int)regKey.GetValue(RegStringToolStripHelpX, ftHelpX);
-            ftHelpY = (int)regKey.GetValue(RegStringToolStripHelpY, ftHelpY);
-            ftDrawX = (int)regKey.GetValue(RegStringToolStripDrawX, ftDrawX);
-            ftDrawY = (int)regKey.GetValue(RegStringToolStripDrawY, ftDrawY);
-            ftPenX = (int)regKey.GetValue(RegStringToolStripPenBrushX, ftPenX);
-            ftPenY = (int)regKey.GetValue(RegStringToolStripPenBrushY, ftPenY);
-            ftDimensionX = (int)regKey.GetValue(RegStringToolStripDimensionX, ftDimensionX);
-            ftDimensionY = (int)regKey.GetValue(RegStringToolStripDimensionY, ftDimensionY);
-            ftSnapX = (int)regKey.GetValue(RegStringToolStripSnapX, ftSnapX);
-            ftSnapY = (int)regKey.GetValue(RegStringToolStripSnapY, ftSnapY);
-            ftLayerX = (int)regKey.GetValue(RegStringToolStripLayerX, ftLayerX);
-            ftLayerY = (int)regKey.GetValue(RegStringToolStripLayerY, ftLayerY);
-            ftSimulateX = (int)regKey.GetValue(RegStringToolStripSimulateX, ftSimulateX);
-            ftSimulateY = (int)regKey.GetValue(RegStringToolStripSimulateY, ftSimulateY);
-            ftDiagnosisX = (int)regKey.GetValue(RegStringToolStripDiagnosisX, ftDiagnosisX);
-            ftDiagnosisY = (int)regKey.GetValue(RegStringToolStripDiagnosisY, ftDiagnosisY);
+            _f11b3_ = (int)regKey.GetValue(RegStringToolStripFileEditX, _f11b3_);
+            _f11b4_ = (int)regKey.GetValue(RegStringToolStripFileEditY, _f11b4_);
+            _f11b5_ = (int)regKey.GetValue(RegStringtoolStripAlignTransformX, _f11b5_);
+            _f11b6_ = (int)regKey.GetValue(RegStringtoolStripAlignTransformY, _f11b6_);
+            _f11b7_ = (int)regKey.GetValue(RegStringToolStripViewX, _f11b7_);
+            _f11b8_ = (int)regKey.GetValue(RegStringToolStripViewY, _f11b8_);
+            _f11b9_ = (int)regKey.GetValue(RegStringToolStripHelpX, _f11b9_);
+            _f11ba_ = (int)regKey.GetValue(RegStringToolStripHelpY, _f11ba_);
+            _f11bb_ = (int)regKey.GetValue(RegStringToolStripDrawX, _f11bb_);
+            _f11bc_ = (int)regKey.GetValue(RegStringToolStripDrawY, _f11bc_);
+            _f11c3_ = (int)regKey.GetValue(RegStringToolStripPenBrushX, _f11c3_);
+            _f11c4_ = (int)regKey.GetValue(RegStringToolStripPenBrushY, _f11c4_);
+            _f11bd_ = (int)regKey.GetValue(RegStringToolStripDimensionX, _f11bd_);
+            _f11be_ = (int)regKey.GetValue(RegStringToolStripDimensionY, _f11be_);
+            _f11bf_ = (int)regKey.GetValue(RegStringToolStripSnapX, _f11bf_);
+            _f11c0_ = (int)regKey.GetValue(RegStringToolStripSnapY, _f11c0_);
+            _f11c1_ = (int)regKey.GetValue(RegStringToolStripLayerX, _f11c1_);
+            _f11c2_ = (int)regKey.GetValue(RegStringToolStripLayerY, _f11c2_);
+            _f11c5_ = (int)regKey.GetValue(RegStringToolStripSimulateX, _f11c5_);
+            _f11c6_ = (int)regKey.GetValue(RegStringToolStripSimulateY, _f11c6_);
+            _f11c7_ = (int)regKey.GetValue(RegStringToolStripDiagnosisX, _f11c7_);
+            _f11c8_ = (int)regKey.GetValue(RegStringToolStripDiagnosisY, _f11c8_);
 
             // Per-profile settings come from regKeyProf, which is null when reg_path_prof is
             // absent. Blocks guarded by this check keep their defaults in that case.
@@ -117,51 +117,51 @@ namespace EvviVan
               catch { }
               // These strings are also pushed into SharedResources, so the shared copy and the
               // form's own field always hold the same value after each read.
-              GalriVia.SharedResources.designation_format_string_fluidic = designation_format_string_fluidic = (string)regKeyProf.GetValue(RegStringDesignationFormatStringFluidic, designation_format_string_fluidic);
-              GalriVia.SharedResources.designation_format_string_electric = designation_format_string_electric = (string)regKeyProf.GetValue(RegStringDesignationFormatStringElectric, designation_format_string_electric);
-              GalriVia.SharedResources.designation_format_string_user_defined = designation_format_string_user_defined = (string)regKeyProf.GetValue(RegStringDesignationFormatStringUserDefined, designation_format_string_user_defined);
-              try { auto_designation_enumeration = bool.Parse((string)regKeyProf.GetValue(RegStringAutoDesignationEnumeration, auto_designation_enumeration.ToString())); }
+              GalriVia.SharedResources._f1100_ = _f1100_ = (string)regKeyProf.GetValue(RegStringDesignationFormatStringFluidic, _f1100_);
+              GalriVia.SharedResources._f1101_ = _f1101_ = (string)regKeyProf.GetValue(RegStringDesignationFormatStringElectric, _f1101_);
+              GalriVia.SharedResources._f1102_ = _f1102_ = (string)regKeyProf.GetValue(RegStringDesignationFormatStringUserDefined, _f1102_);
+              try { _f1103_ = bool.Parse((string)regKeyProf.GetValue(RegStringAutoDesignationEnumeration, _f1103_.ToString())); }
               catch { }
-              try { auto_designation_consider_project = bool.Parse((string)regKeyProf.GetValue(RegStringAutoDesignationConsiderProject, auto_designation_consider_project.ToString())); }
+              try { _f1104_ = bool.Parse((string)regKeyProf.GetValue(RegStringAutoDesignationConsiderProject, _f1104_.ToString())); }
               catch { }
-              GalriVia.SharedResources.reference_format_string = reference_format_string = (string)regKeyProf.GetValue(RegStringReferenceFormatString, reference_format_string);
-              try { GalriVia.SharedResources.reference_suppress_inherited = reference_suppress_inherited = bool.Parse((string)regKeyProf.GetValue(RegStringReferenceSuppressInherited, reference_suppress_inherited.ToString())); }
+              GalriVia.SharedResources._f1108_ = _f1108_ = (string)regKeyProf.GetValue(RegStringReferenceFormatString, _f1108_);
+              try { GalriVia.SharedResources._f1109_ = _f1109_ = bool.Parse((string)regKeyProf.GetValue(RegStringReferenceSuppressInherited, _f1109_.ToString())); }
               catch { }
-              try { frame_fluidic_designation_text = bool.Parse((string)regKeyProf.GetValue(RegStringFrameFluidicDesignationText, frame_fluidic_designation_text.ToString())); }
+              try { _f11ab_ = bool.Parse((string)regKeyProf.GetValue(RegStringFrameFluidicDesignationText, _f11ab_.ToString())); }
               catch { }
-              try { frame_electric_designation_text = bool.Parse((string)regKeyProf.GetValue(RegStringFrameElectricDesignationText, frame_electric_designation_text.ToString())); }
+              try { _f11ac_ = bool.Parse((string)regKeyProf.GetValue(RegStringFrameElectricDesignationText, _f11ac_.ToString())); }
               catch { }
-              try { frame_user_defined_designation_text = bool.Parse((string)regKeyProf.GetValue(RegStringFrameUserDefinedDesignationText, frame_user_defined_designation_text.ToString())); }
+              try { _f11ad_ = bool.Parse((string)regKeyProf.GetValue(RegStringFrameUserDefinedDesignationText, _f11ad_.ToString())); }
               catch { }
               try { auto_detect_line_direction = bool.Parse((string)regKeyProf.GetValue(RegStringAutoLineDirection, auto_detect_line_direction.ToString())); }
               catch { }
             }
 
-            try { list_unplaced_components = bool.Parse((string)regKeyProf.GetValue(RegStringUnplacedObjects, list_unplaced_components.ToString())); }
+            try { _f1123_ = bool.Parse((string)regKeyProf.GetValue(RegStringUnplacedObjects, _f1123_.ToString())); }
             catch { }
-            try { frame_designation_text = bool.Parse((string)regKey.GetValue(RegStringFrameDesignationText, frame_designation_text.ToString())); }
+            try { _f11ae_ = bool.Parse((string)regKey.GetValue(RegStringFrameDesignationText, _f11ae_.ToString())); }
             catch { }
 
-            GalriVia.SharedResources.language_program = language_program = (string)regKey.GetValue(RegStringLanguageProgram, language_program);
-            GalriVia.SharedResources.language_product_catalog = language_product_catalog = (string)regKey.GetValue(RegStringLanguageProductCatalogue, language_product_catalog);
+            GalriVia.SharedResources._f110a_ = _f110a_ = (string)regKey.GetValue(RegStringLanguageProgram, _f110a_);
+            GalriVia.SharedResources._f2584_ = _f110c_ = (string)regKey.GetValue(RegStringLanguageProductCatalogue, _f110c_);
             if (regKeyProf != null)
             {
-              GalriVia.SharedResources.language_component = language_component = (string)regKeyProf.GetValue(RegStringLanguageCustom, language_component);
-              GalriVia.SharedResources.language_layer = language_layer = (string)regKeyProf.GetValue(RegStringLanguageLayer, language_layer);
+              GalriVia.SharedResources._f2585_ = _f110d_ = (string)regKeyProf.GetValue(RegStringLanguageCustom, _f110d_);
+              GalriVia.SharedResources._f2586_ = _f110e_ = (string)regKeyProf.GetValue(RegStringLanguageLayer, _f110e_);
             }
 
             // An unrecognised or missing render-mode string leaves menuStripRenderMode unchanged.
             // Only the exact texts Professional, System and RenderManager switch it.
             string tstyle = (string)regKey.GetValue(RegStringRenderMode, "");
-            if (tstyle == "Professional") menuStripRenderMode = ToolStripRenderMode.Professional;
-            else if (tstyle == "System") menuStripRenderMode = ToolStripRenderMode.System;
-            else if (tstyle == "RenderManager") menuStripRenderMode = ToolStripRenderMode.ManagerRenderMode;
+            if (tstyle == "Professional") _f1111_ = ToolStripRenderMode.Professional;
+            else if (tstyle == "System") _f1111_ = ToolStripRenderMode.System;
+            else if (tstyle == "RenderManager") _f1111_ = ToolStripRenderMode.ManagerRenderMode;
 
             if (regKeyProf != null)
             {
-              try { show_rulers = bool.Parse((string)regKeyProf.GetValue(RegStringShowRulers, show_rulers.ToString())); }
+              try { _f2de_ = bool.Parse((string)regKeyProf.GetValue(RegStringShowRulers, _f2de_.ToString())); }
               catch { }
-              try { show_page_splitters = bool.Parse((string)regKeyProf.GetValue(RegStringShowPageSplitters, show_page_splitters.ToString())); }
+              try { _f2df_ = bool.Parse((string)regKeyProf.GetValue(RegStringShowPageSplitters, _f2df_.ToString())); }
               catch { }
             }
 
@@ -195,7 +195,7 @@ namespace EvviVan
             // both dimensions are positive. With a scale of 1.5, a 1000 x 700 size becomes 1500 x
             // 1050. The window size is read again from the registry further down, which replaces
             // this scaled value whenever a stored width or height exists.
-            if (dpi_scale > 1 && window_size.Width > 0 && window_size.Height > 0) window_size = new Size((int)(window_size.Width * dpi_scale), (int)(window_size.Height * dpi_scale));
+            if (dpi_scale > 1 && _f1156_.Width > 0 && _f1156_.Height > 0) _f1156_ = new Size((int)(_f1156_.Width * dpi_scale), (int)(_f1156_.Height * dpi_scale));
 
             try
             {
@@ -215,66 +215,66 @@ namespace EvviVan
             try { show_connector_snap = bool.Parse((string)regKey.GetValue(RegStringShowConnectorSnap, show_connector_snap.ToString())); }
             catch { }
 
-            try { show_page_borders = bool.Parse((string)regKey.GetValue(RegStringShowPageBorders, show_page_borders.ToString())); }
+            try { _f2dc_ = bool.Parse((string)regKey.GetValue(RegStringShowPageBorders, _f2dc_.ToString())); }
             catch { }
-            try { snap_to_grid = bool.Parse((string)regKey.GetValue(RegStringSnapToGrid, snap_to_grid.ToString())); }
+            try { _f112c_ = bool.Parse((string)regKey.GetValue(RegStringSnapToGrid, _f112c_.ToString())); }
             catch { }
-            draw_grid = ReadRegDouble(regKey, RegStringGridWidth, draw_grid);
-            try { show_grid = bool.Parse((string)regKey.GetValue(RegStringShowGrid, show_grid.ToString())); }
+            _f38c_ = ReadRegDouble(regKey, RegStringGridWidth, _f38c_);
+            try { _f2dd_ = bool.Parse((string)regKey.GetValue(RegStringShowGrid, _f2dd_.ToString())); }
             catch { }
             // Unlike the render mode, any grid style other than Point or Cross, including an
             // unknown string, resets grid_style to Line.
             string gridstyle = (string)regKey.GetValue(RegStringGridStyle, "Line");
-            if (gridstyle == "Point") grid_style = gridStyle.Point;
-            else if (gridstyle == "Cross") grid_style = gridStyle.Cross;
-            else grid_style = gridStyle.Line;
+            if (gridstyle == "Point") _f1114_ = _f10ef_.Point;
+            else if (gridstyle == "Cross") _f1114_ = _f10ef_.Cross;
+            else _f1114_ = _f10ef_.Line;
 
             // The unit is stored as its string form. The current unit, converted to a string, is
             // the default, so a missing value round-trips to the same unit.
-            string gunit = (string)regKey.GetValue(RegStringGridUnit, GalriVia.FTConvert.GetUnitLengthStr(grid_unit));
-            grid_unit = GalriVia.FTConvert.GetFTUnitLength(gunit);
+            string gunit = (string)regKey.GetValue(RegStringGridUnit, GalriVia.FTConvert.GetUnitLengthStr(_f1113_));
+            _f1113_ = GalriVia.FTConvert.GetFTUnitLength(gunit);
 
-            try { snap_to_grid = bool.Parse((string)regKey.GetValue(RegStringSnapToGrid, snap_to_grid.ToString())); }
+            try { _f112c_ = bool.Parse((string)regKey.GetValue(RegStringSnapToGrid, _f112c_.ToString())); }
             catch { }
             if (regKeyProf != null)
             {
-              try { snap_to_endpoint = bool.Parse((string)regKeyProf.GetValue(RegStringSnapToEndPoint, snap_to_endpoint.ToString())); }
+              try { _f112d_ = bool.Parse((string)regKeyProf.GetValue(RegStringSnapToEndPoint, _f112d_.ToString())); }
               catch { }
-              try { snap_to_midpoint = bool.Parse((string)regKeyProf.GetValue(RegStringSnapToMidPoint, snap_to_midpoint.ToString())); }
+              try { _f112e_ = bool.Parse((string)regKeyProf.GetValue(RegStringSnapToMidPoint, _f112e_.ToString())); }
               catch { }
-              try { snap_to_center = bool.Parse((string)regKeyProf.GetValue(RegStringSnapToCenter, snap_to_center.ToString())); }
+              try { _f112f_ = bool.Parse((string)regKeyProf.GetValue(RegStringSnapToCenter, _f112f_.ToString())); }
               catch { }
-              try { snap_to_intersection = bool.Parse((string)regKeyProf.GetValue(RegStringSnapToIntersection, snap_to_intersection.ToString())); }
+              try { _f1130_ = bool.Parse((string)regKeyProf.GetValue(RegStringSnapToIntersection, _f1130_.ToString())); }
               catch { }
-              try { snap_to_connector = bool.Parse((string)regKeyProf.GetValue(RegStringSnapToConnector, snap_to_connector.ToString())); }
+              try { _f1131_ = bool.Parse((string)regKeyProf.GetValue(RegStringSnapToConnector, _f1131_.ToString())); }
               catch { }
             }
 
             // Each path has environment variables expanded after reading, so the stored text may
             // contain placeholders. The current path is the default when nothing is stored.
-            path_circuits = ExpandEnvVariables((string)regKeyLocation.GetValue(RegStringFolderLocationCircuits, path_circuits));
-            path_projects = ExpandEnvVariables((string)regKeyLocation.GetValue(RegStringFolderLocationProjects, path_projects));
-            path_components = ExpandEnvVariables((string)regKeyLocation.GetValue(RegStringFolderLocationLibraries, path_components));
-            path_drawing_frames = ExpandEnvVariables((string)regKeyLocation.GetValue(RegStringFolderLocationDrawingFrames, path_drawing_frames));
-            path_listtables = ExpandEnvVariables((string)regKeyLocation.GetValue(RegStringFolderLocationListsAndTables, path_listtables));
+            _f1146_ = ExpandEnvVariables((string)regKeyLocation.GetValue(RegStringFolderLocationCircuits, _f1146_));
+            _f1147_ = ExpandEnvVariables((string)regKeyLocation.GetValue(RegStringFolderLocationProjects, _f1147_));
+            _f1148_ = ExpandEnvVariables((string)regKeyLocation.GetValue(RegStringFolderLocationLibraries, _f1148_));
+            _f1149_ = ExpandEnvVariables((string)regKeyLocation.GetValue(RegStringFolderLocationDrawingFrames, _f1149_));
+            _f114a_ = ExpandEnvVariables((string)regKeyLocation.GetValue(RegStringFolderLocationListsAndTables, _f114a_));
             if (regKeyProf != null)
             {
-              path_custom_databases = ExpandEnvVariables((string)regKeyProf.GetValue(RegStringFolderLocationCustomDataBases, path_custom_databases));
-              path_custom_translationtables = ExpandEnvVariables((string)regKeyProf.GetValue(RegStringFolderLocationCustomTranslationTables, path_custom_translationtables));
+              _f114b_ = ExpandEnvVariables((string)regKeyProf.GetValue(RegStringFolderLocationCustomDataBases, _f114b_));
+              _f114c_ = ExpandEnvVariables((string)regKeyProf.GetValue(RegStringFolderLocationCustomTranslationTables, _f114c_));
             }
 
-            try { compress_files = bool.Parse((string)regKey.GetValue(RegStringCompressFiles, compress_files.ToString())); }
+            try { _f114f_ = bool.Parse((string)regKey.GetValue(RegStringCompressFiles, _f114f_.ToString())); }
             catch { }
-            try { create_backup_files = bool.Parse((string)regKey.GetValue(RegStringCreateBackupFiles, create_backup_files.ToString())); }
+            try { _f1150_ = bool.Parse((string)regKey.GetValue(RegStringCreateBackupFiles, _f1150_.ToString())); }
             catch { }
-            try { write_lock_files = bool.Parse((string)regKey.GetValue(RegStringWriteLockFiles, write_lock_files.ToString())); }
+            try { _f1151_ = bool.Parse((string)regKey.GetValue(RegStringWriteLockFiles, _f1151_.ToString())); }
             catch { }
-            try { save_project_as_single_file = bool.Parse((string)regKey.GetValue(RegStringSaveNewProjectAsSingleFile, save_project_as_single_file.ToString())); }
+            try { _f1152_ = bool.Parse((string)regKey.GetValue(RegStringSaveNewProjectAsSingleFile, _f1152_.ToString())); }
             catch { }
             try { special_printer_props_dialog = bool.Parse((string)regKey.GetValue(RegStringSpecialPrinterPropsDialog, special_printer_props_dialog.ToString())); }
             catch { }
 
-            try { new_project_folder = bool.Parse((string)regKey.GetValue(RegStringCreateFolderForNewProjects, new_project_folder.ToString())); }
+            try { _f1153_ = bool.Parse((string)regKey.GetValue(RegStringCreateFolderForNewProjects, _f1153_.ToString())); }
             catch { }
 
             try { option_inherit = bool.Parse((string)regKey.GetValue(RegStringInheritFromGlobalOptions, option_inherit.ToString())); }
@@ -283,12 +283,12 @@ namespace EvviVan
             try { enable_online_services = GalriVia.SharedResources.enable_online_services = bool.Parse((string)regKey.GetValue(RegStringEnableZalleviaOnlineServices, enable_online_services.ToString())); }
             catch { }
 
-            try { window_maximized = bool.Parse((string)regKey.GetValue(RegStringWindowMaximized, window_maximized.ToString())); }
+            try { _f1157_ = bool.Parse((string)regKey.GetValue(RegStringWindowMaximized, _f1157_.ToString())); }
             catch { }
-            window_location.X = (int)regKey.GetValue(RegStringWindowX, window_location.X);
-            window_location.Y = (int)regKey.GetValue(RegStringWindowY, window_location.Y);
-            window_size.Width = (int)regKey.GetValue(RegStringWindowWidth, window_size.Width);
-            window_size.Height = (int)regKey.GetValue(RegStringWindowHeight, window_size.Height);
+            _f1155_.X = (int)regKey.GetValue(RegStringWindowX, _f1155_.X);
+            _f1155_.Y = (int)regKey.GetValue(RegStringWindowY, _f1155_.Y);
+            _f1156_.Width = (int)regKey.GetValue(RegStringWindowWidth, _f1156_.Width);
+            _f1156_.Height = (int)regKey.GetValue(RegStringWindowHeight, _f1156_.Height);
 
             try
             {
@@ -309,7 +309,7 @@ namespace EvviVan
             }
             catch { }
 
-            try { search_fuzzy = bool.Parse((string)regKey.GetValue(RegStringFuzzySearch, search_fuzzy.ToString())); }
+            try { _f115d_ = bool.Parse((string)regKey.GetValue(RegStringFuzzySearch, _f115d_.ToString())); }
             catch { }
 
             try { doc_template_maximized = bool.Parse((string)regKey.GetValue(RegStringInsertBoxMaximized, doc_template_maximized.ToString())); }
@@ -380,50 +380,50 @@ namespace EvviVan
               if (column_index >= 0) doc_template_shopping_basket_column_indices.Add(column_header, column_index);
             }
 
-            try { doc_template_search_maximized = bool.Parse((string)regKey.GetValue(RegStringSearchBoxMaximized, doc_template_search_maximized.ToString())); }
+            try { _f1171_ = bool.Parse((string)regKey.GetValue(RegStringSearchBoxMaximized, _f1171_.ToString())); }
             catch { }
-            doc_template_search_location.X = (int)regKey.GetValue(RegStringSearchBoxX, doc_template_search_location.X);
-            doc_template_search_location.Y = (int)regKey.GetValue(RegStringSearchBoxY, doc_template_search_location.Y);
-            doc_template_search_size.Width = (int)regKey.GetValue(RegStringSearchBoxWidth, doc_template_search_size.Width);
-            doc_template_search_size.Height = (int)regKey.GetValue(RegStringSearchBoxHeight, doc_template_search_size.Height);
+            _f116f_.X = (int)regKey.GetValue(RegStringSearchBoxX, _f116f_.X);
+            _f116f_.Y = (int)regKey.GetValue(RegStringSearchBoxY, _f116f_.Y);
+            _f1170_.Width = (int)regKey.GetValue(RegStringSearchBoxWidth, _f1170_.Width);
+            _f1170_.Height = (int)regKey.GetValue(RegStringSearchBoxHeight, _f1170_.Height);
 
-            library_location.X = (int)regKey.GetValue(RegStringComponentLibraryX, library_location.X);
-            library_location.Y = (int)regKey.GetValue(RegStringComponentLibraryY, library_location.Y);
-            library_size.Width = (int)regKey.GetValue(RegStringComponentLibraryWidth, library_size.Width);
-            library_size.Height = (int)regKey.GetValue(RegStringComponentLibraryHeight, library_size.Height);
+            _f1176_.X = (int)regKey.GetValue(RegStringComponentLibraryX, _f1176_.X);
+            _f1176_.Y = (int)regKey.GetValue(RegStringComponentLibraryY, _f1176_.Y);
+            _f1177_.Width = (int)regKey.GetValue(RegStringComponentLibraryWidth, _f1177_.Width);
+            _f1177_.Height = (int)regKey.GetValue(RegStringComponentLibraryHeight, _f1177_.Height);
             // The dock is stored as a side name. Any text other than Left or Right clears both
             // flags, which leaves the panel undocked.
             string library_dock = (string)regKey.GetValue(RegStringComponentLibraryDock, "Left");
-            library_dock_left = library_dock == "Left";
-            library_dock_right = library_dock == "Right";
-            try { library_topmost = bool.Parse((string)regKey.GetValue(RegStringComponentLibraryTopMost, library_topmost.ToString())); }
+            _f1173_ = library_dock == "Left";
+            _f1174_ = library_dock == "Right";
+            try { _f1175_ = bool.Parse((string)regKey.GetValue(RegStringComponentLibraryTopMost, _f1175_.ToString())); }
             catch { }
-            library_symbol_size = (int)regKey.GetValue(RegStringComponentLibrarySymbolSize, library_symbol_size);
+            _f1178_ = (int)regKey.GetValue(RegStringComponentLibrarySymbolSize, _f1178_);
 
-            project_tree_location.X = (int)regKey.GetValue(RegStringProjectTreeX, project_tree_location.X);
-            project_tree_location.Y = (int)regKey.GetValue(RegStringProjectTreeY, project_tree_location.Y);
-            project_tree_size.Width = (int)regKey.GetValue(RegStringProjectTreeWidth, project_tree_size.Width);
-            project_tree_size.Height = (int)regKey.GetValue(RegStringProjectTreeHeight, project_tree_size.Height);
+            _f117b_.X = (int)regKey.GetValue(RegStringProjectTreeX, _f117b_.X);
+            _f117b_.Y = (int)regKey.GetValue(RegStringProjectTreeY, _f117b_.Y);
+            _f117c_.Width = (int)regKey.GetValue(RegStringProjectTreeWidth, _f117c_.Width);
+            _f117c_.Height = (int)regKey.GetValue(RegStringProjectTreeHeight, _f117c_.Height);
             // This read defaults to Right, while the library above defaults to Left, so the two
             // panels start on opposite sides.
             string project_tree_dock = (string)regKey.GetValue(RegStringProjectTreeDock, "Right");
-            project_tree_dock_left = project_tree_dock == "Left";
-            project_tree_dock_right = project_tree_dock == "Right";
+            _f1179_ = project_tree_dock == "Left";
+            _f117a_ = project_tree_dock == "Right";
 
-            left_dock_size = (int)regKey.GetValue(RegStringLeftDockWidth, left_dock_size);
-            right_dock_size = (int)regKey.GetValue(RegStringRightDockWidth, right_dock_size);
-            left_dock_active_tab = (int)regKey.GetValue(RegStringLeftDockActiveTab, left_dock_active_tab);
-            right_dock_active_tab = (int)regKey.GetValue(RegStringRightDockActiveTab, right_dock_active_tab);
+            _f1181_ = (int)regKey.GetValue(RegStringLeftDockWidth, _f1181_);
+            _f1182_ = (int)regKey.GetValue(RegStringRightDockWidth, _f1182_);
+            _f1183_ = (int)regKey.GetValue(RegStringLeftDockActiveTab, _f1183_);
+            _f1184_ = (int)regKey.GetValue(RegStringRightDockActiveTab, _f1184_);
 
-            zoom_key = (string)regKey.GetValue(RegStringZoomKey, zoom_key);
-            try { reverse_mouse_wheel = bool.Parse((string)regKey.GetValue(RegStringReverseMouseWheelDirection, reverse_mouse_wheel.ToString())); }
+            _f1132_ = (string)regKey.GetValue(RegStringZoomKey, _f1132_);
+            try { _f1133_ = bool.Parse((string)regKey.GetValue(RegStringReverseMouseWheelDirection, _f1133_.ToString())); }
             catch { }
 
             // The default here is the literal "False" rather than the current field value, so a
             // missing entry always sets the flag false.
             try { show_internal_connector_designation = bool.Parse((string)regKey.GetValue(RegStringShowInternalConnectorDesignation, "False")); }
             catch { }
-            try { automatic_label_text = bool.Parse((string)regKey.GetValue(RegStringAutoInsertTypeString, automatic_label_text.ToString())); }
+            try { _f11a3_ = bool.Parse((string)regKey.GetValue(RegStringAutoInsertTypeString, _f11a3_.ToString())); }
             catch { }
             try { insert_sort_number_as_ident_code = bool.Parse((string)regKey.GetValue(RegStringSetTypeAttribAsIdentCode, insert_sort_number_as_ident_code.ToString())); }
             catch { }
@@ -436,83 +436,83 @@ namespace EvviVan
             GalriVia.SharedResources.ignore_link_label_case = ignore_link_label_case;
 
             automatic_label_font_size = ReadRegDouble(regKey, RegStringAutoInsertFontSize, automatic_label_font_size);
-            automatic_label_max = (int)regKey.GetValue(RegStringAutoInsertMaxCount, automatic_label_max);
-            try { automatic_label_fluiddraw_symbol = bool.Parse((string)regKey.GetValue(RegStringInsertFluidDrawSymbolInsteadOfCatalogSymbol, automatic_label_fluiddraw_symbol.ToString())); }
+            _f11a5_ = (int)regKey.GetValue(RegStringAutoInsertMaxCount, _f11a5_);
+            try { _f11a6_ = bool.Parse((string)regKey.GetValue(RegStringInsertFluidDrawSymbolInsteadOfCatalogSymbol, _f11a6_.ToString())); }
             catch { }
-            automatic_attribute = (string)regKey.GetValue(RegStringAutoInsertAttribute, automatic_attribute);
+            _f11a4_ = (string)regKey.GetValue(RegStringAutoInsertAttribute, _f11a4_);
 
-            productsubset_idx = (int)regKey.GetValue(RegStringProductSubSet, productsubset_idx);
+            _f11b2_ = (int)regKey.GetValue(RegStringProductSubSet, _f11b2_);
 
-            printer_margin_left = (int)regKey.GetValue(RegStringPrinterMarginLeft, printer_margin_left);
-            printer_margin_top = (int)regKey.GetValue(RegStringPrinterMarginTop, printer_margin_top);
-            printer_margin_right = (int)regKey.GetValue(RegStringPrinterMarginRight, printer_margin_right);
-            printer_margin_bottom = (int)regKey.GetValue(RegStringPrinterMarginBottom, printer_margin_bottom);
+            _f11cb_ = (int)regKey.GetValue(RegStringPrinterMarginLeft, _f11cb_);
+            _f11cc_ = (int)regKey.GetValue(RegStringPrinterMarginTop, _f11cc_);
+            _f11cd_ = (int)regKey.GetValue(RegStringPrinterMarginRight, _f11cd_);
+            _f11ce_ = (int)regKey.GetValue(RegStringPrinterMarginBottom, _f11ce_);
 
-            try { export_header = bool.Parse((string)regKey.GetValue(RegStringPartsListExportHeader, export_header.ToString())); }
+            try { _f11af_ = bool.Parse((string)regKey.GetValue(RegStringPartsListExportHeader, _f11af_.ToString())); }
             catch { }
-            try { export_quotation = bool.Parse((string)regKey.GetValue(RegStringPartsListExportQuotation, export_quotation.ToString())); }
+            try { _f11b0_ = bool.Parse((string)regKey.GetValue(RegStringPartsListExportQuotation, _f11b0_.ToString())); }
             catch { }
             // Only a single-character string replaces the delimiter. Empty or longer text keeps
             // the current character.
-            string export_delimiter = (string)regKey.GetValue(RegStringPartsListExportDelimiter, export_delimiter_char.ToString());
+            string export_delimiter = (string)regKey.GetValue(RegStringPartsListExportDelimiter, _f11b1_.ToString());
             if (export_delimiter.Length == 1)
             {
-              export_delimiter_char = export_delimiter[0];
+              _f11b1_ = export_delimiter[0];
             }
 
             if (regKeyProf != null)
             {
-              try { show_dimension_unit = bool.Parse((string)regKeyProf.GetValue(RegStringShowDimensionUnit, show_dimension_unit.ToString())); }
+              try { _f1141_ = bool.Parse((string)regKeyProf.GetValue(RegStringShowDimensionUnit, _f1141_.ToString())); }
               catch { }
-              try { auto_dimensioning = bool.Parse((string)regKeyProf.GetValue(RegStringAutoDimensioning, auto_dimensioning.ToString())); }
+              try { _f1144_ = bool.Parse((string)regKeyProf.GetValue(RegStringAutoDimensioning, _f1144_.ToString())); }
               catch { }
 
-              string dunit = (string)regKeyProf.GetValue(RegStringDimensionUnit, GalriVia.FTConvert.GetUnitLengthStr(dimension_unit));
-              dimension_unit = GalriVia.FTConvert.GetFTUnitLength(dunit);
-              dimension_decimals = (int)regKeyProf.GetValue(RegStringDimensionDecimals, dimension_decimals);
-              dim_layer_idx = (int)regKeyProf.GetValue(RegStringDimensionDefaultLayer, dim_layer_idx);
-              dimension_scale = ReadRegDouble(regKeyProf, RegStringDimensionScale, dimension_scale);
+              string dunit = (string)regKeyProf.GetValue(RegStringDimensionUnit, GalriVia.FTConvert.GetUnitLengthStr(_f1140_));
+              _f1140_ = GalriVia.FTConvert.GetFTUnitLength(dunit);
+              _f1142_ = (int)regKeyProf.GetValue(RegStringDimensionDecimals, _f1142_);
+              _f1145_ = (int)regKeyProf.GetValue(RegStringDimensionDefaultLayer, _f1145_);
+              _f1143_ = ReadRegDouble(regKeyProf, RegStringDimensionScale, _f1143_);
 
               try { strict_connections = bool.Parse((string)regKeyProf.GetValue(RegStringStrictConnections, strict_connections.ToString())); }
               catch { }
-              try { auto_connect = bool.Parse((string)regKeyProf.GetValue(RegStringEnableAutoConnect, auto_connect.ToString())); }
+              try { _f1134_ = bool.Parse((string)regKeyProf.GetValue(RegStringEnableAutoConnect, _f1134_.ToString())); }
               catch { }
-              try { autoconnect_pneumatic_horizontal = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectPneumaticHorizontal, autoconnect_pneumatic_horizontal.ToString())); }
+              try { _f1135_ = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectPneumaticHorizontal, _f1135_.ToString())); }
               catch { }
-              try { autoconnect_pneumatic_vertical = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectPneumaticVertical, autoconnect_pneumatic_vertical.ToString())); }
+              try { _f1136_ = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectPneumaticVertical, _f1136_.ToString())); }
               catch { }
-              try { autoconnect_electric_horizontal = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectElectricHorizontal, autoconnect_electric_horizontal.ToString())); }
+              try { _f1137_ = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectElectricHorizontal, _f1137_.ToString())); }
               catch { }
-              try { autoconnect_electric_vertical = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectElectricVertical, autoconnect_electric_vertical.ToString())); }
+              try { _f1138_ = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectElectricVertical, _f1138_.ToString())); }
               catch { }
-              try { autoconnect_hydraulic_horizontal = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectHydraulicHorizontal, autoconnect_hydraulic_horizontal.ToString())); }
+              try { _f1139_ = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectHydraulicHorizontal, _f1139_.ToString())); }
               catch { }
-              try { autoconnect_hydraulic_vertical = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectHydraulicVertical, autoconnect_hydraulic_vertical.ToString())); }
+              try { _f113a_ = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectHydraulicVertical, _f113a_.ToString())); }
               catch { }
-              try { autoconnect_digital_horizontal = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectDigitalHorizontal, autoconnect_digital_horizontal.ToString())); }
+              try { _f113b_ = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectDigitalHorizontal, _f113b_.ToString())); }
               catch { }
-              try { autoconnect_digital_vertical = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectDigitalVertical, autoconnect_digital_vertical.ToString())); }
+              try { _f113c_ = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectDigitalVertical, _f113c_.ToString())); }
               catch { }
-              try { autoconnect_grafcet_horizontal = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectGrafcetHorizontal, autoconnect_grafcet_horizontal.ToString())); }
+              try { _f113d_ = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectGrafcetHorizontal, _f113d_.ToString())); }
               catch { }
-              try { autoconnect_grafcet_vertical = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectGrafcetVertical, autoconnect_grafcet_vertical.ToString())); }
+              try { _f113e_ = bool.Parse((string)regKeyProf.GetValue(RegStringAutoConnectGrafcetVertical, _f113e_.ToString())); }
               catch { }
 
-              component_id_fontsize = ReadRegDouble(regKeyProf, RegStringComponentIDFontSize, component_id_fontsize);
-              line_id_fontsize = ReadRegDouble(regKeyProf, RegStringLineIDFontSize, line_id_fontsize);
-              connector_id_fontsize = ReadRegDouble(regKeyProf, RegStringConnectorIDFontSize, connector_id_fontsize);
-              terminal_id_fontsize = ReadRegDouble(regKeyProf, RegStringTerminalIDFontSize, terminal_id_fontsize);
-              default_text_fontsize = ReadRegDouble(regKeyProf, RegStringDefaultTextFontSize, default_text_fontsize);
-              xref_source_fontsize = ReadRegDouble(regKeyProf, RegStringCrossReferenceFontSize, xref_source_fontsize);
-              dim_fontsize = ReadRegDouble(regKeyProf, RegStringDimensionFontSize, dim_fontsize);
-              bom_fontsize = ReadRegDouble(regKeyProf, RegStringPartsListFontSize, bom_fontsize);
-              terminal_fontsize = ReadRegDouble(regKeyProf, RegStringTerminalAssignmentDiagFontSize, terminal_fontsize);
-              cablemap_fontsize = ReadRegDouble(regKeyProf, RegStringCableMapFontSize, cablemap_fontsize);
-              cable_fontsize = ReadRegDouble(regKeyProf, RegStringCableListFontSize, cable_fontsize);
-              tube_fontsize = ReadRegDouble(regKeyProf, RegStringTubeListFontSize, tube_fontsize);
-              wire_fontsize = ReadRegDouble(regKeyProf, RegStringWiringListFontSize, wire_fontsize);
+              _f1185_ = ReadRegDouble(regKeyProf, RegStringComponentIDFontSize, _f1185_);
+              _f1186_ = ReadRegDouble(regKeyProf, RegStringLineIDFontSize, _f1186_);
+              _f1187_ = ReadRegDouble(regKeyProf, RegStringConnectorIDFontSize, _f1187_);
+              _f1188_ = ReadRegDouble(regKeyProf, RegStringTerminalIDFontSize, _f1188_);
+              _f1189_ = ReadRegDouble(regKeyProf, RegStringDefaultTextFontSize, _f1189_);
+              _f118a_ = ReadRegDouble(regKeyProf, RegStringCrossReferenceFontSize, _f118a_);
+              _f118b_ = ReadRegDouble(regKeyProf, RegStringDimensionFontSize, _f118b_);
+              _f118d_ = ReadRegDouble(regKeyProf, RegStringPartsListFontSize, _f118d_);
+              _f118e_ = ReadRegDouble(regKeyProf, RegStringTerminalAssignmentDiagFontSize, _f118e_);
+              _f118f_ = ReadRegDouble(regKeyProf, RegStringCableMapFontSize, _f118f_);
+              _f1190_ = ReadRegDouble(regKeyProf, RegStringCableListFontSize, _f1190_);
+              _f1191_ = ReadRegDouble(regKeyProf, RegStringTubeListFontSize, _f1191_);
+              _f1192_ = ReadRegDouble(regKeyProf, RegStringWiringListFontSize, _f1192_);
 
-              contactimage_fontsize = ReadRegDouble(regKeyProf, RegStringContactImageFontSize, contactimage_fontsize);
+              _f1193_ = ReadRegDouble(regKeyProf, RegStringContactImageFontSize, _f1193_);
 
               // Each project draw key has its own registry name, taken as reg_key with its first
               // character removed. Each key is parsed independently, so one bad value does not
@@ -523,7 +523,7 @@ namespace EvviVan
                 catch { }
               }
 
-              try { background_check = bool.Parse((string)regKeyProf.GetValue(RegStringEnableBackgroundCheck, background_check.ToString())); }
+              try { _f1112_ = bool.Parse((string)regKeyProf.GetValue(RegStringEnableBackgroundCheck, _f1112_.ToString())); }
               catch { }
             }
           }

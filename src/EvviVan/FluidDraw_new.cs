@@ -31,7 +31,7 @@ using System.Windows.Forms;
 using TBN20UnitLibCLR;
 namespace EvviVan
 {
-  public partial class FluidDraw : Form
+  public partial class _c86_ : Form
   {
     #region From dim_modes.ts
     /// <summary>

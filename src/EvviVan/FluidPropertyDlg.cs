@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using ObjectType = FTLib.FTObject.ObjectType;
-using GraphicsLayer = FTLib.FTComponent.ComponentGraphics.GraphicsLayer;
-using Primitive = FTLib.FTComponent.ComponentGraphics.GraphicsLayer.Primitive;
-using PrimitiveType = FTLib.FTComponent.ComponentGraphics.GraphicsLayer.Primitive.PrimitiveType;
+using ObjectType = GalriVia.FTObject.ObjectType;
+using GraphicsLayer = GalriVia.FTComponent.ComponentGraphics.GraphicsLayer;
+using Primitive = GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive;
+using PrimitiveType = GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive.PrimitiveType;
 
 namespace EvviVan
 {
@@ -318,7 +318,7 @@ namespace EvviVan
             bool designatingSystemSet = false;
             // The identification controls are set up with blank data first; the loop below then
             // fills in the shared values.
-            if (GalriVia.SharedResources.IsFeatureEnabled(GalriVia.SharedResources.Feature.DetailedDesignation))
+            if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_))
             {
                 detailedDesignationControl.Setup(new GalriVia.FTComponent.DetailedDesignationInfo(), "", -1L, circ, prj, null, new TextBox(), new TextBox(), parentWnd.Settings, null, null);
                 detailedDesignationControl.Initialize();
@@ -525,7 +525,7 @@ namespace EvviVan
                     }
                     // Only top-level, visible, non-label, non-embedded components count toward the
                     // identification tab. ButtonOK_Click uses the same filter when writing.
-                    if (GalriVia.SharedResources.IsFeatureEnabled(GalriVia.SharedResources.Feature.DetailedDesignation) && comp.OwnerComponent == null && !comp.IsLabel && !comp.IsEmbedded && comp.GraphProps.visible)
+                    if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_) && comp.OwnerComponent == null && !comp.IsLabel && !comp.IsEmbedded && comp.GraphProps.visible)
                     {
                         identCount++;
                         GalriVia.FTComponent.DesignatingSystem system = comp.DetailedDesignation.designating_system;
@@ -1429,7 +1429,7 @@ namespace EvviVan
                                     else if (showDesignation && comp.GraphProps.text_box == null && !comp.designation.StartsWith("?"))
                                     {
                                         bool extended;
-                                        if (GalriVia.SharedResources.IsFeatureEnabled(GalriVia.SharedResources.Feature.DetailedDesignation))
+                                        if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_))
                                             extended = comp.UsesExtendedDesignation(designationFormat);
                                         else
                                             extended = comp.UsesExtendedDesignation(parentWnd.Options.DesignationPrefix, parentWnd.Options.DesignationSeparator);
@@ -1841,7 +1841,7 @@ namespace EvviVan
                 comp.GraphProps.scale_x = comp.GraphProps.scale_y = 1d;
                 // The unrotated extent is the full diameter on each axis, for example r1 = 5 and
                 // r2 = 3 give 10 x 6.
-                comp.GraphProps.extent = new GalriVia.SizeD(2d * primitives[0].r1, 2d * primitives[0].r2);
+                comp.GraphProps.extent = new GalriVia._s19_(2d * primitives[0].r1, 2d * primitives[0].r2);
                 primitives[0].x1 = 0d;
                 primitives[0].y1 = 0d;
                 comp.GraphProps.Layers[0].UpdateExtent();
@@ -1853,7 +1853,7 @@ namespace EvviVan
                 comp.GraphProps.rotation = savedRotation;
                 comp.GraphProps.scale_x = savedScaleX;
                 comp.GraphProps.scale_y = savedScaleY;
-                comp.GraphProps.extent = new GalriVia.SizeD(realExtent.Width, realExtent.Height);
+                comp.GraphProps.extent = new GalriVia._s19_(realExtent.Width, realExtent.Height);
                 // A grouped ellipse changes the group's bounds, so the top group extent is
                 // refreshed.
                 if (comp.GroupParent != null)

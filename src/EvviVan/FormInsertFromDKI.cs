@@ -9,7 +9,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Management;
-using EvviVan.FTLib;
+using GalriVia;
 using System.ComponentModel;
 
 

@@ -239,7 +239,7 @@ namespace EvviVan
 				// The text box is filled only when a tolerance is stored. Otherwise it keeps its
 				// current text.
 				if (comp.SimProps.GetDouble("toleranceTime", out tolerance))
-					textBoxToleranceTime.Text = tolerance.ToString(SharedResources.NumberFormat);
+					textBoxToleranceTime.Text = tolerance.ToString(SharedResources._f3a_);
 
 				switch (action_type)
 					{
@@ -349,7 +349,7 @@ namespace EvviVan
 
 						// The tolerance is stored only if it parses in the shared number format.
 						// Otherwise the previous stored value is kept.
-						if (Double.TryParse(textBoxToleranceTime.Text.Trim(), NumberStyles.Float, SharedResources.NumberFormat, out toleranceTime))
+						if (Double.TryParse(textBoxToleranceTime.Text.Trim(), NumberStyles.Float, SharedResources._f3a_, out toleranceTime))
 							comp.SimProps.Set("toleranceTime", toleranceTime);
 
 						groupBoxMonitoring.Visible = true;

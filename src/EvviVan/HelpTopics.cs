@@ -3,8 +3,8 @@ namespace EvviVan
     using System.Collections.Generic;
     using System.Windows.Forms;
     using GalriVia;
-    using FTLib._c165_;
-    using FTLib._c166_;
+    using static GalriVia._c165_;
+    using static GalriVia._c166_;
 
     /// <summary>
     /// Lookup from help topic keys to help page numbers, consumed by callers that open help by

@@ -11,15 +11,14 @@ using Microsoft.Win32;
 
 namespace EvviVan
 {
-    public partial class MainApp : System.Windows.Forms.Form
+    public partial class _c86_ : System.Windows.Forms.Form
     {
         #region Global Data
-        public string ProductVersion { get { return AssemblyInfo.AssemblyVersion; } }
 
         public ArrayList liveCompList = new ArrayList();
         public Dictionary<string, FTComponent> selectedTerminals = new Dictionary<string, FTComponent>();
 
-        public FTCircuit.FilterTypes glob_SelectionFilterTypes = FTCircuit.FilterTypes.All;
+        public FTCircuit._f2021_ _f10b4_ = FTCircuit._f2021_.All;
         public List<FTProject> Projects = new List<FTProject>();
         private object stateLock = new object();
         private bool initPending = true;
@@ -27,23 +26,18 @@ namespace EvviVan
         public Hashtable circuitTable = new Hashtable();
         public List<Form> childForms = new List<Form>();
         private int LicensedProduct = 6528;
-        private Dictionary<ToolStripMenuItem, FTCircuit.FilterTypes> SelectionMenuItemAssignment = new Dictionary<ToolStripMenuItem, FTCircuit.FilterTypes>();
-        private BitmapExport bw1 = new BitmapExport(), bw2 = new BitmapExport();
+        private Dictionary<ToolStripMenuItem, FTCircuit._f2021_> SelectionMenuItemAssignment = new Dictionary<ToolStripMenuItem, FTCircuit._f2021_>();
+        private _c8c_ bw1 = new _c8c_(), bw2 = new _c8c_();
         private long startTicks = DateTime.Now.Ticks;
         private long lastActionTicks = DateTime.Now.Ticks;
         private long lastCheckTicks = DateTime.Now.Ticks;
-        private int sessionId = SystemInfo.GetSessionId();
         private string lastCommandId = "0";
-        private EditState editState = new EditState();
         private Random rnd = new Random();
-        private SizeD scrollOffset = new SizeD(0, 0);
         private double zoomFactor = 1;
         public double printScale = 1;
         public bool showGrid = true;
         public int snapStep = 1;
         public double lastScale = -1;
-        public FTComponent.ComponentGraphics.MarkTypes defaultMarkType = FTComponent.ComponentGraphics.MarkTypes.None;
-        public FTComponent.ComponentGraphics.MarkTypes currentMarkType = FTComponent.ComponentGraphics.MarkTypes.None;
 
         private enum Con3dEvent
         {
@@ -51,24 +45,24 @@ namespace EvviVan
             APP_EV_BUTTON_PRESSED = 3
         }
 
-        public bool GetGlobalSelection(FTCircuit.FilterTypes types)
+        public bool _f10b5_(FTCircuit._f2021_ types)
         {
             // All requested bits must be set. Asking about a combination of types returns false if
             // even one of them is filtered out.
-            return ((this.glob_SelectionFilterTypes & types) == types);
+            return ((this._f10b4_ & types) == types);
         }
-        public void SetGlobalSelection(FTCircuit.FilterTypes types)
+        public void _f10b6_(FTCircuit._f2021_ types)
         {
-            this.glob_SelectionFilterTypes = types;
+            this._f10b4_ = types;
         }
-        public void AddGlobalSelection(FTCircuit.FilterTypes types)
+        public void _f10b7_(FTCircuit._f2021_ types)
         {
-            this.glob_SelectionFilterTypes |= types;
+            this._f10b4_ |= types;
         }
-        public void RemoveGlobalSelection(FTCircuit.FilterTypes types)
+        public void _f10b8_(FTCircuit._f2021_ types)
         {
             // This clears only the given bits and leaves every other filter type as it was.
-            this.glob_SelectionFilterTypes &= ~types;
+            this._f10b4_ &= ~types;
         }
 
         public FTProject LiveProject
@@ -159,7 +153,7 @@ namespace EvviVan
         #endregion
 
         #region Construction
-        public MainApp(string[] args)
+        public _c86_(string[] args)
         {
             this._f11f1_ = args;
 
@@ -176,24 +170,24 @@ namespace EvviVan
             if (SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.FluidDrawV6))
             {
                 _f10ae_ = new ToolStripMenuItem("~MenuItemSelect");
-                _f10b0_ = AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionAllObjects", FTCircuit.FilterTypes.All);
+                _f10b0_ = AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionAllObjects", FTCircuit._f2021_.All);
                 _f10ae_.DropDownItems.Add(new ToolStripSeparator());
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionMainComponents", FTCircuit.FilterTypes.MainComponents);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionSubComponents", FTCircuit.FilterTypes.SubComponents);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectionLines", FTCircuit.FilterTypes.ConnectionLines);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectors", FTCircuit.FilterTypes.Connectors);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionComponentDesignations", FTCircuit.FilterTypes.ComponentDesignations);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectorDesignations", FTCircuit.FilterTypes.ConnectorDesignations);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionTextObjects", FTCircuit.FilterTypes.TextBoxes);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionAttributeLinks", FTCircuit.FilterTypes.AttributeLinks);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionTerminals", FTCircuit.FilterTypes.Terminals);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionLines", FTCircuit.FilterTypes.CADLines);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionRectangles", FTCircuit.FilterTypes.CADRectangles);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionEllispes", FTCircuit.FilterTypes.CADEllipses);
-                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionPolylines", FTCircuit.FilterTypes.CADPolylines);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionMainComponents", FTCircuit._f2021_.MainComponents);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionSubComponents", FTCircuit._f2021_.SubComponents);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectionLines", FTCircuit._f2021_.ConnectionLines);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectors", FTCircuit._f2021_.Connectors);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionComponentDesignations", FTCircuit._f2021_.ComponentDesignations);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionConnectorDesignations", FTCircuit._f2021_.ConnectorDesignations);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionTextObjects", FTCircuit._f2021_.TextBoxes);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionAttributeLinks", FTCircuit._f2021_.AttributeLinks);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionTerminals", FTCircuit._f2021_.Terminals);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionLines", FTCircuit._f2021_.CADLines);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionRectangles", FTCircuit._f2021_.CADRectangles);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionEllispes", FTCircuit._f2021_.CADEllipses);
+                AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionPolylines", FTCircuit._f2021_.CADPolylines);
                 // The filter is cleared first and the "all objects" item is then clicked, so the
                 // selection handler starts from an empty filter.
-                SetGlobalSelection(FTCircuit.FilterTypes.None);
+                _f10b6_(FTCircuit._f2021_.None);
                 menuItem_Select_Click(_f10b0_, new EventArgs());
 
                 _f10ae_.DropDownItems.Add(new ToolStripSeparator());
@@ -287,7 +281,7 @@ namespace EvviVan
         /// Each item maps to its filter type for the click handler. Dictionary.Add throws if the
         /// same item is added twice.
         /// </summary>
-        private ToolStripMenuItem AppendSelectMenuItem(ToolStripMenuItem _SelectMenu, string text, FTCircuit.FilterTypes sel_type)
+        private ToolStripMenuItem AppendSelectMenuItem(ToolStripMenuItem _SelectMenu, string text, FTCircuit._f2021_ sel_type)
         {
             var tsi = new ToolStripMenuItem(text, null, new EventHandler(menuItem_Select_Click));
             SelectionMenuItemAssignment.Add(tsi, sel_type);

@@ -7,7 +7,7 @@ namespace EvviVan
     /// <summary>
     /// Описывает главную форму приложения.
     /// </summary>
-    public partial class MainForm : System.Windows.Forms.Form
+    public partial class _c86_ : System.Windows.Forms.Form
     {
         /// <summary>
         /// Event data holding one string. ToString returns it as stored, which may be null.

@@ -36,7 +36,7 @@ namespace EvviVan
 	/// <summary>
 	/// Implementa a janela do aplicativo
 	/// </summary>
-	public partial class MainForm:System.Windows.Forms.Form
+	public partial class _c86_:System.Windows.Forms.Form
 	{
 		/// <summary>
 		/// Entry 0 is always the built-in table for lang; one more entry follows for each catalogue
@@ -665,24 +665,24 @@ namespace EvviVan
 					panel.Controls.Add(form);
 
 				form.FormBorderStyle = FormBorderStyle.FixedToolWindow;
-				// Each panel restores its own width, which is stored separately for panel1 and
-				// panel2.
-				if(panel == panel1) panel.Width = _f126d_;
-				if(panel == panel2) panel.Width = _f126e_;
+				// Each panel restores its own width, which is stored separately for _f7f0_ and
+				// _f1726_.
+				if(panel == _f7f0_) panel.Width = _f126d_;
+				if(panel == _f1726_) panel.Width = _f126e_;
 				form.Width = panel.Width;
 				panel.Visible = true;
 
-				if(panel == panel1) CompLibTab1.Checked = (form is _c20_);
-				if(panel == panel2) CompLibTab2.Checked = (form is _c20_);
+				if(panel == _f7f0_) CompLibTab1.Checked = (form is _c20_);
+				if(panel == _f1726_) CompLibTab2.Checked = (form is _c20_);
 				if(form is _c20_)
 				{
-					if(panel == panel1)
+					if(panel == _f7f0_)
 					{
 						CompLibTab1.Enabled = CompLibTab1.Visible = _f16fb_.Visible = true;
 						form.Tag = CompLibTab1;
 						_f11dc_._f1173_ = true;
 					}
-					if(panel == panel2)
+					if(panel == _f1726_)
 					{
 						CompLibTab2.Enabled = CompLibTab2.Visible = _f172a_.Visible = true;
 						form.Tag = CompLibTab2;
@@ -690,17 +690,17 @@ namespace EvviVan
 					}
 				}
 
-				if(panel == panel1) ProjectFilesTab1.Checked = (form is _cb0_);
-				if(panel == panel2) ProjectFilesTab2.Checked = (form is _cb0_);
+				if(panel == _f7f0_) ProjectFilesTab1.Checked = (form is _cb0_);
+				if(panel == _f1726_) ProjectFilesTab2.Checked = (form is _cb0_);
 				if(form is _cb0_)
 				{
-					if(panel == panel1)
+					if(panel == _f7f0_)
 					{
 						ProjectFilesTab1.Enabled = ProjectFilesTab1.Visible = _f16fd_.Visible = true;
 						form.Tag = ProjectFilesTab1;
 						_f11dc_._f1179_ = true;
 					}
-					if(panel == panel2)
+					if(panel == _f1726_)
 					{
 						ProjectFilesTab2.Enabled = ProjectFilesTab2.Visible = _f172c_.Visible = true;
 						form.Tag = ProjectFilesTab2;
@@ -708,17 +708,17 @@ namespace EvviVan
 					}
 				}
 
-				if(panel == panel1) ObjectBrowserTab1.Checked = (form is ObjectBrowserWindow);
-				if(panel == panel2) ObjectBrowserTab2.Checked = (form is ObjectBrowserWindow);
+				if(panel == _f7f0_) ObjectBrowserTab1.Checked = (form is ObjectBrowserWindow);
+				if(panel == _f1726_) ObjectBrowserTab2.Checked = (form is ObjectBrowserWindow);
 				if(form is ObjectBrowserWindow)
 				{
-					if(panel == panel1)
+					if(panel == _f7f0_)
 					{
 						ObjectBrowserTab1.Enabled = ObjectBrowserTab1.Visible = _f172d_.Visible = true;
 						form.Tag = ObjectBrowserTab1;
 						_f11dc_._f117d_ = true;
 					}
-					if(panel == panel2)
+					if(panel == _f1726_)
 					{
 						ObjectBrowserTab2.Enabled = ObjectBrowserTab2.Visible = _f172d_.Visible = true;
 						form.Tag = ObjectBrowserTab2;
@@ -732,14 +732,14 @@ namespace EvviVan
 						f2.Hide();
 				form.Show();
 
-				if(panel == panel1)
+				if(panel == _f7f0_)
 				{
-					splitter3.Show();
+					_f16ff_.Show();
 					splitter4.Show();
 				}
-				if(panel == panel2)
+				if(panel == _f1726_)
 				{
-					splitter5.Show();
+					_f1727_.Show();
 					splitter6.Show();
 				}
 				_f1214_();
@@ -774,7 +774,7 @@ namespace EvviVan
 						panel.Controls.Remove(form);
 
 					PrepareFloatingWindow(form);
-					if(panel == panel1)
+					if(panel == _f7f0_)
 					{
 						if(form is _c20_)
 						{
@@ -803,11 +803,11 @@ namespace EvviVan
 						else if(ObjectBrowserTab1.Enabled)
 							DockToolWindow(obj_wnd, panel);
 						else
-							splitter3.Hide();
+							_f16ff_.Hide();
 						if(form.WindowState != FormWindowState.Normal)
 							form.WindowState = FormWindowState.Normal;
 					}
-					if(panel == panel2)
+					if(panel == _f1726_)
 					{
 						if(form is _c20_)
 						{
@@ -834,7 +834,7 @@ namespace EvviVan
 						else if(ObjectBrowserTab2.Enabled)
 							DockToolWindow(obj_wnd, panel);
 						else
-							splitter5.Hide();
+							_f1727_.Hide();
 
 						if(form.WindowState != FormWindowState.Normal)
 							form.WindowState = FormWindowState.Normal;

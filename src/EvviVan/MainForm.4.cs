@@ -12,7 +12,7 @@ namespace EvviVan
     using System.IO;
     using System.Windows.Forms;
 
-    public partial class MainForm : Form
+    public partial class _c86_ : Form
     {
         private bool ValidateProjectFiles(FTProject Project, ArrayList files) { return true; }
 

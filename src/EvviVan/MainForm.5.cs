@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using TBN20;
 using GalriVia;
 
-public partial class MainForm : global::System.Windows.Forms.Form
+public partial class _c86_ : global::System.Windows.Forms.Form
 {
     /// <summary>
     /// Copies the grouping data from the first eligible sub-part, using the same test as the

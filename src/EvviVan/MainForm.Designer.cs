@@ -1,6 +1,6 @@
 namespace EvviVan
 {
-	partial class MainForm
+	partial class _c86_
 	{
 		public static int trace_level = 8;
 		static private System.Windows.Forms.Timer main_timer = new System.Windows.Forms.Timer();

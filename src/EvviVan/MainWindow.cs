@@ -8,7 +8,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-	public partial class MainWindow : Form
+	public partial class _c86_ : Form
 	{
 		public bool DistributeObjects(bool only_check) {
 			FTCircuit	circ;

@@ -14,7 +14,7 @@ using FTLib.FTComponent.ComponentGraphics;
 
 namespace EvviVan
 {
-	public partial class Main_Form : Form
+	public partial class _c86_ : Form
 	{
 		/// <summary>
 		/// Exports the active circuit or the project's print collection to file_name. When

@@ -460,7 +460,7 @@ namespace EvviVan
 				return;
 
 			List<FTCircuit>		selectedCircuits	= new List<FTCircuit>();
-			FTCircuit.ObjectList<FTComponent>	selectedComps		= new FTCircuit.ObjectList<FTComponent>();
+			FTCircuit._cee_<FTComponent>	selectedComps		= new FTCircuit._cee_<FTComponent>();
 			try
 			{
 				foreach (DataGridViewRow selRow in this.dataGridView1.SelectedRows)

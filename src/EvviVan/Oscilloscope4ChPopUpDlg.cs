@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using GalriVia;
-using FTLib.Components.Parameters;
 
 namespace EvviVan
 {
@@ -52,17 +51,17 @@ namespace EvviVan
         private FTParameterInt _addColorParam;
         private FTParameterInt _xyColorParam;
         private FTParameterInt _xyzColorParam;
-        private FTParameterBool _triggerCh1Param;
-        private FTParameterBool _ch1ModeSWParam;
-        private FTParameterBool _ch2ModeSWParam;
-        private FTParameterBool _ch3ModeSWParam;
-        private FTParameterBool _ch4ModeSWParam;
-        private FTParameterBool _addModeSWParam;
-        private FTParameterBool _xyModeSWParam;
-        private FTParameterBool _xyzModeSWParam;
-        private FTParameterBool _invertCh2Param;
-        private FTParameterBool _invertCh3Param;
-        private FTParameterBool _invertCh4Param;
+        private _c166_._c167_._c19a_ _triggerCh1Param;
+        private _c166_._c167_._c19a_ _ch1ModeSWParam;
+        private _c166_._c167_._c19a_ _ch2ModeSWParam;
+        private _c166_._c167_._c19a_ _ch3ModeSWParam;
+        private _c166_._c167_._c19a_ _ch4ModeSWParam;
+        private _c166_._c167_._c19a_ _addModeSWParam;
+        private _c166_._c167_._c19a_ _xyModeSWParam;
+        private _c166_._c167_._c19a_ _xyzModeSWParam;
+        private _c166_._c167_._c19a_ _invertCh2Param;
+        private _c166_._c167_._c19a_ _invertCh3Param;
+        private _c166_._c167_._c19a_ _invertCh4Param;
         private string _paramName1;
         private string _paramName2;
         private string _paramName3;
@@ -87,7 +86,7 @@ namespace EvviVan
         private FTParameterReal param2;
         private FTParameterReal _ch2VertOffsetParam;
         private FTParameterReal _ch2VertScaleParam;
-        private FTParameterBool _triggerCh2Param;
+        private _c166_._c167_._c19a_ _triggerCh2Param;
         private string _ch2ParamName1;
         private string _ch2ParamName2;
         private string _ch2ParamName3;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using GalriVia;
-using FTLib._c166_._c167_;
+using static GalriVia._c166_._c167_;
 
 namespace EvviVan
 {

@@ -5,8 +5,8 @@ using System.Drawing;
 using System.Globalization;
 using ParamSliderCtrl;
 using GalriVia;
-using FTLib._c166_;
-using FTLib._c166_._c167_;
+using static GalriVia._c166_;
+using static GalriVia._c166_._c167_;
 
 
 namespace EvviVan

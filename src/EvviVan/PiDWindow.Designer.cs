@@ -6,14 +6,14 @@ using BririLio;
 namespace EvviVan
 {
 
-  partial class PiDWindow
+  partial class _c17_
   {
 
     private void InitializeComponent()
     {
       components = new Container();
-      ComponentResourceManager resources = new(typeof(PiDWindow));
-      _toolTip = new(components);
+      ComponentResourceManager resources = new(typeof(_c17_));
+      toolTip = new(components);
       contextMenuComponent = new(components);
       ContextMenuCut = new();
       ContextMenuCopy = new();
@@ -59,7 +59,7 @@ namespace EvviVan
       toolStripSeparatorVirtualObject = new();
       ContextMenuConvertIntoVirtualObject = new();
       RulerH = new();
-      DrawPanel = new DrawPanelControl();
+      DrawPanel = new _c1a_();
       RulerV = new();
       SplitterPanelH = new();
       pageSplitterH = new PageSplitter();
@@ -421,18 +421,16 @@ namespace EvviVan
       // 
       // pageSplitterH
       // 
-      pageSplitterH.AllowDrag = true;
-      pageSplitterH.AllowResize = true;
+      pageSplitterH._f3996_ = true;
+      pageSplitterH._f3998_ = true;
       resources.ApplyResources(pageSplitterH, "pageSplitterH");
-      pageSplitterH.FontColor = SystemColors.ControlText;
+      pageSplitterH._f399d_ = SystemColors.ControlText;
       pageSplitterH.FontSize = 8.25D;
       pageSplitterH.FontName = "Microsoft Sans Serif";
       pageSplitterH.FontStyle = FontStyle.Regular;
       pageSplitterH.Horizontal = true;
       pageSplitterH.Name = "pageSplitterH";
       pageSplitterH.Offset = 0D;
-      pageSplitterH.PageList = null;
-      pageSplitterH.SelectedPage = null;
       pageSplitterH.Zoom = 1D;
       pageSplitterH.KeyDown += DrawPanel_KeyDown;
       pageSplitterH.KeyPress += ChildControl_KeyPress;
@@ -448,18 +446,16 @@ namespace EvviVan
       // 
       // pageSplitterV
       // 
-      pageSplitterV.AllowDrag = true;
-      pageSplitterV.AllowResize = true;
+      pageSplitterV._f3996_ = true;
+      pageSplitterV._f3998_ = true;
       resources.ApplyResources(pageSplitterV, "pageSplitterV");
-      pageSplitterV.FontColor = SystemColors.ControlText;
+      pageSplitterV._f399d_ = SystemColors.ControlText;
       pageSplitterV.FontSize = 8.25D;
       pageSplitterV.FontName = "Microsoft Sans Serif";
       pageSplitterV.FontStyle = FontStyle.Regular;
       pageSplitterV.Horizontal = false;
       pageSplitterV.Name = "pageSplitterV";
       pageSplitterV.Offset = 0D;
-      pageSplitterV.PageList = null;
-      pageSplitterV.SelectedPage = null;
       pageSplitterV.Zoom = 1D;
       pageSplitterV.KeyDown += DrawPanel_KeyDown;
       pageSplitterV.KeyPress += ChildControl_KeyPress;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using GalriVia;
-using BitMiracle.LibTiff.Classic;
+using ParamSliderCtrl;
 
 namespace EvviVan
 {

@@ -10,7 +10,7 @@ using System.Security.Cryptography;
 
 namespace EvviVan
 {
-    public partial class Program_New : System.Windows.Forms.Form
+    public partial class _c20_ : System.Windows.Forms.Form
     {
         private void Program_Load(object sender, EventArgs e)
         {
@@ -371,7 +371,7 @@ namespace EvviVan
         }
 
     }
-    public partial class Program_New : System.Windows.Forms.Form
+    public partial class _c20_ : System.Windows.Forms.Form
     {
         private static void ApplySymbolUpdates(string upd_path, GalriVia.FTProject sym_tree, Dictionary<string, GalriVia._c1a0_> specs, Dictionary<string, Dictionary<string, string>> sym_texts)
         {

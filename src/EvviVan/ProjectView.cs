@@ -6,7 +6,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-     public partial class ProjectView : System.Windows.Forms.Form
+     public partial class _c17_ : System.Windows.Forms.Form
      {
 
          #region ---------- Methoden ----------
@@ -82,7 +82,7 @@ namespace EvviVan
                          // back to millimetres.
                          if (rulerUnit == FTUnitLength.Unit_Modul) rulerUnit = GalriVia.FTUnitLength.Unit_mm;
 
-                         mm = (int)Math.Round(FTConvert.PX2Value(pos, rulerUnit));
+                         mm = (int)Math.Round(FTConvert._f2fea_(pos, rulerUnit));
 				         pos = FTConvert.Value2PX(mm, rulerUnit);
                          pos = (double)(pos * scale * zoom) + scrollPt.X + zzero + hor;
 
@@ -175,7 +175,7 @@ namespace EvviVan
                          FTUnitLength rulerUnit = ParentWnd.m_AppCfg.RulerUnit;
                          if (rulerUnit == FTUnitLength.Unit_Modul) rulerUnit = GalriVia.FTUnitLength.Unit_mm;
 
-                         mm = (int)Math.Round(FTConvert.PX2Value(pos, rulerUnit));
+                         mm = (int)Math.Round(FTConvert._f2fea_(pos, rulerUnit));
                          pos = FTConvert.Value2PX(mm, rulerUnit);
 
                          pos = (double)(pos * scale * zoom) + scrollPt.Y + zzero + hor;
@@ -275,7 +275,7 @@ namespace EvviVan
 			// opened below reads and may change the circuit's current divisions.
 			_f288_.SetChangedFlag();
 			_f288_.PageDivisions = new_divisions;
-			if (!FTCompare.IsEqual(olddivisions, new_divisions)) {
+			if (!FTCompare._f2fc7_(olddivisions, new_divisions)) {
 				// Dividers can be edited on the ruler only for the enumerated division type. For
 				// any other type the user is offered the properties dialog.
 				if (_f288_.PageDivisions.DivisionType != PageDivisionData.PageDivisionType.PageDivisionTypeEnum) {
@@ -394,7 +394,7 @@ namespace EvviVan
 						// the comparison below can decide whether anything really changed.
 						FTComponent terminator = FTCircuit.CreateTerminator(1, type, connector.Medium, _f288_.Norm, false);
 						connector.SetTerminatorComponent(terminator, _f288_.Components);
-						FTConnector.Pos pos = connector.GetPos();
+						FTConnector.Pos pos = connector._f2b1f_();
 						FTComponent oldTerminator = connector.FindTerminatorComponent(_f288_.Components);
 
 						bool changed = true;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using FTLib.FTCircuit;
+using GalriVia;
 
 namespace EvviVan
 {

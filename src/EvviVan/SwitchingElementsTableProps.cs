@@ -608,7 +608,7 @@ namespace EvviVan
 			try
 			{
 				List<GalriVia.FTCircuit> pages = new List<GalriVia.FTCircuit>();
-				GalriVia.FTCircuit.ObjectList<GalriVia.FTComponent> comps = new GalriVia.FTCircuit.ObjectList<GalriVia.FTComponent>();
+				GalriVia.FTCircuit._cee_<GalriVia.FTComponent> comps = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>();
 				foreach ( DataGridViewRow row in dgvSwitchingElectricContacts.SelectedRows )
 				{
 					if ( row.Tag == null || row.IsNewRow ) continue;

@@ -6,10 +6,11 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using GalriVia;
+using TabbedWindow = EvviVan._c20_;
 
 namespace EvviVan
 {
-    public partial class TabbedWindow : Form
+    public partial class _c20_ : Form
     {
         /// <summary>
         /// Returns the first open tab whose project tree text equals the given text exactly
@@ -614,7 +615,7 @@ namespace EvviVan
                         SetCapture(false);
                         FTCircuit.ComponentList<FTComponent> components = CloneSelectedCircuits();
                         ParentWnd.SelectComponents(components);
-                        if (SharedResources.IsFeatureEnabled(SharedResources.Feature.CustomProductDataBase))
+                        if (SharedResources._f24ff_(SharedResources._f24f9_.CustomProductDataBase))
                         {
                             try
                             {

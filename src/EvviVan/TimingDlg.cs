@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
 using GalriVia;
-using FTLib._c166_;
-using FTLib._c166_._c167_;
+using static GalriVia._c166_;
+using static GalriVia._c166_._c167_;
 
 namespace EvviVan
 {

@@ -469,7 +469,15 @@ namespace EvviVan {
             _e4_ = 2,
             _e6_ = 3,
             _ea_ = 4,
-            _e47_ = 5
+            _e47_ = 5,
+            SelectMode = _e3_,
+            SelectRectangle = _e3_,
+            CircuitMode = _e4_,
+            MoveCircuits = _e4_,
+            DragSymbolMode = _e6_,
+            DragNodeMode = _ea_,
+            DragNode = _ea_,
+            ContextMenu = _e47_
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using GalriVia;
-using FluidDraw;
 using Microsoft.Win32;
 using EvviVan._c2_;
 using InfoStructure;

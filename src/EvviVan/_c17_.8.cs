@@ -6,8 +6,8 @@ namespace EvviVan
   using System.Windows.Forms;
   using System.ComponentModel;
   using System.Windows.Forms.Design;
-  using FTDefault = FTLib.SharedResources;
-  using FTCompBuffer = FTLib.FTCircuit._cee_<GalriVia.FTComponent>;
+  using FTDefault = GalriVia.SharedResources;
+  using FTCompBuffer = GalriVia.FTCircuit._cee_<GalriVia.FTComponent>;
   using System.Drawing.Imaging;
   using GalriVia;
   using System.Management;

@@ -383,7 +383,7 @@ namespace EvviVan
                         // designation is picked.
                         FTCircuit._cee_<FTComponent> done_comps = new FTCircuit._cee_<FTComponent>(_f288_.Components.Count, _f288_._f1dc5_);
                         //comps to sort
-                        List<TelriBex._s2_> components = new List<TelriBex._s2_>();
+                        List<TelriBex.LayoutObject> components = new List<TelriBex.LayoutObject>();
                         Dictionary<long, FTComponent> comps_list = new Dictionary<long, FTComponent>(_f288_.Components.Count);
                         this._f5cd_(sys_none, sys_other, sys_electric, sys_user,
                             renumber_no_pre_only, done_comps, components, comps_list);
@@ -403,36 +403,36 @@ namespace EvviVan
                                 switch (PDlg._f5a7_)
                                 {
                                     case _cbc_._f1caf_._e45_: //leftToRight
-                                        components = new List<TelriBex._s2_>(_s2_._f5ab_(components.ToArray(),
-                                            _s2_._f5a8_._e45_));
+                                        components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
+                                            TelriBex.LayoutObject.Direction.BottomTopLeftRight));
                                         break;
                                     case _cbc_._f1caf_._e46_: //rightToLeft
-                                        components = new List<TelriBex._s2_>(_s2_._f5ab_(components.ToArray(),
-                                            _s2_._f5a8_._e46_));
+                                        components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
+                                            TelriBex.LayoutObject.Direction.BottomTopRightLeft));
                                         break;
                                     case _cbc_._f1caf_._e40_: //bottomToTop
-                                        components = new List<TelriBex._s2_>(_s2_._f5ab_(components.ToArray(),
-                                            _s2_._f5a8_._e40_));
+                                        components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
+                                            TelriBex.LayoutObject.Direction.LeftRightBottomTop));
                                         break;
                                     case _cbc_._f1caf_._e3f_: //topToBottom
-                                        components = new List<TelriBex._s2_>(_s2_._f5ab_(components.ToArray(),
-                                            _s2_._f5a8_._e3f_));
+                                        components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
+                                            TelriBex.LayoutObject.Direction.LeftRightTopBottom));
                                         break;
                                     case _cbc_._f1caf_._e42_: //leftBottomToRightTop
-                                        components = new List<TelriBex._s2_>(_s2_._f5ab_(components.ToArray(),
-                                            _s2_._f5a8_._e42_));
+                                        components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
+                                            TelriBex.LayoutObject.Direction.RightLeftBottomTop));
                                         break;
                                     case _cbc_._f1caf_._e41_: //leftTopToRightBottom
-                                        components = new List<TelriBex._s2_>(_s2_._f5ab_(components.ToArray(),
-                                            _s2_._f5a8_._e41_));
+                                        components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
+                                            TelriBex.LayoutObject.Direction.RightLeftTopBottom));
                                         break;
                                     case _cbc_._f1caf_._e43_: //rightBottomToLeftTop
-                                        components = new List<TelriBex._s2_>(_s2_._f5ab_(components.ToArray(),
-                                            _s2_._f5a8_._e43_));
+                                        components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
+                                            TelriBex.LayoutObject.Direction.TopBottomLeftRight));
                                         break;
                                     case _cbc_._f1caf_._e44_: //rightTopToLeftBottom
-                                        components = new List<TelriBex._s2_>(_s2_._f5ab_(components.ToArray(),
-                                            _s2_._f5a8_._e44_));
+                                        components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
+                                            TelriBex.LayoutObject.Direction.TopBottomRightLeft));
                                         break;
                                 }
                                 // The reorder is used only when the sort returned every entry;
@@ -447,7 +447,7 @@ namespace EvviVan
                                     {
                                         int i = 0;
                                         fixed_comps = new FTCircuit._cee_<FTComponent>(components.Count, _f288_._f1dc5_);
-                                        foreach (_s2_ tp in components)
+                                        foreach (TelriBex.LayoutObject tp in components)
                                         {
                                             FTComponent comp = comps_list[tp.ID];
                                             if (comp._f2a0e_ || comp._f2a6e_._f2a67_ && comp._f2a6e_._f801_ > 0)
@@ -467,7 +467,7 @@ namespace EvviVan
                                     else
                                     {
                                         int i = 0;
-                                        foreach (_s2_ tp in components)
+                                        foreach (TelriBex.LayoutObject tp in components)
                                         {
                                             comps[i++] = comps_list[tp.ID];
                                         }
@@ -537,7 +537,7 @@ namespace EvviVan
                                             if (fpage)
                                             {
                                                 //Pages after the current page: only components that are not renumbered
-                                                List<_s2_> page_components = new List<_s2_>();
+                                                List<TelriBex.LayoutObject> page_components = new List<TelriBex.LayoutObject>();
                                                 Dictionary<long, FTComponent> page_comps_list = new Dictionary<long, FTComponent>(fc.Components.Count);
                                                 this._f5cd_(sys_none, sys_other, sys_electric,
                                                     sys_user, renumber_no_pre_only,
@@ -811,7 +811,7 @@ namespace EvviVan
         /// for sorting, and the rest, added to done_comps. Duplicate IDs are listed once.
         /// </summary>
         private void _f5cd_(bool sys_none, bool sys_other, bool sys_electric, bool sys_user, bool no_prefix_only,
-            FTCircuit._cee_<FTComponent> done_comps, List<_s2_> Components, Dictionary<long, FTComponent> comps_list)
+            FTCircuit._cee_<FTComponent> done_comps, List<TelriBex.LayoutObject> Components, Dictionary<long, FTComponent> comps_list)
         {
             try
             {
@@ -872,7 +872,7 @@ namespace EvviVan
                     {
                         if (!comps_list.ContainsKey(comp.ID))
                         {
-                            Components.Add(new TelriBex._s2_(comp.ID, comp.GraphProps.origin.X, comp.GraphProps.origin.Y,
+                            Components.Add(new TelriBex.LayoutObject(comp.ID, comp.GraphProps.origin.X, comp.GraphProps.origin.Y,
                                 comp.GraphProps.extent.Width, comp.GraphProps.extent.Height));
                             comps_list.Add(comp.ID, comp);
                         }

@@ -11,7 +11,6 @@ namespace EvviVan
 {
     public partial class _c20_ : Form
     {
-        private enum EditMode { NormalMode, SelectMode, CircuitMode, DragSymbolMode, DragNodeMode };
 
         #region Zeichnung mit Bitmap
         private void DrawNode(FTTreeNode tree, System.Drawing.Graphics g, System.Drawing.Rectangle R, System.Drawing.Point offset, ref int top, ref int depth)

@@ -962,7 +962,7 @@ namespace EvviVan
             {
                 // The designation setup runs on the first fill, or when the designation field is
                 // empty. _f5b_ is cleared at the end of this block.
-                if (!_f5b_ || _f6c3_._fa92_.Text == null || _f6c3_._fa92_.Text.Length < 1)
+                if (!_f5b_ || _f6c3_.textBoxDesignation.Text == null || _f6c3_.textBoxDesignation.Text.Length < 1)
                 {
                     long selected_id = -1;
                     FTConnector fconn = component._f2ae5_();
@@ -971,7 +971,7 @@ namespace EvviVan
                     _f6c3_.Setup(component._f2a6e_, component.designation, selected_id, circ, prj,
                                  new UpdateFullComponentIDPreviewDelegate(_f875_), _f9fe_, _fa92_, this._f3c_._f10ad_,
                                  new OpenDesgOptsCallBackDelegate(_f904_), new DesignationSystemChangedCallbackDelegate(_f905_));
-                    _f826_ = _f6c3_._fad4_.Checked;
+                    _f826_ = _f6c3_.checkBoxSuppressInherited.Checked;
                 }
                 List<string> names = new List<string>();
                 _fa99_.Items.Clear();

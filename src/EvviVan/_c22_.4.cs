@@ -699,7 +699,7 @@ namespace EvviVan
                     _f6c3_._f3afb_ = null;
                     _fa98_.Enabled = false;
                     _fa99_.Enabled = false;
-                    _f6c3_._fad4_.Checked = _f826_;
+                    _f6c3_.checkBoxSuppressInherited.Checked = _f826_;
                 }
                 else if (_faa9_.SelectedIndex == 1)
                 {
@@ -708,7 +708,7 @@ namespace EvviVan
                     _f6c3_._f3afb_ = "~OptionInheritFromPrimarySymbol";
                     _fa98_.Enabled = true;
                     _fa99_.Enabled = true;
-                    _f6c3_._fad4_.Checked = _f826_;
+                    _f6c3_.checkBoxSuppressInherited.Checked = _f826_;
                 }
                 else if (_faa9_.SelectedIndex == 2)
                 {
@@ -717,8 +717,8 @@ namespace EvviVan
                     _f6c3_._f3afb_ = "~OptionInheritFromParentObject";
                     _fa98_.Enabled = true;
                     _fa99_.Enabled = true;
-                    _f826_ = _f6c3_._fad4_.Checked;
-                    if (!_f828_) _f6c3_._fad4_.Checked = false;
+                    _f826_ = _f6c3_.checkBoxSuppressInherited.Checked;
+                    if (!_f828_) _f6c3_.checkBoxSuppressInherited.Checked = false;
                 }
                 // Inheriting from a primary symbol turns off and disables the _f6a5_ option.
                 if (_faa9_.SelectedIndex == 1)

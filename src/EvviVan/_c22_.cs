@@ -219,11 +219,11 @@ namespace EvviVan
         private DataGridViewTextBoxColumn _fa60_;
         private DataGridViewTextBoxColumn _fa61_;
         private DataGridViewCheckBoxColumn _fa62_;
-        private DpiAwareToolStrip._c5f_ _fa63_;
+        private DpiAwareToolStrip.DpiAwareToolStrip _fa63_;
         private ToolStripButton toolStripButtonDKICut;
         private ToolStripButton toolStripButtonDKICopy;
         private ToolStripButton toolStripButtonDKIPaste;
-        private DpiAwareToolStrip._c5f_ _fa64_;
+        private DpiAwareToolStrip.DpiAwareToolStrip _fa64_;
         private ToolStripButton toolStripButtonUserCut;
         private ToolStripButton toolStripButtonUserCopy;
         private ToolStripButton toolStripButtonUserPaste;
@@ -282,7 +282,7 @@ namespace EvviVan
         private ComboBox _fa80_;
         private ComboBox _fa81_;
         private TabPage _fa82_;
-        private DpiAwareToolStrip._c5f_ toolStrip3;
+        private DpiAwareToolStrip.DpiAwareToolStrip toolStrip3;
         private ToolStripButton toolStripButton1;
         private ToolStripButton toolStripButton2;
         private ToolStripButton toolStripButton3;

@@ -646,7 +646,7 @@ namespace EvviVan
 		private void _f873_(ComboBox combo)
 		{
 			combo.Items.Clear();
-			combo.Items.AddRange(FTConvert._f2fe5_());
+			combo.Items.AddRange(FTConvert.GetUnitLengthList());
 		}
 
 		private void _f874_(ComboBox combo)

@@ -564,7 +564,7 @@ namespace EvviVan
       foreach (DataGridViewRow dkiRow in _f9e9_.Rows)
       {
         string id = ((GalriVia.FTComponent.ComponentAttribute) dkiRow.Tag).id;
-        GalriVia.FTComponent.ComponentAttribute attribute = line.DKI._f2a9b_(id);
+        GalriVia.FTComponent.ComponentAttribute attribute = line.DKI.GetAttribute(id);
         if (attribute == null)
         {
           DataGridViewTextBoxCell nameCell = new DataGridViewTextBoxCell();
@@ -591,7 +591,7 @@ namespace EvviVan
       circ._f24c0_(line, _f9eb_, graphicsGroupId, parentWindow._f11dc_._f1189_);
       circ._f24c2_(line, _f9e9_, graphicsGroupId, parentWindow._f11dc_._f1189_);
       if (!string.IsNullOrEmpty(line.DKI.part_nr))
-        if (line.DKI._f2a9b_(GalriVia.FTConst._f2f5b_) != null)
+        if (line.DKI.GetAttribute(GalriVia.FTConst._f2f5b_) != null)
       {
         string prjContext = circ._f212a_(prj);
         line.DKI.SetAttribute(GalriVia.FTConst._f2f5b_, GalriVia.SharedResources._f259f_(GalriVia.FTConst._f2f5b_, prjContext), line.DKI.part_nr, "");
@@ -599,7 +599,7 @@ namespace EvviVan
       else
         line.SetAttribute(GalriVia.FTConst._f2f5b_, line.DKI.part_nr, line._f2650_(GalriVia.FTConst._f2f5b_));
       if (!string.IsNullOrEmpty(line.DKI.description))
-        if (line.DKI._f2a9b_(GalriVia.FTConst._f2f60_) != null)
+        if (line.DKI.GetAttribute(GalriVia.FTConst._f2f60_) != null)
       {
         string prjContext = circ._f212a_(prj);
         line.DKI.SetAttribute(GalriVia.FTConst._f2f60_, GalriVia.SharedResources._f259f_(GalriVia.FTConst._f2f60_, prjContext), line.DKI.description, "");

@@ -7,7 +7,6 @@ using System.IO;
 using System.ComponentModel;
 using System.Globalization;
 using GalriVia;
-using TBNLib;
 
 namespace EvviVan {
     /// <summary>

@@ -9,10 +9,10 @@ namespace FS5FunctionDiagram
     /// Holds one diagram object's fields for the text file format; only the fields that belong to
     /// its type are written.
     /// </summary>
-    internal class DsdFileObject
+    internal class ObjectSkeleton
     {
         internal int id;
-        internal DsdObjectType type;
+        internal ObjectType type;
         internal long attributes;
         internal double x;
         internal double y;
@@ -60,7 +60,7 @@ namespace FS5FunctionDiagram
         internal long lineColor = 0;
         internal double xCenterRel;
         internal double yCenterRel;
-        internal DsdObjectType signalType;
+        internal ObjectType signalType;
         internal double xConn;
         internal double yConn;
         internal long color;
@@ -162,7 +162,7 @@ namespace FS5FunctionDiagram
             }
             switch (type)
             {
-                case DsdObjectType.Dsd:
+                case ObjectType.Dsd:
                     builder.Append(" descriptionWidth ");
                     builder.Append(descriptionWidth);
                     builder.Append(" numOfDescriptionColumns ");
@@ -176,9 +176,9 @@ namespace FS5FunctionDiagram
                     builder.Append(" diagramGridColor ");
                     builder.Append(color);
                     break;
-                case DsdObjectType.DsdRow: break;
-                case DsdObjectType.DsdDescriptionColumn: break;
-                case DsdObjectType.DsdDiagramColumn:
+                case ObjectType.DsdRow: break;
+                case ObjectType.DsdDescriptionColumn: break;
+                case ObjectType.DsdDiagramColumn:
                     builder.Append(" numOfStates ");
                     builder.Append(numberOfStates);
                     builder.Append(" baseState ");
@@ -195,8 +195,8 @@ namespace FS5FunctionDiagram
                     builder.Append(" lineColor ");
                     builder.Append(lineColor);
                     break;
-                case DsdObjectType.DsdNode: break;
-                case DsdObjectType.Signal:
+                case ObjectType.DsdNode: break;
+                case ObjectType.Signal:
                     builder.Append(" signalType ");
                     builder.Append((int)signalType);
                     builder.Append(" xCenterRel ");
@@ -210,8 +210,8 @@ namespace FS5FunctionDiagram
                     builder.Append(" color ");
                     builder.Append(color);
                     break;
-                case DsdObjectType.SignalLink: break;
-                case DsdObjectType.TextBox:
+                case ObjectType.LineComplete: break;
+                case ObjectType.TextBox:
                     builder.Append(" fontAttributes ");
                     builder.Append(fontAttributes);
                     builder.Append(" fontSize ");
@@ -226,8 +226,8 @@ namespace FS5FunctionDiagram
                     builder.Append(" ");
                     builder.Append(textToHex());
                     break;
-                case DsdObjectType.LineArrow: break;
-                case DsdObjectType.LineConnection:
+                case ObjectType.LineArrow: break;
+                case ObjectType.LineConnection:
                     builder.Append(" connectionType ");
                     builder.Append(connectionType);
                     builder.Append(" connLine ");

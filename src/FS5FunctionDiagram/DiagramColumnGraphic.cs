@@ -45,20 +45,20 @@ namespace FS5FunctionDiagram
         internal bool ShowText2 { get { return showText2; } set { showText2 = value; } }
         internal bool ShowText1 { get { return showText1; } set { showText1 = value; } }
 
-        private List<GraphicPrimitive> dashedPrimitives = new List<GraphicPrimitive>();
+        private List<Primitive> dashedPrimitives = new List<Primitive>();
         private Color lineColor = Color.Black;
         private DashStyle lineDash = DashStyle.Solid;
 
 
-        DiagramLine diagramLineBold = DSD.dlBold.getCopy();
-        DiagramLine diagramLineThin = DSD.dlThin.getCopy();
+        GraphicStyle diagramLineBold = DSD.Styles.DiagramLineBold.Clone();
+        GraphicStyle diagramLineThin = DSD.Styles.DiagramLineThin.Clone();
 
 
         internal int NumOfStates { get { return numOfStates; } }
         /// <summary>
         /// Number of whole steps that fit in the width, rounded; width 95 with StepSize 20 gives 5.
         /// </summary>
-        internal int MaxStep { get { return (int) Math.Round(width / Dsd.StepSize); } }
+        internal int MaxStep { get { return (int) Math.Round(width / Dsd.StepWidth); } }
 
         internal bool ShowGridVertical { get { return showGridVertical; } set { showGridVertical = value; } }
         internal bool ShowGridHorizontal { get { return showGridHorizontal; } set { showGridHorizontal = value; } }
@@ -69,19 +69,19 @@ namespace FS5FunctionDiagram
         {
             this.Moveable = false;
             this.Resizable = false;
-            this.diagramLineBold = DSD.dlBold.getCopy();
-            this.diagramLineThin = DSD.dlThin.getCopy();
-            updatePrimitives();
+            this.diagramLineBold = DSD.Styles.DiagramLineBold.Clone();
+            this.diagramLineThin = DSD.Styles.DiagramLineThin.Clone();
+            Resize();
         }
 
 
-        internal DiagramColumnGraphic() : base() { Moveable = false; Resizable = false; diagramLineBold = DSD.dlBold.getCopy(); diagramLineThin = DSD.dlThin.getCopy(); }
+        internal DiagramColumnGraphic() : base() { Moveable = false; Resizable = false; diagramLineBold = DSD.Styles.DiagramLineBold.Clone(); diagramLineThin = DSD.Styles.DiagramLineThin.Clone(); }
 
 
         // Clones this object
         // Rules: bool cloneAll: if true, clone all elements
         //        if false, clone all elements except SignalLinePointGraphic objects
-        protected internal override GraphicObject getCopy(bool cloneAll)
+        protected internal override GraphicObject Clone(bool cloneAll)
         {
             try {
                 // A column already cloned in this copy pass returns the existing clone, so shared
@@ -106,11 +106,11 @@ namespace FS5FunctionDiagram
                 dcg.showGridHorizontal = showGridHorizontal;
                 dcg.showText1 = showText1;
                 dcg.showText2 = showText2;
-                dcg.diagramLineBold = diagramLineBold.getCopy();
-                dcg.diagramLineThin = diagramLineThin.getCopy();
+                dcg.diagramLineBold = diagramLineBold.Clone();
+                dcg.diagramLineThin = diagramLineThin.Clone();
                 dcg.lineColor = lineColor;
                 dcg.lineDash = lineDash;
-                foreach (GraphicObject go in SubObjects)
+                foreach (GraphicObject go in Subobjects)
                 {
                     // Signal line points are left out unless cloneAll is set.
                     if (go.GetType() == typeof(SignalLinePointGraphic) && !cloneAll) continue;
@@ -120,7 +120,7 @@ namespace FS5FunctionDiagram
                         dcg.addSubObject(CloneDic[go]);
                         continue;
                     }
-                    GraphicObject clone = go.getCopy(cloneAll);
+                    GraphicObject clone = go.Clone(cloneAll);
                     dcg.addSubObject(clone);
                 }
                 // Cloned nodes carry no links, so neighbours are rebuilt from SequenceIndex: index
@@ -199,7 +199,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception e)
             {
-                Logger.log("DiagramColumnGraphic readFromFile binary failed: " + e.Message);
+                SharedTools.Log("DiagramColumnGraphic readFromFile binary failed: " + e.Message);
                 throw;
             }
             return true;
@@ -296,7 +296,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception e)
             {
-                Logger.log("DiagramColumnGraphic readFromFile plain failed: " + e.Message);
+                SharedTools.Log("DiagramColumnGraphic readFromFile plain failed: " + e.Message);
                 throw;
             }
         }
@@ -462,16 +462,16 @@ namespace FS5FunctionDiagram
 
 
 
-        protected internal override void updatePrimitives()
+        protected internal override void Resize()
         {
-            DiagramLine thin;
-            DiagramLine thick;
+            GraphicStyle thin;
+            GraphicStyle thick;
             Primitives.Clear();
             // A number is drawn for each of numOfNumbers steps from startStepPos, stopping once a
             // step lies past MaxStep.
             if (numOfNumbers > 0) // add numbers below diagram line
             {
-                Primitives.Add(new RectanglePrimitive(x, y, Width, Height, new DiagramLine(1f, Color.Black, Color.Transparent, DashStyle.Solid)));
+                Primitives.Add(new PrimitiveRectangle(x, y, Width, Height, new GraphicStyle(1f, Color.Black, Color.Transparent, DashStyle.Solid)));
                 int lastDigit = 0;
                 for (int it = 0; it < numOfNumbers; it++)
                 {
@@ -502,27 +502,27 @@ namespace FS5FunctionDiagram
                     Font font_new = new Font(numberFont.FontFamily, (float)(numberFont.Size / Dsd.ScaleFactor), numberFont.Style); 
 
                     Size numSize = TextRenderer.MeasureText(num_string, font_new); 
-                    Primitives.Add(new TextPrimitive(x + getStepX(startStepPos + it) - numSize.Width / 2, y + height - 1.5 * diagramOffset - (vertMove ? markOffset : 0), numSize.Width, numSize.Height,
-                        new DiagramLine(1f, Color.Black, Color.Black, DashStyle.Solid), num_string, new Font(numberFont.FontFamily, (float)(numberFont.Size * (DSD.isFakeDPI ? 1 : Dsd.ScaleFactor)), numberFont.Style), Dsd));
-                    if (vertMove) Primitives.Add(new LinePrimitive(x + getStepX(startStepPos + it), y + height, x + getStepX(startStepPos + it), y + height - markOffset, 
-                        new DiagramLine(1f, Color.Black, Color.Black, DashStyle.Solid)));
+                    Primitives.Add(new _c2a9_(x + getStepX(startStepPos + it) - numSize.Width / 2, y + height - 1.5 * diagramOffset - (vertMove ? markOffset : 0), numSize.Width, numSize.Height,
+                        new GraphicStyle(1f, Color.Black, Color.Black, DashStyle.Solid), num_string, new Font(numberFont.FontFamily, (float)(numberFont.Size * (DSD.isFakeDPI ? 1 : Dsd.ScaleFactor)), numberFont.Style), Dsd));
+                    if (vertMove) Primitives.Add(new PrimitiveLine(x + getStepX(startStepPos + it), y + height, x + getStepX(startStepPos + it), y + height - markOffset, 
+                        new GraphicStyle(1f, Color.Black, Color.Black, DashStyle.Solid)));
                 }
             }
             if (showArrows)
             {
-                Primitives.Add(new LinePrimitive(x + arrowOffset, y + arrowOffset, x + arrowOffset + arrowXLength, y + arrowOffset, DSD.dlStandard));
-                Primitives.Add(new TrianglePrimitive(x + arrowOffset + arrowXLength, y + arrowOffset - 3, x + arrowOffset + arrowXLength, y + arrowOffset + 3, x + arrowOffset + arrowXLength + 10, y + arrowOffset, DSD.dlStandard));
+                Primitives.Add(new PrimitiveLine(x + arrowOffset, y + arrowOffset, x + arrowOffset + arrowXLength, y + arrowOffset, DSD.dlStandard));
+                Primitives.Add(new PrimitiveTriangle(x + arrowOffset + arrowXLength, y + arrowOffset - 3, x + arrowOffset + arrowXLength, y + arrowOffset + 3, x + arrowOffset + arrowXLength + 10, y + arrowOffset, DSD.dlStandard));
 
-                Primitives.Add(new LinePrimitive(x + arrowOffset, y + arrowOffset, x + arrowOffset, y + arrowOffset + arrowYLength, DSD.dlStandard));
+                Primitives.Add(new PrimitiveLine(x + arrowOffset, y + arrowOffset, x + arrowOffset, y + arrowOffset + arrowYLength, DSD.dlStandard));
 
-                Primitives.Add(new TrianglePrimitive(x + arrowOffset - 3, y + arrowOffset + arrowYLength, x + arrowOffset + 3, y + arrowOffset + arrowYLength, x + arrowOffset, y + arrowOffset + arrowYLength + 10, DSD.dlStandard));
+                Primitives.Add(new PrimitiveTriangle(x + arrowOffset - 3, y + arrowOffset + arrowYLength, x + arrowOffset + 3, y + arrowOffset + arrowYLength, x + arrowOffset, y + arrowOffset + arrowYLength + 10, DSD.dlStandard));
             }
             // The selection frame is added only while this column is the selected object, so a
             // change in selection needs updatePrimitives to be called again.
-            if (Dsd.SelectedObject != null && this == Dsd.SelectedObject) Primitives.Add(new RectanglePrimitive(x, y, Width, Height, DSD.dlSelect));
+            if (Dsd.SelectedObject != null && this == Dsd.SelectedObject) Primitives.Add(new PrimitiveRectangle(x, y, Width, Height, DSD.dlSelect));
             dashedPrimitives.Clear();
-            thin = diagramLineThin.getCopy();
-            thick = diagramLineBold.getCopy();
+            thin = diagramLineThin.Clone();
+            thick = diagramLineBold.Clone();
             // Copies of the template lines get the column colour and dash, so the stored bold and
             // thin templates are never changed here.
             thick.BorderColor = thin.BorderColor = thin.FillColor = thick.FillColor = lineColor;
@@ -534,11 +534,11 @@ namespace FS5FunctionDiagram
                     // A segment is drawn thin only when it is horizontal and lies on baseState;
                     // any other segment is drawn bold. Node positions are relative to the column,
                     // hence the added offsets.
-                    dashedPrimitives.Add(new LinePrimitive(n.X + NodeGraphic.Radius + this.x, n.Y + NodeGraphic.Radius + this.y, n.NextNode.X + this.x + NodeGraphic.Radius,
+                    dashedPrimitives.Add(new PrimitiveLine(n.X + NodeGraphic.Radius + this.x, n.Y + NodeGraphic.Radius + this.y, n.NextNode.X + this.x + NodeGraphic.Radius,
                         n.NextNode.Y + NodeGraphic.Radius + this.y, (n.NextNode.Y == n.Y && getState(n.Y + NodeGraphic.Radius + this.y) == baseState) ? thin : thick));
                 }
             });
-            base.updatePrimitives();
+            base.Resize();
         }
 
 
@@ -551,11 +551,11 @@ namespace FS5FunctionDiagram
                 // One pen is shared across all segments and only its width changes per segment;
                 // its colour comes from the first segment only, which works because all segments
                 // share lineColor.
-                DiagramLine dl = dashedPrimitives[0].Style;
+                GraphicStyle dl = dashedPrimitives[0].Style;
                 Pen pen = new Pen(dl.BorderColor, dl.Width);
                 pen.LineJoin = LineJoin.Round;
                 pen.EndCap = pen.StartCap = LineCap.Round;
-                foreach (GraphicPrimitive gp in dashedPrimitives)
+                foreach (Primitive gp in dashedPrimitives)
                 {
                     // Line width grows with whole multiples of half the zoom and never shrinks
                     // below its base width: zoom 1 gives x1, zoom 5 gives x2.
@@ -568,16 +568,16 @@ namespace FS5FunctionDiagram
 
                 protected internal override void updatePreviewPrimitives(double x, double y)
                 {
-                    List<GraphicPrimitive> list;
+                    List<Primitive> list;
                     try { list = Dsd.PreviewPrimitives; if (list == null) return; }
-                    catch (CorruptedDataException) { return; }
+                    catch (DsdAbortException) { return; }
 
                     double relativeX = x, relativeY = y;
                     // Converted only to find which column lies under the pointer; each mode below
                     // recomputes its own coordinates from the absolute values.
-                    Dsd.toRelativeCoordinates(ref relativeX, ref relativeY, parent);
+                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, parent);
                     DiagramColumnGraphic dcg=null;
-                    try { dcg = Dsd.getColumnAt(relativeY);if (dcg == null) return; }
+                    try { dcg = Dsd.GetDiagramColumnAtY(relativeY);if (dcg == null) return; }
                     catch (Exception) { return; }
 
                     switch (Dsd.Mode)
@@ -594,8 +594,8 @@ namespace FS5FunctionDiagram
                                     // spill into the next column.
                                     relativeX = getStepX(MaxStep);    // to prevent plotting of points in subsequent columns over limit
                                 }
-                                Dsd.toRelativeCoordinates(ref relativeX, ref relativeY, parent);     // preview position is relative to column!
-                                list.Add(new EllipsePrimitive(relativeX + this.x - 2.5, relativeY + this.y - 2.5, 5, 5, new DiagramLine(1f, Color.Red, Color.Red, DashStyle.Solid)));
+                                Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, parent);     // preview position is relative to column!
+                                list.Add(new PrimitiveEllipse(relativeX + this.x - 2.5, relativeY + this.y - 2.5, 5, 5, new GraphicStyle(1f, Color.Red, Color.Red, DashStyle.Solid)));
                             }
                             break;
                         case EditorMode.AddSignal:
@@ -604,7 +604,7 @@ namespace FS5FunctionDiagram
                             double oriX = relativeX;
                             relativeX -= SignalGraphic.size / 2;
                             relativeY -= SignalGraphic.size / 2;
-                            Dsd.toRelativeCoordinates(ref relativeX, ref relativeY, this);
+                            Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, this);
                             SignalGraphic.createSignalPreview(list, relativeX, relativeY, SignalType.On, false, Color.Black, Dsd);
                             break;
                         case EditorMode.DrawSignalLine:
@@ -617,8 +617,8 @@ namespace FS5FunctionDiagram
                                 // line that is neither connected to a signal nor a tap.
                                 if ((slpg.SignalLine.isStartPoint(slpg) || slpg.SignalLine.isEndPoint(slpg)) && (!slpg.IsSignalConnected && !slpg.IsTap)) return;
                             }
-                            Dsd.toRelativeCoordinates(ref relativeX, ref relativeY, parent);
-                            list.Add(new EllipsePrimitive(relativeX + this.x - SignalLinePointGraphic.PointDiameter / 2, relativeY + this.y - SignalLinePointGraphic.PointDiameter / 2, SignalLinePointGraphic.PointDiameter, SignalLinePointGraphic.PointDiameter, DSD.dlSignalPoint));
+                            Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, parent);
+                            list.Add(new PrimitiveEllipse(relativeX + this.x - SignalLinePointGraphic.PointDiameter / 2, relativeY + this.y - SignalLinePointGraphic.PointDiameter / 2, SignalLinePointGraphic.PointDiameter, SignalLinePointGraphic.PointDiameter, DSD.dlSignalPoint));
                             break;
                     }
                 }
@@ -628,11 +628,11 @@ namespace FS5FunctionDiagram
                 protected internal override int MouseDoubleClick(double x, double y)
                 {
                     double relativeX = x, relativeY = y;
-                    Dsd.toRelativeCoordinates(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
+                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
                     DiagramColumnGraphic dcg=null;
                     try
                     {
-                        dcg = Dsd.getColumnAt(relativeY);    // get the right column
+                        dcg = Dsd.GetDiagramColumnAtY(relativeY);    // get the right column
                         if (dcg == null) return -1;
                     }
                     catch (Exception) { return -1; }
@@ -641,11 +641,11 @@ namespace FS5FunctionDiagram
                     if (this != dcg) return 0;
                     else
                     {
-                        if (isHit(x, y))
+                        if (pointInsideBB(x, y))
                         {
                             // The dialog opens only in Select mode, or in Move mode when the mouse
                             // has not moved and no curve is being drawn.
-                            if (Dsd.Mode != EditorMode.Select && (Dsd.Mode != EditorMode.Move || this.Dsd.MouseMoved || this.Dsd.CurveDrawing)) return 0;
+                            if (Dsd.Mode != EditorMode.Select && (Dsd.Mode != EditorMode.Move || this.Dsd.IsMouseMoving || this.Dsd.CurveDrawing)) return 0;
                             else
                             {
                                 DiagramColumnDialog dcd = new DiagramColumnDialog();
@@ -655,7 +655,7 @@ namespace FS5FunctionDiagram
                                 {
                                     // The state is saved before fields change, so undo returns to
                                     // the values before the dialog.
-                                    Dsd.saveState();
+                                    Dsd.SaveUndoState();
                                     numOfStates = dcd.NumOfStates;
                                     baseState = dcd.BaseState;
                                     startStepPos = dcd.StartStepPos;
@@ -676,7 +676,7 @@ namespace FS5FunctionDiagram
                                 removeInvalidNodes();
                                 updateText1();
                                 updateText2();
-                                this.Dsd.updatePrimitives();
+                                this.Dsd.Recalculate();
                                 return 1;
                             }
                         }
@@ -692,8 +692,8 @@ namespace FS5FunctionDiagram
                     DiagramColumnGraphic dcg = null;
                     try
                     {
-                        Dsd.toRelativeCoordinates(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
-                        dcg = Dsd.getColumnAt(relativeY);    // get the right diagram column
+                        Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
+                        dcg = Dsd.GetDiagramColumnAtY(relativeY);    // get the right diagram column
                         if (dcg == null) return base.MouseMove(x, y);
                     }
                     catch (Exception) { /* no column found */ }
@@ -706,10 +706,10 @@ namespace FS5FunctionDiagram
                         switch (Dsd.Mode)
                         {
                             case EditorMode.Select:
-                                BorderPosition pst = getPosition(x, y);
+                                Positions pst = getPosition(x, y);
                                 switch (pst)
                                 {
-                                    case BorderPosition.Bottom:
+                                    case Positions.Bottom:
                                         foreach (GraphicObject go in subObjects)
                                         {
                                             result = go.MouseMove(x - this.x, y - this.y);
@@ -719,7 +719,7 @@ namespace FS5FunctionDiagram
                                             }
                                         }
                                         return 0;
-                                    case BorderPosition.Top:
+                                    case Positions.Top:
                                         foreach (GraphicObject go in subObjects)
                                         {
                                             result = go.MouseMove(x - this.x, y - this.y);
@@ -729,20 +729,20 @@ namespace FS5FunctionDiagram
                                             }
                                         }
                                         return 0;
-                                    case BorderPosition.Right:
-                                    case BorderPosition.BottomRightCorner:
-                                    case BorderPosition.TopRightCorner:
+                                    case Positions.Right:
+                                    case Positions.BottomRightCorner:
+                                    case Positions.TopRightCorner:
                                         // The last row's bottom-right corner is not a resize
                                         // handle; every other right edge or corner resizes the
                                         // width.
-                                        if ((Parent as RowGraphic).RowIndex == Dsd.RowCount - 1 && pst == BorderPosition.BottomRightCorner) return 0;
-                                        Dsd.setCursor(Cursors.SizeWE);
+                                        if ((Parent as RowGraphic).RowIndex == Dsd.RowCount - 1 && pst == Positions.BottomRightCorner) return 0;
+                                        Dsd.OnCursorChange(Cursors.SizeWE);
                                         return 1;
-                                    case BorderPosition.Inside:
+                                    case Positions.Inside:
                                         result = base.MouseMove(x, y);
                                         if (result != 0) return result;
                                         break;
-                                    case BorderPosition.BottomLeftCorner:
+                                    case Positions.BottomLeftCorner:
                                         return 0;
                                     default:
                                         result = base.MouseMove(x, y);
@@ -755,7 +755,7 @@ namespace FS5FunctionDiagram
                                 return 1;
                             case EditorMode.DrawSignalLine:
                                 SignalLinePointGraphic selectedPoint = Dsd.SelectedObject as SignalLinePointGraphic;
-                                GraphicObject curr = getObjectAt(relativeX, relativeY);
+                                GraphicObject curr = FindClickedObject(relativeX, relativeY);
                                 if (curr == null) curr = dcg;
                                 bool cursorChange = false;
                                 // Holding Alt turns off snapping to a node.
@@ -763,17 +763,17 @@ namespace FS5FunctionDiagram
                                 {
                                     //Cursor change shows possibility to connect
                                     NodeGraphic ng = curr as NodeGraphic;
-                                    Dsd.setCursor(DSD.ConnectCursor);
+                                    Dsd.OnCursorChange(DSD.ConnectCursor);
                                     relativeX = ng.X + NodeGraphic.Radius;
                                     relativeY = ng.Y + NodeGraphic.Radius;
                                     cursorChange = true;
                                     updatePreviewPrimitives(relativeX + X, relativeY + Y);
-                                    Dsd.toRelativeCoordinates(ref relativeX, ref relativeY, ng.Parent);
+                                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, ng.Parent);
                                 }
                                 else if (curr == this || curr.GetType() == typeof(SignalLinePointGraphic))
                                 {
                                     double tar_tarX = relativeX, tar_tarY = relativeY; //target point of mouse
-                                    Dsd.toRelativeCoordinates(ref tar_tarX, ref tar_tarY, parent);
+                                    Dsd.ToViewportCoordinates(ref tar_tarX, ref tar_tarY, parent);
 
                                     bool connectable = false, openPoint = false;
                                     if (curr != this)
@@ -792,7 +792,7 @@ namespace FS5FunctionDiagram
                                     {
                                         if (openPoint) 
                                         {
-                                            Dsd.setCursor(DSD.ConnectCursor);
+                                            Dsd.OnCursorChange(DSD.ConnectCursor);
                                             connectable = true;
                                         }
                                         else
@@ -803,21 +803,21 @@ namespace FS5FunctionDiagram
                                                 {
                                                     if (slg.snapToLine(ref tar_tarX, ref tar_tarY))
                                                     {
-                                                        Dsd.setCursor(DSD.ConnectCursor);
+                                                        Dsd.OnCursorChange(DSD.ConnectCursor);
                                                         connectable = true;
                                                         break;
                                                     }
                                                     // snapToLine may have moved the target, so it is
                                                     // reset before the next line is tried.
                                                     tar_tarX = relativeX; tar_tarY = relativeY;
-                                                    Dsd.toRelativeCoordinates(ref tar_tarX, ref tar_tarY, parent);
+                                                    Dsd.ToViewportCoordinates(ref tar_tarX, ref tar_tarY, parent);
                                                 }
                                             }
-                                            catch (CorruptedDataException) { System.Windows.Forms.MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard."); }
+                                            catch (DsdAbortException) { System.Windows.Forms.MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard."); }
                                         }
                                     }
-                                    if (!connectable) Dsd.setCursor(Cursors.Arrow);
-                                    Dsd.BasePage.calculateCoordinatesForGraphicObject(Parent, ref tar_tarX, ref tar_tarY);
+                                    if (!connectable) Dsd.OnCursorChange(Cursors.Arrow);
+                                    Dsd.Viewport.calculateCoordinatesForGraphicObject(Parent, ref tar_tarX, ref tar_tarY);
                                     if (!connectable && (selectedPoint == null || (selectedPoint.SignalLine != null && !selectedPoint.SignalLine.isEndPoint(selectedPoint) && !selectedPoint.SignalLine.isStartPoint(selectedPoint)) ||
                                         System.Windows.Forms.Control.ModifierKeys != Keys.Shift || !SignalLineGraphic.allignPoint(ref tar_tarX, ref tar_tarY, selectedPoint)))
                                         updatePreviewPrimitives(tar_tarX, tar_tarY);
@@ -829,7 +829,7 @@ namespace FS5FunctionDiagram
                                 {
                                     if (!cursorChange)
                                         parent.calculateCoordinatesForGraphicObject(selectedPoint.Parent, ref relativeX, ref relativeY);
-                                    else Dsd.BasePage.calculateCoordinatesForGraphicObject(selectedPoint.Parent, ref relativeX, ref relativeY);
+                                    else Dsd.Viewport.calculateCoordinatesForGraphicObject(selectedPoint.Parent, ref relativeX, ref relativeY);
                                     selectedPoint.updatePreviewPrimitives(relativeX, relativeY);
                                 }
                                 base.MouseMove(x, y);
@@ -844,10 +844,10 @@ namespace FS5FunctionDiagram
                 protected internal override int LeftMouseDown(double x, double y)
                 {
                     double relativeX = x, relativeY = y;
-                    Dsd.toRelativeCoordinates(ref relativeX, ref relativeY, Parent);    // convert X and Y to relative coordinates
+                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, Parent);    // convert X and Y to relative coordinates
                     DiagramColumnGraphic dcg=null;
                     try {
-                        dcg = Dsd.getColumnAt(relativeY);
+                        dcg = Dsd.GetDiagramColumnAtY(relativeY);
                         if (dcg == null) return -1;
                     }
                     catch (Exception) { return -1; }
@@ -855,14 +855,14 @@ namespace FS5FunctionDiagram
                     else
                     {
                         int stepOut, stateOut;
-                        BorderPosition pst;
+                        Positions pst;
                         switch (Dsd.Mode)
                         {
                             case EditorMode.Select:
                                 pst = getPosition(x, y);
                                 switch (pst)
                                 {
-                                    case BorderPosition.Inside:
+                                    case Positions.Inside:
                                         return base.LeftMouseDown(x, y);
                                     default:
                                         return 0;
@@ -876,18 +876,18 @@ namespace FS5FunctionDiagram
                                     // Clicking an existing node starts curve dragging from it in
                                     // Move mode instead of adding a node.
                                     NodeGraphic n = findNode(stepOut, stateOut);
-                                    if (n != null && n.isHit(conX, conY))
+                                    if (n != null && n.pointInsideBB(conX, conY))
                                     {
                                         Dsd.CurveDrawing = true;
                                         Dsd.SelectedObject = n;
                                         Dsd.Mode = EditorMode.Move;
-                                        updatePrimitives();
+                                        Resize();
                                         return 1;
                                     }
                                     NodeGraphic newNode = new NodeGraphic(relativeX, relativeY, stateOut, stepOut, Dsd);
                                     // The state is saved before insertion so a rejected insert can
                                     // be rolled back with restoreState.
-                                    Dsd.saveState();
+                                    Dsd.SaveUndoState();
                                     if (insertNode(stepOut, stateOut, newNode))
                                     {
                                         addSubObject(newNode);
@@ -895,7 +895,7 @@ namespace FS5FunctionDiagram
                                     }
                                     else
                                     {
-                                        Dsd.restoreState(); // abort made changes
+                                        Dsd.undoInternal(); // abort made changes
                                         // The new node may already be registered in the type
                                         // dictionary by its constructor; it is removed so a
                                         // rejected node is not counted.
@@ -904,18 +904,18 @@ namespace FS5FunctionDiagram
                                         if ((existingNode = findNode(stepOut, stateOut)) != null) Dsd.SelectedObject = existingNode;
                                     }
                                 }
-                                updatePrimitives();
+                                Resize();
                                 return 1;
                             case EditorMode.AddSignal:
                                 relativeX = x-this.x;
                                 relativeY = y-this.y;
                                 double oriX = relativeX;
-                                Dsd.saveState();
+                                Dsd.SaveUndoState();
                                 SignalGraphic skunk = new SignalGraphic(relativeX, relativeY, SignalGraphic.size, SignalGraphic.size, Dsd, SignalType.On);
                                 addSubObject(skunk);
                                 Dsd.SelectedObject = skunk;
-                                if (!Dsd.ContinuousMode) Dsd.Mode = EditorMode.Select; // mode back to standard in non-continuous mode
-                                updatePrimitives();
+                                if (!Dsd.isDblClick) Dsd.Mode = EditorMode.Select; // mode back to standard in non-continuous mode
+                                Resize();
                                 return 1;
                             case EditorMode.DrawSignalLine:
                                 SignalLinePointGraphic sPt_1 = null;
@@ -929,19 +929,19 @@ namespace FS5FunctionDiagram
                                 relativeX = x - this.x;
                                 relativeY = y - this.y;
                                 double p1_x, p1_y;
-                                bool found_sLine = Dsd.findSignalLine(relativeX, relativeY, this, out signalLine, out p1_x, out p1_y);
+                                bool found_sLine = Dsd.FindSignalLineAt(relativeX, relativeY, this, out signalLine, out p1_x, out p1_y);
                                 bool slPoint = findSignalLinePoint(relativeX, relativeY, out sPt_2);
                                 int sm_index = 0;
-                                Dsd.saveState();
+                                Dsd.SaveUndoState();
                                 s_start_pt = Dsd.SelectedObject as SignalLinePointGraphic;
                                 // Ctrl-click on a line inserts a point into it at the hit segment
                                 // instead of starting or extending a line.
                                 if (found_sLine && Control.ModifierKeys == Keys.Control) { // new item between existing ones
                                     p1_x = relativeX;
                                     p1_y = relativeY;
-                                    Dsd.toRelativeCoordinates(ref p1_x, ref p1_y, this);
+                                    Dsd.ToViewportCoordinates(ref p1_x, ref p1_y, this);
                                     signalLine.findSegment(ref p1_x, ref p1_y, ref sm_index); // we need this method so we know exactly where to add the new one
-                                    Dsd.BasePage.calculateCoordinatesForGraphicObject(this, ref p1_x, ref p1_y);
+                                    Dsd.Viewport.calculateCoordinatesForGraphicObject(this, ref p1_x, ref p1_y);
                                     sPt_1 = new SignalLinePointGraphic(p1_x, p1_y, Dsd);
                                     signal_tap = true;
                                 }
@@ -973,13 +973,13 @@ namespace FS5FunctionDiagram
                                     {
                                         p1_x = relativeX;
                                         p1_y = relativeY;
-                                        Dsd.toRelativeCoordinates(ref p1_x, ref p1_y, this);
+                                        Dsd.ToViewportCoordinates(ref p1_x, ref p1_y, this);
                                         // With Shift the point is aligned to the start point;
                                         // alignment is tried only when no point or line is under
                                         // the pointer.
                                         if (Control.ModifierKeys == Keys.Shift && SignalLineGraphic.allignPoint(ref p1_x, ref p1_y, s_start_pt)) // sometimes alignment can be wrong, better check end points first
                                         {
-                                            Dsd.BasePage.calculateCoordinatesForGraphicObject(this, ref p1_x, ref p1_y);
+                                            Dsd.Viewport.calculateCoordinatesForGraphicObject(this, ref p1_x, ref p1_y);
                                             sPt_1 = new SignalLinePointGraphic(p1_x, p1_y, Dsd);
                                         }
                                         else
@@ -1029,10 +1029,10 @@ namespace FS5FunctionDiagram
                                         // new signalline point needed
                                         p1_x = relativeX;
                                         p1_y = relativeY;
-                                        Dsd.toRelativeCoordinates(ref p1_x, ref p1_y, this);
+                                        Dsd.ToViewportCoordinates(ref p1_x, ref p1_y, this);
                                         if (Control.ModifierKeys == Keys.Shift && SignalLineGraphic.allignPoint(ref p1_x, ref p1_y, s_start_pt)) // sometimes alignment can be wrong, better check end points first
                                         {
-                                            Dsd.BasePage.calculateCoordinatesForGraphicObject(this, ref p1_x, ref p1_y);
+                                            Dsd.Viewport.calculateCoordinatesForGraphicObject(this, ref p1_x, ref p1_y);
                                             sPt_1 = new SignalLinePointGraphic(p1_x, p1_y, Dsd);
                                         }
                                         else
@@ -1072,7 +1072,7 @@ namespace FS5FunctionDiagram
                                             SignalLineGraphic newLine = new SignalLineGraphic(s_start_pt, sPt_1, Dsd);
                                             try
                                             {
-                                                Dsd.BasePage.addSubObject(newLine);
+                                                Dsd.Viewport.addSubObject(newLine);
                                                 Dsd.SignalLines.Add(newLine);
                                             }
                                             catch (Exception) { System.Windows.Forms.MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard."); }
@@ -1099,7 +1099,7 @@ namespace FS5FunctionDiagram
                                     Dsd.SelectedObject = sPt_1;
                                     return 1;
                                 }
-                                else Dsd.restoreState();
+                                else Dsd.undoInternal();
                                 return 0;
                         }
                         return base.LeftMouseDown(x, y);
@@ -1110,11 +1110,11 @@ namespace FS5FunctionDiagram
         internal bool findSignalLinePoint(double x, double y, out SignalLinePointGraphic slpg)
         {
             slpg = null;
-            foreach (GraphicObject go in SubObjects)
+            foreach (GraphicObject go in Subobjects)
             {
                 if (go is SignalLinePointGraphic)
                 {
-                    if (go.isHit(x, y))
+                    if (go.pointInsideBB(x, y))
                     {
                         slpg = go as SignalLinePointGraphic;
                         return true;
@@ -1128,11 +1128,11 @@ namespace FS5FunctionDiagram
                 protected internal override int LeftMouseUp(double x, double y)
                 {
                     double relativeX = x, relativeY = y;
-                    Dsd.toRelativeCoordinates(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
+                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
                     DiagramColumnGraphic dcg = null;
                     try
                     {
-                        dcg = Dsd.getColumnAt(relativeY);
+                        dcg = Dsd.GetDiagramColumnAtY(relativeY);
                         if (dcg == null) return -1;
                     }
                     catch (Exception) { return -1; }
@@ -1145,37 +1145,37 @@ namespace FS5FunctionDiagram
                         switch (Dsd.Mode)
                         {
                             case EditorMode.DrawSignalLine:
-                                if (!isHit(x, y)) return 0;
+                                if (!pointInsideBB(x, y)) return 0;
                                 if (Dsd.SelectedObject != null && Dsd.SelectedObject.GetType() == typeof(SignalLinePointGraphic))
                                 {
                                     SignalLinePointGraphic sl = Dsd.SelectedObject as SignalLinePointGraphic;
                                     // Dragging out of a signal connection point with no line
                                     // builds a complete four-point line at once.
-                                    if (sl.IsSignalConnected && Dsd.MousePressed  && Dsd.MouseMoved && sl.SignalLine == null)
+                                    if (sl.IsSignalConnected && Dsd.IsMouseDown  && Dsd.IsMouseMoving && sl.SignalLine == null)
                                     {
                                         // add a new one if the first one
                                         Dsd.SelectedObject = null;
-                                        Dsd.saveState();
+                                        Dsd.SaveUndoState();
                                         Dsd.SelectedObject = sl;
                                         double conSlX, conSlY, conNewSlX, conNewSlY;
                                         conSlX = sl.X;
                                         conSlY = sl.Y;
                                         double tarX = x - this.x, tarY = y;
-                                        Dsd.toRelativeCoordinates(ref conSlX, ref conSlY, sl.Parent);
+                                        Dsd.ToViewportCoordinates(ref conSlX, ref conSlY, sl.Parent);
                                         int tarColumn, tarRow;
                                         snapToGrid(tarX, tarY, out conNewSlX, out conNewSlY, out tarColumn, out tarRow);
                                         SignalLinePointGraphic endPoint = new SignalLinePointGraphic(conNewSlX, conNewSlY, Dsd);
                                         addSubObject(endPoint); // to column for drawing
                                         SignalLineGraphic slg = new SignalLineGraphic(sl, endPoint, Dsd);
-                                        Dsd.BasePage.addSubObject(slg); // to base/page for serialization
+                                        Dsd.Viewport.addSubObject(slg); // to base/page for serialization
                                         try
                                         {
                                             Dsd.SignalLines.Add(slg);
                                         }
-                                        catch (CorruptedDataException) { return -1; }
+                                        catch (DsdAbortException) { return -1; }
 
 
-                                        Dsd.toRelativeCoordinates(ref conNewSlX, ref conNewSlY, this);
+                                        Dsd.ToViewportCoordinates(ref conNewSlX, ref conNewSlY, this);
                                         double secondX = conSlX;
                                         // The second bend lies half the horizontal distance above
                                         // or below the end; when it would rise above the start,
@@ -1199,22 +1199,22 @@ namespace FS5FunctionDiagram
                                         
                                         // Bend points may fall in other rows, so each is added to
                                         // the column found at its own height.
-                                        try { dcg = Dsd.getColumnAt(firstY); }
+                                        try { dcg = Dsd.GetDiagramColumnAtY(firstY); }
                                         catch (Exception) { return -1; }
-                                        Dsd.BasePage.calculateCoordinatesForGraphicObject(dcg, ref firstX, ref firstY);
+                                        Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg, ref firstX, ref firstY);
                                         SignalLinePointGraphic firstPoint = new SignalLinePointGraphic(firstX, firstY, Dsd);
                                         dcg.addSubObject(firstPoint); // to column for drawing
                                         slg.insertPoint(firstPoint, 1);
-                                        try { dcg = Dsd.getColumnAt(secondY); }
+                                        try { dcg = Dsd.GetDiagramColumnAtY(secondY); }
                                         catch (Exception) { return -1; }
-                                        Dsd.BasePage.calculateCoordinatesForGraphicObject(dcg, ref secondX, ref secondY);
+                                        Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg, ref secondX, ref secondY);
                                         SignalLinePointGraphic secondPoint = new SignalLinePointGraphic(secondX, secondY, Dsd);
                                         dcg.addSubObject(secondPoint); // to column for drawing
                                         slg.insertPoint(secondPoint, 2);
 
                                         try
                                         { foreach (SignalLineGraphic slg2 in Dsd.SignalLines) slg2.updateRouting(); }
-                                        catch (CorruptedDataException) { System.Windows.Forms.MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");}
+                                        catch (DsdAbortException) { System.Windows.Forms.MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");}
 
                                         // The line is marked complete only after routing is
                                         // refreshed.
@@ -1228,7 +1228,7 @@ namespace FS5FunctionDiagram
                             case EditorMode.Move:
                                     // A press and release without moving in curve mode places a
                                     // node instead of dragging.
-                                    if (!Dsd.MouseMoved && Dsd.CurveDrawing )
+                                    if (!Dsd.IsMouseMoving && Dsd.CurveDrawing )
                                     {
                                         // create a node and begin is drawing mode if mouse section left points to select mode
                                         // begin of drawing will be dummy node
@@ -1238,7 +1238,7 @@ namespace FS5FunctionDiagram
                                         if (snapToGrid(relativeX, relativeY, out relativeX, out relativeY, out step, out state))
                                         {
                                             NodeGraphic newNode = new NodeGraphic(relativeX, relativeY, state, step, Dsd);
-                                            Dsd.saveState();
+                                            Dsd.SaveUndoState();
                                             if (insertNode(step, state, newNode))
                                             {
                                                 addSubObject(newNode);
@@ -1247,7 +1247,7 @@ namespace FS5FunctionDiagram
                                             }
                                             else
                                             {
-                                                Dsd.restoreState();
+                                                Dsd.undoInternal();
                                                 if (Dsd.TypeDic.ContainsKey(typeof(NodeGraphic))) Dsd.TypeDic[typeof(NodeGraphic)].Remove(newNode);
                                                 NodeGraphic existingNode;
                                                 if ((existingNode = findNode(step, state)) != null) Dsd.SelectedObject = existingNode;
@@ -1319,7 +1319,7 @@ namespace FS5FunctionDiagram
                     // Keeps subObjects sorted for the next findPredecessor; a sort failure is only
                     // logged.
                     try { DSD.InsertionSort<GraphicObject>(subObjects, new Comparison<GraphicObject>(GraphicObject.compareGraphicObjects)); }
-                    catch (System.Exception ex) { Logger.log("InsertionSort failed: " + ex.Message); }
+                    catch (System.Exception ex) { SharedTools.Log("InsertionSort failed: " + ex.Message); }
                     return true;
                 }
 
@@ -1403,7 +1403,7 @@ namespace FS5FunctionDiagram
                     n.Y = this.getStateY(n.State) - NodeGraphic.Radius;
                 }
             }
-            updatePrimitives();
+            Resize();
         }
 
 
@@ -1413,7 +1413,7 @@ namespace FS5FunctionDiagram
             {
                 TextboxGraphic fc = subObjects.Find(delegate(GraphicObject t2) {
                     if (t2.GetType() == typeof(TextboxGraphic)) {
-                        // Position -2 with IsColumnText marks the second column text; Text1 uses
+                        // Positions -2 with IsColumnText marks the second column text; Text1 uses
                         // -1.
                         TextboxGraphic t = t2 as TextboxGraphic;if (t.Position == -2 && t.IsColumnText) return true;
                     }
@@ -1484,7 +1484,7 @@ namespace FS5FunctionDiagram
             {
                 // States are spread evenly between the two border offsets; with height 120, offset
                 // 10 and 3 states the spacing is 50.
-                double availableHeight = Dsd.ColumnHeight - 2 * DiagramColumnGraphic.diagramOffset;    // space between diagram border and diagram lines
+                double availableHeight = Dsd.RowHeight - 2 * DiagramColumnGraphic.diagramOffset;    // space between diagram border and diagram lines
                 double de = availableHeight / (numOfStates - 1);
                 stateOut = getState(y);
                 // State 0 is the lowest line: in that example state 0 gives y 110 and state 2
@@ -1492,7 +1492,7 @@ namespace FS5FunctionDiagram
                 yOut = de * (numOfStates - 1 - stateOut) + diagramOffset;
                 stepOut = getStep(x);
                 // Equal to stepOut * StepSize.
-                xOut = (stepOut - 1) * Dsd.StepSize + Dsd.StepSize;   
+                xOut = (stepOut - 1) * Dsd.StepWidth + Dsd.StepWidth;   
             }
             catch (Exception) { return false; }
             return true;
@@ -1513,7 +1513,7 @@ namespace FS5FunctionDiagram
             double xproto;
             // Moves forward while steps get closer to x, capped at MaxStep by default; x 47 with
             // StepSize 20 gives step 2. Returns -1 if no step qualifies.
-            while ((xproto = Math.Abs(Dsd.StepSize * steps - x)) < difference && (limitToMaxStep ? steps <= MaxStep : true))
+            while ((xproto = Math.Abs(Dsd.StepWidth * steps - x)) < difference && (limitToMaxStep ? steps <= MaxStep : true))
             {
                 difference = xproto;
                 colEnd = steps;
@@ -1525,7 +1525,7 @@ namespace FS5FunctionDiagram
         {
             double difference = Double.MaxValue;
             int currentState = -1;
-            double de = (Dsd.ColumnHeight - 2 * DiagramColumnGraphic.diagramOffset) / (numOfStates - 1);
+            double de = (Dsd.RowHeight - 2 * DiagramColumnGraphic.diagramOffset) / (numOfStates - 1);
             for (int i = 0; i < numOfStates; ++i)
             {
                 double tmp;
@@ -1543,13 +1543,13 @@ namespace FS5FunctionDiagram
         internal double getStepX(int step, bool limitToMaxStep)
         {
             // Steps past MaxStep are held at the right edge.
-            if (limitToMaxStep) return step > MaxStep ? Dsd.StepSize * MaxStep : Dsd.StepSize * step;
-            else return Dsd.StepSize * step;
+            if (limitToMaxStep) return step > MaxStep ? Dsd.StepWidth * MaxStep : Dsd.StepWidth * step;
+            else return Dsd.StepWidth * step;
 
         }
         internal double getStateY(int state)
         {
-            double de = (Dsd.ColumnHeight - 2 * DiagramColumnGraphic.diagramOffset) / (numOfStates - 1);
+            double de = (Dsd.RowHeight - 2 * DiagramColumnGraphic.diagramOffset) / (numOfStates - 1);
             // The top state and any higher value map to the top line.
             return state >= numOfStates - 1 ? DiagramColumnGraphic.diagramOffset : (numOfStates - 1 - state) * de + diagramOffset;
         }
@@ -1560,7 +1560,7 @@ namespace FS5FunctionDiagram
             NodeGraphic ng = findNode(stepOut, stateOut);
             if (ng != null)
             {
-                if (ng.isHit(x, y)) return true;
+                if (ng.pointInsideBB(x, y)) return true;
             }
             return false;
         }
@@ -1571,7 +1571,7 @@ namespace FS5FunctionDiagram
         protected override int applyResize(double x, double y)
         {
             double xOut, yOut, widthOut, heightOut;
-            if (!Dsd.Resizing || !Dsd.MouseMoved || !getNewDimensions(x, y, out xOut, out yOut, out widthOut, out heightOut))
+            if (!Dsd.IsDragging || !Dsd.IsMouseMoving || !getNewDimensions(x, y, out xOut, out yOut, out widthOut, out heightOut))
                 return base.applyResize(x, y);
             else
             {
@@ -1580,33 +1580,33 @@ namespace FS5FunctionDiagram
                     RowGraphic row = Parent as RowGraphic;
                     switch (Dsd.ResizeBorder)
                     {
-                        case BorderPosition.Bottom:
-                        case BorderPosition.Top:
+                        case Positions.Bottom:
+                        case Positions.Top:
                             if (yOut == this.y && heightOut == height) return base.applyResize(x, y);
                             // Height never drops below MinColumnHeight; it is set for all columns
-                            // through Dsd.ColumnHeight, not only this one.
-                            if (yOut > this.y + height - DSD.MinColumnHeight || yOut + heightOut <= DSD.MinColumnHeight)
+                            // through Dsd.RowHeight, not only this one.
+                            if (yOut > this.y + height - DSD.MinimumArrowHeight || yOut + heightOut <= DSD.MinimumArrowHeight)
                             {
-                                Dsd.ColumnHeight = DSD.MinColumnHeight;
+                                Dsd.RowHeight = DSD.MinimumArrowHeight;
                             }
-                            else  Dsd.ColumnHeight = heightOut;
+                            else  Dsd.RowHeight = heightOut;
                             Dsd.updateRow(row);
                             break;
-                        case BorderPosition.Right:
-                        case BorderPosition.BottomRightCorner:
-                        case BorderPosition.TopRightCorner:
-                            if (widthOut < Dsd.StepSize)
+                        case Positions.Right:
+                        case Positions.BottomRightCorner:
+                        case Positions.TopRightCorner:
+                            if (widthOut < Dsd.StepWidth)
                             {
                                 Dsd.StepCount = 1;
                             }
-                            else Dsd.StepCount = (int)Math.Round(widthOut / Dsd.StepSize + .45);
+                            else Dsd.StepCount = (int)Math.Round(widthOut / Dsd.StepWidth + .45);
                             Dsd.updateRow(row);
                             break;
                         default:
                             return 0;
                     }
                 }
-                catch (Exception ex) { applyOffset(x, y); Logger.log("DiagramColumnGraphic applyResize failed: " + ex.Message); return -1; }
+                catch (Exception ex) { applyOffset(x, y); SharedTools.Log("DiagramColumnGraphic applyResize failed: " + ex.Message); return -1; }
                 return base.applyResize(x, y);
             }
         }
@@ -1617,7 +1617,7 @@ namespace FS5FunctionDiagram
             if (row == null) return false;
             switch (Dsd.ResizeBorder)
             {
-                case BorderPosition.Top:
+                case Positions.Top:
                     // Only the first row can be resized from its top edge.
                     if (row.RowIndex != 0) return false;
                     xOut = this.x;
@@ -1625,19 +1625,19 @@ namespace FS5FunctionDiagram
                     widthOut = Width;
                     heightOut = height - y;         // new height of diagram
                     break;
-                case BorderPosition.Bottom:
+                case Positions.Bottom:
                     xOut = this.x;
                     yOut = this.y;
                     widthOut = Width;
                     heightOut = y - this.y;
                     break;
-                case BorderPosition.Right:
-                case BorderPosition.BottomRightCorner:
-                case BorderPosition.TopRightCorner:
+                case Positions.Right:
+                case Positions.BottomRightCorner:
+                case Positions.TopRightCorner:
                     xOut = this.x;
                     yOut = this.y;
                     // Width snaps to whole steps, at least one; 47 with StepSize 20 gives 40.
-                    widthOut = x - xOut < Dsd.StepSize ? Dsd.StepSize : (int)(Math.Round((x - xOut) / Dsd.StepSize)) * Dsd.StepSize;   // snap result
+                    widthOut = x - xOut < Dsd.StepWidth ? Dsd.StepWidth : (int)(Math.Round((x - xOut) / Dsd.StepWidth)) * Dsd.StepWidth;   // snap result
                     heightOut = Height;
                     break;
                 default:
@@ -1647,43 +1647,43 @@ namespace FS5FunctionDiagram
         }
 
 
-        protected internal override void updateCircObjects(double xOffset, double yOffset, ref StringBuilder builder)
+        protected internal override void convertToCirc(double xOffset, double yOffset, ref StringBuilder builder)
         {
-            GraphicPrimitive gp;
-            foreach (GraphicPrimitive foo in Primitives)
+            Primitive gp;
+            foreach (Primitive foo in Primitives)
             {
                 gp = foo;
-                if (gp is TextPrimitive)
+                if (gp is _c2a9_)
                 {
                     // Text labels are written with the column's position relative to its parent
                     // and an x offset of 0, not with the passed offsets.
                     double xOld = x, yOld = Y;
-                    Dsd.toRelativeCoordinates(ref xOld, ref yOld, Parent);
+                    Dsd.ToViewportCoordinates(ref xOld, ref yOld, Parent);
                     gp.createCircString(0, yOld, ref builder);
                 } else
                 {
                     gp.createCircString(xOffset, yOffset, ref builder);
                 }
             }
-            foreach (GraphicPrimitive pim_pam_poum in dashedPrimitives)
+            foreach (Primitive pim_pam_poum in dashedPrimitives)
             {
                 gp = pim_pam_poum;
                 gp.createCircString(xOffset, yOffset, ref builder);
             }
             foreach(GraphicObject go in subObjects)
-                go.updateCircObjects(xOffset + x, yOffset + y, ref builder);
+                go.convertToCirc(xOffset + x, yOffset + y, ref builder);
         }
 
 
-        protected internal override bool isHit(double x, double y)
+        protected internal override bool pointInsideBB(double x, double y)
         {
-            foreach (GraphicObject go in SubObjects)
+            foreach (GraphicObject go in Subobjects)
             {
                 // Hits on children count first, so points or labels outside the frame still hit
                 // the column.
-                if (go.isHit(x - this.x, y - this.y)) return true;
+                if (go.pointInsideBB(x - this.x, y - this.y)) return true;
             }
-            return base.isHit(x, y);
+            return base.pointInsideBB(x, y);
         }
     }
 

@@ -3,7 +3,7 @@ namespace FS5FunctionDiagram
     /// <summary>
     /// Error is 0, so a default or unset value reads as an error and not as a valid element.
     /// </summary>
-    internal enum DiagramElementType
+    internal enum ObjectType
     {
         Error = 0x0, 
 
@@ -25,7 +25,7 @@ namespace FS5FunctionDiagram
 
         SignalOff = 0x9, 
 
-        Text = 0xa, 
+        LineComplete = 0xa, 
 
         TextBox = 0xb, 
 

@@ -398,7 +398,7 @@ namespace FS5FunctionDiagram
 			set { help = value; }
 		}
 
-		private DiagramMode diagramMode = DiagramMode.Select;
+		private EditorMode diagramMode = EditorMode.Select;
 		/// <summary>zoom steps of 0.5</summary>
 		private double zoom = 1;
 		private ViewportGraphic viewport;
@@ -490,8 +490,8 @@ namespace FS5FunctionDiagram
 			get { return editable; }
 			set { editable = value; }
 		}
-		private ResizeHandle resizePosition;
-		internal ResizeHandle ResizePosition
+		private Positions resizePosition;
+		internal Positions ResizePosition
 		{
 			get { return resizePosition; }
 			set { resizePosition = value; }
@@ -515,7 +515,7 @@ namespace FS5FunctionDiagram
 		}
 
 		/// <summary>Use this member do set the diagram mode.</summary>
-		internal DiagramMode Mode
+		internal EditorMode Mode
 		{
 			get
 			{
@@ -546,7 +546,7 @@ namespace FS5FunctionDiagram
 			set { dragging = value; }
 		}
 
-		public bool IsRowSelected
+		public bool isRowSelected
 		{
 			get
 			{
@@ -652,6 +652,65 @@ namespace FS5FunctionDiagram
 			set { signalArrowSelected = value; }
 		}
 
+		private bool previewPrimitives = true;
+		/// <summary>While set, moving and resizing objects is shown with preview primitives first.</summary>
+		internal bool PreviewPrimitives
+		{
+			get { return previewPrimitives; }
+			set { previewPrimitives = value; }
+		}
+
+		/// <summary>True while there is a viewport whose preview list can be drawn.</summary>
+		internal bool PreviewExists
+		{
+			get { return viewport != null; }
+		}
+
+		/// <summary>Drops the preview primitives of the viewport.</summary>
+		internal void RemovePreview()
+		{
+			if (viewport != null)
+				Overlays.Clear();
+		}
+
+		private bool curveDrawing = false;
+		/// <summary>Set while a diagram curve is being drawn node by node.</summary>
+		internal bool CurveDrawing
+		{
+			get { return curveDrawing; }
+			set { curveDrawing = value; }
+		}
+
+		private bool signalLineInProgress = false;
+		/// <summary>Set while a signal line is being drawn point by point.</summary>
+		internal bool SignalLineInProgress
+		{
+			get { return signalLineInProgress; }
+			set { signalLineInProgress = value; }
+		}
+
+		/// <summary>Clears the selection.</summary>
+		internal void deselect()
+		{
+			SelectedObject = null;
+		}
+
+		private bool objectsOutsideShown = false;
+		/// <summary>When set, the viewport draws frames around the objects that lie outside it.</summary>
+		public bool showObjectsOutsideDrawingArea
+		{
+			get { return objectsOutsideShown; }
+			set { objectsOutsideShown = value; }
+		}
+
+		private bool dblClick = false;
+		/// <summary>Set when a tool was chosen by double click; the tool then stays active after each use.</summary>
+		public bool isDblClick
+		{
+			get { return dblClick; }
+			set { dblClick = value; }
+		}
+
 		/// <summary>True if any object lies outside the viewport.</summary>
 		public bool HasObjectsOutsideViewport
 		{
@@ -700,17 +759,17 @@ namespace FS5FunctionDiagram
 			get
 			{
 				if (viewport == null)
-					throw new DataStructureCorruptedException();
+					throw new DsdAbortException();
 				return viewport.SignalLines;
 			}
 		}
 
-		internal List<OverlayGraphic> Overlays
+		internal List<Primitive> Overlays
 		{
 			get
 			{
 				if (viewport == null)
-					throw new DataStructureCorruptedException();
+					throw new DsdAbortException();
 				return viewport.Overlays;
 			}
 		}
@@ -766,7 +825,7 @@ namespace FS5FunctionDiagram
 			{
 				Overlays.Clear();
 			}
-			catch (DataStructureCorruptedException)
+			catch (DsdAbortException)
 			{
 				return;
 			}
@@ -788,7 +847,7 @@ namespace FS5FunctionDiagram
 					callInvalidate = viewport.RightMouseDown((double)e.X / zoom - x + xOffset, (double)e.Y / zoom - y + yOffset);
 					// A right click that the viewport did not handle drops the selection, except
 					// while moving or resizing.
-					if (callInvalidate == 0 && Mode != DiagramMode.Move && Mode != DiagramMode.Resize)
+					if (callInvalidate == 0 && Mode != EditorMode.Move && Mode != EditorMode.Resize)
 					{
 						SelectedObject = null;
 					}
@@ -811,7 +870,7 @@ namespace FS5FunctionDiagram
 				{
 					Overlays.Clear();
 				}
-				catch (DataStructureCorruptedException)
+				catch (DsdAbortException)
 				{
 					return;
 				}
@@ -827,9 +886,9 @@ namespace FS5FunctionDiagram
 				// Only an unhandled release ends a move. It resets the mode to Select and clears
 				// the drag start.
 				if (callInvalidate == 0)
-					if (diagramMode == DiagramMode.Move)
+					if (diagramMode == EditorMode.Move)
 					{
-						diagramMode = DiagramMode.Select;
+						diagramMode = EditorMode.Select;
 						selectedObject = null;
 						xDragStart = 0d;
 						yDragStart = 0d;
@@ -853,7 +912,7 @@ namespace FS5FunctionDiagram
 			{
 				Overlays.Clear();
 			}
-			catch (DataStructureCorruptedException)
+			catch (DsdAbortException)
 			{
 				return;
 			}
@@ -882,7 +941,7 @@ namespace FS5FunctionDiagram
 		{
 			if (e.KeyCode == System.Windows.Forms.Keys.Escape)
 			{
-				Mode = DiagramMode.Select;
+				Mode = EditorMode.Select;
 				SelectedObject = null;
 				Recalculate();
 			}
@@ -1011,30 +1070,30 @@ namespace FS5FunctionDiagram
 
 		#region menu action methods
 
-		public void StartAddTextbox()
+		public void addTextboxClicked()
 		{
-			Mode = DiagramMode.AddTextbox;
+			Mode = EditorMode.AddTextbox;
 			OnCursorChange(System.Windows.Forms.Cursors.Arrow);
 			Recalculate();
 			OnInvalidate();
 		}
-		public void StartDrawSignalLine()
+		public void addLineClicked()
 		{
-			Mode = DiagramMode.DrawSignalLine;
+			Mode = EditorMode.DrawSignalLine;
 			OnCursorChange(System.Windows.Forms.Cursors.Arrow);
 			Recalculate();
 			OnInvalidate();
 		}
-		public void StartDrawDiagramCurve()
+		public void addNodeClicked()
 		{
-			Mode = DiagramMode.DrawDiagramCurve;
+			Mode = EditorMode.DrawDiagramCurve;
 			OnCursorChange(System.Windows.Forms.Cursors.Arrow);
 			Recalculate();
 			OnInvalidate();
 		}
-		public void StartAddSignal()
+		public void addSignalElementsClicked()
 		{
-			Mode = DiagramMode.AddSignal;
+			Mode = EditorMode.AddSignal;
 			OnCursorChange(System.Windows.Forms.Cursors.Arrow);
 			Recalculate();
 			OnInvalidate();
@@ -1042,7 +1101,7 @@ namespace FS5FunctionDiagram
 
 		public void StartTransferFormat()
 		{
-			Mode = DiagramMode.TransferFormat;
+			Mode = EditorMode.TransferFormat;
 			TextFormatDialog dlg = null;
 
 			// The dialog starts from the selected textbox's format when there is one, otherwise
@@ -1072,12 +1131,12 @@ namespace FS5FunctionDiagram
 				// the format cursor.
 				OnCursorChange(DSD.FormatCursor);
 			}
-			else Mode = DiagramMode.Select;
+			else Mode = EditorMode.Select;
 			Recalculate();
 			OnInvalidate();
 		}
 
-		public DiagramMode GetDiagramMode()
+		public EditorMode getSelectedMode()
 		{
 			return diagramMode;
 		}
@@ -1343,7 +1402,7 @@ namespace FS5FunctionDiagram
 						if (!IdParentMap.ContainsKey(i))
 							IdParentMap.Add(i, id);
 						else if (IdParentMap[i] != id)
-							throw new IdMismatchException("ID parent mismatch. ID " + IdParentMap[i] + " should be ID " + id + ".");
+							throw new DsdFormatException("ID parent mismatch. ID " + IdParentMap[i] + " should be ID " + id + ".");
 					}
 				}
 
@@ -1631,7 +1690,7 @@ namespace FS5FunctionDiagram
 									if (!IdParentMap.ContainsKey(tmp))
 										IdParentMap.Add(tmp, id);
 									else if (IdParentMap[tmp] != id)
-										throw new IdMismatchException("ID parent mismatch. ID " + IdParentMap[tmp] + " should be ID " + id + ".");
+										throw new DsdFormatException("ID parent mismatch. ID " + IdParentMap[tmp] + " should be ID " + id + ".");
 								}
 							}
 							catch
@@ -1993,7 +2052,7 @@ namespace FS5FunctionDiagram
 								break;
 								#endregion
 							default:
-								throw new UnknownObjectTypeException("Failed at index: " + val);
+								throw new DsdFormatException("Failed at index: " + val);
 						}
 						if (newObject == null)
 						{
@@ -2176,7 +2235,7 @@ namespace FS5FunctionDiagram
 								break;
 								#endregion
 							default:
-								throw new UnknownObjectTypeException("Failed at index: " + val);
+								throw new DsdFormatException("Failed at index: " + val);
 						}
 						#endregion
 						if (newObject == null)
@@ -2229,7 +2288,7 @@ namespace FS5FunctionDiagram
 							Type type = dsdNew.IdObjectMap[id].GetType();
 							if (type == typeof(SignalGraphic))
 							{
-								dsdNew.IdObjectMap[id].addSubobject(item.Value);
+								dsdNew.IdObjectMap[id].addSubObject(item.Value);
 								item.Value.Dsd = dsdNew;
 							}
 							else if (type == typeof(SignalLineGraphic))
@@ -2243,7 +2302,7 @@ namespace FS5FunctionDiagram
 						}
 						else if (id != item.Key && id != 1)
 						{
-							dsdNew.IdObjectMap[id].addSubobject(item.Value);
+							dsdNew.IdObjectMap[id].addSubObject(item.Value);
 							item.Value.Dsd = dsdNew;
 						}
 					}
@@ -2298,7 +2357,7 @@ namespace FS5FunctionDiagram
 							parent.calculateCoordinatesForGraphicObject(column, ref x2, ref y2);
 							sg.X = x2;
 							sg.Y = y2;
-							column.addSubobject(sg);
+							column.addSubObject(sg);
 							sg.StepX = (sg.X + SignalGraphic.Size / 2d) / dsdNew.StepWidth;
 							sg.StepY = (sg.Y + SignalGraphic.Size / 2d) / dsdNew.RowHeight;
 						}
@@ -2361,7 +2420,7 @@ namespace FS5FunctionDiagram
 							// line.
 							if (newSllpg == null || newSllpg != null && !newSllpg.IsFixed)
 							{
-								GraphicObject column = parent.getObjectAt(x1, y1);
+								GraphicObject column = parent.FindClickedObject(x1, y1);
 								if (column != null && (column.GetType() == typeof(DiagramColumnGraphic) || column.tryGetParentOfType(typeof(DiagramColumnGraphic), out column)))
 								{
 									parent.calculateCoordinatesForGraphicObject(column, ref x1, ref y1);
@@ -2380,7 +2439,7 @@ namespace FS5FunctionDiagram
 									}
 
 									newSllpg.SignalLine = sllg;
-									column.addSubobject(newSllpg);
+									column.addSubObject(newSllpg);
 									nadollist.Add(newSllpg);
 								}
 							}
@@ -2394,12 +2453,12 @@ namespace FS5FunctionDiagram
 							newSllpg = null;
 						}
 						sllg.setPoints(nadollist);
-						dsdNew.Viewport.addSubobject(sllg);
+						dsdNew.Viewport.addSubObject(sllg);
 						try
 						{
 							dsdNew.SignalLines.Add(sllg);
 						}
-						catch (DataStructureCorruptedException)
+						catch (DsdAbortException)
 						{
 							MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
 						}
@@ -2439,7 +2498,7 @@ namespace FS5FunctionDiagram
 				foreach (SignalLineGraphic sll in dsdNew.SignalLines)
 					sll.updateConnections();
 			}
-			catch (DataStructureCorruptedException)
+			catch (DsdAbortException)
 			{
 				throw;
 			}
@@ -2455,7 +2514,7 @@ namespace FS5FunctionDiagram
 				{
 					var textb = (TextboxGraphic)(item);
 					// Only free textboxes with non-blank text are resized; description texts have
-					// Position ≥ 0.
+					// Positions ≥ 0.
 					if (textb.Position < 0 && textb.Text.Trim() != "")
 					{
 						var sizenew = textb.measureText();
@@ -2528,7 +2587,7 @@ namespace FS5FunctionDiagram
 		#endregion
 
 		#region undo/redo
-		public bool CanUndo
+		public bool isUndoPossible
 		{
 			get
 			{
@@ -2538,7 +2597,7 @@ namespace FS5FunctionDiagram
 			}
 		}
 
-		public bool CanRedo
+		public bool isRedoPossible
 		{
 			get { return (redoList.Count == 0) ? false : true; }
 		}
@@ -2548,7 +2607,7 @@ namespace FS5FunctionDiagram
 		{
 			try
 			{
-				if (!CanUndo)
+				if (!isUndoPossible)
 					return false;
 
 				undoList.RemoveAt(undoList.Count - 1);
@@ -2604,7 +2663,7 @@ namespace FS5FunctionDiagram
 				{
 					Overlays.Clear();
 				}
-				catch (DataStructureCorruptedException)
+				catch (DsdAbortException)
 				{
 					return false;
 				}
@@ -2637,7 +2696,7 @@ namespace FS5FunctionDiagram
 					foreach (SignalLineGraphic sll in SignalLines)
 						sll.updateConnections();
 				}
-				catch (DataStructureCorruptedException)
+				catch (DsdAbortException)
 				{
 					MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
 				}
@@ -2662,7 +2721,7 @@ namespace FS5FunctionDiagram
 			{
 				Overlays.Clear();
 			}
-			catch (DataStructureCorruptedException)
+			catch (DsdAbortException)
 			{
 				return false;
 			}
@@ -2677,7 +2736,7 @@ namespace FS5FunctionDiagram
 				foreach (SignalLineGraphic sll in SignalLines)
 					sll.updateConnections();
 			}
-			catch (DataStructureCorruptedException)
+			catch (DsdAbortException)
 			{
 				MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
 			}
@@ -2715,7 +2774,7 @@ namespace FS5FunctionDiagram
 					foreach (SignalLineGraphic sll in SignalLines)
 						sll.updateConnections();
 				}
-				catch (DataStructureCorruptedException)
+				catch (DsdAbortException)
 				{
 					MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
 				}
@@ -2763,7 +2822,7 @@ namespace FS5FunctionDiagram
 				rowHeight = dsd.rowHeight;
 				// The stored state is cloned rather than adopted, so the same undo or redo entry
 				// can be applied again without sharing objects.
-				viewport = dsd.viewport.clone(true) as ViewportGraphic;
+				viewport = dsd.viewport.Clone(true) as ViewportGraphic;
 				viewport.assignDsd(this);	//to assign dsd member and Recalculate() event
 				xOffset = dsd.xOffset;
 				yOffset = dsd.yOffset;
@@ -2793,7 +2852,7 @@ namespace FS5FunctionDiagram
 					stepCount = current.stepCount;
 					stepWidth = current.stepWidth;
 					rowHeight = current.rowHeight;
-					viewport = current.viewport.clone(true) as ViewportGraphic;
+					viewport = current.viewport.Clone(true) as ViewportGraphic;
 					viewport.assignDsd(this);	//to assign dsd member and Recalculate() event
 					xOffset = current.xOffset;
 					yOffset = current.yOffset;
@@ -2829,7 +2888,7 @@ namespace FS5FunctionDiagram
 				newdsd.stepCount = stepCount;
 				newdsd.stepWidth = stepWidth;
 				newdsd.rowHeight = rowHeight;
-				newdsd.viewport = viewport.clone(true) as ViewportGraphic;
+				newdsd.viewport = viewport.Clone(true) as ViewportGraphic;
 				newdsd.typedic.Clear();
 				newdsd.viewport.assignDsd(newdsd);	//to assign dsd member and Recalculate() event
 				newdsd.xOffset = xOffset;
@@ -2982,7 +3041,7 @@ namespace FS5FunctionDiagram
 								if (tsmp.GetType() == typeof(TextboxGraphic))
 								{
 									TextboxGraphic tb = tsmp as TextboxGraphic;
-									// Only free textboxes (Position −1) at viewport level are
+									// Only free textboxes (Positions −1) at viewport level are
 									// handled. Those inside the deleted row are removed after the
 									// deletion succeeds. Those below it move up by one row height,
 									// because later rows shift up.
@@ -3173,7 +3232,7 @@ namespace FS5FunctionDiagram
 					foreach (SignalLineGraphic sll in SignalLines)
 						sll.updateConnections();
 				}
-				catch (DataStructureCorruptedException)
+				catch (DsdAbortException)
 				{
 					MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
 				}
@@ -3194,7 +3253,7 @@ namespace FS5FunctionDiagram
 
 		/// <summary>Returns the (metric) row with index 'index'.</summary>
 		/// <param name="index">Row's index.</param>
-		/// <returns>Row Graphic</returns>
+		/// <returns>Row GraphicObject</returns>
 		internal RowGraphic getRowAt(int index)
 		{
 			if (viewport == null)
@@ -3202,7 +3261,7 @@ namespace FS5FunctionDiagram
 			return viewport.getRow(index);
 		}
 
-		public bool MoveRow(bool up)
+		public bool moveRow(bool up)
 		{
 			if (selectedObject == null)
 				return false;
@@ -3238,7 +3297,7 @@ namespace FS5FunctionDiagram
 		#region object interaction - DSD
 		public void ShowPropertiesDialog()
 		{
-			DsdPropertiesDialog dlg = new DsdPropertiesDialog(descriptionColumnCount, descriptionColumnWidth, StepCount, StepWidth, rowHeight, GridColor, Help);
+			Dlg4FunctionalDiagram dlg = new Dlg4FunctionalDiagram(descriptionColumnCount, descriptionColumnWidth, StepCount, StepWidth, rowHeight, GridColor, Help);
 			if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
 				bool changeDSD = false;
@@ -3312,16 +3371,16 @@ namespace FS5FunctionDiagram
 		#endregion object interaction - DSD
 
 		#region circ-file export
-		public string CreateCircRepresentation()
+		public string copyDiagram()
 		{
 			try
 			{
 				//Initialisieren
-				DiagramMode oldMode = Mode;
+				EditorMode oldMode = Mode;
 				GraphicObject oldSelection = SelectedObject;
 				// Mode and selection are reset so the export is drawn without selection marks.
 				// Both are restored before returning.
-				Mode = DiagramMode.Select;
+				Mode = EditorMode.Select;
 				SelectedObject = null;
 				Recalculate();
 
@@ -3442,11 +3501,11 @@ namespace FS5FunctionDiagram
 		/// <summary>Returns the DSD's topmost object at specified coordinates.</summary>
 		/// <param name="x">Horizontal coordinate.</param>
 		/// <param name="y">Vertical coordinate.</param>
-		/// <returns>Graphic object</returns>
+		/// <returns>GraphicObject object</returns>
 		internal GraphicObject GetObjectAt(double x, double y)
 		{
 			if (viewport != null)
-				return viewport.getObjectAt(x, y);
+				return viewport.FindClickedObject(x, y);
 			return null;
 		}
 

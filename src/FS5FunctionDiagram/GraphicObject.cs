@@ -195,7 +195,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception e)
             {
-                DataStorage.writeToErrorLog("getToken failed: " + e.Message);
+                SharedTools.Log("getToken failed: " + e.Message);
                 return null;
             }
         }
@@ -205,18 +205,18 @@ namespace FS5FunctionDiagram
         /// </summary>
         /// <param name="objectString">DSD string of the current object</param>
         /// <returns>Type of the current object</returns>
-        internal static Types getTypeForObjectString(string objectString)
+        internal static ObjectType getTypeForObjectString(string objectString)
         {
             Match m = regGetObjectType.Match(objectString);
             if (m.Success)
             {
                 int parsedInt;
-                // A missing or non-numeric type gives Types.Error. Numbers are cast without a
+                // A missing or non-numeric type gives ObjectType.Error. Numbers are cast without a
                 // range check.
                 if (int.TryParse(m.Groups["typeInt"].ToString(), out parsedInt))
-                    return (Types)parsedInt;
+                    return (ObjectType)parsedInt;
             }
-            return Types.Error;
+            return ObjectType.Error;
         }
 
         /// <summary>
@@ -235,7 +235,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception e)
             {
-                DataStorage.writeToErrorLog("getDouble failed: " + e.Message);
+                SharedTools.Log("getDouble failed: " + e.Message);
                 throw;
             }
         }
@@ -256,7 +256,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception e)
             {
-                DataStorage.writeToErrorLog("getInt failed: " + e.Message);
+                SharedTools.Log("getInt failed: " + e.Message);
                 throw;
             }
         }
@@ -280,7 +280,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception e)
             {
-                DataStorage.writeToErrorLog("getBool failed: " + e.Message);
+                SharedTools.Log("getBool failed: " + e.Message);
                 throw;
             }
         }
@@ -316,7 +316,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception e)
             {
-                DataStorage.writeToErrorLog("createSubsBinary failed: " + e.Message);
+                SharedTools.Log("createSubsBinary failed: " + e.Message);
                 throw;
             }
         }
@@ -342,12 +342,12 @@ namespace FS5FunctionDiagram
                     if (!dsdTop.IdParentMap.ContainsKey(pId))
                         dsdTop.IdParentMap.Add(pId, id);
                     else if (dsdTop.IdParentMap[pId] != id)
-                        throw new ParentMismatchException("ID parent mismatch. ID " + dsdTop.IdParentMap[pId] + " should be ID " + id + ".");
+                        throw new DsdFormatException("ID parent mismatch. ID " + dsdTop.IdParentMap[pId] + " should be ID " + id + ".");
 
                 }
                 return true;
             }
-            catch (ParentMismatchException)
+            catch (DsdFormatException)
             {
                 throw;
             }
@@ -377,8 +377,8 @@ namespace FS5FunctionDiagram
         /// <summary>
         /// primitive objects for drawing a complex graphic object
         /// </summary>
-        private List<GraphicPrimitive> primitives = new List<GraphicPrimitive>();
-        protected List<GraphicPrimitive> Primitives
+        private List<Primitive> primitives = new List<Primitive>();
+        protected List<Primitive> Primitives
         {
             get { return primitives; }
             set { primitives = value; }
@@ -400,7 +400,7 @@ namespace FS5FunctionDiagram
         /// list to append sub objects
         /// </summary>        
         protected List<GraphicObject> subObjects = new List<GraphicObject>();
-        protected internal List<GraphicObject> _subObjects { get { return subObjects; } set { subObjects = value; } }
+        protected internal List<GraphicObject> Subobjects { get { return subObjects; } set { subObjects = value; } }
 
         /// <summary>
         /// parent object if it is a sub object
@@ -487,11 +487,11 @@ namespace FS5FunctionDiagram
                 foreach (GraphicObject gClone in subObjects)
                 {
                     // Add reparents the child clone, so a shared clone moves to the latest parent.
-                    if (CloneDic.ContainsKey(gClone)) gCloneTop.Add(CloneDic[gClone]);
+                    if (CloneDic.ContainsKey(gClone)) gCloneTop.addSubObject(CloneDic[gClone]);
                     else
                     {
                         GraphicObject g = gClone.Clone(cloneAll);
-                        gCloneTop.Add(g);
+                        gCloneTop.addSubObject(g);
                     }
                 }
                 // This object is recorded only after its children are done. A cycle back to it
@@ -511,11 +511,11 @@ namespace FS5FunctionDiagram
         /// <param name="id">id of the current object</param>
         /// <param name="index">Start index that will be increased with decoding.</param>
         /// <returns>a filled skeleton</returns>
-        protected internal virtual GraphicObjectSkeleton fillSkeletonFromRead(string objectString, out int id, out int index)
+        protected internal virtual ObjectSkeleton fillSkeletonFromRead(string objectString, out int id, out int index)
         {
             id = -1;
             index = 0;
-            GraphicObjectSkeleton g = new GraphicObjectSkeleton();
+            ObjectSkeleton g = new ObjectSkeleton();
             // Fields are matched by position: each key token is followed by its value, in a fixed
             // order. A wrong key or order fails the whole object.
             MatchCollection m = regGetToken.Matches(objectString);
@@ -527,7 +527,7 @@ namespace FS5FunctionDiagram
             {
                 int typeInt;
                 if (int.TryParse(match, out typeInt))
-                    g.type = (Types)typeInt;
+                    g.type = (ObjectType)typeInt;
                 else throw new Exception("Creating Skeleton failed: parsing 'type' failed.");
             }
             else throw new Exception("Creating Skeleton failed: parsing 'type' failed.");
@@ -696,15 +696,15 @@ namespace FS5FunctionDiagram
         /// <param name="id">id of the current object</param>
         /// <param name="index">Start index that will be increased with decoding.</param>
         /// <returns>a filled skeleton</returns>
-        protected internal virtual GraphicObjectSkeleton fillSkeletonFromRead(byte[] data, out int id, ref int index)
+        protected internal virtual ObjectSkeleton fillSkeletonFromRead(byte[] data, out int id, ref int index)
         {
             id = -1;
             try
             {
-                GraphicObjectSkeleton g = new GraphicObjectSkeleton();
+                ObjectSkeleton g = new ObjectSkeleton();
                 // The first 8 bytes of each binary record are skipped before the type.
                 index += 8; //offset of 8
-                g.type = (Types)getInt(data, ref index);
+                g.type = (ObjectType)getInt(data, ref index);
                 g.super = getInt(data, ref index);
                 g.hasSubs = (getInt(data, ref index) == 0 ? false : true);
                 // The fields are read in the fixed binary record order. Each read moves the index,
@@ -721,7 +721,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception e)
             {
-                DataStorage.writeToErrorLog("fillSkeletonFromRead binary failed: " + e.Message);
+                SharedTools.Log("fillSkeletonFromRead binary failed: " + e.Message);
                 throw;
             }
         }
@@ -769,7 +769,7 @@ namespace FS5FunctionDiagram
                 {
                     if (dsdTop.IdAttributeMap[id] != attributes)
                     {
-                        throw new AttributeMismatchException("Attributes of id " + id + "is " + attributes + " but should be " + dsdTop.IdAttributeMap[id] + ".");
+                        throw new DsdFormatException("Attributes of id " + id + "is " + attributes + " but should be " + dsdTop.IdAttributeMap[id] + ".");
                     }
                 }
                 else
@@ -829,7 +829,7 @@ namespace FS5FunctionDiagram
                 // unknown id throws KeyNotFoundException.
                 if (dsdTop.IdParentMap[id] != superID)
                 {
-                    throw new ParentMismatchException("ID parent mismatch. ID " + dsdTop.IdParentMap[id] + " should be ID " + superID + ".");
+                    throw new DsdFormatException("ID parent mismatch. ID " + dsdTop.IdParentMap[id] + " should be ID " + superID + ".");
                 }
             }
             else return false;
@@ -899,16 +899,16 @@ namespace FS5FunctionDiagram
                                 if (!dsdTop.IdParentMap.ContainsKey(x))
                                     dsdTop.IdParentMap.Add(x, id);
                                 else if (dsdTop.IdParentMap[x] != id)
-                                    throw new ParentMismatchException("ID parent mismatch. ID " + dsdTop.IdParentMap[x] + " should be ID " + id + ".");
+                                    throw new DsdFormatException("ID parent mismatch. ID " + dsdTop.IdParentMap[x] + " should be ID " + id + ".");
                             }
                         }
-                        catch (ParentMismatchException)
+                        catch (DsdFormatException)
                         {
                             throw;
                         }
                         catch (Exception e)
                         {
-                            DataStorage.writeToErrorLog("readFromFile plaintext failed: " + e.Message);
+                            SharedTools.Log("readFromFile plaintext failed: " + e.Message);
                             return false;
                         }
                     }
@@ -955,7 +955,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception e)
             {
-                DataStorage.writeToErrorLog("readFromFile binary failed: " + e.Message);
+                SharedTools.Log("readFromFile binary failed: " + e.Message);
                 return false;
             }
 
@@ -963,7 +963,7 @@ namespace FS5FunctionDiagram
             {
                 if (dsdTop.IdAttributeMap[id] != attr)
                 {
-                    throw new AttributeMismatchException("Attributes of id " + id + "is " + attr + " but should be " + dsdTop.IdAttributeMap[id] + ".");
+                    throw new DsdFormatException("Attributes of id " + id + "is " + attr + " but should be " + dsdTop.IdAttributeMap[id] + ".");
                 }
             }
             else
@@ -974,7 +974,7 @@ namespace FS5FunctionDiagram
             // Binary parents are only checked when the id is known. Unknown ids pass.
             if (dsdTop.IdParentMap.ContainsKey(id) && dsdTop.IdParentMap[id] != superValue)
             {
-                throw new ParentMismatchException("ID parent mismatch. ID " + dsdTop.IdParentMap[id] + " should be ID " + superValue + ".");
+                throw new DsdFormatException("ID parent mismatch. ID " + dsdTop.IdParentMap[id] + " should be ID " + superValue + ".");
             }
 
             subs = (subsValue == 0 ? false : true);
@@ -1034,7 +1034,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception e)
             {
-                DataStorage.writeToErrorLog("createBaseXML failed: " + e.Message);
+                SharedTools.Log("createBaseXML failed: " + e.Message);
                 throw;
             }
         }
@@ -1062,7 +1062,7 @@ namespace FS5FunctionDiagram
             {
                 case "viewport":
                     {
-                        Viewport v = new Viewport();
+                         new Viewport\(\)=ViewportGraphic v = new ViewportGraphic()= new Viewport();
                         if (v.createFromXML(element, dsdTop)) return (v);
                         throw new Exception("Creating an object from XML failed: Viewport");
                     }
@@ -1167,7 +1167,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception e)
             {
-                DataStorage.writeToErrorLog("createFromXML failed: " + e.Message);
+                SharedTools.Log("createFromXML failed: " + e.Message);
                 return false;
             }
         }
@@ -1241,7 +1241,7 @@ namespace FS5FunctionDiagram
                 {
                     double _x1 = x;
                     double _y1 = y;
-                    if (dsd.CalculateCoordinatesForGraphicObjectToTop(ref _x1, ref _y1, Parent))
+                    if (dsd.ToViewportCoordinates(ref _x1, ref _y1, Parent))
                     {
                         xmin = _x1; ymin = _y1;
                         xmax = _x1 + Width;
@@ -1250,7 +1250,7 @@ namespace FS5FunctionDiagram
                 }
                 // Child extents are widened into this object's box. Each child returns absolute
                 // values, so no offset is added here.
-                foreach (GraphicObject g in _subObjects)
+                foreach (GraphicObject g in Subobjects)
                 {
                     double _xmin, _xmax, _ymin, _ymax;
                     if (g.getToplevelCoordinates(out _xmin, out _xmax, out _ymin, out _ymax))
@@ -1271,7 +1271,7 @@ namespace FS5FunctionDiagram
 
         protected internal virtual void convertToCirc(double offsetx, double offsety, ref StringBuilder builder)
         {
-            foreach (GraphicPrimitive p in primitives)
+            foreach (Primitive p in primitives)
                 p.createCircString(offsetx, offsety, ref builder);
             foreach (GraphicObject g in subObjects)
                 g.convertToCirc(offsetx + x, offsety + y, ref builder);
@@ -1311,12 +1311,12 @@ namespace FS5FunctionDiagram
         {
             try
             {
-                foreach (GraphicPrimitive p in primitives)
+                foreach (Primitive p in primitives)
                     p.draw(g, offsetX, offsetY, zoom, null, null);
             }
             catch (Exception e)
             {
-                DataStorage.writeToErrorLog("drawPrimitives failed: " + e.Message);
+                SharedTools.Log("drawPrimitives failed: " + e.Message);
             }
         }
 
@@ -1362,7 +1362,7 @@ namespace FS5FunctionDiagram
 
             // Only Select mode starts a new resize or move. In other modes the event falls through
             // unhandled.
-            if (dsd.Mode != Modes.Select) return 0;
+            if (dsd.Mode != EditorMode.Select) return 0;
 
 
             Positions p;
@@ -1396,9 +1396,9 @@ namespace FS5FunctionDiagram
                         case Positions.Top:
                         case Positions.TopLeftCorner:
                         case Positions.TopRightCorner:
-                            dsd.OffsetY = this.y + height;
+                            dsd.YDragStart = this.y + height;
                             break;
-                        default: dsd.OffsetY = this.y;
+                        default: dsd.YDragStart = this.y;
                             break;
                     }
                     switch (p)
@@ -1406,14 +1406,14 @@ namespace FS5FunctionDiagram
                         case Positions.Left:
                         case Positions.TopLeftCorner:
                         case Positions.BottomLeftCorner:
-                            dsd.OffsetX = this.x + width;
+                            dsd.XDragStart = this.x + width;
                             break;
-                        default: dsd.OffsetX = this.x;
+                        default: dsd.XDragStart = this.x;
                             break;
                     }
 
-                    dsd.Mode = Modes.Resize;
-                    dsd.Position = p;
+                    dsd.Mode = EditorMode.Resize;
+                    dsd.ResizePosition = p;
                     return 1;
                 case Positions.Inside:
                     try
@@ -1424,7 +1424,7 @@ namespace FS5FunctionDiagram
                     }
                     catch (Exception e)
                     {
-                        DataStorage.writeToErrorLog("InsertionSort failed: " + e.Message);
+                        SharedTools.Log("InsertionSort failed: " + e.Message);
                     }
 
                     if (selectable) dsd.SelectedObject = this;
@@ -1434,14 +1434,14 @@ namespace FS5FunctionDiagram
                     {
                         // The grab point inside the object is stored so that the release can move
                         // the object by the mouse travel without jumping to the cursor.
-                        dsd.OffsetX = x - this.x;
-                        dsd.OffsetY = y - this.y;
+                        dsd.XDragStart = x - this.x;
+                        dsd.YDragStart = y - this.y;
 
-                        dsd.Mode = Modes.Move;
+                        dsd.Mode = EditorMode.Move;
 
                         if (dsd.PreviewPrimitives && dsd.PreviewExists)
                         {
-                            dsd.setCursorMain(Cursors.SizeAll);
+                            dsd.OnCursorChange(Cursors.SizeAll);
                             updatePreviewPrimitives(x, y);
                         }
 
@@ -1477,7 +1477,7 @@ namespace FS5FunctionDiagram
 
             switch (dsd.Mode)
             {
-                case (Modes.Move):
+                case (EditorMode.Move):
                     {
                         if (dsd.SelectedObject != null && this == (GraphicObject)dsd.SelectedObject)
                         {
@@ -1492,22 +1492,22 @@ namespace FS5FunctionDiagram
                                 // grabbed 5 in, released at 120, so x becomes 115.
                                 x -= this.x;
                                 y -= this.y;
-                                this.x += x - dsd.OffsetX;
-                                this.y += y - dsd.OffsetY;
+                                this.x += x - dsd.XDragStart;
+                                this.y += y - dsd.YDragStart;
                             }
 
                             Resize();
 
-                            dsd.Mode = Modes.Select;
+                            dsd.Mode = EditorMode.Select;
 
-                            dsd.setCursorMain(Cursors.Arrow);
+                            dsd.OnCursorChange(Cursors.Arrow);
                             
 
                             return 1;
                         }
                         else return 0;
                     }
-                case (Modes.Resize):
+                case (EditorMode.Resize):
                     {
                         if (dsd.SelectedObject != null && this == (GraphicObject)dsd.SelectedObject)
                         {
@@ -1522,13 +1522,13 @@ namespace FS5FunctionDiagram
                         }
                         break;
                     }
-                case (Modes.CopyText):
+                case (EditorMode.CopyText):
                     {
                         // CopyText mode ends when the release is inside this object, or on any
                         // object when previews are off.
                         if (pointInsideBB(x, y) || dsd.PreviewPrimitives == false)
                         {
-                            dsd.Mode = Modes.Select;
+                            dsd.Mode = EditorMode.Select;
                             Resize();
                             return 1;
                         }
@@ -1577,7 +1577,7 @@ namespace FS5FunctionDiagram
 
             switch (dsd.Mode)
             {
-                case (Modes.Select):
+                case (EditorMode.Select):
                     {
                         if (pointInsideBB(x, y))
                         {
@@ -1590,22 +1590,22 @@ namespace FS5FunctionDiagram
                                 {
                                     case Positions.Bottom:
                                     case Positions.Top:
-                                        dsd.setCursorMain(Cursors.SizeNS);
+                                        dsd.OnCursorChange(Cursors.SizeNS);
                                         break;
                                     case Positions.Left:
                                     case Positions.Right:
-                                        dsd.setCursorMain(Cursors.SizeWE);
+                                        dsd.OnCursorChange(Cursors.SizeWE);
                                         break;
                                     case Positions.BottomLeftCorner:
                                     case Positions.TopRightCorner:
-                                        dsd.setCursorMain(Cursors.SizeNESW);
+                                        dsd.OnCursorChange(Cursors.SizeNESW);
                                         break;
                                     case Positions.BottomRightCorner:
                                     case Positions.TopLeftCorner:
-                                        dsd.setCursorMain(Cursors.SizeNWSE);
+                                        dsd.OnCursorChange(Cursors.SizeNWSE);
                                         break;
                                     case Positions.Inside:
-                                        dsd.setCursorMain(Cursors.Arrow);
+                                        dsd.OnCursorChange(Cursors.Arrow);
                                         {
                                             if (moveable == true)
                                                 return 1;
@@ -1618,7 +1618,7 @@ namespace FS5FunctionDiagram
                             }   
                             else
                             {
-                                dsd.setCursorMain(Cursors.Arrow);
+                                dsd.OnCursorChange(Cursors.Arrow);
                                 updatePreviewPrimitives(x, y);
 
                                 if (moveable == true && getPosition(x, y) == Positions.Inside) return 1;
@@ -1627,7 +1627,7 @@ namespace FS5FunctionDiagram
                         return 0;
                     }
 
-                case (Modes.Move):
+                case (EditorMode.Move):
                     {
                         if (dsd.SelectedObject != null && dsd.SelectedObject == this)
                         {
@@ -1636,7 +1636,7 @@ namespace FS5FunctionDiagram
                         }
                         return 0;
                     }
-                case (Modes.Resize):
+                case (EditorMode.Resize):
                     {
                         if (dsd.SelectedObject != null && dsd.SelectedObject == this)
                         {
@@ -1788,7 +1788,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception e)
             {
-                DataStorage.writeToErrorLog("applyOffset failed: " + e.Message);
+                SharedTools.Log("applyOffset failed: " + e.Message);
                 x = x_backup;
                 y = y_backup;
                 return -1;
@@ -1798,10 +1798,10 @@ namespace FS5FunctionDiagram
         protected virtual int applyResize(double x, double y)
         {
             //this mode can be overridden
-            dsd.Mode = Modes.Select;
-            dsd.OffsetX = 0;
-            dsd.OffsetY = 0;
-            dsd.Position = Positions.Outside;
+            dsd.Mode = EditorMode.Select;
+            dsd.XDragStart = 0;
+            dsd.YDragStart = 0;
+            dsd.ResizePosition = Positions.Outside;
 
             Resize();
 
@@ -1925,7 +1925,7 @@ namespace FS5FunctionDiagram
            }
            catch (Exception e)
            {
-               DataStorage.writeToErrorLog("calcArrow failed: " + e.Message);
+               SharedTools.Log("calcArrow failed: " + e.Message);
                return (false);
            }
        }
@@ -1975,13 +1975,13 @@ namespace FS5FunctionDiagram
             }
             catch (ArgumentNullException e)
             {
-                DataStorage.writeToErrorLog("MeasureText failed: " + e.Message);
+                SharedTools.Log("MeasureText failed: " + e.Message);
                 // Size.Empty signals failure. A null text throws here before any measuring.
                 return (Size.Empty);
             }
             catch (OverflowException e)
             {
-                DataStorage.writeToErrorLog("MeasureText failed: " + e.Message);
+                SharedTools.Log("MeasureText failed: " + e.Message);
                 return (Size.Empty);
             }
         } 
@@ -2007,7 +2007,7 @@ namespace FS5FunctionDiagram
         /// </summary>
         /// <param name="subObj">Object that should be added as a subobject.</param>
         /// <returns></returns>
-        protected internal bool Add(GraphicObject subObj)
+        protected internal bool addSubObject(GraphicObject subObj)
         {
             if (subObj != null && subObjects != null)
             {
@@ -2026,7 +2026,7 @@ namespace FS5FunctionDiagram
                 }
                 catch (Exception e)
                 {
-                    DataStorage.writeToErrorLog("InsertionSort failed: " + e.Message);
+                    SharedTools.Log("InsertionSort failed: " + e.Message);
                 }
 
                 return true;

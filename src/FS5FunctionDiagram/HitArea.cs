@@ -3,7 +3,7 @@ namespace FS5FunctionDiagram
     /// <summary>
     /// Bottom is 0, so a default value means the bottom edge and not Outside.
     /// </summary>
-    internal enum HitArea
+    internal enum Positions
     {
         Bottom = 0x0, 
 

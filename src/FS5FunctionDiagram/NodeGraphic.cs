@@ -8,7 +8,7 @@ using System.Xml;
 
 namespace FS5FunctionDiagram
 {
-    class NodeGraphic : Graphic
+    class NodeGraphic : GraphicObject
     {
         private static double radius = 5.0; 
         private NodeGraphic prevNode = null;
@@ -66,7 +66,7 @@ namespace FS5FunctionDiagram
         /// </summary>
         /// <param name="cloneAll">Továbbadódik a gyermek objektumok klónozásához.</param>
         /// <returns>A klón referencia.</returns>
-        protected internal override Graphic clone(bool cloneAll)
+        protected internal override GraphicObject Clone(bool cloneAll)
         {
             try
             {
@@ -97,16 +97,16 @@ namespace FS5FunctionDiagram
                 node.step = step;
                 node.index = index;
               
-                foreach (Graphic g in SubObjects)
+                foreach (GraphicObject g in Subobjects)
                 {
                     // A sub object shared with an already cloned object reuses that clone, so
                     // shared children are not duplicated.
                     if (CloneDic.ContainsKey(g))
-                        node.addSubobject(CloneDic[g]);
+                        node.addSubObject(CloneDic[g]);
                     else
                     {
-                        Graphic clone = g.clone(cloneAll);
-                        node.addSubobject(clone);
+                        GraphicObject clone = g.Clone(cloneAll);
+                        node.addSubObject(clone);
                     }
                 }
 
@@ -143,7 +143,7 @@ namespace FS5FunctionDiagram
                 // same parent, and appends this node after it. This relies on the nodes of a
                 // column arriving in chain order; with none loaded yet this node keeps index 0 and
                 // has no predecessor.
-                foreach (KeyValuePair<int, Graphic> pair in dsdTop.IdObjectMap)
+                foreach (KeyValuePair<int, GraphicObject> pair in dsdTop.IdObjectMap)
                 {
                     // IdParentMap must already hold an entry for id and for every loaded object,
                     // or the lookup throws and is logged and rethrown below.
@@ -184,7 +184,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception ex)
             {
-                Logger.log("NodeGraphic readFromFile binary failed: " + ex.Message);
+                SharedTools.Log("NodeGraphic readFromFile binary failed: " + ex.Message);
                 throw;
             }
         }
@@ -242,7 +242,7 @@ namespace FS5FunctionDiagram
                 NodeGraphic prevNode = null;
                 // Same chaining rule as the binary reader: the node is appended after the highest
                 // indexed node loaded under the same parent.
-                foreach (KeyValuePair<int, Graphic> pair in dsdTop.IdObjectMap)
+                foreach (KeyValuePair<int, GraphicObject> pair in dsdTop.IdObjectMap)
                 {
                     if (pair.Value.GetType() == typeof(NodeGraphic) && dsdTop.IdParentMap[pair.Key] == dsdTop.IdParentMap[id])
                     {
@@ -270,7 +270,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception ex)
             {
-                Logger.log("NodeGraphic readFromFile plain failed: " + ex.Message);
+                SharedTools.Log("NodeGraphic readFromFile plain failed: " + ex.Message);
                 throw;
             }
         }
@@ -306,7 +306,7 @@ namespace FS5FunctionDiagram
                 root.SetAttributeNode(attr);
 
                 // subObjektumok
-                foreach (Graphic subObject in subObjects)
+                foreach (GraphicObject subObject in subObjects)
                 {
                     XmlNode xmlNode = subObject.createXML();
                     // The child element belongs to another document and must be imported before it
@@ -354,8 +354,8 @@ namespace FS5FunctionDiagram
                 // subObjektumok
                 foreach (XmlElement childXMLElement in element.ChildNodes)
                 {
-                    Graphic subObject = readXML(childXMLElement, dsdTop);
-                    this.addSubobject(subObject);
+                    GraphicObject subObject = readXML(childXMLElement, dsdTop);
+                    this.addSubObject(subObject);
                 }
  
                 return true;
@@ -370,30 +370,30 @@ namespace FS5FunctionDiagram
         /// <summary>
         /// A fokcsúcs megjelenítendő primitívjeinek frissítése.
         /// </summary>
-        protected internal override void updatePrimitives()
+        protected internal override void Resize()
         {
             Primitives.Clear();
 
             // görberajzolási vagy mozgatási üzemmód
-            if (Dsd.ActMode == MODE.DrawDiagramCurve | Dsd.ActMode == MODE.Move)
+            if (Dsd.Mode == EditorMode.DrawDiagramCurve | Dsd.Mode == EditorMode.Move)
             {
                 // kijelölt csúcs: fekete nyomtáv, szürke kitöltés
                 if (Dsd.SelectedObject != null && (object)Dsd.SelectedObject == (object)this)
                 {
                     // Kijelölt csúcs kirajzolása
-                    Primitives.Add(new RectanglePrimitive(x, y, width, height, new PenBrush(1.0f, Color.Black, Color.Gray, DashStyle.Solid)));
+                    Primitives.Add(new PrimitiveRectangle(x, y, width, height, new GraphicStyle(1.0f, Color.Black, Color.Gray, DashStyle.Solid)));
                 }
-                else if (Dsd.ActMode == MODE.DrawDiagramCurve)
+                else if (Dsd.Mode == EditorMode.DrawDiagramCurve)
                     // Nem kijelölt fokcsúcs rajzolása fekete nyomtávval, fehér kitöltéssel
-                    Primitives.Add(new RectanglePrimitive(x, y, width, height, new PenBrush(1.0f, Color.Black, Color.White, DashStyle.Solid)));
+                    Primitives.Add(new PrimitiveRectangle(x, y, width, height, new GraphicStyle(1.0f, Color.Black, Color.White, DashStyle.Solid)));
             }
             else // ha az kijelölt, minden esetre szürkével rajzolódjon
             if (Dsd.SelectedObject != null && (object)Dsd.SelectedObject == (object)this)
             {
-                Primitives.Add(new RectanglePrimitive(x, y, width, height, new PenBrush(1.0f, Color.Black, Color.Gray, DashStyle.Solid)));
+                Primitives.Add(new PrimitiveRectangle(x, y, width, height, new GraphicStyle(1.0f, Color.Black, Color.Gray, DashStyle.Solid)));
             }
             // Called last so the base class can add its own primitives after the node's square.
-            base.updatePrimitives();
+            base.Resize();
         }
 
         //------------------------------------------------------------------
@@ -410,9 +410,9 @@ namespace FS5FunctionDiagram
                 previewPrimitives = Dsd.PreviewPrimitives;
                 // No preview while the list is missing or the last mouse move marked the position
                 // invalid.
-                if (previewPrimitives == null || !Dsd.PositionValid) return;
+                if (previewPrimitives == null || !Dsd.Editable) return;
             }
-            catch (DSDException)
+            catch (DsdException)
             {
                 // ha valamelyik lekérdezésnél hiba adódik, akkor vége a metódus futásának
                 return;
@@ -421,7 +421,7 @@ namespace FS5FunctionDiagram
             if (Dsd.SelectedObject != null && (object)Dsd.SelectedObject == (object)this) // ha ez ki van jelölve
             {
                 // ha mozgatási üzemmód van
-                if (Dsd.ActMode == MODE.Move) // mozgatás
+                if (Dsd.Mode == EditorMode.Move) // mozgatás
                 {
                     d = x;
                     f = y;
@@ -431,22 +431,22 @@ namespace FS5FunctionDiagram
                     // is drawn.
                     if (((DiagramColumnGraphic)parent).getGridPosition(d, f, out d, out f, out stepNo, out stateNo))
                     {
-                        Dsd.toDsdCoordinates(ref d, ref f, parent);
+                        Dsd.ToViewportCoordinates(ref d, ref f, parent);
                         // csúcs jelölése
-                        previewPrimitives.Add(new RectanglePrimitive(d - radius, f - radius, width, height, new PenBrush(1.0f, Color.Black, Color.White, DashStyle.Dash)));
+                        previewPrimitives.Add(new PrimitiveRectangle(d - radius, f - radius, width, height, new GraphicStyle(1.0f, Color.Black, Color.White, DashStyle.Dash)));
                     }
                 }
             }
-            else if (Dsd.ActMode == MODE.Move && isMy(x, y)) // ha ez nincs kijelölve, de mozgatási üzemmód van, ÉS az x,y koordináták alatta vannak
+            else if (Dsd.Mode == EditorMode.Move && isMy(x, y)) // ha ez nincs kijelölve, de mozgatási üzemmód van, ÉS az x,y koordináták alatta vannak
             {
                 // The node's own x and y are already its top-left corner, so no radius offset is
                 // needed here.
                 d = this.x;
                 f = this.y;
             
-                Dsd.toDsdCoordinates(ref d, ref f, parent);
+                Dsd.ToViewportCoordinates(ref d, ref f, parent);
                 // csúcs kiemelése
-                previewPrimitives.Add(new RectanglePrimitive(d, f, width, height, DSD.PenBrushes.Highlight));
+                previewPrimitives.Add(new PrimitiveRectangle(d, f, width, height, DSD.PenBrushes.Highlight));
             }
         }
 
@@ -467,7 +467,7 @@ namespace FS5FunctionDiagram
                 // null and the calls below would throw.
                 DiagramColumnGraphic diagramColumn = parent as DiagramColumnGraphic; // oszlop
                 // ha AKF-jelvezetékkészítési üzemmódban vagyunk
-                if (Dsd.ActMode == MODE.DrawSignalLine)
+                if (Dsd.Mode == EditorMode.DrawSignalLine)
                 {
                     // ha a kijelölt objektum AKF-vezetékpont, és nincs vezetéke, vagy a vezeték elején vagy végén van
                     if (Dsd.SelectedObject != null && Dsd.SelectedObject.GetType() == typeof(SignalLinePointGraphic))
@@ -484,13 +484,13 @@ namespace FS5FunctionDiagram
                     }
                     // vezetékrajzolás indítása
                     Dsd.SignalLineInProgress = true;
-                    Dsd.setCursor(Cursors.Arrow);
+                    Dsd.OnCursorChange(Cursors.Arrow);
 
                     Dsd.deselect();
 
                     // új AKF-csúcs létrehozása
                     SignalLinePointGraphic actPoint = new SignalLinePointGraphic(this.x + Radius, this.y + Radius, Dsd);
-                    diagramColumn.addSubobject(actPoint);
+                    diagramColumn.addSubObject(actPoint);
                     Dsd.SelectedObject = actPoint;
                     return 1;
                 }// ha az oszlop ezen a helyen ezt a csúcsot adja vissza
@@ -509,22 +509,22 @@ namespace FS5FunctionDiagram
         /// <param name="y">Az egér y koordinátája az ÁKF-en.</param>
         protected internal  override int MouseMove(double x, double y)
         {
-            switch (Dsd.ActMode)
+            switch (Dsd.Mode)
             {
-                case MODE.Move: // mozgatás
+                case EditorMode.Move: // mozgatás
                     if (Dsd.SelectedObject != null && (object)Dsd.SelectedObject == (object)this)
                     {   // csak ha ez van kijelölve
                         double tmpX = x;
                         double tmpY = y;
 
                         // DSD-koordináták kiszámolása (transzformáció)
-                        Dsd.toDsdCoordinates(ref tmpX, ref tmpY, parent);
+                        Dsd.ToViewportCoordinates(ref tmpX, ref tmpY, parent);
 
                         DiagramColumnGraphic diagramColumn = null;
                         try
                         {
                             // oszlop lekérése
-                            diagramColumn = Dsd.getColumnAt(tmpY) as DiagramColumnGraphic;
+                            diagramColumn = Dsd.GetDiagramColumnAtY(tmpY) as DiagramColumnGraphic;
                         }
                         catch (Exception)
                         {
@@ -533,7 +533,7 @@ namespace FS5FunctionDiagram
                         }
 
                         // koordináták korrigálása; transzformáció
-                        Dsd.RootGraphic.calculateCoordinatesForGraphicObject(diagramColumn.Parent, ref tmpX, ref tmpY); 
+                        Dsd.Viewport.calculateCoordinatesForGraphicObject(diagramColumn.Parent, ref tmpX, ref tmpY); 
 
                         // cursor rajzolás
                         if (!diagramColumn.isMy(tmpX, tmpY))
@@ -541,13 +541,13 @@ namespace FS5FunctionDiagram
                             // PositionValid set here is what updatePreviewPrimitives and
                             // LeftMouseUp check later, so the preview and drop depend on this
                             // order.
-                            Dsd.setCursor(Cursors.No);
-                            Dsd.PositionValid = false;
+                            Dsd.OnCursorChange(Cursors.No);
+                            Dsd.Editable = false;
                         }
                         else
                         {
-                            Dsd.setCursor(Cursors.SizeAll);
-                            Dsd.PositionValid = true;
+                            Dsd.OnCursorChange(Cursors.SizeAll);
+                            Dsd.Editable = true;
                         }
                         
                         // mozgatás előnézete
@@ -557,11 +557,11 @@ namespace FS5FunctionDiagram
                     }
                     return 0;
 
-                case MODE.DrawSignalLine:
+                case EditorMode.DrawSignalLine:
                     // ha a csúcson van, nem folyik vezetékrajzolás és nincs lenyomva alt, akkor linkcursor jelenítődjön meg
                     if (isMy(x, y) && !Dsd.SignalLineInProgress && Control.ModifierKeys != Keys.Alt) 
                     { 
-                        Dsd.setCursor(DSD.ConnectCursor);
+                        Dsd.OnCursorChange(DSD.ConnectCursor);
                         
                         return 1; 
                     } 
@@ -582,7 +582,7 @@ namespace FS5FunctionDiagram
         protected internal override int LeftMouseUp(double x, double y)
         {
             // ha a csúcsmozgatás van bekapcsolva
-            if (Dsd.ActMode == MODE.Move)
+            if (Dsd.Mode == EditorMode.Move)
             {
                 // ha van kijelölt objektum, és az ez az objektum
                 if (Dsd.SelectedObject != null && (object)Dsd.SelectedObject == (object)this)
@@ -595,7 +595,7 @@ namespace FS5FunctionDiagram
                     NodeGraphic newNode;
                     // A move needs both a valid position and the left button still down; otherwise
                     // the adding-node branch may run.
-                    if (Dsd.PositionValid && Dsd.LeftButtonDown)
+                    if (Dsd.Editable && Dsd.IsLeftMouseDown)
                     {
                         Dsd.deselect();
                         // koordináták kiszámolása
@@ -736,30 +736,30 @@ namespace FS5FunctionDiagram
                         // ha sikerült a linkelés
                         if (oszlop.linkNode(i, j, newNode))
                         {
-                            oszlop.addSubobject(newNode);
+                            oszlop.addSubObject(newNode);
                             Dsd.SelectedObject = newNode;
                         }
                         else
                         {
-                            Dsd.resetSelection();
+                            Dsd.deselect();
                         }
                     }
 
                     // csúcskiadás után görberajzolási, egyébként kijelölési üzemmód
                     if (Dsd.AddingNode)
                     {
-                        Dsd.ActMode = MODE.DrawDiagramCurve;
+                        Dsd.Mode = EditorMode.DrawDiagramCurve;
                     }
                     else
                     {
-                        Dsd.ActMode = MODE.Select;
+                        Dsd.Mode = EditorMode.Select;
                     }
 
                     // az oszlop primitívjeinek frissítése
-                    parent.updatePrimitives();
+                    parent.Resize();
 
                     // kurzor visszaállítása
-                    Dsd.setCursor(Cursors.Arrow);
+                    Dsd.OnCursorChange(Cursors.Arrow);
 
                     return 1;
                 }
@@ -767,7 +767,7 @@ namespace FS5FunctionDiagram
             }
             else
                 // AKF-jelvezeték rajzolási üzemmód
-                if (Dsd.ActMode == MODE.DrawSignalLine)
+                if (Dsd.Mode == EditorMode.DrawSignalLine)
                 {
                     // ha csúcson van
                     if (this.isMy(x, y))
@@ -785,12 +785,12 @@ namespace FS5FunctionDiagram
                             double y2 = this.y + radius;
 
                             // DSD-koordináták meghatározása
-                            Dsd.toDsdCoordinates(ref x1, ref y1, point.Parent);
-                            Dsd.toDsdCoordinates(ref x2, ref y2, parent);
+                            Dsd.ToViewportCoordinates(ref x1, ref y1, point.Parent);
+                            Dsd.ToViewportCoordinates(ref x2, ref y2, parent);
 
                             // ha a pontnak még nincs vezetéke, folyik a vezetékrajzolás, le van nyomva a bal egérgomb,
                             // és a két pont nem esik egybe
-                            if (point.Line == null && Dsd.SignalLineInProgress && Dsd.LeftButtonDown && (x1 != x2 || y1 != y2))
+                            if (point.Line == null && Dsd.SignalLineInProgress && Dsd.IsLeftMouseDown && (x1 != x2 || y1 != y2))
                             {
                                 // The coordinates were changed to DSD values above, so they are
                                 // reset to local values before being converted again below.
@@ -799,26 +799,26 @@ namespace FS5FunctionDiagram
 
                                 // célcsúcs létrehozása
                                 SignalLinePointGraphic actPoint = new SignalLinePointGraphic(x2,y2, Dsd); 
-                                Parent.addSubobject(actPoint);
+                                Parent.addSubObject(actPoint);
 
                                 // vezeték létrehozása
                                 SignalLineGraphic line = new SignalLineGraphic(point, actPoint, Dsd);
-                                Dsd.RootGraphic.addSubobject(line);
+                                Dsd.Viewport.addSubObject(line);
                                 try
                                 {
                                     // A failure to register the line is ignored; the line is still
                                     // in the root graphic and drawing goes on.
                                     Dsd.SignalLines.Add(line);
                                 }
-                                catch (DSDException)
+                                catch (DsdException)
                                 {
                                     // a vezeték felvétele a listába nem sikerült, a rajzolás folytatódik
                                 }
                                 
                                 // DSD-koordináták meghatározása
-                                if (!Dsd.toDsdCoordinates(ref x1, ref y1, point.Parent))
+                                if (!Dsd.ToViewportCoordinates(ref x1, ref y1, point.Parent))
                                     return -1;
-                                if (!Dsd.toDsdCoordinates(ref x2, ref y2, parent))
+                                if (!Dsd.ToViewportCoordinates(ref x2, ref y2, parent))
                                     return -1;
                                 // középpont kiszámolása
                                 double x3 = (x1 + x2) / 2.0;
@@ -840,7 +840,7 @@ namespace FS5FunctionDiagram
                                 newX2 = newX1;
 
                                 // első új csúcs létrehozása, beszúrása
-                                Graphic obj = Dsd.getColumnAt(y4);
+                                GraphicObject obj = Dsd.GetDiagramColumnAtY(y4);
                                
                                 // If a corner falls outside any diagram column the method returns
                                 // -1, but the line and its end point are already added.
@@ -850,27 +850,27 @@ namespace FS5FunctionDiagram
                                 // oszlop referencia
                                 DiagramColumnGraphic diagramColumn = obj as DiagramColumnGraphic;
                                 // koordináták kiszámolása az oszlophoz
-                                Dsd.RootGraphic.calculateCoordinatesForGraphicObject(diagramColumn, ref newX1, ref y4);
+                                Dsd.Viewport.calculateCoordinatesForGraphicObject(diagramColumn, ref newX1, ref y4);
                                 // új csúcs
                                 SignalLinePointGraphic newPoint1 = new SignalLinePointGraphic(newX1, y4, Dsd);
                                 // hozzáadás a modellhez
-                                diagramColumn.addSubobject(newPoint1);
+                                diagramColumn.addSubObject(newPoint1);
                                 // beszúrás a vezetékbe, indexelt hozzáadás
                                 line.insertPoint(newPoint1, 1);
 
                                 // második új csúcs létrehozása, beszúrása
-                                obj = Dsd.getColumnAt(y5);
+                                obj = Dsd.GetDiagramColumnAtY(y5);
                                 if (obj == null || obj.GetType() != typeof(DiagramColumnGraphic))
                                     return -1;
                                 diagramColumn = obj as DiagramColumnGraphic;
-                                Dsd.RootGraphic.calculateCoordinatesForGraphicObject(diagramColumn, ref newX2, ref y5);
+                                Dsd.Viewport.calculateCoordinatesForGraphicObject(diagramColumn, ref newX2, ref y5);
                                 SignalLinePointGraphic newPoint2 = new SignalLinePointGraphic(newX2, y5, Dsd);
-                                diagramColumn.addSubobject(newPoint2);
+                                diagramColumn.addSubObject(newPoint2);
                                 line.insertPoint(newPoint2, 2);
 
                                 // vezetékek frissítése
                                 try { foreach (SignalLineGraphic actLine in Dsd.SignalLines) actLine.updateCurve(); }
-                                catch (DSDException)
+                                catch (DsdException)
                                 {
                                     MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
                                 }
@@ -952,12 +952,12 @@ namespace FS5FunctionDiagram
             }
         }
 
-        protected internal override POSITION getPosition(double x, double y)
+        protected internal override Positions getPosition(double x, double y)
         {
             // A node is treated as one area with no edges or handles, which fits that it cannot be
             // resized.
-            if (isMy(x, y)) return POSITION.Inside;
-            return POSITION.Outside;
+            if (isMy(x, y)) return Positions.Inside;
+            return Positions.Outside;
         }
 
         public override string ToString()

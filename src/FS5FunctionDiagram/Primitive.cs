@@ -6,7 +6,7 @@ namespace FS5FunctionDiagram
 {
     /// <summary>
     /// The Primitive class that has the common variables for inheriting classes.
-    /// _c2a1_ objects hold instances of inheriting classes (like PrimitiveRectangle) in a collection, and calls methods of those objects.
+    /// GraphicObject objects hold instances of inheriting classes (like PrimitiveRectangle) in a collection, and calls methods of those objects.
     /// </summary>
     abstract class Primitive
     {
@@ -33,7 +33,7 @@ namespace FS5FunctionDiagram
         /// <summary>
         /// Holds pen and brush settings: border color, fill, width and dash style.
         /// </summary>
-        private _c2aa_ style;
+        private GraphicStyle style;
 
         /// <summary>
         /// Used to draw the object.  Different class implements differently.
@@ -85,7 +85,7 @@ namespace FS5FunctionDiagram
         /// <summary>
         /// Gets or sets the style of the object.
         /// </summary>
-        protected internal virtual _c2aa_ Style
+        protected internal virtual GraphicStyle Style
         {
             get { return style; }
             set { style = value; }

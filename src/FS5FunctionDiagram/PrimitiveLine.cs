@@ -47,7 +47,7 @@ namespace FS5FunctionDiagram
         /// <param name="x2">X coordinate of the second point.</param>
         /// <param name="y2">Y coordinate of the second point.</param>
         /// <param name="style">Style of the line.</param>
-        internal PrimitiveLine(double x, double y, double x2, double y2, _c2aa_ style)
+        internal PrimitiveLine(double x, double y, double x2, double y2, GraphicStyle style)
         {
             this.x = x;
             this.y = y;

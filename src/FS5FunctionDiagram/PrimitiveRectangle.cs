@@ -22,7 +22,7 @@ namespace FS5FunctionDiagram
         /// <param name="width">Width of the rectangle.</param>
         /// <param name="height">Height of the rectangle.</param>
         /// <param name="style">Style.</param>
-        internal PrimitiveRectangle(double x, double y, double width, double height, _c2aa_ style)
+        internal PrimitiveRectangle(double x, double y, double width, double height, GraphicStyle style)
         {
             this.x = x;
             this.y = y;
@@ -31,7 +31,7 @@ namespace FS5FunctionDiagram
             Style = style;
         }
 
-        internal PrimitiveRectangle(double x, double y, double width, double height, _c2aa_ style, bool convertToCirc)
+        internal PrimitiveRectangle(double x, double y, double width, double height, GraphicStyle style, bool convertToCirc)
             :this(x, y, width, height, style)
         {
             ConvertToCirc = convertToCirc;

@@ -51,7 +51,7 @@ namespace FS5FunctionDiagram
         /// <param name="x3">X coordinate of the third point.</param>
         /// <param name="y3">Y coordinate of the third point.</param>
         /// <param name="style">Style.</param>
-        internal PrimitiveTriangle(double x1, double y1, double x2, double y2, double x3, double y3, _c2aa_ style)
+        internal PrimitiveTriangle(double x1, double y1, double x2, double y2, double x3, double y3, GraphicStyle style)
         {
             this.x = x1;
             this.y = y1;

@@ -5,7 +5,7 @@ using System.Xml;
 
 namespace FS5FunctionDiagram
 {
-    internal class RowGraphic : DiagramGraphic
+    internal class RowGraphic : GraphicObject
     {
         private DescriptionColumnGraphic descriptionColumnGraphic;
         private DiagramColumnGraphic diagramColumnGraphic;
@@ -45,24 +45,24 @@ namespace FS5FunctionDiagram
         internal RowGraphic(double x, double y, double width, double height, DSD dsd)
             : base(x,y,width,height, dsd)
         {
-            DescriptionColumnGraphic = new DescriptionColumnGraphic(x: x, y: 0, width: dsd.DescriptionColumnCount * dsd.BoxSize, height: dsd.BoxHeight, dsd: dsd);
+            DescriptionColumnGraphic = new DescriptionColumnGraphic(x: x, y: 0, width: dsd.DescriptionColumnCount * dsd.DescriptionColumnWidth, height: dsd.RowHeight, dsd: dsd);
 
-            DiagramColumnGraphic = new DiagramColumnGraphic(x: x + dsd.DescriptionColumnCount * dsd.BoxSize, y: 0, width: dsd.DiagramColumnCount * dsd.DiagramBoxWidth, height: dsd.BoxHeight, dsd: dsd);
+            DiagramColumnGraphic = new DiagramColumnGraphic(x: x + dsd.DescriptionColumnCount * dsd.DescriptionColumnWidth, y: 0, width: dsd.StepCount * dsd.StepWidth, height: dsd.RowHeight, dsd: dsd);
 
             Selectable = false;
             Moveable = false;
             Resizable = false;
-            updatePrimitives();
+            Resize();
         }
 
-        protected internal override DiagramGraphic cloneObject(bool cloneAll)
+        protected internal override GraphicObject Clone(bool cloneAll)
         {
             try
             {
                 // Shared clone map: an object reached twice during one clone pass yields the same
                 // copy, which keeps shared references shared in the copied tree.
-                if (CloneDic.ContainsKey((DiagramGraphic)this))
-                    return (DiagramGraphic)CloneDic[(DiagramGraphic)this];
+                if (CloneDic.ContainsKey((GraphicObject)this))
+                    return (GraphicObject)CloneDic[(GraphicObject)this];
 
                 RowGraphic retVal = new RowGraphic(x, y, Width, Height, Dsd);
                 // The constructor builds fresh column graphics; they are cleared so the loop below
@@ -73,7 +73,7 @@ namespace FS5FunctionDiagram
                 retVal.Selectable = Selectable;
                 retVal.rowIndex = rowIndex;
 
-                foreach (DiagramGraphic sObj in subObjects)
+                foreach (GraphicObject sObj in subObjects)
                 {
                     // Signal line points are copied only when cloneAll is true; otherwise the
                     // copied row has none.
@@ -83,11 +83,11 @@ namespace FS5FunctionDiagram
                     }
                     if (CloneDic.ContainsKey(sObj))
                     { 
-                        retVal.addSubObject((DiagramGraphic)CloneDic[sObj]);
+                        retVal.addSubObject((GraphicObject)CloneDic[sObj]);
                     }
                     else
                     { 
-                        DiagramGraphic temp = sObj.cloneObject(cloneAll);
+                        GraphicObject temp = sObj.Clone(cloneAll);
                         retVal.addSubObject(temp);
                     }
                 }
@@ -122,7 +122,7 @@ namespace FS5FunctionDiagram
 
                 // Adds one for every RowGraphic already in the id map on top of the current value.
                 // With three rows already read, a fresh row ends up with index 3.
-                foreach (KeyValuePair<int, DiagramGraphic> kvp in dsdTop.IdObjectMap)
+                foreach (KeyValuePair<int, GraphicObject> kvp in dsdTop.IdObjectMap)
                 {
                     if (kvp.Value.GetType() == typeof(RowGraphic))
                         rowIndex++;
@@ -134,12 +134,12 @@ namespace FS5FunctionDiagram
                     // createSubsBinary then continues from the moved index.
                     index = index + 4;
 
-                    DiagramGraphic.createSubsBinary(data, id, ref index, dsdTop);
+                    GraphicObject.createSubsBinary(data, id, ref index, dsdTop);
                 }
             }
             catch(Exception ex)
             {
-                DebugLogger.writeLine("RowGraphic readFromFile binary failed: " + ex.Message);
+                SharedTools.Log("RowGraphic readFromFile binary failed: " + ex.Message);
                 return false;
             }
             return retVal;
@@ -157,7 +157,7 @@ namespace FS5FunctionDiagram
                 MatchCollection tokens = regGetToken.Matches(objectString);
                 retVal = base.readFromFile(objectString, out id, ref index, dsdTop);
 
-                foreach (KeyValuePair<int, DiagramGraphic> kvp in dsdTop.IdObjectMap)
+                foreach (KeyValuePair<int, GraphicObject> kvp in dsdTop.IdObjectMap)
                 {
                     if (kvp.Value.GetType() == typeof(RowGraphic))
                         rowIndex++;
@@ -166,15 +166,15 @@ namespace FS5FunctionDiagram
             }
             catch(Exception ex)
             {
-                DebugLogger.writeLine("RowGraphic readFromFile plain failed: " + ex.Message);
+                SharedTools.Log("RowGraphic readFromFile plain failed: " + ex.Message);
                 return false;
             }
         }
 
-        protected internal override void updatePrimitives()
+        protected internal override void Resize()
         {
             Primitives.Clear();
-            base.updatePrimitives();
+            base.Resize();
         }
 
         protected internal override XmlElement createXML()
@@ -184,7 +184,7 @@ namespace FS5FunctionDiagram
                 XmlDocument xmlDoc = new XmlDocument();
                 createBaseXML(xmlDoc, "row");
                 XmlElement element = xmlDoc.DocumentElement;
-                foreach (DiagramGraphic subObj in subObjects)
+                foreach (GraphicObject subObj in subObjects)
                 {
                     XmlNode subw = subObj.createXML();
                     XmlElement newElement = xmlDoc.ImportNode(subw, true) as XmlElement;
@@ -205,7 +205,7 @@ namespace FS5FunctionDiagram
 
             foreach (XmlElement subObjectElement in element.ChildNodes)
             {
-                DiagramGraphic _sub = DiagramGraphic.readXML(subObjectElement, dsdTop);
+                GraphicObject _sub = GraphicObject.readXML(subObjectElement, dsdTop);
                 addSubObject(_sub);
             }
 
@@ -221,19 +221,19 @@ namespace FS5FunctionDiagram
 
             switch (Dsd.ResizingHandle)
             {
-                case ResizingHandles.Bottom:
-                case ResizingHandles.BottomLeftCorner:
-                case ResizingHandles.BottomRightCorner:
+                case Positions.Bottom:
+                case Positions.BottomLeftCorner:
+                case Positions.BottomRightCorner:
                     xOut = this.x;
                     yOut = this.y;
                     widthOut = this.width;
-                    // A bottom drag clamps the height to DSD.MinRowGraphicHeight. With a minimum
+                    // A bottom drag clamps the height to DSD.MinimumArrowHeight. With a minimum
                     // of 20, a pointer 5 units below the top gives a height of 20.
-                    heightOut = DSD.MinRowGraphicHeight > y - this.y ? DSD.MinRowGraphicHeight : y - this.y;
+                    heightOut = DSD.MinimumArrowHeight > y - this.y ? DSD.MinimumArrowHeight : y - this.y;
                     break;
-                case ResizingHandles.Top:
-                case ResizingHandles.TopLeftCorner:
-                case ResizingHandles.TopRightCorner:
+                case Positions.Top:
+                case Positions.TopLeftCorner:
+                case Positions.TopRightCorner:
                     xOut = this.x;
                     yOut = this.y;
                     widthOut = this.width;
@@ -253,7 +253,7 @@ namespace FS5FunctionDiagram
         /// </summary>
         private void updateFields()
         {
-            foreach (DiagramGraphic sub in subObjects)
+            foreach (GraphicObject sub in subObjects)
             {
                 if (sub.GetType() == typeof(DescriptionColumnGraphic))
                     descriptionColumnGraphic = sub as DescriptionColumnGraphic;
@@ -263,12 +263,12 @@ namespace FS5FunctionDiagram
         }
     }
 
-    internal class DescriptionColumnGraphic : DiagramGraphic
+    internal class DescriptionColumnGraphic : GraphicObject
     {
 
         /// <summary>
         /// Values below 1, or equal to the current count, are ignored. Remaining boxes are first
-        /// snapped back to Position * BoxSize, which undoes any earlier shift, before boxes are
+        /// snapped back to Positions * BoxSize, which undoes any earlier shift, before boxes are
         /// removed or added.
         /// </summary>
         internal int ColumnCount 
@@ -282,8 +282,8 @@ namespace FS5FunctionDiagram
                 subObjects.ForEach(sobj => 
                 { if(sobj is TextboxGraphic)
                     { TextboxGraphic t = sobj as TextboxGraphic;
-                        t.X = t.Position * Dsd.BoxSize;
-                        t.Width = Dsd.BoxSize;
+                        t.X = t.Position * Dsd.DescriptionColumnWidth;
+                        t.Width = Dsd.DescriptionColumnWidth;
                     }
                 });
 
@@ -296,10 +296,10 @@ namespace FS5FunctionDiagram
                 else
                 {
                     for (int i = columns; i < value; i++)
-                        addSubObject(new TextboxGraphic(i * Dsd.BoxSize, 0, Dsd.BoxSize, Dsd.BoxHeight, i, Dsd));
+                        addSubObject(new TextboxGraphic(i * Dsd.DescriptionColumnWidth, 0, Dsd.DescriptionColumnWidth, Dsd.RowHeight, i, Dsd));
 
                 }
-                this.Width = value * Dsd.BoxSize;
+                this.Width = value * Dsd.DescriptionColumnWidth;
                 // The diagram column begins right where the description column ends. It is set to
                 // this column's Width, which assumes the description column sits at x 0.
                 if(Parent != null && Parent.GetType() == typeof(RowGraphic))
@@ -312,7 +312,7 @@ namespace FS5FunctionDiagram
         {
             get
             {
-                return Dsd.BoxSize;
+                return Dsd.DescriptionColumnWidth;
             }
 
             set
@@ -322,16 +322,16 @@ namespace FS5FunctionDiagram
                     if(sObj.GetType() == typeof(TextboxGraphic))
                     {
                         TextboxGraphic txt = sObj as TextboxGraphic;
-                        txt.X = Dsd.BoxSize * txt.Position;
-                        txt.Width = Dsd.BoxSize;
+                        txt.X = Dsd.DescriptionColumnWidth * txt.Position;
+                        txt.Width = Dsd.DescriptionColumnWidth;
                     }
                 });
-                updatePrimitives();
+                Resize();
             }
         }
 
         /// <summary>
-        /// Kept equal to the number of TextboxGraphic children whose Position runs from 0 to
+        /// Kept equal to the number of TextboxGraphic children whose Positions runs from 0 to
         /// columns-1. getTextboxAtPosition checks its bounds against this value.
         /// </summary>
         private int columns = 1;
@@ -344,11 +344,11 @@ namespace FS5FunctionDiagram
             Selectable = false;
             for (int i = 0; i < dsd.DescriptionColumnCount; i++)
             {
-                TextboxGraphic tbox = new TextboxGraphic(i * dsd.BoxSize, 0, dsd.BoxSize, dsd.BoxHeight, i, dsd);
+                TextboxGraphic tbox = new TextboxGraphic(i * dsd.DescriptionColumnWidth, 0, dsd.DescriptionColumnWidth, dsd.RowHeight, i, dsd);
                 addSubObject(tbox);
             }
             columns = dsd.DescriptionColumnCount;
-            updatePrimitives();
+            Resize();
         }
 
         public DescriptionColumnGraphic()
@@ -358,12 +358,12 @@ namespace FS5FunctionDiagram
             Selectable = false;
         }
 
-        protected internal override DiagramGraphic cloneObject(bool cloneAll)
+        protected internal override GraphicObject Clone(bool cloneAll)
         {
             try
             {
-                if (CloneDic.ContainsKey((DiagramGraphic)this))
-                    return (DiagramGraphic)CloneDic[(DiagramGraphic)this];
+                if (CloneDic.ContainsKey((GraphicObject)this))
+                    return (GraphicObject)CloneDic[(GraphicObject)this];
 
                 DescriptionColumnGraphic retVal = new DescriptionColumnGraphic(x, y, Width, Height, Dsd);
                 retVal.subObjects.Clear();
@@ -373,15 +373,15 @@ namespace FS5FunctionDiagram
                 retVal.columns = columns;
                 // Iterates subObjGraphics rather than subObjects, so only what that collection
                 // holds appears in the copy.
-                foreach (DiagramGraphic sObj in subObjGraphics)
+                foreach (GraphicObject sObj in subObjGraphics)
                 {
                     if (CloneDic.ContainsKey(sObj))
                     {
-                        retVal.addSubObject((DiagramGraphic)CloneDic[sObj]);
+                        retVal.addSubObject((GraphicObject)CloneDic[sObj]);
                     }
                     else
                     {
-                        DiagramGraphic temp = sObj.cloneObject(cloneAll);
+                        GraphicObject temp = sObj.Clone(cloneAll);
                         retVal.addSubObject(temp);
                     }
                 }
@@ -411,12 +411,12 @@ namespace FS5FunctionDiagram
 
                     // An error while reading children is logged and then rethrown, unlike the row
                     // reader, which returns false.
-                    DiagramGraphic.createSubsBinary(data, id, ref index, dsdTop);
+                    GraphicObject.createSubsBinary(data, id, ref index, dsdTop);
                 }
             }
             catch(Exception ex)
             {
-                DebugLogger.writeLine("DescriptionColumnGraphic readFromFile failed: " + ex.Message);
+                SharedTools.Log("DescriptionColumnGraphic readFromFile failed: " + ex.Message);
                 throw;
             }
             // Always reports success, even when base.readFromFile returned false.
@@ -434,7 +434,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception ex)
             {
-                DebugLogger.writeLine("DescriptionColumnGraphic readFromFile failed: " + ex.Message);
+                SharedTools.Log("DescriptionColumnGraphic readFromFile failed: " + ex.Message);
                 return false;
             }
             return retVal;
@@ -444,7 +444,7 @@ namespace FS5FunctionDiagram
         {
             if (position >= columns || position < 0)
             {
-                DebugLogger.writeLine("getTextboxAtPosition returned null: requested position = " + position + " ; columns = " + columns + ".");
+                SharedTools.Log("getTextboxAtPosition returned null: requested position = " + position + " ; columns = " + columns + ".");
                 return null;
             }
 
@@ -484,7 +484,7 @@ namespace FS5FunctionDiagram
                 XmlDocument xmlDoc = new XmlDocument();
                 createBaseXML(xmlDoc, "description-column");
                 XmlElement element = xmlDoc.DocumentElement;
-                foreach (DiagramGraphic subObj in subObjects)
+                foreach (GraphicObject subObj in subObjects)
                 {
                     XmlNode subw = subObj.createXML();
                     XmlElement newElement = xmlDoc.ImportNode(subw, true) as XmlElement;
@@ -508,7 +508,7 @@ namespace FS5FunctionDiagram
 
             foreach (XmlElement subObjectElement in element.ChildNodes)
             {
-                DiagramGraphic _sub = DiagramGraphic.readXML(subObjectElement, dsdTop);
+                GraphicObject _sub = GraphicObject.readXML(subObjectElement, dsdTop);
                 addSubObject(_sub);
             }
             return true;

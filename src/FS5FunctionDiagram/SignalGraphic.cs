@@ -11,11 +11,11 @@ namespace FS5FunctionDiagram
   using System.Text.RegularExpressions;
 
     /// <summary>
-    /// SignalGraphic graphical object of derivate _c2a1_ 
+    /// SignalGraphic graphical object of derivate GraphicObject 
     /// draws signals and the signal definition dialog
     /// connects to SignalLinePointGraphic
     /// </summary>
-    internal class SignalGraphic : _c2a1_
+    internal class SignalGraphic : GraphicObject
     {
         private SignalType type;
         private bool showText;
@@ -71,13 +71,13 @@ namespace FS5FunctionDiagram
             //create connector
             slpConnector = new SignalLinePointGraphic(_f47b4_ / 2, _f47b4_, dsd);
             //add to subobject
-            _f4745_(slpConnector);
+            addSubObject(slpConnector);
             //set type to input
             slpConnector._f47ea_ = true;
             //calc central x position
-            xCenterRel = x / dsd._f46d1_;
+            xCenterRel = x / dsd.StepWidth;
             //calc central y position
-            yCenterRel = y / dsd._f46d2_;
+            yCenterRel = y / dsd.RowHeight;
         }
 
         #region clone, read/write, xml
@@ -96,7 +96,7 @@ namespace FS5FunctionDiagram
         /// so they canot be switched/reconnected to the cloned signal
         /// </param>
         /// <returns>cloned SignalGraphic</returns>
-        protected internal override _c2a1_ _f4806_(bool cloneAll)
+        protected internal override GraphicObject Clone(bool cloneAll)
         {
             try
             {
@@ -117,13 +117,13 @@ namespace FS5FunctionDiagram
                 // The constructor has already added a fresh connector to the clone. It is dropped
                 // here so that only the cloned sub objects remain, in the original order.
                 clone.subObjects.Clear();
-                foreach (_c2a1_ obj in _f473c_)
+                foreach (GraphicObject obj in Subobjects)
                 {
-                    if (CloneDic.ContainsKey(obj)) clone._f4745_(CloneDic[obj]);
+                    if (CloneDic.ContainsKey(obj)) clone.addSubObject(CloneDic[obj]);
                     else
                     {
-                        _c2a1_ newObj = obj._f4806_(cloneAll);
-                        clone._f4745_(newObj);
+                        GraphicObject newObj = obj.Clone(cloneAll);
+                        clone.addSubObject(newObj);
                     }
                     // This looks the sub object up in CloneDic, so every sub object clone must
                     // have registered itself there by this point. Otherwise the cast yields null
@@ -165,39 +165,39 @@ namespace FS5FunctionDiagram
                 if (!base.readFromFile(data, out id, ref index, out hasSubs, dsdTop)) return false;
                 //SignalType
                 index += sizeof(Int32);
-                switch ((_f4736_)_c2a1_.getInt(data, ref index))
+                switch ((ObjectType)GraphicObject.getInt(data, ref index))
                 {
-                    case _f4736_.SignalOnOff:
+                    case ObjectType.SignalOnOff:
                         type = SignalType.OnOff;
                         break;
-                    case _f4736_.SignalTouch:
+                    case ObjectType.SignalTouch:
                         type = SignalType.Touch;
                         break;
-                    case _f4736_.SignalOff:
+                    case ObjectType.SignalOff:
                         type = SignalType.Off;
                         break;
-                    case _f4736_.SignalOn:
+                    case ObjectType.SignalOn:
                         type = SignalType.On;
                         break;
-                    case _f4736_.SignalAuto:
+                    case ObjectType.SignalAuto:
                         type = SignalType.Auto;
                         break;
-                    case _f4736_.SignalTwoHand:
+                    case ObjectType.SignalTwoHand:
                         type = SignalType.TwoHand;
                         break;
-                    case _f4736_.SignalSelection1:
+                    case ObjectType.SignalSelection1:
                         type = SignalType.Selection1;
                         break;
-                    case _f4736_.SignalSelection2:
+                    case ObjectType.SignalSelection2:
                         type = SignalType.Selection2;
                         break;
-                    case _f4736_.SignalEmergencyStop:
+                    case ObjectType.SignalEmergencyStop:
                         type = SignalType.EmergencyStop;
                         break;
-                    case _f4736_.SignalEmergencyCircle:
+                    case ObjectType.SignalEmergencyCircle:
                         type = SignalType.EmergencyCircle;
                         break;
-                    case _f4736_.SignalEmergencyFCircle:
+                    case ObjectType.SignalEmergencyFCircle:
                         type = SignalType.EmergencyFCircle;
                         break;
                     // An unknown type code rejects the whole object rather than falling back to a
@@ -207,8 +207,8 @@ namespace FS5FunctionDiagram
 
                 // Another Int32 is skipped ahead of the two relative centre doubles.
                 index += sizeof(Int32);
-                xCenterRel = _c2a1_.getDouble(data, ref index);
-                yCenterRel = _c2a1_.getDouble(data, ref index);
+                xCenterRel = GraphicObject.getDouble(data, ref index);
+                yCenterRel = GraphicObject.getDouble(data, ref index);
 
                 // These two doubles are read only to advance the index past them. Their values are
                 // not used here.
@@ -230,14 +230,14 @@ namespace FS5FunctionDiagram
                 // header reported them, and references are fixed up later.
                 if (hasSubs)
                 {
-                    _c2a1_.createSubsBinary(data, id, ref index, dsdTop);
+                    GraphicObject.createSubsBinary(data, id, ref index, dsdTop);
                 }
                 //further processing in post function
                 return true;
             }
             catch (Exception ex)
             {
-                _c29a_._f468a_("SignalGraphic readFromFile binary failed: " + ex.Message);
+                SharedTools.Log("SignalGraphic readFromFile binary failed: " + ex.Message);
                 throw;
             }
         }
@@ -269,46 +269,46 @@ namespace FS5FunctionDiagram
                 // The text form is a fixed sequence of name/value token pairs: signalType,
                 // xCenterRel, yCenterRel, xConn, yConn, color. Any missing, misnamed or unparsable
                 // pair makes the read fail with false.
-                switch (token = _c2a1_.getToken(index++, parts))
+                switch (token = GraphicObject.getToken(index++, parts))
                 {
                     case "signalType":
-                        if ((token = _c2a1_.getToken(index++, parts)) != null)
+                        if ((token = GraphicObject.getToken(index++, parts)) != null)
                         {
                             int res;
                             if (!int.TryParse(token, out res)) return false;
-                            switch ((_f4736_)res)
+                            switch ((ObjectType)res)
                             {
-                                case _f4736_.SignalOnOff:
+                                case ObjectType.SignalOnOff:
                                     type = SignalType.OnOff;
                                     break;
-                                case _f4736_.SignalTouch:
+                                case ObjectType.SignalTouch:
                                     type = SignalType.Touch;
                                     break;
-                                case _f4736_.SignalOff:
+                                case ObjectType.SignalOff:
                                     type = SignalType.Off;
                                     break;
-                                case _f4736_.SignalOn:
+                                case ObjectType.SignalOn:
                                     type = SignalType.On;
                                     break;
-                                case _f4736_.SignalAuto:
+                                case ObjectType.SignalAuto:
                                     type = SignalType.Auto;
                                     break;
-                                case _f4736_.SignalTwoHand:
+                                case ObjectType.SignalTwoHand:
                                     type = SignalType.TwoHand;
                                     break;
-                                case _f4736_.SignalSelection1:
+                                case ObjectType.SignalSelection1:
                                     type = SignalType.Selection1;
                                     break;
-                                case _f4736_.SignalSelection2:
+                                case ObjectType.SignalSelection2:
                                     type = SignalType.Selection2;
                                     break;
-                                case _f4736_.SignalEmergencyStop:
+                                case ObjectType.SignalEmergencyStop:
                                     type = SignalType.EmergencyStop;
                                     break;
-                                case _f4736_.SignalEmergencyCircle:
+                                case ObjectType.SignalEmergencyCircle:
                                     type = SignalType.EmergencyCircle;
                                     break;
-                                case _f4736_.SignalEmergencyFCircle:
+                                case ObjectType.SignalEmergencyFCircle:
                                     type = SignalType.EmergencyFCircle;
                                     break;
                                 default: return false;
@@ -319,10 +319,10 @@ namespace FS5FunctionDiagram
                     default: return false;
                 }
 
-                switch (token = _c2a1_.getToken(index++, parts))
+                switch (token = GraphicObject.getToken(index++, parts))
                 {
                     case "xCenterRel":
-                        if ((token = _c2a1_.getToken(index++, parts)) != null)
+                        if ((token = GraphicObject.getToken(index++, parts)) != null)
                         {
                             double res;
                             // Numbers use the invariant culture, so a '.' decimal point is
@@ -339,10 +339,10 @@ namespace FS5FunctionDiagram
                     default: return false;
                 }
 
-                switch (token = _c2a1_.getToken(index++, parts))
+                switch (token = GraphicObject.getToken(index++, parts))
                 {
                     case "yCenterRel":
-                        if ((token = _c2a1_.getToken(index++, parts)) != null)
+                        if ((token = GraphicObject.getToken(index++, parts)) != null)
                         {
                             double res;
                             if (!double.TryParse(token,
@@ -360,10 +360,10 @@ namespace FS5FunctionDiagram
                 double x, y;
                 // The connector coordinates must be present and numeric, but their values are not
                 // stored by this reader.
-                switch (token = _c2a1_.getToken(index++, parts))
+                switch (token = GraphicObject.getToken(index++, parts))
                 {
                     case "xConn":
-                        if ((token = _c2a1_.getToken(index++, parts)) != null)
+                        if ((token = GraphicObject.getToken(index++, parts)) != null)
                         {
                             double res;
                             if (!double.TryParse(token,
@@ -376,10 +376,10 @@ namespace FS5FunctionDiagram
                         break;
                     default: return false;
                 }
-                switch (token = _c2a1_.getToken(index++, parts))
+                switch (token = GraphicObject.getToken(index++, parts))
                 {
                     case "yConn":
-                        if ((token = _c2a1_.getToken(index++, parts)) != null)
+                        if ((token = GraphicObject.getToken(index++, parts)) != null)
                         {
                             double res;
                             if (!double.TryParse(token,
@@ -393,10 +393,10 @@ namespace FS5FunctionDiagram
                     default: return false;
                 }
 
-                switch (token = _c2a1_.getToken(index++, parts))
+                switch (token = GraphicObject.getToken(index++, parts))
                 {
                     case "color":
-                        if ((token = _c2a1_.getToken(index++, parts)) != null)
+                        if ((token = GraphicObject.getToken(index++, parts)) != null)
                         {
                             int res;
                             if (!int.TryParse(token, out res)) return false;
@@ -415,7 +415,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception ex)
             {
-                _c29a_._f468a_("SignalGraphic readFromFile plain failed: " + ex.Message);
+                SharedTools.Log("SignalGraphic readFromFile plain failed: " + ex.Message);
                 throw;
             }
         }
@@ -424,33 +424,33 @@ namespace FS5FunctionDiagram
         /// This fills a raw record in the same token order as the plain reader. It returns null
         /// instead of false on any mismatch.
         /// </summary>
-        protected internal override _c2ac_ fillSkeletonFromRead(string objectString, out int id, out int index)
+        protected internal override ObjectSkeleton fillSkeletonFromRead(string objectString, out int id, out int index)
         {
             //exception thrown
             MatchCollection parts = regGetToken.Matches(objectString);
-            _c2ac_ res = base.fillSkeletonFromRead(objectString, out id, out index);
+            ObjectSkeleton res = base.fillSkeletonFromRead(objectString, out id, out index);
             //SignalType
             string token;
             int r;
-            switch (token = _c2a1_.getToken(index++, parts))
+            switch (token = GraphicObject.getToken(index++, parts))
             {
                 case "signalType":
-                    if ((token = _c2a1_.getToken(index++, parts)) != null)
+                    if ((token = GraphicObject.getToken(index++, parts)) != null)
                     {
                         if (!int.TryParse(token, out r)) return null;
                         // The raw enum value is kept without checking it against the known signal
                         // types.
-                        res.signalType = (_f4736_)r;
+                        res.signalType = (ObjectType)r;
                     }
                     else return null;
                     break;
                 default: return null;
             }
             //xCenterRel
-            switch (token = _c2a1_.getToken(index++, parts))
+            switch (token = GraphicObject.getToken(index++, parts))
             {
                 case "xCenterRel":
-                    if ((token = _c2a1_.getToken(index++, parts)) != null)
+                    if ((token = GraphicObject.getToken(index++, parts)) != null)
                     {
                         double w;
                         if (!double.TryParse(token,
@@ -465,10 +465,10 @@ namespace FS5FunctionDiagram
                 default: return null;
             }
             //yCenterRel
-            switch (token = _c2a1_.getToken(index++, parts))
+            switch (token = GraphicObject.getToken(index++, parts))
             {
                 case "yCenterRel":
-                    if ((token = _c2a1_.getToken(index++, parts)) != null)
+                    if ((token = GraphicObject.getToken(index++, parts)) != null)
                     {
                         double w;
                         if (!double.TryParse(token,
@@ -483,10 +483,10 @@ namespace FS5FunctionDiagram
                 default: return null;
             }
             //xConn
-            switch (token = _c2a1_.getToken(index++, parts))
+            switch (token = GraphicObject.getToken(index++, parts))
             {
                 case "xConn":
-                    if ((token = _c2a1_.getToken(index++, parts)) != null)
+                    if ((token = GraphicObject.getToken(index++, parts)) != null)
                     {
                         double w;
                         if (!double.TryParse(token,
@@ -501,10 +501,10 @@ namespace FS5FunctionDiagram
                 default: return null;
             }
             //yConn
-            switch (token = _c2a1_.getToken(index++, parts))
+            switch (token = GraphicObject.getToken(index++, parts))
             {
                 case "yConn":
-                    if ((token = _c2a1_.getToken(index++, parts)) != null)
+                    if ((token = GraphicObject.getToken(index++, parts)) != null)
                     {
                         double w;
                         if (!double.TryParse(token,
@@ -519,10 +519,10 @@ namespace FS5FunctionDiagram
                 default: return null;
             }
             //color
-            switch (token = _c2a1_.getToken(index++, parts))
+            switch (token = GraphicObject.getToken(index++, parts))
             {
                 case "color":
-                    if ((token = _c2a1_.getToken(index++, parts)) != null)
+                    if ((token = GraphicObject.getToken(index++, parts)) != null)
                     {
                         long iCol;
                         // The colour is kept as the raw stored number, without the byte swap that
@@ -540,26 +540,26 @@ namespace FS5FunctionDiagram
         /// The binary skeleton reader mirrors the binary reader's layout, including its skipped
         /// Int32s. Here the connector coordinates and the unswapped colour are kept in the record.
         /// </summary>
-        protected internal override _c2ac_ fillSkeletonFromRead(byte[] data, out int id, ref int index)
+        protected internal override ObjectSkeleton fillSkeletonFromRead(byte[] data, out int id, ref int index)
         {
             try
             {
-                _c2ac_ res = base.fillSkeletonFromRead(data, out id, ref index);
+                ObjectSkeleton res = base.fillSkeletonFromRead(data, out id, ref index);
                 //SignalType
                 index += sizeof(Int32);
-                res.signalType = (_f4736_)_c2a1_.getInt(data, ref index);
+                res.signalType = (ObjectType)GraphicObject.getInt(data, ref index);
 
                 index += sizeof(Int32);
-                res.xCenterRel = _c2a1_.getDouble(data, ref index);
-                res.yCenterRel = _c2a1_.getDouble(data, ref index);
-                res.xConn = _c2a1_.getDouble(data, ref index);
-                res.yConn = _c2a1_.getDouble(data, ref index);
-                res.color = _c2a1_.getInt(data, ref index);
+                res.xCenterRel = GraphicObject.getDouble(data, ref index);
+                res.yCenterRel = GraphicObject.getDouble(data, ref index);
+                res.xConn = GraphicObject.getDouble(data, ref index);
+                res.yConn = GraphicObject.getDouble(data, ref index);
+                res.color = GraphicObject.getInt(data, ref index);
                 index += sizeof(Int32);
 
                 // Sub objects are collected into the record only when the header flag says they
                 // exist.
-                if (res._f46f0_) res.subs = _c2a1_.createSubsBinary(data, ref index);
+                if (res._f46f0_) res.subs = GraphicObject.createSubsBinary(data, ref index);
                 return res;
             }
             catch (Exception ex)
@@ -609,7 +609,7 @@ namespace FS5FunctionDiagram
 
                 // Each child is built in its own document, so it is imported before it is
                 // appended.
-                foreach (_c2a1_ obj in subObjects)
+                foreach (GraphicObject obj in subObjects)
                 {
                     XmlNode objectNode = obj.createXML();
                     XmlElement objElement = doc.ImportNode(objectNode, true) as XmlElement;
@@ -619,7 +619,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception ex)
             {
-                _c29a_._f468a_("SignalGraphic createXML failed: " + ex.Message);
+                SharedTools.Log("SignalGraphic createXML failed: " + ex.Message);
                 throw;
             }
         }
@@ -655,8 +655,8 @@ namespace FS5FunctionDiagram
                 // plain sub object.
                 foreach (XmlElement ele in element.ChildNodes)
                 {
-                    _c2a1_ obj = _c2a1_.readXML(ele, dsdTop);
-                    _f4745_(obj);
+                    GraphicObject obj = GraphicObject.readXML(ele, dsdTop);
+                    addSubObject(obj);
                     if (showText && obj.GetType() == typeof(TextboxGraphic)) this.descriptionBox = obj as TextboxGraphic;
                     if (obj.GetType() == typeof(SignalLinePointGraphic))
                     {
@@ -691,7 +691,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception ex)
             {
-                _c29a_._f468a_("SignalGraphic createFromXML failed: " + ex.Message);
+                SharedTools.Log("SignalGraphic createFromXML failed: " + ex.Message);
                 // A failed XML read is logged and reported as false rather than rethrown.
                 return false;
             }
@@ -706,19 +706,19 @@ namespace FS5FunctionDiagram
             // something other than a line point, or a line point whose owning line exists and that
             // is either free of the _f47ee_ and _f47ef_ flags or flagged _f47ea_ or _f47e9_.
             if (
-              Dsd._f46ca_ == _f4809_.DrawSignalLine &&
-              _f3938_(x, y) &&
+              Dsd.Mode == EditorMode.DrawSignalLine &&
+              pointInsideBB(x, y) &&
               Connector._f47eb_ == null &&
               (
-                Dsd._f46c9_ == null ||
-                !(Dsd._f46c9_ is SignalLinePointGraphic) ||
+                Dsd.SelectedObject == null ||
+                !(Dsd.SelectedObject is SignalLinePointGraphic) ||
                 (
-                  (Dsd._f46c9_ as SignalLinePointGraphic)._f47eb_ != null &&
+                  (Dsd.SelectedObject as SignalLinePointGraphic)._f47eb_ != null &&
                   (
-                    (!(Dsd._f46c9_ as SignalLinePointGraphic)._f47ee_ &&
-                    !(Dsd._f46c9_ as SignalLinePointGraphic)._f47ef_) ||
-                      (Dsd._f46c9_ as SignalLinePointGraphic)._f47ea_ ||
-                      (Dsd._f46c9_ as SignalLinePointGraphic)._f47e9_
+                    (!(Dsd.SelectedObject as SignalLinePointGraphic)._f47ee_ &&
+                    !(Dsd.SelectedObject as SignalLinePointGraphic)._f47ef_) ||
+                      (Dsd.SelectedObject as SignalLinePointGraphic)._f47ea_ ||
+                      (Dsd.SelectedObject as SignalLinePointGraphic)._f47e9_
                   )
                 )
               )
@@ -733,35 +733,35 @@ namespace FS5FunctionDiagram
 
         protected internal override int LeftMouseUp(double x, double y)
         {
-            if (Dsd._f46c9_ != null && Dsd._f46c9_ == this && Dsd._f46ca_ == _f4809_.Move)
+            if (Dsd.SelectedObject != null && Dsd.SelectedObject == this && Dsd.Mode == EditorMode.Move)
             {
                 // When the move is not confirmed, base handling takes over and the sign stays
                 // where it was.
-                if (!Dsd._f46cb_) return base.LeftMouseUp(x, y);
+                if (!Dsd.IsMouseMoving) return base.LeftMouseUp(x, y);
 
                 double xAbs = x, yAbs = y;
                 // This needs absolute coordinates. If the conversion against the parent fails, the
                 // drop is refused.
-                if (!Dsd._f4722_(ref xAbs, ref yAbs, this.parent)) return -1;
+                if (!Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this.parent)) return -1;
 
-                _c2a1_ objOfY = null;
+                GraphicObject objOfY = null;
                 double absuluteYParentStep = .0;
                 try
                 {
                     // The object found at the drop height becomes the new parent. A lookup that
                     // throws cancels the move and marks it as not allowed.
-                    objOfY = Dsd._f4723_(yAbs);
+                    objOfY = Dsd.GetDiagramColumnAtY(yAbs);
                     if (objOfY == null) return -1;
                 }
                 catch (Exception e)
                 {
-                    Dsd._f46c5_ = false;
+                    Dsd.Editable = false;
                     return -1;
                 }
 
                 // This call runs before any change to position or parent.
-                Dsd._f4709_();
-                if (Dsd._f46c5_ && Dsd._f46cb_)
+                Dsd.SaveUndoState();
+                if (Dsd.Editable && Dsd.IsMouseMoving)
                 {
                     // On a parent change, both parents' absolute Y values are taken. The sign's
                     // relative y is then reduced by their difference, so it stays at the dropped
@@ -771,19 +771,19 @@ namespace FS5FunctionDiagram
                     {//parent changed
                         double yold = parent.Y, ynew = objOfY.Y;
                         double dummy = 0;
-                        Dsd._f4722_(ref dummy, ref yold, this.parent);
-                        Dsd._f4722_(ref dummy, ref ynew, objOfY);
-                        if (Parent != null) Parent._f473c_.Remove(this);
+                        Dsd.ToViewportCoordinates(ref dummy, ref yold, this.parent);
+                        Dsd.ToViewportCoordinates(ref dummy, ref ynew, objOfY);
+                        if (Parent != null) Parent.Subobjects.Remove(this);
                         Parent = null;
-                        objOfY._f4745_(this);
+                        objOfY.addSubObject(this);
                         absuluteYParentStep = ynew - yold;
                     }
 
                     double xPlus = x - this.x, yPlus = y - this.y;
                     // The grab offset recorded when the drag began is subtracted, so the sign does
                     // not jump to put its corner under the cursor.
-                    this.x += xPlus - Dsd._f46c7_;
-                    this.y += yPlus - Dsd._f46c8_;
+                    this.x += xPlus - Dsd.XDragStart;
+                    this.y += yPlus - Dsd.YDragStart;
                     this.y -= absuluteYParentStep;
 
                     if (_fc7d_)
@@ -792,33 +792,33 @@ namespace FS5FunctionDiagram
                         double __immediateYT = _f47b8_.Y;
                         double __dummy = 0.0;
 
-                        Dsd._f4722_(ref __immediateXT, ref __immediateYT, this);
+                        Dsd.ToViewportCoordinates(ref __immediateXT, ref __immediateYT, this);
 
                         // A caption dragged more than 10 units past the drawing origin is pulled
                         // back onto the origin, converted into this sign's coordinates.
-                        if (__immediateXT < (Dsd._f46dd_.X - 10))
+                        if (__immediateXT < (Dsd.Viewport.X - 10))
                         {
-                            __immediateXT = Dsd._f46dd_.X;
-                            Dsd._f46dd_.calculateCoordinatesForGraphicObject(this, ref __immediateXT, ref __dummy);
+                            __immediateXT = Dsd.Viewport.X;
+                            Dsd.Viewport.calculateCoordinatesForGraphicObject(this, ref __immediateXT, ref __dummy);
                             _f47b8_.X = __immediateXT;
                         }
-                        if (__immediateYT < (Dsd._f46dd_.Y - 10))
+                        if (__immediateYT < (Dsd.Viewport.Y - 10))
                         {
-                            __immediateYT = Dsd._f46dd_.Y;
-                            Dsd._f46dd_.calculateCoordinatesForGraphicObject(this, ref __dummy, ref __immediateYT);
+                            __immediateYT = Dsd.Viewport.Y;
+                            Dsd.Viewport.calculateCoordinatesForGraphicObject(this, ref __dummy, ref __immediateYT);
                             _f47b8_.Y = __immediateYT;
                         }
                     }
-                    Dsd._f46e4_(Cursors.Arrow);
+                    Dsd.OnCursorChange(Cursors.Arrow);
                 }
                 else return base.LeftMouseUp(x, y);
 
-                Dsd._f46ca_ = _f4809_.Select;
+                Dsd.Mode = EditorMode.Select;
                 // Primitives are rebuilt before the centres are refreshed. The centres always use
                 // half the base sign size, not the rebuilt width.
-                this._f46e6_();
-                xCenterRel = (this.x + _f47b4_ / 2) / Dsd._f46d1_;
-                yCenterRel = (this.y + _f47b4_ / 2) / Dsd._f46d2_;
+                this.Resize();
+                xCenterRel = (this.x + _f47b4_ / 2) / Dsd.StepWidth;
+                yCenterRel = (this.y + _f47b4_ / 2) / Dsd.RowHeight;
 
                 // A connected line must follow the moved connector. All lines are then refreshed
                 // because other lines may depend on it.
@@ -827,9 +827,9 @@ namespace FS5FunctionDiagram
                     slpConnector._f47eb_._f47dd_();
                     try
                     {
-                        Dsd._f46db_.ForEach(slg => slg._f47dd_());
+                        Dsd.SignalLines.ForEach(slg => slg._f47dd_());
                     }
-                    catch (_c2b0_)
+                    catch (DsdAbortException)
                     {
                         System.Windows.Forms.MessageBox.Show(
                             "The DistanceStepDiagram data structure " +
@@ -848,20 +848,20 @@ namespace FS5FunctionDiagram
             if (res != 0) return res;
             // The dialog opens on a double click inside the sign in mode 0, or in Move mode when
             // no move is confirmed.
-            if (_f3938_(x, y) && (Dsd._f46ca_ == 0 || Dsd._f46ca_ == _f4809_.Move && !Dsd._f46cb_))
+            if (pointInsideBB(x, y) && (Dsd.Mode == 0 || Dsd.Mode == EditorMode.Move && !Dsd.IsMouseMoving))
             {
-                if (Dsd._f46c9_ != null && Dsd._f46c9_ != this)
+                if (Dsd.SelectedObject != null && Dsd.SelectedObject != this)
                 {
-                    Dsd._f46c9_ = this;
-                    _f46e6_();
+                    Dsd.SelectedObject = this;
+                    Resize();
                 }
-                _c2b4_ dialog = new _c2b4_(type, color, Dsd._f46b2_);
+                SignalElementSpecificsForm dialog = new SignalElementSpecificsForm(type, color, Dsd.Help);
                 dialog._fc7d_ = showText;
                 // Cancelling, or choosing SignalType.None, leaves type, colour and caption
                 // untouched.
                 if (dialog.ShowDialog() == DialogResult.OK && dialog._f482a_ != SignalType.None)
                 {
-                    Dsd._f4709_();
+                    Dsd.SaveUndoState();
                     // The layout is chosen from the dialog's new type before the type field is
                     // overwritten. The sizes match those used in createFromXML.
                     if (dialog._f482a_ == SignalType.TwoHand)
@@ -899,7 +899,7 @@ namespace FS5FunctionDiagram
                                 descriptionBox = new TextboxGraphic(-SignalGraphic.signSize / 2, -SignalGraphic.signSize * 1.5, SignalGraphic.signSize * 2, SignalGraphic.signSize, -1, Dsd);
                                 descriptionBox._f4793_ = true;
                             }
-                            _f4745_(_f47b8_);
+                            addSubObject(_f47b8_);
                         }
                     }
                     else
@@ -913,7 +913,7 @@ namespace FS5FunctionDiagram
                         }
                     }
                 }
-                this._f46e6_();
+                this.Resize();
                 return 1;
             }
             return 0;
@@ -923,41 +923,41 @@ namespace FS5FunctionDiagram
         {
             // This uses the same connect rule as LeftMouseDown, so the connect cursor appears
             // exactly where a click would start a line.
-            if (Dsd._f46ca_ == _f4809_.DrawSignalLine &&
-              _f3938_(x, y) &&
+            if (Dsd.Mode == EditorMode.DrawSignalLine &&
+              pointInsideBB(x, y) &&
               Connector._f47eb_ == null &&
-                (Dsd._f46c9_ == null ||
-                !(Dsd._f46c9_ is SignalLinePointGraphic) ||
+                (Dsd.SelectedObject == null ||
+                !(Dsd.SelectedObject is SignalLinePointGraphic) ||
                 (
-                  (Dsd._f46c9_ as SignalLinePointGraphic)._f47eb_ != null &&
+                  (Dsd.SelectedObject as SignalLinePointGraphic)._f47eb_ != null &&
                   (
-                    (!(Dsd._f46c9_ as SignalLinePointGraphic)._f47ee_ &&
-                    !(Dsd._f46c9_ as SignalLinePointGraphic)._f47ef_) ||
-                      (Dsd._f46c9_ as SignalLinePointGraphic)._f47ea_ ||
-                      (Dsd._f46c9_ as SignalLinePointGraphic)._f47e9_
+                    (!(Dsd.SelectedObject as SignalLinePointGraphic)._f47ee_ &&
+                    !(Dsd.SelectedObject as SignalLinePointGraphic)._f47ef_) ||
+                      (Dsd.SelectedObject as SignalLinePointGraphic)._f47ea_ ||
+                      (Dsd.SelectedObject as SignalLinePointGraphic)._f47e9_
                   )
                 )
               ))
             {
-                Dsd._f46e4_(DSD.ConnectCursor);
+                Dsd.OnCursorChange(DSD.ConnectCursor);
                 return 1;
             }
-            else if (Dsd._f46ca_ == _f4809_.Move)
+            else if (Dsd.Mode == EditorMode.Move)
             {
-                if (Dsd._f46c9_ != null && Dsd._f46c9_ == this)
+                if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
                 {
                     double xAbs = x - this.x, yAbs = y - this.y;
-                    Dsd._f4722_(ref xAbs, ref yAbs, this);
+                    Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this);
                     // The sign may not be dragged more than 10 units left of or above the drawing
                     // origin. Outside that, the move is flagged as not allowed and base handling
                     // runs.
-                    if (xAbs < (Dsd._f46dd_.X - 10) || yAbs < (Dsd._f46dd_.Y - 10))
+                    if (xAbs < (Dsd.Viewport.X - 10) || yAbs < (Dsd.Viewport.Y - 10))
                     {
-                        Dsd._f46c5_ = false;
+                        Dsd.Editable = false;
                         return base.MouseMove(x, y);
                     }
-                    Dsd._f46c5_ = true;
-                    Dsd._f46e4_(Cursors.SizeAll);
+                    Dsd.Editable = true;
+                    Dsd.OnCursorChange(Cursors.SizeAll);
                     updatePreviewPrimitives(x, y);
                     return 1;
                 }
@@ -973,9 +973,9 @@ namespace FS5FunctionDiagram
                     // Delete only acts when this sign is the current selection. The connected line
                     // is removed before the sign, then the sign and its caption are dropped from
                     // the type index.
-                    if (Dsd._f46c9_ != null && this == Dsd._f46c9_)
+                    if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)
                     {
-                        Dsd._f4709_();
+                        Dsd.SaveUndoState();
                         if (slpConnector != null)
                         {
                             if (slpConnector._f47eb_ != null)
@@ -1008,11 +1008,11 @@ namespace FS5FunctionDiagram
         /// Rebuild the drawing primitives and fit width and height
         /// to their bounding box
         /// </summary>
-        protected internal override void _f46e6_()
+        protected internal override void Resize()
         {
             // The base rebuild runs first. Own primitives are then regenerated and the size is
             // taken from their bounding box, so width and height always follow the drawn symbol.
-            base._f46e6_();
+            base.Resize();
             Primitives.Clear();
             createPrimitives(Primitives);
             double minX = double.MaxValue, minY = double.MaxValue;
@@ -1034,7 +1034,7 @@ namespace FS5FunctionDiagram
         /// This adds the primitives for one symbol of the given type at x, y to prim. A null list
         /// draws nothing, and an unknown type adds nothing.
         /// </summary>
-        internal static void _f47ba_(List<_c2a3_> prim, double x, double y, SignalType sigType, bool selected, Color color, DSD dsd)
+        internal static void _f47ba_(List<Primitive> prim, double x, double y, SignalType sigType, bool selected, Color color, DSD dsd)
         {
             if (prim == null) return;
 
@@ -1059,72 +1059,72 @@ namespace FS5FunctionDiagram
 
             // The shared styles are copied before their colours are set, so tinting one sign does
             // not recolour others.
-            _c2aa_ selectedStyle = DSD._c29f_._f4697_._f4806_();
+            GraphicStyle selectedStyle = DSD.Styles.BlackFrameWhiteStyle.Clone();
             selectedStyle.BorderColor = color;
-            _c2aa_ normalStyle = DSD._c29f_._f4693_._f4806_();
+            GraphicStyle normalStyle = DSD.Styles.GrayLine1.Clone();
             normalStyle.BorderColor = color;
-            _c2aa_ fillStyle = DSD._c29f_._f4694_._f4806_();
+            GraphicStyle fillStyle = DSD.Styles.SelectionStyleBorder.Clone();
             fillStyle.BorderColor = fillStyle._f3957_ = color;
 
-            _c2aa_ rim = selected ? selectedStyle : normalStyle;
+            GraphicStyle rim = selected ? selectedStyle : normalStyle;
 
             switch (sigType)
             {
                 case SignalType.On:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new _c2a5_(x + radius, y, x + radius, diameter + y, fillStyle));//arrow
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveLine(x + radius, y, x + radius, diameter + y, fillStyle));//arrow
                     break;
                 case SignalType.Off:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveEllipse(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
                     break;
                 case SignalType.OnOff:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
-                    prim.Add(new _c2a5_(x + radius, y + gap, x + radius, diameter + y - gap, fillStyle));//arrow
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveEllipse(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
+                    prim.Add(new PrimitiveLine(x + radius, y + gap, x + radius, diameter + y - gap, fillStyle));//arrow
                     break;
                 case SignalType.Touch:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
-                    prim.Add(new _c2a5_(x + radius, y + radius - chordY, x + radius, y + diameter - gap, fillStyle));//arrow
-                    prim.Add(new _c2a5_(x + radius - halfChord, y + radius - chordY, x + radius + halfChord, y + radius - chordY, fillStyle));//3 1 hand
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveEllipse(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
+                    prim.Add(new PrimitiveLine(x + radius, y + radius - chordY, x + radius, y + diameter - gap, fillStyle));//arrow
+                    prim.Add(new PrimitiveLine(x + radius - halfChord, y + radius - chordY, x + radius + halfChord, y + radius - chordY, fillStyle));//3 1 hand
                     break;
                 case SignalType.Auto:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new _c2a5_(x + radius - hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat left
-                    prim.Add(new _c2a5_(x + radius + hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat right
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveLine(x + radius - hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat left
+                    prim.Add(new PrimitiveLine(x + radius + hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat right
                     // The hat sides are intersected with the horizontal line at 1.2 radius below
                     // the top. The two intersection points give the cross bar.
-                    _c2a1_._f3983_(x + radius - hatHalf, y + radius + hatY, x + radius, y, x, radius * 1.2 + y, diameter + x, y + radius * 1.2, ref x1, ref y1);
-                    _c2a1_._f3983_(x + radius + hatHalf, y + radius + hatY, x + radius, y, x, radius * 1.2 + y, diameter + x, y + radius * 1.2, ref x2, ref y2);
-                    prim.Add(new _c2a5_(x1, y1, x2, y2, fillStyle));//intersection line
+                    GraphicObject._f3983_(x + radius - hatHalf, y + radius + hatY, x + radius, y, x, radius * 1.2 + y, diameter + x, y + radius * 1.2, ref x1, ref y1);
+                    GraphicObject._f3983_(x + radius + hatHalf, y + radius + hatY, x + radius, y, x, radius * 1.2 + y, diameter + x, y + radius * 1.2, ref x2, ref y2);
+                    prim.Add(new PrimitiveLine(x1, y1, x2, y2, fillStyle));//intersection line
                     break;
                 case SignalType.TwoHand:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim1
-                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle1
-                    prim.Add(new _c2a7_(x + radius * 4, y, diameter, diameter, rim));//rim2
-                    prim.Add(new _c2a7_(x + radius * 4 + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle2
-                    prim.Add(new _c2a5_(x + radius, y + radius - chordY, x + radius, y + diameter - gap, fillStyle));//arrow1
-                    prim.Add(new _c2a5_(x + radius - halfChord, y + radius - chordY, x + radius + halfChord, y + radius - chordY, fillStyle));//1 hand
-                    prim.Add(new _c2a5_(radius * 4 + x + radius, y + radius - chordY, radius * 4 + x + radius, y + diameter - gap, fillStyle));//arrow2
-                    prim.Add(new _c2a5_(radius * 4 + x + radius - halfChord, y + radius - chordY, radius * 4 + x + radius + halfChord, y + radius - chordY, fillStyle));//2 hand
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim1
+                    prim.Add(new PrimitiveEllipse(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle1
+                    prim.Add(new PrimitiveEllipse(x + radius * 4, y, diameter, diameter, rim));//rim2
+                    prim.Add(new PrimitiveEllipse(x + radius * 4 + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle2
+                    prim.Add(new PrimitiveLine(x + radius, y + radius - chordY, x + radius, y + diameter - gap, fillStyle));//arrow1
+                    prim.Add(new PrimitiveLine(x + radius - halfChord, y + radius - chordY, x + radius + halfChord, y + radius - chordY, fillStyle));//1 hand
+                    prim.Add(new PrimitiveLine(radius * 4 + x + radius, y + radius - chordY, radius * 4 + x + radius, y + diameter - gap, fillStyle));//arrow2
+                    prim.Add(new PrimitiveLine(radius * 4 + x + radius - halfChord, y + radius - chordY, radius * 4 + x + radius + halfChord, y + radius - chordY, fillStyle));//2 hand
 
                     // Both hats meet at one apex midway between the two rims: with signSize 20
                     // that is at (30, 24), relative to x, y.
                     x1 = diameter + radius;
                     y1 = diameter * 1.2;
-                    prim.Add(new _c2a5_(x + radius, y + diameter, x + x1, y + y1, fillStyle));//hat1
-                    prim.Add(new _c2a5_(radius * 4 + x + radius, y + diameter, x + x1, y + y1, fillStyle));//hat2
+                    prim.Add(new PrimitiveLine(x + radius, y + diameter, x + x1, y + y1, fillStyle));//hat1
+                    prim.Add(new PrimitiveLine(radius * 4 + x + radius, y + diameter, x + x1, y + y1, fillStyle));//hat2
                     break;
                 case SignalType.Selection1:
                     Size size = (TextRenderer.MeasureText("E", arrowFont));
                     // The whole selection symbol is shifted right and down by the label size to
                     // leave room for the labels at its left and top.
                     x += size.Width; y += (size.Height / 2);
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new _c2a5_(x + diameter - arrowInset, y + arrowInset, x + arrowInset, y + diameter - arrowInset, fillStyle));
-                    _c2a1_.calcArrow(x + arrowInset, y + diameter - arrowInset, x + diameter - arrowInset, y + arrowInset, arrowInset * 2, arrowInset, out x1, out y1, out x2, out y2);
-                    prim.Add(new _c2a8_(x + diameter - arrowInset, y + arrowInset, x1, y1, x2, y2, fillStyle));
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveLine(x + diameter - arrowInset, y + arrowInset, x + arrowInset, y + diameter - arrowInset, fillStyle));
+                    GraphicObject.calcArrow(x + arrowInset, y + diameter - arrowInset, x + diameter - arrowInset, y + arrowInset, arrowInset * 2, arrowInset, out x1, out y1, out x2, out y2);
+                    prim.Add(new PrimitiveTriangle(x + diameter - arrowInset, y + arrowInset, x1, y1, x2, y2, fillStyle));
                     prim.Add(new _c2a9_(x - size.Width, y - size.Height, size.Width, size.Height, fillStyle, "E", arrowFont, dsd));
                     size = (TextRenderer.MeasureText("A", arrowFont));
                     prim.Add(new _c2a9_(x + diameter, y - size.Height, size.Width, size.Height, fillStyle, "A", arrowFont, dsd));
@@ -1132,10 +1132,10 @@ namespace FS5FunctionDiagram
                 case SignalType.Selection2:
                     size = (TextRenderer.MeasureText("1", arrowFont));
                     x += size.Width; y += (size.Height / 2);
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new _c2a5_(x + diameter - arrowInset, y + arrowInset, x + arrowInset, y + diameter - arrowInset, fillStyle));
-                    _c2a1_.calcArrow(x + arrowInset, y + diameter - arrowInset, x + diameter - arrowInset, y + arrowInset, arrowInset * 2, arrowInset, out x1, out y1, out x2, out y2);
-                    prim.Add(new _c2a8_(x + diameter - arrowInset / 1, y + arrowInset / 1, x1, y1, x2, y2, fillStyle));
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveLine(x + diameter - arrowInset, y + arrowInset, x + arrowInset, y + diameter - arrowInset, fillStyle));
+                    GraphicObject.calcArrow(x + arrowInset, y + diameter - arrowInset, x + diameter - arrowInset, y + arrowInset, arrowInset * 2, arrowInset, out x1, out y1, out x2, out y2);
+                    prim.Add(new PrimitiveTriangle(x + diameter - arrowInset / 1, y + arrowInset / 1, x1, y1, x2, y2, fillStyle));
                     prim.Add(new _c2a9_(x - size.Width, y + radius - size.Height / 2, size.Width, size.Height, fillStyle, "1", arrowFont, dsd));
                     size = (TextRenderer.MeasureText("2", arrowFont));
                     prim.Add(new _c2a9_(x - size.Width / 2, y + (radius) / 2 - size.Height, size.Width, size.Height, fillStyle, "2", arrowFont, dsd));
@@ -1147,88 +1147,88 @@ namespace FS5FunctionDiagram
                     prim.Add(new _c2a9_(x + diameter * 1.05, y + radius - size.Height / 2, size.Width, size.Height, fillStyle, "5", arrowFont, dsd));
                     break;
                 case SignalType.EmergencyStop:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
                     // The filled dot is centred in the rim. With signSize 20 its offset is (10 +
                     // 3) / 2 = 6.5 and its size is 7, so its middle is at 6.5 + 3.5 = 10, the rim
                     // centre.
-                    prim.Add(new _c2a7_(x + (radius + 3) / 2, y + (radius + 3) / 2, radius - 3, radius - 3, fillStyle));//arrow
+                    prim.Add(new PrimitiveEllipse(x + (radius + 3) / 2, y + (radius + 3) / 2, radius - 3, radius - 3, fillStyle));//arrow
                     break;
                 case SignalType.EmergencyCircle:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
                     break;
                 case SignalType.EmergencyFCircle:
                     // The filled circle copies its border colour into the fill only when
                     // unselected. The selection style keeps its own fill.
                     if (!selected) rim._f3957_ = rim.BorderColor;
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
                     break;
             }
         }
 
-        private void createPrimitives(List<_c2a3_> prim)//for selection designation of input and output points must be sugested
+        private void createPrimitives(List<Primitive> prim)//for selection designation of input and output points must be sugested
         {
             // The sign also counts as selected while its own caption is selected and _f46cf_ is
             // set.
-            Boolean selected = Dsd._f46c9_ != null && (Dsd._f46c9_ == this || (_f47b8_ != null && Dsd._f46c9_ == _f47b8_ && Dsd._f46cf_));
+            Boolean selected = Dsd.SelectedObject != null && (Dsd.SelectedObject == this || (_f47b8_ != null && Dsd.SelectedObject == _f47b8_ && Dsd.IsLeftMouseDown));
             _f47ba_(prim, x, y, type, selected, color, Dsd);
         }
 
-        private void createPrimitives(List<_c2a3_> prim, double xAbs, double yAbs) //for selection designation of input and output points must be sugested
+        private void createPrimitives(List<Primitive> prim, double xAbs, double yAbs) //for selection designation of input and output points must be sugested
         {
-            Boolean selected = Dsd._f46c9_ != null && (Dsd._f46c9_ == this || (_f47b8_ != null && Dsd._f46c9_ == _f47b8_ && Dsd._f46cf_));
+            Boolean selected = Dsd.SelectedObject != null && (Dsd.SelectedObject == this || (_f47b8_ != null && Dsd.SelectedObject == _f47b8_ && Dsd.IsLeftMouseDown));
             _f47ba_(prim, xAbs, yAbs, type, selected, color, Dsd);
         }
 
         protected internal override void updatePreviewPrimitives(double x, double y)
         {
-            _f4809_ drawMode = Dsd._f46ca_;
+            EditorMode drawMode = Dsd.Mode;
             switch (drawMode)
             {
-                case _f4809_.Move:
-                    if (Dsd._f46c9_ != null && this == Dsd._f46c9_)
+                case EditorMode.Move:
+                    if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)
                     {
                         double xAbs = x, yAbs = y;
                         // When the move is not allowed, the preview stays at the sign's current
                         // place and a "no" cursor is shown.
-                        if (!Dsd._f46c5_)  //dont move
+                        if (!Dsd.Editable)  //dont move
                         {
                             xAbs = this.x;
                             yAbs = this.y;
-                            Dsd._f4722_(ref xAbs, ref yAbs, this.parent);
+                            Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this.parent);
                             try
                             {
-                                createPrimitives(Dsd._f46dc_, xAbs, yAbs);
+                                createPrimitives(Dsd.Overlays, xAbs, yAbs);
                             }
-                            catch (_c2b0_ ex)
+                            catch (DsdAbortException ex)
                             {
                                 return;
                             }
-                            foreach (_c2a1_ sub in subObjects)
+                            foreach (GraphicObject sub in subObjects)
                             {
-                                sub.updatePreviewPrimitives(sub.X + Dsd._f46c7_, sub.Y + Dsd._f46c8_);
+                                sub.updatePreviewPrimitives(sub.X + Dsd.XDragStart, sub.Y + Dsd.YDragStart);
                             }
-                            Dsd._f46e4_(Cursors.No);
+                            Dsd.OnCursorChange(Cursors.No);
                         }
                         else
                         {
                             // This uses the absolute cursor minus the grab offset, so the preview
                             // follows the cursor the same way the drop will place the sign.
                             Primitives.Clear();
-                            Dsd._f4722_(ref xAbs, ref yAbs, this.parent);
+                            Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this.parent);
                             double xStart = xAbs, yStart = yAbs;
-                            xAbs -= Dsd._f46c7_;
-                            yAbs -= Dsd._f46c8_;
+                            xAbs -= Dsd.XDragStart;
+                            yAbs -= Dsd.YDragStart;
                             try
                             {
-                                createPrimitives(Dsd._f46dc_, xAbs, yAbs);
+                                createPrimitives(Dsd.Overlays, xAbs, yAbs);
                             }
-                            catch (_c2b0_ ex)
+                            catch (DsdAbortException ex)
                             {
                                 return;
                             }
                             xStart = xAbs;
                             yStart = yAbs;
-                            foreach (_c2a1_ obj in subObjects)
+                            foreach (GraphicObject obj in subObjects)
                             {
                                 xAbs = xStart;
                                 yAbs = yStart;
@@ -1244,9 +1244,9 @@ namespace FS5FunctionDiagram
                                 {
                                     if (obj == _f47b8_)
                                     {
-                                        Dsd._f46dd_.calculateCoordinatesForGraphicObject(this.Parent, ref xAbs, ref yAbs);
-                                        xAbs += -this.x + obj.X + Dsd._f46c7_;
-                                        yAbs += -this.y + obj.Y + Dsd._f46c8_;
+                                        Dsd.Viewport.calculateCoordinatesForGraphicObject(this.Parent, ref xAbs, ref yAbs);
+                                        xAbs += -this.x + obj.X + Dsd.XDragStart;
+                                        yAbs += -this.y + obj.Y + Dsd.YDragStart;
                                     }
                                     else
                                     {
@@ -1273,7 +1273,7 @@ namespace FS5FunctionDiagram
         {
             this.descriptionBox = null;
             slpConnector = null;
-            foreach (_c2a1_ obj in _f473c_)
+            foreach (GraphicObject obj in Subobjects)
             {
                 if (obj.GetType() == typeof(TextboxGraphic))
                 {
@@ -1285,25 +1285,25 @@ namespace FS5FunctionDiagram
                 }
             }
         }
-        protected internal override _f4740_ getPosition(double x, double y)
+        protected internal override Positions getPosition(double x, double y)
         {
-            if (_f3938_(x, y)) return _f4740_._f31cd_;
-            return _f4740_.Outside;
+            if (pointInsideBB(x, y)) return Positions.Inside;
+            return Positions.Outside;
         }
-        protected internal override Boolean _f3938_(double x, double y)
+        protected internal override Boolean pointInsideBB(double x, double y)
         {
             Boolean res;
             // Ordinary signs are hit-tested on their own box, then on sub objects in local
             // coordinates.
             if (type != SignalType.Selection1 && type != SignalType.Selection2)
             {
-                res = base._f3938_(x, y);
+                res = base.pointInsideBB(x, y);
                 if (res) return res;
                 else
                 {
-                    foreach (_c2a1_ obj in _f473c_)
+                    foreach (GraphicObject obj in Subobjects)
                     {
-                        if (obj._f3938_((x - X), (y - Y))) return true;
+                        if (obj.pointInsideBB((x - X), (y - Y))) return true;
                     }
                     return false;
                 }
@@ -1319,13 +1319,13 @@ namespace FS5FunctionDiagram
                     if (prim.X < mc.x) mc.x = prim.X;
                     if (prim.Y < mc.y) mc.y = prim.Y;
                 });
-                res = base._f3938_(x + (this.x - mc.x), y + (this.y - mc.y));
+                res = base.pointInsideBB(x + (this.x - mc.x), y + (this.y - mc.y));
                 if (res) return res;
                 else
                 {
-                    foreach (_c2a1_ obj in _f473c_)
+                    foreach (GraphicObject obj in Subobjects)
                     {
-                        if (obj._f3938_((x - this.x), (y - this.y))) return true;
+                        if (obj.pointInsideBB((x - this.x), (y - this.y))) return true;
                     }
                     return false;
                 }
@@ -1346,21 +1346,21 @@ namespace FS5FunctionDiagram
                 slpConnector._f47e8_._f47d7_(slpConnector);
             base.removeFromParent();
         }
-        protected internal override void _f474a_(double xOffset, double yOffset, ref StringBuilder builder)
+        protected internal override void convertToCirc(double xOffset, double yOffset, ref StringBuilder builder)
         {
-            foreach (_c2a3_ prim in Primitives)
+            foreach (Primitive prim in Primitives)
             {
                 //handle textboxes here
                 if (prim is _c2a9_)
                 {
                     double xAbs = X, yAbs = Y;
-                    Dsd._f4722_(ref xAbs, ref yAbs, this.Parent);
+                    Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this.Parent);
                     prim.createCircString((xAbs - X), (yAbs - Y), ref builder);
                 }
                 else prim.createCircString(xOffset, yOffset, ref builder);
             }
             // Sub objects are relative to this sign, so its position is added to the offset.
-            foreach (_c2a1_ obj in subObjects) obj._f474a_((xOffset + x), (yOffset + y), ref builder);
+            foreach (GraphicObject obj in subObjects) obj.convertToCirc((xOffset + x), (yOffset + y), ref builder);
         }
         protected internal override Boolean getToplevelCoordinates(out double xmin, out double xmax, out double ymin, out double ymax)
         {
@@ -1379,7 +1379,7 @@ namespace FS5FunctionDiagram
                     double xAbs = x, yAbs = y;
                     // If the conversion fails, the bounds stay at zero while the method still
                     // returns true.
-                    if (Dsd._f4722_(ref xAbs, ref yAbs, Parent))
+                    if (Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, Parent))
                     {
                         xmin = xAbs;
                         ymin = yAbs;

@@ -11,7 +11,7 @@ namespace FS5FunctionDiagram
     /// bounding box, which the constructor and both text and binary readers always derive as the
     /// triangle's min/max box.
     /// </summary>
-    class SignalLineArrowGraphic : _c2a1_
+    class SignalLineArrowGraphic : GraphicObject
     {
         // Location of the triangle's vertices
         private double x1;      // X of the unique vertex
@@ -156,7 +156,7 @@ namespace FS5FunctionDiagram
         /// This clone supports the drawing of isolated graphical objects for icons and FHs.
         /// </summary>
         /// <returns>A clone of the graphical object</returns>
-        protected internal override _c2a1_ _f4806_(bool cloneAll)
+        protected internal override GraphicObject Clone(bool cloneAll)
         {
             try
             {
@@ -171,14 +171,14 @@ namespace FS5FunctionDiagram
                 clone.Moveable = Moveable;
                 clone.Resizable = Resizable;
 
-                foreach (_c2a1_ subObject in _f473c_)
+                foreach (GraphicObject subObject in Subobjects)
                 {
                     if (CloneDic.ContainsKey(subObject))
-                        clone._f4745_(CloneDic[subObject]);
+                        clone.addSubObject(CloneDic[subObject]);
                     else
                     {
-                        _c2a1_ newObject = subObject._f4806_(cloneAll);
-                        clone._f4745_(newObject);
+                        GraphicObject newObject = subObject.Clone(cloneAll);
+                        clone.addSubObject(newObject);
                     }
                 }
 
@@ -230,7 +230,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception ex)
             {
-                _c29a_._f468a_("SignalLineArrowGraphic readFromFile binary failed: " + ex.Message);
+                SharedTools.Log("SignalLineArrowGraphic readFromFile binary failed: " + ex.Message);
                 throw;
             }
         }
@@ -355,7 +355,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception ex)
             {
-                _c29a_._f468a_("SignalLineArrowGraphic readFromFile plaintext failed: " + ex.Message);
+                SharedTools.Log("SignalLineArrowGraphic readFromFile plaintext failed: " + ex.Message);
                 throw;
             }
         }
@@ -363,21 +363,21 @@ namespace FS5FunctionDiagram
         /// <summary>
         /// Creates a collection of drawing primitives for screen drawing and clipboard copy
         /// </summary>
-        protected internal override void _f46e6_()
+        protected internal override void Resize()
         {
-            base._f46e6_();
+            base.Resize();
 
             // The base primitives are dropped, so the arrow is drawn only from its own triangle.
             Primitives.Clear();
 
-            Primitives.Add(new PrimitiveTriangle(x1, y1, x2, y2, x3, y3, DSD._c29f_._f4694_));
+            Primitives.Add(new PrimitiveTriangle(x1, y1, x2, y2, x3, y3, DSD.Styles.SelectionStyleBorder));
 
             // When this arrow is the active object, two extra triangles of other styles are drawn
             // over the normal one.
-            if (Dsd._f46c9_ != null && Dsd._f46c9_ == this)
+            if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
             {
-                Primitives.Add(new PrimitiveTriangle(x1, y1, x2, y2, x3, y3, DSD._c29f_._f4693_));
-                Primitives.Add(new PrimitiveTriangle(x1, y1, x2, y2, x3, y3, DSD._c29f_._f4696_));
+                Primitives.Add(new PrimitiveTriangle(x1, y1, x2, y2, x3, y3, DSD.Styles.GrayLine1));
+                Primitives.Add(new PrimitiveTriangle(x1, y1, x2, y2, x3, y3, DSD.Styles.BlackFrameTransparentStyle));
             }
         }
                 
@@ -388,10 +388,10 @@ namespace FS5FunctionDiagram
         {
             // Special drawing for the SignalLineArrowGraphic, the grey arrow follows the mouse on the segment
             // during a move operation
-            if (Dsd._f46ca_ == _f4809_.Move && Dsd._f46c9_ != null && Dsd._f46c9_ == this)
+            if (Dsd.Mode == EditorMode.Move && Dsd.SelectedObject != null && Dsd.SelectedObject == this)
             {
                 // X, Y should always be inside a segment
-                if (!Dsd._f46cb_) 
+                if (!Dsd.IsMouseMoving) 
                     return;
 
                 /// Convert en absolute coordinates, search the closest segment of the parent SignalLineGraphic
@@ -403,7 +403,7 @@ namespace FS5FunctionDiagram
                 double yClicked = y;
                 // The mouse point is converted relative to the parent line before the closest
                 // segment is searched.
-                Dsd._f4722_(ref xClicked, ref yClicked, parent);
+                Dsd.ToViewportCoordinates(ref xClicked, ref yClicked, parent);
                 ((parent as SignalLineGraphic))._f47d3_(ref xClicked, ref yClicked, ref segmentIndex);
                 // parent is assumed to be a SignalLineGraphic here; otherwise slg is null.
                 SignalLineGraphic slg = parent as SignalLineGraphic;
@@ -427,8 +427,8 @@ namespace FS5FunctionDiagram
                         double absYEnd = point2.Y;
                         // Each vertex is converted with its own parent, since the points may
                         // belong to different containers.
-                        Dsd._f4722_(ref absXStart, ref absYStart, point1.Parent);
-                        Dsd._f4722_(ref absXEnd, ref absYEnd, point2.Parent);
+                        Dsd.ToViewportCoordinates(ref absXStart, ref absYStart, point1.Parent);
+                        Dsd.ToViewportCoordinates(ref absXEnd, ref absYEnd, point2.Parent);
 
                         apparentPosition = CalculateApparentPosition(xClicked, yClicked, absXStart, absYStart, absXEnd, absYEnd);
 
@@ -443,14 +443,14 @@ namespace FS5FunctionDiagram
                         double nxa1, nya1, nxa2, nya2;
                         // The arrow points from the far vertex toward (nx, ny), so its tip sits on
                         // the segment.
-                        _c2a1_.calcArrow(absXEnd, absYEnd, nx, ny,
+                        GraphicObject.calcArrow(absXEnd, absYEnd, nx, ny,
                             DefaultHeight, DefaultWidth,
                             out nxa1, out nya1, out nxa2, out nya2);
 
                         // Create the arrow and add it to the previews
                         try
                         {
-                            Dsd._f46dc_.Add(new PrimitiveTriangle(nx, ny, nxa1, nya1, nxa2, nya2, DSD._c29f_._f4692_));
+                            Dsd.Overlays.Add(new PrimitiveTriangle(nx, ny, nxa1, nya1, nxa2, nya2, DSD.Styles.BlackLine1));
                         }
                         catch (Exception)
                         {
@@ -476,8 +476,8 @@ namespace FS5FunctionDiagram
                         double absYStart = point2.Y;
                         double absXEnd = point1.X;
                         double absYEnd = point1.Y;
-                        Dsd._f4722_(ref absXStart, ref absYStart, point2.Parent);
-                        Dsd._f4722_(ref absXEnd, ref absYEnd, point1.Parent);
+                        Dsd.ToViewportCoordinates(ref absXStart, ref absYStart, point2.Parent);
+                        Dsd.ToViewportCoordinates(ref absXEnd, ref absYEnd, point1.Parent);
 
                         apparentPosition = CalculateApparentPosition(xClicked, yClicked, absXStart, absYStart, absXEnd, absYEnd);
 
@@ -488,7 +488,7 @@ namespace FS5FunctionDiagram
 
                         // Compute the base vertices of the arrow pointing at (nx, ny)
                         double nxa1, nya1, nxa2, nya2;
-                        _c2a1_.calcArrow(absXEnd, absYEnd, nx, ny,
+                        GraphicObject.calcArrow(absXEnd, absYEnd, nx, ny,
                             DefaultHeight, DefaultWidth,
                             out nxa1, out nya1, out nxa2, out nya2);
 
@@ -497,7 +497,7 @@ namespace FS5FunctionDiagram
                         {
                             // A failed add leaves only this preview undrawn; the base preview
                             // below is then skipped as well.
-                            Dsd._f46dc_.Add(new PrimitiveTriangle(nx, ny, nxa1, nya1, nxa2, nya2, DSD._c29f_._f4692_));
+                            Dsd.Overlays.Add(new PrimitiveTriangle(nx, ny, nxa1, nya1, nxa2, nya2, DSD.Styles.BlackLine1));
                         }
                         catch (Exception)
                         {
@@ -521,22 +521,22 @@ namespace FS5FunctionDiagram
         {
             // Returns 1 when this arrow handled the mouse-up, 0 otherwise so other objects may
             // handle it.
-            if (Dsd._f46ca_ == _f4809_.Move && Dsd._f46c9_ != null && Dsd._f46c9_ == this)
+            if (Dsd.Mode == EditorMode.Move && Dsd.SelectedObject != null && Dsd.SelectedObject == this)
             {
                 // If the clicked point isn't inside the body of the line (isn't selected), then arrow will able
                 // to follow mouse, but will be on graphical object in the Z order after that of the SignalLineGraphic
                 // body.  So the arrow would uselessly cover it.
                 /// Solution: test if it's a click to select or a click+drag+release.
-                if (!Dsd._f46cb_)
+                if (!Dsd.IsMouseMoving)
                 {
                     // If it's a click
-                    Dsd._f46ca_ = _f4809_.Select;
+                    Dsd.Mode = EditorMode.Select;
                     // A plain click only leaves move mode, so the arrow keeps its stored position.
                     return 1;
                 }
 
                 // Remove graphical preview of drawing
-                Dsd._f4709_();
+                Dsd.SaveUndoState();
 
                 // Convert SignalLineArrowGraphic position into two numbers (with the help of parent) : 
                 // the segment and the apparent position
@@ -546,7 +546,7 @@ namespace FS5FunctionDiagram
                 int segmentIndex = -1;
                 double xClicked = x;
                 double yClicked = y;
-                Dsd._f4722_(ref xClicked, ref yClicked, parent);
+                Dsd.ToViewportCoordinates(ref xClicked, ref yClicked, parent);
                 ((parent as SignalLineGraphic))._f47d3_(ref xClicked, ref yClicked, ref segmentIndex);
                 SignalLineGraphic slg = parent as SignalLineGraphic;
 
@@ -565,8 +565,8 @@ namespace FS5FunctionDiagram
                         double absYStart = point1.Y;
                         double absXEnd = point2.X;
                         double absYEnd = point2.Y;
-                        Dsd._f4722_(ref absXStart, ref absYStart, point1.Parent);
-                        Dsd._f4722_(ref absXEnd, ref absYEnd, point2.Parent);
+                        Dsd.ToViewportCoordinates(ref absXStart, ref absYStart, point1.Parent);
+                        Dsd.ToViewportCoordinates(ref absXEnd, ref absYEnd, point2.Parent);
 
 
                         apparentPosition = CalculateApparentPosition(xClicked, yClicked, absXStart, absYStart, absXEnd, absYEnd);
@@ -593,8 +593,8 @@ namespace FS5FunctionDiagram
                         double absYStart = point1.Y;
                         double absXEnd = point2.X;
                         double absYEnd = point2.Y;
-                        Dsd._f4722_(ref absXStart, ref absYStart, point1.Parent);
-                        Dsd._f4722_(ref absXEnd, ref absYEnd, point2.Parent);
+                        Dsd.ToViewportCoordinates(ref absXStart, ref absYStart, point1.Parent);
+                        Dsd.ToViewportCoordinates(ref absXEnd, ref absYEnd, point2.Parent);
 
                         apparentPosition = CalculateApparentPosition(xClicked, yClicked, absXStart, absYStart, absXEnd, absYEnd);
                         // The end arrow is stored against the segment's second point, hence index
@@ -605,14 +605,14 @@ namespace FS5FunctionDiagram
                 }
 
                 // Move mode ends before the redraw, so lines are rebuilt in select mode.
-                Dsd._f46ca_ = _f4809_.Select;
+                Dsd.Mode = EditorMode.Select;
 
                 try
                 {
                     // Redraw the SignalLineGraphic
-                    Dsd._f46db_.ForEach(line => line._f47dd_());
+                    Dsd.SignalLines.ForEach(line => line._f47dd_());
                 }
-                catch (_c2b0_)
+                catch (DsdAbortException)
                 {
                     // Only this exception type is caught; any other redraw failure propagates.
                     System.Windows.Forms.MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
@@ -670,7 +670,7 @@ namespace FS5FunctionDiagram
                 attribute.Value = isStartArrow.ToString();
                 temp.SetAttributeNode(attribute);
 
-                foreach (_c2a1_ subObject in subObjects)
+                foreach (GraphicObject subObject in subObjects)
                 {
                     XmlNode node = subObject.createXML();
                     // Child nodes come from other documents and must be imported before they can
@@ -730,8 +730,8 @@ namespace FS5FunctionDiagram
                 // whole read returns false.
                 foreach (XmlElement childElement in element.ChildNodes)
                 {
-                    _c2a1_ childG =  _c2a1_.readXML(childElement, dsdTop);
-                    _f4745_(childG);
+                    GraphicObject childG =  GraphicObject.readXML(childElement, dsdTop);
+                    addSubObject(childG);
                 }
 
                 return true;
@@ -750,14 +750,14 @@ namespace FS5FunctionDiagram
         /// <param name="y">Y coordinate in Drawing coordinate.</param>
         /// <returns>The inside value if the position is inside the triangle, Outside otherwise.
         /// </returns>
-        protected internal override _f4740_ getPosition(double x, double y)
+        protected internal override Positions getPosition(double x, double y)
         {
             // Hit testing uses the real triangle rather than the bounding box, so clicks near the
             // arrow's corners miss it.
             if (IsPointInTriangle(x, y, this))
-                return _f4740_._f31cd_;
+                return Positions.Inside;
             else
-                return _f4740_.Outside;
+                return Positions.Outside;
         }
     }
 }

@@ -10,7 +10,7 @@ using System.Xml;
 
 namespace FS5FunctionDiagram
 {
-    internal class SignalLineGraphic : GraphicOrPageObject
+    internal class SignalLineGraphic : GraphicObject
     {
         #region Variables
         private List<SignalLinePointGraphic> points = new List<SignalLinePointGraphic>();  //Every point
@@ -79,7 +79,7 @@ namespace FS5FunctionDiagram
                 if (showEndArrow != value)
                 {
                     showEndArrow = value;
-                    updatePrimitives();
+                    Resize();
                 }
             }
         }
@@ -92,7 +92,7 @@ namespace FS5FunctionDiagram
                 if (showStartArrow != value)
                 {
                     showStartArrow = value;
-                    updatePrimitives();
+                    Resize();
                 }
             }
         }
@@ -145,7 +145,7 @@ namespace FS5FunctionDiagram
             }
             catch (System.Exception e)
             {
-                MessageHelper.ShowError("SignaLineGraphic createPointList failed: " + e.Message);
+                SharedTools.Log("SignaLineGraphic createPointList failed: " + e.Message);
                 return new List<double>();
             }
         }
@@ -169,7 +169,7 @@ namespace FS5FunctionDiagram
             this.end = end;
             this.Dsd = dsd;
             end.PSO = start.PSO = this;
-            updatePrimitives();
+            Resize();
             Moveable = false;
             Selectable = false;
             Resizable = false;
@@ -177,7 +177,7 @@ namespace FS5FunctionDiagram
         #endregion
 
         #region Clone
-        protected override internal GraphicOrPageObject clone(bool cloneAll)
+        protected override internal GraphicObject Clone(bool cloneAll)
         {
             try
             {
@@ -192,21 +192,21 @@ namespace FS5FunctionDiagram
                 newSLG.Selectable = this.Selectable;
                 newSLG.subObjects.Clear();
 
-                GraphicOrPageObject newSubObj;
-                foreach (GraphicOrPageObject subObj in referredSubObjects)
+                GraphicObject newSubObj;
+                foreach (GraphicObject subObj in referredSubObjects)
                 {
                     if (CloneDic.ContainsKey(subObj))
                         newSLG.addSubObject(CloneDic[subObj]);
                     else
                     {
-                        newSubObj = subObj.clone(cloneAll);
+                        newSubObj = subObj.Clone(cloneAll);
                         newSLG.addSubObject(newSubObj);
                     }
                 }
 
                 foreach (SignalLinePointGraphic slpg in points)
                 {
-                    GraphicOrPageObject item = slpg;
+                    GraphicObject item = slpg;
                     if (CloneDic.ContainsKey(item))
                     {
                         newSLG.points.Add(CloneDic[item] as SignalLinePointGraphic);
@@ -214,7 +214,7 @@ namespace FS5FunctionDiagram
                     }
                     else
                     {
-                        newSubObj = item.clone(cloneAll);
+                        newSubObj = item.Clone(cloneAll);
                         (newSubObj as SignalLinePointGraphic).PSO = newSLG;
                         newSLG.points.Add(newSubObj as SignalLinePointGraphic);
                     }
@@ -222,7 +222,7 @@ namespace FS5FunctionDiagram
 
                 foreach (SignalLinePointGraphic slpg in connectors)
                 {
-                    GraphicOrPageObject item = slpg;
+                    GraphicObject item = slpg;
                     if (CloneDic.ContainsKey(item))
                     {
                         newSLG.connectors.Add(CloneDic[item] as SignalLinePointGraphic);
@@ -230,7 +230,7 @@ namespace FS5FunctionDiagram
                     }
                     else
                     {
-                        newSubObj = item.clone(cloneAll);
+                        newSubObj = item.Clone(cloneAll);
                         (newSubObj as SignalLinePointGraphic).addConnector(newSLG);
                         newSLG.connectors.Add(newSubObj as SignalLinePointGraphic);
                     }
@@ -609,7 +609,7 @@ namespace FS5FunctionDiagram
             }
             catch (System.Exception ex)
             {
-                MessageHelper.ShowError("SignalLineGraphic readFromFile binary failed: " + ex.Message);
+                SharedTools.Log("SignalLineGraphic readFromFile binary failed: " + ex.Message);
                 throw;
             }
         }
@@ -868,7 +868,7 @@ namespace FS5FunctionDiagram
             }
             catch (System.Exception ex)
             {
-                MessageHelper.ShowError("SignalLineGraphic readFromFile plain failed:" + ex.Message);
+                SharedTools.Log("SignalLineGraphic readFromFile plain failed:" + ex.Message);
                 throw;
             }
         }
@@ -925,7 +925,7 @@ namespace FS5FunctionDiagram
                 attr = doc.CreateAttribute("point-count");
                 attr.Value = this.points.Count.ToString();
                 objectIDElement.SetAttributeNode(attr);
-                foreach (GraphicOrPageObject gpo in subObjects)
+                foreach (GraphicObject gpo in subObjects)
                 {
                     XmlNode node = gpo.createXML();
                     XmlElement elem = doc.ImportNode(node, true) as XmlElement;
@@ -935,7 +935,7 @@ namespace FS5FunctionDiagram
             }
             catch (System.Exception ex)
             {
-                MessageHelper.ShowError("SignalLineGraphic createXML failed:" + ex.Message);
+                SharedTools.Log("SignalLineGraphic createXML failed:" + ex.Message);
                 throw;
             }
         }
@@ -986,7 +986,7 @@ namespace FS5FunctionDiagram
 
                 foreach (XmlElement elem in element.ChildNodes)
                 {
-                    GraphicOrPageObject gpo = readXML(elem, dsdTop);
+                    GraphicObject gpo = readXML(elem, dsdTop);
                     addSubObject(gpo);
                     if (gpo.GetType() == typeof(TextboxGraphic))
                     {
@@ -1004,7 +1004,7 @@ namespace FS5FunctionDiagram
             }
             catch (System.Exception ex)
             {
-                MessageHelper.ShowError("SignalLineGraphic createFromXML failed: " + ex.Message);
+                SharedTools.Log("SignalLineGraphic createFromXML failed: " + ex.Message);
                 return false;
             }
         }
@@ -1032,7 +1032,7 @@ namespace FS5FunctionDiagram
                 {
                     // All signal lines are updated, because connectors on other lines can depend
                     // on where this line's points are.
-                    Dsd.SignalLines.ForEach(slg => slg.updatePrimitives());
+                    Dsd.SignalLines.ForEach(slg => slg.Resize());
                 }
                 catch (DSD.DSDInconsistencyException)
                 {
@@ -1042,7 +1042,7 @@ namespace FS5FunctionDiagram
             }
             catch (System.Exception ex)
             {
-                MessageHelper.ShowError("SignalLineGraphic appendPoint failed: " + ex.Message);
+                SharedTools.Log("SignalLineGraphic appendPoint failed: " + ex.Message);
                 return false;
             }
         }
@@ -1078,7 +1078,7 @@ namespace FS5FunctionDiagram
                 point.PSO = this;
                 try
                 {
-                    Dsd.SignalLines.ForEach(slg => slg.updatePrimitives());
+                    Dsd.SignalLines.ForEach(slg => slg.Resize());
                 }
                 catch (DSD.DSDInconsistencyException)
                 {
@@ -1088,7 +1088,7 @@ namespace FS5FunctionDiagram
             }
             catch (System.Exception ex)
             {
-                MessageHelper.ShowError("SignalLineGraphic prependPoint failed: " + ex.Message);
+                SharedTools.Log("SignalLineGraphic prependPoint failed: " + ex.Message);
                 return false;
             }
         }
@@ -1185,7 +1185,7 @@ namespace FS5FunctionDiagram
                     }
                     try
                     {
-                        Dsd.SignalLines.ForEach(slg => slg.updatePrimitives());
+                        Dsd.SignalLines.ForEach(slg => slg.Resize());
                     }
                     catch (DSD.DSDInconsistencyException)
                     {
@@ -1197,7 +1197,7 @@ namespace FS5FunctionDiagram
             }
             catch (System.Exception ex)
             {
-                MessageHelper.ShowError("SignalLineGraphic deletePoint failed: " + ex.Message);
+                SharedTools.Log("SignalLineGraphic deletePoint failed: " + ex.Message);
                 return false;
             }
         }
@@ -1206,7 +1206,7 @@ namespace FS5FunctionDiagram
         /// This method inserts a new point at position index.
         /// </summary>
         /// <param name="point">the new point</param>
-        /// <param name="index">position of new point in list. Position is *before* given index, i.e. point is new points[index]</param>
+        /// <param name="index">position of new point in list. Positions is *before* given index, i.e. point is new points[index]</param>
         /// <returns></returns>
         internal bool insertPoint(SignalLinePointGraphic point, int index)
         {
@@ -1235,14 +1235,14 @@ namespace FS5FunctionDiagram
 
                 try
                 {
-                    Dsd.SignalLines.ForEach(slg => slg.updatePrimitives());
+                    Dsd.SignalLines.ForEach(slg => slg.Resize());
                 }
                 catch (DSD.DSDInconsistencyException) { MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard."); }
                 return true;
             }
             catch (System.Exception ex)
             {
-                MessageHelper.ShowError("SignalLineGraphic insertPoint failed: " + ex.Message);
+                SharedTools.Log("SignalLineGraphic insertPoint failed: " + ex.Message);
                 return false;
             }
         }
@@ -1306,7 +1306,7 @@ namespace FS5FunctionDiagram
             xmin = one.X;
             ymin = one.Y;
 
-            Dsd.calculateCoordinatesForPCSLObject(ref xmin, ref ymin, one.Parent);
+            Dsd.ToViewportCoordinates(ref xmin, ref ymin, one.Parent);
             double mindist = distance(x, y, xmin, ymin);
 
             //Inits nearest point
@@ -1322,7 +1322,7 @@ namespace FS5FunctionDiagram
                 double two_y = one.Y;
                 double cx = x;
                 double cy = y;
-                Dsd.calculateCoordinatesForPCSLObject(ref two_x, ref two_y, one.Parent);
+                Dsd.ToViewportCoordinates(ref two_x, ref two_y, one.Parent);
 
                 // get coordinates for projection
                 double cxtemp = projection(xmin, ymin, xmin - two_x, ymin - two_y, x, y, ymin - two_y, two_x - xmin, ref cx, ref cy);
@@ -1394,7 +1394,7 @@ namespace FS5FunctionDiagram
             double x_def = x;
             double y_def = y;
             double def = 1;
-            if (point.Dsd.CurrentMode == DSD.Mode.Move)
+            if (point.Dsd.Mode == EditorMode.Move)
              {
                 if (parent == null) return false;
                 int c = parent.points.Count;
@@ -1404,7 +1404,7 @@ namespace FS5FunctionDiagram
                     if (prev == null){ return false;}
                     double prev_x = prev.X;
                     double prev_y = prev.Y;
-                    point.Dsd.calculateCoordinatesForPCSLObject(ref prev_x, ref prev_y, prev.Parent);
+                    point.Dsd.ToViewportCoordinates(ref prev_x, ref prev_y, prev.Parent);
 
                     // This snaps to the neighbour's x when the segment is almost vertical, meaning
                     // dx is under 1 or the slope is over 10. It snaps to y when the slope is under
@@ -1428,7 +1428,7 @@ namespace FS5FunctionDiagram
                     if (succ == null) { return false; } //Must be successor (if exists)
                     double succ_x = succ.X;
                     double succ_y = succ.Y;
-                    point.Dsd.calculateCoordinatesForPCSLObject(ref succ_x, ref succ_y, succ.Parent);
+                    point.Dsd.ToViewportCoordinates(ref succ_x, ref succ_y, succ.Parent);
                     double def2;
 
                     // The successor only wins over the predecessor's snap when its slope is
@@ -1446,14 +1446,14 @@ namespace FS5FunctionDiagram
                     }
                 }
             }   
-            else if (point.Dsd.CurrentMode == DSD.Mode.DrawSignalLine)
+            else if (point.Dsd.Mode == EditorMode.DrawSignalLine)
             {
                // While drawing, the point passed in is the last fixed point, and the new position
                // snaps against it.
                SignalLinePointGraphic prev = point;
                 double prev_x = prev.X;
                 double prev_y = prev.Y;
-                point.Dsd.calculateCoordinatesForPCSLObject(ref prev_x, ref prev_y, prev.Parent);
+                point.Dsd.ToViewportCoordinates(ref prev_x, ref prev_y, prev.Parent);
 
                 if (Math.Abs(x - prev_x) < 1 || (def = Math.Abs((prev_y - y) / (prev_x - x))) > 10)
                 {
@@ -1490,7 +1490,7 @@ namespace FS5FunctionDiagram
             int ret = 0;
             double xx = x;
             double yy = y;
-            foreach (GraphicOrPageObject gpo in referredSubObjects)
+            foreach (GraphicObject gpo in referredSubObjects)
             {
                 ret = gpo.LeftMouseDown(x - X, y - Y);
                 if (ret != 0) return ret;
@@ -1499,9 +1499,9 @@ namespace FS5FunctionDiagram
             xx = x;
             yy = y;
 
-            switch (Dsd.CurrentMode)
+            switch (Dsd.Mode)
             {
-                case DSD.Mode.Select:
+                case EditorMode.Select:
                     if (isOnPathPoint(ref xx, ref yy))
                     {
                         Dsd.SelectedObject = this;
@@ -1509,7 +1509,7 @@ namespace FS5FunctionDiagram
                         return 1;
                     }
                     break;
-                case DSD.Mode.Move:
+                case EditorMode.Move:
                     break;
                 default:
                     break;
@@ -1531,12 +1531,12 @@ namespace FS5FunctionDiagram
             ret = base.MouseDoubleClick(x, y);
             if (ret != 0) return ret;
 
-            switch (Dsd.CurrentMode)
+            switch (Dsd.Mode)
             {
-                case DSD.Mode.Select:
-                case DSD.Mode.Move:
-                case DSD.Mode.CopyText:
-                    if (Dsd.CurrentMode == DSD.Mode.Move && Dsd.draggingDSW)
+                case EditorMode.Select:
+                case EditorMode.Move:
+                case EditorMode.CopyText:
+                    if (Dsd.Mode == EditorMode.Move && Dsd.draggingDSW)
                     {
                         ret = base.MouseDoubleClick(x, y);
                         return ret;
@@ -1581,7 +1581,7 @@ namespace FS5FunctionDiagram
                         }
                         Dsd.SelectedObject = this;
                         //Create dialog of signal line
-                        DialogSignalLine cfg = new DialogSignalLine(
+                        SignalLineDialog cfg = new SignalLineDialog(
                             showStartArrow, showEndArrow,
                             showDescription, showAdditonalDescription, color, LineStyle, Dsd.mode);
                         if (cfg.ShowDialog() == DialogResult.OK)
@@ -1615,7 +1615,7 @@ namespace FS5FunctionDiagram
                                 }
 
                                 //See if an additional description text was already added
-                                GraphicOrPageObject subGPO = description.referredSubObjects.Find(delegate (GraphicOrPageObject sobj)
+                                GraphicObject subGPO = description.referredSubObjects.Find(delegate (GraphicObject sobj)
                                 {
                                     if (sobj.GetType() == typeof(TextboxGraphic))
                                     {
@@ -1661,8 +1661,8 @@ namespace FS5FunctionDiagram
                                         double x2 = q.X;
                                         double y1 = p.Y;
                                         double y2 = q.Y;
-                                        Dsd.calculateCoordinatesForPCSLObject(ref x1, ref y1, p.Parent);
-                                        Dsd.calculateCoordinatesForPCSLObject(ref x2, ref y2, q.Parent);
+                                        Dsd.ToViewportCoordinates(ref x1, ref y1, p.Parent);
+                                        Dsd.ToViewportCoordinates(ref x2, ref y2, q.Parent);
 
                                         // The point is interpolated between p and q using relPos.
                                         // At 1.0 the arrow sits on p and at 0.0 it sits on q, so
@@ -1708,8 +1708,8 @@ namespace FS5FunctionDiagram
                                         double x2 = q.X;
                                         double y1 = p.Y;
                                         double y2 = q.Y;
-                                        Dsd.calculateCoordinatesForPCSLObject(ref x1, ref y1, p.Parent);
-                                        Dsd.calculateCoordinatesForPCSLObject(ref x2, ref y2, q.Parent);
+                                        Dsd.ToViewportCoordinates(ref x1, ref y1, p.Parent);
+                                        Dsd.ToViewportCoordinates(ref x2, ref y2, q.Parent);
 
                                         // The end arrow segment runs from endArrowPointNo-1 to
                                         // endArrowPointNo. With the default relPos of 0.0 the tip
@@ -1749,7 +1749,7 @@ namespace FS5FunctionDiagram
                         return ret;
                     }
                     break;
-                case DSD.Mode.Resize:
+                case EditorMode.Resize:
                 default:
                     break;
             }
@@ -1761,7 +1761,7 @@ namespace FS5FunctionDiagram
         {
             double xx = x;
             double yy = y;
-            if (Dsd.CurrentMode == DSD.Mode.Select && isOnPathPoint(ref xx, ref yy))
+            if (Dsd.Mode == EditorMode.Select && isOnPathPoint(ref xx, ref yy))
             {
                 Dsd.changeCursor(Cursors.Arrow);
                 return 1;
@@ -1794,7 +1794,7 @@ namespace FS5FunctionDiagram
             try
             {
                 Dsd.actionPerformed();
-                Dictionary<GraphicOrPageObject, bool> removeDic = null;
+                Dictionary<GraphicObject, bool> removeDic = null;
                 if (Dsd.TypeDic.ContainsKey(typeof(SignalLinePointGraphic)))
                     removeDic = Dsd.TypeDic[typeof(SignalLinePointGraphic)];
 
@@ -1832,7 +1832,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception e)
             {
-                MessageHelper.ShowError("deleteSignalLine caused an exception: " + e.ToString());
+                SharedTools.Log("deleteSignalLine caused an exception: " + e.ToString());
                 return false;
             }
         }
@@ -1848,16 +1848,16 @@ namespace FS5FunctionDiagram
                 double rel = 0.5;
                 double middleX = description.X + description.Width / 2.0;
                 double middleY = description.Y + description.Height / 2.0;
-                Dsd.calculateCoordinatesForPCSLObject(ref middleX, ref middleY, this);
+                Dsd.ToViewportCoordinates(ref middleX, ref middleY, this);
                 findPointOnPath(ref middleX, ref middleY, ref i);
                 SignalLinePointGraphic v1 = getGraphicObject(i);
                 if (v1==null){return;}
                 double x1 = v1.X, y1 = v1.Y;
-                Dsd.calculateCoordinatesForPCSLObject(ref x1, ref y1, v1.Parent);
+                Dsd.ToViewportCoordinates(ref x1, ref y1, v1.Parent);
                 SignalLinePointGraphic v2 = getGraphicObject(i + 1);
                 if (v2==null){return;}
                 double x2 = v2.X, y2 = v2.Y;
-                Dsd.calculateCoordinatesForPCSLObject(ref x2, ref y2, v2.Parent);
+                Dsd.ToViewportCoordinates(ref x2, ref y2, v2.Parent);
                 // This inverts the interpolation used in updatePrimitives: rel = (m - x2) / (x1 -
                 // x2). It uses y when the segment is close to vertical, so it never divides by a
                 // near-zero dx. If both differences are 0.01 or less, rel stays at its default.
@@ -1891,7 +1891,7 @@ namespace FS5FunctionDiagram
                 rel = 1.0;
                 arrowX = startArrow.X1;
                 arrowY = startArrow.Y1;
-                Dsd.calculateCoordinatesForPCSLObject(ref arrowX, ref arrowY, this);
+                Dsd.ToViewportCoordinates(ref arrowX, ref arrowY, this);
                 findPointOnPath(ref arrowX, ref arrowY, ref pointNo);
                 p1 = getGraphicObject(pointNo);
                 p2 = getGraphicObject(pointNo + 1);
@@ -1899,10 +1899,10 @@ namespace FS5FunctionDiagram
                 {
                     x1 = p1.X;
                     y1 = p1.Y;
-                    Dsd.calculateCoordinatesForPCSLObject(ref x1, ref y1, p1.Parent);
+                    Dsd.ToViewportCoordinates(ref x1, ref y1, p1.Parent);
                     x2 = p2.X;
                     y2 = p2.Y;
-                    Dsd.calculateCoordinatesForPCSLObject(ref x2, ref y2, p2.Parent);
+                    Dsd.ToViewportCoordinates(ref x2, ref y2, p2.Parent);
                     if (Math.Abs(x1 - x2) > 0.01) rel = (double)(arrowX - x2) / (x1 - x2);
                     else if (Math.Abs(y1 - y2) > 0.01) rel = (double)(arrowY - y2) / (y1 - y2);
                     startArrowPointNo = pointNo;
@@ -1914,7 +1914,7 @@ namespace FS5FunctionDiagram
                 rel = 1.0;
                 arrowX = endArrow.X1;
                 arrowY = endArrow.Y1;
-                Dsd.calculateCoordinatesForPCSLObject(ref arrowX, ref arrowY, this);
+                Dsd.ToViewportCoordinates(ref arrowX, ref arrowY, this);
                 findPointOnPath(ref arrowX, ref arrowY, ref pointNo);
                 p1 = getGraphicObject(pointNo);
                 p2 = getGraphicObject(pointNo + 1);
@@ -1922,10 +1922,10 @@ namespace FS5FunctionDiagram
                 {
                     x1 = p1.X;
                     y1 = p1.Y;
-                    Dsd.calculateCoordinatesForPCSLObject(ref x1, ref y1, p1.Parent);
+                    Dsd.ToViewportCoordinates(ref x1, ref y1, p1.Parent);
                     x2 = p2.X;
                     y2 = p2.Y;
-                    Dsd.calculateCoordinatesForPCSLObject(ref x2, ref y2, p2.Parent);
+                    Dsd.ToViewportCoordinates(ref x2, ref y2, p2.Parent);
                     if (Math.Abs(x1 - x2) > 0.01) rel = (double)(arrowX - x2) / (x1 - x2);
                     else if (Math.Abs(y1 - y2) > 0.01) rel = (double)(arrowY - y2) / (y1 - y2);
                     // The end arrow index names the later point of its segment, so this stores one
@@ -1938,7 +1938,7 @@ namespace FS5FunctionDiagram
 
         internal void findSubObjects()
         {
-            foreach (GraphicOrPageObject gpo in referredSubObjects)
+            foreach (GraphicObject gpo in referredSubObjects)
             {
                 if (gpo.GetType() == typeof(TextboxGraphic))
                 {
@@ -1963,24 +1963,24 @@ namespace FS5FunctionDiagram
         #endregion
 
         #region Drawing
-        protected override internal void appendCircString(double xOffset, double yOffset, ref StringBuilder builder)
+        protected override internal void convertToCirc(double xOffset, double yOffset, ref StringBuilder builder)
         {
-            foreach (PrimitiveScreenObjekt pri in Primitives)
+            foreach (Primitive pri in Primitives)
                 if (pri.GetType() != typeof(PSOPointer))
                     pri.createCircString(xOffset, yOffset, ref builder);
-            foreach (GraphicOrPageObject gpo in subObjects) gpo.appendCircString(xOffset + x, yOffset + y, ref builder);
+            foreach (GraphicObject gpo in subObjects) gpo.convertToCirc(xOffset + x, yOffset + y, ref builder);
         }
 
-        protected override internal GraphicOrPageObject findObject(double x, double y)
+        protected override internal GraphicObject FindClickedObject(double x, double y)
         {
             return null;
         }
 
-        protected override internal bool isInBoundingBox(double x, double y)
+        protected override internal bool pointInsideBB(double x, double y)
         {
             if (showDescription && description != null)
             {
-                if (description.isInBoundingBox(x - this.x, y - this.y)) return true;
+                if (description.pointInsideBB(x - this.x, y - this.y)) return true;
             }
             if (showStartArrow && startArrow != null)
             {
@@ -1992,7 +1992,7 @@ namespace FS5FunctionDiagram
                 if (x > this.x - endArrow.Width - BoundingBoxTolerance && x < this.x + endArrow.Width + width + BoundingBoxTolerance &&
                     y > this.y - endArrow.Height - BoundingBoxTolerance && y < this.y + endArrow.Height + height + BoundingBoxTolerance) return true;
             }
-            return base.isInBoundingBox(x, y);
+            return base.pointInsideBB(x, y);
         }
 
         protected override internal bool getToplevelCoordinates(out double xmin, out double xmax, out double ymin, out double ymax)
@@ -2001,11 +2001,11 @@ namespace FS5FunctionDiagram
             {
                 if (showAdditonalDescription && description != null)
                 {
-                    GraphicOrPageObject gpo1 = description.referredSubObjects.Find(delegate(GraphicOrPageObject d) { return d is TextboxGraphic; });
+                    GraphicObject gpo1 = description.referredSubObjects.Find(delegate(GraphicObject d) { return d is TextboxGraphic; });
                     if (gpo1 == null)
                         return base.getToplevelCoordinates(out xmin, out xmax, out ymin, out ymax);
                     double tmpx = 0.0, tmpy = 0.0;
-                    Dsd.calculateCoordinatesForPCSLObject(ref tmpx, ref tmpy, gpo1);
+                    Dsd.ToViewportCoordinates(ref tmpx, ref tmpy, gpo1);
                     xmin = tmpx;
                     xmax = tmpx + gpo1.Width;
                     ymin = tmpy;
@@ -2018,7 +2018,7 @@ namespace FS5FunctionDiagram
             return base.getToplevelCoordinates(out xmin, out xmax, out ymin, out ymax);
         }
 
-        internal void updatePrimitives()  //called every time something involving the rectangle changes
+        internal void Resize()  //called every time something involving the rectangle changes
         {
             //Get min/max x and y pos of all points
             double xmin = double.MaxValue;
@@ -2029,7 +2029,7 @@ namespace FS5FunctionDiagram
             {
                 double xx = point.X;
                 double yy = point.Y;
-                Dsd.calculateCoordinatesForPCSLObject(ref xx, ref yy, point.Parent);
+                Dsd.ToViewportCoordinates(ref xx, ref yy, point.Parent);
                 if (xx > xmax) xmax = xx;
                 if (xx < xmin) xmin = xx;
                 if (yy > ymax) ymax = yy;
@@ -2046,15 +2046,15 @@ namespace FS5FunctionDiagram
                 if (sp1 != null && sp0 != null)
                 {
                     double sx0 = sp0.X, sx1 = sp1.X, sy0 = sp0.Y, sy1 = sp1.Y;
-                    Dsd.calculateCoordinatesForPCSLObject(ref sx0, ref sy0, sp0.Parent);
-                    Dsd.calculateCoordinatesForPCSLObject(ref sx1, ref sy1, sp1.Parent);
+                    Dsd.ToViewportCoordinates(ref sx0, ref sy0, sp0.Parent);
+                    Dsd.ToViewportCoordinates(ref sx1, ref sy1, sp1.Parent);
                     double ddx = descriptionRelPos * sx0 + (1 - descriptionRelPos) * sx1;
                     double ddy = descriptionRelPos * sy0 + (1 - descriptionRelPos) * sy1;
                     description.X = ddx - x - description.Width / 2.0;
                     description.Y = ddy - y - description.Height / 2.0;
                     if (showAdditonalDescription)
                     {
-                        GraphicOrPageObject sobj = description.referredSubObjects.Find(delegate(GraphicOrPageObject sub) {
+                        GraphicObject sobj = description.referredSubObjects.Find(delegate(GraphicObject sub) {
                             if (sub.GetType() == typeof(TextboxGraphic) && (sub as TextboxGraphic).isAdditDescription) return true; else return false; });
                         if (sobj != null)
                         {
@@ -2076,8 +2076,8 @@ namespace FS5FunctionDiagram
                 if (sp1 != null && sp0 != null)
                 {
                     double sx0 = sp0.X, sx1 = sp1.X, sy0 = sp0.Y, sy1 = sp1.Y;
-                    Dsd.calculateCoordinatesForPCSLObject(ref sx0, ref sy0, sp0.Parent);
-                    Dsd.calculateCoordinatesForPCSLObject(ref sx1, ref sy1, sp1.Parent);
+                    Dsd.ToViewportCoordinates(ref sx0, ref sy0, sp0.Parent);
+                    Dsd.ToViewportCoordinates(ref sx1, ref sy1, sp1.Parent);
                     double middleX = startArrowRelPos * sx0 + (1 - startArrowRelPos) * sx1;
                     double middleY = startArrowRelPos * sy0 + (1 - startArrowRelPos) * sy1;
                     double ax, ay, bx, by;
@@ -2106,8 +2106,8 @@ namespace FS5FunctionDiagram
                 if (sp1 != null && sp0 != null)
                 {
                     double sx0 = sp0.X, sx1 = sp1.X, sy0 = sp0.Y, sy1 = sp1.Y;
-                    Dsd.calculateCoordinatesForPCSLObject(ref sx0, ref sy0, sp0.Parent);
-                    Dsd.calculateCoordinatesForPCSLObject(ref sx1, ref sy1, sp1.Parent);
+                    Dsd.ToViewportCoordinates(ref sx0, ref sy0, sp0.Parent);
+                    Dsd.ToViewportCoordinates(ref sx1, ref sy1, sp1.Parent);
                     double middleX = endArrowRelPos * sx0 + (1 - endArrowRelPos) * sx1;
                     double middleY = endArrowRelPos * sy0 + (1 - endArrowRelPos) * sy1;
                     double ax, ay, bx, by;
@@ -2133,8 +2133,8 @@ namespace FS5FunctionDiagram
                 if (sp1 != null && sp0 != null)
                 {
                     double x0 = sp0.X, x1 = sp1.X, y0 = sp0.Y, y1 = sp1.Y;
-                    Dsd.calculateCoordinatesForPCSLObject(ref x0, ref y0, sp0.Parent);
-                    Dsd.calculateCoordinatesForPCSLObject(ref x1, ref y1, sp1.Parent);
+                    Dsd.ToViewportCoordinates(ref x0, ref y0, sp0.Parent);
+                    Dsd.ToViewportCoordinates(ref x1, ref y1, sp1.Parent);
                     double signlineMiddleX = sp.connectorRelPos * x0 + (1 - sp.connectorRelPos) * x1;
                     double signlineMiddleY = sp.connectorRelPos * y0 + (1 - sp.connectorRelPos) * y1;
                     // A connector moves to the column under its new y position, and its
@@ -2155,7 +2155,7 @@ namespace FS5FunctionDiagram
         {
             base.Invalidate();
             Primitives.Clear();
-            PenObjectPointer pen = DSD.Pens.DefaultPen.clone();
+            GraphicStyle pen = DSD.Pens.DefaultPen.clone();
             // The pen width is half the zoom, with a minimum of 1 pixel. It is doubled while the
             // line is selected.
             pen.Width = (float)(Dsd.Zoom * 0.5 < 1.0 ? 1.0 : Dsd.Zoom * 0.5);
@@ -2179,9 +2179,9 @@ namespace FS5FunctionDiagram
                     double slsgx = node.X;
                     double slpgy = slpg.Y;
                     double slsgy = node.Y;
-                    Dsd.calculateCoordinatesForPCSLObject(ref slpgx, ref slpgy, slpg.Parent);
-                    Dsd.calculateCoordinatesForPCSLObject(ref slsgx, ref slsgy, node.Parent);
-                    if (Dsd.CurrentMode == DSD.Mode.Move && Dsd.SelectedObject != null && Dsd.draggingDSW)
+                    Dsd.ToViewportCoordinates(ref slpgx, ref slpgy, slpg.Parent);
+                    Dsd.ToViewportCoordinates(ref slsgx, ref slsgy, node.Parent);
+                    if (Dsd.Mode == EditorMode.Move && Dsd.SelectedObject != null && Dsd.draggingDSW)
                     {
                         // While a column is being dragged, segments that touch the selected point
                         // or its parent column are drawn dashed.
@@ -2195,11 +2195,11 @@ namespace FS5FunctionDiagram
             }
             foreach (SignalLinePointGraphic slpg in points)     //The previewpoints
             {
-                if (Dsd.SelectedObject != null && Dsd.SelectedObject == this || Dsd.CurrentMode == DSD.Mode.DrawSignalLine)
+                if (Dsd.SelectedObject != null && Dsd.SelectedObject == this || Dsd.Mode == EditorMode.DrawSignalLine)
                 {
                     double slpgx = slpg.X;
                     double slpgy = slpg.Y;
-                    Dsd.calculateCoordinatesForPCSLObject(ref slpgx, ref slpgy, slpg.Parent);
+                    Dsd.ToViewportCoordinates(ref slpgx, ref slpgy, slpg.Parent);
                     Primitives.Add(new PrimitiveArrowRectangle(
                         slpgx - slpg.Width / 2.0,
                         slpgy - slpg.Height / 2.0,
@@ -2211,7 +2211,7 @@ namespace FS5FunctionDiagram
                 {
                     double slpgx = slpg.X;
                     double slpgy = slpg.Y;
-                    Dsd.calculateCoordinatesForPCSLObject(ref slpgx, ref slpgy, slpg.Parent);
+                    Dsd.ToViewportCoordinates(ref slpgx, ref slpgy, slpg.Parent);
                     Primitives.Add(new PrimitiveArrowRectangle(
                         slpgx - slpg.Width / 2.0,
                         slpgy - slpg.Height / 2.0,
@@ -2236,11 +2236,11 @@ namespace FS5FunctionDiagram
         /// <param name="xx"></param>
         /// <param name="yy"></param>
         /// <returns>Returns whether the position is inside or outside</returns>
-        protected override internal Position getPosition(double xx, double yy)
+        protected override internal Positions getPosition(double xx, double yy)
         {
             // A hit covers the whole bounding box, including the description and arrow extensions,
             // not only the path itself.
-            return isInBoundingBox(xx, yy) ? Position.Inside : Position.Outside;
+            return pointInsideBB(xx, yy) ? Positions.Inside : Positions.Outside;
         }
         #endregion
     }

@@ -11,7 +11,7 @@ namespace FS5FunctionDiagram
 
     #endregion namespaces
 
-    internal class SignalLinePointGraphic: _c2a1_
+    internal class SignalLinePointGraphic: GraphicObject
     {
         #region static area
 
@@ -31,7 +31,7 @@ namespace FS5FunctionDiagram
         private bool isSignalConnector = false;
         private bool isSignalLineConnectionPoint = false;
 
-        private _f480a_ connectionType = _f480a_.Or;
+        private ConnectionOperator connectionType = ConnectionOperator.Or;
 
         private double connectionRelPos = 0.0;
         private double xRel = 0.0;
@@ -47,8 +47,8 @@ namespace FS5FunctionDiagram
             Moveable = true;
             Selectable = true;
             Resizable = false;
-            xRel = x / dsd._f46d1_;
-            yRel = y / dsd._f46d2_;
+            xRel = x / dsd.StepWidth;
+            yRel = y / dsd.RowHeight;
         }
 
         #region properties
@@ -107,7 +107,7 @@ namespace FS5FunctionDiagram
                     double d = value ? ConnectionDiameter : PointDiameter;
                     Width = d;
                     Height = d;
-                    _f46e6_();
+                    Resize();
                 }
             }
         }
@@ -180,7 +180,7 @@ namespace FS5FunctionDiagram
 
         #region methods
 
-        protected internal override _c2a1_ _f4806_(bool cloneAll)
+        protected internal override GraphicObject Clone(bool cloneAll)
         {
             try
             {
@@ -201,14 +201,14 @@ namespace FS5FunctionDiagram
                 sig_p.xRel = xRel;
                 sig_p.yRel = yRel;
                 // signalLine setting must be done later in progress of the cloning of the superior line
-                foreach (_c2a1_ p in _f473c_)
+                foreach (GraphicObject p in Subobjects)
                 {
                     if (CloneDic.ContainsKey(p))
-                        sig_p._f4745_(CloneDic[p]);
+                        sig_p.addSubObject(CloneDic[p]);
                     else
                     {
-                        _c2a1_ p_ = p._f4806_(cloneAll);
-                        sig_p._f4745_(p_);
+                        GraphicObject p_ = p.Clone(cloneAll);
+                        sig_p.addSubObject(p_);
                     }
                 }
                 // Cloning the sub objects can clone this point again through a back reference, so
@@ -237,7 +237,7 @@ namespace FS5FunctionDiagram
                 // reader instead uses the skeleton's super value.
                 index = index + 4;// for super (always -1)
                 int hfunc = dsdTop.IdParentMap[id];
-                _c2a1_ preObject = dsdTop.IdObjectMap[hfunc];
+                GraphicObject preObject = dsdTop.IdObjectMap[hfunc];
                 // The owner decides the role: a point owned by a SignalGraphic becomes a signal
                 // connector and cannot be moved; any other owner is treated as the signal line
                 // this point connects to.
@@ -249,36 +249,36 @@ namespace FS5FunctionDiagram
                     connectionParentLine = dsdTop.IdObjectMap[hfunc] as SignalLineGraphic;
                 }
                 // An unknown connection type value leaves the current type, which defaults to Or.
-                switch (_c2a1_.getInt(data, ref index))
+                switch (GraphicObject.getInt(data, ref index))
                 {
-                    case (int)_f480a_.And:
-                        connectionType = _f480a_.And;
+                    case (int)ConnectionOperator.And:
+                        connectionType = ConnectionOperator.And;
                         break;
-                    case (int)_f480a_.Or:
-                        connectionType = _f480a_.Or;
+                    case (int)ConnectionOperator.Or:
+                        connectionType = ConnectionOperator.Or;
                         break;
-                    case (int)_f480a_.And2:
-                        connectionType = _f480a_.And2;
+                    case (int)ConnectionOperator.And2:
+                        connectionType = ConnectionOperator.And2;
                         break;
                 }
-                int ofunc = _c2a1_.getInt(data, ref index);
+                int ofunc = GraphicObject.getInt(data, ref index);
                 if (ofunc != -1)
                     signalLine = dsdTop.IdObjectMap[ofunc] as SignalLineGraphic;
                 // This flag is read only to advance the index; its value is not used.
-                bool startPointConnected = _c2a1_.getBool(data, ref index);
-                connectionPointNo = _c2a1_.getInt(data, ref index);
-                connectionRelPos = _c2a1_.getDouble(data, ref index);
+                bool startPointConnected = GraphicObject.getBool(data, ref index);
+                connectionPointNo = GraphicObject.getInt(data, ref index);
+                connectionRelPos = GraphicObject.getDouble(data, ref index);
                 if (isPluginData)
                 {
                     // Plugin data carries sub objects after the fixed fields, so they must be read
                     // last.
-                    _c2a1_.createSubsBinary(data, id, ref index, dsdTop); // fill SignalLinePointGraphic.subs 
+                    GraphicObject.createSubsBinary(data, id, ref index, dsdTop); // fill SignalLinePointGraphic.subs 
                 }
                 return true;
             }
             catch (System.Exception e)
             {
-                _c29a_._f468a_("SignalLinePointGraphic readFromFile binary failed: " + e.Message);
+                SharedTools.Log("SignalLinePointGraphic readFromFile binary failed: " + e.Message);
                 return false;
             }
         }
@@ -292,13 +292,13 @@ namespace FS5FunctionDiagram
                 // connectedWithStartPointP, connectionPointNo, connectionRelPos; any other name or
                 // a non-numeric value makes the read fail.
                 index = 0;
-                MatchCollection mc = _c2a1_.regGetToken.Matches(objectString);
+                MatchCollection mc = GraphicObject.regGetToken.Matches(objectString);
                 if (mc == null || mc.Count == 0) return false;
                 try
                 {
                     if (!base.readFromFile(objectString, out id, ref index, dsdTop)) return false;
                     int hfunc = dsdTop.IdParentMap[id];
-                    _c2a1_ preObject = dsdTop.IdObjectMap[hfunc];
+                    GraphicObject preObject = dsdTop.IdObjectMap[hfunc];
                     if (preObject.GetType() == typeof(SignalGraphic))
                         _f47ea_ = true;
                     else
@@ -308,10 +308,10 @@ namespace FS5FunctionDiagram
                         // binary reader uses the parent map entry.
                         connectionParentLine = dsdTop.IdObjectMap[dsdTop.IdSkeletonMap[id].super] as SignalLineGraphic;
                     }
-                    string var = _c2a1_.getToken(index++, mc);
+                    string var = GraphicObject.getToken(index++, mc);
                     if (var == "connectionType")
                     {
-                        var = _c2a1_.getToken(index++, mc);
+                        var = GraphicObject.getToken(index++, mc);
                         if (var == null) return false;
                         long lLineConnectionType;
                         if (long.TryParse(var, out lLineConnectionType) == false) return false;
@@ -319,20 +319,20 @@ namespace FS5FunctionDiagram
                         {
                             switch (lLineConnectionType)
                             {
-                                case (long)_f480a_.And: connectionType = _f480a_.And;
+                                case (long)ConnectionOperator.And: connectionType = ConnectionOperator.And;
                                     break;
-                                case (long)_f480a_.Or: connectionType = _f480a_.Or;
+                                case (long)ConnectionOperator.Or: connectionType = ConnectionOperator.Or;
                                     break;
-                                case (long)_f480a_.And2: connectionType = _f480a_.And2;
+                                case (long)ConnectionOperator.And2: connectionType = ConnectionOperator.And2;
                                     break;
                             }
                         }
                     }
                     else return false;
-                    var = _c2a1_.getToken(index++, mc);
+                    var = GraphicObject.getToken(index++, mc);
                     if (var == "connLine")
                     {
-                        var = _c2a1_.getToken(index++, mc);
+                        var = GraphicObject.getToken(index++, mc);
                         if (var == null) return false;
                         int ifunc;
                         if (int.TryParse(var, out ifunc) == false) return false;
@@ -340,10 +340,10 @@ namespace FS5FunctionDiagram
                             signalLine = dsdTop.IdObjectMap[ifunc] as SignalLineGraphic;
                     }
                     else return false;
-                    var = _c2a1_.getToken(index++, mc);
+                    var = GraphicObject.getToken(index++, mc);
                     if (var == "connectedWithStartPointP")
                     {
-                        var = _c2a1_.getToken(index++, mc);
+                        var = GraphicObject.getToken(index++, mc);
                         if (var == null) return false;
                         // The start-point flag is only checked for being an integer and is then
                         // discarded.
@@ -351,20 +351,20 @@ namespace FS5FunctionDiagram
                         if (int.TryParse(var, out ifunc) == false) return false;
                     }
                     else return false;
-                    var = _c2a1_.getToken(index++, mc);
+                    var = GraphicObject.getToken(index++, mc);
                     if (var == "connectionPointNo")
                     {
-                        var = _c2a1_.getToken(index++, mc);
+                        var = GraphicObject.getToken(index++, mc);
                         if (var == null) return false;
                         int ifunc;
                         if (int.TryParse(var, out ifunc) == false) return false;
                         connectionPointNo = ifunc;
                     }
                     else return false;
-                    var = _c2a1_.getToken(index++, mc);
+                    var = GraphicObject.getToken(index++, mc);
                     if (var == "connectionRelPos")
                     {
-                        var = _c2a1_.getToken(index++, mc);
+                        var = GraphicObject.getToken(index++, mc);
                         if (var == null) return false;
                         double dfunc;
                         // InvariantCulture is used so that a decimal point parses the same way on
@@ -380,7 +380,7 @@ namespace FS5FunctionDiagram
             }
             catch (System.Exception e)
             {
-                _c29a_._f468a_("SignalLinePointGraphic readFromFile plain failed: " + e.Message);
+                SharedTools.Log("SignalLinePointGraphic readFromFile plain failed: " + e.Message);
                 throw;
             }
         }
@@ -389,34 +389,34 @@ namespace FS5FunctionDiagram
         /// Builds a skeleton from a text record. It returns null on the first missing or malformed
         /// field, using the same token order as readFromFile.
         /// </summary>
-        protected internal override _c2ac_ fillSkeletonFromRead(string objectString, out int id, out int index)
+        protected internal override ObjectSkeleton fillSkeletonFromRead(string objectString, out int id, out int index)
         {
-            MatchCollection mc = _c2a1_.regGetToken.Matches(objectString);
-            _c2ac_ skel = base.fillSkeletonFromRead(objectString, out id, out index);
-            string var = _c2a1_.getToken(index++, mc);
+            MatchCollection mc = GraphicObject.regGetToken.Matches(objectString);
+            ObjectSkeleton skel = base.fillSkeletonFromRead(objectString, out id, out index);
+            string var = GraphicObject.getToken(index++, mc);
             if (var == "connectionType")
             {
-                var = _c2a1_.getToken(index++, mc);
+                var = GraphicObject.getToken(index++, mc);
                 if (var == null) return null;
                 int parse;
                 if (int.TryParse(var, out parse) == false) return null;
-                skel.signalType = (_f4736_)parse;
+                skel.signalType = (ObjectType)parse;
             }
             else return null;
-            var = _c2a1_.getToken(index++, mc);
+            var = GraphicObject.getToken(index++, mc);
             if (var == "connLine")
             {
-                var = _c2a1_.getToken(index++, mc);
+                var = GraphicObject.getToken(index++, mc);
                 if (var == null) return null;
                 int slg_id;
                 if (int.TryParse(var, out slg_id) == false) return null;
                 skel.connLine = slg_id;
             }
             else return null;
-            var = _c2a1_.getToken(index++, mc);
+            var = GraphicObject.getToken(index++, mc);
             if (var == "connectedWithStartPointP")
             {
-                var = _c2a1_.getToken(index++, mc);
+                var = GraphicObject.getToken(index++, mc);
                 if (var == null) return null;
                 int parse;
                 if (int.TryParse(var, out parse) == false) return null;
@@ -425,20 +425,20 @@ namespace FS5FunctionDiagram
                 skel._f47f1_ = parse == 1;
             }
             else return null;
-            var = _c2a1_.getToken(index++, mc);
+            var = GraphicObject.getToken(index++, mc);
             if (var == "connectionPointNo")
             {
-                var = _c2a1_.getToken(index++, mc);
+                var = GraphicObject.getToken(index++, mc);
                 if (var == null) return null;
                 int parse;
                 if (int.TryParse(var, out parse) == false) return null;
                 skel.connectionPointNo = parse;
             }
             else return null;
-            var = _c2a1_.getToken(index++, mc);
+            var = GraphicObject.getToken(index++, mc);
             if (var == "connectionRelPos")
             {
-                var = _c2a1_.getToken(index++, mc);
+                var = GraphicObject.getToken(index++, mc);
                 if (var == null) return null;
                 double parse;
                 if (double.TryParse(var, System.Globalization.NumberStyles.Any,
@@ -449,20 +449,20 @@ namespace FS5FunctionDiagram
             return skel;
         }
 
-        protected internal override _c2ac_ fillSkeletonFromRead(byte[] data, out int id, ref int index)
+        protected internal override ObjectSkeleton fillSkeletonFromRead(byte[] data, out int id, ref int index)
         {
             try
             {
-                _c2ac_ skel = base.fillSkeletonFromRead(data, out id, ref index);
+                ObjectSkeleton skel = base.fillSkeletonFromRead(data, out id, ref index);
                 index = index + 4;// for super (always -1)
-                skel.connectionType = _c2a1_.getInt(data, ref index);
-                skel.connLine = _c2a1_.getInt(data, ref index);
-                skel._f47f1_ = _c2a1_.getBool(data, ref index);
-                skel.connectionPointNo = _c2a1_.getInt(data, ref index);
-                skel.connectionRelPos = _c2a1_.getDouble(data, ref index);
+                skel.connectionType = GraphicObject.getInt(data, ref index);
+                skel.connLine = GraphicObject.getInt(data, ref index);
+                skel._f47f1_ = GraphicObject.getBool(data, ref index);
+                skel.connectionPointNo = GraphicObject.getInt(data, ref index);
+                skel.connectionRelPos = GraphicObject.getDouble(data, ref index);
                 if (skel._f46f0_)
                 {
-                    skel.subs = _c2a1_.createSubsBinary(data, ref index); // fill SignalLinePointGraphic.subs 
+                    skel.subs = GraphicObject.createSubsBinary(data, ref index); // fill SignalLinePointGraphic.subs 
                 }
                 return skel;
             }
@@ -528,7 +528,7 @@ namespace FS5FunctionDiagram
                     xmlAttribute.Value = Dsd.ObjectIdMap[connectionParentLine].ToString();
                     xmlElement.SetAttributeNode(xmlAttribute);
                 }
-                foreach (_c2a1_ sub in subObjects)
+                foreach (GraphicObject sub in subObjects)
                 {
                     XmlNode xmlSub = sub.createXML();
                     XmlElement sub_e = xmlDocument.ImportNode(xmlSub, true) as XmlElement;
@@ -538,7 +538,7 @@ namespace FS5FunctionDiagram
             }
             catch (System.Exception e)
             {
-                _c29a_._f468a_("SignalLinePointGraphic createXML failed: " + e.Message);
+                SharedTools.Log("SignalLinePointGraphic createXML failed: " + e.Message);
                 throw;
             }
         }
@@ -559,7 +559,7 @@ namespace FS5FunctionDiagram
                 if (isSignalLineConnectionPoint && element.HasAttribute("signal-line-connection-type"))
                 {
                     var = element.GetAttribute("signal-line-connection-type");
-                    connectionType = (_f480a_)Enum.Parse(typeof(_f480a_), var);
+                    connectionType = (ConnectionOperator)Enum.Parse(typeof(ConnectionOperator), var);
                     var = element.GetAttribute("connection-signal-line-id");
                     slg = dsdTop.IdObjectMap[int.Parse(var)] as SignalLineGraphic;
                     // The point is registered with the parent line before the field is set,
@@ -593,14 +593,14 @@ namespace FS5FunctionDiagram
                 yRel = double.Parse(var);
                 foreach (XmlElement subElement in element.ChildNodes)
                 {
-                    _c2a1_ sub = _c2a1_.readXML(subElement, dsdTop);
-                    _f4745_(sub);
+                    GraphicObject sub = GraphicObject.readXML(subElement, dsdTop);
+                    addSubObject(sub);
                 }
                 return true;
             }
             catch (System.Exception e)
             {
-                _c29a_._f468a_("SignalLinePointGraphic createXML failed: " + e.Message);
+                SharedTools.Log("SignalLinePointGraphic createXML failed: " + e.Message);
                 return false;
             }
         }
@@ -609,60 +609,60 @@ namespace FS5FunctionDiagram
         /// Rebuilds the drawing primitives. Connection points draw their type symbol: a circle for
         /// Or, and diagonal strokes in two directions for And and And2.
         /// </summary>
-        protected internal override void _f46e6_()
+        protected internal override void Resize()
         {
-            base._f46e6_();
+            base.Resize();
             Primitives.Clear();
             if (isSignalLineConnectionPoint)
             {
                 // Show the selection frame, the signal line connection sign and the control circle
-                if (Dsd._f46c9_ != null && this == Dsd._f46c9_)
+                if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)
                 {
                     // show control frame at selected connection points
-                    Primitives.Add(new _c2a4_(x - ConnectionDiameter / 2 - ConnectionDiameter / 4,
+                    Primitives.Add(new PrimitiveRectangle(x - ConnectionDiameter / 2 - ConnectionDiameter / 4,
                         y - ConnectionDiameter / 2 - ConnectionDiameter / 4,
                         ConnectionDiameter + ConnectionDiameter / 2, ConnectionDiameter + ConnectionDiameter / 2,
-                        DSD._c29f_._f4693_));
+                        DSD.Styles.GrayLine1));
                 }
                 switch (connectionType)
                 {
-                    case _f480a_.Or: Primitives.Add(new _c2a7_(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2, 
-                        ConnectionDiameter, ConnectionDiameter, DSD._c29f_._f4694_)); break;
-                    case _f480a_.And: Primitives.Add(new _c2a5_(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2 + ConnectionDiameter,
+                    case ConnectionOperator.Or: Primitives.Add(new PrimitiveEllipse(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2, 
+                        ConnectionDiameter, ConnectionDiameter, DSD.Styles.SelectionStyleBorder)); break;
+                    case ConnectionOperator.And: Primitives.Add(new PrimitiveLine(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2 + ConnectionDiameter,
                         x - ConnectionDiameter / 2 + ConnectionDiameter, y - ConnectionDiameter / 2, 
-                        DSD._c29f_._f468e_)); break;
-                    case _f480a_.And2: Primitives.Add(new _c2a5_(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2, 
+                        DSD.Styles.DiagramLineBold)); break;
+                    case ConnectionOperator.And2: Primitives.Add(new PrimitiveLine(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2, 
                         x - ConnectionDiameter / 2 + ConnectionDiameter, y - ConnectionDiameter / 2 + ConnectionDiameter,
-                        DSD._c29f_._f468e_)); break;
+                        DSD.Styles.DiagramLineBold)); break;
                 }
                 // The && operator binds tighter than ||, so the point is shown while in line
                 // drawing mode or when its own line is the selected object.
-                if (Dsd._f46ca_ == _f4809_.DrawSignalLine || Dsd._f46c9_ != null && Dsd._f46c9_ == signalLine)
-                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, PointDiameter, PointDiameter,
-                        DSD._c29f_._f4693_));
+                if (Dsd.Mode == EditorMode.DrawSignalLine || Dsd.SelectedObject != null && Dsd.SelectedObject == signalLine)
+                    Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, PointDiameter, PointDiameter,
+                        DSD.Styles.GrayLine1));
             }
             else
             {
                 // Show the control circle and the segment points of a selected signal line and the selection frame of a selected point
-                if (Dsd._f46ca_ == _f4809_.DrawSignalLine || Dsd._f46c9_ != null && Dsd._f46c9_ == signalLine)
+                if (Dsd.Mode == EditorMode.DrawSignalLine || Dsd.SelectedObject != null && Dsd.SelectedObject == signalLine)
                 {
-                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, PointDiameter, PointDiameter,
-                        DSD._c29f_._f4693_));
-                    if (Dsd._f46c9_ != null && this == Dsd._f46c9_)
+                    Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, PointDiameter, PointDiameter,
+                        DSD.Styles.GrayLine1));
+                    if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)
                     {
-                        Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, 
-                            PointDiameter, PointDiameter, DSD._c29f_._f4697_));
+                        Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, 
+                            PointDiameter, PointDiameter, DSD.Styles.BlackFrameWhiteStyle));
                     }
                 }
                 // A selected free point gets its control circle and frame even when its line is
                 // not selected.
-                if (Dsd._f46c9_ != null && this == Dsd._f46c9_)
+                if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)
                 {
                     // Show control circle for this point in a selected line and a selection frame around
-                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, 
-                        PointDiameter, PointDiameter, DSD._c29f_._f4693_));
-                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, 
-                        PointDiameter, PointDiameter, DSD._c29f_._f4697_));
+                    Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, 
+                        PointDiameter, PointDiameter, DSD.Styles.GrayLine1));
+                    Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, 
+                        PointDiameter, PointDiameter, DSD.Styles.BlackFrameWhiteStyle));
                 }
             }
         }
@@ -673,13 +673,13 @@ namespace FS5FunctionDiagram
         /// </summary>
         protected internal override void updatePreviewPrimitives(double x, double y)
         {
-            List<_c2a3_> previewPrimList;
+            List<Primitive> previewPrimList;
             try
             {
-                previewPrimList = Dsd._f46dc_;
+                previewPrimList = Dsd.Overlays;
                 if (previewPrimList == null) return;
             }
-            catch (_c2b0_)
+            catch (DsdAbortException)
             {
                 // ignored, called on MouseMove
                 return;
@@ -689,26 +689,26 @@ namespace FS5FunctionDiagram
             double y_ = this.y - PointDiameter / 2;
             double x2 = x;
             double y2 = y;
-            switch (Dsd._f46ca_)
+            switch (Dsd.Mode)
             {
-                case _f4809_.Select:
+                case EditorMode.Select:
                     // check for double click - Mouse down did select the point so it must be ignored for preview
-                    if (Dsd._f46c9_ == this) return;
+                    if (Dsd.SelectedObject == this) return;
                     x_ = this.x - PointDiameter / 2;
                     y_ = this.y - PointDiameter / 2;
-                    Dsd._f4722_(ref x_, ref y_, parent);
-                    previewPrimList.Add(new _c2a7_(x_, y_, PointDiameter, PointDiameter,
-                        DSD._c29f_._f4693_));
+                    Dsd.ToViewportCoordinates(ref x_, ref y_, parent);
+                    previewPrimList.Add(new PrimitiveEllipse(x_, y_, PointDiameter, PointDiameter,
+                        DSD.Styles.GrayLine1));
                     break;
-                case _f4809_.DrawSignalLine:
+                case EditorMode.DrawSignalLine:
                     // preview drawing of signal line as a straight line
                     if (signalLine != null && (_f47ea_ || _f47e9_)) return;
                     x_ = this.x - PointDiameter / 2;
                     y_ = this.y - PointDiameter / 2;
                     x2 = x;
                     y2 = y;
-                    Dsd._f4722_(ref x2, ref y2, parent);
-                    Dsd._f4722_(ref x_, ref y_, parent);
+                    Dsd.ToViewportCoordinates(ref x2, ref y2, parent);
+                    Dsd.ToViewportCoordinates(ref x_, ref y_, parent);
                     // From a signal connector, with the flag set, the preview is a three-segment
                     // route to the grid node under the mouse instead of a straight line.
                     if (_f47ea_ && Dsd._f46cc_)
@@ -716,16 +716,16 @@ namespace FS5FunctionDiagram
                         DiagramColumnGraphic dcg;
                         try
                         {
-                            dcg = (DiagramColumnGraphic)Dsd._f4723_(y2);
+                            dcg = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(y2);
                         }
                         catch (System.Exception)
                         {
                             break;
                         }
-                        Dsd._f46dd_.calculateCoordinatesForGraphicObject(dcg, ref x2, ref y2);
+                        Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg, ref x2, ref y2);
                         int a, b;
                         dcg._f4781_(x2, y2, out x2, out y2, out a, out b);
-                        Dsd._f4722_(ref x2, ref y2, dcg);
+                        Dsd.ToViewportCoordinates(ref x2, ref y2, dcg);
                         double x3 = x_;
                         // Offsets the bend vertically by half the horizontal distance, so the
                         // diagonal part runs at a 1:2 slope. Example: x_=0 and x2=100 give
@@ -748,20 +748,20 @@ namespace FS5FunctionDiagram
                             vyc = (y_ + y3) / 2;
                             hxc = x_;
                         }
-                        previewPrimList.Insert(0, new _c2a5_(x_ + PointDiameter / 2, y_ + PointDiameter / 2,
-                            hxc + PointDiameter / 2, vyc + PointDiameter / 2, DSD._c29f_._f4691_));
-                        previewPrimList.Insert(0, new _c2a5_(hxc + PointDiameter / 2, vyc + PointDiameter / 2,
-                            x3 + PointDiameter / 2, y3 + PointDiameter / 2, DSD._c29f_._f4691_));
-                        previewPrimList.Insert(0, new _c2a5_(x3 + PointDiameter / 2, y3 + PointDiameter / 2,
-                            x2, y2, DSD._c29f_._f4691_));
-                        Dsd._f46e4_(Cursors.Arrow);
+                        previewPrimList.Insert(0, new PrimitiveLine(x_ + PointDiameter / 2, y_ + PointDiameter / 2,
+                            hxc + PointDiameter / 2, vyc + PointDiameter / 2, DSD.Styles.BlackLine2));
+                        previewPrimList.Insert(0, new PrimitiveLine(hxc + PointDiameter / 2, vyc + PointDiameter / 2,
+                            x3 + PointDiameter / 2, y3 + PointDiameter / 2, DSD.Styles.BlackLine2));
+                        previewPrimList.Insert(0, new PrimitiveLine(x3 + PointDiameter / 2, y3 + PointDiameter / 2,
+                            x2, y2, DSD.Styles.BlackLine2));
+                        Dsd.OnCursorChange(Cursors.Arrow);
                         break;
                     }
-                    if (Dsd._f46cd_ && Dsd._f46cb_)
+                    if (Dsd._f46cd_ && Dsd.IsMouseMoving)
                     {
                         // Hold the point at the border of DistanceStepDiagram
                         double xt = x, yt = y;
-                        Dsd._f4722_(ref xt, ref yt, parent);
+                        Dsd.ToViewportCoordinates(ref xt, ref yt, parent);
                         DiagramColumnGraphic dcg = parent as DiagramColumnGraphic;
                         if (dcg == null)
                         {
@@ -771,7 +771,7 @@ namespace FS5FunctionDiagram
                         DiagramColumnGraphic dcg2;
                         try
                         {
-                            dcg2 = (DiagramColumnGraphic)Dsd._f4723_(yt);
+                            dcg2 = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(yt);
                             if (dcg2 == null)
                             {
                                 break;
@@ -781,7 +781,7 @@ namespace FS5FunctionDiagram
                         {
                             break;
                         }
-                        Dsd._f46dd_.calculateCoordinatesForGraphicObject(dcg2, ref xt, ref yt);
+                        Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg2, ref xt, ref yt);
                         int a = dcg2._f4782_(xt);
                         int b = dcg2._f4783_(yt);
                         NodeGraphic mg = dcg2._f477c_(a, b);
@@ -789,13 +789,13 @@ namespace FS5FunctionDiagram
                         // A guide is drawn only when the node under the mouse differs from the
                         // node this point currently sits on.
                         if (mg != null && dcg._f4781_(this.x, this.y, out rx, out ry, out a, out b) &&
-                            mg != dcg._f477c_(a, b) && mg._f3938_(xt, yt))
+                            mg != dcg._f477c_(a, b) && mg.pointInsideBB(xt, yt))
                         {
                             xt = X; yt = Y;
                             double x3 = mg.X + NodeGraphic.Radius;
                             double y3 = mg.Y + NodeGraphic.Radius;
-                            Dsd._f4722_(ref xt, ref yt, Parent);
-                            Dsd._f4722_(ref x3, ref y3, mg.Parent);
+                            Dsd.ToViewportCoordinates(ref xt, ref yt, Parent);
+                            Dsd.ToViewportCoordinates(ref x3, ref y3, mg.Parent);
                             double midy = (yt + y3) / 2;
                             double vxc = (xt + x3) / 2;
                             double vyc = (yt + midy) / 2;
@@ -804,13 +804,13 @@ namespace FS5FunctionDiagram
                             // direction, so the route does not overlap the straight line.
                             if (yt <= y3) vxc -= 20; else vxc += 20;
                             double hxc = vxc;
-                            previewPrimList.Insert(0, new _c2a5_(xt, yt, vxc, vyc, DSD._c29f_._f4691_));
-                            previewPrimList.Insert(0, new _c2a5_(vxc, vyc, hxc, hyc, DSD._c29f_._f4691_));
-                            previewPrimList.Insert(0, new _c2a5_(hxc, hyc, x3, y3, DSD._c29f_._f4691_));
-                            Dsd._f46e4_(DSD.ConnectCursor);
+                            previewPrimList.Insert(0, new PrimitiveLine(xt, yt, vxc, vyc, DSD.Styles.BlackLine2));
+                            previewPrimList.Insert(0, new PrimitiveLine(vxc, vyc, hxc, hyc, DSD.Styles.BlackLine2));
+                            previewPrimList.Insert(0, new PrimitiveLine(hxc, hyc, x3, y3, DSD.Styles.BlackLine2));
+                            Dsd.OnCursorChange(DSD.ConnectCursor);
                             break;
                         }
-                        Dsd._f46e4_(Cursors.Arrow);
+                        Dsd.OnCursorChange(Cursors.Arrow);
                     }
                     double d_x2 = x2;
                     double d_y2 = y2;
@@ -834,20 +834,20 @@ namespace FS5FunctionDiagram
                         try
                         {
                             SignalLineGraphic g = null;
-                            if (!clickIsHolds) connectionPointFound = Dsd._f4727_(x3, y3, Dsd._f46dd_, out g, out x3, out y3);
+                            if (!clickIsHolds) connectionPointFound = Dsd.FindSignalLineAt(x3, y3, Dsd.Viewport, out g, out x3, out y3);
                             // Connecting a line to itself is not allowed.
                             if (connectionPointFound && signalLine != null && g == signalLine) connectionPointFound = false;
                             if (!connectionPointFound && !clickIsHolds)
                             {
                                 x3 = x;
                                 y3 = y;
-                                Dsd._f4722_(ref x3, ref y3, Parent);
+                                Dsd.ToViewportCoordinates(ref x3, ref y3, Parent);
                                 // search for a diagram column where a grid point would snap,
                                 // ignoring an parent to avoid exception if the mouse is outside an diagram column
                                 DiagramColumnGraphic dcg = null;
                                 try
                                 {
-                                    dcg = (DiagramColumnGraphic)Dsd._f4723_(y3);
+                                    dcg = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(y3);
                                     if (dcg == null)
                                     {
                                         // This break leaves the switch, so no preview is drawn
@@ -859,8 +859,8 @@ namespace FS5FunctionDiagram
                                 {
                                 }
                                 // If the column lookup threw an exception, dcg is still null here,
-                                // and the outer catch handles only _c2b0_.
-                                Dsd._f46dd_.calculateCoordinatesForGraphicObject(dcg, ref x3, ref y3);
+                                // and the outer catch handles only DsdAbortException.
+                                Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg, ref x3, ref y3);
                                 int i, j;
                                 if (dcg._f4786_(x3, y3, out i, out j) &&
                                     Control.ModifierKeys != Keys.Alt)
@@ -868,7 +868,7 @@ namespace FS5FunctionDiagram
                                     connectionPointFound = true;
                                     x3 = dcg._f4784_(i);
                                     y3 = dcg._f4785_(j);
-                                    Dsd._f4722_(ref x3, ref y3, dcg);
+                                    Dsd.ToViewportCoordinates(ref x3, ref y3, dcg);
                                 }
                                 else
                                 {
@@ -877,42 +877,42 @@ namespace FS5FunctionDiagram
                                 }
                             }
                         }
-                        catch (_c2b0_)
+                        catch (DsdAbortException)
                         {
                             MessageBox.Show("The DistanceStepDiagram data structure is corrupted. " +
                                 "The current state of work is copied to the clipboard.");
                         }
                         if (!connectionPointFound)
                         {
-                            previewPrimList.Insert(0, new _c2a5_(x_ + PointDiameter / 2,
+                            previewPrimList.Insert(0, new PrimitiveLine(x_ + PointDiameter / 2,
                                 y_ + PointDiameter / 2,
-                                x2, y2, DSD._c29f_._f4691_));
-                            previewPrimList.Insert(0, new _c2a7_(x2 - PointDiameter / 2,
+                                x2, y2, DSD.Styles.BlackLine2));
+                            previewPrimList.Insert(0, new PrimitiveEllipse(x2 - PointDiameter / 2,
                                 y2 - PointDiameter / 2,
-                                PointDiameter, PointDiameter, DSD._c29f_._f4690_));
-                            Dsd._f46e4_(Cursors.Arrow);
+                                PointDiameter, PointDiameter, DSD.Styles.SignalConnectorLine));
+                            Dsd.OnCursorChange(Cursors.Arrow);
                         }
                         else
                         {
-                            previewPrimList.Insert(0, new _c2a5_(x_ + ConnectionDiameter / 2,
+                            previewPrimList.Insert(0, new PrimitiveLine(x_ + ConnectionDiameter / 2,
                                 y_ + ConnectionDiameter / 2,
-                                x3, y3, DSD._c29f_._f4691_));
-                            previewPrimList.Insert(0, new _c2a7_(x3 - ConnectionDiameter / 2,
+                                x3, y3, DSD.Styles.BlackLine2));
+                            previewPrimList.Insert(0, new PrimitiveEllipse(x3 - ConnectionDiameter / 2,
                                 y3 - ConnectionDiameter / 2,
-                                ConnectionDiameter, ConnectionDiameter, DSD._c29f_._f4690_));
-                            Dsd._f46e4_(DSD.ConnectCursor);
+                                ConnectionDiameter, ConnectionDiameter, DSD.Styles.SignalConnectorLine));
+                            Dsd.OnCursorChange(DSD.ConnectCursor);
                         }
                     }
                     break;
-                case _f4809_.Move:
+                case EditorMode.Move:
                     // preview moving a selected signal line point
-                    if (!Dsd._f46cb_ || !Dsd._f46c5_) return;
+                    if (!Dsd.IsMouseMoving || !Dsd.Editable) return;
                     // Redrawing the line removes the red control points so that the preview does
                     // not show them twice.
-                    if (signalLine != null) signalLine._f46e6_(); // remove red control points
-                    x2 = x - Dsd._f46c7_;
-                    y2 = y - Dsd._f46c8_;
-                    Dsd._f4722_(ref x2, ref y2, parent);
+                    if (signalLine != null) signalLine.Resize(); // remove red control points
+                    x2 = x - Dsd.XDragStart;
+                    y2 = y - Dsd.YDragStart;
+                    Dsd.ToViewportCoordinates(ref x2, ref y2, parent);
                     if (_f47e9_ && _f47e8_ != null)
                     {
                         int n = 0;
@@ -921,23 +921,23 @@ namespace FS5FunctionDiagram
                         _f47e8_._f47d3_(ref x2, ref y2, ref n);
                         switch (connectionType)
                         {
-                            case _f480a_.Or: previewPrimList.Add(new _c2a7_(x2 - ConnectionDiameter / 2, y2 - ConnectionDiameter / 2,
-                                ConnectionDiameter, ConnectionDiameter, DSD._c29f_._f4690_)); break;
-                            case _f480a_.And: previewPrimList.Add(new _c2a5_(x2 - ConnectionDiameter / 2,
+                            case ConnectionOperator.Or: previewPrimList.Add(new PrimitiveEllipse(x2 - ConnectionDiameter / 2, y2 - ConnectionDiameter / 2,
+                                ConnectionDiameter, ConnectionDiameter, DSD.Styles.SignalConnectorLine)); break;
+                            case ConnectionOperator.And: previewPrimList.Add(new PrimitiveLine(x2 - ConnectionDiameter / 2,
                                 y2 - ConnectionDiameter / 2 + ConnectionDiameter,
                                 x2 - ConnectionDiameter / 2 + ConnectionDiameter,
-                                y2 - ConnectionDiameter / 2, DSD._c29f_._f468e_)); break;
-                            case _f480a_.And2: previewPrimList.Add(new _c2a5_(x2 - ConnectionDiameter / 2,
+                                y2 - ConnectionDiameter / 2, DSD.Styles.DiagramLineBold)); break;
+                            case ConnectionOperator.And2: previewPrimList.Add(new PrimitiveLine(x2 - ConnectionDiameter / 2,
                                 y2 - ConnectionDiameter / 2,
                                 x2 - ConnectionDiameter / 2 + ConnectionDiameter,
-                                y2 - ConnectionDiameter / 2 + ConnectionDiameter, DSD._c29f_._f468e_)); break;
+                                y2 - ConnectionDiameter / 2 + ConnectionDiameter, DSD.Styles.DiagramLineBold)); break;
                         }
                     }
                     else
                     {
-                        x2 = x - Dsd._f46c7_;
-                        y2 = y - Dsd._f46c8_;
-                        Dsd._f4722_(ref x2, ref y2, parent);
+                        x2 = x - Dsd.XDragStart;
+                        y2 = y - Dsd.YDragStart;
+                        Dsd.ToViewportCoordinates(ref x2, ref y2, parent);
                         if (_f47eb_ != null && Control.ModifierKeys == Keys.Shift)
                         {
                             clickIsHolds = SignalLineGraphic.allignPoint(ref x2, ref y2, this);
@@ -947,7 +947,7 @@ namespace FS5FunctionDiagram
                             DiagramColumnGraphic dcg = null;
                             try
                             {
-                                dcg = (DiagramColumnGraphic)Dsd._f4723_(y2);
+                                dcg = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(y2);
                                 if (dcg == null)
                                 {
                                     // if mouse is out of diagram targetColumn will be null
@@ -955,25 +955,25 @@ namespace FS5FunctionDiagram
                                 }
                                 x_ = x2;
                                 y_ = y2;
-                                Dsd._f46dd_.calculateCoordinatesForGraphicObject(dcg, ref x_, ref y_);
+                                Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg, ref x_, ref y_);
                                 int i = dcg._f4782_(x_);
                                 int j = dcg._f4783_(y_);
                                 NodeGraphic mg = dcg._f477c_(i, j);
-                                if (mg != null && mg._f3938_(x_, y_))
+                                if (mg != null && mg.pointInsideBB(x_, y_))
                                 {
                                     x2 = dcg._f4784_(i);
                                     y2 = dcg._f4785_(j);
-                                    Dsd._f4722_(ref x2, ref y2, dcg);
-                                    Dsd._f46e4_(DSD.ConnectCursor);
+                                    Dsd.ToViewportCoordinates(ref x2, ref y2, dcg);
+                                    Dsd.OnCursorChange(DSD.ConnectCursor);
                                 }
-                                else Dsd._f46e4_(Cursors.Arrow);
+                                else Dsd.OnCursorChange(Cursors.Arrow);
                             }
                             catch (System.Exception)
                             { break; }
                         }
                         else
                         {
-                            Dsd._f46e4_(Cursors.Arrow);
+                            Dsd.OnCursorChange(Cursors.Arrow);
                         }
                         // A connector cannot be moved, so its preview stays at the mouse position.
                         if (_f47ea_)
@@ -981,9 +981,9 @@ namespace FS5FunctionDiagram
                             x2 = x;
                             y2 = y;
                         }
-                        previewPrimList.Insert(0, new _c2a7_(x2 - PointDiameter / 2,
+                        previewPrimList.Insert(0, new PrimitiveEllipse(x2 - PointDiameter / 2,
                             y2 - PointDiameter / 2,
-                            PointDiameter, PointDiameter, DSD._c29f_._f4690_));
+                            PointDiameter, PointDiameter, DSD.Styles.SignalConnectorLine));
                     }
                     // The segments to the neighbouring points are drawn to show how the line will
                     // be stretched.
@@ -992,16 +992,16 @@ namespace FS5FunctionDiagram
                     {
                         x_ = spl.x;
                         y_ = spl.y;
-                        Dsd._f4722_(ref x_, ref y_, spl.parent != parent ? spl.parent : parent);
-                        previewPrimList.Insert(0, new _c2a5_(x2, y2, x_, y_, DSD._c29f_._f4691_));
+                        Dsd.ToViewportCoordinates(ref x_, ref y_, spl.parent != parent ? spl.parent : parent);
+                        previewPrimList.Insert(0, new PrimitiveLine(x2, y2, x_, y_, DSD.Styles.BlackLine2));
                     }
                     SignalLinePointGraphic spl2 = _f47ed_;
                     if (spl2 != null)
                     {
                         x_ = spl2.x;
                         y_ = spl2.y;
-                        Dsd._f4722_(ref x_, ref y_, spl2.parent != parent ? spl2.parent : parent);
-                        previewPrimList.Insert(0, new _c2a5_(x2, y2, x_, y_, DSD._c29f_._f4691_));
+                        Dsd.ToViewportCoordinates(ref x_, ref y_, spl2.parent != parent ? spl2.parent : parent);
+                        previewPrimList.Insert(0, new PrimitiveLine(x2, y2, x_, y_, DSD.Styles.BlackLine2));
                     }
                     break;
             }
@@ -1012,22 +1012,22 @@ namespace FS5FunctionDiagram
         /// <param name="y">Y-coordinate of the mouse click.</param>
         protected internal override int LeftMouseDown(double x, double y)
         {
-            switch (Dsd._f46ca_)
+            switch (Dsd.Mode)
             {
-                case _f4809_.DrawSignalLine:
+                case EditorMode.DrawSignalLine:
                     // test on connector (point or line connection), allow selecting connectors of a new line only if
                     // no line is defined yet
-                    SignalLinePointGraphic spg = Dsd._f46c9_ as SignalLinePointGraphic;
+                    SignalLinePointGraphic spg = Dsd.SelectedObject as SignalLinePointGraphic;
                     // A new line may start only at a free point or at an end point of an existing
                     // line, and only if the currently selected point is not already an inner
                     // point, a connector or a connection point of a defined line.
                     if ((spg == null || spg._f47eb_ != null && (
                         (!spg._f47ef_ && !spg._f47ee_) || spg._f47ea_ || spg._f47e9_)) &&
-                        _f3938_(x, y) && (_f47eb_ == null || 
+                        pointInsideBB(x, y) && (_f47eb_ == null || 
                         ((_f47ee_ || _f47ef_) && !_f47ea_ && !_f47e9_)))
                     {
                         // accept only end or break or OR connection points of an undefined line
-                        Dsd._f46c9_ = this;
+                        Dsd.SelectedObject = this;
                         return 1;
                     }
                     return 0;
@@ -1038,26 +1038,26 @@ namespace FS5FunctionDiagram
         /// <summary>Mouse handle.</summary>
         protected internal override int LeftMouseUp(double x, double y)
         {
-            switch(Dsd._f46ca_) 
+            switch(Dsd.Mode) 
             {
-                case _f4809_.Move:
+                case EditorMode.Move:
                     try
                     {
-                        if (Dsd._f46c9_ == null || this != Dsd._f46c9_ || !Dsd._f46cb_) break;
+                        if (Dsd.SelectedObject == null || this != Dsd.SelectedObject || !Dsd.IsMouseMoving) break;
                         double x_ = x;
                         double y_ = y;
-                        if (!Dsd._f4722_(ref x_, ref y_, parent))
+                        if (!Dsd.ToViewportCoordinates(ref x_, ref y_, parent))
                         {
                             break;
                         }
                         // test for point outside of diagram and shift to border
-                        if (x_ < Dsd._f46dd_.X - 10) x_ = Dsd._f46dd_.X;
-                        if (y_ < Dsd._f46dd_.Y - 10) y_ = Dsd._f46dd_.Y;
+                        if (x_ < Dsd.Viewport.X - 10) x_ = Dsd.Viewport.X;
+                        if (y_ < Dsd.Viewport.Y - 10) y_ = Dsd.Viewport.Y;
                         // search for target diagram column
                         DiagramColumnGraphic l_dcg = null;
                         try
                         {
-                            l_dcg = (DiagramColumnGraphic)Dsd._f4723_(y_);
+                            l_dcg = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(y_);
                             if (l_dcg == null)
                             {
                                 return -1;
@@ -1072,7 +1072,7 @@ namespace FS5FunctionDiagram
                         if (_f47eb_ != null && Control.ModifierKeys == Keys.Shift)
                         {
                             isAlligned = SignalLineGraphic.allignPoint(ref x_, ref y_, this);
-                            l_dcg = (DiagramColumnGraphic)Dsd._f4723_(y_);
+                            l_dcg = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(y_);
                         }
                         // A free point can move across columns and snap to nodes; a connection
                         // point stays on its parent line.
@@ -1080,23 +1080,23 @@ namespace FS5FunctionDiagram
                         {
                             if (l_dcg == null)
                             {
-                                Dsd._f46c5_ = false;
+                                Dsd.Editable = false;
                                 break;
                             }
-                            if (!Dsd._f46cb_)
+                            if (!Dsd.IsMouseMoving)
                             {
                                 return base.LeftMouseUp(x, y);
                             }
                             // step up to new parent diagram column
-                            Dsd._f4709_();
+                            Dsd.SaveUndoState();
                             // Changing the parent changes the coordinate frame, so the coordinates
                             // are converted afterwards using the new parent.
                             if (l_dcg != parent) // a new diagram column
                             {
                                 removeFromParent();
-                                l_dcg._f4745_(this);
+                                l_dcg.addSubObject(this);
                             }
-                            Dsd._f46dd_.calculateCoordinatesForGraphicObject(parent, ref x_, ref y_);
+                            Dsd.Viewport.calculateCoordinatesForGraphicObject(parent, ref x_, ref y_);
                             if (!isAlligned)
                             {
                                 double x2 = x_;
@@ -1104,7 +1104,7 @@ namespace FS5FunctionDiagram
                                 int i = l_dcg._f4782_(x2);
                                 int j = l_dcg._f4783_(y2);
                                 NodeGraphic mg = l_dcg._f477c_(i, j);
-                                if (mg != null && mg._f3938_(x2, y2) && Control.ModifierKeys != Keys.Alt)
+                                if (mg != null && mg.pointInsideBB(x2, y2) && Control.ModifierKeys != Keys.Alt)
                                 {
                                     this.x = l_dcg._f4784_(i);
                                     this.y = l_dcg._f4785_(j);
@@ -1113,8 +1113,8 @@ namespace FS5FunctionDiagram
                                 {
                                     // isAlligned is always false in this branch, so the grab
                                     // offset is always subtracted.
-                                    this.x = x_ - (isAlligned ? 0 : Dsd._f46c7_);
-                                    this.y = y_ - (isAlligned ? 0 : Dsd._f46c8_);
+                                    this.x = x_ - (isAlligned ? 0 : Dsd.XDragStart);
+                                    this.y = y_ - (isAlligned ? 0 : Dsd.YDragStart);
                                 }
                             }
                             else
@@ -1124,56 +1124,56 @@ namespace FS5FunctionDiagram
                             }
                             // Relative coordinates are kept as fractions of the diagram size so
                             // the point follows the diagram when it is resized.
-                            xRel = this.x / Dsd._f46d1_;
-                            yRel = this.y / Dsd._f46d2_;
+                            xRel = this.x / Dsd.StepWidth;
+                            yRel = this.y / Dsd.RowHeight;
                             if (signalLine != null)
                             {
                                 try 
                                 {
                                     // Every signal line is recalculated because connection points
                                     // on other lines may depend on this point.
-                                    Dsd._f46db_.ForEach((slg) => slg._f47dd_());
+                                    Dsd.SignalLines.ForEach((slg) => slg._f47dd_());
                                 }
-                                catch (_c2b0_)
+                                catch (DsdAbortException)
                                 {
                                     return -1;
                                 }
                             }
-                            Dsd._f46ca_ = _f4809_.Select;// set escape from move mode
-                            _f46e6_();
-                            Dsd._f46e4_(Cursors.Arrow);
+                            Dsd.Mode = EditorMode.Select;// set escape from move mode
+                            Resize();
+                            Dsd.OnCursorChange(Cursors.Arrow);
                             return 1;
                         }
                         else
                         {   
                             x_ = x;
                             y_ = y;
-                            Dsd._f4722_(ref x_, ref y_, parent);
-                            if (_f47e8_ != null && Dsd._f46c5_)
+                            Dsd.ToViewportCoordinates(ref x_, ref y_, parent);
+                            if (_f47e8_ != null && Dsd.Editable)
                             {
                                 int a = -1;
-                                x_ -= Dsd._f46c7_;
-                                y_ -= Dsd._f46c8_;
+                                x_ -= Dsd.XDragStart;
+                                y_ -= Dsd.YDragStart;
                                 // The drop point is projected onto the parent line before the
                                 // target column is looked up.
                                 connectionParentLine._f47d3_(ref x_, ref y_, ref a);
-                                l_dcg = (DiagramColumnGraphic)Dsd._f4723_(y_);
+                                l_dcg = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(y_);
                                 if (l_dcg == null)
                                 {
-                                    Dsd._f46c5_ = false;
+                                    Dsd.Editable = false;
                                     break;
                                 }
-                                if (!Dsd._f46cb_)
+                                if (!Dsd.IsMouseMoving)
                                 {
                                     return base.LeftMouseUp(x, y);
                                 }
-                                Dsd._f4709_();
+                                Dsd.SaveUndoState();
                                 if (parent != l_dcg) // a new target diagram column
                                 {
                                     removeFromParent();
-                                    l_dcg._f4745_(this);
+                                    l_dcg.addSubObject(this);
                                 }
-                                Dsd._f46dd_.calculateCoordinatesForGraphicObject(parent, ref x_, ref y_);
+                                Dsd.Viewport.calculateCoordinatesForGraphicObject(parent, ref x_, ref y_);
                                 X = x_;
                                 Y = y_;
                                 // The relative position and segment index are recomputed from the
@@ -1183,16 +1183,16 @@ namespace FS5FunctionDiagram
                                 {
                                     try
                                     {
-                                        Dsd._f46db_.ForEach((slg) => slg._f47dd_());
+                                        Dsd.SignalLines.ForEach((slg) => slg._f47dd_());
                                     }
-                                    catch (_c2b0_) 
+                                    catch (DsdAbortException) 
                                     {
                                         MessageBox.Show("The DistanceStepDiagram data structure is corrupted. " +
                                             "The current state of work is copied to the clipboard.");
                                     }
                                 }
-                                Dsd._f46ca_ = _f4809_.Select;// set escape from this move mode
-                                Dsd._f46e4_(Cursors.Arrow);
+                                Dsd.Mode = EditorMode.Select;// set escape from this move mode
+                                Dsd.OnCursorChange(Cursors.Arrow);
                                 return 1;
                             }
                         }
@@ -1200,7 +1200,7 @@ namespace FS5FunctionDiagram
                     catch (System.Exception)
                     { return -1; }
                     break;
-                case _f4809_.DrawSignalLine:
+                case EditorMode.DrawSignalLine:
                     // In line drawing mode with the flag set, the release keeps the point and
                     // creates nothing.
                     if (Dsd._f46cd_) return 0;// hold point, but nothing created
@@ -1214,22 +1214,22 @@ namespace FS5FunctionDiagram
         protected internal override int MouseMove(double x, double y)
         {
             int ret = 0;
-            switch (Dsd._f46ca_)
+            switch (Dsd.Mode)
             {
-                case _f4809_.Select:
+                case EditorMode.Select:
                     // for preview point
-                    if (_f3938_(x, y) && (Dsd._f46c9_ == null || (Dsd._f46c9_ != null && this != Dsd._f46c9_)))
+                    if (pointInsideBB(x, y) && (Dsd.SelectedObject == null || (Dsd.SelectedObject != null && this != Dsd.SelectedObject)))
                     {
                         updatePreviewPrimitives(x, y);
                         return 1;
                     }
                     break;
-                case _f4809_.DrawSignalLine:
-                case _f4809_.Move:
+                case EditorMode.DrawSignalLine:
+                case EditorMode.Move:
                     // for preview selected or moving point (preview on mouse down or move)
-                    if (Dsd._f46c9_ != null && Dsd._f46c9_ == this)
+                    if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
                     {
-                        if (Dsd._f46ca_ == _f4809_.DrawSignalLine && _f47eb_ != null &&
+                        if (Dsd.Mode == EditorMode.DrawSignalLine && _f47eb_ != null &&
                             ((!_f47ee_ && !_f47ef_) || _f47ea_ || _f47e9_)) return 0;// no start of defined lines supported
                         updatePreviewPrimitives(x, y);
                         ret = 1;
@@ -1244,18 +1244,18 @@ namespace FS5FunctionDiagram
         /// <summary>Key handle.</summary>
         protected internal override int KeyDown(Keys key, bool control, bool shift, bool alt)
         {
-            if (Dsd._f46c9_ != null && Dsd._f46c9_ == this && key == Keys.Delete)
+            if (Dsd.SelectedObject != null && Dsd.SelectedObject == this && key == Keys.Delete)
             {
-                Dsd._f4709_();
+                Dsd.SaveUndoState();
                 // Deleting a connector only detaches it from its line; the connector stays with
                 // its owner, because deletePoint may remove it from its parent.
                 if (isSignalConnector)
                 {
                     if (signalLine != null)
                     {
-                        _c2a1_ oldParent = parent;
+                        GraphicObject oldParent = parent;
                         _f47eb_.deletePoint(this);
-                        oldParent._f4745_(this);
+                        oldParent.addSubObject(this);
                         signalLine = null;
                     }
                 }
@@ -1273,7 +1273,7 @@ namespace FS5FunctionDiagram
                         _f47eb_.deletePoint(this);
                     }
                 }
-                Dsd._f46c9_ = null;
+                Dsd.SelectedObject = null;
                 return 1;
             }
             return base.KeyDown(key, control, shift, alt);
@@ -1282,18 +1282,18 @@ namespace FS5FunctionDiagram
         protected internal override int MouseDoubleClick(double x, double y)
         {
             int ret = 0;
-            if (!_f3938_(x, y)) return 0;
-            else if(_f47e9_ && (Dsd._f46ca_ == _f4809_.Select || 
-                Dsd._f46ca_ == _f4809_.Move && !Dsd._f46cb_))
+            if (!pointInsideBB(x, y)) return 0;
+            else if(_f47e9_ && (Dsd.Mode == EditorMode.Select || 
+                Dsd.Mode == EditorMode.Move && !Dsd.IsMouseMoving))
             {
-                _c2b5_ signallineconnectiontype = new _c2b5_(connectionType, Dsd._f46b2_);
+                SignalLinkDialog signallineconnectiontype = new SignalLinkDialog(connectionType, Dsd.Help);
                 if (signallineconnectiontype.ShowDialog() == DialogResult.OK)
                 {
                     if (connectionType != signallineconnectiontype._c297_)
                     {
-                        Dsd._f4709_();
+                        Dsd.SaveUndoState();
                         connectionType = signallineconnectiontype._c297_;
-                        _f46e6_();// update point representation
+                        Resize();// update point representation
                     }
                 }
                 return 1;
@@ -1306,7 +1306,7 @@ namespace FS5FunctionDiagram
             return ret;
         }
 
-        protected internal override bool _f3938_(double x, double y)
+        protected internal override bool pointInsideBB(double x, double y)
         {
             // Connectors are hit only inside their exact diameter; other points get the extra
             // bounding-box tolerance.
@@ -1318,9 +1318,9 @@ namespace FS5FunctionDiagram
             return false;
         }
 
-        protected internal override _f4740_ getPosition(double x, double y)
+        protected internal override Positions getPosition(double x, double y)
         {
-            return this._f3938_(x, y) ? _f4740_._f31cd_ : _f4740_.Outside;
+            return this.pointInsideBB(x, y) ? Positions.Inside : Positions.Outside;
         }
 
         protected internal override bool getToplevelCoordinates(out double _f37e7_, out double _f37e8_, out double ymin,
@@ -1331,8 +1331,8 @@ namespace FS5FunctionDiagram
             _f37e8_ = width - PointDiameter / 2;
             ymin = -PointDiameter / 2;
             _f46c2_ = height - PointDiameter / 2;
-            Dsd._f4722_(ref _f37e7_, ref ymin, this);
-            Dsd._f4722_(ref _f37e8_, ref _f46c2_, this);
+            Dsd.ToViewportCoordinates(ref _f37e7_, ref ymin, this);
+            Dsd.ToViewportCoordinates(ref _f37e8_, ref _f46c2_, this);
             return true;
         }
 
@@ -1355,7 +1355,7 @@ namespace FS5FunctionDiagram
             int i = -1;
             // The parent line works in top-level coordinates, so the local position is converted
             // before the nearest-segment search.
-            Dsd._f4722_(ref x_, ref y_, parent);
+            Dsd.ToViewportCoordinates(ref x_, ref y_, parent);
             connectionParentLine._f47d3_(ref x_, ref y_, ref i);
             // calculate the relative position and the previous point number
             double f = 0.5;
@@ -1365,8 +1365,8 @@ namespace FS5FunctionDiagram
             // position and point number are left unchanged.
             if (spg1 == null || spg2 == null) return;
             double x1 = spg1.X, x2 = spg2.X, y1 = spg1.Y, y2 = spg2.Y;
-            Dsd._f4722_(ref x1, ref y1, spg1.Parent);
-            Dsd._f4722_(ref x2, ref y2, spg2.Parent);
+            Dsd.ToViewportCoordinates(ref x1, ref y1, spg1.Parent);
+            Dsd.ToViewportCoordinates(ref x2, ref y2, spg2.Parent);
             // Relative position f is measured from the following point (x2,y2) toward the point
             // with index i (x1,y1): f=1 at point i, f=0 at point i+1. Example: x1=100, x2=200,
             // x_=150 gives f=(150-200)/(100-200)=0.5.

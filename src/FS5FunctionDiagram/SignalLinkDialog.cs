@@ -15,7 +15,7 @@ namespace FS5FunctionDiagram
 {
 	/// <summary>
 	/// Modal dialog that picks how signal lines are joined. Each radio button carries its
-	/// SignalLinkType in Tag, which ConverterType reads back.
+	/// ConnectionOperator in Tag, which ConverterType reads back.
 	/// </summary>
 	internal class SignalLinkDialog : Form
 	{
@@ -32,7 +32,7 @@ namespace FS5FunctionDiagram
 		private TableLayoutPanel tableLayoutPanelRepresentation;
 		private TableLayoutPanel tableLayoutPanelButtons;
 
-        internal SignalLinkType ConverterType
+        internal ConnectionOperator ConverterType
         {
             get
             {
@@ -40,10 +40,10 @@ namespace FS5FunctionDiagram
                 // button moved elsewhere is never read and falls back to Or.
                 foreach (Control c in tableLayoutPanelRepresentation.Controls)
                     if (c.GetType() == typeof(RadioButton) && (c as RadioButton).Checked)
-                        return (SignalLinkType)c.Tag;
+                        return (ConnectionOperator)c.Tag;
                 // Or is returned when no button is checked, for example if the constructor matched
                 // none.
-                return SignalLinkType.Or;
+                return ConnectionOperator.Or;
             }
         }
 
@@ -51,19 +51,19 @@ namespace FS5FunctionDiagram
 
 		private System.ComponentModel.IContainer components = null;
 
-		internal SignalLinkDialog(SignalLinkType conType, OpenHelp openHelp) : base()
+		internal SignalLinkDialog(ConnectionOperator conType, OpenHelp openHelp) : base()
         {
             InitializeComponent();
 
             // The tags must be set before the loop below, which selects the button whose tag
             // equals conType.
-            radioButtonOr.Tag = SignalLinkType.Or;
-            radioButtonAnd.Tag = SignalLinkType.And;
-            radioButtonAnd2.Tag = SignalLinkType.And2;
+            radioButtonOr.Tag = ConnectionOperator.Or;
+            radioButtonAnd.Tag = ConnectionOperator.And;
+            radioButtonAnd2.Tag = ConnectionOperator.And2;
 
             // set checked value
             foreach (Control c in tableLayoutPanelRepresentation.Controls)
-                if (c.GetType() == typeof(RadioButton) && c.Tag != null && c.Tag is SignalLinkType && ((SignalLinkType)c.Tag).Equals(conType))
+                if (c.GetType() == typeof(RadioButton) && c.Tag != null && c.Tag is ConnectionOperator && ((ConnectionOperator)c.Tag).Equals(conType))
                     (c as RadioButton).Checked = true;
 
 

@@ -220,7 +220,7 @@ namespace FS5FunctionDiagram
                 clone.isDiagramTextbox = this.isDiagramTextbox;
                 clone.originalFontSize = this.originalFontSize;
 
-                foreach (var obj in this.SubObjects)
+                foreach (var obj in this.Subobjects)
                 {
                     if (CloneDic.ContainsKey(obj)) clone.addSubObject(CloneDic[obj]);
                     else
@@ -386,7 +386,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception ex)
             {
-                Logger.Write("TextboxGraphic readFromFile binary failed: " + ex.Message);
+                SharedTools.Log("TextboxGraphic readFromFile binary failed: " + ex.Message);
                 throw;
             }
         }
@@ -460,7 +460,7 @@ namespace FS5FunctionDiagram
                 if (GraphicObject.getToken(index++, matches) == "pos"
                     && (temp = GraphicObject.getToken(index++, matches)) != null)
                 {
-                    /* Bei Spalten ist Position zwar auch vorhanden, jedoch negativ */
+                    /* Bei Spalten ist Positions zwar auch vorhanden, jedoch negativ */
                     int _topLevel;
                     if (!int.TryParse(temp, out _topLevel)) return false;
                     //set position to default
@@ -566,7 +566,7 @@ namespace FS5FunctionDiagram
             }
             catch (Exception ex)
             {
-                Logger.Write("TextboxGraphic readFromFile plaintext failed: " + ex.Message);
+                SharedTools.Log("TextboxGraphic readFromFile plaintext failed: " + ex.Message);
                 throw;
             }
         }
@@ -741,7 +741,7 @@ namespace FS5FunctionDiagram
         /// Rebuilds the primitives in paint order: the box background or frame, then the highlight,
         /// then the text, then sub-objects through the base call.
         /// </summary>
-        protected internal override void updatePrimitives()
+        protected internal override void Resize()
         {
             try
             {
@@ -749,53 +749,53 @@ namespace FS5FunctionDiagram
 
                 // The shared styles are cloned before recoloring, so other objects using the same
                 // style are not changed.
-                var graphicBounds = DSD.Styles.HighlightFrameStyle.Clone();
+                var graphicBounds = DSD.Styles.SelectionStyleBorder.Clone();
                 graphicBounds.BorderColor = this.color;
 
-                var frameStyle = DSD.Styles.FrameStyle.Clone();
+                var frameStyle = DSD.Styles.BlackFrameTransparentStyle.Clone();
                 frameStyle.BorderColor = this.color;
 
-                var textStyle = DSD.Styles.TextStyle.Clone();
+                var textStyle = DSD.Styles.BlackDashedFrame1.Clone();
                 textStyle.BorderColor = this.color;
 
                 // A free box that is empty and unframed still gets a placeholder rectangle so it
                 // can be seen and clicked.
                 if (!this.drawFrame && this.Text.Trim() == "" && this.position < 0)
                 {
-                    this.Primitives.Add(new Rectangle(x, y,
-                                                this.Width, this.Height, DSD.Styles.EmptyTextboxStyle));
+                    this.Primitives.Add(new PrimitiveRectangle(x, y,
+                                                this.Width, this.Height, DSD.Styles.BlackDashedFrame1));
                 }
                 else
                 {
                     if (this.position < 0)
                     {
                         if (this.drawFrame)
-                            this.Primitives.Add(new Rectangle(x, y,
+                            this.Primitives.Add(new PrimitiveRectangle(x, y,
                                                 this.Width, this.Height, frameStyle));
                     }
                     else
-                        this.Primitives.Add(new Rectangle(x, y,
-                                                this.Width, this.Height, DSD.Styles.ColumnTextboxStyle));
+                        this.Primitives.Add(new PrimitiveRectangle(x, y,
+                                                this.Width, this.Height, DSD.Styles.NoFrameWhiteStyle));
                 }
 
-                if (Dsd.CurrentGraphicObject != null)
+                if (Dsd.SelectedObject != null)
                 {
                     // Highlights this box when it is selected, or when a related object is: the
                     // signal whose label it replaces, the signal line it describes, or the
                     // description it carries. Each clause is tied to one role flag.
-                    if ((this == Dsd.CurrentGraphicObject)
-                    || (this.IsSignalDescription && Dsd.CurrentGraphicObject == this.parent && (this.parent as SignalGraphic).HideBasicDescription)
-                    || (this.IsSignalLineAdditionalDescription && Dsd.CurrentGraphicObject == this.parent)
-                    || (this.IsSignalLineDescription && Dsd.CurrentGraphicObject.Parent == this && Dsd.CurrentGraphicObject is TextboxGraphic && ((TextboxGraphic)Dsd.CurrentGraphicObject).IsSignalLineAdditionalDescription)
-                    || (Dsd.CurrentGraphicObject.GetType() == typeof(SignalLineGraphic)
-                        && (this.IsSignalLineDescription && this.Parent == Dsd.CurrentGraphicObject || this.IsSignalLineAdditionalDescription && this.parent.Parent == Dsd.CurrentGraphicObject)))
+                    if ((this == Dsd.SelectedObject)
+                    || (this.IsSignalDescription && Dsd.SelectedObject == this.parent && (this.parent as SignalGraphic).HideBasicDescription)
+                    || (this.IsSignalLineAdditionalDescription && Dsd.SelectedObject == this.parent)
+                    || (this.IsSignalLineDescription && Dsd.SelectedObject.Parent == this && Dsd.SelectedObject is TextboxGraphic && ((TextboxGraphic)Dsd.SelectedObject).IsSignalLineAdditionalDescription)
+                    || (Dsd.SelectedObject.GetType() == typeof(SignalLineGraphic)
+                        && (this.IsSignalLineDescription && this.Parent == Dsd.SelectedObject || this.IsSignalLineAdditionalDescription && this.parent.Parent == Dsd.SelectedObject)))
                     {
                         // Hebt die Schrift hervor, falls sie position > -1, also in einem der Rows ist.
                         if (position > -1)
                             graphicBounds.BorderColor = Color.Black;
 
-                        this.Primitives.Add(new Rectangle(x, y,
-                            this.Width, this.Height, this.drawFrame ? graphicBounds : DSD.Styles.HighlightStyle));
+                        this.Primitives.Add(new PrimitiveRectangle(x, y,
+                            this.Width, this.Height, this.drawFrame ? graphicBounds : DSD.Styles.SelectionStyleNoBorder));
                     }
                 }
 
@@ -807,7 +807,7 @@ namespace FS5FunctionDiagram
                                drawX, drawY, width, height,
                                textStyle);
 
-                base.updatePrimitives();
+                base.Resize();
             }
             catch (Exception) { }
         }
@@ -825,7 +825,7 @@ namespace FS5FunctionDiagram
                 previewPrimitives = Dsd.PreviewPrimitives;
                 if (previewPrimitives == null) return;
             }
-            catch (PreviewException) { return; }
+            catch (DsdAbortException) { return; }
 
             bool isPreview = true;
             bool resizeing = false;
@@ -834,21 +834,21 @@ namespace FS5FunctionDiagram
             // Initial value; each branch below sets its own line height.
             double usedFontsize = this.font.Height;
 
-            if (this.Dsd.IsValidPosition)
+            if (this.Dsd.Editable)
             {
-                if ((this.Dsd.CurrentGraphicObject != null && this.Dsd.CurrentGraphicObject == this) || (this.Dsd.CurrentGraphicObject == parent && this.IsSignalDescription) || (this.Dsd.CurrentGraphicObject == parent && this.IsSignalLineAdditionalDescription))
+                if ((this.Dsd.SelectedObject != null && this.Dsd.SelectedObject == this) || (this.Dsd.SelectedObject == parent && this.IsSignalDescription) || (this.Dsd.SelectedObject == parent && this.IsSignalLineAdditionalDescription))
                 {
-                    var graphicBounds = DSD.Styles.TextStyle.Clone();
+                    var graphicBounds = DSD.Styles.BlackDashedFrame1.Clone();
                     graphicBounds.BorderColor = this.color;
-                    switch (Dsd.TypeOfPrimitives)
+                    switch (Dsd.Mode)
                     {
-                        case PrimitiveType.Move:
+                        case EditorMode.Move:
                             {
                                 Primitives.Clear();
                                 // Anchor coordinates are the offset of the grab point, so
                                 // subtracting gives the box origin under the mouse.
-                                double newX = x - Dsd.AnchorX;
-                                double newY = y - Dsd.AnchorY;
+                                double newX = x - Dsd.XDragStart;
+                                double newY = y - Dsd.YDragStart;
 
                                 if (IsSignalLineDescription)
                                 {
@@ -868,32 +868,32 @@ namespace FS5FunctionDiagram
 
                                 // An additional description dragged together with its parent line
                                 // is moved by the parent's offset added to its own position.
-                                if (IsSignalLineAdditionalDescription && Dsd.CurrentGraphicObject == this.parent)
+                                if (IsSignalLineAdditionalDescription && Dsd.SelectedObject == this.parent)
                                 {
-                                    newX += this.x + Dsd.AnchorX;
-                                    newY += this.y + Dsd.AnchorY;
+                                    newX += this.x + Dsd.XDragStart;
+                                    newY += this.y + Dsd.YDragStart;
                                 }
 
-                                var pStyle = DSD.Styles.TextStyle.Clone();
+                                var pStyle = DSD.Styles.BlackDashedFrame1.Clone();
                                 pStyle.BorderColor = this.color;
                                 draw_text(previewPrimitives, isPreview, resizeing,
                                           newX, newY, width, height, pStyle);
 
                                 // The attached additional description is moved with this preview.
-                                if (IsSignalLineDescription && this.SubObjects.Count > 0)
-                                    SubObjects[0].updatePreviewPrimitives(newX, newY);
+                                if (IsSignalLineDescription && this.Subobjects.Count > 0)
+                                    Subobjects[0].updatePreviewPrimitives(newX, newY);
 
                                 // draw_text already converted the coordinates to absolute inside
                                 // preview mode, so only the rectangle origin is converted here.
-                                if (isPreview && !this.IsSignalLineDescription && (!IsSignalLineAdditionalDescription || Dsd.CurrentGraphicObject != this.parent))
+                                if (isPreview && !this.IsSignalLineDescription && (!IsSignalLineAdditionalDescription || Dsd.SelectedObject != this.parent))
                                 {
-                                    Dsd.toAbsolute(ref newX, ref newY, this.parent);
+                                    Dsd.ToViewportCoordinates(ref newX, ref newY, this.parent);
                                 }
 
                                 previewPrimitives.Add(new Rectangle(newX, newY,
-                                    this.Width, this.Height, this.drawFrame ? DSD.Styles.HighlightFrameStyle : DSD.Styles.HighlightStyle));
+                                    this.Width, this.Height, this.drawFrame ? DSD.Styles.SelectionStyleBorder : DSD.Styles.SelectionStyleNoBorder));
                             } break;
-                        case PrimitiveType.Resize:
+                        case EditorMode.Resize:
                             {
                                 resizeing = true;
 
@@ -923,16 +923,16 @@ namespace FS5FunctionDiagram
                                         }
                                         else
                                         {
-                                            this.Dsd.toAbsolute(ref newX, ref newY, this.parent);
+                                            this.Dsd.ToViewportCoordinates(ref newX, ref newY, this.parent);
                                         }
 
                                         // pStyle kann nicht das gleiche wie pStyle weiter unten sein. 
                                         // Sonst entstehen bei Aenderungen an der Schriftgroesse Artefakte
                                         // wenn man NACH Änderung der Schriftgroesse darueber hovert.
                                         previewPrimitives.Add(new Rectangle(newX, newY,
-                                            widthNew, heightNew, this.drawFrame ? DSD.Styles.HighlightFrameStyle : DSD.Styles.HighlightStyle));
+                                            widthNew, heightNew, this.drawFrame ? DSD.Styles.SelectionStyleBorder : DSD.Styles.SelectionStyleNoBorder));
 
-                                        var pStyle = DSD.Styles.TextStyle.Clone();
+                                        var pStyle = DSD.Styles.BlackDashedFrame1.Clone();
                                         pStyle.BorderColor = this.color;
 
                                         newX = xDim;
@@ -966,14 +966,14 @@ namespace FS5FunctionDiagram
                                             row = parentGraphic.Parent as RowGraphic;
                                         else return;
 
-                                        switch (Dsd.CanResize)
+                                        switch (Dsd.ResizePosition)
                                         {
-                                            case ResizeChooser.Left:
-                                            case ResizeChooser.Right:
-                                            case ResizeChooser.BottomLeftCorner:
-                                            case ResizeChooser.BottomRightCorner:
-                                            case ResizeChooser.TopLeftCorner:
-                                            case ResizeChooser.TopRightCorner:
+                                            case Positions.Left:
+                                            case Positions.Right:
+                                            case Positions.BottomLeftCorner:
+                                            case Positions.BottomRightCorner:
+                                            case Positions.TopLeftCorner:
+                                            case Positions.TopRightCorner:
                                                 try
                                                 {
                                                     RowGraphic firstRowGraphic = Dsd.getRowAt(0);
@@ -984,10 +984,10 @@ namespace FS5FunctionDiagram
 
                                                     double xIntern = 0;
                                                     double topY = firstRowGraphic.Y;
-                                                    this.Dsd.toAbsolute(ref xIntern, ref topY, firstRowGraphic.Parent);
+                                                    this.Dsd.ToViewportCoordinates(ref xIntern, ref topY, firstRowGraphic.Parent);
 
                                                     double bottomY = lastRowGraphic.Y;
-                                                    this.Dsd.toAbsolute(ref xIntern, ref bottomY, lastRowGraphic.Parent);
+                                                    this.Dsd.ToViewportCoordinates(ref xIntern, ref bottomY, lastRowGraphic.Parent);
 
 
                                                     // The band spans from the top of the first row to
@@ -999,7 +999,7 @@ namespace FS5FunctionDiagram
                                                         topY,
                                                         widthNew,
                                                         heightNew,
-                                                        DSD.Styles.HighlightFrameStyle));
+                                                        DSD.Styles.SelectionStyleBorder));
                                                 }
                                                 catch (Exception)
                                                 {
@@ -1012,10 +1012,10 @@ namespace FS5FunctionDiagram
                                         return;
                                 }
                             } break;
-                        case PrimitiveType.CopyText:
+                        case EditorMode.CopyText:
                             {
                                 double drawX = x, drawY = y;
-                                var pStyle = DSD.Styles.TextStyle.Clone();
+                                var pStyle = DSD.Styles.BlackDashedFrame1.Clone();
                                 pStyle.BorderColor = this.color;
 
                                 textX = 0;
@@ -1048,11 +1048,11 @@ namespace FS5FunctionDiagram
                                             textX = drawX + j * maxWidth;
                                             textY = drawY + (-neededSize.Height / 2) + (l * (usedFontsize));
 
-                                            this.Dsd.toAbsolute(ref textX, ref textY, this.parent);
+                                            this.Dsd.ToViewportCoordinates(ref textX, ref textY, this.parent);
 
                                             // Subtracting half the size centers the copied text on
                                             // the cursor.
-                                            previewPrimitives.Add(new FS5FunctionDiagram.Text(
+                                            previewPrimitives.Add(new _c2a9_(
                                                 textX - Width / 2, textY - Height / 2,
                                                 this.Width, this.Height, pStyle, columnText, this.font, Dsd));
                                         }
@@ -1066,16 +1066,16 @@ namespace FS5FunctionDiagram
             {
                 double drawX = this.x;
                 double drawY = this.y;
-                this.Dsd.toAbsolute(ref drawX, ref drawY, this.parent);
+                this.Dsd.ToViewportCoordinates(ref drawX, ref drawY, this.parent);
 
-                if (this.IsSignalLineDescription && this.SubObjects.Count > 0)
-                    SubObjects[0].updatePreviewPrimitives(drawX, drawY);
+                if (this.IsSignalLineDescription && this.Subobjects.Count > 0)
+                    Subobjects[0].updatePreviewPrimitives(drawX, drawY);
 
-                Dsd.setCursor(Cursors.No);
+                Dsd.OnCursorChange(Cursors.No);
                 previewPrimitives.Add(new Rectangle(drawX, drawY,
-                                        Width, Height, DSD.Styles.HighlightFrameStyle));
+                                        Width, Height, DSD.Styles.SelectionStyleBorder));
 
-                var pStyle = DSD.Styles.TextStyle.Clone();
+                var pStyle = DSD.Styles.BlackDashedFrame1.Clone();
                 pStyle.BorderColor = this.color;
 
                 // Font sizes are stored scaled by DpiFactor; dividing gives the unscaled size used
@@ -1154,7 +1154,7 @@ namespace FS5FunctionDiagram
                             // gets 1 so the primitive is never zero-sized.
                             double fontheight = (neededSize.Height < height) ? neededSize.Height : ((height > 0) ? height : 1);
 
-                            previewPrimitives.Add(new FS5FunctionDiagram.Text(textX, textY,
+                            previewPrimitives.Add(new _c2a9_(textX, textY,
                                 maxWidth, fontheight, pStyle, columnText, this.font, Dsd));
                         }
                     }
@@ -1168,7 +1168,7 @@ namespace FS5FunctionDiagram
         /// there is room. The fitted size is stored back into this.font.
         /// </summary>
         private void draw_text(List<Primitive> prim, bool isPreview, bool resizeing,
-            double left, double top, double width, double height, PrimitiveStyle pstyle)
+            double left, double top, double width, double height, GraphicStyle pstyle)
         {
             if (!String.IsNullOrEmpty(this.Text))
             {
@@ -1305,19 +1305,19 @@ namespace FS5FunctionDiagram
                         // In preview the coordinates become absolute, except for a signal line
                         // description, and for an additional description moved with its parent
                         // when not resizing; those callers already passed absolute values.
-                        if (isPreview && !this.IsSignalLineDescription && (resizeing || (!IsSignalLineAdditionalDescription || Dsd.CurrentGraphicObject != this.parent)))
-                            this.Dsd.toAbsolute(ref drawX, ref drawY, this.parent);
+                        if (isPreview && !this.IsSignalLineDescription && (resizeing || (!IsSignalLineAdditionalDescription || Dsd.SelectedObject != this.parent)))
+                            this.Dsd.ToViewportCoordinates(ref drawX, ref drawY, this.parent);
 
                         if (Negate)
                         {
                             // Negated text gets a line one pixel above it, no wider than its
                             // column slice.
-                            prim.Add(new Line(drawX, drawY - 1,
+                            prim.Add(new PrimitiveLine(drawX, drawY - 1,
                                 drawX + Math.Min((double)neededSize.Width, maxWidth), drawY - 1,
-                                new PrimitiveStyle(1f, Color, Color, DashStyle.Solid)));
+                                new GraphicStyle(1f, Color, Color, DashStyle.Solid)));
                         }
 
-                        var newElem = new FS5FunctionDiagram.Text(drawX, drawY,
+                        var newElem = new _c2a9_(drawX, drawY,
                             maxWidth, fontheight, pstyle, columnText,
                             new Font(this.font.FontFamily, (float)(this.font.Size * (isfakedpi ? 1 : Dsd.DpiFactor)), this.font.Style), Dsd);
 
@@ -1370,10 +1370,10 @@ namespace FS5FunctionDiagram
             int retVal = 0;
             if ((retVal = base.MouseDoubleClick(x, y)) != 0)
                 return retVal;
-            else if ((Dsd.TypeOfPrimitives == PrimitiveType.None
-                || (Dsd.TypeOfPrimitives == PrimitiveType.Move && position < 0 && !Dsd.MouseMoved)
-                || (Dsd.TypeOfPrimitives == PrimitiveType.CopyText && !Dsd.MouseMoved))
-                && isHit(x, y))
+            else if ((Dsd.Mode == EditorMode.Select
+                || (Dsd.Mode == EditorMode.Move && position < 0 && !Dsd.IsMouseMoving)
+                || (Dsd.Mode == EditorMode.CopyText && !Dsd.IsMouseMoving))
+                && pointInsideBB(x, y))
             {
                 this.editTextbox();
                 return 1;
@@ -1397,7 +1397,7 @@ namespace FS5FunctionDiagram
                 if (cgb.ShowDialog() == DialogResult.OK)
                 {
                     // The undo point is pushed only after OK, so cancelling leaves no undo entry.
-                    Dsd.pushUndo();
+                    Dsd.SaveUndoState();
 
                     double widthOffset = 0;
                     bool htmlChange = false;
@@ -1470,7 +1470,7 @@ namespace FS5FunctionDiagram
                         Y = drawY - height / 2 - parent.Y;
                     }
 
-                    this.updatePrimitives();
+                    this.Resize();
 
                     // recalc positions of cols
                     if (htmlChange && this.position >= 0)
@@ -1509,29 +1509,29 @@ namespace FS5FunctionDiagram
 
             if (this.position < 0)
             {
-                switch (Dsd.TypeOfPrimitives)
+                switch (Dsd.Mode)
                 {
-                    case PrimitiveType.Move:
+                    case EditorMode.Move:
                         {
-                            if (this.Dsd.CurrentGraphicObject != null
-                                && this.Dsd.CurrentGraphicObject == this
+                            if (this.Dsd.SelectedObject != null
+                                && this.Dsd.SelectedObject == this
                                 && !IsSignalLineDescription)
                             {
-                                xNew = x - Dsd.AnchorX;
-                                yNew = y - Dsd.AnchorY;
-                                this.Dsd.toAbsolute(ref xNew, ref yNew, this.parent);
+                                xNew = x - Dsd.XDragStart;
+                                yNew = y - Dsd.YDragStart;
+                                this.Dsd.ToViewportCoordinates(ref xNew, ref yNew, this.parent);
 
                                 // Positions more than 10 units left of or above the format area
                                 // are rejected; the check is on the top-left corner only.
-                                if (xNew < this.Dsd.FormatArea.X - 10 || yNew < this.Dsd.FormatArea.Y - 10)
+                                if (xNew < this.Dsd.Viewport.X - 10 || yNew < this.Dsd.Viewport.Y - 10)
                                 {
-                                    Dsd.IsValidPosition = false;
-                                    Dsd.setCursor(Cursors.No);
+                                    Dsd.Editable = false;
+                                    Dsd.OnCursorChange(Cursors.No);
                                 }
                                 else
                                 {
-                                    Dsd.IsValidPosition = true;
-                                    Dsd.setCursor(Cursors.SizeAll);
+                                    Dsd.Editable = true;
+                                    Dsd.OnCursorChange(Cursors.SizeAll);
                                 }
 
                                 retVal = base.MouseMove(x, y);
@@ -1540,41 +1540,41 @@ namespace FS5FunctionDiagram
                             else
                                 retVal = base.MouseMove(x, y);
                         } break;
-                    case PrimitiveType.Resize:
+                    case EditorMode.Resize:
                         {
-                            if (this.Dsd.CurrentGraphicObject != null
-                                && this.Dsd.CurrentGraphicObject == this)
+                            if (this.Dsd.SelectedObject != null
+                                && this.Dsd.SelectedObject == this)
                             {
                                 double widthNew, heightNew;
                                 if (getNewDimensions(x, y,
                                     out xNew, out yNew, out widthNew, out heightNew))
                                 {
-                                    this.Dsd.toAbsolute(ref xNew, ref yNew, this.parent);
+                                    this.Dsd.ToViewportCoordinates(ref xNew, ref yNew, this.parent);
 
-                                    if (xNew < this.Dsd.FormatArea.X - 10 || yNew < this.Dsd.FormatArea.Y - 10)
+                                    if (xNew < this.Dsd.Viewport.X - 10 || yNew < this.Dsd.Viewport.Y - 10)
                                     {
-                                        Dsd.IsValidPosition = false;
+                                        Dsd.Editable = false;
                                     }
                                     else
                                     {
-                                        Dsd.IsValidPosition = true;
-                                        switch (Dsd.CanResize)
+                                        Dsd.Editable = true;
+                                        switch (Dsd.ResizePosition)
                                         {
-                                            case ResizeChooser.Bottom:
-                                            case ResizeChooser.Top:
-                                                Dsd.setCursor(Cursors.SizeNS);
+                                            case Positions.Bottom:
+                                            case Positions.Top:
+                                                Dsd.OnCursorChange(Cursors.SizeNS);
                                                 break;
-                                            case ResizeChooser.Left:
-                                            case ResizeChooser.Right:
-                                                Dsd.setCursor(Cursors.SizeWE);
+                                            case Positions.Left:
+                                            case Positions.Right:
+                                                Dsd.OnCursorChange(Cursors.SizeWE);
                                                 break;
-                                            case ResizeChooser.BottomRightCorner:
-                                            case ResizeChooser.TopLeftCorner:
-                                                Dsd.setCursor(Cursors.SizeNWSE);
+                                            case Positions.BottomRightCorner:
+                                            case Positions.TopLeftCorner:
+                                                Dsd.OnCursorChange(Cursors.SizeNWSE);
                                                 break;
-                                            case ResizeChooser.BottomLeftCorner:
-                                            case ResizeChooser.TopRightCorner:
-                                                Dsd.setCursor(Cursors.SizeNESW);
+                                            case Positions.BottomLeftCorner:
+                                            case Positions.TopRightCorner:
+                                                Dsd.OnCursorChange(Cursors.SizeNESW);
                                                 break;
                                         }
                                     }
@@ -1597,72 +1597,72 @@ namespace FS5FunctionDiagram
             }
             else
             {
-                switch (Dsd.TypeOfPrimitives)
+                switch (Dsd.Mode)
                 {
-                    case PrimitiveType.Select:
-                        ResizeChooser rowclicked = getPosition(x, y);
+                    case EditorMode.Select:
+                        Positions rowclicked = getPosition(x, y);
                         switch (rowclicked)
                         {
-                            case ResizeChooser.Right:
-                            case ResizeChooser.BottomRightCorner:
-                            case ResizeChooser.TopRightCorner:
+                            case Positions.Right:
+                            case Positions.BottomRightCorner:
+                            case Positions.TopRightCorner:
                                 {
                                     // This check is always false here, because only the right edge
                                     // and right corners reach this case.
-                                    if ((rowclicked == ResizeChooser.BottomLeftCorner
-                                        || rowclicked == ResizeChooser.BottomRightCorner)
+                                    if ((rowclicked == Positions.BottomLeftCorner
+                                        || rowclicked == Positions.BottomRightCorner)
                                         && (Parent.Parent as RowGraphic).RowIndex == Dsd.RowCount - 1)
                                     {
                                         return 0;
                                     }
                                     else
                                     {
-                                        Dsd.setCursor(Cursors.SizeWE);
+                                        Dsd.OnCursorChange(Cursors.SizeWE);
                                         return 1;
                                     }
                                 }
-                            case ResizeChooser.Inside:
+                            case Positions.Inside:
                                 {
                                     /* Wenn wir ueber dem Text sind, duerfen wir nicht mehr
                                        ein SizeWE Cursor schmeissen. */
-                                    Dsd.setCursor(Cursors.Arrow);
+                                    Dsd.OnCursorChange(Cursors.Arrow);
                                     return 1;
                                 }
                             default:
                                 return 0;
                         }
-                    case PrimitiveType.Resize:
-                        if (this.Dsd.CurrentGraphicObject != null
-                            && this.Dsd.CurrentGraphicObject == this)
+                    case EditorMode.Resize:
+                        if (this.Dsd.SelectedObject != null
+                            && this.Dsd.SelectedObject == this)
                         {
-                            Dsd.setCursor(Cursors.SizeWE);
+                            Dsd.OnCursorChange(Cursors.SizeWE);
 
                             updatePreviewPrimitives(x, y);
 
                             return 1;
                         }
                         return 0;
-                    case PrimitiveType.CopyText:
-                        if (this.Dsd.CurrentGraphicObject != null
-                            && this.Dsd.CurrentGraphicObject == this)
+                    case EditorMode.CopyText:
+                        if (this.Dsd.SelectedObject != null
+                            && this.Dsd.SelectedObject == this)
                         {
                             xNew = x;
                             yNew = y;
 
-                            this.Dsd.toAbsolute(ref xNew, ref yNew, this.parent);
+                            this.Dsd.ToViewportCoordinates(ref xNew, ref yNew, this.parent);
 
                             // Copy targets must be inside a description column; anything else
                             // marks the drop as invalid.
-                            GraphicObject startObj = Dsd.getObjectAt(xNew, yNew);
+                            GraphicObject startObj = Dsd.FindClickedObject(xNew, yNew);
                             if (startObj != null
                                 && (startObj.GetType() == typeof(DescriptionColumnGraphic)
                                 || startObj.tryGetParentOfType(typeof(DescriptionColumnGraphic), out startObj)))
                             {
-                                Dsd.IsValidPosition = true;
-                                Dsd.setCursor(Cursors.Arrow);
+                                Dsd.Editable = true;
+                                Dsd.OnCursorChange(Cursors.Arrow);
                             }
                             else
-                                Dsd.IsValidPosition = false;
+                                Dsd.Editable = false;
 
                             updatePreviewPrimitives(x, y);
 
@@ -1679,7 +1679,7 @@ namespace FS5FunctionDiagram
         {
             int result = 0;
 
-            foreach (var subObject in this.SubObjects)
+            foreach (var subObject in this.Subobjects)
             {
                 // Sub-objects get coordinates relative to this box and are asked first; the first
                 // one that handles the click stops the search.
@@ -1688,34 +1688,34 @@ namespace FS5FunctionDiagram
                 if (result != 0) return result;
             }
 
-            switch (Dsd.TypeOfPrimitives)
+            switch (Dsd.Mode)
             {
-                case PrimitiveType.Select:
+                case EditorMode.Select:
                     if (this.position >= 0)
                     {
-                        ResizeChooser ret;
+                        Positions ret;
                         switch (ret = getPosition(x, y))
                         {
-                            case ResizeChooser.Right:
-                            case ResizeChooser.BottomRightCorner:
-                            case ResizeChooser.TopRightCorner:
+                            case Positions.Right:
+                            case Positions.BottomRightCorner:
+                            case Positions.TopRightCorner:
                                 break;
-                            case ResizeChooser.Inside:
+                            case Positions.Inside:
                                 {
-                                    Dsd.setCursor(Cursors.Arrow);
+                                    Dsd.OnCursorChange(Cursors.Arrow);
 
                                     // Empty column cells cannot start a copy. A non-selectable
                                     // cell clears the selection and swallows the click.
                                     if (this.text != "")
                                     {
-                                        if (this.Selectable) Dsd.CurrentGraphicObject = this;
+                                        if (this.Selectable) Dsd.SelectedObject = this;
                                         else
                                         {
-                                            Dsd.CurrentGraphicObject = null;
+                                            Dsd.SelectedObject = null;
                                             return 1;
                                         }
                                         
-                                        Dsd.TypeOfPrimitives = PrimitiveType.CopyText;
+                                        Dsd.Mode = EditorMode.CopyText;
 
                                         return 1;
                                     }
@@ -1726,10 +1726,10 @@ namespace FS5FunctionDiagram
                         }
                     }
                     break;
-                case PrimitiveType.TransferFormat:
-                    if (base.isHit(x, y))
+                case EditorMode.TransferFormat:
+                    if (base.pointInsideBB(x, y))
                     {
-                        Dsd.pushUndo();
+                        Dsd.SaveUndoState();
 
                         var tmpCTO = Dsd.CopiedTextFormat;
                         // The format is copied without the text. Free boxes also take the frame
@@ -1751,7 +1751,7 @@ namespace FS5FunctionDiagram
                                 this.Width = minimumSize.Width + 2 * Margin + 1;
                         }
 
-                        this.updatePrimitives();
+                        this.Resize();
 
                         return 1;
                     }
@@ -1763,19 +1763,19 @@ namespace FS5FunctionDiagram
 
         protected internal override int LeftMouseUp(double x, double y)
         {
-            switch (Dsd.TypeOfPrimitives)
+            switch (Dsd.Mode)
             {
-                case PrimitiveType.Move:
-                    if (this.Dsd.CurrentGraphicObject != null
-                        && this == this.Dsd.CurrentGraphicObject)
+                case EditorMode.Move:
+                    if (this.Dsd.SelectedObject != null
+                        && this == this.Dsd.SelectedObject)
                     {
                         // Only a moved signal line description is placed here; it snaps onto its
                         // line and the base class handles other moves.
                         if (IsSignalLineDescription
-                            && Dsd.IsValidPosition
-                            && Dsd.MouseMoved)
+                            && Dsd.Editable
+                            && Dsd.IsMouseMoving)
                         {
-                            this.Dsd.pushUndo();
+                            this.Dsd.SaveUndoState();
                             double xTmp = x;
                             double yTmp = y;
 
@@ -1783,8 +1783,8 @@ namespace FS5FunctionDiagram
                             if (parentObj == null) return -1;
                             // Converts the drop point to the box center in the line's coordinates,
                             // then snaps it.
-                            xTmp = xTmp + parent.X + this.Width / 2 - Dsd.AnchorX;
-                            yTmp = yTmp + parent.Y + this.Height / 2 - Dsd.AnchorY;
+                            xTmp = xTmp + parent.X + this.Width / 2 - Dsd.XDragStart;
+                            yTmp = yTmp + parent.Y + this.Height / 2 - Dsd.YDragStart;
 
                             int direction = 0;
                             parentObj.snapToLine(ref xTmp, ref yTmp, ref direction);
@@ -1793,7 +1793,7 @@ namespace FS5FunctionDiagram
                             this.Y = yTmp - Height / 2 - parent.Y;
 
                             parentObj.updateDescriptionPosition();
-                            Dsd.setCursor(Cursors.Arrow);
+                            Dsd.OnCursorChange(Cursors.Arrow);
 
                             var additionalText = 
                                 this.subObjects.Find((GraphicObject sub) =>
@@ -1806,7 +1806,7 @@ namespace FS5FunctionDiagram
                                 xTmp = additionalText.X;
                                 yTmp = additionalText.Y;
 
-                                if (this.Dsd.toAbsolute(ref xTmp, ref yTmp, this))
+                                if (this.Dsd.ToViewportCoordinates(ref xTmp, ref yTmp, this))
                                 {
                                     bool recalc_x = false;
                                     bool recalc_y = false;
@@ -1814,15 +1814,15 @@ namespace FS5FunctionDiagram
                                     // After the snap, the additional description is pulled back
                                     // only along an axis where it ended up more than 10 units
                                     // outside the format area.
-                                    if (xTmp < this.Dsd.FormatArea.X - 10)
+                                    if (xTmp < this.Dsd.Viewport.X - 10)
                                         recalc_x = true;
-                                    if (yTmp < this.Dsd.FormatArea.Y - 10)
+                                    if (yTmp < this.Dsd.Viewport.Y - 10)
                                         recalc_y = true;
 
-                                    xTmp = this.Dsd.FormatArea.X;
-                                    yTmp = this.Dsd.FormatArea.Y;
+                                    xTmp = this.Dsd.Viewport.X;
+                                    yTmp = this.Dsd.Viewport.Y;
 
-                                    this.Dsd.FormatArea.calculateCoordinatesForGraphicObject(this,
+                                    this.Dsd.Viewport.calculateCoordinatesForGraphicObject(this,
                                         ref xTmp, ref yTmp);
 
                                     if (recalc_x) additionalText.X = xTmp;
@@ -1830,31 +1830,31 @@ namespace FS5FunctionDiagram
                                 }
                             }
 
-                            this.updatePrimitives();
+                            this.Resize();
 
-                            this.Dsd.TypeOfPrimitives = PrimitiveType.Select;
+                            this.Dsd.Mode = EditorMode.Select;
 
                             return 1;
                         }
                     }
                     break;
-                case PrimitiveType.CopyText:
-                    if (getPosition(x, y) == ResizeChooser.Inside)
+                case EditorMode.CopyText:
+                    if (getPosition(x, y) == Positions.Inside)
                     {
-                        if (Dsd.IsValidPosition
+                        if (Dsd.Editable
                             && this.position >= 0
-                            && Dsd.CurrentGraphicObject != null
-                            && Dsd.CurrentGraphicObject.GetType() == typeof(TextboxGraphic)
-                            && Dsd.MouseMoved)
+                            && Dsd.SelectedObject != null
+                            && Dsd.SelectedObject.GetType() == typeof(TextboxGraphic)
+                            && Dsd.IsMouseMoving)
                         {
-                            TextboxGraphic tbg = Dsd.CurrentGraphicObject as TextboxGraphic;
+                            TextboxGraphic tbg = Dsd.SelectedObject as TextboxGraphic;
                             if (tbg.Position >= 0)
                             {
                                 // Text and format are copied only when the source has text and
                                 // something differs. The copy happens between column cells only.
                                 if (tbg.Text != "" && (this.text != tbg.text || !this.font.Equals(tbg.font)))
                                 {
-                                    Dsd.pushUndo();
+                                    Dsd.SaveUndoState();
 
                                     this.text = tbg.text;
                                     this.font = tbg.font.Clone() as Font;
@@ -1876,8 +1876,8 @@ namespace FS5FunctionDiagram
                             }
                         }
 
-                        this.Dsd.TypeOfPrimitives = PrimitiveType.Select;
-                        this.updatePrimitives();
+                        this.Dsd.Mode = EditorMode.Select;
+                        this.Resize();
 
                         return 1;
                     }
@@ -1894,10 +1894,10 @@ namespace FS5FunctionDiagram
                                                 bool shift,
                                                 bool alt)
         {
-            if (Dsd.CurrentGraphicObject == this)
+            if (Dsd.SelectedObject == this)
             {
                 // An undo point is pushed first and taken back below if the key was not Delete.
-                Dsd.pushUndo();
+                Dsd.SaveUndoState();
 
                 if (key == Keys.Delete)
                 {
@@ -1911,7 +1911,7 @@ namespace FS5FunctionDiagram
 
                             // The diagram description is position -1 and the number is -2, the
                             // same rule the loaders use.
-                            if (Position == -1)
+                            if (Positions == -1)
                             {
                                 colDg.isDiagramDescription = false;
                                 colDg.updateDiagramDescription();
@@ -1967,12 +1967,12 @@ namespace FS5FunctionDiagram
                     }
                 }
                 else
-                    Dsd.popUndo();
+                    Dsd.undoInternal();
             }
             return base.KeyDown(key, control, shift, alt);
         }
 
-        protected internal override ResizeChooser getPosition(double x, double y)
+        protected internal override Positions getPosition(double x, double y)
         {
             return base.getPosition(x, y);
         }
@@ -1983,10 +1983,10 @@ namespace FS5FunctionDiagram
         /// </summary>
         protected override int applyResize(double x, double y)
         {
-            if (!this.Dsd.IsValidPosition
-                || !Dsd.MouseMoved)
+            if (!this.Dsd.Editable
+                || !Dsd.IsMouseMoving)
             {
-                Dsd.popUndo();
+                Dsd.undoInternal();
                 return base.applyResize(x, y);
             }
 
@@ -2036,19 +2036,19 @@ namespace FS5FunctionDiagram
                     var tmpRg = tmpDCG.Parent as RowGraphic;
                     if (tmpRg == null) return base.applyResize(x, y);
 
-                    switch (Dsd.CanResize)
+                    switch (Dsd.ResizePosition)
                     {
-                        case ResizeChooser.Right:
-                        case ResizeChooser.BottomRightCorner:
-                        case ResizeChooser.TopRightCorner:
+                        case Positions.Right:
+                        case Positions.BottomRightCorner:
+                        case Positions.TopRightCorner:
                             {
                                 // A column cell never goes below the minimum column width. The
                                 // next cell takes up the difference, so the row total stays the
                                 // same.
-                                if (widthNew < DSD.MinColumnWidth)
+                                if (widthNew < DSD.MinimumColumnWidth)
                                 {
-                                    double widthOldMinusNew = width - DSD.MinColumnWidth * Dsd.DpiFactor;
-                                    Width = DSD.MinColumnWidth * Dsd.DpiFactor;
+                                    double widthOldMinusNew = width - DSD.MinimumColumnWidth * Dsd.DpiFactor;
+                                    Width = DSD.MinimumColumnWidth * Dsd.DpiFactor;
 
                                     if (Dsd.DescriptionColumnCount != position + 1)
                                     {
@@ -2074,10 +2074,10 @@ namespace FS5FunctionDiagram
                                         // If the growth would make the next cell narrower than the
                                         // minimum, the next cell is clamped and this cell only
                                         // grows up to it.
-                                        if (X + widthNew > nextTbg.X + nextTbg.Width - DSD.MinColumnWidth * Dsd.DpiFactor)
+                                        if (X + widthNew > nextTbg.X + nextTbg.Width - DSD.MinimumColumnWidth * Dsd.DpiFactor)
                                         {
-                                            nextTbg.x = (nextTbg.X + nextTbg.Width) - (DSD.MinColumnWidth * Dsd.DpiFactor);
-                                            nextTbg.Width = DSD.MinColumnWidth * Dsd.DpiFactor;
+                                            nextTbg.x = (nextTbg.X + nextTbg.Width) - (DSD.MinimumColumnWidth * Dsd.DpiFactor);
+                                            nextTbg.Width = DSD.MinimumColumnWidth * Dsd.DpiFactor;
                                             widthNew = nextTbg.x - this.x;
                                         }
                                         else
@@ -2096,7 +2096,7 @@ namespace FS5FunctionDiagram
                     this.Dsd.recalculateRow(tmpRg);
                 }
 
-                this.Dsd.updatePrimitives();
+                this.Dsd.Recalculate();
             }
 
             return base.applyResize(x, y);
@@ -2113,40 +2113,40 @@ namespace FS5FunctionDiagram
 
             if (this.position < 0)
             {
-                switch (Dsd.CanResize)
+                switch (Dsd.ResizePosition)
                 {
-                    case ResizeChooser.Bottom:
-                    case ResizeChooser.Top:
+                    case Positions.Bottom:
+                    case Positions.Top:
                         {
                             // A zero-size drag returns false so the caller keeps the old
                             // dimensions.
-                            if (y == Dsd.AnchorY) return false;
+                            if (y == Dsd.YDragStart) return false;
                             xOut = this.x;
-                            yOut = Math.Min(y, Dsd.AnchorY);
+                            yOut = Math.Min(y, Dsd.YDragStart);
                             widthOut = this.Width;
                             // The new edge comes from the anchor and the mouse, so dragging past
                             // the anchor flips the box instead of making it negative.
-                            heightOut = Math.Max(Math.Abs(Dsd.AnchorY - y), textSize.Height + 2 * TextboxGraphic.Margin);
+                            heightOut = Math.Max(Math.Abs(Dsd.YDragStart - y), textSize.Height + 2 * TextboxGraphic.Margin);
                         } break;
-                    case ResizeChooser.Left:
-                    case ResizeChooser.Right:
+                    case Positions.Left:
+                    case Positions.Right:
                         {
-                            if (x == Dsd.AnchorX) return false;
-                            xOut = Math.Min(x, Dsd.AnchorX);
+                            if (x == Dsd.XDragStart) return false;
+                            xOut = Math.Min(x, Dsd.XDragStart);
                             yOut = this.y;
-                            widthOut = Math.Max(Math.Abs(Dsd.AnchorX - x), textSize.Width + 2 * TextboxGraphic.Margin);
+                            widthOut = Math.Max(Math.Abs(Dsd.XDragStart - x), textSize.Width + 2 * TextboxGraphic.Margin);
                             heightOut = Height;
                         } break;
-                    case ResizeChooser.BottomLeftCorner:
-                    case ResizeChooser.BottomRightCorner:
-                    case ResizeChooser.TopLeftCorner:
-                    case ResizeChooser.TopRightCorner:
+                    case Positions.BottomLeftCorner:
+                    case Positions.BottomRightCorner:
+                    case Positions.TopLeftCorner:
+                    case Positions.TopRightCorner:
                         {
-                            if (x == Dsd.AnchorX && y == Dsd.AnchorY) return false;
-                            xOut = Math.Min(x, Dsd.AnchorX);
-                            yOut = Math.Min(y, Dsd.AnchorY);
-                            widthOut = Math.Max(Math.Abs(Dsd.AnchorX - x), textSize.Width + 2 * TextboxGraphic.Margin);
-                            heightOut = Math.Max(Math.Abs(Dsd.AnchorY - y), textSize.Height + 2 * TextboxGraphic.Margin);
+                            if (x == Dsd.XDragStart && y == Dsd.YDragStart) return false;
+                            xOut = Math.Min(x, Dsd.XDragStart);
+                            yOut = Math.Min(y, Dsd.YDragStart);
+                            widthOut = Math.Max(Math.Abs(Dsd.XDragStart - x), textSize.Width + 2 * TextboxGraphic.Margin);
+                            heightOut = Math.Max(Math.Abs(Dsd.YDragStart - y), textSize.Height + 2 * TextboxGraphic.Margin);
                         } break;
                     default: return false;
                 }
@@ -2162,11 +2162,11 @@ namespace FS5FunctionDiagram
                 }
                 catch { return false; }
 
-                switch (Dsd.CanResize)
+                switch (Dsd.ResizePosition)
                 {
-                    case ResizeChooser.Right:
-                    case ResizeChooser.BottomRightCorner:
-                    case ResizeChooser.TopRightCorner:
+                    case Positions.Right:
+                    case Positions.BottomRightCorner:
+                    case Positions.TopRightCorner:
                         {
                             xOut = this.x;
                             yOut = this.y;
@@ -2183,11 +2183,11 @@ namespace FS5FunctionDiagram
             return true;
         }
 
-        protected internal override bool isHit(double x, double y)
+        protected internal override bool pointInsideBB(double x, double y)
         {
             // A signal line description also counts as hit on its additional description, which
             // uses coordinates relative to this box.
-            if (base.isHit(x, y))
+            if (base.pointInsideBB(x, y))
                 return true;
             else if (this.IsSignalLineDescription)
             {
@@ -2195,7 +2195,7 @@ namespace FS5FunctionDiagram
                 {
                     if (sub_obj.GetType() == typeof(TextboxGraphic))
                         if ((sub_obj as TextboxGraphic).IsSignalLineAdditionalDescription)
-                            return sub_obj.isHit(x - this.x, y - this.y);
+                            return sub_obj.pointInsideBB(x - this.x, y - this.y);
                 }
 
                 return false;
@@ -2224,20 +2224,20 @@ namespace FS5FunctionDiagram
             catch { }
         }
 
-        protected internal override void createCircString(double xOffset, double yOffset, ref StringBuilder builder)
+        protected internal override void convertToCirc(double xOffset, double yOffset, ref StringBuilder builder)
         {
             foreach (var primitive in Primitives)
             {
-                if (primitive is FS5FunctionDiagram.Text)
+                if (primitive is _c2a9_)
                 {
                     double tempX = X;
                     double tempY = Y;
-                    Dsd.toAbsolute(ref tempX, ref tempY, Parent);
+                    Dsd.ToViewportCoordinates(ref tempX, ref tempY, Parent);
                     // Text primitives of attached boxes get the parent's absolute offset, and
                     // column cells get their absolute y. Free boxes get no offset. Other
                     // primitives use the offset passed in by the caller.
                     primitive.createCircString(IsDiagramTextbox || IsSignalDescription || IsSignalLineDescription || IsSignalLineAdditionalDescription ? tempX - X : 0,
-                        Position < 0 ? (IsDiagramTextbox || IsSignalDescription || IsSignalLineDescription || IsSignalLineAdditionalDescription ? tempY - y : 0) : tempY,
+                        Positions < 0 ? (IsDiagramTextbox || IsSignalDescription || IsSignalLineDescription || IsSignalLineAdditionalDescription ? tempY - y : 0) : tempY,
                         ref builder);
                 }
                 else
@@ -2245,7 +2245,7 @@ namespace FS5FunctionDiagram
             }
 
             foreach (var subObject in this.subObjects)
-                subObject.createCircString(xOffset + this.x, yOffset + this.y, ref builder);
+                subObject.convertToCirc(xOffset + this.x, yOffset + this.y, ref builder);
         }
     }
 }

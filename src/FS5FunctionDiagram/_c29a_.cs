@@ -5,11 +5,11 @@ using System.Windows.Forms;
 
 namespace FS5FunctionDiagram
 {
-    public static class Logger
+    public static class SharedTools
     {
         private static System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-        public static void writeToLog(string logMessage)
+        public static void Log(string logMessage)
         {
             sb.AppendLine(logMessage);
             onLogged();

@@ -11,7 +11,7 @@ namespace FS5FunctionDiagram
     /// A drawing-viewport contains description-column(s), diagram-columm(s),
     /// textboxs, signals, etc.
     /// </summary>
-    class _c2a2_ : _c2a1_
+    class ViewportGraphic : GraphicObject
     {
         /// <summary>
         /// The current rows displayed.
@@ -29,7 +29,7 @@ namespace FS5FunctionDiagram
                 // The assigned value is ignored; any assignment recounts the RowGraphic
                 // subobjects, so "RowCount = -1" is the idiom used to resync after adding rows.
                 // Only the exact type RowGraphic is counted, not subclasses.
-                rowCount = subObjects.FindAll((_c2a1_ sobj) =>
+                rowCount = subObjects.FindAll((GraphicObject sobj) =>
                 {
                     if (sobj.GetType() == typeof(RowGraphic))
                         return true;
@@ -44,7 +44,7 @@ namespace FS5FunctionDiagram
         /// rectangles that mark the item(s) that have to be redrawn in the next
         /// repaint-process.
         /// </summary>
-        internal List<_c2a3_> _f46dc_
+        internal List<Primitive> Overlays
         {
             get
             {
@@ -54,7 +54,7 @@ namespace FS5FunctionDiagram
         /// <summary>
         /// The signallines drawn in this viewport
         /// </summary>
-        internal List<SignalLineGraphic> _f46db_
+        internal List<SignalLineGraphic> SignalLines
         {
             get
             {
@@ -79,12 +79,12 @@ namespace FS5FunctionDiagram
         private List<SignalLineGraphic> signalLines = new List<SignalLineGraphic>();
         // the preview lines stored in this object (used for displaying
         // the lines that may have to be redrawn in the next repaint-process)
-        private List<_c2a3_> previewPrimitives = new List<_c2a3_>();
+        private List<Primitive> previewPrimitives = new List<Primitive>();
 
         /// <summary>
         /// Simple but important constructor (currently only used for cloning)
         /// </summary>
-        public _c2a2_()
+        public ViewportGraphic()
         {
             Resizable = true;
             Moveable = false;
@@ -93,12 +93,12 @@ namespace FS5FunctionDiagram
         /// <summary>
         /// Creates a viewport with RowCount 1 (with DescriptionColumnCount and DiagramColumnCount
         /// from Dsd). Viewports are not resizeable in x-direction but in y-direction.
-        /// Graphic-objects are not moveable nor selectable.
+        /// GraphicObject-objects are not moveable nor selectable.
         /// </summary>
         /// <param name="x">x-coordinate (screen)</param>
         /// <param name="y">y-coordinate (screen)</param>
         /// <param name="dsd"></param>
-        internal _c2a2_(double x, double y, DSD dsd)
+        internal ViewportGraphic(double x, double y, DSD dsd)
             : base(x, y, 1, 1, dsd)
         {
             Resizable = true;
@@ -115,7 +115,7 @@ namespace FS5FunctionDiagram
         /// <param name="cloneAll"> true: clones references, too; false: doesn't clone referenced
         ///     items and clones only subobjects with moveable = true</param>
         /// <returns></returns>
-        protected internal override _c2a1_ _f4806_(bool cloneAll)
+        protected internal override GraphicObject Clone(bool cloneAll)
         {
             try
             {
@@ -123,7 +123,7 @@ namespace FS5FunctionDiagram
                 if (CloneDic.ContainsKey(this))
                     return CloneDic[this];
                 // create a completly new item and set all properties
-                _c2a2_ c = new _c2a2_();
+                ViewportGraphic c = new ViewportGraphic();
                 // i don't use the localised properties here cause they're properties of unallocated objects
                 c.X = this.x;
                 c.Y = this.y;
@@ -135,18 +135,18 @@ namespace FS5FunctionDiagram
                 c.Selectable = Selectable;
                 c.rowCount = this.rowCount;
                 // clone subobjects
-                foreach (_c2a1_ i in subObjects)
+                foreach (GraphicObject i in subObjects)
                 {
                     // clone subobject if it hasn't been cloned already
                     if (CloneDic.ContainsKey(i))
                         // if the object was cloned (already), add the clone
-                        c._f4745_(CloneDic[i]);
+                        c.addSubObject(CloneDic[i]);
                     else
                     {
                         // if the object wasn't cloned already, clone it and add it
                         // to subObjects
-                        _c2a1_ cop = i._f4806_(cloneAll);
-                        c._f4745_(cop);
+                        GraphicObject cop = i.Clone(cloneAll);
+                        c.addSubObject(cop);
                     }
                     // if this object is a signal-line add it to certain lists
                     if (i.GetType() == typeof(SignalLineGraphic))
@@ -171,11 +171,11 @@ namespace FS5FunctionDiagram
         }
         protected internal override int LeftMouseDown(double x, double y)
         {
-            switch (Dsd._f46ca_)
+            switch (Dsd.Mode)
             {
-                case _f4809_.AddTextbox:
+                case EditorMode.AddTextbox:
                     // add a textbox to certain place
-                    Dsd._f4709_(); // add state to history
+                    Dsd.SaveUndoState(); // add state to history
                     // create a textbox with default size at the click of the mouse
                     TextboxGraphic t = new TextboxGraphic(
                         x - TextboxGraphic.DefaultSize / 2 - this.x,
@@ -183,35 +183,35 @@ namespace FS5FunctionDiagram
                         TextboxGraphic.DefaultSize,
                         TextboxGraphic.DefaultSize,
                         -1, Dsd);
-                    _f4745_(t); // add textbox to subobjects
-                    Dsd._f46c9_ = t; // select textbox
+                    addSubObject(t); // add textbox to subobjects
+                    Dsd.SelectedObject = t; // select textbox
                     // if only add one textbox, set mousestate to select
                     if (!Dsd._f46d8_)
-                        Dsd._f46ca_ = _f4809_.Select;
+                        Dsd.Mode = EditorMode.Select;
                     // If _f47ac_ fails, the history state saved above is discarded with _f470a_;
                     // otherwise the new state is stored for redo.
                     if (t._f47ac_())
                         Dsd._f4708_(); // add state to 'redo'-history
                     else    // redo failed, remove state from list of states
                         Dsd._f470a_();
-                    _f46e6_();
+                    Resize();
                     return 1;
                 default:
                     // let subobjects handle the event
                     int retVal = 0;
                     retVal = handleViewportEvent(ViewportEvent.LeftMouseDown, x, y);
-                    _f46e6_();
+                    Resize();
                     return retVal;
             }
         }
         protected internal override int LeftMouseUp(double x, double y)
         {
-            if (Dsd._f46ca_ == _f4809_.Resize && Dsd._f46c9_ == null)
+            if (Dsd.Mode == EditorMode.Resize && Dsd.SelectedObject == null)
             {
                 // resizing the row-height (with several rows in there)
                 try
                 {
-                    if (!Dsd._f46cb_)
+                    if (!Dsd.IsMouseMoving)
                     {
                         // row can't be resized - return
                         return 1;
@@ -228,20 +228,20 @@ namespace FS5FunctionDiagram
                     }
                     catch (System.Exception)
                     {
-                        StandOut.Exceptions._c29a_._f468a_(
+                        SharedTools.Log(
                             "getRow(0) failed.");
                         return -1;
                     }
                     // don't allow heights smaller than (default-)row-height for this viewport
-                    if (DSD._f46a9_ * Dsd.RowCount > rowHeight)
-                        rowHeight = RowCount * DSD._f46a9_;
+                    if (DSD.MinimumArrowHeight * Dsd.RowCount > rowHeight)
+                        rowHeight = RowCount * DSD.MinimumArrowHeight;
                     // rowHeight is now the height of a single row, because every row shares
-                    // Dsd._f46d2_.
+                    // Dsd.RowHeight.
                     rowHeight /= RowCount;
                     // next if-part calculates the new column-count
                     int columnCount = 1;    // amount of new columns
                     // Drags left of the first diagram column's end always give one column.
-                    if (xPos < r.DescriptionColumnGraphic.Width + Dsd._f46d1_)
+                    if (xPos < r.DescriptionColumnGraphic.Width + Dsd.StepWidth)
                         columnCount = 1;
                     else
                     {
@@ -251,44 +251,44 @@ namespace FS5FunctionDiagram
                         // 3.
                         columnCount = (int)Math.Round(
                             (xPos - r.DescriptionColumnGraphic.Width)
-                            / Dsd._f46d1_);
+                            / Dsd.StepWidth);
                         if (columnCount < 1)
                             columnCount = 1;
                     }
                     // update DSD with new info
-                    if (Dsd._f46d0_ == columnCount && Dsd._f46d2_ == rowHeight)
+                    if (Dsd.StepCount == columnCount && Dsd.RowHeight == rowHeight)
                         return 1;       // nothing to change
                     bool heightChanged = false;   // true if the row height changed
                     // Only the edges that start a resize in handleViewportEvent are handled here;
                     // other positions change nothing, and no history state is saved for them.
-                    switch (Dsd._f46c6_)
+                    switch (Dsd.ResizePosition)
                     {
-                        case _f4740_.Bottom: // allow variing height-size
-                        case _f4740_.BottomLeftCorner:   // -> allow variing height-size
-                            if (Dsd._f46d2_ == rowHeight)
+                        case Positions.Bottom: // allow variing height-size
+                        case Positions.BottomLeftCorner:   // -> allow variing height-size
+                            if (Dsd.RowHeight == rowHeight)
                                 return 1;   // grafcet row height didn't change
-                            Dsd._f4709_(); // add state to history
-                            Dsd._f46d2_ = rowHeight;
+                            Dsd.SaveUndoState(); // add state to history
+                            Dsd.RowHeight = rowHeight;
                             heightChanged = true;
                             break;
-                        case _f4740_.Right: // allow variing column-size
-                        case _f4740_.TopRightCorner:   // -> allow variing column-size
-                            if (Dsd._f46d0_ == columnCount)
+                        case Positions.Right: // allow variing column-size
+                        case Positions.TopRightCorner:   // -> allow variing column-size
+                            if (Dsd.StepCount == columnCount)
                                 return 1;   // grafcet column count didn't change
-                            Dsd._f4709_(); // add state to history
-                            Dsd._f46d0_ = (int)columnCount;
+                            Dsd.SaveUndoState(); // add state to history
+                            Dsd.StepCount = (int)columnCount;
                             break;
-                        case _f4740_.BottomRightCorner: // allow variing height-/column-size
-                            Dsd._f4709_(); // add state to history
-                            Dsd._f46d2_ = rowHeight;
-                            Dsd._f46d0_ = (int)columnCount;
+                        case Positions.BottomRightCorner: // allow variing height-/column-size
+                            Dsd.SaveUndoState(); // add state to history
+                            Dsd.RowHeight = rowHeight;
+                            Dsd.StepCount = (int)columnCount;
                             heightChanged = true;
                             break;
                     }
 
                     // update textboxes if the row height changed
                     if (heightChanged)
-                        foreach (_c2a1_ sobj in _f473c_)
+                        foreach (GraphicObject sobj in Subobjects)
                             if (sobj.GetType() == typeof(TextboxGraphic))
                             {
                                 TextboxGraphic tb = sobj as TextboxGraphic;
@@ -302,18 +302,18 @@ namespace FS5FunctionDiagram
                                 tb.Y = newCenter * percentOff - tb.Height / 2;
                             }
                     // row-number-changes should be updated immediately - signals-lines too
-                    Dsd._f4710_(r);
+                    Dsd.UpdateRows(r);
 
                     // reset cursor to default
-                    Dsd._f46e4_(Cursors.Arrow);
+                    Dsd.OnCursorChange(Cursors.Arrow);
                     return 1;
                 }
                 finally
                 {
                     // The finally block returns to Select mode and repaints on every exit,
                     // including early returns and errors.
-                    Dsd._f46ca_ = _f4809_.Select;
-                    _f46e6_();
+                    Dsd.Mode = EditorMode.Select;
+                    Resize();
                 }
             }
             else
@@ -330,9 +330,9 @@ namespace FS5FunctionDiagram
             // update preview primitives
             updatePreviewPrimitives(x, y);
 
-            // use Dsd._f46c5_ to 'lazy evaluate' - this saves unncessary
+            // use Dsd.Editable to 'lazy evaluate' - this saves unncessary
             // process-cycles
-            Dsd._f46c5_ = true;
+            Dsd.Editable = true;
 
             // standard return value - no subobject handled the event
             int retV = 0;
@@ -340,63 +340,63 @@ namespace FS5FunctionDiagram
             // let subobjects handle the event
             retV = handleViewportEvent(ViewportEvent.MouseMove, x, y);
 
-            switch (Dsd._f46ca_)
+            switch (Dsd.Mode)
             {
-                case _f4809_.AddTextbox:
+                case EditorMode.AddTextbox:
                     updatePreviewPrimitives(x, y);
                     break;
-                case _f4809_.Select:
+                case EditorMode.Select:
                     // The resize cursor is shown only when no subobject took the move, so items
                     // keep their own cursor.
-                    if (retV == 0 && Dsd._f46c5_)
+                    if (retV == 0 && Dsd.Editable)
                     {
                         // move cursor to resize-cursor
                         switch (getPosition(x, y))
                         {
-                            case _f4740_.Bottom: // allow variing height-size
-                            case _f4740_.BottomLeftCorner:   // -> allow variing height-size
-                                Dsd._f46e4_(Cursors.SizeNS);
+                            case Positions.Bottom: // allow variing height-size
+                            case Positions.BottomLeftCorner:   // -> allow variing height-size
+                                Dsd.OnCursorChange(Cursors.SizeNS);
                                 retVal = 1;
                                 break;
-                            case _f4740_.Right: // allow variing column-size
-                            case _f4740_.TopRightCorner:   // -> allow variing column-size
-                                Dsd._f46e4_(Cursors.SizeWE);
+                            case Positions.Right: // allow variing column-size
+                            case Positions.TopRightCorner:   // -> allow variing column-size
+                                Dsd.OnCursorChange(Cursors.SizeWE);
                                 retVal = 1;
                                 break;
-                            case _f4740_.BottomRightCorner: // allow variing height-/column-size
-                                Dsd._f46e4_(Cursors.SizeNWSE);
+                            case Positions.BottomRightCorner: // allow variing height-/column-size
+                                Dsd.OnCursorChange(Cursors.SizeNWSE);
                                 retVal = 1;
                                 break;
                             default:
-                                Dsd._f46e4_(Cursors.Arrow);
+                                Dsd.OnCursorChange(Cursors.Arrow);
                                 break;
                         }
                     }
                     break;
-                case _f4809_.Resize:
-                    // display proper image only if relevant bool (Dsd._f46c5_) is true
-                    if (Dsd._f46c5_)
-                        switch (Dsd._f46c6_)
+                case EditorMode.Resize:
+                    // display proper image only if relevant bool (Dsd.Editable) is true
+                    if (Dsd.Editable)
+                        switch (Dsd.ResizePosition)
                         {
-                            case _f4740_.Bottom:
-                            case _f4740_.Top:
-                                Dsd._f46e4_(Cursors.SizeNS);
+                            case Positions.Bottom:
+                            case Positions.Top:
+                                Dsd.OnCursorChange(Cursors.SizeNS);
                                 break;
-                            case _f4740_.Left:
-                            case _f4740_.Right:
-                                Dsd._f46e4_(Cursors.SizeWE);
+                            case Positions.Left:
+                            case Positions.Right:
+                                Dsd.OnCursorChange(Cursors.SizeWE);
                                 break;
-                            case _f4740_.BottomRightCorner:
-                            case _f4740_.TopLeftCorner:
-                                Dsd._f46e4_(Cursors.SizeNWSE);
+                            case Positions.BottomRightCorner:
+                            case Positions.TopLeftCorner:
+                                Dsd.OnCursorChange(Cursors.SizeNWSE);
                                 break;
-                            case _f4740_.BottomLeftCorner:
-                            case _f4740_.TopRightCorner:
-                                Dsd._f46e4_(Cursors.SizeNESW);
+                            case Positions.BottomLeftCorner:
+                            case Positions.TopRightCorner:
+                                Dsd.OnCursorChange(Cursors.SizeNESW);
                                 break;
                         }
                     break;
-                case _f4809_.Move:
+                case EditorMode.Move:
                     break;
                 default:
                     break;
@@ -415,7 +415,7 @@ namespace FS5FunctionDiagram
         {
             int retV = base.KeyDown(key, control, shift, alt);
             if (retV != 0)
-                _f46e6_();
+                Resize();
             return retV;
         }
         private int handleViewportEvent(ViewportEvent vpEvent, double x, double y)
@@ -426,7 +426,7 @@ namespace FS5FunctionDiagram
             // update lists
             if (signalLinePoints == null || 
                 vpEvent != ViewportEvent.MouseMove)
-                Dsd._f4728_(out diagramColumns, out descriptionColumns,
+                Dsd.CollectObjects(out diagramColumns, out descriptionColumns,
                     out textboxes, out universeSignals,
                     out foreignTextboxes, out universeTextboxes,
                     out connectorPoints, out signalLinePoints,
@@ -472,10 +472,10 @@ namespace FS5FunctionDiagram
                 vpEvent == ViewportEvent.LeftMouseDown)
             {
                 // move selected textbox on top
-                if (Dsd._f46c9_ != null &&
-                    _f473c_.Contains(Dsd._f46c9_))
-                    if (_f473c_.Remove(Dsd._f46c9_))
-                        _f473c_.Insert(0, Dsd._f46c9_);
+                if (Dsd.SelectedObject != null &&
+                    Subobjects.Contains(Dsd.SelectedObject))
+                    if (Subobjects.Remove(Dsd.SelectedObject))
+                        Subobjects.Insert(0, Dsd.SelectedObject);
             }
             if (retVal == 0)
             {
@@ -545,7 +545,7 @@ namespace FS5FunctionDiagram
             if (retVal == 0)
             {
                 // signallines
-                foreach (SignalLineGraphic signalLine in _f46db_)
+                foreach (SignalLineGraphic signalLine in SignalLines)
                 {
                     SignalLineGraphic sl = signalLine;
                     // This check never fires on entry because the loop is only entered with retVal
@@ -559,7 +559,7 @@ namespace FS5FunctionDiagram
                         ref x2, ref y2);
                     // textboxes first (textboxes are in
                     // the foreground of the signallines)
-                    foreach (_c2a1_ tb in sl._f473c_)
+                    foreach (GraphicObject tb in sl.Subobjects)
                     {
                         switch (vpEvent)
                         {
@@ -653,7 +653,7 @@ namespace FS5FunctionDiagram
                 // signallines (a second time - signallines are not
                 // only graphics out of the foreground but also some
                 // (small) parts of the connecting signals)
-                foreach (SignalLineGraphic signalLine in _f46db_)
+                foreach (SignalLineGraphic signalLine in SignalLines)
                 {
                     SignalLineGraphic sl = signalLine;
                     double x2 = x;
@@ -779,29 +779,29 @@ namespace FS5FunctionDiagram
             //   here because we need retVal for handling corresponding
             //   referenced objects
             if (retVal == 0 && vpEvent == ViewportEvent.LeftMouseDown)
-                if (Dsd._f46ca_ == _f4809_.Select)
+                if (Dsd.Mode == EditorMode.Select)
                 {
                     // get relative position
-                    _f4740_ relativePosition = getPosition(x, y);
+                    Positions relativePosition = getPosition(x, y);
                     switch (relativePosition)
                     {
                         // check if user is trying to resize this
                         // viewport
-                        case _f4740_.Bottom: // allow variing height-size
-                        case _f4740_.Right: // allow variing column-size
-                        case _f4740_.BottomLeftCorner:   // -> allow variing height-size
-                        case _f4740_.BottomRightCorner: // allow variing height-/column-size
-                        case _f4740_.TopRightCorner:   // -> allow variing column-size:
+                        case Positions.Bottom: // allow variing height-size
+                        case Positions.Right: // allow variing column-size
+                        case Positions.BottomLeftCorner:   // -> allow variing height-size
+                        case Positions.BottomRightCorner: // allow variing height-/column-size
+                        case Positions.TopRightCorner:   // -> allow variing column-size:
                             // set select mode to resize mode
-                            Dsd._f46ca_ = _f4809_.Resize;
-                            Dsd._f46c7_ = x; // store x-position of mouse
-                            Dsd._f46c8_ = y; // store y-position of mouse
-                            Dsd._f46c6_ = relativePosition; // store relative mouse-position
+                            Dsd.Mode = EditorMode.Resize;
+                            Dsd.XDragStart = x; // store x-position of mouse
+                            Dsd.YDragStart = y; // store y-position of mouse
+                            Dsd.ResizePosition = relativePosition; // store relative mouse-position
                             retVal = 1; // event has been handled
-                            Dsd._f46c9_ = null; // no selected item in this viewport
+                            Dsd.SelectedObject = null; // no selected item in this viewport
                             break;
-                        case _f4740_.Outside:
-                            Dsd._f46c9_ = null; // no selected item in this viewport
+                        case Positions.Outside:
+                            Dsd.SelectedObject = null; // no selected item in this viewport
                             break;
                         default:
                             break;
@@ -819,30 +819,30 @@ namespace FS5FunctionDiagram
             RowGraphic r = null;
             // History is saved before the row is built, so an undo includes the row count at this
             // time.
-            Dsd._f4709_(); // save current state in history object
+            Dsd.SaveUndoState(); // save current state in history object
             // The new row is placed below the existing rows: y = rowCount times row height, width
             // = description columns times their width plus diagram columns times their width.
             r = new RowGraphic(0,
-                rowCount * Dsd._f46d2_,
-                Dsd.DescriptionColumnCount * Dsd._f46d3_ + Dsd._f46d1_ * Dsd._f46d0_,
-                Dsd._f46d2_, Dsd);
+                rowCount * Dsd.RowHeight,
+                Dsd.DescriptionColumnCount * Dsd.DescriptionColumnWidth + Dsd.StepWidth * Dsd.StepCount,
+                Dsd.RowHeight, Dsd);
             // RowIndex takes the old count and rowCount is then increased; rows stay numbered
             // 0..rowCount-1.
             r.RowIndex = rowCount++;
-            if (!_f4745_(r))
+            if (!addSubObject(r))
                 return false;
             // re-paint the 'real' row at index 0
             // to avoid empty areas
             if (rowCount > 1)
-                Dsd._f4710_(
+                Dsd.UpdateRows(
                     subObjects.Find(
-                    (_c2a1_ o) => o is RowGraphic
+                    (GraphicObject o) => o is RowGraphic
                                   && (o as RowGraphic).RowIndex == 0)
                                   as RowGraphic);
-            Width = r.DescriptionColumnGraphic.Width + Dsd._f46d0_ * Dsd._f46d1_;
-            Height = rowCount * Dsd._f46d2_;
+            Width = r.DescriptionColumnGraphic.Width + Dsd.StepCount * Dsd.StepWidth;
+            Height = rowCount * Dsd.RowHeight;
             // repaint this viewport
-            Dsd._f46e6_();
+            Dsd.Recalculate();
             return true;
         }
         /// <summary>
@@ -865,7 +865,7 @@ namespace FS5FunctionDiagram
             try
             {
                 // Cloning with false clones only moveable subobjects and not the referenced items.
-                clone = rg._f4806_(false) as RowGraphic;
+                clone = rg.Clone(false) as RowGraphic;
             }
             catch (System.Exception)
             {
@@ -878,13 +878,13 @@ namespace FS5FunctionDiagram
             clone.RowIndex += 1;
             // The clone goes directly below the source row; all rows below it are shifted by one
             // row height in the loop that follows.
-            clone.applyOffset(0, Dsd._f46d2_);
+            clone.applyOffset(0, Dsd.RowHeight);
 
-            Dsd._f4709_(); // save state in history
+            Dsd.SaveUndoState(); // save state in history
 
             // graphicObjects need to be recalculated in y-direction
             // reposition/change row-index of graphic-objects of rows that need to be moved
-            foreach (_c2a1_ g in _f473c_)
+            foreach (GraphicObject g in Subobjects)
             {
                 if (g.GetType() == typeof(RowGraphic))
                 {
@@ -893,21 +893,21 @@ namespace FS5FunctionDiagram
                     // fills the gap.
                     if (r.RowIndex > rg.RowIndex)
                     {
-                        r.applyOffset(0, Dsd._f46d2_);
+                        r.applyOffset(0, Dsd.RowHeight);
                         r.RowIndex += 1;
                     }
                 }
             }
 
             // add clone to graphic-objects list
-            _f4745_(clone);
+            addSubObject(clone);
 
             // update
             RowCount = -1;	// -1 causes RowCount to be calculated
-            Height = rowCount * Dsd._f46d2_;
+            Height = rowCount * Dsd.RowHeight;
             // redraw everything that has changed
-            Dsd._f4710_(rg);
-            Dsd._f46e6_();
+            Dsd.UpdateRows(rg);
+            Dsd.Recalculate();
             return true;
         }
         /// <summary>
@@ -925,17 +925,17 @@ namespace FS5FunctionDiagram
                     "rowIndex",
                     "rowIndex has to be equal or greater than 0 and less than RowCount"
                     );
-            Dsd._f4709_();  // save state in history
+            Dsd.SaveUndoState();  // save state in history
             RowGraphic row = getRow(rowIndex);  // row at whose place the new row is inserted
             // create a new row
             RowGraphic r = new RowGraphic(0,
-                Dsd._f46d2_ * row.RowIndex, // row-index of row is 0-based - multiply by height
-                Dsd.DescriptionColumnCount * Dsd._f46d3_ + Dsd._f46d1_ * Dsd._f46d0_,
-                Dsd._f46d2_, Dsd);
+                Dsd.RowHeight * row.RowIndex, // row-index of row is 0-based - multiply by height
+                Dsd.DescriptionColumnCount * Dsd.DescriptionColumnWidth + Dsd.StepWidth * Dsd.StepCount,
+                Dsd.RowHeight, Dsd);
             r.RowIndex = row.RowIndex;
             // graphicObjects need to be recalculated in y-direction
             // reposition graphic-objects of rows from rowIndex on
-            foreach (_c2a1_ g in _f473c_)
+            foreach (GraphicObject g in Subobjects)
             {
                 // check if the current object is a row
                 if (g.GetType() == typeof(RowGraphic))
@@ -945,7 +945,7 @@ namespace FS5FunctionDiagram
                     // row in y-direction
                     if (rg.RowIndex >= r.RowIndex)
                     {
-                        rg.applyOffset(0, Dsd._f46d2_);
+                        rg.applyOffset(0, Dsd.RowHeight);
                         // increase rowIndex
                         rg.RowIndex += 1;
                     }
@@ -953,15 +953,15 @@ namespace FS5FunctionDiagram
 
             }
             // add new row to subobject-list (of this viewport)
-            _f4745_(r);
+            addSubObject(r);
             // update
             RowCount = -1;	// -1 causes RowCount to be calculated
-            Height = RowCount * Dsd._f46d2_;
+            Height = RowCount * Dsd.RowHeight;
             // repaint the whole row below and above because we've changed the row-index
             // of the added row
-            Dsd._f4710_(row);
+            Dsd.UpdateRows(row);
             // repaint
-            _f46e6_();
+            Resize();
             return true;
         }
         /// <summary>
@@ -982,7 +982,7 @@ namespace FS5FunctionDiagram
             if (rowCount == 1)
                 return false;
             // get row
-            RowGraphic r = _f473c_.Find((_c2a1_ rg) => rg.GetType() == typeof(RowGraphic)
+            RowGraphic r = Subobjects.Find((GraphicObject rg) => rg.GetType() == typeof(RowGraphic)
                                && (rg as RowGraphic).RowIndex == rowIndex) as RowGraphic;
             if (r == null)
                 return false;
@@ -990,13 +990,13 @@ namespace FS5FunctionDiagram
             // check if objects stored in this row contain endings
             // of signallines and remove these signals from
             // the signal-line
-            List<_c2a1_> subObjs = r.DiagramColumnGraphic._f473c_;
+            List<GraphicObject> subObjs = r.DiagramColumnGraphic.Subobjects;
             // removeFromParent removes the object from subObjs, so taking index 0 each time
             // empties the list; an object whose removal leaves it in the list would keep this loop
             // running.
             while (subObjs.Count > 0)
             {
-                _c2a1_ obj = subObjs[0];
+                GraphicObject obj = subObjs[0];
                 if (obj.GetType() == typeof(SignalLinePointGraphic))
                 {
                     SignalLinePointGraphic slp = obj as SignalLinePointGraphic;
@@ -1010,13 +1010,13 @@ namespace FS5FunctionDiagram
                 obj.removeFromParent();     // this will remove this object from subObjects of diagramColumnGraphic
             }
             // remove the row itself
-            if (_f473c_.Remove(r))
+            if (Subobjects.Remove(r))
             {
                 // rowCount is decreased by hand here, unlike copyRow and _f3c20_, which recount.
                 rowCount--;	// reduce rowcount
                 // readjust graphic-objects to fit the upper screen-place
                 // reposition graphic-objects of rows after rowIndex 
-                foreach (_c2a1_ g in _f473c_)
+                foreach (GraphicObject g in Subobjects)
                 {
                     // check if the current object is a row
                     if (g.GetType() == typeof(RowGraphic) &&
@@ -1024,15 +1024,15 @@ namespace FS5FunctionDiagram
                     {
                         // offset this row in y-direction
                         (g as RowGraphic).RowIndex -= 1;
-                        (g as RowGraphic).applyOffset(0, -Dsd._f46d2_);
+                        (g as RowGraphic).applyOffset(0, -Dsd.RowHeight);
                     }
 
                 }
                 // update
-                Height = Dsd._f46d2_ * rowCount;
-                Dsd._f4710_(getRow(0));
+                Height = Dsd.RowHeight * rowCount;
+                Dsd.UpdateRows(getRow(0));
                 // reset selected item
-                Dsd._f46c9_ = null;
+                Dsd.SelectedObject = null;
                 return true;
             }
             else
@@ -1056,7 +1056,7 @@ namespace FS5FunctionDiagram
             {
                 // Returns null when no row has this index; the range check above already throws
                 // for indices outside 0..RowCount-1.
-                return subObjects.Find((_c2a1_ sObj) => sObj.GetType() == typeof(RowGraphic)
+                return subObjects.Find((GraphicObject sObj) => sObj.GetType() == typeof(RowGraphic)
                     && (sObj as RowGraphic).RowIndex == index
                     ) as RowGraphic;
             }
@@ -1068,9 +1068,9 @@ namespace FS5FunctionDiagram
         public bool _f3c38_(bool up)
         {
             // check if user selected a row
-            _c2a1_ obj;
+            GraphicObject obj;
             // Throws if no item is selected, since _f46c9_ is read without a null check.
-            if (Dsd._f46c9_._f4746_(typeof(RowGraphic), out obj))
+            if (Dsd.SelectedObject._f4746_(typeof(RowGraphic), out obj))
             {
                 RowGraphic r = obj as RowGraphic;
                 // The first row cannot move up and the last row cannot move down; the method then
@@ -1079,7 +1079,7 @@ namespace FS5FunctionDiagram
                     (r.RowIndex == RowCount - 1 && !up))
                     return false;
                 // ok, user selected a row
-                Dsd._f4709_(); // save state in history
+                Dsd.SaveUndoState(); // save state in history
                 RowGraphic r2 = null;
                 if (up)
                 {
@@ -1087,33 +1087,33 @@ namespace FS5FunctionDiagram
                     // The neighbour row and the selected row swap RowIndex and y-offset by one row
                     // height, e.g. with row height 40 rows 2 and 3 trade y 80 and y 120.
                     r2.RowIndex += 1;
-                    r2.applyOffset(0, Dsd._f46d2_);
+                    r2.applyOffset(0, Dsd.RowHeight);
                     r.RowIndex -= 1;
-                    r.applyOffset(0, -Dsd._f46d2_);
+                    r.applyOffset(0, -Dsd.RowHeight);
                 }
                 else
                 {
                     r2 = getRow(r.RowIndex + 1);
                     r2.RowIndex -= 1;
-                    r2.applyOffset(0, -Dsd._f46d2_);
+                    r2.applyOffset(0, -Dsd.RowHeight);
                     r.RowIndex += 1;
-                    r.applyOffset(0, Dsd._f46d2_);
+                    r.applyOffset(0, Dsd.RowHeight);
                 }
 
                 try
                 {
                     // order subobjects
-                    DSD.InsertionSort<_c2a1_>(subObjects, _c2a1_.compareGraphicObjects);
+                    DSD.InsertionSort<GraphicObject>(subObjects, GraphicObject.compareGraphicObjects);
                 }
                 catch (System.Exception e)
                 {
-                    StandOut.Exceptions._c29a_
-                        ._f468a_("InsertionSort failed: " + e.Message);
+                    SharedTools
+                        .Log("InsertionSort failed: " + e.Message);
                 }
                 // recalculate signal-lines and repaint everything
                 foreach (SignalLineGraphic sl in signalLines)
                     sl._f47dd_();
-                _f46e6_();
+                Resize();
                 Dsd._f46e5_();
                 return true;
             }
@@ -1121,7 +1121,7 @@ namespace FS5FunctionDiagram
         }
         internal void _f4753_(int count)
         {
-            subObjects.ForEach(delegate(_c2a1_ sobj)
+            subObjects.ForEach(delegate(GraphicObject sobj)
             {
                 if (sobj is RowGraphic)
                 {
@@ -1134,7 +1134,7 @@ namespace FS5FunctionDiagram
                 }
             });
         }
-        protected internal override void _f46e6_()
+        protected internal override void Resize()
         {
             try
             {
@@ -1144,8 +1144,8 @@ namespace FS5FunctionDiagram
                 // row; vertical grid lines run from the top of lastRow to the bottom of tr.
                 RowGraphic lastRow = null;       // first row of the current block of rows
                 RowGraphic r = null, tr = null;
-                int zoom = Dsd._f46d0_;
-                _c2aa_ style = DSD._c29f_.GridStyle._f4806_();
+                int zoom = Dsd.StepCount;
+                GraphicStyle style = DSD.Styles.GridStyle.Clone();
                 style.BorderColor = style._f3957_ = Dsd.GridColor;
 
                 // The loop depends on rows having contiguous indices 0..rowCount-1, because
@@ -1204,11 +1204,11 @@ namespace FS5FunctionDiagram
                             tr.DiagramColumnGraphic.calculateCoordinatesForGraphicObject(this,
                                                                                      ref x1, ref y2);
                             // horizontal position of the line
-                            x2 = firstX + j * Dsd._f46d1_;
+                            x2 = firstX + j * Dsd.StepWidth;
                             // the heights
-                            y2 += (i == rowCount - 1 ? Dsd._f46d2_ : 0);
+                            y2 += (i == rowCount - 1 ? Dsd.RowHeight : 0);
                             // add primitive to draw a line
-                            Primitives.Add(new _c2a5_(x2, y1, x2, y2, style));
+                            Primitives.Add(new PrimitiveLine(x2, y1, x2, y2, style));
                         }
                         lastRow = null;
                         tr = null;
@@ -1232,18 +1232,18 @@ namespace FS5FunctionDiagram
                             tr.DiagramColumnGraphic.calculateCoordinatesForGraphicObject(this,
                                                                                      ref x1, ref y2);
                             // horizontal position of the line
-                            x2 = firstX + j * Dsd._f46d1_;
+                            x2 = firstX + j * Dsd.StepWidth;
                             // the heights
-                            y2 += Dsd._f46d2_;
+                            y2 += Dsd.RowHeight;
                             // add primitive to draw a line
-                            Primitives.Add(new _c2a5_(x2, y1, x2, y2, style));
+                            Primitives.Add(new PrimitiveLine(x2, y1, x2, y2, style));
                         }
                         lastRow = null;
                         tr = null;
                     }	// the verticals
 
                 }	// the horizontals
-                base._f46e6_();
+                base.Resize();
 
                 // update signal-lines
                 foreach (SignalLineGraphic sl in signalLines)
@@ -1251,15 +1251,15 @@ namespace FS5FunctionDiagram
 
                 // add border
                 Primitives.Add(
-                    new _c2a4_(x, y, width, height, DSD._c29f_._f4695_));
+                    new PrimitiveRectangle(x, y, width, height, DSD.Styles.SelectionStyleNoBorder));
             }
             catch (System.Exception)
             {
-                base._f46e6_();
+                base.Resize();
             }
         }
         private void addHorizontalGridLines(RowGraphic row,
-            _c2aa_ gridStyle, out double xOffset,
+            GraphicStyle gridStyle, out double xOffset,
             out double yOffset, out double lineDistance,
             out DiagramColumnGraphic dcg)
         {
@@ -1269,14 +1269,14 @@ namespace FS5FunctionDiagram
             // Line spacing spreads _f4650_ lines over the row height minus a margin of _f4761_ at
             // top and bottom; with one line the divisor is kept at 1 to avoid dividing by zero.
             // E.g. height 60, margin 5 and 6 lines gives spacing 10.
-            lineDistance = (Dsd._f46d2_ - DiagramColumnGraphic._f4761_ * 2)
+            lineDistance = (Dsd.RowHeight - DiagramColumnGraphic._f4761_ * 2)
                       / (dcg._f4650_ - 1 == 0 ? 1
                                               : dcg._f4650_ - 1);
             dcg.Parent.calculateCoordinatesForGraphicObject(this,
                 ref xOffset, ref yOffset);
             for (int j = 0; j < dcg._f4650_; j++)
             {
-                Primitives.Add(new _c2a5_(xOffset, yOffset
+                Primitives.Add(new PrimitiveLine(xOffset, yOffset
                     + DiagramColumnGraphic._f4761_
                     + j * lineDistance,
                     xOffset + dcg.Width,
@@ -1292,41 +1292,41 @@ namespace FS5FunctionDiagram
                 sl.updatePreviewPrimitives(x, y);
             // update preview primitives of this viewport (if we have a list
             // in which we can store data, that is)
-            List<_c2a3_> pList;
+            List<Primitive> pList;
             try
             {
-                // A missing list or the _c2b0_ exception leaves the viewport previews unchanged,
+                // A missing list or the DsdAbortException exception leaves the viewport previews unchanged,
                 // after signal-line previews were already updated.
-                pList = Dsd._f46dc_;
+                pList = Dsd.Overlays;
                 if (pList == null)
                     // list doesn't exist, return
                     return;
             }
-            catch (_c2b0_)
+            catch (DsdAbortException)
             {
                 return;
             }
-            switch (Dsd._f46ca_)
+            switch (Dsd.Mode)
             {
-                case _f4809_.AddTextbox:
+                case EditorMode.AddTextbox:
                     // recalculate x and y so the mouse is in the center of
                     // this object
-                    pList.Add(new _c2a4_(x - TextboxGraphic.DefaultSize / 2,
+                    pList.Add(new PrimitiveRectangle(x - TextboxGraphic.DefaultSize / 2,
                                          y - TextboxGraphic.DefaultSize / 2,
                                          TextboxGraphic.DefaultSize,
-                                         TextboxGraphic.DefaultSize, DSD._c29f_._f4690_));
+                                         TextboxGraphic.DefaultSize, DSD.Styles.SignalConnectorLine));
                     break;
-                case _f4809_.Resize:
+                case EditorMode.Resize:
                     // only handle if no textbox (or one of its subobjects)
                     // is selected
-                    if (Dsd._f46c9_ == null)
+                    if (Dsd.SelectedObject == null)
                     {
                         // resizing the row-height (with several rows in there)
                         // get x and y-coordinates in the new coordinatesystem
                         double yPos = y - this.y;
 						// following should never happen, but just in case...
-                        if (yPos < Dsd.RowCount * DSD._f46a9_)
-                            yPos = Dsd.RowCount * DSD._f46a9_;
+                        if (yPos < Dsd.RowCount * DSD.MinimumArrowHeight)
+                            yPos = Dsd.RowCount * DSD.MinimumArrowHeight;
                         RowGraphic r2 = null;
                         try
                         {
@@ -1338,7 +1338,7 @@ namespace FS5FunctionDiagram
                         }
                         catch (System.Exception)
                         {
-                            StandOut.Exceptions._c29a_._f468a_("getRowAt(0) while " +
+                            SharedTools.Log("getRowAt(0) while " +
                                         "updating preview primitives failed");
                             break;
                         }
@@ -1347,57 +1347,57 @@ namespace FS5FunctionDiagram
                         // calculate column count
                         int ccnt = 1; // amount of new cols
                         if (xPos < r2.DescriptionColumnGraphic.Width +
-                            Dsd._f46d1_)
+                            Dsd.StepWidth)
                             ccnt = 1;
                         else
                         {
                             ccnt = (int)Math.Round(
                                 (xPos - r2.DescriptionColumnGraphic.Width)
-                                / Dsd._f46d1_);
+                                / Dsd.StepWidth);
                             if (ccnt < 1)
                                 ccnt = 1;
                         }
                         // get width of DiagramColumnGraphic
                         xPos = r2.DescriptionColumnGraphic.Width + 
-							ccnt * Dsd._f46d1_;
-                        switch (Dsd._f46c6_)
+							ccnt * Dsd.StepWidth;
+                        switch (Dsd.ResizePosition)
                         {
-                            case _f4740_.Bottom: // allow variing height-size
-                            case _f4740_.BottomLeftCorner:   // -> allow variing height-size
+                            case Positions.Bottom: // allow variing height-size
+                            case Positions.BottomLeftCorner:   // -> allow variing height-size
                                 // paint dotted line around whole viewport
-                                pList.Add(new _c2a4_(X, Y,
+                                pList.Add(new PrimitiveRectangle(X, Y,
                                             Width, yPos,
-                                            DSD._c29f_._f4697_));
+                                            DSD.Styles.BlackFrameWhiteStyle));
                                 // paint dotted line around each row
                                 for (int i = 0; i < Dsd.RowCount; i++)
                                 {
                                     // Each row's preview box has the new height divided evenly
                                     // across the rows.
-                                    pList.Add(new _c2a4_(this.x,
+                                    pList.Add(new PrimitiveRectangle(this.x,
                                                      i * yPos / Dsd.RowCount,
                                                      Width, yPos / Dsd.RowCount,
-                                                DSD._c29f_._f4697_));
+                                                DSD.Styles.BlackFrameWhiteStyle));
                                 }
                                 break;
-                            case _f4740_.Right: // allow variing column-size
-                            case _f4740_.TopRightCorner:   // -> allow variing column-size
+                            case Positions.Right: // allow variing column-size
+                            case Positions.TopRightCorner:   // -> allow variing column-size
                                 // paint dotted line around viewport with
                                 // values calculated above
-                                pList.Add(new _c2a4_(X, Y, xPos, Height,
-                                            DSD._c29f_._f4697_));
+                                pList.Add(new PrimitiveRectangle(X, Y, xPos, Height,
+                                            DSD.Styles.BlackFrameWhiteStyle));
                                 break;
-                            case _f4740_.BottomRightCorner: // allow variing height-/column-size
+                            case Positions.BottomRightCorner: // allow variing height-/column-size
                                 // paint dotted line around viewport with
                                 // values calculated above
-                                pList.Add(new _c2a4_(X, Y, xPos, yPos,
-                                            DSD._c29f_._f4697_));
+                                pList.Add(new PrimitiveRectangle(X, Y, xPos, yPos,
+                                            DSD.Styles.BlackFrameWhiteStyle));
                                 // paint dotted line around each row
                                 for (int i = 0; i < Dsd.RowCount; i++)
                                 {
-                                    pList.Add(new _c2a4_(this.x,
+                                    pList.Add(new PrimitiveRectangle(this.x,
                                                      i * yPos / Dsd.RowCount,
                                                      xPos, yPos / Dsd.RowCount,
-                                                DSD._c29f_._f4697_));
+                                                DSD.Styles.BlackFrameWhiteStyle));
                                 }
                                 break;
                         }
@@ -1419,7 +1419,7 @@ namespace FS5FunctionDiagram
             List<TextboxGraphic> textboxList2, textboxList3;
             List<SignalLinePointGraphic> pointList, pointList2;
             List<NodeGraphic> nodeList;
-            Dsd._f4728_(out diagramColumnList, out descriptionColumnList, out textboxList,
+            Dsd.CollectObjects(out diagramColumnList, out descriptionColumnList, out textboxList,
                                out signalList, out textboxList2,
                                out textboxList3, out pointList,
                                out pointList2, out nodeList);
@@ -1432,7 +1432,7 @@ namespace FS5FunctionDiagram
                 {
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd._f4722_(ref xOff, ref yOff, dcg.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, dcg.Parent);
                     dcg.draw(g, xOff, yOff, zoom);
                 }
                 // Diagram columns and most lists are drawn last to first, so items earlier in a
@@ -1442,19 +1442,19 @@ namespace FS5FunctionDiagram
                     DiagramColumnGraphic dcg = diagramColumnList[i];
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd._f4722_(ref xOff, ref yOff, dcg.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, dcg.Parent);
                     dcg.draw(g, xOff, yOff, zoom);
                 }
                 foreach (NodeGraphic n in nodeList)
                 {
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd._f4722_(ref xOff, ref yOff, n.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, n.Parent);
                     n.draw(g, xOff, yOff, zoom);
                 }
-                for (int i = _f46db_.Count - 1; i >= 0; i--)
+                for (int i = SignalLines.Count - 1; i >= 0; i--)
                 {
-                    SignalLineGraphic slg = _f46db_[i];
+                    SignalLineGraphic slg = SignalLines[i];
                     // signal-lines are drawn with the offsets of this viewport
                     xOff = offsetX; yOff = offsetY;
                     slg.draw(g, xOff, yOff, zoom);
@@ -1464,7 +1464,7 @@ namespace FS5FunctionDiagram
                     SignalLinePointGraphic slpg = pointList[i];
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd._f4722_(ref xOff, ref yOff, slpg.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, slpg.Parent);
                     // each point can have a different parent
                     slpg.draw(g, xOff, yOff, zoom);
                 }
@@ -1473,20 +1473,20 @@ namespace FS5FunctionDiagram
                     SignalLinePointGraphic slpg = pointList2[i];
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd._f4722_(ref xOff, ref yOff, slpg.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, slpg.Parent);
                     // each point can have a different parent
                     slpg.draw(g, xOff, yOff, zoom);
                 }
                 // draw textboxes of 'real' signallines on top
-                for (int i = _f46db_.Count - 1; i >= 0; i--)
+                for (int i = SignalLines.Count - 1; i >= 0; i--)
                 {
-                    SignalLineGraphic slg = _f46db_[i];
-                    for (int j = slg._f473c_.Count - 1; j >= 0; j--)
+                    SignalLineGraphic slg = SignalLines[i];
+                    for (int j = slg.Subobjects.Count - 1; j >= 0; j--)
                     {
-                        _c2a1_ tbox = (slg._f473c_[j]);
+                        GraphicObject tbox = (slg.Subobjects[j]);
                         // calculate new offsets
                         xOff = offsetX; yOff = offsetY;
-                        Dsd._f4722_(ref xOff, ref yOff, slg as _c2a1_);
+                        Dsd.ToViewportCoordinates(ref xOff, ref yOff, slg as GraphicObject);
                         tbox.draw(g, xOff, yOff, zoom);
                     }
                 }
@@ -1495,7 +1495,7 @@ namespace FS5FunctionDiagram
                     SignalGraphic vpl = signalList[i];
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd._f4722_(ref xOff, ref yOff, vpl.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, vpl.Parent);
                     // we need to calculate coordinates here because
                     // these signals aren't subobjects of this viewport
                     vpl.draw(g, xOff, yOff, zoom);
@@ -1505,7 +1505,7 @@ namespace FS5FunctionDiagram
                     TextboxGraphic tb = textboxList2[i];
                     xOff = offsetX; yOff = offsetY;
                     // calculate new offsets
-                    Dsd._f4722_(ref xOff, ref yOff, tb.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, tb.Parent);
 					// we need to calculate coordinates here because 
 					// these textboxes aren't subobjects of this viewport
                     tb.draw(g, xOff, yOff, zoom);
@@ -1515,7 +1515,7 @@ namespace FS5FunctionDiagram
                     TextboxGraphic tb = textboxList3[i];
                     xOff = offsetX; yOff = offsetY;
                     // calculate new offsets
-                    Dsd._f4722_(ref xOff, ref yOff, tb.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, tb.Parent);
 					// we need to calculate coordinates here because 
 					// these textboxes aren't subobjects of this viewport
                     tb.draw(g, xOff, yOff, zoom);
@@ -1538,20 +1538,20 @@ namespace FS5FunctionDiagram
             drawPreviewPrimitives(g, offsetX, offsetY, zoom);
 
             // draw bounding boxes of subobjects (only for debugging purposes)
-            if (Dsd._f46d5_)
+            if (Dsd.showObjectsOutsideDrawingArea)
             {
-                List<RectangleF> boundingBoxes = Dsd._f472a_();
+                List<RectangleF> boundingBoxes = Dsd.GetRectsOutsideViewport();
                 foreach (RectangleF r in boundingBoxes)
                 {
-                    _c2a3_ p = new _c2a4_(r.X, r.Y, r.Width, r.Height,
-                        DSD._c29f_._f469b_);
+                    Primitive p = new PrimitiveRectangle(r.X, r.Y, r.Width, r.Height,
+                        DSD.Styles.BlackDashedFrame1);
                     p.draw(g, offsetX, offsetY, zoom, null, null);
                 }
             }
         }
         private void drawPreviewPrimitives(Graphics g, double offsetX, double offsetY, double zoom)
         {
-            foreach (_c2a3_ p in previewPrimitives)
+            foreach (Primitive p in previewPrimitives)
                 p.draw(g, offsetX, offsetY, zoom, null, null);
         }
         protected internal override XmlElement createXML()
@@ -1567,10 +1567,10 @@ namespace FS5FunctionDiagram
                     // Signal lines get their ids before any subobject writes its XML, so that
                     // points and textboxes serialized later can refer to a line by id even if the
                     // line element comes after them.
-                    Dsd.ObjectIdMap.Add(sl, Dsd._f46da_++);
+                    Dsd.ObjectIdMap.Add(sl, Dsd.IdCounter++);
                 }
                 // add the XML of all subobjects
-                foreach (_c2a1_ o in subObjects)
+                foreach (GraphicObject o in subObjects)
                 {
                     XmlNode child = o.createXML();
                     XmlElement importedChild = doc.ImportNode(child, true) as XmlElement;
@@ -1580,7 +1580,7 @@ namespace FS5FunctionDiagram
             }
             catch (System.Exception e)
             {
-                StandOut.Exceptions._c29a_._f468a_("Viewport create XML failed: " + e.Message);
+                SharedTools.Log("Viewport create XML failed: " + e.Message);
                 throw;
             }
         }
@@ -1595,8 +1595,8 @@ namespace FS5FunctionDiagram
                 XmlElement childEle = (XmlElement)child;
                 if (childEle.Name != "signal-line")
                     continue;
-                _c2a1_ o = readXML(childEle, dsdTop);
-                _f4745_(o);
+                GraphicObject o = readXML(childEle, dsdTop);
+                addSubObject(o);
                 signalLines.Add(o as SignalLineGraphic);
             }
             // second loop for anything that's not a signal-line
@@ -1606,7 +1606,7 @@ namespace FS5FunctionDiagram
                 if (childEle.Name == "signal-line")
                     continue;
 
-                _c2a1_ o = readXML(childEle, dsdTop);
+                GraphicObject o = readXML(childEle, dsdTop);
                 // check additionaly if this is a row - count rows
                 if (o.GetType() == typeof(RowGraphic))
                 {
@@ -1615,20 +1615,20 @@ namespace FS5FunctionDiagram
                     // rowCount, so the XML order of rows defines their vertical order.
                     r.RowIndex = rowCount++;		// count up
                 }
-                _f4745_(o);
+                addSubObject(o);
             }
 
             return true;
         }
-        protected internal override _c2a1_ _f4721_(double x, double y)
+        protected internal override GraphicObject FindClickedObject(double x, double y)
         {
-            _c2a1_ connectionToSearchFor = null;
-            _c2a1_ connectionByChance = null;
-            if (_f3938_(x, y))
+            GraphicObject connectionToSearchFor = null;
+            GraphicObject connectionByChance = null;
+            if (pointInsideBB(x, y))
             {
-                foreach (_c2a1_ o in subObjects)
+                foreach (GraphicObject o in subObjects)
                 {
-                    connectionToSearchFor = o._f4721_(x - this.x, y - this.y);
+                    connectionToSearchFor = o.FindClickedObject(x - this.x, y - this.y);
                     if (connectionToSearchFor != null)
                     {
                         // A textbox owned directly by this viewport is only a fallback; any other
@@ -1652,27 +1652,27 @@ namespace FS5FunctionDiagram
             else
                 return null;
         }
-        protected internal override void _f474a_(double xOffset,
+        protected internal override void convertToCirc(double xOffset,
             double yOffset, ref StringBuilder builder)
         {
             // create primitives
-            foreach (_c2a3_ p in Primitives)
+            foreach (Primitive p in Primitives)
                 p.createCircString(xOffset, yOffset, ref builder);
 
             // create subobjects
-            foreach (_c2a1_ o in subObjects)
+            foreach (GraphicObject o in subObjects)
             {
                 // Textboxes are written in a second pass, so their output follows all other
                 // subobjects.
                 if (o.GetType() != typeof(TextboxGraphic))
-                    o._f474a_(xOffset + this.x, yOffset + this.y, ref builder);
+                    o.convertToCirc(xOffset + this.x, yOffset + this.y, ref builder);
             }
             // create textboxes
-            foreach (_c2a1_ o in subObjects)
+            foreach (GraphicObject o in subObjects)
             {
                 if (o.GetType() == typeof(TextboxGraphic))
                 {
-                    o._f474a_(xOffset + this.x, yOffset + this.y, ref builder);
+                    o.convertToCirc(xOffset + this.x, yOffset + this.y, ref builder);
                 }
             }
         }
@@ -1688,11 +1688,11 @@ namespace FS5FunctionDiagram
             List<TextboxGraphic> textboxList2, textboxList3;
             List<SignalLinePointGraphic> pointList, pointList2;
             List<NodeGraphic> nodeList;
-            Dsd._f4728_(out diagramColumnList, out descriptionColumnList, out textboxList,
+            Dsd.CollectObjects(out diagramColumnList, out descriptionColumnList, out textboxList,
                                out signalList, out textboxList2, out textboxList3,
                                out pointList, out pointList2, out nodeList);
             // get bb for subobjects
-            foreach (KeyValuePair<_c2a1_, RectangleF> kv in Dsd.BoundingBoxDic)
+            foreach (KeyValuePair<GraphicObject, RectangleF> kv in Dsd.BoundingBoxDic)
             {
                 RectangleF r = kv.Value;
                 bb = RectangleF.Union(bb, r);

@@ -6,6 +6,4 @@ namespace FTHatchingControl
     /// Receives true to activate and false to deactivate.
     /// </summary>
     public delegate void ActivateCallBackDelegate(bool activate);
-
-    public delegate void HatchingCallBackDelegate(GalriVia._c1a3_ hatchingSettings);
 }

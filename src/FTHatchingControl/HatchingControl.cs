@@ -149,7 +149,7 @@ namespace FTHatchingControl
                     double angle = settings.Angle % 360;
                     double offset = settings.Offset * SharedResources.dpi_scale;
                     Hatching ht = new Hatching();
-                    FTRectangle surroundingRectangle = new FTRectangle();
+                    HatchingSymbol surroundingRectangle = new HatchingSymbol();
                     // m_PreviewHatching is passed by ref and receives the segments.
                     ht.CreateHatching(shape, angle, offset, false,
                                           ref surroundingRectangle, ref m_PreviewHatching);
@@ -185,7 +185,7 @@ namespace FTHatchingControl
                         {
                             gfx_background.Clear(Color.FromKnownColor(KnownColor.Window));
                             // Line width is scaled by dpi_scale, the same factor as the offset.
-                            Pen pen = SharedResources.CreatePen(settings.LineColor,
+                            Pen pen = SharedResources.GetPen(settings.LineColor,
                                                 settings.LineWidth * SharedResources.dpi_scale,
                                                 settings.LineStyle);
                             foreach (FTHatchingShape hatchingShape in m_Hatching)

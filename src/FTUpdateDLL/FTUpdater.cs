@@ -654,7 +654,7 @@ namespace FTUpdateDLL
                                 if ((m_Update != null) && (!String.IsNullOrEmpty(m_Update.LocalFullPath)))
                                     localfullpath = m_Update.LocalFullPath;
 
-                                this.ShowMsg(m_Translator.GetMessageText("~ApplicationName"), 
+                                ShowMsg(m_Translator.GetMessageText("~ApplicationName"), 
                                              m_Translator.GetMessageText("~MsgDownloadedUpdate"), 
                                              localfullpath
                                             );

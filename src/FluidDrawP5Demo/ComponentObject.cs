@@ -26,6 +26,10 @@ namespace FluidDrawP5Demo
 		{
 		}
 
+		private void panel_Paint(object sender, PaintEventArgs e)
+		{
+		}
+
 
 
         #region Constructors & Life Control

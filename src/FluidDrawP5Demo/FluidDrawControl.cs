@@ -8,6 +8,17 @@ using GalriVia;
 
 namespace FluidDrawP5Demo
 {
+	/// <summary>
+	/// Scroll bar argument of ShowScrollBar (user32).
+	/// </summary>
+	public enum SBBar
+	{
+		SB_HORZ = 0,
+		SB_VERT = 1,
+		SB_CTL = 2,
+		SB_BOTH = 3
+	}
+
 	public partial class FluidDrawControl : FTPlcUserControl
 	{
         #region DLLImport 
@@ -44,6 +55,10 @@ namespace FluidDrawP5Demo
                     }
                 }
             }
+        }
+
+        void DoubleBufferPanel_Paint(object sender, PaintEventArgs e)
+        {
         }
 
         public System.Drawing.Image ImageScreenShot

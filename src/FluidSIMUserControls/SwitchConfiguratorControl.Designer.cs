@@ -72,7 +72,7 @@ namespace FluidSIMUserControls
             this.tblMainTablePanel = new System.Windows.Forms.TableLayoutPanel();
             this.lblUseSecondInput = new System.Windows.Forms.Label();
             this.lblUseThirdInput = new System.Windows.Forms.Label();
-            this.cmbSwitchActuation = new SymbolEvaluationControls.SymbolComboBox();
+            this.cmbSwitchActuation = new SymbolEvaluationControls.ImageComboBox();
             this.chbSwitchPosNumberingStartWithZero = new System.Windows.Forms.CheckBox();
             this.lblSwitchPosNumberingStartsWithZero = new System.Windows.Forms.Label();
             this.cmbSwitchPosCount = new System.Windows.Forms.ComboBox();
@@ -608,7 +608,7 @@ namespace FluidSIMUserControls
             this.cmbSwitchActuation.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbSwitchActuation.DropDownWidth = 220;
             this.cmbSwitchActuation.FormattingEnabled = true;
-            this.cmbSwitchActuation.ImageSize = 50D;
+            this.cmbSwitchActuation.ImageAreaProportion = 50D;
             this.cmbSwitchActuation.ShowImages = true;
             this.cmbSwitchActuation.ItemHeight = 52;
             this.cmbSwitchActuation.Location = new System.Drawing.Point(3, 103);
@@ -722,7 +722,7 @@ namespace FluidSIMUserControls
         private Panel pnlSwitchPos;
         private Panel pnlNotch;
         private ComboBox cmbSwitchPosCount;
-        private SymbolComboBox cmbSwitchActuation;
+        private ImageComboBox cmbSwitchActuation;
         private CheckBox chbSwitchPosNumberingStartWithZero;
         private Label lblSwitchPosNumberingStartsWithZero;
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using SymbolEvaluationControls;
+using SymbolComboBoxItem = SymbolEvaluationControls.ImageItemString;
 using System.Drawing.Drawing2D;
 namespace FluidSIMUserControls
 {
@@ -361,7 +362,7 @@ namespace FluidSIMUserControls
                     actType = (ActuationType)item.Tag;
             }
 
-            cmbSwitchActuation.ImageSize = 20;
+            cmbSwitchActuation.ImageAreaProportion = 20;
             cmbSwitchActuation.BeginUpdate();
             // ItemHeight is scaled each time the list is repopulated, so repeated calls grow it by
             // uiScale again.
@@ -397,7 +398,7 @@ namespace FluidSIMUserControls
                 comboBoxItems.Add(comboItems[i]);
             }
 
-            cmbSwitchActuation.AddRange(comboBoxItems);
+            cmbSwitchActuation.Add(comboBoxItems);
             cmbSwitchActuation.SelectedItem = itemToSelect;
             cmbSwitchActuation.EndUpdate();
         }

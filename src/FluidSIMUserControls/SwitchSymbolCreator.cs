@@ -4,18 +4,21 @@ using System.Text;
 using System.Xml;
 using System.Drawing;
 using CreateCircFile;
+using Extention = CreateCircFile.FTCircFileXMLHelper;
+using LineStyleEnum = CreateCircFile.DashStyle;
+using EnumManualConnector = FluidSIMUserControls.ActuationType;
 
 namespace FluidSIMUserControls
 {
     /// <summary>
     /// represents the size of the parts like notchSize or partLength
     /// </summary>
-    internal class PartSize
+    internal class KeyValueClass
     {
         public string Description { get; set; }
         public int Value { get; set; }
 
-        public PartSize(string des, int val)
+        public KeyValueClass(string des, int val)
         {
             Description = des;
             Value = val;

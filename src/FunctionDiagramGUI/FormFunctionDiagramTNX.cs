@@ -42,7 +42,7 @@ namespace FunctionDiagramGUI
         private Button buttonAddTextbox;
         private Button buttonAddLine;
         private Button buttonAddRow;
-        private Navigator.DiagramPanel drawingArea;
+        private Navigator.Navigator drawingArea;
         private HScrollBar internalScrollbarHorizontal;
         private VScrollBar internalScrollbarVertical;
         private Button buttonAddNode;
@@ -110,7 +110,7 @@ namespace FunctionDiagramGUI
         /// <summary>
         /// The margin added to the zoomed diagram size when deciding whether scrollbars are needed.
         /// </summary>
-        private int border = DSD.Border;
+        private int border = DSD.ViewportMargin;
 
         private Dictionary<Control, string> controlOriginalTextDic = new Dictionary<Control, string>();
         private Point location = Point.Empty;
@@ -151,8 +151,8 @@ namespace FunctionDiagramGUI
             // Create the distance-step diagram
             distanceStepDiagram = new DSD(dsdX, dsdY);
             distanceStepDiagram.Invalidate += new EventHandler(dsd_Invalidate);
-            distanceStepDiagram.CursorChange += new EventHandler<CursorChangeEventArgs>(dsd_CursorChange);
-            Logger.Logged += new EventHandler(Logger_Logged);
+            distanceStepDiagram.CursorChange += new EventHandler<CursorEventArgs>(dsd_CursorChange);
+            SharedTools.Logged += new EventHandler(Logger_Logged);
 
             updateScrollbars();
             updateComponents();
@@ -175,7 +175,7 @@ namespace FunctionDiagramGUI
             // TranslateDic is static on DSD, so setting it here affects every diagram instance and
             // must happen before tooltips are translated.
             DSD.TranslateDic = tildeDic;
-            DSD.TranslateToolTips(this, DSD.TranslateDic, toolTip);
+            DSD.ReplaceTildeTexts(this, DSD.TranslateDic, toolTip);
             this.translateDic = tildeDic;
         }
 
@@ -204,10 +204,10 @@ namespace FunctionDiagramGUI
 
             this.translateDic = tildeDic;
             DSD.TranslateDic = tildeDic;
-            DSD.TranslateToolTips(this, DSD.TranslateDic, toolTip);
+            DSD.ReplaceTildeTexts(this, DSD.TranslateDic, toolTip);
             // The caller's delegate is wrapped into the library's OpenHelp delegate type by
             // binding its Invoke method.
-            if (openHelp != null) distanceStepDiagram.openHelp = new FS5FunctionDiagram.OpenHelp(openHelp.Invoke);
+            if (openHelp != null) distanceStepDiagram.Help = new FS5FunctionDiagram.OpenHelp(openHelp.Invoke);
             // Zoom is reset to 1.0 after loading, whatever zoom the loaded diagram carried.
             distanceStepDiagram.Zoom = 1.0;
         }
@@ -220,7 +220,7 @@ namespace FunctionDiagramGUI
         {
             // unit is static on DSD and is set after the chained constructor has already loaded
             // the diagram.
-            DSD.unit = unit;
+            DSD.UnitLength = unit;
         }
 
         /// <summary>
@@ -257,7 +257,7 @@ namespace FunctionDiagramGUI
         public FormFunctionDiagramTNX(Dictionary<string, string> tildeDic, MemoryStream memStream, OpenHelp openHelp, string[] layernames, int layerIndex, Point location, GalriVia.FTUnitLength unit)
             : this(tildeDic, memStream, openHelp, layernames, layerIndex, location)
         {
-            DSD.unit = unit;
+            DSD.UnitLength = unit;
         }
 
         /// <summary>
@@ -285,7 +285,7 @@ namespace FunctionDiagramGUI
                 // before the real reader parses it from the start.
                 memStream.Seek(0, SeekOrigin.Begin);
                 string headText = enc.GetString(head);
-                Logger.Log("100 Byte string from MemStream: " + headText);
+                SharedTools.Log("100 Byte string from MemStream: " + headText);
 
                 DSD loadedDiagram = null;
                 try
@@ -304,10 +304,10 @@ namespace FunctionDiagramGUI
                     // Otherwise the old instance would keep firing Invalidate and CursorChange
                     // into this form.
                     distanceStepDiagram.Invalidate -= new EventHandler(dsd_Invalidate);
-                    distanceStepDiagram.CursorChange -= new EventHandler<CursorChangeEventArgs>(dsd_CursorChange);
+                    distanceStepDiagram.CursorChange -= new EventHandler<CursorEventArgs>(dsd_CursorChange);
                     distanceStepDiagram = loadedDiagram;
                     distanceStepDiagram.Invalidate += new EventHandler(dsd_Invalidate);
-                    distanceStepDiagram.CursorChange += new EventHandler<CursorChangeEventArgs>(dsd_CursorChange);
+                    distanceStepDiagram.CursorChange += new EventHandler<CursorEventArgs>(dsd_CursorChange);
                     // Undo/Redo state comes from the loaded diagram, whose history may differ from
                     // the empty one it replaces.
                     buttonUndo.Enabled = distanceStepDiagram.isUndoPossible;
@@ -351,7 +351,7 @@ namespace FunctionDiagramGUI
                 updateScrollbars();
                 // When the diagram drops back to no active tool after a click, the toolbar shows
                 // edit mode as checked again.
-                if (distanceStepDiagram.getSelectedMode() == DSD.Mode.NONE) resetToolStripButtons(toolStripButtonEditMode);
+                if (distanceStepDiagram.getSelectedMode() == EditorMode.Select) resetToolStripButtons(toolStripButtonEditMode);
             }
         }
 
@@ -470,7 +470,7 @@ namespace FunctionDiagramGUI
                         // After the zoom, the diagram's offset times zoom gives the pixel scroll
                         // position, which is clamped into the bar's valid range before being
                         // assigned.
-                        int scrollX = (int)(distanceStepDiagram.offsetX * distanceStepDiagram.Zoom);
+                        int scrollX = (int)(distanceStepDiagram.XOffset * distanceStepDiagram.Zoom);
                         if (scrollX < internalScrollbarHorizontal.Minimum)
                             internalScrollbarHorizontal.Value = internalScrollbarHorizontal.Minimum;
                         else if (scrollX > internalScrollbarHorizontal.Maximum - internalScrollbarHorizontal.LargeChange)
@@ -486,7 +486,7 @@ namespace FunctionDiagramGUI
 
                     if (internalScrollbarVertical.Visible)
                     {
-                        int scrollY = (int)(distanceStepDiagram.offsetY * distanceStepDiagram.Zoom);
+                        int scrollY = (int)(distanceStepDiagram.YOffset * distanceStepDiagram.Zoom);
                         if (scrollY < internalScrollbarVertical.Minimum)
                             internalScrollbarVertical.Value = internalScrollbarVertical.Minimum;
                         else if (scrollY > internalScrollbarVertical.Maximum - internalScrollbarVertical.LargeChange)
@@ -829,8 +829,8 @@ namespace FunctionDiagramGUI
             if (distanceStepDiagram != null)
             {
                 resetToolStripButtons(sender);
-                distanceStepDiagram.formatClicked();
-                if (distanceStepDiagram.getSelectedMode() == DSD.Mode.NONE) resetToolStripButtons(toolStripButtonEditMode);
+                distanceStepDiagram.StartTransferFormat();
+                if (distanceStepDiagram.getSelectedMode() == EditorMode.Select) resetToolStripButtons(toolStripButtonEditMode);
             }
         }
 
@@ -856,7 +856,7 @@ namespace FunctionDiagramGUI
         {
             if (distanceStepDiagram != null)
             {
-                distanceStepDiagram.addRowClicked();
+                distanceStepDiagram.AddRow();
                 updateScrollbars();
                 updateComponents();
             }
@@ -876,7 +876,7 @@ namespace FunctionDiagramGUI
         {
             if (distanceStepDiagram != null)
             {
-                distanceStepDiagram.insertNewRow();
+                distanceStepDiagram.InsertRow();
                 updateScrollbars();
                 updateComponents();
             }
@@ -963,7 +963,7 @@ namespace FunctionDiagramGUI
             if (distanceStepDiagram != null)
             {
                 // The diagram is fitted into the panel size minus the initial diagram offsets.
-                distanceStepDiagram.fitToWindow(drawingArea.Width - dsdX, drawingArea.Height - dsdY);
+                distanceStepDiagram.ZoomToFit(drawingArea.Width - dsdX, drawingArea.Height - dsdY);
                 updateComponents();
                 updateScrollbars();
             }
@@ -993,7 +993,7 @@ namespace FunctionDiagramGUI
         {
             if (distanceStepDiagram != null)
             {
-                distanceStepDiagram.openProperties();
+                distanceStepDiagram.ShowPropertiesDialog();
                 buttonUndo.Enabled = distanceStepDiagram.isUndoPossible;
                 buttonRedo.Enabled = distanceStepDiagram.isRedoPossible;
                 updateScrollbars();
@@ -1053,13 +1053,13 @@ namespace FunctionDiagramGUI
             if (distanceStepDiagram != null)
             {
                 distanceStepDiagram.Invalidate -= new EventHandler(dsd_Invalidate);
-                distanceStepDiagram.CursorChange -= new EventHandler<CursorChangeEventArgs>(dsd_CursorChange);
+                distanceStepDiagram.CursorChange -= new EventHandler<CursorEventArgs>(dsd_CursorChange);
             }
 
             // Create new empty diagram
             distanceStepDiagram = new DSD(10, 10);
             distanceStepDiagram.Invalidate += new EventHandler(dsd_Invalidate);
-            distanceStepDiagram.CursorChange += new EventHandler<CursorChangeEventArgs>(dsd_CursorChange);
+            distanceStepDiagram.CursorChange += new EventHandler<CursorEventArgs>(dsd_CursorChange);
 
             dsd_Invalidate(null, null);
             updateScrollbars();
@@ -1086,7 +1086,7 @@ namespace FunctionDiagramGUI
                     {
                         // A failed XML read is logged and reported, and the current diagram is
                         // kept.
-                        Logger.Log("Reading from xml failed:" + ex.Message);
+                        SharedTools.Log("Reading from xml failed:" + ex.Message);
                         MessageBox.Show("Can not read from file \"" + openFileDialog1.FileName + "\"!", "Reading from file failed!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     ms.Close();
@@ -1096,10 +1096,10 @@ namespace FunctionDiagramGUI
                         // The handler swap follows the same order as in getDiagramFromFileStream:
                         // detach from the old instance, replace it, then attach to the new one.
                         distanceStepDiagram.Invalidate -= new EventHandler(dsd_Invalidate);
-                        distanceStepDiagram.CursorChange -= new EventHandler<CursorChangeEventArgs>(dsd_CursorChange);
+                        distanceStepDiagram.CursorChange -= new EventHandler<CursorEventArgs>(dsd_CursorChange);
                         distanceStepDiagram = newdistanceStepDiagram;
                         distanceStepDiagram.Invalidate += new EventHandler(dsd_Invalidate);
-                        distanceStepDiagram.CursorChange += new EventHandler<CursorChangeEventArgs>(dsd_CursorChange);
+                        distanceStepDiagram.CursorChange += new EventHandler<CursorEventArgs>(dsd_CursorChange);
                         buttonUndo.Enabled = distanceStepDiagram.isUndoPossible;
                         buttonRedo.Enabled = distanceStepDiagram.isRedoPossible;
                         updateScrollbars();
@@ -1119,7 +1119,7 @@ namespace FunctionDiagramGUI
 
                 if (distanceStepDiagram == null) return;
 
-                if (distanceStepDiagram.objectsOutsideDrawingArea)
+                if (distanceStepDiagram.HasObjectsOutsideViewport)
                 {
                     string title = DSD.TranslateDic != null && DSD.TranslateDic.ContainsKey("~FunctionalDiagram") ? DSD.TranslateDic["~FunctionalDiagram"] : "~FunctionalDiagram";
                     // Button2 (No) is the default, so pressing Enter keeps the dialog open rather
@@ -1185,7 +1185,7 @@ namespace FunctionDiagramGUI
         {
             // "dsd" is the help key passed to the host's help delegate. Nothing happens when no
             // delegate was supplied.
-            if (distanceStepDiagram != null && distanceStepDiagram.openHelp != null) distanceStepDiagram.openHelp("dsd");
+            if (distanceStepDiagram != null && distanceStepDiagram.Help != null) distanceStepDiagram.Help("dsd");
         }
 
         #endregion
@@ -1204,7 +1204,7 @@ namespace FunctionDiagramGUI
                 buttonRedo.Enabled = distanceStepDiagram.isRedoPossible;
                 // Escape from buttonEditMode and toolStripButtonEditMode comes through here, which
                 // puts edit mode back on the toolbar once the diagram leaves every tool.
-                if (distanceStepDiagram.getSelectedMode() == DSD.Mode.NONE) resetToolStripButtons(toolStripButtonEditMode);
+                if (distanceStepDiagram.getSelectedMode() == EditorMode.Select) resetToolStripButtons(toolStripButtonEditMode);
             }
         }
 
@@ -1243,7 +1243,7 @@ namespace FunctionDiagramGUI
             drawingArea.Refresh();
         }
 
-        private void dsd_CursorChange(object sender, CursorChangeEventArgs e)
+        private void dsd_CursorChange(object sender, CursorEventArgs e)
         {
             drawingArea.Cursor = e.Cursor;
         }
@@ -1302,7 +1302,7 @@ namespace FunctionDiagramGUI
             this.buttonDeleteRow = new Button();
             this.buttonAddRow = new Button();
             this.comboBoxLayerNumber = new ComboBox();
-            this.drawingArea = new Navigator.DiagramPanel();
+            this.drawingArea = new Navigator.Navigator();
             this.internalScrollbarVertical = new VScrollBar();
             this.internalScrollbarHorizontal = new HScrollBar();
             this.buttonNew = new Button();

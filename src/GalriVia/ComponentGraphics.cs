@@ -114,7 +114,7 @@ namespace GalriVia
             /// or if not found, the first entry which
             /// has the specified display name
             /// </summary>
-            public _c166_._c167_._c194_ Get(string name) {
+            public _c166_._c167_._c194_ _f9b9_(string name) {
                 try {
                     if (Parameter != null) {
                         // An exact key match wins. Otherwise the first entry whose display name
@@ -146,7 +146,7 @@ namespace GalriVia
             public bool _f2a07_(string name) {
                 // Returns false both when the parameter is missing or not boolean and when its
                 // value is false. Callers cannot tell these cases apart.
-                _c166_._c167_._c194_ o = Get(name);
+                _c166_._c167_._c194_ o = _f9b9_(name);
                 if (o != null && o is _c166_._c167_._c19a_) return ((_c166_._c167_._c19a_)o)._f2dc9_;
                 return false;
             }
@@ -155,7 +155,7 @@ namespace GalriVia
             /// does exist, and if so, its value in MO units
             /// </summary>
             public bool _f2a08_(string name, out double val) {
-                _c166_._c167_._c194_ o = Get(name);
+                _c166_._c167_._c194_ o = _f9b9_(name);
                 if (o != null && o is _c166_._c167_.FTParameterReal) {
                     val = ((_c166_._c167_.FTParameterReal)o).GetMoUnitValue();
                     return true;
@@ -169,7 +169,7 @@ namespace GalriVia
             /// does exist with the given name, and if so, its integer value
             /// </summary>
             public bool _f2a09_(string name, out int val) {
-                _c166_._c167_._c194_ o = Get(name);
+                _c166_._c167_._c194_ o = _f9b9_(name);
                 if (o != null && o is _c166_._c167_.FTParameterInt) {
                     val = ((_c166_._c167_.FTParameterInt)o)._f2dca_; return true;
                 } else if (o != null && o is _c166_._c167_._c199_) {
@@ -187,7 +187,7 @@ namespace GalriVia
             /// or null if there is none
             /// </summary>
             public string _f2a0a_(string name) {
-                _c166_._c167_._c194_ o = Get(name);
+                _c166_._c167_._c194_ o = _f9b9_(name);
                 if (o != null && o is _c166_._c167_._c199_)
                     return ((_c166_._c167_._c199_)o)._f2dde_;
                 return null;

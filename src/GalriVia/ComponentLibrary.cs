@@ -14,7 +14,7 @@ namespace GalriVia
 	/// Catalogue of component definitions keyed by dotted name, plus an alias cache and the
 	/// component rules.
 	/// </summary>
-	public class ComponentLibrary
+	public class _c166_
 	{
 
 		public Dictionary<string, FTComponent> components;
@@ -23,21 +23,21 @@ namespace GalriVia
 		/// Returns a snapshot array, so callers can enumerate it while definitions are added; any
 		/// failure gives an empty array rather than null.
 		/// </summary>
-		public ComponentLibrary.ComponentDefinition[] Definitions {
+		public _c166_._c167_[] _f2df0_ {
 			get {
-				ComponentLibrary.ComponentDefinition[] result;
+				_c166_._c167_[] result;
 				try {
-					ComponentLibrary.ComponentDefinition[] array = new ComponentLibrary.ComponentDefinition[this.definitions.Count];
+					_c166_._c167_[] array = new _c166_._c167_[this.definitions.Count];
 					this.definitions.Values.CopyTo(array, 0);
 					result = array;
 				} catch {
-					return new ComponentLibrary.ComponentDefinition[0];
+					return new _c166_._c167_[0];
 				}
 				return result;
 			}
 		}
 
-		public bool HasDefinitions {
+		public bool _f2df1_ {
 			get {
 				return this.definitions != null && this.definitions.Count > 0;
 			}
@@ -49,12 +49,12 @@ namespace GalriVia
 		/// result is null. A definition whose father is the root is keyed by its bare ident, any
 		/// other by "father.name.ident".
 		/// </summary>
-		public ComponentLibrary.ComponentDefinition GetDefinition(string ident, ComponentLibrary.ComponentDefinition father, int version, bool create) {
+		public _c166_._c167_ _f2dee_(string ident, _c166_._c167_ father, int version, bool create) {
 			string key = (father.ident != "root") ? (father.name + "." + ident) : ident;
-			ComponentLibrary.ComponentDefinition ftcomponent;
+			_c166_._c167_ ftcomponent;
 			if (this.definitions.ContainsKey(key)) {
 				ftcomponent = this.definitions[key];
-				if (ftcomponent != null && ftcomponent.version >= version) {
+				if (ftcomponent != null && ftcomponent._f2d08_ >= version) {
 					return ftcomponent;
 				}
 			} else {
@@ -63,15 +63,15 @@ namespace GalriVia
 			if (create) {
 				// The constructor also appends the new definition to father.children, so a
 				// replaced entry stays in the old child list beside the new one.
-				ftcomponent = new ComponentLibrary.ComponentDefinition(ident, father);
-				ftcomponent.version = version;
+				ftcomponent = new _c166_._c167_(ident, father);
+				ftcomponent._f2d08_ = version;
 				this.definitions[key] = ftcomponent;
 				return ftcomponent;
 			}
 			return null;
 		}
 
-		public ComponentLibrary.ComponentDefinition GetDefinition(string name) {
+		public _c166_._c167_ _f2dee_(string name) {
 			if (name != null && this.definitions.ContainsKey(name)) {
 				return this.definitions[name];
 			}
@@ -85,7 +85,7 @@ namespace GalriVia
 		/// </summary>
 		public string GetDisplayName(string name) {
 			try {
-				ComponentLibrary.ComponentDefinition ftcomponent = this.GetDefinition(name);
+				_c166_._c167_ ftcomponent = this._f2dee_(name);
 				if (ftcomponent.display_names.ContainsKey(SharedResources._f110a_)) {
 					string result = ftcomponent.display_names[SharedResources._f110a_];
 					if (result != null) {
@@ -102,8 +102,8 @@ namespace GalriVia
 					string text2 = ftcomponent.display_names["title"];
 					return SharedResources.TransProg(text2);
 				}
-				if (!string.IsNullOrEmpty(ftcomponent.title)) {
-					string text3 = ftcomponent.title;
+				if (!string.IsNullOrEmpty(ftcomponent._f2d04_)) {
+					string text3 = ftcomponent._f2d04_;
 					return SharedResources.TransProg(text3);
 				}
 			} catch {
@@ -115,7 +115,7 @@ namespace GalriVia
 		/// Resolves an alias and caches the answer, including a miss, which is stored as null.
 		/// Later calls for the same alias then skip both scans.
 		/// </summary>
-		public ComponentLibrary.ComponentDefinition GetDefinitionByAlias(string alias) {
+		public _c166_._c167_ _f2df3_(string alias) {
 			try {
 				if (string.IsNullOrEmpty(alias)) {
 					return null;
@@ -125,13 +125,13 @@ namespace GalriVia
 				}
 				// A definition whose whole alias string equals the alias wins before any single
 				// alias is matched inside a space-separated list.
-				foreach (ComponentLibrary.ComponentDefinition definition in this.definitions.Values) {
+				foreach (_c166_._c167_ definition in this.definitions.Values) {
 					if (definition.aliases == alias) {
 						this.Aliases.Add(alias, definition);
 						return definition;
 					}
 				}
-				foreach (ComponentLibrary.ComponentDefinition definition2 in this.definitions.Values) {
+				foreach (_c166_._c167_ definition2 in this.definitions.Values) {
 					if (definition2.aliases != null) {
 						string[] array = definition2.aliases.Split(new char[]
 						{
@@ -153,15 +153,15 @@ namespace GalriVia
 			return null;
 		}
 
-		public ComponentLibrary.ComponentDefinition GetDefinition(FTComponent comp) {
-			ComponentLibrary.ComponentDefinition result;
+		public _c166_._c167_ _f2dee_(FTComponent comp) {
+			_c166_._c167_ result;
 			try {
 				// A component with no alias falls back to the model name of _f261a_; a component
 				// with an alias is resolved through the alias table only.
 				if (string.IsNullOrEmpty(comp._f26ac_) && comp._f261a_ != null) {
-					result = this.GetDefinition(comp._f261a_.MoName);
+					result = this._f2dee_(comp._f261a_.MoName);
 				} else {
-					result = this.GetDefinitionByAlias(comp._f26ac_);
+					result = this._f2df3_(comp._f26ac_);
 				}
 			} catch {
 				return null;
@@ -169,10 +169,10 @@ namespace GalriVia
 			return result;
 		}
 
-		public ComponentLibrary.ComponentDefinition GetDefinition(FTLine line) {
+		public _c166_._c167_ _f2dee_(FTLine line) {
 			try {
 				if (line._f261a_ != null) {
-					return this.GetDefinition(line._f261a_.MoName);
+					return this._f2dee_(line._f261a_.MoName);
 				}
 			} catch {
 			}
@@ -180,7 +180,7 @@ namespace GalriVia
 		}
 
 
-		public List<ComponentLibrary.ComponentRule> rules = new List<ComponentLibrary.ComponentRule>();
+		public List<_c166_._c19c_> _f2d02_ = new List<_c166_._c19c_>();
 	
 		public DateTime LastWriteTime;
 
@@ -188,20 +188,20 @@ namespace GalriVia
 		/// Synthetic top of the hierarchy. Its children get bare names, not names prefixed with
 		/// "root.".
 		/// </summary>
-		public ComponentLibrary.ComponentDefinition root = new ComponentLibrary.ComponentDefinition("root", null);
+		public _c166_._c167_ root = new _c166_._c167_("root", null);
 	
-		private Dictionary<string, ComponentLibrary.ComponentDefinition> definitions = new Dictionary<string, ComponentLibrary.ComponentDefinition>();
+		private Dictionary<string, _c166_._c167_> definitions = new Dictionary<string, _c166_._c167_>();
 	
 		/// <summary>
 		/// Alias cache filled lazily by GetDefinitionByAlias; a null value records a known miss.
 		/// </summary>
-		private Dictionary<string, ComponentLibrary.ComponentDefinition> Aliases = new Dictionary<string, ComponentLibrary.ComponentDefinition>();
+		private Dictionary<string, _c166_._c167_> Aliases = new Dictionary<string, _c166_._c167_>();
 	
 		/// <summary>
 		/// One component type: its slots and typed parameters, linked to a father whose slots and
 		/// parameters it inherits on lookup.
 		/// </summary>
-		public class ComponentDefinition
+		public class _c167_
 		{
 			
 			public Dictionary<string, string> display_names = new Dictionary<string, string>();
@@ -212,15 +212,15 @@ namespace GalriVia
 		
 			public string name;
 
-			public int version = 100;
+			public int _f2d08_ = 100;
 		
 			public string typeName;
 		
 			public string library;
 		
-			public string title;
+			public string _f2d04_;
 		
-			public string symbol;
+			public string _f2d06_;
 
 			public bool isAbstract;
 		
@@ -234,39 +234,39 @@ namespace GalriVia
 		
 			public int level = 2;
 		
-			public string model;
+			public string _f1233_;
 		
 			public string domains = "";
 
 			public string extra;
 		
-			public ComponentLibrary.ComponentDefinition father;
+			public _c166_._c167_ father;
 		
-			public List<ComponentLibrary.ComponentDefinition> children;
+			public List<_c166_._c167_> _f2d0b_;
 		
-			public Dictionary<string, ComponentLibrary.ComponentDefinition.FTSlot> Slot = new Dictionary<string, ComponentLibrary.ComponentDefinition.FTSlot>();
+			public Dictionary<string, _c166_._c167_.FTSlot> Slot = new Dictionary<string, _c166_._c167_.FTSlot>();
 		
-			public Dictionary<string, ComponentLibrary.ComponentDefinition.ComponentParam> Parameter = new Dictionary<string, ComponentLibrary.ComponentDefinition.ComponentParam>();
+			public Dictionary<string, _c166_._c167_._c194_> Parameter = new Dictionary<string, _c166_._c167_._c194_>();
 			
 			/// <summary>
 			/// Every parameter that has ever been given a history. The History setter adds entries
 			/// under a lock on this dictionary.
 			/// </summary>
-			public static Dictionary<ComponentLibrary.ComponentDefinition.ComponentParam, bool> GlobalAllParameters = new Dictionary<ComponentLibrary.ComponentDefinition.ComponentParam, bool>();
+			public static Dictionary<_c166_._c167_._c194_, bool> GlobalAllParameters = new Dictionary<_c166_._c167_._c194_, bool>();
 		
 			/// <summary>
 			/// Builds the dotted name from the parent and registers this definition in
 			/// parent.children, creating that list on first use.
 			/// </summary>
-			public ComponentDefinition(string id, ComponentLibrary.ComponentDefinition parent) {
+			public _c167_(string id, _c166_._c167_ parent) {
 				this.ident = id;
 				this.father = parent;
 				this.name = ((parent != null && parent.ident != "root") ? (parent.name + "." + this.ident) : this.ident);
 				if (parent != null) {
-					if (parent.children == null) {
-						parent.children = new List<ComponentLibrary.ComponentDefinition>();
+					if (parent._f2d0b_ == null) {
+						parent._f2d0b_ = new List<_c166_._c167_>();
 					}
-					parent.children.Add(this);
+					parent._f2d0b_.Add(this);
 				}
 			}
 
@@ -277,7 +277,7 @@ namespace GalriVia
 			/// </summary>
 			public void SetValueMapping(string paramName, Dictionary<string, int> mo_value_mapping) {
 				try {
-					ComponentLibrary.ComponentDefinition.ComponentParam ftcomponent_param = this.Parameter[paramName];
+					_c166_._c167_._c194_ ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null) {
 						ftcomponent_param.mo_value_mapping = mo_value_mapping;
 					}
@@ -287,7 +287,7 @@ namespace GalriVia
 
 			public bool SetParamTag(string paramName, string tag_str, bool visible, bool locked) {
 				try {
-					ComponentLibrary.ComponentDefinition.ComponentParam ftcomponent_param = this.Parameter[paramName];
+					_c166_._c167_._c194_ ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null) {
 						ftcomponent_param.SetKind(tag_str);
 						ftcomponent_param.Visible = visible;
@@ -301,7 +301,7 @@ namespace GalriVia
 
 			public bool SetParamIndex(string paramName, int index) {
 				try {
-					ComponentLibrary.ComponentDefinition.ComponentParam ftcomponent_param = this.Parameter[paramName];
+					_c166_._c167_._c194_ ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null) {
 						ftcomponent_param.index = index;
 						return true;
@@ -317,9 +317,9 @@ namespace GalriVia
 			/// </summary>
 			public bool SetParamLatency(string paramName, double latency) {
 				try {
-					ComponentLibrary.ComponentDefinition.ComponentParam ftcomponent_param = this.Parameter[paramName];
-					if (ftcomponent_param != null && ftcomponent_param is ComponentLibrary.ComponentDefinition.FTParameterReal) {
-						((ComponentLibrary.ComponentDefinition.FTParameterReal)ftcomponent_param).latencyMs = (int)(latency * 1000.0);
+					_c166_._c167_._c194_ ftcomponent_param = this.Parameter[paramName];
+					if (ftcomponent_param != null && ftcomponent_param is _c166_._c167_.FTParameterReal) {
+						((_c166_._c167_.FTParameterReal)ftcomponent_param).latencyMs = (int)(latency * 1000.0);
 						return true;
 					}
 				} catch {
@@ -329,7 +329,7 @@ namespace GalriVia
 
 			public bool MarkParam(string paramName) {
 				try {
-					ComponentLibrary.ComponentDefinition.ComponentParam ftcomponent_param = this.Parameter[paramName];
+					_c166_._c167_._c194_ ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null) {
 						ftcomponent_param.Marked = true;
 						return true;
@@ -341,9 +341,9 @@ namespace GalriVia
 
 			public bool SetParamFactor(string paramName, double factor) {
 				try {
-					ComponentLibrary.ComponentDefinition.ComponentParam ftcomponent_param = this.Parameter[paramName];
-					if (ftcomponent_param != null && ftcomponent_param is ComponentLibrary.ComponentDefinition.FTParameterReal) {
-						((ComponentLibrary.ComponentDefinition.FTParameterReal)ftcomponent_param).factor = factor;
+					_c166_._c167_._c194_ ftcomponent_param = this.Parameter[paramName];
+					if (ftcomponent_param != null && ftcomponent_param is _c166_._c167_.FTParameterReal) {
+						((_c166_._c167_.FTParameterReal)ftcomponent_param).factor = factor;
 						return true;
 					}
 				} catch {
@@ -356,17 +356,17 @@ namespace GalriVia
 			/// consulting the father. With create set a new zeroed parameter is added here and
 			/// inheritance is skipped; otherwise the father chain is searched read-only.
 			/// </summary>
-			private ComponentLibrary.ComponentDefinition.FTParameterReal GetRealParam(string paramName, string old_param_name, bool create) {
-				ComponentLibrary.ComponentDefinition.ComponentParam param;
+			private _c166_._c167_.FTParameterReal GetRealParam(string paramName, string old_param_name, bool create) {
+				_c166_._c167_._c194_ param;
 				if (this.Parameter.ContainsKey(paramName)) {
 					param = this.Parameter[paramName];
-					if (param is ComponentLibrary.ComponentDefinition.FTParameterReal) {
-						return (ComponentLibrary.ComponentDefinition.FTParameterReal)param;
+					if (param is _c166_._c167_.FTParameterReal) {
+						return (_c166_._c167_.FTParameterReal)param;
 					}
 					return null;
 				} else {
 					if (create) {
-						ComponentLibrary.ComponentDefinition.FTParameterReal ftparameterReal = new ComponentLibrary.ComponentDefinition.FTParameterReal(paramName, old_param_name, 0.0, 0.0, 0.0);
+						_c166_._c167_.FTParameterReal ftparameterReal = new _c166_._c167_.FTParameterReal(paramName, old_param_name, 0.0, 0.0, 0.0);
 						this.Parameter.Add(paramName, ftparameterReal);
 						return ftparameterReal;
 					}
@@ -377,17 +377,17 @@ namespace GalriVia
 				return null;
 			}
 
-			private ComponentLibrary.ComponentDefinition.FTParameterInt GetIntParam(string paramName, string old_param_name, bool create) {
-				ComponentLibrary.ComponentDefinition.ComponentParam param;
+			private _c166_._c167_.FTParameterInt GetIntParam(string paramName, string old_param_name, bool create) {
+				_c166_._c167_._c194_ param;
 				if (this.Parameter.ContainsKey(paramName)) {
 					param = this.Parameter[paramName];
-					if (param is ComponentLibrary.ComponentDefinition.FTParameterInt) {
-						return (ComponentLibrary.ComponentDefinition.FTParameterInt)param;
+					if (param is _c166_._c167_.FTParameterInt) {
+						return (_c166_._c167_.FTParameterInt)param;
 					}
 					return null;
 				} else {
 					if (create) {
-						ComponentLibrary.ComponentDefinition.FTParameterInt ftparameterInt = new ComponentLibrary.ComponentDefinition.FTParameterInt(paramName, old_param_name, 0, 0, 0);
+						_c166_._c167_.FTParameterInt ftparameterInt = new _c166_._c167_.FTParameterInt(paramName, old_param_name, 0, 0, 0);
 						this.Parameter.Add(paramName, ftparameterInt);
 						return ftparameterInt;
 					}
@@ -398,17 +398,17 @@ namespace GalriVia
 				return null;
 			}
 
-			private ComponentLibrary.ComponentDefinition.FTParameterString GetStringParam(string paramName, string old_param_name, bool create) {
-				ComponentLibrary.ComponentDefinition.ComponentParam param;
+			private _c166_._c167_._c199_ GetStringParam(string paramName, string old_param_name, bool create) {
+				_c166_._c167_._c194_ param;
 				if (this.Parameter.ContainsKey(paramName)) {
 					param = this.Parameter[paramName];
-					if (param is ComponentLibrary.ComponentDefinition.FTParameterString) {
-						return (ComponentLibrary.ComponentDefinition.FTParameterString)param;
+					if (param is _c166_._c167_._c199_) {
+						return (_c166_._c167_._c199_)param;
 					}
 					return null;
 				} else {
 					if (create) {
-						ComponentLibrary.ComponentDefinition.FTParameterString ftparameterString = new ComponentLibrary.ComponentDefinition.FTParameterString(paramName, old_param_name, "");
+						_c166_._c167_._c199_ ftparameterString = new _c166_._c167_._c199_(paramName, old_param_name, "");
 						this.Parameter.Add(paramName, ftparameterString);
 						return ftparameterString;
 					}
@@ -419,17 +419,17 @@ namespace GalriVia
 				return null;
 			}
 
-			private ComponentLibrary.ComponentDefinition.FTParameterBool GetBoolParam(string paramName, string old_param_name, bool create) {
-				ComponentLibrary.ComponentDefinition.ComponentParam param;
+			private _c166_._c167_._c19a_ GetBoolParam(string paramName, string old_param_name, bool create) {
+				_c166_._c167_._c194_ param;
 				if (this.Parameter.ContainsKey(paramName)) {
 					param = this.Parameter[paramName];
-					if (param is ComponentLibrary.ComponentDefinition.FTParameterBool) {
-						return (ComponentLibrary.ComponentDefinition.FTParameterBool)param;
+					if (param is _c166_._c167_._c19a_) {
+						return (_c166_._c167_._c19a_)param;
 					}
 					return null;
 				} else {
 					if (create) {
-						ComponentLibrary.ComponentDefinition.FTParameterBool ftparameterBool = new ComponentLibrary.ComponentDefinition.FTParameterBool(paramName, old_param_name, false);
+						_c166_._c167_._c19a_ ftparameterBool = new _c166_._c167_._c19a_(paramName, old_param_name, false);
 						this.Parameter.Add(paramName, ftparameterBool);
 						return ftparameterBool;
 					}
@@ -445,9 +445,9 @@ namespace GalriVia
 			/// a name is added only once, so a child's parameter hides the father's parameter of
 			/// the same name.
 			/// </summary>
-			private Dictionary<string, ComponentLibrary.ComponentDefinition.ComponentParam> CollectParams(Dictionary<string, ComponentLibrary.ComponentDefinition.ComponentParam> param_list) {
+			private Dictionary<string, _c166_._c167_._c194_> CollectParams(Dictionary<string, _c166_._c167_._c194_> param_list) {
 				if (this.Parameter.Count > 0) {
-					foreach (ComponentLibrary.ComponentDefinition.ComponentParam ftcomponent_param in this.Parameter.Values) {
+					foreach (_c166_._c167_._c194_ ftcomponent_param in this.Parameter.Values) {
 						if (!param_list.ContainsKey(ftcomponent_param.name)) {
 							param_list.Add(ftcomponent_param.name, ftcomponent_param);
 						}
@@ -463,12 +463,12 @@ namespace GalriVia
 			/// Deep enough for per-instance use: each parameter is cloned, so instances do not
 			/// share value fields with the definition.
 			/// </summary>
-			public Dictionary<string, ComponentLibrary.ComponentDefinition.ComponentParam> CloneAllParams() {
-				Dictionary<string, ComponentLibrary.ComponentDefinition.ComponentParam> dictionary = new Dictionary<string, ComponentLibrary.ComponentDefinition.ComponentParam>();
+			public Dictionary<string, _c166_._c167_._c194_> _f3919_() {
+				Dictionary<string, _c166_._c167_._c194_> dictionary = new Dictionary<string, _c166_._c167_._c194_>();
 				this.CollectParams(dictionary);
-				Dictionary<string, ComponentLibrary.ComponentDefinition.ComponentParam> dictionary2 = new Dictionary<string, ComponentLibrary.ComponentDefinition.ComponentParam>(dictionary.Count);
+				Dictionary<string, _c166_._c167_._c194_> dictionary2 = new Dictionary<string, _c166_._c167_._c194_>(dictionary.Count);
 				foreach (string key in dictionary.Keys) {
-					ComponentLibrary.ComponentDefinition.ComponentParam ftcomponent_param = dictionary[key].Clone();
+					_c166_._c167_._c194_ ftcomponent_param = dictionary[key].Clone();
 					dictionary2.Add(key, ftcomponent_param);
 				}
 				return dictionary2;
@@ -479,17 +479,17 @@ namespace GalriVia
 			/// one, which overrides the inherited slot. Without create the father chain is
 			/// searched.
 			/// </summary>
-			public ComponentLibrary.ComponentDefinition.FTSlot GetSlot(string slot_name, bool create) {
+			public _c166_._c167_.FTSlot _f2de9_(string slot_name, bool create) {
 				if (this.Slot.ContainsKey(slot_name)) {
 					return this.Slot[slot_name];
 				}
 				if (create) {
-					ComponentLibrary.ComponentDefinition.FTSlot ftslot = new ComponentLibrary.ComponentDefinition.FTSlot(slot_name);
+					_c166_._c167_.FTSlot ftslot = new _c166_._c167_.FTSlot(slot_name);
 					this.Slot.Add(slot_name, ftslot);
 					return ftslot;
 				}
 				if (this.father != null) {
-					return this.father.GetSlot(slot_name, false);
+					return this.father._f2de9_(slot_name, false);
 				}
 				return null;
 			}
@@ -497,34 +497,34 @@ namespace GalriVia
 			/// <summary>
 			/// Null when the slot is missing or holds another type; a type mismatch is not coerced.
 			/// </summary>
-			public string GetSlotString(string slot_name) {
-				ComponentLibrary.ComponentDefinition.FTSlot ftslot = this.GetSlot(slot_name, false);
-				if (ftslot != null && ftslot.type == ComponentLibrary.ComponentDefinition.FTSlot.SlotType.STRING) {
+			public string _f1997_(string slot_name) {
+				_c166_._c167_.FTSlot ftslot = this._f2de9_(slot_name, false);
+				if (ftslot != null && ftslot.type == _c166_._c167_.FTSlot.SlotType.STRING) {
 					return ftslot.StringValue;
 				}
 				return null;
 			}
 
 			public bool GetSlotBool(string slot_name) {
-				ComponentLibrary.ComponentDefinition.FTSlot ftslot = this.GetSlot(slot_name, false);
-				if (ftslot != null && ftslot.type == ComponentLibrary.ComponentDefinition.FTSlot.SlotType.BOOLEAN) {
+				_c166_._c167_.FTSlot ftslot = this._f2de9_(slot_name, false);
+				if (ftslot != null && ftslot.type == _c166_._c167_.FTSlot.SlotType.BOOLEAN) {
 					return ftslot.BoolValue;
 				}
 				return false;
 			}
 
-			public string GetSlotString(string slot_name, int n) {
-				ComponentLibrary.ComponentDefinition.FTSlot ftslot = this.GetSlot(slot_name, false);
+			public string _f1997_(string slot_name, int n) {
+				_c166_._c167_.FTSlot ftslot = this._f2de9_(slot_name, false);
 				// Out-of-range n returns null instead of throwing.
-				if (ftslot != null && ftslot.type == ComponentLibrary.ComponentDefinition.FTSlot.SlotType.STRING && n >= 0 && n < ftslot.values.Count) {
+				if (ftslot != null && ftslot.type == _c166_._c167_.FTSlot.SlotType.STRING && n >= 0 && n < ftslot.values.Count) {
 					return (string)ftslot.values[n];
 				}
 				return null;
 			}
 
 			public void SetSlotString(string slot_name, string value) {
-				ComponentLibrary.ComponentDefinition.FTSlot ftslot = this.GetSlot(slot_name, true);
-				ftslot.type = ComponentLibrary.ComponentDefinition.FTSlot.SlotType.STRING;
+				_c166_._c167_.FTSlot ftslot = this._f2de9_(slot_name, true);
+				ftslot.type = _c166_._c167_.FTSlot.SlotType.STRING;
 				ftslot.StringValue = value;
 			}
 
@@ -533,20 +533,20 @@ namespace GalriVia
 			/// instead collapses the list to one value.
 			/// </summary>
 			public void AddSlotString(string slot_name, string value) {
-				ComponentLibrary.ComponentDefinition.FTSlot ftslot = this.GetSlot(slot_name, true);
-				ftslot.type = ComponentLibrary.ComponentDefinition.FTSlot.SlotType.STRING;
+				_c166_._c167_.FTSlot ftslot = this._f2de9_(slot_name, true);
+				ftslot.type = _c166_._c167_.FTSlot.SlotType.STRING;
 				ftslot.values.Add(value);
 			}
 
 			public void SetSlotInt(string slot_name, int value) {
-				ComponentLibrary.ComponentDefinition.FTSlot ftslot = this.GetSlot(slot_name, true);
-				ftslot.type = ComponentLibrary.ComponentDefinition.FTSlot.SlotType.INT;
+				_c166_._c167_.FTSlot ftslot = this._f2de9_(slot_name, true);
+				ftslot.type = _c166_._c167_.FTSlot.SlotType.INT;
 				ftslot.IntValue = value;
 			}
 
 			public void SetSlotBool(string slot_name, bool value) {
-				ComponentLibrary.ComponentDefinition.FTSlot ftslot = this.GetSlot(slot_name, true);
-				ftslot.type = ComponentLibrary.ComponentDefinition.FTSlot.SlotType.BOOLEAN;
+				_c166_._c167_.FTSlot ftslot = this._f2de9_(slot_name, true);
+				ftslot.type = _c166_._c167_.FTSlot.SlotType.BOOLEAN;
 				ftslot.BoolValue = value;
 			}
 
@@ -555,13 +555,13 @@ namespace GalriVia
 			/// convert from unit_str into moUnit. With an empty unit_str the numbers are stored
 			/// unconverted.
 			/// </summary>
-			public ComponentLibrary.ComponentDefinition.FTParameterReal AddParam(string paramName, string old_param_name, string unit_str, string mo_unit_str, double value, double min, double max) {
-				ComponentLibrary.ComponentDefinition.FTParameterReal ftparameterReal = this.GetRealParam(paramName, old_param_name, true);
+			public _c166_._c167_.FTParameterReal AddParam(string paramName, string old_param_name, string unit_str, string mo_unit_str, double value, double min, double max) {
+				_c166_._c167_.FTParameterReal ftparameterReal = this.GetRealParam(paramName, old_param_name, true);
 				if (!string.IsNullOrEmpty(mo_unit_str)) {
-					ftparameterReal.moUnit = ComponentLibrary.ComponentDefinition.ParameterUnit.GetParameterUnit(mo_unit_str);
+					ftparameterReal.moUnit = _c166_._c167_.ParameterUnit.GetParameterUnit(mo_unit_str);
 				}
 				if (!string.IsNullOrEmpty(unit_str)) {
-					ftparameterReal.unit = ComponentLibrary.ComponentDefinition.ParameterUnit.GetParameterUnit(unit_str);
+					ftparameterReal.unit = _c166_._c167_.ParameterUnit.GetParameterUnit(unit_str);
 				}
 				// Each of these setters calls unit.SetUnit(unit_str) again, so the display unit
 				// ends up as unit_str.
@@ -571,13 +571,13 @@ namespace GalriVia
 				return ftparameterReal;
 			}
 
-			public ComponentLibrary.ComponentDefinition.FTParameterReal AddParam(string paramName, string old_param_name, string unit_str, string mo_unit_str, double value, double min, double max, double start_value) {
-				ComponentLibrary.ComponentDefinition.FTParameterReal ftparameterReal = this.GetRealParam(paramName, old_param_name, true);
+			public _c166_._c167_.FTParameterReal AddParam(string paramName, string old_param_name, string unit_str, string mo_unit_str, double value, double min, double max, double start_value) {
+				_c166_._c167_.FTParameterReal ftparameterReal = this.GetRealParam(paramName, old_param_name, true);
 				if (!string.IsNullOrEmpty(mo_unit_str)) {
-					ftparameterReal.moUnit = ComponentLibrary.ComponentDefinition.ParameterUnit.GetParameterUnit(mo_unit_str);
+					ftparameterReal.moUnit = _c166_._c167_.ParameterUnit.GetParameterUnit(mo_unit_str);
 				}
 				if (!string.IsNullOrEmpty(unit_str)) {
-					ftparameterReal.unit = ComponentLibrary.ComponentDefinition.ParameterUnit.GetParameterUnit(unit_str);
+					ftparameterReal.unit = _c166_._c167_.ParameterUnit.GetParameterUnit(unit_str);
 				}
 				ftparameterReal.SetValue(value, unit_str);
 				ftparameterReal.SetMinValue(min, unit_str);
@@ -587,16 +587,16 @@ namespace GalriVia
 				return ftparameterReal;
 			}
 
-			public ComponentLibrary.ComponentDefinition.FTParameterInt AddParam(string paramName, string old_param_name, int value, int min, int max) {
-				ComponentLibrary.ComponentDefinition.FTParameterInt ftparameterInt = this.GetIntParam(paramName, old_param_name, true);
+			public _c166_._c167_.FTParameterInt AddParam(string paramName, string old_param_name, int value, int min, int max) {
+				_c166_._c167_.FTParameterInt ftparameterInt = this.GetIntParam(paramName, old_param_name, true);
 				ftparameterInt.intValue = value;
 				ftparameterInt.min = min;
 				ftparameterInt.max = max;
 				return ftparameterInt;
 			}
 
-			public ComponentLibrary.ComponentDefinition.FTParameterInt AddParam(string paramName, string old_param_name, int value, int min, int max, int start_value) {
-				ComponentLibrary.ComponentDefinition.FTParameterInt ftparameterInt = this.GetIntParam(paramName, old_param_name, true);
+			public _c166_._c167_.FTParameterInt AddParam(string paramName, string old_param_name, int value, int min, int max, int start_value) {
+				_c166_._c167_.FTParameterInt ftparameterInt = this.GetIntParam(paramName, old_param_name, true);
 				ftparameterInt.intValue = value;
 				ftparameterInt.min = min;
 				ftparameterInt.max = max;
@@ -605,28 +605,28 @@ namespace GalriVia
 				return ftparameterInt;
 			}
 
-			public ComponentLibrary.ComponentDefinition.FTParameterString AddParam(string paramName, string old_param_name, string value) {
-				ComponentLibrary.ComponentDefinition.FTParameterString ftparameterString = this.GetStringParam(paramName, old_param_name, true);
+			public _c166_._c167_._c199_ AddParam(string paramName, string old_param_name, string value) {
+				_c166_._c167_._c199_ ftparameterString = this.GetStringParam(paramName, old_param_name, true);
 				ftparameterString.stringValue = value;
 				return ftparameterString;
 			}
 
-			public ComponentLibrary.ComponentDefinition.FTParameterString AddParam(string paramName, string old_param_name, string value, string start_value) {
-				ComponentLibrary.ComponentDefinition.FTParameterString ftparameterString = this.GetStringParam(paramName, old_param_name, true);
+			public _c166_._c167_._c199_ AddParam(string paramName, string old_param_name, string value, string start_value) {
+				_c166_._c167_._c199_ ftparameterString = this.GetStringParam(paramName, old_param_name, true);
 				ftparameterString.stringValue = value;
 				ftparameterString.string_start_val = start_value;
 				ftparameterString.HasStartValue = true;
 				return ftparameterString;
 			}
 
-			public ComponentLibrary.ComponentDefinition.FTParameterBool AddParam(string paramName, string old_param_name, bool value) {
-				ComponentLibrary.ComponentDefinition.FTParameterBool ftparameterBool = this.GetBoolParam(paramName, old_param_name, true);
+			public _c166_._c167_._c19a_ AddParam(string paramName, string old_param_name, bool value) {
+				_c166_._c167_._c19a_ ftparameterBool = this.GetBoolParam(paramName, old_param_name, true);
 				ftparameterBool.boolValue = value;
 				return ftparameterBool;
 			}
 
-			public ComponentLibrary.ComponentDefinition.FTParameterBool AddParam(string paramName, string old_param_name, bool value, bool start_value) {
-				ComponentLibrary.ComponentDefinition.FTParameterBool ftparameterBool = this.GetBoolParam(paramName, old_param_name, true);
+			public _c166_._c167_._c19a_ AddParam(string paramName, string old_param_name, bool value, bool start_value) {
+				_c166_._c167_._c19a_ ftparameterBool = this.GetBoolParam(paramName, old_param_name, true);
 				ftparameterBool.boolValue = value;
 				ftparameterBool.bool_start_val = start_value;
 				ftparameterBool.HasStartValue = true;
@@ -641,7 +641,7 @@ namespace GalriVia
 				/// purpose of that ordering. An unrecognised string gets the base class, which
 				/// converts identically and reports metric.
 				/// </summary>
-				public static ComponentLibrary.ComponentDefinition.ParameterUnit GetParameterUnit(string unit_str) {
+				public static _c166_._c167_.ParameterUnit GetParameterUnit(string unit_str) {
 					if (FTConvert._f2fe6_(unit_str)) {
 						return new ParameterUnit.LengthUnit(unit_str);
 					}
@@ -744,14 +744,14 @@ namespace GalriVia
 					if (FTConvert._f30ac_(unit_str)) {
 						return new ParameterUnit.UnitKindAH(unit_str);
 					}
-					return new ComponentLibrary.ComponentDefinition.ParameterUnit();
+					return new _c166_._c167_.ParameterUnit();
 				}
 
 				/// <summary>
 				/// Converts val from this unit into the unit of the argument, identified by its
 				/// unit string.
 				/// </summary>
-				public virtual double Convert(double val, ComponentLibrary.ComponentDefinition.ParameterUnit unit) {
+				public virtual double Convert(double val, _c166_._c167_.ParameterUnit unit) {
 					return this.GetUnitValue(val, unit.GetUnitString());
 				}
 
@@ -783,11 +783,11 @@ namespace GalriVia
 				/// <summary>
 				/// Shallow copy; enough because the subclasses hold only an enum selection.
 				/// </summary>
-				public ComponentLibrary.ComponentDefinition.ParameterUnit Clone() {
-					return (ComponentLibrary.ComponentDefinition.ParameterUnit)base.MemberwiseClone();
+				public _c166_._c167_.ParameterUnit Clone() {
+					return (_c166_._c167_.ParameterUnit)base.MemberwiseClone();
 				}
 
-				public class LengthUnit : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class LengthUnit : _c166_._c167_.ParameterUnit
 				{
 					
 					public FTUnitLength selected;
@@ -815,7 +815,7 @@ namespace GalriVia
 					}
 
 					public override string[] GetUnitStrings() {
-						return FTConvert._f2fe5_();
+						return FTConvert.GetUnitLengthList();
 					}
 
 					public override string GetUnitString() {
@@ -827,10 +827,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindB : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindB : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25e2_ selected;
+					public FTUnitTime selected;
 
 					public UnitKindB(string unit_str) {
 						this.selected = FTConvert._f2fed_(unit_str);
@@ -853,10 +853,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindC : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindC : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25e3_ selected;
+					public FTUnitAngle selected;
 
 					public UnitKindC(string unit_str) {
 						this.selected = FTConvert._f2fff_(unit_str);
@@ -867,7 +867,7 @@ namespace GalriVia
 					}
 
 					public override string[] GetUnitStrings() {
-						return FTConvert._f2ffd_();
+						return FTConvert.GetUnitAngleList();
 					}
 
 					public override string GetUnitString() {
@@ -879,14 +879,14 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindD : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindD : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25e4_ selected = _f25e4_._ece_;
+					public FTUnitArea selected = FTUnitArea.Unit_cm2;
 
 					public override bool IsMetric {
 						get {
-							return this.selected != _f25e4_._ecf_;
+							return this.selected != FTUnitArea.Unit_in2;
 						}
 					}
 
@@ -911,14 +911,14 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindE : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindE : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25e5_ selected;
+					public FTUnitVolume selected;
 
 					public override bool IsMetric {
 						get {
-							return this.selected != _f25e5_._ed4_ && this.selected != _f25e5_._ed3_;
+							return this.selected != FTUnitVolume.Unit_UKgal && this.selected != FTUnitVolume.Unit_USgal;
 						}
 					}
 
@@ -943,14 +943,14 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindF : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindF : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25dc_ selected;
+					public FTUnitVelocity selected;
 
 					public override bool IsMetric {
 						get {
-							return this.selected != _f25dc_._eb3_ && this.selected != _f25dc_._eb2_ && this.selected != _f25dc_._eb4_;
+							return this.selected != FTUnitVelocity.Unit_ft_s && this.selected != FTUnitVelocity.Unit_in_s && this.selected != FTUnitVelocity.Unit_mph;
 						}
 					}
 
@@ -975,10 +975,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindG : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindG : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25dd_ selected;
+					public FTUnitAcceleration selected;
 
 					public UnitKindG(string unit_str) {
 						this.selected = FTConvert._f300b_(unit_str);
@@ -1001,14 +1001,14 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindH : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindH : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25de_ selected;
+					public FTUnitForce selected;
 
 					public override bool IsMetric {
 						get {
-							return this.selected != _f25de_._eb9_;
+							return this.selected != FTUnitForce.Unit_lbf;
 						}
 					}
 
@@ -1033,14 +1033,14 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindI : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindI : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25df_ selected;
+					public FTUnitMass selected;
 
 					public override bool IsMetric {
 						get {
-							return this.selected != _f25df_._ebd_;
+							return this.selected != FTUnitMass.Unit_lbs;
 						}
 					}
 
@@ -1065,14 +1065,14 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindJ : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindJ : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25e0_ selected = _f25e0_._ec1_;
+					public FTUnitPressure selected = FTUnitPressure.Unit_MPa;
 
 					public override bool IsMetric {
 						get {
-							return this.selected != _f25e0_._ec2_;
+							return this.selected != FTUnitPressure.Unit_psi;
 						}
 					}
 
@@ -1097,14 +1097,14 @@ namespace GalriVia
 					}
 				}
 
-				public class PressureUnit : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class PressureUnit : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25e1_ selected;
+					public FTUnitFlow selected;
 
 					public override bool IsMetric {
 						get {
-							return this.selected != _f25e1_._ec5_ && this.selected != _f25e1_._ec4_;
+							return this.selected != FTUnitFlow.Unit_UKgal_min && this.selected != FTUnitFlow.Unit_USgal_min;
 						}
 					}
 
@@ -1137,10 +1137,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindL : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindL : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25e6_ selected;
+					public FTUnitAngularVelocity selected;
 
 					public UnitKindL(string unit_str) {
 						this.selected = FTConvert._f3029_(unit_str);
@@ -1163,10 +1163,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindM : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindM : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25e7_ selected;
+					public FTUnitCurrent selected;
 
 					public UnitKindM(string unit_str) {
 						this.selected = FTConvert._f302f_(unit_str);
@@ -1189,10 +1189,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindN : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindN : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25e8_ selected;
+					public FTUnitVoltage selected;
 
 					public UnitKindN(string unit_str) {
 						this.selected = FTConvert._f3035_(unit_str);
@@ -1215,10 +1215,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindO : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindO : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25e9_ selected;
+					public FTUnitResistance selected;
 
 					public UnitKindO(string unit_str) {
 						this.selected = FTConvert._f303b_(unit_str);
@@ -1241,10 +1241,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindP : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindP : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25ea_ selected = _f25ea_._ee3_;
+					public FTUnitCapacitance selected = FTUnitCapacitance.Unit_uF;
 
 					public UnitKindP(string unit_str) {
 						this.selected = FTConvert._f3041_(unit_str);
@@ -1267,10 +1267,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindQ : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindQ : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25eb_ selected;
+					public FTUnitInductance selected;
 
 					public UnitKindQ(string unit_str) {
 						this.selected = FTConvert._f3047_(unit_str);
@@ -1293,10 +1293,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindR : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindR : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25ef_ selected;
+					public FTUnitFrequency selected;
 
 					public UnitKindR(string unit_str) {
 						this.selected = FTConvert._f304d_(unit_str);
@@ -1319,14 +1319,14 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindS : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindS : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25f1_ selected;
+					public FTUnitTorque selected;
 
 					public override bool IsMetric {
 						get {
-							return this.selected != _f25f1_._ef7_ && this.selected != _f25f1_._ef6_;
+							return this.selected != FTUnitTorque.Unit_ftlb && this.selected != FTUnitTorque.Unit_inlb;
 						}
 					}
 
@@ -1351,10 +1351,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindT : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindT : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25ec_ selected;
+					public FTUnitPower selected;
 
 					public UnitKindT(string unit_str) {
 						this.selected = FTConvert._f3053_(unit_str);
@@ -1377,10 +1377,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindU : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindU : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25ed_ selected;
+					public FTUnitApparentPower selected;
 
 					public UnitKindU(string unit_str) {
 						this.selected = FTConvert._f3059_(unit_str);
@@ -1403,10 +1403,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindV : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindV : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25ee_ selected = _f25ee_._eee_;
+					public FTUnitReactivePower selected = FTUnitReactivePower.Unit_kvar;
 
 					public UnitKindV(string unit_str) {
 						this.selected = FTConvert._f305f_(unit_str);
@@ -1429,10 +1429,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindW : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindW : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25f0_ selected = _f25f0_._ef2_;
+					public FTUnitTemperature selected = FTUnitTemperature.Unit_F;
 
 					public UnitKindW(string unit_str) {
 						this.selected = FTConvert._f306b_(unit_str);
@@ -1455,10 +1455,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindX : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindX : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25f2_ selected;
+					public FTUnitDensity selected;
 
 					public UnitKindX(string unit_str) {
 						this.selected = FTConvert._f3077_(unit_str);
@@ -1481,10 +1481,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindY : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindY : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25f3_ selected = _f25f3_._efe_;
+					public FTUnitKinViscosity selected = FTUnitKinViscosity.Unit_cSt;
 
 					public UnitKindY(string unit_str) {
 						this.selected = FTConvert._f307d_(unit_str);
@@ -1507,10 +1507,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindZ : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindZ : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25f4_ selected = _f25f4_._e100_;
+					public FTUnitSpecificHeat selected = FTUnitSpecificHeat.Unit_kJ_kgK;
 
 					public UnitKindZ(string unit_str) {
 						this.selected = FTConvert._f3083_(unit_str);
@@ -1533,14 +1533,14 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAA : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindAA : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25f5_ selected;
+					public FTUnitResChannelSens selected;
 
 					public override bool IsMetric {
 						get {
-							return this.selected != _f25f5_._e103_ && this.selected != _f25f5_._e105_;
+							return this.selected != FTUnitResChannelSens.Unit_bar_min2_l2 && this.selected != FTUnitResChannelSens.Unit_psi_min2_UKgal2;
 						}
 					}
 
@@ -1565,14 +1565,14 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAB : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindAB : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25f6_ selected;
+					public FTUnitDamping selected;
 
 					public override bool IsMetric {
 						get {
-							return this.selected != _f25f6_._e107_ && this.selected != _f25f6_._e108_;
+							return this.selected != FTUnitDamping.Unit_lbfs_in && this.selected != FTUnitDamping.Unit_lbfs_ft;
 						}
 					}
 
@@ -1597,14 +1597,14 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAC : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindAC : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25f7_ selected;
+					public FTUnitNonResChannelSens selected;
 
 					public override bool IsMetric {
 						get {
-							return this.selected != _f25f7_._e10b_ && this.selected != _f25f7_._e10a_;
+							return this.selected != FTUnitNonResChannelSens.Unit_UKgal_minpsi && this.selected != FTUnitNonResChannelSens.Unit_USgal_minpsi;
 						}
 					}
 
@@ -1629,14 +1629,14 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAD : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindAD : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25f8_ selected;
+					public FTUnitLoadSpringSens selected;
 
 					public override bool IsMetric {
 						get {
-							return this.selected != _f25f8_._e10f_ && this.selected != _f25f8_._e10e_;
+							return this.selected != FTUnitLoadSpringSens.Unit_ftlbs_rad && this.selected != FTUnitLoadSpringSens.Unit_inlbs_rad;
 						}
 					}
 
@@ -1661,14 +1661,14 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAE : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindAE : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25f9_ selected;
+					public FTUnitMomentOfInertia selected;
 
 					public override bool IsMetric {
 						get {
-							return this.selected != _f25f9_._e111_;
+							return this.selected != FTUnitMomentOfInertia.Unit_lbft2;
 						}
 					}
 
@@ -1693,10 +1693,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAF : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindAF : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25fa_ selected;
+					public FTUnitResPressure selected;
 
 					public UnitKindAF(string unit_str) {
 						this.selected = FTConvert._f30a7_(unit_str);
@@ -1719,10 +1719,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAG : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindAG : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25fb_ selected;
+					public FTUnitPercent selected;
 
 					public UnitKindAG(string unit_str) {
 						this.selected = FTConvert._f3071_(unit_str);
@@ -1745,10 +1745,10 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAH : ComponentLibrary.ComponentDefinition.ParameterUnit
+				public class UnitKindAH : _c166_._c167_.ParameterUnit
 				{
 					
-					public _f25fc_ selected;
+					public FTUnitSpecResistance selected;
 
 					public UnitKindAH(string unit_str) {
 						this.selected = FTConvert._f30ad_(unit_str);
@@ -1776,7 +1776,7 @@ namespace GalriVia
 			/// Base of the typed parameters. The virtual setters and getters default to no-op,
 			/// false or 0 so callers can use any parameter without checking its type.
 			/// </summary>
-			public abstract class ComponentParam
+			public abstract class _c194_
 			{
 				
 				public string name;
@@ -1820,7 +1820,7 @@ namespace GalriVia
 				/// </summary>
 				private short flags = 2;
 
-				public ComponentParam.ExtendedSettings extended;
+				public _c194_._c195_ extended;
 
 				public Dictionary<string, int> mo_value_mapping;
 
@@ -1894,11 +1894,11 @@ namespace GalriVia
 
 				public double factor = 1.0;
 
-				public ComponentParam.ParamKind kind;
+				public _c194_.ParamKind kind;
 
-				public ComponentLibrary.ComponentDefinition.ParameterUnit unit = new ComponentLibrary.ComponentDefinition.ParameterUnit();
+				public _c166_._c167_.ParameterUnit unit = new _c166_._c167_.ParameterUnit();
 
-				public ComponentLibrary.ComponentDefinition.ParameterUnit moUnit = new ComponentLibrary.ComponentDefinition.ParameterUnit();
+				public _c166_._c167_.ParameterUnit moUnit = new _c166_._c167_.ParameterUnit();
 
 				/// <summary>
 				/// Matches the default intervalsPerSecond of ValueHistory.
@@ -1916,7 +1916,7 @@ namespace GalriVia
 					}
 					set {
 						if (this.extended == null) {
-							this.extended = new ComponentParam.ExtendedSettings();
+							this.extended = new _c194_._c195_();
 						}
 						this.extended.controllerAxis = value;
 					}
@@ -1931,7 +1931,7 @@ namespace GalriVia
 					}
 					set {
 						if (this.extended == null) {
-							this.extended = new ComponentParam.ExtendedSettings();
+							this.extended = new _c194_._c195_();
 						}
 						this.extended.controllerDevice = value;
 					}
@@ -1952,7 +1952,7 @@ namespace GalriVia
 							if (value == null) {
 								return;
 							}
-							this.extended = new ComponentParam.ExtendedSettings();
+							this.extended = new _c194_._c195_();
 						}
 						this.extended.label = value;
 					}
@@ -1970,7 +1970,7 @@ namespace GalriVia
 							if (value == 0) {
 								return;
 							}
-							this.extended = new ComponentParam.ExtendedSettings();
+							this.extended = new _c194_._c195_();
 						}
 						this.extended.controllerIndex = value;
 					}
@@ -1988,7 +1988,7 @@ namespace GalriVia
 							if (double.IsNaN(value)) {
 								return;
 							}
-							this.extended = new ComponentParam.ExtendedSettings();
+							this.extended = new _c194_._c195_();
 						}
 						this.extended.controllerMin = value;
 					}
@@ -2006,13 +2006,13 @@ namespace GalriVia
 							if (double.IsNaN(value)) {
 								return;
 							}
-							this.extended = new ComponentParam.ExtendedSettings();
+							this.extended = new _c194_._c195_();
 						}
 						this.extended.controllerMax = value;
 					}
 				}
 
-				public class ExtendedSettings
+				public class _c195_
 				{
 					
 					public string controllerDevice;
@@ -2029,8 +2029,8 @@ namespace GalriVia
 
 					public double controllerMax = double.NaN;
 
-					public ComponentParam.ExtendedSettings Clone() {
-						return (ComponentParam.ExtendedSettings)base.MemberwiseClone();
+					public _c194_._c195_ Clone() {
+						return (_c194_._c195_)base.MemberwiseClone();
 					}
 				}
 
@@ -2039,7 +2039,7 @@ namespace GalriVia
 				/// it. The new history's refCount is raised, and the parameter is registered
 				/// globally.
 				/// </summary>
-				public ComponentParam.ValueHistory History {
+				public _c194_.ValueHistory History {
 					get {
 						return this.history;
 					}
@@ -2050,11 +2050,11 @@ namespace GalriVia
 						this.history = value;
 						if (this.history != null) {
 							this.history.refCount++;
-							Dictionary<ComponentLibrary.ComponentDefinition.ComponentParam, bool> globalAllParameters;
-							Monitor.Enter(globalAllParameters = ComponentLibrary.ComponentDefinition.GlobalAllParameters);
+							Dictionary<_c166_._c167_._c194_, bool> globalAllParameters;
+							Monitor.Enter(globalAllParameters = _c166_._c167_.GlobalAllParameters);
 							try {
-								if (!ComponentLibrary.ComponentDefinition.GlobalAllParameters.ContainsKey(this)) {
-									ComponentLibrary.ComponentDefinition.GlobalAllParameters.Add(this, true);
+								if (!_c166_._c167_.GlobalAllParameters.ContainsKey(this)) {
+									_c166_._c167_.GlobalAllParameters.Add(this, true);
 								}
 							} finally {
 								Monitor.Exit(globalAllParameters);
@@ -2063,7 +2063,7 @@ namespace GalriVia
 					}
 				}
 
-				private ComponentParam.ValueHistory history;
+				private _c194_.ValueHistory history;
 
 				public override string ToString() {
 					if (!string.IsNullOrEmpty(this.display_name)) {
@@ -2077,8 +2077,8 @@ namespace GalriVia
 				/// moUnit, extended and the history object stay shared; refCount counts the extra
 				/// owner of the history.
 				/// </summary>
-				public ComponentLibrary.ComponentDefinition.ComponentParam Clone() {
-					ComponentLibrary.ComponentDefinition.ComponentParam ftcomponent_param = (ComponentLibrary.ComponentDefinition.ComponentParam)base.MemberwiseClone();
+				public _c166_._c167_._c194_ Clone() {
+					_c166_._c167_._c194_ ftcomponent_param = (_c166_._c167_._c194_)base.MemberwiseClone();
 					ftcomponent_param.unit = this.unit.Clone();
 					if (ftcomponent_param.History != null) {
 						ftcomponent_param.History.refCount++;
@@ -2090,7 +2090,7 @@ namespace GalriVia
 				/// Finalizer drops this owner's reference and disposes the history when no owner
 				/// remains. Exceptions are swallowed because finalizers must not throw.
 				/// </summary>
-				~ComponentParam() {
+				~_c194_() {
 					try {
 						if (this.History != null) {
 							ValueHistory current = this.History;
@@ -2120,21 +2120,21 @@ namespace GalriVia
 				}
 
 				private void ToMetric(_f25db_ unitSystem) {
-					ComponentLibrary.ComponentDefinition.ComponentParam ftcomponent_param = this;
+					_c166_._c167_._c194_ ftcomponent_param = this;
 					// UnitKindJ and UnitKindAA are switched whatever their current system, because
 					// the two metric variants use different units for them.
 					if (ftcomponent_param.unit is ParameterUnit.UnitKindJ) {
 						if (unitSystem == _f25db_._eac_) {
-							ftcomponent_param.ChangeUnit(FTConvert._f301e_(_f25e0_._ebe_));
+							ftcomponent_param.ChangeUnit(FTConvert._f301e_(FTUnitPressure.Unit_bar));
 						} else {
-							ftcomponent_param.ChangeUnit(FTConvert._f301e_(_f25e0_._ec1_));
+							ftcomponent_param.ChangeUnit(FTConvert._f301e_(FTUnitPressure.Unit_MPa));
 						}
 					}
 					if (ftcomponent_param.unit is ParameterUnit.UnitKindAA) {
 						if (unitSystem == _f25db_._eac_) {
-							ftcomponent_param.ChangeUnit(FTConvert._f308a_(_f25f5_._e104_));
+							ftcomponent_param.ChangeUnit(FTConvert._f308a_(FTUnitResChannelSens.Unit_psi_min2_USgal2));
 						} else {
-							ftcomponent_param.ChangeUnit(FTConvert._f308a_(_f25f5_._e102_));
+							ftcomponent_param.ChangeUnit(FTConvert._f308a_(FTUnitResChannelSens.Unit_MPa_min2_l2));
 						}
 					}
 					// The remaining families are converted only when currently imperial, so a
@@ -2144,103 +2144,103 @@ namespace GalriVia
 							ftcomponent_param.ChangeUnit(FTConvert.GetUnitLengthStr(FTUnitLength.Unit_cm));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindI) {
-							ftcomponent_param.ChangeUnit(FTConvert._f3018_(_f25df_._ebb_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3018_(FTUnitMass.Unit_kg));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindD) {
-							ftcomponent_param.ChangeUnit(FTConvert._f2ff4_(_f25e4_._ece_));
+							ftcomponent_param.ChangeUnit(FTConvert._f2ff4_(FTUnitArea.Unit_cm2));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.PressureUnit) {
-							ftcomponent_param.ChangeUnit(FTConvert._f3024_(_f25e1_._ec3_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3024_(FTUnitFlow.Unit_l_min));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindH) {
-							ftcomponent_param.ChangeUnit(FTConvert._f3012_(_f25de_._eb8_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3012_(FTUnitForce.Unit_N));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindF) {
-							ftcomponent_param.ChangeUnit(FTConvert._f3006_(_f25dc_._eb0_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3006_(FTUnitVelocity.Unit_m_s));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindE) {
-							ftcomponent_param.ChangeUnit(FTConvert._f2ffa_(_f25e5_._ed0_));
+							ftcomponent_param.ChangeUnit(FTConvert._f2ffa_(FTUnitVolume.Unit_l));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindS) {
-							ftcomponent_param.ChangeUnit(FTConvert._f3066_(_f25f1_._ef4_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3066_(FTUnitTorque.Unit_Nm));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindAB) {
-							ftcomponent_param.ChangeUnit(FTConvert._f3090_(_f25f6_._e106_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3090_(FTUnitDamping.Unit_Ns_m));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindAC) {
-							ftcomponent_param.ChangeUnit(FTConvert._f3096_(_f25f7_._e109_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3096_(FTUnitNonResChannelSens.Unit_l_minbar));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindAD) {
-							ftcomponent_param.ChangeUnit(FTConvert._f309c_(_f25f8_._e10c_));
+							ftcomponent_param.ChangeUnit(FTConvert._f309c_(FTUnitLoadSpringSens.Unit_Nms_rad));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindAE) {
-							ftcomponent_param.ChangeUnit(FTConvert._f30a2_(_f25f9_._e110_));
+							ftcomponent_param.ChangeUnit(FTConvert._f30a2_(FTUnitMomentOfInertia.Unit_kgm2));
 						}
 					}
 				}
 
 				private void ToImperial(_f25db_ unitSystem) {
-					ComponentLibrary.ComponentDefinition.ComponentParam ftcomponent_param = this;
+					_c166_._c167_._c194_ ftcomponent_param = this;
 					// These four families pick between two imperial variants and are always
 					// switched. The others below change only when they are still metric.
 					if (ftcomponent_param.unit is ParameterUnit.UnitKindAA) {
 						if (unitSystem == _f25db_._ead_) {
-							ftcomponent_param.ChangeUnit(FTConvert._f308a_(_f25f5_._e105_));
+							ftcomponent_param.ChangeUnit(FTConvert._f308a_(FTUnitResChannelSens.Unit_psi_min2_UKgal2));
 						} else {
-							ftcomponent_param.ChangeUnit(FTConvert._f308a_(_f25f5_._e103_));
+							ftcomponent_param.ChangeUnit(FTConvert._f308a_(FTUnitResChannelSens.Unit_bar_min2_l2));
 						}
 					}
 					if (ftcomponent_param.unit is ParameterUnit.PressureUnit) {
 						if (unitSystem == _f25db_._ead_) {
-							ftcomponent_param.ChangeUnit(FTConvert._f3024_(_f25e1_._ec4_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3024_(FTUnitFlow.Unit_USgal_min));
 						} else {
-							ftcomponent_param.ChangeUnit(FTConvert._f3024_(_f25e1_._ec5_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3024_(FTUnitFlow.Unit_UKgal_min));
 						}
 					}
 					if (ftcomponent_param.unit is ParameterUnit.UnitKindE) {
 						if (unitSystem == _f25db_._ead_) {
-							ftcomponent_param.ChangeUnit(FTConvert._f2ffa_(_f25e5_._ed3_));
+							ftcomponent_param.ChangeUnit(FTConvert._f2ffa_(FTUnitVolume.Unit_USgal));
 						} else {
-							ftcomponent_param.ChangeUnit(FTConvert._f2ffa_(_f25e5_._ed4_));
+							ftcomponent_param.ChangeUnit(FTConvert._f2ffa_(FTUnitVolume.Unit_UKgal));
 						}
 					}
 					if (ftcomponent_param.unit is ParameterUnit.UnitKindAC) {
 						if (unitSystem == _f25db_._ead_) {
-							ftcomponent_param.ChangeUnit(FTConvert._f3096_(_f25f7_._e10a_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3096_(FTUnitNonResChannelSens.Unit_USgal_minpsi));
 						} else {
-							ftcomponent_param.ChangeUnit(FTConvert._f3096_(_f25f7_._e10b_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3096_(FTUnitNonResChannelSens.Unit_UKgal_minpsi));
 						}
 					}
 					if (ftcomponent_param.unit.IsMetric) {
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindJ) {
-							ftcomponent_param.ChangeUnit(FTConvert._f301e_(_f25e0_._ec2_));
+							ftcomponent_param.ChangeUnit(FTConvert._f301e_(FTUnitPressure.Unit_psi));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.LengthUnit) {
 							ftcomponent_param.ChangeUnit(FTConvert.GetUnitLengthStr(FTUnitLength.Unit_in));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindI) {
-							ftcomponent_param.ChangeUnit(FTConvert._f3018_(_f25df_._ebd_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3018_(FTUnitMass.Unit_lbs));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindD) {
-							ftcomponent_param.ChangeUnit(FTConvert._f2ff4_(_f25e4_._ecf_));
+							ftcomponent_param.ChangeUnit(FTConvert._f2ff4_(FTUnitArea.Unit_in2));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindH) {
-							ftcomponent_param.ChangeUnit(FTConvert._f3012_(_f25de_._eb9_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3012_(FTUnitForce.Unit_lbf));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindF) {
-							ftcomponent_param.ChangeUnit(FTConvert._f3006_(_f25dc_._eb3_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3006_(FTUnitVelocity.Unit_ft_s));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindS) {
-							ftcomponent_param.ChangeUnit(FTConvert._f3066_(_f25f1_._ef7_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3066_(FTUnitTorque.Unit_ftlb));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindAB) {
-							ftcomponent_param.ChangeUnit(FTConvert._f3090_(_f25f6_._e108_));
+							ftcomponent_param.ChangeUnit(FTConvert._f3090_(FTUnitDamping.Unit_lbfs_ft));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindAD) {
-							ftcomponent_param.ChangeUnit(FTConvert._f309c_(_f25f8_._e10e_));
+							ftcomponent_param.ChangeUnit(FTConvert._f309c_(FTUnitLoadSpringSens.Unit_inlbs_rad));
 						}
 						if (ftcomponent_param.unit is ParameterUnit.UnitKindAE) {
-							ftcomponent_param.ChangeUnit(FTConvert._f30a2_(_f25f9_._e111_));
+							ftcomponent_param.ChangeUnit(FTConvert._f30a2_(FTUnitMomentOfInertia.Unit_lbft2));
 						}
 					}
 				}
@@ -2250,42 +2250,42 @@ namespace GalriVia
 				/// </summary>
 				public void SetKind(string tag_str) {
 					if (tag_str == "output") {
-						this.kind = ComponentParam.ParamKind.Output;
+						this.kind = _c194_.ParamKind.Output;
 						return;
 					}
 					if (tag_str == "const") {
-						this.kind = ComponentParam.ParamKind.Constant;
+						this.kind = _c194_.ParamKind.Constant;
 						return;
 					}
 					if (tag_str == "static") {
-						this.kind = ComponentParam.ParamKind.Static;
+						this.kind = _c194_.ParamKind.Static;
 						return;
 					}
 					if (tag_str == "parameter") {
-						this.kind = ComponentParam.ParamKind.Parameter;
+						this.kind = _c194_.ParamKind.Parameter;
 						return;
 					}
 					if (tag_str == "state") {
-						this.kind = ComponentParam.ParamKind.State;
+						this.kind = _c194_.ParamKind.State;
 						return;
 					}
-					this.kind = ComponentParam.ParamKind.Variable;
+					this.kind = _c194_.ParamKind.Variable;
 				}
 
 				public string GetKindString() {
-					if (this.kind == ComponentParam.ParamKind.Output) {
+					if (this.kind == _c194_.ParamKind.Output) {
 						return "output";
 					}
-					if (this.kind == ComponentParam.ParamKind.Constant) {
+					if (this.kind == _c194_.ParamKind.Constant) {
 						return "const";
 					}
-					if (this.kind == ComponentParam.ParamKind.Static) {
+					if (this.kind == _c194_.ParamKind.Static) {
 						return "static";
 					}
-					if (this.kind == ComponentParam.ParamKind.Parameter) {
+					if (this.kind == _c194_.ParamKind.Parameter) {
 						return "parameter";
 					}
-					if (this.kind == ComponentParam.ParamKind.State) {
+					if (this.kind == _c194_.ParamKind.State) {
 						return "state";
 					}
 					// Variable maps to "VAR", which SetKind does not parse back; it falls through
@@ -2311,11 +2311,11 @@ namespace GalriVia
 				public virtual void ResetChanged() {
 				}
 
-				public virtual bool ValueEqual(ComponentLibrary.ComponentDefinition.ComponentParam p) {
+				public virtual bool ValueEqual(_c166_._c167_._c194_ p) {
 					return false;
 				}
 
-				public virtual bool SetValue(ComponentLibrary.ComponentDefinition.ComponentParam p) {
+				public virtual bool SetValue(_c166_._c167_._c194_ p) {
 					return false;
 				}
 
@@ -3229,7 +3229,7 @@ namespace GalriVia
 			public class ValueChoice
 			{
 				
-				public ComponentLibrary.ComponentDefinition.ComponentParam param;
+				public _c166_._c167_._c194_ param;
 
 				public int[] values;
 
@@ -3241,12 +3241,12 @@ namespace GalriVia
 
 				public ValueChoice.ChoiceStyle style;
 
-				public ValueChoice(ComponentLibrary.ComponentDefinition.FTParameterReal p) {
+				public ValueChoice(_c166_._c167_.FTParameterReal p) {
 					this.param = p;
 					this.style = ValueChoice.ChoiceStyle.Default;
 				}
 
-				public ValueChoice(ComponentParam p, int[] r, string[] n, string[] enable, string[] disable, string s) {
+				public ValueChoice(_c194_ p, int[] r, string[] n, string[] enable, string[] disable, string s) {
 					this.param = p;
 					this.values = r;
 					this.names = n;
@@ -3306,7 +3306,7 @@ namespace GalriVia
 			/// Real parameter. realValue, min, max, slider limits and start value are held in model
 			/// units (moUnit); unit is only the display unit.
 			/// </summary>
-			public class FTParameterReal : ComponentLibrary.ComponentDefinition.ComponentParam
+			public class FTParameterReal : _c166_._c167_._c194_
 			{
 				
 				/// <summary>
@@ -3378,7 +3378,7 @@ namespace GalriVia
 					}
 				}
 
-				public override bool ValueEqual(ComponentLibrary.ComponentDefinition.ComponentParam p) {
+				public override bool ValueEqual(_c166_._c167_._c194_ p) {
 					try {
 						if (p is FTParameterReal && this.unit.GetType() == p.unit.GetType()) {
 							FTParameterReal ftparameterReal = (FTParameterReal)p;
@@ -3392,7 +3392,7 @@ namespace GalriVia
 					return false;
 				}
 
-				public override bool SetValue(ComponentParam p) {
+				public override bool SetValue(_c194_ p) {
 					try {
 						if (p is FTParameterReal && this.unit.GetType() == p.unit.GetType()) {
 							FTParameterReal ftparameterReal = (FTParameterReal)p;
@@ -3967,7 +3967,7 @@ namespace GalriVia
 			/// record first repeats the old value just before the new time and the plot shows a
 			/// vertical step.
 			/// </summary>
-			public class FTParameterInt : ComponentLibrary.ComponentDefinition.ComponentParam
+			public class FTParameterInt : _c166_._c167_._c194_
 			{
 				public int intValue;
 
@@ -4039,7 +4039,7 @@ namespace GalriVia
 					}
 				}
 
-				public override bool ValueEqual(ComponentLibrary.ComponentDefinition.ComponentParam p) {
+				public override bool ValueEqual(_c166_._c167_._c194_ p) {
 					try {
 						if (p is FTParameterInt && this.unit.GetType() == p.unit.GetType()) {
 							FTParameterInt ftparameterInt = (FTParameterInt)p;
@@ -4053,7 +4053,7 @@ namespace GalriVia
 					return false;
 				}
 
-				public override bool SetValue(ComponentParam p) {
+				public override bool SetValue(_c194_ p) {
 					try {
 						if (p is FTParameterInt && this.unit.GetType() == p.unit.GetType()) {
 							FTParameterInt ftparameterInt = (FTParameterInt)p;
@@ -4208,20 +4208,20 @@ namespace GalriVia
 			/// String parameter. Integer inputs are mapped back to names through mo_value_mapping;
 			/// the history records the integer, not the string.
 			/// </summary>
-			public class FTParameterString : ComponentLibrary.ComponentDefinition.ComponentParam
+			public class _c199_ : _c166_._c167_._c194_
 			{
 				
 				public string stringValue;
 
 				public string string_start_val;
 
-				public FTParameterString(string slot_name, string old_slot_name, string val) {
+				public _c199_(string slot_name, string old_slot_name, string val) {
 					this.name = slot_name;
 					this.oldName = old_slot_name;
 					this.stringValue = val;
 				}
 
-				public FTParameterString(string slot_name, string old_slot_name, string val, string start_value) {
+				public _c199_(string slot_name, string old_slot_name, string val, string start_value) {
 					this.name = slot_name;
 					this.oldName = old_slot_name;
 					this.stringValue = val;
@@ -4285,20 +4285,20 @@ namespace GalriVia
 				}
 			}
 
-			public class FTParameterBool : ComponentLibrary.ComponentDefinition.ComponentParam
+			public class _c19a_ : _c166_._c167_._c194_
 			{
 				
 				public bool boolValue;
 
 				public bool bool_start_val;
 
-				public FTParameterBool(string slot_name, string old_slot_name, bool val) {
+				public _c19a_(string slot_name, string old_slot_name, bool val) {
 					this.name = slot_name;
 					this.oldName = old_slot_name;
 					this.boolValue = val;
 				}
 
-				public FTParameterBool(string slot_name, string old_slot_name, bool val, bool start_value) {
+				public _c19a_(string slot_name, string old_slot_name, bool val, bool start_value) {
 					this.name = slot_name;
 					this.oldName = old_slot_name;
 					this.boolValue = val;
@@ -4354,7 +4354,7 @@ namespace GalriVia
 				
 				public string name;
 
-				public ComponentLibrary.ComponentDefinition.FTSlot.SlotType type;
+				public _c166_._c167_.FTSlot.SlotType type;
 
 				public ArrayList values = new ArrayList();
 
@@ -4416,9 +4416,9 @@ namespace GalriVia
 					}
 				}
 
-				public ComponentLibrary.ComponentDefinition ObjectValue {
+				public _c166_._c167_ ObjectValue {
 					get {
-						return (ComponentLibrary.ComponentDefinition)this.values[0];
+						return (_c166_._c167_)this.values[0];
 					}
 					set {
 						if (this.values.Count == 1) {
@@ -4450,7 +4450,7 @@ namespace GalriVia
 		/// Validation rule for a component type and model names; the message is translated when
 		/// shown.
 		/// </summary>
-		public class ComponentRule
+		public class _c19c_
 		{
 	
 			public string componentType;
@@ -4461,7 +4461,7 @@ namespace GalriVia
 	
 			public string condition;
 
-			public ComponentRule(string ct, List<string> mo, string text, string cd) {
+			public _c19c_(string ct, List<string> mo, string text, string cd) {
 				this.componentType = ct;
 				this.modelNames = mo;
 				this.message = text;

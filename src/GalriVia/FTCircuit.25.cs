@@ -81,16 +81,18 @@ namespace GalriVia
     /// Holds the fields needed to restore the circuit's earlier state, including its modified flag
     /// and file name.
     /// </summary>
-    private struct SavedState
+    private struct _s16_
     {
-      public bool modified;
+      public bool _f1631_;
       public _cee_<FTComponent> Components;
-      public FTProject project;
-      public double scale;
-      public string name;
-      public string description;
-      public string fileName;
+      public FTProject _f2138_;
+      public double _f1dc5_;
+      public string _f2139_;
+      public string _f124c_;
+      public string _f124b_;
     }
+
+    private _s16_[] _f213a_;
 
     public struct ObjectRow
     {

@@ -117,30 +117,30 @@ namespace GalriVia
 								_c1eb_._c1f1_ part = parts[c.DKI.part_nr];
 								// DKI fields	
 								// DKI_PART_ID 
-								c.DKI._f2a97_(FTConst._f2f5b_, SharedResources._f259f_(FTConst._f2f5b_, lang), part.partno, "");
+								c.DKI.SetAttribute(FTConst._f2f5b_, SharedResources._f259f_(FTConst._f2f5b_, lang), part.partno, "");
 								// DKI_SYMBOL
 								if (!string.IsNullOrEmpty(c.DKI.sym_name))
-									c.DKI._f2a97_(FTConst._f2f5a_, SharedResources._f259f_(FTConst._f2f5a_, lang), c.DKI.sym_name, "");
+									c.DKI.SetAttribute(FTConst._f2f5a_, SharedResources._f259f_(FTConst._f2f5a_, lang), c.DKI.sym_name, "");
 								else
-									c.DKI._f2a97_(FTConst._f2f5a_, SharedResources._f259f_(FTConst._f2f5a_, lang), part.sym, "");
+									c.DKI.SetAttribute(FTConst._f2f5a_, SharedResources._f259f_(FTConst._f2f5a_, lang), part.sym, "");
 								// DKI_PRICE
 								if (c.DKI.GetAttribute(FTConst._f2f7d_) != null)
-									c.DKI._f2a97_(FTConst._f2f7d_, SharedResources._f259f_(FTConst._f2f7d_, lang), _c1a8_.Price(part._f37e3_, SharedResources._f259f_("~DKIOnRequest", lang)), "");
+									c.DKI.SetAttribute(FTConst._f2f7d_, SharedResources._f259f_(FTConst._f2f7d_, lang), _c1a8_.Price(part._f37e3_, SharedResources._f259f_("~DKIOnRequest", lang)), "");
 								// DKI_FEATURE
-								c.DKI._f2a97_(FTConst._f2f5d_, SharedResources._f259f_(FTConst._f2f5d_, lang), part.type, "");
+								c.DKI.SetAttribute(FTConst._f2f5d_, SharedResources._f259f_(FTConst._f2f5d_, lang), part.type, "");
 								// DKI_INFO
-								c.DKI._f2a97_(FTConst._f2f61_, SharedResources._f259f_(FTConst._f2f61_, lang), part._f37f1_, "");
+								c.DKI.SetAttribute(FTConst._f2f61_, SharedResources._f259f_(FTConst._f2f61_, lang), part._f37f1_, "");
 								// DKI_LABEL
-								c.DKI._f2a97_(FTConst._f2f62_, SharedResources._f259f_(FTConst._f2f62_, lang), part._f14c1_, "");
+								c.DKI.SetAttribute(FTConst._f2f62_, SharedResources._f259f_(FTConst._f2f62_, lang), part._f14c1_, "");
 								// DKI_TRADENAME
-								c.DKI._f2a97_(FTConst._f2f63_, SharedResources._f259f_(FTConst._f2f63_, lang), part._f14c2_, "");
+								c.DKI.SetAttribute(FTConst._f2f63_, SharedResources._f259f_(FTConst._f2f63_, lang), part._f14c2_, "");
 								// DKI_SYMBOL_MARKING
-								c.DKI._f2a97_(FTConst._f2f64_, SharedResources._f259f_(FTConst._f2f64_, lang), part._f14c4_, "");
+								c.DKI.SetAttribute(FTConst._f2f64_, SharedResources._f259f_(FTConst._f2f64_, lang), part._f14c4_, "");
 								// Additional information - this is not currently supported in the UI
 								// DKI_MISC
-								c.DKI._f2a98_(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang));
+								c.DKI.UpdateAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang));
 								// DKI_ACCESSORY
-								c.DKI._f2a98_(FTConst._f2f66_, SharedResources._f259f_(FTConst._f2f66_, lang));
+								c.DKI.UpdateAttribute(FTConst._f2f66_, SharedResources._f259f_(FTConst._f2f66_, lang));
 								if (!FTCompare._f2fd1_(c, ph))
 									changed = true;
 							}
@@ -154,27 +154,27 @@ namespace GalriVia
 							FTComponent ph = c.Clone(false, false, true);
 							// DKI fields	
 							// DKI_PART_ID 
-							c.DKI._f2a98_(FTConst._f2f5b_, SharedResources._f259f_(FTConst._f2f5b_, lang));
+							c.DKI.UpdateAttribute(FTConst._f2f5b_, SharedResources._f259f_(FTConst._f2f5b_, lang));
 							// DKI_SYMBOL
-							c.DKI._f2a98_(FTConst._f2f5a_, SharedResources._f259f_(FTConst._f2f5a_, lang));
+							c.DKI.UpdateAttribute(FTConst._f2f5a_, SharedResources._f259f_(FTConst._f2f5a_, lang));
 							// DKI_PRICE
 							if (c.DKI.GetAttribute(FTConst._f2f7d_) != null)
-								c.DKI._f2a98_(FTConst._f2f7d_, SharedResources._f259f_(FTConst._f2f7d_, lang));
+								c.DKI.UpdateAttribute(FTConst._f2f7d_, SharedResources._f259f_(FTConst._f2f7d_, lang));
 							// DKI_FEATURE
-							c.DKI._f2a98_(FTConst._f2f5d_, SharedResources._f259f_(FTConst._f2f5d_, lang));
+							c.DKI.UpdateAttribute(FTConst._f2f5d_, SharedResources._f259f_(FTConst._f2f5d_, lang));
 							// DKI_INFO
-							c.DKI._f2a98_(FTConst._f2f61_, SharedResources._f259f_(FTConst._f2f61_, lang));
+							c.DKI.UpdateAttribute(FTConst._f2f61_, SharedResources._f259f_(FTConst._f2f61_, lang));
 							// DKI_LABEL
-							c.DKI._f2a98_(FTConst._f2f62_, SharedResources._f259f_(FTConst._f2f62_, lang));
+							c.DKI.UpdateAttribute(FTConst._f2f62_, SharedResources._f259f_(FTConst._f2f62_, lang));
 							// DKI_TRADENAME
-							c.DKI._f2a98_(FTConst._f2f63_, SharedResources._f259f_(FTConst._f2f63_, lang));
+							c.DKI.UpdateAttribute(FTConst._f2f63_, SharedResources._f259f_(FTConst._f2f63_, lang));
 							// DKI_SYMBOL_MARKING
-							c.DKI._f2a98_(FTConst._f2f64_, SharedResources._f259f_(FTConst._f2f64_, lang));
+							c.DKI.UpdateAttribute(FTConst._f2f64_, SharedResources._f259f_(FTConst._f2f64_, lang));
 							// Additional information - this is not currently supported in the UI
 							// DKI_MISC
-							c.DKI._f2a98_(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang));
+							c.DKI.UpdateAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang));
 							// DKI_ACCESSORY
-							c.DKI._f2a98_(FTConst._f2f66_, SharedResources._f259f_(FTConst._f2f66_, lang));
+							c.DKI.UpdateAttribute(FTConst._f2f66_, SharedResources._f259f_(FTConst._f2f66_, lang));
 							if (!FTCompare._f2fd1_(c, ph))
 								changed = true;
 						}

@@ -384,10 +384,10 @@ namespace GalriVia
                                 inner_top = r.Top;
                             if (r.Bottom < outer_bottom - 5 && r.Bottom > inner_bottom)
                                 inner_bottom = r.Bottom;
-                            if (FTCompare.IsZero(c.GraphProps.rotation) && FTCompare.IsEqual(c.GraphProps._f0_, 1) && FTCompare.IsEqual(c.GraphProps._f1_, 1))
+                            if (FTCompare._f2fc8_(c.GraphProps.rotation) && FTCompare._f2fc7_(c.GraphProps._f0_, 1) && FTCompare._f2fc7_(c.GraphProps._f1_, 1))
                                 foreach (FTComponent.ComponentGraphics._c12c_ pr in c.GraphProps.Layers)
                                     foreach (FTComponent.ComponentGraphics._c12c_._s23_ pr2 in pr._f288f_)
-                                        if (pr2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line && FTCompare.IsEqual(pr2.y1, pr2.y2))
+                                        if (pr2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line && FTCompare._f2fc7_(pr2.y1, pr2.y2))
                                         {
                                             // Page Y is origin plus half the extent (the part
                                             // centre), plus the layer reference, plus the
@@ -408,10 +408,10 @@ namespace GalriVia
                                 inner_left = r.Left;
                             if (r.Right < outer_right - 5 && r.Right > inner_right)
                                 inner_right = r.Right;
-                            if (FTCompare.IsZero(c.GraphProps.rotation) && FTCompare.IsEqual(c.GraphProps._f0_, 1) && FTCompare.IsEqual(c.GraphProps._f1_, 1))
+                            if (FTCompare._f2fc8_(c.GraphProps.rotation) && FTCompare._f2fc7_(c.GraphProps._f0_, 1) && FTCompare._f2fc7_(c.GraphProps._f1_, 1))
                                 foreach (FTComponent.ComponentGraphics._c12c_ pr in c.GraphProps.Layers)
                                     foreach (FTComponent.ComponentGraphics._c12c_._s23_ pr2 in pr._f288f_)
-                                        if (pr2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line && FTCompare.IsEqual(pr2.x1, pr2.x2))
+                                        if (pr2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line && FTCompare._f2fc7_(pr2.x1, pr2.x2))
                                         {
                                             double line_x = c.GraphProps.origin.X + c.GraphProps.extent.Width / 2 + pr.reference_x + pr2.x1;
                                             if (line_x > outer_left + 5 && line_x < inner_left)
@@ -462,7 +462,7 @@ namespace GalriVia
                                         else if (has_bottom && r.Top + r.Height / 2 >= inner_bottom)
                                             del_comps.Add(c);
                                     }
-                                    else if (FTCompare.IsZero(c.GraphProps.rotation) && FTCompare.IsEqual(c.GraphProps._f0_, 1) && FTCompare.IsEqual(c.GraphProps._f1_, 1))
+                                    else if (FTCompare._f2fc8_(c.GraphProps.rotation) && FTCompare._f2fc7_(c.GraphProps._f0_, 1) && FTCompare._f2fc7_(c.GraphProps._f1_, 1))
                                     {
                                         foreach (FTComponent.ComponentGraphics._c12c_ pr in c.GraphProps.Layers)
                                             if (pr.get_prim_count > 0)

@@ -12,11 +12,11 @@ using System.Security.Cryptography;
 using System.Text;
 
 namespace GalriVia {
-    public partial class FTClipBoard {
+    public partial class _c1eb_ {
 
         #region Write
 
-        private void WriteLayer(bool only_symbol_graphics, bool save_selection_flag, Dictionary<string, int> bin_ref, Dictionary<long, int> sel_conn_ref,  FTComponent.ComponentGraphics._c12c_ layer) {
+        private void _f388b_(bool only_symbol_graphics, bool save_selection_flag, Dictionary<string, int> bin_ref, Dictionary<long, int> sel_conn_ref,  FTComponent.ComponentGraphics._c12c_ layer) {
             _f3754_(_f3573_);
             _f3751_(_f35b6_, layer.name);
             if (!String.IsNullOrEmpty(layer.description)) {
@@ -143,7 +143,7 @@ namespace GalriVia {
             output.WriteEndElement();
         }
 
-        private void WriteDesignationFormat(DesignationFormat format) {
+        private void _f3890_(DesignationFormat format) {
             // A format equal to the default is omitted completely. The inherit flag and one other
             // flag are always written once the element exists, while the other flags are written
             // only when they differ from their defaults.
@@ -195,7 +195,7 @@ namespace GalriVia {
                     if (tree._f210e_._f25da_) _f372a_(_f360d_, true);
                     output.WriteEndElement();
                 }
-                WriteDesignationFormat(tree._f2025_);
+                _f3890_(tree._f2025_);
                 if (tree._f667_ != null || tree._f669_ != null || tree._f668_ != null) {
                     _f3754_(_f35ea_);
                     if (tree._f667_ != null) _f3751_(_f35eb_, tree._f667_);
@@ -295,7 +295,7 @@ namespace GalriVia {
             return result;
         }
 
-        public bool SaveFTProject(string filename, FTProject prj, bool compress_file, _c1ca_.SetProgressBarValueDelegate set_progress_val) {
+        public bool _f3893_(string filename, FTProject prj, bool compress_file, _c1ca_.SetProgressBarValueDelegate set_progress_val) {
             if (prj == null) return false;
             bool result = true;
             try {
@@ -393,7 +393,7 @@ namespace GalriVia {
         /// </summary>
         /// <param name="selection">List of objects, that shall be the content.</param>
         /// <returns>The XML string representation of copied selection.</returns>
-        public string FTCopy2String(ArrayList selection, bool write_plain_mode) {
+        public string _f3897_(ArrayList selection, bool write_plain_mode) {
             XmlWriterSettings tmp_settings = new XmlWriterSettings();
             tmp_settings.Indent = true;
             try {
@@ -420,7 +420,7 @@ namespace GalriVia {
                     foreach (object sel_obj in selection) if (sel_obj is FTComponent.ComponentGraphics._c12c_[]) {
                             Dictionary<string, int> bin_ref = new Dictionary<string,int>();
                             Dictionary<long, int> sel_conn_ref = new Dictionary<long, int>();
-                            foreach (FTComponent.ComponentGraphics._c12c_ layer in ((FTComponent.ComponentGraphics._c12c_[])sel_obj)) WriteLayer(true, false, bin_ref, sel_conn_ref, (layer));
+                            foreach (FTComponent.ComponentGraphics._c12c_ layer in ((FTComponent.ComponentGraphics._c12c_[])sel_obj)) _f388b_(true, false, bin_ref, sel_conn_ref, (layer));
                         }
 
                     // Only the first single layer in the selection gives its name and reference
@@ -483,7 +483,7 @@ namespace GalriVia {
             XmlWriterSettings tmp_settings = new XmlWriterSettings();
             tmp_settings.Indent = true;
             try {
-                string xml_string = FTCopy2String(selection, write_plain_mode);
+                string xml_string = _f3897_(selection, write_plain_mode);
                 DataObj.SetData(FTClipBoardDataFormat, xml_string);
                 return true;
             } catch {

@@ -17,7 +17,7 @@ namespace GalriVia
         /// Ergebnis == 0 = gleich (auch bei leerer Eingabe oder Fehler)<br>
         /// Ergebnis != 0 = ungleich
         /// </summary>
-        public static int CompareVersion(string v1, string v2)
+        public static int _f2fb0_(string v1, string v2)
         {
             try
             {
@@ -68,7 +68,7 @@ namespace GalriVia
         /// <summary> 
         /// True wenn der Inhalt für Benennung von Symbolen verwendet werden kann.
         /// </summary>
-        public static bool IsSymbolName(string str)
+        public static bool _f2fb5_(string str)
         {
             try
             {
@@ -87,7 +87,7 @@ namespace GalriVia
         /// sorts before "K00000012". Labels without digits, or whose number overflows int, come
         /// back unchanged (no upper-casing).
         /// </summary>
-        public static string GetSortKey(string label)
+        public static string _f2fb6_(string label)
         {
             if (string.IsNullOrEmpty(label)) return string.Empty;
             try
@@ -143,7 +143,7 @@ namespace GalriVia
                     return false;
                 if (v1._c297_ != v2._c297_ || v1._f28e9_ != v2._f28e9_)
                     return false;
-                if (!IsEqual(v1._f28ea_, v2._f28ea_))
+                if (!_f2fc7_(v1._f28ea_, v2._f28ea_))
                     return false;
                 if (v1._f2abe_ != v2._f2abe_ || v1.ShowUnit != v2.ShowUnit || v1._f2abf_ != v2._f2abf_)
                     return false;
@@ -167,11 +167,11 @@ namespace GalriVia
             if (a == null || b == null) return false;
             try
             {
-                if (!IsEqual(a.angle, b.angle)) { return false; }
-                if (!ColorEqual(a.col, b.col)) { return false; }
-                if (!IsEqual(a.spacing, b.spacing)) { return false; }
+                if (!_f2fc7_(a.angle, b.angle)) { return false; }
+                if (!_f2fca_(a.col, b.col)) { return false; }
+                if (!_f2fc7_(a.spacing, b.spacing)) { return false; }
                 if (a.style != b.style) { return false; }
-                if (!IsEqual(a.thickness, b.thickness)) { return false; }
+                if (!_f2fc7_(a.thickness, b.thickness)) { return false; }
                 return true;
             }
             catch { }
@@ -179,24 +179,24 @@ namespace GalriVia
         }
 
         /// <summary> Sind die Zeichnungsattribute zweier Primitiven gleich? Mit allen Werten aber ohne Kontext. </summary>
-        public static bool PrimitiveEqual(FTComponent.ComponentGraphics._c12c_._s23_ p1, FTComponent.ComponentGraphics._c12c_._s23_ p2)
+        public static bool _f2fbc_(FTComponent.ComponentGraphics._c12c_._s23_ p1, FTComponent.ComponentGraphics._c12c_._s23_ p2)
         {
             try
             {
                 if (p1._f27a1_ != p2._f27a1_) return false;
                 if (p1._f27a2_ != p2._f27a2_) return false;
                 if (p1._f27a3_ != p2._f27a3_) return false;
-                if (!ColorEqual(p1.color, p2.color)) return false;
-                if (!ColorEqual(p1._f20b0_, p2._f20b0_)) return false;
-                if (!ColorEqual(p1.bg_color2, p2.bg_color2)) return false;
-                if (!IsEqual(p1.x1, p2.x1)) return false;
-                if (!IsEqual(p1.y1, p2.y1)) return false;
-                if (!IsEqual(p1.x2, p2.x2)) return false;
-                if (!IsEqual(p1.y2, p2.y2)) return false;
-                if (!IsEqual(p1.r1, p2.r1)) return false;
-                if (!IsEqual(p1._f2797_, p2._f2797_)) return false;
-                if (!IsEqual(p1._f2785_, p2._f2785_)) return false;
-                if (!IsEqual(p1._f27a5_, p2._f27a5_)) return false;
+                if (!_f2fca_(p1.color, p2.color)) return false;
+                if (!_f2fca_(p1._f20b0_, p2._f20b0_)) return false;
+                if (!_f2fca_(p1.bg_color2, p2.bg_color2)) return false;
+                if (!_f2fc7_(p1.x1, p2.x1)) return false;
+                if (!_f2fc7_(p1.y1, p2.y1)) return false;
+                if (!_f2fc7_(p1.x2, p2.x2)) return false;
+                if (!_f2fc7_(p1.y2, p2.y2)) return false;
+                if (!_f2fc7_(p1.r1, p2.r1)) return false;
+                if (!_f2fc7_(p1._f2797_, p2._f2797_)) return false;
+                if (!_f2fc7_(p1._f2785_, p2._f2785_)) return false;
+                if (!_f2fc7_(p1._f27a5_, p2._f27a5_)) return false;
                 if (p1._f27a8_ != p2._f27a8_) return false;
                 // Arrays must be both null or both present; present arrays are compared element by
                 // element with the epsilon.
@@ -206,7 +206,7 @@ namespace GalriVia
                 {
                     if ((p1._f27aa_.Length != p2._f27aa_.Length)) return false;
                     for (int i = 0; i < p1._f27aa_.Length; i++)
-                        if (!IsEqual(p1._f27aa_[i], p2._f27aa_[i])) return false;
+                        if (!_f2fc7_(p1._f27aa_[i], p2._f27aa_[i])) return false;
                 }
                 if (p1._f27ab_ != null && p2._f27ab_ == null) return false;
                 if (p1._f27ab_ == null && p2._f27ab_ != null) return false;
@@ -215,7 +215,7 @@ namespace GalriVia
                     if ((p1._f27ab_.Length != p2._f27ab_.Length)) return false;
                     for (int i = 0; i < p1._f27ab_.Length; i++)
                     {
-                        if (!IsEqual(p1._f27ab_[i], p2._f27ab_[i])) return false;
+                        if (!_f2fc7_(p1._f27ab_[i], p2._f27ab_[i])) return false;
                     }
                 }
                 if (p1._f2218_ != null && p2._f2218_ == null) return false;
@@ -245,7 +245,7 @@ namespace GalriVia
 
                 for (int i = 0; i < p1s.Length; i++)
                 {
-                    if (!PrimitiveEqual(p1s[i], p2s[i])) return false;
+                    if (!_f2fbc_(p1s[i], p2s[i])) return false;
                 }
                 return true;
             }
@@ -254,7 +254,7 @@ namespace GalriVia
         }
 
         /// <summary>Vergleich der Seitenteilungsdaten</summary>
-        public static bool PageDivisionEqual(PageDivisionData pd1, PageDivisionData pd2)
+        public static bool _f2fbe_(PageDivisionData pd1, PageDivisionData pd2)
         {
             try
             {
@@ -278,13 +278,13 @@ namespace GalriVia
                 {
                     if (pd1._f25c8_.Length != pd2._f25c8_.Length) return false;
                     for (int i = 0; i < pd1._f25c8_.Length; i++)
-                        if (!IsEqual(pd1._f25c8_[i], pd2._f25c8_[i])) return false;
+                        if (!_f2fc7_(pd1._f25c8_[i], pd2._f25c8_[i])) return false;
                 }
                 if (pd1._f25c6_ != null && pd2._f25c6_ != null)
                 {
                     if (pd1._f25c6_.Length != pd2._f25c6_.Length) return false;
                     for (int i = 0; i < pd1._f25c6_.Length; i++)
-                        if (!IsEqual(pd1._f25c6_[i], pd2._f25c6_[i])) return false;
+                        if (!_f2fc7_(pd1._f25c6_[i], pd2._f25c6_[i])) return false;
                 }
                 return true;
             }
@@ -293,7 +293,7 @@ namespace GalriVia
         }
 
         /// <summary> Werte gleich und gleiche Anzahl von werten </summary>
-        public static bool StringArrayEqual(string[] a, string[] b)
+        public static bool _f2fbf_(string[] a, string[] b)
         {
             if (a == b) return true; // gleicher Pointer
             if (a == null || b == null) return false;
@@ -304,7 +304,7 @@ namespace GalriVia
         }
 
         /// <summary> Vergleich des Inhalts von zwei byte[] </summary>
-        public static bool ByteArrayEqual(byte[] bytes1, byte[] bytes2)
+        public static bool _f2fc0_(byte[] bytes1, byte[] bytes2)
         {
             // Null on either side, even both, gives false; equal reference gives true only once
             // lengths have matched.
@@ -334,7 +334,7 @@ namespace GalriVia
         }
 
         /// <summary> Vergleich des Inhalts von zwei Dateien </summary>
-        public static bool FileContentEqual(string file1, string file2)
+        public static bool _f2fc1_(string file1, string file2)
         {
             if (file1 != null && file2 != null && File.Exists(file1) && File.Exists(file2))
             {
@@ -346,19 +346,19 @@ namespace GalriVia
                 if (s1.Length != s2.Length) return false;
                 byte[] bytes1 = File.ReadAllBytes(file1);
                 byte[] bytes2 = File.ReadAllBytes(file2);
-                return ByteArrayEqual(bytes1, bytes2);
+                return _f2fc0_(bytes1, bytes2);
             }
             return false;
         }
 
-        public static bool ContentEqualsFile(byte[] b, string f)
+        public static bool _f2fc4_(byte[] b, string f)
         {
             if (b != null && f != null && File.Exists(f))
             {
                 FileInfo s1 = new FileInfo(f);
                 if (b.Length != s1.Length) return false;
                 byte[] b1 = File.ReadAllBytes(f);
-                return ByteArrayEqual(b, b1);
+                return _f2fc0_(b, b1);
             }
             return false;
         }
@@ -377,50 +377,59 @@ namespace GalriVia
             // Compares magnitudes only, so 2 and -2 count as equal.
             return (Math.Abs(Math.Abs(x) - Math.Abs(y)) < 0.0001);
         }
-        public static bool IsEqual(float x, float y)
+        public static bool _f2fc7_(float x, float y)
         {
             return (Math.Abs(x - y) < 0.0001);
         }
-        public static bool IsEqual(double x, double y)
+        public static bool _f2fc7_(double x, double y)
         {
             return (Math.Abs(x - y) < 0.0001);
         }
-        public static bool IsEqual(float x, double y)
+        public static bool _f2fc7_(float x, double y)
         {
             return (Math.Abs(x - y) < 0.0001);
         }
-        public static bool IsEqual(double x, float y)
+        public static bool _f2fc7_(double x, float y)
         {
             return (Math.Abs(x - y) < 0.0001);
         }
-        public static bool IsEqual(PointD a, PointD b)
+        public static bool _f2fc7_(PointD a, PointD b)
         {
             if (Math.Abs(a.X - b.X) < 0.0001)
                 return Math.Abs(a.Y - b.Y) < 0.0001;
             return false;
         }
-        public static bool IsEqual(_s19_ a, _s19_ b)
+        public static bool _f2fc7_(_s19_ a, _s19_ b)
         {
             if (Math.Abs(a.Width - b.Width) < 0.0001)
                 return (Math.Abs(a.Height - b.Height) < 0.0001);
             return false;
         }
-        public static bool IsZero(double x)
+        /// <summary> Are two coordinates the same, within the tolerance of _f2fc7_? </summary>
+        public static bool _f2c3b_(double x, double y)
+        {
+            return (Math.Abs(x - y) < 0.0001);
+        }
+        public static bool _f2c3b_(PointD a, PointD b)
+        {
+            return _f2c3b_(a.X, b.X) && _f2c3b_(a.Y, b.Y);
+        }
+        public static bool _f2fc8_(double x)
         {
             // Zero uses a tighter tolerance (1e-6) than equality (1e-4).
             return (Math.Abs(x) < 0.000001);
         }
-        public static bool IsZero(float x)
+        public static bool _f2fc8_(float x)
         {
             return (Math.Abs(x) < 0.000001);
         }
-        public static bool IsZero(_s19_ s)
+        public static bool _f2fc8_(_s19_ s)
         {
             if (Math.Abs(s.Width) < 0.000001)
                 return (Math.Abs(s.Height) < 0.000001);
             return false;
         }
-        public static bool IsZero(PointD p)
+        public static bool _f2fc8_(PointD p)
         {
             if (Math.Abs(p.X) < 0.000001)
                 return (Math.Abs(p.Y) < 0.000001);
@@ -428,16 +437,16 @@ namespace GalriVia
         }
 
         /// <summary> Werte sind gleich? Mit übergebenen Grenzwert </summary>
-        public static bool IsNear(double x, double y, double tolerance)
+        public static bool _f2fc9_(double x, double y, double tolerance)
         {
             return (Math.Abs(x - y) <= tolerance);
         }
-        public static bool IsNear(PointD a, PointD b, double tolerance)
+        public static bool _f2fc9_(PointD a, PointD b, double tolerance)
         {
             // Euclidean distance, so the tolerance is a radius, inclusive at the edge.
-            return Distance(a, b) <= tolerance;
+            return _f2fd3_(a, b) <= tolerance;
         }
-        public static bool IsNear(_s19_ a, _s19_ b, double tolerance)
+        public static bool _f2fc9_(_s19_ a, _s19_ b, double tolerance)
         {
             // Strict < here, unlike the inclusive IsNear for scalars and points.
             if (Math.Abs(a.Width - b.Width) < tolerance)
@@ -446,7 +455,7 @@ namespace GalriVia
         }
 
         /// <summary> Sind die ARGB values der Farben gleich? </summary>
-        public static bool ColorEqual(Color col1, Color col2)
+        public static bool _f2fca_(Color col1, Color col2)
         {
             // Color's == also compares name and kind, so a named and an ARGB colour with the same
             // value differ; the ARGB fallback treats them as equal.
@@ -455,7 +464,7 @@ namespace GalriVia
         }
 
         /// <summary> Prüft ob die übergebene Farbe transparent ist. </summary>
-        public static bool IsTransparent(Color col)
+        public static bool _f2fcb_(Color col)
         {
             // Any colour with the same ARGB value as Transparent counts, whatever its name.
             if (col != Color.Transparent) return col.ToArgb() == Color.Transparent.ToArgb();
@@ -473,11 +482,11 @@ namespace GalriVia
         }
 
         /// <summary> Vergleich der Schaltplan-Einstellungen. </summary>
-        public static bool CircuitSettingsEqual(FTCircuit._c100_ s1, FTCircuit._c100_ s2)
+        public static bool _f2fcd_(FTCircuit._c100_ s1, FTCircuit._c100_ s2)
         {
-            if (!ColorEqual(s1._f1b14_, s2._f1b14_)) return false;
-            if (!ColorEqual(s1.header_bg_color, s2.header_bg_color)) return false;
-            if (!ColorEqual(s1._fadf_, s2._fadf_)) return false;
+            if (!_f2fca_(s1._f1b14_, s2._f1b14_)) return false;
+            if (!_f2fca_(s1.header_bg_color, s2.header_bg_color)) return false;
+            if (!_f2fca_(s1._fadf_, s2._fadf_)) return false;
             if (s1._f20de_ != s2._f20de_) return false;
             if (s1._f1b13_ != s2._f1b13_) return false;
             if (s1._f1b12_ != s2._f1b12_) return false;
@@ -553,8 +562,8 @@ namespace GalriVia
                 if (c1._f2bff_ != c2._f2bff_) return false;
                 if (c1._f2c05_ != c2._f2c05_) return false;
                 if (c1._f2c06_ != c2._f2c06_) return false;
-                if (!ColorEqual(c1._f2c02_, c2._f2c02_)) return false;
-                if (!ColorEqual(c1._f2c01_, c2._f2c01_)) return false;
+                if (!_f2fca_(c1._f2c02_, c2._f2c02_)) return false;
+                if (!_f2fca_(c1._f2c01_, c2._f2c01_)) return false;
                 // Cross-references are compared by position, so the same set in another order
                 // counts as different.
                 if (c1._f2c0c_.Count != c2._f2c0c_.Count) return false; // unequal number of cross-references
@@ -587,7 +596,7 @@ namespace GalriVia
         /// <summary> Prüft für die Attribute von c1, ob sie in c2 den gleichen Wert haben (interne und Katalog-Attribute).</summary>
         /// <param name="c1">Quelle</param>
         /// <param name="c2">Vergleich</param>
-        public static bool AttributesEqual(FTComponent c1, FTComponent c2)
+        public static bool _f2fd1_(FTComponent c1, FTComponent c2)
         {
             // early return
             if (c1._f2ad2_ != c2._f2ad2_ || c1.DKI._f2a95_ != c2.DKI._f2a95_) return false;
@@ -638,7 +647,7 @@ namespace GalriVia
         }
 
         /// <summary>Sind Symbolkomponenten vom selben Typ?</summary>
-        public static bool SymbolEqual(FTComponent t1, FTComponent t2)
+        public static bool _f2fd2_(FTComponent t1, FTComponent t2)
         {
             try
             {
@@ -669,21 +678,21 @@ namespace GalriVia
         }
 
         /// <summary> berechnet den Abstand von p1 nach p2 </summary>
-        public static double Distance(PointD p1, PointD p2)
+        public static double _f2fd3_(PointD p1, PointD p2)
         {
             return Math.Sqrt((p1.X - p2.X) * (p1.X - p2.X) + (p1.Y - p2.Y) * (p1.Y - p2.Y));
         }
-        public static double Distance(Point p1, Point p2)
+        public static double _f2fd3_(Point p1, Point p2)
         {
             return Math.Sqrt((p1.X - p2.X) * (p1.X - p2.X) + (p1.Y - p2.Y) * (p1.Y - p2.Y));
         }
-        public static double Distance(PointF p1, PointF p2)
+        public static double _f2fd3_(PointF p1, PointF p2)
         {
             return Math.Sqrt((p1.X - p2.X) * (p1.X - p2.X) + (p1.Y - p2.Y) * (p1.Y - p2.Y));
         }
 
         /// <summary> Berechnet den Abstand vom Punkt zur geraden Linie. </summary>
-        public static double Distance(PointD p, _s17_ l)
+        public static double _f2fd3_(PointD p, _s17_ l)
         {
             double x1 = l.p1.X, y1 = l.p1.Y, x2 = l.p2.X, y2 = l.p2.Y,
                x3 = p.X, y3 = p.Y;
@@ -697,13 +706,13 @@ namespace GalriVia
         }
 
         /// <summary> Berechnet den Abstand vom Punkt zur Strecke. </summary>
-        public static double SegmentDistance(PointD p, _s17_ l)
+        public static double _f2fd5_(PointD p, _s17_ l)
         {
-            double a = Distance(p, l.p1);
-            double b = Distance(p, l.p2);
+            double a = _f2fd3_(p, l.p1);
+            double b = _f2fd3_(p, l.p2);
             double c;
             if (a < b) { c = a; a = b; b = c; }
-            double e = Distance(l.p1, l.p2);
+            double e = _f2fd3_(l.p1, l.p2);
             if (a * a > e * e + b * b)
                 return Math.Min(a, b);
             double x1 = l.p1.X, y1 = l.p1.Y, x2 = l.p2.X, y2 = l.p2.Y,
@@ -717,14 +726,14 @@ namespace GalriVia
 
 
         /// <summary> Prüft ob die zwei Linien der Form y = mx+b sich schneiden. Die Endpunkte (p1a, p1b bzw p2a, p2b) müssen gegeben werden. </summary>
-        public static bool LinesIntersect(PointD p1a, PointD p1b, PointD p2a, PointD p2b)
+        public static bool _f2fd6_(PointD p1a, PointD p1b, PointD p2a, PointD p2b)
         {
             // For a vertical first line this divides by zero, giving infinite slope; the vertical
             // case for it is handled below only after p2 has been tested.
             double m1 = (p1a.Y - p1b.Y) / (p1a.X - p1b.X);
             double n1 = p1a.Y - m1 * p1a.X;
             double y;
-            if (IsEqual(p2a.X, p2b.X)) // p2 eine senkrechte --> Spezialfall
+            if (_f2fc7_(p2a.X, p2b.X)) // p2 eine senkrechte --> Spezialfall
             {
                 y = p2a.X * m1 + n1; //L1 in x=p2 Wert L1 einsetzen
                 if ((Math.Min(p1a.X, p1b.X) <= p2a.X && Math.Max(p1a.X, p1b.X) >= p2a.X) && (y >= Math.Min(p2a.Y, p2b.Y) && y <= Math.Max(p2a.Y, p2b.Y)))
@@ -735,7 +744,7 @@ namespace GalriVia
             double m2 = (p2a.Y - p2b.Y) / (p2a.X - p2b.X);
             double n2 = p2a.Y - m2 * p2a.X;
             double x;
-            if (IsEqual(p1a.X, p1b.X)) // p1 eine senkrechte --> Spezialfall
+            if (_f2fc7_(p1a.X, p1b.X)) // p1 eine senkrechte --> Spezialfall
             {
                 // Despite the name, x holds the y value of line 2 at the vertical's x position.
                 x = p1a.X * m2 + n2; //L2 in x=p1 Wert L2 einsetzen
@@ -744,9 +753,9 @@ namespace GalriVia
                 else
                     return false;
             }
-            if (IsEqual(m1, m2)) // aber L1=L2?
+            if (_f2fc7_(m1, m2)) // aber L1=L2?
             {
-                if (IsEqual(n1, n2))
+                if (_f2fc7_(n1, n2))
                 {
                     // Collinear segments count as touching only if an end point of the first lies
                     // in the x-range of the second.
@@ -769,10 +778,10 @@ namespace GalriVia
         }
 
         /// <summary> Prüft ob die zwei Linien der Form y = mx+b sich schneiden. Geneigte Linien werden aus Performance-Gründen mit m und n angegeben </summary>
-        public static bool LinesIntersect(PointD p1a, PointD p1b, double m1, double n1, PointD p2a, PointD p2b, double m2, double n2)
+        public static bool _f2fd6_(PointD p1a, PointD p1b, double m1, double n1, PointD p2a, PointD p2b, double m2, double n2)
         {
             double y;
-            if (IsEqual(p2a.X, p2b.X)) // p2 eine senkrechte --> Spezialfall
+            if (_f2fc7_(p2a.X, p2b.X)) // p2 eine senkrechte --> Spezialfall
             {
                 y = p2a.X * m1 + n1; //L1 in x=p2 Wert L1 einsetzen
                 if ((Math.Min(p1a.X, p1b.X) <= p2a.X && Math.Max(p1a.X, p1b.X) >= p2a.X) && (y >= Math.Min(p2a.Y, p2b.Y) && y <= Math.Max(p2a.Y, p2b.Y)))
@@ -781,7 +790,7 @@ namespace GalriVia
                     return false;
             }
             double x;
-            if (IsEqual(p1a.X, p1b.X)) // p1 eine senkrechte --> Spezialfall
+            if (_f2fc7_(p1a.X, p1b.X)) // p1 eine senkrechte --> Spezialfall
             {
                 x = p1a.X * m2 + n2; //L2 in x=p1 Wert L2 einsetzen
                 if ((Math.Min(p2a.X, p2b.X) <= p1a.X && Math.Max(p2a.X, p2b.X) >= p1a.X) && (x >= Math.Min(p1a.Y, p1b.Y) && x <= Math.Max(p1a.Y, p1b.Y)))
@@ -789,9 +798,9 @@ namespace GalriVia
                 else
                     return false;
             }
-            if (IsEqual(m1, m2)) // aber L1=L2?
+            if (_f2fc7_(m1, m2)) // aber L1=L2?
             {
-                if (IsEqual(n1, n2))
+                if (_f2fc7_(n1, n2))
                 {
                     if (p1a.X >= Math.Min(p2a.X, p2b.X) && p1a.X <= Math.Max(p2a.X, p2b.X) || p1b.X >= Math.Min(p2a.X, p2b.X) && p1b.X <= Math.Max(p2a.X, p2b.X)) // einzelne Strecke aus der ganzen Geraden
                         return true;
@@ -810,10 +819,10 @@ namespace GalriVia
         }
 
         /// <summary> Prüft ob die Linie der Form y = mx+b die waagrechte bzw. senkrechte Linie p2a-p2b schneidet. Die geneigte Linie wird aus Performance-Gründen mit m und n angegeben </summary>
-        public static bool LinesIntersect(PointD p1a, PointD p1b, double m1, double n1, PointD p2a, PointD p2b)
+        public static bool _f2fd6_(PointD p1a, PointD p1b, double m1, double n1, PointD p2a, PointD p2b)
         {
             double y;
-            if (IsEqual(p2a.X, p2b.X)) // p2 eine senkrechte --> Spezialfall
+            if (_f2fc7_(p2a.X, p2b.X)) // p2 eine senkrechte --> Spezialfall
             {
                 y = p2a.X * m1 + n1; //L1 in x=p2 Wert L1 einsetzen
                 if ((Math.Min(p1a.X, p1b.X) <= p2a.X && Math.Max(p1a.X, p1b.X) >= p2a.X) && (y >= Math.Min(p2a.Y, p2b.Y) && y <= Math.Max(p2a.Y, p2b.Y)))
@@ -821,7 +830,7 @@ namespace GalriVia
                 else
                     return false;
             }
-            if (IsEqual(p1a.X, p1b.X)) // p1 eine senkrechte --> Spezialfall
+            if (_f2fc7_(p1a.X, p1b.X)) // p1 eine senkrechte --> Spezialfall
             {
                 // p1 vertical and p2 horizontal: they meet if the x of p1 lies in p2's x-range and
                 // p2's height lies in p1's y-range.
@@ -832,9 +841,9 @@ namespace GalriVia
             }
             // A horizontal second line (m1 near 0) is parallel to it; they overlap only if their
             // heights match.
-            if (IsEqual(m1, 0)) // aber L1=L2?
+            if (_f2fc7_(m1, 0)) // aber L1=L2?
             {
-                if (IsEqual(n1, p2a.Y))
+                if (_f2fc7_(n1, p2a.Y))
                 {
                     if (p1a.X >= Math.Min(p2a.X, p2b.X) && p1a.X <= Math.Max(p2a.X, p2b.X) || p1b.X >= Math.Min(p2a.X, p2b.X) && p1b.X <= Math.Max(p2a.X, p2b.X)) // einzelne Strecke aus der ganzen Geraden
                         return true;
@@ -857,7 +866,7 @@ namespace GalriVia
         {
             // A vertical edge yields m = b = 0; callers still detect it via equal X of the end
             // points, so the zero values are never used as a real slope.
-            if (!IsEqual(pa.X, pb.X))
+            if (!_f2fc7_(pa.X, pb.X))
             {
                 m = (pa.Y - pb.Y) / (pa.X - pb.X);
                 b = pa.Y - m * pa.X;
@@ -868,7 +877,7 @@ namespace GalriVia
         }
 
         /// <summary> Prüft ob die beiden Vierecke (je 4 Eckpunkte) überlappen. </summary>
-        public static bool QuadsOverlap(PointD[] p1, PointD[] p2)
+        public static bool _f2fd9_(PointD[] p1, PointD[] p2)
         {
             double s, b;
             GetLineParams(p1[0], p1[1], out s, out b); // s1
@@ -888,51 +897,51 @@ namespace GalriVia
             GetLineParams(p2[3], p2[0], out v, out x); // d4
             // An edge of p1 crossing an edge of p2 is enough for overlap; the later steps only
             // handle the case where one quad lies wholly inside the other.
-            if (LinesIntersect(p1[0], p1[1], s, b, p2[0], p2[1], o, p) || LinesIntersect(p1[0], p1[1], s, b, p2[1], p2[2], q, r) || LinesIntersect(p1[0], p1[1], s, b, p2[2], p2[3], t, u) || LinesIntersect(p1[0], p1[1], s, b, p2[3], p2[0], v, x)) // s1 Geraden
+            if (_f2fd6_(p1[0], p1[1], s, b, p2[0], p2[1], o, p) || _f2fd6_(p1[0], p1[1], s, b, p2[1], p2[2], q, r) || _f2fd6_(p1[0], p1[1], s, b, p2[2], p2[3], t, u) || _f2fd6_(p1[0], p1[1], s, b, p2[3], p2[0], v, x)) // s1 Geraden
                 return true;
-            if (LinesIntersect(p1[1], p1[2], g, h, p2[0], p2[1], o, p) || LinesIntersect(p1[1], p1[2], g, h, p2[1], p2[2], q, r) || LinesIntersect(p1[1], p1[2], g, h, p2[2], p2[3], t, u) || LinesIntersect(p1[1], p1[2], g, h, p2[3], p2[0], v, x)) // s2 Geraden
+            if (_f2fd6_(p1[1], p1[2], g, h, p2[0], p2[1], o, p) || _f2fd6_(p1[1], p1[2], g, h, p2[1], p2[2], q, r) || _f2fd6_(p1[1], p1[2], g, h, p2[2], p2[3], t, u) || _f2fd6_(p1[1], p1[2], g, h, p2[3], p2[0], v, x)) // s2 Geraden
                 return true;
-            if (LinesIntersect(p1[2], p1[3], k, l, p2[0], p2[1], o, p) || LinesIntersect(p1[2], p1[3], k, l, p2[1], p2[2], q, r) || LinesIntersect(p1[2], p1[3], k, l, p2[2], p2[3], t, u) || LinesIntersect(p1[2], p1[3], k, l, p2[3], p2[0], v, x)) // s3 Geraden
+            if (_f2fd6_(p1[2], p1[3], k, l, p2[0], p2[1], o, p) || _f2fd6_(p1[2], p1[3], k, l, p2[1], p2[2], q, r) || _f2fd6_(p1[2], p1[3], k, l, p2[2], p2[3], t, u) || _f2fd6_(p1[2], p1[3], k, l, p2[3], p2[0], v, x)) // s3 Geraden
                 return true;
-            if (LinesIntersect(p1[3], p1[0], m, n, p2[0], p2[1], o, p) || LinesIntersect(p1[3], p1[0], m, n, p2[1], p2[2], q, r) || LinesIntersect(p1[3], p1[0], m, n, p2[2], p2[3], t, u) || LinesIntersect(p1[3], p1[0], m, n, p2[3], p2[0], v, x)) // s4 Geraden
+            if (_f2fd6_(p1[3], p1[0], m, n, p2[0], p2[1], o, p) || _f2fd6_(p1[3], p1[0], m, n, p2[1], p2[2], q, r) || _f2fd6_(p1[3], p1[0], m, n, p2[2], p2[3], t, u) || _f2fd6_(p1[3], p1[0], m, n, p2[3], p2[0], v, x)) // s4 Geraden
                 return true;
             // f: the segment from p2[0] to some corner of p1 crosses a far edge of p1, so p2[0]
             // lies outside p1. i: the same test with p1[0] against p2.
             bool f = false, i = false;
             double ds, db;
             GetLineParams(p2[0], p1[0], out ds, out db);
-            if (LinesIntersect(p2[0], p1[0], ds, db, p1[1], p1[2], g, h) || LinesIntersect(p2[0], p1[0], ds, db, p1[2], p1[3], k, l)) f = true;
+            if (_f2fd6_(p2[0], p1[0], ds, db, p1[1], p1[2], g, h) || _f2fd6_(p2[0], p1[0], ds, db, p1[2], p1[3], k, l)) f = true;
             if (!f)
             {
                 GetLineParams(p2[0], p1[1], out ds, out db);
-                if (LinesIntersect(p2[0], p1[1], ds, db, p1[2], p1[3], k, l) || LinesIntersect(p2[0], p1[1], ds, db, p1[3], p1[0], m, n)) f = true;
+                if (_f2fd6_(p2[0], p1[1], ds, db, p1[2], p1[3], k, l) || _f2fd6_(p2[0], p1[1], ds, db, p1[3], p1[0], m, n)) f = true;
             }
             if (!f)
             {
                 GetLineParams(p2[0], p1[2], out ds, out db);
-                if (LinesIntersect(p2[0], p1[2], ds, db, p1[0], p1[1], s, b) || LinesIntersect(p2[0], p1[2], ds, db, p1[3], p1[0], m, n)) f = true;
+                if (_f2fd6_(p2[0], p1[2], ds, db, p1[0], p1[1], s, b) || _f2fd6_(p2[0], p1[2], ds, db, p1[3], p1[0], m, n)) f = true;
             }
             if (!f)
             {
                 GetLineParams(p2[0], p1[3], out ds, out db);
-                if (LinesIntersect(p2[0], p1[3], ds, db, p1[0], p1[1], s, b) || LinesIntersect(p2[0], p1[3], ds, db, p1[1], p1[2], g, h)) f = true;
+                if (_f2fd6_(p2[0], p1[3], ds, db, p1[0], p1[1], s, b) || _f2fd6_(p2[0], p1[3], ds, db, p1[1], p1[2], g, h)) f = true;
             }
             GetLineParams(p1[0], p2[0], out ds, out db);
-            if (LinesIntersect(p1[0], p2[0], ds, db, p2[1], p2[2], q, r) || LinesIntersect(p1[0], p2[0], ds, db, p2[2], p2[3], t, u)) i = true;
+            if (_f2fd6_(p1[0], p2[0], ds, db, p2[1], p2[2], q, r) || _f2fd6_(p1[0], p2[0], ds, db, p2[2], p2[3], t, u)) i = true;
             if (!i)
             {
                 GetLineParams(p1[0], p2[1], out ds, out db);
-                if (LinesIntersect(p1[0], p2[1], ds, db, p2[2], p2[3], t, u) || LinesIntersect(p1[0], p2[1], ds, db, p2[3], p2[0], v, x)) i = true;
+                if (_f2fd6_(p1[0], p2[1], ds, db, p2[2], p2[3], t, u) || _f2fd6_(p1[0], p2[1], ds, db, p2[3], p2[0], v, x)) i = true;
             }
             if (!i)
             {
                 GetLineParams(p1[0], p2[2], out ds, out db);
-                if (LinesIntersect(p1[0], p2[2], ds, db, p2[0], p2[1], o, p) || LinesIntersect(p1[0], p2[2], ds, db, p2[3], p2[0], v, x)) i = true;
+                if (_f2fd6_(p1[0], p2[2], ds, db, p2[0], p2[1], o, p) || _f2fd6_(p1[0], p2[2], ds, db, p2[3], p2[0], v, x)) i = true;
             }
             if (!i)
             {
                 GetLineParams(p1[0], p2[3], out ds, out db);
-                if (LinesIntersect(p1[0], p2[3], ds, db, p2[0], p2[1], o, p) || LinesIntersect(p1[0], p2[3], ds, db, p2[1], p2[2], q, r)) i = true;
+                if (_f2fd6_(p1[0], p2[3], ds, db, p2[0], p2[1], o, p) || _f2fd6_(p1[0], p2[3], ds, db, p2[1], p2[2], q, r)) i = true;
             }
             // With no edge crossings, true is returned when either p2[0] is inside p1 (f false) or
             // p1[0] is inside p2 (i false); false only when both are outside.
@@ -942,7 +951,7 @@ namespace GalriVia
 
         /// <summary> Prüft ob das Viereck p das Rechteck r schneidet oder ganz darin liegt.
         /// Gibt false zurück wenn das Viereck zu einer Linie entartet ist und das Rechteck nicht schneidet. </summary>
-        public static bool QuadRectOverlap(PointD[] p, RectangleD r)
+        public static bool _f2fdf_(PointD[] p, RectangleD r)
         {
             PointD topLeft = new PointD(r.Left, r.Top);
             PointD topRight = new PointD(r.Left + r.Width, r.Top);
@@ -963,19 +972,19 @@ namespace GalriVia
             GetLineParams(p[2], p[3], out k, out l); // s3
             double m, n;
             GetLineParams(p[3], p[0], out m, out n); // s4
-            if (LinesIntersect(p[0], p[1], s, b, topLeft, topRight) || LinesIntersect(p[0], p[1], s, b, topRight, bottomRight) || LinesIntersect(p[0], p[1], s, b, bottomRight, bottomLeft) || LinesIntersect(p[0], p[1], s, b, bottomLeft, topLeft)) // s1 Geraden
+            if (_f2fd6_(p[0], p[1], s, b, topLeft, topRight) || _f2fd6_(p[0], p[1], s, b, topRight, bottomRight) || _f2fd6_(p[0], p[1], s, b, bottomRight, bottomLeft) || _f2fd6_(p[0], p[1], s, b, bottomLeft, topLeft)) // s1 Geraden
                 return true;
-            if (LinesIntersect(p[1], p[2], g, h, topLeft, topRight) || LinesIntersect(p[1], p[2], g, h, topRight, bottomRight) || LinesIntersect(p[1], p[2], g, h, bottomRight, bottomLeft) || LinesIntersect(p[1], p[2], g, h, bottomLeft, topLeft)) // s2 Geraden
+            if (_f2fd6_(p[1], p[2], g, h, topLeft, topRight) || _f2fd6_(p[1], p[2], g, h, topRight, bottomRight) || _f2fd6_(p[1], p[2], g, h, bottomRight, bottomLeft) || _f2fd6_(p[1], p[2], g, h, bottomLeft, topLeft)) // s2 Geraden
                 return true;
-            if (LinesIntersect(p[2], p[3], k, l, topLeft, topRight) || LinesIntersect(p[2], p[3], k, l, topRight, bottomRight) || LinesIntersect(p[2], p[3], k, l, bottomRight, bottomLeft) || LinesIntersect(p[2], p[3], k, l, bottomLeft, topLeft)) // s3 Geraden
+            if (_f2fd6_(p[2], p[3], k, l, topLeft, topRight) || _f2fd6_(p[2], p[3], k, l, topRight, bottomRight) || _f2fd6_(p[2], p[3], k, l, bottomRight, bottomLeft) || _f2fd6_(p[2], p[3], k, l, bottomLeft, topLeft)) // s3 Geraden
                 return true;
-            if (LinesIntersect(p[3], p[0], m, n, topLeft, topRight) || LinesIntersect(p[3], p[0], m, n, topRight, bottomRight) || LinesIntersect(p[3], p[0], m, n, bottomRight, bottomLeft) || LinesIntersect(p[3], p[0], m, n, bottomLeft, topLeft)) // s4 Geraden
+            if (_f2fd6_(p[3], p[0], m, n, topLeft, topRight) || _f2fd6_(p[3], p[0], m, n, topRight, bottomRight) || _f2fd6_(p[3], p[0], m, n, bottomRight, bottomLeft) || _f2fd6_(p[3], p[0], m, n, bottomLeft, topLeft)) // s4 Geraden
                 return true;
 
             // Degenerate quads collapsed to a line have no interior, so with no edge crossing they
             // cannot contain the rectangle.
-            if (IsEqual(p[0], p[1]) && IsEqual(p[2], p[3])) return false;
-            if (IsEqual(p[0], p[3]) && IsEqual(p[1], p[2])) return false;
+            if (_f2fc7_(p[0], p[1]) && _f2fc7_(p[2], p[3])) return false;
+            if (_f2fc7_(p[0], p[3]) && _f2fc7_(p[1], p[2])) return false;
 
             // Checks whether topLeft lies inside the quad: a segment from topLeft to a corner that
             // crosses a far edge means it is outside. Only one rectangle corner is tested, enough
@@ -983,21 +992,21 @@ namespace GalriVia
             bool f = false;
             double ds, db;
             GetLineParams(topLeft, p[0], out ds, out db);
-            if (LinesIntersect(topLeft, p[0], ds, db, p[1], p[2], g, h) || LinesIntersect(topLeft, p[0], ds, db, p[2], p[3], k, l)) f = true;
+            if (_f2fd6_(topLeft, p[0], ds, db, p[1], p[2], g, h) || _f2fd6_(topLeft, p[0], ds, db, p[2], p[3], k, l)) f = true;
             if (!f)
             {
                 GetLineParams(topLeft, p[1], out ds, out db);
-                if (LinesIntersect(topLeft, p[1], ds, db, p[2], p[3], k, l) || LinesIntersect(topLeft, p[1], ds, db, p[3], p[0], m, n)) f = true;
+                if (_f2fd6_(topLeft, p[1], ds, db, p[2], p[3], k, l) || _f2fd6_(topLeft, p[1], ds, db, p[3], p[0], m, n)) f = true;
             }
             if (!f)
             {
                 GetLineParams(topLeft, p[2], out ds, out db);
-                if (LinesIntersect(topLeft, p[2], ds, db, p[0], p[1], s, b) || LinesIntersect(topLeft, p[2], ds, db, p[3], p[0], m, n)) f = true;
+                if (_f2fd6_(topLeft, p[2], ds, db, p[0], p[1], s, b) || _f2fd6_(topLeft, p[2], ds, db, p[3], p[0], m, n)) f = true;
             }
             if (!f)
             {
                 GetLineParams(topLeft, p[3], out ds, out db);
-                if (LinesIntersect(topLeft, p[3], ds, db, p[0], p[1], s, b) || LinesIntersect(topLeft, p[3], ds, db, p[1], p[2], g, h)) f = true;
+                if (_f2fd6_(topLeft, p[3], ds, db, p[0], p[1], s, b) || _f2fd6_(topLeft, p[3], ds, db, p[1], p[2], g, h)) f = true;
             }
             return !f;
         }

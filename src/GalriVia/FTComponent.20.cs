@@ -204,23 +204,23 @@ namespace GalriVia
                 catch { }
             }
         };
-        public class DesignatingSettings
+        public class _c137_
         {
-            public long ID;
-            public string Pattern;
-            public string Installation;
-            public string Counter;
-            public string Prefix;
-            public string Designation;
-            public string Location;
-            public bool CounterFromCircuit;
-            public bool Flag;
-            public DesignatingSettings Clone()
+            public long _f801_;
+            public string _f2a5f_;
+            public string _f667_;
+            public string _f668_;
+            public string _f2a60_;
+            public string _f2a62_;
+            public string _f669_;
+            public bool _f2a65_;
+            public bool _f2a67_;
+            public _c137_ Clone()
             {
-                DesignatingSettings cln = new DesignatingSettings();
+                _c137_ cln = new _c137_();
                 // MemberwiseClone gives a shallow copy; every field is a string, bool, number or
                 // enum, so nothing is shared between copies.
-                cln = (DesignatingSettings)MemberwiseClone();
+                cln = (_c137_)MemberwiseClone();
                 return cln;
             }
             /// <summary>
@@ -229,7 +229,7 @@ namespace GalriVia
             /// with installation "A" and counter "3" gives "A-3", and with no installation it gives
             /// "3".
             /// </summary>
-            public static string BuildDesignation(string format, string installation, string counter, string prefix, string cm_pre, string designation, string cm_post, string location, string cn_id)
+            public static string _f2a68_(string format, string installation, string counter, string prefix, string cm_pre, string designation, string cm_post, string location, string cn_id)
             {
                 try
                 {
@@ -262,20 +262,20 @@ namespace GalriVia
                 if (designation != null && designation.Length >= 1) return designation;
                 return "<?>";
             }
-            public static string BuildDesignation(string format, DesignatingSettings d) => DesignatingSettings.BuildDesignation(format, d.Installation, d.Counter, d.Prefix, d.DesignationPrefix, d.Designation, d.DesignationSuffix, d.Location, null);
+            public static string _f2a68_(string format, _c137_ d) => _c137_._f2a68_(format, d._f667_, d._f668_, d._f2a60_, d._f2a61_, d._f2a62_, d._f2a63_, d._f669_, null);
             /// <summary>
             /// Parses a designation that the user typed back into its fields using the circuit's
             /// template. Returns a changed copy of ori_dsg, or null when the template has no %CM%
             /// or when the input fails to match and set_to_default is false.
             /// </summary>
-            public static DesignatingSettings ParseDesignation(string new_value, FTProject prj, FTCircuit circ, DesignatingSettings ori_dsg, bool set_to_default)
+            public static _c137_ _f2a69_(string new_value, FTProject prj, FTCircuit circ, _c137_ ori_dsg, bool set_to_default)
             {
                 try
                 {
                     string pattern = circ._f2124_(prj, ori_dsg.designating_system);
                     if (pattern != null && pattern.Contains("%CM%"))
                     {
-                        DesignatingSettings result = ori_dsg.Clone();
+                        _c137_ result = ori_dsg.Clone();
                         try
                         {
                             // The template is split on closing brackets so each optional group can
@@ -301,10 +301,10 @@ namespace GalriVia
                         }
                         catch { }
                         // The template is regex-escaped so its literal text matches itself, then
-                        // the square brackets are unescaped so BuildDesignation can still find its
+                        // the square brackets are unescaped so _f2a68_ can still find its
                         // optional groups; each placeholder becomes a named lazy capture, and "\0"
                         // keeps the group's own delimiters around the designation.
-                        pattern = DesignatingSettings.BuildDesignation(Regex.Escape(pattern).Replace(@"\[", "[").Replace(@"\]", "]"), "(?<in>.*?)", "(?<ct>.*?)", null, "\0", "(?<cm>.*?)", "\0", "(?<lc>.*?)", null);
+                        pattern = _c137_._f2a68_(Regex.Escape(pattern).Replace(@"\[", "[").Replace(@"\]", "]"), "(?<in>.*?)", "(?<ct>.*?)", null, "\0", "(?<cm>.*?)", "\0", "(?<lc>.*?)", null);
                         // When two captures touch with no delimiter between them, the counter is
                         // limited to digits so the boundary between it and the next field can
                         // still be found.
@@ -345,35 +345,35 @@ namespace GalriVia
                         // otherwise the parse counts as failed.
                         if (match.Value == new_value && match.Groups["cm"].Length > 0)
                         {
-                            string in_old = result.InstallationFromCircuit ? circ._f212c_(prj) : result.Installation;
-                            string ct_old = result.CounterFromCircuit ? circ._f212d_(prj) : result.Counter;
-                            string lc_old = result.LocationFromCircuit ? circ._f212e_(prj) : result.Location;
+                            string in_old = result._f2a64_ ? circ._f212c_(prj) : result._f667_;
+                            string ct_old = result._f2a65_ ? circ._f212d_(prj) : result._f668_;
+                            string lc_old = result._f2a66_ ? circ._f212e_(prj) : result._f669_;
                             if (pattern.Contains("<in>") && match.Groups["in"].Value.Length > 0)
                             {
                                 // A value that differs from the one the circuit supplies breaks
                                 // the link to the circuit, so later circuit changes no longer
                                 // overwrite it; an equal value keeps the link.
-                                if (result.InstallationFromCircuit && match.Groups["in"].Value != in_old) result.InstallationFromCircuit = false;
-                                result.Installation = match.Groups["in"].Value;
+                                if (result._f2a64_ && match.Groups["in"].Value != in_old) result._f2a64_ = false;
+                                result._f667_ = match.Groups["in"].Value;
                             }
                             if (pattern.Contains("<lc>") && match.Groups["lc"].Value.Length > 0)
                             {
-                                if (result.LocationFromCircuit && match.Groups["lc"].Value != lc_old) result.LocationFromCircuit = false;
-                                result.Location = match.Groups["lc"].Value;
+                                if (result._f2a66_ && match.Groups["lc"].Value != lc_old) result._f2a66_ = false;
+                                result._f669_ = match.Groups["lc"].Value;
                             }
                             if (pattern.Contains("<ct>") && match.Groups["ct"].Value.Length > 0)
                             {
-                                if (result.CounterFromCircuit && match.Groups["ct"].Value != ct_old) result.CounterFromCircuit = false;
-                                result.Counter = match.Groups["ct"].Value;
+                                if (result._f2a65_ && match.Groups["ct"].Value != ct_old) result._f2a65_ = false;
+                                result._f668_ = match.Groups["ct"].Value;
                             }
-                            if (pattern.Contains("<cm>")) result.Designation = match.Groups["cm"].Value;
+                            if (pattern.Contains("<cm>")) result._f2a62_ = match.Groups["cm"].Value;
                         }
                         else
                         {
                             // When parsing fails, null is returned unless the caller asked to fall
                             // back to taking the whole input as the designation.
                             if (!set_to_default) return null;
-                            result.Designation = new_value;
+                            result._f2a62_ = new_value;
                         }
                         return result;
                     }
@@ -382,15 +382,15 @@ namespace GalriVia
                 return null;
             }
             /// <summary>
-            /// "\0" is the marker that tells BuildDesignation to keep the group's own delimiter
+            /// "\0" is the marker that tells _f2a68_ to keep the group's own delimiter
             /// around the designation.
             /// </summary>
-            public string DesignationPrefix = "\0";
-            public string DesignationSuffix = "\0";
-            public bool InstallationFromCircuit = true;
-            public bool LocationFromCircuit = true;
+            public string _f2a61_ = "\0";
+            public string _f2a63_ = "\0";
+            public bool _f2a64_ = true;
+            public bool _f2a66_ = true;
             public DesignatingSystem designating_system = DesignatingSystem._e16b_;
-            public bool Enabled = true;
+            public bool _f2419_ = true;
         }
         public class PinAssignment
         {
@@ -583,12 +583,12 @@ namespace GalriVia
                 public CableDefinition Clone() => new CableDefinition() { ID = ID, name = name };
             }
         }
-        public class ComponentDefinition : IEnumerable
+        public class _c142_ : IEnumerable
         {
             public string part_nr { get => partNr; set => partNr = value; }
             public string sym_name { get => symName; set => symName = value; }
             public string description { get => descriptionText; set => descriptionText = value; }
-            public string GetDescription(SharedResources._c11f_ resources)
+            public string _f2a94_(SharedResources._c11f_ resources)
             {
                 string text = descriptionText;
                 try
@@ -598,20 +598,20 @@ namespace GalriVia
                 catch { }
                 return text;
             }
-            public string Category { get => category; set => category = value; }
+            public string _f133c_ { get => category; set => category = value; }
             public string Comment;
-            public List<ComponentAttribute> attributes;
-            public int AttributeCount { get { if (attributes != null) return attributes.Count; return 0; } }
+            public List<ComponentAttribute> _f2a96_;
+            public int _f2a95_ { get { if (_f2a96_ != null) return _f2a96_.Count; return 0; } }
             /// <summary>
             /// new_id is passed to each attribute's Clone; the other fields are copied shallowly.
             /// </summary>
-            public ComponentDefinition Clone(bool new_id)
+            public _c142_ Clone(bool new_id)
             {
-                ComponentDefinition def = (ComponentDefinition)MemberwiseClone();
-                if (attributes != null)
+                _c142_ def = (_c142_)MemberwiseClone();
+                if (_f2a96_ != null)
                 {
-                    def.attributes = new List<ComponentAttribute>(attributes.Count);
-                    foreach (ComponentAttribute ca in attributes) def.attributes.Add(ca.Clone(new_id));
+                    def._f2a96_ = new List<ComponentAttribute>(_f2a96_.Count);
+                    foreach (ComponentAttribute ca in _f2a96_) def._f2a96_.Add(ca.Clone(new_id));
                 }
                 return def;
             }
@@ -622,8 +622,8 @@ namespace GalriVia
                     // A missing list is created before the new attribute is added; when an
                     // attribute with the same id exists, its name and value are overwritten and
                     // the comment is not set.
-                    if (attributes == null) attributes = new List<ComponentAttribute>(1);
-                    else foreach (ComponentAttribute ca in attributes)
+                    if (_f2a96_ == null) _f2a96_ = new List<ComponentAttribute>(1);
+                    else foreach (ComponentAttribute ca in _f2a96_)
                             if (ca.id == id_str)
                             {
                                 ca.name = name_str;
@@ -631,7 +631,7 @@ namespace GalriVia
                                 return ca;
                             }
                     ComponentAttribute new_ca = new ComponentAttribute(id_str, name_str, value_str, "");
-                    attributes.Add(new_ca);
+                    _f2a96_.Add(new_ca);
                     return new_ca;
                 }
                 catch { }
@@ -641,8 +641,8 @@ namespace GalriVia
             {
                 try
                 {
-                    if (attributes != null)
-                        foreach (ComponentAttribute ca in attributes)
+                    if (_f2a96_ != null)
+                        foreach (ComponentAttribute ca in _f2a96_)
                             if (ca.id == id_str)
                             {
                                 ca.name = name_str;
@@ -657,8 +657,8 @@ namespace GalriVia
             {
                 try
                 {
-                    if (attributes != null)
-                        foreach (ComponentAttribute ca in attributes)
+                    if (_f2a96_ != null)
+                        foreach (ComponentAttribute ca in _f2a96_)
                             if (ca.id == id_str)
                             {
                                 ca.name = name_str;
@@ -672,8 +672,8 @@ namespace GalriVia
             {
                 try
                 {
-                    if (attributes != null)
-                        foreach (ComponentAttribute ca in attributes)
+                    if (_f2a96_ != null)
+                        foreach (ComponentAttribute ca in _f2a96_)
                             if (ca.id == id_str)
                                 return ca;
                 }
@@ -684,13 +684,13 @@ namespace GalriVia
             {
                 try
                 {
-                    if (attributes != null)
-                        foreach (ComponentAttribute ca in attributes)
+                    if (_f2a96_ != null)
+                        foreach (ComponentAttribute ca in _f2a96_)
                             if (ca.id == id_str)
                             {
                                 // Returning at once after Remove keeps the foreach from going on
                                 // over the changed list.
-                                attributes.Remove(ca);
+                                _f2a96_.Remove(ca);
                                 return true;
                             }
                 }
@@ -701,8 +701,8 @@ namespace GalriVia
             {
                 try
                 {
-                    if (attributes != null)
-                        foreach (ComponentAttribute ca in attributes)
+                    if (_f2a96_ != null)
+                        foreach (ComponentAttribute ca in _f2a96_)
                             if (ca.name == name)
                                 return ca;
                 }
@@ -713,8 +713,8 @@ namespace GalriVia
             {
                 try
                 {
-                    if (attributes != null)
-                        foreach (ComponentAttribute ca in attributes)
+                    if (_f2a96_ != null)
+                        foreach (ComponentAttribute ca in _f2a96_)
                             if (ca.id == id)
                                 return ca;
                 }
@@ -725,8 +725,8 @@ namespace GalriVia
             {
                 try
                 {
-                    if (attributes != null)
-                        foreach (ComponentAttribute ca in attributes)
+                    if (_f2a96_ != null)
+                        foreach (ComponentAttribute ca in _f2a96_)
                             if (ca.id == id_str)
                                 return ca.name;
                 }
@@ -737,8 +737,8 @@ namespace GalriVia
             {
                 try
                 {
-                    if (attributes != null)
-                        foreach (ComponentAttribute ca in attributes)
+                    if (_f2a96_ != null)
+                        foreach (ComponentAttribute ca in _f2a96_)
                             if (ca.id == id_str)
                                 return ca.value;
                 }
@@ -746,9 +746,9 @@ namespace GalriVia
                 return null;
             }
             /// <summary>
-            /// Throws when attributes is null.
+            /// Throws when _f2a96_ is null.
             /// </summary>
-            public void ClearAttributes() => attributes.Clear();
+            public void ClearAttributes() => _f2a96_.Clear();
             public bool HasKeyAttribute
             {
                 get
@@ -759,7 +759,7 @@ namespace GalriVia
             }
             IEnumerator IEnumerable.GetEnumerator()
             {
-                if (attributes != null) foreach (ComponentAttribute ca in attributes) yield return ca;
+                if (_f2a96_ != null) foreach (ComponentAttribute ca in _f2a96_) yield return ca;
             }
             private string partNr;
             private string symName;
@@ -774,7 +774,7 @@ namespace GalriVia
             public string ErrorText;
             public bool IsValid;
             public bool IsVisible;
-            public _f25e2_ Reference;
+            public FTUnitTime Reference;
             public static string GetMeasuringName(Types type)
             {
                 try

@@ -47,7 +47,7 @@ namespace GalriVia
             }
         }
 
-        public IEnumerable<FTComponent.ComponentAttribute> AllAttributes
+        public IEnumerable<FTComponent.ComponentAttribute> _f2a5e_
         {
             get
             {
@@ -440,7 +440,7 @@ namespace GalriVia
             public string label;
             public double left;
             public double right;
-            public _f25e3_ unit;
+            public FTUnitAngle unit;
         }
         public struct LengthRange
         {

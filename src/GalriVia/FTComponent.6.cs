@@ -1212,7 +1212,7 @@ public partial class FTComponent : FTObject, IEnumerable
 				string name3 = "x" + i + "2";
 				double left = 0.0;
 				double right = 0.0;
-				_f25e3_ unit = _f25e3_._ecb_;
+				FTUnitAngle unit = FTUnitAngle.Unit_deg;
 				_c166_._c167_._c194_ startParam = _f261a_._f9b9_(name2);
 				_c166_._c167_.FTParameterReal startReal = startParam as _c166_._c167_.FTParameterReal;
 				if (startParam != null && startReal != null)

@@ -927,7 +927,7 @@ namespace GalriVia
         /// Returns the angle span of the valve in deg if it is specified, otherwise the pixel size.
         /// </summary>
         /// <returns>value in deg.</returns>
-        public double _f2a9f_(bool real_extent, _f25e3_ unit)
+        public double _f2a9f_(bool real_extent, FTUnitAngle unit)
         {
             double _t_dim_ = 0.0;
 
@@ -955,7 +955,7 @@ namespace GalriVia
 
                             // For this unit the span is converted from degrees to radians, so 90
                             // becomes about 1.5708.
-                            if ((int) unit != 0 && unit == _f25e3_._ecc_)
+                            if ((int) unit != 0 && unit == FTUnitAngle.Unit_rad)
                                 _t_span_ *= Math.PI / 180.0;
 
                             _t_dim_str_ = _t_span_.ToString();

@@ -21,31 +21,31 @@ namespace GalriVia
         public string reference_name;
         private static TelriBex._c209_ domain_tool;
         public List<_c135_> sub_items;
-        public FTCircuit._cee_<FTComponent> group_children;
+        public FTCircuit._cee_<FTComponent> _f2a1d_;
         public FTComponent GroupParent;
-        public FTComponent owner_component;
-        public FTCircuit._cee_<FTComponent> linked_objects;
-        public long linked_parent_id;
+        public FTComponent _f2a1e_;
+        public FTCircuit._cee_<FTComponent> _f2a1f_;
+        public long _f2a20_;
         public List<FTComponent> related_components;
         private FTComponent source_component;
         public bool is_graphic_object;
         public bool is_cross_reference_object;
         public bool is_temporary;
         public bool is_excluded;
-        public FTObject container;
+        public FTObject _f2a5d_;
         private string cached_name;
-        public _c143_ anchor;
-        public _c134_ electrical_props;
+        public _c143_ _e13c_;
+        public _c134_ _f2ac6_;
         public Dictionary<string, string> Slots;
         public _c142_ DKI;
         public _c13a_ Terminal;
         public _c13b_ TerminalStrip;
-        public _c140_ io_info;
-        public _c138_ article_info;
+        public _c140_ _e139_;
+        public _c138_ _f2acf_;
         public _c13e_ Cable;
         public _c13d_ wire_info;
-        public List<ComponentAttribute> attributes;
-        public FTComponent linked_component;
+        public List<ComponentAttribute> _f2ad1_;
+        public FTComponent _f262c_;
         public List<FTComponent> sub_components;
 
         public bool changed
@@ -84,20 +84,20 @@ namespace GalriVia
                 if (!string.IsNullOrEmpty(_f26ac_))
                     return "O" + ID.ToString() + "_" + _f26ac_.Replace(".", "_").Replace("+", "_");
 
-                if (!string.IsNullOrEmpty(ModelProps.MoName))
-                    return "O" + ID.ToString() + "_" + ModelProps.MoName.Replace(".", "_").Replace("+", "_");
+                if (!string.IsNullOrEmpty(_f261a_.MoName))
+                    return "O" + ID.ToString() + "_" + _f261a_.MoName.Replace(".", "_").Replace("+", "_");
 
                 return "O" + ID.ToString();
             }
         }
 
-        public _c137_ GroupItem = new _c137_();
+        public _c137_ _f2a6e_ = new _c137_();
 
         public bool active = true;
 
         public ComponentGraphics GraphProps = new ComponentGraphics();
 
-        public _c132_ ModelProps = new _c132_();
+        public _c132_ _f261a_ = new _c132_();
 
         public _f2df9_ origin_anchor = _f2df9_.NW;
 
@@ -131,7 +131,7 @@ namespace GalriVia
                     if (_f26ad_ == FTObject.ObjectType.Component || is_graphic_object ||
                         _f26ad_ == FTObject.ObjectType.Text)
                         if (!is_cross_reference_object && !_f2a3f_)
-                            return container == null;
+                            return _f2a5d_ == null;
                     return false;
                 }
                 return false;
@@ -146,8 +146,8 @@ namespace GalriVia
                 // no positive group id.
                 if (IsDisplayable && reference_id < 1L)
                 {
-                    if (GroupItem._f2a67_)
-                        return GroupItem._f801_ < 1L;
+                    if (_f2a6e_._f2a67_)
+                        return _f2a6e_._f801_ < 1L;
 
                     return true;
                 }
@@ -171,8 +171,8 @@ namespace GalriVia
         {
             get
             {
-                if (IsDisplayable && GroupItem._f2a67_)
-                    return GroupItem._f801_ > 0L;
+                if (IsDisplayable && _f2a6e_._f2a67_)
+                    return _f2a6e_._f801_ > 0L;
 
                 return false;
             }
@@ -183,12 +183,12 @@ namespace GalriVia
         /// </summary>
         public void AddLinkedObject(FTComponent obj)
         {
-            if (linked_objects == null)
-                linked_objects = new FTCircuit._cee_<FTComponent>() { obj };
-            else if (!linked_objects.Contains(obj))
+            if (_f2a1f_ == null)
+                _f2a1f_ = new FTCircuit._cee_<FTComponent>() { obj };
+            else if (!_f2a1f_.Contains(obj))
             {
-                linked_objects.Add(obj);
-                obj.linked_parent_id = ID;
+                _f2a1f_.Add(obj);
+                obj._f2a20_ = ID;
             }
         }
 
@@ -208,7 +208,7 @@ namespace GalriVia
 
                 if (connectors != null && connectors.Count > 0 && connectors[0]._f1d51_ == FTObject._c297_.Electric) 
                 {
-                    if (obj.electrical_props != null && obj.electrical_props._f2a0f_ || (obj.ModelProps != null && obj.ModelProps.MoName != null && obj.ModelProps.MoName.StartsWith("ET.Relay.")))
+                    if (obj._f2ac6_ != null && obj._f2ac6_._f2a0f_ || (obj._f261a_ != null && obj._f261a_.MoName != null && obj._f261a_.MoName.StartsWith("ET.Relay.")))
                         power = true;
                     else if (obj._f26ad_ == FTObject.ObjectType.Terminal)
                         power = true;
@@ -265,7 +265,7 @@ namespace GalriVia
             {
                 foreach (FTComponent comp in circ.Components)
                 {
-                    if (comp.container == null)
+                    if (comp._f2a5d_ == null)
                     {
                         if (comp.GraphProps.center.X > GraphProps.origin.X)
                         {
@@ -681,8 +681,8 @@ namespace GalriVia
         {
             get
             {
-                if (ModelProps.MoName != null)
-                    return ModelProps.MoName == "Digital.Logo.Logobox";
+                if (_f261a_.MoName != null)
+                    return _f261a_.MoName == "Digital.Logo.Logobox";
 
                 return false;
             }
@@ -692,8 +692,8 @@ namespace GalriVia
         {
             get
             {
-                if (ModelProps.MoName != null)
-                    return ModelProps.MoName.StartsWith("Grafcet.GrafcetPLC_");
+                if (_f261a_.MoName != null)
+                    return _f261a_.MoName.StartsWith("Grafcet.GrafcetPLC_");
 
                 return false;
             }
@@ -703,8 +703,8 @@ namespace GalriVia
         {
             get
             {
-                if (ModelProps.MoName != null)
-                    return ModelProps.MoName.StartsWith("ET.PLC.GrafcetIO_");
+                if (_f261a_.MoName != null)
+                    return _f261a_.MoName.StartsWith("ET.PLC.GrafcetIO_");
 
                 return false;
             }
@@ -714,8 +714,8 @@ namespace GalriVia
         {
             get
             {
-                if (ModelProps.MoName != null)
-                    return ModelProps.MoName.StartsWith("Grafcet.");
+                if (_f261a_.MoName != null)
+                    return _f261a_.MoName.StartsWith("Grafcet.");
 
                 return false;
             }
@@ -746,8 +746,8 @@ namespace GalriVia
         {
             get
             {
-                if (ModelProps.MoName != null)
-                    return ModelProps.MoName.StartsWith("ET.Sensor.Oscilloscope");
+                if (_f261a_.MoName != null)
+                    return _f261a_.MoName.StartsWith("ET.Sensor.Oscilloscope");
 
                 return false;
             }
@@ -783,7 +783,7 @@ namespace GalriVia
         {
             get
             {
-                if (owner_component != null)
+                if (_f2a1e_ != null)
                 {
                     if (GraphProps.text_box != null)
                         return GraphProps.text_box.HasOwnerText;
@@ -799,8 +799,8 @@ namespace GalriVia
             {
                 if (_f26ad_ != FTObject.ObjectType._e133_)
                 {
-                    if (ModelProps.MoName != null)
-                        return ModelProps.MoName.StartsWith("Grafcet.");
+                    if (_f261a_.MoName != null)
+                        return _f261a_.MoName.StartsWith("Grafcet.");
                 }
 
                 return false;
@@ -811,8 +811,8 @@ namespace GalriVia
         {
             get
             {
-                if (ModelProps.MoName != null)
-                    return ModelProps.MoName == "Grafcet.Step";
+                if (_f261a_.MoName != null)
+                    return _f261a_.MoName == "Grafcet.Step";
 
                 return false;
             }
@@ -822,8 +822,8 @@ namespace GalriVia
         {
             get
             {
-                if (ModelProps.MoName != null)
-                    return ModelProps.MoName == "Grafcet.Action";
+                if (_f261a_.MoName != null)
+                    return _f261a_.MoName == "Grafcet.Action";
 
                 return false;
             }
@@ -833,8 +833,8 @@ namespace GalriVia
         {
             get
             {
-                if (ModelProps.MoName != null)
-                    return ModelProps.MoName == "Grafcet.Transition";
+                if (_f261a_.MoName != null)
+                    return _f261a_.MoName == "Grafcet.Transition";
 
                 return false;
             }
@@ -844,8 +844,8 @@ namespace GalriVia
         {
             get
             {
-                if (ModelProps.MoName != null)
-                    return ModelProps.MoName == "Grafcet.SyncRule";
+                if (_f261a_.MoName != null)
+                    return _f261a_.MoName == "Grafcet.SyncRule";
 
                 return false;
             }
@@ -855,8 +855,8 @@ namespace GalriVia
         {
             get
             {
-                if (ModelProps.MoName != null)
-                    return ModelProps.MoName == "Grafcet.SubGrafcet";
+                if (_f261a_.MoName != null)
+                    return _f261a_.MoName == "Grafcet.SubGrafcet";
 
                 return false;
             }
@@ -997,7 +997,7 @@ namespace GalriVia
                 // The key is "color" followed by the state number, e.g. "color1". The stored value
                 // is read as a 32-bit ARGB value. If it is missing or reading fails, default_color
                 // is returned.
-                if (ModelProps._f2a09_("color" + enabled.ToString(), out color))
+                if (_f261a_._f2a09_("color" + enabled.ToString(), out color))
                     return Color.FromArgb(color);
             }
             catch

@@ -20,37 +20,37 @@ namespace GalriVia {
 		
 		public const double DefaultScale = 1;
 		
-		public enum EndType {
+		public enum _f2b03_ {
 			None,
-			Plug,
-			Open,
-			Exhaust,
+			_e18f_,
+			_e190_,
+			_e191_,
 			Silencer,
-			Filter,
-			Gauge,
-			Cap,
+			_e192_,
+			_e193_,
+			_e194_,
 		}
 		
 		public List<FTComponent.ComponentAttribute> attributes;
     
-		public TargetInfo target_info;
+		public _c144_ _f2b00_;
     
 		private bool m_show_p, m_show_q;
 		
-		public _c297_ con_type;
+		public _c297_ _f1d51_;
 
 		private FTLine m_line;
     public FTConnector connection;
     public FTComponent component;
 
-    public FTComponent linked_component;
-	  public EndType end_type;
+    public FTComponent _f2b02_;
+	  public _f2b03_ _f2b04_;
     
-	  public bool has_arrow;
+	  public bool _f2b05_;
     
 	  public FTComponent.ComponentGraphics._c12c_ layer;
     
-	  public string name, label;
+	  public string _f2b08_, label;
 		private string m_designation;
 		private string m_alt_designation;
 		public string gate;
@@ -65,14 +65,14 @@ namespace GalriVia {
 	    return s;
     }
 
-    public bool IsPhysical {
+    public bool _f2aed_ {
       get {
-        return con_type == _c297_.Pneumatic ||
-               con_type == _c297_.Hydraulic ||
-               con_type == _c297_.Electric  ||
-               con_type == _c297_.Digital   ||
-               con_type == _c297_.Grafcet   ||
-               con_type == _c297_.Rotational;
+        return _f1d51_ == _c297_.Pneumatic ||
+               _f1d51_ == _c297_.Hydraulic ||
+               _f1d51_ == _c297_.Electric  ||
+               _f1d51_ == _c297_.Digital   ||
+               _f1d51_ == _c297_.Grafcet   ||
+               _f1d51_ == _c297_.Rotational;
       }
     }
     
@@ -174,7 +174,7 @@ namespace GalriVia {
 			vertical = false;
 			try {
 				if (p._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line) {
-					PointD end = GraphProps.offset;
+					PointD end = GraphProps._f2af3_;
           if(System.Math.Abs(p.x1-p.x2) < 15*bus && System.Math.Abs(p.y1-p.y2) < 15*bus) {
   					if (FTCompare._f2c3b_(p.x1, p.x2) && FTCompare._f2c3b_(p.x1, end.X)) {
   						vertical = true;
@@ -282,11 +282,11 @@ namespace GalriVia {
 		/// hides the stub with a transparent copy. It saves offset and moves it to the arrow tip.
 		/// Only the first layer with a match is rewritten.
 		/// </summary>
-		public bool AddArrow(double scale, bool only_check) {
+		public bool _f2afd_(double scale, bool only_check) {
 			bool result = false;
 			try {
 				if (only_check) {
-					if (this.has_arrow) return true;
+					if (this._f2b05_) return true;
 					foreach (FTComponent.ComponentGraphics._c12c_ lay in component.GraphProps.Layers) {
 						if (lay.get_prim_count > 0) {
 							foreach (FTComponent.ComponentGraphics._c12c_._s23_ prim in lay._f288f_) {
@@ -311,7 +311,7 @@ namespace GalriVia {
 							}
 						}
 					}
-				} else if (!this.has_arrow && this.IsFree) {
+				} else if (!this._f2b05_ && this._f2b0b_) {
 					foreach (FTComponent.ComponentGraphics._c12c_ lay in component.GraphProps.Layers) {
 						if (lay.get_prim_count > 0) {
 							List<FTComponent.ComponentGraphics._c12c_._s23_> new_prims = new List<FTComponent.ComponentGraphics._c12c_._s23_>();
@@ -319,7 +319,7 @@ namespace GalriVia {
 								FTComponent.ComponentGraphics._c12c_._s23_ new_prim = prim;
 								double x, y, bx, by;
 								bool vertical;
-								if(!this.has_arrow && prim._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line) {
+								if(!this._f2b05_ && prim._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line) {
 									if (FindEndLine(prim, out x, out y, out bx, out by, out vertical, scale)) {
 										foreach (FTComponent.ComponentGraphics._c12c_ lay2 in component.GraphProps.Layers) {
 											if(lay2.get_prim_count > 0) {
@@ -327,11 +327,11 @@ namespace GalriVia {
 													if (prim2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line || prim2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Rectangle) {
 														if (CrossesLine(prim2, new PointD(bx, by), (lay.reference_x-lay2.reference_x),
 															(lay.reference_y-lay2.reference_y), vertical, scale)) {
-															end_type = EndType.None;
-															has_arrow = true;
+															_f2b04_ = _f2b03_.None;
+															_f2b05_ = true;
 															// saved_offset must be taken before offset moves,
-															// because RemoveArrow and GetPos rely on it.
-															GraphProps.saved_offset = GraphProps.offset;
+															// because _f2aff_ and _f2b1f_ rely on it.
+															GraphProps.saved_offset = GraphProps._f2af3_;
 															result = true;
 															if(System.Math.Abs(y) > 1) {
                                 new_prim.AddLine(prim.x1-3*scale, by, prim.x1, by+y, prim.thickness,
@@ -345,7 +345,7 @@ namespace GalriVia {
 																new_prim = prim.Clone();
                                 new_prim._f27a4_ = true;
                                 new_prim.color = System.Drawing.Color.Transparent;
-  															GraphProps.offset.Y = by + y;
+  															GraphProps._f2af3_.Y = by + y;
 															} else {
 																new_prim.AddLine(bx, prim.y1-3*scale, bx+x, prim.y1, prim.thickness,
 																	prim.color, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
@@ -358,7 +358,7 @@ namespace GalriVia {
                                 new_prim = prim.Clone();
                                 new_prim._f27a4_ = true;
                                 new_prim.color = System.Drawing.Color.Transparent;
-  															GraphProps.offset.X = bx+x;
+  															GraphProps._f2af3_.X = bx+x;
 															}
 														 break;
 														}
@@ -388,17 +388,17 @@ namespace GalriVia {
 		/// stub copy black again, and restores offset. &amp;&amp; binds tighter than ||, so a
 		/// primitive ending at saved_offset matches even when it is not flagged _f27a4_.
 		/// </summary>
-		public bool RemoveArrow() {
+		public bool _f2aff_() {
 			bool result = false;
 			try {
-				if (this.has_arrow) {
-					has_arrow = false;
-					end_type = EndType.None;
+				if (this._f2b05_) {
+					_f2b05_ = false;
+					_f2b04_ = _f2b03_.None;
 					foreach (FTComponent.ComponentGraphics._c12c_ lay in component.GraphProps.Layers) {
 						List<FTComponent.ComponentGraphics._c12c_._s23_> new_prims = new List<FTComponent.ComponentGraphics._c12c_._s23_>();
 						foreach (FTComponent.ComponentGraphics._c12c_._s23_ prim in lay._f288f_) {
 							FTComponent.ComponentGraphics._c12c_._s23_ new_prim = prim;
-							if (prim._f27a4_ && EndsAt(prim, GraphProps.offset)
+							if (prim._f27a4_ && EndsAt(prim, GraphProps._f2af3_)
 							 || EndsAt(prim, GraphProps.saved_offset)) {
 								result = true;
 								if(FTCompare._f2fca_(prim.color, System.Drawing.Color.Transparent)) {
@@ -410,7 +410,7 @@ namespace GalriVia {
 							new_prims.Add(new_prim);
 						}
 						if (result) {
-							GraphProps.offset = GraphProps.saved_offset;
+							GraphProps._f2af3_ = GraphProps.saved_offset;
 							lay._f2892_(new_prims);
 							lay._f2765_();
 							break;
@@ -433,7 +433,7 @@ namespace GalriVia {
 		}
     
 		public void SelectObject() {
-			GraphProps.state = FTConnector.ConnectorGraphics.State.Selected;
+			GraphProps.state = FTConnector._c145_.State.Selected;
 		}
 		
 		public FTLine line {
@@ -469,24 +469,24 @@ namespace GalriVia {
 			}
 		}
 		
-		public ConnectorGraphics GraphProps = new ConnectorGraphics();
+		public _c145_ GraphProps = new _c145_();
 		
 	  public FTConnector(_c297_ type) {
 	  	_f26ad_ = ObjectType.Connector;
-	  	this.con_type = type;
+	  	this._f1d51_ = type;
       GraphProps.extent = new _s19_(10, 10);
 	  }
 		
-		public bool IsLabelType { get  {
-			return con_type == _c297_._e1d5_ || con_type == _c297_._e1d4_ || con_type == _c297_._e1d6_ || con_type == _c297_._e1d7_ || con_type == _c297_.RotationalLabel;
+		public bool _f2b0a_ { get  {
+			return _f1d51_ == _c297_._e1d5_ || _f1d51_ == _c297_._e1d4_ || _f1d51_ == _c297_._e1d6_ || _f1d51_ == _c297_._e1d7_ || _f1d51_ == _c297_.RotationalLabel;
 		}}
 		
 		/// <summary>
 		/// Free means unconnected, visible, with no end symbol and no arrow. Connect only accepts
 		/// free drop targets.
 		/// </summary>
-		public bool IsFree {
-			get { return connection == null  && end_type == EndType.None && !has_arrow && GraphProps.visible; }
+		public bool _f2b0b_ {
+			get { return connection == null  && _f2b04_ == _f2b03_.None && !_f2b05_ && GraphProps.visible; }
 		}
 		
 		/// <summary>
@@ -503,7 +503,7 @@ namespace GalriVia {
 						if(comps != null && term.designation != null && !term.designation.StartsWith("?")) {
 							List<string> names = new List<string>();
 							foreach(FTConnector con in component) if(con != this) {
-								FTComponent term2 = con.GetTerminal(comps);
+								FTComponent term2 = con._f2b14_(comps);
 								if (term2 != null) {
                   names.Add(term2.designation);
 									if (term2._f2a6e_._f2a67_) names.Add(term2._f2a6e_._f2a62_);
@@ -545,11 +545,11 @@ namespace GalriVia {
 		/// connectors get gates from known layer names only, and the _e1d6_ gate is set only if
 		/// none exists.
 		/// </summary>
-		public void AssignGate() {
+		public void _f2b0d_() {
 			try {
-				if(this.con_type == FTObject._c297_._e1d4_) {
-					if(target_info == null) target_info = new TargetInfo();
-					target_info.target_type = "solenoid-valve-coil-target";
+				if(this._f1d51_ == FTObject._c297_._e1d4_) {
+					if(_f2b00_ == null) _f2b00_ = new _c144_();
+					_f2b00_._f8e1_ = "solenoid-valve-coil-target";
 					bool left;
 					if(layer.name.ToUpper() == "AEML") left = true;
 					else if(layer.name.ToUpper() == "APNEUEML") left = true;
@@ -558,35 +558,35 @@ namespace GalriVia {
 					else if(layer.name.ToUpper() == "APNEUEMR") left = false;
 					else if(layer.name.ToUpper() == "AHYDEMR") left = false;
 					else {
-						bool horizontal = System.Math.Abs(GraphProps.offset.X) > System.Math.Abs(GraphProps.offset.Y);
+						bool horizontal = System.Math.Abs(GraphProps._f2af3_.X) > System.Math.Abs(GraphProps._f2af3_.Y);
 						// Along the horizontal axis, left means negative X. Along the vertical
 						// axis, it means positive Y.
-						left = (horizontal && GraphProps.offset.X < 0) || (!horizontal && GraphProps.offset.Y > 0);
+						left = (horizontal && GraphProps._f2af3_.X < 0) || (!horizontal && GraphProps._f2af3_.Y > 0);
 					}
 					if(left) {
 						gate = "Y1";
-						target_info.description = "~ElectricValveActuation";
-						target_info.left_side = true;
+						_f2b00_.description = "~ElectricValveActuation";
+						_f2b00_._f2aec_ = true;
 					} else {
 						gate = "Y2";
-						target_info.description = "~ElectricValveActuation";
-						target_info.left_side = false;
+						_f2b00_.description = "~ElectricValveActuation";
+						_f2b00_._f2aec_ = false;
 					}
-				} else if(this.con_type == FTObject._c297_.Pneumatic) {
+				} else if(this._f1d51_ == FTObject._c297_.Pneumatic) {
 					if(layer.name.ToUpper() == "EXTSUPL") gate = "SEL";
 					else if(layer.name.ToUpper() == "EXTSUPR") gate = "SER";
 					else if(layer.name.ToUpper() == "APNEUL") gate = "PL";
 					else if(layer.name.ToUpper() == "APNEUR") gate = "PR";
 					else if(layer.name.ToUpper() == "APNEUEML") gate = "PL";
 					else if(layer.name.ToUpper() == "APNEUEMR") gate = "PR";
-				} else if(this.con_type == FTObject._c297_.Hydraulic) {
+				} else if(this._f1d51_ == FTObject._c297_.Hydraulic) {
 					if(layer.name.ToUpper() == "EXTSUPL") gate = "SEL";
 					else if(layer.name.ToUpper() == "EXTSUPR") gate = "SER";
 					else if(layer.name.ToUpper() == "AHYDL") gate = "HL";
 					else if(layer.name.ToUpper() == "AHYDR") gate = "HR";
 					else if(layer.name.ToUpper() == "AHYDEML") gate = "HL";
 					else if(layer.name.ToUpper() == "AHYDEMR") gate = "HR";
-				} else if(this.con_type == FTObject._c297_._e1d6_) {
+				} else if(this._f1d51_ == FTObject._c297_._e1d6_) {
 					if(string.IsNullOrEmpty(gate) && layer.name.ToUpper().StartsWith("AMECHL")) gate = "ML";
 					else if(string.IsNullOrEmpty(gate) && layer.name.ToUpper().StartsWith("AMECHR")) gate = "MR";
 				}
@@ -596,7 +596,7 @@ namespace GalriVia {
 		}
 		
 		// only approximately equal coordinates:
-		public List<FTConnector> FindConnectorsAt(FTCircuit._cee_<FTComponent> comps) {
+		public List<FTConnector> _f2b0f_(FTCircuit._cee_<FTComponent> comps) {
 			// Returns null, not an empty list, when nothing lies within 1 unit or the connector is
 			// hidden. Callers must check for null.
 			List<FTConnector> term_list = null;
@@ -624,7 +624,7 @@ namespace GalriVia {
 		/// Same search over a prepared map of positions. Every key must have an entry in
 		/// origins_list, or the lookup throws and the catch returns what was found so far.
 		/// </summary>
-		public List<FTConnector> FindConnectorsAt(Dictionary<FTConnector,FTComponent> con_map, Dictionary<FTConnector, PointD> origins_list) {
+		public List<FTConnector> _f2b0f_(Dictionary<FTConnector,FTComponent> con_map, Dictionary<FTConnector, PointD> origins_list) {
 			List<FTConnector> term_list = null;
 			if(GraphProps.visible) {
 				PointD pos = this.Origin;
@@ -742,7 +742,7 @@ namespace GalriVia {
 		/// 8 up, 2 down, and 5 when unconnected or the points coincide. Coordinates are rounded
 		/// first, and X is checked before Y.
 		/// </summary>
-		public int GetDirection() {
+		public int _f2b13_() {
 			try {
 				if(this.connection != null) {
 					PointD pos = this.Center;
@@ -767,18 +767,18 @@ namespace GalriVia {
 		/// group and has _f2ad8_ equal to 1. It returns null if this connector is already connected
 		/// or if zero or several connectors are found.
 		/// </summary>
-		public FTComponent GetTerminal(FTCircuit._cee_<FTComponent> component_list) {
+		public FTComponent _f2b14_(FTCircuit._cee_<FTComponent> component_list) {
 			if(this.connection != null) return null;
-			List<FTConnector> found = FindConnectorsAt(component_list);
+			List<FTConnector> found = _f2b0f_(component_list);
 			if(found == null || found.Count != 1) return null;
 			if(found[0].component.GroupParent != component.GroupParent) return null;
 			if(found[0].component._f2ad8_ != 1) return null;
 			return found[0].component;
 		}
 
-		public FTComponent GetTerminal(Dictionary<FTConnector,FTComponent> con_map, Dictionary<FTConnector, PointD> origins_list) {
+		public FTComponent _f2b14_(Dictionary<FTConnector,FTComponent> con_map, Dictionary<FTConnector, PointD> origins_list) {
 			if(this.connection != null) return null;
-			List<FTConnector> found = FindConnectorsAt(con_map, origins_list);
+			List<FTConnector> found = _f2b0f_(con_map, origins_list);
 			if(found == null || found.Count != 1) return null;
 			if(found[0].component.GroupParent != component.GroupParent) return null;
 			if(found[0].component._f2ad8_ != 1) return null;
@@ -791,12 +791,12 @@ namespace GalriVia {
     /// if there is none. For example, con_pos Top with the terminal's connector on Top adds 180
     /// degrees.
     /// </summary>
-    public void AttachTerminal(FTCircuit._cee_<FTComponent> new_comps, FTComponent term, Pos con_pos) {
+    public void _f2b16_(FTCircuit._cee_<FTComponent> new_comps, FTComponent term, Pos con_pos) {
 			FTComponent comp = this.component;
 			double rot = comp.GraphProps.rotation;
 			Pos c1 = con_pos;
 			FTConnector c2 = term._f2adb_();
-			Pos c3 = c2.GetUnrotatedPos(false);
+			Pos c3 = c2._f2b27_(false);
 			if (c1 == Pos.Top) {
 				if (c3 == Pos.Top) rot += 180;
 				else if (c3 == Pos.Left) rot += 90;
@@ -819,7 +819,7 @@ namespace GalriVia {
 				else rot += 180;
 			}
 			if(c2 != null) {
-				PointD offs = c2.GraphProps.offset;
+				PointD offs = c2.GraphProps._f2af3_;
 				double x = offs.X * comp.GraphProps._f0_;
 				double y = offs.Y * comp.GraphProps._f1_;
 				double dx = 
@@ -857,7 +857,7 @@ namespace GalriVia {
   			double rot = comp.GraphProps.rotation;
   			Pos c1 = con_pos;
   			FTConnector c2 = term._f2adb_();
-  			Pos c3 = c2.GetUnrotatedPos(false);
+  			Pos c3 = c2._f2b27_(false);
   			if (c1 == Pos.Top) {
   				if (c3 == Pos.Top) rot += 180;
   				else if (c3 == Pos.Left) rot += 90;
@@ -880,7 +880,7 @@ namespace GalriVia {
   				else rot += 180;
   			}
   			if(c2 != null) {
-  				PointD offs = c2.GraphProps.offset;
+  				PointD offs = c2.GraphProps._f2af3_;
   				double x = offs.X * comp.GraphProps._f0_;
   				double y = offs.Y * comp.GraphProps._f1_;
   				// A negative Y scale mirrors the shape, so the terminal is turned a further 180.
@@ -1011,7 +1011,7 @@ namespace GalriVia {
 			FTConnector con = (FTConnector)this.MemberwiseClone();
 			if(new_id) con.ID = SharedResources._f25a8_;
 			con.GraphProps = GraphProps.Clone();
-			if(target_info != null) con.target_info = target_info.Clone();
+			if(_f2b00_ != null) con._f2b00_ = _f2b00_.Clone();
 			_f26ab_ = con;
 			con._f26ab_ = this;
 			con.line = null;
@@ -1028,8 +1028,8 @@ namespace GalriVia {
 		/// </summary>
 		public PointD CalcOrigin(double c_rot, double l_rot, double c_scale_x, double c_scale_y, double l_scale_x, double l_scale_y,
 				double l_ref_x, double l_ref_y, double l_offs_x, double l_offs_y, RectangleD bounds) {
-			double x = (GraphProps.offset.X + l_offs_x) * l_scale_x;
-			double y = (GraphProps.offset.Y + l_offs_y) * l_scale_y;
+			double x = (GraphProps._f2af3_.X + l_offs_x) * l_scale_x;
+			double y = (GraphProps._f2af3_.Y + l_offs_y) * l_scale_y;
 			double lx = FTObject._f26b1_(1, l_rot, x, y);
 			double ly = FTObject._f26b1_(0, l_rot, x, y);
 			double cx = (lx + l_ref_x) * c_scale_x;
@@ -1061,7 +1061,7 @@ namespace GalriVia {
 		/// <summary>
 		/// Same calculation, using the component's and layer's state from before the current move.
 		/// </summary>
-		public PointD OriginBeforeMove {
+		public PointD _f2b1e_ {
 			get {
 				return CalcOrigin(component.GraphProps._f2718_, layer.rotation, component.GraphProps._f2715_, component.GraphProps._f2716_,
 					layer._f0_, layer._f1_, layer._f286e_, layer.reference_y_before_move, layer._f3dc_, layer._f3dd_, component.GraphProps._f2750_(0, 0, 1));
@@ -1074,7 +1074,7 @@ namespace GalriVia {
 		/// side that is farther from its opposite edge. With exact_edge, a point more than 5 units
 		/// from every edge counts as Center.
 		/// </summary>
-		public Pos GetPos(bool exact_edge, bool consider_macro_parent) {
+		public Pos _f2b1f_(bool exact_edge, bool consider_macro_parent) {
 			if(component._f26ad_ == default(ObjectType)) return Pos.Center;
 			if(component._f26ad_ == ObjectType._e133_) return Pos.Center;
 			FTComponent.ComponentGraphics._c12c_._c12f_ opts = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
@@ -1087,7 +1087,7 @@ namespace GalriVia {
 			PointD pt = Origin;
 			// An arrow moves offset to its tip. The side is judged from the original stub end in
 			// saved_offset.
-			if(has_arrow) pt.Offset(GraphProps.saved_offset.X - GraphProps.offset.X, GraphProps.saved_offset.Y - GraphProps.offset.Y);
+			if(_f2b05_) pt.Offset(GraphProps.saved_offset.X - GraphProps._f2af3_.X, GraphProps.saved_offset.Y - GraphProps._f2af3_.Y);
 			pt.Offset(new PointD(5, 5));
 			if(consider_macro_parent && component._f2a3f_) {
 				FTComponent parent = component._f2a3b_();
@@ -1116,22 +1116,22 @@ namespace GalriVia {
 			return Pos.Bottom;
 		}
 
-		public Pos GetPos() {
-			return GetPos(false, true);
+		public Pos _f2b1f_() {
+			return _f2b1f_(false, true);
 		}
 
 		/// <summary>
 		/// Classifies the side as if the component were unrotated and unscaled. Rotation and scale
-		/// are set to identity just for the GetPos call and then put back.
+		/// are set to identity just for the _f2b1f_ call and then put back.
 		/// </summary>
-		public Pos GetUnrotatedPos(bool consider_macro_parent) {
+		public Pos _f2b27_(bool consider_macro_parent) {
 			double rot = component.GraphProps.rotation;
 			double scale_x = component.GraphProps._f0_;
 			double scale_y = component.GraphProps._f1_;
 			component.GraphProps.rotation = 0;
 			component.GraphProps._f0_ = 1;
 			component.GraphProps._f1_ = 1;
-			Pos pos = GetPos(false, consider_macro_parent);
+			Pos pos = _f2b1f_(false, consider_macro_parent);
 			component.GraphProps.rotation = rot;
 			component.GraphProps._f0_ = scale_x;
 			component.GraphProps._f1_ = scale_y;
@@ -1142,7 +1142,7 @@ namespace GalriVia {
 		/// Clears both ends of the link and the line. This returns false when there was nothing to
 		/// disconnect.
 		/// </summary>
-		public bool Disconnect() {
+		public bool _f2b28_() {
 			if(connection != null) {
 				connection.line = null;
 				connection.connection = null;
@@ -1158,7 +1158,7 @@ namespace GalriVia {
 		/// downward, so a first segment going to a smaller Y leaves through the top. Incoming lines
 		/// are judged from their last segment.
 		/// </summary>
-		public void GetFreeSides(out bool top, out bool bottom, out bool left, out bool right) {
+		public void _f2b29_(out bool top, out bool bottom, out bool left, out bool right) {
 			top = true;
 			bottom = true;
 			left = true;
@@ -1201,7 +1201,7 @@ namespace GalriVia {
 				bool retry = false;
 				// The stub distance e is capped at 24 units.
 				if(extra_dist_grid > 24) extra_dist_grid = 24;
-				if(connection == null && drop_con != null && this != drop_con && drop_con.IsFree) {
+				if(connection == null && drop_con != null && this != drop_con && drop_con._f2b0b_) {
 					// A drop on a connector that already has another connector at the same spot is
 					// ignored. A drop on a component of type _e133_ is exempt from this check.
 					if(drop_con.component._f26ad_ == ObjectType._e133_ || !drop_con.HasConnectorAt(circ.Components)) {
@@ -1229,20 +1229,20 @@ namespace GalriVia {
 								sindex2 = 0;
 							}
 						}
-						Pos pos1 = GetPos();
-						Pos pos2 = drop_con.GetPos();
+						Pos pos1 = _f2b1f_();
+						Pos pos2 = drop_con._f2b1f_();
 						bool top1 = true, bottom1 = true, left1 = true, right1 = true;
 						bool top2 = true, bottom2 = true, left2 = true, right2 = true;
 						// A connector that does not lie on an edge may leave on any side not
 						// already taken by another of the component's lines.
-						if(pos1 == Pos.Center) GetFreeSides(out top1, out bottom1, out left1, out right1);
+						if(pos1 == Pos.Center) _f2b29_(out top1, out bottom1, out left1, out right1);
 						else {
 							if(pos1 == Pos.Left) right1 = bottom1 = top1 = false;
 							if(pos1 == Pos.Right) left1 = bottom1 = top1 = false;
 							if(pos1 == Pos.Top) right1 = bottom1 = left1 = false;
 							if(pos1 == Pos.Bottom) right1 = left1 = top1 = false;
 						}
-						if(pos2 == Pos.Center) drop_con.GetFreeSides(out top2, out bottom2, out left2, out right2);
+						if(pos2 == Pos.Center) drop_con._f2b29_(out top2, out bottom2, out left2, out right2);
 						else {
 							if(pos2 == Pos.Left) right2 = bottom2 = top2 = false;
 							if(pos2 == Pos.Right) left2 = bottom2 = top2 = false;
@@ -1321,7 +1321,7 @@ namespace GalriVia {
 								new_line.GraphProps._f265d_ = end_cap;
 							}
 							// The line is attached to this connector before routing because
-							// _f249a_ and RouteAroundObstacles read this.line.
+							// _f249a_ and _f2b57_ read this.line.
 							line = new_line;
 							new_line.connector = this;
 							double x1 = Origin.X;
@@ -1551,7 +1551,7 @@ namespace GalriVia {
 							if(!(LineCost(new_line.GraphProps.point, new PointD(Origin.X + 5, Origin.Y + 5), obstacles) > 40000)) break;
 							retry = true;
 						}
-						if(retry) this.RouteAroundObstacles(set_status, obstacles);
+						if(retry) this._f2b57_(set_status, obstacles);
 						// Undo the temporary split. The split component is deleted, the original
 						// line and partner link are restored, and the new line stays connected to
 						// the original drop connector.
@@ -1579,7 +1579,7 @@ namespace GalriVia {
 		/// while connect_only_if_no_fixed_terminator is set.
 		/// </summary>
 		public FTLine Connect(FTConnector drop_con, PointD[] points, bool check_for_fixed_terminator, bool connect_only_if_no_fixed_terminator) {
-			if(connection == null && drop_con != null && this != drop_con && drop_con.IsFree) {
+			if(connection == null && drop_con != null && this != drop_con && drop_con._f2b0b_) {
 				FTComponent comp1 = component;
 				FTComponent comp2 = drop_con.component;
 				if(comp1 != null && comp2 != null) {
@@ -1608,7 +1608,7 @@ namespace GalriVia {
 		/// moving the start shifts every other point by -d, and moving the end shifts only the
 		/// points near the end.
 		/// </summary>
-		public void MoveLineEnd(FTConnector c_gate, double dx, double dy) {
+		public void _f2b39_(FTConnector c_gate, double dx, double dy) {
 			try {
 				if(line.GraphProps._f265b_ != null) {
 					List<PointD> points = line.GraphProps.point;
@@ -2145,7 +2145,7 @@ namespace GalriVia {
 
     /// <summary>
     /// Marks each grid cell whose padded area the segment touches. The cell geometry (10000/8 =
-    /// 1250, padding 2 and 4) must match the grid built in RouteAroundObstacles.
+    /// 1250, padding 2 and 4) must match the grid built in _f2b57_.
     /// </summary>
     private unsafe static void FlagGridCells(_s17_ line, RectangleD** rect_grid, bool* rects_flag) {
 			int width = 10000;
@@ -2234,7 +2234,7 @@ namespace GalriVia {
           		for(int g = 0;; g++) {
           		  RectangleD rect = rect_grid[cell][g];
           		  // Each grid cell's list ends with an all-zero rectangle that
-          		  // RouteAroundObstacles appends. The scan stops there, so a real obstacle placed
+          		  // _f2b57_ appends. The scan stops there, so a real obstacle placed
           		  // exactly at (0,0) with zero size would also end the list.
           		  if(rect.X == 0 && rect.Y == 0 && rect.Width == 0 && rect.Height == 0) break;
                 double q = IntersectsWith(rect, line);
@@ -2353,7 +2353,7 @@ namespace GalriVia {
 		/// rectangles. It returns false only if an exception occurs. The line points are left
 		/// unchanged when the search produces a cost of 0 or less.
 		/// </summary>
-		public unsafe bool RouteAroundObstacles(SetStatusTextDelegate set_status, List<RectangleD> obstacles) {
+		public unsafe bool _f2b57_(SetStatusTextDelegate set_status, List<RectangleD> obstacles) {
 			try {
 				List<RectangleD> rects_left = new List<RectangleD>(obstacles.Count);
 				List<RectangleD> rects_bottom = new List<RectangleD>(obstacles.Count);
@@ -2468,20 +2468,20 @@ namespace GalriVia {
 			return true;
 		}
 
-		public class TargetInfo {
-			public string target_type, description;
+		public class _c144_ {
+			public string _f8e1_, description;
 			public bool editable;
-			public bool is_fixed;
-      public long id;
-      public long ref_id, ref_sub_id;
-			public string value;
-			public bool recipe_instance = true;
-			public bool left_side = true;
+			public bool _f2ae9_;
+      public long _f82_;
+      public long _f2aea_, _f2aeb_;
+			public string _f85_;
+			public bool _f2419_ = true;
+			public bool _f2aec_ = true;
 			
-			public TargetInfo Clone() { return (TargetInfo)this.MemberwiseClone(); }
+			public _c144_ Clone() { return (_c144_)this.MemberwiseClone(); }
 		}
 		
-		public class ConnectorGraphics {
+		public class _c145_ {
 			
 			public enum State {
 				Normal,
@@ -2505,7 +2505,7 @@ namespace GalriVia {
 				AnimatedHighlighted = 1024
 			}
 			
-			public PointD offset, saved_offset;
+			public PointD _f2af3_, saved_offset;
 			public _s19_ extent;
 			public int Layer;
 			public State state, prev_state;
@@ -2554,7 +2554,7 @@ namespace GalriVia {
 			/// Shallow copy. PointD offsets and flags are copied with it, and State is shared by
 			/// value.
 			/// </summary>
-			public ConnectorGraphics Clone() { return (ConnectorGraphics)this.MemberwiseClone(); }
+			public _c145_ Clone() { return (_c145_)this.MemberwiseClone(); }
 		}
 		
 		//------------------------------------------------------

@@ -74,7 +74,7 @@ namespace GalriVia
 
         #endregion
 
-        public static double StribeckFriction_V(double v, double F_B, double F_M, double F_V, double v_M)
+        public static double _fb8e_(double v, double F_B, double F_M, double F_V, double v_M)
         {
             // Fast path: once a delegate has been bound, it is reused for the rest of the process,
             // and neither the directory nor the native lookup is touched again.
@@ -112,7 +112,7 @@ namespace GalriVia
             return 0;
         }
 
-        public static double F_V_solv(double F, double v, double F_B, double F_M, double v_M)
+        public static double _fb91_(double F, double v, double F_B, double F_M, double v_M)
         {
             if (F_V_solvFn != null)
                 return F_V_solvFn(F, v, F_B, F_M, v_M);
@@ -140,7 +140,7 @@ namespace GalriVia
             return 0;
         }
 
-        public static double F_B_heur_V(double d)
+        public static double _fb92_(double d)
         {
             if (F_B_heur != null)
                 return F_B_heur(d);
@@ -168,7 +168,7 @@ namespace GalriVia
             return 0;
         }
 
-        public static double F_M_heur_V(double d)
+        public static double _fb93_(double d)
         {
             if (F_M_heur != null)
                 return F_M_heur(d);
@@ -196,7 +196,7 @@ namespace GalriVia
             return 0;
         }
 
-        public static double F_V_heur_V(double d)
+        public static double _fb94_(double d)
         {
             if (F_V_heur != null)
                 return F_V_heur(d);
@@ -224,7 +224,7 @@ namespace GalriVia
             return 0;
         }
 
-        public static double mass_cyl_hyd_V(double d_piston, double d_rod, int prod_code, bool rod_move, bool total, double len)
+        public static double _fb95_(double d_piston, double d_rod, int prod_code, bool rod_move, bool total, double len)
         {
             if (mass_cyl_hyd != null)
                 return mass_cyl_hyd(d_piston, d_rod, prod_code, rod_move, total, len);
@@ -252,7 +252,7 @@ namespace GalriVia
             return 0;
         }
 
-        public static double F_Friction_pneu_V(double v, double v_ref, double v_crit, double dp_ref, double F_ref, double F_stat)
+        public static double _fb96_(double v, double v_ref, double v_crit, double dp_ref, double F_ref, double F_stat)
         {
             if (F_Friction_pneu != null)
                 return F_Friction_pneu(v, v_ref, v_crit, dp_ref, F_ref, F_stat);
@@ -282,7 +282,7 @@ namespace GalriVia
 
         #region F_Friction_pneu_others
 
-        public static double F_Friction_pneu_dp_ref(double d)
+        public static double _fb97_(double d)
         {
             if (F_Friction_pneu_dp_refFn != null)
                 return F_Friction_pneu_dp_refFn(d);
@@ -310,7 +310,7 @@ namespace GalriVia
             return 0;
         }
 
-        public static double F_Friction_pneu_F_stat(double d)
+        public static double _fb98_(double d)
         {
             if (F_Friction_pneu_F_statFn != null)
                 return F_Friction_pneu_F_statFn(d);
@@ -338,7 +338,7 @@ namespace GalriVia
             return 0;
         }
 
-        public static double F_Friction_pneu_v_ref(double d)
+        public static double _fb99_(double d)
         {
             if (F_Friction_pneu_v_refFn != null)
                 return F_Friction_pneu_v_refFn(d);
@@ -366,7 +366,7 @@ namespace GalriVia
             return 0;
         }
 
-        public static double F_Friction_pneu_F_ref(double d)
+        public static double _fb9a_(double d)
         {
             if (F_Friction_pneu_F_refFn != null)
                 return F_Friction_pneu_F_refFn(d);
@@ -396,7 +396,7 @@ namespace GalriVia
 
         #endregion
 
-        public static double mass_cyl_pneu_V(double d_piston, double d_rod, int prod_code, bool rod_move, bool total, double len)
+        public static double _fb9b_(double d_piston, double d_rod, int prod_code, bool rod_move, bool total, double len)
         {
             if (mass_cyl_pneu != null)
                 return mass_cyl_pneu(d_piston, d_rod, prod_code, rod_move, total, len);
@@ -441,7 +441,7 @@ namespace GalriVia
         /// caller's Default unchanged. GetEncoding throws if the requested code page is not
         /// available on the system.
         /// </summary>
-        public static Encoding GetLangEncoding(string lang, Encoding Default)
+        public static Encoding _f2fe4_(string lang, Encoding Default)
         {
             System.Text.Encoding e = Default;
             if (lang == "PL")
@@ -476,7 +476,7 @@ namespace GalriVia
             {
                 // A rotation of zero leaves the point exactly as given, so the out values already
                 // hold px and py.
-                if (!FTCompare.IsEqual(rot, 0f))
+                if (!FTCompare._f2fc7_(rot, 0f))
                 {
                     // center
                     double cntX = center.X;
@@ -512,7 +512,7 @@ namespace GalriVia
         /// The match is exact and case-sensitive, unlike GetFTUnitLength. So "MM" is rejected here
         /// even though the parser would accept it, and "M" (Modul) is not in the list.
         /// </summary>
-        public static bool IsUnitLength(string unit)
+        public static bool _f2fe6_(string unit)
         {
             var unitsList = new List<String>(GetUnitLengthListAll());
             return unitsList.Contains(unit);
@@ -566,7 +566,7 @@ namespace GalriVia
         /// Converts to millimetres, the base length unit. For example, 2 in gives 50.8 mm and 1 ft
         /// gives 304.8 mm. Unit_Modul has no case here and is returned unchanged.
         /// </summary>
-        public static double Value2MM(double value, FTUnitLength unit) //return double value in mm
+        public static double _f2fe7_(double value, FTUnitLength unit) //return double value in mm
         {
             switch (unit)
             {
@@ -590,7 +590,7 @@ namespace GalriVia
         /// Inverse of Value2MM. For example, 304.8 mm gives 1 ft and 1500 mm gives 1.5 m.
         /// Unit_Modul is returned unchanged.
         /// </summary>
-        public static double MM2Value(double value, FTUnitLength unit) //return double value in unit_rec
+        public static double _f2fe8_(double value, FTUnitLength unit) //return double value in unit_rec
         {
             switch (unit)
             {
@@ -614,7 +614,7 @@ namespace GalriVia
         /// Converts to inches. For example, 1 m gives 39.37 in, 1 dm gives 3.937 in and 254 mm
         /// gives 10 in.
         /// </summary>
-        public static double Value2Inch(double value, FTUnitLength unit) //return double value in in
+        public static double _f2fe9_(double value, FTUnitLength unit) //return double value in in
         {
             switch (unit)
             {
@@ -638,7 +638,7 @@ namespace GalriVia
         /// Inverse of Value2PX at 4 px per mm. For example, 20 px is 5 mm, or about 0.197 in.
         /// Unit_Modul has no case here, so such a value comes back unchanged.
         /// </summary>
-        public static double PX2Value(double value, FTUnitLength unit) //return double value in unit_rec
+        public static double _f2fea_(double value, FTUnitLength unit) //return double value in unit_rec
         {
             switch (unit)
             {
@@ -698,8 +698,8 @@ namespace GalriVia
         public static double Value2Value(double val, FTUnitLength unit, FTUnitLength dest_unit)
         {
             if (unit == dest_unit) return val;
-            double v = FTConvert.Value2MM(val, unit);
-            return FTConvert.MM2Value(v, dest_unit);
+            double v = FTConvert._f2fe7_(val, unit);
+            return FTConvert._f2fe8_(v, dest_unit);
         }
 
         /// <summary>
@@ -714,20 +714,20 @@ namespace GalriVia
 
         // --------- time units ---------
 
-        public static string[] GetUnitTimeList()
+        public static string[] _f2feb_()
         {
             return new String[] { "s", "ms", "min", "h" };
         }
 
-        public static bool IsUnitTime(string unit)
+        public static bool _f2fec_(string unit)
         {
-            var unitsList = new List<String>(GetUnitTimeList());
+            var unitsList = new List<String>(_f2feb_());
             // The superscript two is normalised to '2' before the exact, case-sensitive lookup. A
             // null unit throws here, because Replace is called on it.
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitTime GetFTUnitTime(string unit_str)
+        public static FTUnitTime _f2fed_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -741,7 +741,7 @@ namespace GalriVia
             return FTUnitTime.Unit_s;
         }
 
-        public static string GetUnitTimeStr(FTUnitTime unit)
+        public static string _f2fee_(FTUnitTime unit)
         {
             switch (unit)
             {
@@ -779,7 +779,7 @@ namespace GalriVia
         /// <summary>
         /// Inverse of Base2Value. For example, 2 min gives 120 s and 250 ms gives 0.25 s.
         /// </summary>
-        public static double Value2Base(double value, FTUnitTime unit) //return double value in s
+        public static double _f2ff0_(double value, FTUnitTime unit) //return double value in s
         {
             switch (unit)
             {
@@ -801,32 +801,32 @@ namespace GalriVia
         public static double Value2Value(double val, FTUnitTime unit, FTUnitTime dest_unit)
         {
             if (unit == dest_unit) return val;
-            double v = FTConvert.Value2Base(val, unit);
+            double v = FTConvert._f2ff0_(val, unit);
             return FTConvert.Base2Value(v, dest_unit);
         }
 
         public static double Value2Value(double val, FTUnitTime unit, string dest_unit_str)
         {
-            FTUnitTime dest_unit = FTConvert.GetFTUnitTime(dest_unit_str);
+            FTUnitTime dest_unit = FTConvert._f2fed_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- area units ---------
 
-        public static string[] GetUnitAreaList()
+        public static string[] _f2ff1_()
         {
             return new String[] { "mm2", "cm2", "in2" };
         }
 
-        public static bool IsUnitArea(string unit)
+        public static bool _f2ff2_(string unit)
         {
-            var unitsList = new List<String>(GetUnitAreaList());
+            var unitsList = new List<String>(_f2ff1_());
             // "mm²" is accepted because ² is rewritten to 2. The match is otherwise exact and
             // case-sensitive.
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitArea GetFTUnitArea(string unit_str)
+        public static FTUnitArea _f2ff3_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -840,7 +840,7 @@ namespace GalriVia
             return FTUnitArea.Unit_mm2;
         }
 
-        public static string GetUnitAreaStr(FTUnitArea unit)
+        public static string _f2ff4_(FTUnitArea unit)
         {
             switch (unit)
             {
@@ -893,28 +893,28 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitArea unit, string dest_unit_str)
         {
-            FTUnitArea dest_unit = FTConvert.GetFTUnitArea(dest_unit_str);
+            FTUnitArea dest_unit = FTConvert._f2ff3_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- volume units ---------
 
-        public static string[] GetUnitVolumeList()
+        public static string[] _f2ff7_()
         {
             // "US gal" and "UK gal" contain a space. IsUnitVolume requires this exact spelling and
             // case, while the parser lowercases first.
             return new String[] { "l", "cm3", "dm3", "US gal", "UK gal" };
         }
 
-        public static bool IsUnitVolume(string unit)
+        public static bool _f2ff8_(string unit)
         {
-            var unitsList = new List<String>(GetUnitVolumeList());
+            var unitsList = new List<String>(_f2ff7_());
             // A null unit throws inside Contains only if the list rejects null. List.Contains
             // accepts null and returns false here, because no rewrite is applied first.
             return unitsList.Contains(unit);
         }
 
-        public static FTUnitVolume GetFTUnitVolume(string unit_str)
+        public static FTUnitVolume _f2ff9_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -928,7 +928,7 @@ namespace GalriVia
             return FTUnitVolume.Unit_l;
         }
 
-        public static string GetUnitVolumeStr(FTUnitVolume unit)
+        public static string _f2ffa_(FTUnitVolume unit)
         {
             switch (unit)
             {
@@ -999,7 +999,7 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitVolume unit, string dest_unit_str)
         {
-            FTUnitVolume dest_unit = FTConvert.GetFTUnitVolume(dest_unit_str);
+            FTUnitVolume dest_unit = FTConvert._f2ff9_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
@@ -1010,14 +1010,14 @@ namespace GalriVia
             return new String[] { "deg", "rad" };
         }
 
-        public static bool IsUnitAngle(string unit)
+        public static bool _f2ffe_(string unit)
         {
             var unitsList = new List<String>(GetUnitAngleList());
             // This lookup has no superscript rewrite and does not accept "°".
             return unitsList.Contains(unit);
         }
         
-        public static FTUnitAngle GetFTUnitAngle(string unit_str)
+        public static FTUnitAngle _f2fff_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -1031,7 +1031,7 @@ namespace GalriVia
             return FTUnitAngle.Unit_deg;
         }
 
-        public static string GetUnitAngleStr(FTUnitAngle unit)
+        public static string _f3000_(FTUnitAngle unit)
         {
             switch (unit)
             {
@@ -1082,24 +1082,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitAngle unit, string dest_unit_str)
         {
-            FTUnitAngle dest_unit = FTConvert.GetFTUnitAngle(dest_unit_str);
+            FTUnitAngle dest_unit = FTConvert._f2fff_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- velocity units ---------
 
-        public static string[] GetUnitVelocityList()
+        public static string[] _f3003_()
         {
             return new String[] { "m/s", "km/h", "in/s", "ft/s", "mph" };
         }
 
-        public static bool IsUnitVelocity(string unit)
+        public static bool _f3004_(string unit)
         {
-            var unitsList = new List<String>(GetUnitVelocityList());
+            var unitsList = new List<String>(_f3003_());
             return unitsList.Contains(unit);
         }
 
-        public static FTUnitVelocity GetFTUnitVelocity(string unit_str)
+        public static FTUnitVelocity _f3005_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -1113,7 +1113,7 @@ namespace GalriVia
             return FTUnitVelocity.Unit_m_s;
         }
 
-        public static string GetUnitVelocityStr(FTUnitVelocity unit)
+        public static string _f3006_(FTUnitVelocity unit)
         {
             switch (unit)
             {
@@ -1183,25 +1183,25 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitVelocity unit, string dest_unit_str)
         {
-            FTUnitVelocity dest_unit = FTConvert.GetFTUnitVelocity(dest_unit_str);
+            FTUnitVelocity dest_unit = FTConvert._f3005_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- acceleration units ---------
 
-        public static string[] GetUnitAccelerationList()
+        public static string[] _f3009_()
         {
             return new String[] { "m/s2", "in/s2", "ft/s2" };
         }
 
-        public static bool IsUnitAcceleration(string unit)
+        public static bool _f300a_(string unit)
         {
-            var unitsList = new List<String>(GetUnitAccelerationList());
+            var unitsList = new List<String>(_f3009_());
             // Plain "m/s2" is matched after ² is rewritten to 2.
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitAcceleration GetFTUnitAcceleration(string unit_str)
+        public static FTUnitAcceleration _f300b_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -1213,7 +1213,7 @@ namespace GalriVia
             return FTUnitAcceleration.Unit_m_s2;
         }
 
-        public static string GetUnitAccelerationStr(FTUnitAcceleration unit)
+        public static string _f300c_(FTUnitAcceleration unit)
         {
             switch (unit)
             {
@@ -1268,24 +1268,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitAcceleration unit, string dest_unit_str)
         {
-            FTUnitAcceleration dest_unit = FTConvert.GetFTUnitAcceleration(dest_unit_str);
+            FTUnitAcceleration dest_unit = FTConvert._f300b_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- force units ---------
 
-        public static string[] GetUnitForceList()
+        public static string[] _f300f_()
         {
             return new String[] { "N", "lbf", "kN" };
         }
 
-        public static bool IsUnitForce(string unit)
+        public static bool _f3010_(string unit)
         {
-            var unitsList = new List<String>(GetUnitForceList());
+            var unitsList = new List<String>(_f300f_());
             return unitsList.Contains(unit);
         }
 
-        public static FTUnitForce GetFTUnitForce(string unit_str)
+        public static FTUnitForce _f3011_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -1299,7 +1299,7 @@ namespace GalriVia
             return FTUnitForce.Unit_N;
         }
 
-        public static string GetUnitForceStr(FTUnitForce unit)
+        public static string _f3012_(FTUnitForce unit)
         {
             switch (unit)
             {
@@ -1330,7 +1330,7 @@ namespace GalriVia
             return value;
         }
 
-        public static double Value2Base(double value, FTUnitForce unit) //return double value in N
+        public static double _f3014_(double value, FTUnitForce unit) //return double value in N
         {
             switch (unit)
             {
@@ -1347,26 +1347,26 @@ namespace GalriVia
         public static double Value2Value(double val, FTUnitForce unit, FTUnitForce dest_unit)
         {
             if (unit == dest_unit) return val;
-            double v = FTConvert.Value2Base(val, unit);
+            double v = FTConvert._f3014_(val, unit);
             return FTConvert.Base2Value(v, dest_unit);
         }
 
         public static double Value2Value(double val, FTUnitForce unit, string dest_unit_str)
         {
-            FTUnitForce dest_unit = FTConvert.GetFTUnitForce(dest_unit_str);
+            FTUnitForce dest_unit = FTConvert._f3011_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- mass units ---------
 
-        public static string[] GetUnitMassList()
+        public static string[] _f3015_()
         {
             return new String[] { "kg", "g", "lbs" };
         }
 
-        public static bool IsUnitMass(string unit)
+        public static bool _f3016_(string unit)
         {
-            var unitsList = new List<String>(GetUnitMassList());
+            var unitsList = new List<String>(_f3015_());
             // The match is exact and case-sensitive.
             return unitsList.Contains(unit);
         }
@@ -1374,7 +1374,7 @@ namespace GalriVia
         /// <summary>
         /// "lb" without the s is not recognised and falls back to kilograms.
         /// </summary>
-        public static FTUnitMass GetFTUnitMass(string unit_str)
+        public static FTUnitMass _f3017_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -1386,7 +1386,7 @@ namespace GalriVia
             return FTUnitMass.Unit_kg;
         }
 
-        public static string GetUnitMassStr(FTUnitMass unit)
+        public static string _f3018_(FTUnitMass unit)
         {
             switch (unit)
             {
@@ -1440,13 +1440,13 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitMass unit, string dest_unit_str)
         {
-            FTUnitMass dest_unit = FTConvert.GetFTUnitMass(dest_unit_str);
+            FTUnitMass dest_unit = FTConvert._f3017_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- pressure units ---------
 
-        public static string[] GetUnitPressureList()
+        public static string[] _f301b_()
         {
             return new String[] { "bar", "hPa", "kPa", "MPa", "psi" };
         }
@@ -1455,13 +1455,13 @@ namespace GalriVia
         /// The match is exact and case-sensitive, so "Bar" or "mpa" are rejected even though
         /// GetFTUnitPressure accepts them.
         /// </summary>
-        public static bool IsUnitPressure(string unit)
+        public static bool _f301c_(string unit)
         {
-            var unitsList = new List<String>(GetUnitPressureList());
+            var unitsList = new List<String>(_f301b_());
             return unitsList.Contains(unit);
         }
 
-        public static FTUnitPressure GetFTUnitPressure(string unit_str)
+        public static FTUnitPressure _f301d_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -1477,7 +1477,7 @@ namespace GalriVia
             return FTUnitPressure.Unit_bar;
         }
 
-        public static string GetUnitPressureStr(FTUnitPressure unit)
+        public static string _f301e_(FTUnitPressure unit)
         {
             switch (unit)
             {
@@ -1548,13 +1548,13 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitPressure unit, string dest_unit_str)
         {
-            FTUnitPressure dest_unit = FTConvert.GetFTUnitPressure(dest_unit_str);
+            FTUnitPressure dest_unit = FTConvert._f301d_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- flow units ---------
 
-        public static string[] GetUnitFlowList(bool pneu_units)
+        public static string[] _f3021_(bool pneu_units)
         {
             if (pneu_units)
                 return new String[] { "l/min", "US gal/min", "UK gal/min", "g/s" };
@@ -1565,13 +1565,13 @@ namespace GalriVia
         /// <summary>
         /// The match is exact and case-sensitive, against the pneumatic list, which includes g/s.
         /// </summary>
-        public static bool IsUnitFlow(string unit)
+        public static bool _f3022_(string unit)
         {
-            var unitsList = new List<String>(GetUnitFlowList(true));
+            var unitsList = new List<String>(_f3021_(true));
             return unitsList.Contains(unit);
         }
 
-        public static FTUnitFlow GetFTUnitFlow(string unit_str)
+        public static FTUnitFlow _f3023_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -1584,7 +1584,7 @@ namespace GalriVia
             return FTUnitFlow.Unit_l_min;
         }
 
-        public static string GetUnitFlowStr(FTUnitFlow unit)
+        public static string _f3024_(FTUnitFlow unit)
         {
             switch (unit)
             {
@@ -1648,24 +1648,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitFlow unit, string dest_unit_str)
         {
-            FTUnitFlow dest_unit = FTConvert.GetFTUnitFlow(dest_unit_str);
+            FTUnitFlow dest_unit = FTConvert._f3023_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- angular velocity units ---------
 
-        public static string[] GetUnitAngularVelocityList()
+        public static string[] _f3027_()
         {
             return new String[] { "1/min", "1/s", "rad/s" };
         }
 
-        public static bool IsUnitAngularVelocity(string unit)
+        public static bool _f3028_(string unit)
         {
-            var unitsList = new List<String>(GetUnitAngularVelocityList());
+            var unitsList = new List<String>(_f3027_());
             return unitsList.Contains(unit);
         }
 
-        public static FTUnitAngularVelocity GetFTUnitAngularVelocity(string unit_str)
+        public static FTUnitAngularVelocity _f3029_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -1677,7 +1677,7 @@ namespace GalriVia
             return FTUnitAngularVelocity.Unit_1_min;
         }
 
-        public static string GetUnitAngularVelocityStr(FTUnitAngularVelocity unit)
+        public static string _f302a_(FTUnitAngularVelocity unit)
         {
             switch (unit)
             {
@@ -1735,26 +1735,26 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitAngularVelocity unit, string dest_unit_str)
         {
-            FTUnitAngularVelocity dest_unit = FTConvert.GetFTUnitAngularVelocity(dest_unit_str);
+            FTUnitAngularVelocity dest_unit = FTConvert._f3029_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- current units ---------
 
-        public static string[] GetUnitCurrentList()
+        public static string[] _f302d_()
         {
             return new String[] { "A", "mA", "uA" };
         }
 
-        public static bool IsUnitCurrent(string unit)
+        public static bool _f302e_(string unit)
         {
-            var unitsList = new List<String>(GetUnitCurrentList());
+            var unitsList = new List<String>(_f302d_());
             // The micro sign 'µ' is rewritten to 'u' before the lookup, so "µA" is accepted as
             // "uA".
             return unitsList.Contains(unit.Replace('µ', 'u'));
         }
 
-        public static FTUnitCurrent GetFTUnitCurrent(string unit_str)
+        public static FTUnitCurrent _f302f_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -1768,7 +1768,7 @@ namespace GalriVia
             return FTUnitCurrent.Unit_A;
         }
 
-        public static string GetUnitCurrentStr(FTUnitCurrent unit)
+        public static string _f3030_(FTUnitCurrent unit)
         {
             switch (unit)
             {
@@ -1822,24 +1822,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitCurrent unit, string dest_unit_str)
         {
-            FTUnitCurrent dest_unit = FTConvert.GetFTUnitCurrent(dest_unit_str);
+            FTUnitCurrent dest_unit = FTConvert._f302f_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- voltage units ---------
 
-        public static string[] GetUnitVoltageList()
+        public static string[] _f3033_()
         {
             return new String[] { "V", "mV", "uV" };
         }
 
-        public static bool IsUnitVoltage(string unit)
+        public static bool _f3034_(string unit)
         {
-            var unitsList = new List<String>(GetUnitVoltageList());
+            var unitsList = new List<String>(_f3033_());
             return unitsList.Contains(unit.Replace('µ', 'u'));
         }
 
-        public static FTUnitVoltage GetFTUnitVoltage(string unit_str)
+        public static FTUnitVoltage _f3035_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -1851,7 +1851,7 @@ namespace GalriVia
             return FTUnitVoltage.Unit_V;
         }
 
-        public static string GetUnitVoltageStr(FTUnitVoltage unit)
+        public static string _f3036_(FTUnitVoltage unit)
         {
             switch (unit)
             {
@@ -1882,7 +1882,7 @@ namespace GalriVia
             return value;
         }
 
-        public static double Value2Base(double value, FTUnitVoltage unit) //return double value in V
+        public static double _f3038_(double value, FTUnitVoltage unit) //return double value in V
         {
             switch (unit)
             {
@@ -1899,30 +1899,30 @@ namespace GalriVia
         public static double Value2Value(double val, FTUnitVoltage unit, FTUnitVoltage dest_unit)
         {
             if (unit == dest_unit) return val;
-            double v = FTConvert.Value2Base(val, unit);
+            double v = FTConvert._f3038_(val, unit);
             return FTConvert.Base2Value(v, dest_unit);
         }
 
         public static double Value2Value(double val, FTUnitVoltage unit, string dest_unit_str)
         {
-            FTUnitVoltage dest_unit = FTConvert.GetFTUnitVoltage(dest_unit_str);
+            FTUnitVoltage dest_unit = FTConvert._f3035_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- resistance units ---------
 
-        public static string[] GetUnitResistanceList()
+        public static string[] _f3039_()
         {
             return new String[] { "Ohm", "kOhm", "MOhm" };
         }
 
-        public static bool IsUnitResistance(string unit)
+        public static bool _f303a_(string unit)
         {
-            var unitsList = new List<String>(GetUnitResistanceList());
+            var unitsList = new List<String>(_f3039_());
             return unitsList.Contains(unit);
         }
 
-        public static FTUnitResistance GetFTUnitResistance(string unit_str)
+        public static FTUnitResistance _f303b_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -1936,7 +1936,7 @@ namespace GalriVia
             return FTUnitResistance.Unit_Ohm;
         }
 
-        public static string GetUnitResistanceStr(FTUnitResistance unit)
+        public static string _f303c_(FTUnitResistance unit)
         {
             switch (unit)
             {
@@ -1990,24 +1990,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitResistance unit, string dest_unit_str)
         {
-            FTUnitResistance dest_unit = FTConvert.GetFTUnitResistance(dest_unit_str);
+            FTUnitResistance dest_unit = FTConvert._f303b_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- capacitance units ---------
 
-        public static string[] GetUnitCapacitanceList()
+        public static string[] _f303f_()
         {
             return new String[] { "F", "mF", "uF", "nF" };
         }
 
-        public static bool IsUnitCapacitance(string unit)
+        public static bool _f3040_(string unit)
         {
-            var unitsList = new List<String>(GetUnitCapacitanceList());
+            var unitsList = new List<String>(_f303f_());
             return unitsList.Contains(unit.Replace('µ', 'u'));
         }
 
-        public static FTUnitCapacitance GetFTUnitCapacitance(string unit_str)
+        public static FTUnitCapacitance _f3041_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -2021,7 +2021,7 @@ namespace GalriVia
             return FTUnitCapacitance.Unit_F;
         }
 
-        public static string GetUnitCapacitanceStr(FTUnitCapacitance unit)
+        public static string _f3042_(FTUnitCapacitance unit)
         {
             switch (unit)
             {
@@ -2081,24 +2081,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitCapacitance unit, string dest_unit_str)
         {
-            FTUnitCapacitance dest_unit = FTConvert.GetFTUnitCapacitance(dest_unit_str);
+            FTUnitCapacitance dest_unit = FTConvert._f3041_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- inductance units ---------
 
-        public static string[] GetUnitInductanceList()
+        public static string[] _f3045_()
         {
             return new String[] { "H", "mH", "uH" };
         }
 
-        public static bool IsUnitInductance(string unit)
+        public static bool _f3046_(string unit)
         {
-            var unitsList = new List<String>(GetUnitInductanceList());
+            var unitsList = new List<String>(_f3045_());
             return unitsList.Contains(unit.Replace('µ', 'u'));
         }
 
-        public static FTUnitInductance GetFTUnitInductance(string unit_str)
+        public static FTUnitInductance _f3047_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -2110,7 +2110,7 @@ namespace GalriVia
             return FTUnitInductance.Unit_H;
         }
 
-        public static string GetUnitInductanceStr(FTUnitInductance unit)
+        public static string _f3048_(FTUnitInductance unit)
         {
             switch (unit)
             {
@@ -2164,24 +2164,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitInductance unit, string dest_unit_str)
         {
-            FTUnitInductance dest_unit = FTConvert.GetFTUnitInductance(dest_unit_str);
+            FTUnitInductance dest_unit = FTConvert._f3047_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- frequency units ---------
 
-        public static string[] GetUnitFrequencyList()
+        public static string[] _f304b_()
         {
             return new String[] { "Hz", "kHz" };
         }
 
-        public static bool IsUnitFrequency(string unit)
+        public static bool _f304c_(string unit)
         {
-            var unitsList = new List<String>(GetUnitFrequencyList());
+            var unitsList = new List<String>(_f304b_());
             return unitsList.Contains(unit);
         }
 
-        public static FTUnitFrequency GetFTUnitFrequency(string unit_str)
+        public static FTUnitFrequency _f304d_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -2192,7 +2192,7 @@ namespace GalriVia
             return FTUnitFrequency.Unit_Hz;
         }
 
-        public static string GetUnitFrequencyStr(FTUnitFrequency unit)
+        public static string _f304e_(FTUnitFrequency unit)
         {
             switch (unit)
             {
@@ -2240,26 +2240,26 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitFrequency unit, string dest_unit_str)
         {
-            FTUnitFrequency dest_unit = FTConvert.GetFTUnitFrequency(dest_unit_str);
+            FTUnitFrequency dest_unit = FTConvert._f304d_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- power units ---------
 
-        public static string[] GetUnitPowerList()
+        public static string[] _f3051_()
         {
             return new String[] { "W", "kW", "mW" };
         }
 
-        public static bool IsUnitPower(string unit)
+        public static bool _f3052_(string unit)
         {
-            var unitsList = new List<String>(GetUnitPowerList());
+            var unitsList = new List<String>(_f3051_());
             // The ² rewrite has no effect on these names. The match is exact and case-sensitive,
             // so "MW" is rejected.
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitPower GetFTUnitPower(string unit_str)
+        public static FTUnitPower _f3053_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -2272,7 +2272,7 @@ namespace GalriVia
             return FTUnitPower.Unit_W;
         }
 
-        public static string GetUnitPowerStr(FTUnitPower unit)
+        public static string _f3054_(FTUnitPower unit)
         {
             switch (unit)
             {
@@ -2326,24 +2326,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitPower unit, string dest_unit_str)
         {
-            FTUnitPower dest_unit = FTConvert.GetFTUnitPower(dest_unit_str);
+            FTUnitPower dest_unit = FTConvert._f3053_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- apparent power units ---------
 
-        public static string[] GetUnitApparentPowerList()
+        public static string[] _f3057_()
         {
             return new String[] { "VA", "kVA" };
         }
 
-        public static bool IsUnitApparentPower(string unit)
+        public static bool _f3058_(string unit)
         {
-            var unitsList = new List<String>(GetUnitApparentPowerList());
+            var unitsList = new List<String>(_f3057_());
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitApparentPower GetFTUnitApparentPower(string unit_str)
+        public static FTUnitApparentPower _f3059_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -2354,7 +2354,7 @@ namespace GalriVia
             return FTUnitApparentPower.Unit_VA;
         }
 
-        public static string GetUnitApparentPowerStr(FTUnitApparentPower unit)
+        public static string _f305a_(FTUnitApparentPower unit)
         {
             switch (unit)
             {
@@ -2402,24 +2402,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitApparentPower unit, string dest_unit_str)
         {
-            FTUnitApparentPower dest_unit = FTConvert.GetFTUnitApparentPower(dest_unit_str);
+            FTUnitApparentPower dest_unit = FTConvert._f3059_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- vector apparent power units ---------
 
-        public static string[] GetUnitReactivePowerList()
+        public static string[] _f305d_()
         {
             return new String[] { "var", "kvar" };
         }
 
-        public static bool IsUnitReactivePower(string unit)
+        public static bool _f305e_(string unit)
         {
-            var unitsList = new List<String>(GetUnitReactivePowerList());
+            var unitsList = new List<String>(_f305d_());
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitReactivePower GetFTUnitReactivePower(string unit_str)
+        public static FTUnitReactivePower _f305f_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -2432,7 +2432,7 @@ namespace GalriVia
             return FTUnitReactivePower.Unit_kvar;
         }
 
-        public static string GetUnitReactivePowerStr(FTUnitReactivePower unit)
+        public static string _f3060_(FTUnitReactivePower unit)
         {
             switch (unit)
             {
@@ -2480,24 +2480,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitReactivePower unit, string dest_unit_str)
         {
-            FTUnitReactivePower dest_unit = FTConvert.GetFTUnitReactivePower(dest_unit_str);
+            FTUnitReactivePower dest_unit = FTConvert._f305f_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- torque units ---------
 
-        public static string[] GetUnitTorqueList()
+        public static string[] _f3063_()
         {
             return new String[] { "N.m", "dN.m", "in.lb", "ft.lb" };
         }
 
-        public static bool IsUnitTorque(string unit)
+        public static bool _f3064_(string unit)
         {
-            var unitsList = new List<String>(GetUnitTorqueList());
+            var unitsList = new List<String>(_f3063_());
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitTorque GetFTUnitTorque(string unit_str)
+        public static FTUnitTorque _f3065_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -2512,7 +2512,7 @@ namespace GalriVia
             return FTUnitTorque.Unit_Nm;
         }
 
-        public static string GetUnitTorqueStr(FTUnitTorque unit)
+        public static string _f3066_(FTUnitTorque unit)
         {
             switch (unit)
             {
@@ -2576,26 +2576,26 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitTorque unit, string dest_unit_str)
         {
-            FTUnitTorque dest_unit = FTConvert.GetFTUnitTorque(dest_unit_str);
+            FTUnitTorque dest_unit = FTConvert._f3065_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- temperature units ---------
 
-        public static string[] GetUnitTemperatureList()
+        public static string[] _f3069_()
         {
             return new String[] { "K", "°F", "°C" };
         }
 
-        public static bool IsUnitTemperature(string unit)
+        public static bool _f306a_(string unit)
         {
-            var unitsList = new List<String>(GetUnitTemperatureList());
+            var unitsList = new List<String>(_f3069_());
             // The degree signs must be present, and the match is case-sensitive, so "°c" is
             // rejected here while the parser accepts it.
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitTemperature GetFTUnitTemperature(string unit_str)
+        public static FTUnitTemperature _f306b_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -2609,7 +2609,7 @@ namespace GalriVia
             return FTUnitTemperature.Unit_K;
         }
 
-        public static string GetUnitTemperatureStr(FTUnitTemperature unit)
+        public static string _f306c_(FTUnitTemperature unit)
         {
             switch (unit)
             {
@@ -2671,25 +2671,25 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitTemperature unit, string dest_unit_str)
         {
-            FTUnitTemperature dest_unit = FTConvert.GetFTUnitTemperature(dest_unit_str);
+            FTUnitTemperature dest_unit = FTConvert._f306b_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- percent units ---------
 
-        public static string[] GetUnitPercentList()
+        public static string[] _f306f_()
         {
             // A single-entry list, so conversions between percent units are always identity.
             return new String[] { "%" };
         }
 
-        public static bool IsUnitPercent(string unit)
+        public static bool _f3070_(string unit)
         {
-            var unitsList = new List<String>(GetUnitPercentList());
+            var unitsList = new List<String>(_f306f_());
             return unitsList.Contains(unit);
         }
 
-        public static FTUnitPercent GetFTUnitPercent(string unit_str)
+        public static FTUnitPercent _f3071_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -2700,7 +2700,7 @@ namespace GalriVia
             return FTUnitPercent.Unit_percent;
         }
 
-        public static string GetUnitPercentStr(FTUnitPercent unit)
+        public static string _f3072_(FTUnitPercent unit)
         {
             switch (unit)
             {
@@ -2739,24 +2739,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitPercent unit, string dest_unit_str)
         {
-            FTUnitPercent dest_unit = FTConvert.GetFTUnitPercent(dest_unit_str);
+            FTUnitPercent dest_unit = FTConvert._f3071_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- density units ---------
 
-        public static string[] GetUnitDensityList()
+        public static string[] _f3075_()
         {
             return new String[] { "lb/ft3", "kg/m3" };
         }
 
-        public static bool IsUnitDensity(string unit)
+        public static bool _f3076_(string unit)
         {
-            var unitsList = new List<String>(GetUnitDensityList());
+            var unitsList = new List<String>(_f3075_());
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitDensity GetFTUnitDensity(string unit_str)
+        public static FTUnitDensity _f3077_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -2771,7 +2771,7 @@ namespace GalriVia
             return FTUnitDensity.Unit_kg_m3;
         }
 
-        public static string GetUnitDensityStr(FTUnitDensity unit)
+        public static string _f3078_(FTUnitDensity unit)
         {
             switch (unit)
             {
@@ -2819,24 +2819,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitDensity unit, string dest_unit_str)
         {
-            FTUnitDensity dest_unit = FTConvert.GetFTUnitDensity(dest_unit_str);
+            FTUnitDensity dest_unit = FTConvert._f3077_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- kin.viscosity units ---------
 
-        public static string[] GetUnitKinViscosityList()
+        public static string[] _f307b_()
         {
             return new String[] { "cSt", "ft2/s", "mm2/s", "m2/s", "in2/s" };
         }
 
-        public static bool IsUnitKinViscosity(string unit)
+        public static bool _f307c_(string unit)
         {
-            var unitsList = new List<String>(GetUnitKinViscosityList());
+            var unitsList = new List<String>(_f307b_());
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitKinViscosity GetFTUnitKinViscosity(string unit_str)
+        public static FTUnitKinViscosity _f307d_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -2851,7 +2851,7 @@ namespace GalriVia
             return FTUnitKinViscosity.Unit_m2_s;
         }
 
-        public static string GetUnitKinViscosityStr(FTUnitKinViscosity unit)
+        public static string _f307e_(FTUnitKinViscosity unit)
         {
             switch (unit)
             {
@@ -2921,24 +2921,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitKinViscosity unit, string dest_unit_str)
         {
-            FTUnitKinViscosity dest_unit = FTConvert.GetFTUnitKinViscosity(dest_unit_str);
+            FTUnitKinViscosity dest_unit = FTConvert._f307d_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- specific heat units ---------
 
-        public static string[] GetUnitSpecificHeatList()
+        public static string[] _f3081_()
         {
             return new String[] { "kJ/(kg.K)", "btu/(lb.R)", "J/(kg.K)" };
         }
 
-        public static bool IsUnitSpecificHeat(string unit)
+        public static bool _f3082_(string unit)
         {
-            var unitsList = new List<String>(GetUnitSpecificHeatList());
+            var unitsList = new List<String>(_f3081_());
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitSpecificHeat GetFTUnitSpecificHeat(string unit_str)
+        public static FTUnitSpecificHeat _f3083_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -2950,7 +2950,7 @@ namespace GalriVia
             return FTUnitSpecificHeat.Unit_J_kgK;
         }
 
-        public static string GetUnitSpecificHeatStr(FTUnitSpecificHeat unit)
+        public static string _f3084_(FTUnitSpecificHeat unit)
         {
             switch (unit)
             {
@@ -3005,26 +3005,26 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitSpecificHeat unit, string dest_unit_str)
         {
-            FTUnitSpecificHeat dest_unit = FTConvert.GetFTUnitSpecificHeat(dest_unit_str);
+            FTUnitSpecificHeat dest_unit = FTConvert._f3083_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- resonant channel sensibility units ---------
 
-        public static string[] GetUnitResChannelSensList()
+        public static string[] _f3087_()
         {
             return new String[] { "MPa.min2/l2", "bar.min2/l2", "psi.min2/US gal2", "psi.min2/UK gal2" };
         }
 
-        public static bool IsUnitResChannelSens(string unit)
+        public static bool _f3088_(string unit)
         {
-            var unitsList = new List<String>(GetUnitResChannelSensList());
+            var unitsList = new List<String>(_f3087_());
             // After the ² rewrite, "MPa.min²/l²" matches "MPa.min2/l2". The space in "US gal2"
             // must be present.
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitResChannelSens GetFTUnitResChannelSens(string unit_str)
+        public static FTUnitResChannelSens _f3089_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -3039,7 +3039,7 @@ namespace GalriVia
             return FTUnitResChannelSens.Unit_MPa_min2_l2;
         }
 
-        public static string GetUnitResChannelSensStr(FTUnitResChannelSens unit)
+        public static string _f308a_(FTUnitResChannelSens unit)
         {
             switch (unit)
             {
@@ -3100,24 +3100,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitResChannelSens unit, string dest_unit_str)
         {
-            FTUnitResChannelSens dest_unit = FTConvert.GetFTUnitResChannelSens(dest_unit_str);
+            FTUnitResChannelSens dest_unit = FTConvert._f3089_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- hyd cylinder damping units ---------
 
-        public static string[] GetUnitDampingList()
+        public static string[] _f308d_()
         {
             return new String[] { "N.s/m", "lbf.s/in", "lbf.s/ft" };
         }
 
-        public static bool IsUnitDamping(string unit)
+        public static bool _f308e_(string unit)
         {
-            var unitsList = new List<String>(GetUnitDampingList());
+            var unitsList = new List<String>(_f308d_());
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitDamping GetFTUnitDamping(string unit_str)
+        public static FTUnitDamping _f308f_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -3129,7 +3129,7 @@ namespace GalriVia
             return FTUnitDamping.Unit_Ns_m;
         }
 
-        public static string GetUnitDampingStr(FTUnitDamping unit)
+        public static string _f3090_(FTUnitDamping unit)
         {
             switch (unit)
             {
@@ -3184,24 +3184,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitDamping unit, string dest_unit_str)
         {
-            FTUnitDamping dest_unit = FTConvert.GetFTUnitDamping(dest_unit_str);
+            FTUnitDamping dest_unit = FTConvert._f308f_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- non-res channel sensibility units ---------
 
-        public static string[] GetUnitNonResChannelSensList()
+        public static string[] _f3093_()
         {
             return new String[] { "l/(min.bar)", "US gal/(min.psi)", "UK gal/(min.psi)" };
         }
 
-        public static bool IsUnitNonResChannelSens(string unit)
+        public static bool _f3094_(string unit)
         {
-            var unitsList = new List<String>(GetUnitNonResChannelSensList());
+            var unitsList = new List<String>(_f3093_());
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitNonResChannelSens GetFTUnitNonResChannelSens(string unit_str)
+        public static FTUnitNonResChannelSens _f3095_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -3213,7 +3213,7 @@ namespace GalriVia
             return FTUnitNonResChannelSens.Unit_l_minbar;
         }
 
-        public static string GetUnitNonResChannelSensStr(FTUnitNonResChannelSens unit)
+        public static string _f3096_(FTUnitNonResChannelSens unit)
         {
             switch (unit)
             {
@@ -3267,24 +3267,24 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitNonResChannelSens unit, string dest_unit_str)
         {
-            FTUnitNonResChannelSens dest_unit = FTConvert.GetFTUnitNonResChannelSens(dest_unit_str);
+            FTUnitNonResChannelSens dest_unit = FTConvert._f3095_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- load spring sensibility units ---------
 
-        public static string[] GetUnitLoadSpringSensList()
+        public static string[] _f3099_()
         {
             return new String[] { "N.m.s/rad", "dN.m.s/rad", "in.lb.s/rad", "ft.lb.s/rad" };
         }
 
-        public static bool IsUnitLoadSpringSens(string unit)
+        public static bool _f309a_(string unit)
         {
-            var unitsList = new List<String>(GetUnitLoadSpringSensList());
+            var unitsList = new List<String>(_f3099_());
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitLoadSpringSens GetFTUnitLoadSpringSens(string unit_str)
+        public static FTUnitLoadSpringSens _f309b_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -3297,7 +3297,7 @@ namespace GalriVia
             return FTUnitLoadSpringSens.Unit_Nms_rad;
         }
 
-        public static string GetUnitLoadSpringSensStr(FTUnitLoadSpringSens unit)
+        public static string _f309c_(FTUnitLoadSpringSens unit)
         {
             switch (unit)
             {
@@ -3358,26 +3358,26 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitLoadSpringSens unit, string dest_unit_str)
         {
-            FTUnitLoadSpringSens dest_unit = FTConvert.GetFTUnitLoadSpringSens(dest_unit_str);
+            FTUnitLoadSpringSens dest_unit = FTConvert._f309b_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- specific moment units ---------
 
-        public static string[] GetUnitMomentOfInertiaList()
+        public static string[] _f309f_()
         {
             return new String[] { "kg.m2", "lb.ft2" };
         }
 
-        public static bool IsUnitMomentOfInertia(string unit)
+        public static bool _f30a0_(string unit)
         {
-            var unitsList = new List<String>(GetUnitMomentOfInertiaList());
+            var unitsList = new List<String>(_f309f_());
             // After the ² rewrite, "kg.m²" passes this check but then fails in
             // GetFTUnitMomentOfInertia, which falls back to kg.m².
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitMomentOfInertia GetFTUnitMomentOfInertia(string unit_str)
+        public static FTUnitMomentOfInertia _f30a1_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -3390,7 +3390,7 @@ namespace GalriVia
             return FTUnitMomentOfInertia.Unit_kgm2;
         }
 
-        public static string GetUnitMomentOfInertiaStr(FTUnitMomentOfInertia unit)
+        public static string _f30a2_(FTUnitMomentOfInertia unit)
         {
             switch (unit)
             {
@@ -3438,25 +3438,25 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitMomentOfInertia unit, string dest_unit_str)
         {
-            FTUnitMomentOfInertia dest_unit = FTConvert.GetFTUnitMomentOfInertia(dest_unit_str);
+            FTUnitMomentOfInertia dest_unit = FTConvert._f30a1_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- specific resonant pressure units ---------
 
-        public static string[] GetUnitResPressureList()
+        public static string[] _f30a5_()
         {
             // This is the only unit of its kind, so every conversion passes the value through.
             return new String[] { "ms2" };
         }
 
-        public static bool IsUnitResPressure(string unit)
+        public static bool _f30a6_(string unit)
         {
-            var unitsList = new List<String>(GetUnitResPressureList());
+            var unitsList = new List<String>(_f30a5_());
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitResPressure GetFTUnitResPressure(string unit_str)
+        public static FTUnitResPressure _f30a7_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -3466,7 +3466,7 @@ namespace GalriVia
             return FTUnitResPressure.Unit_ms2;
         }
 
-        public static string GetUnitResPressureStr(FTUnitResPressure unit)
+        public static string _f30a8_(FTUnitResPressure unit)
         {
             switch (unit)
             {
@@ -3505,26 +3505,26 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitResPressure unit, string dest_unit_str)
         {
-            FTUnitResPressure dest_unit = FTConvert.GetFTUnitResPressure(dest_unit_str);
+            FTUnitResPressure dest_unit = FTConvert._f30a7_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
         // --------- specific electric resistance units ---------
 
-        public static string[] GetUnitSpecResistanceList()
+        public static string[] _f30ab_()
         {
             return new String[] { "Ohm.mm2/m", "uOhm.m" };
         }
 
-        public static bool IsUnitSpecResistance(string unit)
+        public static bool _f30ac_(string unit)
         {
-            var unitsList = new List<String>(GetUnitSpecResistanceList());
+            var unitsList = new List<String>(_f30ab_());
             // After the ² rewrite, "Ohm.mm²/m" is accepted here, but GetFTUnitSpecResistance falls
             // back to the same unit anyway.
             return unitsList.Contains(unit.Replace('²', '2'));
         }
 
-        public static FTUnitSpecResistance GetFTUnitSpecResistance(string unit_str)
+        public static FTUnitSpecResistance _f30ad_(string unit_str)
         {
             if (unit_str != null)
             {
@@ -3537,7 +3537,7 @@ namespace GalriVia
             return FTUnitSpecResistance.Unit_Ohmmm2_m;
         }
 
-        public static string GetUnitSpecResistanceStr(FTUnitSpecResistance unit)
+        public static string _f30ae_(FTUnitSpecResistance unit)
         {
             switch (unit)
             {
@@ -3586,7 +3586,7 @@ namespace GalriVia
 
         public static double Value2Value(double val, FTUnitSpecResistance unit, string dest_unit_str)
         {
-            FTUnitSpecResistance dest_unit = FTConvert.GetFTUnitSpecResistance(dest_unit_str);
+            FTUnitSpecResistance dest_unit = FTConvert._f30ad_(dest_unit_str);
             return FTConvert.Value2Value(val, unit, dest_unit);
         }
 
@@ -3703,7 +3703,7 @@ namespace GalriVia
         }
         
         // builds a sort key in which every sequence of digits is padded to a fixed length
-        public static string NaturalSortKey(string s)
+        public static string _f30bb_(string s)
         {
             try
             {

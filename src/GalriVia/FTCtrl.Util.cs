@@ -9,7 +9,7 @@ namespace GalriVia
   /// <summary>
 	///  FTファイルローダー
 	/// </summary>
-	public partial class FLD
+	public partial class _c1eb_
   {
     #region XMLReader
 
@@ -18,7 +18,7 @@ namespace GalriVia
     /// output rather than present and blank. Any writer exception is swallowed and reported as
     /// false.
     /// </summary>
-    private bool WriteAttributeStringIf(string internal_name, string value)
+    private bool _f3752_(string internal_name, string value)
     {
       try {
         if (!string.IsNullOrEmpty(value)) output.WriteAttributeString(internal_name, value);
@@ -30,7 +30,7 @@ namespace GalriVia
     /// Joins the lines with '\n' into one text node. getStringArray splits them back on '\n' and
     /// '\r'. The internal_name argument is not used here.
     /// </summary>
-    private bool WriteStringArray(string internal_name, string[] value)
+    private bool _f3753_(string internal_name, string[] value)
     {
       try {
         string values = string.Join("\n", value);
@@ -43,7 +43,7 @@ namespace GalriVia
     /// Returns false instead of throwing, so callers must check the result to know whether the
     /// element was opened.
     /// </summary>
-    private bool XmlWriteStartElement(string internal_name)
+    private bool _f3754_(string internal_name)
     {
       try {
         output.WriteStartElement(internal_name);
@@ -56,12 +56,12 @@ namespace GalriVia
     /// to NaN or ±Infinity. A drawing therefore never receives a non-finite coordinate from this
     /// reader.
     /// </summary>
-    private double getDouble(string internal_name, double default_value)
+    private double _f3755_(string internal_name, double default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
         try {
-          var value = double.Parse(attr, format);
+          var value = double.Parse(attr, _f3a_);
           if (double.IsNaN(value) || double.IsInfinity(value)) value = default_value;
           return value;
         } catch { }
@@ -73,9 +73,9 @@ namespace GalriVia
     /// stored zero from collapsing a shape to nothing or causing a division by zero later. For
     /// example, 0.00005 becomes 1.0, while -0.5 is kept.
     /// </summary>
-    private double getScale(string internal_name, double default_value)
+    private double _f3756_(string internal_name, double default_value)
     {
-      var scale = getDouble(internal_name, default_value);
+      var scale = _f3755_(internal_name, default_value);
       if (Math.Abs(scale) < 1e-4) scale = 1.0;
       return scale;
     }
@@ -84,13 +84,13 @@ namespace GalriVia
     /// missing or unparsable, so a caller can step num upward until end turns true. On that last
     /// call the returned 0 is not a real coordinate.
     /// </summary>
-    private double getCoord(string internal_name, int num, out bool end)
+    private double _f3757_(string internal_name, int num, out bool end)
     {
       end = false;
       var attr = input.GetAttribute(internal_name + num.ToString());
       if (attr != null) {
         try {
-          var value = double.Parse(attr, format);
+          var value = double.Parse(attr, _f3a_);
           return value;
         } catch { }
         end = true;
@@ -98,14 +98,14 @@ namespace GalriVia
       else end = true;
       return 0;
     }
-    private PointD getXYPoint(string internal_name1, double default_value1, string internal_name2, double default_value2) => new PointD(getDouble(internal_name1, default_value1), getDouble(internal_name2, default_value2));
-    private Size2D getSize2D(string internal_name1, double default_value1, string internal_name2, double default_value2) => new Size2D(getDouble(internal_name1, default_value1), getDouble(internal_name2, default_value2));
+    private PointD _f3758_(string internal_name1, double default_value1, string internal_name2, double default_value2) => new PointD(_f3755_(internal_name1, default_value1), _f3755_(internal_name2, default_value2));
+    private Size2D _f3759_(string internal_name1, double default_value1, string internal_name2, double default_value2) => new Size2D(_f3755_(internal_name1, default_value1), _f3755_(internal_name2, default_value2));
 
     /// <summary>
     /// Accepts space- or tab-separated values, and repeated separators are ignored. A single bad
     /// item discards the whole list and returns default_value, never a partial array.
     /// </summary>
-    private double[] getDoubleArray(string internal_name, double[] default_value)
+    private double[] _f375a_(string internal_name, double[] default_value)
     {
       var attr = input.GetAttribute(internal_name);
       try {
@@ -113,7 +113,7 @@ namespace GalriVia
           var d = attr.Split(" \t".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
           if (d.Length > 0) {
             var array = new double[d.Length];
-            for (int i = 0; i < d.Length; i++) array[i] = double.Parse(d[i], format);
+            for (int i = 0; i < d.Length; i++) array[i] = double.Parse(d[i], _f3a_);
             return array;
           }
         }
@@ -121,7 +121,7 @@ namespace GalriVia
       return default_value;
     }
 
-    private string getString(string internal_name, string default_value)
+    private string _f375b_(string internal_name, string default_value)
     {
       string attr = input.GetAttribute(internal_name);
       if (attr != null) return attr;
@@ -134,7 +134,7 @@ namespace GalriVia
     /// between lines. Empty content yields default_value, or an empty array when the default is
     /// null.
     /// </summary>
-    private string[] getStringArray(string internal_name, string[] default_value)
+    private string[] _f375c_(string internal_name, string[] default_value)
     {
       var array = new string[1];
       var str = input.ReadString();
@@ -150,82 +150,82 @@ namespace GalriVia
     /// A missing or empty attribute gives default_value. Any other unrecognised text gives
     /// Technology.NA, not default_value.
     /// </summary>
-    private FTObject.Technology getTechnology(string internal_name, FTObject.Technology default_value)
+    private FTObject._c297_ _f375d_(string internal_name, FTObject._c297_ default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (string.IsNullOrEmpty(attr)) return default_value;
-      return getTechnology(attr);
+      return _f375d_(attr);
     }
 
-    public bool getXmlFlag(string internal_name, string default_value)
+    public bool _f375e_(string internal_name, string default_value)
     {
       string attr = input.GetAttribute(internal_name);
       if (string.IsNullOrEmpty(attr)) attr = default_value;
-      return (attr == strEllipse);
+      return (attr == _f3548_);
     }
 
     /// <summary>
     /// A null value or any unmatched text maps to Technology.NA. The comparison is exact and
     /// case-sensitive.
     /// </summary>
-    public static FTObject.Technology getTechnology(string value)
+    public static FTObject._c297_ _f375d_(string value)
     {
       if (value != null) {
-        if (value == strPneumatic) return FTObject.Technology.Pneumatic;
-        else if (value == strHydraulic) return FTObject.Technology.Hydraulic;
-        else if (value == strElectric) return FTObject.Technology.Electric;
-        else if (value == strSensor) return FTObject.Technology.Sensor;
-        else if (value == strActuator) return FTObject.Technology.Actuator;
-        else if (value == strDigital) return FTObject.Technology.Digital;
-        else if (value == strGrafcet) return FTObject.Technology.Grafcet;
-        else if (value == strMechanical) return FTObject.Technology.Mechanical;
-        else if (value == strBasic) return FTObject.Technology.Basic;
-        else if (value == strRotational) return FTObject.Technology.Rotational;
-        else if (value == strRotationalLabel) return FTObject.Technology.RotationalLabel;
+        if (value == _f3510_) return FTObject._c297_.Pneumatic;
+        else if (value == _f3511_) return FTObject._c297_.Hydraulic;
+        else if (value == _f3513_) return FTObject._c297_.Electric;
+        else if (value == _f3514_) return FTObject._c297_._e1d4_;
+        else if (value == _f3515_) return FTObject._c297_._e1d7_;
+        else if (value == _f3516_) return FTObject._c297_.Digital;
+        else if (value == _f3517_) return FTObject._c297_.Grafcet;
+        else if (value == _f3518_) return FTObject._c297_.Mechanical;
+        else if (value == _f3519_) return FTObject._c297_._e1d6_;
+        else if (value == _f34f6_) return FTObject._c297_.Rotational;
+        else if (value == _f36e2_) return FTObject._c297_.RotationalLabel;
       }
-      return FTObject.Technology.NA;
+      return FTObject._c297_.NA;
     }
     /// <summary>
     /// Unmatched values fall back to default_value, so adding a system here also needs a case in
     /// this switch.
     /// </summary>
-    private FTComponent.DesignatingSystem getDesignatingSystem(string internal_name, FTComponent.DesignatingSystem default_value)
+    private FTComponent.DesignatingSystem _f375f_(string internal_name, FTComponent.DesignatingSystem default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
         switch (attr) {
-          case strIEC: return FTComponent.DesignatingSystem.IEC;
-          case strElectric: return FTComponent.DesignatingSystem.Electric;
-          case strUserSpecified: return FTComponent.DesignatingSystem.UserDefined;
+          case _f3512_: return FTComponent.DesignatingSystem._e16b_;
+          case _f3513_: return FTComponent.DesignatingSystem.Electric;
+          case _f351a_: return FTComponent.DesignatingSystem.UserDefined;
         }
       }
       return default_value;
     }
-    private LineStyle getLineStyle(string internal_name, LineStyle default_value)
+    private LineStyle _f3760_(string internal_name, LineStyle default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
         switch (attr) {
-          case strSolidline: return LineStyle.STY_STDLINE;
-          case strDot: return LineStyle.STY_DOT;
-          case strDash: return LineStyle.STY_DASH;
-          case strDashDot: return LineStyle.STY_DASHDOT;
+          case _f34ff_: return LineStyle.STY_STDLINE;
+          case _f3500_: return LineStyle.STY_DOT;
+          case _f3501_: return LineStyle.STY_DASH;
+          case _f3502_: return LineStyle.STY_DASHDOT;
         }
       }
       return default_value;
     }
-    private FTComponent.ComponentGraphics.Layer.Primitive.GratientDirection getGratientDirection(string internal_name, FTComponent.ComponentGraphics.Layer.Primitive.GratientDirection default_value)
+    private FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection _f3761_(string internal_name, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
-        if (attr == "0") return FTComponent.ComponentGraphics.Layer.Primitive.GratientDirection.E;
-        else if (attr == "45") return FTComponent.ComponentGraphics.Layer.Primitive.GratientDirection.NE;
-        else if (attr == "90") return FTComponent.ComponentGraphics.Layer.Primitive.GratientDirection.N;
-        else if (attr == "135") return FTComponent.ComponentGraphics.Layer.Primitive.GratientDirection.NW;
-        else if (attr == "180") return FTComponent.ComponentGraphics.Layer.Primitive.GratientDirection.W;
-        else if (attr == "225") return FTComponent.ComponentGraphics.Layer.Primitive.GratientDirection.SW;
-        else if (attr == "270") return FTComponent.ComponentGraphics.Layer.Primitive.GratientDirection.S;
-        else if (attr == "315") return FTComponent.ComponentGraphics.Layer.Primitive.GratientDirection.SE;
+        if (attr == "0") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.E;
+        else if (attr == "45") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.NE;
+        else if (attr == "90") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.N;
+        else if (attr == "135") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.NW;
+        else if (attr == "180") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.W;
+        else if (attr == "225") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.SW;
+        else if (attr == "270") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.S;
+        else if (attr == "315") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.SE;
       }
       return default_value;
     }
@@ -234,14 +234,14 @@ namespace GalriVia
     /// The comparison is case-insensitive because of ToLower. Any present value that is neither
     /// "all" nor "none" counts as Individual, so only a missing attribute yields default_value.
     /// </summary>
-    private FTCircuit.NameVisibilityMode getNameVisiblityMode(string internal_name, FTCircuit.NameVisibilityMode default_value)
+    private FTCircuit._f2010_ _f3762_(string internal_name, FTCircuit._f2010_ default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
         attr = attr.ToLower();
-        if (attr == strAll) return FTCircuit.NameVisibilityMode.All;
-        else if (attr == strNone) return FTCircuit.NameVisibilityMode.None;
-        else return FTCircuit.NameVisibilityMode.Individual;
+        if (attr == _f3521_) return FTCircuit._f2010_.All;
+        else if (attr == _f351e_) return FTCircuit._f2010_.None;
+        else return FTCircuit._f2010_.Individual;
       }
       return default_value;
     }
@@ -249,14 +249,14 @@ namespace GalriVia
     /// This works like getNameVisiblityMode: any present text other than the two known words
     /// becomes Individual.
     /// </summary>
-    private FTCircuit.NameDisplayType getLabelType(string internal_name, FTCircuit.NameDisplayType default_value)
+    private FTCircuit._f2013_ _f3763_(string internal_name, FTCircuit._f2013_ default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
         attr = attr.ToLower();
-        if (attr == strAttrDescription) return FTCircuit.NameDisplayType.Description;
-        else if (attr == strDesignation) return FTCircuit.NameDisplayType.Designation;
-        else return FTCircuit.NameDisplayType.Individual;
+        if (attr == _f35f9_) return FTCircuit._f2013_.Description;
+        else if (attr == _f3520_) return FTCircuit._f2013_._e7e_;
+        else return FTCircuit._f2013_.Individual;
       }
       return default_value;
     }
@@ -264,110 +264,110 @@ namespace GalriVia
     /// Matches the attribute against the enum member names, ignoring case, so renaming a member
     /// changes which stored text is accepted.
     /// </summary>
-    private FTComponent.ComponentGraphics.PictureVisibility getPictureVisibility(string internal_name, FTComponent.ComponentGraphics.PictureVisibility default_value)
+    private FTComponent.ComponentGraphics._f2730_ _f3764_(string internal_name, FTComponent.ComponentGraphics._f2730_ default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
         attr = attr.ToLower();
-        foreach (FTComponent.ComponentGraphics.PictureVisibility v in Enum.GetValues(typeof(FTComponent.ComponentGraphics.PictureVisibility))) {
+        foreach (FTComponent.ComponentGraphics._f2730_ v in Enum.GetValues(typeof(FTComponent.ComponentGraphics._f2730_))) {
           if (v.ToString().ToLower() == attr) return v;
         }
       }
       return default_value;
     }
-    private FTUnitLength getUnitLength(string internal_name, FTUnitLength default_value)
+    private FTUnitLength _f3765_(string internal_name, FTUnitLength default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) return FTConvert.GetFTUnitLength(attr);
       return default_value;
     }
-    private FTUnitTemperature getUnitTemperature(string internal_name, FTUnitTemperature default_value)
+    private FTUnitTemperature _f3766_(string internal_name, FTUnitTemperature default_value)
     {
       var attr = input.GetAttribute(internal_name);
-      if (attr != null) return FTConvert.GetFTUnitTemperature(attr);
+      if (attr != null) return FTConvert._f306b_(attr);
       return default_value;
     }
-    private FTUnitFlowWeightIn getUnitFlowWeightIn(string internal_name, FTUnitFlowWeightIn default_value)
+    private FTUnitFlowWeightIn _f3767_(string internal_name, FTUnitFlowWeightIn default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) return FTConvert.GetFTUnitFlowWeightIn(attr);
       return default_value;
     }
-    private FTUnitFlowWeightOut getUnitFlowWeightOut(string internal_name, FTUnitFlowWeightOut default_value)
+    private FTUnitFlowWeightOut _f3768_(string internal_name, FTUnitFlowWeightOut default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) return FTConvert.GetFTUnitFlowWeightOut(attr);
       return default_value;
     }
-    private FTUnitEnthalpy getUnitEnthalpy(string internal_name, FTUnitEnthalpy default_value)
+    private FTUnitEnthalpy _f3769_(string internal_name, FTUnitEnthalpy default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) return FTConvert.GetFTUnitEnthalpy(attr);
       return default_value;
     }
-    private FTUnitHeat getUnitHeat(string internal_name, FTUnitHeat default_value)
+    private FTUnitHeat _f376a_(string internal_name, FTUnitHeat default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) return FTConvert.GetFTUnitHeat(attr);
       return default_value;
     }
-    private FTUnitPressure getUnitPressure(string internal_name, FTUnitPressure default_value)
+    private FTUnitPressure _f376b_(string internal_name, FTUnitPressure default_value)
     {
       var attr = input.GetAttribute(internal_name);
-      if (attr != null) return FTConvert.GetFTUnitPressure(attr);
+      if (attr != null) return FTConvert._f301d_(attr);
       return default_value;
     }
-    private FTUnitPressureDifference getUnitPressureDifference(string internal_name, FTUnitPressureDifference default_value)
+    private FTUnitPressureDifference _f376c_(string internal_name, FTUnitPressureDifference default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) return FTConvert.GetFTUnitPressureDifference(attr);
       return default_value;
     }
-    private FTUnitPower getUnitPower(string internal_name, FTUnitPower default_value)
+    private FTUnitPower _f376d_(string internal_name, FTUnitPower default_value)
     {
       var attr = input.GetAttribute(internal_name);
-      if (attr != null) return FTConvert.GetFTUnitPower(attr);
+      if (attr != null) return FTConvert._f3053_(attr);
       return default_value;
     }
-    private FTUnitTime getUnitTime(string internal_name, FTUnitTime default_value)
+    private FTUnitTime _f376e_(string internal_name, FTUnitTime default_value)
     {
       var attr = input.GetAttribute(internal_name);
-      if (attr != null) return FTConvert.GetFTUnitTime(attr);
+      if (attr != null) return FTConvert._f2fed_(attr);
       return default_value;
     }
-    private FTUnitForce getUnitForce(string internal_name, FTUnitForce default_value)
+    private FTUnitForce _f376f_(string internal_name, FTUnitForce default_value)
     {
       var attr = input.GetAttribute(internal_name);
-      if (attr != null) return FTConvert.GetFTUnitForce(attr);
+      if (attr != null) return FTConvert._f3011_(attr);
       return default_value;
     }
-    private CaptionType getArrowCaption(string internal_name, CaptionType default_value)
+    private _f2e83_ _f3770_(string internal_name, _f2e83_ default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
-        if (attr == strNone) return CaptionType.CAP_NONE;
-        else if (attr == strArrow1) return CaptionType.CAP_ARROW1;
-        else if (attr == strArrow2) return CaptionType.CAP_ARROW2;
-        else if (attr == strArrow3) return CaptionType.CAP_ARROW3;
-        else if (attr == strArrow1R) return CaptionType.CAP_ARROW1R;
-        else if (attr == strArrow2R) return CaptionType.CAP_ARROW2R;
-        else if (attr == strArrow3R) return CaptionType.CAP_ARROW3R;
-        else if (attr == strBlindPlug0) return CaptionType.CAP_BLIND_PLUG0;
-        else if (attr == strBlindPlug1) return CaptionType.CAP_BLIND_PLUG1;
-        else if (attr == strBlindPlug2) return CaptionType.CAP_BLIND_PLUG2;
+        if (attr == _f351e_) return _f2e83_.CAP_NONE;
+        else if (attr == _f3522_) return _f2e83_.CAP_ARROW1;
+        else if (attr == _f3523_) return _f2e83_.CAP_ARROW2;
+        else if (attr == _f3524_) return _f2e83_.CAP_ARROW3;
+        else if (attr == _f36f6_) return _f2e83_.CAP_ARROW1R;
+        else if (attr == _f36f7_) return _f2e83_.CAP_ARROW2R;
+        else if (attr == _f36f8_) return _f2e83_.CAP_ARROW3R;
+        else if (attr == _f3525_) return _f2e83_.CAP_BLIND_PLUG0;
+        else if (attr == _f3526_) return _f2e83_.CAP_BLIND_PLUG1;
+        else if (attr == _f3527_) return _f2e83_.CAP_BLIND_PLUG2;
       }
       return default_value;
     }
     /// <summary>
     /// strFrontOfBack maps to the Symbols layer, which sits between background and foreground.
     /// </summary>
-    private FTComponent.ComponentGraphics.ZLocation getZLocation(string internal_name, FTComponent.ComponentGraphics.ZLocation default_value)
+    private FTComponent.ComponentGraphics.ZLocation _f3771_(string internal_name, FTComponent.ComponentGraphics.ZLocation default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
-        if (attr == strFore) return FTComponent.ComponentGraphics.ZLocation.Foreground;
-        else if (attr == strFrontOfBack) return FTComponent.ComponentGraphics.ZLocation.Symbols;
-        else if (attr == strBack) return FTComponent.ComponentGraphics.ZLocation.Background;
+        if (attr == _f3681_) return FTComponent.ComponentGraphics.ZLocation.Foreground;
+        else if (attr == _f3683_) return FTComponent.ComponentGraphics.ZLocation.Symbols;
+        else if (attr == _f3682_) return FTComponent.ComponentGraphics.ZLocation.Background;
       }
       return default_value;
     }
@@ -376,7 +376,7 @@ namespace GalriVia
     /// bits. A decimal value that cannot be parsed returns default_value. A malformed hex value
     /// throws, is caught, and also returns default_value.
     /// </summary>
-    private int getInteger(string internal_name, int default_value)
+    private int _f3772_(string internal_name, int default_value)
     {
       var attr = input.GetAttribute(internal_name);
       try {
@@ -392,7 +392,7 @@ namespace GalriVia
     /// <summary>
     /// As with getDoubleArray, one bad token makes the whole array fall back to default_value.
     /// </summary>
-    private int[] getIntegerArray(string internal_name, int[] default_value)
+    private int[] _f3773_(string internal_name, int[] default_value)
     {
       var attr = input.GetAttribute(internal_name);
       try {
@@ -411,7 +411,7 @@ namespace GalriVia
     /// Same '#' hex rule as getInteger, but with 64 bits. Parsing here uses the current culture,
     /// not format.
     /// </summary>
-    private long getLong(string internal_name, long default_value)
+    private long _f3774_(string internal_name, long default_value)
     {
       var attr = input.GetAttribute(internal_name);
       try {
@@ -424,7 +424,7 @@ namespace GalriVia
       } catch { }
       return default_value;
     }
-    private long[] getLongArray(string internal_name, long[] default_value)
+    private long[] _f3775_(string internal_name, long[] default_value)
     {
       var attr = input.GetAttribute(internal_name);
       try {
@@ -445,20 +445,20 @@ namespace GalriVia
     /// diagonals would never be reached. The input is upper-cased, and any text holding both
     /// letters counts, so "ne" and "NorthEast" both give NE.
     /// </summary>
-    private DirectionKind getDirectionKind(string internal_name, DirectionKind default_value)
+    private _f2df9_ _f3776_(string internal_name, _f2df9_ default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
         attr = attr.ToUpper();
         try {
-          if (attr.Contains("N") && attr.Contains("E")) return DirectionKind.NE;
-          if (attr.Contains("N") && attr.Contains("W")) return DirectionKind.NW;
-          if (attr.Contains("S") && attr.Contains("E")) return DirectionKind.SE;
-          if (attr.Contains("S") && attr.Contains("W")) return DirectionKind.SW;
-          if (attr == "N") return DirectionKind.N;
-          if (attr == "E") return DirectionKind.E;
-          if (attr == "S") return DirectionKind.S;
-          if (attr == "W") return DirectionKind.W;
+          if (attr.Contains("N") && attr.Contains("E")) return _f2df9_.NE;
+          if (attr.Contains("N") && attr.Contains("W")) return _f2df9_.NW;
+          if (attr.Contains("S") && attr.Contains("E")) return _f2df9_.SE;
+          if (attr.Contains("S") && attr.Contains("W")) return _f2df9_.SW;
+          if (attr == "N") return _f2df9_.N;
+          if (attr == "E") return _f2df9_.E;
+          if (attr == "S") return _f2df9_.S;
+          if (attr == "W") return _f2df9_.W;
         } catch { }
       }
       return default_value;
@@ -468,12 +468,12 @@ namespace GalriVia
     /// Only a missing attribute yields default_value. Any present text other than the true keyword,
     /// in any letter case, gives false, even when default_value is true.
     /// </summary>
-    private bool getBool(string internal_name, bool default_value)
+    private bool _f3777_(string internal_name, bool default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
         try {
-          return attr.ToLowerInvariant() == strTrueLow.ToLowerInvariant();
+          return attr.ToLowerInvariant() == _f34fd_.ToLowerInvariant();
         } catch { }
       }
       return default_value;
@@ -484,7 +484,7 @@ namespace GalriVia
     /// "#0000FF" has alpha 0, so it is fully transparent. Both decimal and '#'-prefixed hex forms
     /// are accepted.
     /// </summary>
-    private Color getColor(string internal_name, Color default_value)
+    private Color _f3778_(string internal_name, Color default_value)
     {
       string attr = input.GetAttribute(internal_name);
       try {
@@ -504,23 +504,23 @@ namespace GalriVia
       return default_value;
     }
 
-    private SubtypeIDs.RepairMode getRepairMode(string internal_name, SubtypeIDs.RepairMode default_value)
+    private _c15a_._c15b_._c15c_.RepairMode _f377b_(string internal_name, _c15a_._c15b_._c15c_.RepairMode default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
-        if (attr == strNone) return SubtypeIDs.RepairMode.None;
-        else if (attr == strMoveComplement) return SubtypeIDs.RepairMode.MoveComplement;
-        else if (attr == strUpdown) return SubtypeIDs.RepairMode.UpDown;
+        if (attr == _f351e_) return _c15a_._c15b_._c15c_.RepairMode._e194_;
+        else if (attr == _f3779_) return _c15a_._c15b_._c15c_.RepairMode._e195_;
+        else if (attr == _f377a_) return _c15a_._c15b_._c15c_.RepairMode._e196_;
       }
       return default_value;
     }
-    private FTComponent.ComponentGraphics.HorizontalAlignment getHAlign(string internal_name, FTComponent.ComponentGraphics.HorizontalAlignment default_value)
+    private FTComponent.ComponentGraphics._f2721_ _f377c_(string internal_name, FTComponent.ComponentGraphics._f2721_ default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
-        if (attr == strHAlignLeft) return FTComponent.ComponentGraphics.HorizontalAlignment.Left;
-        else if (attr == strHAlignCenter) return FTComponent.ComponentGraphics.HorizontalAlignment.Center;
-        else if (attr == strHAlignRight) return FTComponent.ComponentGraphics.HorizontalAlignment.Right;
+        if (attr == _f350a_) return FTComponent.ComponentGraphics._f2721_.Left;
+        else if (attr == _f350b_) return FTComponent.ComponentGraphics._f2721_.Center;
+        else if (attr == _f350c_) return FTComponent.ComponentGraphics._f2721_.Right;
       }
       return default_value;
     }
@@ -529,23 +529,23 @@ namespace GalriVia
     /// The centre case compares against strHAlignCenter, so horizontal and vertical alignment share
     /// one "center" keyword.
     /// </summary>
-    private FTComponent.ComponentGraphics.VerticalAlignment getVAlign(string internal_name, FTComponent.ComponentGraphics.VerticalAlignment default_value)
+    private FTComponent.ComponentGraphics._f2722_ _f377d_(string internal_name, FTComponent.ComponentGraphics._f2722_ default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
-        if (attr == strVAlignTop) return FTComponent.ComponentGraphics.VerticalAlignment.Top;
-        else if (attr == strHAlignCenter) return FTComponent.ComponentGraphics.VerticalAlignment.Center;
-        else if (attr == strVAlignBaseline) return FTComponent.ComponentGraphics.VerticalAlignment.Baseline;
-        else if (attr == strVAlignBottom) return FTComponent.ComponentGraphics.VerticalAlignment.Bottom;
+        if (attr == _f350d_) return FTComponent.ComponentGraphics._f2722_.Top;
+        else if (attr == _f350b_) return FTComponent.ComponentGraphics._f2722_.Center;
+        else if (attr == _f350e_) return FTComponent.ComponentGraphics._f2722_.Baseline;
+        else if (attr == _f350f_) return FTComponent.ComponentGraphics._f2722_.Bottom;
       }
       return default_value;
     }
 
-    private FontStyle getFontStyle(string internal_name, FontStyle default_value)
+    private FontStyle _f377e_(string internal_name, FontStyle default_value)
     {
       try {
         var attr = input.GetAttribute(internal_name);
-        if (attr != null) return getFontStyle(attr);
+        if (attr != null) return _f377e_(attr);
       }
       catch { }
       return default_value;
@@ -556,17 +556,17 @@ namespace GalriVia
     /// flags are OR-ed together. Unknown tokens are ignored, so "bold,italic" gives Bold|Italic,
     /// and an empty string gives Regular.
     /// </summary>
-    public static FontStyle getFontStyle(string value)
+    public static FontStyle _f377e_(string value)
     {
       var fontstyle = FontStyle.Regular;
       try {
 
         string[] attributes = value.Split(new char[] { ',', ';', ' ', '.', ':', '\t' });
         foreach (var attr in attributes) {
-          if (attr == strBold) fontstyle |= FontStyle.Bold;
-          if (attr == strItalic) fontstyle |= FontStyle.Italic;
-          if (attr == strStrikeout) fontstyle |= FontStyle.Strikeout;
-          if (attr == strUnderline) fontstyle |= FontStyle.Underline;
+          if (attr == _f3504_) fontstyle |= FontStyle.Bold;
+          if (attr == _f3505_) fontstyle |= FontStyle.Italic;
+          if (attr == _f3506_) fontstyle |= FontStyle.Strikeout;
+          if (attr == _f3507_) fontstyle |= FontStyle.Underline;
 
         }
       }
@@ -581,24 +581,24 @@ namespace GalriVia
     /// unknown, or fewer than size bytes are decoded. A caller therefore gets either exactly size
     /// bytes or null.
     /// </summary>
-    private byte[] getBase64Data()
+    private byte[] _f3781_()
     {
       try {
         byte[] data = null;
 
-        int size = getInteger(strAttrBinarySize, 0);
+        int size = _f3772_(_f3668_, 0);
         if (size > 0) {
 
           // All attributes are read here, before the content read below, which moves the reader
           // past them.
-          var encode = getString(strAttrType, strAttrEncodeType_Base64);
+          var encode = _f375b_(_f355d_, _f3669_);
 
           data = new byte[size];
-          if (encode == strAttrEncodeType_Base64) {
+          if (encode == _f3669_) {
             if (input.ReadElementContentAsBase64(data, 0, size) != size)
               data = null;
           }
-          else if (encode == strAttrEncodeType_Hex) {
+          else if (encode == _f366a_) {
             if (input.ReadElementContentAsBinHex(data, 0, size) != size)
               data = null;
           }
@@ -619,7 +619,7 @@ namespace GalriVia
     /// Connectors go straight into new_layer. Primitives are collected in temp_prim_list and added
     /// in one batch at the end.
     /// </summary>
-    private bool loadLayer(FTComponent.ComponentGraphics graphics, FTComponent.ComponentGraphics.Layer new_layer, List<connector_circuit_info> connector_circuit_infos, Dictionary<string, string> labels, Dictionary<string, string> old_designation_mapping)
+    private bool _f3782_(FTComponent.ComponentGraphics graphics, FTComponent.ComponentGraphics._c12c_ new_layer, List<connector_circuit_info> connector_circuit_infos, Dictionary<string, string> labels, Dictionary<string, string> old_designation_mapping)
     {
       // Maps a text's UID to that text's index in temp_prim_list. It is used after the loop to
       // attach connector IDs to texts.
@@ -634,14 +634,14 @@ namespace GalriVia
         if (nodetype == XmlNodeType.Element) {
           #region Element
 
-          FTComponent.ComponentGraphics.Layer.Primitive prim = new FTComponent.ComponentGraphics.Layer.Primitive();
+          FTComponent.ComponentGraphics._c12c_._s23_ prim = new FTComponent.ComponentGraphics._c12c_._s23_();
 
           if (name == strStateImage) {
             if (input.HasAttributes) {
-              new_layer.name = getString(strAttrState, "");
-              new_layer.description = getString(strAttrDescription, "");
-              new_layer.reference_x = getDouble(strAttrReferenceX, 0);
-              new_layer.reference_y = getDouble(strAttrReferenceY, 0);
+              new_layer.name = _f375b_(strAttrState, "");
+              new_layer.description = _f375b_(_f35f9_, "");
+              new_layer.reference_x = _f3755_(strAttrReferenceX, 0);
+              new_layer.reference_y = _f3755_(strAttrReferenceY, 0);
             }
           }
           else if (name == strPipe) {
@@ -649,16 +649,16 @@ namespace GalriVia
             double linewidth = StandardLineScale;
             Color color = Color.Black;
             LineStyle style = LineStyle.STY_STDLINE;
-            CaptionType caption1 = CaptionType.CAP_NONE;
-            CaptionType caption2 = CaptionType.CAP_NONE;
+            _f2e83_ caption1 = _f2e83_.CAP_NONE;
+            _f2e83_ caption2 = _f2e83_.CAP_NONE;
             bool direction_bar = false;
             if (input.HasAttributes) {
-              linewidth = getDouble(strAttrLinewidth, StandardLineScale);
-              color = getColor(strAttrColor, Color.Black);
-              style = getLineStyle(strAttrLinestyle, LineStyle.STY_STDLINE);
-              caption1 = getArrowCaption(strAttrStartCaption, CaptionType.CAP_NONE);
-              caption2 = getArrowCaption(strAttrEndCaption, CaptionType.CAP_NONE);
-              direction_bar = getBool(strAttrRepDirection, false);
+              linewidth = _f3755_(strAttrLinewidth, StandardLineScale);
+              color = _f3778_(strAttrColor, Color.Black);
+              style = _f3760_(strAttrLinestyle, LineStyle.STY_STDLINE);
+              caption1 = _f3770_(strAttrStartCaption, _f2e83_.CAP_NONE);
+              caption2 = _f3770_(strAttrEndCaption, _f2e83_.CAP_NONE);
+              direction_bar = _f3777_(strAttrRepDirection, false);
 
             }
             // The non-empty form holds 4 doubles in binhex: 4 * 8 = 32 bytes, in the order x1, x2,
@@ -680,10 +680,10 @@ namespace GalriVia
             }
             else {
               if (input.HasAttributes) {
-                double x1 = getDouble(strAttrPosX, 0);
-                double x2 = getDouble(strAttrPosX2, x1);
-                double y1 = getDouble(strAttrPosY, 0);
-                double y2 = getDouble(strAttrPosY2, y1);
+                double x1 = _f3755_(strAttrPosX, 0);
+                double x2 = _f3755_(strAttrPosX2, x1);
+                double y1 = _f3755_(strAttrPosY, 0);
+                double y2 = _f3755_(strAttrPosY2, y1);
                 PointD p1 = new PointD(x1, y1);
                 PointD p2 = new PointD(x2, y2);
                 if (!FTCompare.DoubleEquals(p1, p2)) {
@@ -695,30 +695,30 @@ namespace GalriVia
           }
           else if (name == strBox) {
             if (input.HasAttributes) {
-              var pos = getXYPoint(strAttrPosX, 0, strAttrPosY, 0);
-              var size = getSize2D(strAttrExtentW, 0, strAttrExtentH, 0);
+              var pos = _f3758_(strAttrPosX, 0, strAttrPosY, 0);
+              var size = _f3759_(strAttrExtentW, 0, strAttrExtentH, 0);
               // A box with zero width or height is not added. The second fill colour defaults to
               // the first, which gives a plain fill unless a gradient is set.
               if (!FTCompare.DoubleEqualsZero(size.Width) && !FTCompare.DoubleEqualsZero(size.Height)) {
-                var color = getColor(strAttrColor, Color.Black);
-                var color_fill = getColor(strAttrFillColor, Color.Transparent);
-                var color_fill2 = getColor(strAttrFillColor2, color_fill);
-                prim.AddRect(pos, size, getDouble(strAttrLinewidth, StandardLineScale), color, color_fill, color_fill2, getLineStyle(strAttrLinestyle, LineStyle.STY_STDLINE), getGratientDirection(strAttrGratientDirection, FTComponent.ComponentGraphics.Layer.Primitive.GratientDirection.None));
+                var color = _f3778_(strAttrColor, Color.Black);
+                var color_fill = _f3778_(strAttrFillColor, Color.Transparent);
+                var color_fill2 = _f3778_(strAttrFillColor2, color_fill);
+                prim.AddRect(pos, size, _f3755_(strAttrLinewidth, StandardLineScale), color, color_fill, color_fill2, _f3760_(strAttrLinestyle, LineStyle.STY_STDLINE), _f3761_(strAttrGratientDirection, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.None));
               }
             }
           }
           else if (name == strImage) {
             if (input.HasAttributes) {
-              var pos = getXYPoint(strAttrPosX, 0, strAttrPosY, 0);
-              var size = getSize2D(strAttrExtentW, 0, strAttrExtentH, 0);
+              var pos = _f3758_(strAttrPosX, 0, strAttrPosY, 0);
+              var size = _f3759_(strAttrExtentW, 0, strAttrExtentH, 0);
               if (!FTCompare.DoubleEqualsZero(size.Width) && !FTCompare.DoubleEqualsZero(size.Height)) {
                 // A non-empty file path means the image is linked rather than embedded. Otherwise
                 // the old path is looked up in labels, and the image is marked embedded.
                 bool no_embedded = true;
-                var path = getString(strAttrFilePath, "");
+                var path = _f375b_(strAttrFilePath, "");
                 if (path.Length < 1) {
                   no_embedded = false;
-                  var old_path = getString(strAttrOldFilePath, "");
+                  var old_path = _f375b_(strAttrOldFilePath, "");
                   if (labels != null && old_path.Length > 0 && labels.ContainsKey(old_path))
                     path = labels[old_path];
                 }
@@ -729,62 +729,62 @@ namespace GalriVia
           }
           else if (name == strCircle) {
             if (input.HasAttributes) {
-              var pos = getXYPoint(strAttrX, 0, strAttrY, 0);
-              var diameter = getDouble(strAttrDiameter, 0);
+              var pos = _f3758_(strAttrX, 0, strAttrY, 0);
+              var diameter = _f3755_(strAttrDiameter, 0);
               if (!FTCompare.DoubleEqualsZero(diameter))
-                prim.AddCircle(pos, diameter, getDouble(strAttrLinewidth, StandardLineScale), getColor(strAttrColor, Color.Black), getColor(strAttrFillColor, Color.Transparent), getLineStyle(strAttrLinestyle, LineStyle.STY_STDLINE), getBool(strAttrGratientFilled, true));
+                prim.AddCircle(pos, diameter, _f3755_(strAttrLinewidth, StandardLineScale), _f3778_(strAttrColor, Color.Black), _f3778_(strAttrFillColor, Color.Transparent), _f3760_(strAttrLinestyle, LineStyle.STY_STDLINE), _f3777_(strAttrGratientFilled, true));
             }
           }
           else if (name == strArc) {
             if (input.HasAttributes) {
-              var pos = getXYPoint(strAttrX, 0, strAttrY, 0);
-              var diameter = getDouble(strAttrDiameter, 0);
-              var angle1 = getDouble(strAttrAngle1, 0);
+              var pos = _f3758_(strAttrX, 0, strAttrY, 0);
+              var diameter = _f3755_(strAttrDiameter, 0);
+              var angle1 = _f3755_(strAttrAngle1, 0);
               // Only angles above 360 are reduced, so 450 becomes 90, while negative angles are
               // kept as given. Equal start and end angles, like a zero diameter, mean no arc is
               // added.
-              var angle2 = getDouble(strAttrAngle2, 0);
+              var angle2 = _f3755_(strAttrAngle2, 0);
               while (angle1 > 360) angle1 -= 360;
               while (angle2 > 360) angle2 -= 360;
               if (!FTCompare.DoubleEqualsZero(diameter) && !FTCompare.DoubleEquals(angle1, angle2))
-                prim.AddArc(pos, diameter, angle1, angle2, getDouble(strAttrLinewidth, StandardLineScale), getColor(strAttrColor, Color.Black), getColor(strAttrFillColor, Color.Transparent), getLineStyle(strAttrLinestyle, LineStyle.STY_STDLINE), getArrowCaption(strAttrStartCaption, CaptionType.CAP_NONE), getArrowCaption(strAttrEndCaption, CaptionType.CAP_NONE), getBool(strAttrGratientFilled, true));
+                prim.AddArc(pos, diameter, angle1, angle2, _f3755_(strAttrLinewidth, StandardLineScale), _f3778_(strAttrColor, Color.Black), _f3778_(strAttrFillColor, Color.Transparent), _f3760_(strAttrLinestyle, LineStyle.STY_STDLINE), _f3770_(strAttrStartCaption, _f2e83_.CAP_NONE), _f3770_(strAttrEndCaption, _f2e83_.CAP_NONE), _f3777_(strAttrGratientFilled, true));
             }
           }
-          else if (name == strEllipse) {
+          else if (name == _f3548_) {
             if (input.HasAttributes) {
-              var pos = getXYPoint(strAttrX, 0, strAttrY, 0);
-              var width = getDouble(strAttrWidth, 0);
-              var height = getDouble(strAttrHeight, 0);
+              var pos = _f3758_(strAttrX, 0, strAttrY, 0);
+              var width = _f3755_(strAttrWidth, 0);
+              var height = _f3755_(strAttrHeight, 0);
               if (!FTCompare.DoubleEqualsZero(width) && !FTCompare.DoubleEqualsZero(height))
-                prim.AddEllipse(pos, width, height, getDouble(strAttrAngle, 0), getDouble(strAttrLinewidth, StandardLineScale), getColor(strAttrColor, Color.Black), getColor(strAttrFillColor, Color.Transparent), getLineStyle(strAttrLinestyle, LineStyle.STY_STDLINE), getBool(strAttrGratientFilled, true));
+                prim.AddEllipse(pos, width, height, _f3755_(strAttrAngle, 0), _f3755_(strAttrLinewidth, StandardLineScale), _f3778_(strAttrColor, Color.Black), _f3778_(strAttrFillColor, Color.Transparent), _f3760_(strAttrLinestyle, LineStyle.STY_STDLINE), _f3777_(strAttrGratientFilled, true));
             }
           }
           else if (name == strEllipseArc) {
             if (input.HasAttributes) {
-              var pos = getXYPoint(strAttrX, 0, strAttrY, 0);
-              var width = getDouble(strAttrWidth, 0);
-              var height = getDouble(strAttrHeight, 0);
-              var angle_begin = getDouble(strAttrAngle1, 0);
-              var angle_end = getDouble(strAttrAngle2, 0);
+              var pos = _f3758_(strAttrX, 0, strAttrY, 0);
+              var width = _f3755_(strAttrWidth, 0);
+              var height = _f3755_(strAttrHeight, 0);
+              var angle_begin = _f3755_(strAttrAngle1, 0);
+              var angle_end = _f3755_(strAttrAngle2, 0);
               while (angle_begin > 360) angle_begin -= 360;
               while (angle_end > 360) angle_end -= 360;
               if (!FTCompare.DoubleEqualsZero(width) && !FTCompare.DoubleEqualsZero(height) && !FTCompare.DoubleEquals(angle_begin, angle_end))
-                prim.AddEllipseArc(pos, width, height, angle_begin, angle_end, getDouble(strAttrAngle, 0), getDouble(strAttrLinewidth, StandardLineScale), getColor(strAttrColor, Color.Black), getColor(strAttrFillColor, Color.Transparent), getLineStyle(strAttrLinestyle, LineStyle.STY_STDLINE), getArrowCaption(strAttrStartCaption, CaptionType.CAP_NONE), getArrowCaption(strAttrEndCaption, CaptionType.CAP_NONE), getBool(strAttrGratientFilled, true));
+                prim.AddEllipseArc(pos, width, height, angle_begin, angle_end, _f3755_(strAttrAngle, 0), _f3755_(strAttrLinewidth, StandardLineScale), _f3778_(strAttrColor, Color.Black), _f3778_(strAttrFillColor, Color.Transparent), _f3760_(strAttrLinestyle, LineStyle.STY_STDLINE), _f3770_(strAttrStartCaption, _f2e83_.CAP_NONE), _f3770_(strAttrEndCaption, _f2e83_.CAP_NONE), _f3777_(strAttrGratientFilled, true));
             }
           }
           else if (name == strPolygon) {
             if (input.HasAttributes) {
-              var linewidth = getDouble(strAttrLinewidth, StandardLineScale);
-              var color = getColor(strAttrColor, Color.Black);
-              var color_fill = getColor(strAttrFillColor, Color.Transparent);
-              var style = getLineStyle(strAttrLinestyle, LineStyle.STY_STDLINE);
-              var caption1 = getArrowCaption(strAttrStartCaption, CaptionType.CAP_NONE);
-              var caption2 = getArrowCaption(strAttrEndCaption, CaptionType.CAP_NONE);
+              var linewidth = _f3755_(strAttrLinewidth, StandardLineScale);
+              var color = _f3778_(strAttrColor, Color.Black);
+              var color_fill = _f3778_(strAttrFillColor, Color.Transparent);
+              var style = _f3760_(strAttrLinestyle, LineStyle.STY_STDLINE);
+              var caption1 = _f3770_(strAttrStartCaption, _f2e83_.CAP_NONE);
+              var caption2 = _f3770_(strAttrEndCaption, _f2e83_.CAP_NONE);
               // The binhex form stores all x values and then all y values, each 8 bytes, so 3
               // points need 3 * 2 * 8 = 48 bytes, with y starting at index size. Two identical
               // points make no path, but three or more points are always kept.
               if (!input.IsEmptyElement) {
-                var size = getInteger(strAttrPointCount2, 0);
+                var size = _f3772_(strAttrPointCount2, 0);
                 if (size > 0) {
                   var count = size * 2 * 8;
                   byte[] data_b = new byte[count];
@@ -802,7 +802,7 @@ namespace GalriVia
               else {
                 // The text form is "x,y x,y ...". An item without exactly two fields leaves that
                 // point at (0,0). A parse error drops the whole polygon.
-                var line = getString(strAttrPoints, "");
+                var line = _f375b_(strAttrPoints, "");
                 string[] arr = line.Split(' ');
                 int num = arr.Length;
                 if (num > 1) {
@@ -812,8 +812,8 @@ namespace GalriVia
                       string values = arr[i];
                       string[] fields = values.Split(',');
                       if (fields.Length == 2) {
-                        array[i].X = double.Parse(fields[0], format);
-                        array[i].Y = double.Parse(fields[1], format);
+                        array[i].X = double.Parse(fields[0], _f3a_);
+                        array[i].Y = double.Parse(fields[1], _f3a_);
                       }
                     }
                     if (num > 2 || !FTCompare.DoubleEquals(array[0], array[1]))
@@ -826,20 +826,20 @@ namespace GalriVia
           }
           else if (name == strBalloon) {
             if (input.HasAttributes) {
-              var pos = getXYPoint(strAttrPosX, 0, strAttrPosY, 0);
-              var color = getColor(strAttrColor, Color.Black);
-              var text = getString(strAttrText, null);
+              var pos = _f3758_(strAttrPosX, 0, strAttrPosY, 0);
+              var color = _f3778_(strAttrColor, Color.Black);
+              var text = _f375b_(strAttrText, null);
               prim.AddBalloon(pos, color, text);
             }
           }
           else if (name == strText) {
             if (input.HasAttributes) {
-              var pos = getXYPoint(strAttrPosX, 0, strAttrPosY, 0);
-              var color = getColor(strAttrColor, Color.Black);
+              var pos = _f3758_(strAttrPosX, 0, strAttrPosY, 0);
+              var color = _f3778_(strAttrColor, Color.Black);
               try {
-                string id = getString(strAttrUID, "");
+                string id = _f375b_(strAttrUID, "");
                 {
-                  prim.isDependentText = getBool(strAttrDependent, false);
+                  prim.isDependentText = _f3777_(strAttrDependent, false);
                 }
                 if (id.Length > 0) {
                   // The index is taken before this text is appended below, so it equals the text's
@@ -853,56 +853,56 @@ namespace GalriVia
               // getStringArray is the last argument because it reads the element content.
               // Arguments are evaluated left to right, so every attribute getter before it runs
               // first.
-              prim.AddText(pos, getString(strAttrString, SampleText), getFontStyle(strAttrLinestyle, FontStyle.Regular), getDouble(strAttrExtentH, 10), getHAlign(strAttrHAlign, FTComponent.ComponentGraphics.HorizontalAlignment.Left), getVAlign(strAttrVAlign, FTComponent.ComponentGraphics.VerticalAlignment.Center), getDouble(strAttrAngle, 0), getDouble(strAttrTextWidth, 1), getDouble(strAttrTextHeight, 1), color, getColor(strAttrFillColor, Color.Transparent), getStringArray(strText, new string[] { "" }), 0);
+              prim.AddText(pos, _f375b_(strAttrString, SampleText), _f377e_(strAttrLinestyle, FontStyle.Regular), _f3755_(strAttrExtentH, 10), _f377c_(strAttrHAlign, FTComponent.ComponentGraphics._f2721_.Left), _f377d_(strAttrVAlign, FTComponent.ComponentGraphics._f2722_.Center), _f3755_(strAttrAngle, 0), _f3755_(strAttrTextWidth, 1), _f3755_(strAttrTextHeight, 1), color, _f3778_(strAttrFillColor, Color.Transparent), _f375c_(strText, new string[] { "" }), 0);
             }
           }
           else if (name == strConnectPoint) {
             if (input.HasAttributes) {
-              FTObject.Technology tech = getTechnology(strAttrType, FTObject.Technology.NA);
-              PointD pos = getXYPoint(strAttrX, 0, strAttrY, 0);
-              double ext = getDouble(strAttrDiameter, 0);
+              FTObject._c297_ tech = _f375d_(_f355d_, FTObject._c297_.NA);
+              PointD pos = _f3758_(strAttrX, 0, strAttrY, 0);
+              double ext = _f3755_(strAttrDiameter, 0);
               FTConnector con = new FTConnector(tech);
               new_layer.AddConnector(con);
               con.GraphProps.location = new PointD(pos.X, pos.Y);
               // The diameter attribute is doubled for the extent, so a value of 1.5 gives a 3 by 3
               // box.
               con.GraphProps.extent = new Size2D(ext * 2, ext * 2);
-              var attr_name = getString(strAttrNameName, null);
+              var attr_name = _f375b_(strAttrNameName, null);
               if (attr_name != null)
                 con.name = attr_name;
-              var attr_label = getString(strAttrLabelName, null);
+              var attr_label = _f375b_(strAttrLabelName, null);
               if (attr_label != null)
                 con.label = attr_label;
-              var attr_desig = getString(strAttrDesignation, null);
+              var attr_desig = _f375b_(strAttrDesignation, null);
               if (attr_desig != null)
                 con.designation = attr_desig;
-              var ref_names = getString(strAttrReferencedConnectors, "");
+              var ref_names = _f375b_(strAttrReferencedConnectors, "");
               if (ref_names != null && ref_names.Length > 0) {
                 var data = new connector_circuit_info(con, ref_names);
                 connector_circuit_infos.Add(data);
               }
               if (title == "Symbol Editor") {
-                var pic = getString(strAttrPicturePath, null);
+                var pic = _f375b_(strAttrPicturePath, null);
                 if (!string.IsNullOrEmpty(pic)) {
                   con._picture = new FTConnector.ConnectorPicture();
                   con._picture.path = pic;
                 }
               }
-              if (con.technology == FTObject.Technology.Pneumatic) {
+              if (con.technology == FTObject._c297_.Pneumatic) {
                 // The stored flag means "manual", so it is inverted. A missing attribute gives
                 // true, which makes _pneuvzline false.
-                con._pneuvzline = !getBool(strAttrPneumaticVZLineIsManual, true);
+                con._pneuvzline = !_f3777_(strAttrPneumaticVZLineIsManual, true);
               }
-              con.GraphProps.visible = getBool(strAttrVisible, true);
-              if (getBool(strAttrSelected, false)) con.GraphProps.state = FTConnector.FTConnectorAttr.State.Selected;
+              con.GraphProps.visible = _f3777_(strAttrVisible, true);
+              if (_f3777_(strAttrSelected, false)) con.GraphProps.state = FTConnector.FTConnectorAttr.State.Selected;
               // The stored ID replaces the generated one only when IdentityID is set. Otherwise
               // the connector keeps its new ID.
-              if (IdentityID) con.ID = getLong(strAttrID, con.ID);
+              if (IdentityID) con.ID = _f3774_(strAttrID, con.ID);
             }
           }
           else unknown_token();
 
-          if (prim.type != FTComponent.ComponentGraphics.Layer.Primitive.Type.Undefined) temp_prim_list.Add(prim);
+          if (prim.type != FTComponent.ComponentGraphics._c12c_._s23_.Type.Undefined) temp_prim_list.Add(prim);
           #endregion
         }
         else if (nodetype == XmlNodeType.EndElement) {

@@ -11,7 +11,7 @@ namespace GalriVia
         /// when reading.
         /// </summary>
         public const string FT_HATCHING_SHAPE_CIRCLE = "ellipse-arc";
-        public DblPoint Center { get; set; }
+        public _s4c_ Center { get; set; }
         public double XRadius { get; set; }
         public double YRadius { get; set; }
         private double _startAngle;
@@ -27,7 +27,7 @@ namespace GalriVia
                                                     // don't do it already.
         public bool IncludeCenterPoint { get; set; } // If this parameter is true, then the pi segment will be closed weith a line 
                                                     // going (through their other points) to the center of the ecclipse
-        public FTHatchingEllipseArc(DblPoint center, double xRadius, double yRadius, double startAngleDegrees, double endAngleDegrees)
+        public FTHatchingEllipseArc(_s4c_ center, double xRadius, double yRadius, double startAngleDegrees, double endAngleDegrees)
         {
             // Angles arrive in degrees and are kept in radians, e.g. 90 becomes π/2 (about
             // 1.5708).
@@ -64,7 +64,7 @@ namespace GalriVia
             if (!GetAttributeValue(circNode, "end", out end))
                 end = 0.0;
 
-            this.Center = new GalriVia.DblPoint(cx, cy);
+            this.Center = new _s4c_(cx, cy);
             this.XRadius = rx;
             this.YRadius = ry;
             // Missing angles default to 0; with both at 0 the arc test further down accepts only
@@ -79,12 +79,12 @@ namespace GalriVia
         /// <summary>
         /// The defining point is the arc's start point on the ellipse, not the centre.
         /// </summary>
-        public override DblPoint GetDefiningPoint() { return PointAtPolarAngle(_startAngle); }
+        public override _s4c_ GetCenter() { return PointAtPolarAngle(_startAngle); }
         //P{}=\frac{ae^{2}}{\sqrt{1-e^{2}cos^{2}(\theta})}
         //P\left\{x=\frac{a\sqrt{a^{2}-b^{2}}}{a^{2}}\cdot\cos\left(\theta\right)\right\}
         //y=\frac{b}{\sqrt{1-\left(\frac{\sqrt{b^{2}-a^{2}}}{b^{2}}\right)^{2}\cdot\sin\left(\theta\right)^{2}}}\cdot\sin\left(\theta\right)
 
-        private DblPoint PointAtPolarAngle(double polarAngle)
+        private _s4c_ PointAtPolarAngle(double polarAngle)
         {
             // Polar form of the ellipse about its centre: r = minor / sqrt(1 - e²·cos²θ), using
             // cos for a wide ellipse and sin for a tall one. For example, XRadius 2 and YRadius 1
@@ -93,25 +93,25 @@ namespace GalriVia
             {
                 double e = Math.Sqrt((this.XRadius * this.XRadius) - (this.YRadius * this.YRadius)) / this.XRadius;
                 double r = this.YRadius / Math.Sqrt(1.0 - Math.Pow(e, 2) * Math.Pow(Math.Cos(polarAngle), 2));
-                DblPoint pr = new DblPoint(r * Math.Cos(polarAngle), r * Math.Sin(polarAngle));
+                _s4c_ pr = new _s4c_(r * Math.Cos(polarAngle), r * Math.Sin(polarAngle));
                 return pr + this.Center;
             }
 
             {
                 double e = Math.Sqrt((this.YRadius * this.YRadius) - (this.XRadius * this.XRadius)) / this.YRadius;
                 double r = this.XRadius / Math.Sqrt(1.0 - Math.Pow(e, 2) * Math.Pow(Math.Sin(polarAngle), 2));
-                DblPoint pr = new DblPoint(r * Math.Cos(polarAngle), r * Math.Sin(polarAngle));
+                _s4c_ pr = new _s4c_(r * Math.Cos(polarAngle), r * Math.Sin(polarAngle));
                 return pr + this.Center;
             }
         }
 
-        public override GalriViaErrorCode CalculateIntersectionPoints(FTHatchingLine line, List<DblPoint> pointList)
+        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<_s4c_> pointList)
         {
             if (line == null)
-                return GalriViaErrorCode.InvalidArguments;
+                return _f32f7_.InvalidArguments;
 
             if (pointList == null)
-                return GalriViaErrorCode.InvalidArguments;
+                return _f32f7_.InvalidArguments;
 
             try
             {
@@ -129,17 +129,17 @@ namespace GalriVia
                 // Substituting y = m·x + c into x²/a² + y²/b² = 1 gives x = (-a²mc ± ab·sqrt(b² +
                 // a²m² - c²)) / (b² + a²m²), with coordinates relative to the centre. The
                 // direction vector must have a non-zero X here, because m is its slope.
-                if (line.A.X != 0.0)
+                if (line.DirectionVector.X != 0.0)
                 {
-                    m = line.A.Y / line.A.X;
+                    m = line.DirectionVector.Y / line.DirectionVector.X;
                     // c is the line's y-intercept after moving the origin to the ellipse centre.
-                    c = line._point.Y - Center.Y - (line._point.X - Center.X) * m;
+                    c = line.StartVector.Y - Center.Y - (line.StartVector.X - Center.X) * m;
                     A = (this.YRadius * this.YRadius) + (this.XRadius * this.XRadius) * m * m;
                     sqrtSqrt = A - (c * c);
                     // A zero or negative discriminant means the line misses or only touches the
                     // ellipse. A tangent point is deliberately not reported.
                     if (sqrtSqrt <= 0.0)
-                        return GalriViaErrorCode.OK;
+                        return _f32f7_.OK;
                     B = -1.0 * this.XRadius * this.XRadius * m * c / A;
                     S = this.XRadius * this.YRadius / A;
                     thetaX1 = B - S * Math.Sqrt(sqrtSqrt);
@@ -151,10 +151,10 @@ namespace GalriVia
                 }
                 else // The corresponding method is based on a verticle line x = b = constant
                 {
-                    x = line._point.X - Center.X;
+                    x = line.StartVector.X - Center.X;
                     sqrtSqrt = (this.XRadius * this.XRadius * this.YRadius * this.YRadius - (this.YRadius * this.YRadius) * x * x) / (this.XRadius * this.XRadius);
                     if (sqrtSqrt <= 0.0)
-                        return GalriViaErrorCode.OK;
+                        return _f32f7_.OK;
                     thetaX1 = thetaX2 = x;
                     thetaY1 = Math.Sqrt(sqrtSqrt);
                     thetaY2 = -1.0 * thetaY1;
@@ -176,35 +176,35 @@ namespace GalriVia
                 if (this._startAngle <= this._endAngle)      // Normal order
                 {
                     if (startTheta >= this._startAngle && startTheta <= this._endAngle)
-                        pointList.Add(new DblPoint(thetaX1 + Center.X, thetaY1 + Center.Y));
+                        pointList.Add(new _s4c_(thetaX1 + Center.X, thetaY1 + Center.Y));
                     if (endTheta >= this._startAngle && endTheta <= this._endAngle)
-                        pointList.Add(new DblPoint(thetaX2 + Center.X, thetaY2 + Center.Y));
+                        pointList.Add(new _s4c_(thetaX2 + Center.X, thetaY2 + Center.Y));
                 }
                 else    // Inverted (circular) order
                 {
                     if (startTheta >= this._startAngle || startTheta <= this._endAngle)
-                        pointList.Add(new DblPoint(thetaX1 + Center.X, thetaY1 + Center.Y));
+                        pointList.Add(new _s4c_(thetaX1 + Center.X, thetaY1 + Center.Y));
                     if (endTheta >= this._startAngle || endTheta <= this._endAngle)
-                        pointList.Add(new DblPoint(thetaX2 + Center.X, thetaY2 + Center.Y));
+                        pointList.Add(new _s4c_(thetaX2 + Center.X, thetaY2 + Center.Y));
                 }
 
                 // A closed arc also has its boundary lines tested: either a chord between the
                 // endpoints, or two radii through the centre.
                 if (ClosedShape)
                 {
-                    DblPoint startPoint = PointAtPolarAngle(this._startAngle);
-                    DblPoint endPoint = PointAtPolarAngle(this._endAngle);
+                    _s4c_ startPoint = PointAtPolarAngle(this._startAngle);
+                    _s4c_ endPoint = PointAtPolarAngle(this._endAngle);
                     if (IncludeCenterPoint)
                     {
                         FTHatchingLineSegment line2Center = new FTHatchingLineSegment(startPoint, this.Center);
                         FTHatchingLineSegment center2Line = new FTHatchingLineSegment(this.Center, endPoint);
-                        List<DblPoint> line2CenterPointList = new List<DblPoint>();
-                        GalriViaErrorCode line2CenterCalculationErrorCode = line2Center.CalculateIntersectionPoints(line, line2CenterPointList);
-                        List<DblPoint> center2LinePointList = new List<DblPoint>();
-                        GalriViaErrorCode center2LineCalculationErrorCode = center2Line.CalculateIntersectionPoints(line, center2LinePointList);
+                        List<_s4c_> line2CenterPointList = new List<_s4c_>();
+                        _f32f7_ line2CenterCalculationErrorCode = line2Center.CalculateIntersectionPoints(line, line2CenterPointList);
+                        List<_s4c_> center2LinePointList = new List<_s4c_>();
+                        _f32f7_ center2LineCalculationErrorCode = center2Line.CalculateIntersectionPoints(line, center2LinePointList);
                         // If either radius lies along the hatch line, neither radius contributes
                         // any points. Otherwise the whole overlap would count as crossings.
-                        if (line2CenterCalculationErrorCode != GalriViaErrorCode.UnlimitedIntersections && center2LineCalculationErrorCode != GalriViaErrorCode.UnlimitedIntersections)
+                        if (line2CenterCalculationErrorCode != _f32f7_.UnlimitedIntersections && center2LineCalculationErrorCode != _f32f7_.UnlimitedIntersections)
                         {
                             pointList.AddRange(line2CenterPointList);
                             pointList.AddRange(center2LinePointList);
@@ -219,11 +219,11 @@ namespace GalriVia
                     // found twice; hits within 0.001 of each other are merged.
                     FTHatchingShape.EraseDuplicates(pointList, 0.001);
                 }
-                return GalriViaErrorCode.OK;
+                return _f32f7_.OK;
             }
             catch (System.Exception)
             {
-                return GalriViaErrorCode.ExceptionOccurred;
+                return _f32f7_.ExceptionOccurred;
             }
         }
 

@@ -742,7 +742,7 @@ namespace GalriVia
 		{
 			try
 			{
-				if (!FTCompare.IsZero(rx))
+				if (!FTCompare._f2fc8_(rx))
 				{
 					while (angle < 0) angle += 360.0;
 

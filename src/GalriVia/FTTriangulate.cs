@@ -46,7 +46,7 @@ namespace GalriVia
                 foreach (_c1e1_ item in contour) points.Add(new _s4c_(item._f3497_(), item._f3498_()));
 
                 FTHatchingPolyline polyline = new FTHatchingPolyline(points.ToArray());
-                polyline._f3302_ = true;
+                polyline.ClosedShape = true;
 
                 List<FTHatchingPolyline> polylines = DetermineValidPolygonsViaHatching(polyline);
 
@@ -115,9 +115,9 @@ namespace GalriVia
             try
             {
                 Hatching hatching = new Hatching();
-                // Doubles the default spacing before generating lines at 45 and 0 degrees.
-                hatching._f2e56_=hatching._f2e56_*2;
-                _c1a2_ area = new _c1a2_();
+                // Doubles the allowed run of empty rays before generating lines at 45 and 0 degrees.
+                hatching.MaxEmptyRays=hatching.MaxEmptyRays*2;
+                HatchingSymbol area = new HatchingSymbol();
                 area.Outline.Add(originalPolyline);
 
                 List<FTHatchingShape> diagonalHatchingLines = new List<FTHatchingShape>();

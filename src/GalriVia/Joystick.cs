@@ -3,7 +3,7 @@ using System;
 namespace GalriVia
 {
     #region Enum: JoystickAxis
-    public enum JoystickAxis
+    public enum _f2e48_
     {
         None,
 
@@ -22,7 +22,7 @@ namespace GalriVia
     #endregion
 
     #region Enum: JoystickInputType
-    public enum JoystickInputType
+    public enum _f2e49_
     {
         None,
 
@@ -43,7 +43,7 @@ namespace GalriVia
     /// Fixed-size buffers make this an unsafe struct with inline storage, so the field order and
     /// sizes decide its layout.
     /// </summary>
-    public unsafe struct JoystickState
+    public unsafe struct _s35_
     {
         public int valid;
         /// <summary>

@@ -5,13 +5,13 @@ using System.Drawing;
 using System.Drawing.Imaging;
 namespace GalriVia
 {
-    public static class OtherImageConvert
+    public static class _c164_
     {
          private static Dictionary<int, byte> color_map;
          private static int pixelBitsCount=0;
          private static byte curByte=0;
 
-      public static bool GetImageFormat(string ext,out ImageFormat format)
+      public static bool _f2cc1_(string ext,out ImageFormat format)
       {
           format = ImageFormat.Bmp;
           try
@@ -33,7 +33,7 @@ namespace GalriVia
           return true;
       }
 
-      public static byte[] GetByteArray(Bitmap srcImage,byte[] dstData)
+      public static byte[] _f2cc2_(Bitmap srcImage,byte[] dstData)
       {
           try
           {
@@ -62,7 +62,7 @@ namespace GalriVia
           return null;
       }
 
-      public static byte[] GetByteArray(Bitmap srcImage)
+      public static byte[] _f2cc2_(Bitmap srcImage)
       {
           try
           {
@@ -93,7 +93,7 @@ namespace GalriVia
                 // The data length must equal exact bit-packed pixel data with no row padding. It
                 // is copied as one block into the stride-padded buffer, so it lines up only when
                 // each row already fills a whole stride, as with 32-bit pixels.
-                if (data.Length * 8 == width * height * SharedResources.GetPixelDepth(pixel_format))
+                if (data.Length * 8 == width * height * SharedResources._f259b_(pixel_format))
                 {
                     Bitmap dstImage = new Bitmap(width, height, pixel_format);
                     BitmapData bmData = dstImage.LockBits(new Rectangle(0, 0, width, height),ImageLockMode.ReadWrite,dstImage.PixelFormat);
@@ -475,25 +475,25 @@ namespace GalriVia
                Point from = new Point(x, curr_line.p1.Y);
                Point to = new Point(x_max, curr_line.p2.Y);
                List<Point> polygon = _FindLast(from, shape_polygons, null);
-               if (polygon != null && FTCompare.GetDist(polygon[polygon.Count - 2], to) > FTCompare.GetDist(polygon[polygon.Count - 2], from))
+               if (polygon != null && FTCompare._f2fd3_(polygon[polygon.Count - 2], to) > FTCompare._f2fd3_(polygon[polygon.Count - 2], from))
                {
                    polygon.Add(from);
                    polygon.Add(to);
                }
                polygon = _FindFirst(from, shape_polygons, null);
-               if (polygon != null && FTCompare.GetDist(polygon[1], to) > FTCompare.GetDist(polygon[1], from))
+               if (polygon != null && FTCompare._f2fd3_(polygon[1], to) > FTCompare._f2fd3_(polygon[1], from))
                {
                    polygon.Insert(0, from);
                    polygon.Insert(0, to);
                }
                polygon = _FindLast(to, shape_polygons, null);
-               if (polygon != null && FTCompare.GetDist(polygon[polygon.Count - 2], from) > FTCompare.GetDist(polygon[polygon.Count - 2], to))
+               if (polygon != null && FTCompare._f2fd3_(polygon[polygon.Count - 2], from) > FTCompare._f2fd3_(polygon[polygon.Count - 2], to))
                {
                    polygon.Add(to);
                    polygon.Add(from);
                }
                polygon = _FindFirst(to, shape_polygons, null);
-               if (polygon != null && FTCompare.GetDist(polygon[1], from) > FTCompare.GetDist(polygon[1], to))
+               if (polygon != null && FTCompare._f2fd3_(polygon[1], from) > FTCompare._f2fd3_(polygon[1], to))
                {
                    polygon.Insert(0, to);
                    polygon.Insert(0, from);
@@ -546,7 +546,7 @@ namespace GalriVia
       /// <summary>
       /// Convert
       /// </summary>
-       unsafe public static Bitmap GrayToBinary(Bitmap srcImage, int destDepth)
+       unsafe public static Bitmap _f2ce1_(Bitmap srcImage, int destDepth)
        {
            if (srcImage == null)
            {
@@ -655,7 +655,7 @@ namespace GalriVia
            
        }
        //to be GrayScale
-       public static Bitmap GrayConvert(Bitmap srcImage)
+       public static Bitmap _f2ce4_(Bitmap srcImage)
        {
            if (srcImage == null) return null;         
 
@@ -709,11 +709,11 @@ namespace GalriVia
            return dstImage;
        }
 
-       unsafe public static Bitmap ChangePixel(Bitmap srcImage, Color col1, Color col2)
+       unsafe public static Bitmap _f2ce9_(Bitmap srcImage, Color col1, Color col2)
        {
            if (srcImage == null) return null;
            // Equal colours leave nothing to swap, so a copy is returned.
-           if (FTCompare.EqualColor(col1, col2)) return (Bitmap)srcImage.Clone();
+           if (FTCompare._f2fca_(col1, col2)) return (Bitmap)srcImage.Clone();
 
            if (srcImage.PixelFormat != System.Drawing.Imaging.PixelFormat.Format24bppRgb &&
                srcImage.PixelFormat != System.Drawing.Imaging.PixelFormat.Format32bppArgb)

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace GalriVia
 {
-	internal class PackedFileReader
+	internal class _c1a5_
 	{
 		public enum DecompressMode
 		{

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace GalriVia
 {
-    public class ProgressForm : Form
+    public class _c1ca_ : Form
     {
         private IContainer components;
         private ProgressBar progressBar;
@@ -13,7 +13,7 @@ namespace GalriVia
         /// <summary>
         /// The caption is set after InitializeComponent, replacing its "Loading..." default.
         /// </summary>
-        public ProgressForm(string caption) {
+        public _c1ca_(string caption) {
             InitializeComponent();
             this.Text = caption;
             progressBar.Minimum = 0;

@@ -45,7 +45,7 @@ namespace GalriVia
         /// The default set has all features on except simulation, debug menu, automatic frame
         /// borders, diagnosis and automotive.
         /// </summary>
-        public static Features EnabledFeatures = Features.All & ~(Features.Simulation | Features.DebugMenu | Features.AutoDrawingFrameBorders | Features.Diagnosis | Features.Automotive);
+        public static _f24f9_ EnabledFeatures = _f24f9_.All & ~(_f24f9_.Simulation | _f24f9_.DebugMenu | _f24f9_.AutoDrawingFrameBorders | _f24f9_.Diagnosis | _f24f9_.Automotive);
         /// <summary>
         /// The XOR clears Diagnosis only because All has that bit set.
         /// </summary>
@@ -61,12 +61,12 @@ namespace GalriVia
         public static bool TraceEnabled = false;
 
         public static IntPtr PDF = new IntPtr(0);
-        public static LantaLix.PDF PdfDocument = null;
+        public static LantaLix.ELSATIX _f250e_ = null;
         public static Dictionary<long, int> PDFObjectRefPages = null;
-        public static int PdfPageNumber = 0;
-        public static bool PdfExportActive = false;
-        public static int PdfObjectCount = 0;
-        public static System.Drawing.Color BackgroundColor = System.Drawing.Color.Transparent;
+        public static int _f250f_ = 0;
+        public static bool _f2510_ = false;
+        public static int _f2511_ = 0;
+        public static System.Drawing.Color _f2512_ = System.Drawing.Color.Transparent;
         public static bool UseRenderCache = false;
         public static RenderLineCacheDelegate RenderLineCache = null;
         public static RenderLinesCacheDelegate RenderLinesCache = null;
@@ -81,10 +81,10 @@ namespace GalriVia
         public static RenderTexteCacheDelegate RenderTextCache = null;
         public static RenderBitmapCacheDelegate RenderBitmapCache = null;
         public static DisposeTextureDelegate DisposeTexture = null;
-        public static _c14b_ RenderTarget = null;
-        public static System.Drawing.Point ScrollOffset;
-        public static int ZoomPercent = 100;
-        public static double ZoomFactor = 1;
+        public static _c14b_ _f2515_ = null;
+        public static System.Drawing.Point _f2516_;
+        public static int _f2517_ = 100;
+        public static double _f2518_ = 1;
 
         public static Pen BlackPen = new Pen(System.Drawing.Color.Black, 1);
         public static Pen RedPen = new Pen(System.Drawing.Color.Red, 1);
@@ -125,16 +125,16 @@ namespace GalriVia
 
         public static ScrollableControl reference_device = null;
         public static int GridSize = 8;
-        public static NumberFormatInfo NumberFormat = new CultureInfo("en-US", false).NumberFormat;
+        public static NumberFormatInfo _f3a_ = new CultureInfo("en-US", false).NumberFormat;
         public static bool PrintMode = false;
         public static bool PreviewMode = false;
         public static double PrintScale = 1;
         public static bool RoundLineCaps = true;
         public static bool HighContrast = false;
         public static bool ShowConnectorPoints = true;
-        public static double DefaultPenWidth = 0.6;
+        public static double _f252d_ = 0.6;
         public static double min_pen_width = 0.24;
-        public static bool UpperCaseLabels = false;
+        public static bool _f252e_ = false;
         public static IntPtr global_dlg_handle = IntPtr.Zero;
         public static IntPtr global_tab_handle = IntPtr.Zero;
 
@@ -480,7 +480,7 @@ namespace GalriVia
         /// Each feature is a single bit. All covers bits 0 to 39, so new features must stay below
         /// bit 40 or widen All.
         /// </summary>
-        public enum Features : long
+        public enum _f24f9_ : long
         {
             None = 0,
             ProductCatalog = (0x00000000001L << 0),
@@ -491,12 +491,12 @@ namespace GalriVia
             PageDivider = (0x00000000001L << 5),
             PolyLines = (0x00000000001L << 6),
 #pragma warning disable 0414
-            Reserved7 = (0x00000000001L << 7),
+            _c137_ = (0x00000000001L << 7),
 #pragma warning restore 0414
             Tables = (0x00000000001L << 8),
             Cables = (0x00000000001L << 9),
 #pragma warning disable 0414
-            Reserved10 = (0x00000000001L << 10),
+            _f2447_ = (0x00000000001L << 10),
 #pragma warning restore 0414
             CrossReferences = (0x00000000001L << 11),
             SwitchingElementsTable = (0x00000000001L << 12),
@@ -505,11 +505,11 @@ namespace GalriVia
             Encryption = (0x00000000001L << 15),
             BasicUnitLength = (0x00000000001L << 16),
 #pragma warning disable 0414
-            Reserved17 = (0x00000000001L << 17),
+            _f3eba_ = (0x00000000001L << 17),
 #pragma warning restore 0414
             TextSizes = (0x00000000001L << 18),
 #pragma warning disable 0414
-            Reserved19 = (0x00000000001L << 19),
+            _f4ef_ = (0x00000000001L << 19),
 #pragma warning restore 0414
             Simulation = (0x00000000001L << 20),
             Didactics = (0x00000000001L << 21),
@@ -521,7 +521,7 @@ namespace GalriVia
             AutoDrawingFrameBorders = (0x00000000001L << 27),
             NewFunctionalDiagramEditor = (0x00000000001L << 28),
 #pragma warning disable 0414
-            Reserved29 = (0x00000000001L << 29),
+            _fe20_ = (0x00000000001L << 29),
 #pragma warning restore 0414
             DrawingFrameEditor = (0x00000000001L << 30),
             Grafcet = (0x00000000001L << 31),
@@ -1245,24 +1245,24 @@ namespace GalriVia
         /// <summary>
         /// Zweck: Prueft, ob eine Funktion freigeschaltet ist.
         /// </summary>
-        public static bool IsFeatureEnabled(Features feature)
+        public static bool _f24ff_(_f24f9_ feature)
         {
             // These features are always reported off whatever EnabledFeatures holds.
             // ExportPDFLinks follows PdfLinksEnabled alone.
-            if ((feature & Features.DrawingFrameEditor) == feature) return false;
-            if ((feature & Features.NewFunctionalDiagramEditor) == feature) return false;
+            if ((feature & _f24f9_.DrawingFrameEditor) == feature) return false;
+            if ((feature & _f24f9_.NewFunctionalDiagramEditor) == feature) return false;
             // The test "(feature & X) == feature" is also true for Features.None, so None returns
             // false at the first check.
-            if ((feature & Features.ExportPDFLinks) == feature) return PdfLinksEnabled;
-            if ((feature & Features.RenumberProjectDesignations) == feature) return false;
-            if ((feature & Features.FlexList) == feature) return false;
-            if ((feature & Features.ObjectBrowser) == feature) return false;
-            if ((feature & Features.FluidDrawV6) == feature) return false;
+            if ((feature & _f24f9_.ExportPDFLinks) == feature) return PdfLinksEnabled;
+            if ((feature & _f24f9_.RenumberProjectDesignations) == feature) return false;
+            if ((feature & _f24f9_.FlexList) == feature) return false;
+            if ((feature & _f24f9_.ObjectBrowser) == feature) return false;
+            if ((feature & _f24f9_.FluidDrawV6) == feature) return false;
             // A combined mask is enabled only if every bit in it is set.
             return (EnabledFeatures & feature) == feature;
         }
 
-        public static bool IsFeatureRestricted(Features feature)
+        public static bool _f2500_(_f24f9_ feature)
         {
             return false;
         }
@@ -1355,7 +1355,7 @@ namespace GalriVia
 
         public static string FormatLabel(string label)
         {
-            if (UpperCaseLabels) return label.ToUpper();
+            if (_f252e_) return label.ToUpper();
             return label;
         }
 
@@ -1481,7 +1481,7 @@ namespace GalriVia
 
         private static Dictionary<string, TranslationTable> LoadTranslationTableFile(string file_name)
         {
-            if (!IsFeatureEnabled(Features.CustomLanguages)) return null;
+            if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
             Dictionary<string, TranslationTable> tables = null;
 
@@ -1585,7 +1585,7 @@ namespace GalriVia
         /// </summary>
         private static Dictionary<string, TranslationTable> GetTranslationTableFile(string table_file, string local_path)
         {
-            if (!IsFeatureEnabled(Features.CustomLanguages)) return null;
+            if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
             if (string.IsNullOrEmpty(table_file)) return null;
 
@@ -1661,7 +1661,7 @@ namespace GalriVia
 
         public static string[] GetTranslationLanguages(string table_file, string lacal_path)
         {
-            if (!IsFeatureEnabled(Features.CustomLanguages)) return null;
+            if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
             try
             {
@@ -1683,7 +1683,7 @@ namespace GalriVia
 
         public static _cec_._sd_[] GetLanguageDescriptions(string table_file, _cec_._sd_[] descriptions)
         {
-            if (!IsFeatureEnabled(Features.CustomLanguages)) return null;
+            if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
             try
             {
@@ -1738,7 +1738,7 @@ namespace GalriVia
 
         public static TranslationTable GetTranslationTable(FTComponent comp, FTCircuit circ, FTProject prj)
         {
-            if (!IsFeatureEnabled(Features.CustomLanguages)) return null;
+            if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
             try
             {
@@ -1767,7 +1767,7 @@ namespace GalriVia
 
         public static TranslationTable GetTranslationTable(FTCircuit circ, FTProject prj)
         {
-            if (!IsFeatureEnabled(Features.CustomLanguages)) return null;
+            if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
             try
             {
@@ -1788,7 +1788,7 @@ namespace GalriVia
 
         public static TranslationTable GetTranslationTable(FTTreeNode node, FTProject prj)
         {
-            if (!IsFeatureEnabled(Features.CustomLanguages)) return null;
+            if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
             try
             {
@@ -1811,7 +1811,7 @@ namespace GalriVia
 
         public static TranslationTable GetTranslationTable(string table_file, string lang, string local_path)
         {
-            if (!IsFeatureEnabled(Features.CustomLanguages)) return null;
+            if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
             TranslationTable table = null;
 
@@ -1836,7 +1836,7 @@ namespace GalriVia
 
         public static TranslationIds GetTranslationIds(FTCircuit circ, FTProject prj)
         {
-            if (!IsFeatureEnabled(Features.CustomLanguages)) return null;
+            if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
             try
             {
@@ -1856,7 +1856,7 @@ namespace GalriVia
 
         public static TranslationIds GetTranslationIds(FTTreeNode node, FTProject prj)
         {
-            if (!IsFeatureEnabled(Features.CustomLanguages)) return null;
+            if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
             try
             {
@@ -1876,7 +1876,7 @@ namespace GalriVia
 
         public static TranslationIds GetTranslationIds(string table_file, string local_path)
         {
-            if (!IsFeatureEnabled(Features.CustomLanguages)) return null;
+            if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
             TranslationIds result = null;
 
@@ -2730,7 +2730,7 @@ namespace GalriVia
         {
             return "FluidDraw" + Language + ".chm";
         }
-        public static string TranslateForLanguage(String text, string lang)
+        public static string _f259f_(String text, string lang)
         {
             return TranslateText(text, lang);
         }
@@ -2818,6 +2818,27 @@ namespace GalriVia
         public static void AddRecentWireText(string str)
         {
             AddRecentText(RecentWireTexts, str);
+        }
+        /// <summary> Bits per pixel of a pixel format (what the bitmap writers store as color-depth). </summary>
+        public static int _f259b_(PixelFormat pixel_format)
+        {
+            return Image.GetPixelFormatSize(pixel_format);
+        }
+
+        /// <summary> Pixel format for a stored color-depth; the inverse of _f259b_. </summary>
+        public static PixelFormat _f259a_(int bit_depth)
+        {
+            switch (bit_depth)
+            {
+                case 1: return PixelFormat.Format1bppIndexed;
+                case 4: return PixelFormat.Format4bppIndexed;
+                case 8: return PixelFormat.Format8bppIndexed;
+                case 16: return PixelFormat.Format16bppRgb565;
+                case 24: return PixelFormat.Format24bppRgb;
+                case 48: return PixelFormat.Format48bppRgb;
+                case 64: return PixelFormat.Format64bppArgb;
+            }
+            return PixelFormat.Format32bppArgb;
         }
     }
 }

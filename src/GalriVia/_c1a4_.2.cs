@@ -62,13 +62,13 @@ namespace GalriVia
           try
           {
             var reader = new BinaryReader(fs);
-            if (!_f2e92_(reader, "Schaltkreis4", false))
+            if (!CheckFileKind(reader, "Schaltkreis4", false))
             {
               fs.Position = 0;
-              if (!_f2e92_(reader, "Schaltkreis2", false))
+              if (!CheckFileKind(reader, "Schaltkreis2", false))
               {
                 fs.Position = 0;
-                if (!_f2e92_(reader, "Schaltkreis", false))
+                if (!CheckFileKind(reader, "Schaltkreis", false))
                 {
                   reader.Close();
                   fs.Close();
@@ -1680,10 +1680,10 @@ namespace GalriVia
                     if (gateDescriptor != null)
                     {
                       var layerName = "PLCtrl";
-                      if (gateDescriptor.Slot != null && gateDescriptor.Slot.ContainsKey(layerName) && gateDescriptor.Slot[layerName]._f2de6_ == tokens[0])
+                      if (gateDescriptor.Slot != null && gateDescriptor.Slot.ContainsKey(layerName) && gateDescriptor.Slot[layerName].StringValue == tokens[0])
                         gateLayer = gateComp.GraphProps._f2745_(layerName);
                       layerName = "PRCtrl";
-                      if (gateDescriptor.Slot != null && gateDescriptor.Slot.ContainsKey(layerName) && gateDescriptor.Slot[layerName]._f2de6_ == tokens[0])
+                      if (gateDescriptor.Slot != null && gateDescriptor.Slot.ContainsKey(layerName) && gateDescriptor.Slot[layerName].StringValue == tokens[0])
                         gateLayer = gateComp.GraphProps._f2745_(layerName);
                     }
                     if (gateLayer.name == null)
@@ -3046,7 +3046,7 @@ namespace GalriVia
                     foreach (FTConnector conn in comp)
                     {
                       var gateNumbers = moDescriptor._f2de9_("gate_num", false);
-                      if (gateNumbers != null && gateNumbers._f2de3_.Count > 0)
+                      if (gateNumbers != null && gateNumbers.values.Count > 0)
                       {
                         for (var ix = 0; ix < gateNumbers._f2de3_.Count; ++ix)
                         {

@@ -18,7 +18,7 @@ namespace GalriVia
         /// con1 has no entry in the map; any exception is swallowed, so a missing layer or
         /// connector leaves the symbol where it was.
         /// </summary>
-        private static void AlignTerminator(FTConnector con1, Dictionary<FTConnector, FTComponent> terminators)
+        private static void _f2ed6_(FTConnector con1, Dictionary<FTConnector, FTComponent> terminators)
         {
             try
             {
@@ -53,7 +53,7 @@ namespace GalriVia
         /// its link data. Entries have the form "connector:value"; an entry with no colon or more
         /// than one colon is skipped. A null style leaves the connector unchanged.
         /// </summary>
-        private static void ApplyLinkInfo(FTComponent comp, _c166_._c167_ style, FTConnector label_con)
+        private static void _f2ed7_(FTComponent comp, _c166_._c167_ style, FTConnector label_con)
         {
             if (style != null)
             {
@@ -102,7 +102,7 @@ namespace GalriVia
         /// Drops every Text graphic from all layers and keeps the order of the rest. A layer with
         /// only text ends up empty but is not removed.
         /// </summary>
-        private static void RemoveTextGraphics(FTComponent comp)
+        private static void _f2ed8_(FTComponent comp)
         {
             foreach (FTComponent.ComponentGraphics._c12c_ item in comp.GraphProps.Layers)
             {
@@ -126,7 +126,7 @@ namespace GalriVia
         /// Groups connectors by designation. Null or empty designations are skipped, and duplicates
         /// of the same connector are added again.
         /// </summary>
-        private static void AddConnectorByDesignation(Dictionary<string, List<FTConnector>> connectorsByDesignation, FTConnector con)
+        private static void _f2ed9_(Dictionary<string, List<FTConnector>> connectorsByDesignation, FTConnector con)
         {
             if (!string.IsNullOrEmpty(con.designation))
             {
@@ -143,7 +143,7 @@ namespace GalriVia
             }
         }
 
-        private static string ParseAttribute(string attrib)
+        private static string _f2edb_(string attrib)
         {
             return null;
         }
@@ -513,7 +513,7 @@ namespace GalriVia
         /// failure, such as a missing template part or parameter, is swallowed and leaves the
         /// component partly rebuilt.
         /// </summary>
-        private static void SetupCylinderGraphics(FTComponent comp, FTComponent lib_wnd_SymbolTemplateCyl, FTCircuit._cee_<FTComponent> circ_comps)
+        private static void _f2ee0_(FTComponent comp, FTComponent lib_wnd_SymbolTemplateCyl, FTCircuit._cee_<FTComponent> circ_comps)
         {
             try
             {

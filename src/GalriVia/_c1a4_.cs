@@ -16,7 +16,7 @@ namespace GalriVia
      #region Encoding
 
     
-    public static LineStyle LineStyleFromStr(string str)
+    public static LineStyle _f2e84_(string str)
     {
       LineStyle res = LineStyle.STY_STDLINE;
 
@@ -34,7 +34,7 @@ namespace GalriVia
       return res;
     }
 
-    public static string LineStyleToStr(LineStyle style)
+    public static string _f2e85_(LineStyle style)
     {
       string res = "STY_STDLINE";
 
@@ -52,7 +52,7 @@ namespace GalriVia
       return res;
     }
 
-     public static Color Int2Color(int col)
+     public static Color _f2e8a_(int col)
     {
       int a = col & 0xFF,
           b = (col & 0xFF00) >> 8,
@@ -61,7 +61,7 @@ namespace GalriVia
       return Color.FromArgb(255, a, b, c);
     }
 
-    public static Color Int2Color(int col, double a)
+    public static Color _f2e8a_(int col, double a)
     {
       int r = col & 0xFF,
           g = (col & 0xFF00) >> 8,
@@ -74,7 +74,7 @@ namespace GalriVia
     /// Decodes a NUL-terminated byte line with a substitution table. The tables are built once, on
     /// the first call, from the string rows in _f2e86_ and _f2e87_.
     /// </summary>
-    public static string Str(byte[] str)
+    public static string _f2e8f_(byte[] str)
     {
             int lang_cnt = 8;
 
@@ -310,7 +310,7 @@ namespace GalriVia
         }
 
 
-      public static string TranslateString(string text, string lang_id) {
+      public static string _f2e99_(string text, string lang_id) {
 
         try
         {
@@ -462,7 +462,7 @@ namespace GalriVia
 
                     fs.Seek(0, System.IO.SeekOrigin.Begin);
 
-                    BReadFileState state = new BReadFileState();
+                    _c1a5_ state = new _c1a5_();
                     int len = 4000;
                     // The buffer is sized at five times the file length, which leaves room for the
                     // decompressed records.
@@ -579,7 +579,7 @@ namespace GalriVia
 
     #endregion
 
-    private static void SetImageGraphics(string file_name, FTComponent comp, string image_path)
+    private static void _f2ea0_(string file_name, FTComponent comp, string image_path)
     {
       try
       { 
@@ -634,7 +634,7 @@ namespace GalriVia
     /// The areas are converted to diameters with d = 2*sqrt(A/pi); for example A = pi gives d = 2.
     /// The rod value comes from the piston area minus the annulus area.
     /// </summary>
-    private static void SetCylinderDiameters(FTComponent c, double ak, double ar, double ak_r, double ar_l)
+    private static void _f2ea2_(FTComponent c, double ak, double ar, double ak_r, double ar_l)
     {
       if (ak > 0)
       {
@@ -662,7 +662,7 @@ namespace GalriVia
       }
     }
 
-    private static FTComponent ApplyLabelParams(FTComponent comp, string label_param_str)
+    private static FTComponent _f2ea3_(FTComponent comp, string label_param_str)
     {
             return null;
     }

@@ -526,7 +526,7 @@ namespace GalriVia
                     // Converts the stored value into the unit given by _f2ac5_ before writing it;
                     // the unit itself is written next, so the file keeps the number and its unit
                     // together.
-                    _c166_._c167_._c171_._c173_ unitConverter = new _c166_._c167_._c171_._c173_("s");
+                    _c166_._c167_.ParameterUnit.UnitKindB unitConverter = new _c166_._c167_.ParameterUnit.UnitKindB("s");
                     this._f3729_(_f35c7_, unitConverter.GetUnitValue(component._e13c_._f28ea_, FTConvert._f2fee_(component._e13c_._f2ac5_)));
                     this._f3741_(_f366c_, component._e13c_._f2ac5_);
                     this.output.WriteEndElement();

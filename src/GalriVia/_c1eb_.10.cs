@@ -820,7 +820,7 @@ namespace GalriVia
       public string name, _f1233_, _f13b1_;
       public _c1eb_._c1f3_ _f2d0a_;
       public List<_c1eb_._c1f3_> _f38b1_ = new List<_c1eb_._c1f3_>();
-      public List<_c1b2_._c1b3_._c1b4_> _f3907_ = new List<_c1b2_._c1b3_._c1b4_>();
+      public List<KnowledgeBase.KbObject.KbSlot> _f3907_ = new List<KnowledgeBase.KbObject.KbSlot>();
       private ArrayList _f38b2_ = new ArrayList();
       public _c1f3_()
       {
@@ -830,23 +830,23 @@ namespace GalriVia
 
       private int _f1996_(string paramName)
       {
-        foreach (_c1b2_._c1b3_._c1b4_ e in _f3907_) if (e.name == paramName) return e._f2de4_;
+        foreach (KnowledgeBase.KbObject.KbSlot e in _f3907_) if (e.name == paramName) return e.IntValue;
         return 0;
       }
       private int _f1996_(string paramName, int n)
       {
         // Only the first entry with a matching name is checked. An index that is out of range
         // returns 0 instead of looking at later entries.
-        foreach (_c1b2_._c1b3_._c1b4_ e in _f3907_) if (e.name == paramName)
+        foreach (KnowledgeBase.KbObject.KbSlot e in _f3907_) if (e.name == paramName)
           {
-            if (n < 0 || n >= e._f2de3_.Count) break;
-            return (int)e._f2de3_[n];
+            if (n < 0 || n >= e.Values.Count) break;
+            return (int)e.Values[n];
           }
         return 0;
       }
       private int _f38b4_(string paramName)
       {
-        foreach (_c1b2_._c1b3_._c1b4_ e in _f3907_) if (e.name == paramName) return e._f2de3_.Count;
+        foreach (KnowledgeBase.KbObject.KbSlot e in _f3907_) if (e.name == paramName) return e.Values.Count;
         return 0;
       }
       /// <summary>
@@ -866,9 +866,9 @@ namespace GalriVia
           }
         return null;
       }
-      private _c1b2_._c1b3_._c1b4_ _f2de9_(string paramName)
+      private KnowledgeBase.KbObject.KbSlot _f2de9_(string paramName)
       {
-        foreach (_c1b2_._c1b3_._c1b4_ e in _f3907_) if (paramName == e.name) return e;
+        foreach (KnowledgeBase.KbObject.KbSlot e in _f3907_) if (paramName == e.name) return e;
         // A name that is not found locally is looked up in the parent chain, so local entries
         // override inherited ones.
         if (_f2d0a_ != null) return _f2d0a_._f2de9_(paramName);

@@ -56,7 +56,7 @@ namespace GalriVia
                     if (_f1233_ != null && _f1233_.Length > 0)
                         output.WriteAttributeString(_f35c1_, _f1233_);
                     // Each variable writes at most one element of its own, followed by its facets.
-                    foreach (_c1b2_._c1b3_._c1b4_ g in _f3907_)
+                    foreach (KnowledgeBase.KbObject.KbSlot g in _f3907_)
                     {
                         bool sim_var = true;
                         // Variables ending in _MIN, _MAX, _FEST or _RESET get no element of their
@@ -73,20 +73,20 @@ namespace GalriVia
                             if (g._f1997_("MoName") != null)
                             {
                                 var_type = "output";
-                                _c1b2_._c1b3_._c1b4_ mo_params = _f2de9_("all_mo_params");
+                                KnowledgeBase.KbObject.KbSlot mo_params = _f2de9_("all_mo_params");
                                 if (mo_params != null)
                                 {
-                                    foreach (string h in mo_params._f2de3_)
+                                    foreach (string h in mo_params.Values)
                                         if (h == g.name) { var_type = _f35c2_; break; }
                                 }
-                                _c1b2_._c1b3_._c1b4_ mo_const = _f2de9_("all_mo_const");
+                                KnowledgeBase.KbObject.KbSlot mo_const = _f2de9_("all_mo_const");
                                 if (mo_const != null)
                                 {
-                                    foreach (string h in mo_const._f2de3_)
+                                    foreach (string h in mo_const.Values)
                                         if (h == g.name) { var_type = _f35c3_; break; }
                                 }
 
-                                foreach (_c1b2_._c1b3_._c1b4_ h in _f3907_)
+                                foreach (KnowledgeBase.KbObject.KbSlot h in _f3907_)
                                     if (h.name == g.name + "_RESET") { var_type = _f35cd_; break; }
                             }
                             
@@ -101,10 +101,10 @@ namespace GalriVia
                             // third entry gets index "3".
                             if (g.name == "MoGateMapping")
                             {
-                                for (int i = 0; i < g._f2de3_.Count; i++)
+                                for (int i = 0; i < g.Values.Count; i++)
                                 {
                                     output.WriteStartElement(_f3556_);
-                                    output.WriteAttributeString(_f35b6_, (string)g._f2de3_[i]);
+                                    output.WriteAttributeString(_f35b6_, (string)g.Values[i]);
                                     output.WriteAttributeString(_f35d0_, string.Format("{0:D}", i + 1));
                                     output.WriteAttributeString(_f35db_, "-1");
                                     output.WriteAttributeString("compat-outputs", "-1");
@@ -113,10 +113,10 @@ namespace GalriVia
                             }
                             else if (g.name == "MoLabelMapping")
                             {
-                                for (int i = 0; i < g._f2de3_.Count; i++)
+                                for (int i = 0; i < g.Values.Count; i++)
                                 {
                                     output.WriteStartElement(_f3556_);
-                                    output.WriteAttributeString(_f35b6_, (string)g._f2de3_[i]);
+                                    output.WriteAttributeString(_f35b6_, (string)g.Values[i]);
                                     output.WriteAttributeString(_f35d0_, string.Format("{0:D}", i + 1));
                                     output.WriteAttributeString(_f35db_, string.Format("{0:D}-label", _f1996_("label_type")));
                                     // The number of label_comp entries gives the length of the
@@ -160,32 +160,32 @@ namespace GalriVia
                                 output.WriteAttributeString(_f35d5_, g.name);
                                 switch (g.type)
                                 {
-                                    case _c1b2_._c1b3_._c1b4_._f30f5_.INT:
+                                    case KnowledgeBase.KbObject.KbSlot.SlotType.INT:
                                         output.WriteAttributeString(_f355d_, "Integer");
-                                        output.WriteAttributeString(_f35c7_, g._f2de4_.ToString());
+                                        output.WriteAttributeString(_f35c7_, g.IntValue.ToString());
                                         break;
-                                    case _c1b2_._c1b3_._c1b4_._f30f5_.FLOAT:
+                                    case KnowledgeBase.KbObject.KbSlot.SlotType.FLOAT:
                                         output.WriteAttributeString(_f355d_, "Real");
-                                        output.WriteAttributeString(_f35c7_, string.Format(nfi, "{0:G}", g._f2de5_));
-                                        foreach (_c1b2_._c1b3_._c1b4_ h in _f3907_)
-                                            if (h.name == g.name + "_MIN") { output.WriteAttributeString(_f35ca_, string.Format(nfi, "{0:G}", h._f2de5_)); break; }
-                                        foreach (_c1b2_._c1b3_._c1b4_ h in _f3907_)
-                                            if (h.name == g.name + "_MAX") { output.WriteAttributeString(_f35cb_, string.Format(nfi, "{0:G}", h._f2de5_)); break; }
+                                        output.WriteAttributeString(_f35c7_, string.Format(nfi, "{0:G}", g.FloatValue));
+                                        foreach (KnowledgeBase.KbObject.KbSlot h in _f3907_)
+                                            if (h.name == g.name + "_MIN") { output.WriteAttributeString(_f35ca_, string.Format(nfi, "{0:G}", h.FloatValue)); break; }
+                                        foreach (KnowledgeBase.KbObject.KbSlot h in _f3907_)
+                                            if (h.name == g.name + "_MAX") { output.WriteAttributeString(_f35cb_, string.Format(nfi, "{0:G}", h.FloatValue)); break; }
                                         break;
-                                    case _c1b2_._c1b3_._c1b4_._f30f5_.BOOLEAN:
+                                    case KnowledgeBase.KbObject.KbSlot.SlotType.BOOLEAN:
                                         output.WriteAttributeString(_f355d_, "Boolean");
                                         // bool.ToString() writes "True" or "False", with a capital
                                         // letter.
-                                        output.WriteAttributeString(_f35c7_, g._f2de7_.ToString());
+                                        output.WriteAttributeString(_f35c7_, g.BoolValue.ToString());
                                         if (g.name == "touch_switch")
-                                            has_switch_false = g._f2de7_;
+                                            has_switch_false = g.BoolValue;
                                         break;
-                                    case _c1b2_._c1b3_._c1b4_._f30f5_.STRING:
-                                        StringBuilder sb = new StringBuilder(g._f2de3_.Count * 20);
-                                        for (int i = 0; i < g._f2de3_.Count; i++)
+                                    case KnowledgeBase.KbObject.KbSlot.SlotType.STRING:
+                                        StringBuilder sb = new StringBuilder(g.Values.Count * 20);
+                                        for (int i = 0; i < g.Values.Count; i++)
                                         {
-                                            sb.Append((string)g._f2de3_[i]);
-                                            if (i < g._f2de3_.Count - 1)
+                                            sb.Append((string)g.Values[i]);
+                                            if (i < g.Values.Count - 1)
                                                 sb.Append(",");
                                         }
 
@@ -202,14 +202,14 @@ namespace GalriVia
                                         // name is translated to Active or Inactive further down.
                                         string reset_switch = g._f1997_("RESET");
                                         StringBuilder domain = new StringBuilder();
-                                        foreach (_c1b2_._c1b3_._c1b4_ h in _f3907_)
+                                        foreach (KnowledgeBase.KbObject.KbSlot h in _f3907_)
                                         {
                                             // Indexing [0] assumes every SWITCH_SLOT variable has
                                             // at least one list entry. Only the first SWITCH_SLOT
                                             // that names this variable is used, because the loop
                                             // breaks after it.
                                             if (h.name == "SWITCH_SLOT" &&
-                                                (string)h._f2de3_[0] == g.name)
+                                                (string)h.Values[0] == g.name)
                                             {
                                                 user_switch_var_name = mo_name;
                                                 user_switch = h._f1998_("USER_SWITCH");
@@ -238,11 +238,11 @@ namespace GalriVia
                                                                 // default number (OPEN = 0, CLOSED = 1). For
                                                                 // example, a facet "1" with value "OPEN" makes OPEN
                                                                 // map to 1 and so to Active.
-                                                                foreach (_c1b2_._c1b3_._c1b4_._c1b5_ f in g._f30f7_)
+                                                                foreach (KnowledgeBase.KbObject.KbSlot.KbField f in g.Fields)
                                                                 {
                                                                     int fv;
-                                                                    if (f._f2de3_[0] is string &&
-                                                                        (string)f._f2de3_[0] == str &&
+                                                                    if (f.Values[0] is string &&
+                                                                        (string)f.Values[0] == str &&
                                                                         int.TryParse(f.name, out fv))
                                                                     {
                                                                         snum = fv;
@@ -288,13 +288,13 @@ namespace GalriVia
                                         if (!sim_var)
                                             output.WriteAttributeString("sim-var", false.ToString());
                                         break;
-                                    case _c1b2_._c1b3_._c1b4_._f30f5_.SYMBOL:
+                                    case KnowledgeBase.KbObject.KbSlot.SlotType.SYMBOL:
                                         output.WriteAttributeString(_f355d_, "Symbol");
-                                        StringBuilder symbols = new StringBuilder(g._f2de3_.Count * 20);
-                                        for (int i = 0; i < g._f2de3_.Count; i++)
+                                        StringBuilder symbols = new StringBuilder(g.Values.Count * 20);
+                                        for (int i = 0; i < g.Values.Count; i++)
                                         {
-                                            symbols.Append((string)g._f2de3_[i]);
-                                            if (i < g._f2de3_.Count - 1)
+                                            symbols.Append((string)g.Values[i]);
+                                            if (i < g.Values.Count - 1)
                                                 symbols.Append(",");
                                         }
                                         output.WriteAttributeString(_f35c7_, symbols.ToString());
@@ -302,34 +302,34 @@ namespace GalriVia
                                 }
                                 output.WriteEndElement();
 
-                                if (g._f30f7_ != null)
+                                if (g.Fields != null)
                                 {
-                                    foreach (_c1b2_._c1b3_._c1b4_._c1b5_ h in g._f30f7_)
+                                    foreach (KnowledgeBase.KbObject.KbSlot.KbField h in g.Fields)
                                     {
                                         output.WriteStartElement("facet"); // facet
                                         output.WriteAttributeString(_f35d5_, h.name);
                                         output.WriteAttributeString("slot", g.name);
                                         switch (h.type)
                                         {
-                                            case _c1b2_._c1b3_._c1b4_._f30f5_.INT:
+                                            case KnowledgeBase.KbObject.KbSlot.SlotType.INT:
                                                 output.WriteAttributeString(_f355d_, "Integer");
-                                                output.WriteAttributeString(_f35c7_, h._f2de4_.ToString());
+                                                output.WriteAttributeString(_f35c7_, h.IntValue.ToString());
                                                 break;
-                                            case _c1b2_._c1b3_._c1b4_._f30f5_.FLOAT:
+                                            case KnowledgeBase.KbObject.KbSlot.SlotType.FLOAT:
                                                 output.WriteAttributeString(_f355d_, "Real");
-                                                output.WriteAttributeString(_f35c7_, string.Format(nfi, "{0:G}", h._f2de5_));
+                                                output.WriteAttributeString(_f35c7_, string.Format(nfi, "{0:G}", h.FloatValue));
                                                 break;
-                                            case _c1b2_._c1b3_._c1b4_._f30f5_.BOOLEAN:
+                                            case KnowledgeBase.KbObject.KbSlot.SlotType.BOOLEAN:
                                                 output.WriteAttributeString(_f355d_, "Boolean");
-                                                output.WriteAttributeString(_f35c7_, h._f2de7_.ToString());
+                                                output.WriteAttributeString(_f35c7_, h.BoolValue.ToString());
                                                 break;
-                                            case _c1b2_._c1b3_._c1b4_._f30f5_.STRING:
+                                            case KnowledgeBase.KbObject.KbSlot.SlotType.STRING:
                                                 output.WriteAttributeString(_f355d_, "String");
-                                                StringBuilder sb = new StringBuilder(h._f2de3_.Count * 20);
-                                                for (int i = 0; i < h._f2de3_.Count; i++)
+                                                StringBuilder sb = new StringBuilder(h.Values.Count * 20);
+                                                for (int i = 0; i < h.Values.Count; i++)
                                                 {
-                                                    sb.Append((string)h._f2de3_[i]);
-                                                    if (i < h._f2de3_.Count - 1)
+                                                    sb.Append((string)h.Values[i]);
+                                                    if (i < h.Values.Count - 1)
                                                         sb.Append(",");
                                                 }
                                                 output.WriteAttributeString(_f35c7_, sb.ToString());
@@ -337,13 +337,13 @@ namespace GalriVia
                                                 // STRING facet repeats the parent's value class.
                                                 if (valueclass != null) output.WriteAttributeString(_f35da_, valueclass);
                                                 break;
-                                            case _c1b2_._c1b3_._c1b4_._f30f5_.SYMBOL:
+                                            case KnowledgeBase.KbObject.KbSlot.SlotType.SYMBOL:
                                                 output.WriteAttributeString(_f355d_, "Symbol");
-                                                StringBuilder facet_symbols = new StringBuilder(h._f2de3_.Count * 20);
-                                                for (int i = 0; i < h._f2de3_.Count; i++)
+                                                StringBuilder facet_symbols = new StringBuilder(h.Values.Count * 20);
+                                                for (int i = 0; i < h.Values.Count; i++)
                                                 {
-                                                    facet_symbols.Append((string)h._f2de3_[i]);
-                                                    if (i < h._f2de3_.Count - 1)
+                                                    facet_symbols.Append((string)h.Values[i]);
+                                                    if (i < h.Values.Count - 1)
                                                         facet_symbols.Append(",");
                                                 }
                                                 output.WriteAttributeString(_f35c7_, facet_symbols.ToString());
@@ -573,13 +573,13 @@ namespace GalriVia
 
                     // This list is never filled, so the rebuild further down only copies the list
                     // as it is.
-                    List<_c1b2_._c1b3_._c1b4_> duplicates = new List<_c1b2_._c1b3_._c1b4_>();
+                    List<KnowledgeBase.KbObject.KbSlot> duplicates = new List<KnowledgeBase.KbObject.KbSlot>();
 
                     // get variables that exist in all children, move one level up
                     Dictionary<string, int> counts = new Dictionary<string, int>();
                     foreach (_c1f3_ c in _f38b1_)
                     {
-                        foreach (_c1b2_._c1b3_._c1b4_ j in c._f3907_)
+                        foreach (KnowledgeBase.KbObject.KbSlot j in c._f3907_)
                         {
                             if (!counts.ContainsKey(j.name))
                                 counts.Add(j.name, 1);
@@ -591,11 +591,11 @@ namespace GalriVia
                     // child and is missing from another also passes. Only the first occurrence is
                     // copied up, because this node is checked for the name before each add.
                     foreach (_c1f3_ c in _f38b1_)
-                        foreach (_c1b2_._c1b3_._c1b4_ j in c._f3907_)
+                        foreach (KnowledgeBase.KbObject.KbSlot j in c._f3907_)
                             if (counts[j.name] == _f38b1_.Count)
                             {
                                 bool found = false;
-                                foreach (_c1b2_._c1b3_._c1b4_ k in this._f3907_)
+                                foreach (KnowledgeBase.KbObject.KbSlot k in this._f3907_)
                                     if (k.name == j.name)
                                     {
                                         found = true; break;
@@ -603,8 +603,8 @@ namespace GalriVia
                                 if (!found)
                                     this._f3907_.Add(j);
                             }
-                    List<_c1b2_._c1b3_._c1b4_> new_list = new List<_c1b2_._c1b3_._c1b4_>();
-                    foreach (_c1b2_._c1b3_._c1b4_ j in this._f3907_)
+                    List<KnowledgeBase.KbObject.KbSlot> new_list = new List<KnowledgeBase.KbObject.KbSlot>();
+                    foreach (KnowledgeBase.KbObject.KbSlot j in this._f3907_)
                         if (!duplicates.Contains(j)) new_list.Add(j);
                     this._f3907_ = new_list;
                 }
@@ -630,7 +630,7 @@ namespace GalriVia
                 while (!done)
                 {
                     done = true;
-                    foreach (_c1b2_._c1b3_._c1b4_ h in _f3907_)
+                    foreach (KnowledgeBase.KbObject.KbSlot h in _f3907_)
                         if (_f38b2_.Contains(h.name) || h.name.StartsWith("con_descr"))
                         {
                             _f3907_.Remove(h);

@@ -565,7 +565,7 @@ namespace GalriVia
                         if (FTComponent._c143_.MeasuringTypeMapping.ContainsKey(type)) vp._f28e9_ = FTComponent._c143_.MeasuringTypeMapping[type];
 
                         vp.param._f2d65_ = FTComponent._c143_._f2ab3_(vp._f28e9_);
-                        if (FTComponent._c143_.MeasuringMoUnitMapping.ContainsKey(vp._f28e9_)) vp.param._f4f4_ = _c166_._c167_._c171_.GetParameterUnit(FTComponent._c143_.MeasuringMoUnitMapping[vp._f28e9_]);
+                        if (FTComponent._c143_.MeasuringMoUnitMapping.ContainsKey(vp._f28e9_)) vp.param._f4f4_ = _c166_._c167_.ParameterUnit.GetParameterUnit(FTComponent._c143_.MeasuringMoUnitMapping[vp._f28e9_]);
                     }
                     #endregion
 
@@ -575,7 +575,7 @@ namespace GalriVia
                     {
                         vp._f2ac5_ = _f376e_(_f366c_, vp._f2ac5_);
 
-                        _c166_._c167_._c171_._c173_ unit = new _c166_._c167_._c171_._c173_("s");
+                        _c166_._c167_.ParameterUnit.UnitKindB unit = new _c166_._c167_.ParameterUnit.UnitKindB("s");
                         // The time value is converted from the unit read from the attribute into
                         // seconds.
                         unit.SetUnit(FTConvert._f2fee_(vp._f2ac5_));
@@ -604,7 +604,7 @@ namespace GalriVia
                         string unit_symbol = _f375b_(_f366c_, "");
                         // The unit is only replaced when a symbol is given, but the value is
                         // always set, using the symbol as given, even when it is empty.
-                        if (!string.IsNullOrEmpty(unit_symbol)) vp.param.unit = _c166_._c167_._c171_.GetParameterUnit(unit_symbol);
+                        if (!string.IsNullOrEmpty(unit_symbol)) vp.param.unit = _c166_._c167_.ParameterUnit.GetParameterUnit(unit_symbol);
                         vp.param.SetValue(_f3755_(_f35c7_, 0), unit_symbol);
                     }
                     #endregion

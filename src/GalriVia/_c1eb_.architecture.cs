@@ -742,7 +742,7 @@ namespace GalriVia
 			{
 				if (flag == FTCircuit._f2010_.All)
 					output.WriteAttributeString(internal_name, _f3521_);
-				else if (flag == FTCircuit._f2010_._e3a_)
+				else if (flag == FTCircuit._f2010_.None)
 					output.WriteAttributeString(internal_name, _f351e_);
 				else
 					output.WriteAttributeString(internal_name, _f351f_);
@@ -807,7 +807,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f3737_(string internal_name, _f25e4_ value)
+		private bool _f3737_(string internal_name, FTUnitArea value)
 		{
 			try
 			{
@@ -821,7 +821,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f3738_(string internal_name, _f25e7_ value)
+		private bool _f3738_(string internal_name, FTUnitCurrent value)
 		{
 			try
 			{
@@ -835,7 +835,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f3739_(string internal_name, _f25e8_ value)
+		private bool _f3739_(string internal_name, FTUnitVoltage value)
 		{
 			try
 			{
@@ -849,7 +849,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f373a_(string internal_name, _f25e9_ value)
+		private bool _f373a_(string internal_name, FTUnitResistance value)
 		{
 			try
 			{
@@ -863,7 +863,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f373b_(string internal_name, _f25ea_ value)
+		private bool _f373b_(string internal_name, FTUnitCapacitance value)
 		{
 			try
 			{
@@ -877,7 +877,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f373c_(string internal_name, _f25ef_ value)
+		private bool _f373c_(string internal_name, FTUnitFrequency value)
 		{
 			try
 			{
@@ -891,7 +891,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f373d_(string internal_name, _f25ec_ value)
+		private bool _f373d_(string internal_name, FTUnitPower value)
 		{
 			try
 			{
@@ -905,7 +905,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f373e_(string internal_name, _f25ed_ value)
+		private bool _f373e_(string internal_name, FTUnitApparentPower value)
 		{
 			try
 			{
@@ -919,7 +919,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f373f_(string internal_name, _f25ee_ value)
+		private bool _f373f_(string internal_name, FTUnitReactivePower value)
 		{
 			try
 			{
@@ -933,7 +933,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f3740_(string internal_name, _f25f0_ value)
+		private bool _f3740_(string internal_name, FTUnitTemperature value)
 		{
 			try
 			{
@@ -947,7 +947,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f3741_(string internal_name, _f25e2_ value)
+		private bool _f3741_(string internal_name, FTUnitTime value)
 		{
 			try
 			{
@@ -961,7 +961,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f3742_(string internal_name, _f25fc_ value)
+		private bool _f3742_(string internal_name, FTUnitSpecResistance value)
 		{
 			try
 			{

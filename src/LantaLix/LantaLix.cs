@@ -324,6 +324,9 @@ namespace LantaLix
             // Both sizes must be positive; they are kept in cm for newPage().
             if (heightInCm <= 0) throw new ArgumentOutOfRangeException("heightInCm", "Value must be greater than 0.");
             if (widthInCm <= 0) throw new ArgumentOutOfRangeException("widthInCm", "Value must be greater than 0.");
+            // PDFsharp finds no fonts by itself outside Windows.
+            if (PdfSharp.Fonts.GlobalFontSettings.FontResolver == null)
+                PdfSharp.Fonts.GlobalFontSettings.FontResolver = new FontResolver();
             pdfSharpDoc = new PdfDocument();
             // Page content streams are compressed when saved.
             pdfSharpDoc.Options.CompressContentStreams = true;
@@ -422,7 +425,7 @@ namespace LantaLix
         public bool setProducer(string producer)
         {
             if (pdfSharpDoc == null) return false;
-            pdfSharpDoc.Info.Producer = producer;
+            pdfSharpDoc.Info.Elements.SetString("/Producer", producer);
             return true;
         }
         /// <summary>
@@ -586,12 +589,12 @@ namespace LantaLix
         {
             if (useForLink)
             {
-                linkPen.Color = XColor.FromArgb(color);
+                linkPen.Color = XColor.FromArgb(color.ToArgb());
                 changedLinkFontColor = true;
             }
             else
             {
-                pen.Color = color;
+                pen.Color = XColor.FromArgb(color.ToArgb());
             }
         }
 
@@ -693,7 +696,7 @@ namespace LantaLix
                 // when that happens, and the line after it then calls Color on the null result.
                 if (linkBrush == null)
                     linkBrush = null;
-                linkBrush.Color = XColor.FromArgb(color);
+                linkBrush.Color = XColor.FromArgb(color.ToArgb());
                 changedLinkBrushColor = true;
             }
             else
@@ -702,7 +705,7 @@ namespace LantaLix
                 // throw.
                 if (brush == null)
                     brush = null;
-                brush.Color = color;
+                brush.Color = XColor.FromArgb(color.ToArgb());
             }
         }
         /// <summary>
@@ -932,7 +935,7 @@ namespace LantaLix
             {
                 // The stored matrix is applied again each time, since a fresh XGraphics starts
                 // with the identity.
-                xGr.Transform = matrix;
+                setTransform(xGr, matrix);
                 xGr.DrawLine(pen, x1, y1, x2, y2);
             }
             return true;
@@ -958,7 +961,7 @@ namespace LantaLix
                 point[i - 2] = points[i] * 72 / dpi;
             using (XGraphics xGr = XGraphics.FromPdfPage(currentPage))
             {
-                xGr.Transform = matrix;
+                setTransform(xGr, matrix);
                 xGr.DrawLines(pen, pX, pY, point);
             }
             return true;
@@ -984,7 +987,7 @@ namespace LantaLix
             }
             using (XGraphics xGr = XGraphics.FromPdfPage(currentPage))
             {
-                xGr.Transform = matrix;
+                setTransform(xGr, matrix);
                 // Alternate fill leaves self-crossing areas empty; a transparent brush gives null,
                 // so only the outline is drawn.
                 xGr.DrawPolygon(pen, brush, point, XFillMode.Alternate);
@@ -1003,7 +1006,7 @@ namespace LantaLix
             if (currentPage == null) return false;
             using (XGraphics xGr = XGraphics.FromPdfPage(currentPage))
             {
-                xGr.Transform = matrix;
+                setTransform(xGr, matrix);
                 // The center and radius become the bounding box: center (300,300) with radius 150
                 // at 300 dpi gives a 72 pt box at (36,36).
                 xGr.DrawEllipse(pen, brush, (x - radius) * 72 / dpi, (y - radius) * 72 / dpi, radius * 2 * 72 / dpi, radius * 2 * 72 / dpi);
@@ -1023,7 +1026,7 @@ namespace LantaLix
             if (currentPage == null) return false;
             using (XGraphics xGr = XGraphics.FromPdfPage(currentPage))
             {
-                xGr.Transform = matrix;
+                setTransform(xGr, matrix);
                 // Width and height are right - x and bottom - y, so right < x gives a negative
                 // size.
                 xGr.DrawEllipse(pen, brush, x * 72 / dpi, y * 72 / dpi, (right - x) * 72 / dpi, (bottom - y) * 72 / dpi);
@@ -1078,9 +1081,9 @@ namespace LantaLix
             try
             {
                 if (useAsLink)
-                    xf = new PdfSharp.Drawing.XFont(linkFont, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode));
+                    xf = new PdfSharp.Drawing.XFont(linkFont.Name, linkFont.Size, (XFontStyleEx)linkFont.Style, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode));
                 else
-                    xf = new PdfSharp.Drawing.XFont(font, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode));
+                    xf = new PdfSharp.Drawing.XFont(font.Name, font.Size, (XFontStyleEx)font.Style, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEncoding.Unicode));
             }
             catch
             {
@@ -1146,7 +1149,7 @@ namespace LantaLix
             XSize size = xGr.MeasureString(text, f);
             // The transform is set again for each line, so the matrix property as it stands at
             // call time applies to every line.
-            xGr.Transform = matrix;
+            setTransform(xGr, matrix);
             switch (horizontalAlignment)
             {
                 case HorizontalAlignment.Left:
@@ -1207,9 +1210,9 @@ namespace LantaLix
                 // The image is cloned so PDFsharp owns its own copy and disposing it does not
                 // dispose the caller's image.
                 System.Drawing.Image imClone = image.Clone() as System.Drawing.Image;
-                using (XImage xImage = XImage.FromGdiPlusImage(imClone))
+                using (XImage xImage = XImage.FromStream(toPngStream(imClone)))
                 {
-                    xGr.Transform = matrix;
+                    setTransform(xGr, matrix);
                     // Both sizes must be above 1; otherwise the pixel size is used as a length in
                     // the current unit, so at 300 dpi a 300 px image becomes one inch.
                     if (width > 1 && height > 1)
@@ -1263,9 +1266,9 @@ namespace LantaLix
             bit.SetResolution((float)dpi, (float)dpi);
             using (XGraphics xGr = XGraphics.FromPdfPage(currentPage))
             {
-                using (XImage xImage = XImage.FromGdiPlusImage(bit))
+                using (XImage xImage = XImage.FromStream(toPngStream(bit)))
                 {
-                    xGr.Transform = matrix;
+                    setTransform(xGr, matrix);
                     // x and y are passed as given, without the 72 / dpi conversion the other
                     // drawing calls use.
                     xGr.DrawImage(xImage, x, y, width, height);
@@ -1307,7 +1310,7 @@ namespace LantaLix
             {
                 // A temporary XGraphics is used only to compose the stored matrix with a
                 // translation, and the result is read back.
-                xGr.Transform = matrix;
+                setTransform(xGr, matrix);
                 // Translation amounts are used as given, without the unit conversion applied to
                 // drawn coordinates.
                 xGr.TranslateTransform(x, y);
@@ -1326,7 +1329,7 @@ namespace LantaLix
             if (currentPage == null) return false;
             using (XGraphics xGr = XGraphics.FromPdfPage(currentPage))
             {
-                xGr.Transform = matrix;
+                setTransform(xGr, matrix);
                 xGr.ScaleTransform(scaleX, scaleY);
                 matrix = xGr.Transform;
             }
@@ -1342,7 +1345,7 @@ namespace LantaLix
             if (currentPage == null) return false;
             using (XGraphics xGr = XGraphics.FromPdfPage(currentPage))
             {
-                xGr.Transform = matrix;
+                setTransform(xGr, matrix);
                 // Angles are in degrees; the rotation is added to the stored matrix, so calls add
                 // up until the transform is reset.
                 xGr.RotateTransform(angleDegree);
@@ -1538,7 +1541,62 @@ namespace LantaLix
             setPenWidth(1);
             resetTransform();
         }
+        /// <summary>
+        /// Replaces the world transform of xGr by m (the transform of an XGraphics can only be
+        /// multiplied).
+        /// </summary>
+        private static void setTransform(XGraphics xGr, XMatrix m)
+        {
+            XMatrix inverse = xGr.Transform;
+            if (!inverse.IsIdentity)
+            {
+                inverse.Invert();
+                xGr.MultiplyTransform(inverse, XMatrixOrder.Prepend);
+            }
+            xGr.MultiplyTransform(m, XMatrixOrder.Prepend);
+        }
+        /// <summary>
+        /// The image as a PNG stream, the form PDFsharp imports images from.
+        /// </summary>
+        private static System.IO.Stream toPngStream(System.Drawing.Image image)
+        {
+            System.IO.MemoryStream ms = new System.IO.MemoryStream();
+            image.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+            ms.Position = 0;
+            return ms;
+        }
         #endregion
+    }
+
+    /// <summary>
+    /// Vertical alignment of drawn text; the values are those of System.Drawing.StringAlignment.
+    /// </summary>
+    public enum VerticalAlignment
+    {
+        Top = 0,
+        Center = 1,
+        Bottom = 2
+    }
+
+    /// <summary>
+    /// Horizontal alignment of drawn text; the values are those of System.Drawing.StringAlignment.
+    /// </summary>
+    public enum HorizontalAlignment
+    {
+        Left = 0,
+        Center = 1,
+        Right = 2
+    }
+
+    internal static class XColorExtensions
+    {
+        /// <summary>
+        /// The XColor as a System.Drawing.Color (XColor.A runs from 0 to 1).
+        /// </summary>
+        public static System.Drawing.Color ToGdiColor(this XColor color)
+        {
+            return System.Drawing.Color.FromArgb((int)Math.Round(color.A * 255), color.R, color.G, color.B);
+        }
     }
 }
 

@@ -11,7 +11,6 @@ namespace LineCtrls
     /// </summary>
     public class ColorSelCombo : UserControl
     {
-        public delegate void ColorCallBackDelegate(Color color);
         public ColorCallBackDelegate ColorCallBack;
 
         private System.ComponentModel.IContainer components = null;

@@ -11,18 +11,18 @@ using GalriVia.Controls;
 
 namespace ManageDataBase
 {
-	public class ManageDataBaseDialog : Form
+	public class _c98_ : Form
 	{
 		public delegate string GetLastPathDelegate(string ext);
 		public delegate void SetLastPathDelegate(string ext);
 		public delegate FTProject AddCompLibDelegate(string file_name);
 		public delegate FTProject GetCompLibByFileNameDelegate(string file_name);
 		public delegate FTProject[] GetLibsDelegate();
-		private ManageDataBaseDialog.GetLastPathDelegate getLastPath;
-		private ManageDataBaseDialog.SetLastPathDelegate setLastPath;
-		private ManageDataBaseDialog.AddCompLibDelegate addCompLib;
-		private ManageDataBaseDialog.GetCompLibByFileNameDelegate getCompLibByFileName;
-		private ManageDataBaseDialog.GetLibsDelegate getLibs;
+		private _c98_.GetLastPathDelegate getLastPath;
+		private _c98_.SetLastPathDelegate setLastPath;
+		private _c98_.AddCompLibDelegate addCompLib;
+		private _c98_.GetCompLibByFileNameDelegate getCompLibByFileName;
+		private _c98_.GetLibsDelegate getLibs;
 		private _c166_ ftKb;
 		private FTProject prj;
 		private string currentFileName;
@@ -66,7 +66,7 @@ namespace ManageDataBase
 		private DataGridView dataGridViewWords;
 		private Button buttonExtractFromProject;
 		private Button buttonExtractFromPage;
-		public ManageDataBaseDialog(_c166_ _FTKb, _c8b_ _data_base_options, ManageDataBaseDialog.GetLastPathDelegate _GetLastPath, ManageDataBaseDialog.SetLastPathDelegate _SetLastPath, ManageDataBaseDialog.AddCompLibDelegate _AddCompLib, ManageDataBaseDialog.GetCompLibByFileNameDelegate _GetCompLibByFileName, ManageDataBaseDialog.GetLibsDelegate _GetLibs, FTProject current_prj, bool is_trans_table, _cec_._sd_[] dki_lngs, string sel_table, string _AppName, string _AppVersion, FTCircuit _circ_ref, bool _compress_files, FTProject _standard_sym_tree, bool _fuzzy_search, bool _search_window_minimized, bool _search_window_maximized, Point _search_window_position, Size _search_window_size)
+		public _c98_(_c166_ _FTKb, _c8b_ _data_base_options, _c98_.GetLastPathDelegate _GetLastPath, _c98_.SetLastPathDelegate _SetLastPath, _c98_.AddCompLibDelegate _AddCompLib, _c98_.GetCompLibByFileNameDelegate _GetCompLibByFileName, _c98_.GetLibsDelegate _GetLibs, FTProject current_prj, bool is_trans_table, _cec_._sd_[] dki_lngs, string sel_table, string _AppName, string _AppVersion, FTCircuit _circ_ref, bool _compress_files, FTProject _standard_sym_tree, bool _fuzzy_search, bool _search_window_minimized, bool _search_window_maximized, Point _search_window_position, Size _search_window_size)
 		{
 			this.InitializeComponent();
 			this.ftKb = _FTKb;
@@ -291,10 +291,10 @@ namespace ManageDataBase
 			{
 				if (!this.isTranslationTable)
 				{
-					SharedResources._f11e3_ = this.currentFileName;
+					SharedResources.CurrentDataBase = this.currentFileName;
 					return;
 				}
-				SharedResources._f11e4_ = this.currentFileName;
+				SharedResources.CurrentTranslationTable = this.currentFileName;
 			}
 		}
 		/// <summary>
@@ -344,18 +344,18 @@ namespace ManageDataBase
 				}
 				// The second argument is true for the products and words tables only, not
 				// suppliers.
-				_c1_ dialog = new _c1_(list, key == FTConst._f2f59_ || key == FTConst._f2f56_, this.isTranslationTable ? this.dkiLanguages : null);
+				AddAttributeForm dialog = new AddAttributeForm(list, key == FTConst._f2f59_ || key == FTConst._f2f56_, this.isTranslationTable ? this.dkiLanguages : null);
 				if (dialog.ShowDialog() == DialogResult.OK)
 				{
 					DataTable dataTable = dataSet.Tables[key];
 					try
 					{
-						DataColumn dataColumn = dataTable.Columns.Add(dialog._f1d_, dialog._f1e_);
-						if (dialog._f1e_ == typeof(string) && !string.IsNullOrEmpty(dialog._f1f_))
+						DataColumn dataColumn = dataTable.Columns.Add(dialog.AttributeName, dialog.AttributeType);
+						if (dialog.AttributeType == typeof(string) && !string.IsNullOrEmpty(dialog.AttributeFormat))
 						{
 							// Only string columns can carry a link type, stored in the column's
 							// extended properties, which WriteSchema keeps.
-							dataColumn.ExtendedProperties.Add("link-type", dialog._f1f_);
+							dataColumn.ExtendedProperties.Add("link-type", dialog.AttributeFormat);
 						}
 						if (this.isTranslationTable)
 						{
@@ -787,7 +787,7 @@ namespace ManageDataBase
 							{
 								selectedIndex = this.comboBoxFiles.Items.Count - 1;
 							}
-							else if (selectedIndex < 1 && !string.IsNullOrEmpty(SharedResources._f11e4_) && SharedResources._f11e4_.ToLower() == text.ToLower())
+							else if (selectedIndex < 1 && !string.IsNullOrEmpty(SharedResources.CurrentTranslationTable) && SharedResources.CurrentTranslationTable.ToLower() == text.ToLower())
 							{
 								selectedIndex = this.comboBoxFiles.Items.Count - 1;
 							}
@@ -801,7 +801,7 @@ namespace ManageDataBase
 						if (File.Exists(text2))
 						{
 							this.comboBoxFiles.Items.Add(text2);
-							if (!string.IsNullOrEmpty(SharedResources._f11e3_) && SharedResources._f11e3_.ToLower() == text2.ToLower())
+							if (!string.IsNullOrEmpty(SharedResources.CurrentDataBase) && SharedResources.CurrentDataBase.ToLower() == text2.ToLower())
 							{
 								selectedIndex = this.comboBoxFiles.Items.Count - 1;
 							}
@@ -888,7 +888,7 @@ namespace ManageDataBase
 					ImportDataBase importDataBase = new ImportDataBase(fileName, this.isTranslationTable, this.dkiLanguages, this.appName);
 					if (importDataBase.ShowDialog() == DialogResult.OK)
 					{
-						DataTable importedTable = importDataBase._f44b2_;
+						DataTable importedTable = importDataBase.newDataTable;
 						if (importedTable != null)
 						{
 							// The imported table goes through the same renaming and key setup as a
@@ -925,7 +925,7 @@ namespace ManageDataBase
 				ExportDataBase exportDataBase = new ExportDataBase(dataSet.Tables[key], index, sortOrder, this.isTranslationTable);
 				if (exportDataBase.ShowDialog() == DialogResult.OK)
 				{
-					string[] lines = exportDataBase._f4492_;
+					string[] lines = exportDataBase.result_text;
 					if (lines != null)
 					{
 						_c1eb_ bitmapLoader = new _c1eb_(this.ftKb);

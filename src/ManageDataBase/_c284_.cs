@@ -6,8 +6,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using FluidColor = FTLib.FluidColor;
-using FluidFont = FTLib.FluidFont;
 using GalriVia;
 
 using StringBuilder = System.Text.StringBuilder;

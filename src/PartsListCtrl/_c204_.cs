@@ -109,28 +109,28 @@ namespace PartsListCtrl
         {
             c.designation = textBoxDesignation.Text;
 
-            c._f2a6e_._f667_ = this.detailedDesignationControl._f1eef_.Text;
-            c._f2a6e_._f669_ = this.detailedDesignationControl._f1eed_.Text;
-            c._f2a6e_._f2a62_ = this.detailedDesignationControl._fa92_.Text;
-            c._f2a6e_._f668_ = this.detailedDesignationControl._f1eeb_.Text;
-            c._f2a6e_._f2a64_ = this.detailedDesignationControl._f3b0a_.Checked;
-            c._f2a6e_._f2a66_ = this.detailedDesignationControl._f3b08_.Checked;
-            c._f2a6e_._f2a65_ = this.detailedDesignationControl._f3b09_.Checked;
+            c._f2a6e_._f667_ = this.detailedDesignationControl.textBoxInstallation.Text;
+            c._f2a6e_._f669_ = this.detailedDesignationControl.textBoxCircuit.Text;
+            c._f2a6e_._f2a62_ = this.detailedDesignationControl.textBoxDesignation.Text;
+            c._f2a6e_._f668_ = this.detailedDesignationControl.textBoxLocation.Text;
+            c._f2a6e_._f2a64_ = this.detailedDesignationControl.checkBoxInheritInstallation.Checked;
+            c._f2a6e_._f2a66_ = this.detailedDesignationControl.checkBoxInheritCircuit.Checked;
+            c._f2a6e_._f2a65_ = this.detailedDesignationControl.checkBoxInheritLocation.Checked;
             // Index 0 leaves the designating system unchanged and turns off _f2a67_; indexes 1 to
             // 3 pick a system.
-            c._f2a6e_._f2a67_ = this.detailedDesignationControl._f3b0f_.SelectedIndex > 0;
-            c._f2a6e_._f2419_ = this.detailedDesignationControl._fad4_.Checked;
-            if (this.detailedDesignationControl._f3b0f_.SelectedIndex == 1)
+            c._f2a6e_._f2a67_ = this.detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex > 0;
+            c._f2a6e_._f2419_ = this.detailedDesignationControl.checkBoxSuppressInherited.Checked;
+            if (this.detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex == 1)
                 c._f2a6e_.designating_system = FTComponent.DesignatingSystem._e16b_;
-            else if (this.detailedDesignationControl._f3b0f_.SelectedIndex == 2)
+            else if (this.detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex == 2)
                 c._f2a6e_.designating_system = FTComponent.DesignatingSystem.Electric;
-            else if (this.detailedDesignationControl._f3b0f_.SelectedIndex == 3)
+            else if (this.detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex == 3)
                 c._f2a6e_.designating_system = FTComponent.DesignatingSystem.UserDefined;
 
             // Set after the detailed fields so that, when _f2a67_ is on, the designation built by
             // the control overrides the read-only text box.
             if (c._f2a6e_._f2a67_)
-                c.designation = this.detailedDesignationControl._f3af8_;
+                c.designation = this.detailedDesignationControl.FullComponentID;
         }
 
         private void buttonHelp_Click(object sender, EventArgs e)

@@ -9,7 +9,7 @@ using GalriVia;
 
 namespace RefCtrl
 {
-    public class DesignationFormatControl : UserControl
+    public class _c22c_ : UserControl
     {
         /// <summary>
         /// Each segment is "[prefix%XX%suffix]", and the field code is exactly two characters
@@ -43,12 +43,12 @@ namespace RefCtrl
         private Label label1;
         private CheckBox suppressInheritedDataCheckBox;
 
-        public bool ResetButtonVisible
+        public bool _fcf0_
         {
             set { resetButton.Visible = value; }
         }
 
-        public DesignationFormatControl()
+        public _c22c_()
         {
             InitializeComponent();
 
@@ -178,7 +178,7 @@ namespace RefCtrl
         /// <summary>
         /// A null designation leaves all rows and the checkbox unchanged.
         /// </summary>
-        public void LoadFormat(string designation, bool suppressInheritedData)
+        public void _f3ab5_(string designation, bool suppressInheritedData)
         {
             if (designation != null)
                 LoadFormat(designation, suppressInheritedData,
@@ -207,7 +207,7 @@ namespace RefCtrl
             return "";
         }
 
-        public string GetFormatDesignation()
+        public string _f3ac0_()
         {
             string format_designation = "";
             // A row whose field box shows no text is left out of the format, together with its
@@ -246,7 +246,7 @@ namespace RefCtrl
             return format_designation;
         }
 
-        public bool GetSuppressInheritedData()
+        public bool _f3cc5_()
         {
             return suppressInheritedDataCheckBox.Checked;
         }
@@ -258,7 +258,7 @@ namespace RefCtrl
         void UpdateExample()
         {
 
-            string sample = GetFormatDesignation();
+            string sample = _f3ac0_();
             exampleTextBox.Text = FTCircuit._f2409_(
                 sample, false,
                 sampleIdentification,
@@ -279,7 +279,7 @@ namespace RefCtrl
 
         void ResetFormat(string designation, bool suppressInheritedData)
         {
-            LoadFormat(designation, suppressInheritedData);
+            _f3ab5_(designation, suppressInheritedData);
         }
         void fieldComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
         {

@@ -8,22 +8,22 @@ namespace SymCtrl
 	/// <summary>
 	/// Combo box for visual selection of symbols
 	/// </summary>
-	public class SymbolsCombo : System.Windows.Forms.UserControl
+	public class _c207_ : System.Windows.Forms.UserControl
 	{
 		/// <summary>
 		/// List of symbols
 		/// </summary>
-		public System.Collections.ArrayList Symbols;
+		public System.Collections.ArrayList _f25_;
 		private GalriVia.FTComponent currentSymbol;
 		/// <summary>
 		/// Callback function for selecting a node. It has an argument 'this', that may be used to get the new value.
 		/// </summary>
-		public CallBackDelegate OnSelect;
+		public CallBackDelegate _f1f16_;
 
 		/// <summary>
 		/// Current symbol
 		/// </summary>
-		public GalriVia.FTComponent CurrentSymbol 
+		public GalriVia.FTComponent _f513_ 
 		{
 			get { return currentSymbol; }
 			set 
@@ -44,7 +44,7 @@ namespace SymCtrl
 		/// <summary>
 		/// Create new instance
 		/// </summary>
-		public SymbolsCombo()
+		public _c207_()
 		{
 			InitializeComponent(); // Required designer support
 
@@ -150,7 +150,7 @@ namespace SymCtrl
 			if(comboSymbols.SelectedItem is GalriVia.FTComponent)
 			{
 				currentSymbol = (GalriVia.FTComponent)comboSymbols.SelectedItem;
-				if(CurrentSymbol.GraphProps.visible)
+				if(_f513_.GraphProps.visible)
 				{
 					// allow only visible symbols
 				}
@@ -167,7 +167,7 @@ namespace SymCtrl
 				currentSymbol = null;
 			}
 
-			if(OnSelect != null) OnSelect(this);
+			if(_f1f16_ != null) _f1f16_(this);
 		}
 
 		private void SymbolsCombo_Load(object sender, System.EventArgs e)
@@ -182,9 +182,9 @@ namespace SymCtrl
 		{
 			comboSymbols.SuspendLayout();
 			comboSymbols.Items.Clear();
-			if(Symbols != null)
+			if(_f25_ != null)
 			{
-				foreach(GalriVia.FTComponent _sym_ in Symbols)
+				foreach(GalriVia.FTComponent _sym_ in _f25_)
 				{
 					if(_sym_ == null)
 					{

@@ -107,6 +107,11 @@ namespace SymbolEvaluationControls
         /// </summary>
         public double ImageAreaProportion { get; set; }
 
+        /// <summary>
+        /// When false, items are drawn as text only.
+        /// </summary>
+        public bool ShowImages { get; set; } = true;
+
         public Dictionary<string, string> TranslationDictionary { set { dicTranslations = value; } }
 
         public event EventHandler<TextIndexChangedArgs> OnBeforeTextIndexChanged;
@@ -179,7 +184,7 @@ namespace SymbolEvaluationControls
                 // Measured with the default font but drawn with e.Font, so vertical centring is
                 // only exact when the two match.
                 SizeF sz = e.Graphics.MeasureString(ii.Text, Control.DefaultFont);
-                if (ii.BMP == null)
+                if (ii.BMP == null || !ShowImages)
                 {
                     
                     SizeF szAvail = e.Graphics.MeasureString(ii.Text, e.Font, e.Bounds.Width);

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace TelriBex
 {
     /// <summary>
-    /// The connector list is created on the first AddConnector call and stays null until then.
+    /// The connector list is created on the first addConnector call and stays null until then.
     /// </summary>
     public class Component
     {
@@ -14,12 +14,17 @@ namespace TelriBex
 
         private List<Connector> connectors;
 
-        public string Name
+        /// <summary>
+        /// Secondary elements (connections and reactors) are left out of the uniqueness check.
+        /// </summary>
+        public bool isSecondary;
+
+        public string type
         {
             get { return name; }
         }
 
-        public long InternalID
+        public long UniqueId
         {
             get { return internalID; }
         }
@@ -42,7 +47,7 @@ namespace TelriBex
             this.internalID = internalID;
         }
 
-        public void AddConnector(Connector conn)
+        public void addConnector(Connector conn)
         {
             if (connectors == null)
                 connectors = new List<Connector>();
@@ -70,7 +75,22 @@ namespace TelriBex
 
         public bool Visited;
 
-        public string Name
+        /// <summary>
+        /// Permitted links: how many connectors may take this place of a connection.
+        /// </summary>
+        public int maximum = 1;
+
+        /// <summary>
+        /// Permitted links: the instance attribute that this connector sets.
+        /// </summary>
+        public string setAttribute;
+
+        /// <summary>
+        /// Permitted links: true for the source side of a connection.
+        /// </summary>
+        public bool isSourceConnector;
+
+        public string type
         {
             get { return name; }
         }
@@ -88,7 +108,7 @@ namespace TelriBex
             set { mapping = value; }
         }
 
-        public long InternalID
+        public long UniqueId
         {
             get { return internalID; }
             set { internalID = value; }
@@ -100,7 +120,7 @@ namespace TelriBex
             set { designation = value; }
         }
 
-        public Component Owner
+        public Component myParent
         {
             get { return owner; }
             set { owner = value; }
@@ -137,9 +157,9 @@ namespace TelriBex
         private int index = -1;
 
         /// <summary>
-        /// Throws until SetConnectors has been called.
+        /// Throws until setConnectors has been called.
         /// </summary>
-        public int Count
+        public int connectorCount
         {
             get { return connectors.Length; }
         }
@@ -163,7 +183,7 @@ namespace TelriBex
         /// Sorts the caller's list in place by connector name before copying it, so the stored
         /// array is always in name order.
         /// </summary>
-        public void SetConnectors(List<Connector> connectors)
+        public void setConnectors(List<Connector> connectors)
         {
             connectors.Sort();
             this.connectors = connectors.ToArray();

@@ -7,7 +7,7 @@ namespace TelriBex
         /// <summary>
         /// Returns int.MinValue when the text is not a valid int.
         /// </summary>
-        public static int ParseInt(string str)
+        public static int parseInteger(string str)
         {
             int retVal;
             if (!int.TryParse(str, out retVal))
@@ -19,7 +19,7 @@ namespace TelriBex
         /// <summary>
         /// Returns long.MinValue when the text is not a valid long.
         /// </summary>
-        public static long ParseLong(string str)
+        public static long parseLong(string str)
         {
             long retVal;
             if (!long.TryParse(str, out retVal))

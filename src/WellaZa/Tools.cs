@@ -18,7 +18,7 @@ namespace WellaZa{
 				} catch { };
 			return rv;
 		}
-		public static string _f397b_ (double d){
+		public static string FormatDouble (double d){
 			return d.ToString (_f3a6b_);
 		}
 		/// <summary>
@@ -52,7 +52,7 @@ namespace WellaZa{
 		/// <summary>
 		/// Regular style returns null, not an empty string.
 		/// </summary>
-		public static string _f397e_ (System.Drawing.FontStyle style){
+		public static string FormatFontStyle (System.Drawing.FontStyle style){
 			string rv = null;
 			bool first = true;
 			if ((FontStyle.Bold & style) != 0)
@@ -74,10 +74,10 @@ namespace WellaZa{
 			Color c = Color.FromArgb (v);
 			return (c);
 		}
-		public static string _f3980_ (System.Drawing.Color color){
+		public static string FormatColor (System.Drawing.Color color){
 			return (string.Format ("#{0:X8}", color.ToArgb()));
 		}
-		public static string _f3981_ (DashStyle style){
+		public static string FormatDashStyle (DashStyle style){
 			if (style == DashStyle.Dash) return "dash";
 			if (style == DashStyle.Dot) return "dot";
 			if (style == DashStyle.DashDot) return "dashdot";

@@ -1,20 +1,20 @@
 namespace WellaZa
 {
-	public partial class GraphicObject
+	public partial class _c1f5_
 	{
 		protected void OnAbortSuccs()
 		{
 			if (Hidden)
 				return;
 			// Abort reaches every visible child; handled has no effect here.
-			foreach (GraphicObject obj in Successors)
+			foreach (_c1f5_ obj in Successors)
 			{
 				if (obj.Hidden)
 					continue;
-				obj.OnAbort_();
+				obj._f3991_();
 			}
 		}
-		public virtual void OnAbort_()
+		public virtual void _f3991_()
 		{
 			OnAbortSuccs();
 		}

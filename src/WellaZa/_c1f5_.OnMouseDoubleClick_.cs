@@ -1,13 +1,13 @@
 namespace WellaZa
 {
-	public partial class GraphicObject
+	public partial class _c1f5_
 	{
 		protected int OnMouseDoubleClickSuccs(double x, double y, ref bool handled)
 		{
 			int ret = 0;
 			if (Hidden)
 				return ret;
-			foreach (GraphicObject obj in Successors)
+			foreach (_c1f5_ obj in Successors)
 			{
 				if (obj.Hidden)
 					continue;

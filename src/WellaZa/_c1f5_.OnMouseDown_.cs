@@ -2,14 +2,14 @@ using System.Windows.Forms;
 
 namespace WellaZa
 {
-	public partial class GraphicObject
+	public partial class _c1f5_
 	{
 		protected int OnMouseDownSuccs(MouseEventArgs args, ref bool handled)
 		{
 			int ret = 0;
 			if (Hidden)
 				return ret;
-			foreach (GraphicObject obj in Successors)
+			foreach (_c1f5_ obj in Successors)
 			{
 				if (obj.Hidden)
 					continue;

@@ -53,7 +53,7 @@ namespace WellaZa
         {
             _c1f5_.Positions position = getPositions(args.X, args.Y, 1.0);
             // Clicks outside the handle leave its state alone and ask for no redraw.
-            if ((position & _c1f5_.Positions._f31cd_) == 0) return 0;
+            if ((position & _c1f5_.Positions.Inside) == 0) return 0;
 
             int redraw = 0;
             // In this mode a click toggles selection. Otherwise an unselected handle clears the
@@ -76,7 +76,7 @@ namespace WellaZa
             if (_f392c_)
                 _f3934_(args.X, args.Y, position);
             if (redraw != 0)
-                _f393e_()._f3979_();
+                GetRoot()._f3979_();
             return redraw;
         }
         //process the mouse-up of a control handle			
@@ -103,7 +103,7 @@ namespace WellaZa
                     }
                 }
             }
-            else if (_c1f5_._f3928_ == _c1f5_.Mode._e1d9_)
+            else if (_c1f5_._f3928_ == _c1f5_.Mode.RubberBand)
             {
                 // The rubber band ends here. With _c1f5_._f392d_ set, marked handles toggle;
                 // without it, selection becomes exactly the marked set.
@@ -139,7 +139,7 @@ namespace WellaZa
                     }
                 }
             }
-            else if (_c1f5_._f3928_ == _c1f5_.Mode._e1d9_)
+            else if (_c1f5_._f3928_ == _c1f5_.Mode.RubberBand)
                 redraw = _f3975_();
 
             return redraw;

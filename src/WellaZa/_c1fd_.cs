@@ -93,7 +93,7 @@ namespace WellaZa{
 				return ;
 			
 			foreach(_c1f5_ gobj in m_gobjects)
-				if (!gobj._f392b_)
+				if (!gobj.Hidden)
 					gobj._f3979_ ();
 		}
 		public void _f3991_ (){
@@ -101,7 +101,7 @@ namespace WellaZa{
 				return ;
 			
 			foreach(_c1f5_ gobj in m_gobjects)
-				if (!gobj._f392b_)
+				if (!gobj.Hidden)
 					gobj._f3991_ ();
 		}
 		
@@ -115,7 +115,7 @@ namespace WellaZa{
 			int c = 0;
 			
 			foreach(_c1f5_ gobj in m_gobjects)
-				if (!gobj._f392b_){
+				if (!gobj.Hidden){
 					// Every object sees the click, not just the first hit, so several handles may
 					// change selection together.
 					int redraw = gobj.OnMouseDown_ (args, ref joinCall);
@@ -135,7 +135,7 @@ namespace WellaZa{
 			int c = 0;
 			
 			foreach (_c1f5_ gobj in m_gobjects)
-				if (!gobj._f392b_){
+				if (!gobj.Hidden){
 					int redraw = gobj.OnMouseUp_ (args, ref joinCall);
 					if (redraw != 0)
 						c = redraw;
@@ -158,7 +158,7 @@ namespace WellaZa{
 			int c = 0;
 			
 			foreach (_c1f5_ gobj in m_gobjects)
-				if (!gobj._f392b_){
+				if (!gobj.Hidden){
 					int redraw = gobj.OnMouseDoubleClick_ (e.X, e.Y, ref joinCall);
 					if (redraw != 0)
 						c = redraw;
@@ -184,7 +184,7 @@ namespace WellaZa{
 			int c = 0;
 			
 			foreach (_c1f5_ gobj in m_gobjects)
-				if (!gobj._f392b_){
+				if (!gobj.Hidden){
 					int redraw = gobj.OnMouseMove_ (args.X, args.Y, ref joinCall);
 					if (redraw != 0)
 						c = redraw;
@@ -207,7 +207,7 @@ namespace WellaZa{
 			int c = 0;
 			
 			foreach (_c1f5_ gobj in m_gobjects)
-				if (!gobj._f392b_){
+				if (!gobj.Hidden){
 					int redraw = gobj._f3994_ (e, ref joinCall);
 					if (redraw != 0)
 						c = redraw;

@@ -5,13 +5,13 @@ namespace ValdeVan.Common
     /// <summary>
     /// Enumerating yields child Tree_&lt;T&gt; nodes, not their Data values.
     /// </summary>
-    public interface Tree_<T> : IEnumerable<Tree_<T>>
+    public interface ISimpleTreeNode<T> : IEnumerable<ISimpleTreeNode<T>>
     {
         T Data { get; set; }
 
-        Tree_<T> Parent { get; set; }
+        ISimpleTreeNode<T> Parent { get; set; }
 
-        ICollection<Tree_<T>> Children { get; set; }
+        ICollection<ISimpleTreeNode<T>> Children { get; set; }
 
         bool IsRoot { get; }
 		
@@ -19,7 +19,7 @@ namespace ValdeVan.Common
 
         int Level { get; }
 
-        Tree_<T> AddChild(T data);
+        ISimpleTreeNode<T> AddChild(T data);
 
         string ToString();
     }

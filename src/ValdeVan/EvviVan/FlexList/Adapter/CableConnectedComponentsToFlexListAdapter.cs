@@ -12,7 +12,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// <summary>
         /// The wrapped object is a cable connected component.
         /// </summary>
-        public override FlexListObjectClass FlexListClass
+        public override FlexListObjectClass ObjectClass
         {
             get { return ObjectClasses.CableConnectedComponent; }
         }
@@ -70,14 +70,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
            yield return Properties.TargetComponent;
         }
 
-        public override IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexListObjectClass selectParam)
+        public override IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexListObjectClassQuery selectParam)
         {
             // Only the cable wire class returns sub-objects; any other class, a null class or a
             // null wire list gives an empty sequence.
             if (Wires != null && 
                 selectParam != null && 
-                !string.IsNullOrEmpty(selectParam.Name) && 
-                selectParam.Name.Equals(ObjectClasses.CableWire.Name, StringComparison.OrdinalIgnoreCase)) 
+                !string.IsNullOrEmpty(selectParam.ObjectClass) && 
+                selectParam.ObjectClass.Equals(ObjectClasses.CableWire.Name, StringComparison.OrdinalIgnoreCase)) 
 
                 foreach (var wire in Wires) { yield return wire; }
         }

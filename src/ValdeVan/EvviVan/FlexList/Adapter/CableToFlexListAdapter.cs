@@ -9,7 +9,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
     /// Adapter that presents a cable component to FlexList, adding wire counts and the wires of its
     /// connected cable bundles as sub-objects.
     /// </summary>
-    public class CableToFlexListAdapter : ComponentToFlexListAdapter
+    public class CableToFlexListAdapter : FTComponentToFlexListAdapter
     {
         /// <summary>
         /// Lookup of every cable component by ID, shared by all instances and filled on first use;
@@ -23,9 +23,9 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
 
         #region OVERRIDIBLE PROPERTIES
-        public override FlexListObjectClass Class
+        public override FlexListObjectClass ObjectClass
         {
-            get { return FlexListAdapterBase.Classes.Cable; }
+            get { return FlexListAdapterBase.ObjectClasses.Cable; }
         }
         #endregion        
         
@@ -149,13 +149,13 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// </summary>
         /// <param name="selectParam"></param>
         /// <returns></returns>
-        public override IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexList.Base.FlexListSelectParam selectParam)
+        public override IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexListObjectClassQuery selectParam)
         {
             // Runs lazily as an iterator: nothing is built until the caller enumerates, and a null
             // parameter or empty class yields nothing.
-            if (this.Component != null && selectParam != null && !String.IsNullOrEmpty(selectParam.Class))
+            if (this.Component != null && selectParam != null && !String.IsNullOrEmpty(selectParam.ObjectClass))
             {
-                if (selectParam.Class.Equals(FlexListAdapterBase.Classes.CableWire.Name, StringComparison.OrdinalIgnoreCase))
+                if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.CableWire.Name, StringComparison.OrdinalIgnoreCase))
                 {
                     if (this.Component.CableConnection != null && this.Component.CableConnection.cables != null)
                     {
@@ -175,7 +175,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         }
                     }
                 }
-                else if (selectParam.Class.Equals(FlexListAdapterBase.Classes.CableConnectedComponent.Name, StringComparison.OrdinalIgnoreCase))
+                else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.CableConnectedComponent.Name, StringComparison.OrdinalIgnoreCase))
                 {
                     // Groups the wires by the text of their source component followed by that of
                     // their target component; each group becomes one connected-components entry.
@@ -183,7 +183,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
                     // Reuses the CableWire branch of this method, so the grouping sees exactly the
                     // wires listed for that class.
-                    var cw = this.GetAllSubObjectsOf(new FlexListSelectParam(FlexListAdapterBase.Classes.CableWire.Name));
+                    var cw = this.GetAllSubObjectsOf(new FlexListObjectClassQuery(FlexListAdapterBase.ObjectClasses.CableWire.Name));
                     foreach (IFlexListObject cableWire in cw) 
                     {
                         
@@ -218,8 +218,8 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         {
             // Only these two classes are handled by GetAllSubObjectsOf; any other class yields
             // nothing.
-            yield return FlexListAdapterBase.Classes.CableWire;
-            yield return FlexListAdapterBase.Classes.CableConnectedComponent;
+            yield return FlexListAdapterBase.ObjectClasses.CableWire;
+            yield return FlexListAdapterBase.ObjectClasses.CableConnectedComponent;
         }
 
 

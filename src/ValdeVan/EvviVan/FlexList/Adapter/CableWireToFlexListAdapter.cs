@@ -29,7 +29,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// <summary>
         /// Ruft den Objektklassentyp ab.
         /// </summary>
-        public override FlexListObjectClass ObjectClass => FlexListAdapterBase.FlexListObjectClasses.CableWire;
+        public override FlexListObjectClass ObjectClass => FlexListAdapterBase.ObjectClasses.CableWire;
 
         /// <summary>
         /// Ruft eine Referenz auf das innere Objekt ab.
@@ -354,7 +354,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
             {
                 foreach(var attr in this.WireLine.Properties)
                 {
-                    yield return FlexListAdapterBase.CreateDynamicProperty(FlexListAdapterBase.Properties.WireAttribute, attr.id != null ? attr.id : attr.name);
+                    yield return FlexListAdapterBase.CreateDynamicProperty(FlexListAdapterBase.Properties.Attribute, attr.id != null ? attr.id : attr.name);
                 }
             }
 

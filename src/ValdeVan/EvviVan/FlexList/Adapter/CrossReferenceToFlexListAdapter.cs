@@ -8,14 +8,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
     /// Adapter that reports cross-reference components under their own FlexList class; everything
     /// other than the class and the empty sub-class list comes from the component adapter.
     /// </summary>
-    public class CrossReferenceToFlexListAdapter: ComponentToFlexListAdapter
+    public class CrossReferenceToFlexListAdapter: FTComponentToFlexListAdapter
     {
         #region STATIC/CONSTANT PROPERTY DEFINITIONS
         #endregion
 
-        public override FlexListObjectClass Class
+        public override FlexListObjectClass ObjectClass
         {
-            get { return FlexListAdapterBase.Classes.CrossReference; }
+            get { return FlexListAdapterBase.ObjectClasses.CrossReference; }
         }
         #region CONSTRUCTION AND DESTRUCTION ===========================================================
 

@@ -128,7 +128,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// selectParam, an empty class name or a null Circuit yields an empty sequence, never an
         /// exception.
         /// </summary>
-        public override IEnumerable<IFlexListObject> GetAllSubObjectsOf(Base.SelectObjectParam selectParam)
+        public override IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexListObjectClassQuery selectParam)
         {
             // Class names are compared without regard to case. Each name is tested in turn, and
             // the first match decides which branch runs.
@@ -149,14 +149,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.SubComponent.Name, StringComparison.OrdinalIgnoreCase))
                 {
                     foreach (var comp in this.Circuit.getSubObjects(GalriVia.ClassType.SubComponents))
-                        yield return new SubComponentToFlexListAdapter(this.ParentProject, this.Circuit, comp);
+                        yield return new FluidSubcomponentFlexListAdapter(this.ParentProject, this.Circuit, comp);
 
                 }
                 // Secondary Symbol
                 else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.SecondarySymbol.Name, StringComparison.OrdinalIgnoreCase))
                 {
                     foreach (var secsymb in this.Circuit.getSubObjects(GalriVia.ClassType.SecondarySymbols))
-                        yield return new SecondarySymbolToFlexListAdapter(this.ParentProject, this.Circuit, secsymb);
+                        yield return new FluidComponentWithSubcomponents_WithoutSubSymbols(this.ParentProject, this.Circuit, secsymb);
 
                 }
                 // Connector
@@ -254,10 +254,10 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                                 yield return new PneumaticLineToFlexListAdapter(this.ParentProject, this.Circuit, line);
 
                             if (line.isHydraulic)
-                                yield return new HydraulicLineToFlexListAdapter(this.ParentProject, this.Circuit, line);
+                                yield return new FTLineToFlexListAdapter_ExcludeParts(this.ParentProject, this.Circuit, line);
 
                             if (line.isElectric)
-                                yield return new ElectricalLineToFlexListAdapter(this.ParentProject, this.Circuit, line);
+                                yield return new FTElectricalLineToFlexListAdapter(this.ParentProject, this.Circuit, line);
                         }
                     }
                     // Conduction Line

@@ -15,7 +15,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// <summary>
         /// The wrapped object is a component.
         /// </summary>
-        public override FlexListObjectClass FlexListClass
+        public override FlexListObjectClass ObjectClass
         {
             get { return ObjectClasses.Component; }
         }
@@ -163,12 +163,12 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
             }
         }
 
-        public override IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexListObjectClass selectParam)
+        public override IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexListObjectClassQuery selectParam)
         {
             if (Component != null && 
                 selectParam != null && 
-                !string.IsNullOrEmpty(selectParam.Name) && 
-                selectParam.Name.Equals(ObjectClasses.Connector.Name, StringComparison.OrdinalIgnoreCase) && 
+                !string.IsNullOrEmpty(selectParam.ObjectClass) && 
+                selectParam.ObjectClass.Equals(ObjectClasses.Connector.Name, StringComparison.OrdinalIgnoreCase) && 
                 Component.ObjectType != FTObject.ObjectType.Cable)
                 foreach (FTConnector conn in Component)
                 {

@@ -13,7 +13,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
     {
         #region Properties
 
-        public override FlexListObjectClass FlexListObjectClass => ObjectClasses.Connector;
+        public override FlexListObjectClass ObjectClass => ObjectClasses.Connector;
 
         public override object WrappedObject => Connector;
 

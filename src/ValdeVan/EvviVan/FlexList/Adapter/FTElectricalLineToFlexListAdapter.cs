@@ -10,11 +10,11 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
     /// </summary>
     public class FTElectricalLineToFlexListAdapter : FTLineToFlexListAdapter
     {
-        public override FlexList.Base.FlexListObjectClass _f4ca5_
+        public override FlexList.Base.FlexListObjectClass ObjectClass
         {
             get
             {
-                return FlexListAdapterBase._c2d6_.ElectricalLine;
+                return FlexListAdapterBase.ObjectClasses.ElectricalLine;
             }
         }
 

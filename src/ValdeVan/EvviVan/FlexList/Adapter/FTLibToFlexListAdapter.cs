@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-using FTLib = FluidDrawP5Demo_new.FTLib;
+using FTLib = GalriVia;
 
 using ValdeVan.EvviVan.FlexList.Base;
-using ValdeVan.EvviVan.FlexList.Definitions;
 
 namespace ValdeVan.EvviVan.FlexList.Adapter
 {
@@ -15,9 +14,9 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
     /// </summary>
     public class FTLineToFlexListAdapter_ExcludeParts : FTLineToFlexListAdapter
     {
-        public override FlexListObjectClass SupportedFlexListType
+        public override FlexListObjectClass ObjectClass
         {
-            get { return FlexListObjectClasses.HydraulicLine; }
+            get { return ObjectClasses.HydraulicLine; }
         }
 
         public FTLineToFlexListAdapter_ExcludeParts(FTLib.FTProject parentProject, FTLib.FTCircuit parentCircuit, FTLib.FTLine line)
@@ -94,9 +93,9 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
     /// </summary>
     public class PneumaticLineToFlexListAdapter : FTLineToFlexListAdapter
     {
-        public override FlexListObjectClass SupportedFlexListType
+        public override FlexListObjectClass ObjectClass
         {
-            get { return FlexListObjectClasses.PneumaticLine; }
+            get { return ObjectClasses.PneumaticLine; }
         }
 
         public PneumaticLineToFlexListAdapter(FTLib.FTProject parentProject, FTLib.FTCircuit parentCircuit, FTLib.FTLine line)
@@ -155,11 +154,11 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
     /// Component adapter listed under the secondary-symbol type; all behaviour comes from the base
     /// adapter.
     /// </summary>
-    public class FluidComponentWithSubcomponents_WithoutSubSymbols : FluidComponentWithSubcomponentsFlexListAdapter
+    public class FluidComponentWithSubcomponents_WithoutSubSymbols : MainComponentToFlexListAdapter
     {
-        public override FlexListObjectClass SupportedFlexListType
+        public override FlexListObjectClass ObjectClass
         {
-            get { return FlexListObjectClasses.SecondarySymbol; }
+            get { return ObjectClasses.SecondarySymbol; }
         }
 
         public FluidComponentWithSubcomponents_WithoutSubSymbols(FTLib.FTProject parentProject, FTLib.FTCircuit parentCircuit, FTLib.FTComponent component)
@@ -174,11 +173,11 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
     /// Component adapter listed under the subcomponent type; only the reported list type differs
     /// from the base.
     /// </summary>
-    public class FluidSubcomponentFlexListAdapter : FluidComponentWithSubcomponentsFlexListAdapter
+    public class FluidSubcomponentFlexListAdapter : MainComponentToFlexListAdapter
     {
-        public override FlexListObjectClass SupportedFlexListType
+        public override FlexListObjectClass ObjectClass
         {
-            get { return FlexListObjectClasses.SubComponent; }
+            get { return ObjectClasses.SubComponent; }
         }
 
         public FluidSubcomponentFlexListAdapter(FTLib.FTProject parentProject, FTLib.FTCircuit parentCircuit, FTLib.FTComponent component)

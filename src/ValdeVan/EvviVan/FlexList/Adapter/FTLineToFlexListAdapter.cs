@@ -25,11 +25,11 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         protected FTConnector m_TargetConnector;
         protected bool m_TargetConnectorSearched;
 
-        public override Base.FlexListObjectClass _f4ca5_
+        public override Base.FlexListObjectClass ObjectClass
         {
             get
             {
-                return FlexListAdapterBase._c2d6_.ConductionLine;
+                return FlexListAdapterBase.ObjectClasses.ConductionLine;
             }
         }
 
@@ -262,7 +262,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                     return value != null ? new FlexList.Base.FlexListPropertyValue(value, Line.ID) : FlexList.Base.FlexListPropertyValue.Empty;
                 }
                 
-                else if(propertyName.StartsWith(Properties._faa4_.Name, StringComparison.OrdinalIgnoreCase))
+                else if(propertyName.StartsWith(Properties.Attribute.Name, StringComparison.OrdinalIgnoreCase))
                 {
                     string attrName = GetAttributeName(propertyName);
                     string value = Line.GetAttributeValue(attrName);
@@ -285,7 +285,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         // For example a name of SourceComponent followed by an attribute name
                         // passes only the attribute part on.
                         string componentPropertyName = propertyName.Substring(Properties.SourceComponent.Name.Length);
-                        return new _c2d8_(ParentProject, SourceConnector.component._f2a3a_()).GetPropertyValue(componentPropertyName);
+                        return new FTComponentToFlexListAdapter(ParentProject, SourceConnector.component._f2a3a_()).GetPropertyValue(componentPropertyName);
                     }
                 }
                 
@@ -301,13 +301,13 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                     else
                     {
                         string componentPropertyName = propertyName.Substring(Properties.TargetComponent.Name.Length);
-                        return new _c2d8_(ParentProject, TargetConnector.component._f2a3a_()).GetPropertyValue(componentPropertyName);
+                        return new FTComponentToFlexListAdapter(ParentProject, TargetConnector.component._f2a3a_()).GetPropertyValue(componentPropertyName);
                     }
                 }
                 
-                else if(propertyName.StartsWith(Properties._f4c30_.Name, StringComparison.OrdinalIgnoreCase) && SourceConnector != null)
+                else if(propertyName.StartsWith(Properties.SourceConnector.Name, StringComparison.OrdinalIgnoreCase) && SourceConnector != null)
                 {
-                    if(propertyName.Length == Properties._f4c30_.Name.Length)
+                    if(propertyName.Length == Properties.SourceConnector.Name.Length)
                     {
                         if(SourceConnector.component.Terminal != null)
                             return new FlexList.Base.FlexListPropertyValue(SourceConnector.component.Terminal.designation, SourceConnector.component.ID);
@@ -316,14 +316,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                     }
                     else
                     {
-                        string connectorPropertyName = propertyName.Substring(Properties._f4c30_.Name.Length);
+                        string connectorPropertyName = propertyName.Substring(Properties.SourceConnector.Name.Length);
                         return new FTConnectorToFlexListAdapter(SourceConnector).GetPropertyValue(connectorPropertyName);
                     }
                 }
                 
-                else if(propertyName.StartsWith(Properties._f4c32_.Name, StringComparison.OrdinalIgnoreCase) && TargetConnector != null)
+                else if(propertyName.StartsWith(Properties.TargetConnector.Name, StringComparison.OrdinalIgnoreCase) && TargetConnector != null)
                 {
-                    if(propertyName.Length == Properties._f4c32_.Name.Length)
+                    if(propertyName.Length == Properties.TargetConnector.Name.Length)
                     {
                         if(TargetConnector.component.Terminal != null)
                             return new FlexList.Base.FlexListPropertyValue(TargetConnector.component.Terminal.designation, TargetConnector.component.ID);
@@ -332,7 +332,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                     }
                     else
                     {
-                        string connectorPropertyName = propertyName.Substring(Properties._f4c32_.Name.Length);
+                        string connectorPropertyName = propertyName.Substring(Properties.TargetConnector.Name.Length);
                         return new FTConnectorToFlexListAdapter(TargetConnector).GetPropertyValue(connectorPropertyName);
                     }
                 }
@@ -350,16 +350,16 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
             yield return Properties.DisplayInPartsList;
             yield return Properties.LineType;
             yield return Properties.SourceComponent;
-            yield return Properties._f4c30_;
+            yield return Properties.SourceConnector;
             yield return Properties.TargetComponent;
-            yield return Properties._f4c32_;
+            yield return Properties.TargetConnector;
                 
             // Each user attribute and each DKI attribute becomes a dynamic property named by its
             // id, or by its name when id is null.
             if(Line != null && Line._f2ad1_ != null)
             {
                 foreach(GalriVia.FTComponent.ComponentAttribute attr in Line._f2ad1_)
-                    yield return CreateDynamicProperty(Properties._faa4_, attr.id != null ? attr.id : attr.name);
+                    yield return CreateDynamicProperty(Properties.Attribute, attr.id != null ? attr.id : attr.name);
             }
             
             if(Line != null && Line.DKI != null && Line.DKI._f2a96_ != null)
@@ -373,12 +373,12 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// Only the connector subclass is served: the resolved source and target connectors, each
         /// skipped when null.
         /// </summary>
-        public override IEnumerable<FlexList.Base.IFlexListObject> GetAllSubObjectsOf(FlexList.Base._c2e1_ selectParam)
+        public override IEnumerable<FlexList.Base.IFlexListObject> GetAllSubObjectsOf(FlexListObjectClassQuery selectParam)
         {
             if(Line != null &&
                selectParam != null &&
-               !String.IsNullOrEmpty(selectParam._f4ca5_) &&
-               selectParam._f4ca5_.Equals(FlexListAdapterBase._c2d6_.Connector.Name, StringComparison.OrdinalIgnoreCase))
+               !String.IsNullOrEmpty(selectParam.ObjectClass) &&
+               selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.Connector.Name, StringComparison.OrdinalIgnoreCase))
             {
                 if(SourceConnector != null)
                     yield return new FTConnectorToFlexListAdapter(SourceConnector);
@@ -390,7 +390,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
         public override IEnumerable<FlexList.Base.FlexListObjectClass> GetSupportedSubClasses()
         {
-            yield return FlexListAdapterBase._c2d6_.Connector;
+            yield return FlexListAdapterBase.ObjectClasses.Connector;
         }
     }
 }

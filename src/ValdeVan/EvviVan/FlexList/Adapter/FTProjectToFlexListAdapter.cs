@@ -10,7 +10,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
     {
         #region Public properties
 
-        public override FlexListObjectClass FlexListObjectClass => ObjectClasses.Project;
+        public override FlexListObjectClass ObjectClass => ObjectClasses.Project;
 
         public override object WrappedObject => Project;
 
@@ -87,11 +87,11 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// Results are produced lazily; nothing is read from the project until the sequence is
         /// enumerated. A null parameter or empty class name yields nothing.
         /// </summary>
-        public override IEnumerable<IFlexListObject> GetAllSubObjectsOf(SelectParameter selectParam)
+        public override IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexListObjectClassQuery selectParam)
         {
-            if (Project != null && selectParam != null && !string.IsNullOrEmpty(selectParam.ClassName))
+            if (Project != null && selectParam != null && !string.IsNullOrEmpty(selectParam.ObjectClass))
             {
-                if (selectParam.ClassName.Equals(ObjectClasses.Page.Name, StringComparison.OrdinalIgnoreCase))
+                if (selectParam.ObjectClass.Equals(ObjectClasses.Page.Name, StringComparison.OrdinalIgnoreCase))
                 {
                     if (Project != null)
                     {
@@ -105,8 +105,8 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                             if (!curCircuit.IsHidden)
                             {
                                 // A null or empty ID list means all visible pages.
-                                if (selectParam.Ids == null || selectParam.Ids.Count == 0 ||
-                                    selectParam.Ids.Contains(curCircuit.ID))
+                                if (selectParam.CircuitIDs == null || selectParam.CircuitIDs.Count == 0 ||
+                                    selectParam.CircuitIDs.Contains(curCircuit.ID))
                                 {
                                     yield return new FTCircuitToFlexListAdapter(Project, curCircuit);
                                 }
@@ -114,7 +114,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         }
                     }
                 }
-                else if (selectParam.ClassName.Equals(ObjectClasses.TerminalStrip.Name, StringComparison.OrdinalIgnoreCase))
+                else if (selectParam.ObjectClass.Equals(ObjectClasses.TerminalStrip.Name, StringComparison.OrdinalIgnoreCase))
                 {
                     if (Project != null)
                     {
@@ -131,7 +131,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         }
                     }
                 }
-                else if (selectParam.ClassName.Equals(ObjectClasses.Cable.Name, StringComparison.OrdinalIgnoreCase))
+                else if (selectParam.ObjectClass.Equals(ObjectClasses.Cable.Name, StringComparison.OrdinalIgnoreCase))
                 {
                     if (Project != null)
                     {
@@ -154,12 +154,12 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                     var page = ObjectClasses.Page.CreateObject();
                     foreach (var curClass in page.GetSupportedSubClasses())
                     {
-                        if (selectParam.ClassName.Equals(curClass.Name, StringComparison.OrdinalIgnoreCase))
+                        if (selectParam.ObjectClass.Equals(curClass.Name, StringComparison.OrdinalIgnoreCase))
                         {
 
                             // The recursive call takes the page branch above, so hidden pages are
                             // skipped here as well.
-                            foreach (var curPage in GetAllSubObjectsOf(new SelectParameter(ObjectClasses.Page.Name, selectParam.Ids)))
+                            foreach (var curPage in GetAllSubObjectsOf(new FlexListObjectClassQuery(ObjectClasses.Page.Name, selectParam.CircuitIDs)))
                             {
                                 foreach (var curObj in curPage.GetAllSubObjectsOf(selectParam))
                                 {

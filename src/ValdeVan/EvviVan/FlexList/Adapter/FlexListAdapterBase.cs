@@ -38,7 +38,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
             /// This has the same ObjectCategory "attributes" as DkiAttribute. Only Name tells
             /// catalogue attributes and user-defined attributes apart.
             /// </summary>
-            public static readonly FlexListProperty UserAttribute = new FlexListProperty() { Name = "user-attribute", DisplayName = "~LabelUserDefinedProperties", PropertyType = FlexListProperty.EPropertyType.ObjectGroup, ValueType = FlexListProperty.EValueType.String, ObjectCategory = "attributes" };
+            public static readonly FlexListProperty Attribute = new FlexListProperty() { Name = "user-attribute", DisplayName = "~LabelUserDefinedProperties", PropertyType = FlexListProperty.EPropertyType.ObjectGroup, ValueType = FlexListProperty.EValueType.String, ObjectCategory = "attributes" };
 
             public static readonly FlexListProperty FileName = new FlexListProperty() { Name = "file-name", DisplayName = "~LabelFileName", PropertyType = FlexListProperty.EPropertyType.Simple, ValueType = FlexListProperty.EValueType.String };
 
@@ -119,13 +119,13 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
             public static readonly FlexListObjectClass Page = new FlexListObjectClass() { Name = "page", DisplayName = "~TitlePage", CreateDummyObject = () => new FTCircuitToFlexListAdapter(null, null) };
             public static readonly FlexListObjectClass Component = new FlexListObjectClass() { Name = "component", DisplayName = "~TitleComponent", CreateDummyObject = () => new FTComponentToFlexListAdapter(null, null) };
             public static readonly FlexListObjectClass MainComponent = new FlexListObjectClass() { Name = "main-component", DisplayName = "~TitleMainComponent", CreateDummyObject = () => new MainComponentToFlexListAdapter(null, null) };
-            public static readonly FlexListObjectClass SecondarySymbol = new FlexListObjectClass() { Name = "secondary-symbol", DisplayName = "~SecondarySymbol", CreateDummyObject = () => new SecondarySymbolToFlexListAdapter(null, null) };
-            public static readonly FlexListObjectClass SubComponent = new FlexListObjectClass() { Name = "sub-component", DisplayName = "~SubSymbol", CreateDummyObject = () => new SubComponentToFlexListAdapter(null, null) };
+            public static readonly FlexListObjectClass SecondarySymbol = new FlexListObjectClass() { Name = "secondary-symbol", DisplayName = "~SecondarySymbol", CreateDummyObject = () => new FluidComponentWithSubcomponents_WithoutSubSymbols(null, null) };
+            public static readonly FlexListObjectClass SubComponent = new FlexListObjectClass() { Name = "sub-component", DisplayName = "~SubSymbol", CreateDummyObject = () => new FluidSubcomponentFlexListAdapter(null, null) };
             public static readonly FlexListObjectClass Connector = new FlexListObjectClass() { Name = "connector", DisplayName = "~TitleConnector", CreateDummyObject = () => new FTConnectorToFlexListAdapter(null) };
             public static readonly FlexListObjectClass ConductionLine = new FlexListObjectClass() { Name = "conduction-line", DisplayName = "~TitleConductionLine", CreateDummyObject = () => new FTLineToFlexListAdapter(null, null, null) };
             public static readonly FlexListObjectClass PneumaticLine = new FlexListObjectClass() { Name = "pneumatic-line", DisplayName = "~PneumaticConnectionLine", CreateDummyObject = () => new PneumaticLineToFlexListAdapter(null, null, null) };
-            public static readonly FlexListObjectClass HydraulicLine = new FlexListObjectClass() { Name = "hydraulic-line", DisplayName = "~HydraulicConnectionLine", CreateDummyObject = () => new HydraulicLineToFlexListAdapter(null, null, null) };
-            public static readonly FlexListObjectClass ElectricalLine = new FlexListObjectClass() { Name = "electrical-line", DisplayName = "~ElectricConnectionLine", CreateDummyObject = () => new ElectricalLineToFlexListAdapter(null, null, null) };
+            public static readonly FlexListObjectClass HydraulicLine = new FlexListObjectClass() { Name = "hydraulic-line", DisplayName = "~HydraulicConnectionLine", CreateDummyObject = () => new FTLineToFlexListAdapter_ExcludeParts(null, null, null) };
+            public static readonly FlexListObjectClass ElectricalLine = new FlexListObjectClass() { Name = "electrical-line", DisplayName = "~ElectricConnectionLine", CreateDummyObject = () => new FTElectricalLineToFlexListAdapter(null, null, null) };
             /// <summary>
             /// "terminal-strip" is used both as a class name and as the Properties.TerminalStrip
             /// property name.
@@ -138,8 +138,8 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
             public static readonly FlexListObjectClass Terminal = new FlexListObjectClass() { Name = "terminal", DisplayName = "~TitleElectricTerminal", CreateDummyObject = () => new TerminalToFlexListAdapter(null, null, null, string.Empty) };
             public static readonly FlexListObjectClass Cable = new FlexListObjectClass() { Name = "cable", DisplayName = "~TitleElectricCable", CreateDummyObject = () => new CableToFlexListAdapter(null, null, null) };
             public static readonly FlexListObjectClass CableWire = new FlexListObjectClass() { Name = "cable-wire", DisplayName = "~CableWire", CreateDummyObject = () => new CableWireToFlexListAdapter(null, null, null, null, null) };
-            public static readonly FlexListObjectClass Interruption = new FlexListObjectClass() { Name = "interruption", DisplayName = "~TitleElectricalPotential", CreateDummyObject = () => new ElectricalPotentialToFlexListAdapter(null, null, null) };
-            public static readonly FlexListObjectClass CrossReference = new FlexListObjectClass() { Name = "cross-reference", DisplayName = "~TitleCrossReference", CreateDummyObject = () => new ElectricalContactReferenceToFlexListAdapter(null, null, null) };
+            public static readonly FlexListObjectClass Interruption = new FlexListObjectClass() { Name = "interruption", DisplayName = "~TitleElectricalPotential", CreateDummyObject = () => new InterruptionToFlexListAdapter(null, null, null) };
+            public static readonly FlexListObjectClass CrossReference = new FlexListObjectClass() { Name = "cross-reference", DisplayName = "~TitleCrossReference", CreateDummyObject = () => new CrossReferenceToFlexListAdapter(null, null, null) };
             /// <summary>
             /// The class name is plural here, unlike the singular names of the other classes.
             /// Select parameters must use "cable-connected-components".
@@ -266,7 +266,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// </summary>
         /// <param name="selectParam"></param>
         /// <returns></returns>
-        public virtual IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexListSelectParameter selectParam)
+        public virtual IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexListObjectClassQuery selectParam)
         {
             // The base adapter returns an empty sequence, never null, so callers can enumerate the
             // result without a check.
@@ -279,7 +279,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// </summary>
         /// <param name="selectParam"></param>
         /// <returns></returns>
-        public virtual IFlexListObject GetDummyObjectFor(FlexListSelectParameter selectParam)
+        public virtual IFlexListObject GetDummyObjectFor(FlexListObjectClassQuery selectParam)
         {
             // A missing parameter or an empty class name has no match and returns null rather than
             // throwing.

@@ -8,14 +8,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
     /// Adapter that reports interruption components under their own FlexList class; everything
     /// other than the class and the empty sub-class list comes from the component adapter.
     /// </summary>
-    public class InterruptionToFlexListAdapter: ComponentToFlexListAdapter
+    public class InterruptionToFlexListAdapter: FTComponentToFlexListAdapter
     {
         #region STATIC/CONSTANT PROPERTY DEFINITIONS
         #endregion
 
-        public override FlexListObjectClass Class
+        public override FlexListObjectClass ObjectClass
         {
-            get { return FlexListAdapterBase.Classes.Interruption; }
+            get { return FlexListAdapterBase.ObjectClasses.Interruption; }
         }
         #region CONSTRUCTION AND DESTRUCTION ===========================================================
 

@@ -19,7 +19,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// </summary>
         protected static Dictionary<long, SubComponentInfo> m_SecondarySymbols = null;
 
-        public override FlexListObjectClass ObjectClass => FlexListAdapterBase.FlexListObjectClasses.MainComponent;
+        public override FlexListObjectClass ObjectClass => FlexListAdapterBase.ObjectClasses.MainComponent;
 
         public MainComponentToFlexListAdapter(FTProject parentProject, FTCircuit parentCircuit, FTComponent component) : base(parentProject, parentCircuit, component)
         {
@@ -33,11 +33,11 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// Returns nothing when Component, selectParam or its ObjectClass is null or empty; unknown
         /// classes fall through to the base adapter.
         /// </summary>
-        public override IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexListSelectParameter selectParam)
+        public override IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexListObjectClassQuery selectParam)
         {
             if(Component != null && selectParam != null && !string.IsNullOrEmpty(selectParam.ObjectClass))
             {
-                if(selectParam.ObjectClass.Equals(FlexListAdapterBase.FlexListObjectClasses.SubComponent.Name, System.StringComparison.OrdinalIgnoreCase))       // Unterbetriebsmittel
+                if(selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.SubComponent.Name, System.StringComparison.OrdinalIgnoreCase))       // Unterbetriebsmittel
                 {
                     Dictionary<long, SubComponentInfo> subComponents = GetSubComponents();
                     if(subComponents != null)
@@ -48,7 +48,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                             // RefMasterComponent, so entries without a master are skipped.
                             if(subComponentInfo.Component.RefMasterComponent != null && subComponentInfo.Component.RefMasterComponent.ID == Component.ID)
                             {
-                                yield return new CableConnectorSubToFlexListAdapter(ParentProject, subComponentInfo.Circuit, subComponentInfo.Component);
+                                yield return new FluidSubcomponentFlexListAdapter(ParentProject, subComponentInfo.Circuit, subComponentInfo.Component);
                             }
                         }
                     }
@@ -56,7 +56,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                     yield break;
                 }
 
-                else if(selectParam.ObjectClass.Equals(FlexListAdapterBase.FlexListObjectClasses.SecondarySymbol.Name, System.StringComparison.OrdinalIgnoreCase))  // Zugeordnete Symbole
+                else if(selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.SecondarySymbol.Name, System.StringComparison.OrdinalIgnoreCase))  // Zugeordnete Symbole
                 {
                     Dictionary<long, SubComponentInfo> secondarySymbols = GetSecondarySymbols();
                     if(secondarySymbols != null)
@@ -67,7 +67,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                             // sub-components, which use RefMasterComponent.
                             if(subComponentInfo.Component.MasterRef == Component.ID)
                             {
-                                yield return new CableConnectorSecondaryToFlexListAdapter(ParentProject, subComponentInfo.Circuit, subComponentInfo.Component);
+                                yield return new FluidComponentWithSubcomponents_WithoutSubSymbols(ParentProject, subComponentInfo.Circuit, subComponentInfo.Component);
                             }
                         }
                     }
@@ -92,9 +92,9 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// </summary>
         public override IEnumerable<FlexListObjectClass> GetSupportedSubClasses()
         {
-            yield return FlexListAdapterBase.FlexListObjectClasses.Connector;
-            yield return FlexListAdapterBase.FlexListObjectClasses.SubComponent;
-            yield return FlexListAdapterBase.FlexListObjectClasses.SecondarySymbol;
+            yield return FlexListAdapterBase.ObjectClasses.Connector;
+            yield return FlexListAdapterBase.ObjectClasses.SubComponent;
+            yield return FlexListAdapterBase.ObjectClasses.SecondarySymbol;
         }
 
         protected class SubComponentInfo

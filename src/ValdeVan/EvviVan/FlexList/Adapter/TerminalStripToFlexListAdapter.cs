@@ -9,7 +9,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 	/// Flex-list adapter for a terminal strip. It lists the strip's terminals in the strip's own
 	/// order.
 	/// </summary>
-	public class TerminalStripToFlexListAdapter : _c2d8_
+	public class TerminalStripToFlexListAdapter : FTComponentToFlexListAdapter
 	{
 		protected class TerminalEntry
 		{
@@ -35,7 +35,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 		/// </summary>
 		protected static Dictionary<long, TerminalEntry> m_Terminals;
 
-        public override FlexListObjectClass _f4ca5_ => FlexListAdapterBase._c2d6_.TerminalStrip;
+        public override FlexListObjectClass ObjectClass => FlexListAdapterBase.ObjectClasses.TerminalStrip;
 
 	    public TerminalStripToFlexListAdapter(FTProject parentProject, FTCircuit parentCircuit, FTComponent component)
 			: base(parentProject, parentCircuit, component)
@@ -47,11 +47,11 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 		{
 		}
 
-		public override IEnumerable<IFlexListObject> GetAllSubObjectsOf(_c2e1_ selectParam)
+		public override IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexListObjectClassQuery selectParam)
 		{
 			// Sub-objects are produced only when Terminal objects are requested. Any other class
 			// yields nothing.
-			if (Component != null && selectParam != null && !string.IsNullOrEmpty(selectParam._f4ca5_) && selectParam._f4ca5_.Equals(FlexListAdapterBase._c2d6_.Terminal.Name, StringComparison.OrdinalIgnoreCase))
+			if (Component != null && selectParam != null && !string.IsNullOrEmpty(selectParam.ObjectClass) && selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.Terminal.Name, StringComparison.OrdinalIgnoreCase))
 			{
 				Dictionary<long, TerminalEntry> terminals = GetTerminals();
 				if (terminals != null)
@@ -62,13 +62,13 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 						TerminalEntry cTerminal;
 						if (terminals.TryGetValue(tC._f7c_, out cTerminal))
 						{
-							yield return new TerminalToFlexListAdapter(_f4c2e_, cTerminal.Circuit, Component, cTerminal.Component);
+							yield return new TerminalToFlexListAdapter(ParentProject, cTerminal.Circuit, Component, cTerminal.Component);
 						}
 						else
 						{
 							// Entries with no placed component become unplaced-terminal adapters,
 							// built from the entry's text.
-							yield return new TerminalToFlexListAdapter(_f4c2e_, null, Component, tC._f2a86_);
+							yield return new TerminalToFlexListAdapter(ParentProject, null, Component, tC._f2a86_);
 						}
 					}
 				}
@@ -77,7 +77,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
 		public override IEnumerable<FlexListObjectClass> GetSupportedSubClasses()
 		{
-			yield return FlexListAdapterBase._c2d6_.Terminal;
+			yield return FlexListAdapterBase.ObjectClasses.Terminal;
 		}
 
 		protected Dictionary<long, TerminalEntry> GetTerminals()
@@ -91,13 +91,13 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 				// Assigned before filling, so after an error the partial index stays cached.
 				m_Terminals = new Dictionary<long, TerminalEntry>();
 				List<FTCircuit> list = new List<FTCircuit>();
-				if (_f4c2e_ != null)
+				if (ParentProject != null)
 				{
-					list.AddRange(_f4c2e_._f32a5_());
+					list.AddRange(ParentProject._f32a5_());
 				}
-				else if (_f4c2f_ != null)
+				else if (ParentCircuit != null)
 				{
-					list.Add(_f4c2f_);
+					list.Add(ParentCircuit);
 				}
 				foreach (FTCircuit item in list)
 				{

@@ -9,7 +9,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 	/// Flex-list adapter for one terminal, placed or not: it gives description, position, level and
 	/// strip, and resolves the connectors wired to the inner and outer sides.
 	/// </summary>
-	public class TerminalToFlexListAdapter : _c2d8_
+	public class TerminalToFlexListAdapter : FTComponentToFlexListAdapter
 	{
 		/// <summary>
 		/// Shared by every instance and filled once on first use. It goes stale when circuits
@@ -32,7 +32,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 		protected FTComponent m_TerminalStrip;
 
 		protected string m_DescriptionOfUnplacedTerminal;
-	    public override FlexListObjectClass _f4ca5_ => FlexListAdapterBase._c2d6_.Terminal;
+	    public override FlexListObjectClass ObjectClass => FlexListAdapterBase.ObjectClasses.Terminal;
 
 	    public FTComponent TerminalStrip
 	    {
@@ -46,16 +46,16 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 	        {
 	          if (Component != null && Component.Terminal != null)
 	          {
-	            if (_f4c2e_ != null)
+	            if (ParentProject != null)
 	            {
 	              // The project lookup is tried first. The circuit lookup is used only when there
 	              // is no project.
-	              m_TerminalStrip = _f4c2e_._f1596_(Component.Terminal._f2a81_, out FTCircuit _);
+	              m_TerminalStrip = ParentProject._f1596_(Component.Terminal._f2a81_, out FTCircuit _);
 	            }
 	            else
 	            {
-	              if (_f4c2f_ != null)
-	                m_TerminalStrip = _f4c2f_._f1596_(Component.Terminal._f2a81_, null);
+	              if (ParentCircuit != null)
+	                m_TerminalStrip = ParentCircuit._f1596_(Component.Terminal._f2a81_, null);
 	            }
 	          }
 	        }
@@ -205,7 +205,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 						return new FlexListPropertyValue(Component.Terminal._f2a81_, Component.ID);
 					}
 					string propertyName2 = propertyName.Substring(FlexListAdapterBase.Properties.TerminalStrip.Name.Length);
-					return new TerminalStripToFlexListAdapter(_f4c2e_, TerminalStrip).GetPropertyValue(propertyName2);
+					return new TerminalStripToFlexListAdapter(ParentProject, TerminalStrip).GetPropertyValue(propertyName2);
 				}
 				// If no connector or no wired component exists, the match falls through to later
 				// checks and finally to the base class, rather than returning empty.
@@ -220,11 +220,11 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 						return new FlexListPropertyValue(_f4c40_.component._f2a3a_().designation, _f4c40_.component.ID);
 					}
 					string propertyName3 = propertyName.Substring(FlexListAdapterBase.Properties.ExternalComponent.Name.Length);
-					return new _c2d8_(_f4c2e_, _f4c40_.component._f2a3a_()).GetPropertyValue(propertyName3);
+					return new FTComponentToFlexListAdapter(ParentProject, _f4c40_.component._f2a3a_()).GetPropertyValue(propertyName3);
 				}
-				if (propertyName.StartsWith(FlexListAdapterBase.Properties._f4c40_.Name, StringComparison.OrdinalIgnoreCase) && _f4c40_ != null && _f4c40_.component != null)
+				if (propertyName.StartsWith(FlexListAdapterBase.Properties.ExternalConnector.Name, StringComparison.OrdinalIgnoreCase) && _f4c40_ != null && _f4c40_.component != null)
 				{
-					if (propertyName.Length == FlexListAdapterBase.Properties._f4c40_.Name.Length)
+					if (propertyName.Length == FlexListAdapterBase.Properties.ExternalConnector.Name.Length)
 					{
 						if (_f4c40_.component.Terminal != null)
 						{
@@ -234,7 +234,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 						// outer-side value instead.
 						return new FlexListPropertyValue(Component.Terminal._f2635_, _f4c40_.ID);
 					}
-					string propertyName4 = propertyName.Substring(FlexListAdapterBase.Properties._f4c40_.Name.Length);
+					string propertyName4 = propertyName.Substring(FlexListAdapterBase.Properties.ExternalConnector.Name.Length);
 					return new FTConnectorToFlexListAdapter(_f4c40_).GetPropertyValue(propertyName4);
 				}
 				if (propertyName.StartsWith(FlexListAdapterBase.Properties.InternalComponent.Name, StringComparison.OrdinalIgnoreCase) && _f4c3f_ != null && _f4c3f_.component != null)
@@ -248,11 +248,11 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 						return new FlexListPropertyValue(_f4c3f_.component._f2a3a_().designation, _f4c3f_.component.ID);
 					}
 					string propertyName5 = propertyName.Substring(FlexListAdapterBase.Properties.InternalComponent.Name.Length);
-					return new _c2d8_(_f4c2e_, _f4c3f_.component._f2a3a_()).GetPropertyValue(propertyName5);
+					return new FTComponentToFlexListAdapter(ParentProject, _f4c3f_.component._f2a3a_()).GetPropertyValue(propertyName5);
 				}
-				if (propertyName.StartsWith(FlexListAdapterBase.Properties._f4c3f_.Name, StringComparison.OrdinalIgnoreCase) && _f4c3f_ != null && _f4c3f_.component != null)
+				if (propertyName.StartsWith(FlexListAdapterBase.Properties.InternalConnector.Name, StringComparison.OrdinalIgnoreCase) && _f4c3f_ != null && _f4c3f_.component != null)
 				{
-					if (propertyName.Length == FlexListAdapterBase.Properties._f4c3f_.Name.Length)
+					if (propertyName.Length == FlexListAdapterBase.Properties.InternalConnector.Name.Length)
 					{
 						if (_f4c3f_.component.Terminal != null)
 						{
@@ -261,7 +261,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 						// The inner-side counterpart of the outer-side fallback above.
 						return new FlexListPropertyValue(Component.Terminal._f262f_, _f4c3f_.ID);
 					}
-					string propertyName6 = propertyName.Substring(FlexListAdapterBase.Properties._f4c3f_.Name.Length);
+					string propertyName6 = propertyName.Substring(FlexListAdapterBase.Properties.InternalConnector.Name.Length);
 					return new FTConnectorToFlexListAdapter(_f4c3f_).GetPropertyValue(propertyName6);
 				}
 				return base.GetPropertyValue(propertyName);
@@ -278,9 +278,9 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 			yield return FlexListAdapterBase.Properties.Level;
 			yield return FlexListAdapterBase.Properties.TerminalStrip;
 			yield return FlexListAdapterBase.Properties.InternalComponent;
-			yield return FlexListAdapterBase.Properties._f4c3f_;
+			yield return FlexListAdapterBase.Properties.InternalConnector;
 			yield return FlexListAdapterBase.Properties.ExternalComponent;
-			yield return FlexListAdapterBase.Properties._f4c40_;
+			yield return FlexListAdapterBase.Properties.ExternalConnector;
 			IEnumerable<FlexListProperty> supportedProperties = base.GetSupportedProperties();
 			foreach (FlexListProperty item in supportedProperties)
 			{
@@ -309,13 +309,13 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 				// duplicate connector ID in Add, the partial map stays cached.
 				m_Connectors = new Dictionary<long, FTConnector>();
 				List<FTCircuit> list = new List<FTCircuit>();
-				if (_f4c2e_ != null)
+				if (ParentProject != null)
 				{
-					list.AddRange(_f4c2e_._f32a5_());
+					list.AddRange(ParentProject._f32a5_());
 				}
-				else if (_f4c2f_ != null)
+				else if (ParentCircuit != null)
 				{
-					list.Add(_f4c2f_);
+					list.Add(ParentCircuit);
 				}
 				foreach (FTCircuit item in list)
 				{

@@ -8,25 +8,25 @@ namespace ValdeVan.EvviVan.FlexList.Base
   /// Turns a tree of object sequences into flat sequences, one for each leaf, running from the
   /// topmost non-root ancestor down to the leaf.
   /// </summary>
-  public class CIEnumerableFlexListObjectTree : IEnumerable<TTreeNode<IFlexListObject[]>>
+  public class CIEnumerableFlexListObjectTree : IEnumerable<ITree<IFlexListObject[]>>
   {
-    public CIEnumerableFlexListObjectTree(TTreeNode<IFlexListObject[]> flexListObjectTree)
+    public CIEnumerableFlexListObjectTree(ITree<IFlexListObject[]> flexListObjectTree)
     {
       m_FlexListObjectTree = flexListObjectTree;
     }
 
-    public IEnumerator<TTreeNode<IFlexListObject[]>> GetEnumerator()
+    public IEnumerator<ITree<IFlexListObject[]>> GetEnumerator()
     {
       if (m_FlexListObjectTree != null)
       {
-        foreach (TTreeNode<IFlexListObject[]> sequence in m_FlexListObjectTree)
+        foreach (ITree<IFlexListObject[]> sequence in m_FlexListObjectTree)
         {
           // Only leaves start a sequence, and the root is skipped even when it has no children, so
           // an empty tree yields nothing.
           if (sequence.IsLeaf && sequence.IsRoot == false)
           {
             List<IFlexListObject> sequenceData = new List<IFlexListObject>();
-            TTreeNode<IFlexListObject[]> currentNode = sequence;
+            ITree<IFlexListObject[]> currentNode = sequence;
 
             do
             {
@@ -38,7 +38,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
             while (currentNode != null && currentNode.IsRoot == false);
 
             // Each sequence is wrapped in a fresh node that has no parent or children.
-            yield return new CTreeNode<IFlexListObject[]>(sequenceData.ToArray());
+            yield return new GenericTree<IFlexListObject[]>(sequenceData.ToArray());
           }
         }
       }
@@ -49,6 +49,6 @@ namespace ValdeVan.EvviVan.FlexList.Base
       return GetEnumerator();
     }
 
-    private TTreeNode<IFlexListObject[]> m_FlexListObjectTree;
+    private ITree<IFlexListObject[]> m_FlexListObjectTree;
   }
 }

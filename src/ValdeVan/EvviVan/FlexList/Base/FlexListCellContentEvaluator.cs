@@ -11,8 +11,8 @@ namespace ValdeVan.EvviVan.FlexList.Base
         /// Caches parsed expressions by raw cell text so each distinct template is parsed only once
         /// per evaluator. Entries are never removed.
         /// </summary>
-        private System.Collections.Generic.Dictionary<string, FlexListCellContentExpression> m_CellContentHash =
-            new System.Collections.Generic.Dictionary<string, FlexListCellContentExpression>();
+        private System.Collections.Generic.Dictionary<string, CStringParts> m_CellContentHash =
+            new System.Collections.Generic.Dictionary<string, CStringParts>();
 
         public const string PARENT_STRING = "parent.";
         public const string E0_STRING = "e[0].";
@@ -40,9 +40,9 @@ namespace ValdeVan.EvviVan.FlexList.Base
             {
                 //Create Array for result
                 result.Content = new string[cellContents.Length];
-                result.CurrentRowObjectList = currentRowObjectList;
+                result.Objects = currentRowObjectList;
                 // Holds one array of property ids per cell, parallel to Content.
-                result.DependentOnPropertyIDs = new long[cellContents.Length][];
+                result.ContentConnections = new long[cellContents.Length][];
 
                 //Foreach Cell
                 for (int i = 0; i < cellContents.Length; i++)
@@ -56,10 +56,10 @@ namespace ValdeVan.EvviVan.FlexList.Base
                         continue;
                     }
                     
-                    FlexListCellContentExpression expression;
+                    CStringParts expression;
                     if (!m_CellContentHash.TryGetValue(cellContents[i], out expression))
                     {
-                        expression= new FlexListCellContentExpression(cellContents[i]);
+                        expression= new CStringParts(cellContents[i]);
                         m_CellContentHash.Add(cellContents[i], expression);
                     }
 
@@ -67,9 +67,9 @@ namespace ValdeVan.EvviVan.FlexList.Base
                     System.Collections.Generic.List<long> dependentOnIDs = new System.Collections.Generic.List<long>();
                     // Literal parts and looked-up values are concatenated in order, and only the
                     // final text is trimmed.
-                    foreach (FlexListCellContentSubStringPart subStringPart in expression)
+                    foreach (CStringPart subStringPart in expression)
 	                {
-                        if (subStringPart.IsPropertyName)
+                        if (subStringPart.IsProperty)
                         {
                             //Property Name found - lookup Property Value and add to string.
                             FlexListPropertyValue value = GetPropertyValue(currentRowObjectList, subStringPart.Text, currentObjectIndex, viewColumns);
@@ -78,8 +78,8 @@ namespace ValdeVan.EvviVan.FlexList.Base
                             cellContent = cellContent + value.ToString();
 
                             //Add Property to Dependency List of the cell
-                            if(value.Id > 0 && !dependentOnIDs.Contains(value.Id))
-                                dependentOnIDs.Add(value.Id);
+                            if(value.FtObjectID > 0 && !dependentOnIDs.Contains(value.FtObjectID))
+                                dependentOnIDs.Add(value.FtObjectID);
                         }
                         else
                         {
@@ -92,7 +92,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
                     result.Content[i] = cellContent.Trim();
                     // Each id is listed once even if the cell uses the same property several
                     // times; ids of zero or below are left out.
-                    result.DependentOnPropertyIDs[i] = dependentOnIDs.ToArray();
+                    result.ContentConnections[i] = dependentOnIDs.ToArray();
                 }
             }
             catch (System.Exception ex)
@@ -120,7 +120,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
                     foreach (IFlexListObject obj in currentRowObjectList)
                     {
                         if (!string.IsNullOrEmpty(result)) result += ", ";
-                        result += obj.CurrentDLLObject.Name;
+                        result += obj.ObjectClass.Name;
                     }
                     return new FlexListPropertyValue(result);
                 }
@@ -151,8 +151,8 @@ namespace ValdeVan.EvviVan.FlexList.Base
                     if (int.TryParse(propertyName.Substring(iStartBracket + 1, iStopBracket - iStartBracket - 1), out iEValue))
                     {
                         int iColumnIndex = iEValue - 1;
-                        if (viewColumns != null && viewColumns.ExistsColumn(iColumnIndex))
-                            result = ((FlexListColumnProperties)viewColumns[iEValue - 1]).Header;
+                        if (viewColumns != null && viewColumns.IsValidIndex(iColumnIndex))
+                            result = ((FlexListColumnProperties)viewColumns[iEValue - 1]).Heading;
                     }
 
                     return new FlexListPropertyValue(result);

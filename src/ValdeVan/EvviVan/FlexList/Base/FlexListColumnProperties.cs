@@ -45,12 +45,12 @@ namespace ValdeVan.EvviVan.FlexList.Base
       this.GroupFunction = columnProperties.GroupFunction;
     }
 
-    public override ITableObject Create()
+    public override IColumnProperties Create()
     {
       return new FlexListColumnProperties();
     }
 
-    public override ITableObject CreateCopy()
+    public override IColumnProperties CreateCopy()
     {
       return new FlexListColumnProperties(this);
     }
@@ -115,7 +115,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
       return false;
     }
 
-    public override bool IsEqualTo(ITableObject columnProperties)
+    public override bool IsEqualTo(IColumnProperties columnProperties)
     {
       try
       {

@@ -5,15 +5,15 @@ namespace ValdeVan.EvviVan.FlexList.Base
   using System.Collections.Generic;
   using System.Xml;
 
-  public abstract class FlexListFilterCriteriaGroup : ICriterium, IEnumerable<FlexListFilterCriterion>
+  public abstract class FlexListFilterCriteriaGroup : IFlexListFilterCriteria, IEnumerable<FlexListFilterCriterion>
   {
-    public List<ICriterium> Criteria;
+    public List<IFlexListFilterCriteria> Criteria;
     
     public FlexListFilterCriteriaGroup()
     {
       // Child criteria can be single criteria or nested groups; the group owns its list, and
       // copies deep-copy each child.
-      this.Criteria = new List<ICriterium>();
+      this.Criteria = new List<IFlexListFilterCriteria>();
     }
 
     protected FlexListFilterCriteriaGroup(FlexListFilterCriteriaGroup filterGroup)
@@ -23,7 +23,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
       {
         // If a child's CreateCopy throws, the error is swallowed and the copy keeps only the
         // children copied before it.
-        foreach (ICriterium criterion in filterGroup.Criteria)
+        foreach (IFlexListFilterCriteria criterion in filterGroup.Criteria)
         {
           this.Criteria.Add(criterion.CreateCopy());
         }
@@ -48,7 +48,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
       XmlElement node = doc.CreateElement(groupName);
       try
       {
-        foreach (ICriterium criterion in this.Criteria)
+        foreach (IFlexListFilterCriteria criterion in this.Criteria)
         {
           // A child that throws stops the loop; the element is still returned with the children
           // appended so far.
@@ -64,11 +64,11 @@ namespace ValdeVan.EvviVan.FlexList.Base
       return node;
     }
 
-    public abstract string ToString(ref int bracketCounter);
+    public abstract string GetWildCardFilter(ref int bracketCounter);
 
-    public abstract ICriterium CreateCopy();
+    public abstract IFlexListFilterCriteria CreateCopy();
 
-    public virtual bool IsEqualTo(ICriterium other)
+    public virtual bool IsEqualTo(IFlexListFilterCriteria other)
     {
       try
       {
@@ -112,7 +112,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
     {
       // Each child is itself enumerated, so nested groups are flattened depth-first into their
       // single criteria.
-      foreach (ICriterium criterium in this.Criteria)
+      foreach (IFlexListFilterCriteria criterium in this.Criteria)
       {
         foreach (FlexListFilterCriterion result in criterium)
         {

@@ -38,7 +38,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
             {
                 // Stops at the first criterion that fails, so later criteria are never evaluated
                 // once one returns false.
-                foreach (IFlexListFilterCriteria criterion in Criterions)
+                foreach (IFlexListFilterCriteria criterion in Criteria)
                     if (!criterion.MeetsCriteria(testSubject))
                         return false;
                 // An empty group reaches this line directly and evaluates to true.
@@ -58,7 +58,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
         public override string GetWildCardFilter(ref int counter)
         {
             string filter = "(";
-            foreach (IFlexListFilterCriteria criterion in Criterions)
+            foreach (IFlexListFilterCriteria criterion in Criteria)
             {
                 // Length above one means something was already appended after the opening bracket,
                 // so the separator goes only between criteria. Three criteria starting at counter

@@ -40,7 +40,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
     /// The counter is passed by ref through every child, so each child continues numbering from
     /// where the previous one stopped.
     /// </summary>
-    public override string GetProgText(ref int nextFreeFakeVariableNo)
+    public override string GetWildCardFilter(ref int nextFreeFakeVariableNo)
     {
       string progText = "(";
 
@@ -50,7 +50,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
         // appended. An empty group produces "()".
         if (progText.Length > 1)
           progText += " OR ";
-        progText += criteria.GetProgText(ref nextFreeFakeVariableNo);
+        progText += criteria.GetWildCardFilter(ref nextFreeFakeVariableNo);
       }
       progText += ")";
       return progText;

@@ -29,7 +29,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
             this.Operator2 = Operators.Undefined;
             this.Value2 = "";
 
-            this.DataType = DataTypes.Natural;
+            this.DataType = StringComparisonType.Natural;
         }
 
         /// <summary>
@@ -89,24 +89,24 @@ namespace ValdeVan.EvviVan.FlexList.Base
                 // Checks are tried in order: string first, then integer, double and object. The
                 // first type check that also meets the criteria decides the result; if none does,
                 // the value is rejected.
-                if (testValue.IsValidString)
+                if (testValue.IsStringValue)
                 {
                     //Evaluate as String
                     switch (DataType)
                     {
-                        case DataTypes.String :
+                        case StringComparisonType.String :
                             // The second condition only applies when Operator2 is set, so a
                             // single-operator criterion ignores Value2.
                             if (EvaluateAsString(testValue.ToString(), Operator1, Value1) &&
                                 ((Operator2 == Operators.Undefined) || EvaluateAsString(testValue.ToString(), Operator2, Value2)))
                                 return true;
                             break;
-                        case DataTypes.Natural :
+                        case StringComparisonType.Natural :
                             if (EvaluateAsNatural(testValue.ToString(), Operator1, Value1) &&
                                 ((Operator2 == Operators.Undefined) || EvaluateAsNatural(testValue.ToString(), Operator2, Value2)))
                                 return true;
                             break;
-                        case DataTypes.Decimal:
+                        case StringComparisonType.Decimal:
                             if (EvaluateAsDecimal(testValue.ToString(), Operator1, Value1) &&
                                 ((Operator2 == Operators.Undefined) || EvaluateAsDecimal(testValue.ToString(), Operator2, Value2)))
                                 return true;
@@ -121,17 +121,17 @@ namespace ValdeVan.EvviVan.FlexList.Base
 
                 // Runs after a failed string comparison as well, so a value that is both string
                 // and integer can still match numerically.
-                if (testValue.IsValidInteger &&
+                if (testValue.IsIntegerValue &&
                     EvaluateAsInteger(testValue.ToInt(), Operator1, Value1) &&
                     ((Operator2 == Operators.Undefined) || EvaluateAsInteger(testValue.ToInt(), Operator2, Value2)))
                     return true;
 
-                if (testValue.IsValidDouble &&
+                if (testValue.IsDoubleValue &&
                     EvaluateAsFloat(testValue.ToDouble(), Operator1, Value1) &&
                     ((Operator2 == Operators.Undefined) || EvaluateAsFloat(testValue.ToDouble(), Operator2, Value2)))
                     return true;
 
-                if (testValue.IsValidObject &&
+                if (testValue.IsBoolValue &&
                     EvaluateAsString(testValue.ToString(), Operator1, Value1) &&
                     ((Operator2 == Operators.Undefined) || EvaluateAsString(testValue.ToString(), Operator2, Value2)))
                     return true;
@@ -401,7 +401,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
                 if (!string.IsNullOrEmpty(Value2))
                     filterCriterionNode.AddAttribute(Tag.value2, Value2);
 
-                if (DataType != DataTypes.Natural)
+                if (DataType != StringComparisonType.Natural)
                     filterCriterionNode.AddAttribute(Tag.data_type, DataType);
 
                 if (FastChangeable)
@@ -448,7 +448,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
                     this.Value2 = node.GetAttribute(Tag.value2, "");
 
                     //DataType
-                    this.DataType = (DataTypes)node.GetAttributeAsEnum(Tag.data_type, DataTypes.Natural);
+                    this.DataType = (StringComparisonType)node.GetAttributeAsEnum(Tag.data_type, StringComparisonType.Natural);
 
                     //FastChangeable
                     this.FastChangeable = node.GetAttributeAsBool(Tag.fast_changeable, false);
@@ -610,7 +610,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
         /// <summary>
         /// Datatype to comare
         /// </summary>
-        public DataTypes DataType { get; set; }
+        public StringComparisonType DataType { get; set; }
 
         /// <summary>
         /// Specifies if the filter criterion can be changed by the front-end user (quick filter). Just one quick filter criterion per column allowed.

@@ -20,7 +20,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
                     // Every child node, including comments and text nodes, becomes an entry; a
                     // child that cannot be loaded adds an empty criterion, which always matches.
                     foreach (XmlNode criteriaNode in node.ChildNodes)
-                        group.Criterions.Add(LoadFromXml(criteriaNode));
+                        group.Criteria.Add(LoadFromXml(criteriaNode));
                     return group;
                 }
 
@@ -28,7 +28,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
                 {
                     var group = new FlexListFilterCriteriaGroupOR();
                     foreach (XmlNode criteriaNode in node.ChildNodes)
-                        group.Criterions.Add(LoadFromXml(criteriaNode));
+                        group.Criteria.Add(LoadFromXml(criteriaNode));
                     return group;
                 }
 

@@ -127,16 +127,16 @@ namespace ValdeVan.EvviVan.FlexList.Base
               {
                 // A group column collects the links of every row in the group, without duplicates,
                 // even though only the first row's text is shown.
-                AppendArray(itemLinks, inputElement.GetItemLinks(index));
+                AppendArray(itemLinks, inputElement.GetContentConnectionsFor(index));
               }
 
-              row.ItemLinks[index] = itemLinks.ToArray();
+              row.ContentConnections[index] = itemLinks.ToArray();
             }
             else
             {
               GroupFunctionResult result = CalculateGroupFunctionResult(argGroupFuncs[index], index, inputElements);
               row.Content[index] = result.Content;
-              row.ItemLinks[index] = result.ItemLinks;
+              row.ContentConnections[index] = result.ItemLinks;
             }
           }
 
@@ -211,7 +211,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
       {
         // The count is the number of rows, including rows whose cell is empty, but the links come
         // from all rows.
-        AppendArray(linkObjectIDs, row.GetItemLinks(index));
+        AppendArray(linkObjectIDs, row.GetContentConnectionsFor(index));
       }
 
       return new GroupFunctionResult(result.ToString(), linkObjectIDs.ToArray());
@@ -230,15 +230,15 @@ namespace ValdeVan.EvviVan.FlexList.Base
       {
         // Empty cells are left out of the list and add no separator, e.g. "a", "", "b" gives "a,
         // b".
-        if (!string.IsNullOrEmpty(row.GetContent(index)))
+        if (!string.IsNullOrEmpty(row.GetContentFor(index)))
         {
           if (!string.IsNullOrEmpty(result))
           {
             result += ", ";
           }
 
-          result += row.GetContent(index);
-          AppendArray(linkObjectIDs, row.GetItemLinks(index));
+          result += row.GetContentFor(index);
+          AppendArray(linkObjectIDs, row.GetContentConnectionsFor(index));
         }
       }
 
@@ -260,10 +260,10 @@ namespace ValdeVan.EvviVan.FlexList.Base
         // Parsing uses the current culture while the result is written with the invariant culture,
         // so under a culture that uses a decimal comma the two can disagree. Text that will not
         // parse adds nothing and brings no links.
-        if (!string.IsNullOrEmpty(row.GetContent(index)) && double.TryParse(row.GetContent(index), out dValue))
+        if (!string.IsNullOrEmpty(row.GetContentFor(index)) && double.TryParse(row.GetContentFor(index), out dValue))
         {
           result += dValue;
-          AppendArray(linkObjectIDs, row.GetItemLinks(index));
+          AppendArray(linkObjectIDs, row.GetContentConnectionsFor(index));
         }
       }
 
@@ -279,11 +279,11 @@ namespace ValdeVan.EvviVan.FlexList.Base
 
       // The search starts from the first row even if its cell is empty; an empty result is
       // replaced by the next non-empty value, so an empty first cell does not win.
-      string result = inputRows[0].GetContent(index);
-      long[] linkObjectIDs = inputRows[0].GetItemLinks(index);
+      string result = inputRows[0].GetContentFor(index);
+      long[] linkObjectIDs = inputRows[0].GetContentConnectionsFor(index);
       for (int i = 1; i < inputRows.Count; i++)
       {
-        if (string.IsNullOrEmpty(inputRows[i].GetContent(index)))
+        if (string.IsNullOrEmpty(inputRows[i].GetContentFor(index)))
         {
           // skip empty values
           continue;
@@ -291,10 +291,10 @@ namespace ValdeVan.EvviVan.FlexList.Base
 
         // Only a strictly smaller value replaces the current one, so on ties the earliest row and
         // its links are kept.
-        if (string.IsNullOrEmpty(result) || NaturalComparer.Compare(result, inputRows[i].GetContent(index), m_Culture, m_Options) > 0)
+        if (string.IsNullOrEmpty(result) || NaturalComparer.Compare(result, inputRows[i].GetContentFor(index), m_Culture, m_Options) > 0)
         {
-          result = inputRows[i].GetContent(index);
-          linkObjectIDs = inputRows[i].GetItemLinks(index);
+          result = inputRows[i].GetContentFor(index);
+          linkObjectIDs = inputRows[i].GetContentConnectionsFor(index);
         }
       }
 
@@ -308,11 +308,11 @@ namespace ValdeVan.EvviVan.FlexList.Base
         return GroupFunctionResult.EmptyString;
       }
 
-      string result = inputRows[0].GetContent(index);
-      long[] linkObjectIDs = inputRows[0].GetItemLinks(index);
+      string result = inputRows[0].GetContentFor(index);
+      long[] linkObjectIDs = inputRows[0].GetContentConnectionsFor(index);
       for (int i = 1; i < inputRows.Count; i++)
       {
-        if (string.IsNullOrEmpty(inputRows[i].GetContent(index)))
+        if (string.IsNullOrEmpty(inputRows[i].GetContentFor(index)))
         {
           // skip empty values
           continue;
@@ -320,10 +320,10 @@ namespace ValdeVan.EvviVan.FlexList.Base
 
         // Mirror of min: only a strictly larger value replaces, so on ties the earliest row is
         // kept.
-        if (string.IsNullOrEmpty(result) || NaturalComparer.Compare(result, inputRows[i].GetContent(index), m_Culture, m_Options) < 0)
+        if (string.IsNullOrEmpty(result) || NaturalComparer.Compare(result, inputRows[i].GetContentFor(index), m_Culture, m_Options) < 0)
         {
-          result = inputRows[i].GetContent(index);
-          linkObjectIDs = inputRows[i].GetItemLinks(index);
+          result = inputRows[i].GetContentFor(index);
+          linkObjectIDs = inputRows[i].GetContentConnectionsFor(index);
         }
       }
 

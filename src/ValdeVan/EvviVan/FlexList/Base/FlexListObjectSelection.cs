@@ -170,7 +170,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
             {
                 foreach (FlexListFilterCriterion filter in this.Filter)
                 {
-                    if(filter.IncludeInAbstractResult)
+                    if(filter.FastChangeable)
                     {
                         List<string> filterValueList = null;
                         // Without a root the value list stays null, not empty.
@@ -463,7 +463,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
         /// </summary>
         public FlexListObjectSelectionCollection SubSelections { get; protected set; }
 
-        private IFlexListFilterCriterion m_Filter;
+        private IFlexListFilterCriteria m_Filter;
 
         /// <summary>
         /// Gets or sets the filter criterion.
@@ -471,12 +471,12 @@ namespace ValdeVan.EvviVan.FlexList.Base
         /// <value>
         /// The filter criterion.
         /// </value>
-        public IFlexListFilterCriterion Filter
+        public IFlexListFilterCriteria Filter
         {
             get { return m_Filter; }
             // Setting goes through SetField, so a filter change raises "Filter" and bubbles up
             // through any owning collection.
-            set { this.SetField<IFlexListFilterCriterion>(ref m_Filter, value, "Filter"); }
+            set { this.SetField<IFlexListFilterCriteria>(ref m_Filter, value, "Filter"); }
         }
 
         #endregion

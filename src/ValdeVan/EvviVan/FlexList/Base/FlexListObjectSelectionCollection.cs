@@ -10,7 +10,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
     /// <summary>
     /// Flex-List object selection collection.
     /// </summary>
-    public class FlexListObjectSelectionCollection : IList<FlexListObjectSelection>, ICollectionChangedNotifier
+    public class FlexListObjectSelectionCollection : IList<FlexListObjectSelection>, INotifyCollectionChanged
     {
         /// <summary>
         /// Every contained selection has OnItemPropertyChanged attached while it is in the list,

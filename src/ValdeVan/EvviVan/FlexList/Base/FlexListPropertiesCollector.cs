@@ -94,9 +94,9 @@ namespace ValdeVan.EvviVan.FlexList.Base
     {
       foreach (FlexListObjectSelection singleSelection in objectSelection)
       {
-        TTreeNode<IFlexListObject[]> resultRootSequence = singleSelection.SelectObjects(rootObject, true, true, null);
+        ITree<IFlexListObject[]> resultRootSequence = singleSelection.SelectObjects(rootObject, true, true, null);
 
-        foreach (TTreeNode<IFlexListObject[]> sequence in resultRootSequence)
+        foreach (ITree<IFlexListObject[]> sequence in resultRootSequence)
         {
           // Only the first object of each top-level node is examined.
           FlexListPropertiesCollection properties = GetPropertiesFor(sequence.Data[0].ObjectClass);

@@ -13,7 +13,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
     /// * a reference to one single FlexList object
     /// * a reference to multiple FlexList objects (=object-group)
     /// </summary>
-    public enum ValueKind
+    public enum EPropertyType
     {
       Simple,
       Object,
@@ -27,7 +27,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
     /// * a double
     /// * a bool
     /// </summary>
-    public enum ValueType
+    public enum EValueType
     {
       String,
       Bool,
@@ -38,9 +38,9 @@ namespace ValdeVan.EvviVan.FlexList.Base
     public string Name { get; set; }
     public string DisplayName { get; set; }
     public string Description { get; set; }
-    public ValueKind PropertyValueKind { get; set; }
-    public ValueType PropertyValueType { get; set; }
-    public string ObjectClassName { get; set; }
+    public EPropertyType PropertyType { get; set; }
+    public EValueType ValueType { get; set; }
+    public string ObjectCategory { get; set; }
 
     /// <summary>
     /// A member-by-member copy. All members are strings or enums, so the copy shares no mutable
@@ -54,9 +54,9 @@ namespace ValdeVan.EvviVan.FlexList.Base
         copyProperty.Name = Name;
         copyProperty.DisplayName = DisplayName;
         copyProperty.Description = Description;
-        copyProperty.PropertyValueKind = PropertyValueKind;
-        copyProperty.PropertyValueType = PropertyValueType;
-        copyProperty.ObjectClassName = ObjectClassName;
+        copyProperty.PropertyType = PropertyType;
+        copyProperty.ValueType = ValueType;
+        copyProperty.ObjectCategory = ObjectCategory;
         return copyProperty;
       }
       catch (Exception)
@@ -88,13 +88,13 @@ namespace ValdeVan.EvviVan.FlexList.Base
         if (string.Equals(Description, other.Description, StringComparison.Ordinal) == false)
 	      return false;
 
-        if (PropertyValueKind != other.PropertyValueKind)
+        if (PropertyType != other.PropertyType)
 	      return false;
 
-        if (PropertyValueType != other.PropertyValueType)
+        if (ValueType != other.ValueType)
 	      return false;
 
-        if (string.Equals(ObjectClassName, other.ObjectClassName, StringComparison.Ordinal) == false)
+        if (string.Equals(ObjectCategory, other.ObjectCategory, StringComparison.Ordinal) == false)
 	      return false;
 
         return true;

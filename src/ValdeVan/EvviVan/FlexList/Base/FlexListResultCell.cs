@@ -61,7 +61,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
         // Ids are written only when the base content was written and a text element exists.
         if (m_FtObjectIDs != null && m_FtObjectIDs.Length > 0)
         {
-          XmlNode textElement = cellNode.SelectSingleNode(XMLDefinitions.text);
+          XmlNode textElement = cellNode.SelectSingleNode(XmlElements.text);
           if (textElement != null)
           {
             // Each id is prefixed with O and the ids are joined with semicolons. For example, {5,

@@ -12,7 +12,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
   {
     public int ColumnIndex { get; set; }
     public bool Descending { get; set; }
-    public CComparerWithComponents.ComparisonMethodType SortOrder { get; set; }
+    public StringComparisonType SortOrder { get; set; }
 
     /// <summary>
     /// Constructor
@@ -21,7 +21,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
     public FlexListSortCriteria(int columnIndex)
     {
       ColumnIndex = columnIndex;
-      SortOrder = CComparerWithComponents.ComparisonMethodType.Natural;
+      SortOrder = StringComparisonType.Natural;
     }
 
     public FlexListSortCriteria(int columnIndex, bool descending)
@@ -30,13 +30,13 @@ namespace ValdeVan.EvviVan.FlexList.Base
       Descending = descending;
     }
 
-    public FlexListSortCriteria(int columnIndex, CComparerWithComponents.ComparisonMethodType comparisonMethod)
+    public FlexListSortCriteria(int columnIndex, StringComparisonType comparisonMethod)
       : this(columnIndex)
     {
       SortOrder = comparisonMethod;
     }
 
-    public FlexListSortCriteria(int columnIndex, bool descending, CComparerWithComponents.ComparisonMethodType comparisonMethod)
+    public FlexListSortCriteria(int columnIndex, bool descending, StringComparisonType comparisonMethod)
       : this(columnIndex, descending)
     {
       SortOrder = comparisonMethod;
@@ -114,7 +114,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
         if (Descending)
           columnInfoNode.AddAttribute(XmlDefinitions.Descending, Descending);
 
-        if (SortOrder != CComparerWithComponents.ComparisonMethodType.Natural)
+        if (SortOrder != StringComparisonType.Natural)
           columnInfoNode.AddAttribute(XmlDefinitions.SortOrder, SortOrder);
 
         return true;
@@ -139,7 +139,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
           // A missing column attribute loads as column 0.
           ColumnIndex = columnInfoNode.GetAttributeAsInt(XmlDefinitions.ColumnIndex, 0);
           Descending = columnInfoNode.GetAttributeAsBool(XmlDefinitions.Descending, false);
-          SortOrder = (CComparerWithComponents.ComparisonMethodType)columnInfoNode.GetAttributeAsEnum(XmlDefinitions.SortOrder, CComparerWithComponents.ComparisonMethodType.Natural);
+          SortOrder = (StringComparisonType)columnInfoNode.GetAttributeAsEnum(XmlDefinitions.SortOrder, StringComparisonType.Natural);
           // Any node that is not null loads successfully, even one without attributes, and gives
           // column 0, ascending, Natural.
           return true;

@@ -43,8 +43,8 @@ namespace ValdeVan.EvviVan.FlexList.Base
 		{
 			GetMainCell(0, 0).Content = "column[1]";
 			GetMainCell(1, 0).Content = "row-id";
-			((FlexListColumnProperties)Columns[0]).HeaderItemPos = "~ColumnHeaderItemPos";
-			ColumnProperties.ColumnWidthDefaultValue = 100;
+			((FlexListColumnProperties)Columns[0]).Heading = "~ColumnHeaderItemPos";
+			ColumnProperties.DefaultWidth = 100;
 		}
 		public FlexListView(int rows, int columns) : base(rows, columns, new FlexListColumnProperties(), null)
 		{
@@ -169,7 +169,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
 				{
 					string heading = "";
 					FlexListColumnProperties col = Columns[i] as FlexListColumnProperties;
-					if (col != null) heading = col.HeaderItemPos;
+					if (col != null) heading = col.Heading;
                     // Columns without a HeaderItemPos get a default label built from their letter
                     // name, for example index 0 gives "A".
                     if (string.IsNullOrEmpty(heading)) heading = "~LabelColumn " + GetColumnName(i);
@@ -190,7 +190,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
 				for (int i = 0; i < Columns.Count; i++)
 				{
 					FlexListColumnProperties col = Columns[i] as FlexListColumnProperties;
-					if (col != null) groupFunctions[i] = col.AggregateFunction;
+					if (col != null) groupFunctions[i] = col.GroupFunction;
 				}
 				return groupFunctions;
 			}
@@ -226,8 +226,8 @@ namespace ValdeVan.EvviVan.FlexList.Base
 			{
 				// The new column is appended last (rightmost), even though the summary above says
 				// left.
-				Columns.AddCopyOrDefault();
-                ((FlexListColumnProperties) Columns[Columns.Count - 1]).HeaderItemPos = propertyKey;
+				Columns.AddDefault();
+                ((FlexListColumnProperties) Columns[Columns.Count - 1]).Heading = propertyKey;
 
 				int positionRowIdx = GetPositionRowIndex();
                 Position position = new Position(positionRowIdx, Columns.Count - 1);

@@ -13,7 +13,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
         /// <summary>
         /// the <see cref="FlexListObjectClass"/> that this object belongs to.
         /// </summary>
-        FlexListObjectClass Class { get; }
+        FlexListObjectClass ObjectClass { get; }
 
         /// <summary>
         /// the wrapped object (if any).
@@ -42,7 +42,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
         /// <remarks>
         /// <para><see cref="IFlexListObject"/>s (e.g. <see cref="FlexList"/>) might use different criteria to select sub-objects.</para>
         /// </remarks>
-        IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexListSelectParam selectParam);
+        IEnumerable<IFlexListObject> GetAllSubObjectsOf(FlexListObjectClassQuery selectParam);
         #endregion
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
         /// </summary>
         /// <param name="selectParam">this has been passed to <see cref="GetAllSubObjectsOf"/></param>
         /// <remarks>A dummy object could be used to check if a <see cref="FlexList2D"/> shall contain a new incoming real-world object</remarks>
-        IFlexListObject GetDummyObjectFor(FlexListSelectParam selectParam);
+        IFlexListObject GetDummyObjectFor(FlexListObjectClassQuery selectParam);
 
         /// <summary>
         /// Performs initialization - such as subscriptions to events etc.

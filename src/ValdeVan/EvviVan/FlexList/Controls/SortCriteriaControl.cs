@@ -150,7 +150,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 
                 var methods = new List<string>();
                 // Combo items follow the enum's declaration order.
-                foreach (SortMethod method in Enum.GetValues(typeof(SortMethod)))
+                foreach (StringComparisonType method in Enum.GetValues(typeof(StringComparisonType)))
                     methods.Add(GetSortMethodString(method));
 
                 _cmbMethod = new ComboBox(typeof(string), methods.ToArray(), true);
@@ -511,33 +511,33 @@ namespace ValdeVan.EvviVan.FlexList.Controls
         /// Returns translation keys, not display text. GetSortMethod must accept exactly these
         /// keys. An unlisted enum value gives "", which reads back as Natural.
         /// </summary>
-        private string GetSortMethodString(SortMethod method)
+        private string GetSortMethodString(StringComparisonType method)
         {
             switch (method)
             {
-                case SortMethod.Natural:
+                case StringComparisonType.Natural:
                     return "~ModeDefault";
-                case SortMethod.String:
+                case StringComparisonType.String:
                     return "~ModeAlphabetic";
-                case SortMethod.Decimal:
+                case StringComparisonType.Decimal:
                     return "~ModeNumber";
             }
             return "";
         }
 
-        private SortMethod GetSortMethod(string _gridMedthod)
+        private StringComparisonType GetSortMethod(string _gridMedthod)
         {
             if (string.IsNullOrEmpty(_gridMedthod))
-                return SortMethod.Natural;
+                return StringComparisonType.Natural;
 
             if (string.Equals(_gridMedthod, "~ModeDefault", StringComparison.Ordinal))
-                return SortMethod.Natural;
+                return StringComparisonType.Natural;
             if (string.Equals(_gridMedthod, "~ModeAlphabetic", StringComparison.Ordinal))
-                return SortMethod.String;
+                return StringComparisonType.String;
             if (string.Equals(_gridMedthod, "~ModeNumber", StringComparison.Ordinal))
-                return SortMethod.Decimal;
+                return StringComparisonType.Decimal;
 
-            return SortMethod.Natural;
+            return StringComparisonType.Natural;
         }
 
         protected override void Dispose(bool disposing)

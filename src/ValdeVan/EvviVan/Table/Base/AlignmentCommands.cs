@@ -14,7 +14,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		/// </summary>
 		private readonly Table2D m_Table;
 		private readonly List<CellValue> m_PreservedAlignmentValues = new List<CellValue>();
-		private readonly CellHorizontalAlignment m_NewAlignment;
+		private readonly HorizontalAlignment m_NewAlignment;
 
 		/// <summary>
 		/// Creates a new instance of the HorizontalAlignmentCommand class. Do not call the constructors of this
@@ -24,7 +24,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		/// <param name="table">Table to apply the operation on.</param>
 		/// <param name="newAlignment">New horizontal alignment to set for all cells.</param>
 		/// <returns>New instance of the HorizontalAlignmentCommand class or null.</returns>
-		public static HorizontalAlignmentCommand Create(Table2D table, CellHorizontalAlignment newAlignment)
+		public static HorizontalAlignmentCommand Create(Table2D table, HorizontalAlignment newAlignment)
 		{
 			try
 			{
@@ -37,7 +37,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			return null;
 		}
 
-		private HorizontalAlignmentCommand(Table2D table, CellHorizontalAlignment newAlignment)
+		private HorizontalAlignmentCommand(Table2D table, HorizontalAlignment newAlignment)
 		{
 			m_Table = table;
 			m_NewAlignment = newAlignment;
@@ -90,7 +90,7 @@ namespace ValdeVan.EvviVan.Table.Base
 					// Undo writes back the value captured at construction, not the value seen
 					// before the last Execute.
 					if (cell != null)
-						m_Table.GetMainCell(preserved.Row, preserved.Column).HorizontalAlignment = (CellHorizontalAlignment)preserved.Value;
+						m_Table.GetMainCell(preserved.Row, preserved.Column).HorizontalAlignment = (HorizontalAlignment)preserved.Value;
 				}
 			}
 			catch (Exception)
@@ -110,7 +110,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		/// </summary>
 		private readonly Table2D m_Table;
 		private readonly List<CellValue> m_PreservedAlignmentValues = new List<CellValue>();
-		private readonly CellVerticalAlignment m_NewAlignment;
+		private readonly VerticalAlignment m_NewAlignment;
 
 		/// <summary>
 		/// Creates a new instance of the VerticalAlignmentCommand class. Do not call the constructors of this
@@ -120,7 +120,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		/// <param name="table">Table to apply the operation on.</param>
 		/// <param name="newAlignment">New vertical alignment to set for all cells.</param>
 		/// <returns>New instance of the VerticalAlignmentCommand class or null.</returns>
-		public static VerticalAlignmentCommand Create(Table2D table, CellVerticalAlignment newAlignment)
+		public static VerticalAlignmentCommand Create(Table2D table, VerticalAlignment newAlignment)
 		{
 			try
 			{
@@ -132,7 +132,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			}
 			return null;
 		}
-		private VerticalAlignmentCommand(Table2D table, CellVerticalAlignment newAlignment)
+		private VerticalAlignmentCommand(Table2D table, VerticalAlignment newAlignment)
 		{
 			m_Table = table;
 			m_NewAlignment = newAlignment;
@@ -182,7 +182,7 @@ namespace ValdeVan.EvviVan.Table.Base
 					CellBase cell = m_Table.GetMainCell(preserved.Row, preserved.Column);
 
 					if (cell != null)
-						m_Table.GetMainCell(preserved.Row, preserved.Column).VerticalAlignment = (CellVerticalAlignment)preserved.Value;
+						m_Table.GetMainCell(preserved.Row, preserved.Column).VerticalAlignment = (VerticalAlignment)preserved.Value;
 				}
 			}
 			catch (Exception)

@@ -160,8 +160,8 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary>
     /// Specifies the horizontal and vertical alignment of the cell.
     /// </summary>
-    public CellHorizontalAlignment HorizontalAlignment { get; set; }
-    public CellVerticalAlignment VerticalAlignment { get; set; }
+    public HorizontalAlignment HorizontalAlignment { get; set; }
+    public VerticalAlignment VerticalAlignment { get; set; }
     #endregion
 
     #region IsLink
@@ -227,8 +227,8 @@ namespace ValdeVan.EvviVan.Table.Base
       ColSpan = 1;
 
       Content = null;
-      HorizontalAlignment = CellHorizontalAlignment.left;
-      VerticalAlignment = CellVerticalAlignment.top;
+      HorizontalAlignment = HorizontalAlignment.left;
+      VerticalAlignment = VerticalAlignment.top;
     }
 
     /// <summary>
@@ -294,7 +294,7 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <param name="node">The XML node to load the data from.</param>
     protected abstract void LoadContent(XmlNode node);
 
-    public abstract void AcceptVisitor(TableVisitorBase visitor);
+    public abstract void Accept(ITableVisitor visitor);
 
     #endregion
 
@@ -538,10 +538,10 @@ namespace ValdeVan.EvviVan.Table.Base
           _cellStyle.Save(node);
 
         // horizontal alignment
-        if (HorizontalAlignment != CellHorizontalAlignment.left)
+        if (HorizontalAlignment != HorizontalAlignment.left)
           node.AddAttribute(Tags.HorizontalAlignment, HorizontalAlignment);
         // vertical alignment
-        if (VerticalAlignment != CellVerticalAlignment.middle)
+        if (VerticalAlignment != VerticalAlignment.middle)
           node.AddAttribute(Tags.VerticalAlignment, VerticalAlignment);
 
         // Is Link
@@ -559,8 +559,8 @@ namespace ValdeVan.EvviVan.Table.Base
 
 
           // horizontal or vertical fill
-          if (BackgroundImage.SizeMode != CellImageSizeMode.Zoom)
-            node.AddAttribute(Tags.BackgroundImageSizeMode, Enum.GetName(typeof(CellImageSizeMode), CellImageSizeMode.Stretch).ToLower());
+          if (BackgroundImage.SizeMode != ImageSizeMode.Zoom)
+            node.AddAttribute(Tags.BackgroundImageSizeMode, Enum.GetName(typeof(ImageSizeMode), ImageSizeMode.Stretch).ToLower());
         }
       }
       catch (Exception)
@@ -582,8 +582,8 @@ namespace ValdeVan.EvviVan.Table.Base
         if (!cellStyle.IsEqualTo(CellStyle.DefaultStyle))
           _cellStyle = cellStyle;
 
-        HorizontalAlignment = (CellHorizontalAlignment)node.GetAttributeAsEnum(Tags.HorizontalAlignment, CellHorizontalAlignment.left);
-        VerticalAlignment = (CellVerticalAlignment)node.GetAttributeAsEnum(Tags.VerticalAlignment, CellVerticalAlignment.middle);
+        HorizontalAlignment = (HorizontalAlignment)node.GetAttributeAsEnum(Tags.HorizontalAlignment, HorizontalAlignment.left);
+        VerticalAlignment = (VerticalAlignment)node.GetAttributeAsEnum(Tags.VerticalAlignment, VerticalAlignment.middle);
 
         IsLink = node.GetAttributeAsBool(Tags.IsLink, false);
 
@@ -615,7 +615,7 @@ namespace ValdeVan.EvviVan.Table.Base
           return;
 
         // Gets the size mode of the image
-        var backgroundImageSizeMode = (CellImageSizeMode)node.GetAttributeAsEnum(Tags.BackgroundImageSizeMode, CellImageSizeMode.Zoom);
+        var backgroundImageSizeMode = (ImageSizeMode)node.GetAttributeAsEnum(Tags.BackgroundImageSizeMode, ImageSizeMode.Zoom);
       
         // Returns the XML element in the DOM that holds the binary data links to this background image
         XmlNode element = null;
@@ -677,15 +677,15 @@ namespace ValdeVan.EvviVan.Table.Base
 
     public Color BackgroundColor
     {
-      get { return GetEffectiveCellStyle().BackgroundColor; }
+      get { return GetEffectiveCellStyle().FillColor; }
       set 
       {
         // Nur bei einer Aenderung wird ein lokaler Stil angelegt
         if (_cellStyle == null)
-          if (value.ToArgb() == CellStyle.DefaultStyle.BackgroundColor.ToArgb())
+          if (value.ToArgb() == CellStyle.DefaultStyle.FillColor.ToArgb())
             return;
         
-        CellStyle.BackgroundColor = value;
+        CellStyle.FillColor = value;
       }
     }
 
@@ -721,7 +721,7 @@ namespace ValdeVan.EvviVan.Table.Base
         // throws inside the try block and the method returns false.
         BackgroundImage = new CellImage
         {
-          SizeMode  = CellImageSizeMode.Zoom,
+          SizeMode  = ImageSizeMode.Zoom,
           FileName  = System.IO.Path.GetFullPath(imageFileName),
           IsBinaryRef = false
         };

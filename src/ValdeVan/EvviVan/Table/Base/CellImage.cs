@@ -46,7 +46,7 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary>
     /// Determines if the image is adjusted vertically or horizontally and if the image would get zoomed.
     /// </summary>
-    public CellImageSizeMode SizeMode { get; set; }
+    public ImageSizeMode SizeMode { get; set; }
 
     #region Constructors
 

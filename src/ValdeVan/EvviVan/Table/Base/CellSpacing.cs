@@ -134,7 +134,7 @@ namespace ValdeVan.EvviVan.Table.Base
 
         string p = getPrefixString(prefix);
 
-        // Sides equal to 0 are left out; Load reads missing sides back as 0.
+        // Direction equal to 0 are left out; Load reads missing sides back as 0.
         if (Left != 0)
           xmlNode.AddAttribute(p + Tags.Left, Left);
         if (Top != 0)

@@ -5,7 +5,7 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary>
     /// Command to change the content of a <see cref="Position"/>.
     /// </summary>
-    public class ChangeContentCommand: _f4c00_, _f4bff_
+    public class ChangeContentCommand: ICommand, IUndoableCommand
     {
         #region private fields
         private Table2D m_Table;
@@ -92,7 +92,7 @@ namespace ValdeVan.EvviVan.Table.Base
 
                 // When the restored cell has this flag, its restored text is registered again
                 // through HandleAttributeChange.
-                if (cell._f3959_)
+                if (cell.IsLink)
                     HandleAttributeChange(m_OldContent as string);
             }
             catch (Exception)
@@ -108,13 +108,13 @@ namespace ValdeVan.EvviVan.Table.Base
         /// </summary>
         private void HandleAttributeChange(string attribute)
         {
-            if (m_Table._f4a7c_ == null)
+            if (m_Table.DrawingFrameAttributes == null)
                 return;
 
             if (string.IsNullOrEmpty(attribute))
                 return;
 
-            m_Table._f4a7c_.Add(attribute, attribute, null, true, false);
+            m_Table.DrawingFrameAttributes.Add(attribute, attribute, null, true, false);
         }
 
 

@@ -5,7 +5,7 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary>
     /// Command to change the link-references of a <see cref="Position"/>.
     /// </summary>
-    public class ChangeLinkReferencesCommand: _f4c00_, _f4bff_
+    public class ChangeLinkReferencesCommand: ICommand, IUndoableCommand
     {
         #region private fields
         private Table2D m_Table;
@@ -52,7 +52,7 @@ namespace ValdeVan.EvviVan.Table.Base
             m_CellPosition = cellPosition;
             m_NewContent = newLinkReferences;
             // The old references are captured at creation so Undo can rebuild them.
-            m_OldContent = ((TextCell)table.GetMainCell(cellPosition))._f4e43_();
+            m_OldContent = ((TextCell)table.GetMainCell(cellPosition)).GetLinkReferences();
         }
         #endregion
 
@@ -70,7 +70,7 @@ namespace ValdeVan.EvviVan.Table.Base
                 {
                     // Existing references are cleared first and then rewritten from index 0, so
                     // the result is exactly the new array.
-                    cell._f4e42_();
+                    cell.ResetLinkReferences();
                     if (m_NewContent != null && m_NewContent.Length > 0)
                     {
                         for (int i = 0; i < m_NewContent.Length; i++)
@@ -103,7 +103,7 @@ namespace ValdeVan.EvviVan.Table.Base
                 {
                     // Same clear-then-rewrite order as Execute, using the references captured at
                     // creation.
-                    cell._f4e42_();
+                    cell.ResetLinkReferences();
                     if (m_OldContent != null && m_OldContent.Length > 0)
                     {
                         for (int i = 0; i < m_OldContent.Length; i++)

@@ -271,10 +271,10 @@ namespace ValdeVan.EvviVan.Table.Base
                 {
                     // A merge that starts left of the new column and reaches past it is extended
                     // by one column, so the new column lies inside it.
-                    if (cell.IsMergedCell && cell.ColumnSpan > 1 &&
-                        index < cell.Column + cell.ColumnSpan)
+                    if (cell.IsMergedCell && cell.ColSpan > 1 &&
+                        index < cell.Column + cell.ColSpan)
                         m_OwnerTable.Merge(new Range(cell.Row, cell.Column, cell.Row + cell.RowSpan - 1,
-                                                   cell.Column + cell.ColumnSpan));
+                                                   cell.Column + cell.ColSpan));
 
                     // Stepping by the row span visits each merged cell once.
                     nextRow += cell.RowSpan;
@@ -362,11 +362,11 @@ namespace ValdeVan.EvviVan.Table.Base
             {
                 var cell = m_OwnerTable.GetMainCell(nextRow, deletedColumn);
 
-                if (cell.IsMergedCell && cell.ColumnSpan > 1)
+                if (cell.IsMergedCell && cell.ColSpan > 1)
                     if (cell.Column == deletedColumn)
                     {
                         var newCell = cell.CreateCopy();
-                        newCell.Resize(cell.RowSpan, cell.ColumnSpan - 1);
+                        newCell.Resize(cell.RowSpan, cell.ColSpan - 1);
 
                         m_OwnerTable.SetCell(cell.Row, deletedColumn + 1, newCell);
                     }
@@ -374,7 +374,7 @@ namespace ValdeVan.EvviVan.Table.Base
                     {
                         // A merge that only passes through the deleted column just loses one
                         // column.
-                        cell.Resize(cell.RowSpan, cell.ColumnSpan - 1);
+                        cell.Resize(cell.RowSpan, cell.ColSpan - 1);
                     }
 
                 nextRow += cell.RowSpan;

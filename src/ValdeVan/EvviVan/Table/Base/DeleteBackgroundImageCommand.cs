@@ -6,7 +6,7 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary>
     /// Command to delete the <see cref="CellBase.BackgroundImage"/> property of a <see cref="CellBase"/>.
     /// </summary>
-    public class DeleteBackgroundImageCommand: _f4c00_, _f4bff_
+    public class DeleteBackgroundImageCommand: ICommand, IUndoableCommand
     {
         #region private fields
 
@@ -26,7 +26,7 @@ namespace ValdeVan.EvviVan.Table.Base
         /// </summary>
         /// <param name="table">The <c>Table2D</c> in which the background image should be deleted.</param>
         /// <param name="cellPosition">The <c>Position</c> at which the background image should be deleted.</param>
-        public static _f4c00_ Create(Table2D table, Position cellPosition)
+        public static ICommand Create(Table2D table, Position cellPosition)
         {
             try
             {
@@ -50,7 +50,7 @@ namespace ValdeVan.EvviVan.Table.Base
         /// Returns a new <c>DeleteBackgroundImageCommand</c> instance.
         /// </summary>
         /// <param name="table">The <c>Table2D</c> in which the background image should be deleted.</param>
-        public static _f4c00_ Create(Table2D table)
+        public static ICommand Create(Table2D table)
         {
             try
             {
@@ -59,7 +59,7 @@ namespace ValdeVan.EvviVan.Table.Base
                 {
                     // The selection is copied, so later selection changes do not affect this
                     // command.
-                    List<Position> positions = new List<Position>(table.Selection._f4b6a_);                    
+                    List<Position> positions = new List<Position>(table.Selection.CellsPositions);                    
                     return new DeleteBackgroundImageCommand(table, positions);
                 }
             }

@@ -7,13 +7,13 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary>
     /// Command to delete a <see cref="Column"/>;
     /// </summary>
-    public class DeleteColumnCommand: _f4c00_, _f4bff_
+    public class DeleteColumnCommand: ICommand, IUndoableCommand
     {
         #region private fields
 
         private readonly Table2D m_Table;
         private readonly int m_ColumnIndex;
-        private Column m_DeletedColumn;
+        private IColumnProperties m_DeletedColumn;
 
         /// <summary>
         /// Filled by RemoveAt during Execute and passed back to Insert on Undo.
@@ -33,7 +33,7 @@ namespace ValdeVan.EvviVan.Table.Base
             try
             {
                 // validate parameters
-                if (table != null && table.Columns._f4bc0_(columnIndex) && table.Columns.Count > 1)
+                if (table != null && table.Columns.IsValidIndex(columnIndex) && table.Columns.Count > 1)
                 {
                     return new DeleteColumnCommand(table, columnIndex);
                 }

@@ -7,7 +7,7 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary>
     /// Command to delete the content of a <see cref="Position"/>.
     /// </summary>
-    public class DeleteContentCommand: _f4c00_, _f4bff_
+    public class DeleteContentCommand: ICommand, IUndoableCommand
     {
         #region private fields
 
@@ -63,17 +63,17 @@ namespace ValdeVan.EvviVan.Table.Base
         /// <param name="table">The table in which the selected content should be deleted.</param>
         private DeleteContentCommand(Table2D table)
         {
-            List<_f4c00_> commands = new List<_f4c00_>();
+            List<ICommand> commands = new List<ICommand>();
             // The selection is read when the command is built, so later selection changes do not
             // alter what Execute clears.
-            foreach (Position pos in table.Selection._f4b6a_)
+            foreach (Position pos in table.Selection.CellsPositions)
             {
                 // Content is cleared by setting it to null through one undoable command per
                 // position.
                 commands.Add(ChangeContentCommand.Create(table, pos, null));
                 // Cells flagged by this property also get that flag toggled, so clearing a cell
                 // also turns it off; the macro undoes both.
-                if(table.GetMainCell(pos)._f3959_)
+                if(table.GetMainCell(pos).IsLink)
                     commands.Add(SwitchIsLinkCommand.Create(table, pos));
             }
             // All per-position commands run and undo together as one macro.
@@ -87,13 +87,13 @@ namespace ValdeVan.EvviVan.Table.Base
         /// <param name="positions">An array of <see cref="Position"/> specifying the content to delete.</param>
         private DeleteContentCommand(Table2D table, Position[] positions)
         {
-            List<_f4c00_> commands = new List<_f4c00_>();
+            List<ICommand> commands = new List<ICommand>();
             foreach (Position pos in positions)
             {
                 commands.Add(ChangeContentCommand.Create(table, pos, null));
                 // Same handling as the selection-based constructor, applied to the given
                 // positions.
-                if(table.GetMainCell(pos)._f3959_)
+                if(table.GetMainCell(pos).IsLink)
                 commands.Add(SwitchIsLinkCommand.Create(table, pos));
             }
             m_ChangeContentCommandMacro = MacroCommand.Create(commands.ToArray());

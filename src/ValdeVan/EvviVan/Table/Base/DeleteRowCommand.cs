@@ -7,7 +7,7 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary>
     /// Command to delete a <see cref="Row"/>.
     /// </summary>
-    public class DeleteRowCommand: _f4c00_, _f4bff_
+    public class DeleteRowCommand: ICommand, IUndoableCommand
     {
         #region private fields
 
@@ -16,7 +16,7 @@ namespace ValdeVan.EvviVan.Table.Base
         /// <summary>
         /// Filled only by Execute; Undo before a successful Execute passes null values to Insert.
         /// </summary>
-        private Row m_DeletedRow;
+        private IRowProperties m_DeletedRow;
 
         /// <summary>
         /// Cells that RemoveAt hands back so Undo can put them back; a new dictionary is made on
@@ -37,7 +37,7 @@ namespace ValdeVan.EvviVan.Table.Base
             try
             {
                 // validate parameters
-                if (table != null && table.Rows._f4bbf_(rowIndex) && table.Rows.Count > 1)
+                if (table != null && table.Rows.IsIndexValid(rowIndex) && table.Rows.Count > 1)
                 {
                     return new DeleteRowCommand(table, rowIndex);
                 }

@@ -6,7 +6,7 @@ namespace ValdeVan.EvviVan.Table.Base
     /// Command to embed the <see cref="CellBase.BackgroundImage"/> property of a <see cref="CellBase"/> into the <c>Table2D</c> 
     /// that contains the <see cref="CellBase"/>.
     /// </summary>
-    public class EmbedBackgroundImageCommand: _f4c00_, _f4bff_
+    public class EmbedBackgroundImageCommand: ICommand, IUndoableCommand
     {
         #region private fields
 
@@ -22,14 +22,14 @@ namespace ValdeVan.EvviVan.Table.Base
         /// </summary>
         /// <param name="table">The <c>Table2D</c> in which the background image should be embedded.</param>
         /// <param name="cellPosition">The <c>Position</c> at which the background image is set.</param>
-        public static _f4c00_ Create(Table2D table, Position cellPosition)
+        public static ICommand Create(Table2D table, Position cellPosition)
         {
             try
             {
                 // validate parameters
                 if (table != null && table.IsValidPosition(cellPosition) 
                     && table.GetMainCell(cellPosition).BackgroundImage != null 
-                    && !table.GetMainCell(cellPosition).BackgroundImage.IsEmbedded)
+                    && !table.GetMainCell(cellPosition).BackgroundImage.IsBinaryRef)
                 {
                     return new EmbedBackgroundImageCommand(table, cellPosition);
                 }

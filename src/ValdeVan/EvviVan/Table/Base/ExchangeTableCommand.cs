@@ -6,7 +6,7 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary>
     /// Command for exchanging a <c>Table2D</c> with another one.
     /// </summary>
-    public class ExchangeTableCommand: _f4c00_, _f4bff_
+    public class ExchangeTableCommand: ICommand, IUndoableCommand
     {
 
         #region private fields
@@ -28,7 +28,7 @@ namespace ValdeVan.EvviVan.Table.Base
         /// </summary>
         /// <param name="table">The <c>Table2D</c>, that should be exchanged.</param>
         /// <param name="newTable">The new <c>Table2D</c>.</param>
-        public static _f4c00_ Create(Table2D table, Table2D newTable)
+        public static ICommand Create(Table2D table, Table2D newTable)
         {
             try
             {
@@ -52,8 +52,8 @@ namespace ValdeVan.EvviVan.Table.Base
         private ExchangeTableCommand(Table2D table, Table2D newTable)
         {
             m_Table = table;
-            m_TableDoc = table._f4df8_();
-            m_NewTableDoc = newTable._f4df8_();
+            m_TableDoc = table.ToXmlDocument();
+            m_NewTableDoc = newTable.ToXmlDocument();
         }
         #endregion
 

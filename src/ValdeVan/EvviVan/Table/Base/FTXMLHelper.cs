@@ -122,19 +122,19 @@ namespace ValdeVan.EvviVan.Table.Base
             catch (Exception) { }
             return attribute;
         }
-        public static XmlAttribute CreateAttribute(XmlDocument doc, string name, FTHorizontalAlign align)
+        public static XmlAttribute CreateAttribute(XmlDocument doc, string name, HorizontalAlignment align)
         {
             XmlAttribute attribute = doc.CreateAttribute(name);
             // Enum name text such as "left" is read back with case-insensitive Enum.Parse;
             // renaming enum members breaks existing files.
-            try { attribute.Value = Enum.Format(typeof(FTHorizontalAlign), align, "g"); }
+            try { attribute.Value = Enum.Format(typeof(HorizontalAlignment), align, "g"); }
             catch (Exception) { }
             return attribute;
         }
-        public static XmlAttribute CreateAttribute(XmlDocument doc, string name, FTVerticalAlign align)
+        public static XmlAttribute CreateAttribute(XmlDocument doc, string name, VerticalAlignment align)
         {
             XmlAttribute attribute = doc.CreateAttribute(name);
-            try { attribute.Value = Enum.Format(typeof(FTVerticalAlign), align, "g"); }
+            try { attribute.Value = Enum.Format(typeof(VerticalAlignment), align, "g"); }
             catch (Exception) { }
             return attribute;
         }
@@ -324,9 +324,9 @@ namespace ValdeVan.EvviVan.Table.Base
             catch (Exception) { }
             return false;
         }
-        public static bool GetAttribute(XmlNode node, string attribute, out FTHorizontalAlign align)
+        public static bool GetAttribute(XmlNode node, string attribute, out HorizontalAlignment align)
         {
-            align = FTHorizontalAlign.left;
+            align = HorizontalAlignment.left;
             try
             {
                 if (node.Attributes != null)
@@ -338,7 +338,7 @@ namespace ValdeVan.EvviVan.Table.Base
                         // Case-insensitive parse. Text that is not a member name throws, is
                         // caught, and leaves left with false. A numeric string parses to that
                         // value even if no member is defined for it.
-                        align = (FTHorizontalAlign)Enum.Parse(typeof(FTHorizontalAlign), s, true);
+                        align = (HorizontalAlignment)Enum.Parse(typeof(HorizontalAlignment), s, true);
                         return true;
                     }
                 }
@@ -346,9 +346,9 @@ namespace ValdeVan.EvviVan.Table.Base
             catch (Exception) { }
             return false;
         }
-        public static bool GetAttribute(XmlNode node, string attribute, out FTVerticalAlign align)
+        public static bool GetAttribute(XmlNode node, string attribute, out VerticalAlignment align)
         {
-            align = FTVerticalAlign.top;
+            align = VerticalAlignment.top;
             try
             {
                 if (node.Attributes != null)
@@ -357,7 +357,7 @@ namespace ValdeVan.EvviVan.Table.Base
                     if (xmlAttribute != null)
                     {
                         string s = xmlAttribute.Value;
-                        align = (FTVerticalAlign)Enum.Parse(typeof(FTVerticalAlign), s, true);
+                        align = (VerticalAlignment)Enum.Parse(typeof(VerticalAlignment), s, true);
                         return true;
                     }
                 }

@@ -23,7 +23,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		{
 			try
 			{
-				if (table != null && !table.Selection.IsEmpty && table.Selection.TopLeftSelectedCell != null)
+				if (table != null && !table.Selection.IsEmpty && table.Selection.FocusCell != null)
 					return new BoldCommand(table);
 			}
 			catch (Exception)
@@ -39,7 +39,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			// The toggle direction comes from the top-left cell only. If that cell is already
 			// bold, bold is removed from every selected cell; otherwise it is added to all of
 			// them, whatever their own state.
-			if ((table.Selection.TopLeftSelectedCell.CellStyle.FontStyle & FontStyle.Bold) == FontStyle.Bold)
+			if ((table.Selection.FocusCell.CellStyle.FontStyle & FontStyle.Bold) == FontStyle.Bold)
 				m_Bold = false;
 			else
 				m_Bold = true;
@@ -118,7 +118,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		{
 			try
 			{
-				if (table != null && !table.Selection.IsEmpty && table.Selection.TopLeftSelectedCell != null)
+				if (table != null && !table.Selection.IsEmpty && table.Selection.FocusCell != null)
 					return new ItalicCommand(table);
 			}
 			catch (Exception)
@@ -134,7 +134,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			// The direction is decided once, here, from the top-left cell. For example, if that
 			// cell is italic, every selected cell loses italic, including cells that were not
 			// italic before.
-			if ((table.Selection.TopLeftSelectedCell.CellStyle.FontStyle & FontStyle.Italic) == FontStyle.Italic)
+			if ((table.Selection.FocusCell.CellStyle.FontStyle & FontStyle.Italic) == FontStyle.Italic)
 				m_Italic = false;
 			else
 				m_Italic = true;
@@ -212,7 +212,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		{
 			try
 			{
-				if (table != null && !table.Selection.IsEmpty && table.Selection.TopLeftSelectedCell != null)
+				if (table != null && !table.Selection.IsEmpty && table.Selection.FocusCell != null)
 					return new UnderlineCommand(table);
 			}
 			catch (Exception)
@@ -227,7 +227,7 @@ namespace ValdeVan.EvviVan.Table.Base
 
 			// The direction comes from the top-left cell; a mixed selection is made all underlined
 			// or all not underlined to match.
-			if ((table.Selection.TopLeftSelectedCell.CellStyle.FontStyle & FontStyle.Underline) == FontStyle.Underline)
+			if ((table.Selection.FocusCell.CellStyle.FontStyle & FontStyle.Underline) == FontStyle.Underline)
 				m_Underline = false;
 			else
 				m_Underline = true;
@@ -327,7 +327,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			// The previous size of each cell is stored boxed as a double, and Undo casts it back
 			// to double.
 			foreach (CellBase cell in table.Selection.Cells)
-				m_PreservedFontSizes.Add(new CellValue(cell.Row, cell.Column, cell.CellStyle.EmSize));
+				m_PreservedFontSizes.Add(new CellValue(cell.Row, cell.Column, cell.CellStyle.FontHeightInPoints));
 		}
 
 		/// <summary>
@@ -344,7 +344,7 @@ namespace ValdeVan.EvviVan.Table.Base
 
 					if (cell != null)
 					{
-						cell.CellStyle.EmSize = m_EMSize;
+						cell.CellStyle.FontHeightInPoints = m_EMSize;
 					}
 				}
 				return true;
@@ -367,7 +367,7 @@ namespace ValdeVan.EvviVan.Table.Base
 					CellBase cell = m_Table.GetMainCell(preserved.Row, preserved.Column);
 
 					if (cell != null)
-						cell.CellStyle.EmSize = (double)preserved.Value;
+						cell.CellStyle.FontHeightInPoints = (double)preserved.Value;
 				}
 			}
 			catch (Exception)
@@ -501,7 +501,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			m_ARGBColor = argbColor;
 
 			foreach (CellBase cell in table.Selection.Cells)
-				m_PreservedColors.Add(new CellValue(cell.Row, cell.Column, cell.Color.ToArgb()));
+				m_PreservedColors.Add(new CellValue(cell.Row, cell.Column, cell.FontColor.ToArgb()));
 		}
 
 		/// <summary>
@@ -517,7 +517,7 @@ namespace ValdeVan.EvviVan.Table.Base
 					CellBase cell = m_Table.GetMainCell(preserved.Row, preserved.Column);
 
 					if (cell != null)
-						cell.Color = Color.FromArgb(m_ARGBColor);
+						cell.FontColor = Color.FromArgb(m_ARGBColor);
 				}
 				return true;
 			}
@@ -539,7 +539,7 @@ namespace ValdeVan.EvviVan.Table.Base
 					CellBase cell = m_Table.GetMainCell(preserved.Row, preserved.Column);
 
 					if (cell != null)
-						cell.Color = Color.FromArgb((int)preserved.Value);
+						cell.FontColor = Color.FromArgb((int)preserved.Value);
 				}
 			}
 			catch (Exception)

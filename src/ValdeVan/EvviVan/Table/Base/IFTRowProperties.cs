@@ -3,23 +3,23 @@ using CreateCircFile;
 
 namespace ValdeVan.EvviVan.Table.Base
 {
-    public interface IFTRowProperties
+    public interface IRowProperties
     {
         bool Visible { get;  set; }
         double Height { get; set; }
         CellStyle CellStyle { get; set; }
 
-        IFTRowProperties Create(Table2D ownerTable);
+        IRowProperties Create(Table2D ownerTable);
         /// <summary>
         /// newOwnerTable defaults to null, so callers can copy row properties without naming a
         /// table.
         /// </summary>
-        IFTRowProperties CreateCopy(Table2D newOwnerTable = null);
+        IRowProperties CreateCopy(Table2D newOwnerTable = null);
         bool Save(System.Xml.XmlNode parentNode);
         bool Load(System.Xml.XmlNode parentNode);
 
         CellStyle GetEffectiveCellStyle();
         bool HasCellStyle(string name);
-        bool IsEqualTo(IFTRowProperties rowProp);
+        bool IsEqualTo(IRowProperties rowProp);
     }
 }

@@ -1,6 +1,6 @@
 namespace ValdeVan.EvviVan.Table.Base
 {
-    public interface IFTVisualElement
+    public interface IColumnProperties
     {
         bool Visible { get; set; }
         double Width { get; set; }
@@ -11,9 +11,9 @@ namespace ValdeVan.EvviVan.Table.Base
         bool Save(System.Xml.XmlNode parentNode);
         bool Load(System.Xml.XmlNode parentNode);
 
-        IFTVisualElement Create();
-        IFTVisualElement CreateCopy();
+        IColumnProperties Create();
+        IColumnProperties CreateCopy();
 
-        bool IsEqualTo(IFTVisualElement other);
+        bool IsEqualTo(IColumnProperties other);
     }
 }

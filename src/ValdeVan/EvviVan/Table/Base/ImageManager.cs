@@ -63,10 +63,10 @@ namespace ValdeVan.EvviVan.Table.Base
             {
                 if (cellImage == null)
                     return null;
-                if (cellImage._f4b31_)
-                    return (Image) GetEmbeddedImage(cellImage._f4b33_).Clone();
-                if (File.Exists(cellImage._f4b32_))
-                    return Image.FromFile(cellImage._f4b32_);
+                if (cellImage.IsBinaryRef)
+                    return (Image) GetEmbeddedImage(cellImage.BinaryRefName).Clone();
+                if (File.Exists(cellImage.FileName))
+                    return Image.FromFile(cellImage.FileName);
             }
             catch (Exception)
             {
@@ -95,19 +95,19 @@ namespace ValdeVan.EvviVan.Table.Base
                         if (m_ImageCache[identifier].CachedSize == cachedSize)
                             return (Bitmap) m_ImageCache[identifier].Image.Clone();
                     }
-                if (cellImage._f4b31_)
+                if (cellImage.IsBinaryRef)
                 {
                     // The image returned here stays owned by m_EmbeddedImages and must not be
                     // disposed.
-                    Image embeddedImage = GetEmbeddedImage(cellImage._f4b33_);
+                    Image embeddedImage = GetEmbeddedImage(cellImage.BinaryRefName);
                     if (embeddedImage == null)
                         return GetErrorImage(maxSize);
                     return ResizeImage(cellImage, embeddedImage, maxSize, cellImage.SizeMode);
                 }
                 // The file image is disposed right after resizing, which releases the file lock
                 // that Image.FromFile holds.
-                if (File.Exists(cellImage._f4b32_))
-                    using (Image orgImage = Image.FromFile(cellImage._f4b32_))
+                if (File.Exists(cellImage.FileName))
+                    using (Image orgImage = Image.FromFile(cellImage.FileName))
                         return ResizeImage(cellImage, orgImage, maxSize, cellImage.SizeMode);
                 return GetErrorImage(maxSize);
             }
@@ -122,33 +122,33 @@ namespace ValdeVan.EvviVan.Table.Base
             { 
                 if (cellImage == null)
                     return false;
-                if (cellImage._f4b31_)
+                if (cellImage.IsBinaryRef)
                     return true;
-                if (string.IsNullOrEmpty(cellImage._f4b32_)) 
+                if (string.IsNullOrEmpty(cellImage.FileName)) 
                     return false; 
                 // Reuses an embedded image that was already made from the same file, so one file
                 // is never embedded twice.
                 foreach (KeyValuePair<string, EmbeddedImageEntry> item in m_EmbeddedImages)
-                    if (string.Equals(cellImage._f4b32_, item.Value.FileReference))
+                    if (string.Equals(cellImage.FileName, item.Value.FileReference))
                     { 
-                        cellImage._f4b33_ = item.Key;
-                        cellImage._f4b31_ = true;
+                        cellImage.BinaryRefName = item.Key;
+                        cellImage.IsBinaryRef = true;
                         return true;
                     }
-                if (!File.Exists(cellImage._f4b32_))
+                if (!File.Exists(cellImage.FileName))
                     return false;
                 string imageKey = CreateEmbeddedImageKey();
-                long originalFileSize = new FileInfo(cellImage._f4b32_).Length;
+                long originalFileSize = new FileInfo(cellImage.FileName).Length;
                 // The key is reserved before loading, and the cell is switched over only after the
                 // image is inserted. Images wider or taller than 1000 pixels are scaled down with
                 // Zoom. That call also stores a cache entry under the file path.
-                using (Image originalImage = Image.FromFile(cellImage._f4b32_))
+                using (Image originalImage = Image.FromFile(cellImage.FileName))
                 {
                     Image downSizedOriginalImage;
                     if (originalImage.Size.Width > m_MaximumSizeForEmbeddedImages.Width ||
                         originalImage.Size.Height > m_MaximumSizeForEmbeddedImages.Height)
                         downSizedOriginalImage = ResizeImage(cellImage, originalImage, m_MaximumSizeForEmbeddedImages, 
-                                                         _f4bf9_.Zoom); 
+                                                         ImageSizeMode.Zoom); 
                     else 
                         downSizedOriginalImage = (Image)originalImage.Clone(); 
                     long jpegSize;
@@ -167,10 +167,10 @@ namespace ValdeVan.EvviVan.Table.Base
                         pngFilePath, // the png encoded file-path
                         pngSize); // the png compressed file-size
 
-                    InsertEmbeddedImage(smallerEncodedImage, imageKey, cellImage._f4b32_);
+                    InsertEmbeddedImage(smallerEncodedImage, imageKey, cellImage.FileName);
                 }
-                cellImage._f4b33_ = imageKey;
-                cellImage._f4b31_ = true;
+                cellImage.BinaryRefName = imageKey;
+                cellImage.IsBinaryRef = true;
                 return true;
             }
             catch (Exception)
@@ -256,13 +256,13 @@ namespace ValdeVan.EvviVan.Table.Base
             { 
                 if (cellImage == null) 
                     return false;
-                if (!cellImage._f4b31_)
+                if (!cellImage.IsBinaryRef)
                     return true; 
-                if (string.IsNullOrEmpty(cellImage._f4b32_)) 
+                if (string.IsNullOrEmpty(cellImage.FileName)) 
                     return false; 
-                if (!File.Exists(cellImage._f4b32_)) 
+                if (!File.Exists(cellImage.FileName)) 
                     return false;
-                cellImage._f4b31_ = false;
+                cellImage.IsBinaryRef = false;
                 return true;
             } 
             catch (Exception) 
@@ -369,7 +369,7 @@ namespace ValdeVan.EvviVan.Table.Base
         /// Looks in the embedded images first, then in the cache. An unknown identifier returns
         /// Size(0, 0).
         /// </summary>
-        public Size CalculateEffectiveImageSize(string imageIdentifier, Size maxSize, _f4bf9_ sizeMode)
+        public Size CalculateEffectiveImageSize(string imageIdentifier, Size maxSize, ImageSizeMode sizeMode)
         {
             try 
             { 
@@ -512,7 +512,7 @@ namespace ValdeVan.EvviVan.Table.Base
         /// disposing the result never affects the cache.
         /// </summary>
         private Image ResizeImage(CellImage cellImage, Image originalImage, Size maxSize, 
-                              _f4bf9_ sizeMode)
+                              ImageSizeMode sizeMode)
         { 
             Size originalSize = originalImage.Size; 
             Size resultSize = CalculateResultImageSize(originalSize, maxSize, sizeMode); 
@@ -539,9 +539,9 @@ namespace ValdeVan.EvviVan.Table.Base
         /// </summary>
         private string GetCacheIdentifier(CellImage cellImage) 
         { 
-            if (cellImage._f4b31_) 
-                return cellImage._f4b33_; 
-            return cellImage._f4b32_; 
+            if (cellImage.IsBinaryRef) 
+                return cellImage.BinaryRefName; 
+            return cellImage.FileName; 
         } 
   
         /// <summary>
@@ -570,12 +570,12 @@ namespace ValdeVan.EvviVan.Table.Base
         /// Each side is clamped to at least 1 pixel.
         /// </summary>
         private Size CalculateResultImageSize(Size originalImageSize, 
-                                              Size maxSize, _f4bf9_ sizeMode)
+                                              Size maxSize, ImageSizeMode sizeMode)
         { 
             Size resultSize = maxSize;
             try
             {
-                if (sizeMode == _f4bf9_.Zoom) 
+                if (sizeMode == ImageSizeMode.Zoom) 
                 { 
                     double heightRatio = (double)maxSize.Height / 
                                          (double)originalImageSize.Height; 

@@ -6,7 +6,7 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary>
     /// Command to insert a column to a table.
     /// </summary>
-    public class InsertColumnCommand: _f4c00_, _f4bff_
+    public class InsertColumnCommand: ICommand, IUndoableCommand
     {
         #region private fields
 

@@ -5,7 +5,7 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary>
     /// Command to insert a sub-table into a table.
     /// </summary>
-    public class InsertSubTableCommand: _f4c00_, _f4bff_
+    public class InsertSubTableCommand: ICommand, IUndoableCommand
     {
         #region private fields
         private Table2D m_MasterTable;
@@ -29,7 +29,7 @@ namespace ValdeVan.EvviVan.Table.Base
         /// <param name="subTableToInsert">The table which should be inserted into <paramref name="masterTable"/>.</param>
         /// <param name="insertionPosition">The <c>Position</c> in <paramref name="masterTable"/> at which the insertion should take place.</param>
         /// <param name="insertContentOnly">A value indicating whether only the content of existing cells should be replaced during the insertion.</param>
-        public static _f4c00_ Create(Table2D masterTable, Table2D subTableToInsert, Position insertionPosition, bool insertContentOnly)
+        public static ICommand Create(Table2D masterTable, Table2D subTableToInsert, Position insertionPosition, bool insertContentOnly)
         {
             try
             {

@@ -35,7 +35,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		{
 			m_MergeCommands = new List<IUndoableCommand>();
 
-			foreach (Range range in table.Selection.Ranges)
+			foreach (Range range in table.Selection.SelectedRanges)
 			{
 				// Single-cell ranges give null and are left out, so a selection made only of
 				// single cells produces an empty command that still returns true.

@@ -5,7 +5,7 @@ namespace ValdeVan.EvviVan.Table.Base {
   /// Resolves Drawing frame attributes. They are not referenceable from outside but need a
   /// special context to be resolved. This resolver provides that context.
   /// </summary>
-  public class ReferenceResolverForDrawingFrameAttributes : IReferenceResolver {
+  public class ReferenceResolverForDrawingFrameAttributes : ITextResolver {
     private DrawingFrameAttributeCollection m_DrawingFrameAttributes;
 
     public ReferenceResolverForDrawingFrameAttributes(DrawingFrameAttributeCollection drawingFrameAttributes) {

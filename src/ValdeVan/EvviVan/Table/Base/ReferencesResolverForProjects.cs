@@ -7,7 +7,7 @@ namespace ValdeVan.EvviVan.Table.Base {
   /// <summary>
   /// Resolves references for projects, which are otherwise missing the context information.
   /// </summary>
-  public class ReferencesResolverForProjects : IReferenceResolver {
+  public class ReferencesResolverForProjects : ITextResolver {
     private FTObject.ReferenceHashtableType m_ReferenceHashtable;
     private FTProject.ReferenceTreeType m_ReferenceTree;
     private Dictionary<long, FTCircuit> m_ComponentCircuits;

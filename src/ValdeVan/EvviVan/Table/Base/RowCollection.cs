@@ -224,14 +224,14 @@ namespace ValdeVan.EvviVan.Table.Base {
           // A merge from above that reaches into the new row is merged again one row taller. For
           // example, a cell at row 2 with rowspan 3 (rows 2–4) and an insert at 3 give a merge
           // over rows 2–5.
-          if (cell.IsMergedCell && cell.Rowspan > 1) {
-            if (index < (cell.Row + cell.Rowspan)) {
-              m_OwnerTable.Merge(new Range(cell.Row, cell.Column, cell.Row + cell.Rowspan, cell.Column + cell.Colspan - 1));
+          if (cell.IsMergedCell && cell.RowSpan > 1) {
+            if (index < (cell.Row + cell.RowSpan)) {
+              m_OwnerTable.Merge(new Range(cell.Row, cell.Column, cell.Row + cell.RowSpan, cell.Column + cell.ColSpan - 1));
             }
           }
 
           // Stepping by Colspan visits each main cell once; a missing cell advances by one column.
-          columnIndex += cell.Colspan;
+          columnIndex += cell.ColSpan;
         } else {
           columnIndex++;
         }
@@ -306,7 +306,7 @@ namespace ValdeVan.EvviVan.Table.Base {
 
         // preservedCells for row numbers > 0 contain cells from the row above that merge into the deleted one
         preservedCells.Add(new Position(cell.Row, cell.Column), cell.CreateCopy());
-        columnIndex += cell.Colspan;
+        columnIndex += cell.ColSpan;
       } while (columnIndex < m_OwnerTable.Columns.Count);
     }
 
@@ -315,21 +315,21 @@ namespace ValdeVan.EvviVan.Table.Base {
       do {
         var cell = m_OwnerTable.GetMainCell(index, columnIndex);
 
-        if (cell.IsMergedCell && cell.Rowspan > 1) {
+        if (cell.IsMergedCell && cell.RowSpan > 1) {
           // A merge starting in the removed row is copied one row shorter to the row below, which
           // then moves up to index. A merge starting above shrinks in place.
           if (cell.Row == index) {
             // merged rows are removed and therefore the cell stored in the row above the deleted will have
             // to be moved up.
             var copy = cell.CreateCopy();
-            copy.Resize(cell.Rowspan - 1, cell.Colspan);
+            copy.Resize(cell.RowSpan - 1, cell.ColSpan);
             m_OwnerTable.SetCell(index + 1, cell.Column, copy);
           } else {
-            cell.Resize(cell.Rowspan - 1, cell.Colspan);
+            cell.Resize(cell.RowSpan - 1, cell.ColSpan);
           }
         }
 
-        columnIndex += cell.Colspan;
+        columnIndex += cell.ColSpan;
       } while (columnIndex < m_OwnerTable.Columns.Count);
     }
 

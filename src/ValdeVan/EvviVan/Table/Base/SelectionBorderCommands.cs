@@ -20,7 +20,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		/// <param name="color">Color value to set.</param>
 		/// <param name="thickness">Thickness value to set.</param>
 		/// <returns>New instance of the AddBorderCommand class or null if arguments are not valid.</returns>
-		public static IUndoableCommand Create(Table2D table, BorderLines border, Color color, float thickness)
+		public static IUndoableCommand Create(Table2D table, SelectableBorders border, Color color, float thickness)
 		{
 			try
 			{
@@ -33,7 +33,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			return null;
 		}
 
-		private AddBorderCommand(Table2D table, BorderLines border, Color color, float thickness)
+		private AddBorderCommand(Table2D table, SelectableBorders border, Color color, float thickness)
 		{
 			m_BorderCommands = new List<IUndoableCommand>();
 
@@ -45,13 +45,13 @@ namespace ValdeVan.EvviVan.Table.Base
 			List<Position> topSidePositions = new List<Position>();
 			List<Position> bottomSidePositions = new List<Position>();
 
-			foreach (Range range in table.Selection.Ranges)
+			foreach (Range range in table.Selection.SelectedRanges)
 			{
 				foreach (Position position in range.Positions)
 				{
 					#region Outside Borders
 
-					if ( ( border & BorderLines.Left ) == BorderLines.Left )
+					if ( ( border & SelectableBorders.Left ) == SelectableBorders.Left )
 					{
 						if (position.Column == range.Start.Column)
 						{
@@ -65,7 +65,7 @@ namespace ValdeVan.EvviVan.Table.Base
 						}
 					}
 
-					if ((border & BorderLines.Top) == BorderLines.Top)
+					if ((border & SelectableBorders.Top) == SelectableBorders.Top)
 					{
 						if (position.Row == range.Start.Row)
 						{
@@ -77,7 +77,7 @@ namespace ValdeVan.EvviVan.Table.Base
 						}
 					}
 
-					if ((border & BorderLines.Right) == BorderLines.Right)
+					if ((border & SelectableBorders.Right) == SelectableBorders.Right)
 					{
 						if (position.Column == range.End.Column)
 						{
@@ -89,7 +89,7 @@ namespace ValdeVan.EvviVan.Table.Base
 						}
 					}
 
-					if ((border & BorderLines.Bottom) == BorderLines.Bottom)
+					if ((border & SelectableBorders.Bottom) == SelectableBorders.Bottom)
 					{
 						if (position.Row == range.End.Row)
 						{
@@ -104,7 +104,7 @@ namespace ValdeVan.EvviVan.Table.Base
 					#endregion
 					#region Inner Borders
 
-					if ((border & BorderLines.InnerVertical) == BorderLines.InnerVertical)
+					if ((border & SelectableBorders.InnerVertical) == SelectableBorders.InnerVertical)
 					{
 						// Inner lines exist only when the range spans more than one column; each
 						// inner cell gets both its right and its left edge set.
@@ -117,7 +117,7 @@ namespace ValdeVan.EvviVan.Table.Base
 						}
 					}
 
-					if ((border & BorderLines.InnerHorizontal) == BorderLines.InnerHorizontal)
+					if ((border & SelectableBorders.InnerHorizontal) == SelectableBorders.InnerHorizontal)
 					{
 						if (range.Start.Row != range.End.Row)
 						{
@@ -229,10 +229,10 @@ namespace ValdeVan.EvviVan.Table.Base
 						}
 						else
 						{
-							if (mainCell.ColumnSpan > 1)
+							if (mainCell.ColSpan > 1)
 							{
 								bool allPositionsFound = true;
-								for (int column = mainCell.Column; column < (mainCell.Column + mainCell.ColumnSpan); column++)
+								for (int column = mainCell.Column; column < (mainCell.Column + mainCell.ColSpan); column++)
 								{
 									Position checkPosition;
 

@@ -5,7 +5,7 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary>
     /// Command to set the <see cref="CellBase.BackgroundImage"/> property of a <see cref="CellBase"/>.
     /// </summary>
-    public class SetBackgroundImageCommand: _f4c00_, _f4bff_
+    public class SetBackgroundImageCommand: ICommand, IUndoableCommand
     {
         #region private fields
 
@@ -27,7 +27,7 @@ namespace ValdeVan.EvviVan.Table.Base
         /// <param name="table">The <c>Table2D</c> in which the background image should be set.</param>
         /// <param name="cellPosition">The <c>Position</c> at which the background image should be set.</param>
         /// <param name="imageFileName">The filename of the image.</param>
-        public static _f4c00_ Create(Table2D table, Position cellPosition, string imageFileName)
+        public static ICommand Create(Table2D table, Position cellPosition, string imageFileName)
         {
             try
             {

@@ -32,7 +32,7 @@ namespace ValdeVan.EvviVan.Table.Base {
       private set;
     }
 
-    public override void Accept(IPartVisitor visitor) {
+    public override void Accept(ITableVisitor visitor) {
       visitor.Visit(this);
     }
 

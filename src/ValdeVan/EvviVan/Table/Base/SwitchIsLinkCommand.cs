@@ -5,7 +5,7 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary>
     /// Command to change the <see cref="CellBase.IsLink"/> property of a <see cref="CellBase"/>.
     /// </summary>
-    public class SwitchIsLinkCommand: _f4c00_, _f4bff_
+    public class SwitchIsLinkCommand: ICommand, IUndoableCommand
     {
         #region private fields
 
@@ -26,7 +26,7 @@ namespace ValdeVan.EvviVan.Table.Base
         /// </summary>
         /// <param name="table">The <c>Table2D</c> in which the value of the <c>CellBase.IsLink</c> property should be changed.</param>
         /// <param name="cellPosition">The <c>Position</c> at which the <c>CellBase.IsLink</c> property is changed.</param>
-        public static _f4c00_ Create(Table2D table, Position cellPosition)
+        public static ICommand Create(Table2D table, Position cellPosition)
         {
             try
             {
@@ -52,7 +52,7 @@ namespace ValdeVan.EvviVan.Table.Base
             m_Table = table;
             m_CellPosition = cellPosition;
             // Reads the main cell, so a position inside a merged area uses the owning cell's flag.
-            m_NewState = !table.GetMainCell(cellPosition)._f3959_;
+            m_NewState = !table.GetMainCell(cellPosition).IsLink;
         }
 
 
@@ -70,7 +70,7 @@ namespace ValdeVan.EvviVan.Table.Base
                 CellBase cell = m_Table.GetMainCell(m_CellPosition);
                 // The flag is set before HandleAttributeChange, which reads the cell's content
                 // afterwards.
-                cell._f3959_ = m_NewState;
+                cell.IsLink = m_NewState;
                 HandleAttributeChange(cell, m_NewState);
                 return true;
             }
@@ -92,7 +92,7 @@ namespace ValdeVan.EvviVan.Table.Base
             try
             {
                 CellBase cell = m_Table.GetMainCell(m_CellPosition);
-                cell._f3959_ = !m_NewState;
+                cell.IsLink = !m_NewState;
                 // Undo restores the state from before creation, which is the inverse of
                 // m_NewState.
                 HandleAttributeChange(cell, !m_NewState);
@@ -113,13 +113,13 @@ namespace ValdeVan.EvviVan.Table.Base
             {
                 if (cell == null)
                     return;
-                if (m_Table._f4a7c_ == null)
+                if (m_Table.DrawingFrameAttributes == null)
                     return;
                 string attribute = cell.Content as string;
                 if (string.IsNullOrEmpty(attribute))
                     return;
                 if (newState)
-                    m_Table._f4a7c_.Add(attribute, attribute, null, true, false);
+                    m_Table.DrawingFrameAttributes.Add(attribute, attribute, null, true, false);
             }
             catch (Exception)
             {

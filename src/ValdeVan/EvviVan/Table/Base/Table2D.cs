@@ -494,7 +494,7 @@ namespace ValdeVan.EvviVan.Table.Base
         {
             try
             {
-                return Rows.IsValidIndex(row) && Columns.IsValidIndex(column);
+                return Rows.IsIndexValid(row) && Columns.IsValidIndex(column);
             }
             catch (Exception)
             {
@@ -592,8 +592,8 @@ namespace ValdeVan.EvviVan.Table.Base
         {
             // Example: a cell at column 2 with span 3 is hidden only when columns 2, 3 and 4 are
             // all hidden, since the hidden count must equal the span.
-            return Columns.GetNumberOfHiddenColumnsBetween(cell.Column, cell.Column + cell.ColumnSpan - 1) !=
-                   cell.ColumnSpan;
+            return Columns.GetNumberOfHiddenColumnsBetween(cell.Column, cell.Column + cell.ColSpan - 1) !=
+                   cell.ColSpan;
         }
 
         public CellBase GetMainCell(int row, int column)
@@ -647,7 +647,7 @@ namespace ValdeVan.EvviVan.Table.Base
                 if (!IsValidPosition(cellPosition)) return false;
                 if (newCell.IsMergedCell &&
                     !IsValidRange(cellPosition.Row, cellPosition.Column, cellPosition.Row + newCell.RowSpan - 1,
-                            cellPosition.Column + newCell.ColumnSpan - 1)) return false;
+                            cellPosition.Column + newCell.ColSpan - 1)) return false;
 
                 var cell = newCell.CreateCopy();
                 AssignCellToArray(cellPosition, cell);
@@ -856,15 +856,15 @@ namespace ValdeVan.EvviVan.Table.Base
                                     // surrounding whitespace included, is replaced by the new
                                     // value, and the line's reference is set to that entry's
                                     // ObjectID.
-                                    if (!fixedText.EndsWith(info.OldValue) ||
-                                        string.IsNullOrEmpty(info.NewValue)) continue;
+                                    if (!fixedText.EndsWith(info.OldTextualLink) ||
+                                        string.IsNullOrEmpty(info.NewTextualLink)) continue;
 
                                     newInfo = info;
                                     break;
                                 }
                                 if (newInfo != null)
                                 {
-                                    lines[i] = newInfo.NewValue;
+                                    lines[i] = newInfo.NewTextualLink;
                                     textCell.SetLinkReference(i, newInfo.ObjectID);
                                     cellChanged = true;
                                 }
@@ -936,7 +936,7 @@ namespace ValdeVan.EvviVan.Table.Base
                 bool contentOnly;
 
                 if (CheckInsertSubTable(subTable, insertionPosition, out insertionRange, out contentOnly) ==
-                    SubTableInsertionResult.Success)
+                    ModificationResult.Success)
                 {
                     // Taken before any change, so the result holds the former state of the target
                     // area, widened to whole merged cells.
@@ -975,15 +975,15 @@ namespace ValdeVan.EvviVan.Table.Base
         /// full range would cut through a merged cell or run past the grid. Larger sub-tables are
         /// refused in those cases.
         /// </summary>
-        private SubTableInsertionResult CheckInsertSubTable(Table2D subTable, Position insertionPosition, out Range insertionRange,
+        private ModificationResult CheckInsertSubTable(Table2D subTable, Position insertionPosition, out Range insertionRange,
                                       out bool contentOnly)
         {
             contentOnly = false;
             // Both out values are set before the early returns because C# requires out parameters
             // to be assigned on every path.
             insertionRange = new Range(insertionPosition, insertionPosition);
-            if (subTable == null) return SubTableInsertionResult.InvalidArguments;
-            if (!IsValidPosition(insertionPosition)) return SubTableInsertionResult.InvalidInsertionPosition;
+            if (subTable == null) return ModificationResult.InvalidArguments;
+            if (!IsValidPosition(insertionPosition)) return ModificationResult.InvalidInsertionPosition;
 
             int cellNumbers = 0;
             // Counts stored main cells only, so a 2x2 sub-table holding one merged cell counts as
@@ -1002,7 +1002,7 @@ namespace ValdeVan.EvviVan.Table.Base
                 if (cellNumbers == 1)
                     contentOnly = true;
                 else
-                    return SubTableInsertionResult.NotPossibleWithMergedCells;
+                    return ModificationResult.NotPossibleWithMergedCells;
             }
 
             // Example: in a 5-row table the range above ends in row 5 and fails. A single-cell
@@ -1015,13 +1015,13 @@ namespace ValdeVan.EvviVan.Table.Base
                     contentOnly = true;
                 }
                 else
-                    return SubTableInsertionResult.NotEnoughSpaceAtTarget;
+                    return ModificationResult.NotEnoughSpaceAtTarget;
             }
 
-            return SubTableInsertionResult.Success;
+            return ModificationResult.Success;
         }
 
-        public SubTableInsertionResult CanInsertSubTable(Table2D subTable, Position insertionPosition)
+        public ModificationResult CanInsertSubTable(Table2D subTable, Position insertionPosition)
         {
             Range insertionRange;
             bool contentOnly;
@@ -1065,8 +1065,8 @@ namespace ValdeVan.EvviVan.Table.Base
             foreach (CellBase cell in subTable.MainCells)
             {
                 var cellImage = cell.BackgroundImage;
-                if (cellImage != null && cellImage.IsEmbedded)
-                    subTable.ImageManager.InsertEmbeddedImage(this.ImageManager.GetImage(cellImage), cellImage.BinaryKey);
+                if (cellImage != null && cellImage.IsBinaryRef)
+                    subTable.ImageManager.InsertEmbeddedImage(this.ImageManager.GetImage(cellImage), cellImage.BinaryRefName);
             }
         }
 
@@ -1094,7 +1094,7 @@ namespace ValdeVan.EvviVan.Table.Base
                     if (cell.Row < startRow) startRow = cell.Row;
                     if (cell.Column < startColumn) startColumn = cell.Column;
                     if (cell.Row + cell.RowSpan - 1 > endRow) endRow = cell.Row + cell.RowSpan - 1;
-                    if (cell.Column + cell.ColumnSpan - 1 > endColumn) endColumn = cell.Column + cell.ColumnSpan - 1;
+                    if (cell.Column + cell.ColSpan - 1 > endColumn) endColumn = cell.Column + cell.ColSpan - 1;
                 }
 
                 var correctedRange = new Range(startRow, startColumn, endRow, endColumn);
@@ -1294,9 +1294,9 @@ namespace ValdeVan.EvviVan.Table.Base
                     XmlElement imageNode = circDoc.CreateElement(XmlNames.Image);
                     // A value starting with "bin" is taken as an embedded binary key; anything
                     // else is taken as a file name.
-                    var cellImage = new CellImage { IsEmbedded = backgroundImageString.StartsWith("bin"), SizeMode = backgroundImageSizeMode };
-                    if (cellImage.IsEmbedded)
-                        cellImage.BinaryKey = backgroundImageString;
+                    var cellImage = new CellImage { IsBinaryRef = backgroundImageString.StartsWith("bin"), SizeMode = backgroundImageSizeMode };
+                    if (cellImage.IsBinaryRef)
+                        cellImage.BinaryRefName = backgroundImageString;
                     else
                         cellImage.FileName = backgroundImageString;
 
@@ -1317,7 +1317,7 @@ namespace ValdeVan.EvviVan.Table.Base
                     imageNode.SetAttributeNode(FTXMLHelper.CreateAttribute(circDoc, XmlNames.Width, imageSize.Width));
                     imageNode.SetAttributeNode(FTXMLHelper.CreateAttribute(circDoc, XmlNames.Height, imageSize.Height));
 
-                    if (cellImage.IsEmbedded)
+                    if (cellImage.IsBinaryRef)
                         imageNode.SetAttributeNode(FTXMLHelper.CreateAttribute(circDoc, XmlNames.BinaryRef, backgroundImageString));
                     else
                         imageNode.SetAttributeNode(FTXMLHelper.CreateAttribute(circDoc, XmlNames.Source, backgroundImageString));
@@ -1610,7 +1610,7 @@ namespace ValdeVan.EvviVan.Table.Base
         private void CreateSubCells(CellBase mergedCell, Dictionary<Position, CellBase> preservedCells)
         {
             var mergedCellRange = new Range(mergedCell.Row, mergedCell.Column, mergedCell.Row + mergedCell.RowSpan - 1,
-                                            mergedCell.Column + mergedCell.ColumnSpan - 1);
+                                            mergedCell.Column + mergedCell.ColSpan - 1);
             foreach (var position in mergedCellRange.Positions)
             {
                 if (position == mergedCellRange.Start) continue;
@@ -1634,7 +1634,7 @@ namespace ValdeVan.EvviVan.Table.Base
                 if (!IsValidPosition(position)) return false;
 
                 var cell = GetMainCell(position);
-                var cellRange = new Range(cell.Row, cell.Column, cell.Row + cell.RowSpan - 1, cell.Column + cell.ColumnSpan - 1);
+                var cellRange = new Range(cell.Row, cell.Column, cell.Row + cell.RowSpan - 1, cell.Column + cell.ColSpan - 1);
                 var modPositions = new List<Position>(cellRange.Positions);
                 modPositions.Remove(position);
                 
@@ -1652,13 +1652,13 @@ namespace ValdeVan.EvviVan.Table.Base
                     if (preservedCells == null)
                     {
                         modCell.BackgroundColor = cell.BackgroundColor;
-                        if (modPosition.Column == cellRange.Start.Column && cell.Borders.HasLeft)
+                        if (modPosition.Column == cellRange.Start.Column && cell.Borders.IsLeftActive)
                             modCell.Borders.Left = cell.Borders.Left;
-                        if (modPosition.Column == cellRange.End.Column && cell.Borders.HasRight)
+                        if (modPosition.Column == cellRange.End.Column && cell.Borders.IsRightActive)
                             modCell.Borders.Right = cell.Borders.Right;
-                        if (modPosition.Row == cellRange.Start.Row && cell.Borders.HasTop)
+                        if (modPosition.Row == cellRange.Start.Row && cell.Borders.IsTopActive)
                             modCell.Borders.Top = cell.Borders.Top;
-                        if (modPosition.Row == cellRange.End.Row && cell.Borders.HasBottom)
+                        if (modPosition.Row == cellRange.End.Row && cell.Borders.IsBottomActive)
                             modCell.Borders.Bottom = cell.Borders.Bottom;
                     }
 
@@ -1718,13 +1718,13 @@ namespace ValdeVan.EvviVan.Table.Base
         /// </summary>
         private void SetDefaultStyle()
         {
-            this.CellStyle.BackgroundColor = Color.Transparent;
+            this.CellStyle.FillColor = Color.Transparent;
             this.CellStyle.FontColor = Color.Black;
             this.CellStyle.BorderColor = Color.Black;
             this.CellStyle.FontFamily = "Arial";
-            this.CellStyle.FontSize = 10;
+            this.CellStyle.FontHeightInPoints = 10;
             this.CellStyle.FontStyle = FontStyle.Regular;
-            this.CellStyle.Underline = false;
+            this.CellStyle.AutoWrapText = false;
         }
         #endregion Clear methods
 
@@ -1902,8 +1902,8 @@ namespace ValdeVan.EvviVan.Table.Base
                     // collect all image references used in the table
                     foreach (CellBase cell in MainCells)
                     {
-                        if (cell.BackgroundImage != null && cell.BackgroundImage.IsEmbedded)
-                            imageReferenceKeys.Add(cell.BackgroundImage.BinaryKey);
+                        if (cell.BackgroundImage != null && cell.BackgroundImage.IsBinaryRef)
+                            imageReferenceKeys.Add(cell.BackgroundImage.BinaryRefName);
                     }
 
                     // export all used images as "bin-data" to node "fluidtoos/section[type=binary-data]/images"
@@ -1962,11 +1962,11 @@ namespace ValdeVan.EvviVan.Table.Base
         /// </summary>
         private Range GetExportRange(int startRow, int rowCount)
         {
-            if (!Rows.IsValidIndex(startRow)) return new Range(-1, 0, -1, 0);
+            if (!Rows.IsIndexValid(startRow)) return new Range(-1, 0, -1, 0);
 
             var start = startRow;
             var end = Rows.Count - 1;
-            if (rowCount > 0 && Rows.IsValidIndex(start + rowCount - 1))
+            if (rowCount > 0 && Rows.IsIndexValid(start + rowCount - 1))
                 end = start + rowCount - 1;
 
             var result = new Range(start, 0, end, Columns.Count - 1);
@@ -2023,7 +2023,7 @@ namespace ValdeVan.EvviVan.Table.Base
                 XmlNodeList rows = tableNode.SelectNodes("rows/row");
                 if (rows == null) return;
 
-                if (!Rows.IsValidIndex(startRow)) return;
+                if (!Rows.IsIndexValid(startRow)) return;
                 for (int row = 0; row < rows.Count; row++)
                 {
                     XmlNode tableRow = rows[row];
@@ -2041,7 +2041,7 @@ namespace ValdeVan.EvviVan.Table.Base
                         // hidden columns sollen nicht exportiert werden ... 
                         if (excludeHiddenColumns)
                         {
-                            if (cell.ColumnSpan > 1)
+                            if (cell.ColSpan > 1)
                             {
                                 // A merged cell keeps its element, but its written span shrinks by
                                 // the hidden columns it covers, and that many following SubCells
@@ -2049,7 +2049,7 @@ namespace ValdeVan.EvviVan.Table.Base
                                 // 3 hidden is written with offset -1. Column 3's SubCell is then
                                 // dropped and column 4's is written.
                                 var hiddenColumnCountWithinCell = Columns.GetNumberOfHiddenColumnsBetween(column,
-                                                                                                          column + cell.ColumnSpan -
+                                                                                                          column + cell.ColSpan -
                                                                                                           1);
                                 if (hiddenColumnCountWithinCell > 0)
                                 {

@@ -80,7 +80,7 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary>
     /// Use this interface to implement a command for undo / redo
     /// </summary>
-    public interface ICommand : ISimpleCommand
+    public interface IUndoableCommand : ICommand
     {
         /// <summary>
         /// Only ICommand adds Undo. An ISimpleCommand cannot be undone through these interfaces.
@@ -88,19 +88,19 @@ namespace ValdeVan.EvviVan.Table.Base
         void Undo();
     }
 
-    public interface ISimpleCommand
+    public interface ICommand
     {
         bool Execute();
     }
 
-    public interface ICommandStack
+    public interface ICommandManager
     {
         event EventHandler CommandExecuted;
 
         /// <summary>
         /// Takes ISimpleCommand, so commands without Undo can also be passed to the stack.
         /// </summary>
-        void ExecuteCommand(ISimpleCommand command);
+        void ExecuteCommand(ICommand command);
         void Undo();
         void Redo();
         bool CanUndo();

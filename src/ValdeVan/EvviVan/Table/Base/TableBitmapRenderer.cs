@@ -7,7 +7,7 @@ namespace ValdeVan.EvviVan.Table.Base
 	/// <summary>
 	/// Class for rendering TableBitmaps
 	/// </summary>
-	public class TableBitmapRenderer : ITableRenderer, IDisposable
+	public class TableBitmapRenderer : ITableVisitor, IDisposable
 	{
 		#region Private Fields
 
@@ -194,7 +194,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		/// <summary>
 		/// Get/Set the attribute link resolver used in this renderer.
 		/// </summary>
-		public ValdeVan.EvviVan.Table.Base.IAttributeLinkResolver AttributeLinkResolver
+		public ValdeVan.EvviVan.Table.Base.ITextResolver AttributeLinkResolver
 		{
 			get;
 			set;
@@ -360,15 +360,15 @@ namespace ValdeVan.EvviVan.Table.Base
 			// Half of the thickest edge border sticks out past the table. Left and top are floored
 			// and right and bottom are ceiled, so odd widths round toward more room on the far
 			// side. Example: thickness 3 at zoom 1 gives left 1 and right 2.
-			int topBorderThicknessOffset = (int)Math.Floor((GetMaximumBorderThickness(table, Sides.Top) / 2) * m_ZoomFactor);
-			int leftBorderThicknessOffset = (int)Math.Floor((GetMaximumBorderThickness(table, Sides.Left) / 2) * m_ZoomFactor);
-			int rightBorderThicknessOffset = (int)Math.Ceiling((GetMaximumBorderThickness(table, Sides.Right) / 2) * m_ZoomFactor);
-			int bottomBorderThicknessOffset = (int)Math.Ceiling((GetMaximumBorderThickness(table, Sides.Bottom) / 2) * m_ZoomFactor);
+			int topBorderThicknessOffset = (int)Math.Floor((GetMaximumBorderThickness(table, Direction.Top) / 2) * m_ZoomFactor);
+			int leftBorderThicknessOffset = (int)Math.Floor((GetMaximumBorderThickness(table, Direction.Left) / 2) * m_ZoomFactor);
+			int rightBorderThicknessOffset = (int)Math.Ceiling((GetMaximumBorderThickness(table, Direction.Right) / 2) * m_ZoomFactor);
+			int bottomBorderThicknessOffset = (int)Math.Ceiling((GetMaximumBorderThickness(table, Direction.Bottom) / 2) * m_ZoomFactor);
 
 			double selectionBorderOffset = 0;
-			if (UserTextFormatInfoAvailable && table.Selection != null && !table.Selection.IsEmpty && table.Selection.SelectionBrush != null)
+			if (UserTextFormatInfoAvailable && table.Selection != null && !table.Selection.IsEmpty && table.Selection.SelectionPen != null)
 			{
-				selectionBorderOffset = table.Selection.SelectionBrush.Width / 2d;
+				selectionBorderOffset = table.Selection.SelectionPen.Width / 2d;
 			}
 
 			topBorderDrawOffset = Math.Max(topBorderThicknessOffset, (int)Math.Floor(selectionBorderOffset));
@@ -417,7 +417,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			return Size.Empty;
 		}
 
-		private float GetMaximumBorderThickness(Table2D table, Sides side)
+		private float GetMaximumBorderThickness(Table2D table, Direction side)
 		{
 			if (table == null)
 				return 1;
@@ -428,30 +428,30 @@ namespace ValdeVan.EvviVan.Table.Base
 			{
 				switch (side)
 				{
-					case Sides.Left:
-					case Sides.Right:
+					case Direction.Left:
+					case Direction.Right:
 						for (int row = m_RangeToDraw.StartRow; row <= m_RangeToDraw.EndRow; row++)
 						{
-							int column = side == Sides.Left ? m_RangeToDraw.StartColumn : m_RangeToDraw.EndColumn;
+							int column = side == Direction.Left ? m_RangeToDraw.StartColumn : m_RangeToDraw.EndColumn;
 							CellBase cell = table.GetMainCell(row, column);
 							if (cell != null)
 							{
-								float cellThickness = (side == Sides.Left) ? cell.Borders.Left.Thickness : cell.Borders.Right.Thickness;
+								float cellThickness = (side == Direction.Left) ? cell.Borders.Left.Thickness : cell.Borders.Right.Thickness;
 								if (cellThickness > maxThickness)
 									maxThickness = cellThickness;
 							}
 						}
 						break;
 
-					case Sides.Top:
-					case Sides.Bottom:
+					case Direction.Top:
+					case Direction.Bottom:
 						for (int column = m_RangeToDraw.StartColumn; column <= m_RangeToDraw.EndColumn; column++)
 						{
-							int row = side == Sides.Top ? m_RangeToDraw.StartRow : m_RangeToDraw.EndRow;
+							int row = side == Direction.Top ? m_RangeToDraw.StartRow : m_RangeToDraw.EndRow;
 							CellBase cell = table.GetMainCell(row, column);
 							if (cell != null)
 							{
-								float cellThickness = (side == Sides.Top) ? cell.Borders.Top.Thickness : cell.Borders.Bottom.Thickness;
+								float cellThickness = (side == Direction.Top) ? cell.Borders.Top.Thickness : cell.Borders.Bottom.Thickness;
 								if (cellThickness > maxThickness)
 									maxThickness = cellThickness;
 							}
@@ -558,8 +558,8 @@ namespace ValdeVan.EvviVan.Table.Base
 			DrawTableGrid(table);
 
 			// Render the included cells
-			foreach (var cell in table.Cells)
-				cell.DrawCell(this);
+			foreach (var cell in table.MainCells)
+				cell.Accept(this);
 
 			DrawCellSelection(table);
 		}
@@ -570,7 +570,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		public void Draw(SubCell subCell)
 		{
 			// Only prepares the bitmap. A sub cell draws no content of its own here.
-			InitializeBitmap(subCell.ParentTable);
+			InitializeBitmap(subCell.Table);
 		}
 
 		/// <summary>
@@ -578,7 +578,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		/// </summary>
 		public void Draw(TextCell textCell)
 		{
-			InitializeBitmap(textCell.ParentTable);
+			InitializeBitmap(textCell.Table);
 
 			if (m_Graphics == null) return;
 
@@ -603,7 +603,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			{
 				// The font size is scaled by both the font factor and the zoom. Example: 10 pt at
 				// factor 1.2 and zoom 2 gives 24.
-				ftTextBox = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(parts, style.FontFamily, style.FontSize * m_FontSizeFactor * m_ZoomFactor, style.FontStyle, 0, textColor,
+				ftTextBox = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(parts, style.FontFamily, style.FontHeightInPoints * m_FontSizeFactor * m_ZoomFactor, style.FontStyle, 0, textColor,
 					ftHorizontalAlignment, ftVerticalAlignment, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType.HTML);
 				ftTextBox.PartsListSettings.UseAssistRenderer = true;
 				//No Parts List visible on client
@@ -611,7 +611,7 @@ namespace ValdeVan.EvviVan.Table.Base
 				ftTextBox.PartsListSettings.header_bg_color = Color.Transparent;
 			}
 			else
-				ftTextBox = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(parts, style.FontFamily, style.FontSize * m_FontSizeFactor * m_ZoomFactor, style.FontStyle, 0, textColor,
+				ftTextBox = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(parts, style.FontFamily, style.FontHeightInPoints * m_FontSizeFactor * m_ZoomFactor, style.FontStyle, 0, textColor,
 				ftHorizontalAlignment, ftVerticalAlignment, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType.Normal);
 
 			ftTextBox.Draw(m_Graphics, new GalriVia.PointD(area.Location), new GalriVia.SizeD(area.Size), 1, 1, 0, 1, new PointF(), textColor, false);
@@ -684,11 +684,11 @@ namespace ValdeVan.EvviVan.Table.Base
 		{
 			switch (cell.HorizontalAlignment)
 			{
-				case TextAlignment.left:
+				case HorizontalAlignment.left:
 					return GalriVia.ADJUSTMENTTYPE.ADJ_LEFT;
-				case TextAlignment.center:
+				case HorizontalAlignment.center:
 					return GalriVia.ADJUSTMENTTYPE.ADJ_CENTER;
-				case TextAlignment.right:
+				case HorizontalAlignment.right:
 					return GalriVia.ADJUSTMENTTYPE.ADJ_RIGHT;
 				default:
 					return GalriVia.ADJUSTMENTTYPE.ADJ_LEFT;
@@ -699,11 +699,11 @@ namespace ValdeVan.EvviVan.Table.Base
 		{
 			switch (cell.VerticalAlignment)
 			{
-				case RowAlignment.top:
+				case VerticalAlignment.top:
 					return GalriVia.ADJUSTMENTTYPE.ADJ_TOP;
-				case RowAlignment.middle:
+				case VerticalAlignment.middle:
 					return GalriVia.ADJUSTMENTTYPE.ADJ_CENTER;
-				case RowAlignment.bottom:
+				case VerticalAlignment.bottom:
 					return GalriVia.ADJUSTMENTTYPE.ADJ_BOTTOM;
 				default:
 					return GalriVia.ADJUSTMENTTYPE.ADJ_TOP;
@@ -726,7 +726,7 @@ namespace ValdeVan.EvviVan.Table.Base
 
 			using (Pen gridPen = new Pen(m_GridColor))
 			{
-				foreach (var cell in table.Cells)
+				foreach (var cell in table.MainCells)
 				{
 					RectangleF cellArea = CalculateCellRectangle(cell);
 
@@ -752,12 +752,12 @@ namespace ValdeVan.EvviVan.Table.Base
 				return;
 
 			// Draw background
-			using (Brush tableBackground = new SolidBrush(table.Selection.BackgroundColor))
+			using (Brush tableBackground = new SolidBrush(table.Selection.SelectionColor))
 			{
 				foreach (var cell in table.Selection.Cells)
 				{
 					// The focused cell keeps its own background and is not tinted.
-					if (cell != table.Selection.FocusedCell)
+					if (cell != table.Selection.FocusCell)
 					{
 						RectangleF cellRectangle = CalculateCellRectangle(cell);
 						if (cellRectangle.Width > 0 || cellRectangle.Height > 0)
@@ -767,9 +767,9 @@ namespace ValdeVan.EvviVan.Table.Base
 			}
 
 			// Draw selection border
-			foreach (var range in table.Selection.Ranges)
+			foreach (var range in table.Selection.SelectedRanges)
 			{
-				if (table.Selection.SelectionBrush != null)
+				if (table.Selection.SelectionPen != null)
 				{
 					var startArea = CalculateCellRectangle(table.GetMainCell(range.Start));
 					if (startArea.Width <= 0 && startArea.Height <= 0) continue;
@@ -778,7 +778,7 @@ namespace ValdeVan.EvviVan.Table.Base
 
 					// The rectangle runs from the top-left of the start cell to the bottom-right
 					// of the end cell. Both must lie inside the drawn range and the clip.
-					m_Graphics.DrawRectangle(table.Selection.SelectionBrush, startArea.Left, startArea.Top, endArea.Right - startArea.Left, endArea.Bottom - startArea.Top);
+					m_Graphics.DrawRectangle(table.Selection.SelectionPen, startArea.Left, startArea.Top, endArea.Right - startArea.Left, endArea.Bottom - startArea.Top);
 				}
 			}
 		}
@@ -799,7 +799,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			try
 			{
 				if (m_Graphics == null) return;
-				if (cell == null || cell.ParentTable == null) return;
+				if (cell == null || cell.Table == null) return;
 
 				RectangleF cellArea = CalculateCellRectangle(cell);
 				if (cellArea.Width <= 0 && cellArea.Height <= 0) return;
@@ -880,8 +880,8 @@ namespace ValdeVan.EvviVan.Table.Base
 			try
 			{
 				if (m_Graphics == null) return;
-				if (cell == null || cell.ParentTable == null) return;
-				if (cell.ParentTable.ImageManager == null)
+				if (cell == null || cell.Table == null) return;
+				if (cell.Table.ImageManager == null)
 					return;
 
 				if (cell.BackgroundImage == null)
@@ -892,7 +892,7 @@ namespace ValdeVan.EvviVan.Table.Base
 
 				// The image manager is given the content size. The result is centred and drawn at
 				// its own size.
-				using (Image backgroundImage = cell.ParentTable.ImageManager.GetImage(cell.BackgroundImage, new Size((int)contentArea.Width, (int)contentArea.Height)))
+				using (Image backgroundImage = cell.Table.ImageManager.GetImage(cell.BackgroundImage, new Size((int)contentArea.Width, (int)contentArea.Height)))
 				{
 					RectangleF imageRect = new RectangleF(
 						contentArea.X + contentArea.Width / 2 - backgroundImage.Width / 2f,
@@ -915,7 +915,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			try
 			{
 				if (m_Graphics == null) return;
-				if (cell == null || cell.ParentTable == null) return;
+				if (cell == null || cell.Table == null) return;
 
 				var position = cell.Position;
 				
@@ -925,14 +925,14 @@ namespace ValdeVan.EvviVan.Table.Base
 				// Ignore borders where the adjacent cell has a thicker border
 				
 				// Draw left border
-				if (cell.Borders.IsLeftBorderVisible)
+				if (cell.Borders.IsLeftActive)
 				{
 					bool ignoreBorder = false;
 					// A shared edge is drawn only by the cell with the thicker border. When the
 					// thicknesses are equal, both cells draw it.
-					if (position.Column > 0 && cell.ParentTable != null)
+					if (position.Column > 0 && cell.Table != null)
 					{
-						CellBase adjacentCell = cell.ParentTable.GetMainCell(position.Offset(0, -1));
+						CellBase adjacentCell = cell.Table.GetMainCell(position.Offset(0, -1));
 						if (adjacentCell != null && adjacentCell.Borders.Right.Thickness > cell.Borders.Left.Thickness) ignoreBorder = true;
 					}
 					if (!ignoreBorder) 
@@ -947,12 +947,12 @@ namespace ValdeVan.EvviVan.Table.Base
 				}
 
 				// Draw top border
-				if (cell.Borders.IsTopBorderVisible)
+				if (cell.Borders.IsTopActive)
 				{
 					bool ignoreBorder = false;
-					if (position.Row > 0 && cell.ParentTable != null)
+					if (position.Row > 0 && cell.Table != null)
 					{
-						CellBase adjacentCell = cell.ParentTable.GetMainCell(position.Offset(-1, 0));
+						CellBase adjacentCell = cell.Table.GetMainCell(position.Offset(-1, 0));
 						if (adjacentCell != null && adjacentCell.Borders.Bottom.Thickness > cell.Borders.Top.Thickness) ignoreBorder = true;
 					}
 					if (!ignoreBorder) 
@@ -968,15 +968,15 @@ namespace ValdeVan.EvviVan.Table.Base
 
 				// Draw right border
 
-				if (cell.Borders.IsRightBorderVisible)
+				if (cell.Borders.IsRightActive)
 				{
 					bool ignoreBorder = false;
 					// For the neighbour on the right, the column span is skipped so that the cell
 					// just past the merged block is checked.
-					if (cell.ParentTable != null && cell.ParentTable.Columns.IsValidColumn(
-						position.Column + cell.ColumnSpan))
+					if (cell.Table != null && cell.Table.Columns.IsValidIndex(
+						position.Column + cell.ColSpan))
 					{
-						CellBase adjacentCell = cell.ParentTable.GetMainCell(position.Offset(0, cell.ColumnSpan));
+						CellBase adjacentCell = cell.Table.GetMainCell(position.Offset(0, cell.ColSpan));
 						if (adjacentCell != null && adjacentCell.Borders.Left.Thickness > cell.Borders.Right.Thickness) ignoreBorder = true;
 					}
 					if (!ignoreBorder) 
@@ -991,13 +991,13 @@ namespace ValdeVan.EvviVan.Table.Base
 				}
 				// Draw bottom border
 
-				if (cell.Borders.IsBottomBorderVisible)
+				if (cell.Borders.IsBottomActive)
 				{
 					bool ignoreBorder = false;
-					if (cell.ParentTable != null && cell.ParentTable.Rows.IsValidRow(
+					if (cell.Table != null && cell.Table.Rows.IsIndexValid(
 						position.Row + cell.RowSpan))
 					{
-						CellBase adjacentCell = cell.ParentTable.GetMainCell(position.Offset(cell.RowSpan, 0));
+						CellBase adjacentCell = cell.Table.GetMainCell(position.Offset(cell.RowSpan, 0));
 						if (adjacentCell != null && adjacentCell.Borders.Top.Thickness > cell.Borders.Bottom.Thickness) ignoreBorder = true;
 					}
 					if (!ignoreBorder) 
@@ -1038,28 +1038,28 @@ namespace ValdeVan.EvviVan.Table.Base
 				double columnOffset = 0;
 				for (int column = m_RangeToDraw.StartColumn; column < position.Column; column++)
 				{
-					columnOffset += cell.ParentTable.Columns[column].Width;
+					columnOffset += cell.Table.Columns[column].Width;
 					columnOffset += m_AdditionalColumnWidths[column];
 				}
 
 				double rowOffset = 0;
 				for (int row = m_RangeToDraw.StartRow; row < position.Row; row++)
 				{
-					rowOffset += cell.ParentTable.Rows[row].Height;
+					rowOffset += cell.Table.Rows[row].Height;
 					rowOffset += m_AdditionalRowHeights[row];
 				}
 
 				double cellWidth = 0;
-				for (int column = position.Column; column < position.Column + cell.ColumnSpan; column++)
+				for (int column = position.Column; column < position.Column + cell.ColSpan; column++)
 				{
-					cellWidth += cell.ParentTable.Columns[column].Width;
+					cellWidth += cell.Table.Columns[column].Width;
 					cellWidth += m_AdditionalColumnWidths[column];
 				}
 
 				double cellHeight = 0;
 				for (int row = position.Row; row < position.Row + cell.RowSpan; row++)
 				{
-					cellHeight += cell.ParentTable.Rows[row].Height;
+					cellHeight += cell.Table.Rows[row].Height;
 					cellHeight += m_AdditionalRowHeights[row];
 				}
 

@@ -371,10 +371,10 @@ namespace ValdeVan.EvviVan.Table.Base
             {
                 return new CellImage
                 {
-                    FilePath = @"D:\Temp\Test.bmp",
-                    DisplayName = "bin1",
-                    UseDisplayName = true,
-                    SizeMode = CellImageSizeMode.Stretch
+                    FileName = @"D:\Temp\Test.bmp",
+                    BinaryRefName = "bin1",
+                    IsBinaryRef = true,
+                    SizeMode = ImageSizeMode.Stretch
                 };
             }
         }

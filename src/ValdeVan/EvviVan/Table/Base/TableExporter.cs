@@ -159,7 +159,7 @@ namespace ValdeVan.EvviVan.Table.Base
         int exportedRows;
         // The table reports how many rows it actually exported, which can be fewer than
         // NumberOfRows requested.
-        XmlDocument xmlDoc = table._f4df8_(pidExport, true, true, exportParams.StartRow, 
+        XmlDocument xmlDoc = table.ToXmlDocument(pidExport, true, true, exportParams.StartRow, 
           exportParams.NumberOfRows, out exportedRows, false);
 
         // Stored in the ref parameter so later steps work on the rows actually exported.
@@ -191,14 +191,14 @@ namespace ValdeVan.EvviVan.Table.Base
             exportParams.StartRow + exportParams.NumberOfExportedRows - 1, table.Columns.Count - 1);
 
         // Stops at once if this check on the range fails.
-        if (!table._f4bbd_(range))
+        if (!table.IsValidRange(range))
           return;
 
-        foreach (Position pos in range._f4b6a_)
+        foreach (Position pos in range.Positions)
         {
           TextCell tc = table.GetMainCell(pos) as TextCell;
 
-          if (tc != null && tc._f3959_ && tc._f4e41_)
+          if (tc != null && tc.IsLink && tc.HasLinkReferences)
           {
             Position offset;
             if (table.GetCellPosition(tc, out offset))
@@ -353,11 +353,11 @@ namespace ValdeVan.EvviVan.Table.Base
 
         string imageRef = FTXMLHelper.GetAttribute(newNode, XmlNames.BackgroundImage);
         string symbolRef = FTXMLHelper.GetAttribute(newNode, XmlNames.SymbolRef);
-        _f4bf9_ sizeMode = _f4bf9_.Zoom;
+        ImageSizeMode sizeMode = ImageSizeMode.Zoom;
         string sizeModeName = FTXMLHelper.GetAttribute(newNode, XmlNames.BackgroundImageSizeMode);
         // Only an explicit Stretch is kept, ignoring case; any other value, or none, becomes Zoom.
-        if (string.Equals(sizeModeName, Enum.GetName(typeof(_f4bf9_), _f4bf9_.Stretch), StringComparison.OrdinalIgnoreCase))
-          sizeMode = _f4bf9_.Stretch;
+        if (string.Equals(sizeModeName, Enum.GetName(typeof(ImageSizeMode), ImageSizeMode.Stretch), StringComparison.OrdinalIgnoreCase))
+          sizeMode = ImageSizeMode.Stretch;
 
         // remove not-supported attributes
         newNode.Attributes.RemoveNamedItem(XmlNames.AutoSize);
@@ -379,11 +379,11 @@ namespace ValdeVan.EvviVan.Table.Base
           XmlElement imgElement = circDoc.CreateElement(XmlNames.Img);
           // A reference starting with "bin" counts as an embedded image id; anything else is a
           // file reference.
-          CellImage ci = new CellImage { IsEmbedded = imageRef.StartsWith("bin"), SizeMode = sizeMode };
-          if (ci.IsEmbedded)
-            ci.EmbeddedImageID = imageRef;
+          CellImage ci = new CellImage { IsBinaryRef = imageRef.StartsWith("bin"), SizeMode = sizeMode };
+          if (ci.IsBinaryRef)
+            ci.BinaryRefName = imageRef;
           else
-            ci.FileReference = imageRef;
+            ci.FileName = imageRef;
 
           Size size;
           // The image's actual size is used, so the img element can differ from the symbol's width
@@ -397,7 +397,7 @@ namespace ValdeVan.EvviVan.Table.Base
           imgElement.SetAttributeNode(FTXMLHelper.CreateAttribute(circDoc, XmlNames.Y1, -size.Height / 2d));
           imgElement.SetAttributeNode(FTXMLHelper.CreateAttribute(circDoc, XmlNames.Width, size.Width));
           imgElement.SetAttributeNode(FTXMLHelper.CreateAttribute(circDoc, XmlNames.Height, size.Height));
-          if (ci.IsEmbedded)
+          if (ci.IsBinaryRef)
             imgElement.SetAttributeNode(FTXMLHelper.CreateAttribute(circDoc, XmlNames.BinaryRef, imageRef));
           else
             imgElement.SetAttributeNode(FTXMLHelper.CreateAttribute(circDoc, XmlNames.Src, imageRef));
@@ -423,10 +423,10 @@ namespace ValdeVan.EvviVan.Table.Base
         List<string> embeddedImageIds = new List<string>();
         // Same row range as the link-reference step; only images in exported rows are written.
         Range range = new Range(startRow, 0, startRow + numberOfRows - 1, table.Columns.Count - 1);
-        foreach (CellBase cell in table._f4dee_)
-          if (cell.BackgroundImage != null && cell.BackgroundImage.IsEmbedded &&
+        foreach (CellBase cell in table.MainCells)
+          if (cell.BackgroundImage != null && cell.BackgroundImage.IsBinaryRef &&
               range.Contains(cell.Position))
-            embeddedImageIds.Add(cell.BackgroundImage.EmbeddedImageID);
+            embeddedImageIds.Add(cell.BackgroundImage.BinaryRefName);
 
         // The binary-data section is written only when at least one embedded image is found.
         if (embeddedImageIds.Count > 0)

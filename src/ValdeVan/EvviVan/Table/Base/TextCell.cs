@@ -298,9 +298,9 @@ namespace ValdeVan.EvviVan.Table.Base
 		{
 			try
 			{
-				if (ResolverForReferences != null && ResolverForReferences.DrawingFrameAttributes != null)
+				if (Table != null && Table.DrawingFrameAttributes != null)
 				{
-					var attribute = ResolverForReferences.DrawingFrameAttributes.Get(textContent);
+					var attribute = Table.DrawingFrameAttributes.Get(textContent);
 
 					if (null != attribute)
 					{
@@ -318,7 +318,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			return textContent;
 		}
 
-		public override void Accept(ICellVisitor visitor)
+		public override void Accept(ITableVisitor visitor)
 		{
 			visitor.Visit(this);
 		}

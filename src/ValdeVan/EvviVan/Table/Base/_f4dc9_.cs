@@ -10,26 +10,26 @@ namespace ValdeVan.EvviVan.Table.Base
 	/// Reihenfolge rückgängig gemacht - ohne auf (evtl. Fehlschläge
 	/// einzugehen)
 	/// </summary>
-	public class MacroCommand : TableCommand, ITableCommand
+	public class MacroCommand : IUndoableCommand, ICommand
 	{
 		/// <summary>
 		/// The array is kept as passed and may contain null entries, which are skipped when
 		/// executing.
 		/// </summary>
-		private ITableCommand[] m_CommandList;
+		private ICommand[] m_CommandList;
 
 		/// <summary>
 		/// Holt für Sicherungszwecke die Tabellenkommandos
 		/// die tatsächlich ausgeführt werden konnten...
 		/// </summary>
-		private List<TableCommand> m_CommitedCommandList;
+		private List<IUndoableCommand> m_CommitedCommandList;
 
 		/// <summary>
 		/// Factory
 		/// </summary>
 		/// <param name="commands"></param>
 		/// <returns></returns>
-		public static MacroCommand Create(ITableCommand[] commands)
+		public static MacroCommand Create(ICommand[] commands)
 		{
 			// A command is returned only when at least one entry is non-null. A null or all-null
 			// array gives null.
@@ -56,7 +56,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			return null;
 		}
 
-		private MacroCommand(ITableCommand[] commands)
+		private MacroCommand(ICommand[] commands)
 		{
 			this.m_CommandList = commands;
 		}
@@ -68,7 +68,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			try
 			{
 				// Zuerst Ausführliste... (in der eingegebenen Reihenfolge der Kommandos!!!)
-				m_CommitedCommandList = new List<TableCommand>();
+				m_CommitedCommandList = new List<IUndoableCommand>();
 
 				// Wir gehen die Commands von vorne bis hinten durch...
 				for (int i = 0; i < this.m_CommandList.Length; i++)
@@ -77,8 +77,8 @@ namespace ValdeVan.EvviVan.Table.Base
 					{
 						// versuche auszuführen
 						if (this.m_CommandList[i].Execute()) // und wenn gelingt
-							if (this.m_CommandList[i] is TableCommand)
-								m_CommitedCommandList.Add((TableCommand)this.m_CommandList[i]);
+							if (this.m_CommandList[i] is IUndoableCommand)
+								m_CommitedCommandList.Add((IUndoableCommand)this.m_CommandList[i]);
 					}
 				}
 
@@ -119,7 +119,7 @@ namespace ValdeVan.EvviVan.Table.Base
 	/// <summary>
 	/// Command für die Änderung der Zeilenhöhe...
 	/// </summary>
-	public class RowResizeCommand : TableCommand, ITableCommand
+	public class RowResizeCommand : IUndoableCommand, ICommand
 	{
 		private Table2D m_Table;
 		private int m_RowIdx;
@@ -139,7 +139,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			{
 				// No command is made for a negative height, an invalid row, or a change under
 				// 0.01, so a no-op resize never enters the undo history.
-				if (table == null || height < 0 || !table.Rows.IsValidRow(row) ||
+				if (table == null || height < 0 || !table.Rows.IsIndexValid(row) ||
 					Math.Abs(table.Rows[row].Height - height) < 0.01) return null;
 
 				return new RowResizeCommand(table, row, height);
@@ -194,7 +194,7 @@ namespace ValdeVan.EvviVan.Table.Base
 	/// zählt als TableCommad - damit kann es bei HistoryManagement
 	/// (Do/Undo) mit eingesetzt werden...
 	/// </summary>
-	public class ColumnResizeCommand : TableCommand, ITableCommand
+	public class ColumnResizeCommand : IUndoableCommand, ICommand
 	{
 		private Table2D m_Table;
 		private int m_ColIdx;
@@ -214,7 +214,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			{
 				// The same rules apply as for rows: a negative width, an invalid column or a
 				// change under 0.01 gives null.
-				if (table == null || width < 0 || !table.Columns.IsValidColumn(column) ||
+				if (table == null || width < 0 || !table.Columns.IsValidIndex(column) ||
 					Math.Abs(table.Columns[column].Width - width) < 0.01) return null;
 
 				return new ColumnResizeCommand(table, column, width);
@@ -263,7 +263,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		#endregion
 	}
 
-	internal struct TableCellItem
+	internal struct CellValue
 	{
 		private readonly int m_Row;
 		private readonly int m_Column;
@@ -282,7 +282,7 @@ namespace ValdeVan.EvviVan.Table.Base
 			get { return m_Value; }
 		}
 
-		public TableCellItem(int row, int column, object value)
+		public CellValue(int row, int column, object value)
 		{
 			this.m_Row = row;
 			this.m_Column = column;

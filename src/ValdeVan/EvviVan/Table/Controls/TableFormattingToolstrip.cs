@@ -15,7 +15,7 @@ namespace ValdeVan.EvviVan.Table.Controls
         /// <summary>
         /// Represents the current selected border
         /// </summary>
-        private Border m_SelectedBorder;
+        private SelectableBorders m_SelectedBorder;
 
         /// <summary>
         /// Controls shouldn't issue commands if this flag is set
@@ -587,7 +587,7 @@ namespace ValdeVan.EvviVan.Table.Controls
                     return;
 
                 if (m_tableView.CommandManager != null)
-                    m_tableView.CommandManager.ExecuteCommand(MergeCommand.Create(m_tableView.Table));
+                    m_tableView.CommandManager.ExecuteCommand(MergeAllCommand.Create(m_tableView.Table));
             }
             catch
             {
@@ -616,21 +616,21 @@ namespace ValdeVan.EvviVan.Table.Controls
                 // Items are matched by Name, not by reference. Each check is independent, so
                 // exactly one matches as long as the menu item names stay unique.
                 if (e.ClickedItem.Name == this.toolStripMenuItemBorderTop.Name)
-                    m_SelectedBorder = Border.Top;
+                    m_SelectedBorder = SelectableBorders.Top;
                 if (e.ClickedItem.Name == this.toolStripMenuItemBorderBottom.Name)
-                    m_SelectedBorder = Border.Bottom;
+                    m_SelectedBorder = SelectableBorders.Bottom;
                 if (e.ClickedItem.Name == this.toolStripMenuItemBorderLeft.Name)
-                    m_SelectedBorder = Border.Left;
+                    m_SelectedBorder = SelectableBorders.Left;
                 if (e.ClickedItem.Name == this.toolStripMenuItemBorderRight.Name)
-                    m_SelectedBorder = Border.Right;
+                    m_SelectedBorder = SelectableBorders.Right;
                 // Zero means no border flag is set, and the button click handler treats it as the
                 // request to apply width 0 to all borders.
                 if (e.ClickedItem.Name == this.toolStripMenuItemNoBorder.Name)
                     m_SelectedBorder = 0;
                 if (e.ClickedItem.Name == this.toolStripMenuItemOuterBorder.Name)
-                    m_SelectedBorder = Border.Left | Border.Top | Border.Right | Border.Bottom;
+                    m_SelectedBorder = SelectableBorders.Left | SelectableBorders.Top | SelectableBorders.Right | SelectableBorders.Bottom;
                 if (e.ClickedItem.Name == this.toolStripMenuItemFullBorder.Name)
-                    m_SelectedBorder = Border.Left | Border.Top | Border.Right | Border.Bottom | Border.InnerVertical | Border.InnerHorizontal;
+                    m_SelectedBorder = SelectableBorders.Left | SelectableBorders.Top | SelectableBorders.Right | SelectableBorders.Bottom | SelectableBorders.InnerVertical | SelectableBorders.InnerHorizontal;
 
                 // update the button's image ...
                 if (e.ClickedItem.Image != null)
@@ -658,7 +658,7 @@ namespace ValdeVan.EvviVan.Table.Controls
                     if (m_SelectedBorder != 0)
                         m_tableView.CommandManager.ExecuteCommand(AddBorderCommand.Create(m_tableView.Table, m_SelectedBorder, Color.Transparent, (float)0.6));
                     else
-                        m_tableView.CommandManager.ExecuteCommand(AddBorderCommand.Create(m_tableView.Table, Border.Left | Border.Top | Border.Right | Border.Bottom | Border.InnerVertical | Border.InnerHorizontal, Color.Transparent, 0));
+                        m_tableView.CommandManager.ExecuteCommand(AddBorderCommand.Create(m_tableView.Table, SelectableBorders.Left | SelectableBorders.Top | SelectableBorders.Right | SelectableBorders.Bottom | SelectableBorders.InnerVertical | SelectableBorders.InnerHorizontal, Color.Transparent, 0));
             }
             catch
             {
@@ -692,7 +692,7 @@ namespace ValdeVan.EvviVan.Table.Controls
                         // The size is shown with the current culture's number format and may
                         // include a decimal part. The size change handler only accepts whole
                         // numbers.
-                        comboBoxFontSize.Text = oCellStyle.FontSize.ToString();
+                        comboBoxFontSize.Text = oCellStyle.FontHeightInPoints.ToString();
 
                         if ((oCellStyle.FontStyle & System.Drawing.FontStyle.Bold) == System.Drawing.FontStyle.Bold)
                             buttonBold.Checked = true;

@@ -1,0 +1,121 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.IO;
+using System.Text.RegularExpressions;
+
+namespace FTIdent
+{
+    /// <summary>
+    /// Looks ident codes up in a local SQLite variants database (X_VARIANTS.db, X_VARIANTS2D.db).
+    /// Each row of the table maps an ident code, for one domain (empty for the main database),
+    /// to its symbol list and its type of symbol:
+    ///   ident TEXT, domain TEXT, symbols TEXT, tos TEXT
+    /// The database is opened through the ADO.NET SQLite provider the runtime registers
+    /// (System.Data.SQLite, or Mono.Data.Sqlite under Mono).
+    /// </summary>
+    public class _c215_
+    {
+        static readonly string[] providers = { "System.Data.SQLite", "Mono.Data.Sqlite" };
+
+        readonly string dbPath;
+        readonly string table;
+        string lastTos;
+
+        /// <summary>
+        /// create: make the database file and the table when they are missing; without it a
+        /// missing file throws FileNotFoundException.
+        /// </summary>
+        public _c215_(string db_path, string table_name, bool create)
+        {
+            if (string.IsNullOrEmpty(table_name) || !Regex.IsMatch(table_name, "^[A-Za-z_][A-Za-z0-9_]*$"))
+                throw new ArgumentException("Invalid table name.", "table_name");
+            if (!create && !File.Exists(db_path))
+                throw new FileNotFoundException("Variants database not found.", db_path);
+            dbPath = db_path;
+            table = table_name;
+            if (create)
+                using (DbConnection connection = Open(false))
+                using (DbCommand command = connection.CreateCommand())
+                {
+                    command.CommandText = "CREATE TABLE IF NOT EXISTS " + table + " (ident TEXT NOT NULL, domain TEXT NOT NULL DEFAULT '', symbols TEXT, tos TEXT)";
+                    command.ExecuteNonQuery();
+                }
+        }
+
+        static DbProviderFactory Factory()
+        {
+            foreach (string name in providers)
+            {
+                try
+                {
+                    return DbProviderFactories.GetFactory(name);
+                }
+                catch
+                {
+                }
+            }
+            throw new NotSupportedException("No SQLite data provider is installed.");
+        }
+
+        DbConnection Open(bool readOnly)
+        {
+            DbConnection connection = Factory().CreateConnection();
+            connection.ConnectionString = "Data Source=" + dbPath + ";Version=3" + (readOnly ? ";Read Only=True" : "");
+            connection.Open();
+            return connection;
+        }
+
+        /// <summary>Symbol list of the ident code in the main database, or null.</summary>
+        public string _f3b17_(string ident_code)
+        {
+            return _f3b17_(ident_code, "");
+        }
+
+        /// <summary>
+        /// Symbol list of the ident code for the domain, or null. The type of symbol of the row
+        /// found is kept for _f3b19_.
+        /// </summary>
+        public string _f3b17_(string ident_code, string domain)
+        {
+            lastTos = null;
+            if (string.IsNullOrEmpty(ident_code)) return null;
+            using (DbConnection connection = Open(true))
+            using (DbCommand command = connection.CreateCommand())
+            {
+                command.CommandText = "SELECT symbols, tos FROM " + table + " WHERE ident = @ident AND domain = @domain";
+                AddParameter(command, "@ident", ident_code);
+                AddParameter(command, "@domain", domain ?? "");
+                using (DbDataReader reader = command.ExecuteReader())
+                {
+                    if (!reader.Read()) return null;
+                    lastTos = reader.IsDBNull(1) ? null : reader.GetValue(1).ToString();
+                    return reader.IsDBNull(0) ? null : reader.GetValue(0).ToString();
+                }
+            }
+        }
+
+        /// <summary>Type of symbol of the last ident code found, or null.</summary>
+        public string _f3b19_()
+        {
+            return lastTos;
+        }
+
+        static void AddParameter(DbCommand command, string name, string value)
+        {
+            DbParameter p = command.CreateParameter();
+            p.ParameterName = name;
+            p.DbType = DbType.String;
+            p.Value = value;
+            command.Parameters.Add(p);
+        }
+    }
+
+    public class IdentSql : _c215_
+    {
+        public IdentSql(string db_path, string table_name, bool create)
+            : base(db_path, table_name, create)
+        {
+        }
+    }
+}

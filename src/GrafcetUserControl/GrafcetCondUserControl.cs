@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace GrafcetUserControl
+{
+    /// <summary>
+    /// Edits a GRAFCET transition: name (_f4457_), condition (_e7e_) with a variable browser
+    /// (_f43d8_, or the list _f4456_) and a time restriction window, a description shown instead
+    /// of the formula when ShowDescription is set, and the connection or target information
+    /// (_f4458_). _f4459_ asks the variable browser for verbose labels.
+    /// </summary>
+    public class GrafcetCondUserControl : GrafcetControlBase
+    {
+        readonly TextBox nameBox;
+        readonly TextBox conditionBox;
+        readonly TextBox descriptionBox;
+        readonly TextBox targetBox;
+        readonly CheckBox showDescriptionBox;
+
+        public GetStringTreeDelegate _f43d8_;
+        public GetStringListDelegate _f4456_;
+
+        public GrafcetCondUserControl()
+        {
+            loading = true;
+            AddLabel(this, "~Name", 0, 3, 100);
+            nameBox = AddText(this, 104, 3, 246);
+            AddLabel(this, "~Condition", 0, 32, 100);
+            conditionBox = AddText(this, 0, 52, 350);
+            conditionBox.Enter += new EventHandler(conditionBox_Enter);
+            AddButton(this, "~ButtonBrowseVariable", 0, 80, 170, new EventHandler(browse_Click));
+            AddButton(this, "~TimeRestriction", 180, 80, 170, new EventHandler(time_Click));
+            showDescriptionBox = AddCheck(this, "~ShowDescription", 0, 112, 350);
+            AddLabel(this, "~Description", 0, 136, 350);
+            descriptionBox = AddText(this, 0, 156, 350);
+            descriptionBox.Multiline = true;
+            descriptionBox.Height = 60;
+            AddLabel(this, "~LinkedLabel", 0, 224, 350);
+            targetBox = AddText(this, 0, 244, 350);
+            Size = new Size(354, 270);
+            loading = false;
+        }
+
+        public string _f4457_
+        {
+            get { return nameBox.Text; }
+            set { SetText(nameBox, value); }
+        }
+
+        public string _e7e_
+        {
+            get { return conditionBox.Text; }
+            set { SetText(conditionBox, value); }
+        }
+
+        public string Description
+        {
+            get { return descriptionBox.Text; }
+            set { SetText(descriptionBox, value); }
+        }
+
+        public string _f4458_
+        {
+            get { return targetBox.Text; }
+            set { SetText(targetBox, value); }
+        }
+
+        public bool ShowDescription
+        {
+            get { return showDescriptionBox.Checked; }
+            set
+            {
+                loading = true;
+                showDescriptionBox.Checked = value;
+                loading = false;
+            }
+        }
+
+        public bool _f4459_ { get; set; }
+
+        public LockDialogDelegate _f43db_
+        {
+            get { return lockHandler; }
+            set { lockHandler = value; }
+        }
+
+        public void _f43f4_(Dictionary<string, string> dict)
+        {
+            ApplyTranslations(dict);
+        }
+
+        void SetText(TextBox box, string value)
+        {
+            loading = true;
+            box.Text = value ?? "";
+            loading = false;
+        }
+
+        void conditionBox_Enter(object sender, EventArgs e)
+        {
+            // The variables of the list are offered while typing.
+            if (_f4456_ == null) return;
+            try
+            {
+                List<string> names = _f4456_();
+                AutoCompleteStringCollection source = new AutoCompleteStringCollection();
+                if (names != null) source.AddRange(names.ToArray());
+                conditionBox.AutoCompleteCustomSource = source;
+                conditionBox.AutoCompleteSource = AutoCompleteSource.CustomSource;
+                conditionBox.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            }
+            catch
+            {
+            }
+        }
+
+        void browse_Click(object sender, EventArgs e)
+        {
+            string name = PickVariable(_f43d8_, _f4456_, _f4459_);
+            if (name != null) Insert(conditionBox, name);
+        }
+
+        void time_Click(object sender, EventArgs e)
+        {
+            string text = conditionBox.SelectionLength > 0 ? conditionBox.SelectedText : conditionBox.Text;
+            if (text.Trim().Length == 0) return;
+            string result = AskTimeRestriction(text);
+            if (result == null) return;
+            if (conditionBox.SelectionLength > 0)
+                Insert(conditionBox, result);
+            else
+                conditionBox.Text = result;
+        }
+    }
+}
