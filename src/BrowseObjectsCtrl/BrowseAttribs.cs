@@ -10,9 +10,9 @@ namespace BrowseObjectsCtrl
 	/// </summary>
 	public class BrowseAttribs : System.Windows.Forms.Form
 	{
-		public long SelectedID;
-		public string SelectedName;
-		public string SelectedValue;
+		public long _f91c_;
+		public string _f6d_;
+		public string _f902_;
 
 		private GalriVia.FTProject prj;
 		private GalriVia.FTCircuit circ;
@@ -368,16 +368,16 @@ namespace BrowseObjectsCtrl
 			{
 				NodeInfo _att_ = (NodeInfo)treeObjects.SelectedNode.Tag;
 
-				SelectedID = _att_.ID;
-				SelectedName = _att_.name;
-				SelectedValue = _att_.value;
+				_f91c_ = _att_.ID;
+				_f6d_ = _att_.name;
+				_f902_ = _att_.value;
 			}
 			catch
 			{
-				SelectedName = null;
+				_f6d_ = null;
 			}
 
-			if(SelectedName != null)
+			if(_f6d_ != null)
             {
                 DialogResult = System.Windows.Forms.DialogResult.OK;
                 Close();
@@ -392,23 +392,23 @@ namespace BrowseObjectsCtrl
 				{
 					NodeInfo _att_ = (NodeInfo)treeObjects.SelectedNode.Tag;
 
-					SelectedID = _att_.ID;
-					SelectedName = _att_.name;
-					SelectedValue = _att_.value;
+					_f91c_ = _att_.ID;
+					_f6d_ = _att_.name;
+					_f902_ = _att_.value;
 				}
 				else
 				{
-					SelectedName = null;
+					_f6d_ = null;
 				}
 			}
 			catch
 			{
-				SelectedName = null;
+				_f6d_ = null;
 			}
 
 			// Select needs a positive ID, but the selected values are still updated for nodes that
 			// cannot be chosen.
-			buttonSelect.Enabled = (SelectedName != null && SelectedID > 0);
+			buttonSelect.Enabled = (_f6d_ != null && _f91c_ > 0);
 		}
 
 		private void ButtonHelp_Click(object sender, System.EventArgs e)

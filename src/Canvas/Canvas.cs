@@ -636,6 +636,28 @@ namespace Canvas
             }
         }
 
+        public Pen PenBearPoint
+        {
+            get { return bearPointPen; }
+            set
+            {
+                bearPointPen = value;
+                ownBearPointPen = false;
+                RefreshPanel();
+            }
+        }
+
+        public Pen PenSelectedBearPoint
+        {
+            get { return bearPointSelectedPen; }
+            set
+            {
+                bearPointSelectedPen = value;
+                ownBearPointSelectedPen = false;
+                RefreshPanel();
+            }
+        }
+
         public Pen MinCurvePen
         {
             get { return minCurvePen; }

@@ -68,7 +68,7 @@ namespace DsgnCtrl
 		/// <summary>
 		/// A null argument keeps the current sample id, so callers can change only some of them.
 		/// </summary>
-		public void SetExampleIds(string in_id, string lc_id, string cm_id, string ct_id, string cn_id)
+		public void _f3ab3_(string in_id, string lc_id, string cm_id, string ct_id, string cn_id)
 		{
 			if (in_id != null) installationId = in_id;
 			if (lc_id != null) locationId = lc_id;

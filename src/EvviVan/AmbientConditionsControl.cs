@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 namespace EvviVan {
-    public class AmbientConditionsControl : UserControl {
+    public partial class _c50_ : UserControl {
         private System.ComponentModel.IContainer components;
         public Button buttonReset;
         public _ce4_ temperatureParameter;
@@ -9,7 +9,7 @@ namespace EvviVan {
         public bool ResetButtonVisible {
             set => buttonReset.Visible = value;
         }
-        public AmbientConditionsControl() {
+        public _c50_() {
             InitializeComponent();
             // Hidden by default; callers show it through ResetButtonVisible.
             buttonReset.Visible = false;

@@ -114,7 +114,7 @@ namespace EvviVan
 			tc0.Value = name;
 
 			DataGridViewTextBoxCell tc1 = new DataGridViewTextBoxCell();
-			tc1.Value = param._f2dd6_();
+			tc1.Value = param.GetValueString();
 
 			DataGridViewCheckBoxCell tc2 = new DataGridViewCheckBoxCell();
 			tc2.Value = true;
@@ -854,7 +854,7 @@ namespace EvviVan
         private void _f681_(object sender, System.EventArgs e)
         {
             _f6be_.Enabled = _f6ba_.Checked;
-            _f954_(_f6be_._f446b_);
+            _f954_(_f6be_.Settings);
         }
 
         /// <summary>

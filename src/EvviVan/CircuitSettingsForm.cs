@@ -5,7 +5,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-	public partial class CircuitSettingsForm : Form
+	public partial class _cdf_ : Form
 	{
 		void fill()
 		{
@@ -15,20 +15,20 @@ namespace EvviVan
 
 			_f1aeb_.Value = _f1ada_;
 			// A mode outside these three leaves the selection as it was.
-			if (_f1adb_ == PageDivisionData.DividerCountMode.アラビア数字)
+			if (_f1adb_ == PageDivisionData.DividerCountMode.Number)
 				_f1aee_.SelectedIndex = 0;
-			else if (_f1adb_ == PageDivisionData.DividerCountMode.アルファベット_大文字)
+			else if (_f1adb_ == PageDivisionData.DividerCountMode._ea7_)
 				_f1aee_.SelectedIndex = 1;
-			else if (_f1adb_ == PageDivisionData.DividerCountMode.アルファベット_小文字)
+			else if (_f1adb_ == PageDivisionData.DividerCountMode._ea8_)
 				_f1aee_.SelectedIndex = 2;
 			_f1af0_.Text = _f1adc_;
 			_f1af3_.Checked = _f5fe_;
 			_f1aea_.Value = _f1add_;
-			if (_f1ade_ == PageDivisionData.DividerCountMode.アラビア数字)
+			if (_f1ade_ == PageDivisionData.DividerCountMode.Number)
 				_f1aef_.SelectedIndex = 0;
-			else if (_f1ade_ == PageDivisionData.DividerCountMode.アルファベット_大文字)
+			else if (_f1ade_ == PageDivisionData.DividerCountMode._ea7_)
 				_f1aef_.SelectedIndex = 1;
-			else if (_f1ade_ == PageDivisionData.DividerCountMode.アルファベット_小文字)
+			else if (_f1ade_ == PageDivisionData.DividerCountMode._ea8_)
 				_f1aef_.SelectedIndex = 2;
 			_f1af1_.Text = _f1adf_;
 			_f1af2_.Checked = _f5fb_;
@@ -52,7 +52,7 @@ namespace EvviVan
 			if (_f1aee_.SelectedIndex == 0)
 			{
 				_f1aeb_.Maximum = new decimal(new int[4] { 99, 0, 0, 0 });
-				if (_f1adb_ != PageDivisionData.DividerCountMode.アラビア数字)
+				if (_f1adb_ != PageDivisionData.DividerCountMode.Number)
 				{
 					_f1af0_.Text = "1";
 				}
@@ -60,7 +60,7 @@ namespace EvviVan
 			else if (_f1aee_.SelectedIndex == 1)
 			{
 				_f1aeb_.Maximum = new decimal(new int[4] { 26, 0, 0, 0 });
-				if (_f1adb_ != PageDivisionData.DividerCountMode.アルファベット_大文字)
+				if (_f1adb_ != PageDivisionData.DividerCountMode._ea7_)
 				{
 					_f1af0_.Text = "A";
 				}
@@ -68,7 +68,7 @@ namespace EvviVan
 			else
 			{
 				_f1aeb_.Maximum = new decimal(new int[4] { 26, 0, 0, 0 });
-				if (_f1adb_ != PageDivisionData.DividerCountMode.アルファベット_小文字)
+				if (_f1adb_ != PageDivisionData.DividerCountMode._ea8_)
 				{
 					_f1af0_.Text = "a";
 				}
@@ -79,7 +79,7 @@ namespace EvviVan
 			if (_f1aef_.SelectedIndex == 0)
 			{
 				_f1aea_.Maximum = new decimal(new int[4] { 99, 0, 0, 0 });
-				if (_f1ade_ != PageDivisionData.DividerCountMode.アラビア数字)
+				if (_f1ade_ != PageDivisionData.DividerCountMode.Number)
 				{
 					_f1af1_.Text = "1";
 				}
@@ -87,7 +87,7 @@ namespace EvviVan
 			else if (_f1aef_.SelectedIndex == 1)
 			{
 				_f1aea_.Maximum = new decimal(new int[4] { 26, 0, 0, 0 });
-				if (_f1ade_ != PageDivisionData.DividerCountMode.アルファベット_大文字)
+				if (_f1ade_ != PageDivisionData.DividerCountMode._ea7_)
 				{
 					_f1af1_.Text = "A";
 				}
@@ -95,7 +95,7 @@ namespace EvviVan
 			else
 			{
 				_f1aea_.Maximum = new decimal(new int[4] { 26, 0, 0, 0 });
-				if (_f1ade_ != PageDivisionData.DividerCountMode.アルファベット_小文字)
+				if (_f1ade_ != PageDivisionData.DividerCountMode._ea8_)
 				{
 					_f1af1_.Text = "a";
 				}

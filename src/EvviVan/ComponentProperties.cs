@@ -15,7 +15,7 @@ using FTLibrary = GalriVia;
 
 namespace EvviVan
 {
-	public partial class ComponentProperties : Form
+	public partial class _c22_ : Form
     {
 #region Events
 		private void ComponentProperties_Load(object sender, EventArgs e)

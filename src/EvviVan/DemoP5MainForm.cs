@@ -276,12 +276,12 @@ get {
 		root.AppendChild(file);
 		return xmlDoc.OuterXml;
 	} catch {}
-	// This plain text is used if building the XML throws. RemoveLockFile compares against this
+	// This plain text is used if building the XML throws. _f16a1_ compares against this
 	// same property, so writing and removing use the same form.
 	return "This file is currently in use by user '"+Environment.UserName+"' on machine '"+Environment.MachineName+"'.";
 }
 }
-private void RemoveLockFile(String file)
+private void _f16a1_(String file)
 {
 	if (_f11dc_._f1151_==false) return;
 	try {
@@ -298,9 +298,9 @@ private void RemoveLockFile(String file)
 		}
 	} catch {}
 }
-private bool CheckLockFile(String file)
+private bool _f16a2_(String file)
 {
-	// With locking off (_f1151_ false) opening is always allowed, while CreateLockFile and
+	// With locking off (_f1151_ false) opening is always allowed, while _f16a4_ and
 	// ReleaseLockFile return false.
 	if (_f11dc_._f1151_==false) return true;
 	try {
@@ -309,7 +309,7 @@ private bool CheckLockFile(String file)
 		// Our own lock is deleted first, so any .lck still present afterwards came from another
 		// user, machine or program build. Passing the .lck path is fine because ChangeExtension
 		// leaves it unchanged.
-		RemoveLockFile(file2);
+		_f16a1_(file2);
 		if (File.Exists(file2)) {
 			String content=File.ReadAllText(file2);
 			// The question is only asked on the UI thread. From another thread an existing lock
@@ -339,7 +339,7 @@ private bool CheckLockFile(String file)
 	} catch {}
 	return true;
 }
-private bool CreateLockFile(String file,bool force)
+private bool _f16a4_(String file,bool force)
 {
 	if (_f11dc_._f1151_==false) return false;
 	try {
@@ -372,7 +372,7 @@ public bool ReleaseLockFile(String file_name)
 		// means removal was attempted.
 		foreach (FTProject p in Projects) if (p!=null && p._f3290_!=null && p._f3290_._f20a1_(file_name)) return false;
 		_c17_[] views=_f1203_(file_name);
-		if (views==null || views.Length<2) { RemoveLockFile(file_name); return true; }
+		if (views==null || views.Length<2) { _f16a1_(file_name); return true; }
 	} catch {}
 	return false;
 }
@@ -388,7 +388,7 @@ private void ReleaseProjectLockFiles(FTProject Project)
 				foreach (FTProject p in Projects) {
 					if (Project!=p && p._f3290_!=null && p._f3290_._f20a1_(c.file_name)) { okay=false; break; }
 				}
-				if (okay) RemoveLockFile(c.file_name);
+				if (okay) _f16a1_(c.file_name);
 			}
 		}
 	} catch {}
@@ -398,11 +398,11 @@ public void RemoveAllLockFiles()
 	if (_f11dc_._f1151_==false) return;
 	try {
 		if (AllLockFiles.Count>0) {
-			// Keys are copied first because RemoveLockFile removes entries from AllLockFiles, and
+			// Keys are copied first because _f16a1_ removes entries from AllLockFiles, and
 			// changing a Dictionary while enumerating it throws.
 			String[] keys=new String[AllLockFiles.Count];
 			AllLockFiles.Keys.CopyTo(keys,0);
-			foreach (String k in keys) RemoveLockFile(k);
+			foreach (String k in keys) _f16a1_(k);
 		}
 	} catch {}
 }

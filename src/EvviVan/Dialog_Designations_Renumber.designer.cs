@@ -1,6 +1,6 @@
 namespace EvviVan
 {
-    partial class Dialog_Designations_Renumber
+    partial class _cbc_
     {
         /// <summary>
         /// Required designer variable.

@@ -10,12 +10,12 @@ namespace EvviVan
 	/// <summary>
 	/// Summary description for DimensionAttributesForm.
 	/// </summary>
-	public class DimensionAttributesForm : System.Windows.Forms.Form
+	public partial class _c33_ : System.Windows.Forms.Form
 	{
 		private bool error = false;
 		private bool hold=false;
 		private long id;
-		private FTProjectView callback=null;
+		private _c86_ callback=null;
 		private FTCircuit circ=null;
 		private FTProject prj=null;
 
@@ -55,9 +55,9 @@ namespace EvviVan
 		
 		private bool org_cond_flag = true;
 
-		public DimensionAttributesForm(FTCircuit ref_circ, 
+		public _c33_(FTCircuit ref_circ, 
 		                               long id, 
-		                               FTProjectView f,
+		                               _c86_ f,
 		                               string unit_str)
 		{
 			InitializeComponent();
@@ -569,7 +569,7 @@ namespace EvviVan
 
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DimensionAttributesForm));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(_c33_));
 			this.buttonHelp = new System.Windows.Forms.Button();
 			this.ButtonApply = new System.Windows.Forms.Button();
 			this.ButtonCancel = new System.Windows.Forms.Button();

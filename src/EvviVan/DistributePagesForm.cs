@@ -14,12 +14,12 @@ namespace EvviVan
     /// Splits clusters of components into pages by placing vertical break lines over a scaled
     /// preview. Pages holds the result.
     /// </summary>
-    public class DistributePagesForm : Form
+    public partial class _cd2_ : Form
     {
         public FTUnitLength UnitLength;
         public bool DrawConnectionLines = true;
         public bool InsertSingleInterruptions = true;
-        public List<PageInfo> Pages = new List<PageInfo>();
+        public List<_cd3_> Pages = new List<_cd3_>();
         private _c166_ knowledge_base;
         private List<List<FTComponent>> clusters;
         private Dictionary<long, RectangleD> component_rects;
@@ -38,7 +38,7 @@ namespace EvviVan
         private double symbol_scale = 1;
 
 
-        public DistributePagesForm(_c166_ kb, List<List<FTComponent>> cluster_list, Dictionary<long, RectangleD> rects, FTUnitLength unit, double scale)
+        public _cd2_(_c166_ kb, List<List<FTComponent>> cluster_list, Dictionary<long, RectangleD> rects, FTUnitLength unit, double scale)
         {
             InitializeComponent();
             knowledge_base = kb;
@@ -186,7 +186,7 @@ namespace EvviVan
                         double maxx = page_breaks[pagec2];
                         RectangleD page_rect = new RectangleD();
 
-                        PageInfo p = new PageInfo();
+                        _cd3_ p = new _cd3_();
                         foreach (List<FTComponent> cluster in clusters2)
                         {
                             RectangleD cluster_rect = cluster_rects[cluster];
@@ -216,7 +216,7 @@ namespace EvviVan
                 {
                     foreach (List<FTComponent> cluster in clusters)
                     {
-                        PageInfo p = new PageInfo();
+                        _cd3_ p = new _cd3_();
                         p.Bounds = cluster_rects[cluster];
                         p.Clusters.Add(cluster);
                         Pages.Add(p);
@@ -241,7 +241,7 @@ namespace EvviVan
                 view_offset = diff;
 
 
-                foreach (PageInfo p in Pages)
+                foreach (_cd3_ p in Pages)
                 {
                     if (p.Clusters.Count <= 0)
                         continue;
@@ -494,7 +494,7 @@ namespace EvviVan
         /// <summary>
         /// Bounds is the union of the page's cluster rectangles in shifted coordinates.
         /// </summary>
-        public class PageInfo
+        public class _cd3_
         {
             public RectangleD Bounds;
             public List<List<FTComponent>> Clusters = new List<List<FTComponent>>();

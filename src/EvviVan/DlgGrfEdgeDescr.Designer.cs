@@ -1,6 +1,6 @@
 namespace EvviVan
 {
-    partial class DlgGrfEdgeDescr
+    partial class _c69_
     {
         /// <summary>
         /// Erforderliche Designervariable.

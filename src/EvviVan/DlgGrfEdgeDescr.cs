@@ -11,7 +11,7 @@ namespace EvviVan
     using static GalriVia._c166_;
     using GrafcetUserControl;
 
-    public partial class DlgGrfEdgeDescr : Form
+    public partial class _c69_ : Form
     {
         /// <summary>
         /// Public so callers can find an open dialog by the component it edits; the id is fixed at
@@ -34,7 +34,7 @@ namespace EvviVan
         /// Registers itself in the parent's _f10eb_ collection; FormClosed removes it again, so
         /// every path that closes the form also unregisters it.
         /// </summary>
-        public DlgGrfEdgeDescr(GalriVia.FTCircuit ref_circ, long id, _c86_ parent_wnd)
+        public _c69_(GalriVia.FTCircuit ref_circ, long id, _c86_ parent_wnd)
         {
             InitializeComponent();
             GalriVia.SharedResources.TranslateControls(this);

@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 
 namespace EvviVan
 {
-	public class DlgTerminal : Form
+	public partial class _cdb_ : Form
 	{
 		bool error = false;
 		bool suppress_update = false;
@@ -16,7 +16,7 @@ namespace EvviVan
 		bool modified;
 		private GalriVia.FTCircuit circ;
 		private GalriVia.FTProject prj;
-		private Window3D wnd;
+		private _c86_ wnd;
 		public long ComponentID { get { return comp_id; } }
 		public static System.Globalization.NumberFormatInfo nfi = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
 		private bool close_on_ok = true;
@@ -24,7 +24,7 @@ namespace EvviVan
 		/// The dialog registers itself in the window's form list. That entry is removed again in
 		/// FormClosed.
 		/// </summary>
-		public DlgTerminal(GalriVia.FTCircuit ref_circ, long id, Window3D parent_wnd)
+		public _cdb_(GalriVia.FTCircuit ref_circ, long id, _c86_ parent_wnd)
 		{
 			InitializeComponent();
 			GalriVia.SharedResources.TranslateControls(this);
@@ -657,7 +657,7 @@ namespace EvviVan
 
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DlgTerminal));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(_cdb_));
 			this.buttonHelp = new System.Windows.Forms.Button();
 			this.ButtonApply = new System.Windows.Forms.Button();
 			this.ButtonCancel = new System.Windows.Forms.Button();

@@ -62,7 +62,7 @@ namespace EvviVan
         {
             try
             {
-                if( _f288_._f2023_ == FTView.ViewID._03_ )
+                if( _f288_._f2023_ == FTCircuit._f2022_.None )
                 {
                     double x = _f29a_.X;
                     double y = _f29a_.Y;
@@ -472,7 +472,7 @@ namespace EvviVan
                                 // Sets ParentWnd._f10e2_ while hovering near the edge of one of
                                 // the listed object types in mode _eb_. The previous value is
                                 // saved in _f10e5_ so that leaving restores it.
-                                if( _f288_._f2023_ == FTView.ViewID._03_ && ParentWnd._f11dc_._f10fc_ && !n._f2a2f_
+                                if( _f288_._f2023_ == FTCircuit._f2022_.None && ParentWnd._f11dc_._f10fc_ && !n._f2a2f_
                                     && ( n._f26ad_ == FTObject.ObjectType._e13b_ || n._f26ad_ == FTObject.ObjectType.Table
                                     || n._f26ad_ == FTObject.ObjectType.FunctionalDiagram || n._f26ad_ == FTObject.ObjectType._e138_
                                     || n._f26ad_ == FTObject.ObjectType._e135_ || n._f26ad_ == FTObject.ObjectType._e137_
@@ -773,7 +773,7 @@ namespace EvviVan
             }
 
             // The status bar is updated only when something changed and the view is _03_.
-            if( is_text && _f288_._f2023_ == FTView.ViewID._03_ )
+            if( is_text && _f288_._f2023_ == FTCircuit._f2022_.None )
                 ParentWnd._f134c_( s );
 
             if( old_connector != _f2ae_ && old_connector != null )

@@ -6,7 +6,7 @@ using SymCtrl;
 
 namespace EvviVan
 {
-    public partial class DrawAttrib : Form
+    public partial class _c22_ : Form
     {
         public static System.Globalization.NumberFormatInfo NumFormat;
 

@@ -1,6 +1,6 @@
 namespace EvviVan
 {
-    partial class ExportCircuitDialog
+    partial class _c52_
     {
         /// <summary>
         /// Required designer variable.

@@ -910,7 +910,7 @@ namespace EvviVan
 													using( Font counterFont = new Font( this.Font.FontFamily, (float)(this.Font.Size * zoom) ) ) {
 														PointD pos = new PointD( c.GraphProps.origin.X * zoom + origin.X, c.GraphProps.origin.Y * zoom + origin.Y );
 														pos.Offset( c.GraphProps.extent.Width * zoom, c.GraphProps.extent.Height / 10.0 * zoom );
-														graphics.DrawString( count.ToString(), counterFont, _brush_black, pos.ToPointF() );
+														graphics.DrawString( count.ToString(), counterFont, _brush_black, pos._f24ca_() );
 													}
 												}
 

@@ -110,7 +110,7 @@ public partial class _c86_ : Form
         child.Update();
   }
 
-  public bool UpdatePartsLists(FTCircuit circ, bool force_refresh)
+  public bool _f309_(FTCircuit circ, bool force_refresh)
   {
     bool partslist_chg = false;
     FTProject prj = _f7d5_(circ);

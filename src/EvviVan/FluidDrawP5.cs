@@ -25,7 +25,7 @@ namespace EvviVan
 		/// Existing names are never overwritten, and any failure leaves the aliases added so far in
 		/// place.
 		/// </summary>
-		private void RegisterProductHelpAliases()
+		private void _f12f2_()
         {
             try
             {
@@ -43,7 +43,7 @@ namespace EvviVan
             }
             catch { }
         }
-        public void LoadCustomDatabaseLibraries()
+        public void _f12f7_()
         {
             // Each custom database path is paired with a ".lib" file of the same name, which is
             // loaded only if it exists and is not loaded already.
@@ -54,7 +54,7 @@ namespace EvviVan
                     _f805_._f71b_(fn);
             }
         }
-        public void UpdateCustomDatabaseMenu()
+        public void _f1302_()
         {
             try
             {
@@ -88,7 +88,7 @@ namespace EvviVan
             }
             catch { }
         }
-        private void DeleteRecoverFiles()
+        private void _f1303_()
         {
             RegistryKey rkey = Registry.CurrentUser.OpenSubKey(RegKeyRecover);
             if (rkey != null)
@@ -145,7 +145,7 @@ namespace EvviVan
                                     if (dr != DialogResult.No)
                                     {
                                         bool modified;
-                                        currWin cw = _f13da_(filename, out modified, true, false);
+                                        _c17_ cw = _f13da_(filename, out modified, true, false);
                                         if (cw != null)
                                         {
                                             // The recovered drawing gets the entry's name with a
@@ -171,7 +171,7 @@ namespace EvviVan
             }
             catch { }
         }
-        private void CreateLibraryWindow()
+        private void _f1306_()
         {
             if (_f805_ != null)
                 _f805_.Dispose();
@@ -179,7 +179,7 @@ namespace EvviVan
             // The old library window is disposed and collected before the new one is built, so two
             // symbol libraries are not held in memory at once.
             GC.Collect();
-            _f805_ = new currLib(this, SharedResources.SymbolSpecification);
+            _f805_ = new _c20_(this, SharedResources.SymbolSpecification);
             // The library window is docked to one of two hosts, or otherwise shown floating with
             // its saved bounds, clipped to the visible screen.
             if (_f11dc_._f1173_)
@@ -196,7 +196,7 @@ namespace EvviVan
             }
             if (_f11e0_._f11de_ != null)
             {
-                foreach (DatabaseSettings._c8a_ cs in _f11e0_._f11de_)
+                foreach (_c89_._c8a_ cs in _f11e0_._f11de_)
                     if (cs.file_name != null)
                         _f805_._f71b_(cs.file_name);
                 // Selection restore and show-all are done in one try, so a failure in either
@@ -213,7 +213,7 @@ namespace EvviVan
                 catch { }
             }
         }
-        public string GetDefaultDirectory(string ext)
+        public string _f1307_(string ext)
         {
             // The extension is upper-cased so ".lib" and ".LIB" share one entry; a folder
             // remembered in this session takes priority over the configured default.
@@ -233,7 +233,7 @@ namespace EvviVan
             }
             return SharedResources._f2564_;
         }
-        public void SetDefaultDirectory(string file)
+        public void _f1308_(string file)
         {
             string ext = System.IO.Path.GetExtension(file).ToUpperInvariant();
             // Project folders are never remembered here, so ".PRJ" always falls back to the
@@ -253,11 +253,11 @@ namespace EvviVan
 
         private void MenuItemInsertFromStandardDB_Click(object sender, System.EventArgs e)
         {
-            GalriVia.DkiConversion dc = new GalriVia.DkiConversion(_f808_);
-            GalriVia.FileDialogExt fde = new GalriVia.FileDialogExt(new GalriVia.DkiConversion.GetBitmapFromFileDelegate(dc.RenderComponentFile), false, SharedResources.TransProg("~TitleOpenLibrary"));
+            GalriVia._c1eb_ dc = new GalriVia._c1eb_(_f808_);
+            GalriVia.FileDialogExt fde = new GalriVia.FileDialogExt(new GalriVia._c1eb_.GetBitmapFromFileDelegate(dc.RenderComponentFile), false, SharedResources.TransProg("~TitleOpenLibrary"));
             fde._f310b_ = GalriVia.Controls.PreviewPosition.Bottom;
             fde._f310a_.AddExtension = true;
-            fde._f310a_.InitialDirectory = GetDefaultDirectory(".LIB");
+            fde._f310a_.InitialDirectory = _f1307_(".LIB");
             fde._f310a_.Filter = SharedResources.TransProg("~FileTypeLibraryFiles") + " (*.lib)|*.lib;|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
             DialogResult dlgres = fde.ShowDialog(this);
             string fn = fde._f310a_.FileName;
@@ -266,7 +266,7 @@ namespace EvviVan
             fde.Dispose();
             if (dlgres == DialogResult.OK)
             {
-                SetDefaultDirectory(fn);
+                _f1308_(fn);
                 _f805_._f71b_(fn);
             }
         }        
@@ -304,7 +304,7 @@ namespace EvviVan
         {
             MessageBox.Show(SharedResources.TransProg("~MessageNotAvailableInDemoVersion"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
-		private void RestoreWindowPlacement()
+		private void _f1310_()
 		{
 			Point loc = this.Location;
 			int x = loc.X;
@@ -327,7 +327,7 @@ namespace EvviVan
 			if (maximized)
 				this.WindowState = FormWindowState.Maximized;
 		}
-		private void FillZoomComboBox()
+		private void _f1311_()
 		{
             // The typed or selected zoom text is saved and put back because clearing the items
             // would reset it.
@@ -384,7 +384,7 @@ namespace EvviVan
                             _f10df_.Remove(lang);
                         lock (_f10df_)
                             if (!_f10df_.ContainsKey(lang))
-                                _f10df_.Add(lang, (List<GalriVia.DkiConversion.dki_data_record>)objs[1]);
+                                _f10df_.Add(lang, (List<GalriVia._c1eb_._c1f1_>)objs[1]);
                     }
                 }
                 catch
@@ -407,14 +407,14 @@ namespace EvviVan
 
         }
 
-        public List<GalriVia.DkiConversion.dki_data_record> ReadDkiDb(string lang) { return ReadDkiDb(lang, null); }
-        public List<GalriVia.DkiConversion.dki_data_record> ReadDkiDb(string lang, string dest_path)
+        public List<GalriVia._c1eb_._c1f1_> ReadDkiDb(string lang) { return ReadDkiDb(lang, null); }
+        public List<GalriVia._c1eb_._c1f1_> ReadDkiDb(string lang, string dest_path)
         {
             if (!SharedResources._f24ff_(SharedResources._f24f9_.ProductCatalog))
                 return null;
-            List<GalriVia.DkiConversion.dki_data_record> list = null;
+            List<GalriVia._c1eb_._c1f1_> list = null;
 
-            GalriVia.DkiConversion dc = new GalriVia.DkiConversion(null);
+            GalriVia._c1eb_ dc = new GalriVia._c1eb_(null);
             dc._f2532_ = _f10a6_;
             dc._f13b6_ = _f10a8_;
             string fn, fn2, fn3, fn5;
@@ -500,7 +500,7 @@ namespace EvviVan
                                 // a symbol longer than 24 characters marks the whole list as
                                 // having long symbols.
                                 bool long_sym = false;
-                                foreach (GalriVia.DkiConversion.dki_data_record rec in list)
+                                foreach (GalriVia._c1eb_._c1f1_ rec in list)
                                     if (rec.sym != null && rec.sym.Length > 0)
                                     {
                                         long_sym = (rec.sym.Length > 24);
@@ -509,13 +509,13 @@ namespace EvviVan
                                 // Take the symbol info over from the base database.
                                 if (long_sym && lang != null)
                                 {
-                                    List<GalriVia.DkiConversion.dki_data_record> base_list = dc._f38fe_(System.IO.Path.Combine(SharedResources._f1fc2_, fn), true, false, null);
+                                    List<GalriVia._c1eb_._c1f1_> base_list = dc._f38fe_(System.IO.Path.Combine(SharedResources._f1fc2_, fn), true, false, null);
                                     Dictionary<string, string> dict = new Dictionary<string, string>(base_list.Count);
-                                    foreach (GalriVia.DkiConversion.dki_data_record r in base_list)
+                                    foreach (GalriVia._c1eb_._c1f1_ r in base_list)
                                         if (r.sym != null && r.sym.Length > 0)
                                             if (!dict.ContainsKey(r.partno))
                                                 dict.Add(r.partno, r.sym);
-                                    foreach (GalriVia.DkiConversion.dki_data_record r in list)
+                                    foreach (GalriVia._c1eb_._c1f1_ r in list)
                                         if (r.sym != null && dict.ContainsKey(r.partno))
                                             r.sym = dict[r.partno];
                                 }
@@ -550,7 +550,7 @@ namespace EvviVan
                 try
                 {
                     GalriVia.ConvertingCircuits cc = new GalriVia.ConvertingCircuits();
-                    List<GalriVia.DkiConversion.dki_data_record.user_part_number> upnl = cc.ReadUserPartNumbers();
+                    List<GalriVia._c1eb_._c1f1_.user_part_number> upnl = cc.ReadUserPartNumbers();
                     if (upnl != null && upnl.Count > 0)
                     {
                         if (ht == null)
@@ -559,18 +559,18 @@ namespace EvviVan
                             // for duplicate part numbers only the first record receives the
                             // overlay.
                             ht = new Hashtable(list.Count);
-                            foreach (GalriVia.DkiConversion.dki_data_record r in list)
+                            foreach (GalriVia._c1eb_._c1f1_ r in list)
                                 if (!ht.ContainsKey(r.partno))
                                     ht.Add(r.partno, r);
                         }
-                        foreach (GalriVia.DkiConversion.dki_data_record.user_part_number upn in upnl)
+                        foreach (GalriVia._c1eb_._c1f1_.user_part_number upn in upnl)
                             if (ht.ContainsKey(upn.packaged_to))
                             {
-                                GalriVia.DkiConversion.dki_data_record r = (GalriVia.DkiConversion.dki_data_record)ht[upn.packaged_to];
+                                GalriVia._c1eb_._c1f1_ r = (GalriVia._c1eb_._c1f1_)ht[upn.packaged_to];
                                 if (r != null)
                                 {
                                     if (r.modified_part_nos == null)
-                                        r.modified_part_nos = new List<GalriVia.DkiConversion.dki_data_record.user_part_number>();
+                                        r.modified_part_nos = new List<GalriVia._c1eb_._c1f1_.user_part_number>();
                                     r.modified_part_nos.Add(upn);
                                 }
                             }
@@ -580,20 +580,20 @@ namespace EvviVan
                 try
                 {
                     GalriVia.ConvertingCircuits cc = new GalriVia.ConvertingCircuits();
-                    List<GalriVia.DkiConversion.dki_data_record> lcr = cc.ReadUserLineColors(lang);
+                    List<GalriVia._c1eb_._c1f1_> lcr = cc.ReadUserLineColors(lang);
                     if (lcr != null && lcr.Count > 0)
                     {
                         if (ht == null)
                         {
                             ht = new Hashtable(list.Count);
-                            foreach (GalriVia.DkiConversion.dki_data_record r in list)
+                            foreach (GalriVia._c1eb_._c1f1_ r in list)
                                 if (!ht.ContainsKey(r.partno))
                                     ht.Add(r.partno, r);
                         }
-                        foreach (GalriVia.DkiConversion.dki_data_record r in lcr)
+                        foreach (GalriVia._c1eb_._c1f1_ r in lcr)
                             if (ht.ContainsKey(r.partno))
                             {
-                                GalriVia.DkiConversion.dki_data_record r2 = (GalriVia.DkiConversion.dki_data_record)ht[r.partno];
+                                GalriVia._c1eb_._c1f1_ r2 = (GalriVia._c1eb_._c1f1_)ht[r.partno];
                                 if (r2 != null)
                                 {
                                     r2.color = r.color;
@@ -764,7 +764,7 @@ namespace EvviVan
                 if (_f132b_ is string)
                 {
                     string file = (string)_f132b_;
-                    GalriVia.DkiConversion dc = new GalriVia.DkiConversion(_f808_);
+                    GalriVia._c1eb_ dc = new GalriVia._c1eb_(_f808_);
                     // Thumbnails are rendered at 157 by 157 pixels, and the worker is passed in so
                     // the render can be cancelled partway.
                     e.Result = dc.RenderComponentFile(file, null, 157, 157,
@@ -892,7 +892,7 @@ namespace EvviVan
         {
             try
             {
-                currWin cw = (currWin)((ToolStripMenuItem)sender).Tag;
+                _c17_ cw = (_c17_)((ToolStripMenuItem)sender).Tag;
                 // The two calls around the clone appear to bracket a snapshot of the circuit. The
                 // copy is taken so the background worker never renders the live drawing.
                 cw._f288_._f2158_();
@@ -910,15 +910,15 @@ namespace EvviVan
             }
             catch { }
         }
-        public void WinMenu_Update()
+        public void _f1333_()
 		{
 			try
 			{
 				ArrayList dp = new ArrayList();
-				// Only the window entries, tagged with currWin, are rebuilt; fixed items in the
+				// Only the window entries, tagged with _c17_, are rebuilt; fixed items in the
 				// Window menu stay.
 				foreach (ToolStripItem mi in MenuItemWindow.DropDownItems)
-					if (mi.Tag != null && mi.Tag is currWin)
+					if (mi.Tag != null && mi.Tag is _c17_)
 						dp.Add(mi);
 				foreach (ToolStripItem mi in dp)
 					MenuItemWindow.DropDownItems.Remove(mi);
@@ -933,7 +933,7 @@ namespace EvviVan
 						if (it >= MaxOpenPassedFilesItems)
 							break;
 						ToolStripMenuItem mi = new ToolStripMenuItem();
-						currWin cw = (currWin)_f10ac_[it];
+						_c17_ cw = (_c17_)_f10ac_[it];
 						mi.Text = cw.Text;
 						GalriVia.FTProject fp = _f7d5_(cw._f288_);
 						// For windows that belong to a project, the tooltip shows the project file
@@ -963,7 +963,7 @@ namespace EvviVan
 			try
 			{
 				_f640_.Hide(menuStrip1);
-				currWin cw = (currWin)((ToolStripMenuItem)sender).Tag;
+				_c17_ cw = (_c17_)((ToolStripMenuItem)sender).Tag;
 				// The window is brought forward only if it is still open, since the menu may have
 				// been built before it closed.
 				if (cw != null && _f10ac_.Contains(cw))

@@ -25,10 +25,6 @@ namespace EvviVan
     {
       public _c88_(_c86_ owner, string reg_path, string reg_path_prof)
       {
-        // Both culture calls run before the early return, so they happen even when reg_path is
-        // null.
-        SetCultureInfo("BB2E617C-0920-11d1-9A0B-00C04FC2D6C1");
-        SetCultureInfo("E357FCCD-A995-4576-B01F-234630154E96");
         // The automatic language defaults to ENUS. Only an exact EN-GB UI culture maps to ENGB,
         // and only the DE, ES, FR and IT prefixes map to their own codes. Every other culture,
         // including other English variants, stays ENUS.
@@ -56,11 +52,11 @@ namespace EvviVan
         Microsoft.Win32.RegistryKey forcedLocation = GalriVia._c1af_.OpenSubKeyRO(reg_path);
         if (forcedLocation != null)
         {
-          try { userForceFolderLocation = bool.Parse((string)forcedLocation.GetValue(RegStringForceFolderLocations, userForceFolderLocation.ToString())); }
+          try { _f115a_ = bool.Parse((string)forcedLocation.GetValue(RegStringForceFolderLocations, _f115a_.ToString())); }
           catch { }
           // From here on, folder locations come from forcedLocation whenever the flag parsed as
-          // true. A missing or unparsable flag keeps the prior userForceFolderLocation value.
-          if (userForceFolderLocation) regKeyLocation = forcedLocation;
+          // true. A missing or unparsable flag keeps the prior _f115a_ value.
+          if (_f115a_) regKeyLocation = forcedLocation;
         }
 
         Microsoft.Win32.RegistryKey regKeyProf = GalriVia._c1af_.OpenSubKey(reg_path_prof);
@@ -107,7 +103,7 @@ namespace EvviVan
               // Each boolean is stored as the text "True" or "False". The default is passed
               // through ToString so that a missing value parses back to the current field value,
               // and a malformed value is swallowed, leaving the field unchanged.
-              try { automaticUpdateDays = (int)regKeyProf.GetValue(RegStringAutomaticUpdates, automaticUpdateDays); }
+              try { _f115b_ = (int)regKeyProf.GetValue(RegStringAutomaticUpdates, _f115b_); }
               catch { }
               try { enable_add_ons = bool.Parse((string)regKeyProf.GetValue(RegStringEnableAddOns, enable_add_ons.ToString())); }
               catch { }
@@ -212,7 +208,7 @@ namespace EvviVan
             try { open_files_maximized = bool.Parse((string)regKey.GetValue(RegStringOpenFilesMaximized, open_files_maximized.ToString())); }
             catch { }
 
-            try { show_connector_snap = bool.Parse((string)regKey.GetValue(RegStringShowConnectorSnap, show_connector_snap.ToString())); }
+            try { _f391_ = bool.Parse((string)regKey.GetValue(RegStringShowConnectorSnap, _f391_.ToString())); }
             catch { }
 
             try { _f2dc_ = bool.Parse((string)regKey.GetValue(RegStringShowPageBorders, _f2dc_.ToString())); }

@@ -491,7 +491,7 @@ namespace EvviVan
     internal const string RegStringShowInternalConnectorDesignation = "ShowInternalConnectorDesignation";
 
     //! @brief This string describes the root registry entry.
-    internal const string RegKeyRoot = "SOFTWARE\\ValdeVan\\FluidDraw";
+    internal const string RegKeyRoot = "SOFTWARE\\Zallevia\\FluidDraw";
 
     //! @brief This string describes the maximized mode of open files.
     internal const string RegStringOpenFilesMaximized = "OpenFilesMaximized";
@@ -698,7 +698,7 @@ namespace EvviVan
     /// <summary>
     /// Project tree box docked in the main window; it is null until created.
     /// </summary>
-    private ProjectTreeBox prj_wnd;
+    private _cb0_ prj_wnd;
 
     /// <summary>
     /// Object browser window; it is null until created.
@@ -1033,8 +1033,8 @@ namespace EvviVan
     /// </summary>
     public MenuStrip menuStrip1;
     private StatusStrip statusStrip1;
-    private ToolStripStatusLabel toolStripStatusLabelMessage;
-    private ToolStripStatusLabel toolStripStatusLabelPosition;
+    private ToolStripStatusLabel _f16ed_;
+    private ToolStripStatusLabel _f16ee_;
     private ToolStripMenuItem MenuItemSimulate;
     private ToolStripMenuItem MenuItemSimPause;
     private ToolStripMenuItem MenuItemWindow;
@@ -1055,7 +1055,7 @@ namespace EvviVan
     private ToolStripButton ToolStripButtonPause;
     private ToolStripSeparator toolStripSeparator8;
     private ToolStripButton ToolStripButtonHelp;
-    private ToolStrip toolStripFileEdit;
+    private ToolStrip _f16f2_;
     /// <summary>
     /// Worker that runs the update check without blocking the UI thread.
     /// </summary>
@@ -1082,18 +1082,18 @@ namespace EvviVan
     private ToolStripButton ToolStripButtonAlignTop;
     private ToolStripButton ToolStripButtonAlignVCenter;
     private ToolStripButton ToolStripButtonAlignBottom;
-    private ToolStrip toolStripAlignTransform;
+    private ToolStrip _f171d_;
     private ToolStripButton CompLibTab1;
     private ToolStripSeparator toolStripSeparator16;
     private ToolStripSeparator toolStripSeparator17;
     private ToolStripSeparator toolStripSeparator18;
     private TabPage tabPage2;
     private TabPage tabPage1;
-    private TabControl tabControl1;
+    private TabControl _f16fe_;
     /// <summary>
     /// Public so that docked windows can be added from outside this form.
     /// </summary>
-    public Panel panelLeftDock;
+    public Panel _f7f0_;
     private Button buttonLeftDockClose;
     private SaveFileDialog saveFileDialog;
     private ToolStripMenuItem MenuItemDelete;
@@ -1111,7 +1111,7 @@ namespace EvviVan
     private ToolStripButton ToolStripButtonLastView;
     private ToolStripButton ToolStripButtonFitToWindow;
     private ToolStripSeparator toolStripSeparator19;
-    private ToolTip toolTip;
+    private ToolTip _f640_;
     private ToolStripSeparator toolStripSeparator20;
     private ToolStripMenuItem MenuItemGroup;
     private ToolStripMenuItem MenuItemUngroup;
@@ -1136,7 +1136,7 @@ namespace EvviVan
     private ToolStripSeparator toolStripSeparator25;
     private ToolStripMenuItem MenuItemViewPartsList;
     private PrintPreviewDialog printPreview;
-    private System.Drawing.Printing.PrintDocument printDocument;
+    private System.Drawing.Printing.PrintDocument _f170c_;
     private PrintDialog printDialog;
     private ToolStripMenuItem MenuItemPageSetup;
     private PageSetupDialog pageSetupDialog;
@@ -1160,11 +1160,11 @@ namespace EvviVan
     private ToolStripMenuItem MenuItemRotate180;
     private ToolStripMenuItem MenuItemRotate270;
     private ToolStripContainer toolStripContainer1;
-    private ToolStrip toolStripView;
+    private ToolStrip _f171e_;
     private ToolStripButton toolStripButtonSelect;
-    private ToolStrip toolStripSimulate;
-    private ToolStrip toolStripHelp;
-    private ToolStrip toolStripCompLib1;
+    private ToolStrip _f171b_;
+    private ToolStrip _f171f_;
+    private ToolStrip _f16fa_;
     private ToolStripMenuItem MenuItemViewCompLib;
     private ToolStripSeparator toolStripSeparator28;
     private ToolStripMenuItem MenuItemCascadeWindows;
@@ -1178,9 +1178,9 @@ namespace EvviVan
     /// <summary>
     /// Public for the same reason as panelLeftDock.
     /// </summary>
-    public Panel panelRightDock;
+    public Panel _f1726_;
     private Button buttonRightDockClose;
-    private ToolStrip toolStripCompLib2;
+    private ToolStrip _f1728_;
     private ToolStripSeparator toolStripSeparator29;
     private ToolStripSeparator toolStripSeparator30;
     private ToolStripSeparator toolStripSeparator31;
@@ -1201,13 +1201,13 @@ namespace EvviVan
     private ToolStripMenuItem MenuItemDrawRectangle;
     private ToolStripMenuItem MenuItemDrawCircle;
     private ToolStripMenuItem MenuItemDrawEllipse;
-    private ToolStrip toolStripDraw;
+    private ToolStrip _f1732_;
     private ToolStripButton ToolStripButtonDrawConductionLine;
     private ToolStripButton ToolStripButtonDrawLine;
     private ToolStripButton ToolStripButtonDrawRectangle;
     private ToolStripButton ToolStripButtonDrawCircle;
     private ToolStripButton ToolStripButtonDrawEllipse;
-    private ToolStrip toolStripPenBrush;
+    private ToolStrip _f1734_;
     private ToolStripDropDownButton toolStripPenStyle;
     private ToolStripMenuItem toolStripMenuItemPenSolid;
     private ToolStripMenuItem toolStripMenuItemPenDash;
@@ -1271,7 +1271,7 @@ namespace EvviVan
     private ToolStripSeparator toolStripSeparator46;
     private ToolStripMenuItem MenuItemRenameActiveLibrary;
     private ToolStripMenuItem MenuItemAddExistingSymbolFolder;
-    private FolderBrowserDialog folderBrowserDialog;
+    private FolderBrowserDialog _fdc5_;
     private ToolStripButton ToolStripButtonZoomRect;
     private ToolStripMenuItem MenuItemViewZoomRect;
     private ToolStripMenuItem MenuItemMirror;
@@ -1285,12 +1285,12 @@ namespace EvviVan
     /// <summary>
     /// Public so that the active view can show its zoom factor.
     /// </summary>
-    public ToolStripComboBox toolStripComboBoxZoom;
+    public ToolStripComboBox _f1760_;
     private ToolStripMenuItem MenuItemLayers;
     private ToolStripSeparator toolStripSeparator49;
     private ToolStripMenuItem MenuItemLayerProps;
     private ToolStripSeparator toolStripSeparator50;
-    private ToolStrip toolStripDimension;
+    private ToolStrip _f1765_;
     private ToolStripButton ToolStripButtonDimH;
     private ToolStripButton ToolStripButtonDimV;
     private ToolStripButton ToolStripButtonDimD;
@@ -1303,7 +1303,7 @@ namespace EvviVan
     private ToolStripMenuItem MenuItemDimD;
     private ToolStripMenuItem MenuItemDimA;
     private ToolStripMenuItem MenuItemDimF;
-    private ToolStrip toolStripSnap;
+    private ToolStrip _f1768_;
     private ToolStripButton toolStripButtonSnapGrid;
     private ToolStripButton toolStripButtonSnapEndPoint;
     private ToolStripButton toolStripButtonSnapCenter;
@@ -1352,8 +1352,8 @@ namespace EvviVan
     /// <summary>
     /// Progress shown for jobs that run in the background.
     /// </summary>
-    private ToolStripProgressBar toolStripProgressBar;
-    private ToolStripStatusLabel toolStripStatusLabelJob;
+    private ToolStripProgressBar _f1777_;
+    private ToolStripStatusLabel _f1778_;
     private ToolStripMenuItem MenuItemDrawCableList;
     private ToolStripMenuItem MenuItemDrawTubeList;
     private ToolStripSeparator toolStripSeparator58;
@@ -1437,8 +1437,8 @@ namespace EvviVan
     private ToolStripComboBox toolStripComboBoxObjectFilter;
     private ToolStripMenuItem MenuItemDrawStaticTable;
     private ToolStripButton ToolStripButtonDrawStaticTable;
-    private ToolStrip toolStripLayer;
-    private ToolStripComboBox toolStripComboBoxLayer;
+    private ToolStrip _f17a0_;
+    private ToolStripComboBox _f17a1_;
     private ToolStripSeparator toolStripSeparator71;
     private ToolStripButton ToolStripButtonLayerUp;
     private ToolStripButton ToolStripButtonLayerDown;

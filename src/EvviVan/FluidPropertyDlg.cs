@@ -9,13 +9,13 @@ using PrimitiveType = GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primi
 
 namespace EvviVan
 {
-    public partial class FluidPropertyDlg : System.Windows.Forms.Form
+    public partial class _c1f_ : System.Windows.Forms.Form
     {
         /// <summary>
         /// Owning main window; supplies the project, settings, options, fonts and callbacks used
         /// when filling and applying the dialog.
         /// </summary>
-        private FluidMainForm parentWnd;
+        private _c86_ parentWnd;
         private GalriVia.FTCircuit circ;
         private GalriVia.FTProject prj;
         /// <summary>
@@ -56,7 +56,7 @@ namespace EvviVan
         /// The caller passes the circuit and the objects to edit. The project is looked up through
         /// the parent window, and can be null.
         /// </summary>
-        public FluidPropertyDlg(FluidMainForm parent_wnd, GalriVia.FTCircuit ref_circ, GalriVia.FTObject[] objects)
+        public _c1f_(_c86_ parent_wnd, GalriVia.FTCircuit ref_circ, GalriVia.FTObject[] objects)
         {
             InitializeComponent();
             // Captions that start with "~" are translated here, so this has to run after

@@ -6,7 +6,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class Form3 : Form
+    public partial class _c86_ : Form
     {
         //close all forms that refer to non existing circuits or other objects
         void CloseUnnecessaryForms()

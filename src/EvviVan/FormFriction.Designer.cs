@@ -37,11 +37,11 @@ namespace EvviVan
             this.ButtonOK = new System.Windows.Forms.Button();
             this.textBoxMouseY = new System.Windows.Forms.TextBox();
             this.textBoxMouseX = new System.Windows.Forms.TextBox();
-            this.paramDamping = new GalriVia._ce4_();
-            this.paramVelocity = new GalriVia._ce4_();
-            this.paramForce = new GalriVia._ce4_();
-            this.paramMixedFriction = new GalriVia._ce4_();
-            this.paramBreakawayFriction = new GalriVia._ce4_();
+            this.paramDamping = new _ce4_();
+            this.paramVelocity = new _ce4_();
+            this.paramForce = new _ce4_();
+            this.paramMixedFriction = new _ce4_();
+            this.paramBreakawayFriction = new _ce4_();
             this.chart = new _fbaf_._c16_();
             this.SuspendLayout();
             // 
@@ -233,7 +233,7 @@ namespace EvviVan
         public System.Windows.Forms.Button buttonHelp;
         public System.Windows.Forms.Button ButtonCancel;
         public System.Windows.Forms.Button ButtonOK;
-        public GalriVia._ce4_ paramDamping;
+        public _ce4_ paramDamping;
         public System.Windows.Forms.TextBox textBoxMouseY;
         public System.Windows.Forms.TextBox textBoxMouseX;
         public _ce4_ paramVelocity;

@@ -15,7 +15,7 @@ using System.ComponentModel;
 
 namespace EvviVan
 {
-	public class FormInsertFromDKI : System.Windows.Forms.Form
+	public partial class _c74_ : System.Windows.Forms.Form
 	{
 		public Button ButtonCancel;
 		public Button ButtonOK;
@@ -33,7 +33,7 @@ namespace EvviVan
         private Size cartGridMargin;
         private SharedResources.TranslationTable translations;
 		private WebLinkMenu webLinkMenu;
-		private SymbolLibrary symbolLibrary;
+		private _c20_ symbolLibrary;
 
 
 		private BackgroundWorker searchWorker;
@@ -47,8 +47,8 @@ namespace EvviVan
 		string[] spellListFiles;
 		byte[] imageDb = null;   // image DB
 		bool[] spellListIsTemp;
-		MainForm.OptionSet options;
-		private MainForm mainForm;
+		_c86_._c88_ options;
+		private _c86_ mainForm;
         GalriVia.ProgressDialog progressDialog = null;
         bool showPhoto = false;
 		private Dictionary<string, bool> acc_pns = new Dictionary<string, bool>();
@@ -227,7 +227,7 @@ namespace EvviVan
 		}
 
 		// ------------------------------------------------------------
-		public FormInsertFromDKI(GalriVia.PartDatabase.DbInfo[] lists, int db_index, string symbol, int connection_count, string p_nr, string symbol_class, SymbolLibrary symbol_library, string language, MainForm main_form, string[] accessory_part_nos, GalriVia.FTCircuit circ)
+		public _c74_(GalriVia.PartDatabase.DbInfo[] lists, int db_index, string symbol, int connection_count, string p_nr, string symbol_class, _c20_ symbol_library, string language, _c86_ main_form, string[] accessory_part_nos, GalriVia.FTCircuit circ)
 		{
 			InitializeComponent();
 

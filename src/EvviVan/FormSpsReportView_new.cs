@@ -11,10 +11,10 @@ using GalriVia;
 
 namespace EvviVan
 {
-	public partial class FormSpsReportView_new: Form
+	public partial class _c86_: Form
 	{
 		// Parses the input file
-		private List<FormSpsReportView_new._s8_> ParseReportFile(string file_name)
+		private List<_c86_._s8_> ParseReportFile(string file_name)
 		{
 			try
 			{
@@ -34,8 +34,8 @@ namespace EvviVan
 					// method returns null.
 					if (input_lines.Length > 0 && !input_lines[0].Contains("\0"))
 					{
-						List<FormSpsReportView_new._s8_> ret_list = new List<FormSpsReportView_new._s8_>();
-						FormSpsReportView_new._s8_ spslib = new FormSpsReportView_new._s8_();
+						List<_c86_._s8_> ret_list = new List<_c86_._s8_>();
+						_c86_._s8_ spslib = new _c86_._s8_();
 						char[] lineend_trimend = new char[] { '"', '\'' };
 						//
 						char[] lineend_tabend = new char[] { '"', '\'', ' ', '\t' };
@@ -419,7 +419,7 @@ namespace EvviVan
 							{
 								try
 								{
-									spslib = new FormSpsReportView_new._s8_()
+									spslib = new _c86_._s8_()
 									{
 										_f14bc_ = true,
 										part_nr = s2[1].Trim(lineend_tabend),
@@ -439,7 +439,7 @@ namespace EvviVan
 
 									if (spslib.count > 0)
 									{
-										FormSpsReportView_new._c92_ problib = new FormSpsReportView_new._c92_() // search part data from entered library
+										_c86_._c92_ problib = new _c86_._c92_() // search part data from entered library
 										{
 											_f14c0_ = s2[3].Trim(lineend_tabend),
 											type = (s2.Length >= 8 ? s2[7].Trim(lineend_tabend) : ""),
@@ -457,7 +457,7 @@ namespace EvviVan
 										spslib.attribs = new List<GalriVia.FTComponent.ComponentAttribute>();
 
 										GalriVia._c1eb_._c1f1_ pi = _f1495_(spslib.part_nr); // search part data from the parts list
-										List<FormSpsReportView_new._s8_> list_of_variants = new List<_s8_>();
+										List<_c86_._s8_> list_of_variants = new List<_s8_>();
 										// The resolved supplier decides below whether variants
 										// from the parts libraries are searched.
 										string part_supplier = _f14c6_(problib, pi, ref spslib, ret_list, lung_file_directory);
@@ -487,7 +487,7 @@ namespace EvviVan
 																			// entry.
 																			if (string.IsNullOrEmpty(part_supplier) || string.IsNullOrEmpty(ss2[1]) || ss2[1].ToLower() == part_supplier.ToLower())
 																			{
-																				FormSpsReportView_new._s8_ spslib2 = new FormSpsReportView_new._s8_()
+																				_c86_._s8_ spslib2 = new _c86_._s8_()
 																				{
 																					_f14bc_ = true,
 																					attribs = new List<GalriVia.FTComponent.ComponentAttribute>(),
@@ -571,7 +571,7 @@ namespace EvviVan
 			return false;
 		}
 
-		private bool InsertReportItems(List<FormSpsReportView_new._s8_> items, _c17_ cwnd, bool enter_mouse_move
+		private bool InsertReportItems(List<_c86_._s8_> items, _c17_ cwnd, bool enter_mouse_move
 			, bool show_selection_dialog)
 		{
 			bool ret = false;
@@ -601,8 +601,8 @@ namespace EvviVan
 				//
 				// Expand items by their count
 				//
-				List<FormSpsReportView_new._s8_> new_ret_list = new List<_s8_>();
-				foreach (FormSpsReportView_new._s8_ item in items) if ((object)item.part_nr != null && item.part_nr.Length > 0)
+				List<_c86_._s8_> new_ret_list = new List<_s8_>();
+				foreach (_c86_._s8_ item in items) if ((object)item.part_nr != null && item.part_nr.Length > 0)
 					{
 						if (item._f14bc_)
 						{
@@ -663,7 +663,7 @@ namespace EvviVan
 					num_sym_libraries = 7;
 
 				//
-				foreach (FormSpsReportView_new._s8_ item in items)
+				foreach (_c86_._s8_ item in items)
 				{
 					string[] part_nr_split = new string[1];
 					if (!string.IsNullOrEmpty(item.sym_name)) part_nr_split = item.sym_name.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);

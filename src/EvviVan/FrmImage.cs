@@ -10,8 +10,10 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class FrmImage : Form
+    public partial class _c17_ : Form
     {
+        // The hovered object that the delete item of the context menu removes during a simulation.
+        GalriVia.FTComponent _f2b9_;
         private void ContextMenuStripComponent_Opening(object sender, CancelEventArgs e)
         {
             // The menu is suppressed during a running simulation only while a component is
@@ -345,7 +347,7 @@ namespace EvviVan
                                                     mi.Text = ss;
                                                     mi.ToolTipText = tt;
                                                     mi.Tag = iref.ID;  // store current comp ID
-                                                    mi.Click += new EventHandler(this.Click_Go_To);
+                                                    mi.Click += new EventHandler(this.ContextMenuOrthogonalLine_Click);
                                                     try
                                                     {
                                                         // Icon edge is about twice the menu row height. The
@@ -368,7 +370,7 @@ namespace EvviVan
                                                     // Both menus share one Image instance.
                                                     mi_2.Image = mi.Image;
                                                     mi_2.ImageScaling = ToolStripItemImageScaling.None;
-                                                    mi_2.Click += new EventHandler(this.Click_GotoF);
+                                                    mi_2.Click += new EventHandler(this.ContextMenuItem_Click);
                                                     list_m_goto_item_f.Add(mi_2);
                                                     // Stops after 65 entries per component, counted from
                                                     // 0 with post-increment, so very large projects
@@ -390,7 +392,7 @@ namespace EvviVan
                                         // Sort items
                                         try
                                         {
-                                            list_m_goto_item.Sort(new Comparer());
+                                            list_m_goto_item.Sort(new _c1b_());
                                         }
                                         catch { }
                                         cmp_item_goto.DropDownItems.AddRange(
@@ -402,7 +404,7 @@ namespace EvviVan
                                         // Sort items
                                         try
                                         {
-                                            list_m_goto_item_f.Sort(new Comparer());
+                                            list_m_goto_item_f.Sort(new _c1b_());
                                         }
                                         catch { }
                                         cmp_item_gotof.DropDownItems.AddRange(
@@ -574,7 +576,7 @@ namespace EvviVan
                                     // A new library file is created and saved first, then
                                     // reopened, so later steps work on the opened instance.
                                     if (!new GalriVia._c1eb_(ParentWnd._f808_)
-                                        { _f2532_ = "FluidDraw Demo", _f13b6_ = ParentWnd._f10a8_}._f3893_(
+                                        { _f2532_ = "FluidDraw Demo", _f13b6_ = _c86_._f10a8_}._f3893_(
                                         pgp_key_ring_path, userdb_pgp_key_ring, 
                                         ParentWnd._f11dc_._f114f_, null))
                                         MessageBox.Show(pgp_key_ring_path + "\n" + SharedResources.TransProg(

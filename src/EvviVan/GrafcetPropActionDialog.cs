@@ -14,7 +14,7 @@ namespace EvviVan
 	/// Property dialog for one action component of a circuit. It works on the component through its
 	/// id and looks it up again on every use. If the component is gone, the dialog closes itself.
 	/// </summary>
-	public class GrafcetPropActionDialog : Form
+	public partial class _c61_ : Form
 	{
 		/// <summary>
 		/// Other code uses this id to find an open dialog for a given component.
@@ -23,7 +23,7 @@ namespace EvviVan
 
 		private bool dialog_locked;
 		private long component_id;
-		private MainForm main_wnd;
+		private _c86_ main_wnd;
 		private GalriVia.FTCircuit circ;
 		private GalriVia.FTProject prj;
 
@@ -43,7 +43,7 @@ namespace EvviVan
 		private TextBox textBoxMonitoringCondition;
 		private Button buttonTemplates;
 
-		public GrafcetPropActionDialog(GalriVia.FTCircuit ref_circ, long id, MainForm parent_wnd)
+		public _c61_(GalriVia.FTCircuit ref_circ, long id, _c86_ parent_wnd)
 		{
 			InitializeComponent();
 

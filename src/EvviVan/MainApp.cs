@@ -142,11 +142,11 @@ namespace EvviVan
             {
                 // A null circuit still refreshes the content and the title; only the project
                 // selection is skipped.
-                FTProject proj = circ == null ? null : GetParentProject(circ.liveconn_Circuit);
+                FTProject proj = circ == null ? null : _f7d5_(circ.liveconn_Circuit);
 
                 if (proj != null) this.prj_wnd.SelectedProject = proj;
                 ContentChanged();
-                SetTitle();
+                _f1416_();
             }
             catch { }
         }
@@ -156,18 +156,23 @@ namespace EvviVan
         public _c86_(string[] args)
         {
             this._f11f1_ = args;
+            _f11dc_ = new _c88_(this, RegKeyOptions, RegKeyOptionsProf);
+            _f11e0_ = new _c89_(RegKeyCompLib);
+            _f11e5_ = new ManageDataBase._c8b_(RegKeyDataBase, SubKeyDb, RegStringFileName, SubKeyTrans, RegStringDataBase, RegStringTranslationTable);
+            _f11ee_ = new WindowLayout(RegKeyWindowLayout);
+            InitializeComponent();
 
             SharedResources.enable_subsheets = false;
             SharedResources.enable_PresentationMode = true;
 
             // Full initialisation runs only when the shared licensed product equals
             // LicensedProduct.
-            if (SharedResources.LicensedProduct == LicensedProduct) init_();
+            if (SharedResources.ProductBuild == LicensedProduct) init_FluidToolBars();
             _f10f0_ = new ToolStrip[] { _f16f2_, _f171d_, _f171e_, _f171f_, _f1732_, _f1734_, _f1768_, _f17a0_, _f1765_ };
 
-            _f179c_.Visible = SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.RenumberComponentDesignations) && SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.RenumberProjectDesignations);
+            _f179c_.Visible = SharedResources._f24ff_(SharedResources._f24f9_._c137_) && SharedResources._f24ff_(SharedResources._f24f9_.RenumberProjectDesignations);
 
-            if (SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.FluidDrawV6))
+            if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6))
             {
                 _f10ae_ = new ToolStripMenuItem("~MenuItemSelect");
                 _f10b0_ = AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionAllObjects", FTCircuit._f2021_.All);
@@ -188,19 +193,19 @@ namespace EvviVan
                 // The filter is cleared first and the "all objects" item is then clicked, so the
                 // selection handler starts from an empty filter.
                 _f10b6_(FTCircuit._f2021_.None);
-                menuItem_Select_Click(_f10b0_, new EventArgs());
+                _f1615_(_f10b0_, new EventArgs());
 
                 _f10ae_.DropDownItems.Add(new ToolStripSeparator());
                 _f10af_ = new ToolStripMenuItem("~MenuItemSelectionActiveDrawingLayerOnly", null,
-                    new EventHandler(menuItem_Select_Click));
+                    new EventHandler(_f1615_));
                 _f10ae_.DropDownItems.Add(_f10af_);
                 // The select menu goes at index 2 of the main menu strip.
                 menuStrip1.Items.Insert(2, _f10ae_);
             }
 
-            if (SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.FluidDrawV6))
+            if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6))
             {
-                _f10b1_ = new ToolStripMenuItem("Classic Menu Style", null, new EventHandler(mnuMenuClassicStyle_Click));
+                _f10b1_ = new ToolStripMenuItem("Classic Menu Style", null, new EventHandler(_f1613_));
                 _f10b1_.Checked = true;
                 MenuItemView.DropDownItems.Add(_f10b1_);
             }
@@ -208,8 +213,8 @@ namespace EvviVan
             SharedResources.help_mapping_enus = SharedFunctions.get_help_mapping_enus();
             SharedResources.help_mapping = SharedResources.help_mapping_enus;
 
-            this.DragDrop += new System.Windows.Forms.DragEventHandler(MainApp_DragDrop);
-            this.DragEnter += new System.Windows.Forms.DragEventHandler(MainApp_DragEnter);
+            this.DragDrop += new System.Windows.Forms.DragEventHandler(MDIArea_DragDrop);
+            this.DragEnter += new System.Windows.Forms.DragEventHandler(MDIArea_DragEnter);
 
             // A relative File.Exists resolves against the current directory. The working directory
             // is used when it holds ad_kb.dll, and the executable's folder otherwise.
@@ -236,7 +241,7 @@ namespace EvviVan
 
             try
             {
-                RegistryKey shf_account = RegistryHelper.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders");
+                RegistryKey shf_account = _c1af_.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders");
 
                 if (shf_account != null)
                 {
@@ -275,6 +280,20 @@ namespace EvviVan
             SharedResources.AppPathFastMenu = SharedResources._AppPath;
             SharedResources.AppPathImageCache = SharedResources._AppPath;
             SharedResources.AppPathTemp = SharedResources._AppPath;
+
+            // Start-up: the same steps the option reset takes, then the crash recovery.
+            InitializeMenusAndToolStrips();
+            _f1310_();
+            _f6d9_ = new GalriVia._c1ca_(SharedResources.TransProg("~TitleWaitWhileLoading"));
+            _f6d9_.Show(this);
+            _f6d9_.SetValue(0);
+            _f1306_();
+            _f1416_();
+            _f6d9_.SetValue(100);
+            _f6d9_.Close();
+            HideUnusedSidePanels();
+            _f1214_();
+            RecoverFiles();
         }
 
         /// <summary>
@@ -283,7 +302,7 @@ namespace EvviVan
         /// </summary>
         private ToolStripMenuItem AppendSelectMenuItem(ToolStripMenuItem _SelectMenu, string text, FTCircuit._f2021_ sel_type)
         {
-            var tsi = new ToolStripMenuItem(text, null, new EventHandler(menuItem_Select_Click));
+            var tsi = new ToolStripMenuItem(text, null, new EventHandler(_f1615_));
             SelectionMenuItemAssignment.Add(tsi, sel_type);
             _SelectMenu.DropDownItems.Add(tsi);
             return tsi;
@@ -294,16 +313,16 @@ namespace EvviVan
             try
             {
                 List<ToolStrip> toolBars = new List<ToolStrip>();
-                if (SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.FileEdit)) toolBars.Add(_f16f2_);
-                if (SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.AlignTransform)) toolBars.Add(_f171d_);
-                if (SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.View)) toolBars.Add(_f171e_);
-                if (SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.Help)) toolBars.Add(_f171f_);
-                if (SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.Draw)) toolBars.Add(_f1732_);
-                if (SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.PenBrush)) toolBars.Add(_f1734_);
-                if (SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.Snap) && SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.Snap)) toolBars.Add(_f1768_);
-                if (SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.Layer)) toolBars.Add(_f17a0_);
-                if (SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.Dimensioning) && SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.Dimension)) toolBars.Add(_f1765_);
-                if (SharedResources.CheckAccessCode(SharedResources._LicensedProductCharacteristics.Simulation) && SharedResources.HasFluidVisibleMenuItems(SharedResources.FluidVisibleMenuItems.Simulate)) toolBars.Add(_f171b_);
+                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.FileEdit)) toolBars.Add(_f16f2_);
+                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.AlignTransform)) toolBars.Add(_f171d_);
+                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.View)) toolBars.Add(_f171e_);
+                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Help)) toolBars.Add(_f171f_);
+                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Draw)) toolBars.Add(_f1732_);
+                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.PenBrush)) toolBars.Add(_f1734_);
+                if (SharedResources._f24ff_(SharedResources._f24f9_.Snap) && SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Snap)) toolBars.Add(_f1768_);
+                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Layer)) toolBars.Add(_f17a0_);
+                if (SharedResources._f24ff_(SharedResources._f24f9_.Dimensioning) && SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Dimension)) toolBars.Add(_f1765_);
+                if (SharedResources._f24ff_(SharedResources._f24f9_.Simulation) && SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Simulate)) toolBars.Add(_f171b_);
                 // The toolbar array is replaced by the licensed and visible subset. Each control
                 // in the toolbar host is then shown only if it is in that subset.
                 _f10f0_ = toolBars.ToArray();
@@ -339,7 +358,7 @@ namespace EvviVan
                 // failed flag. If the argument is not a List<bool>, nothing is added.
                 List<bool> args = e.Argument as System.Collections.Generic.List<bool>;
                 bool failed;
-                bool result = CheckForUpdate(false, false, out failed);
+                bool result = _f10ce_(false, false, out failed);
 
                 args.Add(result);
                 args.Add(failed);
@@ -363,7 +382,7 @@ namespace EvviVan
             catch { }
         }
 
-        private bool CheckForUpdate(bool auto_download, bool async, out bool failed)
+        private bool _f10ce_(bool auto_download, bool async, out bool failed)
         {
             // The result counts as failed unless the synchronous check sets it otherwise.
             failed = true;
@@ -372,7 +391,7 @@ namespace EvviVan
                 string check_url = ASUpdateURLTemplate;
                 // %LANG% and %CT% in the template are replaced with the settings language and the
                 // license product type.
-                check_url = check_url.Replace("%LANG%", this._f11dc_.Language).Replace("%CT%", SharedResources.LicenseProductType.ToString());
+                check_url = check_url.Replace("%LANG%", this._f11dc_._f110a_).Replace("%CT%", SharedResources.LicenseProductType.ToString());
               
                 // The updater is created once, so its three event handlers are attached only once.
                 if (_f10c8_ == null)
@@ -433,7 +452,7 @@ namespace EvviVan
                                 }
                                 else this._f10ee_ = false; 
                             }
-                            else if (!_f10c8_.DownloadIsBusy && this._f11dc_.num_automatic_updates < 2)
+                            else if (!_f10c8_.DownloadIsBusy && this._f11dc_._f115b_ < 2)
                             {
                                 DialogResult dr = MessageBox.Show(SharedResources.TransProg("~MessageNewUpdateAvailable") + "\n" + SharedResources.TransProg("~QuestionDownloadNewUpdateNow"),
                                 _f10a6_ + " " + _f10c8_.GetLocalVersionString(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -521,7 +540,7 @@ namespace EvviVan
         {
             try
             {
-                var proj = GetParentProject(circ);
+                var proj = _f7d5_(circ);
                 // The parent project's sketch sheet supplies the components when there is one.
                 // Otherwise the circuit's own list is used.
                 return (proj != null && proj.SketchSheet != null) ? proj.SketchSheet.GetCircuitComponents() : circ.GetCircuitComponents();
@@ -663,7 +682,7 @@ namespace EvviVan
                         if (array[8] == (int)Con3dEvent.APP_EV_BUTTON_PRESSED)
                         {
                             if (array[7] == 1)
-                                mnuRefresh_Click(null, new EventArgs());
+                                RefreshRoutine(null, new EventArgs());
                             else if (array[7] == 2)
                                 _f11fc_.SetZoom(1, new PointD(0, 0));
                             else if (array[7] == 31)

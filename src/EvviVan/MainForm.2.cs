@@ -649,7 +649,7 @@ namespace EvviVan
 				((_c17_)fp)._f313_(e);
 		}
 
-		public void DockToolWindow(Form form, System.Windows.Forms.Panel panel)
+		public void _f1346_(Form form, System.Windows.Forms.Panel panel)
 		{
 			if(form != null)
 			{
@@ -746,14 +746,14 @@ namespace EvviVan
 			}
 		}
 
-		public static void PrepareFloatingWindow(Form form)
+		public static void _f1347_(Form form)
 		{
 			form.Icon = SharedResources._f2530_;
 			form.ShowIcon = true;
 			form.ShowInTaskbar = true;
 		}
 
-		public void UndockToolWindow(Form form, System.Windows.Forms.Panel panel)
+		public void _f1348_(Form form, System.Windows.Forms.Panel panel)
 		{
 			if(form != null)
 			{
@@ -773,7 +773,7 @@ namespace EvviVan
 					if(panel.Controls.Contains(form))
 						panel.Controls.Remove(form);
 
-					PrepareFloatingWindow(form);
+					_f1347_(form);
 					if(panel == _f7f0_)
 					{
 						if(form is _c20_)
@@ -797,11 +797,11 @@ namespace EvviVan
 						// After undocking, the first tool window still enabled for the panel is
 						// docked in its place; the splitter is hidden only when none is left.
 						if(CompLibTab1.Enabled)
-							DockToolWindow(_f805_, panel);
+							_f1346_(_f805_, panel);
 						else if(ProjectFilesTab1.Enabled)
-							DockToolWindow(prj_wnd, panel);
+							_f1346_(prj_wnd, panel);
 						else if(ObjectBrowserTab1.Enabled)
-							DockToolWindow(obj_wnd, panel);
+							_f1346_(obj_wnd, panel);
 						else
 							_f16ff_.Hide();
 						if(form.WindowState != FormWindowState.Normal)
@@ -828,11 +828,11 @@ namespace EvviVan
 							_f11dc_._f117d_ = _f11dc_._f117e_ = false;
 						}
 						if(CompLibTab2.Enabled)
-							DockToolWindow(_f805_, panel);
+							_f1346_(_f805_, panel);
 						else if(ProjectFilesTab2.Enabled)
-							DockToolWindow(prj_wnd, panel);
+							_f1346_(prj_wnd, panel);
 						else if(ObjectBrowserTab2.Enabled)
-							DockToolWindow(obj_wnd, panel);
+							_f1346_(obj_wnd, panel);
 						else
 							_f1727_.Hide();
 
@@ -884,12 +884,12 @@ namespace EvviVan
 				}
 			}
 		}
-		public string SetStatusText(string text)
+		public string _f134c_(string text)
 		{
 			return(_f16ed_.Text = text);
 		}
 
-		public string SetStatusHint(string text)
+		public string _f134d_(string text)
 		{
 			_f16ee_.Text = text;
 			return(text);
@@ -992,7 +992,7 @@ namespace EvviVan
 			}
 		}
 
-		private void ComboZoomChanged()
+		private void _f1355_()
 		{
 			try
 			{

@@ -291,7 +291,7 @@ namespace EvviVan
                             {
                                 reportLanguage = _f11dc_._f110c_;
                             }
-                            if (LoadLanguageData(reportLanguage))
+                            if (_f142c_(reportLanguage))
                             {
                                 Project._f32af_(node, (List<_c1eb_._c1f1_>)_f10df_[reportLanguage], reportLanguage);
                             }
@@ -350,7 +350,7 @@ namespace EvviVan
             OpenFolderProps(Project, node, selected_row, _cdf_._f82c_._e75_, this);
         }
 
-        public bool LoadLanguageData(string lang)
+        public bool _f142c_(string lang)
         {
             // Fails when the language is not cached and the worker is already busy with another
             // load that the wait does not finish.
@@ -590,7 +590,7 @@ namespace EvviVan
                             string lang = circ._f212a_(prj);
                             // If the language data cannot be loaded the method returns early,
                             // skipping the legend, file name and view refresh steps below.
-                            if (!LoadLanguageData(lang))
+                            if (!_f142c_(lang))
                             {
                                 return;
                             }
@@ -786,7 +786,7 @@ namespace EvviVan
                         {
                             ref_circ._f110c_ = dialog._f1b19_;
                             string lang = ref_circ._f212a_(prj);
-                            if (!LoadLanguageData(lang))
+                            if (!_f142c_(lang))
                             {
                                 return false;
                             }

@@ -60,8 +60,8 @@ namespace EvviVan
 							if (r.Width < (28.0)
 							 || dic_group_comps.ContainsKey(comp._f2a6e_._f801_)) {
 								if (has_indicators)
-									r.Left -= (MainWindow._f2ed_);
-								r.Width += MainWindow._f2ed_;
+									r.Left -= (_c86_._f2ed_);
+								r.Width += _c86_._f2ed_;
 							} else
 								has_indicators = true;
 							dic2[comp.ID] = r;
@@ -413,7 +413,7 @@ namespace EvviVan
 												cg._f2892_(new FTComponent.ComponentGraphics._c12c_._s23_[] {seg});
 
 												double	txt_top = conn_top - _f2ed_ / 2.0;
-												double	x_offset = left ? (-MainWindow._f2ed_) : (MainWindow._f2ed_);
+												double	x_offset = left ? (-_c86_._f2ed_) : (_c86_._f2ed_);
 												cont_grp.GraphProps.origin = new PointD(key + x_offset - cont_w / 2.0, txt_top);
 												cont_grp.GraphProps.extent = new _s19_(cont_w, cont_h);
 												cont_grp._f64d_ = false;
@@ -444,15 +444,15 @@ namespace EvviVan
 												cont_grp.AddConnector(cg, some_conn);
 
 												if (left) {
-													some_conn.GraphProps._f2af3_ = new PointD(-MainWindow._f2ed_, 0);
+													some_conn.GraphProps._f2af3_ = new PointD(-_c86_._f2ed_, 0);
 													seg.AddLine(
-													     -MainWindow._f2ed_, 0, 0, 0,
+													     -_c86_._f2ed_, 0, 0, 0,
 													     SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE,
 													     _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
 												} else {
-													some_conn.GraphProps._f2af3_ = new PointD(MainWindow._f2ed_, 0);
+													some_conn.GraphProps._f2af3_ = new PointD(_c86_._f2ed_, 0);
 													seg.AddLine(
-													     MainWindow._f2ed_, 0, 0, 0,
+													     _c86_._f2ed_, 0, 0, 0,
 													     SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE,
 													     _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
 												}

@@ -705,9 +705,9 @@ namespace EvviVan
 			c3 = ((ToolStripDropDownButton)sender).ContentRectangle.Width + ((ToolStripDropDownButton)sender).ContentRectangle.X - 4;
 			// The label shows thickness / 6 rounded to 2 places, e.g. 3 gives 0.5. The pen is
 			// drawn at twice the thickness.
-			double th = Math.Round(Main_Form._f11dc_._f10f3_ / 6, 2);
+			double th = Math.Round(_f11dc_._f10f3_ / 6, 2);
 			Color c = Color.FromKnownColor(KnownColor.MenuText);
-			Pen pen = GalriVia.SharedResources._f25be_(c, Main_Form._f11dc_._f10f3_ * 2);
+			Pen pen = GalriVia.SharedResources._f25be_(c, _f11dc_._f10f3_ * 2);
 			e.Graphics.DrawLine(pen, c1, c2, c3, c2);
 			SolidBrush brush = GalriVia.SharedResources._f25c0_(c);
 			e.Graphics.DrawString(th.ToString(), this.Font, brush, ((ToolStripDropDownButton)sender).ContentRectangle.X, c2 - this.Font.Height / 2);
@@ -746,7 +746,7 @@ namespace EvviVan
 				int th_index = (int)e.ClickedItem.Tag;
 				if (th_index < 0) th_index = 0;
 				double th = th_list[th_index];
-				Main_Form._f11dc_._f10f3_ = th;
+				_f11dc_._f10f3_ = th;
 				// This marks a pending thickness change for _f15b1_, which applies it once and
 				// then resets the flag.
 				_f15aa_ = true;
@@ -771,7 +771,7 @@ namespace EvviVan
 				if (sel_comps.Count + sel_lines.Count > 0 && !FTCompare._f2c3b_(thickness, sel_thickness))
 				{
 					System.Windows.Forms.DialogResult dialog_result = MessageBox.Show(GalriVia.SharedResources.TransProg("~QuestionAssignPropertiesToSelectedObjects"),
-						Main_Form._f10a6_, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+						_f10a6_, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 					if (dialog_result == DialogResult.Yes)
 					{
 						// Opens an edit recorded under "~ActionEditProperties" when _f21f2_ is

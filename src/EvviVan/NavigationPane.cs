@@ -10,7 +10,7 @@ namespace EvviVan {
 	/// Overview pane for the schematic in mainForm._f11fc_. Pane pixels map to drawing units as
 	/// pane = (drawing - offset) * scale.
 	/// </summary>
-	public class NavigationPane : System.Windows.Forms.Form {
+	public class _c9b_ : System.Windows.Forms.Form {
 		private System.ComponentModel.IContainer components;
 		private _c86_ mainForm;
 		private Bitmap overviewBitmap;
@@ -20,7 +20,7 @@ namespace EvviVan {
 		private Point dragStart, dragEnd;
 		private bool dragging;
 
-		public NavigationPane(_c86_ mainForm) {
+		public _c9b_(_c86_ mainForm) {
 			this.InitializeComponent();
 			SharedResources.TranslateControls(this);
 			this.mainForm = mainForm;

@@ -1,5 +1,5 @@
 namespace EvviVan {
-    partial class PhysicalFluidPage {
+    partial class _c59_ {
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing) {

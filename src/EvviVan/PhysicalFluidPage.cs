@@ -3,11 +3,11 @@ using System.Windows.Forms;
 using PhysicalQuantities;
 
 namespace EvviVan {
-    public partial class PhysicalFluidPage: UserControl {
+    public partial class _c59_ : UserControl {
 
         private bool _readOnly;
 
-        public PhysicalFluidPage() {
+        public _c59_() {
             InitializeComponent();
 
             // The reset button starts hidden and shows only after ShowResetButton is set to true.

@@ -306,7 +306,7 @@ namespace EvviVan
 		private void OpenCircuitProperties()
 		{
 			try {
-				ParentWnd.OpenCircuitProps(_f288_, CircuitPropsDialog.Page.PageDivision);
+				ParentWnd.OpenCircuitProps(_f288_, _cdf_._f82c_._e7b_);
 			} catch {
 			}
 		}

@@ -1,6 +1,6 @@
 namespace EvviVan
 {
-    public partial class SoundOptionsControl
+    public partial class _cd1_
     {
         /// <summary> 
         /// Required designer variable.

@@ -24,7 +24,7 @@ namespace EvviVan
                 if (page != null && page.Tag is FTProject)
                 {
                     FTProject tag = (FTProject)page.Tag;
-                    if (tag.Tree != null && tag.Tree.text != null && tag.Tree.text == text)
+                    if (tag._f3290_ != null && tag._f3290_.text != null && tag._f3290_.text == text)
                         return tag;
                 }
             }
@@ -43,7 +43,7 @@ namespace EvviVan
                 if (page != null && page.Tag is FTProject)
                 {
                     FTProject tag = (FTProject)page.Tag;
-                    if (tag.Tree != null && tag.NoInsert)
+                    if (tag._f3290_ != null && tag.NoInsert)
                         ftProjectList.Add(tag);
                 }
             }
@@ -72,7 +72,7 @@ namespace EvviVan
         {
             foreach (TabPage page in _f7ea_.TabPages)
             {
-                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag).Tree == (object)node)
+                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag)._f3290_ == (object)node)
                     return true;
             }
             return false;
@@ -86,7 +86,7 @@ namespace EvviVan
         {
             foreach (TabPage page in _f7ea_.TabPages)
             {
-                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag).Tree == (object)node)
+                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag)._f3290_ == (object)node)
                 {
                     _f7ea_.SelectedTab = page;
                     return (FTProject)page.Tag;
@@ -102,7 +102,7 @@ namespace EvviVan
         {
             foreach (TabPage page in _f7ea_.TabPages)
             {
-                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag).Tree == (object)node)
+                if (page != null && page.Tag is FTProject && (object)((FTProject)page.Tag)._f3290_ == (object)node)
                     return (FTProject)page.Tag;
             }
             return (FTProject)null;
@@ -144,7 +144,7 @@ namespace EvviVan
                     // action.
                     if (!just_check)
                     {
-                        DoFitPageView(_f6cd_.Tree);
+                        DoFitPageView(_f6cd_._f3290_);
                         _f7f0_.Invalidate();
                     }
                 }
@@ -174,7 +174,7 @@ namespace EvviVan
                         return false;
                     if (!just_check)
                     {
-                        ZoomTreeCircuitsInternal(_f6cd_.Tree);
+                        ZoomTreeCircuitsInternal(_f6cd_._f3290_);
                         _f7f0_.Invalidate();
                     }
                 }
@@ -196,7 +196,7 @@ namespace EvviVan
             if (tree == null)
                 return;
             foreach (FTCircuit circuit in (IEnumerable)tree)
-                circuit.graphic.RealBox = circuit.graphic.draw_rect;
+                circuit._f2083_.RealBox = circuit._f2083_.draw_rect;
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace EvviVan
         {
             foreach (FTCircuit circuit in (IEnumerable)tree)
             {
-                circuit.graphic.state = Normal;
+                circuit._f2083_.state = Normal;
                 foreach (FTComponent component in circuit.Components)
                     component.GraphProps.state = Normal;
             }
@@ -223,27 +223,27 @@ namespace EvviVan
         {
             try
             {
-                if (dest_circ == null || _f6cd_ == null || (_f6cd_.Tree == null || !_f6cd_.NoInsert))
+                if (dest_circ == null || _f6cd_ == null || (_f6cd_._f3290_ == null || !_f6cd_.NoInsert))
                     return;
                 bool flag = false;
-                if (_f6cd_.Tree.Parent.CircuitExists(dest_circ))
+                if (_f6cd_._f3290_.Parent.CircuitExists(dest_circ))
                 {
-                    foreach (FTCircuit circuit in (IEnumerable)_f6cd_.Tree)
+                    foreach (FTCircuit circuit in (IEnumerable)_f6cd_._f3290_)
                     {
-                        if (circuit.graphic.state != FTComponent.ComponentGraphics.State.Normal && circuit.graphic.visible)
+                        if (circuit._f2083_.state != FTComponent.ComponentGraphics.State.Normal && circuit._f2083_.visible)
                         {
-                            circuit.graphic.visible = false;
+                            circuit._f2083_.visible = false;
                             flag = true;
                         }
                     }
                 }
                 else
                 {
-                    foreach (FTCircuit circuit in (IEnumerable)_f6cd_.Tree)
+                    foreach (FTCircuit circuit in (IEnumerable)_f6cd_._f3290_)
                     {
-                        if (!circuit.graphic.visible)
+                        if (!circuit._f2083_.visible)
                         {
-                            circuit.graphic.visible = true;
+                            circuit._f2083_.visible = true;
                             flag = true;
                         }
                     }
@@ -272,26 +272,26 @@ namespace EvviVan
                 // MouseUp does not act on circuits that are about to be removed.
                 _f296_ = TabbedWindow.EditMode.NormalMode;
                 _f28f_ = false;
-                if (_f6cd_ != null && _f6cd_.Tree != null && _f6cd_.NoInsert)
+                if (_f6cd_ != null && _f6cd_._f3290_ != null && _f6cd_.NoInsert)
                 {
-                    if (_f6cd_.Tree.Parent.CircuitExists(dest_circ))
+                    if (_f6cd_._f3290_.Parent.CircuitExists(dest_circ))
                     {
                         List<FTCircuit> ftCircuitList = new List<FTCircuit>();
-                        foreach (FTCircuit circuit in (IEnumerable)_f6cd_.Tree)
+                        foreach (FTCircuit circuit in (IEnumerable)_f6cd_._f3290_)
                         {
-                            if (circuit.graphic.state == FTComponent.ComponentGraphics.State.Selected)
+                            if (circuit._f2083_.state == FTComponent.ComponentGraphics.State.Selected)
                                 ftCircuitList.Add(circuit);
                         }
                         // out_prj is left untouched when nothing is selected, so the caller's
                         // reference keeps whatever it held before.
                         if (ftCircuitList.Count > 0)
                         {
-                            out_prj = new FTProject(_f6cd_.Tree.Clone(false));
+                            out_prj = new FTProject(_f6cd_._f3290_.Clone(false));
                             out_prj.IsClone = true;
                         }
                         foreach (FTCircuit dest_circ1 in ftCircuitList)
                         {
-                            _f6cd_.Tree.DeleteCircuit(dest_circ1);
+                            _f6cd_._f3290_.DeleteCircuit(dest_circ1);
                             flag = true;
                             // The file is deleted only after the circuit has left the tree. A
                             // missing file is skipped rather than treated as an error.
@@ -299,13 +299,13 @@ namespace EvviVan
                                 File.Delete(dest_circ1.file_name);
                         }
                         _f6cd_.Dirty = true;
-                        DeselectAll(_f6cd_.Tree);
+                        DeselectAll(_f6cd_._f3290_);
                         UpdateStatus(false);
                     }
                     else
                     {
-                        foreach (FTCircuit circuit in (IEnumerable)_f6cd_.Tree)
-                            circuit.graphic.visible = true;
+                        foreach (FTCircuit circuit in (IEnumerable)_f6cd_._f3290_)
+                            circuit._f2083_.visible = true;
                     }
                 }
                 _f7f0_.Invalidate();
@@ -328,14 +328,14 @@ namespace EvviVan
                 FTProject[] noInsertProjects = GetNoInsertProjects();
                 foreach (FTProject ftProject in noInsertProjects)
                 {
-                    if (ftProject != null && ftProject.Tree != null)
+                    if (ftProject != null && ftProject._f3290_ != null)
                     {
-                        DeselectAll(ftProject.Tree);
-                        foreach (FTCircuit circuit in (IEnumerable)ftProject.Tree)
+                        DeselectAll(ftProject._f3290_);
+                        foreach (FTCircuit circuit in (IEnumerable)ftProject._f3290_)
                         {
                             if (circuit.ConnectionId == connectionId)
                             {
-                                circuit.graphic.state = FTComponent.ComponentGraphics.State.Selected;
+                                circuit._f2083_.state = FTComponent.ComponentGraphics.State.Selected;
                                 UpdateStatus(false);
                                 _f7f0_.Invalidate();
                                 return;
@@ -380,23 +380,23 @@ namespace EvviVan
                 _f6d0_.Width = _f6d0_.Height = 0;
                 if (_f6cd_ == null)
                     return;
-                ResetCircuitRectangles(_f6cd_.Tree);
+                ResetCircuitRectangles(_f6cd_._f3290_);
                 FTCircuit objectUnderCursor = (FTCircuit)null;
-                if (!_f6cd_.Tree.NoInsert)
-                    objectUnderCursor = GetCircutAtPos(new Point(e.X, e.Y), _f6cd_.Tree);
+                if (!_f6cd_._f3290_.NoInsert)
+                    objectUnderCursor = GetCircutAtPos(new Point(e.X, e.Y), _f6cd_._f3290_);
                 // Clicking a circuit that is already selected keeps the existing selection, so a
                 // group can be dragged together. Holding Ctrl also keeps the selection, for
                 // additive picking.
-                if (objectUnderCursor == null || objectUnderCursor.graphic.state != Selected)
+                if (objectUnderCursor == null || objectUnderCursor._f2083_.state != Selected)
                 {
                     if (Control.ModifierKeys != Keys.Control)
-                        DeselectAll(_f6cd_.Tree);
+                        DeselectAll(_f6cd_._f3290_);
                 }
                 if (objectUnderCursor != null)
                 {
                     // Ctrl-click on a selected circuit toggles it off. Any other click selects it.
-                    objectUnderCursor.graphic.state = objectUnderCursor.graphic.state == Normal || Control.ModifierKeys != Keys.Control ? Selected : Normal;
-                    if (objectUnderCursor.graphic.state == Selected)
+                    objectUnderCursor._f2083_.state = objectUnderCursor._f2083_.state == Normal || Control.ModifierKeys != Keys.Control ? Selected : Normal;
+                    if (objectUnderCursor._f2083_.state == Selected)
                     {
                         _f296_ = TabbedWindow.EditMode.MoveCircuits;
                         if (!SelectedCircuits.Contains(objectUnderCursor))
@@ -408,12 +408,12 @@ namespace EvviVan
                 }
                 else
                 {
-                    _f740_ = FindHitNode(e.Location, _f6cd_.Tree);
+                    _f740_ = FindHitNode(e.Location, _f6cd_._f3290_);
                     if (_f740_ != null)
                     {
                         // The root node and nodes of temporary projects cannot be dragged;
                         // clicking them returns to normal mode.
-                        if (!_f6cd_.IsTemporary && (_f740_ != _f6cd_.Tree))
+                        if (!_f6cd_.IsTemporary && (_f740_ != _f6cd_._f3290_))
                         {
                             _f28f_ = true;
                             _f296_ = TabbedWindow.EditMode.DragNode;
@@ -460,25 +460,25 @@ namespace EvviVan
                 {
                     foreach (FTCircuit circuit in tree.Circuits)
                     {
-                        if (draw_rect.IntersectsWith(circuit.graphic.draw_rect))
+                        if (draw_rect.IntersectsWith(circuit._f2083_.draw_rect))
                         {
-                            if (circuit.graphic.state == Normal)
-                                circuit.graphic.state = _f6c4_;
-                            if (circuit.graphic.state == Selected)
-                                circuit.graphic.state = _f6c5_;
+                            if (circuit._f2083_.state == Normal)
+                                circuit._f2083_.state = _f6c4_;
+                            if (circuit._f2083_.state == Selected)
+                                circuit._f2083_.state = _f6c5_;
                         }
                         else
                         {
-                            if (circuit.graphic.state == _f6c4_)
-                                circuit.graphic.state = Normal;
-                            if (circuit.graphic.state == _f6c5_)
-                                circuit.graphic.state = Selected;
+                            if (circuit._f2083_.state == _f6c4_)
+                                circuit._f2083_.state = Normal;
+                            if (circuit._f2083_.state == _f6c5_)
+                                circuit._f2083_.state = Selected;
                         }
                     }
                 }
-                if (tree.SubCircuits == null)
+                if (tree._f3249_ == null)
                     return;
-                foreach (FTTreeNode tree1 in tree.SubCircuits)
+                foreach (FTTreeNode tree1 in tree._f3249_)
                     SelectObjects(tree1, scroll, draw_rect);
             }
             catch
@@ -503,9 +503,9 @@ namespace EvviVan
             }
             else
             {
-                if (!_f6cd_.Tree.NoInsert)
+                if (!_f6cd_._f3290_.NoInsert)
                 {
-                    FTCircuit circutAtPos = GetCircutAtPos(new Point(e.X, e.Y), _f6cd_.Tree);
+                    FTCircuit circutAtPos = GetCircutAtPos(new Point(e.X, e.Y), _f6cd_._f3290_);
                     if (circutAtPos != null)
                     {
                         try
@@ -543,7 +543,7 @@ namespace EvviVan
                                 {
                                     _f6c6_.Dispose();
                                     _f6c6_ = new ToolTipWnd(this);
-                                    if (TextUtils.IsAnyCharacterRightToLeft(description))
+                                    if (_c1ac_.IsAnyCharacterRightToLeft(description))
                                         _f6c6_.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
                                 }
                                 _f6c6_.DisplayTooltip(description);
@@ -558,7 +558,7 @@ namespace EvviVan
                     {
                         _f6c8_.SetStatusText("");
                         _f738_ = (FTCircuit)null;
-                        FTTreeNode nodeUnderCursor = FindHitNode(new Point(e.X, e.Y), _f6cd_.Tree);
+                        FTTreeNode nodeUnderCursor = FindHitNode(new Point(e.X, e.Y), _f6cd_._f3290_);
                         if (nodeUnderCursor != null)
                         {
                             if ((object)_f739_ != nodeUnderCursor)
@@ -597,7 +597,7 @@ namespace EvviVan
                         draw_rect.Y = draw_rect.Y + draw_rect.Height;
                         draw_rect.Height = -draw_rect.Height;
                     }
-                    SelectObjects(_f6cd_.Tree, autoScrollPosition, draw_rect);
+                    SelectObjects(_f6cd_._f3290_, autoScrollPosition, draw_rect);
                     _f7f0_.Invalidate();
                     _f7f0_.Update();
                     return;
@@ -613,7 +613,7 @@ namespace EvviVan
                     if (tabbedParent != null && !tabbedParent.IsReadOnly())
                     {
                         SetCapture(false);
-                        FTCircuit.ComponentList<FTComponent> components = CloneSelectedCircuits();
+                        FTCircuit._cee_<FTComponent> components = CloneSelectedCircuits();
                         ParentWnd.SelectComponents(components);
                         if (SharedResources._f24ff_(SharedResources._f24f9_.CustomProductDataBase))
                         {
@@ -659,8 +659,8 @@ namespace EvviVan
                             double num2 = (double)(y - _f6d0_.Y) / zoom;
                             foreach (FTCircuit selectedCircuit in _f6cf_)
                             {
-                                selectedCircuit.graphic.draw_rect.X = selectedCircuit.graphic.RealBox.X + (int)num1;
-                                selectedCircuit.graphic.draw_rect.Y = selectedCircuit.graphic.RealBox.Y + (int)num2;
+                                selectedCircuit._f2083_.draw_rect.X = selectedCircuit._f2083_.RealBox.X + (int)num1;
+                                selectedCircuit._f2083_.draw_rect.Y = selectedCircuit._f2083_.RealBox.Y + (int)num2;
                             }
                         }
                         _f7f0_.Invalidate();
@@ -668,7 +668,7 @@ namespace EvviVan
                     }
                 }
                 // Repaints only when the highlighted owner node changes.
-                FTTreeNode hideOwnerNode = FindOwnerNode(new Point(e.X, e.Y), _f6cd_.Tree);
+                FTTreeNode hideOwnerNode = FindOwnerNode(new Point(e.X, e.Y), _f6cd_._f3290_);
                 if ((object)hideOwnerNode == (object)_f6ce_)
                     return;
                 _f6ce_ = hideOwnerNode;
@@ -692,7 +692,7 @@ namespace EvviVan
         /// projects, the first connector that has a connection gives the circuit its id and
         /// description.
         /// </summary>
-        public void BeginDrag(FTCircuit.ComponentList<FTComponent> list, Point offset, double old_basic_unit)
+        public void BeginDrag(FTCircuit._cee_<FTComponent> list, Point offset, double old_basic_unit)
         {
             _f6cf_ = new List<FTCircuit>(1);
             FTCircuit ftCircuit = new FTCircuit(ParentWnd.CircuitContext, list);
@@ -706,8 +706,8 @@ namespace EvviVan
             int x = autoScrollPosition.X;
             int y = autoScrollPosition.Y;
             Rectangle rectangle = new Rectangle(_f6d0_.X + x, _f6d0_.Y + y, (int)((double)_f6d3_ * _f6d2_), (int)((double)_f6d3_ * _f6d2_));
-            ftCircuit.graphic.RealBox = ftCircuit.graphic.draw_rect = rectangle;
-            if (_f6cd_ != null && _f6cd_.Tree != null && _f6cd_.NoInsert)
+            ftCircuit._f2083_.RealBox = ftCircuit._f2083_.draw_rect = rectangle;
+            if (_f6cd_ != null && _f6cd_._f3290_ != null && _f6cd_.NoInsert)
             {
                 foreach (FTComponent ftComponent in ftCircuit.Components)
                 {
@@ -721,8 +721,8 @@ namespace EvviVan
                         break;
                     }
                 }
-                foreach (FTCircuit circuit in (IEnumerable)_f6cd_.Tree)
-                    circuit.graphic.visible = true;
+                foreach (FTCircuit circuit in (IEnumerable)_f6cd_._f3290_)
+                    circuit._f2083_.visible = true;
             }
         }
 
@@ -732,9 +732,9 @@ namespace EvviVan
         /// extent and layer references are recorded so a later move can start from them. If a clone
         /// fails, circuits already cloned are still returned.
         /// </summary>
-        public FTCircuit.ComponentList<FTComponent> CloneSelectedCircuits()
+        public FTCircuit._cee_<FTComponent> CloneSelectedCircuits()
         {
-            FTCircuit.ComponentList<FTComponent> componentList = new FTCircuit.ComponentList<FTComponent>();
+            FTCircuit._cee_<FTComponent> componentList = new FTCircuit._cee_<FTComponent>();
             FTComponent.ComponentGraphics.Layer.ExtentOptions selectionFlags = new FTComponent.ComponentGraphics.Layer.ExtentOptions(true, true, true, true, true, true, true);
             Point autoScrollPosition = _f7f0_.AutoScrollPosition;
             int x1 = autoScrollPosition.X;
@@ -746,7 +746,7 @@ namespace EvviVan
                     RectangleD realExtent = circuit.GetRealExtent(selectionFlags);
                     if (circuit.Components != null)
                     {
-                        FTCircuit.ComponentList<FTComponent> cloneList = circuit.Clone(true, true, true);
+                        FTCircuit._cee_<FTComponent> cloneList = circuit.Clone(true, true, true);
                         foreach (FTComponent ftComponent in cloneList)
                         {
                             // Linked components keep their origin, because they follow the
@@ -754,7 +754,7 @@ namespace EvviVan
                             if (ftComponent.LinkedComponent == null)
                             {
                                 ftComponent.GraphProps.state = Selected;
-                                ftComponent.GraphProps.origin = new PointD(ftComponent.GraphProps.origin.X - realExtent.X + (double)circuit.graphic.RealBox.X + (double)(circuit.graphic.draw_rect.Width / 2) - realExtent.Width / 2.0 - x1, ftComponent.GraphProps.origin.Y - realExtent.Y + (double)circuit.graphic.RealBox.Y + (double)(circuit.graphic.draw_rect.Height / 2) - realExtent.Height / 2.0 - y);
+                                ftComponent.GraphProps.origin = new PointD(ftComponent.GraphProps.origin.X - realExtent.X + (double)circuit._f2083_.RealBox.X + (double)(circuit._f2083_.draw_rect.Width / 2) - realExtent.Width / 2.0 - x1, ftComponent.GraphProps.origin.Y - realExtent.Y + (double)circuit._f2083_.RealBox.Y + (double)(circuit._f2083_.draw_rect.Height / 2) - realExtent.Height / 2.0 - y);
                             }
                             ftComponent.GraphProps.OriginBeforeMove = ftComponent.GraphProps.origin;
                             ftComponent.GraphProps.ExtentBeforeMove = ftComponent.GraphProps.extent;
@@ -794,19 +794,19 @@ namespace EvviVan
             bool flag = false;
             foreach (FTCircuit circuit in (IEnumerable)tree)
             {
-                if (circuit.graphic.state == _f6c4_)
+                if (circuit._f2083_.state == _f6c4_)
                 {
-                    if (circuit.graphic.state != Selected)
+                    if (circuit._f2083_.state != Selected)
                     {
-                        circuit.graphic.state = Selected;
+                        circuit._f2083_.state = Selected;
                         if (!SelectedCircuits.Contains(circuit))
                             SelectedCircuits.Add(circuit);
                         flag = true;
                     }
                 }
-                else if (circuit.graphic.state == _f6c5_ && circuit.graphic.state != Normal)
+                else if (circuit._f2083_.state == _f6c5_ && circuit._f2083_.state != Normal)
                 {
-                    circuit.graphic.state = Normal;
+                    circuit._f2083_.state = Normal;
                     if (SelectedCircuits.Contains(circuit))
                         SelectedCircuits.Remove(circuit);
                     flag = true;
@@ -842,17 +842,17 @@ namespace EvviVan
                         {
                             if (_f740_ != null)
                             {
-                                FTTreeNode hideDestNode = FindHitNode(e.Location, _f6cd_.Tree);
+                                FTTreeNode hideDestNode = FindHitNode(e.Location, _f6cd_._f3290_);
                                 if (hideDestNode != null && hideDestNode != _f740_)
                                 {
                                     // Dropping a node on another node moves it to sit just before
                                     // that node, under the target's parent. Dropping on the root
                                     // is ignored.
-                                    if (hideDestNode != _f6cd_.Tree)
+                                    if (hideDestNode != _f6cd_._f3290_)
                                     {
-                                        _f740_.Parent.SubCircuits.Remove(_f740_);
+                                        _f740_.Parent._f3249_.Remove(_f740_);
                                         FTTreeNode parent = hideDestNode.Parent;
-                                        parent.SubCircuits.Insert(parent.SubCircuits.IndexOf(hideDestNode), _f740_);
+                                        parent._f3249_.Insert(parent._f3249_.IndexOf(hideDestNode), _f740_);
                                         _f740_.Parent = parent;
                                         _f6cd_.Dirty = true;
                                     }
@@ -863,17 +863,17 @@ namespace EvviVan
                                     // the cursor. If that owner lies inside the dragged node, the
                                     // owner is first lifted to the dragged node's old parent, so
                                     // no cycle forms.
-                                    hideDestNode = FindOwnerNode(e.Location, _f6cd_.Tree);
+                                    hideDestNode = FindOwnerNode(e.Location, _f6cd_._f3290_);
                                     if (hideDestNode != null && hideDestNode != _f740_ && hideDestNode != _f740_.Parent)
                                     {
-                                        _f740_.Parent.SubCircuits.Remove(_f740_);
-                                        if (hideDestNode.SubCircuits == null)
-                                            hideDestNode.SubCircuits = new List<FTTreeNode>(1);
-                                        hideDestNode.SubCircuits.Add(_f740_);
+                                        _f740_.Parent._f3249_.Remove(_f740_);
+                                        if (hideDestNode._f3249_ == null)
+                                            hideDestNode._f3249_ = new List<FTTreeNode>(1);
+                                        hideDestNode._f3249_.Add(_f740_);
                                         if (hideDestNode.IsDescendantOf(_f740_))
                                         {
-                                            _f740_.Parent.SubCircuits.Add(hideDestNode);
-                                            hideDestNode.Parent.SubCircuits.Remove(hideDestNode);
+                                            _f740_.Parent._f3249_.Add(hideDestNode);
+                                            hideDestNode.Parent._f3249_.Remove(hideDestNode);
                                             hideDestNode.Parent = _f740_.Parent;
                                         }
                                         _f740_.Parent = hideDestNode;
@@ -898,10 +898,10 @@ namespace EvviVan
                                     _f6cf_.Clear();
                                     SelectedCircuits.Clear();
                                     ParentWnd.DragSource.Canvas.DisconnectGraphics();
-                                    FTCircuit circutAtPos = GetCircutAtPos(e.Location, _f6cd_.Tree);
+                                    FTCircuit circutAtPos = GetCircutAtPos(e.Location, _f6cd_._f3290_);
                                     if (circutAtPos != null)
                                     {
-                                        FTTreeNode treeFromCircuits = _f6cd_.Tree.FindTreeFromCircuits(circutAtPos);
+                                        FTTreeNode treeFromCircuits = _f6cd_._f3290_.FindTreeFromCircuits(circutAtPos);
                                         if (treeFromCircuits != null)
                                         {
                                             treeFromCircuits.NoInsert = false;
@@ -925,12 +925,12 @@ namespace EvviVan
                                     else
                                     {
                                         _f6cd_.Dirty = true;
-                                        FTTreeNode parentNode = FindHitNode(e.Location, _f6cd_.Tree) ?? FindOwnerNode(e.Location, _f6cd_.Tree) ?? _f6cd_.Tree;
+                                        FTTreeNode parentNode = FindHitNode(e.Location, _f6cd_._f3290_) ?? FindOwnerNode(e.Location, _f6cd_._f3290_) ?? _f6cd_._f3290_;
                                         parentNode.InsertCircuit(circuit1);
                                         parentNode.NoInsert = false;
                                     }
-                                    DeselectAll(_f6cd_.Tree);
-                                    circuit1.graphic.state = FTComponent.ComponentGraphics.State.Selected;
+                                    DeselectAll(_f6cd_._f3290_);
+                                    circuit1._f2083_.state = FTComponent.ComponentGraphics.State.Selected;
                                     SelectedCircuits.Add(circuit1);
                                     ParentWnd.DragSource.RemoveTemporaryComponents();
                                     ParentWnd.DragSource = (FormTabbedMain)null;
@@ -995,11 +995,11 @@ namespace EvviVan
                                                 circuit1.description = descriptionDialog.descriptionEdit.Text;
                                             if (_f6cd_.NoInsert)
                                                 break;
-                                            if (!string.IsNullOrEmpty(descriptionDialog.symbolNameEdit.Text) && _f6cd_.Tree.CircuitExists(descriptionDialog.symbolNameEdit.Text))
+                                            if (!string.IsNullOrEmpty(descriptionDialog.symbolNameEdit.Text) && _f6cd_._f3290_.CircuitExists(descriptionDialog.symbolNameEdit.Text))
                                             {
                                                 if (MessageBox.Show(SharedResources.TransProg("~QuestionDataBaseOverrideSymbolName").Replace("#SymbolName#", descriptionDialog.symbolNameEdit.Text), "FluidDraw Demo", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                                                     continue;
-                                                _f6cd_.DeleteCircuit(_f6cd_.Tree.FindCircuitByFileName(descriptionDialog.symbolNameEdit.Text));
+                                                _f6cd_.DeleteCircuit(_f6cd_._f3290_.FindCircuitByFileName(descriptionDialog.symbolNameEdit.Text));
                                             }
                                             circuit1.file_name = descriptionDialog.symbolNameEdit.Text;
                                             UpdateCircuitFile(circuit1);
@@ -1008,11 +1008,11 @@ namespace EvviVan
                                     }
                                     if (_f6cd_.NoInsert)
                                     {
-                                        FTProject selectedProject = ParentWnd.FindProjectForTree(_f6cd_.Tree);
+                                        FTProject selectedProject = ParentWnd.FindProjectForTree(_f6cd_._f3290_);
                                         if (selectedProject != null)
                                         {
                                             selectedProject.Dirty = true;
-                                            foreach (FTCircuit circuit2 in (IEnumerable)_f6cd_.Tree)
+                                            foreach (FTCircuit circuit2 in (IEnumerable)_f6cd_._f3290_)
                                             {
                                                 // Circuits without a file get a unique "unplaced"
                                                 // name in the project folder before saving.
@@ -1032,12 +1032,12 @@ namespace EvviVan
                                     // Within the same window, the selected circuits are taken out
                                     // and reinserted before the circuit under the cursor, or
                                     // appended to the owner node.
-                                    FTCircuit circutAtPos = GetCircutAtPos2(e.Location, _f6cd_.Tree);
+                                    FTCircuit circutAtPos = GetCircutAtPos2(e.Location, _f6cd_._f3290_);
                                     if (circutAtPos != null)
                                     {
                                         foreach (FTCircuit circuit1 in SelectedCircuits)
                                             _f6cd_.DeleteCircuit(circuit1);
-                                        FTTreeNode treeFromCircuits = _f6cd_.Tree.FindTreeFromCircuits(circutAtPos);
+                                        FTTreeNode treeFromCircuits = _f6cd_._f3290_.FindTreeFromCircuits(circutAtPos);
                                         if (treeFromCircuits != null)
                                         {
                                             _f6cd_.Dirty = true;
@@ -1061,13 +1061,13 @@ namespace EvviVan
                                     }
                                     else
                                     {
-                                        circutAtPos = GetRightCircuitAtPos(e.Location, _f6cd_.Tree);
+                                        circutAtPos = GetRightCircuitAtPos(e.Location, _f6cd_._f3290_);
                                         if (circutAtPos == null)
                                         {
                                             _f6cd_.Dirty = true;
                                             foreach (FTCircuit circuit in SelectedCircuits)
                                                 _f6cd_.DeleteCircuit(circuit);
-                                            FTTreeNode ownerNode = FindOwnerNode(e.Location, _f6cd_.Tree) ?? _f6cd_.Tree;
+                                            FTTreeNode ownerNode = FindOwnerNode(e.Location, _f6cd_._f3290_) ?? _f6cd_._f3290_;
                                             if (ownerNode != null)
                                             {
                                                 ownerNode.NoInsert = false;
@@ -1093,7 +1093,7 @@ namespace EvviVan
                             }
                         }
                         else
-                            ResetSelection(_f6cd_.Tree);
+                            ResetSelection(_f6cd_._f3290_);
                     }
                     catch
                     {

@@ -84,6 +84,8 @@ namespace EvviVan
         {
             _e35_,
             _e36_,
+            _e1bc_ = _e35_,
+            _f21c_ = _e35_,
         }
 
         private enum _f3e0_
@@ -311,11 +313,11 @@ namespace EvviVan
 
                     if (num > 0)
                     {
-                        pa.ZoomIn(bSetScrollbars: true);
+                        pa.ZoomIn(true);
                     }
                     else
                     {
-                        pa.ZoomOut(bSetScrollbars: true);
+                        pa.ZoomOut(true);
                     }
                 }
                 else if ((ModifierKeys & (Keys.Shift | Keys.Control)) == keys2)

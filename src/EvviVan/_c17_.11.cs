@@ -75,7 +75,7 @@ namespace EvviVan
 		FTComponent _f3fa_(double x, double y) { return FindBitmap(x, y); }
 		FTComponent _f3fe_(ref FTComponent comp, double x, double y, FTComponent logo_box) { return AddTemporaryComponent(ref comp, x, y, logo_box); }
 		void _f3ff_(ref FTComponent comp) { RemoveTemporaryComponent(ref comp); }
-		static void _f454_(FTCircuit._cee_<FTComponent> list) { GetConnectedComponents(list); }
+		void _f454_(FTCircuit._cee_<FTComponent> list) { GetConnectedComponents(list); }
 		void _f456_() { SetPositionInfo(); }
 		void _f458_(double offset_x, double offset_y, FTComponent attrib_obj) { StretchByAttributeLine(offset_x, offset_y, attrib_obj); }
 		void _f461_(List<RectangleD> invalidate_list, List<FTConnector> connectors) { ChangeLinePositionsByComponent(invalidate_list, connectors); }
@@ -84,6 +84,9 @@ namespace EvviVan
 		public void _f48f_(Point p) { StartEdit_1(p); }
 		public void _f491_() { spotlight_ref(); }
 		public bool _f561_(double deg) { return RotateObjects(deg); }
+		int arc_point_index { get { return _f2bf_; } }
+		public void _f313_(MouseEventArgs e) { ForwardMouseWheel(e); }
+		void _f4f3_(object sender, MouseEventArgs e) { DrawPanel_MouseUp(sender, e); }
 
 		// Fields only the short-named pieces use.
 		bool _f2de_;	// rulers shown
@@ -113,8 +116,9 @@ namespace EvviVan
 		void GUI_Ereignis_Form1_FormClosed(object sender, FormClosedEventArgs e) { _f401_(sender, e); }
 		void GUI_Ereignis_Form1_Load(object sender, EventArgs e) { _f329_(sender, e); }
 		void GUI_Ereignis_Form1_Aktiviert(object sender, EventArgs e) { _f540_(sender, e); }
-		void GUI_Ereignis_Form1_Deactivate(object sender, EventArgs e) { _f5d4_(sender, e); }
-		void GUI_Ereignis_contextMenuComponent_Closing(object sender, ToolStripDropDownClosingEventArgs e) { _f545_(sender, e); }
+		void GUI_Ereignis_Form1_Deactivate(object sender, EventArgs e) { _f545_(sender, e); }
+		void GUI_Ereignis_contextMenuComponent_Closing(object sender, ToolStripDropDownClosingEventArgs e) { ContextMenuStripComponent_Closing(sender, e); }
+		void GUI_Ereignis_contextMenuComponent_Opening(object sender, System.ComponentModel.CancelEventArgs e) { ContextMenuStripComponent_Opening(sender, e); }
 		void DrawPanel_KeyPress(object sender, KeyPressEventArgs e) { _f53b_(sender, e); }
 		void ChildControl_KeyPress(object sender, KeyPressEventArgs e) { _f53b_(sender, e); }
 		void GUI_Ereignis_DrawPanel_KeyDown(object sender, KeyEventArgs e) { _f546_(sender, e); }

@@ -4,10 +4,6 @@ using System.Collections.Generic;
 
 using GalriVia;
 using Microsoft.Win32;
-using EvviVan._c2_;
-using InfoStructure;
-using EvviVan._c3_;
-using EvviVan._c4_;
 
 namespace EvviVan
 {

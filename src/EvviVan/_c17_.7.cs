@@ -399,8 +399,8 @@ namespace EvviVan
 			else if (key == 'I') ParentWnd._f15d2_(sender, e);
 			else if (key == 'P')
 			{
-				// P only works when the circuit is in _ce23_._e24_.
-				if (_f288_._f2023_ == _ce23_._e24_) ParentWnd._f1467_(sender, e);
+				// P only works when the circuit is in FTCircuit._f2022_._e24_.
+				if (_f288_._f2023_ == GalriVia.FTCircuit._f2022_._e24_) ParentWnd._f1467_(sender, e);
 			}
 			else if (key == 'A') ParentWnd._f1465_(sender, e);
 			else if (key == 'S') ParentWnd._f145f_(sender, e);

@@ -353,7 +353,7 @@ namespace EvviVan
                 {
                     if (PDlg == null)
                     {
-                        PDlg = new _cbc_(false, true, true, true, true, true, _cbc_._f1caf_._e3f_);
+                        PDlg = new _cbc_(false, true, true, true, true, true, _cbc_.Direction.LeftRightTopBottom);
                         if (PDlg.ShowDialog() != DialogResult.OK)
                         {
                             return false;
@@ -402,35 +402,35 @@ namespace EvviVan
                             {
                                 switch (PDlg._f5a7_)
                                 {
-                                    case _cbc_._f1caf_._e45_: //leftToRight
+                                    case _cbc_.Direction.BottomTopLeftRight: //leftToRight
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.BottomTopLeftRight));
                                         break;
-                                    case _cbc_._f1caf_._e46_: //rightToLeft
+                                    case _cbc_.Direction.BottomTopRightLeft: //rightToLeft
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.BottomTopRightLeft));
                                         break;
-                                    case _cbc_._f1caf_._e40_: //bottomToTop
+                                    case _cbc_.Direction.LeftRightBottomTop: //bottomToTop
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.LeftRightBottomTop));
                                         break;
-                                    case _cbc_._f1caf_._e3f_: //topToBottom
+                                    case _cbc_.Direction.LeftRightTopBottom: //topToBottom
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.LeftRightTopBottom));
                                         break;
-                                    case _cbc_._f1caf_._e42_: //leftBottomToRightTop
+                                    case _cbc_.Direction.RightLeftBottomTop: //leftBottomToRightTop
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.RightLeftBottomTop));
                                         break;
-                                    case _cbc_._f1caf_._e41_: //leftTopToRightBottom
+                                    case _cbc_.Direction.RightLeftTopBottom: //leftTopToRightBottom
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.RightLeftTopBottom));
                                         break;
-                                    case _cbc_._f1caf_._e43_: //rightBottomToLeftTop
+                                    case _cbc_.Direction.TopBottomLeftRight: //rightBottomToLeftTop
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.TopBottomLeftRight));
                                         break;
-                                    case _cbc_._f1caf_._e44_: //rightTopToLeftBottom
+                                    case _cbc_.Direction.TopBottomRightLeft: //rightTopToLeftBottom
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.TopBottomRightLeft));
                                         break;

@@ -9,5 +9,37 @@ namespace EvviVan
 		private FTComponent.ComponentGraphics.State _f6c5_ { get { return Flashing; } }
 		private ToolTipWnd _f6c6_ { get { return toolTipWnd; } set { toolTipWnd = value; } }
 		private const int _f6c7_ = ZOOM_OPERATOR_MAX;
+			// Methods and handlers that Program.cs and TabbedWindow.cs carry under readable names.
+		private void _f718_(object sender, System.EventArgs e) { Program_Load(sender, e); }
+		private void _f70c_(string path, ref int file_count, int max_files) { CountFiles(path, ref file_count, max_files); }
+		private void _f70f_(object sender, System.ComponentModel.DoWorkEventArgs e) { LoadWorker_DoWork(sender, e); }
+		private void _f710_(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e) { LoadWorker_RunWorkerCompleted(sender, e); }
+		private FTProject _f711_(string path, bool show_progress_bar, System.ComponentModel.BackgroundWorker worker) { return LoadDirectory(path, show_progress_bar, worker); }
+		private void _f32e_(System.Windows.Forms.Cursor cur) { UpdateCursor(cur); }
+		private void _f703_(FTProject prj, System.Collections.Generic.Dictionary<string, _c1a0_> specs) { ApplySymbolSpecification(prj, specs); }
+		public FTProject _f71b_(string file_name) { return OpenProject(file_name); }
+		public bool _f722_(bool just_check) { return CloseSelectedProject(just_check); }
+		public bool _f72a_(FTProject prj) { return SelectProject(prj); }
+		public FTProject _f72a_(FTTreeNode node) { return SelectProject(node); }
+		public FTProject _f72d_(string file_name) { return FindProjectByName(file_name); }
+		public FTProject _f725_(string file_name) { return SelectProjectByFile(file_name); }
+		public FTProject[] _f719_() { return GetProjects(); }
+		public FTProject _f71b_(FTTreeNode sym_node, string tooltip_text, bool is_sym_project) { return OpenProject(sym_node, tooltip_text, is_sym_project); }
+		public FTProject _f723_() { return GetSelectedProject(); }
+		public FTProject[] _f728_() { return GetNoInsertProjects(); }
+		public bool _f72b_(FTTreeNode node) { return CheckIfWindowOpen(node); }
+		public FTProject _f72c_(FTTreeNode node) { return GetSelectedProject(node); }
+		public bool _f72e_(bool just_check) { return FitView(just_check); }
+		public bool _f72f_(bool just_check) { return ZoomToFit(just_check); }
+		public void _f731_(FTCircuit dest_circ) { DisplayOnlyOneCircuit(dest_circ); }
+		public void _f734_(long connectionId) { SelectCircuit(connectionId); }
+		public bool _f79a_(string identCode) { return IsVariantCode(identCode); }
+		public void _f7a2_() { RefreshView(); }
+		private void _f735_(object sender, System.Windows.Forms.MouseEventArgs e) { CircuitBox_MouseDown(sender, e); }
+		private void _f73a_(object sender, System.Windows.Forms.MouseEventArgs e) { CircuitBox_MouseMove(sender, e); }
+		private void _f741_(object sender, System.Windows.Forms.MouseEventArgs e) { CircuitBox_MouseUp(sender, e); }
+		public FTCircuit._cee_<FTComponent> _f73e_() { return CloneSelectedCircuits(); }
+		private bool _f73d_() { return ProjectIsInEditMode(); }
+		private bool _f79f_() { return HasSelection(); }
 	}
 }

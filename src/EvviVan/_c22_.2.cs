@@ -287,7 +287,7 @@ namespace EvviVan
                             _f6ba_.Checked = true;
                             _f6be_.Enabled = true;
                             // The hatching is converted using circ._f1dc5_ before it is shown.
-                            _f6be_._f446b_ = component.GraphProps.Layers[0].Hatching._f279d_(circ._f1dc5_);
+                            _f6be_.Settings = component.GraphProps.Layers[0].Hatching._f279d_(circ._f1dc5_);
                         }
                         else
                         {
@@ -862,14 +862,14 @@ namespace EvviVan
                         if (control is LabelCtrl._c208_)
                         {
                             label = (LabelCtrl._c208_)control;
-                            // All label controls are reset and hidden first. _f3a2c_ < 1 marks a
+                            // All label controls are reset and hidden first. curr_con_id < 1 marks a
                             // free slot.
-                            label._f3a2c_ = 0;
+                            label.curr_con_id = 0;
                             label.prj = prj;
                             label.circ = circ;
-                            label._f5a_ = _f5a_;
+                            label.set_id_to_component = _f5a_;
                             label.Visible = false;
-                            label._f1c9f_ = this._f3c_._f10ad_;
+                            label.tools = this._f3c_._f10ad_;
                         }
 
                     List<FTConnector> connectors = new List<FTConnector>();
@@ -911,18 +911,18 @@ namespace EvviVan
                             isrealvalve = true;
                             // Connectors with _f2aec_ set go into the three sensor slots in order.
                             // Once a connector is in _fa8a_, every later one goes there too.
-                            if (c._f2b00_._f2aec_ || _fa8a_._f3a2c_ > 0)
+                            if (c._f2b00_._f2aec_ || _fa8a_.curr_con_id > 0)
                             {
                                 // When all three sensor slots are taken, the connector falls
                                 // through to the next group of slots.
-                                if (_fa8c_._f3a2c_ < 1)
+                                if (_fa8c_.curr_con_id < 1)
                                 {
-                                    if (_fa88_._f3a2c_ < 1)
-                                        _fa88_._f3a39_(c, sensor1_designation);
-                                    else if (_fa8d_._f3a2c_ < 1)
-                                        _fa8d_._f3a39_(c, sensor2_designation);
-                                    else if (_fa8c_._f3a2c_ < 1)
-                                        _fa8c_._f3a39_(c, sensor3_designation);
+                                    if (_fa88_.curr_con_id < 1)
+                                        _fa88_.SetLabel(c, sensor1_designation);
+                                    else if (_fa8d_.curr_con_id < 1)
+                                        _fa8d_.SetLabel(c, sensor2_designation);
+                                    else if (_fa8c_.curr_con_id < 1)
+                                        _fa8c_.SetLabel(c, sensor3_designation);
                                     // Skips the other slots, so a connector is placed in one slot
                                     // only. It is also skipped when all three sensor slots in the
                                     // check above are taken.
@@ -930,12 +930,12 @@ namespace EvviVan
                                 }
                             }
                             // Connectors beyond all free slots are not shown.
-                            if (_fa89_._f3a2c_ < 1)
-                                _fa89_._f3a39_(c, endmotor_designation);
-                            else if (_fa8b_._f3a2c_ < 1)
-                                _fa8b_._f3a39_(c, separator_designation);
-                            else if (_fa8a_._f3a2c_ < 1)
-                                _fa8a_._f3a39_(c, photo_designation);
+                            if (_fa89_.curr_con_id < 1)
+                                _fa89_.SetLabel(c, endmotor_designation);
+                            else if (_fa8b_.curr_con_id < 1)
+                                _fa8b_.SetLabel(c, separator_designation);
+                            else if (_fa8a_.curr_con_id < 1)
+                                _fa8a_.SetLabel(c, photo_designation);
                         }
                 }
                 catch { }
@@ -948,7 +948,7 @@ namespace EvviVan
                         if (control is LabelCtrl._c208_)
                         {
                             LabelCtrl._c208_ label = (LabelCtrl._c208_)control;
-                            label._f3a41_(component);
+                            label.HandleSetCompCallback(component);
                         }
             }
             if (component._f26ad_ != FTObject.ObjectType.TerminalStrip)

@@ -78,21 +78,14 @@ namespace EvviVan
         #endregion
 
         #region Background workers and timers
-        private BackgroundWorker _f16f3_, _f16f4_, _f123d_, _f123e_, _f1241_, _f1242_, _f13fc_;
-        private Timer _f126a_, _fe73_, _f1269_, _f126b_;
+        private BackgroundWorker _f16f3_, _f16f4_, _f123d_, _f123e_, _f1241_, _f1242_;
+        private Timer _f126a_, _fe73_;
         #endregion
 
         #region Controls
-        private Panel _f7f0_, _f1726_;
         private Splitter _f16ff_, _f1727_, splitter4, splitter6;
-        private ToolStrip _f16f2_, _f171b_, _f171d_, _f171e_, _f171f_, _f1732_, _f1734_, _f1765_, _f1768_, _f17a0_, _f17a3_, _f16fa_, _f1728_;
-        private ToolStripComboBox _f1760_, _f17a1_, _f17a4_;
-        private ToolStripStatusLabel _f16ed_, _f16ee_, _f1778_;
-        private ToolStripProgressBar _f1777_;
-        private TabControl _f16fe_;
-        private ToolTip _f640_;
-        private FolderBrowserDialog _fdc5_;
-        private System.Drawing.Printing.PrintDocument _f170c_;
+        private ToolStrip _f17a3_;
+        private ToolStripComboBox _f17a4_;
         private ToolStripMenuItem _f10ae_, _f10af_, _f10b0_, _f10b1_;
         private ToolStripMenuItem _f16f0_, _f1783_, _f177c_;
         private ToolStripMenuItem _f16f1_, _f1794_, _f1798_, _f1799_, _f179a_, _f179b_, _f179c_, _f17a2_, _f17b3_;

@@ -204,8 +204,8 @@ namespace EvviVan
             #endregion
 
             #region Options the constructor reads that have no other name
-            public bool userForceFolderLocation;
-            public int automaticUpdateDays = 7;
+            public bool _f115a_;
+            public int _f115b_ = 1;
             public bool enable_add_ons;
             public bool auto_detect_line_direction = true;
             public bool paste_stick_to_mouse = true;
@@ -218,7 +218,7 @@ namespace EvviVan
             public int auto_scale_minsize = 16;
             public double dpi_scale = 1;
             public bool open_files_maximized = true;
-            public bool show_connector_snap = true;
+            public bool _f391_ = true;
             public bool special_printer_props_dialog;
             public bool option_inherit = true;
             public bool enable_online_services;

@@ -33,7 +33,7 @@ namespace EvviVan
                     {
                         // A second instance cannot open files itself, so it writes the file
                         // arguments under the Open key for the running window to pick up.
-                        RegistryKey registryKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Contoso\\FluidDraw\\Open");
+                        RegistryKey registryKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\Zallevia\\FluidDraw\\Open");
                         if (registryKey != null)
                         {
                             int num = 1;

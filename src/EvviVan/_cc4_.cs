@@ -468,7 +468,7 @@ namespace EvviVan
                 if (dr == DialogResult.OK)
                 {
                     xml._f2532_ = "FluidDraw Demo";
-                    xml._f13b6_ = mainWindow._f10a8_;
+                    xml._f13b6_ = _c86_._f10a8_;
                     try
                     {
                         // This copies over an existing file of the same name. Any failure in the

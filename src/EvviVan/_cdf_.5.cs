@@ -16,7 +16,9 @@ namespace EvviVan
 			_e7a_,
 			_e7b_,
 			_e7c_,
-			_e7d_
+			_e7d_,
+			TabBasicUnitLength,
+			TabEncryption
 		}
 	}
 }

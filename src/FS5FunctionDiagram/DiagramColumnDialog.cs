@@ -370,7 +370,7 @@ namespace FS5FunctionDiagram
             labelDisplayGridHorizontal.Tag = checkBoxDisplayGridHorizontal;
 
             //- connect to language dependent text handling -------------
-            DSD.TranslateControlText(this, DSD.TranslateDic, toolTip1);
+            DSD.ReplaceTildeTexts(this, DSD.TranslateDic, toolTip1);
         }
 
         /// <summary>

@@ -132,11 +132,11 @@ namespace FS5FunctionDiagram
                         foreach(GraphicObject go in dcg.subObjects) {
                             if (go.GetType() == typeof(NodeGraphic)) {
                                 NodeGraphic ngTemp = go as NodeGraphic;
-                                if (ngTemp.SequenceIndex == ngSuc.SequenceIndex - 1) {
+                                if (ngTemp.NodeIndex == ngSuc.NodeIndex - 1) {
                                     ngTemp.NextNode = ngSuc;
                                     ngSuc.PrevNode = ngTemp;
                                 }
-                                else if (ngTemp.SequenceIndex == ngSuc.SequenceIndex + 1) {
+                                else if (ngTemp.NodeIndex == ngSuc.NodeIndex + 1) {
                                     ngTemp.PrevNode = ngSuc;
                                     ngSuc.NextNode = ngTemp;
                                 }
@@ -442,7 +442,7 @@ namespace FS5FunctionDiagram
                             if (candidate.GetType() == typeof(NodeGraphic))
                             {
                                 NodeGraphic node = candidate as NodeGraphic;
-                                if (node.SequenceIndex == subLevelNode.SequenceIndex - 1)
+                                if (node.NodeIndex == subLevelNode.NodeIndex - 1)
                                 {
                                     node.NextNode = subLevelNode;
                                     subLevelNode.PrevNode = node;
@@ -499,33 +499,33 @@ namespace FS5FunctionDiagram
                     }
                     // This font is used only to measure the label, so its size is divided by the
                     // scale factor; the drawn font below is multiplied by it unless DPI is faked.
-                    Font font_new = new Font(numberFont.FontFamily, (float)(numberFont.Size / Dsd.ScaleFactor), numberFont.Style); 
+                    Font font_new = new Font(numberFont.FontFamily, (float)(numberFont.Size / DSD.ScaleFactor), numberFont.Style); 
 
                     Size numSize = TextRenderer.MeasureText(num_string, font_new); 
                     Primitives.Add(new _c2a9_(x + getStepX(startStepPos + it) - numSize.Width / 2, y + height - 1.5 * diagramOffset - (vertMove ? markOffset : 0), numSize.Width, numSize.Height,
-                        new GraphicStyle(1f, Color.Black, Color.Black, DashStyle.Solid), num_string, new Font(numberFont.FontFamily, (float)(numberFont.Size * (DSD.isFakeDPI ? 1 : Dsd.ScaleFactor)), numberFont.Style), Dsd));
+                        new GraphicStyle(1f, Color.Black, Color.Black, DashStyle.Solid), num_string, new Font(numberFont.FontFamily, (float)(numberFont.Size * (DSD.isFakeDPI ? 1 : DSD.ScaleFactor)), numberFont.Style), Dsd));
                     if (vertMove) Primitives.Add(new PrimitiveLine(x + getStepX(startStepPos + it), y + height, x + getStepX(startStepPos + it), y + height - markOffset, 
                         new GraphicStyle(1f, Color.Black, Color.Black, DashStyle.Solid)));
                 }
             }
             if (showArrows)
             {
-                Primitives.Add(new PrimitiveLine(x + arrowOffset, y + arrowOffset, x + arrowOffset + arrowXLength, y + arrowOffset, DSD.dlStandard));
-                Primitives.Add(new PrimitiveTriangle(x + arrowOffset + arrowXLength, y + arrowOffset - 3, x + arrowOffset + arrowXLength, y + arrowOffset + 3, x + arrowOffset + arrowXLength + 10, y + arrowOffset, DSD.dlStandard));
+                Primitives.Add(new PrimitiveLine(x + arrowOffset, y + arrowOffset, x + arrowOffset + arrowXLength, y + arrowOffset, DSD.Styles.BlackLine1));
+                Primitives.Add(new PrimitiveTriangle(x + arrowOffset + arrowXLength, y + arrowOffset - 3, x + arrowOffset + arrowXLength, y + arrowOffset + 3, x + arrowOffset + arrowXLength + 10, y + arrowOffset, DSD.Styles.BlackLine1));
 
-                Primitives.Add(new PrimitiveLine(x + arrowOffset, y + arrowOffset, x + arrowOffset, y + arrowOffset + arrowYLength, DSD.dlStandard));
+                Primitives.Add(new PrimitiveLine(x + arrowOffset, y + arrowOffset, x + arrowOffset, y + arrowOffset + arrowYLength, DSD.Styles.BlackLine1));
 
-                Primitives.Add(new PrimitiveTriangle(x + arrowOffset - 3, y + arrowOffset + arrowYLength, x + arrowOffset + 3, y + arrowOffset + arrowYLength, x + arrowOffset, y + arrowOffset + arrowYLength + 10, DSD.dlStandard));
+                Primitives.Add(new PrimitiveTriangle(x + arrowOffset - 3, y + arrowOffset + arrowYLength, x + arrowOffset + 3, y + arrowOffset + arrowYLength, x + arrowOffset, y + arrowOffset + arrowYLength + 10, DSD.Styles.BlackLine1));
             }
             // The selection frame is added only while this column is the selected object, so a
             // change in selection needs updatePrimitives to be called again.
-            if (Dsd.SelectedObject != null && this == Dsd.SelectedObject) Primitives.Add(new PrimitiveRectangle(x, y, Width, Height, DSD.dlSelect));
+            if (Dsd.SelectedObject != null && this == Dsd.SelectedObject) Primitives.Add(new PrimitiveRectangle(x, y, Width, Height, DSD.Styles.SelectionStyleBorder));
             dashedPrimitives.Clear();
             thin = diagramLineThin.Clone();
             thick = diagramLineBold.Clone();
             // Copies of the template lines get the column colour and dash, so the stored bold and
             // thin templates are never changed here.
-            thick.BorderColor = thin.BorderColor = thin.FillColor = thick.FillColor = lineColor;
+            thick.BorderColor = thin.BorderColor = thin._f3957_ = thick._f3957_ = lineColor;
             thick.DashStyle = thin.DashStyle = lineDash;
             subObjects.ForEach(delegate(GraphicObject sobj) {
                 if (sobj.GetType() == typeof(NodeGraphic) && ((sobj as NodeGraphic).NextNode != null))
@@ -569,7 +569,7 @@ namespace FS5FunctionDiagram
                 protected internal override void updatePreviewPrimitives(double x, double y)
                 {
                     List<Primitive> list;
-                    try { list = Dsd.PreviewPrimitives; if (list == null) return; }
+                    try { list = Dsd.Overlays; if (list == null) return; }
                     catch (DsdAbortException) { return; }
 
                     double relativeX = x, relativeY = y;
@@ -602,23 +602,23 @@ namespace FS5FunctionDiagram
                             relativeX = x - X;
                             relativeY = y - Y;
                             double oriX = relativeX;
-                            relativeX -= SignalGraphic.size / 2;
-                            relativeY -= SignalGraphic.size / 2;
+                            relativeX -= SignalGraphic._f47b4_ / 2;
+                            relativeY -= SignalGraphic._f47b4_ / 2;
                             Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, this);
-                            SignalGraphic.createSignalPreview(list, relativeX, relativeY, SignalType.On, false, Color.Black, Dsd);
+                            SignalGraphic._f47ba_(list, relativeX, relativeY, SignalType.On, false, Color.Black, Dsd);
                             break;
                         case EditorMode.DrawSignalLine:
                             relativeX = x - X;
                             relativeY = y - Y;
                             SignalLinePointGraphic slpg = Dsd.SelectedObject as SignalLinePointGraphic;
-                            if (slpg != null && slpg.SignalLine != null)
+                            if (slpg != null && slpg._f47eb_ != null)
                             {
                                 // No preview is drawn while the selected point is a free end of a
                                 // line that is neither connected to a signal nor a tap.
-                                if ((slpg.SignalLine.isStartPoint(slpg) || slpg.SignalLine.isEndPoint(slpg)) && (!slpg.IsSignalConnected && !slpg.IsTap)) return;
+                                if ((slpg._f47eb_.isFirstPoint(slpg) || slpg._f47eb_.isLastPoint(slpg)) && (!slpg._f47ea_ && !slpg._f47e9_)) return;
                             }
                             Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, parent);
-                            list.Add(new PrimitiveEllipse(relativeX + this.x - SignalLinePointGraphic.PointDiameter / 2, relativeY + this.y - SignalLinePointGraphic.PointDiameter / 2, SignalLinePointGraphic.PointDiameter, SignalLinePointGraphic.PointDiameter, DSD.dlSignalPoint));
+                            list.Add(new PrimitiveEllipse(relativeX + this.x - SignalLinePointGraphic.PointDiameter / 2, relativeY + this.y - SignalLinePointGraphic.PointDiameter / 2, SignalLinePointGraphic.PointDiameter, SignalLinePointGraphic.PointDiameter, DSD.Styles.SignalConnectorLine));
                             break;
                     }
                 }
@@ -649,26 +649,26 @@ namespace FS5FunctionDiagram
                             else
                             {
                                 DiagramColumnDialog dcd = new DiagramColumnDialog();
-                                dcd.setValues(numOfStates, baseState, startStepPos, startNo, numOfNumbers, stepwidth, loop, showArrows, showGridHorizontal,
-                                    showGridVertical, showText1, showText2, lineColor, lineDash, Dsd.Settings);
+                                dcd.PresetValues(numOfStates, baseState, startStepPos, startNo, numOfNumbers, stepwidth, loop, showArrows, showGridHorizontal,
+                                    showGridVertical, showText1, showText2, lineColor, lineDash, Dsd.Help);
                                 if (dcd.ShowDialog() == DialogResult.OK)
                                 {
                                     // The state is saved before fields change, so undo returns to
                                     // the values before the dialog.
                                     Dsd.SaveUndoState();
-                                    numOfStates = dcd.NumOfStates;
+                                    numOfStates = dcd.NumberOfColumns;
                                     baseState = dcd.BaseState;
-                                    startStepPos = dcd.StartStepPos;
-                                    startNo = dcd.StartNo;
+                                    startStepPos = dcd.FirstColumn;
+                                    startNo = dcd.FirstNumber;
                                     numOfNumbers = dcd.Number;
                                     stepwidth = dcd.StepWidth;
                                     loop = dcd.Loop;
-                                    showArrows = dcd.ShowArrows;
-                                    showGridHorizontal = dcd.ShowGridHorizontal;
-                                    showGridVertical = dcd.ShowGridVertical;
-                                    showText1 = dcd.ShowText1;
-                                    showText2 = dcd.ShowText2;
-                                    diagramLineBold.BorderColor = diagramLineThin.BorderColor = diagramLineThin.FillColor = diagramLineBold.FillColor = lineColor = dcd.LineColor;
+                                    showArrows = dcd.Arrows;
+                                    showGridHorizontal = dcd.DisplayGridHorizontal;
+                                    showGridVertical = dcd.DisplayGridVertical;
+                                    showText1 = dcd.DisplayText1;
+                                    showText2 = dcd.DisplayText2;
+                                    diagramLineBold.BorderColor = diagramLineThin.BorderColor = diagramLineThin._f3957_ = diagramLineBold._f3957_ = lineColor = dcd.LineColor;
                                     diagramLineBold.DashStyle = diagramLineThin.DashStyle = lineDash = dcd.LineStyle;
                                 }
                                 // Runs after Cancel too: nodes past the step count or above the
@@ -781,9 +781,9 @@ namespace FS5FunctionDiagram
                                         SignalLinePointGraphic hoveredPoint = curr as SignalLinePointGraphic;
                                         // A point can be connected when it has no line, lies
                                         // inside a line, or is already a signal connection or tap.
-                                        if (hoveredPoint.SignalLine == null || 
-                                            ( ( !hoveredPoint.IsLast &&  !hoveredPoint.IsFirst ) 
-                                            || hoveredPoint.IsSignalConnected || hoveredPoint.IsTap) )
+                                        if (hoveredPoint._f47eb_ == null || 
+                                            ( ( !hoveredPoint._f47ef_ &&  !hoveredPoint._f47ee_ ) 
+                                            || hoveredPoint._f47ea_ || hoveredPoint._f47e9_) )
                                         {
                                             openPoint = true;
                                         }
@@ -801,7 +801,7 @@ namespace FS5FunctionDiagram
                                             {
                                                 foreach (SignalLineGraphic slg in Dsd.SignalLines)
                                                 {
-                                                    if (slg.snapToLine(ref tar_tarX, ref tar_tarY))
+                                                    if (slg.isOnPathPoint(ref tar_tarX, ref tar_tarY))
                                                     {
                                                         Dsd.OnCursorChange(DSD.ConnectCursor);
                                                         connectable = true;
@@ -818,14 +818,14 @@ namespace FS5FunctionDiagram
                                     }
                                     if (!connectable) Dsd.OnCursorChange(Cursors.Arrow);
                                     Dsd.Viewport.calculateCoordinatesForGraphicObject(Parent, ref tar_tarX, ref tar_tarY);
-                                    if (!connectable && (selectedPoint == null || (selectedPoint.SignalLine != null && !selectedPoint.SignalLine.isEndPoint(selectedPoint) && !selectedPoint.SignalLine.isStartPoint(selectedPoint)) ||
+                                    if (!connectable && (selectedPoint == null || (selectedPoint._f47eb_ != null && !selectedPoint._f47eb_.isLastPoint(selectedPoint) && !selectedPoint._f47eb_.isFirstPoint(selectedPoint)) ||
                                         System.Windows.Forms.Control.ModifierKeys != Keys.Shift || !SignalLineGraphic.allignPoint(ref tar_tarX, ref tar_tarY, selectedPoint)))
                                         updatePreviewPrimitives(tar_tarX, tar_tarY);
                                 }
                                 GraphicObject pointColumn = null;
                                 // When the selected point lives in another column, its preview is
                                 // redrawn in that column's coordinates.
-                                if (selectedPoint != null && selectedPoint.findAncestor(typeof(DiagramColumnGraphic), out pointColumn) && this != pointColumn)
+                                if (selectedPoint != null && selectedPoint.GetParent(typeof(DiagramColumnGraphic), out pointColumn) && this != pointColumn)
                                 {
                                     if (!cursorChange)
                                         parent.calculateCoordinatesForGraphicObject(selectedPoint.Parent, ref relativeX, ref relativeY);
@@ -911,7 +911,7 @@ namespace FS5FunctionDiagram
                                 relativeY = y-this.y;
                                 double oriX = relativeX;
                                 Dsd.SaveUndoState();
-                                SignalGraphic skunk = new SignalGraphic(relativeX, relativeY, SignalGraphic.size, SignalGraphic.size, Dsd, SignalType.On);
+                                SignalGraphic skunk = new SignalGraphic(relativeX, relativeY, SignalGraphic._f47b4_, SignalGraphic._f47b4_, Dsd, SignalType.On);
                                 addSubObject(skunk);
                                 Dsd.SelectedObject = skunk;
                                 if (!Dsd.isDblClick) Dsd.Mode = EditorMode.Select; // mode back to standard in non-continuous mode
@@ -940,19 +940,19 @@ namespace FS5FunctionDiagram
                                     p1_x = relativeX;
                                     p1_y = relativeY;
                                     Dsd.ToViewportCoordinates(ref p1_x, ref p1_y, this);
-                                    signalLine.findSegment(ref p1_x, ref p1_y, ref sm_index); // we need this method so we know exactly where to add the new one
+                                    signalLine.findPointOnPath(ref p1_x, ref p1_y, ref sm_index); // we need this method so we know exactly where to add the new one
                                     Dsd.Viewport.calculateCoordinatesForGraphicObject(this, ref p1_x, ref p1_y);
                                     sPt_1 = new SignalLinePointGraphic(p1_x, p1_y, Dsd);
                                     signal_tap = true;
                                 }
                                 // first one or after placing one
-                                else if (s_start_pt == null || (s_start_pt.SignalLine != null && !s_start_pt.IsFirst && !s_start_pt.IsLast) ||
-                                    (s_start_pt.SignalLine != null && (s_start_pt.IsTap || s_start_pt.IsSignalConnected)))
+                                else if (s_start_pt == null || (s_start_pt._f47eb_ != null && !s_start_pt._f47ee_ && !s_start_pt._f47ef_) ||
+                                    (s_start_pt._f47eb_ != null && (s_start_pt._f47e9_ || s_start_pt._f47ea_)))
                                 {
                                     if (found_sLine)
                                     {
                                         sPt_1 = new SignalLinePointGraphic(p1_x, p1_y, Dsd);
-                                        sPt_1.IsTap = true;
+                                        sPt_1._f47e9_ = true;
                                         tapsLine = true;
                                     }
                                     else if (isOnNode(relativeX, relativeY, out stepOut, out stateOut) && Control.ModifierKeys != Keys.Alt)
@@ -966,7 +966,7 @@ namespace FS5FunctionDiagram
                                         sPt_1 = new SignalLinePointGraphic(relativeX, relativeY, Dsd);
                                     }
                                 }
-                                else if (s_start_pt != null && s_start_pt.SignalLine == null)
+                                else if (s_start_pt != null && s_start_pt._f47eb_ == null)
                                 {
                                     // new signalline point needed
                                     if (!slPoint && !found_sLine)
@@ -997,7 +997,7 @@ namespace FS5FunctionDiagram
                                         }
                                         existingMountingPoint = true;
                                     }
-                                    else if (slPoint && sPt_2 != null && sPt_2.SignalLine == null && sPt_2 != s_start_pt)
+                                    else if (slPoint && sPt_2 != null && sPt_2._f47eb_ == null && sPt_2 != s_start_pt)
                                     {
                                         // new signalline point needed
                                         sPt_1 = sPt_2;
@@ -1008,13 +1008,13 @@ namespace FS5FunctionDiagram
                                     {
                                         // new signalline point needed
                                         sPt_1 = new SignalLinePointGraphic(p1_x, p1_y, Dsd);
-                                        sPt_1.IsTap = true;
+                                        sPt_1._f47e9_ = true;
                                         tapsLine = true;
                                         existingMountingPoint = true;
                                     }
                                 }
-                                else if (s_start_pt != null && s_start_pt.SignalLine != null &&  (s_start_pt.IsLast || s_start_pt.IsFirst)
-                                    && !s_start_pt.IsTap && !s_start_pt.IsSignalConnected)
+                                else if (s_start_pt != null && s_start_pt._f47eb_ != null &&  (s_start_pt._f47ef_ || s_start_pt._f47ee_)
+                                    && !s_start_pt._f47e9_ && !s_start_pt._f47ea_)
                                 {
                                     // Clicking the selected end point again ends drawing by
                                     // clearing the selection.
@@ -1024,7 +1024,7 @@ namespace FS5FunctionDiagram
                                         Dsd.SelectedObject = null;
                                         return 1;
                                     }
-                                    else if (!found_sLine || signalLine == s_start_pt.SignalLine)
+                                    else if (!found_sLine || signalLine == s_start_pt._f47eb_)
                                     {
                                         // new signalline point needed
                                         p1_x = relativeX;
@@ -1054,7 +1054,7 @@ namespace FS5FunctionDiagram
                                     {
                                         // new signalline point needed
                                         sPt_1 = new SignalLinePointGraphic(p1_x, p1_y, Dsd);
-                                        sPt_1.IsTap = true;
+                                        sPt_1._f47e9_ = true;
                                         tapsLine = true;
                                         extendLine = true;
                                     }
@@ -1082,20 +1082,20 @@ namespace FS5FunctionDiagram
                                     else if (extendLine)
                                     {
                                         // append point to signalline of selected signalline point
-                                        if (s_start_pt.IsFirst)
+                                        if (s_start_pt._f47ee_)
                                         {
-                                            s_start_pt.SignalLine.prependPoint(sPt_1);
+                                            s_start_pt._f47eb_.prependPoint(sPt_1);
                                         }
-                                        else if (s_start_pt.IsLast)
+                                        else if (s_start_pt._f47ef_)
                                         {
-                                            s_start_pt.SignalLine.appendPoint(sPt_1);
+                                            s_start_pt._f47eb_.appendPoint(sPt_1);
                                         }
                                     }
                                     else if (signal_tap)
                                     {
                                         signalLine.insertPoint(sPt_1, sm_index + 1);
                                     }
-                                    if (tapsLine) sPt_1.TappedLine = signalLine; // if signal line tap set reference
+                                    if (tapsLine) sPt_1._f47e8_ = signalLine; // if signal line tap set reference
                                     Dsd.SelectedObject = sPt_1;
                                     return 1;
                                 }
@@ -1151,7 +1151,7 @@ namespace FS5FunctionDiagram
                                     SignalLinePointGraphic sl = Dsd.SelectedObject as SignalLinePointGraphic;
                                     // Dragging out of a signal connection point with no line
                                     // builds a complete four-point line at once.
-                                    if (sl.IsSignalConnected && Dsd.IsMouseDown  && Dsd.IsMouseMoving && sl.SignalLine == null)
+                                    if (sl._f47ea_ && Dsd.IsMouseDown  && Dsd.IsMouseMoving && sl._f47eb_ == null)
                                     {
                                         // add a new one if the first one
                                         Dsd.SelectedObject = null;
@@ -1213,7 +1213,7 @@ namespace FS5FunctionDiagram
                                         slg.insertPoint(secondPoint, 2);
 
                                         try
-                                        { foreach (SignalLineGraphic slg2 in Dsd.SignalLines) slg2.updateRouting(); }
+                                        { foreach (SignalLineGraphic slg2 in Dsd.SignalLines) slg2._f47dd_(); }
                                         catch (DsdAbortException) { System.Windows.Forms.MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");}
 
                                         // The line is marked complete only after routing is
@@ -1288,10 +1288,10 @@ namespace FS5FunctionDiagram
                             node.NextNode = new_node.NextNode;
                             new_node.NextNode = node;
                             if (node.NextNode != null) node.NextNode.PrevNode = node;
-                            node.SequenceIndex = new_node.SequenceIndex + 1;
+                            node.NodeIndex = new_node.NodeIndex + 1;
                             // Renumbers the nodes after the new one so SequenceIndex stays
                             // consecutive.
-                            node.updateSequence(true);
+                            node.shiftIndices(true);
                         }
                         else return false;
                     }
@@ -1303,7 +1303,7 @@ namespace FS5FunctionDiagram
                         {
                             if (n.GetType() == typeof(NodeGraphic))
                             {
-                                if (((n as NodeGraphic).SequenceIndex == 0)) return true;
+                                if (((n as NodeGraphic).NodeIndex == 0)) return true;
                             }
                             return false;
                         }) as NodeGraphic;
@@ -1312,9 +1312,9 @@ namespace FS5FunctionDiagram
                             node.NextNode = first as NodeGraphic;
                             node.PrevNode = null;
                             (first as NodeGraphic).PrevNode = node;
-                            node.updateSequence(true);
+                            node.shiftIndices(true);
                         }
-                        node.SequenceIndex = 0;
+                        node.NodeIndex = 0;
                     }
                     // Keeps subObjects sorted for the next findPredecessor; a sort failure is only
                     // logged.
@@ -1413,9 +1413,9 @@ namespace FS5FunctionDiagram
             {
                 TextboxGraphic fc = subObjects.Find(delegate(GraphicObject t2) {
                     if (t2.GetType() == typeof(TextboxGraphic)) {
-                        // Positions -2 with IsColumnText marks the second column text; Text1 uses
+                        // Position -2 with IsColumnText marks the second column text; Text1 uses
                         // -1.
-                        TextboxGraphic t = t2 as TextboxGraphic;if (t.Position == -2 && t.IsColumnText) return true;
+                        TextboxGraphic t = t2 as TextboxGraphic;if (t.Position == -2 && t.IsDiagramTextbox) return true;
                     }
                     return false;
                 }) as TextboxGraphic;
@@ -1424,9 +1424,9 @@ namespace FS5FunctionDiagram
                 if (fc == null)
                 {
                     Size textSize = TextRenderer.MeasureText("Text2",
-                        new Font(DSD.DefaultFont.FontFamily, (float)(DSD.DefaultFont.Size / Dsd.ScaleFactor), DSD.DefaultFont.Style));
+                        new Font(DSD.DefaultFont.FontFamily, (float)(DSD.DefaultFont.Size / DSD.ScaleFactor), DSD.DefaultFont.Style));
                     fc = new TextboxGraphic(20, 25, textSize.Width + 2 * TextboxGraphic.Margin, textSize.Height + 2 * TextboxGraphic.Margin, -2, Dsd);
-                    fc.IsColumnText = true;
+                    fc.IsDiagramTextbox = true;
                     addSubObject(fc);
                     fc.Text = "Text2";                    
                 }                 
@@ -1434,7 +1434,7 @@ namespace FS5FunctionDiagram
             else subObjects.ForEach(delegate(GraphicObject t1) { 
                 if (t1.GetType() == typeof(TextboxGraphic)) { 
                     TextboxGraphic t = t1 as TextboxGraphic; 
-                    if (t.Position == -2 && t.IsColumnText) { 
+                    if (t.Position == -2 && t.IsDiagramTextbox) { 
                         t1.removeFromParent(); 
                     } 
                 } 
@@ -1448,7 +1448,7 @@ namespace FS5FunctionDiagram
             {
                 TextboxGraphic fc = subObjects.Find(delegate(GraphicObject t1) {
                     if (t1.GetType() == typeof(TextboxGraphic)) {
-                        TextboxGraphic t = t1 as TextboxGraphic;if (t.Position == -1 && t.IsColumnText) return true;
+                        TextboxGraphic t = t1 as TextboxGraphic;if (t.Position == -1 && t.IsDiagramTextbox) return true;
                     }
                     return false;
                 }) as TextboxGraphic;
@@ -1457,9 +1457,9 @@ namespace FS5FunctionDiagram
                 if (fc == null)
                 {
                     Size textSize = TextRenderer.MeasureText("Text1",
-                        new Font(DSD.DefaultFont.FontFamily, (float)(DSD.DefaultFont.Size / Dsd.ScaleFactor), DSD.DefaultFont.Style));
+                        new Font(DSD.DefaultFont.FontFamily, (float)(DSD.DefaultFont.Size / DSD.ScaleFactor), DSD.DefaultFont.Style));
                     fc = new TextboxGraphic(75, 2, textSize.Width + 2 * TextboxGraphic.Margin, textSize.Height + 2 * TextboxGraphic.Margin, -1, Dsd);
-                    fc.IsColumnText = true;
+                    fc.IsDiagramTextbox = true;
                     addSubObject(fc);
                     fc.Text = "Text1";
                 }
@@ -1467,7 +1467,7 @@ namespace FS5FunctionDiagram
             else subObjects.ForEach(delegate(GraphicObject t1) { 
                 if (t1.GetType() == typeof(TextboxGraphic)) { 
                     TextboxGraphic t = t1 as TextboxGraphic; 
-                    if (t.Position == -1 && t.IsColumnText) { 
+                    if (t.Position == -1 && t.IsDiagramTextbox) { 
                         t1.removeFromParent(); 
                     } 
                 } 
@@ -1578,7 +1578,7 @@ namespace FS5FunctionDiagram
                 try
                 {
                     RowGraphic row = Parent as RowGraphic;
-                    switch (Dsd.ResizeBorder)
+                    switch (Dsd.ResizePosition)
                     {
                         case Positions.Bottom:
                         case Positions.Top:
@@ -1590,7 +1590,7 @@ namespace FS5FunctionDiagram
                                 Dsd.RowHeight = DSD.MinimumArrowHeight;
                             }
                             else  Dsd.RowHeight = heightOut;
-                            Dsd.updateRow(row);
+                            Dsd.UpdateRows(row);
                             break;
                         case Positions.Right:
                         case Positions.BottomRightCorner:
@@ -1600,7 +1600,7 @@ namespace FS5FunctionDiagram
                                 Dsd.StepCount = 1;
                             }
                             else Dsd.StepCount = (int)Math.Round(widthOut / Dsd.StepWidth + .45);
-                            Dsd.updateRow(row);
+                            Dsd.UpdateRows(row);
                             break;
                         default:
                             return 0;
@@ -1615,7 +1615,7 @@ namespace FS5FunctionDiagram
             heightOut = widthOut = yOut = xOut = -1;
             RowGraphic row = parent as RowGraphic;
             if (row == null) return false;
-            switch (Dsd.ResizeBorder)
+            switch (Dsd.ResizePosition)
             {
                 case Positions.Top:
                     // Only the first row can be resized from its top edge.

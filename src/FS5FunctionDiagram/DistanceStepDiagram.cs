@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.IO;
 using GalriVia;
 using System.Resources;
-using OpenHelpLib;
 using System.Linq;
 
 namespace FS5FunctionDiagram
@@ -552,7 +551,7 @@ namespace FS5FunctionDiagram
 			{
 				GraphicObject dsdRow;
 				// A row counts as selected when the selection is a row or is nested inside one.
-				if (selectedObject != null && (selectedObject.GetType() == typeof(RowGraphic) || selectedObject.tryGetParentOfType(typeof(RowGraphic), out dsdRow)))
+				if (selectedObject != null && (selectedObject.GetType() == typeof(RowGraphic) || selectedObject.GetParent(typeof(RowGraphic), out dsdRow)))
 				{
 					return true;
 				}
@@ -1064,7 +1063,7 @@ namespace FS5FunctionDiagram
 		internal void Recalculate()
 		{
 			if (viewport != null)
-				viewport.recalculate();
+				viewport.Resize();
 		}
 		#endregion geometry util
 
@@ -1109,10 +1108,10 @@ namespace FS5FunctionDiagram
 			if (selectedObject != null && selectedObject.GetType() == typeof(TextboxGraphic))
 			{
 				TextboxGraphic tb = (selectedObject as TextboxGraphic);
-				dlg = new TextFormatDialog(tb.Font, tb.Color, tb.DrawFrame, tb.HAlign, tb.VAlign, tb.AutoSize, Help);
+				dlg = new TextFormatDialog(tb.Font, tb.Color, tb.DrawFrame, tb.HAlign, tb.VAlign, tb.Negate, Help);
 			}
 			else
-				dlg = new TextFormatDialog(currentFormat.Font, currentFormat.TextColor, true, currentFormat.HAlign, currentFormat.VAlign, currentFormat.AutoSize, Help);
+				dlg = new TextFormatDialog(currentFormat.Font, currentFormat.TextColor, true, currentFormat.HAlign, currentFormat.VAlign, currentFormat.Negate, Help);
 
 			if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
@@ -1323,7 +1322,7 @@ namespace FS5FunctionDiagram
 					// Connections are updated before the subobjects are sorted. readFromFile does
 					// these two steps in the opposite order.
 					foreach (SignalLineGraphic sl in dsdNew.viewport.SignalLines)
-						sl.updateConnections();
+						sl.setPointListConnectionPoint();
 					try
 					{
 						InsertionSort(dsdNew.viewport.Subobjects, GraphicObject.compareGraphicObjects);
@@ -2297,7 +2296,7 @@ namespace FS5FunctionDiagram
 								// are skipped here. The second pass adds them through the
 								// connected line's skeleton.
 								if (dsdNew.idSkeletonMap[id].connection1 != item.Key && dsdNew.idSkeletonMap[id].connection2 != item.Key)
-									(dsdNew.IdObjectMap[id] as SignalLineGraphic).addPoint(item.Value as SignalLinePointGraphic);
+									(dsdNew.IdObjectMap[id] as SignalLineGraphic).appendPoint(item.Value as SignalLinePointGraphic);
 							}
 						}
 						else if (id != item.Key && id != 1)
@@ -2329,8 +2328,8 @@ namespace FS5FunctionDiagram
 					else if (type == typeof(DiagramColumnGraphic))
 					{
 						DiagramColumnGraphic dcg = item.Value as DiagramColumnGraphic;
-						dcg.updateLanes();
-						dcg.updateSignals();
+						dcg.updateText1();
+						dcg.updateText2();
 					}
 					else if (type == typeof(SignalGraphic))
 					{
@@ -2345,12 +2344,12 @@ namespace FS5FunctionDiagram
 						dsdNew.ToViewportCoordinates(ref xx, ref yy, parent);
 						GraphicObject column = dsdNew.GetDiagramColumnAtY(yy);
 
-						sg.updateCenter();
+						sg._f47bb_();
 						// A signal is moved into a diagram column only when one is found. Its
 						// coordinates are rebased onto that column, and StepX/StepY store its
 						// centre in step and row units. For example, X 45 with Size 10 and
 						// StepWidth 30 gives StepX 1.67.
-						if (column.GetType() == typeof(DiagramColumnGraphic) || column.tryGetParentOfType(typeof(DiagramColumnGraphic), out column))
+						if (column.GetType() == typeof(DiagramColumnGraphic) || column.GetParent(typeof(DiagramColumnGraphic), out column))
 						{
 							double x2 = sg.X;
 							double y2 = sg.Y;
@@ -2358,12 +2357,12 @@ namespace FS5FunctionDiagram
 							sg.X = x2;
 							sg.Y = y2;
 							column.addSubObject(sg);
-							sg.StepX = (sg.X + SignalGraphic.Size / 2d) / dsdNew.StepWidth;
-							sg.StepY = (sg.Y + SignalGraphic.Size / 2d) / dsdNew.RowHeight;
+							sg._f47b7_ = (sg.X + SignalGraphic._f47b4_ / 2d) / dsdNew.StepWidth;
+							sg._f47b6_ = (sg.Y + SignalGraphic._f47b4_ / 2d) / dsdNew.RowHeight;
 						}
 						
 						//Unnecessary Textbox
-						if (!sg.ShowText)
+						if (!sg._fc7d_)
 							sg.Subobjects.RemoveAll(sObj => (sObj.GetType() == typeof(TextboxGraphic))?true:false);
 					}
 					else if (type == typeof(SignalLineGraphic))
@@ -2379,18 +2378,18 @@ namespace FS5FunctionDiagram
 						if(skel.connection1 != -1)
 						{
 							ObjectSkeleton childSkel = dsdNew.idSkeletonMap[skel.connection1];
-							if (childSkel.isStartPoint) begin = true;
+							if (childSkel.connectedWithStartPointP) begin = true;
 
 							if (dsdNew.idSkeletonMap[childSkel.super].type != ObjectType.Signal)
-								(dsdNew.IdObjectMap[childSkel.super] as SignalLineGraphic).addPoint(dsdNew.IdObjectMap[childSkel.id] as SignalLinePointGraphic);
+								(dsdNew.IdObjectMap[childSkel.super] as SignalLineGraphic).appendPoint(dsdNew.IdObjectMap[childSkel.id] as SignalLinePointGraphic);
 						}
 						if(skel.connection2 != -1)
 						{
 							ObjectSkeleton childSkel = dsdNew.idSkeletonMap[skel.connection2];
-							if (!childSkel.isStartPoint) end = true;
+							if (!childSkel.connectedWithStartPointP) end = true;
 
 							if (dsdNew.idSkeletonMap[childSkel.super].type != ObjectType.Signal)
-								(dsdNew.IdObjectMap[childSkel.super] as SignalLineGraphic).addPoint(dsdNew.IdObjectMap[childSkel.id] as SignalLinePointGraphic);
+								(dsdNew.IdObjectMap[childSkel.super] as SignalLineGraphic).appendPoint(dsdNew.IdObjectMap[childSkel.id] as SignalLinePointGraphic);
 						}
 						// The point list holds three values per point. Only the first two are
 						// used: the x position in steps and the y position in rows. For example,
@@ -2418,10 +2417,10 @@ namespace FS5FunctionDiagram
 							// the line. A free point is rebased into the diagram column under it.
 							// A point that falls outside every diagram column is dropped from the
 							// line.
-							if (newSllpg == null || newSllpg != null && !newSllpg.IsFixed)
+							if (newSllpg == null || newSllpg != null && !newSllpg._f47ea_)
 							{
 								GraphicObject column = parent.FindClickedObject(x1, y1);
-								if (column != null && (column.GetType() == typeof(DiagramColumnGraphic) || column.tryGetParentOfType(typeof(DiagramColumnGraphic), out column)))
+								if (column != null && (column.GetType() == typeof(DiagramColumnGraphic) || column.GetParent(typeof(DiagramColumnGraphic), out column)))
 								{
 									parent.calculateCoordinatesForGraphicObject(column, ref x1, ref y1);
 									if (idxPoints != 0 || !begin)
@@ -2438,21 +2437,21 @@ namespace FS5FunctionDiagram
 										newSllpg.Y = y1;
 									}
 
-									newSllpg.SignalLine = sllg;
+									newSllpg._f47eb_ = sllg;
 									column.addSubObject(newSllpg);
 									nadollist.Add(newSllpg);
 								}
 							}
 							else
 							{
-								newSllpg.SignalLine = sllg;
+								newSllpg._f47eb_ = sllg;
 								nadollist.Add(newSllpg);
 							}
 							// newSllpg is reset so that a connected end point chosen for one index
 							// is never reused for the next triplet.
 							newSllpg = null;
 						}
-						sllg.setPoints(nadollist);
+						sllg.setPointList(nadollist);
 						dsdNew.Viewport.addSubObject(sllg);
 						try
 						{
@@ -2464,7 +2463,7 @@ namespace FS5FunctionDiagram
 						}
 						if (!skel.showDescriptionP)
 						{
-							sllg.hideDescription();
+							sllg.removeDescription();
 						}
 					}
 				}
@@ -2496,7 +2495,7 @@ namespace FS5FunctionDiagram
 			try
 			{
 				foreach (SignalLineGraphic sll in dsdNew.SignalLines)
-					sll.updateConnections();
+					sll.setPointListConnectionPoint();
 			}
 			catch (DsdAbortException)
 			{
@@ -2514,10 +2513,10 @@ namespace FS5FunctionDiagram
 				{
 					var textb = (TextboxGraphic)(item);
 					// Only free textboxes with non-blank text are resized; description texts have
-					// Positions ≥ 0.
+					// Position ≥ 0.
 					if (textb.Position < 0 && textb.Text.Trim() != "")
 					{
-						var sizenew = textb.measureText();
+						var sizenew = textb.GetLongestRowSize();
 						// The box grows until the measured text plus both margins and 1 fits. The
 						// anchor side depends on the alignment. For example, a bottom-aligned box
 						// whose text is 10 taller moves up by 10, so its bottom edge stays put,
@@ -2564,7 +2563,7 @@ namespace FS5FunctionDiagram
 						// A textbox on a signal line is re-centred onto the line after resizing.
 						// Its centre is projected in the parent line's frame, then converted back
 						// to a top-left position.
-						if (textb.IsOnSignalLine)
+						if (textb.IsSignalLineDescription)
 						{
 							var parent = textb.Parent;
 
@@ -2572,7 +2571,7 @@ namespace FS5FunctionDiagram
 							double yy = textb.Y + textb.Height / 2d + parent.Y;
 							var sig = parent as SignalLineGraphic;
 							int idx = 0;
-							sig.projectOnLine(ref xx, ref yy, ref idx);
+							sig.findPointOnPath(ref xx, ref yy, ref idx);
 							textb.X = xx - textb.Width / 2d - textb.Parent.X;
 							textb.Y = yy - textb.Height / 2d - textb.Parent.Y;
 						}
@@ -2694,7 +2693,7 @@ namespace FS5FunctionDiagram
 					// belong to cloned objects. A corruption here only shows a message, and the
 					// undo still counts as done.
 					foreach (SignalLineGraphic sll in SignalLines)
-						sll.updateConnections();
+						sll.setPointListConnectionPoint();
 				}
 				catch (DsdAbortException)
 				{
@@ -2734,7 +2733,7 @@ namespace FS5FunctionDiagram
 			try
 			{
 				foreach (SignalLineGraphic sll in SignalLines)
-					sll.updateConnections();
+					sll.setPointListConnectionPoint();
 			}
 			catch (DsdAbortException)
 			{
@@ -2772,7 +2771,7 @@ namespace FS5FunctionDiagram
 				try
 				{
 					foreach (SignalLineGraphic sll in SignalLines)
-						sll.updateConnections();
+						sll.setPointListConnectionPoint();
 				}
 				catch (DsdAbortException)
 				{
@@ -2823,7 +2822,7 @@ namespace FS5FunctionDiagram
 				// The stored state is cloned rather than adopted, so the same undo or redo entry
 				// can be applied again without sharing objects.
 				viewport = dsd.viewport.Clone(true) as ViewportGraphic;
-				viewport.assignDsd(this);	//to assign dsd member and Recalculate() event
+				viewport.handleDsdRegistration(this);	//to assign dsd member and Recalculate() event
 				xOffset = dsd.xOffset;
 				yOffset = dsd.yOffset;
 				rebuildTypeDic();
@@ -2853,7 +2852,7 @@ namespace FS5FunctionDiagram
 					stepWidth = current.stepWidth;
 					rowHeight = current.rowHeight;
 					viewport = current.viewport.Clone(true) as ViewportGraphic;
-					viewport.assignDsd(this);	//to assign dsd member and Recalculate() event
+					viewport.handleDsdRegistration(this);	//to assign dsd member and Recalculate() event
 					xOffset = current.xOffset;
 					yOffset = current.yOffset;
 					rebuildTypeDic();
@@ -2890,7 +2889,7 @@ namespace FS5FunctionDiagram
 				newdsd.rowHeight = rowHeight;
 				newdsd.viewport = viewport.Clone(true) as ViewportGraphic;
 				newdsd.typedic.Clear();
-				newdsd.viewport.assignDsd(newdsd);	//to assign dsd member and Recalculate() event
+				newdsd.viewport.handleDsdRegistration(newdsd);	//to assign dsd member and Recalculate() event
 				newdsd.xOffset = xOffset;
 				newdsd.yOffset = yOffset;
 
@@ -2915,7 +2914,7 @@ namespace FS5FunctionDiagram
 		/// <summary>Adds a empty RowGraphic at the end.</summary>
 		public bool AddRow()
 		{
-			bool undoPossible = viewport.addRow();
+			bool undoPossible = viewport._f470d_();
 			if (undoPossible)
 			{
 				rebuildTypeDic();
@@ -2929,7 +2928,7 @@ namespace FS5FunctionDiagram
 		{
 			bool returnVal = false;
 			GraphicObject temp = selectedObject;
-			if (temp != null && (selectedObject.GetType() == typeof(RowGraphic) || selectedObject.tryGetParentOfType(typeof(RowGraphic), out temp)))
+			if (temp != null && (selectedObject.GetType() == typeof(RowGraphic) || selectedObject.GetParent(typeof(RowGraphic), out temp)))
 			{
 				RowGraphic row = temp as RowGraphic;
 				// Only a row index within 0..RowCount−1 is copied.
@@ -2958,14 +2957,14 @@ namespace FS5FunctionDiagram
 		{
 			bool returnVal = false;
 			GraphicObject temp = selectedObject;
-			if (temp != null && (selectedObject.GetType() == typeof(RowGraphic) || selectedObject.tryGetParentOfType(typeof(RowGraphic), out temp)))
+			if (temp != null && (selectedObject.GetType() == typeof(RowGraphic) || selectedObject.GetParent(typeof(RowGraphic), out temp)))
 			{
 				RowGraphic row = temp as RowGraphic;
 				if (row.RowIndex < RowCount && row.RowIndex >= 0)
 				{
 					try
 					{
-						returnVal = viewport.insertRow(row.RowIndex);
+						returnVal = viewport._f3c20_(row.RowIndex);
 					}
 					catch (Exception e)
 					{
@@ -2990,7 +2989,7 @@ namespace FS5FunctionDiagram
 			if (SelectedObject != null)
 			{
 				GraphicObject rowObject;
-				if (SelectedObject.tryGetParentOfType(typeof(RowGraphic), out rowObject))
+				if (SelectedObject.GetParent(typeof(RowGraphic), out rowObject))
 				{
 					RowGraphic row = rowObject as RowGraphic;
 					List<GraphicObject> tblist = new List<GraphicObject>();
@@ -3041,7 +3040,7 @@ namespace FS5FunctionDiagram
 								if (tsmp.GetType() == typeof(TextboxGraphic))
 								{
 									TextboxGraphic tb = tsmp as TextboxGraphic;
-									// Only free textboxes (Positions −1) at viewport level are
+									// Only free textboxes (Position −1) at viewport level are
 									// handled. Those inside the deleted row are removed after the
 									// deletion succeeds. Those below it move up by one row height,
 									// because later rows shift up.
@@ -3053,7 +3052,7 @@ namespace FS5FunctionDiagram
 									y = tb.Y;
 									tb.Parent.calculateCoordinatesForGraphicObject(row.Parent, ref x, ref y);
 									//if inside row schedule for removal
-									if (row.containsPoint(x, y))
+									if (row.pointInsideBB(x, y))
 									{
 										tblist.Add(tb);
 									}
@@ -3151,7 +3150,7 @@ namespace FS5FunctionDiagram
 						// The diagram column width is StepWidth × StepCount. For example, 30 × 11
 						// gives 330, and it starts right after the description column.
 						curRow.DiagramColumnGraphic.Width = dsd.StepWidth * dsd.StepCount;
-						curRow.DiagramColumnGraphic.updateGrid();
+						curRow.DiagramColumnGraphic.Resize();
 						curRow.Width = newWidth + curRow.DiagramColumnGraphic.Width;
 						//diagram column objects are positioned in diagram column:
 						foreach (GraphicObject gObj in curRow.DiagramColumnGraphic.Subobjects)
@@ -3163,13 +3162,13 @@ namespace FS5FunctionDiagram
 								var curPoint = (gObj as SignalLinePointGraphic);
 								// Fixed end points keep their coordinates. All other points are
 								// placed again from their step and row units.
-								if (curPoint.IsFixed && curPoint.IsEndPoint)
+								if (curPoint._f47ea_ && curPoint.IsEndPoint)
 								{
 									continue;
 								}
 
-								curPoint.X = curPoint.StepX * dsd.StepWidth;
-								curPoint.Y = curPoint.StepY * dsd.RowHeight;
+								curPoint.X = curPoint._f47e4_ * dsd.StepWidth;
+								curPoint.Y = curPoint._f47e5_ * dsd.RowHeight;
 								
 								// An object pushed past the left or top edge of the viewport is
 								// moved back, and its step units are recomputed from the corrected
@@ -3178,8 +3177,8 @@ namespace FS5FunctionDiagram
 								{
 									curPoint.X += offsetX;
 									curPoint.Y += offsetY;
-									curPoint.StepX = curPoint.X / dsd.StepWidth;
-									curPoint.StepY = curPoint.Y / dsd.RowHeight;
+									curPoint._f47e4_ = curPoint.X / dsd.StepWidth;
+									curPoint._f47e5_ = curPoint.Y / dsd.RowHeight;
 								}
 							}
 							else if (t == typeof(SignalGraphic))
@@ -3188,23 +3187,23 @@ namespace FS5FunctionDiagram
 								// This is the inverse of the load conversion: StepX/StepY mark the
 								// centre, so half the signal size is subtracted to get the
 								// top-left corner.
-								curSignal.X = curSignal.StepX * dsd.StepWidth - SignalGraphic.Size/2;
-								curSignal.Y = curSignal.StepY * dsd.RowHeight - SignalGraphic.Size/2;
+								curSignal.X = curSignal._f47b7_ * dsd.StepWidth - SignalGraphic._f47b4_/2;
+								curSignal.Y = curSignal._f47b6_ * dsd.RowHeight - SignalGraphic._f47b4_/2;
 
 								if (!dsd.CheckInsideViewport(curSignal, out offsetX, out offsetY))
 								{
 									curSignal.X += offsetX;
 									curSignal.Y += offsetY;
-									curSignal.StepX = curSignal.X / dsd.StepWidth;
-									curSignal.StepY = curSignal.Y / dsd.RowHeight;
+									curSignal._f47b7_ = curSignal.X / dsd.StepWidth;
+									curSignal._f47b6_ = curSignal.Y / dsd.RowHeight;
 								}
 
-								if (curSignal.ShowText && curSignal.TextBox != null)
+								if (curSignal._fc7d_ && curSignal._f47b8_ != null)
 								{
-									if (!dsd.CheckInsideViewport(curSignal.TextBox, out offsetX, out offsetY))
+									if (!dsd.CheckInsideViewport(curSignal._f47b8_, out offsetX, out offsetY))
 									{
-										curSignal.TextBox.X += offsetX;
-										curSignal.TextBox.Y += offsetY;
+										curSignal._f47b8_.X += offsetX;
+										curSignal._f47b8_.Y += offsetY;
 									}
 								}
 							}
@@ -3230,7 +3229,7 @@ namespace FS5FunctionDiagram
 				try
 				{
 					foreach (SignalLineGraphic sll in SignalLines)
-						sll.updateConnections();
+						sll.setPointListConnectionPoint();
 				}
 				catch (DsdAbortException)
 				{
@@ -3266,7 +3265,7 @@ namespace FS5FunctionDiagram
 			if (selectedObject == null)
 				return false;
 
-			return viewport.moveRow(up);
+			return viewport._f3c38_(up);
 		}
 		#endregion object interaction - rows
 
@@ -3277,7 +3276,7 @@ namespace FS5FunctionDiagram
 				typedic = new Dictionary<Type, Dictionary<GraphicObject, bool>>();
 			typedic.Clear();
 			if (viewport != null)
-				viewport.rebuildTypeDic();
+				viewport.handleTypeRegistration();
 		}
 
 		/// <summary>Updates the DSD columns due to newly set property values.</summary>
@@ -3287,7 +3286,7 @@ namespace FS5FunctionDiagram
 			descriptionColumnCount = count;
 			if (viewport != null)
 			{
-				viewport.setDescriptionColumnCount(count);
+				viewport._f4753_(count);
 				Recalculate();
 				OnInvalidate();
 			}
@@ -3306,19 +3305,19 @@ namespace FS5FunctionDiagram
 				#region set values and evaluate
 				// Only the first changed field saves an undo state, so the whole dialog can be
 				// undone in one step.
-				if (StepCount != dlg.StepCount)
+				if (StepCount != dlg.DiagramColumnCount)
 				{
 					if (!needsUndoSave)
 						SaveUndoState();
 					needsUndoSave = true;
-					StepCount = dlg.StepCount;
+					StepCount = dlg.DiagramColumnCount;
 				}
-				if (StepWidth != dlg.StepWidth)
+				if (StepWidth != dlg.DiagramColumnWidth)
 				{
 					if (!needsUndoSave)
 						SaveUndoState();
 					needsUndoSave = true;
-					StepWidth = dlg.StepWidth;
+					StepWidth = dlg.DiagramColumnWidth;
 				}
 				if (DescriptionColumnCount != dlg.DescriptionColumnCount)
 				{
@@ -3344,12 +3343,12 @@ namespace FS5FunctionDiagram
 					needsUndoSave = true;
 					RowHeight = dlg.RowHeight;
 				}
-				if (GridColor != dlg.GridColor)
+				if (GridColor != dlg.DiagramColor)
 				{
 					if (!needsUndoSave)
 						SaveUndoState();
 					needsUndoSave = true;
-					GridColor = dlg.GridColor;
+					GridColor = dlg.DiagramColor;
 				}
 				#endregion set values and evaluate
 				
@@ -3362,7 +3361,7 @@ namespace FS5FunctionDiagram
 						// Only row 0 receives the new width directly. UpdateRows then copies row
 						// 0's layout to every other row.
 						if (changeDSD)	//introduce the new width to row 0
-							anyRow.DescriptionColumnGraphic.ColumnWidth = DescriptionColumnWidth;
+							anyRow.DescriptionColumnGraphic.BoxWidth = DescriptionColumnWidth;
 						UpdateRows(anyRow);	//Update other rows
 					}
 				}
@@ -3423,7 +3422,7 @@ namespace FS5FunctionDiagram
 				XmlElement xmlElementLayer = CreateCircFileM2.FTCircFileXMLHelper.CreateSymbolLayer(outputDoc, "default");
 				xmlElementSymboldef.AppendChild(xmlElementLayer);
 				//Text Inhalt des Layer
-				viewport.writeCircSymbols((-Width+x) / 2d, (-Height+y) / 2d, ref sb);
+				viewport.convertToCirc((-Width+x) / 2d, (-Height+y) / 2d, ref sb);
 				xmlElementLayer.InnerXml = sb.ToString();
 
 				//dsdRow
@@ -3611,7 +3610,7 @@ namespace FS5FunctionDiagram
 			{
 				hitX = x;
 				hitY = y;
-				if (curSignalLine.hitTest(ref hitX, ref hitY))
+				if (curSignalLine.isOnPathPoint(ref hitX, ref hitY))
 				{
 					matchedSignalline = curSignalLine;
 					viewport.calculateCoordinatesForGraphicObject(referenceObject, ref hitX, ref hitY);
@@ -3672,9 +3671,9 @@ namespace FS5FunctionDiagram
 									// Each signal contributes its connector to the connectors list
 									// as well as itself.
 									connectors.Add((dcColumnElement as SignalGraphic).Connector);
-									if ((dcColumnElement as SignalGraphic).TextBox != null)
+									if ((dcColumnElement as SignalGraphic)._f47b8_ != null)
 									{
-										TextboxGraphic tmp = (dcColumnElement as SignalGraphic).TextBox;
+										TextboxGraphic tmp = (dcColumnElement as SignalGraphic)._f47b8_;
 										tmp.getToplevelCoordinates(out minX, out maxX, out minY, out maxY);
 										boundingBoxDic.Add(tmp, new RectangleF((float)minX, (float)minY, (float)(maxX - minX), (float)(maxY - minY)));
 										

@@ -78,7 +78,7 @@ namespace FS5FunctionDiagram
                         // Equal node sizes return 1 instead of 0, so the comparison is not
                         // symmetric. The insertion sort only relies on it to place larger nodes
                         // after smaller ones.
-                        if (node1._nodeSize < node2._nodeSize)
+                        if (node1.NodeIndex < node2.NodeIndex)
                             return -1;
                         else return 1;
                     }
@@ -86,9 +86,9 @@ namespace FS5FunctionDiagram
                     {
                         SignalLinePointGraphic slp1 = g1 as SignalLinePointGraphic;
                         SignalLinePointGraphic slp2 = g2 as SignalLinePointGraphic;
-                        if (slp1.isMarker && !slp2.isMarker)
+                        if (slp1._f47ea_ && !slp2._f47ea_)
                             return -1;
-                        if (!slp1.isMarker && slp2.isMarker)
+                        if (!slp1._f47ea_ && slp2._f47ea_)
                             return 1;
                     }
                     else if (t1 == typeof(RowGraphic))
@@ -1062,7 +1062,7 @@ namespace FS5FunctionDiagram
             {
                 case "viewport":
                     {
-                         new Viewport\(\)=ViewportGraphic v = new ViewportGraphic()= new Viewport();
+                        ViewportGraphic v = new ViewportGraphic();
                         if (v.createFromXML(element, dsdTop)) return (v);
                         throw new Exception("Creating an object from XML failed: Viewport");
                     }
@@ -1721,9 +1721,9 @@ namespace FS5FunctionDiagram
             // The tolerances are in screen pixels, so they are divided by the zoom ratio to stay
             // constant on screen. Example: Zoom 2, BaseZoom 1 gives bbt 1.5 and bbtb 1; at Zoom 4
             // bbt would be 0.75 and is raised to 1.
-            double bbt = BoundingBoxTolerance / (Dsd.Zoom / Dsd.BaseZoom);
+            double bbt = BoundingBoxTolerance / (Dsd.Zoom / Dsd.DpiFactor);
             if (bbt < 1) bbt = 1;
-            double bbtb = borderHitTolerance / (Dsd.Zoom / Dsd.BaseZoom);
+            double bbtb = borderHitTolerance / (Dsd.Zoom / Dsd.DpiFactor);
             if (bbtb < 1) bbtb = 1;
 
             // Order matters: the left and right edge bands are tested before the top and bottom

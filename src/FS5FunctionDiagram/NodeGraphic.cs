@@ -407,7 +407,7 @@ namespace FS5FunctionDiagram
             List<Primitive> previewPrimitives;
             try
             {
-                previewPrimitives = Dsd.PreviewPrimitives;
+                previewPrimitives = Dsd.Overlays;
                 // No preview while the list is missing or the last mouse move marked the position
                 // invalid.
                 if (previewPrimitives == null || !Dsd.Editable) return;
@@ -429,7 +429,7 @@ namespace FS5FunctionDiagram
                     int stepNo, stateNo;
                     // The target is snapped to the column grid; if no grid cell is found nothing
                     // is drawn.
-                    if (((DiagramColumnGraphic)parent).getGridPosition(d, f, out d, out f, out stepNo, out stateNo))
+                    if (((DiagramColumnGraphic)parent).snapToGrid(d, f, out d, out f, out stepNo, out stateNo))
                     {
                         Dsd.ToViewportCoordinates(ref d, ref f, parent);
                         // csúcs jelölése
@@ -437,7 +437,7 @@ namespace FS5FunctionDiagram
                     }
                 }
             }
-            else if (Dsd.Mode == EditorMode.Move && isMy(x, y)) // ha ez nincs kijelölve, de mozgatási üzemmód van, ÉS az x,y koordináták alatta vannak
+            else if (Dsd.Mode == EditorMode.Move && pointInsideBB(x, y)) // ha ez nincs kijelölve, de mozgatási üzemmód van, ÉS az x,y koordináták alatta vannak
             {
                 // The node's own x and y are already its top-left corner, so no radius offset is
                 // needed here.
@@ -446,7 +446,7 @@ namespace FS5FunctionDiagram
             
                 Dsd.ToViewportCoordinates(ref d, ref f, parent);
                 // csúcs kiemelése
-                previewPrimitives.Add(new PrimitiveRectangle(d, f, width, height, DSD.PenBrushes.Highlight));
+                previewPrimitives.Add(new PrimitiveRectangle(d, f, width, height, DSD.Styles.SelectionStyleNoBorder));
             }
         }
 
@@ -460,7 +460,7 @@ namespace FS5FunctionDiagram
         protected internal  override int LeftMouseDown(double x, double y)
         {
             // ha a jelenlegi fokcsúcson tartózkodik
-            if (this.isMy(x, y))
+            if (this.pointInsideBB(x, y))
             {
  
                 // The parent is assumed to be a DiagramColumnGraphic; any other parent leaves this
@@ -473,10 +473,10 @@ namespace FS5FunctionDiagram
                     if (Dsd.SelectedObject != null && Dsd.SelectedObject.GetType() == typeof(SignalLinePointGraphic))
                     {
                         SignalLinePointGraphic point = (SignalLinePointGraphic) Dsd.SelectedObject; // típuskonverzió
-                        if (point.Line == null || (point.Line.isFirstPoint(point) || point.Line.isLastPoint(point)))
+                        if (point._f47eb_ == null || (point._f47eb_.isFirstPoint(point) || point._f47eb_.isLastPoint(point)))
                         {
                             // ha az oszlop ezen a helyen ezt a csúcsot adja vissza
-                            if (diagramColumn.getNode(step, state) == this)
+                            if (diagramColumn.findNode(step, state) == this)
                                 return base.LeftMouseDown(x, y);                             
                             else
                                 return 0;
@@ -494,7 +494,7 @@ namespace FS5FunctionDiagram
                     Dsd.SelectedObject = actPoint;
                     return 1;
                 }// ha az oszlop ezen a helyen ezt a csúcsot adja vissza
-                else if (diagramColumn.getNode(step, state) == this)
+                else if (diagramColumn.findNode(step, state) == this)
                     return base.LeftMouseDown(x, y); else return 0;
             }
             // A click outside the node changes nothing.
@@ -536,7 +536,7 @@ namespace FS5FunctionDiagram
                         Dsd.Viewport.calculateCoordinatesForGraphicObject(diagramColumn.Parent, ref tmpX, ref tmpY); 
 
                         // cursor rajzolás
-                        if (!diagramColumn.isMy(tmpX, tmpY))
+                        if (!diagramColumn.pointInsideBB(tmpX, tmpY))
                         {
                             // PositionValid set here is what updatePreviewPrimitives and
                             // LeftMouseUp check later, so the preview and drop depend on this
@@ -559,7 +559,7 @@ namespace FS5FunctionDiagram
 
                 case EditorMode.DrawSignalLine:
                     // ha a csúcson van, nem folyik vezetékrajzolás és nincs lenyomva alt, akkor linkcursor jelenítődjön meg
-                    if (isMy(x, y) && !Dsd.SignalLineInProgress && Control.ModifierKeys != Keys.Alt) 
+                    if (pointInsideBB(x, y) && !Dsd.SignalLineInProgress && Control.ModifierKeys != Keys.Alt) 
                     { 
                         Dsd.OnCursorChange(DSD.ConnectCursor);
                         
@@ -599,14 +599,14 @@ namespace FS5FunctionDiagram
                     {
                         Dsd.deselect();
                         // koordináták kiszámolása
-                        if (oszlop.getGridPosition(X, Y, out X, out Y, out i, out j) && (step != i || state != j))
+                        if (oszlop.snapToGrid(X, Y, out X, out Y, out i, out j) && (step != i || state != j))
                         {
                             if (i < step) // ha kisebb a lépésszáma, mint az eddigi
                             {
                                 // ha az előző csúcs nem kerül mögé
                                 if (prevNode != null && prevNode.Step <= i || PrevNode == null)
                                 {
-                                    if (oszlop.getNode(i, j) != prevNode || prevNode == null)
+                                    if (oszlop.findNode(i, j) != prevNode || prevNode == null)
                                     {
                                         this.x = X - Radius;
                                         this.y = Y - Radius;
@@ -625,7 +625,7 @@ namespace FS5FunctionDiagram
                                     // index csökkentése
                                     shiftIndices(false);
                                     // beláncolás az új helyre; ha nem sikerül, visszaállítás
-                                    if (oszlop.linkNode(i, j, this))
+                                    if (oszlop.insertNode(i, j, this))
                                     {
                                         this.x = X - Radius;
                                         this.y = Y - Radius;
@@ -651,7 +651,7 @@ namespace FS5FunctionDiagram
                                 // ha a következő csúcs nem kerül elé
                                 if (nextNode != null && nextNode.step >= i || NextNode == null)
                                 {
-                                    if (oszlop.getNode(i, j) != nextNode || nextNode == null)
+                                    if (oszlop.findNode(i, j) != nextNode || nextNode == null)
                                     {
                                         this.x = X - Radius;
                                         this.y = Y - Radius;
@@ -668,7 +668,7 @@ namespace FS5FunctionDiagram
                                         nextNode.prevNode = prevNode;
                                     shiftIndices(false);
                       
-                                    if (oszlop.linkNode(i, j, this))
+                                    if (oszlop.insertNode(i, j, this))
                                     {
                                         this.x = X - Radius;
                                         this.y = Y - Radius;
@@ -689,7 +689,7 @@ namespace FS5FunctionDiagram
                             else
                             {
                                 // csúcs lekérése az új értékekhez
-                                newNode = oszlop.getNode(i, j);
+                                newNode = oszlop.findNode(i, j);
                                 // ha nincs ott csúcs, egyszerűen áthelyezzük
                                 if (newNode == null)
                                 {
@@ -721,7 +721,7 @@ namespace FS5FunctionDiagram
                         }
                     }
                     // ha csúcskiadás van
-                    else if (Dsd.AddingNode)
+                    else if (Dsd.CurveDrawing)
                     {
                         // megszűnteti a csúcs megjelölését
                         Dsd.deselect();
@@ -729,12 +729,12 @@ namespace FS5FunctionDiagram
                         // When adding a node the snapped cell is used even if the grid lookup
                         // fails; the new node gets state j and step i, in the constructor's
                         // argument order.
-                        oszlop.getGridPosition(X, Y, out X, out Y, out i, out j);
+                        oszlop.snapToGrid(X, Y, out X, out Y, out i, out j);
                         // új csúcs létrehozása
                         newNode = new NodeGraphic(X, Y, j, i, Dsd);
 
                         // ha sikerült a linkelés
-                        if (oszlop.linkNode(i, j, newNode))
+                        if (oszlop.insertNode(i, j, newNode))
                         {
                             oszlop.addSubObject(newNode);
                             Dsd.SelectedObject = newNode;
@@ -746,7 +746,7 @@ namespace FS5FunctionDiagram
                     }
 
                     // csúcskiadás után görberajzolási, egyébként kijelölési üzemmód
-                    if (Dsd.AddingNode)
+                    if (Dsd.CurveDrawing)
                     {
                         Dsd.Mode = EditorMode.DrawDiagramCurve;
                     }
@@ -770,7 +770,7 @@ namespace FS5FunctionDiagram
                 if (Dsd.Mode == EditorMode.DrawSignalLine)
                 {
                     // ha csúcson van
-                    if (this.isMy(x, y))
+                    if (this.pointInsideBB(x, y))
                     {
                         // ha AKF-vezetékpont van kijelölve
                         if (Dsd.SelectedObject != null && Dsd.SelectedObject.GetType() == typeof(SignalLinePointGraphic))
@@ -790,7 +790,7 @@ namespace FS5FunctionDiagram
 
                             // ha a pontnak még nincs vezetéke, folyik a vezetékrajzolás, le van nyomva a bal egérgomb,
                             // és a két pont nem esik egybe
-                            if (point.Line == null && Dsd.SignalLineInProgress && Dsd.IsLeftMouseDown && (x1 != x2 || y1 != y2))
+                            if (point._f47eb_ == null && Dsd.SignalLineInProgress && Dsd.IsLeftMouseDown && (x1 != x2 || y1 != y2))
                             {
                                 // The coordinates were changed to DSD values above, so they are
                                 // reset to local values before being converted again below.
@@ -869,7 +869,7 @@ namespace FS5FunctionDiagram
                                 line.insertPoint(newPoint2, 2);
 
                                 // vezetékek frissítése
-                                try { foreach (SignalLineGraphic actLine in Dsd.SignalLines) actLine.updateCurve(); }
+                                try { foreach (SignalLineGraphic actLine in Dsd.SignalLines) actLine._f47dd_(); }
                                 catch (DsdException)
                                 {
                                     MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
@@ -956,7 +956,7 @@ namespace FS5FunctionDiagram
         {
             // A node is treated as one area with no edges or handles, which fits that it cannot be
             // resized.
-            if (isMy(x, y)) return Positions.Inside;
+            if (pointInsideBB(x, y)) return Positions.Inside;
             return Positions.Outside;
         }
 

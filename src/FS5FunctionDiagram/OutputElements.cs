@@ -5,14 +5,14 @@ using System.Drawing.Drawing2D;
 using System.Drawing;
 using System.Xml;
 using GalriVia;
-using FTLib.FTComponent.ComponentGraphics;
+using static GalriVia.FTComponent.ComponentGraphics;
 
 namespace FS5FunctionDiagram
 {
     /// <summary>
     /// Represents a text. 
     /// </summary>
-    class TextElement : DsdElement
+    class _c2a9_ : Primitive
     {
         /// <summary>
         /// Shared by every TextElement; draw sets its trimming to EllipsisCharacter, so each later
@@ -31,7 +31,7 @@ namespace FS5FunctionDiagram
         const double smallerFontFactor = (0.85);    // factor for reducing font within labels
 
         //constructor
-        internal TextElement(double x, double y, double width, double height, ElementStyle style, String text, System.Drawing.Font font, DSD dsd)
+        internal _c2a9_(double x, double y, double width, double height, GraphicStyle style, String text, System.Drawing.Font font, DSD dsd)
         {
             // Resets the shared format to EllipsisPath; the next draw call switches it back to
             // EllipsisCharacter.
@@ -80,7 +80,7 @@ namespace FS5FunctionDiagram
 
             // The font size follows zoom but is divided by the printer scaling factor; for example
             // zoom 2, factor 4 and size 10 give 5.
-            float curFontSizeFloat = (float)((zoom / dsd.dsdToPrinterScalingFactor) * this.font.Size);
+            float curFontSizeFloat = (float)((zoom / DSD.ScaleFactor) * this.font.Size);
 
             using (System.Drawing.Font scaledFont = new System.Drawing.Font(
                 this.font.FontFamily,
@@ -119,7 +119,7 @@ namespace FS5FunctionDiagram
                         fontTest.Draw(
                             g,
                             new PointD(rect.Location),
-                            new SizeD(rect.Size),
+                            new _s19_(rect.Size),
                             1.0,
                             1.0,
                             0,
@@ -168,7 +168,7 @@ namespace FS5FunctionDiagram
                     fontTest.Draw(
                         g,
                         new PointD(rect.Location),
-                        new SizeD(rect.Size),
+                        new _s19_(rect.Size),
                         1.0,
                         1.0,
                         0,
@@ -203,24 +203,24 @@ namespace FS5FunctionDiagram
             string code;
             // The symbol is built in another document and imported, so it can be appended to the
             // notifications layer's document.
-            XmlElement elem = DSD.layerSimTextsUnsignedNotificationsRoot.OwnerDocument.ImportNode(CreateCircFileM2.FTCircFileXMLHelper.CreateSymbol(doc, width, height, out code), true) as XmlElement;
+            XmlElement elem = DSD.SymbolGraphicsSection.OwnerDocument.ImportNode(CreateCircFileM2.FTCircFileXMLHelper.CreateSymbol(doc, width, height, out code), true) as XmlElement;
 
-            DSD.layerSimTextsUnsignedNotificationsRoot.AppendChild(elem);
+            DSD.SymbolGraphicsSection.AppendChild(elem);
             XmlElement symbolLayer = elem.AppendChild(CreateCircFileM2.FTCircFileXMLHelper.CreateSymbolLayer(elem.OwnerDocument, "default")) as XmlElement;
 
 
             string code2;
             // The code produced for the symbol links this text box to that symbol.
-            XmlElement layer = CreateCircFileM2.FTCircFileXMLHelper.CreateTextBox(DSD.layerTextBoxesRoot.OwnerDocument, x + offsetX, y + offsetY, width, height, false,
+            XmlElement layer = CreateCircFileM2.FTCircFileXMLHelper.CreateTextBox(DSD.CircuitObjectsSection.OwnerDocument, x + offsetX, y + offsetY, width, height, false,
                 code, 0.0, "1", out code2);
-            DSD.layerTextBoxesRoot.AppendChild(layer);
+            DSD.CircuitObjectsSection.AppendChild(layer);
             XmlElement elemText = CreateCircFileM2.FTCircFileXMLHelper.CreateText(
                 doc,
                 this.text,
                 0.0,
                 0.0,
                 font.Name,
-                font.Size / dsd.dsdToPrinterScalingFactor,
+                font.Size / DSD.ScaleFactor,
                 "left",
                 "top",
                 attributes,
@@ -238,7 +238,7 @@ namespace FS5FunctionDiagram
     /// <summary>
     /// Represents the style object of an DSD element. Changes to this object will immediately change the element.
     /// </summary>
-    class ElementStyle
+    class GraphicStyle
     {
         Color borderColor;
         Color fillColor;
@@ -246,10 +246,10 @@ namespace FS5FunctionDiagram
         DashStyle dashStyle;
 
         internal Color BorderColor { get { return borderColor; } set { borderColor = value; } }
-        internal Color FillColor { get { return fillColor; } set { fillColor = value; } }
+        internal Color _f3957_ { get { return fillColor; } set { fillColor = value; } }
         internal float Width { get { return width; } set { width = value; } }
         internal DashStyle DashStyle { get { return dashStyle; } set { dashStyle = value; } }
-        internal ElementStyle(float width, Color bordercolor, Color fillcolor, DashStyle dashStyle)
+        internal GraphicStyle(float width, Color bordercolor, Color fillcolor, DashStyle dashStyle)
         {
             borderColor = bordercolor;
             fillColor = fillcolor;
@@ -260,9 +260,9 @@ namespace FS5FunctionDiagram
         /// <summary>
         /// Copies all four values, so changes to the copy do not affect this style.
         /// </summary>
-        internal ElementStyle Clone()
+        internal GraphicStyle Clone()
         {
-            return new ElementStyle(width, borderColor, fillColor, dashStyle);
+            return new GraphicStyle(width, borderColor, fillColor, dashStyle);
         }
 
     }
@@ -270,7 +270,7 @@ namespace FS5FunctionDiagram
     /// <summary>
     /// Holds the display options of a label: font, color, alignment, number display and negation.
     /// </summary>
-    class LabelStyle
+    class TextFormat
     {
         Color textColor;
         HorizontalAlignment halign;
@@ -286,7 +286,7 @@ namespace FS5FunctionDiagram
         public VerticalAlignment VAlign { get { return vAlign; } set { vAlign = value; } }
         public Font Font { get { return font; } set { font = value; } }
 
-        public LabelStyle(Font f, Color textColor, bool showNumber, HorizontalAlignment halign, VerticalAlignment valign, bool negate)
+        public TextFormat(Font f, Color textColor, bool showNumber, HorizontalAlignment halign, VerticalAlignment valign, bool negate)
         {
             this.font = f;
             this.textColor = textColor;

@@ -82,7 +82,7 @@ namespace FS5FunctionDiagram
                 }
                 // The pen passed in is always replaced by the shared pen, scaled by zoom; the null
                 // branch below is taken only if that call returns null.
-                p = SharedResources._f25be_(Style.BorderColor, Style.Width * zoom, fl);
+                p = SharedResources.GetPen(Style.BorderColor, Style.Width * zoom, fl);
                 PointF p_ = new PointF(
                     (float)((x + offsetX) * zoom),
                     (float)((y + offsetY) * zoom));

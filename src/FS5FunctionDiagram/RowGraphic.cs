@@ -219,7 +219,7 @@ namespace FS5FunctionDiagram
         {
             heightOut = xOut = widthOut = yOut = -1;
 
-            switch (Dsd.ResizingHandle)
+            switch (Dsd.ResizePosition)
             {
                 case Positions.Bottom:
                 case Positions.BottomLeftCorner:
@@ -268,7 +268,7 @@ namespace FS5FunctionDiagram
 
         /// <summary>
         /// Values below 1, or equal to the current count, are ignored. Remaining boxes are first
-        /// snapped back to Positions * BoxSize, which undoes any earlier shift, before boxes are
+        /// snapped back to Position * BoxSize, which undoes any earlier shift, before boxes are
         /// removed or added.
         /// </summary>
         internal int ColumnCount 
@@ -331,7 +331,7 @@ namespace FS5FunctionDiagram
         }
 
         /// <summary>
-        /// Kept equal to the number of TextboxGraphic children whose Positions runs from 0 to
+        /// Kept equal to the number of TextboxGraphic children whose Position runs from 0 to
         /// columns-1. getTextboxAtPosition checks its bounds against this value.
         /// </summary>
         private int columns = 1;
@@ -371,9 +371,9 @@ namespace FS5FunctionDiagram
                 retVal.Moveable = Moveable;
                 retVal.Selectable = Selectable;
                 retVal.columns = columns;
-                // Iterates subObjGraphics rather than subObjects, so only what that collection
+                // Iterates subObjects rather than subObjects, so only what that collection
                 // holds appears in the copy.
-                foreach (GraphicObject sObj in subObjGraphics)
+                foreach (GraphicObject sObj in subObjects)
                 {
                     if (CloneDic.ContainsKey(sObj))
                     {

@@ -122,7 +122,7 @@ namespace FS5FunctionDiagram
             this.tableLayoutPanelSigType.SizeChanged += new EventHandler(tableLayoutPanelSigType_SizeChanged);
             // Runs after the tags are set and the initial type is chosen; the "~" texts set in the
             // designer are translated here.
-            DSD.TranslateControls(this, DSD.TranslateDic, toolTipSigSpec);
+            DSD.ReplaceTildeTexts(this, DSD.TranslateDic, toolTipSigSpec);
             this.openhelp = openhelpF;
         }
         void tableLayoutPanelSigType_SizeChanged(object sender, EventArgs e)

@@ -47,6 +47,15 @@ namespace FS5FunctionDiagram
             get { return xCenterRel; }
             set { xCenterRel = value; }
         }
+        private bool hideBasicDescription = false;
+        /// <summary>
+        /// Set while the caption box is kept but not shown as the sign's own description.
+        /// </summary>
+        internal bool HideBasicDescription
+        {
+            get { return hideBasicDescription; }
+            set { hideBasicDescription = value; }
+        }
         internal TextboxGraphic _f47b8_
         {
             get { return descriptionBox; }
@@ -559,7 +568,7 @@ namespace FS5FunctionDiagram
 
                 // Sub objects are collected into the record only when the header flag says they
                 // exist.
-                if (res._f46f0_) res.subs = GraphicObject.createSubsBinary(data, ref index);
+                if (res.hasSubs) res.subs = GraphicObject.createSubsBinary(data, ref index);
                 return res;
             }
             catch (Exception ex)
@@ -856,24 +865,24 @@ namespace FS5FunctionDiagram
                     Resize();
                 }
                 SignalElementSpecificsForm dialog = new SignalElementSpecificsForm(type, color, Dsd.Help);
-                dialog._fc7d_ = showText;
+                dialog.SignalValue = showText;
                 // Cancelling, or choosing SignalType.None, leaves type, colour and caption
                 // untouched.
-                if (dialog.ShowDialog() == DialogResult.OK && dialog._f482a_ != SignalType.None)
+                if (dialog.ShowDialog() == DialogResult.OK && dialog.SignalType != SignalType.None)
                 {
                     Dsd.SaveUndoState();
                     // The layout is chosen from the dialog's new type before the type field is
                     // overwritten. The sizes match those used in createFromXML.
-                    if (dialog._f482a_ == SignalType.TwoHand)
+                    if (dialog.SignalType == SignalType.TwoHand)
                     {
                         slpConnector.X = _f47b4_ * 1.5;
                         slpConnector.Y = _f47b4_ * 1.2;
                         Width = _f47b4_ * 3;
                         Height = _f47b4_ * 1.2;
                     }
-                    else if (dialog._f482a_ == SignalType.Selection1 || dialog._f482a_ == SignalType.Selection2)
+                    else if (dialog.SignalType == SignalType.Selection1 || dialog.SignalType == SignalType.Selection2)
                     {
-                        slpConnector.X = (_f47b4_) + (dialog._f482a_ == SignalType.Selection2 ? -1 : 0);
+                        slpConnector.X = (_f47b4_) + (dialog.SignalType == SignalType.Selection2 ? -1 : 0);
                         slpConnector.Y = _f47b4_ * 1.5 - (SignalLinePointGraphic.PointDiameter / 3 * 2);
                     }
                     else
@@ -882,10 +891,10 @@ namespace FS5FunctionDiagram
                         slpConnector.Y = _f47b4_;
                         Width = Height = _f47b4_;
                     }
-                    this.type = dialog._f482a_;
-                    showText = dialog._fc7d_;
-                    color = dialog._f482b_;
-                    if (dialog._fc7d_)
+                    this.type = dialog.SignalType;
+                    showText = dialog.SignalValue;
+                    color = dialog.SignalColor;
+                    if (dialog.SignalValue)
                     {
                         // A caption is added only when no text box sub object exists yet. An
                         // earlier box is reused rather than replaced.
@@ -897,7 +906,7 @@ namespace FS5FunctionDiagram
                                 // (-10, -30) and is 40 by 20. The flag set next marks it as this
                                 // sign's caption for _f47bb_.
                                 descriptionBox = new TextboxGraphic(-SignalGraphic.signSize / 2, -SignalGraphic.signSize * 1.5, SignalGraphic.signSize * 2, SignalGraphic.signSize, -1, Dsd);
-                                descriptionBox._f4793_ = true;
+                                descriptionBox.IsSignalDescription = true;
                             }
                             addSubObject(_f47b8_);
                         }
@@ -1095,8 +1104,8 @@ namespace FS5FunctionDiagram
                     prim.Add(new PrimitiveLine(x + radius + hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat right
                     // The hat sides are intersected with the horizontal line at 1.2 radius below
                     // the top. The two intersection points give the cross bar.
-                    GraphicObject._f3983_(x + radius - hatHalf, y + radius + hatY, x + radius, y, x, radius * 1.2 + y, diameter + x, y + radius * 1.2, ref x1, ref y1);
-                    GraphicObject._f3983_(x + radius + hatHalf, y + radius + hatY, x + radius, y, x, radius * 1.2 + y, diameter + x, y + radius * 1.2, ref x2, ref y2);
+                    GraphicObject.intersectionPoint(x + radius - hatHalf, y + radius + hatY, x + radius, y, x, radius * 1.2 + y, diameter + x, y + radius * 1.2, ref x1, ref y1);
+                    GraphicObject.intersectionPoint(x + radius + hatHalf, y + radius + hatY, x + radius, y, x, radius * 1.2 + y, diameter + x, y + radius * 1.2, ref x2, ref y2);
                     prim.Add(new PrimitiveLine(x1, y1, x2, y2, fillStyle));//intersection line
                     break;
                 case SignalType.TwoHand:
@@ -1277,7 +1286,7 @@ namespace FS5FunctionDiagram
             {
                 if (obj.GetType() == typeof(TextboxGraphic))
                 {
-                    if ((obj as TextboxGraphic)._f4793_) this.descriptionBox = obj as TextboxGraphic;
+                    if ((obj as TextboxGraphic).IsSignalDescription) this.descriptionBox = obj as TextboxGraphic;
                 }
                 if (obj.GetType() == typeof(SignalLinePointGraphic))
                 {
@@ -1343,7 +1352,7 @@ namespace FS5FunctionDiagram
             if (slpConnector._f47eb_ != null)
                 slpConnector._f47eb_.deletePoint(slpConnector);
             if (slpConnector._f47e8_ != null)
-                slpConnector._f47e8_._f47d7_(slpConnector);
+                slpConnector._f47e8_.removeConnector(slpConnector);
             base.removeFromParent();
         }
         protected internal override void convertToCirc(double xOffset, double yOffset, ref StringBuilder builder)

@@ -2,7 +2,6 @@ using System;
 using System.Text.RegularExpressions;
 using System.Xml;
 
-using FluidDrawShared;
 
 namespace FS5FunctionDiagram
 {
@@ -404,7 +403,7 @@ namespace FS5FunctionDiagram
                 // The mouse point is converted relative to the parent line before the closest
                 // segment is searched.
                 Dsd.ToViewportCoordinates(ref xClicked, ref yClicked, parent);
-                ((parent as SignalLineGraphic))._f47d3_(ref xClicked, ref yClicked, ref segmentIndex);
+                ((parent as SignalLineGraphic)).findPointOnPath(ref xClicked, ref yClicked, ref segmentIndex);
                 // parent is assumed to be a SignalLineGraphic here; otherwise slg is null.
                 SignalLineGraphic slg = parent as SignalLineGraphic;
 
@@ -413,10 +412,10 @@ namespace FS5FunctionDiagram
                     // Arrow is at a segment's start
 
                     // Get segment's vertices: point1, point2
-                    SignalLinePointGraphic point1 = slg._f47cf_(segmentIndex);
+                    SignalLinePointGraphic point1 = slg.getGraphicObject(segmentIndex);
                     // A null point, for an index past the ends, means no preview is drawn this
                     // time.
-                    SignalLinePointGraphic point2 = slg._f47cf_(segmentIndex + 1);
+                    SignalLinePointGraphic point2 = slg.getGraphicObject(segmentIndex + 1);
 
                     if (point1 != null && point2 != null)
                     {
@@ -464,10 +463,10 @@ namespace FS5FunctionDiagram
                     // Arrow is at a segment's end
 
                     // Get segment's vertices: point2, point1
-                    SignalLinePointGraphic point2 = slg._f47cf_(segmentIndex + 1);
+                    SignalLinePointGraphic point2 = slg.getGraphicObject(segmentIndex + 1);
                     // For an end arrow the roles are swapped: point2 acts as start, so the tip
                     // points back toward point1.
-                    SignalLinePointGraphic point1 = slg._f47cf_(segmentIndex);
+                    SignalLinePointGraphic point1 = slg.getGraphicObject(segmentIndex);
 
                     if (point1 != null && point2 != null)
                     {
@@ -547,7 +546,7 @@ namespace FS5FunctionDiagram
                 double xClicked = x;
                 double yClicked = y;
                 Dsd.ToViewportCoordinates(ref xClicked, ref yClicked, parent);
-                ((parent as SignalLineGraphic))._f47d3_(ref xClicked, ref yClicked, ref segmentIndex);
+                ((parent as SignalLineGraphic)).findPointOnPath(ref xClicked, ref yClicked, ref segmentIndex);
                 SignalLineGraphic slg = parent as SignalLineGraphic;
 
                 if (isStartArrow)
@@ -555,8 +554,8 @@ namespace FS5FunctionDiagram
                     // Arrow is at a segment's start
 
                     // Get segment's vertices: point1, point2
-                    SignalLinePointGraphic point1 = slg._f47cf_(segmentIndex);
-                    SignalLinePointGraphic point2 = slg._f47cf_(segmentIndex + 1);
+                    SignalLinePointGraphic point1 = slg.getGraphicObject(segmentIndex);
+                    SignalLinePointGraphic point2 = slg.getGraphicObject(segmentIndex + 1);
 
                     // Convert to absolute coordinates
                     if (point1 != null && point2 != null)
@@ -572,8 +571,8 @@ namespace FS5FunctionDiagram
                         apparentPosition = CalculateApparentPosition(xClicked, yClicked, absXStart, absYStart, absXEnd, absYEnd);
                         // The start arrow's place is stored in the line as segment index and
                         // position, not as coordinates.
-                        slg._f47c5_ = segmentIndex;
-                        slg._f47c6_ = apparentPosition;
+                        slg.StartArrowPointNo = segmentIndex;
+                        slg.StartArrowRelPos = apparentPosition;
                     }
                 }
                 else
@@ -581,10 +580,10 @@ namespace FS5FunctionDiagram
                     // Arrow is at a segment's end
 
                     // Get segment's vertices: point1, point2   
-                    SignalLinePointGraphic point1 = slg._f47cf_(segmentIndex);
+                    SignalLinePointGraphic point1 = slg.getGraphicObject(segmentIndex);
                     // Unlike the preview, points are taken in forward order here, so the stored
                     // position is measured from point2 toward point1.
-                    SignalLinePointGraphic point2 = slg._f47cf_(segmentIndex + 1);
+                    SignalLinePointGraphic point2 = slg.getGraphicObject(segmentIndex + 1);
 
                     // Convert to absolute coordinates
                     if (point1 != null && point2 != null)
@@ -599,8 +598,8 @@ namespace FS5FunctionDiagram
                         apparentPosition = CalculateApparentPosition(xClicked, yClicked, absXStart, absYStart, absXEnd, absYEnd);
                         // The end arrow is stored against the segment's second point, hence index
                         // + 1.
-                        slg._f47c3_ = segmentIndex + 1;
-                        slg._f47c4_ = apparentPosition;
+                        slg.EndArrowPointNo = segmentIndex + 1;
+                        slg.EndArrowRelPos = apparentPosition;
                     }
                 }
 

@@ -79,7 +79,7 @@ namespace FS5FunctionDiagram
                 if (showEndArrow != value)
                 {
                     showEndArrow = value;
-                    Resize();
+                    _f47dd_();
                 }
             }
         }
@@ -92,7 +92,7 @@ namespace FS5FunctionDiagram
                 if (showStartArrow != value)
                 {
                     showStartArrow = value;
-                    Resize();
+                    _f47dd_();
                 }
             }
         }
@@ -168,8 +168,8 @@ namespace FS5FunctionDiagram
             this.start = start;
             this.end = end;
             this.Dsd = dsd;
-            end.PSO = start.PSO = this;
-            Resize();
+            end._f47eb_ = start._f47eb_ = this;
+            _f47dd_();
             Moveable = false;
             Selectable = false;
             Resizable = false;
@@ -193,7 +193,7 @@ namespace FS5FunctionDiagram
                 newSLG.subObjects.Clear();
 
                 GraphicObject newSubObj;
-                foreach (GraphicObject subObj in referredSubObjects)
+                foreach (GraphicObject subObj in Subobjects)
                 {
                     if (CloneDic.ContainsKey(subObj))
                         newSLG.addSubObject(CloneDic[subObj]);
@@ -210,12 +210,12 @@ namespace FS5FunctionDiagram
                     if (CloneDic.ContainsKey(item))
                     {
                         newSLG.points.Add(CloneDic[item] as SignalLinePointGraphic);
-                        (CloneDic[item] as SignalLinePointGraphic).PSO = newSLG;
+                        (CloneDic[item] as SignalLinePointGraphic)._f47eb_ = newSLG;
                     }
                     else
                     {
                         newSubObj = item.Clone(cloneAll);
-                        (newSubObj as SignalLinePointGraphic).PSO = newSLG;
+                        (newSubObj as SignalLinePointGraphic)._f47eb_ = newSLG;
                         newSLG.points.Add(newSubObj as SignalLinePointGraphic);
                     }
                 }
@@ -226,12 +226,12 @@ namespace FS5FunctionDiagram
                     if (CloneDic.ContainsKey(item))
                     {
                         newSLG.connectors.Add(CloneDic[item] as SignalLinePointGraphic);
-                        (CloneDic[item] as SignalLinePointGraphic).addConnector(newSLG);
+                        (CloneDic[item] as SignalLinePointGraphic)._f47f6_(newSLG);
                     }
                     else
                     {
                         newSubObj = item.Clone(cloneAll);
-                        (newSubObj as SignalLinePointGraphic).addConnector(newSLG);
+                        (newSubObj as SignalLinePointGraphic)._f47f6_(newSLG);
                         newSLG.connectors.Add(newSubObj as SignalLinePointGraphic);
                     }
                 }
@@ -445,7 +445,7 @@ namespace FS5FunctionDiagram
                     if (token == null) return null;
                     if (!int.TryParse(token, out posBool))
                         return null;
-                    if (posBool != 0) retSL.hasPointList = true;
+                    if (posBool != 0) retSL.isLine = true;
                     break;
                 default:
                     return null;
@@ -465,7 +465,7 @@ namespace FS5FunctionDiagram
                     return null;
             }
 
-            if (retSL.hasPointList)
+            if (retSL.isLine)
             {
                 long numOfEntries = 0;
                 long objSize = 0;
@@ -544,7 +544,7 @@ namespace FS5FunctionDiagram
                 int subsCount = getInt(data, ref index);
                 // The sub-objects come before the point list in the stream, so this order has to
                 // match readFromFile.
-                if (retSL.hasSubObjects) retSL.subs = createSubsBinary(data, ref index);
+                if (retSL.hasSubs) retSL.subs = createSubsBinary(data, ref index);
 
                 if (subsCount != 0) //point number array of double (refering to a point in selection)
                     retSL.pointList = createPointList(data, ref index);
@@ -991,12 +991,12 @@ namespace FS5FunctionDiagram
                     if (gpo.GetType() == typeof(TextboxGraphic))
                     {
                         TextboxGraphic tbg = gpo as TextboxGraphic;
-                        if (tbg.isDescription) description = tbg;
+                        if (tbg.IsSignalLineDescription) description = tbg;
                     }
                     if (gpo.GetType() == typeof(SignalLineArrowGraphic))
                     {
                         SignalLineArrowGraphic slag = gpo as SignalLineArrowGraphic;
-                        if (slag.isStart) startArrow = slag;
+                        if (slag.IsStartArrow) startArrow = slag;
                         else endArrow = slag;
                     }
                 }
@@ -1016,6 +1016,25 @@ namespace FS5FunctionDiagram
         /// </summary>
         /// <param name="point"></param>
         /// <returns></returns>
+        private bool completed = false;
+        /// <summary>
+        /// Set once the user has finished drawing the line.
+        /// </summary>
+        internal bool Completed
+        {
+            get { return completed; }
+            set { completed = value; }
+        }
+
+        /// <summary>
+        /// A line is drawn from its points' coordinates, so its own origin is put back to 0,0.
+        /// </summary>
+        internal void normalizePosition()
+        {
+            x = 0.0;
+            y = 0.0;
+        }
+
         internal bool appendPoint(SignalLinePointGraphic point)
         {
             try
@@ -1026,15 +1045,15 @@ namespace FS5FunctionDiagram
                 // turned-on arrow appears at the end of the line.
                 if (!showEndArrow) //The endarrow has to be updated if the end point is moved and it indicates the end of the signal line
                     endArrowPointNo = points.Count - 1;
-                point.PSO = this;
+                point._f47eb_ = this;
 
                 try
                 {
                     // All signal lines are updated, because connectors on other lines can depend
                     // on where this line's points are.
-                    Dsd.SignalLines.ForEach(slg => slg.Resize());
+                    Dsd.SignalLines.ForEach(slg => slg._f47dd_());
                 }
-                catch (DSD.DSDInconsistencyException)
+                catch (DsdException)
                 {
                     MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
                 }
@@ -1073,14 +1092,14 @@ namespace FS5FunctionDiagram
                     endArrowRelPos = 0.0;
                 foreach (SignalLinePointGraphic slpg in connectors)
                 {
-                    slpg.connectorPointNo += 1;
+                    slpg._f47e6_ += 1;
                 }
-                point.PSO = this;
+                point._f47eb_ = this;
                 try
                 {
-                    Dsd.SignalLines.ForEach(slg => slg.Resize());
+                    Dsd.SignalLines.ForEach(slg => slg._f47dd_());
                 }
-                catch (DSD.DSDInconsistencyException)
+                catch (DsdException)
                 {
                     MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
                 }
@@ -1108,9 +1127,9 @@ namespace FS5FunctionDiagram
 
                 //Change start or end if the deleted point is one of them
                 if (isLastPoint(point))
-                    end = point.prevSLPG;
+                    end = point._f47ed_;
                 else if (isFirstPoint(point))
-                    start = point.nextSLPG;
+                    start = point._f47ec_;
 
                 //Adoption of endArrowPointNo
                 int pointNo = getPointNo(point);
@@ -1142,12 +1161,12 @@ namespace FS5FunctionDiagram
                 {
                     // Connectors follow the same rule as the description, since connectorPointNo
                     // also names the start of a segment.
-                    if (connector.connectorPointNo + 1 == pointNo && pointNo == points.Count - 1 ||
-                        pointNo <= connector.connectorPointNo)
+                    if (connector._f47e6_ + 1 == pointNo && pointNo == points.Count - 1 ||
+                        pointNo <= connector._f47e6_)
                     {
-                        connector.connectorPointNo -= 1;
-                        if (connector.connectorPointNo < 0)
-                            connector.connectorPointNo = 0;
+                        connector._f47e6_ -= 1;
+                        if (connector._f47e6_ < 0)
+                            connector._f47e6_ = 0;
                     }
                 }
                 points.Remove(point);
@@ -1160,18 +1179,18 @@ namespace FS5FunctionDiagram
                 {
                     connectors.ForEach(delegate (SignalLinePointGraphic con)
                         {
-                            con.isConnector = false;
-                            con.connectorPSO = null;
+                            con._f47e9_ = false;
+                            con._f47e8_ = null;
                         });
                     foreach (SignalLinePointGraphic item in points)
                     {
-                        item.PSO = null;
+                        item._f47eb_ = null;
                     }
                     try
                     {
                         Dsd.SignalLines.Remove(this);
                     }
-                    catch (DSD.DSDInconsistencyException)
+                    catch (DsdException)
                     {
                         MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
                     }
@@ -1181,13 +1200,13 @@ namespace FS5FunctionDiagram
                 {
                     foreach (SignalLinePointGraphic item in connectors)
                     {
-                        item.updateConnectionPoint();
+                        item._f47f7_();
                     }
                     try
                     {
-                        Dsd.SignalLines.ForEach(slg => slg.Resize());
+                        Dsd.SignalLines.ForEach(slg => slg._f47dd_());
                     }
-                    catch (DSD.DSDInconsistencyException)
+                    catch (DsdException)
                     {
                         MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
                     }
@@ -1206,7 +1225,7 @@ namespace FS5FunctionDiagram
         /// This method inserts a new point at position index.
         /// </summary>
         /// <param name="point">the new point</param>
-        /// <param name="index">position of new point in list. Positions is *before* given index, i.e. point is new points[index]</param>
+        /// <param name="index">position of new point in list. Position is *before* given index, i.e. point is new points[index]</param>
         /// <returns></returns>
         internal bool insertPoint(SignalLinePointGraphic point, int index)
         {
@@ -1221,11 +1240,11 @@ namespace FS5FunctionDiagram
                     endArrowPointNo++;
                 foreach (SignalLinePointGraphic connector in connectors)
                 {
-                    if (connector.connectorPointNo >= index)
-                        connector.connectorPointNo++;
+                    if (connector._f47e6_ >= index)
+                        connector._f47e6_++;
                 }
 
-                point.PSO = this;
+                point._f47eb_ = this;
                 // The attachment points are worked out again from the current screen positions,
                 // because one segment has been split in two and a relative position on it would
                 // otherwise point at the wrong place.
@@ -1235,9 +1254,9 @@ namespace FS5FunctionDiagram
 
                 try
                 {
-                    Dsd.SignalLines.ForEach(slg => slg.Resize());
+                    Dsd.SignalLines.ForEach(slg => slg._f47dd_());
                 }
-                catch (DSD.DSDInconsistencyException) { MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard."); }
+                catch (DsdException) { MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard."); }
                 return true;
             }
             catch (System.Exception ex)
@@ -1325,7 +1344,7 @@ namespace FS5FunctionDiagram
                 Dsd.ToViewportCoordinates(ref two_x, ref two_y, one.Parent);
 
                 // get coordinates for projection
-                double cxtemp = projection(xmin, ymin, xmin - two_x, ymin - two_y, x, y, ymin - two_y, two_x - xmin, ref cx, ref cy);
+                double cxtemp = intersectionPointByDirection(xmin, ymin, xmin - two_x, ymin - two_y, x, y, ymin - two_y, two_x - xmin, ref cx, ref cy);
 
                 // When projection returns -1 and the projected point falls inside the segment's
                 // box, within a tolerance of 0.001 on the product, the query point is taken as
@@ -1385,9 +1404,9 @@ namespace FS5FunctionDiagram
             if (point == null) return false;
             SignalLineGraphic parent = null;
             int array_pos = -1;
-            if (point.PSO != null)
+            if (point._f47eb_ != null)
             {
-                parent = point.PSO;
+                parent = point._f47eb_;
                 array_pos = parent.getPointNo(point);
             }
             bool do_it = false;
@@ -1490,7 +1509,7 @@ namespace FS5FunctionDiagram
             int ret = 0;
             double xx = x;
             double yy = y;
-            foreach (GraphicObject gpo in referredSubObjects)
+            foreach (GraphicObject gpo in Subobjects)
             {
                 ret = gpo.LeftMouseDown(x - X, y - Y);
                 if (ret != 0) return ret;
@@ -1536,7 +1555,7 @@ namespace FS5FunctionDiagram
                 case EditorMode.Select:
                 case EditorMode.Move:
                 case EditorMode.CopyText:
-                    if (Dsd.Mode == EditorMode.Move && Dsd.draggingDSW)
+                    if (Dsd.Mode == EditorMode.Move && Dsd.IsDragging)
                     {
                         ret = base.MouseDoubleClick(x, y);
                         return ret;
@@ -1563,7 +1582,7 @@ namespace FS5FunctionDiagram
                             double x_off, y_off;
                             foreach (SignalLinePointGraphic spg in points)
                             {
-                                if (spg.isConnector)
+                                if (spg._f47e9_)
                                 {
                                     x_off = xx;
                                     y_off = yy;
@@ -1583,15 +1602,15 @@ namespace FS5FunctionDiagram
                         //Create dialog of signal line
                         SignalLineDialog cfg = new SignalLineDialog(
                             showStartArrow, showEndArrow,
-                            showDescription, showAdditonalDescription, color, LineStyle, Dsd.mode);
+                            showDescription, showAdditonalDescription, color, LineStyle, Dsd.Help);
                         if (cfg.ShowDialog() == DialogResult.OK)
                         {
-                            Dsd.actionPerformed();
+                            Dsd.SaveUndoState();
 
-                            color = cfg.Color;
+                            color = cfg.LineColor;
                             LineStyle = cfg.LineStyle;
                             showDescription = cfg.ShowDescription;
-                            showAdditonalDescription = cfg.ShowAdditionalText;
+                            showAdditonalDescription = cfg.ShowAdditionalDescription;
 
                             //Handle visibility of description
                             double xa;
@@ -1611,16 +1630,16 @@ namespace FS5FunctionDiagram
                                             TextboxGraphic.DefaultSize, TextboxGraphic.DefaultSize, -1, Dsd);
                                     setConnectionPoint();
                                     addSubObject(description);
-                                    description.isDescription = true;
+                                    description.IsSignalLineDescription = true;
                                 }
 
                                 //See if an additional description text was already added
-                                GraphicObject subGPO = description.referredSubObjects.Find(delegate (GraphicObject sobj)
+                                GraphicObject subGPO = description.Subobjects.Find(delegate (GraphicObject sobj)
                                 {
                                     if (sobj.GetType() == typeof(TextboxGraphic))
                                     {
                                         TextboxGraphic tg = sobj as TextboxGraphic;
-                                        if (tg.isAdditDescription) return true;
+                                        if (tg.IsSignalLineAdditionalDescription) return true;
                                     }
                                     return false;
                                 });
@@ -1631,7 +1650,7 @@ namespace FS5FunctionDiagram
                                     {
                                         TextboxGraphic addDescription =
                                             new TextboxGraphic(TextboxGraphic.DefaultSize + 5, TextboxGraphic.DefaultSize / 2.0 - 10, 50, 20, -1, Dsd);
-                                        addDescription.isAdditDescription = true;
+                                        addDescription.IsSignalLineAdditionalDescription = true;
                                         description.addSubObject(addDescription);
                                     }
                                 }
@@ -1647,9 +1666,9 @@ namespace FS5FunctionDiagram
                                 }
                             }
 
-                            showStartArrow = cfg.ShowStartArrow;
+                            showStartArrow = cfg.StartArrow;
                             SignalLinePointGraphic p, q;
-                            if (cfg.ShowStartArrow)
+                            if (cfg.StartArrow)
                             {
                                 if (startArrow == null)
                                 {
@@ -1695,8 +1714,8 @@ namespace FS5FunctionDiagram
                                     startArrowRelPos = 1.0;
                                 }
                             }
-                            showEndArrow = cfg.ShowEndArrow;
-                            if (cfg.ShowEndArrow)
+                            showEndArrow = cfg.EndArrow;
+                            if (cfg.EndArrow)
                             {
                                 if (endArrow == null)
                                 {
@@ -1743,7 +1762,7 @@ namespace FS5FunctionDiagram
                                     endArrowRelPos = 0.0;
                                 }
                             }
-                            Invalidate();
+                            Resize();
                         }
                         ret = 1;
                         return ret;
@@ -1763,7 +1782,7 @@ namespace FS5FunctionDiagram
             double yy = y;
             if (Dsd.Mode == EditorMode.Select && isOnPathPoint(ref xx, ref yy))
             {
-                Dsd.changeCursor(Cursors.Arrow);
+                Dsd.OnCursorChange(Cursors.Arrow);
                 return 1;
             }
             else
@@ -1780,7 +1799,7 @@ namespace FS5FunctionDiagram
                 {
                     deleteSignalLine();
                     Dsd.SelectedObject = null;
-                    Dsd.Invalidate();
+                    Dsd.OnInvalidate();
                     return 1;
                 }
             }
@@ -1793,15 +1812,15 @@ namespace FS5FunctionDiagram
         {
             try
             {
-                Dsd.actionPerformed();
+                Dsd.SaveUndoState();
                 Dictionary<GraphicObject, bool> removeDic = null;
                 if (Dsd.TypeDic.ContainsKey(typeof(SignalLinePointGraphic)))
                     removeDic = Dsd.TypeDic[typeof(SignalLinePointGraphic)];
 
                 connectors.ForEach(delegate (SignalLinePointGraphic con)
                 {
-                    con.isConnector = false;
-                    con.connectorPSO = null;
+                    con._f47e9_ = false;
+                    con._f47e8_ = null;
                 }
                 );
 
@@ -1809,14 +1828,14 @@ namespace FS5FunctionDiagram
                 {
                     // Points owned by another object only lose their link to this line. Only
                     // points that belong to the line itself are removed from the diagram.
-                    if (!point.privateSLPG)
+                    if (!point._f47ea_)
                     {
                         point.removeFromParent();
                         removeDic.Remove(point);
                     }
                     else
                     {
-                        point.PSO = null;
+                        point._f47eb_ = null;
                     }
                 });
                 if (Dsd.TypeDic.ContainsKey(GetType()))
@@ -1826,7 +1845,7 @@ namespace FS5FunctionDiagram
                 {
                     Dsd.SignalLines.Remove(this);
                 }
-                catch (DSD.DSDInconsistencyException) { MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard."); }
+                catch (DsdException) { MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard."); }
                 removeFromParent();
                 return true;
             }
@@ -1872,7 +1891,7 @@ namespace FS5FunctionDiagram
         {
             foreach (SignalLinePointGraphic slpg in connectors)
             {
-                slpg.updateConnectionPoint();
+                slpg._f47f7_();
             }
         }
 
@@ -1938,15 +1957,15 @@ namespace FS5FunctionDiagram
 
         internal void findSubObjects()
         {
-            foreach (GraphicObject gpo in referredSubObjects)
+            foreach (GraphicObject gpo in Subobjects)
             {
                 if (gpo.GetType() == typeof(TextboxGraphic))
                 {
-                    if ((gpo as TextboxGraphic).isDescription) description = gpo as TextboxGraphic;
+                    if ((gpo as TextboxGraphic).IsSignalLineDescription) description = gpo as TextboxGraphic;
                 }
                 else if (gpo.GetType() == typeof(SignalLineArrowGraphic))
                 {
-                    if ((gpo as SignalLineArrowGraphic).isStart) startArrow = gpo as SignalLineArrowGraphic;
+                    if ((gpo as SignalLineArrowGraphic).IsStartArrow) startArrow = gpo as SignalLineArrowGraphic;
                     else endArrow = gpo as SignalLineArrowGraphic;
                 }
             }
@@ -1966,7 +1985,7 @@ namespace FS5FunctionDiagram
         protected override internal void convertToCirc(double xOffset, double yOffset, ref StringBuilder builder)
         {
             foreach (Primitive pri in Primitives)
-                if (pri.GetType() != typeof(PSOPointer))
+                if (pri.GetType() != typeof(PrimitiveTriangle))
                     pri.createCircString(xOffset, yOffset, ref builder);
             foreach (GraphicObject gpo in subObjects) gpo.convertToCirc(xOffset + x, yOffset + y, ref builder);
         }
@@ -2001,7 +2020,7 @@ namespace FS5FunctionDiagram
             {
                 if (showAdditonalDescription && description != null)
                 {
-                    GraphicObject gpo1 = description.referredSubObjects.Find(delegate(GraphicObject d) { return d is TextboxGraphic; });
+                    GraphicObject gpo1 = description.Subobjects.Find(delegate(GraphicObject d) { return d is TextboxGraphic; });
                     if (gpo1 == null)
                         return base.getToplevelCoordinates(out xmin, out xmax, out ymin, out ymax);
                     double tmpx = 0.0, tmpy = 0.0;
@@ -2018,7 +2037,7 @@ namespace FS5FunctionDiagram
             return base.getToplevelCoordinates(out xmin, out xmax, out ymin, out ymax);
         }
 
-        internal void Resize()  //called every time something involving the rectangle changes
+        internal void _f47dd_()  //called every time something involving the rectangle changes
         {
             //Get min/max x and y pos of all points
             double xmin = double.MaxValue;
@@ -2054,12 +2073,12 @@ namespace FS5FunctionDiagram
                     description.Y = ddy - y - description.Height / 2.0;
                     if (showAdditonalDescription)
                     {
-                        GraphicObject sobj = description.referredSubObjects.Find(delegate(GraphicObject sub) {
-                            if (sub.GetType() == typeof(TextboxGraphic) && (sub as TextboxGraphic).isAdditDescription) return true; else return false; });
+                        GraphicObject sobj = description.Subobjects.Find(delegate(GraphicObject sub) {
+                            if (sub.GetType() == typeof(TextboxGraphic) && (sub as TextboxGraphic).IsSignalLineAdditionalDescription) return true; else return false; });
                         if (sobj != null)
                         {
                             double x_1, y_1;
-                            if (!Dsd.checkOverlap(sobj, out x_1, out y_1))
+                            if (!Dsd.CheckInsideViewport(sobj, out x_1, out y_1))
                             {
                                 sobj.X += x_1; sobj.Y += y_1;
                             }
@@ -2128,60 +2147,60 @@ namespace FS5FunctionDiagram
             }
             foreach (SignalLinePointGraphic sp in connectors)
             {
-                SignalLinePointGraphic sp0 = getGraphicObject(sp.connectorPointNo);
-                SignalLinePointGraphic sp1 = getGraphicObject(sp.connectorPointNo + 1);
+                SignalLinePointGraphic sp0 = getGraphicObject(sp._f47e6_);
+                SignalLinePointGraphic sp1 = getGraphicObject(sp._f47e6_ + 1);
                 if (sp1 != null && sp0 != null)
                 {
                     double x0 = sp0.X, x1 = sp1.X, y0 = sp0.Y, y1 = sp1.Y;
                     Dsd.ToViewportCoordinates(ref x0, ref y0, sp0.Parent);
                     Dsd.ToViewportCoordinates(ref x1, ref y1, sp1.Parent);
-                    double signlineMiddleX = sp.connectorRelPos * x0 + (1 - sp.connectorRelPos) * x1;
-                    double signlineMiddleY = sp.connectorRelPos * y0 + (1 - sp.connectorRelPos) * y1;
+                    double signlineMiddleX = sp._f47e7_ * x0 + (1 - sp._f47e7_) * x1;
+                    double signlineMiddleY = sp._f47e7_ * y0 + (1 - sp._f47e7_) * y1;
                     // A connector moves to the column under its new y position, and its
                     // coordinates are then changed to be relative to that parent.
-                    DiagramColumnGraphic newConnParent = Dsd.findDSWYrel(signlineMiddleY);
+                    DiagramColumnGraphic newConnParent = Dsd.GetDiagramColumnAtY(signlineMiddleY);
                     if (newConnParent != null && newConnParent != sp.Parent)
                     {
                         sp.removeFromParent();
                         newConnParent.addSubObject(sp);
                     }
-                    Dsd.RootObject.calculateCoordinatesForGraphicObject(sp.Parent, ref signlineMiddleX, ref signlineMiddleY);
+                    Dsd.Viewport.calculateCoordinatesForGraphicObject(sp.Parent, ref signlineMiddleX, ref signlineMiddleY);
                     sp.X = signlineMiddleX; sp.Y = signlineMiddleY;
                 }
             }
-            Invalidate();
+            Resize();
         }
-        protected override internal void Invalidate()
+        protected override internal void Resize()
         {
-            base.Invalidate();
+            base.Resize();
             Primitives.Clear();
-            GraphicStyle pen = DSD.Pens.DefaultPen.clone();
+            GraphicStyle pen = DSD.Styles.SignalConnectorLine.Clone();
             // The pen width is half the zoom, with a minimum of 1 pixel. It is doubled while the
             // line is selected.
             pen.Width = (float)(Dsd.Zoom * 0.5 < 1.0 ? 1.0 : Dsd.Zoom * 0.5);
             Color c = pen.BorderColor = color;
-            pen.Color = c;
+            pen._f3957_ = c;
             pen.DashStyle = LineStyle;
 
             if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)        //selected
             {
-                pen.Color = c = DSD.Pens.SelectPen.Color;
+                pen._f3957_ = c = DSD.Styles.SelectionColor;
                 pen.BorderColor = c;
                 pen.Width *= 2;
             }
             foreach (SignalLinePointGraphic slpg in points)     //connecting lines
             {
                 pen.DashStyle = LineStyle;
-                if (slpg.nextSLPG != null)
+                if (slpg._f47ec_ != null)
                 {
-                    SignalLinePointGraphic node = slpg.nextSLPG;
+                    SignalLinePointGraphic node = slpg._f47ec_;
                     double slpgx = slpg.X;
                     double slsgx = node.X;
                     double slpgy = slpg.Y;
                     double slsgy = node.Y;
                     Dsd.ToViewportCoordinates(ref slpgx, ref slpgy, slpg.Parent);
                     Dsd.ToViewportCoordinates(ref slsgx, ref slsgy, node.Parent);
-                    if (Dsd.Mode == EditorMode.Move && Dsd.SelectedObject != null && Dsd.draggingDSW)
+                    if (Dsd.Mode == EditorMode.Move && Dsd.SelectedObject != null && Dsd.IsDragging)
                     {
                         // While a column is being dragged, segments that touch the selected point
                         // or its parent column are drawn dashed.
@@ -2200,29 +2219,29 @@ namespace FS5FunctionDiagram
                     double slpgx = slpg.X;
                     double slpgy = slpg.Y;
                     Dsd.ToViewportCoordinates(ref slpgx, ref slpgy, slpg.Parent);
-                    Primitives.Add(new PrimitiveArrowRectangle(
+                    Primitives.Add(new PrimitiveRectangle(
                         slpgx - slpg.Width / 2.0,
                         slpgy - slpg.Height / 2.0,
                         slpg.Width,
                         slpg.Height,
-                        (Dsd.SelectedObject != null && Dsd.SelectedObject == slpg) ? DSD.Pens.BluePen : DSD.Pens.BlackPen));
+                        (Dsd.SelectedObject != null && Dsd.SelectedObject == slpg) ? DSD.Styles.SelectionStyleBorder : DSD.Styles.BlackFrameWhiteStyle));
                 }
                 else if (Dsd.SelectedObject != null && Dsd.SelectedObject == slpg && points.Contains(slpg))
                 {
                     double slpgx = slpg.X;
                     double slpgy = slpg.Y;
                     Dsd.ToViewportCoordinates(ref slpgx, ref slpgy, slpg.Parent);
-                    Primitives.Add(new PrimitiveArrowRectangle(
+                    Primitives.Add(new PrimitiveRectangle(
                         slpgx - slpg.Width / 2.0,
                         slpgy - slpg.Height / 2.0,
                         slpg.Width,
                         slpg.Height,
-                        DSD.Pens.BlackPen));
-                    Primitives.Add(new PrimitiveArrowRectangle(
+                        DSD.Styles.BlackFrameWhiteStyle));
+                    Primitives.Add(new PrimitiveRectangle(
                         slpgx - slpg.Width / 2.0,
                         slpgy - slpg.Height / 2.0,
                         slpg.Width,
-                        slpg.Height, DSD.Pens.BluePen));
+                        slpg.Height, DSD.Styles.SelectionStyleBorder));
                 }
             }
         }

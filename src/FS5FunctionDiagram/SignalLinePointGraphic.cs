@@ -86,13 +86,13 @@ namespace FS5FunctionDiagram
                 // reference is dropped; on setting, the relative position is computed before the
                 // point registers with the new line.
                 if (value == null)
-                    if (connectionParentLine != null) connectionParentLine._f47d7_(this);
+                    if (connectionParentLine != null) connectionParentLine.removeConnector(this);
                 connectionParentLine = value;
                 if (value == null) return;
                 // _f47f7_ reads connectionParentLine, so the field must already hold the new line
                 // at this point.
                 _f47f7_();
-                connectionParentLine._f3a81_(this);
+                connectionParentLine.addNewConnector(this);
             }
         }
 
@@ -137,8 +137,8 @@ namespace FS5FunctionDiagram
             {
                 if (_f47eb_ != null)
                 {
-                    int i = _f47eb_._f47d2_(this);
-                    return signalLine._f47cf_(i + 1);
+                    int i = _f47eb_.getPointNo(this);
+                    return signalLine.getGraphicObject(i + 1);
                 }
                 else return null;
             }
@@ -150,8 +150,8 @@ namespace FS5FunctionDiagram
             {
                 if (_f47eb_ != null)
                 {
-                    int i = _f47eb_._f47d2_(this);
-                    return signalLine._f47cf_(i - 1);
+                    int i = _f47eb_.getPointNo(this);
+                    return signalLine.getGraphicObject(i - 1);
                 }
                 else return null;
             }
@@ -162,7 +162,7 @@ namespace FS5FunctionDiagram
             get
             {
                 if (signalLine == null) return false;
-                else if (signalLine._f47cd_(this)) return true;
+                else if (signalLine.isFirstPoint(this)) return true;
                 else return false;
             }
         }
@@ -172,9 +172,16 @@ namespace FS5FunctionDiagram
             get
             {
                 if (signalLine == null) return false;
-                else if (signalLine._f47ce_(this)) return true;
+                else if (signalLine.isLastPoint(this)) return true;
                 else return false;
             }
+        }
+        /// <summary>
+        /// True for the first and the last point of its signal line.
+        /// </summary>
+        internal bool IsEndPoint
+        {
+            get { return _f47ee_ || _f47ef_; }
         }
         #endregion properties
 
@@ -422,7 +429,7 @@ namespace FS5FunctionDiagram
                 if (int.TryParse(var, out parse) == false) return null;
                 // In the text form the start-point flag is stored as an integer, and only 1 means
                 // true.
-                skel._f47f1_ = parse == 1;
+                skel.connectedWithStartPointP = parse == 1;
             }
             else return null;
             var = GraphicObject.getToken(index++, mc);
@@ -457,10 +464,10 @@ namespace FS5FunctionDiagram
                 index = index + 4;// for super (always -1)
                 skel.connectionType = GraphicObject.getInt(data, ref index);
                 skel.connLine = GraphicObject.getInt(data, ref index);
-                skel._f47f1_ = GraphicObject.getBool(data, ref index);
+                skel.connectedWithStartPointP = GraphicObject.getBool(data, ref index);
                 skel.connectionPointNo = GraphicObject.getInt(data, ref index);
                 skel.connectionRelPos = GraphicObject.getDouble(data, ref index);
-                if (skel._f46f0_)
+                if (skel.hasSubs)
                 {
                     skel.subs = GraphicObject.createSubsBinary(data, ref index); // fill SignalLinePointGraphic.subs 
                 }
@@ -519,7 +526,7 @@ namespace FS5FunctionDiagram
                     xmlAttribute = xmlDocument.CreateAttribute("points-index");
                     // The position in the line's point list is stored so that the loader can put
                     // this instance back into the same slot.
-                    xmlAttribute.Value = signalLine._f47d2_(this).ToString();
+                    xmlAttribute.Value = signalLine.getPointNo(this).ToString();
                     xmlElement.SetAttributeNode(xmlAttribute);
                 }
                 if (connectionParentLine != null)
@@ -565,7 +572,7 @@ namespace FS5FunctionDiagram
                     // The point is registered with the parent line before the field is set,
                     // without going through the property setter, so the relative position is not
                     // recomputed and is taken from the file below.
-                    slg._f3a81_(this);
+                    slg.addNewConnector(this);
                     connectionParentLine = slg;
                 }
                 if (element.HasAttribute("signal-line-id"))
@@ -575,13 +582,13 @@ namespace FS5FunctionDiagram
                     signalLine = slg;
                     var = element.GetAttribute("points-index");
                     int index = int.Parse(var);
-                    List<SignalLinePointGraphic> slg_Points = slg._f47d1_();
+                    List<SignalLinePointGraphic> slg_Points = slg.getPointList();
                     // The line already holds an entry at this index, which is replaced by this
                     // instance; the index must be inside the list or an exception occurs and the
                     // read returns false.
                     slg_Points.RemoveAt(index);
                     slg_Points.Insert(index, this);
-                    slg._f47d0_(slg_Points);
+                    slg.setPointList(slg_Points);
                 }
                 var = element.GetAttribute("relative-pos");
                 connectionRelPos = double.Parse(var);
@@ -711,7 +718,7 @@ namespace FS5FunctionDiagram
                     Dsd.ToViewportCoordinates(ref x_, ref y_, parent);
                     // From a signal connector, with the flag set, the preview is a three-segment
                     // route to the grid node under the mouse instead of a straight line.
-                    if (_f47ea_ && Dsd._f46cc_)
+                    if (_f47ea_ && Dsd.IsMouseDown)
                     {
                         DiagramColumnGraphic dcg;
                         try
@@ -724,7 +731,7 @@ namespace FS5FunctionDiagram
                         }
                         Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg, ref x2, ref y2);
                         int a, b;
-                        dcg._f4781_(x2, y2, out x2, out y2, out a, out b);
+                        dcg.snapToGrid(x2, y2, out x2, out y2, out a, out b);
                         Dsd.ToViewportCoordinates(ref x2, ref y2, dcg);
                         double x3 = x_;
                         // Offsets the bend vertically by half the horizontal distance, so the
@@ -757,7 +764,7 @@ namespace FS5FunctionDiagram
                         Dsd.OnCursorChange(Cursors.Arrow);
                         break;
                     }
-                    if (Dsd._f46cd_ && Dsd.IsMouseMoving)
+                    if (Dsd.IsDragging && Dsd.IsMouseMoving)
                     {
                         // Hold the point at the border of DistanceStepDiagram
                         double xt = x, yt = y;
@@ -782,14 +789,14 @@ namespace FS5FunctionDiagram
                             break;
                         }
                         Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg2, ref xt, ref yt);
-                        int a = dcg2._f4782_(xt);
-                        int b = dcg2._f4783_(yt);
-                        NodeGraphic mg = dcg2._f477c_(a, b);
+                        int a = dcg2.getStep(xt);
+                        int b = dcg2.getState(yt);
+                        NodeGraphic mg = dcg2.findNode(a, b);
                         double rx, ry;
                         // A guide is drawn only when the node under the mouse differs from the
                         // node this point currently sits on.
-                        if (mg != null && dcg._f4781_(this.x, this.y, out rx, out ry, out a, out b) &&
-                            mg != dcg._f477c_(a, b) && mg.pointInsideBB(xt, yt))
+                        if (mg != null && dcg.snapToGrid(this.x, this.y, out rx, out ry, out a, out b) &&
+                            mg != dcg.findNode(a, b) && mg.pointInsideBB(xt, yt))
                         {
                             xt = X; yt = Y;
                             double x3 = mg.X + NodeGraphic.Radius;
@@ -826,7 +833,7 @@ namespace FS5FunctionDiagram
                         }
                     }
                     // search for connection points of an defined signal line only at the ends and inside of an ORed Or an ANDed line 
-                    if (signalLine == null || signalLine._f47cd_(this) || signalLine._f47ce_(this))
+                    if (signalLine == null || signalLine.isFirstPoint(this) || signalLine.isLastPoint(this))
                     {
                         bool connectionPointFound = false;
                         double x3 = d_x2;
@@ -862,12 +869,12 @@ namespace FS5FunctionDiagram
                                 // and the outer catch handles only DsdAbortException.
                                 Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg, ref x3, ref y3);
                                 int i, j;
-                                if (dcg._f4786_(x3, y3, out i, out j) &&
+                                if (dcg.isOnNode(x3, y3, out i, out j) &&
                                     Control.ModifierKeys != Keys.Alt)
                                 {
                                     connectionPointFound = true;
-                                    x3 = dcg._f4784_(i);
-                                    y3 = dcg._f4785_(j);
+                                    x3 = dcg.getStepX(i);
+                                    y3 = dcg.getStateY(j);
                                     Dsd.ToViewportCoordinates(ref x3, ref y3, dcg);
                                 }
                                 else
@@ -918,7 +925,7 @@ namespace FS5FunctionDiagram
                         int n = 0;
                         // A connection point can only slide along its parent line, so the dragged
                         // position is projected onto that line.
-                        _f47e8_._f47d3_(ref x2, ref y2, ref n);
+                        _f47e8_.findPointOnPath(ref x2, ref y2, ref n);
                         switch (connectionType)
                         {
                             case ConnectionOperator.Or: previewPrimList.Add(new PrimitiveEllipse(x2 - ConnectionDiameter / 2, y2 - ConnectionDiameter / 2,
@@ -956,13 +963,13 @@ namespace FS5FunctionDiagram
                                 x_ = x2;
                                 y_ = y2;
                                 Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg, ref x_, ref y_);
-                                int i = dcg._f4782_(x_);
-                                int j = dcg._f4783_(y_);
-                                NodeGraphic mg = dcg._f477c_(i, j);
+                                int i = dcg.getStep(x_);
+                                int j = dcg.getState(y_);
+                                NodeGraphic mg = dcg.findNode(i, j);
                                 if (mg != null && mg.pointInsideBB(x_, y_))
                                 {
-                                    x2 = dcg._f4784_(i);
-                                    y2 = dcg._f4785_(j);
+                                    x2 = dcg.getStepX(i);
+                                    y2 = dcg.getStateY(j);
                                     Dsd.ToViewportCoordinates(ref x2, ref y2, dcg);
                                     Dsd.OnCursorChange(DSD.ConnectCursor);
                                 }
@@ -1101,13 +1108,13 @@ namespace FS5FunctionDiagram
                             {
                                 double x2 = x_;
                                 double y2 = y_;
-                                int i = l_dcg._f4782_(x2);
-                                int j = l_dcg._f4783_(y2);
-                                NodeGraphic mg = l_dcg._f477c_(i, j);
+                                int i = l_dcg.getStep(x2);
+                                int j = l_dcg.getState(y2);
+                                NodeGraphic mg = l_dcg.findNode(i, j);
                                 if (mg != null && mg.pointInsideBB(x2, y2) && Control.ModifierKeys != Keys.Alt)
                                 {
-                                    this.x = l_dcg._f4784_(i);
-                                    this.y = l_dcg._f4785_(j);
+                                    this.x = l_dcg.getStepX(i);
+                                    this.y = l_dcg.getStateY(j);
                                 }
                                 else
                                 {
@@ -1156,7 +1163,7 @@ namespace FS5FunctionDiagram
                                 y_ -= Dsd.YDragStart;
                                 // The drop point is projected onto the parent line before the
                                 // target column is looked up.
-                                connectionParentLine._f47d3_(ref x_, ref y_, ref a);
+                                connectionParentLine.findPointOnPath(ref x_, ref y_, ref a);
                                 l_dcg = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(y_);
                                 if (l_dcg == null)
                                 {
@@ -1203,7 +1210,7 @@ namespace FS5FunctionDiagram
                 case EditorMode.DrawSignalLine:
                     // In line drawing mode with the flag set, the release keeps the point and
                     // creates nothing.
-                    if (Dsd._f46cd_) return 0;// hold point, but nothing created
+                    if (Dsd.IsDragging) return 0;// hold point, but nothing created
                     break;
             }
             int ret = base.LeftMouseUp(x, y);
@@ -1263,7 +1270,7 @@ namespace FS5FunctionDiagram
                 {
                     // A connection point is unregistered from its parent line before it is
                     // removed.
-                    if (_f47e9_) _f47e8_._f47d7_(this);
+                    if (_f47e9_) _f47e8_.removeConnector(this);
                     if (_f47eb_ == null)
                     {
                         removeFromParent();
@@ -1289,10 +1296,10 @@ namespace FS5FunctionDiagram
                 SignalLinkDialog signallineconnectiontype = new SignalLinkDialog(connectionType, Dsd.Help);
                 if (signallineconnectiontype.ShowDialog() == DialogResult.OK)
                 {
-                    if (connectionType != signallineconnectiontype._c297_)
+                    if (connectionType != signallineconnectiontype.ConverterType)
                     {
                         Dsd.SaveUndoState();
-                        connectionType = signallineconnectiontype._c297_;
+                        connectionType = signallineconnectiontype.ConverterType;
                         Resize();// update point representation
                     }
                 }
@@ -1356,11 +1363,11 @@ namespace FS5FunctionDiagram
             // The parent line works in top-level coordinates, so the local position is converted
             // before the nearest-segment search.
             Dsd.ToViewportCoordinates(ref x_, ref y_, parent);
-            connectionParentLine._f47d3_(ref x_, ref y_, ref i);
+            connectionParentLine.findPointOnPath(ref x_, ref y_, ref i);
             // calculate the relative position and the previous point number
             double f = 0.5;
-            SignalLinePointGraphic spg1 = connectionParentLine._f47cf_(i);
-            SignalLinePointGraphic spg2 = connectionParentLine._f47cf_(i + 1);
+            SignalLinePointGraphic spg1 = connectionParentLine.getGraphicObject(i);
+            SignalLinePointGraphic spg2 = connectionParentLine.getGraphicObject(i + 1);
             // If the nearest-segment search yields no valid pair of points, the stored relative
             // position and point number are left unchanged.
             if (spg1 == null || spg2 == null) return;

@@ -4,11 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using FluidDrawLib.cs;
-using FluidDraw.cs;
-using FTClasses.cs;
-using FTClasses.Serialization;
-using FTClasses.IO;
 
 
 namespace FS5FunctionDiagram
@@ -69,7 +64,7 @@ namespace FS5FunctionDiagram
 
             // Translation runs after InitializeComponent, because the "~" texts set there are the
             // keys it replaces.
-            DSD.ApplyDictionary(this, DSD.TranslateDic, toolTip);
+            DSD.ReplaceTildeTexts(this, DSD.TranslateDic, toolTip);
 
             this._invokeHelpDelegate = openHelp;
        }

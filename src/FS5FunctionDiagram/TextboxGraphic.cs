@@ -250,27 +250,27 @@ namespace FS5FunctionDiagram
 
                 int textLength = GraphicObject.getInt(data, ref index);
                 int attribs = GraphicObject.getInt(data, ref index);
-                if (Flags.isFlagSet((long)Flags.TextboxAttributes.HAlignCenter, attribs))
+                if (Flags.isFlagSet((long)Flags.ShowFontFlags.AllignHcenter, attribs))
                 {
                     this.horizontalAlignment = HorizontalAlignment.Centered;
                 }
-                else if (Flags.isFlagSet((long)Flags.TextboxAttributes.HAlignRight, attribs))
+                else if (Flags.isFlagSet((long)Flags.ShowFontFlags.AllignRight, attribs))
                 {
                     this.horizontalAlignment = HorizontalAlignment.Right;
                 }
-                else if (Flags.isFlagSet((long)Flags.TextboxAttributes.HAlignLeft, attribs))
+                else if (Flags.isFlagSet((long)Flags.ShowFontFlags.AllignLeft, attribs))
                 {
                     this.horizontalAlignment = HorizontalAlignment.Left;
                 }
-                if (Flags.isFlagSet((long)Flags.TextboxAttributes.VAlignCenter, attribs))
+                if (Flags.isFlagSet((long)Flags.ShowFontFlags.AllignVcenter, attribs))
                 {
                     this.verticalAlignment = VerticalAlignment.Centered;
                 }
-                else if (Flags.isFlagSet((long)Flags.TextboxAttributes.VAlignBottom, attribs))
+                else if (Flags.isFlagSet((long)Flags.ShowFontFlags.AllignDown, attribs))
                 {
                     this.verticalAlignment = VerticalAlignment.Bottom;
                 }
-                else if (Flags.isFlagSet((long)Flags.TextboxAttributes.VAlignTop, attribs))
+                else if (Flags.isFlagSet((long)Flags.ShowFontFlags.AllignUp, attribs))
                 {
                     this.verticalAlignment = VerticalAlignment.Top;
                 }
@@ -295,13 +295,13 @@ namespace FS5FunctionDiagram
                         this.IsSignalDescription = true;
                         // Looking up this id in IdAttributeMap and IdParentMap requires the base
                         // read to have registered it; a missing key throws KeyNotFoundException.
-                        if (!Flags.isFlagSet((long)Flags.TextboxAttributes.Selectable, dsdTop.IdAttributeMap[id]))
+                        if (!Flags.isFlagSet((long)Flags.ShowFrameFlags.Markable, dsdTop.IdAttributeMap[id]))
                             (dsdTop.IdObjectMap[dsdTop.IdParentMap[id]] as SignalGraphic).HideBasicDescription = true;
                         break;
                     case -3:
                         this.IsDiagramTextbox = true;
                         // A diagram textbox that is not selectable is shown in its column.
-                        var show = !Flags.isFlagSet((long)Flags.TextboxAttributes.Selectable, dsdTop.IdAttributeMap[id]);
+                        var show = !Flags.isFlagSet((long)Flags.ShowFrameFlags.Markable, dsdTop.IdAttributeMap[id]);
 
                         // The first diagram textbox read under a column keeps -1 and becomes the
                         // description; any later one finds that sibling and takes -2, the number.
@@ -324,9 +324,9 @@ namespace FS5FunctionDiagram
                         if (colDg != null)
                         {
                             if(position == -1)
-                                colDg.isDiagramDescription = show;
+                                colDg.ShowText1 = show;
                             else
-                                colDg.isDiagramNumber = show;
+                                colDg.ShowText2 = show;
                         }
                         break;
                     case -4: this.IsSignalLineDescription = true; break;
@@ -344,7 +344,7 @@ namespace FS5FunctionDiagram
                 // attributes; column cells keep the frame set above.
                 if (position < 0)
                 {
-                    if (Flags.isFlagSet((long)Flags.TextboxAttributes.DrawFrame, dsdTop.IdAttributeMap[id]))
+                    if (Flags.isFlagSet((long)Flags.ShowFrameFlags.Borders, dsdTop.IdAttributeMap[id]))
                         this.drawFrame = true;
                     else
                         this.drawFrame = false;
@@ -416,29 +416,29 @@ namespace FS5FunctionDiagram
                     long val;
                     if (!long.TryParse(temp, out val)) return false;
 
-                    if (Flags.isFlagSet((long)Flags.TextboxAttributes.HAlignCenter, val))
+                    if (Flags.isFlagSet((long)Flags.ShowFontFlags.AllignHcenter, val))
                     {
                         this.horizontalAlignment = HorizontalAlignment.Centered;
                     }
-                    else if (Flags.isFlagSet((long)Flags.TextboxAttributes.HAlignRight, val))
+                    else if (Flags.isFlagSet((long)Flags.ShowFontFlags.AllignRight, val))
                     {
                         this.horizontalAlignment = HorizontalAlignment.Right;
                     }
-                    else if (Flags.isFlagSet((long)Flags.TextboxAttributes.HAlignLeft, val))
+                    else if (Flags.isFlagSet((long)Flags.ShowFontFlags.AllignLeft, val))
                     {
                         this.horizontalAlignment = HorizontalAlignment.Left;
                     }
 
 
-                    if (Flags.isFlagSet((long)Flags.TextboxAttributes.VAlignCenter, val))
+                    if (Flags.isFlagSet((long)Flags.ShowFontFlags.AllignVcenter, val))
                     {
                         this.verticalAlignment = VerticalAlignment.Centered;
                     }
-                    else if (Flags.isFlagSet((long)Flags.TextboxAttributes.VAlignBottom, val))
+                    else if (Flags.isFlagSet((long)Flags.ShowFontFlags.AllignDown, val))
                     {
                         this.verticalAlignment = VerticalAlignment.Bottom;
                     }
-                    else if (Flags.isFlagSet((long)Flags.TextboxAttributes.VAlignTop, val))
+                    else if (Flags.isFlagSet((long)Flags.ShowFontFlags.AllignUp, val))
                     {
                         this.verticalAlignment = VerticalAlignment.Top;
                     }
@@ -470,12 +470,12 @@ namespace FS5FunctionDiagram
                         case -1: break;
                         case -2:
                             this.IsSignalDescription = true;
-                            if (!Flags.isFlagSet((long)Flags.TextboxAttributes.Selectable, dsdTop.IdAttributeMap[id]))
+                            if (!Flags.isFlagSet((long)Flags.ShowFrameFlags.Markable, dsdTop.IdAttributeMap[id]))
                                 (dsdTop.IdObjectMap[dsdTop.IdParentMap[id]] as SignalGraphic).HideBasicDescription = true;
                             break;
                         case -3:
                             this.IsDiagramTextbox = true;
-                            var show = !Flags.isFlagSet((long)Flags.TextboxAttributes.Selectable, dsdTop.IdAttributeMap[id]);
+                            var show = !Flags.isFlagSet((long)Flags.ShowFrameFlags.Markable, dsdTop.IdAttributeMap[id]);
 
                             int parentId = dsdTop.IdParentMap[id];
                             foreach (var item in dsdTop.IdObjectMap)
@@ -493,9 +493,9 @@ namespace FS5FunctionDiagram
                             if (colDg != null)
                             {
                                 if (position == -1)
-                                    colDg.isDiagramDescription = show;
+                                    colDg.ShowText1 = show;
                                 else
-                                    colDg.isDiagramNumber = show;
+                                    colDg.ShowText2 = show;
                             }
                             break;
                         case -4: this.IsSignalLineDescription = true; break;
@@ -508,7 +508,7 @@ namespace FS5FunctionDiagram
                     }
                     if (position < 0)
                     {
-                        if (Flags.isFlagSet((long)Flags.TextboxAttributes.DrawFrame, dsdTop.IdAttributeMap[id]))
+                        if (Flags.isFlagSet((long)Flags.ShowFrameFlags.Borders, dsdTop.IdAttributeMap[id]))
                             this.drawFrame = true;
                         else
                             this.drawFrame = false;
@@ -822,7 +822,7 @@ namespace FS5FunctionDiagram
 
             try
             {
-                previewPrimitives = Dsd.PreviewPrimitives;
+                previewPrimitives = Dsd.Overlays;
                 if (previewPrimitives == null) return;
             }
             catch (DsdAbortException) { return; }
@@ -861,7 +861,7 @@ namespace FS5FunctionDiagram
 
                                     int direction = 0;
 
-                                    line.snapToLine(ref newX, ref newY, ref direction);
+                                    line.findPointOnPath(ref newX, ref newY, ref direction);
                                     newX -= width / 2;
                                     newY -= height / 2;
                                 }
@@ -890,7 +890,7 @@ namespace FS5FunctionDiagram
                                     Dsd.ToViewportCoordinates(ref newX, ref newY, this.parent);
                                 }
 
-                                previewPrimitives.Add(new Rectangle(newX, newY,
+                                previewPrimitives.Add(new PrimitiveRectangle(newX, newY,
                                     this.Width, this.Height, this.drawFrame ? DSD.Styles.SelectionStyleBorder : DSD.Styles.SelectionStyleNoBorder));
                             } break;
                         case EditorMode.Resize:
@@ -929,7 +929,7 @@ namespace FS5FunctionDiagram
                                         // pStyle kann nicht das gleiche wie pStyle weiter unten sein. 
                                         // Sonst entstehen bei Aenderungen an der Schriftgroesse Artefakte
                                         // wenn man NACH Änderung der Schriftgroesse darueber hovert.
-                                        previewPrimitives.Add(new Rectangle(newX, newY,
+                                        previewPrimitives.Add(new PrimitiveRectangle(newX, newY,
                                             widthNew, heightNew, this.drawFrame ? DSD.Styles.SelectionStyleBorder : DSD.Styles.SelectionStyleNoBorder));
 
                                         var pStyle = DSD.Styles.BlackDashedFrame1.Clone();
@@ -995,7 +995,7 @@ namespace FS5FunctionDiagram
                                                     // 400 with row height 25 give 325.
                                                     heightNew = bottomY - topY + Dsd.RowHeight;
 
-                                                    previewPrimitives.Add(new Rectangle(xDim,
+                                                    previewPrimitives.Add(new PrimitiveRectangle(xDim,
                                                         topY,
                                                         widthNew,
                                                         heightNew,
@@ -1072,7 +1072,7 @@ namespace FS5FunctionDiagram
                     Subobjects[0].updatePreviewPrimitives(drawX, drawY);
 
                 Dsd.OnCursorChange(Cursors.No);
-                previewPrimitives.Add(new Rectangle(drawX, drawY,
+                previewPrimitives.Add(new PrimitiveRectangle(drawX, drawY,
                                         Width, Height, DSD.Styles.SelectionStyleBorder));
 
                 var pStyle = DSD.Styles.BlackDashedFrame1.Clone();
@@ -1393,7 +1393,7 @@ namespace FS5FunctionDiagram
             {
                 var cgb = new ChangeTextGraphicObject(this.text, this.drawFrame, this.negate
                         , this.horizontalAlignment, this.verticalAlignment, this.color
-                        , (int)this.height, (int)width, this.font, Dsd.OwnerForm, position);
+                        , (int)this.height, (int)width, this.font, Dsd.Help, position);
                 if (cgb.ShowDialog() == DialogResult.OK)
                 {
                     // The undo point is pushed only after OK, so cancelling leaves no undo entry.
@@ -1465,7 +1465,7 @@ namespace FS5FunctionDiagram
 
                         var line = parent as SignalLineGraphic;
                         int direction = 0;
-                        line.snapToLine(ref drawX, ref drawY, ref direction);
+                        line.findPointOnPath(ref drawX, ref drawY, ref direction);
                         X = drawX - width / 2 - parent.X;
                         Y = drawY - height / 2 - parent.Y;
                     }
@@ -1476,7 +1476,7 @@ namespace FS5FunctionDiagram
                     if (htmlChange && this.position >= 0)
                     {
                         GraphicObject row;
-                        if (base.tryGetParentOfType(typeof(RowGraphic), out row))
+                        if (base.GetParent(typeof(RowGraphic), out row))
                         {
                             var rg = row as RowGraphic;
                             for (int count = this.position + 1; count < Dsd.DescriptionColumnCount; count++)
@@ -1486,7 +1486,7 @@ namespace FS5FunctionDiagram
                                     textbox.applyOffset(widthOffset, 0);
                             }
 
-                            Dsd.recalculateRow(rg);
+                            Dsd.UpdateRows(rg);
                         }
                     }
 
@@ -1653,10 +1653,10 @@ namespace FS5FunctionDiagram
 
                             // Copy targets must be inside a description column; anything else
                             // marks the drop as invalid.
-                            GraphicObject startObj = Dsd.FindClickedObject(xNew, yNew);
+                            GraphicObject startObj = Dsd.GetObjectAt(xNew, yNew);
                             if (startObj != null
                                 && (startObj.GetType() == typeof(DescriptionColumnGraphic)
-                                || startObj.tryGetParentOfType(typeof(DescriptionColumnGraphic), out startObj)))
+                                || startObj.GetParent(typeof(DescriptionColumnGraphic), out startObj)))
                             {
                                 Dsd.Editable = true;
                                 Dsd.OnCursorChange(Cursors.Arrow);
@@ -1731,7 +1731,7 @@ namespace FS5FunctionDiagram
                     {
                         Dsd.SaveUndoState();
 
-                        var tmpCTO = Dsd.CopiedTextFormat;
+                        var tmpCTO = Dsd.CurrentFormat;
                         // The format is copied without the text. Free boxes also take the frame
                         // setting and grow to fit.
                         this.font = tmpCTO.Font.Clone() as Font;
@@ -1742,7 +1742,7 @@ namespace FS5FunctionDiagram
                         this.negate = tmpCTO.Negate;
                         if (this.position < 0)
                         {
-                            this.drawFrame = tmpCTO.DrawFrame;
+                            this.drawFrame = tmpCTO.ShowNumberP;
 
                             Size minimumSize = this.GetLongestRowSize();
                             if (this.height < minimumSize.Height + 2 * Margin + 1)
@@ -1787,12 +1787,12 @@ namespace FS5FunctionDiagram
                             yTmp = yTmp + parent.Y + this.Height / 2 - Dsd.YDragStart;
 
                             int direction = 0;
-                            parentObj.snapToLine(ref xTmp, ref yTmp, ref direction);
+                            parentObj.findPointOnPath(ref xTmp, ref yTmp, ref direction);
 
                             this.X = xTmp - Width / 2 - parent.X;
                             this.Y = yTmp - Height / 2 - parent.Y;
 
-                            parentObj.updateDescriptionPosition();
+                            parentObj.setConnectionPoint();
                             Dsd.OnCursorChange(Cursors.Arrow);
 
                             var additionalText = 
@@ -1911,15 +1911,15 @@ namespace FS5FunctionDiagram
 
                             // The diagram description is position -1 and the number is -2, the
                             // same rule the loaders use.
-                            if (Positions == -1)
+                            if (Position == -1)
                             {
-                                colDg.isDiagramDescription = false;
-                                colDg.updateDiagramDescription();
+                                colDg.ShowText1 = false;
+                                colDg.updateText1();
                             }
                             else
                             {
-                                colDg.isDiagramNumber = false;
-                                colDg.updateDiagramNumber();
+                                colDg.ShowText2 = false;
+                                colDg.updateText2();
                             }
                         }
                         else if (this.IsSignalDescription)
@@ -1927,15 +1927,15 @@ namespace FS5FunctionDiagram
                             var parentObj = Parent as SignalGraphic;
                             parentObj.HideBasicDescription = false;
                             this.removeFromParent();
-                            parentObj.updateSignalDescription();
+                            parentObj._f47bb_();
                         }
                         else if (IsSignalLineDescription)
                         {
                             var lineParent = Parent as SignalLineGraphic;
-                            lineParent.ShowDescriptionInSignalLine = false;
+                            lineParent.ShowDescription = false;
                             lineParent.ShowDescription = false;
                             this.removeFromParent();
-                            lineParent.updateSignalLineDescription();
+                            lineParent.removeDescription();
                         }
                         else if (IsSignalLineAdditionalDescription)
                         {
@@ -1944,7 +1944,7 @@ namespace FS5FunctionDiagram
                                     if (Parent.Parent.GetType() == typeof(SignalLineGraphic))
                                     {
                                         var grLine = Parent.Parent as SignalLineGraphic;
-                                        grLine.ShowDescriptionInSignalLine = false;
+                                        grLine.ShowDescription = false;
                                         this.removeFromParent();
                                     }
                         }
@@ -2093,7 +2093,7 @@ namespace FS5FunctionDiagram
                         default: return base.applyResize(x, y);
                     }
 
-                    this.Dsd.recalculateRow(tmpRg);
+                    this.Dsd.UpdateRows(tmpRg);
                 }
 
                 this.Dsd.Recalculate();
@@ -2237,7 +2237,7 @@ namespace FS5FunctionDiagram
                     // column cells get their absolute y. Free boxes get no offset. Other
                     // primitives use the offset passed in by the caller.
                     primitive.createCircString(IsDiagramTextbox || IsSignalDescription || IsSignalLineDescription || IsSignalLineAdditionalDescription ? tempX - X : 0,
-                        Positions < 0 ? (IsDiagramTextbox || IsSignalDescription || IsSignalLineDescription || IsSignalLineAdditionalDescription ? tempY - y : 0) : tempY,
+                        Position < 0 ? (IsDiagramTextbox || IsSignalDescription || IsSignalLineDescription || IsSignalLineAdditionalDescription ? tempY - y : 0) : tempY,
                         ref builder);
                 }
                 else

@@ -4,14 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using FS5FunctionDiagram.DrawObjects.Instances.DialogBoxes;
 
-using FluidDrawLib.cs;
-using FluidDraw.cs;
 using GalriVia;
-using FTClasses.cs;
-using FTClasses.Serialization;
-using FTClasses.IO;
 
 
 namespace FS5FunctionDiagram
@@ -136,7 +130,7 @@ namespace FS5FunctionDiagram
 			
            // Translation runs after the initial values are set, because the "~" texts from
            // InitializeComponent are its keys.
-           DSD.ApplyDictionary(this, DSD.TranslateDic, toolTip);
+           DSD.ReplaceTildeTexts(this, DSD.TranslateDic, toolTip);
            
            this.invokeHelpDelegate = openHelp;
 		}

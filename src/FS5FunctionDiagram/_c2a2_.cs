@@ -186,14 +186,14 @@ namespace FS5FunctionDiagram
                     addSubObject(t); // add textbox to subobjects
                     Dsd.SelectedObject = t; // select textbox
                     // if only add one textbox, set mousestate to select
-                    if (!Dsd._f46d8_)
+                    if (!Dsd.isDblClick)
                         Dsd.Mode = EditorMode.Select;
                     // If _f47ac_ fails, the history state saved above is discarded with _f470a_;
                     // otherwise the new state is stored for redo.
-                    if (t._f47ac_())
-                        Dsd._f4708_(); // add state to 'redo'-history
+                    if (t.editTextbox())
+                        Dsd.OnInvalidate(); // add state to 'redo'-history
                     else    // redo failed, remove state from list of states
-                        Dsd._f470a_();
+                        Dsd.DiscardLastUndo();
                     Resize();
                     return 1;
                 default:
@@ -1005,7 +1005,7 @@ namespace FS5FunctionDiagram
                     if (slp._f47eb_ != null)
                         slp._f47eb_.deletePoint(slp);
                     if (slp._f47e8_ != null)
-                        slp._f47e8_._f47d7_(slp);
+                        slp._f47e8_.removeConnector(slp);
                 }
                 obj.removeFromParent();     // this will remove this object from subObjects of diagramColumnGraphic
             }
@@ -1070,7 +1070,7 @@ namespace FS5FunctionDiagram
             // check if user selected a row
             GraphicObject obj;
             // Throws if no item is selected, since _f46c9_ is read without a null check.
-            if (Dsd.SelectedObject._f4746_(typeof(RowGraphic), out obj))
+            if (Dsd.SelectedObject.GetParent(typeof(RowGraphic), out obj))
             {
                 RowGraphic r = obj as RowGraphic;
                 // The first row cannot move up and the last row cannot move down; the method then
@@ -1114,7 +1114,7 @@ namespace FS5FunctionDiagram
                 foreach (SignalLineGraphic sl in signalLines)
                     sl._f47dd_();
                 Resize();
-                Dsd._f46e5_();
+                Dsd.OnInvalidate();
                 return true;
             }
             return false;
@@ -1157,7 +1157,7 @@ namespace FS5FunctionDiagram
                     {
                         lastRow = getRow(i);
                         // check if we already have to add horizontals (too)
-                        if (lastRow.DiagramColumnGraphic._f476b_)
+                        if (lastRow.DiagramColumnGraphic.ShowGridHorizontal)
                         {
                             // draw all horizontals
                             double rxOffset, ryOffset, h;
@@ -1167,7 +1167,7 @@ namespace FS5FunctionDiagram
                         }
                         // A block starts only on a row whose _f476a_ flag is set; other rows are
                         // skipped as a start.
-                        if (!lastRow.DiagramColumnGraphic._f476a_)
+                        if (!lastRow.DiagramColumnGraphic.ShowGridVertical)
                         {
                             lastRow = null;
                             continue;
@@ -1177,14 +1177,14 @@ namespace FS5FunctionDiagram
                     }
                     r = getRow(i);
                     // draw the horizontals of this row if needed
-                    if (r.DiagramColumnGraphic._f476b_)
+                    if (r.DiagramColumnGraphic.ShowGridHorizontal)
                     {
                         double rxOffset, ryOffset, h;
                         DiagramColumnGraphic dcg;
                         addHorizontalGridLines(r, style, out rxOffset,
                             out ryOffset, out h, out dcg);
                     }
-                    if (r.DiagramColumnGraphic._f476a_)
+                    if (r.DiagramColumnGraphic.ShowGridVertical)
                     {
                         tr = r;
                         if (i != rowCount - 1)
@@ -1269,18 +1269,18 @@ namespace FS5FunctionDiagram
             // Line spacing spreads _f4650_ lines over the row height minus a margin of _f4761_ at
             // top and bottom; with one line the divisor is kept at 1 to avoid dividing by zero.
             // E.g. height 60, margin 5 and 6 lines gives spacing 10.
-            lineDistance = (Dsd.RowHeight - DiagramColumnGraphic._f4761_ * 2)
-                      / (dcg._f4650_ - 1 == 0 ? 1
-                                              : dcg._f4650_ - 1);
+            lineDistance = (Dsd.RowHeight - DiagramColumnGraphic.DiagramOffset * 2)
+                      / (dcg.NumOfStates - 1 == 0 ? 1
+                                              : dcg.NumOfStates - 1);
             dcg.Parent.calculateCoordinatesForGraphicObject(this,
                 ref xOffset, ref yOffset);
-            for (int j = 0; j < dcg._f4650_; j++)
+            for (int j = 0; j < dcg.NumOfStates; j++)
             {
                 Primitives.Add(new PrimitiveLine(xOffset, yOffset
-                    + DiagramColumnGraphic._f4761_
+                    + DiagramColumnGraphic.DiagramOffset
                     + j * lineDistance,
                     xOffset + dcg.Width,
-                    yOffset + DiagramColumnGraphic._f4761_
+                    yOffset + DiagramColumnGraphic.DiagramOffset
                     + j * lineDistance,
                     gridStyle));
             }

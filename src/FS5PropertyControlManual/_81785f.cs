@@ -122,8 +122,8 @@ namespace FS5PropertyControlManual
                     _cb5_ tempCell = table[i, j];
                     // Header cells are never shaded. Only value and show cells are filled: with
                     // _f1c16_ when both enabled flags are set, otherwise with _fc4e_.
-                    if (tempCell.Type != _f1c30_.HeaderCell)
-                        if (tempCell._f1c57_ == _f1c31_.ValueCell || tempCell._f1c57_ == _f1c31_.ShowCell)
+                    if (tempCell.Type != CellType.HeaderCell)
+                        if (tempCell._f1c57_ == ColumnType.ValueCell || tempCell._f1c57_ == ColumnType.ShowCell)
                             if (tempCell.enabled && tempCell.enabledNew)
                             {
                                 // A spanning cell gets one rectangle over all its columns. j is

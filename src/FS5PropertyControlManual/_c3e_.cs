@@ -283,9 +283,9 @@ namespace FS5PropertyControlManual
             // type keeps None.
             switch (valueCell.Type)
             {
-                case _f1c30_.RadioButtonCell: this.layoutStyle = LayoutStyle.RadioButton; break;
-                case _f1c30_.ComboBoxCell: this.layoutStyle = LayoutStyle.ComboBox; break;
-                case _f1c30_.CheckBoxCell: this.layoutStyle = LayoutStyle.CheckBox; break;
+                case CellType.RadioButtonCell: this.layoutStyle = LayoutStyle.RadioButton; break;
+                case CellType.ComboBoxCell: this.layoutStyle = LayoutStyle.ComboBox; break;
+                case CellType.CheckBoxCell: this.layoutStyle = LayoutStyle.CheckBox; break;
             }
             this.minMaxCell = minMaxCell;
             this.unitCell = unitCell;
@@ -369,32 +369,32 @@ namespace FS5PropertyControlManual
             if (this.ShowChecked != null) this.ShowChecked(sender == null ? this : sender, e);
         }
 
-        public bool _f1c7a_(_f1c31_ r, int span)
+        public bool _f1c7a_(ColumnType r, int span)
         {
             // Returns true only when the value cell's span actually changed. A description span is
             // set without reporting, and the other cell kinds are ignored.
             bool retVal = false;
             switch (r)
             {
-                case _f1c31_.DescriptionCell:
+                case ColumnType.DescriptionCell:
                     if (descriptionCell != null) descriptionCell.ColumnSpan = span;
                     break;
-                case _f1c31_.ValueCell:
+                case ColumnType.ValueCell:
                     if (valueCell.ColumnSpan != span)
                     {
                         this.valueCell.ColumnSpan = span;
                         retVal = true;
                     }
                     break;
-                case _f1c31_.MinMaxCell:
+                case ColumnType.MinMaxCell:
                     break;
-                case _f1c31_.UnitCell:
+                case ColumnType.UnitCell:
                     break;
-                case _f1c31_.ShowCell:
+                case ColumnType.ShowCell:
                     break;
-                case _f1c31_.ButtonCell:
+                case ColumnType.ButtonCell:
                     break;
-                case _f1c31_.Nothing:
+                case ColumnType.Nothing:
                     break;
             }
             return retVal;

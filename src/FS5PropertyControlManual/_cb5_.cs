@@ -33,7 +33,7 @@ namespace FS5PropertyControlManual
 
         private Point location;
         private _cb1_ ownerTable;
-        private _f1c30_ type;
+        private CellType type;
         private string value;
         private string ident;
 
@@ -51,7 +51,7 @@ namespace FS5PropertyControlManual
         private int columnIndex = -1;
         private int neededWidth;
         private int neededHeight;
-        private _f1c31_ role = _f1c31_.Nothing;
+        private ColumnType role = ColumnType.Nothing;
         private Control control;
         internal bool _f1c54_;
         private bool visible;
@@ -148,7 +148,7 @@ namespace FS5PropertyControlManual
 
         internal _cb1_ _f1c56_ { get { return ownerTable; } }
 
-        public _f1c31_ _f1c57_
+        public ColumnType _f1c57_
         {
             get { return role; }
             set { role = value; }
@@ -234,7 +234,7 @@ namespace FS5PropertyControlManual
         /// Normally a cell uses a label for display and a textbox for values.
         /// This property determines whether e.g. a combobox, a button, etc. should be instantiated.
         /// </summary>
-        public _f1c30_ Type
+        public CellType Type
         {
             get { return type; }
             // Each assignment creates a new control and drops the old one. Setting Type twice
@@ -245,7 +245,7 @@ namespace FS5PropertyControlManual
                 type = value;
                 switch(type)
                 {
-                    case _f1c30_.GroupCell:
+                    case CellType.GroupCell:
                         // The padding setters below run the incoming values through DPI scaling
                         // again.
                         control = new _cb6_(this);
@@ -261,24 +261,24 @@ namespace FS5PropertyControlManual
                         _f1c4e_ = groupControl._f1c4e_;
                         Visible = true;
                         break;
-                    case _f1c30_.PanelCell:
+                    case CellType.PanelCell:
                         control = new _cb7_(this);
                         if(ownerTable != null) (control as _cb7_)._f1c7d_ = new DrawGrid(ownerTable._f1c2a_);
                         Visible = true;
                         break;
-                    case _f1c30_.MultiCell:
+                    case CellType.MultiCell:
                         // A MultiCell is covered by the cell to its left, so it has no control and
                         // needs no space.
                         neededHeight = neededWidth = 0;
                         break;
-                    case _f1c30_.LabelCell:
+                    case CellType.LabelCell:
                         control = new Label();
                         Visible = true;
                         break;
                     // This builds a panel that holds a borderless TextBox and a hidden "..."
                     // button. The button's Tag points back to the TextBox, so the handlers can
                     // find the TextBox from the button.
-                    case _f1c30_._c224_:
+                    case CellType._c224_:
                         control = new Panel();
                         control.BackColor = Color.Transparent;
                         TextBox textBox = new TextBox();
@@ -298,12 +298,12 @@ namespace FS5PropertyControlManual
                         valueButton.Click += new EventHandler(OnValueButtonClick);
                         control.Controls.Add(valueButton);
                         break;
-                    case _f1c30_.ButtonCell:
+                    case CellType.ButtonCell:
                         control = new Button();
                         (control as Button).Click += new EventHandler(OnValueChanged);
                         control.GotFocus += new EventHandler(OnControlGotFocus);
                         break;
-                    case _f1c30_.RadioButtonCell:
+                    case CellType.RadioButtonCell:
                         // With no values there is nothing to choose from, so no control is created
                         // and control stays null.
                         if(_fc70_.Count == 0) break;
@@ -347,7 +347,7 @@ namespace FS5PropertyControlManual
                             }
                         }
                         break;
-                    case _f1c30_.ComboBoxCell:
+                    case CellType.ComboBoxCell:
                         control = new _c4a_();
                         // The fields are set directly here, so these paddings skip DPI scaling,
                         // unlike the values set through the properties.
@@ -364,20 +364,20 @@ namespace FS5PropertyControlManual
                         comboBox.SelectedItem = this.value;
                         comboBox.SelectedIndexChanged += new EventHandler(OnValueChanged);
                         break;
-                    case _f1c30_.CheckBoxCell:
+                    case CellType.CheckBoxCell:
                         control = new CheckBox();
                         control.GotFocus += OnControlGotFocus;
                         control.BackColor = _cb1_._f1c17_;
                         (control as CheckBox).CheckedChanged += new EventHandler(OnValueChanged);
                         break;
-                    case _f1c30_.HeaderCell:
+                    case CellType.HeaderCell:
                         control = new Label();
                         // A header cell starts out hidden, and Visible is set before control is
                         // replaced, so the cell keeps reporting zero size until it is made visible
                         // again.
                         this.Visible = false;
                         break;
-                    case _f1c30_.GroupCornerCell:
+                    case CellType.GroupCornerCell:
                         this.Visible = true;
                         break;
                 }
@@ -423,17 +423,17 @@ namespace FS5PropertyControlManual
                 if(this.ownerTable != null && this.ownerTable._f1c18_ != null) this.ownerTable._f1c18_._fc47_ = true;
                 switch(type)
                 {
-                    case _f1c30_.GroupCell:
-                    case _f1c30_.LabelCell:
-                    case _f1c30_.ButtonCell:
-                    case _f1c30_.HeaderCell:
+                    case CellType.GroupCell:
+                    case CellType.LabelCell:
+                    case CellType.ButtonCell:
+                    case CellType.HeaderCell:
                         control.Text = value;
                         break;
-                    case _f1c30_._c224_:
+                    case CellType._c224_:
                         foreach(Control ctrl in control.Controls)
                             if(ctrl is TextBox) ctrl.Text = value;
                         break;
-                    case _f1c30_.RadioButtonCell:
+                    case CellType.RadioButtonCell:
                         // A value that is not among the options leaves the current selection as it
                         // is.
                         if(_fc70_.Contains(value))
@@ -446,10 +446,10 @@ namespace FS5PropertyControlManual
                                 }
                         }
                         break;
-                    case _f1c30_.ComboBoxCell:
+                    case CellType.ComboBoxCell:
                         if(_fc70_.Contains(value)) (control as ComboBox).SelectedItem = value;
                         break;
-                    case _f1c30_.CheckBoxCell:
+                    case CellType.CheckBoxCell:
                         bool state;
                         // Text that does not parse as a boolean, such as "yes", leaves the
                         // checkbox unchanged.
@@ -489,7 +489,7 @@ namespace FS5PropertyControlManual
                 // For example, with columnIndex 1 and a span of 4, only columns 2 and 3 become
                 // MultiCell, because the loop stops at columnIndex + value - 1.
                 for(int col = columnIndex + 1; col < columnIndex + value - 1; col++)
-                    if(ownerTable[rowIndex, col] != null) ownerTable[rowIndex, col].Type = _f1c30_.MultiCell;
+                    if(ownerTable[rowIndex, col] != null) ownerTable[rowIndex, col].Type = CellType.MultiCell;
             }
         }
         #endregion ColumnSpan
@@ -730,18 +730,18 @@ namespace FS5PropertyControlManual
             int extraHeight = 0;
             switch(type)
             {
-                case _f1c30_.GroupCell:
-                case _f1c30_.PanelCell:
+                case CellType.GroupCell:
+                case CellType.PanelCell:
                     // The width also adds the vertical paddings (_f1c4d_ and _f1c4e_). The result
                     // is then scaled by DPI on top of paddings that were already scaled.
-                    size.Height = (type == _f1c30_.PanelCell ? 0 : 10) + _f1c4d_ + _f1c4e_;
-                    size.Width = (type == _f1c30_.PanelCell ? 0 : 5) + _f1c4d_ + _f1c4e_;
+                    size.Height = (type == CellType.PanelCell ? 0 : 10) + _f1c4d_ + _f1c4e_;
+                    size.Width = (type == CellType.PanelCell ? 0 : 5) + _f1c4d_ + _f1c4e_;
                     size.Height = (int)(size.Height * (g.DpiY / 96f));
                     size.Width = (int)(size.Width * (g.DpiX / 96f));
                     if(maxHeight != -1 && size.Height > maxHeight) size.Height = maxHeight;
                     if(maxWidth > -1 && size.Width > maxWidth) size.Width = maxWidth;
                     return size;
-                case _f1c30_.GroupCornerCell:
+                case CellType.GroupCornerCell:
                     // Here the limits are applied before DPI scaling, while the GroupCell branch
                     // applies them after. So at 144 DPI a maxHeight of 8 still gives a height of
                     // 12.
@@ -751,11 +751,11 @@ namespace FS5PropertyControlManual
                     size.Height = (int)(size.Height * (g.DpiY / 96f));
                     size.Width = (int)(size.Width * (g.DpiX / 96f));
                     return size;
-                case _f1c30_.None:
-                case _f1c30_.MultiCell:
+                case CellType.None:
+                case CellType.MultiCell:
                     return new Size(0, 0);
-                case _f1c30_.LabelCell:
-                case _f1c30_.HeaderCell:
+                case CellType.LabelCell:
+                case CellType.HeaderCell:
                     measureLabel.Text = value;
                     // This needs control to be non-null. A HeaderCell or LabelCell always creates
                     // a Label when its Type is set.
@@ -768,7 +768,7 @@ namespace FS5PropertyControlManual
                     this.neededHeight = size1.Height;
                     this.neededWidth = size1.Width;
                     return size1;
-                case _f1c30_._c224_:
+                case CellType._c224_:
                     font = Control.DefaultFont;
                     // An empty text value gets a fixed minimum of 23 by 13 at 96 DPI, which is
                     // about the size of the "..." button. It returns before the padding and
@@ -783,22 +783,22 @@ namespace FS5PropertyControlManual
                     extraWidth = (int)(23f * (g.DpiX / 96f));
                     extraHeight = 0;
                     break;
-                case _f1c30_.ButtonCell:
+                case CellType.ButtonCell:
                     font = Control.DefaultFont;
                     extraWidth = (int)(13f * (g.DpiX / 96f));
                     extraHeight = (int)(10f * (g.DpiY / 96f));
                     break;
-                case _f1c30_.RadioButtonCell:
+                case CellType.RadioButtonCell:
                     font = Control.DefaultFont;
                     extraHeight = (int)(6f * (g.DpiY / 96f));
                     extraWidth = (int)(22f * (g.DpiX / 96f));
                     break;
-                case _f1c30_.ComboBoxCell:
+                case CellType.ComboBoxCell:
                     font = Control.DefaultFont;
                     extraHeight = (int)(8f * (g.DpiY / 96f));
                     extraWidth = (int)(20f  * (g.DpiX / 96f));
                     break;
-                case _f1c30_.CheckBoxCell:
+                case CellType.CheckBoxCell:
                     size.Height = size.Width = 15 + _f1c4e_ + _f1c4d_;  // the 15 is the size (in pixels) of a checkbox
                     if(maxHeight != -1 && size.Height > maxHeight) size.Height = maxHeight;
                     if(maxWidth > -1 && size.Width > maxWidth) size.Width = maxWidth;
@@ -814,7 +814,7 @@ namespace FS5PropertyControlManual
             // The base size is the current value. The loops below widen it to the largest option
             // text, so the cell does not resize when the selection changes.
             size = g.MeasureString(this.value, font).ToSize();
-            if(type == _f1c30_.ButtonCell && this.value == "")
+            if(type == CellType.ButtonCell && this.value == "")
                 size = new Size(0, g.MeasureString("X", font).ToSize().Height);
             foreach(string text in _fc70_)
             {
@@ -836,14 +836,14 @@ namespace FS5PropertyControlManual
             {
                 size.Width = extraWidth + _f1c4b_;
                 size.Height += extraHeight + _f1c4c_;
-                if(type == _f1c30_.RadioButtonCell) size.Height *= this._fc70_.Count;
+                if(type == CellType.RadioButtonCell) size.Height *= this._fc70_.Count;
                 return size;
             }
             if(this.minWidth != -1 && size.Width < this.minWidth) size.Width = this.minWidth;
             size.Height += extraHeight;
             // Each radio button gets a row the height of the tallest option. With 3 options 20
             // pixels high, the height is 60 before padding.
-            if(type == _f1c30_.RadioButtonCell) size.Height *= this._fc70_.Count;
+            if(type == CellType.RadioButtonCell) size.Height *= this._fc70_.Count;
             size.Height += _f1c4c_;
             size.Width += extraWidth;
             size.Width += _f1c4b_;
@@ -877,11 +877,11 @@ namespace FS5PropertyControlManual
             Size size = new Size(this.control.Size.Width, this.control.Size.Height);
             // Containers, the text-with-button panel and radio panels fill the whole cell. Other
             // controls keep their needed size and are centred when there is room.
-            if(type != _f1c30_.GroupCell && type != _f1c30_.PanelCell
-                    && type != _f1c30_._c224_ && type != _f1c30_.RadioButtonCell
+            if(type != CellType.GroupCell && type != CellType.PanelCell
+                    && type != CellType._c224_ && type != CellType.RadioButtonCell
             )
             {
-                if(totalWidth >= this.neededWidth && type != _f1c30_._c224_ && type != _f1c30_.ButtonCell && type != _f1c30_.ComboBoxCell)
+                if(totalWidth >= this.neededWidth && type != CellType._c224_ && type != CellType.ButtonCell && type != CellType.ComboBoxCell)
                 {
                     size.Width = this.neededWidth;
                     // This centres the control in the spare width. For example, 100 - 61 = 39, and
@@ -890,7 +890,7 @@ namespace FS5PropertyControlManual
                 }
                 else
                     size.Width = totalWidth;
-                if(totalHeight >= this.neededHeight && type != _f1c30_.ButtonCell && type != _f1c30_.ComboBoxCell)
+                if(totalHeight >= this.neededHeight && type != CellType.ButtonCell && type != CellType.ComboBoxCell)
                 {
                     size.Height = this.neededHeight;
                     extraHeight = (int)((totalHeight - this.neededHeight) / 2 + 0.6);
@@ -912,11 +912,11 @@ namespace FS5PropertyControlManual
             // coordinate origin itself, so its own location is not subtracted.
             if(controlToAlign != null)
                 if(controlToAlign.GetType() != typeof(_c99_))
-                    location = new Point(rectLocX - controlToAlign.Location.X + this._f1c4f_ + (this.type == _f1c30_.CheckBoxCell ? extraWidth : 0) - offsetX,
+                    location = new Point(rectLocX - controlToAlign.Location.X + this._f1c4f_ + (this.type == CellType.CheckBoxCell ? extraWidth : 0) - offsetX,
                                             rectLocY - controlToAlign.Location.Y + this._f1c4e_ + extraHeight - offsetY
                                         );
                 else
-                    location = new Point(rectLocX + this._f1c4f_ + (this.type == _f1c30_.CheckBoxCell ? extraWidth : 0) - offsetX,
+                    location = new Point(rectLocX + this._f1c4f_ + (this.type == CellType.CheckBoxCell ? extraWidth : 0) - offsetX,
                                             rectLocY + this._f1c4e_ + extraHeight - offsetY
                                         );
             if(this.control.Location != location) this.control.Location = location;
@@ -924,7 +924,7 @@ namespace FS5PropertyControlManual
             Button focusButton = null;
             switch(type)
             {
-                case _f1c30_._c224_:
+                case CellType._c224_:
                     foreach(Control ctrl in control.Controls)
                     {
                         if(ctrl is TextBox)
@@ -956,13 +956,13 @@ namespace FS5PropertyControlManual
                         }
                     }
                     break;
-                case _f1c30_.GroupCell:
-                case _f1c30_.LabelCell:
-                case _f1c30_.ButtonCell:
-                case _f1c30_.HeaderCell:
+                case CellType.GroupCell:
+                case CellType.LabelCell:
+                case CellType.ButtonCell:
+                case CellType.HeaderCell:
                     if(this.control.Text != this.value) this.control.Text = this.value;
                     break;
-                case _f1c30_.RadioButtonCell:
+                case CellType.RadioButtonCell:
                     Size panelSize = control.Size;
                     // This divides the panel evenly among its radio buttons. An empty panel would
                     // divide by zero, but RadioButtonCell with no values never creates a control.
@@ -974,7 +974,7 @@ namespace FS5PropertyControlManual
                         radioButton.Width = control.Width - 3;
                     }
                     break;
-                case _f1c30_.CheckBoxCell:
+                case CellType.CheckBoxCell:
                     bool state;
                     if(bool.TryParse(this.value, out state) && (control as CheckBox).Checked != state) (control as CheckBox).Checked = state;
                     break;
@@ -1066,7 +1066,7 @@ namespace FS5PropertyControlManual
         {
             if(valid && this.control != null)
             {
-                if(type == _f1c30_._c224_)
+                if(type == CellType._c224_)
                     foreach(Control item in this.control.Controls)
                         if(item is TextBox) item.ForeColor = Color.Empty;
                 this.control.ForeColor = Color.Empty;
@@ -1074,7 +1074,7 @@ namespace FS5PropertyControlManual
             else
                 if(this.control != null)
                     {
-                    if(type == _f1c30_._c224_)
+                    if(type == CellType._c224_)
                         foreach(Control item in this.control.Controls)
                             if(item is TextBox) { item.ForeColor = Color.Red; break; }
                     this.control.ForeColor = Color.Red;
@@ -1091,7 +1091,7 @@ namespace FS5PropertyControlManual
         {
             if(!corrected && this.control != null)
             {
-                if(type == _f1c30_._c224_)
+                if(type == CellType._c224_)
                     foreach(Control item in this.control.Controls)
                         if(item is TextBox) item.ForeColor = Color.Empty;
                 this.control.ForeColor = Color.Empty;
@@ -1099,7 +1099,7 @@ namespace FS5PropertyControlManual
             else
                 if(this.control != null)
                     {
-                    if(type == _f1c30_._c224_)
+                    if(type == CellType._c224_)
                         foreach(Control item in this.control.Controls)
                             if(item is TextBox) { item.ForeColor = Color.OrangeRed; break; }
                     this.control.ForeColor = Color.OrangeRed;
@@ -1117,9 +1117,9 @@ namespace FS5PropertyControlManual
             this.enabled = enabled;
             switch(this.role)
             {
-                case _f1c31_.ValueCell:
+                case ColumnType.ValueCell:
                     if(this.control != null)
-                        if(this.type == _f1c30_._c224_)
+                        if(this.type == CellType._c224_)
                             foreach(Control item in this.control.Controls)
                             {
                                 if(item is TextBox) (item as TextBox).ReadOnly = !enabled;
@@ -1130,17 +1130,17 @@ namespace FS5PropertyControlManual
                         else
                             this.control.Enabled = enabled;
                     break;
-                case _f1c31_.DescriptionCell:
+                case ColumnType.DescriptionCell:
                     break;
-                case _f1c31_.MinMaxCell:
+                case ColumnType.MinMaxCell:
                     break;
-                case _f1c31_.UnitCell:
+                case ColumnType.UnitCell:
                     break;
-                case _f1c31_.ShowCell:
+                case ColumnType.ShowCell:
                     break;
-                case _f1c31_.ButtonCell:
+                case ColumnType.ButtonCell:
                     break;
-                case _f1c31_.Nothing:
+                case ColumnType.Nothing:
                     break;
             }
             // A redraw is skipped while the table's _f1c1d_ flag is set, which lets batch updates
@@ -1160,17 +1160,17 @@ namespace FS5PropertyControlManual
             if(this.control == null) return;
             switch(type)
             {
-                case _f1c30_._c224_:
-                case _f1c30_.RadioButtonCell:
+                case CellType._c224_:
+                case CellType.RadioButtonCell:
                     this.control.Enabled = enabledNew;
                     foreach(Control item in this.control.Controls) item.Enabled = enabledNew;
                     break;
-                case _f1c30_.LabelCell:
-                case _f1c30_.ButtonCell:
-                case _f1c30_.ComboBoxCell:
-                case _f1c30_.CheckBoxCell:
-                case _f1c30_.HeaderCell:
-                case _f1c30_.PanelCell:
+                case CellType.LabelCell:
+                case CellType.ButtonCell:
+                case CellType.ComboBoxCell:
+                case CellType.CheckBoxCell:
+                case CellType.HeaderCell:
+                case CellType.PanelCell:
                     this.control.Enabled = enabledNew;
                     break;
                 default:
@@ -1183,8 +1183,8 @@ namespace FS5PropertyControlManual
         {
             // The value button is only offered for value cells of the text-with-button type. For
             // any other cell the request is ignored.
-            if(_f1c57_ == _f1c31_.ValueCell
-                && Type == _f1c30_._c224_)
+            if(_f1c57_ == ColumnType.ValueCell
+                && Type == CellType._c224_)
                 this._f1c54_ = showValueButton;
         }
 
@@ -1335,7 +1335,7 @@ namespace FS5PropertyControlManual
                 // clear the flag on an outer caller.
                 ownerTable._f1c18_._fc47_ = true;
             }
-            if(this.type == _f1c30_.ComboBoxCell)
+            if(this.type == CellType.ComboBoxCell)
             {
                 _c4a_ comboBox = this.control as _c4a_;
                 comboBox.Items.Clear();
@@ -1345,7 +1345,7 @@ namespace FS5PropertyControlManual
                 // selection.
                 if(_fc70_.Contains(value)) comboBox.SelectedItem = value;
             }
-            else if(this.type == _f1c30_.RadioButtonCell)
+            else if(this.type == CellType.RadioButtonCell)
             {
                 Panel panel = this.control as _cb7_;
                 foreach(RadioButton item in panel.Controls)
@@ -1397,7 +1397,7 @@ namespace FS5PropertyControlManual
                 fillingProps = ownerTable._f1c18_._fc47_;
                 ownerTable._f1c18_._fc47_ = true;
             }
-            if(this.type == _f1c30_.RadioButtonCell)
+            if(this.type == CellType.RadioButtonCell)
             {
                 Panel panel = this.control as _cb7_;
                 foreach(RadioButton item in panel.Controls)
@@ -1427,7 +1427,7 @@ namespace FS5PropertyControlManual
                     }
                 }
             }
-            else if(this.type == _f1c30_.ComboBoxCell)
+            else if(this.type == CellType.ComboBoxCell)
             {
                 _c4a_ comboBox = this.control as _c4a_;
                 // Switching FormattingEnabled off and back on makes the combo box reformat its

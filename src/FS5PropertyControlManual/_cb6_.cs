@@ -123,8 +123,8 @@ namespace FS5PropertyControlManual
                     _cb5_ tempCell = table[i, j];
                     // Header cells are never shaded. The _f1c16_ brush needs both enabled flags;
                     // otherwise _fc4e_ is used.
-                    if (tempCell.Type != _f1c30_.HeaderCell)
-                        if (tempCell._f1c57_ == _f1c31_.ValueCell || tempCell._f1c57_ == _f1c31_.ShowCell)
+                    if (tempCell.Type != CellType.HeaderCell)
+                        if (tempCell._f1c57_ == ColumnType.ValueCell || tempCell._f1c57_ == ColumnType.ShowCell)
                             if (tempCell.enabled && tempCell.enabledNew)
                             {
                                 // A spanning cell is filled once across the sum of its column

@@ -8,7 +8,7 @@ namespace FTTable {
     using System.Reflection;
     using WellaZa;
     using Drawing = System.Drawing;
-    using TextBox = WellaZa.DrawObject.TextBox;
+    using TextBox = WellaZa._c1f5_._c1fb_;
 
     public class Table : TableCell {
 

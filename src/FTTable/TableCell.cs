@@ -8,7 +8,7 @@ namespace FTTable
     /// <summary>
     /// A table cell.
     /// </summary>
-    public class TableCell : WellaZa.GraphicObject
+    public class TableCell : WellaZa._c1f5_
     {
         /// <summary>
         /// The cell's own style. In CurrentStyle it is merged last, so its set fields win.

@@ -6,7 +6,7 @@ namespace FTTable
     /// <summary>
     /// Defines a table Row
     /// </summary>
-    public class _c224_ : _c227_
+    public class CellText : TableCell
     {
         private static int s_instanceCounter = 0;
         private int m_instanceId;
@@ -20,7 +20,7 @@ namespace FTTable
         /// </summary>
         /// <param name="row">row index</param>
         /// <param name="column">column index</param>
-        public _c224_(int row, int column)
+        public CellText(int row, int column)
         {
             // Ids are assigned in creation order from a static counter shared by all rows and not
             // synchronised between threads.

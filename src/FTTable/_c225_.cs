@@ -7,17 +7,17 @@ namespace FTTable
     /// <summary>
     /// Defines a Condenser Type 1
     /// </summary>
-    public class _c225_ : _c227_
+    public class LinkCell : TableCell
     {
-        private _c222_.Type m_type;
+        private Link.Type m_type;
 
-        public _c222_.Type Type { get { return m_type; } }
+        public Link.Type Type { get { return m_type; } }
 
         /// <summary>
         /// Defines a Condenser with the specified type
         /// </summary>
         /// <param name="type">type of condenser</param>
-        public _c225_(_c222_.Type type)
+        public LinkCell(Link.Type type)
         {
             m_type = type;
         }
@@ -43,7 +43,7 @@ namespace FTTable
             return h;
         }
 
-        private static double GetLinkHeight(_c222_ link, System.Collections.Generic.List<double> height)
+        private static double GetLinkHeight(Link link, System.Collections.Generic.List<double> height)
         {
             double h = 0;
             int startLinkRow = Math.Max(link._f3be0_[0], 1);
@@ -61,7 +61,7 @@ namespace FTTable
 
             // Only the topmost cell of a vertical run of condenser cells draws; the lower cells
             // are covered by its drawing.
-            if (Row > 0 && table._f3c10_(Row - 1, Column) is _c225_) return;
+            if (Row > 0 && table._f3c10_(Row - 1, Column) is LinkCell) return;
 
             double linkWidth = 0.0;
             Table linkTable = table._f3bfd_();
@@ -84,8 +84,8 @@ namespace FTTable
             // relative to the top cell.
             for (int i = Row; i < table.Rows; i++)
             {
-                _c227_ condenser1 = table._f3c10_(i, Column);
-                if (!(condenser1 is _c225_)) break;
+                TableCell condenser1 = table._f3c10_(i, Column);
+                if (!(condenser1 is LinkCell)) break;
                 height.Add(table._f3c11_(i));
             }
             double x = 0.0;
@@ -93,7 +93,7 @@ namespace FTTable
             double y1 = 0.0;
             int order = 0;
 
-            foreach (_c222_ link in linkTable.Links)
+            foreach (Link link in linkTable.Links)
                 if (link._f3bde_ == m_type)
                 {
                     // Links with _f3bde_ equal to zero use their own Level as slot; the others are

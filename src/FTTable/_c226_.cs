@@ -7,20 +7,20 @@ namespace FTTable
     /// <summary>
     /// Defines a Condenser Type 2
     /// </summary>
-    public class _c226_ : _c227_
+    public class CellContact : TableCell
     {
         private const double UNITS_Y = 32.0;
         private const double UNITS_X = 45.0;
         private const double UNITS_SPACE = 3;
-        private _c223_ m_contact;
+        private Contact m_contact;
 
-        public _c223_ _f3c51_ { get { return m_contact; } }
+        public Contact _f3c51_ { get { return m_contact; } }
 
         /// <summary>
         /// Defines a Condenser
         /// </summary>
         /// <param name="contact">contact</param>
-        public _c226_(_c223_ contact)
+        public CellContact(Contact contact)
         {
             m_contact = contact;
         }
@@ -30,7 +30,7 @@ namespace FTTable
         /// </summary>
         /// <param name="style">style</param>
         /// <param name="lineColor">color</param>
-        public void _f3c55_(_c227_.Style style, Color lineColor)
+        public void _f3c55_(TableCell.Style style, Color lineColor)
         {
             double fontHeight = style.FontHeight;
             if (fontHeight < 0)
@@ -73,7 +73,7 @@ namespace FTTable
         /// </summary>
         /// <param name="style">style</param>
         /// <param name="lineColor">color</param>
-        public void _f3c5c_(_c227_.Style style, Color lineColor)
+        public void _f3c5c_(TableCell.Style style, Color lineColor)
         {
             double fontHeight = style.FontHeight;
             if (fontHeight < 0)
@@ -113,7 +113,7 @@ namespace FTTable
         /// </summary>
         /// <param name="style">style</param>
         /// <param name="lineColor">color</param>
-        public void _f3c5d_(_c227_.Style style, Color lineColor)
+        public void _f3c5d_(TableCell.Style style, Color lineColor)
         {
             double fontHeight = style.FontHeight;
             if (fontHeight < 0)
@@ -163,10 +163,10 @@ namespace FTTable
             if (_f3c51_._f3be5_ == 0)
                 // Partendo dall'alto la linea inizia a 16,8333333333
                 dim = 16.8333333333;
-            else if (_f3c51_._f3be5_ == _c223_.Type.Break)
+            else if (_f3c51_._f3be5_ == Contact.Type.Break)
                 // Partendo dall'alto la linea inizia a 22,16666666667
                 dim = 22.1666666667;
-            else if (_f3c51_._f3be5_ == _c223_.Type._e1df_)
+            else if (_f3c51_._f3be5_ == Contact.Type._e1df_)
                 // Partendo dall'alto la linea inizia a 25,8333333333
                 dim = 25.8333333333;
 
@@ -193,9 +193,9 @@ namespace FTTable
             // Multifilare, Normalmente Aperto
             if (_f3c51_._f3be5_ == 0)
                 _f3c55_(descrCompEffective, lineColor);
-            else if (_f3c51_._f3be5_ == _c223_.Type.Break)
+            else if (_f3c51_._f3be5_ == Contact.Type.Break)
                 _f3c5c_(descrCompEffective, lineColor);
-            else if (_f3c51_._f3be5_ == _c223_.Type._e1df_)
+            else if (_f3c51_._f3be5_ == Contact.Type._e1df_)
                 _f3c5d_(descrCompEffective, lineColor);
 
             if ((!_c1f5_._f392d_ && (_f392c_ || RubberMarked)) ||
@@ -209,7 +209,7 @@ namespace FTTable
             Table t = _f3c7b_;
 
             // Dependent contact to be draw only for the first row
-            if (Row == 0 || !(t._f3c10_(Row - 1, Column) is _c226_))
+            if (Row == 0 || !(t._f3c10_(Row - 1, Column) is CellContact))
             {
                 // Draw the connections between different dependent contacts
                 double startY = GetDependencyStartY();
@@ -221,8 +221,8 @@ namespace FTTable
                 int i = Row + 1;
                 for (; i < _f3c7b_.Rows; i++)
                 {
-                    _c227_ otherCondenser = t._f3c10_(i, this.Column);
-                    if (!(otherCondenser is _c226_)) break;
+                    TableCell otherCondenser = t._f3c10_(i, this.Column);
+                    if (!(otherCondenser is CellContact)) break;
                     otherCondenserHeight = otherCondenser.Height;
                     endY += otherCondenserHeight;
                 }
@@ -231,7 +231,7 @@ namespace FTTable
                 // A lone contact has no dependents, so no dashed line is drawn.
                 if (i != Row)
                 {
-                    endY += ((_c226_)t._f3c10_(i, this.Column)).GetDependencyStartY();
+                    endY += ((CellContact)t._f3c10_(i, this.Column)).GetDependencyStartY();
 
                     this._f393a_(Width / 2, startY, Width / 2, endY, 1, System.Drawing.Drawing2D.DashStyle.Dash, lineColor, 1);
                 }

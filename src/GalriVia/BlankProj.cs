@@ -655,7 +655,7 @@ public class In {
 		
 	// --------------------------------------------------------------------------------
 	/// <summary>value of signal OK</summary>
-	public static bool Done {
+	public static bool _f2e76_ {
 		get { return done; }
 	}
 		

@@ -6,7 +6,7 @@ namespace GalriVia
     /// Describes a library component and holds a lookup table (Dictionary) used to pair old
     /// compatibility connection names with the new descriptions
     /// </summary>
-    public class ComponentInfo
+    public class _c1a0_
     {
         /// <summary>
         /// Public field with no validation. It stays null until a caller assigns it, because the
@@ -21,7 +21,7 @@ namespace GalriVia
         /// <summary>
         /// Null until assigned. Nothing in this class reads or checks it.
         /// </summary>
-        public string symbol;
+        public string _fe85_;
         /// <summary>
         /// Null until assigned. This is a separate field from name, and nothing here keeps the two
         /// in step.
@@ -31,7 +31,7 @@ namespace GalriVia
         /// Defaults to false. A component created with the parameterless constructor counts as
         /// inactive until a caller sets this explicitly.
         /// </summary>
-        public bool is_active;
+        public bool _f2dfa_;
         /// <summary>
         /// A single string, held independently of connector_infos. Nothing in this class ties the
         /// two together, so changing one leaves the other as it was.
@@ -41,18 +41,18 @@ namespace GalriVia
         /// Null until a caller assigns a list, so calling Add on a fresh ComponentInfo throws
         /// NullReferenceException. An empty list and a null list are different states here.
         /// </summary>
-        public List<Requirement> requirements;
+        public List<_c19d_> requirements;
         /// <summary>
         /// Same rule as requirements: null until assigned. This class does not compare its count or
         /// contents against the connectors string.
         /// </summary>
-        public List<ConnectorInfo> connector_infos;
+        public List<_c19e_> _f2dfb_;
         /// <summary>
         /// Null until assigned. Once created with the default comparer, its keys are matched by
         /// exact, case-sensitive string comparison. Reading a key that is absent through the
         /// indexer throws KeyNotFoundException, so use TryGetValue when a key may be missing.
         /// </summary>
-        public Dictionary<string, DescriptionPosition> con_descr_pos;
+        public Dictionary<string, _c19f_> con_descr_pos;
         /// <summary>
         /// Defaults to 0 and is never checked here, so zero or negative values are stored as given.
         /// </summary>
@@ -66,9 +66,11 @@ namespace GalriVia
         /// constructor body, so a new ComponentInfo starts with NW even though the constructor is
         /// empty. If the constructor ever assigns this field, that assignment overrides NW.
         /// </summary>
-        public CompassDirection label_direction = CompassDirection.NW;
+        public _f2df9_ _f2ace_ = _f2df9_.NW;
+        public bool _f2dfc_;
+        public bool _f2dfd_;
 
-        public ComponentInfo()
+        public _c1a0_()
         {
         }
 
@@ -833,5 +835,31 @@ namespace GalriVia
             {"00995297.Y1_1", "Y1"},
             {"00995298.Y1_1", "Y1"},
         };
+    }
+
+    /// <summary> A symbol that a component needs beside it (symbol-specification, required-symbol). </summary>
+    public class _c19d_
+    {
+        public string symbol;
+        public string connector;
+        public int count;
+        public bool _f2df7_;
+    }
+
+    /// <summary> One contact of a contact-image-map: its type and pin names. </summary>
+    public class _c19e_
+    {
+        public string type;
+        public string pin1;
+        public string pin2;
+        public string pin3;
+    }
+
+    /// <summary> Where the description of a connector is placed, relative to the connector. </summary>
+    public class _c19f_
+    {
+        public FTComponent.ComponentGraphics._f2721_ _f2773_;
+        public FTComponent.ComponentGraphics._f2722_ _f2774_;
+        public PointD _f2df8_;
     }
 }

@@ -331,7 +331,7 @@ namespace GalriVia
 				try {
 					_c166_._c167_._c194_ ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null) {
-						ftcomponent_param.Marked = true;
+						ftcomponent_param._f2d6b_ = true;
 						return true;
 					}
 				} catch {
@@ -1796,8 +1796,8 @@ namespace GalriVia
 				/// </summary>
 				public string DisplayLabel {
 					get {
-						if (!string.IsNullOrEmpty(this.CustomLabel)) {
-							return this.CustomLabel;
+						if (!string.IsNullOrEmpty(this._f9d6_)) {
+							return this._f9d6_;
 						}
 						if (!string.IsNullOrEmpty(this.shortName)) {
 							return this.shortName;
@@ -1879,7 +1879,7 @@ namespace GalriVia
 
 				public int index = -1;
 
-				public bool Marked {
+				public bool _f2d6b_ {
 					get {
 						return (this.flags & 16) == 16;
 					}
@@ -1894,7 +1894,7 @@ namespace GalriVia
 
 				public double factor = 1.0;
 
-				public _c194_.ParamKind kind;
+				public _c194_._f2d63_ _f2d64_;
 
 				public _c166_._c167_.ParameterUnit unit = new _c166_._c167_.ParameterUnit();
 
@@ -1937,7 +1937,7 @@ namespace GalriVia
 					}
 				}
 
-				public string CustomLabel {
+				public string _f9d6_ {
 					get {
 						if (this.extended != null) {
 							return this.extended.label;
@@ -1958,7 +1958,7 @@ namespace GalriVia
 					}
 				}
 
-				public int ControllerIndex {
+				public int _f2d72_ {
 					get {
 						if (this.extended != null) {
 							return this.extended.controllerIndex;
@@ -1976,7 +1976,7 @@ namespace GalriVia
 					}
 				}
 
-				public double ControllerMin {
+				public double _f2d73_ {
 					get {
 						if (this.extended != null) {
 							return this.extended.controllerMin;
@@ -1994,7 +1994,7 @@ namespace GalriVia
 					}
 				}
 
-				public double ControllerMax {
+				public double _f2d74_ {
 					get {
 						if (this.extended != null) {
 							return this.extended.controllerMax;
@@ -2250,42 +2250,42 @@ namespace GalriVia
 				/// </summary>
 				public void SetKind(string tag_str) {
 					if (tag_str == "output") {
-						this.kind = _c194_.ParamKind.Output;
+						this._f2d64_ = _c194_._f2d63_.Output;
 						return;
 					}
 					if (tag_str == "const") {
-						this.kind = _c194_.ParamKind.Constant;
+						this._f2d64_ = _c194_._f2d63_.Constant;
 						return;
 					}
 					if (tag_str == "static") {
-						this.kind = _c194_.ParamKind.Static;
+						this._f2d64_ = _c194_._f2d63_.Static;
 						return;
 					}
 					if (tag_str == "parameter") {
-						this.kind = _c194_.ParamKind.Parameter;
+						this._f2d64_ = _c194_._f2d63_._e1a7_;
 						return;
 					}
 					if (tag_str == "state") {
-						this.kind = _c194_.ParamKind.State;
+						this._f2d64_ = _c194_._f2d63_.State;
 						return;
 					}
-					this.kind = _c194_.ParamKind.Variable;
+					this._f2d64_ = _c194_._f2d63_.Variable;
 				}
 
 				public string GetKindString() {
-					if (this.kind == _c194_.ParamKind.Output) {
+					if (this._f2d64_ == _c194_._f2d63_.Output) {
 						return "output";
 					}
-					if (this.kind == _c194_.ParamKind.Constant) {
+					if (this._f2d64_ == _c194_._f2d63_.Constant) {
 						return "const";
 					}
-					if (this.kind == _c194_.ParamKind.Static) {
+					if (this._f2d64_ == _c194_._f2d63_.Static) {
 						return "static";
 					}
-					if (this.kind == _c194_.ParamKind.Parameter) {
+					if (this._f2d64_ == _c194_._f2d63_._e1a7_) {
 						return "parameter";
 					}
-					if (this.kind == _c194_.ParamKind.State) {
+					if (this._f2d64_ == _c194_._f2d63_.State) {
 						return "state";
 					}
 					// Variable maps to "VAR", which SetKind does not parse back; it falls through
@@ -3211,10 +3211,10 @@ namespace GalriVia
 				/// Parsed by SetKind from "output", "const", "static", "parameter" and "state"; any
 				/// other tag becomes Variable.
 				/// </summary>
-				public enum ParamKind : int
+				public enum _f2d63_ : int
 				{
 					Variable,
-					Parameter,
+					_e1a7_,
 					Constant,
 					Static,
 					State,

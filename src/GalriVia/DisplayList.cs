@@ -15,12 +15,12 @@ namespace GalriVia
 	/// Keeps the drawing items in two forms: per-type lists in `lists`, keyed by list type, and one
 	/// ordered `items` list that sets the replay order.
 	/// </summary>
-	public class DisplayList : IDisposable
+	public class _c14b_ : IDisposable
 	{
 		public RectangleD bounds;
 		public int reference_x;
 		public int reference_y;
-		public double l_scale_x;
+		public double _f2b6c_;
 		public double l_scale_y;
 		public double l_sin_alfa;
 		public double l_scale;
@@ -28,6 +28,7 @@ namespace GalriVia
 		public double l_cos_alfa;
 		public double zoom;
 		public Color color;
+		public double _f85f_, _f860_, _f861_;
 
 		private Bitmap bitmap;
 
@@ -40,7 +41,7 @@ namespace GalriVia
 		/// The finalizer calls Clear, which disposes the recorded bitmaps and takes the shared lock
 		/// from the finalizer thread.
 		/// </summary>
-		~DisplayList()
+		~_c14b_()
 		{
 			Dispose();
 		}
@@ -273,7 +274,7 @@ namespace GalriVia
 			items.Add( item );
 		}
 
-		public void AddPolyline( Pen pen, double[] x, double[] y )
+		public void _f2b6d_( Pen pen, double[] x, double[] y )
 		{
 			PolylineItem item = new PolylineItem();
 			int count = x.Length;
@@ -290,7 +291,7 @@ namespace GalriVia
 			items.Add( item );
 		}
 
-		public void AddPolyline( Pen pen, PointF[] points )
+		public void _f2b6d_( Pen pen, PointF[] points )
 		{
 			PolylineItem item = new PolylineItem();
 			int count = points.Length;
@@ -307,7 +308,7 @@ namespace GalriVia
 			items.Add( item );
 		}
 
-		public void AddPolyline( Pen pen, Point[] points )
+		public void _f2b6d_( Pen pen, Point[] points )
 		{
 			PolylineItem item = new PolylineItem();
 			// The caller's array is stored without copying, so changing it later changes the
@@ -327,7 +328,7 @@ namespace GalriVia
 		/// Repeats the first point at the end to close the outline. An empty array throws
 		/// IndexOutOfRangeException.
 		/// </summary>
-		public void AddClosedPolyline( Pen pen, Point[] points )
+		public void _f2b6f_( Pen pen, Point[] points )
 		{
 			PolylineItem item = new PolylineItem();
 			int count = points.Length;
@@ -345,7 +346,7 @@ namespace GalriVia
 			items.Add( item );
 		}
 
-		public void AddClosedPolyline( Pen pen, PointF[] points )
+		public void _f2b6f_( Pen pen, PointF[] points )
 		{
 			PolylineItem item = new PolylineItem();
 			int count = points.Length;
@@ -363,7 +364,7 @@ namespace GalriVia
 			items.Add( item );
 		}
 
-		public void AddTriangle( SolidBrush brush, int x1, int y1, int x2, int y2, int x3, int y3 )
+		public void _f2b70_( SolidBrush brush, int x1, int y1, int x2, int y2, int x3, int y3 )
 		{
 			TriangleItem poly = new TriangleItem();
 			poly.x1 = x1;
@@ -383,7 +384,7 @@ namespace GalriVia
 			items.Add( poly );
 		}
 
-		public void AddRectangle( Pen pen, int x1, int y1, int x2, int y2 )
+		public void _f27b0_( Pen pen, int x1, int y1, int x2, int y2 )
 		{
 			RectangleItem item = new RectangleItem();
 			item.x1 = x1;
@@ -400,7 +401,7 @@ namespace GalriVia
 			items.Add( item );
 		}
 
-		public void AddRectangle( Pen pen, Rectangle rect )
+		public void _f27b0_( Pen pen, Rectangle rect )
 		{
 			RectangleItem item = new RectangleItem();
 			item.x1 = rect.X;
@@ -417,7 +418,7 @@ namespace GalriVia
 			items.Add( item );
 		}
 
-		public void AddRectangle( Pen pen, RectangleD rect )
+		public void _f27b0_( Pen pen, RectangleD rect )
 		{
 			RectangleItem item = new RectangleItem();
 			item.x1 = (int)rect.X;
@@ -434,7 +435,7 @@ namespace GalriVia
 			items.Add( item );
 		}
 
-		public void AddGradientRectangle( Color col1, Color col2, LinearGradientMode dir, Rectangle rect )
+		public void _f2b73_( Color col1, Color col2, LinearGradientMode dir, Rectangle rect )
 		{
 			GradientRectangleItem item = new GradientRectangleItem();
 			item.x1 = rect.X;
@@ -453,7 +454,7 @@ namespace GalriVia
 			rects.Add( item );
 			items.Add( item );
 		}
-		public void AddGradientRectangle( Color col1, Color col2, LinearGradientMode dir, int x1, int y1, int x2, int y2, Matrix matrix )
+		public void _f2b73_( Color col1, Color col2, LinearGradientMode dir, int x1, int y1, int x2, int y2, Matrix matrix )
 		{
 			GradientRectangleItem item = new GradientRectangleItem();
 			item.x1 = x1;
@@ -479,7 +480,7 @@ namespace GalriVia
 			items.Add( item );
 		}
 
-		public void AddFilledRectangle( SolidBrush brush, Rectangle rect )
+		public void _f2b75_( SolidBrush brush, Rectangle rect )
 		{
 			FilledRectangleItem item = new FilledRectangleItem();
 			item.x1 = rect.X;
@@ -498,7 +499,7 @@ namespace GalriVia
 			items.Add( item );
 		}
 
-		public void AddFilledRectangle( SolidBrush brush, int x1, int y1, int x2, int y2, Matrix matrix )
+		public void _f2b75_( SolidBrush brush, int x1, int y1, int x2, int y2, Matrix matrix )
 		{
 			FilledRectangleItem item = new FilledRectangleItem();
 			item.x1 = x1;
@@ -522,9 +523,9 @@ namespace GalriVia
 			brects.Add( item );
 			items.Add( item );
 		}
-		public void AddFilledRectangle( SolidBrush brush, Rectangle rect, Matrix matrix ) => AddFilledRectangle( brush, rect.Left, rect.Top, rect.Right, rect.Bottom, matrix );
+		public void _f2b75_( SolidBrush brush, Rectangle rect, Matrix matrix ) => _f2b75_( brush, rect.Left, rect.Top, rect.Right, rect.Bottom, matrix );
 
-		public void AddGradientPolygon( Color col1, Color col2, PointF[] points, RectangleD rect, double rotation )
+		public void _f2b77_( Color col1, Color col2, PointF[] points, RectangleD rect, double rotation )
 		{
 			GradientPolygonItem p = new GradientPolygonItem();
 			int count = points.Length;
@@ -544,7 +545,7 @@ namespace GalriVia
 			items.Add( p );
 		}
 
-		public void AddFilledPolygon( SolidBrush brush, double[] x, double[] y )
+		public void _f2b79_( SolidBrush brush, double[] x, double[] y )
 		{
 			// Three points, or four where the last repeats the first, are recorded as a
 			// TriangleItem, so the PDF path writes a 3-point polygon. With four points, only the
@@ -552,7 +553,7 @@ namespace GalriVia
 			if ( x.Length == 3
 				 || ( x.Length == 4 && x[0] == x[3] && y[0] == y[3] ) )
 			{
-				AddTriangle( brush, (int)Math.Round( x[0] ), (int)Math.Round( y[0] ), (int)Math.Round( x[1] ), (int)Math.Round( y[1] ), (int)Math.Round( x[2] ), (int)Math.Round( y[2] ) );
+				_f2b70_( brush, (int)Math.Round( x[0] ), (int)Math.Round( y[0] ), (int)Math.Round( x[1] ), (int)Math.Round( y[1] ), (int)Math.Round( x[2] ), (int)Math.Round( y[2] ) );
 				return;
 			}
 			FilledPolygonItem item = new FilledPolygonItem();
@@ -571,7 +572,7 @@ namespace GalriVia
 			items.Add( item );
 		}
 
-		public void AddFilledPolygon( SolidBrush brush, PointD[] points )
+		public void _f2b79_( SolidBrush brush, PointD[] points )
 		{
 			double[] x = new double[points.Length];
 			double[] y = new double[points.Length];
@@ -580,15 +581,15 @@ namespace GalriVia
 				x[i] = points[i].X;
 				y[i] = points[i].Y;
 			}
-			AddFilledPolygon( brush, x, y );
+			_f2b79_( brush, x, y );
 		}
 
-		public void AddFilledPolygon( SolidBrush brush, PointF[] points )
+		public void _f2b79_( SolidBrush brush, PointF[] points )
 		{
 			if ( points.Length == 3
 				 || ( points.Length == 4 && points[0].X == points[3].X && points[0].Y == points[3].Y ) )
 			{
-				AddTriangle( brush, (int)Math.Round( points[0].X ), (int)Math.Round( points[0].Y ), (int)Math.Round( points[1].X ), (int)Math.Round( points[1].Y ), (int)Math.Round( points[2].X ), (int)Math.Round( points[2].Y ) );
+				_f2b70_( brush, (int)Math.Round( points[0].X ), (int)Math.Round( points[0].Y ), (int)Math.Round( points[1].X ), (int)Math.Round( points[1].Y ), (int)Math.Round( points[2].X ), (int)Math.Round( points[2].Y ) );
 				return;
 			}
 			FilledPolygonItem item = new FilledPolygonItem();
@@ -607,12 +608,12 @@ namespace GalriVia
 			items.Add( item );
 		}
 
-		public void AddFilledPolygon( SolidBrush brush, Point[] points )
+		public void _f2b79_( SolidBrush brush, Point[] points )
 		{
 			if ( points.Length == 3
 				 || ( points.Length == 4 && points[0].X == points[3].X && points[0].Y == points[3].Y ) )
 			{
-				AddTriangle( brush, points[0].X, points[0].Y, points[1].X, points[1].Y, points[2].X, points[2].Y );
+				_f2b70_( brush, points[0].X, points[0].Y, points[1].X, points[1].Y, points[2].X, points[2].Y );
 				return;
 			}
 			FilledPolygonItem item = new FilledPolygonItem();
@@ -628,7 +629,7 @@ namespace GalriVia
 			items.Add( item );
 		}
 
-		public void AddEllipse( Pen pen, int x, int y, int w, int h )
+		public void _f27b3_( Pen pen, int x, int y, int w, int h )
 		{
 			EllipseItem item = new EllipseItem();
 			item.x = x;
@@ -675,7 +676,7 @@ namespace GalriVia
 			items.Add( item );
 		}
 
-		public void AddFilledEllipse( SolidBrush brush, int x, int y, int w, int h )
+		public void _f2b7c_( SolidBrush brush, int x, int y, int w, int h )
 		{
 			FilledEllipseItem item = new FilledEllipseItem();
 			item.x = x;
@@ -745,7 +746,7 @@ namespace GalriVia
 
 		public void AddText( string str, Font font, SolidBrush brush, double x, double y, StringFormat format, Matrix matrix ) => AddText( str, font, brush, x, y, format, matrix, false );
 
-		public void AddBitmap( Bitmap bmp, double x, double y )
+		public void _f2b7f_( Bitmap bmp, double x, double y )
 		{
 			BitmapItem item = new BitmapItem();
 			item.bmp = bmp;
@@ -762,7 +763,7 @@ namespace GalriVia
 			bmps.Add( item );
 			items.Add( item );
 		}
-		public void AddBitmap( Bitmap bmp, double x, double y, double w, double h )
+		public void _f2b7f_( Bitmap bmp, double x, double y, double w, double h )
 		{
 			BitmapItem item = new BitmapItem();
 			item.bmp = bmp;
@@ -880,7 +881,7 @@ namespace GalriVia
 			if ( SharedResources._f24ff_( SharedResources._f24f9_._f3eba_ ) )
 			{
 				if ( SharedResources._f250e_ != null )
-					SharedResources._f250e_._f4630_();
+					SharedResources._f250e_.resetRenderer();
 			}
 			FTPDFresetGraphicsStateX( pdf );
 		}
@@ -900,7 +901,7 @@ namespace GalriVia
 					matrix[6] = M[2, 0];
 					matrix[7] = M[2, 1];
 					matrix[8] = M[2, 2];
-					SharedResources._f250e_._f4628_( matrix );
+					SharedResources._f250e_.transform( matrix );
 				}
 			}
 			return FTPDFsetTransformationMatrixX( pdf, M );
@@ -910,7 +911,7 @@ namespace GalriVia
 			if ( SharedResources._f24ff_( SharedResources._f24f9_._f3eba_ ) )
 			{
 				if ( SharedResources._f250e_ != null )
-					SharedResources._f250e_._f461b_( width );
+					SharedResources._f250e_.setPenWidth( width );
 			}
 			return FTPDFsetLineWidthX( pdf, width );
 		}
@@ -927,7 +928,7 @@ namespace GalriVia
 			if ( SharedResources._f24ff_( SharedResources._f24f9_._f3eba_ ) )
 			{
 				if ( SharedResources._f250e_ != null )
-					SharedResources._f250e_._f460e_( r, g, b, a );
+					SharedResources._f250e_.setSolidPen( r, g, b, a );
 			}
 			return FTPDFsetColorStrokeX( pdf, r, g, b, a );
 		}
@@ -937,7 +938,7 @@ namespace GalriVia
 			if ( SharedResources._f24ff_( SharedResources._f24f9_._f3eba_ ) )
 			{
 				if ( SharedResources._f250e_ != null )
-					SharedResources._f250e_._f460f_( r, g, b, a );
+					SharedResources._f250e_.setSolidBrush( r, g, b, a );
 			}
 			return FTPDFsetColorFillX( pdf, r, g, b, a );
 		}
@@ -947,7 +948,7 @@ namespace GalriVia
 			if ( SharedResources._f24ff_( SharedResources._f24f9_._f3eba_ ) )
 			{
 				if ( SharedResources._f250e_ != null )
-					SharedResources._f250e_._f462c_( fontName, fontSize, bold, italic, underline, strikeout );
+					SharedResources._f250e_.setFont( fontName, fontSize, bold, italic, underline, strikeout );
 			}
 			return FTPDFuseFontX( pdf, tmpDir, fontName, fontSize, bold, italic, underline, strikeout );
 		}
@@ -957,7 +958,7 @@ namespace GalriVia
 			if ( SharedResources._f24ff_( SharedResources._f24f9_._f3eba_ ) )
 			{
 				if ( SharedResources._f250e_ != null )
-					SharedResources._f250e_._f4625_( filename, x, y, scaleX, scaleY );
+					SharedResources._f250e_.drawImageScaled( filename, x, y, scaleX, scaleY );
 			}
 			return FTPDFplayMetaFileX( pdf, filename, x, y, scaleX, scaleY );
 		}
@@ -967,7 +968,7 @@ namespace GalriVia
 			if ( SharedResources._f24ff_( SharedResources._f24f9_._f3eba_ ) )
 			{
 				if ( SharedResources._f250e_ != null )
-					SharedResources._f250e_._f314b_( x1, y1, x2, y2 );
+					SharedResources._f250e_.drawLine( x1, y1, x2, y2 );
 			}
 			return FTPDFdrawLineX( pdf, x1, y1, x2, y2 );
 		}
@@ -976,7 +977,7 @@ namespace GalriVia
 			if ( SharedResources._f24ff_( SharedResources._f24f9_._f3eba_ ) )
 			{
 				if ( SharedResources._f250e_ != null )
-					SharedResources._f250e_._f461c_( points );
+					SharedResources._f250e_.drawPolyLine( points );
 			}
 			return FTPDFdrawPolylineX( pdf, points, numOfPoints );
 		}
@@ -989,8 +990,8 @@ namespace GalriVia
 				{
 					// A near-zero line width is sent to the recorder so that the filled polygon
 					// does not get a visible outline.
-					SharedResources._f250e_._f461b_( 0.01 );
-					SharedResources._f250e_._f461e_( points );
+					SharedResources._f250e_.setPenWidth( 0.01 );
+					SharedResources._f250e_.drawPolygon( points );
 				}
 			}
 			return FTPDFdrawPolygonX( pdf, points, numOfPoints );
@@ -1004,7 +1005,7 @@ namespace GalriVia
 			{
 				if ( SharedResources._f250e_ == null )
 					return -1;
-				if ( !SharedResources._f250e_._f4624_( bmp, x, y, width, height ) )
+				if ( !SharedResources._f250e_.drawImage( bmp, x, y, width, height ) )
 					return -1;
 				return 0;
 			}
@@ -1032,7 +1033,7 @@ namespace GalriVia
 			if ( SharedResources._f24ff_( SharedResources._f24f9_._f3eba_ ) )
 			{
 				if ( SharedResources._f250e_ != null )
-					SharedResources._f250e_._f4621_( left, top, right, bottom );
+					SharedResources._f250e_.drawEllipse( left, top, right, bottom );
 			}
 			return ELSATIXDrawEllipseX( pdf, left, top, right, bottom );
 		}
@@ -1042,7 +1043,7 @@ namespace GalriVia
 			if ( SharedResources._f24ff_( SharedResources._f24f9_._f3eba_ ) )
 			{
 				if ( SharedResources._f250e_ != null )
-					SharedResources._f250e_._f4422_( x, y, text, valign, halign );
+					SharedResources._f250e_.drawString( x, y, text, valign, halign );
 			}
 			FTPDFwriteTextX( pdf, x, y, text, valign, halign );
 		}
@@ -1053,9 +1054,9 @@ namespace GalriVia
 			{
 				if ( SharedResources._f250e_ != null )
 					if ( SharedResources._f24ff_( SharedResources._f24f9_.ExportPDFLinks ) )
-						SharedResources._f250e_._f462a_( x, y, text, valign, halign, target_page );
+						SharedResources._f250e_.drawLink( x, y, text, valign, halign, target_page );
 					else
-						SharedResources._f250e_._f4422_( x, y, text, valign, halign );
+						SharedResources._f250e_.drawString( x, y, text, valign, halign );
 			}
 			FTPDFwriteTextX( pdf, x, y, text, valign, halign );
 		}
@@ -1089,7 +1090,7 @@ namespace GalriVia
 					// 0.75] 0".
 					s += "] 0";
 					if ( SharedResources._f250e_ != null )
-						SharedResources._f250e_._f4615_( f, 0 );
+						SharedResources._f250e_.setPenDashStyle( f, 0 );
 					return FTPDFsetLineDash( pdf, s );
 				}
 				catch
@@ -1107,13 +1108,13 @@ namespace GalriVia
 				// is simply not sent.
 				if ( round )
 				{
-					SharedResources._f250e_._f4613_( LineCap.Round );
-					SharedResources._f250e_._f4614_( LineJoin.Round );
+					SharedResources._f250e_.setPenLineEndCap( LineCap.Round );
+					SharedResources._f250e_.setPenLineJoin( LineJoin.Round );
 				}
 				else
 				{
-					SharedResources._f250e_._f4613_( LineCap.Flat );
-					SharedResources._f250e_._f4614_( LineJoin.Miter );
+					SharedResources._f250e_.setPenLineEndCap( LineCap.Flat );
+					SharedResources._f250e_.setPenLineJoin( LineJoin.Miter );
 				}
 			}
 			catch
@@ -1628,7 +1629,7 @@ namespace GalriVia
 								float vres = d.bmp.VerticalResolution;
 								d.bmp.SetResolution( g.DpiX, g.DpiY );
 								
-								// A width and height of 0 (the AddBitmap overload without a size)
+								// A width and height of 0 (the _f2b7f_ overload without a size)
 								// draw the image at its natural size; otherwise it is stretched to
 								// w by h.
 								if ( FTCompare._f2fc8_( (float)d.w ) && FTCompare._f2fc8_( (float)d.h ) )

@@ -16,7 +16,7 @@ namespace GalriVia
 	/// builds part lists from them. Every query goes through ConnectAndFill, which replaces
 	/// dataSet1 each time, so a result must be read before the next query is run.
 	/// </summary>
-	public class DkiDatabase
+	public class _cec_
 	{
 		#region public member variables and constants
 
@@ -36,17 +36,17 @@ namespace GalriVia
 		public const string PA_DKI3_REG_KEY_DEFAULTS = "SOFTWARE\\Zallevia\\xDKI\\App";
 		public const string PA_FLUIDDRAW_REG_KEY_DEFAULTS = "Software\\ValdeVan\\FluidDraw\\Settings";
 
-		public struct TxtString
+		public struct _sd_
 		{
 			public string ident;
-			public string txt;
-			public string display_txt;
-			public override string ToString() { return display_txt; }
+			public string _f1fc4_;
+			public string _f1fc5_;
+			public override string ToString() { return _f1fc5_; }
 
 			/// <summary>
 			/// Orders by ident only. A failing comparison counts the two as equal.
 			/// </summary>
-			public static int Compare(TxtString sx, TxtString sy)
+			public static int Compare(_sd_ sx, _sd_ sy)
 			{
 				try { return string.Compare(sx.ident, sy.ident); }
 				catch { }
@@ -122,7 +122,7 @@ namespace GalriVia
 			{
 				// If the drawing tool's settings key is missing, database access stays enabled. An
 				// unparsable "DB" value also leaves use_db as true.
-				RegistryKey SubKey = RegistryHelper.OpenSubKey(PA_FLUIDDRAW_REG_KEY_DEFAULTS);
+				RegistryKey SubKey = _c1af_.OpenSubKey(PA_FLUIDDRAW_REG_KEY_DEFAULTS);
 				if (SubKey != null)
 				{
 					bool use_db = true;
@@ -137,7 +137,7 @@ namespace GalriVia
 				// fail the File.Exists check below.
 				if (reg_key != null)
 				{
-					SubKey = RegistryHelper.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
+					SubKey = _c1af_.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
 					if (SubKey != null)
 					{
 						string pa_dir;
@@ -153,7 +153,7 @@ namespace GalriVia
 				{
 					try
 					{
-						string conString = GalriVia.DkiDatabase.conString;
+						string conString = GalriVia._cec_.conString;
 						string mdb_path2 = mdb_path;
 						int pass = 168868;
 						string connectionString = string.Format(conString, mdb_path2, pass.ToString("X"));
@@ -233,11 +233,11 @@ namespace GalriVia
 		/// read and an empty array when no language is in use. Rows with an empty id or name are
 		/// dropped.
 		/// </summary>
-		public TxtString[] GetLangList()
+		public _sd_[] GetLangList()
 		{
 			try
 			{
-				List<TxtString> lang_list = new List<TxtString>();
+				List<_sd_> lang_list = new List<_sd_>();
 
 				if (ConnectAndFill("BinDirectory", @"data\tables\ado\DKI3RUN_2K.mdb", "SELECT [LNGID_], [NAMELNG_] FROM X_LANGUAGES WHERE (INUSE_=1)", "X_LANGUAGES"))
 				{
@@ -245,11 +245,11 @@ namespace GalriVia
 						if (tables.Columns.Count == 2)
 							foreach (DataRow dr in tables.Rows)
 							{
-								TxtString ls = new TxtString();
+								_sd_ ls = new _sd_();
 								ls.ident = dr[0].ToString();
-								ls.txt = dr[1].ToString();
+								ls._f1fc4_ = dr[1].ToString();
 
-								if (!string.IsNullOrEmpty(ls.ident) && !string.IsNullOrEmpty(ls.txt))
+								if (!string.IsNullOrEmpty(ls.ident) && !string.IsNullOrEmpty(ls._f1fc4_))
 									lang_list.Add(ls);
 							}
 				}
@@ -257,7 +257,7 @@ namespace GalriVia
 					return null;
 
 				if (lang_list.Count > 1)
-					lang_list.Sort(TxtString.Compare);
+					lang_list.Sort(_sd_.Compare);
 
 				return lang_list.ToArray();
 			}
@@ -344,7 +344,7 @@ namespace GalriVia
 		{
 			try
 			{
-				RegistryKey SubKey = RegistryHelper.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
+				RegistryKey SubKey = _c1af_.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
 				if (SubKey != null)
 				{
 					string name = (string)SubKey.GetValue("KernelMDB", "");
@@ -354,7 +354,7 @@ namespace GalriVia
 						return name;
 				}
 
-				SubKey = RegistryHelper.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
+				SubKey = _c1af_.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
 				if (SubKey != null)
 				{
 					string xdir = (string)SubKey.GetValue("ADOUserTableDirectory", "");
@@ -376,7 +376,7 @@ namespace GalriVia
 						return name;
 				}
 
-				SubKey = RegistryHelper.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
+				SubKey = _c1af_.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
 				if (SubKey != null)
 				{
 					string pa_dir = (string)SubKey.GetValue("BinDirectory", "");
@@ -415,7 +415,7 @@ namespace GalriVia
 		{
 			try
 			{
-				RegistryKey SubKey = RegistryHelper.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
+				RegistryKey SubKey = _c1af_.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
 				if (SubKey != null)
 				{
 					string name = (string)SubKey.GetValue("UserGroupsMDB", "");
@@ -425,7 +425,7 @@ namespace GalriVia
 						return name;
 				}
 
-				SubKey = RegistryHelper.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
+				SubKey = _c1af_.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
 				if (SubKey != null)
 				{
 					string pa_dir = (string)SubKey.GetValue("BinDirectory", "");
@@ -456,7 +456,7 @@ namespace GalriVia
 		{
 			try
 			{
-				RegistryKey SubKey = RegistryHelper.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
+				RegistryKey SubKey = _c1af_.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
 				if (SubKey != null)
 				{
 					string name = (string)SubKey.GetValue("UserPartsMDB", "");
@@ -466,7 +466,7 @@ namespace GalriVia
 						return name;
 				}
 
-				SubKey = RegistryHelper.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
+				SubKey = _c1af_.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
 				if (SubKey != null)
 				{
 					string xdir = (string)SubKey.GetValue("ADOUserTableDirectory", "");
@@ -492,11 +492,11 @@ namespace GalriVia
 		/// <summary>
 		/// Falls back to the kernel database when no separate basket file exists.
 		/// </summary>
-		public string GetUserBasketName()
+		public string _f1fcf_()
 		{
 			try
 			{
-				RegistryKey SubKey = RegistryHelper.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
+				RegistryKey SubKey = _c1af_.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
 				if (SubKey != null)
 				{
 					string name = (string)SubKey.GetValue("UserBasketsMDB", "");
@@ -506,7 +506,7 @@ namespace GalriVia
 						return name;
 				}
 
-				SubKey = RegistryHelper.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
+				SubKey = _c1af_.OpenSubKey(PA_DKI3_REG_KEY_DEFAULTS);
 				if (SubKey != null)
 				{
 					string xdir = (string)SubKey.GetValue("ADOUserTableDirectory", "");
@@ -541,7 +541,7 @@ namespace GalriVia
 		/// Returns each web shop property row as tab-joined text with a trailing tab. On a failed
 		/// connection it shows the path tried and returns null.
 		/// </summary>
-		public List<string> GetShopArtikelList(string mdb_file)
+		public List<string> _f1fd0_(string mdb_file)
 		{
 			try
 			{
@@ -582,7 +582,7 @@ namespace GalriVia
 		/// The first entry is a header of column names, and each row follows as tab-joined text
 		/// ordered by EXTERNALPOS_.
 		/// </summary>
-		public List<string> GetShopList(string mdb_file)
+		public List<string> _f1fd2_(string mdb_file)
 		{
 			try
 			{
@@ -990,7 +990,7 @@ namespace GalriVia
 		/// quotes in the id are doubled for the SQL literal. A duplicate language row makes
 		/// Hashtable.Add throw, which returns an empty LangStrings with null texts.
 		/// </summary>
-		private LangStrings GetText(string text, TxtString[] langs)
+		private LangStrings GetText(string text, _sd_[] langs)
 		{
 			try
 			{
@@ -1000,7 +1000,7 @@ namespace GalriVia
 
 				string text_sql = (text ?? "").Replace("\"", "\"\"");
 
-				foreach (TxtString lang in langs)
+				foreach (_sd_ lang in langs)
 				{
 					string sql = "SELECT X_PROGRAMSTRINGS.TXT_ FROM X_PROGRAMSTRINGS WHERE (((X_PROGRAMSTRINGS.TEXTID_)=\"" + text_sql + "\") AND ((X_PROGRAMSTRINGS.LNGID_)=\"" + lang.ident + "\"))";
 
@@ -1131,10 +1131,10 @@ namespace GalriVia
 			try
 			{
 				bool is_available_lang = false;
-				TxtString[] lang_list = GetLangList();
+				_sd_[] lang_list = GetLangList();
 				if (lang_list == null || lang_list.Length < 1) return null;
 
-				foreach (TxtString lang in lang_list)
+				foreach (_sd_ lang in lang_list)
 					if (lang.ident == lang_string)
 						is_available_lang = true;
 

@@ -6,7 +6,7 @@ namespace GalriVia
     /// <summary>
     /// Single bits, so filters combine; for example Lines | Wires gives 2064.
     /// </summary>
-    public enum ComponentFilter
+    public enum _f2617_
     {
         None = 0,
 

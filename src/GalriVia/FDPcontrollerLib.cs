@@ -104,7 +104,7 @@ namespace GalriVia
             if (!initialized)
             {
                 string currentDirectory = System.IO.Directory.GetCurrentDirectory();
-                System.IO.Directory.SetCurrentDirectory(SharedResources._f2579_);
+                System.IO.Directory.SetCurrentDirectory(SharedResources.YanosDir);
                 init(Process.GetCurrentProcess().MainWindowHandle);
                 if(connectControllers())
                 {

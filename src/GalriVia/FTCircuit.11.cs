@@ -7,7 +7,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Drawing;
 using System.Windows.Forms;
-using FTOptions;
 using System.Security;
 
 namespace GalriVia

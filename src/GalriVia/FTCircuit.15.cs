@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.ComponentModel;
 using SharedResources;
-using HashLib;
 using System.Linq;
 using System.Data.OleDb;
 using System.Windows.Forms;

@@ -11,9 +11,7 @@ using BitMiracle.LibJpeg;
 using L = SharedResources._be3_;
 using XmlParseDlg = SharedResources.StatusDlg;
 using T = SharedResources.StaticTools;
-using Pexpr;
 using D = System.Windows.Forms.Keys;
-using FNVTktn;
 
 namespace GalriVia {
     public partial class FTCircuit {

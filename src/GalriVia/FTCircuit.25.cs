@@ -6,7 +6,7 @@ namespace GalriVia
     /// Flag values are powers of two so they can be combined with bitwise OR; All is 2^24 - 1,
     /// which sets every bit up to and including Cable (2^22) plus one more unassigned bit.
     /// </summary>
-    public enum ObjectTypes : int
+    public enum _f2021_ : int
     {
       None = 0,
       MainComponents = 1,
@@ -30,7 +30,7 @@ namespace GalriVia
       CADRectangles = 262144,
       CADEllipses = 524288,
       CADPolylines = 1048576,
-      GridPoints = 2097152,
+      _e13a_ = 2097152,
       Cable = 4194304,
       /// <summary>
       /// A new flag above 2^23 would fall outside All unless All is widened too.

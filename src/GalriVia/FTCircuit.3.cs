@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using TA58_Interface;
 using System.ComponentModel;
-using TBN.IndustrialAutomation;
 using System.Collections;
 using System.IO;
 using BitMiracle.LibTiff.Classic;
@@ -138,9 +136,9 @@ namespace GalriVia
 								c.DKI.SetAttribute(FTConst._f2f64_, SharedResources._f259f_(FTConst._f2f64_, lang), part._f14c4_, "");
 								// Additional information - this is not currently supported in the UI
 								// DKI_MISC
-								c.DKI.UpdateAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang));
+								c.DKI.RenameAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang));
 								// DKI_ACCESSORY
-								c.DKI.UpdateAttribute(FTConst._f2f66_, SharedResources._f259f_(FTConst._f2f66_, lang));
+								c.DKI.RenameAttribute(FTConst._f2f66_, SharedResources._f259f_(FTConst._f2f66_, lang));
 								if (!FTCompare._f2fd1_(c, ph))
 									changed = true;
 							}
@@ -154,27 +152,27 @@ namespace GalriVia
 							FTComponent ph = c.Clone(false, false, true);
 							// DKI fields	
 							// DKI_PART_ID 
-							c.DKI.UpdateAttribute(FTConst._f2f5b_, SharedResources._f259f_(FTConst._f2f5b_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f5b_, SharedResources._f259f_(FTConst._f2f5b_, lang));
 							// DKI_SYMBOL
-							c.DKI.UpdateAttribute(FTConst._f2f5a_, SharedResources._f259f_(FTConst._f2f5a_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f5a_, SharedResources._f259f_(FTConst._f2f5a_, lang));
 							// DKI_PRICE
 							if (c.DKI.GetAttribute(FTConst._f2f7d_) != null)
-								c.DKI.UpdateAttribute(FTConst._f2f7d_, SharedResources._f259f_(FTConst._f2f7d_, lang));
+								c.DKI.RenameAttribute(FTConst._f2f7d_, SharedResources._f259f_(FTConst._f2f7d_, lang));
 							// DKI_FEATURE
-							c.DKI.UpdateAttribute(FTConst._f2f5d_, SharedResources._f259f_(FTConst._f2f5d_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f5d_, SharedResources._f259f_(FTConst._f2f5d_, lang));
 							// DKI_INFO
-							c.DKI.UpdateAttribute(FTConst._f2f61_, SharedResources._f259f_(FTConst._f2f61_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f61_, SharedResources._f259f_(FTConst._f2f61_, lang));
 							// DKI_LABEL
-							c.DKI.UpdateAttribute(FTConst._f2f62_, SharedResources._f259f_(FTConst._f2f62_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f62_, SharedResources._f259f_(FTConst._f2f62_, lang));
 							// DKI_TRADENAME
-							c.DKI.UpdateAttribute(FTConst._f2f63_, SharedResources._f259f_(FTConst._f2f63_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f63_, SharedResources._f259f_(FTConst._f2f63_, lang));
 							// DKI_SYMBOL_MARKING
-							c.DKI.UpdateAttribute(FTConst._f2f64_, SharedResources._f259f_(FTConst._f2f64_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f64_, SharedResources._f259f_(FTConst._f2f64_, lang));
 							// Additional information - this is not currently supported in the UI
 							// DKI_MISC
-							c.DKI.UpdateAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang));
 							// DKI_ACCESSORY
-							c.DKI.UpdateAttribute(FTConst._f2f66_, SharedResources._f259f_(FTConst._f2f66_, lang));
+							c.DKI.RenameAttribute(FTConst._f2f66_, SharedResources._f259f_(FTConst._f2f66_, lang));
 							if (!FTCompare._f2fd1_(c, ph))
 								changed = true;
 						}

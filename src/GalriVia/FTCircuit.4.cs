@@ -11,17 +11,17 @@ namespace GalriVia
     {
         public RectangleD GetRealExtent(long flags)
         {
-            FTComponent.ComponentGraphics._c12c_.ExtentMask extent_mask = new FTComponent.ComponentGraphics._c12c_.ExtentMask(true, true, true, true, true, true, true);
+            FTComponent.ComponentGraphics._c12c_._c12f_ extent_mask = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
             return GetRealExtent(Components, flags, extent_mask);
         }
-        public static RectangleD GetRealExtent(FTCircuitComponents<FTComponent> comps)
+        public static RectangleD GetRealExtent(_cee_<FTComponent> comps)
         {
-            FTComponent.ComponentGraphics._c12c_.ExtentMask extent_mask = new FTComponent.ComponentGraphics._c12c_.ExtentMask(true, true, true, true, true, true, true);
+            FTComponent.ComponentGraphics._c12c_._c12f_ extent_mask = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
             return GetRealExtent(comps, -1, extent_mask);
         }
-        public static RectangleD GetRealExtent(long flags, FTCircuitComponents<FTComponent> comps)
+        public static RectangleD GetRealExtent(long flags, _cee_<FTComponent> comps)
         {
-            FTComponent.ComponentGraphics._c12c_.ExtentMask extent_mask = new FTComponent.ComponentGraphics._c12c_.ExtentMask(true, true, true, true, true, true, true);
+            FTComponent.ComponentGraphics._c12c_._c12f_ extent_mask = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
             return GetRealExtent(comps, flags, extent_mask);
         }
         /// <summary>
@@ -29,16 +29,16 @@ namespace GalriVia
         /// </summary>
         public RectangleD _f216d_()
         {
-            FTCircuitComponents<FTComponent> comps = new FTCircuitComponents<FTComponent>();
+            _cee_<FTComponent> comps = new _cee_<FTComponent>();
             foreach (FTComponent c in Components)
                 if (c.GraphProps.layer > 0)
                     comps.Add(c);
-            FTComponent.ComponentGraphics._c12c_.ExtentMask extent_mask = new FTComponent.ComponentGraphics._c12c_.ExtentMask(true, true, true, true, true, true, true);
+            FTComponent.ComponentGraphics._c12c_._c12f_ extent_mask = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
             return GetRealExtent(comps, -1, extent_mask);
         }
-        public FTCircuitComponents<FTComponent> _f216e_(int layer)
+        public _cee_<FTComponent> _f216e_(int layer)
         {
-            FTCircuitComponents<FTComponent> comps = new FTCircuitComponents<FTComponent>(Components.Count, Components._f1dc5_);
+            _cee_<FTComponent> comps = new _cee_<FTComponent>(Components.Count, Components._f1dc5_);
             foreach (FTComponent c in Components)
                 if (c.GraphProps.layer == layer)
                     comps.Add(c);
@@ -73,10 +73,10 @@ namespace GalriVia
         {
             try
             {
-                FTCircuitComponents<FTComponent> comps = _f216e_(0);
+                _cee_<FTComponent> comps = _f216e_(0);
                 if (comps != null && comps.Count > 0)
                 {
-                    FTComponent.ComponentGraphics._c12c_.ExtentMask extent_mask = new FTComponent.ComponentGraphics._c12c_.ExtentMask(true, true, true, true, true, true, true);
+                    FTComponent.ComponentGraphics._c12c_._c12f_ extent_mask = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
                     extent_mask.sel_only = true;
                     RectangleD extent = FTCircuit.GetRealExtent(comps, -1, extent_mask);
                     // The auxiliary grid spacing is a quarter of the far edge, since *2.5/10
@@ -101,7 +101,7 @@ namespace GalriVia
         /// Copies the frame parts onto background layer 0 of this circuit and returns their extent.
         /// The extent excludes any ruler part, since the ruler is rebuilt separately.
         /// </summary>
-        public RectangleD SetDrawingFrameComponents(FTCircuitComponents<FTComponent> frame_comps, string drawing_frame_aux)
+        public RectangleD SetDrawingFrameComponents(_cee_<FTComponent> frame_comps, string drawing_frame_aux)
         {
             RectangleD extent = new RectangleD();
             bool has_layer0 = _f2161_(0);
@@ -113,7 +113,7 @@ namespace GalriVia
                 // default.
                 if (!has_layer0)
                     _f210f_.h_line_position = PageDivisionData._f25ca_.Default;
-                FTCircuitComponents<FTComponent> comps = new FTCircuitComponents<FTComponent>(frame_comps.Count, _f1dc5_);
+                _cee_<FTComponent> comps = new _cee_<FTComponent>(frame_comps.Count, _f1dc5_);
                 bool is_border_comp = false;
                 foreach (FTComponent c in frame_comps)
                 {
@@ -165,7 +165,7 @@ namespace GalriVia
         /// Collects the frame text-box parts that have no attribute entry yet, skipping names
         /// starting with "%". Each is added once as an empty attribute.
         /// </summary>
-        public void generate_xref_aux(FTCircuitComponents<FTComponent> frame_comps)
+        public void generate_xref_aux(_cee_<FTComponent> frame_comps)
         {
             try
             {
@@ -259,7 +259,7 @@ namespace GalriVia
         /// settings, and returns the same collection. Any failure inside leaves comps partly
         /// updated and returns it.
         /// </summary>
-        public static FTCircuitComponents<FTComponent> _f12a9_(FTCircuitComponents<FTComponent> comps, FTCircuit ref_circ)
+        public static _cee_<FTComponent> _f12a9_(_cee_<FTComponent> comps, FTCircuit ref_circ)
         {
             // Returns unchanged when there is no reference circuit, or when the auto-border
             // setting is off and no frame XML is stored.

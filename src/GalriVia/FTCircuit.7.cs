@@ -218,9 +218,9 @@ namespace GalriVia
                                     FTConnector comp_from_con = comp.get_source_connector();
                                     if (comp_from_con != null && comp_from_con.anchor != null && comp_from_con.anchor.is_designation_ref) {
                                         long ref_id = comp_from_con.anchor.anchor_id;
-                                        FTConnector ref_con = find_connector(ref_id);
+                                        FTConnector ref_con = _f3f8_(ref_id);
                                         if (ref_con == null && prj != null)
-                                            ref_con = prj.find_connector(ref_id);
+                                            ref_con = prj._f3f8_(ref_id);
                                         if (ref_con != null) {
                                             if (SharedResources.IsModuleEnabled(SharedResources.Module.AutoDesignation)) {
                                                 comp.auto_designation.ref_component_id = ref_con.component.ID;
@@ -414,7 +414,7 @@ namespace GalriVia
             foreach (FTComponent comp in remove_list) {
                 if (comp.GroupParent != null && comp.GroupParent.group_members != null) comp.GroupParent.group_members.Remove(comp);
                 if (comp.cross_reference_source_id > 0) {
-                    FTComponent mo_r = find_component(comp.cross_reference_source_id);
+                    FTComponent mo_r = _f3e2_(comp.cross_reference_source_id);
                     if (mo_r != null && mo_r.cross_references != null)
                         mo_r.cross_references.Remove(comp);
                 }
@@ -430,7 +430,7 @@ namespace GalriVia
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public FTComponent find_component(long id) {
+        public FTComponent _f3e2_(long id) {
             try {
                 if (Components != null) {
                     foreach (FTComponent comp in Components)
@@ -446,7 +446,7 @@ namespace GalriVia
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public FTConnector find_connector(long id) {
+        public FTConnector _f3f8_(long id) {
             try {
                 if (Components != null) {
                     foreach (FTComponent comp in Components)
@@ -463,7 +463,7 @@ namespace GalriVia
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public FTLine find_line(long id) {
+        public FTLine _f3f4_(long id) {
             try {
                 if (Components != null) {
                     foreach (FTComponent comp in Components)

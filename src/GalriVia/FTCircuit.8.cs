@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Drawing;
-using QueueTypes;
 
-using FTClient;
-using TBN;
 using GalriVia;
 
 namespace GalriVia

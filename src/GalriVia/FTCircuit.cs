@@ -4,9 +4,7 @@ using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using ValdeVan.EvviVan.Graphics.Functions;
 using ValdeVan.EvviVan.Table.Base;
-using FTError;
 
 
 namespace GalriVia

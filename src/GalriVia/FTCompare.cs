@@ -405,6 +405,16 @@ namespace GalriVia
                 return (Math.Abs(a.Height - b.Height) < 0.0001);
             return false;
         }
+        /// <summary> The text with only its letters and digits, e.g. for sorting labels. </summary>
+        public static string RemoveSpecialChars(string str)
+        {
+            if (str == null) return null;
+            StringBuilder sb = new StringBuilder(str.Length);
+            foreach (char c in str)
+                if (char.IsLetterOrDigit(c)) sb.Append(c);
+            return sb.ToString();
+        }
+
         /// <summary> Are two coordinates the same, within the tolerance of _f2fc7_? </summary>
         public static bool _f2c3b_(double x, double y)
         {
@@ -538,7 +548,7 @@ namespace GalriVia
                     {
                         if (!c2._f3907_.ContainsKey(obj.name)) return false;
                         _c166_._c167_._c194_ other = c2._f3907_[obj.name];
-                        if (obj._f2dd6_() != other._f2dd6_()) return false;
+                        if (obj.GetValueString() != other.GetValueString()) return false;
                     }
                 }
             }

@@ -33,7 +33,18 @@ namespace GalriVia
 				MachineLoadConsum,
 				SwitchingElementsTable,
                 FlexList,
-                FluidFlagList
+                FluidFlagList,
+                _e15a_,
+                _e15b_,
+                _e15c_,
+                _e15d_,
+                _ea6_,
+                Attribute,
+                Designation,
+                HTML,
+                Variable,
+                DeviceConnectionList,
+                SignalConnectionList
 			}
 			public struct _s21_
 			{
@@ -450,6 +461,7 @@ namespace GalriVia
 		  private _s23_[] _f286a_;
 		  public double reference_x, reference_y, _f286e_, reference_y_before_move;
 		  private double _f2870_;
+		  private _c14b_ _f33e_ = SharedResources._f250d_ ? new _c14b_() : null;
 		  public bool _f2875_;
 		  public double _f3dc_;
 		  public double _f3dd_;

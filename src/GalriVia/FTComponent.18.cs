@@ -26,7 +26,7 @@ public partial class FTComponent
 							// count as none.
 							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 							double xm = x0 + x1 * sx + x_offset, ym = y0 + y1 * sy + y_offset;
-							if (FTCompare._f2fd3_(new(x, y), new(xm, ym)) < tolerance)
+							if (FTCompare._f2fd3_(new PointD(x, y), new PointD(xm, ym)) < tolerance)
 							{
 								hit_point = new(xm, ym);
 								return true;
@@ -101,7 +101,7 @@ public partial class FTComponent
 										// segment's x range, so the snap never lands beyond an end
 										// point.
 										if (!check_outside) { if (x_ < Math.Min(x1d, x2d)) x_ = Math.Min(x1d, x2d); if (x_ > Math.Max(x1d, x2d)) x_ = Math.Max(x1d, x2d); }
-										double y_ = b + a * x_, d = FTCompare._f2fd3_(new(x, y), new(x_, y_));
+										double y_ = b + a * x_, d = FTCompare._f2fd3_(new PointD(x, y), new PointD(x_, y_));
 										// Keeps the nearest segment seen so far. For polylines
 										// every segment is tested before the best one is chosen.
 										if (d < min_dist) { hit_point_min = new(x_, y_); index_min = index; min_dist = d; }
@@ -202,7 +202,7 @@ public partial class FTComponent
 							// unequal scaling.
 							double rd = r1 * sx;
 							double rd1 = r1 * sx, rd2 = r1 * sx;
-							if (FTCompare._f2fc9_(FTCompare._f2fd3_(new(x, y), new(xc, yc)), rd, tolerance))
+							if (FTCompare._f2fc9_(FTCompare._f2fd3_(new PointD(x, y), new PointD(xc, yc)), rd, tolerance))
 							{
 								// The angle is negated from Atan2, so it grows as y decreases. It
 								// is then brought into 0..360 to compare with the start and end
@@ -245,7 +245,7 @@ public partial class FTComponent
 											{
 												double x1_ = Math.Cos(_f21a8_ * Math.PI / 180) * rd1, y1_ = -Math.Sin(_f21a8_ * Math.PI / 180) * rd1;
 												double x2_ = Math.Cos(end * Math.PI / 180) * rd1, y2_ = -Math.Sin(end * Math.PI / 180) * rd1;
-												if (FTCompare._f2fd3_(new(x1_ + xc, y1_ + yc), new(x, y)) < FTCompare._f2fd3_(new(x2_ + xc, y2_ + yc), new(x, y))) { x__ = x1_; y__ = y1_; }
+												if (FTCompare._f2fd3_(new PointD(x1_ + xc, y1_ + yc), new PointD(x, y)) < FTCompare._f2fd3_(new PointD(x2_ + xc, y2_ + yc), new PointD(x, y))) { x__ = x1_; y__ = y1_; }
 												else { x__ = x2_; y__ = y2_; }
 											}
 									hit_point = new(x__ + xc, y__ + yc);
@@ -282,7 +282,7 @@ public partial class FTComponent
 							double yei = rxe >= rye ? ye : ye + k;
 							// A point is on the ellipse when the sum of its distances to both foci
 							// equals twice the major radius, here within tolerance.
-							if (FTCompare._f2fc9_(2 * Math.Max(rxe, rye), FTCompare._f2fd3_(new(x, y), new(xef, yef)) + FTCompare._f2fd3_(new(x, y), new(xei, yei)), tolerance))
+							if (FTCompare._f2fc9_(2 * Math.Max(rxe, rye), FTCompare._f2fd3_(new PointD(x, y), new PointD(xef, yef)) + FTCompare._f2fd3_(new PointD(x, y), new PointD(xei, yei)), tolerance))
 							{
 								double a1 = _f21a8_, a2 = end, angle = -Math.Atan2(y - ye, x - xe) * 180 / Math.PI;
 								if (type == _s23_._f279e_.Ellipse)
@@ -318,7 +318,7 @@ public partial class FTComponent
 												// pointer.
 												PointD rp1 = _f280e_(_f21a8_, sx, sy, false), rp2 = _f280e_(end, sx, sy, false);
 												double x1 = rp1.X * sx, y1 = rp1.Y * sy, x2 = rp2.X * sx, y2 = rp2.Y * sy;
-												if (FTCompare._f2fd3_(new(x1 + xe, y1 + ye), new(x, y)) < FTCompare._f2fd3_(new(x2 + xe, y2 + ye), new(x, y))) { x__ = x1; y__ = y1; }
+												if (FTCompare._f2fd3_(new PointD(x1 + xe, y1 + ye), new PointD(x, y)) < FTCompare._f2fd3_(new PointD(x2 + xe, y2 + ye), new PointD(x, y))) { x__ = x1; y__ = y1; }
 												else { x__ = x2; y__ = y2; }
 											}
 									// The hit is rotated back by _f27a5_ around the ellipse
@@ -418,7 +418,7 @@ public partial class FTComponent
 								// bottom edges.
 								if (FTCompare._f2c3b_(x__, x1r)) { x__ = x1r; if (y <= y1r) y__ = y1r; else if (y >= y2r) y__ = y2r; else y__ = y; }
 								else if (FTCompare._f2c3b_(x__, x2r)) { x__ = x2r; if (y <= y1r) y__ = y1r; else if (y >= y2r) y__ = y2r; else y__ = y; }
-								else if (FTCompare._f2fd3_(point, new(x__, y1r)) < FTCompare._f2fd3_(point, new(x__, y2r))) y__ = y1r;
+								else if (FTCompare._f2fd3_(point, new PointD(x__, y1r)) < FTCompare._f2fd3_(point, new PointD(x__, y2r))) y__ = y1r;
 								else y__ = y2r;
 
 								hit_point = new(x__, y__);

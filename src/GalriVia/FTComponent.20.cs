@@ -392,10 +392,10 @@ namespace GalriVia
             public DesignatingSystem designating_system = DesignatingSystem._e16b_;
             public bool _f2419_ = true;
         }
-        public class PinAssignment
+        public class _c138_
         {
-            public PinItem[] pins = new PinItem[0];
-            public class PinItem
+            public _c139_[] _f2a80_ = new _c139_[0];
+            public class _c139_
             {
                 public string pin1;
                 public string pin2;
@@ -405,25 +405,26 @@ namespace GalriVia
                 public long ID;
             }
         }
-        public class BlockConnectorDefinition
+        public class _c13a_
         {
+            public string _f2a81_, _f2a83_, _f2a84_;
             public string designation;
             public string defaultName;
             private string displayName;
             public string description;
             public bool connected;
-            public string sourceName;
-            public long sourceID;
-            public string sourceText;
-            public string sourceDesignation;
-            public string sourcePin;
-            public long[] sourceIDs;
-            public string targetName;
-            public long targetID;
-            public string targetText;
-            public string targetDesignation;
-            public string targetPin;
-            public long[] targetIDs;
+            public string _f262f_;
+            public long _f2630_;
+            public string _f2631_;
+            public string _f2632_;
+            public string _f2633_;
+            public long[] _f2634_;
+            public string _f2635_;
+            public long _f2636_;
+            public string _f2637_;
+            public string _f2638_;
+            public string _f2639_;
+            public long[] _f263a_;
             public string remark;
             public int position;
             public string DisplayName
@@ -435,26 +436,26 @@ namespace GalriVia
                 }
                 set => displayName = value;
             }
-            public BlockConnectorDefinition Clone()
+            public _c13a_ Clone()
             {
-                BlockConnectorDefinition bld = (BlockConnectorDefinition)MemberwiseClone();
+                _c13a_ bld = (_c13a_)MemberwiseClone();
                 // The ID arrays are copied, so editing a clone's arrays leaves the original
                 // untouched.
-                if (sourceIDs != null) bld.sourceIDs = (long[])sourceIDs.Clone();
-                if (targetIDs != null) bld.targetIDs = (long[])targetIDs.Clone();
+                if (_f2634_ != null) bld._f2634_ = (long[])_f2634_.Clone();
+                if (_f263a_ != null) bld._f263a_ = (long[])_f263a_.Clone();
                 return bld;
             }
             public bool visible = true;
             public int level = 1;
         }
-        public class TerminalDefinition
+        public class _c13b_
         {
-            public TerminalDefinition Clone()
+            public _c13b_ Clone()
             {
-                TerminalDefinition td = (TerminalDefinition)MemberwiseClone();
+                _c13b_ td = (_c13b_)MemberwiseClone();
                 // Array.Clone copies only references, so clone and original still share the pin
                 // objects.
-                if (terminals != null) td.terminals = (TerminalDefinitionPin[])terminals.Clone();
+                if (terminals != null) td.terminals = (_c13c_[])terminals.Clone();
                 return td;
             }
             /// <summary>
@@ -466,9 +467,9 @@ namespace GalriVia
                 try
                 {
                     int nr = 1;
-                    foreach (TerminalDefinitionPin tdp in terminals)
+                    foreach (_c13c_ tdp in terminals)
                     {
-                        if (tdp.ID == t_id) return nr;
+                        if (tdp._f7c_ == t_id) return nr;
                         nr++;
                     }
                 }
@@ -480,7 +481,7 @@ namespace GalriVia
             /// terminal, a pin name match comes next, and otherwise the first enabled terminal is
             /// used; -1 when none is enabled.
             /// </summary>
-            public int GetTerminalIndex(BlockConnectorDefinition td)
+            public int GetTerminalIndex(_c13a_ td)
             {
                 try
                 {
@@ -490,7 +491,7 @@ namespace GalriVia
                         int nr;
                         if (int.TryParse(designation, out nr) && nr > 0 && nr <= terminals.Length && terminals[nr - 1].enabled) return nr - 1;
                         for (int i = 0; i < terminals.Length; i++)
-                            if (terminals[i].enabled && terminals[i].pin == designation) return i;
+                            if (terminals[i].enabled && terminals[i]._f2a86_ == designation) return i;
                     }
                     for (int i = 0; i < terminals.Length; i++)
                         if (terminals[i].enabled) return i;
@@ -513,7 +514,7 @@ namespace GalriVia
                         if (terminals[i].enabled || i + 1 == p)
                         {
                             string str = (i + 1).ToString();
-                            if (terminals[i].pin != null) str = str + ": " + terminals[i].pin;
+                            if (terminals[i]._f2a86_ != null) str = str + ": " + terminals[i]._f2a86_;
                             if (i + 1 == p) p_string = str;
                             list.Add(str);
                         }
@@ -522,11 +523,11 @@ namespace GalriVia
                 catch { }
                 return null;
             }
-            public TerminalDefinitionPin[] terminals = new TerminalDefinitionPin[0];
-            public class TerminalDefinitionPin
+            public _c13c_[] terminals = new _c13c_[0];
+            public class _c13c_
             {
-                public string pin;
-                public long ID;
+                public string _f2a86_;
+                public long _f7c_;
                 public string name;
                 public bool enabled = true;
             }
@@ -536,51 +537,51 @@ namespace GalriVia
             public System.Drawing.Bitmap bmp;
             public string text;
         }
-        public class ConnectedLinesList
+        public class _c13e_
         {
             public string name;
-            public ConnectedLinesList Clone()
+            public _c13e_ Clone()
             {
-                ConnectedLinesList cln = (ConnectedLinesList)MemberwiseClone();
+                _c13e_ cln = (_c13e_)MemberwiseClone();
                 if (wires != null)
                 {
-                    cln.wires = new List<ConnListItem>(wires.Count);
+                    cln.wires = new List<_c13f_>(wires.Count);
                     // Each wire is cloned, so editing a clone's wires leaves the original
                     // untouched.
                     for (int i = 0; i < wires.Count; i++) cln.wires.Add(wires[i].Clone());
                 }
                 return cln;
             }
-            public List<ConnListItem> wires = new List<ConnListItem>();
+            public List<_c13f_> wires = new List<_c13f_>();
             public bool visible = true;
-            public class ConnListItem
+            public class _c13f_
             {
                 public string name;
-                public ConnListItem Clone() => (ConnListItem)MemberwiseClone();
-                public long lineID = -1L;
+                public _c13f_ Clone() => (_c13f_)MemberwiseClone();
+                public long _f1045_ = -1L;
                 public long fromID = -1L;
                 public long toID = -1L;
             }
         }
-        public class CableConnectorDefinition
+        public class _c140_
         {
-            public CableConnectorDefinition Clone()
+            public _c140_ Clone()
             {
-                CableConnectorDefinition cld = (CableConnectorDefinition)MemberwiseClone();
+                _c140_ cld = (_c140_)MemberwiseClone();
                 if (cables != null)
                 {
-                    cld.cables = new List<CableDefinition>(cables.Count);
+                    cld.cables = new List<_c141_>(cables.Count);
                     for (int i = 0; i < cables.Count; i++) cld.cables.Add(cables[i].Clone());
                 }
                 return cld;
             }
-            public int count = 1;
-            public List<CableDefinition> cables = new List<CableDefinition>();
-            public class CableDefinition
+            public int _f18f7_ = 1;
+            public List<_c141_> cables = new List<_c141_>();
+            public class _c141_
             {
-                public long ID;
+                public long _f7c_;
                 public string name;
-                public CableDefinition Clone() => new CableDefinition() { ID = ID, name = name };
+                public _c141_ Clone() => new _c141_() { _f7c_ = _f7c_, name = name };
             }
         }
         public class _c142_ : IEnumerable
@@ -766,16 +767,16 @@ namespace GalriVia
             private string descriptionText;
             private string category;
         }
-        public partial class AreaCD
+        public partial class _c143_
         {
             public int Number;
             public bool Active;
-            public Types MeasuringType;
+            public _ce7_ _f28e9_;
             public string ErrorText;
             public bool IsValid;
             public bool IsVisible;
             public FTUnitTime Reference;
-            public static string GetMeasuringName(Types type)
+            public static string _f2ab3_(_ce7_ type)
             {
                 try
                 {
@@ -786,37 +787,37 @@ namespace GalriVia
                 catch { }
                 return "";
             }
-            public static bool IsFluidType(Types type)
+            public static bool _f2ab5_(_ce7_ type)
             {
-                return (type == Types.AbsolutePressure ||
-                    type == Types.RelativePressure ||
-                    type == Types.PressureDifference ||
-                    type == Types.HydraulicFlow ||
-                    type == Types.HydraulicVolume ||
-                    type == Types.PneumaticMassFlow ||
-                    type == Types.PneumaticMass);
+                return (type == _ce7_.AbsolutePressure ||
+                    type == _ce7_.RelativePressure ||
+                    type == _ce7_.PressureDifference ||
+                    type == _ce7_.HydraulicFlow ||
+                    type == _ce7_.HydraulicVolume ||
+                    type == _ce7_.PneumaticMassFlow ||
+                    type == _ce7_.PneumaticMass);
             }
-            public static bool IsElectricType(Types type)
+            public static bool _f2ab6_(_ce7_ type)
             {
-                // Every type that is neither nochange nor fluid counts as electric, so new types
-                // are electric unless added to IsFluidType.
-                return (type != Types.nochange && !IsFluidType(type));
+                // Every type that is neither None nor fluid counts as electric, so new types
+                // are electric unless added to _f2ab5_.
+                return (type != _ce7_.None && !_f2ab5_(type));
             }
-            public static bool IsPotentialType(Types type)
+            public static bool _f2ab7_(_ce7_ type)
             {
-                return (type == Types.CurrentVoltage ||
-                    type == Types.RMSVoltageWithDC ||
-                    type == Types.RMSVoltageWithoutDC ||
-                    type == Types.AverageVoltage ||
-                    type == Types.AbsolutePressure ||
-                    type == Types.RelativePressure ||
-                    type == Types.PressureDifference);
+                return (type == _ce7_.CurrentVoltage ||
+                    type == _ce7_.RMSVoltageWithDC ||
+                    type == _ce7_.RMSVoltageWithoutDC ||
+                    type == _ce7_.AverageVoltage ||
+                    type == _ce7_.AbsolutePressure ||
+                    type == _ce7_.RelativePressure ||
+                    type == _ce7_.PressureDifference);
             }
             /// <summary>
             /// Connector IDs above zero count as connected. A type missing from the mapping throws
             /// and makes the result false.
             /// </summary>
-            public static bool NeedsMoreConnectors(Types type, long con1ID, long con2ID, long con3ID)
+            public static bool NeedsMoreConnectors(_ce7_ type, long con1ID, long con2ID, long con3ID)
             {
                 try
                 {
@@ -853,9 +854,9 @@ namespace GalriVia
             {
                 get
                 {
-                    // The electric test is done first; nochange matches neither test and gives NA.
-                    if (IsElectricType(MeasuringType)) return FTObject._c297_.Electric;
-                    if (IsFluidType(MeasuringType)) return FTObject._c297_.Fluid;
+                    // The electric test is done first; None matches neither test and gives NA.
+                    if (_f2ab6_(_f28e9_)) return FTObject._c297_.Electric;
+                    if (_f2ab5_(_f28e9_)) return FTObject._c297_._e16b_;
                     return FTObject._c297_.NA;
                 }
             }

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using TBND;
-using FTLib.TypeExtensions;
 
 namespace GalriVia
 {
@@ -151,7 +149,7 @@ namespace GalriVia
         /// Sets the connector designation, then updates an existing text component or creates a new
         /// one. It returns the new component, or null if none was created or an exception occurred.
         /// </summary>
-        public static FTComponent GenerateConnectorDesignationComponent(FTCircuit circ, 
+        public static FTComponent _f29b0_(FTCircuit circ, 
             FTConnector con, 
             string designation_text, 
             bool display_checked, 
@@ -351,7 +349,7 @@ namespace GalriVia
         /// Creates a designation text for insert_comp, or for this component when it is null, and
         /// adds it to circ. Returns null on any exception.
         /// </summary>
-        public FTComponent GenerateDesignationComponent(FTComponent insert_comp, 
+        public FTComponent _f29b2_(FTComponent insert_comp, 
             FTCircuit circ, bool auto_text,
             double font_size)
         {
@@ -432,7 +430,7 @@ namespace GalriVia
                      pSwagText == ComponentGraphics._f2730_.ENS));
             }
         }
-        public bool IsBrSchiComponent
+        public bool _f29b4_
         {
             get
             {
@@ -734,7 +732,7 @@ namespace GalriVia
             foreach (ComponentAttribute ca in _f2a5e_)
                 ca._f211c_(id_table, this);
         }
-        public bool MatchesFormat(bool do_frame_fluidic, bool do_frame_electric, 
+        public bool _f29c3_(bool do_frame_fluidic, bool do_frame_electric, 
             bool do_frame_user_defined, bool do_frame_free_input)
         {
             // Without _f2a67_, or with an unrecognised system, only the free-input flag decides.
@@ -751,14 +749,14 @@ namespace GalriVia
             }
             return do_frame_free_input;
         }
-        public bool MatchesFormat(DesignationFormat format)
+        public bool _f29c3_(DesignationFormat format)
         {
-            return MatchesFormat(format.fluid, format.electric,  format.userDefined, format.freeInput1);
+            return _f29c3_(format.fluid, format.electric,  format.userDefined, format.freeInput1);
         }
         /// <summary>
         /// The prefix checks are case-sensitive; a missing MoName or any exception gives false.
         /// </summary>
-        public bool MatchesFormat(bool fluid, bool electric)
+        public bool _f29c3_(bool fluid, bool electric)
         {
             try
             {
@@ -783,7 +781,7 @@ namespace GalriVia
             return false;
         }
 
-        public void Mirror(double sx, double sy, double cx, double cy, bool mirror_owned_text)
+        public void _f29c4_(double sx, double sy, double cx, double cy, bool mirror_owned_text)
         {
             _f2a43_(this, sx, sy, 0, cx, cy, true, true);
         }
@@ -791,7 +789,7 @@ namespace GalriVia
         /// Keeps owned text readable; e.g. 200 becomes 20, and -30 becomes 330 and stays. Text
         /// owned by a component of any type other than _e13a_ gets 0.
         /// </summary>
-        public double NormalizeTextRotation(double deg)
+        public double _f29c5_(double deg)
         {
             try
             {
@@ -830,7 +828,7 @@ namespace GalriVia
         /// Rotates the component's centre around (cx,cy), then places the origin so the extent
         /// stays centred on the new point.
         /// </summary>
-        public void Rotate(double deg, double cx, double cy, bool rotate_owned_text)
+        public void _f29c6_(double deg, double cx, double cy, bool rotate_owned_text)
         {
             //Drehung
             double new_x, new_y;
@@ -849,7 +847,7 @@ namespace GalriVia
             if (GraphProps.text_box != null && !rotate_owned_text &&
                 (_f2a5d_ != null || (GroupParent != null && GroupParent.is_cross_reference_object)))
             {
-                GraphProps.rotation = NormalizeTextRotation(GraphProps.rotation);
+                GraphProps.rotation = _f29c5_(GraphProps.rotation);
             }
 
             // Keeps the rotation below 360 after the addition.
@@ -861,7 +859,7 @@ namespace GalriVia
                 {
                     // Children are rotated about the same centre; false lets their owned texts
                     // normalise.
-                    child.Rotate(deg, cx, cy, false);
+                    child._f29c6_(deg, cx, cy, false);
                 }
             }
 

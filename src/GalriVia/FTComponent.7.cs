@@ -11,10 +11,7 @@ namespace GalriVia
     using System.Management;
     using BitMiracle.LibTiff;
     using BitMiracle.LibJpeg;
-    using CD.Utils;
-    using TwincatIoV25;
     using System.Collections.Generic;
-    using Pngcs;
     
 
     /// <summary>

@@ -13,27 +13,27 @@ namespace GalriVia
     {
         public bool changed_;
         private string remark_;
-        public string extra_text;
+        public string _f56a_;
         public bool marked;
         public bool is_potential;
-        public _c128_ type_info;
-        public long reference_id;
-        public string reference_name;
-        private static TelriBex._c209_ domain_tool;
+        public _c128_ _f26e2_;
+        public long _f2700_;
+        public string _f2701_;
+        private static TelriBex._c209_ _f29cb_;
         public List<_c135_> sub_items;
         public FTCircuit._cee_<FTComponent> _f2a1d_;
         public FTComponent GroupParent;
         public FTComponent _f2a1e_;
         public FTCircuit._cee_<FTComponent> _f2a1f_;
         public long _f2a20_;
-        public List<FTComponent> related_components;
+        public List<FTComponent> _f2ad3_;
         private FTComponent source_component;
         public bool is_graphic_object;
         public bool is_cross_reference_object;
         public bool is_temporary;
         public bool is_excluded;
         public FTObject _f2a5d_;
-        private string cached_name;
+        private string _f2619_;
         public _c143_ _e13c_;
         public _c134_ _f2ac6_;
         public Dictionary<string, string> Slots;
@@ -46,7 +46,14 @@ namespace GalriVia
         public _c13d_ wire_info;
         public List<ComponentAttribute> _f2ad1_;
         public FTComponent _f262c_;
-        public List<FTComponent> sub_components;
+        public List<FTComponent> _f2a3e_;
+        public string _f26c8_;
+        public bool _f26c9_;
+        public bool _f26ca_;
+        public bool _f64d_ = true;
+        public bool _f2a33_;
+        public bool _f2a36_;
+        private FTComponent _f2a22_;
 
         public bool changed
         {
@@ -104,7 +111,7 @@ namespace GalriVia
         public FTComponent(FTObject.ObjectType type)
         {
             _f26ad_ = type;
-            // The "?" prefix marks a designation as not yet set by the user; MergeLines relies on
+            // The "?" prefix marks a designation as not yet set by the user; _f24ad_ relies on
             // this prefix.
             designation = "?" + ID.ToString();
             DKI = new _c142_();
@@ -114,6 +121,7 @@ namespace GalriVia
         {
             _f26ad_ = type;
             designation = "?" + ID.ToString();
+            _f2a22_ = logo_box;
             DKI = new _c142_();
         }
 
@@ -138,13 +146,13 @@ namespace GalriVia
             }
         }
 
-        public bool IsStandalone
+        public bool _f26ba_
         {
             get
             {
                 // Standalone means displayable, with no positive reference id and, when grouped,
                 // no positive group id.
-                if (IsDisplayable && reference_id < 1L)
+                if (IsDisplayable && _f2700_ < 1L)
                 {
                     if (_f2a6e_._f2a67_)
                         return _f2a6e_._f801_ < 1L;
@@ -156,18 +164,18 @@ namespace GalriVia
             }
         }
 
-        public bool IsReferenced
+        public bool _f26bb_
         {
             get
             {
-                if (IsDisplayable && HasReference)
-                    return reference_id > 0L;
+                if (IsDisplayable && _f26ff_)
+                    return _f2700_ > 0L;
 
                 return false;
             }
         }
 
-        public bool IsGrouped
+        public bool _f26bc_
         {
             get
             {
@@ -287,7 +295,7 @@ namespace GalriVia
         /// con2c directly. Both connectors must be connected; if either is not, or either line has
         /// no points, nothing changes and false is returned.
         /// </summary>
-        public bool MergeLines(FTConnector con1, FTConnector con2)
+        public bool _f24ad_(FTConnector con1, FTConnector con2)
         {
             bool reverse1 = false;
             bool reverse2 = false;
@@ -677,7 +685,7 @@ namespace GalriVia
             return null;
         }
 
-        public bool IsLogoBox
+        public bool _f37f_
         {
             get
             {
@@ -688,7 +696,7 @@ namespace GalriVia
             }
         }
 
-        public bool IsGrafcetPlc
+        public bool _f380_
         {
             get
             {
@@ -699,7 +707,7 @@ namespace GalriVia
             }
         }
 
-        public bool IsGrafcetIO
+        public bool _f26cb_
         {
             get
             {
@@ -710,7 +718,7 @@ namespace GalriVia
             }
         }
 
-        public bool IsGrafcet
+        public bool _f26cc_
         {
             get
             {
@@ -721,28 +729,28 @@ namespace GalriVia
             }
         }
 
-        public bool IsStepOrTransition
+        public bool _f26cd_
         {
             get
             {
-                if (IsStep)
+                if (_f26d3_)
                     return true;
 
-                return IsTransition;
+                return _f26d5_;
             }
         }
 
-        public bool IsGrafcetNode
+        public bool _f26ce_
         {
             get
             {
-                if (!IsStep && !IsTransition)
-                    return IsSyncRule;
+                if (!_f26d3_ && !_f26d5_)
+                    return _f26d6_;
                 return true;
             }
         }
 
-        public bool IsOscilloscope
+        public bool _f26cf_
         {
             get
             {
@@ -753,7 +761,7 @@ namespace GalriVia
             }
         }
 
-        public bool IsConnectedToAction
+        public bool _f26d0_
         {
             get
             {
@@ -765,7 +773,7 @@ namespace GalriVia
                         {
                             if (con.connection.component != null)
                             {
-                                if (con.connection.component.IsAction)
+                                if (con.connection.component._f26d4_)
                                     return true;
                             }
                         }
@@ -793,7 +801,7 @@ namespace GalriVia
             }
         }
 
-        public bool IsGrafcetElement
+        public bool _f26d2_
         {
             get
             {
@@ -807,7 +815,7 @@ namespace GalriVia
             }
         }
 
-        public bool IsStep
+        public bool _f26d3_
         {
             get
             {
@@ -818,7 +826,7 @@ namespace GalriVia
             }
         }
 
-        public bool IsAction
+        public bool _f26d4_
         {
             get
             {
@@ -829,7 +837,7 @@ namespace GalriVia
             }
         }
 
-        public bool IsTransition
+        public bool _f26d5_
         {
             get
             {
@@ -840,7 +848,7 @@ namespace GalriVia
             }
         }
 
-        public bool IsSyncRule
+        public bool _f26d6_
         {
             get
             {
@@ -851,7 +859,7 @@ namespace GalriVia
             }
         }
 
-        public bool IsSubGrafcet
+        public bool _f26d7_
         {
             get
             {
@@ -862,7 +870,7 @@ namespace GalriVia
             }
         }
 
-        public bool HasFlaggedConnector
+        public bool _f26d8_
         {
             get
             {
@@ -883,14 +891,14 @@ namespace GalriVia
 
         }
 
-        public bool HasReference
+        public bool _f26ff_
         {
             get
             {
                 // A positive id counts as a reference; otherwise any non-null name counts, even an
                 // empty one.
-                if (reference_id <= 0L)
-                    return reference_name != null;
+                if (_f2700_ <= 0L)
+                    return _f2701_ != null;
 
                 return true;
             }
@@ -920,7 +928,7 @@ namespace GalriVia
             }
         }
 
-        public bool GetLineEndDesignations(out string left, out string right)
+        public bool _f2702_(out string left, out string right)
         {
             left = right = null;
 
@@ -988,7 +996,7 @@ namespace GalriVia
             return rect;
         }
 
-        public Color GetStateColor(int enabled, Color default_color)
+        public Color _f28ca_(int enabled, Color default_color)
         {
             try
             {

@@ -2490,7 +2490,7 @@ namespace GalriVia {
 				Hover
 			}
 			
-			public enum Mark {
+			public enum _f2657_ {
 				None = 0,
 				OpenPneumatic = 1,
 				OpenElectric = 2,
@@ -2502,7 +2502,8 @@ namespace GalriVia {
 				IncompatibleConnection = 128,
 				ConIntersect = 256,
 				OpenDigital = 512,
-				AnimatedHighlighted = 1024
+				AnimatedHighlighted = 1024,
+				_f2fd6_ = 2048
 			}
 			
 			public PointD _f2af3_, saved_offset;
@@ -2512,39 +2513,39 @@ namespace GalriVia {
 			private int flags = 0;
 	
 			/// <summary>
-			/// True only if every bit of state is set. This means HasMark(Mark.None) is always
+			/// True only if every bit of state is set. This means _f2662_(_f2657_.None) is always
 			/// true.
 			/// </summary>
-			public bool HasMark(Mark state) {
+			public bool _f2662_(_f2657_ state) {
 				return (flags & (int)state) == (int)state;
 			}
 			
 			/// <summary>
 			/// True if any one of the listed marks is fully set.
 			/// </summary>
-			public bool HasMark(Mark[] states) {
-				foreach (Mark state in states) {
-					if (HasMark(state)) return true;
+			public bool _f2662_(_f2657_[] states) {
+				foreach (_f2657_ state in states) {
+					if (_f2662_(state)) return true;
 				}
 				return false;
 			}
 			
-			public void SetMark(Mark state) {
+			public void _f2663_(_f2657_ state) {
 				flags |= (int)state;
 			}
 			
-			public void ClearMark(Mark state) {
+			public void _f2664_(_f2657_ state) {
 				flags &= ~(int)state;
 			}
 			
 			/// <summary>
 			/// Keeps only the bits present in mask.
 			/// </summary>
-			public void MaskMarks(int mask) {
+			public void _f2665_(int mask) {
 				flags &= mask;
 			}
 			
-			public void ClearMarks() {
+			public void _f2666_() {
 				flags = 0x0;
 			}
 			

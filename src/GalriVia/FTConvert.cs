@@ -3610,6 +3610,20 @@ namespace GalriVia
         /// page. On a system whose ANSI page is not 1251, this yields different characters for the
         /// same bytes.
         /// </summary>
+        /// <summary> Text read from the product database: its Windows-1252 characters are taken as UTF-8 bytes. </summary>
+        public static string SwedishToUTF8(string str)
+        {
+            byte[] bytes = System.Text.Encoding.GetEncoding(1252).GetBytes(str);
+            return System.Text.Encoding.UTF8.GetString(bytes);
+        }
+
+        /// <summary> The inverse of SwedishToUTF8: UTF-8 bytes of the text read as Windows-1252 characters. </summary>
+        public static string UTF8ToSwedish(string str)
+        {
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(str);
+            return System.Text.Encoding.GetEncoding(1252).GetString(bytes);
+        }
+
         public static string ConvertToCyrillic(string str)
         {
             System.Text.Encoding custom = System.Text.Encoding.GetEncoding(1251);

@@ -99,7 +99,7 @@ namespace GalriVia
       return 0;
     }
     private PointD _f3758_(string internal_name1, double default_value1, string internal_name2, double default_value2) => new PointD(_f3755_(internal_name1, default_value1), _f3755_(internal_name2, default_value2));
-    private Size2D _f3759_(string internal_name1, double default_value1, string internal_name2, double default_value2) => new Size2D(_f3755_(internal_name1, default_value1), _f3755_(internal_name2, default_value2));
+    private _s19_ _f3759_(string internal_name1, double default_value1, string internal_name2, double default_value2) => new _s19_(_f3755_(internal_name1, default_value1), _f3755_(internal_name2, default_value2));
 
     /// <summary>
     /// Accepts space- or tab-separated values, and repeated separators are ignored. A single bad
@@ -194,9 +194,9 @@ namespace GalriVia
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
         switch (attr) {
-          case _f3512_: return FTComponent.DesignatingSystem._e16b_;
-          case _f3513_: return FTComponent.DesignatingSystem.Electric;
-          case _f351a_: return FTComponent.DesignatingSystem.UserDefined;
+          case var _ when attr == _f3512_: return FTComponent.DesignatingSystem._e16b_;
+          case var _ when attr == _f3513_: return FTComponent.DesignatingSystem.Electric;
+          case var _ when attr == _f351a_: return FTComponent.DesignatingSystem.UserDefined;
         }
       }
       return default_value;
@@ -206,10 +206,10 @@ namespace GalriVia
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
         switch (attr) {
-          case _f34ff_: return LineStyle.STY_STDLINE;
-          case _f3500_: return LineStyle.STY_DOT;
-          case _f3501_: return LineStyle.STY_DASH;
-          case _f3502_: return LineStyle.STY_DASHDOT;
+          case var _ when attr == _f34ff_: return LineStyle.STY_STDLINE;
+          case var _ when attr == _f3500_: return LineStyle.STY_DOT;
+          case var _ when attr == _f3501_: return LineStyle.STY_DASH;
+          case var _ when attr == _f3502_: return LineStyle.STY_DASHDOT;
         }
       }
       return default_value;
@@ -619,12 +619,12 @@ namespace GalriVia
     /// Connectors go straight into new_layer. Primitives are collected in temp_prim_list and added
     /// in one batch at the end.
     /// </summary>
-    private bool _f3782_(FTComponent.ComponentGraphics graphics, FTComponent.ComponentGraphics._c12c_ new_layer, List<connector_circuit_info> connector_circuit_infos, Dictionary<string, string> labels, Dictionary<string, string> old_designation_mapping)
+    private bool _f3782_(FTComponent.ComponentGraphics graphics, FTComponent.ComponentGraphics._c12c_ new_layer, List<_s4e_> connector_circuit_infos, Dictionary<string, string> labels, Dictionary<string, string> old_designation_mapping)
     {
       // Maps a text's UID to that text's index in temp_prim_list. It is used after the loop to
       // attach connector IDs to texts.
       var name_index_map = new Dictionary<string, int>();
-      temp_prim_list.Clear();
+      _f3710_.Clear();
 
       while (input.Read()) {
 
@@ -636,29 +636,29 @@ namespace GalriVia
 
           FTComponent.ComponentGraphics._c12c_._s23_ prim = new FTComponent.ComponentGraphics._c12c_._s23_();
 
-          if (name == strStateImage) {
+          if (name == _f3573_) {
             if (input.HasAttributes) {
-              new_layer.name = _f375b_(strAttrState, "");
+              new_layer.name = _f375b_(_f35b6_, "");
               new_layer.description = _f375b_(_f35f9_, "");
-              new_layer.reference_x = _f3755_(strAttrReferenceX, 0);
-              new_layer.reference_y = _f3755_(strAttrReferenceY, 0);
+              new_layer.reference_x = _f3755_(_f356d_, 0);
+              new_layer.reference_y = _f3755_(_f356e_, 0);
             }
           }
-          else if (name == strPipe) {
+          else if (name == _f3528_) {
             #region PipeLine
-            double linewidth = StandardLineScale;
+            double linewidth = _f252d_;
             Color color = Color.Black;
             LineStyle style = LineStyle.STY_STDLINE;
             _f2e83_ caption1 = _f2e83_.CAP_NONE;
             _f2e83_ caption2 = _f2e83_.CAP_NONE;
             bool direction_bar = false;
             if (input.HasAttributes) {
-              linewidth = _f3755_(strAttrLinewidth, StandardLineScale);
-              color = _f3778_(strAttrColor, Color.Black);
-              style = _f3760_(strAttrLinestyle, LineStyle.STY_STDLINE);
-              caption1 = _f3770_(strAttrStartCaption, _f2e83_.CAP_NONE);
-              caption2 = _f3770_(strAttrEndCaption, _f2e83_.CAP_NONE);
-              direction_bar = _f3777_(strAttrRepDirection, false);
+              linewidth = _f3755_(_f352e_, _f252d_);
+              color = _f3778_(_f352f_, Color.Black);
+              style = _f3760_(_f3537_, LineStyle.STY_STDLINE);
+              caption1 = _f3770_(_f3538_, _f2e83_.CAP_NONE);
+              caption2 = _f3770_(_f3539_, _f2e83_.CAP_NONE);
+              direction_bar = _f3777_(_f36c3_, false);
 
             }
             // The non-empty form holds 4 doubles in binhex: 4 * 8 = 32 bytes, in the order x1, x2,
@@ -672,7 +672,7 @@ namespace GalriVia
                 if (len == size) {
                   double[] data = ByteArrayToDoubleArray_D(data_b, num, 0);
                   // A zero-length line, with both ends equal, is not added.
-                  if (!FTCompare.DoubleEquals(data[0], data[1]) || !FTCompare.DoubleEquals(data[2], data[3])) {
+                  if (!FTCompare._f2c3b_(data[0], data[1]) || !FTCompare._f2c3b_(data[2], data[3])) {
                     prim.AddLine(data[0], data[2], data[1], data[3], linewidth, color, style, caption1, caption2, direction_bar);
                   }
                 }
@@ -680,45 +680,45 @@ namespace GalriVia
             }
             else {
               if (input.HasAttributes) {
-                double x1 = _f3755_(strAttrPosX, 0);
-                double x2 = _f3755_(strAttrPosX2, x1);
-                double y1 = _f3755_(strAttrPosY, 0);
-                double y2 = _f3755_(strAttrPosY2, y1);
+                double x1 = _f3755_(_f352a_, 0);
+                double x2 = _f3755_(_f352c_, x1);
+                double y1 = _f3755_(_f352b_, 0);
+                double y2 = _f3755_(_f352d_, y1);
                 PointD p1 = new PointD(x1, y1);
                 PointD p2 = new PointD(x2, y2);
-                if (!FTCompare.DoubleEquals(p1, p2)) {
+                if (!FTCompare._f2c3b_(p1, p2)) {
                   prim.AddLine(p1, p2, linewidth, color, style, caption1, caption2, direction_bar);
                 }
               }
             }
             #endregion
           }
-          else if (name == strBox) {
+          else if (name == _f353a_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(strAttrPosX, 0, strAttrPosY, 0);
-              var size = _f3759_(strAttrExtentW, 0, strAttrExtentH, 0);
+              var pos = _f3758_(_f352a_, 0, _f352b_, 0);
+              var size = _f3759_(_f353b_, 0, _f353c_, 0);
               // A box with zero width or height is not added. The second fill colour defaults to
               // the first, which gives a plain fill unless a gradient is set.
-              if (!FTCompare.DoubleEqualsZero(size.Width) && !FTCompare.DoubleEqualsZero(size.Height)) {
-                var color = _f3778_(strAttrColor, Color.Black);
-                var color_fill = _f3778_(strAttrFillColor, Color.Transparent);
-                var color_fill2 = _f3778_(strAttrFillColor2, color_fill);
-                prim.AddRect(pos, size, _f3755_(strAttrLinewidth, StandardLineScale), color, color_fill, color_fill2, _f3760_(strAttrLinestyle, LineStyle.STY_STDLINE), _f3761_(strAttrGratientDirection, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.None));
+              if (!FTCompare._f2fc8_(size.Width) && !FTCompare._f2fc8_(size.Height)) {
+                var color = _f3778_(_f352f_, Color.Black);
+                var color_fill = _f3778_(_f353d_, Color.Transparent);
+                var color_fill2 = _f3778_(_f36e3_, color_fill);
+                prim.AddRectangle(pos, size, _f3755_(_f352e_, _f252d_), color, color_fill, color_fill2, _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3761_(_f36e1_, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.None));
               }
             }
           }
-          else if (name == strImage) {
+          else if (name == _f3583_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(strAttrPosX, 0, strAttrPosY, 0);
-              var size = _f3759_(strAttrExtentW, 0, strAttrExtentH, 0);
-              if (!FTCompare.DoubleEqualsZero(size.Width) && !FTCompare.DoubleEqualsZero(size.Height)) {
+              var pos = _f3758_(_f352a_, 0, _f352b_, 0);
+              var size = _f3759_(_f353b_, 0, _f353c_, 0);
+              if (!FTCompare._f2fc8_(size.Width) && !FTCompare._f2fc8_(size.Height)) {
                 // A non-empty file path means the image is linked rather than embedded. Otherwise
                 // the old path is looked up in labels, and the image is marked embedded.
                 bool no_embedded = true;
-                var path = _f375b_(strAttrFilePath, "");
+                var path = _f375b_(_f3584_, "");
                 if (path.Length < 1) {
                   no_embedded = false;
-                  var old_path = _f375b_(strAttrOldFilePath, "");
+                  var old_path = _f375b_(_f3664_, "");
                   if (labels != null && old_path.Length > 0 && labels.ContainsKey(old_path))
                     path = labels[old_path];
                 }
@@ -727,64 +727,64 @@ namespace GalriVia
               }
             }
           }
-          else if (name == strCircle) {
+          else if (name == _f3540_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(strAttrX, 0, strAttrY, 0);
-              var diameter = _f3755_(strAttrDiameter, 0);
-              if (!FTCompare.DoubleEqualsZero(diameter))
-                prim.AddCircle(pos, diameter, _f3755_(strAttrLinewidth, StandardLineScale), _f3778_(strAttrColor, Color.Black), _f3778_(strAttrFillColor, Color.Transparent), _f3760_(strAttrLinestyle, LineStyle.STY_STDLINE), _f3777_(strAttrGratientFilled, true));
+              var pos = _f3758_(_f3542_, 0, _f3543_, 0);
+              var diameter = _f3755_(_f3544_, 0);
+              if (!FTCompare._f2fc8_(diameter))
+                prim.AddCircle(pos, diameter, _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3777_(_f36ca_, true));
             }
           }
-          else if (name == strArc) {
+          else if (name == _f3545_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(strAttrX, 0, strAttrY, 0);
-              var diameter = _f3755_(strAttrDiameter, 0);
-              var angle1 = _f3755_(strAttrAngle1, 0);
+              var pos = _f3758_(_f3542_, 0, _f3543_, 0);
+              var diameter = _f3755_(_f3544_, 0);
+              var angle1 = _f3755_(_f3546_, 0);
               // Only angles above 360 are reduced, so 450 becomes 90, while negative angles are
               // kept as given. Equal start and end angles, like a zero diameter, mean no arc is
               // added.
-              var angle2 = _f3755_(strAttrAngle2, 0);
+              var angle2 = _f3755_(_f3547_, 0);
               while (angle1 > 360) angle1 -= 360;
               while (angle2 > 360) angle2 -= 360;
-              if (!FTCompare.DoubleEqualsZero(diameter) && !FTCompare.DoubleEquals(angle1, angle2))
-                prim.AddArc(pos, diameter, angle1, angle2, _f3755_(strAttrLinewidth, StandardLineScale), _f3778_(strAttrColor, Color.Black), _f3778_(strAttrFillColor, Color.Transparent), _f3760_(strAttrLinestyle, LineStyle.STY_STDLINE), _f3770_(strAttrStartCaption, _f2e83_.CAP_NONE), _f3770_(strAttrEndCaption, _f2e83_.CAP_NONE), _f3777_(strAttrGratientFilled, true));
+              if (!FTCompare._f2fc8_(diameter) && !FTCompare._f2c3b_(angle1, angle2))
+                prim.AddArc(pos, diameter, angle1, angle2, _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), _f3777_(_f36ca_, true));
             }
           }
           else if (name == _f3548_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(strAttrX, 0, strAttrY, 0);
-              var width = _f3755_(strAttrWidth, 0);
-              var height = _f3755_(strAttrHeight, 0);
-              if (!FTCompare.DoubleEqualsZero(width) && !FTCompare.DoubleEqualsZero(height))
-                prim.AddEllipse(pos, width, height, _f3755_(strAttrAngle, 0), _f3755_(strAttrLinewidth, StandardLineScale), _f3778_(strAttrColor, Color.Black), _f3778_(strAttrFillColor, Color.Transparent), _f3760_(strAttrLinestyle, LineStyle.STY_STDLINE), _f3777_(strAttrGratientFilled, true));
+              var pos = _f3758_(_f3542_, 0, _f3543_, 0);
+              var width = _f3755_(_f3549_, 0);
+              var height = _f3755_(_f354a_, 0);
+              if (!FTCompare._f2fc8_(width) && !FTCompare._f2fc8_(height))
+                prim.AddEllipse(pos, width, height, _f3755_(_f354b_, 0), _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3777_(_f36ca_, true));
             }
           }
-          else if (name == strEllipseArc) {
+          else if (name == _f354c_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(strAttrX, 0, strAttrY, 0);
-              var width = _f3755_(strAttrWidth, 0);
-              var height = _f3755_(strAttrHeight, 0);
-              var angle_begin = _f3755_(strAttrAngle1, 0);
-              var angle_end = _f3755_(strAttrAngle2, 0);
+              var pos = _f3758_(_f3542_, 0, _f3543_, 0);
+              var width = _f3755_(_f3549_, 0);
+              var height = _f3755_(_f354a_, 0);
+              var angle_begin = _f3755_(_f3546_, 0);
+              var angle_end = _f3755_(_f3547_, 0);
               while (angle_begin > 360) angle_begin -= 360;
               while (angle_end > 360) angle_end -= 360;
-              if (!FTCompare.DoubleEqualsZero(width) && !FTCompare.DoubleEqualsZero(height) && !FTCompare.DoubleEquals(angle_begin, angle_end))
-                prim.AddEllipseArc(pos, width, height, angle_begin, angle_end, _f3755_(strAttrAngle, 0), _f3755_(strAttrLinewidth, StandardLineScale), _f3778_(strAttrColor, Color.Black), _f3778_(strAttrFillColor, Color.Transparent), _f3760_(strAttrLinestyle, LineStyle.STY_STDLINE), _f3770_(strAttrStartCaption, _f2e83_.CAP_NONE), _f3770_(strAttrEndCaption, _f2e83_.CAP_NONE), _f3777_(strAttrGratientFilled, true));
+              if (!FTCompare._f2fc8_(width) && !FTCompare._f2fc8_(height) && !FTCompare._f2c3b_(angle_begin, angle_end))
+                prim.AddEllipseArc(pos, width, height, angle_begin, angle_end, _f3755_(_f354b_, 0), _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), _f3777_(_f36ca_, true));
             }
           }
-          else if (name == strPolygon) {
+          else if (name == _f354d_) {
             if (input.HasAttributes) {
-              var linewidth = _f3755_(strAttrLinewidth, StandardLineScale);
-              var color = _f3778_(strAttrColor, Color.Black);
-              var color_fill = _f3778_(strAttrFillColor, Color.Transparent);
-              var style = _f3760_(strAttrLinestyle, LineStyle.STY_STDLINE);
-              var caption1 = _f3770_(strAttrStartCaption, _f2e83_.CAP_NONE);
-              var caption2 = _f3770_(strAttrEndCaption, _f2e83_.CAP_NONE);
+              var linewidth = _f3755_(_f352e_, _f252d_);
+              var color = _f3778_(_f352f_, Color.Black);
+              var color_fill = _f3778_(_f353d_, Color.Transparent);
+              var style = _f3760_(_f3537_, LineStyle.STY_STDLINE);
+              var caption1 = _f3770_(_f3538_, _f2e83_.CAP_NONE);
+              var caption2 = _f3770_(_f3539_, _f2e83_.CAP_NONE);
               // The binhex form stores all x values and then all y values, each 8 bytes, so 3
               // points need 3 * 2 * 8 = 48 bytes, with y starting at index size. Two identical
               // points make no path, but three or more points are always kept.
               if (!input.IsEmptyElement) {
-                var size = _f3772_(strAttrPointCount2, 0);
+                var size = _f3772_(_f35fe_, 0);
                 if (size > 0) {
                   var count = size * 2 * 8;
                   byte[] data_b = new byte[count];
@@ -793,8 +793,8 @@ namespace GalriVia
                     if (size > 1) {
                       var xarr = ByteArrayToDoubleArray_D(data_b, size, 0);
                       var yarr = ByteArrayToDoubleArray_D(data_b, size, size);
-                      if (size > 2 || !FTCompare.DoubleEquals(xarr[0], xarr[1]) || !FTCompare.DoubleEquals(yarr[0], yarr[1]))
-                        prim.AddPathLine(xarr, yarr, linewidth, color, color_fill, style, caption1, caption2);
+                      if (size > 2 || !FTCompare._f2c3b_(xarr[0], xarr[1]) || !FTCompare._f2c3b_(yarr[0], yarr[1]))
+                        prim._f27af_(xarr, yarr, linewidth, color, color_fill, style, caption1, caption2);
                     }
                   }
                 }
@@ -802,7 +802,7 @@ namespace GalriVia
               else {
                 // The text form is "x,y x,y ...". An item without exactly two fields leaves that
                 // point at (0,0). A parse error drops the whole polygon.
-                var line = _f375b_(strAttrPoints, "");
+                var line = _f375b_(_f354e_, "");
                 string[] arr = line.Split(' ');
                 int num = arr.Length;
                 if (num > 1) {
@@ -816,36 +816,36 @@ namespace GalriVia
                         array[i].Y = double.Parse(fields[1], _f3a_);
                       }
                     }
-                    if (num > 2 || !FTCompare.DoubleEquals(array[0], array[1]))
-                      prim.AddPathLine(array, linewidth, color, color_fill, style, caption1, caption2);
+                    if (num > 2 || !FTCompare._f2c3b_(array[0], array[1]))
+                      prim._f27af_(array, linewidth, color, color_fill, style, caption1, caption2);
                   }
                   catch { }
                 }
               }
             }
           }
-          else if (name == strBalloon) {
+          else if (name == _f3541_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(strAttrPosX, 0, strAttrPosY, 0);
-              var color = _f3778_(strAttrColor, Color.Black);
-              var text = _f375b_(strAttrText, null);
-              prim.AddBalloon(pos, color, text);
+              var pos = _f3758_(_f352a_, 0, _f352b_, 0);
+              var color = _f3778_(_f352f_, Color.Black);
+              var text = _f375b_(_f360b_, null);
+              prim.AddMarker(pos, color, text);
             }
           }
-          else if (name == strText) {
+          else if (name == _f354f_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(strAttrPosX, 0, strAttrPosY, 0);
-              var color = _f3778_(strAttrColor, Color.Black);
+              var pos = _f3758_(_f352a_, 0, _f352b_, 0);
+              var color = _f3778_(_f352f_, Color.Black);
               try {
-                string id = _f375b_(strAttrUID, "");
+                string id = _f375b_(_f35bb_, "");
                 {
-                  prim.isDependentText = _f3777_(strAttrDependent, false);
+                  prim._f27a8_ = _f3777_(_f36d5_, false);
                 }
                 if (id.Length > 0) {
                   // The index is taken before this text is appended below, so it equals the text's
                   // final position in temp_prim_list. A duplicate UID makes Add throw. That is
                   // caught, and the text is still added.
-                  int ix = temp_prim_list.Count;
+                  int ix = _f3710_.Count;
                   name_index_map.Add(id, ix);
                 }
               }
@@ -853,64 +853,64 @@ namespace GalriVia
               // getStringArray is the last argument because it reads the element content.
               // Arguments are evaluated left to right, so every attribute getter before it runs
               // first.
-              prim.AddText(pos, _f375b_(strAttrString, SampleText), _f377e_(strAttrLinestyle, FontStyle.Regular), _f3755_(strAttrExtentH, 10), _f377c_(strAttrHAlign, FTComponent.ComponentGraphics._f2721_.Left), _f377d_(strAttrVAlign, FTComponent.ComponentGraphics._f2722_.Center), _f3755_(strAttrAngle, 0), _f3755_(strAttrTextWidth, 1), _f3755_(strAttrTextHeight, 1), color, _f3778_(strAttrFillColor, Color.Transparent), _f375c_(strText, new string[] { "" }), 0);
+              prim.AddText(pos, _f375b_(_f3551_, _f3552_), _f377e_(_f3537_, FontStyle.Regular), _f3755_(_f353c_, 10), _f377c_(_f3553_, FTComponent.ComponentGraphics._f2721_.Left), _f377d_(_f3554_, FTComponent.ComponentGraphics._f2722_.Center), _f3755_(_f354b_, 0), _f3755_(_f3555_, 1), _f3755_(_f36eb_, 1), color, _f3778_(_f353d_, Color.Transparent), _f375c_(_f354f_, new string[] { "" }), 0);
             }
           }
-          else if (name == strConnectPoint) {
+          else if (name == _f3556_) {
             if (input.HasAttributes) {
               FTObject._c297_ tech = _f375d_(_f355d_, FTObject._c297_.NA);
-              PointD pos = _f3758_(strAttrX, 0, strAttrY, 0);
-              double ext = _f3755_(strAttrDiameter, 0);
+              PointD pos = _f3758_(_f3542_, 0, _f3543_, 0);
+              double ext = _f3755_(_f3544_, 0);
               FTConnector con = new FTConnector(tech);
               new_layer.AddConnector(con);
-              con.GraphProps.location = new PointD(pos.X, pos.Y);
+              con.GraphProps._f2af3_ = new PointD(pos.X, pos.Y);
               // The diameter attribute is doubled for the extent, so a value of 1.5 gives a 3 by 3
               // box.
-              con.GraphProps.extent = new Size2D(ext * 2, ext * 2);
-              var attr_name = _f375b_(strAttrNameName, null);
+              con.GraphProps.extent = new _s19_(ext * 2, ext * 2);
+              var attr_name = _f375b_(_f35b6_, null);
               if (attr_name != null)
-                con.name = attr_name;
-              var attr_label = _f375b_(strAttrLabelName, null);
+                con._f2b08_ = attr_name;
+              var attr_label = _f375b_(_f356b_, null);
               if (attr_label != null)
                 con.label = attr_label;
-              var attr_desig = _f375b_(strAttrDesignation, null);
+              var attr_desig = _f375b_(_f35e5_, null);
               if (attr_desig != null)
                 con.designation = attr_desig;
-              var ref_names = _f375b_(strAttrReferencedConnectors, "");
+              var ref_names = _f375b_(_f35ba_, "");
               if (ref_names != null && ref_names.Length > 0) {
-                var data = new connector_circuit_info(con, ref_names);
+                var data = new _s4e_(con, ref_names);
                 connector_circuit_infos.Add(data);
               }
-              if (title == "Symbol Editor") {
-                var pic = _f375b_(strAttrPicturePath, null);
+              if (_f2532_ == "Symbol Editor") {
+                var pic = _f375b_(_f35dc_, null);
                 if (!string.IsNullOrEmpty(pic)) {
-                  con._picture = new FTConnector.ConnectorPicture();
-                  con._picture.path = pic;
+                  con._f2b00_ = new FTConnector._c144_();
+                  con._f2b00_._f8e1_ = pic;
                 }
               }
-              if (con.technology == FTObject._c297_.Pneumatic) {
+              if (con._f1d51_ == FTObject._c297_.Pneumatic) {
                 // The stored flag means "manual", so it is inverted. A missing attribute gives
                 // true, which makes _pneuvzline false.
-                con._pneuvzline = !_f3777_(strAttrPneumaticVZLineIsManual, true);
+                con._f2b05_ = !_f3777_(_f36d9_, true);
               }
-              con.GraphProps.visible = _f3777_(strAttrVisible, true);
-              if (_f3777_(strAttrSelected, false)) con.GraphProps.state = FTConnector.FTConnectorAttr.State.Selected;
+              con.GraphProps.visible = _f3777_(_f3616_, true);
+              if (_f3777_(_f3617_, false)) con.GraphProps.state = FTConnector._c145_.State.Selected;
               // The stored ID replaces the generated one only when IdentityID is set. Otherwise
               // the connector keeps its new ID.
-              if (IdentityID) con.ID = _f3774_(strAttrID, con.ID);
+              if (_f3704_) con.ID = _f3774_(_f35b7_, con.ID);
             }
           }
           else unknown_token();
 
-          if (prim.type != FTComponent.ComponentGraphics._c12c_._s23_.Type.Undefined) temp_prim_list.Add(prim);
+          if (prim._f27a1_ != FTComponent.ComponentGraphics._c12c_._s23_._f279e_.None) _f3710_.Add(prim);
           #endregion
         }
         else if (nodetype == XmlNodeType.EndElement) {
           #region EndElement
           // Any end tag ends the layer. Child elements with content are consumed whole by the
           // ReadElementContent or ReadString calls, so their own end tags do not reach this point.
-          if (temp_prim_list.Count > 0) new_layer.AddPrims(temp_prim_list);
-          temp_prim_list.Clear();
+          if (_f3710_.Count > 0) new_layer._f2892_(_f3710_);
+          _f3710_.Clear();
           break;
           #endregion
         }
@@ -918,13 +918,13 @@ namespace GalriVia
 
       // A connector whose name equals a text UID passes its ID to that text, linking the label to
       // its connection point. Indices outside the layer's primitive range are ignored.
-      if (name_index_map.Count > 0 && new_layer.connectors != null) {
-        foreach (var con in new_layer.connectors) {
+      if (name_index_map.Count > 0 && new_layer._f286c_ != null) {
+        foreach (var con in new_layer._f286c_) {
           try {
-            if (con.name != null && name_index_map.ContainsKey(con.name)) {
-              var ix = name_index_map[con.name];
-              if (ix >= 0 && ix < new_layer.prim_count)
-                new_layer.prims[ix].reference_id = con.ID;
+            if (con._f2b08_ != null && name_index_map.ContainsKey(con._f2b08_)) {
+              var ix = name_index_map[con._f2b08_];
+              if (ix >= 0 && ix < new_layer.get_prim_count)
+                new_layer._f288f_[ix]._fac4_ = con.ID;
             }
           }
           catch { }

@@ -5,7 +5,7 @@ namespace GalriVia
 	/// <summary>
 	/// All four members have empty bodies, so calls to them have no effect and never throw.
 	/// </summary>
-	public static class FTException
+	public static class _c1aa_
 	{
 		public static void Assert(bool cond)
 		{

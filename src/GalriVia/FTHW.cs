@@ -5,7 +5,6 @@ using System.Diagnostics;
 using Microsoft.Win32;
 using System.Management;
 
-using TBN20;
 using GalriVia;
 
 namespace GalriVia
@@ -16,7 +15,7 @@ namespace GalriVia
 		// returns 2 ist der zweite Prozessor bei 2 Kernen einer erlaubt sollte er 0 sein dann auf 1 setzen
 		public static int NumberOfMaxThreads()
 		{
-			RegistryKey MTKey = FTRegistry.OpenSubKey(RegKeyMT);
+			RegistryKey MTKey = _c1af_.OpenSubKey(RegKeyMT);
 			
 			if (MTKey != null)
 			{

@@ -4,7 +4,7 @@ using System.Diagnostics;
 
 namespace GalriVia
 {
-	public class FTMath
+	public class _c1b1_
 	{
 		//-------------------------------------------------------------------------
 
@@ -175,7 +175,7 @@ namespace GalriVia
 		/// zreal and zimag must hold at least n entries and a must hold n+1. The coefficients are
 		/// deflated in zreal, which is also overwritten with the roots.
 		/// </summary>
-		private static int FDFindComplexRootsFloat(int n, double[] a, int scaleit,
+		private static int _f30e0_(int n, double[] a, int scaleit,
 		ref double[] zreal, ref double[] zimag, double START, int ITERMAX)
 		{
 			// Finds all roots of the polynomial A(0..N) of degree N by Muller's
@@ -418,28 +418,28 @@ namespace GalriVia
 				if (index >= n)
 					return 0; // SUCCESS..
 			}
-		}// FDFindComplexRootsFloat
+		}// _f30e0_
 
 		//-------------------------------------------------------------------------
 		//-------------------------------------------------------------------------
 		//-------------------------------------------------------------------------
 
 
-		public static int FDFindComplexRootsFloat(int n, double[] a, ref double[] zreal, ref double[] zimag)
+		public static int _f30e0_(int n, double[] a, ref double[] zreal, ref double[] zimag)
 		{
 			// No scaling, starting value 0.125, and at most 500 iterations per root.
-			return FDFindComplexRootsFloat(n, a, 0, ref zreal, ref zimag, 0.125, 500);
+			return _f30e0_(n, a, 0, ref zreal, ref zimag, 0.125, 500);
 		}
 		// Compute the point of intersection of a 2 segments.
-		public static PointD IntersectTwoSegments(_TLine l1, _TLine l2)
+		public static PointD _f30e1_(_s17_ l1, _s17_ l2)
 		{
 			try
 			{
 				// Vertical segments are handled separately to avoid an infinite slope. Two
 				// vertical segments give the default point.
-				if (FTCompare.Equal(l1.p2.X, l1.p1.X))
+				if (FTCompare._f2c3b_(l1.p2.X, l1.p1.X))
 				{
-					if (FTCompare.Equal(l2.p2.X, l2.p1.X))
+					if (FTCompare._f2c3b_(l2.p2.X, l2.p1.X))
 						return new PointD();
 
 					double x1, y1, x2, y2;
@@ -452,7 +452,7 @@ namespace GalriVia
 					y2 = x1 * m2 + c2;
 					return new PointD(x2, y2);
 				}
-				else if (FTCompare.Equal(l2.p2.X, l2.p1.X))
+				else if (FTCompare._f2c3b_(l2.p2.X, l2.p1.X))
 				{
 					double x1, y1, x2, y2;
 					double m1, m2, c1, c2;
@@ -499,7 +499,7 @@ namespace GalriVia
 		//  1 : a single intersection
 		//  2 : two intersection points
 		// Intersect line and center with radius
-		public static int IntersectLineAndCircle2(_TLine line, PointD center, double radius, out PointD pi1, out PointD pi2)
+		public static int IntersectLineAndCircle2(_s17_ line, PointD center, double radius, out PointD pi1, out PointD pi2)
 		{
 			pi1 = pi2 = new PointD();
 
@@ -585,7 +585,7 @@ namespace GalriVia
 			return 0;
 		}
 
-		public static int IntersectLineAndCircle2(_TLine line, PointD center, double rx, double ry, out PointD pi1, out PointD pi2)
+		public static int IntersectLineAndCircle2(_s17_ line, PointD center, double rx, double ry, out PointD pi1, out PointD pi2)
 		{
 			pi1 = new PointD();
 			pi2 = new PointD();
@@ -668,7 +668,7 @@ namespace GalriVia
 		// Compute the angle in degrees between two segments.
 		// The angle between the two segments
 		// given by ((x2, y2) - (x1, y1)) and ((x4, y4) - (x3, y3)).
-		public static double GetAngleBetween2Lines(_TLine la, _TLine lb)
+		public static double GetAngleBetween2Lines(_s17_ la, _s17_ lb)
 		{
 			try
 			{
@@ -719,7 +719,7 @@ namespace GalriVia
 		}
 
 		// if we turn from 350 to 1 it should return 11
-		public static double DiffAngle(double start, double end)
+		public static double _f30f2_(double start, double end)
 		{
 			double angle;
 			if (end > start)
@@ -738,7 +738,7 @@ namespace GalriVia
 		/// Turns a circle angle into the parametric angle on an ellipse with the tangent scaled by
 		/// ry/rx. The axis angles 0, 90, 180 and 270 come back unchanged.
 		/// </summary>
-		public static double CalcEndpointI(double angle, double rx, double ry)
+		public static double _f30f3_(double angle, double rx, double ry)
 		{
 			try
 			{
@@ -774,5 +774,5 @@ namespace GalriVia
 			return angle;
 		}
 
-	} // class FTMath
+	} // class _c1b1_
 }

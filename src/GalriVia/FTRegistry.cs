@@ -3,12 +3,11 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.IO;
 
-using TBN20;
 using GalriVia;
 
 namespace GalriVia
 {
-	public static class FTRegistry
+	public static class _c1af_
 	{
 		/// <summary>
 		/// Tries the current user first. Only key paths that end in "default" or "professional"

@@ -26,8 +26,8 @@ namespace GalriVia
           yield return circ;
         }
       }
-      if (childs != null) {
-        foreach (FTTreeNode child in childs) {
+      if (_f3249_ != null) {
+        foreach (FTTreeNode child in _f3249_) {
           IEnumerable annum = (IEnumerable)child;
           if (annum != null) {
             foreach (FTCircuit circ in annum) {
@@ -47,7 +47,7 @@ namespace GalriVia
     }
 
     /// <summary>
-    /// MemberwiseClone shares every field except Circuits and childs. Parent, attributes,
+    /// MemberwiseClone shares every field except Circuits and _f3249_. Parent, attributes,
     /// AllCircuits and the format objects still point at the source node.
     /// </summary>
     public FTTreeNode Clone(bool new_id)
@@ -71,13 +71,13 @@ namespace GalriVia
           node.Circuits.Add(clone_circ);
         }
       }
-      if (childs != null) {
-        node.childs = new List<FTTreeNode>(childs.Count);
-        foreach (FTTreeNode child in childs) {
+      if (_f3249_ != null) {
+        node._f3249_ = new List<FTTreeNode>(_f3249_.Count);
+        foreach (FTTreeNode child in _f3249_) {
           // Children are cloned recursively, but each child's Parent still points at the source
           // node.
           FTTreeNode clone_child = child.Clone(new_id);
-          node.childs.Add(clone_child);
+          node._f3249_.Add(clone_child);
         }
       }
       return node;
@@ -107,8 +107,8 @@ namespace GalriVia
         } catch {
         }
       }
-      if (childs != null) {
-        foreach (FTTreeNode child in childs)
+      if (_f3249_ != null) {
+        foreach (FTTreeNode child in _f3249_)
           child._f324f_(prj);
       }
     }
@@ -122,7 +122,7 @@ namespace GalriVia
 
     public long ID;
     public List<FTComponent.ComponentAttribute> _f2ad1_;
-    public List<FTTreeNode> childs;
+    public List<FTTreeNode> _f3249_;
     public FTTreeNode Parent;
     public List<FTCircuit> Circuits;
     public _c1cc_ AllCircuits;
@@ -249,8 +249,8 @@ namespace GalriVia
           circ._f211c_(_f1389_);
         }
       }
-      if (childs != null) {
-        foreach (FTTreeNode node in childs) {
+      if (_f3249_ != null) {
+        foreach (FTTreeNode node in _f3249_) {
           node._f211c_(_f1389_);
         }
       }
@@ -260,8 +260,8 @@ namespace GalriVia
       try {
         if (this.ID == id)
           return this;
-        if (childs != null) {
-          foreach (FTTreeNode child in childs) {
+        if (_f3249_ != null) {
+          foreach (FTTreeNode child in _f3249_) {
             FTTreeNode c = child._f3254_(id);
             if (c != null)
               return c;
@@ -276,8 +276,8 @@ namespace GalriVia
       try {
         if (Circuits != null && Circuits.Contains(circ))
           return this;
-        if (childs != null) {
-          foreach (FTTreeNode child in childs) {
+        if (_f3249_ != null) {
+          foreach (FTTreeNode child in _f3249_) {
             FTTreeNode c = child._f3255_(circ);
             if (c != null)
               return c;
@@ -368,8 +368,8 @@ namespace GalriVia
           }
         }
       }
-      if (this.childs != null) {
-        foreach (FTTreeNode child in this.childs) {
+      if (this._f3249_ != null) {
+        foreach (FTTreeNode child in this._f3249_) {
           // The "objects to be placed" child is left out of the tree and out of the references.
           if (child._f324b_ == false) {
             bool child_includes_ref;
@@ -1000,8 +1000,8 @@ namespace GalriVia
     public void _f326f_()
     {
       try {
-        if (childs != null) {
-          foreach (FTTreeNode child in childs) {
+        if (_f3249_ != null) {
+          foreach (FTTreeNode child in _f3249_) {
             if (child._f211b_) {
               child._f1dc5_ = this._f1dc5_;
               child._f326f_();
@@ -1152,8 +1152,8 @@ namespace GalriVia
     public void _f3278_(bool collapsed)
     {
       _f324a_ = collapsed;
-      if (childs != null) {
-        foreach (FTTreeNode child in childs)
+      if (_f3249_ != null) {
+        foreach (FTTreeNode child in _f3249_)
           child._f3278_(collapsed);
       }
     }
@@ -1170,8 +1170,8 @@ namespace GalriVia
           }
         }
       }
-      if (childs != null) {
-        foreach (FTTreeNode child in childs) {
+      if (_f3249_ != null) {
+        foreach (FTTreeNode child in _f3249_) {
           string path = child._f327a_(c);
           if (path != null)
             return text + "." + path;
@@ -1193,8 +1193,8 @@ namespace GalriVia
           }
         }
       }
-      if (childs != null) {
-        foreach (FTTreeNode child in childs) {
+      if (_f3249_ != null) {
+        foreach (FTTreeNode child in _f3249_) {
           string path = child._f327a_(c);
           if (path != null)
             return text + "." + path;
@@ -1218,8 +1218,8 @@ namespace GalriVia
           }
         }
       }
-      if (childs != null) {
-        foreach (FTTreeNode child in childs) {
+      if (_f3249_ != null) {
+        foreach (FTTreeNode child in _f3249_) {
           string path2 = child._f327b_(c);
           if (path2 != null) {
             string t = text;
@@ -1235,8 +1235,8 @@ namespace GalriVia
     {
       if ((object)node == (object)this)
         return text;
-      if (childs != null) {
-        foreach (FTTreeNode child in childs) {
+      if (_f3249_ != null) {
+        foreach (FTTreeNode child in _f3249_) {
           string path = child._f327a_(node);
           if (path != null)
             return text + "." + path;
@@ -1594,6 +1594,20 @@ namespace GalriVia
       } // lock(lock_obj)
     }
 
+    /// <summary>
+    /// Collects FTCircuit._f22af_ over every circuit of this node and its children; null when
+    /// none is found.
+    /// </summary>
+    public FTComponent[] _f22af_()
+    {
+      List<FTComponent> collect = new List<FTComponent>();
+      foreach (FTCircuit circ in this) {
+        FTComponent[] comps = circ._f22af_();
+        if (comps != null) collect.AddRange(comps);
+      }
+      return collect.Count > 0 ? collect.ToArray() : null;
+    }
+
     public FTComponent[] _f327f_()
     {
       lock (lock_obj) {
@@ -1681,14 +1695,14 @@ namespace GalriVia
     public bool _f3282_(string file_name, bool recursive)
     {
       try {
-        if (childs == null)
+        if (_f3249_ == null)
           return false;
-        foreach (FTTreeNode child in childs) {
+        foreach (FTTreeNode child in _f3249_) {
           if (child.text.ToLowerInvariant() == file_name.ToLowerInvariant())
             return true;
         }
         if (recursive) {
-          foreach (FTTreeNode child in childs) {
+          foreach (FTTreeNode child in _f3249_) {
             if (child._f3282_(file_name, recursive))
               return true;
           }
@@ -1700,12 +1714,12 @@ namespace GalriVia
     public bool _f3282_(FTTreeNode _f18ff_, bool recursive)
     {
       try {
-        if (childs == null)
+        if (_f3249_ == null)
           return false;
-        if (childs.Contains(_f18ff_))
+        if (_f3249_.Contains(_f18ff_))
           return true;
         if (recursive) {
-          foreach (FTTreeNode node in childs) {
+          foreach (FTTreeNode node in _f3249_) {
             if (node._f3282_(_f18ff_, recursive))
               return true;
           }
@@ -1743,8 +1757,8 @@ namespace GalriVia
       } catch {
       }
       try {
-        if (childs != null) {
-          foreach (FTTreeNode child in childs) {
+        if (_f3249_ != null) {
+          foreach (FTTreeNode child in _f3249_) {
             if (child._f3284_())
               remove = true;
           }
@@ -1769,8 +1783,8 @@ namespace GalriVia
           Circuits.Remove(circ);
           return true;
         }
-        if (childs != null) {
-          foreach (FTTreeNode child in childs) {
+        if (_f3249_ != null) {
+          foreach (FTTreeNode child in _f3249_) {
             if (child._f3285_(circ))
               return true;
           }
@@ -1779,15 +1793,15 @@ namespace GalriVia
       }
       return false;
     }
-    public bool _f3286_(FTTreeNode _f18ff_) // remove node from childs
+    public bool _f3286_(FTTreeNode _f18ff_) // remove node from _f3249_
     {
       try {
-        if (childs != null && childs.Contains(_f18ff_)) { 
-          childs.Remove(_f18ff_);
+        if (_f3249_ != null && _f3249_.Contains(_f18ff_)) { 
+          _f3249_.Remove(_f18ff_);
           return true;
         } 
-        if (childs != null) {
-          foreach (FTTreeNode child in childs) {
+        if (_f3249_ != null) {
+          foreach (FTTreeNode child in _f3249_) {
             if (child._f3286_(_f18ff_))
               return true;
           }
@@ -1796,15 +1810,15 @@ namespace GalriVia
       }
       return false;
     }
-    public bool _f3286_(string _f1bf5_) // remove node with specific text from childs
+    public bool _f3286_(string _f1bf5_) // remove node with specific text from _f3249_
     {
       try {
-        if (childs != null) {
-          foreach (FTTreeNode child in childs) {
+        if (_f3249_ != null) {
+          foreach (FTTreeNode child in _f3249_) {
             if (child.text == _f1bf5_) {
               // Removing the child ends the loop right away, before the enumerator can see the
               // change.
-              childs.Remove(child);
+              _f3249_.Remove(child);
               return true;
             }
             if (child._f3286_(_f1bf5_))
@@ -1832,10 +1846,10 @@ namespace GalriVia
     public bool _f3288_(FTTreeNode node, int insert_before)
     {
       try {
-        if (node == null || childs == null || childs.Contains(node) == false || insert_before < 0)
+        if (node == null || _f3249_ == null || _f3249_.Contains(node) == false || insert_before < 0)
           return false;
-        childs.Remove(node);
-        childs.Insert(insert_before, node);
+        _f3249_.Remove(node);
+        _f3249_.Insert(insert_before, node);
         return true;
       } catch {
       }
@@ -1909,11 +1923,11 @@ namespace GalriVia
     public bool _f328b_(FTTreeNode _f18ff_)
     {
       try {
-        if (this.childs == null) 
-          this.childs = new List<FTTreeNode>(1);
-        else if (this.childs.Contains(_f18ff_))
+        if (this._f3249_ == null) 
+          this._f3249_ = new List<FTTreeNode>(1);
+        else if (this._f3249_.Contains(_f18ff_))
           return false; // already added
-        this.childs.Add(_f18ff_);
+        this._f3249_.Add(_f18ff_);
       } catch {
         return false;
       }
@@ -1922,8 +1936,8 @@ namespace GalriVia
     public FTTreeNode _f328c_()
     {
       try {
-        if (this.childs != null) {
-          foreach (FTTreeNode child in this.childs) {
+        if (this._f3249_ != null) {
+          foreach (FTTreeNode child in this._f3249_) {
             if (child._f324b_)
               return child;
             FTTreeNode n = child._f328c_();
@@ -1944,12 +1958,12 @@ namespace GalriVia
         if (unplaced != null)
           unplaced.Circuits = new_unplaced_circuits;
         else {
-          if (this.childs == null)
-            this.childs = new List<FTTreeNode>(1);
+          if (this._f3249_ == null)
+            this._f3249_ = new List<FTTreeNode>(1);
           FTTreeNode node = new FTTreeNode(this);
           node.text = GalriVia.FTConst._ObjectsToBePlaced;
           node.Circuits = new_unplaced_circuits;
-          this.childs.Add(node);
+          this._f3249_.Add(node);
         }
       } catch {
         return false;
@@ -1962,7 +1976,7 @@ namespace GalriVia
     public FTTreeNode _f18f1_(FTCircuit circ, out int index)
     {
       try {
-        if (this.Circuits == null && this.childs == null) {
+        if (this.Circuits == null && this._f3249_ == null) {
           index = -1;
           return null;
         }
@@ -1971,8 +1985,8 @@ namespace GalriVia
           if (index >= 0)
             return this;
         }
-        if (this.childs != null) {
-          foreach (FTTreeNode child in this.childs) {
+        if (this._f3249_ != null) {
+          foreach (FTTreeNode child in this._f3249_) {
             FTTreeNode ret = child._f18f1_(circ, out index);
             if (ret != null)
               return ret;
@@ -1996,8 +2010,8 @@ namespace GalriVia
       try {
         if (start.ToLowerInvariant() == path.ToLowerInvariant())
           return this;
-        if (this.childs != null) {
-          foreach (FTTreeNode child in this.childs) {
+        if (this._f3249_ != null) {
+          foreach (FTTreeNode child in this._f3249_) {
             if (child.path != null) {
               // Each child is tried under its path first and then under its text, with
               // case-insensitive matching on the combined path.

@@ -4,6 +4,9 @@ namespace GalriVia
 {
     // Unit enumerations used by FTConvert. The member order follows each unit list in FTConvert,
     // so the stored numbers stay as the files were written.
+    // Unit system a parameter set is switched to (ComponentLibrary ApplyUnitSystem): _eab_ and _eac_
+    // are the two metric variants, _ead_ and _eae_ the two imperial ones.
+    public enum _f25db_ { _eab_, _eac_, _ead_, _eae_ }
     public enum FTUnitTime
     {
         Unit_s,

@@ -362,34 +362,34 @@ namespace GalriVia
 
 	///Classes for protection definitions
 	
-	public class ProtectionDefinitions
+	public class _c15a_
 	{
-		public class ProtectionDefinition // protection definition
+		public class _c15b_ // protection definition
 		{
-			public bool Active = true;
-			public List<ProtectionGroup> Groups = new List<ProtectionGroup>();
+			public bool _f2c0d_ = true;
+			public List<_c15c_> _f2c0e_ = new List<_c15c_>();
 			public string Password;
 			public bool ReadOnly;
-			public string Description = "";
+			public string _f17d9_ = "";
 
-			public ProtectionDefinition Clone()
+			public _c15b_ Clone()
 			{
 				// MemberwiseClone shares the Groups list, so a new list of cloned groups replaces
 				// it.
-				var pd = (ProtectionDefinition)MemberwiseClone();
-				pd.Groups = new List<ProtectionGroup>(Groups.Count);
-				foreach (var p in Groups) pd.Groups.Add(p.Clone());
+				var pd = (_c15b_)MemberwiseClone();
+				pd._f2c0e_ = new List<_c15c_>(_f2c0e_.Count);
+				foreach (var p in _f2c0e_) pd._f2c0e_.Add(p.Clone());
 				return pd;
 			}
 
 			/// <summary>
 			/// Returns the first group with an exactly equal title, or null if there is none.
 			/// </summary>
-			public ProtectionGroup GetGroup(string title) // returns the group with specific title
+			public _c15c_ _f2c0f_(string title) // returns the group with specific title
 			{
 				try
 				{
-					foreach (var g in Groups) if (g.Title == title) return g;
+					foreach (var g in _f2c0e_) if (g.Title == title) return g;
 				}
 				catch
 				{
@@ -397,21 +397,21 @@ namespace GalriVia
 				return null;
 			}
 
-			public class ProtectionGroup // group
+			public class _c15c_ // group
 			{
 				public string Title = "";
-				public string Subtitle = "";
+				public string _f2bfe_ = "";
 				public string Comment = "";
 				public bool Visible = true;
-				public bool Enabled = true;
-				public RepairMode Repair = RepairMode.Cover;
-				public Color ProtectedColor = Color.Yellow;
-				public Color RepairedColor = Color.LightGreen;
+				public bool _f2bff_ = true;
+				public RepairMode _f2c00_ = RepairMode._e195_;
+				public Color _f2c01_ = Color.Yellow;
+				public Color _f2c02_ = Color.LightGreen;
 				public Dictionary<long, int> repaired_comp_IDs = new Dictionary<long, int>();
 				public bool Unlocked;
 				public const int DefaultHoldTime = 5;
-				public int RevokeTimeout = -1; // timeout until automatically revoked (-1: no automatically revoking at all)
-				public int HoldTime = 5; // how many seconds help for protected group (0=forever)
+				public int _f2c05_ = -1; // timeout until automatically revoked (-1: no automatically revoking at all)
+				public int _f2c06_ = 5; // how many seconds help for protected group (0=forever)
 
 				/// <summary>
 				/// -1 when the timeout is negative, 0 when it is zero, otherwise the current time
@@ -421,8 +421,8 @@ namespace GalriVia
 				{
 					get
 					{
-						if (RevokeTimeout < 0) return -1;
-						if (RevokeTimeout > 0) return DateTime.Now.Add(new TimeSpan(0, 0, RevokeTimeout)).Ticks;
+						if (_f2c05_ < 0) return -1;
+						if (_f2c05_ > 0) return DateTime.Now.Add(new TimeSpan(0, 0, _f2c05_)).Ticks;
 						return 0;
 					}
 				}
@@ -435,19 +435,19 @@ namespace GalriVia
 				{
 					get
 					{
-						if (HoldTime < 0) return -1;
-						if (HoldTime > 0) return DateTime.Now.Add(new TimeSpan(0, 0, HoldTime)).Ticks;
+						if (_f2c06_ < 0) return -1;
+						if (_f2c06_ > 0) return DateTime.Now.Add(new TimeSpan(0, 0, _f2c06_)).Ticks;
 						return 0;
 					}
 				}
 
-				public ProtectionGroup Clone()
+				public _c15c_ Clone()
 				{
 					// MemberwiseClone shares the Components list and repaired_comp_IDs; only
 					// Components is replaced with cloned entries.
-					var grp = (ProtectionGroup)MemberwiseClone();
-					grp.Components = new List<ProtectedComponent>(Components.Count);
-					foreach (var c in Components) grp.Components.Add(c.Clone());
+					var grp = (_c15c_)MemberwiseClone();
+					grp._f2c0c_ = new List<_c15d_>(_f2c0c_.Count);
+					foreach (var c in _f2c0c_) grp._f2c0c_.Add(c.Clone());
 					return grp;
 				}
 
@@ -456,44 +456,44 @@ namespace GalriVia
 					return SharedResources.TransProg(Title);
 				}
 
-				public List<ProtectedComponent> Components = new List<ProtectedComponent>();
+				public List<_c15d_> _f2c0c_ = new List<_c15d_>();
 
-				public ProtectionGroup(string title = "")
+				public _c15c_(string title = "")
 				{
 					Title = title;
 				}
 
-				public class ProtectedComponent
+				public class _c15d_
 				{
 					public long ID;
 					public string ComponentType;
 					public string Designation;
 					public string Description;
 					public string PartNumber;
-					public int Count;
-					public Dictionary<string, _c166_._c167_._c194_> Attributes;
-					public List<ComponentParameter> Parameters;
+					public int _f2c0a_;
+					public Dictionary<string, _c166_._c167_._c194_> _f3907_;
+					public List<_c15e_> _f2c0b_;
 
-					public ProtectedComponent Clone()
+					public _c15d_ Clone()
 					{
 						// Attributes are deep-copied and keyed by each attribute's name; the
 						// Parameters list stays shared with the original.
-						var rc = (ProtectedComponent)MemberwiseClone();
-						if (Attributes != null)
+						var rc = (_c15d_)MemberwiseClone();
+						if (_f3907_ != null)
 						{
-							rc.Attributes = new Dictionary<string, _c166_._c167_._c194_>(Attributes.Count);
-							foreach (var att in Attributes.Values) rc.Attributes.Add(att.name, att.Clone());
+							rc._f3907_ = new Dictionary<string, _c166_._c167_._c194_>(_f3907_.Count);
+							foreach (var att in _f3907_.Values) rc._f3907_.Add(att.name, att.Clone());
 						}
 						return rc;
 					}
 
-					public class ComponentParameter
+					public class _c15e_
 					{
 						public string ident;
 						public string value;
 						public string unit;
 
-						public ComponentParameter(string i, string v, string u)
+						public _c15e_(string i, string v, string u)
 						{
 							ident = i;
 							value = v;
@@ -504,9 +504,9 @@ namespace GalriVia
 
 				public enum RepairMode
 				{
-					None,
-					Detail,
-					Cover
+					_e194_,
+					_e196_,
+					_e195_
 				}
 
 			}

@@ -6,13 +6,13 @@ using GalriVia;
 
 namespace GalriVia
 {
-	public static class FTPointHelper
+	public static class _c1ab_
 	{
 		/// <summary>
 		/// Pulls a point back into the virtual screen, for example so a saved window position stays
 		/// visible after a monitor change.
 		/// </summary>
-		public static Point FitOnScreen(Point p)
+		public static Point _f30bc_(Point p)
 		{
 			int xmax = System.Windows.Forms.SystemInformation.VirtualScreen.Width;
 			int ymax = System.Windows.Forms.SystemInformation.VirtualScreen.Height;
@@ -32,7 +32,7 @@ namespace GalriVia
 		}
 	}
 
-	public static class FTStringHelper
+	public static class _c1ac_
 	{
 		/// <summary>
 		/// Code point ranges treated as right-to-left; anything below 1470 or above 68479 is always

@@ -49,18 +49,18 @@ namespace GalriVia
         /// <summary>
         /// Holds exactly 128 button bytes; an index outside 0 to 127 is not bounds-checked.
         /// </summary>
-        public fixed byte buttons[128];
-        public int x;
-        public int y;
-        public int z;
-        public int rx;
-        public int ry;
-        public int rz;
+        public fixed byte _f1af8_[128];
+        public int _f2e36_;
+        public int _f2e37_;
+        public int _f2e38_;
+        public int _f2e39_;
+        public int _f2e3a_;
+        public int _f2e3b_;
         public fixed uint pov[4];
-        public uint axisCount;
-        public uint buttonCount;
-        public uint povCount;
-        public uint flags;
+        public uint _f2e3c_;
+        public uint _f2e3d_;
+        public uint _f2e3e_;
+        public uint _f2e3f_;
         /// <summary>
         /// 260 UTF-16 units inline for the friendly name.
         /// </summary>
@@ -68,12 +68,12 @@ namespace GalriVia
         /// <summary>
         /// GUID split into its parts: one uint, two ushorts and eight bytes.
         /// </summary>
-        public uint guidData1;
-        public ushort guidData2;
-        public ushort guidData3;
+        public uint _f2e40_;
+        public ushort _f2e41_;
+        public ushort _f2e42_;
         public fixed byte guid4[8];
-        public uint deviceType;
-        public int deviceIndex;
+        public uint _f2e43_;
+        public int _f2e44_;
     }
     #endregion
 }

@@ -58,14 +58,14 @@ namespace GalriVia
                     return;
                 if (dashPattern == null || dashPattern.Length < 2)
                     return;
-                Vector lineSegment = new Vector(endPoint.X - startPoint.X, endPoint.Y - startPoint.Y);
+                _s4c_ lineSegment = new _s4c_(endPoint.X - startPoint.X, endPoint.Y - startPoint.Y);
                 double lineSegmentLength = lineSegment.Length;
-                List<Vector> dashes = new List<Vector>();
+                List<_s4c_> dashes = new List<_s4c_>();
                 // Only an even count of entries is used, and a trailing odd entry is ignored. For
                 // example, 5 entries give 4 dashes, and the index wraps after the fourth.
                 for (int i = 0; i < (dashPattern.Length - (dashPattern.Length % 2)); i++) {
-                    Vector dash = new Vector(lineSegment);
-                    dash.Normalize();
+                    _s4c_ dash = new _s4c_(lineSegment);
+                    dash._f34b7_();
                     dash.Scale(dashPattern[i]);
                     dashes.Add(dash);
                 }
@@ -123,7 +123,7 @@ namespace GalriVia
         /// </summary>
 
         static private PointD HandleCarryovers(List<PointD[]> expandedPolyline,
-            Vector lineSegment, PointD startPoint, PointD endPoint, 
+            _s4c_ lineSegment, PointD startPoint, PointD endPoint, 
             ref double dashCarryover, ref double gapCarryover, out double localCarryover)
         {
             localCarryover = 0d;
@@ -134,8 +134,8 @@ namespace GalriVia
                 // piece across the vertex. That piece exists because dashCarryover is set only
                 // after a piece is added.
                 if (dashCarryover > 0) {
-                    Vector localDash = new Vector(lineSegment);
-                    localDash.Normalize();
+                    _s4c_ localDash = new _s4c_(lineSegment);
+                    localDash._f34b7_();
                     localDash.Scale(dashCarryover);
                     PointD newEnd;
                     if (dashCarryover < lineSegmentLength) {
@@ -161,7 +161,7 @@ namespace GalriVia
                 // A gap leftover only moves the start. It is skipped when the dash already used
                 // the whole segment.
                 if (gapCarryover > 0 && localCarryover < lineSegmentLength) {
-                    Vector localGap = new Vector(lineSegment);
+                    _s4c_ localGap = new _s4c_(lineSegment);
                     localGap.Normalize();
                     localGap.Scale(gapCarryover);
                     PointD newEnd;

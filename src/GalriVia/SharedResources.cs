@@ -83,6 +83,8 @@ namespace GalriVia
         public static DisposeTextureDelegate DisposeTexture = null;
         public static _c14b_ _f2515_ = null;
         public static System.Drawing.Point _f2516_;
+        /// <summary> Id of this program's process (set at start). </summary>
+        public static int _f2562_;
         public static int _f2517_ = 100;
         public static double _f2518_ = 1;
 
@@ -147,7 +149,7 @@ namespace GalriVia
 
         public static Icon FormIcon = null;
 
-        public static byte[] EncryptedFileHeader = { (byte)'F', (byte)'T', (byte)'E', (byte)'N', (byte)'C', 0, 0, 0 };
+        public static byte[] _f2531_ = { (byte)'F', (byte)'T', (byte)'E', (byte)'N', (byte)'C', 0, 0, 0 };
 
         /// <summary>
         /// Wert des Version der Datei circ.xsd
@@ -157,49 +159,49 @@ namespace GalriVia
         /// <summary>
         /// Symbol PowerSupply
         /// </summary>
-        public static FTComponent PowerSupplySymbol = null;
+        public static FTComponent _f2533_ = null;
 
         /// <summary>
         /// Symbol Pressure Gauge
         /// </summary>
-        public static FTComponent PressureGaugeSymbol = null;
+        public static FTComponent _f2534_ = null;
 
         /// <summary>
         /// Symbol valve with relief cartridge
         /// </summary>
-        public static FTComponent ReliefCartridgeValveSymbol = null;
+        public static FTComponent _f2535_ = null;
 
         /// <summary>
         /// Symbol spring-operated relief valve
         /// </summary>
-        public static FTComponent SpringReliefValveSymbol = null;
+        public static FTComponent _f2536_ = null;
 
         /// <summary>
         /// Symbol pilot-operated
         /// </summary>
-        public static FTComponent PilotOperatedSymbol = null;
+        public static FTComponent _f2537_ = null;
 
         /// <summary>
         /// Symbol check valve spring-operated
         /// </summary>
-        public static FTComponent SpringCheckValveSymbol = null;
+        public static FTComponent _f2538_ = null;
 
         /// <summary>
         /// Symbol temperature sensor
         /// </summary>
-        public static FTComponent TemperatureSensorSymbol = null;
+        public static FTComponent _f2539_ = null;
 
         /// <summary>
         /// Symbol temperature control valve
         /// </summary>
-        public static FTComponent TemperatureControlValveSymbol = null;
+        public static FTComponent _f253a_ = null;
 
         /// <summary>
         /// Zuordnung alter auf neue Produktnummern
         /// </summary>
         public static Dictionary<string, string> PartNoRemapping = new Dictionary<string, string>();
 
-        public static bool TermsSuspended = false;
+        public static bool _f253b_ = false;
 
         /// <summary>
         /// Zweck: Sort order for the didaconnector mapping objects defined by didaini.txt
@@ -317,7 +319,7 @@ namespace GalriVia
         /// <summary>
         /// Zweck: Programmsprache
         /// </summary>
-        public static string Language = "DE";
+        public static string _f110a_ = "DE";
 
         /// <summary>
         /// Zweck: Programmsprache als Vorbelegung
@@ -378,7 +380,7 @@ namespace GalriVia
         /// 1: Variablenname
         /// 2: Beschreibung des Inhalts der Variablen
         /// </summary>
-        public static List<TextVariable> TextSubstitutions = new List<TextVariable>
+        public static List<TextVariable> _f25b2_ = new List<TextVariable>
         {new TextVariable(FTConst._f2fa1_,"~PageNumber"),
          new TextVariable(FTConst._f2fa2_,"~DKIDescription"),
          new TextVariable(FTConst._f2fa5_,"~TitleInstallation"),
@@ -1283,7 +1285,7 @@ namespace GalriVia
             }
         }
 
-        public static string BinDirectory
+        public static string YanosDir
         {
             get { return System.IO.Path.Combine(BaseDirectory, "bin"); }
         }
@@ -2249,7 +2251,7 @@ namespace GalriVia
 
         public static void TransProg(System.Windows.Forms.ListView.ColumnHeaderCollection columns)
         {
-            TranslateControls(columns, Language);
+            TranslateControls(columns, _f110a_);
         }
 
         private static void TranslateControls(
@@ -2278,7 +2280,7 @@ namespace GalriVia
                 }
 
                 foreach (System.Windows.Forms.ToolStripItem cd in item.DropDownItems)
-                    if (cd is System.Windows.Forms.ToolStripMenuItem) TranslateControls((System.Windows.Forms.ToolStripMenuItem)cd, SharedResources.Language);
+                    if (cd is System.Windows.Forms.ToolStripMenuItem) TranslateControls((System.Windows.Forms.ToolStripMenuItem)cd, SharedResources._f110a_);
             }
             catch
             {
@@ -2403,9 +2405,9 @@ namespace GalriVia
             {
                 if (language_list == null) return;
 
-                if (!language_list.ContainsKey(Language)) return;
+                if (!language_list.ContainsKey(_f110a_)) return;
 
-                LanguageTable table = language_list[Language];
+                LanguageTable table = language_list[_f110a_];
 
                 if (table == null) return;
 
@@ -2413,7 +2415,7 @@ namespace GalriVia
                 // translated.
                 foreach (System.Windows.Forms.ToolStripItem tsi in menu_items)
                 {
-                    if (SharedResources.IsRightToLeft(SharedResources.Language))
+                    if (SharedResources.IsRightToLeft(SharedResources._f110a_))
                     {
                         tsi.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
                     }
@@ -2424,22 +2426,22 @@ namespace GalriVia
 
                     if (tsi is System.Windows.Forms.ToolStripMenuItem)
                         TranslateControls(
-                            (System.Windows.Forms.ToolStripMenuItem)tsi, SharedResources.Language);
+                            (System.Windows.Forms.ToolStripMenuItem)tsi, SharedResources._f110a_);
                     if (tsi is System.Windows.Forms.ToolStripButton)
                         TranslateControls(
-                            (System.Windows.Forms.ToolStripButton)tsi, SharedResources.Language);
+                            (System.Windows.Forms.ToolStripButton)tsi, SharedResources._f110a_);
                     if (tsi is System.Windows.Forms.ToolStripSplitButton)
                         TranslateControls(
-                            (System.Windows.Forms.ToolStripSplitButton)tsi, SharedResources.Language);
+                            (System.Windows.Forms.ToolStripSplitButton)tsi, SharedResources._f110a_);
                     if (tsi is System.Windows.Forms.ToolStripDropDownButton)
                         TranslateControls(
-                            (System.Windows.Forms.ToolStripDropDownButton)tsi, SharedResources.Language);
+                            (System.Windows.Forms.ToolStripDropDownButton)tsi, SharedResources._f110a_);
                     // ToolStripButton and the other button types derive from ToolStripLabel or
                     // have their own branch, so some items may be handled twice. Because the Tag
                     // keeps the original text, a second pass yields the same result.
                     if (tsi is System.Windows.Forms.ToolStripLabel)
                         TranslateControls(
-                            (System.Windows.Forms.ToolStripLabel)tsi, SharedResources.Language);
+                            (System.Windows.Forms.ToolStripLabel)tsi, SharedResources._f110a_);
                 }
             }
             catch
@@ -2456,9 +2458,9 @@ namespace GalriVia
             {
                 if (language_list == null) return;
 
-                if (!language_list.ContainsKey(Language)) return;
+                if (!language_list.ContainsKey(_f110a_)) return;
 
-                LanguageTable table = language_list[Language];
+                LanguageTable table = language_list[_f110a_];
 
                 if (table == null) return;
 
@@ -2485,7 +2487,7 @@ namespace GalriVia
         /// </summary>
         public static void TransProg(System.Windows.Forms.DataGridViewColumnCollection columns)
         {
-            TranslateControls(columns, Language);
+            TranslateControls(columns, _f110a_);
         }
 
         /// <summary>
@@ -2553,7 +2555,7 @@ namespace GalriVia
         /// </summary>
         public static void TranslateControls(System.Windows.Forms.Control parent)
         {
-            TranslateControls(parent, Language);
+            TranslateControls(parent, _f110a_);
         }
 
         /// <summary>
@@ -2601,7 +2603,7 @@ namespace GalriVia
             // form.
             form.RightToLeftLayout = true;
 
-            TranslateControls(form, Language);
+            TranslateControls(form, _f110a_);
             SharedResources.global_dlg_handle = form.Handle;
             foreach (System.Windows.Forms.Control control in form.Controls)
                 if (control is System.Windows.Forms.TabControl)
@@ -2655,7 +2657,7 @@ namespace GalriVia
 
         public static string TransProg(string text)
         {
-            return TranslateText(text, Language);
+            return TranslateText(text, _f110a_);
         }
 
 
@@ -2669,7 +2671,7 @@ namespace GalriVia
                     if (part_string)
                         ret[ii] = TranslatePartStrings(texts[ii]);
                     else
-                        ret[ii] = TranslateText(texts[ii], Language);
+                        ret[ii] = TranslateText(texts[ii], _f110a_);
 
                 return ret;
             }
@@ -2691,7 +2693,7 @@ namespace GalriVia
             {
             }
 
-            return TranslateText(text, Language);
+            return TranslateText(text, _f110a_);
         }
 
         /// <summary>
@@ -2711,7 +2713,7 @@ namespace GalriVia
                 return Regex.Replace(text, @"(?<l>[\t \(']{0,1})(?<m>~\w+)(?<r>[\t \)']{0,1})",
                       delegate(System.Text.RegularExpressions.Match m)
                       {
-                          return m.Groups["l"].Value + TranslateText(m.Groups["m"].Value, Language) + m.Groups["r"].Value;
+                          return m.Groups["l"].Value + TranslateText(m.Groups["m"].Value, _f110a_) + m.Groups["r"].Value;
                       }
                       );
             }
@@ -2719,16 +2721,16 @@ namespace GalriVia
             {
             }
 
-            return TranslateText(text, Language);
+            return TranslateText(text, _f110a_);
         }
         public static string TransText(String text)
         {
-            return TranslateText(text, Language);
+            return TranslateText(text, _f110a_);
         }
 
         public static string GetHelpFileName()
         {
-            return "FluidDraw" + Language + ".chm";
+            return "FluidDraw" + _f110a_ + ".chm";
         }
         public static string _f259f_(String text, string lang)
         {

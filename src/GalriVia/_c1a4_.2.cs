@@ -504,8 +504,8 @@ namespace GalriVia
                           {
                             if (double.TryParse(tokens[4], NumberStyles.Float, enUS, out double realValue))
                             {
-                              if (parameter._f2d6d_ != 1)
-                                realValue *= parameter._f2d6d_;
+                              if (parameter.factor != 1)
+                                realValue *= parameter.factor;
                               parameter.SetValue(realValue);
                             }
                             continue;
@@ -3048,11 +3048,11 @@ namespace GalriVia
                       var gateNumbers = moDescriptor._f2de9_("gate_num", false);
                       if (gateNumbers != null && gateNumbers.values.Count > 0)
                       {
-                        for (var ix = 0; ix < gateNumbers._f2de3_.Count; ++ix)
+                        for (var ix = 0; ix < gateNumbers.values.Count; ++ix)
                         {
-                          if (gateNumbers._f2de3_[ix] is string)
+                          if (gateNumbers.values[ix] is string)
                           {
-                            var entry = (string)gateNumbers._f2de3_[ix];
+                            var entry = (string)gateNumbers.values[ix];
                             var pair = entry.Split(':');
                             if (pair.Length == 2)
                             {
@@ -3181,13 +3181,13 @@ namespace GalriVia
                         else
                         {
                           var defaultIds = moDescriptor._f2de9_("default-id", false);
-                          if (defaultIds != null && defaultIds._f2de3_.Count > 0)
+                          if (defaultIds != null && defaultIds.values.Count > 0)
                           {
-                            for (int k = 0; k < defaultIds._f2de3_.Count; k++)
+                            for (int k = 0; k < defaultIds.values.Count; k++)
                             {
-                              if (defaultIds._f2de3_[k] is string)
+                              if (defaultIds.values[k] is string)
                               {
-                                var entry = (string)defaultIds._f2de3_[k];
+                                var entry = (string)defaultIds.values[k];
                                 var pair = entry.Split(':');
                                 if (pair.Length == 2)
                                 {
@@ -3204,13 +3204,13 @@ namespace GalriVia
                       }
 
                       var xOffsets = moDescriptor._f2de9_("offset-x", false);
-                      if (xOffsets != null && xOffsets._f2de3_.Count > 0)
+                      if (xOffsets != null && xOffsets.values.Count > 0)
                       {
-                        for (int k = 0; k < xOffsets._f2de3_.Count; k++)
+                        for (int k = 0; k < xOffsets.values.Count; k++)
                         {
-                          if (xOffsets._f2de3_[k] is string)
+                          if (xOffsets.values[k] is string)
                           {
-                            var entry = (string)xOffsets._f2de3_[k];
+                            var entry = (string)xOffsets.values[k];
                             var pair = entry.Split(':');
                             if (pair.Length == 2)
                             {
@@ -3235,13 +3235,13 @@ namespace GalriVia
                         }
                       }
                       var yOffsets = moDescriptor._f2de9_("offset-y", false);
-                      if (yOffsets != null && yOffsets._f2de3_.Count > 0)
+                      if (yOffsets != null && yOffsets.values.Count > 0)
                       {
-                        for (int k = 0; k < yOffsets._f2de3_.Count; k++)
+                        for (int k = 0; k < yOffsets.values.Count; k++)
                         {
-                          if (yOffsets._f2de3_[k] is string)
+                          if (yOffsets.values[k] is string)
                           {
-                            var entry = (string)yOffsets._f2de3_[k];
+                            var entry = (string)yOffsets.values[k];
                             var pair = entry.Split(':');
                             if (pair.Length == 2)
                             {

@@ -194,7 +194,7 @@ namespace GalriVia
       // branches of the high-bit test currently decode the same way.
       if (_f2e8d_ == (long)2)
       {
-        return _c1a4_.Str(str);
+        return _c1a4_._f2e8f_(str);
       }
       else
       {
@@ -329,7 +329,7 @@ namespace GalriVia
                 {
                     if (stream != null)
                     {
-                        Encoding enc = FTConvert.GetNewAnsiEncoding(SharedResources.CodePage, _f2e8e_);
+                        Encoding enc = FTConvert._f2fe4_(SharedResources._f110a_, _f2e8e_);
 
                         using (StreamReader sr = new StreamReader(stream, enc))
                         {
@@ -458,7 +458,7 @@ namespace GalriVia
                         }
                     }
 
-                    System.Text.Encoding enc = FTConvert.GetNewAnsiEncoding(SharedResources.CodePage, _f2e8e_);
+                    System.Text.Encoding enc = FTConvert._f2fe4_(SharedResources._f110a_, _f2e8e_);
 
                     fs.Seek(0, System.IO.SeekOrigin.Begin);
 
@@ -667,7 +667,7 @@ namespace GalriVia
             return null;
     }
 
-    public static FTCircuit._cee_<FTComponent> ReadFile(string filename, _c166_ Kb, FTCircuit._cf0_[] layers, out _s37_ circ_props, out _s1f_ drawing_props, out FTCircuit._c100_ parts_list_options, Dictionary<string, FTComponent> components)
+    public static FTCircuit._cee_<FTComponent> _f2ea4_(string filename, _c166_ Kb, FTCircuit._cf0_[] layers, out _s37_ circ_props, out _s1f_ drawing_props, out FTCircuit._c100_ parts_list_options, Dictionary<string, FTComponent> components)
     {
       // A missing file gives empty properties and a null result instead of an exception.
       if (!System.IO.File.Exists(filename))
@@ -681,7 +681,7 @@ namespace GalriVia
 
       using (System.IO.FileStream fs = new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read))
       {
-              return ReadFile(fs, Kb, layers, out circ_props, out drawing_props, out parts_list_options, components, null);
+              return _f2ea4_(fs, Kb, layers, out circ_props, out drawing_props, out parts_list_options, components, null);
       }
     }
   }

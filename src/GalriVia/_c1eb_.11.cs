@@ -70,7 +70,7 @@ namespace GalriVia
                             // branch, later checks override earlier ones, so a sibling named
                             // <name>_RESET wins over membership in all_mo_const, which wins over
                             // all_mo_params.
-                            if (g._f1997_("MoName") != null)
+                            if (g.GetString("MoName") != null)
                             {
                                 var_type = "output";
                                 KnowledgeBase.KbObject.KbSlot mo_params = _f2de9_("all_mo_params");
@@ -90,7 +90,7 @@ namespace GalriVia
                                     if (h.name == g.name + "_RESET") { var_type = _f35cd_; break; }
                             }
                             
-                            string valueclass = g._f1997_("VALUECLASS");
+                            string valueclass = g.GetString("VALUECLASS");
                             // PRESSURE never counts as having a value class, so it is not forced
                             // to the _f35cd_ element name and writes no value-class attribute.
                             if (g.name == "PRESSURE") valueclass = null;
@@ -138,9 +138,9 @@ namespace GalriVia
                                     output.WriteEndElement();
                                 }
                             }
-                            else if (g._f30f6_())
+                            else if (g.HasValue())
                             {
-                                string mo_name = g._f1997_("MoName");
+                                string mo_name = g.GetString("MoName");
                                 // The picture variable is always written under the _f35c2_ element
                                 // with its own name as the name attribute. It is also marked
                                 // sim-var="False", but that attribute is written only in the
@@ -200,7 +200,7 @@ namespace GalriVia
                                         // The RESET attribute can name a state such as OPEN. When
                                         // the variable turns out to be a two-state switch, that
                                         // name is translated to Active or Inactive further down.
-                                        string reset_switch = g._f1997_("RESET");
+                                        string reset_switch = g.GetString("RESET");
                                         StringBuilder domain = new StringBuilder();
                                         foreach (KnowledgeBase.KbObject.KbSlot h in _f3907_)
                                         {
@@ -212,7 +212,7 @@ namespace GalriVia
                                                 (string)h.Values[0] == g.name)
                                             {
                                                 user_switch_var_name = mo_name;
-                                                user_switch = h._f1998_("USER_SWITCH");
+                                                user_switch = h.GetBool("USER_SWITCH");
                                                 if (!string.IsNullOrEmpty(valueclass) &&
                                                     valueclass.Length > 0)
                                                 {
@@ -266,7 +266,7 @@ namespace GalriVia
                                                                 // show in that state. It is stored under Active or
                                                                 // Inactive, and Add throws if two states share the
                                                                 // same number.
-                                                                string slot_value = g._f1997_("PICTURE_" + str);
+                                                                string slot_value = g.GetString("PICTURE_" + str);
                                                                 if (!string.IsNullOrEmpty(slot_value))
                                                                     picture_translation.Add(fs4, slot_value);
                                                             }

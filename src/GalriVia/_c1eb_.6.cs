@@ -1104,7 +1104,7 @@ namespace GalriVia
                                             // the schema when a handler is attached. Errors are
                                             // reported through the handler and do not stop
                                             // loading.
-                                            FTValidate.XmlValidator validator = new FTValidate.XmlValidator(SharedResources._f2579_);
+                                            FTValidate.XmlValidator validator = new FTValidate.XmlValidator(SharedResources.YanosDir);
                                             byte[] file_bytes = File.ReadAllBytes(filename);
                                             using (MemoryStream ms = new MemoryStream(file_bytes))
                                             {

@@ -608,7 +608,7 @@ namespace GalriVia
 			output.WriteAttributeString ( _f35b6_, param.name );
 			// Output parameters get no value attribute.
 			if ( param._f2d64_ != _c166_._c167_._c194_._f2d63_.Output )
-				output.WriteAttributeString ( _f35c7_, param._f2dd6_ ( -1 ) );
+				output.WriteAttributeString ( _f35c7_, param.GetValueString ( -1 ) );
 			string unit_string = param.unit.GetUnitString ( );
 			if ( !string.IsNullOrEmpty ( unit_string ) )
 				output.WriteAttributeString ( _f366c_, unit_string );

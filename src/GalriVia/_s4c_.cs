@@ -17,6 +17,12 @@ namespace GalriVia
             Y = y;
         }
 
+        public _s4c_(_s4c_ v)
+        {
+            X = v.X;
+            Y = v.Y;
+        }
+
         public double Length => Math.Sqrt(X * X + Y * Y);
 
         /// <summary>

@@ -1,6 +1,6 @@
 namespace LabelCtrl
 {
-	partial class LabelControl
+	partial class _c208_
 	{
 		private System.ComponentModel.IContainer components = null;
 

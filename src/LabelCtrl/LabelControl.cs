@@ -5,12 +5,12 @@ using GalriVia;
 
 namespace LabelCtrl
 {
-	public partial class LabelControl : UserControl
+	public partial class _c208_ : UserControl
 	{
 		public long set_id_to_component = 0;    // from where this was set
 		public long curr_con_id = 0;
 		public TextBox text_box_to_update;
-		public TelriBex.TelriBex tools;
+		public TelriBex._c210_ tools;
 
 		public long curr_lbl_target_id = 0;
 		public FTProject prj = null;
@@ -58,7 +58,7 @@ namespace LabelCtrl
 			}
 		}
 
-		public LabelControl()
+		public _c208_()
 		{
 			InitializeComponent();
 		}
@@ -111,12 +111,12 @@ namespace LabelCtrl
 		{
 			out_circ = this.circ;
 			FTConnector con = null;
-			if (this.prj != null && this.prj.library != null && this.prj.library.CircIsPartOfProject(this.circ))
+			if (this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
 			{
-				FTObject obj = this.prj.FindObject(id, out out_circ);
+				FTObject obj = this.prj._f21dc_(id, out out_circ);
 				if (obj is FTConnector) con = (FTConnector)obj;
 			}
-			else con = this.circ.GetConnectorById(id);
+			else con = this.circ._f3f8_(id);
 			if (con != null && con.component != null)
 				return con;
 			else
@@ -127,12 +127,12 @@ namespace LabelCtrl
 		{
 			out_circ = this.circ;
 			FTComponent comp = null;
-			if (this.prj != null && this.prj.library != null && this.prj.library.CircIsPartOfProject(this.circ))
+			if (this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
 			{
-				FTObject obj = this.prj.FindObject(id, out out_circ);
+				FTObject obj = this.prj._f21dc_(id, out out_circ);
 				if (obj is FTComponent) comp = (FTComponent)obj;
 			}
-			else comp = this.circ.GetComponentById(id);
+			else comp = this.circ._f3e2_(id);
 			if (comp != null)
 				return comp;
 			else
@@ -183,28 +183,28 @@ namespace LabelCtrl
 			try
 			{
 				FTConnector[] cons = null;
-				if (this.prj != null && this.prj.library != null && this.prj.library.CircIsPartOfProject(this.circ))
-					cons = this.prj.library.GetConnectorsOnSameJuncOrNet(con, tools);
+				if (this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
+					cons = this.prj._f3290_._f2053_(con, tools);
 				else
-					cons = this.circ.GetConnectorsOnSameJuncOrNet(con, tools);
+					cons = this.circ._f2053_(con, tools);
 
 				FTComponent[] dist_rule_comps;
 				FTComponent[] not_copied_grafcet;
 				FindDistRuleComps(con, out dist_rule_comps, out not_copied_grafcet);
-				AddFoundLabelsToComboBox(con.link_props, cons, dist_rule_comps, not_copied_grafcet);
+				AddFoundLabelsToComboBox(con._f2b00_, cons, dist_rule_comps, not_copied_grafcet);
 
 				this.curr_con_id = con.ID;
 				this.Visible = true;
 				if (!string.IsNullOrEmpty(descr))
 					groupBox_CompLabel.Text = GalriVia.SharedResources.TransProg(descr);
 				else
-					if (con.link_props.description == null)
+					if (con._f2b00_.description == null)
 						this.groupBox_CompLabel.Text = GalriVia.SharedResources.TransProg("~ElectricContact");
 					else
-						this.groupBox_CompLabel.Text = GalriVia.SharedResources.TransProg(con.link_props.description);
+						this.groupBox_CompLabel.Text = GalriVia.SharedResources.TransProg(con._f2b00_.description);
 
 				this.comboBox_label.Text = con.designation;
-				this.curr_lbl_target_id = con.link_props.LabelRefId;
+				this.curr_lbl_target_id = con._f2b00_._f82_;
 				bool show_link = false;
 				// The link is shown as checked only if the stored target id still resolves to a
 				// connector or a component.
@@ -219,10 +219,10 @@ namespace LabelCtrl
 
 				// A component label takes its visibility from the component, any other label from
 				// the connector.
-				if (con.link_props.is_a_component_label)
-					this.checkBox_DoDisplay.Checked = con.component.label_props != null && con.component.label_props.GraphProps.visible;
+				if (con._f2b00_._f2ae9_)
+					this.checkBox_DoDisplay.Checked = con.component._f262c_ != null && con.component._f262c_.GraphProps.visible;
 				else
-					this.checkBox_DoDisplay.Checked = con.label_props != null && con.label_props.GraphProps.visible;
+					this.checkBox_DoDisplay.Checked = con._f2b02_ != null && con._f2b02_.GraphProps.visible;
 			}
 			catch { }
 		}  //SetLabel
@@ -231,29 +231,29 @@ namespace LabelCtrl
 		{
 			dist_rule_comps = null;
 			not_copied_grafcet = null;
-			bool use_project = this.prj != null && this.prj.library != null && this.prj.library.CircIsPartOfProject(this.circ);
+			bool use_project = this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ);
 			try
 			{
 				// Distribution-rule and grafcet labels are only collected for components whose
 				// primitive uses its south direction; otherwise both outputs stay null.
-				if (con.link_props != null && con.component.prim_info != null && con.component.prim_info.used_dir_south)
+				if (con._f2b00_ != null && con.component.prim_info != null && con.component.prim_info.used_dir_south)
 				{
 					if (use_project)
 					{
-						dist_rule_comps = this.prj.library.GetDistRuleComponents();
-						not_copied_grafcet = this.prj.library.GetNotCopiedGrafcetComponents();
+						dist_rule_comps = this.prj._f3290_._f22ae_();
+						not_copied_grafcet = this.prj._f3290_._f22af_();
 					}
 					else
 					{
-						dist_rule_comps = this.circ.GetDistRuleComponents();
-						not_copied_grafcet = this.circ.GetNotCopiedGrafcetComponents();
+						dist_rule_comps = this.circ._f22ae_();
+						not_copied_grafcet = this.circ._f22af_();
 					}
 				}
 			}
 			catch { }
 		}  //FindDistRuleComps
 
-		private void AddFoundLabelsToComboBox(FTConnector.LinkProperties link_props, FTConnector[] cons, FTComponent[] dist_rule_comps, FTComponent[] not_copied_grafcet)
+		private void AddFoundLabelsToComboBox(FTConnector._c144_ link_props, FTConnector[] cons, FTComponent[] dist_rule_comps, FTComponent[] not_copied_grafcet)
 		{
 			try
 			{
@@ -272,16 +272,16 @@ namespace LabelCtrl
 							if (!string.IsNullOrEmpty(lbl))
 								connector_labels.Add(new combo_item(lbl, x.component.designation, x.ID, 0));
 							else
-								if (link_props != null && !string.IsNullOrEmpty(link_props.locator_pos) &&
+								if (link_props != null && !string.IsNullOrEmpty(link_props._f8e1_) &&
 									!x.GraphProps.visible && !string.IsNullOrEmpty(x.component.designation) &&
-									x.link_props != null && !string.IsNullOrEmpty(x.link_props.locator_pos))
+									x._f2b00_ != null && !string.IsNullOrEmpty(x._f2b00_._f8e1_))
 							{
 								try
 								{
-									string[] up = this.tools.GetUpwardLabelLocators(x.link_props.locator_pos);
+									string[] up = this.tools.getConnectableConnectors_(x._f2b00_._f8e1_);
 									if (up != null)
 										for (int p = 0; p <= up.Length - 1; p++)
-											if (up[p] == link_props.locator_pos)
+											if (up[p] == link_props._f8e1_)
 											{
 												connector_labels.Add(new combo_item(x.component.designation, x.component.designation, x.component.ID, 0));
 												break;
@@ -349,15 +349,15 @@ namespace LabelCtrl
 		{
 			try
 			{
-				FTComponent comp = this.circ.GetComponentById(label_id);
-				if (comp == null && this.prj != null && this.prj.library != null && this.prj.library.CircIsPartOfProject(this.circ))
+				FTComponent comp = this.circ._f3e2_(label_id);
+				if (comp == null && this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
 				{
 					FTCircuit dummy;
-					comp = this.prj.GetComponentById(label_id, out dummy);
+					comp = this.prj._f3e2_(label_id, out dummy);
 				}
 				if (comp != null)
 				{
-					FTConnector con = comp.OwningConnector();
+					FTConnector con = comp._f2ae5_();
 					if (con != null)
 						return con.ID;
 					else return -1;
@@ -371,11 +371,11 @@ namespace LabelCtrl
 		{
 			try
 			{
-				FTConnector con = this.circ.GetConnectorById(label_id);
-				if (con == null && this.prj != null && this.prj.library != null && this.prj.library.CircIsPartOfProject(this.circ))
+				FTConnector con = this.circ._f3f8_(label_id);
+				if (con == null && this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
 				{
 					FTCircuit dummy;
-					con = this.prj.GetConnectorById(label_id, out dummy);
+					con = this.prj._f3f8_(label_id, out dummy);
 				}
 				if (con != null)
 					return con.component.ID;
@@ -396,53 +396,53 @@ namespace LabelCtrl
 				if (this.curr_con_id > 0)
 				{
 					long configured_con_id = this.curr_con_id;
-					FTConnector configured_con = this.circ.GetConnectorById(configured_con_id);
+					FTConnector configured_con = this.circ._f3f8_(configured_con_id);
 					if (configured_con != null && configured_con.component == c)
 					{
 						double txt_h = con_text_height;
-						if (configured_con.link_props != null && configured_con.link_props.is_a_component_label)
+						if (configured_con._f2b00_ != null && configured_con._f2b00_._f2ae9_)
 							txt_h = comp_text_height;
 
 						#region target set
 						FTConnector target = null;
 						if (this.curr_lbl_target_id > 0 && this.checkBox_link.Checked)
 						{
-							if (this.prj != null && this.prj.library != null && this.prj.library.CircIsPartOfProject(this.circ))
-								target = this.prj.GetConnectorById(configured_con.link_props.LabelRefId);
+							if (this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
+								target = this.prj._f3f8_(configured_con._f2b00_._f82_);
 							else
-								target = this.circ.GetConnectorById(configured_con.link_props.LabelRefId);
+								target = this.circ._f3f8_(configured_con._f2b00_._f82_);
 							// The stored link is only recomputed when it is unset, points to
 							// nothing, or the typed text no longer matches the connector's
 							// designation; otherwise an existing valid link is kept as it is.
-							if (configured_con.link_props.LabelRefId <= 0 || configured_con.designation != this.comboBox_label.Text || target == null)	
+							if (configured_con._f2b00_._f82_ <= 0 || configured_con.designation != this.comboBox_label.Text || target == null)	
 							{
 								// The chosen target may be a label component; it is turned into
 								// the id of the connector that owns it, or -1 if it has no owning
 								// connector, and the display text is cleared for a negative
 								// result.
-								configured_con.link_props.LabelRefId = FindCompPinIdFromLabelId(this.curr_lbl_target_id);
+								configured_con._f2b00_._f82_ = FindCompPinIdFromLabelId(this.curr_lbl_target_id);
 								// RefLabelPinID stores the reverse mapping: the component that
 								// owns the connector found above, or the id unchanged when no
 								// connector matches.
-								configured_con.link_props.RefLabelPinID = FindLabelIdFromCompPinId(configured_con.link_props.LabelRefId);
-								if (configured_con.link_props.LabelRefId < 0)
-									configured_con.link_props.TextToDisplayIfRef = null;
+								configured_con._f2b00_._f2aea_ = FindLabelIdFromCompPinId(configured_con._f2b00_._f82_);
+								if (configured_con._f2b00_._f82_ < 0)
+									configured_con._f2b00_._f85_ = null;
 							} //if
 						}
 						else
 						{
 							// Without a checked link, -1 marks the label as unlinked.
-							configured_con.link_props.LabelRefId = -1;
-							configured_con.link_props.TextToDisplayIfRef = null;
+							configured_con._f2b00_._f82_ = -1;
+							configured_con._f2b00_._f85_ = null;
 						}
 						#endregion
 
-						configured_con.link_props.is_masked = justify_left;
+						configured_con._f2b00_._f2419_ = justify_left;
 						bool dodisp = this.checkBox_DoDisplay.Checked;
 						// When the display checkbox is hidden, the user cannot choose, so
 						// visibility follows the component's own label setting instead.
 						if (!this.checkBox_DoDisplay.Visible)
-							if (c.label_props == null || !c.label_props.GraphProps.visible)
+							if (c._f262c_ == null || !c._f262c_.GraphProps.visible)
 								dodisp = false;
 							else dodisp = true;
 						FTComponent.PositionConnectorTextbox(this.circ, configured_con, this.comboBox_label.Text, dodisp, txt_h, custom_text_distance, overlined);
@@ -459,7 +459,7 @@ namespace LabelCtrl
 				if (this.curr_con_id > 0)
 				{
 					long configured_con_id = this.curr_con_id;
-					FTConnector configured_con = this.circ.GetConnectorById(configured_con_id);
+					FTConnector configured_con = this.circ._f3f8_(configured_con_id);
 					if (configured_con != null && configured_con.component == c)
 					{
 						// Typing a label on a connector that has no designation yet turns display
@@ -498,7 +498,7 @@ namespace LabelCtrl
 			try
 			{
 				FTComponent c = null;
-				c = this.circ.GetComponentById(this.set_id_to_component);
+				c = this.circ._f3e2_(this.set_id_to_component);
 				if (c == null) return;
 				if (sender is ComboBox)
 					HandleSetCompCallback(c);
@@ -566,22 +566,22 @@ namespace LabelCtrl
 			try
 			{
 				long configured_con_id = this.curr_con_id;
-				FTConnector configured_con = this.circ.GetConnectorById(configured_con_id);
+				FTConnector configured_con = this.circ._f3f8_(configured_con_id);
 				if (configured_con != null && configured_con.component != null)
 				{
 					FTProject prj = null;
 					FTConnector[] cons;
-					if (this.prj != null && this.prj.library != null && this.prj.library.CircIsPartOfProject(this.circ))
+					if (this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
 					{
 						prj = this.prj;
-						cons = this.prj.library.GetConnectorsOnSameJuncOrNet(configured_con, this.tools);
+						cons = this.prj._f3290_._f2053_(configured_con, this.tools);
 					}
 					else
 					{
 						// Outside a project an empty project is created so the browse dialog
 						// always receives one.
 						prj = new FTProject("");
-						cons = this.circ.GetConnectorsOnSameJuncOrNet(configured_con, this.tools);
+						cons = this.circ._f2053_(configured_con, this.tools);
 					}
 
 					FTComponent[] dist_rule_comps;
@@ -596,10 +596,10 @@ namespace LabelCtrl
 					{
 						foreach (FTConnector con in cons)
 						{
-							if (con.link_props != null && !con.component.invisible_comp && !con.component.is_a_label)
+							if (con._f2b00_ != null && !con.component.invisible_comp && !con.component.is_a_label)
 							{
 								leave_relative.Add(con.ID);  //don't show relative
-								if (con.link_props.is_a_component_label)
+								if (con._f2b00_._f2ae9_)
 									leave_relative.Add(con.component.ID);  //don't show component
 							}
 						}
@@ -625,30 +625,30 @@ namespace LabelCtrl
 					{
 						configured_label = GetComboItemFromLabel(this.comboBox_label.Text);
 						if (configured_label != null)
-							if (this.prj != null && this.prj.library != null && this.prj.library.CircIsPartOfProject(this.circ))
+							if (this.prj != null && this.prj._f3290_ != null && this.prj._f3290_._f20a1_(this.circ))
 							{
-								obj = this.prj.FindObject(configured_label.id, out found_circ);
+								obj = this.prj._f21dc_(configured_label.id, out found_circ);
 								if (obj != null && obj is FTConnector)
-									name = this.prj.library.GetCircuitNameFromProject(found_circ) + "." + name;
-								obj = this.prj.FindObject(configured_label.comp_id, out found_circ);
+									name = this.prj._f3290_._f327a_(found_circ) + "." + name;
+								obj = this.prj._f21dc_(configured_label.comp_id, out found_circ);
 								if (obj != null && obj is FTComponent)
 								{
 									FTComponent lbl = (FTComponent)obj;
 									// For a copied component, the component it was copied from
 									// supplies the designation.
 									if (lbl.is_copy_of_another && lbl.dir_for_copy != null)
-										lbl = this.prj.GetComponentById(lbl.dir_for_copy.long_id1, out found_circ);
-									name = this.prj.library.GetCircuitNameFromProject(found_circ) + "." + lbl.designation + "." + name;
+										lbl = this.prj._f3e2_(lbl.dir_for_copy.long_id1, out found_circ);
+									name = this.prj._f3290_._f327a_(found_circ) + "." + lbl.designation + "." + name;
 								}
 							}
 							else if (configured_label.comp_id > 0)
 							{
-								FTComponent comp = this.circ.GetComponentById(configured_label.comp_id);
+								FTComponent comp = this.circ._f3e2_(configured_label.comp_id);
 								if (comp != null)
 								{
 									FTComponent lbl = comp;
 									if (lbl.is_copy_of_another && lbl.dir_for_copy != null)
-										lbl = this.circ.GetComponentById(lbl.dir_for_copy.long_id1);
+										lbl = this.circ._f3e2_(lbl.dir_for_copy.long_id1);
 									name = lbl.designation + "." + name;
 								}
 							}
@@ -657,19 +657,19 @@ namespace LabelCtrl
 					#endregion //convert id to relative if necessary
 
 					BrowseObjectsCtrl.BrowseAttribs dlg = new BrowseObjectsCtrl.BrowseAttribs(prj, this.circ, null, true, false, false, false, true, name, this.curr_lbl_target_id, leave_relative.ToArray(), null);
-					if (dlg.ShowDialog(this) == DialogResult.OK && dlg.obj_name != null)
+					if (dlg.ShowDialog(this) == DialogResult.OK && dlg._f6d_ != null)
 					{
 						// Everything up to and including the first dot is removed, so a leading
 						// circuit name is dropped; a name starting with a dot only loses that dot.
-						int tmp = dlg.obj_name.IndexOf('.');
+						int tmp = dlg._f6d_.IndexOf('.');
 						if (tmp > 0)
-							dlg.obj_name = dlg.obj_name.Remove(0, tmp + 1);
-						if (dlg.obj_name.StartsWith("."))
-							dlg.obj_name = dlg.obj_name.Substring(1);
-						this.comboBox_label.Text = dlg.display_text;
+							dlg._f6d_ = dlg._f6d_.Remove(0, tmp + 1);
+						if (dlg._f6d_.StartsWith("."))
+							dlg._f6d_ = dlg._f6d_.Substring(1);
+						this.comboBox_label.Text = dlg._f902_;
 						// The browse dialog may return a label component's id; it is mapped to its
 						// owning connector so the target is always stored in the same form.
-						this.curr_lbl_target_id = FindCompPinIdFromLabelId(dlg.con_id);
+						this.curr_lbl_target_id = FindCompPinIdFromLabelId(dlg._f91c_);
 						this.checkBox_link.Checked = true;
 						this.checkBox_link.Enabled = true;
 					}

@@ -39,11 +39,11 @@ namespace LineCtrls {
                 // The preview line is inset d=4 pixels from each side of the item.
                 int d = 4;
                 Color c = e.ForeColor;
-                Pen p = GalriVia.SharedResources._f25be_(c);
+                Pen p = GalriVia.SharedResources.GetPen(c);
                 e.Graphics.DrawLine(p, e.Bounds.X + d, e.Bounds.Y + e.Bounds.Height / 2, e.Bounds.Width - d + e.Bounds.X, e.Bounds.Y + e.Bounds.Height / 2);
                 int pos = e.Bounds.Width - d; pos += e.Bounds.X;
                 if (reverse) pos = e.Bounds.X + d; 
-                GalriVia.FTComponent.ComponentGraphics._c12c_._s23_._f15bd_(e.Graphics, p, c, new GalriVia.PointD(pos, e.Bounds.Y+ e.Bounds.Height / 2), item, reverse, true);
+                GalriVia.FTComponent.ComponentGraphics._c12c_._s23_.DrawLineCap(e.Graphics, p, c, new GalriVia.PointD(pos, e.Bounds.Y+ e.Bounds.Height / 2), item, reverse, true);
             } catch { }
         }
 

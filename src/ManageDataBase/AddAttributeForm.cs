@@ -68,7 +68,7 @@ namespace ManageDataBase
             this.Text = this.Text.Trim(".".ToCharArray());
 
             // Without the FluidDrawV6 widget, the online option is hidden in every mode.
-            if (!GalriVia.SharedResources.WidgetVisible(GalriVia.SharedResources.WidgetsName.FluidDrawV6)) 
+            if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6)) 
                 this.radioOnline.Visible = this.labelOnlineName.Visible = this.comboBoxOnline.Visible = false;
         }
 
@@ -104,7 +104,7 @@ namespace ManageDataBase
             // The data-type indexes map to types in the OK handler: 0 string, 1 double, 2 int, 3
             // file link (string with "uri" format). The fourth entry is added only with
             // FluidDrawV6; the order must match that mapping.
-            if (!GalriVia.SharedResources.WidgetVisible(GalriVia.SharedResources.WidgetsName.FluidDrawV6))
+            if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6))
             {
                 this.comboBoxDataType.Items.AddRange(new string[] { GalriVia.SharedResources.TransProg("~DataTypeString"), 
                                                          GalriVia.SharedResources.TransProg("~DataTypeNumber"),

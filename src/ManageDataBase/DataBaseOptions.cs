@@ -44,7 +44,7 @@ namespace ManageDataBase
             {
                 try
                 {
-                    using (RegistryKey reg1 = GalriVia.RegistryAccess.OpenSubKey(reg_path + Path.DirectorySeparatorChar + subKeyDb + i.ToString()))
+                    using (RegistryKey reg1 = GalriVia._c1af_.OpenSubKey(reg_path + Path.DirectorySeparatorChar + subKeyDb + i.ToString()))
                     {
                         if (reg1 != null)
                         {
@@ -66,7 +66,7 @@ namespace ManageDataBase
             {
                 try
                 {
-                    using (RegistryKey reg1 = GalriVia.RegistryAccess.OpenSubKey(reg_path + Path.DirectorySeparatorChar + subKeyTrans + i.ToString()))
+                    using (RegistryKey reg1 = GalriVia._c1af_.OpenSubKey(reg_path + Path.DirectorySeparatorChar + subKeyTrans + i.ToString()))
                     {
                         if (reg1 != null)
                         {
@@ -83,7 +83,7 @@ namespace ManageDataBase
 
             try
             {
-                using (RegistryKey reg1 = GalriVia.RegistryAccess.OpenSubKey(reg_path))
+                using (RegistryKey reg1 = GalriVia._c1af_.OpenSubKey(reg_path))
                 {
                     if (reg1 != null)
                     {

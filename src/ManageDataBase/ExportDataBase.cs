@@ -451,8 +451,8 @@ namespace ManageDataBase
             {
                 if ( convert )
                 {
-                    a = FTConvert.ToSortKey( a );
-                    b = FTConvert.ToSortKey( b );
+                    a = FTConvert._f30bb_( a );
+                    b = FTConvert._f30bb_( b );
                 }
                 // Swapping the arguments reverses the order. No sort-key conversion is done unless
                 // convert is set.

@@ -131,7 +131,7 @@ namespace ManageDataBase
             else // input is product database
             {
                 this.Text = "~LabelProductDataBase";
-                if (SharedResources.IsFluidDrawVersion(SharedResources.FluidDrawVersion.FluidDrawV6))
+                if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6))
                     headerList = descList;
                 else
                     headerList = lsAtt;
@@ -235,7 +235,7 @@ namespace ManageDataBase
 
             DataGridViewComboBoxCell combo3 = (DataGridViewComboBoxCell)(dataGridViewColumns.Columns[3].CellTemplate);
             // readFile maps these texts back to types by comparing translated strings.
-            if (SharedResources.IsFluidDrawVersion(SharedResources.FluidDrawVersion.FluidDrawV6) == false)
+            if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6) == false)
                 combo3.Items.AddRange(new string[] { SharedResources.TransProg("~DataTypeString"), SharedResources.TransProg("~DataTypeNumber"), SharedResources.TransProg("~DataTypeInteger") });
             else
                 combo3.Items.AddRange(new string[] { SharedResources.TransProg("~DataTypeString"), SharedResources.TransProg("~DataTypeNumber"), SharedResources.TransProg("~DataTypeInteger"), SharedResources.TransProg("~DataTypeFileLink") });

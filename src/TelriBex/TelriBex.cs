@@ -11,13 +11,13 @@ namespace TelriBex
     /// Computes label positions for a component's identifier and its connectors, either from the
     /// symbol description file or from built-in defaults.
     /// </summary>
-    public class LabelPositioner
+    public class _c209_
     {
         /// <summary>
         /// P, H, E and M are the domains used throughout; parseDomain maps any unrecognised domain
-        /// text to M.
+        /// text to M. ET is the domain callers give a component designated in the electric system.
         /// </summary>
-        public enum Domain { P, H, E, M };
+        public enum Domain { P, H, E, M, ET };
         /// <summary>
         /// Flags: one horizontal bit combines with one vertical bit, so Center is CenterH |
         /// CenterV.
@@ -45,7 +45,7 @@ namespace TelriBex
         /// Loading the description file throws if the root element is not "evvivan" or if a
         /// symbol entry has a syntax error.
         /// </summary>
-        public LabelPositioner(Stream domainKbStream)
+        public _c209_(Stream domainKbStream)
         {
             errorMessage = "";
 

@@ -6,7 +6,7 @@ using System.Reflection.Emit;
 namespace GalriVia.Controls
 {
     #region Enum: AttachPosition
-    public enum AttachPosition
+    public enum _f3117_
     {
         None,
 

@@ -2,7 +2,8 @@
 
 using System;
 using System.Xml;
-using FTLib = ValdeVan.EvviVan;
+using FTLib = GalriVia;
+using FTConvert = GalriVia.FTConvert;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Diagnostics;
@@ -14,7 +15,7 @@ using ValdeVan.Common.Extensions;
 
 namespace ValdeVan.EvviVan.DrawingFrame.Base
 {
-	public class FTDrawingSize : ModelBase
+	public class FTDrawingSize : NotifyPropertyChangedBase
 	{
         public struct FoldingMark
         {
@@ -298,7 +299,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
         }
 	}
 
-	public class FTMargin : ModelBase
+	public class FTMargin : NotifyPropertyChangedBase
 	{
         private static class CXMLNames
         {

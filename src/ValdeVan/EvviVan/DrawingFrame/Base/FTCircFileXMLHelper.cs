@@ -649,7 +649,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
 
 		// userIdent is an optional parameter, may be null or empty
 		public static void AddUserDataAttribute(XmlNode xmlNode, string name, string value,
-			string comment, string userIdent)
+			string comment = null, string userIdent = null)
 		{
 			try
 			{

@@ -75,7 +75,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
     /// <summary>
     /// Title block placement (alignment) and its table content.
     /// </summary>
-    public class FTTitleBlock : PropertyChangeBase
+    public class FTTitleBlock : NotifyPropertyChangedBase
     {
         #region Members
         private HorizontalAlignment m_HAlign;

@@ -9,14 +9,13 @@ using System.Drawing;
 using System;
 using System.IO;
 using ValdeVan.EvviVan.Table.Base;
-using ValdeVan.EvviVan.DrawFramePage;
 using System.IO.Compression;
 
 using GalriVia;
 
 namespace ValdeVan.EvviVan.DrawingFrame.Base
 {
-    public class FTDrawingFrame : NotifyPropertyChanged
+    public class FTDrawingFrame : NotifyPropertyChangedBase
     {
         private class XMLString
         {
@@ -219,8 +218,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
 
                 // Defaults: 6 rows lettered from A and 8 columns numbered from 1, both 50 mm wide,
                 // in Arial at 66%.
-                RowDivision.Set(50, FTUnitLength.Unit_mm, 6, PageDivisionData.DividerCountMode.Alpha, "A", false, null, "Arial", "66%");
-                ColumnDivision.Set(50, FTUnitLength.Unit_mm, 8, PageDivisionData.DividerCountMode.Number, "1", false, null, "Arial", "66%");
+                RowDivision.SetData(50, FTUnitLength.Unit_mm, 6, PageDivisionData.DividerCountMode._ea7_, "A", false, null, "Arial", "66%");
+                ColumnDivision.SetData(50, FTUnitLength.Unit_mm, 8, PageDivisionData.DividerCountMode.Number, "1", false, null, "Arial", "66%");
 
                 this.OuterBorder.Clear();
                 this.InnerBorder.Clear();
@@ -239,7 +238,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
                 this.Attributes.Clear();
                 // The title block table shares this frame's attribute collection, so both see the
                 // same values.
-                if (this.TitleBlock.Table != null) this.TitleBlock.Table.Attributes = this.Attributes;
+                if (this.TitleBlock.Table != null) this.TitleBlock.Table.DrawingFrameAttributes = this.Attributes;
             }
             catch (Exception)
             {
@@ -855,8 +854,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
 
                 // The written tab stops are shifted by the outer margin, so they are expressed in
                 // sheet coordinates rather than relative to the outer border.
-                var tabStopsAsRows = this.RowDivision.GetTabStopsString(this.OuterMargin.Top);
-                var tabStopsAsColumns = this.ColumnDivision.GetTabStopsString(this.OuterMargin.Left);
+                var tabStopsAsRows = this.RowDivision.GetTabStopsAsExpression(this.OuterMargin.Top);
+                var tabStopsAsColumns = this.ColumnDivision.GetTabStopsAsExpression(this.OuterMargin.Left);
 
                 pageDivisionNode.SetAttributeNode(FTXMLHelper.CreateAttribute(circDoc, XMLString.constPageDivisionRowTabStops, tabStopsAsRows));
                 pageDivisionNode.SetAttributeNode(FTXMLHelper.CreateAttribute(circDoc, XMLString.constPageDivisionColTabStops, tabStopsAsColumns));
@@ -1469,7 +1468,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
                 XmlElement symbol = FTCircFileXMLHelper.CreateSymbol(circDoc, this.SheetWidth, this.SheetHeight, out caption);
                 XmlElement symbolLayer = FTCircFileXMLHelper.CreateSymbolLayer(circDoc, "default");
 
-                foreach (FTDrawingSize.MarkLine line in markLines)
+                foreach (FTDrawingSize.FoldingMark line in markLines)
                 {
                     XmlElement lineNode = FTCircFileXMLHelper.CreateLine(circDoc, line.X1, line.Y1, line.X2, line.Y2, this.OuterBorder.Thickness, this.OuterBorder.Style, this.OuterBorder.Color);
                     symbolLayer.AppendChild(lineNode);
@@ -1514,17 +1513,17 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
                 switch (this.TitleBlock.HAlign)
                 {
                     case HorizontalAlignment.left 	: tablePos.X = InnerBorderTopLeft.X; break;
-                    case HorizontalAlignment.center : tablePos.X = InnerBorderTopLeft.X + (InnerBorderBottomRight.X - InnerBorderTopLeft.X - this.TitleBlock.Table.Width) / 2; break;
-                    case HorizontalAlignment.right 	: tablePos.X = InnerBorderBottomRight.X - this.TitleBlock.Table.Width; break;
+                    case HorizontalAlignment.center : tablePos.X = InnerBorderTopLeft.X + (InnerBorderBottomRight.X - InnerBorderTopLeft.X - this.TitleBlock.Table.TotalWidth) / 2; break;
+                    case HorizontalAlignment.right 	: tablePos.X = InnerBorderBottomRight.X - this.TitleBlock.Table.TotalWidth; break;
                 }
                 switch (this.TitleBlock.VAlign)
                 {
                     case VerticalAlignment.top 	  : tablePos.Y = InnerBorderTopLeft.Y; break;
-                    case VerticalAlignment.middle : tablePos.Y = InnerBorderTopLeft.Y + (InnerBorderBottomRight.Y - InnerBorderTopLeft.Y - this.TitleBlock.Table.Height) / 2; break;
-                    case VerticalAlignment.bottom : tablePos.Y = InnerBorderBottomRight.Y - this.TitleBlock.Table.Height; break;
+                    case VerticalAlignment.middle : tablePos.Y = InnerBorderTopLeft.Y + (InnerBorderBottomRight.Y - InnerBorderTopLeft.Y - this.TitleBlock.Table.TotalHeight) / 2; break;
+                    case VerticalAlignment.bottom : tablePos.Y = InnerBorderBottomRight.Y - this.TitleBlock.Table.TotalHeight; break;
                 }
 
-                RectangleD titleBlockRect = new RectangleD(tablePos.X, tablePos.Y, this.TitleBlock.Table.Width, this.TitleBlock.Table.Height);
+                RectangleD titleBlockRect = new RectangleD(tablePos.X, tablePos.Y, this.TitleBlock.Table.TotalWidth, this.TitleBlock.Table.TotalHeight);
 
                 return titleBlockRect;
             }

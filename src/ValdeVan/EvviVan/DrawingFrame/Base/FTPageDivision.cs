@@ -12,7 +12,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
     /// Settings for dividing one page edge into labelled zones, either a fixed count or zones of a
     /// fixed size, plus the tab stops and label font derived from them.
     /// </summary>
-    public class FTPageDivision : PropertyChangeBase
+    public class FTPageDivision : NotifyPropertyChangedBase
     {
         #region Attributes string
         private static class AttributesStr
@@ -284,8 +284,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
         {
             switch (numberingScheme)
             {
-                case PageDivisionData.DividerCountMode.SmallLetter: return AttributesStr.LowerLetterMode;
-                case PageDivisionData.DividerCountMode.CapLetter: return AttributesStr.CapitalletterMode;
+                case PageDivisionData.DividerCountMode._ea8_: return AttributesStr.LowerLetterMode;
+                case PageDivisionData.DividerCountMode._ea7_: return AttributesStr.CapitalletterMode;
                 case PageDivisionData.DividerCountMode.Number: return AttributesStr.NumberMode;
                 default: return AttributesStr.NumberMode;
             }
@@ -294,8 +294,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
         private PageDivisionData.DividerCountMode DividerNumberingSchemeFromString(string value)
         {
             if (string.IsNullOrEmpty(value)) return PageDivisionData.DividerCountMode.Number;
-            if (value.Equals(AttributesStr.CapitalletterMode, StringComparison.OrdinalIgnoreCase)) return PageDivisionData.DividerCountMode.CapLetter;
-            if (value.Equals(AttributesStr.LowerLetterMode, StringComparison.OrdinalIgnoreCase)) return PageDivisionData.DividerCountMode.SmallLetter;
+            if (value.Equals(AttributesStr.CapitalletterMode, StringComparison.OrdinalIgnoreCase)) return PageDivisionData.DividerCountMode._ea7_;
+            if (value.Equals(AttributesStr.LowerLetterMode, StringComparison.OrdinalIgnoreCase)) return PageDivisionData.DividerCountMode._ea8_;
             if (value.Equals(AttributesStr.NumberMode, StringComparison.OrdinalIgnoreCase)) return PageDivisionData.DividerCountMode.Number;
             return PageDivisionData.DividerCountMode.Number;
         }
@@ -402,8 +402,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
 
                 switch (m_NumberingScheme)
                 {
-                    case PageDivisionData.DividerCountMode.SmallLetter:
-                        if (newNumberingScheme == PageDivisionData.DividerCountMode.CapLetter) m_FirstItem = m_FirstItem.ToUpper();
+                    case PageDivisionData.DividerCountMode._ea8_:
+                        if (newNumberingScheme == PageDivisionData.DividerCountMode._ea7_) m_FirstItem = m_FirstItem.ToUpper();
                         else if (m_FirstItem.Length == 1)
                         {
                             int temp = Convert.ToInt32(m_FirstItem[0]);
@@ -414,8 +414,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
                         }
                         else m_FirstItem = "1";
                         break;
-                    case PageDivisionData.DividerCountMode.CapLetter:
-                        if (newNumberingScheme == PageDivisionData.DividerCountMode.SmallLetter) m_FirstItem = m_FirstItem.ToLower();
+                    case PageDivisionData.DividerCountMode._ea7_:
+                        if (newNumberingScheme == PageDivisionData.DividerCountMode._ea8_) m_FirstItem = m_FirstItem.ToLower();
                         else if (m_FirstItem.Length == 1)
                         {
                             int temp = Convert.ToInt32(m_FirstItem[0]);
@@ -431,7 +431,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
                         if (Int32.TryParse(m_FirstItem, out numValue) && numValue > 0 && numValue <= 26) m_FirstItem = Convert.ToChar(numValue + 96).ToString();
                         else m_FirstItem = "a";
 
-                        if (newNumberingScheme == PageDivisionData.DividerCountMode.CapLetter) m_FirstItem = m_FirstItem.ToUpper();
+                        if (newNumberingScheme == PageDivisionData.DividerCountMode._ea7_) m_FirstItem = m_FirstItem.ToUpper();
                         break;
                 }
             }

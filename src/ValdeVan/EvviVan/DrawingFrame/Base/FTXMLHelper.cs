@@ -142,10 +142,10 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base{
             XmlAttribute attr = doc.CreateAttribute(name);
             try{
                 switch( numberingScheme ){
-                    case PageDivisionData.DividerCountMode.Letter_A2A:
+                    case PageDivisionData.DividerCountMode._ea7_:
                         attr.Value = numberingScheme_A2A;
                         break;
-                    case PageDivisionData.DividerCountMode.Letter_A2z:
+                    case PageDivisionData.DividerCountMode._ea8_:
                         attr.Value = numberingScheme_A2z;
                         break;
                     case PageDivisionData.DividerCountMode.Number:
@@ -415,10 +415,10 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base{
                         // attribute exists.
                         if( attr.Value.Equals(numberingScheme_A2z,
                             StringComparison.InvariantCultureIgnoreCase) )
-                            unit = PageDivisionData.DividerCountMode.Letter_A2z;
+                            unit = PageDivisionData.DividerCountMode._ea8_;
                         if( attr.Value.Equals(numberingScheme_A2A,
                             StringComparison.InvariantCultureIgnoreCase) )
-                            unit = PageDivisionData.DividerCountMode.Letter_A2A;
+                            unit = PageDivisionData.DividerCountMode._ea7_;
                         if( attr.Value.Equals(numbers,
                             StringComparison.InvariantCultureIgnoreCase) )
                             unit = PageDivisionData.DividerCountMode.Number;

@@ -23,7 +23,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
                 handler(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        protected bool SetField<T>(ref T field, T value, string propertyName)
+        protected bool SetField<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {
             // Equal values raise no event and return false. For Color this equality includes the
             // name, so a same-ARGB color with a different name still raises one.

@@ -8,6 +8,7 @@ using System.Reflection;
 
 namespace ValdeVan.EvviVan.DrawingFrame.Controls
 {
+	using ScrollPanel = global::ScrollPanel.ScrollPanel;
 	/// <summary>
 	/// Preview panel: draws the bitmap at CircPreviewMargin offset, scaled by zoomFactor *
 	/// dpiCorrectionFactor, inside a scrolling panel with optional dimension labels and page
@@ -74,8 +75,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 		[Description("Defines the tab stops for the horizontal page splitter at 100% zoom. All values are pixel values. The first value defines the left margin.")]
 		public double[] PageSplitterHorizontalTabStops
 		{
-			get { return pageSplitterHorizontal.TabStops; }
-			set { pageSplitterHorizontal.TabStops = value; }
+			get { return pageSplitterHorizontal._f3999_; }
+			set { pageSplitterHorizontal._f3999_ = value; }
 		}
 		[Description("Defines the texts for the horizontal page splitter.")]
 		public string[] PageSplitterHorizontalStopTexts
@@ -87,8 +88,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 		[Description("Defines the tab stops for the vertical page splitter at 100% zoom. All values are pixel values. The first value defines the top margin.")]
 		public double[] PageSplitterVerticalTabStops
 		{
-			get { return pageSplitterVertical.TabStops; }
-			set { pageSplitterVertical.TabStops = value; }
+			get { return pageSplitterVertical._f3999_; }
+			set { pageSplitterVertical._f3999_ = value; }
 		}
 		[Description("Defines the texts for the vertical page splitter.")]
 		public string[] PageSplitterVerticalStopTexts
@@ -757,7 +758,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 			//
 			this.pageSplitterVertical.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 				| System.Windows.Forms.AnchorStyles.Left)));
-			this.pageSplitterVertical.TextColor = System.Drawing.SystemColors.ControlText;
+			this.pageSplitterVertical._f399d_ = System.Drawing.SystemColors.ControlText;
 			this.pageSplitterVertical.FontSize = 8.25;
 			this.pageSplitterVertical.FontName = "Microsoft Sans Serif";
 			this.pageSplitterVertical.FontStyle = System.Drawing.FontStyle.Regular;
@@ -767,18 +768,18 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 			this.pageSplitterVertical.Name = "pageSplitterVertical";
 			this.pageSplitterVertical.Offset = 0D;
 			this.pageSplitterVertical.Size = new System.Drawing.Size(18, 175);
-			this.pageSplitterVertical.TabStops = new double[] { 0D, 40D, 80D };
+			this.pageSplitterVertical._f3999_ = new double[] { 0D, 40D, 80D };
 			this.pageSplitterVertical.TabIndex = 2;
 			this.pageSplitterVertical.StopTexts = new string[] { "A", "B", "C", "D", "E" };
 			this.pageSplitterVertical.Zoom = 1D;
-			this.pageSplitterVertical.AllowAddStops = false;
-			this.pageSplitterVertical.AllowRemoveStops = false;
+			this.pageSplitterVertical._f3996_ = false;
+			this.pageSplitterVertical._f3998_ = false;
 			//
 			// pageSplitterHorizontal
 			//
 			this.pageSplitterHorizontal.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
 				| System.Windows.Forms.AnchorStyles.Right)));
-			this.pageSplitterHorizontal.TextColor = System.Drawing.SystemColors.ControlText;
+			this.pageSplitterHorizontal._f399d_ = System.Drawing.SystemColors.ControlText;
 			this.pageSplitterHorizontal.FontSize = 8.25;
 			this.pageSplitterHorizontal.FontName = "Microsoft Sans Serif";
 			this.pageSplitterHorizontal.FontStyle = System.Drawing.FontStyle.Regular;
@@ -788,12 +789,12 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 			this.pageSplitterHorizontal.Name = "pageSplitterHorizontal";
 			this.pageSplitterHorizontal.Offset = 0D;
 			this.pageSplitterHorizontal.Size = new System.Drawing.Size(283, 20);
-			this.pageSplitterHorizontal.TabStops = new double[] { 20D, 80D, 160D };
+			this.pageSplitterHorizontal._f3999_ = new double[] { 20D, 80D, 160D };
 			this.pageSplitterHorizontal.TabIndex = 1;
 			this.pageSplitterHorizontal.StopTexts = new string[] { "1", "2", "3", "4", "5" };
 			this.pageSplitterHorizontal.Zoom = 1D;
-			this.pageSplitterHorizontal.AllowAddStops = false;
-			this.pageSplitterHorizontal.AllowRemoveStops = false;
+			this.pageSplitterHorizontal._f3996_ = false;
+			this.pageSplitterHorizontal._f3998_ = false;
 			//
 			// pictureBoxPreview
 			//

@@ -720,41 +720,41 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
           }
         }
 
-        circPreviewControlTemplate.CircPreviewImage = m_bmpTemp;
-        circPreviewControlPageDividerProps.CircPreviewImage = m_bmpTemp;
+        circPreviewControlTemplate.CircPreview = m_bmpTemp;
+        circPreviewControlPageDividerProps.CircPreview = m_bmpTemp;
 
         // Convert splitter positions to panel's scale
         double[] nColumnTabStops = this.ConvertColumnTabStopsFromDrawingFrameToCircPreview();
-        circPreviewControlPageDividerProps.HorizontalSplitters = nColumnTabStops;
+        circPreviewControlPageDividerProps.PageSplitterHorizontalTabStops = nColumnTabStops;
         if (nColumnTabStops != null)
-          circPreviewControlPageDividerProps.HorizontalHeaders = m_DrawingFrame.GetColumnLabelsFromTabStops(nColumnTabStops.Length - 1);
+          circPreviewControlPageDividerProps.PageSplitterHorizontalStopTexts = m_DrawingFrame.GetColumnLabelsFromTabStops(nColumnTabStops.Length - 1);
 
         double[] nRowTabStops = this.ConvertRowTabStopsFromDrawingFrameToCircPreview();
-        circPreviewControlPageDividerProps.VerticalSplitters = nRowTabStops;
+        circPreviewControlPageDividerProps.PageSplitterVerticalTabStops = nRowTabStops;
         if (nRowTabStops != null)
-          circPreviewControlPageDividerProps.VerticalHeaders = m_DrawingFrame.GetRowLabelsFromTabStops(nRowTabStops.Length - 1);
+          circPreviewControlPageDividerProps.PageSplitterVerticalStopTexts = m_DrawingFrame.GetRowLabelsFromTabStops(nRowTabStops.Length - 1);
 
-        circPreviewControlPageBorder.CircPreviewImage = m_bmpTemp;
-        circPreviewControlTitleBlockLocation.CircPreviewImage = m_bmpTemp;
-        circPreviewControlSave.CircPreviewImage = m_bmpTemp;
+        circPreviewControlPageBorder.CircPreview = m_bmpTemp;
+        circPreviewControlTitleBlockLocation.CircPreview = m_bmpTemp;
+        circPreviewControlSave.CircPreview = m_bmpTemp;
 
         // Paper size labels depend on the orientation
         if (m_DrawingFrame.DrawingSize.IsLandscape)
         {
-          circPreviewControlDrawingSize.HorizontalLabel = String.Format("{0} {1}", m_DrawingFrame.DrawingSize.Height,
+          circPreviewControlDrawingSize.WidthDimension = String.Format("{0} {1}", m_DrawingFrame.DrawingSize.Height,
             GalriVia.FTConvert.GetUnitLengthStr(m_DrawingFrame.DrawingSize.Unit));
-          circPreviewControlDrawingSize.VerticalLabel = String.Format("{0} {1}", m_DrawingFrame.DrawingSize.Width,
+          circPreviewControlDrawingSize.HeightDimension = String.Format("{0} {1}", m_DrawingFrame.DrawingSize.Width,
             GalriVia.FTConvert.GetUnitLengthStr(m_DrawingFrame.DrawingSize.Unit));
         }
         else
         {
-          circPreviewControlDrawingSize.HorizontalLabel = String.Format("{0} {1}", m_DrawingFrame.DrawingSize.Width,
+          circPreviewControlDrawingSize.WidthDimension = String.Format("{0} {1}", m_DrawingFrame.DrawingSize.Width,
             GalriVia.FTConvert.GetUnitLengthStr(m_DrawingFrame.DrawingSize.Unit));
-          circPreviewControlDrawingSize.VerticalLabel = String.Format("{0} {1}", m_DrawingFrame.DrawingSize.Height,
+          circPreviewControlDrawingSize.HeightDimension = String.Format("{0} {1}", m_DrawingFrame.DrawingSize.Height,
             GalriVia.FTConvert.GetUnitLengthStr(m_DrawingFrame.DrawingSize.Unit));
         }
-        circPreviewControlDrawingSize.CircPreviewImage = m_bmpTemp;
-        m_circUserControl.CircPreviewImage = m_bmpTemp;
+        circPreviewControlDrawingSize.CircPreview = m_bmpTemp;
+        m_circUserControl.CircPreview = m_bmpTemp;
       }
       catch (Exception)
       {
@@ -837,9 +837,9 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
       try
       {
         if (m_DrawingFrame == null) return null;
-        if (circPreviewControlPageDividerProps.VerticalSplitters == null) return null;
-        double[] stops = new double[circPreviewControlPageDividerProps.VerticalSplitters.Length];
-        circPreviewControlPageDividerProps.VerticalSplitters.CopyTo(stops, 0);
+        if (circPreviewControlPageDividerProps.PageSplitterVerticalTabStops == null) return null;
+        double[] stops = new double[circPreviewControlPageDividerProps.PageSplitterVerticalTabStops.Length];
+        circPreviewControlPageDividerProps.PageSplitterVerticalTabStops.CopyTo(stops, 0);
         if (Math.Abs(m_circpreview_factor - 1) > 0.01)
         {
           // We must re-scale the tab stops
@@ -862,9 +862,9 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
       try
       {
         if (m_DrawingFrame == null) return null;
-        if (circPreviewControlPageDividerProps.HorizontalSplitters == null) return null;
-        double[] stops = new double[circPreviewControlPageDividerProps.HorizontalSplitters.Length];
-        circPreviewControlPageDividerProps.HorizontalSplitters.CopyTo(stops, 0);
+        if (circPreviewControlPageDividerProps.PageSplitterHorizontalTabStops == null) return null;
+        double[] stops = new double[circPreviewControlPageDividerProps.PageSplitterHorizontalTabStops.Length];
+        circPreviewControlPageDividerProps.PageSplitterHorizontalTabStops.CopyTo(stops, 0);
         if (Math.Abs(m_circpreview_factor - 1) > 0.01)
         {
           // We must re-scale the tab stops
@@ -1743,30 +1743,30 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             | System.Windows.Forms.AnchorStyles.Right)));
       this.circPreviewControlTemplate.BackColor = System.Drawing.SystemColors.ControlDark;
       this.circPreviewControlTemplate.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-      this.circPreviewControlTemplate.CircPreviewImage = null;
-      this.circPreviewControlTemplate.HorizontalSplitters = null;
-      this.circPreviewControlTemplate.HorizontalHeaders = new string[] {
+      this.circPreviewControlTemplate.CircPreview = null;
+      this.circPreviewControlTemplate.PageSplitterHorizontalTabStops = null;
+      this.circPreviewControlTemplate.PageSplitterHorizontalStopTexts = new string[] {
         "1",
         "2",
         "3",
         "4",
         "5"};
-      this.circPreviewControlTemplate.PreviewPadding = new System.Windows.Forms.Padding(30);
-      this.circPreviewControlTemplate.VerticalSplitters = null;
-      this.circPreviewControlTemplate.VerticalHeaders = new string[] {
+      this.circPreviewControlTemplate.CircPreviewMargin = new System.Windows.Forms.Padding(30);
+      this.circPreviewControlTemplate.PageSplitterVerticalTabStops = null;
+      this.circPreviewControlTemplate.PageSplitterVerticalStopTexts = new string[] {
         "A",
         "B",
         "C",
         "D",
         "E"};
-      this.circPreviewControlTemplate.VerticalLabel = null;
+      this.circPreviewControlTemplate.HeightDimension = null;
       this.circPreviewControlTemplate.Location = new System.Drawing.Point(422, 49);
       this.circPreviewControlTemplate.MinimumSize = new System.Drawing.Size(500, 300);
       this.circPreviewControlTemplate.Name = "circPreviewControlTemplate";
-      this.circPreviewControlTemplate.ShowSplitters = false;
+      this.circPreviewControlTemplate.ShowPageSplitters = false;
       this.circPreviewControlTemplate.Size = new System.Drawing.Size(673, 397);
       this.circPreviewControlTemplate.TabIndex = 29;
-      this.circPreviewControlTemplate.HorizontalLabel = null;
+      this.circPreviewControlTemplate.WidthDimension = null;
       this.circPreviewControlTemplate.ZoomFactor = 1D;
       this.circPreviewControlTemplate.ZoomKey = System.Windows.Forms.Keys.None;
       // 
@@ -1831,31 +1831,31 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             | System.Windows.Forms.AnchorStyles.Right)));
       this.circPreviewControlDrawingSize.BackColor = System.Drawing.SystemColors.ControlDark;
       this.circPreviewControlDrawingSize.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-      this.circPreviewControlDrawingSize.CircPreviewImage = null;
-      this.circPreviewControlDrawingSize.HorizontalSplitters = null;
-      this.circPreviewControlDrawingSize.HorizontalHeaders = new string[] {
+      this.circPreviewControlDrawingSize.CircPreview = null;
+      this.circPreviewControlDrawingSize.PageSplitterHorizontalTabStops = null;
+      this.circPreviewControlDrawingSize.PageSplitterHorizontalStopTexts = new string[] {
         "1",
         "2",
         "3",
         "4",
         "5"};
-      this.circPreviewControlDrawingSize.PreviewPadding = new System.Windows.Forms.Padding(30);
-      this.circPreviewControlDrawingSize.VerticalSplitters = null;
-      this.circPreviewControlDrawingSize.VerticalHeaders = new string[] {
+      this.circPreviewControlDrawingSize.CircPreviewMargin = new System.Windows.Forms.Padding(30);
+      this.circPreviewControlDrawingSize.PageSplitterVerticalTabStops = null;
+      this.circPreviewControlDrawingSize.PageSplitterVerticalStopTexts = new string[] {
         "A",
         "B",
         "C",
         "D",
         "E"};
-      this.circPreviewControlDrawingSize.VerticalLabel = null;
+      this.circPreviewControlDrawingSize.HeightDimension = null;
       this.circPreviewControlDrawingSize.Location = new System.Drawing.Point(422, 49);
       this.circPreviewControlDrawingSize.MinimumSize = new System.Drawing.Size(500, 300);
       this.circPreviewControlDrawingSize.Name = "circPreviewControlDrawingSize";
       this.circPreviewControlDrawingSize.ShowLabels = true;
-      this.circPreviewControlDrawingSize.ShowSplitters = false;
+      this.circPreviewControlDrawingSize.ShowPageSplitters = false;
       this.circPreviewControlDrawingSize.Size = new System.Drawing.Size(673, 397);
       this.circPreviewControlDrawingSize.TabIndex = 22;
-      this.circPreviewControlDrawingSize.HorizontalLabel = null;
+      this.circPreviewControlDrawingSize.WidthDimension = null;
       this.circPreviewControlDrawingSize.ZoomFactor = 1D;
       this.circPreviewControlDrawingSize.ZoomKey = System.Windows.Forms.Keys.None;
       // 
@@ -1919,30 +1919,30 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             | System.Windows.Forms.AnchorStyles.Right)));
       this.circPreviewControlPageBorder.BackColor = System.Drawing.SystemColors.ControlDark;
       this.circPreviewControlPageBorder.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-      this.circPreviewControlPageBorder.CircPreviewImage = null;
-      this.circPreviewControlPageBorder.HorizontalSplitters = null;
-      this.circPreviewControlPageBorder.HorizontalHeaders = new string[] {
+      this.circPreviewControlPageBorder.CircPreview = null;
+      this.circPreviewControlPageBorder.PageSplitterHorizontalTabStops = null;
+      this.circPreviewControlPageBorder.PageSplitterHorizontalStopTexts = new string[] {
         "1",
         "2",
         "3",
         "4",
         "5"};
-      this.circPreviewControlPageBorder.PreviewPadding = new System.Windows.Forms.Padding(30);
-      this.circPreviewControlPageBorder.VerticalSplitters = null;
-      this.circPreviewControlPageBorder.VerticalHeaders = new string[] {
+      this.circPreviewControlPageBorder.CircPreviewMargin = new System.Windows.Forms.Padding(30);
+      this.circPreviewControlPageBorder.PageSplitterVerticalTabStops = null;
+      this.circPreviewControlPageBorder.PageSplitterVerticalStopTexts = new string[] {
         "A",
         "B",
         "C",
         "D",
         "E"};
-      this.circPreviewControlPageBorder.VerticalLabel = null;
+      this.circPreviewControlPageBorder.HeightDimension = null;
       this.circPreviewControlPageBorder.Location = new System.Drawing.Point(422, 49);
       this.circPreviewControlPageBorder.MinimumSize = new System.Drawing.Size(500, 300);
       this.circPreviewControlPageBorder.Name = "circPreviewControlPageBorder";
-      this.circPreviewControlPageBorder.ShowSplitters = false;
+      this.circPreviewControlPageBorder.ShowPageSplitters = false;
       this.circPreviewControlPageBorder.Size = new System.Drawing.Size(673, 397);
       this.circPreviewControlPageBorder.TabIndex = 23;
-      this.circPreviewControlPageBorder.HorizontalLabel = null;
+      this.circPreviewControlPageBorder.WidthDimension = null;
       this.circPreviewControlPageBorder.ZoomFactor = 1D;
       this.circPreviewControlPageBorder.ZoomKey = System.Windows.Forms.Keys.None;
       // 
@@ -2006,29 +2006,29 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             | System.Windows.Forms.AnchorStyles.Right)));
       this.circPreviewControlPageDividerProps.BackColor = System.Drawing.SystemColors.ControlDark;
       this.circPreviewControlPageDividerProps.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-      this.circPreviewControlPageDividerProps.CircPreviewImage = null;
-      this.circPreviewControlPageDividerProps.HorizontalSplitters = null;
-      this.circPreviewControlPageDividerProps.HorizontalHeaders = new string[] {
+      this.circPreviewControlPageDividerProps.CircPreview = null;
+      this.circPreviewControlPageDividerProps.PageSplitterHorizontalTabStops = null;
+      this.circPreviewControlPageDividerProps.PageSplitterHorizontalStopTexts = new string[] {
         "1",
         "2",
         "3",
         "4",
         "5"};
-      this.circPreviewControlPageDividerProps.PreviewPadding = new System.Windows.Forms.Padding(10, 10, 70, 70);
-      this.circPreviewControlPageDividerProps.VerticalSplitters = null;
-      this.circPreviewControlPageDividerProps.VerticalHeaders = new string[] {
+      this.circPreviewControlPageDividerProps.CircPreviewMargin = new System.Windows.Forms.Padding(10, 10, 70, 70);
+      this.circPreviewControlPageDividerProps.PageSplitterVerticalTabStops = null;
+      this.circPreviewControlPageDividerProps.PageSplitterVerticalStopTexts = new string[] {
         "A",
         "B",
         "C",
         "D",
         "E"};
-      this.circPreviewControlPageDividerProps.VerticalLabel = null;
+      this.circPreviewControlPageDividerProps.HeightDimension = null;
       this.circPreviewControlPageDividerProps.Location = new System.Drawing.Point(422, 49);
       this.circPreviewControlPageDividerProps.MinimumSize = new System.Drawing.Size(500, 300);
       this.circPreviewControlPageDividerProps.Name = "circPreviewControlPageDividerProps";
       this.circPreviewControlPageDividerProps.Size = new System.Drawing.Size(673, 397);
       this.circPreviewControlPageDividerProps.TabIndex = 23;
-      this.circPreviewControlPageDividerProps.HorizontalLabel = null;
+      this.circPreviewControlPageDividerProps.WidthDimension = null;
       this.circPreviewControlPageDividerProps.ZoomFactor = 1D;
       this.circPreviewControlPageDividerProps.ZoomKey = System.Windows.Forms.Keys.None;
       // 
@@ -2149,30 +2149,30 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             | System.Windows.Forms.AnchorStyles.Right)));
       this.circPreviewControlTitleBlockLocation.BackColor = System.Drawing.Color.DarkGray;
       this.circPreviewControlTitleBlockLocation.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-      this.circPreviewControlTitleBlockLocation.CircPreviewImage = null;
-      this.circPreviewControlTitleBlockLocation.HorizontalSplitters = null;
-      this.circPreviewControlTitleBlockLocation.HorizontalHeaders = new string[] {
+      this.circPreviewControlTitleBlockLocation.CircPreview = null;
+      this.circPreviewControlTitleBlockLocation.PageSplitterHorizontalTabStops = null;
+      this.circPreviewControlTitleBlockLocation.PageSplitterHorizontalStopTexts = new string[] {
         "1",
         "2",
         "3",
         "4",
         "5"};
-      this.circPreviewControlTitleBlockLocation.PreviewPadding = new System.Windows.Forms.Padding(30);
-      this.circPreviewControlTitleBlockLocation.VerticalSplitters = null;
-      this.circPreviewControlTitleBlockLocation.VerticalHeaders = new string[] {
+      this.circPreviewControlTitleBlockLocation.CircPreviewMargin = new System.Windows.Forms.Padding(30);
+      this.circPreviewControlTitleBlockLocation.PageSplitterVerticalTabStops = null;
+      this.circPreviewControlTitleBlockLocation.PageSplitterVerticalStopTexts = new string[] {
         "A",
         "B",
         "C",
         "D",
         "E"};
-      this.circPreviewControlTitleBlockLocation.VerticalLabel = null;
+      this.circPreviewControlTitleBlockLocation.HeightDimension = null;
       this.circPreviewControlTitleBlockLocation.Location = new System.Drawing.Point(422, 49);
       this.circPreviewControlTitleBlockLocation.MinimumSize = new System.Drawing.Size(500, 300);
       this.circPreviewControlTitleBlockLocation.Name = "circPreviewControlTitleBlockLocation";
-      this.circPreviewControlTitleBlockLocation.ShowSplitters = false;
+      this.circPreviewControlTitleBlockLocation.ShowPageSplitters = false;
       this.circPreviewControlTitleBlockLocation.Size = new System.Drawing.Size(673, 397);
       this.circPreviewControlTitleBlockLocation.TabIndex = 31;
-      this.circPreviewControlTitleBlockLocation.HorizontalLabel = null;
+      this.circPreviewControlTitleBlockLocation.WidthDimension = null;
       this.circPreviewControlTitleBlockLocation.ZoomFactor = 1D;
       this.circPreviewControlTitleBlockLocation.ZoomKey = System.Windows.Forms.Keys.None;
       // 
@@ -2236,29 +2236,29 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             | System.Windows.Forms.AnchorStyles.Right)));
       this.circPreviewControlSave.BackColor = System.Drawing.Color.DarkGray;
       this.circPreviewControlSave.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-      this.circPreviewControlSave.CircPreviewImage = null;
-      this.circPreviewControlSave.HorizontalSplitters = null;
-      this.circPreviewControlSave.HorizontalHeaders = new string[] {
+      this.circPreviewControlSave.CircPreview = null;
+      this.circPreviewControlSave.PageSplitterHorizontalTabStops = null;
+      this.circPreviewControlSave.PageSplitterHorizontalStopTexts = new string[] {
         "1",
         "2",
         "3",
         "4",
         "5"};
-      this.circPreviewControlSave.PreviewPadding = new System.Windows.Forms.Padding(30);
-      this.circPreviewControlSave.VerticalSplitters = null;
-      this.circPreviewControlSave.VerticalHeaders = new string[] {
+      this.circPreviewControlSave.CircPreviewMargin = new System.Windows.Forms.Padding(30);
+      this.circPreviewControlSave.PageSplitterVerticalTabStops = null;
+      this.circPreviewControlSave.PageSplitterVerticalStopTexts = new string[] {
         "A",
         "B",
         "C",
         "D",
         "E"};
-      this.circPreviewControlSave.VerticalLabel = null;
+      this.circPreviewControlSave.HeightDimension = null;
       this.circPreviewControlSave.Location = new System.Drawing.Point(422, 86);
       this.circPreviewControlSave.Name = "circPreviewControlSave";
-      this.circPreviewControlSave.ShowSplitters = false;
+      this.circPreviewControlSave.ShowPageSplitters = false;
       this.circPreviewControlSave.Size = new System.Drawing.Size(674, 360);
       this.circPreviewControlSave.TabIndex = 34;
-      this.circPreviewControlSave.HorizontalLabel = null;
+      this.circPreviewControlSave.WidthDimension = null;
       this.circPreviewControlSave.ZoomFactor = 1D;
       this.circPreviewControlSave.ZoomKey = System.Windows.Forms.Keys.None;
       // 

@@ -1,6 +1,5 @@
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using ValdeVan.EvviVan.DrawingFrame.Designer;
 using GalriVia;
 
 namespace ValdeVan.EvviVan.DrawingFrame.Controls

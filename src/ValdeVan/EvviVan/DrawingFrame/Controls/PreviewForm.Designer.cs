@@ -34,38 +34,38 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls {
 			                                         | System.Windows.Forms.AnchorStyles.Left)
 			                                        | System.Windows.Forms.AnchorStyles.Right;
 			this.previewControl.BackColor                = System.Drawing.SystemColors.ControlDark;
-			this.previewControl._f495c_                  = null;
-			this.previewControl._f495e_                  = new double[] {
+			this.previewControl.CircPreview                  = null;
+			this.previewControl.PageSplitterHorizontalTabStops                  = new double[] {
 			                                                     20.0,
 			                                                     80.0,
 			                                                     160.0};
-			this.previewControl._f495f_                  = new string[] {
+			this.previewControl.PageSplitterHorizontalStopTexts                  = new string[] {
 			                                                     "1",
 			                                                     "2",
 			                                                     "3",
 			                                                     "4",
 			                                                     "5"};
-			this.previewControl._f495d_                  = new
+			this.previewControl.CircPreviewMargin                  = new
 				System.Windows.Forms.Padding(0);
-			this.previewControl._f4960_                  = new double[] {
+			this.previewControl.PageSplitterVerticalTabStops                  = new double[] {
 			                                                     0.0,
 			                                                     40.0,
 			                                                     80.0};
-			this.previewControl._f4961_                  = new string[] {
+			this.previewControl.PageSplitterVerticalStopTexts                  = new string[] {
 			                                                     "A",
 			                                                     "B",
 			                                                     "C",
 			                                                     "D",
 			                                                     "E"};
-			this.previewControl._f4965_                  =
+			this.previewControl.HeightDimension                  =
 				null;
 			this.previewControl.Location                 = new System.Drawing.Point(0, 0);
 			this.previewControl.Name                     = "previewControl";
-			this.previewControl._f4963_         = false;
+			this.previewControl.ShowPageSplitters         = false;
 			this.previewControl.Size                     = new System.Drawing.Size(577, 336);
 			this.previewControl.TabIndex                 =
 				0;
-			this.previewControl._f4964_         = null;
+			this.previewControl.WidthDimension         = null;
 			this.previewControl.ZoomFactor               = 1D;
 			this.previewControl.ZoomKey                  = System.Windows.Forms.Keys.Control;
 			// 

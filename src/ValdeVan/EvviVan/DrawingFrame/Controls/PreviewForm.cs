@@ -17,11 +17,11 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 		{
 			get
 			{
-				return this.previewControl._f495c_;
+				return this.previewControl.CircPreview;
 			}
 			set
 			{
-				this.previewControl._f495c_ = value;
+				this.previewControl.CircPreview = value;
 			}
 		}
 

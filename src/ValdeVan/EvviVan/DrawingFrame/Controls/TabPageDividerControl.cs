@@ -291,8 +291,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 		{
 			switch (mode)
 			{
-				case PageDivisionData.DividerCountMode.Abc: return "a..z";
-				case PageDivisionData.DividerCountMode.Abcd: return "A..Z";
+				case PageDivisionData.DividerCountMode._ea8_: return "a..z";
+				case PageDivisionData.DividerCountMode._ea7_: return "A..Z";
 				case PageDivisionData.DividerCountMode.Number: return "1..99";
 				default: return "1..99";
 			}
@@ -302,8 +302,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 		{
 			switch (mode)
 			{
-				case "a..z": return PageDivisionData.DividerCountMode.Abc;
-				case "A..Z": return PageDivisionData.DividerCountMode.Abcd;
+				case "a..z": return PageDivisionData.DividerCountMode._ea8_;
+				case "A..Z": return PageDivisionData.DividerCountMode._ea7_;
 				case "1..99": return PageDivisionData.DividerCountMode.Number;
 				default: return PageDivisionData.DividerCountMode.Number;
 			}

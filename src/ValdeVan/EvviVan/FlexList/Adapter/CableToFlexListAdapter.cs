@@ -23,6 +23,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
 
         #region OVERRIDIBLE PROPERTIES
+        /// <summary>
+        /// Forces creation of the object class of this adapter (see FlexListAdapterBase.Initialize).
+        /// </summary>
+        public static FlexListObjectClass CreateConnectableObjectClass()
+        {
+            return FlexListAdapterBase.ObjectClasses.Cable;
+        }
+
         public override FlexListObjectClass ObjectClass
         {
             get { return FlexListAdapterBase.ObjectClasses.Cable; }
@@ -245,14 +253,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 List<FTCircuit> allCircuits = new List<FTCircuit>();
 
                 if (this.ParentProject != null)
-                    allCircuits.AddRange(ParentProject.GetCircuits());
+                    allCircuits.AddRange(ParentProject._f32a5_());
                 else if (this.ParentCircuit != null)
                     allCircuits.Add(this.ParentCircuit);
 
                 foreach (FTCircuit circuit in allCircuits)
                 {
                     foreach (FTComponent comp in circuit.Components)
-                        if (comp.ObjectType == FTObject.ObjectType.Cable)
+                        if (comp._f26ad_ == FTObject.ObjectType.Cable)
                             m_CableBundles.Add(comp.ID, comp);
                 }
             }

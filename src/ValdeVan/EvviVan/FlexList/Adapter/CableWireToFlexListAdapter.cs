@@ -29,6 +29,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// <summary>
         /// Ruft den Objektklassentyp ab.
         /// </summary>
+        /// <summary>
+        /// Forces creation of the object class of this adapter (see FlexListAdapterBase.Initialize).
+        /// </summary>
+        public static FlexListObjectClass CreateConnectableObjectClass()
+        {
+            return FlexListAdapterBase.ObjectClasses.CableWire;
+        }
+
         public override FlexListObjectClass ObjectClass => FlexListAdapterBase.ObjectClasses.CableWire;
 
         /// <summary>
@@ -108,17 +116,17 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                                 {
                                     // Without SourceIDs no source can be determined, so the result
                                     // stays null.
-                                    if(con.line.Wire.SourceIDs == null)
+                                    if(con.line.Wire._f2634_ == null)
                                     {
                                         break;
                                     }
 
                                     bool isSource = false;
-                                    foreach(long id in con.line.Wire.SourceIDs)
+                                    foreach(long id in con.line.Wire._f2634_)
                                     {
                                         // The head end counts as source only if HeadID is listed
                                         // in SourceIDs.
-                                        if(id == con.line.Wire.HeadID)
+                                        if(id == con.line.Wire._f2630_)
                                         {
                                             isSource = true;
                                             break;
@@ -129,7 +137,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                                     {
                                         // TryGetValue writes null into the field on a miss, so the
                                         // source stays null when the head connector is not cached.
-                                        if(!connectors.TryGetValue(con.line.Wire.HeadID, out this.m_SourceConnector))
+                                        if(!connectors.TryGetValue(con.line.Wire._f2630_, out this.m_SourceConnector))
                                         {
                                             this.m_SourceConnector = null;
                                         }
@@ -164,15 +172,15 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                                 // Mirrors SourceConnector, using the tail end with TargetIDs.
                                 if(con.line != null && con.line.ID == this.Wire.WireID && con.line.Wire != null)
                                 {
-                                    if(con.line.Wire.TargetIDs == null)
+                                    if(con.line.Wire._f263a_ == null)
                                     {
                                         break;
                                     }
 
                                     bool isTarget = false;
-                                    foreach(long id in con.line.Wire.TargetIDs)
+                                    foreach(long id in con.line.Wire._f263a_)
                                     {
-                                        if(id == con.line.Wire.TailID)
+                                        if(id == con.line.Wire._f2636_)
                                         {
                                             isTarget = true;
                                             break;
@@ -181,7 +189,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
                                     if(isTarget)
                                     {
-                                        if(!connectors.TryGetValue(con.line.Wire.TailID, out this.m_TargetConnector))
+                                        if(!connectors.TryGetValue(con.line.Wire._f2636_, out this.m_TargetConnector))
                                         {
                                             this.m_TargetConnector = null;
                                         }
@@ -249,7 +257,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         }
                         else
                         {
-                            return new FlexListPropertyValue(this.SourceConnector.component.GetMasterComponent().designation, this.SourceConnector.component.ID);
+                            return new FlexListPropertyValue(this.SourceConnector.component._f2a3a_().designation, this.SourceConnector.component.ID);
                         }
                     }
                     
@@ -258,7 +266,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         // Remainder after the prefix, e.g. the SourceComponent name followed by
                         // "Designation" yields "Designation", read from the master component.
                         string subPropertyName = propertyName.Substring(FlexListAdapterBase.Properties.SourceComponent.Name.Length);
-                        FTComponentToFlexListAdapter refComponentAdapter = new FTComponentToFlexListAdapter(this.ParentProject, this.SourceConnector.component.GetMasterComponent());
+                        FTComponentToFlexListAdapter refComponentAdapter = new FTComponentToFlexListAdapter(this.ParentProject, this.SourceConnector.component._f2a3a_());
                         return refComponentAdapter.GetPropertyValue(subPropertyName);
                     }
                 }
@@ -273,13 +281,13 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         }
                         else
                         {
-                            return new FlexListPropertyValue(this.TargetConnector.component.GetMasterComponent().designation, this.TargetConnector.component.ID);
+                            return new FlexListPropertyValue(this.TargetConnector.component._f2a3a_().designation, this.TargetConnector.component.ID);
                         }
                     }
                     else
                     {
                         string subPropertyName = propertyName.Substring(FlexListAdapterBase.Properties.TargetComponent.Name.Length);
-                        FTComponentToFlexListAdapter refComponentAdapter = new FTComponentToFlexListAdapter(this.ParentProject, this.TargetConnector.component.GetMasterComponent());
+                        FTComponentToFlexListAdapter refComponentAdapter = new FTComponentToFlexListAdapter(this.ParentProject, this.TargetConnector.component._f2a3a_());
                         return refComponentAdapter.GetPropertyValue(subPropertyName);
                     }
                 }
@@ -350,18 +358,18 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
             yield return FlexListAdapterBase.Properties.TargetConnector;                    // anschlussbezogene Eigenschaften des Ziel-Leitungsanschlusses
 
             // FT-Wire
-            if(this.WireLine != null && this.WireLine.Properties != null)
+            if(this.WireLine != null && this.WireLine._f2ad1_ != null)
             {
-                foreach(var attr in this.WireLine.Properties)
+                foreach(var attr in this.WireLine._f2ad1_)
                 {
                     yield return FlexListAdapterBase.CreateDynamicProperty(FlexListAdapterBase.Properties.Attribute, attr.id != null ? attr.id : attr.name);
                 }
             }
 
             // DKI
-            if(this.WireLine != null && this.WireLine.DKI != null && this.WireLine.DKI.Attributes != null)   
+            if(this.WireLine != null && this.WireLine.DKI != null && this.WireLine.DKI._f2a96_ != null)   
             {
-                foreach(var attr in this.WireLine.DKI.Attributes)
+                foreach(var attr in this.WireLine.DKI._f2a96_)
                 {
                     yield return FlexListAdapterBase.CreateDynamicProperty(FlexListAdapterBase.Properties.DkiAttribute, attr.id != null ? attr.id : attr.name);
                 }
@@ -386,7 +394,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
                 if(ParentProject != null)
                 {
-                    searchCircuits.AddRange(ParentProject.GetCircuitsFlat());
+                    searchCircuits.AddRange(ParentProject._f32a5_());
                 }
                 else if(ParentCircuit != null)
                 {

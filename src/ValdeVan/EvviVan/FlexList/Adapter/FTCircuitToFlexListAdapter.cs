@@ -116,8 +116,8 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
             yield return FlexListAdapterBase.Properties.Number;
 
             // Attributes
-            if (Circuit != null && Circuit.Attributes != null)
-                foreach (var attribute in Circuit.Attributes)
+            if (Circuit != null && Circuit._f2ad1_ != null)
+                foreach (var attribute in Circuit._f2ad1_)
                     yield return FlexListAdapterBase.CreateDynamicProperty(FlexListAdapterBase.Properties.Attribute, attribute.id != null ? attribute.id : attribute.name);
         }
 

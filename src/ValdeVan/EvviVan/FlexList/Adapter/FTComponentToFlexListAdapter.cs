@@ -52,7 +52,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                     FTCircuit circuit;
                     // If the lookup fails and leaves the circuit null, the next read repeats the
                     // search.
-                    ParentProject.FindCircuit(Component.ID, out circuit);
+                    ParentProject._f3e2_(Component.ID, out circuit);
                     _component_parentFTCircuit = circuit;
                 }
                 return _component_parentFTCircuit;
@@ -144,9 +144,9 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
             // One dynamic property is offered per component attribute, named by its id, or by its
             // name when the id is null.
-            if (Component != null && Component.Attributes != null)
+            if (Component != null && Component._f2ad1_ != null)
             {
-                foreach (FTComponent.ComponentAttribute attr in Component.Attributes)
+                foreach (FTComponent.ComponentAttribute attr in Component._f2ad1_)
                 {
                     yield return CreateDynamicProperty(Properties.Attribute, attr.id != null ? attr.id : attr.name);
                 }
@@ -154,9 +154,9 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
             // DKI attributes are listed the same way, under their own prefix, so they stay apart
             // from the component attributes.
-            if (Component != null && Component.DKI != null && Component.DKI.Attributes != null)
+            if (Component != null && Component.DKI != null && Component.DKI._f2a96_ != null)
             {
-                foreach (FTComponent.ComponentAttribute attr in Component.DKI.Attributes)
+                foreach (FTComponent.ComponentAttribute attr in Component.DKI._f2a96_)
                 {
                     yield return CreateDynamicProperty(Properties.DkiAttribute, attr.id != null ? attr.id : attr.name);
                 }
@@ -169,7 +169,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 selectParam != null && 
                 !string.IsNullOrEmpty(selectParam.ObjectClass) && 
                 selectParam.ObjectClass.Equals(ObjectClasses.Connector.Name, StringComparison.OrdinalIgnoreCase) && 
-                Component.ObjectType != FTObject.ObjectType.Cable)
+                Component._f26ad_ != FTObject.ObjectType.Cable)
                 foreach (FTConnector conn in Component)
                 {
                     if (conn.GraphProps != null && conn.GraphProps.visible)

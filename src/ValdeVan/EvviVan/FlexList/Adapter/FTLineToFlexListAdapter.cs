@@ -25,6 +25,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         protected FTConnector m_TargetConnector;
         protected bool m_TargetConnectorSearched;
 
+        /// <summary>
+        /// Forces creation of the object class of this adapter (see FlexListAdapterBase.Initialize).
+        /// </summary>
+        public static Base.FlexListObjectClass CreateConnectableObjectClass()
+        {
+            return FlexListAdapterBase.ObjectClasses.ConductionLine;
+        }
+
         public override Base.FlexListObjectClass ObjectClass
         {
             get
@@ -373,7 +381,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// Only the connector subclass is served: the resolved source and target connectors, each
         /// skipped when null.
         /// </summary>
-        public override IEnumerable<FlexList.Base.IFlexListObject> GetAllSubObjectsOf(FlexListObjectClassQuery selectParam)
+        public override IEnumerable<FlexList.Base.IFlexListObject> GetAllSubObjectsOf(FlexList.Base.FlexListObjectClassQuery selectParam)
         {
             if(Line != null &&
                selectParam != null &&

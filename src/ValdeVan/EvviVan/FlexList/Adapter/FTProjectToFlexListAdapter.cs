@@ -48,15 +48,15 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 // Description is checked before Attribute; because both use prefix matching, a
                 // name that starts with both would resolve as Description.
                 if (propertyName.StartsWith(Properties.Description.Name, StringComparison.OrdinalIgnoreCase))
-                    return Project.ProjectInfo != null ? new FlexListPropertyValue(Project.ProjectInfo.text) : FlexListPropertyValue.Empty;
+                    return Project._f3290_ != null ? new FlexListPropertyValue(Project._f3290_.text) : FlexListPropertyValue.Empty;
                 if (propertyName.StartsWith(Properties.Attribute.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    if (Project.ProjectInfo != null)
+                    if (Project._f3290_ != null)
                     {
                         // The attribute key is taken from the dynamic property name built in
                         // GetSupportedProperties.
                         var attributeName = GetAttributeName(propertyName);
-                        var attributeValue = Project.ProjectInfo.GetAttributeValue(attributeName);
+                        var attributeValue = Project._f3290_.GetAttributeValue(attributeName);
                         return attributeValue != null ? new FlexListPropertyValue(attributeValue) : FlexListPropertyValue.Empty;
                     }
                 }
@@ -72,9 +72,9 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         {
             yield return Properties.Description;
 
-            if (Project?.ProjectInfo?.Attributes != null)
+            if (Project?._f3290_?._f2ad1_ != null)
             {
-                foreach (var attribute in Project.ProjectInfo.Attributes)
+                foreach (var attribute in Project._f3290_.Attributes)
                 {
                     // Attributes without an id are keyed by their name, so lookups must accept
                     // either form.
@@ -95,7 +95,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 {
                     if (Project != null)
                     {
-                        var circuits = Project.GetCircuits();
+                        var circuits = Project._f32a5_();
                         for (var i = 0; i < circuits.Length; i++)
                         {
                             var curCircuit = circuits[i];
@@ -118,13 +118,13 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 {
                     if (Project != null)
                     {
-                        var circuits = Project.GetCircuits();
+                        var circuits = Project._f32a5_();
                         for (var i = 0; i < circuits.Length; i++)
                         {
                             var circuit = circuits[i];
                             // Terminal strips and cables ignore the ID filter and include those on
                             // hidden circuits.
-                            foreach (var terminalStrip in circuit.GetComponents(ComponentFilter.TerminalStrips))
+                            foreach (var terminalStrip in circuit.GetComponents(_f2617_.TerminalStrips))
                             {
                                 yield return new TerminalStripToFlexListAdapter(Project, circuit, terminalStrip);
                             }
@@ -135,11 +135,11 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 {
                     if (Project != null)
                     {
-                        var circuits = Project.GetCircuits();
+                        var circuits = Project._f32a5_();
                         for (var i = 0; i < circuits.Length; i++)
                         {
                             var circuit = circuits[i];
-                            foreach (var cable in circuit.GetComponents(ComponentFilter.Cables))
+                            foreach (var cable in circuit.GetComponents(_f2617_.Cables))
                             {
                                 yield return new CableToFlexListAdapter(Project, circuit, cable);
                             }
@@ -151,7 +151,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                     // Any other class is looked up among the page's sub-classes; if it matches,
                     // the same IDs pick the pages first, and each page then resolves the full
                     // parameter itself.
-                    var page = ObjectClasses.Page.CreateObject();
+                    var page = ObjectClasses.Page.CreateDummyObject();
                     foreach (var curClass in page.GetSupportedSubClasses())
                     {
                         if (selectParam.ObjectClass.Equals(curClass.Name, StringComparison.OrdinalIgnoreCase))
@@ -180,7 +180,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         {
             yield return ObjectClasses.Page;
 
-            foreach (var curClass in ObjectClasses.Page.CreateObject().GetSupportedSubClasses())
+            foreach (var curClass in ObjectClasses.Page.CreateDummyObject().GetSupportedSubClasses())
             {
                 yield return curClass;
             }

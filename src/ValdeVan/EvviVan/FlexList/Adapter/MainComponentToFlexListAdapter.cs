@@ -19,6 +19,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// </summary>
         protected static Dictionary<long, SubComponentInfo> m_SecondarySymbols = null;
 
+        /// <summary>
+        /// Forces creation of the object class of this adapter (see FlexListAdapterBase.Initialize).
+        /// </summary>
+        public static FlexListObjectClass CreateConnectableObjectClass()
+        {
+            return FlexListAdapterBase.ObjectClasses.MainComponent;
+        }
+
         public override FlexListObjectClass ObjectClass => FlexListAdapterBase.ObjectClasses.MainComponent;
 
         public MainComponentToFlexListAdapter(FTProject parentProject, FTCircuit parentCircuit, FTComponent component) : base(parentProject, parentCircuit, component)
@@ -125,7 +133,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 // when there is no project.
                 if(ParentProject != null)
                 {
-                    searchCircuits.AddRange(ParentProject.GetCircuitsFlat());
+                    searchCircuits.AddRange(ParentProject._f32a5_());
                 }
                 else if(this.ParentCircuit != null)
                 {
@@ -170,7 +178,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
                 if(ParentProject != null)
                 {
-                    searchCircuits.AddRange(ParentProject.GetCircuitsFlat());
+                    searchCircuits.AddRange(ParentProject._f32a5_());
                 }
                 else if(this.ParentCircuit != null)
                 {

@@ -35,6 +35,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 		/// </summary>
 		protected static Dictionary<long, TerminalEntry> m_Terminals;
 
+        /// <summary>
+        /// Forces creation of the object class of this adapter (see FlexListAdapterBase.Initialize).
+        /// </summary>
+        public static FlexListObjectClass CreateConnectableObjectClass()
+        {
+            return FlexListAdapterBase.ObjectClasses.TerminalStrip;
+        }
+
         public override FlexListObjectClass ObjectClass => FlexListAdapterBase.ObjectClasses.TerminalStrip;
 
 	    public TerminalStripToFlexListAdapter(FTProject parentProject, FTCircuit parentCircuit, FTComponent component)

@@ -32,6 +32,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 		protected FTComponent m_TerminalStrip;
 
 		protected string m_DescriptionOfUnplacedTerminal;
+	    /// <summary>
+	    /// Forces creation of the object class of this adapter (see FlexListAdapterBase.Initialize).
+	    /// </summary>
+	    public static FlexListObjectClass CreateConnectableObjectClass()
+	    {
+	        return FlexListAdapterBase.ObjectClasses.Terminal;
+	    }
+
 	    public override FlexListObjectClass ObjectClass => FlexListAdapterBase.ObjectClasses.Terminal;
 
 	    public FTComponent TerminalStrip

@@ -150,15 +150,15 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 		private void CreateCellEditors() {
 			try {
 				this.cellEditorString = SourceGrid.Cells.Editors.Factory.Create(typeof(string));
-				this.cellEditorString.ConvertingValueToDisplayString += FlexListColumnTranslator.DisplayTranslatedValue;
+				this.cellEditorString.ConvertingValueToDisplayString += DisplayHandler.DisplayTranslatedValue;
 				this.cellEditorStringReadonly = SourceGrid.Cells.Editors.Factory.Create(typeof(string));
-				this.cellEditorStringReadonly.ConvertingValueToDisplayString += FlexListColumnTranslator.DisplayTranslatedValue;
+				this.cellEditorStringReadonly.ConvertingValueToDisplayString += DisplayHandler.DisplayTranslatedValue;
 				
 				this.cellEditorComboGroupFunction = new SourceGrid.Cells.Editors.ComboBox(typeof(string), groupFunctionDisplayStrings, true);
 				this.cellEditorComboGroupFunction.EditableMode = SourceGrid.EditableMode.SingleClick | SourceGrid.EditableMode.AnyKey;
 				this.cellEditorComboGroupFunction.Control.DropDownStyle = ComboBoxStyle.DropDownList;
 				this.cellEditorComboGroupFunction.Control.FormattingEnabled = true;
-				this.cellEditorComboGroupFunction.ConvertingValueToDisplayString += FlexListColumnTranslator.DisplayTranslatedValue;
+				this.cellEditorComboGroupFunction.ConvertingValueToDisplayString += DisplayHandler.DisplayTranslatedValue;
 			}
 			catch (Exception ex) {
 				// Failed to create cell editors
@@ -288,7 +288,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 		private SourceGrid.Cells.ICell CreateColumnID(FlexListColumnProperties column) {
 			string colId = (column == null) ? "" : column.ID;
 			var cell = new SourceGrid.Cells.Cell(colId, this.cellEditorString);
-			cell.View = new FlexListColumnTranslator.FlexListColumnTranslatorView(cell);
+			cell.View = new DisplayHandler.CellController(cell);
 			return cell;
 		}
 
@@ -297,7 +297,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 			if (this.m_ListDefinition.View.IsValidPosition(mainRowIndex, columnIndex))
 				content = this.m_ListDefinition.View.GetMainCell(mainRowIndex, columnIndex).Content as string;
 			var cell = new SourceGrid.Cells.Cell(content, this.cellEditorStringReadonly);
-			cell.View = new FlexListColumnTranslator.FlexListColumnTranslatorView(cell);
+			cell.View = new DisplayHandler.CellController(cell);
 			return cell;
 		}
 
@@ -539,11 +539,11 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 			try {
 				SourceGrid.Cells.Cell cell = sender.Cell as SourceGrid.Cells.Cell;
 				if (cell != null) {
-					var fltv = cell.View as FlexListColumnTranslator.FlexListColumnTranslatorView;
+					var fltv = cell.View as DisplayHandler.CellController;
 					// The translated display is refreshed before the row is read back into the
 					// model.
 					if (fltv != null)
-						fltv.UpdateSettings();
+						fltv.SetDisplay();
 				}
 
 				int row = sender.Position.Row;

@@ -24,7 +24,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             {
                 TreeNode node = this.SelectedNode;
                 if (node != null && node.Tag != null && node.Tag.GetType() == typeof(FTProject))
-                    return ((FTProject)node.Tag).tree;
+                    return ((FTProject)node.Tag)._f3290_;
                 else if (node != null && node.Tag != null && node.Tag.GetType() == typeof(FTTreeNode))
                     return (FTTreeNode)node.Tag;
                 else
@@ -241,7 +241,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 // Null collections count as zero, and a node with no circuits and no children
                 // returns null rather than an empty array.
                 int circuits = Tree.Circuits==null ? 0:Tree.Circuits.Count;
-                int childs=Tree.childs==null? 0: Tree.childs.Count;
+                int childs=Tree._f3249_==null? 0: Tree._f3249_.Count;
                 if (circuits + childs > 0)
                 {
                     // Circuits are placed before subfolders. The array is sized for every child,
@@ -282,7 +282,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 
                     if (childs > 0)
                     {
-                        foreach (FTTreeNode subtree in Tree.childs)
+                        foreach (FTTreeNode subtree in Tree._f3249_)
                         {
                             if (subtree != null)
                             {
@@ -343,7 +343,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
         {
             try
             {
-                if (project.file_name != null && project.tree != null)
+                if (project.file_name != null && project._f3290_ != null)
                 {
                     // The Tags are kept instead of the nodes themselves, because the nodes are
                     // removed when the tree is rebuilt.
@@ -363,10 +363,10 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                     if (_imageList != null)
                         ImageList = _imageList;
 
-                    TreeNode[] childs = GetTreeChilds(project.tree, project.file_name);
+                    TreeNode[] childs = GetTreeChilds(project._f3290_, project.file_name);
 
-                    string sPrgName = (project.tree.text != null && project.tree.text.Length > 0)
-                        ? project.tree.text : Path.GetFileName(project.file_name);
+                    string sPrgName = (project._f3290_.text != null && project._f3290_.text.Length > 0)
+                        ? project._f3290_.text : Path.GetFileName(project.file_name);
                     //add all nodes to tree
                     TreeNode node;
                     if (childs != null)

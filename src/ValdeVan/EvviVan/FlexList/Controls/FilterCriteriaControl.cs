@@ -157,11 +157,11 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 // Editors are shared by every row. Their drop-down lists are filled once here, so
                 // new enum values only appear in a newly created control.
                 m_TextEditor = SourceGrid.Cells.Editors.Factory.Create(typeof(string));
-                m_TextEditor.ConvertingValueToDisplayString += _c2eb_.DisplayTranslatedValue;
+                m_TextEditor.ConvertingValueToDisplayString += DisplayHandler.DisplayTranslatedValue;
                 List<string> opList = new List<string>();
                 foreach (FlexListFilterCriterion.Operators op in Enum.GetValues(typeof(FlexListFilterCriterion.Operators)))
                 {
-                    opList.Add(FlexListFilterCriterion._f4c93_(op));
+                    opList.Add(FlexListFilterCriterion.XmlOperator(op));
                 }
                 m_OperatorEditor = new SourceGrid.Cells.Editors.ComboBox(typeof(string), opList.ToArray(), true);
                 m_OperatorEditor.EditableMode = (SourceGrid.EditableMode.SingleClick | SourceGrid.EditableMode.AnyKey);
@@ -169,7 +169,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 // enum value.
                 m_OperatorEditor.Control.DropDownStyle = ComboBoxStyle.DropDownList;
                 List<string> compList = new List<string>();
-                foreach (_f4c42_ comparison in Enum.GetValues(typeof(_f4c42_)))
+                foreach (StringComparisonType comparison in Enum.GetValues(typeof(StringComparisonType)))
                 {
                     compList.Add(GetComparisonMethodText(comparison));
                 }
@@ -177,7 +177,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 m_ComparisonEditor.EditableMode = (SourceGrid.EditableMode.SingleClick | SourceGrid.EditableMode.AnyKey);
                 m_ComparisonEditor.Control.DropDownStyle = ComboBoxStyle.DropDownList;
                 m_ComparisonEditor.Control.FormattingEnabled = true;
-                m_ComparisonEditor.ConvertingValueToDisplayString += _c2eb_.DisplayTranslatedValue;
+                m_ComparisonEditor.ConvertingValueToDisplayString += DisplayHandler.DisplayTranslatedValue;
             }
             catch (Exception)
             {
@@ -229,7 +229,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 if (ObjectSelection == null)
                     return;
                 int row = 1;
-                _f4c7b_ filter = ObjectSelection.Filter;
+                IFlexListFilterCriteria filter = ObjectSelection.Filter;
                 if (filter != null)
                 {
                     // Copies the filter's criteria, so a single criterion and a group are both
@@ -269,12 +269,12 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 grid[row, 0] = idCell;
                 grid[row, 1] = CreatePropertyCell(criterion);
                 grid[row, 2] = CreateDisplayNameCell(criterion);
-                grid[row, 3] = new SourceGrid.Cells.Cell(criterion == null ? "" : FlexListFilterCriterion._f4c93_(criterion._f4c80_), m_OperatorEditor);
-                grid[row, 4] = new SourceGrid.Cells.Cell(criterion == null ? "" : criterion._f4c81_, m_TextEditor);
-                grid[row, 5] = new SourceGrid.Cells.Cell(criterion == null ? "" : FlexListFilterCriterion._f4c93_(criterion._f4c82_), m_OperatorEditor);
-                grid[row, 6] = new SourceGrid.Cells.Cell(criterion == null ? "" : criterion._f4c83_, m_TextEditor);
-                grid[row, 7] = new SourceGrid.Cells.Cell(criterion == null ? "" : GetComparisonMethodText(criterion._f4c84_), m_ComparisonEditor);
-                grid[row, 8] = new SourceGrid.Cells.CheckBox("", criterion != null && criterion._f4c85_);
+                grid[row, 3] = new SourceGrid.Cells.Cell(criterion == null ? "" : FlexListFilterCriterion.XmlOperator(criterion.Operator1), m_OperatorEditor);
+                grid[row, 4] = new SourceGrid.Cells.Cell(criterion == null ? "" : criterion.Value1, m_TextEditor);
+                grid[row, 5] = new SourceGrid.Cells.Cell(criterion == null ? "" : FlexListFilterCriterion.XmlOperator(criterion.Operator2), m_OperatorEditor);
+                grid[row, 6] = new SourceGrid.Cells.Cell(criterion == null ? "" : criterion.Value2, m_TextEditor);
+                grid[row, 7] = new SourceGrid.Cells.Cell(criterion == null ? "" : GetComparisonMethodText(criterion.DataType), m_ComparisonEditor);
+                grid[row, 8] = new SourceGrid.Cells.CheckBox("", criterion != null && criterion.FastChangeable);
             }
             catch (Exception)
             {
@@ -296,7 +296,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             {
                 foreach (FlexListObjectClass ocl in collector.ObjectClassProperties.Keys)
                 {
-                    if (string.Equals(ObjectSelection._f4ca5_, ocl.Name, StringComparison.OrdinalIgnoreCase))
+                    if (string.Equals(ObjectSelection.ObjectClass, ocl.Name, StringComparison.OrdinalIgnoreCase))
                     {
                         properties = collector.ObjectClassProperties[ocl];
                         break;
@@ -323,7 +323,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
         {
             string displayName = criterion == null ? "" : criterion.DisplayName;
             SourceGrid.Cells.Cell cell = new SourceGrid.Cells.Cell(displayName, m_TextEditor);
-            cell.View = new _c2eb_._c2ec_(cell);
+            cell.View = new DisplayHandler.CellController(cell);
             return cell;
         }
 
@@ -336,7 +336,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                     // Passed by reference so the text builder can number the criteria in order,
                     // starting at 1.
                     int index = 1;
-                    txtFilterLogic.Text = ObjectSelection.Filter._f4c8e_(ref index);
+                    txtFilterLogic.Text = ObjectSelection.Filter.GetWildCardFilter(ref index);
                 }
                 else
                     txtFilterLogic.Text = null;
@@ -358,7 +358,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 return;
             try
             {
-                List<_f4c7b_> criteria = new List<_f4c7b_>();
+                List<IFlexListFilterCriteria> criteria = new List<IFlexListFilterCriteria>();
                 // Stops before the last row because the spare "+" row is not a criterion.
                 for (int row = grid.FixedRows; row < grid.RowsCount - 1; row++)
                 {
@@ -366,13 +366,13 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                     if (criterion != null)
                         criteria.Add(criterion);
                 }
-                _f4c7b_ filter = null;
+                IFlexListFilterCriteria filter = null;
                 if (criteria.Count == 1)
                     filter = criteria[0];
                 else if (criteria.Count > 1)
                 {
                     FlexListFilterCriteriaGroupAND newFilter = new FlexListFilterCriteriaGroupAND();
-                    newFilter._f4c7a_.AddRange(criteria);
+                    newFilter.Criteria.AddRange(criteria);
                     filter = newFilter;
                 }
                 // Setting Filter can fire PropertyChanged, which calls UpdateView and rebuilds the
@@ -400,17 +400,17 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 if (cells.Length > 2 && cells[2] != null)
                     criterion.DisplayName = (string)((SourceGrid.Cells.Cell)cells[2]).Value;
                 if (cells.Length > 3 && cells[3] != null)
-                    criterion._f4c80_ = FlexListFilterCriterion._f4c94_((string)((SourceGrid.Cells.Cell)cells[3]).Value);
+                    criterion.Operator1 = FlexListFilterCriterion.LocalOperator((string)((SourceGrid.Cells.Cell)cells[3]).Value);
                 if (cells.Length > 4 && cells[4] != null)
-                    criterion._f4c81_ = (string)((SourceGrid.Cells.Cell)cells[4]).Value;
+                    criterion.Value1 = (string)((SourceGrid.Cells.Cell)cells[4]).Value;
                 if (cells.Length > 5 && cells[5] != null)
-                    criterion._f4c82_ = FlexListFilterCriterion._f4c94_((string)((SourceGrid.Cells.Cell)cells[5]).Value);
+                    criterion.Operator2 = FlexListFilterCriterion.LocalOperator((string)((SourceGrid.Cells.Cell)cells[5]).Value);
                 if (cells.Length > 6 && cells[6] != null)
-                    criterion._f4c83_ = (string)((SourceGrid.Cells.Cell)cells[6]).Value;
+                    criterion.Value2 = (string)((SourceGrid.Cells.Cell)cells[6]).Value;
                 if (cells.Length > 7 && cells[7] != null)
-                    criterion._f4c84_ = ParseComparisonMethod((string)((SourceGrid.Cells.Cell)cells[7]).Value);
+                    criterion.DataType = ParseComparisonMethod((string)((SourceGrid.Cells.Cell)cells[7]).Value);
                 if (cells.Length > 8 && cells[8] != null)
-                    criterion._f4c85_ = (bool)((SourceGrid.Cells.Cell)cells[8]).Value;
+                    criterion.FastChangeable = (bool)((SourceGrid.Cells.Cell)cells[8]).Value;
                 return criterion;
             }
             catch (Exception)
@@ -459,27 +459,27 @@ namespace ValdeVan.EvviVan.FlexList.Controls
         /// Natural maps to an empty string, and ParseComparisonMethod maps empty text back to
         /// Natural, so the two round-trip. These keys have to match in both methods.
         /// </summary>
-        private string GetComparisonMethodText(_f4c42_ method)
+        private string GetComparisonMethodText(StringComparisonType method)
         {
             switch (method)
             {
-                case _f4c42_.Natural: return "";
-                case _f4c42_.String: return "~ModeAlphabetic";
-                case _f4c42_.Decimal: return "~ModeNumber";
+                case StringComparisonType.Natural: return "";
+                case StringComparisonType.String: return "~ModeAlphabetic";
+                case StringComparisonType.Decimal: return "~ModeNumber";
                 default: return "";
             }
         }
 
-        private _f4c42_ ParseComparisonMethod(string text)
+        private StringComparisonType ParseComparisonMethod(string text)
         {
             if (string.IsNullOrEmpty(text))
-                return _f4c42_.Natural;
+                return StringComparisonType.Natural;
             if (string.Equals(text, "~ModeAlphabetic", StringComparison.Ordinal))
-                return _f4c42_.String;
+                return StringComparisonType.String;
             if (string.Equals(text, "~ModeNumber", StringComparison.Ordinal))
-                return _f4c42_.Decimal;
+                return StringComparisonType.Decimal;
             // Text that is not recognised falls back to Natural instead of failing.
-            return _f4c42_.Natural;
+            return StringComparisonType.Natural;
         }
     }
 }

@@ -272,7 +272,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                     GalriVia.FTProject project = this.RootObject.WrappedObject as GalriVia.FTProject;
                     if (project != null)
                     {
-                        foreach (GalriVia.FTCircuit circuit in project.GetCircuits())
+                        foreach (GalriVia.FTCircuit circuit in project._f32a5_())
                             if (circuit.ID == this.CurrentCircuitID)
                                 return circuit;
                     }

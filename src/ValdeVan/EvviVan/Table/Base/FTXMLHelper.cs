@@ -68,10 +68,10 @@ namespace ValdeVan.EvviVan.Table.Base
                 // its default.
                 switch (numberingScheme)
                 {
-                    case GalriVia.PageDivisionData.DividerCountMode.LowerLetters:
+                    case GalriVia.PageDivisionData.DividerCountMode._ea8_:
                         attribute.Value = FTXMLHelper.XmlValues.lowerLetters;
                         break;
-                    case GalriVia.PageDivisionData.DividerCountMode.CapitalLetters:
+                    case GalriVia.PageDivisionData.DividerCountMode._ea7_:
                         attribute.Value = FTXMLHelper.XmlValues.capitalLetters;
                         break;
                     case GalriVia.PageDivisionData.DividerCountMode.Number:
@@ -260,9 +260,9 @@ namespace ValdeVan.EvviVan.Table.Base
                         // The checks are independent and case-insensitive. Unknown text keeps the
                         // Number default, but the method still returns true.
                         if (xmlAttribute.Value.Equals(FTXMLHelper.XmlValues.capitalLetters, StringComparison.InvariantCultureIgnoreCase))
-                            unit = GalriVia.PageDivisionData.DividerCountMode.CapitalLetters;
+                            unit = GalriVia.PageDivisionData.DividerCountMode._ea7_;
                         if (xmlAttribute.Value.Equals(FTXMLHelper.XmlValues.lowerLetters, StringComparison.InvariantCultureIgnoreCase))
-                            unit = GalriVia.PageDivisionData.DividerCountMode.LowerLetters;
+                            unit = GalriVia.PageDivisionData.DividerCountMode._ea8_;
                         if (xmlAttribute.Value.Equals(FTXMLHelper.XmlValues.numbers, StringComparison.InvariantCultureIgnoreCase))
                             unit = GalriVia.PageDivisionData.DividerCountMode.Number;
                         return true;

@@ -551,7 +551,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		/// <summary>
 		/// Renders the whole table
 		/// </summary>
-		public void Draw(Table2D table)
+		public void Visit(Table2D table)
 		{
 			// The order matters: grid first, then the cells over it, then the selection on top.
 			InitializeBitmap(table);
@@ -567,7 +567,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		/// <summary>
 		/// Prepares the bitmap of the sub cell's table
 		/// </summary>
-		public void Draw(SubCell subCell)
+		public void Visit(SubCell subCell)
 		{
 			// Only prepares the bitmap. A sub cell draws no content of its own here.
 			InitializeBitmap(subCell.Table);
@@ -576,7 +576,7 @@ namespace ValdeVan.EvviVan.Table.Base
 		/// <summary>
 		/// Renders one cell
 		/// </summary>
-		public void Draw(TextCell textCell)
+		public void Visit(TextCell textCell)
 		{
 			InitializeBitmap(textCell.Table);
 
@@ -614,7 +614,7 @@ namespace ValdeVan.EvviVan.Table.Base
 				ftTextBox = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(parts, style.FontFamily, style.FontHeightInPoints * m_FontSizeFactor * m_ZoomFactor, style.FontStyle, 0, textColor,
 				ftHorizontalAlignment, ftVerticalAlignment, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType.Normal);
 
-			ftTextBox.Draw(m_Graphics, new GalriVia.PointD(area.Location), new GalriVia.SizeD(area.Size), 1, 1, 0, 1, new PointF(), textColor, false);
+			ftTextBox.Draw(m_Graphics, new GalriVia.PointD(area.Location), new GalriVia._s19_(area.Size), 1, 1, 0, 1, new PointF(), textColor, false);
 		}
 
 		private string[] GetFtTextBoxParts(TextCell textCell, string _content, CellStyle effectiveCellStyle, out Color textColor)

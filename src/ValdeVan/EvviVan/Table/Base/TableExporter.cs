@@ -6,7 +6,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 
-using ValdeVan.EvviVan.FTTable;
+using FTTable;
 using ValdeVan.EvviVan.Table.Base;
 
 namespace ValdeVan.EvviVan.Table.Base
@@ -210,8 +210,8 @@ namespace ValdeVan.EvviVan.Table.Base
               // becomes row 3.
               Position newPos = offset.Offset(-1 * exportParams.StartRow, columnOffset);
 
-              _c227_ cell = marcusTable._f3c10_(newPos.Row, newPos.Column);
-              _c224_ tcCell = cell as _c224_;
+              TableCell cell = marcusTable._f3c10_(newPos.Row, newPos.Column);
+              CellText tcCell = cell as CellText;
               // Only text cells in the exported table get the reference string; other cell kinds
               // are skipped.
               if (tcCell != null)

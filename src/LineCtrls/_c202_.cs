@@ -1,0 +1,33 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace LineCtrls {
+    /// <summary>
+    /// Button that shows a colour as its face; a click lets the user pick another one.
+    /// </summary>
+    public class _c202_ : Button {
+
+        public _c202_() {
+            this.FlatStyle = FlatStyle.Flat;
+            this.Click += new EventHandler(this.colorButton_Click);
+        }
+
+        Color color_ = Color.Black;
+        public Color color {
+            get { return color_; }
+            set {
+                color_ = value;
+                this.BackColor = color_;
+            }
+        }
+
+        private void colorButton_Click(object sender, EventArgs e) {
+            using (ColorDialog colorDialog = new ColorDialog()) {
+                colorDialog.Color = color_;
+                if (colorDialog.ShowDialog(this) == DialogResult.OK)
+                    color = colorDialog.Color;
+            }
+        }
+    }
+}
