@@ -112,7 +112,7 @@ namespace BrowseObjectsCtrl
 		{
 			try
 			{
-				foreach(GalriVia.SharedResources._s1a_ _dct_ in GalriVia.SharedResources._f25b2_)
+				foreach(GalriVia.SharedResources.TextVariable _dct_ in GalriVia.SharedResources._f25b2_)
 				{
 					if(_dct_.var == str) return GalriVia.SharedResources.TransProg(_dct_.descr);
 				}

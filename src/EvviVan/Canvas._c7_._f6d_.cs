@@ -2,7 +2,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using _c21c_;
 using System.Collections.Generic;
 #endregion
 namespace EvviVan
@@ -140,15 +139,15 @@ namespace EvviVan
 			_f9eb_.Rows.Add(row);
         }
 
-		private void _f933_(GalriVia.FTComponent c, string paramName, _fbaf_._c16_ canvasProvider)
+		private void _f933_(GalriVia.FTComponent c, string paramName, Chart2D.Chart2D canvasProvider)
 		{
 			string str = "{";
 			try
 			{
-				Canvas._c14_[] res = canvasProvider.GetBearPoints();
+				Canvas.BearPoint[] res = canvasProvider.GetBearPoints();
 				if (res != null && res.Length > 0)
 				{
-					List<Canvas._c14_> pts = new List<Canvas._c14_>(res);
+					List<Canvas.BearPoint> pts = new List<Canvas.BearPoint>(res);
 
 					string HorUnitDisplayCode = _f817_._fe45_.Parameter.unit.GetUnitString();
 					string VerUnitDisplayCode = _f817_._fbac_.Parameter.unit.GetUnitString();
@@ -156,12 +155,12 @@ namespace EvviVan
 					// A first point left of zero is clamped to zero; one right of zero gets an
 					// extra point at x = 0 with the same y, so the curve always starts at zero.
 					if (pts[0].X < 0) pts[0].X = 0;
-					if (pts[0].X > 0) pts.Insert(0, new Canvas._c14_(0, pts[0].Y));
+					if (pts[0].X > 0) pts.Insert(0, new Canvas.BearPoint(0, pts[0].Y));
 					int lastInd = pts.Count - 1;
 					// If the curve ends before the canvas width, the last y is held out to that
 					// width so the curve covers the whole horizontal range.
-					if (pts[lastInd].X < canvasProvider._f12f_) pts.Add(new Canvas._c14_(canvasProvider._f12f_, pts[lastInd].Y));
-					foreach (Canvas._c14_ pt in pts)
+					if (pts[lastInd].X < canvasProvider.MaxX) pts.Add(new Canvas.BearPoint(canvasProvider.MaxX, pts[lastInd].Y));
+					foreach (Canvas.BearPoint pt in pts)
 					{
 						double x = GalriVia.FTConvert._f2fe7_(pt.X, GalriVia.FTConvert.GetFTUnitLength(HorUnitDisplayCode));
 						// The curve is written as a flat list alternating x and y, e.g. points
@@ -185,25 +184,25 @@ namespace EvviVan
 		/// Writes the curve as two parallel lists, one for x and one for y, each in its own
 		/// parameter; index k of both lists belongs to the same point.
 		/// </summary>
-		private void _f935_(GalriVia.FTComponent c, string param_name_x, string param_name_y, _fbaf_._c16_ canvasProvider)
+		private void _f935_(GalriVia.FTComponent c, string param_name_x, string param_name_y, Chart2D.Chart2D canvasProvider)
 		{
 			string strX = "{";
 			string strY = "{";
 
 			try
 			{
-				Canvas._c14_[] res = canvasProvider.GetBearPoints();
+				Canvas.BearPoint[] res = canvasProvider.GetBearPoints();
 				if (res != null && res.Length > 0)
 				{
-					List<Canvas._c14_> pts = new List<Canvas._c14_>(res);
+					List<Canvas.BearPoint> pts = new List<Canvas.BearPoint>(res);
 					string HorUnitDisplayCode = _f819_._f1fa3_.Parameter.unit.GetUnitString();
 					string VerUnitDisplayCode = _f819_._f1fa2_.Parameter.unit.GetUnitString();
 
 					if (pts[0].X < 0) pts[0].X = 0;
 					// Same start rule as the single-list form, but the curve is not extended to
 					// the canvas width.
-					if (pts[0].X > 0) pts.Insert(0, new Canvas._c14_(0, pts[0].Y));
-					foreach (Canvas._c14_ pt in pts)
+					if (pts[0].X > 0) pts.Insert(0, new Canvas.BearPoint(0, pts[0].Y));
+					foreach (Canvas.BearPoint pt in pts)
 					{
 						double x = GalriVia.FTConvert._f2ff0_(pt.X, GalriVia.FTConvert._f2fed_(HorUnitDisplayCode));
 						double y = GalriVia.FTConvert._f3038_(pt.Y, GalriVia.FTConvert._f3035_(VerUnitDisplayCode));
@@ -744,7 +743,7 @@ namespace EvviVan
 								// The start position is converted from the parameter's unit to the
 								// unit shown in the control before display.
 								double v = GalriVia.FTConvert.Value2Value(_f80e_,
-									GalriVia.FTConvert.GetFTUnitLength(par._f4f4_.GetUnitString()),
+									GalriVia.FTConvert.GetFTUnitLength(par.moUnit.GetUnitString()),
 									GalriVia.FTConvert.GetFTUnitLength(p.Unit));
 								p.Value = string.Format(_f3a_, "{0:G5}", Math.Round(v, 4));
 								t._fc67_(p);

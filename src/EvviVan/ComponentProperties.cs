@@ -80,8 +80,8 @@ namespace EvviVan
 			ymlImageTextBox.Text = "0";
 			lineWidth.thickness = GalriVia.SharedResources.defaultLineWidth;
 			lineStyle.style = GalriVia.LineStyle.STY_STDLINE;
-			theLineBeginEndCapControl.cap = GalriVia.LineCaps.CAP_NONE;
-			theLineEndCapControl.cap = GalriVia.LineCaps.CAP_NONE;
+			theLineBeginEndCapControl.cap = GalriVia._f2e83_.CAP_NONE;
+			theLineEndCapControl.cap = GalriVia._f2e83_.CAP_NONE;
 		}
 #region labelTab
 		//Links
@@ -153,7 +153,7 @@ namespace EvviVan
 		{
 			// The component may have been deleted while the dialog was open. In that case the
 			// dialog closes rather than edit a missing object.
-			FTComponent tmp = circ.FindComponent(this.CompId);
+			FTComponent tmp = circ._f3e2_(this.CompId);
 			if (tmp == null)
 			{
 				this.Close();
@@ -304,7 +304,7 @@ namespace EvviVan
 			// No preview is built before the form is shown.
 			if (!this.Visible)
 				return;
-			FTComponent c = circ.FindComponent(CompId);
+			FTComponent c = circ._f3e2_(CompId);
 			if (c == null)
 			{
 				Close();
@@ -601,7 +601,7 @@ namespace EvviVan
                 && !imageFadeoutCircuit.Changed
                     && !imageFadeoutCircuit.isRunning)
             {
-                FTComponent c = imageFadeoutCircuit.FindComponent(imageFadeoutId);
+                FTComponent c = imageFadeoutCircuit._f3e2_(imageFadeoutId);
                 // The counter is decremented after it is read, so the highlight is set once more
                 // on the tick that stops the timer. The tick does nothing while the circuit is
                 // running or has unsaved changes.
@@ -662,7 +662,7 @@ namespace EvviVan
 			ApplyButton_Click(sender, e);
 			try
 			{
-				FTComponent c1 = circ.FindComponent(CompId);
+				FTComponent c1 = circ._f3e2_(CompId);
 				if (c1 == null)
 				{
 					this.Close();
@@ -691,7 +691,7 @@ namespace EvviVan
 			GalriVia.FTCircuit.findComponent(circ, prj, main.findResults);
 			try
 			{
-				FTComponent c = circ.FindComponent(CompId);
+				FTComponent c = circ._f3e2_(CompId);
 				if (c == null)
 				{
 					this.Close();
@@ -754,7 +754,7 @@ namespace EvviVan
 		{
 			try
 			{
-				FTComponent c = circ.FindComponent(CompId);
+				FTComponent c = circ._f3e2_(CompId);
 				if (c == null)
 				{
 					this.Close();
@@ -828,9 +828,9 @@ namespace EvviVan
 					}
 					else
 					{
-						dc = circ.FindComponent(symbolObjectId);
+						dc = circ._f3e2_(symbolObjectId);
 						if (dc == null && prj != null)
-							dc = prj.FindComponent(symbolObjectId, out ccirc);
+							dc = prj._f3e2_(symbolObjectId, out ccirc);
 						if(dc != null)
 							textBoxSymbolPrimaryTag.Text = dc.designation;
 					}
@@ -839,9 +839,9 @@ namespace EvviVan
 
 					if(comboBoxSymbolType.SelectedIndex == 1)
 					{
-						if (dc == null) dc = circ.FindComponent(symbolObjectId);
+						if (dc == null) dc = circ._f3e2_(symbolObjectId);
 						if (dc == null && prj != null)
-							dc = prj.FindComponent(symbolObjectId, out ccirc);
+							dc = prj._f3e2_(symbolObjectId, out ccirc);
 
 						// A secondary symbol takes the primary's symbol text as its application
 						// text, or its designation if the target is not primary.

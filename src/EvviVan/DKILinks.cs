@@ -32,14 +32,14 @@ namespace EvviVan
     /// </summary>
     public static Dictionary<LinkTypes, string> LinkStr = new Dictionary<LinkTypes, string>()
     {
-      { LinkTypes.Documentation, FTConst.StrLinkDocumentation },
-      { LinkTypes.Datasheet, FTConst.StrLinkDatasheet },
-      { LinkTypes.Accessories, FTConst.StrLinkAccessories },
-      { LinkTypes.CAD, FTConst.StrLinkCAD },
-      { LinkTypes.ProductPhoto, FTConst.StrLinkProductPhoto },
-      { LinkTypes.Symbol, FTConst.StrLinkSymbol },
-      { LinkTypes.LineDrawing, FTConst.StrLinkLineDrawing },
-      { LinkTypes.Spareparts, FTConst.StrLinkSpareparts }
+      { LinkTypes.Documentation, FTConst._f2f68_ },
+      { LinkTypes.Datasheet, FTConst._f2f69_ },
+      { LinkTypes.Accessories, FTConst._f2f6a_ },
+      { LinkTypes.CAD, FTConst._f2f6b_ },
+      { LinkTypes.ProductPhoto, FTConst._f2f6c_ },
+      { LinkTypes.Symbol, FTConst._f2f6d_ },
+      { LinkTypes.LineDrawing, FTConst._f2f6e_ },
+      { LinkTypes.Spareparts, FTConst._f2f6f_ }
     };
   
     /// <summary>

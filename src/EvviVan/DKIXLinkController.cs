@@ -12,7 +12,7 @@ namespace EvviVan
   /// Builds the product link menu for one part number and opens the chosen link, preferring user
   /// defined web links over the built-in catalog links.
   /// </summary>
-  public class DKIXLinkController
+  public class _cea_
   {
     private List<string[]> web_links = null;
     private ToolStripMenuItem menuItemDocumentation;
@@ -115,6 +115,10 @@ namespace EvviVan
 
     public string dkiLang = "ENUS";
     public string PartNumber = "";
+    // The catalogue language, the active flag and the menu under the names the circuit window uses.
+    public string _f1fa8_ { get { return dkiLang; } set { dkiLang = value; } }
+    public bool _f1faa_ { get { return Active; } set { Active = value; } }
+    public ToolStripItem[] _f1faf_() { return GetDKIXLinkMenu(); }
     private bool active = true;
     
     /// <summary>
@@ -122,7 +126,7 @@ namespace EvviVan
     /// </summary>
     /// <param name="lang"></param>
     /// <param name="part_nr"></param>
-    public DKIXLinkController(string lang, string part_nr)
+    public _cea_(string lang, string part_nr)
     {
       dkiLang = lang;
       PartNumber = part_nr;
@@ -176,28 +180,28 @@ namespace EvviVan
       try
       {
         menuItemDocumentation = new ToolStripMenuItem();
-        menuItemDocumentation.Text = FTConst.StrLinkDocumentation;
+        menuItemDocumentation.Text = FTConst._f2f68_;
         menuItemDocumentation.Click += new System.EventHandler(this.menuItemDocumentation_Click);
         menuItemDatasheet = new ToolStripMenuItem();
-        menuItemDatasheet.Text = FTConst.StrLinkDatasheet;
+        menuItemDatasheet.Text = FTConst._f2f69_;
         menuItemDatasheet.Click += new System.EventHandler(this.menuItemDatasheet_Click);
         menuItemAccessories = new ToolStripMenuItem();
-        menuItemAccessories.Text = FTConst.StrLinkAccessories;
+        menuItemAccessories.Text = FTConst._f2f6a_;
         menuItemAccessories.Click += new System.EventHandler(this.menuItemAccessories_Click);
         menuItemCAD = new ToolStripMenuItem();
-        menuItemCAD.Text = FTConst.StrLinkCAD;
+        menuItemCAD.Text = FTConst._f2f6b_;
         menuItemCAD.Click += new System.EventHandler(this.menuItemCAD_Click);
         menuItemProductPhoto = new ToolStripMenuItem();
-        menuItemProductPhoto.Text = FTConst.StrLinkProductPhoto;
+        menuItemProductPhoto.Text = FTConst._f2f6c_;
         menuItemProductPhoto.Click += new System.EventHandler(this.menuItemProductPhoto_Click);
         menuItemSymbol = new ToolStripMenuItem();
-        menuItemSymbol.Text = FTConst.StrLinkSymbol;
+        menuItemSymbol.Text = FTConst._f2f6d_;
         menuItemSymbol.Click += new System.EventHandler(this.menuItemSymbol_Click);
         menuItemLineDrawing = new ToolStripMenuItem();
-        menuItemLineDrawing.Text = FTConst.StrLinkLineDrawing;
+        menuItemLineDrawing.Text = FTConst._f2f6e_;
         menuItemLineDrawing.Click += new System.EventHandler(this.menuItemLineDrawing_Click);
         menuItemSpareparts = new ToolStripMenuItem();
-        menuItemSpareparts.Text = FTConst.StrLinkSpareparts;
+        menuItemSpareparts.Text = FTConst._f2f6f_;
         menuItemSpareparts.Click += new System.EventHandler(this.menuItemSpareparts_Click);
 
         List<ToolStripItem> dkimenu = new List<ToolStripItem>();
@@ -221,12 +225,12 @@ namespace EvviVan
             // An entry with fewer than two elements throws here, and the whole menu is then
             // returned empty.
             string webLinks = webLink[0];
-            if ( webLinks.StartsWith(FTConst.StrLinkTagDependent) && 
+            if ( webLinks.StartsWith(FTConst._f2f70_) && 
                  !String.IsNullOrEmpty(webLink[1]))
             {
               ToolStripMenuItem dkiMenuItem = new ToolStripMenuItem();
               dkiMenuItem.Tag = webLink[1];
-              dkiMenuItem.Text = webLinks.Substring(FTConst.StrLinkTagDependent.Length);
+              dkiMenuItem.Text = webLinks.Substring(FTConst._f2f70_.Length);
               dkiMenuItem.Click += new System.EventHandler(tagDependenXLink_Click);
               tagDependentLinks.Add(dkiMenuItem);
             }

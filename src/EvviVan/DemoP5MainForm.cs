@@ -364,7 +364,7 @@ private bool _f16a4_(String file,bool force)
 	} catch {}
 	return false;
 }
-public bool ReleaseLockFile(String file_name)
+public bool _f16a5_(String file_name)
 {
 	if (_f11dc_._f1151_==false) return false;
 	try {
@@ -376,7 +376,7 @@ public bool ReleaseLockFile(String file_name)
 	} catch {}
 	return false;
 }
-private void ReleaseProjectLockFiles(FTProject Project)
+private void _f16a6_(FTProject Project)
 {
 	if (_f11dc_._f1151_==false) return;
 	try {
@@ -393,7 +393,7 @@ private void ReleaseProjectLockFiles(FTProject Project)
 		}
 	} catch {}
 }
-public void RemoveAllLockFiles()
+public void _f16a8_()
 {
 	if (_f11dc_._f1151_==false) return;
 	try {

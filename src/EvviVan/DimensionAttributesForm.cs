@@ -75,14 +75,14 @@ namespace EvviVan
 				callback = f;
 				
 				circ = ref_circ;
-				prj = f.projref(circ);
+				prj = f._f7d5_(circ);
 				
 				// The form is registered here and removed again when it closes.
-				callback.dropcallback.Add((Form) this);
+				callback._f10eb_.Add((Form) this);
 				this.id = id;
 
 				//check the dimension unit
-				if(FTConvert.unitIsLength(unit_str)) 
+				if(FTConvert._f2fe6_(unit_str)) 
 				{
 					labelLength.Text = SharedResources.TransProg("~LabelLength");
 					cbDimensionUnit.Items.AddRange(FTConvert.GetUnitLengthList());
@@ -112,7 +112,7 @@ namespace EvviVan
 				// Layers 1 to 255 are listed, so list index = layer - 1. Missing layer entries are
 				// created on the way.
 				for(int i=1;i<256;i++) {
-					if (circ.Layers[i] == null) circ.Layers[i] = new FTCircuit.Layer();
+					if (circ.Layers[i] == null) circ.Layers[i] = new FTCircuit._cf0_();
 					string descr = circ.Layers[i].description != null ? circ.Layers[i].description : "";
 					cbLayer.Items.Add(i + " " + descr);
 				}
@@ -127,7 +127,7 @@ namespace EvviVan
 
 		public void ComponentAttributesForm_Activated() 
 		{
-			FTComponent c = circ.FindComponent(id);
+			FTComponent c = circ._f3e2_(id);
 			// The form closes if its component has been deleted.
 			if (c == null)
 			{
@@ -135,7 +135,7 @@ namespace EvviVan
 				return;
 			}
 			
-			circ.LockAllCode(); // also blocks circuit-locked Update checks
+			circ._f2158_(); // also blocks circuit-locked Update checks
 		
 			this.SuspendLayout();			
 			PopulateLayerList(c);
@@ -145,7 +145,7 @@ namespace EvviVan
 					
 				// A transparent colour means no override. The control then shows black and is
 				// disabled.
-				if (FTCompare.EQpc(c.GraphProps.color, Color.Transparent)) 
+				if (FTCompare._f2fca_(c.GraphProps.color, Color.Transparent)) 
 				{
 					lineColor.color = Color.Black;
 					lineColor.Enabled = false;
@@ -158,10 +158,10 @@ namespace EvviVan
 
 				// Style and width are read from the first graphic only. Apply writes them to every
 				// graphic.
-				if (c.GraphProps.Layers[0].graphics != null && c.GraphProps.Layers[0].graphics.Length > 0)
+				if (c.GraphProps.Layers[0]._f288f_ != null && c.GraphProps.Layers[0]._f288f_.Length > 0)
 				{
-					FTComponent.ComponentGraphics.ComponentGraphicsLayer.Graph graph = 
-						c.GraphProps.Layers[0].graphics[0];
+					FTComponent.ComponentGraphics._c12c_._s23_ graph = 
+						c.GraphProps.Layers[0]._f288f_[0];
 					
 					lineStyle.style = graph.style;
 					lineWidth.thickness = graph.thickness; 
@@ -182,7 +182,7 @@ namespace EvviVan
 				}
 				
 				string dim_val = c.GetAttributeValue("~DimensionValue");
-				tbDimensionVal.Text = c.GetDimensionMeasure(false, dim_unit).ToString();
+				tbDimensionVal.Text = c._f2a9f_(false, dim_unit).ToString();
 				// Auto is on exactly when no fixed value is stored.
 				cbAuto.Checked = (dim_val == null);
 	
@@ -210,7 +210,7 @@ namespace EvviVan
 			this.ResumeLayout(false); 
 			this.PerformLayout();
 			
-			circ.UnlockAllCode(); // restore circuit-locked Update checks
+			circ._f215a_(); // restore circuit-locked Update checks
 		}
 
 		private void cbDimensionUnit_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -219,7 +219,7 @@ namespace EvviVan
 			{
 				if (cbAuto.Checked)
 				{
-					FTComponent c = circ.FindComponent(id);
+					FTComponent c = circ._f3e2_(id);
 
 					if (c == null)
 					{
@@ -227,7 +227,7 @@ namespace EvviVan
 						return;
 					}
 					string dim_unit = (string) cbDimensionUnit.SelectedItem;
-					tbDimensionVal.Text = c.GetDimensionMeasure(cbAuto.Checked, dim_unit).ToString();
+					tbDimensionVal.Text = c._f2a9f_(cbAuto.Checked, dim_unit).ToString();
 				}
 			}
 			catch (Exception) {}
@@ -252,14 +252,14 @@ namespace EvviVan
 		{
 			this.org_cond_flag = true;
 
-			FTComponent c = circ.FindComponent(id);
+			FTComponent c = circ._f3e2_(id);
 
 			if (c == null)
 			{
 				this.Close();
 				return;
 			}
-			circ.LockAllCode();
+			circ._f2158_();
 			circ.SetChangedFlag();
 			circ.ClearSelection(true);
 			c.changed = true;
@@ -270,7 +270,7 @@ namespace EvviVan
 		        {
 		            // In auto mode any fixed value is dropped so the measured value is shown. In
 		            // manual mode the text is stored as it stands.
-		            c.RemoveAttribute("~DimensionValue");
+		            c._f264d_("~DimensionValue");
 					double val;
 					double new_scale;
 
@@ -278,14 +278,14 @@ namespace EvviVan
 			        // decimal separator is accepted. If either box fails to parse, no geometry
 			        // changes, but the attributes below are still written.
 			        if (double.TryParse(tbDimensionVal.Text.Replace(',', '.'),
-			            NumberStyles.Float, DimensionAttributesForm.numFormat, out val) &&
+			            NumberStyles.Float, _c33_.numFormat, out val) &&
 			            double.TryParse(tbDimensionFactor.Text.Replace(',', '.'),
-			            NumberStyles.Float, DimensionAttributesForm.numFormat, out new_scale))
+			            NumberStyles.Float, _c33_.numFormat, out new_scale))
 			        {
 						double req_dim_abs_val = val;
 
 						string dim_unit = (string) cbDimensionUnit.SelectedItem;
-						double org_abs_dim_val = c.GetDimensionMeasure(true, dim_unit);
+						double org_abs_dim_val = c._f2a9f_(true, dim_unit);
 						
 						// Geometry is touched only when the requested value differs from the
 						// measured one by more than 1e-8, so applying an unchanged value leaves
@@ -293,7 +293,7 @@ namespace EvviVan
 						if (Math.Abs(org_abs_dim_val - req_dim_abs_val) > 0.00000001)
 						{
 							// if changing length...
-							if (FTConvert.unitIsLength(dim_unit))
+							if (FTConvert._f2fe6_(dim_unit))
 							{
 								// For a length, the scale is the requested value times the factor,
 								// divided by the measured value. For example, measured 50,
@@ -304,8 +304,8 @@ namespace EvviVan
 							}
 							else // if changing angle...
 							{
-                                FTComponent.ComponentGraphics.ComponentGraphicsLayer.Graph[] org_layers =
-                                    c.GraphProps.Layers[0].graphics;
+                                FTComponent.ComponentGraphics._c12c_._s23_[] org_layers =
+                                    c.GraphProps.Layers[0]._f288f_;
 
 								if (org_layers.Length > 0)
 								{
@@ -318,13 +318,13 @@ namespace EvviVan
 				
 									PointD ptS = new PointD(org_layers[i].x1, org_layers[i].y1);
 									PointD arc_start =
-										org_layers[i].GetArcPointOnCircle(org_layers[i].start, 1, 1, false);
+										org_layers[i]._f280e_(org_layers[i]._f21a8_, 1, 1, false);
 									PointD arc_end =
-										org_layers[i].GetArcPointOnCircle(org_layers[i].end, 1, 1, false);
+										org_layers[i]._f280e_(org_layers[i].end, 1, 1, false);
 									arc_start.Offset(ptS);
 									arc_end.Offset(ptS);
 
-                                    if (org_layers[i].end < org_layers[i].start)
+                                    if (org_layers[i].end < org_layers[i]._f21a8_)
                                     {
 										// An end angle below the start means the arc runs through
 										// 0 degrees, so 360 is added before taking the midpoint.
@@ -332,26 +332,26 @@ namespace EvviVan
 										// / 2 = 370, which is 10 degrees. The new start and end
 										// then sit half the requested angle on each side of that
 										// midpoint.
-										double arc_middle = (org_layers[i].end + 360 + org_layers[i].start)/2;
-                                        org_layers[i].start = arc_middle - req_dim_abs_val / 2;
+										double arc_middle = (org_layers[i].end + 360 + org_layers[i]._f21a8_)/2;
+                                        org_layers[i]._f21a8_ = arc_middle - req_dim_abs_val / 2;
                                         org_layers[i].end = arc_middle + req_dim_abs_val / 2;
 									}
                                     else
                                     {
-                                        double arc_middle = (org_layers[i].end + org_layers[i].start) / 2;
-                                        org_layers[i].start = arc_middle - req_dim_abs_val / 2;
+                                        double arc_middle = (org_layers[i].end + org_layers[i]._f21a8_) / 2;
+                                        org_layers[i]._f21a8_ = arc_middle - req_dim_abs_val / 2;
                                         org_layers[i].end = arc_middle + req_dim_abs_val / 2;
 									}
 
 									PointD new_arc_start =
-										org_layers[i].GetArcPointOnCircle(org_layers[i].start, 1, 1, false);
+										org_layers[i]._f280e_(org_layers[i]._f21a8_, 1, 1, false);
 									PointD new_arc_end =
-										org_layers[i].GetArcPointOnCircle(org_layers[i].end, 1, 1, false);
+										org_layers[i]._f280e_(org_layers[i].end, 1, 1, false);
 									new_arc_start.Offset(ptS);
 									new_arc_end.Offset(ptS);
 
 									if ((org_layers.Length > 1) && 
-                                        (org_layers[0].type == FTComponent.ComponentGraphics.ComponentGraphicsLayer.Graph.GraphicType.Line)) 
+                                        (org_layers[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line)) 
 									{                 
 											PointD print_start =
 												new PointD(org_layers[0].x1, org_layers[0].y1);
@@ -362,7 +362,7 @@ namespace EvviVan
 											// the change in angle. The sign flips when the line's
 											// end point coincides with the old arc end, so the
 											// line follows the end of the arc it touches.
-											double flags_sense = (FTCompare.EQpc((print_end), arc_end)) ? -1 : +1;
+											double flags_sense = (FTCompare._f2fc7_((print_end), arc_end)) ? -1 : +1;
 											print_start.RotateAt(ptS, -((req_dim_abs_val - org_abs_dim_val) / 2) * flags_sense);
 											print_end.RotateAt(ptS, -((req_dim_abs_val - org_abs_dim_val) / 2) * flags_sense);
 
@@ -375,14 +375,14 @@ namespace EvviVan
 									}
 
 									if ((org_layers.Length > 2) && 
-                                        (org_layers[1].type == FTComponent.ComponentGraphics.ComponentGraphicsLayer.Graph.GraphicType.Line)) 
+                                        (org_layers[1]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line)) 
 									{
 											PointD print_start =
 												new PointD(org_layers[1].x1, org_layers[1].y1);
 											PointD print_end = 
 												new PointD(org_layers[1].x2, org_layers[1].y2);
 								
-											double flags_sense = (FTCompare.EQpc(print_end, arc_start)) ? -1 : +1;
+											double flags_sense = (FTCompare._f2fc7_(print_end, arc_start)) ? -1 : +1;
 											// This rotation runs opposite to the one for graphic
 											// 0, so the two flags move apart when the angle grows
 											// and closer together when it shrinks.
@@ -405,8 +405,8 @@ namespace EvviVan
 									c.GraphProps.extent = new_bounds.Extent;
 
 									// and finally adjust scale for bounds with real thickness
-									double org_size =  FTCompare.Pt2PtDistance(arc_start, arc_end);
-									double new_ratio = org_size / FTCompare.Pt2PtDistance(new_arc_start, new_arc_end);
+									double org_size =  FTCompare._f2fd3_(arc_start, arc_end);
+									double new_ratio = org_size / FTCompare._f2fd3_(new_arc_start, new_arc_end);
                                     new_ratio = Math.Min(4.0, new_ratio);
                                     new_ratio = Math.Max(0.25, new_ratio);
 									c.GraphProps.Scale = c.GraphProps.ScaleX = new_ratio;
@@ -425,7 +425,7 @@ namespace EvviVan
 			c.SetAttribute("~DimensionDecimals", nudDecimals.Value.ToString(), "");
 			c.SetAttribute("~DimensionScale", tbDimensionFactor.Text, "");
 			
-			if (!cbDimensionShowUnit.Checked) c.RemoveAttribute("~ShowUnit");
+			if (!cbDimensionShowUnit.Checked) c._f264d_("~ShowUnit");
 			else c.SetAttribute("~ShowUnit", "true", "");
 
 			if (prj != null) prj.SetChangedFlag(circ);
@@ -439,8 +439,8 @@ namespace EvviVan
 				else
 					c.GraphProps.color = Color.Transparent;
 
-				FTComponent.ComponentGraphics.ComponentGraphicsLayer.Graph[] graphs = 
-					c.GraphProps.Layers[0].graphics;
+				FTComponent.ComponentGraphics._c12c_._s23_[] graphs = 
+					c.GraphProps.Layers[0]._f288f_;
 				if (graphs != null && graphs.Length > 0)
 				{
 					for (int g = 0; g < graphs.Length; g++)
@@ -452,8 +452,8 @@ namespace EvviVan
 			}
 			catch(Exception) {}		
 			// The value text child is created again if it is missing or no longer in the circuit.
-			FTComponent dimstring_comp = c.FindAttributeComponent("~DimensionValueString");
-			if (dimstring_comp != null && (circ.FindComponent(dimstring_comp.ID) == null))
+			FTComponent dimstring_comp = c._f2651_("~DimensionValueString");
+			if (dimstring_comp != null && (circ._f3e2_(dimstring_comp.ID) == null))
                 dimstring_comp = null;
             
             if (dimstring_comp == null)
@@ -464,9 +464,9 @@ namespace EvviVan
 			
 			// This runs while the circuit is still locked, so the update happens before the model
 			// is reordered.
-			circ.IsModified("~ActionEditDimensionProperties", true);
+			circ._f21f2_("~ActionEditDimensionProperties", true);
 			circ.UpdateAll();
-			circ.UnlockAllCode();
+			circ._f215a_();
 			circ._ReOrderModel(); 
 
 			// The fields are reloaded from the component so they show what was actually stored,
@@ -488,14 +488,14 @@ namespace EvviVan
 
 		private void DimensionForm_Closed(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{																						
-			callback.dropcallback.Remove((Form) this);
+			callback._f10eb_.Remove((Form) this);
 		}
 
 		private void DimensionForm_Activated(object sender, System.EventArgs e)
 		{
 			try
 			{
-				FTComponent c = circ.FindComponent(id);
+				FTComponent c = circ._f3e2_(id);
 				// The form also closes when the component is hidden.
 				if (c == null || !c.GraphProps.visible)
 				{
@@ -520,7 +520,7 @@ namespace EvviVan
 			try
 			{	
 				// An empty box counts as valid.
-				if (t.Text.Length >= 1) double.Parse(t.Text.Replace(',', '.'), DimensionAttributesForm.numFormat);
+				if (t.Text.Length >= 1) double.Parse(t.Text.Replace(',', '.'), _c33_.numFormat);
 				t.ForeColor = System.Windows.Forms.Control.DefaultForeColor;
 			}
 			catch(Exception)
@@ -543,7 +543,7 @@ namespace EvviVan
 
 		private void cbAuto_CheckedChanged(object sender, System.EventArgs e)
 		{
-			FTComponent c = circ.FindComponent(id);
+			FTComponent c = circ._f3e2_(id);
 
 			if (c == null || !c.GraphProps.visible)
 			{
@@ -552,7 +552,7 @@ namespace EvviVan
 			}
 			string dim_unit = (string) cbDimensionUnit.SelectedItem;
 			tbDimensionVal.Text = 
-				c.GetDimensionMeasure(cbAuto.Checked, dim_unit).ToString(); 
+				c._f2a9f_(cbAuto.Checked, dim_unit).ToString(); 
 		}
 
 		private void checkBoxOverrideColor_CheckedChanged(object sender, System.EventArgs e)

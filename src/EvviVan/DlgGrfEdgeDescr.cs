@@ -7,7 +7,6 @@ namespace EvviVan
     using System.Drawing.Imaging;
     using System.Windows.Forms;
     using GalriVia;
-    using static GalriVia._c165_;
     using static GalriVia._c166_;
     using GrafcetUserControl;
 
@@ -144,7 +143,7 @@ namespace EvviVan
             circ._f2158_();
             try
             {
-                ModuleCompInfo compinfo = _parentWnd._f808_._f2dee_(c._f261a_.MoName);
+                _c166_._c167_ compinfo = _parentWnd._f808_._f2dee_(c._f261a_.MoName);
                 // A component without parameters gets defaults from its module info, and the
                 // circuit is marked changed because the component was altered.
                 if (c._f261a_.Parameter == null && compinfo != null)

@@ -10,7 +10,16 @@ namespace EvviVan
     {
         public static System.Globalization.NumberFormatInfo NumFormat;
 
-        void FillTerminalGrid(FTComponent.TerminalSymbData TSD)
+        // A connector id with the text shown for it; the connector columns keep a list of these
+        // in the cell's Tag, in the order of the cell's items.
+        struct pair_long_string
+        {
+            public long ID;
+            public string name;
+            public pair_long_string(long id, string text) { ID = id; name = text; }
+        }
+
+        void _f834_(FTComponent._c13b_ TSD)
         {
             // Layout stays suspended while the grid is rebuilt and is resumed at the end of the
             // method, but the early return on null terminal data skips ResumeLayout, which leaves
@@ -39,7 +48,7 @@ namespace EvviVan
             // none; it sets the lower limit of the spinner below.
             int first_disabled_row_label = 0;
             List<DataGridViewRow> new_row_coll = new List<DataGridViewRow>(TSD.terminals.Length);
-            foreach (FTComponent.TerminalSymbData._c13c_ term in TSD.terminals)
+            foreach (FTComponent._c13b_._c13c_ term in TSD.terminals)
             {
                 try
                 {
@@ -228,7 +237,7 @@ namespace EvviVan
             catch { }
         }
 
-        int FillCableGrid(FTComponent.CableSymbData CD)
+        int _f838_(FTComponent._c140_ CD)
         {
             int cnt = 0;
 
@@ -253,7 +262,7 @@ namespace EvviVan
             style_disabled.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.ControlLight);
 
             int label_counter = 0;
-            foreach (FTComponent.CableSymbData._c141_ cb in CD.cables)
+            foreach (FTComponent._c140_._c141_ cb in CD.cables)
             {
                 // An owner ID below 1 gets no row, so row labels count only the cables that are
                 // shown.
@@ -341,7 +350,7 @@ namespace EvviVan
             return cnt;
         }
 
-        public void RefreshPreview()
+        public void _f83b_()
         {
             FTComponent c;
 
@@ -355,12 +364,12 @@ namespace EvviVan
                     Close();
                     return;
                 }
-                DrawPreview(c);
+                _f83c_(c);
             }
             catch { }
         }
 
-        void DrawPreview(FTComponent c)
+        void _f83c_(FTComponent c)
         {
             using (System.Drawing.Graphics g = PreviewBox.CreateGraphics())
             {
@@ -452,7 +461,7 @@ namespace EvviVan
                                     }
                                 }
                                 catch { preview_comp.GraphProps.text_box._f110d_ = null; }
-                                SharedResources.Trans trans = SharedResources._f2595_(circ, prj);
+                                SharedResources._c11f_ trans = SharedResources._f2595_(circ, prj);
                                 FTCircuit._f2131_(circeditor_preview_comp, circ, prj, trans, null);
                             }
                         }
@@ -801,7 +810,7 @@ namespace EvviVan
             catch { }
         }
 
-        void OnBodyGeneratorChanged(SymbolBodyGenerator body)
+        void _f849_(SymCtrl._c207_ body)
         {
             if (body == _fa4d_)
             {

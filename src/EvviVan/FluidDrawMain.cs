@@ -9,14 +9,10 @@ using System.Windows.Forms;
 using System.Management;
 using System.Xml.XPath;
 using Microsoft.Win32;
-using OpcRcw.Comn;
-using OpcRcw.Da;
 using ComTypes = System.Runtime.InteropServices.ComTypes;
 
 using GalriVia;
 
-using BitMiracle.LibTiff.Classic;
-using BitMiracle.LibJpeg;
 
 namespace EvviVan
 {
@@ -34,7 +30,7 @@ public partial class _c86_ : Form
 #region Views
  //*******************************************************************
  //
-  public void LimitCurrentPage(FTCircuit circ)
+  public void _f1236_(FTCircuit circ)
   {
     int max_page = circ._f203f_();
 
@@ -48,7 +44,7 @@ public partial class _c86_ : Form
         child._f5d5_();
   }
 
-  public void RefreshObjectBrowser(FTProject prj)
+  public void _f1237_(FTProject prj)
   {
     try
     {
@@ -80,7 +76,7 @@ public partial class _c86_ : Form
     }
   }
 
-  public void RefreshAllViews()
+  public void _f1270_()
   {
     foreach (_c17_ child in _f10ac_)
     {
@@ -103,7 +99,7 @@ public partial class _c86_ : Form
       }
   }
 
-  public void UpdateAllViews(FTCircuit circ)
+  public void _f1386_(FTCircuit circ)
   {
     foreach (_c17_ child in _f10ac_)
       if (child._f288_ == circ)
@@ -214,7 +210,7 @@ public partial class _c86_ : Form
   //*******************************************************************
   // translates the menus if necessary
   //
-  private void TranslateMenus()
+  private void _f1271_()
   {
     // Only these two language codes replace the shared resource set; any other language keeps the
     // set already loaded.
@@ -347,7 +343,7 @@ public partial class _c86_ : Form
         }
         catch { }
 
-        TranslateMenus();
+        _f1271_();
 
         _f14b6_();
 

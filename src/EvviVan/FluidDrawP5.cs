@@ -7,7 +7,6 @@ using System.Collections;
 using System.IO;
 using System.Drawing;
 using System.Collections.Generic;
-using TBN20;
 using System.Data;
 using System.Data.Odbc;
 using System.Data.OleDb;
@@ -191,7 +190,7 @@ namespace EvviVan
                 _f805_.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
                 _f1347_(_f805_);
                 _f805_.Show();
-                _f805_.Location = GalriVia.Geometry.ClipToScreen(_f11dc_._f1176_);
+                _f805_.Location = GalriVia._c1ab_._f30bc_(_f11dc_._f1176_);
                 _f805_.Size = _f11dc_._f1177_;
             }
             if (_f11e0_._f11de_ != null)
@@ -254,8 +253,8 @@ namespace EvviVan
         private void MenuItemInsertFromStandardDB_Click(object sender, System.EventArgs e)
         {
             GalriVia._c1eb_ dc = new GalriVia._c1eb_(_f808_);
-            GalriVia.FileDialogExt fde = new GalriVia.FileDialogExt(new GalriVia._c1eb_.GetBitmapFromFileDelegate(dc.RenderComponentFile), false, SharedResources.TransProg("~TitleOpenLibrary"));
-            fde._f310b_ = GalriVia.Controls.PreviewPosition.Bottom;
+            GalriVia._c163_ fde = new GalriVia._c163_(new GalriVia._c1eb_.GetBitmapFromFileDelegate(dc._f2cbf_), false, SharedResources.TransProg("~TitleOpenLibrary"));
+            fde._f310b_ = GalriVia.Controls._f3117_.Bottom;
             fde._f310a_.AddExtension = true;
             fde._f310a_.InitialDirectory = _f1307_(".LIB");
             fde._f310a_.Filter = SharedResources.TransProg("~FileTypeLibraryFiles") + " (*.lib)|*.lib;|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
@@ -322,7 +321,7 @@ namespace EvviVan
 				width = _f11dc_._f1156_.Width;
 			if (_f11dc_._f1156_.Height > -65535)
 				height = _f11dc_._f1156_.Height;
-			this.Location = GalriVia.Geometry.ClipToScreen(new Point(x, y));
+			this.Location = GalriVia._c1ab_._f30bc_(new Point(x, y));
 			this.Size = new Size(width, height);
 			if (maximized)
 				this.WindowState = FormWindowState.Maximized;
@@ -421,7 +420,7 @@ namespace EvviVan
             // A null language selects the accessory database; any other value selects the
             // per-language file, for example "de" gives "xdki_de.db".
             fn = (lang == null ? "xdkiacc.db" : "xdki_" + lang + ".db");
-            RegistryKey app_key1 = GalriVia.RegistryExt.OpenSubKey(@"SOFTWARE\Zallevia\xDKI\App");
+            RegistryKey app_key1 = GalriVia._c1af_.OpenSubKey(@"SOFTWARE\Zallevia\xDKI\App");
             if (app_key1 != null)
             {
                 string dki_dir = (string)app_key1.GetValue("BinDirectory", "");
@@ -489,7 +488,7 @@ namespace EvviVan
                         }
                         try
                         {
-                            GalriVia.ConvertingCircuits cc = new GalriVia.ConvertingCircuits();
+                            GalriVia._cec_ cc = new GalriVia._cec_();
                             if (lang == null)
                                 list = cc.MakeXmlAccessoryDb();
                             else
@@ -549,7 +548,7 @@ namespace EvviVan
                 Hashtable ht = null;
                 try
                 {
-                    GalriVia.ConvertingCircuits cc = new GalriVia.ConvertingCircuits();
+                    GalriVia._cec_ cc = new GalriVia._cec_();
                     List<GalriVia._c1eb_._c1f1_.user_part_number> upnl = cc.ReadUserPartNumbers();
                     if (upnl != null && upnl.Count > 0)
                     {
@@ -579,7 +578,7 @@ namespace EvviVan
                 catch { }
                 try
                 {
-                    GalriVia.ConvertingCircuits cc = new GalriVia.ConvertingCircuits();
+                    GalriVia._cec_ cc = new GalriVia._cec_();
                     List<GalriVia._c1eb_._c1f1_> lcr = cc.ReadUserLineColors(lang);
                     if (lcr != null && lcr.Count > 0)
                     {
@@ -631,7 +630,7 @@ namespace EvviVan
 		#region Major application methods
 		string[] GetLRUFiles()
 		{
-			RegistryKey key = GalriVia.RegistryExt.OpenSubKey(RegKeyLRU);
+			RegistryKey key = GalriVia._c1af_.OpenSubKey(RegKeyLRU);
 			if (key != null)
 			{
 				ArrayList files = new ArrayList();
@@ -697,7 +696,7 @@ namespace EvviVan
 		}
         string[] GetLRUProjects()
 		{
-            RegistryKey key = GalriVia.RegistryExt.OpenSubKey(RegKeyLRUPrj);
+            RegistryKey key = GalriVia._c1af_.OpenSubKey(RegKeyLRUPrj);
             if (key != null)
             {
                 ArrayList files = new ArrayList();
@@ -767,7 +766,7 @@ namespace EvviVan
                     GalriVia._c1eb_ dc = new GalriVia._c1eb_(_f808_);
                     // Thumbnails are rendered at 157 by 157 pixels, and the worker is passed in so
                     // the render can be cancelled partway.
-                    e.Result = dc.RenderComponentFile(file, null, 157, 157,
+                    e.Result = dc._f2cbf_(file, null, 157, 157,
                         false, wrk);
                 }
                 else if (_f132b_ is GalriVia.FTCircuit)

@@ -105,7 +105,7 @@ namespace EvviVan
               // and a malformed value is swallowed, leaving the field unchanged.
               try { _f115b_ = (int)regKeyProf.GetValue(RegStringAutomaticUpdates, _f115b_); }
               catch { }
-              try { enable_add_ons = bool.Parse((string)regKeyProf.GetValue(RegStringEnableAddOns, enable_add_ons.ToString())); }
+              try { _f115c_ = bool.Parse((string)regKeyProf.GetValue(RegStringEnableAddOns, _f115c_.ToString())); }
               catch { }
               try { GalriVia.SharedResources.enable_drawing_frames_editor = bool.Parse((string)regKeyProf.GetValue(RegStringDrawingFrameEditor, GalriVia.SharedResources.enable_drawing_frames_editor.ToString())); }
               catch { }
@@ -143,7 +143,7 @@ namespace EvviVan
             if (regKeyProf != null)
             {
               GalriVia.SharedResources._f2585_ = _f110d_ = (string)regKeyProf.GetValue(RegStringLanguageCustom, _f110d_);
-              GalriVia.SharedResources._f2586_ = _f110e_ = (string)regKeyProf.GetValue(RegStringLanguageLayer, _f110e_);
+              GalriVia.SharedResources._f2586_ = _f110e_ = (string)regKeyProf.GetValue(RegStringLanguagePartsList, _f110e_);
             }
 
             // An unrecognised or missing render-mode string leaves menuStripRenderMode unchanged.
@@ -510,14 +510,6 @@ namespace EvviVan
 
               _f1193_ = ReadRegDouble(regKeyProf, RegStringContactImageFontSize, _f1193_);
 
-              // Each project draw key has its own registry name, taken as reg_key with its first
-              // character removed. Each key is parsed independently, so one bad value does not
-              // affect the others.
-              foreach (GalriVia.FTCircuit.draw_project_key pw in default_circuit.project_draw_keys)
-              {
-                try { pw.enabled = bool.Parse((string)regKeyProf.GetValue(pw.reg_key.Substring(1), pw.enabled.ToString())); }
-                catch { }
-              }
 
               try { _f1112_ = bool.Parse((string)regKeyProf.GetValue(RegStringEnableBackgroundCheck, _f1112_.ToString())); }
               catch { }
@@ -539,12 +531,12 @@ namespace EvviVan
       /// Reads an optional unit and then a value for a real parameter, and clamps the result to the
       /// parameter's minimum and maximum. These bounds are checked in the parameter's base unit.
       /// </summary>
-      private void ReadRegParameterReal(Microsoft.Win32.RegistryKey regKey, string RegStringUnit, string RegStringValue, GalriVia.FTParameters.FTParameterTypes.FTParameterReal param)
+      private void ReadRegParameterReal(Microsoft.Win32.RegistryKey regKey, string RegStringUnit, string RegStringValue, GalriVia._c166_._c167_.FTParameterReal param)
       {
         string unit = (string)regKey.GetValue(RegStringUnit, "");
         // An empty or missing unit leaves param.unit unchanged. The empty string is still passed
         // to GetValue and SetValue below.
-        if (!string.IsNullOrEmpty(unit)) param.unit = GalriVia.FTParameters.FTParameterTypes.FTParameterUnit.GetParameterUnit(unit);
+        if (!string.IsNullOrEmpty(unit)) param.unit = GalriVia._c166_._c167_.ParameterUnit.GetParameterUnit(unit);
         // The parameter's current value, expressed in the stored unit, is the default, so a
         // missing value rewrites the same quantity.
         double value = ReadRegDouble(regKey, RegStringValue, param.GetValue(unit));

@@ -12,23 +12,13 @@ using System.Messaging;
 using System.Management;
 using System.Runtime.InteropServices;
 using GalriVia;
-using Serialization;
 using Microsoft.Win32;
 using FunctionDiagramGUI;
-using ComponentLibrary;
 using ManageDataBase;
-using ManageCatalogLanguages;
 using FTUpdateDLL;
-using ProductSelection;
-using ClipperLib;
-using NetErf.OPCDA;
-using NetOPC.Data;
-using StreamsBase;
-using ABAX;
 
 // FluidDraw P5 MS-DotNet Demo
 using System.Windows.Forms;
-using TBN20UnitLibCLR;
 namespace EvviVan
 {
   public partial class _c86_ : Form
@@ -614,11 +604,9 @@ namespace EvviVan
     //! @brief This number describes the invalidate state.
     internal int InvalidateState = 0;
 
-    //! @brief This member describes the default language.
-    public GalriVia.FTLanguage DefaultLanguage = null;
 
     //! @brief This array describes the FluidDraw Symbols.
-    public System.Collections.Generic.Dictionary<string, FTSymbolSpec> FTSymbolSpecs = null;
+    public System.Collections.Generic.Dictionary<string, GalriVia._c1a0_> FTSymbolSpecs = null;
 
     //! @brief specifies the main language which specifies the structure of the application.
     public TelriBex.FluidDrawIDCGBL FluidDrawIDC = null;
@@ -649,36 +637,11 @@ namespace EvviVan
     //! @brief This member stores the updater.
     private FTUpdateDLL.FTUpdater Updater = null;
 
-    /// <summary>
-    /// Colour object that starts as null and must be created before it is drawn with.
-    /// </summary>
-    private GalriVia.FTColor cf_specified = null;
-    /// <summary>
-    /// Starts as null like cf_specified, and has the same rule.
-    /// </summary>
-    private GalriVia.FTColor cf_defined = null;
 
-    //! @brief This member stores the context color for context connection lines.
-    private GalriVia.FTContextColor cf_drg_link_line;
 
-    //! @brief This member stores the pen color for dimension lines.
-    private GalriVia.FTContextColor cf_drg_dimension;
 
-    //! @brief This member stores the context color for the next object id to use.
-    private GalriVia.FTContextColor cf_drg_next_id;
 
-    /// <summary>
-    /// Context colour for the selection; it is not set here, so it is null until initialisation
-    /// assigns it.
-    /// </summary>
-    private GalriVia.FTContextColor cf_drg_selection;
-    /// <summary>
-    /// Context colour for highlighted objects; it is null until assigned, like cf_drg_selection.
-    /// </summary>
-    private GalriVia.FTContextColor cf_drg_highlight;
 
-    //! @brief This member stores the combo box for the move layer selection.
-    private MoveLayerToolStripComboBox MoveLayerComboBox;
 
     //! @brief This member stores the max file size for fast selection evaluation.
     private long MaxFastSelectionFileSize;
@@ -689,11 +652,6 @@ namespace EvviVan
     //! @brief This member stores the maximized flag.
     private bool IsMaximized;
 
-    /// <summary>
-    /// Circuit window reference shared with other classes through public access; it may be null
-    /// while no circuit window exists.
-    /// </summary>
-    public CircuitWindow CircuitWnd;
 
     /// <summary>
     /// Project tree box docked in the main window; it is null until created.
@@ -721,8 +679,6 @@ namespace EvviVan
     /// </summary>
     public bool dockIsPinned;
 
-    //! @brief This member stores the active symbol.
-    public FunctionDiagramLibrary ActiveSymbol;
 
     //! @brief This member stores if the demo save dialogs are shown.
     public bool IsDemoDialogActive;
@@ -748,19 +704,7 @@ namespace EvviVan
     //! @brief This member stores vital tools strips of the component library.
     private ToolStrip[] CompLibToolStrips;
 
-    /// <summary>
-    /// Options in force now; other windows reach them through this public field.
-    /// </summary>
-    public OptionSet CurrentOptions;
-    /// <summary>
-    /// Options read at program start, kept apart from CurrentOptions.
-    /// </summary>
-    public StartUpOptionSet StartUpOptions;
 
-    /// <summary>
-    /// Custom product database; it is null while none is loaded.
-    /// </summary>
-    public ManageDataBase.CustomDataBase CustomDB;
 
     //! @brief This member stores the window layout.
     public WindowLayout WindowLayoutDef;
@@ -927,14 +871,6 @@ namespace EvviVan
     /// </summary>
     private int ExportFileIndex;
     /// <summary>
-    /// Pages collected for the current export.
-    /// </summary>
-    private List<GalriVia.FTCircuit.Page> ExportPages;
-    /// <summary>
-    /// Settings that the current export was started with.
-    /// </summary>
-    private ExportOptions ExportSettings;
-    /// <summary>
     /// Circuit being exported; it is null outside an export.
     /// </summary>
     private GalriVia.FTCircuit ExportCircuit = null;
@@ -951,8 +887,6 @@ namespace EvviVan
     /// </summary>
     private int SelectedLayerIndex = -1;
 
-    //! @brief This member stores the object to modify with right handler after execution.
-    private FunctionDiagramGUI.DiagramFixObjectToModify DiagFixObjectToModify;
 
     //! @brief This member stores the current unit length.
     //! @brief The default unit is millimeters.
@@ -974,10 +908,10 @@ namespace EvviVan
     private bool RecentlyTranslated;
 
     //! @brief This member stores the fluid widget extractor symbol bitmaps.
-    private Dictionary<GalriVia.FTComponent.ComponentGraphics.FluidWidgetExtractorFormId, System.Drawing.Bitmap> tri_con_bitmaps_norm;
+    private Dictionary<GalriVia.FTComponent.ComponentGraphics._f2730_, System.Drawing.Bitmap> tri_con_bitmaps_norm;
 
     //! @brief This member stores the fluid widget extractor symbol bitmaps.
-    private Dictionary<GalriVia.FTComponent.ComponentGraphics.FluidWidgetExtractorFormId, System.Drawing.Bitmap> tri_con_bitmaps_sel;
+    private Dictionary<GalriVia.FTComponent.ComponentGraphics._f2730_, System.Drawing.Bitmap> tri_con_bitmaps_sel;
 
     //! @brief This member stores the queue for ABAX updates.
     private System.Messaging.MessageQueue ABAXQueue = null;
@@ -1379,7 +1313,7 @@ namespace EvviVan
     private ToolStripMenuItem MenuItemCloseProject;
     private ToolStripMenuItem MenuItemProjectSave;
     private ToolStripSeparator toolStripSeparator62;
-    private ToolStripMenuItem MenuItemRecentFiles;
+    private ToolStripMenuItem _f16f0_;
     private ToolStripSeparator toolStripSeparator63;
     private ToolStripMenuItem MenuItemAddFile;
     private ToolStripMenuItem MenuItemAddFolder;

@@ -68,7 +68,7 @@ namespace EvviVan
             lineThicknessControl.ThicknessList = GalriVia.SharedResources.thickness_list();
             parentWnd = parent_wnd;
             circ = ref_circ;
-            prj = parentWnd.GetProject(circ);
+            prj = parentWnd._f7d5_(circ);
             selectedObjects = objects;
         }
 
@@ -119,7 +119,7 @@ namespace EvviVan
         /// </summary>
         private bool IsLabelVisible(GalriVia.FTComponent label)
         {
-            return label != null && label.GraphProps.visible && circ.GetComponent(label.ID) != null;
+            return label != null && label.GraphProps.visible && circ._f3e2_(label.ID) != null;
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace EvviVan
                     // Missing layer entries are created in the circuit itself, so opening the
                     // dialog can add empty LayerInfo objects.
                     if (circ.Layers[layerIndex] == null)
-                        circ.Layers[layerIndex] = new GalriVia.FTCircuit.LayerInfo();
+                        circ.Layers[layerIndex] = new GalriVia.FTCircuit._cf0_();
                     string description = circ.Layers[layerIndex].description != null ? circ.Layers[layerIndex].description : "";
                     comboBoxLayer.Items.Add(layerIndex.ToString() + " " + description);
                 }
@@ -203,7 +203,7 @@ namespace EvviVan
                     // ConnectorId is left at 0 here. ButtonOK_Click applies the contact only when
                     // the control has set it to a positive ID.
                     electricContactControl.ConnectorId = 0L;
-                    electricContactControl.prj = parentWnd.GetProject(circ);
+                    electricContactControl.prj = parentWnd._f7d5_(circ);
                     electricContactControl.circ = circ;
                     electricContactControl.ComponentId = firstConnector.component.ID;
                     electricContactControl.Settings = parentWnd.Settings;
@@ -271,9 +271,9 @@ namespace EvviVan
             bool arcEndSet = false;
             GalriVia.LineStyle lineStyle = GalriVia.LineStyle.STY_STDLINE;
             bool lineStyleSet = false;
-            GalriVia.LineCap startCap = GalriVia.LineCap.CAP_NONE;
+            GalriVia._f2e83_ startCap = GalriVia._f2e83_.CAP_NONE;
             bool startCapSet = false;
-            GalriVia.LineCap endCap = GalriVia.LineCap.CAP_NONE;
+            GalriVia._f2e83_ endCap = GalriVia._f2e83_.CAP_NONE;
             bool endCapSet = false;
             Color lineColor = Color.Black;
             bool lineColorSet = false;
@@ -371,21 +371,21 @@ namespace EvviVan
                         comboBoxLayer.SelectedIndex = -1;
                     if (!scaleXSet)
                     {
-                        scaleX = comp.GraphProps.scale_x;
+                        scaleX = comp.GraphProps._f0_;
                         // Numbers are shown in en-US format so that they parse back with the same
                         // NumberFormat on apply.
                         textBoxScaleX.Text = string.Format(NumberFormat, "{0:G}", scaleX);
                         scaleXSet = true;
                     }
-                    else if (!GalriVia.FTCompare.AreEqual(scaleX, comp.GraphProps.scale_x))
+                    else if (!GalriVia.FTCompare._f2fc7_(scaleX, comp.GraphProps._f0_))
                         textBoxScaleX.Text = "";
                     if (!scaleYSet)
                     {
-                        scaleY = comp.GraphProps.scale_y;
+                        scaleY = comp.GraphProps._f1_;
                         textBoxScaleY.Text = string.Format(NumberFormat, "{0:G}", scaleY);
                         scaleYSet = true;
                     }
-                    else if (!GalriVia.FTCompare.AreEqual(scaleY, comp.GraphProps.scale_y))
+                    else if (!GalriVia.FTCompare._f2fc7_(scaleY, comp.GraphProps._f1_))
                         textBoxScaleY.Text = "";
                     if (!rotationSet)
                     {
@@ -393,7 +393,7 @@ namespace EvviVan
                         textBoxRotation.Text = string.Format(NumberFormat, "{0:G}", rotation);
                         rotationSet = true;
                     }
-                    else if (!GalriVia.FTCompare.AreEqual(rotation, comp.GraphProps.rotation))
+                    else if (!GalriVia.FTCompare._f2fc7_(rotation, comp.GraphProps.rotation))
                         textBoxRotation.Text = "";
                     // Text objects take part in the parts-list option only when they actually show
                     // in parts lists.
@@ -444,19 +444,19 @@ namespace EvviVan
                             colorWellLine.color = lineColor = comp.GraphProps.color;
                         // Transparent means "no colour override", so the checkbox is checked only
                         // for an opaque colour.
-                        checkBoxLineColor.Checked = !GalriVia.FTCompare.ColorsEqual(lineColor, Color.Transparent);
+                        checkBoxLineColor.Checked = !GalriVia.FTCompare._f2fca_(lineColor, Color.Transparent);
                         lineColorSet = true;
                     }
                     else if (IsShape(comp))
                     {
                         Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
-                        if (primitives != null && comp.GraphProps.Layers[0].PrimitiveCount == 1 && !GalriVia.FTCompare.ColorsEqual(primitives[0].LineColor, lineColor))
+                        if (primitives != null && comp.GraphProps.Layers[0].PrimitiveCount == 1 && !GalriVia.FTCompare._f2fca_(primitives[0].LineColor, lineColor))
                         {
                             colorWellLine.color = Color.Black;
                             checkBoxLineColor.CheckState = CheckState.Indeterminate;
                         }
                     }
-                    else if (!GalriVia.FTCompare.ColorsEqual(comp.GraphProps.color, lineColor))
+                    else if (!GalriVia.FTCompare._f2fca_(comp.GraphProps.color, lineColor))
                     {
                         colorWellLine.color = Color.Black;
                         checkBoxLineColor.CheckState = CheckState.Indeterminate;
@@ -469,10 +469,10 @@ namespace EvviVan
                             if (!fillColorSet)
                             {
                                 colorWellFill.color = fillColor = primitives[0].FillColor;
-                                checkBoxFillColor.Checked = !GalriVia.FTCompare.ColorsEqual(fillColor, Color.Transparent);
+                                checkBoxFillColor.Checked = !GalriVia.FTCompare._f2fca_(fillColor, Color.Transparent);
                                 fillColorSet = true;
                             }
-                            else if (!GalriVia.FTCompare.ColorsEqual(primitives[0].FillColor, fillColor))
+                            else if (!GalriVia.FTCompare._f2fca_(primitives[0].FillColor, fillColor))
                             {
                                 colorWellFill.color = Color.Transparent;
                                 checkBoxFillColor.CheckState = CheckState.Indeterminate;
@@ -660,7 +660,7 @@ namespace EvviVan
                                     textBoxArcStart.Text = string.Format(NumberFormat, "{0:G}", arcStart);
                                     arcStartSet = true;
                                 }
-                                else if (!GalriVia.FTCompare.AreEqual(first.start, arcStart))
+                                else if (!GalriVia.FTCompare._f2fc7_(first.start, arcStart))
                                     textBoxArcStart.Text = "";
                                 if (!arcEndSet)
                                 {
@@ -668,7 +668,7 @@ namespace EvviVan
                                     textBoxArcEnd.Text = string.Format(NumberFormat, "{0:G}", arcEnd);
                                     arcEndSet = true;
                                 }
-                                else if (!GalriVia.FTCompare.AreEqual(first.end, arcEnd))
+                                else if (!GalriVia.FTCompare._f2fc7_(first.end, arcEnd))
                                     textBoxArcEnd.Text = "";
                             }
                             if ((comp.Kind == ObjectType.Line || comp.Kind == ObjectType.Ellipse || comp.Kind == ObjectType.Polygon) && HasCaps(first.Kind))
@@ -679,14 +679,14 @@ namespace EvviVan
                                     startCapSet = true;
                                 }
                                 else if (first.start_cap != startCap)
-                                    lineCapStart.cap = GalriVia.LineCap.CAP_NO_VALUE;
+                                    lineCapStart.cap = GalriVia._f2e83_.CAP_NO_VALUE;
                                 if (!endCapSet)
                                 {
                                     lineCapEnd.cap = endCap = first.end_cap;
                                     endCapSet = true;
                                 }
                                 else if (first.end_cap != endCap)
-                                    lineCapEnd.cap = GalriVia.LineCap.CAP_NO_VALUE;
+                                    lineCapEnd.cap = GalriVia._f2e83_.CAP_NO_VALUE;
                             }
                             if (!lineStyleSet)
                             {
@@ -711,10 +711,10 @@ namespace EvviVan
                                     // Sets filledSet, which decides whether the fill and hatching
                                     // controls are shown, and recomputes the fill checkbox after
                                     // the colour pass.
-                                    checkBoxFillColor.Checked = filled = !GalriVia.FTCompare.ColorsEqual(first.FillColor, Color.Transparent);
+                                    checkBoxFillColor.Checked = filled = !GalriVia.FTCompare._f2fca_(first.FillColor, Color.Transparent);
                                     filledSet = true;
                                 }
-                                else if (!GalriVia.FTCompare.ColorsEqual(first.FillColor, Color.Transparent) != filled)
+                                else if (!GalriVia.FTCompare._f2fca_(first.FillColor, Color.Transparent) != filled)
                                     checkBoxFillColor.CheckState = CheckState.Indeterminate;
                             }
                         }
@@ -869,10 +869,10 @@ namespace EvviVan
                     if (!lineColorSet)
                     {
                         colorWellLine.color = lineColor = line.GraphProps.color;
-                        checkBoxLineColor.Checked = !GalriVia.FTCompare.ColorsEqual(lineColor, Color.Transparent);
+                        checkBoxLineColor.Checked = !GalriVia.FTCompare._f2fca_(lineColor, Color.Transparent);
                         lineColorSet = true;
                     }
-                    else if (!GalriVia.FTCompare.ColorsEqual(line.GraphProps.color, lineColor))
+                    else if (!GalriVia.FTCompare._f2fca_(line.GraphProps.color, lineColor))
                     {
                         colorWellLine.color = Color.Black;
                         checkBoxLineColor.CheckState = CheckState.Indeterminate;
@@ -1043,7 +1043,7 @@ namespace EvviVan
         {
             // Every BeginUpdate/BeginModification here is paired with the calls at the end. Those
             // calls run even when a pass throws, because each pass catches its own exceptions.
-            circ.BeginUpdate();
+            circ._f2158_();
             double rotation = 0d;
             bool rotationSet = false;
             double scaleX = 1d;
@@ -1366,7 +1366,7 @@ namespace EvviVan
                 {
                     if (obj is GalriVia.FTComponent)
                     {
-                        GalriVia.FTComponent comp = circ.GetComponent(obj.ID);
+                        GalriVia.FTComponent comp = circ._f3e2_(obj.ID);
                         if (comp != null)
                         {
                             // The typed values are absolute totals, so they are turned into a
@@ -1421,9 +1421,9 @@ namespace EvviVan
                                 try
                                 {
                                     GalriVia.FTComponent label = comp.DesignationLabel;
-                                    if (label != null && circ.GetComponent(label.ID) != null)
+                                    if (label != null && circ._f3e2_(label.ID) != null)
                                     {
-                                        GalriVia.FTComponent circuitLabel = circ.GetComponent(label.ID);
+                                        GalriVia.FTComponent circuitLabel = circ._f3e2_(label.ID);
                                         circuitLabel.GraphProps.visible = showDesignation;
                                     }
                                     else if (showDesignation && comp.GraphProps.text_box == null && !comp.designation.StartsWith("?"))
@@ -1502,7 +1502,7 @@ namespace EvviVan
                                 }
                             }
                             bool transformed = false;
-                            if (!GalriVia.FTCompare.AreEqual(rotationDelta, 0d) || !GalriVia.FTCompare.AreEqual(scaleXFactor, 1d) || !GalriVia.FTCompare.AreEqual(scaleYFactor, 1d))
+                            if (!GalriVia.FTCompare._f2fc7_(rotationDelta, 0d) || !GalriVia.FTCompare._f2fc7_(scaleXFactor, 1d) || !GalriVia.FTCompare._f2fc7_(scaleYFactor, 1d))
                             {
                                 transformed = true;
                                 GalriVia.FTComponent group = comp.GetTopGroup();
@@ -1513,8 +1513,8 @@ namespace EvviVan
                                     // owned groups are turned by ScaleGroup/ScaleAround instead.
                                     if (group.OwnerComponent == null)
                                         group.GraphProps.rotation += rotationDelta;
-                                    group.GraphProps.scale_x *= scaleXFactor;
-                                    group.GraphProps.scale_y *= scaleYFactor;
+                                    group.GraphProps._f0_ *= scaleXFactor;
+                                    group.GraphProps._f1_ *= scaleYFactor;
                                     if (group.GroupMembers != null && group.GroupMembers.Count > 0)
                                         group.ScaleGroup(scaleXFactor, scaleYFactor, rotationDelta, circ.Components);
                                     else
@@ -1548,9 +1548,9 @@ namespace EvviVan
                                 try
                                 {
                                     GalriVia.FTComponent label = line.DesignationLabel;
-                                    if (label != null && circ.GetComponent(label.ID) != null)
+                                    if (label != null && circ._f3e2_(label.ID) != null)
                                     {
-                                        GalriVia.FTComponent circuitLabel = circ.GetComponent(label.ID);
+                                        GalriVia.FTComponent circuitLabel = circ._f3e2_(label.ID);
                                         circuitLabel.GraphProps.visible = showDesignation;
                                     }
                                     else if (showDesignation && !line.designation.StartsWith("?"))
@@ -1577,7 +1577,7 @@ namespace EvviVan
                 {
                     if (obj is GalriVia.FTComponent)
                     {
-                        GalriVia.FTComponent comp = circ.GetComponent(obj.ID);
+                        GalriVia.FTComponent comp = circ._f3e2_(obj.ID);
                         if (comp != null)
                         {
                             if (comboBoxLayer.SelectedIndex >= 0)
@@ -1712,7 +1712,7 @@ namespace EvviVan
                             {
                                 // Lines cannot have a transparent colour; "no override" gives them
                                 // black.
-                                if (GalriVia.FTCompare.ColorsEqual(lineColor, Color.Transparent))
+                                if (GalriVia.FTCompare._f2fca_(lineColor, Color.Transparent))
                                     line.GraphProps.color = Color.Black;
                                 else
                                     line.GraphProps.color = lineColor;
@@ -1732,7 +1732,7 @@ namespace EvviVan
             }
             // The update is ended before the connections are rebuilt and the modification is
             // closed; the modification closes last.
-            circ.EndUpdate();
+            circ._f215a_();
             circ.SetChangedFlag();
             circ.UpdateConnections();
             circ.EndModification();
@@ -1757,9 +1757,9 @@ namespace EvviVan
             // Caps are set only on the first primitive, which is the one Load read them from.
             if (HasCaps(primitives[0].Kind))
             {
-                if (lineCapStart.cap != GalriVia.LineCap.CAP_NO_VALUE)
+                if (lineCapStart.cap != GalriVia._f2e83_.CAP_NO_VALUE)
                     primitives[0].start_cap = lineCapStart.cap;
-                if (lineCapEnd.cap != GalriVia.LineCap.CAP_NO_VALUE)
+                if (lineCapEnd.cap != GalriVia._f2e83_.CAP_NO_VALUE)
                     primitives[0].end_cap = lineCapEnd.cap;
             }
             if (IsArcLike(primitives[0].Kind))
@@ -1790,7 +1790,7 @@ namespace EvviVan
                     if (primitives[0].Kind == PrimitiveType.Circle)
                     {
                         Primitive arc = default(Primitive);
-                        arc.InitArc(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, arcStart, arcEnd, primitives[0].thickness, primitives[0].color, primitives[0].FillColor, primitives[0].style, GalriVia.LineCap.CAP_NONE, GalriVia.LineCap.CAP_NONE, true);
+                        arc.InitArc(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, arcStart, arcEnd, primitives[0].thickness, primitives[0].color, primitives[0].FillColor, primitives[0].style, GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE, true);
                         comp.GraphProps.Layers[0].RemovePrimitive(primitives[0]);
                         // The new primitive is put in at index 0, so it stays the first primitive
                         // that Load and this method read.
@@ -1799,7 +1799,7 @@ namespace EvviVan
                     if (primitives[0].Kind == PrimitiveType.Ellipse)
                     {
                         Primitive ellipseArc = default(Primitive);
-                        ellipseArc.InitEllipseArc(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0].r2, arcStart, arcEnd, primitives[0].angle, primitives[0].thickness, primitives[0].color, primitives[0].FillColor, primitives[0].style, GalriVia.LineCap.CAP_NONE, GalriVia.LineCap.CAP_NONE, true);
+                        ellipseArc.InitEllipseArc(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0].r2, arcStart, arcEnd, primitives[0].angle, primitives[0].thickness, primitives[0].color, primitives[0].FillColor, primitives[0].style, GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE, true);
                         comp.GraphProps.Layers[0].RemovePrimitive(primitives[0]);
                         comp.GraphProps.InsertPrimitives(new Primitive[] { ellipseArc }, 0);
                     }
@@ -1835,10 +1835,10 @@ namespace EvviVan
                 // so that the new real extent is centred on the old box centre. After that the
                 // rotation and scale are put back.
                 double savedRotation = comp.GraphProps.rotation;
-                double savedScaleX = comp.GraphProps.scale_x;
-                double savedScaleY = comp.GraphProps.scale_y;
+                double savedScaleX = comp.GraphProps._f0_;
+                double savedScaleY = comp.GraphProps._f1_;
                 comp.GraphProps.rotation = 0d;
-                comp.GraphProps.scale_x = comp.GraphProps.scale_y = 1d;
+                comp.GraphProps._f0_ = comp.GraphProps._f1_ = 1d;
                 // The unrotated extent is the full diameter on each axis, for example r1 = 5 and
                 // r2 = 3 give 10 x 6.
                 comp.GraphProps.extent = new GalriVia._s19_(2d * primitives[0].r1, 2d * primitives[0].r2);
@@ -1851,8 +1851,8 @@ namespace EvviVan
                 primitives[0].x1 = offsetX;
                 primitives[0].y1 = offsetY;
                 comp.GraphProps.rotation = savedRotation;
-                comp.GraphProps.scale_x = savedScaleX;
-                comp.GraphProps.scale_y = savedScaleY;
+                comp.GraphProps._f0_ = savedScaleX;
+                comp.GraphProps._f1_ = savedScaleY;
                 comp.GraphProps.extent = new GalriVia._s19_(realExtent.Width, realExtent.Height);
                 // A grouped ellipse changes the group's bounds, so the top group extent is
                 // refreshed.
@@ -1901,8 +1901,8 @@ namespace EvviVan
             checkBoxLineColor.CheckState = CheckState.Unchecked;
             lineStyleControl.style = GalriVia.LineStyle.STY_STDLINE;
             lineThicknessControl.thickness = GalriVia.SharedResources.DefaultLineThickness;
-            lineCapStart.cap = GalriVia.LineCap.CAP_NONE;
-            lineCapEnd.cap = GalriVia.LineCap.CAP_NONE;
+            lineCapStart.cap = GalriVia._f2e83_.CAP_NONE;
+            lineCapEnd.cap = GalriVia._f2e83_.CAP_NONE;
         }
 
         /// <summary>
@@ -2013,11 +2013,11 @@ namespace EvviVan
                 {
                     if (terminalStripId > 0L)
                     {
-                        GalriVia.FTComponent strip = circ.GetComponent(terminalStripId);
+                        GalriVia.FTComponent strip = circ._f3e2_(terminalStripId);
                         GalriVia.FTCircuit stripCircuit = circ;
                         // A strip that is not in this circuit is looked for in the whole project.
                         if (strip == null && prj != null)
-                            strip = prj.GetComponent(terminalStripId, out stripCircuit);
+                            strip = prj._f3e2_(terminalStripId, out stripCircuit);
                         if (strip != null && strip.designation != null)
                             PopulateTerminalStrips(strip.designation);
                         else
@@ -2035,7 +2035,7 @@ namespace EvviVan
         {
             // The strip's properties dialog may change the circuit, so it runs inside an update
             // bracket.
-            circ.BeginUpdate();
+            circ._f2158_();
             try
             {
                 GalriVia.FTCircuit stripCircuit = circ;
@@ -2046,7 +2046,7 @@ namespace EvviVan
             catch
             {
             }
-            circ.EndUpdate();
+            circ._f215a_();
         }
 
         private void buttonCreateNewTerminalStrip_Click(object sender, EventArgs e)

@@ -42,7 +42,7 @@ namespace EvviVan
             this.paramForce = new _ce4_();
             this.paramMixedFriction = new _ce4_();
             this.paramBreakawayFriction = new _ce4_();
-            this.chart = new _fbaf_._c16_();
+            this.chart = new Chart2D.Chart2D();
             this.SuspendLayout();
             // 
             // buttonHelp
@@ -240,6 +240,6 @@ namespace EvviVan
         public _ce4_ paramForce;
         public _ce4_ paramMixedFriction;
         public _ce4_ paramBreakawayFriction;
-        public _fbaf_._c16_ chart;
+        public Chart2D.Chart2D chart;
     }
 }

@@ -40,7 +40,7 @@ namespace EvviVan
                 double Vy = paramForce.Parameter.GetValue(strUnitY);
                 // Point values are stored in the current display units, so the typed values are
                 // read in those units, not in the base unit.
-                Canvas._c14_[] points = chart._f250_._f1c6_();
+                Canvas.BearPoint[] points = chart._f250_._f1c6_();
                 if (points != null && points.Length == 1)
                 {
                     points[0].X = Vx;
@@ -157,7 +157,7 @@ namespace EvviVan
         /// </summary>
         public void ClearBearPoints()
         {
-            chart._f120_(new List<Canvas._c14_>());
+            chart._f120_(new List<Canvas.BearPoint>());
             UpdateSelection(chart._f250_);
         }
         private void UpdateSelection(object sender)
@@ -165,7 +165,7 @@ namespace EvviVan
             try
             {
                 Canvas.Canvas canvas = (Canvas.Canvas)sender;
-                Canvas._c14_[] points = canvas._f1c6_();
+                Canvas.BearPoint[] points = canvas._f1c6_();
                 // The fields are tied to a point only while exactly one point is selected;
                 // otherwise they are unmarked.
                 if (points != null && points.Length == 1)
@@ -189,7 +189,7 @@ namespace EvviVan
         /// <summary>
         /// Replaces all points with the new one, so the chart holds at most one point.
         /// </summary>
-        private void Canvas_BearPointAdded(object sender, Canvas.Canvas._c10_ e) { chart._f120_(new List<Canvas._c14_>(new Canvas._c14_[] { e._f1e6_ })); }
+        private void Canvas_BearPointAdded(object sender, Canvas.Canvas._c10_ e) { chart._f120_(new List<Canvas.BearPoint>(new Canvas.BearPoint[] { e._f1e6_ })); }
         private void Canvas_MouseMove(object sender, Canvas.Canvas._c13_ e)
         {
             try
@@ -250,7 +250,7 @@ namespace EvviVan
                 double f = x / chart._f12f_; // factor on points
                 chart._f12f_ = x;
                 chart.UpdateImageSections();
-                foreach (Canvas._c14_ p in chart.GetBearPoints())
+                foreach (Canvas.BearPoint p in chart.GetBearPoints())
                     p.X *= f;
                 chart._f250_._f1ca_();
             }
@@ -270,7 +270,7 @@ namespace EvviVan
                 double f = y / chart._f131_; // factor on points
                 chart._f131_ = y;
                 chart.UpdateImageSections();
-                foreach (Canvas._c14_ p in chart.GetBearPoints())
+                foreach (Canvas.BearPoint p in chart.GetBearPoints())
                     p.Y *= f;
                 chart._f250_._f1ca_();
             }

@@ -239,7 +239,7 @@ namespace EvviVan
             {
                 if (circ != null)
                 {
-                    FTProject proj = main_form.GetProject(circ);
+                    FTProject proj = main_form._f7d5_(circ);
                     translations = SharedResources.GetTranslationTable(circ, proj);
                 }
             }
@@ -1276,9 +1276,9 @@ namespace EvviVan
                         {
                             cell.Value = dbs.info_id_s;
                             // A transparent colour means none; the grid default is kept.
-                            if (!GalriVia.FTCompare.ColorEquals(dbs.color_s, Color.Transparent))
+                            if (!GalriVia.FTCompare._f2fca_(dbs.color_s, Color.Transparent))
                                 cell.Style.ForeColor = dbs.color_s;
-                            if (!GalriVia.FTCompare.ColorEquals(dbs.bg_color_s, Color.Transparent))
+                            if (!GalriVia.FTCompare._f2fca_(dbs.bg_color_s, Color.Transparent))
                                 cell.Style.BackColor = dbs.bg_color_s;
                         }
                         else if (dbs.properties != null)
@@ -1308,9 +1308,9 @@ namespace EvviVan
                         }
                     }
                     row.Cells.AddRange(cells);
-                    if (!GalriVia.FTCompare.ColorEquals(dbs.color, Color.Transparent))
+                    if (!GalriVia.FTCompare._f2fca_(dbs.color, Color.Transparent))
                         row.DefaultCellStyle.ForeColor = dbs.color;
-                    if (!GalriVia.FTCompare.ColorEquals(dbs.bg_color, Color.Transparent))
+                    if (!GalriVia.FTCompare._f2fca_(dbs.bg_color, Color.Transparent))
                         row.DefaultCellStyle.BackColor = dbs.bg_color;
                     // The row of the part number passed to the dialog is returned so the caller
                     // can preselect it.

@@ -18,7 +18,7 @@ namespace EvviVan
         {
             // The menu is suppressed during a running simulation only while a component is
             // hovered; otherwise it still opens.
-            if (ParentWnd._f10e9_ && _f288_._f2023_ != FTCircuit.SimulationStatus.NoSimulation && _f2b6_ != null)
+            if (ParentWnd._f10e9_ && _f288_._f2023_ != FTCircuit._f2022_.None && _f2b6_ != null)
             {
                 e.Cancel = true; // simulation is running -> don´t open
                 return;
@@ -448,7 +448,7 @@ namespace EvviVan
                     // Enabled state stays as it was.
                     _f2b9_ = null;
                     if (list == null || list.Count == 0)
-                        if (_f288_._f2023_ != FTCircuit.SimulationStatus.NoSimulation)
+                        if (_f288_._f2023_ != FTCircuit._f2022_.None)
                             if (_f2b6_ != null && _f2b6_._f26ad_ == FTObject.ObjectType._e13c_)
                             {
                                 ContextMenuDelete.Enabled = true;

@@ -52,11 +52,11 @@ namespace EvviVan
 
 			main_wnd = parent_wnd;
 			circ = ref_circ;
-			prj = main_wnd.GetProject(circ);
+			prj = main_wnd._f7d5_(circ);
 
 			// Registers the dialog with the main window. Dialog_FormClosed removes it again, so
 			// each dialog that is shown must end by closing.
-			main_wnd.graf_action_dialogs.Add(this);
+			main_wnd._f10eb_.Add(this);
 
 			component_id = id;
 
@@ -81,7 +81,7 @@ namespace EvviVan
 
 					ApplySettings(clone);
 
-					RectangleD bbox = clone.GraphProps.GetBBox();
+					RectangleD bbox = clone.GraphProps._f2751_();
 					// Adds 20 units above and below, so the box is 40 taller than the drawing.
 					bbox.Inflate(0, 20);
 
@@ -116,12 +116,12 @@ namespace EvviVan
 
 		public Dictionary<string, string> GetVariableTree(bool verbose_output)
 			{
-			return circ.GetVariableTree(prj, main_wnd.active_settings.Optional, verbose_output);
+			return circ._ff3c_(prj, main_wnd._f11dc_._f111c_, verbose_output);
 			}
 
 		public List<string> GetVariableList()
 			{
-			return circ.GetVariableList(prj, main_wnd.active_settings.Optional, false);
+			return circ._fe74_(prj, main_wnd._f11dc_._f111c_, false);
 			}
 
 		public List<string> GetStepList(bool is_action)
@@ -130,7 +130,7 @@ namespace EvviVan
 			// lists pass null.
 			string substructure = is_action ? grafcetActionControl.Grafcet : null;
 
-			return circ.GetStepList(id, substructure, is_action);
+			return circ._fe79_(id, substructure, is_action);
 			}
 
 		public List<string> GetActionStepList()
@@ -146,7 +146,7 @@ namespace EvviVan
 			{
 			try
 				{
-				FTComponent comp = circ.FindComponent(id);
+				FTComponent comp = circ._f3e2_(id);
 
 				if (comp == null)
 					{
@@ -167,7 +167,7 @@ namespace EvviVan
 		/// </summary>
 		public void UpdateControls()
 			{
-			FTComponent comp = circ.FindComponent(id);
+			FTComponent comp = circ._f3e2_(id);
 
 			if (comp == null)
 				{
@@ -175,17 +175,17 @@ namespace EvviVan
 				return;
 				}
 
-			circ.LockChanges();
+			circ._f2158_();
 
 			try
 				{
-				GalriVia.ModelLibrary.Model mo = main_wnd.model_library.FindModel(comp.SimProps.MoName);
+				GalriVia._c166_._c167_ mo = main_wnd._f808_._f2dee_(comp._f261a_.MoName);
 
 				// Default parameters are created only when none exist and the model is known. This
 				// counts as a change to the circuit.
-				if (comp.SimProps.Parameter == null && mo != null)
+				if (comp._f261a_.Parameter == null && mo != null)
 					{
-					comp.SimProps.Parameter = mo.CreateDefaultParameters();
+					comp._f261a_.Parameter = mo._f3919_();
 
 					circ.SetChangedFlag();
 					}
@@ -197,7 +197,7 @@ namespace EvviVan
 				// The stored codes 0 to 6 map to action types in this order. ApplySettings writes
 				// the same numbering, so both mappings must be changed together. If no value is
 				// stored, this stays 0.
-				comp.SimProps.GetInt("actionType", out action_type);
+				comp._f261a_._f2a09_("actionType", out action_type);
 
 				if (action_type == 0) grafcetActionControl.ActionType = GrafcetUserControl.Actions.SIMPLE_ACTION;
 				else if (action_type == 1) grafcetActionControl.ActionType = GrafcetUserControl.Actions.CONDITIONAL_ACTION;
@@ -207,38 +207,38 @@ namespace EvviVan
 				else if (action_type == 5) grafcetActionControl.ActionType = GrafcetUserControl.Actions.ON_EVENT;
 				else if (action_type == 6) grafcetActionControl.ActionType = GrafcetUserControl.Actions.FORCED_CONTROL_ORDER;
 
-				grafcetActionControl.Condition = comp.SimProps.GetString("condition");
-				grafcetActionControl.ConditionDescription = comp.SimProps.GetString("cond-descr");
+				grafcetActionControl.Condition = comp._f261a_._f2a0a_("condition");
+				grafcetActionControl.ConditionDescription = comp._f261a_._f2a0a_("cond-descr");
 
-				grafcetActionControl.Allocation = comp.SimProps.GetString("allocation");
-				grafcetActionControl.AllocationDescription = comp.SimProps.GetString("alloc-descr");
+				grafcetActionControl.Allocation = comp._f261a_._f2a0a_("allocation");
+				grafcetActionControl.AllocationDescription = comp._f261a_._f2a0a_("alloc-descr");
 
-				grafcetActionControl.Variable = comp.SimProps.GetString("var");
+				grafcetActionControl.Variable = comp._f261a_._f2a0a_("var");
 
 				// Providers are handed over as delegates, so the control always queries current
 				// circuit data.
-				grafcetActionControl.GrafcetListProvider = circ.GetGrafcetNames;
+				grafcetActionControl.GrafcetListProvider = circ._fe75_;
 				grafcetActionControl.VariableTreeProvider = GetVariableTree;
 				grafcetActionControl.VariableListProvider = GetVariableList;
 				grafcetActionControl.LockDialogHandler = LockDialog;
 				grafcetActionControl.StepListProvider = GetActionStepList;
 
-				grafcetActionControl.ShowConditionDescription = comp.SimProps.GetBool("show-cond-descr");
-				grafcetActionControl.ShowAllocationDescription = comp.SimProps.GetBool("show-alloc-descr");
+				grafcetActionControl.ShowConditionDescription = comp._f261a_._f2a07_("show-cond-descr");
+				grafcetActionControl.ShowAllocationDescription = comp._f261a_._f2a07_("show-alloc-descr");
 
-				grafcetActionControl.Grafcet = comp.SimProps.GetString("sub-grafcet");
-				grafcetActionControl.Steps = comp.SimProps.GetString("steps");
+				grafcetActionControl.Grafcet = comp._f261a_._f2a0a_("sub-grafcet");
+				grafcetActionControl.Steps = comp._f261a_._f2a0a_("steps");
 
 				// Step browsing is offered only when the chosen sub-chart has action steps.
 				grafcetActionControl.StepsAvailable = GetActionStepList().Count > 0;
 
-				textBoxMonitoringCondition.Text = comp.SimProps.GetString("monitoringCondition");
+				textBoxMonitoringCondition.Text = comp._f261a_._f2a0a_("monitoringCondition");
 
 				double tolerance;
 
 				// The text box is filled only when a tolerance is stored. Otherwise it keeps its
 				// current text.
-				if (comp.SimProps.GetDouble("toleranceTime", out tolerance))
+				if (comp._f261a_._f2a08_("toleranceTime", out tolerance))
 					textBoxToleranceTime.Text = tolerance.ToString(SharedResources._f3a_);
 
 				switch (action_type)
@@ -299,7 +299,7 @@ namespace EvviVan
 				{
 				}
 
-			circ.UnlockChanges();
+			circ._f215a_();
 			}
 
 		/// <summary>
@@ -343,41 +343,41 @@ namespace EvviVan
 					case 1:
 					case 2:
 					case 3:
-						comp.SimProps.Set("monitoringCondition", textBoxMonitoringCondition.Text.Trim());
+						comp._f261a_._f2a0c_("monitoringCondition", textBoxMonitoringCondition.Text.Trim());
 
 						double toleranceTime;
 
 						// The tolerance is stored only if it parses in the shared number format.
 						// Otherwise the previous stored value is kept.
 						if (Double.TryParse(textBoxToleranceTime.Text.Trim(), NumberStyles.Float, SharedResources._f3a_, out toleranceTime))
-							comp.SimProps.Set("toleranceTime", toleranceTime);
+							comp._f261a_._f2a0c_("toleranceTime", toleranceTime);
 
 						groupBoxMonitoring.Visible = true;
 
 						break;
 					default:
-						comp.SimProps.Set("condition", "");
+						comp._f261a_._f2a0c_("condition", "");
 
 						groupBoxMonitoring.Visible = false;
 
 						break;
 					}
 
-				comp.SimProps.Set("condition", grafcetActionControl.Condition.Trim());
-				comp.SimProps.Set("allocation", grafcetActionControl.Allocation.Trim());
-				comp.SimProps.Set("cond-descr", grafcetActionControl.ConditionDescription.Trim());
-				comp.SimProps.Set("alloc-descr", grafcetActionControl.AllocationDescription.Trim());
-				comp.SimProps.Set("var", grafcetActionControl.Variable.Trim());
-				comp.SimProps.Set("sub-grafcet", grafcetActionControl.Grafcet.Trim());
-				comp.SimProps.Set("steps", grafcetActionControl.Steps.Trim());
-				comp.SimProps.Set("show-cond-descr", grafcetActionControl.ShowConditionDescription);
-				comp.SimProps.Set("show-alloc-descr", grafcetActionControl.ShowAllocationDescription);
+				comp._f261a_._f2a0c_("condition", grafcetActionControl.Condition.Trim());
+				comp._f261a_._f2a0c_("allocation", grafcetActionControl.Allocation.Trim());
+				comp._f261a_._f2a0c_("cond-descr", grafcetActionControl.ConditionDescription.Trim());
+				comp._f261a_._f2a0c_("alloc-descr", grafcetActionControl.AllocationDescription.Trim());
+				comp._f261a_._f2a0c_("var", grafcetActionControl.Variable.Trim());
+				comp._f261a_._f2a0c_("sub-grafcet", grafcetActionControl.Grafcet.Trim());
+				comp._f261a_._f2a0c_("steps", grafcetActionControl.Steps.Trim());
+				comp._f261a_._f2a0c_("show-cond-descr", grafcetActionControl.ShowConditionDescription);
+				comp._f261a_._f2a0c_("show-alloc-descr", grafcetActionControl.ShowAllocationDescription);
 
-				comp.SimProps.Set("actionType", action_type);
+				comp._f261a_._f2a0c_("actionType", action_type);
 
 				// Hides the type-specific graphic layers, matched by exact name. Layers with any
 				// other name are left unchanged.
-				foreach (GalriVia.FTComponent.ComponentGraphics.BlockGraph gg in comp.GraphProps.Layers)
+				foreach (GalriVia.FTComponent.ComponentGraphics._c12c_ gg in comp.GraphProps.Layers)
 					{
 					if (gg.name == "OnActivation") gg.visible = false;
 					if (gg.name == "OnDeactivation") gg.visible = false;
@@ -393,7 +393,7 @@ namespace EvviVan
 
 		private void Dialog_FormClosed(object sender, FormClosedEventArgs e)
 			{
-			main_wnd.graf_action_dialogs.Remove(this);
+			main_wnd._f10eb_.Remove(this);
 			}
 
 		/// <summary>
@@ -402,7 +402,7 @@ namespace EvviVan
 		/// </summary>
 		private void PopulateLayerList()
 			{
-			FTComponent comp = circ.FindComponent(component_id);
+			FTComponent comp = circ._f3e2_(component_id);
 
 			if (comp == null)
 				{
@@ -415,7 +415,7 @@ namespace EvviVan
 
 			for (int z = 1; z < 256; z++)
 				{
-				if (circ.Layers[z] == null) circ.Layers[z] = new FTCircuit.FTLayerDescription();
+				if (circ.Layers[z] == null) circ.Layers[z] = new FTCircuit._cf0_();
 
 				string s = circ.Layers[z].description != null ? circ.Layers[z].description : "";
 
@@ -440,7 +440,7 @@ namespace EvviVan
 			{
 			try
 				{
-				FTComponent comp = circ.FindComponent(id);
+				FTComponent comp = circ._f3e2_(id);
 
 				if (comp == null)
 					{
@@ -450,7 +450,7 @@ namespace EvviVan
 
 				if (!dialog_locked) UpdateControls();
 
-				circ.ClearSelection();
+				circ._f3fb_();
 
 				if (comp.GraphProps.visible) comp.SelectObject();
 
@@ -485,7 +485,7 @@ namespace EvviVan
 		/// </summary>
 		private void ButtonApply_Click(object sender, EventArgs e)
 			{
-			FTComponent comp = circ.FindComponent(component_id);
+			FTComponent comp = circ._f3e2_(component_id);
 
 			if (comp == null)
 				{
@@ -493,10 +493,10 @@ namespace EvviVan
 				return;
 				}
 
-			circ.LockChanges();
+			circ._f2158_();
 
 			circ.SetChangedFlag();
-			circ.PrepareUndo();
+			circ._f21be_();
 
 			comp.changed = true;
 
@@ -507,19 +507,19 @@ namespace EvviVan
 
 			ApplySettings(comp);
 
-			circ.CommitUndo("~ActionEditProperties", true);
+			circ._f21f2_("~ActionEditProperties", true);
 
 			// Changes are unlocked before Recalculate, so the recalculation sees them as
 			// committed.
-			circ.UnlockChanges();
-			circ.Recalculate();
+			circ._f215a_();
+			circ._f208a_();
 
 			if (!dialog_locked) UpdateControls();
 			}
 
 		private void buttonHelp_Click(object sender, EventArgs e)
 			{
-			FTComponent comp = circ.FindComponent(component_id);
+			FTComponent comp = circ._f3e2_(component_id);
 
 			if (comp == null)
 				{

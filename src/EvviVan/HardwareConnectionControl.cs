@@ -8,7 +8,7 @@ namespace EvviVan {
     using LineCtrls;
     
     // Hardware configuration inputs
-    public class HardwareConnectionControl : System.Windows.Forms.UserControl {
+    public class _c51_ : System.Windows.Forms.UserControl {
         
         public int comPortIndex;
         
@@ -323,7 +323,7 @@ namespace EvviVan {
 
         /// Constructor
         ///////////////////////////////////////////////////////////////////////////////
-        public HardwareConnectionControl(LineCtrls.ActivateCallBackDelegate activateCallback, _c86_ mwnd) {
+        public _c51_(LineCtrls.ActivateCallBackDelegate activateCallback, _c86_ mwnd) {
             // This call is required by the Designer.
             InitializeComponent();
             
@@ -559,7 +559,7 @@ namespace EvviVan {
         }
 
         /// <summary> Selects the tab page of the given connection type.</summary>
-        public void Restore(_c22_._f82c_ tab) {
+        public void _fd3e_(_c22_._f82c_ tab) {
             try {
                 // Any other value of tab leaves the current selection unchanged. Exceptions are
                 // swallowed.

@@ -3,7 +3,6 @@ namespace EvviVan
     using System.Collections.Generic;
     using System.Windows.Forms;
     using GalriVia;
-    using static GalriVia._c165_;
     using static GalriVia._c166_;
 
     /// <summary>

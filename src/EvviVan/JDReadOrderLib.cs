@@ -77,7 +77,7 @@ namespace EvviVan
             previousDirectory = Directory.GetCurrentDirectory();
             // The importer's library folder comes from the registry; if the key or value is
             // missing, the directory stays unchanged.
-            Microsoft.Win32.RegistryKey key = GalriVia.RegistryAccess.OpenSubKey("Software\\Zallevia\\xDKI\\App");
+            Microsoft.Win32.RegistryKey key = GalriVia._c1af_.OpenSubKey("Software\\Zallevia\\xDKI\\App");
             if (key != null)
             {
                 string binDirectory = (string)key.GetValue("BinDirectory");

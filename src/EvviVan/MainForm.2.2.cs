@@ -12,11 +12,11 @@ namespace EvviVan
         /// <summary>
         /// Event data holding one string. ToString returns it as stored, which may be null.
         /// </summary>
-        public class StringEventArgs : System.EventArgs
+        public class _c87_ : System.EventArgs
         {
             public string str;
 
-            public StringEventArgs(string text)
+            public _c87_(string text)
             {
                 str = text;
             }

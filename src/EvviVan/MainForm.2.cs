@@ -17,19 +17,10 @@ using System.Messaging;
 using ImageWriters;
 using BitMiracle;
 using BitMiracle.LibJpeg;
-using BitMiracle.Tiff;
-using BitMiracle.Png;
 using Microsoft.Win32;
-using TwinBasicNet;
 using GalriVia;
 using GalriVia.Controls;
 using BririLio;
-using DXFReader;
-using PNI_Utils;
-using GraftcetApp_Utils;
-using Common;
-using OPCRuntimeLib;
-using LadderDiagram;
 
 namespace EvviVan
 {
@@ -42,7 +33,7 @@ namespace EvviVan
 		/// Entry 0 is always the built-in table for lang; one more entry follows for each catalogue
 		/// that loads. Catalogues that throw are left out, so positions can shift.
 		/// </summary>
-		public GalriVia._c1eb_._c1f0_[] GetCustomDatabases(string lang)
+		public GalriVia._c1eb_._c1f0_[] _f1336_(string lang)
 		{
 			if(SharedResources._f24ff_(SharedResources._f24f9_.CustomProductDataBase))
 			{
@@ -80,7 +71,7 @@ namespace EvviVan
 		/// the one matching selected_file are actually loaded; the others get a null list. index
 		/// returns the position of the match.
 		/// </summary>
-		public GalriVia._c1eb_._c1f0_[] GetCustomDatabases(string selected_file, string lang, out int index)
+		public GalriVia._c1eb_._c1f0_[] _f1336_(string selected_file, string lang, out int index)
 		{
 			index = 0;
 			if(SharedResources._f24ff_(SharedResources._f24f9_.CustomProductDataBase))
@@ -148,7 +139,7 @@ namespace EvviVan
 					string file_name = (string)((ToolStripMenuItem)(sender)).Tag;
 					string lang = _f11fc_._f288_._f212a_(_f7d5_(_f11fc_._f288_));
 					int init_index;
-					GalriVia._c1eb_._c1f0_[] all_tables = GetCustomDatabases(file_name, lang, out init_index);
+					GalriVia._c1eb_._c1f0_[] all_tables = _f1336_(file_name, lang, out init_index);
 					if(all_tables != null)
 					{
 						_c74_ filterPartsF = new _c74_(all_tables, init_index,
@@ -633,18 +624,18 @@ namespace EvviVan
 		/// </summary>
 		protected override void OnMouseWheel(MouseEventArgs e)
 		{
-			HandleMouseWheel(e);
+			_f1345_(e);
 		}
 
-		public void HandleMouseWheel(MouseEventArgs e)
+		public void _f1345_(MouseEventArgs e)
 		{
-			Control ctrl = _f1206_(Cursor.Position);
+			Control ctrl = _f1206_(System.Windows.Forms.Cursor.Position);
 			if(ctrl != null && ctrl is _c20_)
 			{
 				((_c20_)ctrl)._f313_(e);
 				return;
 			}
-			Form fp = _f11fd_(Cursor.Position);
+			Form fp = _f11fd_(System.Windows.Forms.Cursor.Position);
 			if(fp is _c17_)
 				((_c17_)fp)._f313_(e);
 		}
@@ -907,7 +898,7 @@ namespace EvviVan
 						bool exists;
 						// Only a single dropped file is opened with the extra per-file behaviour;
 						// the first exception stops the rest of the batch.
-						if(AbreArquivo(i, out exists, fileNames.Length < 2, true) != null)
+						if(_f13da_(i, out exists, fileNames.Length < 2, true) != null)
 							if(!exists)
 								_f1323_(i);
 					}
@@ -951,7 +942,7 @@ namespace EvviVan
 			{
 				_f1308_(file_name);
 				bool exists;
-				if(AbreArquivo(file_name, out exists, true, true) != null && !exists)
+				if(_f13da_(file_name, out exists, true, true) != null && !exists)
 					_f1323_(file_name);
 			}
 		}

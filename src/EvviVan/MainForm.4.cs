@@ -19,9 +19,9 @@ namespace EvviVan
         private bool ValidateProjectFiles(FTProject[] Projects, ArrayList files) { return true; }
         private bool ValidateProjectFiles(FTProject prj) { return ValidateProjectFiles(prj, null); }
 
-        private void ProjectWindowMenuItem_Click(object sender, EventArgs e) { ToggleProjectWindow(); }
+        private void ProjectWindowMenuItem_Click(object sender, EventArgs e) { _f1421_(); }
 
-        public void ToggleProjectWindow()
+        public void _f1421_()
         {
             // When docked in a panel, the project window shares the panel with other tool windows:
             // showing it hides the others and the matching tab button is checked in whichever of
@@ -77,7 +77,7 @@ namespace EvviVan
             _f1214_();
         }
 
-        public void AddFolder(FTProject Project, FTTreeNode node)
+        public void _f1422_(FTProject Project, FTTreeNode node)
         {
             try
             {
@@ -104,7 +104,7 @@ namespace EvviVan
                             if (result == DialogResult.OK)
                             {
                                 string text = dialog._f1868_.Text;
-                                if (CreateFolder(Project, node, text) != null)
+                                if (_f1423_(Project, node, text) != null)
                                 {
                                     break;
                                 }
@@ -121,7 +121,7 @@ namespace EvviVan
             }
         }
 
-        public FTTreeNode CreateFolder(FTProject Project, FTTreeNode node, string folderName)
+        public FTTreeNode _f1423_(FTProject Project, FTTreeNode node, string folderName)
         {
             if (!_f13df_(Project, null))
             {
@@ -221,7 +221,7 @@ namespace EvviVan
             return null;
         }
 
-        public void RemoveFolder(FTProject Project, FTTreeNode node)
+        public void _f142a_(FTProject Project, FTTreeNode node)
         {
             try
             {
@@ -255,7 +255,7 @@ namespace EvviVan
             }
         }
 
-        public void OpenFolderProps(FTProject Project, FTTreeNode node, string selected_row, _cdf_._f82c_ selected_tab, Form ParentDlg)
+        public void _f142b_(FTProject Project, FTTreeNode node, string selected_row, _cdf_._f82c_ selected_tab, Form ParentDlg)
         {
             try
             {
@@ -340,14 +340,14 @@ namespace EvviVan
             }
         }
 
-        public void OpenFolderProps(FTProject Project, FTTreeNode node)
+        public void _f142b_(FTProject Project, FTTreeNode node)
         {
-            OpenFolderProps(Project, node, (node != null) ? node._f110e_ : null, _cdf_._f82c_._e75_, this);
+            _f142b_(Project, node, (node != null) ? node._f110e_ : null, _cdf_._f82c_._e75_, this);
         }
 
-        public void OpenFolderProps(FTProject Project, FTTreeNode node, string selected_row)
+        public void _f142b_(FTProject Project, FTTreeNode node, string selected_row)
         {
-            OpenFolderProps(Project, node, selected_row, _cdf_._f82c_._e75_, this);
+            _f142b_(Project, node, selected_row, _cdf_._f82c_._e75_, this);
         }
 
         public bool _f142c_(string lang)
@@ -670,7 +670,7 @@ namespace EvviVan
             return list;
         }
 
-        public void SetupPartsList(_c205_ partsList, FTComponent pl_obj, FTCircuit ref_circ)
+        public void _f1437_(_c205_ partsList, FTComponent pl_obj, FTCircuit ref_circ)
         {
             if (pl_obj != null)
             {
@@ -909,7 +909,7 @@ namespace EvviVan
             }
         }
 
-        public void NewCircuit_Click(object sender, EventArgs e)
+        public void _f1438_(object sender, EventArgs e)
         {
             try
             {
@@ -940,7 +940,7 @@ namespace EvviVan
             _f10bb_();
         }
 
-        public void NewPartsList_Click(object sender, EventArgs e)
+        public void _f1439_(object sender, EventArgs e)
         {
             try
             {

@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Media;
 using System.Windows.Forms;
-using TBN20;
 using GalriVia;
 
 public partial class _c86_ : global::System.Windows.Forms.Form

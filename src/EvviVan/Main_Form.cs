@@ -9,8 +9,8 @@ using System.Threading;
 using System.Windows.Forms;
 using GalriVia;
 using GalriVia.Controls;
-using FTLib.FTComponent;
-using FTLib.FTComponent.ComponentGraphics;
+using static GalriVia.FTComponent;
+using static GalriVia.FTComponent.ComponentGraphics;
 
 namespace EvviVan
 {
@@ -28,19 +28,19 @@ namespace EvviVan
 				DialogResult DialogResult = DialogResult.OK;
 				if (string.IsNullOrEmpty(file_name))
 				{
-					FormGetBitmap form_get_bitmap = new FormGetBitmap(_f808_);
-					FTSaveFileDialogEx SaveFileDialog = new FTSaveFileDialogEx(new FormGetBitmap.GetBitmapFromFileDelegate(form_get_bitmap.GetThumbnailFromFile), 
-						care_for_ontop_forms: true);
-					SaveFileDialog.dialog.FileName = Dlg.filename;
-					SaveFileDialog.LocationPreference = FTSaveFileDialogEx.Location.Bottom;
-					SaveFileDialog.dialog.AddExtension = true;
+					GalriVia._c1eb_ form_get_bitmap = new GalriVia._c1eb_(_f808_);
+					GalriVia._c163_ SaveFileDialog = new GalriVia._c163_(new GalriVia._c1eb_.GetBitmapFromFileDelegate(form_get_bitmap._f2cbf_), 
+						true);
+					SaveFileDialog._f311b_.FileName = Dlg.filename;
+					SaveFileDialog._f310b_ = GalriVia.Controls._f3117_.Bottom;
+					SaveFileDialog._f311b_.AddExtension = true;
 					string export_format = Dlg.format.ToLower();
-					SaveFileDialog.dialog.DefaultExt = export_format;
-					if (Dlg.format == "DXF") SaveFileDialog.dialog.Filter = GalriVia.SharedResources.TransProg("~FileTypeDXFFiles") + " (*.dxf)|*.dxf|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
-					else SaveFileDialog.dialog.Filter = GalriVia.SharedResources.TransProg("~FileTypeImageFiles") + " (*." + export_format + ")|*." + export_format + "|" + 
+					SaveFileDialog._f311b_.DefaultExt = export_format;
+					if (Dlg.format == "DXF") SaveFileDialog._f311b_.Filter = GalriVia.SharedResources.TransProg("~FileTypeDXFFiles") + " (*.dxf)|*.dxf|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+					else SaveFileDialog._f311b_.Filter = GalriVia.SharedResources.TransProg("~FileTypeImageFiles") + " (*." + export_format + ")|*." + export_format + "|" + 
 						GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 					DialogResult = SaveFileDialog.ShowDialog(this);
-					file_name = SaveFileDialog.dialog.FileName;
+					file_name = SaveFileDialog._f311b_.FileName;
 					SaveFileDialog.Dispose();
 				}
 				if (DialogResult == DialogResult.OK)
@@ -104,7 +104,7 @@ namespace EvviVan
 								// failed.
 								while (circ._f1568_ <= circ._f203f_())
 								{
-									List<FormGetBitmap.DkiEntry> dki_db = null;
+									List<GalriVia._c1eb_._c1f1_> dki_db = null;
 									GalriVia.SharedResources._c11f_ parts_list_settings = null;
 									string dki_db_file = circ._f212a_(Project);
 									// Cache check and insert. The second ContainsKey under the
@@ -123,7 +123,7 @@ namespace EvviVan
 									// Read back from the cache, so a list stored by another thread
 									// is used as well. dki_db stays null if the file could not be
 									// read.
-									if (_f10df_.ContainsKey(dki_db_file)) dki_db = (List<FormGetBitmap.DkiEntry>)_f10df_[dki_db_file];
+									if (_f10df_.ContainsKey(dki_db_file)) dki_db = (List<GalriVia._c1eb_._c1f1_>)_f10df_[dki_db_file];
 									parts_list_settings = GalriVia.SharedResources._f2595_(circ, Project);
 									FTCircuit._f2216_(circ.Components, circ, Project, dki_db, parts_list_settings, dki_db_file, null);
 									FTCircuit._f222f_(circ.Components, circ, Project, out bool only_change_props, parts_list_settings, null, _f11dc_._f1193_, null);

@@ -919,7 +919,7 @@ namespace EvviVan
                         _c86_._f1347_(this);
 
                         Show();
-                        Location = mainForm._f11dc_._f117f_._f30bc_();
+                        Location = GalriVia._c1ab_._f30bc_(mainForm._f11dc_._f117f_);
                         Size = mainForm._f11dc_._f1180_;
                     }
                 }

@@ -358,7 +358,7 @@ namespace EvviVan {
                 // Packs the color as R in the low byte, then G, then B, with alpha dropped.
                 // Example: (255,128,0) gives 0x0080FF.
                 int value=(int)col.R|(int)col.G<<8|(int)col.B<<16;
-                paramColorCh1._f2dca_=value;
+                paramColorCh1.intValue=value;
             }
             catch { }
         }
@@ -368,7 +368,7 @@ namespace EvviVan {
             try {
                 color_ch2=col;
                 int value=(int)col.R|(int)col.G<<8|(int)col.B<<16;
-                paramColorCh2._f2dca_=value;
+                paramColorCh2.intValue=value;
             }
             catch { }
         }
@@ -378,7 +378,7 @@ namespace EvviVan {
             try {
                 color_add=col;
                 int value=(int)col.R|(int)col.G<<8|(int)col.B<<16;
-                paramColorAdd._f2dca_=value;
+                paramColorAdd.intValue=value;
             }
             catch { }
         }
@@ -387,7 +387,7 @@ namespace EvviVan {
             try {
                 color_xy=col;
                 int value=(int)col.R|(int)col.G<<8|(int)col.B<<16;
-                paramColorXY._f2dca_=value;
+                paramColorXY.intValue=value;
             }
             catch { }
         }
@@ -972,7 +972,7 @@ namespace EvviVan {
 
         void ModeCh1Check_CheckedChanged(object sender, EventArgs e)
         {
-            paramShowCh1._f2dc9_=modeCh1Check.Checked;
+            paramShowCh1.boolValue=modeCh1Check.Checked;
             if(modeCh1Check.Checked)
             {
                 if(modeCh2Check.Checked)
@@ -998,7 +998,7 @@ namespace EvviVan {
 
         void ModeCh2Check_CheckedChanged(object sender, EventArgs e)
         {
-            paramShowCh2._f2dc9_=modeCh2Check.Checked;
+            paramShowCh2.boolValue=modeCh2Check.Checked;
             if(modeCh2Check.Checked)
             {
                 if(modeCh1Check.Checked)
@@ -1026,7 +1026,7 @@ namespace EvviVan {
 
         void ModeXYCheck_CheckedChanged(object sender, EventArgs e)
         {
-            paramShowXY._f2dc9_=modeXYCheck.Checked;
+            paramShowXY.boolValue=modeXYCheck.Checked;
             if(modeXYCheck.Checked)
             {
                 mode=DisplayMode.XY;
@@ -1045,7 +1045,7 @@ namespace EvviVan {
         void InvertCh2Check_CheckedChanged(object sender, EventArgs e)
         {
             invert_ch2=invertCh2Check.Checked;
-            paramInvertCh2._f2dc9_=invert_ch2;
+            paramInvertCh2.boolValue=invert_ch2;
             scope.Invalidate();
             scope.Update();
         }

@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using GalriVia;
+using static GalriVia._c166_._c167_;
 
 namespace EvviVan
 {
@@ -20,7 +21,7 @@ namespace EvviVan
         private bool _ch4FixedScale;
         private double[] _timeAxisLabels;
         private Point _lastPoint;
-        private MainWindow _mainWindow;
+        private _c86_ _mainWindow;
         private FTCircuit circ;
 
         private bool draw_ch1 = true;
@@ -850,7 +851,7 @@ namespace EvviVan
 
         private void Oscilloscope4ChPopUpDlg_FormClosed(object sender, FormClosedEventArgs e) {
             // Unregisters the dialog from the main window's list.
-            _mainWindow.PopUpDialogs.Remove(this);
+            _mainWindow._f10eb_.Remove(this);
         }
 
         private void _drawingArea_MouseLeave(object sender, EventArgs e) {
@@ -954,7 +955,7 @@ namespace EvviVan
         }
 
         private void _ch1Button_CheckedChanged(object sender, EventArgs e) {
-            _ch1ModeSWParam.Value = _ch1Button.Checked;
+            _ch1ModeSWParam.boolValue = _ch1Button.Checked;
             if (_ch1Button.Checked) {
                 _drawMode = DrawMode.Individual;
                 draw_ch1 = true;
@@ -968,7 +969,7 @@ namespace EvviVan
         }
 
         private void _ch2Button_CheckedChanged(object sender, EventArgs e) {
-            _ch2ModeSWParam.Value = _ch2Button.Checked;
+            _ch2ModeSWParam.boolValue = _ch2Button.Checked;
             if (_ch2Button.Checked) {
                 _drawMode = DrawMode.Individual;
                 draw_ch2 = true;
@@ -980,7 +981,7 @@ namespace EvviVan
         }
 
         private void _ch3Button_CheckedChanged(object sender, EventArgs e) {
-            _ch3ModeSWParam.Value = _ch3Button.Checked;
+            _ch3ModeSWParam.boolValue = _ch3Button.Checked;
             if (_ch3Button.Checked) {
                 // CH3 only leaves XYZ, since XYZ uses CH3. Other modes keep their state.
                 if (_drawMode == DrawMode.XYZ) _drawMode = DrawMode.Individual;
@@ -993,7 +994,7 @@ namespace EvviVan
         }
 
         private void _ch4Button_CheckedChanged(object sender, EventArgs e) {
-            _ch4ModeSWParam.Value = _ch4Button.Checked;
+            _ch4ModeSWParam.boolValue = _ch4Button.Checked;
             // CH4 never changes the draw mode, because no combined mode uses it here.
             if (_ch4Button.Checked) draw_ch4 = true;
             else draw_ch4 = false;
@@ -1006,7 +1007,7 @@ namespace EvviVan
         }
 
         private void _xyButton_CheckedChanged(object sender, EventArgs e) {
-            _xyModeSWParam.Value = _xyButton.Checked;
+            _xyModeSWParam.boolValue = _xyButton.Checked;
             if (_xyButton.Checked) {
                 _drawMode = DrawMode.XY;
                 // XY uses CH1 and CH2 as its axes, so their individual traces are switched off
@@ -1019,7 +1020,7 @@ namespace EvviVan
         }
 
         private void _xyzButton_CheckedChanged(object sender, EventArgs e) {
-            _xyzModeSWParam.Value = _xyzButton.Checked;
+            _xyzModeSWParam.boolValue = _xyzButton.Checked;
             if (_xyzButton.Checked) {
                 _drawMode = DrawMode.XYZ;
                 // XYZ uses CH1 to CH3, so those traces and the other combined modes are cleared.
@@ -1032,11 +1033,11 @@ namespace EvviVan
 
         private void _chInvertButton_CheckedChanged(object sender, EventArgs e) {
             invert_ch2 = _invertCh2Button.Checked;
-            _invertCh2Param.Value = invert_ch2;
+            _invertCh2Param.boolValue = invert_ch2;
             invert_ch3 = _invertCh3Button.Checked;
-            _invertCh3Param.Value = invert_ch3;
+            _invertCh3Param.boolValue = invert_ch3;
             invert_ch4 = _invertCh4Button.Checked;
-            _invertCh4Param.Value = invert_ch4;
+            _invertCh4Param.boolValue = invert_ch4;
             _drawingArea.Invalidate();
             _drawingArea.Update();
         }
@@ -1065,7 +1066,7 @@ namespace EvviVan
                 // The colour is packed with red in the low byte, so red (255,0,0) is stored as 255
                 // and blue as 0xFF0000. Alpha is dropped.
                 int rgb = col.R | col.G << 8 | col.B << 16;
-                _ch1ColorParam.Value = rgb;
+                _ch1ColorParam.intValue = rgb;
                 UpdateUnitColorPanels();
             } catch { }
         }
@@ -1074,7 +1075,7 @@ namespace EvviVan
             try {
                 color_ch2 = col;
                 int rgb = col.R | col.G << 8 | col.B << 16;
-                _ch2ColorParam.Value = rgb;
+                _ch2ColorParam.intValue = rgb;
                 UpdateUnitColorPanels();
             } catch { }
         }
@@ -1083,7 +1084,7 @@ namespace EvviVan
             try {
                 color_ch3 = col;
                 int rgb = col.R | col.G << 8 | col.B << 16;
-                _ch3ColorParam.Value = rgb;
+                _ch3ColorParam.intValue = rgb;
                 UpdateUnitColorPanels();
             } catch { }
         }
@@ -1092,7 +1093,7 @@ namespace EvviVan
             try {
                 color_ch4 = col;
                 int rgb = col.R | col.G << 8 | col.B << 16;
-                _ch4ColorParam.Value = rgb;
+                _ch4ColorParam.intValue = rgb;
                 UpdateUnitColorPanels();
             } catch { }
         }
@@ -1101,7 +1102,7 @@ namespace EvviVan
             try {
                 color_add = col;
                 int rgb = col.R | col.G << 8 | col.B << 16;
-                _addColorParam.Value = rgb;
+                _addColorParam.intValue = rgb;
                 UpdateUnitColorPanels();
             } catch { }
         }
@@ -1110,7 +1111,7 @@ namespace EvviVan
             try {
                 color_xy = col;
                 int rgb = col.R | col.G << 8 | col.B << 16;
-                _xyColorParam.Value = rgb;
+                _xyColorParam.intValue = rgb;
                 UpdateUnitColorPanels();
             } catch { }
         }
@@ -1119,7 +1120,7 @@ namespace EvviVan
             try {
                 color_xyz = col;
                 int rgb = col.R | col.G << 8 | col.B << 16;
-                _xyzColorParam.Value = rgb;
+                _xyzColorParam.intValue = rgb;
                 UpdateUnitColorPanels();
             } catch { }
         }

@@ -22,7 +22,7 @@ namespace EvviVan
              try {
                  if (_f288_ == null) return;
 
-                 double pageWidthMM = ParentWnd.m_AppCfg.GetGridSize(_f288_.Norm);
+                 double pageWidthMM = ParentWnd._f11dc_._f1128_(_f288_._f1dc5_);
                  double scale = 1;
                  if (RulerH.Size.Width < 1 || RulerH.Size.Height < 1) return;
                  BufferedGraphicsContext currentContext = BufferedGraphicsManager.Current;
@@ -68,7 +68,7 @@ namespace EvviVan
                      }
 
                     Pen linepen = SharedResources.GetPen(Color.FromKnownColor(KnownColor.WindowText));
-                    SolidBrush textbrush = SharedResources.GetBrush(Color.FromKnownColor(KnownColor.WindowText));
+                    SolidBrush textbrush = SharedResources._f25c0_(Color.FromKnownColor(KnownColor.WindowText));
 
                     for (double iPos = 0; iPos * zoomFactor < RulerH.Width; iPos++) {
                          pos = iPos * zoomFactor;
@@ -77,7 +77,7 @@ namespace EvviVan
                          // snaps each label to a whole number of ruler units.
                          pos = (pos - zzero - scrollPt.X) / zoom / scale;
 
-                         FTUnitLength rulerUnit = ParentWnd.m_AppCfg.RulerUnit;
+                         FTUnitLength rulerUnit = ParentWnd._f11dc_._f1113_;
                          // The module unit has no ruler scale of its own here, so the ruler falls
                          // back to millimetres.
                          if (rulerUnit == FTUnitLength.Unit_Modul) rulerUnit = GalriVia.FTUnitLength.Unit_mm;
@@ -102,7 +102,7 @@ namespace EvviVan
 					g1.DrawLine(Pens.Blue, (Single) (zzero + scrollPt.X + hor), 1, (Single) (zzero + scrollPt.X + hor), RulerH.ClientSize.Height - 2);
                     // The red cursor marker is drawn only while the pointer is over this window,
                     // so other open documents do not show a stale marker.
-                    if (ParentWnd.Get_active_Form(Cursor.Position) == this as Form)
+                    if (ParentWnd._f11fd_(Cursor.Position) == this as Form)
                         g1.DrawLine(Pens.Red, (Single)xmarkerpos, 1, (Single)xmarkerpos, RulerH.ClientSize.Height - 2);
 						// Render() paints onto the graphics the buffer was allocated for, and
 						// Render(g) paints it again onto the ruler's own graphics. The buffer is
@@ -123,7 +123,7 @@ namespace EvviVan
              {
                  if (_f288_ == null) return;
 
-                 double pageWidthMM = ParentWnd.m_AppCfg.GetGridSize(_f288_.Norm);
+                 double pageWidthMM = ParentWnd._f11dc_._f1128_(_f288_._f1dc5_);
                  double scale = 1;
 
                  if (RulerV.Size.Width < 1 || RulerV.Size.Height < 1) return;
@@ -166,13 +166,13 @@ namespace EvviVan
                      }
 
                      Pen linepen = SharedResources.GetPen(Color.FromKnownColor(KnownColor.WindowText));
-                     SolidBrush textbrush = SharedResources.GetBrush(Color.FromKnownColor(KnownColor.WindowText));
+                     SolidBrush textbrush = SharedResources._f25c0_(Color.FromKnownColor(KnownColor.WindowText));
 
                      for (double iPos = 0; iPos * zoomFactor < RulerV.Height; iPos++) {
                          pos = iPos * zoomFactor;
                          pos = (pos  - zzero - scrollPt.Y) / zoom / scale;
 
-                         FTUnitLength rulerUnit = ParentWnd.m_AppCfg.RulerUnit;
+                         FTUnitLength rulerUnit = ParentWnd._f11dc_._f1113_;
                          if (rulerUnit == FTUnitLength.Unit_Modul) rulerUnit = GalriVia.FTUnitLength.Unit_mm;
 
                          mm = (int)Math.Round(FTConvert._f2fea_(pos, rulerUnit));
@@ -190,7 +190,7 @@ namespace EvviVan
                         }
 					}
 					g1.DrawLine(Pens.Blue, 1, (Single) (zzero + scrollPt.Y + hor), RulerV.ClientSize.Width - 2, (Single) (zzero + scrollPt.Y + hor));
-                    if (ParentWnd.Get_active_Form(Cursor.Position) == this as Form)
+                    if (ParentWnd._f11fd_(Cursor.Position) == this as Form)
                         g1.DrawLine(Pens.Red, 1, (Single)xmarkerpos, RulerV.ClientSize.Width - 2, (Single)xmarkerpos);
 						BufRulerV.Render();
 						BufRulerV.Render(g);
@@ -228,45 +228,45 @@ namespace EvviVan
 		{
 			// Two clones are made. The old one is kept for comparison and rollback, and the new
 			// one takes the edit, so the circuit's own data is untouched until the end.
-			PageDivisionData olddivisions = _f288_.PageDivisions.Clone();
-			PageDivisionData new_divisions = _f288_.PageDivisions.Clone();
+			PageDivisionData olddivisions = _f288_._f210f_.Clone();
+			PageDivisionData new_divisions = _f288_._f210f_.Clone();
 			try {
 				if (sender == pageSplitterH) {
-					new_divisions.HorizontalStops = _f492f_;
-					int div_count = new_divisions.HorizontalLabels.Length;
-					PageDivisionData.DividerCountMode mode = PageDivisionData.GetCountMode(new_divisions.HorizontalLabels);
+					new_divisions._f25c8_ = _f492f_;
+					int div_count = new_divisions._f25c9_.Length;
+					PageDivisionData.DividerCountMode mode = PageDivisionData._f1ae1_(new_divisions._f25c9_);
 
 					// For a reversed count the first label is the last one in the array. The new
 					// labels must continue from that end so renumbering keeps the same starting
 					// value.
-					bool not_used = new_divisions.HorizontalReversed;
-					string current_enum = new_divisions.HorizontalLabels[0];
+					bool not_used = new_divisions._f25d0_;
+					string current_enum = new_divisions._f25c9_[0];
 					if (not_used) {
-						current_enum = new_divisions.HorizontalLabels[div_count - 1];
+						current_enum = new_divisions._f25c9_[div_count - 1];
 					}
 
 					// There is one label for each gap between stops, so n stops give n - 1 labels.
 					// If the old label array is empty, the index throws, the catch skips the
 					// relabel, and the new stops still apply.
-					string[] enums = PageDivisionData.MakeEnumStrings(_f492f_.Length - 1, current_enum, mode, not_used, new_divisions.LabelPrefix);
+					string[] enums = PageDivisionData.MakeEnumStrings(_f492f_.Length - 1, current_enum, mode, not_used, new_divisions._f1eac_);
 
-					new_divisions.HorizontalLabels = enums;
-					pageSplitterH.Labels = new_divisions.HorizontalLabels;
+					new_divisions._f25c9_ = enums;
+					pageSplitterH.StopTexts = new_divisions._f25c9_;
 				} else if (sender == pageSplitterV) {
-					new_divisions.VerticalStops = _f492f_;
-					int div_count = new_divisions.VerticalLabels.Length;
-					PageDivisionData.DividerCountMode mode = PageDivisionData.GetCountMode(new_divisions.VerticalLabels);
+					new_divisions._f25c6_ = _f492f_;
+					int div_count = new_divisions._f25c7_.Length;
+					PageDivisionData.DividerCountMode mode = PageDivisionData._f1ae1_(new_divisions._f25c7_);
 
-					bool not_used = new_divisions.VerticalReversed;
-					string current_enum = new_divisions.VerticalLabels[0];
+					bool not_used = new_divisions._f25d1_;
+					string current_enum = new_divisions._f25c7_[0];
 					if (not_used) {
-						current_enum = new_divisions.VerticalLabels[div_count - 1];
+						current_enum = new_divisions._f25c7_[div_count - 1];
 					}
 
-					string[] enums = PageDivisionData.MakeEnumStrings(_f492f_.Length - 1, current_enum, mode, not_used, new_divisions.LabelPrefix);
+					string[] enums = PageDivisionData.MakeEnumStrings(_f492f_.Length - 1, current_enum, mode, not_used, new_divisions._f1eac_);
 
-					new_divisions.VerticalLabels = enums;
-					pageSplitterV.Labels = new_divisions.VerticalLabels;
+					new_divisions._f25c7_ = enums;
+					pageSplitterV.StopTexts = new_divisions._f25c7_;
 				}
 			} catch {
 			}
@@ -274,11 +274,11 @@ namespace EvviVan
 			// The new divisions are assigned before the type check because the properties dialog
 			// opened below reads and may change the circuit's current divisions.
 			_f288_.SetChangedFlag();
-			_f288_.PageDivisions = new_divisions;
-			if (!FTCompare._f2fc7_(olddivisions, new_divisions)) {
+			_f288_._f210f_ = new_divisions;
+			if (!FTCompare._f2fbe_(olddivisions, new_divisions)) {
 				// Dividers can be edited on the ruler only for the enumerated division type. For
 				// any other type the user is offered the properties dialog.
-				if (_f288_.PageDivisions.DivisionType != PageDivisionData.PageDivisionType.PageDivisionTypeEnum) {
+				if (_f288_._f210f_._f25cb_ != PageDivisionData._f25ca_.Manual) {
 					if (MessageBox.Show(SharedResources.TransProg("~MessageCannotEditPageDividers"), "FluidDraw Demo",
 											MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
 						OpenCircuitProperties();
@@ -286,15 +286,14 @@ namespace EvviVan
 
 					// The type is checked again after the dialog. If it is still not enumerated,
 					// the ruler edit is rolled back to the old divisions and no redraw is flagged.
-					if (_f288_.PageDivisions.DivisionType != PageDivisionData.PageDivisionType.PageDivisionTypeEnum) {
+					if (_f288_._f210f_._f25cb_ != PageDivisionData._f25ca_.Manual) {
 						// restore old circuit divisions
-						_f288_.PageDivisions = olddivisions;
+						_f288_._f210f_ = olddivisions;
 						return;
 					}
 				}
 
-				_f288_.PageDivisionsChanged = true;
-				_f288_.RedrawPages = true;
+				_f288_._f2115_ = true;
 			}
 		}
 
@@ -315,9 +314,9 @@ namespace EvviVan
 		#region ---------- Pages Patch ----------
 		private void OnPagesPatch(System.Object sender, System.EventArgs _e_)
 		{
-			RecalcPages();
+			_f32f_();
 			InvalidateAllViews(false);
-			ParentWnd.UpdateMenu();
+			ParentWnd._f1214_();
 		}
 		#endregion ---------- Pages Patch ----------
 
@@ -405,9 +404,9 @@ namespace EvviVan
 						if (oldTerminator != null && FTCompare.IsSameComponent(terminator, oldTerminator)) changed = false;
 
 						if (changed) {
-							_f288_.BeginUpdate();
+							_f288_._f2158_();
 							_f288_.SetChangedFlag();
-							_f288_.BeginUndo();
+							_f288_._f21be_();
 							FTProject project = ParentWnd.GetProject(_f288_);
 							// An attached connector gets its connections refreshed first. Only a
 							// connector that is still unconnected afterwards has its end replaced.
@@ -465,10 +464,10 @@ namespace EvviVan
 							if (project != null) project.SetChangedFlag(_f288_);
 							// BeginUpdate and BeginUndo are closed in reverse order, so the whole
 							// change is a single undo step.
-							_f288_.EndUndo("~ActionEditConnectorProperties", true);
-							_f288_.EndUpdate();
+							_f288_._f21f2_("~ActionEditConnectorProperties", true);
+							_f288_._f215a_();
 						}
-						ParentWnd.UpdateMenu();
+						ParentWnd._f1214_();
 					}
 				}
 			} catch {
@@ -480,7 +479,7 @@ namespace EvviVan
 		private void _Project_View_0_Load(System.Object sender, System.EventArgs _e_)
 		{
 			try {
-				if (ParentWnd.m_AppCfg.MaximizeWindows && _f290_) {
+				if (ParentWnd._f11dc_.open_files_maximized && _f290_) {
 					WindowState = FormWindowState.Maximized;
 					FitToWindow(1d);
 				}
@@ -508,10 +507,10 @@ namespace EvviVan
 				foreach (FTComponent CurrentObject in objects) {
 					// Only free texts that have no owner are collected. The first childless
 					// component in the selection becomes the anchor target.
-					if (CurrentObject.ObjType == FTObject.ObjectType.Text && CurrentObject.Owner == null) {
+					if (CurrentObject._f26ad_ == FTObject.ObjectType.Text && CurrentObject.Owner == null) {
 						texter.Add(CurrentObject);
 						if (CurrentObject.GrafcetId > 0) havegrafcet = true;
-					} else if (do_anchor && anchorTarget == null && CurrentObject.ObjType == FTObject.ObjectType.Component && CurrentObject.Children == null) {
+					} else if (do_anchor && anchorTarget == null && CurrentObject._f26ad_ == FTObject.ObjectType.Component && CurrentObject.Children == null) {
 						anchorTarget = CurrentObject;
 					}
 				}
@@ -524,14 +523,14 @@ namespace EvviVan
 					return false;
 				}
 
-				_f288_.BeginUndo();
+				_f288_._f21be_();
 
 				// Any link a text has to a step is removed before it is anchored, so a text never
 				// belongs to both.
 				foreach (FTComponent text in texter) {
 					// remove existing grafcet connection
 					if (text.GrafcetId > 0) {
-						FTComponent grafcet = _f288_.FindComponent(text.GrafcetId);
+						FTComponent grafcet = _f288_._f3e2_(text.GrafcetId);
 						if (grafcet != null && grafcet.GrafcetTexts != null) {
 							grafcet.GrafcetTexts.Remove(text);
 						}
@@ -542,12 +541,12 @@ namespace EvviVan
 					if (do_anchor && anchorTarget != null) anchorTarget.AnchorText(text);
 				}
 
-				if (do_anchor) _f288_.EndUndo("~MenuItemAnchorText", true);
-				else _f288_.EndUndo("~MenuItemRemoveAnchor", true);
+				if (do_anchor) _f288_._f21f2_("~MenuItemAnchorText", true);
+				else _f288_._f21f2_("~MenuItemRemoveAnchor", true);
 			} catch {
 			}
 
-			ParentWnd.UpdateMenu();
+			ParentWnd._f1214_();
 			// Returns true only in check mode. A real run always returns false.
 			return false;
 		}

@@ -220,7 +220,7 @@ namespace EvviVan
 		{
 			// The target is looked up by ID on every call because the component can be deleted
 			// while the dialog stays open; a missing target closes the dialog.
-			GalriVia.FTComponent comp = circ.FindComponentByID( m_target_id );
+			GalriVia.FTComponent comp = circ._f3e2_( m_target_id );
 			if ( comp == null )
 			{
 				Close();
@@ -228,7 +228,7 @@ namespace EvviVan
 			}
 			// BeginUpdate and EndUpdate bracket the reading of the component's properties so the
 			// circuit is not redrawn midway.
-			circ.BeginUpdate();
+			circ._f2158_();
 			this.SuspendLayout();
 			FillContactsTable( comp );
 
@@ -245,8 +245,8 @@ namespace EvviVan
 
 			anchor_hcenter = comp.GraphProps.text_box.SwitchingElementsTable.anchor_hcenter;
 			anchor_vcenter = comp.GraphProps.text_box.SwitchingElementsTable.anchor_vcenter;
-			scale_x = comp.GraphProps.scale_x;
-			scale_y = comp.GraphProps.scale_y;
+			scale_x = comp.GraphProps._f0_;
+			scale_y = comp.GraphProps._f1_;
 			rotation = comp.GraphProps.rotation;
 
 			// Left and Top stand for false and Right and Bottom for true, matching what Apply
@@ -264,13 +264,13 @@ namespace EvviVan
 
 			this.ResumeLayout( false );
 			this.PerformLayout();
-			circ.EndUpdate();
+			circ._f215a_();
 			UpdatePreview( comp );
 		}
 
 		public void ColorChanged( Color color )
 		{
-			GalriVia.FTComponent comp = circ.FindComponentByID( m_target_id );
+			GalriVia.FTComponent comp = circ._f3e2_( m_target_id );
 			if ( comp == null )
 			{
 				Close();
@@ -307,7 +307,7 @@ namespace EvviVan
 						table.stamp_color = stamp_color;
 						clone.GraphProps.origin = new GalriVia.PointD( 0d, 0d );
 						clone.GraphProps.rotation = 0d;
-						clone.GraphProps.scale_x = clone.GraphProps.scale_y = 1d;
+						clone.GraphProps._f0_ = clone.GraphProps._f1_ = 1d;
 						preview_circ.Components.Add( clone );
 						bool changed;
 						// The clone is resolved against the real circuit and project so linked
@@ -333,7 +333,7 @@ namespace EvviVan
 		{
 			try
 			{
-				GalriVia.FTComponent comp = circ.FindComponentByID( m_target_id );
+				GalriVia.FTComponent comp = circ._f3e2_( m_target_id );
 				if ( comp == null )
 				{
 					Close();
@@ -360,13 +360,13 @@ namespace EvviVan
 
 		private void ButtonApply_Click( object sender, EventArgs e )
 		{
-			GalriVia.FTComponent comp = circ.FindComponentByID( m_target_id );
+			GalriVia.FTComponent comp = circ._f3e2_( m_target_id );
 			if ( comp == null )
 			{
 				Close();
 				return;
 			}
-			circ.BeginUpdate();
+			circ._f2158_();
 			circ.SetChangedFlag();
 			// The undo state is opened before any property changes and committed after them, so
 			// the whole edit undoes as one step.
@@ -386,8 +386,8 @@ namespace EvviVan
 				comp.GraphProps.text_box.SwitchingElementsTable.anchor_vcenter = radioBottom.Checked;
 				// A comma is turned into a dot so either decimal separator is accepted by the
 				// en-US parse.
-				comp.GraphProps.scale_x = double.Parse( textScaleX.Text.Replace( ',', '.' ), nfi );
-				comp.GraphProps.scale_y = double.Parse( textScaleY.Text.Replace( ',', '.' ), nfi );
+				comp.GraphProps._f0_ = double.Parse( textScaleX.Text.Replace( ',', '.' ), nfi );
+				comp.GraphProps._f1_ = double.Parse( textScaleY.Text.Replace( ',', '.' ), nfi );
 				comp.GraphProps.rotation = double.Parse( textRotation.Text.Replace( ',', '.' ), nfi );
 			}
 			catch
@@ -396,7 +396,7 @@ namespace EvviVan
 			if ( prj != null ) prj.SetChangedFlag( circ );
 			circ.CommitUndoState( "~ActionEditComponentProperties", true );
 			circ.UpdateLinks();
-			circ.EndUpdate();
+			circ._f215a_();
 			// Switching tables are rebuilt after EndUpdate and links refresh, then the controls
 			// are reloaded from the stored values.
 			circ.UpdateSwitchingTables();
@@ -416,7 +416,7 @@ namespace EvviVan
 			m_lock = true;
 			try
 			{
-				GalriVia.FTComponent comp = circ.FindComponentByID( m_target_id );
+				GalriVia.FTComponent comp = circ._f3e2_( m_target_id );
 				if ( comp == null )
 				{
 					Close();
@@ -442,7 +442,7 @@ namespace EvviVan
 			m_lock = true;
 			try
 			{
-				GalriVia.FTComponent comp = circ.FindComponentByID( m_target_id );
+				GalriVia.FTComponent comp = circ._f3e2_( m_target_id );
 				if ( comp == null )
 				{
 					Close();
@@ -526,7 +526,7 @@ namespace EvviVan
 			{
 				if ( m_highlight_circ != null && !m_highlight_circ.Changed && !m_highlight_circ.IsUpdating )
 				{
-					GalriVia.FTComponent comp = m_highlight_circ.FindComponentByID( m_highlight_comp_id );
+					GalriVia.FTComponent comp = m_highlight_circ._f3e2_( m_highlight_comp_id );
 					GalriVia.FTLine line = m_highlight_circ.FindLineByID( m_highlight_line_id );
 					// Stops after the count goes past zero, but the highlight is still set once
 					// more on that tick.
@@ -564,13 +564,13 @@ namespace EvviVan
 							try
 							{
 								long id = (long)cell.Tag;
-								GalriVia.FTComponent comp = page.FindComponentByID( id );
+								GalriVia.FTComponent comp = page._f3e2_( id );
 								if ( comp != null && comp.object_type == GalriVia.FTObject.ObjectType.Component )
 								{
 									// Clears earlier highlights on the page, applies pending
 									// edits, then shows the page before starting the new animated
 									// highlight.
-									page.BeginUpdate();
+									page._f2158_();
 									foreach ( GalriVia.FTComponent other in page.Components )
 										other.GraphProps.ClearHighlight();
 									m_wndParent.InvalidateAllViews( page, false );
@@ -587,7 +587,7 @@ namespace EvviVan
 										m_highlight_timer.Start();
 									}
 									page.SetChangedFlag();
-									page.EndUpdate();
+									page._f215a_();
 								}
 							}
 							catch
@@ -622,7 +622,7 @@ namespace EvviVan
 							try
 							{
 								long id = (long)cell.Tag;
-								GalriVia.FTComponent comp = page.FindComponentByID( id );
+								GalriVia.FTComponent comp = page._f3e2_( id );
 								// A contact not found on its page adds null to the list;
 								// SelectObject then throws, and the outer catch skips the rest of
 								// the selection update.
@@ -638,7 +638,7 @@ namespace EvviVan
 				{
 					// Every page is put into update mode before any component is selected and
 					// released only afterwards, so each page redraws once.
-					page.BeginUpdate();
+					page._f2158_();
 					page.DeselectAll();
 					foreach ( GalriVia.FTComponent comp in page.Components )
 						comp.GraphProps.ClearHighlight();
@@ -647,7 +647,7 @@ namespace EvviVan
 					comp.SelectObject();
 				foreach ( GalriVia.FTCircuit page in pages )
 				{
-					page.EndUpdate();
+					page._f215a_();
 					page.SetChangedFlag();
 					m_wndParent.InvalidateAllViews( page, false );
 				}

@@ -43,7 +43,7 @@ namespace EvviVan
                 if (page != null && page.Tag is FTProject)
                 {
                     FTProject tag = (FTProject)page.Tag;
-                    if (tag._f3290_ != null && tag.NoInsert)
+                    if (tag._f3290_ != null && tag._f201d_)
                         ftProjectList.Add(tag);
                 }
             }
@@ -130,7 +130,7 @@ namespace EvviVan
         /// </summary>
         public bool FitView(bool just_check)
         {
-            if (_f6cd_ == null || (_f6cd_.IsTemporary || _f6cd_.NoInsert))
+            if (_f6cd_ == null || (_f6cd_.IsTemporary || _f6cd_._f201d_))
                 return false;
             TabPage selectedTab;
             try
@@ -196,7 +196,7 @@ namespace EvviVan
             if (tree == null)
                 return;
             foreach (FTCircuit circuit in (IEnumerable)tree)
-                circuit._f2083_.RealBox = circuit._f2083_.draw_rect;
+                circuit._f2083_._f2082_ = circuit._f2083_.draw_rect;
         }
 
         /// <summary>
@@ -223,7 +223,7 @@ namespace EvviVan
         {
             try
             {
-                if (dest_circ == null || _f6cd_ == null || (_f6cd_._f3290_ == null || !_f6cd_.NoInsert))
+                if (dest_circ == null || _f6cd_ == null || (_f6cd_._f3290_ == null || !_f6cd_._f201d_))
                     return;
                 bool flag = false;
                 if (_f6cd_._f3290_.Parent.CircuitExists(dest_circ))
@@ -272,7 +272,7 @@ namespace EvviVan
                 // MouseUp does not act on circuits that are about to be removed.
                 _f296_ = TabbedWindow.EditMode.NormalMode;
                 _f28f_ = false;
-                if (_f6cd_ != null && _f6cd_._f3290_ != null && _f6cd_.NoInsert)
+                if (_f6cd_ != null && _f6cd_._f3290_ != null && _f6cd_._f201d_)
                 {
                     if (_f6cd_._f3290_.Parent.CircuitExists(dest_circ))
                     {
@@ -514,15 +514,15 @@ namespace EvviVan
                             {
                                 try
                                 {
-                                    _f6c8_.SetStatusText(Path.GetFileNameWithoutExtension(circutAtPos.file_name));
+                                    _f6c8_._f134c_(Path.GetFileNameWithoutExtension(circutAtPos.file_name));
                                 }
                                 catch
                                 {
-                                    _f6c8_.SetStatusText(circutAtPos.file_name);
+                                    _f6c8_._f134c_(circutAtPos.file_name);
                                 }
                             }
                             else
-                                _f6c8_.SetStatusText("");
+                                _f6c8_._f134c_("");
                         }
                         catch
                         {
@@ -556,7 +556,7 @@ namespace EvviVan
                     }
                     else
                     {
-                        _f6c8_.SetStatusText("");
+                        _f6c8_._f134c_("");
                         _f738_ = (FTCircuit)null;
                         FTTreeNode nodeUnderCursor = FindHitNode(new Point(e.X, e.Y), _f6cd_._f3290_);
                         if (nodeUnderCursor != null)
@@ -642,7 +642,7 @@ namespace EvviVan
                         ParentWnd.DragFromLibrary = !_f6cd_.IsTemporary;
                         // The anchor is converted back to unzoomed units. It was multiplied by
                         // zoom in BeginDrag.
-                        tabbedParent.BeginDrag(components, new Point((int)((double)_f6d0_.X / zoom), (int)((double)_f6d0_.Y / zoom)), 1.0, _f6cd_ != null && _f6cd_.NoInsert, (object)_f6cd_ == (object)_f6ca_);
+                        tabbedParent.BeginDrag(components, new Point((int)((double)_f6d0_.X / zoom), (int)((double)_f6d0_.Y / zoom)), 1.0, _f6cd_ != null && _f6cd_._f201d_, (object)_f6cd_ == (object)_f6ca_);
                         tabbedParent.SetCapture(true);
                         _f7f0_.Invalidate();
                         _f7f0_.Update();
@@ -659,8 +659,8 @@ namespace EvviVan
                             double num2 = (double)(y - _f6d0_.Y) / zoom;
                             foreach (FTCircuit selectedCircuit in _f6cf_)
                             {
-                                selectedCircuit._f2083_.draw_rect.X = selectedCircuit._f2083_.RealBox.X + (int)num1;
-                                selectedCircuit._f2083_.draw_rect.Y = selectedCircuit._f2083_.RealBox.Y + (int)num2;
+                                selectedCircuit._f2083_.draw_rect.X = selectedCircuit._f2083_._f2082_.X + (int)num1;
+                                selectedCircuit._f2083_.draw_rect.Y = selectedCircuit._f2083_._f2082_.Y + (int)num2;
                             }
                         }
                         _f7f0_.Invalidate();
@@ -706,8 +706,8 @@ namespace EvviVan
             int x = autoScrollPosition.X;
             int y = autoScrollPosition.Y;
             Rectangle rectangle = new Rectangle(_f6d0_.X + x, _f6d0_.Y + y, (int)((double)_f6d3_ * _f6d2_), (int)((double)_f6d3_ * _f6d2_));
-            ftCircuit._f2083_.RealBox = ftCircuit._f2083_.draw_rect = rectangle;
-            if (_f6cd_ != null && _f6cd_._f3290_ != null && _f6cd_.NoInsert)
+            ftCircuit._f2083_._f2082_ = ftCircuit._f2083_.draw_rect = rectangle;
+            if (_f6cd_ != null && _f6cd_._f3290_ != null && _f6cd_._f201d_)
             {
                 foreach (FTComponent ftComponent in ftCircuit.Components)
                 {
@@ -754,7 +754,7 @@ namespace EvviVan
                             if (ftComponent.LinkedComponent == null)
                             {
                                 ftComponent.GraphProps.state = Selected;
-                                ftComponent.GraphProps.origin = new PointD(ftComponent.GraphProps.origin.X - realExtent.X + (double)circuit._f2083_.RealBox.X + (double)(circuit._f2083_.draw_rect.Width / 2) - realExtent.Width / 2.0 - x1, ftComponent.GraphProps.origin.Y - realExtent.Y + (double)circuit._f2083_.RealBox.Y + (double)(circuit._f2083_.draw_rect.Height / 2) - realExtent.Height / 2.0 - y);
+                                ftComponent.GraphProps.origin = new PointD(ftComponent.GraphProps.origin.X - realExtent.X + (double)circuit._f2083_._f2082_.X + (double)(circuit._f2083_.draw_rect.Width / 2) - realExtent.Width / 2.0 - x1, ftComponent.GraphProps.origin.Y - realExtent.Y + (double)circuit._f2083_._f2082_.Y + (double)(circuit._f2083_.draw_rect.Height / 2) - realExtent.Height / 2.0 - y);
                             }
                             ftComponent.GraphProps.OriginBeforeMove = ftComponent.GraphProps.origin;
                             ftComponent.GraphProps.ExtentBeforeMove = ftComponent.GraphProps.extent;
@@ -938,7 +938,7 @@ namespace EvviVan
                                     _f7f0_.Invalidate();
                                     Update();
                                     string circuitTagDescription = "";
-                                    if (_f6cd_.NoInsert)
+                                    if (_f6cd_._f201d_)
                                     {
                                         if (circuit1.ConnectionId > 0L)
                                             circuitTagDescription = circuit1.description;
@@ -982,7 +982,7 @@ namespace EvviVan
                                         }
                                         PromptCircuitDescriptionDialog descriptionDialog = new PromptCircuitDescriptionDialog();
                                         descriptionDialog.descriptionEdit.Text = circuitTagDescription;
-                                        if (_f6cd_.NoInsert)
+                                        if (_f6cd_._f201d_)
                                             descriptionDialog.symbolNameEdit.Visible = descriptionDialog.symbolNameLabel.Visible = false;
                                         else
                                             descriptionDialog.symbolNameEdit.Text = symbolName;
@@ -993,7 +993,7 @@ namespace EvviVan
                                         {
                                             if (descriptionDialog.descriptionEdit.Text != null && descriptionDialog.descriptionEdit.Text.Length > 0)
                                                 circuit1.description = descriptionDialog.descriptionEdit.Text;
-                                            if (_f6cd_.NoInsert)
+                                            if (_f6cd_._f201d_)
                                                 break;
                                             if (!string.IsNullOrEmpty(descriptionDialog.symbolNameEdit.Text) && _f6cd_._f3290_.CircuitExists(descriptionDialog.symbolNameEdit.Text))
                                             {
@@ -1006,7 +1006,7 @@ namespace EvviVan
                                             break;
                                         }
                                     }
-                                    if (_f6cd_.NoInsert)
+                                    if (_f6cd_._f201d_)
                                     {
                                         FTProject selectedProject = ParentWnd.FindProjectForTree(_f6cd_._f3290_);
                                         if (selectedProject != null)

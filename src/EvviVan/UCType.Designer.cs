@@ -1,6 +1,6 @@
 namespace EvviVan
 {
-	public class UCType : System.Windows.Forms.UserControl
+	public partial class UCType : System.Windows.Forms.UserControl
 	{
 		public GalriVia.FTComponent.ComponentGraphics._f2730_ style;
 		public CallBackDelegate callback;

@@ -12,8 +12,10 @@ namespace EvviVan
 	public partial class _c17_
 	{
 		public GalriVia.FTCircuit _f288_ { get { return circuit; } set { circuit = value; } }
-		double _f289_ { get { return min_zoom; } }
-		double _f28a_ { get { return max_zoom; } }
+		public GalriVia.FTCircuit Circuit { get { return circuit; } }
+		GalriVia.FTCircuit pCircuit { get { return circuit; } }
+		internal double _f289_ { get { return min_zoom; } }
+		internal double _f28a_ { get { return max_zoom; } }
 		double _f28b_ { get { return virtual_size_x; } }
 		double _f28c_ { get { return virtual_size_y; } }
 		public double _f28d_() { return GetZoom(); }
@@ -58,7 +60,34 @@ namespace EvviVan
 		public double _f30b_() { return ZoomDefault(); }
 		public double _f315_(double new_zoom, PointD origin) { return SetZoom(new_zoom, origin); }
 		public bool _f319_() { return UpdateScrollSize(); }
-		void _f36a_(object sender, PaintEventArgs e) { DrawPanelPaint(sender, e); }
+		/// <summary>
+		/// Paints the drawing panel: the circuit through its own drawing routine at the current
+		/// zoom, shifted by the scroll position (AutoScrollPosition is negative, so the sheet
+		/// point shown at the panel's top-left is -scroll/zoom), then the rubber band while a
+		/// rectangle selection (_e1c_) is being dragged. _f291_ holds that band in drawing units.
+		/// </summary>
+		void _f36a_(object sender, PaintEventArgs e)
+		{
+			if (_f288_ == null)
+				return;
+			Graphics g = e.Graphics;
+			g.Clear(DrawPanel.BackColor);
+			Point scroll = DrawPanel.AutoScrollPosition;
+			_f288_._f21dd_(g, _f2a7_, new _s19_(-scroll.X / zoom, -scroll.Y / zoom), zoom, true, true,
+				ParentWnd._f7d5_(_f288_), null, null);
+			if (_f28f_ && _f296_ == EditMode._e1c_)
+			{
+				Rectangle band = new Rectangle((int)(_f291_.X * zoom) + scroll.X, (int)(_f291_.Y * zoom) + scroll.Y,
+					(int)(_f291_.Width * zoom), (int)(_f291_.Height * zoom));
+				if (band.Width < 0) { band.X += band.Width; band.Width = -band.Width; }
+				if (band.Height < 0) { band.Y += band.Height; band.Height = -band.Height; }
+				using (Pen pen = new Pen(Color.Gray))
+				{
+					pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
+					g.DrawRectangle(pen, band);
+				}
+			}
+		}
 
 		FTComponent _f3e2_(double x, double y, double zoom, out _f3e0_ edge_type,
 			out int polyline_point_index, out int polyline_line_index, bool groupMode,
@@ -107,7 +136,7 @@ namespace EvviVan
 		List<string> _f4e5_ = new List<string>();
 		int _f4e6_ = -1;
 			// Handlers the designer (PiDWindow.Designer.cs) wires under other names.
-		void GUI_Ereignis_DrawPanel_Paint(object sender, PaintEventArgs e) { DrawPanelPaint(sender, e); }
+		void GUI_Ereignis_DrawPanel_Paint(object sender, PaintEventArgs e) { _f36a_(sender, e); }
 		void GUI_Ereignis_DrawPanel_Maus_Down(object sender, MouseEventArgs e) { _f4db_(sender, e); }
 		void GUI_Ereignis_DrawPanel_Maus_Move(object sender, MouseEventArgs e) { _f403_(sender, e); }
 		void GUI_Ereignis_DrawPanel_Maus_Up(object sender, MouseEventArgs e) { DrawPanel_MouseUp(sender, e); }

@@ -1035,7 +1035,7 @@ namespace EvviVan
                     pageSplitterH.Offset = pos.X / zoom;
                     pageSplitterH.Zoom = zoom;
                     pageSplitterH._f3999_ = _f288_._f210f_._f25c8_;
-                    pageSplitterH._f399a_ = _f288_._f210f_._f25c9_;
+                    pageSplitterH.StopTexts = _f288_._f210f_._f25c9_;
                 }
                 if (SplitterPanelV.Visible)
                 {
@@ -1043,7 +1043,7 @@ namespace EvviVan
                     pageSplitterV.Offset = pos.Y / zoom;
                     pageSplitterV.Zoom = zoom;
                     pageSplitterV._f3999_ = _f288_._f210f_._f25c6_;
-                    pageSplitterV._f399a_ = _f288_._f210f_._f25c7_;
+                    pageSplitterV.StopTexts = _f288_._f210f_._f25c7_;
                 }
             }
             catch

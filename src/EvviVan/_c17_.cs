@@ -169,7 +169,7 @@ namespace EvviVan
 												this.ParentWnd._f80c_,
 												partsLibName,
 												"FluidDraw Demo",
-												this.ParentWnd._f10a8_,
+												_c86_._f10a8_,
 												this._f288_,
 												this.ParentWnd._f11dc_._f114f_,
 												this.ParentWnd._f805_._f6ca_,
@@ -183,8 +183,8 @@ namespace EvviVan
 					_f2ec_ = new PartsListCtrl._c205_(
 												this.ParentWnd._f1214_,
 												this.ParentWnd.InvalidateAllViews,
-												this.ParentWnd._ca8_,
-												this.ParentWnd._ca7_,
+												this.ParentWnd.EditPartsList,
+												this.ParentWnd.ExportPartsList,
 												this._f554_,
 												this.ParentWnd._f309_ ,
 												this.ParentWnd._f1437_,
@@ -407,15 +407,15 @@ namespace EvviVan
 
 			pageSplitterH.StopChangedCallback = new PageSplitter.StopsChangedCallbackDelegate(StopsChanged);
 			pageSplitterH._f3999_ = _f288_._f210f_._f25c8_;
-			pageSplitterH._f399a_ = _f288_._f210f_._f25c9_;
-			pageSplitterH._f399b_ = pageSplitterV.Font.Name;
-			pageSplitterH._f399c_ = pageSplitterV.Font.Size;
+			pageSplitterH.StopTexts = _f288_._f210f_._f25c9_;
+			pageSplitterH.FontName = pageSplitterV.Font.Name;
+			pageSplitterH.FontSize = pageSplitterV.Font.Size;
 
 			pageSplitterV.StopChangedCallback = new PageSplitter.StopsChangedCallbackDelegate(StopsChanged);
 			pageSplitterV._f3999_ = _f288_._f210f_._f25c6_;
-			pageSplitterV._f399a_ = _f288_._f210f_._f25c7_;
-			pageSplitterV._f399b_ = pageSplitterV.Font.Name;
-			pageSplitterV._f399c_ = pageSplitterV.Font.Size;
+			pageSplitterV.StopTexts = _f288_._f210f_._f25c7_;
+			pageSplitterV.FontName = pageSplitterV.Font.Name;
+			pageSplitterV.FontSize = pageSplitterV.Font.Size;
 
 			int offsetx = RulerV.Visible ? RulerV.Width : 0;
 			int offsety = RulerH.Visible ? RulerH.Height : 0;

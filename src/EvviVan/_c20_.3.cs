@@ -252,7 +252,7 @@ namespace EvviVan
             {
                 GalriVia._c1eb_ fileIO = new GalriVia._c1eb_(_f6c8_._f808_);
                 fileIO._f2532_ = "FluidDraw Demo";
-                fileIO._f13b6_ = ParentWnd._f10a8_;
+                fileIO._f13b6_ = _c86_._f10a8_;
                 GalriVia._c1ca_ progress = new GalriVia._c1ca_(GalriVia.SharedResources.TransProg("~TitleWaitWhileSaving"));
                 progress.Show(this);
                 try
@@ -296,7 +296,7 @@ namespace EvviVan
                 GalriVia.FTProject prj = _f6ca_;
                 GalriVia._c1eb_ fileIO = new GalriVia._c1eb_(_f6c8_._f808_);
                 fileIO._f2532_ = "FluidDraw Demo";
-                fileIO._f13b6_ = ParentWnd._f10a8_;
+                fileIO._f13b6_ = _c86_._f10a8_;
                 GalriVia._c1ca_ progress = new GalriVia._c1ca_(GalriVia.SharedResources.TransProg("~TitleWaitWhileSaving"));
                 progress.Show(this);
                 try

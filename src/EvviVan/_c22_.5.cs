@@ -22,7 +22,9 @@ namespace EvviVan
 			_e52_,
 			_e53_,
 			_e54_,
-			_e55_
+			_e55_,
+			OPC,
+			DDE
 		}
 	}
 }

@@ -38,5 +38,12 @@ namespace EvviVan
 		private void _f986_(object sender, EventArgs e) { toolStripButtonUserPaste_Click(sender, e); }
 		private void _f987_(object sender, EventArgs e) { dataGridViewUserLab_SelectionChanged(sender, e); }
 		private void _f988_(object sender, DataGridViewCellEventArgs e) { dataGridViewUserLab_CellContentClick(sender, e); }
+
+		// Methods of _c22_.3.cs and the designer that the other pieces call by their short names.
+		void _ff_() { InitializeComponent(); }
+		void _f60_(TabPage page) { HideTabPage(page); }
+		void _f70_(System.Collections.Generic.List<GalriVia.FTComponent.ComponentAttribute> attribs, bool setup_custom_db_attribs_only) { FillAttributeGrids(attribs, setup_custom_db_attribs_only); }
+		void _f904_(Form ParentDlg) { OpenCircuitProperties(ParentDlg); }
+		void _f905_(GalriVia.FTComponent.DesignatingSystem designatingSystem) { SetDesignatingSystem(designatingSystem); }
 	}
 }

@@ -756,7 +756,7 @@ namespace EvviVan
                 else
                     project = new GalriVia.FTProject("");
 
-                EvviVan.BrowseObjectsCtrl.BrowseAttribs w = new EvviVan.BrowseObjectsCtrl.BrowseAttribs(project, circ, null, true, false, false, false, false, p, -1, null, null);
+                BrowseObjectsCtrl.BrowseAttribs w = new BrowseObjectsCtrl.BrowseAttribs(project, circ, null, true, false, false, false, false, p, -1, null, null);
 
                 DialogResult ret = w.ShowDialog(this);
                 if ((ret == DialogResult.OK) && (w._f6d_ != null))

@@ -111,7 +111,7 @@ namespace EvviVan
             }
         }
 
-        private void InitTriConDropDown()
+        private void _f14b6_()
         {
             _f177c_.TextImageRelation = TextImageRelation.Overlay;
             _ce0_ bmps = new _ce0_();
@@ -398,7 +398,7 @@ namespace EvviVan
             }
         }
 
-        private void OpenPassedFiles()
+        private void _f15dd_()
         {
             try
             {
@@ -450,7 +450,7 @@ namespace EvviVan
             }
         }
 
-        private void ProcessQueuedCommands()
+        private void _f15e1_()
         {
             if (_f15e0_ == null) return;
             if (_f59_) return;

@@ -603,8 +603,8 @@ public partial class _c86_ : System.Windows.Forms.Form {
   private enum _f13d2_ {
     CIRC,
     DXF,
-    _e5b_,
-    _e5c_,
+    XML,
+    TXT,
     BITMAP,
     CT
   }

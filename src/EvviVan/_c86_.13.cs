@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using GalriVia;
@@ -81,5 +82,437 @@ namespace EvviVan
             using (FunctionDiagramGUI.FormFunctionDiagramTNX dlg = new FunctionDiagramGUI.FormFunctionDiagramTNX(tilde_texts ?? new Dictionary<string, string>()))
                 dlg.ShowDialog(this);
         }
+    
+        /// <summary>Puts a file at the top of the recently used files and refreshes their menu.</summary>
+        public void _f1323_(string file_name)
+        {
+            if (string.IsNullOrEmpty(file_name)) return;
+            try
+            {
+                List<string> files = new List<string>();
+                files.Add(file_name);
+                string[] old_files = GetLRUFiles();
+                if (old_files != null)
+                    foreach (string s in old_files)
+                        if (files.Count < MaxLRUItems && string.Compare(s, file_name, StringComparison.OrdinalIgnoreCase) != 0)
+                            files.Add(s);
+                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(RegKeyLRU);
+                if (key != null)
+                {
+                    for (int i = 0; i < files.Count; i++)
+                        key.SetValue(RegStringFile + Convert.ToString(i + 1), files[i]);
+                    key.Close();
+                }
+            }
+            catch { }
+            UpdateLRUFilesMenu();
+        }
+
+        /// <summary>Saves the project being worked on, if there is one.</summary>
+        public void _f10bb_()
+        {
+            if (_f10ba_ != null)
+                SaveProject(_f10ba_);
+            _f1214_();
+        }
+
+        /// <summary>Lifts the write protection of a project file so that the project can be saved.</summary>
+        public void _f13f3_(FTProject Project)
+        {
+            try
+            {
+                if (Project == null || string.IsNullOrEmpty(Project.file_name) || !System.IO.File.Exists(Project.file_name)) return;
+                System.IO.FileAttributes attributes = System.IO.File.GetAttributes(Project.file_name);
+                if ((attributes & System.IO.FileAttributes.ReadOnly) == System.IO.FileAttributes.ReadOnly)
+                    System.IO.File.SetAttributes(Project.file_name, attributes & ~System.IO.FileAttributes.ReadOnly);
+                Project._f201d_ = false;
+            }
+            catch { }
+            _f1214_();
+        }
+
+        /// <summary>Keeps the commands in step with the focused sheet on every check tick.</summary>
+        private void _f153f_()
+        {
+            _f1214_();
+        }
+
+        /// <summary>Opens the view of the circuit's component in its window and makes it current.</summary>
+        public void _f11f3_(FTComponent comp)
+        {
+            if (comp == null) return;
+            foreach (FTProject prj in Projects)
+            {
+                FTCircuit circ;
+                if (prj != null && prj._f3290_ != null && prj._f3e2_(comp.ID, out circ) != null && circ != null)
+                {
+                    _f13e1_(circ, comp.ID);
+                    return;
+                }
+            }
+            foreach (_c17_ sheet in _f10ac_)
+                if (sheet._f288_ != null && sheet._f288_._f3e2_(comp.ID) == comp)
+                {
+                    _f13e1_(sheet._f288_, comp.ID);
+                    return;
+                }
+        }
+
+        /// <summary>As _f11f3_, for the component a connector belongs to.</summary>
+        public void _f11f4_(FTConnector connector)
+        {
+            if (connector != null)
+                _f11f3_(connector.component);
+        }
+
+        /// <summary>Makes the circuit that holds the line current.</summary>
+        public void _f11f5_(FTLine line)
+        {
+            if (line == null) return;
+            foreach (_c17_ sheet in _f10ac_)
+                if (sheet._f288_ != null && sheet._f288_._f3e2_(line.ID) != null)
+                {
+                    _f13e1_(sheet._f288_, line.ID);
+                    return;
+                }
+        }
+
+        /// <summary>The components of the circuit's project, or of the circuit when it is in none.</summary>
+        public FTComponent[] _f11f2_(FTCircuit circ)
+        {
+            if (circ == null) return new FTComponent[0];
+            FTProject prj = _f7d5_(circ);
+            if (prj != null && prj._f3290_ != null)
+                return prj._f3290_._f11f2_();
+            return circ._f11f2_();
+        }
+
+        #region Pages
+        /// <summary>Next page of the focused sheet.</summary>
+        public void _f1351_(object sender, EventArgs e)
+        {
+            if (_f11fc_ == null || _f11fc_._f288_ == null) return;
+            FTCircuit circ = _f11fc_._f288_;
+            if (circ._f1568_ < circ._f203f_())
+                circ._f1568_++;
+            _f1236_(circ);
+            InvalidateAllViews(circ, false);
+        }
+
+        /// <summary>Previous page of the focused sheet.</summary>
+        public void _f1352_(object sender, EventArgs e)
+        {
+            if (_f11fc_ == null || _f11fc_._f288_ == null) return;
+            FTCircuit circ = _f11fc_._f288_;
+            if (circ._f1568_ > 0)
+                circ._f1568_--;
+            _f1236_(circ);
+            InvalidateAllViews(circ, false);
+        }
+
+        /// <summary>First page of the focused sheet (Home key).</summary>
+        public void _f1489_(object sender, EventArgs e)
+        {
+            if (_f11fc_ == null || _f11fc_._f288_ == null) return;
+            FTCircuit circ = _f11fc_._f288_;
+            circ._f1568_ = 0;
+            _f1236_(circ);
+            InvalidateAllViews(circ, false);
+        }
+
+        /// <summary>Last page of the focused sheet (End key).</summary>
+        public void _f1353_(object sender, EventArgs e)
+        {
+            if (_f11fc_ == null || _f11fc_._f288_ == null) return;
+            FTCircuit circ = _f11fc_._f288_;
+            circ._f1568_ = circ._f203f_();
+            _f1236_(circ);
+            InvalidateAllViews(circ, false);
+        }
+
+        /// <summary>Back one page (Backspace key).</summary>
+        public void _f1354_(object sender, EventArgs e)
+        {
+            _f1352_(sender, e);
+        }
+        #endregion
+
+        #region Table and diagram objects
+        /// <summary>Opens the function diagram editor for a functional diagram object.</summary>
+        private void _f154d_(FTCircuit circ, FTComponent comp)
+        {
+            MenuItemViewFunctionDiagram_Click(comp, EventArgs.Empty);
+        }
+
+        /// <summary>The list settings dialog for a table object (parts lists and the other lists).</summary>
+        private void _f1542_(FTCircuit circ, FTComponent c)
+        {
+            if (c != null && c.GraphProps.text_box != null && c.GraphProps.text_box.PartsListSettings != null)
+                EditPartsList(c.GraphProps.text_box.PartsListSettings, null, circ, c);
+        }
+        private void _f1543_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab) { _f1542_(circ, c); }
+        private void _f1544_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab) { _f1542_(circ, c); }
+        private void _f1545_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab) { _f1542_(circ, c); }
+        public void _f1546_(FTCircuit circ, FTComponent c) { _f1542_(circ, c); }
+        private void _f1547_(FTCircuit circ, FTComponent c) { _f1542_(circ, c); }
+        private void _f1549_(FTCircuit circ, FTComponent c) { _f1542_(circ, c); }
+        #endregion
+
+        /// <summary>Opens the product database dialog on the custom database that the menu item names.</summary>
+        private void _f1338_(object sender, EventArgs e)
+        {
+            try
+            {
+                string db_name = (string)((ToolStripItem)sender).Tag;
+                FTCircuit circ = _f11fc_ != null ? _f11fc_._f288_ : null;
+                ManageDataBase._c98_ dlg = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(_f1307_), new ManageDataBase._c98_.SetLastPathDelegate(_f1308_),
+                    new ManageDataBase._c98_.AddCompLibDelegate(_f805_._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(_f805_._f72d_), new ManageDataBase._c98_.GetLibsDelegate(_f805_._f719_), _f10ba_, false, _f80c_, db_name,
+                    _f10a6_, _f10a8_, circ, _f11dc_._f114f_, _f805_._f6ca_, _f11dc_._f115d_, _f11dc_._f1172_, _f11dc_._f1171_, _f11dc_._f116f_, _f11dc_._f1170_);
+                dlg.ShowDialog(this);
+                _f1214_();
+            }
+            catch { }
+        }
+
+        /// <summary>Marks the project as changed after its tree was edited and shows the tree again.</summary>
+        private void _f1476_(FTProject Project)
+        {
+            if (Project == null) return;
+            Project._f215d_ = true;
+            _f13e4_(Project);
+            _f1416_();
+        }
+
+        /// <summary>
+        /// The arrange command of the layout menu: arranges the selection of the focused sheet in
+        /// one undo step; the flag picks the variant arrangement.
+        /// </summary>
+        private void _f144d_(bool variant)
+        {
+            if (_f11fc_ == null || _f11fc_._f288_ == null) return;
+            try
+            {
+                _f11fc_._f544_();
+                _f11fc_._f288_._f21be_();
+                if (!_f11fc_._f55a_(false, variant, false))
+                    _f11fc_._f288_._f21f4_();
+                _f1214_();
+            }
+            catch
+            {
+                _f11fc_._f288_._f21f4_();
+            }
+        }
+
+        /// <summary>
+        /// Asks whether the changed files should be saved before closing; false means the user
+        /// cancelled. Projects with changes are saved as a whole, single circuits one by one.
+        /// </summary>
+        private bool _f141c_(FTProject[] projects, ArrayList circuits)
+        {
+            List<string> names = new List<string>();
+            if (projects != null)
+                foreach (FTProject prj in projects)
+                    if (prj != null && prj._f215d_ && !prj._f201d_)
+                        names.Add(prj.file_name);
+            if (circuits != null)
+                foreach (FTCircuit circ in circuits)
+                    names.Add(circ.file_name);
+            if (names.Count == 0) return true;
+            DialogResult dr = MessageBox.Show(this, SharedResources.TransProg("~QuestionSaveChanges") + Environment.NewLine + Environment.NewLine + string.Join(Environment.NewLine, names.ToArray()),
+                _f10a6_, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (dr == DialogResult.Cancel) return false;
+            if (dr == DialogResult.No) return true;
+            if (projects != null)
+                foreach (FTProject prj in projects)
+                    if (prj != null && prj._f215d_ && !prj._f201d_)
+                        SaveProject(prj);
+            if (circuits != null)
+                foreach (FTCircuit circ in circuits)
+                {
+                    GalriVia._c1eb_ sf = new GalriVia._c1eb_(_f808_);
+                    sf._f387d_(circ.file_name, circ, null, false, _f11ef_, false, null);
+                }
+            return true;
+        }
+
+        /// <summary>
+        /// Closes a project: asks to save its changes, closes the windows of its circuits, takes it
+        /// out of the project windows and releases its lock file. False means the user cancelled.
+        /// </summary>
+        public bool _f1419_(FTProject project)
+        {
+            if (project == null) return true;
+            if (!_f141c_(new FTProject[] { project }, null)) return false;
+            foreach (_c17_ sheet in (ArrayList)_f10ac_.Clone())
+                if (sheet._f288_ != null && project._f3290_ != null && project._f3290_._f20a1_(sheet._f288_))
+                    sheet.Close();
+            Projects.Remove(project);
+            if (prj_wnd != null) prj_wnd._f1419_(project);
+            if (obj_wnd != null) obj_wnd._f1419_(project);
+            _f16a1_(project.file_name);
+            if (_f10ba_ == project)
+                _f10ba_ = Projects.Count > 0 ? Projects[0] : null;
+            _f1416_();
+            _f1214_();
+            return true;
+        }
+
+        /// <summary>Opens a project file, or brings forward the open project of that file.</summary>
+        public FTProject _f13ff_(string file_name)
+        {
+            try
+            {
+                foreach (FTProject prj in Projects)
+                    if (string.Compare(prj.file_name, file_name, StringComparison.OrdinalIgnoreCase) == 0)
+                    {
+                        _f10ba_ = prj;
+                        if (prj_wnd != null) prj_wnd._f1883_(prj);
+                        return prj;
+                    }
+                if (!_f16a2_(file_name)) return null;
+                GalriVia._c1eb_ reader = new GalriVia._c1eb_(_f808_);
+                FTProject project = reader._f385c_(file_name, null);
+                if (project == null) return null;
+                project.file_name = file_name;
+                Projects.Add(project);
+                _f10ba_ = project;
+                _f16a4_(file_name, false);
+                if (prj_wnd != null) prj_wnd._f1883_(project);
+                if (obj_wnd != null) obj_wnd._f1883_(project);
+                _f1416_();
+                _f1214_();
+                return project;
+            }
+            catch
+            {
+                return null;
+            }
+        }
+
+        /// <summary>After the options changed: shows every project again in the project windows.</summary>
+        private void _f1384_(FTProject project, bool refresh_views)
+        {
+            if (project == null) return;
+            _f13e4_(project);
+            if (refresh_views)
+                foreach (_c17_ sheet in _f10ac_)
+                    if (sheet._f288_ != null && project._f3290_ != null && project._f3290_._f20a1_(sheet._f288_))
+                        sheet.Invalidate();
+        }
+
+        /// <summary>Refreshes the project windows after a project was changed (closing included).</summary>
+        public void _f143f_(bool refresh_all)
+        {
+            if (prj_wnd != null)
+                foreach (FTProject prj in Projects)
+                    prj_wnd._f13e4_(prj);
+            if (refresh_all && obj_wnd != null)
+                foreach (FTProject prj in Projects)
+                    obj_wnd._f13e4_(prj);
+            _f1416_();
+        }
+
+
+        /// <summary>Shown by the confirm-save form together with the shared flag it checks.</summary>
+        internal static bool _f1362_;
+
+        /// <summary>Ends the drawing tool that is active (Escape): every tool command is unchecked.</summary>
+        public void _f1238_()
+        {
+            _f10e2_ = _f10e3_ = _f10e4_ = _f10e5_ = false;
+            foreach (ToolStripItem item in MenuItemDraw.DropDownItems)
+                if (item is ToolStripMenuItem) ((ToolStripMenuItem)item).Checked = false;
+            foreach (ToolStripItem item in MenuItemDimension.DropDownItems)
+                if (item is ToolStripMenuItem) ((ToolStripMenuItem)item).Checked = false;
+            foreach (ToolStripItem item in _f1732_.Items)
+                if (item is ToolStripButton) ((ToolStripButton)item).Checked = false;
+            foreach (ToolStripItem item in _f1765_.Items)
+                if (item is ToolStripButton) ((ToolStripButton)item).Checked = false;
+            _f1214_();
+        }
+
+        /// <summary>A sheet became the active one: its project becomes the current project.</summary>
+        public void _f10bd_(_c17_ sheet)
+        {
+            if (sheet == null || sheet._f288_ == null) return;
+            FTProject prj = _f7d5_(sheet._f288_);
+            if (prj != null && _f10ba_ != prj)
+            {
+                _f10ba_ = prj;
+                if (prj_wnd != null) prj_wnd._f1883_(prj);
+            }
+            _f1210_(sheet, true);
+            _f1416_();
+        }
+
+        /// <summary>Shows the circuit in its window (parts list control callback).</summary>
+        public void _f554_(FTCircuit circ)
+        {
+            if (circ != null)
+                _f13e1_(circ, -1);
+        }
+
+        /// <summary>The open project whose file name holds the given kind ("frm": drawing frames).</summary>
+        public FTProject _f16cd_(string kind)
+        {
+            if (string.IsNullOrEmpty(kind)) return null;
+            foreach (FTProject prj in Projects)
+                if (prj != null && !string.IsNullOrEmpty(prj.file_name) &&
+                    System.IO.Path.GetFileNameWithoutExtension(prj.file_name).ToLowerInvariant().Contains(kind.ToLowerInvariant()))
+                    return prj;
+            return null;
+        }
+
+        #region Printing
+        /// <summary>Zoom of the page being printed; fit to paper sets it per page.</summary>
+        public double _f1470_ = 1.0;
+        /// <summary>Scales each page to fit the paper.</summary>
+        public bool _f1471_ = true;
+        /// <summary>Number of pages of the print job, counted by the preview.</summary>
+        public int _f147a_;
+        /// <summary>The circuit the page being printed belongs to.</summary>
+        public FTCircuit _f1479_;
+
+        /// <summary>Print job start: the pages are those of the focused sheet's circuit.</summary>
+        public void _f1486_(object sender, System.Drawing.Printing.PrintEventArgs e)
+        {
+            PrintPageIndex = 0;
+            _f1479_ = (_f11fc_ != null) ? _f11fc_._f288_ : null;
+            PrintPageCount = (_f1479_ != null) ? Math.Max(1, _f1479_._f203f_() + 1) : 0;
+        }
+
+        /// <summary>Prints one page of the circuit; a sender of null only counts the page.</summary>
+        public void _f147c_(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+        {
+            e.HasMorePages = false;
+            if (_f1479_ == null) return;
+            try
+            {
+                int page = PrintPageIndex;
+                if (sender != null)
+                {
+                    RectangleD bounds = _f1479_._f216d_();
+                    double zoom = _f1470_;
+                    if (_f1471_ && bounds.Width > 0 && bounds.Height > 0)
+                        zoom = Math.Min(e.MarginBounds.Width / bounds.Width, e.MarginBounds.Height / bounds.Height);
+                    _f1470_ = zoom;
+                    int current_page = _f1479_._f1568_;
+                    _f1479_._f1568_ = page;
+                    var state = e.Graphics.Save();
+                    e.Graphics.TranslateTransform(e.MarginBounds.Left, e.MarginBounds.Top);
+                    _f1479_._f21dd_(e.Graphics, -1, new GalriVia._s19_(bounds.X, bounds.Y), zoom, false, false, _f7d5_(_f1479_), null, null);
+                    e.Graphics.Restore(state);
+                    _f1479_._f1568_ = current_page;
+                }
+                PrintPageIndex++;
+                e.HasMorePages = PrintPageIndex < PrintPageCount;
+            }
+            catch
+            {
+                e.HasMorePages = false;
+            }
+        }
+        #endregion
     }
 }

@@ -129,8 +129,6 @@ namespace EvviVan
             return null; // unable to open circuit
         }
 
-        // WaitWin Code uses Invoke
-        private delegate string RetypePasswordDlgCallback(GalriVia._c1eb_ xml, string file_name);
         /// <summary>
         /// This is the password callback for _c1eb_. Calls from the loading thread are passed to
         /// the UI thread. It returns null when the file is not protected, when the dialog is closed
@@ -880,7 +878,7 @@ namespace EvviVan
                 _c163_ dlg = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(xml_util._f2cbf_),
                     false); // Initial input for warning flag influences our initial behaviour relating to warnings with this Browser.
 
-                dlg._f310b_ = _f3117_.Bottom;
+                dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
                 dlg._f11c9_ = _f11dc_._f11c9_;
                 dlg._f310a_.AddExtension = true;
                               

@@ -1,8 +1,5 @@
 using GalriVia;
 using EvviVan;
-using EvviVan._c8e_;
-using EvviVan.KnowledgeBase;
-using EvviVan.My.Resources;
 using GrafcetUserControl;
 using Microsoft;
 using Microsoft.VisualBasic;
@@ -14,24 +11,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.CompilerServices;
-using TBN20._c843_;
-using TBN20._c87f_;
-using TBN20._c8a7_;
-using TBN20._c8b4_;
-using TBN20._c8bc_;
-using TBN20._c945_;
-using TBN20._c965_;
-using TBN20._c966_;
-using TBN20._c983_;
-using TBN20._c9f0_;
-using TBN20._c9fd_;
-using TBN20._ca3f_;
-using TBN20._ca60_;
-using TBN20._cac0_;
-using TBN20._cade_;
-using TBN20._cb16_;
-using TBN20._ce9c_;
-using TBN20._cf06_;
 using System.Windows.Forms;
 
 namespace EvviVan
@@ -162,7 +141,7 @@ namespace EvviVan
                     GalriVia.FTCircuit circ = _f11fc_._f288_;
                     if (circ != null && _f11fc_._f2ec_ != null)
                     {
-                        this._ca8_(circ.PartsListSettings, _f11fc_._f2ec_, circ, (GalriVia.FTComponent)null, global::EvviVan._ca8_._f1b1a_._e75_);
+                        this.EditPartsList(circ.PartsListSettings, _f11fc_._f2ec_, circ, (GalriVia.FTComponent)null, global::EvviVan._ca8_._f1b1a_._e75_);
                     }
                 }
                 catch { }
@@ -261,7 +240,7 @@ namespace EvviVan
             _f1214_();
         }
 
-        public void CloseToolWindow()
+        public void _f1441_()
         {
             try
             {
@@ -323,37 +302,37 @@ namespace EvviVan
                 }
             }
         }
-        public void AlignLeft_Click(object sender, EventArgs e)
+        public void _f1446_(object sender, EventArgs e)
         {
             AlignSelection(_c17_._f558_.Left);
         }
 
-        public void AlignCenter_Click(object sender, EventArgs e)
+        public void _f1444_(object sender, EventArgs e)
         {
             AlignSelection(_c17_._f558_._e3e_);
         }
 
-        public void AlignRight_Click(object sender, EventArgs e)
+        public void _f1448_(object sender, EventArgs e)
         {
             AlignSelection(_c17_._f558_.Right);
         }
 
-        public void AlignTop_Click(object sender, EventArgs e)
+        public void _f1443_(object sender, EventArgs e)
         {
             AlignSelection(_c17_._f558_.Top);
         }
 
-        public void AlignMiddle_Click(object sender, EventArgs e)
+        public void _f1445_(object sender, EventArgs e)
         {
             AlignSelection(_c17_._f558_._e3d_);
         }
 
-        public void AlignBottom_Click(object sender, EventArgs e)
+        public void _f1447_(object sender, EventArgs e)
         {
             AlignSelection(_c17_._f558_.Bottom);
         }
 
-        public void ArrangeSelection_Click(object sender, EventArgs e)
+        public void _f1449_(object sender, EventArgs e)
         {
             if (_f11fc_ != null)
             {
@@ -374,7 +353,7 @@ namespace EvviVan
             }
         }
 
-        public void ArrangeSelectionCompact_Click(object sender, EventArgs e)
+        public void _f144b_(object sender, EventArgs e)
         {
             if (_f11fc_ != null)
             {
@@ -394,7 +373,7 @@ namespace EvviVan
             }
         }
 
-        public void ArrangeSelectionVariant_Click(object sender, EventArgs e)
+        public void _f144a_(object sender, EventArgs e)
         {
             if (_f11fc_ != null)
             {
@@ -413,7 +392,7 @@ namespace EvviVan
             }
         }
 
-        public void RunDefault_Click(object sender, EventArgs e)
+        public void _f144c_(object sender, EventArgs e)
         {
             _f144d_(false);
         }

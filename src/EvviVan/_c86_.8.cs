@@ -11,21 +11,9 @@ namespace EvviVan
 	using System.Windows.Forms;
 	using System.Resources;
 
-	using BitMiracle.LibJpeg;
-	using BitMiracle.LibTiff.Classic;
 
-	using Changelog_Namespace;
-	using EvviVan.CommercialDll;
-	using EvviVan.Dialogs;
 	using GalriVia;
-	using FTLib.Dialogs;
-	using FTLib.DrawingObjects;
-	using FTLib.MyInfoDialogs;
-	using FTLib.PropCtrl;
-	using FTLib.Tools;
-	using FTLib.UndoRedo;
 	using FTUpdateDLL;
-	using FTUpdateGUI;
 	using ManageDataBase;
 
 
@@ -39,7 +27,7 @@ namespace EvviVan
 	{
 		private void Settings_Click(object sender, EventArgs e)
 		{
-			Settings(this, _ca1_._f1906_._e48_);
+			_f14b2_(this, _ca1_._f1906_._e48_);
 		}
 		private void setTNG_Click(object sender, EventArgs e)
 		{
@@ -58,7 +46,7 @@ namespace EvviVan
 		/// Shows the settings dialog starting on initialPage. Returns true only when the user
 		/// confirms with OK, and only then are changes applied and options saved.
 		/// </summary>
-		public bool Settings(System.Windows.Forms.Form ParentDlg, _ca1_._f1906_ initialPage)
+		public bool _f14b2_(System.Windows.Forms.Form ParentDlg, _ca1_._f1906_ initialPage)
 		{
 			// The 3D preference is captured before the dialog so a change to it can be detected
 			// afterwards.

@@ -6,7 +6,6 @@ using System.Messaging;
 using System.Windows.Forms;
 using GalriVia;
 using Microsoft.Win32;
-using TBN20;
 using EvviVan;
 using TelriBex;
 

@@ -54,7 +54,7 @@ namespace EvviVan
         public string _f1653_;
         public string _f15de_ = MessageQueuePath;
         public System.Messaging.MessageQueue _f15df_;
-        public List<string> _f15e0_;
+        public List<string> _f15e0_ = new List<string>();
         public object _f10d9_ = new object();
         public object _f13e5_ = new object();
         public object _f132b_;
@@ -70,11 +70,12 @@ namespace EvviVan
         public bool _f157a_, _f157b_, _f157c_;
         public GalriVia._f2e83_ _f157d_;
         public FTUpdateDLL.FTUpdater _f10c8_;
-        public ProgressForm _f10c9_;
+        public GalriVia._c1ca_ _f10c9_;
         public GalriVia._c1ca_ _f6d9_;
         public GalriVia._c1e5_ _f10d2_, _f10d3_, _f10d4_, _f10d5_, _f10d6_;
         public _c9b_ _f10d7_;
-        public ManageDataBase._c8b_ _f80c_;
+        public TelriBex._c210_ _f10ad_;
+        public GalriVia._cec_._sd_[] _f127e_, _f80c_;
         #endregion
 
         #region Background workers and timers
@@ -87,7 +88,7 @@ namespace EvviVan
         private ToolStrip _f17a3_;
         private ToolStripComboBox _f17a4_;
         private ToolStripMenuItem _f10ae_, _f10af_, _f10b0_, _f10b1_;
-        private ToolStripMenuItem _f16f0_, _f1783_, _f177c_;
+        private ToolStripMenuItem _f1783_, _f177c_;
         private ToolStripMenuItem _f16f1_, _f1794_, _f1798_, _f1799_, _f179a_, _f179b_, _f179c_, _f17a2_, _f17b3_;
         private ToolStripMenuItem _f178a_, _f178b_, _f178c_, _f178d_, _f178e_, _f178f_;
         private ToolStripMenuItem _f1735_, _f1736_, _f1737_, _f1738_;

@@ -14,6 +14,11 @@ namespace EvviVan
         /// </summary>
         public partial class _c88_
         {
+            /// <summary>Only the defaults, nothing read from the registry.</summary>
+            public _c88_()
+            {
+            }
+
             #region Drawing defaults
             public bool _f10f1_;
             public bool _f10f2_;
@@ -206,7 +211,6 @@ namespace EvviVan
             #region Options the constructor reads that have no other name
             public bool _f115a_;
             public int _f115b_ = 1;
-            public bool enable_add_ons;
             public bool auto_detect_line_direction = true;
             public bool paste_stick_to_mouse = true;
             public bool show_component_tooltip = true;

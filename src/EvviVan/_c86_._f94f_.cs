@@ -4,10 +4,8 @@ using System.Runtime.InteropServices;
 using GalriVia;
 using System.Collections.Generic;
 using Microsoft.Win32;
-using System.Deployment.Application;
 using System.ComponentModel;
 using System.Collections;
-using OpcRcw.Da;
 using System.IO;
 
 namespace EvviVan

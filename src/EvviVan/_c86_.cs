@@ -298,10 +298,10 @@ namespace EvviVan
 
             try
             {
-                OS._s47_ screen_point = new OS._s47_(p);
+                GalriVia.OS._s47_ screen_point = new GalriVia.OS._s47_(p);
                 // The window under the screen point is taken from the OS, so forms that are not
                 // children of this window can be found as well.
-                IntPtr handle = OS._c1e7_.WindowFromPoint(screen_point);
+                IntPtr handle = GalriVia.OS._c1e7_.WindowFromPoint(screen_point);
 
                 foreach (Form form in _f10eb_)
                 {
@@ -383,7 +383,7 @@ namespace EvviVan
             {
                 if (!sheet.Focused)
                 {
-                    IntPtr hwnd = OS._c1e7_.GetFocus();
+                    IntPtr hwnd = GalriVia.OS._c1e7_.GetFocus();
                     // Walks from the focused control up through its parents; if the sheet is
                     // already an ancestor, focus is already inside the sheet and nothing is
                     // changed.

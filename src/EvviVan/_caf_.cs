@@ -262,7 +262,7 @@ namespace EvviVan
                                         node.ImageIndex = node.SelectedImageIndex = 5; // _f2104_
                                 else if (circ._f2104_)
                                     node.ImageIndex = node.SelectedImageIndex = 7; // library function
-                                else if (circ._f210d_ == FTCircuit.CircuitType._f2110_ ||
+                                else if (circ._f210d_ == FTCircuit._f210c_._f2110_ ||
                                     this.ImageList.Images.Count < 4)
                                     node.ImageIndex = node.SelectedImageIndex = 2;// normal circuit, no diagram
                                 else

@@ -35,5 +35,11 @@ namespace EvviVan
 		private void _f1ec8_(object sender, EventArgs e) { OnSettingsButton6Click(sender, e); }
 		private void _f1ec9_(object sender, EventArgs e) { OnSettingsButton7Click(sender, e); }
 		private void _f1eca_(object sender, EventArgs e) { OnSettingsButton8Click(sender, e); }
+
+		// Methods of CircuitSettingsForm.cs the other pieces call by their short names.
+		void _f1ead_() { fill(); }
+		void _f1ecc_() { ShowResourceText(); }
+
+		private static System.Globalization.NumberFormatInfo _f3a_ = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
 	}
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using _bb_=EvviVan._f584_._f585_;
+using _bb_=EvviVan;
 using DsgnCtrl;
 namespace EvviVan {
 public partial class _cdf_

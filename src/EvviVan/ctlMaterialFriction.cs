@@ -50,7 +50,7 @@ namespace EvviVan
 				try
 				{
 					muBExt = value;
-					this.tbMuB.Text = string.Format(SharedResources._f3a_, "{0:G12}", this.mu_B_ext.GetValue());
+					this.tbMuB.Text = string.Format(SharedResources._f3a_, "{0:G12}", this.mu_B_ext.GetMoUnitValue());
 				}
 				catch { }
 			}
@@ -63,7 +63,7 @@ namespace EvviVan
 				try
 				{
 					muMExt = value;
-					this.tbMuM.Text = string.Format(SharedResources._f3a_, "{0:G12}", this.mu_M_ext.GetValue());
+					this.tbMuM.Text = string.Format(SharedResources._f3a_, "{0:G12}", this.mu_M_ext.GetMoUnitValue());
 				}
 				catch { }
 			}

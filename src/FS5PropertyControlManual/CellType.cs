@@ -15,7 +15,7 @@ namespace FS5PropertyControlManual
 
         LabelCell, 
 
-        TextBoxCell, 
+        _c224_, 
 
         ButtonCell, 
 

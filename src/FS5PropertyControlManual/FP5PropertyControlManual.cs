@@ -1,13 +1,14 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
+using PropertyContainer = FS5PropertyControlManual._cb5_;
 
 namespace FS5PropertyControlManual {
     /// <summary>
     /// Column and row size limits read from one XML element. Each limit is -1 until an attribute
     /// provides a value.
     /// </summary>
-    class LayoutLimits {
+    class _cb2_ {
         private int heightMin, heightMax, descriptionMin, descriptionMax, valueMin, valueMax;
         private int minMaxMin, minMaxMax, unitMin, unitMax, showMin, showMax, buttonMin, buttonMax;
 
@@ -151,7 +152,7 @@ namespace FS5PropertyControlManual {
             }
         }
 
-        public LayoutLimits(XmlAttributeCollection attCol) {
+        public _cb2_(XmlAttributeCollection attCol) {
             // -1 marks every limit as unset. IsEmpty depends on this exact value, so a limit that
             // is given explicitly as -1 counts as unset too.
             heightMax = heightMin = descriptionMax = descriptionMin = valueMin = valueMax 
@@ -283,7 +284,7 @@ namespace FS5PropertyControlManual {
     /// Header texts for the six property columns. The parameterless constructor supplies German
     /// defaults.
     /// </summary>
-    public class ColumnCaptions {
+    public class HeaderNames {
         private string description, value, minMax, unit, show, button;
 
         public string Description {
@@ -350,7 +351,7 @@ namespace FS5PropertyControlManual {
         /// Chains to the default constructor first, so a null attribute keeps its German default
         /// and does not become null.
         /// </summary>
-        public ColumnCaptions(XmlAttribute description, XmlAttribute value, XmlAttribute minMax, XmlAttribute unit, XmlAttribute show, XmlAttribute button) : this() {
+        public HeaderNames(XmlAttribute description, XmlAttribute value, XmlAttribute minMax, XmlAttribute unit, XmlAttribute show, XmlAttribute button) : this() {
             if (description != null) this.description = description.Value;
             if (value != null) this.value = value.Value;
             if (minMax != null) this.minMax = minMax.Value;
@@ -363,7 +364,7 @@ namespace FS5PropertyControlManual {
         /// Takes the strings exactly as given, with no defaults, so a null argument leaves that
         /// caption null.
         /// </summary>
-        public ColumnCaptions(string description, string value, string minMax, string unit, string show, string button) {
+        public HeaderNames(string description, string value, string minMax, string unit, string show, string button) {
             this.description = description;
             this.value = value;
             this.minMax = minMax;
@@ -372,7 +373,7 @@ namespace FS5PropertyControlManual {
             this.button = button;
         }
 
-        public ColumnCaptions() {
+        public HeaderNames() {
             description = "Beschreibung";
             value = "Wert";
             minMax = "Min/Max";
@@ -386,7 +387,7 @@ namespace FS5PropertyControlManual {
     /// Groups the property entries that share a row. Height starts at 0 and is maintained by the
     /// caller.
     /// </summary>
-    class PropertyRow {
+    class _cb3_ {
         private int rowIndex, height;
         internal List<PropertyContainer> Properties;
 
@@ -400,7 +401,7 @@ namespace FS5PropertyControlManual {
             }
         }
 
-        public int Height {
+        public int RowHeight {
             get {
                 return height;
             }
@@ -414,7 +415,7 @@ namespace FS5PropertyControlManual {
         /// Properties is created here and never reassigned in this class, so it is non-null right
         /// after construction.
         /// </summary>
-        public PropertyRow(int index) {
+        public _cb3_(int index) {
             rowIndex = index;
             Properties = new List<PropertyContainer>();
             height = 0;
@@ -425,7 +426,7 @@ namespace FS5PropertyControlManual {
     /// Groups the property entries that share a column. Width starts at 0 and is maintained by the
     /// caller.
     /// </summary>
-    class PropertyColumn {
+    class _cb4_ {
         private int columnIndex, width;
         internal List<PropertyContainer> Properties;
 
@@ -439,7 +440,7 @@ namespace FS5PropertyControlManual {
             }
         }
 
-        public int Width {
+        public int ColumnWidth {
             get {
                 return width;
             }
@@ -449,7 +450,7 @@ namespace FS5PropertyControlManual {
             }
         }
 
-        public PropertyColumn(int index) {
+        public _cb4_(int index) {
             columnIndex = index;
             Properties = new List<PropertyContainer>();
             width = 0;

@@ -114,16 +114,16 @@ namespace FS5PropertyControlManual
             _cb1_ table = this.cell._f1c56_;
             // These are offsets past the outer column and row, which the loops skip. Example:
             // RowIndex 1 with _f1c5b_ 4 visits rows 2 and 3.
-            int x = table.Columns[this.cell.ColumnIndex]._f1c46_, y = table.Rows[this.cell.RowIndex]._f1c43_;
-            for (int i = this.cell.RowIndex + 1; i < this.cell.RowIndex + this.cell._f1c5b_ - 1; i++)
+            int x = table.Columns[this.cell.ColumnIndex].ColumnWidth, y = table.Rows[this.cell.RowIndex].RowHeight;
+            for (int i = this.cell.RowIndex + 1; i < this.cell.RowIndex + this.cell.RowSpan - 1; i++)
             {
-                for (int j = this.cell.ColumnIndex + 1; j < this.cell.ColumnIndex + this.cell.ColumnSpan - 1; x += table.Columns[j]._f1c46_, j++)
+                for (int j = this.cell.ColumnIndex + 1; j < this.cell.ColumnIndex + this.cell.ColumnSpan - 1; x += table.Columns[j].ColumnWidth, j++)
                 {
                     _cb5_ tempCell = table[i, j];
                     // Header cells are never shaded. Only value and show cells are filled: with
                     // _f1c16_ when both enabled flags are set, otherwise with _fc4e_.
                     if (tempCell.Type != CellType.HeaderCell)
-                        if (tempCell._f1c57_ == ColumnType.ValueCell || tempCell._f1c57_ == ColumnType.ShowCell)
+                        if (tempCell.headerCount == ColumnType.ValueCell || tempCell.headerCount == ColumnType.ShowCell)
                             if (tempCell.enabled && tempCell.enabledNew)
                             {
                                 // A spanning cell gets one rectangle over all its columns. j is
@@ -133,15 +133,15 @@ namespace FS5PropertyControlManual
                                 {
                                     int spanWidth = 0;
                                     for (int k = tempCell.ColumnIndex; k < tempCell.ColumnIndex + tempCell.ColumnSpan; k++)
-                                        spanWidth += table.Columns[k]._f1c46_;
+                                        spanWidth += table.Columns[k].ColumnWidth;
                                     // Both paddings are subtracted, which moves the rectangle up
                                     // and left relative to the computed offsets.
-                                    e.Graphics.FillRectangle(_cb1_._f1c16_, x - this._f1c4f_, y - this._f1c4e_, spanWidth, table.Rows[i]._f1c43_);
+                                    e.Graphics.FillRectangle(_cb1_._f1c16_, x - this._f1c4f_, y - this._f1c4e_, spanWidth, table.Rows[i].RowHeight);
                                     j = j + tempCell.ColumnSpan - 1;
-                                    x = x + spanWidth - table.Columns[j]._f1c46_;
+                                    x = x + spanWidth - table.Columns[j].ColumnWidth;
                                 }
                                 else
-                                    e.Graphics.FillRectangle(_cb1_._f1c16_, x - this._f1c4f_, y - this._f1c4e_, table.Columns[j]._f1c46_, table.Rows[i]._f1c43_);
+                                    e.Graphics.FillRectangle(_cb1_._f1c16_, x - this._f1c4f_, y - this._f1c4e_, table.Columns[j].ColumnWidth, table.Rows[i].RowHeight);
                             }
                             else
                             {
@@ -149,18 +149,18 @@ namespace FS5PropertyControlManual
                                 {
                                     int spanWidth = 0;
                                     for (int k = tempCell.ColumnIndex; k < tempCell.ColumnIndex + tempCell.ColumnSpan; k++)
-                                        spanWidth += table.Columns[k]._f1c46_;
-                                    e.Graphics.FillRectangle(_cb1_._fc4e_, x - this._f1c4f_, y - this._f1c4e_, spanWidth, table.Rows[i]._f1c43_);
+                                        spanWidth += table.Columns[k].ColumnWidth;
+                                    e.Graphics.FillRectangle(_cb1_._fc4e_, x - this._f1c4f_, y - this._f1c4e_, spanWidth, table.Rows[i].RowHeight);
                                     j = j + tempCell.ColumnSpan - 1;
-                                    x = x + spanWidth - table.Columns[tempCell.ColumnIndex]._f1c46_;
+                                    x = x + spanWidth - table.Columns[tempCell.ColumnIndex].ColumnWidth;
                                 }
                                 else
-                                    e.Graphics.FillRectangle(_cb1_._fc4e_, x - this._f1c4f_, y - this._f1c4e_, table.Columns[j]._f1c46_, table.Rows[i]._f1c43_);
+                                    e.Graphics.FillRectangle(_cb1_._fc4e_, x - this._f1c4f_, y - this._f1c4e_, table.Columns[j].ColumnWidth, table.Rows[i].RowHeight);
                             }
                 }
                 // Each row restarts at the outer column's width.
-                x = table.Columns[this.cell.ColumnIndex]._f1c46_;
-                y += table.Rows[i]._f1c43_;
+                x = table.Columns[this.cell.ColumnIndex].ColumnWidth;
+                y += table.Rows[i].RowHeight;
             }
             // Runs last so grid lines are not covered by the fills.
             if (this.DrawGrid && this.drawGridHandler != null) this.drawGridHandler(this.cell, e);

@@ -25,7 +25,7 @@ namespace FS5PropertyControlManual
         private bool enabledNew = true;
         private string ident;
 
-        public bool _f1c76_
+        public bool valueButtonEnabled
         {
             get 
             {
@@ -168,7 +168,7 @@ namespace FS5PropertyControlManual
             }
         }
 
-        public List<string> _fc73_
+        public List<string> UnitRange
         {
             get
             {
@@ -183,7 +183,7 @@ namespace FS5PropertyControlManual
             }
         }
 
-        public List<string> _f1c58_
+        public List<string> ValueNames
         {
             get
             {
@@ -196,7 +196,7 @@ namespace FS5PropertyControlManual
             }
         }
 
-        public List<string> _fc70_
+        public List<string> ValueRange
         {
             get
             {
@@ -369,7 +369,7 @@ namespace FS5PropertyControlManual
             if (this.ShowChecked != null) this.ShowChecked(sender == null ? this : sender, e);
         }
 
-        public bool _f1c7a_(ColumnType r, int span)
+        public bool setSpan(ColumnType r, int span)
         {
             // Returns true only when the value cell's span actually changed. A description span is
             // set without reporting, and the other cell kinds are ignored.

@@ -54,28 +54,28 @@ namespace FS5PropertyControlManual
             this._fc47_ = false;
         }
 
-        public void _fc68_(_c3f_ headerNames)
+        public void _fc68_(HeaderNames headerNames)
         {
-            this.table._fc68_(headerNames);
+            this.table.updateGroupHead(headerNames);
         }
 
         public void _f183f_(bool force)
         {
             this._fc47_ = true;
-            this.table._f183f_(force);
+            this.table.format(force);
             this._fc47_ = false;
         }
 
         public void _fc64_(string xmlText, bool resetFlags)
         {
             this._fc47_ = true;
-            this.table._fc64_(xmlText, resetFlags);
+            this.table.updateXML(xmlText, resetFlags);
             this._fc47_ = false;
         }
 
-        public _c3f_ _c3f_
+        public HeaderNames _c3f_
         {
-            get { return this.table._c3f_; }
+            get { return this.table.HeaderNames; }
         }
 
         public _c3e_ this[string ident]
@@ -118,9 +118,9 @@ namespace FS5PropertyControlManual
         /// </summary>
         IEnumerator IEnumerable.GetEnumerator()
         {
-            if (this.table._c3e_ != null)
+            if (this.table.ParameterProperties != null)
             {
-                using (var enumerator = this.table._c3e_.Values.GetEnumerator())
+                using (var enumerator = this.table.ParameterProperties.Values.GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {

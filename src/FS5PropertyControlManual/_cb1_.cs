@@ -6,14 +6,15 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using System.Xml;
+using ColumnIndex = FS5PropertyControlManual.ColumnType;
 
 namespace FS5PropertyControlManual
 {
     internal class _cb1_
     {
-        public static Brush WINDOW = SystemBrushes.Window;
-        public static Brush CONTROL = SystemBrushes.Control;
-        public static Color WINCOLOR = SystemColors.Window;
+        public static Brush _f1c16_ = SystemBrushes.Window;
+        public static Brush _fc4e_ = SystemBrushes.Control;
+        public static Color _f1c17_ = SystemColors.Window;
         public static Color DISCOLOR = SystemColors.Control;
 
         private int rowCount;
@@ -37,12 +38,12 @@ namespace FS5PropertyControlManual
         public int RowCount { get { return rowCount; } set { rowCount = value; } }
 
         private bool needReformat;
-        internal bool NeedPropReformat { get { return needReformat; } set { needReformat = value; } }
+        internal bool _f1c1e_ { get { return needReformat; } set { needReformat = value; } }
 
-        public FluidMPT mpt;
-        public _cb1_(FluidMPT mpt)
+        public _c99_ _f1c18_;
+        public _cb1_(_c99_ mpt)
         {
-            this.mpt = mpt;
+            this._f1c18_ = mpt;
         }
 
         // Indexer für Datenzugriff über Row- und Column-Index
@@ -69,7 +70,7 @@ namespace FS5PropertyControlManual
         }
 
         // Reads the xml-File
-        internal Button buttonPushedControl;
+        internal Button _f1c1c_;
         internal bool formatingDone = false;
         public bool readXML(string xmlText, Control parent)
         {
@@ -95,7 +96,7 @@ namespace FS5PropertyControlManual
             this.Columns.Clear();
             this.Rows.Clear();
             this.ParameterProperties.Clear();
-            this.buttonPushedControl = null;
+            this._f1c1c_ = null;
 
             // Count the colums and Rows and create an Array with the dimensions
             int colCount = 0;
@@ -171,7 +172,7 @@ namespace FS5PropertyControlManual
                 {
                     if (resetFlags == true)
                     {
-                        if (paramProp.spanVisible == false) { paramProp.spanVisible = true; this.needReformat = false; }
+                        if (paramProp.Visible == false) { paramProp.Visible = true; this.needReformat = false; }
                         if (paramProp.Enabled == false) { paramProp.Enabled = true; this.needReformat = false; }
                         if (paramProp.valueButtonEnabled == false) { paramProp.valueButtonEnabled = true; this.needReformat = false; }
                     }
@@ -596,7 +597,7 @@ namespace FS5PropertyControlManual
 
                     // Calls recursively setValues to all child elements
                     foreach (XmlNode child in node.ChildNodes)
-                        this.setValues(child, ref col, ref row, groupCell.Control, sizeNew.isDefault() ? sizeColl : sizeNew);
+                        this.setValues(child, ref col, ref row, groupCell.Control, sizeNew.IsEmpty() ? sizeColl : sizeNew);
 
                     col--;  row++;
                     groupCell.RowSpan = (row - groupCell.RowIndex) + 1;
@@ -659,10 +660,10 @@ namespace FS5PropertyControlManual
                                 // if there is a widthCollector, save the node-size of this collector
                                 if (sizeColl != null)
                                 {
-                                    curCell.PreferedWidth = sizeColl.decriptionCellPreferedWidth;
-                                    curCell.SizeType = sizeColl.descriptionCellSizeType;
-                                    curCell.MaxWidth = sizeColl.descriptionCellMaximumWidth;
-                                    curCell.WidthCollector = sizeColl.descriptionCellWidthCollector;
+                                    curCell._f1c5e_ = sizeColl.HeightMin;
+                                    curCell._f1c43_ = sizeColl.HeightMax;
+                                    curCell._f1c46_ = sizeColl.DescriptionMax;
+                                    curCell._f1c5f_ = sizeColl.DescriptionMin;
                                 }
                                 curCell.Type = CellType.LabelCell;
                                 curCell.headerCount = ColumnIndex.DescriptionCell;
@@ -684,9 +685,9 @@ namespace FS5PropertyControlManual
                                 if (node.Attributes["layout-style"] != null)
                                 {
                                     if (node.Attributes["value-range"] != null)
-                                        curCell.ValueRange.AddRange(node.Attributes["value-range"].Value.Split(','));
+                                        curCell._fc70_.AddRange(node.Attributes["value-range"].Value.Split(','));
                                     if (node.Attributes["value-names"] != null)
-                                        curCell.ValueNames.AddRange(node.Attributes["value-names"].Value.Split(','));
+                                        curCell._f1c58_.AddRange(node.Attributes["value-names"].Value.Split(','));
 
                                     if (node.Attributes["layout-style"].Value == "RadioButton")
                                         curCell.Type = CellType.RadioButtonCell;
@@ -698,21 +699,21 @@ namespace FS5PropertyControlManual
                                 // if there is no value-style, create an editable textbox
                                 else
                                 {
-                                    curCell.Type = CellType.TextBoxCell;
+                                    curCell.Type = CellType._c224_;
                                     if (node.Attributes["value-button"] != null)
                                     {
                                         bool valuebutton;
                                         if (bool.TryParse(node.Attributes["value-button"].Value, out valuebutton))
-                                            curCell.valueButton = valuebutton;
+                                            curCell._f1c54_ = valuebutton;
                                     }
                                 }
                                 // if there is a widthCollector, save the node-size of this collector
                                 if (sizeColl != null)
                                 {
-                                    curCell.PreferedWidth = sizeColl.decriptionCellPreferedWidth;
-                                    curCell.SizeType = sizeColl.descriptionCellSizeType;
-                                    curCell.MaxWidth = sizeColl.valueCellMaximumWidth;
-                                    curCell.WidthCollector = sizeColl.valueCellWidthCollector;
+                                    curCell._f1c5e_ = sizeColl.HeightMin;
+                                    curCell._f1c43_ = sizeColl.HeightMax;
+                                    curCell._f1c46_ = sizeColl.ValueMax;
+                                    curCell._f1c5f_ = sizeColl.ValueMin;
                                 }
                                 curCell.headerCount = ColumnIndex.ValueCell;
                                 // now for the visible state of the value, check if there is an "enabled"-note
@@ -720,7 +721,7 @@ namespace FS5PropertyControlManual
                                 {
                                     bool en;
                                     if (bool.TryParse(node.Attributes["enabled"].Value, out en))
-                                        curCell.changeEnable(en);
+                                        curCell._f1c69_(en);
                                 }
                             }
                             break;
@@ -739,10 +740,10 @@ namespace FS5PropertyControlManual
                                 // if there is a widthCollector, save the node-size of this collector
                                 if (sizeColl != null)
                                 {
-                                    curCell.PreferedWidth = sizeColl.decriptionCellPreferedWidth;
-                                    curCell.SizeType = sizeColl.descriptionCellSizeType;
-                                    curCell.MaxWidth = sizeColl.minMaxCellMaximumWidth;
-                                    curCell.WidthCollector = sizeColl.minMaxCellWidthCollector;
+                                    curCell._f1c5e_ = sizeColl.HeightMin;
+                                    curCell._f1c43_ = sizeColl.HeightMax;
+                                    curCell._f1c46_ = sizeColl.MinMaxMax;
+                                    curCell._f1c5f_ = sizeColl.MinMaxMin;
                                 }
                                 curCell.Type = CellType.LabelCell;
                                 curCell.headerCount = ColumnIndex.MinMaxCell;
@@ -766,7 +767,7 @@ namespace FS5PropertyControlManual
                                     // if there are more then one unit avalilable, create a combobox
                                     if (node.Attributes["unit-range"].Value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length > 1)
                                     {
-                                        curCell.ValueRange.AddRange(node.Attributes["unit-range"].Value.Split(','));
+                                        curCell._fc70_.AddRange(node.Attributes["unit-range"].Value.Split(','));
                                         curCell.Type = CellType.ComboBoxCell;
                                     }
                                     else
@@ -775,10 +776,10 @@ namespace FS5PropertyControlManual
                                 // if there is a widthCollector, save the node-size of this collector
                                 if (sizeColl != null)
                                 {
-                                    curCell.PreferedWidth = sizeColl.decriptionCellPreferedWidth;
-                                    curCell.SizeType = sizeColl.descriptionCellSizeType;
-                                    curCell.MaxWidth = sizeColl.unitCellMaximumWidth;
-                                    curCell.WidthCollector = sizeColl.unitCellWidthCollector;
+                                    curCell._f1c5e_ = sizeColl.HeightMin;
+                                    curCell._f1c43_ = sizeColl.HeightMax;
+                                    curCell._f1c46_ = sizeColl.UnitMax;
+                                    curCell._f1c5f_ = sizeColl.UnitMin;
                                 }
                                 curCell.headerCount = ColumnIndex.UnitCell;
                             }
@@ -798,10 +799,10 @@ namespace FS5PropertyControlManual
                                 // if there is a widthCollector, save the node-size of this collector
                                 if (sizeColl != null)
                                 {
-                                    curCell.PreferedWidth = sizeColl.decriptionCellPreferedWidth;
-                                    curCell.SizeType = sizeColl.descriptionCellSizeType;
-                                    curCell.MaxWidth = sizeColl.showCellMaximumWidth;
-                                    curCell.WidthCollector = sizeColl.showCellWidthCollector;
+                                    curCell._f1c5e_ = sizeColl.HeightMin;
+                                    curCell._f1c43_ = sizeColl.HeightMax;
+                                    curCell._f1c46_ = sizeColl.ShowMax;
+                                    curCell._f1c5f_ = sizeColl.ShowMin;
                                 }
                                 curCell.Type = CellType.CheckBoxCell;
                                 curCell.headerCount = ColumnIndex.ShowCell;
@@ -822,10 +823,10 @@ namespace FS5PropertyControlManual
                                 // if there is a widthCollector, save the node-size of this collector
                                 if (sizeColl != null)
                                 {
-                                    curCell.PreferedWidth = sizeColl.decriptionCellPreferedWidth;
-                                    curCell.SizeType = sizeColl.descriptionCellSizeType;
-                                    curCell.MaxWidth = sizeColl.buttonCellMaximumWidth;
-                                    curCell.WidthCollector = sizeColl.buttonCellWidthCollector;
+                                    curCell._f1c5e_ = sizeColl.HeightMin;
+                                    curCell._f1c43_ = sizeColl.HeightMax;
+                                    curCell._f1c46_ = sizeColl.ButtonMax;
+                                    curCell._f1c5f_ = sizeColl.ButtonMin;
                                 }
                                 curCell.Type = CellType.ButtonCell;
                                 curCell.headerCount = ColumnIndex.ButtonCell;
@@ -840,7 +841,7 @@ namespace FS5PropertyControlManual
                 _c3e_ paramProp = new _c3e_(ident, this.cells[row, col], this.cells[row, col + 1], this.cells[row, col + 2],
                                             this.cells[row, col + 3], this.cells[row, col + 4], this.cells[row, col + 5]);
 
-                if (mpt == null || paramProp == null)
+                if (_f1c18_ == null || paramProp == null)
                     return false;
 
                 // If Enabled/Visible is presented, then set it in the paramProp
@@ -865,10 +866,10 @@ namespace FS5PropertyControlManual
                 }
 
                 // set the value button function, unit changed function and value changed function
-                paramProp.ButtonClicked += new EventHandler<_c41_>(this.mpt.propertyButton_Click);
-                paramProp.ShowChecked += new EventHandler<_c46_>(mpt.showChanged);
-                paramProp.UnitChanged += new EventHandler<_c44_>(this.mpt.unitChanged);
-                paramProp.ValueChanged += new EventHandler<_c43_>(this.mpt.valueChanged);
+                paramProp.ButtonClicked += new EventHandler<_c41_>(this._f1c18_._f1840_);
+                paramProp.ShowChecked += new EventHandler<_c46_>(_f1c18_._f1843_);
+                paramProp.UnitChanged += new EventHandler<_c44_>(this._f1c18_._f1842_);
+                paramProp.ValueChanged += new EventHandler<_c43_>(this._f1c18_._f1841_);
 
                 // and add the newly created paramProp manual to the list
                 try
@@ -896,7 +897,7 @@ namespace FS5PropertyControlManual
         internal void format(bool force)
         {
             if (!needReformat || force)
-                format((Control)mpt);
+                format((Control)_f1c18_);
         }
 
         //sets the right colum- and rowspan
@@ -932,7 +933,7 @@ namespace FS5PropertyControlManual
                         _cb5_ groupCell = cellsTmp[row, col];
                         if (groupCell != null)
                         {
-                            Size cellSize = groupCell.getCellSize(graphics);
+                            Size cellSize = groupCell._f1c60_(graphics);
                             if ((groupCell.RowIndex >= this.rowCount) || (groupCell.ColumnIndex >= this.columnCount))
                                 return false;
 
@@ -962,7 +963,7 @@ namespace FS5PropertyControlManual
                 int totalRowHeigth = 0;
                 foreach (_cb3_ row in this.rows)
                     totalRowHeigth += row.RowHeight;
-                if (this.mpt.VerticalScroll.Visible || (this.mpt.Size.Height <= totalRowHeigth))
+                if (this._f1c18_.VerticalScroll.Visible || (this._f1c18_.Size.Height <= totalRowHeigth))
                     totalColWidth += (SystemInformation.VerticalScrollBarWidth + 3);
                 diffToFit = (int)((double)(parent.Size.Width - totalColWidth - 3) / (double)collumWidthMod);
                 if (diffToFit < 0)
@@ -1000,7 +1001,7 @@ namespace FS5PropertyControlManual
                             for (int c = 0; c < curCell.ColumnSpan; c++)
                                 cellWidth += this.Columns[curCell.ColumnIndex + c].ColumnWidth;
 
-                            curCell.updateMargins(new Rectangle(leftMargin, topMargin, cellWidth, cellHeigth), this.mpt.HorizontalScroll.Value, this.mpt.VerticalScroll.Value);
+                            curCell._f1c62_(new Rectangle(leftMargin, topMargin, cellWidth, cellHeigth), this._f1c18_.HorizontalScroll.Value, this._f1c18_.VerticalScroll.Value);
                             if ((curCell.Type == CellType.GroupCell)
                                 || (curCell.Type == CellType.PanelCell))
                                 groupCells.Add(curCell);
@@ -1017,7 +1018,7 @@ namespace FS5PropertyControlManual
                     for (int col = cellsTmp.GetLowerBound(1); col <= upperBound2; col++)
                     {
                         _cb5_ curCell = cellsTmp[row, col];
-                        curCell.setField();
+                        curCell._f1c65_();
                     }
                 }
 
@@ -1037,7 +1038,7 @@ namespace FS5PropertyControlManual
         }
 
         // draw the grid around the groupcell
-        internal bool drawGrid(_cb5_ groupCell, PaintEventArgs e)
+        internal bool _f1c2a_(_cb5_ groupCell, PaintEventArgs e)
         {
             Graphics graphics = e.Graphics;
             using (Pen pen = new Pen(SystemBrushes.ControlDark, 1))
@@ -1080,7 +1081,7 @@ namespace FS5PropertyControlManual
                 height = 0;
                 for (int newrow = groupCell.RowIndex + 1; newrow < groupCell.RowIndex + groupCell.RowSpan - 1; newrow++)
                 {
-                    _cb5_ thisCell = groupCell.grafGrid[newrow, newcol];
+                    _cb5_ thisCell = groupCell._f1c56_[newrow, newcol];
                     if ((thisCell.ColumnSpan != 1) || (thisCell.Type == CellType.MultiCell))
                     {
                         graphics.DrawLine(pen, width + this.Columns[newcol].ColumnWidth + onceline, sheight + onceline, width + this.Columns[newcol].ColumnWidth + onceline, sheight + height + onceline);

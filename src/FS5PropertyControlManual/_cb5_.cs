@@ -148,7 +148,7 @@ namespace FS5PropertyControlManual
 
         internal _cb1_ _f1c56_ { get { return ownerTable; } }
 
-        public ColumnType _f1c57_
+        public ColumnType headerCount
         {
             get { return role; }
             set { role = value; }
@@ -393,7 +393,7 @@ namespace FS5PropertyControlManual
         /// <summary>
         /// This cell's location will always be aligned with some other cell, default = none.
         /// </summary>
-        public Control _f1c5a_
+        public Control parent
         {
             get { return controlToAlign; }
             set { controlToAlign = value;  }
@@ -467,7 +467,7 @@ namespace FS5PropertyControlManual
         #endregion Value
 
         #region _f1c5b_
-        public int _f1c5b_
+        public int RowSpan
         {
             get { return rowSpan; }
             set { rowSpan = value; }
@@ -521,7 +521,7 @@ namespace FS5PropertyControlManual
         /// Used internally to paint the cells. This is the height (in pixels)
         /// that this cell would need if it were not resized.
         /// </summary>
-        public int _f1c5c_
+        public int CellHeight
         {
             get { return neededHeight; }
             set { neededHeight = value; }
@@ -533,7 +533,7 @@ namespace FS5PropertyControlManual
         /// Used internally to paint the cells. This is the width (in pixels)
         /// that this cell would need if it were not resized.
         /// </summary>
-        public int _f1c5d_
+        public int CellWidth
         {
             get { return neededWidth; }
             set { neededWidth = value; }
@@ -1145,7 +1145,7 @@ namespace FS5PropertyControlManual
             }
             // A redraw is skipped while the table's _f1c1d_ flag is set, which lets batch updates
             // repaint only once.
-            if(!ownerTable._f1c1d_ && controlToAlign != null) controlToAlign.Invalidate();
+            if(!ownerTable.formatingDone && controlToAlign != null) controlToAlign.Invalidate();
         }
         #endregion _f1c69_
 
@@ -1183,7 +1183,7 @@ namespace FS5PropertyControlManual
         {
             // The value button is only offered for value cells of the text-with-button type. For
             // any other cell the request is ignored.
-            if(_f1c57_ == ColumnType.ValueCell
+            if(headerCount == ColumnType.ValueCell
                 && Type == CellType._c224_)
                 this._f1c54_ = showValueButton;
         }

@@ -115,16 +115,16 @@ namespace FS5PropertyControlManual
             // x and y begin at the width of the first column and the height of the first row. The
             // loops skip the outer ring of rows and columns. Example: RowIndex 2 with _f1c5b_ 5
             // visits rows 3 to 5; ColumnIndex 0 with span 4 visits columns 1 and 2.
-            int x = table.Columns[this.cell.ColumnIndex]._f1c46_, y = table.Rows[this.cell.RowIndex]._f1c43_;
-            for (int i = this.cell.RowIndex + 1; i < this.cell.RowIndex + this.cell._f1c5b_ - 1; i++)
+            int x = table.Columns[this.cell.ColumnIndex].ColumnWidth, y = table.Rows[this.cell.RowIndex].RowHeight;
+            for (int i = this.cell.RowIndex + 1; i < this.cell.RowIndex + this.cell.RowSpan - 1; i++)
             {
-                for (int j = this.cell.ColumnIndex + 1; j < this.cell.ColumnIndex + this.cell.ColumnSpan - 1; x += table.Columns[j]._f1c46_, j++)
+                for (int j = this.cell.ColumnIndex + 1; j < this.cell.ColumnIndex + this.cell.ColumnSpan - 1; x += table.Columns[j].ColumnWidth, j++)
                 {
                     _cb5_ tempCell = table[i, j];
                     // Header cells are never shaded. The _f1c16_ brush needs both enabled flags;
                     // otherwise _fc4e_ is used.
                     if (tempCell.Type != CellType.HeaderCell)
-                        if (tempCell._f1c57_ == ColumnType.ValueCell || tempCell._f1c57_ == ColumnType.ShowCell)
+                        if (tempCell.headerCount == ColumnType.ValueCell || tempCell.headerCount == ColumnType.ShowCell)
                             if (tempCell.enabled && tempCell.enabledNew)
                             {
                                 // A spanning cell is filled once across the sum of its column
@@ -134,15 +134,15 @@ namespace FS5PropertyControlManual
                                 {
                                     int spanWidth = 0;
                                     for (int k = tempCell.ColumnIndex; k < tempCell.ColumnIndex + tempCell.ColumnSpan; k++)
-                                        spanWidth += table.Columns[k]._f1c46_;
+                                        spanWidth += table.Columns[k].ColumnWidth;
                                     // Shifted left by the left padding; unlike the panel variant,
                                     // y is not shifted.
-                                    e.Graphics.FillRectangle(_cb1_._f1c16_, x - this._f1c4f_, y, spanWidth, table.Rows[i]._f1c43_);
+                                    e.Graphics.FillRectangle(_cb1_._f1c16_, x - this._f1c4f_, y, spanWidth, table.Rows[i].RowHeight);
                                     j = j + tempCell.ColumnSpan - 1;
-                                    x = x + spanWidth - table.Columns[j]._f1c46_;
+                                    x = x + spanWidth - table.Columns[j].ColumnWidth;
                                 }
                                 else
-                                    e.Graphics.FillRectangle(_cb1_._f1c16_, x - this._f1c4f_, y, table.Columns[j]._f1c46_, table.Rows[i]._f1c43_);
+                                    e.Graphics.FillRectangle(_cb1_._f1c16_, x - this._f1c4f_, y, table.Columns[j].ColumnWidth, table.Rows[i].RowHeight);
                             }
                             else
                             {
@@ -150,18 +150,18 @@ namespace FS5PropertyControlManual
                                 {
                                     int spanWidth = 0;
                                     for (int k = tempCell.ColumnIndex; k < tempCell.ColumnIndex + tempCell.ColumnSpan; k++)
-                                        spanWidth += table.Columns[k]._f1c46_;
-                                    e.Graphics.FillRectangle(_cb1_._fc4e_, x - this._f1c4f_, y, spanWidth, table.Rows[i]._f1c43_);
+                                        spanWidth += table.Columns[k].ColumnWidth;
+                                    e.Graphics.FillRectangle(_cb1_._fc4e_, x - this._f1c4f_, y, spanWidth, table.Rows[i].RowHeight);
                                     j = j + tempCell.ColumnSpan - 1;
-                                    x = x + spanWidth - table.Columns[tempCell.ColumnIndex]._f1c46_;
+                                    x = x + spanWidth - table.Columns[tempCell.ColumnIndex].ColumnWidth;
                                 }
                                 else
-                                    e.Graphics.FillRectangle(_cb1_._fc4e_, x - this._f1c4f_, y, table.Columns[j]._f1c46_, table.Rows[i]._f1c43_);
+                                    e.Graphics.FillRectangle(_cb1_._fc4e_, x - this._f1c4f_, y, table.Columns[j].ColumnWidth, table.Rows[i].RowHeight);
                             }
                 }
                 // x returns to its starting offset for every row, while y accumulates row heights.
-                x = table.Columns[this.cell.ColumnIndex]._f1c46_;
-                y += table.Rows[i]._f1c43_;
+                x = table.Columns[this.cell.ColumnIndex].ColumnWidth;
+                y += table.Rows[i].RowHeight;
             }
             // The grid is drawn after the fills so its lines stay on top.
             if (this.DrawGrid && this.drawGridHandler != null) this.drawGridHandler(this.cell, e);

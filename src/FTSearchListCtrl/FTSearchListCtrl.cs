@@ -16,11 +16,11 @@ namespace FTSearchListCtrl
         private const int COL_IDX_COLUMN = 0;
         private const int COL_IDX_WIDTH = 2;
 
-        public event EventHandler<EventFTSearch> ButtonOKPressed;
+        public event EventHandler<SelectionEventArgs> ButtonOKPressed;
         public event EventHandler<EventArgs> ButtonClosePressed;
         public event EventHandler<EventArgs> SearchFinished;
         public event EventHandler<EventArgs> SearchStarted;
-        public event EventHandler<EventFTSearch> UserSelectedItem;
+        public event EventHandler<SelectionEventArgs> UserSelectedItem;
 
         private string[][] _searchData = null;
 
@@ -32,7 +32,7 @@ namespace FTSearchListCtrl
         private bool _loadingResults = false;
         private Exception _error = null;
         private int[] _searchActiveInCols = null;
-        private DGVSettings initialSettings = null;
+        private ListViewState initialSettings = null;
 
         public FTSearchListCtrl()
         {
@@ -60,10 +60,10 @@ namespace FTSearchListCtrl
                     return;
                 }
 
-                SearchParams ep = new SearchParams();
-                ep.searchText = strUserInput;
-                ep.hashPartLength = this.hashParts;
-                ep.srcData = this._searchData;
+                ListDataEventArgs ep = new ListDataEventArgs();
+                ep.Text = strUserInput;
+                ep.Items = this.hashParts;
+                ep.RowValues = this._searchData;
 
                 OnSearchStarted(this, EventArgs.Empty);
 
@@ -134,11 +134,11 @@ namespace FTSearchListCtrl
 
         private void InvokeEventOKPressed(object sender, EventArgs e)
         {
-            EventFTSearch args = GetCurrentSelection();
+            SelectionEventArgs args = GetCurrentSelection();
             InvokeEventOKPressed(sender, args);
         }
 
-        private void InvokeEventOKPressed(object sender, EventFTSearch e)
+        private void InvokeEventOKPressed(object sender, SelectionEventArgs e)
         {
             if (ButtonOKPressed != null)
                 ButtonOKPressed(sender, e);
@@ -168,7 +168,7 @@ namespace FTSearchListCtrl
         }
 
 
-        private void InvokeEventUserSelectedItem(object sender, EventFTSearch e)
+        private void InvokeEventUserSelectedItem(object sender, SelectionEventArgs e)
         {
             this.UpdateControls();
 
@@ -198,17 +198,17 @@ namespace FTSearchListCtrl
             try
             {
                 // create empty event params 
-                SearchParams ep = null;
+                ListDataEventArgs ep = null;
                 int[] indexes = null;
 
                 // if passed parameters are ok, proceed searching
-                if (e.Argument is SearchParams)
+                if (e.Argument is ListDataEventArgs)
                 {
-                    ep = (SearchParams)e.Argument;
-                    indexes = this.Search(ep.searchText, ep.hashPartLength, ep._fromRow);
-                    ep._indexes = indexes;
+                    ep = (ListDataEventArgs)e.Argument;
+                    indexes = this.Search(ep.Text, ep.Items, ep.Count);
+                    ep.RowIndexes = indexes;
 
-                    ep.rows = _GetDGVRows(ep.srcData, indexes);
+                    ep.GridRows = _GetDGVRows(ep.RowValues, indexes);
                 }
 
                 // Checked after building rows so a search overtaken by newer input delivers
@@ -235,12 +235,12 @@ namespace FTSearchListCtrl
             {
                 if (!e.Cancelled && e.Result != null)
                 {
-                    if (e.Result is SearchParams)
+                    if (e.Result is ListDataEventArgs)
                     {
-                        SearchParams ep = (SearchParams)e.Result;
-                        this._DisplayDGVSearchResults(ep.srcData, ep.rows);
+                        ListDataEventArgs ep = (ListDataEventArgs)e.Result;
+                        this._DisplayDGVSearchResults(ep.RowValues, ep.GridRows);
 
-                        this._resultRowIndexes = ep._indexes;
+                        this._resultRowIndexes = ep.RowIndexes;
                     }
                 }
                 else
@@ -639,9 +639,9 @@ namespace FTSearchListCtrl
         /// <summary>
         /// Returns user data, data that he selected in dgvResults. Returns two-dim array of selected values.
         /// </summary>
-        public EventFTSearch GetCurrentSelection()
+        public SelectionEventArgs GetCurrentSelection()
         {
-            EventFTSearch args = null;
+            SelectionEventArgs args = null;
             try
             {
                 if (this.dgvResults.SelectedRows != null && this.dgvResults.SelectedCells != null)
@@ -659,7 +659,7 @@ namespace FTSearchListCtrl
                         if ((selCell.Value != null) && (selCell.ColumnIndex == 0))
                             resultStrings.Add(selCell.Value.ToString());
                     }
-                    args = new EventFTSearch(resultInts.ToArray(), resultStrings.ToArray());
+                    args = new SelectionEventArgs(resultInts.ToArray(), resultStrings.ToArray());
                 }
             }
             catch (Exception ex)
@@ -687,7 +687,7 @@ namespace FTSearchListCtrl
                 // next search.
                 this.initialSettings = this.GetCurrentDGVSettings();
         
-                EventFTSearch args = GetCurrentSelection();
+                SelectionEventArgs args = GetCurrentSelection();
                 InvokeEventUserSelectedItem(this, args);                
             } 
             catch (Exception ex)
@@ -703,7 +703,7 @@ namespace FTSearchListCtrl
 
             try
             {
-                EventFTSearch args = GetCurrentSelection();
+                SelectionEventArgs args = GetCurrentSelection();
                 InvokeEventUserSelectedItem(this, args);
                 InvokeEventOKPressed(sender, args);
             }
@@ -734,9 +734,9 @@ namespace FTSearchListCtrl
         {
         }
 
-        public DGVSettings GetCurrentDGVSettings()
+        public ListViewState GetCurrentDGVSettings()
         {
-            DGVSettings dgvUserSettings = null;
+            ListViewState dgvUserSettings = null;
 
             try
             {
@@ -754,7 +754,7 @@ namespace FTSearchListCtrl
                     savePos = initialSettings.GotoRow;
 
 
-                dgvUserSettings = new DGVSettings(sortColIdx, this.dgvResults.SortOrder, this.dgvResults.FirstDisplayedScrollingRowIndex, savePos);
+                dgvUserSettings = new ListViewState(sortColIdx, this.dgvResults.SortOrder, this.dgvResults.FirstDisplayedScrollingRowIndex, savePos);
 
                 // Layouts saved for other column counts are carried over, so one settings object
                 // can hold a layout per table width.
@@ -788,7 +788,7 @@ namespace FTSearchListCtrl
             return dgvUserSettings;
         }
 
-        public void SetDGVSettings(DGVSettings dgvUserSettings)
+        public void SetDGVSettings(ListViewState dgvUserSettings)
         {
             bool pickDefault = false;
             try
@@ -800,12 +800,12 @@ namespace FTSearchListCtrl
                 if (dgvUserSettings != null)
                 {
                     savePos = dgvUserSettings.GotoRow;
-                    if (dgvUserSettings.ScSortedColumn > -1 && this.dgvResults.Columns.Count > dgvUserSettings.ScSortedColumn)
+                    if (dgvUserSettings.SorterColumnIndex > -1 && this.dgvResults.Columns.Count > dgvUserSettings.SorterColumnIndex)
                     {
                         ListSortDirection direction = ListSortDirection.Ascending;
                         if (dgvUserSettings.SortOrder == SortOrder.Descending)
                             direction = ListSortDirection.Descending;
-                        this.dgvResults.Sort(this.dgvResults.Columns[dgvUserSettings.ScSortedColumn], direction);
+                        this.dgvResults.Sort(this.dgvResults.Columns[dgvUserSettings.SorterColumnIndex], direction);
                     }
 
                     if (this.dgvResults.RowCount > 0)
@@ -912,7 +912,7 @@ namespace FTSearchListCtrl
                 try
                 {
                     // The default sorts column 0 ascending and keeps no row to return to.
-                    DGVSettings dgvS = new DGVSettings(0, SortOrder.Ascending, 0, "");
+                    ListViewState dgvS = new ListViewState(0, SortOrder.Ascending, 0, "");
                     int defWidth = 50;
                     if (this.dgvResults.Columns.Count > 0)
                         defWidth = 100 / this.dgvResults.Columns.Count;
@@ -986,7 +986,7 @@ namespace FTSearchListCtrl
 
                     // A missing or unparsable sort order stays 1, which is cast to SortOrder as
                     // given.
-                    DGVSettings dgvUserSettings = new DGVSettings(sortBy, (SortOrder)sortOrder, firstDispRowIndex, gotoRow);
+                    ListViewState dgvUserSettings = new ListViewState(sortBy, (SortOrder)sortOrder, firstDispRowIndex, gotoRow);
                     dgvUserSettings.ColInfo = dgvColInfo;
 
                     this.SetDGVSettings(dgvUserSettings);

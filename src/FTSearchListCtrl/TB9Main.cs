@@ -12,7 +12,7 @@ namespace FTSearchListCtrl
         public int DisplayedRow;
         public int DisplayedColumn;
         public int ScrollOffset;
-        public string SearchText = "";
+        public string GotoRow = "";
         public Dictionary<int, int[]> ColInfo = new Dictionary<int, int[]>();
 
         public ListViewState(int indexOfSorterColumn, System.Windows.Forms.SortOrder dgvSortOrder, int displayedRow, string searchText)
@@ -20,7 +20,7 @@ namespace FTSearchListCtrl
             SorterColumnIndex = indexOfSorterColumn;
             SortOrder = dgvSortOrder;
             DisplayedRow = displayedRow;
-            SearchText = searchText;
+            GotoRow = searchText;
         }
 
         public override string ToString()
@@ -33,7 +33,7 @@ namespace FTSearchListCtrl
                 // Format is column;order;row;searchtext; with the sort order written as its
                 // integer value. Example: column 2, Descending, row 15, text "abc" gives
                 // "2;2;15;abc;". A semicolon inside the search text is written as is.
-                result = current + SorterColumnIndex.ToString() + ";" + ((int)SortOrder).ToString() + ";" + DisplayedRow.ToString() + ";" + SearchText + ";";
+                result = current + SorterColumnIndex.ToString() + ";" + ((int)SortOrder).ToString() + ";" + DisplayedRow.ToString() + ";" + GotoRow + ";";
 
                 if (ColInfo != null)
                 {

@@ -116,7 +116,7 @@ namespace FTTable {
             FileStream fist = null;
             try {
                 fist = new FileStream(filename, FileMode.Open, FileAccess.Read);
-                ret = Load(fist);
+                ret = _f3bfc_(fist);
                 fist.Close();
                 fist = null;
                 if (ret == null) {
@@ -288,7 +288,7 @@ namespace FTTable {
                 ypos += cellHeight;
             }
             
-            base.draw();
+            base._f3979_();
         }
 
         public int Columns {
@@ -317,7 +317,7 @@ namespace FTTable {
             RowProperties rowProps = cell.m_rowProperties;
 
             if (rowProps != null) {
-                return rowProps.m_template;
+                return rowProps.Name;
             }
 
             return null;
@@ -334,7 +334,7 @@ namespace FTTable {
                 getCell(row, 0).m_rowProperties = rowProps;
             }
 
-            rowProps.m_template = value;
+            rowProps.Name = value;
         }
 
         public Style getRowStyle(int row) {
@@ -515,7 +515,7 @@ namespace FTTable {
 
 
             // Now restore the row- and column-spans
-            foreach (TableCell tcell in Succs) {
+            foreach (TableCell tcell in Successors) {
                 if (tcell.m_rowSpan > 1 || tcell.m_colSpan > 1)
                     setSpan(tcell.Row, tcell.Column, tcell.m_rowSpan, tcell.m_colSpan, false);
 
@@ -525,7 +525,7 @@ namespace FTTable {
                 }
                 else if (tcell is CellText) {
                     TextBox textbox = ((CellText)tcell).Textbox;
-                    Style style = tcell.m_style;
+                    Style style = tcell.CurrentStyle;
                     double cellWidth = tcell.Width, cellHeight = tcell.Height;
                     // A margin below -0.5 means "not set". The cell's own margin wins, then the
                     // style's, then 0.
@@ -551,7 +551,7 @@ namespace FTTable {
                 }
             }
 
-            if (doDraw) draw();
+            if (doDraw) _f3979_();
         }
 
         /// <summary>
@@ -564,7 +564,7 @@ namespace FTTable {
         private void moveLinks()
         {
             if (m_contacts == null || m_contacts.Count == 0 || Rows != 1) {
-                draw();
+                _f3979_();
                 return;
             }
 
@@ -585,7 +585,7 @@ namespace FTTable {
 
                     textCell = (CellText)getCell(rowNum, contactColumn);
                     textCell.m_text = contact.Link;
-                    textCell.m_linkRefs = contact.LinkRefs;
+                    textCell._f3c46_ = contact.LinkRefs;
                     textCell.m_autoSize = true;
                 }
 
@@ -594,7 +594,7 @@ namespace FTTable {
                 deleteRow(0, false);
             }
 
-            draw();
+            _f3979_();
         }
 
 
@@ -608,7 +608,7 @@ namespace FTTable {
 
             Table ret = new Table(subRows, subColumns, this, row, column);
 
-            draw();
+            _f3979_();
 
             return ret;
         }
@@ -634,7 +634,7 @@ namespace FTTable {
             removeAt(index);  // child cell will delete this cell
             insert(index, cell);
 
-            draw();
+            _f3979_();
 
             return 0;
         }
@@ -662,7 +662,7 @@ namespace FTTable {
             removeAt(index);  // child cell will delete this cell
             insert(index, cell);
 
-            if (doDraw) draw();
+            if (doDraw) _f3979_();
 
             return cell;
         }
@@ -725,7 +725,7 @@ namespace FTTable {
                 }
             }
 
-            if (doDraw) draw();
+            if (doDraw) _f3979_();
 
             return retCode;
         }
@@ -892,7 +892,7 @@ namespace FTTable {
         /// </summary>
         public void addToTableSize(double addHeight) {
 
-            foreach (TableCell cell in Succs) {
+            foreach (TableCell cell in Successors) {
                 if (cell is Table) {
                     ((Table)cell).addToTableSize(addHeight);
                 }
@@ -922,7 +922,7 @@ namespace FTTable {
         /// </summary>
         public void addToTableSize2(double addWidth) {
 
-            foreach (TableCell cell in Succs) {
+            foreach (TableCell cell in Successors) {
                 if (cell is Table) {
                     ((Table)cell).addToTableSize2(addWidth);
                 }
@@ -1042,7 +1042,7 @@ namespace FTTable {
         /// </summary>
         public void addToLineSpace(double addLineSpaceFactor) {
 
-            foreach (TableCell cell in Succs) {
+            foreach (TableCell cell in Successors) {
                 if (cell is Table) {
                     ((Table)cell).addToLineSpace(addLineSpaceFactor);
                 }
@@ -1073,7 +1073,7 @@ namespace FTTable {
         /// </summary>
         public void addToCellSpace(double addCellSpaceFactor) {
 
-            foreach (TableCell cell in Succs) {
+            foreach (TableCell cell in Successors) {
                 if (cell is Table) {
                     ((Table)cell).addToCellSpace(addCellSpaceFactor);
                 }
@@ -1104,12 +1104,12 @@ namespace FTTable {
         /// on it.
         /// </summary>
         public void recalcFontSize(double scaleFactor) {
-            foreach (TableCell cell in Succs) {
+            foreach (TableCell cell in Successors) {
                 if (cell is Table)
                     ((Table)cell).recalcFontSize(scaleFactor);
                 else if (cell is CellText) {
                     CellText cb = (CellText)cell;
-                    Style style = cb.m_style;
+                    Style style = cb.CurrentStyle;
 
                     if (cb.Textbox != null) {
                         double fontHeight = cb.FontHeight > -0.5
@@ -1363,17 +1363,17 @@ namespace FTTable {
         /// Draws the cell's own content first and then the inner grid lines. A table that is
         /// covered by another cell's span draws nothing.
         /// </summary>
-        public override void draw() {
+        public override void _f3979_() {
 
-            parentRemoveDrawObject();
+            _f3939_();
 
             // A span of zero marks a cell covered by the left-top cell of a span, so it has no
             // graphics of its own.
             if (m_rowSpan == 0 || m_colSpan == 0) return;  // are spanned by another cell
 
-            base.draw();
+            base._f3979_();
 
-            Style style = m_style;
+            Style style = CurrentStyle;
 
             Drawing.Color color;
 
@@ -1397,7 +1397,7 @@ namespace FTTable {
                         // then resumes after that run. Runs that are not drawn come from cells
                         // whose drawGeometry flags were cleared by setSpan.
                         while (getVerticalBorderPos(ref row, column, ref yStart, ref yEnd)) {
-                            drawPolyLine(x, yStart, x, yEnd, 1.0, DashStyle.Solid, color, 2);
+                            _f393a_(x, yStart, x, yEnd, 1.0, DashStyle.Solid, color, 2);
                             // The next search starts at the end of the previous run.
                             // getVerticalBorderPos then adds the heights of any skipped rows to
                             // this value.
@@ -1420,14 +1420,14 @@ namespace FTTable {
                         y += getRowHeight(row);
 
                         while (getHorizontalBorderPos(row, ref column, ref xStart, ref xEnd)) {
-                            drawPolyLine(xStart, y, xEnd, y, 1.0, DashStyle.Solid, color, 2);
+                            _f393a_(xStart, y, xEnd, y, 1.0, DashStyle.Solid, color, 2);
                             xStart = xEnd;
                         }
                     }
                 }
             }
 
-            parentCopyDrawObject(style);
+            _f3c7c_(style);
         }
 
 
@@ -1567,7 +1567,7 @@ namespace FTTable {
             if (reader.IsEmptyElement) {
                 String background = reader.GetAttribute("background-image");
                 if (background != null && background.Length != 0) {
-                    ctext.Textbox.m_backgroundImage = background;
+                    ctext.Textbox._f395a_ = background;
                     ctext.m_text = ".";
                     ctext.FontName = "Arial";
                 }
@@ -1610,35 +1610,35 @@ namespace FTTable {
             if (s != null) {
                 s = s.Trim();
                 if (s == "left")
-                    ctext.Textbox.m_alignment |= TextBox.Alignment.Left;
+                    ctext.Textbox._f3955_ |= TextBox.Alignment.Left;
                 else if (s == "center")
-                    ctext.Textbox.m_alignment |= TextBox.Alignment.CenterH;
+                    ctext.Textbox._f3955_ |= TextBox.Alignment.CenterH;
                 else if (s == "right")
-                    ctext.Textbox.m_alignment |= TextBox.Alignment.Right;
+                    ctext.Textbox._f3955_ |= TextBox.Alignment.Right;
             }
 
             s = reader.GetAttribute("valign");
             if (s != null) {
                 s = s.Trim();
                 if (s == "top")
-                    ctext.Textbox.m_alignment |= TextBox.Alignment.Top;
+                    ctext.Textbox._f3955_ |= TextBox.Alignment.Top;
                 else if (s == "center")
-                    ctext.Textbox.m_alignment |= TextBox.Alignment.CenterV;
+                    ctext.Textbox._f3955_ |= TextBox.Alignment.CenterV;
                 else if (s == "bottom")
-                    ctext.Textbox.m_alignment |= TextBox.Alignment.Bottom;
+                    ctext.Textbox._f3955_ |= TextBox.Alignment.Bottom;
             }
 
             s = reader.GetAttribute("auto-wrap");
-            if (s != null && s.ToLower() == "true") ctext.Textbox.m_autoWrap = true;
+            if (s != null && s.ToLower() == "true") ctext.Textbox._f3956_ = true;
 
             s = reader.GetAttribute("auto-size");
-            if (s != null && s.ToLower() == "true") ctext.Textbox.m_autoSize = true;
+            if (s != null && s.ToLower() == "true") ctext.Textbox._f3958_ = true;
 
             s = reader.GetAttribute("is-link");
-            if (s != null && s.ToLower() == "true") ctext.Textbox.m_isLink = true;
+            if (s != null && s.ToLower() == "true") ctext.Textbox._f3959_ = true;
 
             String background2 = reader.GetAttribute("background-image");
-            if (background2 != null && background2.Length != 0) ctext.Textbox.m_backgroundImage = background2;
+            if (background2 != null && background2.Length != 0) ctext.Textbox._f395a_ = background2;
 
             double value;
 
@@ -1663,7 +1663,7 @@ namespace FTTable {
             if (s != null) ctext.m_variable = s;
 
             s = reader.GetAttribute("object-ids");
-            if (s != null && !String.IsNullOrEmpty(s)) ctext.Textbox.m_objectIds = s;
+            if (s != null && !String.IsNullOrEmpty(s)) ctext.Textbox._f395b_ = s;
 
             // ReadString reads up to the end tag or the next child. The loop below then moves to
             // the end tag at this depth.
@@ -1948,7 +1948,7 @@ namespace FTTable {
             value = reader.GetAttribute("template");
             if (value != null) {
                 if (rowProp == null) rowProp = new RowProperties();
-                rowProp.m_template = value;
+                rowProp.Name = value;
             }
 
             int retCode = 0;
@@ -2108,16 +2108,16 @@ namespace FTTable {
                 if (value != null) style.m_marginBottom = Tools.StringToDouble(value);
 
                 value = reader.GetAttribute("line-space");
-                if (value != null) style.m_lineSpace = Tools.StringToDouble(value);
+                if (value != null) style.OffsetY = Tools.StringToDouble(value);
 
                 value = reader.GetAttribute("cell-space");
-                if (value != null) style.m_cellSpace = Tools.StringToDouble(value);
+                if (value != null) style.OffsetX = Tools.StringToDouble(value);
 
                 value = reader.GetAttribute("grid-color");
                 if (value != null) style.GridColor = Tools.StringToColor(value);
 
                 value = reader.GetAttribute("fill-color");
-                if (value != null) style.m_fillColor = Tools.StringToColor(value);
+                if (value != null) style._f3957_ = Tools.StringToColor(value);
 
                 value = reader.GetAttribute("halign");
                 if (value != null) {
@@ -2142,7 +2142,7 @@ namespace FTTable {
                 }
 
                 value = reader.GetAttribute("auto-wrap");
-                if (value != null && value.ToLower() == "true") style.m_autoWrap = true;
+                if (value != null && value.ToLower() == "true") style._f3956_ = true;
     
             }
 
@@ -2380,7 +2380,7 @@ namespace FTTable {
         /// Any exception while reading or laying out gives null. Positions are fixed before
         /// moveLinks, because moveLinks inserts and deletes rows of the laid-out table.
         /// </summary>
-        public static Table Load(Stream stream)
+        public static Table _f3bfc_(Stream stream)
         {
             Table table = new Table();
             XmlReader reader = null;
@@ -2407,7 +2407,7 @@ namespace FTTable {
 
             writer.WriteStartElement(pos);
             if (border.m_drawColor != Drawing.Color.Black)
-                writer.WriteAttributeString("color", Tools.ColorToString(border.m_drawColor));
+                writer.WriteAttributeString("color", Tools.FormatColor(border.m_drawColor));
             writer.WriteEndElement();
         }
 
@@ -2418,34 +2418,34 @@ namespace FTTable {
             if (style.FontName != null) writer.WriteAttributeString("font", style.FontName);
 
             if (style.FontHeight > -0.5)
-                writer.WriteAttributeString("height", Tools.DoubleToString(style.FontHeight));
+                writer.WriteAttributeString("height", Tools.FormatDouble(style.FontHeight));
 
             if (style.FontStyle != Drawing.FontStyle.Regular)
-                writer.WriteAttributeString("style", Tools.FontStyleToString(style.FontStyle));
+                writer.WriteAttributeString("style", Tools.FormatFontStyle(style.FontStyle));
             
             if (style.FontColor != Drawing.Color.Transparent)
-                writer.WriteAttributeString("color",Tools.ColorToString(style.FontColor));
+                writer.WriteAttributeString("color",Tools.FormatColor(style.FontColor));
 
             if (style.m_marginTop> -0.5)
-                writer.WriteAttributeString("margin-top", Tools.DoubleToString(style.m_marginTop));
+                writer.WriteAttributeString("margin-top", Tools.FormatDouble(style.m_marginTop));
             if (style.m_marginLeft> -0.5)
-                writer.WriteAttributeString("margin-left", Tools.DoubleToString(style.m_marginLeft));
+                writer.WriteAttributeString("margin-left", Tools.FormatDouble(style.m_marginLeft));
             if (style.m_marginRight> -0.5)
-                writer.WriteAttributeString("margin-right", Tools.DoubleToString(style.m_marginRight));
+                writer.WriteAttributeString("margin-right", Tools.FormatDouble(style.m_marginRight));
             if (style.m_marginBottom> -0.5)
-                writer.WriteAttributeString("margin-bottom", Tools.DoubleToString(style.m_marginBottom));
+                writer.WriteAttributeString("margin-bottom", Tools.FormatDouble(style.m_marginBottom));
 
-            if (style.m_lineSpace> -0.5)
-                writer.WriteAttributeString("line-space", Tools.DoubleToString(style.m_lineSpace));
+            if (style.OffsetY> -0.5)
+                writer.WriteAttributeString("line-space", Tools.FormatDouble(style.OffsetY));
 
-            if (style.m_cellSpace> -0.5)
-                writer.WriteAttributeString("cell-space", Tools.DoubleToString(style.m_cellSpace));
+            if (style.OffsetX> -0.5)
+                writer.WriteAttributeString("cell-space", Tools.FormatDouble(style.OffsetX));
 
             if (style.GridColor != Drawing.Color.Transparent)
-                writer.WriteAttributeString("grid-color", Tools.ColorToString(style.GridColor));
+                writer.WriteAttributeString("grid-color", Tools.FormatColor(style.GridColor));
 
-            if (style.m_fillColor != Drawing.Color.Transparent)
-                writer.WriteAttributeString("fill-color", Tools.ColorToString(style.m_fillColor));
+            if (style._f3957_ != Drawing.Color.Transparent)
+                writer.WriteAttributeString("fill-color", Tools.FormatColor(style._f3957_));
 
             if ((style.Alignment & TextBox.Alignment.Left) != 0)
                 writer.WriteAttributeString("halign", "left");
@@ -2461,7 +2461,7 @@ namespace FTTable {
             if ((style.Alignment & TextBox.Alignment.Bottom) != 0)
                 writer.WriteAttributeString("valign", "bottom");
 
-            if (style.m_autoWrap) writer.WriteAttributeString("auto-wrap", "true");
+            if (style._f3956_) writer.WriteAttributeString("auto-wrap", "true");
 
             writer.WriteEndElement();
         }
@@ -2491,7 +2491,7 @@ namespace FTTable {
 
             string posList = null;
 
-            foreach (int cellRef in link.CellRefs) {
+            foreach (int cellRef in link._f3be0_) {
                 if (posList == null) posList = cellRef.ToString(); else posList = posList + ";" + cellRef.ToString();
             }
 
@@ -2556,12 +2556,12 @@ namespace FTTable {
             writer.WriteStartElement("table");
             if (m_type == TableType.FullContactImage) writer.WriteAttributeString("type", "full-contact-image");
 
-            if (OwnStyle != null && OwnStyle.Name != null) writer.WriteAttributeString("style", OwnStyle.Name);
+            if (m_style != null && m_style.Name != null) writer.WriteAttributeString("style", m_style.Name);
 
             if (id != null) writer.WriteAttributeString("id", id);
             if (parent != null) writer.WriteAttributeString("parent", parent);
             // A width of 0 or less is left out. Nested tables are written with -1.
-            if (width > 0.0) writer.WriteAttributeString("width", Tools.DoubleToString(width));
+            if (width > 0.0) writer.WriteAttributeString("width", Tools.FormatDouble(width));
 
             if (m_links != null) putLinks(writer);
             if (m_contacts != null) putContacts(writer);
@@ -2587,7 +2587,7 @@ namespace FTTable {
             // columns only.
             for (int col = 0; col < Columns; col++) {
                 writer.WriteStartElement("column");
-                writer.WriteAttributeString("width", Tools.DoubleToString(getColumnWidth(col)));
+                writer.WriteAttributeString("width", Tools.FormatDouble(getColumnWidth(col)));
                 writer.WriteEndElement();
             }
 
@@ -2603,7 +2603,7 @@ namespace FTTable {
                 if (rowStyle != null) writer.WriteAttributeString("style", rowStyle.Name);
                 // The height is always written. A hidden row is written with height 0 and
                 // visible="false".
-                writer.WriteAttributeString("height", Tools.DoubleToString(getRowHeight(row)));
+                writer.WriteAttributeString("height", Tools.FormatDouble(getRowHeight(row)));
                 if (template != null) writer.WriteAttributeString("template", template);
                 if (rowProps != null && rowProps.m_visible == false) writer.WriteAttributeString("visible", "false");
 
@@ -2635,16 +2635,16 @@ namespace FTTable {
                             writer.WriteAttributeString("font", cbCell.FontName);
 
                         if (cbCell.FontHeight > -0.5)
-                            writer.WriteAttributeString("height", Tools.DoubleToString(cbCell.FontHeight));
+                            writer.WriteAttributeString("height", Tools.FormatDouble(cbCell.FontHeight));
 
                         if (cbCell.FontStyle != Drawing.FontStyle.Regular)
-                            writer.WriteAttributeString("style", Tools.FontStyleToString(cbCell.FontStyle));
+                            writer.WriteAttributeString("style", Tools.FormatFontStyle(cbCell.FontStyle));
 
                         if (cbCell.FontColor != Drawing.Color.Transparent)
-                            writer.WriteAttributeString("color", Tools.ColorToString(cbCell.FontColor));
+                            writer.WriteAttributeString("color", Tools.FormatColor(cbCell.FontColor));
 
                         if (cbCell.m_fillColor != Drawing.Color.Transparent)
-                            writer.WriteAttributeString("fill-color", Tools.ColorToString(cbCell.m_fillColor));
+                            writer.WriteAttributeString("fill-color", Tools.FormatColor(cbCell.m_fillColor));
 
                         if (cbCell.m_content != null && cbCell.m_content != "")
                             writer.WriteAttributeString("content", cbCell.m_content);
@@ -2676,16 +2676,16 @@ namespace FTTable {
 
                         if (cbCell.m_marginTop> -0.5)
                             writer.WriteAttributeString("margin-top",
-                                Tools.DoubleToString(cbCell.m_marginTop));
+                                Tools.FormatDouble(cbCell.m_marginTop));
                         if (cbCell.m_marginLeft> -0.5)
                             writer.WriteAttributeString("margin-left",
-                                Tools.DoubleToString(cbCell.m_marginLeft));
+                                Tools.FormatDouble(cbCell.m_marginLeft));
                         if (cbCell.m_marginRight> -0.5)
                             writer.WriteAttributeString("margin-right",
-                                Tools.DoubleToString(cbCell.m_marginRight));
+                                Tools.FormatDouble(cbCell.m_marginRight));
                         if (cbCell.m_marginBottom> -0.5)
                             writer.WriteAttributeString("margin-bottom",
-                                Tools.DoubleToString(cbCell.m_marginBottom));
+                                Tools.FormatDouble(cbCell.m_marginBottom));
                         if (cbCell.m_backgroundImage != null)
                             writer.WriteAttributeString("bg-image", cbCell.m_backgroundImage);
                         writer.WriteValue(cbCell.m_text);
@@ -2698,7 +2698,7 @@ namespace FTTable {
                         writer.WriteEndElement();
                     }
                     else if (cell is CellContact) {
-                        Contact contact = ((CellContact)cell).Contact;
+                        Contact contact = ((CellContact)cell)._f3c51_;
                         writer.WriteStartElement("contact");
                         // The contact type is written as the lower-case enum name.
                         writer.WriteAttributeString("type", contact.m_type.ToString().ToLower());
@@ -2765,8 +2765,8 @@ namespace FTTable {
         private static void putEagleSymbolBeg(XmlWriter writer, double width, double height, string symbolIdent) {
             writer.WriteStartElement("symbol");
             writer.WriteAttributeString("ident", symbolIdent);
-            writer.WriteAttributeString("width", Tools.DoubleToString(width));
-            writer.WriteAttributeString("height", Tools.DoubleToString(height));
+            writer.WriteAttributeString("width", Tools.FormatDouble(width));
+            writer.WriteAttributeString("height", Tools.FormatDouble(height));
         }
 
         private static void putEagleSymbolEnd(XmlWriter writer) {
@@ -2778,27 +2778,27 @@ namespace FTTable {
         /// along the parent chain. While doing so it records layerMax and the smallest layer above
         /// the current one in nextLayer. Child objects come before the object's own primitives.
         /// </summary>
-        private static void putEagleSymbolLayer(XmlWriter writer, DrawObject obj, double offsetX, double offsetY, ref int layer, ref int nextLayer, ref int layerMax) {
+        private static void putEagleSymbolLayer(XmlWriter writer, _c1f5_ obj, double offsetX, double offsetY, ref int layer, ref int nextLayer, ref int layerMax) {
             offsetX += obj.X;
             offsetY += obj.Y;
 
             // First of all this routine calls itself recursively with all subordinary objects,
             // ie. the submodules.
-            foreach (DrawObject subObj in obj.Succs) {
+            foreach (_c1f5_ subObj in obj.Successors) {
                 putEagleSymbolLayer(writer, subObj, offsetX, offsetY, ref layer, ref nextLayer, ref layerMax);
             }
 
             // After that the own primitives of the current layer are written.
             // Text boxes are written separately.
-            foreach (DrawObject.DrawPrimitive prim in obj.m_prims) {
+            foreach (_c1f5_.Shape prim in obj.Shapes) {
                 if (!(prim is TextBox)) {
-                    if (layer == prim.m_layer) {
-                        prim.toEagleWriter(writer, offsetX, offsetY);
+                    if (layer == prim._f2e58_) {
+                        prim.WriteXml(writer, offsetX, offsetY);
                     }
                     else {
-                        if (prim.m_layer > layerMax) layerMax = prim.m_layer;
+                        if (prim._f2e58_ > layerMax) layerMax = prim._f2e58_;
 
-                        if (prim.m_layer > layer && prim.m_layer < nextLayer) nextLayer = prim.m_layer;
+                        if (prim._f2e58_ > layer && prim._f2e58_ < nextLayer) nextLayer = prim._f2e58_;
                     }
                 }
             }
@@ -2806,20 +2806,20 @@ namespace FTTable {
 
         // The following function puts each text box into an own <symbol> element.
         // This is necessary for EAGLE. Textboxes may not be empty to be written unless requested.
-        private static void putEagleSymbolTexts(XmlWriter writer, DrawObject obj, ref int symbolNo, bool outputEmptyText = false) {
+        private static void putEagleSymbolTexts(XmlWriter writer, _c1f5_ obj, ref int symbolNo, bool outputEmptyText = false) {
 
-            foreach (DrawObject subObj in obj.Succs) {
+            foreach (_c1f5_ subObj in obj.Successors) {
                 putEagleSymbolTexts(writer, subObj, ref symbolNo, outputEmptyText);
             }
 
-            foreach (DrawObject.DrawPrimitive prim in obj.m_prims) {
+            foreach (_c1f5_.Shape prim in obj.Shapes) {
                 if (prim is TextBox) {
                     TextBox textbox = (TextBox)prim;
 
-                    if (outputEmptyText || textbox.m_text != null && textbox.m_text.Trim() != "") {
+                    if (outputEmptyText || textbox._f3953_ != null && textbox._f3953_.Trim() != "") {
                         putEagleSymbolBeg(writer, obj.Width, obj.Height, "sym" + symbolNo++);
                         writer.WriteStartElement("symbol-layer");
-                        prim.toEagleWriter(writer, 0.0, 0.0);
+                        prim.WriteXml(writer, 0.0, 0.0);
                         writer.WriteEndElement();
                         putEagleSymbolEnd(writer);
                     }
@@ -2829,43 +2829,43 @@ namespace FTTable {
 
         // The following function puts each text box into an own <text-box> element.
         // This is necessary for EAGLE.
-        private static void putEagleTextBoxes(XmlWriter writer, DrawObject obj, double offsetX, double offsetY, ref int objectNo, ref int symbolNo, bool outputEmptyText = false) {
+        private static void putEagleTextBoxes(XmlWriter writer, _c1f5_ obj, double offsetX, double offsetY, ref int objectNo, ref int symbolNo, bool outputEmptyText = false) {
 
             offsetX += obj.X;
             offsetY += obj.Y;
 
-            foreach (DrawObject subObj in obj.Succs) {
+            foreach (_c1f5_ subObj in obj.Successors) {
                 putEagleTextBoxes(writer, subObj, offsetX, offsetY, ref objectNo, ref symbolNo, outputEmptyText);
             }
 
             // The other textbox issue: Empty textboxes must be removed as they would be written as a "text" element.
-            foreach (DrawObject.DrawPrimitive prim in obj.m_prims) {
+            foreach (_c1f5_.Shape prim in obj.Shapes) {
                 if (prim is TextBox) {
                     TextBox textbox = (TextBox)prim;
 
-                    if (outputEmptyText || textbox.m_text != null && textbox.m_text.Trim() != "") {
+                    if (outputEmptyText || textbox._f3953_ != null && textbox._f3953_.Trim() != "") {
                         writer.WriteStartElement("text-box");
                         writer.WriteAttributeString("ident", "O" + objectNo++);
-                        writer.WriteAttributeString("x1", Tools.DoubleToString(offsetX + textbox.X));
-                        writer.WriteAttributeString("y1", Tools.DoubleToString(offsetY + textbox.Y));
-                        writer.WriteAttributeString("width", Tools.DoubleToString(textbox.Width));
-                        writer.WriteAttributeString("height", Tools.DoubleToString(textbox.Height));
+                        writer.WriteAttributeString("x1", Tools.FormatDouble(offsetX + textbox.X));
+                        writer.WriteAttributeString("y1", Tools.FormatDouble(offsetY + textbox.Y));
+                        writer.WriteAttributeString("width", Tools.FormatDouble(textbox.Width));
+                        writer.WriteAttributeString("height", Tools.FormatDouble(textbox.Height));
                         writer.WriteAttributeString("symbol-ref", "sym" + symbolNo++);
-                        writer.WriteAttributeString("auto-size", textbox.m_autoSize ? "true" : "false");
-                        writer.WriteAttributeString("is-link", textbox.m_isLink ? "true" : "false");
-                        if (textbox.m_autoWrap) writer.WriteAttributeString("auto-wrap", "true");
-                        if (textbox.m_backgroundImage!= null) writer.WriteAttributeString("bg-image", textbox.m_backgroundImage);
+                        writer.WriteAttributeString("auto-size", textbox._f3958_ ? "true" : "false");
+                        writer.WriteAttributeString("is-link", textbox._f3959_ ? "true" : "false");
+                        if (textbox._f3956_) writer.WriteAttributeString("auto-wrap", "true");
+                        if (textbox._f395a_!= null) writer.WriteAttributeString("bg-image", textbox._f395a_);
                         writer.WriteAttributeString("parts-list", "false");
 
                         // write contact references as link refs (aka net values in EAGLE)
-                        if (textbox.m_linkRefs != null && textbox.m_linkRefs != "")
-                            writer.WriteAttributeString("link-refs", textbox.m_linkRefs);
+                        if (textbox._f3951_ != null && textbox._f3951_ != "")
+                            writer.WriteAttributeString("link-refs", textbox._f3951_);
 
-                        if (!string.IsNullOrEmpty(textbox.m_objectIds)) {
+                        if (!string.IsNullOrEmpty(textbox._f395b_)) {
                             writer.WriteStartElement("user-data");
                             writer.WriteStartElement("attribute");
                             writer.WriteAttributeString("name", "link-refs");
-                            writer.WriteAttributeString("value", textbox.m_objectIds);
+                            writer.WriteAttributeString("value", textbox._f395b_);
                             writer.WriteEndElement();
                             writer.WriteEndElement();
                         }
@@ -2876,7 +2876,7 @@ namespace FTTable {
             }
         }
 
-        public int toEagleWriter(Stream stream, bool outputEmptyText = false) {
+        public int _f3ca8_(Stream stream, bool outputEmptyText = false) {
 
             int retCode = 0;
             XmlWriter writer = null;
@@ -2884,8 +2884,8 @@ namespace FTTable {
             try {
                 // The table is rebuilt and redrawn before export, so the primitives reflect the
                 // current layout.
-                this.rebuildTable();
-                draw();
+                this.fixTable(false);
+                _f3979_();
                 XmlWriterSettings xws = new XmlWriterSettings();
                 xws.Indent = true;
                 xws.CheckCharacters = false;
@@ -2930,14 +2930,14 @@ namespace FTTable {
                 writer.WriteAttributeString("ident", "O1");
                 writer.WriteAttributeString("x1", "0");
                 writer.WriteAttributeString("y1", "0");
-                writer.WriteAttributeString("width", Tools.DoubleToString(Width));
-                writer.WriteAttributeString("height", Tools.DoubleToString(Height));
+                writer.WriteAttributeString("width", Tools.FormatDouble(Width));
+                writer.WriteAttributeString("height", Tools.FormatDouble(Height));
                 writer.WriteStartElement("component");
                 writer.WriteAttributeString("ident", "O2");
                 writer.WriteAttributeString("x1", "0");
                 writer.WriteAttributeString("y1", "0");
-                writer.WriteAttributeString("width", Tools.DoubleToString(Width));
-                writer.WriteAttributeString("height", Tools.DoubleToString(Height));
+                writer.WriteAttributeString("width", Tools.FormatDouble(Width));
+                writer.WriteAttributeString("height", Tools.FormatDouble(Height));
                 writer.WriteAttributeString("symbol-ref", "sym0");
                 writer.WriteEndElement();
                 // O1 and O2 are taken by the macro and the component, so text boxes are numbered

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using FTTable;
+using TextElement = WellaZa._c1f5_._c1fb_;
 
 namespace FTTable
 {
@@ -26,12 +27,12 @@ namespace FTTable
                 // order table, row, cell makes later levels override the fields they set. Edits to
                 // the result are not stored.
                 Style actStyle = new Style(null);
-                Table actTable = ParentTable;
+                Table actTable = parentTable;
                 if (actTable != null)
                 {
                     actStyle.Merge(actTable.CurrentStyle);
                     // A null row style is skipped by Merge.
-                    actStyle.Merge(actTable.GetRowStyle(this.Row));
+                    actStyle.Merge(actTable.getRowStyle(this.Row));
                 }
                 actStyle.Merge(this.m_style);
 
@@ -42,7 +43,7 @@ namespace FTTable
             set { this.m_style = value; }
         }
 
-        protected RowProperties m_rowproperties = null;
+        public RowProperties m_rowProperties = null;
         public CellProperties Properties
         {
             get { return m_properties; }
@@ -51,8 +52,8 @@ namespace FTTable
 
         public RowProperties RowProps
         {
-            get { return m_rowproperties; }
-            set { m_rowproperties = value; }
+            get { return m_rowProperties; }
+            set { m_rowProperties = value; }
         }
 
         /// <summary>
@@ -61,11 +62,11 @@ namespace FTTable
         /// </summary>
         protected bool isVisible()
         {
-            Table t = this.ParentTable;
+            Table t = this.parentTable;
             if (t == null)
                 return true;
 
-            RowProperties p = t.GetRowProperties(Row);
+            RowProperties p = t.getRowProperties(Row);
             if (p != null)
             {
 
@@ -75,7 +76,7 @@ namespace FTTable
             return true;
         }
 
-        public Table ParentTable
+        public Table parentTable
         {
             get
             {
@@ -103,22 +104,22 @@ namespace FTTable
             set { this.Properties.Column = value; }
         }
 
-        public double MarginLeft
+        public double m_marginLeft
         {
             get { return this.Properties.MarginLeft; }
             set { this.Properties.MarginLeft = value; }
         }
-        public double MarginTop
+        public double m_marginTop
         {
             get { return this.Properties.MarginTop; }
             set { this.Properties.MarginTop = value; }
         }
-        public double MarginRight
+        public double m_marginRight
         {
             get { return this.Properties.MarginRight; }
             set { this.Properties.MarginRight = value; }
         }
-        public double MarginBottom
+        public double m_marginBottom
         {
             get { return this.Properties.MarginBottom; }
             set { this.Properties.MarginBottom = value; }
@@ -130,12 +131,12 @@ namespace FTTable
                 // A single-column cell uses its own width. A spanning cell sums the table's column
                 // widths, for example columns 2, 3 and 4 for Column 2 with ColumnSpan 3. This
                 // needs a parent table, and a span of 0 gives 0.
-                if (this.ColumnSpan == 1)
+                if (this.m_colSpan == 1)
                     return this.m_width;
 
                 double actWidth = 0;
-                for (int i = Column; i < Column + this.ColumnSpan; i++)
-                    actWidth += this.ParentTable.GetColumnWidth(i);
+                for (int i = Column; i < Column + this.m_colSpan; i++)
+                    actWidth += this.parentTable.getColumnWidth(i);
 
                 return actWidth;
             }
@@ -147,31 +148,31 @@ namespace FTTable
             {
                 // Same rule for rows. A spanning cell needs a parent table to add up the row
                 // heights.
-                if (this.RowSpan == 1)
+                if (this.m_rowSpan == 1)
                     return this.m_height;
 
                 double actHeight = 0;
-                for (int i = Row; i < Row + this.RowSpan; i++)
-                    actHeight += this.ParentTable.GetRowHeight(i);
+                for (int i = Row; i < Row + this.m_rowSpan; i++)
+                    actHeight += this.parentTable.getRowHeight(i);
                 return actHeight;
             }
         }
 
-        public int RowSpan
+        public int m_rowSpan
         {
             get { return this.Properties.RowSpan; }
             set { this.Properties.RowSpan = value; }
         }
-        public int ColumnSpan
+        public int m_colSpan
         {
             get { return this.Properties.ColumnSpan; }
             set { this.Properties.ColumnSpan = value; }
         }
 
-        public void DrawBorders(Style style)
+        public void _f3c7c_(Style style)
         {
             // Cells with a zero span, and cells in hidden rows, draw no borders.
-            if (this.RowSpan == 0 || this.ColumnSpan == 0)
+            if (this.m_rowSpan == 0 || this.m_colSpan == 0)
                 return;
 
             if (!isVisible())
@@ -182,34 +183,34 @@ namespace FTTable
 
 
             Color actColor;
-            if (Properties.TopBorder != null)
+            if (Properties.m_topBorder != null)
             {
                 // A Black border colour means "use the style's GridColor", so a border cannot be
                 // drawn black explicitly. A Transparent result draws nothing, and GridColor starts
                 // as Transparent.
-                actColor = Properties.TopBorder.Color != Color.Black ? Properties.TopBorder.Color : style.GridColor;
+                actColor = Properties.m_topBorder.Color != Color.Black ? Properties.m_topBorder.Color : style.GridColor;
                 if (actColor != Color.Transparent)
-                    AddLine(0, 0, actWidth, 0, 1, DashStyle.Solid, actColor, 2);
+                    _f393a_(0, 0, actWidth, 0, 1, DashStyle.Solid, actColor, 2);
             }
 
-            if (Properties.LeftBorder != null)
+            if (Properties.m_leftBorder != null)
             {
-                actColor = Properties.LeftBorder.Color != Color.Black ? Properties.LeftBorder.Color : style.GridColor;
+                actColor = Properties.m_leftBorder.Color != Color.Black ? Properties.m_leftBorder.Color : style.GridColor;
                 if (actColor != Color.Transparent)
-                    AddLine(0, 0, 0, actHeight, 1, DashStyle.Solid, actColor, 2);
+                    _f393a_(0, 0, 0, actHeight, 1, DashStyle.Solid, actColor, 2);
             }
 
-            if (Properties.RightBorder != null)
+            if (Properties.m_rightBorder != null)
             {
-                actColor = Properties.RightBorder.Color != Color.Black ? Properties.RightBorder.Color : style.GridColor;
+                actColor = Properties.m_rightBorder.Color != Color.Black ? Properties.m_rightBorder.Color : style.GridColor;
                 if (actColor != Color.Transparent)
-                    AddLine(actWidth, 0, actWidth, actHeight, 1, DashStyle.Solid, actColor, 2);
+                    _f393a_(actWidth, 0, actWidth, actHeight, 1, DashStyle.Solid, actColor, 2);
             }
-            if (Properties.BottomBorder != null)
+            if (Properties.m_bottomBorder != null)
             {
-                actColor = Properties.BottomBorder.Color != Color.Black ? Properties.BottomBorder.Color : style.GridColor;
+                actColor = Properties.m_bottomBorder.Color != Color.Black ? Properties.m_bottomBorder.Color : style.GridColor;
                 if (actColor != Color.Transparent)
-                    AddLine(0, actHeight, actWidth, actHeight, 1, DashStyle.Solid, actColor, 2);
+                    _f393a_(0, actHeight, actWidth, actHeight, 1, DashStyle.Solid, actColor, 2);
             }
         }
 
@@ -273,11 +274,11 @@ namespace FTTable
             /// <summary>
             /// All is Horizontal | Vertical.
             /// </summary>
-            public Flags CellFlags = Flags.All;
-            public Border TopBorder = null;
-            public Border BottomBorder = null;
-            public Border LeftBorder = null;
-            public Border RightBorder = null;
+            public Flags m_drawGeometry = Flags.All;
+            public Border m_topBorder = null;
+            public Border m_bottomBorder = null;
+            public Border m_leftBorder = null;
+            public Border m_rightBorder = null;
 
 
         }
@@ -292,14 +293,14 @@ namespace FTTable
                 set { this.m_name = value; }
             }
 
-            private Style m_style;
+            public Style m_style;
             public Style CurrentStyle
             {
                 get { return this.m_style; }
                 set { this.m_style = value; }
             }
 
-            private bool m_visible = true;
+            public bool m_visible = true;
             public bool Visible
             {
                 get { return this.m_visible; }
@@ -312,11 +313,11 @@ namespace FTTable
         /// </summary>
         public class Border
         {
-            private Color m_color = Color.Black;
+            public Color m_drawColor = Color.Black;
             public Color Color
             {
-                get { return this.m_color; }
-                set { this.m_color = value; }
+                get { return this.m_drawColor; }
+                set { this.m_drawColor = value; }
             }
         }
 
@@ -326,10 +327,12 @@ namespace FTTable
         {
             Horizontal = 1,
             Vertical = 2,
+            NotBottom = Vertical,
+            NotRight = Horizontal,
             All = 3
         }
 
-        public enum StyleDefinition
+        public enum ResizeMode
         {
             Default,
             ResizeNextProp,
@@ -391,31 +394,31 @@ namespace FTTable
             }
 
             private bool m_wordWrap;
-            public bool WordWrap
+            public bool _f3956_
             {
                 get { return this.m_wordWrap; }
                 set { this.m_wordWrap = value; }
             }
 
-            private double m_marginLeft = -1;
+            public double m_marginLeft = -1;
             public double MarginLeft
             {
                 get { return this.m_marginLeft; }
                 set { this.m_marginLeft = value; }
             }
-            private double m_marginTop = -1;
+            public double m_marginTop = -1;
             public double MarginTop
             {
                 get { return this.m_marginTop; }
                 set { this.m_marginTop = value; }
             }
-            private double m_marginRight = -1;
+            public double m_marginRight = -1;
             public double MarginRight
             {
                 get { return this.m_marginRight; }
                 set { this.m_marginRight = value; }
             }
-            private double m_marginBottom = -1;
+            public double m_marginBottom = -1;
             public double MarginBottom
             {
                 get { return this.m_marginBottom; }
@@ -443,7 +446,7 @@ namespace FTTable
             }
 
             private Color m_backColor = Color.Transparent;
-            public Color BackColor
+            public Color _f3957_
             {
                 get { return this.m_backColor; }
                 set { this.m_backColor = value; }

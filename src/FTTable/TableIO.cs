@@ -7,13 +7,13 @@ namespace FTTable
     /// Converts a serialised table. It either exchanges it through files, or reads it, applies the
     /// stored scale factors and offsets, and writes it out again.
     /// </summary>
-    public class TableIO
+    public class _c221_
     {
         /// <summary>
         /// Returns null when reading fails or yields no table. In the file branch it also returns
         /// null unless the whole output file was read.
         /// </summary>
-        public MemoryStream Process(MemoryStream InputTable, bool CreateFiles)
+        public MemoryStream _f3bd8_(MemoryStream InputTable, bool CreateFiles)
         {
             MemoryStream outStream = null;
 
@@ -50,31 +50,31 @@ namespace FTTable
                 try
                 {
                     bool doFix = false;
-                    Table te = Table.ReadFromStream(InputTable);
+                    Table te = Table._f3bfc_(InputTable);
 
                     if (te == null)
                         return null;
 
                     // A factor of exactly 1 or an offset within 1e-6 counts as unchanged. fixTable
                     // runs only if something was altered.
-                    if (te.WidthFactor != 1)
+                    if (te.ExpandScaleWidth != 1)
                     {
-                        te.setTableWidthRel(te.WidthFactor, false);
+                        te.setTableWidthRel(te.ExpandScaleWidth, false);
                         doFix = true;
                     }
-                    if (te.HeightFactor != 1)
+                    if (te.ExpandScaleHeight != 1)
                     {
-                        te.setTableHeightRel(te.HeightFactor, false);
+                        te.setTableHeightRel(te.ExpandScaleHeight, false);
                         doFix = true;
                     }
-                    if (Math.Abs(te.OffsetX) > 1e-6)
+                    if (Math.Abs(te.CellSpace) > 1e-6)
                     {
-                        te.MoveX(te.OffsetX);
+                        te.addToCellSpace(te.CellSpace);
                         doFix = true;
                     }
-                    if (Math.Abs(te.OffsetY) > 1e-6)
+                    if (Math.Abs(te.LineSpace) > 1e-6)
                     {
-                        te.MoveY(te.OffsetY);
+                        te.addToLineSpace(te.LineSpace);
                         doFix = true;
                     }
 
@@ -84,7 +84,7 @@ namespace FTTable
                     outStream = new MemoryStream(100000);
                     if (outStream != null)
                     {
-                        te.WriteXml(outStream, false);
+                        te._f3ca8_(outStream, false);
                         // Rewinds so the caller reads from the start.
                         outStream.Position = 0;
                    }

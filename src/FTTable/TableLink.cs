@@ -5,26 +5,26 @@ namespace FTTable
     /// <summary>
     /// A link element.
     /// </summary>
-    public class TableLink
+    public class Contact
     {
         /// <summary>
         /// Kind of link element. The constructor and the setter accept any value of this enum.
         /// </summary>
         public enum Type
         {
-            Connection,
+            Make,
             Break,
-            Branch
+            Changeover
         }
 
         /// <summary>
         /// Every member has a public setter, so a link can be retargeted after construction.
         /// </summary>
-        Type m_type;
+        internal Type m_type;
         /// <summary>
-        /// access to the type. This must be one of Connection, Break, Branch.
+        /// access to the type. This must be one of Make, Break, Changeover.
         /// </summary>
-        public Type LinkType
+        public Type _f3be5_
         {
             get { return this.m_type; }
             set { this.m_type = value; }
@@ -34,7 +34,7 @@ namespace FTTable
         /// <summary>
         /// access to the name of the from (left) pin
         /// </summary>
-        public string FromPin
+        public string Pin1
         {
             get { return this.m_fromPin; }
             set { this.m_fromPin = value; }
@@ -44,7 +44,7 @@ namespace FTTable
         /// <summary>
         /// access to the name of the to (right) pin
         /// </summary>
-        public string ToPin
+        public string Pin2
         {
             get { return this.m_toPin; }
             set { this.m_toPin = value; }
@@ -54,7 +54,7 @@ namespace FTTable
         /// <summary>
         /// access to the name of the upper pin
         /// </summary>
-        public string UpperPin
+        public string Pin3
         {
             get { return this.m_upperPin; }
             set { this.m_upperPin = value; }
@@ -74,7 +74,7 @@ namespace FTTable
         /// <summary>
         /// access to the linked object's link point
         /// </summary>
-        public string LinkPoint
+        public string LinkRefs
         {
             get { return this.m_linkPoint; }
             set { this.m_linkPoint = value; }
@@ -83,13 +83,13 @@ namespace FTTable
         /// <summary>
         /// CTOR
         /// </summary>
-        /// <param name="type">element type. This must be one of [Connection, Break, Branch]</param>
+        /// <param name="type">element type. This must be one of [Make, Break, Changeover]</param>
         /// <param name="pin1">from: left</param>
         /// <param name="pin2">to: right</param>
         /// <param name="pin3">upper pin</param>
         /// <param name="link">name of this link</param>
         /// <param name="linkPoint">name of the link point</param>
-        public TableLink(Type type, String pin1, String pin2, String pin3, String link, String linkPoint)
+        public Contact(Type type, String pin1, String pin2, String pin3, String link, String linkPoint)
         {
             // Names are stored as given, with no checks. Any of them may be null, and the pins are
             // not looked up here.

@@ -7,21 +7,21 @@ namespace FTTable
     /// <summary>
     /// A position of a pin.
     /// </summary>
-    public class TablePin
+    public class Link
     {
         /// <summary>
         /// Cable pins always have level 0. Only object pins take a level from the caller.
         /// </summary>
         public enum Type
         {
-            Object,
+            Plug,
             Cable
         }
-        Type m_type;
+        internal Type m_type;
         /// <summary>
         /// access to the pin's type
         /// </summary>
-        public Type PinType
+        public Type _f3bde_
         {
             get { return this.m_type;  }
         }
@@ -39,7 +39,7 @@ namespace FTTable
         /// <summary>
         /// acces to the pin's color
         /// </summary>
-        public Color Color
+        public Color _f3bdf_
         {
             get { return this.m_color;  }
         }
@@ -53,7 +53,7 @@ namespace FTTable
         /// For a pin inside a row the x value is not used. For a pin inside a column the y value is no used.
         /// Unit is points.
         /// </summary>
-        public List<int> Positions
+        public List<int> _f3be0_
         {
             get { return this.m_positions; }
         }
@@ -63,7 +63,7 @@ namespace FTTable
         /// </summary>
         /// <param name="color">pin's color</param>
         /// <param name="positions"> position of pin</param>
-        public TablePin(Color color, List<int> positions)
+        public Link(Color color, List<int> positions)
         {
             // Cable pins carry no level of their own, so 0 is fixed here.
             this.m_type = Type.Cable;
@@ -78,9 +78,9 @@ namespace FTTable
         /// <param name="level">0 for an object, 1 for a table row, 2 for a table column</param>
         /// <param name="color">pin's color</param>
         /// <param name="positions">the startposition of the pin</param>
-        public TablePin(int level, Color color, List<int> positions)
+        public Link(int level, Color color, List<int> positions)
         {
-            this.m_type = Type.Object;
+            this.m_type = Type.Plug;
             // The level is not range-checked. Callers are expected to pass 0, 1 or 2 as
             // documented.
             this.m_level = level;

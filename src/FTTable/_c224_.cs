@@ -12,8 +12,8 @@ namespace FTTable
         private int m_instanceId;
         private _c1f5_._c1fb_ m_textbox;
 
-        public string _f3c44_;
-        public string _f3c45_;
+        public string m_content;
+        public string m_variable;
 
         /// <summary>
         /// Defines a Row at the specified position
@@ -32,11 +32,11 @@ namespace FTTable
 
         public _c1f5_._c1fb_ Textbox { get { return m_textbox; } }
 
-        public string _f3953_ { get { return m_textbox._f3953_; } set { m_textbox._f3953_ = value; } }
+        public string m_text { get { return m_textbox._f3953_; } set { m_textbox._f3953_ = value; } }
 
         public string FontName { get { return m_textbox.FontName; } set { m_textbox.FontName = value; } }
 
-        public string _f395a_ { get { return m_textbox._f395a_; } set { m_textbox._f395a_ = value; } }
+        public string m_backgroundImage { get { return m_textbox._f395a_; } set { m_textbox._f395a_ = value; } }
 
         public double FontHeight { get { return m_textbox.FontHeight; } set { m_textbox.FontHeight = value; } }
 
@@ -44,17 +44,17 @@ namespace FTTable
 
         public Color FontColor { get { return m_textbox.FontColor; } set { m_textbox.FontColor = value; } }
 
-        public Color _f3957_ { get { return m_textbox._f3957_; } set { m_textbox._f3957_ = value; } }
+        public Color m_fillColor { get { return m_textbox._f3957_; } set { m_textbox._f3957_ = value; } }
 
         public _c1f5_._c1fb_.Alignment Alignment { get { return m_textbox._f3955_; } set { m_textbox._f3955_ = value; } }
 
-        public bool _f3956_ { get { return m_textbox._f3956_; } set { m_textbox._f3956_ = value; } }
+        public bool m_autoWrap { get { return m_textbox._f3956_; } set { m_textbox._f3956_ = value; } }
 
-        public bool _f3958_ { get { return m_textbox._f3958_; } set { m_textbox._f3958_ = value; } }
+        public bool m_autoSize { get { return m_textbox._f3958_; } set { m_textbox._f3958_ = value; } }
 
         public string _f3c46_ { get { return m_textbox._f3951_; } set { m_textbox._f3951_ = value; } }
 
-        public bool _f3959_ { get { return m_textbox._f3959_; } set { m_textbox._f3959_ = value; } }
+        public bool m_isLink { get { return m_textbox._f3959_; } set { m_textbox._f3959_ = value; } }
 
         public string _f395b_ { get { return m_textbox._f395b_; } set { m_textbox._f395b_ = value; } }
 
@@ -64,12 +64,12 @@ namespace FTTable
 
             // A zero width or height leaves nothing to draw, so the text and outline are skipped
             // as well.
-            if (_f3c6c_ == 0 || _f3c6d_ == 0) return;
+            if (m_rowSpan == 0 || m_colSpan == 0) return;
 
             if (!isVisible())
                 return;
 
-            Style compEffective = _f3c72_;
+            Style compEffective = CurrentStyle;
 
             if (m_textbox != null)
             {

@@ -57,25 +57,25 @@ namespace FTTable
         {
             _f3939_();
 
-            Table table = _f3c7b_;
+            Table table = parentTable;
 
             // Only the topmost cell of a vertical run of condenser cells draws; the lower cells
             // are covered by its drawing.
-            if (Row > 0 && table._f3c10_(Row - 1, Column) is LinkCell) return;
+            if (Row > 0 && table.getCell(Row - 1, Column) is LinkCell) return;
 
             double linkWidth = 0.0;
-            Table linkTable = table._f3bfd_();
+            Table linkTable = table.TopMost();
             if (m_type == 0)
             {
-                if (linkTable._f3c02_ == 0) return;
+                if (linkTable.MaxLinkLevel == 0) return;
                 // Links are spread evenly across the column: with width 100 and 3 links the
                 // spacing is 25, giving x at 25, 50, 75.
-                linkWidth = table._f3c12_(Column) / (linkTable._f3c02_ + 1);
+                linkWidth = table.getColumnWidth(Column) / (linkTable.MaxLinkLevel + 1);
             }
             else
             {
-                if (linkTable._f3c03_ == 0) return;
-                linkWidth = table._f3c12_(Column) / (linkTable._f3c03_ + 1);
+                if (linkTable.NumCables == 0) return;
+                linkWidth = table.getColumnWidth(Column) / (linkTable.NumCables + 1);
             }
 
             System.Collections.Generic.List<double> height = new System.Collections.Generic.List<double>(20);
@@ -84,9 +84,9 @@ namespace FTTable
             // relative to the top cell.
             for (int i = Row; i < table.Rows; i++)
             {
-                TableCell condenser1 = table._f3c10_(i, Column);
+                TableCell condenser1 = table.getCell(i, Column);
                 if (!(condenser1 is LinkCell)) break;
-                height.Add(table._f3c11_(i));
+                height.Add(table.getRowHeight(i));
             }
             double x = 0.0;
             double y = 0.0;
@@ -141,7 +141,7 @@ namespace FTTable
                     }
                 }
 
-            _f3c7c_(_f3c72_);
+            _f3c7c_(CurrentStyle);
         }
     }
 }

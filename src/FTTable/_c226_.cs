@@ -63,9 +63,9 @@ namespace FTTable
             _f393a_(x3, y3, x5, y3, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
 
             // Sistema .. iniziale
-            _f393d_(0, y1, txtwy, txthy, this._f3c51_._f3be6_, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Left | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            _f393d_(0, y1, txtwy, txthy, this._f3c51_.Pin1, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Left | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
             // peding .. finale
-            _f393d_(txtwx, y1, txtwy + spcL, txthy, _f3c51_._f3be7_, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Right | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            _f393d_(txtwx, y1, txtwy + spcL, txthy, _f3c51_.Pin2, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Right | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
         }
 
         /// <summary>
@@ -103,9 +103,9 @@ namespace FTTable
             _f393a_(x3, y2, x3, y4, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
 
             // Sistema .. iniziale
-            _f393d_(0, y1, txtwy, txthy, this._f3c51_._f3be6_, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Left | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            _f393d_(0, y1, txtwy, txthy, this._f3c51_.Pin1, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Left | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
             // peding .. finale
-            _f393d_(txtwx, y1, txtwy + spcL, txthy, this._f3c51_._f3be7_, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Right | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            _f393d_(txtwx, y1, txtwy + spcL, txthy, this._f3c51_.Pin2, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Right | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
         }
 
         /// <summary>
@@ -145,10 +145,10 @@ namespace FTTable
             _f393a_(x3, y4, x5, y4, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
 
             // Sistema .. iniziale
-            _f393d_(0, y1, txtwy, txthy, this._f3c51_._f3be6_, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Left | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            _f393d_(0, y1, txtwy, txthy, this._f3c51_.Pin1, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Left | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
             // peding .. finale
-            _f393d_(txtwx, 0, txtwy + spcL, txthy, _f3c51_._f3be7_, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Right | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
-            _f393d_(txtwx, y1, txtwy + spcL, txthy, _f3c51_._f3be8_, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Right | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            _f393d_(txtwx, 0, txtwy + spcL, txthy, _f3c51_.Pin2, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Right | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            _f393d_(txtwx, y1, txtwy + spcL, txthy, _f3c51_.Pin3, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Right | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
         }
 
         // Ritorna la distanza dell'inizio dell'incidenza, dal bordo superiore della cella
@@ -166,7 +166,7 @@ namespace FTTable
             else if (_f3c51_._f3be5_ == Contact.Type.Break)
                 // Partendo dall'alto la linea inizia a 22,16666666667
                 dim = 22.1666666667;
-            else if (_f3c51_._f3be5_ == Contact.Type._e1df_)
+            else if (_f3c51_._f3be5_ == Contact.Type.Changeover)
                 // Partendo dall'alto la linea inizia a 25,8333333333
                 dim = 25.8333333333;
 
@@ -181,7 +181,7 @@ namespace FTTable
             _f3939_();
 
             // Setting the style
-            Style descrCompEffective = _f3c7b_._f3bff_("conn-descr");
+            Style descrCompEffective = parentTable.GetStyle("conn-descr");
             // A missing "conn-descr" style falls back to a new blank style so drawing can go on.
             if (descrCompEffective == null)
                 descrCompEffective = new Style("");
@@ -195,7 +195,7 @@ namespace FTTable
                 _f3c55_(descrCompEffective, lineColor);
             else if (_f3c51_._f3be5_ == Contact.Type.Break)
                 _f3c5c_(descrCompEffective, lineColor);
-            else if (_f3c51_._f3be5_ == Contact.Type._e1df_)
+            else if (_f3c51_._f3be5_ == Contact.Type.Changeover)
                 _f3c5d_(descrCompEffective, lineColor);
 
             if ((!_c1f5_._f392d_ && (_f392c_ || RubberMarked)) ||
@@ -206,10 +206,10 @@ namespace FTTable
                 _f393b_(0, 0, Width, Height, System.Drawing.Drawing2D.DashStyle.Solid, Color.Transparent, clr, 2);
             }
 
-            Table t = _f3c7b_;
+            Table t = parentTable;
 
             // Dependent contact to be draw only for the first row
-            if (Row == 0 || !(t._f3c10_(Row - 1, Column) is CellContact))
+            if (Row == 0 || !(t.getCell(Row - 1, Column) is CellContact))
             {
                 // Draw the connections between different dependent contacts
                 double startY = GetDependencyStartY();
@@ -219,9 +219,9 @@ namespace FTTable
                 // the loop so the line ends at the start of that cell's symbol rather than the
                 // cell bottom.
                 int i = Row + 1;
-                for (; i < _f3c7b_.Rows; i++)
+                for (; i < parentTable.Rows; i++)
                 {
-                    TableCell otherCondenser = t._f3c10_(i, this.Column);
+                    TableCell otherCondenser = t.getCell(i, this.Column);
                     if (!(otherCondenser is CellContact)) break;
                     otherCondenserHeight = otherCondenser.Height;
                     endY += otherCondenserHeight;
@@ -231,7 +231,7 @@ namespace FTTable
                 // A lone contact has no dependents, so no dashed line is drawn.
                 if (i != Row)
                 {
-                    endY += ((CellContact)t._f3c10_(i, this.Column)).GetDependencyStartY();
+                    endY += ((CellContact)t.getCell(i, this.Column)).GetDependencyStartY();
 
                     this._f393a_(Width / 2, startY, Width / 2, endY, 1, System.Drawing.Drawing2D.DashStyle.Dash, lineColor, 1);
                 }

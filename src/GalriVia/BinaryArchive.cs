@@ -14,7 +14,7 @@ namespace GalriVia
 	/// Int32 marking where the entry table ends, then records of name (length-prefixed string),
 	/// Int32 offset and Int32 length. Offsets count from the start of the decompressed data.
 	/// </summary>
-	public class BinaryArchive
+	public class _c1bb_
 	{
 		private byte[] data = null;
 		private string path;
@@ -44,7 +44,7 @@ namespace GalriVia
 				return this.path;
 			}
 		}
-		public BinaryArchive(string binary)
+		public _c1bb_(string binary)
 		{
 			try
 			{
@@ -239,7 +239,7 @@ namespace GalriVia
 			return new string[0];
 		}
 
-		public byte[] GetBytes(string part_no)
+		public byte[] _f3147_(string part_no)
 		{
 			try
 			{
@@ -278,7 +278,7 @@ namespace GalriVia
 		{
 			try
 			{
-				byte[] array = this.GetBytes(part_no);
+				byte[] array = this._f3147_(part_no);
 				if (array != null)
 				{
 					using (MemoryStream memoryStream = new MemoryStream(array))
@@ -298,7 +298,7 @@ namespace GalriVia
 		{
 			try
 			{
-				byte[] array = this.GetBytes(file);
+				byte[] array = this._f3147_(file);
 				if (array != null)
 				{
 					using (MemoryStream memoryStream = new MemoryStream(array))

@@ -395,7 +395,7 @@ namespace GalriVia
     /// The other members are single bits, but 22 is 16 | 4 | 2, so WBT_DARK_BACKGROUND also tests
     /// true for WBT_NOEDIT and WBT_NOSIM.
     /// </summary>
-    public enum WorkbenchType
+    public enum _f25fd_
     {
         WBT_NONE = 0,
 

@@ -214,7 +214,7 @@ namespace GalriVia
 
 			public int _f2d08_ = 100;
 		
-			public string typeName;
+			public string _fe85_;
 		
 			public string library;
 		
@@ -2272,7 +2272,7 @@ namespace GalriVia
 					this._f2d64_ = _c194_._f2d63_.Variable;
 				}
 
-				public string GetKindString() {
+				public string _f2dc1_() {
 					if (this._f2d64_ == _c194_._f2d63_.Output) {
 						return "output";
 					}

@@ -171,7 +171,7 @@ namespace GalriVia
     /// <summary>
     /// OK is 0 and so is the default result.
     /// </summary>
-    public enum IntersectionResult
+    public enum _f32f7_
     {
         OK,
 

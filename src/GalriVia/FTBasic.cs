@@ -337,7 +337,7 @@ namespace GalriVia
     /// Scaling is applied to the offset from c before rotation, so the point is scaled first and
     /// rotated second.
     /// </summary>
-    public void ScaleAndRotateAt(PointD c, double angle, double scaleX, double scaleY)
+    public void _f24cb_(PointD c, double angle, double scaleX, double scaleY)
     {
       try
       {
@@ -352,10 +352,10 @@ namespace GalriVia
     }
 
     /// <summary>
-    /// Meant to undo ScaleAndRotateAt: it rotates by -angle first and divides by the scale second.
+    /// Meant to undo _f24cb_: it rotates by -angle first and divides by the scale second.
     /// If either scale tests as zero under _f2fc8_, the point is left unchanged.
     /// </summary>
-    public void InverseScaleAndRotateAt(PointD c, double angle, double scaleX, double scaleY)
+    public void _f24cc_(PointD c, double angle, double scaleX, double scaleY)
     {
       try
       {
@@ -433,9 +433,9 @@ namespace GalriVia
     }
   }
 
-  public struct RangeD
+  public struct _s18_
   {
-    public RangeD(double left, double right)
+    public _s18_(double left, double right)
     {
       l = left;
       r = right;
@@ -610,17 +610,17 @@ namespace GalriVia
     /// </summary>
     public bool IntersectsWith(RectangleD r)
     {
-      return ToRectangleF().IntersectsWith(r.ToRectangleF());
+      return _f24ce_().IntersectsWith(r._f24ce_());
     }
 
     public bool IntersectsWith(RectangleF r)
     {
-      return ToRectangleF().IntersectsWith(r);
+      return _f24ce_().IntersectsWith(r);
     }
 
     public bool Contains(PointD p)
     {
-      return ToRectangleF().Contains(p._f24ca_());
+      return _f24ce_().Contains(p._f24ca_());
     }
 
     /// <summary>
@@ -802,7 +802,7 @@ namespace GalriVia
     public PointD Center => new PointD(x + w / 2, y + h / 2);
 
 
-    public RectangleF ToRectangleF()
+    public RectangleF _f24ce_()
     {
       return new RectangleF((float)x, (float)y, (float)w, (float)h);
     }

@@ -39,7 +39,7 @@ namespace GalriVia
 						if (comp._f2ac6_ != null && comp._f2ac6_._f2a10_)
 						{
 							FTConnector connector = comp._f2ae5_();
-							if (connector != null && connector._f1d51_ == _c297_._e1d4_)
+							if (connector != null && connector._f1d51_ == FTObject._c297_._e1d4_)
                             {
 								FTComponent table = connector._f2b02_;
 								if (table != null)
@@ -56,7 +56,7 @@ namespace GalriVia
 								}
 								else if (showTables)
 								{
-									table = new FTComponent(ObjectType.Table);
+									table = new FTComponent(FTObject.ObjectType.Table);
 									table.GraphProps.origin = _f2057_(comps, comp, 0.5, 1, 0, 20, 0, 1);
 									table.GraphProps.origin.X -= 30;
 									table.GraphProps.extent.Width = 10;
@@ -191,7 +191,7 @@ namespace GalriVia
 												wrs.Write("<style name=\"link\" ");
 												sb.Append("font=\"" + elementsTable.font_name + "\" ");
 												sb.Append("height=\"8\" ");
-												sb.Append("style=\"" + FTObject._c1eb_._f3746_(elementsTable._fade_) + "\" ");
+												sb.Append("style=\"" + _c1eb_._f3746_(elementsTable._fade_) + "\" ");
 												sb.Append("color=\"" + String.Format("#{0:X8}", elementsTable._fadf_.ToArgb()) + "\" ");
 												sb.Append("grid-color=\"" + String.Format("#{0:X8}", elementsTable._fae0_.ToArgb()) + "\" ");
 												wrs.Write(sb);
@@ -201,7 +201,7 @@ namespace GalriVia
 												wrs.Write("<style name=\"conn-descr\" ");
 												sb.Append("font=\"" + elementsTable.font_name + "\" ");
 												sb.Append("height=\"8\" ");
-												sb.Append("style=\"" + FTObject._c1eb_._f3746_(elementsTable._fade_) + "\" ");
+												sb.Append("style=\"" + _c1eb_._f3746_(elementsTable._fade_) + "\" ");
 												sb.Append("color=\"" + String.Format("#{0:X8}", elementsTable._fadf_.ToArgb()) + "\" ");
 												sb.Append("grid-color=\"" + String.Format("#{0:X8}", elementsTable._fae0_.ToArgb()) + "\" ");
 												wrs.Write(sb);
@@ -263,7 +263,7 @@ namespace GalriVia
 
 										if (xmlStream != null)
 										{
-											_c1eb_ reader = new FTObject._c1eb_(null);
+											_c1eb_ reader = new _c1eb_(null);
 											reader._f3709_ = true;
 											reader._f3705_ = true;
 											if (reader._f3726_(xmlStream)) ccct = reader._f3830_(null, null);
@@ -354,7 +354,7 @@ namespace GalriVia
 										// owns it.
 										FTComponent termComp = ref_circ._f3e2_(strip_term._f7c_);
 										if (termComp == null && prj != null) termComp = prj._f3e2_(strip_term._f7c_, out termCircuit);
-										if (termComp != null && termComp._f26ad_ == ObjectType.Terminal)
+										if (termComp != null && termComp._f26ad_ == FTObject.ObjectType.Terminal)
 										{
 											string circuitName = termCircuit._f2106_;
 											if (string.IsNullOrEmpty(circuitName)) circuitName = termCircuit.description;
@@ -402,7 +402,7 @@ namespace GalriVia
 														// reads as a prefix to the level value.
 														intLevelText = termComp.Terminal._f2632_ + (string.IsNullOrEmpty(termComp.Terminal._f2632_) ? "" : ".");
 
-														if (intComp._f26ad_ == ObjectType.Terminal && intComp.Terminal != null)
+														if (intComp._f26ad_ == FTObject.ObjectType.Terminal && intComp.Terminal != null)
 														{
 															intConIdent = intComp.Terminal.designation;
 															intCompIdent = intComp.Terminal._f2a83_;
@@ -452,7 +452,7 @@ namespace GalriVia
 														extLevel = termComp.Terminal._f2637_;
 														extLevelText = termComp.Terminal._f2638_ + (string.IsNullOrEmpty(termComp.Terminal._f2638_) ? "" : ".");
 
-														if (extComp._f26ad_ == ObjectType.Terminal && extComp.Terminal != null)
+														if (extComp._f26ad_ == FTObject.ObjectType.Terminal && extComp.Terminal != null)
 														{
 															extConIdent = extComp.Terminal.designation;
 															extCompIdent = extComp.Terminal._f2a83_;
@@ -574,7 +574,7 @@ namespace GalriVia
 												wrs.Write("<style name=\"head\" ");
 												sb.Append("font=\"" + diagram.font_name + "\" ");
 												sb.Append("height=\"8\" ");
-												sb.Append("style=\"" + FTObject._c1eb_._f3746_(diagram._fade_) + "\" ");
+												sb.Append("style=\"" + _c1eb_._f3746_(diagram._fade_) + "\" ");
 												sb.Append("color=\"" + String.Format("#{0:X8}", diagram._fadf_.ToArgb()) + "\" ");
 												sb.Append("fill-color=\"" + String.Format("#{0:X8}", diagram.header_bg_color.ToArgb()) + "\" ");
 												sb.Append("grid-color=\"" + String.Format("#{0:X8}", diagram._f1b14_.ToArgb()) + "\" ");
@@ -586,7 +586,7 @@ namespace GalriVia
 												wrs.Write("<style name=\"default\" ");
 												sb.Append("font=\"" + diagram.font_name + "\" ");
 												sb.Append("height=\"8\" ");
-												sb.Append("style=\"" + FTObject._c1eb_._f3746_(diagram._fade_) + "\" ");
+												sb.Append("style=\"" + _c1eb_._f3746_(diagram._fade_) + "\" ");
 												sb.Append("color=\"" + String.Format("#{0:X8}", diagram._fadf_.ToArgb()) + "\" ");
 												sb.Append("grid-color=\"" + String.Format("#{0:X8}", diagram._f1b14_.ToArgb()) + "\" ");
                                                 sb.Append("auto-wrap=\"true\" ");
@@ -775,7 +775,7 @@ namespace GalriVia
 
 										if (xmlStream != null)
 										{
-											_c1eb_ reader = new FTObject._c1eb_(null);
+											_c1eb_ reader = new _c1eb_(null);
 											reader._f3709_ = true;
 											if (reader._f3726_(xmlStream)) ccct = reader._f3830_(null, null);
 										}
@@ -791,9 +791,9 @@ namespace GalriVia
 								//leeres bauteil für tabelle erstellen und bauteil füllen
 								if (paged && terms.Count < 1)
 								{
-									FTComponent cgrp = new FTComponent(ObjectType.Group);
+									FTComponent cgrp = new FTComponent(FTObject.ObjectType._e134_);
 									cgrp._f2a33_ = true;
-									FTComponent cshp = new FTComponent(ObjectType.Component);
+									FTComponent cshp = new FTComponent(FTObject.ObjectType.Component);
 									cgrp._f2a1d_ = new _cee_<FTComponent>(1, comps._f1dc5_);
 									cgrp._f2a1d_.Add(cshp);
 									cshp.GroupParent = cgrp;

@@ -33,7 +33,7 @@ namespace GalriVia
                     long source_id = -1;
                     // Bridges are skipped, so only real cables are grouped under a source
                     // component.
-                    if (c.type == FTObject.ObjectType.Cable && c.Cable != null && !c.Cable.is_bridge)
+                    if (c._f26ad_ == FTObject.ObjectType.Cable && c.Cable != null && !c.Cable.is_bridge)
                     {
                         // Cancellation is checked only for cables that pass the filter, so a long
                         // run of non-cables is never interrupted.
@@ -44,7 +44,7 @@ namespace GalriVia
                             {
                                 // Only equipment can be a cable source; every other type is
                                 // skipped before any designation check.
-                                if (f1.type != FTObject.ObjectType.Equipment) continue;
+                                if (f1._f26ad_ != FTObject.ObjectType.Equipment) continue;
                                 // The full designation is built with the same prefix, infix and
                                 // suffix for both parts, and is matched only for sequence-numbered
                                 // equipment. The first match in array order wins.
@@ -84,7 +84,7 @@ namespace GalriVia
         }
 
         //get components by type - if only_free only free components are returned
-        public FTComponent[] GetComponentsByType(FTObject.DesignationType type, bool only_free, long exclude_id, FTProject prj)
+        public FTComponent[] _f104d_(FTObject._c297_ type, bool only_free, long exclude_id, FTProject prj)
         {
             // Returns null when an exception occurs or when no component array is available.
             // Callers must handle null as well as an empty array.
@@ -101,7 +101,7 @@ namespace GalriVia
                 if (coms != null)
                 {
 
-                    ObjectList<FTComponent> ret = new ObjectList<FTComponent>(coms.Length, 0d);
+                    _cee_<FTComponent> ret = new _cee_<FTComponent>(coms.Length, 0d);
                     Dictionary<string, int> counts = new Dictionary<string, int>(coms.Length);
 
                     // The excluded component's potential is remembered so that components sharing
@@ -117,14 +117,14 @@ namespace GalriVia
                     // Only source components of type Revision other than the excluded one are
                     // candidates.
                     foreach (FTComponent c in coms)
-                        if (c.ID != exclude_id && c.type == FTObject.ObjectType.Revision && c.is_source)
+                        if (c.ID != exclude_id && c._f26ad_ == FTObject.ObjectType.Revision && c.is_source)
                         {
                             try
                             {
                                 // A DesignationType of NA accepts every candidate. Otherwise a
                                 // candidate qualifies by matching type or by sharing the excluded
                                 // component's non-empty potential.
-                                if (type == FTObject.DesignationType.NA || c.GetDesignationType() == type ||
+                                if (type == FTObject._c297_.NA || c.GetDesignationType() == type ||
                                     !string.IsNullOrEmpty(own_potential) && own_potential == c.GetAttribute(FTConst.PotentialKey))
                                     ret.Add(c);
                             }
@@ -150,7 +150,7 @@ namespace GalriVia
 
                     // With no filtering requested, the candidate list is returned as is, skipping
                     // the removal pass.
-                    if (!only_free && type == FTObject.DesignationType.NA)
+                    if (!only_free && type == FTObject._c297_.NA)
                         return ret.ToArray();
 
 
@@ -210,7 +210,7 @@ namespace GalriVia
                     {
                         // Revision components are passed through: the search continues on their
                         // other connectors instead of stopping there.
-                        if (con.connection.component.type == FTObject.ObjectType.Revision)//just continue in circuit
+                        if (con.connection.component._f26ad_ == FTObject.ObjectType.Revision)//just continue in circuit
                         {
                             if (!visited.Contains(con.connection.component)) //not done yet
                             {
@@ -225,7 +225,7 @@ namespace GalriVia
                                         // The walk goes on only when a bridge is involved on one
                                         // of the two lines. Plain wires between two Revision
                                         // components are not followed.
-                                        if (line.bridge != null || (next_line.bridge != null && (con.component.type != FTObject.ObjectType.Revision)))//same?
+                                        if (line.bridge != null || (next_line.bridge != null && (con.component._f26ad_ != FTObject.ObjectType.Revision)))//same?
                                             found.AddRange(FindTerminals(c, results, visited, term_stip, level, found_level, potentials));
                                     }
 
@@ -255,7 +255,7 @@ namespace GalriVia
                                 }
                             }
                         }
-                        else if (con.connection.component.type == FTObject.ObjectType.Terminal && con.connection.component.Terminal != null
+                        else if (con.connection.component._f26ad_ == FTObject.ObjectType.Terminal && con.connection.component.Terminal != null
                             && con.connection.component.Terminal.stip == term_stip && found_level >= 0)
                             found.Add(con.connection);
 
@@ -274,7 +274,7 @@ namespace GalriVia
         }
 
         //PE calculation
-        public static ObjectList<FTComponent> CalculateEquipotentials(ObjectList<FTComponent> comps, FTCircuit circ, FTProject prj,
+        public static _cee_<FTComponent> _f228a_(_cee_<FTComponent> comps, FTCircuit circ, FTProject prj,
            BackgroundWorker worker, out bool changed)
         {
             // changed reports whether any terminal's equipotential text differs from its value
@@ -284,7 +284,7 @@ namespace GalriVia
             // cache key.
             Hashtable results = new Hashtable(comps.Count * 5);
             foreach (FTComponent c in comps)
-                if (c.type == FTObject.ObjectType.Terminal && c.Terminal != null)//not anymore a switching element
+                if (c._f26ad_ == FTObject.ObjectType.Terminal && c.Terminal != null)//not anymore a switching element
                 {
                     if (worker != null && worker.CancellationPending) return comps;
 
@@ -314,7 +314,7 @@ namespace GalriVia
                                 // The potential map is rebuilt for every connector and level. It
                                 // comes from all source components of the circuit or project
                                 // cache.
-                                FTComponent[] pots = circ.GetComponentsByType(FTObject.DesignationType.NA, false, -1, prj);
+                                FTComponent[] pots = circ._f104d_(FTObject._c297_.NA, false, -1, prj);
                                 if (pots != null)
                                     foreach (FTComponent cc in pots)
                                     {
@@ -379,7 +379,7 @@ namespace GalriVia
         #region component designation calculation and circuit resolution
 
         //resolve potential switching components
-        public static void ResolveSwitchingElements(FTProject prj, FTCircuit ref_circ, ObjectList<FTComponent> comps, Dictionary<FTComponent, FTCircuit> switch_comps,
+        public static void ResolveSwitchingElements(FTProject prj, FTCircuit ref_circ, _cee_<FTComponent> comps, Dictionary<FTComponent, FTCircuit> switch_comps,
             Dictionary<long, FTCircuit> circs, ref bool changed, BackgroundWorker worker)
         {
             // Without the symbol library, no switching table is built or reset.
@@ -389,21 +389,21 @@ namespace GalriVia
             try
             {
                 //create connection maps according to designation of switching elements
-                Dictionary<string, ObjectList<FTComponent>> switch_comps_d = new Dictionary<string, ObjectList<FTComponent>>();
+                Dictionary<string, _cee_<FTComponent>> switch_comps_d = new Dictionary<string, _cee_<FTComponent>>();
                 // Switching components are grouped by their plain designation so a table can find
                 // all elements whose designation matches its source.
                 if (switch_comps != null)
                 {
-                    switch_comps_d = new Dictionary<string, ObjectList<FTComponent>>(switch_comps.Count);
+                    switch_comps_d = new Dictionary<string, _cee_<FTComponent>>(switch_comps.Count);
                     foreach (FTComponent c in switch_comps.Keys)
                     {
-                        ObjectList<FTComponent> comls;
+                        _cee_<FTComponent> comls;
                         if (!switch_comps_d.ContainsKey(c.designation))
                         {
-                            comls = new ObjectList<FTComponent>();
+                            comls = new _cee_<FTComponent>();
                             switch_comps_d.Add(c.designation, comls);
                         }
-                        ObjectList<FTComponent> cl = switch_comps_d[c.designation];
+                        _cee_<FTComponent> cl = switch_comps_d[c.designation];
                         cl.Add(c);
                     }
                 }
@@ -426,7 +426,7 @@ namespace GalriVia
                             //search all matching switching elements
                             if (switch_comps_d.ContainsKey(src.designation))
                             {
-                                ObjectList<FTComponent> scl = switch_comps_d[src.designation];
+                                _cee_<FTComponent> scl = switch_comps_d[src.designation];
 
                                 List<FTComponent.SwitchingTable.SwitchingElement> elements = new List<FTComponent.SwitchingTable.SwitchingElement>();
 
@@ -443,7 +443,7 @@ namespace GalriVia
                                             foreach (EE_Contact c in es.contacts)
                                             {
                                                 FTComponent.SwitchingTable.SwitchingElement sce = new FTComponent.SwitchingTable.SwitchingElement();
-                                                sce.contact_type = c.type;
+                                                sce.contact_type = c._f26ad_;
 
                                                 // Contact pin numbers in the library are 1-based
                                                 // indexes into this connector array. Example: pin
@@ -527,7 +527,7 @@ namespace GalriVia
                 foreach (FTConnector con in cons)
                     if (con.connection != null)
                     {
-                        int dir = con.GetDirection();
+                        int dir = con._f2b13_();
 
                         if (dir == 4) west.Add(con);
                         else if (dir == 6) east.Add(con);
@@ -636,7 +636,7 @@ namespace GalriVia
 
         //select connected connectors according to different directions
         //e.g.potentials
-        public static List<FTConnector> FindConnectedConnectors(FTConnector con,
+        public static List<FTConnector> _f229d_(FTConnector con,
             Dictionary<long, List<FTConnector>> results, Dictionary<string, bool> visited,
             Dictionary<string, List<FTComponent>> potentials,
             KBFault kb,
@@ -660,7 +660,7 @@ namespace GalriVia
                     bool terminal = false;
                     // Revision components that are not sources, or that carry a potential, are
                     // passed through. Everything else is a hit, and its connector is added.
-                    if (con.connection.component.type == FTObject.ObjectType.Revision)
+                    if (con.connection.component._f26ad_ == FTObject.ObjectType.Revision)
                         if (!con.connection.component.is_source || !string.IsNullOrEmpty(con.connection.component.GetAttribute(FTConst.PotentialKey)))
                             terminal = true;
 
@@ -681,7 +681,7 @@ namespace GalriVia
                                 cons3 = new List<FTConnector>();
                                 if (cons != null)
                                     foreach (FTConnector c in cons)
-                                        if (c.designationType == FTObject.DesignationType.Electric)//terminals
+                                        if (c.designationType == FTObject._c297_.Electric)//terminals
                                             cons3.Add(c);
                             }
 
@@ -698,7 +698,7 @@ namespace GalriVia
                             foreach (FTConnector c in cons3)
                                 if (c != con.connection)
                                 {
-                                    List<FTConnector> next = FindConnectedConnectors(c, results, visited, potentials, kb, search_through_bridges, search_through_galvanic_clusters,
+                                    List<FTConnector> next = _f229d_(c, results, visited, potentials, kb, search_through_bridges, search_through_galvanic_clusters,
                                         search_through_terminals, consider_tri_con_directions);
                                     if (next.Count > 0)
                                     {
@@ -726,7 +726,7 @@ namespace GalriVia
                                                 foreach (FTConnector c in other)
                                                     if (!c.is_physical)
                                                     {
-                                                        List<FTConnector> fgf = FindConnectedConnectors(c, results, visited, potentials, kb, search_through_bridges, search_through_galvanic_clusters,
+                                                        List<FTConnector> fgf = _f229d_(c, results, visited, potentials, kb, search_through_bridges, search_through_galvanic_clusters,
                                                             search_through_terminals, consider_tri_con_directions);
                                                         if (fgf.Count > 0)
                                                         {
@@ -758,7 +758,7 @@ namespace GalriVia
 
 
         /// <summary>
-        /// Same walk as FindConnectedConnectors, but with every line followed, triangle ordering
+        /// Same walk as _f229d_, but with every line followed, triangle ordering
         /// always applied, and visited keyed by component ID alone.
         /// </summary>
         public static List<FTConnector> PropagateConnections(FTConnector con, Dictionary<long, List<FTConnector>> results,
@@ -776,7 +776,7 @@ namespace GalriVia
                 {
                     List<FTConnector> cons = null;
                     bool terminal = false;
-                    if (con.connection.component.type == FTObject.ObjectType.Revision)
+                    if (con.connection.component._f26ad_ == FTObject.ObjectType.Revision)
                         if (!con.connection.component.is_source || !string.IsNullOrEmpty(con.connection.component.GetAttribute(FTConst.PotentialKey)))
                             terminal = true;
 
@@ -866,7 +866,7 @@ namespace GalriVia
         /// <summary>
         /// Always returns false, whatever components are passed.
         /// </summary>
-        private bool IsReversed(FTComponent c1, FTComponent c2)
+        private bool _f22a6_(FTComponent c1, FTComponent c2)
         {
             return false;
         }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.ComponentModel;
-using SharedResources;
 using System.Linq;
 using System.Data.OleDb;
 using System.Windows.Forms;

@@ -6,11 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Messaging;
 using System.Windows.Forms;
-using BitMiracle.LibTiff.Classic;
-using BitMiracle.LibJpeg;
-using L = SharedResources._be3_;
-using XmlParseDlg = SharedResources.StatusDlg;
-using T = SharedResources.StaticTools;
 using D = System.Windows.Forms.Keys;
 
 namespace GalriVia {

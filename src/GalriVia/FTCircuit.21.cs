@@ -7,7 +7,7 @@ namespace GalriVia
 		/// <summary>
 		/// Creates the symbol component for a connector end (plug, exhaust, silencer, ...).
 		/// </summary>
-		public static FTComponent CreateConnectorComponent(int layer, FTConnector._f2b03_ type, FTObject._c297_ medium, double scale, bool create_connector_pin)
+		public static FTComponent _f2494_(int layer, FTConnector._f2b03_ type, FTObject._c297_ medium, double scale, bool create_connector_pin)
 		{
 			// Stays null when no shared template matches or cloning throws, so the symbol is then
 			// built from lines below.

@@ -18,21 +18,21 @@ namespace GalriVia
         /// <param name="new_id">Ha igaz, a másolt objektumok azonosítóira mutató hivatkozások is átíródnak.</param>
         /// <param name="deep_copy">Mélymásolás; értéke a metódusban mindig igaz.</param>
         /// <returns>A másolat.</returns>
-        public ObjectList<FTComponent> Clone(bool copy_primitives, bool new_id, bool deep_copy)
+        public _cee_<FTComponent> Clone(bool copy_primitives, bool new_id, bool deep_copy)
         {
             // The deep_copy argument is overwritten here, so every branch guarded by deep_copy
             // below always runs and the caller's value has no effect.
             deep_copy = true;
 
             // original	with copied	components
-            ObjectList<FTComponent> copy = null;
+            _cee_<FTComponent> copy = null;
             // The lock covers cloning and relinking so Components does not change while the
             // id-keyed map is built and read; the new-id pass below runs outside it and only
             // touches the copy.
             lock (this)
             {
-                copy = new ObjectList<FTComponent>(Components.Count, Components._f1dc5_);
-                copy.useless_components = new List<long>(Components.useless_components);
+                copy = new _cee_<FTComponent>(Components.Count, Components._f1dc5_);
+                copy._f2005_ = new List<long>(Components._f2005_);
                 // [original component] -> [copied component]
                 Dictionary<long, FTComponent> hash_map = new Dictionary<long, FTComponent>(Components.Count);
                 foreach (FTComponent c in Components)
@@ -46,16 +46,16 @@ namespace GalriVia
                     // vonalak és csatlakozások
                     for (int l = 0; l < c.GraphProps.Layers.Length; l++)
                     {
-                        FTComponent.ComponentGraphics.LayersType layer = c.GraphProps.Layers[l];
+                        FTComponent.ComponentGraphics._c12c_ layer = c.GraphProps.Layers[l];
                         // The copy is assumed to have the same layer count and connector order as
                         // the original, so index l and x address matching elements on both sides.
-                        FTComponent.ComponentGraphics.LayersType new_layer = n.GraphProps.Layers[l];
-                        if (layer.connectors != null &&
-                            layer.connectors.Length > 0)
-                            for (int x = 0; x < layer.connectors.Length; x++)
+                        FTComponent.ComponentGraphics._c12c_ new_layer = n.GraphProps.Layers[l];
+                        if (layer._f286c_ != null &&
+                            layer._f286c_.Length > 0)
+                            for (int x = 0; x < layer._f286c_.Length; x++)
                             {
-                                FTConnector connector = layer.connectors[x];
-                                FTConnector nc = new_layer.connectors[x];
+                                FTConnector connector = layer._f286c_[x];
+                                FTConnector nc = new_layer._f286c_[x];
                                 if (connector.line != null)
                                 {
                                     // The line is cloned separately and wired in both directions
@@ -73,79 +73,79 @@ namespace GalriVia
                 {
                     foreach (FTConnector nc in c)
                     {
-                        // _task_data_buffer is read back as the original of this copied connector,
+                        // _f26ab_ is read back as the original of this copied connector,
                         // so c.Clone must have set it on the copy; the crosslink pass depends on
                         // that link existing for every connector.
-                        FTConnector connector = (FTConnector)nc._task_data_buffer;
+                        FTConnector connector = (FTConnector)nc._f26ab_;
                         FTConnector connection = connector.connection;
                         // connections
                         if (connection != null)
                         {
-                            // The partner's own _task_data_buffer points at its copy only when the
+                            // The partner's own _f26ab_ points at its copy only when the
                             // partner was cloned in this pass; for a partner outside the copied
                             // set it may be null, and the connection is then left null instead of
                             // pointing into the source circuit.
-                            nc.connection = (FTConnector)connection._task_data_buffer;
+                            nc.connection = (FTConnector)connection._f26ab_;
                             if (nc.connection != null)
                                 nc.connection.connection = nc;
                         }
                         // originProps
-                        if (nc._prop_OriginComponent != null &&
-                            nc._prop_OriginComponent._task_data_buffer != null)
+                        if (nc._f2b02_ != null &&
+                            nc._f2b02_._f26ab_ != null)
                         {
                             // The origin component is replaced only when it is inside the copied
                             // set; otherwise it is dropped, so the copy never owns a part of the
                             // source diagram.
-                            if (hash_map.ContainsKey(nc._prop_OriginComponent.ID))
+                            if (hash_map.ContainsKey(nc._f2b02_.ID))
                             {
-                                nc._prop_OriginComponent = (FTComponent)nc._prop_OriginComponent._task_data_buffer;
+                                nc._f2b02_ = (FTComponent)nc._f2b02_._f26ab_;
                                 // LinkOwner and Owner are set after swapping to the copy, making
                                 // the copied origin component belong to this copied connector.
-                                LinkOwner(nc._prop_OriginComponent, nc.ID);
-                                nc._prop_OriginComponent.Owner = nc;
+                                LinkOwner(nc._f2b02_, nc.ID);
+                                nc._f2b02_._f2a5d_ = nc;
                             }
                             else
-                                nc._prop_OriginComponent = null;
+                                nc._f2b02_ = null;
                         }
                         // line props
                         if (nc.line != null)
                         {
                             FTLine l = nc.line;
-                            if (l.sourceComponent != null)
+                            if (l._f262c_ != null)
                             {
                                 // Same rule for a line's source component: kept and re-owned only
                                 // when it was part of the copy, else cleared.
-                                if (hash_map.ContainsKey(l.sourceComponent.ID))
+                                if (hash_map.ContainsKey(l._f262c_.ID))
                                 {
-                                    l.sourceComponent = (FTComponent)l.sourceComponent._task_data_buffer;
-                                    LinkOwner(l.sourceComponent, l.ID);
-                                    l.sourceComponent.Owner = l;
+                                    l._f262c_ = (FTComponent)l._f262c_._f26ab_;
+                                    LinkOwner(l._f262c_, l.ID);
+                                    l._f262c_._f2a5d_ = l;
                                 }
                                 else
-                                    l.sourceComponent = null;
+                                    l._f262c_ = null;
                             }
                             if (deep_copy)
                             {
                                 // attribute links
                                 foreach (FTComponent.ComponentAttribute a in l.attributes)
                                 {
-                                    if (a.setResultsAndDependentsInComponent != null)
+                                    if (a._f2a18_ != null)
                                     {
-                                        if (hash_map.ContainsKey(a.setResultsAndDependentsInComponent.ID))
+                                        if (hash_map.ContainsKey(a._f2a18_.ID))
                                         {
                                             // An attribute target inside the set but without a
                                             // buffered copy is left unchanged, which keeps the
                                             // original reference; only targets outside the set are
                                             // cleared.
-                                            if (a.setResultsAndDependentsInComponent._task_data_buffer != null)
+                                            if (a._f2a18_._f26ab_ != null)
                                             {
-                                                a.setResultsAndDependentsInComponent = (FTComponent)a.setResultsAndDependentsInComponent._task_data_buffer;
-                                                LinkOwner(a.setResultsAndDependentsInComponent, a.ID);
-                                                a.setResultsAndDependentsInComponent.Owner = l;
+                                                a._f2a18_ = (FTComponent)a._f2a18_._f26ab_;
+                                                LinkOwner(a._f2a18_, a.ID);
+                                                a._f2a18_._f2a5d_ = l;
                                             }
                                         }
                                         else
-                                            a.setResultsAndDependentsInComponent = null;
+                                            a._f2a18_ = null;
                                     }
                                 }
                             }
@@ -159,47 +159,47 @@ namespace GalriVia
                         // instead of referencing originals.
                         List<FTComponent> groupc = new List<FTComponent>(c.groupComponents.Count);
                         foreach (FTComponent g in c.groupComponents)
-                            if (g._task_data_buffer != null)
+                            if (g._f26ab_ != null)
                             {
-                                groupc.Add((FTComponent)g._task_data_buffer);
-                                ((FTComponent)g._task_data_buffer).Owner = c;
+                                groupc.Add((FTComponent)g._f26ab_);
+                                ((FTComponent)g._f26ab_)._f2a5d_ = c;
                             }
                         c.groupComponents = groupc;
                     }
                     // primerComponents
-                    if (c.primerComponents != null)
+                    if (c._f2a1d_ != null)
                     {
                         // Primer, sub-diagram and connected lists are filtered the same way,
                         // keeping only members that have a copy; unlike group members, their Owner
                         // is not changed.
-                        ObjectList<FTComponent> pc = new ObjectList<FTComponent>(c.primerComponents.Count, _f1dc5_);
-                        foreach (FTComponent g in c.primerComponents)
-                            if (g._task_data_buffer != null)
-                                pc.Add((FTComponent)g._task_data_buffer);
-                        c.primerComponents = pc;
+                        _cee_<FTComponent> pc = new _cee_<FTComponent>(c._f2a1d_.Count, _f1dc5_);
+                        foreach (FTComponent g in c._f2a1d_)
+                            if (g._f26ab_ != null)
+                                pc.Add((FTComponent)g._f26ab_);
+                        c._f2a1d_ = pc;
                     }
                     // subDigramComponents 
                     if (c.subDigramComponents != null)
                     {
-                        ObjectList<FTComponent> sc = new ObjectList<FTComponent>(c.subDigramComponents.Count, _f1dc5_);
+                        _cee_<FTComponent> sc = new _cee_<FTComponent>(c.subDigramComponents.Count, _f1dc5_);
                         foreach (FTComponent g in c.subDigramComponents)
-                            if (g._task_data_buffer != null)
-                                sc.Add((FTComponent)g._task_data_buffer);
+                            if (g._f26ab_ != null)
+                                sc.Add((FTComponent)g._f26ab_);
                         c.subDigramComponents = sc;
                     }
                     // sourceComponent
-                    if (c.sourceComponent != null)
+                    if (c._f262c_ != null)
                     {
                         // A component's source component is kept and re-owned only when it was
                         // copied with it; otherwise the reference is cut.
-                        if (hash_map.ContainsKey(c.sourceComponent.ID))
+                        if (hash_map.ContainsKey(c._f262c_.ID))
                         {
-                            c.sourceComponent = (FTComponent)c.sourceComponent._task_data_buffer;
-                            LinkOwner(c.sourceComponent, c.ID);
-                            c.sourceComponent.Owner = c;
+                            c._f262c_ = (FTComponent)c._f262c_._f26ab_;
+                            LinkOwner(c._f262c_, c.ID);
+                            c._f262c_._f2a5d_ = c;
                         }
                         else
-                            c.sourceComponent = null;
+                            c._f262c_ = null;
                     }
                     // derivateComponent
                     if (c.derivateComponent != null)
@@ -207,24 +207,24 @@ namespace GalriVia
                         // Derivate and target references are swapped to their copies when in the
                         // set, else cleared; no ownership is changed for them.
                         if (hash_map.ContainsKey(c.derivateComponent.ID))
-                            c.derivateComponent = (FTComponent)c.derivateComponent._task_data_buffer;
+                            c.derivateComponent = (FTComponent)c.derivateComponent._f26ab_;
                         else
                             c.derivateComponent = null;
                     }
                     // ConnectedComponents 
                     if (c.ConnectedComponents != null)
                     {
-                        ObjectList<FTComponent> con = new ObjectList<FTComponent>(c.ConnectedComponents.Count, _f1dc5_);
+                        _cee_<FTComponent> con = new _cee_<FTComponent>(c.ConnectedComponents.Count, _f1dc5_);
                         foreach (FTComponent g in c.ConnectedComponents)
-                            if (g._task_data_buffer != null)
-                                con.Add((FTComponent)g._task_data_buffer);
+                            if (g._f26ab_ != null)
+                                con.Add((FTComponent)g._f26ab_);
                         c.ConnectedComponents = con;
                     }
                     // targetComponent
                     if (c.targetComponent != null)
                     {
                         if (hash_map.ContainsKey(c.targetComponent.ID))
-                            c.targetComponent = (FTComponent)c.targetComponent._task_data_buffer;
+                            c.targetComponent = (FTComponent)c.targetComponent._f26ab_;
                         else
                             c.targetComponent = null;
                     }
@@ -233,19 +233,19 @@ namespace GalriVia
                         // attribute links
                         foreach (FTComponent.ComponentAttribute a in c.attributes)
                         {
-                            if (a.setResultsAndDependentsInComponent != null)
+                            if (a._f2a18_ != null)
                             {
-                                if (hash_map.ContainsKey(a.setResultsAndDependentsInComponent.ID))
+                                if (hash_map.ContainsKey(a._f2a18_.ID))
                                 {
-                                    if (a.setResultsAndDependentsInComponent._task_data_buffer != null)
+                                    if (a._f2a18_._f26ab_ != null)
                                     {
-                                        a.setResultsAndDependentsInComponent = (FTComponent)a.setResultsAndDependentsInComponent._task_data_buffer;
-                                        LinkOwner(a.setResultsAndDependentsInComponent, a.ID);
-                                        a.setResultsAndDependentsInComponent.Owner = c;
+                                        a._f2a18_ = (FTComponent)a._f2a18_._f26ab_;
+                                        LinkOwner(a._f2a18_, a.ID);
+                                        a._f2a18_._f2a5d_ = c;
                                     }
                                 }
                                 else
-                                    a.setResultsAndDependentsInComponent = null;
+                                    a._f2a18_ = null;
                             }
                         }
                     }
@@ -258,7 +258,7 @@ namespace GalriVia
             if (new_id)
             {
                 // id_map is filled by FillIdMap from this circuit, so it maps the ids of the
-                // originals to their objects; each object's _task_data_buffer then leads to its
+                // originals to their objects; each object's _f26ab_ then leads to its
                 // copy and that copy's new id.
                 Hashtable id_map = new Hashtable();
                 FillIdMap(id_map);
@@ -293,19 +293,19 @@ namespace GalriVia
                                     // copy.
                                     if (o is FTComponent)
                                     {
-                                        if (((FTComponent)o)._task_data_buffer != null) idlist[n] = ((FTComponent)o)._task_data_buffer.ID;
+                                        if (((FTComponent)o)._f26ab_ != null) idlist[n] = ((FTComponent)o)._f26ab_.ID;
                                     }
                                     else if (o is FTConnector)
                                     {
-                                        if (((FTConnector)o)._task_data_buffer != null) idlist[n] = ((FTConnector)o)._task_data_buffer.ID;
+                                        if (((FTConnector)o)._f26ab_ != null) idlist[n] = ((FTConnector)o)._f26ab_.ID;
                                     }
                                     else if (o is FTLine)
                                     {
-                                        if (((FTLine)o)._task_data_buffer != null) idlist[n] = ((FTLine)o)._task_data_buffer.ID;
+                                        if (((FTLine)o)._f26ab_ != null) idlist[n] = ((FTLine)o)._f26ab_.ID;
                                     }
                                     else if (o is FTComponent.ComponentAttribute)
                                     {
-                                        if (((FTComponent.ComponentAttribute)o)._task_data_buffer != null) idlist[n] = ((FTComponent.ComponentAttribute)o)._task_data_buffer.ID;
+                                        if (((FTComponent.ComponentAttribute)o)._f26ab_ != null) idlist[n] = ((FTComponent.ComponentAttribute)o)._f26ab_.ID;
                                     }
                                 }
                             }
@@ -320,7 +320,7 @@ namespace GalriVia
                                 object o = id_map[oldparid];
                                 if (o is FTComponent)
                                 {
-                                    if (((FTComponent)o)._task_data_buffer != null) c.ParentLink.ParentId = ((FTComponent)o)._task_data_buffer.ID;
+                                    if (((FTComponent)o)._f26ab_ != null) c.ParentLink.ParentId = ((FTComponent)o)._f26ab_.ID;
                                 }
                             }
                         }
@@ -333,12 +333,12 @@ namespace GalriVia
                                 object o = id_map[oldparid];
                                 if (o is FTComponent)
                                 {
-                                    if (((FTComponent)o)._task_data_buffer != null) c.subDigramId = ((FTComponent)o)._task_data_buffer.ID;
+                                    if (((FTComponent)o)._f26ab_ != null) c.subDigramId = ((FTComponent)o)._f26ab_.ID;
                                 }
                             }
                         }
                         // terminal strip terminals
-                        if (c.Type == FTObject.ObjectType.TerminalStrip && c.TerminalStrip != null && c.TerminalStrip.terminals != null)
+                        if (c._f26ad_ == FTObject.ObjectType.TerminalStrip && c.TerminalStrip != null && c.TerminalStrip.terminals != null)
                         {
                             foreach (FTComponent.ComponentTerminalStrip.Terminal t in c.TerminalStrip.terminals)
                             {
@@ -351,13 +351,13 @@ namespace GalriVia
                                     // kind is kept.
                                     if (o is FTComponent)
                                     {
-                                        if (((FTComponent)o)._task_data_buffer != null) t.ConnectionComponentId = ((FTComponent)o)._task_data_buffer.ID;
+                                        if (((FTComponent)o)._f26ab_ != null) t.ConnectionComponentId = ((FTComponent)o)._f26ab_.ID;
                                     }
                                 }
                             }
                         }
                         // connectorCable terminals
-                        if (c.Type == FTObject.ObjectType.ConnectorCable && c.ConnectorCable != null && c.ConnectorCable.cables != null)
+                        if (c._f26ad_ == FTObject.ObjectType.ConnectorCable && c.ConnectorCable != null && c.ConnectorCable.cables != null)
                         {
                             foreach (FTComponent.ComponentConnectorCable.Cable ca in c.ConnectorCable.cables)
                             {
@@ -367,13 +367,13 @@ namespace GalriVia
                                     object o = id_map[oldparid];
                                     if (o is FTComponent)
                                     {
-                                        if (((FTComponent)o)._task_data_buffer != null) ca.ConnectionComponentId = ((FTComponent)o)._task_data_buffer.ID;
+                                        if (((FTComponent)o)._f26ab_ != null) ca.ConnectionComponentId = ((FTComponent)o)._f26ab_.ID;
                                     }
                                 }
                             }
                         }
                         // cable wires
-                        if (c.Type == FTObject.ObjectType.Cable && c.Cable != null && c.Cable.wires != null)
+                        if (c._f26ad_ == FTObject.ObjectType.Cable && c.Cable != null && c.Cable.wires != null)
                         {
                             foreach (FTComponent.ComponentCable.Wire w in c.Cable.wires)
                             {
@@ -386,7 +386,7 @@ namespace GalriVia
                                     o = id_map[oldparid];
                                     if (o is FTConnector)
                                     {
-                                        if (((FTConnector)o)._task_data_buffer != null) w.ConnectorAId = ((FTConnector)o)._task_data_buffer.ID;
+                                        if (((FTConnector)o)._f26ab_ != null) w.ConnectorAId = ((FTConnector)o)._f26ab_.ID;
                                     }
                                 }
                                 oldparid = w.ConnectorBId;
@@ -395,7 +395,7 @@ namespace GalriVia
                                     o = id_map[oldparid];
                                     if (o is FTConnector)
                                     {
-                                        if (((FTConnector)o)._task_data_buffer != null) w.ConnectorBId = ((FTConnector)o)._task_data_buffer.ID;
+                                        if (((FTConnector)o)._f26ab_ != null) w.ConnectorBId = ((FTConnector)o)._f26ab_.ID;
                                     }
                                 }
                                 oldparid = w.ConnectorLineId;
@@ -404,7 +404,7 @@ namespace GalriVia
                                     o = id_map[oldparid];
                                     if (o is FTLine)
                                     {
-                                        if (((FTLine)o)._task_data_buffer != null) w.ConnectorLineId = ((FTLine)o)._task_data_buffer.ID;
+                                        if (((FTLine)o)._f26ab_ != null) w.ConnectorLineId = ((FTLine)o)._f26ab_.ID;
                                     }
                                 }
                             }
@@ -425,7 +425,7 @@ namespace GalriVia
                                         o = id_map[oldparid];
                                         if (o is FTComponent)
                                         {
-                                            if (((FTComponent)o)._task_data_buffer != null) con.actions.CommandId = ((FTComponent)o)._task_data_buffer.ID;
+                                            if (((FTComponent)o)._f26ab_ != null) con.actions.CommandId = ((FTComponent)o)._f26ab_.ID;
                                         }
                                     }
                                     oldparid = con.actions.LinkConnectorId;
@@ -434,7 +434,7 @@ namespace GalriVia
                                         o = id_map[oldparid];
                                         if (o is FTConnector)
                                         {
-                                            if (((FTConnector)o)._task_data_buffer != null) con.actions.LinkConnectorId = ((FTConnector)o)._task_data_buffer.ID;
+                                            if (((FTConnector)o)._f26ab_ != null) con.actions.LinkConnectorId = ((FTConnector)o)._f26ab_.ID;
                                         }
                                     }
                                 }
@@ -457,7 +457,7 @@ namespace GalriVia
                                         object o = id_map[oldparid];
                                         if (o is FTConnector)
                                         {
-                                            if (((FTConnector)o)._task_data_buffer != null) c.Ports.PortIds[i] = ((FTConnector)o)._task_data_buffer.ID;
+                                            if (((FTConnector)o)._f26ab_ != null) c.Ports.PortIds[i] = ((FTConnector)o)._f26ab_.ID;
                                         }
                                     }
                                 }
@@ -478,17 +478,17 @@ namespace GalriVia
             // clear temporary links
             foreach (FTComponent c in copy)
             {
-                c._task_data_buffer = null;
+                c._f26ab_ = null;
                 foreach (FTComponent.ComponentAttribute a in c.attributes)
-                    a._task_data_buffer = null;
+                    a._f26ab_ = null;
                 foreach (FTConnector connector in c)
                 {
-                    connector._task_data_buffer = null;
+                    connector._f26ab_ = null;
                     if (connector.line != null)
                     {
-                        connector.line._task_data_buffer = null;
+                        connector.line._f26ab_ = null;
                         foreach (FTComponent.ComponentAttribute a in connector.line.attributes)
-                            a._task_data_buffer = null;
+                            a._f26ab_ = null;
                     }
                 }
                 // The copy starts unmodified; changed is cleared after all relinking, which would
@@ -514,7 +514,7 @@ namespace GalriVia
             // after this call.
             foreach (FTComponent c in Components)
                 if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && c.GroupParent != null)
-                    c.GetTopGroup().SetState(FTComponent.ComponentGraphics.State.Selected, FTCircuit.SelectionScope.All, false, 0);
+                    c._f2a3a_().SetState(FTComponent.ComponentGraphics.State.Selected, FTCircuit.SelectionScope.All, false, 0);
         }
         /// <summary>
         /// Önmagukra kötött csatlakozások bontása, felesleges vonalvégek törlése és automatikus csatlakoztatás.
@@ -525,7 +525,7 @@ namespace GalriVia
             // Junction connectors wired back to the same junction are disconnected first, before
             // line ends are evaluated, so such loops do not keep a line end alive.
             foreach (FTComponent c in Components)
-                if (c.Type == FTObject.ObjectType.Junction)
+                if (c._f26ad_ == FTObject.ObjectType._e133_)
                 {
                     foreach (FTConnector connector in c)
                         if (connector.connection != null &&
@@ -541,7 +541,7 @@ namespace GalriVia
                 refind = false;
                 foreach (FTComponent c in Components)
                 {
-                    if (c.Type == FTObject.ObjectType.LineEnd)
+                    if (c._f26ad_ == FTObject.ObjectType.LineEnd)
                     {
                         try
                         {
@@ -626,7 +626,7 @@ namespace GalriVia
         /// </summary>
         /// <param name="max">Maximális elemszám, ha "0" vagy kisebb akkor korlátlan!</param>
         /// <returns></returns>
-        public System.Collections.Generic.List<FTLine> GetSelectedLines(int max)
+        public System.Collections.Generic.List<FTLine> _f24af_(int max)
         {
             // max of 0 or less means no limit; e.g. max 1 returns the first selected line found
             // and stops.
@@ -635,7 +635,7 @@ namespace GalriVia
             {
                 foreach (FTComponent c in Components)
                     foreach (FTConnector connector in c)
-                        if (connector.line != null && connector.line.GraphProps.state == FTLine.LineGraphics.State.Selected)
+                        if (connector.line != null && connector.line.GraphProps.state == FTLine._c124_.State.Selected)
                         {
                             res.Add(connector.line);
                             if (max > 0 && res.Count >= max) return res;
@@ -650,12 +650,12 @@ namespace GalriVia
         /// </summary>
         /// <param name="max"></param>
         /// <returns></returns>
-        public ObjectList<FTComponent> GetVisibleComponents(int max)
+        public _cee_<FTComponent> _f24b0_(int max)
         {
-            ObjectList<FTComponent> res;
+            _cee_<FTComponent> res;
             try
             {
-                res = new ObjectList<FTComponent>(Components.Count, _f1dc5_);
+                res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
                 int index;
                 foreach (FTComponent c in Components)
                     if (c.GraphProps.visible)
@@ -672,31 +672,31 @@ namespace GalriVia
                         }
                     }
             }
-            catch { return new ObjectList<FTComponent>(); }
+            catch { return new _cee_<FTComponent>(); }
             return res;
         }
         /// <summary>
         /// A látható rétegen lévő látható alkatrészek gyűjteménye.
         /// </summary>
         /// <returns>A látható alkatrész gyűjtemény.</returns>
-        public ObjectList<FTComponent> GetVisibleComponents()
+        public _cee_<FTComponent> _f24b0_()
         {
             // -1 means no limit.
-            return GetVisibleComponents(-1);
+            return _f24b0_(-1);
         }
         /// <summary>
         /// Kijelölt connector-ok listája bizonyos mennyiségben.
         /// </summary>
         /// <param name="max">Maximális elemszám, ha "0" vagy kisebb akkor korlátlan!</param>
         /// <returns></returns>
-        public System.Collections.Generic.List<FTConnector> GetSelectedConnectors(int max)
+        public System.Collections.Generic.List<FTConnector> _f24b1_(int max)
         {
             System.Collections.Generic.List<FTConnector> res = new System.Collections.Generic.List<FTConnector>(Components.Count);
             try
             {
                 foreach (FTComponent c in Components)
                     foreach (FTConnector connector in c)
-                        if (connector.GraphProps.state == FTConnector.ConnectorGraphics.State.Selected)
+                        if (connector.GraphProps.state == FTConnector._c145_.State.Selected)
                         {
                             res.Add(connector);
                             if (max > 0 && res.Count >= max) return res;
@@ -709,18 +709,18 @@ namespace GalriVia
         /// Az eddig kijelölt connector-ok listája.
         /// </summary>
         /// <returns></returns>
-        public System.Collections.Generic.List<FTConnector> GetSelectedConnectors()
+        public System.Collections.Generic.List<FTConnector> _f24b1_()
         {
-            return GetSelectedConnectors(-1);
+            return _f24b1_(-1);
         }
         /// <summary>
         /// Az eddig kijelölt alkatrészek vagy csak a visszatérési tömb max számú eleme. A max > 0 esetén csak maximum max darab elemből álló listát ad vissza, egyébként az összes kijelölt alkatrészt felveszi a listába.
         /// </summary>
         /// <param name="max"></param>
         /// <returns></returns>
-        public ObjectList<FTComponent> GetSelectedComponents(int max)
+        public _cee_<FTComponent> _f24b2_(int max)
         {
-            ObjectList<FTComponent> res = new ObjectList<FTComponent>(Components.Count, _f1dc5_);
+            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
                 if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                 {
@@ -733,18 +733,18 @@ namespace GalriVia
         /// Az eddig kijelölt alkatrészek gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt alkatrész gyűjtemény.</returns>
-        public ObjectList<FTComponent> GetSelectedComponents()
+        public _cee_<FTComponent> _f24b2_()
         {
-            return this.GetSelectedComponents(-1);
+            return this._f24b2_(-1);
         }
         /// <summary>
         /// Az eddig kijelölt, nem zárolt és nem rögzített alkatrészek. A max > 0 esetén csak maximum max darab elemből álló listát ad vissza, egyébként az összeset.
         /// </summary>
         /// <param name="max"></param>
         /// <returns></returns>
-        public ObjectList<FTComponent> GetSelectedFreeComponents(int max)
+        public _cee_<FTComponent> GetSelectedFreeComponents(int max)
         {
-            ObjectList<FTComponent> res = new ObjectList<FTComponent>(Components.Count, _f1dc5_);
+            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
                 if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected
                     && !c.IsLocked
@@ -759,7 +759,7 @@ namespace GalriVia
         /// Az eddig kijelölt, nem zárolt és nem rögzített alkatrészek gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt alkatrész gyűjtemény.</returns>
-        public ObjectList<FTComponent> GetSelectedFreeComponents()
+        public _cee_<FTComponent> GetSelectedFreeComponents()
         {
             return this.GetSelectedFreeComponents(-1);
         }
@@ -767,11 +767,11 @@ namespace GalriVia
         /// Az eddig kijelölt csomópontok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt csomópontok gyűjteménye.</returns>
-        public ObjectList<FTComponent> GetSelectedJunctions(int max)
+        public _cee_<FTComponent> GetSelectedJunctions(int max)
         {
-            ObjectList<FTComponent> res = new ObjectList<FTComponent>(Components.Count, _f1dc5_);
+            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
-                if (c.Type == FTObject.ObjectType.Junction && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
+                if (c._f26ad_ == FTObject.ObjectType._e133_ && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                 {
                     res.Add(c);
                     if (max > 0 && res.Count >= max) return res;
@@ -782,7 +782,7 @@ namespace GalriVia
         /// Az eddig kijelölt csomópontok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt csomópontok gyűjteménye.</returns>
-        public ObjectList<FTComponent> GetSelectedJunctions()
+        public _cee_<FTComponent> GetSelectedJunctions()
         {
             return this.GetSelectedJunctions(-1);
         }
@@ -803,9 +803,9 @@ namespace GalriVia
         /// Az eddig kijelölt szöveg dobozok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt szöveg dobozok gyűjteménye.</returns>
-        public ObjectList<FTComponent> GetSelectedTextBoxes(int max, bool only_if_owner_is_not_selected)
+        public _cee_<FTComponent> GetSelectedTextBoxes(int max, bool only_if_owner_is_not_selected)
         {
-            ObjectList<FTComponent> res = new ObjectList<FTComponent>(Components.Count, _f1dc5_);
+            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
             {
                 try
@@ -817,9 +817,9 @@ namespace GalriVia
                             // When asked, a text box owned by a connector is skipped if that
                             // connector's component is selected, so it is not handled twice with
                             // its owner.
-                            if (only_if_owner_is_not_selected && c.Owner != null && c.Owner is FTConnector)
+                            if (only_if_owner_is_not_selected && c._f2a5d_ != null && c._f2a5d_ is FTConnector)
                             {
-                                FTConnector f = (FTConnector)c.Owner;
+                                FTConnector f = (FTConnector)c._f2a5d_;
                                 if (f.component != null && f.component.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                                     add = false;
                             }
@@ -838,9 +838,9 @@ namespace GalriVia
         /// Az eddig kijelölt, csoporthoz nem tartozó alkatrészek gyűjteménye, max mérettel.
         /// </summary>
         /// <returns>A kijelölt alkatrész gyűjtemény.</returns>
-        public ObjectList<FTComponent> GetSelectedTopLevelComponents(int max)
+        public _cee_<FTComponent> GetSelectedTopLevelComponents(int max)
         {
-            ObjectList<FTComponent> res = new ObjectList<FTComponent>(Components.Count, _f1dc5_);
+            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
                 if (c.GroupParent == null &&
                     c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
@@ -854,29 +854,29 @@ namespace GalriVia
         /// Az eddig kijelölt, csoporthoz nem tartozó alkatrészek gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt alkatrész gyűjtemény.</returns>
-        public ObjectList<FTComponent> GetSelectedTopLevelComponents()
+        public _cee_<FTComponent> GetSelectedTopLevelComponents()
         {
             return this.GetSelectedTopLevelComponents(-1);
         }
         /// <summary>
         /// Másolja a kijelöltség állapotát a csoport objektumok alkatrészeire.
         /// </summary>
-        public void CopySelectionState()
+        public void _f24b9_()
         {
             foreach (FTComponent c in Components)
             {
                 FTComponent.ComponentGraphics.State state = c.GraphProps.state;
                 // Only groups and tables pass their state on; other types are skipped.
-                switch (c.Type)
+                switch (c._f26ad_)
                 {
-                    case FTObject.ObjectType.Group:
-                        if (c.primerComponents != null)
-                            foreach (FTComponent ch in c.primerComponents)
-                                ch.CopySelectionState(state);
+                    case FTObject.ObjectType._e134_:
+                        if (c._f2a1d_ != null)
+                            foreach (FTComponent ch in c._f2a1d_)
+                                ch._f24b9_(state);
                         break;
                     case FTObject.ObjectType.Table:
                         if (c.derivateComponent != null)
-                            c.derivateComponent.CopySelectionState(state);
+                            c.derivateComponent._f24b9_(state);
                         break;
                 }
             }
@@ -885,13 +885,13 @@ namespace GalriVia
         /// Az eddig kijelölt csoport objektumok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt csoport objektumok gyűjteménye.</returns>
-        public ObjectList<FTComponent> GetSelectedGroups(int max)
+        public _cee_<FTComponent> GetSelectedGroups(int max)
         {
-            ObjectList<FTComponent> res = new ObjectList<FTComponent>(Components.Count, _f1dc5_);
+            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             // Only non-internal, top-level groups with at least one primer member count; an empty
             // group is never returned.
             foreach (FTComponent c in Components)
-                if (!c.IsInternal && c.GroupParent == null && c.primerComponents != null && c.primerComponents.Count > 0 && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && c.Type == FTObject.ObjectType.Group)
+                if (!c._f2a3f_ && c.GroupParent == null && c._f2a1d_ != null && c._f2a1d_.Count > 0 && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && c._f26ad_ == FTObject.ObjectType._e134_)
                 {
                     res.Add(c);
                     if (max > 0 && res.Count >= max) return res;
@@ -902,7 +902,7 @@ namespace GalriVia
         /// Az eddig kijelölt csoport objektumok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt csoport objektumok gyűjteménye.</returns>
-        public ObjectList<FTComponent> GetSelectedGroups()
+        public _cee_<FTComponent> GetSelectedGroups()
         {
             return this.GetSelectedGroups(-1);
         }
@@ -910,9 +910,9 @@ namespace GalriVia
         /// Az eddig kijelölt alkatrészek, amelyeknek nincs tulajdonosa, vagy a tulajdonosuk nincs kijelölve.
         /// </summary>
         /// <returns>A kijelölt alkatrészek gyűjteménye.</returns>
-        public ObjectList<FTComponent> GetSelectedDetachedComponents(int max)
+        public _cee_<FTComponent> _f24bb_(int max)
         {
-            ObjectList<FTComponent> res = new ObjectList<FTComponent>(Components.Count, _f1dc5_);
+            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
             {
                 try
@@ -923,15 +923,15 @@ namespace GalriVia
                     if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && !c.IsLocked)
                     {
                         bool add = false;
-                        if (c.Owner == null)
+                        if (c._f2a5d_ == null)
                             add = true;
                         else
-                            if (c.Owner is FTComponent && ((FTComponent)c.Owner).GraphProps.state != FTComponent.ComponentGraphics.State.Selected)
+                            if (c._f2a5d_ is FTComponent && ((FTComponent)c._f2a5d_).GraphProps.state != FTComponent.ComponentGraphics.State.Selected)
                             add = true;
                         else
-                                if ((c.Owner is FTConnector
-                                && ((FTConnector)c.Owner).GraphProps.state != FTConnector.ConnectorGraphics.State.Selected
-                                && ((FTConnector)c.Owner).component.GraphProps.state != FTComponent.ComponentGraphics.State.Selected))
+                                if ((c._f2a5d_ is FTConnector
+                                && ((FTConnector)c._f2a5d_).GraphProps.state != FTConnector._c145_.State.Selected
+                                && ((FTConnector)c._f2a5d_).component.GraphProps.state != FTComponent.ComponentGraphics.State.Selected))
                             add = true;
                         if (add)
                         {
@@ -948,27 +948,27 @@ namespace GalriVia
         /// A kijelölt csoportok alkatrészei, amelyeknek nincs tulajdonosa, vagy a tulajdonosuk nincs kijelölve.
         /// </summary>
         /// <returns>Az alkatrészek gyűjteménye.</returns>
-        public ObjectList<FTComponent> GetDetachedComponentsOfSelectedGroups(int max)
+        public _cee_<FTComponent> _f24bc_(int max)
         {
-            ObjectList<FTComponent> res = new ObjectList<FTComponent>(Components.Count, _f1dc5_);
+            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
             {
                 try
                 {
                     // Selection is taken from the top group, not the component itself, so every
                     // member of a selected group is considered even if unselected.
-                    if (c.GetTopGroup().GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
+                    if (c._f2a3a_().GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                     {
                         bool add = false;
-                        if (c.Owner == null)
+                        if (c._f2a5d_ == null)
                             add = true;
                         else
-                            if (c.Owner is FTComponent && ((FTComponent)c.Owner).GraphProps.state != FTComponent.ComponentGraphics.State.Selected)
+                            if (c._f2a5d_ is FTComponent && ((FTComponent)c._f2a5d_).GraphProps.state != FTComponent.ComponentGraphics.State.Selected)
                             add = true;
                         else
-                                if ((c.Owner is FTConnector
-                                && ((FTConnector)c.Owner).GraphProps.state != FTConnector.ConnectorGraphics.State.Selected
-                                && ((FTConnector)c.Owner).component.GraphProps.state != FTComponent.ComponentGraphics.State.Selected))
+                                if ((c._f2a5d_ is FTConnector
+                                && ((FTConnector)c._f2a5d_).GraphProps.state != FTConnector._c145_.State.Selected
+                                && ((FTConnector)c._f2a5d_).component.GraphProps.state != FTComponent.ComponentGraphics.State.Selected))
                             add = true;
                         if (add)
                         {
@@ -985,14 +985,14 @@ namespace GalriVia
         /// Az eddig kijelölt, tulajdonos nélküli, csoporthoz nem tartozó primitívek gyűjteménye (táblázatok nélkül).
         /// </summary>
         /// <returns>A kijelölt primitívet tartalmazó alkatrészek gyűjteménye.</returns>
-        public ObjectList<FTComponent> GetSelectedPrimitives(int max)
+        public _cee_<FTComponent> GetSelectedPrimitives(int max)
         {
             try
             {
-                ObjectList<FTComponent> res = new ObjectList<FTComponent>(Components.Count, _f1dc5_);
-                // Tables are left out here; GetSelectedPrimitivesAndTables adds them back.
+                _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
+                // Tables are left out here; _f24be_ adds them back.
                 foreach (FTComponent c in Components)
-                    if (c.Owner == null && c.Type != FTObject.ObjectType.Table && c.GroupParent == null && !c.IsInternal && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
+                    if (c._f2a5d_ == null && c._f26ad_ != FTObject.ObjectType.Table && c.GroupParent == null && !c._f2a3f_ && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                     {
                         res.Add(c);
                         if (max > 0 && res.Count >= max) return res;
@@ -1001,18 +1001,18 @@ namespace GalriVia
             }
             catch { }
             // On error an empty list is returned, not the partial result.
-            return new ObjectList<FTComponent>(1, _f1dc5_);
+            return new _cee_<FTComponent>(1, _f1dc5_);
         }
         /// <summary>
         /// Az eddig kijelölt, tulajdonos nélküli primitívek és táblázatok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt primitívet tartalmazó alkatrészek gyűjteménye.</returns>
-        public ObjectList<FTComponent> GetSelectedPrimitivesAndTables(int max)
+        public _cee_<FTComponent> _f24be_(int max)
         {
-            ObjectList<FTComponent> res = new ObjectList<FTComponent>(Components.Count, _f1dc5_);
+            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
-                if ((c.Owner == null) || (c.Type == FTObject.ObjectType.Table))
-                    if (c.GroupParent == null && !c.IsInternal && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
+                if ((c._f2a5d_ == null) || (c._f26ad_ == FTObject.ObjectType.Table))
+                    if (c.GroupParent == null && !c._f2a3f_ && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                     {
                         res.Add(c);
                         if (max > 0 && res.Count >= max) return res;
@@ -1023,9 +1023,9 @@ namespace GalriVia
         /// Az eddig kijelölt, tulajdonos nélküli primitívek és táblázatok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt primitívet tartalmazó alkatrészek gyűjteménye.</returns>
-        public ObjectList<FTComponent> GetSelectedPrimitivesAndTables()
+        public _cee_<FTComponent> _f24be_()
         {
-            return this.GetSelectedPrimitivesAndTables(-1);
+            return this._f24be_(-1);
         }
         /// <summary>
         /// Csomópont létrehozása négy csatlakozóval.
@@ -1040,7 +1040,7 @@ namespace GalriVia
         public FTComponent CreateJunction(FTObject.MediumType medium, double cx, double cy, FTComponent.ComponentGraphics.DrawStyle style, bool monoMode, FTComponent parentGroup)
         {
             // The junction is added to Components before its size and connectors are set.
-            FTComponent c = new FTComponent(FTObject.ObjectType.Junction, parentGroup);
+            FTComponent c = new FTComponent(FTObject.ObjectType._e133_, parentGroup);
             c.GraphProps.Style = style;
             if (monoMode)
             {
@@ -1048,7 +1048,7 @@ namespace GalriVia
                 c.SetAttribute(FTConst.MonoAttribute, "", "");
                 c.MonoMode = true;
             }
-            c.MoInfo.MoName = FTObject.GetMoName(c.Type, medium);
+            c.MoInfo.MoName = FTObject.GetMoName(c._f26ad_, medium);
             // Dirty is cleared here, before the junction is added and its geometry and connectors
             // are set.
             c.Dirty = false;
@@ -1056,7 +1056,7 @@ namespace GalriVia
             // The origin is the top-left corner, so the 12x12 box is centred on (cx, cy): for a
             // centre of (100, 50) the origin is (94, 44).
             c.GraphProps.origin = new PointD(cx - 6.0d, cy - 6.0d);
-            c.GraphProps.extent = new SizeD(12.0d, 12.0d);
+            c.GraphProps.extent = new _s19_(12.0d, 12.0d);
             FTConnector co1 = new FTConnector(medium);
             FTConnector co2 = new FTConnector(medium);
             FTConnector co3 = new FTConnector(medium);
@@ -1079,11 +1079,11 @@ namespace GalriVia
             }
             // All four connectors share relative origin (0, 0) and a 10x10 size, so they overlap
             // in one spot.
-            co1.GraphProps.relative_origin = new PointD(0.0d, 0.0d);
-            co2.GraphProps.relative_origin = co1.GraphProps.relative_origin;
-            co3.GraphProps.relative_origin = co1.GraphProps.relative_origin;
-            co4.GraphProps.relative_origin = co1.GraphProps.relative_origin;
-            co1.GraphProps.extent = new SizeD(10.0d, 10.0d);
+            co1.GraphProps._f2af3_ = new PointD(0.0d, 0.0d);
+            co2.GraphProps._f2af3_ = co1.GraphProps._f2af3_;
+            co3.GraphProps._f2af3_ = co1.GraphProps._f2af3_;
+            co4.GraphProps._f2af3_ = co1.GraphProps._f2af3_;
+            co1.GraphProps.extent = new _s19_(10.0d, 10.0d);
             co2.GraphProps.extent = co1.GraphProps.extent;
             co3.GraphProps.extent = co1.GraphProps.extent;
             co4.GraphProps.extent = co1.GraphProps.extent;

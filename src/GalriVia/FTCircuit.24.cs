@@ -197,7 +197,7 @@ namespace GalriVia {
             // parameters with the same order value are both added.
             for (int order = 0; order < comp._f261a_.Parameter.Values.Count; order ++) { // loop through all outputs in ordered list
               foreach (_c166_._c167_._c194_ param in comp._f261a_.Parameter.Values) {
-                if (param._f2d6c_ == order) { // add item
+                if (param.index == order) { // add item
                   // The entry is created only once some parameter matches. A component with no
                   // matching parameters gives null and is not added to the list.
                   if (entry == null) {

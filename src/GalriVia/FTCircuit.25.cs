@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 namespace GalriVia
 {
   public partial class FTCircuit
@@ -36,6 +37,38 @@ namespace GalriVia
       /// A new flag above 2^23 would fall outside All unless All is widened too.
       /// </summary>
       All = 16777215
+    }
+
+    /// <summary>
+    /// State of the circuit (field _f2023_). None is the editing state, and undo is recorded only
+    /// in it, which is why NoProtection and _f303f_ name the same value.
+    /// </summary>
+    public enum _f2022_
+    {
+      None = 0,
+      NoProtection = None,
+      _f303f_ = None,
+      Start,
+      Ready,
+      _e24_
+    }
+
+    /// <summary>
+    /// Kind of circuit page (field _f210d_); Circuit is the default.
+    /// </summary>
+    public enum _f210c_
+    {
+      Circuit = 0,
+      _ea6_,
+      GC,
+      _f2110_
+    }
+
+    /// <summary>
+    /// Type of the field _f210b_, which nothing reads or writes.
+    /// </summary>
+    public struct _s14_
+    {
     }
 
     public enum SimulationCommand : int
@@ -94,9 +127,11 @@ namespace GalriVia
 
     private _s16_[] _f213a_;
 
-    public struct ObjectRow
+
+
+    public struct _sf_
     {
-      public FTObject obj;
+      public FTObject _f2084_;
       public string[] columns;
     }
   }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Collections;
 using System.IO;
-using BitMiracle.LibTiff.Classic;
 using System.Drawing.Imaging;
 
 namespace GalriVia

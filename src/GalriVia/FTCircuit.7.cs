@@ -15,7 +15,7 @@ namespace GalriVia
         /// <summary>
         /// Neuen Schaltkreis in vorhandenen einfügen
         /// </summary>
-        public void add_new_circuit(ComponentList<FTComponent> new_comps, bool add_quotation_mark, bool do_auto_designation, bool consider_project, bool set_layer, bool change_selection, FTProject prj, double originalConSize, double con_font_size, double cross_reference_font_size, bool set_font_sizes)
+        public void _f21c8_(_cee_<FTComponent> new_comps, bool add_quotation_mark, bool do_auto_designation, bool consider_project, bool set_layer, bool change_selection, FTProject prj, double originalConSize, double con_font_size, double cross_reference_font_size, bool set_font_sizes)
         {
             bool cons_assigned;
             assign_def_cons(new_comps, this, prj, out cons_assigned, null);
@@ -390,7 +390,7 @@ namespace GalriVia
         /// </summary>
         /// <param name="new_comps"></param>
         /// <param name="offset"></param>
-        public static void offset_components(ComponentList<FTComponent> new_comps, PointD offset) {
+        public static void _f5a3_(_cee_<FTComponent> new_comps, PointD offset) {
             foreach (FTComponent comp in new_comps)
                 comp.GraphProps.origin.Offset(offset);
         }
@@ -398,12 +398,12 @@ namespace GalriVia
         /// Kopiert die aktuellen Schaltkreise
         /// </summary>
         /// <returns></returns>
-        public ComponentList<FTComponent> copy_components(bool include_logo_box_comps) {
+        public _cee_<FTComponent> _f21d6_(bool include_logo_box_comps) {
             // Works on a clone, so removing cross-reference labels does not touch this circuit.
             FTCircuit copy = new FTCircuit((CircuitSettings)null) { Layers = (LayerInfo[])this.Layers.Clone() };
             copy.Components = this.Clone(true, false, true);
             copy.Components = copy.GetComponents(false, include_logo_box_comps);
-            ComponentList<FTComponent> remove_list = new ComponentList<FTComponent>();
+            _cee_<FTComponent> remove_list = new _cee_<FTComponent>();
             foreach (FTComponent comp in copy.Components) {
                 // Labels owned by cross-reference objects are dropped from the copy; the source
                 // component found in this circuit also loses them from its cross-reference list.
@@ -480,13 +480,13 @@ namespace GalriVia
         /// </summary>
         /// <param name="terminal_id"></param>
         /// <returns></returns>
-        public FTComponent find_terminal_strip(long terminal_id) {
+        public FTComponent _f21d7_(long terminal_id) {
             try {
                 if (Components != null) {
                     foreach (FTComponent comp in Components)
-                        if (comp.GrObjectType == FTObject.ObjectType.TerminalStrip && comp.TerminalStrip != null && comp.TerminalStrip.terminals != null)
-                            foreach (FTComponent.TerminalStripData.Terminal terminal in comp.TerminalStrip.terminals)
-                                if (terminal.ID == terminal_id)
+                        if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip && comp.TerminalStrip != null && comp.TerminalStrip.terminals != null)
+                            foreach (FTComponent._c13b_._c13c_ terminal in comp.TerminalStrip.terminals)
+                                if (terminal._f7c_ == terminal_id)
                                     return comp;
                 }
             } catch { }
@@ -501,16 +501,16 @@ namespace GalriVia
         /// <param name="designation"></param>
         /// <param name="prj"></param>
         /// <returns></returns>
-        public FTComponent find_terminal_strip_by_designation(string designation, FTProject prj) {
-            DesignationFormat df = get_designation_format(prj);
+        public FTComponent _f1596_(string designation, FTProject prj) {
+            DesignationFormat df = _f2126_(prj);
             foreach (FTComponent comp in Components)
-                if (comp.GrObjectType == FTObject.ObjectType.TerminalStrip) {
+                if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip) {
                     // With auto designation the match is against the stored designation or the one
                     // built from the designation format; otherwise only the stored designation.
-                    if (comp.auto_designation.enabled) {
+                    if (comp._f2a6e_._f2a67_) {
                         if (comp.designation == designation)
                             return comp;
-                        else if (comp.get_attribute_design(df, true, "", "", "", "", "", "") == designation)
+                        else if (comp._f2a75_(df, true, "", "", "", "", "", "") == designation)
                             return comp;
                     } else if (comp.designation == designation)
                         return comp;
@@ -523,11 +523,11 @@ namespace GalriVia
         /// </summary>
         /// <param name="designation"></param>
         /// <returns></returns>
-        public FTComponent[] find_cable_harnesses(string designation) {
+        public FTComponent[] _f1598_(string designation) {
             List<FTComponent> list = new List<FTComponent>();
             try {
                 foreach (FTComponent comp in Components)
-                    if (comp.GrObjectType == FTObject.ObjectType.CableHarness && comp.designation == designation)
+                    if (comp._f26ad_ == FTObject.ObjectType.Cable && comp.designation == designation)
                         list.Add(comp);
                 // Returns null, not an empty array, when nothing matches.
                 return list.Count > 0 ? list.ToArray() : null;
@@ -541,11 +541,11 @@ namespace GalriVia
         /// </summary>
         /// <param name="cable_id"></param>
         /// <returns></returns>
-        public FTComponent find_cable_harness(long cable_id) {
+        public FTComponent _f21d8_(long cable_id) {
             foreach (FTComponent comp in Components)
-                if (comp.GrObjectType == FTObject.ObjectType.CableHarness && comp.CableHarness != null && comp.CableHarness.cables != null)
-                    foreach (FTComponent.CableHarnessData.Cable cable in comp.CableHarness.cables)
-                        if (cable.ID == cable_id)
+                if (comp._f26ad_ == FTObject.ObjectType.Cable && comp._e139_ != null && comp._e139_.cables != null)
+                    foreach (FTComponent._c140_._c141_ cable in comp._e139_.cables)
+                        if (cable._f7c_ == cable_id)
                             return comp;
             return null;
         }
@@ -556,14 +556,14 @@ namespace GalriVia
         /// <param name="designation"></param>
         /// <param name="prj"></param>
         /// <returns></returns>
-        public FTComponent find_cable_harness_by_designation(string designation, FTProject prj) {
-            DesignationFormat df = get_designation_format(prj);
+        public FTComponent _f1597_(string designation, FTProject prj) {
+            DesignationFormat df = _f2126_(prj);
             foreach (FTComponent comp in Components)
-                if (comp.GrObjectType == FTObject.ObjectType.CableHarness) {
-                    if (comp.auto_designation.enabled) {
+                if (comp._f26ad_ == FTObject.ObjectType.Cable) {
+                    if (comp._f2a6e_._f2a67_) {
                         if (comp.designation == designation)
                             return comp;
-                        else if (comp.get_attribute_design(df, true, "", "", "", "", "", "") == designation)
+                        else if (comp._f2a75_(df, true, "", "", "", "", "", "") == designation)
                             return comp;
                     } else if (comp.designation == designation)
                         return comp;
@@ -576,10 +576,10 @@ namespace GalriVia
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public FTComponent[] get_components_in_block(long id) {
+        public FTComponent[] _f21d9_(long id) {
             List<FTComponent> list = new List<FTComponent>();
             foreach (FTComponent comp in Components)
-                if (comp.block_id == id)
+                if (comp._f2a20_ == id)
                     list.Add(comp);
             return list.Count > 0 ? list.ToArray() : null;
         }
@@ -589,11 +589,11 @@ namespace GalriVia
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public FTConnector[] get_anchored_connectors(long id) {
+        public FTConnector[] _f21db_(long id) {
             List<FTConnector> list = new List<FTConnector>();
             foreach (FTComponent comp in Components)
                 foreach (FTConnector con in (IEnumerable)comp)
-                    if (con.anchor != null && con.anchor.ID == id)
+                    if (con._f2b00_ != null && con._f2b00_._f82_ == id)
                         list.Add(con);
             return list.Count > 0 ? list.ToArray() : null;
         }
@@ -603,7 +603,7 @@ namespace GalriVia
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        public FTObject find_object(long id) {
+        public FTObject _f21dc_(long id) {
             foreach (FTComponent comp in Components) {
                 if (comp.ID == id)
                     return comp;
@@ -617,9 +617,9 @@ namespace GalriVia
             return null;
         }
 
-        public FTComponent.ComponentAttribute find_attribute(long id, out FTObject ref_obj) {
+        public FTComponent.ComponentAttribute _f903_(long id, out FTObject ref_obj) {
             foreach (FTComponent comp in Components) {
-                foreach (FTComponent.ComponentAttribute attr in comp.attributes)
+                foreach (FTComponent.ComponentAttribute attr in comp._f2a5e_)
                     if (attr.ID == id) {
                         ref_obj = comp;
                         return attr;
@@ -718,11 +718,11 @@ namespace GalriVia
                         g0.Clear(System.Drawing.Color.White);
                         // The offset moves the extent's corner to the border and centres the
                         // scaled drawing in the remaining space on both axes.
-                        PointD offset = new PointD(-(border / zoomfact - extent.X + ((totalextent_container.Width - extent.Width * zoomfact) / (double)zoomfact) / 2.0),
+                        _s19_ offset = new _s19_(-(border / zoomfact - extent.X + ((totalextent_container.Width - extent.Width * zoomfact) / (double)zoomfact) / 2.0),
                                                     -(border / zoomfact - extent.Y + ((totalextent_container.Height - extent.Height * zoomfact) / (double)zoomfact) / 2.0));
                         // Drawing at 99 % of the zoom leaves a small margin so edge lines are not
                         // clipped; a failed draw returns null and frees the bitmap.
-                        if (!draw_to_graphics(g0, layer_filter, offset, zoomfact * 0.99, false, false, BGWorker)) {
+                        if (!_f21dd_(g0, layer_filter, offset, zoomfact * 0.99, false, false, BGWorker)) {
                             bmp.Dispose();
                             return null;
                         }
@@ -745,8 +745,8 @@ namespace GalriVia
         /// <param name="layer_filter">Nur Komponenten dieser Ebene zeichnen (-1 = alle  zeichnen)</param>
         /// <param name="offset">übers. Offset für alle Objekte</param>
         /// <returns></returns>
-        public bool draw_to_graphics(Graphics g, long layer_filter, PointD offset, double zoom, bool show_selection, bool use_drawing_cache, BackgroundWorker BGWorker) {
-            return draw_to_graphics(g, layer_filter, offset, zoom, show_selection, use_drawing_cache, null, null, BGWorker);
+        public bool _f21dd_(Graphics g, long layer_filter, _s19_ offset, double zoom, bool show_selection, bool use_drawing_cache, BackgroundWorker BGWorker = null) {
+            return _f21dd_(g, layer_filter, offset, zoom, show_selection, use_drawing_cache, null, null, BGWorker);
         }
 
         /// <summary>
@@ -756,8 +756,8 @@ namespace GalriVia
         /// <param name="layer_filter">Nur Komponenten dieser Ebene zeichnen (-1 = alle  zeichnen)</param>
         /// <param name="offset">übers. Offset für alle Objekte</param>
         /// <returns></returns>
-        public bool draw_to_graphics(Graphics g, long layer_filter, PointD offset, double zoom, bool show_selection, bool use_drawing_cache, FTProject prj, BackgroundWorker BGWorker) {
-            return draw_to_graphics(g, layer_filter, offset, zoom, show_selection, use_drawing_cache, prj, null, BGWorker);
+        public bool _f21dd_(Graphics g, long layer_filter, _s19_ offset, double zoom, bool show_selection, bool use_drawing_cache, FTProject prj, BackgroundWorker BGWorker) {
+            return _f21dd_(g, layer_filter, offset, zoom, show_selection, use_drawing_cache, prj, null, BGWorker);
         }
     }
 }

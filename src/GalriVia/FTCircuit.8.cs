@@ -181,7 +181,7 @@ namespace GalriVia
                                         {
                                             if (comp._f26ad_ == FTObject.ObjectType._e133_)
                                             {
-                                                if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.Off)
+                                                if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.Normal)
                                                 {
                                                     SolidBrush brush =
                                                         SharedResources._f25c0_(!FTCompare._f2fca_(layer_color,
@@ -230,7 +230,7 @@ namespace GalriVia
                                                     FTComponent.ComponentGraphics._f2730_.Circle)
                                                 {
                                                     Pen pen =
-                                                    SharedResources._f25be_(!FTCompare._f2fca_(layer_color,
+                                                    SharedResources.GetPen(!FTCompare._f2fca_(layer_color,
                                                         Color.Transparent) ?
                                                         layer_color :
                                                         Color.Black);
@@ -524,7 +524,7 @@ namespace GalriVia
                                     {
                                         Color arrow_color = Color.Black;
 
-                                        Pen arrow_pen = SharedResources._f25be_(
+                                        Pen arrow_pen = SharedResources.GetPen(
                                             !FTCompare._f2fca_(layer_color, Color.Transparent) ? layer_color : arrow_color,
                                             SharedResources._f252d_ * zoom);
 
@@ -573,7 +573,7 @@ namespace GalriVia
                                                 }
 
 
-                                                Pen line_pen = SharedResources._f25be_(zoom, line_color,
+                                                Pen line_pen = SharedResources.GetPen(zoom, line_color,
                                                     zoom * thickness,
                                                     line.GraphProps.style);
 
@@ -800,7 +800,7 @@ namespace GalriVia
                 }
 
                 FTComponent.ComponentGraphics._c12c_._s23_.DrawLines(g,
-                    SharedResources._f25be_(Color.Black, SharedResources._f252d_ * zoom, LineStyle.STY_DOT),
+                    SharedResources.GetPen(Color.Black, SharedResources._f252d_ * zoom, LineStyle.STY_DOT),
                     path.ToArray());
             }
         }

@@ -13,7 +13,7 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 
 namespace GalriVia {
-	public partial class FTClassFileIO {
+	public partial class _c1eb_ {
 
 		// sets
 		public bool SaveXMLSets(string filename, Hashtable user_vars, Hashtable observed_gates, Hashtable observed_signals, Hashtable disabled_gates, Hashtable hilighted_gates, Hashtable controller_slots) {
@@ -26,21 +26,21 @@ namespace GalriVia {
 				if (filename != null) {
 					output = XmlWriter.Create(filename, settings);
 					output.WriteStartDocument();
-					BeginElement(fluiddraw5);
-					BeginElement(sets); // begin element user variables
-					WriteStringAttribute(type, user_vars_set);
+					_f3754_(fluiddraw5);
+					_f3754_(sets); // begin element user variables
+					_f3751_(type, user_vars_set);
 					foreach (string var in user_vars.Keys) {
-						BeginElement(symbol);
-						WriteStringAttribute(varname, var);
+						_f3754_(symbol);
+						_f3751_(varname, var);
 						// The values in user_vars must be strings, or the cast throws and the save
 						// returns false.
-						WriteStringAttribute(var_value, (string)user_vars[var]);
+						_f3751_(var_value, (string)user_vars[var]);
 						output.WriteEndElement();
 					}
 					output.WriteEndElement();
 
-					BeginElement(sets);
-					WriteStringAttribute(type, observed_gates_set);
+					_f3754_(sets);
+					_f3751_(type, observed_gates_set);
 					// Copies the keys into a fresh array sized from the current key count. The
 					// table must not change while this runs.
 					string[] gate_names = new string[observed_gates.Keys.Count];
@@ -48,29 +48,29 @@ namespace GalriVia {
 					WriteStringCollectionElement(observed_gate, gate_names);
 					output.WriteEndElement();
 
-					BeginElement(sets);
-					WriteStringAttribute(type, observed_signals_set);
+					_f3754_(sets);
+					_f3751_(type, observed_signals_set);
 					gate_names = new string[observed_signals.Keys.Count];
 					observed_signals.Keys.CopyTo(gate_names, 0);
 					WriteStringCollectionElement(observed_signal, gate_names);
 					output.WriteEndElement();
 
-					BeginElement(sets);
-					WriteStringAttribute(type, disabled_gates_set);
+					_f3754_(sets);
+					_f3751_(type, disabled_gates_set);
 					gate_names = new string[disabled_gates.Keys.Count];
 					disabled_gates.Keys.CopyTo(gate_names, 0);
 					WriteStringCollectionElement(disabled_gate, gate_names);
 					output.WriteEndElement();
 
-					BeginElement(sets);
-					WriteStringAttribute(type, hilighted_gates_set);
+					_f3754_(sets);
+					_f3751_(type, hilighted_gates_set);
 					gate_names = new string[hilighted_gates.Keys.Count];
 					hilighted_gates.Keys.CopyTo(gate_names, 0);
 					WriteStringCollectionElement(hilighted_gate, gate_names);
 					output.WriteEndElement();
 
-					BeginElement(sets);
-					WriteStringAttribute(type, controller_slots_set);
+					_f3754_(sets);
+					_f3751_(type, controller_slots_set);
 					gate_names = new string[controller_slots.Keys.Count];
 					controller_slots.Keys.CopyTo(gate_names, 0);
 					WriteStringCollectionElement(controller_slot, gate_names);
@@ -117,13 +117,13 @@ namespace GalriVia {
 									if (input.Name == sets) {
 										// The type attribute selects the set. A sets element with
 										// an unknown type is skipped without reading its children.
-										if (ReadStringAttribute(type, "") == user_vars_set) {
+										if (_f375b_(type, "") == user_vars_set) {
 											while (input.Read()) {
 												if (input.NodeType == XmlNodeType.Element) {
 													if (input.Name == symbol) {
-														string var_name = ReadStringAttribute(varname, "");
+														string var_name = _f375b_(varname, "");
 														if (var_name.Length > 0) {
-															string val = ReadStringAttribute(var_value, "");
+															string val = _f375b_(var_value, "");
 															// A variable with an empty name or an empty value is
 															// dropped. A duplicate name throws in Add, which
 															// ends parsing at that point.
@@ -136,7 +136,7 @@ namespace GalriVia {
 												}
 											}
 										}
-										else if (ReadStringAttribute(type, "") == observed_gates_set) {
+										else if (_f375b_(type, "") == observed_gates_set) {
 											while (input.Read()) {
 												// Reads a single collection element and then breaks,
 												// so each typed set contributes one collection at
@@ -147,7 +147,7 @@ namespace GalriVia {
 												break;
 											}
 										}
-										else if (ReadStringAttribute(type, "") == observed_signals_set) {
+										else if (_f375b_(type, "") == observed_signals_set) {
 											while (input.Read()) {
 												string[] gate_names = ReadStringCollectionElement(observed_signal, null);
 												if (gate_names == null) break;
@@ -155,7 +155,7 @@ namespace GalriVia {
 												break;
 											}
 										}
-										else if (ReadStringAttribute(type, "") == disabled_gates_set) {
+										else if (_f375b_(type, "") == disabled_gates_set) {
 											while (input.Read()) {
 												string[] gate_names = ReadStringCollectionElement(disabled_gate, null);
 												if (gate_names == null) break;
@@ -163,7 +163,7 @@ namespace GalriVia {
 												break;
 											}
 										}
-										else if (ReadStringAttribute(type, "") == hilighted_gates_set) {
+										else if (_f375b_(type, "") == hilighted_gates_set) {
 											while (input.Read()) {
 												string[] gate_names = ReadStringCollectionElement(hilighted_gate, null);
 												if (gate_names == null) break;
@@ -171,7 +171,7 @@ namespace GalriVia {
 												break;
 											}
 										}
-										else if (ReadStringAttribute(type, "") == controller_slots_set) {
+										else if (_f375b_(type, "") == controller_slots_set) {
 											while (input.Read()) {
 												string[] slots = ReadStringCollectionElement(controller_slot, null);
 												if (slots == null) break;
@@ -202,7 +202,7 @@ namespace GalriVia {
 		}
 
 		// compresses the file src into the file dest
-		public static bool CompressFile(string src, string dest) {
+		public static bool _f38ac_(string src, string dest) {
 			try {
 				FileStream src_stream = new FileStream(src, FileMode.Open, FileAccess.Read, FileShare.Read);
 				// Reads the whole source into memory in one call. This assumes Read fills the

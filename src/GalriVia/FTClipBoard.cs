@@ -162,7 +162,7 @@ namespace GalriVia {
             }
         }
 
-        public bool WriteDocument(string filename, FTCircuit circuit, string pagerealpath, bool only_symbol_graphics, bool compress_file) {
+        public bool _f387d_(string filename, FTCircuit circuit, string pagerealpath, bool only_symbol_graphics, bool compress_file) {
             return _f387d_(filename, circuit, pagerealpath, only_symbol_graphics, compress_file, false, null);
         }
 
@@ -266,7 +266,7 @@ namespace GalriVia {
                             }
                             // Every embedded page is written with only_symbol_graphics set to
                             // false, even when the tree is exported for symbol graphics.
-                            if (!WriteDocument(null, circuit, pagerealpath, false, compress_file)) result = false;
+                            if (!_f387d_(null, circuit, pagerealpath, false, compress_file)) result = false;
                             output.WriteEndElement();
                         } else {
                             // When pages are not embedded, only a reference to the page file is
@@ -459,7 +459,7 @@ namespace GalriVia {
                         _f3867_(sel_conn, count++, false);
                     } else if (sel_obj is FTCircuit) {
                         FTCircuit sel_circuit = (FTCircuit)sel_obj;
-                        WriteDocument(null, sel_circuit, null, false, false);
+                        _f387d_(null, sel_circuit, null, false, false);
                     } else if (sel_obj is FTComponent.ComponentAttribute) {
                         FTComponent.ComponentAttribute comp = (FTComponent.ComponentAttribute)sel_obj;
                         _f386e_(comp, false);
@@ -479,7 +479,7 @@ namespace GalriVia {
             }
         }
 
-        public bool FTCopy2Clipboard(DataObject DataObj, ArrayList selection, bool write_plain_mode) {
+        public bool _f3898_(DataObject DataObj, ArrayList selection, bool write_plain_mode) {
             XmlWriterSettings tmp_settings = new XmlWriterSettings();
             tmp_settings.Indent = true;
             try {

@@ -383,9 +383,9 @@ namespace GalriVia
                 double rr = SharedResources._f252d_ * zoom;
                 Pen mb;
                 if(_f2776_)
-                  mb = SharedResources._f25be_(zoom, FTCompare._f2fca_(_f10f5_, Color.Transparent) ? PartsListSettings._f1b14_ : _f10f5_, rr, LineStyle.STY_STDLINE);
+                  mb = SharedResources.GetPen(zoom, FTCompare._f2fca_(_f10f5_, Color.Transparent) ? PartsListSettings._f1b14_ : _f10f5_, rr, LineStyle.STY_STDLINE);
                 else
-                  mb = SharedResources._f25be_(zoom, FTCompare._f2fca_(_f10f5_, Color.Transparent) ? color : _f10f5_, rr, LineStyle.STY_STDLINE);
+                  mb = SharedResources.GetPen(zoom, FTCompare._f2fca_(_f10f5_, Color.Transparent) ? color : _f10f5_, rr, LineStyle.STY_STDLINE);
                 if(!use_high_definition) SharedResources._f2515_ = SharedResources._f250d_ ? _f33e_ : null;
                 double width2 = box_size.Width * _f0_;
                 double height2 = box_size.Height * _f1_;
@@ -468,7 +468,7 @@ namespace GalriVia
 		  // ui state stuff
 		  private RectangleD extent;
 		  private bool _f2871_;
-		  private double _f2872_;
+		  private double _f2872_, _f2873_, _f2874_;
 		  public FTConnector[] _f286b_;
 		  public override string ToString()
 		  {

@@ -19,7 +19,7 @@ namespace GalriVia
 				public RectangleD _f36b_ = new RectangleD();
 				private double my_width_scale = 1;
 				private double my_height_scale = 1;
-				private double my_scale_x = 1;
+				private double _f286f_ = 1;
 				private double my_scale_y = 1;
 				public bool visible = true;
 

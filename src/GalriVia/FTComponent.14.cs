@@ -23,14 +23,14 @@ namespace GalriVia
                     /// With this overload the second background colour is the same as the line
                     /// colour.
                     /// </summary>
-                    public bool AddRectangle(PointD p, _s19_ s, double thick, Color fill_col, Color line_col, LineStyle sty) { return AddRectangle(p, s, thick, fill_col, line_col, line_col, sty); }
+                    public bool _f27b0_(PointD p, _s19_ s, double thick, Color fill_col, Color line_col, LineStyle sty) { return _f27b0_(p, s, thick, fill_col, line_col, line_col, sty); }
 
                     /// <summary>
                     /// Stores a rectangle with its origin at the top-left. A negative width or
                     /// height moves the origin and flips the sign, so w and h are never negative.
                     /// For example, x 10 with width -4 becomes x 6 with width 4.
                     /// </summary>
-                    public bool AddRectangle(PointD p, _s19_ s, double thick, Color fill_col, Color line_col, Color bg_col2, LineStyle sty, GratientDirection lin_grad = GratientDirection.None)
+                    public bool _f27b0_(PointD p, _s19_ s, double thick, Color fill_col, Color line_col, Color bg_col2, LineStyle sty, GratientDirection lin_grad = GratientDirection.None)
                     {
                         type = _f279e_.Rectangle;
                         x1 = p.X;
@@ -54,15 +54,15 @@ namespace GalriVia
                     /// The corners may be given in any order, since the size is the difference p2
                     /// minus p1 and the normalising above handles the negative case.
                     /// </summary>
-                    public bool AddRectangle(PointD p1, PointD p2, double thick, Color fill_col, Color line_col, LineStyle sty) { return AddRectangle(p1, new _s19_(p2.X - p1.X, p2.Y - p1.Y), thick, fill_col, line_col, line_col, sty); }
+                    public bool _f27b0_(PointD p1, PointD p2, double thick, Color fill_col, Color line_col, LineStyle sty) { return _f27b0_(p1, new _s19_(p2.X - p1.X, p2.Y - p1.Y), thick, fill_col, line_col, line_col, sty); }
 
-                    public bool AddRectangle(RectangleD r, double thick, Color fill_col, Color line_col, LineStyle sty) { return AddRectangle(r.Origin, r.Extent, thick, fill_col, line_col, line_col, sty); }
+                    public bool _f27b0_(RectangleD r, double thick, Color fill_col, Color line_col, LineStyle sty) { return _f27b0_(r.Origin, r.Extent, thick, fill_col, line_col, line_col, sty); }
 
                     /// <summary>
                     /// Stores an image placed with the same size normalising as a rectangle; the
                     /// fill stays transparent.
                     /// </summary>
-                    public bool AddImage(string image_file, PointD p, _s19_ s, bool link)
+                    public bool _f27b1_(string image_file, PointD p, _s19_ s, bool link)
                     {
                         type = _f279e_._e15f_;
                         x1 = p.X;
@@ -77,13 +77,13 @@ namespace GalriVia
                         return (true);
                     }
 
-                    public bool AddImage(string image_file, PointD p1, PointD p2, bool link) { return AddImage(image_file, p1, new _s19_(p2.X - p1.X, p2.Y - p1.Y), link); }
+                    public bool _f27b1_(string image_file, PointD p1, PointD p2, bool link) { return _f27b1_(image_file, p1, new _s19_(p2.X - p1.X, p2.Y - p1.Y), link); }
 
                     /// <summary>
                     /// The radius is stored as its magnitude in both radius fields, and circles
                     /// never carry end caps. The mark flag is stored as the inverse of hide_mark.
                     /// </summary>
-                    public bool AddCircle(PointD p, double rad, double thick, Color fill_col, Color line_col, LineStyle sty, bool hide_mark = true)
+                    public bool _f27b2_(PointD p, double rad, double thick, Color fill_col, Color line_col, LineStyle sty, bool hide_mark = true)
                     {
                         type = _f279e_.Circle;
                         x1 = p.X;
@@ -103,7 +103,7 @@ namespace GalriVia
                     /// When the two radii compare equal, the shape is stored as a circle, while the
                     /// rotation is still kept.
                     /// </summary>
-                    public bool AddEllipse(PointD p, double rad1, double rad2, double rot_ang, double thick, Color fill_col, Color line_col, LineStyle sty, bool hide_mark = true)
+                    public bool _f27b3_(PointD p, double rad1, double rad2, double rot_ang, double thick, Color fill_col, Color line_col, LineStyle sty, bool hide_mark = true)
                     {
                         type = _f279e_.Ellipse;
                         x1 = p.X;
@@ -126,7 +126,7 @@ namespace GalriVia
                     /// For example, 30 to 90 becomes 210 to 270. These angles are not wrapped back
                     /// below 360.
                     /// </summary>
-                    public bool AddArc(PointD p, double rad, double start_ang, double end_ang, double thick, Color fill_col, Color line_col, LineStyle sty, _f2e83_ start, _f2e83_ end_c, bool hide_mark = true)
+                    public bool _f27b4_(PointD p, double rad, double start_ang, double end_ang, double thick, Color fill_col, Color line_col, LineStyle sty, _f2e83_ start, _f2e83_ end_c, bool hide_mark = true)
                     {
                         type = _f279e_.Arc;
                         x1 = p.X;
@@ -158,7 +158,7 @@ namespace GalriVia
                     /// direction. A negative second radius then mirrors it across the horizontal
                     /// axis: start and end become 360 minus end and 360 minus start.
                     /// </summary>
-                    public bool AddEllipseArc(PointD p, double rad1, double rad2, double start_ang, double end_ang, double rot_ang, double thick, Color fill_col, Color line_col, LineStyle sty, _f2e83_ start, _f2e83_ end_c, bool hide_mark = true)
+                    public bool _f27b5_(PointD p, double rad1, double rad2, double start_ang, double end_ang, double rot_ang, double thick, Color fill_col, Color line_col, LineStyle sty, _f2e83_ start, _f2e83_ end_c, bool hide_mark = true)
                     {
                         type = _f279e_._e160_;
                         x1 = p.X;
@@ -242,7 +242,7 @@ namespace GalriVia
                     /// Stores a point marker with a colour and a comment string; it has no size or
                     /// line fields.
                     /// </summary>
-                    public bool AddMarker(PointD p, Color col, string str)
+                    public bool _f27b6_(PointD p, Color col, string str)
                     {
                         type = _f279e_.Marker;
                         x1 = p.X;
@@ -260,7 +260,7 @@ namespace GalriVia
                     /// l_scale_x and l_scale_y, then turned by l_rot and scaled by scale_x and
                     /// scale_y, and last turned by rot and moved to point.
                     /// </summary>
-                    public static void DrawLineCap(Graphics e, Pen ori_pen, Color color, PointD point, _f2e83_ cap, double scale_x, double scale_y, double l_scale_x, double l_scale_y, double thickness, double zoom, double arrow_rot, double rot, double l_rot, bool reverse, bool keep_scale, double size_factor)
+                    public static void _f15bd_(Graphics e, Pen ori_pen, Color color, PointD point, _f2e83_ cap, double scale_x, double scale_y, double l_scale_x, double l_scale_y, double thickness, double zoom, double arrow_rot, double rot, double l_rot, bool reverse, bool keep_scale, double size_factor)
                     {
                         
                         // Unless keep_scale is set, both scales take the larger magnitude and keep
@@ -284,7 +284,7 @@ namespace GalriVia
                         Pen this_pen = ori_pen;
                         // A dashed pen would break up the plug bar, so a second pen of the same
                         // colour and width is used when the pen is not solid.
-                        if (this_pen.DashStyle != DashStyle.Solid) this_pen = SharedResources._f25be_(ori_pen.Color, ori_pen.Width);
+                        if (this_pen.DashStyle != DashStyle.Solid) this_pen = SharedResources.GetPen(ori_pen.Color, ori_pen.Width);
 
                         if (thickness < 1) thickness = 1;
                         // This overwrites the clamp above, so the width actually used always comes
@@ -627,7 +627,7 @@ namespace GalriVia
                     /// Draws a cap with unit scales, no rotation, thickness 1, zoom 1.5 and size
                     /// factor 1.
                     /// </summary>
-                    public static void DrawLineCap(Graphics e, Pen pen, Color color, PointD point, _f2e83_ cap, bool reverse, bool keep_scale) { DrawLineCap(e, pen, color, point, cap, 1.0, 1.0, 1.0, 1.0, 1.0, 1.5, 0.0, 0.0, 0.0, reverse, keep_scale, 1.0); }
+                    public static void _f15bd_(Graphics e, Pen pen, Color color, PointD point, _f2e83_ cap, bool reverse, bool keep_scale) { _f15bd_(e, pen, color, point, cap, 1.0, 1.0, 1.0, 1.0, 1.0, 1.5, 0.0, 0.0, 0.0, reverse, keep_scale, 1.0); }
 
                     /// <summary>
                     /// While an export recorder is set, lines go to the recorder and nothing is

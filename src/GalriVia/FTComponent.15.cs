@@ -204,7 +204,7 @@ namespace GalriVia
 						{
                             // The dash style is honoured only when option _f287c_ is set;
                             // otherwise the line is drawn plain.
-                            Pen p = SharedResources._f25be_(zoom, color, thickness, options._f287c_ ? style : LineStyle.STY_PLAIN);
+                            Pen p = SharedResources.GetPen(zoom, color, thickness, options._f287c_ ? style : LineStyle.STY_STDLINE);
 							try
 							{
 								// Drawing errors are swallowed so that the caps below are still
@@ -236,7 +236,7 @@ namespace GalriVia
 						{
 							if (start_cap != _f2e83_.CAP_NONE || end_cap != _f2e83_.CAP_NONE)
 							{
-                                Pen p = SharedResources._f25be_(zoom, color, thickness, options._f287c_ ? style : LineStyle.STY_PLAIN);										
+                                Pen p = SharedResources.GetPen(zoom, color, thickness, options._f287c_ ? style : LineStyle.STY_STDLINE);										
 								// The caps need at least two points; with a single point,
 								// last_point - 1 would be negative and the index would fail.
 								int last_point = x_cloned.Length - 1;

@@ -69,7 +69,7 @@ namespace GalriVia
                             }
 
                             // Draw horizontal lines
-                            Pen line_pen = SharedResources._f25be_(upArrowPos.Count < 1 ? _f3a0_.Color : Color.Red, height / 12 * e.DpiX / _f2704_);
+                            Pen line_pen = SharedResources.GetPen(upArrowPos.Count < 1 ? _f3a0_.Color : Color.Red, height / 12 * e.DpiX / _f2704_);
 
                             // Each overline is drawn at its own level, so nested overlines stack.
                             // The pen is DPI-scaled from the font height and is red whenever any
@@ -187,7 +187,7 @@ namespace GalriVia
                                         double line_offset = rect4.Height * 1.3;
 
                                         // Draw underline
-                                        e.DrawLine(SharedResources._f25be_(Color.Red, height / 12 + 1),
+                                        e.DrawLine(SharedResources.GetPen(Color.Red, height / 12 + 1),
                                             new PointD(rect4.X, rect4.Y + line_offset / 2).ToInt(),
                                             new PointD(rect4.X + rect4.Width, rect4.Y + line_offset / 2).ToInt());
                                     }
@@ -542,7 +542,7 @@ namespace GalriVia
 
                                 if (!FTCompare._f2fca_(_f1b14_, Color.Transparent))
                                 {
-                                    grid_pen = SharedResources._f25be_(_f1b14_);
+                                    grid_pen = SharedResources.GetPen(_f1b14_);
 
                                     double grid_y = y1 + text_rotation * (h / line_count);
 
@@ -873,6 +873,79 @@ namespace GalriVia
                     public bool Draw(Graphics g, PointD ori_point, PointD ref_point, double _f0_, double _f1_, double rotation, double zoom, System.Drawing.PointF _f2f2_, _c12f_ options)
                     {
                         return Draw(g, ori_point, ref_point, new PointD(0, 0), 1.0, _f0_, 1.0, _f1_, 0.0, rotation, zoom, _f2f2_, options);
+                    }
+
+                    /// <summary>
+                    /// Draws the primitive through DrawPolyLine, which applies the component scale
+                    /// (dilate), the layer scale (compress), both rotations, zoom and offset. Lines
+                    /// and polylines are drawn as they are, rectangles as their outline turned by
+                    /// _f27a5_ about (_f5db_, _f5ea_), circles, ellipses and arcs as chains of
+                    /// 5-degree steps; closed outlines are filled with _f24eb_. Other kinds are not
+                    /// drawn here and give false.
+                    /// </summary>
+                    public bool Draw(Graphics g, PointD ori_point, PointD ref_point, PointD pivot, double dilate_x, double compress_x, double dilate_y, double compress_y, double c_rotation, double l_deflection, double zoom, System.Drawing.PointF _f2f2_, _c12f_ options)
+                    {
+                        double[] xs;
+                        double[] ys;
+                        bool closed = false;
+                        switch (type)
+                        {
+                            case _f279e_.Line:
+                                xs = new double[] { x1, x2 };
+                                ys = new double[] { y1, y2 };
+                                break;
+                            case _f279e_._e15e_:
+                                if (_f27aa_ == null || _f27ab_ == null || _f27aa_.Length < 2 || _f27ab_.Length < _f27aa_.Length) return false;
+                                xs = _f27aa_;
+                                ys = _f27ab_;
+                                break;
+                            case _f279e_.Rectangle:
+                            case _f279e_._e15f_:
+                                xs = new double[] { x1, x1 + w, x1 + w, x1, x1 };
+                                ys = new double[] { y1, y1, y1 + h, y1 + h, y1 };
+                                for (int i = 0; i < xs.Length; i++)
+                                {
+                                    double dx = xs[i] - _f5db_, dy = ys[i] - _f5ea_;
+                                    xs[i] = _f5db_ + FTObject._f26b1_(1, _f27a5_, dx, dy);
+                                    ys[i] = _f5ea_ + FTObject._f26b1_(0, _f27a5_, dx, dy);
+                                }
+                                closed = true;
+                                break;
+                            case _f279e_.Circle:
+                            case _f279e_.Ellipse:
+                            case _f279e_.Arc:
+                            case _f279e_._e160_:
+                                {
+                                    double rx = r1;
+                                    double ry = type == _f279e_.Circle || FTCompare._f2fc8_(_f2797_) ? r1 : _f2797_;
+                                    double rot = type == _f279e_.Circle ? 0.0 : _f27a5_;
+                                    double start = 0.0, sweep = 360.0;
+                                    if (type == _f279e_.Arc || type == _f279e_._e160_)
+                                    {
+                                        start = _f21a8_;
+                                        sweep = end - _f21a8_;
+                                        while (sweep <= 0.0) sweep += 360.0;
+                                    }
+                                    else closed = true;
+                                    int steps = Math.Max(2, (int)Math.Ceiling(sweep / 5.0));
+                                    xs = new double[steps + 1];
+                                    ys = new double[steps + 1];
+                                    for (int i = 0; i <= steps; i++)
+                                    {
+                                        double a = (start + sweep * i / steps) * Math.PI / 180.0;
+                                        double dx = rx * Math.Cos(a), dy = -ry * Math.Sin(a);
+                                        xs[i] = x1 + FTObject._f26b1_(1, rot, dx, dy);
+                                        ys[i] = y1 + FTObject._f26b1_(0, rot, dx, dy);
+                                    }
+                                }
+                                break;
+                            default:
+                                return false;
+                        }
+                        DrawPolyLine(g, ori_point, ref_point, pivot, dilate_x, dilate_y, c_rotation, zoom, _f2f2_, options, compress_x, compress_y, l_deflection,
+                            xs, ys, _f20b0_, closed ? _f24eb_ : Color.Transparent, thickness, style,
+                            closed ? _f2e83_.CAP_NONE : _f265c_, closed ? _f2e83_.CAP_NONE : _f265d_, 0.0);
+                        return true;
                     }
                     #endregion
                 }

@@ -263,7 +263,7 @@ namespace GalriVia
 		{
 			// The short overload anchors the label at its centre and uses the window colour as the
 			// background.
-			DrawLabel(g, g2, zoom, scale, origin, text, offset, ComponentGraphics._f2721_.Center, ComponentGraphics._f2722_.Center, System.Drawing.Color.FromKnownColor(KnownColor.Window));
+			DrawText(g, g2, zoom, scale, origin, text, offset, ComponentGraphics._f2721_.Center, ComponentGraphics._f2722_.Center, System.Drawing.Color.FromKnownColor(KnownColor.Window));
 		}
 
 		/// <summary>
@@ -284,7 +284,7 @@ namespace GalriVia
 
 			bool is_rotated = !FTCompare._f2fc8_(angle);
 
-			Pen pen = SharedResources._f25be_(Color.Black, SharedResources._f252d_ * zoom);
+			Pen pen = SharedResources.GetPen(Color.Black, SharedResources._f252d_ * zoom);
 			SolidBrush brush = SharedResources._f25c0_(Color.Black);
 
 			// The stem grows away from the edge. For example rel_y_offset -0.5 starts at the top
@@ -369,7 +369,7 @@ namespace GalriVia
 
 						int active = 0;
 						_f261a_._f2a09_("active", out active);
-						Pen fg_Pen = SharedResources._f25be_(_f28ca_(active, Color.Black), SharedResources._f252d_ * zoom);
+						Pen fg_Pen = SharedResources.GetPen(_f28ca_(active, Color.Black), SharedResources._f252d_ * zoom);
 
 						double angle = GraphProps.rotation;
 						double z_x = GraphProps._f0_;
@@ -444,7 +444,7 @@ namespace GalriVia
 								lex = _f261a_._f2a0a_("cond-descr");
 
 							if (!string.IsNullOrEmpty(lex))
-								DrawLabel(g, g2, zoom, scale, origin, lex, new PointD(-GraphProps.extent.Width / 2 + 10 / Math.Abs(z_x), -GraphProps.extent.Height / 2 - 4 / Math.Abs(z_y)), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Bottom, Color.Transparent, false, true);
+								DrawText(g, g2, zoom, scale, origin, lex, new PointD(-GraphProps.extent.Width / 2 + 10 / Math.Abs(z_x), -GraphProps.extent.Height / 2 - 4 / Math.Abs(z_y)), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Bottom, Color.Transparent, false, true);
 						}
 
 						string text = _f261a_._f2a0a_("allocation");
@@ -480,7 +480,7 @@ namespace GalriVia
 							text += string.Format(SharedResources._f3a_, " ({0:G3})", dvn);
 
 						if (!string.IsNullOrEmpty(text))
-							DrawLabel(g, g2, zoom, scale, origin, text, new PointD(-GraphProps.extent.Width / 2 + 4 / Math.Abs(z_x), 0), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Center, Color.Transparent, false, true);
+							DrawText(g, g2, zoom, scale, origin, text, new PointD(-GraphProps.extent.Width / 2 + 4 / Math.Abs(z_x), 0), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Center, Color.Transparent, false, true);
 					}
 
 					if (_f26d3_)
@@ -488,7 +488,7 @@ namespace GalriVia
 						int active = 0;
 						_f261a_._f2a09_("active", out active);
 
-						Pen fg_Pen = SharedResources._f25be_(_f28ca_(active, Color.Black), SharedResources._f252d_ * zoom);
+						Pen fg_Pen = SharedResources.GetPen(_f28ca_(active, Color.Black), SharedResources._f252d_ * zoom);
 
 						double angle = GraphProps.rotation;
 						double z_x = GraphProps._f0_;
@@ -514,7 +514,7 @@ namespace GalriVia
 							xname = 'M' + xname;
 
 						if (!string.IsNullOrEmpty(xname))
-							DrawLabel(g, g2, zoom, scale, origin, xname, new PointD(), ComponentGraphics._f2721_.Center, ComponentGraphics._f2722_.Bottom, Color.Transparent);
+							DrawText(g, g2, zoom, scale, origin, xname, new PointD(), ComponentGraphics._f2721_.Center, ComponentGraphics._f2722_.Bottom, Color.Transparent);
 
 						// auto-linked flag:
 						if (flags.Contains("alink"))
@@ -559,7 +559,7 @@ namespace GalriVia
 							// Existing parentheses are stripped first so a name such as "(T1)" is
 							// not wrapped twice.
 							xname = xname.Trim(new char[] { '(', ')' });
-							DrawLabel(g, g2, zoom, scale, origin, "(" + xname + ")", new PointD(-GraphProps.extent.Width / 2 - 4, 0), ComponentGraphics._f2721_.Right, ComponentGraphics._f2722_.Center, Color.Transparent, true, false);
+							DrawText(g, g2, zoom, scale, origin, "(" + xname + ")", new PointD(-GraphProps.extent.Width / 2 - 4, 0), ComponentGraphics._f2721_.Right, ComponentGraphics._f2722_.Center, Color.Transparent, true, false);
 						}
 						string lex = _f261a_._f2a0a_("condition");
 						bool show_descr = gfc_display == FTCircuit._f2013_.Description && !string.IsNullOrEmpty(_f261a_._f2a0a_("cond-descr"));
@@ -570,22 +570,22 @@ namespace GalriVia
 							lex = _f261a_._f2a0a_("cond-descr");
 
 						if (!string.IsNullOrEmpty(lex))
-							DrawLabel(g, g2, zoom, scale, origin, lex, new PointD(GraphProps.extent.Width / 2 + 4, 0), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Center, Color.Transparent, true, true);
+							DrawText(g, g2, zoom, scale, origin, lex, new PointD(GraphProps.extent.Width / 2 + 4, 0), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Center, Color.Transparent, true, true);
 
 						string text = _f261a_._f2a0a_("target-info");
 						if (!string.IsNullOrEmpty(text))
-							DrawLabel(g, g2, zoom, scale, origin, text, new PointD(0, GraphProps.extent.Height / 2 + 8), ComponentGraphics._f2721_.Center, ComponentGraphics._f2722_.Top, Color.Transparent, false, false);
+							DrawText(g, g2, zoom, scale, origin, text, new PointD(0, GraphProps.extent.Height / 2 + 8), ComponentGraphics._f2721_.Center, ComponentGraphics._f2722_.Top, Color.Transparent, false, false);
 					}
 
 					if (_f26d7_)
 					{
 						string xname = _f261a_._f2a0a_("name");
 						if (!string.IsNullOrEmpty(xname))
-							DrawLabel(g, g2, zoom, scale, origin, " G" + xname + " ", new PointD(-GraphProps.extent.Width / 2 + 10, GraphProps.extent.Height / 2), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Center, Color.White);
+							DrawText(g, g2, zoom, scale, origin, " G" + xname + " ", new PointD(-GraphProps.extent.Width / 2 + 10, GraphProps.extent.Height / 2), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Center, Color.White);
 
 						string step = _f2ac7_("ActivatedByStep");
 						if (!string.IsNullOrEmpty(step))
-							DrawLabel(g, g2, zoom, scale, origin, step + " ", new PointD(-GraphProps.extent.Width / 2 + 10, -GraphProps.extent.Height / 2), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Center, Color.White);
+							DrawText(g, g2, zoom, scale, origin, step + " ", new PointD(-GraphProps.extent.Width / 2 + 10, -GraphProps.extent.Height / 2), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Center, Color.White);
 					}
 				}
 			}

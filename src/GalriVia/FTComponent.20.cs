@@ -19,22 +19,22 @@ namespace GalriVia
             /// be looked up from a single ID; this relies on IDs being non-zero, since 0 and -0 are
             /// the same key.
             /// </summary>
-            public void ExpandForInterchanging(Hashtable idAndObjMapping, FTComponent containing_comp)
+            public void _f211c_(Hashtable idAndObjMapping, FTComponent containing_comp)
             {
                 idAndObjMapping[ID] = this;
                 idAndObjMapping[-ID] = containing_comp;
             }
-            public void ExpandForInterchanging(Hashtable idAndObjMapping, FTLine containing_line)
+            public void _f211c_(Hashtable idAndObjMapping, FTLine containing_line)
             {
                 idAndObjMapping[ID] = this;
                 idAndObjMapping[-ID] = containing_line;
             }
-            public void ExpandForInterchanging(Hashtable idAndObjMapping, FTTreeNode containing_node)
+            public void _f211c_(Hashtable idAndObjMapping, FTTreeNode containing_node)
             {
                 idAndObjMapping[ID] = this;
                 idAndObjMapping[-ID] = containing_node;
             }
-            public void ExpandForInterchanging(Hashtable idAndObjMapping, FTCircuit containing_circ)
+            public void _f211c_(Hashtable idAndObjMapping, FTCircuit containing_circ)
             {
                 idAndObjMapping[ID] = this;
                 idAndObjMapping[-ID] = containing_circ;
@@ -400,9 +400,9 @@ namespace GalriVia
                 public string pin1;
                 public string pin2;
                 public string pin3;
-                public string text;
-                public string function;
-                public long ID;
+                public string _f2a7f_;
+                public string _fccf_;
+                public long _f7c_;
             }
         }
         public class _c13a_
@@ -425,7 +425,7 @@ namespace GalriVia
             public string _f2638_;
             public string _f2639_;
             public long[] _f263a_;
-            public string remark;
+            public string _f2a85_;
             public int position;
             public string DisplayName
             {
@@ -445,7 +445,8 @@ namespace GalriVia
                 if (_f263a_ != null) bld._f263a_ = (long[])_f263a_.Clone();
                 return bld;
             }
-            public bool visible = true;
+            public bool _f657_ = true;
+            public bool _f1d71_;
             public int level = 1;
         }
         public class _c13b_
@@ -462,7 +463,7 @@ namespace GalriVia
             /// Returns the 1-based position of the terminal with that ID, disabled ones included,
             /// or -1 when it is not found.
             /// </summary>
-            public int GetTerminalNumber(long t_id)
+            public int _f2a88_(long t_id)
             {
                 try
                 {
@@ -481,7 +482,7 @@ namespace GalriVia
             /// terminal, a pin name match comes next, and otherwise the first enabled terminal is
             /// used; -1 when none is enabled.
             /// </summary>
-            public int GetTerminalIndex(_c13a_ td)
+            public int _f2a89_(_c13a_ td)
             {
                 try
                 {
@@ -489,12 +490,12 @@ namespace GalriVia
                     if (!string.IsNullOrEmpty(designation))
                     {
                         int nr;
-                        if (int.TryParse(designation, out nr) && nr > 0 && nr <= terminals.Length && terminals[nr - 1].enabled) return nr - 1;
+                        if (int.TryParse(designation, out nr) && nr > 0 && nr <= terminals.Length && terminals[nr - 1]._f2a87_) return nr - 1;
                         for (int i = 0; i < terminals.Length; i++)
-                            if (terminals[i].enabled && terminals[i]._f2a86_ == designation) return i;
+                            if (terminals[i]._f2a87_ && terminals[i]._f2a86_ == designation) return i;
                     }
                     for (int i = 0; i < terminals.Length; i++)
-                        if (terminals[i].enabled) return i;
+                        if (terminals[i]._f2a87_) return i;
                 }
                 catch { }
                 return -1;
@@ -511,7 +512,7 @@ namespace GalriVia
                 {
                     List<string> list = new List<string>(terminals.Length);
                     for (int i = 0; i < terminals.Length; i++)
-                        if (terminals[i].enabled || i + 1 == p)
+                        if (terminals[i]._f2a87_ || i + 1 == p)
                         {
                             string str = (i + 1).ToString();
                             if (terminals[i]._f2a86_ != null) str = str + ": " + terminals[i]._f2a86_;
@@ -528,18 +529,18 @@ namespace GalriVia
             {
                 public string _f2a86_;
                 public long _f7c_;
-                public string name;
-                public bool enabled = true;
+                public string _f95_;
+                public bool _f2a87_ = true;
             }
         }
-        public class BinaryGeometricData
+        public class _c13d_
         {
             public System.Drawing.Bitmap bmp;
             public string text;
         }
         public class _c13e_
         {
-            public string name;
+            public string _f2a90_;
             public _c13e_ Clone()
             {
                 _c13e_ cln = (_c13e_)MemberwiseClone();
@@ -553,14 +554,14 @@ namespace GalriVia
                 return cln;
             }
             public List<_c13f_> wires = new List<_c13f_>();
-            public bool visible = true;
+            public bool _f2a8f_ = true;
             public class _c13f_
             {
-                public string name;
+                public string _f2a8e_;
                 public _c13f_ Clone() => (_c13f_)MemberwiseClone();
                 public long _f1045_ = -1L;
-                public long fromID = -1L;
-                public long toID = -1L;
+                public long _f2a8c_ = -1L;
+                public long _f2a8d_ = -1L;
             }
         }
         public class _c140_
@@ -580,8 +581,8 @@ namespace GalriVia
             public class _c141_
             {
                 public long _f7c_;
-                public string name;
-                public _c141_ Clone() => new _c141_() { _f7c_ = _f7c_, name = name };
+                public string _f95_;
+                public _c141_ Clone() => new _c141_() { _f7c_ = _f7c_, _f95_ = _f95_ };
             }
         }
         public class _c142_ : IEnumerable
@@ -681,7 +682,7 @@ namespace GalriVia
                 catch { }
                 return null;
             }
-            public bool RemoveAttribute(string id_str)
+            public bool _f2a99_(string id_str)
             {
                 try
                 {
@@ -698,7 +699,7 @@ namespace GalriVia
                 catch { }
                 return false;
             }
-            public ComponentAttribute FindAttributeByName(string name)
+            public ComponentAttribute _f2a9a_(string name)
             {
                 try
                 {
@@ -710,7 +711,7 @@ namespace GalriVia
                 catch { }
                 return null;
             }
-            public ComponentAttribute FindAttributeById(string id)
+            public ComponentAttribute _f2a9b_(string id)
             {
                 try
                 {
@@ -754,7 +755,7 @@ namespace GalriVia
             {
                 get
                 {
-                    if (FindAttributeById(FTConst._f2f65_) == null && FindAttributeById(FTConst._f2f66_) == null) return false;
+                    if (_f2a9b_(FTConst._f2f65_) == null && _f2a9b_(FTConst._f2f66_) == null) return false;
                     return true;
                 }
             }

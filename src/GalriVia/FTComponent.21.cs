@@ -467,7 +467,8 @@ namespace GalriVia
             None = 0,
             _e16b_ = 1,
             Electric = 2,
-            UserDefined = 3
+            UserDefined = 3,
+            FreeInput1 = 4
         }
     }
 }

@@ -723,7 +723,7 @@ namespace GalriVia
             comp.GraphProps.Layers[0]._f286c_ = connectors.ToArray();
             r = comp.GraphProps.GetRealExtent();
         }
-        public void FillIDTable(Hashtable id_table, FTCircuit containing_circ)
+        public void _f211c_(Hashtable id_table, FTCircuit containing_circ)
         {
             id_table[ID] = this;
             id_table[-ID] = containing_circ;
@@ -751,7 +751,7 @@ namespace GalriVia
         }
         public bool _f29c3_(DesignationFormat format)
         {
-            return _f29c3_(format.fluid, format.electric,  format.userDefined, format.freeInput1);
+            return _f29c3_(format._f11ab_, format._f11ac_, format._f124f_, format._f1250_);
         }
         /// <summary>
         /// The prefix checks are case-sensitive; a missing MoName or any exception gives false.
@@ -871,27 +871,27 @@ namespace GalriVia
             comp.DKI._f133c_ = dbs._f2a93_;
             comp.DKI.part_nr = dbs.partno;
             //синхронизация с базой
-            comp.DKI.SetAttribute(FTConst.Part_Attribute, SharedResources.GetVendorTranslation(FTConst.Part_Attribute, lang), dbs.partno, "");
+            comp.DKI.SetAttribute(FTConst._f2f5b_, SharedResources._f259f_(FTConst._f2f5b_, lang), dbs.partno, "");
             // Weight is set only when exactly one value is present.
             if (dbs._fbf7_ != null && dbs._fbf7_.Count == 1)
-                comp.DKI.SetAttribute(FTConst.Weight_Attribute, SharedResources.GetVendorTranslation(FTConst.Weight_Attribute, lang), dbs._fbf7_[0].ToString(), "");
+                comp.DKI.SetAttribute(FTConst._f2f5c_, SharedResources._f259f_(FTConst._f2f5c_, lang), dbs._fbf7_[0].ToString(), "");
             if (dbs.sym != null && dbs.sym.Length > 0)
-                comp.DKI.SetAttribute(FTConst.Symbol_Attribute, SharedResources.GetVendorTranslation(FTConst.Symbol_Attribute, lang), dbs.sym, "");
+                comp.DKI.SetAttribute(FTConst._f2f5a_, SharedResources._f259f_(FTConst._f2f5a_, lang), dbs.sym, "");
             if (!dbs._f14bc_)
-                comp.DKI.SetAttribute("~DKIAmountOfItems", SharedResources.GetVendorTranslation("~DKIAmountOfItems", lang), dbs.count.ToString(), "");
+                comp.DKI.SetAttribute("~DKIAmountOfItems", SharedResources._f259f_("~DKIAmountOfItems", lang), dbs.count.ToString(), "");
             if (dbs._f940_ != null && dbs._f940_.Length > 0)
-                comp.DKI.SetAttribute(FTConst.Attribute17_Attribute, SharedResources.GetVendorTranslation(FTConst.Attribute17_Attribute, lang), dbs._f940_, "");
+                comp.DKI.SetAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang), dbs._f940_, "");
             if (with_price)
-                comp.DKI.SetAttribute(FTConst.DKI_Price, SharedResources.GetVendorTranslation(FTConst.DKI_Price, lang), _c1a8_.Price(dbs.price, SharedResources.GetVendorTranslation("~DKIOnRequest", lang)), "");
-            comp.DKI.SetAttribute(FTConst.Type_Attribute, SharedResources.GetVendorTranslation(FTConst.Type_Attribute, lang), dbs.type, "");
-            comp.DKI.SetAttribute(FTConst.ATTR61_Attribute, SharedResources.GetVendorTranslation(FTConst.ATTR61_Attribute, lang), dbs._f37f1_, "");
-            comp.DKI.SetAttribute(FTConst.ATTR62_Attribute, SharedResources.GetVendorTranslation(FTConst.ATTR62_Attribute, lang), dbs._f14c1_, "");
-            comp.DKI.SetAttribute(FTConst.ATTR63_Attribute, SharedResources.GetVendorTranslation(FTConst.ATTR63_Attribute, lang), dbs._f14c2_, "");
-            comp.DKI.SetAttribute(FTConst.ATTR64_Attribute, SharedResources.GetVendorTranslation(FTConst.ATTR64_Attribute, lang), dbs._f14c4_, "");
+                comp.DKI.SetAttribute(FTConst._f2f7d_, SharedResources._f259f_(FTConst._f2f7d_, lang), _c1a8_.Price(dbs.price, SharedResources._f259f_("~DKIOnRequest", lang)), "");
+            comp.DKI.SetAttribute(FTConst._f2f5d_, SharedResources._f259f_(FTConst._f2f5d_, lang), dbs.type, "");
+            comp.DKI.SetAttribute(FTConst._f2f61_, SharedResources._f259f_(FTConst._f2f61_, lang), dbs._f37f1_, "");
+            comp.DKI.SetAttribute(FTConst._f2f62_, SharedResources._f259f_(FTConst._f2f62_, lang), dbs._f14c1_, "");
+            comp.DKI.SetAttribute(FTConst._f2f63_, SharedResources._f259f_(FTConst._f2f63_, lang), dbs._f14c2_, "");
+            comp.DKI.SetAttribute(FTConst._f2f64_, SharedResources._f259f_(FTConst._f2f64_, lang), dbs._f14c4_, "");
             if (dbs._ffd1_ != null && dbs._ffd1_.Length > 0)
-                comp.DKI.SetAttribute(FTConst.IDENT_Attribute, SharedResources.GetVendorTranslation(FTConst.IDENT_Attribute, lang), dbs._ffd1_, "");
+                comp.DKI.SetAttribute(FTConst._f2f67_, SharedResources._f259f_(FTConst._f2f67_, lang), dbs._ffd1_, "");
             if (comp.DKI._f133c_ == null)
-                comp.SetAttribute(FTConst._Filename_Attribute, "Zallevia", "");
+                comp.SetAttribute(FTConst._f2f58_, "Zallevia", "");
             // Extra entries need at least a name and a value; the last argument is false only for
             // the filename attribute.
             if (dbs._f14c5_ != null && dbs._f14c5_.Count > 0)
@@ -900,7 +900,7 @@ namespace GalriVia
                     if (entry != null && entry.Length > 1 &&
                         !FTConst._f2f71_(entry[0]))
                         comp.SetAttribute(entry[0], entry[1], "",
-                            entry[0] != FTConst._Filename_Attribute);
+                            entry[0] != FTConst._f2f58_);
             }
         }
     }

@@ -1,7 +1,3 @@
-using FTCircuit;
-using FTCircuit._c272_;
-using FTCircuit._c274_._c279_;
-using FTCircuit._cf7_;
 using TelriBex;
 using System;
 using System.Collections;
@@ -545,7 +541,7 @@ public partial class FTComponent : FTObject, IEnumerable
 		{
 			_f29c6_(0.0 - rotation, centerX, centerY, true);
 		}
-		FTComponent.ComponentGraphics._c12c_._c12f_ type = new FTComponent.ComponentGraphics._c12c_._c12f_(consider_directional_connectors: true, consider_real_connectors: true, consider_pneu_connectors: true, consider_hyd_connectors: true, consider_electric_connectors: true, consider_mech_connectors: true, consider_signal_connectors: true);
+		FTComponent.ComponentGraphics._c12c_._c12f_ type = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
 		RectangleD realExtent = GraphProps.GetRealExtent(type);
 		GraphProps.origin = new PointD(realExtent.X, realExtent.Y);
 		GraphProps.extent = new _s19_(realExtent.Width, realExtent.Height);
@@ -772,11 +768,11 @@ public partial class FTComponent : FTObject, IEnumerable
 			_c209_.FTComponent kbComponent = new _c209_.FTComponent();
 			// Only a designation that passes _f2a67_ and uses the electric system marks the
 			// component as ET. Everything else is sent as E.
-			kbComponent.domain = ((comp._f2a6e_ != null && comp._f2a6e_._f2a67_ && comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.Electric) ? _c209_._f3a4d_.ET : _c209_._f3a4d_.E);
+			kbComponent.domain = ((comp._f2a6e_ != null && comp._f2a6e_._f2a67_ && comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.Electric) ? _c209_.Domain.ET : _c209_.Domain.E);
 			kbComponent.width = comp.GraphProps.extent.Width;
 			kbComponent.height = comp.GraphProps.extent.Height;
 			kbComponent.ID = comp.ID;
-			kbComponent._f3a50_ = comp.DKI.sym_name;
+			kbComponent.symbolName = comp.DKI.sym_name;
 			if (con != null)
 			{
 				List<_c209_.FTConnector> list = new List<_c209_.FTConnector>();
@@ -798,23 +794,23 @@ public partial class FTComponent : FTObject, IEnumerable
 						kbConnector.ID = item.ID;
 						if (item._f1d51_ == _c297_.Electric)
 						{
-							kbConnector.domain = _c209_._f3a4d_.E;
+							kbConnector.domain = _c209_.Domain.E;
 						}
 						else if (item._f1d51_ == _c297_._e1d4_)
 						{
-							kbConnector.domain = _c209_._f3a4d_._e1dc_;
+							kbConnector.domain = _c209_.Domain.M;
 						}
 						else if (item._f1d51_ == _c297_._e1d7_)
 						{
-							kbConnector.domain = _c209_._f3a4d_._e1dc_;
+							kbConnector.domain = _c209_.Domain.M;
 						}
 						else if (item._f1d51_ == _c297_.Hydraulic)
 						{
-							kbConnector.domain = _c209_._f3a4d_.H;
+							kbConnector.domain = _c209_.Domain.H;
 						}
 						else
 						{
-							kbConnector.domain = _c209_._f3a4d_.P;
+							kbConnector.domain = _c209_.Domain.P;
 						}
 						// Connector offsets are stored relative to the component centre. Adding
 						// half the size and the layer reference turns them into coordinates from
@@ -827,7 +823,7 @@ public partial class FTComponent : FTObject, IEnumerable
 						{
 							kbConnector.MoGateMapping = item._f2b08_;
 						}
-						else if (kbConnector.domain == _c209_._f3a4d_.E)
+						else if (kbConnector.domain == _c209_.Domain.E)
 						{
 							if (layer.name.ToUpper() == "EXTSUPL")
 							{
@@ -854,7 +850,7 @@ public partial class FTComponent : FTObject, IEnumerable
 								kbConnector.MoGateMapping = "PR";
 							}
 						}
-						else if (kbConnector.domain == _c209_._f3a4d_.H)
+						else if (kbConnector.domain == _c209_.Domain.H)
 						{
 							if (layer.name.ToUpper() == "EXTSUPL")
 							{
@@ -886,15 +882,15 @@ public partial class FTComponent : FTObject, IEnumerable
 				}
 				kbComponent.connectors = list.ToArray();
 			}
-			_c209_._c20a_[] anchors = _f29cb_._f3a53_(kbComponent, _f1dc5_, consider_exceptions);
+			_c209_.TextPosition[] anchors = _f29cb_.DetermineTextPositions(kbComponent, _f1dc5_, consider_exceptions);
 			if (anchors != null && anchors.Length > 0)
 			{
-				_c209_._c20a_ anchor = anchors[0];
+				_c209_.TextPosition anchor = anchors[0];
 				// When several anchors come back, the one whose ID matches the given connector is
 				// preferred. Otherwise the first one is used.
 				if (con != null && anchors.Length > 1)
 				{
-					foreach (_c209_._c20a_ candidate in anchors)
+					foreach (_c209_.TextPosition candidate in anchors)
 					{
 						if (candidate.ID == con.ID)
 						{
@@ -940,9 +936,9 @@ public partial class FTComponent : FTObject, IEnumerable
 						y -= 5.0;
 						_f25b4_ = FTComponent.ComponentGraphics._f2722_.Center;
 					}
-					if (!string.IsNullOrEmpty(anchor._f3a4f_))
+					if (!string.IsNullOrEmpty(anchor.text))
 					{
-						_f3d57_ = anchor._f3a4f_;
+						_f3d57_ = anchor.text;
 					}
 					return new PointD(x + anchor.x, y + anchor.y);
 				}
@@ -1047,7 +1043,7 @@ public partial class FTComponent : FTObject, IEnumerable
 					if (_f4f4_)
 					{
 						left = startReal.GetMoUnitValue();
-						unit = FTConvert.GetFTUnitLength(startParam._f4f4_.GetUnitString());
+						unit = FTConvert.GetFTUnitLength(startParam.moUnit.GetUnitString());
 					}
 					else
 					{
@@ -1220,7 +1216,7 @@ public partial class FTComponent : FTObject, IEnumerable
 					if (_f4f4_)
 					{
 						left = startReal.GetMoUnitValue();
-						unit = FTConvert._f2fff_(startParam._f4f4_.GetUnitString());
+						unit = FTConvert._f2fff_(startParam.moUnit.GetUnitString());
 					}
 					else
 					{
@@ -1284,7 +1280,7 @@ public partial class FTComponent : FTObject, IEnumerable
 					if (_f4f4_)
 					{
 						left = startReal.GetMoUnitValue();
-						unit = FTConvert.GetFTUnitLength(startParam._f4f4_.GetUnitString());
+						unit = FTConvert.GetFTUnitLength(startParam.moUnit.GetUnitString());
 					}
 					else
 					{

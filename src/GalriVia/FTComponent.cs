@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using BitMiracle.LibTiff.Classic;
 using System.Windows.Forms.VisualStyles;
 using System.Windows.Forms;
 
@@ -130,7 +129,7 @@ namespace GalriVia
         /// texts qualify, and only when they are neither cross-reference objects nor _f2a3f_ and
         /// have no container.
         /// </summary>
-        public bool IsDisplayable
+        public bool _f26b9_
         {
             get
             {
@@ -152,7 +151,7 @@ namespace GalriVia
             {
                 // Standalone means displayable, with no positive reference id and, when grouped,
                 // no positive group id.
-                if (IsDisplayable && _f2700_ < 1L)
+                if (_f26b9_ && _f2700_ < 1L)
                 {
                     if (_f2a6e_._f2a67_)
                         return _f2a6e_._f801_ < 1L;
@@ -168,7 +167,7 @@ namespace GalriVia
         {
             get
             {
-                if (IsDisplayable && _f26ff_)
+                if (_f26b9_ && _f26ff_)
                     return _f2700_ > 0L;
 
                 return false;
@@ -179,7 +178,7 @@ namespace GalriVia
         {
             get
             {
-                if (IsDisplayable && _f2a6e_._f2a67_)
+                if (_f26b9_ && _f2a6e_._f2a67_)
                     return _f2a6e_._f801_ > 0L;
 
                 return false;
@@ -1019,17 +1018,17 @@ namespace GalriVia
         {
             // The short overloads use a font size of 7 scaled by zoom, black text by default, and
             // flip_text_pos true.
-            DrawText(g, canvas, zoom, border, 7.0 * zoom, canvasPoint, text, offset, alignX, alignY, back_color, Color.Black, true, false, false);
+            DrawLabel(g, canvas, zoom, border, 7.0 * zoom, canvasPoint, text, offset, alignX, alignY, back_color, Color.Black, true, false, false);
         }
 
         private void DrawText(System.Drawing.Graphics g, _c14b_ canvas, double zoom, double border, System.Drawing.Point canvasPoint, string text, PointD offset, ComponentGraphics._f2721_ alignX, ComponentGraphics._f2722_ alignY, Color back_color, Color color)
         {
-            DrawText(g, canvas, zoom, border, 7.0 * zoom, canvasPoint, text, offset, alignX, alignY, back_color, color, true, false, false);
+            DrawLabel(g, canvas, zoom, border, 7.0 * zoom, canvasPoint, text, offset, alignX, alignY, back_color, color, true, false, false);
         }
 
         private void DrawText(System.Drawing.Graphics g, _c14b_ canvas, double zoom, double border, System.Drawing.Point canvasPoint, string text, PointD offset, ComponentGraphics._f2721_ alignX, ComponentGraphics._f2722_ alignY, Color back_color, bool flip_text_pos, bool emphasized)
         {
-            DrawText(g, canvas, zoom, border, 7.0 * zoom, canvasPoint, text, offset, alignX, alignY, back_color, Color.Black, flip_text_pos, emphasized, false);
+            DrawLabel(g, canvas, zoom, border, 7.0 * zoom, canvasPoint, text, offset, alignX, alignY, back_color, Color.Black, flip_text_pos, emphasized, false);
         }
 
         /// <summary>

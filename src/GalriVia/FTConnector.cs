@@ -50,7 +50,7 @@ namespace GalriVia {
     
 	  public FTComponent.ComponentGraphics._c12c_ layer;
     
-	  public string _f2b08_, label;
+	  public string name, _f2b08_;
 		private string m_designation;
 		private string m_alt_designation;
 		public string gate;
@@ -89,7 +89,7 @@ namespace GalriVia {
     public bool ShowValue { get { return m_show_p; } set { m_show_p = value; } }
     
     // generates a text box with the designation of a connector
-    public void CreateDesignationText(FTComponent term, double font_size, FTCircuit circ, FTProject prj) {
+    public void _f2af7_(FTComponent term, double font_size, FTCircuit circ, FTProject prj) {
       try {
         if(!string.IsNullOrEmpty(term.designation) && !term.designation.StartsWith("?") && term._f262c_ == null && !term._f2a3f_) {
           FTComponent designation = new FTComponent(FTObject.ObjectType.Text, term._f2a23_);
@@ -329,9 +329,9 @@ namespace GalriVia {
 															(lay.reference_y-lay2.reference_y), vertical, scale)) {
 															_f2b04_ = _f2b03_.None;
 															_f2b05_ = true;
-															// saved_offset must be taken before offset moves,
+															// _f2af4_ must be taken before offset moves,
 															// because _f2aff_ and _f2b1f_ rely on it.
-															GraphProps.saved_offset = GraphProps._f2af3_;
+															GraphProps._f2af4_ = GraphProps._f2af3_;
 															result = true;
 															if(System.Math.Abs(y) > 1) {
                                 new_prim.AddLine(prim.x1-3*scale, by, prim.x1, by+y, prim.thickness,
@@ -386,7 +386,7 @@ namespace GalriVia {
 		/// <summary>
 		/// Drops arrow strokes that end at the tip or at the saved offset, turns the transparent
 		/// stub copy black again, and restores offset. &amp;&amp; binds tighter than ||, so a
-		/// primitive ending at saved_offset matches even when it is not flagged _f27a4_.
+		/// primitive ending at _f2af4_ matches even when it is not flagged _f27a4_.
 		/// </summary>
 		public bool _f2aff_() {
 			bool result = false;
@@ -399,7 +399,7 @@ namespace GalriVia {
 						foreach (FTComponent.ComponentGraphics._c12c_._s23_ prim in lay._f288f_) {
 							FTComponent.ComponentGraphics._c12c_._s23_ new_prim = prim;
 							if (prim._f27a4_ && EndsAt(prim, GraphProps._f2af3_)
-							 || EndsAt(prim, GraphProps.saved_offset)) {
+							 || EndsAt(prim, GraphProps._f2af4_)) {
 								result = true;
 								if(FTCompare._f2fca_(prim.color, System.Drawing.Color.Transparent)) {
     							new_prim = prim.Clone();
@@ -410,7 +410,7 @@ namespace GalriVia {
 							new_prims.Add(new_prim);
 						}
 						if (result) {
-							GraphProps._f2af3_ = GraphProps.saved_offset;
+							GraphProps._f2af3_ = GraphProps._f2af4_;
 							lay._f2892_(new_prims);
 							lay._f2765_();
 							break;
@@ -426,7 +426,7 @@ namespace GalriVia {
 		/// The connector is stored under its ID, and the circuit that contains it under -ID. The
 		/// two keys differ for every ID except 0.
 		/// </summary>
-		public void AddToIdTable(Hashtable table, FTCircuit containing_circ) {
+		public void _f211c_(Hashtable table, FTCircuit containing_circ) {
 			table[ID] = this;
 			table[-ID] = containing_circ;
 			if(line != null) line._f211c_(table, containing_circ);
@@ -495,7 +495,7 @@ namespace GalriVia {
 		/// example, "X" with "X1" taken becomes "X2". Otherwise the designation is marked
 		/// unresolved with a leading "?".
 		/// </summary>
-		public void AssignTerminalDesignation(FTComponent term, FTCircuit._cee_<FTComponent> comps) {
+		public void _f2b0c_(FTComponent term, FTCircuit._cee_<FTComponent> comps) {
 			try {
 				if(term != null && component != null) {
 					if(component._f2a6e_._f2a67_ && component._f2a6e_.designating_system == FTComponent.DesignatingSystem._e16b_) {
@@ -1086,8 +1086,8 @@ namespace GalriVia {
 				component.GraphProps.Layers[0].get_prim_count < 1) bounds = component.GraphProps._f274e_();
 			PointD pt = Origin;
 			// An arrow moves offset to its tip. The side is judged from the original stub end in
-			// saved_offset.
-			if(_f2b05_) pt.Offset(GraphProps.saved_offset.X - GraphProps._f2af3_.X, GraphProps.saved_offset.Y - GraphProps._f2af3_.Y);
+			// _f2af4_.
+			if(_f2b05_) pt.Offset(GraphProps._f2af4_.X - GraphProps._f2af3_.X, GraphProps._f2af4_.Y - GraphProps._f2af3_.Y);
 			pt.Offset(new PointD(5, 5));
 			if(consider_macro_parent && component._f2a3f_) {
 				FTComponent parent = component._f2a3b_();
@@ -2506,10 +2506,10 @@ namespace GalriVia {
 				_f2fd6_ = 2048
 			}
 			
-			public PointD _f2af3_, saved_offset;
+			public PointD _f2af3_, _f2af4_;
 			public _s19_ extent;
 			public int Layer;
-			public State state, prev_state;
+			public State state, _f2656_;
 			private int flags = 0;
 	
 			/// <summary>

@@ -154,7 +154,7 @@ namespace GalriVia
     {
       var attr = input.GetAttribute(internal_name);
       if (string.IsNullOrEmpty(attr)) return default_value;
-      return _f375d_(attr);
+      return _f2ae0_(attr);
     }
 
     public bool _f375e_(string internal_name, string default_value)
@@ -168,7 +168,7 @@ namespace GalriVia
     /// A null value or any unmatched text maps to Technology.NA. The comparison is exact and
     /// case-sensitive.
     /// </summary>
-    public static FTObject._c297_ _f375d_(string value)
+    public static FTObject._c297_ _f2ae0_(string value)
     {
       if (value != null) {
         if (value == _f3510_) return FTObject._c297_.Pneumatic;
@@ -670,7 +670,7 @@ namespace GalriVia
                 byte[] data_b = new byte[size];
                 var len = input.ReadElementContentAsBinHex(data_b, 0, size);
                 if (len == size) {
-                  double[] data = ByteArrayToDoubleArray_D(data_b, num, 0);
+                  double[] data = _f3865_(data_b, num, 0);
                   // A zero-length line, with both ends equal, is not added.
                   if (!FTCompare._f2c3b_(data[0], data[1]) || !FTCompare._f2c3b_(data[2], data[3])) {
                     prim.AddLine(data[0], data[2], data[1], data[3], linewidth, color, style, caption1, caption2, direction_bar);
@@ -703,7 +703,7 @@ namespace GalriVia
                 var color = _f3778_(_f352f_, Color.Black);
                 var color_fill = _f3778_(_f353d_, Color.Transparent);
                 var color_fill2 = _f3778_(_f36e3_, color_fill);
-                prim.AddRectangle(pos, size, _f3755_(_f352e_, _f252d_), color, color_fill, color_fill2, _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3761_(_f36e1_, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.None));
+                prim._f27b0_(pos, size, _f3755_(_f352e_, _f252d_), color, color_fill, color_fill2, _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3761_(_f36e1_, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.None));
               }
             }
           }
@@ -723,7 +723,7 @@ namespace GalriVia
                     path = labels[old_path];
                 }
                 if (path.Length > 0)
-                  prim.AddImage(path, pos, size, no_embedded);
+                  prim._f27b1_(path, pos, size, no_embedded);
               }
             }
           }
@@ -732,7 +732,7 @@ namespace GalriVia
               var pos = _f3758_(_f3542_, 0, _f3543_, 0);
               var diameter = _f3755_(_f3544_, 0);
               if (!FTCompare._f2fc8_(diameter))
-                prim.AddCircle(pos, diameter, _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3777_(_f36ca_, true));
+                prim._f27b2_(pos, diameter, _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3777_(_f36ca_, true));
             }
           }
           else if (name == _f3545_) {
@@ -747,7 +747,7 @@ namespace GalriVia
               while (angle1 > 360) angle1 -= 360;
               while (angle2 > 360) angle2 -= 360;
               if (!FTCompare._f2fc8_(diameter) && !FTCompare._f2c3b_(angle1, angle2))
-                prim.AddArc(pos, diameter, angle1, angle2, _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), _f3777_(_f36ca_, true));
+                prim._f27b4_(pos, diameter, angle1, angle2, _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), _f3777_(_f36ca_, true));
             }
           }
           else if (name == _f3548_) {
@@ -756,7 +756,7 @@ namespace GalriVia
               var width = _f3755_(_f3549_, 0);
               var height = _f3755_(_f354a_, 0);
               if (!FTCompare._f2fc8_(width) && !FTCompare._f2fc8_(height))
-                prim.AddEllipse(pos, width, height, _f3755_(_f354b_, 0), _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3777_(_f36ca_, true));
+                prim._f27b3_(pos, width, height, _f3755_(_f354b_, 0), _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3777_(_f36ca_, true));
             }
           }
           else if (name == _f354c_) {
@@ -769,7 +769,7 @@ namespace GalriVia
               while (angle_begin > 360) angle_begin -= 360;
               while (angle_end > 360) angle_end -= 360;
               if (!FTCompare._f2fc8_(width) && !FTCompare._f2fc8_(height) && !FTCompare._f2c3b_(angle_begin, angle_end))
-                prim.AddEllipseArc(pos, width, height, angle_begin, angle_end, _f3755_(_f354b_, 0), _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), _f3777_(_f36ca_, true));
+                prim._f27b5_(pos, width, height, angle_begin, angle_end, _f3755_(_f354b_, 0), _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), _f3777_(_f36ca_, true));
             }
           }
           else if (name == _f354d_) {
@@ -791,8 +791,8 @@ namespace GalriVia
                   var len = input.ReadElementContentAsBinHex(data_b, 0, count);
                   if (len == count) {
                     if (size > 1) {
-                      var xarr = ByteArrayToDoubleArray_D(data_b, size, 0);
-                      var yarr = ByteArrayToDoubleArray_D(data_b, size, size);
+                      var xarr = _f3865_(data_b, size, 0);
+                      var yarr = _f3865_(data_b, size, size);
                       if (size > 2 || !FTCompare._f2c3b_(xarr[0], xarr[1]) || !FTCompare._f2c3b_(yarr[0], yarr[1]))
                         prim._f27af_(xarr, yarr, linewidth, color, color_fill, style, caption1, caption2);
                     }
@@ -829,7 +829,7 @@ namespace GalriVia
               var pos = _f3758_(_f352a_, 0, _f352b_, 0);
               var color = _f3778_(_f352f_, Color.Black);
               var text = _f375b_(_f360b_, null);
-              prim.AddMarker(pos, color, text);
+              prim._f27b6_(pos, color, text);
             }
           }
           else if (name == _f354f_) {
@@ -900,7 +900,7 @@ namespace GalriVia
               if (_f3704_) con.ID = _f3774_(_f35b7_, con.ID);
             }
           }
-          else unknown_token();
+          else _f3856_();
 
           if (prim._f27a1_ != FTComponent.ComponentGraphics._c12c_._s23_._f279e_.None) _f3710_.Add(prim);
           #endregion

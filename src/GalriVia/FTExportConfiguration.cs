@@ -19,7 +19,7 @@ namespace GalriVia
     public bool transparent = false;
     public bool grayscale = false;
     public bool monochrome = false;
-    public double lineThickness = SharedResources._f252d_;
+    public double _f393_ = SharedResources._f252d_;
     public int pageIndex;
     public bool export_con_d = true;
     public bool export_con_e = true;
@@ -34,15 +34,36 @@ namespace GalriVia
     public int offsetY = 0;
     public int marginX = 0;
     public int marginY = 0;
-    public int width = 100;
-    public int height = 100;
+    public int _fd8a_ = 100;
+    public int _fd8b_ = 100;
     public bool useScale = false;
     public int scale = 100;
     public System.Drawing.Font font = null;
     public int res = 300;
-    public int colorDepth = 24;
+    public int _fd96_ = 24;
     public Color color = Color.Black;
     public List<string> formats = new List<string>(new string[] { "PNG" });
+    // Further settings of an export preset as the export-configurations file stores them
+    // (manual-aspect, scale-percent/-pixel/-mm, strain-line-caps, strain-text, abs-font-size,
+    // round-line-ends, override-text-settings, override-line-settings, short-connector-pins,
+    // manual-aspect-w2h, scale-x/-y, mm-w/-h, smart-text-placement).
+    public bool _f24e9_;
+    public bool _fd8e_;
+    public bool _fd8f_;
+    public bool _fd90_;
+    public bool _f24df_;
+    public bool _f24e0_;
+    public bool _f24e1_;
+    public bool _f24e2_;
+    public bool _f24e3_;
+    public bool _f24e4_;
+    public bool _f24e5_;
+    public int _f24ea_ = 100;
+    public int _f0_ = 100;
+    public int _f1_ = 100;
+    public int _fd8c_;
+    public int _fd8d_;
+    public bool _f24e8_;
 
     public ExportConfiguration(string descr)
     {
@@ -98,16 +119,16 @@ namespace GalriVia
         if (this.transparent != e.transparent) return false;
         if (this.grayscale != e.grayscale) return false;
         if (this.monochrome != e.monochrome) return false;
-        if (!FTCompare._f2c3b_(this.lineThickness, e.lineThickness)) return false;
+        if (!FTCompare._f2c3b_(this._f393_, e._f393_)) return false;
         if (this.useScale && (this.scale != e.scale)) return false;
-        if (this.useSize && (this.width != e.width)) return false;
-        if (this.useSize && (this.height != e.height)) return false;
+        if (this.useSize && (this._fd8a_ != e._fd8a_)) return false;
+        if (this.useSize && (this._fd8b_ != e._fd8b_)) return false;
         if (this.useOffset && (this.offsetX != e.offsetX)) return false;
         if (this.useOffset && (this.offsetY != e.offsetY)) return false;
         if (this.useMargin && (this.marginX != e.marginX)) return false;
         if (this.useMargin && (this.marginY != e.marginY)) return false;
         if (this.res != e.res) return false;
-        if (this.colorDepth != e.colorDepth) return false;
+        if (this._fd96_ != e._fd96_) return false;
         if (!FTCompare._f2fca_(this.color, e.color)) return false;
         if (this.font == null && e.font != null || this.font != null && e.font == null) return false;
         if (this.font != null && e.font != null)
@@ -136,18 +157,18 @@ namespace GalriVia
     }
   }
 
-  public class LineProperties
+  public class _c11d_
   {
     public string description = "";
-    public Color color = System.Drawing.Color.Black;
-    public Color bgColor = System.Drawing.Color.Transparent;
+    public Color _f24eb_ = System.Drawing.Color.Black;
+    public Color _f20b0_ = System.Drawing.Color.Transparent;
     public Color bg_color2 = System.Drawing.Color.Transparent;
     public double thickness = SharedResources._f252d_;
     public LineStyle style = LineStyle.STY_STDLINE;
-    public _f2e83_ startCap = _f2e83_.CAP_NONE;
-    public _f2e83_ endCap = _f2e83_.CAP_NONE;
+    public _f2e83_ _f10f8_ = _f2e83_.CAP_NONE;
+    public _f2e83_ _f10f9_ = _f2e83_.CAP_NONE;
 
-    public LineProperties(string descr)
+    public _c11d_(string descr)
     {
       description = descr;
     }

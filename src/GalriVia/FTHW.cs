@@ -9,11 +9,11 @@ using GalriVia;
 
 namespace GalriVia
 {
-	public static class FTHW
+	public static class _c1ad_
 	{
 		public const string RegKeyMT = @"Software\Example Vendor\FluidDraw\Settings";
 		// returns 2 ist der zweite Prozessor bei 2 Kernen einer erlaubt sollte er 0 sein dann auf 1 setzen
-		public static int NumberOfMaxThreads()
+		public static int _f30c2_()
 		{
 			RegistryKey MTKey = _c1af_.OpenSubKey(RegKeyMT);
 			
@@ -62,7 +62,7 @@ namespace GalriVia
 				mem_speed = (long)(3.5e9);
 			return mem_speed;
 		}
-		public static long GetSpeed()
+		public static long _f30c5_()
 		{
 			long mrh = GalriVia.OS.FTHW.GetSpeed();
 			if (mrh > 3.5e9)

@@ -1337,7 +1337,7 @@ namespace GalriVia
                     if (_f3a0_ != null)
                     {
                         int margin = (int)(GraphProps.thickness * zoom / 2) + 2;
-                        Pen p = SharedResources._f25be_(Color.FromArgb(120, 50, 105, 200), 2 * margin);
+                        Pen p = SharedResources.GetPen(Color.FromArgb(120, 50, 105, 200), 2 * margin);
 
                         if (SharedResources._f2515_ != null)
                             SharedResources._f2515_.AddLine(p, points[0], points[points.Length - 1]);

@@ -499,7 +499,7 @@ namespace GalriVia
 		//  1 : a single intersection
 		//  2 : two intersection points
 		// Intersect line and center with radius
-		public static int IntersectLineAndCircle2(_s17_ line, PointD center, double radius, out PointD pi1, out PointD pi2)
+		public static int _f30e1_(_s17_ line, PointD center, double radius, out PointD pi1, out PointD pi2)
 		{
 			pi1 = pi2 = new PointD();
 
@@ -585,7 +585,7 @@ namespace GalriVia
 			return 0;
 		}
 
-		public static int IntersectLineAndCircle2(_s17_ line, PointD center, double rx, double ry, out PointD pi1, out PointD pi2)
+		public static int _f30e1_(_s17_ line, PointD center, double rx, double ry, out PointD pi1, out PointD pi2)
 		{
 			pi1 = new PointD();
 			pi2 = new PointD();

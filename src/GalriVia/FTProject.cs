@@ -894,7 +894,7 @@ namespace GalriVia
 										}
 										else if (comp.GraphProps.text_box.ConnectionList != null)
 										{
-											if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209c_ == FTCircuit._cf9_._f209b_.None && circ.ID == changed_circ.ID)
+											if (comp.GraphProps.text_box.ConnectionList._f20d5_._f209c_ == FTCircuit._cf9_._f209b_._ea0_ && circ.ID == changed_circ.ID)
 											{
 												dependent_circs[circ.ID] = true;
 												break;
@@ -913,7 +913,7 @@ namespace GalriVia
 										}
 										else if (comp.GraphProps.text_box.CableList != null)
 										{
-											if (comp.GraphProps.text_box.CableList._f20d4_._f209c_ == FTCircuit._cf9_._f209b_.None && circ.ID == changed_circ.ID)
+											if (comp.GraphProps.text_box.CableList._f20d4_._f209c_ == FTCircuit._cf9_._f209b_._ea0_ && circ.ID == changed_circ.ID)
 											{
 												dependent_circs[circ.ID] = true;
 												break;
@@ -932,7 +932,7 @@ namespace GalriVia
 										}
 										else if (comp.GraphProps.text_box._f2770_ != null)
 										{
-											if (comp.GraphProps.text_box._f2770_._f2096_._f209c_ == FTCircuit._cf9_._f209b_.None && circ.ID == changed_circ.ID)
+											if (comp.GraphProps.text_box._f2770_._f2096_._f209c_ == FTCircuit._cf9_._f209b_._ea0_ && circ.ID == changed_circ.ID)
 											{
 												dependent_circs[circ.ID] = true;
 												break;

@@ -1882,10 +1882,10 @@ namespace GalriVia
     {
       try {
         if (this.Circuits != null) {
-          foreach (FTCircuit circ in this.Circuits) {
+          foreach (FTCircuit loaded in this.Circuits) {
             // A file name that is already loaded, compared without regard to case, returns null,
             // the same as a load failure.
-            if (file_name.ToUpperInvariant() == circ.file_name.ToUpperInvariant()) // already loaded
+            if (file_name.ToUpperInvariant() == loaded.file_name.ToUpperInvariant()) // already loaded
               return null;
           }
         }

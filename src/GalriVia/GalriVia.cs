@@ -8,15 +8,15 @@ namespace GalriVia
 	///Combobox cell which shows the color given by a hexadecimal ARGB value.
 	///Items starting with '~' are shown as translated text instead.
 
-	public class ColorComboBoxCell : DataGridViewComboBoxCell
+	public class _c154_ : DataGridViewComboBoxCell
 	{
-		public override object Clone() { return (ColorComboBoxCell)base.Clone(); }
+		public override object Clone() { return (_c154_)base.Clone(); }
 
 		/// <summary>
 		/// Attach to the editing control's DrawItem event; calls from any other sender type are
 		/// ignored.
 		/// </summary>
-		public static void ComboBoxDrawItem(object sender, DrawItemEventArgs e)
+		public static void _f2bf3_(object sender, DrawItemEventArgs e)
 		{
             if (sender.GetType() != typeof(DataGridViewComboBoxEditingControl)) return;
 
@@ -105,23 +105,23 @@ namespace GalriVia
 				}
 		}
 
-		public class ColorComboBoxColumn : DataGridViewComboBoxColumn
+		public class _c155_ : DataGridViewComboBoxColumn
 		{
-			public ColorComboBoxColumn()
+			public _c155_()
 			{
-				CellTemplate = new ColorComboBoxCell();
+				CellTemplate = new _c154_();
 			}
 		}
 	}
 
 	///Checkbox column which incorporates a grayed checkbox to allow switching on/off checkboxes optionally.
 
-	public class GrayedCheckBoxCell : DataGridViewCheckBoxCell
+	public class _c156_ : DataGridViewCheckBoxCell
 	{
 		public override object Clone()
 		{
 			// Enabled is set by hand on the copy so that a cloned cell keeps its enabled state.
-			var ch = (GrayedCheckBoxCell)base.Clone();
+			var ch = (_c156_)base.Clone();
 			ch.Enabled = Enabled;
 			return ch;
 		}
@@ -133,29 +133,29 @@ namespace GalriVia
 		}
 		bool enabled;
 
-		public static System.Windows.Forms.DataGridViewCellStyle GrayedStyle = new System.Windows.Forms.DataGridViewCellStyle();
+		public static System.Windows.Forms.DataGridViewCellStyle _f2bfa_ = new System.Windows.Forms.DataGridViewCellStyle();
 
-		public static System.Windows.Forms.DataGridViewCellStyle ColumnStyle = new System.Windows.Forms.DataGridViewCellStyle();
+		public static System.Windows.Forms.DataGridViewCellStyle _f2bfb_ = new System.Windows.Forms.DataGridViewCellStyle();
 
-        public class GrayedCheckBoxColumn : DataGridViewCheckBoxColumn
+        public class _c157_ : DataGridViewCheckBoxColumn
         { 
-            public GrayedCheckBoxColumn()
+            public _c157_()
             {
-                CellTemplate = new GrayedCheckBoxCell();
+                CellTemplate = new _c156_();
             }
         }
 
-		public GrayedCheckBoxCell()
+		public _c156_()
 		{
             enabled = false;
 			// Every cell shares the one static GrayedStyle instance, so the colours set below
 			// apply to all cells at once.
-			this.Style = GrayedStyle;
+			this.Style = _f2bfa_;
 
-            GrayedStyle.BackColor = SystemColors.ControlLight;
-            GrayedStyle.SelectionForeColor = SystemColors.WindowText;
-            GrayedStyle.SelectionBackColor = SystemColors.ControlLight;
-            GrayedStyle.SelectionForeColor = SystemColors.WindowText;
+            _f2bfa_.BackColor = SystemColors.ControlLight;
+            _f2bfa_.SelectionForeColor = SystemColors.WindowText;
+            _f2bfa_.SelectionBackColor = SystemColors.ControlLight;
+            _f2bfa_.SelectionForeColor = SystemColors.WindowText;
 		}
 
 		/// <summary>
@@ -197,11 +197,11 @@ namespace GalriVia
 
 	///Combobox column which incorporates a cell container showing a specified pen size and form (dash, dotted ..)
 
-	public class LineStyleComboBoxCell : DataGridViewComboBoxCell
+	public class _c158_ : DataGridViewComboBoxCell
 	{
 		public override object Clone()
 		{
-			return (LineStyleComboBoxCell)base.Clone();
+			return (_c158_)base.Clone();
         }
 
         private static int scale(double x, double dpi_scale)
@@ -213,7 +213,7 @@ namespace GalriVia
 		/// Attach to the editing control's DrawItem event; calls from any other sender type are
 		/// ignored.
 		/// </summary>
-		public static void ComboBoxDrawItem(object sender, DrawItemEventArgs e)
+		public static void _f2bf3_(object sender, DrawItemEventArgs e)
 		{
 			if (sender.GetType() != typeof(DataGridViewComboBoxEditingControl)) return;
 
@@ -351,11 +351,11 @@ namespace GalriVia
 				}
 		}
 
-		public class LineStyleComboBoxColumn : DataGridViewComboBoxColumn
+		public class _c159_ : DataGridViewComboBoxColumn
 		{
-            public LineStyleComboBoxColumn()
+            public _c159_()
 			{
-				CellTemplate = new LineStyleComboBoxCell();
+				CellTemplate = new _c158_();
 			}
 		}
 	}
@@ -466,7 +466,7 @@ namespace GalriVia
 				public class _c15d_
 				{
 					public long ID;
-					public string ComponentType;
+					public string _f2c09_;
 					public string Designation;
 					public string Description;
 					public string PartNumber;

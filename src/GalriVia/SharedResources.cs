@@ -67,7 +67,7 @@ namespace GalriVia
         public static bool _f2510_ = false;
         public static int _f2511_ = 0;
         public static System.Drawing.Color _f2512_ = System.Drawing.Color.Transparent;
-        public static bool UseRenderCache = false;
+        public static bool _f250d_ = false;
         public static RenderLineCacheDelegate RenderLineCache = null;
         public static RenderLinesCacheDelegate RenderLinesCache = null;
         public static RenderFillTriangleCacheDelegate RenderFillTriangleCache = null;
@@ -85,6 +85,15 @@ namespace GalriVia
         public static System.Drawing.Point _f2516_;
         /// <summary> Id of this program's process (set at start). </summary>
         public static int _f2562_;
+        /// <summary> Time stamp (ticks) of this session, taken the first time a document needs it. </summary>
+        public static long _f2560_;
+        /// <summary> Product database and translation table last opened in the database manager. </summary>
+        public static string CurrentDataBase;
+        public static string CurrentTranslationTable;
+        /// <summary> Languages set in the options: product catalogue, component names, parts list and layers. </summary>
+        public static string _f2584_ = "";
+        public static string _f2585_ = "";
+        public static string _f2586_ = "";
         public static int _f2517_ = 100;
         public static double _f2518_ = 1;
 
@@ -122,7 +131,7 @@ namespace GalriVia
         public static SolidBrush BlueFillBrush = new SolidBrush(Color.FromArgb(50, 180, 235, 246));
         public static SolidBrush TranslucentWhiteBrush = new SolidBrush(Color.FromArgb(220, 255, 255, 255));
 
-        public static object RenderLock = new object();
+        public static object _f2522_ = new object();
         public static object DataLock = new object();
 
         public static ScrollableControl reference_device = null;
@@ -221,7 +230,7 @@ namespace GalriVia
         /// <summary>
         /// Zweck: Basisverzeichnis des Programms
         /// </summary>
-        public static string BaseDirectory;
+        public static string _f2563_;
 
         /// <summary>
         /// Zweck: Caption des Programms
@@ -267,40 +276,40 @@ namespace GalriVia
         public static string DefaultShwDirectory;
 
         /// <summary>
-        /// Zweck: Aus der Environment-Varibale ErrorLogFile initialisierter Dateiname
+        /// Zweck: Vorgabe-Formate der Kennzeichnung (fluidisch, elektrisch, benutzerdefiniert)
         /// </summary>
-        public static string ErrorLogFile = FTConst._f2f95_;
+        public static string _f1100_ = FTConst._f2f95_;
 
-        public static string LogFile = FTConst._f2f96_;
+        public static string _f1101_ = FTConst._f2f96_;
 
         /// <summary>
-        /// Zweck: Aus der Environment-Varibale DbgViewOut bestimmter Zustand des
-        /// Ausgabestatement.
+        /// Zweck: Vorgabe-Format der benutzerdefinierten Kennzeichnung und des
+        /// Querverweises.
         /// </summary>
-        public static string DbgViewOut = FTConst._f2f97_;
+        public static string _f1102_ = FTConst._f2f97_;
 
-        public static string TraceFile = FTConst._f2f9c_;
+        public static string _f1108_ = FTConst._f2f9c_;
 
         /// <summary>
-        /// Zweck: Aus der Environment-Varibale ManualUpdateOut bestimmter Zustand
-        /// des Update Objekt Ausgabestatement.
+        /// Zweck: Querverweis: geerbte Angaben unterdruecken; danach die Vorgabe-Schalter
+        /// der Kennzeichnungsformate.
         /// </summary>
-        public static bool ManualUpdateOut = FTConst._f2f9d_;
+        public static bool _f1109_ = FTConst._f2f9d_;
 
-        public static bool EnvOptionA = FTConst._f2f98_;
+        public static bool _f11ab_ = FTConst._f2f98_;
 
-        public static bool EnvOptionB = FTConst._f2f99_;
+        public static bool _f11ac_ = FTConst._f2f99_;
 
-        public static bool EnvOptionC = FTConst._f2f9a_;
+        public static bool _f11ad_ = FTConst._f2f9a_;
 
-        public static bool EnvOptionD = FTConst._f2f9b_;
+        public static bool _f11ae_ = FTConst._f2f9b_;
 
         public static string FallbackLanguage = "ENUS";
 
         /// <summary>
         /// Zweck: List der Zubehoerdatenbankinhalte
         /// </summary>
-        public static List<FTDKIDF.DKIAcc> DKIAccessoryDB = null;
+        public static List<_c1eb_._c1f1_> DKIAccessoryDB = null;
 
         public static object AccessoryLock = new object();
 
@@ -344,7 +353,7 @@ namespace GalriVia
         /// <summary>
         /// Die eingelesenen Translationsfiles
         /// </summary>
-        public static Dictionary<string, Dictionary<string, TranslationTable>> TranslationFiles = new Dictionary<string, Dictionary<string, TranslationTable>>();
+        public static Dictionary<string, Dictionary<string, _c11f_>> TranslationFiles = new Dictionary<string, Dictionary<string, _c11f_>>();
 
         /// <summary>
         /// FileSystemWatchers fuer die TranslationFiles.
@@ -414,7 +423,7 @@ namespace GalriVia
         /// <summary>
         /// Zweck: Datenbasistabelle der an diesem Rechner in der verwendeten Instanz aufgerufenen Fileobjekte.
         /// </summary>
-        private static List<FileRecord> fileCache = new List<FileRecord>();
+        private static List<_c121_> fileCache = new List<_c121_>();
 
 
 
@@ -445,20 +454,20 @@ namespace GalriVia
         /// <summary>
         /// One language column of a translation file, keyed by the text id.
         /// </summary>
-        public class TranslationTable
+        public class _c11f_
         {
             public string source_file;
             public string lang;
-            public Dictionary<string, string> texts;
+            public Dictionary<string, string> _f190f_;
 
-            public TranslationTable()
+            public _c11f_()
             {
-                this.texts = new Dictionary<string, string>();
+                this._f190f_ = new Dictionary<string, string>();
             }
 
-            public TranslationTable(int count)
+            public _c11f_(int count)
             {
-                this.texts = new Dictionary<string, string>(count);
+                this._f190f_ = new Dictionary<string, string>(count);
             }
         }
 
@@ -709,7 +718,7 @@ namespace GalriVia
             public System.Drawing.Color color;
         }
 
-        public static Font GetFont(Graphics g, string font_name, double height, FontStyle style)
+        public static Font _f25ba_(Graphics g, string font_name, double height, FontStyle style)
         {
             lock(fontCache)
             {
@@ -752,7 +761,7 @@ namespace GalriVia
         /// Zweck: Eventuelle Umwandlungen
         /// </summary>
         /// 
-        public static Color NormalizeColor(Color color)
+        public static Color _f25bb_(Color color)
         {
             // Matching known colours are returned as the named colour so later == checks, which
             // also compare names, find the shared pens and brushes.
@@ -982,7 +991,7 @@ namespace GalriVia
         /// Zweck: Funktion zur globalen Verwaltung von Pinsel
         /// </summary>
         /// 
-        public static SolidBrush GetBrush(System.Drawing.Color color)
+        public static SolidBrush _f25c0_(System.Drawing.Color color)
         {
             // Black and white come from the shared system brushes, which must not be disposed.
             if (color == System.Drawing.Color.Black) return (SolidBrush)Brushes.Black;
@@ -1029,11 +1038,11 @@ namespace GalriVia
             System.GC.Collect();
         }
 
-        public class FileRecord
+        public class _c121_
         {
             public string file_name;
 
-            public FileRecord(string file)
+            public _c121_(string file)
             {
                 this.file_name = file;
             }
@@ -1042,7 +1051,7 @@ namespace GalriVia
             /// Deletes the file only if it lies under the temp folder. Running in the finalizer
             /// thread, it changes fileCache without a lock.
             /// </summary>
-            ~FileRecord()
+            ~_c121_()
             {
                 try
                 {
@@ -1057,25 +1066,25 @@ namespace GalriVia
         /// Zweck: Funktion zur Verwaltung der Filedatenbank
         /// </summary>
         /// 
-        public static FileRecord GetFileRecord(string file_name, bool create)
+        public static _c121_ _f25c3_(string file_name, bool create)
         {
-            foreach (FileRecord cd in fileCache)
+            foreach (_c121_ cd in fileCache)
                 if (file_name == cd.file_name) return cd;
 
             // A second, looser match pass runs only after no exact path match is found.
-            foreach (FileRecord cd in fileCache)
+            foreach (_c121_ cd in fileCache)
                 if (FTCompare._f2fc1_(file_name, cd.file_name)) return cd;
 
             if (!create) return null;
 
-            FileRecord record = new FileRecord(file_name);
+            _c121_ record = new _c121_(file_name);
             fileCache.Add(record);
             return record;
         }
 
-        public static FileRecord GetFileRecord(byte[] bytes)
+        public static _c121_ _f25c3_(byte[] bytes)
         {
-            foreach (FileRecord cd in fileCache)
+            foreach (_c121_ cd in fileCache)
                 if (FTCompare._f2fc4_(bytes, cd.file_name)) return cd;
 
             return null;
@@ -1287,67 +1296,67 @@ namespace GalriVia
 
         public static string YanosDir
         {
-            get { return System.IO.Path.Combine(BaseDirectory, "bin"); }
+            get { return System.IO.Path.Combine(_f2563_, "bin"); }
         }
 
         public static string EnhanceDirectory
         {
-            get { return System.IO.Path.Combine(BaseDirectory, "Enhance"); }
+            get { return System.IO.Path.Combine(_f2563_, "Enhance"); }
         }
 
         public static string PpvDirectory
         {
-            get { return System.IO.Path.Combine(BinDirectory, "ppv"); }
+            get { return System.IO.Path.Combine(YanosDir, "ppv"); }
         }
 
         public static string ImageDirectory
         {
-            get { return System.IO.Path.Combine(BaseDirectory, "img"); }
+            get { return System.IO.Path.Combine(_f2563_, "img"); }
         }
 
         public static string DatabaseDirectory
         {
-            get { return System.IO.Path.Combine(BaseDirectory, "db"); }
+            get { return System.IO.Path.Combine(_f2563_, "db"); }
         }
 
         public static string DidaDirectory
         {
-            get { return System.IO.Path.Combine(BaseDirectory, "dida"); }
+            get { return System.IO.Path.Combine(_f2563_, "dida"); }
         }
 
         public static string PpxDirectory
         {
-            get { return System.IO.Path.Combine(BaseDirectory, "ppx"); }
+            get { return System.IO.Path.Combine(_f2563_, "ppx"); }
         }
 
         public static string ShwDirectory
         {
-            get { return System.IO.Path.Combine(BaseDirectory, "shw"); }
+            get { return System.IO.Path.Combine(_f2563_, "shw"); }
         }
 
         public static string CircDirectory
         {
-            get { return System.IO.Path.Combine(BaseDirectory, "circ"); }
+            get { return System.IO.Path.Combine(_f2563_, "circ"); }
         }
 
         public static string TemplateDirectory
         {
-            get { return System.IO.Path.Combine(BaseDirectory, "tpl"); }
+            get { return System.IO.Path.Combine(_f2563_, "tpl"); }
         }
 
         public static string KbDirectory
         {
-            get { return System.IO.Path.Combine(BaseDirectory, "kb"); }
+            get { return System.IO.Path.Combine(_f2563_, "kb"); }
         }
 
         public static string SoundDirectory
         {
-            get { return System.IO.Path.Combine(BaseDirectory, "snd"); }
+            get { return System.IO.Path.Combine(_f2563_, "snd"); }
         }
 
         public static string ExtensionsDirectory
         {
-            get { return System.IO.Path.Combine(BaseDirectory, "Extensions"); }
+            get { return System.IO.Path.Combine(_f2563_, "Extensions"); }
         }
 
         public static bool IsRightToLeft(string lang)
@@ -1364,7 +1373,7 @@ namespace GalriVia
         /// <summary>
         /// Zweck: Oeffnet eine Datei oder die gleichnamige eingebettete Ressource.
         /// </summary>
-        public static Stream OpenFileStream(string file_name)
+        public static Stream _f2589_(string file_name)
         {
             if (File.Exists(file_name))
                 return new FileStream(file_name, FileMode.Open, FileAccess.Read);
@@ -1373,7 +1382,7 @@ namespace GalriVia
             {
                 // Assumes file_name starts with BaseDirectory. A shorter name throws and the catch
                 // returns null.
-                string resource = file_name.Substring(BaseDirectory.Length) + ".db";
+                string resource = file_name.Substring(_f2563_.Length) + ".db";
 
                 if (!resource.StartsWith(Path.DirectorySeparatorChar.ToString()))
                     resource = Path.DirectorySeparatorChar + resource;
@@ -1398,7 +1407,7 @@ namespace GalriVia
         /// <summary>
         /// Zweck: Liest die Zeilen einer Seitenvorlage.
         /// </summary>
-        public static string[] ReadTemplateLines(string file_name)
+        public static string[] _f258b_(string file_name)
         {
             if (string.IsNullOrEmpty(file_name)) return null;
 
@@ -1417,7 +1426,7 @@ namespace GalriVia
 
                 try
                 {
-                    using (Stream stream = OpenFileStream(file_name))
+                    using (Stream stream = _f2589_(file_name))
                     {
                         if (stream != null)
                         {
@@ -1462,7 +1471,7 @@ namespace GalriVia
 
                 try
                 {
-                    using (Stream stream = OpenFileStream(file_name))
+                    using (Stream stream = _f2589_(file_name))
                     {
                         if (stream != null)
                         {
@@ -1481,11 +1490,11 @@ namespace GalriVia
             return null;
         }
 
-        private static Dictionary<string, TranslationTable> LoadTranslationTableFile(string file_name)
+        private static Dictionary<string, _c11f_> LoadTranslationTableFile(string file_name)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
-            Dictionary<string, TranslationTable> tables = null;
+            Dictionary<string, _c11f_> tables = null;
 
             try
             {
@@ -1504,7 +1513,7 @@ namespace GalriVia
 
                     // dt is used here before the null check below, so a file without that table
                     // throws and ends in the catch with a null result.
-                    tables = new Dictionary<string, TranslationTable>(dt.Columns.Count - 1);
+                    tables = new Dictionary<string, _c11f_>(dt.Columns.Count - 1);
 
                     if (dt != null && dt.Columns.Contains(FTConst._f2f57_))
                     {
@@ -1521,7 +1530,7 @@ namespace GalriVia
                             else
                             {
                                 lang_cols[idx++] = col.Ordinal;
-                                tables[col.ColumnName] = new TranslationTable(dt.Rows.Count);
+                                tables[col.ColumnName] = new _c11f_(dt.Rows.Count);
                                 tables[col.ColumnName].source_file = file_name;
                                 tables[col.ColumnName].lang = col.ColumnName;
                             }
@@ -1534,7 +1543,7 @@ namespace GalriVia
                         {
                             int col_idx = lang_cols[ii];
                             string lang = dt.Columns[col_idx].ToString();
-                            TranslationTable table = tables[lang];
+                            _c11f_ table = tables[lang];
 
                             foreach (DataRow row in dt.Rows)
                             {
@@ -1547,7 +1556,7 @@ namespace GalriVia
                                     text = row[key_col].ToString() + "\t";
 
                                 // Rows with the same key overwrite each other; the last row wins.
-                                table.texts[row[key_col].ToString()] = text;
+                                table._f190f_[row[key_col].ToString()] = text;
                             }
                         }
                     }
@@ -1585,13 +1594,13 @@ namespace GalriVia
         /// Returns the tables of one translation file, one per language. The result is cached by
         /// lower-cased path and evicted when a watcher sees the file change.
         /// </summary>
-        private static Dictionary<string, TranslationTable> GetTranslationTableFile(string table_file, string local_path)
+        private static Dictionary<string, _c11f_> GetTranslationTableFile(string table_file, string local_path)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
             if (string.IsNullOrEmpty(table_file)) return null;
 
-            Dictionary<string, TranslationTable> tables = null;
+            Dictionary<string, _c11f_> tables = null;
 
             lock (TranslationFiles)
             {
@@ -1667,7 +1676,7 @@ namespace GalriVia
 
             try
             {
-                Dictionary<string, TranslationTable> tables = GetTranslationTableFile(table_file, lacal_path);
+                Dictionary<string, _c11f_> tables = GetTranslationTableFile(table_file, lacal_path);
 
                 if (tables != null && tables.Keys.Count > 0)
                 {
@@ -1738,7 +1747,7 @@ namespace GalriVia
             return null;
         }
 
-        public static TranslationTable GetTranslationTable(FTComponent comp, FTCircuit circ, FTProject prj)
+        public static _c11f_ _f2595_(FTComponent comp, FTCircuit circ, FTProject prj)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
@@ -1759,7 +1768,7 @@ namespace GalriVia
                 if (prj != null && prj._f3290_ != null && prj._f14e7_ && prj._f3290_._f20a1_(circ))
                     local_path = prj.file_name;
 
-                return GetTranslationTable(table_file, lang, local_path);
+                return _f2595_(table_file, lang, local_path);
             }
             catch
             {
@@ -1767,7 +1776,7 @@ namespace GalriVia
             }
         }
 
-        public static TranslationTable GetTranslationTable(FTCircuit circ, FTProject prj)
+        public static _c11f_ _f2595_(FTCircuit circ, FTProject prj)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
@@ -1780,7 +1789,7 @@ namespace GalriVia
                 if (prj != null && prj._f3290_ != null && prj._f14e7_ && prj._f3290_._f20a1_(circ))
                     local_path = prj.file_name;
 
-                return GetTranslationTable(table_file, lang, local_path);
+                return _f2595_(table_file, lang, local_path);
             }
             catch
             {
@@ -1788,7 +1797,7 @@ namespace GalriVia
             }
         }
 
-        public static TranslationTable GetTranslationTable(FTTreeNode node, FTProject prj)
+        public static _c11f_ _f2595_(FTTreeNode node, FTProject prj)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
@@ -1803,7 +1812,7 @@ namespace GalriVia
                 if (prj != null && prj._f3290_ != null)
                     local_path = prj.file_name;
 
-                return GetTranslationTable(table_file, lang, local_path);
+                return _f2595_(table_file, lang, local_path);
             }
             catch
             {
@@ -1811,18 +1820,18 @@ namespace GalriVia
             }
         }
 
-        public static TranslationTable GetTranslationTable(string table_file, string lang, string local_path)
+        public static _c11f_ _f2595_(string table_file, string lang, string local_path)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
-            TranslationTable table = null;
+            _c11f_ table = null;
 
             // A missing file name or language gives null rather than an empty table.
             if (!string.IsNullOrEmpty(table_file) && !string.IsNullOrEmpty(lang))
             {
                 try
                 {
-                    Dictionary<string, TranslationTable> tables = GetTranslationTableFile(table_file, local_path);
+                    Dictionary<string, _c11f_> tables = GetTranslationTableFile(table_file, local_path);
 
                     if (tables != null && tables.ContainsKey(lang))
                         table = tables[lang];
@@ -1836,7 +1845,7 @@ namespace GalriVia
             return table;
         }
 
-        public static TranslationIds GetTranslationIds(FTCircuit circ, FTProject prj)
+        public static TranslationIds _f2596_(FTCircuit circ, FTProject prj)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
@@ -1848,7 +1857,7 @@ namespace GalriVia
                 if (prj != null && prj._f3290_ != null && prj._f14e7_ && prj._f3290_._f20a1_(circ))
                     local_path = prj.file_name;
 
-                return GetTranslationIds(table_file, local_path);
+                return _f2596_(table_file, local_path);
             }
             catch
             {
@@ -1856,7 +1865,7 @@ namespace GalriVia
             }
         }
 
-        public static TranslationIds GetTranslationIds(FTTreeNode node, FTProject prj)
+        public static TranslationIds _f2596_(FTTreeNode node, FTProject prj)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
@@ -1868,7 +1877,7 @@ namespace GalriVia
                 if (prj != null && prj._f3290_ != null)
                     local_path = prj.file_name;
 
-                return GetTranslationIds(table_file, local_path);
+                return _f2596_(table_file, local_path);
             }
             catch
             {
@@ -1876,7 +1885,7 @@ namespace GalriVia
             }
         }
 
-        public static TranslationIds GetTranslationIds(string table_file, string local_path)
+        public static TranslationIds _f2596_(string table_file, string local_path)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
@@ -1886,7 +1895,7 @@ namespace GalriVia
             {
                 try
                 {
-                    Dictionary<string, TranslationTable> tables = GetTranslationTableFile(table_file, local_path);
+                    Dictionary<string, _c11f_> tables = GetTranslationTableFile(table_file, local_path);
 
                     if (tables != null && tables.Count > 0)
                     {
@@ -1899,7 +1908,7 @@ namespace GalriVia
                             // after one pass.
                             result.source_file = tables[lang].source_file;
 
-                            foreach (string id in tables[lang].texts.Keys)
+                            foreach (string id in tables[lang]._f190f_.Keys)
                                 result.ids.Add(id);
 
                             break;
@@ -1921,14 +1930,14 @@ namespace GalriVia
             {
                 string help_path = SharedResources.GetHelpFileName();
 
-                string help_file = Path.Combine(BinDirectory, help_path);
+                string help_file = Path.Combine(YanosDir, help_path);
 
                 if (!File.Exists(help_file))
                 {
                     // When the help file for the current language is missing, the English help is
                     // used. help_mapping is switched to the English id table for the rest of the
                     // session, because topic ids differ between help files.
-                    help_file = Path.Combine(BinDirectory, "FluidDrawENGB.chm");
+                    help_file = Path.Combine(YanosDir, "FluidDrawENGB.chm");
 
                     help_mapping = help_mapping_enus;
                 }
@@ -1938,9 +1947,9 @@ namespace GalriVia
                 try
                 {
                     // A path starting with a separator may be a UNC share.
-                    if (BinDirectory.StartsWith(Path.DirectorySeparatorChar.ToString()))
+                    if (YanosDir.StartsWith(Path.DirectorySeparatorChar.ToString()))
                     {
-                        Uri uri = new Uri(BinDirectory);
+                        Uri uri = new Uri(YanosDir);
                         if (uri.IsUnc) copy_to_tmp = true;
                     }
 
@@ -1948,7 +1957,7 @@ namespace GalriVia
                     {
                         // Help on a network drive or UNC share is copied to the temp folder before
                         // it is opened. A failed check counts as a network location.
-                        DriveInfo driveInfo = new DriveInfo(Directory.GetDirectoryRoot(BinDirectory));
+                        DriveInfo driveInfo = new DriveInfo(Directory.GetDirectoryRoot(YanosDir));
                         if (driveInfo.DriveType == DriveType.Network) copy_to_tmp = true;
                     }
                 }

@@ -13,7 +13,7 @@ namespace GalriVia
     /// position & length is clickable in a browser window
     /// </summary>
    
-    public class TextHyperlink
+    public class _c1d3_
     {
         #region Variables
         /// <summary>
@@ -58,7 +58,7 @@ namespace GalriVia
         /// <param name="width"></param>
         /// <param name="height"></param>
         /// <param name="target"></param>
-        public TextHyperlink(int x, int y, int width, int height, string target)
+        public _c1d3_(int x, int y, int width, int height, string target)
         {
             this.x = x;
             this.y = y;
@@ -70,15 +70,15 @@ namespace GalriVia
         #region Static Functions
         /// <summary>
         /// searches for textlinks in the control box
-        /// and returns a list of TextHyperlink containing the clickable regions of all links;
+        /// and returns a list of _c1d3_ containing the clickable regions of all links;
         /// a link spanning several lines yields one region per line part
         /// </summary>
         /// <param name="box">a standard control box</param>
-        /// <returns>List of TextHyperlink</returns>
-        public static List<TextHyperlink> FindHyperlinks(RichTextBox box)
+        /// <returns>List of _c1d3_</returns>
+        public static List<_c1d3_> _f32ee_(RichTextBox box)
         {
             int lastTokenStart = 0;
-            List<TextHyperlink> newHyperlinks = new List<TextHyperlink>();
+            List<_c1d3_> newHyperlinks = new List<_c1d3_>();
             try
             {
                 List<int> lineheights = new List<int>();
@@ -126,30 +126,30 @@ namespace GalriVia
                     // "<Target>abc</Link>" gives "abc".
                     string target = box.Text.Substring(middleIndex + middle.Length, linkEnd - (middleIndex + middle.Length));
                     if (fromLine == toLine)
-                        newHyperlinks.Add(new TextHyperlink(UpperLeftCorner.X, UpperLeftCorner.Y, LowerRightCorner.X - UpperLeftCorner.X,
+                        newHyperlinks.Add(new _c1d3_(UpperLeftCorner.X, UpperLeftCorner.Y, LowerRightCorner.X - UpperLeftCorner.X,
                             lineheights[fromLine], target));
                     else if (toLine - fromLine == 1)
                     {
                         Point p = box.GetPositionFromCharIndex(box.GetFirstCharIndexFromLine(fromLine + 1) - 1);
-                        newHyperlinks.Add(new TextHyperlink(UpperLeftCorner.X, UpperLeftCorner.Y,
+                        newHyperlinks.Add(new _c1d3_(UpperLeftCorner.X, UpperLeftCorner.Y,
                             box.ClientRectangle.Width - 1 - UpperLeftCorner.X, lineheights[fromLine], target));
                         p = box.GetPositionFromCharIndex(box.GetFirstCharIndexFromLine(toLine));
-                        newHyperlinks.Add(new TextHyperlink(p.X, p.Y, LowerRightCorner.X - p.X, lineheights[toLine], target));
+                        newHyperlinks.Add(new _c1d3_(p.X, p.Y, LowerRightCorner.X - p.X, lineheights[toLine], target));
                     }
                     else if (toLine - fromLine >= 2)
                     {
                         Point p = box.GetPositionFromCharIndex(box.GetFirstCharIndexFromLine(fromLine + 1) - 1);
-                        newHyperlinks.Add(new TextHyperlink(UpperLeftCorner.X, UpperLeftCorner.Y,
+                        newHyperlinks.Add(new _c1d3_(UpperLeftCorner.X, UpperLeftCorner.Y,
                             box.ClientRectangle.Width - 1 - UpperLeftCorner.X, lineheights[fromLine], target));
                         p = box.GetPositionFromCharIndex(box.GetFirstCharIndexFromLine(fromLine + 1));
                         Point p2 = box.GetPositionFromCharIndex(box.GetFirstCharIndexFromLine(toLine) - 1);
                         int nrOfLinesInBetween = 0;
                         for (int i = fromLine + 1; i < toLine; i++)
                             nrOfLinesInBetween += lineheights[i];
-                        newHyperlinks.Add(new TextHyperlink(p.X, p.Y, box.ClientRectangle.Width - 1 - p.X,
+                        newHyperlinks.Add(new _c1d3_(p.X, p.Y, box.ClientRectangle.Width - 1 - p.X,
                             nrOfLinesInBetween, target));
                         p = box.GetPositionFromCharIndex(box.GetFirstCharIndexFromLine(toLine));
-                        newHyperlinks.Add(new TextHyperlink(p.X, p.Y, LowerRightCorner.X - p.X, lineheights[toLine], target));
+                        newHyperlinks.Add(new _c1d3_(p.X, p.Y, LowerRightCorner.X - p.X, lineheights[toLine], target));
                     }
                     // The next search starts at this end tag, so the loop keeps moving forward and
                     // cannot find the same link again.
@@ -168,7 +168,7 @@ namespace GalriVia
         /// </summary>
         /// <param name="p">some windowpoint</param>
         /// <returns>bool</returns>
-        public bool Contains(Point p)
+        public bool _f32f4_(Point p)
         {
             // The edges count as inside, so the region covers width + 1 by height + 1 pixels.
             if (p.X >= x && p.X <= x + width && p.Y >= y && p.Y <= y + height) return true;
@@ -178,7 +178,7 @@ namespace GalriVia
         /// returns a Rectangle describing the position of the object
         /// </summary>
         /// <returns>Rectangle</returns>
-        public Rectangle GetRectangle()
+        public Rectangle _f32f5_()
         {
             return new Rectangle(this.x, this.y, this.width, this.height);
         }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
-using FTLib._c1c0_.XML;
 using System.Globalization;
 using System.IO;
 

@@ -325,7 +325,7 @@ namespace GalriVia
 
                 List<string> sl = new List<string>();
 
-                using (Stream stream = SharedResources.GetFileStream(Path.Combine(SharedResources.DataPath, "lang_map.txt")))
+                using (Stream stream = SharedResources._f2589_(Path.Combine(SharedResources.DataPath, "lang_map.txt")))
                 {
                     if (stream != null)
                     {

@@ -565,7 +565,7 @@ namespace GalriVia
                         if (FTComponent._c143_.MeasuringTypeMapping.ContainsKey(type)) vp._f28e9_ = FTComponent._c143_.MeasuringTypeMapping[type];
 
                         vp.param._f2d65_ = FTComponent._c143_._f2ab3_(vp._f28e9_);
-                        if (FTComponent._c143_.MeasuringMoUnitMapping.ContainsKey(vp._f28e9_)) vp.param._f4f4_ = _c166_._c167_.ParameterUnit.GetParameterUnit(FTComponent._c143_.MeasuringMoUnitMapping[vp._f28e9_]);
+                        if (FTComponent._c143_.MeasuringMoUnitMapping.ContainsKey(vp._f28e9_)) vp.param.moUnit = _c166_._c167_.ParameterUnit.GetParameterUnit(FTComponent._c143_.MeasuringMoUnitMapping[vp._f28e9_]);
                     }
                     #endregion
 

@@ -103,7 +103,7 @@ namespace GalriVia
             // Layer slots are indexed straight from the file's layer names. An index outside
             // 0..255 is ignored when layers are read.
             FTCircuit._cf0_[] layers = new FTCircuit._cf0_[256];
-            _c1eb_._c122_ limit_symbol_data = new _c1eb_._c122_();
+            _c122_ limit_symbol_data = new _c122_();
 
             // file_length holds the trailing 8-byte value of the file. It stays 0 when the file
             // has 8 bytes or fewer, or when reading fails. A value of 0 or more makes the circuit

@@ -327,7 +327,7 @@ namespace GalriVia
 						this._f3754_(_c1eb_._f3679_);
 						// Relative paths are resolved against the explicit base directory when one
 						// is given, otherwise against the circuit's current file folder.
-						this._f3751_(_c1eb_._f3584_, this._f385a_(circuit._f110e_, (_f138f_ != null) ? _f138f_ : System.IO.Path.GetDirectoryName(circuit.file_name)));
+						this._f3751_(_c1eb_._f3584_, _f385a_(circuit._f110e_, (_f138f_ != null) ? _f138f_ : System.IO.Path.GetDirectoryName(circuit.file_name)));
 						this.output.WriteEndElement();
 					}
 					if (circuit._f1b8e_._f1407_ > 0.0 && circuit._f1b8e_._f25ff_ > 0.0)
@@ -407,7 +407,7 @@ namespace GalriVia
 						this._f3754_(_c1eb_._f3600_);
 						if (!string.IsNullOrEmpty(circuit._f210e_.file_name))
 						{
-							this._f3751_(_c1eb_._f3584_, this._f385a_(circuit._f210e_.file_name, (_f138f_ != null) ? _f138f_ : System.IO.Path.GetDirectoryName(circuit.file_name)));
+							this._f3751_(_c1eb_._f3584_, _f385a_(circuit._f210e_.file_name, (_f138f_ != null) ? _f138f_ : System.IO.Path.GetDirectoryName(circuit.file_name)));
 						}
 						if (circuit._f210e_._f25da_)
 						{

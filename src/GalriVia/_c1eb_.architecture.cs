@@ -1,9 +1,3 @@
-using _ftSyncHelper;
-using BKLib;
-using BKTabPageM;
-using FTCircuit;
-using FTComponent.ComponentGraphics;
-using MWLib.DemoSettingsDlg;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -672,17 +666,17 @@ namespace GalriVia
 			return _f372e_(internal_name, col.ToArgb(), 8);
 		}
 
-		private bool _f3730_(string internal_name, FTComponent.ComponentGraphics.LineStyle value)
+		private bool _f3730_(string internal_name, LineStyle value)
 		{
 			try
 			{
-				if (value == FTComponent.ComponentGraphics.LineStyle.STY_STDLINE)
+				if (value == LineStyle.STY_STDLINE)
 					output.WriteAttributeString(internal_name, _f34ff_);
-				else if (value == FTComponent.ComponentGraphics.LineStyle.STY_DOT)
+				else if (value == LineStyle.STY_DOT)
 					output.WriteAttributeString(internal_name, _f3500_);
-				else if (value == FTComponent.ComponentGraphics.LineStyle.STY_DASH)
+				else if (value == LineStyle.STY_DASH)
 					output.WriteAttributeString(internal_name, _f3501_);
-				else if (value == FTComponent.ComponentGraphics.LineStyle.STY_DASHDOT)
+				else if (value == LineStyle.STY_DASHDOT)
 					output.WriteAttributeString(internal_name, _f3502_);
 			}
 			catch

@@ -56,17 +56,6 @@ namespace GalriVia
     }
 
     /// <summary>
-    /// Result of a hatching shape calculation.
-    /// </summary>
-    public enum _f32f7_
-    {
-        OK,
-        InvalidArguments,
-        UnlimitedIntersections,
-        ExceptionOccurred
-    }
-
-    /// <summary>
     /// Orders points by X and then by Y after rounding both to the given number of decimals; points
     /// that round to the same coordinates compare as equal.
     /// </summary>

@@ -59,7 +59,7 @@ namespace LineCtrls
                     ((e.State & DrawItemState.Focus) == DrawItemState.Focus)
                     )
                     actXStart = 4;
-                Brush colBrush = SharedResources.GetBrush(actColor);
+                Brush colBrush = SharedResources._f25c0_(actColor);
                 e.Graphics.FillRectangle(colBrush,
                     e.Bounds.X + actXStart, e.Bounds.Y + 1, e.Bounds.Width - 2 * actXStart - 1, e.Bounds.Height - 3
                     );

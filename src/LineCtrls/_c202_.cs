@@ -31,3 +31,11 @@ namespace LineCtrls {
         }
     }
 }
+
+namespace LineCtrls {
+    /// <summary>
+    /// The colour button under the name the oscilloscope dialogs use.
+    /// </summary>
+    public class ColorButton : _c202_ {
+    }
+}

@@ -17,7 +17,7 @@ namespace ManageDataBase
         public string AttributeName = string.Empty;
         public Type AttributeType = typeof(string);
         public string AttributeFormat = "";
-        private GalriVia.TranslationTable.LanguageInfo[] languages;
+        private GalriVia._cec_._sd_[] languages;
 
         private System.ComponentModel.IContainer components;
         public System.Windows.Forms.Button ButtonHelp;
@@ -36,7 +36,7 @@ namespace ManageDataBase
         private System.Windows.Forms.RadioButton radioOnline;
 
 
-        public AddAttributeForm(List<string> existing_attrs, bool show_predefined, GalriVia.TranslationTable.LanguageInfo[] dki_lngs)
+        public AddAttributeForm(List<string> existing_attrs, bool show_predefined, GalriVia._cec_._sd_[] dki_lngs)
         {
             this.InitializeComponent();
             GalriVia.SharedResources.ReplaceHelpButton(this, this.ButtonHelp, new System.ComponentModel.CancelEventHandler(OnHelpButtonClicked));
@@ -123,8 +123,8 @@ namespace ManageDataBase
 
             if (this.languages != null)
             {
-                foreach (GalriVia.TranslationTable.LanguageInfo lng in this.languages)
-                    this.AddAttributeItem(predefinedAttr, lng.Name);
+                foreach (GalriVia._cec_._sd_ lng in this.languages)
+                    this.AddAttributeItem(predefinedAttr, lng.ident);
             }
             else
             {

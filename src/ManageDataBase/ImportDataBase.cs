@@ -100,7 +100,7 @@ namespace ManageDataBase
         /// Make conversion of product database. Show dialog.
         /// </summary>
         /// <param name="file_name">Filename (csv - format)</param>
-        public ImportDataBase(string file_name, bool is_trans_table, GalriVia.TransLanguage.LanguageDefinition[] ld_list, string caption_trans_proj)
+        public ImportDataBase(string file_name, bool is_trans_table, GalriVia._cec_._sd_[] ld_list, string caption_trans_proj)
         {
             InitializeComponent();
 
@@ -124,7 +124,7 @@ namespace ManageDataBase
                     // code. The capacity covers the two extra entries.
                     lp.Add("");
                     lp.Add(FTConst.KeyLangNeutral);
-                    foreach (TransLanguage.LanguageDefinition ld in ld_list) lp.Add(ld.code);
+                    foreach (_cec_._sd_ ld in ld_list) lp.Add(ld.ident);
                     headerList = lp.ToArray();
                 }
             }
@@ -252,7 +252,7 @@ namespace ManageDataBase
         private void updateDLG()
         {
             if (blockEvents) return;
-            GalriVia.LoadingDialogLine ld = new LoadingDialogLine(SharedResources.TransProg("~TitleWaitWhileLoading"));
+            GalriVia._c1ca_ ld = new _c1ca_(SharedResources.TransProg("~TitleWaitWhileLoading"));
             ld.SetValue(0);
             ld.Show(this);
 

@@ -255,12 +255,12 @@ namespace WellaZa
 		/// <summary>
 		/// Also sets the parent link, which the coordinate conversions, GetRoot and Host depend on.
 		/// </summary>
-		public void AddSuccessor(_c1f5_ obj)
+		public void add(_c1f5_ obj)
 		{
 			m_succs.Add(obj);
 			obj.Pre	= this;
 		}
-		public void InsertSuccessor(int index, _c1f5_ obj)
+		public void insert(int index, _c1f5_ obj)
 		{
 			m_succs.Insert(index, obj);
 			obj.Pre	= this;
@@ -268,7 +268,7 @@ namespace WellaZa
 		/// <summary>
 		/// The removed child keeps its Pre link.
 		/// </summary>
-		public void RemoveSuccessorAt(int index)
+		public void removeAt(int index)
 		{
 			m_succs.RemoveAt(index);
 		}

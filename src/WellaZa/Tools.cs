@@ -10,7 +10,7 @@ namespace WellaZa{
 		/// Returns NaN for null, empty or unparsable text. It parses with en-US rules, so "1.5"
 		/// gives 1.5 whatever the user's culture.
 		/// </summary>
-		public static double _f397a_ (string str) {
+		public static double StringToDouble (string str) {
 			double rv = double.NaN;
 			if (str != null && str != "")
 				try {
@@ -24,7 +24,7 @@ namespace WellaZa{
 		/// <summary>
 		/// int.MinValue stands for unparsable input, so callers must test for it.
 		/// </summary>
-		public static int _f397c_ (string str){
+		public static int StringToInt (string str){
 			int rv;
 			if (!int.TryParse (str, out rv))
 				rv = int.MinValue;
@@ -34,7 +34,7 @@ namespace WellaZa{
 		/// <summary>
 		/// Unknown words are ignored and a null string throws. "bold, italic" gives Bold|Italic.
 		/// </summary>
-		public static System.Drawing.FontStyle _f397d_ (string str){
+		public static System.Drawing.FontStyle StringToFontStyle (string str){
 			System.Drawing.FontStyle rv = FontStyle.Regular;
 			string[] st = str.Split (STRING2FONTSTYLE_DELIMITERS, StringSplitOptions.RemoveEmptyEntries);
 			foreach (string s in st){
@@ -69,7 +69,7 @@ namespace WellaZa{
 		/// Throws on non-hex input. "#FF000080" gives alpha FF and blue 80. Six digits give alpha
 		/// 0, so the colour is transparent.
 		/// </summary>
-		public static System.Drawing.Color _f397f_ (string str){
+		public static System.Drawing.Color StringToColor (string str){
 			int v = Int32.Parse (str.Trim (STRING2COLOR_DELIMITERS), System.Globalization.NumberStyles.HexNumber);
 			Color c = Color.FromArgb (v);
 			return (c);
@@ -251,7 +251,7 @@ namespace WellaZa{
 			return -1;
 		}
 		
-		public static char[] _f3a6a_ = "; ".ToCharArray ();
+		public static char[] SEMICOLON = "; ".ToCharArray ();
 		/// <summary>
 		/// A fixed culture keeps the number text in files the same across locales.
 		/// </summary>

@@ -20,6 +20,11 @@ namespace ValdeVan.Common
         bool IsLeaf { get; }
 
         /// <summary>
+        /// Depth of the node: 0 for the root, 1 for its children and so on.
+        /// </summary>
+        int Level { get; }
+
+        /// <summary>
         /// True for the node that starts the tree (it has no parent).
         /// </summary>
         bool IsEndNode { get; }
@@ -56,6 +61,8 @@ namespace ValdeVan.Common
         public bool IsRoot { get { return this.Parent == null; } }
 
         public bool IsLeaf { get { return m_Children.Count == 0; } }
+
+        public int Level { get { return this.IsRoot ? 0 : this.Parent.Level + 1; } }
 
         public bool IsEndNode { get { return this.IsRoot; } }
 

@@ -157,6 +157,22 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
             }
         }
 
+        /// <summary>
+        /// The sheet width in mils (1/1000 inch).
+        /// </summary>
+        public double DrawingWidthMils
+        {
+            get { return FTConvert.Value2Value(SheetWidth, DrawingSize.Unit, FTUnitLength.Unit_in) * 1000.0; }
+        }
+
+        /// <summary>
+        /// The sheet height in mils (1/1000 inch).
+        /// </summary>
+        public double DrawingHeightMils
+        {
+            get { return FTConvert.Value2Value(SheetHeight, DrawingSize.Unit, FTUnitLength.Unit_in) * 1000.0; }
+        }
+
         private int _pageDivConnectorWidth = 20;
         private int _pageDivConnectorHeight = 20;
 

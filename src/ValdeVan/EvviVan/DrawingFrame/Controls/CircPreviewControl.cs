@@ -9,6 +9,7 @@ using System.Reflection;
 namespace ValdeVan.EvviVan.DrawingFrame.Controls
 {
 	using ScrollPanel = global::ScrollPanel.ScrollPanel;
+	using Properties = ValdeVan.EvviVan.Table.Controls.Properties;
 	/// <summary>
 	/// Preview panel: draws the bitmap at CircPreviewMargin offset, scaled by zoomFactor *
 	/// dpiCorrectionFactor, inside a scrolling panel with optional dimension labels and page

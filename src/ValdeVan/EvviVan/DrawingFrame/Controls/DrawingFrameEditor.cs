@@ -81,7 +81,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
     private Bitmap m_bmpTemp;
     private double m_circpreview_factor;
     private string m_CurrentFilePath;
-    private CircUserControl m_circUserControl;
+    private PreviewForm m_circUserControl;
     private List<DrawingFrameAttribute> m_FixedAttributes;
     private bool m_ChangesPending;
     private bool m_OverwriteExistingFile;
@@ -215,7 +215,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
       // defined from outside neither mark changes pending nor render a preview.
       m_DialogInitialized = false;
 
-      m_circUserControl = new CircUserControl();
+      m_circUserControl = new PreviewForm();
 
       // Default values
       CompressFiles = false;
@@ -277,13 +277,13 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
       tabDrawingSize.DrawingSizeChanged += new EventHandler(this.tabDrawingSize_DrawingSizeChanged);
 
       m_DrawingFrame.DrawingSize.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
-      m_DrawingFrame.RowDivisionProps.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
-      m_DrawingFrame.ColumnDivisionProps.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
-      m_DrawingFrame.BorderProps.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
-      m_DrawingFrame.TitleBlockProps.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
-      m_DrawingFrame.Margins.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
-      m_DrawingFrame.TitleBlockLocationProps.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
-      m_DrawingFrame.PageLabelProps.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
+      m_DrawingFrame.RowDivision.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
+      m_DrawingFrame.ColumnDivision.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
+      m_DrawingFrame.OuterBorder.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
+      m_DrawingFrame.TitleBlock.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
+      m_DrawingFrame.OuterMargin.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
+      m_DrawingFrame.InnerBorder.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
+      m_DrawingFrame.InnerMargin.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
       m_DrawingFrame.PropertyChanged += new PropertyChangedEventHandler(OnPropertyChanged);
 
       circPreviewControlPageDividerProps.HorizontalSplitterChanged += new EventHandler(circPreviewControlPageDividerProps_HorizontalSplitterChanged);
@@ -332,13 +332,13 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
     private void OnEditModeChanged(object sender, EventArgs e)
     {
       m_ChangesPending = true;
-      if (tabTemplate.UseDefaultBuiltInTemplate)
+      if (tabTemplate.EditNewFrame)
       {
         m_DrawingFrame.Clear();
         this.UpdateView();
         return;
       }
-      LoadDrawingFrameInternal(tabTemplate.SelectedTemplateItem, tabTemplate.SelectedBuiltInTemplate, false);
+      LoadDrawingFrameInternal(tabTemplate.FramePath, tabTemplate.NewFromBuiltIn, false);
     }
 
     private void OnTitleBlockChanged(object sender, EventArgs e)
@@ -356,14 +356,14 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
       try
       {
         if (m_DrawingFrame == null) return;
-        if (m_DrawingFrame.ColumnDivisionProps == null) return;
+        if (m_DrawingFrame.ColumnDivision == null) return;
         double[] tabStops = ConvertColumnTabStopsFromCircPreviewToDrawingFrame();
         // n stops bound n - 1 columns, so 5 stops give FixedNumber 4. With no stops the count is
         // left as it was.
         if (tabStops != null && tabStops.Length > 0)
-          m_DrawingFrame.ColumnDivisionProps.FixedNumber = tabStops.Length - 1;
+          m_DrawingFrame.ColumnDivision.FixedNumber = tabStops.Length - 1;
         // Assigned after FixedNumber so the dragged positions are the last values written.
-        m_DrawingFrame.ColumnDivisionProps.TabStops = tabStops;
+        m_DrawingFrame.ColumnDivision.TabStops = tabStops;
         UpdateUIs();
       }
       catch (Exception)
@@ -380,12 +380,12 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
       try
       {
         if (m_DrawingFrame == null) return;
-        if (m_DrawingFrame.RowDivisionProps == null) return;
+        if (m_DrawingFrame.RowDivision == null) return;
         double[] tabStops = ConvertRowTabStopsFromCircPreviewToDrawingFrame();
         // n stops bound n - 1 rows.
         if (tabStops != null && tabStops.Length > 0)
-          m_DrawingFrame.RowDivisionProps.FixedNumber = tabStops.Length - 1;
-        m_DrawingFrame.RowDivisionProps.TabStops = tabStops;
+          m_DrawingFrame.RowDivision.FixedNumber = tabStops.Length - 1;
+        m_DrawingFrame.RowDivision.TabStops = tabStops;
         UpdateUIs();
       }
       catch (Exception)
@@ -727,12 +727,12 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
         double[] nColumnTabStops = this.ConvertColumnTabStopsFromDrawingFrameToCircPreview();
         circPreviewControlPageDividerProps.PageSplitterHorizontalTabStops = nColumnTabStops;
         if (nColumnTabStops != null)
-          circPreviewControlPageDividerProps.PageSplitterHorizontalStopTexts = m_DrawingFrame.GetColumnLabelsFromTabStops(nColumnTabStops.Length - 1);
+          circPreviewControlPageDividerProps.PageSplitterHorizontalStopTexts = m_DrawingFrame.GetColumnEnumStrings(nColumnTabStops.Length - 1);
 
         double[] nRowTabStops = this.ConvertRowTabStopsFromDrawingFrameToCircPreview();
         circPreviewControlPageDividerProps.PageSplitterVerticalTabStops = nRowTabStops;
         if (nRowTabStops != null)
-          circPreviewControlPageDividerProps.PageSplitterVerticalStopTexts = m_DrawingFrame.GetRowLabelsFromTabStops(nRowTabStops.Length - 1);
+          circPreviewControlPageDividerProps.PageSplitterVerticalStopTexts = m_DrawingFrame.GetRowEnumStrings(nRowTabStops.Length - 1);
 
         circPreviewControlPageBorder.CircPreview = m_bmpTemp;
         circPreviewControlTitleBlockLocation.CircPreview = m_bmpTemp;
@@ -754,7 +754,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             GalriVia.FTConvert.GetUnitLengthStr(m_DrawingFrame.DrawingSize.Unit));
         }
         circPreviewControlDrawingSize.CircPreview = m_bmpTemp;
-        m_circUserControl.CircPreview = m_bmpTemp;
+        m_circUserControl.PreviewBitmap = m_bmpTemp;
       }
       catch (Exception)
       {
@@ -774,16 +774,16 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
       try
       {
         if (m_DrawingFrame == null) return null;
-        if (m_DrawingFrame.RowDivisionProps == null) return null;
+        if (m_DrawingFrame.RowDivision == null) return null;
         // Refreshes the stored stops from the row settings before they are copied.
         m_DrawingFrame.UpdateRowDivisionTabStops();
-        if (m_DrawingFrame.RowDivisionProps.TabStops == null) return null;
+        if (m_DrawingFrame.RowDivision.TabStops == null) return null;
 
         // Working on a copy keeps the stops stored in the frame in frame coordinates.
-        double[] stops = new double[m_DrawingFrame.RowDivisionProps.TabStops.Length];
-        m_DrawingFrame.RowDivisionProps.TabStops.CopyTo(stops, 0);
+        double[] stops = new double[m_DrawingFrame.RowDivision.TabStops.Length];
+        m_DrawingFrame.RowDivision.TabStops.CopyTo(stops, 0);
         // We must add row sizing offset
-        for (int i = 0; i < stops.Length; i++) stops[i] += m_DrawingFrame.Margins.Top;
+        for (int i = 0; i < stops.Length; i++) stops[i] += m_DrawingFrame.OuterMargin.Top;
         // A factor within 0.01 of 1 is treated as exactly 1. GetCircPreviewFactor yields either
         // exactly 1 or at most about 0.9.
         if (Math.Abs(m_circpreview_factor - 1) > 0.01)
@@ -807,14 +807,14 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
       try
       {
         if (m_DrawingFrame == null) return null;
-        if (m_DrawingFrame.ColumnDivisionProps == null) return null;
+        if (m_DrawingFrame.ColumnDivision == null) return null;
         m_DrawingFrame.UpdateColumnDivisionTabStops();
-        if (m_DrawingFrame.ColumnDivisionProps.TabStops == null) return null;
+        if (m_DrawingFrame.ColumnDivision.TabStops == null) return null;
 
-        double[] stops = new double[m_DrawingFrame.ColumnDivisionProps.TabStops.Length];
-        m_DrawingFrame.ColumnDivisionProps.TabStops.CopyTo(stops, 0);
+        double[] stops = new double[m_DrawingFrame.ColumnDivision.TabStops.Length];
+        m_DrawingFrame.ColumnDivision.TabStops.CopyTo(stops, 0);
         // We must add column sizing offset
-        for (int i = 0; i < stops.Length; i++) stops[i] += m_DrawingFrame.Margins.Left;
+        for (int i = 0; i < stops.Length; i++) stops[i] += m_DrawingFrame.OuterMargin.Left;
         if (Math.Abs(m_circpreview_factor - 1) > 0.01)
         {
           // We must re-scale the tab stops
@@ -845,7 +845,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
           // We must re-scale the tab stops
           for (int i = 0; i < stops.Length; i++) stops[i] /= m_circpreview_factor;
         }
-        for (int i = 0; i < stops.Length; i++) stops[i] -= m_DrawingFrame.Margins.Top;
+        for (int i = 0; i < stops.Length; i++) stops[i] -= m_DrawingFrame.OuterMargin.Top;
         return stops;
       }
       catch (Exception)
@@ -871,7 +871,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
           for (int i = 0; i < stops.Length; i++) stops[i] /= m_circpreview_factor;
         }
 
-        for (int i = 0; i < stops.Length; i++) stops[i] -= m_DrawingFrame.Margins.Left;
+        for (int i = 0; i < stops.Length; i++) stops[i] -= m_DrawingFrame.OuterMargin.Left;
         return stops;
       }
       catch (Exception)
@@ -999,7 +999,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
         tabTemplate.DefineBuiltInTemplates(m_BuiltInTemplates, defaultIndex);
         // Loading happens whenever a default path was given, even one that matched no template.
         if (!String.IsNullOrEmpty(defaultTemplate) && m_BuiltInTemplates.Count > 0 && defaultIndex < m_BuiltInTemplates.Count)
-          LoadDrawingFrameInternal(m_BuiltInTemplates[defaultIndex].fileName, true, false);
+          LoadDrawingFrameInternal(m_BuiltInTemplates[defaultIndex].Filename, true, false);
       }
       catch (Exception)
       {
@@ -1162,14 +1162,14 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
           // For a built-in template SelectedTemplateItem is left unchanged.
           if (builtInTemplate)
           {
-            tabTemplate.UseDefaultBuiltInTemplate = false;
-            tabTemplate.SelectedBuiltInTemplate = true;
+            tabTemplate.EditNewFrame = false;
+            tabTemplate.NewFromBuiltIn = true;
           }
           else
           {
-            tabTemplate.SelectedTemplateItem = fileName;
-            tabTemplate.UseDefaultBuiltInTemplate = false;
-            tabTemplate.SelectedBuiltInTemplate = false;
+            tabTemplate.FramePath = fileName;
+            tabTemplate.EditNewFrame = false;
+            tabTemplate.NewFromBuiltIn = false;
           }
           m_CurrentFilePath = fileName;
           UpdateView();
@@ -1196,7 +1196,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
         if (loadVerifier.Load(stream))
         {
           m_DrawingFrame.Load(stream);
-          tabTemplate.UseDefaultBuiltInTemplate = false;
+          tabTemplate.EditNewFrame = false;
           UpdateView();
           return true;
         }
@@ -1263,7 +1263,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
         // that file still exists.
         if (m_OverwriteExistingFile)
         {
-          saveFilePath = tabTemplate.SelectedTemplateItem;
+          saveFilePath = tabTemplate.FramePath;
           if (!String.IsNullOrEmpty(saveFilePath) && !File.Exists(saveFilePath))
             saveFilePath = null;
         }
@@ -1313,8 +1313,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             if (m_DrawingFrame.Save(saveFilePath, CompressFiles))
             {
               m_ChangesPending = false;
-              tabTemplate.SelectedTemplateItem = saveFilePath;
-              tabTemplate.UseDefaultBuiltInTemplate = false;
+              tabTemplate.FramePath = saveFilePath;
+              tabTemplate.EditNewFrame = false;
               tabTemplate.UpdateView();
 
               // FileName seeds the name and directory of the next save prompt.
@@ -1347,7 +1347,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
         if (m_BuiltInTemplates == null || m_BuiltInTemplates.Count == 0) return false;
 
         foreach (var item in m_BuiltInTemplates)
-          if (fileName.Equals(item.fileName, StringComparison.OrdinalIgnoreCase))
+          if (fileName.Equals(item.Filename, StringComparison.OrdinalIgnoreCase))
             return true;
       }
       catch (Exception)
@@ -1727,10 +1727,10 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
       // 
       // tabTemplate
       // 
-      this.tabTemplate.SelectedBuiltInTemplate = false;
-      this.tabTemplate.UseDefaultBuiltInTemplate = true;
+      this.tabTemplate.NewFromBuiltIn = false;
+      this.tabTemplate.EditNewFrame = true;
       this.tabTemplate.DrawingFrame = null;
-      this.tabTemplate.SelectedTemplateItem = null;
+      this.tabTemplate.FramePath = null;
       this.tabTemplate.Location = new System.Drawing.Point(9, 40);
       this.tabTemplate.Name = "tabTemplate";
       this.tabTemplate.Size = new System.Drawing.Size(407, 319);
@@ -1851,7 +1851,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
       this.circPreviewControlDrawingSize.Location = new System.Drawing.Point(422, 49);
       this.circPreviewControlDrawingSize.MinimumSize = new System.Drawing.Size(500, 300);
       this.circPreviewControlDrawingSize.Name = "circPreviewControlDrawingSize";
-      this.circPreviewControlDrawingSize.ShowLabels = true;
+      this.circPreviewControlDrawingSize.ShowDimensions = true;
       this.circPreviewControlDrawingSize.ShowPageSplitters = false;
       this.circPreviewControlDrawingSize.Size = new System.Drawing.Size(673, 397);
       this.circPreviewControlDrawingSize.TabIndex = 22;

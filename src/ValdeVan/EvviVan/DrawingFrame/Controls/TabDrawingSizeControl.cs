@@ -79,7 +79,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 
 				// A new unit converts the stored size rather than reading the typed numbers in the
 				// new unit, and UpdateView then shows the converted values.
-				DrawingFrame._pDrawingSize.ConvertDimensionToNewUnit( FTConvert.GetFTUnitLength( unitPageSize.Text ), true, 2 );
+				DrawingFrame.DrawingSize.ConvertDimensionToNewUnit( FTConvert.GetFTUnitLength( unitPageSize.Text ), true, 2 );
 
 				UpdateView();
 			}
@@ -153,19 +153,19 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 				double width;
 				// Width text is only rewritten when it is valid, not red and differs from the
 				// stored value, so an invalid entry stays for the user to correct.
-				if( ( textPageWidth.ForeColor != System.Drawing.Color.Red && GetWidthIfPossible( out width ) && width != DrawingFrame._pDrawingSize.Width )
+				if( ( textPageWidth.ForeColor != System.Drawing.Color.Red && GetWidthIfPossible( out width ) && width != DrawingFrame.DrawingSize.Width )
 					)
-					textPageWidth.Text = DrawingFrame._pDrawingSize.Width.ToString();
+					textPageWidth.Text = DrawingFrame.DrawingSize.Width.ToString();
 
 				double height;
-				if( ( textPageHeight.ForeColor != System.Drawing.Color.Red && GetHeightIfPossible( out height ) && height != DrawingFrame._pDrawingSize.Height )
+				if( ( textPageHeight.ForeColor != System.Drawing.Color.Red && GetHeightIfPossible( out height ) && height != DrawingFrame.DrawingSize.Height )
 					)
-					textPageHeight.Text = DrawingFrame._pDrawingSize.Height.ToString();
+					textPageHeight.Text = DrawingFrame.DrawingSize.Height.ToString();
 
-				unitPageSize.SelectedItem = FTConvert.GetUnitLengthStr( DrawingFrame._pDrawingSize.Unit );
+				unitPageSize.SelectedItem = FTConvert.GetUnitLengthStr( DrawingFrame.DrawingSize.Unit );
 
-				optionPageSizeLandscape.Checked = DrawingFrame._pDrawingSize.IsLandscape;
-				optionPageSizePortrait.Checked = !DrawingFrame._pDrawingSize.IsLandscape;
+				optionPageSizeLandscape.Checked = DrawingFrame.DrawingSize.IsLandscape;
+				optionPageSizePortrait.Checked = !DrawingFrame.DrawingSize.IsLandscape;
 
 				// Standard mode enables only the list. User mode enables the width, height and
 				// unit inputs.
@@ -200,26 +200,26 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 
 				// The old size is kept so DrawingSizeChanged is raised only when the size really
 				// changed.
-				double old_width = DrawingFrame._pDrawingSize.__Width;
-				double old_height = DrawingFrame._pDrawingSize.__Height;
+				double old_width = DrawingFrame.DrawingSize.Width;
+				double old_height = DrawingFrame.DrawingSize.Height;
 
 				if( optionStandardSize.Checked )
 				{
 					// from the list of standard sizes
 					FTStandardDrawingSizeItem item = (FTStandardDrawingSizeItem)listStandardSizes.SelectedItem;
 					if( item != null )
-						DrawingFrame._pDrawingSize._SetSizeData( item.Width, item.Height, item.Unit );
+						DrawingFrame.DrawingSize.Set( item.Width, item.Height, item.Unit );
 				}
 				else
 				{
 					// The unit is set before width and height so the typed numbers are taken in
 					// the chosen unit.
-					DrawingFrame._pDrawingSize.Unit = FTConvert.GetFTUnitLength( unitPageSize.Text );
+					DrawingFrame.DrawingSize.Unit = FTConvert.GetFTUnitLength( unitPageSize.Text );
 
 					double width;
 					if( GetWidthIfPossible( out width ) )
 					{
-						DrawingFrame._pDrawingSize.Width = width;
+						DrawingFrame.DrawingSize.Width = width;
 						textPageWidth.ForeColor = Control.DefaultForeColor;
 					}
 					else
@@ -228,18 +228,18 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 					double height;
 					if( GetHeightIfPossible( out height ) )
 					{
-						DrawingFrame._pDrawingSize.Height = height;
+						DrawingFrame.DrawingSize.Height = height;
 						textPageHeight.ForeColor = Control.DefaultForeColor;
 					}
 					else
 						textPageHeight.ForeColor = System.Drawing.Color.Red;
 				}
 
-				DrawingFrame._pDrawingSize.IsLandscape = optionPageSizeLandscape.Checked;
+				DrawingFrame.DrawingSize.IsLandscape = optionPageSizeLandscape.Checked;
 				// turn Foling Marks off if they are not allowed
-				if( DrawingFrame.ShowFoldingMarks && !DrawingFrame._pDrawingSize.FoldMarkAllowed ) DrawingFrame.ShowFoldingMarks = false;
+				if( DrawingFrame.ShowFoldingMarks && !DrawingFrame.DrawingSize.HasFoldingMarks ) DrawingFrame.ShowFoldingMarks = false;
 
-				if( DrawingFrame._pDrawingSize.__Width != old_width || DrawingFrame._pDrawingSize.__Height != old_height ) OnDrawingSizeChanged();
+				if( DrawingFrame.DrawingSize.Width != old_width || DrawingFrame.DrawingSize.Height != old_height ) OnDrawingSizeChanged();
 			}
 			catch( Exception )
 			{
@@ -284,11 +284,11 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 				// width and height must match exactly.
 				foreach( FTStandardDrawingSizeItem item in listStandardSizes.Items )
 				{
-					if( !item.Unit.Equals( DrawingFrame._pDrawingSize.Unit ) )
+					if( !item.Unit.Equals( DrawingFrame.DrawingSize.Unit ) )
 						continue;
-					if( !item.Width.Equals( DrawingFrame._pDrawingSize.Width ) )
+					if( !item.Width.Equals( DrawingFrame.DrawingSize.Width ) )
 						continue;
-					if( !item.Height.Equals( DrawingFrame._pDrawingSize.Height ) )
+					if( !item.Height.Equals( DrawingFrame.DrawingSize.Height ) )
 						continue;
 
 					listStandardSizes.SelectedItem = item;

@@ -102,9 +102,9 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 				// The stored dimension is converted into the newly chosen unit and rounded with
 				// _0dec_, not kept as the same number in the new unit. UpdateView then shows the
 				// converted value.
-				this.DrawingFrame.PageRowDivisionDimension.ConvertDimensionToNewUnit(
+				this.DrawingFrame.RowDivision.ConvertDimensionToNewUnit(
 					FTConvert.GetFTUnitLength(comboBoxUnitRowHeight.Text), true,
-					LengthUnitRoundTo._0dec_);
+					0);
 
 				UpdateView();
 			}
@@ -121,9 +121,9 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 
 				if (_initializingFlag == true) return;
 
-				this.DrawingFrame.PageColumnDivisionDimension.ConvertDimensionToNewUnit(
+				this.DrawingFrame.ColumnDivision.ConvertDimensionToNewUnit(
 					FTConvert.GetFTUnitLength(comboBoxUnitColumnsWidth.Text), true,
-					LengthUnitRoundTo._0dec_);
+					0);
 
 				UpdateView();
 			}
@@ -142,8 +142,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 
 				// Row properties
 
-				if (this.DrawingFrame.PageRowDivisionDimension.FixedNumber > 0)
-					numericUpDownFixedNumberOfRows.Value = this.DrawingFrame.PageRowDivisionDimension.FixedNumber;
+				if (this.DrawingFrame.RowDivision.FixedNumber > 0)
+					numericUpDownFixedNumberOfRows.Value = this.DrawingFrame.RowDivision.FixedNumber;
 				else
 				{
 					double rowHeight;
@@ -152,16 +152,16 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 					// differs from the frame's value.
 					if (textBoxRowHeight.ForeColor != Color.Red && this._validateInputFieldRowHeight(out rowHeight) == true)
 					{
-						if (rowHeight != this.DrawingFrame.PageRowDivisionDimension.Dimension)
-							textBoxRowHeight.Text = this.DrawingFrame.PageRowDivisionDimension.Dimension.ToString();
+						if (rowHeight != this.DrawingFrame.RowDivision.Dimension)
+							textBoxRowHeight.Text = this.DrawingFrame.RowDivision.Dimension.ToString();
 					}
 
-					comboBoxUnitRowHeight.SelectedItem = FTConvert.GetUnitLengthStr(this.DrawingFrame.PageRowDivisionDimension.Unit);
+					comboBoxUnitRowHeight.SelectedItem = FTConvert.GetUnitLengthStr(this.DrawingFrame.RowDivision.Unit);
 				}
 
 				// FixedNumber > 0 selects count mode. Zero means size mode, which UpdateData sets
 				// at the same time as it stores a size.
-				bool isFixedRows = (this.DrawingFrame.PageRowDivisionDimension.FixedNumber > 0);
+				bool isFixedRows = (this.DrawingFrame.RowDivision.FixedNumber > 0);
 
 				radioButtonFixedNumberOfRows.Checked = isFixedRows;
 				numericUpDownFixedNumberOfRows.Enabled = isFixedRows;
@@ -171,27 +171,27 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 				comboBoxUnitRowHeight.Enabled = !isFixedRows;
 
 				comboBoxRowNumbering.SelectedItem =
-					_convertColumnNumberingSchemeToString(this.DrawingFrame.PageRowDivisionDimension.NumberingScheme);
-				textBoxRowFirstItem.Text = this.DrawingFrame.PageRowDivisionDimension.FirstItem;
-				checkBoxRowDescendingOrder.Checked = this.DrawingFrame.PageRowDivisionDimension.IsDescendingOrder;
+					_convertColumnNumberingSchemeToString(this.DrawingFrame.RowDivision.NumberingScheme);
+				textBoxRowFirstItem.Text = this.DrawingFrame.RowDivision.FirstItem;
+				checkBoxRowDescendingOrder.Checked = this.DrawingFrame.RowDivision.IsDescendingOrder;
 
 				// Column properties
 
-				if (this.DrawingFrame.PageColumnDivisionDimension.FixedNumber > 0)
-					numericUpDownFixedNumberOfColumns.Value = this.DrawingFrame.PageColumnDivisionDimension.FixedNumber;
+				if (this.DrawingFrame.ColumnDivision.FixedNumber > 0)
+					numericUpDownFixedNumberOfColumns.Value = this.DrawingFrame.ColumnDivision.FixedNumber;
 				else
 				{
 					double columnWidth;
 					if (textBoxColumnWidth.ForeColor != Color.Red && this._validateInputFieldColumnWidth(out columnWidth) == true)
 					{
-						if (columnWidth != this.DrawingFrame.PageColumnDivisionDimension.Dimension)
-							textBoxColumnWidth.Text = this.DrawingFrame.PageColumnDivisionDimension.Dimension.ToString();
+						if (columnWidth != this.DrawingFrame.ColumnDivision.Dimension)
+							textBoxColumnWidth.Text = this.DrawingFrame.ColumnDivision.Dimension.ToString();
 					}
 
-					comboBoxUnitColumnsWidth.SelectedItem = FTConvert.GetUnitLengthStr(this.DrawingFrame.PageColumnDivisionDimension.Unit);
+					comboBoxUnitColumnsWidth.SelectedItem = FTConvert.GetUnitLengthStr(this.DrawingFrame.ColumnDivision.Unit);
 				}
 
-				bool isFixedColumns = (this.DrawingFrame.PageColumnDivisionDimension.FixedNumber > 0);
+				bool isFixedColumns = (this.DrawingFrame.ColumnDivision.FixedNumber > 0);
 
 				radioButtonFixedNumberOfColumns.Checked = isFixedColumns;
 				numericUpDownFixedNumberOfColumns.Enabled = isFixedColumns;
@@ -201,9 +201,9 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 				comboBoxUnitColumnsWidth.Enabled = !isFixedColumns;
 				
 				comboBoxColumnNumbering.SelectedItem =
-					_convertColumnNumberingSchemeToString(this.DrawingFrame.PageColumnDivisionDimension.NumberingScheme);
-				textBoxColumnFirstItem.Text = this.DrawingFrame.PageColumnDivisionDimension.FirstItem;
-				checkBoxColumnDescendingOrder.Checked = this.DrawingFrame.PageColumnDivisionDimension.IsDescendingOrder;
+					_convertColumnNumberingSchemeToString(this.DrawingFrame.ColumnDivision.NumberingScheme);
+				textBoxColumnFirstItem.Text = this.DrawingFrame.ColumnDivision.FirstItem;
+				checkBoxColumnDescendingOrder.Checked = this.DrawingFrame.ColumnDivision.IsDescendingOrder;
 
 				// --- Shared properties:
 
@@ -232,13 +232,13 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 				if (this.DrawingFrame == null) return;
 
 				if (radioButtonFixedNumberOfRows.Checked == true)
-					this.DrawingFrame.PageRowDivisionDimension.FixedNumber = (int)numericUpDownFixedNumberOfRows.Value;
+					this.DrawingFrame.RowDivision.FixedNumber = (int)numericUpDownFixedNumberOfRows.Value;
 				else
 				{
 					double dim;
 					if (this._validateInputFieldRowHeight(out dim) == true)
 					{
-						DrawingFrame.PageRowDivisionDimension.Dimension = dim;
+						DrawingFrame.RowDivision.Dimension = dim;
 						textBoxRowHeight.ForeColor = Control.DefaultForeColor;
 					}
 					else
@@ -246,36 +246,36 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 
 					// The unit is stored even when the size text is rejected. In that case the
 					// frame keeps its last valid dimension.
-					DrawingFrame.PageRowDivisionDimension.Unit = FTConvert.GetFTUnitLength(comboBoxUnitRowHeight.Text);
-					DrawingFrame.PageRowDivisionDimension.FixedNumber = 0;
+					DrawingFrame.RowDivision.Unit = FTConvert.GetFTUnitLength(comboBoxUnitRowHeight.Text);
+					DrawingFrame.RowDivision.FixedNumber = 0;
 				}
 
-				DrawingFrame.PageRowDivisionDimension.FirstItem = textBoxRowFirstItem.Text;
-				DrawingFrame.PageRowDivisionDimension.NumberingScheme =
+				DrawingFrame.RowDivision.FirstItem = textBoxRowFirstItem.Text;
+				DrawingFrame.RowDivision.NumberingScheme =
 					this._convertStringToColumnNumberingScheme(comboBoxRowNumbering.Text);
-				DrawingFrame.PageRowDivisionDimension.IsDescendingOrder = checkBoxRowDescendingOrder.Checked;
+				DrawingFrame.RowDivision.IsDescendingOrder = checkBoxRowDescendingOrder.Checked;
 
 				if (radioButtonFixedNumberOfColumns.Checked == true)
-					DrawingFrame.PageColumnDivisionDimension.FixedNumber = (int)numericUpDownFixedNumberOfColumns.Value;
+					DrawingFrame.ColumnDivision.FixedNumber = (int)numericUpDownFixedNumberOfColumns.Value;
 				else
 				{
 					double dim;
 					if (this._validateInputFieldColumnWidth(out dim) == true)
 					{
-						DrawingFrame.PageColumnDivisionDimension.Dimension = dim;
+						DrawingFrame.ColumnDivision.Dimension = dim;
 						textBoxColumnWidth.ForeColor = Control.DefaultForeColor;
 					}
 					else
 						textBoxColumnWidth.ForeColor = Color.Red;
 
-					DrawingFrame.PageColumnDivisionDimension.Unit = FTConvert.GetFTUnitLength(comboBoxUnitColumnsWidth.Text);
-					DrawingFrame.PageColumnDivisionDimension.FixedNumber = 0;
+					DrawingFrame.ColumnDivision.Unit = FTConvert.GetFTUnitLength(comboBoxUnitColumnsWidth.Text);
+					DrawingFrame.ColumnDivision.FixedNumber = 0;
 				}
 
-				DrawingFrame.PageColumnDivisionDimension.FirstItem = textBoxColumnFirstItem.Text;
-				DrawingFrame.PageColumnDivisionDimension.NumberingScheme =
+				DrawingFrame.ColumnDivision.FirstItem = textBoxColumnFirstItem.Text;
+				DrawingFrame.ColumnDivision.NumberingScheme =
 					this._convertStringToColumnNumberingScheme(comboBoxColumnNumbering.Text);
-				DrawingFrame.PageColumnDivisionDimension.IsDescendingOrder = checkBoxColumnDescendingOrder.Checked;
+				DrawingFrame.ColumnDivision.IsDescendingOrder = checkBoxColumnDescendingOrder.Checked;
 
 				// Shared properties
 

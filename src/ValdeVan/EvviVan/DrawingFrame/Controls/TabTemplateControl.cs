@@ -175,8 +175,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
                 _isUpdating = true;
                 // Converts the stored paper size from its own unit into the selected unit, with
                 // two decimals. In the same unit, 297 shows as "297.00".
-                this.textBoxPaperWidth.Text = FTConvert.Value2Value(DrawingFrame.Paper.Width, DrawingFrame.Paper.Unit, this.comboBoxPaperSize.Text).ToString("0.00");
-                this.textBoxPaperHeight.Text = FTConvert.Value2Value(DrawingFrame.Paper.Height, DrawingFrame.Paper.Unit, this.comboBoxPaperSize.Text).ToString("0.00");
+                this.textBoxPaperWidth.Text = FTConvert.Value2Value(DrawingFrame.DrawingSize.Width, DrawingFrame.DrawingSize.Unit, this.comboBoxPaperSize.Text).ToString("0.00");
+                this.textBoxPaperHeight.Text = FTConvert.Value2Value(DrawingFrame.DrawingSize.Height, DrawingFrame.DrawingSize.Unit, this.comboBoxPaperSize.Text).ToString("0.00");
                 // The text box is only overwritten in existing-frame mode, so a built-in
                 // template's file name never shows up as the user's path.
                 if (!this.EditNewFrame && !this.NewFromBuiltIn) { this.textBoxExistingDrawingFrame.Text = this.FramePath; }
@@ -204,7 +204,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
                 // With no template selected, FramePath keeps its previous value.
                 if (this.NewFromBuiltIn && this.comboBoxBuiltInTemplate.SelectedItem != null)
                 {
-                    this.FramePath = ((BuiltInTemplateItem)(this.comboBoxBuiltInTemplate.SelectedItem)).FileName;
+                    this.FramePath = ((TitleBlockTemplateItem)(this.comboBoxBuiltInTemplate.SelectedItem)).Filename;
                 }
                 if (!this.EditNewFrame && !this.NewFromBuiltIn)
                 {
@@ -222,7 +222,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             }
         }
 
-        public void DefineBuiltInTemplates(List<BuiltInTemplateItem> templates, int selectedIndex)
+        public void DefineBuiltInTemplates(List<TitleBlockTemplateItem> templates, int selectedIndex)
         {
             try
             {
@@ -232,7 +232,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
                 this.comboBoxBuiltInTemplate.Items.Clear();
                 if (templates != null)
                 {
-                    foreach (BuiltInTemplateItem item in templates) { this.comboBoxBuiltInTemplate.Items.Add(item); }
+                    foreach (TitleBlockTemplateItem item in templates) { this.comboBoxBuiltInTemplate.Items.Add(item); }
                 }
                 // A null list leaves the combo empty. An out-of-range index leaves nothing
                 // selected.

@@ -98,15 +98,15 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
                 this._uiUpdateInProgress = true;
 
                 //Position of layout canvas
-                switch (this.DrawingFrame._f48de_.HAlign)
+                switch (this.DrawingFrame.TitleBlock.HAlign)
                 {
                     case Base.HorizontalAlignment.left:
                         //Init Radiobuttons
-                        if (this.DrawingFrame._f48de_.VAlign == Base.VerticalAlignment.top)
+                        if (this.DrawingFrame.TitleBlock.VAlign == Base.VerticalAlignment.top)
                         {
                             this.radioButtonTopLeft.Checked = true;
                         }
-                        else if (this.DrawingFrame._f48de_.VAlign == Base.VerticalAlignment.middle)
+                        else if (this.DrawingFrame.TitleBlock.VAlign == Base.VerticalAlignment.middle)
                         {
                             this.radioButtonMiddleLeft.Checked = true;
                         }
@@ -120,7 +120,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
                     // shows as bottom centre. Saving it back then writes bottom.
                     case Base.HorizontalAlignment.center:
                         //Init Radiobuttons
-                        if (this.DrawingFrame._f48de_.VAlign == Base.VerticalAlignment.top)
+                        if (this.DrawingFrame.TitleBlock.VAlign == Base.VerticalAlignment.top)
                         {
                             this.radioButtonTopCenter.Checked = true;
                         }
@@ -131,11 +131,11 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
                         break;
                     case Base.HorizontalAlignment.right:
                         //Init Radiobuttons
-                        if (this.DrawingFrame._f48de_.VAlign == Base.VerticalAlignment.top)
+                        if (this.DrawingFrame.TitleBlock.VAlign == Base.VerticalAlignment.top)
                         {
                             this.radioButtonTopRight.Checked = true;
                         }
-                        else if (this.DrawingFrame._f48de_.VAlign == Base.VerticalAlignment.middle)
+                        else if (this.DrawingFrame.TitleBlock.VAlign == Base.VerticalAlignment.middle)
                         {
                             this.radioButtonMiddleRight.Checked = true;
                         }
@@ -182,50 +182,50 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
                 //titleblock location
                 if (this.radioButtonTopLeft.Checked == true)
                 {
-                    this.DrawingFrame._f48de_.HAlign = Base.HorizontalAlignment.left;
-                    this.DrawingFrame._f48de_.VAlign = Base.VerticalAlignment.top;
+                    this.DrawingFrame.TitleBlock.HAlign = Base.HorizontalAlignment.left;
+                    this.DrawingFrame.TitleBlock.VAlign = Base.VerticalAlignment.top;
                 }
 
                 if (this.radioButtonTopCenter.Checked == true)
                 {
-                    this.DrawingFrame._f48de_.HAlign = Base.HorizontalAlignment.center;
-                    this.DrawingFrame._f48de_.VAlign = Base.VerticalAlignment.top;
+                    this.DrawingFrame.TitleBlock.HAlign = Base.HorizontalAlignment.center;
+                    this.DrawingFrame.TitleBlock.VAlign = Base.VerticalAlignment.top;
                 }
 
                 if (this.radioButtonTopRight.Checked == true)
                 {
-                    this.DrawingFrame._f48de_.HAlign = Base.HorizontalAlignment.right;
-                    this.DrawingFrame._f48de_.VAlign = Base.VerticalAlignment.top;
+                    this.DrawingFrame.TitleBlock.HAlign = Base.HorizontalAlignment.right;
+                    this.DrawingFrame.TitleBlock.VAlign = Base.VerticalAlignment.top;
                 }
 
                 if (this.radioButtonMiddleLeft.Checked == true)
                 {
-                    this.DrawingFrame._f48de_.HAlign = Base.HorizontalAlignment.left;
-                    this.DrawingFrame._f48de_.VAlign = Base.VerticalAlignment.middle;
+                    this.DrawingFrame.TitleBlock.HAlign = Base.HorizontalAlignment.left;
+                    this.DrawingFrame.TitleBlock.VAlign = Base.VerticalAlignment.middle;
                 }
 
                 if (this.radioButtonMiddleRight.Checked == true)
                 {
-                    this.DrawingFrame._f48de_.HAlign = Base.HorizontalAlignment.right;
-                    this.DrawingFrame._f48de_.VAlign = Base.VerticalAlignment.middle;
+                    this.DrawingFrame.TitleBlock.HAlign = Base.HorizontalAlignment.right;
+                    this.DrawingFrame.TitleBlock.VAlign = Base.VerticalAlignment.middle;
                 }
 
                 if (this.radioButtonBottomLeft.Checked == true)
                 {
-                    this.DrawingFrame._f48de_.HAlign = Base.HorizontalAlignment.left;
-                    this.DrawingFrame._f48de_.VAlign = Base.VerticalAlignment.bottom;
+                    this.DrawingFrame.TitleBlock.HAlign = Base.HorizontalAlignment.left;
+                    this.DrawingFrame.TitleBlock.VAlign = Base.VerticalAlignment.bottom;
                 }
 
                 if (this.radioButtonBottomCenter.Checked == true)
                 {
-                    this.DrawingFrame._f48de_.HAlign = Base.HorizontalAlignment.center;
-                    this.DrawingFrame._f48de_.VAlign = Base.VerticalAlignment.bottom;
+                    this.DrawingFrame.TitleBlock.HAlign = Base.HorizontalAlignment.center;
+                    this.DrawingFrame.TitleBlock.VAlign = Base.VerticalAlignment.bottom;
                 }
 
                 if (this.radioButtonBottomRight.Checked == true)
                 {
-                    this.DrawingFrame._f48de_.HAlign = Base.HorizontalAlignment.right;
-                    this.DrawingFrame._f48de_.VAlign = Base.VerticalAlignment.bottom;
+                    this.DrawingFrame.TitleBlock.HAlign = Base.HorizontalAlignment.right;
+                    this.DrawingFrame.TitleBlock.VAlign = Base.VerticalAlignment.bottom;
                 }
             }
             catch (System.Exception ex)

@@ -137,8 +137,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             this.tableView.Name = "tableView";
             this.tableView.Size = new System.Drawing.Size(180, 152);
             this.tableView.TabIndex = 30;
-            this.tableView._f46c4_ = 20;
-            this.tableView._f46c3_ = 20;
+            this.tableView.ViewMarginX = 20;
+            this.tableView.ViewMarginY = 20;
             this.tableView.ZoomFactor = 1D;
             this.tableView.ZoomKey = System.Windows.Forms.Keys.Control;
             //

@@ -192,7 +192,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
                 this._uiUpdateInProgress = true;
 
                 // refresh table view
-                this.tableView.Table._f4a7c_ = this.DrawingFrameAttributes;
+                this.tableView.Table.DrawingFrameAttributes = this.DrawingFrameAttributes;
                 // If tableView.Table is null, the assignment above throws and the enable states
                 // below are skipped.
                 this.tableView.Invalidate();

@@ -90,12 +90,12 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                     return FlexListPropertyValue.Empty;
 
                 // Without cable connection data this is handled like a plain component.
-                if (this.Component.CableConnection == null)
+                if (this.Component._e139_ == null)
                     return base.GetPropertyValue(propertyName);
 
                 //WireCount
                 if (propertyName.StartsWith(FlexListAdapterBase.Properties.WireCount.Name, StringComparison.OrdinalIgnoreCase))
-                    return new FlexListPropertyValue(this.Component.CableConnection.wireCount, this.Component.ID);
+                    return new FlexListPropertyValue(this.Component._e139_._f18f7_, this.Component.ID);
 
                 //UsedWireCount
                 if (propertyName.StartsWith(FlexListAdapterBase.Properties.UsedWireCount.Name, StringComparison.OrdinalIgnoreCase))
@@ -103,7 +103,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                     // Cable references with no matching bundle, or bundles with no wire list, add
                     // nothing, so a cable with no resolvable bundles reports 0 rather than falling
                     // through to the base class.
-                    if (this.Component.CableConnection != null && this.Component.CableConnection.cables != null)
+                    if (this.Component._e139_ != null && this.Component._e139_.cables != null)
                     {
                         Dictionary<long, FTComponent> allCableBundles = GetAllCableBundles();
 
@@ -111,12 +111,12 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         {
                             int usedWireCount = 0;
 
-                            foreach (FTComponent.CableConnectionInfo.CableReference connectedCable in this.Component.CableConnection.cables)
+                            foreach (FTComponent._c140_._c141_ connectedCable in this.Component._e139_.cables)
                             {
                                 FTComponent cableBundle;
                                 // Sums over bundles: references to bundles of 3 and 5 wires give
                                 // 8. A bundle referenced twice is counted twice.
-                                if (allCableBundles.TryGetValue(connectedCable.uid, out cableBundle) && cableBundle.Cable != null && cableBundle.Cable.wires != null)
+                                if (allCableBundles.TryGetValue(connectedCable._f7c_, out cableBundle) && cableBundle.Cable != null && cableBundle.Cable.wires != null)
                                     usedWireCount += cableBundle.Cable.wires.Count;
                             }
 
@@ -165,19 +165,19 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
             {
                 if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.CableWire.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    if (this.Component.CableConnection != null && this.Component.CableConnection.cables != null)
+                    if (this.Component._e139_ != null && this.Component._e139_.cables != null)
                     {
                         Dictionary<long, FTComponent> allCableBundles = GetAllCableBundles();
 
                         if (allCableBundles != null)
                         {
-                            foreach (FTComponent.CableConnectionInfo.CableReference connectedCable in this.Component.CableConnection.cables)
+                            foreach (FTComponent._c140_._c141_ connectedCable in this.Component._e139_.cables)
                             {
                                 FTComponent cableBundle;
                                 // One wire adapter is produced per wire of each resolved bundle,
                                 // carrying both this component and the bundle it came from.
-                                if (allCableBundles.TryGetValue(connectedCable.uid, out cableBundle) && cableBundle.Cable != null && cableBundle.Cable.wires != null)
-                                    foreach (FTComponent.CableInfo.WireConnection wires in cableBundle.Cable.wires)
+                                if (allCableBundles.TryGetValue(connectedCable._f7c_, out cableBundle) && cableBundle.Cable != null && cableBundle.Cable.wires != null)
+                                    foreach (FTComponent._c13e_._c13f_ wires in cableBundle.Cable.wires)
                                         yield return new CableWireToFlexListAdapter(this.ParentProject,this.ParentCircuit, this.Component, cableBundle, wires);
                             }
                         }

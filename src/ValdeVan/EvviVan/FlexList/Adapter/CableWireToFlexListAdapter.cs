@@ -47,7 +47,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
         /// <summary>
         /// Kabel-Ader.
         /// </summary>
-        public FTComponent.CablePropertiesClass.WirePropertiesClass Wire
+        public FTComponent._c13e_._c13f_ Wire
         {
             get; private set;
         }
@@ -76,7 +76,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                                 {
                                     // The wire's line is found through any connector attached to a
                                     // line whose ID equals WireID.
-                                    if(con.line != null && con.line.ID == this.Wire.WireID)
+                                    if(con.line != null && con.line.ID == this.Wire._f1045_)
                                     {
                                         this.m_WireLine = con.line;
                                         break;
@@ -112,7 +112,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                             {
                                 // Only the first connector on the wire's line is examined; the
                                 // loop stops after it whether or not a source was found.
-                                if(con.line != null && con.line.ID == this.Wire.WireID && con.line.Wire != null)
+                                if(con.line != null && con.line.ID == this.Wire._f1045_ && con.line.Wire != null)
                                 {
                                     // Without SourceIDs no source can be determined, so the result
                                     // stays null.
@@ -170,7 +170,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                             foreach(FTConnector con in connectors.Values)
                             {
                                 // Mirrors SourceConnector, using the tail end with TargetIDs.
-                                if(con.line != null && con.line.ID == this.Wire.WireID && con.line.Wire != null)
+                                if(con.line != null && con.line.ID == this.Wire._f1045_ && con.line.Wire != null)
                                 {
                                     if(con.line.Wire._f263a_ == null)
                                     {
@@ -208,7 +208,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
             }
         }
 
-        public CableWireToFlexListAdapter(FTProject parentProject, FTCircuit parentCircuit, FTComponent parentCable, FTComponent parentCableSymbol, FTComponent.CablePropertiesClass.WirePropertiesClass wire)
+        public CableWireToFlexListAdapter(FTProject parentProject, FTCircuit parentCircuit, FTComponent parentCable, FTComponent parentCableSymbol, FTComponent._c13e_._c13f_ wire)
         {
             ParentProject = parentProject;
             ParentCircuit = parentCircuit;
@@ -242,7 +242,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 // before the other prefixes.
                 if(propertyName.StartsWith(FlexListAdapterBase.Properties.Designation.Name, System.StringComparison.OrdinalIgnoreCase))
                 {
-                    return new FlexListPropertyValue(this.Wire.name, this.Wire.WireID);
+                    return new FlexListPropertyValue(this.Wire._f2a8e_, this.Wire._f1045_);
                 }
 
                 else if(propertyName.StartsWith(FlexListAdapterBase.Properties.SourceComponent.Name, System.StringComparison.OrdinalIgnoreCase) && this.SourceConnector != null && this.SourceConnector.component != null)
@@ -253,7 +253,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                     {
                         if(this.SourceConnector.component.Terminal != null)
                         {
-                            return new FlexListPropertyValue(this.SourceConnector.component.Terminal.id, this.SourceConnector.component.ID);
+                            return new FlexListPropertyValue(this.SourceConnector.component.Terminal._f2a83_, this.SourceConnector.component.ID);
                         }
                         else
                         {
@@ -277,7 +277,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                     {
                         if(this.TargetConnector.component.Terminal != null)
                         {
-                            return new FlexListPropertyValue(this.TargetConnector.component.Terminal.id, this.TargetConnector.component.ID);
+                            return new FlexListPropertyValue(this.TargetConnector.component.Terminal._f2a83_, this.TargetConnector.component.ID);
                         }
                         else
                         {

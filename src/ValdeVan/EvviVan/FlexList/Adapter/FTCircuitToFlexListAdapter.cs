@@ -141,21 +141,21 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 // Main Component
                 else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.MainComponent.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    foreach (var mcomp in this.Circuit.getSubObjects(GalriVia.ClassType.MainComponents))
+                    foreach (var mcomp in this.Circuit._f2031_(GalriVia._f2617_.MainComponents))
                         yield return new MainComponentToFlexListAdapter(this.ParentProject, this.Circuit, mcomp);
 
                 }
                 // Component
                 else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.SubComponent.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    foreach (var comp in this.Circuit.getSubObjects(GalriVia.ClassType.SubComponents))
+                    foreach (var comp in this.Circuit._f2031_(GalriVia._f2617_.SubComponents))
                         yield return new FluidSubcomponentFlexListAdapter(this.ParentProject, this.Circuit, comp);
 
                 }
                 // Secondary Symbol
                 else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.SecondarySymbol.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    foreach (var secsymb in this.Circuit.getSubObjects(GalriVia.ClassType.SecondarySymbols))
+                    foreach (var secsymb in this.Circuit._f2031_(GalriVia._f2617_.SecondarySymbols))
                         yield return new FluidComponentWithSubcomponents_WithoutSubSymbols(this.ParentProject, this.Circuit, secsymb);
 
                 }
@@ -173,14 +173,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 // Interruption
                 else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.Interruption.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    foreach (var interr in this.Circuit.getSubObjects(GalriVia.ClassType.Interruptions))
+                    foreach (var interr in this.Circuit._f2031_(GalriVia._f2617_.Interruptions))
                         yield return new InterruptionToFlexListAdapter(this.ParentProject, this.Circuit, interr);
 
                 }
                 // Cross Reference
                 else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.CrossReference.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    foreach (var xref in this.Circuit.getSubObjects(GalriVia.ClassType.CrossReferences))
+                    foreach (var xref in this.Circuit._f2031_(GalriVia._f2617_.CrossReferences))
                         yield return new CrossReferenceToFlexListAdapter(this.ParentProject, this.Circuit, xref);
 
                 }
@@ -194,14 +194,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
                     // Unknown Terminal Strip
                     else
-                        foreach (var termstrip in this.Circuit.getSubObjects(GalriVia.ClassType.TerminalStrips))
+                        foreach (var termstrip in this.Circuit._f2031_(GalriVia._f2617_.TerminalStrips))
                             yield return new TerminalStripToFlexListAdapter(this.ParentProject, this.Circuit, termstrip);
                 }
 
                 // Terminal
                 else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.Terminal.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    foreach (var term in this.Circuit.getSubObjects(GalriVia.ClassType.Terminals))
+                    foreach (var term in this.Circuit._f2031_(GalriVia._f2617_.Terminals))
                         yield return new TerminalToFlexListAdapter(this.ParentProject, this.Circuit, null, term);
                 }
                 // Cable
@@ -214,7 +214,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
                     // Unknown Cable
                     else
-                        foreach (var cable in this.Circuit.getSubObjects(GalriVia.ClassType.Cables))
+                        foreach (var cable in this.Circuit._f2031_(GalriVia._f2617_.Cables))
                             yield return new CableToFlexListAdapter(this.ParentProject, this.Circuit, cable);
                 }
                 else
@@ -236,11 +236,11 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                             foreach (GalriVia.FTConnector connector in component)
                                 if (connector.line != null && !lines.ContainsKey(connector.line.ID))
                                 {
-                                    if (pneumatic && connector.line.isPneumatic)
+                                    if (pneumatic && connector.line._f263c_)
                                         lines.Add(connector.line.ID, connector.line);
-                                    if (hydraulic && connector.line.isHydraulic)
+                                    if (hydraulic && connector.line._f263d_)
                                         lines.Add(connector.line.ID, connector.line);
-                                    if (electric && connector.line.isElectric)
+                                    if (electric && connector.line._f263b_)
                                         lines.Add(connector.line.ID, connector.line);
                                 }
 
@@ -250,13 +250,13 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         // an adapter for each of them as well.
                         foreach (var line in lines.Values)
                         {
-                            if (line.isPneumatic)
+                            if (line._f263c_)
                                 yield return new PneumaticLineToFlexListAdapter(this.ParentProject, this.Circuit, line);
 
-                            if (line.isHydraulic)
+                            if (line._f263d_)
                                 yield return new FTLineToFlexListAdapter_ExcludeParts(this.ParentProject, this.Circuit, line);
 
-                            if (line.isElectric)
+                            if (line._f263b_)
                                 yield return new FTElectricalLineToFlexListAdapter(this.ParentProject, this.Circuit, line);
                         }
                     }

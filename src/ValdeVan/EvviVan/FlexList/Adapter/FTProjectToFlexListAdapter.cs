@@ -74,7 +74,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
             if (Project?._f3290_?._f2ad1_ != null)
             {
-                foreach (var attribute in Project._f3290_.Attributes)
+                foreach (var attribute in Project._f3290_._f2ad1_)
                 {
                     // Attributes without an id are keyed by their name, so lookups must accept
                     // either form.
@@ -124,7 +124,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                             var circuit = circuits[i];
                             // Terminal strips and cables ignore the ID filter and include those on
                             // hidden circuits.
-                            foreach (var terminalStrip in circuit.GetComponents(_f2617_.TerminalStrips))
+                            foreach (var terminalStrip in circuit._f2031_(_f2617_.TerminalStrips))
                             {
                                 yield return new TerminalStripToFlexListAdapter(Project, circuit, terminalStrip);
                             }
@@ -139,7 +139,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         for (var i = 0; i < circuits.Length; i++)
                         {
                             var circuit = circuits[i];
-                            foreach (var cable in circuit.GetComponents(_f2617_.Cables))
+                            foreach (var cable in circuit._f2031_(_f2617_.Cables))
                             {
                                 yield return new CableToFlexListAdapter(Project, circuit, cable);
                             }

@@ -84,7 +84,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
       {
         // A class with no prototype object gets no entry, so properties of its selected objects
         // are never collected.
-        IFlexListObject dummyObject = rootObject.GetDummyObjectFor(new CFlexListObjectClassName(objClassName));
+        IFlexListObject dummyObject = rootObject.GetDummyObjectFor(new FlexListObjectClassQuery(objClassName));
         if (dummyObject != null)
           m_ObjectClassProperties.Add(dummyObject.ObjectClass, new FlexListPropertiesCollection(dummyObject.GetSupportedProperties()));
       }

@@ -126,10 +126,10 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 			| System.Windows.Forms.AnchorStyles.Left) 
 			| System.Windows.Forms.AnchorStyles.Right)));
 			this.flexListPropertiesListView.FullRowSelect = true;
-			this.flexListPropertiesListView.m_ListDefinition = null;
+			this.flexListPropertiesListView.ListDefinition = null;
 			this.flexListPropertiesListView.Location = new System.Drawing.Point(3, 49);
 			this.flexListPropertiesListView.Name = "flexListPropertiesListView";
-			this.flexListPropertiesListView.m_SelectedObject = null;
+			this.flexListPropertiesListView.Selection = null;
 			this.flexListPropertiesListView.Size = new System.Drawing.Size(244, 248);
 			this.flexListPropertiesListView.TabIndex = 1;
 			this.flexListPropertiesListView.UseCompatibleStateImageBehavior = false;

@@ -21,7 +21,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 				if (_mListDefinition != null)
 					_mListDefinition.ObjectSelectionChanged -= new EventHandler(this.m_ListDefinition_ObjectSelectionChanged);
 				_mListDefinition = value;
-				this.flexListPropertiesListView.m_ListDefinition = _mListDefinition;
+				this.flexListPropertiesListView.ListDefinition = _mListDefinition;
 				if (value != null)
 					_mListDefinition.ObjectSelectionChanged += new EventHandler(this.m_ListDefinition_ObjectSelectionChanged);
 				this.UpdateView();
@@ -38,7 +38,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 			}
 			set {
 				_mSelectedObject = value;
-				this.flexListPropertiesListView.m_SelectedObject = _mSelectedObject;
+				this.flexListPropertiesListView.Selection = _mSelectedObject;
 				this.UpdateView();
 			}
 		}
@@ -190,7 +190,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 					if (this.m_ListDefinition.IsGroupable) {
 						// Enable
 						this.checkBoxGroup.Enabled = true;
-						this.checkBoxGroup.Checked = this.m_ListDefinition.RegroupOnColumns;
+						this.checkBoxGroup.Checked = this.m_ListDefinition.GroupResult;
 					}
 					else {
 						// Disable
@@ -286,7 +286,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 		}
 
 		private SourceGrid.Cells.ICell CreateColumnID(FlexListColumnProperties column) {
-			string colId = (column == null) ? "" : column.ID;
+			string colId = (column == null) ? "" : column.Heading;
 			var cell = new SourceGrid.Cells.Cell(colId, this.cellEditorString);
 			cell.View = new DisplayHandler.CellController(cell);
 			return cell;
@@ -321,7 +321,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
                 SourceGrid.Cells.ICellVirtual[] cells = this.grid.GetCellsAtRow(row);
 
 				if (cells.Length > 1 && cells[1] != null) {
-					column.ID = (string)((SourceGrid.Cells.Cell)cells[1]).Value;
+					column.Heading = (string)((SourceGrid.Cells.Cell)cells[1]).Value;
 				}
 				if (cells.Length > 3 && cells[3] != null) {
 					column.Visible = (bool)((SourceGrid.Cells.Cell)cells[3]).Value;
@@ -388,8 +388,8 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 					return;
 
 				if (this.m_ListDefinition != null) {
-					this.m_ListDefinition.RegroupOnColumns = this.checkBoxGroup.Checked;
-					if (this.m_ListDefinition.RegroupOnColumns) {
+					this.m_ListDefinition.GroupResult = this.checkBoxGroup.Checked;
+					if (this.m_ListDefinition.GroupResult) {
 						// Turning grouping on gives every column without a function the first
 						// value, "group", so no column is left undefined.
 						foreach (FlexListColumnProperties c in this.m_ListDefinition.View.Columns) {
@@ -433,7 +433,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 				// Otherwise the multi-level dialog gets the whole definition and the selected
 				// object.
 				if (this.m_ListDefinition.IsGroupable) {
-					using (FlexListSortingDialog sortingDialog = new FlexListSortingDialog(this.m_ListDefinition.View)) {
+					using (FlexListSortingSimpleDialog sortingDialog = new FlexListSortingSimpleDialog(this.m_ListDefinition.View)) {
 						sortingDialog.ShowDialog();
 					}
 				}

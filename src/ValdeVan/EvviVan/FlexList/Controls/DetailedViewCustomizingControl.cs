@@ -8,7 +8,7 @@ using ValdeVan.Common;
 using ValdeVan.EvviVan.Table.Base;
 using ValdeVan.EvviVan.Table.Controls;
 using ValdeVan.EvviVan.FlexList.Base;
-using SharedResources = FTLib.SharedResources;
+using SharedResources = GalriVia.SharedResources;
 
 #endregion // Using directives
 
@@ -124,7 +124,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 			}
 			set {
 				m_ObjectClassification = value;
-				flexListPropertiesListView.ObjectClassification = m_ObjectClassification;
+				flexListPropertiesListView.Selection = m_ObjectClassification;
 
 				UpdateView();
 			}
@@ -170,7 +170,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 				// swallowed.
 				flexListPropertiesListView.Columns[0].DisplayIndex = 1;
 				flexListPropertiesListView.Columns[1].DisplayIndex = 0;
-				tableFormattingToolstrip.Table = tableView;
+				tableFormattingToolstrip.TableView = tableView;
 			}
 			catch(Exception /*ex*/) 
 			{
@@ -189,7 +189,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 
 				if(m_CommandManager != null)
 				{
-					tableFormattingToolstrip.Table = tableView;
+					tableFormattingToolstrip.TableView = tableView;
 					tableView.CommandManager.CommandExecuted -= okToCloseTable_CommandExecuted;
 					tableView.CommandManager.CommandExecuted += okToCloseTable_CommandExecuted;
 				}
@@ -234,7 +234,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 
 				if(m_ListDefinition != null && m_ListDefinition.View != null) {
 					// When present, the header is item 0, so the odd and even rows follow it.
-					RowType rowHeader = new RowType(m_ListDefinition.View.NameOfHeaderStyle, "~HeaderRows");
+					RowType rowHeader = new RowType(m_ListDefinition.View.HeaderStyle, "~HeaderRows");
 					comboBoxRowSelection.Items.Add(rowHeader);
 				}
 
@@ -252,9 +252,9 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 				} else {
 					// With no usable class the combo stays empty and setting index 0 throws; the
 					// catch swallows it and EndUpdate below still runs.
-					Results<FlexListObjectClass> result = m_ListDefinition.ObjectClassDefinitions.GetObjectClassDefinitions(ObjectClassification);
-					foreach(Result<FlexListObjectClass> res in result) {
-						if(!res.Error) {
+					ValdeVan.Common.ITree<FlexListObjectClass> result = m_ListDefinition.ObjectSelection.GetObjectClassDefinitions(ObjectClassification);
+					foreach(ValdeVan.Common.ITree<FlexListObjectClass> res in result) {
+						if(!res.IsEndNode) {
 							RowType row = new RowType(res.Data.Name, res.Data.DisplayName);
 							if(!comboBoxRowSelection.Items.Contains(row)) comboBoxRowSelection.Items.Add(row);
 						}
@@ -282,12 +282,12 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 				CellStyle rowStyle = GetCurrentRowStyle();
 				// Transparent marks a row as uncoloured. ARGB values are compared because Color
 				// equality also compares the colour's name and kind.
-				if (rowStyle != null && rowStyle.BackgroundColor.ToArgb() != Color.Transparent.ToArgb())
+				if (rowStyle != null && rowStyle.FillColor.ToArgb() != Color.Transparent.ToArgb())
 				{
 					// set the color-selection-control to the row-color and activate it
 					checkBoxColoring.Checked = true;
 					colorControlRowBackgroundColor.Enabled = true;
-					colorControlRowBackgroundColor.color = rowStyle.BackgroundColor;
+					colorControlRowBackgroundColor.color = rowStyle.FillColor;
 				}
 				else 
 				{
@@ -295,7 +295,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 					colorControlRowBackgroundColor.Enabled = false;
 					// Presets the disabled picker, LightGray for the header and WhiteSmoke
 					// otherwise, so ticking the box applies that colour at once.
-					if(rowStyle != null && string.Equals(rowStyle.Name, m_ListDefinition.View.NameOfHeaderStyle)) colorControlRowBackgroundColor.color = RowLight;
+					if(rowStyle != null && string.Equals(rowStyle.Name, m_ListDefinition.View.HeaderStyle)) colorControlRowBackgroundColor.color = RowLight;
 					else colorControlRowBackgroundColor.color = RowDark;
 				}
 			}
@@ -353,8 +353,8 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 				CellStyle rowStyle = GetCurrentRowStyle();
 				// Unticking stores Transparent, which the check in
 				// UpdateCheckBoxAndColorControlState reads as uncoloured.
-				if(checkBoxColoring.Checked) rowStyle.BackgroundColor = colorControlRowBackgroundColor.color;
-				else rowStyle.BackgroundColor = Color.Transparent;
+				if(checkBoxColoring.Checked) rowStyle.FillColor = colorControlRowBackgroundColor.color;
+				else rowStyle.FillColor = Color.Transparent;
 				UpdateView();
 			} catch(Exception /*ex*/) {
 			}
@@ -365,7 +365,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 			if(m_UpdateControlSuspended) return;
 			try {
 				CellStyle rowStyle = GetCurrentRowStyle();
-				rowStyle.BackgroundColor = colorControlRowBackgroundColor.color;
+				rowStyle.FillColor = colorControlRowBackgroundColor.color;
 
 				UpdateView();
 			} catch(Exception /*ex*/) {
@@ -399,7 +399,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 		private System.Windows.Forms.ComboBox comboBoxRowSelection;
 		private System.Windows.Forms.CheckBox checkBoxColoring;
 		private System.Windows.Forms.Panel panelRowColoring;
-		private LineCtrls.ColorControl colorControlRowBackgroundColor;
+		private LineCtrls.ColorSelCombo colorControlRowBackgroundColor;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -420,7 +420,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 			this.groupBoxRowBackgroundColor = new System.Windows.Forms.GroupBox();
 			this.panelRowColoring = new System.Windows.Forms.Panel();
 			this.comboBoxRowSelection = new System.Windows.Forms.ComboBox();
-			this.colorControlRowBackgroundColor = new LineCtrls.ColorControl();
+			this.colorControlRowBackgroundColor = new LineCtrls.ColorSelCombo();
 			this.checkBoxColoring = new System.Windows.Forms.CheckBox();
 			this.tableView = new ValdeVan.EvviVan.Table.Controls.TableView();
 			this.tableFormattingToolstrip = new ValdeVan.EvviVan.Table.Controls.TableFormattingToolstrip();
@@ -462,7 +462,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 			this.flexListPropertiesListView.ListDefinition = null;
 			this.flexListPropertiesListView.Location = new System.Drawing.Point(3, 40);
 			this.flexListPropertiesListView.Name = "flexListPropertiesListView";
-			this.flexListPropertiesListView.ObjectClassification = null;
+			this.flexListPropertiesListView.Selection = null;
 			this.flexListPropertiesListView.Size = new System.Drawing.Size(151, 257);
 			this.flexListPropertiesListView.TabIndex = 2;
 			this.flexListPropertiesListView.UseCompatibleStateImageBehavior = false;
@@ -553,7 +553,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 			// 
 			// tableFormattingToolstrip
 			// 
-			this.tableFormattingToolstrip.Table = null;
+			this.tableFormattingToolstrip.TableView = null;
 			this.tableFormattingToolstrip.ImageScalingSize = new System.Drawing.Size(20, 20);
 			this.tableFormattingToolstrip.Location = new System.Drawing.Point(0, 0);
 			this.tableFormattingToolstrip.Name = "tableFormattingToolstrip";

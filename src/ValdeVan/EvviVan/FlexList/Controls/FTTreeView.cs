@@ -11,7 +11,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
     /// <summary>
     /// Provides method for automatic creation of circuit's tree in project window.
     /// </summary>
-    public class FTTreeView : BufferedTreeView, IEnumerable
+    public class FTTreeView : SmoothTreeView, IEnumerable
     {
         private ImageList _imageList;
 
@@ -212,7 +212,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                     {
                         FTCircuit circuit = (FTCircuit)sub.Parent.Tag;
                         long id = (long)sub.Tag;
-                        if (circuit.GetCircuitObject(id) == null)
+                        if (circuit._f21dc_(id) == null)
                         {
                             return true;
                         }
@@ -251,7 +251,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                     {
                         foreach (FTCircuit circuit in Tree.Circuits)
                         {
-                            string cap = circuit.caption;
+                            string cap = circuit._f2105_;
                             // A caption that starts with "~" is a resource key and is translated
                             // before it is shown.
                             if (cap.StartsWith("~"))
@@ -262,14 +262,14 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                             // protected circuit whose file exists, 5 protected circuit whose file
                             // is missing, 7 circuit with DoSim set.
                             if (_imageList != null)
-                                if (circuit.bProtected)
+                                if (circuit._f2103_)
                                     if (File.Exists(circuit.file_name))
                                         node.ImageIndex = node.SelectedImageIndex = 4;
                                     else
                                         node.ImageIndex = node.SelectedImageIndex = 5;
-                                else if (circuit.DoSim)
+                                else if (circuit._f2104_)
                                     node.ImageIndex = node.SelectedImageIndex = 7;
-                                else if (circuit.TypeOfCircuit == FTTreeNode.FTCircuitType.Projection
+                                else if (circuit._f210d_ == FTCircuit._f210c_._f2110_
                                     || ImageList.Images.Count<4)
                                     node.ImageIndex = node.SelectedImageIndex = 2;
                                 else

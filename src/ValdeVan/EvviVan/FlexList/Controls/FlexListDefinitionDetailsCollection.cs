@@ -3,7 +3,7 @@
 using System;
 using System.Collections.Generic;
 using ValdeVan.EvviVan.FlexList.Base;
-using SharedResources = FTLib.SharedResources;
+using SharedResources = GalriVia.SharedResources;
 
 #endregion // Using directives in which this project is interested
 

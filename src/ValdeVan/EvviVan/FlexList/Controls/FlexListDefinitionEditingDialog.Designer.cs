@@ -116,7 +116,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             // _objectSelectionControl
             // 
             this._objectSelectionControl.AutoSize = true;
-            this._objectSelectionControl.CurrentProject = null;
+            this._objectSelectionControl.FlexListObject = null;
             this._objectSelectionControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this._objectSelectionControl.ListDefinition = null;
             this._objectSelectionControl.Location = new System.Drawing.Point(3, 3);
@@ -137,9 +137,9 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             // 
             // _columnSelectionControl
             // 
-            this._columnSelectionControl.CurrentProject = null;
+            this._columnSelectionControl.m_SelectedObject = null;
             this._columnSelectionControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this._columnSelectionControl.ListDefinition = null;
+            this._columnSelectionControl.m_ListDefinition = null;
             this._columnSelectionControl.Location = new System.Drawing.Point(0, 0);
             this._columnSelectionControl.Name = "_columnSelectionControl";
             this._columnSelectionControl.Size = new System.Drawing.Size(952, 326);
@@ -157,7 +157,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             // 
             // _appearanceControl
             // 
-            this._appearanceControl.CurrentProject = null;
+            this._appearanceControl.ObjectClassification = null;
             this._appearanceControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this._appearanceControl.ListDefinition = null;
             this._appearanceControl.Location = new System.Drawing.Point(0, 0);

@@ -26,7 +26,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 
                 _nameAndCategoryControl.ListDefinition = _listDefinition;
                 _objectSelectionControl.ListDefinition = _listDefinition;
-                _columnSelectionControl.ListDefinition = _listDefinition;
+                _columnSelectionControl.m_ListDefinition = _listDefinition;
                 _appearanceControl.ListDefinition = _listDefinition;
             }
         }
@@ -38,9 +38,9 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             {
                 _currentProject = value;
 
-                _objectSelectionControl.CurrentProject = _currentProject;
-                _columnSelectionControl.CurrentProject = _currentProject;
-                _appearanceControl.CurrentProject = _currentProject;
+                _objectSelectionControl.FlexListObject = _currentProject;
+                _columnSelectionControl.m_SelectedObject = _currentProject;
+                _appearanceControl.ObjectClassification = _currentProject;
             }
         }
 

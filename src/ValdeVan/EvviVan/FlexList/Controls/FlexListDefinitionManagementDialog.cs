@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using ValdeVan.EvviVan.FlexList.Base;
-using ValdeVan.EvviVan.Generic;
 using ValdeVan.EvviVan.Table.Controls;
 using GalriVia;
 
@@ -417,8 +416,8 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 				{
 					using (var renameDialog = new FlexListDefinitionRenameDialog())
 					{
-						renameDialog.ListDefinitionViewer.DefineCategories(_listDefinitionDetailsCollection.GetCategories().ToArray());
-						renameDialog.ListDefinitionViewer.ListDefinition = _listDefinitionForPreview;
+						renameDialog.nameAndCategoryControl1.DefineCategories(_listDefinitionDetailsCollection.GetCategories().ToArray());
+						renameDialog.nameAndCategoryControl1.ListDefinition = _listDefinitionForPreview;
 						// Saving is skipped when OK is pressed without changing name or category.
 						if (renameDialog.ShowDialog() == DialogResult.OK &&
 							(!string.Equals(_listDefinitionForPreview.Name, selectedListDefinitionDetails.Name) ||
@@ -701,7 +700,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 			this._renameButton = new System.Windows.Forms.Button();
 			this._addButton = new System.Windows.Forms.Button();
 			this.splitter = new System.Windows.Forms.SplitContainer();
-			this.listTree = new ListTree();
+			this.listTree = new SmoothTreeView();
 			this.splitter.Panel1.SuspendLayout();
 			this.splitter.Panel2.SuspendLayout();
 			this.splitter.SuspendLayout();
@@ -918,7 +917,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 
 		#region Fields
 
-		private ListTree listTree;
+		private SmoothTreeView listTree;
 		private FlexListDefinitionDetailsCollection _listDefinitionDetailsCollection = new FlexListDefinitionDetailsCollection();
 		private bool _listManagement;
 		private FlexListDefinition _listDefinitionForPreview;

@@ -101,13 +101,13 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             // 
             // quickObjectSelectionControl
             // 
-            this.quickObjectSelectionControl.CircuitSelection = ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.CircuitSelectionMode.AllCircuits;
+            this.quickObjectSelectionControl.CircuitSelection = ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.CircuitSelectionType.AllCircuits;
             this.quickObjectSelectionControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.quickObjectSelectionControl.ListDefinition = null;
             this.quickObjectSelectionControl.Location = new System.Drawing.Point(3, 3);
             this.quickObjectSelectionControl.MinimumSize = new System.Drawing.Size(550, 300);
             this.quickObjectSelectionControl.Name = "quickObjectSelectionControl";
-            this.quickObjectSelectionControl.RootObject = null;
+            this.quickObjectSelectionControl.ListObject = null;
             this.quickObjectSelectionControl.SelectedCircuits = new long[0];
             this.quickObjectSelectionControl.Size = new System.Drawing.Size(896, 300);
             this.quickObjectSelectionControl.TabIndex = 0;
@@ -125,10 +125,10 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             // columnSelectionControl
             // 
             this.columnSelectionControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.columnSelectionControl.ListDefinition = null;
+            this.columnSelectionControl.m_ListDefinition = null;
             this.columnSelectionControl.Location = new System.Drawing.Point(0, 0);
             this.columnSelectionControl.Name = "columnSelectionControl";
-            this.columnSelectionControl.RootObject = null;
+            this.columnSelectionControl.m_SelectedObject = null;
             this.columnSelectionControl.Size = new System.Drawing.Size(902, 304);
             this.columnSelectionControl.TabIndex = 0;
             // 
@@ -148,13 +148,13 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             this.quickViewCustomizingControl.AdditionalLineSpaceFactor = 0D;
             this.quickViewCustomizingControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.quickViewCustomizingControl.FontSizeFactor = 1D;
-            this.quickViewCustomizingControl.ListDefinition = null;
+            this.quickViewCustomizingControl.Definition = null;
             this.quickViewCustomizingControl.Location = new System.Drawing.Point(0, 0);
             this.quickViewCustomizingControl.BaseFontSize = 0;
             this.quickViewCustomizingControl.MinimumSize = new System.Drawing.Size(550, 300);
             this.quickViewCustomizingControl.Name = "quickViewCustomizingControl";
             this.quickViewCustomizingControl.NumberOfLinesPerPage = 0;
-            this.quickViewCustomizingControl.RootObject = null;
+            this.quickViewCustomizingControl.FlexListObject = null;
             this.quickViewCustomizingControl.SelectedCircuits = null;
             this.quickViewCustomizingControl.Size = new System.Drawing.Size(902, 304);
             this.quickViewCustomizingControl.TabIndex = 0;
@@ -176,7 +176,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             this.geometricPropertiesControl.Anchor_Bottom = false;
             this.geometricPropertiesControl.Anchor_Right = false;
             this.geometricPropertiesControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.geometricPropertiesControl.anchor_none = false;
+            this.geometricPropertiesControl.IsScalarPoint = false;
             this.geometricPropertiesControl.Location = new System.Drawing.Point(3, 3);
             this.geometricPropertiesControl.MinimumSize = new System.Drawing.Size(550, 300);
             this.geometricPropertiesControl.Name = "geometricPropertiesControl";

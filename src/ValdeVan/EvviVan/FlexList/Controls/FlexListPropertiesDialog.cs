@@ -39,8 +39,8 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             set { listDefinition = value; 
                 UpdateTitle();
                 quickObjectSelectionControl.ListDefinition = listDefinition; 
-                columnSelectionControl.ListDefinition = listDefinition;
-                quickViewCustomizingControl.ListDefinition = listDefinition;
+                columnSelectionControl.m_ListDefinition = listDefinition;
+                quickViewCustomizingControl.Definition = listDefinition;
             }
         }
 
@@ -54,9 +54,9 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             get { return rootObject; }
             set { 
                 rootObject = value;
-                quickObjectSelectionControl.RootObject = rootObject;
-                columnSelectionControl.RootObject = rootObject;
-                quickViewCustomizingControl.RootObject = rootObject;
+                quickObjectSelectionControl.ListObject = rootObject;
+                columnSelectionControl.m_SelectedObject = rootObject;
+                quickViewCustomizingControl.FlexListObject = rootObject;
             }
         }
 
@@ -88,7 +88,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             set { if (value < 0 || value > 255) drawingLayer = 1; else drawingLayer = value; UpdateView(); }
         }
 
-        public QuickObjectSelectionControl.CircuitSelectionMode CircuitSelection
+        public QuickObjectSelectionControl.CircuitSelectionType CircuitSelection
         {
             get { return quickObjectSelectionControl.CircuitSelection; }
             set { quickObjectSelectionControl.CircuitSelection = value; }
@@ -320,7 +320,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 using (FlexListDefinitionEditingDialog dialog = new FlexListDefinitionEditingDialog(
                     location, listDefinition, rootObject))
                 {
-                    dialog.SelectPage(FlexListDefinitionEditingDialog.Page.ObjectSelection);
+                    dialog.SelectPage(FlexListDefinitionEditingDialog.EditPage.ObjectSelection);
                     // Only an OK result replaces the definition. The setter then updates the title
                     // and the child controls.
                     if (dialog.ShowDialog() == DialogResult.OK)
@@ -366,11 +366,11 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             {
                 // Null tells the preview to show all circuits. A one-element array restricts it to
                 // the current circuit.
-                if (this.CircuitSelection == QuickObjectSelectionControl.CircuitSelectionMode.SelectedCircuits)
+                if (this.CircuitSelection == QuickObjectSelectionControl.CircuitSelectionType.SelectedCircuits)
                     quickViewCustomizingControl.SelectedCircuits = this.SelectedCircuits;
-                if (CircuitSelection == QuickObjectSelectionControl.CircuitSelectionMode.AllCircuits)
+                if (CircuitSelection == QuickObjectSelectionControl.CircuitSelectionType.AllCircuits)
                     quickViewCustomizingControl.SelectedCircuits = null;
-                if (CircuitSelection == QuickObjectSelectionControl.CircuitSelectionMode.CurrentCircuit)
+                if (CircuitSelection == QuickObjectSelectionControl.CircuitSelectionType.CurrentCircuit)
                 {
                     // Only a project root with a real circuit ID can narrow to one circuit. A
                     // circuit root or ID -1 shows everything.
@@ -418,7 +418,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                     comboBoxDrawingLayer.SelectedIndex = 0;
 
                 // OK stays disabled while the geometry control reports anchor_none.
-                if (geometricPropertiesControl.anchor_none)
+                if (geometricPropertiesControl.IsScalarPoint)
                     buttonOK.Enabled = false;
                 else
                     buttonOK.Enabled = true;

@@ -136,7 +136,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 {
                     //fetch all available properties from the object evaluator via a collector
                     FlexListPropertiesCollector _collector = new FlexListPropertiesCollector();
-                    if (_collector.Collect(ListDefinition.ObjectEvaluator, Selection))
+                    if (_collector.Collect(ListDefinition.ObjectSelection, Selection))
                     {
                         //build new items from the collected data
                         foreach (FlexListObjectClass _class in _collector.ObjectClassProperties.Keys)

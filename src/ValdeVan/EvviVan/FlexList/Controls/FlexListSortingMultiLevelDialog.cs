@@ -125,12 +125,12 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 // is used as the level index.
                 SortedDictionary<int, string> mapLevelNameLists = new SortedDictionary<int, string>();
 
-                ValdeVan.Common.TreeNodeLevelData<FTTypes.FlexListObjectClass> listObjectClassDefs =
-                    m_FlexListDefinition.Listtext.GetObjectClassDefinitions(m_RootObject);
+                ValdeVan.Common.ITree<FTTypes.FlexListObjectClass> listObjectClassDefs =
+                    m_FlexListDefinition.ObjectSelection.GetObjectClassDefinitions(m_RootObject);
 
-                foreach (ValdeVan.Common.TreeNodeLevelData<FTTypes.FlexListObjectClass> objClassLevelDefinition in listObjectClassDefs)
+                foreach (ValdeVan.Common.ITree<FTTypes.FlexListObjectClass> objClassLevelDefinition in listObjectClassDefs)
                 {
-                    if (objClassLevelDefinition.IsDefault)
+                    if (objClassLevelDefinition.IsEndNode)
                     {
                         continue;
                     }
@@ -204,7 +204,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             {
                 if (m_FlexListView != null)
                 {
-                    sortCriteriaControl.SetAvailableColumnTitles(m_FlexListView.GetAllColumnHeadings());
+                    sortCriteriaControl.UpdateViewColumns(m_FlexListView.GetAllColumnHeadings());
 
                     if (m_Sorting == null)
                     {
@@ -229,7 +229,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                     // The top level has no parent to inherit from.
                     checkBoxInheritFromParent.Enabled = !(m_LevelShown == 0);
 
-                    this.sortCriteriaControl.CriteriaList = listLevel;
+                    this.sortCriteriaControl.SortCriteria = listLevel;
                     this.sortCriteriaControl.UpdateView();
                 }
             }

@@ -48,8 +48,8 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 		/// </summary>
 		public FlexListSortCriteriaList SortCriteriaList
 		{
-			get { return sortCriteriaControl1.SortCriteriaList; }
-			set { sortCriteriaControl1.SortCriteriaList = value; }
+			get { return sortCriteriaControl1.SortCriteria; }
+			set { sortCriteriaControl1.SortCriteria = value; }
 		}
 
 		#endregion
@@ -64,13 +64,13 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 			// initialize combo-box
 			if (m_FlexListView != null)
 			{
-				sortCriteriaControl1.UpdateAvailableColumns(m_FlexListView.GetAllColumnHeadings());
+				sortCriteriaControl1.UpdateViewColumns(m_FlexListView.GetAllColumnHeadings());
 
                 // load sorting criteria list for ListViewSortIndex '0' into the sortCriteriaControl
                 FlexListSortCriteriaList criteriaList = m_FlexListView.Sorting.GetCriteriaFor(0, false);
                 // The control edits the object returned by CreateCopy, not level 0 of the view's
                 // sorting. The view only changes in buttonOK_Click, so Cancel leaves it untouched.
-                sortCriteriaControl1.SortCriteriaList = criteriaList != null ? criteriaList.CreateCopy() : null;
+                sortCriteriaControl1.SortCriteria = criteriaList != null ? criteriaList.CreateCopy() : null;
                 sortCriteriaControl1.UpdateView();
             }
 		}
@@ -105,7 +105,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 				//Evaluate the sortcriterias of the sortCriteriaControl and
 				//create a list of columns to sort for.
 				m_FlexListView.Sorting.Levels.Clear();
-                m_FlexListView.Sorting.Levels.Add(0, sortCriteriaControl1.SortCriteriaList.CreateCopy());
+                m_FlexListView.Sorting.Levels.Add(0, sortCriteriaControl1.SortCriteria.CreateCopy());
 			}
 			catch (Exception)
 			{

@@ -78,7 +78,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
         private List<FlexListObjectClass> m_AllPossibleObjectClassesForChildRenList = null;
 
         private IContainer components = null;
-        private FlexTreeView treeViewSelectedObjects;
+        private SmoothTreeView treeViewSelectedObjects;
         private GroupBox groupBoxFilterCriteria;
         private Label label2;
         private Button buttonAddObject;
@@ -385,7 +385,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 {
                     ObjectSelector selection = GetSelectedObjectSelection();
 
-                    string selectedNodeName = selection != null ? selection.Selection.ObjectClassName : "";
+                    string selectedNodeName = selection != null ? selection.Selection.ObjectClass : "";
 
                     // With no node selected, the candidates are the classes supported directly by
                     // FlexListObject. With a node selected, they come from a dummy object of that
@@ -394,7 +394,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                         this.m_AllPossibleObjectClassesForChildRenList.AddRange(m_Selection.GetSupportedSubClasses());
                     else
                     {
-                        IFlexListObject retFlexListObject = m_Selection.GetDummyObjectFor(new AttributeObjectName(selectedNodeName));
+                        IFlexListObject retFlexListObject = m_Selection.GetDummyObjectFor(new FlexListObjectClassQuery(selectedNodeName));
 
                         // If no dummy object exists for the class, no candidates are added and the
                         // add button ends up disabled.
@@ -440,7 +440,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                     {
                         ObjectSelector selection = GetSelectedObjectSelection();
 
-                        FlexListObjectClass retClass = dlg.SelectedObjectClass;
+                        FlexListObjectClass retClass = dlg.SelectedClass;
 
                         if (this.ListDefinition != null)
                             if (selection == null)
@@ -559,7 +559,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 
             try
             {
-                AnswerContainer<FlexListObjectClass> dataForOS = selection.GetDataForOS(FlexListObject, /*toFilter*/false);
+                ValdeVan.Common.ITree<FlexListObjectClass> dataForOS = selection.CreateAbstractSelectionResult(FlexListObject, /*toFilter*/false);
                 string objectName = dataForOS.Data.DisplayName;
                 // The filtered marker is appended as a token before translating, so it goes
                 // through TransProg together with the name.
@@ -591,7 +591,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             this.label3 = new Label();
             this.panelMain = new Panel();
             this.labelNoPathSelected = new Label();
-            this.treeViewSelectedObjects = new FlexTreeView();
+            this.treeViewSelectedObjects = new SmoothTreeView();
             this.groupBoxFilterCriteria.SuspendLayout();
             this.panelMain.SuspendLayout();
             this.SuspendLayout();

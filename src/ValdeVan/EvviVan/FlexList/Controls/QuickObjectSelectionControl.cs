@@ -38,7 +38,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 		private System.Windows.Forms.RadioButton radioButtonOnlyThisCircuit;
 		private System.Windows.Forms.GroupBox groupBoxQuickFilter;
 		private System.Windows.Forms.Panel panelCircuitSelection;
-		private ProjectExplorerTreeView treeViewProjectExplorer;
+		private FTTreeView treeViewProjectExplorer;
 		private System.Windows.Forms.Panel panelGrid;
 		private SourceGrid.Grid grid;
 		private System.Windows.Forms.ImageList imageListForProjectExplorer;
@@ -267,7 +267,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 
 				List<String> operatorList = new List<string>();
 				foreach (FlexListFilterCriterion.Operators v in Enum.GetValues(typeof(FlexListFilterCriterion.Operators)))
-					operatorList.Add(FlexListFilterCriterion.GetOperatorText(v));
+					operatorList.Add(FlexListFilterCriterion.XmlOperator(v));
 
 				#endregion Create operator list
 
@@ -343,8 +343,8 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 				if (ListDefinition == null) return;
 
 				// Add quick filter criteria to grid
-				foreach (FlexListObjectSelection selection in ListDefinition.ObjectSelections)
-					foreach (FlexListObjectSelection.QuickFilterInfo quickFilterInfo in selection.GetQuickFilterCriteria(ListObject, null))
+				foreach (FlexListObjectSelection selection in ListDefinition.ObjectSelection)
+					foreach (FlexListObjectSelection.AbstractSelectionResultItem quickFilterInfo in selection.CreateAbstractSelectionResult(ListObject, null))
 						AddCriteriaToGrid(quickFilterInfo);
 
 				#region Handle DPI scaling
@@ -366,16 +366,16 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 		/// Appends one row for a criterion. A null info or a null criterion adds nothing, and null
 		/// value lists become an empty combo list.
 		/// </summary>
-		private void AddCriteriaToGrid(FlexListObjectSelection.QuickFilterInfo quickFilterInfo)
+		private void AddCriteriaToGrid(FlexListObjectSelection.AbstractSelectionResultItem quickFilterInfo)
 		{
 			try
 			{
 				if (quickFilterInfo == null) return;
-				if (quickFilterInfo.Criterion == null) return;
+				if (quickFilterInfo.Filter == null) return;
 
-				FlexListFilterCriterion criterion = quickFilterInfo.Criterion;
+				FlexListFilterCriterion criterion = quickFilterInfo.Filter;
 				List<String> quickFilterValues;
-				if (quickFilterInfo.QuickFilterValues != null) quickFilterValues = quickFilterInfo.QuickFilterValues;
+				if (quickFilterInfo.ValueList != null) quickFilterValues = quickFilterInfo.ValueList;
 				else quickFilterValues = new List<string>();
 
 				grid.RowsCount += 1;
@@ -390,25 +390,25 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 				grid[row, 0].AddController(SourceGrid.Cells.Controllers.Unselectable.Default);
 
 				// Column 1: Logic
-				grid[row, 1] = new SourceGrid.Cells.Cell(FlexListFilterCriterion.GetOperatorText(criterion.LogicOperator));
+				grid[row, 1] = new SourceGrid.Cells.Cell(FlexListFilterCriterion.XmlOperator(criterion.Operator1));
 				grid[row, 1].AddController(SourceGrid.Cells.Controllers.Unselectable.Default);
 
 				// Column 2: Left operand
 				SourceGrid.Cells.Editors.ComboBox attributeComboBoxEditor = new SourceGrid.Cells.Editors.ComboBox(typeof(String), quickFilterValues.ToArray(), false);
 				attributeComboBoxEditor.EditableMode = SourceGrid.EditableMode.SingleClick | SourceGrid.EditableMode.AnyKey | SourceGrid.EditableMode.Focus;
-				grid[row, 2] = new SourceGrid.Cells.Cell(criterion.LeftOperand, attributeComboBoxEditor);
+				grid[row, 2] = new SourceGrid.Cells.Cell(criterion.Value1, attributeComboBoxEditor);
 				grid[row, 2].AddController(filterGridController);
 				grid[row, 2].View = SourceGrid.Cells.Views.ComboBox.Default;
 
 				// Column 3: Logical operator & Column 4: Right operand (always attribute)
-				if (criterion.RightOperator != FlexListFilterCriterion.Operators.None)
+				if (criterion.Operator2 != FlexListFilterCriterion.Operators.Undefined)
 				{
 					// The operator combo editor is one shared instance created in
 					// CreateCellEditors for all rows.
-					grid[row, 3] = new SourceGrid.Cells.Cell(FlexListFilterCriterion.GetOperatorText(criterion.RightOperator), m_LogicComboBoxEditor);
+					grid[row, 3] = new SourceGrid.Cells.Cell(FlexListFilterCriterion.XmlOperator(criterion.Operator2), m_LogicComboBoxEditor);
 					grid[row, 3].AddController(SourceGrid.Cells.Controllers.Unselectable.Default);
 
-					grid[row, 4] = new SourceGrid.Cells.Cell(criterion.RightAttributeKey, attributeComboBoxEditor);
+					grid[row, 4] = new SourceGrid.Cells.Cell(criterion.Value2, attributeComboBoxEditor);
 					grid[row, 4].AddController(filterGridController);
 				}
 
@@ -427,7 +427,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 		{
 			if (selection.Filter != null)
 				foreach (FlexListFilterCriterion criterion in selection.Filter)
-					if (criterion.QuickSelection)
+					if (criterion.FastChangeable)
 						yield return criterion;
 
 			foreach (FlexListObjectSelection subSelection in selection.SubSelections)
@@ -451,7 +451,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 					FTProject project = m_ListObject.WrappedObject as FTProject;
 					if (project != null)
 					{
-						treeViewProjectExplorer.SetContents(project);
+						treeViewProjectExplorer.CreateTreeView(project);
 						CheckAllTreeNodes(treeViewProjectExplorer.Nodes);
 					}
 					else if (m_CircuitSelection == CircuitSelectionType.CurrentCircuit)
@@ -616,7 +616,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 			this.panelMain = new System.Windows.Forms.Panel();
 			this.groupBoxIncludedCircuits = new System.Windows.Forms.GroupBox();
 			this.panelCircuitSelection = new System.Windows.Forms.Panel();
-			this.treeViewProjectExplorer = new ProjectExplorerTreeView();
+			this.treeViewProjectExplorer = new FTTreeView();
 			this.radioButtonOnlyThisCircuit = new System.Windows.Forms.RadioButton();
 			this.radioButtonSelectedFiles = new System.Windows.Forms.RadioButton();
 			this.radioButtonAllCircuits = new System.Windows.Forms.RadioButton();
@@ -802,10 +802,10 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 					int rowIndex = sender.Position.Row;
 					SourceGrid.Cells.ICellVirtual[] rowCells = sender.Grid.GetCellsAtRow(rowIndex);
 
-					if (rowCells.Length > 1 && rowCells[1] != null) m_Criterion.LogicOperator = FlexListFilterCriterion.GetOperatorFromText((String)((SourceGrid.Cells.Cell)rowCells[1]).Value);
-					if (rowCells.Length > 2 && rowCells[2] != null) m_Criterion.LeftOperand = (String)((SourceGrid.Cells.Cell)rowCells[2]).Value;
-					if (rowCells.Length > 3 && rowCells[3] != null) m_Criterion.RightOperator = FlexListFilterCriterion.GetOperatorFromText((String)((SourceGrid.Cells.Cell)rowCells[3]).Value);
-					if (rowCells.Length > 4 && rowCells[4] != null) m_Criterion.RightAttributeKey = (String)((SourceGrid.Cells.Cell)rowCells[4]).Value;
+					if (rowCells.Length > 1 && rowCells[1] != null) m_Criterion.Operator1 = FlexListFilterCriterion.LocalOperator((String)((SourceGrid.Cells.Cell)rowCells[1]).Value);
+					if (rowCells.Length > 2 && rowCells[2] != null) m_Criterion.Value1 = (String)((SourceGrid.Cells.Cell)rowCells[2]).Value;
+					if (rowCells.Length > 3 && rowCells[3] != null) m_Criterion.Operator2 = FlexListFilterCriterion.LocalOperator((String)((SourceGrid.Cells.Cell)rowCells[3]).Value);
+					if (rowCells.Length > 4 && rowCells[4] != null) m_Criterion.Value2 = (String)((SourceGrid.Cells.Cell)rowCells[4]).Value;
 				}
 				catch (Exception)
 				{

@@ -69,6 +69,12 @@ namespace ValdeVan.EvviVan.FlexList.Controls
         }
 
         /// <summary>
+        /// Base font size (points) of the list; the dialog stores it here with the other
+        /// presentation settings.
+        /// </summary>
+        public int BaseFontSize { get; set; }
+
+        /// <summary>
         /// Clamped to 0.01..10.0, the same range as the font up-down's 1..1000 percent. For
         /// example, 150 % is stored as 1.5, and 2000 % is stored as 10.0.
         /// </summary>

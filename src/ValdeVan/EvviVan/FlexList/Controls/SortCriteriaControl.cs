@@ -228,7 +228,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
         /// Grid row n shows SortCriteria[n - 1], because row 0 is the single fixed header row. The
         /// button handlers rely on this mapping.
         /// </summary>
-        private void AddCriteriaToGrid(FlexListSortCriterion criterion)
+        private void AddCriteriaToGrid(FlexListSortCriteria criterion)
         {
             try
             {
@@ -263,7 +263,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             return rowHeader;
         }
 
-        private Cell CreateColumnCell(FlexListSortCriterion criterion)
+        private Cell CreateColumnCell(FlexListSortCriteria criterion)
         {
             var column = "";
             // An index outside the view columns shows an empty cell, which UpdateData later drops.
@@ -276,7 +276,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             };
         }
 
-        private ICell CreateDescendingCell(FlexListSortCriterion criterion)
+        private ICell CreateDescendingCell(FlexListSortCriteria criterion)
         {
             return new Cell(criterion.Descending ? m_SortOrder[1] : m_SortOrder[0], _cmbOrder)
             {
@@ -284,7 +284,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             };
         }
 
-        private ICell CreateSortOrderCell(FlexListSortCriterion criterion)
+        private ICell CreateSortOrderCell(FlexListSortCriteria criterion)
         {
             return new Cell(GetSortMethodString(criterion.SortOrder), _cmbMethod)
             {
@@ -305,7 +305,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 SortCriteria.Clear();
                 for (int row = grid.FixedRows; row < grid.RowsCount; row++)
                 {
-                    FlexListSortCriterion criteria = GetCriteriaFromGrid(row);
+                    FlexListSortCriteria criteria = GetCriteriaFromGrid(row);
                     if (criteria != null)
                         SortCriteria.Add(criteria);
                 }
@@ -316,10 +316,10 @@ namespace ValdeVan.EvviVan.FlexList.Controls
         }
 
         /// <summary>
-        /// Generates the FlexListSortCriterion from the active row in the grid
+        /// Generates the FlexListSortCriteria from the active row in the grid
         /// </summary>
         /// <param name="row">Row Number to query, 0 based</param>
-        private FlexListSortCriterion GetCriteriaFromGrid(int row)
+        private FlexListSortCriteria GetCriteriaFromGrid(int row)
         {
             try
             {
@@ -352,7 +352,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 
                 if (columnIndex != -1)
                 {
-                    var sortCriterion = new FlexListSortCriterion(columnIndex, descending, sortMethod);
+                    var sortCriterion = new FlexListSortCriteria(columnIndex, descending, sortMethod);
                     return sortCriterion;
                 }
             }
@@ -379,7 +379,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             try
             {
                 // A new criterion uses column index 0 and is appended as the last sort level.
-                SortCriteria.Add(new FlexListSortCriterion(0));
+                SortCriteria.Add(new FlexListSortCriteria(0));
                 UpdateView();
             }
             catch (Exception)

@@ -13,7 +13,7 @@ namespace ValdeVan.EvviVan.Table.Base {
     private Dictionary<long, FTCircuit> m_ComponentCircuits;
 
     private bool m_HasLoadedTranslationTable = false;
-    private SharedResources.TranslationTable m_TranslationTable;
+    private SharedResources._c11f_ m_TranslationTable;
 
     private FTProject m_CurrentProject;
     private FTCircuit m_CurrentCircuit;
@@ -85,9 +85,9 @@ namespace ValdeVan.EvviVan.Table.Base {
       }
 
       try {
-        if (m_TranslationTable != null && m_TranslationTable.HashTable != null) {
-          if (m_TranslationTable.HashTable.ContainsKey(textId)) {
-            return m_TranslationTable.HashTable[textId];
+        if (m_TranslationTable != null && m_TranslationTable._f190f_ != null) {
+          if (m_TranslationTable._f190f_.ContainsKey(textId)) {
+            return m_TranslationTable._f190f_[textId];
           }
         }
       } catch (Exception) {}
@@ -100,7 +100,7 @@ namespace ValdeVan.EvviVan.Table.Base {
         // The table is cleared first, so if the search throws, ResolveTextId returns null
         // afterwards. The flag keeps its value from construction.
         m_TranslationTable = null;
-        m_TranslationTable = SharedResources.SearchForTranslationTableFileForProject(m_CurrentCircuit, m_CurrentProject);
+        m_TranslationTable = SharedResources._f2595_(m_CurrentCircuit, m_CurrentProject);
       } catch (Exception) {}
     }
 
@@ -128,7 +128,7 @@ namespace ValdeVan.EvviVan.Table.Base {
         m_HasLoadedTranslationTable = false;
 
         // Attempt to load the translation table
-        SharedResources.TranslationTable translationTable = SharedResources.SearchForTranslationTableFileForProject(m_CurrentCircuit, m_CurrentProject);
+        SharedResources._c11f_ translationTable = SharedResources._f2595_(m_CurrentCircuit, m_CurrentProject);
 
         if (translationTable != null) {
           // A valid translation table was loaded

@@ -83,7 +83,7 @@ namespace ValdeVan.EvviVan.Table.Base
     public interface IUndoableCommand : ICommand
     {
         /// <summary>
-        /// Only ICommand adds Undo. An ISimpleCommand cannot be undone through these interfaces.
+        /// Only IUndoableCommand adds Undo. An ICommand cannot be undone through these interfaces.
         /// </summary>
         void Undo();
     }
@@ -98,7 +98,7 @@ namespace ValdeVan.EvviVan.Table.Base
         event EventHandler CommandExecuted;
 
         /// <summary>
-        /// Takes ISimpleCommand, so commands without Undo can also be passed to the stack.
+        /// Takes ICommand, so commands without Undo can also be passed to the stack.
         /// </summary>
         void ExecuteCommand(ICommand command);
         void Undo();

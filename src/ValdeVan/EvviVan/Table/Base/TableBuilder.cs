@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 
-using ValdeVan.EvviVan.Table.Base.ReferenceLinks;
 using GalriVia;
 
 namespace ValdeVan.EvviVan.Table.Base

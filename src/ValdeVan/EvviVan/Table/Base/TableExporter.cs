@@ -210,7 +210,7 @@ namespace ValdeVan.EvviVan.Table.Base
               // becomes row 3.
               Position newPos = offset.Offset(-1 * exportParams.StartRow, columnOffset);
 
-              TableCell cell = marcusTable._f3c10_(newPos.Row, newPos.Column);
+              TableCell cell = marcusTable.getCell(newPos.Row, newPos.Column);
               CellText tcCell = cell as CellText;
               // Only text cells in the exported table get the reference string; other cell kinds
               // are skipped.
@@ -251,21 +251,21 @@ namespace ValdeVan.EvviVan.Table.Base
       // change line "height"
       if (exportParams.AdditionalLineSpaceFacor != 0)
       {
-        marcusTable._f3c2e_(exportParams.AdditionalLineSpaceFacor);
+        marcusTable.addToLineSpace(exportParams.AdditionalLineSpaceFacor);
         scaled = true;
       }
 
       // change cell width
       if (exportParams.AdditionalCellSpaceFactor != 0)
       {
-        marcusTable._f3c30_(exportParams.AdditionalCellSpaceFactor);
+        marcusTable.addToCellSpace(exportParams.AdditionalCellSpaceFactor);
         scaled = true;
       }
 
       // change font size
       if (exportParams.FontSizeFactor != 1)
       {
-        marcusTable._f3c32_(exportParams.FontSizeFactor);
+        marcusTable.recalcFontSize(exportParams.FontSizeFactor);
         scaled = true;
       }
 

@@ -8,4 +8,11 @@ namespace ValdeVan.EvviVan.Table.Controls
     /// Delegate event for an SubComponentIdChangedArgs EventHandler
     /// </summary>
     public delegate void SubComponentIdChangedEventHandler(object sender, SubComponentIdChangedArgs e);
+
+    /// <summary>
+    /// Event data of a change of a sub component id.
+    /// </summary>
+    public class SubComponentIdChangedArgs : EventArgs
+    {
+    }
 }

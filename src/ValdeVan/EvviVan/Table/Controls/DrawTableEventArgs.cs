@@ -6,4 +6,11 @@ namespace ValdeVan.EvviVan.Table.Controls
     /// Delegate event for an ParentChangedEventArgs EventHandler
     /// </summary>
     public delegate void ParentChangedEventHandler(object sender, ParentChangedEventArgs e);
+
+    /// <summary>
+    /// Event data of a change of the parent.
+    /// </summary>
+    public class ParentChangedEventArgs : EventArgs
+    {
+    }
 }

@@ -33,7 +33,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 		private FTCircuit _currentCircuit;
 		private string _s_dbindex;
 		private string _s_custom_language_str;
-		private ManageDataBase.ManageTranslationsDialog _manageTranslationsDialog;
+		private ManageDataBase._c98_ _manageTranslationsDialog;
 
 		private bool _ws_is_db_translation = false;
 		private ReferencesResolverForProjects _referencesResolver = null;
@@ -232,7 +232,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 				FTCircuit currentCircuit, 
 				string _s_working_dir, 
 				string customLanguage, 
-				ManageDataBase.ManageTranslationsDialog manageTranslationsDialog,
+				ManageDataBase._c98_ manageTranslationsDialog,
 				SetChangedFlagCallBackDelegate setChangedFlagCallBack)
 		{
 			//
@@ -273,7 +273,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 			// are assigned.
 			this._referencesResolver = new ReferencesResolverForProjects(_currentProject, _currentCircuit);
 			if (this._referencesResolver != null)
-				this._ws_is_db_translation = this._referencesResolver._ws_is_db_referenced_to_translation;
+				this._ws_is_db_translation = this._referencesResolver.HasLoadedTranslationTable;
 
 			// Handlers go on last, so focus and command events raised while the table is being
 			// installed do not run UpdateView early.
@@ -342,7 +342,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 			this.geometricPropertiesControl1.Changed +=
 				new EventHandler(this.geometricPropertiesControl1_Changed);
 			this.tableView1.FocusCellChanged +=
-				new TableView.FocusCellChangedHandler(this.tableView1_FocusCellChanged);
+				new TableView.FocusCellEventHandler(this.tableView1_FocusCellChanged);
 			this.tableView1.BeforeUpdateTableBitmap +=
 				new System.EventHandler(this.tableView1_BeforeUpdateTableBitmap);
 
@@ -471,7 +471,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 			{
 				// References are resolved before each bitmap rebuild so evaluated cells show
 				// current attribute values.
-				this._referencesResolver.ResolveReferencesForEvaluatedTable();
+				this._referencesResolver.CollectReferences();
 				this.tableView1.RefsResolver = this._referencesResolver;
 			}
 		}
@@ -490,7 +490,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 				//show dialog window
 				if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
-					String selectedPredefinedVariable = dlg.strSelectedPredefinedVariable;
+					String selectedPredefinedVariable = dlg.SelectedVariable;
 					if (!string.IsNullOrEmpty(selectedPredefinedVariable))
 					{
 						//write back
@@ -520,7 +520,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 				{
 					currentContent = this.tableView1.CurrentCell.Content as string;
 					TextCell tmpCell = this.tableView1.CurrentCell as TextCell;
-					if ((tmpCell != null) && tmpCell.IsAttributeLink)
+					if ((tmpCell != null) && tmpCell.IsLink)
 						selectedComponentRefNo = tmpCell.GetLinkReference(0);
 				}
 						
@@ -542,7 +542,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 				//show dialog window
 				if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
-					String selectedAttribName = dlg.selectedAttribName;
+					String selectedAttribName = dlg._f6d_;
 					if (!string.IsNullOrEmpty(selectedAttribName))
 					{
 						//get only the name (without component)
@@ -552,7 +552,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 						// instead.
 						if (selectedAttribName.StartsWith("."))
 							selectedAttribName = selectedAttribName.Substring(1);
-						long[] selectedComponentRefNos = new long[] { dlg.selectedComponentRefNo };
+						long[] selectedComponentRefNos = new long[] { dlg._f91c_ };
 						//write back
 						this.tableView1.ChangeCellContent(this.tableView1.CurrentCell.Position, selectedAttribName, true, selectedComponentRefNos);
 					}
@@ -769,7 +769,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 
 					// A cell does not keep both an attribute link and a picture, so turning the
 					// link on drops the picture.
-					if (this.tableView1.CurrentCell.IsAttributeLink && 
+					if (this.tableView1.CurrentCell.IsLink && 
 						this.tableView1.CurrentCell.BackgroundImage != null)
 						this.tableView1.RemoveBackgroundImageAndChangeCellContent(this.tableView1.CurrentCell.Position, null);
 				}
@@ -824,7 +824,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 				this.checkBoxIsAttributeLink.Enabled = (this.tableView1.CurrentCell != null);
 				// Because of the guard, setting Checked here does not toggle the cell's link
 				// state. It only repositions the checkbox and enables or disables its group.
-				this.checkBoxIsAttributeLink.Checked = (this.tableView1.CurrentCell != null) && (this.tableView1.CurrentCell.IsAttributeLink);
+				this.checkBoxIsAttributeLink.Checked = (this.tableView1.CurrentCell != null) && (this.tableView1.CurrentCell.IsLink);
 				#endregion
 
 				#region Image references
@@ -839,7 +839,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 						
 						if (cell.BackgroundImage != null)
 						{
-							if (cell.BackgroundImage.DoesUseEmbedded)
+							if (cell.BackgroundImage.IsBinaryRef)
 							{
 								this.textBoxCellContents.Text = "";
 								this.textBoxCellContents.Enabled = false;
@@ -853,8 +853,8 @@ namespace ValdeVan.EvviVan.Table.Controls
 							// The checkbox is checked while the picture is kept as an external
 							// file. Once a picture is embedded, the checkbox is disabled, so this
 							// dialog switches only from file to embedded.
-							this.checkBoxEmbedPictureFile.Checked = !cell.BackgroundImage.DoesUseEmbedded;
-							this.checkBoxEmbedPictureFile.Enabled = !cell.BackgroundImage.DoesUseEmbedded;
+							this.checkBoxEmbedPictureFile.Checked = !cell.BackgroundImage.IsBinaryRef;
+							this.checkBoxEmbedPictureFile.Enabled = !cell.BackgroundImage.IsBinaryRef;
 						}
 						else
 						{
@@ -1282,7 +1282,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 			// 
 			// tableFormattingToolstrip
 			// 
-			this.tableFormattingToolstrip.CellView = this.tableView1;
+			this.tableFormattingToolstrip.TableView = this.tableView1;
 			this.tableFormattingToolstrip.Location = new System.Drawing.Point(3, 3);
 			this.tableFormattingToolstrip.Name = "tableFormattingToolstrip";
 			this.tableFormattingToolstrip.Size = new System.Drawing.Size(796, 25);

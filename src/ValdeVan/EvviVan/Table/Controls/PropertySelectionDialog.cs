@@ -176,7 +176,7 @@ namespace ValdeVan.EvviVan.Table.Controls
                 this.listViewVariables.Items.Clear();
                 if (GalriVia.SharedResources._f25b2_ != null)
                 {
-                    foreach (GalriVia.SharedResources._s1a_ entry in GalriVia.SharedResources._f25b2_)
+                    foreach (GalriVia.SharedResources.TextVariable entry in GalriVia.SharedResources._f25b2_)
                     {
                         ListViewItem listViewItem = new ListViewItem(GalriVia.SharedResources.TransProg(entry.descr));
                         // The raw variable name goes in the second column; buttonSelect_Click
