@@ -33,7 +33,7 @@ namespace EvviVan
                     bearPoints[0].X = physVal1;
                     bearPoints[0].Y = physVal2;
                     UpdateResistance();
-                    chart2D.DrawingCanvas.Redraw();
+                    chart2D.DrawingCanvas.RefreshPanel();
                 }
             }
             catch { }
@@ -73,7 +73,7 @@ namespace EvviVan
                 double phys1 = flowRateControlX.Parameter.unit.GetUnitValue(x, flowRateControlX.Parameter.moUnit.GetUnitString());
                 double r = kD2.Parameter.GetMoUnitValue();
                 double mo2 = r * phys1 * phys1;
-                double phys2 = GalriVia.FTConvert.Value2Value(mo2, GalriVia.FTConvert.GetMoUnitCategory(pressureControlY.Parameter.moUnit.GetUnitString()), pressureControlY.Parameter.unit.GetUnitString());
+                double phys2 = GalriVia.FTConvert.Value2Value(mo2, GalriVia.FTConvert._f3011_(pressureControlY.Parameter.moUnit.GetUnitString()), pressureControlY.Parameter.unit.GetUnitString());
                 return phys2;
             }
             catch { }
@@ -93,8 +93,8 @@ namespace EvviVan
                     // Flow and pressure can only be edited while exactly one point is selected.
                     // Any other selection count locks both fields.
                     flowRateControlX.ValueEditable = pressureControlY.ValueEditable = true;
-                    flowRateControlX.Update(points[0].X, false);
-                    pressureControlY.Update(points[0].Y, false);
+                    flowRateControlX.SetMoUnitValue(flowRateControlX.Parameter.unit.GetUnitValue(points[0].X, flowRateControlX.Parameter.moUnit.GetUnitString()));
+                    pressureControlY.SetMoUnitValue(pressureControlY.Parameter.unit.GetUnitValue(points[0].Y, pressureControlY.Parameter.moUnit.GetUnitString()));
                     UpdateResistance();
                 }
                 else flowRateControlX.ValueEditable = pressureControlY.ValueEditable = false;
@@ -111,19 +111,19 @@ namespace EvviVan
         {
             // Replaces every existing point with the new one, so the chart always holds at most
             // one point.
-            chart2D.SetBearPoints(new List<Canvas.BearPoint>() { e.Point });
+            chart2D.SetBearPoints(new List<Canvas.BearPoint>() { e.CurrentBearPoint });
         }
 
-        private void canvas_MouseMove(object sender, Canvas.Canvas.CanvasMouseEventArgs e)
+        private void canvas_MouseMove(object sender, Canvas.Canvas.CanvasMouseMoveEventArgs e)
         {
             try
             {
-                double x1 = e.X;
-                double y1 = e.Y;
-                if (e.DraggedPoint != null)
+                double x1 = e.PosXReal;
+                double y1 = e.PosYReal;
+                if (e.MovedBearPoint != null)
                 {
-                    x1 = e.DraggedPoint.X;
-                    y1 = e.DraggedPoint.Y;
+                    x1 = e.MovedBearPoint.X;
+                    y1 = e.MovedBearPoint.Y;
 
                     double phys1 = flowRateControlX.Parameter.unit.GetUnitValue(x1, flowRateControlX.Parameter.moUnit.GetUnitString());
                     // Uses the same clamp as UpdateResistance, so dragging a point onto the y axis
@@ -166,7 +166,7 @@ namespace EvviVan
                 var bearPoints = chart2D.GetBearPoints();
                 foreach (Canvas.BearPoint p in bearPoints)
                     p.X *= lambda;
-                chart2D.DrawingCanvas.Redraw();
+                chart2D.DrawingCanvas.RefreshPanel();
             }
             catch { }
         }
@@ -185,7 +185,7 @@ namespace EvviVan
                 var bearPoints = chart2D.GetBearPoints();
                 foreach (Canvas.BearPoint p in bearPoints)
                     p.Y *= lambda;
-                chart2D.DrawingCanvas.Redraw();
+                chart2D.DrawingCanvas.RefreshPanel();
             }
             catch { }
         }
@@ -196,7 +196,7 @@ namespace EvviVan
             {
                 // GetYValue reads kD2, so the curve follows each change of resistance after the
                 // next redraw.
-                chart2D.DrawingCanvas.GetYvalFunction = GetYValue; 
+                chart2D.DrawingCanvas.GetYValue = GetYValue; 
                 chart2D.DrawingCanvas.EventBearPointGetSelection += canvas_BearPointGetSelection;
                 chart2D.DrawingCanvas.EventBearPointLostSelection += canvas_BearPointLostSelection;
                 chart2D.DrawingCanvas.EventBearPointAdded += canvas_BearPointAdded;
@@ -208,9 +208,9 @@ namespace EvviVan
                 // The resistance field is read-only. It only changes through flow and pressure, by
                 // editing or by dragging.
                 kD2.ValueEditable = false;
-                chart2D.DrawingCanvas.PenCurve = GalriVia.SharedResources.CreatePen(System.Drawing.Color.Black, 1.0);
-                chart2D.DrawingCanvas.PenBearPoint = GalriVia.SharedResources.CreatePen(System.Drawing.Color.Black, 1.0);
-                chart2D.DrawingCanvas.PenSelectedBearPoint = GalriVia.SharedResources.CreatePen(System.Drawing.Color.Black, 1.0);
+                chart2D.DrawingCanvas.CurvePen = GalriVia.SharedResources._f25be_(System.Drawing.Color.Black, 1.0);
+                chart2D.DrawingCanvas.PenBearPoint = GalriVia.SharedResources._f25be_(System.Drawing.Color.Black, 1.0);
+                chart2D.DrawingCanvas.PenSelectedBearPoint = GalriVia.SharedResources._f25be_(System.Drawing.Color.Black, 1.0);
 
                 // Starts the pressure from the loaded flow and resistance so that the three values
                 // agree before the user changes anything.

@@ -385,10 +385,10 @@ namespace EvviVan
         {
             try
             {
-                FontSelectionDialog op = new FontSelectionDialog(textBoxDescription.Font);
+                FluidCharMap op = new FluidCharMap(textBoxDescription.Font);
                 
                 if (op.ShowDialog() == DialogResult.OK)
-                    textBoxDescription.AppendText(op.selectedCode);
+                    textBoxDescription.AppendText(op.char_selected);
             }
             catch { }
         }
@@ -470,7 +470,7 @@ namespace EvviVan
         private void toolStripButtonUserCut_Click(object sender, EventArgs e)
         {
             if (tabControlLables.SelectedTab == tabPageUserLabels)
-                FTLibrary.FTComponent.ComponentAttribute.CopyCutLabs(this.dataGridViewUserLab, true, false);
+                FTLibrary.FTComponent.ComponentAttribute._f2a1b_(this.dataGridViewUserLab, true, false);
             setUserLabStatus();
         }
 
@@ -478,7 +478,7 @@ namespace EvviVan
         private void toolStripButtonUserCopy_Click(object sender, EventArgs e)
         {
             if (tabControlLables.SelectedTab == tabPageUserLabels)
-                FTLibrary.FTComponent.ComponentAttribute.CopyCutLabs(this.dataGridViewUserLab, true, true);
+                FTLibrary.FTComponent.ComponentAttribute._f2a1b_(this.dataGridViewUserLab, true, true);
             setUserLabStatus();
 
         }
@@ -486,7 +486,7 @@ namespace EvviVan
         private void toolStripButtonUserDelete_Click(object sender, EventArgs e)
         {
             if (tabControlLables.SelectedTab == tabPageUserLabels)
-                FTLibrary.FTComponent.ComponentAttribute.CopyCutLabs(this.dataGridViewUserLab, false, true);
+                FTLibrary.FTComponent.ComponentAttribute._f2a1b_(this.dataGridViewUserLab, false, true);
             setUserLabStatus();
         }
 
@@ -496,11 +496,11 @@ namespace EvviVan
             if (tabControlLables.SelectedTab == tabPageUserLabels)
             {
 
-                string summary = circ.GetComponentSummary(prj);
+                string summary = circ._f212a_(prj);
                 DataGridViewCellStyle NoEditStyle = new System.Windows.Forms.DataGridViewCellStyle();
                 NoEditStyle.BackColor = System.Drawing.Color.FromKnownColor(System.Drawing.KnownColor.ControlLight);
 
-                FTLibrary.FTComponent.ComponentAttribute.PasteLabs(this.dataGridViewUserLab);
+                FTLibrary.FTComponent.ComponentAttribute._f2a1c_(this.dataGridViewUserLab);
 
                 try
                 {
@@ -514,13 +514,13 @@ namespace EvviVan
                             string resKey = dr.Cells[0].Value.ToString();
                             if (resKey.StartsWith("~"))
                             {
-                                dr.Cells[0].Value = GalriVia.SharedResources.TransProgSummary(resKey, summary);
+                                dr.Cells[0].Value = GalriVia.SharedResources._f259f_(resKey, summary);
                                 dr.Cells[0].ReadOnly = true;
                                 dr.Cells[0].Style = NoEditStyle;
                             }
                         }
                         foreach (DataGridViewCell dc in dr.Cells)
-                            PrepareUserLabel(dc);
+                            _f9a8_(dc);
                     }
                 }
                 catch { }
@@ -558,7 +558,7 @@ namespace EvviVan
         private void toolStripButtonDKICopy_Click(object sender, EventArgs e)
         {
             if (tabControlLables.SelectedTab == tabPageDKI)
-                FTLibrary.FTComponent.ComponentAttribute.CopyCutLabs(this.dataGridViewDKI, true, false);
+                FTLibrary.FTComponent.ComponentAttribute._f2a1b_(this.dataGridViewDKI, true, false);
             setUserLabStatus();
 
         }
@@ -566,14 +566,14 @@ namespace EvviVan
         private void toolStripButtonDKICut_Click(object sender, EventArgs e)
         {
             if (tabControlLables.SelectedTab == tabPageDKI)
-                FTLibrary.FTComponent.ComponentAttribute.CopyCutLabs(this.dataGridViewDKI, true, true);
+                FTLibrary.FTComponent.ComponentAttribute._f2a1b_(this.dataGridViewDKI, true, true);
             setUserLabStatus();
         }
 
         private void toolStripButtonDKIDelete_Click(object sender, EventArgs e)
         {
             if (tabControlLables.SelectedTab == tabPageDKI)
-                FTLibrary.FTComponent.ComponentAttribute.CopyCutLabs(this.dataGridViewDKI, false, true);
+                FTLibrary.FTComponent.ComponentAttribute._f2a1b_(this.dataGridViewDKI, false, true);
             setUserLabStatus();
         }
 

@@ -8,14 +8,15 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public class DialogInsertDKICart : Form
+    public class _c73_ : Form
     {
-        private EvviVan.DKICartImport.Cart[] _carts;
-        private EvviVan.ApplicationPackage _package;
+        private _c86_._s9_[] _carts;
+        private _c20_ _package;
         private bool _ignoreresize;
-        private DKICartImport.DialogOptions options;
+        private _c86_._c88_ options;
         private string lang;
         public System.Collections.ArrayList result;
+        public System.Collections.ArrayList _ff80_ { get { return result; } }
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.DataGridView dataGridViewLines;
         private System.Windows.Forms.DataGridViewTextBoxColumn Column2;
@@ -31,7 +32,7 @@ namespace EvviVan
 
         private static NumberFormatInfo inv = new CultureInfo("en-US", false).NumberFormat;
 
-        public DialogInsertDKICart(EvviVan.DKICartImport.Cart[] list, EvviVan.ApplicationPackage package, string language, EvviVan.DKICartImport.DialogOptions opts)
+        public _c73_(_c86_._s9_[] list, _c20_ package, string language, _c86_._c88_ opts)
         {
             InitializeComponent();
             GalriVia.SharedResources.TranslateControls(this);
@@ -54,31 +55,31 @@ namespace EvviVan
             int wopts = sz.Width;
             Size sz2 = this.Size;
             int hopts = sz2.Height;
-            bool maxopts = options.maximized;
+            bool maxopts = options.doc_template_shopping_basket_maximized;
             // A saved coordinate of -65535 or lower means no value was stored; in that case the
             // designer default is kept.
-            if (options.location.X > -65535)
-                xopts = options.location.X;
-            if (options.location.Y > -65535)
-                yopts = options.location.Y;
-            if (options.size.Width > -65535)
-                wopts = options.size.Width;
-            if (options.size.Height > -65535)
-                hopts = options.size.Height;
+            if (options.doc_template_shopping_basket_location.X > -65535)
+                xopts = options.doc_template_shopping_basket_location.X;
+            if (options.doc_template_shopping_basket_location.Y > -65535)
+                yopts = options.doc_template_shopping_basket_location.Y;
+            if (options.doc_template_shopping_basket_size.Width > -65535)
+                wopts = options.doc_template_shopping_basket_size.Width;
+            if (options.doc_template_shopping_basket_size.Height > -65535)
+                hopts = options.doc_template_shopping_basket_size.Height;
             this.Size = new Size(wopts, hopts);
             // The saved position is passed through FitFormLocation before use, since a stored
             // location may no longer lie on a visible screen.
-            Location = GalriVia.WindowUtilities.FitFormLocation(new Point(xopts, yopts));
+            Location = GalriVia._c1ab_._f30bc_(new Point(xopts, yopts));
             if (maxopts)
                 WindowState = FormWindowState.Maximized;
-            foreach (DKICartImport.Cart o in _carts)
+            foreach (_c86_._s9_ o in _carts)
                 comboBoxCarts.Items.Add(o);
             // Setting the index fires SelectedIndexChanged, which fills the grid. With an empty
             // cart array this throws ArgumentOutOfRangeException.
             comboBoxCarts.SelectedIndex = 0;
         }
 
-        private void FillGrid(System.Collections.Generic.List<GalriVia.DKIData.CartLine> list)
+        private void FillGrid(System.Collections.Generic.List<GalriVia._c1eb_._c1f1_> list)
         {
             // Rebuilding the columns fires ColumnWidthChanged and ColumnDisplayIndexChanged. While
             // this flag is set, those events must not overwrite the saved layout with default
@@ -90,18 +91,18 @@ namespace EvviVan
             int i;
             for (i = 0; i < a; i++)
                 columns[i] = new DataGridViewTextBoxColumn();
-            columns[0].HeaderText = SharedResources.Translate((string)(columns[0].Tag = "~DKIAmountOfItems"), lang);
-            columns[1].HeaderText = SharedResources.Translate((string)(columns[1].Tag = FTConst.PartNumberKey), lang);
-            columns[2].HeaderText = SharedResources.Translate((string)(columns[2].Tag = FTConst.VariantsKey), lang);
-            columns[3].HeaderText = SharedResources.Translate((string)(columns[3].Tag = FTConst.TypeKey), lang);
-            columns[4].HeaderText = SharedResources.Translate((string)(columns[4].Tag = FTConst.NameKey), lang);
-            columns[5].HeaderText = SharedResources.Translate((string)(columns[5].Tag = FTConst.DescriptionKey), lang);
-            columns[6].HeaderText = SharedResources.Translate((string)(columns[6].Tag = "~DKIxStroke"), lang);
-            columns[7].HeaderText = SharedResources.Translate((string)(columns[7].Tag = FTConst.ExtraInfo1Key), lang);
-            columns[8].HeaderText = SharedResources.Translate((string)(columns[8].Tag = FTConst.ExtraInfo2Key), lang);
-            columns[9].HeaderText = SharedResources.Translate((string)(columns[9].Tag = FTConst.UnitPriceKey), lang);
-            columns[10].HeaderText = SharedResources.Translate((string)(columns[10].Tag = "~DKITotalPriceEUR"), lang);
-            columns[11].HeaderText = SharedResources.Translate((string)(columns[11].Tag = "~DKIItemSelection"), lang);
+            columns[0].HeaderText = SharedResources._f259f_((string)(columns[0].Tag = "~DKIAmountOfItems"), lang);
+            columns[1].HeaderText = SharedResources._f259f_((string)(columns[1].Tag = FTConst._f2f5b_), lang);
+            columns[2].HeaderText = SharedResources._f259f_((string)(columns[2].Tag = FTConst._f2f5c_), lang);
+            columns[3].HeaderText = SharedResources._f259f_((string)(columns[3].Tag = FTConst._f2f5d_), lang);
+            columns[4].HeaderText = SharedResources._f259f_((string)(columns[4].Tag = FTConst._f2f62_), lang);
+            columns[5].HeaderText = SharedResources._f259f_((string)(columns[5].Tag = FTConst._f2f64_), lang);
+            columns[6].HeaderText = SharedResources._f259f_((string)(columns[6].Tag = "~DKIxStroke"), lang);
+            columns[7].HeaderText = SharedResources._f259f_((string)(columns[7].Tag = FTConst._f2f65_), lang);
+            columns[8].HeaderText = SharedResources._f259f_((string)(columns[8].Tag = FTConst._f2f66_), lang);
+            columns[9].HeaderText = SharedResources._f259f_((string)(columns[9].Tag = FTConst._f2f7d_), lang);
+            columns[10].HeaderText = SharedResources._f259f_((string)(columns[10].Tag = "~DKITotalPriceEUR"), lang);
+            columns[11].HeaderText = SharedResources._f259f_((string)(columns[11].Tag = "~DKIItemSelection"), lang);
             dataGridViewLines.Columns.AddRange(columns);
             for (i = 0; i < dataGridViewLines.Columns.Count; i++)
             {
@@ -109,17 +110,17 @@ namespace EvviVan
                 dataGridViewLines.Columns[i].ReadOnly = true;
                 // Columns are matched to saved layout by their Tag key, not by position, so the
                 // stored widths and order survive a change in column order.
-                if (options.columnWidths.ContainsKey((string)dataGridViewLines.Columns[i].Tag))
-                    dataGridViewLines.Columns[i].Width = (int)options.columnWidths[(string)dataGridViewLines.Columns[i].Tag];
-                if (options.columnOrder.ContainsKey((string)dataGridViewLines.Columns[i].Tag))
-                    dataGridViewLines.Columns[i].DisplayIndex = (int)options.columnOrder[(string)dataGridViewLines.Columns[i].Tag];
+                if (options.doc_template_shopping_basket_column_widths.ContainsKey((string)dataGridViewLines.Columns[i].Tag))
+                    dataGridViewLines.Columns[i].Width = (int)options.doc_template_shopping_basket_column_widths[(string)dataGridViewLines.Columns[i].Tag];
+                if (options.doc_template_shopping_basket_column_indices.ContainsKey((string)dataGridViewLines.Columns[i].Tag))
+                    dataGridViewLines.Columns[i].DisplayIndex = (int)options.doc_template_shopping_basket_column_indices[(string)dataGridViewLines.Columns[i].Tag];
             }
             // Only the selection column can be edited; every other column stays read-only.
             dataGridViewLines.Columns[11].ReadOnly = false;
             dataGridViewLines.Columns[11].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             DataGridViewRow[] rows = new DataGridViewRow[list.Count];
             int a2 = 0;
-            foreach (DKIData.CartLine dti in list)
+            foreach (GalriVia._c1eb_._c1f1_ dti in list)
             {
                 DataGridViewRow r = new DataGridViewRow();
                 // The unsorted position of the line is stored so ButtonOK_Click can find the cart
@@ -132,38 +133,38 @@ namespace EvviVan
                 cells[1].Value = dti.partno;
                 cells[2] = new DataGridViewTextBoxCell();
                 string anstring = "";
-                if (dti.variants != null)
+                if (dti._fbf7_ != null)
                 {
-                    foreach (DKIData.CartLine.Variant anc in dti.variants)
+                    foreach (GalriVia._c1eb_._c1f1_._c1f2_ anc in dti._fbf7_)
                     {
                         if (anstring.Length > 0)
                             anstring += "/";
-                        anstring += anc.code;
+                        anstring += anc._f37d9_;
                     }
                 }
                 cells[2].Value = anstring;
                 cells[3] = new DataGridViewTextBoxCell();
                 cells[3].Value = dti.type;
                 cells[4] = new DataGridViewTextBoxCell();
-                cells[4].Value = dti.name;
+                cells[4].Value = dti._f14c1_;
                 cells[5] = new DataGridViewTextBoxCell();
-                cells[5].Value = dti.description;
+                cells[5].Value = dti._f14c4_;
                 cells[6] = new DataGridViewTextBoxCell();
-                cells[6].Value = dti.stroke;
+                cells[6].Value = dti._ffd1_;
                 cells[7] = new DataGridViewTextBoxCell();
-                cells[7].Value = dti.extraInfo1;
+                cells[7].Value = dti._f940_;
                 cells[8] = new DataGridViewTextBoxCell();
-                cells[8].Value = dti.extraInfo2;
+                cells[8].Value = dti._f941_;
                 cells[9] = new DataGridViewTextBoxCell();
-                cells[9].Value = PriceFormat.Price(dti.unitPrice, SharedResources.Translate("~DKIOnRequest", options.language));
+                cells[9].Value = GalriVia._c1a8_.Price(dti._f37e3_, SharedResources._f259f_("~DKIOnRequest", lang));
                 cells[10] = new DataGridViewTextBoxCell();
-                cells[10].Value = PriceFormat.Price(dti.totalPrice, SharedResources.Translate("~DKIOnRequest", options.language));
+                cells[10].Value = GalriVia._c1a8_.Price(dti._f37fe_, SharedResources._f259f_("~DKIOnRequest", lang));
                 cells[11] = new DataGridViewCheckBoxCell();
                 // Every line starts selected, so OK with no changes takes over the whole cart.
                 cells[11].Value = true;
                 // The price columns are hidden instead of left out, so column indices 9 and 10
                 // stay fixed for sorting and layout.
-                if (!options.showPrices)
+                if (!options._f110f_)
                     dataGridViewLines.Columns[9].Visible = dataGridViewLines.Columns[10].Visible = false;
                 r.Cells.AddRange(cells);
                 rows[a2++] = r;
@@ -182,27 +183,27 @@ namespace EvviVan
             {
                 try
                 {
-                    DKICartImport.Cart s = (DKICartImport.Cart)comboBoxCarts.SelectedItem;
+                    _c86_._s9_ s = (_c86_._s9_)comboBoxCarts.SelectedItem;
                     // A date of exactly eight characters is read as yyyyMMdd and shown in the
                     // local short date format. Any other length, or an invalid date such as month
                     // 13, is shown as the raw string.
-                    if (s.date.Length == 8)
+                    if (s._f1530_.Length == 8)
                     {
                         try
                         {
-                            int y = int.Parse(s.date.Substring(0, 4));
-                            int m = int.Parse(s.date.Substring(4, 2));
-                            int d = int.Parse(s.date.Substring(6, 2));
+                            int y = int.Parse(s._f1530_.Substring(0, 4));
+                            int m = int.Parse(s._f1530_.Substring(4, 2));
+                            int d = int.Parse(s._f1530_.Substring(6, 2));
                             DateTime dt = new DateTime(y, m, d);
                             textBoxDate.Text = dt.ToShortDateString();
                         }
                         catch
                         {
-                            textBoxDate.Text = s.date;
+                            textBoxDate.Text = s._f1530_;
                         }
                     }
                     else
-                        textBoxDate.Text = s.date;
+                        textBoxDate.Text = s._f1530_;
                     // Any exception while filling the grid is swallowed, which leaves the grid
                     // empty or partly filled.
                     FillGrid(s.lines);
@@ -220,7 +221,7 @@ namespace EvviVan
             {
                 if (comboBoxCarts.SelectedIndex >= 0)
                 {
-                    DKICartImport.Cart s = (DKICartImport.Cart)comboBoxCarts.SelectedItem;
+                    _c86_._s9_ s = (_c86_._s9_)comboBoxCarts.SelectedItem;
                     result = new System.Collections.ArrayList(s.lines.Count);
                     // This relies on the grid having exactly one row per cart line, in the order
                     // FillGrid added them.
@@ -239,10 +240,10 @@ namespace EvviVan
                 // Window state is saved only on OK; Cancel leaves the stored layout as it was.
                 if (options != null)
                 {
-                    options.maximized = WindowState == FormWindowState.Maximized;
-                    options.minimized = WindowState == FormWindowState.Minimized;
-                    options.location = Location;
-                    options.size = Size;
+                    options.doc_template_shopping_basket_maximized = WindowState == FormWindowState.Maximized;
+                    options.doc_template_shopping_basket_minimized = WindowState == FormWindowState.Minimized;
+                    options.doc_template_shopping_basket_location = Location;
+                    options.doc_template_shopping_basket_size = Size;
                 }
             }
             catch
@@ -321,12 +322,12 @@ namespace EvviVan
                     {
                         // The saved maps are cleared and rebuilt completely each time, so they
                         // always describe the current twelve columns.
-                        options.columnWidths.Clear();
-                        options.columnOrder.Clear();
+                        options.doc_template_shopping_basket_column_widths.Clear();
+                        options.doc_template_shopping_basket_column_indices.Clear();
                         foreach (DataGridViewColumn c in dataGridViewLines.Columns)
                         {
-                            options.columnWidths.Add((string)c.Tag, c.Width);
-                            options.columnOrder.Add((string)c.Tag, c.DisplayIndex);
+                            options.doc_template_shopping_basket_column_widths.Add((string)c.Tag, c.Width);
+                            options.doc_template_shopping_basket_column_indices.Add((string)c.Tag, c.DisplayIndex);
                         }
                     }
                 }

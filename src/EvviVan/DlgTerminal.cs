@@ -44,7 +44,7 @@ namespace EvviVan
 		/// </summary>
 		private void PopulateLayerList()
 		{
-			GalriVia.FTComponent c = circ.ComponentRef(comp_id);
+			GalriVia.FTComponent c = circ._f3e2_(comp_id);
 			if (c == null)
 			{
 				Close();
@@ -72,7 +72,7 @@ namespace EvviVan
 		/// </summary>
 		private void PopulateTerminalStripMenu()
 		{
-			GalriVia.FTComponent c = circ.ComponentRef(comp_id);
+			GalriVia.FTComponent c = circ._f3e2_(comp_id);
 			GalriVia.FTProject prj = wnd.SearchProject(circ);
 			if (c == null)
 			{
@@ -143,13 +143,13 @@ namespace EvviVan
 		/// </summary>
 		public void UpdateDialog()
 		{
-			GalriVia.FTComponent c = circ.ComponentRef(comp_id);
+			GalriVia.FTComponent c = circ._f3e2_(comp_id);
 			if (c == null)
 			{
 				Close();
 				return;
 			}
-			circ.PushHistory();
+			circ._f2158_();
 			GalriVia.FTCircuit.EvaluateComponentAttrib(circ, prj, wnd.attrib_options);
 			this.SuspendLayout();
 			labelDescriptionVisibility.Visible = !(circ.num_types == GalriVia.FTCircuit.CircuitType.Individual);
@@ -157,10 +157,10 @@ namespace EvviVan
 			GalriVia.FTComponent c_desig = c.FindHelperComponent(GalriVia.FTConst.txt_electrical_desig);
 			// A helper text counts as visible only if it is still in this circuit as well as
 			// flagged visible.
-			bool visible = (c_desig != null && c_desig.GraphProps.visible && circ.ComponentRef(c_desig.ID) != null);
+			bool visible = (c_desig != null && c_desig.GraphProps.visible && circ._f3e2_(c_desig.ID) != null);
 			this.checkBoxDesignationVisibility.Checked = visible;
 			GalriVia.FTComponent c_term_nr = c.FindHelperComponent(GalriVia.FTConst.txt_electrical_term);
-			bool term_nr_vis = (c_term_nr != null && c_term_nr.GraphProps.visible && circ.ComponentRef(c_term_nr.ID) != null);
+			bool term_nr_vis = (c_term_nr != null && c_term_nr.GraphProps.visible && circ._f3e2_(c_term_nr.ID) != null);
 			this.checkBoxTerminalNumberVisibility.Checked = term_nr_vis;
 			if (c.Terminal != null)
       {
@@ -174,7 +174,7 @@ namespace EvviVan
 			}
 			this.ResumeLayout(false);
 			this.PerformLayout();
-			circ.PopHistory();
+			circ._f215a_();
 		}
 		/// <summary>
 		/// Refreshes the dialog on every activation unless suppress_update is set. It then marks
@@ -184,7 +184,7 @@ namespace EvviVan
 		private void DlgTerminal_Activated(object sender, EventArgs e)
 		{
 			try{
-			GalriVia.FTComponent c = circ.ComponentRef(comp_id);
+			GalriVia.FTComponent c = circ._f3e2_(comp_id);
 			if (c == null)
 			{
 				Close();
@@ -231,7 +231,7 @@ namespace EvviVan
 			{
 				if (!ref_redo.Contains(term_circ))
 				{
-					term_circ.PushHistory();
+					term_circ._f2158_();
 					term_circ.SetChangedFlag();
 					ref_redo.Add(term_circ);
 				}
@@ -252,7 +252,7 @@ namespace EvviVan
 		private void buttonApply_Click(object sender, EventArgs e)
 		{
 			close_on_ok = true;
-			GalriVia.FTComponent c = circ.ComponentRef(comp_id);
+			GalriVia.FTComponent c = circ._f3e2_(comp_id);
 			if (c == null)
 			{
 				Close();
@@ -261,7 +261,7 @@ namespace EvviVan
 			// PushHistory here is balanced by the PopHistory near the end. SetChangedFlag and
 			// PushPartialHistory must run before any field changes so the undo entry captures the
 			// old state.
-			circ.PushHistory();
+			circ._f2158_();
 			circ.SetChangedFlag();
 			circ.PushPartialHistory();
 			c.changed = true;
@@ -367,7 +367,7 @@ namespace EvviVan
 			foreach (GalriVia.FTCircuit rc in undo_circ)
 				rc.PushUndoHistory((string)undo_strings[rc], true);
 			foreach (GalriVia.FTCircuit rc in redo_circ)
-				rc.PopHistory();
+				rc._f215a_();
 			// layer
 			int new_layer = comboBoxLayer.SelectedIndex + 1;
 			// Helper texts follow the new layer only if they were on the old layer. Helpers placed
@@ -395,9 +395,9 @@ namespace EvviVan
 					GalriVia.FTComponent c_desig = c.FindHelperComponent(GalriVia.FTConst.txt_electrical_desig);
 					// An existing text only has its visibility toggled. A new text is created only
 					// when the box is checked, so unchecking never creates one.
-					if (c_desig != null && circ.ComponentRef(c_desig.ID) != null) // attribute text exists
+					if (c_desig != null && circ._f3e2_(c_desig.ID) != null) // attribute text exists
 					{
-						GalriVia.FTComponent c2 = circ.ComponentRef(c_desig.ID);
+						GalriVia.FTComponent c2 = circ._f3e2_(c_desig.ID);
 						c2.GraphProps.visible = this.checkBoxDesignationVisibility.Checked;
 					}
 					else if (this.checkBoxDesignationVisibility.Checked) //add attribute text
@@ -438,9 +438,9 @@ namespace EvviVan
 				{
 					GalriVia.FTComponent.ComponentAttribute attrib = c.SetAttribute(GalriVia.FTConst.txt_electrical_term, c.Terminal.terminal_number, "");
 					GalriVia.FTComponent c_term_nr = c.FindHelperComponent(GalriVia.FTConst.txt_electrical_term);
-					if (c_term_nr != null && circ.ComponentRef(c_term_nr.ID) != null) // attribute text exists
+					if (c_term_nr != null && circ._f3e2_(c_term_nr.ID) != null) // attribute text exists
 					{
-						GalriVia.FTComponent c2 = circ.ComponentRef(c_term_nr.ID);
+						GalriVia.FTComponent c2 = circ._f3e2_(c_term_nr.ID);
 						c2.GraphProps.visible = this.checkBoxTerminalNumberVisibility.Checked;
 					}
 					else if (this.checkBoxTerminalNumberVisibility.Checked) //add attribute text
@@ -478,7 +478,7 @@ namespace EvviVan
 			if (prj != null) prj.SetChangedFlag(circ);
 			circ.PushUndoHistory("~ActionEditComponentProperties", true);
 			circ.RecalcBoundingBox();
-			circ.PopHistory();
+			circ._f215a_();
 			circ.ClearAllMarks();
 			if(!suppress_update)
 				UpdateDialog();
@@ -532,13 +532,13 @@ namespace EvviVan
 		private void buttonNewTerminalStrip_Click(object sender, EventArgs e)
 		{
 			buttonApply_Click(sender, e);
-			GalriVia.FTComponent c = circ.ComponentRef(comp_id);
+			GalriVia.FTComponent c = circ._f3e2_(comp_id);
 			if (c == null)
 			{
 				Close();
 				return;
 			}
-			circ.PushHistory();
+			circ._f2158_();
 			try
 			{
 				GalriVia.FTCircuit terminal_circ = circ;
@@ -546,7 +546,7 @@ namespace EvviVan
 				if (main_term != null && terminal_circ != null) wnd.TerminalStripEdit(terminal_circ, main_term);
 			}
 			catch { }
-			circ.PopHistory();
+			circ._f215a_();
 		}
 		/// <summary>
 		/// Applies first, then selects the newly created strip by its designation after the
@@ -568,13 +568,13 @@ namespace EvviVan
 		/// </summary>
 		private void buttonReverseInternalExternal_Click(object sender, EventArgs e)
 		{
-			GalriVia.FTComponent c = circ.ComponentRef(comp_id);
+			GalriVia.FTComponent c = circ._f3e2_(comp_id);
 			if (c == null)
 			{
 				Close();
 				return;
 			}
-			circ.PushHistory();
+			circ._f2158_();
 			if (c.Terminal == null) c.Terminal = new GalriVia.FTComponent.FTTerminal();
 			c.Terminal.swapped = !c.Terminal.swapped;
 			long tmp = c.Terminal.link;
@@ -583,13 +583,13 @@ namespace EvviVan
 			string tmp2 = c.Terminal.internal_description;
 			c.Terminal.internal_description = c.Terminal.external_description;
 			c.Terminal.external_description = tmp2;
-			circ.PopHistory();
+			circ._f215a_();
 			buttonApply_Click(sender, e);
 		}
 
 		private void comboBoxChooseTerminalStrip_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			GalriVia.FTComponent c = circ.ComponentRef(comp_id);
+			GalriVia.FTComponent c = circ._f3e2_(comp_id);
 			if (c == null)
 			{
 				Close();
@@ -604,7 +604,7 @@ namespace EvviVan
 		/// </summary>
 		private void textBoxDesignation_Leave(object sender, EventArgs e)
 		{
-			GalriVia.FTComponent c = circ.ComponentRef(comp_id);
+			GalriVia.FTComponent c = circ._f3e2_(comp_id);
 			if (c == null)
 			{
 				Close();
@@ -614,7 +614,7 @@ namespace EvviVan
 		}
 		private void textBoxDesignation_TextChanged(object sender, EventArgs e)
 		{
-			GalriVia.FTComponent c = circ.ComponentRef(comp_id);
+			GalriVia.FTComponent c = circ._f3e2_(comp_id);
 			if (c == null)
 			{
 				Close();

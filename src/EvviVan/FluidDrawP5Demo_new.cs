@@ -109,7 +109,7 @@ namespace EvviVan
               catch { }
               try { GalriVia.SharedResources.enable_drawing_frames_editor = bool.Parse((string)regKeyProf.GetValue(RegStringDrawingFrameEditor, GalriVia.SharedResources.enable_drawing_frames_editor.ToString())); }
               catch { }
-              try { GalriVia.SharedResources.export_pdf_links = bool.Parse((string)regKeyProf.GetValue(RegStringExportPDFLinks, GalriVia.SharedResources.export_pdf_links.ToString())); }
+              try { GalriVia.SharedResources.PdfLinksEnabled = bool.Parse((string)regKeyProf.GetValue(RegStringExportPDFLinks, GalriVia.SharedResources.PdfLinksEnabled.ToString())); }
               catch { }
               // These strings are also pushed into SharedResources, so the shared copy and the
               // form's own field always hold the same value after each read.

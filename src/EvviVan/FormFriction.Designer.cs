@@ -177,23 +177,23 @@ namespace EvviVan
                         | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.chart.Location = new System.Drawing.Point(12, 64);
-            this.chart._f21c_ = 10;
-            this.chart._f21d_ = 10;
+            this.chart.TickCountX = 10;
+            this.chart.TickCountY = 10;
             this.chart.Name = "chart";
             this.chart.Size = new System.Drawing.Size(546, 237);
             this.chart.TabIndex = 10;
-            this.chart._f218_ = true;
-            this.chart._f21a_ = 0;
-            this.chart._f12f_ = 0D;
-            this.chart._f12e_ = 0D;
-            this.chart._f219_ = true;
-            this.chart._f21b_ = 0;
-            this.chart._f131_ = 0D;
-            this.chart._f130_ = 0D;
+            this.chart.AutoScaleX = true;
+            this.chart.DecimalsX = 0;
+            this.chart.MaxX = 0D;
+            this.chart.MinX = 0D;
+            this.chart.AutoScaleY = true;
+            this.chart.DecimalsY = 0;
+            this.chart.MaxY = 0D;
+            this.chart.MinY = 0D;
             // 
             // chart
             // 
-            this.chart._f140_ = false;
+            this.chart.ShowLegend = false;
             // 
             // FormFriction
             // 

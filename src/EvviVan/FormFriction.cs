@@ -40,13 +40,13 @@ namespace EvviVan
                 double Vy = paramForce.Parameter.GetValue(strUnitY);
                 // Point values are stored in the current display units, so the typed values are
                 // read in those units, not in the base unit.
-                Canvas.BearPoint[] points = chart._f250_._f1c6_();
+                Canvas.BearPoint[] points = chart.DrawingCanvas.GetBearPoints();
                 if (points != null && points.Length == 1)
                 {
                     points[0].X = Vx;
                     points[0].Y = Vy;
                     UpdateDamping();
-                    chart._f250_._f1ca_();
+                    chart.DrawingCanvas.RefreshPanel();
                 }
             }
             catch
@@ -70,7 +70,7 @@ namespace EvviVan
                     UpdateDamping();
                 }
                 // Redraws in both cases because the curve depends on the friction values.
-                chart._f250_._f1ca_();
+                chart.DrawingCanvas.RefreshPanel();
             }
             catch
             {
@@ -111,14 +111,14 @@ namespace EvviVan
             {
                 // Chart x is in display units; it is converted to the base unit before the formula
                 // is applied.
-                Vx = paramVelocity.Parameter.unit.GetUnitValue(x, paramVelocity.Parameter._f4f4_.GetUnitString());
+                Vx = paramVelocity.Parameter.unit.GetUnitValue(x, paramVelocity.Parameter.moUnit.GetUnitString());
                 fc = paramMixedFriction.Parameter.GetMoUnitValue();
                 M = paramBreakawayFriction.Parameter.GetMoUnitValue();
                 Fr = paramDamping.Parameter.GetMoUnitValue();
                 double Vy_SI = FTConvert._fb8e_(Vx, M, fc, Fr, v_M);
                 // The result is in base units and is converted back to the force display unit for
                 // drawing.
-                Vy2 = FTConvert.Value2Value(Vy_SI, FTConvert._f3011_(paramForce.Parameter._f4f4_.GetUnitString()), paramForce.Parameter.unit.GetUnitString());                
+                Vy2 = FTConvert.Value2Value(Vy_SI, FTConvert._f3011_(paramForce.Parameter.moUnit.GetUnitString()), paramForce.Parameter.unit.GetUnitString());                
             }
             catch
             {
@@ -137,13 +137,13 @@ namespace EvviVan
             double Vx, fc, M, F, Vx_SI, Fd, Vy2;
             try
             {
-                Vx = paramVelocity.Parameter.unit.GetUnitValue(x, paramVelocity.Parameter._f4f4_.GetUnitString());
+                Vx = paramVelocity.Parameter.unit.GetUnitValue(x, paramVelocity.Parameter.moUnit.GetUnitString());
                 fc = paramMixedFriction.Parameter.GetMoUnitValue();
                 M = paramBreakawayFriction.Parameter.GetMoUnitValue();
                 Vx_SI = paramVelocity.Parameter.GetMoUnitValue();
                 F = paramForce.Parameter.GetMoUnitValue();
                 Fd = FTConvert._fb96_(Vx, Vx_SI, v_M, M, F, fc);
-                Vy2 = FTConvert.Value2Value(Fd, FTConvert._f3011_(paramForce.Parameter._f4f4_.GetUnitString()), paramForce.Parameter.unit.GetUnitString());                
+                Vy2 = FTConvert.Value2Value(Fd, FTConvert._f3011_(paramForce.Parameter.moUnit.GetUnitString()), paramForce.Parameter.unit.GetUnitString());                
             }
             catch
             {
@@ -157,15 +157,15 @@ namespace EvviVan
         /// </summary>
         public void ClearBearPoints()
         {
-            chart._f120_(new List<Canvas.BearPoint>());
-            UpdateSelection(chart._f250_);
+            chart.SetBearPoints(new List<Canvas.BearPoint>());
+            UpdateSelection(chart.DrawingCanvas);
         }
         private void UpdateSelection(object sender)
         {
             try
             {
                 Canvas.Canvas canvas = (Canvas.Canvas)sender;
-                Canvas.BearPoint[] points = canvas._f1c6_();
+                Canvas.BearPoint[] points = canvas.GetBearPoints();
                 // The fields are tied to a point only while exactly one point is selected;
                 // otherwise they are unmarked.
                 if (points != null && points.Length == 1)
@@ -173,8 +173,8 @@ namespace EvviVan
                     paramForce._f1f51_ = paramVelocity._f1f51_ = true;
                     // The false argument is passed so that setting the fields does not write back
                     // to the point.
-                    paramVelocity.Update(points[0].X, false);
-                    paramForce.Update(points[0].Y, false);
+                    paramVelocity._f1f53_(paramVelocity.Parameter.unit.GetUnitValue(points[0].X, paramVelocity.Parameter.moUnit.GetUnitString()));
+                    paramForce._f1f53_(paramForce.Parameter.unit.GetUnitValue(points[0].Y, paramForce.Parameter.moUnit.GetUnitString()));
                     UpdateDamping();
                 }
                 else
@@ -185,25 +185,25 @@ namespace EvviVan
             }
         }
 
-        private void Canvas_BearPointGetSelection(object sender, Canvas.Canvas._c10_ e) { UpdateSelection(sender); }
+        private void Canvas_BearPointGetSelection(object sender, Canvas.Canvas.BearPointEventArgs e) { UpdateSelection(sender); }
         /// <summary>
         /// Replaces all points with the new one, so the chart holds at most one point.
         /// </summary>
-        private void Canvas_BearPointAdded(object sender, Canvas.Canvas._c10_ e) { chart._f120_(new List<Canvas.BearPoint>(new Canvas.BearPoint[] { e._f1e6_ })); }
-        private void Canvas_MouseMove(object sender, Canvas.Canvas._c13_ e)
+        private void Canvas_BearPointAdded(object sender, Canvas.Canvas.BearPointEventArgs e) { chart.SetBearPoints(new List<Canvas.BearPoint>(new Canvas.BearPoint[] { e.CurrentBearPoint })); }
+        private void Canvas_MouseMove(object sender, Canvas.Canvas.CanvasMouseMoveEventArgs e)
         {
             try
             {
-                double px = e._f1ee_;
-                double py = e._f1ef_;
+                double px = e.PosXReal;
+                double py = e.PosYReal;
                 // When the cursor is over a point, the readout and the parameters follow that
                 // point rather than the raw cursor.
-                if (e._f1f3_ != null)
+                if (e.MovedBearPoint != null)
                 {
-                    px = e._f1f3_.X;
-                    py = e._f1f3_.Y;
-                    double Vx = paramVelocity.Parameter.unit.GetUnitValue(px, paramVelocity.Parameter._f4f4_.GetUnitString());
-                    double Vy = paramForce.Parameter.unit.GetUnitValue(py, paramForce.Parameter._f4f4_.GetUnitString());
+                    px = e.MovedBearPoint.X;
+                    py = e.MovedBearPoint.Y;
+                    double Vx = paramVelocity.Parameter.unit.GetUnitValue(px, paramVelocity.Parameter.moUnit.GetUnitString());
+                    double Vy = paramForce.Parameter.unit.GetUnitValue(py, paramForce.Parameter.moUnit.GetUnitString());
                     double fc = paramMixedFriction.Parameter.GetMoUnitValue();
                     double M = paramBreakawayFriction.Parameter.GetMoUnitValue();
                     if (useDamping)
@@ -224,7 +224,7 @@ namespace EvviVan
             {
             }
         }
-        private void Canvas_BearPointLostSelection(object sender, Canvas.Canvas._c10_ e)
+        private void Canvas_BearPointLostSelection(object sender, Canvas.Canvas.BearPointEventArgs e)
         {
             try
             {
@@ -247,12 +247,12 @@ namespace EvviVan
                 string mounit = paramVelocity.Parameter.unit.GetUnitString();
                 double x = paramVelocity.Parameter.GetMaxValue(mounit); // new size
                 // If the old axis max is 0, as the designer sets it, f is infinite or NaN.
-                double f = x / chart._f12f_; // factor on points
-                chart._f12f_ = x;
+                double f = x / chart.MaxX; // factor on points
+                chart.MaxX = x;
                 chart.UpdateImageSections();
                 foreach (Canvas.BearPoint p in chart.GetBearPoints())
                     p.X *= f;
-                chart._f250_._f1ca_();
+                chart.DrawingCanvas.RefreshPanel();
             }
             catch
             {
@@ -267,12 +267,12 @@ namespace EvviVan
             {
                 string mounit = paramForce.Parameter.unit.GetUnitString();
                 double y = paramForce.Parameter.GetMaxValue(mounit); // new size
-                double f = y / chart._f131_; // factor on points
-                chart._f131_ = y;
+                double f = y / chart.MaxY; // factor on points
+                chart.MaxY = y;
                 chart.UpdateImageSections();
                 foreach (Canvas.BearPoint p in chart.GetBearPoints())
                     p.Y *= f;
-                chart._f250_._f1ca_();
+                chart.DrawingCanvas.RefreshPanel();
             }
             catch
             {
@@ -280,9 +280,9 @@ namespace EvviVan
         }
         private void FormFriction_Load(object sender, EventArgs e)
         {
-            chart._f250_._f149_ = SharedResources._f25be_(Color.Black, 1);
-            chart._f250_._f14a_ = SharedResources._f25be_(Color.Black, 1);
-            chart._f250_._f14b_ = SharedResources._f25be_(Color.Black, 1);
+            chart.DrawingCanvas.MaxCurvePen = SharedResources._f25be_(Color.Black, 1);
+            chart.DrawingCanvas.CurvePen = SharedResources._f25be_(Color.Black, 1);
+            chart.DrawingCanvas.MinCurvePen = SharedResources._f25be_(Color.Black, 1);
             try
             {
                 // A null damping parameter means the force is given directly, so the damping field
@@ -293,14 +293,14 @@ namespace EvviVan
                     useDamping = false; // composed parameter; force specified directly
                 }
                 if (useDamping)
-                    chart._f250_._fb1_ = new Canvas.Canvas.delegate_GetYval(GetForceFromDamping);
+                    chart.DrawingCanvas.GetYValue = new Canvas.Canvas.delegate_GetYval(GetForceFromDamping);
                 else
-                    chart._f250_._fb1_ = new Canvas.Canvas.delegate_GetYval(GetForceDirect);
+                    chart.DrawingCanvas.GetYValue = new Canvas.Canvas.delegate_GetYval(GetForceDirect);
 
-                chart._f250_.EventBearPointGetSelection += new EventHandler<Canvas.Canvas._c10_>(Canvas_BearPointGetSelection);
-                chart._f250_.EventBearPointLostSelection += new EventHandler<Canvas.Canvas._c10_>(Canvas_BearPointLostSelection);
-                chart._f250_.EventBearPointAdded += new EventHandler<Canvas.Canvas._c10_>(Canvas_BearPointAdded);
-                chart._f250_.EventMouseMove += new EventHandler<Canvas.Canvas._c13_>(Canvas_MouseMove);
+                chart.DrawingCanvas.EventBearPointGetSelection += new EventHandler<Canvas.Canvas.BearPointEventArgs>(Canvas_BearPointGetSelection);
+                chart.DrawingCanvas.EventBearPointLostSelection += new EventHandler<Canvas.Canvas.BearPointEventArgs>(Canvas_BearPointLostSelection);
+                chart.DrawingCanvas.EventBearPointAdded += new EventHandler<Canvas.Canvas.BearPointEventArgs>(Canvas_BearPointAdded);
+                chart.DrawingCanvas.EventMouseMove += new EventHandler<Canvas.Canvas.CanvasMouseMoveEventArgs>(Canvas_MouseMove);
                 paramForce.ValueChanged += new EventHandler(Point_ValueChanged);
                 paramVelocity.ValueChanged += new EventHandler(Point_ValueChanged);
                 paramBreakawayFriction.ValueChanged += new EventHandler(Friction_ValueChanged);
@@ -324,7 +324,7 @@ namespace EvviVan
 
                 // Runs after the handlers are attached so the selection state matches the points
                 // passed in.
-                UpdateSelection(chart._f250_); // set/clear mark
+                UpdateSelection(chart.DrawingCanvas); // set/clear mark
             }
             catch
             {

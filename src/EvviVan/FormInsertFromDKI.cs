@@ -22,8 +22,8 @@ namespace EvviVan
 		private const int NoMatch = 10000;
 		private static NumberFormatInfo usNumberFormat = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
 
-		private List<GalriVia.PartDatabase.DbEntry> dbList;
-		private GalriVia.PartDatabase.DbInfo[] dbLists;
+		private List<GalriVia._c1eb_._c1f1_> dbList;
+		private GalriVia._c1eb_._c1f0_[] dbLists;
 		private int dbIndex;
 		private string sym_name;
 		private string part_nr;
@@ -52,8 +52,8 @@ namespace EvviVan
         GalriVia.ProgressDialog progressDialog = null;
         bool showPhoto = false;
 		private Dictionary<string, bool> acc_pns = new Dictionary<string, bool>();
-		public List<GalriVia.PartDatabase.DbEntry> res_list = new List<GalriVia.PartDatabase.DbEntry>();
-		public List<GalriVia.PartDatabase.DbEntry> cart_list = new List<GalriVia.PartDatabase.DbEntry>();
+		public List<GalriVia._c1eb_._c1f1_> res_list = new List<GalriVia._c1eb_._c1f1_>();
+		public List<GalriVia._c1eb_._c1f1_> cart_list = new List<GalriVia._c1eb_._c1f1_>();
 		int maxItems = 100000;
 		GalriVia.SmartSpell smart_spell = new GalriVia.SmartSpell();
 		private PictureBox PreviewBox;
@@ -93,10 +93,10 @@ namespace EvviVan
 		/// case-insensitively. Otherwise the first pair below whose left side equals it decides, so
 		/// for a code listed more than once only the earlier line applies.
 		/// </summary>
-		private string MapAlternativeSymbol(string symbol, List<GalriVia.PartDatabase.DbEntry> list) {
+		private string MapAlternativeSymbol(string symbol, List<GalriVia._c1eb_._c1f1_> list) {
 			if (string.IsNullOrEmpty(symbol)) return symbol;
 			string code = symbol.ToUpper();
-			foreach (GalriVia.PartDatabase.DbEntry a in list) {
+			foreach (GalriVia._c1eb_._c1f1_ a in list) {
 				if (a.sym_upper==code) return symbol;
 			}
 			if ("00991583"==code) return "00991587";
@@ -227,7 +227,7 @@ namespace EvviVan
 		}
 
 		// ------------------------------------------------------------
-		public _c74_(GalriVia.PartDatabase.DbInfo[] lists, int db_index, string symbol, int connection_count, string p_nr, string symbol_class, _c20_ symbol_library, string language, _c86_ main_form, string[] accessory_part_nos, GalriVia.FTCircuit circ)
+		public _c74_(GalriVia._c1eb_._c1f0_[] lists, int db_index, string symbol, int connection_count, string p_nr, string symbol_class, _c20_ symbol_library, string language, _c86_ main_form, string[] accessory_part_nos, GalriVia.FTCircuit circ)
 		{
 			InitializeComponent();
 
@@ -365,7 +365,7 @@ namespace EvviVan
 				}
 
 				comboBoxDatabase.Enabled = false;
-                foreach (GalriVia.PartDatabase.DbInfo a in this.dbLists)
+                foreach (GalriVia._c1eb_._c1f0_ a in this.dbLists)
                     comboBoxDatabase.Items.Add(a);
                 comboBoxDatabase.SelectedIndex = dbIndex;
 
@@ -426,7 +426,7 @@ namespace EvviVan
 				this.progressBar.Hide();
 
 				// Counts left from an earlier use of the same shared entries are reset.
-				foreach (GalriVia.PartDatabase.DbEntry dbs in dbList) {
+				foreach (GalriVia._c1eb_._c1f1_ dbs in dbList) {
 					dbs.count = 0;
 				}
 
@@ -581,7 +581,7 @@ namespace EvviVan
 					// The result is not used if the combo handler already loaded this database
 					// synchronously, so existing references stay valid.
 					if (dbLists[index].list == null) {
-						dbLists[index].list = (List<GalriVia.PartDatabase.DbEntry>)result[1];
+						dbLists[index].list = (List<GalriVia._c1eb_._c1f1_>)result[1];
 					}
 				} catch {
 				}
@@ -617,7 +617,7 @@ namespace EvviVan
 
 					// The words come from dbList, which is the current list and not list i.
 					Hashtable words = new Hashtable(dbList.Count * 10);
-					foreach (GalriVia.PartDatabase.DbEntry dbs in dbList) {
+					foreach (GalriVia._c1eb_._c1f1_ dbs in dbList) {
 						AddWords(words, dbs.type);
 						AddWords(words, dbs.description);
 						AddWords(words, dbs.remark);
@@ -652,7 +652,7 @@ namespace EvviVan
 		/// first appearance. A standard column is created only if at least one entry has a value
 		/// for it.
 		/// </summary>
-		private Dictionary<string, int> GetUsedAttributes(List<GalriVia.PartDatabase.DbEntry> list, bool is_cart)
+		private Dictionary<string, int> GetUsedAttributes(List<GalriVia._c1eb_._c1f1_> list, bool is_cart)
 		{
 			Dictionary<string, int> columns = new Dictionary<string, int>();
 			int index = 0;
@@ -660,7 +660,7 @@ namespace EvviVan
 			if (is_cart) {
 				columns["~DKIAmountOfItems"] = index++;
 			}
-			foreach (GalriVia.PartDatabase.DbEntry dbs in list) {
+			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				if (!string.IsNullOrEmpty(dbs.partno)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst.AttrPartNo)) {
 						break;
@@ -669,7 +669,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia.PartDatabase.DbEntry dbs in list) {
+			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				if (dbs.variants != null) {
 					if (columns.ContainsKey(s = GalriVia.FTConst.AttrVariant)) {
 						break;
@@ -678,7 +678,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia.PartDatabase.DbEntry dbs in list) {
+			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				if (!string.IsNullOrEmpty(dbs.sym)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst.AttrSymbol)) {
 						break;
@@ -687,7 +687,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia.PartDatabase.DbEntry dbs in list) {
+			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				// The price column needs prices enabled and at least one positive price.
 				if (options.show_prices && dbs.price > 0) {
 					if (columns.ContainsKey(s = GalriVia.FTConst.AttrPrice)) {
@@ -697,7 +697,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia.PartDatabase.DbEntry dbs in list) {
+			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				if (!string.IsNullOrEmpty(dbs.type)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst.AttrType)) {
 						break;
@@ -706,7 +706,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia.PartDatabase.DbEntry dbs in list) {
+			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				if (!GalriVia.FTCompare.IsEmpty(dbs.numeric_value)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst.AttrNumeric)) {
 						break;
@@ -715,7 +715,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia.PartDatabase.DbEntry dbs in list) {
+			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				if (!string.IsNullOrEmpty(dbs.description)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst.AttrDescription)) {
 						break;
@@ -724,7 +724,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia.PartDatabase.DbEntry dbs in list) {
+			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				if (!string.IsNullOrEmpty(dbs.remark)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst.AttrRemark)) {
 						break;
@@ -733,7 +733,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia.PartDatabase.DbEntry dbs in list) {
+			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				if (!string.IsNullOrEmpty(dbs.comment)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst.AttrComment)) {
 						break;
@@ -742,7 +742,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia.PartDatabase.DbEntry dbs in list) {
+			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				if (!string.IsNullOrEmpty(dbs.info_id_s)) {
 					if (columns.ContainsKey(s = "~InfoCol")) {
 						break;
@@ -751,7 +751,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia.PartDatabase.DbEntry dbs in list) {
+			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				if (dbs.properties != null) {
 					for (int i=0; i<dbs.properties.Count; i++) {
 						if (!string.IsNullOrEmpty(dbs.properties[i][1])) {
@@ -765,7 +765,7 @@ namespace EvviVan
 			}
 			return columns;
 		}
-		private void SetupColumns(DataGridView GridView, List<GalriVia.PartDatabase.DbEntry> list)
+		private void SetupColumns(DataGridView GridView, List<GalriVia._c1eb_._c1f1_> list)
 		{
 			updating = true;
 			try {
@@ -875,14 +875,14 @@ namespace EvviVan
 			}
 			return NoMatch;
 		}
-		private int ContainsText(string[] search_list, GalriVia.PartDatabase.DbEntry dbs, Dictionary<string, bool> search_attribs, bool fuzzy)
+		private int ContainsText(string[] search_list, GalriVia._c1eb_._c1f1_ dbs, Dictionary<string, bool> search_attribs, bool fuzzy)
 		{
 			int cmp = NoMatch;
 			try {
 				if (search_attribs.ContainsKey(GalriVia.FTConst.AttrPartNo))
 					cmp = Math.Min(cmp, MatchDistance(dbs.partno_upper, dbs.partno_upper_alt, search_list[0], fuzzy));
 				if (search_attribs.ContainsKey(GalriVia.FTConst.AttrVariant) && dbs.variants != null) {
-					foreach (GalriVia.PartDatabase.DbEntry.Variant variant in dbs.variants) {
+					foreach (GalriVia._c1eb_._c1f1_.Variant variant in dbs.variants) {
 						if (!string.IsNullOrEmpty(variant.code))
 							cmp = Math.Min(cmp, MatchDistance(variant.code.ToUpperInvariant(), null, search_list[0], fuzzy));
 					}
@@ -924,7 +924,7 @@ namespace EvviVan
 			return cmp;
 		}
 
-		private int ContainsText(List<string[]> search_word_list, GalriVia.PartDatabase.DbEntry dbs, Dictionary<string, bool> search_attribs, bool fuzzy)
+		private int ContainsText(List<string[]> search_word_list, GalriVia._c1eb_._c1f1_ dbs, Dictionary<string, bool> search_attribs, bool fuzzy)
 		{
 			try {
 				if (search_word_list.Count > 0) {
@@ -988,7 +988,7 @@ namespace EvviVan
                 DataGridViewRow[] rows = BuildRows(null, null, dbList, translations, false, 2, null, out selected_row);
 				if (rows.Length > 0) {
 					foreach (DataGridViewRow row in rows) {
-						res_list.Add((GalriVia.PartDatabase.DbEntry)row.Tag);
+						res_list.Add((GalriVia._c1eb_._c1f1_)row.Tag);
 					}
 				}
 			} catch {
@@ -1045,7 +1045,7 @@ namespace EvviVan
             return false;
         }
 
-        private DataGridViewRow[] BuildRows(BackgroundWorker worker, string text, List<GalriVia.PartDatabase.DbEntry> list, SharedResources.TranslationTable translations, bool is_cart, int max_items, SetProgressBarValueDelegate progress_value, out DataGridViewRow selected_row)
+        private DataGridViewRow[] BuildRows(BackgroundWorker worker, string text, List<GalriVia._c1eb_._c1f1_> list, SharedResources.TranslationTable translations, bool is_cart, int max_items, SetProgressBarValueDelegate progress_value, out DataGridViewRow selected_row)
         {
             selected_row = null;
             try
@@ -1156,9 +1156,9 @@ namespace EvviVan
                 }
                 DataGridViewTextBoxCell[] cells = new DataGridViewTextBoxCell[dispcols.Count];
 
-                foreach (GalriVia.PartDatabase.DbEntry entry in list)
+                foreach (GalriVia._c1eb_._c1f1_ entry in list)
                 {
-                    GalriVia.PartDatabase.DbEntry dbs = entry;
+                    GalriVia._c1eb_._c1f1_ dbs = entry;
                     // Progress is reported once every 100 entries. For example, at the 101st of
                     // 1000 entries the value is 101 * 100 / 1000 = 10.
                     if (((counter++) % 100) == 0 && progress_value != null) {
@@ -1231,7 +1231,7 @@ namespace EvviVan
                             if (dbs.variants != null)
                             {
                                 StringBuilder sb = new StringBuilder();
-                                foreach (GalriVia.PartDatabase.DbEntry.Variant variant in dbs.variants)
+                                foreach (GalriVia._c1eb_._c1f1_.Variant variant in dbs.variants)
                                 {
                                     if (sb.Length > 0)
                                         sb.Append("/");
@@ -1343,8 +1343,8 @@ namespace EvviVan
         {
             public int Compare(DataGridViewRow a, DataGridViewRow b)
             {
-                GalriVia.PartDatabase.DbEntry d1 = (GalriVia.PartDatabase.DbEntry)a.Tag;
-                GalriVia.PartDatabase.DbEntry d2 = (GalriVia.PartDatabase.DbEntry)b.Tag;
+                GalriVia._c1eb_._c1f1_ d1 = (GalriVia._c1eb_._c1f1_)a.Tag;
+                GalriVia._c1eb_._c1f1_ d2 = (GalriVia._c1eb_._c1f1_)b.Tag;
                 // Ascending score, so the closest match is first. Scores stay small (at most
                 // NoMatch), so the subtraction cannot overflow.
                 return (d1.match_score - d2.match_score);
@@ -1457,7 +1457,7 @@ namespace EvviVan
             try {
                 if (this.sym_name == null) {
                     foreach (DataGridViewRow row in gridSelection.Rows) {
-                        GalriVia.PartDatabase.DbEntry dbs = (GalriVia.PartDatabase.DbEntry)row.Tag;
+                        GalriVia._c1eb_._c1f1_ dbs = (GalriVia._c1eb_._c1f1_)row.Tag;
                         try {
                             // Column 0 of the selection grid is always the amount column, because
                             // GetUsedAttributes gives it index 0 for the cart. Text that does not
@@ -1480,7 +1480,7 @@ namespace EvviVan
                 } else {
                     foreach (DataGridViewRow row in this.gridParts.SelectedRows) {
 	                    try {
-	                        GalriVia.PartDatabase.DbEntry dbs = (GalriVia.PartDatabase.DbEntry)row.Tag;
+	                        GalriVia._c1eb_._c1f1_ dbs = (GalriVia._c1eb_._c1f1_)row.Tag;
 	                        if (!string.IsNullOrEmpty(dbs.sym) && dbs.sym.Contains(sym_name)) {
 	                            dbs = dbs.Clone();
 	                            dbs.sym = sym_name;
@@ -1518,7 +1518,7 @@ namespace EvviVan
                 this.mainForm.DkiDatabaseIndex = this.comboBoxDatabase.SelectedIndex;
             }
         }
-        private GalriVia.PartDatabase.DbEntry EditPartOptions(GalriVia.PartDatabase.DbEntry dbs, bool show_amount, ref uint count, List<GalriVia.PartDatabase.DbEntry> list)
+        private GalriVia._c1eb_._c1f1_ EditPartOptions(GalriVia._c1eb_._c1f1_ dbs, bool show_amount, ref uint count, List<GalriVia._c1eb_._c1f1_> list)
         {
             try {
                 PartOptionsDialog dlg = new PartOptionsDialog(dbs);
@@ -1549,12 +1549,12 @@ namespace EvviVan
                     // entry itself is not changed.
                     if (dbs.length_max > 0 || dlg.SelectedVariant != null)
                     {
-                        GalriVia.PartDatabase.DbEntry clone = dbs.Clone();
+                        GalriVia._c1eb_._c1f1_ clone = dbs.Clone();
                         dbs = clone;
                         if (dlg.SelectedVariant != null)
                         {
                             dbs.ident_code = dlg.SelectedVariant.ident_code;
-                            dbs.variants = new List<GalriVia.PartDatabase.DbEntry.Variant>(1);
+                            dbs.variants = new List<GalriVia._c1eb_._c1f1_.Variant>(1);
                             dbs.variants.Add(dlg.SelectedVariant.Clone());
                         }
                         else
@@ -1596,7 +1596,7 @@ namespace EvviVan
                     }
                     else if (dbs.variants != null)
                     {
-                        GalriVia.PartDatabase.DbEntry clone = dbs.Clone();
+                        GalriVia._c1eb_._c1f1_ clone = dbs.Clone();
                         dbs = clone;
                         dbs.count = dbs.default_count;
                         dbs.variants = null;
@@ -1631,7 +1631,7 @@ namespace EvviVan
             // The web-link menu is rebuilt for every new current row.
             webLinkMenu = new WebLinkMenu(lang, "");
             try {
-                GalriVia.PartDatabase.DbEntry current = (GalriVia.PartDatabase.DbEntry)gridParts.CurrentRow.Tag;
+                GalriVia._c1eb_._c1f1_ current = (GalriVia._c1eb_._c1f1_)gridParts.CurrentRow.Tag;
                 if (current != null && current.properties != null && current.properties.Count > 0)
                     webLinkMenu.WebLinks = current.properties;
             } catch {
@@ -1698,7 +1698,7 @@ namespace EvviVan
                 {
                     if (gridParts.CurrentRow != null)
                     {
-                        GalriVia.PartDatabase.DbEntry dbs = (GalriVia.PartDatabase.DbEntry)this.gridParts.CurrentRow.Tag;
+                        GalriVia._c1eb_._c1f1_ dbs = (GalriVia._c1eb_._c1f1_)this.gridParts.CurrentRow.Tag;
 
                         bool drawn = false;
                         // The photo is tried first when the option is on. A missing photo falls
@@ -1868,7 +1868,7 @@ namespace EvviVan
         {
             try {
                 foreach (DataGridViewRow row in this.gridParts.SelectedRows) {
-	                GalriVia.PartDatabase.DbEntry dbs = (GalriVia.PartDatabase.DbEntry)row.Tag;
+	                GalriVia._c1eb_._c1f1_ dbs = (GalriVia._c1eb_._c1f1_)row.Tag;
 	                // A part not yet in the cart and without length or variant options is added
 	                // with its default amount. A repeat of a plain part, or any part with options,
 	                // goes through the options dialog with its amount raised by the default.
@@ -1917,9 +1917,9 @@ namespace EvviVan
                     // The cart list and counts are rebuilt from the grid after a user delete.
                     // Database entries no longer in it get count 0, so a later add starts fresh.
                     this.cart_list.Clear();
-                    GalriVia.PartDatabase.DbEntry dbs;
+                    GalriVia._c1eb_._c1f1_ dbs;
                     foreach (DataGridViewRow row in this.gridSelection.Rows) {
-                        dbs = (GalriVia.PartDatabase.DbEntry)row.Tag;
+                        dbs = (GalriVia._c1eb_._c1f1_)row.Tag;
                         try {
                             dbs.count = uint.Parse((string)row.Cells[0].Value);
                         } catch {
@@ -1927,7 +1927,7 @@ namespace EvviVan
                         }
                         this.cart_list.Add(dbs);
                     }
-                    foreach (GalriVia.PartDatabase.DbEntry entry in this.dbList) {
+                    foreach (GalriVia._c1eb_._c1f1_ entry in this.dbList) {
                         if (!this.cart_list.Contains(entry))
                             entry.count = 0;
                     }
@@ -1947,11 +1947,11 @@ namespace EvviVan
 					// the cart, and text that does not parse is marked as an error.
 					uint cc = cell.Value == null ? 0 : uint.Parse(cell.Value.ToString());
                     if (cc < 1) {
-                        ((GalriVia.PartDatabase.DbEntry)((DataGridView)sender).Rows[e.RowIndex].Tag).count = 0;
-                        this.cart_list.Remove((GalriVia.PartDatabase.DbEntry)((DataGridView)sender).Rows[e.RowIndex].Tag);
+                        ((GalriVia._c1eb_._c1f1_)((DataGridView)sender).Rows[e.RowIndex].Tag).count = 0;
+                        this.cart_list.Remove((GalriVia._c1eb_._c1f1_)((DataGridView)sender).Rows[e.RowIndex].Tag);
                         this.gridSelection.Rows.RemoveAt(e.RowIndex);
                     } else {
-                        ((GalriVia.PartDatabase.DbEntry)((DataGridView)sender).Rows[e.RowIndex].Tag).count = cc;
+                        ((GalriVia._c1eb_._c1f1_)((DataGridView)sender).Rows[e.RowIndex].Tag).count = cc;
                     }
                     cell.ErrorText = null;
                 } catch {
@@ -2103,7 +2103,7 @@ namespace EvviVan
 			        this.cart_list.Clear();
 			        foreach (DataGridViewRow row in this.gridSelection.Rows)
 			        {
-			            GalriVia.PartDatabase.DbEntry dbs = (GalriVia.PartDatabase.DbEntry)row.Tag;
+			            GalriVia._c1eb_._c1f1_ dbs = (GalriVia._c1eb_._c1f1_)row.Tag;
 			            try {
 			                dbs.count = uint.Parse((string)row.Cells[0].Value);
 			            } catch {
@@ -2111,7 +2111,7 @@ namespace EvviVan
 			            }
 			            this.cart_list.Add(dbs);
 			        }
-			        foreach (GalriVia.PartDatabase.DbEntry entry in this.dbList)
+			        foreach (GalriVia._c1eb_._c1f1_ entry in this.dbList)
 			        {
 			            if (!this.cart_list.Contains(entry))
 			                entry.count = 0;
@@ -2191,7 +2191,7 @@ namespace EvviVan
             smart_spell.Dispose();
         }
 
-        private GalriVia.PartDatabase.DbEntry GetContextPart(object sender)
+        private GalriVia._c1eb_._c1f1_ GetContextPart(object sender)
         {
             try
             {
@@ -2199,9 +2199,9 @@ namespace EvviVan
                 // the owning grid is the strip's source control.
                 DataGridView owner = sender is ContextMenuStrip ? (DataGridView)((ContextMenuStrip)sender).SourceControl : (DataGridView)((ContextMenuStrip)((ToolStripMenuItem)sender).Owner).SourceControl;
                 DataGridViewRow row = owner.CurrentRow;
-                if (row != null && row.Tag != null && row.Tag is GalriVia.PartDatabase.DbEntry)
+                if (row != null && row.Tag != null && row.Tag is GalriVia._c1eb_._c1f1_)
                 {
-                    GalriVia.PartDatabase.DbEntry ci = (GalriVia.PartDatabase.DbEntry)row.Tag;
+                    GalriVia._c1eb_._c1f1_ ci = (GalriVia._c1eb_._c1f1_)row.Tag;
                     return ci;
                 }
             }
@@ -2214,7 +2214,7 @@ namespace EvviVan
         {
             try
             {
-                GalriVia.PartDatabase.DbEntry ci = GetContextPart(sender);
+                GalriVia._c1eb_._c1f1_ ci = GetContextPart(sender);
                 if (ci!=null && !string.IsNullOrEmpty(ci.partno))
                     return ci.partno;
             }
@@ -2227,7 +2227,7 @@ namespace EvviVan
         {
             try
             {
-                GalriVia.PartDatabase.DbEntry ci = GetContextPart(sender);
+                GalriVia._c1eb_._c1f1_ ci = GetContextPart(sender);
                 if (ci != null && ci.properties != null)
                     return ci.properties;
             }
@@ -2240,7 +2240,7 @@ namespace EvviVan
         {
             try
             {
-                GalriVia.PartDatabase.DbEntry ci = GetContextPart(sender);
+                GalriVia._c1eb_._c1f1_ ci = GetContextPart(sender);
                 if (ci != null && ci.properties!=null) {
                     foreach (string[] s in ci.properties) if (s.Length>1 && s[0]==FTConst.AttrManufacturer)
                         return s[1];

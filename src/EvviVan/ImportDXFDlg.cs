@@ -18,32 +18,32 @@ namespace EvviVan
         {
             get
             {
-                if (!circ.param_window.paper_landscape) return circ.param_window.paper_width;
-                return circ.param_window.paper_height;
+                if (!circ._f1b8e_._f2600_) return circ._f1b8e_._ff61_;
+                return circ._f1b8e_._ff62_;
             }
 
             set
             {
-                if (circ.param_window.paper_landscape)
-                    circ.param_window.paper_height4 = value * 4.0;
+                if (circ._f1b8e_._f2600_)
+                    circ._f1b8e_._f25ff_ = value * 4.0;
                 else 
-                    circ.param_window.paper_width4 = value * 4.0;
+                    circ._f1b8e_._f1407_ = value * 4.0;
             }
         }
         private double _h_dlg
         {
             get
             {
-                if (!circ.param_window.paper_landscape) return circ.param_window.paper_height;
-                return circ.param_window.paper_width;
+                if (!circ._f1b8e_._f2600_) return circ._f1b8e_._ff62_;
+                return circ._f1b8e_._ff61_;
             }
 
             set
             {
-                if (circ.param_window.paper_landscape)
-                    circ.param_window.paper_width4 = value * 4.0;
+                if (circ._f1b8e_._f2600_)
+                    circ._f1b8e_._f1407_ = value * 4.0;
                 else 
-                    circ.param_window.paper_height4 = value * 4.0;
+                    circ._f1b8e_._f25ff_ = value * 4.0;
             }
         }
 
@@ -98,12 +98,12 @@ namespace EvviVan
             // drawing forces landscape, but nothing here turns landscape off.
             _Extent = circ.GetRealExtent();
             // Default circuit paper orientation
-            if (_Extent.Width > _Extent.Height) circ.param_window.paper_landscape = true;
+            if (_Extent.Width > _Extent.Height) circ._f1b8e_._f2600_ = true;
 
             // Setting Checked fires radioOrientationA3_CheckedChanged, which writes
             // paper_landscape back from the radio button and renders.
-            radioOrientationLandscape.Checked = circ.param_window.paper_landscape;
-            radioOrientationPortrait.Checked = !circ.param_window.paper_landscape;
+            radioOrientationLandscape.Checked = circ._f1b8e_._f2600_;
+            radioOrientationPortrait.Checked = !circ._f1b8e_._f2600_;
 
             // Fires comboBoxPaperSize_SelectedIndexChanged, which sets the paper size, refits and
             // renders before the explicit RenderView below.
@@ -178,8 +178,8 @@ namespace EvviVan
 
                 // Extent is divided by 4 before unit conversion, then multiplied by the user
                 // scale.
-                double domx = FTConvert.FromFTUnit(_Extent.Width / 4.0, unit) * scale;
-                double domy = FTConvert.FromFTUnit(_Extent.Height / 4.0, unit) * scale;
+                double domx = FTConvert._f2fe8_(_Extent.Width / 4.0, unit) * scale;
+                double domy = FTConvert._f2fe8_(_Extent.Height / 4.0, unit) * scale;
 
                 // tbPaperHeight sits beside lPaperWidth and tbPaperWidth beside lPaperHeight, so
                 // the width is shown under the width label.
@@ -236,24 +236,24 @@ namespace EvviVan
             try
             {
                 // DIN A5: 148 x  210 mm
-                if (comboBoxPaperSize.SelectedIndex == 0) { circ.param_window.paper_width4 = 148; circ.param_window.paper_height4 = 210; circ.param_window.unit = FTUnitLength.Unit_mm; }
-                else if (comboBoxPaperSize.SelectedIndex == 1) { circ.param_window.paper_width4 = 210; circ.param_window.paper_height4 = 297; circ.param_window.unit = FTUnitLength.Unit_mm; }
-                else if (comboBoxPaperSize.SelectedIndex == 2) { circ.param_window.paper_width4 = 297; circ.param_window.paper_height4 = 420; circ.param_window.unit = FTUnitLength.Unit_mm; }
-                else if (comboBoxPaperSize.SelectedIndex == 3) { circ.param_window.paper_width4 = 420; circ.param_window.paper_height4 = 594; circ.param_window.unit = FTUnitLength.Unit_mm; }
-                else if (comboBoxPaperSize.SelectedIndex == 4) { circ.param_window.paper_width4 = 594; circ.param_window.paper_height4 = 841; circ.param_window.unit = FTUnitLength.Unit_mm; }
-                else if (comboBoxPaperSize.SelectedIndex == 5) { circ.param_window.paper_width4 = 841; circ.param_window.paper_height4 = 1189; circ.param_window.unit = FTUnitLength.Unit_mm; }
+                if (comboBoxPaperSize.SelectedIndex == 0) { circ._f1b8e_._f1407_ = 148; circ._f1b8e_._f25ff_ = 210; circ._f1b8e_.unit = FTUnitLength.Unit_mm; }
+                else if (comboBoxPaperSize.SelectedIndex == 1) { circ._f1b8e_._f1407_ = 210; circ._f1b8e_._f25ff_ = 297; circ._f1b8e_.unit = FTUnitLength.Unit_mm; }
+                else if (comboBoxPaperSize.SelectedIndex == 2) { circ._f1b8e_._f1407_ = 297; circ._f1b8e_._f25ff_ = 420; circ._f1b8e_.unit = FTUnitLength.Unit_mm; }
+                else if (comboBoxPaperSize.SelectedIndex == 3) { circ._f1b8e_._f1407_ = 420; circ._f1b8e_._f25ff_ = 594; circ._f1b8e_.unit = FTUnitLength.Unit_mm; }
+                else if (comboBoxPaperSize.SelectedIndex == 4) { circ._f1b8e_._f1407_ = 594; circ._f1b8e_._f25ff_ = 841; circ._f1b8e_.unit = FTUnitLength.Unit_mm; }
+                else if (comboBoxPaperSize.SelectedIndex == 5) { circ._f1b8e_._f1407_ = 841; circ._f1b8e_._f25ff_ = 1189; circ._f1b8e_.unit = FTUnitLength.Unit_mm; }
                 // US A (Letter): 8.5 x 11 in
-                else if (comboBoxPaperSize.SelectedIndex == 6) { circ.param_window.paper_width4 = 8.5; circ.param_window.paper_height4 = 11; circ.param_window.unit = FTUnitLength.Unit_in; }
+                else if (comboBoxPaperSize.SelectedIndex == 6) { circ._f1b8e_._f1407_ = 8.5; circ._f1b8e_._f25ff_ = 11; circ._f1b8e_.unit = FTUnitLength.Unit_in; }
                 // Legal: 8.5 x 14 in
-                else if (comboBoxPaperSize.SelectedIndex == 7) { circ.param_window.paper_width4 = 8.5; circ.param_window.paper_height4 = 14; circ.param_window.unit = FTUnitLength.Unit_in; }
+                else if (comboBoxPaperSize.SelectedIndex == 7) { circ._f1b8e_._f1407_ = 8.5; circ._f1b8e_._f25ff_ = 14; circ._f1b8e_.unit = FTUnitLength.Unit_in; }
                 // US B: 11 x 17 in
-                else if (comboBoxPaperSize.SelectedIndex == 8) { circ.param_window.paper_width4 = 11; circ.param_window.paper_height4 = 17; circ.param_window.unit = FTUnitLength.Unit_in; }
+                else if (comboBoxPaperSize.SelectedIndex == 8) { circ._f1b8e_._f1407_ = 11; circ._f1b8e_._f25ff_ = 17; circ._f1b8e_.unit = FTUnitLength.Unit_in; }
                 // US C: 17 x 22 in
-                else if (comboBoxPaperSize.SelectedIndex == 9) { circ.param_window.paper_width4 = 17; circ.param_window.paper_height4 = 22; circ.param_window.unit = FTUnitLength.Unit_in; }
+                else if (comboBoxPaperSize.SelectedIndex == 9) { circ._f1b8e_._f1407_ = 17; circ._f1b8e_._f25ff_ = 22; circ._f1b8e_.unit = FTUnitLength.Unit_in; }
                 // US D: 22 x 34 in
-                else if (comboBoxPaperSize.SelectedIndex == 10) { circ.param_window.paper_width4 = 22; circ.param_window.paper_height4 = 34; circ.param_window.unit = FTUnitLength.Unit_in; }
+                else if (comboBoxPaperSize.SelectedIndex == 10) { circ._f1b8e_._f1407_ = 22; circ._f1b8e_._f25ff_ = 34; circ._f1b8e_.unit = FTUnitLength.Unit_in; }
                 // US E: 34 x 44 in
-                else if (comboBoxPaperSize.SelectedIndex == 11) { circ.param_window.paper_width4 = 34; circ.param_window.paper_height4 = 44; circ.param_window.unit = FTUnitLength.Unit_in; }
+                else if (comboBoxPaperSize.SelectedIndex == 11) { circ._f1b8e_._f1407_ = 34; circ._f1b8e_._f25ff_ = 44; circ._f1b8e_.unit = FTUnitLength.Unit_in; }
             }
             catch { }
             // Refitting sets upDownScale.Value, whose ValueChanged handler updates scale and
@@ -295,7 +295,7 @@ namespace EvviVan
 
         private void radioOrientationA3_CheckedChanged(object sender, EventArgs e)
         {
-            circ.param_window.paper_landscape = radioOrientationLandscape.Checked;
+            circ._f1b8e_._f2600_ = radioOrientationLandscape.Checked;
             // Swapping orientation swaps the dialog width and height, so a fitted scale must be
             // recomputed.
             if (cbFitToPaper.Checked)
@@ -312,7 +312,7 @@ namespace EvviVan
             // back onto it from the old circuit and the radio button.
             circ = dxf.LoadFromDXF(fn, kernel, zoom, use_DXF_paper, use_DXF_modelspace, includeHidden);
             circ.file_name = fn;
-            circ.param_window.paper_landscape = radioOrientationLandscape.Checked;
+            circ._f1b8e_._f2600_ = radioOrientationLandscape.Checked;
             if (cbFitToPaper.Checked) RecalcFitGrid();
             RenderView();
         }

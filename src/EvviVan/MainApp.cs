@@ -162,6 +162,29 @@ namespace EvviVan
             _f11ee_ = new WindowLayout(RegKeyWindowLayout);
             InitializeComponent();
 
+            // The program texts: lang\lang.txt next to the program, a tab-separated table with the
+            // text ids in the first column and one column per language (named in the first line).
+            try
+            {
+                string lang_file = Path.Combine(Path.Combine(Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "lang"), "lang.txt");
+                if (SharedResources.language_list == null && File.Exists(lang_file))
+                {
+                    string[] lines = File.ReadAllLines(lang_file, System.Text.Encoding.UTF8);
+                    string[] langs = lines[0].Split('\t');
+                    SharedResources.language_list = new Dictionary<string, SharedResources.LanguageTable>();
+                    for (int c = 1; c < langs.Length; c++)
+                        SharedResources.language_list[langs[c]] = new SharedResources.LanguageTable();
+                    for (int i = 1; i < lines.Length; i++)
+                    {
+                        string[] cols = lines[i].Split('\t');
+                        for (int c = 1; c < cols.Length && c < langs.Length; c++)
+                            if (cols[c].Length > 0)
+                                SharedResources.language_list[langs[c]][cols[0]] = cols[c];
+                    }
+                }
+            }
+            catch { }
+
             SharedResources.enable_subsheets = false;
             SharedResources.enable_PresentationMode = true;
 
@@ -210,7 +233,7 @@ namespace EvviVan
                 MenuItemView.DropDownItems.Add(_f10b1_);
             }
 
-            SharedResources.help_mapping_enus = SharedFunctions.get_help_mapping_enus();
+            SharedResources.help_mapping_enus = _c6b_._fb42_();
             SharedResources.help_mapping = SharedResources.help_mapping_enus;
 
             this.DragDrop += new System.Windows.Forms.DragEventHandler(MDIArea_DragDrop);
@@ -218,26 +241,26 @@ namespace EvviVan
 
             // A relative File.Exists resolves against the current directory. The working directory
             // is used when it holds ad_kb.dll, and the executable's folder otherwise.
-            SharedResources.AppPath = Directory.GetCurrentDirectory();
+            SharedResources._f2563_ = Directory.GetCurrentDirectory();
             if (!File.Exists("ad_kb.dll"))
-                SharedResources.AppPath = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
+                SharedResources._f2563_ = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
             // A trailing \bin is removed, so a path ending in \bin goes up one level to the folder
             // above it.
-            if (SharedResources.AppPath.EndsWith(@"\bin", StringComparison.InvariantCultureIgnoreCase)) 
-                SharedResources.AppPath = SharedResources.AppPath.Remove(SharedResources.AppPath.LastIndexOf(@"\bin", StringComparison.InvariantCultureIgnoreCase));
+            if (SharedResources._f2563_.EndsWith(@"\bin", StringComparison.InvariantCultureIgnoreCase)) 
+                SharedResources._f2563_ = SharedResources._f2563_.Remove(SharedResources._f2563_.LastIndexOf(@"\bin", StringComparison.InvariantCultureIgnoreCase));
             // A bare drive such as "C:" gets a separator appended. Without it, combining paths
             // would give a drive-relative path.
-            if (SharedResources.AppPath.Length == 2 && SharedResources.AppPath[1] == Path.VolumeSeparatorChar)
-                SharedResources.AppPath += Path.DirectorySeparatorChar;
+            if (SharedResources._f2563_.Length == 2 && SharedResources._f2563_[1] == Path.VolumeSeparatorChar)
+                SharedResources._f2563_ += Path.DirectorySeparatorChar;
 
             bool pdf_exists = true;
             // The GUI flag is set only when bin\pdf.dll exists under AppPath.
-            if (pdf_exists && File.Exists(Path.Combine(Path.Combine(SharedResources.AppPath, "bin"), "pdf.dll")))
+            if (pdf_exists && File.Exists(Path.Combine(Path.Combine(SharedResources._f2563_, "bin"), "pdf.dll")))
                 SharedResources.guiAvailable = true;
 
             // This defaults to AppPath. It is replaced below when the Personal shell folder can be
             // read.
-            SharedResources._AppPath = SharedResources.AppPath;
+            SharedResources._AppPath = SharedResources._f2563_;
 
             try
             {
@@ -281,8 +304,16 @@ namespace EvviVan
             SharedResources.AppPathImageCache = SharedResources._AppPath;
             SharedResources.AppPathTemp = SharedResources._AppPath;
 
+            // The permitted-links knowledge base (PermittedLinks.xml in the program folder).
+            _f10ad_ = new TelriBex._c210_();
+            string kb_file = Path.Combine(SharedResources._f2563_, "PermittedLinks.xml");
+            if (File.Exists(kb_file))
+                _f10ad_.intitialize(kb_file);
+
             // Start-up: the same steps the option reset takes, then the crash recovery.
             InitializeMenusAndToolStrips();
+            _f11fb_();
+            MenuItemViewFunctionDiagram.Visible = SharedResources._f24ff_(SharedResources._f24f9_.NewFunctionalDiagramEditor);
             _f1310_();
             _f6d9_ = new GalriVia._c1ca_(SharedResources.TransProg("~TitleWaitWhileLoading"));
             _f6d9_.Show(this);
@@ -294,6 +325,15 @@ namespace EvviVan
             HideUnusedSidePanels();
             _f1214_();
             RecoverFiles();
+            UpdateLRUFilesMenu();
+            UpdateLRUProjectsMenu();
+
+            // Files named on the command line are opened like the ones a second instance passes on.
+            bool already_open;
+            foreach (string arg in _f11f1_)
+                if (!arg.StartsWith("TECH=") && !arg.StartsWith("--admin") && !arg.StartsWith("--register"))
+                    if (_f13da_(arg, out already_open, _f11f1_.Length < 2, false) != null && !already_open)
+                        _f1323_(arg);
         }
 
         /// <summary>
@@ -671,12 +711,12 @@ namespace EvviVan
                             // current scale and -500 to 0.95 times.
                             if (System.Math.Abs(array[2]) > 20)
                                 if (System.Math.Abs(array[0]) > 20 || System.Math.Abs(array[1]) > 20)
-                                    _f11fc_.Zoom(_f11fc_.GetScale() * (1 + (double)array[2] / 10000), false, new PointD(array[0] / 10, -array[1] / 10));
+                                    _f11fc_.Zoom(_f11fc_.zoom * (1 + (double)array[2] / 10000), false, new PointD(array[0] / 10, -array[1] / 10));
                                 else
-                                    _f11fc_.Zoom(_f11fc_.GetScale() * (1 + (double)array[2] / 10000), false);
+                                    _f11fc_.Zoom(_f11fc_.zoom * (1 + (double)array[2] / 10000), false);
                             else
                                 if (System.Math.Abs(array[0]) > 20 || System.Math.Abs(array[1]) > 20)
-                                _f11fc_.ScrollBy(new SizeD(-array[0] / 10, array[1] / 10));
+                                _f11fc_.ScrollBy(new _s19_(-array[0] / 10, array[1] / 10));
                         }
 
                         if (array[8] == (int)Con3dEvent.APP_EV_BUTTON_PRESSED)

@@ -535,9 +535,9 @@ namespace EvviVan
 						// Ctrl the line is always selected.
 						track_line.GraphProps.state =
 							(track_line.GraphProps.state !=
-							GalriVia.FTLine._c124_.State.Unselected && System.Windows.Forms.Control.ModifierKeys ==
+							GalriVia.FTLine._c124_.State.Normal && System.Windows.Forms.Control.ModifierKeys ==
 							System.Windows.Forms.Keys.Control)
-								? GalriVia.FTLine._c124_.State.Unselected
+								? GalriVia.FTLine._c124_.State.Normal
 								: GalriVia.FTLine._c124_.State.Selected;
 						track_line._f266f_(track_line.GraphProps.state);
 						track_line.GraphProps._f1046_ = _f2b0_;
@@ -660,9 +660,9 @@ namespace EvviVan
 							{
 								var old_state = track_comp.GraphProps.state;
 								var new_state = ((track_comp.GraphProps.state !=
-									GalriVia.FTComponent.ComponentGraphics.State.Unselected &&
+									GalriVia.FTComponent.ComponentGraphics.State.Normal &&
 									System.Windows.Forms.Control.ModifierKeys == System.Windows.Forms.Keys.Control))
-									? GalriVia.FTComponent.ComponentGraphics.State.Unselected
+									? GalriVia.FTComponent.ComponentGraphics.State.Normal
 									: GalriVia.FTComponent.ComponentGraphics.State.Selected;
 								// A component is only selected when _f202c_ allows it, given the
 								// layer filters. Deselecting is always allowed.

@@ -31,9 +31,9 @@ namespace EvviVan
         private FTTreeNode _f6ce_;
 
         private FTComponent.ComponentGraphics.State Selected { get { return FTComponent.ComponentGraphics.State.Selected; } }
-        private FTComponent.ComponentGraphics.State Hilited { get { return FTComponent.ComponentGraphics.State.Hilited; } }
+        private FTComponent.ComponentGraphics.State Hilited { get { return FTComponent.ComponentGraphics.State._f6c4_; } }
         private FTComponent.ComponentGraphics.State Normal { get { return FTComponent.ComponentGraphics.State.Normal; } }
-        private FTComponent.ComponentGraphics.State Flashing { get { return FTComponent.ComponentGraphics.State.Flashing; } }
+        private FTComponent.ComponentGraphics.State Flashing { get { return FTComponent.ComponentGraphics.State._f6c5_; } }
 
         private bool _f28f_ = false;
 

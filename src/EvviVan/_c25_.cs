@@ -207,13 +207,13 @@ namespace EvviVan
 
                 _fad4_.Visible = conn._f2b00_._f2ae9_;
                 textBoxDescription.Visible = labelDescription.Visible = conn._f2b00_._f2ae9_;
-                labelControl._f3a2c_ = 0L;
+                labelControl.curr_con_id = 0L;
                 labelControl.prj = main_wnd._f7d5_(circ);
                 labelControl.circ = circ;
-                labelControl._f5a_ = conn.component.ID;
-                labelControl._f1c9f_ = main_wnd._f10ad_;
+                labelControl.set_id_to_component = conn.component.ID;
+                labelControl.tools = main_wnd._f10ad_;
                 labelControl.Visible = true;
-                labelControl._f3a39_(conn, null);
+                labelControl.SetLabel(conn, null);
 
                 label1.Visible = textBoxDesignation.Visible = checkBoxShowDesignation.Visible = groupBoxTerminator.Visible = false;
                 labelControl.Left = (Width - labelControl.Width) / 2;
@@ -347,7 +347,7 @@ namespace EvviVan
 
                 try
                 {
-                    labelControl._f3a40_(conn.component, main_wnd._f11dc_._f1185_, main_wnd._f11dc_._f1187_,
+                    labelControl.SetProperties(conn.component, main_wnd._f11dc_._f1185_, main_wnd._f11dc_._f1187_,
                                    conn.component._f2a6e_._f2419_, main_wnd._f11dc_._f11ab_, main_wnd._f11dc_._f11ac_);
                     // Set after the label data is applied, so a description typed here is kept
                     // even when that data is inherited.
@@ -532,10 +532,10 @@ namespace EvviVan
             }
             else if (conn.component._f2ac6_ != null && conn.component._f2ac6_._f2a0f_) Text = GalriVia.SharedResources.TransProg("~ColumnHeaderElectricContact");
 
-            labelControl._f39d0_ = new LabelCtrl.ActivateCallBackDelegate(_f951_);
-            labelControl._f3a31_ = new LabelCtrl.OpenCompPropsDelegate(main_wnd._f4ed_);
-            labelControl._f3a32_ = new LabelCtrl.SetCircuitViewCallBackDelegate(main_wnd._f554_);
-            labelControl._f90_ = new LabelCtrl.ButtonApply_ClickDelegate(ButtonApply_Click);
+            labelControl.activate_callback = new LabelCtrl.ActivateCallBackDelegate(_f951_);
+            labelControl.open_component_properties_callback = new LabelCtrl.OpenCompPropsDelegate(main_wnd._f4ed_);
+            labelControl.set_circuit_view_callback = new LabelCtrl.SetCircuitViewCallBackDelegate(main_wnd._f554_);
+            labelControl.button_apply_callback = new LabelCtrl.ButtonApply_ClickDelegate(ButtonApply_Click);
 
             // The window width is fitted to the help button's right edge plus a left margin equal
             // to the OK button's, plus the border width. Border width is (Width -

@@ -250,6 +250,8 @@ namespace EvviVan
             if (c != null && c.GraphProps.text_box != null && c.GraphProps.text_box.PartsListSettings != null)
                 EditPartsList(c.GraphProps.text_box.PartsListSettings, null, circ, c);
         }
+        /// <summary>The settings dialog of a parts list object.</summary>
+        public void _f552_(FTCircuit circ, FTComponent c) { _f1542_(circ, c); }
         private void _f1543_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab) { _f1542_(circ, c); }
         private void _f1544_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab) { _f1542_(circ, c); }
         private void _f1545_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab) { _f1542_(circ, c); }
@@ -305,34 +307,35 @@ namespace EvviVan
         }
 
         /// <summary>
-        /// Asks whether the changed files should be saved before closing; false means the user
-        /// cancelled. Projects with changes are saved as a whole, single circuits one by one.
+        /// Asks in the confirm-save form which of the changed projects and circuits are saved
+        /// before closing; false means the user cancelled. Whatever stays checked is saved.
         /// </summary>
         private bool _f141c_(FTProject[] projects, ArrayList circuits)
         {
-            List<string> names = new List<string>();
+            ArrayList items = new ArrayList();
             if (projects != null)
                 foreach (FTProject prj in projects)
                     if (prj != null && prj._f215d_ && !prj._f201d_)
-                        names.Add(prj.file_name);
+                        items.Add(prj);
             if (circuits != null)
-                foreach (FTCircuit circ in circuits)
-                    names.Add(circ.file_name);
-            if (names.Count == 0) return true;
-            DialogResult dr = MessageBox.Show(this, SharedResources.TransProg("~QuestionSaveChanges") + Environment.NewLine + Environment.NewLine + string.Join(Environment.NewLine, names.ToArray()),
-                _f10a6_, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-            if (dr == DialogResult.Cancel) return false;
-            if (dr == DialogResult.No) return true;
-            if (projects != null)
-                foreach (FTProject prj in projects)
-                    if (prj != null && prj._f215d_ && !prj._f201d_)
-                        SaveProject(prj);
-            if (circuits != null)
-                foreach (FTCircuit circ in circuits)
+                foreach (object circ in circuits)
+                    items.Add(circ);
+            if (items.Count == 0) return true;
+            using (_c4_ dlg = new _c4_(items))
+            {
+                if (dlg.ShowDialog(this) != DialogResult.OK) return false;
+            }
+            foreach (object item in items)
+            {
+                if (item is FTProject)
+                    SaveProject((FTProject)item);
+                else if (item is FTCircuit)
                 {
+                    FTCircuit circ = (FTCircuit)item;
                     GalriVia._c1eb_ sf = new GalriVia._c1eb_(_f808_);
                     sf._f387d_(circ.file_name, circ, null, false, _f11ef_, false, null);
                 }
+            }
             return true;
         }
 

@@ -19,7 +19,7 @@ namespace EvviVan
         internal static string _f10a8_ = Application.ProductVersion;
         /// <summary>Highest file format version this program reads (see _c1eb_._f382b_).</summary>
         internal static int _f10a9_ = 5;
-        internal static double _f2ed_ = 5.0;
+        internal const double _f2ed_ = 5.0;
         internal const string _f44d9_ = RegStringFileName;
 
         public string[] _f11f1_;

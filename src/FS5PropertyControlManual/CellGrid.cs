@@ -1,6 +1,4 @@
-using DevAge.Windows.Forms;
 using System.Windows.Forms;
-using DevAge.Drawing;
 
 namespace FS5PropertyControlManual
 {

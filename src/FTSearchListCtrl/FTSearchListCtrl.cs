@@ -680,7 +680,7 @@ namespace FTSearchListCtrl
 
             try
             {
-                if (this.dgvResults.SelectedRows != null && this.dgvResults.SelectedRows.Count > 0)
+                if (this.dgvResults.SelectedRows != null && this.dgvResults.SelectedRows.Count > 0 && this.dgvResults.CurrentCell != this.dgvResults.Rows[this.dgvResults.SelectedRows[0].Index].Cells[0])
                     this.dgvResults.CurrentCell = this.dgvResults.Rows[this.dgvResults.SelectedRows[0].Index].Cells[0];
 
                 // Settings are captured on each selection so the same row is reselected after the

@@ -206,24 +206,24 @@ namespace GalriVia
                         }
                     }
 
-                    // With several outline shapes, arcs, ellipse arcs and polylines get _f3302_
+                    // With several outline shapes, arcs, ellipse arcs and polylines get their closed flag
                     // cleared. With a single shape, arcs and ellipse arcs take
                     // connectEndPointsViaCenter instead.
                     if (oSymbol.Outline.Count > 1)
                     {
                         foreach (FTHatchingShape shape in oSymbol.Outline)
                         {
-                            if (shape is FTHatchingArc) ((shape as FTHatchingArc))._f3302_ = false;
-                            if (shape is FTHatchingEllipseArc) (shape as FTHatchingEllipseArc)._f3302_ = false;
-                            if (shape is FTHatchingPolyline) (shape as FTHatchingPolyline)._f3302_ = false;
+                            if (shape is FTHatchingArc) ((shape as FTHatchingArc)).isClosed = false;
+                            if (shape is FTHatchingEllipseArc) (shape as FTHatchingEllipseArc).ClosedShape = false;
+                            if (shape is FTHatchingPolyline) (shape as FTHatchingPolyline).ClosedShape = false;
                         }
                     }
                     else
                     {
                         foreach (FTHatchingShape shape in oSymbol.Outline)
                         {
-                            if (shape is FTHatchingArc) ((shape as FTHatchingArc))._f3303_ = connectEndPointsViaCenter;
-                            if (shape is FTHatchingEllipseArc) (shape as FTHatchingEllipseArc)._f3303_ = connectEndPointsViaCenter;
+                            if (shape is FTHatchingArc) ((shape as FTHatchingArc)).show_radius_to_center = connectEndPointsViaCenter;
+                            if (shape is FTHatchingEllipseArc) (shape as FTHatchingEllipseArc).IncludeCenterPoint = connectEndPointsViaCenter;
                         }
                     }
                 }
@@ -279,7 +279,7 @@ namespace GalriVia
                 // intersections.
                 if (symbol == null || symbol.Outline.Count == 0)
                     return result;
-                result = symbol.Outline[0]._f32f8_();
+                result = symbol.Outline[0].GetCenter();
             }
             catch (Exception)
             {
@@ -355,21 +355,21 @@ namespace GalriVia
             FTHatchingLine result = new FTHatchingLine(startPoint, degrees - outlineRotation);
             // Undo the symbol's scale on the direction so the rays are built in unscaled outline
             // coordinates. ScaleX and ScaleY default to 1, which leaves the direction unchanged.
-            _s4c_ tempPoint = new _s4c_(result._f3171_.X / outlineScaleX, result._f3171_.Y / outlineScaleY);
+            _s4c_ tempPoint = new _s4c_(result.DirectionVector.X / outlineScaleX, result.DirectionVector.Y / outlineScaleY);
             tempPoint._f34b7_();
-            result._f3171_ = tempPoint;
+            result.DirectionVector = tempPoint;
             _s4c_ stepVector = new _s4c_();
             // The step vector is perpendicular to the ray direction: (-y, x) on the first side and
             // (y, -x) on the other.
             if (positiveDirection == true)
             {
-                stepVector.X = -1d * result._f3171_.Y;
-                stepVector.Y = result._f3171_.X;
+                stepVector.X = -1d * result.DirectionVector.Y;
+                stepVector.Y = result.DirectionVector.X;
             }
             else
             {
-                stepVector.X = result._f3171_.Y;
-                stepVector.Y = -1d * result._f3171_.X;
+                stepVector.X = result.DirectionVector.Y;
+                stepVector.Y = -1d * result.DirectionVector.X;
             }
 
             // Set the offset length to step * spacing, then divide by the scale. For example,
@@ -379,7 +379,7 @@ namespace GalriVia
             stepVector.X = stepVector.X / Math.Abs(outlineScaleX);
             stepVector.Y = stepVector.Y / Math.Abs(outlineScaleY);
             _s4c_ secondPoint = new _s4c_(startPoint.X + stepVector.X, startPoint.Y + stepVector.Y);
-            result._f32f9_ = secondPoint;
+            result.StartVector = secondPoint;
             return result;
         }
         private bool IsPointInsideSymbol(List<FTHatchingShape> symbol, _s4c_ point)

@@ -121,7 +121,7 @@ namespace GalriVia
                         // (_f13b1_) matches is returned, in the dictionary's enumeration order. A
                         // null name throws in ContainsKey, which is caught, so the result is null.
                         if (Parameter.ContainsKey(name)) return Parameter[name];
-                        foreach (_c166_._c167_._c194_ p in Parameter.Values) if (p._f13b1_ == name) return p;
+                        foreach (_c166_._c167_._c194_ p in Parameter.Values) if (p.display_name == name) return p;
                     }
                 } catch {
                 }
@@ -130,10 +130,10 @@ namespace GalriVia
             /// <summary>
             /// Returns a parameter entry with the specified display name
             /// </summary>
-            public _c166_._c167_._c194_ Get_by_display_name(string display_name) {
+            public _c166_._c167_._c194_ _f2a06_(string display_name) {
                 try {
                     if (Parameter != null) {
-                        foreach (_c166_._c167_._c194_ p in Parameter.Values) if (p._f13b1_ == display_name) return p;
+                        foreach (_c166_._c167_._c194_ p in Parameter.Values) if (p.display_name == display_name) return p;
                     }
                 } catch {
                 }
@@ -208,7 +208,7 @@ namespace GalriVia
                         }
                     }
                     foreach (_c166_._c167_._c194_ p in Parameter.Values) {
-                        if (p._f13b1_ == name) {
+                        if (p.display_name == name) {
                             p._f2d6b_ = val;
                             if (p is _c166_._c167_.FTParameterReal) {
                                 _c166_._c167_.FTParameterReal r = (_c166_._c167_.FTParameterReal)p;
@@ -234,7 +234,7 @@ namespace GalriVia
                         }
                     }
                     foreach (_c166_._c167_._c194_ p in Parameter.Values) {
-                        if (p._f13b1_ == name && p is _c166_._c167_._c19a_) {
+                        if (p.display_name == name && p is _c166_._c167_._c19a_) {
                             p.SetValue(val);
                             return p;
                         }
@@ -256,7 +256,7 @@ namespace GalriVia
                         }
                     }
                     foreach (_c166_._c167_._c194_ p in Parameter.Values) {
-                        if (p._f13b1_ == name && (p is _c166_._c167_.FTParameterInt || p is _c166_._c167_.FTParameterReal)) {
+                        if (p.display_name == name && (p is _c166_._c167_.FTParameterInt || p is _c166_._c167_.FTParameterReal)) {
                             p.SetValue(val, "");
                             return p;
                         }
@@ -274,7 +274,7 @@ namespace GalriVia
                         }
                     }
                     foreach (_c166_._c167_._c194_ p in Parameter.Values) {
-                        if (p._f13b1_ == name && (p is _c166_._c167_.FTParameterInt || p is _c166_._c167_.FTParameterReal)) {
+                        if (p.display_name == name && (p is _c166_._c167_.FTParameterInt || p is _c166_._c167_.FTParameterReal)) {
                             p.SetValue(val, "");
                             return p;
                         }
@@ -292,7 +292,7 @@ namespace GalriVia
                         }
                     }
                     foreach (_c166_._c167_._c194_ p in Parameter.Values) {
-                        if (p._f13b1_ == name && p is _c166_._c167_._c199_) {
+                        if (p.display_name == name && p is _c166_._c167_._c199_) {
                             p.SetValue(val, "");
                             return p;
                         }

@@ -215,6 +215,12 @@ namespace GalriVia
 			public int _f2d08_ = 100;
 		
 			public string _fe85_;
+
+			/// <summary> Symbol data of the class: its coil/contact shows its inputs (read by the class reader). </summary>
+			public bool _f2ae9_;
+
+			/// <summary> Symbol data of the class: the component gets no display of its own. </summary>
+			public bool _f2a0e_;
 		
 			public string library;
 		
@@ -1786,6 +1792,12 @@ namespace GalriVia
 				public string oldName;
 		
 				public string display_name;
+
+				/// <summary> Text id of the parameter's label (a translation key). </summary>
+				public string _f9d2_;
+
+				/// <summary> Name of the measured quantity a measuring parameter shows (e.g. of a measuring instrument). </summary>
+				public string _f2d65_;
 		
 				public string constraints;
 		
@@ -3484,7 +3496,7 @@ namespace GalriVia
 					}
 				}
 
-				public void SetDisplayValue(double val, string unit_str) {
+				public void _f2dd3_(double val, string unit_str) {
 					if (!string.IsNullOrEmpty(unit_str)) {
 						this.unit.SetUnit(unit_str);
 						val = this.unit.Convert(val, this.moUnit);
@@ -3492,7 +3504,7 @@ namespace GalriVia
 					this.displayValue = val;
 				}
 
-				public void SetDisplayValue(double val) {
+				public void _f2dd3_(double val) {
 					this.displayValue = val;
 				}
 
@@ -3688,7 +3700,7 @@ namespace GalriVia
 					return this.GetValueString(this.realValue, decimals);
 				}
 
-				public string GetDisplayValueString(int decimals) {
+				public string _f2dd5_(int decimals) {
 					return this.GetValueString(this.displayValue, decimals);
 				}
 

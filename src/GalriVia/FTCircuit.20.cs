@@ -13,7 +13,7 @@ namespace GalriVia
 {
     public partial class FTCircuit
     {
-        public static void RepairGroupLinks(FTCircuit._cee_<FTComponent> component_list)
+        public static void _f2478_(FTCircuit._cee_<FTComponent> component_list)
         {
             if (component_list != null)
             {
@@ -89,7 +89,7 @@ namespace GalriVia
             }
         }
 
-        public static FTCircuit._cee_<FTComponent> DetectConnectorEnds(FTCircuit._cee_<FTComponent> component_list, double scale, BackgroundWorker worker)
+        public static FTCircuit._cee_<FTComponent> _f247e_(FTCircuit._cee_<FTComponent> component_list, double scale, BackgroundWorker worker)
         {
             try
             {
@@ -159,7 +159,7 @@ namespace GalriVia
             return component_list;
         }
 
-        public static void AddMissingConnectorEnds(FTCircuit._cee_<FTComponent> component_list)
+        public static void _f247f_(FTCircuit._cee_<FTComponent> component_list)
         {
             try
             {

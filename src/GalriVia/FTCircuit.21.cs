@@ -254,7 +254,7 @@ namespace GalriVia
 		/// <summary>
 		/// Collects the rectangles of components and connected lines that a new line for the connector has to avoid.
 		/// </summary>
-		public List<RectangleD> GetObstacleRects(FTConnector connector, bool include_all_components, bool include_connector_rects, long parent_id)
+		public List<RectangleD> _f249a_(FTConnector connector, bool include_all_components, bool include_connector_rects, long parent_id)
 		{
 			// Obstacles are the segment boxes of connected lines plus one extent per component
 			// that has connectors.

@@ -514,13 +514,13 @@ namespace GalriVia
             // after this call.
             foreach (FTComponent c in Components)
                 if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && c.GroupParent != null)
-                    c._f2a3a_().SetState(FTComponent.ComponentGraphics.State.Selected, FTCircuit.SelectionScope.All, false, 0);
+                    c._f2a3a_()._f2a4b_(FTComponent.ComponentGraphics.State.Selected, FTCircuit._f2021_.All, false, 0);
         }
         /// <summary>
         /// Önmagukra kötött csatlakozások bontása, felesleges vonalvégek törlése és automatikus csatlakoztatás.
         /// </summary>
         /// <returns>Visszatérési érték igaz, ha alkatrész törlődött.</returns>
-        public bool RefreshConnections()
+        public bool _f24ab_()
         {
             // Junction connectors wired back to the same junction are disconnected first, before
             // line ends are evaluated, so such loops do not keep a line end alive.
@@ -530,7 +530,7 @@ namespace GalriVia
                     foreach (FTConnector connector in c)
                         if (connector.connection != null &&
                             connector.connection.component == c)
-                            connector.Disconnect();
+                            connector._f2b28_();
                 }
             bool res = false;
             bool refind;
@@ -742,7 +742,7 @@ namespace GalriVia
         /// </summary>
         /// <param name="max"></param>
         /// <returns></returns>
-        public _cee_<FTComponent> GetSelectedFreeComponents(int max)
+        public _cee_<FTComponent> _f24b3_(int max)
         {
             _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
@@ -759,15 +759,15 @@ namespace GalriVia
         /// Az eddig kijelölt, nem zárolt és nem rögzített alkatrészek gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt alkatrész gyűjtemény.</returns>
-        public _cee_<FTComponent> GetSelectedFreeComponents()
+        public _cee_<FTComponent> _f24b3_()
         {
-            return this.GetSelectedFreeComponents(-1);
+            return this._f24b3_(-1);
         }
         /// <summary>
         /// Az eddig kijelölt csomópontok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt csomópontok gyűjteménye.</returns>
-        public _cee_<FTComponent> GetSelectedJunctions(int max)
+        public _cee_<FTComponent> _f24b4_(int max)
         {
             _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
@@ -782,9 +782,9 @@ namespace GalriVia
         /// Az eddig kijelölt csomópontok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt csomópontok gyűjteménye.</returns>
-        public _cee_<FTComponent> GetSelectedJunctions()
+        public _cee_<FTComponent> _f24b4_()
         {
-            return this.GetSelectedJunctions(-1);
+            return this._f24b4_(-1);
         }
         /// <summary>
         /// Az eddig kijelölt, hivatkozásokkal rendelkező alkatrészek.
@@ -803,7 +803,7 @@ namespace GalriVia
         /// Az eddig kijelölt szöveg dobozok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt szöveg dobozok gyűjteménye.</returns>
-        public _cee_<FTComponent> GetSelectedTextBoxes(int max, bool only_if_owner_is_not_selected)
+        public _cee_<FTComponent> _f24b7_(int max, bool only_if_owner_is_not_selected)
         {
             _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
@@ -838,7 +838,7 @@ namespace GalriVia
         /// Az eddig kijelölt, csoporthoz nem tartozó alkatrészek gyűjteménye, max mérettel.
         /// </summary>
         /// <returns>A kijelölt alkatrész gyűjtemény.</returns>
-        public _cee_<FTComponent> GetSelectedTopLevelComponents(int max)
+        public _cee_<FTComponent> _f24b8_(int max)
         {
             _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
@@ -854,9 +854,9 @@ namespace GalriVia
         /// Az eddig kijelölt, csoporthoz nem tartozó alkatrészek gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt alkatrész gyűjtemény.</returns>
-        public _cee_<FTComponent> GetSelectedTopLevelComponents()
+        public _cee_<FTComponent> _f24b8_()
         {
-            return this.GetSelectedTopLevelComponents(-1);
+            return this._f24b8_(-1);
         }
         /// <summary>
         /// Másolja a kijelöltség állapotát a csoport objektumok alkatrészeire.
@@ -1037,7 +1037,7 @@ namespace GalriVia
         /// <param name="monoMode">Igaz esetén monomódus!</param>
         /// <param name="parentGroup">Szülő csoport.</param>
         /// <returns>Új alkatrész.</returns>
-        public FTComponent CreateJunction(FTObject.MediumType medium, double cx, double cy, FTComponent.ComponentGraphics.DrawStyle style, bool monoMode, FTComponent parentGroup)
+        public FTComponent _f24bf_(FTObject._c297_ medium, double cx, double cy, FTComponent.ComponentGraphics._f2730_ style, bool monoMode, FTComponent parentGroup)
         {
             // The junction is added to Components before its size and connectors are set.
             FTComponent c = new FTComponent(FTObject.ObjectType._e133_, parentGroup);
@@ -1098,9 +1098,9 @@ namespace GalriVia
         /// <param name="monoMode">Igaz esetén monomódus!</param>
         /// <param name="parentGroup">Szülő csoport.</param>
         /// <returns>Új alkatrész.</returns>
-        public FTComponent CreateJunction(FTObject.MediumType medium, PointD center, FTComponent.ComponentGraphics.DrawStyle style, bool monoMode, FTComponent parentGroup)
+        public FTComponent _f24bf_(FTObject._c297_ medium, PointD center, FTComponent.ComponentGraphics._f2730_ style, bool monoMode, FTComponent parentGroup)
         {
-            return this.CreateJunction(medium, center.X, center.Y, style, monoMode, parentGroup);
+            return this._f24bf_(medium, center.X, center.Y, style, monoMode, parentGroup);
         }
         #endregion
 
@@ -1112,7 +1112,7 @@ namespace GalriVia
         /// <param name="name">Attribútum neve.</param>
         /// <param name="list">Attribútumok listája.</param>
         /// <returns>Attribútum.</returns>
-        private FTComponent.ComponentAttribute FindAttribute(string name, FTComponent.ComponentAttribute[] list)
+        private FTComponent.ComponentAttribute _f903_(string name, FTComponent.ComponentAttribute[] list)
         {
             try
             {

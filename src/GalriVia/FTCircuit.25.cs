@@ -127,6 +127,15 @@ namespace GalriVia
 
     private _s16_[] _f213a_;
 
+    /// <summary>
+    /// Layer filter of the drawing and extent passes: a negative filter takes every component,
+    /// otherwise only the components of that layer.
+    /// </summary>
+    private static bool _f367_(FTComponent c, long filter)
+    {
+      return filter < 0 || c.GraphProps.layer == filter;
+    }
+
 
 
     public struct _sf_

@@ -660,7 +660,7 @@ namespace GalriVia
 					    ( c.GroupParent == null))
 					{
 						// A group snaps by the four corners of its extent.
-						if( c._f26ad_ == FTObject.ObjectType.Group)
+						if( c._f26ad_ == FTObject.ObjectType._e134_)
 						{
 							double half_width = c.GraphProps._f2708_.Width/2;
 							double half_height = c.GraphProps._f2708_.Height/2;

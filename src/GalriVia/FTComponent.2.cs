@@ -353,7 +353,7 @@ namespace GalriVia
 				g.FillEllipse(brush, p1.ToInt().X, p1.ToInt().Y, (int)(2.0 * r * zoom), (int)(2.0 * r * zoom));
 		}
 
-		public void DrawGrafcetAnnotations(Graphics g, _c166_._c167_ graphicsDef, _c14b_ g2, double zoom, double scale, Point origin, bool is_screen, FTCircuit._f2022_ options, FTCircuit._f2013_ gfc_display, FTCircuit circ, bool simulating)
+		public void _f28da_(Graphics g, _c166_._c167_ graphicsDef, _c14b_ g2, double zoom, double scale, Point origin, bool is_screen, FTCircuit._f2022_ options, FTCircuit._f2013_ gfc_display, FTCircuit circ, bool simulating)
 		{
 			try
 			{

@@ -43,7 +43,7 @@ namespace GalriVia
             /// Copies the selected rows as tab-separated text to the clipboard and/or removes them.
             /// Any exception is swallowed, so a failed copy leaves the clipboard as it was.
             /// </summary>
-            public static void CopyCutAttributes(DataGridView dataGridAttribs, bool do_copy, bool do_cut)
+            public static void _f2a1b_(DataGridView dataGridAttribs, bool do_copy, bool do_cut)
             {
                 try
                 {
@@ -117,7 +117,7 @@ namespace GalriVia
             /// updates that row; any other line adds a new row. Lines with fewer than two fields
             /// are ignored.
             /// </summary>
-            public static void PasteAttributes(DataGridView dataGridAttribs)
+            public static void _f2a1c_(DataGridView dataGridAttribs)
             {
                 try
                 {
@@ -770,13 +770,15 @@ namespace GalriVia
         }
         public partial class _c143_
         {
-            public int Number;
-            public bool Active;
+            public int _f2abc_;
+            public bool _f2ac1_;
             public _ce7_ _f28e9_;
             public string ErrorText;
-            public bool IsValid;
-            public bool IsVisible;
-            public FTUnitTime Reference;
+            public bool _f2ac2_;
+            public bool _f2ac3_ = true;
+            public FTUnitTime _f2ac5_;
+            public double _f28ea_;
+            public FTObject._c297_ _c297_;
             public static string _f2ab3_(_ce7_ type)
             {
                 try

@@ -73,10 +73,10 @@ namespace GalriVia
             /// types). Clone and _f2abd_ index all three directly.
             /// </summary>
             public long[] _f2aba_ = new long[3];
-            public string[] ConnectorLabels = new string[3];
+            public string[] _f2abb_ = new string[3];
             public bool ShowUnit = true;
-            public bool ShowValue = true;
-            public bool ShowLabel = true;
+            public bool _f2abe_ = true;
+            public bool _f2abf_ = true;
             public double Resolution = 0.1;
             public _c166_._c167_.FTParameterReal param = new _c166_._c167_.FTParameterReal("param", (string)null, 0d, 0d, 0d);
             /// <summary>
@@ -140,10 +140,11 @@ namespace GalriVia
 
             /// <summary>
             /// Copies at most three ids from the argument; extra entries are ignored and missing
-            /// ones stay 0. For example { 5 } gives { 5, 0, 0 }. The type argument is not used.
+            /// ones stay 0. For example { 5 } gives { 5, 0, 0 }. The type argument is kept in _c297_.
             /// </summary>
             public _c143_(long[] connectorIds, FTObject._c297_ type)
             {
+                _c297_ = type;
                 try
                 {
                     if (connectorIds != null)
@@ -194,7 +195,7 @@ namespace GalriVia
 
             /// <summary>
             /// MemberwiseClone shares every reference field, so the id array and param are copied
-            /// by hand to keep edits on the clone apart from the source. ConnectorLabels is still
+            /// by hand to keep edits on the clone apart from the source. _f2abb_ is still
             /// shared between both objects.
             /// </summary>
             public _c143_ Clone()

@@ -259,7 +259,7 @@ namespace GalriVia
         /// Creates text components only for visible connectors that have a son_desc and no text
         /// yet. They are returned, not added to a circuit.
         /// </summary>
-        public FTComponent[] GenerateConnectorDesignations(double default_font_size, bool text_visible, double circ_factor, _c166_ desc_ref)
+        public FTComponent[] _f29b2_(double default_font_size, bool text_visible, double circ_factor, _c166_ desc_ref)
         {
             FTCircuit._cee_<FTComponent> tb_components = new FTCircuit._cee_<FTComponent>();
             foreach (FTConnector _ft_con in this)
@@ -865,7 +865,7 @@ namespace GalriVia
 
         }
 
-        public void ApplyDatabaseEntry(_c1eb_._c1f1_ dbs, string lang, bool with_price)
+        public void _f264c_(_c1eb_._c1f1_ dbs, string lang, bool with_price)
         {
             FTComponent comp = this;
             comp.DKI._f133c_ = dbs._f2a93_;

@@ -19,7 +19,7 @@ namespace GalriVia
         public long _f2700_;
         public string _f2701_;
         private static TelriBex._c209_ _f29cb_;
-        public List<_c135_> sub_items;
+        public List<_c135_> _f3911_;
         public FTCircuit._cee_<FTComponent> _f2a1d_;
         public FTComponent GroupParent;
         public FTComponent _f2a1e_;
@@ -53,6 +53,8 @@ namespace GalriVia
         public bool _f2a33_;
         public bool _f2a36_;
         private FTComponent _f2a22_;
+        public List<FTComponent> _f2a21_;
+        public bool _f2a35_;
 
         public bool changed
         {
@@ -188,7 +190,7 @@ namespace GalriVia
         /// <summary>
         /// A duplicate object is ignored.
         /// </summary>
-        public void AddLinkedObject(FTComponent obj)
+        public void _f26bd_(FTComponent obj)
         {
             if (_f2a1f_ == null)
                 _f2a1f_ = new FTCircuit._cee_<FTComponent>() { obj };
@@ -976,7 +978,7 @@ namespace GalriVia
             return false;
         }
 
-        public RectangleD GetTotalExtent()
+        public RectangleD _f28c9_()
         {
             // _f287a_ is set after construction on top of the seven constructor options. The
             // extent then grows by the extent of every object attached to a connector.

@@ -31,11 +31,12 @@ namespace GalriVia {
 			_e194_,
 		}
 		
-		public List<FTComponent.ComponentAttribute> attributes;
+		public List<FTComponent.ComponentAttribute> _f2ad1_;
     
 		public _c144_ _f2b00_;
     
 		private bool m_show_p, m_show_q;
+		public bool _f2af0_, _f2af1_, _f2af2_;
 		
 		public _c297_ _f1d51_;
 
@@ -50,17 +51,17 @@ namespace GalriVia {
     
 	  public FTComponent.ComponentGraphics._c12c_ layer;
     
-	  public string name, _f2b08_;
+	  public string name, label;
 		private string m_designation;
 		private string m_alt_designation;
-		public string gate;
+		public string _f2b08_;
 
     /// <summary>
     /// The quote after the designation is written as "*".
     /// </summary>
     public override string ToString() {
 	    String s = ID + " (" + component.ID + ")";
-	    if (!String.IsNullOrEmpty(gate)) s += " [" + gate + "]";
+	    if (!String.IsNullOrEmpty(_f2b08_)) s += " [" + _f2b08_ + "]";
       if (!String.IsNullOrEmpty(designation)) s += " '" + designation + "*";
 	    return s;
     }
@@ -462,10 +463,10 @@ namespace GalriVia {
 			get { 
 				if(component._f26ad_ == ObjectType._e133_ || component._f26ad_ == ObjectType.Terminal) return "A";
 				else if(component._f2ac6_ != null && component._f2ac6_._fe85_ == "directional-valve") {
-					if("Y1".Equals(gate)) return "EL";
-					else if("Y2".Equals(gate)) return "ER";
+					if("Y1".Equals(_f2b08_)) return "EL";
+					else if("Y2".Equals(_f2b08_)) return "ER";
 				} else if(component._f26d6_) return "A";
-				return gate;
+				return _f2b08_;
 			}
 		}
 		
@@ -564,31 +565,31 @@ namespace GalriVia {
 						left = (horizontal && GraphProps._f2af3_.X < 0) || (!horizontal && GraphProps._f2af3_.Y > 0);
 					}
 					if(left) {
-						gate = "Y1";
+						_f2b08_ = "Y1";
 						_f2b00_.description = "~ElectricValveActuation";
 						_f2b00_._f2aec_ = true;
 					} else {
-						gate = "Y2";
+						_f2b08_ = "Y2";
 						_f2b00_.description = "~ElectricValveActuation";
 						_f2b00_._f2aec_ = false;
 					}
 				} else if(this._f1d51_ == FTObject._c297_.Pneumatic) {
-					if(layer.name.ToUpper() == "EXTSUPL") gate = "SEL";
-					else if(layer.name.ToUpper() == "EXTSUPR") gate = "SER";
-					else if(layer.name.ToUpper() == "APNEUL") gate = "PL";
-					else if(layer.name.ToUpper() == "APNEUR") gate = "PR";
-					else if(layer.name.ToUpper() == "APNEUEML") gate = "PL";
-					else if(layer.name.ToUpper() == "APNEUEMR") gate = "PR";
+					if(layer.name.ToUpper() == "EXTSUPL") _f2b08_ = "SEL";
+					else if(layer.name.ToUpper() == "EXTSUPR") _f2b08_ = "SER";
+					else if(layer.name.ToUpper() == "APNEUL") _f2b08_ = "PL";
+					else if(layer.name.ToUpper() == "APNEUR") _f2b08_ = "PR";
+					else if(layer.name.ToUpper() == "APNEUEML") _f2b08_ = "PL";
+					else if(layer.name.ToUpper() == "APNEUEMR") _f2b08_ = "PR";
 				} else if(this._f1d51_ == FTObject._c297_.Hydraulic) {
-					if(layer.name.ToUpper() == "EXTSUPL") gate = "SEL";
-					else if(layer.name.ToUpper() == "EXTSUPR") gate = "SER";
-					else if(layer.name.ToUpper() == "AHYDL") gate = "HL";
-					else if(layer.name.ToUpper() == "AHYDR") gate = "HR";
-					else if(layer.name.ToUpper() == "AHYDEML") gate = "HL";
-					else if(layer.name.ToUpper() == "AHYDEMR") gate = "HR";
+					if(layer.name.ToUpper() == "EXTSUPL") _f2b08_ = "SEL";
+					else if(layer.name.ToUpper() == "EXTSUPR") _f2b08_ = "SER";
+					else if(layer.name.ToUpper() == "AHYDL") _f2b08_ = "HL";
+					else if(layer.name.ToUpper() == "AHYDR") _f2b08_ = "HR";
+					else if(layer.name.ToUpper() == "AHYDEML") _f2b08_ = "HL";
+					else if(layer.name.ToUpper() == "AHYDEMR") _f2b08_ = "HR";
 				} else if(this._f1d51_ == FTObject._c297_._e1d6_) {
-					if(string.IsNullOrEmpty(gate) && layer.name.ToUpper().StartsWith("AMECHL")) gate = "ML";
-					else if(string.IsNullOrEmpty(gate) && layer.name.ToUpper().StartsWith("AMECHR")) gate = "MR";
+					if(string.IsNullOrEmpty(_f2b08_) && layer.name.ToUpper().StartsWith("AMECHL")) _f2b08_ = "ML";
+					else if(string.IsNullOrEmpty(_f2b08_) && layer.name.ToUpper().StartsWith("AMECHR")) _f2b08_ = "MR";
 				}
 			}
 			catch {
@@ -708,7 +709,7 @@ namespace GalriVia {
 		/// point within 1.5 of the component centre is skipped. If no line exists the component
 		/// centre is returned, and this is also the fallback on error.
 		/// </summary>
-		public PointD GetNextLinePoint() {
+		public PointD _f2b11_() {
 			try {
 				if(this.connection != null) {
 					PointD con_pos = component.GraphProps.center;
@@ -748,7 +749,7 @@ namespace GalriVia {
 					PointD pos = this.Center;
 					int x = (int)System.Math.Round(pos.X);
 					int y = (int)System.Math.Round(pos.Y);
-					PointD con_pos = this.GetNextLinePoint();
+					PointD con_pos = this._f2b11_();
 					int x2 = (int)System.Math.Round(con_pos.X);
 					int y2 = (int)System.Math.Round(con_pos.Y);
 					if(x2 < x) return 4; // left

@@ -485,8 +485,8 @@ namespace GalriVia
                     x = x - cntX;
                     y = y - cntY;
                     // perform rotation
-                    double nx = FTObject.RotateCoord(1, -rot, x, y) + cntX;
-                    double ny = FTObject.RotateCoord(0, -rot, x, y) + cntY;
+                    double nx = FTObject._f26b1_(1, -rot, x, y) + cntX;
+                    double ny = FTObject._f26b1_(0, -rot, x, y) + cntY;
                     x = (nx);
                     y = (ny);
                 }

@@ -287,40 +287,10 @@ namespace GalriVia
       if (attr != null) return FTConvert._f306b_(attr);
       return default_value;
     }
-    private FTUnitFlowWeightIn _f3767_(string internal_name, FTUnitFlowWeightIn default_value)
-    {
-      var attr = input.GetAttribute(internal_name);
-      if (attr != null) return FTConvert.GetFTUnitFlowWeightIn(attr);
-      return default_value;
-    }
-    private FTUnitFlowWeightOut _f3768_(string internal_name, FTUnitFlowWeightOut default_value)
-    {
-      var attr = input.GetAttribute(internal_name);
-      if (attr != null) return FTConvert.GetFTUnitFlowWeightOut(attr);
-      return default_value;
-    }
-    private FTUnitEnthalpy _f3769_(string internal_name, FTUnitEnthalpy default_value)
-    {
-      var attr = input.GetAttribute(internal_name);
-      if (attr != null) return FTConvert.GetFTUnitEnthalpy(attr);
-      return default_value;
-    }
-    private FTUnitHeat _f376a_(string internal_name, FTUnitHeat default_value)
-    {
-      var attr = input.GetAttribute(internal_name);
-      if (attr != null) return FTConvert.GetFTUnitHeat(attr);
-      return default_value;
-    }
     private FTUnitPressure _f376b_(string internal_name, FTUnitPressure default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) return FTConvert._f301d_(attr);
-      return default_value;
-    }
-    private FTUnitPressureDifference _f376c_(string internal_name, FTUnitPressureDifference default_value)
-    {
-      var attr = input.GetAttribute(internal_name);
-      if (attr != null) return FTConvert.GetFTUnitPressureDifference(attr);
       return default_value;
     }
     private FTUnitPower _f376d_(string internal_name, FTUnitPower default_value)

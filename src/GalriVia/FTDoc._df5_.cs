@@ -248,7 +248,7 @@ namespace GalriVia
 						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Arc) new_component._f26ad_ = FTObject.ObjectType._e137_;
 						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Ellipse) new_component._f26ad_ = FTObject.ObjectType._e137_;
 						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.EllipticalArc) new_component._f26ad_ = FTObject.ObjectType._e137_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Rectangle) new_component._f26ad_ = FTObject.ObjectType.Rectangle;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Rectangle) new_component._f26ad_ = FTObject.ObjectType._e135_;
 						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line) new_component._f26ad_ = FTObject.ObjectType._e138_;
 						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Path) new_component._f26ad_ = FTObject.ObjectType._e136_;
 						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Bitmap) new_component._f26ad_ = FTObject.ObjectType.Bitmap;

@@ -1878,7 +1878,7 @@ namespace GalriVia
       }
       return true; // assigned
     }
-    public FTCircuit _f3289_(string file_name, _c166_ _f808_, GalriVia._c1eb_.AskForPasswordDelegate ask_for_password, GalriVia._c1eb_.ShowValidationMessagesDelegate _f370e_)
+    public FTCircuit _f3289_(string file_name, _c166_ _f808_, GalriVia._c1eb_.AskForPasswordDelegate ask_for_password = null, GalriVia._c1eb_.ShowValidationMessagesDelegate _f370e_ = null)
     {
       try {
         if (this.Circuits != null) {

@@ -162,7 +162,7 @@ namespace GalriVia
                 // the whole segment.
                 if (gapCarryover > 0 && localCarryover < lineSegmentLength) {
                     _s4c_ localGap = new _s4c_(lineSegment);
-                    localGap.Normalize();
+                    localGap._f34b7_();
                     localGap.Scale(gapCarryover);
                     PointD newEnd;
                     if (localCarryover + gapCarryover < lineSegmentLength) {

@@ -97,20 +97,20 @@ namespace GalriVia
         public static int _f2517_ = 100;
         public static double _f2518_ = 1;
 
-        public static Pen BlackPen = new Pen(System.Drawing.Color.Black, 1);
+        public static Pen _f37a_ = new Pen(System.Drawing.Color.Black, 1);
         public static Pen RedPen = new Pen(System.Drawing.Color.Red, 1);
         public static Pen GreenPen = new Pen(System.Drawing.Color.Green, 1);
         public static Pen DarkGrayPen = new Pen(System.Drawing.Color.DarkGray, 1);
         public static Pen DarkOrangePen = new Pen(System.Drawing.Color.DarkOrange, 1);
         public static Pen LightGreenPen = new Pen(System.Drawing.Color.LightGreen, 1);
         public static Pen BluePen = new Pen(System.Drawing.Color.Blue, 1);
-        public static Pen SelectionPen = new Pen(System.Drawing.Color.FromArgb(50, 105, 200));
+        public static Pen _f379_ = new Pen(System.Drawing.Color.FromArgb(50, 105, 200));
         public static SolidBrush WhiteBrush = new SolidBrush(System.Drawing.Color.White);
         public static SolidBrush BlackBrush = new SolidBrush(System.Drawing.Color.Black);
         public static SolidBrush RedBrush = new SolidBrush(Color.Red);
         public static SolidBrush LightGreenBrush = new SolidBrush(Color.LightGreen);
         public static SolidBrush DarkGrayBrush = new SolidBrush(Color.DarkGray);
-        public static SolidBrush SelectionBrush = new SolidBrush(Color.FromArgb(70, 50, 105, 200));
+        public static SolidBrush _f378_ = new SolidBrush(Color.FromArgb(70, 50, 105, 200));
         public static SolidBrush HighlightBrush = new SolidBrush(Color.FromArgb(128, 0xFF, 0xC0, 0x00));
         public static SolidBrush DarkOrangeBrush = new SolidBrush(Color.DarkOrange);
         public static SolidBrush YellowBrush = new SolidBrush(Color.Yellow);
@@ -243,7 +243,7 @@ namespace GalriVia
         /// <summary>
         /// Fertigungsnummer
         /// </summary>
-        public static string SerialNumber = null;
+        public static string _f12b9_ = null;
 
         /// <summary>
         /// Letzte erkannte Wartungschluessel:
@@ -1339,12 +1339,12 @@ namespace GalriVia
             get { return System.IO.Path.Combine(_f2563_, "circ"); }
         }
 
-        public static string TemplateDirectory
+        public static string _f257e_
         {
             get { return System.IO.Path.Combine(_f2563_, "tpl"); }
         }
 
-        public static string KbDirectory
+        public static string _f257f_
         {
             get { return System.IO.Path.Combine(_f2563_, "kb"); }
         }
@@ -1352,6 +1352,12 @@ namespace GalriVia
         public static string SoundDirectory
         {
             get { return System.IO.Path.Combine(_f2563_, "snd"); }
+        }
+
+        /// <summary> Root of the program's data files (the folder the other data folders lie in). </summary>
+        public static string DataPath
+        {
+            get { return _f2563_; }
         }
 
         public static string ExtensionsDirectory

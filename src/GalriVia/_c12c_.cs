@@ -16,7 +16,7 @@ namespace GalriVia
                     /// The shape kinds that _f2855_ and GetRealExtent switch on; any kind they do
                     /// not list is neither moved nor measured.
                     /// </summary>
-                    public enum _f279e_ { None, Line, _e15e_, Rectangle, _e15f_, Circle, Arc, Ellipse, _e160_, Text, Marker};
+                    public enum _f279e_ { None, Line, _e15e_, Rectangle, _e15f_, Circle, Arc, Ellipse, _e160_, Text, Marker, Polygon, Chord, Polyline = _e15e_, Path = _e15e_, Bitmap = _e15f_, EllipticalArc = _e160_, Sector = _e160_ };
                     public enum GratientDirection { None, E, NE, N, NW, W, SW, S, SE };
                     private static double _f27b7_ = 1.5;
                     private static double _f27b8_ = 5;

@@ -1612,8 +1612,8 @@ namespace GalriVia
             }
             if (!string.IsNullOrEmpty(limit_symbol_data._f25d9_))
             {
-                // Background-image values inside text elements are rewritten in place by _cec4_.
-                limit_symbol_data._f25d9_ = Regex.Replace(limit_symbol_data._f25d9_, "(?<pre>\\<text.*?background-image=\")(?<bin>.*?)\"", new MatchEvaluator(_c1eb_._cf1_._cec4_));
+                // Background-image values inside text elements are pointed at the extracted resource files.
+                limit_symbol_data._f25d9_ = Regex.Replace(limit_symbol_data._f25d9_, "(?<pre>\\<text.*?background-image=\")(?<bin>.*?)\"", new MatchEvaluator(new bp { _f3900_ = resource_files }.adt));
             }
 
             foreach (FTComponent fc in obj_comp_list)

@@ -128,30 +128,30 @@ namespace ManageDataBase
             }
             else
             {
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrPredefined1);
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrPredefined2);
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrPredefined3);
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrPredefined4);
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrPredefined5);
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrPredefined6);
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrPredefined7);
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrPredefined8);
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrPredefined9);
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrPredefined10);
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrPredefined11);
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrCable1, "~TabElectricCable");
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrCable2, "~TabElectricCable");
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrCable3, "~TabElectricCable");
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrTube1, "~TabFluidicTube");
-                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst.AttrTube2, "~TabFluidicTube");
-                this.AddAttributeItem(onlineAttr, GalriVia.FTConst.AttrOnline1);
-                this.AddAttributeItem(onlineAttr, GalriVia.FTConst.AttrOnline2);
-                this.AddAttributeItem(onlineAttr, GalriVia.FTConst.AttrOnline3);
-                this.AddAttributeItem(onlineAttr, GalriVia.FTConst.AttrOnline4);
-                this.AddAttributeItem(onlineAttr, GalriVia.FTConst.AttrOnline5);
-                this.AddAttributeItem(onlineAttr, GalriVia.FTConst.AttrOnline6);
-                this.AddAttributeItem(onlineAttr, GalriVia.FTConst.AttrOnline7);
-                this.AddAttributeItem(onlineAttr, GalriVia.FTConst.AttrOnline8);
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f5a_);
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f5b_);
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f5c_);
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f5d_);
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f5e_);
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f5f_);
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f60_);
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f61_);
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f62_);
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f63_);
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f64_);
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f7e_, "~TabElectricCable");
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f7f_, "~TabElectricCable");
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f80_, "~TabElectricCable");
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f81_, "~TabFluidicTube");
+                this.AddAttributeItem(predefinedAttr, GalriVia.FTConst._f2f82_, "~TabFluidicTube");
+                this.AddAttributeItem(onlineAttr, GalriVia.FTConst._f2f68_);
+                this.AddAttributeItem(onlineAttr, GalriVia.FTConst._f2f69_);
+                this.AddAttributeItem(onlineAttr, GalriVia.FTConst._f2f6a_);
+                this.AddAttributeItem(onlineAttr, GalriVia.FTConst._f2f6b_);
+                this.AddAttributeItem(onlineAttr, GalriVia.FTConst._f2f6c_);
+                this.AddAttributeItem(onlineAttr, GalriVia.FTConst._f2f6d_);
+                this.AddAttributeItem(onlineAttr, GalriVia.FTConst._f2f6e_);
+                this.AddAttributeItem(onlineAttr, GalriVia.FTConst._f2f6f_);
             }
 
             // When every predefined name already exists, the predefined option is disabled even if

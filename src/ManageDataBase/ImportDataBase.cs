@@ -52,7 +52,7 @@ namespace ManageDataBase
         // Assignments2 - key is col.Name, value is string (datatype)
         private Hashtable Assignments2 = new Hashtable();
         // default table name
-        private string destTabName = FTConst.TabName;
+        private string destTabName = FTConst._f2f59_;
         // Predefined attributes or predefined languages
         private string[] lsAtt = new string[] {
             "",
@@ -110,7 +110,7 @@ namespace ManageDataBase
             if (is_trans_table)
             {
                 this.Text = "~LabelTranslationTable";
-                destTabName = FTConst.LANGTabName;
+                destTabName = FTConst._f2f56_;
                 dataGridViewColumns.Columns["DoImportAttrib"].HeaderText = "~OptionDoImportLanguage";
                 dataGridViewColumns.Columns["Attribute"].HeaderText = "~OptionPredefinedLanguage";
                 // The Type column is hidden for translation tables, so no data type can be chosen
@@ -123,7 +123,7 @@ namespace ManageDataBase
                     // Entry 0 is the empty choice, followed by the neutral key and each language
                     // code. The capacity covers the two extra entries.
                     lp.Add("");
-                    lp.Add(FTConst.KeyLangNeutral);
+                    lp.Add(FTConst._f2f57_);
                     foreach (_cec_._sd_ ld in ld_list) lp.Add(ld.ident);
                     headerList = lp.ToArray();
                 }
@@ -786,7 +786,7 @@ namespace ManageDataBase
                                         this.Assignments.Add(tmp2, headerList[i]);
 
                                         // link type is forced
-                                        if (FTConst.IsLinkEntity(headerList[i]))
+                                        if (FTConst._f2f71_(headerList[i]))
                                         {
                                             // A link entity forces the file link type on the same
                                             // row, both in the grid and in Assignments2.

@@ -208,6 +208,12 @@ namespace SourceGrid.Cells.Views
     {
         public static new readonly ComboBox Default = new ComboBox();
 
+        public override Size Measure(Graphics g, ICell cell, Font font)
+        {
+            Size size = base.Measure(g, cell, font);
+            return new Size(size.Width + SystemInformation.VerticalScrollBarWidth, size.Height);
+        }
+
         protected override void DrawContent(Graphics g, Rectangle rect, ICell cell, Font font, Color fore)
         {
             int buttonWidth = Math.Min(SystemInformation.VerticalScrollBarWidth, rect.Width);

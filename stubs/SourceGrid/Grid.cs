@@ -433,7 +433,7 @@ namespace SourceGrid
             EndEdit(false);
             m_Cells.RemoveAt(index);
             m_RowInfos.RemoveAt(index);
-            Selection.Validate();
+            Selection.RowRemoved(index);
             LayoutChanged();
         }
 
@@ -924,6 +924,20 @@ namespace SourceGrid.Selection
                     return true;
             }
             return false;
+        }
+
+        /// <summary>Moves the selection up after a row was removed.</summary>
+        internal void RowRemoved(int row)
+        {
+            m_Selected.RemoveAll(p => p.Row == row);
+            for (int i = 0; i < m_Selected.Count; i++)
+                if (m_Selected[i].Row > row)
+                    m_Selected[i] = new Position(m_Selected[i].Row - 1, m_Selected[i].Column);
+            if (m_ActivePosition.Row == row)
+                m_ActivePosition = Position.Empty;
+            else if (m_ActivePosition != Position.Empty && m_ActivePosition.Row > row)
+                m_ActivePosition = new Position(m_ActivePosition.Row - 1, m_ActivePosition.Column);
+            OnSelectionChanged();
         }
 
         /// <summary>Drops selected positions that are outside the grid.</summary>

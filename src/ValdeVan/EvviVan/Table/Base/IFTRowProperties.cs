@@ -1,5 +1,4 @@
 using DevAge.Drawing;
-using CreateCircFile;
 
 namespace ValdeVan.EvviVan.Table.Base
 {
