@@ -208,9 +208,9 @@ namespace EvviVan
                 // The resistance field is read-only. It only changes through flow and pressure, by
                 // editing or by dragging.
                 kD2.ValueEditable = false;
-                chart2D.DrawingCanvas.CurvePen = GalriVia.SharedResources._f25be_(System.Drawing.Color.Black, 1.0);
-                chart2D.DrawingCanvas.PenBearPoint = GalriVia.SharedResources._f25be_(System.Drawing.Color.Black, 1.0);
-                chart2D.DrawingCanvas.PenSelectedBearPoint = GalriVia.SharedResources._f25be_(System.Drawing.Color.Black, 1.0);
+                chart2D.DrawingCanvas.CurvePen = GalriVia.SharedResources.GetPen(System.Drawing.Color.Black, 1.0);
+                chart2D.DrawingCanvas.PenBearPoint = GalriVia.SharedResources.GetPen(System.Drawing.Color.Black, 1.0);
+                chart2D.DrawingCanvas.PenSelectedBearPoint = GalriVia.SharedResources.GetPen(System.Drawing.Color.Black, 1.0);
 
                 // Starts the pressure from the loaded flow and resistance so that the three values
                 // agree before the user changes anything.

@@ -149,8 +149,8 @@ namespace EvviVan
 				{
 					List<Canvas.BearPoint> pts = new List<Canvas.BearPoint>(res);
 
-					string HorUnitDisplayCode = _f817_._fe45_.Parameter.unit.GetUnitString();
-					string VerUnitDisplayCode = _f817_._fbac_.Parameter.unit.GetUnitString();
+					string HorUnitDisplayCode = _f817_.paramVelocity.Parameter.unit.GetUnitString();
+					string VerUnitDisplayCode = _f817_.paramForce.Parameter.unit.GetUnitString();
 
 					// A first point left of zero is clamped to zero; one right of zero gets an
 					// extra point at x = 0 with the same y, so the curve always starts at zero.
@@ -177,7 +177,7 @@ namespace EvviVan
 			// TrimEnd drops the trailing comma after the last value; if reading points fails part
 			// way, the values gathered so far are still written.
 			str = str.TrimEnd(',') + "}";
-			bool success = c._f261a_._f2a0c_(paramName, str);
+			bool success = c._f261a_._f2a0c_(paramName, str) != null;
 		}
 
 		/// <summary>
@@ -195,8 +195,8 @@ namespace EvviVan
 				if (res != null && res.Length > 0)
 				{
 					List<Canvas.BearPoint> pts = new List<Canvas.BearPoint>(res);
-					string HorUnitDisplayCode = _f819_._f1fa3_.Parameter.unit.GetUnitString();
-					string VerUnitDisplayCode = _f819_._f1fa2_.Parameter.unit.GetUnitString();
+					string HorUnitDisplayCode = _f819_.flowRateControlX.Parameter.unit.GetUnitString();
+					string VerUnitDisplayCode = _f819_.pressureControlY.Parameter.unit.GetUnitString();
 
 					if (pts[0].X < 0) pts[0].X = 0;
 					// Same start rule as the single-list form, but the curve is not extended to
@@ -219,10 +219,10 @@ namespace EvviVan
 			}
 			catch { };
 			strX = strX.TrimEnd(',') + "}";
-			bool successX = c._f261a_._f2a0c_(param_name_x, strX);
+			bool successX = c._f261a_._f2a0c_(param_name_x, strX) != null;
 
 			strY = strY.TrimEnd(',') + "}";
-			bool successY = c._f261a_._f2a0c_(param_name_y, strY);
+			bool successY = c._f261a_._f2a0c_(param_name_y, strY) != null;
 		}
 
 
@@ -875,7 +875,7 @@ namespace EvviVan
             _f83c_(c);
         }
 
-        public void _f954_(GalriVia._c1a3_ hatchingSettings)
+        public void _f954_(GalriVia.HatchingSettings hatchingSettings)
         {
             GalriVia.FTComponent c = circ._f3e2_(_f5a_);
             if (c == null) { Close(); return; }

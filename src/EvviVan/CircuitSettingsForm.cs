@@ -144,11 +144,11 @@ namespace EvviVan
 			try
 			{
 				SharedResources._c11f_ table = null;
-				SharedResources._c120_ list = null;
+				SharedResources.TranslationIds list = null;
 				if (_f1ecf_.Tag is SharedResources._c11f_)
 					table = (SharedResources._c11f_)_f1ecf_.Tag;
-				else if (_f1ecf_.Tag is SharedResources._c120_)
-					list = (SharedResources._c120_)_f1ecf_.Tag;
+				else if (_f1ecf_.Tag is SharedResources.TranslationIds)
+					list = (SharedResources.TranslationIds)_f1ecf_.Tag;
 				// Whatever the grid's Tag held, a table for the circuit (or, without one, the
 				// node) replaces it, and the Tag is overwritten below even when that lookup yields
 				// null. Only a list read here is kept for the fallback branch.
@@ -244,7 +244,7 @@ namespace EvviVan
 				}
 				else
 				{
-					SharedResources._c120_ list = SharedResources._f2596_(symbol, fileName);
+					SharedResources.TranslationIds list = SharedResources._f2596_(symbol, fileName);
 					if (list != null)
 						_f1ecf_.Tag = list;
 				}

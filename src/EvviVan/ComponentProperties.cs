@@ -12,6 +12,9 @@ using LineCtrls;
 using LabelCtrl;
 using GalriVia.Controls;
 using FTLibrary = GalriVia;
+using LabelControl = LabelCtrl._c208_;
+using LineWidthControl = LineCtrls._c203_;
+using LineBeginEndCapControl = LineCtrls._c201_;
 
 namespace EvviVan
 {
@@ -20,26 +23,26 @@ namespace EvviVan
 #region Events
 		private void ComponentProperties_Load(object sender, EventArgs e)
 		{
-			lineColor.callBack = new LineCtrls.ActivateCallBackDelegate(CheckChanged);
-			lineColor.colorCallBack = new ColorCallBackDelegate(color_fixed);
-			fillColor.callBack = new LineCtrls.ActivateCallBackDelegate(CheckChanged);
-			fillColor.colorCallBack = new ColorCallBackDelegate(color_fixed);
-			lineWidth.callBack = new LineWidthControl.WidthCallBackDelegate(width_fixed);
-			lineStyle.callBack = new LineStyleControl.StyleCallBackDelegate(style_fixed);
-			fillStyle.callBack = new FTHatchingControl.ActivateCallBackDelegate(CheckChanged);
-			fillStyle.fillCallBack = new FTHatchingControl.HatchingCallBackDelegate(mode_selected);
-			theLineBeginEndCapControl.callBack = new LineBeginEndCapControl.LineEndCapCallBackDelegate(cap_clicked);
-			theLineEndCapControl.callBack = new LineBeginEndCapControl.LineEndCapCallBackDelegate(cap_clicked);
+			lineColor._f39d0_ = new LineCtrls.ActivateCallBackDelegate(CheckChanged);
+			lineColor._f39cf_ = new ColorCallBackDelegate(color_fixed);
+			fillColor._f39d0_ = new LineCtrls.ActivateCallBackDelegate(CheckChanged);
+			fillColor._f39cf_ = new ColorCallBackDelegate(color_fixed);
+			lineWidth.WidthCallBack = new LineWidthControl.WidthCallBackDelegate(width_fixed);
+			lineStyle.StyleCallBack = new LineStyleControl.StyleCallBackDelegate(style_fixed);
+			fillStyle.ActivateCallBack = new FTHatchingControl.ActivateCallBackDelegate(CheckChanged);
+			fillStyle.HatchingCallBack = new FTHatchingControl.HatchingCallBackDelegate(mode_selected);
+			theLineBeginEndCapControl._f39d7_ = new LineBeginEndCapControl.LineEndCapCallBackDelegate(cap_clicked);
+			theLineEndCapControl._f39d7_ = new LineBeginEndCapControl.LineEndCapCallBackDelegate(cap_clicked);
 
 			foreach (Control c in labelTabPage.Controls)
 				if (c is LabelControl)
 				{
 					LabelControl lc = (LabelControl)c;
-					lc.callBack = new LabelCtrl.ActivateCallBackDelegate(CheckChanged);
-					lc.previewCallback = new UpdatePreviewBoxCallbackDelegate(label_preview_changed);
-					lc.openCompPropsCallback = new OpenCompPropsDelegate(main.OpenCompProps);
-					lc.setCircuitViewCallback = new SetCircuitViewCallBackDelegate(main.SetCircuitView);
-					lc.applyButtonCallBack = ApplyButton_Click;
+					lc.activate_callback = new LabelCtrl.ActivateCallBackDelegate(CheckChanged);
+					lc.update_preview_box_callback = new UpdatePreviewBoxCallbackDelegate(label_preview_changed);
+					lc.open_component_properties_callback = new OpenCompPropsDelegate(main._f4ed_);
+					lc.set_circuit_view_callback = new SetCircuitViewCallBackDelegate(main._f554_);
+					lc.button_apply_callback = ApplyButton_Click;
 				}
 
 			// The begin cap control draws reversed so that it points the opposite way from the end
@@ -55,7 +58,7 @@ namespace EvviVan
 				iconPictureBox.Image = new Bitmap(iconPictureBox.Image, iconPictureBox.Height, iconPictureBox.Height);
 			if (changeIconListBox.Image != null && (changeIconListBox.Height - 2) > changeIconListBox.Image.Height)
 				changeIconListBox.Image = new Bitmap(changeIconListBox.Image, changeIconListBox.Height, changeIconListBox.Height);
-			if (main.settings.MigrationTool)
+			if (main._f11dc_.MigrationTool)
 				this.AcceptButton = ButtonOK;
 		}
 
@@ -78,7 +81,7 @@ namespace EvviVan
             iconPictureBox.Checked = true;
             xmlImageTextBox.Text = "0";
 			ymlImageTextBox.Text = "0";
-			lineWidth.thickness = GalriVia.SharedResources.defaultLineWidth;
+			lineWidth.thickness = GalriVia.SharedResources._f252d_;
 			lineStyle.style = GalriVia.LineStyle.STY_STDLINE;
 			theLineBeginEndCapControl.cap = GalriVia._f2e83_.CAP_NONE;
 			theLineEndCapControl.cap = GalriVia._f2e83_.CAP_NONE;
@@ -90,19 +93,19 @@ namespace EvviVan
 		{
 			// The browser is limited to accessible attributes only when the paired combo has a
 			// selection marked Accessible. With nothing selected, the browser is not limited.
-			bool onlyAccessible = comboBoxClick.SelectedIndex >= 0 ? ((FTComponent.AttributeItem)comboBoxClick.SelectedItem).access == FTComponent.AttributeItem.AccessMode.Accessible : false;
+			bool onlyAccessible = comboBoxClick.SelectedIndex >= 0 ? ((FTComponent._c135_)comboBoxClick.SelectedItem)._fe7c_ != FTComponent._c135_._f2a12_._e167_ && ((FTComponent._c135_)comboBoxClick.SelectedItem)._fe7c_ != FTComponent._c135_._f2a12_._e169_ : false;
 			BrowseObjectsCtrl.BrowseAttribs bo = new BrowseObjectsCtrl.BrowseAttribs(
-				prj, circ, main.settings.browseAttribsMode,
+				prj, circ, main._f11dc_._f110c_,
 				onlyAccessible, onlyAccessible, onlyAccessible,
 				false, false, textBoxClick.Text, -1L, null, null);
-			if (bo.ShowDialog(this) == DialogResult.OK && bo.selectedAttribute != null)
+			if (bo.ShowDialog(this) == DialogResult.OK && bo._f6d_ != null)
 			{
 				// A leading qualifier up to the first '.' is stripped. A dot at position 0 is
 				// kept, because pos must be greater than 0.
-				int pos = bo.selectedAttribute.IndexOf('.');
+				int pos = bo._f6d_.IndexOf('.');
 				if(pos>0)
-					bo.selectedAttribute = bo.selectedAttribute.Remove(0, pos+1);
-				textBoxClick.Text = bo.selectedAttribute;
+					bo._f6d_ = bo._f6d_.Remove(0, pos+1);
+				textBoxClick.Text = bo._f6d_;
 			}
 		}
 		
@@ -161,20 +164,20 @@ namespace EvviVan
 			}
 
 			this.isInternalInvalidation = true;
-			GalriVia.FileDialog open = new GalriVia.FileDialog(
-				new GalriVia.FTBitmap.GetBitmapFromFileDelegate(xml.LoadBitmap),
+			GalriVia._c163_ open = new GalriVia._c163_(
+				new GalriVia._c1eb_.GetBitmapFromFileDelegate(xml._f2cbf_),
 				false,
 				GalriVia.SharedResources.TransProg("~TitleSelectFile")
 			);
-			open.dialogOrientation = GalriVia.Controls.DialogOrientation.Bottom;
-			open.Dlg.AddExtension = true;
-			open.Dlg.Filter = GalriVia.SharedResources.TransProg("~FileTypeImageFiles") + "|*.jpg;*.jpeg;*.jpe;*.bmp;*.gif;*.tif;*.tiff;*.png|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+			open._f310b_ = GalriVia.Controls._f3117_.Bottom;
+			open._f310a_.AddExtension = true;
+			open._f310a_.Filter = GalriVia.SharedResources.TransProg("~FileTypeImageFiles") + "|*.jpg;*.jpeg;*.jpe;*.bmp;*.gif;*.tif;*.tiff;*.png|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 
 			System.Windows.Forms.DialogResult result = open.ShowDialog(this);
 			// The file dialog can leave this form behind other windows, so it is brought back to
 			// the front.
 			this.BringToFront();
-			string _iconFile = open.Dlg.FileName;
+			string _iconFile = open._f310a_.FileName;
 			open.Dispose();
 			if (result == DialogResult.OK)
 			{
@@ -315,7 +318,7 @@ namespace EvviVan
 			FTComponent testC = c.Clone(true, true, true);
 			testC.GroupParent = null;
 			testC.GraphProps.rotation = 0;
-			testC.GraphProps.width = testC.GraphProps.height = 1;
+			testC.GraphProps._f0_ = testC.GraphProps._f1_ = 1;
 			SetIconValues(testC, false);
 			label_preview_changed(testC);
 		}
@@ -543,9 +546,9 @@ namespace EvviVan
                 {
                     string ll = (string)this.dataGridViewUserLab.Rows[e.RowIndex].Cells[0].Tag;
                     string lc = (string)this.dataGridViewUserLab.Rows[e.RowIndex].Cells[1].Value;
-                    if (ll == FTLibrary.FTConst.labName)
+                    if (ll == FTLibrary.FTConst._f2f5a_)
                         labelName.Text = lc;
-                    else if (ll == FTLibrary.FTConst.labType)
+                    else if (ll == FTLibrary.FTConst._f2f5b_)
                         textEditBoxType.Text = lc;
                 }
             }
@@ -599,7 +602,7 @@ namespace EvviVan
 
             if (imageFadeoutCircuit != null
                 && !imageFadeoutCircuit.Changed
-                    && !imageFadeoutCircuit.isRunning)
+                    && !imageFadeoutCircuit._f2159_)
             {
                 FTComponent c = imageFadeoutCircuit._f3e2_(imageFadeoutId);
                 // The counter is decremented after it is read, so the highlight is set once more
@@ -614,7 +617,7 @@ namespace EvviVan
                 }
 
                 if (c != null)
-                    c.GraphProps.SetHighlight(FTComponent.ComponentGraphics.HighlightState.AnimatedHighlighted);
+                    c.GraphProps._f2663_(FTComponent.ComponentGraphics._f2657_.AnimatedHighlighted);
             }
             }
             catch { }
@@ -626,10 +629,10 @@ namespace EvviVan
 				FTConnector[] cs = null;
 				// The search covers the whole project only when this circuit belongs to it, and
 				// only then can ccirc change. A link counts only if exactly one connector matches.
-				if (prj != null && prj.circuits != null && prj.circuits.Contains(circ))
-					cs = prj.FindConnectors(src_con.ID, out ccirc);
+				if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ))
+					cs = prj._f21db_(src_con.ID, out ccirc);
 				else
-					cs = circ.FindConnectors(src_con.ID);
+					cs = circ._f21db_(src_con.ID);
 				if (cs != null && cs.Length == 1)
 				{
 					return cs[0];
@@ -645,9 +648,9 @@ namespace EvviVan
 			{
 				System.Collections.Generic.List<String> dsgs_add;
 				if (prj != null)
-					dsgs_add = prj.getDesignations();
+					dsgs_add = prj._f992_();
 				else
-					dsgs_add = circ.getDesignations();
+					dsgs_add = circ._f992_();
 				// Duplicate designations are dropped, and the first order is kept.
 				foreach (String s in dsgs_add)
 					if(!dsgs.Contains(s))
@@ -668,7 +671,7 @@ namespace EvviVan
 					this.Close();
 					return;
 				}
-				FTConnector src_con = c1.GetMainCon();
+				FTConnector src_con = c1._f2ae5_();
 				if (src_con != null)
 				{
 					FTCircuit ccirc = circ;
@@ -677,8 +680,8 @@ namespace EvviVan
 					{
 						// The view switches to another circuit before its component dialog opens.
 						if(ccirc != circ)
-							main.SetCircuitView(ccirc);
-						main.OpenCompProps(ccirc, t_con.component);
+							main._f554_(ccirc);
+						main._f4ed_(ccirc, t_con.component);
 					}
 				}
 			}
@@ -688,7 +691,7 @@ namespace EvviVan
 		{
 			ApplyButton_Click(sender, e);
 			//Komponenten in der Textbox zeigen
-			GalriVia.FTCircuit.findComponent(circ, prj, main.findResults);
+			GalriVia.FTCircuit._f743_(circ, prj, main._f808_);
 			try
 			{
 				FTComponent c = circ._f3e2_(CompId);
@@ -698,47 +701,47 @@ namespace EvviVan
 					return;
 				}
 
-				if (c.GraphProps.text_box != null && c.GraphProps.text_box.objectIds != null && c.GraphProps.text_box.objectIds.Length > 0)
+				if (c.GraphProps.text_box != null && c.GraphProps.text_box._f276c_ != null && c.GraphProps.text_box._f276c_.Length > 0)
 				{
-					for (int k = 0; k < c.GraphProps.text_box.objectIds.Length; k++)
+					for (int k = 0; k < c.GraphProps.text_box._f276c_.Length; k++)
 					{
-						long j = c.GraphProps.text_box.objectIds[k];
+						long j = c.GraphProps.text_box._f276c_[k];
 						if (j > 0L)
 						{
 							try
 							{
 								FTCircuit ccirc = circ;
-								FTObject o = circ.FindObject(j);
+								FTObject o = circ._f21dc_(j);
 								// The lookup order is: direct object in this circuit, then linked
 								// object in this circuit, then the project, then a linked object
 								// in the project. The first hit wins, and ccirc names the circuit
 								// that held it.
 								if (o == null)
-									circ.FindLinkedObject(j, out o);
+									circ._f903_(j, out o);
 								if (o == null && prj != null)
 								{
-									o = prj.FindObject(j, out ccirc);
+									o = prj._f21dc_(j, out ccirc);
 									if (o == null)
-										prj.FindLinkedObject(j, out o, out ccirc);
+										prj._f903_(j, out o, out ccirc);
 								}
 								if (o != null)
 								{
 									if (ccirc != circ)
-										main.SetCircuitView(ccirc);
+										main._f554_(ccirc);
 									if (o is FTComponent)
-										main.OpenCompProps(ccirc, (FTComponent)o);
+										main._f4ed_(ccirc, (FTComponent)o);
 									if (o is FTLine)
-										main.OpenLineProps(ccirc, (FTLine)o);
+										main._f551_(ccirc, (FTLine)o);
 									else if (o is FTConnector)
 									{
 										FTConnector t = (FTConnector)o;
 										// A visible connector that is not linked upward gets its
 										// own dialog. Any other connector opens its owning
 										// component.
-										if (t.GraphProps.visible && (t.conLink == null || !t.conLink.isLinkUp))
-											main.OpenConnectorProps(ccirc, t);
+										if (t.GraphProps.visible && (t._f2b00_ == null || !t._f2b00_._f2ae9_))
+											main._f4ee_(ccirc, t);
 										else
-											main.OpenCompProps(ccirc, t.component);
+											main._f4ed_(ccirc, t.component);
 									}
 								}
 							}
@@ -783,7 +786,7 @@ namespace EvviVan
 				{
 					FTCircuit ccirc = circ;
 					FTComponent dc = null;
-					symbolSettings.inheritOption = comboBoxSymbolType.SelectedIndex == 1 ? "~OptionInheritFromPrimarySymbol" : "~OptionInheritFromParentObject";
+					symbolSettings._f3afb_ = comboBoxSymbolType.SelectedIndex == 1 ? "~OptionInheritFromPrimarySymbol" : "~OptionInheritFromParentObject";
 
 					if (this.symbolObjectId <= 0)
 					{
@@ -795,30 +798,30 @@ namespace EvviVan
 								// The primary is found by designation among primary, unlinked,
 								// non-system components other than this one. This circuit is
 								// searched first, then the others in the project.
-								if (!z.isSystemComponent && z.SymbolProps.isPrimary && z.SymbolProps.symbolObjectId <= 0 && z.ID != c.ID && !z.IsSymbolEyeConnector && !z.isNetLabel && dsg == z.designation)
+								if (!z._f2a3f_ && z._f2a6e_._f2a67_ && z._f2a6e_._f801_ <= 0 && z.ID != c.ID && !z._f2a0e_ && !z._f26ff_ && dsg == z.designation)
 								{
 									symbolObjectId = z.ID;
 									// If this component already carries the tag, the reference is
 									// kept and the designating system is not copied.
-									if (c.symbolTag == dsg || c.SymbolProps.primaryTag == dsg)
+									if (c._f2701_ == dsg || c._f2a6e_._f2a5f_ == dsg)
 										break;
-									symbolSettings.DesignatingSystem = z.SymbolProps.designating_system;
+									symbolSettings.DesignatingSystem = z._f2a6e_.designating_system;
 									break;
 								}
 							}
 							//in Parallelkreisen suchen
 							if (symbolObjectId < 1 && prj != null)
 							{
-								foreach (FTCircuit l in prj.circuits)
+								foreach (FTCircuit l in prj._f3290_)
 								{
 									foreach (FTComponent z in l.Components)
 									{
-										if (!z.isSystemComponent && z.SymbolProps.isPrimary && z.SymbolProps.symbolObjectId <= 0 && z.ID != c.ID && !z.IsSymbolEyeConnector && !z.isNetLabel && dsg == z.designation)
+										if (!z._f2a3f_ && z._f2a6e_._f2a67_ && z._f2a6e_._f801_ <= 0 && z.ID != c.ID && !z._f2a0e_ && !z._f26ff_ && dsg == z.designation)
 										{
 											symbolObjectId = z.ID;
-											if (c.symbolTag == dsg || c.SymbolProps.primaryTag == dsg)
+											if (c._f2701_ == dsg || c._f2a6e_._f2a5f_ == dsg)
 												break;
-											symbolSettings.DesignatingSystem = z.SymbolProps.designating_system;
+											symbolSettings.DesignatingSystem = z._f2a6e_.designating_system;
 											break;
 										}
 									}
@@ -834,8 +837,8 @@ namespace EvviVan
 						if(dc != null)
 							textBoxSymbolPrimaryTag.Text = dc.designation;
 					}
-					symbolSettings.symbolObjectId = symbolObjectId;
-					symbolSettings.isPrimarySymbol = comboBoxSymbolType.SelectedIndex == 1;
+					symbolSettings.ParentId = symbolObjectId;
+					symbolSettings.UseParentDesignation = comboBoxSymbolType.SelectedIndex == 1;
 
 					if(comboBoxSymbolType.SelectedIndex == 1)
 					{
@@ -846,14 +849,14 @@ namespace EvviVan
 						// A secondary symbol takes the primary's symbol text as its application
 						// text, or its designation if the target is not primary.
 						if(dc != null)
-							if (dc.SymbolProps.isPrimary)
-								comboBoxApp.Text = dc.SymbolProps.symbolText;
+							if (dc._f2a6e_._f2a67_)
+								comboBoxApp.Text = dc._f2a6e_._f2a62_;
 							else
 								comboBoxApp.Text = dc.designation;
 					}
 				}
 				else
-					symbolSettings.symbolObjectId = 0;
+					symbolSettings.ParentId = 0;
 			}
 			catch { }
 		}

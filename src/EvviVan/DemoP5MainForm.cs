@@ -49,7 +49,7 @@ private void MenuItemExport_Click(object sender,EventArgs e)
 			if (Layers!=null && (obj_layer<=0 || obj_layer>255 || obj_layer<1 || (!IgnoreNonPrinted && Layers[obj_layer]!=null && !Layers[obj_layer].visible))) continue;
 			if (o.is_cross_reference_object || o._f26ad_==FTObject.ObjectType.FunctionalDiagram || o._f26ad_==FTObject.ObjectType.LineEnd) continue;
 				// Hidden terminal strips and plugs still list their connectors.
-				if (!o.GraphProps.visible && o._f26ad_!=FTObject.ObjectType.TerminalStrip && o._f26ad_!=FTObject.ObjectType.Plug) continue;
+				if (!o.GraphProps.visible && o._f26ad_!=FTObject.ObjectType.TerminalStrip && o._f26ad_!=FTObject.ObjectType._e139_) continue;
  			foreach (FTConnector conn in o) {
 			if (!conn.GraphProps.visible || string.IsNullOrEmpty(conn.designation)) continue;
 				bool include_address;
@@ -103,10 +103,10 @@ private void MenuItemExport2_Click(object sender,EventArgs e)
 			if (Layers!=null && (obj_layer<=0 || obj_layer>255 || obj_layer<1 || (!IgnoreNonPrinted && Layers[obj_layer]!=null && !Layers[obj_layer].visible))) continue;
 			if (o.is_cross_reference_object || o._f26ad_==FTObject.ObjectType.FunctionalDiagram || o._f26ad_==FTObject.ObjectType.LineEnd) continue;
 			if (o._f2a5d_!=null) continue;
-				if (!o.GraphProps.visible && o._f26ad_!=FTObject.ObjectType.TerminalStrip && o._f26ad_!=FTObject.ObjectType.Plug) continue;
+				if (!o.GraphProps.visible && o._f26ad_!=FTObject.ObjectType.TerminalStrip && o._f26ad_!=FTObject.ObjectType._e139_) continue;
 				// Driven elements are listed only when _f2a33_ is set.
-				if (o._f26ad_==FTObject.ObjectType.DrivenElement && !o._f2a33_) continue;
-				if (o._f26ad_==FTObject.ObjectType.Terminal || o._f26ad_==FTObject.ObjectType.Note || o._f26ad_==FTObject.ObjectType.Table || o._f2a36_) continue;
+				if (o._f26ad_==FTObject.ObjectType._e134_ && !o._f2a33_) continue;
+				if (o._f26ad_==FTObject.ObjectType.Terminal || o._f26ad_==FTObject.ObjectType.Text || o._f26ad_==FTObject.ObjectType.Table || o._f2a36_) continue;
 				bool include_address;
 				string name=o._f2a6e_._f2a67_ ? o._f2a75_(false,c,c,Project,out include_address) : o.designation;
 				string descr=o._f56a_;
@@ -126,7 +126,7 @@ private void MenuItemExport2_Click(object sender,EventArgs e)
 				string type2="pneumatisch";
 				if (conn._f1d51_==FTObject._c297_.Hydraulic) type2="hydraulisch";
 				if (conn._f1d51_==FTObject._c297_.Electric) type2="elektrisch";
-				if (conn._f1d51_==FTObject._c297_.Marked) type2="elektrisch (Marke)";
+				if (conn._f1d51_==FTObject._c297_._e1d4_) type2="elektrisch (Marke)";
 				if (conn._f1d51_==FTObject._c297_.Digital) type2="digital";
 				Lines.Add(name+":"+conn.designation+"\t\tAnschluss ("+type2+")\t"+c._f2107_+"\t"+type+"\t");
 				if (conn.line!=null && !string.IsNullOrEmpty(conn.line.designation)) {
@@ -201,7 +201,7 @@ private void MenuItemDefineLineTypes_Click(object sender,EventArgs e)
 		if (r==DialogResult.OK) {
 			foreach (_c17_ dida in _f10ac_) {
 				// After OK, every open view's circuit of kind Normal is marked changed.
-				if (dida._f288_!=null && dida._f288_._f2023_==FTProject._c301_.Normal) dida._f288_.SetChangedFlag();
+				if (dida._f288_!=null && dida._f288_._f2023_==FTCircuit._f2022_.None) dida._f288_.SetChangedFlag();
 			}
 		}
 	} catch {}
@@ -241,11 +241,11 @@ private void MenuItemGrafcetSymbolStyle_Click(object sender,EventArgs e)
 			FTCircuit._f2013_ t=_f11fc_._f288_._f2014_;
 			d.radioButton1.Checked=t==FTCircuit._f2013_.Individual;
 			d.radioButton3.Checked=t==FTCircuit._f2013_.Description;
-			d.radioButton2.Checked=t==FTCircuit._f2013_.DIN40719;
+			d.radioButton2.Checked=t==FTCircuit._f2013_._e7e_;
 			DialogResult r=d.ShowDialog();
 			if (r==DialogResult.OK) {
 				if (d.radioButton3.Checked) _f11fc_._f288_._f2014_=FTCircuit._f2013_.Description;
-				else if (d.radioButton2.Checked) _f11fc_._f288_._f2014_=FTCircuit._f2013_.DIN40719;
+				else if (d.radioButton2.Checked) _f11fc_._f288_._f2014_=FTCircuit._f2013_._e7e_;
 				else _f11fc_._f288_._f2014_=FTCircuit._f2013_.Individual;
 				// Only a real change marks the circuit (_f215d_) and redraws all views. Any state
 				// other than radioButton2 or radioButton3 falls back to Individual.

@@ -261,7 +261,7 @@ namespace EvviVan
 			}
 			circ._f2158_();
 			circ.SetChangedFlag();
-			circ.ClearSelection(true);
+			circ._f21be_(true);
 			c.changed = true;
 			
 			if (cbAuto.Checked)
@@ -300,7 +300,7 @@ namespace EvviVan
 								// requested 100 and factor 1 give Scale 2.
 								req_dim_abs_val *= new_scale;
 								// just change component scale		
-								c.GraphProps.Scale = req_dim_abs_val / org_abs_dim_val;
+								c.GraphProps._f0_ = c.GraphProps._f1_ = req_dim_abs_val / org_abs_dim_val;
 							}
 							else // if changing angle...
 							{
@@ -399,7 +399,7 @@ namespace EvviVan
 									// The X and Y differences are taken in opposite orders, which
 									// keeps the drawing's centre where it was after its extent
 									// changed.
-									c.GraphProps.MoveOffset((new_bounds.Center.X - old_bounds.Center.X) / 1,
+									c.GraphProps._f274d_((new_bounds.Center.X - old_bounds.Center.X) / 1,
 										(old_bounds.Center.Y - new_bounds.Center.Y) / 1, false);
 									
 									c.GraphProps.extent = new_bounds.Extent;
@@ -409,10 +409,10 @@ namespace EvviVan
 									double new_ratio = org_size / FTCompare._f2fd3_(new_arc_start, new_arc_end);
                                     new_ratio = Math.Min(4.0, new_ratio);
                                     new_ratio = Math.Max(0.25, new_ratio);
-									c.GraphProps.Scale = c.GraphProps.ScaleX = new_ratio;
+									c.GraphProps._f1_ = c.GraphProps._f0_ = new_ratio;
 								}
 							}
-		                	c.AdjustGraphics();
+		                	c._f208a_();
 						}
 					}
 				}
@@ -458,16 +458,16 @@ namespace EvviVan
             
             if (dimstring_comp == null)
             {
-                dimstring_comp = c.CreateChildAttribute(callback.templates.callback_dimension_string);
+                dimstring_comp = c._f2ad5_(callback._f11dc_._f118b_);
 				if (dimstring_comp != null) circ.Components.Add(dimstring_comp); 
 			}
 			
 			// This runs while the circuit is still locked, so the update happens before the model
 			// is reordered.
 			circ._f21f2_("~ActionEditDimensionProperties", true);
-			circ.UpdateAll();
+			c._f2aa4_(true);
 			circ._f215a_();
-			circ._ReOrderModel(); 
+			circ._f208a_(); 
 
 			// The fields are reloaded from the component so they show what was actually stored,
 			// unless the colour control holds them.
@@ -505,7 +505,7 @@ namespace EvviVan
 									
 				if (!hold) ComponentAttributesForm_Activated();
 				
-				circ.KillSelection();
+				circ._f3fb_();
 				// The edited dimension is selected so it stands out in the views while the dialog
 				// is active.
 				c.SelectObject();

@@ -310,12 +310,12 @@ namespace EvviVan
 
                 foreach (double x in cluster_rights)
                 {
-                    e.Graphics.DrawLine(SharedResources._f25be_(Color.DarkGray, 1), ToScreenX(x), 0, ToScreenX(x), panelPreview.Height);
+                    e.Graphics.DrawLine(SharedResources.GetPen(Color.DarkGray, 1), ToScreenX(x), 0, ToScreenX(x), panelPreview.Height);
                 }
 
                 foreach (double x in page_breaks)
                 {
-                    e.Graphics.DrawLine(SharedResources._f25be_(Color.Blue, 3), ToScreenX(x), 0, ToScreenX(x), panelPreview.Height);
+                    e.Graphics.DrawLine(SharedResources.GetPen(Color.Blue, 3), ToScreenX(x), 0, ToScreenX(x), panelPreview.Height);
                 }
             }
             catch

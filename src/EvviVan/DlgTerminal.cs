@@ -34,8 +34,8 @@ namespace EvviVan
 			labelDescriptionVisibility.Text = labelDescriptionVisibility.Text.Replace("~DoDisplay", GalriVia.SharedResources.TransProg("~OptionShowDirectionArrow"));
 			wnd = parent_wnd;
 			circ = ref_circ;
-			prj = wnd.SearchProject(circ);
-			wnd.forms.Add(this);
+			prj = wnd._f7d5_(circ);
+			wnd._f10eb_.Add(this);
 			comp_id = id;
 		}
 		/// <summary>
@@ -55,7 +55,7 @@ namespace EvviVan
 			for (int i = 1; i < 256; i++)
 			{
 				if (circ.Layers[i] == null)
-					circ.Layers[i] = new GalriVia.FTCircuit.FTLayer();
+					circ.Layers[i] = new GalriVia.FTCircuit._cf0_();
 				string s = circ.Layers[i].description != null ? circ.Layers[i].description : "";
 				comboBoxLayer.Items.Add(i.ToString() + " " + s);
 			}
@@ -73,7 +73,7 @@ namespace EvviVan
 		private void PopulateTerminalStripMenu()
 		{
 			GalriVia.FTComponent c = circ._f3e2_(comp_id);
-			GalriVia.FTProject prj = wnd.SearchProject(circ);
+			GalriVia.FTProject prj = wnd._f7d5_(circ);
 			if (c == null)
 			{
 				Close();
@@ -82,10 +82,10 @@ namespace EvviVan
 			comboBoxChooseTerminalStrip.SuspendLayout();
 			comboBoxChooseTerminalStrip.Items.Clear();
 			string old_term_strip_name = "";
-			if (c.Terminal.terminal_strip_name != null)
-				old_term_strip_name = c.Terminal.terminal_strip_name;
+			if (c.Terminal._f2a81_ != null)
+				old_term_strip_name = c.Terminal._f2a81_;
 			System.Collections.Generic.List<string> term_strip_names = new System.Collections.Generic.List<string>();
-			int term_strip_pos = GalriVia.FTCircuit.SearchTerminalStripNames(prj, circ, old_term_strip_name, c.ID, term_strip_names);
+			int term_strip_pos = GalriVia.FTCircuit._f2059_(prj, circ, old_term_strip_name, c.ID, term_strip_names);
 			foreach (string s in term_strip_names) comboBoxChooseTerminalStrip.Items.Add(s);
 			if (term_strip_pos >= 0) comboBoxChooseTerminalStrip.SelectedIndex = term_strip_pos;
 			else comboBoxChooseTerminalStrip.Text = old_term_strip_name;
@@ -100,7 +100,7 @@ namespace EvviVan
 		private void UpdateTerminalStripNumberMenu(GalriVia.FTComponent c)
 		{
 			GalriVia.FTCircuit ref_circ = circ;
-			GalriVia.FTComponent main_term_comp = this.wnd.SearchTerminalStripName(comboBoxChooseTerminalStrip.Text, ref ref_circ);
+			GalriVia.FTComponent main_term_comp = this.wnd._f1596_(comboBoxChooseTerminalStrip.Text, ref ref_circ);
 			if (main_term_comp != null && ref_circ != null)
 			{
 				buttonProperties.Enabled = comboBoxTerminalStripMember.Enabled = true;
@@ -108,10 +108,10 @@ namespace EvviVan
 				{
 					return;
 				}
-				int term_strip_pos = main_term_comp.TerminalStrip.ComponentPositionRef(comp_id);
+				int term_strip_pos = main_term_comp.TerminalStrip._f2a88_(comp_id);
 				if (term_strip_pos < 1)
 				{
-					term_strip_pos = main_term_comp.TerminalStrip.TerminalPosition(c.Terminal) + 1;
+					term_strip_pos = main_term_comp.TerminalStrip._f2a89_(c.Terminal) + 1;
 				}
 				if (term_strip_pos > 0)
 				{
@@ -120,7 +120,7 @@ namespace EvviVan
 					string s;
 					// s receives the text to preselect, and strarr receives the choices for that
 					// position.
-					string[] strarr = main_term_comp.TerminalStrip.TerminalPinNumbers(term_strip_pos, out s);
+					string[] strarr = main_term_comp.TerminalStrip.GetTerminalStrings(term_strip_pos, out s);
 					if (strarr != null)
 					{
 						foreach (string ss in strarr)
@@ -150,16 +150,16 @@ namespace EvviVan
 				return;
 			}
 			circ._f2158_();
-			GalriVia.FTCircuit.EvaluateComponentAttrib(circ, prj, wnd.attrib_options);
+			{ bool changed = false; GalriVia.FTCircuit._f23f7_(circ.Components, circ, prj, ref changed, wnd._f11dc_._f1186_, null); }
 			this.SuspendLayout();
-			labelDescriptionVisibility.Visible = !(circ.num_types == GalriVia.FTCircuit.CircuitType.Individual);
+			labelDescriptionVisibility.Visible = !(circ._f2012_ == GalriVia.FTCircuit._f2010_.Individual);
 			PopulateLayerList();
-			GalriVia.FTComponent c_desig = c.FindHelperComponent(GalriVia.FTConst.txt_electrical_desig);
+			GalriVia.FTComponent c_desig = c._f2651_(GalriVia.FTConst._f2f8a_);
 			// A helper text counts as visible only if it is still in this circuit as well as
 			// flagged visible.
 			bool visible = (c_desig != null && c_desig.GraphProps.visible && circ._f3e2_(c_desig.ID) != null);
 			this.checkBoxDesignationVisibility.Checked = visible;
-			GalriVia.FTComponent c_term_nr = c.FindHelperComponent(GalriVia.FTConst.txt_electrical_term);
+			GalriVia.FTComponent c_term_nr = c._f2651_(GalriVia.FTConst._f2f8c_);
 			bool term_nr_vis = (c_term_nr != null && c_term_nr.GraphProps.visible && circ._f3e2_(c_term_nr.ID) != null);
 			this.checkBoxTerminalNumberVisibility.Checked = term_nr_vis;
 			if (c.Terminal != null)
@@ -168,7 +168,7 @@ namespace EvviVan
           this.textBoxDesignation.Text = c.Terminal.designation;
 				PopulateTerminalStripMenu();
 				UpdateTerminalStripNumberMenu(c);
-				this.checkBoxDirectionArrow.Checked = c.Terminal.reverse_pol;
+				this.checkBoxDirectionArrow.Checked = c.Terminal._f657_;
 				// Levels 1–4 map to list indices 0–3.
 				this.comboBoxLevel.SelectedIndex = c.Terminal.level - 1;
 			}
@@ -195,15 +195,15 @@ namespace EvviVan
 			buttonReverseInternalExternal.Text = buttonReverseInternalExternal.Text.Replace("#", "<-->");
 			if (!suppress_update)
 				UpdateDialog();
-			circ.MarkObject();
+			circ._f3fb_();
 			c.SelectObject();
 			wnd.InvalidateAllViews(circ, true);
 			}catch{}
 		}
 		private void DlgTerminal_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			wnd.forms.Remove(this);
-			circ.UnmarkObject();
+			wnd._f10eb_.Remove(this);
+			circ._f3fb_();
 		}
 		private void buttonCancel_Click(object sender, EventArgs e)
 		{
@@ -240,7 +240,7 @@ namespace EvviVan
 					ref_undo.Add(term_circ);
 					if (!termcirc_to_undolist.ContainsKey(term_circ))
 						termcirc_to_undolist[term_circ] = undo_str;
-					term_circ.PushPartialHistory();
+					term_circ._f21be_();
 				}
 			}
 		}
@@ -263,9 +263,9 @@ namespace EvviVan
 			// old state.
 			circ._f2158_();
 			circ.SetChangedFlag();
-			circ.PushPartialHistory();
+			circ._f21be_();
 			c.changed = true;
-			if (c.Terminal == null) c.Terminal = new GalriVia.FTComponent.FTTerminal();
+			if (c.Terminal == null) c.Terminal = new GalriVia.FTComponent._c13a_();
 			if (comboBoxLevel.SelectedIndex >= 0) c.Terminal.level = comboBoxLevel.SelectedIndex + 1;
 			c.Terminal.designation = textBoxDesignation.Text;
 
@@ -278,19 +278,19 @@ namespace EvviVan
 			try
 			{
 				int new_term_pos = GetTerminalStripMemberPosition();
-				bool changed_terminal_strip = c.Terminal.terminal_strip_name != comboBoxChooseTerminalStrip.Text;
+				bool changed_terminal_strip = c.Terminal._f2a81_ != comboBoxChooseTerminalStrip.Text;
 				{
 					// The strip cross-references change only when the strip name or the 1-based
 					// position differs. Otherwise the terminal keeps its slot.
 					if (changed_terminal_strip || c.Terminal.position != new_term_pos)
 					{
-						c.Terminal.terminal_strip_name = comboBoxChooseTerminalStrip.Text;
+						c.Terminal._f2a81_ = comboBoxChooseTerminalStrip.Text;
 						term_circ = this.circ;
 						// The strip is first looked up by this component's own ID, in this circuit
 						// and then in the whole project. This finds the strip the terminal
 						// currently occupies, so its old slot can be released.
-						term_strip_comp = circ.ComponentSearch(this.comp_id);
-						if (term_strip_comp == null && prj != null) term_strip_comp = prj.ComponentSearch(comp_id, out term_circ);
+						term_strip_comp = circ._f21d7_(this.comp_id);
+						if (term_strip_comp == null && prj != null) term_strip_comp = prj._f21d7_(comp_id, out term_circ);
 						string old_term_strip_name = null;
 						if (term_strip_comp != null && term_circ != null)
 						{
@@ -301,20 +301,20 @@ namespace EvviVan
 								int i = 0;
 								// i counts slots from 1. The released slot keeps that number as
 								// old_term_nr and is flagged for later reuse.
-								foreach (GalriVia.FTComponent.FTTerminalStrip.FTStripCrossRef sc in term_strip_comp.TerminalStrip.terminals)
+								foreach (GalriVia.FTComponent._c13b_._c13c_ sc in term_strip_comp.TerminalStrip.terminals)
 								{
 									++i;
-									if (sc.component_ref == comp_id)
+									if (sc._f7c_ == comp_id)
 									{
-										old_term_strip_name = sc.old_term_name;
+										old_term_strip_name = sc._f95_;
 										// A null undo string adds the circuit to the redo list
 										// only, so no undo entry is pushed for merely releasing a
 										// slot.
 										AddToUndoLists(redo_circ, undo_circ, undo_strings, term_circ, null);
-										sc.component_ref = 0;
-										sc.to_be_reused_later = true;
-										sc.old_term_name = null;
-										sc.old_term_nr = i.ToString();
+										sc._f7c_ = 0;
+										sc._f2a87_ = true;
+										sc._f95_ = null;
+										sc._f2a86_ = i.ToString();
 										break;
 									}
 								}
@@ -329,7 +329,7 @@ namespace EvviVan
 						if (changed_terminal_strip)
 						{
 							term_circ = this.circ;
-							term_strip_comp = wnd.SearchTerminalStripName(comboBoxChooseTerminalStrip.Text, ref term_circ);
+							term_strip_comp = wnd._f1596_(comboBoxChooseTerminalStrip.Text, ref term_circ);
 						}
 						if (term_strip_comp != null && term_circ != null)
 						{
@@ -345,11 +345,11 @@ namespace EvviVan
 									// An undo entry for the strip's circuit is recorded only when
 									// the terminal moves within the same strip.
 									if(!changed_terminal_strip) AddToUndoLists(redo_circ, undo_circ, undo_strings, term_circ, "~ActionEditComponentProperties");
-									GalriVia.FTComponent.FTTerminalStrip.FTStripCrossRef sc = term_strip_comp.TerminalStrip.terminals[new_term_pos - 1];
-									sc.component_ref = comp_id;
-									sc.to_be_reused_later = false;
-									sc.old_term_name = old_term_strip_name;
-									sc.old_term_nr = c.Terminal.designation;
+									GalriVia.FTComponent._c13b_._c13c_ sc = term_strip_comp.TerminalStrip.terminals[new_term_pos - 1];
+									sc._f7c_ = comp_id;
+									sc._f2a87_ = false;
+									sc._f95_ = old_term_strip_name;
+									sc._f2a86_ = c.Terminal.designation;
 									c.Terminal.position = new_term_pos;
 								}
 							}
@@ -365,7 +365,7 @@ namespace EvviVan
 			// Undo entries are pushed before the matching PopHistory calls. This keeps every
 			// PushHistory made in AddToUndoLists balanced.
 			foreach (GalriVia.FTCircuit rc in undo_circ)
-				rc.PushUndoHistory((string)undo_strings[rc], true);
+				rc._f21f2_((string)undo_strings[rc], true);
 			foreach (GalriVia.FTCircuit rc in redo_circ)
 				rc._f215a_();
 			// layer
@@ -374,7 +374,7 @@ namespace EvviVan
 			// on another layer keep it.
 			int old_layer = c.GraphProps.layer;
 			c.GraphProps.layer = new_layer;
-			GalriVia.FTCircuit.ComponentCollection<GalriVia.FTComponent> collect = c.CollectHelperComponents();
+			GalriVia.FTCircuit._cee_<GalriVia.FTComponent> collect = c._f2ad6_();
 			if (collect != null && collect.Count > 0)
 			{
 				foreach (GalriVia.FTComponent hlp_c in collect)
@@ -391,8 +391,8 @@ namespace EvviVan
 				// designation
 				try
 				{
-					GalriVia.FTComponent.ComponentAttribute attrib = c.SetAttribute(GalriVia.FTConst.txt_electrical_desig, c.Terminal.designation, "");
-					GalriVia.FTComponent c_desig = c.FindHelperComponent(GalriVia.FTConst.txt_electrical_desig);
+					GalriVia.FTComponent.ComponentAttribute attrib = c.SetAttribute(GalriVia.FTConst._f2f8a_, c.Terminal.designation, "");
+					GalriVia.FTComponent c_desig = c._f2651_(GalriVia.FTConst._f2f8a_);
 					// An existing text only has its visibility toggled. A new text is created only
 					// when the box is checked, so unchecking never creates one.
 					if (c_desig != null && circ._f3e2_(c_desig.ID) != null) // attribute text exists
@@ -402,42 +402,42 @@ namespace EvviVan
 					}
 					else if (this.checkBoxDesignationVisibility.Checked) //add attribute text
 					{
-						GalriVia.FTComponent c2 = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, c.component_type);
-            GalriVia.FTComponent.ComponentGraphics.HAlignment h_align = GalriVia.FTComponent.ComponentGraphics.HAlignment.Left;
-            GalriVia.FTComponent.ComponentGraphics.VAlignment v_align = GalriVia.FTComponent.ComponentGraphics.VAlignment.Bottom;
+						GalriVia.FTComponent c2 = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, c._f2a23_);
+            GalriVia.FTComponent.ComponentGraphics._f2721_ h_align = GalriVia.FTComponent.ComponentGraphics._f2721_.Left;
+            GalriVia.FTComponent.ComponentGraphics._f2722_ v_align = GalriVia.FTComponent.ComponentGraphics._f2722_.Bottom;
 						if (is_v)
 						{
-							c2.GraphProps.origin = c.GetHotspot(1.0, 0.0, 0.0, 0.0, 0, 1);
+							c2.GraphProps.origin = c._f2670_(1.0, 0.0, 0.0, 0.0, 0, 1);
 							c2.GraphProps.origin.Offset(-2, -6);
 						}
 						else
 						{
-							c2.GraphProps.origin = c.GetHotspot(0.5, 0.0, 0.0, 0.0, 0, -1);
-							h_align = GalriVia.FTComponent.ComponentGraphics.HAlignment.Center;
-							v_align = GalriVia.FTComponent.ComponentGraphics.VAlignment.Bottom;
+							c2.GraphProps.origin = c._f2670_(0.5, 0.0, 0.0, 0.0, 0, -1);
+							h_align = GalriVia.FTComponent.ComponentGraphics._f2721_.Center;
+							v_align = GalriVia.FTComponent.ComponentGraphics._f2722_.Bottom;
 							c2.GraphProps.origin.Offset(-15, -10);
 						}
 						c2.GraphProps.extent.Width = 10;
 						c2.GraphProps.extent.Height = 10;
 						// The new text goes on the component's layer when helper components are
 						// shown. Otherwise it goes on the circuit's default layer.
-						c2.GraphProps.layer = circ.show_helper_comps ? c.GraphProps.layer : circ.default_layer;
+						c2.GraphProps.layer = circ._f2081_ ? c.GraphProps.layer : circ._f2080_;
 						c2.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(
-							new string[] { c.designation + GalriVia.FTConst.desig_text_postfix }, "Arial", wnd.settings.desig_font_size,
-							System.Drawing.FontStyle.Regular, 0, Color.Black, h_align, v_align, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType.Attribute);
+							new string[] { c.designation + GalriVia.FTConst._f2f8b_ }, "Arial", wnd._f11dc_._f1188_,
+							System.Drawing.FontStyle.Regular, 0, Color.Black, h_align, v_align, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
 						// The text is bound to the attribute by ID, so it shows the attribute
 						// value rather than a fixed string.
-						c2.GraphProps.text_box.attribute_refs = new long[] { attrib.ID };
+						c2.GraphProps.text_box._f276c_ = new long[] { attrib.ID };
 						circ.Components.Add(c2);
-						c.SetFTRef(GalriVia.FTConst.txt_electrical_desig, c2);
+						c._f262b_(GalriVia.FTConst._f2f8a_, c2);
 					}
 				}
 				catch { }
 				// term number
 				try
 				{
-					GalriVia.FTComponent.ComponentAttribute attrib = c.SetAttribute(GalriVia.FTConst.txt_electrical_term, c.Terminal.terminal_number, "");
-					GalriVia.FTComponent c_term_nr = c.FindHelperComponent(GalriVia.FTConst.txt_electrical_term);
+					GalriVia.FTComponent.ComponentAttribute attrib = c.SetAttribute(GalriVia.FTConst._f2f8c_, c.Terminal._f2a83_, "");
+					GalriVia.FTComponent c_term_nr = c._f2651_(GalriVia.FTConst._f2f8c_);
 					if (c_term_nr != null && circ._f3e2_(c_term_nr.ID) != null) // attribute text exists
 					{
 						GalriVia.FTComponent c2 = circ._f3e2_(c_term_nr.ID);
@@ -445,41 +445,41 @@ namespace EvviVan
 					}
 					else if (this.checkBoxTerminalNumberVisibility.Checked) //add attribute text
 					{
-						GalriVia.FTComponent c2 = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, c.component_type);
-            GalriVia.FTComponent.ComponentGraphics.HAlignment h_align = GalriVia.FTComponent.ComponentGraphics.HAlignment.Right;
-            GalriVia.FTComponent.ComponentGraphics.VAlignment v_align = GalriVia.FTComponent.ComponentGraphics.VAlignment.Top;
+						GalriVia.FTComponent c2 = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, c._f2a23_);
+            GalriVia.FTComponent.ComponentGraphics._f2721_ h_align = GalriVia.FTComponent.ComponentGraphics._f2721_.Right;
+            GalriVia.FTComponent.ComponentGraphics._f2722_ v_align = GalriVia.FTComponent.ComponentGraphics._f2722_.Top;
 						if (is_v)
 						{
-							c2.GraphProps.origin = c.GetHotspot(0.0, 0.0, -10.0, 0.0, 0, 1);
+							c2.GraphProps.origin = c._f2670_(0.0, 0.0, -10.0, 0.0, 0, 1);
 							c2.GraphProps.origin.Offset(-5, 0);
 						}
 						else
 						{
-							c2.GraphProps.origin = c.GetHotspot(0.5, 1.0, 0.0, 10.0, 0, 1);
-							h_align = GalriVia.FTComponent.ComponentGraphics.HAlignment.Center;
-							v_align = GalriVia.FTComponent.ComponentGraphics.VAlignment.Top;
+							c2.GraphProps.origin = c._f2670_(0.5, 1.0, 0.0, 10.0, 0, 1);
+							h_align = GalriVia.FTComponent.ComponentGraphics._f2721_.Center;
+							v_align = GalriVia.FTComponent.ComponentGraphics._f2722_.Top;
 							c2.GraphProps.origin.Offset(-5, -5);
 						}
 						c2.GraphProps.extent.Width = 10;
 						c2.GraphProps.extent.Height = 10;
-						c2.GraphProps.layer = circ.show_helper_comps ? c.GraphProps.layer : circ.default_layer;
+						c2.GraphProps.layer = circ._f2081_ ? c.GraphProps.layer : circ._f2080_;
 						c2.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(
-							new string[] { c.designation + GalriVia.FTConst.term_text_postfix }, "Arial", wnd.settings.term_font_size,
-							System.Drawing.FontStyle.Regular, 0, Color.Black, h_align, v_align, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType.Attribute);
-						c2.GraphProps.text_box.attribute_refs = new long[] { attrib.ID };
+							new string[] { c.designation + GalriVia.FTConst._f2f8d_ }, "Arial", wnd._f11dc_._f1185_,
+							System.Drawing.FontStyle.Regular, 0, Color.Black, h_align, v_align, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
+						c2.GraphProps.text_box._f276c_ = new long[] { attrib.ID };
 						circ.Components.Add(c2);
-						c.SetFTRef(GalriVia.FTConst.txt_electrical_term, c2);
+						c._f262b_(GalriVia.FTConst._f2f8c_, c2);
 					}
 				}
 				catch { }
 			}
 
-			c.Terminal.reverse_pol = checkBoxDirectionArrow.Checked;
+			c.Terminal._f657_ = checkBoxDirectionArrow.Checked;
 			if (prj != null) prj.SetChangedFlag(circ);
-			circ.PushUndoHistory("~ActionEditComponentProperties", true);
-			circ.RecalcBoundingBox();
+			circ._f21f2_("~ActionEditComponentProperties", true);
+			circ._f208a_();
 			circ._f215a_();
-			circ.ClearAllMarks();
+			circ._f3fb_();
 			if(!suppress_update)
 				UpdateDialog();
 		}
@@ -496,7 +496,7 @@ namespace EvviVan
 				if (string.IsNullOrEmpty(comboBoxTerminalStripMember.Text)) return 0;
 				string val_str = Regex.Replace(comboBoxTerminalStripMember.Text, @"^(?<value>\d*).*?$", "${value}");
 				int val_i;
-				GalriVia.Assert.Verify(int.TryParse(val_str, out val_i));
+				int.TryParse(val_str, out val_i);
 				return val_i;
 			}
 			catch { }
@@ -542,8 +542,8 @@ namespace EvviVan
 			try
 			{
 				GalriVia.FTCircuit terminal_circ = circ;
-				GalriVia.FTComponent main_term = wnd.SearchTerminalStripName(comboBoxChooseTerminalStrip.Text, ref terminal_circ);
-				if (main_term != null && terminal_circ != null) wnd.TerminalStripEdit(terminal_circ, main_term);
+				GalriVia.FTComponent main_term = wnd._f1596_(comboBoxChooseTerminalStrip.Text, ref terminal_circ);
+				if (main_term != null && terminal_circ != null) wnd._f4ed_(terminal_circ, main_term);
 			}
 			catch { }
 			circ._f215a_();
@@ -555,7 +555,7 @@ namespace EvviVan
 		private void buttonCreateNewTerminalStrip_Click(object sender, EventArgs e)
 		{
 			buttonApply_Click(sender, e);
-			GalriVia.FTComponent comp = wnd.InsertNewTerminalStrip(this, circ);
+			GalriVia.FTComponent comp = wnd._f1603_(this, circ);
 			if (!suppress_update && comp != null)
 			{
 				UpdateDialog();
@@ -575,14 +575,14 @@ namespace EvviVan
 				return;
 			}
 			circ._f2158_();
-			if (c.Terminal == null) c.Terminal = new GalriVia.FTComponent.FTTerminal();
-			c.Terminal.swapped = !c.Terminal.swapped;
-			long tmp = c.Terminal.link;
-			c.Terminal.link = c.Terminal.reverse;
-			c.Terminal.reverse = tmp;
-			string tmp2 = c.Terminal.internal_description;
-			c.Terminal.internal_description = c.Terminal.external_description;
-			c.Terminal.external_description = tmp2;
+			if (c.Terminal == null) c.Terminal = new GalriVia.FTComponent._c13a_();
+			c.Terminal._f1d71_ = !c.Terminal._f1d71_;
+			long tmp = c.Terminal._f2630_;
+			c.Terminal._f2630_ = c.Terminal._f2636_;
+			c.Terminal._f2636_ = tmp;
+			string tmp2 = c.Terminal._f262f_;
+			c.Terminal._f262f_ = c.Terminal._f2635_;
+			c.Terminal._f2635_ = tmp2;
 			circ._f215a_();
 			buttonApply_Click(sender, e);
 		}

@@ -8,7 +8,7 @@ namespace EvviVan
 {
     public partial class _c22_ : Form
     {
-        public static System.Globalization.NumberFormatInfo NumFormat;
+        public static System.Globalization.NumberFormatInfo NumFormat = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
 
         // A connector id with the text shown for it; the connector columns keep a list of these
         // in the cell's Tag, in the order of the cell's items.
@@ -637,7 +637,7 @@ namespace EvviVan
                     {
                         if (_f6be_.Visible && preview_comp.GraphProps.Layers[0]._f288d_ == 1)
                         {
-                            if (_f6ba_.Checked) preview_comp.GraphProps.Layers[0]._f2876_(_f6be_._f446b_, 1.0, _f6c1_.Checked);
+                            if (_f6ba_.Checked) preview_comp.GraphProps.Layers[0]._f2876_(_f6be_.Settings, 1.0, _f6c1_.Checked);
                             else preview_comp.GraphProps.Layers[0]._f2876_(null, 1.0, _f6c1_.Checked);
                         }
                     }
@@ -703,7 +703,7 @@ namespace EvviVan
                             if (ctrl is LabelCtrl._c208_)
                             {
                                 LabelCtrl._c208_ conn_label = (LabelCtrl._c208_)ctrl;
-                                if (conn_label._f3a33_) MarkConnector(c, preview_comp, conn_label._f3a2c_);
+                                if (conn_label.Focused) MarkConnector(c, preview_comp, conn_label.curr_con_id);
                             }
                     }
 

@@ -368,6 +368,7 @@ namespace EvviVan
 
 			if (hl_list!=null && hl_list.Count>0)
 			{
+				circuit._f21be_();	// Start of action
 				bool changed=false;
 
 				foreach (GalriVia.FTLine hl in hl_list)

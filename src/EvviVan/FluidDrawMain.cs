@@ -214,8 +214,8 @@ public partial class _c86_ : Form
   {
     // Only these two language codes replace the shared resource set; any other language keeps the
     // set already loaded.
-    if (_f11dc_._f110a_ == "DE") GalriVia.SharedResources._fb43_ = _c6a_._fb42_();
-    if (_f11dc_._f110a_ == "ENUS") GalriVia.SharedResources._fb43_ = _c6b_._fb42_();
+    if (_f11dc_._f110a_ == "DE") GalriVia.SharedResources.help_mapping = _c6e_._fb42_();
+    if (_f11dc_._f110a_ == "ENUS") GalriVia.SharedResources.help_mapping = _c6e_._fb42_();
 
     // Right-to-left layout is switched on or off for the menu, status bar and every top toolbar
     // together, so a change of language also undoes an earlier right-to-left setting.

@@ -32,10 +32,10 @@ namespace EvviVan
                 {
                     foreach (var c in _f808_._f2df0_)
                     {
-                        if (!string.IsNullOrEmpty(c._f2d09_) && SharedResources._fb43_.ContainsKey(c._f2d09_) && !SharedResources._fb43_.ContainsKey(c.ProductName))
+                        if (!string.IsNullOrEmpty(c.help) && SharedResources.help_mapping.ContainsKey(c.help) && !SharedResources.help_mapping.ContainsKey(c.name))
                         {
-                            SharedResources._fb43_.Add(c.ProductName, SharedResources._fb43_[c._f2d09_]);
-                            SharedResources.help_anchor_mapping[c.ProductName] = c._f2d09_;
+                            SharedResources.help_mapping.Add(c.name, SharedResources.help_mapping[c.help]);
+                            SharedResources.help_anchor_mapping[c.name] = c.help;
                         }
                     }
                 }
@@ -474,139 +474,12 @@ namespace EvviVan
                             catch { list = null; }
                         }
                     }
-                    // The cache is rebuilt only when the application data folder exists; a failure
-                    // to create the cache folder is reported but the build still runs.
-                    if (list == null && System.IO.Directory.Exists(folder))
-                    {
-                        if (!System.IO.Directory.Exists(dir_path))
-                        {
-                            try { System.IO.Directory.CreateDirectory(dir_path); }
-                            catch
-                            {
-                                System.Windows.Forms.MessageBox.Show(dir_path + "\n" + SharedResources.TransProg("~MessageFailedToSaveFile"), _f10a6_, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
-                            }
-                        }
-                        try
-                        {
-                            GalriVia._cec_ cc = new GalriVia._cec_();
-                            if (lang == null)
-                                list = cc.MakeXmlAccessoryDb();
-                            else
-                                list = cc.MakeXmlDb(lang, _f11dc_._f110f_);
-                            if (list != null)
-                            {
-                                // Only the first record with a non-empty symbol decides the check;
-                                // a symbol longer than 24 characters marks the whole list as
-                                // having long symbols.
-                                bool long_sym = false;
-                                foreach (GalriVia._c1eb_._c1f1_ rec in list)
-                                    if (rec.sym != null && rec.sym.Length > 0)
-                                    {
-                                        long_sym = (rec.sym.Length > 24);
-                                        break;
-                                    }
-                                // Take the symbol info over from the base database.
-                                if (long_sym && lang != null)
-                                {
-                                    List<GalriVia._c1eb_._c1f1_> base_list = dc._f38fe_(System.IO.Path.Combine(SharedResources._f1fc2_, fn), true, false, null);
-                                    Dictionary<string, string> dict = new Dictionary<string, string>(base_list.Count);
-                                    foreach (GalriVia._c1eb_._c1f1_ r in base_list)
-                                        if (r.sym != null && r.sym.Length > 0)
-                                            if (!dict.ContainsKey(r.partno))
-                                                dict.Add(r.partno, r.sym);
-                                    foreach (GalriVia._c1eb_._c1f1_ r in list)
-                                        if (r.sym != null && dict.ContainsKey(r.partno))
-                                            r.sym = dict[r.partno];
-                                }
-                                // The cache file's write time is set to the newer source (the
-                                // catalog database if it is newer than the shipped file) so the
-                                // staleness check above sees it as current on the next run.
-                                dc._f3807_(list, _f127d_, fn3);
-                                try
-                                {
-                                    if (System.IO.File.Exists(fn5) && System.IO.File.GetLastWriteTime(fn2).CompareTo(System.IO.File.GetLastWriteTime(fn5)) < 0)
-                                        System.IO.File.SetLastWriteTime(fn3, System.IO.File.GetLastWriteTime(fn5));
-                                    else
-                                        System.IO.File.SetLastWriteTime(fn3, System.IO.File.GetLastWriteTime(fn2));
-                                }
-                                catch { }
-                            }
-                        }
-                        catch { list = null; }
-                    }
                 }
             }
             // This is the fallback for every failed or skipped path: no registry key, an
-            // up-to-date shipped file, or a failed rebuild.
+            // up-to-date shipped file, or a missing, outdated or unreadable cache.
             if (list == null)
                 list = dc._f38fe_(System.IO.Path.Combine(SharedResources._f1fc2_, fn), true, false, null);
-            // User part numbers and line colors are applied only to language databases, never to
-            // the accessory database (lang null), and are added after loading, so they are never
-            // written into the cache.
-            if (lang != null)
-            {
-                Hashtable ht = null;
-                try
-                {
-                    GalriVia._cec_ cc = new GalriVia._cec_();
-                    List<GalriVia._c1eb_._c1f1_.user_part_number> upnl = cc.ReadUserPartNumbers();
-                    if (upnl != null && upnl.Count > 0)
-                    {
-                        if (ht == null)
-                        {
-                            // The part number index is built lazily and shared by both overlays;
-                            // for duplicate part numbers only the first record receives the
-                            // overlay.
-                            ht = new Hashtable(list.Count);
-                            foreach (GalriVia._c1eb_._c1f1_ r in list)
-                                if (!ht.ContainsKey(r.partno))
-                                    ht.Add(r.partno, r);
-                        }
-                        foreach (GalriVia._c1eb_._c1f1_.user_part_number upn in upnl)
-                            if (ht.ContainsKey(upn.packaged_to))
-                            {
-                                GalriVia._c1eb_._c1f1_ r = (GalriVia._c1eb_._c1f1_)ht[upn.packaged_to];
-                                if (r != null)
-                                {
-                                    if (r.modified_part_nos == null)
-                                        r.modified_part_nos = new List<GalriVia._c1eb_._c1f1_.user_part_number>();
-                                    r.modified_part_nos.Add(upn);
-                                }
-                            }
-                    }
-                }
-                catch { }
-                try
-                {
-                    GalriVia._cec_ cc = new GalriVia._cec_();
-                    List<GalriVia._c1eb_._c1f1_> lcr = cc.ReadUserLineColors(lang);
-                    if (lcr != null && lcr.Count > 0)
-                    {
-                        if (ht == null)
-                        {
-                            ht = new Hashtable(list.Count);
-                            foreach (GalriVia._c1eb_._c1f1_ r in list)
-                                if (!ht.ContainsKey(r.partno))
-                                    ht.Add(r.partno, r);
-                        }
-                        foreach (GalriVia._c1eb_._c1f1_ r in lcr)
-                            if (ht.ContainsKey(r.partno))
-                            {
-                                GalriVia._c1eb_._c1f1_ r2 = (GalriVia._c1eb_._c1f1_)ht[r.partno];
-                                if (r2 != null)
-                                {
-                                    r2.color = r.color;
-                                    r2.line_art = r.line_art;
-                                    r2.linetype = r.linetype;
-                                    r2.color_s = r.color_s;
-                                    r2.bg_color_s = r.bg_color_s;
-                                    r2.info_id_s = r.info_id_s;
-                                }
-                            }
-                    }
-                }
-                catch { }
-            }
             return list;
         }
 

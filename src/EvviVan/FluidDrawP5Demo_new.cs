@@ -107,8 +107,6 @@ namespace EvviVan
               catch { }
               try { _f115c_ = bool.Parse((string)regKeyProf.GetValue(RegStringEnableAddOns, _f115c_.ToString())); }
               catch { }
-              try { GalriVia.SharedResources.enable_drawing_frames_editor = bool.Parse((string)regKeyProf.GetValue(RegStringDrawingFrameEditor, GalriVia.SharedResources.enable_drawing_frames_editor.ToString())); }
-              catch { }
               try { GalriVia.SharedResources.PdfLinksEnabled = bool.Parse((string)regKeyProf.GetValue(RegStringExportPDFLinks, GalriVia.SharedResources.PdfLinksEnabled.ToString())); }
               catch { }
               // These strings are also pushed into SharedResources, so the shared copy and the
@@ -193,17 +191,6 @@ namespace EvviVan
             // this scaled value whenever a stored width or height exists.
             if (dpi_scale > 1 && _f1156_.Width > 0 && _f1156_.Height > 0) _f1156_ = new Size((int)(_f1156_.Width * dpi_scale), (int)(_f1156_.Height * dpi_scale));
 
-            try
-            {
-              // The stored digit count can only raise the shared design_code_digits, never lower
-              // it. For example, a stored 3 against a current 5 keeps 5. A non-integer value fails
-              // the cast and leaves the current count unchanged.
-              int dig = (int)regKey.GetValue(RegStringIDC, GalriVia.SharedResources.design_code_digits);
-              GalriVia.SharedResources.design_code_digits = Math.Max(dig, GalriVia.SharedResources.design_code_digits);
-            }
-            catch { }
-            try { GalriVia.SharedResources.valve_act_pos_compat = bool.Parse((string)regKey.GetValue(RegStringValveActPosCompat, GalriVia.SharedResources.valve_act_pos_compat.ToString())); }
-            catch { }
 
             try { open_files_maximized = bool.Parse((string)regKey.GetValue(RegStringOpenFilesMaximized, open_files_maximized.ToString())); }
             catch { }
@@ -276,7 +263,7 @@ namespace EvviVan
             try { option_inherit = bool.Parse((string)regKey.GetValue(RegStringInheritFromGlobalOptions, option_inherit.ToString())); }
             catch { }
 
-            try { enable_online_services = GalriVia.SharedResources.enable_online_services = bool.Parse((string)regKey.GetValue(RegStringEnableZalleviaOnlineServices, enable_online_services.ToString())); }
+            try { enable_online_services = GalriVia.SharedResources._f1154_ = bool.Parse((string)regKey.GetValue(RegStringEnableZalleviaOnlineServices, enable_online_services.ToString())); }
             catch { }
 
             try { _f1157_ = bool.Parse((string)regKey.GetValue(RegStringWindowMaximized, _f1157_.ToString())); }
@@ -423,13 +410,9 @@ namespace EvviVan
             catch { }
             try { insert_sort_number_as_ident_code = bool.Parse((string)regKey.GetValue(RegStringSetTypeAttribAsIdentCode, insert_sort_number_as_ident_code.ToString())); }
             catch { }
-            // The shared copy is assigned outside the try, so it mirrors the field even when
-            // parsing failed and the field kept its default.
-            GalriVia.SharedResources.insert_sort_number_as_ident_code = insert_sort_number_as_ident_code;
 
             try { ignore_link_label_case = bool.Parse((string)regKey.GetValue(RegStringIgnoreLinkLabelCase, ignore_link_label_case.ToString())); }
             catch { }
-            GalriVia.SharedResources.ignore_link_label_case = ignore_link_label_case;
 
             automatic_label_font_size = ReadRegDouble(regKey, RegStringAutoInsertFontSize, automatic_label_font_size);
             _f11a5_ = (int)regKey.GetValue(RegStringAutoInsertMaxCount, _f11a5_);

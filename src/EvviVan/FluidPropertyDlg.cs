@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ObjectType = GalriVia.FTObject.ObjectType;
-using GraphicsLayer = GalriVia.FTComponent.ComponentGraphics.GraphicsLayer;
-using Primitive = GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive;
-using PrimitiveType = GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive.PrimitiveType;
+using GraphicsLayer = GalriVia.FTComponent.ComponentGraphics._c12c_;
+using Primitive = GalriVia.FTComponent.ComponentGraphics._c12c_._s23_;
+using PrimitiveType = GalriVia.FTComponent.ComponentGraphics._c12c_._s23_._f279e_;
 
 namespace EvviVan
 {
@@ -78,7 +78,7 @@ namespace EvviVan
         /// </summary>
         private static bool IsShape(GalriVia.FTComponent comp)
         {
-            return comp.Kind == ObjectType.Rectangle || comp.Kind == ObjectType.Ellipse || comp.Kind == ObjectType.Polygon;
+            return comp._f26ad_ == ObjectType._e135_ || comp._f26ad_ == ObjectType._e137_ || comp._f26ad_ == ObjectType._e136_;
         }
 
         /// <summary>
@@ -87,12 +87,12 @@ namespace EvviVan
         /// </summary>
         private static bool IsGraphic(GalriVia.FTComponent comp)
         {
-            return comp.Kind == ObjectType.Bitmap || comp.Kind == ObjectType.Line || IsShape(comp) || comp.Kind == ObjectType.Dimension;
+            return comp._f26ad_ == ObjectType.Bitmap || comp._f26ad_ == ObjectType._e138_ || IsShape(comp) || comp._f26ad_ == ObjectType._e13a_;
         }
 
         private static bool IsVectorGraphic(GalriVia.FTComponent comp)
         {
-            return comp.Kind == ObjectType.Line || IsShape(comp) || comp.Kind == ObjectType.Dimension;
+            return comp._f26ad_ == ObjectType._e138_ || IsShape(comp) || comp._f26ad_ == ObjectType._e13a_;
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace EvviVan
         /// </summary>
         private static bool IsArcLike(PrimitiveType kind)
         {
-            return kind == PrimitiveType.Arc || kind == PrimitiveType.EllipseArc || kind == PrimitiveType.Circle || kind == PrimitiveType.Ellipse;
+            return kind == PrimitiveType.Arc || kind == PrimitiveType.EllipticalArc || kind == PrimitiveType.Circle || kind == PrimitiveType.Ellipse;
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace EvviVan
         /// </summary>
         private static bool HasCaps(PrimitiveType kind)
         {
-            return kind == PrimitiveType.Arc || kind == PrimitiveType.EllipseArc || kind == PrimitiveType.Line || kind == PrimitiveType.Polyline;
+            return kind == PrimitiveType.Arc || kind == PrimitiveType.EllipticalArc || kind == PrimitiveType.Line || kind == PrimitiveType.Polyline;
         }
 
         /// <summary>
@@ -159,8 +159,8 @@ namespace EvviVan
         {
             try
             {
-                electricContactControl.OpenCompProps = new LabelCtrl.OpenCompPropsDelegate(parentWnd.OpenComponentProperties);
-                electricContactControl.SetCircuitViewCallBack = new LabelCtrl.SetCircuitViewCallBackDelegate(parentWnd.SetCircuitView);
+                electricContactControl.OpenCompProps = new LabelCtrl.OpenCompPropsDelegate(parentWnd._f4ed_);
+                electricContactControl.SetCircuitViewCallBack = new LabelCtrl.SetCircuitViewCallBackDelegate(parentWnd._f554_);
                 // The control's Apply button would run the whole dialog apply, but the button is
                 // hidden, so only the dialog's OK button applies.
                 electricContactControl.ButtonApply_Click = new LabelCtrl.ButtonApply_ClickDelegate(ButtonOK_Click);
@@ -206,7 +206,7 @@ namespace EvviVan
                     electricContactControl.prj = parentWnd._f7d5_(circ);
                     electricContactControl.circ = circ;
                     electricContactControl.ComponentId = firstConnector.component.ID;
-                    electricContactControl.Settings = parentWnd.Settings;
+                    electricContactControl.Settings = parentWnd._f10ad_;
                     electricContactControl.Visible = true;
                     electricContactControl.Setup(firstConnector, null);
                     return true;
@@ -229,7 +229,7 @@ namespace EvviVan
             List<string> strips = new List<string>();
             // The return value is the index of the designation in the filled list, or negative
             // when it is not found.
-            int selectedIndex = GalriVia.FTCircuit.GetTerminalStripList(prj, circ, designation, -1L, strips);
+            int selectedIndex = GalriVia.FTCircuit._f2059_(prj, circ, designation, -1L, strips);
             foreach (string strip in strips)
                 comboBoxTerminalStrip.Items.Add(strip);
             if (selectedIndex >= 0)
@@ -281,7 +281,7 @@ namespace EvviVan
             bool fillColorSet = false;
             bool sectorFill = false;
             bool fillModeSet = false;
-            double thickness = GalriVia.SharedResources.DefaultLineThickness;
+            double thickness = GalriVia.SharedResources._f252d_;
             bool thicknessSet = false;
             bool filled = false;
             bool filledSet = false;
@@ -305,7 +305,7 @@ namespace EvviVan
             bool targetDescriptionSet = false;
             string stripDesignation = "";
             bool stripDesignationSet = false;
-            GraphicsLayer.HatchingInfo hatching = new GraphicsLayer.HatchingInfo();
+            GraphicsLayer._c12e_ hatching = new GraphicsLayer._c12e_();
             bool hatchingSet = false;
             GalriVia.FTComponent.ComponentGraphics.RepresentationStyle representation = GalriVia.FTComponent.ComponentGraphics.RepresentationStyle.Normal;
             bool representationSet = false;
@@ -320,7 +320,7 @@ namespace EvviVan
             // fills in the shared values.
             if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_))
             {
-                detailedDesignationControl.Setup(new GalriVia.FTComponent.DetailedDesignationInfo(), "", -1L, circ, prj, null, new TextBox(), new TextBox(), parentWnd.Settings, null, null);
+                detailedDesignationControl.Setup(new GalriVia.FTComponent._c137_(), "", -1L, circ, prj, null, new TextBox(), new TextBox(), parentWnd._f10ad_, null, null);
                 detailedDesignationControl.Initialize();
             }
             bool defaultAffixes = false;
@@ -397,29 +397,29 @@ namespace EvviVan
                         textBoxRotation.Text = "";
                     // Text objects take part in the parts-list option only when they actually show
                     // in parts lists.
-                    if (comp.Kind != ObjectType.Text || comp.ShowsInPartsList)
+                    if (comp._f26ad_ != ObjectType.Text || comp.ShowsInPartsList)
                     {
-                        if (!comp.IsEmbedded && comp.Kind != ObjectType.Frame && comp.Kind != ObjectType.FunctionalDiagram && comp.Kind != ObjectType.Terminal && !comp.IsPart)
+                        if (!comp.IsEmbedded && comp._f26ad_ != ObjectType.Frame && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && !comp.IsPart)
                         {
                             if (!partsListsSet)
                             {
-                                checkBoxPartsLists.Checked = partsLists = comp.display_in_parts_lists;
+                                checkBoxPartsLists.Checked = partsLists = comp._f64d_;
                                 partsListsSet = true;
                             }
-                            else if (partsLists != comp.display_in_parts_lists)
+                            else if (partsLists != comp._f64d_)
                                 checkBoxPartsLists.CheckState = CheckState.Indeterminate;
                         }
                     }
-                    if (comp.Kind != ObjectType.Text && comp.Kind != ObjectType.Frame && comp.Kind != ObjectType.FunctionalDiagram && comp.Kind != ObjectType.Terminal && !comp.IsPart)
+                    if (comp._f26ad_ != ObjectType.Text && comp._f26ad_ != ObjectType.Frame && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && !comp.IsPart)
                     {
                         // Designations starting with "?" are treated as unassigned and skipped,
                         // unless a visible label is already shown.
-                        if (!comp.designation.StartsWith("?") || comp.DesignationLabel != null && comp.DesignationLabel.GraphProps.visible)
+                        if (!comp.designation.StartsWith("?") || comp._f262c_ != null && comp._f262c_.GraphProps.visible)
                         {
-                            bool visible = IsLabelVisible(comp.DesignationLabel);
+                            bool visible = IsLabelVisible(comp._f262c_);
                             // A text box whose only auto-text line is the designation plus suffix
                             // counts as a shown designation even without a label object.
-                            if (!visible && comp.OwnerComponent == null && comp.GraphProps.text_box != null && comp.GraphProps.text_box.auto_text && comp.GraphProps.text_box.lines != null && comp.GraphProps.text_box.lines.Length == 1 && comp.GraphProps.text_box.lines[0].Equals(comp.designation + GalriVia.FTConst.DesignationSuffix))
+                            if (!visible && comp._f2a5d_ == null && comp.GraphProps.text_box != null && comp.GraphProps.text_box._f2775_ && comp.GraphProps.text_box._f2218_ != null && comp.GraphProps.text_box._f2218_.Length == 1 && comp.GraphProps.text_box._f2218_[0].Equals(comp.designation + GalriVia.FTConst._f2f84_))
                                 visible = true;
                             if (!showDesignationSet)
                             {
@@ -436,9 +436,9 @@ namespace EvviVan
                         {
                             // Shape colours are read from the single primitive of layer 0. Shapes
                             // with more than one primitive leave the value untouched.
-                            Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
-                            if (primitives != null && comp.GraphProps.Layers[0].PrimitiveCount == 1)
-                                colorWellLine.color = lineColor = primitives[0].LineColor;
+                            Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                            if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
+                                colorWellLine.color = lineColor = primitives[0]._f24eb_;
                         }
                         else
                             colorWellLine.color = lineColor = comp.GraphProps.color;
@@ -449,8 +449,8 @@ namespace EvviVan
                     }
                     else if (IsShape(comp))
                     {
-                        Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
-                        if (primitives != null && comp.GraphProps.Layers[0].PrimitiveCount == 1 && !GalriVia.FTCompare._f2fca_(primitives[0].LineColor, lineColor))
+                        Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                        if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1 && !GalriVia.FTCompare._f2fca_(primitives[0]._f24eb_, lineColor))
                         {
                             colorWellLine.color = Color.Black;
                             checkBoxLineColor.CheckState = CheckState.Indeterminate;
@@ -463,26 +463,26 @@ namespace EvviVan
                     }
                     if (IsShape(comp))
                     {
-                        Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
-                        if (primitives != null && comp.GraphProps.Layers[0].PrimitiveCount == 1)
+                        Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                        if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
                         {
                             if (!fillColorSet)
                             {
-                                colorWellFill.color = fillColor = primitives[0].FillColor;
+                                colorWellFill.color = fillColor = primitives[0]._f20b0_;
                                 checkBoxFillColor.Checked = !GalriVia.FTCompare._f2fca_(fillColor, Color.Transparent);
                                 fillColorSet = true;
                             }
-                            else if (!GalriVia.FTCompare._f2fca_(primitives[0].FillColor, fillColor))
+                            else if (!GalriVia.FTCompare._f2fca_(primitives[0]._f20b0_, fillColor))
                             {
                                 colorWellFill.color = Color.Transparent;
                                 checkBoxFillColor.CheckState = CheckState.Indeterminate;
                             }
                         }
                     }
-                    if (comp.Kind == ObjectType.Ellipse)
+                    if (comp._f26ad_ == ObjectType._e137_)
                     {
-                        Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
-                        if (primitives != null && comp.GraphProps.Layers[0].PrimitiveCount == 1)
+                        Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                        if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
                         {
                             if (!fillModeSet)
                             {
@@ -511,12 +511,12 @@ namespace EvviVan
                                 hatching = graphicsLayer.Hatching;
                                 if (graphicsLayer.Hatching != null)
                                 {
-                                    hatchingControl.Settings = graphicsLayer.Hatching.ToSettings(circ.Units);
+                                    hatchingControl.Settings = graphicsLayer.Hatching._f279d_(circ._f1dc5_);
                                     checkBoxHatching.Checked = true;
                                 }
                                 hatchingSet = true;
                             }
-                            else if (!GalriVia.FTCompare.HatchingsEqual(graphicsLayer.Hatching, hatching))
+                            else if (!GalriVia.FTCompare.HatchEqual(graphicsLayer.Hatching, hatching))
                             {
                                 hatchingControl.Settings = new GalriVia.HatchingSettings();
                                 checkBoxHatching.CheckState = CheckState.Indeterminate;
@@ -525,120 +525,120 @@ namespace EvviVan
                     }
                     // Only top-level, visible, non-label, non-embedded components count toward the
                     // identification tab. ButtonOK_Click uses the same filter when writing.
-                    if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_) && comp.OwnerComponent == null && !comp.IsLabel && !comp.IsEmbedded && comp.GraphProps.visible)
+                    if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_) && comp._f2a5d_ == null && !comp.IsLabel && !comp.IsEmbedded && comp.GraphProps.visible)
                     {
                         identCount++;
-                        GalriVia.FTComponent.DesignatingSystem system = comp.DetailedDesignation.designating_system;
+                        GalriVia.FTComponent.DesignatingSystem system = comp._f2a6e_.designating_system;
                         if (!designatingSystemSet)
                         {
                             designatingSystem = system;
-                            if (comp.DetailedDesignation.UseDesignatingSystem)
+                            if (comp._f2a6e_._f2a67_)
                             {
                                 // Combo indices: 0 = none, 1 = fluidic, 2 = electric, 3 =
                                 // user-defined, 4 = mixed. ButtonOK_Click decodes the same
                                 // mapping, and index 4 means "do not change".
-                                if (system == GalriVia.FTComponent.DesignatingSystem.Fluidic)
-                                    detailedDesignationControl.comboBoxSystem.SelectedIndex = 1;
+                                if (system == GalriVia.FTComponent.DesignatingSystem._e16b_)
+                                    detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex = 1;
                                 else if (system == GalriVia.FTComponent.DesignatingSystem.Electric)
-                                    detailedDesignationControl.comboBoxSystem.SelectedIndex = 2;
+                                    detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex = 2;
                                 else if (system == GalriVia.FTComponent.DesignatingSystem.UserDefined)
-                                    detailedDesignationControl.comboBoxSystem.SelectedIndex = 3;
+                                    detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex = 3;
                                 else
-                                    detailedDesignationControl.comboBoxSystem.SelectedIndex = 0;
+                                    detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex = 0;
                             }
                             else
-                                detailedDesignationControl.comboBoxSystem.SelectedIndex = 0;
+                                detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex = 0;
                             designatingSystemSet = true;
                         }
                         else if (designatingSystem != system)
-                            detailedDesignationControl.comboBoxSystem.SelectedIndex = 4;
+                            detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex = 4;
                         if (!defaultAffixesSet)
                         {
                             // Affixes count as default only when both prefix and suffix are the
                             // "\0" marker.
-                            defaultAffixes = comp.DetailedDesignation.Prefix == "\0" && comp.DetailedDesignation.Suffix == "\0";
+                            defaultAffixes = comp._f2a6e_._f2a61_ == "\0" && comp._f2a6e_._f2a63_ == "\0";
                             if (!defaultAffixes)
                             {
-                                detailedDesignationControl.textBoxPrefix.Text = prefix = comp.DetailedDesignation.Prefix;
-                                detailedDesignationControl.textBoxSuffix.Text = suffix = comp.DetailedDesignation.Suffix;
+                                detailedDesignationControl.textBoxPrefix.Text = prefix = comp._f2a6e_._f2a61_;
+                                detailedDesignationControl.textBoxPostfix.Text = suffix = comp._f2a6e_._f2a63_;
                             }
-                            detailedDesignationControl.checkBoxDefaultAffixes.Checked = defaultAffixes;
+                            detailedDesignationControl.checkBoxInheritPrefixPostfix.Checked = defaultAffixes;
                             defaultAffixesSet = true;
                         }
                         else
                         {
-                            bool isDefault = comp.DetailedDesignation.Prefix == "\0" && comp.DetailedDesignation.Suffix == "\0";
+                            bool isDefault = comp._f2a6e_._f2a61_ == "\0" && comp._f2a6e_._f2a63_ == "\0";
                             if (defaultAffixes != isDefault)
-                                detailedDesignationControl.checkBoxDefaultAffixes.CheckState = CheckState.Indeterminate;
-                            else if (comp.DetailedDesignation.Prefix != prefix || comp.DetailedDesignation.Suffix != suffix)
+                                detailedDesignationControl.checkBoxInheritPrefixPostfix.CheckState = CheckState.Indeterminate;
+                            else if (comp._f2a6e_._f2a61_ != prefix || comp._f2a6e_._f2a63_ != suffix)
                             {
-                                detailedDesignationControl.checkBoxDefaultAffixes.CheckState = CheckState.Indeterminate;
+                                detailedDesignationControl.checkBoxInheritPrefixPostfix.CheckState = CheckState.Indeterminate;
                                 detailedDesignationControl.textBoxPrefix.Text = "";
-                                detailedDesignationControl.textBoxSuffix.Text = "";
+                                detailedDesignationControl.textBoxPostfix.Text = "";
                             }
                         }
                         if (!displaySet)
                         {
-                            display = comp.DetailedDesignation.Display;
-                            detailedDesignationControl.checkBoxDisplay.Checked = display;
+                            display = comp._f2a6e_._f2419_;
+                            detailedDesignationControl.checkBoxSuppressInherited.Checked = display;
                             displaySet = true;
                         }
-                        else if (display != comp.DetailedDesignation.Display)
-                            detailedDesignationControl.checkBoxDisplay.CheckState = CheckState.Indeterminate;
+                        else if (display != comp._f2a6e_._f2419_)
+                            detailedDesignationControl.checkBoxSuppressInherited.CheckState = CheckState.Indeterminate;
                         if (!defaultFunctionSet)
                         {
-                            defaultFunction = comp.DetailedDesignation.DefaultFunction;
-                            detailedDesignationControl.checkBoxDefaultFunction.Checked = defaultFunction;
+                            defaultFunction = comp._f2a6e_._f2a64_;
+                            detailedDesignationControl.checkBoxInheritInstallation.Checked = defaultFunction;
                             if (!defaultFunction)
-                                detailedDesignationControl.textBoxFunction.Text = function = comp.DetailedDesignation.Function;
+                                detailedDesignationControl.textBoxInstallation.Text = function = comp._f2a6e_._f667_;
                             defaultFunctionSet = true;
                         }
-                        else if (defaultFunction != comp.DetailedDesignation.DefaultFunction)
-                            detailedDesignationControl.checkBoxDefaultFunction.CheckState = CheckState.Indeterminate;
-                        else if (comp.DetailedDesignation.Function != function)
-                            detailedDesignationControl.textBoxFunction.Text = "";
+                        else if (defaultFunction != comp._f2a6e_._f2a64_)
+                            detailedDesignationControl.checkBoxInheritInstallation.CheckState = CheckState.Indeterminate;
+                        else if (comp._f2a6e_._f667_ != function)
+                            detailedDesignationControl.textBoxInstallation.Text = "";
                         if (!defaultLocationSet)
                         {
-                            defaultLocation = comp.DetailedDesignation.DefaultLocation;
-                            detailedDesignationControl.checkBoxDefaultLocation.Checked = defaultLocation;
+                            defaultLocation = comp._f2a6e_._f2a65_;
+                            detailedDesignationControl.checkBoxInheritLocation.Checked = defaultLocation;
                             if (!defaultLocation)
-                                detailedDesignationControl.textBoxLocation.Text = location = comp.DetailedDesignation.Location;
+                                detailedDesignationControl.textBoxLocation.Text = location = comp._f2a6e_._f668_;
                             defaultLocationSet = true;
                         }
-                        else if (defaultLocation != comp.DetailedDesignation.DefaultLocation)
-                            detailedDesignationControl.checkBoxDefaultLocation.CheckState = CheckState.Indeterminate;
-                        else if (comp.DetailedDesignation.Location != location)
+                        else if (defaultLocation != comp._f2a6e_._f2a65_)
+                            detailedDesignationControl.checkBoxInheritLocation.CheckState = CheckState.Indeterminate;
+                        else if (comp._f2a6e_._f668_ != location)
                             detailedDesignationControl.textBoxLocation.Text = "";
                         if (!defaultProductSet)
                         {
-                            defaultProduct = comp.DetailedDesignation.DefaultProduct;
-                            detailedDesignationControl.checkBoxDefaultProduct.Checked = defaultProduct;
+                            defaultProduct = comp._f2a6e_._f2a66_;
+                            detailedDesignationControl.checkBoxInheritCircuit.Checked = defaultProduct;
                             if (!defaultProduct)
-                                detailedDesignationControl.textBoxProduct.Text = product = comp.DetailedDesignation.Product;
+                                detailedDesignationControl.textBoxCircuit.Text = product = comp._f2a6e_._f669_;
                             defaultProductSet = true;
                         }
-                        else if (defaultProduct != comp.DetailedDesignation.DefaultProduct)
-                            detailedDesignationControl.checkBoxDefaultProduct.CheckState = CheckState.Indeterminate;
-                        else if (comp.DetailedDesignation.Product != product)
-                            detailedDesignationControl.textBoxProduct.Text = "";
+                        else if (defaultProduct != comp._f2a6e_._f2a66_)
+                            detailedDesignationControl.checkBoxInheritCircuit.CheckState = CheckState.Indeterminate;
+                        else if (comp._f2a6e_._f669_ != product)
+                            detailedDesignationControl.textBoxCircuit.Text = "";
                     }
                     if (IsGraphic(comp))
                     {
                         graphicCount++;
                         // Dimensions have no z-location choice, but they still share line style
                         // and thickness.
-                        if (comp.Kind != ObjectType.Dimension)
+                        if (comp._f26ad_ != ObjectType._e13a_)
                         {
                             if (!zLocationSet)
                             {
-                                zLocation = comp.GraphProps.z_location;
+                                zLocation = comp.GraphProps._f272d_;
                                 if (zLocation == GalriVia.FTComponent.ComponentGraphics.ZLocation.Background)
                                     radioButtonBackground.Checked = true;
                                 else
                                     radioButtonForeground.Checked = true;
                                 zLocationSet = true;
                             }
-                            else if (comp.GraphProps.z_location != zLocation)
+                            else if (comp.GraphProps._f272d_ != zLocation)
                             {
                                 radioButtonForeground.Checked = false;
                                 radioButtonBackground.Checked = false;
@@ -646,21 +646,21 @@ namespace EvviVan
                         }
                         if (IsVectorGraphic(comp))
                         {
-                            Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
+                            Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
                             // Vector graphics are assumed to have at least one primitive; an empty
                             // array throws here and aborts loading the dialog.
                             Primitive first = primitives[0];
                             // Arc angles are offered only for ellipse objects whose first
                             // primitive is a circle, ellipse or arc.
-                            if (comp.Kind == ObjectType.Ellipse && IsArcLike(first.Kind))
+                            if (comp._f26ad_ == ObjectType._e137_ && IsArcLike(first._f27a1_))
                             {
                                 if (!arcStartSet)
                                 {
-                                    arcStart = first.start;
+                                    arcStart = first._f21a8_;
                                     textBoxArcStart.Text = string.Format(NumberFormat, "{0:G}", arcStart);
                                     arcStartSet = true;
                                 }
-                                else if (!GalriVia.FTCompare._f2fc7_(first.start, arcStart))
+                                else if (!GalriVia.FTCompare._f2fc7_(first._f21a8_, arcStart))
                                     textBoxArcStart.Text = "";
                                 if (!arcEndSet)
                                 {
@@ -671,21 +671,21 @@ namespace EvviVan
                                 else if (!GalriVia.FTCompare._f2fc7_(first.end, arcEnd))
                                     textBoxArcEnd.Text = "";
                             }
-                            if ((comp.Kind == ObjectType.Line || comp.Kind == ObjectType.Ellipse || comp.Kind == ObjectType.Polygon) && HasCaps(first.Kind))
+                            if ((comp._f26ad_ == ObjectType._e138_ || comp._f26ad_ == ObjectType._e137_ || comp._f26ad_ == ObjectType._e136_) && HasCaps(first._f27a1_))
                             {
                                 if (!startCapSet)
                                 {
-                                    lineCapStart.cap = startCap = first.start_cap;
+                                    lineCapStart.cap = startCap = first._f265c_;
                                     startCapSet = true;
                                 }
-                                else if (first.start_cap != startCap)
+                                else if (first._f265c_ != startCap)
                                     lineCapStart.cap = GalriVia._f2e83_.CAP_NO_VALUE;
                                 if (!endCapSet)
                                 {
-                                    lineCapEnd.cap = endCap = first.end_cap;
+                                    lineCapEnd.cap = endCap = first._f265d_;
                                     endCapSet = true;
                                 }
-                                else if (first.end_cap != endCap)
+                                else if (first._f265d_ != endCap)
                                     lineCapEnd.cap = GalriVia._f2e83_.CAP_NO_VALUE;
                             }
                             if (!lineStyleSet)
@@ -711,17 +711,17 @@ namespace EvviVan
                                     // Sets filledSet, which decides whether the fill and hatching
                                     // controls are shown, and recomputes the fill checkbox after
                                     // the colour pass.
-                                    checkBoxFillColor.Checked = filled = !GalriVia.FTCompare._f2fca_(first.FillColor, Color.Transparent);
+                                    checkBoxFillColor.Checked = filled = !GalriVia.FTCompare._f2fca_(first._f20b0_, Color.Transparent);
                                     filledSet = true;
                                 }
-                                else if (!GalriVia.FTCompare._f2fca_(first.FillColor, Color.Transparent) != filled)
+                                else if (!GalriVia.FTCompare._f2fca_(first._f20b0_, Color.Transparent) != filled)
                                     checkBoxFillColor.CheckState = CheckState.Indeterminate;
                             }
                         }
                     }
                     else
                     {
-                        if (comp.Kind == ObjectType.Symbol)
+                        if (comp._f26ad_ == ObjectType.Component)
                         {
                             symbolCount++;
                             if (comp.IsPart)
@@ -730,7 +730,7 @@ namespace EvviVan
                             // electric; the loop always stops after one pass.
                             foreach (GalriVia.FTConnector connector in comp)
                             {
-                                if (connector.Domain == GalriVia.FTObject.ConnectorDomain.Electric)
+                                if (connector._f1d51_ == GalriVia.FTObject._c297_.Electric)
                                     electricCount++;
                                 break;
                             }
@@ -743,26 +743,26 @@ namespace EvviVan
                             else if (representation != comp.GraphProps.representation)
                                 representationControl.style = GalriVia.FTComponent.ComponentGraphics.RepresentationStyle.Undefined;
                         }
-                        if (comp.Kind == ObjectType.Terminal && comp.Terminal != null)
+                        if (comp._f26ad_ == ObjectType.Terminal && comp.Terminal != null)
                         {
                             terminalCount++;
                             if (!directionSet)
                             {
                                 // A reversed terminal gives -1, a non-reversed one +1; any
                                 // disagreement between terminals sets 0.
-                                direction = comp.Terminal.reversed ? -1 : 1;
+                                direction = comp.Terminal._f1d71_ ? -1 : 1;
                                 directionSet = true;
                             }
-                            else if (direction > 0 && comp.Terminal.reversed || direction < 0 && !comp.Terminal.reversed)
+                            else if (direction > 0 && comp.Terminal._f1d71_ || direction < 0 && !comp.Terminal._f1d71_)
                                 direction = 0;
                             if (!directionArrowSet)
                             {
-                                checkBoxDirectionArrow.Checked = directionArrow = comp.Terminal.show_direction_arrow;
+                                checkBoxDirectionArrow.Checked = directionArrow = comp.Terminal._f657_;
                                 directionArrowSet = true;
                             }
-                            else if (directionArrow != comp.Terminal.show_direction_arrow)
+                            else if (directionArrow != comp.Terminal._f657_)
                                 checkBoxDirectionArrow.CheckState = CheckState.Indeterminate;
-                            bool designationVisible = IsLabelVisible(comp.GetLabel(GalriVia.FTConst.TerminalDesignationLabel));
+                            bool designationVisible = IsLabelVisible(comp._f2651_(GalriVia.FTConst._f2f8a_));
                             if (!terminalDesignationSet)
                             {
                                 checkBoxTerminalDesignation.Checked = terminalDesignation = designationVisible;
@@ -770,7 +770,7 @@ namespace EvviVan
                             }
                             else if (terminalDesignation != designationVisible)
                                 checkBoxTerminalDesignation.CheckState = CheckState.Indeterminate;
-                            bool descriptionVisible = IsLabelVisible(comp.GetLabel(GalriVia.FTConst.TargetDescriptionLabel));
+                            bool descriptionVisible = IsLabelVisible(comp._f2651_(GalriVia.FTConst._f2f8c_));
                             if (!targetDescriptionSet)
                             {
                                 checkBoxTargetDescription.Checked = targetDescription = descriptionVisible;
@@ -780,10 +780,10 @@ namespace EvviVan
                                 checkBoxTargetDescription.CheckState = CheckState.Indeterminate;
                             if (!stripDesignationSet)
                             {
-                                stripDesignation = comp.Terminal.strip_designation != null ? comp.Terminal.strip_designation : "";
+                                stripDesignation = comp.Terminal._f2a81_ != null ? comp.Terminal._f2a81_ : "";
                                 stripDesignationSet = true;
                             }
-                            else if (comp.Terminal.strip_designation != stripDesignation)
+                            else if (comp.Terminal._f2a81_ != stripDesignation)
                                 stripDesignation = "";
                         }
                         if (comp.GraphProps.text_box != null)
@@ -793,20 +793,20 @@ namespace EvviVan
                                 // The font is built from the first text box. A later mismatch in
                                 // name, size or style sets it to null, which also skips the font
                                 // change on apply.
-                                font = GalriVia.SharedResources.CreateFont(null, comp.GraphProps.text_box.font_name, comp.GraphProps.text_box.height, comp.GraphProps.text_box.font_style);
+                                font = GalriVia.SharedResources._f25ba_(null, comp.GraphProps.text_box.font_name, comp.GraphProps.text_box.height, comp.GraphProps.text_box._fade_);
                                 fontSet = true;
                             }
                             else if (font != null)
                             {
-                                if (font.Name != comp.GraphProps.text_box.font_name || font.Size != comp.GraphProps.text_box.height || font.Style != comp.GraphProps.text_box.font_style)
+                                if (font.Name != comp.GraphProps.text_box.font_name || font.Size != comp.GraphProps.text_box.height || font.Style != comp.GraphProps.text_box._fade_)
                                     font = null;
                             }
                             if (!frameSet)
                             {
-                                checkBoxFrame.Checked = frame = comp.GraphProps.text_box.frame;
+                                checkBoxFrame.Checked = frame = comp.GraphProps.text_box._f651_;
                                 frameSet = true;
                             }
-                            else if (frame != comp.GraphProps.text_box.frame)
+                            else if (frame != comp.GraphProps.text_box._f651_)
                                 checkBoxFrame.CheckState = CheckState.Indeterminate;
                         }
                     }
@@ -826,16 +826,16 @@ namespace EvviVan
                         comboBoxLayer.SelectedIndex = -1;
                     if (!partsListsSet)
                     {
-                        checkBoxPartsLists.Checked = partsLists = line.display_in_parts_lists;
+                        checkBoxPartsLists.Checked = partsLists = line._f64d_;
                         partsListsSet = true;
                     }
-                    else if (partsLists != line.display_in_parts_lists)
+                    else if (partsLists != line._f64d_)
                         checkBoxPartsLists.CheckState = CheckState.Indeterminate;
                     // Line designations starting with "?" do not take part in the designation
                     // checkbox.
                     if (!line.designation.StartsWith("?"))
                     {
-                        bool visible = IsLabelVisible(line.DesignationLabel);
+                        bool visible = IsLabelVisible(line._f262c_);
                         if (!showDesignationSet)
                         {
                             checkBoxDisplayDesignation.Checked = showDesignation = visible;
@@ -844,7 +844,7 @@ namespace EvviVan
                         else if (showDesignation != visible)
                             checkBoxDisplayDesignation.CheckState = CheckState.Indeterminate;
                     }
-                    if (line.IsTube)
+                    if (line._f263e_)
                     {
                         if (!tubeListsSet)
                         {
@@ -856,7 +856,7 @@ namespace EvviVan
                         else if (tubeLists != line.display_in_tube_or_wiring_lists)
                             checkBoxTubeLists.CheckState = CheckState.Indeterminate;
                     }
-                    if (line.IsWire)
+                    if (line._f263b_)
                     {
                         if (!wiringListsSet)
                         {
@@ -1229,14 +1229,14 @@ namespace EvviVan
             {
                 // Index 4 (mixed) leaves the designating system unchanged; indices 0 to 3 map back
                 // to the system values.
-                if (detailedDesignationControl.comboBoxSystem.SelectedIndex < 4)
+                if (detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex < 4)
                 {
                     designatingSystem = GalriVia.FTComponent.DesignatingSystem.None;
-                    if (detailedDesignationControl.comboBoxSystem.SelectedIndex == 1)
-                        designatingSystem = GalriVia.FTComponent.DesignatingSystem.Fluidic;
-                    else if (detailedDesignationControl.comboBoxSystem.SelectedIndex == 2)
+                    if (detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex == 1)
+                        designatingSystem = GalriVia.FTComponent.DesignatingSystem._e16b_;
+                    else if (detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex == 2)
                         designatingSystem = GalriVia.FTComponent.DesignatingSystem.Electric;
-                    else if (detailedDesignationControl.comboBoxSystem.SelectedIndex == 3)
+                    else if (detailedDesignationControl.comboBoxDesignationSystem.SelectedIndex == 3)
                         designatingSystem = GalriVia.FTComponent.DesignatingSystem.UserDefined;
                     designatingSystemSet = true;
                 }
@@ -1246,9 +1246,9 @@ namespace EvviVan
             }
             try
             {
-                if (detailedDesignationControl.checkBoxDisplay.CheckState != CheckState.Indeterminate)
+                if (detailedDesignationControl.checkBoxSuppressInherited.CheckState != CheckState.Indeterminate)
                 {
-                    display = detailedDesignationControl.checkBoxDisplay.Checked;
+                    display = detailedDesignationControl.checkBoxSuppressInherited.Checked;
                     displaySet = true;
                 }
             }
@@ -1257,9 +1257,9 @@ namespace EvviVan
             }
             try
             {
-                if (detailedDesignationControl.checkBoxDefaultAffixes.CheckState != CheckState.Indeterminate)
+                if (detailedDesignationControl.checkBoxInheritPrefixPostfix.CheckState != CheckState.Indeterminate)
                 {
-                    defaultAffixes = detailedDesignationControl.checkBoxDefaultAffixes.Checked;
+                    defaultAffixes = detailedDesignationControl.checkBoxInheritPrefixPostfix.Checked;
                     defaultAffixesSet = true;
                 }
             }
@@ -1268,9 +1268,9 @@ namespace EvviVan
             }
             try
             {
-                if (detailedDesignationControl.checkBoxDefaultFunction.CheckState != CheckState.Indeterminate)
+                if (detailedDesignationControl.checkBoxInheritInstallation.CheckState != CheckState.Indeterminate)
                 {
-                    defaultFunction = detailedDesignationControl.checkBoxDefaultFunction.Checked;
+                    defaultFunction = detailedDesignationControl.checkBoxInheritInstallation.Checked;
                     defaultFunctionSet = true;
                 }
             }
@@ -1279,9 +1279,9 @@ namespace EvviVan
             }
             try
             {
-                if (detailedDesignationControl.checkBoxDefaultLocation.CheckState != CheckState.Indeterminate)
+                if (detailedDesignationControl.checkBoxInheritLocation.CheckState != CheckState.Indeterminate)
                 {
-                    defaultLocation = detailedDesignationControl.checkBoxDefaultLocation.Checked;
+                    defaultLocation = detailedDesignationControl.checkBoxInheritLocation.Checked;
                     defaultLocationSet = true;
                 }
             }
@@ -1290,9 +1290,9 @@ namespace EvviVan
             }
             try
             {
-                if (detailedDesignationControl.checkBoxDefaultProduct.CheckState != CheckState.Indeterminate)
+                if (detailedDesignationControl.checkBoxInheritCircuit.CheckState != CheckState.Indeterminate)
                 {
-                    defaultProduct = detailedDesignationControl.checkBoxDefaultProduct.Checked;
+                    defaultProduct = detailedDesignationControl.checkBoxInheritCircuit.Checked;
                     defaultProductSet = true;
                 }
             }
@@ -1357,11 +1357,11 @@ namespace EvviVan
             System.Collections.ArrayList changedComponents = new System.Collections.ArrayList(selectedObjects.Length);
             try
             {
-                circ.BeginModification();
+                circ._f2158_();
                 // Transforms act on the top group, and this set makes sure each group is rotated
                 // and scaled once even if several of its members are selected.
                 System.Collections.Hashtable processedGroups = new System.Collections.Hashtable(selectedObjects.Length);
-                GalriVia.DesignationFormat designationFormat = circ.GetDesignationFormat(prj);
+                GalriVia.DesignationFormat designationFormat = circ._f2126_(prj);
                 foreach (GalriVia.FTObject obj in selectedObjects)
                 {
                     if (obj is GalriVia.FTComponent)
@@ -1392,35 +1392,35 @@ namespace EvviVan
                             {
                                 if (IsShape(comp))
                                 {
-                                    Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
-                                    if (primitives != null && comp.GraphProps.Layers[0].PrimitiveCount == 1)
-                                        primitives[0].LineColor = lineColor;
+                                    Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                                    if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
+                                        primitives[0]._f24eb_ = lineColor;
                                 }
                                 else
                                     comp.GraphProps.color = lineColor;
                             }
                             if (fillColorSet && IsShape(comp))
                             {
-                                Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
-                                if (primitives != null && comp.GraphProps.Layers[0].PrimitiveCount == 1)
-                                    primitives[0].FillColor = fillColor;
+                                Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                                if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
+                                    primitives[0]._f20b0_ = fillColor;
                             }
                             if (fillModeSet && IsShape(comp))
                             {
-                                Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
-                                if (primitives != null && comp.GraphProps.Layers[0].PrimitiveCount == 1)
+                                Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
+                                if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
                                     primitives[0].SectorFill = sectorFill;
                             }
-                            if (partsListsSet && (comp.Kind != ObjectType.Text || comp.ShowsInPartsList))
+                            if (partsListsSet && (comp._f26ad_ != ObjectType.Text || comp.ShowsInPartsList))
                             {
-                                if (!comp.IsEmbedded && comp.Kind != ObjectType.Frame && comp.Kind != ObjectType.FunctionalDiagram && comp.Kind != ObjectType.Terminal && comp.Kind != ObjectType.Table && !comp.IsPart)
-                                    comp.display_in_parts_lists = partsLists;
+                                if (!comp.IsEmbedded && comp._f26ad_ != ObjectType.Frame && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && comp._f26ad_ != ObjectType.Table && !comp.IsPart)
+                                    comp._f64d_ = partsLists;
                             }
-                            if (showDesignationSet && comp.Kind != ObjectType.Text && comp.Kind != ObjectType.Frame && comp.Kind != ObjectType.FunctionalDiagram && comp.Kind != ObjectType.Terminal && comp.Kind != ObjectType.Table && !comp.IsPart)
+                            if (showDesignationSet && comp._f26ad_ != ObjectType.Text && comp._f26ad_ != ObjectType.Frame && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && comp._f26ad_ != ObjectType.Table && !comp.IsPart)
                             {
                                 try
                                 {
-                                    GalriVia.FTComponent label = comp.DesignationLabel;
+                                    GalriVia.FTComponent label = comp._f262c_;
                                     if (label != null && circ._f3e2_(label.ID) != null)
                                     {
                                         GalriVia.FTComponent circuitLabel = circ._f3e2_(label.ID);
@@ -1436,36 +1436,36 @@ namespace EvviVan
                                         // New designation labels are created only in an unlocked
                                         // circuit; making existing labels visible or hidden works
                                         // either way.
-                                        if (!circ.IsLocked)
-                                            comp.CreateDesignationLabel(null, circ, extended, parentWnd.Options.DesignationFont);
+                                        if (!circ._f2159_)
+                                            comp.CreateDesignationLabel(null, circ, extended, parentWnd._f11dc_._f1185_);
                                     }
                                 }
                                 catch
                                 {
                                 }
                             }
-                            if (comp.Kind == ObjectType.Symbol && representationSet)
+                            if (comp._f26ad_ == ObjectType.Component && representationSet)
                             {
                                 comp.GraphProps.representation = representation;
                                 // The graphics are rebuilt so that the new representation shows
                                 // right away.
                                 comp.GraphProps.Layers[0].Rebuild();
                             }
-                            if (comp.Kind == ObjectType.Terminal)
+                            if (comp._f26ad_ == ObjectType.Terminal)
                             {
                                 try
                                 {
                                     if (comp.Terminal != null && directionSet)
                                     {
                                         if (direction < -1)
-                                            comp.Terminal.reversed = !comp.Terminal.reversed;
+                                            comp.Terminal._f1d71_ = !comp.Terminal._f1d71_;
                                         else if (direction > 0)
-                                            comp.Terminal.reversed = true;
+                                            comp.Terminal._f1d71_ = true;
                                         else if (direction < 0)
-                                            comp.Terminal.reversed = false;
+                                            comp.Terminal._f1d71_ = false;
                                     }
                                     if (comp.Terminal != null && directionArrowSet)
-                                        comp.Terminal.show_direction_arrow = directionArrow;
+                                        comp.Terminal._f657_ = directionArrow;
                                     if (comp.Terminal != null)
                                     {
                                         // An empty strip text keeps each terminal's own strip. The
@@ -1474,8 +1474,8 @@ namespace EvviVan
                                         // checked.
                                         string strip = comboBoxTerminalStrip.Text;
                                         if (string.IsNullOrEmpty(strip))
-                                            strip = comp.Terminal.strip_designation;
-                                        circ.AssignTerminalToStrip(strip, comp, prj, parentWnd.Options.TerminalFont, parentWnd.Options.TerminalStripFont, false, "", checkBoxTargetDescription.Checked, checkBoxTerminalDesignation.Checked);
+                                            strip = comp.Terminal._f2a81_;
+                                        circ._f2043_(strip, comp, prj, parentWnd._f11dc_._f1188_, parentWnd._f11dc_._f1185_, false, "", checkBoxTerminalDesignation.Checked, checkBoxTargetDescription.Checked);
                                     }
                                 }
                                 catch
@@ -1494,7 +1494,7 @@ namespace EvviVan
                                         // contact in the selection.
                                         electricContactControl.ConnectorId = connector.ID;
                                         electricContactControl.ComponentId = comp.ID;
-                                        electricContactControl.Apply(connector.component, parentWnd.Options.DesignationFont, parentWnd.Options.TerminalFont, connector.component.DetailedDesignation.Display, parentWnd.Options.DesignationPrefix, parentWnd.Options.DesignationSeparator);
+                                        electricContactControl.Apply(connector.component, parentWnd._f11dc_._f1185_, parentWnd._f11dc_._f1188_, connector.component._f2a6e_._f2419_, parentWnd.Options.DesignationPrefix, parentWnd.Options.DesignationSeparator);
                                     }
                                     catch
                                     {
@@ -1505,17 +1505,17 @@ namespace EvviVan
                             if (!GalriVia.FTCompare._f2fc7_(rotationDelta, 0d) || !GalriVia.FTCompare._f2fc7_(scaleXFactor, 1d) || !GalriVia.FTCompare._f2fc7_(scaleYFactor, 1d))
                             {
                                 transformed = true;
-                                GalriVia.FTComponent group = comp.GetTopGroup();
+                                GalriVia.FTComponent group = comp._f2a3a_();
                                 if (!processedGroups.ContainsKey(group))
                                 {
                                     processedGroups.Add(group, true);
                                     // Only a top-level group is rotated through its own angle;
                                     // owned groups are turned by ScaleGroup/ScaleAround instead.
-                                    if (group.OwnerComponent == null)
+                                    if (group._f2a5d_ == null)
                                         group.GraphProps.rotation += rotationDelta;
                                     group.GraphProps._f0_ *= scaleXFactor;
                                     group.GraphProps._f1_ *= scaleYFactor;
-                                    if (group.GroupMembers != null && group.GroupMembers.Count > 0)
+                                    if (group._f2a1d_ != null && group._f2a1d_.Count > 0)
                                         group.ScaleGroup(scaleXFactor, scaleYFactor, rotationDelta, circ.Components);
                                     else
                                     {
@@ -1534,27 +1534,27 @@ namespace EvviVan
                     }
                     if (obj is GalriVia.FTLine)
                     {
-                        GalriVia.FTLine line = circ.GetLine(obj.ID);
+                        GalriVia.FTLine line = circ._f3f4_(obj.ID);
                         if (line != null)
                         {
                             if (partsListsSet)
-                                line.display_in_parts_lists = partsLists;
-                            if (line.IsTube && tubeListsSet)
+                                line._f64d_ = partsLists;
+                            if (line._f263e_ && tubeListsSet)
                                 line.display_in_tube_or_wiring_lists = tubeLists;
-                            if (line.IsWire && wiringListsSet)
+                            if (line._f263b_ && wiringListsSet)
                                 line.display_in_tube_or_wiring_lists = wiringLists;
                             if (showDesignationSet)
                             {
                                 try
                                 {
-                                    GalriVia.FTComponent label = line.DesignationLabel;
+                                    GalriVia.FTComponent label = line._f262c_;
                                     if (label != null && circ._f3e2_(label.ID) != null)
                                     {
                                         GalriVia.FTComponent circuitLabel = circ._f3e2_(label.ID);
                                         circuitLabel.GraphProps.visible = showDesignation;
                                     }
                                     else if (showDesignation && !line.designation.StartsWith("?"))
-                                        line.CreateDesignationLabel(circ, parentWnd.Options.LineDesignationFormat, parentWnd.Options.LineDesignationFont);
+                                        line.CreateDesignationLabel(circ, parentWnd.Options.LineDesignationFormat, parentWnd._f11dc_._f1186_);
                                 }
                                 catch
                                 {
@@ -1587,9 +1587,9 @@ namespace EvviVan
                                 // If neither radio button is checked (mixed), z-location is left
                                 // unchanged.
                                 if (radioButtonBackground.Checked)
-                                    comp.GraphProps.z_location = GalriVia.FTComponent.ComponentGraphics.ZLocation.Background;
+                                    comp.GraphProps._f272d_ = GalriVia.FTComponent.ComponentGraphics.ZLocation.Background;
                                 if (radioButtonForeground.Checked)
-                                    comp.GraphProps.z_location = GalriVia.FTComponent.ComponentGraphics.ZLocation.Foreground;
+                                    comp.GraphProps._f272d_ = GalriVia.FTComponent.ComponentGraphics.ZLocation.Foreground;
                                 if (IsVectorGraphic(comp))
                                     ApplyPrimitiveSettings(comp);
                             }
@@ -1604,20 +1604,20 @@ namespace EvviVan
                                     {
                                         comp.GraphProps.text_box.font_name = fontDialog.Font.Name;
                                         comp.GraphProps.text_box.height = fontDialog.Font.Size;
-                                        comp.GraphProps.text_box.font_style = fontDialog.Font.Style;
-                                        if (comp.GraphProps.text_box.is_parts_list)
+                                        comp.GraphProps.text_box._fade_ = fontDialog.Font.Style;
+                                        if (comp.GraphProps.text_box._f2776_)
                                         {
                                             comp.GraphProps.text_box.PartsListSettings.font_name = fontDialog.Font.Name;
-                                            comp.GraphProps.text_box.PartsListSettings.font_size = fontDialog.Font.Size;
-                                            comp.GraphProps.text_box.PartsListSettings.font_style = fontDialog.Font.Style;
+                                            comp.GraphProps.text_box.PartsListSettings._fadd_ = fontDialog.Font.Size;
+                                            comp.GraphProps.text_box.PartsListSettings._fade_ = fontDialog.Font.Style;
                                         }
                                         // The text is measured from its vertically aligned anchor,
                                         // so a bottom or centre aligned box keeps that edge or
                                         // centre fixed while its height changes.
                                         GalriVia.PointD anchor = comp.GraphProps.origin;
-                                        if (comp.GraphProps.text_box.vertical_alignment == GalriVia.FTComponent.ComponentGraphics.TextVerticalAlignment.Bottom)
+                                        if (comp.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics._f2722_.Bottom)
                                             anchor.Y += comp.GraphProps.extent.Height;
-                                        else if (comp.GraphProps.text_box.vertical_alignment == GalriVia.FTComponent.ComponentGraphics.TextVerticalAlignment.Center)
+                                        else if (comp.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics._f2722_.Center)
                                             anchor.Y += comp.GraphProps.extent.Height / 2d;
                                         GalriVia.RectangleD textRect = comp.GraphProps.text_box.MeasureText(anchor);
                                         comp.GraphProps.origin.Y = textRect.Y;
@@ -1625,9 +1625,9 @@ namespace EvviVan
                                         // The box is moved horizontally so that centre or right
                                         // alignment stays at the same spot after the width
                                         // changes.
-                                        if (comp.GraphProps.text_box.horizontal_alignment == GalriVia.FTComponent.ComponentGraphics.TextHorizontalAlignment.Center)
+                                        if (comp.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics._f2721_.Center)
                                             comp.GraphProps.origin.X += comp.GraphProps.extent.Width / 2d - textRect.Width / 2d;
-                                        else if (comp.GraphProps.text_box.horizontal_alignment == GalriVia.FTComponent.ComponentGraphics.TextHorizontalAlignment.Right)
+                                        else if (comp.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics._f2721_.Right)
                                             comp.GraphProps.origin.X += comp.GraphProps.extent.Width - textRect.Width;
                                         comp.GraphProps.extent.Width = textRect.Width;
                                     }
@@ -1638,7 +1638,7 @@ namespace EvviVan
                                 try
                                 {
                                     if (comp.GraphProps.text_box != null && frameSet)
-                                        comp.GraphProps.text_box.frame = frame;
+                                        comp.GraphProps.text_box._f651_ = frame;
                                 }
                                 catch
                                 {
@@ -1648,62 +1648,62 @@ namespace EvviVan
                             {
                                 try
                                 {
-                                    Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
+                                    Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
                                     if (hatchingSet)
                                     {
-                                        if (primitives != null && comp.GraphProps.Layers[0].PrimitiveCount == 1)
-                                            comp.GraphProps.Layers[0].SetHatching(hatching, circ.Units, !primitives[0].SectorFill);
+                                        if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
+                                            comp.GraphProps.Layers[0]._f2876_(hatching, circ._f1dc5_, !primitives[0].SectorFill);
                                     }
-                                    else if (primitives != null && comp.GraphProps.Layers[0].PrimitiveCount == 1)
-                                        comp.GraphProps.Layers[0].SetHatching(circ.Units, !primitives[0].SectorFill);
+                                    else if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
+                                        comp.GraphProps.Layers[0]._f2876_(circ._f1dc5_, !primitives[0].SectorFill);
                                 }
                                 catch
                                 {
                                 }
                             }
                         }
-                        if (comp.OwnerComponent == null && !comp.IsLabel && !comp.IsEmbedded && comp.GraphProps.visible)
+                        if (comp._f2a5d_ == null && !comp.IsLabel && !comp.IsEmbedded && comp.GraphProps.visible)
                         {
                             if (designatingSystemSet)
                             {
-                                comp.DetailedDesignation.designating_system = designatingSystem;
-                                comp.DetailedDesignation.UseDesignatingSystem = designatingSystem != GalriVia.FTComponent.DesignatingSystem.None;
+                                comp._f2a6e_.designating_system = designatingSystem;
+                                comp._f2a6e_._f2a67_ = designatingSystem != GalriVia.FTComponent.DesignatingSystem.None;
                             }
                             if (defaultAffixesSet)
                             {
                                 if (defaultAffixes)
-                                    comp.DetailedDesignation.Prefix = comp.DetailedDesignation.Suffix = "\0";
+                                    comp._f2a6e_._f2a61_ = comp._f2a6e_._f2a63_ = "\0";
                                 else
                                 {
-                                    comp.DetailedDesignation.Prefix = detailedDesignationControl.textBoxPrefix.Text;
-                                    comp.DetailedDesignation.Suffix = detailedDesignationControl.textBoxSuffix.Text;
+                                    comp._f2a6e_._f2a61_ = detailedDesignationControl.textBoxPrefix.Text;
+                                    comp._f2a6e_._f2a63_ = detailedDesignationControl.textBoxPostfix.Text;
                                 }
                             }
                             if (displaySet)
-                                comp.DetailedDesignation.Display = display;
+                                comp._f2a6e_._f2419_ = display;
                             if (defaultFunctionSet)
                             {
-                                comp.DetailedDesignation.DefaultFunction = defaultFunction;
+                                comp._f2a6e_._f2a64_ = defaultFunction;
                                 // A default function, location or product is stored as null;
                                 // otherwise the current text box value is written, even when it is
                                 // empty.
-                                comp.DetailedDesignation.Function = defaultFunction ? null : detailedDesignationControl.textBoxFunction.Text;
+                                comp._f2a6e_._f667_ = defaultFunction ? null : detailedDesignationControl.textBoxInstallation.Text;
                             }
                             if (defaultLocationSet)
                             {
-                                comp.DetailedDesignation.DefaultLocation = defaultLocation;
-                                comp.DetailedDesignation.Location = defaultLocation ? null : detailedDesignationControl.textBoxLocation.Text;
+                                comp._f2a6e_._f2a65_ = defaultLocation;
+                                comp._f2a6e_._f668_ = defaultLocation ? null : detailedDesignationControl.textBoxLocation.Text;
                             }
                             if (defaultProductSet)
                             {
-                                comp.DetailedDesignation.DefaultProduct = defaultProduct;
-                                comp.DetailedDesignation.Product = defaultProduct ? null : detailedDesignationControl.textBoxProduct.Text;
+                                comp._f2a6e_._f2a66_ = defaultProduct;
+                                comp._f2a6e_._f669_ = defaultProduct ? null : detailedDesignationControl.textBoxCircuit.Text;
                             }
                         }
                     }
                     if (obj is GalriVia.FTLine)
                     {
-                        GalriVia.FTLine line = circ.GetLine(obj.ID);
+                        GalriVia.FTLine line = circ._f3f4_(obj.ID);
                         if (line != null)
                         {
                             if (comboBoxLayer.SelectedIndex >= 0)
@@ -1735,7 +1735,7 @@ namespace EvviVan
             circ._f215a_();
             circ.SetChangedFlag();
             circ.UpdateConnections();
-            circ.EndModification();
+            circ._f215a_();
         }
 
         /// <summary>
@@ -1745,7 +1745,7 @@ namespace EvviVan
         /// </summary>
         private void ApplyPrimitiveSettings(GalriVia.FTComponent comp)
         {
-            Primitive[] primitives = comp.GraphProps.Layers[0].Primitives;
+            Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
             for (int index = 0; index < primitives.Length; index++)
             {
                 // Primitives with fixed_style keep their own style and thickness.
@@ -1755,16 +1755,16 @@ namespace EvviVan
                     primitives[index].thickness = lineThicknessControl.thickness;
             }
             // Caps are set only on the first primitive, which is the one Load read them from.
-            if (HasCaps(primitives[0].Kind))
+            if (HasCaps(primitives[0]._f27a1_))
             {
                 if (lineCapStart.cap != GalriVia._f2e83_.CAP_NO_VALUE)
-                    primitives[0].start_cap = lineCapStart.cap;
+                    primitives[0]._f265c_ = lineCapStart.cap;
                 if (lineCapEnd.cap != GalriVia._f2e83_.CAP_NO_VALUE)
-                    primitives[0].end_cap = lineCapEnd.cap;
+                    primitives[0]._f265d_ = lineCapEnd.cap;
             }
-            if (IsArcLike(primitives[0].Kind))
+            if (IsArcLike(primitives[0]._f27a1_))
             {
-                double arcStart = primitives[0].start;
+                double arcStart = primitives[0]._f21a8_;
                 double arcEnd = primitives[0].end;
                 try
                 {
@@ -1787,49 +1787,49 @@ namespace EvviVan
                 // into an arc with the given angles.
                 if ((arcStart != 0d || arcEnd != 0d) && arcStart != arcEnd)
                 {
-                    if (primitives[0].Kind == PrimitiveType.Circle)
+                    if (primitives[0]._f27a1_ == PrimitiveType.Circle)
                     {
                         Primitive arc = default(Primitive);
-                        arc.InitArc(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, arcStart, arcEnd, primitives[0].thickness, primitives[0].color, primitives[0].FillColor, primitives[0].style, GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE, true);
-                        comp.GraphProps.Layers[0].RemovePrimitive(primitives[0]);
+                        arc._f27b4_(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, arcStart, arcEnd, primitives[0].thickness, primitives[0].color, primitives[0]._f20b0_, primitives[0].style, GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE, true);
+                        comp.GraphProps.Layers[0]._f28bc_(primitives[0]);
                         // The new primitive is put in at index 0, so it stays the first primitive
                         // that Load and this method read.
-                        comp.GraphProps.InsertPrimitives(new Primitive[] { arc }, 0);
+                        comp.GraphProps._f2893_(new Primitive[] { arc }, 0);
                     }
-                    if (primitives[0].Kind == PrimitiveType.Ellipse)
+                    if (primitives[0]._f27a1_ == PrimitiveType.Ellipse)
                     {
                         Primitive ellipseArc = default(Primitive);
-                        ellipseArc.InitEllipseArc(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0].r2, arcStart, arcEnd, primitives[0].angle, primitives[0].thickness, primitives[0].color, primitives[0].FillColor, primitives[0].style, GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE, true);
-                        comp.GraphProps.Layers[0].RemovePrimitive(primitives[0]);
-                        comp.GraphProps.InsertPrimitives(new Primitive[] { ellipseArc }, 0);
+                        ellipseArc._f27b5_(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0]._f2797_, arcStart, arcEnd, primitives[0]._f27a5_, primitives[0].thickness, primitives[0].color, primitives[0]._f20b0_, primitives[0].style, GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE, true);
+                        comp.GraphProps.Layers[0]._f28bc_(primitives[0]);
+                        comp.GraphProps._f2893_(new Primitive[] { ellipseArc }, 0);
                     }
                     // This writes into the array read before the swap. If a new primitive was
                     // inserted, the angles on it come from InitArc/InitEllipseArc.
-                    primitives[0].start = arcStart;
+                    primitives[0]._f21a8_ = arcStart;
                     primitives[0].end = arcEnd;
                 }
                 else
                 {
-                    if (primitives[0].Kind == PrimitiveType.Arc)
+                    if (primitives[0]._f27a1_ == PrimitiveType.Arc)
                     {
                         Primitive circle = default(Primitive);
-                        circle.InitCircle(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0].thickness, primitives[0].color, primitives[0].FillColor, primitives[0].style, true);
-                        comp.GraphProps.Layers[0].RemovePrimitive(primitives[0]);
-                        comp.GraphProps.InsertPrimitives(new Primitive[] { circle }, 0);
+                        circle._f27b2_(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0].thickness, primitives[0].color, primitives[0]._f20b0_, primitives[0].style, true);
+                        comp.GraphProps.Layers[0]._f28bc_(primitives[0]);
+                        comp.GraphProps._f2893_(new Primitive[] { circle }, 0);
                     }
-                    if (primitives[0].Kind == PrimitiveType.EllipseArc)
+                    if (primitives[0]._f27a1_ == PrimitiveType.EllipticalArc)
                     {
                         Primitive ellipse = default(Primitive);
-                        ellipse.InitEllipse(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0].r2, primitives[0].angle, primitives[0].thickness, primitives[0].color, primitives[0].FillColor, primitives[0].style, true);
-                        comp.GraphProps.Layers[0].RemovePrimitive(primitives[0]);
-                        comp.GraphProps.InsertPrimitives(new Primitive[] { ellipse }, 0);
+                        ellipse._f27b3_(new GalriVia.PointD(primitives[0].x1, primitives[0].y1), primitives[0].r1, primitives[0]._f2797_, primitives[0]._f27a5_, primitives[0].thickness, primitives[0].color, primitives[0]._f20b0_, primitives[0].style, true);
+                        comp.GraphProps.Layers[0]._f28bc_(primitives[0]);
+                        comp.GraphProps._f2893_(new Primitive[] { ellipse }, 0);
                     }
                 }
                 // The array is re-read because the swap above may have replaced the first
                 // primitive.
-                primitives = comp.GraphProps.Layers[0].Primitives;
+                primitives = comp.GraphProps.Layers[0]._f288f_;
             }
-            if (comp.Kind == ObjectType.Ellipse)
+            if (comp._f26ad_ == ObjectType._e137_)
             {
                 // The ellipse's extent is rebuilt with no transform, then the primitive is shifted
                 // so that the new real extent is centred on the old box centre. After that the
@@ -1841,7 +1841,7 @@ namespace EvviVan
                 comp.GraphProps._f0_ = comp.GraphProps._f1_ = 1d;
                 // The unrotated extent is the full diameter on each axis, for example r1 = 5 and
                 // r2 = 3 give 10 x 6.
-                comp.GraphProps.extent = new GalriVia._s19_(2d * primitives[0].r1, 2d * primitives[0].r2);
+                comp.GraphProps.extent = new GalriVia._s19_(2d * primitives[0].r1, 2d * primitives[0]._f2797_);
                 primitives[0].x1 = 0d;
                 primitives[0].y1 = 0d;
                 comp.GraphProps.Layers[0].UpdateExtent();
@@ -1857,7 +1857,7 @@ namespace EvviVan
                 // A grouped ellipse changes the group's bounds, so the top group extent is
                 // refreshed.
                 if (comp.GroupParent != null)
-                    comp.GetTopGroup().UpdateGroupExtent();
+                    comp._f2a3a_().UpdateGroupExtent();
             }
         }
 
@@ -1900,7 +1900,7 @@ namespace EvviVan
             colorWellLine.color = Color.Transparent;
             checkBoxLineColor.CheckState = CheckState.Unchecked;
             lineStyleControl.style = GalriVia.LineStyle.STY_STDLINE;
-            lineThicknessControl.thickness = GalriVia.SharedResources.DefaultLineThickness;
+            lineThicknessControl.thickness = GalriVia.SharedResources._f252d_;
             lineCapStart.cap = GalriVia._f2e83_.CAP_NONE;
             lineCapEnd.cap = GalriVia._f2e83_.CAP_NONE;
         }
@@ -1966,7 +1966,7 @@ namespace EvviVan
             {
                 DialogResult result = fontDialog.ShowDialog(this);
                 if (result == DialogResult.OK)
-                    font = GalriVia.SharedResources.CreateFont(null, fontDialog.Font.Name, fontDialog.Font.Size, fontDialog.Font.Style);
+                    font = GalriVia.SharedResources._f25ba_(null, fontDialog.Font.Name, fontDialog.Font.Size, fontDialog.Font.Style);
             }
             catch
             {
@@ -2039,9 +2039,9 @@ namespace EvviVan
             try
             {
                 GalriVia.FTCircuit stripCircuit = circ;
-                GalriVia.FTComponent strip = parentWnd.FindComponent(comboBoxTerminalStrip.Text, ref stripCircuit);
+                GalriVia.FTComponent strip = parentWnd._f1596_(comboBoxTerminalStrip.Text, ref stripCircuit);
                 if (strip != null && stripCircuit != null)
-                    parentWnd.OpenComponentProperties(stripCircuit, strip);
+                    parentWnd._f4ed_(stripCircuit, strip);
             }
             catch
             {
@@ -2051,7 +2051,7 @@ namespace EvviVan
 
         private void buttonCreateNewTerminalStrip_Click(object sender, EventArgs e)
         {
-            GalriVia.FTComponent strip = parentWnd.CreateTerminalStrip(this, circ);
+            GalriVia.FTComponent strip = parentWnd._f1603_(this, circ);
             if (strip != null)
                 PopulateTerminalStrips(strip.designation);
         }
@@ -2066,9 +2066,9 @@ namespace EvviVan
             {
                 // The circuit is searched first, then the project, so a strip in another circuit
                 // of the project is also found.
-                GalriVia.FTComponent strip = circ.FindComponent(comboBoxTerminalStrip.Text, prj);
+                GalriVia.FTComponent strip = circ._f1596_(comboBoxTerminalStrip.Text, prj);
                 if (strip == null && prj != null)
-                    strip = prj.FindComponent(comboBoxTerminalStrip.Text, out stripCircuit);
+                    strip = prj._f1596_(comboBoxTerminalStrip.Text, out stripCircuit);
                 if (strip != null)
                 {
                     terminalStripId = strip.ID;

@@ -33,7 +33,7 @@ namespace EvviVan
             foreach (_sc_ lay in layers) layerselectbox.Items.Add(lay.name, lay.active);
             // Setting Checked to true raises CheckedChanged, which disables the list and sets
             // ApplyPageSettings. When false, no event fires and both keep their defaults.
-            checkBoxApplyPageSettings.Checked = SharedResources.PrintLayers == null;
+            checkBoxApplyPageSettings.Checked = SharedResources._f2521_ == null;
         }
 
         private void ButtonOK_Click(object sender, EventArgs e)

@@ -280,9 +280,9 @@ namespace EvviVan
         }
         private void FormFriction_Load(object sender, EventArgs e)
         {
-            chart.DrawingCanvas.MaxCurvePen = SharedResources._f25be_(Color.Black, 1);
-            chart.DrawingCanvas.CurvePen = SharedResources._f25be_(Color.Black, 1);
-            chart.DrawingCanvas.MinCurvePen = SharedResources._f25be_(Color.Black, 1);
+            chart.DrawingCanvas.MaxCurvePen = SharedResources.GetPen(Color.Black, 1);
+            chart.DrawingCanvas.CurvePen = SharedResources.GetPen(Color.Black, 1);
+            chart.DrawingCanvas.MinCurvePen = SharedResources.GetPen(Color.Black, 1);
             try
             {
                 // A null damping parameter means the force is given directly, so the damping field

@@ -31,8 +31,8 @@ namespace EvviVan
         private int totalConnections;
         private Size searchGridMargin;
         private Size cartGridMargin;
-        private SharedResources.TranslationTable translations;
-		private WebLinkMenu webLinkMenu;
+        private SharedResources._c11f_ translations;
+		private _cea_ webLinkMenu;
 		private _c20_ symbolLibrary;
 
 
@@ -49,13 +49,13 @@ namespace EvviVan
 		bool[] spellListIsTemp;
 		_c86_._c88_ options;
 		private _c86_ mainForm;
-        GalriVia.ProgressDialog progressDialog = null;
+        GalriVia._c1ca_ progressDialog = null;
         bool showPhoto = false;
 		private Dictionary<string, bool> acc_pns = new Dictionary<string, bool>();
 		public List<GalriVia._c1eb_._c1f1_> res_list = new List<GalriVia._c1eb_._c1f1_>();
 		public List<GalriVia._c1eb_._c1f1_> cart_list = new List<GalriVia._c1eb_._c1f1_>();
 		int maxItems = 100000;
-		GalriVia.SmartSpell smart_spell = new GalriVia.SmartSpell();
+		GalriVia._c1dd_ smart_spell = new GalriVia._c1dd_();
 		private PictureBox PreviewBox;
 		private GroupBox groupBox1;
 		private TextBox textBoxSearch;
@@ -97,7 +97,7 @@ namespace EvviVan
 			if (string.IsNullOrEmpty(symbol)) return symbol;
 			string code = symbol.ToUpper();
 			foreach (GalriVia._c1eb_._c1f1_ a in list) {
-				if (a.sym_upper==code) return symbol;
+				if (a._f14aa_==code) return symbol;
 			}
 			if ("00991583"==code) return "00991587";
 			if ("00991007"==code) return "00992145";
@@ -240,7 +240,7 @@ namespace EvviVan
                 if (circ != null)
                 {
                     FTProject proj = main_form._f7d5_(circ);
-                    translations = SharedResources.GetTranslationTable(circ, proj);
+                    translations = SharedResources._f2595_(circ, proj);
                 }
             }
             catch
@@ -317,7 +317,7 @@ namespace EvviVan
 			} catch {
 			}
 			mainForm = main_form;
-			options = mainForm.Options;
+			options = mainForm._f11dc_;
 
             GC.Collect();
         }
@@ -382,31 +382,31 @@ namespace EvviVan
 
 				// First let's see if we got some good values from the options object,
 				// which comes from the last execution of the program.
-				bool max = options.dki_maximized;
+				bool max = options.doc_template_maximized;
 				// A value of -65535 or below marks a setting never saved, and the designer value
 				// is kept.
-				if (options.dki_location.X > -65535)
+				if (options.doc_template_location.X > -65535)
 				{
-					x = options.dki_location.X;
+					x = options.doc_template_location.X;
 				}
-				if (options.dki_location.Y > -65535)
+				if (options.doc_template_location.Y > -65535)
 				{
-					y = options.dki_location.Y;
+					y = options.doc_template_location.Y;
 				}
-				if (options.dki_size.Width > -65535)
+				if (options.doc_template_size.Width > -65535)
 				{
-					w = options.dki_size.Width;
+					w = options.doc_template_size.Width;
 				}
-				if (options.dki_size.Height > -65535)
+				if (options.doc_template_size.Height > -65535)
 				{
-					h = options.dki_size.Height;
+					h = options.doc_template_size.Height;
 				}
 
 				// Set the size of this dialog and try to correct the
 				// location in case it's outside the working area.
 				Size = new Size(w, h);
 				// The saved position is corrected so the dialog stays on a visible screen.
-				Location = GalriVia.ScreenHelper.EnsureVisible(new Point(x, y));
+				Location = GalriVia._c1ab_._f30bc_(new Point(x, y));
 				if (max)
 				{
 					WindowState = System.Windows.Forms.FormWindowState.Maximized;
@@ -415,7 +415,7 @@ namespace EvviVan
 				if (part_nr != null) {
 					textBoxSearch.Text = part_nr;
 				}
-                progressDialog = new GalriVia.ProgressDialog(SharedResources.TransProg("~TitleWaitWhileLoading"));
+                progressDialog = new GalriVia._c1ca_(SharedResources.TransProg("~TitleWaitWhileLoading"));
                 if (progressDialog != null)
                 {
                     progressDialog.Show(this);
@@ -430,7 +430,7 @@ namespace EvviVan
 					dbs.count = 0;
 				}
 
-				checkBoxFuzzy.Checked = options.dki_fuzzy_search;
+				checkBoxFuzzy.Checked = options._f115d_;
 
 
                 // In multi-part mode the "matching only" box is useful only when accessory part
@@ -450,7 +450,7 @@ namespace EvviVan
 
                 // On a single processor the word list is built synchronously, so the spell list
                 // exists before the first fuzzy search.
-                if (GalriVia.SystemInfo.ProcessorCount() > 1) {
+                if (System.Environment.ProcessorCount > 1) {
                     spellListWorker.RunWorkerAsync(); // load large word list
                 } else {
                     spellListFiles[dbIndex] = CreateSpellList(dbIndex);
@@ -511,7 +511,7 @@ namespace EvviVan
 				customDbWorker.RunWorkerAsync();
 
 				// Load the part images in the background
-				imageDbWorker.RunWorkerAsync(Path.Combine(SharedResources.DataFolder, "img.db"));
+				imageDbWorker.RunWorkerAsync(Path.Combine(SharedResources._f1fc2_, "img.db"));
 			} catch {}
 		}
 
@@ -523,8 +523,8 @@ namespace EvviVan
 			{
 				string s = (string)a.Tag;
 				if (s != "~InfoCol") {
-					string r = GalriVia.SharedResources.Translate(s, lang);
-					this.checkedListBoxAttributes.Items.Add(new AttributeItem(s, r), options.dki_search_attributes.Contains(s));
+					string r = GalriVia.SharedResources._f259f_(s, lang);
+					this.checkedListBoxAttributes.Items.Add(new AttributeItem(s, r), options.doc_template_search_columns.Contains(s));
 				}
 			}
 			this.updating=false;
@@ -533,7 +533,7 @@ namespace EvviVan
 		{
 			try {
 				string s1 = (string)e.Argument;
-				e.Result = GalriVia.PartDatabase.LoadImageDb(s1, null);
+				e.Result = GalriVia._c1eb_._f3721_(s1, null);
 
 			} catch {
 				e.Result = null;
@@ -610,7 +610,7 @@ namespace EvviVan
 				// A spell list cached per database index and language is used if present.
 				// Otherwise it is built into a temporary file that is deleted when the dialog
 				// closes.
-				tfn = Path.Combine(SharedResources.DataFolder, "pspell_" + i.ToString() + "_" + options.language + ".txt");
+				tfn = Path.Combine(SharedResources._f1fc2_, "pspell_" + i.ToString() + "_" + options._f110c_ + ".txt");
 				if (!File.Exists(tfn)) {
 					// The temp flag is set on the current dbIndex, not on the parameter i.
 					spellListIsTemp[dbIndex] = true;
@@ -619,11 +619,11 @@ namespace EvviVan
 					Hashtable words = new Hashtable(dbList.Count * 10);
 					foreach (GalriVia._c1eb_._c1f1_ dbs in dbList) {
 						AddWords(words, dbs.type);
-						AddWords(words, dbs.description);
-						AddWords(words, dbs.remark);
-						if (dbs.properties != null) {
-							for (i = 0; i < dbs.properties.Count; i++)
-								AddWords(words, dbs.properties[i][1]);
+						AddWords(words, dbs._f14c1_);
+						AddWords(words, dbs._f14c2_);
+						if (dbs._f14c5_ != null) {
+							for (i = 0; i < dbs._f14c5_.Count; i++)
+								AddWords(words, dbs._f14c5_[i][1]);
 						}
 					}
 					string[] lines = new string[words.Keys.Count];
@@ -662,7 +662,7 @@ namespace EvviVan
 			}
 			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				if (!string.IsNullOrEmpty(dbs.partno)) {
-					if (columns.ContainsKey(s = GalriVia.FTConst.AttrPartNo)) {
+					if (columns.ContainsKey(s = GalriVia.FTConst._f2f5b_)) {
 						break;
 					}
 					columns[s] = index++;
@@ -670,8 +670,8 @@ namespace EvviVan
 				}
 			}
 			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
-				if (dbs.variants != null) {
-					if (columns.ContainsKey(s = GalriVia.FTConst.AttrVariant)) {
+				if (dbs._fbf7_ != null) {
+					if (columns.ContainsKey(s = GalriVia.FTConst._f2f5c_)) {
 						break;
 					}
 					columns[s] = index++;
@@ -680,7 +680,7 @@ namespace EvviVan
 			}
 			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				if (!string.IsNullOrEmpty(dbs.sym)) {
-					if (columns.ContainsKey(s = GalriVia.FTConst.AttrSymbol)) {
+					if (columns.ContainsKey(s = GalriVia.FTConst._f2f5a_)) {
 						break;
 					}
 					columns[s] = index++;
@@ -689,8 +689,8 @@ namespace EvviVan
 			}
 			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				// The price column needs prices enabled and at least one positive price.
-				if (options.show_prices && dbs.price > 0) {
-					if (columns.ContainsKey(s = GalriVia.FTConst.AttrPrice)) {
+				if (options._f110f_ && dbs._f37e3_ > 0) {
+					if (columns.ContainsKey(s = GalriVia.FTConst._f2f7d_)) {
 						break;
 					}
 					columns[s] = index++;
@@ -699,7 +699,7 @@ namespace EvviVan
 			}
 			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
 				if (!string.IsNullOrEmpty(dbs.type)) {
-					if (columns.ContainsKey(s = GalriVia.FTConst.AttrType)) {
+					if (columns.ContainsKey(s = GalriVia.FTConst._f2f5d_)) {
 						break;
 					}
 					columns[s] = index++;
@@ -707,8 +707,8 @@ namespace EvviVan
 				}
 			}
 			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
-				if (!GalriVia.FTCompare.IsEmpty(dbs.numeric_value)) {
-					if (columns.ContainsKey(s = GalriVia.FTConst.AttrNumeric)) {
+				if (!GalriVia.FTCompare._f2fc8_(dbs._f14c3_)) {
+					if (columns.ContainsKey(s = GalriVia.FTConst._f2f61_)) {
 						break;
 					}
 					columns[s] = index++;
@@ -716,8 +716,8 @@ namespace EvviVan
 				}
 			}
 			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
-				if (!string.IsNullOrEmpty(dbs.description)) {
-					if (columns.ContainsKey(s = GalriVia.FTConst.AttrDescription)) {
+				if (!string.IsNullOrEmpty(dbs._f14c1_)) {
+					if (columns.ContainsKey(s = GalriVia.FTConst._f2f62_)) {
 						break;
 					}
 					columns[s] = index++;
@@ -725,8 +725,8 @@ namespace EvviVan
 				}
 			}
 			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
-				if (!string.IsNullOrEmpty(dbs.remark)) {
-					if (columns.ContainsKey(s = GalriVia.FTConst.AttrRemark)) {
+				if (!string.IsNullOrEmpty(dbs._f14c2_)) {
+					if (columns.ContainsKey(s = GalriVia.FTConst._f2f63_)) {
 						break;
 					}
 					columns[s] = index++;
@@ -734,8 +734,8 @@ namespace EvviVan
 				}
 			}
 			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
-				if (!string.IsNullOrEmpty(dbs.comment)) {
-					if (columns.ContainsKey(s = GalriVia.FTConst.AttrComment)) {
+				if (!string.IsNullOrEmpty(dbs._f14c4_)) {
+					if (columns.ContainsKey(s = GalriVia.FTConst._f2f64_)) {
 						break;
 					}
 					columns[s] = index++;
@@ -752,12 +752,12 @@ namespace EvviVan
 				}
 			}
 			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
-				if (dbs.properties != null) {
-					for (int i=0; i<dbs.properties.Count; i++) {
-						if (!string.IsNullOrEmpty(dbs.properties[i][1])) {
-							string key = dbs.properties[i][0];
+				if (dbs._f14c5_ != null) {
+					for (int i=0; i<dbs._f14c5_.Count; i++) {
+						if (!string.IsNullOrEmpty(dbs._f14c5_[i][1])) {
+							string key = dbs._f14c5_[i][0];
 							// Internal, empty-keyed and duplicate property keys get no column.
-							if (!string.IsNullOrEmpty(key) && !GalriVia.FTConst.IsInternalAttribute(key) && !columns.ContainsKey(key))
+							if (!string.IsNullOrEmpty(key) && !GalriVia.FTConst._f2f71_(key) && !columns.ContainsKey(key))
 								columns.Add(key, index++);
 						}
 					}
@@ -784,21 +784,21 @@ namespace EvviVan
 					tc.Tag = s;
 					if (s == "~InfoCol") {
 						tc.HeaderText = " ";
-					} else if (translations != null && translations.Entries.ContainsKey(s)) {
-						tc.HeaderText = translations.Entries[s];
+					} else if (translations != null && translations._f190f_.ContainsKey(s)) {
+						tc.HeaderText = translations._f190f_[s];
 					} else {
-						tc.HeaderText = GalriVia.SharedResources.Translate(s, lang);
+						tc.HeaderText = GalriVia.SharedResources._f259f_(s, lang);
 					}
 					// Each column lands at the index GetUsedAttributes gave it, so row cells can
 					// be placed by the same index.
 					cols[index] = tc;
 				}
 				GridView.Columns.AddRange(cols);
-				Hashtable widths = options.dki_column_widths;
-                Hashtable order = options.dki_column_order;
+				Dictionary<string, int> widths = options.doc_template_column_widths;
+                Dictionary<string, int> order = options.doc_template_column_indices;
 				if (GridView == gridSelection) {
-					widths = options.dki_cart_column_widths;
-                    order = options.dki_cart_column_order;
+					widths = options.doc_template_selection_widths;
+                    order = options.doc_template_selection_indices;
 				}
                 for (int i = 0; i < GridView.Columns.Count; i++)
                 {
@@ -879,33 +879,33 @@ namespace EvviVan
 		{
 			int cmp = NoMatch;
 			try {
-				if (search_attribs.ContainsKey(GalriVia.FTConst.AttrPartNo))
-					cmp = Math.Min(cmp, MatchDistance(dbs.partno_upper, dbs.partno_upper_alt, search_list[0], fuzzy));
-				if (search_attribs.ContainsKey(GalriVia.FTConst.AttrVariant) && dbs.variants != null) {
-					foreach (GalriVia._c1eb_._c1f1_.Variant variant in dbs.variants) {
-						if (!string.IsNullOrEmpty(variant.code))
-							cmp = Math.Min(cmp, MatchDistance(variant.code.ToUpperInvariant(), null, search_list[0], fuzzy));
+				if (search_attribs.ContainsKey(GalriVia.FTConst._f2f5b_))
+					cmp = Math.Min(cmp, MatchDistance(dbs._f37dc_, dbs._f37de_, search_list[0], fuzzy));
+				if (search_attribs.ContainsKey(GalriVia.FTConst._f2f5c_) && dbs._fbf7_ != null) {
+					foreach (GalriVia._c1eb_._c1f1_._c1f2_ variant in dbs._fbf7_) {
+						if (!string.IsNullOrEmpty(variant._f37d9_))
+							cmp = Math.Min(cmp, MatchDistance(variant._f37d9_.ToUpperInvariant(), null, search_list[0], fuzzy));
 					}
 				}
-				if (search_attribs.ContainsKey(GalriVia.FTConst.AttrSymbol))
-					cmp = Math.Min(cmp, MatchDistance(dbs.sym_upper, dbs.sym_upper_alt, search_list[0], fuzzy));
-				if (options.show_prices && search_attribs.ContainsKey(GalriVia.FTConst.AttrPrice))
-					cmp = Math.Min(cmp, MatchDistance(GalriVia.PriceFormat.Price(dbs.price, SharedResources.Translate("~DKIOnRequest", options.language)), null, search_list[0], fuzzy));
-				if (search_attribs.ContainsKey(GalriVia.FTConst.AttrType))
-					cmp = Math.Min(cmp, MatchDistance(dbs.type_upper, dbs.type_upper_alt, search_list[0], fuzzy));
-				if (search_attribs.ContainsKey(GalriVia.FTConst.AttrNumeric))
-					cmp = Math.Min(cmp, MatchDistance(dbs.numeric_value_s, null, search_list[0], fuzzy));
-				if (search_attribs.ContainsKey(GalriVia.FTConst.AttrComment))
-					cmp = Math.Min(cmp, MatchDistance(dbs.comment, null, search_list[0], fuzzy));
+				if (search_attribs.ContainsKey(GalriVia.FTConst._f2f5a_))
+					cmp = Math.Min(cmp, MatchDistance(dbs._f14aa_, dbs._f37e2_, search_list[0], fuzzy));
+				if (options._f110f_ && search_attribs.ContainsKey(GalriVia.FTConst._f2f7d_))
+					cmp = Math.Min(cmp, MatchDistance(GalriVia._c1a8_.Price(dbs._f37e3_, SharedResources._f259f_("~DKIOnRequest", options._f110c_)), null, search_list[0], fuzzy));
+				if (search_attribs.ContainsKey(GalriVia.FTConst._f2f5d_))
+					cmp = Math.Min(cmp, MatchDistance(dbs._f37ec_, dbs._f37ee_, search_list[0], fuzzy));
+				if (search_attribs.ContainsKey(GalriVia.FTConst._f2f61_))
+					cmp = Math.Min(cmp, MatchDistance(dbs._f37f1_, null, search_list[0], fuzzy));
+				if (search_attribs.ContainsKey(GalriVia.FTConst._f2f64_))
+					cmp = Math.Min(cmp, MatchDistance(dbs._f14c4_, null, search_list[0], fuzzy));
 				// Description, remark and property values are searched with every word of the
 				// group. The fields above use only the group's first word.
 				foreach (string s in search_list) {
-					if (search_attribs.ContainsKey(GalriVia.FTConst.AttrDescription))
-						cmp = Math.Min(cmp, MatchDistance(dbs.description_upper, dbs.description_upper_alt, s, true));
-					if (search_attribs.ContainsKey(GalriVia.FTConst.AttrRemark))
-						cmp = Math.Min(cmp, MatchDistance(dbs.remark_upper, dbs.remark_upper_alt, s, true));
-					if (dbs.properties != null) {
-						foreach (string[] prop in dbs.properties) {
+					if (search_attribs.ContainsKey(GalriVia.FTConst._f2f62_))
+						cmp = Math.Min(cmp, MatchDistance(dbs._f37f4_, dbs._f37f6_, s, true));
+					if (search_attribs.ContainsKey(GalriVia.FTConst._f2f63_))
+						cmp = Math.Min(cmp, MatchDistance(dbs._f37f9_, dbs._f37fb_, s, true));
+					if (dbs._f14c5_ != null) {
+						foreach (string[] prop in dbs._f14c5_) {
 							if (search_attribs.ContainsKey(prop[0]) && !string.IsNullOrEmpty(prop[1])) {
 								string p = prop[1].ToUpper();
 								string p_alt = null;
@@ -1045,7 +1045,7 @@ namespace EvviVan
             return false;
         }
 
-        private DataGridViewRow[] BuildRows(BackgroundWorker worker, string text, List<GalriVia._c1eb_._c1f1_> list, SharedResources.TranslationTable translations, bool is_cart, int max_items, SetProgressBarValueDelegate progress_value, out DataGridViewRow selected_row)
+        private DataGridViewRow[] BuildRows(BackgroundWorker worker, string text, List<GalriVia._c1eb_._c1f1_> list, SharedResources._c11f_ translations, bool is_cart, int max_items, SetProgressBarValueDelegate progress_value, out DataGridViewRow selected_row)
         {
             selected_row = null;
             try
@@ -1106,7 +1106,7 @@ namespace EvviVan
                     if (spellListFiles[dbIndex] != null)
                     {
                         if (fuzzy)
-                            alternatives = smart_spell.FindAlternatives(spellListFiles[dbIndex], list2.ToArray(), 100, worker);
+                            alternatives = smart_spell._fc0b_(spellListFiles[dbIndex], list2.ToArray(), 100, worker);
                     }
 
                     int wordIndex = 0;
@@ -1219,23 +1219,23 @@ namespace EvviVan
                         {
                             // The cart shows the amount chosen; the search grid shows the part's
                             // default amount.
-                            cell.Value = (is_cart ? dbs.count.ToString() : dbs.default_count.ToString());
+                            cell.Value = (is_cart ? dbs.count.ToString() : dbs._f37fd_.ToString());
                         }
-                        else if (colId == GalriVia.FTConst.AttrPartNo)
+                        else if (colId == GalriVia.FTConst._f2f5b_)
                         {
                             cell.Value = dbs.partno;
                         }
-                        else if (colId == GalriVia.FTConst.AttrVariant)
+                        else if (colId == GalriVia.FTConst._f2f5c_)
                         {
                             // Variant codes are joined with '/'.
-                            if (dbs.variants != null)
+                            if (dbs._fbf7_ != null)
                             {
                                 StringBuilder sb = new StringBuilder();
-                                foreach (GalriVia._c1eb_._c1f1_.Variant variant in dbs.variants)
+                                foreach (GalriVia._c1eb_._c1f1_._c1f2_ variant in dbs._fbf7_)
                                 {
                                     if (sb.Length > 0)
                                         sb.Append("/");
-                                    sb.Append(variant.code);
+                                    sb.Append(variant._f37d9_);
                                 }
                                 cell.Value = sb.ToString();
                             }
@@ -1244,33 +1244,33 @@ namespace EvviVan
                                 cell.Value = "";
                             }
                         }
-                        else if (colId == GalriVia.FTConst.AttrSymbol)
+                        else if (colId == GalriVia.FTConst._f2f5a_)
                         {
                             cell.Value = dbs.sym;
                         }
-                        else if (colId == GalriVia.FTConst.AttrPrice)
+                        else if (colId == GalriVia.FTConst._f2f7d_)
                         {
-                            cell.Value = GalriVia.PriceFormat.Price(dbs.price, SharedResources.Translate("~DKIOnRequest", options.language));
+                            cell.Value = GalriVia._c1a8_.Price(dbs._f37e3_, SharedResources._f259f_("~DKIOnRequest", options._f110c_));
                         }
-                        else if (colId == GalriVia.FTConst.AttrType)
+                        else if (colId == GalriVia.FTConst._f2f5d_)
                         {
                             cell.Value = dbs.type;
                         }
-                        else if (colId == GalriVia.FTConst.AttrNumeric)
+                        else if (colId == GalriVia.FTConst._f2f61_)
                         {
-                            cell.Value = dbs.numeric_value;
+                            cell.Value = dbs._f14c3_;
                         }
-                        else if (colId == GalriVia.FTConst.AttrDescription)
+                        else if (colId == GalriVia.FTConst._f2f62_)
                         {
-                            cell.Value = dbs.description;
+                            cell.Value = dbs._f14c1_;
                         }
-                        else if (colId == GalriVia.FTConst.AttrRemark)
+                        else if (colId == GalriVia.FTConst._f2f63_)
                         {
-                            cell.Value = dbs.remark;
+                            cell.Value = dbs._f14c2_;
                         }
-                        else if (colId == GalriVia.FTConst.AttrComment)
+                        else if (colId == GalriVia.FTConst._f2f64_)
                         {
-                            cell.Value = dbs.comment;
+                            cell.Value = dbs._f14c4_;
                         }
                         else if (colId == "~InfoCol")
                         {
@@ -1281,9 +1281,9 @@ namespace EvviVan
                             if (!GalriVia.FTCompare._f2fca_(dbs.bg_color_s, Color.Transparent))
                                 cell.Style.BackColor = dbs.bg_color_s;
                         }
-                        else if (dbs.properties != null)
+                        else if (dbs._f14c5_ != null)
                         {
-                            foreach (string[] s in dbs.properties)
+                            foreach (string[] s in dbs._f14c5_)
                             {
                                 if (s[0] == colId)
                                 {
@@ -1292,9 +1292,9 @@ namespace EvviVan
                                     {
                                         // Property values found in the translation table are shown
                                         // translated and highlighted with the Info colour.
-                                        if (!string.IsNullOrEmpty(v) && translations != null && translations.Entries.ContainsKey(v))
+                                        if (!string.IsNullOrEmpty(v) && translations != null && translations._f190f_.ContainsKey(v))
                                         {
-                                            v = translations.Entries[v];
+                                            v = translations._f190f_[v];
                                             cell.Style.BackColor = Color.FromKnownColor(KnownColor.Info);
                                         }
                                     }
@@ -1310,8 +1310,8 @@ namespace EvviVan
                     row.Cells.AddRange(cells);
                     if (!GalriVia.FTCompare._f2fca_(dbs.color, Color.Transparent))
                         row.DefaultCellStyle.ForeColor = dbs.color;
-                    if (!GalriVia.FTCompare._f2fca_(dbs.bg_color, Color.Transparent))
-                        row.DefaultCellStyle.BackColor = dbs.bg_color;
+                    if (!GalriVia.FTCompare._f2fca_(dbs._f20b0_, Color.Transparent))
+                        row.DefaultCellStyle.BackColor = dbs._f20b0_;
                     // The row of the part number passed to the dialog is returned so the caller
                     // can preselect it.
                     if (part_nr != null && part_nr == dbs.partno)
@@ -1487,7 +1487,7 @@ namespace EvviVan
 	                        }
 	                        // Parts with a length range or more than one variant go through the
 	                        // options dialog before they are returned.
-	                        if (dbs.length_max > 0 || (dbs.variants != null && dbs.variants.Count > 1)) {
+	                        if (dbs.length_max > 0 || (dbs._fbf7_ != null && dbs._fbf7_.Count > 1)) {
 	                            uint cc = 1;
 	                            dbs = EditPartOptions(dbs, false, ref cc, null);
 	                        }
@@ -1507,15 +1507,15 @@ namespace EvviVan
 			{
 				// Window state and the fuzzy setting are saved only on OK; Cancel keeps the
 				// previous values.
-				options.dki_fuzzy_search = this.checkBoxFuzzy.Checked;
-				options.dki_maximized = (this.WindowState == System.Windows.Forms.FormWindowState.Maximized);
-				options.dki_minimized = (this.WindowState == System.Windows.Forms.FormWindowState.Minimized);
-				options.dki_location = this.Location;
-				options.dki_size = this.Size;
+				options._f115d_ = this.checkBoxFuzzy.Checked;
+				options.doc_template_maximized = (this.WindowState == System.Windows.Forms.FormWindowState.Maximized);
+				options.doc_template_minimized = (this.WindowState == System.Windows.Forms.FormWindowState.Minimized);
+				options.doc_template_location = this.Location;
+				options.doc_template_size = this.Size;
 			}
             if (this.comboBoxDatabase.SelectedIndex >= 0)
             {
-                this.mainForm.DkiDatabaseIndex = this.comboBoxDatabase.SelectedIndex;
+                this.mainForm._f10e1_ = this.comboBoxDatabase.SelectedIndex;
             }
         }
         private GalriVia._c1eb_._c1f1_ EditPartOptions(GalriVia._c1eb_._c1f1_ dbs, bool show_amount, ref uint count, List<GalriVia._c1eb_._c1f1_> list)
@@ -1532,7 +1532,7 @@ namespace EvviVan
                     dlg.MaxValue = dbs.length_max;
                     dlg.textBoxLength.Text = dbs.length_min.ToString();
                     dlg.labelRange.Text = string.Format("{0}..{1} {2}", dbs.length_min, dbs.length_max, dbs.length_unit);
-                    dlg.labelLength.Text = SharedResources.Translate(dbs.length_label, this.lang);
+                    dlg.labelLength.Text = SharedResources._f259f_(dbs.length_label, this.lang);
                 } else {
                     dlg.textBoxLength.Visible = false;
                     dlg.labelRange.Visible = false;
@@ -1540,8 +1540,8 @@ namespace EvviVan
                 }
                 dlg.labelPartNo.Text = dbs.partno;
                 dlg.labelType.Text = dbs.type;
-                if (dbs.ident_code != null)
-                    dlg.labelIdentCode.Text = dbs.ident_code;
+                if (dbs._f940_ != null)
+                    dlg.labelIdentCode.Text = dbs._f940_;
 
                 if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
@@ -1553,13 +1553,13 @@ namespace EvviVan
                         dbs = clone;
                         if (dlg.SelectedVariant != null)
                         {
-                            dbs.ident_code = dlg.SelectedVariant.ident_code;
-                            dbs.variants = new List<GalriVia._c1eb_._c1f1_.Variant>(1);
-                            dbs.variants.Add(dlg.SelectedVariant.Clone());
+                            dbs._f940_ = dlg.SelectedVariant._f940_;
+                            dbs._fbf7_ = new List<GalriVia._c1eb_._c1f1_._c1f2_>(1);
+                            dbs._fbf7_.Add(dlg.SelectedVariant.Clone());
                         }
                         else
                         {
-                            dbs.variants = null;
+                            dbs._fbf7_ = null;
                             if (dbs.length_max > 0)
                             {
                                 // The ident code is built from the type by inserting the length
@@ -1570,7 +1570,7 @@ namespace EvviVan
                                 identCode = identCode.Replace(" -", "-");
                                 identCode = identCode.Replace(" -", "-");
                                 identCode = identCode.Replace(" -", "-");
-                                dbs.ident_code = identCode;
+                                dbs._f940_ = identCode;
                             }
                         }
                         if (dbs.length_max > 0)
@@ -1587,19 +1587,19 @@ namespace EvviVan
                                 d = dbs.length_min;
                             }
                             dbs.length_s = d.ToString();
-                            if (dbs.price > 0)
-                                dbs.price += Math.Round(dbs.price_per_length / 1000 * d);
+                            if (dbs._f37e3_ > 0)
+                                dbs._f37e3_ += Math.Round(dbs._f37e4_ / 1000 * d);
                         }
-                        dbs.count = dbs.default_count;
+                        dbs.count = dbs._f37fd_;
                         if (list != null)
                             list.Add(dbs);
                     }
-                    else if (dbs.variants != null)
+                    else if (dbs._fbf7_ != null)
                     {
                         GalriVia._c1eb_._c1f1_ clone = dbs.Clone();
                         dbs = clone;
-                        dbs.count = dbs.default_count;
-                        dbs.variants = null;
+                        dbs.count = dbs._f37fd_;
+                        dbs._fbf7_ = null;
                     }
                     try
                     {
@@ -1629,16 +1629,16 @@ namespace EvviVan
 			buttonAdd.Enabled = gridParts.SelectedRows.Count > 0 && gridParts.SelectedRows.Count<100;
 			UpdatePreview();
             // The web-link menu is rebuilt for every new current row.
-            webLinkMenu = new WebLinkMenu(lang, "");
+            webLinkMenu = new _cea_(lang, "");
             try {
                 GalriVia._c1eb_._c1f1_ current = (GalriVia._c1eb_._c1f1_)gridParts.CurrentRow.Tag;
-                if (current != null && current.properties != null && current.properties.Count > 0)
-                    webLinkMenu.WebLinks = current.properties;
+                if (current != null && current._f14c5_ != null && current._f14c5_.Count > 0)
+                    webLinkMenu.WebLinks = current._f14c5_;
             } catch {
                 webLinkMenu.WebLinks = null;
             }
             contextMenuWeb.Items.Clear();
-            contextMenuWeb.Items.AddRange(webLinkMenu.CreateMenuItems());
+            contextMenuWeb.Items.AddRange(webLinkMenu.GetDKIXLinkMenu());
             GalriVia.SharedResources.TranslateControls(contextMenuWeb.Items);
 		}
 
@@ -1743,18 +1743,18 @@ namespace EvviVan
                             // dbs.sym may hold several symbols separated by ';'. Empty parts are
                             // ignored.
                             string[] symbols = dbs.sym.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                            GalriVia.FTCircuit circuit = new FTCircuit(mainForm.CircuitSettings);
+                            GalriVia.FTCircuit circuit = new FTCircuit(mainForm._f808_);
                             foreach (string s in symbols) {
                                 // In single-symbol mode only the requested symbol is drawn;
                                 // otherwise all of them are.
                                 if (String.IsNullOrEmpty(sym_name) || !(sym_name != s)) {
-                                    GalriVia.FTCircuit symbolCircuit = this.symbolLibrary.GetSymbolCircuit(s);
+                                    GalriVia.FTCircuit symbolCircuit = this.symbolLibrary._f74f_(s);
                                     if (symbolCircuit != null) {
                                         if (circuit == null) {
                                             circuit.Components = symbolCircuit.Clone(true, true, true);
                                         } else {
                                             GalriVia.FTCircuit part;
-                                            part = new FTCircuit(mainForm.CircuitSettings);
+                                            part = new FTCircuit(mainForm._f808_);
                                             part.Components = symbolCircuit.Clone(true, true, true);
                                             RectangleD ext = circuit.GetRealExtent();
                                             foreach (FTComponent comp in part.Components) {
@@ -1775,11 +1775,11 @@ namespace EvviVan
                                 // for it in multi-part mode, or when no library symbol was found.
                                 // Entries that already have a config code, or an ident code that
                                 // differs from the type, are skipped.
-                                if ((mainForm.Options.preview_ident_code && string.IsNullOrEmpty(sym_name)) || circuit.Components.Count < 1) {
-                                    if (!string.IsNullOrEmpty(dbs.type) && string.IsNullOrEmpty(dbs.config_code) && (string.IsNullOrEmpty(dbs.ident_code) || dbs.ident_code == dbs.type)) {
+                                if ((mainForm._f11dc_.preview_ident_code && string.IsNullOrEmpty(sym_name)) || circuit.Components.Count < 1) {
+                                    if (!string.IsNullOrEmpty(dbs.type) && string.IsNullOrEmpty(dbs.config_code) && (string.IsNullOrEmpty(dbs._f940_) || dbs._f940_ == dbs.type)) {
                                         string message;
                                         GalriVia.FTCircuit.ComponentList<FTComponent> components = mainForm.Configurator.AssembleIdentCode(dbs.type, false, 1, null, out message, true);
-                                        if (components != null) circuit = new FTCircuit(mainForm.CircuitSettings, components);
+                                        if (components != null) circuit = new FTCircuit(mainForm._f808_, components);
                                     }
                                 }
                             } catch {
@@ -1872,9 +1872,9 @@ namespace EvviVan
 	                // A part not yet in the cart and without length or variant options is added
 	                // with its default amount. A repeat of a plain part, or any part with options,
 	                // goes through the options dialog with its amount raised by the default.
-	                if (!cart_list.Contains(dbs) && dbs.length_max <= 0 && dbs.variants == null )
+	                if (!cart_list.Contains(dbs) && dbs.length_max <= 0 && dbs._fbf7_ == null )
 	                {
-	                    dbs.count = dbs.default_count;
+	                    dbs.count = dbs._f37fd_;
 	                    cart_list.Add(dbs);
 	                }
 	                else
@@ -1883,7 +1883,7 @@ namespace EvviVan
 	                    uint count2 = dbs.count;
 	                    // For example, a part already in the cart with count 2 and default 1 opens
 	                    // the dialog with 3.
-	                    count = count2 + dbs.default_count;
+	                    count = count2 + dbs._f37fd_;
 	                    dbs = EditPartOptions(dbs, true, ref count, cart_list);
 	                    // An entry made by EditPartOptions was already added to cart_list there,
 	                    // so Contains prevents a second copy.
@@ -1975,11 +1975,11 @@ namespace EvviVan
                     AttributeItem item = (AttributeItem)checkedListBoxAttributes.Items[e.Index];
                     string aid = item.id;
                     if (e.NewValue == CheckState.Checked) {
-                        if (!options.dki_search_attributes.Contains(aid))
-                            options.dki_search_attributes.Add(aid);
+                        if (!options.doc_template_search_columns.Contains(aid))
+                            options.doc_template_search_columns.Add(aid);
                     } else {
-                        if (options.dki_search_attributes.Contains(aid))
-                            options.dki_search_attributes.Remove(aid);
+                        if (options.doc_template_search_columns.Contains(aid))
+                            options.doc_template_search_columns.Remove(aid);
                     }
                 }
                 catch
@@ -2010,7 +2010,7 @@ namespace EvviVan
         private void grid_SortCompare(object sender, System.Windows.Forms.DataGridViewSortCompareEventArgs e)
         {
             string s = (string)e.Column.Tag;
-            if (s == "~DKIAmountOfItems" || s == GalriVia.FTConst.AttrPartNo) {
+            if (s == "~DKIAmountOfItems" || s == GalriVia.FTConst._f2f5b_) {
                 try {
                     int i1; int i2;
                     if (Int32.TryParse((string)e.CellValue1, out i1) && Int32.TryParse((string)e.CellValue2, out i2)) {
@@ -2021,7 +2021,7 @@ namespace EvviVan
                     }
                 } catch {
                 }
-            } else if (s == GalriVia.FTConst.AttrPrice) {
+            } else if (s == GalriVia.FTConst._f2f7d_) {
                 try {
                     // A price containing these letters or symbols, such as an on-request text, is
                     // not parsed and sorts as -1, below every real price.
@@ -2038,7 +2038,7 @@ namespace EvviVan
                     e.Handled = true;
                 } catch {
                 }
-            } else if (s == GalriVia.FTConst.AttrNumeric) {
+            } else if (s == GalriVia.FTConst._f2f61_) {
                 try {
                     // Numeric values are compared to two decimals; closer values count as equal.
                     e.SortResult = (int)((double)e.CellValue1*100-(double)e.CellValue2*100);
@@ -2064,11 +2064,11 @@ namespace EvviVan
 					if (gridParts.ColumnCount > 1) {
                         // Widths and order are saved from scratch after every change, so columns
                         // that no longer exist are dropped.
-                        options.dki_column_widths.Clear();
-                        options.dki_column_order.Clear();
+                        options.doc_template_column_widths.Clear();
+                        options.doc_template_column_indices.Clear();
                         foreach (DataGridViewColumn col in this.gridParts.Columns) {
-                            options.dki_column_widths.Add(((string)col.Tag), col.Width);
-                            options.dki_column_order.Add(((string)col.Tag), col.DisplayIndex);
+                            options.doc_template_column_widths.Add(((string)col.Tag), col.Width);
+                            options.doc_template_column_indices.Add(((string)col.Tag), col.DisplayIndex);
                         }
 					}
 				} catch {
@@ -2081,11 +2081,11 @@ namespace EvviVan
 			if (!updating) {
 				try {
 					if (gridSelection.ColumnCount > 1) {
-                        options.dki_cart_column_widths.Clear();
-                        options.dki_cart_column_order.Clear();
+                        options.doc_template_selection_widths.Clear();
+                        options.doc_template_selection_indices.Clear();
                         foreach (DataGridViewColumn col in this.gridSelection.Columns) {
-                            options.dki_cart_column_widths.Add(((string)col.Tag), col.Width);
-                            options.dki_cart_column_order.Add(((string)col.Tag), col.DisplayIndex);
+                            options.doc_template_selection_widths.Add(((string)col.Tag), col.Width);
+                            options.doc_template_selection_indices.Add(((string)col.Tag), col.DisplayIndex);
                         }
 					}
 				} catch {
@@ -2228,8 +2228,8 @@ namespace EvviVan
             try
             {
                 GalriVia._c1eb_._c1f1_ ci = GetContextPart(sender);
-                if (ci != null && ci.properties != null)
-                    return ci.properties;
+                if (ci != null && ci._f14c5_ != null)
+                    return ci._f14c5_;
             }
             catch
             {
@@ -2241,8 +2241,8 @@ namespace EvviVan
             try
             {
                 GalriVia._c1eb_._c1f1_ ci = GetContextPart(sender);
-                if (ci != null && ci.properties!=null) {
-                    foreach (string[] s in ci.properties) if (s.Length>1 && s[0]==FTConst.AttrManufacturer)
+                if (ci != null && ci._f14c5_!=null) {
+                    foreach (string[] s in ci._f14c5_) if (s.Length>1 && s[0]==FTConst._f2f58_)
                         return s[1];
                 }
             }
@@ -2263,7 +2263,7 @@ namespace EvviVan
                 string manufacturer = GetContextManufacturer(sender);
                 // The own-brand flag is set when there is no manufacturer property or when it
                 // equals one fixed name, ignoring case.
-                webLinkMenu.IsOwnBrand = string.IsNullOrEmpty(manufacturer) || manufacturer.ToUpper() == "ZALLEVIA";
+                webLinkMenu.Active = string.IsNullOrEmpty(manufacturer) || manufacturer.ToUpper() == "ZALLEVIA";
             }
             // The web menu is disabled for rows without a part number.
             contextMenuWeb.Enabled = !String.IsNullOrEmpty(pn);

@@ -310,7 +310,7 @@ namespace EvviVan
             string fn = circ.file_name;
             // The loader returns a new circuit object; the file name and orientation are copied
             // back onto it from the old circuit and the radio button.
-            circ = dxf.LoadFromDXF(fn, kernel, zoom, use_DXF_paper, use_DXF_modelspace, includeHidden);
+            circ = dxf._f2ca2_(fn, kernel, zoom, use_DXF_paper, use_DXF_modelspace, includeHidden);
             circ.file_name = fn;
             circ._f1b8e_._f2600_ = radioOrientationLandscape.Checked;
             if (cbFitToPaper.Checked) RecalcFitGrid();

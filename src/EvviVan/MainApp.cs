@@ -65,91 +65,6 @@ namespace EvviVan
             this._f10b4_ &= ~types;
         }
 
-        public FTProject LiveProject
-        {
-            get
-            {
-                try
-                {
-                    // A stored project that has since been removed from Projects reads as null.
-                    if (this.Projects.Contains(_f10b9_)) return _f10b9_;
-                }
-                catch { }
-                return null;
-            }
-            set
-            {
-                try
-                {
-                    // Projects not held in Projects are ignored, and so is setting the same
-                    // project again. Only a real change updates both project windows, the snap
-                    // menu and the content.
-                    if (_f10b9_ != value && this.Projects.Contains(value))
-                    {
-                        if (_f10b9_ == value) return;
-                        _f10b9_ = value;
-                        prj_wnd.SelectedProject = _f10b9_;
-                        if (this.obj_wnd != null) this.obj_wnd.SelectedProject = _f10b9_;
-
-                        FillSnapMenu();
-                        ContentChanged();
-                    }
-                }
-                catch { }
-                // This runs on every assignment, including ignored ones and ones that threw.
-                UpdateSelApplMenu();
-            }
-        }
-        public void ContentChanged()
-        {
-            try
-            {
-                // The selection is taken before projects are removed, so it can be restored at the
-                // end.
-                FTProject selConnect = this._f805_.GetSelectedProject();
-
-                FTProject[] prjs = _f805_.GetProjects();
-                bool will_place_objects = _f10b9_ != null && _f10b9_.SketchSheet != null && _f10b9_.would_place_objects &&
-                    _f11fc_ != null && _f10b9_.SketchSheet.has_circuit(_f11fc_.liveconn_Circuit);
-
-                if (prjs != null && prjs.Length > 0) foreach (var prj in prjs)
-                    {
-                        // remove vanished projects
-                        if (!will_place_objects || this._f10b9_.SketchSheet != prj.SketchSheet.Parent)
-                            this._f805_.RemoveProject(prj);
-                    }
-
-                if (this._f10b9_ != null)
-                {
-                    if (will_place_objects)
-                    {
-                        FTTreeNode node = this._f10b9_.SketchSheet.GetObjectsToBePlacedTreeNode();
-                        // The node is added only when it is the objects-to-be-placed node and is
-                        // not already present, so repeated calls do not duplicate it.
-                        if (node != null && node.text == FTConst._ObjectsToBePlaced && !this._f805_.HasProject(node))
-                            this._f805_.AddProject(node, this._f10b9_.file_name, true);
-                    }
-                }
-
-                if (selConnect != null) this._f805_.SelectProject(selConnect);
-            }
-            catch { }
-        }
-
-        public void set_active_circuit(LiveCircuit circ)
-        {
-            try
-            {
-                // A null circuit still refreshes the content and the title; only the project
-                // selection is skipped.
-                FTProject proj = circ == null ? null : _f7d5_(circ.liveconn_Circuit);
-
-                if (proj != null) this.prj_wnd.SelectedProject = proj;
-                ContentChanged();
-                _f1416_();
-            }
-            catch { }
-        }
         #endregion
 
         #region Construction
@@ -185,8 +100,6 @@ namespace EvviVan
             }
             catch { }
 
-            SharedResources.enable_subsheets = false;
-            SharedResources.enable_PresentationMode = true;
 
             // Full initialisation runs only when the shared licensed product equals
             // LicensedProduct.
@@ -233,7 +146,7 @@ namespace EvviVan
                 MenuItemView.DropDownItems.Add(_f10b1_);
             }
 
-            SharedResources.help_mapping_enus = _c6b_._fb42_();
+            SharedResources.help_mapping_enus = _c6e_._fb42_();
             SharedResources.help_mapping = SharedResources.help_mapping_enus;
 
             this.DragDrop += new System.Windows.Forms.DragEventHandler(MDIArea_DragDrop);
@@ -253,14 +166,10 @@ namespace EvviVan
             if (SharedResources._f2563_.Length == 2 && SharedResources._f2563_[1] == Path.VolumeSeparatorChar)
                 SharedResources._f2563_ += Path.DirectorySeparatorChar;
 
-            bool pdf_exists = true;
-            // The GUI flag is set only when bin\pdf.dll exists under AppPath.
-            if (pdf_exists && File.Exists(Path.Combine(Path.Combine(SharedResources._f2563_, "bin"), "pdf.dll")))
-                SharedResources.guiAvailable = true;
 
             // This defaults to AppPath. It is replaced below when the Personal shell folder can be
             // read.
-            SharedResources._AppPath = SharedResources._f2563_;
+            SharedResources.LocalFilesDirectory = SharedResources._f2563_;
 
             try
             {
@@ -275,17 +184,17 @@ namespace EvviVan
                         // This is the per-user folder under the Personal folder. If it cannot be
                         // created, the Personal folder itself is used. Any registry failure keeps
                         // AppPath.
-                        SharedResources._AppPath = personaldirpath + Path.DirectorySeparatorChar + _f10a5_;
+                        SharedResources.LocalFilesDirectory = personaldirpath + Path.DirectorySeparatorChar + _f10a5_;
 
-                        if (!Directory.Exists(SharedResources._AppPath))
+                        if (!Directory.Exists(SharedResources.LocalFilesDirectory))
                         {
                             try
                             {
-                                Directory.CreateDirectory(SharedResources._AppPath);
+                                Directory.CreateDirectory(SharedResources.LocalFilesDirectory);
                             }
                             catch
                             {
-                                SharedResources._AppPath = personaldirpath;
+                                SharedResources.LocalFilesDirectory = personaldirpath;
                             }
                         }
                     }
@@ -293,16 +202,6 @@ namespace EvviVan
             }
             catch { }
 
-            // Library, settings, temp, backup, demo, fast menu and image cache all share the one
-            // folder chosen above.
-            SharedResources.AppPathLibrary = SharedResources._AppPath;
-            SharedResources.AppPathSettings = SharedResources._AppPath;
-            SharedResources.AppPathTemp = SharedResources._AppPath;
-            SharedResources.AppPathAutoBackup = SharedResources._AppPath;
-            SharedResources.AppPathDemo = SharedResources._AppPath;
-            SharedResources.AppPathFastMenu = SharedResources._AppPath;
-            SharedResources.AppPathImageCache = SharedResources._AppPath;
-            SharedResources.AppPathTemp = SharedResources._AppPath;
 
             // The permitted-links knowledge base (PermittedLinks.xml in the program folder).
             _f10ad_ = new TelriBex._c210_();
@@ -431,7 +330,7 @@ namespace EvviVan
                 string check_url = ASUpdateURLTemplate;
                 // %LANG% and %CT% in the template are replaced with the settings language and the
                 // license product type.
-                check_url = check_url.Replace("%LANG%", this._f11dc_._f110a_).Replace("%CT%", SharedResources.LicenseProductType.ToString());
+                check_url = check_url.Replace("%LANG%", this._f11dc_._f110a_).Replace("%CT%", SharedResources.ProductBuild.ToString());
               
                 // The updater is created once, so its three event handlers are attached only once.
                 if (_f10c8_ == null)
@@ -551,24 +450,6 @@ namespace EvviVan
         #endregion
 
         #region Proj File Access
-        public List<string> GetProtectedProjectFiles(string file_name)
-        {
-            try
-            {
-                foreach (EntryManagement.Project p in _f11e0_.Projects)
-                {
-                    // An exact match is tried first, then a case-insensitive one. Null means no
-                    // project has that file name.
-                    if (file_name == p.file_name) return p.protectedFiles;
-                    if (file_name != null && p.file_name != null && file_name.ToUpperInvariant() == p.file_name.ToUpperInvariant()) return p.protectedFiles;
-                }
-            }
-            catch { }
-            return null;
-        }
-
-        bool use_global_user { get { return _f11dc_.use_global_user; } }
-        bool SharedFolderAccess { get { return _f11dc_.shared_folder_access; } }
 
         private List<string> AllLockFilesAccessed = new List<string>();
         private Dictionary<string, bool> AllLockFiles = new Dictionary<string, bool>();
@@ -576,112 +457,6 @@ namespace EvviVan
         #endregion
 
         #region Module Common Functions
-        public FTComponent[] GetCircuitComponents(FTCircuit circ)
-        {
-            try
-            {
-                var proj = _f7d5_(circ);
-                // The parent project's sketch sheet supplies the components when there is one.
-                // Otherwise the circuit's own list is used.
-                return (proj != null && proj.SketchSheet != null) ? proj.SketchSheet.GetCircuitComponents() : circ.GetCircuitComponents();
-            }
-            catch { }
-            return null;
-        }
-
-        public void MarkCircuitComponent(FTComponent comp)
-        {
-            try
-            {
-                MarkCircuitComponent(comp, null, null);
-            }
-            catch { }
-        }
-
-        public void MarkCircuitConnector(FTConnector con)
-        {
-            try
-            {
-                // The owning component is marked first. The connector's highlight is then set, and
-                // Add keeps the component's other identification types.
-                MarkCircuitComponent(con.component);
-                con.GraphProps.SetIdentificationType(FTConnector.ConnectorGraphics.IdentificationTypes.AnimatedHighlighted);
-                con.component.GraphProps.AddIdentificationType(FTComponent.ComponentGraphics.IdentificationTypes.AnimatedHighlighted);
-            }
-            catch { }
-        }
-
-        public void MarkCircuitLine(FTLine line)
-        {
-            try
-            {
-                // A line without a connector is not highlighted.
-                if (line.connector != null)
-                {
-                    MarkCircuitComponent(line.connector.component);
-                    line.GraphProps.SetIdentificationType(FTLine.LineGraphics.IdentificationTypes.AnimatedHighlighted);
-                    line.connector.component.GraphProps.AddIdentificationType(FTComponent.ComponentGraphics.IdentificationTypes.AnimatedHighlighted);
-                }
-            }
-            catch { }
-        }
-
-        public void MarkCircuitComponent(FTComponent comp, FTCircuit _inCircuit, FTComponent insert_comp)
-        {
-            try
-            {
-                // Hidden components are never highlighted.
-                if (comp != null && comp.GraphProps.visible) comp.GraphProps.SetIdentificationType(FTComponent.ComponentGraphics.IdentificationTypes.AnimatedHighlighted);
-
-                bool found = false;
-                foreach (FTProject proj in Projects)
-                {
-                    if (proj != null && proj.SketchSheet != null)
-                    {
-                        foreach (FTCircuit circ in proj.SketchSheet)
-                            if (circ.Components.Contains(comp))
-                            {
-                                // Circuits with subsheets and terminal strips are handed to
-                                // subsheet navigation, which ends the search there.
-                                if (circ.has_subsheets || comp.ObjectType == FTObject.ObjectType.TerminalStrip)
-                                {
-                                    this.NavigateSubsheet(circ, comp, NavigationInPlanDirections.___SYMBOLIC, _inCircuit, insert_comp);
-                                    return;
-                                }
-
-                                bool new_circuit;
-                                // The live circuit is opened and its data refreshed before the
-                                // components are invalidated under the circuit lock.
-                                Create_liveCircuit(circ.file_name, out new_circuit, true, false);
-
-                                UpdateConnectData(circ);
-                                FTCircuit.CopyProjectComponents(circ, proj, _f808_);
-
-                                lock (circ)
-                                {
-                                    if (circ.Components != null)
-                                    {
-                                        foreach (var c in circ.Components) c.GraphProps.Invalidate();
-                                    }
-                                    circ.SetChangedFlag();
-                                }
-                                // The highlight is set again after the refresh. The search stops
-                                // at the first circuit containing the component.
-                                if (comp.GraphProps.visible) comp.GraphProps.SetIdentificationType(FTComponent.ComponentGraphics.IdentificationTypes.AnimatedHighlighted);
-
-                                found = true;
-                                break;
-                            }
-                    }
-                    if (found) break;
-                }
-                // If no project holds the component but the live circuit does, the view is fitted
-                // to the window instead.
-                if (!found && _f11fc_ != null && _f11fc_.liveconn_Circuit != null && _f11fc_.liveconn_Circuit.Components.Contains(comp))
-                    _f11fc_.FitToWindow();
-            }
-            catch { }
-        }
 
         protected override void WndProc(ref Message m)
         {
@@ -711,9 +486,9 @@ namespace EvviVan
                             // current scale and -500 to 0.95 times.
                             if (System.Math.Abs(array[2]) > 20)
                                 if (System.Math.Abs(array[0]) > 20 || System.Math.Abs(array[1]) > 20)
-                                    _f11fc_.Zoom(_f11fc_.zoom * (1 + (double)array[2] / 10000), false, new PointD(array[0] / 10, -array[1] / 10));
+                                    _f11fc_.Zoom(_f11fc_._f28d_() * (1 + (double)array[2] / 10000), false, new PointD(array[0] / 10, -array[1] / 10));
                                 else
-                                    _f11fc_.Zoom(_f11fc_.zoom * (1 + (double)array[2] / 10000), false);
+                                    _f11fc_.Zoom(_f11fc_._f28d_() * (1 + (double)array[2] / 10000), false);
                             else
                                 if (System.Math.Abs(array[0]) > 20 || System.Math.Abs(array[1]) > 20)
                                 _f11fc_.ScrollBy(new _s19_(-array[0] / 10, array[1] / 10));

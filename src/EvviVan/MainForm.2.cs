@@ -291,14 +291,6 @@ namespace EvviVan
 							plist = null;
 						}
 					}
-					if(plist != null)
-					{
-						// Every part is tagged with the catalogue's file name without extension,
-						// so parts from different catalogues can be told apart.
-						string database_name = Path.GetFileNameWithoutExtension(file_name);
-						foreach(var pitem in plist)
-							pitem.database_name = database_name;
-					}
 				}
 			}
 			catch
@@ -739,7 +731,7 @@ namespace EvviVan
 
 		public static void _f1347_(Form form)
 		{
-			form.Icon = SharedResources._f2530_;
+			form.Icon = SharedResources.FormIcon;
 			form.ShowIcon = true;
 			form.ShowInTaskbar = true;
 		}

@@ -271,7 +271,7 @@ namespace EvviVan
                 {
                     ManageDataBase._c98_ database = null;
                     SharedResources._c11f_ t = SharedResources._f2595_(node, Project);
-                    string reportsLabel = (t != null) ? t._f258d_ : null;
+                    string reportsLabel = (t != null) ? t.source_file : null;
                     FTCircuit ref_circ = (_f11fc_ != null) ? _f11fc_._f288_ : null;
                     database = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(_f1307_), new ManageDataBase._c98_.SetLastPathDelegate(_f1308_), new ManageDataBase._c98_.AddCompLibDelegate(_f805_._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(_f805_._f72d_), new ManageDataBase._c98_.GetLibsDelegate(_f805_._f719_), _f10ba_, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, ref_circ, _f11dc_._f114f_, _f805_._f6ca_, _f11dc_._f115d_, _f11dc_._f1172_, _f11dc_._f1171_, _f11dc_._f116f_, _f11dc_._f1170_);
                     _cdf_ dialog = new _cdf_(null, node, Project, _f808_, this, selected_tab, selected_row, _f80c_, this._f11e5_._f11e2_.ToArray(), database);
@@ -403,7 +403,7 @@ namespace EvviVan
                     DesignationFormat designationFormat = circ._f2025_.Clone();
                     ManageDataBase._c98_ database = null;
                     SharedResources._c11f_ t = SharedResources._f2595_(circ, prj);
-                    string reportsLabel = (t != null) ? t._f258d_ : null;
+                    string reportsLabel = (t != null) ? t.source_file : null;
                     database = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(this._f1307_), new ManageDataBase._c98_.SetLastPathDelegate(this._f1308_), new ManageDataBase._c98_.AddCompLibDelegate(_f805_._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(_f805_._f72d_), new ManageDataBase._c98_.GetLibsDelegate(_f805_._f719_), _f10ba_, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, circ, _f11dc_._f114f_, _f805_._f6ca_, _f11dc_._f115d_, _f11dc_._f1172_, _f11dc_._f1171_, _f11dc_._f116f_, _f11dc_._f1170_);
                     double dcOperatingPointResults = circ._f1dc5_;
                     PageDivisionData._f25ca_ oldDivisionMode = circ._f210f_._f25cb_;

@@ -37,7 +37,7 @@ public partial class _c86_ : global::System.Windows.Forms.Form
             c.GraphProps.extent.Height = 10;
 
             // position of component
-            c.GraphProps.origin = comp._f2670_(comp._f2ace_);
+            c.GraphProps.origin = comp._f2670_(comp.origin_anchor);
             c.GraphProps.layer = comp.GraphProps.layer;
             c.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
 
@@ -127,7 +127,7 @@ public partial class _c86_ : global::System.Windows.Forms.Form
                             rem_designation_text.GraphProps.extent.Height = 10;
 
                             // position of component
-                            rem_designation_text.GraphProps.origin = comp._f2670_(comp._f2ace_);
+                            rem_designation_text.GraphProps.origin = comp._f2670_(comp.origin_anchor);
                             rem_designation_text.GraphProps.layer = comp.GraphProps.layer;
                             rem_designation_text.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
 
@@ -353,7 +353,7 @@ public partial class _c86_ : global::System.Windows.Forms.Form
     /// Saves through a progress dialog. Errors inside the save are shown to the user. The dialog is
     /// closed on both paths, and the follow-up steps run after it.
     /// </summary>
-    private void SaveProject(FTProject Project) {
+    internal void SaveProject(FTProject Project) {
 	    try {
             if (Project == null) return;
 
@@ -713,7 +713,7 @@ public partial class _c86_ : global::System.Windows.Forms.Form
                         FTCircuit._f210c_ prev_circ_type = circ._f210d_;
                         OpenCircuitProps(circ, _cdf_._f82c_._e78_);
                         if (circ._f210d_ != prev_circ_type)
-                            _f11fc_._f31d_(circ._f210d_ == 0 ? _c17_._f29f_.Logic : _c17_._f29f_.Fluid, false);
+                            _f11fc_._f31d_(circ._f210d_ == 0 ? _c17_._f29f_._e35_ : _c17_._f29f_._e36_, false);
                     }
                 } catch { }
             } else if (this.ActiveMdiChild == prj_wnd) {
@@ -732,7 +732,7 @@ public partial class _c86_ : global::System.Windows.Forms.Form
                         FTCircuit._f210c_ prev_circ_type = circ._f210d_;
                         OpenCircuitProps(circ, _cdf_._f82c_._e79_);
                         if (circ._f210d_ != prev_circ_type)
-                            _f11fc_._f31d_(circ._f210d_ == 0 ? _c17_._f29f_.Logic : _c17_._f29f_.Fluid, true);
+                            _f11fc_._f31d_(circ._f210d_ == 0 ? _c17_._f29f_._e35_ : _c17_._f29f_._e36_, true);
                     }
                 } catch { }
             } else if (this.ActiveMdiChild == prj_wnd) {

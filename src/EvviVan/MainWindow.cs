@@ -243,8 +243,8 @@ namespace EvviVan
 											// link_conns2 maps each clone back to the original
 											// connector, and link_conns1 maps each original to its
 											// clone.
-											link_conns2[conn._f26ab_] = conn;
-											link_conns1[conn] = conn._f26ab_;
+											link_conns2[(FTConnector)conn._f26ab_] = conn;
+											link_conns1[conn] = (FTConnector)conn._f26ab_;
 										}
 									}
 									circ2.Components = comp_c2;

@@ -67,7 +67,7 @@ namespace EvviVan
 					// SharedResources before each render and taken back afterwards, so the shared
 					// slot is zero between renders.
 					IntPtr PDF = GalriVia.SharedResources.PDF;
-					_f6d9_ = new FormCircuitExportDlg(GalriVia.SharedResources.TransProg("~TitlePleaseWait"));
+					_f6d9_ = new GalriVia._c1ca_(GalriVia.SharedResources.TransProg("~TitlePleaseWait"));
 					_f6d9_.Show(this);
 					_f6d9_.SetValue(0);
 					int val = 0;
@@ -95,7 +95,7 @@ namespace EvviVan
 						{
 							FTCircuit circ = print_item.circ;
 							long view_id = print_item._f2a6_;
-							if (circ._f210d_ == FTCircuit._e12e_._f2cc_)
+							if (circ._f210d_ == FTCircuit._f210c_._ea6_)
 							{
 								int old_circ_exp_layer = circ._f1568_;
 								circ._f1568_ = 0;
@@ -128,7 +128,7 @@ namespace EvviVan
 									FTCircuit._f2216_(circ.Components, circ, Project, dki_db, parts_list_settings, dki_db_file, null);
 									FTCircuit._f222f_(circ.Components, circ, Project, out bool only_change_props, parts_list_settings, null, _f11dc_._f1193_, null);
 									FTCircuit._f743_(circ, Project, _f808_);
-									draw_options.layer_num = circ._f200d_;
+									draw_options._f2889_ = circ._f200d_;
 									rect = circ.GetRealExtent(view_id, draw_options);
 									// Adds a 4-unit margin on each side so edge strokes are not
 									// clipped.
@@ -198,7 +198,7 @@ namespace EvviVan
 												if (is_pdf_export)
 												{
 													GalriVia.SharedResources._f250d_ = true;
-													if (GalriVia.SharedResources._f2515_ == null) GalriVia.SharedResources._f2515_ = new GalriVia.PDFUtil();
+													if (GalriVia.SharedResources._f2515_ == null) GalriVia.SharedResources._f2515_ = new GalriVia._c14b_();
 												}
 												bool has_bl;
 												// Draw returns true while more content remains. Each
@@ -220,13 +220,13 @@ namespace EvviVan
 														_f37e_ = (((double)Dlg.res) / 100) * scale;
 														Dlg.res = old_res;
 													}
-													has_bl = view.Control.Draw(circ.PartsListSettings, circ._f2105_, g, ref _f146e_, ref _f146f_, draw_rect, _f37e_, false);
+													has_bl = view._f2ec_._f20f0_(circ.PartsListSettings, circ._f2105_, g, ref _f146e_, ref _f146f_, draw_rect, _f37e_, false);
 													if (is_pdf_export)
 													{
 														if (GalriVia.SharedResources._f2510_ && GalriVia.SharedResources.PDFObjectRefPages != null && GalriVia.SharedResources._f250e_ != null)
 															GalriVia.SharedResources.PDFObjectRefPages[circ.ID] = GalriVia.SharedResources._f2511_;
 														circ._f208a_();
-														GalriVia.SharedResources._f2515_.xsc = GalriVia.SharedResources._f2515_.ysc = 1;
+														GalriVia.SharedResources._f2515_._f2b6c_ = GalriVia.SharedResources._f2515_.l_scale_y = 1;
 														GalriVia.SharedResources._f2517_ = res;
 														using (Graphics gg = this.CreateGraphics())
 														{
@@ -545,7 +545,7 @@ namespace EvviVan
 			{
 				FTProject Project = _f7d5_(ref_circ);
 				FTComponent comp = ref_circ._f1596_(designation, Project);
-				if (comp == null && Project != null && Project.ToSchema != null && Project.ToSchema._f20a1_(ref_circ))
+				if (comp == null && Project != null && Project._f3290_ != null && Project._f3290_._f20a1_(ref_circ))
 					comp = Project._f1596_(designation, out ref_circ);
 				return comp;
 			}
@@ -559,7 +559,7 @@ namespace EvviVan
 			{
 				FTProject Project = _f7d5_(ref_circ);
 				FTComponent comp = ref_circ._f1597_(designation, Project);
-				if (comp == null && Project != null && Project.ToSchema != null && Project.ToSchema._f20a1_(ref_circ))
+				if (comp == null && Project != null && Project._f3290_ != null && Project._f3290_._f20a1_(ref_circ))
 					comp = Project._f1597_(designation, out ref_circ);
 				return comp;
 			}
@@ -707,7 +707,7 @@ namespace EvviVan
 			// drawn at twice the thickness.
 			double th = Math.Round(_f11dc_._f10f3_ / 6, 2);
 			Color c = Color.FromKnownColor(KnownColor.MenuText);
-			Pen pen = GalriVia.SharedResources._f25be_(c, _f11dc_._f10f3_ * 2);
+			Pen pen = GalriVia.SharedResources.GetPen(c, _f11dc_._f10f3_ * 2);
 			e.Graphics.DrawLine(pen, c1, c2, c3, c2);
 			SolidBrush brush = GalriVia.SharedResources._f25c0_(c);
 			e.Graphics.DrawString(th.ToString(), this.Font, brush, ((ToolStripDropDownButton)sender).ContentRectangle.X, c2 - this.Font.Height / 2);
@@ -728,7 +728,7 @@ namespace EvviVan
 					double th = Math.Round(th0 / 6, 2);
 					int c2 = item.Height / 2;
 					Color c = Color.FromKnownColor(item.Selected ? KnownColor.HighlightText : KnownColor.MenuText);
-					Pen pen = GalriVia.SharedResources._f25be_(c, (float)(th0 * 2));
+					Pen pen = GalriVia.SharedResources.GetPen(c, (float)(th0 * 2));
 					int c1 = (int)(32 * GalriVia.SharedResources.dpi_scale);
 					e.Graphics.DrawLine(pen, c1, c2, item.Width - 4, c2);
 					SolidBrush brush = GalriVia.SharedResources._f25c0_(c);

@@ -16,7 +16,8 @@ namespace EvviVan
 	[SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "prj")]
 	public class ManageCrossReferences : Form
 	{
-		private Form1				form;
+		private _c86_				form;
+		public long _f5d_ { get { return ProjectID; } }
 		private FTProject			prj;
 		private	bool				blockUpdates = false;
 
@@ -35,8 +36,8 @@ namespace EvviVan
 		{
 			get
 			{
-				if (prj != null && prj.view0 != null)
-					return prj.view0.ID;
+				if (prj != null && prj._f3290_ != null)
+					return prj._f3290_.ID;
 				// A value of -1 means no project or view is attached.
 				return -1;
 			}
@@ -53,8 +54,8 @@ namespace EvviVan
 			//Append the document name to the caption, to identify whose project
 			//is being shown in the dialog
 			string	projectName = "";
-			if (prj != null && prj.view0 != null)
-				projectName = prj.view0.text;
+			if (prj != null && prj._f3290_ != null)
+				projectName = prj._f3290_.text;
 			// Trailing dots are dropped before the name is added, so "Manage cross references..."
 			// with project "Project1" becomes "Manage cross references: Project1".
 			this.Text = this.Text.TrimEnd(".".ToCharArray()) + ": " + projectName;
@@ -62,7 +63,7 @@ namespace EvviVan
 			SharedResources.TransProg(this.dataGridView1.Columns);
 		}
 
-		public ManageCrossReferences(FTProject project, Form1 parent_wnd)
+		public ManageCrossReferences(FTProject project, _c86_ parent_wnd)
 		{
 			this.InitializeComponent();
 			SharedResources.ReplaceHelpButton(this, this.ButtonHelp, this.buttonHelp_Closing);
@@ -74,7 +75,7 @@ namespace EvviVan
 			this.prj	= project;
 
 			//keep track
-			this.form.PopupDialogList.Add(this);
+			this.form._f10eb_.Add(this);
 		}
 
 		/// <summary>This method determines the cross reference labels used in the document and the circuits that contain them.</summary>
@@ -87,34 +88,34 @@ namespace EvviVan
 			try
 			{
 				Dictionary<string,List<FTCircuit>>	result = new Dictionary<string,List<FTCircuit>>();
-				if (this.prj != null && this.prj.view0 != null)
+				if (this.prj != null && this.prj._f3290_ != null)
 				{
 					//lock to avoid updates before populating the set
-					foreach (FTCircuit circuit in this.prj.view0)
+					foreach (FTCircuit circuit in this.prj._f3290_)
 					{
 						// Every circuit of the view is locked, not only those with labels, before
 						// any of them is read.
-						circuit.EnterLock();
+						circuit._f2158_();
 						if (!containingCircuitList.Contains(circuit))
 							containingCircuitList.Add(circuit);
 					}
 
-					foreach (FTCircuit circuit in this.prj.view0)
+					foreach (FTCircuit circuit in this.prj._f3290_)
 					{
 						lock (circuit)
 						{
-							FTComponent[] comps = circuit.GetComponents();
+							FTComponent[] comps = circuit._f11f2_();
 							if (comps != null && comps.Length > 0)
 							{
 								foreach (FTComponent comp in comps)
-									if (!string.IsNullOrEmpty(comp.CrossReferenceLabel))
+									if (!string.IsNullOrEmpty(comp._f26c8_))
 									{
 										//store values
-										if (!result.ContainsKey(comp.CrossReferenceLabel))
-											result.Add(comp.CrossReferenceLabel, new List<FTCircuit>(1));
+										if (!result.ContainsKey(comp._f26c8_))
+											result.Add(comp._f26c8_, new List<FTCircuit>(1));
 										// Each circuit is listed once per label, however many of
 										// its components carry it.
-										List<FTCircuit>	refs = result[comp.CrossReferenceLabel];
+										List<FTCircuit>	refs = result[comp._f26c8_];
 										if (!refs.Contains(circuit))
 											refs.Add(circuit);
 									}
@@ -170,7 +171,7 @@ namespace EvviVan
 				{
 					//unlock circuits
 					foreach (FTCircuit circuit in lockedCircs)
-						circuit.LeaveLock();
+						circuit._f215a_();
 
 					this.dataGridView1.Rows.Clear();
 					return;
@@ -260,7 +261,7 @@ namespace EvviVan
 				
 				//unlock circuits
 				foreach (FTCircuit circuit in lockedCircs)
-					circuit.LeaveLock();
+					circuit._f215a_();
 
 				//Sort by reference label
 				this.dataGridView1.Sort(this.dataGridView1.Columns[0], ListSortDirection.Ascending);
@@ -284,7 +285,7 @@ namespace EvviVan
 
 		private void ManageCrossReferences_Closed(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{
-			this.form.PopupDialogList.Remove(this);
+			this.form._f10eb_.Remove(this);
 		}
 
 		private void ButtonCancel_Click(object sender, System.EventArgs e)
@@ -323,16 +324,16 @@ namespace EvviVan
                             FTCircuit[] circuits = (FTCircuit[])row.Cells[1].Tag;
                             foreach (FTCircuit circuit in circuits)
                             {
-                                circuit.EnterLock();
+                                circuit._f2158_();
                                 if (!lockedCircs.Contains(circuit))
                                     lockedCircs.Add(circuit);
 
                                 //ask user
-                                FTComponent[] oldComps = circuit.GetComponents(newReference);
+                                FTComponent[] oldComps = circuit._f11f2_(newReference);
                                 // These are the components that already carry the edited text; if
                                 // this page has any, the user is asked before the labels are
                                 // merged.
-                                FTComponent[] comps = circuit.GetComponents(oldReference);
+                                FTComponent[] comps = circuit._f11f2_(oldReference);
 
                                 string message = SharedResources.TransProg("~MessageCrossReferenceWarningDuplicatedLabels").Replace("#Label#", Environment.NewLine + oldReference + Environment.NewLine).Replace("#Circuit#", Environment.NewLine + circuit.description + Environment.NewLine);
                                 // Each run of line breaks and the whitespace after it becomes one
@@ -355,12 +356,12 @@ namespace EvviVan
                                         // exactly one ActionFinished or CancelAction.
                                         if (!changedCircuits.Contains(circuit))
                                         {
-                                            circuit.StartAction();
+                                            circuit._f21be_();
                                             changedCircuits.Add(circuit);
                                         }
                                         foreach (FTComponent comp in oldComps)
                                         {
-                                            comp.CrossReferenceLabel = oldReference;
+                                            comp._f26c8_ = oldReference;
                                             comp.changed = true;
                                         }
                                     }
@@ -377,9 +378,9 @@ namespace EvviVan
                 foreach (FTCircuit circuit in changedCircuits)
                 {
                     if (cancel)
-                        circuit.CancelAction();
+                        circuit._f21f4_();
                     else
-                        circuit.ActionFinished("~ActionEditProperties", true);
+                        circuit._f21f2_("~ActionEditProperties", true);
                     circuit.SetChangedFlag();
                 }
 			}
@@ -389,7 +390,7 @@ namespace EvviVan
 
 			//unlock circuits
 			foreach (FTCircuit circuit in lockedCircs)
-				circuit.LeaveLock();
+				circuit._f215a_();
 
 			this.FillListControl();
             // The project is flagged changed after every apply, whether or not a label was
@@ -433,12 +434,12 @@ namespace EvviVan
 								this.FillListControl();
 
 								//find components with matching name
-								FTComponent[] comps = circuit.GetComponents(targetReferenceLabel);
+								FTComponent[] comps = circuit._f11f2_(targetReferenceLabel);
 								if (comps != null && comps.Length > 0)
 								{
 									//select and scroll into view
 									foreach (FTComponent comp in comps)
-										this.form.SelectAndScrollComponentIntoView(comp);
+										this.form._f11f3_(comp);
                                     return;
                                 }
                             }
@@ -477,7 +478,7 @@ namespace EvviVan
 								try
 								{
 									string reference = (string)cell0.Tag;
-									FTComponent[] comps = circuit.GetComponents(reference);
+									FTComponent[] comps = circuit._f11f2_(reference);
 									if (comps != null && comps.Length > 0)
 									{
 										foreach (FTComponent comp in comps)
@@ -495,10 +496,10 @@ namespace EvviVan
 				{
 					// Only circuits touched by the current selection are cleared, and other pages
 					// keep their selection.
-					circuit.EnterLock();
-					circuit.DeselectAll();
+					circuit._f2158_();
+					circuit._f3fb_();
 					foreach (FTComponent comp in circuit.Components)
-						comp.GraphProps.Deselect();
+						comp.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
 				}
 				
 				//select new comps
@@ -507,7 +508,7 @@ namespace EvviVan
 
 				foreach (FTCircuit circuit in selectedCircuits)
 				{
-					circuit.LeaveLock();
+					circuit._f215a_();
 					circuit.SetChangedFlag();
 					this.form.InvalidateAllViews(circuit, false);
 				}

@@ -11,7 +11,8 @@ namespace EvviVan {
     /// stay in the grid until Apply writes them back.
     /// </summary>
     public class ManageTerminalStrips : System.Windows.Forms.Form {
-        MainForm mainForm;
+        _c86_ mainForm;
+        public long _f5d_ { get { return CircuitID; } }
         bool cableMode = false;
         GalriVia.FTProject prj = null;
         GalriVia.FTCircuit circ = null;
@@ -24,8 +25,8 @@ namespace EvviVan {
         public long CircuitID {
           get {
             if(circ != null) { return cableMode ? -circ.ID : circ.ID; }
-            else if(prj != null && prj.Schematic != null) 
-              { return cableMode ? -prj.Schematic.ID : prj.Schematic.ID; }
+            else if(prj != null && prj._f3290_ != null) 
+              { return cableMode ? -prj._f3290_.ID : prj._f3290_.ID; }
             else return 0;
           }
         }
@@ -35,8 +36,8 @@ namespace EvviVan {
                 #region Initialization
                 private void TranslateControls() {
                     string ssFileName = "";                    
-                    if(circ != null) ssFileName = circ.Title;
-                    else if(prj != null && prj.Schematic != null) ssFileName = prj.Schematic.text;
+                    if(circ != null) ssFileName = circ._f2105_;
+                    else if(prj != null && prj._f3290_ != null) ssFileName = prj._f3290_.text;
                     // Change form title and text of "New" button
                     if(cableMode) {
                         this.Text = "~MenuItemManageCables";
@@ -51,7 +52,7 @@ namespace EvviVan {
                   GalriVia.SharedResources.TransProg(dataGridView1.Columns);
                 }
 
-        public ManageTerminalStrips(GalriVia.FTCircuit ref_circ, GalriVia.FTProject project, MainForm parent_wnd, bool cable_mode) {
+        public ManageTerminalStrips(GalriVia.FTCircuit ref_circ, GalriVia.FTProject project, _c86_ parent_wnd, bool cable_mode) {
           InitializeComponent();
           cableMode = cable_mode;
           // circ and prj are still null here, so the title has no file name until Activated calls
@@ -63,7 +64,7 @@ namespace EvviVan {
           circ = ref_circ;
           if(cableMode) compTypeSearched = GalriVia.FTObject.ObjectType.Cable;
           // Registered for drag and drop from the main form; removed again in FormClosed.
-          mainForm.ExternalDndForms.Add(this);
+          mainForm._f10eb_.Add(this);
         }
                 #endregion Initialization
 
@@ -77,23 +78,23 @@ namespace EvviVan {
                 private Hashtable GetTerminalStrips(out List<GalriVia.FTCircuit> openCircs) {
                     openCircs = new List<GalriVia.FTCircuit>();
                     Hashtable termstrips = new Hashtable();
-                    if(prj != null && prj.Schematic != null) {
+                    if(prj != null && prj._f3290_ != null) {
                         // All circuits are loaded in a first pass, before any components are read
                         // in the second.
-                        foreach(GalriVia.FTCircuit cin in prj.Schematic) {
+                        foreach(GalriVia.FTCircuit cin in prj._f3290_) {
                             if(!cin.Deleted) {
                                 cin.EnsureLoaded();
                                 if(!openCircs.Contains(cin)) openCircs.Add(cin);
                             }
                         }
-                        foreach(GalriVia.FTCircuit cin in prj.Schematic) {
+                        foreach(GalriVia.FTCircuit cin in prj._f3290_) {
                             if(!cin.Deleted) {
                                 // The circuit is locked while its component list is enumerated.
                                 lock (cin) {
                                     foreach(GalriVia.FTComponent comp in cin.Components) {
                                         // ContainsKey guards Hashtable.Add, which throws on a
                                         // duplicate key.
-                                        if(comp.ComponentType == compTypeSearched 
+                                        if(comp._f26ad_ == compTypeSearched 
                                             && !termstrips.ContainsKey(comp)) termstrips.Add(comp, cin);
                                     }
                                 }
@@ -104,7 +105,7 @@ namespace EvviVan {
                         openCircs.Add(circ);
                         lock (circ) {
                             foreach(GalriVia.FTComponent comp in circ.Components) {
-                                if(comp.ComponentType == compTypeSearched 
+                                if(comp._f26ad_ == compTypeSearched 
                                     && !termstrips.ContainsKey(comp)) termstrips.Add(comp, circ);
                             }
                         }
@@ -144,24 +145,24 @@ namespace EvviVan {
                                 tbox.Tag = compTerm.ID;
                                 DataGridViewComboBoxCell cmb = new DataGridViewComboBoxCell();
                                 List<GalriVia.FTCircuit> SortedCircList = new List<GalriVia.FTCircuit>();
-                                if(prj != null && prj.Schematic != null) {
-                                    foreach(GalriVia.FTCircuit cc in prj.Schematic) {
+                                if(prj != null && prj._f3290_ != null) {
+                                    foreach(GalriVia.FTCircuit cc in prj._f3290_) {
                                         if(!cc.Deleted) {
-                                            cmb.Items.Add(cc.Title);
+                                            cmb.Items.Add(cc._f2105_);
                                             SortedCircList.Add(cc);
                                         }
                                     }
                                     // The containing circuit is not deleted, so its title is among
                                     // the combo items just added.
-                                    cmb.Value = tsCirc.Title;
+                                    cmb.Value = tsCirc._f2105_;
                                     cmb.ToolTipText = tsCirc.file_name;
                                     // The containing circuit goes first so element 0 of the tag
                                     // list always holds the row's current circuit.
                                     SortedCircList.Remove(tsCirc);
                                     SortedCircList.Insert(0, tsCirc);
                                 } else if(circ != null) {
-                                    cmb.Items.Add(circ.Title);
-                                    cmb.Value = circ.Title;
+                                    cmb.Items.Add(circ._f2105_);
+                                    cmb.Value = circ._f2105_;
                                     cmb.ToolTipText = circ.file_name;
                                     SortedCircList.Add(circ);
                                 }
@@ -214,30 +215,30 @@ namespace EvviVan {
                       if(cell is DataGridViewComboBoxCell && cell.Tag is List<GalriVia.FTCircuit>) {
                         List<GalriVia.FTCircuit> SortedCircList = (List<GalriVia.FTCircuit>)cell.Tag;
                         foreach(GalriVia.FTCircuit cc in (List<GalriVia.FTCircuit>)cell.Tag) {
-                          if(cc.Title == (string)cell.Value) {
+                          if(cc._f2105_ == (string)cell.Value) {
                             cell.ToolTipText = cc.file_name;
                             if(dataGridView1.Rows[e.RowIndex].Cells[0].Tag is long) {
                               long ObjID = (long)dataGridView1.Rows[e.RowIndex].Cells[0].Tag;
                               if(dataGridView1.Rows[e.RowIndex].Tag is GalriVia.FTCircuit) {
                                 GalriVia.FTCircuit srcCirc = (GalriVia.FTCircuit)dataGridView1.Rows[e.RowIndex].Tag;
-                                GalriVia.FTComponent comp = srcCirc.FromID(ObjID);
-                                if(comp != null && comp.TermIdent.InitOk) {
+                                GalriVia.FTComponent comp = srcCirc._f3e2_(ObjID);
+                                if(comp != null && comp._f2a6e_._f2a67_) {
                                   GalriVia.FTComponent comp_clone = comp.Clone(true, true, true);
                                   comp_clone.designation = (string)dataGridView1.Rows[e.RowIndex].Cells[0].Value;
                                   try {
-                                    comp_clone.TermIdent.InitOk = false;
+                                    comp_clone._f2a6e_._f2a67_ = false;
                                     GalriVia.FTCircuit cable = SortedCircList[0];
-                                    GalriVia.FTComponent.TermStripIdentificatorParams term_ident_cls_prm = 
-                                      GalriVia.FTComponent.TermStripIdentificatorParams.InitFromString(
-                                        comp_clone.designation, prj, cable, comp_clone.TermIdent, false);
+                                    GalriVia.FTComponent._c137_ term_ident_cls_prm = 
+                                      GalriVia.FTComponent._c137_._f2a69_(
+                                        comp_clone.designation, prj, cable, comp_clone._f2a6e_, false);
                                     if(term_ident_cls_prm != null) {
-                                      comp_clone.TermIdent = term_ident_cls_prm;
-                                      comp_clone.TermIdent.InitOk = true;
-                                      GalriVia.DesignationFormat df = cc.GetFormat(prj);
-                                      string ls_loc = cc.GetLocFormatString(prj);
-                                      string ls_here = cc.GetHereFormatString(prj);
-                                      string ls_circ = cc.GetCircFormatString(prj);
-                                      dataGridView1.Rows[e.RowIndex].Cells[0].Value = comp_clone.GetTerminalString(df, ls_loc, ls_here, ls_circ);
+                                      comp_clone._f2a6e_ = term_ident_cls_prm;
+                                      comp_clone._f2a6e_._f2a67_ = true;
+                                      GalriVia.DesignationFormat df = cc._f2126_(prj);
+                                      string ls_loc = cc._f212e_(prj);
+                                      string ls_here = cc._f212c_(prj);
+                                      string ls_circ = cc._f212d_(prj);
+                                      dataGridView1.Rows[e.RowIndex].Cells[0].Value = comp_clone._f2a75_(df, ls_here, ls_circ, ls_loc);
                                     }
                                   } catch {
                                   }
@@ -256,7 +257,7 @@ namespace EvviVan {
                         long ObjID = (long)dataGridView1.Rows[e.RowIndex].Cells[0].Tag;
                         if(dataGridView1.Rows[e.RowIndex].Tag is GalriVia.FTCircuit) {                        
                           GalriVia.FTCircuit srcCirc = (GalriVia.FTCircuit)dataGridView1.Rows[e.RowIndex].Tag;                                        
-                          GalriVia.FTComponent comp = srcCirc.FromID(ObjID);
+                          GalriVia.FTComponent comp = srcCirc._f3e2_(ObjID);
                           if(comp != null) {
                             string ssNewDescr = (string)cell.Value;
                             for(int i = 0; i < dataGridView1.Rows.Count; i++) {
@@ -281,26 +282,26 @@ namespace EvviVan {
                               comp_clone.designation = ssNewDescr;
                               // The designation is re-parsed only when the existing identification
                               // was valid.
-                              if(comp_clone.TermIdent.InitOk && ssNewDescr != null) {
+                              if(comp_clone._f2a6e_._f2a67_ && ssNewDescr != null) {
                                 try {
-                                  comp_clone.TermIdent.InitOk = false;
-                                  GalriVia.FTComponent.TermStripIdentificatorParams term_ident_cls_prm = 
-                                    GalriVia.FTComponent.TermStripIdentificatorParams.InitFromString(
-                                      ssNewDescr, prj, srcCirc, comp_clone.TermIdent, false);
+                                  comp_clone._f2a6e_._f2a67_ = false;
+                                  GalriVia.FTComponent._c137_ term_ident_cls_prm = 
+                                    GalriVia.FTComponent._c137_._f2a69_(
+                                      ssNewDescr, prj, srcCirc, comp_clone._f2a6e_, false);
                                   if(term_ident_cls_prm != null) {
-                                    comp_clone.TermIdent = term_ident_cls_prm;
-                                    comp_clone.TermIdent.InitOk = true;
+                                    comp_clone._f2a6e_ = term_ident_cls_prm;
+                                    comp_clone._f2a6e_._f2a67_ = true;
                                   }
                                   // Parsing failed, so the user picks the strip via
                                   // SelectCableForm. Cancelling restores the old designation and
                                   // marks the identification valid again.
-                                  if(!comp_clone.TermIdent.InitOk) {
-                                    PartsListCtrl.SelectCableForm wnd_sel = new PartsListCtrl.SelectCableForm(comp_clone, 
-                                      srcCirc, prj, mainForm.CompStdFolderPath);
+                                  if(!comp_clone._f2a6e_._f2a67_) {
+                                    PartsListCtrl._c204_ wnd_sel = new PartsListCtrl._c204_(comp_clone, 
+                                      srcCirc, prj, mainForm._f10ad_);
                                     insideEditTermStrips = true;
                                     DialogResult res = wnd_sel.ShowDialog();
                                     if(res != DialogResult.OK) {
-                                      comp_clone.TermIdent.InitOk = true;
+                                      comp_clone._f2a6e_._f2a67_ = true;
                                       comp_clone.designation = OldDes;
                                     }
                                     insideEditTermStrips = false;
@@ -309,13 +310,13 @@ namespace EvviVan {
                                 catch {
                                 }
                               }
-                              GalriVia.DesignationFormat df = srcCirc.GetFormat(prj);
-                              string ls_loc = srcCirc.GetLocFormatString(prj);
-                              string ls_here = srcCirc.GetHereFormatString(prj);
-                              string ls_circ = srcCirc.GetCircFormatString(prj);
+                              GalriVia.DesignationFormat df = srcCirc._f2126_(prj);
+                              string ls_loc = srcCirc._f212e_(prj);
+                              string ls_here = srcCirc._f212c_(prj);
+                              string ls_circ = srcCirc._f212d_(prj);
                               // Only the grid cell is updated here; the component itself changes
                               // only on Apply.
-                              cell.Value = comp_clone.GetTerminalString(df, ls_loc, ls_here, ls_circ);
+                              cell.Value = comp_clone._f2a75_(df, ls_here, ls_circ, ls_loc);
                             }
                           }
                         }
@@ -354,7 +355,7 @@ namespace EvviVan {
                             if(cell is DataGridViewTextBoxCell && cell.Tag is long && drow.Tag is GalriVia.FTCircuit) {
                                 long ObjID = (long)cell.Tag;
                                 GalriVia.FTCircuit srcCirc = (GalriVia.FTCircuit)drow.Tag;                                
-                                GalriVia.FTComponent comp = srcCirc.FromID(ObjID);
+                                GalriVia.FTComponent comp = srcCirc._f3e2_(ObjID);
                                 if(comp != null) {
                                     // Rows still in the grid are taken out of the set here;
                                     // whatever is left afterwards had its row deleted and is
@@ -375,13 +376,13 @@ namespace EvviVan {
                                         dictCirc.Add(srcCirc.ID, s_val);
                                         if(!changed_circs.Contains(srcCirc)) {
                                             changed_circs.Add(srcCirc, true);
-                                            srcCirc.registerInCircuitChangedList(true);
+                                            srcCirc._f21be_();
                                         }                                        
                                         comp.designation = s_val;
                                     }
                                     if(cellCtrSrc is DataGridViewComboBoxCell && cellCtrSrc.Tag is List<GalriVia.FTCircuit>) {
                                         foreach(GalriVia.FTCircuit cabl in (List<GalriVia.FTCircuit>)cellCtrSrc.Tag) {
-                                            if(cabl.Title == (string)cellCtrSrc.Value) {
+                                            if(cabl._f2105_ == (string)cellCtrSrc.Value) {
                                                 // Moving to another circuit removes the component
                                                 // from its source and adds a clone to the target.
                                                 // comp is reassigned so the identification below is
@@ -390,31 +391,31 @@ namespace EvviVan {
                                                     if(srcCirc.Components.Contains(comp)) {
                                                         if(!changed_circs.Contains(srcCirc)) {
                                                             changed_circs.Add(srcCirc, true);
-                                                            srcCirc.registerInCircuitChangedList(true);
+                                                            srcCirc._f21be_();
                                                         }
                                                         srcCirc.Components.Remove(comp);
                                                     }
                                                     if(!changed_circs.Contains(cabl)) {
                                                         changed_circs.Add(cabl, true);
-                                                        cabl.registerInCircuitChangedList(true);
+                                                        cabl._f21be_();
                                                     }
                                                     GalriVia.FTComponent compClone = comp.Clone(true, true, true);
                                                     comp = compClone;
                                                     cabl.Components.Add(comp);
                                                 }
-                                                if(comp.TermIdent.InitOk) {
+                                                if(comp._f2a6e_._f2a67_) {
                                                     try {
                                                         // InitOk is cleared before parsing and only set
                                                         // again on success. If InitFromString returns null
                                                         // or throws, the component is left marked as not
                                                         // initialised.
-                                                        comp.TermIdent.InitOk = false;
-                                                        GalriVia.FTComponent.TermStripIdentificatorParams term_ident_cls_prm = 
-                                                          GalriVia.FTComponent.TermStripIdentificatorParams.InitFromString(
-                                                            comp.designation, prj, cabl, comp.TermIdent, false);
+                                                        comp._f2a6e_._f2a67_ = false;
+                                                        GalriVia.FTComponent._c137_ term_ident_cls_prm = 
+                                                          GalriVia.FTComponent._c137_._f2a69_(
+                                                            comp.designation, prj, cabl, comp._f2a6e_, false);
                                                         if(term_ident_cls_prm != null) {
-                                                            comp.TermIdent = term_ident_cls_prm;
-                                                            comp.TermIdent.InitOk = true;
+                                                            comp._f2a6e_ = term_ident_cls_prm;
+                                                            comp._f2a6e_._f2a67_ = true;
                                                         }
                                                     } catch {
                                                     }
@@ -432,7 +433,7 @@ namespace EvviVan {
                             if(srcCirc != null) {
                                 if(!changed_circs.Contains(srcCirc)) {
                                     changed_circs.Add(srcCirc, true);
-                                    srcCirc.registerInCircuitChangedList(true);
+                                    srcCirc._f21be_();
                                 }
                                 srcCirc.Components.Remove(compremaning);
                             }
@@ -442,65 +443,65 @@ namespace EvviVan {
                             Dictionary<long, bool> dictTermStrips = new Dictionary<long, bool>();
                             foreach(GalriVia.FTCircuit cc in openCircs) {
                                 foreach(GalriVia.FTComponent comp in cc.Components) {
-                                    if(comp.ComponentType == GalriVia.FTObject.ObjectType.Terminal) {
-                                        if(comp.Terminal != null && comp.Terminal.Src != null) {
-                                            if(!dictTrans.ContainsKey(comp.Terminal.Src)) continue;
+                                    if(comp._f26ad_ == GalriVia.FTObject.ObjectType.Terminal) {
+                                        if(comp.Terminal != null && comp.Terminal._f2a81_ != null) {
+                                            if(!dictTrans.ContainsKey(comp.Terminal._f2a81_)) continue;
                                             // Remembered by component ID so the next pass can
                                             // detach this terminal from every strip that lists it.
                                             dictTermStrips[comp.ID] = true;
                                             if(!changed_circs.Contains(cc)) {
                                                 changed_circs.Add(cc, true);
-                                                cc.registerInCircuitChangedList(true);
+                                                cc._f21be_();
                                             }
-                                            Dictionary<long, string> dictTransCir = dictTrans[comp.Terminal.Src];
+                                            Dictionary<long, string> dictTransCir = dictTrans[comp.Terminal._f2a81_];
                                             // A terminal follows the rename made in its own
                                             // circuit. If its circuit still holds a strip with the
                                             // old name, it keeps pointing there. Otherwise it
                                             // takes the first new name enumerated from any
                                             // circuit.
-                                            if(dictTransCir.ContainsKey(cc.ID)) comp.Terminal.Src = dictTransCir[cc.ID];
-                                            else if(cc.GetTerm(comp.Terminal.Src, null) != null) continue;//ignore elements of this circuit
+                                            if(dictTransCir.ContainsKey(cc.ID)) comp.Terminal._f2a81_ = dictTransCir[cc.ID];
+                                            else if(cc._f1596_(comp.Terminal._f2a81_, null) != null) continue;//ignore elements of this circuit
                                             else foreach(string newTerminalAssignment in dictTransCir.Values) {
-                                                comp.Terminal.Src = newTerminalAssignment;
+                                                comp.Terminal._f2a81_ = newTerminalAssignment;
                                                 break;
                                             }
                                         }
-                                    } else if(comp.ComponentType == GalriVia.FTObject.ObjectType.Table &&
-                                      comp.GraphProps.text_box != null && comp.GraphProps.text_box.IsColTable &&  
-                                      dictTrans.ContainsKey(comp.GraphProps.text_box.TerminalAssignmentDiagram.Src)) {
+                                    } else if(comp._f26ad_ == GalriVia.FTObject.ObjectType.Table &&
+                                      comp.GraphProps.text_box != null && comp.GraphProps.text_box._f2777_ &&  
+                                      dictTrans.ContainsKey(comp.GraphProps.text_box.TerminalAssignmentDiagram._f65a_)) {
                                         if(!changed_circs.Contains(cc)) {
                                             changed_circs.Add(cc, true);
-                                            cc.registerInCircuitChangedList(true);
+                                            cc._f21be_();
                                         }                                        
-                                        Dictionary<long, string> dictTransCir = dictTrans[comp.GraphProps.text_box.TerminalAssignmentDiagram.Src];
-                                        if(dictTransCir.ContainsKey(cc.ID)) comp.GraphProps.text_box.TerminalAssignmentDiagram.Src = dictTransCir[cc.ID];
+                                        Dictionary<long, string> dictTransCir = dictTrans[comp.GraphProps.text_box.TerminalAssignmentDiagram._f65a_];
+                                        if(dictTransCir.ContainsKey(cc.ID)) comp.GraphProps.text_box.TerminalAssignmentDiagram._f65a_ = dictTransCir[cc.ID];
                                         else foreach(string newTablAssignment in dictTransCir.Values) {
-                                            comp.GraphProps.text_box.TerminalAssignmentDiagram.Src = newTablAssignment;
+                                            comp.GraphProps.text_box.TerminalAssignmentDiagram._f65a_ = newTablAssignment;
                                             break;
                                         }
                                     }
                                 }
                             }
                             foreach(GalriVia.FTCircuit cc in openCircs) {
-                                foreach(GalriVia.FTComponent comp in cc.Components) if(comp.ComponentType == GalriVia.FTObject.ObjectType.TerminalStrip
+                                foreach(GalriVia.FTComponent comp in cc.Components) if(comp._f26ad_ == GalriVia.FTObject.ObjectType.TerminalStrip
                                   && comp.TerminalStrip != null && comp.TerminalStrip.terminals != null) {
                                   int trmIdx = 0;
                                   // trmIdx is incremented before use, so positions are 1-based:
                                   // the first detached terminal gets "1".
-                                  foreach(GalriVia.FTComponent.TerminalStripData.Terminal ts in comp.TerminalStrip.terminals) {
+                                  foreach(GalriVia.FTComponent._c13b_._c13c_ ts in comp.TerminalStrip.terminals) {
                                     trmIdx++;
-                                    if(dictTermStrips.ContainsKey(ts.termComponent)) {
+                                    if(dictTermStrips.ContainsKey(ts._f7c_)) {
                                       if(!changed_circs.Contains(cc)) {
                                           changed_circs.Add(cc, true);
-                                          cc.registerInCircuitChangedList(true);
+                                          cc._f21be_();
                                       }                                        
                                       // Detached entries lose their terminal link and
                                       // identification and keep only their slot number as the
                                       // position text.
-                                      ts.termComponent = 0;
-                                      ts.claim = true;
-                                      ts.tsIdent = null;
-                                      ts.strPosAndConnPin = trmIdx.ToString();
+                                      ts._f7c_ = 0;
+                                      ts._f2a87_ = true;
+                                      ts._f95_ = null;
+                                      ts._f2a86_ = trmIdx.ToString();
                                       comp.changed = true;
                                     }
                                   }
@@ -509,7 +510,7 @@ namespace EvviVan {
                         }
                         // One undo record per changed circuit, written only after all passes have
                         // finished.
-                        foreach(GalriVia.FTCircuit mod_circ in changed_circs.Keys) mod_circ.SaveUndoRecord(cableMode ? 
+                        foreach(GalriVia.FTCircuit mod_circ in changed_circs.Keys) mod_circ._f21f2_(cableMode ? 
                             "~ActionEditCable" : "~ActionEditTerminalStrip", true);
                     } catch {
                     }
@@ -545,7 +546,7 @@ namespace EvviVan {
                           found_id = obj_id;
                         } catch {
                         }
-                        if(found_circ != null && found_id > 0) mainForm.ShowTool(found_circ, found_circ.FromID(found_id));
+                        if(found_circ != null && found_id > 0) mainForm._f4ed_(found_circ, found_circ._f3e2_(found_id));
                       }
                     }
                   } catch {
@@ -559,7 +560,7 @@ namespace EvviVan {
 
                 private void ManageTermForm_FormClosed(object sender, FormClosedEventArgs e)
                 {
-                  mainForm.ExternalDndForms.Remove(this);
+                  mainForm._f10eb_.Remove(this);
                 }
 
                 private void ToolStripDeleteButton_Click(object sender, System.EventArgs e)
@@ -591,8 +592,8 @@ namespace EvviVan {
                   ApplyButton_Click(sender, e);
                   GalriVia.FTCircuit insCirc = circ;
                   if(prj != null && circ == null) insCirc = circ;
-                  if(cableMode) mainForm.insertNewCable(this, insCirc);
-                  else mainForm.insertNewTermStrip(this, insCirc);
+                  if(cableMode) mainForm._f1607_(this, insCirc);
+                  else mainForm._f1603_(this, insCirc);
                   FillExpNodesTable();
                 }
 

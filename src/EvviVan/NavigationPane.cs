@@ -15,6 +15,7 @@ namespace EvviVan {
 		private _c86_ mainForm;
 		private Bitmap overviewBitmap;
 		public bool NeedsRedraw = true;
+		public bool _f1857_ { get { return NeedsRedraw; } set { NeedsRedraw = value; } }
 		private double offsetX, offsetY, scale;
 		private Rectangle viewRect;
 		private Point dragStart, dragEnd;

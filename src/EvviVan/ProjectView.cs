@@ -377,89 +377,88 @@ namespace EvviVan
 			try {
 				// Acts only when exactly one connector is selected, and only for pneumatic or
 				// hydraulic media.
-				List<FTConnector> connectors = _f288_.GetSelectedConnectors(1);
+				List<FTConnector> connectors = _f288_._f24b1_(1);
 				if (connectors != null && connectors.Count == 1) {
 					FTConnector connector = connectors[0];
-					if (connector.Medium == FTObject.MediumType.Pneumatic || connector.Medium == FTObject.MediumType.Hydraulic) {
-						FTConnector.TerminatorType type = FTConnector.TerminatorType.None;
-						if (sender == TerminatorB) type = FTConnector.TerminatorType.Plug;
-						else if (sender == TerminatorS0) type = FTConnector.TerminatorType.Open;
-						else if (sender == TerminatorS1) type = FTConnector.TerminatorType.Exhaust;
-						else if (sender == TerminatorS2) type = FTConnector.TerminatorType.Silencer;
-						else if (sender == TerminatorS3) type = FTConnector.TerminatorType.Accumulator;
-						else if (sender == TerminatorS4) type = FTConnector.TerminatorType.Tank;
+					if (connector._f1d51_ == FTObject._c297_.Pneumatic || connector._f1d51_ == FTObject._c297_.Hydraulic) {
+						FTConnector._f2b03_ type = FTConnector._f2b03_.None;
+						if (sender == TerminatorB) type = FTConnector._f2b03_._e18f_;
+						else if (sender == TerminatorS0) type = FTConnector._f2b03_._e194_;
+						else if (sender == TerminatorS1) type = FTConnector._f2b03_._e191_;
+						else if (sender == TerminatorS2) type = FTConnector._f2b03_.Silencer;
+						else if (sender == TerminatorS3) type = FTConnector._f2b03_._e192_;
+						else if (sender == TerminatorS4) type = FTConnector._f2b03_._e193_;
 
 						// The new terminator is built and set before the old one is looked up, so
 						// the comparison below can decide whether anything really changed.
-						FTComponent terminator = FTCircuit.CreateTerminator(1, type, connector.Medium, _f288_.Norm, false);
-						connector.SetTerminatorComponent(terminator, _f288_.Components);
+						FTComponent terminator = FTCircuit._f2494_(1, type, connector._f1d51_, _f288_._f1dc5_, false);
+						connector._f2b0c_(terminator, _f288_.Components);
 						FTConnector.Pos pos = connector._f2b1f_();
-						FTComponent oldTerminator = connector.FindTerminatorComponent(_f288_.Components);
+						FTComponent oldTerminator = connector._f2b14_(_f288_.Components);
 
 						bool changed = true;
 						// Nothing is done when there is no old terminator, "none" was chosen, and
 						// the end is not marked terminated. Choosing an identical terminator is
 						// also no change, which leaves the undo history untouched.
-						if (oldTerminator == null && type == FTConnector.TerminatorType.None && !connector.IsTerminated) changed = false;
-						if (oldTerminator != null && FTCompare.IsSameComponent(terminator, oldTerminator)) changed = false;
+						if (oldTerminator == null && type == FTConnector._f2b03_.None && !connector._f2b05_) changed = false;
+						if (oldTerminator != null && FTCompare._f2fd2_(terminator, oldTerminator)) changed = false;
 
 						if (changed) {
 							_f288_._f2158_();
 							_f288_.SetChangedFlag();
 							_f288_._f21be_();
-							FTProject project = ParentWnd.GetProject(_f288_);
-							// An attached connector gets its connections refreshed first. Only a
-							// connector that is still unconnected afterwards has its end replaced.
-							if (connector.connection != null) _f288_.UpdateConnections(false);
+							FTProject project = ParentWnd._f7d5_(_f288_);
+							// Only a connector that is not connected has its end replaced.
 							if (connector.connection == null) {
-								if (connector.IsTerminated && type != FTConnector.TerminatorType.Open) connector.ClearTerminated();
+								if (connector._f2b05_ && type != FTConnector._f2b03_._e194_) connector._f2aff_();
 								if (oldTerminator != null) {
 									// If the old terminator sat in a group with the part, it is
 									// taken out of that group. A group left with fewer than two
 									// members is deleted and the part is ungrouped.
-									if (connector.component.GroupParent != null && connector.component.GroupParent.Children.Contains(oldTerminator)) {
-										connector.component.GroupParent.Children.Remove(oldTerminator);
-										if (connector.component.GroupParent.Children.Count < 2) {
+									if (connector.component.GroupParent != null && connector.component.GroupParent._f2a1d_.Contains(oldTerminator)) {
+										connector.component.GroupParent._f2a1d_.Remove(oldTerminator);
+										if (connector.component.GroupParent._f2a1d_.Count < 2) {
 											_f288_.Delete(connector.component.GroupParent);
 											connector.component.GroupParent = null;
-											connector.component.GraphProps.Group = null;
+											connector.component.GraphProps._f2706_ = null;
 										}
 									}
 									_f288_.Delete(oldTerminator);
 									// The replacement takes over the old terminator's id, label,
 									// comment and designation, so references and text survive the
 									// swap. Label ownership is moved to the new part.
-									terminator.ObjectId = oldTerminator.ObjectId;
+									terminator._f2ad1_ = oldTerminator._f2ad1_;
 									if (terminator.DKI != null && oldTerminator.DKI != null
 										&& (string.IsNullOrEmpty(terminator.DKI.sym_name) || terminator.DKI.sym_name == oldTerminator.DKI.sym_name)) {
 										string symName = terminator.DKI.sym_name;
 										terminator.DKI = oldTerminator.DKI.Clone(true);
 										terminator.DKI.sym_name = symName;
 									}
-									terminator.Label = oldTerminator.Label;
-									terminator.LabelText = oldTerminator.LabelText;
-									if (terminator.LabelText != null) terminator.LabelText.Owner = terminator;
-									terminator.Comment = oldTerminator.Comment;
+									terminator._f64d_ = oldTerminator._f64d_;
+									terminator._f262c_ = oldTerminator._f262c_;
+									if (terminator._f262c_ != null) terminator._f262c_._f2a5d_ = terminator;
+									terminator._f2a6e_ = oldTerminator._f2a6e_;
 									terminator.designation = oldTerminator.designation;
 								}
 
-								if (type == FTConnector.TerminatorType.Open) {
-									connector.Terminator = FTConnector.TerminatorType.None;
-									connector.UpdateOpenEnd(_f288_.Norm, false);
-								} else if (type != FTConnector.TerminatorType.None) {
+								if (type == FTConnector._f2b03_._e194_) {
+									connector._f2b04_ = FTConnector._f2b03_.None;
+									connector._f2afd_(_f288_._f1dc5_, false);
+								} else if (type != FTConnector._f2b03_.None) {
 									// Components are refreshed before the end position is
 									// adjusted, so placement uses current geometry.
-									FTCircuit.UpdateComponents(_f288_.Components, _f288_.Norm, null);
-									pos = connector.AdjustPos(pos);
-									connector.PlaceTerminator(_f288_.Components, terminator, pos);
-									if (connector.component.GroupParent != null) connector.component.GroupParent.UpdateBounds();
+									FTCircuit._f247e_(_f288_.Components, _f288_._f1dc5_, null);
+									connector._f2b04_ = type;
+									pos = connector._f2af8_(pos);
+									connector._f2b16_(_f288_.Components, terminator, pos);
+									if (connector.component.GroupParent != null) connector.component.GroupParent._f2a49_();
 								} else {
-									connector.Terminator = FTConnector.TerminatorType.None;
+									connector._f2b04_ = FTConnector._f2b03_.None;
 								}
 
 								// Default terminator settings apply only to a freshly added
 								// terminator, never to a replacement.
-								if (oldTerminator == null && terminator != null) connector.ApplySettings(terminator, ParentWnd.m_AppCfg.TerminatorSettings, _f288_, project);
+								if (oldTerminator == null && terminator != null) connector._f2af7_(terminator, ParentWnd._f11dc_._f1185_, _f288_, project);
 							}
 							if (project != null) project.SetChangedFlag(_f288_);
 							// BeginUpdate and BeginUndo are closed in reverse order, so the whole
@@ -498,7 +497,7 @@ namespace EvviVan
 		public bool AnchorTexts(bool do_anchor, bool only_check)
 		{
 			try {
-				FTCircuit.SelectionList<FTComponent> objects = _f288_.GetSelectedObjects(-1);
+				FTCircuit._cee_<FTComponent> objects = _f288_._f24b2_(-1);
 
 				List<FTComponent> texter = new List<FTComponent>();
 				FTComponent anchorTarget = null;
@@ -507,10 +506,10 @@ namespace EvviVan
 				foreach (FTComponent CurrentObject in objects) {
 					// Only free texts that have no owner are collected. The first childless
 					// component in the selection becomes the anchor target.
-					if (CurrentObject._f26ad_ == FTObject.ObjectType.Text && CurrentObject.Owner == null) {
+					if (CurrentObject._f26ad_ == FTObject.ObjectType.Text && CurrentObject._f2a5d_ == null) {
 						texter.Add(CurrentObject);
-						if (CurrentObject.GrafcetId > 0) havegrafcet = true;
-					} else if (do_anchor && anchorTarget == null && CurrentObject._f26ad_ == FTObject.ObjectType.Component && CurrentObject.Children == null) {
+						if (CurrentObject._f2a20_ > 0) havegrafcet = true;
+					} else if (do_anchor && anchorTarget == null && CurrentObject._f26ad_ == FTObject.ObjectType.Component && CurrentObject._f2a1d_ == null) {
 						anchorTarget = CurrentObject;
 					}
 				}
@@ -529,16 +528,16 @@ namespace EvviVan
 				// belongs to both.
 				foreach (FTComponent text in texter) {
 					// remove existing grafcet connection
-					if (text.GrafcetId > 0) {
-						FTComponent grafcet = _f288_._f3e2_(text.GrafcetId);
-						if (grafcet != null && grafcet.GrafcetTexts != null) {
-							grafcet.GrafcetTexts.Remove(text);
+					if (text._f2a20_ > 0) {
+						FTComponent grafcet = _f288_._f3e2_(text._f2a20_);
+						if (grafcet != null && grafcet._f2a1f_ != null) {
+							grafcet._f2a1f_.Remove(text);
 						}
 
-						text.GrafcetId = 0;
+						text._f2a20_ = 0;
 					}
 
-					if (do_anchor && anchorTarget != null) anchorTarget.AnchorText(text);
+					if (do_anchor && anchorTarget != null) anchorTarget._f26bd_(text);
 				}
 
 				if (do_anchor) _f288_._f21f2_("~MenuItemAnchorText", true);

@@ -41,3 +41,15 @@ namespace EvviVan
 		public double _f1dbd_ { get { return BlockDistance; } }
 	}
 }
+namespace EvviVan
+{
+	// The export dialog's settings under the short names the main window sets before UpdateSizes.
+	public partial class _c52_
+	{
+		public int _fd96_ { get { return colorDepth; } set { colorDepth = value; } }
+		public bool _fd8e_ { get { return setScalePercent; } set { setScalePercent = value; } }
+		public bool _fda3_ { get { return ExportProjectFiles; } set { ExportProjectFiles = value; } }
+		public void _fdb2_() { UpdateSizes(); }
+		public void _fdb2_(int w, int h) { UpdateSizes(w, h); }
+	}
+}

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using GalriVia;
+using _cfa_ = GalriVia.FTCircuit._cfa_;
 
 namespace EvviVan
 {
@@ -29,18 +30,18 @@ namespace EvviVan
             steeringWheel1.Maximum = 1000000.0;
             // Wheel positions are the parameter times 10000, so a dBDP01 of 2.5 shows as 25000;
             // the 1 to 1000000 range spans 0.0001 to 100.
-            steeringWheel1.Value = diag_comp.dBDP01 * 10000;
+            steeringWheel1.Value = diag_comp.zoom * 10000;
 
             // Unlike the first wheel, this range is symmetric, so dBDM02 can run from -100 to 100.
             steeringWheel2.Minimum = -1000000.0;
             steeringWheel2.Maximum = 1000000.0;
-            steeringWheel2.Value = diag_comp.dBDM02 * 10000;
+            steeringWheel2.Value = diag_comp._f0_ * 10000;
         }
 
         private void steeringWheel1_ValueChanged(object sender, EventArgs e)
         {
             // Value is a double, so this division keeps fractions: a wheel at 12345 gives 1.2345.
-            diag_comp.dBDP01 = (steeringWheel1.Value / 10000);
+            diag_comp.zoom = (steeringWheel1.Value / 10000);
         }
 
         /// <summary>
@@ -53,7 +54,7 @@ namespace EvviVan
 
         private void steeringWheel2_ValueChanged(object sender, EventArgs e)
         {
-            diag_comp.dBDM02 = (steeringWheel2.Value / 10000);
+            diag_comp._f0_ = (steeringWheel2.Value / 10000);
         }
         //--------------------------------------------------------------------------
         // Dispose of objects

@@ -130,7 +130,7 @@ namespace EvviVan
         /// </summary>
         public bool FitView(bool just_check)
         {
-            if (_f6cd_ == null || (_f6cd_.IsTemporary || _f6cd_._f201d_))
+            if (_f6cd_ == null || (_f6cd_._f14e7_ || _f6cd_._f201d_))
                 return false;
             TabPage selectedTab;
             try
@@ -162,7 +162,7 @@ namespace EvviVan
         /// </summary>
         public bool ZoomToFit(bool just_check)
         {
-            if (_f6cd_ == null || _f6cd_.IsTemporary)
+            if (_f6cd_ == null || _f6cd_._f14e7_)
                 return false;
             TabPage selectedTab;
             try
@@ -226,7 +226,7 @@ namespace EvviVan
                 if (dest_circ == null || _f6cd_ == null || (_f6cd_._f3290_ == null || !_f6cd_._f201d_))
                     return;
                 bool flag = false;
-                if (_f6cd_._f3290_.Parent.CircuitExists(dest_circ))
+                if (_f6cd_._f3290_.Parent._f20a1_(dest_circ))
                 {
                     foreach (FTCircuit circuit in (IEnumerable)_f6cd_._f3290_)
                     {
@@ -274,7 +274,7 @@ namespace EvviVan
                 _f28f_ = false;
                 if (_f6cd_ != null && _f6cd_._f3290_ != null && _f6cd_._f201d_)
                 {
-                    if (_f6cd_._f3290_.Parent.CircuitExists(dest_circ))
+                    if (_f6cd_._f3290_.Parent._f20a1_(dest_circ))
                     {
                         List<FTCircuit> ftCircuitList = new List<FTCircuit>();
                         foreach (FTCircuit circuit in (IEnumerable)_f6cd_._f3290_)
@@ -287,20 +287,19 @@ namespace EvviVan
                         if (ftCircuitList.Count > 0)
                         {
                             out_prj = new FTProject(_f6cd_._f3290_.Clone(false));
-                            out_prj.IsClone = true;
-                        }
+                                                    }
                         foreach (FTCircuit dest_circ1 in ftCircuitList)
                         {
-                            _f6cd_._f3290_.DeleteCircuit(dest_circ1);
+                            _f6cd_._f3290_._f3285_(dest_circ1);
                             flag = true;
                             // The file is deleted only after the circuit has left the tree. A
                             // missing file is skipped rather than treated as an error.
                             if (File.Exists(dest_circ1.file_name))
                                 File.Delete(dest_circ1.file_name);
                         }
-                        _f6cd_.Dirty = true;
+                        _f6cd_._f215d_ = true;
                         DeselectAll(_f6cd_._f3290_);
-                        UpdateStatus(false);
+                        _f302_(false);
                     }
                     else
                     {
@@ -333,10 +332,10 @@ namespace EvviVan
                         DeselectAll(ftProject._f3290_);
                         foreach (FTCircuit circuit in (IEnumerable)ftProject._f3290_)
                         {
-                            if (circuit.ConnectionId == connectionId)
+                            if (circuit._f2006_ == connectionId)
                             {
                                 circuit._f2083_.state = FTComponent.ComponentGraphics.State.Selected;
-                                UpdateStatus(false);
+                                _f302_(false);
                                 _f7f0_.Invalidate();
                                 return;
                             }
@@ -357,13 +356,13 @@ namespace EvviVan
         private void CircuitBox_MouseDown(object sender, MouseEventArgs e)
         {
             if (_f6c6_ != null)
-                _f6c6_.CloseTip();
-            ParentWnd.MouseLeftButtonDown = true;
+                _f6c6_.HideTip();
+            ParentWnd._f10e8_ = true;
             _f28f_ = true;
             if ((e.Button & MouseButtons.Right) != MouseButtons.None)
             {
                 _f6d1_ = e.Location;
-                UpdateStatus(false);
+                _f302_(false);
                 _f296_ = TabbedWindow.EditMode.ContextMenu;
             }
             else
@@ -382,7 +381,7 @@ namespace EvviVan
                     return;
                 ResetCircuitRectangles(_f6cd_._f3290_);
                 FTCircuit objectUnderCursor = (FTCircuit)null;
-                if (!_f6cd_._f3290_.NoInsert)
+                if (!_f6cd_._f3290_._f324a_)
                     objectUnderCursor = GetCircutAtPos(new Point(e.X, e.Y), _f6cd_._f3290_);
                 // Clicking a circuit that is already selected keeps the existing selection, so a
                 // group can be dragged together. Holding Ctrl also keeps the selection, for
@@ -413,7 +412,7 @@ namespace EvviVan
                     {
                         // The root node and nodes of temporary projects cannot be dragged;
                         // clicking them returns to normal mode.
-                        if (!_f6cd_.IsTemporary && (_f740_ != _f6cd_._f3290_))
+                        if (!_f6cd_._f14e7_ && (_f740_ != _f6cd_._f3290_))
                         {
                             _f28f_ = true;
                             _f296_ = TabbedWindow.EditMode.DragNode;
@@ -429,7 +428,7 @@ namespace EvviVan
                 _f6cf_.Clear();
                 _f6cf_.AddRange((IEnumerable<FTCircuit>)SelectedCircuits);
                 _f7f0_.Invalidate();
-                UpdateStatus(false);
+                _f302_(false);
             }
         }
 
@@ -454,7 +453,7 @@ namespace EvviVan
         {
             try
             {
-                if (tree.NoInsert)
+                if (tree._f324a_)
                     return;
                 if (tree.Circuits != null)
                 {
@@ -503,7 +502,7 @@ namespace EvviVan
             }
             else
             {
-                if (!_f6cd_._f3290_.NoInsert)
+                if (!_f6cd_._f3290_._f324a_)
                 {
                     FTCircuit circutAtPos = GetCircutAtPos(new Point(e.X, e.Y), _f6cd_._f3290_);
                     if (circutAtPos != null)
@@ -539,14 +538,14 @@ namespace EvviVan
                                 string description = Regex.Replace(circutAtPos.description, ",\\s*", Environment.NewLine);
                                 // A stale tooltip window is recreated rather than reused.
                                 // Right-to-left direction is set only on the new instance.
-                                if (_f6c6_ != null && _f6c6_.IsStale)
+                                if (_f6c6_ != null && _f6c6_.IsDisposed)
                                 {
                                     _f6c6_.Dispose();
                                     _f6c6_ = new ToolTipWnd(this);
                                     if (_c1ac_.IsAnyCharacterRightToLeft(description))
                                         _f6c6_.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
                                 }
-                                _f6c6_.DisplayTooltip(description);
+                                _f6c6_.ShowTip(description);
                             }
                             catch
                             {
@@ -563,12 +562,12 @@ namespace EvviVan
                         {
                             if ((object)_f739_ != nodeUnderCursor)
                             {
-                                if (_f6c6_ != null && _f6c6_.IsStale)
+                                if (_f6c6_ != null && _f6c6_.IsDisposed)
                                 {
                                     _f6c6_.Dispose();
                                     _f6c6_ = new ToolTipWnd(this);
                                 }
-                                _f6c6_.DisplayTooltip(nodeUnderCursor.text);
+                                _f6c6_.ShowTip(nodeUnderCursor.text);
                                 _f739_ = nodeUnderCursor;
                             }
                         }
@@ -578,7 +577,7 @@ namespace EvviVan
                 }
                 // The tip closes only when neither a circuit nor a node is under the cursor.
                 if (_f738_ == null && _f739_ == null && _f6c6_ != null)
-                    _f6c6_.CloseTip();
+                    _f6c6_.HideTip();
                 if (_f296_ == TabbedWindow.EditMode.SelectRectangle)
                 {
                     _f6d0_.Width = x - _f6d0_.X;
@@ -607,42 +606,17 @@ namespace EvviVan
                     // When the cursor is over another editor window that is writable and has no
                     // edit dialog open, the move turns into a cross-window drag: the selection is
                     // cloned and handed to that window, which takes mouse capture.
-                    FormTabbedMain tabbedParent = ParentWnd.GetTabbedParent(_f7f0_.PointToScreen(e.Location));
-                    if (tabbedParent != null && tabbedParent.Canvas.DialogState != FormTabbedMain.EditDialogState.Hidden)
+                    _c17_ tabbedParent = ParentWnd._f11fd_(_f7f0_.PointToScreen(e.Location));
+                    if (tabbedParent != null && tabbedParent._f305_())
                         return;
-                    if (tabbedParent != null && !tabbedParent.IsReadOnly())
+                    if (tabbedParent != null && tabbedParent._f288_ != null && !tabbedParent._f288_._f201d_)
                     {
                         SetCapture(false);
                         FTCircuit._cee_<FTComponent> components = CloneSelectedCircuits();
-                        ParentWnd.SelectComponents(components);
-                        if (SharedResources._f24ff_(SharedResources._f24f9_.CustomProductDataBase))
-                        {
-                            try
-                            {
-                                if (!_f6cd_.IsTemporary && ParentWnd.LibraryManager != null && ParentWnd.LibraryManager.LibraryFiles != null)
-                                {
-                                    foreach (string str in ParentWnd.LibraryManager.LibraryFiles)
-                                    {
-                                        // When the project file is the .lib counterpart of a
-                                        // library file, the dragged components are tagged with
-                                        // that library's lower-cased base name.
-                                        if (string.Compare(Path.ChangeExtension(str, ".lib"), _f6cd_.file_name, true) == 0)
-                                        {
-                                            string lower = Path.GetFileNameWithoutExtension(str).ToLowerInvariant();
-                                            foreach (FTComponent ftComponent in components)
-                                                ftComponent.DKI.LibraryName = lower;
-                                        }
-                                    }
-                                }
-                            }
-                            catch
-                            {
-                            }
-                        }
-                        ParentWnd.DragFromLibrary = !_f6cd_.IsTemporary;
+                        ParentWnd._f10e7_ = !_f6cd_._f14e7_;
                         // The anchor is converted back to unzoomed units. It was multiplied by
                         // zoom in BeginDrag.
-                        tabbedParent.BeginDrag(components, new Point((int)((double)_f6d0_.X / zoom), (int)((double)_f6d0_.Y / zoom)), 1.0, _f6cd_ != null && _f6cd_._f201d_, (object)_f6cd_ == (object)_f6ca_);
+                        tabbedParent._f306_(components, new Point((int)((double)_f6d0_.X / zoom), (int)((double)_f6d0_.Y / zoom)), 1.0, _f6cd_ != null && _f6cd_._f201d_, (object)_f6cd_ == (object)_f6ca_);
                         tabbedParent.SetCapture(true);
                         _f7f0_.Invalidate();
                         _f7f0_.Update();
@@ -682,7 +656,7 @@ namespace EvviVan
         public bool ProjectIsInEditMode()
         {
             if (_f6cd_ != null)
-                return _f6cd_.IsTemporary;
+                return _f6cd_._f14e7_;
             return true;
         }
 
@@ -695,9 +669,9 @@ namespace EvviVan
         public void BeginDrag(FTCircuit._cee_<FTComponent> list, Point offset, double old_basic_unit)
         {
             _f6cf_ = new List<FTCircuit>(1);
-            FTCircuit ftCircuit = new FTCircuit(ParentWnd.CircuitContext, list);
-            ftCircuit.BasicUnit = old_basic_unit;
-            ftCircuit.ZoomTo(1.0);
+            FTCircuit ftCircuit = new FTCircuit(ParentWnd._f808_, list);
+            ftCircuit._f1dc5_ = old_basic_unit;
+            ftCircuit._f212f_(1.0);
             _f6cf_.Add(ftCircuit);
             _f296_ = TabbedWindow.EditMode.MoveCircuits;
             _f28f_ = true;
@@ -712,12 +686,12 @@ namespace EvviVan
                 foreach (FTComponent ftComponent in ftCircuit.Components)
                 {
                     FTConnector ftConnector1 = (FTConnector)null;
-                    FTConnector ftConnector2 = ftComponent.FindConnector();
+                    FTConnector ftConnector2 = ftComponent._f2ae5_();
                     ftConnector1 = ftConnector2;
-                    if (ftConnector2 != null && ftConnector1.conn != null)
+                    if (ftConnector2 != null && ftConnector1._f2b00_ != null)
                     {
-                        ftCircuit.ConnectionId = ftConnector1.conn.ConnectionId;
-                        ftCircuit.description = ftConnector1.designation;
+                        ftCircuit._f2006_ = ftConnector1.ID;
+                        ftCircuit.description = ftConnector1._f2b00_._f8e1_;
                         break;
                     }
                 }
@@ -735,7 +709,7 @@ namespace EvviVan
         public FTCircuit._cee_<FTComponent> CloneSelectedCircuits()
         {
             FTCircuit._cee_<FTComponent> componentList = new FTCircuit._cee_<FTComponent>();
-            FTComponent.ComponentGraphics.Layer.ExtentOptions selectionFlags = new FTComponent.ComponentGraphics.Layer.ExtentOptions(true, true, true, true, true, true, true);
+            FTComponent.ComponentGraphics._c12c_._c12f_ selectionFlags = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
             Point autoScrollPosition = _f7f0_.AutoScrollPosition;
             int x1 = autoScrollPosition.X;
             int y = autoScrollPosition.Y;
@@ -751,24 +725,24 @@ namespace EvviVan
                         {
                             // Linked components keep their origin, because they follow the
                             // component they are linked to.
-                            if (ftComponent.LinkedComponent == null)
+                            if (ftComponent._f2a5d_ == null)
                             {
                                 ftComponent.GraphProps.state = Selected;
                                 ftComponent.GraphProps.origin = new PointD(ftComponent.GraphProps.origin.X - realExtent.X + (double)circuit._f2083_._f2082_.X + (double)(circuit._f2083_.draw_rect.Width / 2) - realExtent.Width / 2.0 - x1, ftComponent.GraphProps.origin.Y - realExtent.Y + (double)circuit._f2083_._f2082_.Y + (double)(circuit._f2083_.draw_rect.Height / 2) - realExtent.Height / 2.0 - y);
                             }
-                            ftComponent.GraphProps.OriginBeforeMove = ftComponent.GraphProps.origin;
-                            ftComponent.GraphProps.ExtentBeforeMove = ftComponent.GraphProps.extent;
+                            ftComponent.GraphProps._f2707_ = ftComponent.GraphProps.origin;
+                            ftComponent.GraphProps._f2708_ = ftComponent.GraphProps.extent;
                             FTConnector ftConnector1 = (FTConnector)null;
-                            if (circuit.ConnectionId > 0L)
+                            if (circuit._f2006_ > 0L)
                             {
-                                FTConnector ftConnector2 = ftComponent.FindConnector();
+                                FTConnector ftConnector2 = ftComponent._f2ae5_();
                                 ftConnector1 = ftConnector2;
-                                if (ftConnector2 != null && ftConnector1.conn != null)
-                                    ftConnector1.conn.ConnectionId = circuit.ConnectionId;
+                                if (ftConnector2 != null && ftConnector1._f2b00_ != null)
+                                    ftConnector1.ID = circuit._f2006_;
                             }
-                            foreach (FTComponent.ComponentGraphics.Layer component in ftComponent.GraphProps.Layers)
+                            foreach (FTComponent.ComponentGraphics._c12c_ component in ftComponent.GraphProps.Layers)
                             {
-                                component.reference_x_before_move = component.reference_x;
+                                component._f286e_ = component.reference_x;
                                 component.reference_y_before_move = component.reference_y;
                             }
                         }
@@ -814,7 +788,7 @@ namespace EvviVan
             }
             if (!flag)
                 return;
-            UpdateStatus(false);
+            _f302_(false);
         }
 
         /// <summary>
@@ -823,9 +797,9 @@ namespace EvviVan
         /// </summary>
         private void CircuitBox_MouseUp(object sender, MouseEventArgs e)
         {
-            if (!ParentWnd.MouseLeftButtonDown)
+            if (!ParentWnd._f10e8_)
                 return;
-            ParentWnd.MouseLeftButtonDown = false;
+            ParentWnd._f10e8_ = false;
             if (_f296_ == TabbedWindow.EditMode.ContextMenu)
             {
                 _f296_ = TabbedWindow.EditMode.NormalMode;
@@ -854,7 +828,7 @@ namespace EvviVan
                                         FTTreeNode parent = hideDestNode.Parent;
                                         parent._f3249_.Insert(parent._f3249_.IndexOf(hideDestNode), _f740_);
                                         _f740_.Parent = parent;
-                                        _f6cd_.Dirty = true;
+                                        _f6cd_._f215d_ = true;
                                     }
                                 }
                                 else
@@ -870,15 +844,15 @@ namespace EvviVan
                                         if (hideDestNode._f3249_ == null)
                                             hideDestNode._f3249_ = new List<FTTreeNode>(1);
                                         hideDestNode._f3249_.Add(_f740_);
-                                        if (hideDestNode.IsDescendantOf(_f740_))
+                                        if (hideDestNode._f3283_(_f740_))
                                         {
                                             _f740_.Parent._f3249_.Add(hideDestNode);
                                             hideDestNode.Parent._f3249_.Remove(hideDestNode);
                                             hideDestNode.Parent = _f740_.Parent;
                                         }
                                         _f740_.Parent = hideDestNode;
-                                        hideDestNode.NoInsert = false;
-                                        _f6cd_.Dirty = true;
+                                        hideDestNode._f324a_ = false;
+                                        _f6cd_._f215d_ = true;
                                     }
                                 }
                             }
@@ -887,9 +861,9 @@ namespace EvviVan
                         }
                         if (_f6cf_ != null && _f6cf_.Count > 0 && _f296_ != TabbedWindow.EditMode.SelectRectangle)
                         {
-                            if (_f6cd_ != null && !_f6cd_.IsTemporary)
+                            if (_f6cd_ != null && !_f6cd_._f14e7_)
                             {
-                                if (ParentWnd.DragSource != null && ParentWnd.DragSource.Canvas != null)
+                                if (ParentWnd._f10e6_ != null && ParentWnd._f10e6_._f288_ != null)
                                 {
                                     // A cross-window drop delivers a single circuit. It is
                                     // inserted before the circuit under the cursor, or else into
@@ -897,18 +871,18 @@ namespace EvviVan
                                     FTCircuit circuit1 = _f6cf_[0];
                                     _f6cf_.Clear();
                                     SelectedCircuits.Clear();
-                                    ParentWnd.DragSource.Canvas.DisconnectGraphics();
+                                    ParentWnd._f10e6_._f288_._f21c1_();
                                     FTCircuit circutAtPos = GetCircutAtPos(e.Location, _f6cd_._f3290_);
                                     if (circutAtPos != null)
                                     {
-                                        FTTreeNode treeFromCircuits = _f6cd_._f3290_.FindTreeFromCircuits(circutAtPos);
+                                        FTTreeNode treeFromCircuits = _f6cd_._f3290_._f3255_(circutAtPos);
                                         if (treeFromCircuits != null)
                                         {
-                                            treeFromCircuits.NoInsert = false;
+                                            treeFromCircuits._f324a_ = false;
                                             List<FTCircuit> circuits = treeFromCircuits.Circuits;
                                             if (circuits != null)
                                             {
-                                                _f6cd_.Dirty = true;
+                                                _f6cd_._f215d_ = true;
                                                 // The list is rebuilt so the dropped circuit lands
                                                 // just ahead of the hit circuit while the order of
                                                 // the other circuits is kept.
@@ -916,31 +890,31 @@ namespace EvviVan
                                                 foreach (FTCircuit circuit2 in circuits)
                                                 {
                                                     if (circuit2 == circutAtPos)
-                                                        treeFromCircuits.InsertCircuit(circuit1);
-                                                    treeFromCircuits.InsertCircuit(circuit2);
+                                                        treeFromCircuits._f3289_(circuit1);
+                                                    treeFromCircuits._f3289_(circuit2);
                                                 }
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        _f6cd_.Dirty = true;
+                                        _f6cd_._f215d_ = true;
                                         FTTreeNode parentNode = FindHitNode(e.Location, _f6cd_._f3290_) ?? FindOwnerNode(e.Location, _f6cd_._f3290_) ?? _f6cd_._f3290_;
-                                        parentNode.InsertCircuit(circuit1);
-                                        parentNode.NoInsert = false;
+                                        parentNode._f3289_(circuit1);
+                                        parentNode._f324a_ = false;
                                     }
                                     DeselectAll(_f6cd_._f3290_);
                                     circuit1._f2083_.state = FTComponent.ComponentGraphics.State.Selected;
                                     SelectedCircuits.Add(circuit1);
-                                    ParentWnd.DragSource.RemoveTemporaryComponents();
-                                    ParentWnd.DragSource = (FormTabbedMain)null;
+                                    ParentWnd._f10e6_.InvalidateAllViews(true);
+                                    ParentWnd._f10e6_ = null;
                                     _f6d0_.Width = _f6d0_.Height = 0;
                                     _f7f0_.Invalidate();
                                     Update();
                                     string circuitTagDescription = "";
                                     if (_f6cd_._f201d_)
                                     {
-                                        if (circuit1.ConnectionId > 0L)
+                                        if (circuit1._f2006_ > 0L)
                                             circuitTagDescription = circuit1.description;
                                         else
                                         {
@@ -949,7 +923,7 @@ namespace EvviVan
                                             // Finding two clears the name.
                                             foreach (FTComponent component in circuit1.Components)
                                             {
-                                                if (component.ComponentDefinition == null && component.GroupParent == null)
+                                                if (component._f261a_ == null && component.GroupParent == null)
                                                 {
                                                     if (circuitTagDescription.Length > 0)
                                                     {
@@ -969,7 +943,7 @@ namespace EvviVan
                                             // Only components larger than 20 by 20 are considered.
                                             // If more than one has a description, no name is
                                             // proposed.
-                                            if (component.ComponentDefinition == null && component.ObjectType == FTObject.ObjectType.Component && (component.GraphProps.extent.Width > 20.0 && component.GraphProps.extent.Height > 20.0))
+                                            if (component._f261a_ == null && component._f26ad_ == FTObject.ObjectType.Component && (component.GraphProps.extent.Width > 20.0 && component.GraphProps.extent.Height > 20.0))
                                             {
                                                 if (!string.IsNullOrEmpty(component.DKI.description) && circuitTagDescription.Length > 0)
                                                 {
@@ -980,50 +954,50 @@ namespace EvviVan
                                                 symbolName = component.DKI.sym_name;
                                             }
                                         }
-                                        PromptCircuitDescriptionDialog descriptionDialog = new PromptCircuitDescriptionDialog();
-                                        descriptionDialog.descriptionEdit.Text = circuitTagDescription;
+                                        _c7a_ descriptionDialog = new _c7a_();
+                                        descriptionDialog._fa7_.Text = circuitTagDescription;
                                         if (_f6cd_._f201d_)
-                                            descriptionDialog.symbolNameEdit.Visible = descriptionDialog.symbolNameLabel.Visible = false;
+                                            descriptionDialog._f1043_.Visible = descriptionDialog._f1044_.Visible = false;
                                         else
-                                            descriptionDialog.symbolNameEdit.Text = symbolName;
+                                            descriptionDialog._f1043_.Text = symbolName;
                                         // The loop repeats the dialog when the user refuses to
                                         // overwrite an existing symbol name. Cancel leaves the
                                         // circuit unnamed.
                                         while (descriptionDialog.ShowDialog() == DialogResult.OK)
                                         {
-                                            if (descriptionDialog.descriptionEdit.Text != null && descriptionDialog.descriptionEdit.Text.Length > 0)
-                                                circuit1.description = descriptionDialog.descriptionEdit.Text;
+                                            if (descriptionDialog._fa7_.Text != null && descriptionDialog._fa7_.Text.Length > 0)
+                                                circuit1.description = descriptionDialog._fa7_.Text;
                                             if (_f6cd_._f201d_)
                                                 break;
-                                            if (!string.IsNullOrEmpty(descriptionDialog.symbolNameEdit.Text) && _f6cd_._f3290_.CircuitExists(descriptionDialog.symbolNameEdit.Text))
+                                            if (!string.IsNullOrEmpty(descriptionDialog._f1043_.Text) && _f6cd_._f3290_._f20a1_(descriptionDialog._f1043_.Text))
                                             {
-                                                if (MessageBox.Show(SharedResources.TransProg("~QuestionDataBaseOverrideSymbolName").Replace("#SymbolName#", descriptionDialog.symbolNameEdit.Text), "FluidDraw Demo", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                                                if (MessageBox.Show(SharedResources.TransProg("~QuestionDataBaseOverrideSymbolName").Replace("#SymbolName#", descriptionDialog._f1043_.Text), "FluidDraw Demo", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                                                     continue;
-                                                _f6cd_.DeleteCircuit(_f6cd_._f3290_.FindCircuitByFileName(descriptionDialog.symbolNameEdit.Text));
+                                                _f6cd_._f3285_(_f6cd_._f3290_._f3280_(descriptionDialog._f1043_.Text));
                                             }
-                                            circuit1.file_name = descriptionDialog.symbolNameEdit.Text;
-                                            UpdateCircuitFile(circuit1);
+                                            circuit1.file_name = descriptionDialog._f1043_.Text;
+                                            ApplySymbolName(circuit1);
                                             break;
                                         }
                                     }
                                     if (_f6cd_._f201d_)
                                     {
-                                        FTProject selectedProject = ParentWnd.FindProjectForTree(_f6cd_._f3290_);
+                                        FTProject selectedProject = FindProjectForTree(_f6cd_._f3290_);
                                         if (selectedProject != null)
                                         {
-                                            selectedProject.Dirty = true;
+                                            selectedProject._f215d_ = true;
                                             foreach (FTCircuit circuit2 in (IEnumerable)_f6cd_._f3290_)
                                             {
                                                 // Circuits without a file get a unique "unplaced"
                                                 // name in the project folder before saving.
                                                 if (circuit2.file_name == null || circuit2.file_name.Length < 1)
                                                 {
-                                                    circuit2.file_name = ParentWnd.GetUniqueFileName("unplaced", Path.GetDirectoryName(selectedProject.file_name));
-                                                    circuit2.Dirty = true;
+                                                    circuit2.file_name = GetUniqueFileName("unplaced", Path.GetDirectoryName(selectedProject.file_name));
+                                                    circuit2.SetChangedFlag();
                                                 }
                                             }
-                                            ParentWnd.SaveProjectWithTabs(selectedProject);
-                                            ParentWnd.ProjectBrowser.RefreshView();
+                                            ParentWnd.SaveProject(selectedProject);
+                                            ParentWnd._f143f_(true);
                                         }
                                     }
                                 }
@@ -1036,12 +1010,12 @@ namespace EvviVan
                                     if (circutAtPos != null)
                                     {
                                         foreach (FTCircuit circuit1 in SelectedCircuits)
-                                            _f6cd_.DeleteCircuit(circuit1);
-                                        FTTreeNode treeFromCircuits = _f6cd_._f3290_.FindTreeFromCircuits(circutAtPos);
+                                            _f6cd_._f3285_(circuit1);
+                                        FTTreeNode treeFromCircuits = _f6cd_._f3290_._f3255_(circutAtPos);
                                         if (treeFromCircuits != null)
                                         {
-                                            _f6cd_.Dirty = true;
-                                            treeFromCircuits.NoInsert = false;
+                                            _f6cd_._f215d_ = true;
+                                            treeFromCircuits._f324a_ = false;
                                             List<FTCircuit> circuits = treeFromCircuits.Circuits;
                                             if (circuits != null)
                                             {
@@ -1054,7 +1028,7 @@ namespace EvviVan
                                                             treeFromCircuits.Circuits = new List<FTCircuit>(SelectedCircuits.Count);
                                                         treeFromCircuits.Circuits.AddRange((IEnumerable<FTCircuit>)SelectedCircuits);
                                                     }
-                                                    treeFromCircuits.InsertCircuit(circuit1);
+                                                    treeFromCircuits._f3289_(circuit1);
                                                 }
                                             }
                                         }
@@ -1064,13 +1038,13 @@ namespace EvviVan
                                         circutAtPos = GetRightCircuitAtPos(e.Location, _f6cd_._f3290_);
                                         if (circutAtPos == null)
                                         {
-                                            _f6cd_.Dirty = true;
+                                            _f6cd_._f215d_ = true;
                                             foreach (FTCircuit circuit in SelectedCircuits)
-                                                _f6cd_.DeleteCircuit(circuit);
+                                                _f6cd_._f3285_(circuit);
                                             FTTreeNode ownerNode = FindOwnerNode(e.Location, _f6cd_._f3290_) ?? _f6cd_._f3290_;
                                             if (ownerNode != null)
                                             {
-                                                ownerNode.NoInsert = false;
+                                                ownerNode._f324a_ = false;
                                                 if (ownerNode.Circuits == null)
                                                     ownerNode.Circuits = new List<FTCircuit>(SelectedCircuits.Count);
                                                 ownerNode.Circuits.AddRange((IEnumerable<FTCircuit>)SelectedCircuits);
@@ -1084,11 +1058,11 @@ namespace EvviVan
                                 // Drops on temporary projects discard the drag and clean up the
                                 // source window.
                                 _f6cf_.Clear();
-                                if (ParentWnd.DragSource != null)
+                                if (ParentWnd._f10e6_ != null)
                                 {
-                                    ParentWnd.DragSource.Canvas.DisconnectGraphics();
-                                    ParentWnd.DragSource.RemoveTemporaryComponents();
-                                    ParentWnd.DragSource = (FormTabbedMain)null;
+                                    ParentWnd._f10e6_._f288_._f21c1_();
+                                    ParentWnd._f10e6_.InvalidateAllViews(true);
+                                    ParentWnd._f10e6_ = null;
                                 }
                             }
                         }
@@ -1103,8 +1077,8 @@ namespace EvviVan
                 _f6d0_.Width = _f6d0_.Height = 0;
                 _f296_ = TabbedWindow.EditMode.NormalMode;
                 _f7f0_.Invalidate();
-                ParentWnd.KillComponentToolTip();
-                UpdateStatus(false);
+                ParentWnd._f1270_();
+                _f302_(false);
             }
         }
     }

@@ -65,9 +65,9 @@ namespace EvviVan
                     onTimeCheckBox.Checked = (flags & 1) != 0;
                 }
 
-                timingon._f2d7a_ = onTimeSlider.Parameter._f9d2_;
-                timingoff._f2d7a_ = offTimeSlider.Parameter._f9d2_;
-                timingrep._f2d7a_ = repetitionSlider.Parameter._f9d2_;
+                timingon.label = onTimeSlider.Parameter._f9d2_;
+                timingoff.label = offTimeSlider.Parameter._f9d2_;
+                timingrep.label = repetitionSlider.Parameter._f9d2_;
             }
             catch { }
         }
@@ -80,9 +80,9 @@ namespace EvviVan
                 c._f261a_._f9b9_("offTime").SetValue(offTimeSlider.Parameter);
                 c._f261a_._f9b9_("repetitionTime").SetValue(repetitionSlider.Parameter);
 
-                c._f261a_._f9b9_("onTime")._f2d6f_ = timingon;
-                c._f261a_._f9b9_("offTime")._f2d6f_ = timingoff;
-                c._f261a_._f9b9_("repetitionTime")._f2d6f_ = timingrep;
+                c._f261a_._f9b9_("onTime").extended = timingon;
+                c._f261a_._f9b9_("offTime").extended = timingoff;
+                c._f261a_._f9b9_("repetitionTime").extended = timingrep;
 
                 // Same bit layout that Setup reads: 1 on, 2 off, 4 repeat. Example: on and off
                 // checked gives 3.

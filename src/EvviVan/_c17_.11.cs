@@ -109,7 +109,7 @@ namespace EvviVan
 		void _f458_(double offset_x, double offset_y, FTComponent attrib_obj) { StretchByAttributeLine(offset_x, offset_y, attrib_obj); }
 		void _f461_(List<RectangleD> invalidate_list, List<FTConnector> connectors) { ChangeLinePositionsByComponent(invalidate_list, connectors); }
 		void _f463_(FTComponent c, List<RectangleD> invalidate_list) { GetComponentBoundary(c, invalidate_list); }
-		void _f46c_(int x, int y, Panel panel) { StartEdit(x, y, panel); }
+		internal void _f46c_(int x, int y, Panel panel) { StartEdit(x, y, panel); }
 		public void _f48f_(Point p) { StartEdit_1(p); }
 		public void _f491_() { spotlight_ref(); }
 		public bool _f561_(double deg) { return RotateObjects(deg); }
@@ -118,8 +118,8 @@ namespace EvviVan
 		void _f4f3_(object sender, MouseEventArgs e) { DrawPanel_MouseUp(sender, e); }
 
 		// Fields only the short-named pieces use.
-		bool _f2de_;	// rulers shown
-		bool _f2df_;	// page dividers shown
+		internal bool _f2de_;	// rulers shown
+		internal bool _f2df_;	// page dividers shown
 		Cursor _f2e0_;
 		bool _f2eb_;
 		int _f357_;
@@ -178,7 +178,14 @@ namespace EvviVan
 		void GUI_Ereignis_contextMenuStripConnector_Opening(object sender, System.ComponentModel.CancelEventArgs e) { contextMenuStripConnector_Opening(sender, e); }
 		void GUI_Ereignis_ContextMenuCut_Click(object sender, EventArgs e) { ContextMenuEditCommand_Click(sender, e); }
 		void GUI_EreignisMenuKopieren(object sender, EventArgs e) { ContextMenuEditCommandA_Click(sender, e); }
-		void GUI_EreignisMenuObjektLöschen(object sender, EventArgs e) { ContextMenuEditCommandB_Click(sender, e); }
+		// During a simulation the menu deletes the hovered object that ContextMenuStripComponent_Opening
+		// (FrmImage.cs) put in _f2b9_: it is selected and goes through the main window's delete.
+		void GUI_EreignisMenuObjektLöschen(object sender, EventArgs e)
+		{
+			if (_f2b9_ != null)
+				_f2b9_.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+			ContextMenuEditCommandB_Click(sender, e);
+		}
 		void GUI_EreignisMenuEinfügen(object sender, EventArgs e) { ContextMenuEditCommandC_Click(sender, e); }
 		void GUI_EreignisMenuGruppieren(object sender, EventArgs e) { _f55a_(false, false, false); }
 		void GUI_EreignisMenuMakroErstellen(object sender, EventArgs e) { _f55a_(false, true, false); }
@@ -199,8 +206,10 @@ namespace EvviVan
 		void GUI_EreignisMenuSpiegelnVertikal(object sender, EventArgs e) { MirrorObjects(1, -1); }
 		void GUI_EreignisMausKlickRehe(object sender, EventArgs e) { JumpToReference(false); }
 		void GUI_EreignisMenuTermNone(object sender, EventArgs e) { OnConnectTerminator(sender, e); }
-		void GUI_Ereignis_ContextMenuStraightLine_Click(object sender, EventArgs e) { ContextMenuStraightLine_Click(sender, e); }
-		void GUI_Ereignis_ContextMenuOrthogonalLine_Click(object sender, EventArgs e) { ContextMenuOrthogonalLine_Click(sender, e); }
+		// The line menu's two style items set or clear the straight-line flag of the selected lines
+		// (FCDrawDoc.cs); the handlers named after these items in _c17_.8.cs serve the go-to entries.
+		void GUI_Ereignis_ContextMenuStraightLine_Click(object sender, EventArgs e) { EnableLineFlag(sender, e); }
+		void GUI_Ereignis_ContextMenuOrthogonalLine_Click(object sender, EventArgs e) { DisableLineFlag(sender, e); }
 		Font _f_ruler_font;
 		Font GetRulerFont()
 		{

@@ -100,6 +100,9 @@ namespace EvviVan
 						ParentWnd._f10e6_ = null;
 						break;
 					default:
+						// The drawing tools go on with their next press; only the update the press
+						// opened (_f2158_ in _f4db_) is closed.
+						_f288_._f215a_();
 						return;
 				}
 				if (action != null)
@@ -130,6 +133,27 @@ namespace EvviVan
 			{
 			}
 		}
+
+		/// <summary>
+		/// Keeps the terminal block the main window's terminal tool asks for (FormTermsDef: the
+		/// numbers, anchor corner, count across and down, spacing, angle and shared designation)
+		/// for the placement in the connection mode the tool has set; like SetTerminalInfo it
+		/// only stores them.
+		/// </summary>
+		public void _f49a_(string nums, int anchor, int pc_x, int pc_y, double offset_x, double offset_y, double angle, string def)
+		{
+			terms_def_nums = nums;
+			terms_def_anchor = anchor;
+			terms_def_pc_x = pc_x;
+			terms_def_pc_y = pc_y;
+			terms_def_offset_x = offset_x;
+			terms_def_offset_y = offset_y;
+			terms_def_angle = angle;
+			terms_def_designation = def;
+		}
+		string terms_def_nums, terms_def_designation;
+		int terms_def_anchor, terms_def_pc_x, terms_def_pc_y;
+		double terms_def_offset_x, terms_def_offset_y, terms_def_angle;
 
 		/// <summary>The layout command of the main window that dissolves the selected groups.</summary>
 		public bool _f55d_(bool only_check) { return UngroupObjects(only_check); }

@@ -600,7 +600,7 @@ namespace EvviVan
                 _f739_ = null;
                 _f640_.Hide(_f7f0_);
                 if (_f6c6_ != null)
-                    _f6c6_._f1e5e_();
+                    _f6c6_.HideTip();
                 _f6d1_ = new System.Drawing.Point(-1, -1);
                 _f6ce_ = null;
                 _f7f0_.Invalidate();

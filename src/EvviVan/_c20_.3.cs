@@ -339,10 +339,8 @@ namespace EvviVan
             {
                 if ((_f6cd_ != null) && !_f6cd_._f201d_ && (files != null) && (files.Length > 0))
                 {
-                    // One undo snapshot is taken before any change, so a whole drop or import
-                    // undoes as a single step. A null node throws inside the try, and the import
-                    // is then dropped without a message.
-                    this.StoreUndoBuffer(_f6cd_._f3290_);
+                    // A null node throws inside the try, and the import is then dropped without a
+                    // message.
                     foreach (string file in files)
                         if (File.Exists(file))
                         {
@@ -435,7 +433,6 @@ namespace EvviVan
                     {
                         foreach (GalriVia.FTCircuit circuit in _f4f1_) circuit._f2009_ = true;
                     }
-                    this.StoreUndoBuffer(prj._f3290_);
                     // When the folder has no list yet, the caller's own list object becomes the
                     // folder's list. Later changes to either list show in both.
                     if (node.Circuits == null) node.Circuits = _f4f1_;

@@ -89,6 +89,6 @@ namespace EvviVan
 		private void _f741_(object sender, System.Windows.Forms.MouseEventArgs e) { CircuitBox_MouseUp(sender, e); }
 		public FTCircuit._cee_<FTComponent> _f73e_() { return CloneSelectedCircuits(); }
 		private bool _f73d_() { return ProjectIsInEditMode(); }
-		private bool _f79f_() { return HasSelection(); }
+		internal bool _f79f_() { return HasSelection(); }
 	}
 }

@@ -44,7 +44,7 @@ namespace EvviVan
 
             _fab5_.Visible = false;
             int pageno = 0;
-            SharedResources._c120_ sw;
+            SharedResources.TranslationIds sw;
             // A failure while collecting the ids only disables _fa96_. It never stops the dialog
             // from opening.
             try {
@@ -990,7 +990,7 @@ namespace EvviVan
                 try
                 {
                     if (names.Count > 1)
-                        names.Sort(new _c24_());
+                        names.Sort(new MultiPoll.NumAsStringComparer());
                 }
                 catch { }
                 _fa99_.Items.AddRange(names.ToArray());

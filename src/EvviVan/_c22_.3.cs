@@ -297,7 +297,7 @@ namespace EvviVan
 
     public void SetDesignatingSystem(GalriVia.FTComponent.DesignatingSystem designatingSystem)
     {
-      if (designatingSystem == GalriVia.FTComponent.DesignatingSystem.IEC)
+      if (designatingSystem == GalriVia.FTComponent.DesignatingSystem.Electric)
       {
         // IEC offers only two entries, so a selection on the third falls back to the first before
         // it is removed.

@@ -439,7 +439,7 @@ namespace EvviVan
             }
             else
             {
-                GalriVia.SharedResources._c120_ data = GalriVia.SharedResources._f2596_(circ, prj);
+                GalriVia.SharedResources.TranslationIds data = GalriVia.SharedResources._f2596_(circ, prj);
                 if (data != null)
                 {
                     FTSearchListCtrl._c289_ goff = new FTSearchListCtrl._c289_(data, _f829_);
@@ -658,7 +658,7 @@ namespace EvviVan
                 }
                 else
                 {
-                    GalriVia.SharedResources._c120_ data = GalriVia.SharedResources._f2596_(circ, prj);
+                    GalriVia.SharedResources.TranslationIds data = GalriVia.SharedResources._f2596_(circ, prj);
                     if (data != null)
                     {
                         FTSearchListCtrl._c289_ goff = new FTSearchListCtrl._c289_(data, _f829_);

@@ -10,7 +10,6 @@ namespace EvviVan
 	{
 		private void _f52_(object sender, EventArgs e) { ButtonCancel_Click(sender, e); }
 		private void _f27_(object sender, EventArgs e) { ButtonOK_Click(sender, e); }
-		private void _f90_(object sender, EventArgs e) { ApplyAndShowComponent(sender, e); }
 		private void _f976_(object sender, EventArgs e) { undoToolStripButton_Click(sender, e); }
 		private void _f977_(object sender, EventArgs e) { redoToolStripButton_Click(sender, e); }
 		private void _f974_(object sender, EventArgs e) { cutToolStripButton_Click(sender, e); }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace EvviVan
 {
 	// Handlers of the component dialog that the designer (_c22_.Designer.cs) wires and that had
-	// no body: the preview refresh, the valve options and the terminal grid's tool buttons.
+	// no body: the preview refresh and the valve and cylinder options.
 	public partial class _c22_
 	{
 		/// <summary>Draws the preview anew from the edited component (_f83b_).</summary>
@@ -67,39 +67,11 @@ namespace EvviVan
 			_f973_();
 		}
 
-		/// <summary>A value the terminal grid cannot take is refused without an exception.</summary>
-		private void _f99b_(object sender, DataGridViewDataErrorEventArgs e)
-		{
-			e.ThrowException = false;
-		}
-
-		/// <summary>Deletes the selected rows of the terminal grid.</summary>
-		private void _f99c_(object sender, EventArgs e)
-		{
-			foreach (DataGridViewRow row in _fa83_.SelectedRows)
-				if (!row.IsNewRow)
-					_fa83_.Rows.Remove(row);
-		}
-
-		/// <summary>Moves the selected row of the terminal grid one up.</summary>
-		private void _f999_(object sender, EventArgs e) { MoveTerminalRow(-1); }
-
-		/// <summary>Moves the selected row of the terminal grid one down.</summary>
-		private void _f99a_(object sender, EventArgs e) { MoveTerminalRow(1); }
-
-		private void MoveTerminalRow(int step)
-		{
-			if (_fa83_.SelectedRows.Count != 1)
-				return;
-			DataGridViewRow row = _fa83_.SelectedRows[0];
-			int index = row.Index + step;
-			int last = _fa83_.Rows.Count - (_fa83_.AllowUserToAddRows ? 2 : 1);
-			if (row.IsNewRow || index < 0 || index > last)
-				return;
-			_fa83_.Rows.Remove(row);
-			_fa83_.Rows.Insert(index, row);
-			_fa83_.ClearSelection();
-			_fa83_.Rows[index].Selected = true;
-		}
+		// The terminal grid's handlers are the ones ComponentProperties.cs names after that grid.
+		private void _f99b_(object sender, DataGridViewDataErrorEventArgs e) { dataGridViewUserLab_DataError(sender, e); }
+		/// <summary>Unlinks the selected terminal rows (~MenuItemDelete).</summary>
+		private void _f99c_(object sender, EventArgs e) { dataGridViewUserLab_CellPainting(sender, e); }
+		private void _f999_(object sender, EventArgs e) { toolStripButtonDKIUp_Click(sender, e); }
+		private void _f99a_(object sender, EventArgs e) { toolStripButtonDKIDown_Click(sender, e); }
 	}
 }

@@ -40,9 +40,9 @@ namespace EvviVan
         private _c2e_ _f814_;
         private _ccb_ _f815_;
         private _c5a_ _f816_;
-        private _c5b_ _f817_;
+        private FormFriction _f817_;
         private _c53_ _f818_;
-        private _ce8_ _f819_;
+        private CHydraulicResistance _f819_;
         private _c65_ _f81a_;
         private _ccf_ _f81b_;
         private _cdd_ _f81c_;

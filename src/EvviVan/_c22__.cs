@@ -13,7 +13,7 @@ namespace EvviVan
 	public partial class _c22_ : Form
 	{
 		#region Members
-		public static NumberFormatInfo _f3a_;
+		public static NumberFormatInfo _f3a_ = new CultureInfo("en-US", false).NumberFormat;
 		#endregion
 
 		

@@ -88,6 +88,9 @@ namespace EvviVan
         {
             get { return componentId; }
         }
+        // The main window finds its open dialogs by _f5d_ and fills them with _f72_().
+        public long _f5d_ { get { return componentId; } }
+        public void _f72_() { UpdateControls(); }
 
         public _c2a_(GalriVia.FTCircuit ref_circ, long id, _c86_ parent_wnd)
         {

@@ -317,7 +317,7 @@ namespace EvviVan
       checkBoxShowAllSettings.Visible = false;
       try
       {
-        GalriVia.SharedResources._c120_ translationTable = GalriVia.SharedResources._f2596_(circ, prj);
+        GalriVia.SharedResources.TranslationIds translationTable = GalriVia.SharedResources._f2596_(circ, prj);
         if (translationTable != null && translationTable.ids.Count > 0)
           hasTranslationTable = true;
       }
@@ -676,7 +676,7 @@ namespace EvviVan
             DataGridViewTextBoxCell nameCell = new DataGridViewTextBoxCell();
             nameCell.Value = id;
             DataGridViewTextBoxCell valueCell = new DataGridViewTextBoxCell();
-            valueCell.Value = parameter._f2dd6_();
+            valueCell.Value = parameter.GetValueString();
             DataGridViewCheckBoxCell displayCell = new DataGridViewCheckBoxCell();
             displayCell.Value = true;
             DataGridViewTextBoxCell commentCell = new DataGridViewTextBoxCell();
@@ -1218,7 +1218,7 @@ namespace EvviVan
       }
       else
       {
-        GalriVia.SharedResources._c120_ translationTable = GalriVia.SharedResources._f2596_(circ, prj);
+        GalriVia.SharedResources.TranslationIds translationTable = GalriVia.SharedResources._f2596_(circ, prj);
         if (translationTable != null)
         {
           FTSearchListCtrl._c289_ dlg = new FTSearchListCtrl._c289_(translationTable, databaseDialog);

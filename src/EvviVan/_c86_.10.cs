@@ -82,7 +82,7 @@ namespace EvviVan
             x0 = ((ToolStripDropDownButton)sender).ContentRectangle.X + 2;
             x1 = ((ToolStripDropDownButton)sender).ContentRectangle.Width + ((ToolStripDropDownButton)sender).ContentRectangle.X - 4;
             Color color = Color.FromKnownColor(KnownColor.MenuText);
-            Pen pen = SharedResources._f25be_(1, color, SharedResources.dpi_scale, _f11dc_._f10f4_);
+            Pen pen = SharedResources.GetPen(1, color, SharedResources.dpi_scale, _f11dc_._f10f4_);
             e.Graphics.DrawLine(pen, x0, y0, x1, y1);
         }
         /// <summary>
@@ -103,7 +103,7 @@ namespace EvviVan
                     if (sender == _f1737_) style = LineStyle.STY_DOT;
                     if (sender == _f1738_) style = LineStyle.STY_DASHDOT;
                     Color color = Color.FromKnownColor((item.Selected == true) ? KnownColor.HighlightText : KnownColor.MenuText);
-                    Pen pen = SharedResources._f25be_(1, color, SharedResources.dpi_scale, style);
+                    Pen pen = SharedResources.GetPen(1, color, SharedResources.dpi_scale, style);
                     e.Graphics.DrawLine(pen, (int)(4 * SharedResources.dpi_scale), (int)(y0 / 2),
                             (int)(x1 - (int)(4 * SharedResources.dpi_scale)), (int)(y0 / 2));
                 }
@@ -461,7 +461,7 @@ namespace EvviVan
                     x0 += ((ToolStripDropDownButton)sender).ContentRectangle.X;
                     x1 = ((ToolStripDropDownButton)sender).ContentRectangle.Width + ((ToolStripDropDownButton)sender).ContentRectangle.X - 4;
                     Color color = Color.FromKnownColor(KnownColor.MenuText);
-                    Pen pen = SharedResources._f25be_(color, SharedResources.dpi_scale);
+                    Pen pen = SharedResources.GetPen(color, SharedResources.dpi_scale);
                     e.Graphics.DrawLine(pen, x0, y0, x1, y1);
                     _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(x1, y1),
                             _f11dc_._f10f9_, false);
@@ -482,7 +482,7 @@ namespace EvviVan
                     int lX = (int)(4 * SharedResources.dpi_scale), lY = item.Height / 2,
                         lW = item.Width - (int)(4 * SharedResources.dpi_scale), lH = item.Height / 2;
                     Color color = Color.FromKnownColor((item.Selected == true) ? KnownColor.HighlightText : KnownColor.MenuText);
-                    Pen pen = SharedResources._f25be_(color, SharedResources.dpi_scale);
+                    Pen pen = SharedResources.GetPen(color, SharedResources.dpi_scale);
                     e.Graphics.DrawLine(pen, lX, lY, lW, lH);
                     if (sender == _f1748_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia._f2e83_.CAP_ARROW1, false);
                     if (sender == _f1749_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lW, lH), GalriVia._f2e83_.CAP_ARROW2, false);
@@ -587,7 +587,7 @@ namespace EvviVan
                     x0 += ((ToolStripDropDownButton)sender).ContentRectangle.X;
                     x1 = ((ToolStripDropDownButton)sender).ContentRectangle.Width + ((ToolStripDropDownButton)sender).ContentRectangle.X - 4;
                     Color color = Color.FromKnownColor(KnownColor.MenuText);
-                    Pen pen = SharedResources._f25be_(color, SharedResources.dpi_scale);
+                    Pen pen = SharedResources.GetPen(color, SharedResources.dpi_scale);
                     e.Graphics.DrawLine(pen, x0, y0, x1, y1);
                     _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(x0, y0),
                             _f11dc_._f10f8_, true);
@@ -612,7 +612,7 @@ namespace EvviVan
                     int lX = (int)(4 * SharedResources.dpi_scale), lY = item.Height / 2,
                         lW = item.Width - (int)(4 * SharedResources.dpi_scale), lH = item.Height / 2;
                     Color color = Color.FromKnownColor((item.Selected == true) ? KnownColor.HighlightText : KnownColor.MenuText);
-                    Pen pen = SharedResources._f25be_(color, SharedResources.dpi_scale);
+                    Pen pen = SharedResources.GetPen(color, SharedResources.dpi_scale);
                     e.Graphics.DrawLine(pen, lX, lY, lW, lH);
                     if (sender == _f173f_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia._f2e83_.CAP_ARROW1, true);
                     if (sender == _f1740_) _f15bd_(e.Graphics, pen, color, new GalriVia.PointD(lX, lY), GalriVia._f2e83_.CAP_ARROW2, true);

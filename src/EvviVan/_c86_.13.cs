@@ -158,6 +158,19 @@ namespace EvviVan
                 }
         }
 
+        /// <summary>
+        /// As _f11f3_, for a linked symbol found from another circuit: the view of the symbol's
+        /// circuit is shown, or the view of the circuit the link was followed from.
+        /// </summary>
+        public void _f11f3_(FTComponent comp, FTCircuit in_circuit, FTComponent insert_comp)
+        {
+            if (comp == null) return;
+            if (in_circuit != null && in_circuit._f3e2_(comp.ID) == comp)
+                _f13e1_(in_circuit, comp.ID);
+            else
+                _f11f3_(comp);
+        }
+
         /// <summary>As _f11f3_, for the component a connector belongs to.</summary>
         public void _f11f4_(FTConnector connector)
         {
@@ -405,7 +418,7 @@ namespace EvviVan
         }
 
         /// <summary>Refreshes the project windows after a project was changed (closing included).</summary>
-        public void _f143f_(bool refresh_all)
+        public void _f143f_(bool refresh_all = true)
         {
             if (prj_wnd != null)
                 foreach (FTProject prj in Projects)
@@ -514,6 +527,137 @@ namespace EvviVan
             catch
             {
                 e.HasMorePages = false;
+            }
+        }
+        #endregion
+            /// <summary>
+        /// The folders of a library's tree that were open when the program last closed, so the
+        /// library window can open them again (file name null: the standard library).
+        /// </summary>
+        public List<string> _f7bd_(string file_name)
+        {
+            if (_f11e0_ == null) return null;
+            foreach (_c89_._c8a_ lib in _f11e0_._f11de_)
+                if (string.Compare(lib.file_name, file_name, StringComparison.OrdinalIgnoreCase) == 0)
+                    return lib._f6df_;
+            return null;
+        }
+
+        #region Commands of the circuit window's keys and context menus
+        /// <summary>Connectors of the selection on one horizontal line: the selected objects are aligned on their vertical centres.</summary>
+        public void _f145b_(object sender, EventArgs e)
+        {
+            AlignSelection(_c17_._f558_._e3d_);
+        }
+
+        /// <summary>Connectors of the selection on one vertical line: the selected objects are aligned on their horizontal centres.</summary>
+        public void _f145c_(object sender, EventArgs e)
+        {
+            AlignSelection(_c17_._f558_._e3e_);
+        }
+
+        /// <summary>Connector layout: a command this version does not carry (as the other blocked commands, it says so).</summary>
+        public void _f1459_(object sender, EventArgs e)
+        {
+            MessageBox.Show(SharedResources.TransProg("~MessageNotAvailableInDemoVersion"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>Aligning backgrounds: a command this version does not carry (as the other blocked commands, it says so).</summary>
+        public void _f148a_(object sender, EventArgs e)
+        {
+            MessageBox.Show(SharedResources.TransProg("~MessageNotAvailableInDemoVersion"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// The simulation commands of a circuit window's keys: S start, R reset, A stop, P pause
+        /// (P only while the circuit runs). This program carries no simulator; while the Simulation
+        /// feature is off (as it is here) the keys do nothing, otherwise the command says it is
+        /// not available.
+        /// </summary>
+        private void SimulationCommand()
+        {
+            if (!SharedResources._f24ff_(SharedResources._f24f9_.Simulation)) return;
+            MessageBox.Show(SharedResources.TransProg("~MessageNotAvailableInDemoVersion"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+        public void _f145f_(object sender, EventArgs e) { SimulationCommand(); }
+        public void _f1460_(object sender, EventArgs e) { SimulationCommand(); }
+        public void _f1465_(object sender, EventArgs e) { SimulationCommand(); }
+        public void _f1467_(object sender, EventArgs e) { SimulationCommand(); }
+        #endregion
+
+        #region Connector lists
+        /// <summary>Add-ons menu: the connections of the focused sheet's circuit as a PDF list.</summary>
+        private void _f1669_(object sender, EventArgs e)
+        {
+            if (_f11fc_ == null || _f11fc_._f288_ == null) return;
+            _f166a_(new FTCircuit[] { _f11fc_._f288_ }, _f11fc_._f288_.file_name);
+        }
+
+        /// <summary>Add-ons menu: the connections of every circuit of the current project as one PDF list.</summary>
+        private void _f166c_(object sender, EventArgs e)
+        {
+            List<FTCircuit> circuits = new List<FTCircuit>();
+            if (_f10ba_ != null && _f10ba_._f3290_ != null)
+            {
+                foreach (FTCircuit circ in _f10ba_._f3290_)
+                    circuits.Add(circ);
+            }
+            else if (_f11fc_ != null && _f11fc_._f288_ != null)
+                circuits.Add(_f11fc_._f288_);
+            if (circuits.Count == 0) return;
+            _f166a_(circuits.ToArray(), _f10ba_ != null ? _f10ba_.file_name : circuits[0].file_name);
+        }
+
+        /// <summary>
+        /// Writes one line per connected connector (component, connector, partner component and
+        /// connector), circuit by circuit, on A4 pages, to a PDF file the user picks.
+        /// </summary>
+        private void _f166a_(FTCircuit[] circuits, string base_name)
+        {
+            string file_name;
+            using (SaveFileDialog dlg = new SaveFileDialog())
+            {
+                dlg.Filter = SharedResources.TransProg("~FileTypePDFFiles") + " (*.pdf)|*.pdf";
+                dlg.DefaultExt = "pdf";
+                if (!string.IsNullOrEmpty(base_name))
+                    dlg.FileName = System.IO.Path.GetFileNameWithoutExtension(base_name) + ".pdf";
+                if (dlg.ShowDialog(this) != DialogResult.OK) return;
+                file_name = dlg.FileName;
+            }
+            try
+            {
+                const double width = 21.0, height = 29.7, margin = 1.5, line_height = 0.5;
+                double[] columns = { margin, margin + 4.5, margin + 9.0, margin + 13.5 };
+                LantaLix.ELSATIX pdf = new LantaLix.ELSATIX(width, height);
+                pdf.setTitle(System.IO.Path.GetFileNameWithoutExtension(file_name));
+                pdf.newPage();
+                // Positions are kept in cm; the document takes dots at its resolution (300 per inch).
+                const double k = 300 / 2.54;
+                pdf.setSolidBrush(System.Drawing.Color.Black);
+                double y = margin;
+                foreach (FTCircuit circ in circuits)
+                {
+                    if (y > margin) y += line_height;
+                    if (y > height - margin) { pdf.newPage(); y = margin; }
+                    pdf.drawString(columns[0] * k, y * k, string.IsNullOrEmpty(circ.description) ? System.IO.Path.GetFileName(circ.file_name) : circ.description, 0, 0);
+                    y += line_height * 1.5;
+                    foreach (FTComponent comp in circ.Components)
+                        foreach (FTConnector con in comp)
+                        {
+                            if (con.connection == null || con.connection.component == null) continue;
+                            if (y > height - margin) { pdf.newPage(); y = margin; }
+                            pdf.drawString(columns[0] * k, y * k, comp.designation ?? "", 0, 0);
+                            pdf.drawString(columns[1] * k, y * k, con.designation ?? "", 0, 0);
+                            pdf.drawString(columns[2] * k, y * k, con.connection.component.designation ?? "", 0, 0);
+                            pdf.drawString(columns[3] * k, y * k, con.connection.designation ?? "", 0, 0);
+                            y += line_height;
+                        }
+                }
+                pdf.save(file_name, false);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion

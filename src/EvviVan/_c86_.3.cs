@@ -189,7 +189,7 @@ namespace EvviVan
 													Panel hscroll_panel = null;
 													if (hscroll_panel == null)
 														pt.Offset(-ced._f2fb_.X, -ced._f2fb_.Y);
-													ced._f46c_(pt, hscroll_panel);
+													ced._f46c_(pt.X, pt.Y, hscroll_panel);
 												}
 											}
 										}

@@ -712,7 +712,7 @@ namespace EvviVan
 						{
 							foreach (FTCircuit circ in prj._f3290_)
 								if (check_all || (object)circ == (object)_f11fc_._f288_)
-									if (circ._f2023_ == FTObject.SaveState.NoChange) // only if no changed flag is set
+									if (circ._f2023_ == FTCircuit._f2022_.None) // only if no changed flag is set
 									if(circs.ContainsKey(circ))
 										circs[circ].Add(null);
 									else

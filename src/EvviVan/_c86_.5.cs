@@ -541,12 +541,12 @@ namespace EvviVan
                             // (scale 1, flags true/true/false). A scale of 1.005 is within 0.01 of
                             // 1, so it does not trigger one. A scale of 1.5 re-imports at 4.0 *
                             // 1.5 = 6.0.
-                            if (Math.Abs(ImportDlg.scale - 1.0) > 0.01 || !ImportDlg._ff5e_ || !ImportDlg._ff5f_ || ImportDlg._ff60_)
+                            if (Math.Abs(ImportDlg.scale - 1.0) > 0.01 || !ImportDlg.use_DXF_paper || !ImportDlg.use_DXF_modelspace || ImportDlg.includeHidden)
                             {
                                 // The background image read from the first import is copied onto
                                 // the new circuit. A failed re-import returns null without a
                                 // message.
-                                circ = dxf_import._f2ca2_(file_name, _f808_, 4.0 * ImportDlg.scale, ImportDlg._ff5e_, ImportDlg._ff5f_, ImportDlg._ff60_);
+                                circ = dxf_import._f2ca2_(file_name, _f808_, 4.0 * ImportDlg.scale, ImportDlg.use_DXF_paper, ImportDlg.use_DXF_modelspace, ImportDlg.includeHidden);
                                 if (circ != null)
                                 {
                                     circ.file_name = file_name;

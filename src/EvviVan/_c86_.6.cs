@@ -128,7 +128,7 @@ namespace EvviVan
                 else if (t == _f171b_) { _f11dc_._f11c5_ = col; _f11dc_._f11c6_ = row; }
             }
             // Shared resources are released last, after every step that reads circuits or windows.
-            GalriVia._c1a1_.Dispose();
+            GalriVia.SharedResources.DisposeResources();
             _f16a8_();
         }
 
@@ -141,7 +141,7 @@ namespace EvviVan
                     GalriVia.FTCircuit circ = _f11fc_._f288_;
                     if (circ != null && _f11fc_._f2ec_ != null)
                     {
-                        this.EditPartsList(circ.PartsListSettings, _f11fc_._f2ec_, circ, (GalriVia.FTComponent)null, global::EvviVan._ca8_._f1b1a_._e75_);
+                        this.EditPartsList(circ.PartsListSettings, _f11fc_._f2ec_, circ, (GalriVia.FTComponent)null, global::EvviVan._ca8_._f1b1a_.TabPages);
                     }
                 }
                 catch { }

@@ -75,16 +75,16 @@ namespace EvviVan {
 						cgi._f242a_ = 0;
 						foreach (FTComponent comp in circ.Components) {
 							if (!only_selected_warnings || cgi._f2429_)
-								if (cgi._f242c_ != GalriVia.FTComponent.ComponentGraphics._f2707_.None && comp.GraphProps._f2662_(cgi._f242c_)) {
+								if (cgi._f242c_ != GalriVia.FTComponent.ComponentGraphics._f2657_.None && comp.GraphProps._f2662_(cgi._f242c_)) {
 									cgi._f242a_++;
 								}
 							foreach (FTConnector con in comp) {
 								if (!only_selected_warnings || cgi._f2429_)
-									if (cgi._f242d_ != GalriVia.FTComponent.ComponentGraphics._f2707_.None && con.GraphProps._f2662_(cgi._f242d_)) {
+									if (cgi._f242d_ != GalriVia.FTConnector._c145_._f2657_.None && con.GraphProps._f2662_(cgi._f242d_)) {
 										cgi._f242a_++;
 									}
 								if (!only_selected_warnings || cgi._f2429_)
-									if (cgi._f242e_ != GalriVia.FTComponent.ComponentGraphics._f2707_.None && con.line != null && con.line.GraphProps._f2662_(cgi._f242e_))
+									if (cgi._f242e_ != GalriVia.FTLine._c124_._f2657_.None && con.line != null && con.line.GraphProps._f2662_(cgi._f242e_))
 										cgi._f242a_++;
 							}
 						}
@@ -745,7 +745,7 @@ namespace EvviVan {
 							ManageDataBase._c98_ man_db = null;
 							{
 								SharedResources._c11f_ db_info = SharedResources._f2595_(c, circ, _f7d5_(circ));
-								string db_name = db_info != null ? db_info._f258d_ : null;
+								string db_name = db_info != null ? db_info.source_file : null;
 								man_db = new ManageDataBase._c98_(_f808_, _f11e5_, this._f1307_, this._f1308_, this._f805_._f71b_, this._f805_._f72d_, this._f805_._f719_, _f10ba_, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, _f11dc_._f114f_, _f805_._f6ca_, _f11dc_._f115d_, _f11dc_._f1172_, _f11dc_._f1171_, _f11dc_._f116f_, _f11dc_._f1170_);
 							}
 							_c22_ dialog = new _c22_(circ, c.ID, origComponentLib, _f808_, this, _f805_, _f80c_, activated_tab, man_db, insert_circ, insert_comp == null ? 0 : insert_comp.ID);
@@ -812,7 +812,7 @@ namespace EvviVan {
 					ManageDataBase._c98_ man_db = null;
 					{
 						SharedResources._c11f_ db_info = SharedResources._f2595_(circ, _f7d5_(circ));
-						string db_name = db_info != null ? db_info._f258d_ : null;
+						string db_name = db_info != null ? db_info.source_file : null;
 						man_db = new ManageDataBase._c98_(_f808_, _f11e5_, this._f1307_, this._f1308_, this._f805_._f71b_, this._f805_._f72d_, this._f805_._f719_, _f10ba_, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, _f11dc_._f114f_, _f805_._f6ca_, _f11dc_._f115d_, _f11dc_._f1172_, _f11dc_._f1171_, _f11dc_._f116f_, _f11dc_._f1170_);
 					}
 					string mo_name = l._f261a_ != null ? l._f261a_.MoName : null;

@@ -1784,6 +1784,10 @@ namespace EvviVan
             this.ToolStripButtonRotate.Click += new System.EventHandler(this._f148b_);
             this.MenuItemViewCompLib.Click += new System.EventHandler(this._f148e_);
             this.MenuItemQuit.Click += new System.EventHandler(this._f1490_);
+            this.MenuItemSaveFile.Click += new System.EventHandler(this._f13c1_);
+            this.ToolStripButtonSave.Click += new System.EventHandler(this._f13c1_);
+            this.MenuItemSaveFileAs.Click += new System.EventHandler(this._f13c2_);
+            this.MenuItemRemoveActiveWindowFromProject.Click += new System.EventHandler(this._f13f1_);
             this.MenuItemShowPageBorders.Click += new System.EventHandler(this._f15d0_);
             this.ToolStripButtonViewPageBorders.Click += new System.EventHandler(this._f15d0_);
             this.MenuItemShowGrid.Click += new System.EventHandler(this._f15d1_);

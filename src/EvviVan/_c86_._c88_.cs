@@ -141,7 +141,9 @@ namespace EvviVan
             public bool _f1151_ = true;
             public bool _f1152_;
             public bool _f1153_ = true;
-            public string _f11c9_;
+            public bool _f11c9_;
+            /// <summary>Migration tool mode (off; nothing in this program turns it on): the component dialog then confirms with Enter.</summary>
+            public bool MigrationTool;
             #endregion
 
             #region Windows

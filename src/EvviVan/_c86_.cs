@@ -301,7 +301,7 @@ namespace EvviVan
                 GalriVia.OS._s47_ screen_point = new GalriVia.OS._s47_(p);
                 // The window under the screen point is taken from the OS, so forms that are not
                 // children of this window can be found as well.
-                IntPtr handle = GalriVia.OS._c1e7_.WindowFromPoint(screen_point);
+                IntPtr handle = GalriVia.OS._c1e7_.WindowFromPoint(new Point(screen_point.x, screen_point.y));
 
                 foreach (Form form in _f10eb_)
                 {

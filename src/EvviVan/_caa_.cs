@@ -746,7 +746,7 @@ namespace EvviVan
 				ctrl.GraphProps.layer = layer;
 				ctrl.GraphProps._f10fa_ = styleCtrl.style;
 
-				GalriVia.FTComponent.ComponentAttribute attr = ctrl.SetAttribute(GalriVia.FTConst._f2f90_, textBoxId.Text);
+				GalriVia.FTComponent.ComponentAttribute attr = ctrl.SetAttribute(GalriVia.FTConst._f2f90_, textBoxId.Text, "");
 
 				GalriVia.FTComponent[] trilist = GetPotentialTargets(GalriVia.FTObject._c297_.NA, false);
 
@@ -760,7 +760,7 @@ namespace EvviVan
 						if (ctrl._f2651_(GalriVia.FTConst._f2f92_) == null)
 							ctrl._f264d_(GalriVia.FTConst._f2f92_);
 						else
-							ctrl.SetAttribute(GalriVia.FTConst._f2f92_, "");
+							ctrl.SetAttribute(GalriVia.FTConst._f2f92_, "", "");
 					}
 					else if (trilist != null)
 					{
@@ -809,7 +809,7 @@ namespace EvviVan
 					if (ctrl._f2651_(GalriVia.FTConst._f2f92_) == null)
 						ctrl._f264d_(GalriVia.FTConst._f2f92_);
 					else
-						ctrl.SetAttribute(GalriVia.FTConst._f2f92_, "");
+						ctrl.SetAttribute(GalriVia.FTConst._f2f92_, "", "");
 				}
 
 				if (mainWnd._f11dc_._f1107_)
@@ -864,7 +864,7 @@ namespace EvviVan
 					// attribute ID to show.
 					if (id <= 0)
 					{	// ggfs erstmal neu anlegen
-						ctrl.SetAttribute(GalriVia.FTConst._f2f92_, "<?>");
+						ctrl.SetAttribute(GalriVia.FTConst._f2f92_, "<?>", "");
 						id = ctrl._f2652_(GalriVia.FTConst._f2f92_);
 					}
 					GalriVia.FTComponent target_text = ctrl._f2651_(GalriVia.FTConst._f2f92_);
@@ -941,7 +941,7 @@ namespace EvviVan
 							if (cir != circ)
 								cir._f21be_();
 						foreach (GalriVia.FTComponent tri in tris)
-							tri.SetAttribute(GalriVia.FTConst._f2f90_, textBoxId.Text);
+							tri.SetAttribute(GalriVia.FTConst._f2f90_, textBoxId.Text, "");
 					}
 				}
 

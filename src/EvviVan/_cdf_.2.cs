@@ -103,7 +103,7 @@ namespace EvviVan
                 _ff73_.Text = string.Format("{0:G}", Math.Round(circ._f1b8e_._f1407_, 2));
                 _ff72_.Text = string.Format("{0:G}", Math.Round(circ._f1b8e_._f25ff_, 2));
 
-                if (circ._f1b8e_.unit == GalriVia.FTUnitLength._f235_) _fbd9_.SelectedIndex = 0;
+                if (circ._f1b8e_.unit == GalriVia.FTUnitLength.Unit_mm) _fbd9_.SelectedIndex = 0;
                 else if (circ._f1b8e_.unit == GalriVia.FTUnitLength.Unit_cm) _fbd9_.SelectedIndex = 1;
                 else if (circ._f1b8e_.unit == GalriVia.FTUnitLength.Unit_in) _fbd9_.SelectedIndex = 2;
 
@@ -144,7 +144,7 @@ namespace EvviVan
 
                 _f1e75_();
 
-                if (circ._f211a_ == GalriVia.FTUnitLength._f235_) _f1ee2_.SelectedIndex = 0;
+                if (circ._f211a_ == GalriVia.FTUnitLength.Unit_mm) _f1ee2_.SelectedIndex = 0;
                 else if (circ._f211a_ == GalriVia.FTUnitLength.Unit_cm) _f1ee2_.SelectedIndex = 1;
                 else if (circ._f211a_ == GalriVia.FTUnitLength.Unit_in) _f1ee2_.SelectedIndex = 2;
 
@@ -324,7 +324,7 @@ namespace EvviVan
 
                 if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.BasicUnitLength))
                 {
-                    if (node._f211a_ == GalriVia.FTUnitLength._f235_) _f1ee2_.SelectedIndex = 0;
+                    if (node._f211a_ == GalriVia.FTUnitLength.Unit_mm) _f1ee2_.SelectedIndex = 0;
                     else if (node._f211a_ == GalriVia.FTUnitLength.Unit_cm) _f1ee2_.SelectedIndex = 1;
                     else if (node._f211a_ == GalriVia.FTUnitLength.Unit_in) _f1ee2_.SelectedIndex = 2;
 

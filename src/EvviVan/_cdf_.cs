@@ -37,11 +37,11 @@ namespace EvviVan
 		public bool _f1eaa_ = false;			// Component property "Pit Area Visible"
 		public bool _f1eab_ = false;			// Component property "KKS Area Visible"
 		public int _f1ada_ = (int)1;
-		public GalriVia.PageDivisionData.DividerCountMode _f1adb_ = GalriVia.PageDivisionData.DividerCountMode.VARDIVIDER;
+		public GalriVia.PageDivisionData.DividerCountMode _f1adb_ = GalriVia.PageDivisionData.DividerCountMode.Number;
 		public string _f1adc_ = "";
 		public bool _f5fe_ = false;
 		public int _f1add_ = (int)1;
-		public GalriVia.PageDivisionData.DividerCountMode _f1ade_ = GalriVia.PageDivisionData.DividerCountMode.VARDIVIDER;
+		public GalriVia.PageDivisionData.DividerCountMode _f1ade_ = GalriVia.PageDivisionData.DividerCountMode.Number;
 		public string _f1adf_ = "";
 		public bool _f5fb_ = false;
 		public bool _f1eac_ = true;				// Indicates, that the preferences should not be taken
@@ -312,7 +312,7 @@ namespace EvviVan
 			_ff_();
 			if (circuit!=null)
 			{
-				if (circuit._f210d_ == GalriVia.FTCircuit.CircuitType.CIRCUIT)
+				if (circuit._f210d_ == GalriVia.FTCircuit._f210c_.Circuit)
 					Text = "~MenuItemCircuitPage";
 				else
 					Text = "~TitlePartsList";

@@ -147,7 +147,7 @@ namespace FTHatchingControl
                     string shape = HatchingControl.CreateSvgSymbolString(drawingAreaSize);
 
                     double angle = settings.Angle % 360;
-                    double offset = settings.Offset * SharedResources.dpi_scale;
+                    double offset = settings.ScaledSpacing * SharedResources.dpi_scale;
                     Hatching ht = new Hatching();
                     HatchingSymbol surroundingRectangle = new HatchingSymbol();
                     // m_PreviewHatching is passed by ref and receives the segments.
@@ -185,7 +185,7 @@ namespace FTHatchingControl
                         {
                             gfx_background.Clear(Color.FromKnownColor(KnownColor.Window));
                             // Line width is scaled by dpi_scale, the same factor as the offset.
-                            Pen pen = SharedResources.GetPen(settings.LineColor,
+                            Pen pen = SharedResources.GetPen(settings.Color,
                                                 settings.LineWidth * SharedResources.dpi_scale,
                                                 settings.LineStyle);
                             foreach (FTHatchingShape hatchingShape in m_Hatching)

@@ -67,7 +67,7 @@ namespace FTHatchingControl
             {
                 if (m_Settings != null)
                 {
-                    lineColorControl.color = m_Settings.LineColor;
+                    lineColorControl.color = m_Settings.Color;
                     lineStyleControl.style = m_Settings.LineStyle;
                     lineThicknessControl.thickness = m_Settings.LineWidth;
                     // ToString uses the current culture. Parsing turns ',' into '.', so "12,5"
@@ -102,7 +102,7 @@ namespace FTHatchingControl
                 else
                 {
                     /// Check limits for the angle and spacing
-                    if ((sender == textBoxHatchingSpacing) && (Settings.Offset < 4)) error = true;
+                    if ((sender == textBoxHatchingSpacing) && (Settings.ScaledSpacing < 4)) error = true;
                     // The range is inclusive: 3600 and -3600 pass.
                     if (sender == textBoxHatchingAngle)
                         if ((num > 3600) || (num < -3600))
@@ -208,7 +208,7 @@ namespace FTHatchingControl
         {
             try
             {
-                this.Settings.LineColor = lineColorControl.color;
+                this.Settings.Color = lineColorControl.color;
             }
             catch (Exception)
             {

@@ -147,7 +147,7 @@ namespace GalriVia
                 // Returns false both when the parameter is missing or not boolean and when its
                 // value is false. Callers cannot tell these cases apart.
                 _c166_._c167_._c194_ o = _f9b9_(name);
-                if (o != null && o is _c166_._c167_._c19a_) return ((_c166_._c167_._c19a_)o)._f2dc9_;
+                if (o != null && o is _c166_._c167_._c19a_) return ((_c166_._c167_._c19a_)o).boolValue;
                 return false;
             }
             /// <summary>
@@ -171,9 +171,9 @@ namespace GalriVia
             public bool _f2a09_(string name, out int val) {
                 _c166_._c167_._c194_ o = _f9b9_(name);
                 if (o != null && o is _c166_._c167_.FTParameterInt) {
-                    val = ((_c166_._c167_.FTParameterInt)o)._f2dca_; return true;
+                    val = ((_c166_._c167_.FTParameterInt)o).intValue; return true;
                 } else if (o != null && o is _c166_._c167_._c199_) {
-                    string text = ((_c166_._c167_._c199_)o)._f2dde_;
+                    string text = ((_c166_._c167_._c199_)o).stringValue;
                     if (!string.IsNullOrEmpty(text) && o.mo_value_mapping != null && o.mo_value_mapping.ContainsKey(text)) {
                         val = o.mo_value_mapping[text];
                         return true;
@@ -189,7 +189,7 @@ namespace GalriVia
             public string _f2a0a_(string name) {
                 _c166_._c167_._c194_ o = _f9b9_(name);
                 if (o != null && o is _c166_._c167_._c199_)
-                    return ((_c166_._c167_._c199_)o)._f2dde_;
+                    return ((_c166_._c167_._c199_)o).stringValue;
                 return null;
             }
             /// <summary>

@@ -17,7 +17,7 @@ namespace GalriVia
 	public class _c166_
 	{
 
-		public Dictionary<string, FTComponent> components;
+		public Dictionary<string, FTComponent> _f17b4_;
 
 		/// <summary>
 		/// Returns a snapshot array, so callers can enumerate it while definitions are added; any
@@ -1789,15 +1789,12 @@ namespace GalriVia
 		
 				public string shortName;
 		
-				public string oldName;
+				public string _f2d65_;
 		
 				public string display_name;
 
 				/// <summary> Text id of the parameter's label (a translation key). </summary>
 				public string _f9d2_;
-
-				/// <summary> Name of the measured quantity a measuring parameter shows (e.g. of a measuring instrument). </summary>
-				public string _f2d65_;
 		
 				public string constraints;
 		
@@ -3232,6 +3229,38 @@ namespace GalriVia
 					State,
 					Output
 				}
+
+				/// <summary> Data type of a parameter as an output channel shows it (bool, char, numerical). </summary>
+				public class _c196_
+				{
+					public string name;
+					public _c196_(string data_type) { name = data_type; }
+					public override string ToString() { return name; }
+				}
+
+				/// <summary> The data type of this parameter's value. </summary>
+				public _c196_ _f20a2_ {
+					get {
+						if (this is _c166_._c167_._c19a_) return new _c196_("bool");
+						if (this is _c166_._c167_._c199_) return new _c196_("char");
+						return new _c196_("numerical");
+					}
+				}
+
+				/// <summary> Internal text of the output channel this parameter feeds (element.element.parameter). </summary>
+				public string _f2d67_;
+
+				/// <summary>
+				/// Listing level of the parameter in variable lists: 1 for parameters and states, 2 for
+				/// constants, 0 for everything else (not listed).
+				/// </summary>
+				public int _f8d1_ {
+					get {
+						if (this._f2d64_ == _f2d63_._e1a7_ || this._f2d64_ == _f2d63_.State) return 1;
+						if (this._f2d64_ == _f2d63_.Constant) return 2;
+						return 0;
+					}
+				}
 			}
 
 			/// <summary>
@@ -3351,7 +3380,7 @@ namespace GalriVia
 
 				public FTParameterReal(string slot_name, string old_slot_name, double val, double min_val, double max_val, double start_value) {
 					this.name = slot_name;
-					this.oldName = old_slot_name;
+					this._f2d65_ = old_slot_name;
 					this.realValue = val;
 					this.min = (this.slider_min = min_val);
 					this.max = (this.slider_max = max_val);
@@ -3364,7 +3393,7 @@ namespace GalriVia
 						this.name = slot_name;
 					}
 					this.name = slot_name;
-					this.oldName = old_slot_name;
+					this._f2d65_ = old_slot_name;
 					this.realValue = val;
 					this.min = (this.slider_min = min_val);
 					this.max = (this.slider_max = max_val);
@@ -3999,7 +4028,7 @@ namespace GalriVia
 
 				public FTParameterInt(string slot_name, string old_slot_name, int val, int min_val, int max_val, int start_value) {
 					this.name = slot_name;
-					this.oldName = old_slot_name;
+					this._f2d65_ = old_slot_name;
 					this.intValue = val;
 					this.min = (this.slider_min = min_val);
 					this.max = (this.slider_max = max_val);
@@ -4009,7 +4038,7 @@ namespace GalriVia
 
 				public FTParameterInt(string slot_name, string old_slot_name, int val, int min_val, int max_val) {
 					this.name = slot_name;
-					this.oldName = old_slot_name;
+					this._f2d65_ = old_slot_name;
 					this.intValue = val;
 					this.min = (this.slider_min = min_val);
 					this.max = (this.slider_max = max_val);
@@ -4229,13 +4258,13 @@ namespace GalriVia
 
 				public _c199_(string slot_name, string old_slot_name, string val) {
 					this.name = slot_name;
-					this.oldName = old_slot_name;
+					this._f2d65_ = old_slot_name;
 					this.stringValue = val;
 				}
 
 				public _c199_(string slot_name, string old_slot_name, string val, string start_value) {
 					this.name = slot_name;
-					this.oldName = old_slot_name;
+					this._f2d65_ = old_slot_name;
 					this.stringValue = val;
 					this.string_start_val = start_value;
 					this.HasStartValue = true;
@@ -4306,13 +4335,13 @@ namespace GalriVia
 
 				public _c19a_(string slot_name, string old_slot_name, bool val) {
 					this.name = slot_name;
-					this.oldName = old_slot_name;
+					this._f2d65_ = old_slot_name;
 					this.boolValue = val;
 				}
 
 				public _c19a_(string slot_name, string old_slot_name, bool val, bool start_value) {
 					this.name = slot_name;
-					this.oldName = old_slot_name;
+					this._f2d65_ = old_slot_name;
 					this.boolValue = val;
 					this.bool_start_val = start_value;
 					this.HasStartValue = true;

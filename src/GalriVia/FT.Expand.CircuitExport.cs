@@ -258,11 +258,11 @@ namespace GalriVia
                                 ValdeVan.EvviVan.FlexList.Base.FlexListDefinition f =
                                     c.GraphProps.text_box._f2770_._f2097_;
                                 ValdeVan.EvviVan.FlexList.Base.FlexListResult result;
-                                // Scope of evaluation: CircuitOnly uses the current circuit, _ea1_
+                                // Scope of evaluation: _ea0_ uses the current circuit, _ea1_
                                 // uses the whole project, and any other value uses the project
                                 // restricted to the selected circuit ids. The last case needs
                                 // _f209d_ to be non-null here.
-                                if (c.GraphProps.text_box._f2770_._f2096_._f209c_ == FTCircuit._cf9_._f209b_.CircuitOnly)
+                                if (c.GraphProps.text_box._f2770_._f2096_._f209c_ == FTCircuit._cf9_._f209b_._ea0_)
                                     result = ValdeVan.EvviVan.FlexList.Base.FlexListEvaluator.Evaluate(f,
                                         new ValdeVan.EvviVan.FlexList.Adapter.FTCircuitToFlexListAdapter(prj, ref_circ),
                                         null);

@@ -93,8 +93,8 @@ namespace GalriVia
                 FTComponent[] coms = null;
                 // The project's preloaded cache is used only if it holds this circuit; otherwise
                 // the circuit's own component list is copied.
-                if (prj != null && prj.component_cache != null && prj.component_cache.Contains(this))//our components -- use preloaded
-                    coms = prj.component_cache.GetComponents();
+                if (prj != null && prj._f3290_ != null && prj._f3290_._f18f1_(this) != null)//our components -- use preloaded
+                    coms = prj._f3290_._f22af_();
                 else
                     coms = this.Components.ToArray();
 
@@ -110,22 +110,22 @@ namespace GalriVia
                     foreach (FTComponent cm in coms)
                         if (cm.ID == exclude_id)
                         {
-                            own_potential = cm.GetAttribute(FTConst.PotentialKey);
+                            own_potential = cm._f2650_(FTConst._f2f92_);
                             break;
                         }
 
                     // Only source components of type Revision other than the excluded one are
                     // candidates.
                     foreach (FTComponent c in coms)
-                        if (c.ID != exclude_id && c._f26ad_ == FTObject.ObjectType.Revision && c.is_source)
+                        if (c.ID != exclude_id && c._f26ad_ == FTObject.ObjectType._e133_ && c.is_potential)
                         {
                             try
                             {
                                 // A DesignationType of NA accepts every candidate. Otherwise a
                                 // candidate qualifies by matching type or by sharing the excluded
                                 // component's non-empty potential.
-                                if (type == FTObject._c297_.NA || c.GetDesignationType() == type ||
-                                    !string.IsNullOrEmpty(own_potential) && own_potential == c.GetAttribute(FTConst.PotentialKey))
+                                if (type == FTObject._c297_.NA || c._f2ae0_() == type ||
+                                    !string.IsNullOrEmpty(own_potential) && own_potential == c._f2650_(FTConst._f2f92_))
                                     ret.Add(c);
                             }
                             catch { }
@@ -135,7 +135,7 @@ namespace GalriVia
                             // as shared.
                             if (only_free)
                             {
-                                string potential = c.GetAttribute(FTConst.PotentialKey);
+                                string potential = c._f2650_(FTConst._f2f92_);
                                 if (!string.IsNullOrEmpty(potential))
                                 {
                                     if (!counts.ContainsKey(potential))
@@ -159,7 +159,7 @@ namespace GalriVia
                     // candidates with a unique or empty potential stay.
                     foreach (FTComponent c in ret.ToArray())
                     {
-                        string potential = c.GetAttribute(FTConst.PotentialKey);
+                        string potential = c._f2650_(FTConst._f2f92_);
                         if (!string.IsNullOrEmpty(potential) && counts.ContainsKey(potential) && counts[potential] > 1)
                             ret.Remove(c);
                     }
@@ -210,7 +210,7 @@ namespace GalriVia
                     {
                         // Revision components are passed through: the search continues on their
                         // other connectors instead of stopping there.
-                        if (con.connection.component._f26ad_ == FTObject.ObjectType.Revision)//just continue in circuit
+                        if (con.connection.component._f26ad_ == FTObject.ObjectType._e133_)//just continue in circuit
                         {
                             if (!visited.Contains(con.connection.component)) //not done yet
                             {
@@ -225,19 +225,19 @@ namespace GalriVia
                                         // The walk goes on only when a bridge is involved on one
                                         // of the two lines. Plain wires between two Revision
                                         // components are not followed.
-                                        if (line.bridge != null || (next_line.bridge != null && (con.component._f26ad_ != FTObject.ObjectType.Revision)))//same?
+                                        if (line.bridge != null || (next_line.bridge != null && (con.component._f26ad_ != FTObject.ObjectType._e133_)))//same?
                                             found.AddRange(FindTerminals(c, results, visited, term_stip, level, found_level, potentials));
                                     }
 
                                 // Source components with a potential link to every other component
                                 // with that same potential, reached through their virtual
                                 // (non-physical) connectors.
-                                if (con.connection.component.is_source && potentials != null)
+                                if (con.connection.component.is_potential && potentials != null)
                                 {
                                     //check other free components with same designations
                                     try
                                     {
-                                        string potential = con.connection.component.GetAttribute(FTConst.PotentialKey);
+                                        string potential = con.connection.component._f2650_(FTConst._f2f92_);
                                         if (!string.IsNullOrEmpty(potential) && potentials.ContainsKey(potential))
                                         {
                                             List<FTComponent> plts = potentials[potential];
@@ -245,7 +245,7 @@ namespace GalriVia
                                                 if (other.ID != con.connection.component.ID)
                                                 {//search virtual connectors of this potential component
                                                     foreach (FTConnector c in other)
-                                                        if (!c.is_physical)
+                                                        if ((c._f2b00_ != null && c._f2b00_._f2ae9_))
                                                             found.AddRange(FindTerminals(c, results, visited, term_stip, level, found_level, potentials));
                                                 }
                                         }
@@ -256,7 +256,7 @@ namespace GalriVia
                             }
                         }
                         else if (con.connection.component._f26ad_ == FTObject.ObjectType.Terminal && con.connection.component.Terminal != null
-                            && con.connection.component.Terminal.stip == term_stip && found_level >= 0)
+                            && con.connection.component.Terminal._f2a81_ == term_stip && found_level >= 0)
                             found.Add(con.connection);
 
 
@@ -288,10 +288,10 @@ namespace GalriVia
                 {
                     if (worker != null && worker.CancellationPending) return comps;
 
-                    string t_old = c.Terminal.equipotential;
+                    string t_old = c.Terminal._f2a85_;
                     // The text is rebuilt from empty and compared with t_old afterwards to detect
                     // a change.
-                    c.Terminal.equipotential = "";
+                    c.Terminal._f2a85_ = "";
 
                     // Hierarchy levels 0 to 4 are searched. Each level with more than one member
                     // adds its own "(level)--> positions" segment.
@@ -318,7 +318,7 @@ namespace GalriVia
                                 if (pots != null)
                                     foreach (FTComponent cc in pots)
                                     {
-                                        string potential = cc.GetAttribute(FTConst.PotentialKey);
+                                        string potential = cc._f2650_(FTConst._f2f92_);
                                         if (!string.IsNullOrEmpty(potential))
                                         {
                                             List<FTComponent> plts = null;
@@ -330,7 +330,7 @@ namespace GalriVia
 
                                 // found_level starts at -1, meaning no bridge has been crossed
                                 // yet.
-                                List<FTConnector> terminals = FTCircuit.FindTerminals(con, results, visited, c.Terminal.stip, level, -1, potentials);
+                                List<FTConnector> terminals = FTCircuit.FindTerminals(con, results, visited, c.Terminal._f2a81_, level, -1, potentials);
 
                                 if (terminals.Count > 0)
                                 {
@@ -359,15 +359,15 @@ namespace GalriVia
                             // and drops any text built so far. Groups of two, and all groups at
                             // higher levels, are appended.
                             if (level > 0 || ps.Length < 3)
-                                c.Terminal.equipotential += "(" + level.ToString() + ")--> " + positions;
+                                c.Terminal._f2a85_ += "(" + level.ToString() + ")--> " + positions;
                             else
-                                c.Terminal.equipotential = null;
+                                c.Terminal._f2a85_ = null;
                         }
                     }
 
 
                     // Only a terminal whose text actually changed is flagged.
-                    if (c.Terminal.equipotential != t_old)
+                    if (c.Terminal._f2a85_ != t_old)
                         c.changed = changed = true;
                 }
 
@@ -539,69 +539,69 @@ namespace GalriVia
                 // there, only that connector is returned. Otherwise the other two follow in the
                 // order the second and third letters give. An orientation not listed here returns
                 // the input unchanged.
-                switch (tri.GraphProps.orientation)
+                switch (tri.GraphProps._f10fa_)
                 {
-                    case FTComponent.ComponentGraphics.Orientation.SNW:
+                    case FTComponent.ComponentGraphics._f2730_.SNW:
                         if (!south.Contains(src_con)) sorted.AddRange(south);
                         else { sorted.AddRange(north); sorted.AddRange(west); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.SNE:
+                    case FTComponent.ComponentGraphics._f2730_.SNE:
                         if (!south.Contains(src_con)) sorted.AddRange(south);
                         else { sorted.AddRange(north); sorted.AddRange(east); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.SWE:
+                    case FTComponent.ComponentGraphics._f2730_.SWE:
                         if (!south.Contains(src_con)) sorted.AddRange(south);
                         else { sorted.AddRange(west); sorted.AddRange(east); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.SEW:
+                    case FTComponent.ComponentGraphics._f2730_.SEW:
                         if (!south.Contains(src_con)) sorted.AddRange(south);
                         else { sorted.AddRange(east); sorted.AddRange(west); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.NSW:
+                    case FTComponent.ComponentGraphics._f2730_.NSW:
                         if (!north.Contains(src_con)) sorted.AddRange(north);
                         else { sorted.AddRange(south); sorted.AddRange(west); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.NSE:
+                    case FTComponent.ComponentGraphics._f2730_.NSE:
                         if (!north.Contains(src_con)) sorted.AddRange(north);
                         else { sorted.AddRange(south); sorted.AddRange(east); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.NWE:
+                    case FTComponent.ComponentGraphics._f2730_.NWE:
                         if (!north.Contains(src_con)) sorted.AddRange(north);
                         else { sorted.AddRange(west); sorted.AddRange(east); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.NEW:
+                    case FTComponent.ComponentGraphics._f2730_.NEW:
                         if (!north.Contains(src_con)) sorted.AddRange(north);
                         else { sorted.AddRange(east); sorted.AddRange(west); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.WES:
+                    case FTComponent.ComponentGraphics._f2730_.WES:
                         if (!west.Contains(src_con)) sorted.AddRange(west);
                         else { sorted.AddRange(east); sorted.AddRange(south); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.WEN:
+                    case FTComponent.ComponentGraphics._f2730_.WEN:
                         if (!west.Contains(src_con)) sorted.AddRange(west);
                         else { sorted.AddRange(east); sorted.AddRange(north); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.WSN:
+                    case FTComponent.ComponentGraphics._f2730_.WSN:
                         if (!west.Contains(src_con)) sorted.AddRange(west);
                         else { sorted.AddRange(south); sorted.AddRange(north); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.WNS:
+                    case FTComponent.ComponentGraphics._f2730_.WNS:
                         if (!west.Contains(src_con)) sorted.AddRange(west);
                         else { sorted.AddRange(north); sorted.AddRange(south); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.EWS:
+                    case FTComponent.ComponentGraphics._f2730_.EWS:
                         if (!east.Contains(src_con)) sorted.AddRange(east);
                         else { sorted.AddRange(west); sorted.AddRange(south); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.EWN:
+                    case FTComponent.ComponentGraphics._f2730_.EWN:
                         if (!east.Contains(src_con)) sorted.AddRange(east);
                         else { sorted.AddRange(west); sorted.AddRange(north); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.ESN:
+                    case FTComponent.ComponentGraphics._f2730_.ESN:
                         if (!east.Contains(src_con)) sorted.AddRange(east);
                         else { sorted.AddRange(south); sorted.AddRange(north); }
                         break;
-                    case FTComponent.ComponentGraphics.Orientation.ENS:
+                    case FTComponent.ComponentGraphics._f2730_.ENS:
                         if (!east.Contains(src_con)) sorted.AddRange(east);
                         else { sorted.AddRange(north); sorted.AddRange(south); }
                         break;
@@ -660,8 +660,8 @@ namespace GalriVia
                     bool terminal = false;
                     // Revision components that are not sources, or that carry a potential, are
                     // passed through. Everything else is a hit, and its connector is added.
-                    if (con.connection.component._f26ad_ == FTObject.ObjectType.Revision)
-                        if (!con.connection.component.is_source || !string.IsNullOrEmpty(con.connection.component.GetAttribute(FTConst.PotentialKey)))
+                    if (con.connection.component._f26ad_ == FTObject.ObjectType._e133_)
+                        if (!con.connection.component.is_potential || !string.IsNullOrEmpty(con.connection.component._f2650_(FTConst._f2f92_)))
                             terminal = true;
 
                     if (terminal)
@@ -670,25 +670,25 @@ namespace GalriVia
 
                         // The visit key holds both the component and its galvanic group, so it
                         // changes if the group's connectors change.
-                        string key = (target.type == FTObject.ObjectType.Revision) ? GetVisitKey(target, target.GetGalvanicGroup()) : GetVisitKey(target, cons);//cable or terminal
+                        string key = (target._f26ad_ == FTObject.ObjectType._e133_) ? GetVisitKey(target, target._f2ade_()) : GetVisitKey(target, cons);//cable or terminal
                         if (!visited.ContainsKey(key))
                         {
                             visited.Add(key, true);
 
-                            List<FTConnector> cons3 = target.GetGalvanicGroup();
+                            List<FTConnector> cons3 = target._f2ade_();
                             if (cons != null)
                             {
                                 cons3 = new List<FTConnector>();
                                 if (cons != null)
                                     foreach (FTConnector c in cons)
-                                        if (c.designationType == FTObject._c297_.Electric)//terminals
+                                        if (c._f1d51_ == FTObject._c297_.Electric)//terminals
                                             cons3.Add(c);
                             }
 
                             bool triangle = false;
                             // At a triangle, connectors are tried in orientation order and only
                             // the first direction that gives hits is followed.
-                            if (consider_tri_con_directions && target.is_triangle)
+                            if (consider_tri_con_directions && (target.GraphProps._f10fa_ >= FTComponent.ComponentGraphics._f2730_.SNW))
                             {
                                 triangle = true;
                                 cons3 = SortTriangleConnectors(target, con.connection, cons3);
@@ -709,11 +709,11 @@ namespace GalriVia
                                 }
 
                             //find in potentials
-                            if (con.connection.component.is_source && potentials != null)
+                            if (con.connection.component.is_potential && potentials != null)
                             {
                                 try
                                 {
-                                    string potential = con.connection.component.GetAttribute(FTConst.PotentialKey);
+                                    string potential = con.connection.component._f2650_(FTConst._f2f92_);
 
                                     if (!string.IsNullOrEmpty(potential) && potentials.ContainsKey(potential))
                                     {
@@ -724,7 +724,7 @@ namespace GalriVia
                                             if (other.ID != con.connection.component.ID && other.ID != con.component.ID)
                                             {//search virtual connectors of this potential component
                                                 foreach (FTConnector c in other)
-                                                    if (!c.is_physical)
+                                                    if ((c._f2b00_ != null && c._f2b00_._f2ae9_))
                                                     {
                                                         List<FTConnector> fgf = _f229d_(c, results, visited, potentials, kb, search_through_bridges, search_through_galvanic_clusters,
                                                             search_through_terminals, consider_tri_con_directions);
@@ -776,8 +776,8 @@ namespace GalriVia
                 {
                     List<FTConnector> cons = null;
                     bool terminal = false;
-                    if (con.connection.component._f26ad_ == FTObject.ObjectType.Revision)
-                        if (!con.connection.component.is_source || !string.IsNullOrEmpty(con.connection.component.GetAttribute(FTConst.PotentialKey)))
+                    if (con.connection.component._f26ad_ == FTObject.ObjectType._e133_)
+                        if (!con.connection.component.is_potential || !string.IsNullOrEmpty(con.connection.component._f2650_(FTConst._f2f92_)))
                             terminal = true;
 
                     if (terminal)
@@ -790,12 +790,12 @@ namespace GalriVia
                         {
                             visited.Add(target.ID, true);
 
-                            List<FTConnector> cons3 = target.GetGalvanicGroup();
+                            List<FTConnector> cons3 = target._f2ade_();
                             if (cons != null) cons3 = cons;  //cable/terminal-- just continue
 
 
                             bool triangle = false;
-                            if (target.is_triangle)
+                            if ((target.GraphProps._f10fa_ >= FTComponent.ComponentGraphics._f2730_.SNW))
                             {
                                 triangle = true;
                                 cons3 = SortTriangleConnectors(target, con.connection, cons3);
@@ -815,11 +815,11 @@ namespace GalriVia
                                 }
 
                             //find in potentials
-                            if (con.connection.component.is_source && potentials != null)
+                            if (con.connection.component.is_potential && potentials != null)
                             {
                                 try
                                 {
-                                    string potential = con.connection.component.GetAttribute(FTConst.PotentialKey);
+                                    string potential = con.connection.component._f2650_(FTConst._f2f92_);
 
                                     if (!string.IsNullOrEmpty(potential) && potentials.ContainsKey(potential))
                                     {
@@ -830,7 +830,7 @@ namespace GalriVia
                                             if (other.ID != con.connection.component.ID && other.ID != con.component.ID)
                                             {//search virtual connectors of this potential component
                                                 foreach (FTConnector c in other)
-                                                    if (!c.is_physical)
+                                                    if ((c._f2b00_ != null && c._f2b00_._f2ae9_))
                                                     {
                                                         List<FTConnector> fgf = PropagateConnections(c, results, visited, potentials);
                                                         if (fgf.Count > 0)

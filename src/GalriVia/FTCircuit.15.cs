@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.ComponentModel;
+using static GalriVia.SharedResources;
 using System.Linq;
 using System.Data.OleDb;
 using System.Windows.Forms;

@@ -18,6 +18,14 @@ namespace GalriVia
         /// <param name="new_id">Ha igaz, a másolt objektumok azonosítóira mutató hivatkozások is átíródnak.</param>
         /// <param name="deep_copy">Mélymásolás; értéke a metódusban mindig igaz.</param>
         /// <returns>A másolat.</returns>
+        /// <summary>
+        /// Records the owner's ID in the text box of a linked text component, as new labels get it.
+        /// </summary>
+        private static void LinkOwner(FTComponent comp, long owner_id)
+        {
+            if (comp.GraphProps.text_box != null)
+                comp.GraphProps.text_box._f276c_ = new long[] { owner_id };
+        }
         public _cee_<FTComponent> Clone(bool copy_primitives, bool new_id, bool deep_copy)
         {
             // The deep_copy argument is overwritten here, so every branch guarded by deep_copy
@@ -127,7 +135,7 @@ namespace GalriVia
                             if (deep_copy)
                             {
                                 // attribute links
-                                foreach (FTComponent.ComponentAttribute a in l.attributes)
+                                foreach (FTComponent.ComponentAttribute a in l._f2a5e_)
                                 {
                                     if (a._f2a18_ != null)
                                     {
@@ -152,19 +160,19 @@ namespace GalriVia
                         }
                     }
                     // groupComponents 
-                    if (c.groupComponents != null)
+                    if (c._f2ad3_ != null)
                     {
                         // Group members are rebuilt from their copies only; members that were not
                         // cloned are silently left out, so a partially copied group shrinks
                         // instead of referencing originals.
-                        List<FTComponent> groupc = new List<FTComponent>(c.groupComponents.Count);
-                        foreach (FTComponent g in c.groupComponents)
+                        List<FTComponent> groupc = new List<FTComponent>(c._f2ad3_.Count);
+                        foreach (FTComponent g in c._f2ad3_)
                             if (g._f26ab_ != null)
                             {
                                 groupc.Add((FTComponent)g._f26ab_);
                                 ((FTComponent)g._f26ab_)._f2a5d_ = c;
                             }
-                        c.groupComponents = groupc;
+                        c._f2ad3_ = groupc;
                     }
                     // primerComponents
                     if (c._f2a1d_ != null)
@@ -179,13 +187,13 @@ namespace GalriVia
                         c._f2a1d_ = pc;
                     }
                     // subDigramComponents 
-                    if (c.subDigramComponents != null)
+                    if (c._f2a1f_ != null)
                     {
-                        _cee_<FTComponent> sc = new _cee_<FTComponent>(c.subDigramComponents.Count, _f1dc5_);
-                        foreach (FTComponent g in c.subDigramComponents)
+                        _cee_<FTComponent> sc = new _cee_<FTComponent>(c._f2a1f_.Count, _f1dc5_);
+                        foreach (FTComponent g in c._f2a1f_)
                             if (g._f26ab_ != null)
                                 sc.Add((FTComponent)g._f26ab_);
-                        c.subDigramComponents = sc;
+                        c._f2a1f_ = sc;
                     }
                     // sourceComponent
                     if (c._f262c_ != null)
@@ -202,36 +210,36 @@ namespace GalriVia
                             c._f262c_ = null;
                     }
                     // derivateComponent
-                    if (c.derivateComponent != null)
+                    if (c._f2a1e_ != null)
                     {
                         // Derivate and target references are swapped to their copies when in the
                         // set, else cleared; no ownership is changed for them.
-                        if (hash_map.ContainsKey(c.derivateComponent.ID))
-                            c.derivateComponent = (FTComponent)c.derivateComponent._f26ab_;
+                        if (hash_map.ContainsKey(c._f2a1e_.ID))
+                            c._f2a1e_ = (FTComponent)c._f2a1e_._f26ab_;
                         else
-                            c.derivateComponent = null;
+                            c._f2a1e_ = null;
                     }
                     // ConnectedComponents 
-                    if (c.ConnectedComponents != null)
+                    if (c._f2a21_ != null)
                     {
-                        _cee_<FTComponent> con = new _cee_<FTComponent>(c.ConnectedComponents.Count, _f1dc5_);
-                        foreach (FTComponent g in c.ConnectedComponents)
+                        _cee_<FTComponent> con = new _cee_<FTComponent>(c._f2a21_.Count, _f1dc5_);
+                        foreach (FTComponent g in c._f2a21_)
                             if (g._f26ab_ != null)
                                 con.Add((FTComponent)g._f26ab_);
-                        c.ConnectedComponents = con;
+                        c._f2a21_ = con;
                     }
                     // targetComponent
-                    if (c.targetComponent != null)
+                    if (c._f2a23_ != null)
                     {
-                        if (hash_map.ContainsKey(c.targetComponent.ID))
-                            c.targetComponent = (FTComponent)c.targetComponent._f26ab_;
+                        if (hash_map.ContainsKey(c._f2a23_.ID))
+                            c._f2a23_ = (FTComponent)c._f2a23_._f26ab_;
                         else
-                            c.targetComponent = null;
+                            c._f2a23_ = null;
                     }
                     if (deep_copy)
                     {
                         // attribute links
-                        foreach (FTComponent.ComponentAttribute a in c.attributes)
+                        foreach (FTComponent.ComponentAttribute a in c._f2a5e_)
                         {
                             if (a._f2a18_ != null)
                             {
@@ -251,7 +259,7 @@ namespace GalriVia
                     }
                 }
                 // setup geometry
-                SetupGeometry(copy);
+                _f2478_(copy);
             }
 
             // new ids
@@ -261,7 +269,7 @@ namespace GalriVia
                 // originals to their objects; each object's _f26ab_ then leads to its
                 // copy and that copy's new id.
                 Hashtable id_map = new Hashtable();
-                FillIdMap(id_map);
+                _f211c_(id_map);
 
                 // Every id stored as a plain number is translated here. An id with no entry, or
                 // whose object has no copy, keeps its old value, so it still names an object of
@@ -274,16 +282,16 @@ namespace GalriVia
                     {
                         // text_box
                         if (c.GraphProps.text_box != null &&
-                            c.GraphProps.text_box.visible &&
-                            c.GraphProps.text_box.owner_list_of_ids != null && c.GraphProps.text_box.owner_list_of_ids.Length > 0)
+                            c.GraphProps.text_box._f276c_ != null &&
+                            c.GraphProps.text_box._f276c_ != null && c.GraphProps.text_box._f276c_.Length > 0)
                         {
                             // The list is rebuilt into a new array; each slot starts as the old id
                             // and is overwritten only when a copy is found, e.g. ids {5, 9} with
                             // only 5 copied as 40 become {40, 9}.
-                            long[] idlist = new long[c.GraphProps.text_box.owner_list_of_ids.Length];
-                            for (int n = 0; n < c.GraphProps.text_box.owner_list_of_ids.Length; n++)
+                            long[] idlist = new long[c.GraphProps.text_box._f276c_.Length];
+                            for (int n = 0; n < c.GraphProps.text_box._f276c_.Length; n++)
                             {
-                                long old_id = c.GraphProps.text_box.owner_list_of_ids[n];
+                                long old_id = c.GraphProps.text_box._f276c_[n];
                                 idlist[n] = old_id;
                                 if (id_map.ContainsKey(old_id))
                                 {
@@ -309,40 +317,40 @@ namespace GalriVia
                                     }
                                 }
                             }
-                            c.GraphProps.text_box.owner_list_of_ids = idlist;
+                            c.GraphProps.text_box._f276c_ = idlist;
                         }
                         // parent component
-                        if (c.ParentLink.ParentId > 0)
+                        if (c._f2a20_ > 0)
                         {
-                            long oldparid = c.ParentLink.ParentId;
+                            long oldparid = c._f2a20_;
                             if (id_map.ContainsKey(oldparid))
                             {
                                 object o = id_map[oldparid];
                                 if (o is FTComponent)
                                 {
-                                    if (((FTComponent)o)._f26ab_ != null) c.ParentLink.ParentId = ((FTComponent)o)._f26ab_.ID;
+                                    if (((FTComponent)o)._f26ab_ != null) c._f2a20_ = ((FTComponent)o)._f26ab_.ID;
                                 }
                             }
                         }
                         // subDigramId
-                        if (c.subDigramId > 0)
+                        if (c._f2700_ > 0)
                         {
-                            long oldparid = c.subDigramId;
+                            long oldparid = c._f2700_;
                             if (id_map.ContainsKey(oldparid))
                             {
                                 object o = id_map[oldparid];
                                 if (o is FTComponent)
                                 {
-                                    if (((FTComponent)o)._f26ab_ != null) c.subDigramId = ((FTComponent)o)._f26ab_.ID;
+                                    if (((FTComponent)o)._f26ab_ != null) c._f2700_ = ((FTComponent)o)._f26ab_.ID;
                                 }
                             }
                         }
                         // terminal strip terminals
                         if (c._f26ad_ == FTObject.ObjectType.TerminalStrip && c.TerminalStrip != null && c.TerminalStrip.terminals != null)
                         {
-                            foreach (FTComponent.ComponentTerminalStrip.Terminal t in c.TerminalStrip.terminals)
+                            foreach (FTComponent._c13b_._c13c_ t in c.TerminalStrip.terminals)
                             {
-                                long oldparid = t.ConnectionComponentId;
+                                long oldparid = t._f7c_;
                                 if (id_map.ContainsKey(oldparid))
                                 {
                                     object o = id_map[oldparid];
@@ -351,23 +359,23 @@ namespace GalriVia
                                     // kind is kept.
                                     if (o is FTComponent)
                                     {
-                                        if (((FTComponent)o)._f26ab_ != null) t.ConnectionComponentId = ((FTComponent)o)._f26ab_.ID;
+                                        if (((FTComponent)o)._f26ab_ != null) t._f7c_ = ((FTComponent)o)._f26ab_.ID;
                                     }
                                 }
                             }
                         }
                         // connectorCable terminals
-                        if (c._f26ad_ == FTObject.ObjectType.ConnectorCable && c.ConnectorCable != null && c.ConnectorCable.cables != null)
+                        if (c._f26ad_ == FTObject.ObjectType._e139_ && c._e139_ != null && c._e139_.cables != null)
                         {
-                            foreach (FTComponent.ComponentConnectorCable.Cable ca in c.ConnectorCable.cables)
+                            foreach (FTComponent._c140_._c141_ ca in c._e139_.cables)
                             {
-                                long oldparid = ca.ConnectionComponentId;
+                                long oldparid = ca._f7c_;
                                 if (id_map.ContainsKey(oldparid))
                                 {
                                     object o = id_map[oldparid];
                                     if (o is FTComponent)
                                     {
-                                        if (((FTComponent)o)._f26ab_ != null) ca.ConnectionComponentId = ((FTComponent)o)._f26ab_.ID;
+                                        if (((FTComponent)o)._f26ab_ != null) ca._f7c_ = ((FTComponent)o)._f26ab_.ID;
                                     }
                                 }
                             }
@@ -375,9 +383,9 @@ namespace GalriVia
                         // cable wires
                         if (c._f26ad_ == FTObject.ObjectType.Cable && c.Cable != null && c.Cable.wires != null)
                         {
-                            foreach (FTComponent.ComponentCable.Wire w in c.Cable.wires)
+                            foreach (FTComponent._c13e_._c13f_ w in c.Cable.wires)
                             {
-                                long oldparid = w.ConnectorAId;
+                                long oldparid = w._f2a8c_;
                                 object o;
                                 // A wire's two ends must resolve to connectors and its line id to
                                 // a line; each of the three ids is translated independently.
@@ -386,78 +394,78 @@ namespace GalriVia
                                     o = id_map[oldparid];
                                     if (o is FTConnector)
                                     {
-                                        if (((FTConnector)o)._f26ab_ != null) w.ConnectorAId = ((FTConnector)o)._f26ab_.ID;
+                                        if (((FTConnector)o)._f26ab_ != null) w._f2a8c_ = ((FTConnector)o)._f26ab_.ID;
                                     }
                                 }
-                                oldparid = w.ConnectorBId;
+                                oldparid = w._f2a8d_;
                                 if (id_map.ContainsKey(oldparid))
                                 {
                                     o = id_map[oldparid];
                                     if (o is FTConnector)
                                     {
-                                        if (((FTConnector)o)._f26ab_ != null) w.ConnectorBId = ((FTConnector)o)._f26ab_.ID;
+                                        if (((FTConnector)o)._f26ab_ != null) w._f2a8d_ = ((FTConnector)o)._f26ab_.ID;
                                     }
                                 }
-                                oldparid = w.ConnectorLineId;
+                                oldparid = w._f1045_;
                                 if (id_map.ContainsKey(oldparid))
                                 {
                                     o = id_map[oldparid];
                                     if (o is FTLine)
                                     {
-                                        if (((FTLine)o)._f26ab_ != null) w.ConnectorLineId = ((FTLine)o)._f26ab_.ID;
+                                        if (((FTLine)o)._f26ab_ != null) w._f1045_ = ((FTLine)o)._f26ab_.ID;
                                     }
                                 }
                             }
                         }
                         // connector links
                         foreach (FTConnector con in c)
-                            if (con.actions != null)
+                            if (con._f2b00_ != null)
                             {
                                 // A failure in one connector's action ids is caught per connector,
                                 // so the remaining connectors of the component are still
                                 // translated.
                                 try
                                 {
-                                    long oldparid = con.actions.CommandId;
+                                    long oldparid = con._f2b00_._f2aea_;
                                     object o;
                                     if (id_map.ContainsKey(oldparid))
                                     {
                                         o = id_map[oldparid];
                                         if (o is FTComponent)
                                         {
-                                            if (((FTComponent)o)._f26ab_ != null) con.actions.CommandId = ((FTComponent)o)._f26ab_.ID;
+                                            if (((FTComponent)o)._f26ab_ != null) con._f2b00_._f2aea_ = ((FTComponent)o)._f26ab_.ID;
                                         }
                                     }
-                                    oldparid = con.actions.LinkConnectorId;
+                                    oldparid = con._f2b00_._f82_;
                                     if (id_map.ContainsKey(oldparid))
                                     {
                                         o = id_map[oldparid];
                                         if (o is FTConnector)
                                         {
-                                            if (((FTConnector)o)._f26ab_ != null) con.actions.LinkConnectorId = ((FTConnector)o)._f26ab_.ID;
+                                            if (((FTConnector)o)._f26ab_ != null) con._f2b00_._f82_ = ((FTConnector)o)._f26ab_.ID;
                                         }
                                     }
                                 }
                                 catch { }
                             }
                         // components ports links
-                        if (c.Ports != null)
+                        if (c._e13c_ != null)
                         {
                             try
                             {
-                                for (int i = 0; i < c.Ports.PortIds.Length; i++)
+                                for (int i = 0; i < c._e13c_._f2aba_.Length; i++)
                                 {
-                                    long oldparid = c.Ports.PortIds[i];
+                                    long oldparid = c._e13c_._f2aba_[i];
                                     // Unlike the other ids, a port id is reset to 0 first, so a
                                     // port whose target was not copied ends up unset instead of
                                     // keeping the old id.
-                                    c.Ports.PortIds[i] = 0;
+                                    c._e13c_._f2aba_[i] = 0;
                                     if (id_map.ContainsKey(oldparid))
                                     {
                                         object o = id_map[oldparid];
                                         if (o is FTConnector)
                                         {
-                                            if (((FTConnector)o)._f26ab_ != null) c.Ports.PortIds[i] = ((FTConnector)o)._f26ab_.ID;
+                                            if (((FTConnector)o)._f26ab_ != null) c._e13c_._f2aba_[i] = ((FTConnector)o)._f26ab_.ID;
                                         }
                                     }
                                 }
@@ -466,7 +474,7 @@ namespace GalriVia
                             {
                                 // If translating the ports fails, for example because PortIds is
                                 // null, the array is replaced with three empty ports.
-                                c.Ports.PortIds = new long[3];
+                                c._e13c_._f2aba_ = new long[3];
                             }
                         }
                     }
@@ -479,7 +487,7 @@ namespace GalriVia
             foreach (FTComponent c in copy)
             {
                 c._f26ab_ = null;
-                foreach (FTComponent.ComponentAttribute a in c.attributes)
+                foreach (FTComponent.ComponentAttribute a in c._f2a5e_)
                     a._f26ab_ = null;
                 foreach (FTConnector connector in c)
                 {
@@ -487,7 +495,7 @@ namespace GalriVia
                     if (connector.line != null)
                     {
                         connector.line._f26ab_ = null;
-                        foreach (FTComponent.ComponentAttribute a in connector.line.attributes)
+                        foreach (FTComponent.ComponentAttribute a in connector.line._f2a5e_)
                             a._f26ab_ = null;
                     }
                 }
@@ -545,8 +553,8 @@ namespace GalriVia
                     {
                         try
                         {
-                            FTConnector _konn0 = c.GraphProps.Layers[0].connectors[0];
-                            FTConnector _konn1 = c.GraphProps.Layers[0].connectors[1];
+                            FTConnector _konn0 = c.GraphProps.Layers[0]._f286c_[0];
+                            FTConnector _konn1 = c.GraphProps.Layers[0]._f286c_[1];
                             FTConnector _conn0 = _konn0.connection;
                             FTConnector _conn1 = _konn1.connection;
                             // A line end with neither connector connected is useless and is
@@ -566,7 +574,7 @@ namespace GalriVia
                                 break;
                             }
                             else
-                                if (c.IsRedundant(_konn0, _konn1))
+                                if (c._f24ad_(_konn0, _konn1))
                             {
                                 if (c.GroupParent == null)
                                 {
@@ -747,8 +755,8 @@ namespace GalriVia
             _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
                 if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected
-                    && !c.IsLocked
-                    && !c.IsPinned)
+                    && c._f2a3c_(Layers)
+                    && (c.GraphProps.layer < 0 || c.GraphProps.layer > 255 || Layers[c.GraphProps.layer] == null || Layers[c.GraphProps.layer].editable))
                 {
                     res.Add(c);
                     if (max > 0 && res.Count >= max) return res;
@@ -795,7 +803,7 @@ namespace GalriVia
             ArrayList res = new ArrayList(Components.Count);
             foreach (FTComponent c in Components)
                 if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected &&
-                    c.Links != null && c.Links.Count > 0)
+                    c._f2ad6_().Count > 0)
                     res.Add(c);
             return res;
         }
@@ -810,8 +818,8 @@ namespace GalriVia
             {
                 try
                 {
-                    if (c.GraphProps.text_box != null && c.GraphProps.text_box.includeOwner)
-                        if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected || (c.derivateComponent != null && c.derivateComponent.GraphProps.state == FTComponent.ComponentGraphics.State.Selected))
+                    if (c.GraphProps.text_box != null && c.GraphProps.text_box._f276c_ != null)
+                        if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected || (c._f2a1e_ != null && c._f2a1e_.GraphProps.state == FTComponent.ComponentGraphics.State.Selected))
                         {
                             bool add = true;
                             // When asked, a text box owned by a connector is skipped if that
@@ -875,8 +883,8 @@ namespace GalriVia
                                 ch._f24b9_(state);
                         break;
                     case FTObject.ObjectType.Table:
-                        if (c.derivateComponent != null)
-                            c.derivateComponent._f24b9_(state);
+                        if (c._f2a1e_ != null)
+                            c._f2a1e_._f24b9_(state);
                         break;
                 }
             }
@@ -920,7 +928,7 @@ namespace GalriVia
                     // Locked components are left out. A component is detached when it has no owner
                     // or its owner is not selected; for a connector owner, both the connector and
                     // its component must be unselected.
-                    if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && !c.IsLocked)
+                    if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && c._f2a3c_(Layers))
                     {
                         bool add = false;
                         if (c._f2a5d_ == null)
@@ -1041,17 +1049,17 @@ namespace GalriVia
         {
             // The junction is added to Components before its size and connectors are set.
             FTComponent c = new FTComponent(FTObject.ObjectType._e133_, parentGroup);
-            c.GraphProps.Style = style;
+            c.GraphProps._f10fa_ = style;
             if (monoMode)
             {
                 // Mono mode is recorded both as an attribute and on the MonoMode property.
                 c.SetAttribute(FTConst.MonoAttribute, "", "");
                 c.MonoMode = true;
             }
-            c.MoInfo.MoName = FTObject.GetMoName(c._f26ad_, medium);
+            c._f261a_.MoName = FTObject.GetMoName(c._f26ad_, medium);
             // Dirty is cleared here, before the junction is added and its geometry and connectors
             // are set.
-            c.Dirty = false;
+            c.changed = false;
             this.Components.Add(c);
             // The origin is the top-left corner, so the 12x12 box is centred on (cx, cy): for a
             // centre of (100, 50) the origin is (94, 44).
@@ -1063,7 +1071,7 @@ namespace GalriVia
             FTConnector co4 = new FTConnector(medium);
             // Connectors go on layer 0, so one layer is created when the component has none.
             if (c.GraphProps.Layers.Length < 1)
-                c.GraphProps.AddLayer("connectors");
+                c.GraphProps._f2745_("connectors");
             c.AddConnector(c.GraphProps.Layers[0], co1);
             c.AddConnector(c.GraphProps.Layers[0], co2);
             c.AddConnector(c.GraphProps.Layers[0], co3);

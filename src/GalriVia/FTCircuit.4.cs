@@ -77,7 +77,7 @@ namespace GalriVia
                 if (comps != null && comps.Count > 0)
                 {
                     FTComponent.ComponentGraphics._c12c_._c12f_ extent_mask = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
-                    extent_mask.sel_only = true;
+                    extent_mask._f2884_ = true;
                     RectangleD extent = FTCircuit.GetRealExtent(comps, -1, extent_mask);
                     // The auxiliary grid spacing is a quarter of the far edge, since *2.5/10
                     // equals /4. For example, a right edge of 400 gives 100.
@@ -106,13 +106,13 @@ namespace GalriVia
             RectangleD extent = new RectangleD();
             bool has_layer0 = _f2161_(0);
 
-            this._f210e_.drawing_frame_aux = drawing_frame_aux;
+            this._f210e_._f25d9_ = drawing_frame_aux;
             try
             {
                 // Without an existing layer-0 frame, the ruler line position is reset to its
                 // default.
                 if (!has_layer0)
-                    _f210f_.h_line_position = PageDivisionData._f25ca_.Default;
+                    _f210f_._f25cb_ = PageDivisionData._f25ca_.Manual;
                 _cee_<FTComponent> comps = new _cee_<FTComponent>(frame_comps.Count, _f1dc5_);
                 bool is_border_comp = false;
                 foreach (FTComponent c in frame_comps)
@@ -196,14 +196,14 @@ namespace GalriVia
         {
             if (pd != null)
             {
-                PageDivisionData._f25ca_ p_pos = _f210f_.h_line_position;
+                PageDivisionData._f25ca_ p_pos = _f210f_._f25cb_;
                 _f210f_ = pd.Clone();
-                _f210f_.h_line_position = p_pos;
-                for (int i = 0; i < _f210f_.vcol_intervals_unit.Length; i++)
-                    _f210f_.vcol_intervals_unit[i] += offset_x;
+                _f210f_._f25cb_ = p_pos;
+                for (int i = 0; i < _f210f_._f25c8_.Length; i++)
+                    _f210f_._f25c8_[i] += offset_x;
 
-                for (int i = 0; i < _f210f_.hrow_intervals_unit.Length; i++)
-                    _f210f_.hrow_intervals_unit[i] += offset_y;
+                for (int i = 0; i < _f210f_._f25c6_.Length; i++)
+                    _f210f_._f25c6_[i] += offset_y;
             }
         }
         public static string _f12a9_(string str)
@@ -221,7 +221,7 @@ namespace GalriVia
             try
             {
                 elem.SetAttribute("fixed-number", (tab_stops.Length - 1).ToString());
-                elem.SetAttribute("numbering-scheme", PageDivisionData.ComposeStr(descriptions));
+                elem.SetAttribute("numbering-scheme", PageDivisionData._f25cc_(descriptions));
                 // In descending order, the first item is the last description.
                 elem.SetAttribute("first-item", IsDescendingOrder ? descriptions[descriptions.Length - 1] : descriptions[0]);
                 elem.SetAttribute("descending-order", IsDescendingOrder ? "true" : "false");
@@ -263,8 +263,8 @@ namespace GalriVia
         {
             // Returns unchanged when there is no reference circuit, or when the auto-border
             // setting is off and no frame XML is stored.
-            if (ref_circ == null || !SharedResources._f24ff_(SharedResources.UserSetting.AutoDrawingFrameBorders) &&
-                string.IsNullOrEmpty(ref_circ._f210e_.drawing_frame_aux))
+            if (ref_circ == null || !SharedResources._f24ff_(SharedResources._f24f9_.AutoDrawingFrameBorders) &&
+                string.IsNullOrEmpty(ref_circ._f210e_._f25d9_))
                 return comps;
 
             // ref_circ is checked again here because the clause above only returns early for null
@@ -526,20 +526,20 @@ namespace GalriVia
                     ruler_comp.GraphProps.origin = new PointD(0, 0);
                     // The ruler extent covers the larger of the last page-division stop and the
                     // frame's outer edge, so that the labels fit on both.
-                    double ext2 = Math.Max(pd.hrow_intervals_unit[pd.hrow_intervals_unit.Length - 1], outer_bottom);
-                    double ext1 = Math.Max(pd.vcol_intervals_unit[pd.vcol_intervals_unit.Length - 1], outer_right);
+                    double ext2 = Math.Max(pd._f25c6_[pd._f25c6_.Length - 1], outer_bottom);
+                    double ext1 = Math.Max(pd._f25c8_[pd._f25c8_.Length - 1], outer_right);
                     ruler_comp.GraphProps.extent = new _s19_(ext1, ext2);
                     ruler_comp.GraphProps.layer = 0;
 
                     // When frame XML is stored, the ruler is rendered through the frame loader.
                     // Otherwise it is drawn directly from the band geometry.
-                    if (!string.IsNullOrEmpty(ref_circ._f210e_.drawing_frame_aux))
+                    if (!string.IsNullOrEmpty(ref_circ._f210e_._f25d9_))
                     {
                         try
                         {
                             // The stored fragment is wrapped in a root element so it parses as one
                             // document. XmlResolver is null, so no external entities are fetched.
-                            string xml_str = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<evvivan2>\n" + ref_circ._f210e_.drawing_frame_aux + "</evvivan2>";
+                            string xml_str = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<evvivan2>\n" + ref_circ._f210e_._f25d9_ + "</evvivan2>";
                             XmlDocument xml = new XmlDocument();
                             xml.XmlResolver = null;
                             xml.LoadXml(xml_str);
@@ -556,8 +556,8 @@ namespace GalriVia
                             // The page-division node is emptied and refilled with the current
                             // intervals.
                             node_list[0].RemoveAll();
-                            node_list[0].AppendChild(CreateDivisionElement(xml, "rows", rows_h, pd.R, pd.is_rows_descending, pd.hrow_intervals_unit));
-                            node_list[0].AppendChild(CreateDivisionElement(xml, "columns", columns_h, pd.R_c, pd.is_columns_descending, pd.vcol_intervals_unit));
+                            node_list[0].AppendChild(CreateDivisionElement(xml, "rows", rows_h, pd._f25c7_, pd._f25d1_, pd._f25c6_));
+                            node_list[0].AppendChild(CreateDivisionElement(xml, "columns", columns_h, pd._f25c9_, pd._f25d0_, pd._f25c8_));
 
                             XmlNodeList nl_drawing_size = xml.GetElementsByTagName("drawing-size");
                             string drawing_w = nl_drawing_size[0].Attributes["width"].Value;
@@ -584,7 +584,7 @@ namespace GalriVia
                             om_nl[0].Attributes["right"].Value = String.Format(SharedResources._f3a_, "{0:G}", drawing_width - (outer_right - outer_left) / 4);
                             om_nl[0].Attributes["bottom"].Value = String.Format(SharedResources._f3a_, "{0:G}", drawing_height - (outer_bottom - outer_top) / 4);
 
-                            if (pd.is_skip_inout_symbol)
+                            if (pd._f1eac_)
                             {
                                 XmlAttribute skip_inout_symbol_attr = xml.CreateAttribute("skip-i-o");
                                 skip_inout_symbol_attr.Value = true.ToString();
@@ -688,7 +688,7 @@ namespace GalriVia
             return false;
         }
         /// <summary>
-        /// For each row between consecutive stops, adds a centred label pd.R[i]. It adds a
+        /// For each row between consecutive stops, adds a centred label pd._f25c7_[i]. It adds a
         /// separator line at every stop after the first, spanning the band depth ext2 - ext1. Fewer
         /// than two stops draw nothing.
         /// </summary>
@@ -696,12 +696,12 @@ namespace GalriVia
         {
             try
             {
-                for (int i = 0; i < pd.hrow_intervals_unit.Length - 1; i++)
+                for (int i = 0; i < pd._f25c6_.Length - 1; i++)
                 {
                     // y1 is the row's start stop, and y2 is the row's midpoint where the label
                     // goes. Both are shifted by half the height into centre-based coordinates.
-                    double y1 = -new_comp.GraphProps.extent.Height / 2 + pd.hrow_intervals_unit[i];
-                    double y2 = -new_comp.GraphProps.extent.Height / 2 + (pd.hrow_intervals_unit[i] + pd.hrow_intervals_unit[i + 1]) / 2;
+                    double y1 = -new_comp.GraphProps.extent.Height / 2 + pd._f25c6_[i];
+                    double y2 = -new_comp.GraphProps.extent.Height / 2 + (pd._f25c6_[i] + pd._f25c6_[i + 1]) / 2;
 
                     if (i > 0)
                     {
@@ -715,7 +715,7 @@ namespace GalriVia
                     text = new FTComponent.ComponentGraphics._c12c_._s23_();
                     text.AddText(new PointD(x + (ext2 - ext1) / 2, y2), "Arial", FontStyle.Regular, text_height,
                         ADJUSTMENTTYPE.ADJ_CENTER, ADJUSTMENTTYPE.ADJ_CENTER, 0, Color.Black, Color.Transparent,
-                        new string[] { pd.R[i] });
+                        new string[] { pd._f25c7_[i] });
                     prims.Add(text);
                 }
             }
@@ -723,17 +723,17 @@ namespace GalriVia
         }
 
         /// <summary>
-        /// This is the column counterpart of AddRowRulerPrims. It uses vcol stops and pd.R_c
+        /// This is the column counterpart of AddRowRulerPrims. It uses vcol stops and pd._f25c9_
         /// labels, with vertical separators.
         /// </summary>
         private static void AddColumnRulerPrims(double ext1, double ext2, double text_height, double y, PageDivisionData pd, FTComponent new_comp, List<FTComponent.ComponentGraphics._c12c_._s23_> prims)
         {
             try
             {
-                for (int i = 0; i < pd.vcol_intervals_unit.Length - 1; i++)
+                for (int i = 0; i < pd._f25c8_.Length - 1; i++)
                 {
-                    double x1 = -new_comp.GraphProps.extent.Width / 2 + pd.vcol_intervals_unit[i];
-                    double x2 = -new_comp.GraphProps.extent.Width / 2 + (pd.vcol_intervals_unit[i] + pd.vcol_intervals_unit[i + 1]) / 2;
+                    double x1 = -new_comp.GraphProps.extent.Width / 2 + pd._f25c8_[i];
+                    double x2 = -new_comp.GraphProps.extent.Width / 2 + (pd._f25c8_[i] + pd._f25c8_[i + 1]) / 2;
 
                     if (i > 0)
                     {
@@ -746,7 +746,7 @@ namespace GalriVia
                     FTComponent.ComponentGraphics._c12c_._s23_ text;
                     text = new FTComponent.ComponentGraphics._c12c_._s23_();
                     text.AddText(new PointD(x2, y + (ext2 - ext1) / 2), "Arial", FontStyle.Regular, text_height,
-                        ADJUSTMENTTYPE.ADJ_CENTER, ADJUSTMENTTYPE.ADJ_CENTER, 0, Color.Black, Color.Transparent, new string[] { pd.R_c[i] });
+                        ADJUSTMENTTYPE.ADJ_CENTER, ADJUSTMENTTYPE.ADJ_CENTER, 0, Color.Black, Color.Transparent, new string[] { pd._f25c9_[i] });
                     prims.Add(text);
                 }
             }
@@ -821,12 +821,12 @@ namespace GalriVia
         private void _f21a1_(FTComponent comp, double x, double y, double ref_x, double ref_y, double grid_step,
             System.Collections.ArrayList align_list_x, System.Collections.ArrayList align_list_y, ref double min_dx, ref double min_dy, ref double offset_x, ref double offset_y)
         {
-            double scaled_x = x * comp.GraphProps.scalef_x;
-            double scaled_y = y * comp.GraphProps.scalef_y;
-            double rot_x = FTObject.CoordTrasfRotateXY(1, comp.GraphProps.rotation, scaled_x, scaled_y);
-            double rot_y = FTObject.CoordTrasfRotateXY(0, comp.GraphProps.rotation, scaled_x, scaled_y);
-            PointD new_c = comp.GraphProps.temp_origin + new _s19_(comp.GraphProps.temp_extent.Width / 2 + ref_x + rot_x,
-                comp.GraphProps.temp_extent.Height / 2 + ref_y + rot_y);
+            double scaled_x = x * comp.GraphProps._f0_;
+            double scaled_y = y * comp.GraphProps._f1_;
+            double rot_x = FTObject._f26b3_(comp.GraphProps.rotation, new PointD(scaled_x, scaled_y)).X;
+            double rot_y = FTObject._f26b3_(comp.GraphProps.rotation, new PointD(scaled_x, scaled_y)).Y;
+            PointD new_c = comp.GraphProps._f2707_ + new _s19_(comp.GraphProps._f2708_.Width / 2 + ref_x + rot_x,
+                comp.GraphProps._f2708_.Height / 2 + ref_y + rot_y);
             bool aligned = false;
             _f219f_(new_c, grid_step, ref offset_x, ref offset_y, ref min_dx, ref min_dy, ref aligned);
         }

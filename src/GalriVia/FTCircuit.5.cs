@@ -535,7 +535,7 @@ namespace GalriVia
 												c, c.GraphProps.Layers[0], prim);
 										}
 
-										if( c._f26ad_ == FTObject.ObjectType.Hook &&
+										if( c._f26ad_ == FTObject.ObjectType._e136_ &&
 											c.GraphProps.Layers[0].get_prim_count > 1 &&
 											(snap_mode & _f2020_.EndPoint) != 0)
 										{
@@ -560,7 +560,7 @@ namespace GalriVia
 																c, l, prim);
 										}
 
-										if( c._f26ad_ == FTObject.ObjectType.Arc ||
+										if( c._f26ad_ == FTObject.ObjectType._e135_ ||
 											c._f26ad_ == FTObject.ObjectType.Bitmap )
 										{
 											FTComponent.ComponentGraphics._c12c_._s23_		prim;
@@ -575,7 +575,7 @@ namespace GalriVia
 												x_points, y_points, static_comp_points, segments,
 												c, null, new FTComponent.ComponentGraphics._c12c_._s23_());
 
-										if( c._f26ad_ == FTObject.ObjectType.Marquee)
+										if( c._f26ad_ == FTObject.ObjectType._e137_)
 										{
 											FTComponent.ComponentGraphics._c12c_._s23_		prim;
 											prim = c.GraphProps.Layers[0]._f288f_[0];
@@ -688,7 +688,7 @@ namespace GalriVia
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
 								}
 
-								if( c._f26ad_ == FTObject.ObjectType.Hook &&
+								if( c._f26ad_ == FTObject.ObjectType._e136_ &&
 									c.GraphProps.Layers[0].get_prim_count > 1)
 								{
 									FTComponent.ComponentGraphics._c12c_._s23_		prim;
@@ -700,7 +700,7 @@ namespace GalriVia
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
 								}
 
-								if( c._f26ad_ == FTObject.ObjectType.Arc ||
+								if( c._f26ad_ == FTObject.ObjectType._e135_ ||
 									c._f26ad_ == FTObject.ObjectType.Bitmap)
 								{
 									FTComponent.ComponentGraphics._c12c_._s23_		prim;
@@ -737,7 +737,7 @@ namespace GalriVia
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
 								}
 
-								if( c._f26ad_ == FTObject.ObjectType.Marquee)
+								if( c._f26ad_ == FTObject.ObjectType._e137_)
 								{
 									FTComponent.ComponentGraphics._c12c_._s23_		prim;
 									prim = c.GraphProps.Layers[0]._f288f_[0];

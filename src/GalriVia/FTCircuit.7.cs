@@ -18,7 +18,7 @@ namespace GalriVia
         public void _f21c8_(_cee_<FTComponent> new_comps, bool add_quotation_mark, bool do_auto_designation, bool consider_project, bool set_layer, bool change_selection, FTProject prj, double originalConSize, double con_font_size, double cross_reference_font_size, bool set_font_sizes)
         {
             bool cons_assigned;
-            assign_def_cons(new_comps, this, prj, out cons_assigned, null);
+            _f205d_(new_comps, this, prj, out cons_assigned, null);
             List<int> used_list_numbers = new List<int>();
             Dictionary<string, FTComponent> designations = new Dictionary<string, FTComponent>(Components.Count);
             Dictionary<long, FTComponent> new_ids = new Dictionary<long, FTComponent>(Components.Count);
@@ -35,34 +35,34 @@ namespace GalriVia
             // set.
             foreach (FTComponent comp in new_comps)
                 foreach (FTConnector con in (IEnumerable)comp) {
-                    FTComponent anc_comp = con.get_ref_component(new_comps);
-                    if (anc_comp != null && anc_comp.auto_designation.ref_component_id < 1 && new_comps.Contains(anc_comp))
-                        anc_comp.auto_designation.ref_component_id = con.component.ID;
+                    FTComponent anc_comp = con._f2b14_(new_comps);
+                    if (anc_comp != null && anc_comp._f2a6e_._f801_ < 1 && new_comps.Contains(anc_comp))
+                        anc_comp._f2a6e_._f801_ = con.component.ID;
                 }
             // With project scope, designations from all circuits in the project index also count
             // as taken, so new ones are unique project-wide.
-            if (consider_project && prj != null && prj.circuit_index != null && prj.circuit_index.contains_circuit(this)) {
-                FTComponent[] comps = prj.circuit_index.get_all_components();
+            if (consider_project && prj != null && prj._f3290_ != null && prj._f3290_._f18f1_(this) != null) {
+                FTComponent[] comps = prj._f3290_._f22af_();
                 if (comps != null) {
                     foreach (FTComponent comp in comps)
-                        if (!comp.is_designation_fixed && !comp.is_without_designation && !comp.is_excluded && comp.auto_designation.enabled && !designations.ContainsKey(comp.designation))
+                        if (!comp.is_designation_fixed && !comp.is_without_designation && !comp.is_excluded && comp._f2a6e_._f2a67_ && !designations.ContainsKey(comp.designation))
                             designations.Add(comp.designation, comp);
                 }
             }
             if (change_selection)
-                unselect();
+                _f3fb_();
             Dictionary<string, string> designation_map = new Dictionary<string, string>(new_comps.Count);
-            string default_manufacturer = get_default_manufacturer(prj);
-            string default_category = get_default_category(prj);
-            string default_para = get_default_para(prj);
-            DesignationFormat df = get_designation_format(prj);
+            string default_manufacturer = _f212c_(prj);
+            string default_category = _f212d_(prj);
+            string default_para = _f212e_(prj);
+            DesignationFormat df = _f2126_(prj);
             // Maps anchor IDs already used by existing components; pasted connectors pointing at
             // one of them are detached below so a paste does not hijack an existing anchor.
             Dictionary<long, FTComponent> anchor_comps = new Dictionary<long, FTComponent>(designations.Values.Count);
             foreach (FTComponent comp in designations.Values)
                 foreach (FTConnector con in (IEnumerable)comp)
-                    if (con.anchor != null && con.anchor.ID > 0 && !anchor_comps.ContainsKey(con.anchor.ID))
-                        anchor_comps.Add(con.anchor.ID, comp);
+                    if (con._f2b00_ != null && con._f2b00_._f2aea_ > 0 && !anchor_comps.ContainsKey(con._f2b00_._f2aea_))
+                        anchor_comps.Add(con._f2b00_._f2aea_, comp);
 
             foreach (FTComponent comp in new_comps) {
                 if (set_layer && !_f2081_) {
@@ -77,71 +77,71 @@ namespace GalriVia
                             comp.GraphProps.text_box.height = cross_reference_font_size;
                     } catch { }
                     try {
-                        if (comp.designation_label != null && new_comps.Contains(comp.designation_label) && comp.designation_label != null)
-                            comp.designation_label.GraphProps.text_box.height = originalConSize;
+                        if (comp._f262c_ != null && new_comps.Contains(comp._f262c_) && comp._f262c_ != null)
+                            comp._f262c_.GraphProps.text_box.height = originalConSize;
                     } catch { }
                     foreach (FTConnector con in (IEnumerable)comp)
                         try {
-                            if (con.label != null && new_comps.Contains(con.label) && con.label.GraphProps.text_box != null)
-                                con.label.GraphProps.text_box.height = con_font_size;
+                            if (con._f2b02_ != null && new_comps.Contains(con._f2b02_) && con._f2b02_.GraphProps.text_box != null)
+                                con._f2b02_.GraphProps.text_box.height = con_font_size;
                         } catch { }
                 }
                 if (change_selection)
-                    if (comp.parent_component == null || !new_comps.Contains(comp.parent_component))
+                    if (comp._f2a23_ == null || !new_comps.Contains(comp._f2a23_))
                         comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
 
 
                 int con_index = 0;
                 foreach (FTConnector con in (IEnumerable)comp) {
-                    if (con.anchor != null && con.anchor.ID > 0 && anchor_comps.ContainsKey(con.anchor.ID)) {
-                        con.anchor.ID = 0;
-                        con.anchor.connector_id = 0;
-                        con.anchor.anchor = null;
+                    if (con._f2b00_ != null && con._f2b00_._f2aea_ > 0 && anchor_comps.ContainsKey(con._f2b00_._f2aea_)) {
+                        con._f2b00_._f2aea_ = 0;
+                        con._f2b00_._f82_ = 0;
+                        con._f2b00_._f2aeb_ = 0;
                     }
                     // Connectors with a non-designation anchor are renumbered per component:
                     // electric plugs as X1, X2, other anchors as M1, M2, sharing one running
                     // index.
-                    if (con.connector_type == FTObject.ConnectorType.Electric && con.anchor != null && !con.anchor.is_designation_ref)
-                        if (con.anchor.anchor_type == "electric-plug")
+                    if (con._f1d51_ == FTObject._c297_.Electric && con._f2b00_ != null && !con._f2b00_._f2ae9_)
+                        if (con._f2b00_._f8e1_ == "electric-plug")
                             con.designation = "X" + (++con_index).ToString();
                         else
                             con.designation = "M" + (++con_index).ToString();
-                    else if (con.connector_type == FTObject.ConnectorType.Fluidic && con.anchor != null && !con.anchor.is_designation_ref)
+                    else if (con._f1d51_ == FTObject._c297_._e16b_ && con._f2b00_ != null && !con._f2b00_._f2ae9_)
                         con.designation = "M" + (++con_index).ToString();
                 }
                 // An open designation is one starting with "?", on the component or on its enabled
                 // auto serial; such components get no new label.
-                bool has_open_designation = comp.designation.StartsWith("?") || (comp.auto_designation != null && comp.auto_designation.enabled && !string.IsNullOrEmpty(comp.auto_designation.serial) && comp.auto_designation.serial.StartsWith("?"));
+                bool has_open_designation = comp.designation.StartsWith("?") || (comp._f2a6e_ != null && comp._f2a6e_._f2a67_ && !string.IsNullOrEmpty(comp._f2a6e_._f2a62_) && comp._f2a6e_._f2a62_.StartsWith("?"));
 
-                if (add_quotation_mark && !string.IsNullOrEmpty(comp.designation) && !has_open_designation && comp.designation_label == null && !comp.is_excluded && comp.GrObjectType != FTObject.ObjectType.FunctionalDiagram) {
+                if (add_quotation_mark && !string.IsNullOrEmpty(comp.designation) && !has_open_designation && comp._f262c_ == null && !comp.is_excluded && comp._f26ad_ != FTObject.ObjectType.FunctionalDiagram) {
                     // A label is only created for components without a reference component, unless
                     // they always show their label.
-                    if (comp.auto_designation.ref_component_id < 1 || comp.show_label_always) {
-                        FTComponent.ComponentGraphics.Align align = FTComponent.ComponentGraphics.Align.Right;
-                        FTComponent.ComponentGraphics.Valign valign = FTComponent.ComponentGraphics.Valign.Center;
-                        FTComponent label = new FTComponent(FTObject.ObjectType.Text, comp.parent_component);
+                    if (comp._f2a6e_._f801_ < 1 || comp.show_label_always) {
+                        FTComponent.ComponentGraphics._f2721_ align = FTComponent.ComponentGraphics._f2721_.Right;
+                        FTComponent.ComponentGraphics._f2722_ valign = FTComponent.ComponentGraphics._f2722_.Center;
+                        FTComponent label = new FTComponent(FTObject.ObjectType.Text, comp._f2a23_);
                         label.GraphProps.extent.Width = 10.0;
                         label.GraphProps.extent.Height = 10.0;
-                        if (comp.GrObjectType == FTObject.ObjectType.Cable) {
-                            label.GraphProps.origin = comp.get_label_position(comp.cable_path);
+                        if (comp._f26ad_ == FTObject.ObjectType.Cable) {
+                            label.GraphProps.origin = comp._f2670_();
                             label.GraphProps.origin.Y -= 5d;
                             // Cable labels sit 5 units above the label point and are left-aligned
                             // when that point lies right of the cable centre, so the text runs
                             // away from the cable.
                             if (label.GraphProps.origin.X > comp.GraphProps.center.X)
-                                align = FTComponent.ComponentGraphics.Align.Left;
+                                align = FTComponent.ComponentGraphics._f2721_.Left;
                         } else {
                             string placeholder = "?";
-                            label.GraphProps.origin = comp.get_label_position(_f808_, null, out align, out valign, ref originalConSize, ref placeholder, true, new_comps.text_scale);
+                            label.GraphProps.origin = comp._f2670_(_f808_, null, out align, out valign, ref originalConSize, ref placeholder, true, new_comps._f1dc5_);
                         }
                         label.GraphProps.layer = comp.GraphProps.layer;
                         label.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                        label.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new string[] { comp.designation + FTConst.DesignationSeparator }, "Arial", originalConSize, System.Drawing.FontStyle.Regular, 0, System.Drawing.Color.Black, align, valign, FTComponent.ComponentGraphics.FTTextBox.TextType.Designation);
-                        label.GraphProps.text_box.para = comp.get_designation_para(df);
+                        label.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new string[] { comp.designation + FTConst._f2f84_ }, "Arial", originalConSize, System.Drawing.FontStyle.Regular, 0, System.Drawing.Color.Black, align, valign, FTComponent.ComponentGraphics.FTTextBox.TextType.Designation);
+                        label.GraphProps.text_box._f651_ = comp._f29c3_(df);
                         Components.Add(label);
-                        comp.designation_label = label;
-                        label.label_owner = comp;
-                        FTComponent[] con_labels = comp.create_connector_labels(con_font_size, true, new_comps.text_scale, _f808_);
+                        comp._f262c_ = label;
+                        label._f2a5d_ = comp;
+                        FTComponent[] con_labels = comp._f29b2_(con_font_size, true, new_comps._f1dc5_, _f808_);
                         if (con_labels != null && con_labels.Length > 0)
                             Components.AddRange(con_labels);
                     }
@@ -154,33 +154,33 @@ namespace GalriVia
                         if (add_quotation_mark && !comp.designation.StartsWith("?"))
                             comp.designation = "?" + comp.designation;
                         foreach (FTConnector con in (IEnumerable)comp)
-                            if (con.anchor != null && con.anchor.is_designation_ref)
+                            if (con._f2b00_ != null && con._f2b00_._f2ae9_)
                                 con.designation = comp.designation;
                     } else if (!comp.is_without_designation) {
                         string old_designation = comp.designation;
                         string new_designation;
-                        if (comp.auto_designation.enabled) { //Verwende automatische Bezeichnung
+                        if (comp._f2a6e_._f2a67_) { //Verwende automatische Bezeichnung
                             bool auto_number = do_auto_designation;
-                            if (comp.auto_designation.use_default_manufacturer)
-                                comp.auto_designation.manufacturer = default_manufacturer;
-                            if (comp.auto_designation.use_default_category)
-                                comp.auto_designation.category = default_category;
-                            if (comp.auto_designation.use_default_para)
-                                comp.auto_designation.para = default_para;
-                            if (add_quotation_mark && !do_auto_designation && !comp.auto_designation.serial.StartsWith("?")) comp.auto_designation.serial = "?" + comp.auto_designation.serial;
-                            string number = comp.auto_designation.serial;
+                            if (comp._f2a6e_._f2a64_)
+                                comp._f2a6e_._f667_ = default_manufacturer;
+                            if (comp._f2a6e_._f2a65_)
+                                comp._f2a6e_._f668_ = default_category;
+                            if (comp._f2a6e_._f2a66_)
+                                comp._f2a6e_._f669_ = default_para;
+                            if (add_quotation_mark && !do_auto_designation && !comp._f2a6e_._f2a62_.StartsWith("?")) comp._f2a6e_._f2a62_ = "?" + comp._f2a6e_._f2a62_;
+                            string number = comp._f2a6e_._f2a62_;
                             string format = df.fluidic;
-                            if (comp.auto_designation.designating_system == FTComponent.DesignatingSystem.Electric) {
+                            if (comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.Electric) {
                                 format = df.electric;
-                            } else if (comp.auto_designation.designating_system == FTComponent.DesignatingSystem.UserDefined) {
-                                format = df.user;
+                            } else if (comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.UserDefined) {
+                                format = df._f2616_;
                             }
                             if (format == null) {
-                                format = SharedResources.DefaultFluidicFormat;
-                                if (comp.auto_designation.designating_system == FTComponent.DesignatingSystem.Electric) format = SharedResources.DefaultElectricFormat;
-                                else if (comp.auto_designation.designating_system == FTComponent.DesignatingSystem.UserDefined) format = SharedResources.DefaultUserFormat;
+                                format = SharedResources._f1100_;
+                                if (comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.Electric) format = SharedResources._f1101_;
+                                else if (comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.UserDefined) format = SharedResources._f1102_;
                             }
-                            new_designation = FTComponent.AutoDesignation.Format(format, default_manufacturer, default_category, comp.auto_designation.plant, comp.auto_designation.location, number, comp.auto_designation.function, default_para, null);
+                            new_designation = FTComponent._c137_._f2a68_(format, default_manufacturer, default_category, comp._f2a6e_._f2a60_, comp._f2a6e_._f2a61_, number, comp._f2a6e_._f2a63_, default_para, null);
                             int counter = 2;
                             if (format != null && format.Contains("%CM%")) {
                                 string prefix = null;
@@ -190,7 +190,7 @@ namespace GalriVia
                                         // trailing digits and underscores stripped, e.g. serial
                                         // "V12" or "V_3" gives prefix "V", so the search below
                                         // appends bare numbers to it.
-                                        prefix = Regex.Replace(comp.auto_designation.serial, @"^(?<pre>.*?)[\d_]*$", @"${pre}", RegexOptions.RightToLeft);
+                                        prefix = Regex.Replace(comp._f2a6e_._f2a62_, @"^(?<pre>.*?)[\d_]*$", @"${pre}", RegexOptions.RightToLeft);
                                     } catch {
                                         auto_number = false;
                                     }
@@ -201,8 +201,8 @@ namespace GalriVia
                                         // "_digits" group plus "_", e.g. "?V1_4" gives "?V1_", and
                                         // the counter starts one above the trailing number, here
                                         // 5.
-                                        prefix = Regex.Replace(comp.auto_designation.serial, @"_\d*$", "", RegexOptions.RightToLeft) + "_";
-                                        Match match = Regex.Match(comp.auto_designation.serial, @"\d+$", RegexOptions.RightToLeft);
+                                        prefix = Regex.Replace(comp._f2a6e_._f2a62_, @"_\d*$", "", RegexOptions.RightToLeft) + "_";
+                                        Match match = Regex.Match(comp._f2a6e_._f2a62_, @"\d+$", RegexOptions.RightToLeft);
                                         if (match.Groups.Count > 0) {
                                             int value;
                                             if (int.TryParse(match.Groups[0].ToString(), out value))
@@ -215,16 +215,16 @@ namespace GalriVia
                                     prefix = "";
                                 bool search_free = true;
                                 try {
-                                    FTConnector comp_from_con = comp.get_source_connector();
-                                    if (comp_from_con != null && comp_from_con.anchor != null && comp_from_con.anchor.is_designation_ref) {
-                                        long ref_id = comp_from_con.anchor.anchor_id;
+                                    FTConnector comp_from_con = (comp._f2a5d_ as FTConnector);
+                                    if (comp_from_con != null && comp_from_con._f2b00_ != null && comp_from_con._f2b00_._f2ae9_) {
+                                        long ref_id = comp_from_con._f2b00_._f82_;
                                         FTConnector ref_con = _f3f8_(ref_id);
                                         if (ref_con == null && prj != null)
                                             ref_con = prj._f3f8_(ref_id);
                                         if (ref_con != null) {
-                                            if (SharedResources.IsModuleEnabled(SharedResources.Module.AutoDesignation)) {
-                                                comp.auto_designation.ref_component_id = ref_con.component.ID;
-                                                comp.auto_designation.use_special_designation = false;//verwende normale Bezeichnung
+                                            if (SharedResources._f24ff_(SharedResources._f24f9_._c137_)) {
+                                                comp._f2a6e_._f801_ = ref_con.component.ID;
+                                                comp._f2a6e_._f2419_ = false;//verwende normale Bezeichnung
                                             }
                                             if (!string.IsNullOrEmpty(ref_con.designation)) {
                                                 number = ref_con.designation;
@@ -247,14 +247,14 @@ namespace GalriVia
                                                             number = rest;
                                                     }
                                                 }
-                                                new_designation = FTComponent.AutoDesignation.Format(format, comp.auto_designation.manufacturer, comp.auto_designation.category, comp.auto_designation.plant, comp.auto_designation.location, number, comp.auto_designation.function, comp.auto_designation.para, null);
+                                                new_designation = FTComponent._c137_._f2a68_(format, comp._f2a6e_._f667_, comp._f2a6e_._f668_, comp._f2a6e_._f2a60_, comp._f2a6e_._f2a61_, number, comp._f2a6e_._f2a63_, comp._f2a6e_._f669_, null);
                                                 search_free = false;
                                             }
                                         }
                                     }
                                 } catch { }
                                 try {
-                                    if (comp.auto_designation.ref_component_id > 0 && new_ids.ContainsKey(comp.auto_designation.ref_component_id))
+                                    if (comp._f2a6e_._f801_ > 0 && new_ids.ContainsKey(comp._f2a6e_._f801_))
                                         search_free = false;
                                 } catch {
                                 }
@@ -268,7 +268,7 @@ namespace GalriVia
                                         // was parsed (counter 5) the first try is prefix + "4",
                                         // the serial's own number.
                                         number = prefix + (counter - 1).ToString();
-                                        new_designation = FTComponent.AutoDesignation.Format(format, comp.auto_designation.manufacturer, comp.auto_designation.category, comp.auto_designation.plant, comp.auto_designation.location, number, comp.auto_designation.function, comp.auto_designation.para, null);
+                                        new_designation = FTComponent._c137_._f2a68_(format, comp._f2a6e_._f667_, comp._f2a6e_._f668_, comp._f2a6e_._f2a60_, comp._f2a6e_._f2a61_, number, comp._f2a6e_._f2a63_, comp._f2a6e_._f669_, null);
                                         // The search stops after about 100000 tries and keeps the
                                         // last candidate even if it is still taken, so a duplicate
                                         // designation is possible then.
@@ -282,21 +282,21 @@ namespace GalriVia
                                 // Formats without %CM%: appends "_" and a counter from 2 to the
                                 // serial until the result is free, capped at about 100000 tries.
                                 while (designations.ContainsKey(new_designation)) {
-                                    new_designation = number = comp.auto_designation.serial + "_" + counter.ToString();
+                                    new_designation = number = comp._f2a6e_._f2a62_ + "_" + counter.ToString();
                                     if (counter++ > 100000)
                                         break;
                                 }
                             }
                             // The serial is overwritten with the number actually used, so a later
                             // paste starts from it.
-                            comp.auto_designation.serial = number;
+                            comp._f2a6e_._f2a62_ = number;
                         } else {
                             if (add_quotation_mark && !comp.designation.StartsWith("?")) {
                                 try {
                                     // The "?" is not added when the component's single text line
                                     // already has the form "designation.something", so that text
                                     // keeps matching the designation.
-                                    if (comp.GraphProps.text_box == null || comp.GraphProps.text_box.lines == null || comp.GraphProps.text_box.lines.Length != 1 || !comp.GraphProps.text_box.lines[0].StartsWith(comp.designation + "."))
+                                    if (comp.GraphProps.text_box == null || comp.GraphProps.text_box._f2218_ == null || comp.GraphProps.text_box._f2218_.Length != 1 || !comp.GraphProps.text_box._f2218_[0].StartsWith(comp.designation + "."))
                                         comp.designation = "?" + comp.designation;
                                 } catch { }
                             }
@@ -307,7 +307,7 @@ namespace GalriVia
                             // and which like the holder of the name has a source connector, reuses
                             // that earlier new name instead of getting a new index, so linked
                             // copies stay together.
-                            if (designations.ContainsKey(new_designation) && designation_map.ContainsKey(old_designation) && comp.get_source_connector() != null && designations[new_designation].get_source_connector() != null) {
+                            if (designations.ContainsKey(new_designation) && designation_map.ContainsKey(old_designation) && (comp._f2a5d_ as FTConnector) != null && (designations[new_designation]._f2a5d_ as FTConnector) != null) {
                                 new_designation = designation_map[old_designation];
                             } else
                                 while (designations.ContainsKey(new_designation)) {
@@ -322,18 +322,18 @@ namespace GalriVia
                         if (!designation_map.ContainsKey(old_designation))
                             designation_map.Add(old_designation, new_designation);
                         if (old_designation != new_designation) {
-                            if (comp.GraphProps.text_box != null && comp.GraphProps.text_box.visiblevar && comp.GraphProps.text_box.lines != null)
-                                for (int i = 0; i < comp.GraphProps.text_box.lines.Length; i++) {
-                                    string line = comp.GraphProps.text_box.lines[i];
+                            if (comp.GraphProps.text_box != null && comp.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox.TextType.Variable && comp.GraphProps.text_box._f2218_ != null)
+                                for (int i = 0; i < comp.GraphProps.text_box._f2218_.Length; i++) {
+                                    string line = comp.GraphProps.text_box._f2218_[i];
                                     // Only text lines of the form "designation.attribute" where
                                     // the attribute exists on the component are renamed, so free
                                     // text that happens to start the same way is left as it is.
-                                    if (line.StartsWith(old_designation + ".") && comp.get_attribute_id(line.Substring(old_designation.Length + 1)) > 0)
-                                        comp.GraphProps.text_box.lines[i] = line.Replace(old_designation + ".", new_designation + ".");
+                                    if (line.StartsWith(old_designation + ".") && comp._f2652_(line.Substring(old_designation.Length + 1)) > 0)
+                                        comp.GraphProps.text_box._f2218_[i] = line.Replace(old_designation + ".", new_designation + ".");
                                 }
                             comp.designation = new_designation;
                             foreach (FTConnector con in (IEnumerable)comp)
-                                if (con.anchor != null && con.anchor.is_designation_ref)
+                                if (con._f2b00_ != null && con._f2b00_._f2ae9_)
                                     con.designation = comp.designation;
                         }
                         // Every designation given out is recorded at once so later components in
@@ -345,27 +345,27 @@ namespace GalriVia
                 }
                 // A label no wider than the default 10 units is treated as auto-created and its
                 // text is reset to the final designation, without the separator added on creation.
-                if (comp.designation_label != null && comp.designation_label.GraphProps.extent.Width < 11)
+                if (comp._f262c_ != null && comp._f262c_.GraphProps.extent.Width < 11)
                 {
-                    comp.designation_label.GraphProps.text_box.Lines = new string[] { comp.designation };
-                    comp.designation_label.GraphProps.updateBoundingBox();
+                    comp._f262c_.GraphProps.text_box._f2218_ = new string[] { comp.designation };
+                    comp._f262c_.GraphProps._f2740_();
                 }
                 //Automatische Listennummerierung
                 try {
-                    if (comp.grafcet_info != null && comp.grafcet_info.MoName != null && SharedResources.IsModuleEnabled(SharedResources.Module.Grafcet) && comp.is_list_numbered) {
+                    if (comp._f261a_ != null && comp._f261a_.MoName != null && SharedResources._f24ff_(SharedResources._f24f9_.Grafcet) && comp._f26d3_) {
                         //Suche höchste ID
                         int next_number = 1;
                         // The next list number is one above the highest numeric "name" in the
                         // circuit, skipping numbers already handed out in this paste.
                         foreach (FTComponent c in Components)
-                            if (c.is_list_numbered) {
-                                string name = c.grafcet_info.get_value("name");
+                            if (c._f26d3_) {
+                                string name = c._f261a_._f2a0a_("name");
                                 int value;
                                 if (int.TryParse(name, out value) && value >= next_number)
                                     next_number = value + 1;
                             }
                         while (used_list_numbers.Contains(next_number)) next_number++;
-                        comp.grafcet_info.set_value("name", next_number.ToString());
+                        comp._f261a_._f2a0c_("name", next_number.ToString());
                         used_list_numbers.Add(next_number);
                     }
                 } catch { }
@@ -374,15 +374,15 @@ namespace GalriVia
             // components under their final designations.
             foreach (FTComponent comp in new_comps)
                 foreach (FTConnector con in (IEnumerable)comp) {
-                    FTComponent con_comp = con.get_ref_component(new_comps);
+                    FTComponent con_comp = con._f2b14_(new_comps);
                     if (con_comp != null && new_comps.Contains(con_comp))
-                        con.connect_to(con_comp, new_comps);
+                        con._f2b0c_(con_comp, new_comps);
                 }
             // Cross-reference connectors are repointed to the new designation of the component
             // they named before the paste.
             foreach (FTComponent comp in new_comps)
                 foreach (FTConnector con in (IEnumerable)comp)
-                    if (con.is_cross_reference && !string.IsNullOrEmpty(con.designation) && designation_map.ContainsKey(con.designation))
+                    if (con._f2b0a_ && !string.IsNullOrEmpty(con.designation) && designation_map.ContainsKey(con.designation))
                         con.designation = designation_map[con.designation];
         }
         /// <summary>
@@ -400,23 +400,23 @@ namespace GalriVia
         /// <returns></returns>
         public _cee_<FTComponent> _f21d6_(bool include_logo_box_comps) {
             // Works on a clone, so removing cross-reference labels does not touch this circuit.
-            FTCircuit copy = new FTCircuit((CircuitSettings)null) { Layers = (LayerInfo[])this.Layers.Clone() };
+            FTCircuit copy = new FTCircuit((_c166_)null) { Layers = (_cf0_[])this.Layers.Clone() };
             copy.Components = this.Clone(true, false, true);
-            copy.Components = copy.GetComponents(false, include_logo_box_comps);
+            copy.Components = copy._f21c2_(false, include_logo_box_comps);
             _cee_<FTComponent> remove_list = new _cee_<FTComponent>();
             foreach (FTComponent comp in copy.Components) {
                 // Labels owned by cross-reference objects are dropped from the copy; the source
                 // component found in this circuit also loses them from its cross-reference list.
-                if (comp.label_owner != null && comp.is_cross_reference_object)
+                if (comp._f2a5d_ != null && comp.is_cross_reference_object)
                     remove_list.Add(comp);
-                comp.drawing_cache = null;
+                if (comp.GraphProps.Layers != null) foreach (FTComponent.ComponentGraphics._c12c_ l in comp.GraphProps.Layers) l._f2765_();
             }
             foreach (FTComponent comp in remove_list) {
-                if (comp.GroupParent != null && comp.GroupParent.group_members != null) comp.GroupParent.group_members.Remove(comp);
-                if (comp.cross_reference_source_id > 0) {
-                    FTComponent mo_r = _f3e2_(comp.cross_reference_source_id);
-                    if (mo_r != null && mo_r.cross_references != null)
-                        mo_r.cross_references.Remove(comp);
+                if (comp.GroupParent != null && comp.GroupParent._f2a1d_ != null) comp.GroupParent._f2a1d_.Remove(comp);
+                if (comp._f2a20_ > 0) {
+                    FTComponent mo_r = _f3e2_(comp._f2a20_);
+                    if (mo_r != null && mo_r._f2a1f_ != null)
+                        mo_r._f2a1f_.Remove(comp);
                 }
                 copy.Components.Remove(comp);
             }
@@ -626,7 +626,7 @@ namespace GalriVia
                     }
                 foreach (FTConnector con in (IEnumerable)comp)
                     if (con.line != null)
-                        foreach (FTComponent.ComponentAttribute attr in con.line.attributes)
+                        foreach (FTComponent.ComponentAttribute attr in con.line._f2a5e_)
                             if (attr.ID == id) {
                                 ref_obj = con.line;
                                 return attr;
@@ -693,7 +693,7 @@ namespace GalriVia
                     int width = w > 0 ? w : (int)g.VisibleClipBounds.Width;
                     int height = h > 0 ? h : (int)g.VisibleClipBounds.Height;
 
-                    var ext_parameter = new FTComponent.ComponentGraphics.ExtentCalculation.Options(true, true, true, true, true, true, true) { showClamp = true };
+                    var ext_parameter = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true) { _f2877_ = true };
                     RectangleD extent = GetRealExtent(layer_filter, ext_parameter);
                     // Keeps the extent's aspect ratio by deriving the height from the width, e.g.
                     // width 800 and extent 200x100 give height 400.

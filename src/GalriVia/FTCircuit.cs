@@ -17,6 +17,10 @@ namespace GalriVia
 		private const int FIRST_USER_LAYER = 256;
 
 		private const int LAST_USER_LAYER = 1000;
+		/// <summary>
+		/// Object count limit: snapping is skipped for larger moves, and object tables start at this capacity.
+		/// </summary>
+		public const int _f20fc_ = 1000;
 
 		public bool _f200a_
 		{

@@ -116,6 +116,15 @@ namespace GalriVia {
                         }
                     }
                 }
+                /// <summary>
+                /// True when at least one text line holds visible characters.
+                /// </summary>
+                public bool tbox_nonempty {
+                    get {
+                        if (_f2218_ != null) foreach (string line in _f2218_) if (!string.IsNullOrWhiteSpace(line)) return true;
+                        return false;
+                    }
+                }
                 public bool _f276d_ {
                     get {
                         // Counts as rich text only when there is exactly one line that both starts

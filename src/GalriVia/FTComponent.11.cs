@@ -542,7 +542,7 @@ namespace GalriVia
 		    } 
 			_f2765_();
 		  }
-		  public void _f2876_(_c1a3_ new_hatching_settings, double _f463a_, bool fill_pie)
+		  public void _f2876_(HatchingSettings new_hatching_settings, double _f463a_, bool fill_pie)
 		  {
 		    if(new_hatching_settings == null)
 		    {
@@ -552,10 +552,10 @@ namespace GalriVia
 		    }
 		    if (Hatching == null) Hatching = new _c12e_();
 		    Hatching.angle = new_hatching_settings.Angle;
-		    Hatching.spacing = FTConvert._f2fe7_(new_hatching_settings._f2e69_, FTConvert.GetFTUnitLength(new_hatching_settings._f2e6b_)) / _f463a_;
+		    Hatching.spacing = FTConvert._f2fe7_(new_hatching_settings.Spacing, FTConvert.GetFTUnitLength(new_hatching_settings.SpacingUnit)) / _f463a_;
 		    Hatching.style = new_hatching_settings.LineStyle;
-		    Hatching.thickness = new_hatching_settings._f2e66_;
-		    Hatching.col = new_hatching_settings._f2e63_;
+		    Hatching.thickness = new_hatching_settings.LineWidth;
+		    Hatching.col = new_hatching_settings.Color;
 		    _f2876_(_f463a_, fill_pie);
 		  }
 		  /// <summary>

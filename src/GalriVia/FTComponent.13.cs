@@ -418,9 +418,9 @@ namespace GalriVia
 					/// Spacing is multiplied by scale, while angle and thickness are passed on
 					/// unscaled. For example, spacing 5 at scale 2 gives 10.
 					/// </summary>
-					public _c1a3_ _f279d_(double scale)
+					public HatchingSettings _f279d_(double scale)
 					{
-						return new _c1a3_() { Angle = angle, _f2e63_ = col, _f2e69_ = spacing * scale, LineStyle = style, _f2e66_ = thickness };
+						return new HatchingSettings() { Angle = angle, Color = col, Spacing = spacing * scale, LineStyle = style, LineWidth = thickness };
 					}
 
 					/// <summary>

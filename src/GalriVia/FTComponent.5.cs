@@ -25,7 +25,7 @@ namespace GalriVia
             try
             {
                 if (con != null &&
-                    !string.IsNullOrEmpty(con.son_desc))
+                    !string.IsNullOrEmpty(con._f2b08_))
                 {
                     if (!string.IsNullOrEmpty(comp.DKI.sym_name))
                     {
@@ -36,9 +36,9 @@ namespace GalriVia
                         {
                             _c1a0_ sym_spec = SharedResources.SymbolSpecification[nma];
                             if (sym_spec.con_descr_pos != null &&
-                                sym_spec.con_descr_pos.ContainsKey(con.son_desc.ToUpper()))
+                                sym_spec.con_descr_pos.ContainsKey(con._f2b08_.ToUpper()))
                             {
-                                _c19f_ con_pos_def = sym_spec.con_descr_pos[con.son_desc.ToUpper()];
+                                _c19f_ con_pos_def = sym_spec.con_descr_pos[con._f2b08_.ToUpper()];
                                 horizontal = con_pos_def._f2773_;
                                 vertical = con_pos_def._f2774_;
                                 var con_center = con.Center;
@@ -166,8 +166,8 @@ namespace GalriVia
                 bool gencmp = false;
                 // For an up2t connector the text belongs to the component, not the connector, so
                 // the component designation is set and the text omits the connector part.
-                bool is_up2t = con.son != null && con.son.up2t;
-                FTComponent tx_comp = is_up2t ? con.component._f262c_ : con.designation_non_son_component;
+                bool is_up2t = con._f2b00_ != null && con._f2b00_._f2ae9_;
+                FTComponent tx_comp = is_up2t ? con.component._f262c_ : con._f2b02_;
 
                 string[] texts = new string[1];
                 if (is_up2t)
@@ -186,7 +186,7 @@ namespace GalriVia
                     if (des_comp != null)
                     {
                         des_comp.GraphProps.text_box._f276a_ = texts;
-                        if (circ.DesVersion == FTCircuit.DesignationVersion.Individual)
+                        if (circ._f2011_ == FTCircuit._f2010_.Individual)
                             des_comp.GraphProps.visible = show_text;
                         des_comp.GraphProps._f2719_ = show_text;
                     }
@@ -221,7 +221,7 @@ namespace GalriVia
                             circ._f1dc5_, circ._f808_);
                         gen_component.GraphProps.text_box = new ComponentGraphics.FTTextBox(texts, "Arial", font_size, FontStyle.Regular, 0.0f, Color.Black
                             , phorizontal, pvertical, ComponentGraphics.FTTextBox.TextType._e15a_);
-                        con.designation_non_son_component = gen_component;
+                        con._f2b02_ = gen_component;
                         gen_component._f2a5d_ = con;
                     }
 
@@ -265,10 +265,10 @@ namespace GalriVia
             foreach (FTConnector _ft_con in this)
             {
                 if (!_ft_con.GraphProps.visible) continue;
-                if (_ft_con.designation_non_son_component != null) continue;
+                if (_ft_con._f2b02_ != null) continue;
                 // Skips connectors whose designation text is owned by the component (up2t).
-                if (_ft_con.son != null && _ft_con.son.up2t) continue; //Bei Connectoren, die Up2T sind entfällt die Designation
-                if (string.IsNullOrEmpty(_ft_con.son_desc)) continue;
+                if (_ft_con._f2b00_ != null && _ft_con._f2b00_._f2ae9_) continue; //Bei Connectoren, die Up2T sind entfällt die Designation
+                if (string.IsNullOrEmpty(_ft_con._f2b08_)) continue;
                 if (!(
                     !string.IsNullOrEmpty(DKI.sym_name)
                                 || !string.IsNullOrEmpty(_f261a_.MoName) || !string.IsNullOrEmpty(_ft_con.designation))) continue;
@@ -311,7 +311,7 @@ namespace GalriVia
                 texts[0] = designation + "." + _ft_con.designation + FTConst._f2f84_;
                 gen_component.GraphProps.text_box = new ComponentGraphics.FTTextBox(texts, "Arial", font_size, FontStyle.Regular, 0.0f, Color.Black
                     , pH, pV, ComponentGraphics.FTTextBox.TextType._e15a_);
-                _ft_con.designation_non_son_component = gen_component;
+                _ft_con._f2b02_ = gen_component;
                 gen_component._f2a5d_ = _ft_con;
 
                 tb_components.Add(gen_component);
@@ -882,7 +882,7 @@ namespace GalriVia
             if (dbs._f940_ != null && dbs._f940_.Length > 0)
                 comp.DKI.SetAttribute(FTConst._f2f65_, SharedResources._f259f_(FTConst._f2f65_, lang), dbs._f940_, "");
             if (with_price)
-                comp.DKI.SetAttribute(FTConst._f2f7d_, SharedResources._f259f_(FTConst._f2f7d_, lang), _c1a8_.Price(dbs.price, SharedResources._f259f_("~DKIOnRequest", lang)), "");
+                comp.DKI.SetAttribute(FTConst._f2f7d_, SharedResources._f259f_(FTConst._f2f7d_, lang), _c1a8_.Price(dbs._f37e3_, SharedResources._f259f_("~DKIOnRequest", lang)), "");
             comp.DKI.SetAttribute(FTConst._f2f5d_, SharedResources._f259f_(FTConst._f2f5d_, lang), dbs.type, "");
             comp.DKI.SetAttribute(FTConst._f2f61_, SharedResources._f259f_(FTConst._f2f61_, lang), dbs._f37f1_, "");
             comp.DKI.SetAttribute(FTConst._f2f62_, SharedResources._f259f_(FTConst._f2f62_, lang), dbs._f14c1_, "");

@@ -55,6 +55,10 @@ namespace GalriVia
         private FTComponent _f2a22_;
         public List<FTComponent> _f2a21_;
         public bool _f2a35_;
+        public bool is_designation_fixed;
+        public bool is_without_designation;
+        public bool show_label_always;
+        public bool is_set_allow_continuous_drawing;
 
         public bool changed
         {
@@ -795,7 +799,7 @@ namespace GalriVia
                 if (_f2a1e_ != null)
                 {
                     if (GraphProps.text_box != null)
-                        return GraphProps.text_box.HasOwnerText;
+                        return GraphProps.text_box._f276e_;
                 }
 
                 return false;

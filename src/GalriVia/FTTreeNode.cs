@@ -1381,7 +1381,7 @@ namespace GalriVia
           foreach (FTCircuit circ in this) {
             lock (circ) {
             foreach (FTComponent comp in circ.Components) {
-              if (comp._f26ad_ == FTObject.ObjectType.Plug) {
+              if (comp._f26ad_ == FTObject.ObjectType._e139_) {
                 if (collect == null)
                   collect = new FTCircuit._cee_<FTComponent>();
                 collect.Add(comp);
@@ -1467,7 +1467,7 @@ namespace GalriVia
             foreach (FTComponent comp in circ.Components) {
               // Only coils whose _f26ca_ flag is set are grouped, keyed by the value of
               // _f2650_(FTConst._f2f92_); coils with an empty value are skipped.
-              if (comp._f26ad_ == FTObject.ObjectType.Coil && comp._f26ca_) {
+              if (comp._f26ad_ == FTObject.ObjectType._e133_ && comp._f26ca_) {
                 string coil_des = comp._f2650_(FTConst._f2f92_);
                 if (!string.IsNullOrEmpty(coil_des)) {
                   List<FTComponent> comps = null;
@@ -1510,7 +1510,7 @@ namespace GalriVia
             if (circ._f2009_ == false) {
             lock (circ) {
             foreach (FTComponent comp in circ.Components) {
-              if (comp._f26ad_ == FTObject.ObjectType.Coil) {
+              if (comp._f26ad_ == FTObject.ObjectType._e133_) {
                 if (collect == null)
                   collect = new FTCircuit._cee_<FTComponent>();
                 collect.Add(comp);

@@ -68,7 +68,7 @@ namespace GalriVia
         public static int _f2511_ = 0;
         public static System.Drawing.Color _f2512_ = System.Drawing.Color.Transparent;
         public static bool _f250d_ = false;
-        public static RenderLineCacheDelegate RenderLineCache = null;
+        public static RenderLineCacheDelegate _f345_ = null;
         public static RenderLinesCacheDelegate RenderLinesCache = null;
         public static RenderFillTriangleCacheDelegate RenderFillTriangleCache = null;
         public static RenderRectangleCacheDelegate RenderRectangleCache = null;
@@ -98,7 +98,7 @@ namespace GalriVia
         public static double _f2518_ = 1;
 
         public static Pen _f37a_ = new Pen(System.Drawing.Color.Black, 1);
-        public static Pen RedPen = new Pen(System.Drawing.Color.Red, 1);
+        public static Pen _f2519_ = new Pen(System.Drawing.Color.Red, 1);
         public static Pen GreenPen = new Pen(System.Drawing.Color.Green, 1);
         public static Pen DarkGrayPen = new Pen(System.Drawing.Color.DarkGray, 1);
         public static Pen DarkOrangePen = new Pen(System.Drawing.Color.DarkOrange, 1);
@@ -118,7 +118,7 @@ namespace GalriVia
         public static SolidBrush GrayBackgroundBrush = new SolidBrush(Color.FromArgb(0xD8, 0xDC, 0xE1));
         public static SolidBrush LightBlueBackgroundBrush = new SolidBrush(Color.FromArgb(0xDC, 0xEB, 0xF6));
 
-        public static int HighlightMode = 0;
+        public static int _f251e_ = 0;
         public static Pen OrangeFramePen = new Pen(Color.FromArgb(219, 102, 13), 1F);
         public static SolidBrush OrangeFillBrush = new SolidBrush(Color.FromArgb(50, 249, 96, 11));
         public static Pen GrayFramePen = new Pen(Color.FromArgb(96, 96, 96), 1F);
@@ -126,7 +126,7 @@ namespace GalriVia
 
 
         public static bool RenderingEnabled = true;
-        public static bool[] LayerVisibility = null;
+        public static bool[] _f2521_ = null;
         public static Pen BlueFramePen = new Pen(Color.FromArgb(0, 145, 220), 1F);
         public static SolidBrush BlueFillBrush = new SolidBrush(Color.FromArgb(50, 180, 235, 246));
         public static SolidBrush TranslucentWhiteBrush = new SolidBrush(Color.FromArgb(220, 255, 255, 255));
@@ -135,14 +135,27 @@ namespace GalriVia
         public static object DataLock = new object();
 
         public static ScrollableControl reference_device = null;
-        public static int GridSize = 8;
+        public static int _f2524_ = 8;
         public static NumberFormatInfo _f3a_ = new CultureInfo("en-US", false).NumberFormat;
-        public static bool PrintMode = false;
-        public static bool PreviewMode = false;
-        public static double PrintScale = 1;
-        public static bool RoundLineCaps = true;
+        public static bool _f2525_ = false;
+        public static bool _f2526_ = false;
+        public static double _f2527_ = 1;
+        public static bool _f2528_ = true;
         public static bool HighContrast = false;
         public static bool ShowConnectorPoints = true;
+        /// <summary> Drawings are smoothed (anti-aliased) on screens of normal resolution. </summary>
+        public static bool _f252c_ = true;
+        /// <summary>
+        /// Drawing goes through the render cache delegates (_f345_ and the others) instead of GDI;
+        /// the display list then hands over lines only and draws ellipses as polygons.
+        /// </summary>
+        public static bool _f250c_ = false;
+        /// <summary> PDF line ends follow the round line caps setting of the screen pens. </summary>
+        public static bool _f24e2_ { get { return _f2528_; } }
+        /// <summary> PDF export links texts to the pages of the objects they refer to. </summary>
+        public static bool _f2513_ = true;
+        /// <summary> Online services (web service look-ups) may be used. </summary>
+        public static bool _f1154_ = false;
         public static double _f252d_ = 0.6;
         public static double min_pen_width = 0.24;
         public static bool _f252e_ = false;
@@ -163,7 +176,7 @@ namespace GalriVia
         /// <summary>
         /// Wert des Version der Datei circ.xsd
         /// </summary>
-        public static string CircSchemaVersion = null;
+        public static string _f2532_ = null;
 
         /// <summary>
         /// Symbol PowerSupply
@@ -268,7 +281,21 @@ namespace GalriVia
         /// <summary>
         /// Zweck: Verzeichnis der FluidDraw Projektdatei
         /// </summary>
-        public static string DefaultCircDirectory;
+        public static string _f2565_;
+
+        /// <summary> Default folders of the options (libraries, projects, drawing frames, product databases); set at start. </summary>
+        public static string _f2566_;
+        public static string _f2567_;
+        public static string _f2568_;
+        public static string _f256a_;
+        public static string _f256b_;
+
+        /// <summary> The user's application data folder (symbol updates lie in its "fdupd" folder); set at start. </summary>
+        public static string _f2564_;
+
+        /// <summary> Set when the symbol folder _f2578_ is to be created at start (the program then quits). </summary>
+        public static bool _f2577_ = false;
+        public static string _f2578_;
 
         /// <summary>
         /// Zweck: Default Verzeichnis der FluidDraw 5 Bildschirmseiten
@@ -311,7 +338,7 @@ namespace GalriVia
         /// </summary>
         public static List<_c1eb_._c1f1_> DKIAccessoryDB = null;
 
-        public static object AccessoryLock = new object();
+        public static object _f2576_ = new object();
 
         /// <summary>
         /// Zweckt: Sprache der FTHtmlMenu Schalter
@@ -459,6 +486,12 @@ namespace GalriVia
             public string source_file;
             public string lang;
             public Dictionary<string, string> _f190f_;
+
+            /// <summary> Name of the table: its file name without folder and extension. </summary>
+            public string _f258d_
+            {
+                get { return string.IsNullOrEmpty(source_file) ? null : System.IO.Path.GetFileNameWithoutExtension(source_file); }
+            }
 
             public _c11f_()
             {
@@ -799,7 +832,7 @@ namespace GalriVia
         /// Zweck: Standard Farbliste
         /// </summary>
         /// 
-        public static Color[] StandardColors()
+        public static Color[] _f25bd_()
         {
             return new Color[] {
                     System.Drawing.Color.FromArgb(128, 0, 0),
@@ -870,7 +903,7 @@ namespace GalriVia
             // Special caps and joins are set only on pens wider than one unit.
             if (width > 1F)
             {
-                if (!RoundLineCaps)
+                if (!_f2528_)
                 {
                     cpen.LineJoin = LineJoin.MiterClipped;
                     // Square ends are made from a short custom cap stroke with a clipped miter.
@@ -1095,7 +1128,7 @@ namespace GalriVia
         }
 
 #pragma warning disable 0618
-        public static FTComponent GetTerminalComponent(FTCircuit term_circ)
+        public static FTComponent _f24ee_(FTCircuit term_circ)
         {
             try
             {
@@ -1314,12 +1347,12 @@ namespace GalriVia
             get { return System.IO.Path.Combine(_f2563_, "img"); }
         }
 
-        public static string DatabaseDirectory
+        public static string _f1fc2_
         {
             get { return System.IO.Path.Combine(_f2563_, "db"); }
         }
 
-        public static string DidaDirectory
+        public static string _f257a_
         {
             get { return System.IO.Path.Combine(_f2563_, "dida"); }
         }
@@ -1360,17 +1393,17 @@ namespace GalriVia
             get { return _f2563_; }
         }
 
-        public static string ExtensionsDirectory
+        public static string _f2581_
         {
             get { return System.IO.Path.Combine(_f2563_, "Extensions"); }
         }
 
-        public static bool IsRightToLeft(string lang)
+        public static bool _f2587_(string lang)
         {
             return lang == "AR";
         }
 
-        public static string FormatLabel(string label)
+        public static string _f202b_(string label)
         {
             if (_f252e_) return label.ToUpper();
             return label;
@@ -1698,7 +1731,7 @@ namespace GalriVia
             return null;
         }
 
-        public static _cec_._sd_[] GetLanguageDescriptions(string table_file, _cec_._sd_[] descriptions)
+        public static _cec_._sd_[] _f2593_(string table_file, _cec_._sd_[] descriptions)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
@@ -2430,7 +2463,7 @@ namespace GalriVia
                 // translated.
                 foreach (System.Windows.Forms.ToolStripItem tsi in menu_items)
                 {
-                    if (SharedResources.IsRightToLeft(SharedResources._f110a_))
+                    if (SharedResources._f2587_(SharedResources._f110a_))
                     {
                         tsi.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
                     }
@@ -2467,7 +2500,7 @@ namespace GalriVia
         /// <summary>
         /// Zweck: Uebersetzen den Inhalt einer Liste
         /// </summary>
-        public static void TranslateComboBox(System.Windows.Forms.ComboBox combo)
+        public static void _f259c_(System.Windows.Forms.ComboBox combo)
         {
             try
             {
@@ -2756,7 +2789,7 @@ namespace GalriVia
             return TranslateText(text, lang);
         }
 
-        public static long NextNumber
+        public static long _f25a8_
         {
             get
             {
@@ -2769,7 +2802,7 @@ namespace GalriVia
         /// <summary>
         /// Zweck: Implementation der Stringlistenverwaltung aller Komboboxen in FTNProperties
         /// </summary>
-        private static void AddRecentText(List<string> list, string str)
+        private static void _f25ad_(List<string> list, string str)
         {
             try
             {
@@ -2778,7 +2811,7 @@ namespace GalriVia
                     str = str.Trim();
 
                     // "~" ids are never stored. A text that is already present is not moved;
-                    // MoveRecentTextToTop removes it first.
+                    // _f25ae_ removes it first.
                     if (!str.StartsWith("~") && !string.IsNullOrEmpty(str)
                         && !list.Contains(str))
                         list.Insert(0, str);
@@ -2793,14 +2826,14 @@ namespace GalriVia
             }
         }
 
-        public static void MoveRecentTextToTop(List<string> list, string Text)
+        public static void _f25ae_(List<string> list, string Text)
         {
             try
             {
                 while (list.Contains(Text))
                     list.Remove(Text);
 
-                AddRecentText (list, Text);
+                _f25ad_ (list, Text);
             }
             catch
             {
@@ -2810,31 +2843,31 @@ namespace GalriVia
         /// <summary>
         /// Zweck: Liste der jeweils letzten Composed Statement Texts
         /// </summary>
-        public static List<string> RecentStatementTexts = new System.Collections.Generic.List<string>();
+        public static List<string> _f25aa_ = new System.Collections.Generic.List<string>();
 
-        public static void AddRecentStatementText(string str)
+        public static void _f25af_(string str)
         {
-            AddRecentText(RecentStatementTexts, str);
+            _f25ad_(_f25aa_, str);
         }
 
         /// <summary>
         /// Zweck: Liste der jeweils letzten Composed Cable Texts
         /// </summary>
-        public static List<string> RecentCableTexts = new System.Collections.Generic.List<string>();
+        public static List<string> _f25ab_ = new System.Collections.Generic.List<string>();
 
-        public static void AddRecentCableText(string str)
+        public static void _f25b0_(string str)
         {
-            AddRecentText(RecentCableTexts, str);
+            _f25ad_(_f25ab_, str);
         }
 
         /// <summary>
         /// Zweck: Liste der jeweils letzten Composed Wire Texts
         /// </summary>
-        public static List<string> RecentWireTexts = new System.Collections.Generic.List<string>();
+        public static List<string> _f25ac_ = new System.Collections.Generic.List<string>();
 
-        public static void AddRecentWireText(string str)
+        public static void _f25b1_(string str)
         {
-            AddRecentText(RecentWireTexts, str);
+            _f25ad_(_f25ac_, str);
         }
         /// <summary> Bits per pixel of a pixel format (what the bitmap writers store as color-depth). </summary>
         public static int _f259b_(PixelFormat pixel_format)

@@ -322,9 +322,12 @@ namespace GalriVia
           e.x[2] = e.x[3]; e.y[2] = e.y[3]; e.x[3] = tx; e.y[3] = ty;
         }
       }
-      if (type == "LWPOLYLINE" || type == "POLYLINE")
+      if (type == "POLYLINE") { e.x.Clear(); e.y.Clear(); }   // its own 10/20 is a dummy point
+      if (type == "TEXT" || type == "MTEXT" || type == "CIRCLE" || type == "ARC" || type == "POINT" || type == "INSERT")
       {
-        if (type == "POLYLINE") { e.x.Clear(); e.y.Clear(); }   // its own 10/20 is a dummy point
+        // one position; further points are directions or alignment data
+        if (e.x.Count > 1) e.x.RemoveRange(1, e.x.Count - 1);
+        if (e.y.Count > 1) e.y.RemoveRange(1, e.y.Count - 1);
       }
       return e;
     }

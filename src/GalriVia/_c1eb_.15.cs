@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 
@@ -11,6 +12,22 @@ namespace GalriVia
     /// that folder, or null on failure. A zip archive gives all its files; a gzip-compressed or
     /// plain update document gives one XML file named like the update.
     /// </summary>
+    /// <summary>
+    /// Reads the symbol specifications of a symbol update file (see XMLReadSymbolSpecs); the
+    /// update instructions of the document go to document_properties. Null when the file cannot
+    /// be opened.
+    /// </summary>
+    public Dictionary<string, _c1a0_> XMLReadSymUpdates(string filename, Dictionary<string, string> document_properties, Dictionary<string, Dictionary<string, string>> sym_texts)
+    {
+      try
+      {
+        using (FileStream stream = File.OpenRead(filename))
+          return XMLReadSymbolSpecs(stream, document_properties, sym_texts);
+      }
+      catch { }
+      return null;
+    }
+
     public string _f380a_(string fdupd_file, string tmp_folder)
     {
       try

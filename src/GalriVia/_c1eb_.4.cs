@@ -543,11 +543,11 @@ namespace GalriVia
 							{
 								string selected = _f375b_(_f3646_, "");
 								// Any selection value other than the listing one, including a
-								// missing one, means the chosen attributes are excluded.
+								// missing one, means all attributes are listed.
 								if(selected == _f3648_)
 									listSettings._f20d8_ = FTCircuit._c100_._f20d7_.ListSelectedAttribs;
 								else
-									listSettings._f20d8_ = FTCircuit._c100_._f20d7_.ExcludeSelectedAttribs;
+									listSettings._f20d8_ = FTCircuit._c100_._f20d7_._ea3_;
 							}
 
 							if (!input.IsEmptyElement)

@@ -37,7 +37,7 @@ namespace GalriVia
 				// The project filter is written only when it is not "All". The other mode writes a
 				// marker child with no project names. A list with no entries, or a null list,
 				// writes nothing, so it reads back as "All".
-				if (attrib_set_data._f209c_ != FTCircuit._c100_._f209b_.All)
+				if (attrib_set_data._f209c_ != FTCircuit._c100_._f209b_._ea0_)
 				{
 					if (attrib_set_data._f209c_ == FTCircuit._c100_._f209b_._ea1_)
 					{
@@ -67,7 +67,7 @@ namespace GalriVia
 					_f3751_(_f3551_, attrib_set_data.font_name);
 				if (!FTCompare._f2c3b_(attrib_set_data._fadd_, 10f))
 					_f3729_(_f353c_, attrib_set_data._fadd_);
-				if (attrib_set_data._fade_ != FTCircuit._c100_.BorderStyle.Default)
+				if (attrib_set_data._fade_ != FontStyle.Regular)
 					_f3747_(_f3537_, attrib_set_data._fade_);
 				if (!FTCompare._f2fca_(attrib_set_data._fadf_, Color.Black))
 					_f372f_(_f352f_, attrib_set_data._fadf_);
@@ -97,12 +97,12 @@ namespace GalriVia
 				output.WriteEndElement();
 				// The column block is written when the display mode is not the default or when
 				// selected columns exist. Widths alone, with the default mode, do not trigger it.
-				if ((attrib_set_data._f20d8_ != FTCircuit._c100_._f20d7_.AllVisibleParameters) || (attrib_set_data._f20e1_() > 0))
+				if ((attrib_set_data._f20d8_ != FTCircuit._c100_._f20d7_._ea3_) || (attrib_set_data._f20e1_() > 0))
 				{
 					_f3754_(_f35c6_);
 					// This branch runs only when the mode is the default but columns are selected.
 					// In that case the default mode is still written explicitly.
-					if (attrib_set_data._f20d8_ == FTCircuit._c100_._f20d7_.AllVisibleParameters)
+					if (attrib_set_data._f20d8_ == FTCircuit._c100_._f20d7_._ea3_)
 						_f3751_(_f3646_, _f3647_);
 					else if (attrib_set_data._f20d8_ == FTCircuit._c100_._f20d7_.ListSelectedAttribs)
 						_f3751_(_f3646_, _f3648_);
@@ -352,7 +352,7 @@ namespace GalriVia
 			FTCircuit._cfd_ _defaults = new FTCircuit._cfd_();
 			_f3754_(_f3581_);
 			_f3751_(_f355d_, element_name);
-			if (cable_list_data._f20d4_._f209c_ != FTCircuit._cf9_._f209b_.All)
+			if (cable_list_data._f20d4_._f209c_ != FTCircuit._cf9_._f209b_._ea0_)
 			{
 				if (cable_list_data._f20d4_._f209c_ == FTCircuit._cf9_._f209b_._ea1_)
 				{
@@ -418,7 +418,7 @@ namespace GalriVia
 				_f3751_(_f35fb_, connection_list_data.template);
 				output.WriteEndElement();
 			}
-			if (connection_list_data._f20d5_._f209c_ != FTCircuit._cf9_._f209b_.All)
+			if (connection_list_data._f20d5_._f209c_ != FTCircuit._cf9_._f209b_._ea0_)
 			{
 				if (connection_list_data._f20d5_._f209c_ == FTCircuit._cf9_._f209b_._ea1_)
 				{
@@ -511,7 +511,7 @@ namespace GalriVia
 			_f3754_(_f3581_);
 			_f3751_(_f355d_, element_name);
 			_f3751_(_f36e7_, type_name);
-			if (flex_list_data._f2096_._f209c_ != FTCircuit._cf9_._f209b_.All)
+			if (flex_list_data._f2096_._f209c_ != FTCircuit._cf9_._f209b_._ea0_)
 			{
 				if (flex_list_data._f2096_._f209c_ == FTCircuit._cf9_._f209b_._ea1_)
 				{

@@ -26,6 +26,18 @@ namespace GalriVia {
 
         public _f25fd_ _f2602_;
 
+        public bool grid_aux_enabled;
+
+        public bool grid_aux_modified;
+
+        public double grid_aux_h;
+
+        public double grid_aux_v;
+
+        public double Units;
+
+        public double grid_aux_units;
+
         /// <summary>
         /// Reads and writes the stored width through FTConvert, scaled by unit.
         /// </summary>

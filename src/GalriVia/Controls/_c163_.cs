@@ -14,6 +14,8 @@ namespace GalriVia
         public OpenFileDialog _f310a_ = new OpenFileDialog();
         public SaveFileDialog _f311b_ = new SaveFileDialog();
         public _f3117_ _f310b_ = _f3117_.None;
+        /// <summary> The user's warning flag; the caller copies it in before ShowDialog and back after (kept in the options). </summary>
+        public bool _f11c9_;
 
         private readonly _c1eb_.GetBitmapFromFileDelegate _f3118_;
         private readonly bool _f3119_;

@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using GalriVia;
+
+namespace EvviVan
+{
+    /// <summary>
+    /// Picks the circuit of an open project whose layer settings the layer dialog (_c79_) copies.
+    /// The circuit being edited is not offered. _f1cce_ is the picked circuit, or null.
+    /// </summary>
+    public class _cc0_ : Form
+    {
+        private readonly ListBox listCircuits;
+
+        public _cc0_(FTCircuit circ, List<FTProject> projects)
+        {
+            listCircuits = new ListBox() { Dock = DockStyle.Fill, IntegralHeight = false };
+            Button buttonOK = new Button() { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
+            Button buttonCancel = new Button() { Text = "~ButtonCancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
+            Panel buttons = new Panel() { Dock = DockStyle.Bottom, Height = 28 };
+            buttons.Controls.Add(buttonOK);
+            buttons.Controls.Add(buttonCancel);
+            Controls.Add(listCircuits);
+            Controls.Add(buttons);
+            AcceptButton = buttonOK;
+            CancelButton = buttonCancel;
+            Text = "~ButtonCopySettingsFromCircuit";
+            FormBorderStyle = FormBorderStyle.SizableToolWindow;
+            StartPosition = FormStartPosition.CenterParent;
+            ShowInTaskbar = false;
+            Size = new Size(320, 360);
+            foreach (FTProject prj in projects)
+                if (prj != null && prj._f3290_ != null)
+                    foreach (FTCircuit c in prj._f3290_)
+                        if (c != circ) listCircuits.Items.Add(c);
+            if (listCircuits.Items.Count > 0) listCircuits.SelectedIndex = 0;
+            listCircuits.DoubleClick += delegate(object sender, EventArgs e) { if (listCircuits.SelectedItem != null) { DialogResult = DialogResult.OK; Close(); } };
+            SharedResources.TranslateControls(this);
+        }
+
+        public FTCircuit _f1cce_
+        {
+            get { return listCircuits.SelectedItem as FTCircuit; }
+        }
+    }
+}
