@@ -399,7 +399,7 @@ namespace EvviVan
                     // in parts lists.
                     if (comp._f26ad_ != ObjectType.Text || comp.ShowsInPartsList)
                     {
-                        if (!comp.IsEmbedded && comp._f26ad_ != ObjectType.Frame && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && !comp.IsPart)
+                        if (comp._f2a5d_ == null && comp.GraphProps.layer != 0 && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && !comp._f2a3f_)
                         {
                             if (!partsListsSet)
                             {
@@ -410,7 +410,7 @@ namespace EvviVan
                                 checkBoxPartsLists.CheckState = CheckState.Indeterminate;
                         }
                     }
-                    if (comp._f26ad_ != ObjectType.Text && comp._f26ad_ != ObjectType.Frame && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && !comp.IsPart)
+                    if (comp._f26ad_ != ObjectType.Text && comp.GraphProps.layer != 0 && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && !comp._f2a3f_)
                     {
                         // Designations starting with "?" are treated as unassigned and skipped,
                         // unless a visible label is already shown.
@@ -486,11 +486,11 @@ namespace EvviVan
                         {
                             if (!fillModeSet)
                             {
-                                radioButtonSector.Checked = sectorFill = primitives[0].SectorFill;
+                                radioButtonSector.Checked = sectorFill = primitives[0]._f27a6_;
                                 radioButtonPie.Checked = !radioButtonSector.Checked;
                                 fillModeSet = true;
                             }
-                            else if (sectorFill != primitives[0].SectorFill)
+                            else if (sectorFill != primitives[0]._f27a6_)
                             {
                                 // With both radio buttons cleared, OK sees no fill mode and leaves
                                 // the fill mode unchanged.
@@ -525,7 +525,7 @@ namespace EvviVan
                     }
                     // Only top-level, visible, non-label, non-embedded components count toward the
                     // identification tab. ButtonOK_Click uses the same filter when writing.
-                    if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_) && comp._f2a5d_ == null && !comp.IsLabel && !comp.IsEmbedded && comp.GraphProps.visible)
+                    if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_) && comp._f2a5d_ == null && comp._f2a1e_ == null && comp.GraphProps.visible)
                     {
                         identCount++;
                         GalriVia.FTComponent.DesignatingSystem system = comp._f2a6e_.designating_system;
@@ -724,7 +724,7 @@ namespace EvviVan
                         if (comp._f26ad_ == ObjectType.Component)
                         {
                             symbolCount++;
-                            if (comp.IsPart)
+                            if (comp._f2a3f_)
                                 partCount++;
                             // Only the first connector decides whether a symbol counts as
                             // electric; the loop always stops after one pass.
@@ -1373,16 +1373,16 @@ namespace EvviVan
                             // delta and factors. For example, a total scale of 2 with a typed
                             // value of 3 gives a factor of 1.5, and a total rotation of 30 with a
                             // typed 90 gives a delta of 60.
-                            double rotationDelta = rotationSet ? rotation - comp.GraphProps.TotalRotation : 0d;
-                            double scaleXFactor = scaleXSet ? scaleX / comp.GraphProps.TotalScaleX : 1d;
-                            double scaleYFactor = scaleYSet ? scaleY / comp.GraphProps.TotalScaleY : 1d;
+                            double rotationDelta = rotationSet ? rotation - comp.GraphProps.rotation : 0d;
+                            double scaleXFactor = scaleXSet ? scaleX / comp.GraphProps._f0_ : 1d;
+                            double scaleYFactor = scaleYSet ? scaleY / comp.GraphProps._f1_ : 1d;
                             if (IsShape(comp))
                             {
                                 try
                                 {
                                     // Normalising the shape's layer before any change lets its
                                     // single-primitive colour and fill be set directly.
-                                    comp.GraphProps.Layers[0].Normalize();
+                                    comp.GraphProps.Layers[0]._f28bf_();
                                 }
                                 catch
                                 {
@@ -1409,14 +1409,14 @@ namespace EvviVan
                             {
                                 Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
                                 if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
-                                    primitives[0].SectorFill = sectorFill;
+                                    primitives[0]._f27a6_ = sectorFill;
                             }
                             if (partsListsSet && (comp._f26ad_ != ObjectType.Text || comp.ShowsInPartsList))
                             {
-                                if (!comp.IsEmbedded && comp._f26ad_ != ObjectType.Frame && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && comp._f26ad_ != ObjectType.Table && !comp.IsPart)
+                                if (comp._f2a5d_ == null && comp.GraphProps.layer != 0 && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && comp._f26ad_ != ObjectType.Table && !comp._f2a3f_)
                                     comp._f64d_ = partsLists;
                             }
-                            if (showDesignationSet && comp._f26ad_ != ObjectType.Text && comp._f26ad_ != ObjectType.Frame && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && comp._f26ad_ != ObjectType.Table && !comp.IsPart)
+                            if (showDesignationSet && comp._f26ad_ != ObjectType.Text && comp.GraphProps.layer != 0 && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && comp._f26ad_ != ObjectType.Table && !comp._f2a3f_)
                             {
                                 try
                                 {
@@ -1516,7 +1516,7 @@ namespace EvviVan
                                     group.GraphProps._f0_ *= scaleXFactor;
                                     group.GraphProps._f1_ *= scaleYFactor;
                                     if (group._f2a1d_ != null && group._f2a1d_.Count > 0)
-                                        group.ScaleGroup(scaleXFactor, scaleYFactor, rotationDelta, circ.Components);
+                                        group._f2a40_(scaleXFactor, scaleYFactor, rotationDelta, circ.Components);
                                     else
                                     {
                                         // A group without members is scaled about the centre of
@@ -1524,7 +1524,7 @@ namespace EvviVan
                                         // 40x10 gives centre (30,25).
                                         double centerX = group.GraphProps.origin.X + group.GraphProps.extent.Width / 2d;
                                         double centerY = group.GraphProps.origin.Y + group.GraphProps.extent.Height / 2d;
-                                        group.ScaleAround(scaleXFactor, scaleYFactor, rotationDelta, centerX, centerY, circ.Components);
+                                        group._f2a4c_(scaleXFactor, scaleYFactor, rotationDelta, centerX, centerY, circ.Components);
                                     }
                                 }
                             }
@@ -1570,7 +1570,7 @@ namespace EvviVan
             // Connections are adjusted after the whole first pass, so that each connector sees the
             // final geometry of every moved component.
             foreach (GalriVia.FTComponent changed in changedComponents)
-                circ.AdjustConnections(null, new GalriVia.SetStatusTextDelegate(parentWnd.SetStatusText), changed);
+                circ._f211d_(null, new GalriVia.SetStatusTextDelegate(parentWnd._f134c_), changed);
             try
             {
                 foreach (GalriVia.FTObject obj in selectedObjects)
@@ -1619,7 +1619,7 @@ namespace EvviVan
                                             anchor.Y += comp.GraphProps.extent.Height;
                                         else if (comp.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics._f2722_.Center)
                                             anchor.Y += comp.GraphProps.extent.Height / 2d;
-                                        GalriVia.RectangleD textRect = comp.GraphProps.text_box.MeasureText(anchor);
+                                        GalriVia.RectangleD textRect = comp.GraphProps.text_box._f2781_(anchor);
                                         comp.GraphProps.origin.Y = textRect.Y;
                                         comp.GraphProps.extent.Height = textRect.Height;
                                         // The box is moved horizontally so that centre or right
@@ -1652,17 +1652,17 @@ namespace EvviVan
                                     if (hatchingSet)
                                     {
                                         if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
-                                            comp.GraphProps.Layers[0]._f2876_(hatching, circ._f1dc5_, !primitives[0].SectorFill);
+                                            comp.GraphProps.Layers[0]._f2876_(hatching, circ._f1dc5_, !primitives[0]._f27a6_);
                                     }
                                     else if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
-                                        comp.GraphProps.Layers[0]._f2876_(circ._f1dc5_, !primitives[0].SectorFill);
+                                        comp.GraphProps.Layers[0]._f2876_(circ._f1dc5_, !primitives[0]._f27a6_);
                                 }
                                 catch
                                 {
                                 }
                             }
                         }
-                        if (comp._f2a5d_ == null && !comp.IsLabel && !comp.IsEmbedded && comp.GraphProps.visible)
+                        if (comp._f2a5d_ == null && comp._f2a1e_ == null && comp.GraphProps.visible)
                         {
                             if (designatingSystemSet)
                             {
@@ -1749,9 +1749,9 @@ namespace EvviVan
             for (int index = 0; index < primitives.Length; index++)
             {
                 // Primitives with fixed_style keep their own style and thickness.
-                if (!primitives[index].fixed_style && lineStyleControl.style != GalriVia.LineStyle.STY_NO_VALUE)
+                if (!primitives[index]._f27a2_ && lineStyleControl.style != GalriVia.LineStyle.STY_NO_VALUE)
                     primitives[index].style = lineStyleControl.style;
-                if (!primitives[index].fixed_style && lineThicknessControl.thickness >= 0d)
+                if (!primitives[index]._f27a2_ && lineThicknessControl.thickness >= 0d)
                     primitives[index].thickness = lineThicknessControl.thickness;
             }
             // Caps are set only on the first primitive, which is the one Load read them from.
@@ -1844,7 +1844,7 @@ namespace EvviVan
                 comp.GraphProps.extent = new GalriVia._s19_(2d * primitives[0].r1, 2d * primitives[0]._f2797_);
                 primitives[0].x1 = 0d;
                 primitives[0].y1 = 0d;
-                comp.GraphProps.Layers[0].UpdateExtent();
+                comp.GraphProps.Layers[0]._f2765_();
                 GalriVia.RectangleD realExtent = comp.GraphProps.GetRealExtent();
                 double offsetX = comp.GraphProps.origin.X + comp.GraphProps.extent.Width / 2d - realExtent.Left - realExtent.Width / 2d;
                 double offsetY = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height / 2d - realExtent.Top - realExtent.Height / 2d;
@@ -1857,7 +1857,7 @@ namespace EvviVan
                 // A grouped ellipse changes the group's bounds, so the top group extent is
                 // refreshed.
                 if (comp.GroupParent != null)
-                    comp._f2a3a_().UpdateGroupExtent();
+                    comp._f2a3a_()._f2a49_();
             }
         }
 

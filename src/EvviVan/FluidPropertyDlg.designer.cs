@@ -675,8 +675,8 @@ namespace EvviVan
             hatchingSettings1.Color = System.Drawing.Color.Black;
             hatchingSettings1.LineStyle = GalriVia.LineStyle.STY_STDLINE;
             hatchingSettings1.LineWidth = 0.6D;
-            hatchingSettings1.Distance = 5D;
-            hatchingSettings1.Unit = "mm";
+            hatchingSettings1.Spacing = 5D;
+            hatchingSettings1.SpacingUnit = "mm";
             this.hatchingControl.Settings = hatchingSettings1;
             this.hatchingControl.Location = new System.Drawing.Point(6, 21);
             this.hatchingControl.Name = "hatchingControl";

@@ -1005,7 +1005,7 @@ namespace EvviVan
             {
                 if (sym_name != null && sym_name.ToUpper() == "CONFCYL" && !string.IsNullOrEmpty(sym) && GalriVia.SharedResources.SymbolSpecification != null && GalriVia.SharedResources.SymbolSpecification.ContainsKey(sym))
                 {
-                    GalriVia.SymbolSpec spec = GalriVia.SharedResources.SymbolSpecification[sym];
+                    GalriVia._c1a0_ spec = GalriVia.SharedResources.SymbolSpecification[sym];
                     if (spec.category != null && spec.category.StartsWith("cylinder") && spec.pneu_connections==pneu_cons)
                         return true;
                 }
@@ -1027,7 +1027,7 @@ namespace EvviVan
             {
                 if (sym_name != null && sym_name.ToUpper() == "CONFDV" && !string.IsNullOrEmpty(sym) && GalriVia.SharedResources.SymbolSpecification != null && GalriVia.SharedResources.SymbolSpecification.ContainsKey(sym))
                 {
-                    GalriVia.SymbolSpec spec = GalriVia.SharedResources.SymbolSpecification[sym];
+                    GalriVia._c1a0_ spec = GalriVia.SharedResources.SymbolSpecification[sym];
                     if ((spec.category != null && spec.category.EndsWith("-valve")) || (spec.designation != null && spec.designation == "Q"))
                     {
                         if (spec.pneu_connections == pneu_cons)
@@ -1778,7 +1778,7 @@ namespace EvviVan
                                 if ((mainForm._f11dc_.preview_ident_code && string.IsNullOrEmpty(sym_name)) || circuit.Components.Count < 1) {
                                     if (!string.IsNullOrEmpty(dbs.type) && string.IsNullOrEmpty(dbs.config_code) && (string.IsNullOrEmpty(dbs._f940_) || dbs._f940_ == dbs.type)) {
                                         string message;
-                                        GalriVia.FTCircuit.ComponentList<FTComponent> components = mainForm.Configurator.AssembleIdentCode(dbs.type, false, 1, null, out message, true);
+                                        GalriVia.FTCircuit._cee_<FTComponent> components = mainForm._f805_.AssembleIdentCode(dbs.type, false, 1, null, out message, true);
                                         if (components != null) circuit = new FTCircuit(mainForm._f808_, components);
                                     }
                                 }

@@ -636,9 +636,9 @@ namespace EvviVan
 		{
 			if(form != null)
 			{
-				// Giving the form an MDI parent switches it out of top-level mode, so it can be
+				// The form is taken out of top-level mode, so it can be
 				// added to the panel as a child control.
-				form.MdiParent = new _c90_();
+				form.TopLevel = false;
 				panel.Controls.Add(form);
 				form.Parent = panel;
 
@@ -746,11 +746,10 @@ namespace EvviVan
 					// appears where it was docked.
 					Point location = panel.PointToScreen(form.Location);
 					form.Parent = null;
-					// A temporary MDI parent is set and then cleared, which drops child status
-					// before the form goes top-level.
-					form.MdiParent = new _c90_();
+					// The form becomes top-level again
+					// before it floats.
+					form.TopLevel = true;
 					form.Tag = null;
-					form.MdiParent = null;
 					form.Location = location;
 
 					if(panel.Controls.Contains(form))

@@ -48,7 +48,7 @@ namespace EvviVan
 					bool is_pdf_export = Dlg.format == "PDF";
 					bool export_failed = false;
 					List<FTCircuit._cef_> list = new List<FTCircuit._cef_>();
-					if (Dlg.project_mode)
+					if (Dlg.ExportProjectFiles)
 					{
 						if ((Dlg.prj != null) && (Dlg.prj.print_collection != null))
 						{
@@ -80,14 +80,14 @@ namespace EvviVan
 					// references. The first sweep records which page each circuit lands on, and
 					// the second draws the links using those pages.
 					if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._f3eba_) && GalriVia.SharedResources._f2513_ &&
-						GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.ExportPDFLinks) && (Dlg.format == "PDF") && (count > 1) && Dlg.pdf_obj_refs_parent)
+						GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.ExportPDFLinks) && (Dlg.format == "PDF") && (count > 1) && Dlg.exportLinks)
 					{
 						pdf_number_of_sweeps = 2;
 						GalriVia.SharedResources._f2510_ = true;
 						// This is filled with circuit ID to page number during the first sweep
 						// (see the PDF branch below).
 						GalriVia.SharedResources.PDFObjectRefPages = new Dictionary<long, int>();
-						if (Dlg.pdf_obj_refs_parent_bk) GalriVia.SharedResources._f2512_ = Dlg.pdf_obj_refs_parent_bk_color;
+						if (Dlg.overrideLinkColor) GalriVia.SharedResources._f2512_ = Dlg.linkColor;
 					}
 					for (int sweep = 0; sweep < pdf_number_of_sweeps; sweep++)
 					{
@@ -137,7 +137,7 @@ namespace EvviVan
 									// Hand the accumulated PDF handle to the renderer. It is taken
 									// back on success and the shared slot is reset.
 									GalriVia.SharedResources.PDF = PDF;
-									if (_f156f_(circ, view_id, out_file, Dlg, Dlg.project_mode ? (System.IO.Path.GetFileNameWithoutExtension(Project.file_name)) : circ.description, list.Count == 1))
+									if (_f156f_(circ, view_id, out_file, Dlg, Dlg.ExportProjectFiles ? (System.IO.Path.GetFileNameWithoutExtension(Project.file_name)) : circ.description, list.Count == 1))
 									{
 										PDF = GalriVia.SharedResources.PDF;
 										GalriVia.SharedResources.PDF = IntPtr.Zero;
@@ -146,7 +146,7 @@ namespace EvviVan
 										// "C:\out\plan.png" then "C:\out\plan_2.png",
 										// "plan_3.png"; exp_cnt starts at 1, so the first suffix
 										// is _2.
-										if ((!Dlg.multi_pdf) || (Dlg.format != "PDF"))
+										if (Dlg.format != "PDF")
 										{
 											exp_cnt++;
 											out_file = System.IO.Path.GetFileNameWithoutExtension(file_name) + "_" + exp_cnt.ToString();
@@ -212,7 +212,7 @@ namespace EvviVan
 													{
 														int old_res = Dlg.res;
 														Dlg.res = res;
-														_f1574_(circ, Dlg, Dlg.project_mode ? (System.IO.Path.GetFileNameWithoutExtension(Project.file_name)) : circ.description);
+														_f1574_(circ, Dlg, Dlg.ExportProjectFiles ? (System.IO.Path.GetFileNameWithoutExtension(Project.file_name)) : circ.description);
 														double scale = Dlg.scale / 100f;
 														// For PDF, the scale is recomputed from resolution
 														// and zoom percent, e.g. res 300 and scale 100 give
@@ -242,7 +242,7 @@ namespace EvviVan
 													if (GalriVia._c164_._f2cc1_(Dlg.format, out ImageFormat format)) bmp.Save(out_file, format);
 													PDF = GalriVia.SharedResources.PDF;
 													GalriVia.SharedResources.PDF = IntPtr.Zero;
-													if ((!Dlg.multi_pdf) || (Dlg.format != "PDF"))
+													if (Dlg.format != "PDF")
 													{
 														exp_cnt++;
 														out_file = System.IO.Path.GetFileNameWithoutExtension(file_name) + "_" + exp_cnt.ToString();

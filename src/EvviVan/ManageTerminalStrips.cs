@@ -82,13 +82,13 @@ namespace EvviVan {
                         // All circuits are loaded in a first pass, before any components are read
                         // in the second.
                         foreach(GalriVia.FTCircuit cin in prj._f3290_) {
-                            if(!cin.Deleted) {
+                            if(!cin._f2009_) {
                                 cin.EnsureLoaded();
                                 if(!openCircs.Contains(cin)) openCircs.Add(cin);
                             }
                         }
                         foreach(GalriVia.FTCircuit cin in prj._f3290_) {
-                            if(!cin.Deleted) {
+                            if(!cin._f2009_) {
                                 // The circuit is locked while its component list is enumerated.
                                 lock (cin) {
                                     foreach(GalriVia.FTComponent comp in cin.Components) {
@@ -147,7 +147,7 @@ namespace EvviVan {
                                 List<GalriVia.FTCircuit> SortedCircList = new List<GalriVia.FTCircuit>();
                                 if(prj != null && prj._f3290_ != null) {
                                     foreach(GalriVia.FTCircuit cc in prj._f3290_) {
-                                        if(!cc.Deleted) {
+                                        if(!cc._f2009_) {
                                             cmb.Items.Add(cc._f2105_);
                                             SortedCircList.Add(cc);
                                         }

@@ -663,7 +663,7 @@ namespace EvviVan
                                         comp._f2ac6_ = new GalriVia.FTComponent._c134_();
                                         comp._f2ac6_._fe85_ = spec._fe85_;
                                     }
-                                    comp._f2ace_ = spec._f2ace_;
+                                    comp.origin_anchor = spec._f2ace_;
                                     comp._f2a0e_ = spec._f2dfa_;
                                     if (!string.IsNullOrEmpty(spec.designation))
                                         comp.designation = spec.designation;

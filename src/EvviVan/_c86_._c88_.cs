@@ -230,6 +230,7 @@ namespace EvviVan
             public bool enable_online_services;
             public List<string> doc_template_search_columns = new List<string>();
             public bool doc_template_maximized;
+            public bool doc_template_minimized;
             public Point doc_template_location = new Point(-65535, -65535);
             public Size doc_template_size = new Size(-65535, -65535);
             public Dictionary<string, int> doc_template_column_widths = new Dictionary<string, int>();
@@ -237,6 +238,7 @@ namespace EvviVan
             public Dictionary<string, int> doc_template_selection_widths = new Dictionary<string, int>();
             public Dictionary<string, int> doc_template_selection_indices = new Dictionary<string, int>();
             public bool doc_template_shopping_basket_maximized;
+            public bool doc_template_shopping_basket_minimized;
             public Point doc_template_shopping_basket_location = new Point(-65535, -65535);
             public Size doc_template_shopping_basket_size = new Size(-65535, -65535);
             public Dictionary<string, int> doc_template_shopping_basket_column_widths = new Dictionary<string, int>();

@@ -67,8 +67,9 @@ namespace GalriVia
         /// empty. If the constructor ever assigns this field, that assignment overrides NW.
         /// </summary>
         public _f2df9_ _f2ace_ = _f2df9_.NW;
-        public bool _f2dfc_;
-        public bool _f2dfd_;
+        /// <summary> Number of fluid connectors on the left (_f2dfc_) and right (_f2dfd_) of the 2D symbol. </summary>
+        public int _f2dfc_;
+        public int _f2dfd_;
 
         public _c1a0_()
         {

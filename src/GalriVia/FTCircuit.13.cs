@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using GalriVia;
-using KB;
 using System.Text;
 
 namespace GalriVia
@@ -33,30 +32,30 @@ namespace GalriVia
                     long source_id = -1;
                     // Bridges are skipped, so only real cables are grouped under a source
                     // component.
-                    if (c._f26ad_ == FTObject.ObjectType.Cable && c.Cable != null && !c.Cable.is_bridge)
+                    if (c._f26ad_ == FTObject.ObjectType.Cable && c.Cable != null && c.Cable._f2a8f_)
                     {
                         // Cancellation is checked only for cables that pass the filter, so a long
                         // run of non-cables is never interrupted.
                         if (worker != null && worker.CancellationPending) return;
                         //try to find cable source component
-                        if (c.Cable.startDesignation != null)
+                        if (c.Cable._f2a90_ != null)
                             foreach (FTComponent f1 in components)
                             {
                                 // Only equipment can be a cable source; every other type is
                                 // skipped before any designation check.
-                                if (f1._f26ad_ != FTObject.ObjectType.Equipment) continue;
+                                if (f1._f26ad_ != FTObject.ObjectType.Component) continue;
                                 // The full designation is built with the same prefix, infix and
                                 // suffix for both parts, and is matched only for sequence-numbered
                                 // equipment. The first match in array order wins.
-                                if (f1.equipment.have_seq_num
-                                    && f1.GetFullDesignation(format, true, prefix, infix, suffix, prefix, infix, suffix) == c.Cable.startDesignation)
+                                if (f1._f2a6e_._f2a67_
+                                    && f1._f2a75_(format, true, prefix, infix, suffix, prefix, infix, suffix) == c.Cable._f2a90_)
                                 {
                                     source_id = f1.ID;
                                     break;
                                 }
                                 // The plain designation is the fallback, so equipment without a
                                 // sequence number can still match.
-                                if (f1.designation == c.Cable.startDesignation)
+                                if (f1.designation == c.Cable._f2a90_)
                                 {
                                     source_id = f1.ID; break;
                                 }
@@ -117,7 +116,7 @@ namespace GalriVia
                     // Only source components of type Revision other than the excluded one are
                     // candidates.
                     foreach (FTComponent c in coms)
-                        if (c.ID != exclude_id && c._f26ad_ == FTObject.ObjectType._e133_ && c.is_potential)
+                        if (c.ID != exclude_id && c._f26ad_ == FTObject.ObjectType._e133_ && c._f26ca_)
                         {
                             try
                             {
@@ -203,7 +202,7 @@ namespace GalriVia
                     // A bridge on the line sets the level at which the search accepts hits.
                     // Without a bridge the inherited found_level stays, and -1 means no bridge has
                     // been crossed yet.
-                    found_level = (line.bridge == null) ? found_level : line.bridge.level;//bridge level?
+                    found_level = (line._f266e_ == null) ? found_level : line._f266e_.level;//bridge level?
                     //Note here - all cables pass as level cables and as sub-levels as well
 
                     if (level == found_level || found_level < 0) //accept only at our 'level' of hierarchy -- except components that are not inside cable
@@ -225,14 +224,14 @@ namespace GalriVia
                                         // The walk goes on only when a bridge is involved on one
                                         // of the two lines. Plain wires between two Revision
                                         // components are not followed.
-                                        if (line.bridge != null || (next_line.bridge != null && (con.component._f26ad_ != FTObject.ObjectType._e133_)))//same?
+                                        if (line._f266e_ != null || (next_line._f266e_ != null && (con.component._f26ad_ != FTObject.ObjectType._e133_)))//same?
                                             found.AddRange(FindTerminals(c, results, visited, term_stip, level, found_level, potentials));
                                     }
 
                                 // Source components with a potential link to every other component
                                 // with that same potential, reached through their virtual
                                 // (non-physical) connectors.
-                                if (con.connection.component.is_potential && potentials != null)
+                                if (con.connection.component._f26ca_ && potentials != null)
                                 {
                                     //check other free components with same designations
                                     try
@@ -383,7 +382,7 @@ namespace GalriVia
             Dictionary<long, FTCircuit> circs, ref bool changed, BackgroundWorker worker)
         {
             // Without the symbol library, no switching table is built or reset.
-            Dictionary<string, EE_Symbol> ss = SharedResources.SymbolSpecification;
+            Dictionary<string, _c1a0_> ss = SharedResources.SymbolSpecification;
             if (ss == null) return;
 
             try
@@ -413,43 +412,43 @@ namespace GalriVia
                     {
                         // Only tables linked to a connector are filled; the table belongs to that
                         // connector's component.
-                        FTObject o1 = table_comp.linked_object;
+                        FTObject o1 = table_comp._f2a5d_;
                         if (o1 != null && o1 is FTConnector)
                         {
                             FTComponent src = ((FTConnector)o1).component;
                             // The table is reset to empty before the search, so a source with no
                             // matching elements ends up with an empty table rather than stale
                             // entries.
-                            src.switching_table = new FTComponent.SwitchingTable();
-                            src.switching_table.elements = new FTComponent.SwitchingTable.SwitchingElement[0];
+                            src._f2acf_ = new FTComponent._c138_();
+                            src._f2acf_._f2a80_ = new FTComponent._c138_._c139_[0];
 
                             //search all matching switching elements
                             if (switch_comps_d.ContainsKey(src.designation))
                             {
                                 _cee_<FTComponent> scl = switch_comps_d[src.designation];
 
-                                List<FTComponent.SwitchingTable.SwitchingElement> elements = new List<FTComponent.SwitchingTable.SwitchingElement>();
+                                List<FTComponent._c138_._c139_> elements = new List<FTComponent._c138_._c139_>();
 
                                 if (ss != null) //check symbol database
                                 {
                                     //if found in symbols database - 
                                     foreach (FTComponent cm in scl)
-                                        if (ss.ContainsKey(cm.revision.symbol.ToUpper()))
+                                        if (ss.ContainsKey(cm.DKI.sym_name.ToUpper()))
                                         {
                                             // Symbol names are looked up in upper case, so
                                             // matching the library ignores case.
-                                            EE_Symbol es = ss[cm.revision.symbol.ToUpper()];//can rise exception
+                                            _c1a0_ es = ss[cm.DKI.sym_name.ToUpper()];//can rise exception
 
-                                            foreach (EE_Contact c in es.contacts)
+                                            foreach (_c19e_ c in es._f2dfb_)
                                             {
-                                                FTComponent.SwitchingTable.SwitchingElement sce = new FTComponent.SwitchingTable.SwitchingElement();
-                                                sce.contact_type = c._f26ad_;
+                                                FTComponent._c138_._c139_ sce = new FTComponent._c138_._c139_();
+                                                sce._f2a7f_ = c.type;
 
                                                 // Contact pin numbers in the library are 1-based
                                                 // indexes into this connector array. Example: pin
                                                 // "2" maps to its[1]. Numbers that fail to parse or
                                                 // fall out of range leave the pin empty.
-                                                FTConnector[] its = cm.GetConnectors(false, true);
+                                                FTConnector[] its = cm._f2ae1_(false, true);
                                                 FTConnector con1 = null;
                                                 FTConnector con2 = null;
                                                 FTConnector con3 = null;
@@ -480,11 +479,11 @@ namespace GalriVia
                                                 if (con3 != null && !string.IsNullOrEmpty(con3.designation))
                                                     sce.pin3 = con3.designation;
 
-                                                string designation = GetComponentDesignation(prj, ref_circ, cm, true, circs);
+                                                string designation = _f2409_(prj, ref_circ, cm, true, circs);
                                                 // "?" marks an element whose owner designation could
                                                 // not be resolved.
-                                                sce.owner_designation = (designation != null) ? designation : "?";
-                                                sce.owner_id = cm.ID;
+                                                sce._fccf_ = (designation != null) ? designation : "?";
+                                                sce._f7c_ = cm.ID;
 
                                                 elements.Add(sce);
                                             }
@@ -493,7 +492,7 @@ namespace GalriVia
 
                                 // Any exception skips the rest of the tables, so some tables may
                                 // already be filled and others only reset.
-                                src.switching_table.elements = elements.ToArray();
+                                src._f2acf_._f2a80_ = elements.ToArray();
                             }//... any more to search?-- no
                         }
                     }
@@ -650,8 +649,8 @@ namespace GalriVia
             FTLine line = con.line;
 
             // Lines carrying a bridge are followed only when search_through_bridges is set.
-            bool first_line = (line != null) && (search_through_bridges || (con.line.bridge == null));
-            bool second_line = (con.connection.line != null) && (search_through_bridges || (con.connection.line.bridge == null));
+            bool first_line = (line != null) && (search_through_bridges || (con.line._f266e_ == null));
+            bool second_line = (con.connection.line != null) && (search_through_bridges || (con.connection.line._f266e_ == null));
 
             if (con.connection != null && con.connection.component != null)
                 if (first_line || second_line)//either first or second line (in the case of switches
@@ -661,7 +660,7 @@ namespace GalriVia
                     // Revision components that are not sources, or that carry a potential, are
                     // passed through. Everything else is a hit, and its connector is added.
                     if (con.connection.component._f26ad_ == FTObject.ObjectType._e133_)
-                        if (!con.connection.component.is_potential || !string.IsNullOrEmpty(con.connection.component._f2650_(FTConst._f2f92_)))
+                        if (!con.connection.component._f26ca_ || !string.IsNullOrEmpty(con.connection.component._f2650_(FTConst._f2f92_)))
                             terminal = true;
 
                     if (terminal)
@@ -688,7 +687,7 @@ namespace GalriVia
                             bool triangle = false;
                             // At a triangle, connectors are tried in orientation order and only
                             // the first direction that gives hits is followed.
-                            if (consider_tri_con_directions && (target.GraphProps._f10fa_ >= FTComponent.ComponentGraphics._f2730_.SNW))
+                            if (consider_tri_con_directions && target.IsSWagComponent)
                             {
                                 triangle = true;
                                 cons3 = SortTriangleConnectors(target, con.connection, cons3);
@@ -709,7 +708,7 @@ namespace GalriVia
                                 }
 
                             //find in potentials
-                            if (con.connection.component.is_potential && potentials != null)
+                            if (con.connection.component._f26ca_ && potentials != null)
                             {
                                 try
                                 {
@@ -777,7 +776,7 @@ namespace GalriVia
                     List<FTConnector> cons = null;
                     bool terminal = false;
                     if (con.connection.component._f26ad_ == FTObject.ObjectType._e133_)
-                        if (!con.connection.component.is_potential || !string.IsNullOrEmpty(con.connection.component._f2650_(FTConst._f2f92_)))
+                        if (!con.connection.component._f26ca_ || !string.IsNullOrEmpty(con.connection.component._f2650_(FTConst._f2f92_)))
                             terminal = true;
 
                     if (terminal)
@@ -795,7 +794,7 @@ namespace GalriVia
 
 
                             bool triangle = false;
-                            if ((target.GraphProps._f10fa_ >= FTComponent.ComponentGraphics._f2730_.SNW))
+                            if (target.IsSWagComponent)
                             {
                                 triangle = true;
                                 cons3 = SortTriangleConnectors(target, con.connection, cons3);
@@ -815,7 +814,7 @@ namespace GalriVia
                                 }
 
                             //find in potentials
-                            if (con.connection.component.is_potential && potentials != null)
+                            if (con.connection.component._f26ca_ && potentials != null)
                             {
                                 try
                                 {

@@ -645,6 +645,61 @@ namespace GalriVia
             return _f743_(comps, ref_circ, prj, null, ref_tree, null, null, _ff5d_, out _f69_, out _f1253_, out _f1255_, ref _f1246_, _f2380_);
         }
 
+        /// <summary>
+        /// Attribute pass: every linked text (attribute, designation and variable texts) gets its
+        /// lines recomputed from its keys through the reference table, the linked object or the
+        /// component's own attributes. References are collected first when none are given.
+        /// </summary>
+        public static _cee_<FTComponent> _f743_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, FTObject._c127_ references, FTProject._c1cd_ ref_tree, Hashtable _f1389_, Dictionary<long, FTCircuit> _f1832_, _c166_ _ff5d_, out bool _f69_, out bool _f1253_, out bool _f1255_, ref bool _f1246_, BackgroundWorker _f2380_)
+        {
+            _f69_ = false;
+            _f1253_ = false;
+            _f1255_ = false;
+            try
+            {
+                if (references == null)
+                    _f240c_(ref_circ, prj, out ref_tree, out references, out _f1389_, out _f1832_);
+                DesignationFormat df = ref_circ._f2126_(prj);
+                string plant_id = ref_circ._f212c_(prj);
+                string circ_id = ref_circ._f212d_(prj);
+                string loc_id = ref_circ._f212e_(prj);
+                foreach (FTComponent comp in comps)
+                {
+                    if (_f2380_ != null && _f2380_.CancellationPending)
+                        return comps;
+                    FTComponent.ComponentGraphics.FTTextBox tb = comp.GraphProps.text_box;
+                    if (tb == null || tb._f276a_ == null || tb._f276a_.Length < 1)
+                        continue;
+                    if (tb.text_type != FTComponent.ComponentGraphics.FTTextBox.TextType.Attribute &&
+                        tb.text_type != FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_ &&
+                        tb.text_type != FTComponent.ComponentGraphics.FTTextBox.TextType.Designation &&
+                        tb.text_type != FTComponent.ComponentGraphics.FTTextBox.TextType.Variable)
+                        continue;
+                    long[] ids = tb._f276c_;
+                    string[] values = _f21f6_(references, comp, tb._f276a_, null, df, plant_id, circ_id, loc_id, ref ids);
+                    if (values == null)
+                        continue;
+                    for (int i = 0; i < values.Length; i++)
+                        if (values[i] == null) values[i] = "";
+                    if (values.Length == 1)
+                        _f241c_(comp, ref values, values[0]);
+                    bool differs = tb._f2218_ == null || tb._f2218_.Length != values.Length;
+                    for (int i = 0; !differs && i < values.Length; i++)
+                        if (tb._f2218_[i] != values[i]) differs = true;
+                    tb._f276c_ = ids;
+                    if (differs)
+                    {
+                        tb._f2218_ = values;
+                        comp.GraphProps._f2740_();
+                        comp.changed = true;
+                        _f69_ = true;
+                    }
+                }
+            }
+            catch { }
+            return comps;
+        }
+
         private static bool _f241c_(FTComponent comp, ref string[] _f2417_, string _f2741_)
         {
             try

@@ -516,7 +516,7 @@ namespace GalriVia
         /// <summary>
         /// A kijelölt csoporttagok legfelső csoportjának kijelölése.
         /// </summary>
-        public void PropagateSelectionToGroups()
+        public void _f24aa_()
         {
             // A selected member selects its whole top group, so a group is never partly selected
             // after this call.
@@ -893,7 +893,7 @@ namespace GalriVia
         /// Az eddig kijelölt csoport objektumok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt csoport objektumok gyűjteménye.</returns>
-        public _cee_<FTComponent> GetSelectedGroups(int max)
+        public _cee_<FTComponent> _f24ba_(int max)
         {
             _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
             // Only non-internal, top-level groups with at least one primer member count; an empty
@@ -910,9 +910,9 @@ namespace GalriVia
         /// Az eddig kijelölt csoport objektumok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt csoport objektumok gyűjteménye.</returns>
-        public _cee_<FTComponent> GetSelectedGroups()
+        public _cee_<FTComponent> _f24ba_()
         {
-            return this.GetSelectedGroups(-1);
+            return this._f24ba_(-1);
         }
         /// <summary>
         /// Az eddig kijelölt alkatrészek, amelyeknek nincs tulajdonosa, vagy a tulajdonosuk nincs kijelölve.
@@ -993,7 +993,7 @@ namespace GalriVia
         /// Az eddig kijelölt, tulajdonos nélküli, csoporthoz nem tartozó primitívek gyűjteménye (táblázatok nélkül).
         /// </summary>
         /// <returns>A kijelölt primitívet tartalmazó alkatrészek gyűjteménye.</returns>
-        public _cee_<FTComponent> GetSelectedPrimitives(int max)
+        public _cee_<FTComponent> _f24bd_(int max)
         {
             try
             {
@@ -1053,10 +1053,10 @@ namespace GalriVia
             if (monoMode)
             {
                 // Mono mode is recorded both as an attribute and on the MonoMode property.
-                c.SetAttribute(FTConst.MonoAttribute, "", "");
-                c.MonoMode = true;
+                c.SetAttribute(FTConst._f2f90_, "", "");
+                c._f26ca_ = true;
             }
-            c._f261a_.MoName = FTObject.GetMoName(c._f26ad_, medium);
+            c._f261a_.MoName = FTObject._f26af_(c._f26ad_, medium);
             // Dirty is cleared here, before the junction is added and its geometry and connectors
             // are set.
             c.changed = false;
@@ -1080,10 +1080,10 @@ namespace GalriVia
             {
                 // Tokens 0 to 3 are given in the order the connectors were added, and only when
                 // _f808_ is set; otherwise the connectors get no token.
-                co1._prop_MoToken = this.GetConnectorToken(medium, 0);
-                co2._prop_MoToken = this.GetConnectorToken(medium, 1);
-                co3._prop_MoToken = this.GetConnectorToken(medium, 2);
-                co4._prop_MoToken = this.GetConnectorToken(medium, 3);
+                co1._f2b08_ = this.GetConnectorToken(medium, 0);
+                co2._f2b08_ = this.GetConnectorToken(medium, 1);
+                co3._f2b08_ = this.GetConnectorToken(medium, 2);
+                co4._f2b08_ = this.GetConnectorToken(medium, 3);
             }
             // All four connectors share relative origin (0, 0) and a 10x10 size, so they overlap
             // in one spot.
@@ -1096,6 +1096,17 @@ namespace GalriVia
             co3.GraphProps.extent = co1.GraphProps.extent;
             co4.GraphProps.extent = co1.GraphProps.extent;
             return c;
+        }
+        /// <summary>
+        /// Ident of connector number index of the multi-pin model of the medium in the library, or
+        /// null when the library has no such model.
+        /// </summary>
+        private string GetConnectorToken(FTObject._c297_ medium, int index)
+        {
+            string mo_name = FTObject._f26af_(FTObject.ObjectType._e133_, medium);
+            if (mo_name == null) return null;
+            _c166_._c167_ model = _f808_._f2dee_(mo_name);
+            return model != null ? model._f1997_("ident", index) : null;
         }
         /// <summary>
         /// Csomópont létrehozása négy csatlakozóval.

@@ -165,7 +165,7 @@ namespace GalriVia
         /// Collects the frame text-box parts that have no attribute entry yet, skipping names
         /// starting with "%". Each is added once as an empty attribute.
         /// </summary>
-        public void generate_xref_aux(_cee_<FTComponent> frame_comps)
+        public void _f2173_(_cee_<FTComponent> frame_comps)
         {
             try
             {
@@ -177,8 +177,8 @@ namespace GalriVia
                             di_attr_names.Add(attr.name, true);
                 }
                 foreach (FTComponent comp in frame_comps)
-                    if (comp.GraphProps.text_box != null && comp.GraphProps.text_box.tbox_nonempty && comp.text == null)
-                        foreach (string str in comp.GraphProps.text_box.text_parts)
+                    if (comp.GraphProps.text_box != null && comp.GraphProps.text_box.tbox_nonempty && comp._f2a5d_ == null)
+                        foreach (string str in comp.GraphProps.text_box._f276a_)
                             if (!di_attr_names.ContainsKey(str) && !str.StartsWith("%"))
                             {
                                 if (_f2ad1_ == null)
@@ -823,8 +823,8 @@ namespace GalriVia
         {
             double scaled_x = x * comp.GraphProps._f0_;
             double scaled_y = y * comp.GraphProps._f1_;
-            double rot_x = FTObject._f26b3_(comp.GraphProps.rotation, new PointD(scaled_x, scaled_y)).X;
-            double rot_y = FTObject._f26b3_(comp.GraphProps.rotation, new PointD(scaled_x, scaled_y)).Y;
+            double rot_x = FTObject._f26b1_(1, comp.GraphProps.rotation, scaled_x, scaled_y);
+            double rot_y = FTObject._f26b1_(0, comp.GraphProps.rotation, scaled_x, scaled_y);
             PointD new_c = comp.GraphProps._f2707_ + new _s19_(comp.GraphProps._f2708_.Width / 2 + ref_x + rot_x,
                 comp.GraphProps._f2708_.Height / 2 + ref_y + rot_y);
             bool aligned = false;

@@ -360,6 +360,115 @@ namespace GalriVia
         }
 
         /// <summary>
+        /// Adds the parts-list rows of one circuit to rows, one cell per column of columns plus a
+        /// last cell holding the row index. The cells come from the bill-of-materials lines that
+        /// _f2472_ stored in circ._f210a_ ("+" marks user values, "-" catalogue values; the mark is
+        /// dropped). With count_items, equal rows are joined: their "~ObjectID" cells are listed
+        /// together and the item count column counts them. Empty catalogue cells are filled from
+        /// the article list by part number. Returns false when merged headers meet two different
+        /// values in one row; the key is then added to unmerged_headers.
+        /// </summary>
+        public static bool _f21f9_(FTCircuit circ, int column_count, Dictionary<string, int> columns, Hashtable references, List<string[]> rows,
+            List<_c1eb_._c1f1_> articles, string lang, bool count_items, bool user_attribs_override_catalog_data, SharedResources._c11f_ props,
+            bool merge_headers, Dictionary<string, bool> unmerged_headers)
+        {
+            if (circ == null || circ._f210a_._f2087_ == null || circ._f210a_.lines == null)
+                return true;
+            Dictionary<string, _c1eb_._c1f1_> part_nr_mapping = null;
+            if (articles != null)
+            {
+                part_nr_mapping = new Dictionary<string, _c1eb_._c1f1_>(articles.Count);
+                foreach (_c1eb_._c1f1_ article in articles)
+                    if (article.partno != null && !part_nr_mapping.ContainsKey(article.partno))
+                        part_nr_mapping.Add(article.partno, article);
+            }
+            _s10_[] headers = circ._f210a_._f2087_;
+            int id_column = columns.ContainsKey(FTConst._f2f83_) ? columns[FTConst._f2f83_] : -1;
+            int count_column = columns.ContainsKey(FTConst._f2f75_) ? columns[FTConst._f2f75_] : -1;
+            int part_column = columns.ContainsKey(FTConst._f2f5b_) ? columns[FTConst._f2f5b_] : -1;
+            foreach (_sf_ line in circ._f210a_.lines)
+            {
+                if (line.columns == null)
+                    continue;
+                string[] row = new string[column_count + 1];
+                bool[] user_value = new bool[column_count + 1];
+                bool has_value = false;
+                for (int q = 0; q < headers.Length && q < line.columns.Length; q++)
+                {
+                    string key = headers[q]._f91c_ != null ? headers[q]._f91c_ : headers[q].text;
+                    string cell = line.columns[q];
+                    if (key == null || cell == null || !columns.ContainsKey(key))
+                        continue;
+                    int column = columns[key];
+                    if (column < 0 || column >= column_count)
+                        continue;
+                    bool is_user = cell.StartsWith("+");
+                    string value = (cell.StartsWith("+") || cell.StartsWith("-")) ? cell.Substring(1) : cell;
+                    if (string.IsNullOrEmpty(row[column]))
+                    {
+                        row[column] = value;
+                        user_value[column] = is_user;
+                    }
+                    else if (row[column] != value && !string.IsNullOrEmpty(value))
+                    {
+                        if (user_attribs_override_catalog_data && is_user != user_value[column])
+                        {
+                            if (is_user)
+                            {
+                                row[column] = value;
+                                user_value[column] = true;
+                            }
+                        }
+                        else if (merge_headers)
+                        {
+                            unmerged_headers[key] = true;
+                            return false;
+                        }
+                    }
+                    if (column != id_column && !string.IsNullOrEmpty(value))
+                        has_value = true;
+                }
+                if (!has_value)
+                    continue;
+                if (part_column >= 0 && part_nr_mapping != null)
+                    foreach (KeyValuePair<string, int> col in columns)
+                        if (col.Value >= 0 && col.Value < column_count && (string.IsNullOrEmpty(row[col.Value]) || !user_attribs_override_catalog_data && !user_value[col.Value]))
+                        {
+                            string catalogue_value = _f21f8_(col.Key, row[part_column], part_nr_mapping);
+                            if (catalogue_value != null)
+                                row[col.Value] = catalogue_value;
+                        }
+                if (count_items)
+                {
+                    StringBuilder merge_key = new StringBuilder();
+                    for (int i = 0; i < column_count; i++)
+                        if (i != id_column && i != count_column)
+                            merge_key.Append(row[i]).Append('\t');
+                    string key_text = merge_key.ToString();
+                    if (references.ContainsKey(key_text))
+                    {
+                        string[] existing = (string[])references[key_text];
+                        if (id_column >= 0 && !string.IsNullOrEmpty(row[id_column]))
+                            existing[id_column] = string.IsNullOrEmpty(existing[id_column]) ? row[id_column] : existing[id_column] + ", " + row[id_column];
+                        if (count_column >= 0)
+                        {
+                            int count;
+                            int.TryParse(existing[count_column], out count);
+                            existing[count_column] = (count + 1).ToString();
+                        }
+                        continue;
+                    }
+                    if (count_column >= 0)
+                        row[count_column] = "1";
+                    references.Add(key_text, row);
+                }
+                row[column_count] = rows.Count.ToString();
+                rows.Add(row);
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Looks up a catalogue field for a part number. Any exception is swallowed and null is
         /// returned, as for an unknown id.
         /// </summary>

@@ -424,6 +424,12 @@ namespace GalriVia
         {
             return _f2c3b_(a.X, b.X) && _f2c3b_(a.Y, b.Y);
         }
+
+        /// <summary> Near-equal sizes: width and height both nearly equal. </summary>
+        public static bool _f2c3b_(_s19_ a, _s19_ b)
+        {
+            return _f2c3b_(a.Width, b.Width) && _f2c3b_(a.Height, b.Height);
+        }
         public static bool _f2fc8_(double x)
         {
             // Zero uses a tighter tolerance (1e-6) than equality (1e-4).

@@ -170,7 +170,7 @@ namespace GalriVia
 	                   double _f0_, double _f1_, double rotation, double zoom, System.Drawing.PointF _f2f2_,
 	                   Color _f10f5_, bool _f2888_)
       {
-	    double minsize = SharedResources._f36e_, maxsize = SharedResources._f373_;
+	    double minsize = SharedResources.MinFontHeight, maxsize = double.MaxValue;
 		double dx1 = ori_point.X, dy1 = ori_point.Y;
 		double dx2 = ori_point.X + box_size.Width, dy2 = ori_point.Y + box_size.Height;
 	    double h=height;

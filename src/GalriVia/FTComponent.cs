@@ -270,7 +270,7 @@ namespace GalriVia
         /// lies strictly between this component's origin X and origin X plus width. Duplicates are
         /// skipped, exceptions end the scan early, and the result is always true.
         /// </summary>
-        public bool CollectComponentsInColumn(FTCircuit circ, List<FTComponent> comps)
+        public bool _f26c1_(FTCircuit circ, List<FTComponent> comps)
         {
             comps.Add(_f2a3a_());
 
@@ -534,7 +534,7 @@ namespace GalriVia
         /// takes the value if its orientation lies on the same axis: left and right, or top and
         /// bottom.
         /// </summary>
-        public void PropagatePotential(FTComponent[] all_pots, Dictionary<FTComponent, bool> visited_pots, Dictionary<FTCircuit, bool> circuits, FTCircuit circ, FTProject prj)
+        public void _f26c4_(FTComponent[] all_pots, Dictionary<FTComponent, bool> visited_pots, Dictionary<FTCircuit, bool> circuits, FTCircuit circ, FTProject prj)
         {
             try
             {
@@ -545,7 +545,7 @@ namespace GalriVia
 
                 visited_pots[this] = true;
                 
-                if (is_potential)
+                if (_f26ca_)
                 {
                     foreach (FTConnector con in this)
                     {
@@ -597,7 +597,7 @@ namespace GalriVia
                                         if (LockCircuit(con2.component.GraphProps._f10fa_ != GraphProps._f10fa_, line_con.component, circuits, circ, prj))
                                         {
                                             con2.component.GraphProps._f10fa_ = GraphProps._f10fa_;
-                                            con2.component.PropagatePotential(all_pots, visited_pots, circuits, circ, prj);
+                                            con2.component._f26c4_(all_pots, visited_pots, circuits, circ, prj);
                                             circ.SetChangedFlag();
                                         }
                                     }
@@ -649,7 +649,7 @@ namespace GalriVia
                                             if (LockCircuit(comp.GraphProps._f10fa_ != GraphProps._f10fa_, comp, circuits, circ, prj))
                                             {
                                                 comp.GraphProps._f10fa_ = GraphProps._f10fa_;
-                                                comp.PropagatePotential(all_pots, visited_pots, circuits, circ, prj);
+                                                comp._f26c4_(all_pots, visited_pots, circuits, circ, prj);
                                             }
                                         }
                                     }

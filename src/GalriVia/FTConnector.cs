@@ -139,7 +139,7 @@ namespace GalriVia {
 		/// or less, and of 315 or more, leave it unchanged. The final else in each branch catches
 		/// every other value, including Center, Upper and Lower.
 		/// </summary>
-		public Pos RotatePos(Pos con_pos) {
+		public Pos _f2af8_(Pos con_pos) {
 			try {
 				FTConnector source = this;
 				double rot = source.component.GraphProps._f2717_;

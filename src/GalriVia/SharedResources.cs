@@ -100,13 +100,13 @@ namespace GalriVia
         public static Pen _f37a_ = new Pen(System.Drawing.Color.Black, 1);
         public static Pen _f2519_ = new Pen(System.Drawing.Color.Red, 1);
         public static Pen GreenPen = new Pen(System.Drawing.Color.Green, 1);
-        public static Pen DarkGrayPen = new Pen(System.Drawing.Color.DarkGray, 1);
+        public static Pen _f36e_ = new Pen(System.Drawing.Color.DarkGray, 1);
         public static Pen DarkOrangePen = new Pen(System.Drawing.Color.DarkOrange, 1);
         public static Pen LightGreenPen = new Pen(System.Drawing.Color.LightGreen, 1);
         public static Pen BluePen = new Pen(System.Drawing.Color.Blue, 1);
         public static Pen _f379_ = new Pen(System.Drawing.Color.FromArgb(50, 105, 200));
-        public static SolidBrush WhiteBrush = new SolidBrush(System.Drawing.Color.White);
-        public static SolidBrush BlackBrush = new SolidBrush(System.Drawing.Color.Black);
+        public static SolidBrush _f7a6_ = new SolidBrush(System.Drawing.Color.White);
+        public static SolidBrush _f373_ = new SolidBrush(System.Drawing.Color.Black);
         public static SolidBrush RedBrush = new SolidBrush(Color.Red);
         public static SolidBrush LightGreenBrush = new SolidBrush(Color.LightGreen);
         public static SolidBrush DarkGrayBrush = new SolidBrush(Color.DarkGray);
@@ -114,14 +114,14 @@ namespace GalriVia
         public static SolidBrush HighlightBrush = new SolidBrush(Color.FromArgb(128, 0xFF, 0xC0, 0x00));
         public static SolidBrush DarkOrangeBrush = new SolidBrush(Color.DarkOrange);
         public static SolidBrush YellowBrush = new SolidBrush(Color.Yellow);
-        public static SolidBrush LightYellowBrush = new SolidBrush(Color.FromArgb(255, 255, 127));
-        public static SolidBrush GrayBackgroundBrush = new SolidBrush(Color.FromArgb(0xD8, 0xDC, 0xE1));
-        public static SolidBrush LightBlueBackgroundBrush = new SolidBrush(Color.FromArgb(0xDC, 0xEB, 0xF6));
+        public static SolidBrush _f7a7_ = new SolidBrush(Color.FromArgb(255, 255, 127));
+        public static SolidBrush _f7a4_ = new SolidBrush(Color.FromArgb(0xD8, 0xDC, 0xE1));
+        public static SolidBrush _f7a5_ = new SolidBrush(Color.FromArgb(0xDC, 0xEB, 0xF6));
 
         public static int _f251e_ = 0;
         public static Pen OrangeFramePen = new Pen(Color.FromArgb(219, 102, 13), 1F);
         public static SolidBrush OrangeFillBrush = new SolidBrush(Color.FromArgb(50, 249, 96, 11));
-        public static Pen GrayFramePen = new Pen(Color.FromArgb(96, 96, 96), 1F);
+        public static Pen _f371_ = new Pen(Color.FromArgb(96, 96, 96), 1F);
         public static SolidBrush GrayFillBrush = new SolidBrush(Color.FromArgb(50, 128, 128, 128));
 
 
@@ -1401,6 +1401,27 @@ namespace GalriVia
         public static bool _f2587_(string lang)
         {
             return lang == "AR";
+        }
+
+        /// <summary> Gzip-compressed UTF-8 bytes of a text, as Base64 text. </summary>
+        public static string ZipBase64(string str)
+        {
+            if (str == null) return null;
+            byte[] data = System.Text.Encoding.UTF8.GetBytes(str);
+            using (MemoryStream ms = new MemoryStream())
+            {
+                using (GZipStream gzip = new GZipStream(ms, CompressionMode.Compress, true))
+                    gzip.Write(data, 0, data.Length);
+                return Convert.ToBase64String(ms.ToArray());
+            }
+        }
+
+        /// <summary> A graphics of the given resolution (dots per inch), to create bitmaps with that resolution. </summary>
+        public static Graphics GetResolutionGraphics(int dpi)
+        {
+            Bitmap bmp = new Bitmap(1, 1);
+            bmp.SetResolution(dpi, dpi);
+            return Graphics.FromImage(bmp);
         }
 
         public static string _f202b_(string label)

@@ -266,7 +266,7 @@ namespace LabelCtrl
 				{
 					foreach (FTConnector x in cons)
 					{
-						if (!x.component.invisible_comp && !x.component.is_a_label)
+						if (x.component.GraphProps.visible && !x.component._f2a39_)
 						{
 							string lbl = x.designation;
 							if (!string.IsNullOrEmpty(lbl))
@@ -303,7 +303,7 @@ namespace LabelCtrl
 						// "label2" and so on.
 						for (int d = 1; d <= ncgrafcet.NumCpt(); d++)
 						{
-							string label_text = ncgrafcet.item_container.Item("label" + d.ToString());
+							string label_text = ncgrafcet._f2650_("label" + d.ToString());
 							if (!string.IsNullOrEmpty(label_text))
 								connector_labels.Add(new combo_item(label_text, ncgrafcet.designation, 0, ncgrafcet.ID));
 						}
@@ -596,7 +596,7 @@ namespace LabelCtrl
 					{
 						foreach (FTConnector con in cons)
 						{
-							if (con._f2b00_ != null && !con.component.invisible_comp && !con.component.is_a_label)
+							if (con._f2b00_ != null && con.component.GraphProps.visible && !con.component._f2a39_)
 							{
 								leave_relative.Add(con.ID);  //don't show relative
 								if (con._f2b00_._f2ae9_)
@@ -612,8 +612,8 @@ namespace LabelCtrl
 
 					if (not_copied_grafcet != null && not_copied_grafcet.Length > 0)
 						foreach (FTComponent ncgrafcet in not_copied_grafcet)
-							if (!string.IsNullOrEmpty(ncgrafcet.item_container.Item("label1")) ||
-								!string.IsNullOrEmpty(ncgrafcet.item_container.Item("label2")))
+							if (!string.IsNullOrEmpty(ncgrafcet._f2650_("label1")) ||
+								!string.IsNullOrEmpty(ncgrafcet._f2650_("label2")))
 								leave_relative.Add(ncgrafcet.ID);  //don't show relative
 
 					#region convert id to relative if necessary
