@@ -159,12 +159,12 @@ namespace EvviVan
         {
             try
             {
-                electricContactControl.OpenCompProps = new LabelCtrl.OpenCompPropsDelegate(parentWnd._f4ed_);
-                electricContactControl.SetCircuitViewCallBack = new LabelCtrl.SetCircuitViewCallBackDelegate(parentWnd._f554_);
+                electricContactControl.open_component_properties_callback = new LabelCtrl.OpenCompPropsDelegate(parentWnd._f4ed_);
+                electricContactControl.set_circuit_view_callback = new LabelCtrl.SetCircuitViewCallBackDelegate(parentWnd._f554_);
                 // The control's Apply button would run the whole dialog apply, but the button is
                 // hidden, so only the dialog's OK button applies.
-                electricContactControl.ButtonApply_Click = new LabelCtrl.ButtonApply_ClickDelegate(ButtonOK_Click);
-                electricContactControl.ShowApplyButton = false;
+                electricContactControl.button_apply_callback = new LabelCtrl.ButtonApply_ClickDelegate(ButtonOK_Click);
+                electricContactControl.ShowApplyButtons = false;
                 GalriVia.FTComponent firstComponent = null;
                 GalriVia.FTConnector firstConnector = null;
                 bool sameDesignation = true;
@@ -173,18 +173,18 @@ namespace EvviVan
                     if (obj is GalriVia.FTComponent)
                     {
                         GalriVia.FTComponent comp = (GalriVia.FTComponent)obj;
-                        if (comp.HasElectricContact)
+                        if (HasElectricContact(comp))
                         {
-                            GalriVia.FTConnector connector = comp.GetContactConnector();
-                            if (connector != null && connector.ContactInfo != null && connector.ContactInfo.IsValid)
+                            GalriVia.FTConnector connector = GetContactConnector(comp);
+                            if (IsValidContact(connector))
                             {
                                 // Only the first valid contact is cloned. The others are just
                                 // compared by designation against it.
                                 if (firstComponent == null)
                                 {
                                     firstComponent = comp.Clone(false, false, false);
-                                    GalriVia.FTConnector cloneConnector = firstComponent.GetContactConnector();
-                                    if (cloneConnector != null && cloneConnector.ContactInfo != null && cloneConnector.ContactInfo.IsValid)
+                                    GalriVia.FTConnector cloneConnector = GetContactConnector(firstComponent);
+                                    if (IsValidContact(cloneConnector))
                                         firstConnector = cloneConnector;
                                 }
                                 else if (connector.designation != firstConnector.designation)
@@ -200,15 +200,15 @@ namespace EvviVan
                     // A null designation stands for mixed designations across the selection.
                     if (!sameDesignation)
                         firstConnector.designation = null;
-                    // ConnectorId is left at 0 here. ButtonOK_Click applies the contact only when
-                    // the control has set it to a positive ID.
-                    electricContactControl.ConnectorId = 0L;
+                    // curr_con_id is cleared here and set by SetLabel to the contact shown; ButtonOK_Click
+                    // applies the contact only when the control holds a connector.
+                    electricContactControl.curr_con_id = 0L;
                     electricContactControl.prj = parentWnd._f7d5_(circ);
                     electricContactControl.circ = circ;
-                    electricContactControl.ComponentId = firstConnector.component.ID;
-                    electricContactControl.Settings = parentWnd._f10ad_;
+                    electricContactControl.set_id_to_component = firstConnector.component.ID;
+                    electricContactControl.tools = parentWnd._f10ad_;
                     electricContactControl.Visible = true;
-                    electricContactControl.Setup(firstConnector, null);
+                    electricContactControl.SetLabel(firstConnector, null);
                     return true;
                 }
             }
@@ -321,7 +321,7 @@ namespace EvviVan
             if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_))
             {
                 detailedDesignationControl.Setup(new GalriVia.FTComponent._c137_(), "", -1L, circ, prj, null, new TextBox(), new TextBox(), parentWnd._f10ad_, null, null);
-                detailedDesignationControl.Initialize();
+                detailedDesignationControl.HideUnneededControls();
             }
             bool defaultAffixes = false;
             bool defaultAffixesSet = false;
@@ -397,7 +397,7 @@ namespace EvviVan
                         textBoxRotation.Text = "";
                     // Text objects take part in the parts-list option only when they actually show
                     // in parts lists.
-                    if (comp._f26ad_ != ObjectType.Text || comp.ShowsInPartsList)
+                    if (comp._f26ad_ != ObjectType.Text || ShowsInPartsList(comp))
                     {
                         if (comp._f2a5d_ == null && comp.GraphProps.layer != 0 && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && !comp._f2a3f_)
                         {
@@ -1312,9 +1312,9 @@ namespace EvviVan
             }
             try
             {
-                // ConnectorId is set above 0 only by the control itself after a user edit; Setup
-                // in SetupElectricContact leaves it at 0.
-                if (electricContactControl.Visible && electricContactControl.ConnectorId > 0L)
+                // curr_con_id is the contact connector the control was set up with (SetLabel in
+                // SetupElectricContact); it stays 0 when the selection has no contact.
+                if (electricContactControl.Visible && electricContactControl.curr_con_id > 0L)
                     applyElectricContact = true;
             }
             catch
@@ -1411,7 +1411,7 @@ namespace EvviVan
                                 if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
                                     primitives[0]._f27a6_ = sectorFill;
                             }
-                            if (partsListsSet && (comp._f26ad_ != ObjectType.Text || comp.ShowsInPartsList))
+                            if (partsListsSet && (comp._f26ad_ != ObjectType.Text || ShowsInPartsList(comp)))
                             {
                                 if (comp._f2a5d_ == null && comp.GraphProps.layer != 0 && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && comp._f26ad_ != ObjectType.Table && !comp._f2a3f_)
                                     comp._f64d_ = partsLists;
@@ -1430,14 +1430,14 @@ namespace EvviVan
                                     {
                                         bool extended;
                                         if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_))
-                                            extended = comp.UsesExtendedDesignation(designationFormat);
+                                            extended = comp._f29c3_(designationFormat);
                                         else
-                                            extended = comp.UsesExtendedDesignation(parentWnd.Options.DesignationPrefix, parentWnd.Options.DesignationSeparator);
+                                            extended = comp._f29c3_(parentWnd._f11dc_._f11ab_, parentWnd._f11dc_._f11ac_);
                                         // New designation labels are created only in an unlocked
                                         // circuit; making existing labels visible or hidden works
                                         // either way.
                                         if (!circ._f2159_)
-                                            comp.CreateDesignationLabel(null, circ, extended, parentWnd._f11dc_._f1185_);
+                                            comp._f29b2_(null, circ, extended, parentWnd._f11dc_._f1185_);
                                     }
                                 }
                                 catch
@@ -1449,7 +1449,7 @@ namespace EvviVan
                                 comp.GraphProps.representation = representation;
                                 // The graphics are rebuilt so that the new representation shows
                                 // right away.
-                                comp.GraphProps.Layers[0].Rebuild();
+                                comp.GraphProps.Layers[0]._f2765_();
                             }
                             if (comp._f26ad_ == ObjectType.Terminal)
                             {
@@ -1482,19 +1482,19 @@ namespace EvviVan
                                 {
                                 }
                             }
-                            if (applyElectricContact && comp.HasElectricContact)
+                            if (applyElectricContact && HasElectricContact(comp))
                             {
-                                GalriVia.FTConnector connector = comp.GetContactConnector();
-                                if (connector != null && connector.ContactInfo != null && connector.ContactInfo.IsValid)
+                                GalriVia.FTConnector connector = GetContactConnector(comp);
+                                if (IsValidContact(connector))
                                 {
                                     try
                                     {
                                         // The shared control is pointed at each component's own
                                         // connector in turn, so one edit is applied to every
                                         // contact in the selection.
-                                        electricContactControl.ConnectorId = connector.ID;
-                                        electricContactControl.ComponentId = comp.ID;
-                                        electricContactControl.Apply(connector.component, parentWnd._f11dc_._f1185_, parentWnd._f11dc_._f1188_, connector.component._f2a6e_._f2419_, parentWnd.Options.DesignationPrefix, parentWnd.Options.DesignationSeparator);
+                                        electricContactControl.curr_con_id = connector.ID;
+                                        electricContactControl.set_id_to_component = comp.ID;
+                                        electricContactControl.SetProperties(connector.component, parentWnd._f11dc_._f1185_, parentWnd._f11dc_._f1188_, connector.component._f2a6e_._f2419_, parentWnd._f11dc_._f11ab_, parentWnd._f11dc_._f11ac_);
                                     }
                                     catch
                                     {
@@ -1554,7 +1554,7 @@ namespace EvviVan
                                         circuitLabel.GraphProps.visible = showDesignation;
                                     }
                                     else if (showDesignation && !line.designation.StartsWith("?"))
-                                        line.CreateDesignationLabel(circ, parentWnd.Options.LineDesignationFormat, parentWnd._f11dc_._f1186_);
+                                        line._f262e_(circ, parentWnd._f11dc_._f11ae_, parentWnd._f11dc_._f1186_);
                                 }
                                 catch
                                 {
@@ -1730,11 +1730,10 @@ namespace EvviVan
             catch
             {
             }
-            // The update is ended before the connections are rebuilt and the modification is
+            // The update is ended (the connections were adjusted per component above) and the modification is
             // closed; the modification closes last.
             circ._f215a_();
             circ.SetChangedFlag();
-            circ.UpdateConnections();
             circ._f215a_();
         }
 

@@ -51,7 +51,7 @@ namespace EvviVan
         private System.Windows.Forms.TabPage tabPageRepresentation;
         private RepresentationControl representationControl;
         private System.Windows.Forms.TabPage tabPageElectricContact;
-        private LabelCtrl.ElectricContactControl electricContactControl;
+        private LabelCtrl._c208_ electricContactControl;
         private System.Windows.Forms.TabPage tabPageTerminal;
         private System.Windows.Forms.GroupBox groupBoxDirection;
         private System.Windows.Forms.CheckBox checkBoxDirectionArrow;
@@ -160,7 +160,7 @@ namespace EvviVan
             this.tabPageRepresentation = new System.Windows.Forms.TabPage();
             this.representationControl = new RepresentationControl();
             this.tabPageElectricContact = new System.Windows.Forms.TabPage();
-            this.electricContactControl = new LabelCtrl.ElectricContactControl();
+            this.electricContactControl = new LabelCtrl._c208_();
             this.tabPageTerminal = new System.Windows.Forms.TabPage();
             this.checkBoxTargetDescription = new System.Windows.Forms.CheckBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();

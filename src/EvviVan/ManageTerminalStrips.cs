@@ -72,8 +72,7 @@ namespace EvviVan {
                 /// <summary>
                 /// Maps each terminal strip (or cable) component to its containing circuit, over
                 /// all non-deleted circuits of the project or over the single circuit. openCircs
-                /// returns every circuit loaded here so the caller can release it with
-                /// force_garbage_collection.
+                /// returns every circuit read here.
                 /// </summary>
                 private Hashtable GetTerminalStrips(out List<GalriVia.FTCircuit> openCircs) {
                     openCircs = new List<GalriVia.FTCircuit>();
@@ -83,7 +82,6 @@ namespace EvviVan {
                         // in the second.
                         foreach(GalriVia.FTCircuit cin in prj._f3290_) {
                             if(!cin._f2009_) {
-                                cin.EnsureLoaded();
                                 if(!openCircs.Contains(cin)) openCircs.Add(cin);
                             }
                         }
@@ -101,7 +99,6 @@ namespace EvviVan {
                             }
                         }
                     } else if(circ != null) {
-                        circ.EnsureLoaded();
                         openCircs.Add(circ);
                         lock (circ) {
                             foreach(GalriVia.FTComponent comp in circ.Components) {
@@ -128,7 +125,6 @@ namespace EvviVan {
                     // circuits are still released.
                     if(termstrips == null || termstrips.Keys.Count < 1) {
                         toolStripButtonUserDelete.Enabled = false;
-                        foreach(GalriVia.FTCircuit cmpInDb in openCircs) cmpInDb.force_garbage_collection();
                         dataGridView1.Rows.Clear();
                         return;
                     }
@@ -187,7 +183,6 @@ namespace EvviVan {
                         }
                     }
                     // Loaded circuits are released once the grid holds only titles and IDs.
-                    foreach(GalriVia.FTCircuit cmpInDb in openCircs) cmpInDb.force_garbage_collection();
                     dataGridView1.Sort(dataGridView1.Columns[0], ListSortDirection.Ascending);
                     dataGridView1.ResumeLayout();
                     toolStripButtonUserDelete.Enabled = dataGridView1.Rows.Count > 0;
@@ -515,10 +510,9 @@ namespace EvviVan {
                     } catch {
                     }
                     // Runs even if the passes above threw. Every open circuit is flagged changed
-                    // and released, whether or not it was modified.
+                    // whether or not it was modified.
                     foreach(GalriVia.FTCircuit cmpInDb in openCircs) {
                       cmpInDb.SetChangedFlag();
-                      cmpInDb.force_garbage_collection();
                     }
                     if(prj != null) prj.SetChangedFlag(null);
                     FillExpNodesTable();

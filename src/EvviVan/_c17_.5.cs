@@ -383,7 +383,7 @@ public partial class _c17_ : System.Windows.Forms.Form
 
 	/// <summary>
 	/// Returns true (suitable) when no connector is given and no working component is set, when the
-	/// tool is Momentary, or when any check throws; false only from the explicit branches below.
+	/// meter type is None, or when any check throws; false only from the explicit branches below.
 	/// </summary>
 	public bool _f4ce_(FTConnector con)
 	{
@@ -395,7 +395,7 @@ public partial class _c17_ : System.Windows.Forms.Form
 				// A working component whose type is None or matches the connector's type falls
 				// through to the check below; a type mismatch is rejected unless the mixed case
 				// applies.
-				if (work_comp != null && work_comp._e13c_._c297_ != FTObject._c297_.None && work_comp._e13c_._c297_ != con._f1d51_)
+				if (work_comp != null && work_comp._e13c_._c297_ != FTObject._c297_.NA && work_comp._e13c_._c297_ != con._f1d51_)
 				{
 					// For the mixed type, a pneumatic connector is accepted only if the component
 					// does not already involve hydraulic; the reverse check follows for hydraulic
@@ -410,7 +410,7 @@ public partial class _c17_ : System.Windows.Forms.Form
 				// _f2ab7_ allows the component's _f28e9_ value; every other connector is accepted.
 				return work_comp != null && con.component._f26ad_ == FTObject.ObjectType._e133_ ? FTComponent._c143_._f2ab7_(work_comp._e13c_._f28e9_) : true;
 			}
-			else if (edit_vmeter_type != FTComponent._c143_._ce7_.Momentary)
+			else if (edit_vmeter_type != FTComponent._c143_._ce7_.None)
 			{
 				// With no working component, the active tool type decides: electric connectors use
 				// _f2ab6_, pneumatic and hydraulic both use _f2ab5_. A connector of any other type

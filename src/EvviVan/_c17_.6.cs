@@ -181,7 +181,7 @@ namespace EvviVan
 							{
 								GalriVia.FTComponent comp = _f288_._f24bf_
 								(
-									_f299_, _f29a_, ParentWnd._f1578_, true, _f288_._f3e2_(_f2a7_)
+									_f299_, _f29a_, ParentWnd._f11dc_._f10fa_, true, _f288_._f3e2_(_f2a7_)
 								);
 								// The new component goes on the current layer unless _f2081_ is
 								// set.

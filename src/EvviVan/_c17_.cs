@@ -275,7 +275,7 @@ namespace EvviVan
 			AutoScroll = false;
 			Icon = new Icon(typeof(_c86_), "Resources.FluidDraw5P.ico");
 
-			if (_f288_._f1b8e_._f2602_ == GalriVia.FTComponent._f2603_._f33_)
+			if (_f288_._f1b8e_._f2602_ == GalriVia._f25fd_.WBT_NONE)
 			{
 				_f2de_ = ParentWnd._f11dc_._f2de_;
 				_f2df_ = ParentWnd._f11dc_._f2df_;
@@ -317,7 +317,7 @@ namespace EvviVan
 			catch
 			{
 			}
-			if (_f288_._f1b8e_._f2602_ == GalriVia.FTComponent._f2603_._f33_)
+			if (_f288_._f1b8e_._f2602_ == GalriVia._f25fd_.WBT_NONE)
 			{
 				_f2dd_ = ParentWnd._f11dc_._f2dd_;
 				_f2dc_ = ParentWnd._f11dc_._f2dc_;

@@ -688,13 +688,15 @@ namespace EvviVan
 							// MinValue unless a connected partner is also among the copied
 							// components, so pasted items do not keep links to objects left
 							// behind.
+							// Only partners above count (keypad code 8), for a junction also
+							// those below (2).
 							if (cm.GraphProps._f2709_.X > Double.MinValue)
 							{
 								bool found = false;
 								foreach (FTConnector cn in cm)
 									if (cn.connection != null && cn.component != null)
-										if (cn._f2b13_() == FTComponent._f2b01_._f2b02_ ||
-											cm._f26ad_ == FTObject.ObjectType._e133_ && cn._f2b13_() == FTComponent._f2b01_._f2b07_)
+										if (cn._f2b13_() == 8 ||
+											cm._f26ad_ == FTObject.ObjectType._e133_ && cn._f2b13_() == 2)
 											if (circ.Components.Contains(cn.connection.component))
 											{
 												found = true;

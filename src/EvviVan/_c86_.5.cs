@@ -283,7 +283,7 @@ namespace EvviVan
                         // own name.
                         if (Path.GetExtension(file_name).ToUpper() == ".TMP")
                         {
-                            circ.description = FTConst.ZALLEVIA_QUICKSEARCH;
+                            circ.description = FTConst._f2f94_;
                             string cur_dir = System.IO.Directory.GetCurrentDirectory();
                             circ.file_name = _f1398_("ZalleviaQuickSearch", cur_dir);
                             break;

@@ -1861,6 +1861,10 @@ namespace EvviVan
             this.MenuItemDelete.Click += new System.EventHandler(this._f7c2_);
             this.MenuItemPaste.Click += new System.EventHandler(this._f7c3_);
             this.ToolStripButtonPaste.Click += new System.EventHandler(this._f7c3_);
+            this.MenuItemCopy.Click += new System.EventHandler(this._f7c1_);
+            this.ToolStripButtonCopy.Click += new System.EventHandler(this._f7c1_);
+            this.MenuItemGroup.Click += new System.EventHandler(this._f1449_);
+            this.MenuItemUngroup.Click += new System.EventHandler(this._f144b_);
             this.ToolStripButtonZoomIn.Click += new System.EventHandler(this.ZoomInRoutine);
             this.MenuItemViewZoomOut.Click += new System.EventHandler(this.ZoomOutRoutine);
             this.ToolStripButtonZoomOut.Click += new System.EventHandler(this.ZoomOutRoutine);

@@ -231,6 +231,10 @@ namespace EvviVan
             public List<string> doc_template_search_columns = new List<string>();
             public bool doc_template_maximized;
             public bool doc_template_minimized;
+            /// <summary>The country the product catalogue is filtered for (entries limited to other countries are left out).</summary>
+            public string country_code;
+            /// <summary>The preview symbol is built from the type code.</summary>
+            public bool preview_ident_code;
             public Point doc_template_location = new Point(-65535, -65535);
             public Size doc_template_size = new Size(-65535, -65535);
             public Dictionary<string, int> doc_template_column_widths = new Dictionary<string, int>();

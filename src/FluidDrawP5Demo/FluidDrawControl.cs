@@ -27,6 +27,10 @@ namespace FluidDrawP5Demo
         private static extern bool ShowScrollBar(IntPtr hWnd, SBBar bar, bool visible); 
         #endregion
 
+        public FluidDrawControl()
+        {
+            InitializeComponent();
+        }
 
         public void EditComponent(FTComponent component)
         {

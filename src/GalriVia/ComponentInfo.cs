@@ -70,6 +70,9 @@ namespace GalriVia
         /// <summary> Number of fluid connectors on the left (_f2dfc_) and right (_f2dfd_) of the 2D symbol. </summary>
         public int _f2dfc_;
         public int _f2dfd_;
+        /// <summary> Category and connector counts the catalogue-insert dialog shows. </summary>
+        public string category;
+        public int pneu_connections, other_connections;
 
         public _c1a0_()
         {

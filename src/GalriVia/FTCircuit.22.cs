@@ -610,7 +610,7 @@ namespace GalriVia
                                 foreach (FTConnector connector in c)
                                     if (connector.connection == null &&
                                         connector.component == c &&
-                                        c.TryConnect(connector))
+                                        c.TryConnect(connector, Components))
                                     {
                                         retry = true;
                                         break;

@@ -339,6 +339,8 @@ namespace GalriVia {
       public Color _fadf_ = System.Drawing.Color.Black; // text color
       public Color _f1b14_ = System.Drawing.Color.Black; // color of lines
       public Color header_bg_color = System.Drawing.Color.LightGray; // background color of header line (including cell frame)
+      public Color header_font_color = System.Drawing.Color.Black; // text color of header line
+      public bool UseAssistRenderer; // text is drawn by the assisting (HTML) renderer
       public bool _f20dc_; // sort values by rows (/category) 
       public double _f1b12_; // minimum x displacement between maximum left of cell frame to maximum bounding box of text
       public double _f1b13_; // maximum x displacement between minimum left of cell frame to minimum bounding box of text

@@ -200,6 +200,75 @@ namespace GalriVia
                         }
                     }
                     /// <summary>
+                    /// Reads the marks of a Grafcet text and returns the text to draw. "!" negates the
+                    /// operand after it (a name or a group in brackets) and is drawn as an overline
+                    /// over the operand (hStart..hEnd exclusive; hLevel stacks an outer overline above
+                    /// the inner ones). A rising edge "\u2191" or "^" and a falling edge "\u2193" are
+                    /// drawn as arrows in the place of the mark (vPos, downArrow). Brackets without
+                    /// partner are marked in upArrow (drawn underlined in red).
+                    /// </summary>
+                    private static string parse_grafcet_text(string text, List<int> hStart, List<int> hEnd, List<int> hLevel, List<int> vPos, List<int> downArrow, List<int> upArrow)
+                    {
+                        if (string.IsNullOrEmpty(text)) return text;
+                        System.Text.StringBuilder sb = new System.Text.StringBuilder(text.Length);
+                        Stack<int[]> brackets = new Stack<int[]>();   // output position of '(', negations, start of the negated operand
+                        int pending = 0;                              // negations waiting for their operand
+                        int name_start = -1, name_neg = 0;            // negated name being read
+                        for (int i = 0; i <= text.Length; i++)
+                        {
+                            char c = i < text.Length ? text[i] : '\0';
+                            bool name_char = char.IsLetterOrDigit(c) || c == '_' || c == '.';
+                            if (name_start >= 0 && !name_char && c != '(')
+                            {
+                                // a negated name ends at the first character that is not part of it
+                                for (int n = 0; n < name_neg; n++) { hStart.Add(name_start); hEnd.Add(sb.Length); }
+                                name_start = -1;
+                                name_neg = 0;
+                            }
+                            if (i == text.Length) break;
+                            if (c == '!') { pending++; continue; }
+                            if (c == '\u2191' || c == '^' || c == '\u2193')
+                            {
+                                if (pending > 0) { name_start = sb.Length; name_neg = pending; pending = 0; }
+                                if (c == '\u2193') downArrow.Add(sb.Length); else vPos.Add(sb.Length);
+                                sb.Append(' ');
+                                continue;
+                            }
+                            if (c == '(')
+                            {
+                                int start = name_start >= 0 ? name_start : sb.Length;
+                                int neg = name_start >= 0 ? name_neg : pending;
+                                name_start = -1; name_neg = 0; pending = 0;
+                                brackets.Push(new int[] { sb.Length, neg, start });
+                                sb.Append(c);
+                                continue;
+                            }
+                            if (c == ')')
+                            {
+                                sb.Append(c);
+                                if (brackets.Count < 1) { upArrow.Add(sb.Length - 1); continue; }
+                                int[] open = brackets.Pop();
+                                for (int n = 0; n < open[1]; n++) { hStart.Add(open[2]); hEnd.Add(sb.Length); }
+                                continue;
+                            }
+                            if (pending > 0 && name_char) { name_start = sb.Length; name_neg = pending; pending = 0; }
+                            sb.Append(c);
+                        }
+                        foreach (int[] open in brackets) upArrow.Add(open[0]);
+                        // An overline lies one level above the highest overline inside it, so
+                        // nested negations stay apart.
+                        int[] order = new int[hStart.Count];
+                        for (int i = 0; i < order.Length; i++) { order[i] = i; hLevel.Add(0); }
+                        Array.Sort(order, (a, b) => (hEnd[a] - hStart[a]).CompareTo(hEnd[b] - hStart[b]));
+                        for (int k = 0; k < order.Length; k++)
+                            for (int m = 0; m < k; m++)
+                            {
+                                int i = order[k], j = order[m];
+                                if (hStart[j] >= hStart[i] && hEnd[j] <= hEnd[i] && hLevel[i] <= hLevel[j]) hLevel[i] = hLevel[j] + 1;
+                            }
+                        return sb.ToString();
+                    }
+                    /// <summary>
                     /// Returns the bounds of characters start_pos..end_pos (inclusive) at the
                     /// position where DrawString would put them for this format. The caller must
                     /// keep start_pos &lt;= end_pos and both inside the text. Any failure returns

@@ -651,7 +651,7 @@ namespace GalriVia
 			return rect;
 		}
 
-		public void UpdatePicture(_c166_ library, double zoom, bool is_autosim)
+		public void _f2984_(_c166_ library, double zoom, bool is_autosim)
 		{
 			try
 			{

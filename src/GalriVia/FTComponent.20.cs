@@ -602,6 +602,8 @@ namespace GalriVia
             }
             public string _f133c_ { get => category; set => category = value; }
             public string Comment;
+            /// <summary> Description as first given, kept for translating it again. </summary>
+            public string _f2109_;
             public List<ComponentAttribute> _f2a96_;
             public int _f2a95_ { get { if (_f2a96_ != null) return _f2a96_.Count; return 0; } }
             /// <summary>

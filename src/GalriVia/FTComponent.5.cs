@@ -443,7 +443,7 @@ namespace GalriVia
                     ));
             }
         }
-        public void MergeGraphicLayers(bool ignore_double_prims, 
+        public void _f29b6_(bool ignore_double_prims, 
             bool ignore_double_connectors, bool optimize_lines)
         {
             // The extent is made to fit the real content and the origin is moved to 0,0; r is

@@ -875,7 +875,7 @@ namespace GalriVia
             }
         }
 
-        public bool _f26d8_
+        public bool _f26df_
         {
             get
             {

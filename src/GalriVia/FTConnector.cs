@@ -646,7 +646,7 @@ namespace GalriVia {
 		}
 
 		// approximately equal coordinates, consider only direction, not exact distance:
-		public bool HasConnectorAt(FTCircuit._cee_<FTComponent> comps) {
+		public bool _f2a52_(FTCircuit._cee_<FTComponent> comps) {
 			if(GraphProps.visible) {
 				try {
 					if(component._f26ad_ != default(ObjectType)) {
@@ -1205,7 +1205,7 @@ namespace GalriVia {
 				if(connection == null && drop_con != null && this != drop_con && drop_con._f2b0b_) {
 					// A drop on a connector that already has another connector at the same spot is
 					// ignored. A drop on a component of type _e133_ is exempt from this check.
-					if(drop_con.component._f26ad_ == ObjectType._e133_ || !drop_con.HasConnectorAt(circ.Components)) {
+					if(drop_con.component._f26ad_ == ObjectType._e133_ || !drop_con._f2a52_(circ.Components)) {
 						FTComponent comp1 = component;
 						FTComponent comp2 = drop_con.component;
 						comp1.GraphProps._f2746_(this, false);

@@ -92,6 +92,17 @@ namespace GalriVia
         public static string _f2f80_ = "~DKICableLength";
         public static string _f2f81_ = "~DKITubeCrossSection";
         public static string _f2f82_ = "~DKITubeLength";
+        /// <summary>
+        /// Free product attribute columns the product import offers besides the ~DKI keys.
+        /// </summary>
+        public static string DI_Attribute1 = "~DKIAttribute1";
+        public static string DI_Attribute2 = "~DKIAttribute2";
+        public static string DI_Attribute3 = "~DKIAttribute3";
+        public static string DI_Attribute4 = "~DKIAttribute4";
+        public static string DI_Attribute5 = "~DKIAttribute5";
+        public static string DI_Attribute6 = "~DKIAttribute6";
+        public static string DI_Attribute7 = "~DKIAttribute7";
+        public static string DI_Attribute8 = "~DKIAttribute8";
         public static string _f2f83_ = "~ObjectID";
         /// <summary>
         /// Each dotted key below is its plain key with a leading dot, so keep both of a pair in

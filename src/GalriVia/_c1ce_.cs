@@ -20,6 +20,9 @@ namespace GalriVia
     /// <summary> The last rendered picture; callers keep it while the zoom stays the same. </summary>
     public Bitmap _f32b6_;
 
+    /// <summary> Hyperlink regions of the rendered text (box pixels at the current zoom); null when it has none. </summary>
+    public System.Collections.Generic.List<_c1d3_> _f32b9_;
+
     public _c1ce_(int width, int height, bool word_style)
     {
       this.width = Math.Max(1, width);
@@ -74,6 +77,12 @@ namespace GalriVia
           Bitmap bmp = new Bitmap(w, h, PixelFormat.Format32bppArgb);
           bmp.SetResolution(dpi_x, dpi_y);
           box.DrawToBitmap(bmp, new Rectangle(0, 0, w, h));
+          try
+          {
+            _f32b9_ = _c1d3_._f32ee_(box);
+            if (_f32b9_ != null && _f32b9_.Count == 0) _f32b9_ = null;
+          }
+          catch { _f32b9_ = null; }
           return bmp;
         }
       }

@@ -766,6 +766,14 @@ namespace GalriVia
       public string accessory_part_nos;
       public List<string[]> _f14c5_;
 
+      // Values of the catalogue-insert dialog (cut-to-length parts, sales countries, search rank).
+      public double length_min, length_max;
+      public string length_unit, length_label, length_s;
+      public List<string> countries;
+      public int match_score;
+      public bool multiple_allowed;
+      public string config_code;
+
       public void _fb42_()
       {
         // Setting empty strings through the properties also resets the upper-case keys. The

@@ -1870,7 +1870,7 @@ namespace GalriVia
             {
                 foreach (FTComponent fuc in circuit.Components)
                     if (fuc.GraphProps.text_box != null &&
-                        fuc.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox._f2212_._f2849_
+                        fuc.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox.TextType.Normal
                         && !fuc._f2a3a_().is_cross_reference_object && fuc.GraphProps.text_box._f2763_)
                     {
                         try

@@ -78,7 +78,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 // Number
 
                 if (propertyName.StartsWith(Properties.Number.Name, StringComparison.OrdinalIgnoreCase))
-                    return new FlexListPropertyValue(Circuit.number, Circuit.ID);
+                    return new FlexListPropertyValue(Circuit._f2106_, Circuit.ID);
 
                 // Attribute
 

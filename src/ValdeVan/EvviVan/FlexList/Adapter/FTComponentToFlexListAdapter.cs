@@ -95,9 +95,9 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
                 if (propertyName.StartsWith(Properties.Description.Name, StringComparison.OrdinalIgnoreCase)) return new FlexListPropertyValue(Component.DKI.description, Component.ID);
 
-                if (propertyName.StartsWith(Properties.DisplayInPartsList.Name, StringComparison.OrdinalIgnoreCase)) return new FlexListPropertyValue(Component.DisplayInPartsList(), Component.ID);
+                if (propertyName.StartsWith(Properties.DisplayInPartsList.Name, StringComparison.OrdinalIgnoreCase)) return new FlexListPropertyValue(Component._f64d_, Component.ID);
 
-                if (propertyName.StartsWith(Properties.Location.Name, StringComparison.OrdinalIgnoreCase)) return new FlexListPropertyValue(FTCircuit.GetComponentCircuitLocation(ParentProject, ParentCircuit, Component, false, null), Component.ID);
+                if (propertyName.StartsWith(Properties.Location.Name, StringComparison.OrdinalIgnoreCase)) return new FlexListPropertyValue(FTCircuit._f2409_(ParentProject, ParentCircuit, Component, false, null), Component.ID);
                 
                 // The attribute name is taken from the property name, and a null attribute value
                 // maps to an empty value rather than a wrapped null.

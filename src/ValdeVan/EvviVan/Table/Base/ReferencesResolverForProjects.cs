@@ -8,8 +8,8 @@ namespace ValdeVan.EvviVan.Table.Base {
   /// Resolves references for projects, which are otherwise missing the context information.
   /// </summary>
   public class ReferencesResolverForProjects : ITextResolver {
-    private FTObject.ReferenceHashtableType m_ReferenceHashtable;
-    private FTProject.ReferenceTreeType m_ReferenceTree;
+    private FTObject._c127_ m_ReferenceHashtable;
+    private FTProject._c1cd_ m_ReferenceTree;
     private Dictionary<long, FTCircuit> m_ComponentCircuits;
 
     private bool m_HasLoadedTranslationTable = false;
@@ -38,10 +38,10 @@ namespace ValdeVan.EvviVan.Table.Base {
       }
 
       try {
-        var references = m_ReferenceHashtable[attributeLink] as List<FTObject.ReferenceStorageType>;
+        var references = m_ReferenceHashtable[attributeLink] as List<FTObject._c126_>;
 
         if (references != null && references.Count > 0) {
-          FTObject.ReferenceStorageType storedReference = null;
+          FTObject._c126_ storedReference = null;
 
           // A single stored reference is used whatever its circuit id. With several, only the one
           // owned by ownerCircuitId is used; with no match the result is null.
@@ -49,7 +49,7 @@ namespace ValdeVan.EvviVan.Table.Base {
             storedReference = references[0];
           } else {
             foreach (var storedReferenceEntry in references) {
-              if (storedReferenceEntry.iCircuitID == ownerCircuitId) {
+              if (storedReferenceEntry._f4fb_ == ownerCircuitId) {
                 storedReference = storedReferenceEntry;
                 break;
               }
@@ -109,7 +109,7 @@ namespace ValdeVan.EvviVan.Table.Base {
 
       try {
         // lineLinks is collected but not kept.
-        if (!FTCircuit.CollectAllReferences(m_CurrentCircuit, m_CurrentProject, out m_ReferenceTree, out m_ReferenceHashtable, out lineLinks, out m_ComponentCircuits)) {
+        if (!FTCircuit._f240c_(m_CurrentCircuit, m_CurrentProject, out m_ReferenceTree, out m_ReferenceHashtable, out lineLinks, out m_ComponentCircuits)) {
           return false;
         }
       } catch (Exception) {

@@ -1,0 +1,116 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace GalriVia
+{
+    public partial class FTComponent : FTObject, IEnumerable
+    {
+        /// <summary>
+        /// When set, the circuit's clean-up (FTCircuit._f24ab_) connects each free connector of
+        /// this component to a free connector of another component lying on the same spot.
+        /// </summary>
+        public bool AutoConnect;
+
+        /// <summary>
+        /// The main component this sub-component belongs to (null for a main component).
+        /// </summary>
+        public FTComponent RefMasterComponent;
+
+        /// <summary>
+        /// ID of the main component this secondary symbol is assigned to (0 if none).
+        /// </summary>
+        public long MasterRef;
+
+        /// <summary>
+        /// Connects the free connector of this component to a free connector of the same medium
+        /// of another component of comps that lies at the same position. True if a connection
+        /// was made.
+        /// </summary>
+        public bool TryConnect(FTConnector connector, FTCircuit._cee_<FTComponent> comps)
+        {
+            if (connector == null || connector.connection != null || connector.component != this) return false;
+            List<FTConnector> at = connector._f2b0f_(comps);
+            if (at != null)
+                foreach (FTConnector other in at)
+                    if (other.connection == null && other._f1d51_ == connector._f1d51_ &&
+                        connector.Connect(other, null, true, true) != null)
+                        return true;
+            return false;
+        }
+
+        /// <summary>
+        /// Writes text as the designation of the connector and shows it in the connector's label
+        /// text object (created when the connector has none), with the given text height. Without
+        /// a custom distance the label is put 8 units outside the connector, on the side it faces.
+        /// </summary>
+        public static void PositionConnectorTextbox(FTCircuit circ, FTConnector con, string text, bool display, double text_height, bool custom_text_distance, bool overlined)
+        {
+            try
+            {
+                if (circ == null || con == null || con.component == null) return;
+                FTComponent comp = con.component;
+                con.designation = text;
+                FTComponent label = con._f2b02_;
+                bool place = !custom_text_distance;
+                if (label == null)
+                {
+                    label = new FTComponent(FTObject.ObjectType.Text, comp._f2a23_);
+                    label.GraphProps.extent.Width = 0d;
+                    label.GraphProps.extent.Height = 0d;
+                    label.GraphProps.layer = comp.GraphProps.layer;
+                    label.GraphProps.text_box = new ComponentGraphics.FTTextBox(new string[] { comp.designation + "." + con.designation + "." + FTConst._f2f83_ },
+                        "Arial", text_height, System.Drawing.FontStyle.Regular, 0d, System.Drawing.Color.Black,
+                        ComponentGraphics._f2721_.Center, ComponentGraphics._f2722_.Center, ComponentGraphics.FTTextBox.TextType._e15a_);
+                    label.GraphProps.text_box._f276c_ = new long[] { con.ID };
+                    circ.Components.Add(label);
+                    con._f2b02_ = label;
+                    label._f2a5d_ = con;
+                    place = true;
+                }
+                if (place)
+                {
+                    PointD pos = con.Center;
+                    FTConnector.Pos side = con._f2b27_(true);
+                    if (side == FTConnector.Pos.Left) { pos.Offset(-8d, 0d); label.GraphProps.text_box._f2773_ = ComponentGraphics._f2721_.Right; }
+                    else if (side == FTConnector.Pos.Right) { pos.Offset(8d, 0d); label.GraphProps.text_box._f2773_ = ComponentGraphics._f2721_.Left; }
+                    else if (side == FTConnector.Pos.Top) { pos.Offset(0d, -8d); label.GraphProps.text_box._f2774_ = ComponentGraphics._f2722_.Bottom; }
+                    else { pos.Offset(0d, 8d); label.GraphProps.text_box._f2774_ = ComponentGraphics._f2722_.Top; }
+                    label.GraphProps.origin = pos;
+                }
+                label.GraphProps.text_box._f2218_ = new string[] { text };
+                label.GraphProps.text_box.height = text_height;
+                label.GraphProps.visible = display;
+                label.GraphProps._f2740_();
+            }
+            catch { }
+        }
+
+        /// <summary>
+        /// Rebuilds a configurable directional valve from the chosen actuations, springs, supplies
+        /// and bodies. The rebuild of the earlier symbol model (ExamineComponent) works on layer
+        /// slots this model's valve symbols do not have, so the valve keeps its present graphics.
+        /// </summary>
+        public void _f859_(FTCircuit._cee_<FTComponent> circ_comps, int pins, bool remove_lost_connector_obects,
+            bool left_piloted, bool right_piloted, bool left_pneumatic_spring, bool right_pneumatic_spring,
+            bool left_ext_supply, bool right_ext_supply, bool dominant, bool dominant_left, bool dominant_right,
+            bool left_spring, bool right_spring, bool aux_a, bool aux_b, bool aux_d, bool aux_e,
+            FTComponent left_el, FTComponent right_el, FTComponent left_pneu, FTComponent right_pneu,
+            FTComponent left_mech, FTComponent right_mech, FTComponent body1, FTComponent body2, FTComponent body3, FTComponent body4)
+        {
+        }
+
+        public partial class _c143_
+        {
+            /// <summary>
+            /// The value the measuring display shows (its parameter's value in model units); set
+            /// to 0 when a measuring tip is removed.
+            /// </summary>
+            public double _f28e8_
+            {
+                get { return param.GetMoUnitValue(); }
+                set { param.SetValue(value, ""); }
+            }
+        }
+    }
+}
