@@ -575,24 +575,24 @@ namespace ValdeVan.EvviVan.Table.Controls
 				if (this.tableView1.CurrentCell == null)
 					return;
 				String strTextID = null;
-				FTSearchListCtrl.SearchInTransDialog searchInTransDialog = null;
-				SharedResources.SearchReadLocalDataBaseBridge localBridge = 
-					SharedResources.SearchReadLocalDataBase(_currentCircuit, _currentProject);
+				FTSearchListCtrl._c289_ searchInTransDialog = null;
+				SharedResources._c11f_ localBridge = 
+					SharedResources._f2595_(_currentCircuit, _currentProject);
 				// The local database is preferred. The public database is used only when there is
 				// no local one, and it is opened without the custom language.
 				if (localBridge != null)
 				{
-					searchInTransDialog = new FTSearchListCtrl.SearchInTransDialog(
+					searchInTransDialog = new FTSearchListCtrl._c289_(
 						localBridge, 
 						_s_custom_language_str, 
 						this._manageTranslationsDialog);
 				}
 				else
 				{
-					SharedResources.SearchReadPublicDataBaseBridge publicBridge = 
-						SharedResources.SearchReadPublicDataBase(_currentCircuit, _currentProject);
+					SharedResources.TranslationIds publicBridge = 
+						SharedResources._f2596_(_currentCircuit, _currentProject);
 					if (publicBridge != null)
-						searchInTransDialog = new FTSearchListCtrl.SearchInTransDialog(publicBridge, this._manageTranslationsDialog);
+						searchInTransDialog = new FTSearchListCtrl._c289_(publicBridge, this._manageTranslationsDialog);
 				}
 				if (searchInTransDialog != null)
 				{
@@ -601,7 +601,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 						strTextID = searchInTransDialog.str;
 					// The changed flag is raised even when the user cancels, as long as the
 					// translation table itself was edited.
-					if (this.setChangedFlagCallBack != null && searchInTransDialog._translationTableChanged)
+					if (this.setChangedFlagCallBack != null && searchInTransDialog._f44e3_)
 						this.setChangedFlagCallBack();
 				}
 
