@@ -70,7 +70,7 @@ namespace GalriVia
               System.Drawing.Imaging.BitmapData bmData;
               bmData = srcImage.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, srcImage.PixelFormat);
               IntPtr Scan0;
-              Scan0 = new IntPtr(Convert.ToInt32(bmData.Scan0.ToInt32()));
+              Scan0 = bmData.Scan0;
               int stride;
               stride = bmData.Stride;
               int Count = bmData.Stride * height;
