@@ -167,7 +167,7 @@ namespace EvviVan
 		void UpdateRulers() { UpdateRulerH(); UpdateRulerV(); }
 		void DrawPanel_Scroll(object sender, ScrollEventArgs e) { Scrolled(sender, e); }
 		void DrawPanel_Resize(object sender, EventArgs e) { UpdateRulers(); }
-		void Form1_Resize(object sender, EventArgs e) { UpdateRulers(); }
+		void Form1_Resize(object sender, EventArgs e) { _f32f_(); UpdateRulers(); }
 		void GUI_EreignisButtonPräv_Click(object sender, EventArgs e) { _f339_(sender, e); }
 		void GUI_EreignisButtonNext_Click(object sender, EventArgs e) { _f33a_(sender, e); }
 		void GUI_EreignisButtonBegin2_Click(object sender, EventArgs e) { _f33c_(sender, e); }

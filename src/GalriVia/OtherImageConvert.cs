@@ -40,7 +40,7 @@ namespace GalriVia
               int width = srcImage.Width, height = srcImage.Height;
               System.Drawing.Imaging.BitmapData bmData = srcImage.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, srcImage.PixelFormat);
               int stride = 0;
-              IntPtr Scan0 = new IntPtr(Convert.ToInt32(bmData.Scan0.ToInt32()));
+              IntPtr Scan0 = bmData.Scan0;
               stride = bmData.Stride;
               int Count = bmData.Stride * height;
               // The caller's buffer is reused only when its length already equals stride * height;

@@ -1,0 +1,229 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using GalriVia;
+using Xunit;
+
+namespace EvviVan.Tests
+{
+    /// <summary>
+    /// Circuit and project files, DXF import, the feature gate and the unit and tolerance rules
+    /// the file reader and writer rest on; each through the calls the program makes.
+    /// </summary>
+    public class CircuitFileTests
+    {
+        static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        // A drawn object as the drawing tools make it (_c17_.NewDrawnShape): one primitive about
+        // the centre on layer "default", in front of the symbols, at the given box.
+        static FTComponent DrawnShape(FTObject.ObjectType type, FTComponent.ComponentGraphics._c12c_._s23_ prim,
+            double left, double top, double width, double height)
+        {
+            FTComponent comp = new FTComponent(type, null);
+            comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
+            comp.GraphProps._f2745_("default");
+            comp.GraphProps._f2893_(new[] { prim }, 0, 1);
+            comp.GraphProps.origin = new PointD(left, top);
+            comp.GraphProps.extent = new _s19_(width, height);
+            return comp;
+        }
+
+        // A circuit with a drawn rectangle, circle and line, as the drawing tools add them.
+        static FTCircuit DrawnCircuit(_c166_ kb)
+        {
+            FTCircuit circuit = new FTCircuit(kb);
+            var rect = new FTComponent.ComponentGraphics._c12c_._s23_();
+            rect._f27b0_(new PointD(-20, -10), new _s19_(40, 20), 0.35, Color.Black, Color.Transparent, Color.Transparent, LineStyle.STY_STDLINE);
+            circuit.Components.Add(DrawnShape(FTObject.ObjectType._e135_, rect, 100, 50, 40, 20));
+            var circle = new FTComponent.ComponentGraphics._c12c_._s23_();
+            circle._f27b2_(new PointD(0, 0), 15, 0.5, Color.Blue, Color.Transparent, LineStyle.STY_STDLINE, true);
+            circuit.Components.Add(DrawnShape(FTObject.ObjectType._e137_, circle, 185, 35, 30, 30));
+            var line = new FTComponent.ComponentGraphics._c12c_._s23_();
+            line.AddLine(new PointD(-30, 0), new PointD(30, 0), 0.35, Color.Red, LineStyle.STY_DASH, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+            FTComponent l = DrawnShape(FTObject.ObjectType._e138_, line, 69, 118, 62, 4);
+            l.GraphProps.rotation = 30;
+            circuit.Components.Add(l);
+            return circuit;
+        }
+
+        static void AssertDrawnCircuit(FTCircuit back)
+        {
+            Assert.NotNull(back);
+            Assert.Equal(3, back.Components.Count);
+            var kinds = back.Components.Cast<FTComponent>().Select(c => c._f26ad_).ToArray();
+            Assert.Equal(new[] { FTObject.ObjectType._e135_, FTObject.ObjectType._e137_, FTObject.ObjectType._e138_ }, kinds);
+            var boxes = back.Components.Cast<FTComponent>()
+                .Select(c => new[] { c.GraphProps.origin.X, c.GraphProps.origin.Y, c.GraphProps.extent.Width, c.GraphProps.extent.Height }).ToArray();
+            Assert.Equal(new double[] { 100, 50, 40, 20 }, boxes[0]);
+            Assert.Equal(new double[] { 185, 35, 30, 30 }, boxes[1]);
+            Assert.Equal(new double[] { 69, 118, 62, 4 }, boxes[2]);
+            Assert.Equal(30, ((FTComponent)back.Components[2]).GraphProps.rotation, 6);
+            foreach (FTComponent c in back.Components)
+                Assert.Single(c.GraphProps.Layers.SelectMany(layer => layer._f288f_ ?? new FTComponent.ComponentGraphics._c12c_._s23_[0]));
+        }
+
+        [Fact]
+        public void CircuitFile_SaveAndReopen_KeepsDrawnObjectsAndBasicLength()
+        {
+            var kb = new _c166_();
+            FTCircuit circuit = DrawnCircuit(kb);
+            // basic length 3 mm, kept in inches: written as 0.118 in, read back as scale 2
+            circuit._f1dc5_ = 2;
+            circuit._f211a_ = FTUnitLength.Unit_in;
+            string file = Path.Combine(TempDir(), "page.ct");
+
+            Assert.True(new _c1eb_(kb)._f387d_(file, circuit, null, false, false));
+            FTCircuit back = new _c1eb_(kb)._f3830_(file, null);
+
+            AssertDrawnCircuit(back);
+            Assert.Equal(2, back._f1dc5_, 6);
+            Assert.Equal(FTUnitLength.Unit_in, back._f211a_);
+        }
+
+        [Fact]
+        public void CircuitFile_ReadOnlyTargetIsRefusedAndMissingFileGivesNull()
+        {
+            var kb = new _c166_();
+            string file = Path.Combine(TempDir(), "locked.ct");
+            File.WriteAllText(file, "x");
+            File.SetAttributes(file, FileAttributes.ReadOnly);
+            try
+            {
+                Assert.False(new _c1eb_(kb)._f387d_(file, DrawnCircuit(kb), null, false, false));
+                Assert.Equal("x", File.ReadAllText(file));
+            }
+            finally { File.SetAttributes(file, FileAttributes.Normal); }
+            Assert.Null(new _c1eb_(kb)._f3830_(Path.Combine(TempDir(), "none.ct"), null));
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ProjectFile_SaveAndOpen_KeepsItsEmbeddedPage(bool compress)
+        {
+            var kb = new _c166_();
+            string dir = TempDir();
+            FTCircuit page = DrawnCircuit(kb);
+            page.file_name = Path.Combine(dir, "page1.ct");
+            FTTreeNode tree = new FTTreeNode(null);
+            tree.text = "Project";
+            tree._f3289_(page);
+            FTProject project = new FTProject(tree);
+            project.file_name = Path.Combine(dir, "project.prj");
+            project._f14e7_ = true;   // pages embedded, as the main window saves projects
+
+            Assert.True(new _c1eb_(kb)._f3893_(project.file_name, project, compress, null));
+            FTProject back = new _c1eb_(kb)._f385c_(project.file_name, null);
+
+            Assert.NotNull(back);
+            Assert.NotNull(back._f3290_);
+            Assert.Equal("Project", back._f3290_.text);
+            Assert.Single(back._f3290_.Circuits);
+            AssertDrawnCircuit(back._f3290_.Circuits[0]);
+            Assert.Equal("page1.ct", Path.GetFileName(back._f3290_.Circuits[0].file_name));
+        }
+
+        [Fact]
+        public void DxfImport_LineAndCircleComeOutAtTheirPlaces()
+        {
+            string file = Path.Combine(TempDir(), "drawing.dxf");
+            File.WriteAllText(file, string.Join("\n", new[] {
+                "0", "SECTION", "2", "ENTITIES",
+                "0", "LINE", "8", "0", "10", "10.0", "20", "20.0", "30", "0.0", "11", "50.0", "21", "20.0", "31", "0.0",
+                "0", "CIRCLE", "8", "0", "10", "30.0", "20", "40.0", "30", "0.0", "40", "5.0",
+                "0", "ENDSEC", "0", "EOF", "" }));
+            var kb = new _c166_();
+
+            // as the main window opens a DXF file: scale 4 (units per mm), paper, model space
+            FTCircuit circ = new _c15f_(null, null)._f2ca2_(file, kb, 4.0, true, true, false);
+
+            Assert.NotNull(circ);
+            Assert.Equal(2, circ.Components.Count);
+            FTComponent line = (FTComponent)circ.Components[0], circle = (FTComponent)circ.Components[1];
+            // DXF y points up: the drawing is turned upright below its top edge (y = 45)
+            Assert.Equal(FTObject.ObjectType._e138_, line._f26ad_);
+            Assert.Equal(0, line.GraphProps.origin.X, 6);
+            Assert.Equal(100, line.GraphProps.origin.Y, 6);
+            Assert.Equal(160, line.GraphProps.extent.Width, 6);
+            Assert.Equal(FTObject.ObjectType._e137_, circle._f26ad_);
+            Assert.Equal(60, circle.GraphProps.origin.X, 6);
+            Assert.Equal(0, circle.GraphProps.origin.Y, 6);
+            Assert.Equal(40, circle.GraphProps.extent.Width, 6);
+            Assert.Equal(40, circle.GraphProps.extent.Height, 6);
+            // the page takes the drawing's size in mm, landscape as it is wider than high
+            Assert.Equal(FTUnitLength.Unit_mm, circ._f1b8e_.unit);
+            Assert.Equal(40, circ._f1b8e_._f25ff_, 6);
+            Assert.Equal(25, circ._f1b8e_._f1407_, 6);
+            Assert.True(circ._f1b8e_._f2600_);
+        }
+
+        [Fact]
+        public void DxfImport_RefusesBinaryDxf()
+        {
+            string file = Path.Combine(TempDir(), "binary.dxf");
+            File.WriteAllText(file, "AutoCAD Binary DXF\r\n\u001a\0");
+            Assert.Null(new _c15f_(null, null)._f2ca2_(file, new _c166_(), 4.0, true, true, false));
+        }
+
+        [Theory]
+        [InlineData(SharedResources._f24f9_.DrawingFrameEditor, false)]
+        [InlineData(SharedResources._f24f9_.Simulation, false)]
+        [InlineData(SharedResources._f24f9_.Diagnosis, false)]
+        [InlineData(SharedResources._f24f9_.ObjectBrowser, false)]
+        [InlineData(SharedResources._f24f9_.ExportPDFLinks, false)]
+        [InlineData(SharedResources._f24f9_.Dimensioning | SharedResources._f24f9_.Simulation, false)]
+        [InlineData(SharedResources._f24f9_.Dimensioning, true)]
+        public void FeatureGate_ReportsUnlicensedFeaturesOff(SharedResources._f24f9_ feature, bool enabled)
+        {
+            Assert.Equal(enabled, SharedResources._f24ff_(feature));
+        }
+
+        [Theory]
+        [InlineData(25.4, FTUnitLength.Unit_in, FTUnitLength.Unit_mm, 645.16)]
+        [InlineData(254, FTUnitLength.Unit_mm, FTUnitLength.Unit_in, 10)]
+        [InlineData(1, FTUnitLength.Unit_ft, FTUnitLength.Unit_cm, 30.48)]
+        [InlineData(1500, FTUnitLength.Unit_mm, FTUnitLength.Unit_m, 1.5)]
+        public void LengthUnits_ConvertThroughMillimetres(double value, FTUnitLength from, FTUnitLength to, double expected)
+        {
+            Assert.Equal(expected, FTConvert.Value2Value(value, from, to), 9);
+        }
+
+        [Theory]
+        [InlineData("mm", FTUnitLength.Unit_mm)]
+        [InlineData(" IN ", FTUnitLength.Unit_in)]
+        [InlineData("M", FTUnitLength.Unit_Modul)]
+        [InlineData("m", FTUnitLength.Unit_m)]
+        [InlineData("furlong", FTUnitLength.Unit_mm)]
+        [InlineData(null, FTUnitLength.Unit_mm)]
+        public void LengthUnits_ParseTheUnitTextTheFilesHold(string text, FTUnitLength expected)
+        {
+            Assert.Equal(expected, FTConvert.GetFTUnitLength(text));
+        }
+
+        [Theory]
+        [InlineData(1.00005, 1.0, true)]
+        [InlineData(1.0002, 1.0, false)]
+        [InlineData(-0.00009, 0.0, true)]
+        public void Tolerance_CoordinatesEqualWithinATenThousandth(double a, double b, bool equal)
+        {
+            Assert.Equal(equal, FTCompare._f2c3b_(a, b));
+            Assert.Equal(equal, FTCompare._f2c3b_(new PointD(a, 5), new PointD(b, 5)));
+        }
+
+        [Theory]
+        [InlineData("1.6.20.0", "1.6.21.0", -1)]
+        [InlineData("5.1.0.3", "5.1.0.3", 0)]
+        [InlineData("5.10.0.0", "5.9.0.0", 1)]
+        [InlineData("", "1.6.21.0", 0)]
+        public void VersionCompare_OrdersTheFilesGeneratorVersion(string v1, string v2, int sign)
+        {
+            Assert.Equal(sign, Math.Sign(FTCompare._f2fb0_(v1, v2)));
+        }
+    }
+}
