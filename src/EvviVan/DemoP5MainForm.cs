@@ -10,8 +10,6 @@ using System.Management;
 using System.Xml;
 using GalriVia;
 using GalriVia.Controls;
-using BitMiracle.LibJpeg;
-using BitMiracle.LibTiff;
 
 namespace EvviVan
 {

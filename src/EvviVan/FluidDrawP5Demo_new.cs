@@ -13,8 +13,6 @@ using System.Security.Cryptography;
 using System.Security.Principal;
 using System.Management;
 using System.Messaging;
-using OPCDAServerSearchControl;
-using OPCDAItemSearchControl;
 using GalriVia;
 
 namespace EvviVan

@@ -15,8 +15,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Messaging;
 using ImageWriters;
-using BitMiracle;
-using BitMiracle.LibJpeg;
 using Microsoft.Win32;
 using GalriVia;
 using GalriVia.Controls;

@@ -12,9 +12,6 @@ using GalriVia;
 using ManageDataBase;
 using FTCompLib;
 using TelriBex;
-using OPC;
-using OPCServerSearch;
-using OPCItemSearch;
 
 namespace EvviVan
 {

@@ -5,7 +5,6 @@ using Microsoft;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.Win32;
-using OPCDAServerSearchControl;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using System.IO;
 using System.IO.IsolatedStorage;
 using System.Windows.Forms;
 using System.Drawing;
-using BitMiracle.LibJpeg;
 using GalriVia;
 
 namespace EvviVan

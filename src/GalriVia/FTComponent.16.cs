@@ -949,7 +949,7 @@ namespace GalriVia
                     /// (dilate), the layer scale (compress), both rotations, zoom and offset. Lines
                     /// and polylines are drawn as they are, rectangles as their outline turned by
                     /// _f27a5_ about (_f5db_, _f5ea_), circles, ellipses and arcs as chains of
-                    /// 5-degree steps; closed outlines are filled with _f24eb_. Other kinds are not
+                    /// 5-degree steps; closed outlines are filled with _f20b0_. Other kinds are not
                     /// drawn here and give false.
                     /// </summary>
                     public bool Draw(Graphics g, PointD ori_point, PointD ref_point, PointD pivot, double dilate_x, double compress_x, double dilate_y, double compress_y, double c_rotation, double l_deflection, double zoom, System.Drawing.PointF _f2f2_, _c12f_ options)
@@ -1012,7 +1012,7 @@ namespace GalriVia
                                 return false;
                         }
                         DrawPolyLine(g, ori_point, ref_point, pivot, dilate_x, dilate_y, c_rotation, zoom, _f2f2_, options, compress_x, compress_y, l_deflection,
-                            xs, ys, _f20b0_, closed ? _f24eb_ : Color.Transparent, thickness, style,
+                            xs, ys, _f24eb_, closed ? _f20b0_ : Color.Transparent, thickness, style,
                             closed ? _f2e83_.CAP_NONE : _f265c_, closed ? _f2e83_.CAP_NONE : _f265d_, 0.0);
                         return true;
                     }

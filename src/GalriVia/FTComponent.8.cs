@@ -887,10 +887,10 @@ namespace GalriVia
 			public _f2723_			_f272e_;		//id link change state
 			public _c12b_			_f272f_ = null;	//MoGate properties
 			public ADJUSTMENTTYPE	dock			= ADJUSTMENTTYPE.ADJ_NONE;
-			public int				snap_left		= -1;
-			public int				snap_top		= -1;
-			public int				snap_right		= -1;
-			public int				snap_bottom		= -1;
+			public int				snap_left		= 0;
+			public int				snap_top		= 0;
+			public int				snap_right		= 0;
+			public int				snap_bottom		= 0;
 			public _f2730_			_f10fa_ = _f2730_.Normal;
 			private int				_f265e_ = 0;
 			public _c12c_[]			Layers			= null;

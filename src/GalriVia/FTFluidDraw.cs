@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 
 
-using CADLib.CADaddons.Standard;
 
 
 namespace GalriVia

@@ -98,7 +98,7 @@ namespace GalriVia
                     Bitmap dstImage = new Bitmap(width, height, pixel_format);
                     BitmapData bmData = dstImage.LockBits(new Rectangle(0, 0, width, height),ImageLockMode.ReadWrite,dstImage.PixelFormat);
                     IntPtr Scan0;
-                    Scan0 = new IntPtr(Convert.ToInt32(bmData.Scan0.ToInt32()));
+                    Scan0 = bmData.Scan0;
                     Marshal.Copy(data, 0, Scan0, data.Length);
                     dstImage.UnlockBits(bmData);
                     return dstImage;
@@ -124,7 +124,7 @@ namespace GalriVia
            int srcWidth = srcImage.Width, srcHeight = srcImage.Height;
            System.Drawing.Imaging.BitmapData srcData = srcImage.LockBits(new Rectangle(0, 0, srcWidth, srcHeight),
                ImageLockMode.ReadOnly, srcImage.PixelFormat);
-           IntPtr srcScan0 = new IntPtr(Convert.ToInt32(srcData.Scan0.ToInt32()));
+           IntPtr srcScan0 = srcData.Scan0;
            int srcStride = srcData.Stride;
            int srcCount = srcData.Stride * srcHeight;
            byte[] srcBytes = new byte[srcCount];
@@ -583,7 +583,7 @@ namespace GalriVia
                dstImage.LockBits(new Rectangle(0, 0, width, height),
                ImageLockMode.ReadWrite, dstImage.PixelFormat);
            IntPtr dstScan0;
-           dstScan0 = new IntPtr(Convert.ToInt32(dstData.Scan0.ToInt32()));
+           dstScan0 = dstData.Scan0;
            ColorPalette palette = dstImage.Palette;
            // At 1 bit, _00h is the index of black: 0 when entry 0 is black, 1 otherwise, so the
            // result does not hang on the palette order.
@@ -594,7 +594,7 @@ namespace GalriVia
            srcImage.LockBits(new Rectangle(0, 0, width, height),
            ImageLockMode.ReadOnly, srcImage.PixelFormat);
            IntPtr srcScan0;
-           srcScan0 = new IntPtr(Convert.ToInt32(srcData.Scan0.ToInt32()));
+           srcScan0 = srcData.Scan0;
            int srcStride = srcData.Stride;
 
 
@@ -671,7 +671,7 @@ namespace GalriVia
                dstImage.LockBits(new Rectangle(0, 0, width, height),
                ImageLockMode.ReadWrite, dstImage.PixelFormat);
            IntPtr dstScan0;
-           dstScan0 = new IntPtr(Convert.ToInt32(dstData.Scan0.ToInt32()));
+           dstScan0 = dstData.Scan0;
            int dstStride = dstData.Stride;
            int dstCount = dstStride * height;
            byte[] dstBytes = new byte[dstCount]; 
@@ -680,7 +680,7 @@ namespace GalriVia
            srcImage.LockBits(new Rectangle(0, 0, width, height),
            ImageLockMode.ReadOnly, srcImage.PixelFormat);
            IntPtr srcScan0;
-           srcScan0 = new IntPtr(Convert.ToInt32(srcData.Scan0.ToInt32()));
+           srcScan0 = srcData.Scan0;
            int srcStride = srcData.Stride;
            int srcCount = srcData.Stride * height;
            byte[] srcBytes = new byte[srcCount];
@@ -730,11 +730,11 @@ namespace GalriVia
            System.Drawing.Imaging.BitmapData dstData =
                dstImage.LockBits(new Rectangle(0, 0, width, height),
                ImageLockMode.ReadWrite, dstImage.PixelFormat);
-           IntPtr dstScan0 =  new IntPtr(Convert.ToInt32(dstData.Scan0.ToInt32()));
+           IntPtr dstScan0 =  dstData.Scan0;
            System.Drawing.Imaging.BitmapData srcData =
            srcImage.LockBits(new Rectangle(0, 0, width, height),
            ImageLockMode.ReadOnly, srcImage.PixelFormat);
-           IntPtr srcScan0 =  new IntPtr(Convert.ToInt32(srcData.Scan0.ToInt32()));
+           IntPtr srcScan0 =  srcData.Scan0;
            int srcStride = srcData.Stride;
 
 

@@ -6,9 +6,7 @@ using System.Text.RegularExpressions;
 using System.Xml;
 using System.IO;
 using System.IO.Compression;
-using BitMiracle.LibJpeg;
 using FTValidate;
-using BitMiracle.LibTiff.Classic;
 using GalriVia;
 using System.Collections;
 

@@ -1,0 +1,372 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
+using Xunit;
+using z_opcReadWrite;
+
+namespace EvviVan.Tests
+{
+    public class ExportAndStartTests
+    {
+        static string TempFile(string ext)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, "out." + ext);
+        }
+
+        #region Bitmap export (the main window's fragment writer driving ImageWriters)
+
+        // GIF is left out: its writer needs the native gif library, which is not here.
+
+        /// <summary>
+        /// A 24 bpp fragment as the export hands it over (an encoded bitmap in a stream): left half
+        /// one colour, right half another.
+        /// </summary>
+        static MemoryStream Fragment(int width, int height, Color left, Color right)
+        {
+            using (Bitmap bmp = new Bitmap(width, height, PixelFormat.Format24bppRgb))
+            {
+                for (int y = 0; y < height; y++)
+                    for (int x = 0; x < width; x++)
+                        bmp.SetPixel(x, y, x < width / 2 ? left : right);
+                MemoryStream ms = new MemoryStream();
+                bmp.Save(ms, ImageFormat.Bmp);
+                ms.Position = 0;
+                return ms;
+            }
+        }
+
+        /// <summary>
+        /// Calls the main window's own export routine (WriteImageFragments, what SaveImage runs
+        /// for a drawing split into fragments); it shows no dialog.
+        /// </summary>
+        static bool WriteFragments(string file, List<MemoryStream> fragments, int imageHeight, int colorBits, string format, bool transparent)
+        {
+            MethodInfo m = typeof(EvviVan._c86_).GetMethod("WriteImageFragments", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.NotNull(m);
+            return (bool)m.Invoke(null, new object[] { file, fragments, imageHeight, 96, colorBits, format, transparent, null });
+        }
+
+        static void AssertColor(Color expected, Color actual, int tolerance, string where)
+        {
+            Assert.True(Math.Abs(expected.R - actual.R) <= tolerance && Math.Abs(expected.G - actual.G) <= tolerance &&
+                Math.Abs(expected.B - actual.B) <= tolerance, where + ": expected " + expected + " got " + actual);
+        }
+
+        /// <summary>
+        /// Two fragments 30 pixels wide (rows padded to the stride), 16 rows each, for an image 30
+        /// rows high: rows past the image height are dropped, the colours come out in place.
+        /// color_bits 24 keeps 24 bpp; 8 steps TIF/PNG/BMP down to the 256 colour palette.
+        /// </summary>
+        [Theory]
+        [InlineData("TIF", 24, 0)]
+        [InlineData("PNG", 24, 0)]
+        [InlineData("BMP", 24, 0)]
+        [InlineData("JPG", 24, 40)]
+        [InlineData("TIF", 8, 0)]
+        [InlineData("PNG", 8, 0)]
+        [InlineData("BMP", 8, 0)]
+        public void BitmapExport_WritesFragmentsAsImage(string format, int colorBits, int tolerance)
+        {
+            string file = TempFile(format.ToLowerInvariant());
+            var fragments = new List<MemoryStream> {
+                Fragment(30, 16, Color.FromArgb(255, 0, 0), Color.FromArgb(0, 0, 255)),
+                Fragment(30, 16, Color.FromArgb(0, 255, 0), Color.FromArgb(0, 0, 0)) };
+
+            Assert.True(WriteFragments(file, fragments, 30, colorBits, format, false));
+
+            using (Bitmap read = new Bitmap(file))
+            {
+                Assert.Equal(new Size(30, 30), read.Size);
+                AssertColor(Color.FromArgb(255, 0, 0), read.GetPixel(4, 4), tolerance, "top left");
+                AssertColor(Color.FromArgb(0, 0, 255), read.GetPixel(25, 4), tolerance, "top right");
+                AssertColor(Color.FromArgb(0, 255, 0), read.GetPixel(4, 25), tolerance, "bottom left");
+                AssertColor(Color.FromArgb(0, 0, 0), read.GetPixel(25, 25), tolerance, "bottom right");
+            }
+        }
+
+        /// <summary>Transparent PNG: white becomes fully transparent, every other colour opaque.</summary>
+        [Fact]
+        public void BitmapExport_TransparentPngKeysOutWhite()
+        {
+            string file = TempFile("png");
+            var fragments = new List<MemoryStream> { Fragment(30, 10, Color.FromArgb(255, 255, 255), Color.FromArgb(0, 0, 255)) };
+
+            Assert.True(WriteFragments(file, fragments, 10, 32, "PNG", true));
+
+            using (Bitmap read = new Bitmap(file))
+            {
+                Assert.Equal(new Size(30, 10), read.Size);
+                Assert.Equal(0, read.GetPixel(3, 3).A);
+                Assert.Equal(Color.FromArgb(255, 0, 0, 255).ToArgb(), read.GetPixel(25, 3).ToArgb());
+            }
+        }
+
+        /// <summary>An unknown format string opens no writer: the export reports failure.</summary>
+        [Fact]
+        public void BitmapExport_UnknownFormatFails()
+        {
+            string file = TempFile("xyz");
+            var fragments = new List<MemoryStream> { Fragment(8, 8, Color.Red, Color.Blue) };
+
+            Assert.False(WriteFragments(file, fragments, 8, 24, "XYZ", false));
+            Assert.False(File.Exists(file));
+        }
+
+        #endregion
+
+        #region PDF export (the document the display list draws into)
+
+        [Fact]
+        public void PdfExport_LineAndTextGiveOnePagePdf()
+        {
+            string file = TempFile("pdf");
+            var pdf = new LantaLix.ELSATIX(21.0, 29.7);
+            Assert.True(pdf.newPage());
+            // As the display list feeds it: colour in 0..1, widths and positions in 300 dpi units.
+            pdf.setSolidPen(0.0, 0.0, 0.0, 1.0);
+            pdf.setSolidBrush(0.0, 0.0, 0.0, 1.0);
+            pdf.setPenWidth(3);
+            Assert.True(pdf.drawLine(300, 300, 1500, 300));
+            pdf.setFont("Arial", 12, 0, 0, 0, 0);
+            Assert.True(pdf.drawString(300, 600, "-K1", 0, 0));
+            Assert.True(pdf.save(file, false));
+
+            using (PdfDocument doc = PdfReader.Open(file, PdfDocumentOpenMode.Import))
+            {
+                Assert.Equal(1, doc.PageCount);
+                // A4 in points: 21 cm = 595.3 pt.
+                Assert.Equal(595.3, doc.Pages[0].Width.Point, 0);
+            }
+        }
+
+        #endregion
+
+        #region OPC read/write
+
+        const string OpcServer = "Local.MemoryServer.DA.1";
+
+        [Fact]
+        public void Opc_WriteThenReadReturnsValue()
+        {
+            string item = "T3.Write." + Guid.NewGuid().ToString("N");
+            using (var writer = new cOPCDAReadWrite(OpcServer, item, false))
+            {
+                Assert.True(writer.IsConnected);
+                cOPCDAReadWrite.ReadResultItem written = writer.SetValueActive("42", true);
+                Assert.NotNull(written);
+                Assert.Equal("42", written.Value);
+
+                Assert.Equal("42", writer.GetValue(false));
+            }
+        }
+
+        [Fact]
+        public void Opc_ReadOfItemNeverWrittenFails()
+        {
+            string item = "T3.Never." + Guid.NewGuid().ToString("N");
+            using (var reader = new cOPCDAReadWrite(OpcServer, item, false))
+            {
+                reader.MaxRetries = 3;
+                var errors = new List<string>();
+                reader.EventError += (s, e) => errors.Add(e.FunctionName + ": " + e.Error.Message);
+
+                Assert.Null(reader.GetValueItem(false));
+                Assert.Contains(errors, e => e.StartsWith("GetValue: Failed reading value"));
+            }
+        }
+
+        /// <summary>
+        /// WriteDataType overrides the item's type: the text is turned into that type before it
+        /// is written; text that does not parse is refused and nothing is written.
+        /// </summary>
+        [Theory]
+        [InlineData(cOPCDAReadWrite.DataType.Int32, "42", true)]
+        [InlineData(cOPCDAReadWrite.DataType.Bool, "True", true)]
+        [InlineData(cOPCDAReadWrite.DataType.Int32, "4x2", false)]
+        public void Opc_WriteDataTypeParsesValue(cOPCDAReadWrite.DataType type, string value, bool accepted)
+        {
+            string item = "T3.Typed." + Guid.NewGuid().ToString("N");
+            using (var writer = new cOPCDAReadWrite(OpcServer, item, false))
+            {
+                writer.WriteDataType = type;
+                writer.MaxRetries = 3;
+                var errors = new List<string>();
+                writer.EventError += (s, e) => errors.Add(e.FunctionName + ": " + e.Error.Message);
+
+                cOPCDAReadWrite.ReadResultItem written = writer.SetValueActive(value, true);
+
+                if (accepted)
+                {
+                    Assert.NotNull(written);
+                    Assert.Equal(value, writer.GetValue(false));
+                }
+                else
+                {
+                    Assert.Null(written);
+                    Assert.Contains(errors, e => e.StartsWith("SetValueActive: Value is not valide"));
+                }
+            }
+        }
+
+        [Theory]
+        [InlineData("Srv.DA.1/{6F17505C-4351-46AC-BC1E-CDE34BB53FAA}", true, "opcda:///Srv.DA.1")]
+        [InlineData("opcda:///Srv.DA.1", true, "opcda:///Srv.DA.1")]
+        [InlineData("opcda:///Srv.DA.1/{6F17505C-4351-46AC-BC1E-CDE34BB53FAA}", false, "Srv.DA.1")]
+        public void Opc_NormalizeServerUrl(string url, bool plusUrlStart, string expected)
+        {
+            Assert.Equal(expected, cOPCDAReadWrite.NormalizeServerUrl(url, plusUrlStart));
+        }
+
+        #endregion
+
+        #region Label positions from the knowledge base
+
+        static TelriBex._c209_ KnowledgeBase()
+        {
+            string xml = "<evvivan><section type='symbol-specification'>" +
+                "<symbol name='VALVE1' domain='p' designation-pos='4/-8' designation='-V1' connectors='1,s;2,e'/>" +
+                "</section></evvivan>";
+            return new TelriBex._c209_(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)));
+        }
+
+        static TelriBex._c209_.FTComponent Valve()
+        {
+            return new TelriBex._c209_.FTComponent
+            {
+                ID = 5, symbolName = "Valve1", width = 20, height = 10, domain = TelriBex._c209_.Domain.P,
+                connectors = new[] {
+                    new TelriBex._c209_.FTConnector { ID = 11, x = 20, y = 5, domain = TelriBex._c209_.Domain.E },
+                    new TelriBex._c209_.FTConnector { ID = 10, x = 0, y = 2, domain = TelriBex._c209_.Domain.P } }
+            };
+        }
+
+        static void AssertPosition(TelriBex._c209_.TextPosition p, long id, double x, double y, TelriBex._c209_.Alignment alignment, string text)
+        {
+            Assert.Equal(id, p.ID);
+            Assert.Equal(x, p.x, 6);
+            Assert.Equal(y, p.y, 6);
+            Assert.Equal(alignment, p.alignment);
+            Assert.Equal(text, p.text);
+        }
+
+        /// <summary>
+        /// The symbol's entry (looked up ignoring case) places the designation ("4/-8" is an
+        /// absolute offset times 0.75) and the connector labels, matched to the connectors in
+        /// top-to-bottom order.
+        /// </summary>
+        [Fact]
+        public void KnowledgeBase_SymbolEntryPlacesLabels()
+        {
+            TelriBex._c209_.TextPosition[] pos = KnowledgeBase().DetermineTextPositions(Valve(), 1.0, true);
+
+            Assert.Equal(3, pos.Length);
+            AssertPosition(pos[0], 5, 3, -6, TelriBex._c209_.Alignment.Right | TelriBex._c209_.Alignment.Bottom, "-V1");
+            AssertPosition(pos[1], 10, 0, 3, TelriBex._c209_.Alignment.CenterH | TelriBex._c209_.Alignment.Top, "1");
+            AssertPosition(pos[2], 11, 21, 5, TelriBex._c209_.Alignment.Left | TelriBex._c209_.Alignment.CenterV, "2");
+        }
+
+        /// <summary>
+        /// Without the knowledge base the domain rules apply, scaled: a P designation above left,
+        /// E connector labels to the right, others to the left.
+        /// </summary>
+        [Fact]
+        public void KnowledgeBase_OffUsesDomainRules()
+        {
+            TelriBex._c209_.TextPosition[] pos = KnowledgeBase().DetermineTextPositions(Valve(), 2.0, false);
+
+            Assert.Equal(3, pos.Length);
+            AssertPosition(pos[0], 5, -2, 8, TelriBex._c209_.Alignment.Right | TelriBex._c209_.Alignment.Bottom, null);
+            AssertPosition(pos[1], 11, 22, 5, TelriBex._c209_.Alignment.Left | TelriBex._c209_.Alignment.CenterV, null);
+            AssertPosition(pos[2], 10, -2, 2, TelriBex._c209_.Alignment.Right | TelriBex._c209_.Alignment.CenterV, null);
+        }
+
+        /// <summary>A wrong root element, or a connector list ending in ';', stops the loading.</summary>
+        [Theory]
+        [InlineData("<other/>")]
+        [InlineData("<evvivan><section type='symbol-specification'><symbol name='X' connectors='1,s;'/></section></evvivan>")]
+        public void KnowledgeBase_BadFileIsRefused(string xml)
+        {
+            Assert.ThrowsAny<Exception>(() => new TelriBex._c209_(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml))));
+        }
+
+        #endregion
+
+        #region Start
+
+        // Walks the sub-menus by hand: Mono's ToolStripItemCollection.Find does not reach them.
+        static void FindItems(ToolStripItemCollection items, string name, List<ToolStripItem> found)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                if (item.Name == name)
+                    found.Add(item);
+                if (item is ToolStripDropDownItem)
+                    FindItems(((ToolStripDropDownItem)item).DropDownItems, name, found);
+            }
+        }
+
+        static IEnumerable<MenuStrip> MenuStrips(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is MenuStrip)
+                    yield return (MenuStrip)c;
+                foreach (MenuStrip m in MenuStrips(c))
+                    yield return m;
+            }
+        }
+
+        /// <summary>
+        /// The main window as Main builds it shows up titled; File > Quit closes it.
+        /// </summary>
+        [Fact]
+        public void MainWindow_StartsAndQuitCloses()
+        {
+            Exception failure = null;
+            bool shown = false, closed = false;
+            string title = null;
+            var t = new Thread(() =>
+            {
+                try
+                {
+                    var form = new EvviVan._c86_(new string[0]);
+                    form.Show();
+                    Application.DoEvents();
+                    shown = form.Visible;
+                    title = form.Text;
+                    var quit = new List<ToolStripItem>();
+                    foreach (ToolStrip strip in MenuStrips(form))
+                        FindItems(strip.Items, "MenuItemQuit", quit);
+                    Assert.Single(quit);
+                    quit[0].PerformClick();
+                    Application.DoEvents();
+                    closed = form.IsDisposed;
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.IsBackground = true;
+            t.Start();
+            Assert.True(t.Join(TimeSpan.FromSeconds(30)), "main window did not come up and close within 30 s (a dialog open?)");
+            if (failure != null)
+                throw new Exception("main window failed", failure);
+            Assert.True(shown);
+            Assert.False(string.IsNullOrEmpty(title));
+            Assert.True(closed);
+        }
+
+        #endregion
+    }
+}
