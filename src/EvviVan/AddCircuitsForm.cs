@@ -58,8 +58,8 @@ namespace EvviVan
 					string filename = this.file;
 					// Tried in order: the path as given, then under the app data folder, then
 					// under the circuit folder. The result is null if none of them exists.
-					if (!File.Exists(filename)) filename = Path.Combine(SharedResources.AppDataPath, filename.TrimStart(Path.DirectorySeparatorChar));
-					if (!File.Exists(filename)) filename = Path.Combine(SharedResources.AppCirPath, filename.TrimStart(Path.DirectorySeparatorChar));
+					if (!File.Exists(filename)) filename = Path.Combine(SharedResources._f2564_, filename.TrimStart(Path.DirectorySeparatorChar));
+					if (!File.Exists(filename)) filename = Path.Combine(SharedResources._f2565_, filename.TrimStart(Path.DirectorySeparatorChar));
 					if (File.Exists(filename)) return filename;
 					return null;
 				}
@@ -83,13 +83,13 @@ namespace EvviVan
         List<AddCircuitsDialogItem> cirfiles = new List<AddCircuitsDialogItem>();
 		Dictionary<string, List<AddCircuitsDialogItem>> AllDomainTopicItems = new Dictionary<string, List<AddCircuitsDialogItem>>();
         private string filename;
-		private XmlFile xml;
-		private FTKnowledgeBase circuit;
+		private _c1eb_ xml;
+		private _c166_ circuit;
 		private List<FTDomain> dbs;
 		public string returnValue;
-		private FluidDraw mainWindow;
+		private _c86_ mainWindow;
 
-		public AddCircuitsForm(FluidDraw mwnd, FTKnowledgeBase kb, List<FTDomain> bdb, string _f1b22_)
+		public AddCircuitsForm(_c86_ mwnd, _c166_ kb, List<FTDomain> bdb, string _f1b22_)
 		{
 			InitializeComponent();
 			SharedResources.TranslateControls(this);
@@ -102,7 +102,7 @@ namespace EvviVan
 			circuit = kb;
 			dbs = bdb;
 			filename = _f1b22_;
-			xml = new XmlFile(kb);
+			xml = new _c1eb_(kb);
 			// Centers the scroll strip vertically on the split container; it is repeated on
 			// resize.
 			this.toolStrip4.Top = this.splitContainer1.Top + this.splitContainer1.Height / 2 - this.toolStrip4.Height / 2;
@@ -123,7 +123,7 @@ namespace EvviVan
 			if (!string.IsNullOrEmpty(item.title)) title = item.title;
 			else
 			{
-				FTCircuit parsed = xml.LoadCircuit(_f1b22_, SharedResources.CircuitLoadOptions);
+				FTCircuit parsed = xml._f3830_(_f1b22_, (string)null);
 				// A circuit built straight from the path is used when XML loading returns null.
 				if (parsed == null) parsed = new FTCircuit(_f1b22_, circuit);
 				if( parsed != null && !string.IsNullOrEmpty(parsed.description) && parsed.Components.Count > 0)
@@ -172,15 +172,15 @@ namespace EvviVan
 							string domainroot = db.LocalInstallPath.Substring(0, db.LocalInstallPath.LastIndexOf("\\dida\\"));
 							string filenm = domainroot + "\\" + itm.BinaryThumbnail;
 							if (string.Compare(Path.Combine(db.LocalInstallPath, System.IO.Path.GetFileName(itm.BinaryThumbnail)), filenm, true) == 0 && db.Contains(filenm))
-								return itm.thumbnail = db.ReadThumbnail(filenm); // first an exact match - not just a filename match on a single dida surname
+								return itm.thumbnail = db.GetBitmap(filenm); // first an exact match - not just a filename match on a single dida surname
 						}
 					}
 
 					foreach (FTDomain db in dbs)
-						if (db.Contains(itm.BinaryThumbnail)) return itm.thumbnail = db.ReadThumbnail(itm.BinaryThumbnail); // then any match on the file's name (not path) from a DOMAIN\dida\filename.shw
+						if (db.Contains(itm.BinaryThumbnail)) return itm.thumbnail = db.GetBitmap(itm.BinaryThumbnail); // then any match on the file's name (not path) from a DOMAIN\dida\filename.shw
 
 					if (itm.LocalInstallPath != null)
-						return itm.thumbnail = xml.ThumbGetter(itm.LocalInstallPath, size.Width, size.Height);
+						return itm.thumbnail = xml._f2cbf_(itm.LocalInstallPath, size.Width, size.Height);
 
 					// Pass 0 matches the full relative path under the domain root. Pass 1 matches
 					// only the base file name, and only if the item's path contains the domain
@@ -207,7 +207,7 @@ namespace EvviVan
 							{
 								// The circuit file is rendered at 24 bits per pixel as a fallback
 								// when no stored thumbnail was found.
-								byte[] cir = db.ReadFile(itm.DomainRelativePath);
+								byte[] cir = db._f3147_(itm.DomainRelativePath);
 								using (MemoryStream ms = new MemoryStream(cir))
 								{
 									FTCircuit cir2 = new FTCircuit(ms, circuit, (FTDomain)null);
@@ -306,22 +306,22 @@ namespace EvviVan
 				catch { }
 				// For example noname1.shw, or noname2.shw if that file exists. It is null if
 				// probing the folder throws.
-				if (string.IsNullOrEmpty(filename)) filename = GetUnusedFilename("noname", mainWindow.GetDefaultDirectory(".SHW"));
+				if (string.IsNullOrEmpty(filename)) filename = GetUnusedFilename("noname", mainWindow._f1307_(".SHW"));
 
-				XmlFile thumbXml = new XmlFile(circuit);
-				SaveH3Dialog dlgS = new SaveH3Dialog((XmlFile.GetBitmapFromFileDelegate)thumbXml.ThumbGetter, true);
-				dlgS.sfd.FileName = filename;
-				dlgS.PreviewPosition = PreviewPlacement.Bottom;
-				dlgS.sfd.InitialDirectory = mainWindow.GetDefaultDirectory(".SHW");
-				dlgS.sfd.AddExtension = true;
-				dlgS.sfd.Filter = SharedResources.TransProg("~FileTypePresentationFiles") + " (*.shw)|*.shw|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+				_c1eb_ thumbXml = new _c1eb_(circuit);
+				_c163_ dlgS = new _c163_((_c1eb_.GetBitmapFromFileDelegate)thumbXml._f2cbf_, true);
+				dlgS._f311b_.FileName = filename;
+				dlgS._f310b_ = _f3117_.Bottom;
+				dlgS._f311b_.InitialDirectory = mainWindow._f1307_(".SHW");
+				dlgS._f311b_.AddExtension = true;
+				dlgS._f311b_.Filter = SharedResources.TransProg("~FileTypePresentationFiles") + " (*.shw)|*.shw|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 				DialogResult result = dlgS.ShowDialog(this);
-				string outfilename = dlgS.sfd.FileName;
+				string outfilename = dlgS._f311b_.FileName;
 				// The chosen name is read before Dispose.
 				dlgS.Dispose();
 				if (result == DialogResult.OK)
 				{
-					mainWindow.RememberDirectory(outfilename);
+					mainWindow._f1308_(outfilename);
 					filename = outfilename;
 				}
 				else break;

@@ -16,7 +16,7 @@ namespace EvviVan
         private Point startPoint;
         private _c86_ view;
         private FTCircuit circ;
-        private GalriVia._c166_._c167_._c198_[] param_list;
+        private GalriVia._c166_._c167_.FTParameterInt[] param_list;
 
         private System.ComponentModel.IContainer components = null;
         private FlowLayoutPanel flowLayoutPanel1;
