@@ -714,7 +714,6 @@ namespace EvviVan
 					return zoom;
 
 				double f = zoom;
-				System.Console.Error.WriteLine("DPDBG SetZoom " + new_zoom + " origin=" + origin.X + "," + origin.Y + " ext=" + circuit.GetRealExtent(_f2a7_) + " panel=" + DrawPanel.ClientRectangle + "\n" + System.Environment.StackTrace);
 				PointD old_origin=ScrollPosition;
 				// The zoom is clamped to the range from min_zoom to max_zoom, so the range test
 				// below always passes once clamped.

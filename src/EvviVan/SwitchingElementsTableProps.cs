@@ -27,7 +27,7 @@ namespace EvviVan
 		public double rotation = 0.0;
 
 		private long m_target_id;
-		private MainWnd m_wndParent;
+		private _c86_ m_wndParent;
 		GalriVia.FTCircuit circ;
 		private GalriVia.FTProject prj;
 		private bool m_lock;
@@ -49,7 +49,7 @@ namespace EvviVan
 		private System.Windows.Forms.TabControl tabControl;
 		private System.Windows.Forms.TabPage tabPagePrintOptions;
 		private System.Windows.Forms.GroupBox groupBoxSwitchingTable;
-		private LineCtrls.ColorComboBox colorComboTable;
+		private LineCtrls._c200_ colorComboTable;
 		private System.Windows.Forms.Label labelColor;
 		private System.Windows.Forms.PictureBox PreviewBox;
 		private System.Windows.Forms.Button buttonColor;
@@ -86,7 +86,7 @@ namespace EvviVan
 		}
 
 		#region InitialEvents
-		public SwitchingElementsTableProps( MainWnd parent_wnd, GalriVia.FTCircuit ref_circ, long id ) {
+		public SwitchingElementsTableProps( _c86_ parent_wnd, GalriVia.FTCircuit ref_circ, long id ) {
 			//
 			// Required for Windows Form Designer support
 			//
@@ -98,9 +98,9 @@ namespace EvviVan
 			//
 			m_wndParent = parent_wnd;
 			circ = ref_circ;
-			prj = m_wndParent.GetProjectOfCircuit( circ );
+			prj = m_wndParent._f7d5_( circ );
 
-			m_wndParent.m_allchildforms.Add( this );
+			m_wndParent._f10eb_.Add( this );
 			m_target_id = id;
 
 			m_highlight_timer.Tick += new EventHandler( HighlightTimer_Tick );
@@ -119,8 +119,8 @@ namespace EvviVan
 				Dictionary<GalriVia.FTComponent, GalriVia.FTCircuit> switch_comps;
 				// Project-wide tables are used when the project tracks this circuit; otherwise
 				// only switching elements on this page are considered, each mapped to this page.
-				if ( prj != null && prj.switching_tables != null && prj.switching_tables.ContainsCircuit( circ ) )
-					switch_comps = prj.switching_tables.GetSwitchComps();
+				if ( prj != null && prj._f3290_ != null && prj._f3290_._f20a1_( circ ) )
+					switch_comps = prj._f3290_.GetSwitchComps();
 				else
 				{
 					switch_comps = new Dictionary<GalriVia.FTComponent, GalriVia.FTCircuit>();
@@ -129,7 +129,7 @@ namespace EvviVan
 					lock ( circ )
 					{
 						foreach ( GalriVia.FTComponent comp in circ.Components )
-							if ( comp.switch_props != null && comp.switch_props.is_switching_element )
+							if ( comp._f2ac6_ != null && comp._f2ac6_._f2a0f_ )
 								switch_comps.Add( comp, circ );
 					}
 				}
@@ -155,11 +155,11 @@ namespace EvviVan
 					// owner has a switching table; switch components are then matched to that
 					// owner by designation, so equal designations on different pages each give a
 					// row.
-					object target = c.link_target;
+					object target = c._f2a5d_;
 					if ( target is GalriVia.FTConnector )
 					{
 						GalriVia.FTComponent owner = ( (GalriVia.FTConnector)target ).component;
-						if ( owner.switching_table != null && owner.switching_table.elements != null )
+						if ( owner._f2acf_ != null && owner._f2acf_._f2a80_ != null )
 						{
 							string designation = owner.designation;
 							foreach ( GalriVia.FTComponent m in switch_comps.Keys )
@@ -176,12 +176,12 @@ namespace EvviVan
 								// current_path is expected as "path<TAB>something"; only the part
 								// before the tab is shown, and any other shape leaves the cell
 								// empty rather than showing the raw text.
-								string[] parts = m.current_path.Split( new char[] { '\t' } );
+								string[] parts = m._f56a_.Split( new char[] { '\t' } );
 								if ( parts.Length == 2 ) cell_path.Value = parts[ 0 ];
 								cell_path.Tag = m.ID;
 
 								DataGridViewTextBoxCell cell_page = new DataGridViewTextBoxCell();
-								cell_page.Value = page.page_name;
+								cell_page.Value = page.description;
 								cell_page.Tag = page;
 
 								DataGridViewRow row = new DataGridViewRow();
@@ -233,18 +233,18 @@ namespace EvviVan
 			FillContactsTable( comp );
 
 			font_name = comp.GraphProps.text_box.SwitchingElementsTable.font_name;
-			font_size = comp.GraphProps.text_box.SwitchingElementsTable.font_size;
-			font_style = comp.GraphProps.text_box.SwitchingElementsTable.font_style;
-			font_color = comp.GraphProps.text_box.SwitchingElementsTable.font_color;
-			stamp_color = comp.GraphProps.text_box.SwitchingElementsTable.stamp_color;
+			font_size = comp.GraphProps.text_box.SwitchingElementsTable._fadd_;
+			font_style = comp.GraphProps.text_box.SwitchingElementsTable._fade_;
+			font_color = comp.GraphProps.text_box.SwitchingElementsTable._fadf_;
+			stamp_color = comp.GraphProps.text_box.SwitchingElementsTable._fae0_;
 
-			fontDialog.Font = SharedResources.CreateFont( null, font_name, font_size, font_style );
+			fontDialog.Font = SharedResources._f25ba_( null, font_name, font_size, font_style );
 			colorDialog.Color = font_color;
 			colorComboTable.color = stamp_color;
-			colorComboTable.color_callback = new LineCtrls.ColorCallBackDelegate( ColorChanged );
+			colorComboTable._f39cf_ = new LineCtrls.ColorCallBackDelegate( ColorChanged );
 
-			anchor_hcenter = comp.GraphProps.text_box.SwitchingElementsTable.anchor_hcenter;
-			anchor_vcenter = comp.GraphProps.text_box.SwitchingElementsTable.anchor_vcenter;
+			anchor_hcenter = comp.GraphProps.text_box.SwitchingElementsTable._f517_;
+			anchor_vcenter = comp.GraphProps.text_box.SwitchingElementsTable._f518_;
 			scale_x = comp.GraphProps._f0_;
 			scale_y = comp.GraphProps._f1_;
 			rotation = comp.GraphProps.rotation;
@@ -294,17 +294,17 @@ namespace EvviVan
 					using ( Graphics g = Graphics.FromImage( bmp ) )
 					{
 						g.Clear( Color.FromKnownColor( KnownColor.Window ) );
-						GalriVia.FTCircuit preview_circ = new GalriVia.FTCircuit( m_wndParent.m_settings );
+						GalriVia.FTCircuit preview_circ = new GalriVia.FTCircuit( m_wndParent._f808_ );
 						// The preview works on a clone placed at the origin, unrotated and at
 						// scale 1, so the pending font and colours are shown without touching the
 						// real component or its position.
 						GalriVia.FTComponent clone = comp.Clone( true, true, true );
-						GalriVia.FTCircuit.SwitchingTableProps table = clone.GraphProps.text_box.SwitchingElementsTable;
+						GalriVia.FTCircuit._cff_ table = clone.GraphProps.text_box.SwitchingElementsTable;
 						table.font_name = font_name;
-						table.font_size = font_size;
-						table.font_style = font_style;
-						table.font_color = font_color;
-						table.stamp_color = stamp_color;
+						table._fadd_ = font_size;
+						table._fade_ = font_style;
+						table._fadf_ = font_color;
+						table._fae0_ = stamp_color;
 						clone.GraphProps.origin = new GalriVia.PointD( 0d, 0d );
 						clone.GraphProps.rotation = 0d;
 						clone.GraphProps._f0_ = clone.GraphProps._f1_ = 1d;
@@ -313,8 +313,8 @@ namespace EvviVan
 						// The clone is resolved against the real circuit and project so linked
 						// data such as the switching table can be drawn on the isolated preview
 						// page.
-						preview_circ.Components = GalriVia.FTCircuit.ResolveComponents( preview_circ.Components, circ, prj, out changed, null, null, m_wndParent.m_options.symbol_catalog, null );
-						preview_circ.Draw( g, -1L, new GalriVia.Offset2D( 0d, 0d ), 1d, false, true, (BackgroundWorker)null );
+						preview_circ.Components = GalriVia.FTCircuit._f222f_( preview_circ.Components, circ, prj, out changed, null, null, m_wndParent._f11dc_._f1193_, null );
+						preview_circ._f21dd_( g, -1L, new GalriVia._s19_( 0d, 0d ), 1d, false, true, (BackgroundWorker)null );
 					}
 					PreviewBox.Image = bmp;
 				}
@@ -341,7 +341,7 @@ namespace EvviVan
 				}
 				SharedResources.TranslateControls( this );
 				if ( !m_lock ) UpdateControls();
-				circ.DeselectAll();
+				circ._f3fb_();
 				comp.SelectObject();
 				m_wndParent.InvalidateAllViews( circ, true );
 			}
@@ -370,20 +370,20 @@ namespace EvviVan
 			circ.SetChangedFlag();
 			// The undo state is opened before any property changes and committed after them, so
 			// the whole edit undoes as one step.
-			circ.SaveUndoState( true );
+			circ._f21be_( true );
 			comp.changed = true;
 
 			comp.GraphProps.text_box.SwitchingElementsTable.font_name = font_name;
-			comp.GraphProps.text_box.SwitchingElementsTable.font_style = font_style;
-			comp.GraphProps.text_box.SwitchingElementsTable.font_size = font_size;
-			comp.GraphProps.text_box.SwitchingElementsTable.font_color = font_color;
-			comp.GraphProps.text_box.SwitchingElementsTable.stamp_color = stamp_color;
+			comp.GraphProps.text_box.SwitchingElementsTable._fade_ = font_style;
+			comp.GraphProps.text_box.SwitchingElementsTable._fadd_ = font_size;
+			comp.GraphProps.text_box.SwitchingElementsTable._fadf_ = font_color;
+			comp.GraphProps.text_box.SwitchingElementsTable._fae0_ = stamp_color;
 			// A scale or rotation that does not parse stops the remaining assignments silently;
 			// values assigned before it are still stored.
 			try
 			{
-				comp.GraphProps.text_box.SwitchingElementsTable.anchor_hcenter = radioRight.Checked;
-				comp.GraphProps.text_box.SwitchingElementsTable.anchor_vcenter = radioBottom.Checked;
+				comp.GraphProps.text_box.SwitchingElementsTable._f517_ = radioRight.Checked;
+				comp.GraphProps.text_box.SwitchingElementsTable._f518_ = radioBottom.Checked;
 				// A comma is turned into a dot so either decimal separator is accepted by the
 				// en-US parse.
 				comp.GraphProps._f0_ = double.Parse( textScaleX.Text.Replace( ',', '.' ), nfi );
@@ -394,12 +394,12 @@ namespace EvviVan
 			{
 			}
 			if ( prj != null ) prj.SetChangedFlag( circ );
-			circ.CommitUndoState( "~ActionEditComponentProperties", true );
-			circ.UpdateLinks();
+			circ._f21f2_( "~ActionEditComponentProperties", true );
+			circ._f21c5_();
 			circ._f215a_();
 			// Switching tables are rebuilt after EndUpdate and links refresh, then the controls
 			// are reloaded from the stored values.
-			circ.UpdateSwitchingTables();
+			circ._f208a_();
 			UpdateControls();
 		}
 
@@ -462,10 +462,10 @@ namespace EvviVan
 
 		private void SwitchingElementsTableProps_FormClosed( object sender, FormClosedEventArgs e )
 		{
-			m_wndParent.m_allchildforms.Remove( this );
+			m_wndParent._f10eb_.Remove( this );
 			// Releases the edit lock on the circuit and disposes pages removed from the tab
 			// control, since they no longer belong to the form's control tree.
-			circ.ReleaseEditLock();
+			circ._f2149_();
 			// Pages still shown are removed from the hidden list so they are not disposed twice.
 			foreach ( TabPage page in tabControl.TabPages )
 				if ( m_hidden_pages.Contains( page ) ) m_hidden_pages.Remove( page );
@@ -503,7 +503,7 @@ namespace EvviVan
 		private void SwitchingElementsTableProps_Load( object sender, EventArgs e )
 		{
 			// The colour combo calls LockUpdates so its drop-down can hold the lock while open.
-			colorComboTable.activate_callback = new LineCtrls.ActivateCallBackDelegate( LockUpdates );
+			colorComboTable._f39d0_ = new LineCtrls.ActivateCallBackDelegate( LockUpdates );
 			HideTabPage( tabPageAppearance );
 		}
 
@@ -524,10 +524,10 @@ namespace EvviVan
 		{
 			try
 			{
-				if ( m_highlight_circ != null && !m_highlight_circ.Changed && !m_highlight_circ.IsUpdating )
+				if ( m_highlight_circ != null && !m_highlight_circ.Changed && !m_highlight_circ._f2159_ )
 				{
 					GalriVia.FTComponent comp = m_highlight_circ._f3e2_( m_highlight_comp_id );
-					GalriVia.FTLine line = m_highlight_circ.FindLineByID( m_highlight_line_id );
+					GalriVia.FTLine line = m_highlight_circ._f3f4_( m_highlight_line_id );
 					// Stops after the count goes past zero, but the highlight is still set once
 					// more on that tick.
 					if ( m_highlight_count-- <= 0 )
@@ -536,8 +536,8 @@ namespace EvviVan
 						m_highlight_circ = null;
 						m_highlight_comp_id = 0L;
 					}
-					if ( comp != null ) comp.GraphProps.SetHighlight( GalriVia.FTComponent.ComponentGraphics.HighlightMode.AnimatedHighlighted );
-					if ( line != null ) line.GraphProps.SetHighlight( GalriVia.FTLine.LineGraphics.HighlightMode.AnimatedHighlighted );
+					if ( comp != null ) comp.GraphProps._f2663_( GalriVia.FTComponent.ComponentGraphics._f2657_.AnimatedHighlighted );
+					if ( line != null ) line.GraphProps._f2663_( GalriVia.FTLine._c124_._f2657_.AnimatedHighlighted );
 				}
 			}
 			catch
@@ -565,20 +565,20 @@ namespace EvviVan
 							{
 								long id = (long)cell.Tag;
 								GalriVia.FTComponent comp = page._f3e2_( id );
-								if ( comp != null && comp.object_type == GalriVia.FTObject.ObjectType.Component )
+								if ( comp != null && comp._f26ad_ == GalriVia.FTObject.ObjectType.Component )
 								{
 									// Clears earlier highlights on the page, applies pending
 									// edits, then shows the page before starting the new animated
 									// highlight.
 									page._f2158_();
 									foreach ( GalriVia.FTComponent other in page.Components )
-										other.GraphProps.ClearHighlight();
+										other.GraphProps._f2666_();
 									m_wndParent.InvalidateAllViews( page, false );
 									ButtonApply_Click( sender, e );
-									m_wndParent.ShowCircuitPage( page );
+									m_wndParent._f554_( page );
 									if ( comp.GraphProps.visible )
 									{
-										comp.GraphProps.SetHighlight( GalriVia.FTComponent.ComponentGraphics.HighlightMode.AnimatedHighlighted );
+										comp.GraphProps._f2663_( GalriVia.FTComponent.ComponentGraphics._f2657_.AnimatedHighlighted );
 										m_highlight_circ = page;
 										m_highlight_comp_id = comp.ID;
 										// Resets the count so a new jump gets the full animation
@@ -639,9 +639,9 @@ namespace EvviVan
 					// Every page is put into update mode before any component is selected and
 					// released only afterwards, so each page redraws once.
 					page._f2158_();
-					page.DeselectAll();
+					page._f3fb_();
 					foreach ( GalriVia.FTComponent comp in page.Components )
-						comp.GraphProps.ClearHighlight();
+						comp.GraphProps._f2666_();
 				}
 				foreach ( GalriVia.FTComponent comp in comps )
 					comp.SelectObject();
@@ -684,7 +684,7 @@ namespace EvviVan
 			this.ColumnFindTarget = new System.Windows.Forms.DataGridViewButtonColumn();
 			this.tabPagePrintOptions = new System.Windows.Forms.TabPage();
 			this.groupBoxSwitchingTable = new System.Windows.Forms.GroupBox();
-			this.colorComboTable = new LineCtrls.ColorComboBox();
+			this.colorComboTable = new LineCtrls._c200_();
 			this.labelColor = new System.Windows.Forms.Label();
 			this.PreviewBox = new System.Windows.Forms.PictureBox();
 			this.buttonColor = new System.Windows.Forms.Button();

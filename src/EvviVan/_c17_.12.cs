@@ -154,7 +154,6 @@ namespace EvviVan
 			bool added = false, edit = false, finished = true;
 			PointD p1 = _f29a_, p2 = draw_point2, p3 = draw_point3;
 			double range = 10.0 / zoom + 1;
-			System.Console.Error.WriteLine("DPDBG finish x=" + x + " y=" + y + " zoom=" + zoom + " scroll=" + _f2fb_ + " p1=" + p1.X + "," + p1.Y + " p2=" + p2.X + "," + p2.Y + " box=" + _f291_ + " mode=" + _f29e_);
 			bool dragged = Math.Abs(x / zoom - _f291_.X) >= range || Math.Abs(y / zoom - _f291_.Y) >= range;
 			FTComponent.ComponentGraphics.FTTextBox.TextType table = FTComponent.ComponentGraphics.FTTextBox.TextType.Normal;
 			double table_font = 0;
@@ -349,7 +348,6 @@ namespace EvviVan
 				{
 					_f288_._f21be_();
 					_f288_.Components.Add(comp);
-					System.Console.Error.WriteLine("DPDBG comp origin=" + comp.GraphProps.origin.X + "," + comp.GraphProps.origin.Y + " extent=" + comp.GraphProps.extent.Width + "," + comp.GraphProps.extent.Height);
 				}
 				if (!_f288_._f2081_)
 					comp.GraphProps.layer = _f288_._f2080_;

@@ -107,7 +107,6 @@ namespace EvviVan
                     else if (this.draw_point1_mode == _f298_._e30_) this.draw_point2 = new PointD((double)x / zoom + distance_x, (double)y / zoom + distance_y);
                     else if (this.draw_point1_mode == _f298_._e31_) this.draw_point3 = new PointD((double)x / zoom + distance_x, (double)y / zoom + distance_y);
                     else if (this.draw_point1_mode == _f298_._e32_) this.draw_point4 = new PointD((double)x / zoom + distance_x, (double)y / zoom + distance_y);
-                    System.Console.Error.WriteLine("DPDBG move x=" + x + " y=" + y + " dx=" + distance_x + " dy=" + distance_y + " snap=" + this._f2da_ + " mode=" + this.draw_point1_mode + " p1=" + this._f29a_.X + "," + this._f29a_.Y + " p2=" + this.draw_point2.X + "," + this.draw_point2.Y + " grid=" + ParentWnd._f11dc_._f1128_(this._f288_._f1dc5_) + " sd=" + ParentWnd._f11dc_._f112a_());
                     if (this.draw_point1_mode == _f298_._e2f_ || this.draw_point1_mode == _f298_._e30_ || this.draw_point1_mode == _f298_._e31_ || this.draw_point1_mode == _f298_._e32_)
                         this.InvalidateAllViews(false);
                 }

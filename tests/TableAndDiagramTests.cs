@@ -1,0 +1,276 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using FS5FunctionDiagram;
+using GalriVia;
+using ValdeVan.EvviVan.FlexList.Adapter;
+using ValdeVan.EvviVan.FlexList.Base;
+using Xunit;
+
+namespace EvviVan.Tests
+{
+    public class TableAndDiagramTests
+    {
+        // A table template as the circuit code hands it to the converter: styles section first,
+        // then the tables section.
+        private static string TableTemplate(string tableAttributes)
+        {
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<evvivan>" +
+                "<section type=\"styles\"><style name=\"head\" font=\"Arial\" height=\"8\" style=\"bold\" color=\"#FF0000FF\" grid-color=\"#FF00FF00\"/></section>" +
+                "<section type=\"tables\"><table style=\"head\" width=\"200\" " + tableAttributes + ">" +
+                "<borders><inside-vertical/><inside-horizontal/></borders>" +
+                "<columns><column width=\"50\"/><column width=\"r1\"/><column/></columns><rows>" +
+                "<row height=\"20\"><cell colspan=\"2\"><text halign=\"center\">Title</text></cell><cell/><cell><text>X</text></cell></row>" +
+                "<row height=\"10\"><cell><text font=\"Courier\" height=\"5\">a</text></cell><cell><text>b</text></cell><cell><text>c</text></cell></row>" +
+                "</rows></table></section></evvivan>";
+        }
+
+        private static MemoryStream Utf8(string s)
+        {
+            return new MemoryStream(Encoding.UTF8.GetBytes(s));
+        }
+
+        [Fact]
+        public void TableConverter_TemplateBecomesCircuitWithCellTextsSpansAndStyles()
+        {
+            MemoryStream converted = new FTTable._c221_()._f3bd8_(Utf8(TableTemplate("")), false);
+            Assert.NotNull(converted);
+
+            // The circuit code reads the converter's output with the circuit reader.
+            _c1eb_ reader = new _c1eb_(null);
+            reader._f3709_ = true;
+            Assert.True(reader._f3726_(converted));
+            FTCircuit circuit = reader._f3830_(null, null);
+            Assert.NotNull(circuit);
+
+            var texts = new Dictionary<string, FTComponent>();
+            foreach (FTComponent c in circuit.Components)
+                if (c._f26ad_ == FTObject.ObjectType.Text)
+                    texts[string.Join("|", c.GraphProps.text_box._f2218_)] = c;
+            Assert.Equal(new[] { "Title", "X", "a", "b", "c" }, texts.Keys.OrderBy(k => k, StringComparer.Ordinal).ToArray());
+
+            // Columns: 50 fixed, the two relative ones share the remaining 150.
+            // The first cell spans two columns (50 + 75), the covered cell gets no text of its own.
+            Assert.Equal(0.0, texts["Title"].GraphProps.origin.X, 3); Assert.Equal(0.0, texts["Title"].GraphProps.origin.Y, 3);
+            Assert.Equal(125.0, texts["Title"].GraphProps.extent.Width, 3);
+            Assert.Equal(20.0, texts["Title"].GraphProps.extent.Height, 3);
+            Assert.Equal(125.0, texts["X"].GraphProps.origin.X, 3); Assert.Equal(0.0, texts["X"].GraphProps.origin.Y, 3);
+            Assert.Equal(50.0, texts["b"].GraphProps.origin.X, 3); Assert.Equal(20.0, texts["b"].GraphProps.origin.Y, 3);
+            Assert.Equal(10.0, texts["b"].GraphProps.extent.Height, 3);
+
+            // The table style gives font height and colour; a cell's own height wins.
+            Assert.Equal(8.0, texts["b"].GraphProps.text_box.height, 3);
+            Assert.Equal(System.Drawing.Color.FromArgb(255, 0, 0, 255).ToArgb(), texts["b"].GraphProps.text_box.color.ToArgb());
+            Assert.Equal(5.0, texts["a"].GraphProps.text_box.height, 3);
+        }
+
+        [Fact]
+        public void TableConverter_InsideBorderIsNotDrawnThroughASpannedCell()
+        {
+            MemoryStream converted = new FTTable._c221_()._f3bd8_(Utf8(TableTemplate("")), false);
+            XDocument doc = XDocument.Load(converted);
+            // Symbol is centred: x runs from -100 to 100, y from -15 to 15.
+            var lines = doc.Descendants("symbol").First(s => (string)s.Attribute("ident") == "sym0").Descendants("line")
+                .Select(l => (string)l.Attribute("x1") + "," + (string)l.Attribute("y1") + "," + ((string)l.Attribute("x2") ?? "=") + "," + ((string)l.Attribute("y2") ?? "="))
+                .OrderBy(s => s, StringComparer.Ordinal).ToArray();
+            // Line after column 0 only in the second row (the title spans columns 0 and 1),
+            // line after column 1 full height, one horizontal line between the rows.
+            Assert.Equal(new[] { "-100,5,100,=", "-50,5,=,15", "25,-15,=,15" }, lines);
+        }
+
+        [Theory]
+        [InlineData("", 200.0, 30.0)]
+        [InlineData("exp-scale-x=\"2\"", 400.0, 30.0)]
+        [InlineData("exp-scale-y=\"1.5\"", 200.0, 45.0)]
+        [InlineData("cell-space=\"0.1\"", 220.0, 30.0)]
+        [InlineData("line-space=\"0.5\"", 200.0, 45.0)]
+        public void TableConverter_AppliesStoredScaleFactorsAndSpacing(string attributes, double width, double height)
+        {
+            MemoryStream converted = new FTTable._c221_()._f3bd8_(Utf8(TableTemplate(attributes)), false);
+            XElement macro = XDocument.Load(converted).Descendants("macro").Single();
+            Assert.Equal(width, double.Parse((string)macro.Attribute("width"), CultureInfo.InvariantCulture), 3);
+            Assert.Equal(height, double.Parse((string)macro.Attribute("height"), CultureInfo.InvariantCulture), 3);
+        }
+
+        [Fact]
+        public void TableConverter_ReturnsNullForUnreadableInput()
+        {
+            Assert.Null(new FTTable._c221_()._f3bd8_(Utf8("<evvivan><section type=\"tables\"><table"), false));
+        }
+
+        private static MouseEventArgs Click(int x, int y)
+        {
+            return new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+        }
+
+        private static MemoryStream Save(DSD diagram)
+        {
+            MemoryStream ms = new MemoryStream();
+            diagram.serialize().Save(ms);
+            ms.Position = 0;
+            return ms;
+        }
+
+        [Fact]
+        public void FunctionDiagram_EditedDiagramSurvivesSaveAndLoad()
+        {
+            // As the editor window creates it (diagram origin at 10,10).
+            DSD diagram = new DSD(10, 10);
+            Assert.True(diagram.AddRow());
+
+            // Diagram curve: two clicks in the diagram column of the first row (description column is 120 wide).
+            diagram.addNodeClicked();
+            diagram.MouseDown(null, Click(160, 30));
+            diagram.MouseMove(null, Click(190, 50));
+            diagram.MouseUp(null, Click(190, 50));
+            // Signal line between two points.
+            diagram.addLineClicked();
+            diagram.MouseDown(null, Click(160, 190));
+            diagram.MouseMove(null, Click(220, 250));
+            diagram.MouseUp(null, Click(220, 250));
+            diagram.MouseDown(null, Click(250, 250));
+            diagram.MouseUp(null, Click(250, 250));
+
+            string saved = diagram.serialize().OuterXml;
+            XDocument doc = XDocument.Parse(saved);
+            Assert.Equal(2, doc.Descendants("row").Count());
+            Assert.NotEmpty(doc.Descendants("node"));
+            Assert.Single(doc.Descendants("signal-line"));
+
+            // The editor loads streams that start with '<' through readXML.
+            DSD loaded = diagram.readXML(Save(diagram));
+            Assert.NotNull(loaded);
+            Assert.Equal(2, loaded.RowCount);
+            Assert.Equal(saved, loaded.serialize().OuterXml);
+
+            // OK writes the circuit form, which carries the diagram data.
+            string circ = diagram.copyDiagram();
+            Assert.NotNull(circ);
+            Assert.Contains("dsd", circ);
+        }
+
+        [Fact]
+        public void FunctionDiagram_UndoAndRedoOfAnAddedRow()
+        {
+            DSD diagram = new DSD(10, 10);
+            Assert.False(diagram.isUndoPossible);
+            string before = diagram.serialize().OuterXml;
+
+            Assert.True(diagram.AddRow());
+            string after = diagram.serialize().OuterXml;
+            Assert.Equal(2, diagram.RowCount);
+
+            Assert.True(diagram.undo());
+            Assert.Equal(1, diagram.RowCount);
+            Assert.Equal(before, diagram.serialize().OuterXml);
+            Assert.True(diagram.isRedoPossible);
+
+            Assert.True(diagram.redo());
+            Assert.Equal(2, diagram.RowCount);
+            Assert.Equal(after, diagram.serialize().OuterXml);
+        }
+
+        private static FTProject ProjectWithPages(params string[] descriptions)
+        {
+            FTTreeNode tree = new FTTreeNode(null);
+            foreach (string d in descriptions)
+            {
+                FTCircuit circuit = new FTCircuit((_c166_)null);
+                circuit.description = d;
+                tree._f3289_(circuit);
+            }
+            return new FTProject(tree);
+        }
+
+        private static FlexListDefinition PageList()
+        {
+            FlexListDefinition definition = new FlexListDefinition();
+            definition.ObjectSelection.Add(new FlexListObjectSelection("page"));
+            // Default view: header row 0, position row 1 in one column.
+            definition.View.GetMainCell(1, 0).Content = "description";
+            return definition;
+        }
+
+        private static string[] BodyRows(FlexListResult result)
+        {
+            var rows = new List<string>();
+            for (int r = 1; r < result.Table.Rows.Count; r++)
+                rows.Add((string)result.Table.GetMainCell(r, 0).Content);
+            return rows.ToArray();
+        }
+
+        [Fact]
+        public void FlexList_EvaluatesOneRowPerPageBelowTheHeader()
+        {
+            FTProject project = ProjectWithPages("Page 10", "Page 2", "page 1");
+            FlexListResult result = FlexListEvaluator.Evaluate(PageList(), new FTProjectToFlexListAdapter(project), null);
+
+            Assert.Equal(4, result.Table.Rows.Count);
+            Assert.Equal("column[1]", (string)result.Table.GetMainCell(0, 0).Content);
+            Assert.Equal(new[] { "Page 10", "Page 2", "page 1" }, BodyRows(result));
+        }
+
+        [Theory]
+        [InlineData(StringComparisonType.Natural, false, "page 1;Page 2;Page 10")]
+        [InlineData(StringComparisonType.Natural, true, "Page 10;Page 2;page 1")]
+        [InlineData(StringComparisonType.String, false, "page 1;Page 10;Page 2")]
+        public void FlexList_SortsRowsByTheColumnCriterion(StringComparisonType order, bool descending, string expected)
+        {
+            FTProject project = ProjectWithPages("Page 10", "Page 2", "page 1");
+            FlexListDefinition definition = PageList();
+            definition.SortResult = true;
+            definition.View.Sorting.Levels[0] = new FlexListSortCriteriaList { new FlexListSortCriteria(0, descending, order) };
+
+            FlexListResult result = FlexListEvaluator.Evaluate(definition, new FTProjectToFlexListAdapter(project), null);
+
+            Assert.Equal(expected, string.Join(";", BodyRows(result)));
+        }
+
+        private static void WaitForSearch(ref bool finished)
+        {
+            DateTime deadline = DateTime.Now.AddSeconds(3);
+            while (!finished && DateTime.Now < deadline)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        // The id search dialog fills the list with rows of id and text; typing in the search box
+        // narrows the rows to those whose cell value starts with the input, or contains it after '*'.
+        [Theory]
+        [InlineData("", "0,1,2")]
+        [InlineData("val", "0")]
+        [InlineData("MOT", "2")]
+        [InlineData("*valve", "0,2")]
+        [InlineData("x", "")]
+        public void SearchList_TypedTextNarrowsTheRows(string typed, string expectedRows)
+        {
+            using (var list = new FTSearchListCtrl.FTSearchListCtrl())
+            {
+                bool finished = false;
+                list.SearchFinished += (s, e) => finished = true;
+                list.ColumnNames = new[] { "ID", "Text" };
+                list.LoadList(new[] { new[] { "~Valve", "Valve" }, new[] { "~Pump", "Pump" }, new[] { "~Motor", "Motor valve" } }, null);
+                WaitForSearch(ref finished);
+                Assert.True(finished);
+
+                if (typed != "")
+                {
+                    finished = false;
+                    list.Controls.Find("txtSearch", true).Single().Text = typed;
+                    WaitForSearch(ref finished);
+                    Assert.True(finished);
+                }
+
+                Assert.Null(list.Error);
+                Assert.Equal(expectedRows, string.Join(",", (list.ResultRowIndexes ?? new int[0]).Distinct()));
+            }
+        }
+    }
+}
