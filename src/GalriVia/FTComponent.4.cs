@@ -10,22 +10,29 @@ namespace GalriVia
     public partial class FTComponent : FTObject, IEnumerable
     {
         /// <summary>
+        /// The valve rebuild (_f859_) lays the actuators out with the alternative graphics: the
+        /// spring variants SPLT/SPLS and SPRT/SPRS and the narrowed, stacked actuators. Off, the
+        /// actuators are stacked in slots (ExamineActuatorAdj).
+        /// </summary>
+        public static bool new_shape_alt_graph = false;
+
+        /// <summary>
         /// Examines whether component is composed of one or several pieces
         /// </summary>
-        public void ExamineComponent(FTCircuit.PtrList<FTComponent> circ_comps, int pins, bool remove_lost_connector_obects, bool _gen_left_pilot_, bool _gen_right_pilot_, bool _gen_add_left_pilot_, bool _gen_add_right_pilot_, bool _gen_left_ex_up_, bool _gen_right_ex_up_, bool _gen_ex_dn_, bool _is_left_spring_connected_, bool _is_right_spring_connected_, bool graph_movement_left, bool graph_movement_right, bool add_first_dprc, bool add_second_dprc, bool add_third_dprc, bool add_fourth_dprc, FTComponent symLeftManualAct_selected_comp, FTComponent symRightManualAct_selected_comp, FTComponent symLeftElPneuAct_selected_comp, FTComponent symRightElPneuAct_selected_comp, FTComponent symLeftMechAct_selected_comp, FTComponent symRightMechAct_selected_comp, FTComponent symBody1_selected_comp, FTComponent symBody2_selected_comp, FTComponent symBody3_selected_comp, FTComponent symBody4_selected_comp)
+        public void _f859_(FTCircuit._cee_<FTComponent> circ_comps, int pins, bool remove_lost_connector_obects, bool _gen_left_pilot_, bool _gen_right_pilot_, bool _gen_add_left_pilot_, bool _gen_add_right_pilot_, bool _gen_left_ex_up_, bool _gen_right_ex_up_, bool _gen_ex_dn_, bool _is_left_spring_connected_, bool _is_right_spring_connected_, bool graph_movement_left, bool graph_movement_right, bool add_first_dprc, bool add_second_dprc, bool add_third_dprc, bool add_fourth_dprc, FTComponent symLeftManualAct_selected_comp, FTComponent symRightManualAct_selected_comp, FTComponent symLeftElPneuAct_selected_comp, FTComponent symRightElPneuAct_selected_comp, FTComponent symLeftMechAct_selected_comp, FTComponent symRightMechAct_selected_comp, FTComponent symBody1_selected_comp, FTComponent symBody2_selected_comp, FTComponent symBody3_selected_comp, FTComponent symBody4_selected_comp)
         {
             // The whole layout is worked out with rotation 0 and scales 1, so offsets such as _d_
             // and dy are in unscaled symbol units. The caller's rotation and scales are saved here
             // and put back after the try block. Because the catch block is empty, they are
             // restored even when the rebuild throws part-way.
-            bool new_sx = SharedResources.new_shape_alt_graph;
-            FTComponent new_mirr = (_f2a2e_ ? SharedResources.workshop_right_2dirs_new : SharedResources.workshop_left_2dirs_new);
+            bool new_sx = new_shape_alt_graph;
+            FTComponent new_mirr = (_f2a2e_ ? SharedResources._f2536_ : SharedResources._f2535_);
             double orig_rotation = GraphProps.rotation;
-            double orig_hscale = GraphProps._size_hscale;
-            double orig_vscale = GraphProps._size_vscale;
+            double orig_hscale = GraphProps._f0_;
+            double orig_vscale = GraphProps._f1_;
             double psc = 1.0;
             GraphProps.rotation = 0.0;
-            GraphProps._size_hscale = (GraphProps._size_vscale = 1.0);
+            GraphProps._f0_ = (GraphProps._f1_ = 1.0);
             try
             {
                 Dictionary<FTConnector, PointD> connections = new Dictionary<FTConnector, PointD>();
@@ -35,18 +42,18 @@ namespace GalriVia
                     // aux_avail is set back to true. That flag is the only record left, and the
                     // loop at the end uses it to generate the auxiliary connector again on the
                     // rebuilt symbol.
-                    if (comp_conn.aux_avail)
+                    if (comp_conn._f2b05_)
                     {
-                        comp_conn.RemoveAuxiliaryConnector();
-                        comp_conn.aux_avail = true;
+                        comp_conn._f2aff_();
+                        comp_conn._f2b05_ = true;
                     }
                     // Each connector's origin on the sheet is remembered before anything changes.
                     // After the rescale these origins are written back, so connectors that survive
                     // the rebuild do not jump.
-                    connections.Add(comp_conn, comp_conn.GraphProps._origin);
+                    connections.Add(comp_conn, comp_conn.GraphProps._f2af3_);
                 }
                 RectangleD new_main_connector_extent = new RectangleD();
-                foreach (ComponentGraphics.ComponentLayer geometry_layer in new_mirr.GraphProps.Layers)
+                foreach (ComponentGraphics._c12c_ geometry_layer in new_mirr.GraphProps.Layers)
                 {
                     if (geometry_layer.name.Equals("CON" + pins.ToString()))
                     {
@@ -55,7 +62,7 @@ namespace GalriVia
                     }
                 }
 
-                foreach (ComponentGraphics.ComponentLayer geometry_layer in GraphProps.Layers)
+                foreach (ComponentGraphics._c12c_ geometry_layer in GraphProps.Layers)
                 {
                     if (geometry_layer.name.Equals("CON" + pins.ToString()))
                     {
@@ -93,15 +100,15 @@ namespace GalriVia
                 FTComponent comp_dom_right = null;
                 FTComponent comp_conn_cyl = null;
 
-                foreach (ComponentGraphics.ComponentLayer geometry_layer in new_mirr.GraphProps.Layers)
+                foreach (ComponentGraphics._c12c_ geometry_layer in new_mirr.GraphProps.Layers)
                 {
                     FTComponent new_menu_comp = new FTComponent(FTObject.ObjectType.Component);
-                    new_menu_comp.GraphProps.Layers = new ComponentGraphics.ComponentLayer[1];
-                    ComponentGraphics.ComponentLayer layer_copy = geometry_layer.Clone(true, true);
+                    new_menu_comp.GraphProps.Layers = new ComponentGraphics._c12c_[1];
+                    ComponentGraphics._c12c_ layer_copy = geometry_layer.Clone(true, true);
                     new_menu_comp.GraphProps.Layers[0] = layer_copy;
                     layer_copy.reference_y = (layer_copy.reference_x = 0.0);
                     RectangleD geometry_extent = layer_copy.GetRealExtent();
-                    new_menu_comp.GraphProps.extent = new SizeD(geometry_extent.Width, geometry_extent.Height);
+                    new_menu_comp.GraphProps.extent = new _s19_(geometry_extent.Width, geometry_extent.Height);
                     // The CON layer is captured separately and is not part of the else-if chain.
                     // Its name matches none of the names below, so it is never also assigned to
                     // another slot.
@@ -215,26 +222,26 @@ namespace GalriVia
                 if (_gen_left_pilot_) extsup_y = 1;
                 else if (_gen_add_left_pilot_) extsup_y = 3;
                 if (_gen_left_ex_up_) extsup_y++;
-                FTDebug.Verify(_f261a_.SetParameter("pilotL", extsup_y) != null);
+                _c1aa_.Verify(_f261a_._f2a0c_("pilotL", extsup_y) != null);
 
                 int extsup_y_2 = 0;
                 if (_gen_right_pilot_) extsup_y_2 = 1;
                 else if (_gen_add_right_pilot_) extsup_y_2 = 3;
                 if (_gen_right_ex_up_) extsup_y_2++;
-                FTDebug.Verify(_f261a_.SetParameter("pilotR", extsup_y_2) != null);
+                _c1aa_.Verify(_f261a_._f2a0c_("pilotR", extsup_y_2) != null);
 
                 // The spring parameters are set false on both sides as soon as either side has a
                 // manual actuator selected, even when a spring layer was chosen.
-                FTDebug.Verify(_f261a_.SetParameter("springL", spring_left != null && !IsActuatorSelected(pilotL) && !IsActuatorSelected(pilotR)) != null);
-                FTDebug.Verify(_f261a_.SetParameter("springR", spring_right != null && !IsActuatorSelected(pilotL) && !IsActuatorSelected(pilotR)) != null);
-                _f261a_.SetParameter("dirL", IsDirectional(actL_mech));
-                _f261a_.SetParameter("dirR", IsDirectional(actR_mech));
+                _c1aa_.Verify(_f261a_._f2a0c_("springL", spring_left != null && !_f2995_(pilotL) && !_f2995_(pilotR)) != null);
+                _c1aa_.Verify(_f261a_._f2a0c_("springR", spring_right != null && !_f2995_(pilotL) && !_f2995_(pilotR)) != null);
+                _f261a_._f2a0c_("dirL", _f2996_(actL_mech));
+                _f261a_._f2a0c_("dirR", _f2996_(actR_mech));
                 // Each side's value depends on the opposite side's spring flag. "aFL" reads the
                 // right spring and "aFR" reads the left spring.
-                _f261a_.SetParameter("aFL", _gen_ex_dn_ && _is_right_spring_connected_ ? 5 : 10);
-                _f261a_.SetParameter("aFR", _gen_ex_dn_ && _is_left_spring_connected_ ? 5 : 10);
+                _f261a_._f2a0c_("aFL", _gen_ex_dn_ && _is_right_spring_connected_ ? 5 : 10);
+                _f261a_._f2a0c_("aFR", _gen_ex_dn_ && _is_left_spring_connected_ ? 5 : 10);
 
-                List<ComponentGraphics.ComponentLayer> final_component_layers = new List<ComponentGraphics.ComponentLayer>();
+                List<ComponentGraphics._c12c_> final_component_layers = new List<ComponentGraphics._c12c_>();
                 double final_x = 0.0;
 
                 FTConnector outcon_mech = null;
@@ -257,16 +264,16 @@ namespace GalriVia
                     bool expd_left2 = false;
                     if (actL_mech != null)
                     {
-                        ComponentGraphics.ComponentLayer comp_mech_m1_comp = actL_mech.GraphProps.Layers[0].Clone(true, true);
+                        ComponentGraphics._c12c_ comp_mech_m1_comp = actL_mech.GraphProps.Layers[0].Clone(true, true);
                         final_component_layers.Add(comp_mech_m1_comp);
-                        outcon_mech = comp_mech_m1_comp.FindConnectorByFunctionType(FTObject.ConnectorFunctionType.DIR_UNDEF);
+                        outcon_mech = comp_mech_m1_comp._f289d_(FTObject._c297_.Mechanical);
                         if (pilotL != null || actL_elpneu != null)
                         {
                             // A mechanical actuator that shares its side with a pilot or an
                             // electro-pneumatic actuator is narrowed to 0.7 horizontally and
                             // raised by half a step (dy / 2 = 12). Each further neighbour pushes
                             // it outward by 3/4 of _d_ = 18 units.
-                            comp_mech_m1_comp._size_hscale = 0.7;
+                            comp_mech_m1_comp._f0_ = 0.7;
                             comp_mech_m1_comp.reference_y -= dy / 2.0;
                             if (spring_left != null && comp_manual == null)
                                 comp_mech_m1_comp.reference_x -= _d_ * 3.0 / 4.0;
@@ -285,11 +292,11 @@ namespace GalriVia
                     }
                     if (pilotL != null)
                     {
-                        ComponentGraphics.ComponentLayer comp_left_m1_comp = pilotL.GraphProps.Layers[0].Clone(true, true);
+                        ComponentGraphics._c12c_ comp_left_m1_comp = pilotL.GraphProps.Layers[0].Clone(true, true);
                         final_component_layers.Add(comp_left_m1_comp);
                         if (actL_elpneu != null)
                         {
-                            comp_left_m1_comp._size_hscale = 0.7;
+                            comp_left_m1_comp._f0_ = 0.7;
                             comp_left_m1_comp.reference_y -= dy / 2.0;
                             if (spring_left != null && comp_manual == null)
                                 comp_left_m1_comp.reference_x -= _d_ * 3.0 / 4.0;
@@ -309,11 +316,11 @@ namespace GalriVia
                         final_component_layers.Add(comp_ext_left1.GraphProps.Layers[0].Clone(true, true));
                     if (actL_elpneu != null)
                     {
-                        ComponentGraphics.ComponentLayer comp_el_m1 = actL_elpneu.GraphProps.Layers[0].Clone(true, true);
+                        ComponentGraphics._c12c_ comp_el_m1 = actL_elpneu.GraphProps.Layers[0].Clone(true, true);
                         final_component_layers.Add(comp_el_m1);
-                        outcon_el = comp_el_m1.FindConnectorByFunctionType(FTObject.ConnectorFunctionType.SENSOR);
-                        outcon_pneu = comp_el_m1.FindConnectorByFunctionType(FTObject.ConnectorFunctionType.Pneumatic);
-                        outcon_hyd = comp_el_m1.FindConnectorByFunctionType(FTObject.ConnectorFunctionType.Hydraulic);
+                        outcon_el = comp_el_m1._f289d_(FTObject._c297_.Electric);
+                        outcon_pneu = comp_el_m1._f289d_(FTObject._c297_.Pneumatic);
+                        outcon_hyd = comp_el_m1._f289d_(FTObject._c297_.Hydraulic);
                         if (comp_manual != null)
                             comp_el_m1.reference_x -= _d_ * 3.0 / 4.0;
                     }
@@ -331,7 +338,7 @@ namespace GalriVia
                         if (spring_left != null)
                             final_component_layers.Add(comp_ext_left3.GraphProps.Layers[0].Clone(true, true));
                         int ll = 0;
-                        AddComponentLayer(comp_dom_left, final_component_layers, ref final_x, ref ll);
+                        _f86d_(comp_dom_left, final_component_layers, ref final_x, ref ll);
                     }
                 }
 
@@ -342,29 +349,29 @@ namespace GalriVia
                 if (body1 != null)
                 {
                     if (add_first_dprc)
-                        AddLayerCopy(final_component_layers, comp_conn_cyl, final_x);
-                    AddComponentLayer(body1, final_component_layers, ref final_x, ref i);
+                        _f86c_(final_component_layers, comp_conn_cyl, final_x);
+                    _f86d_(body1, final_component_layers, ref final_x, ref i);
                 }
 
                 if (body2 != null)
                 {
                     if (add_second_dprc)
-                        AddLayerCopy(final_component_layers, comp_conn_cyl, final_x);
-                    AddComponentLayer(body2, final_component_layers, ref final_x, ref i);
+                        _f86c_(final_component_layers, comp_conn_cyl, final_x);
+                    _f86d_(body2, final_component_layers, ref final_x, ref i);
                 }
 
                 if (body3 != null)
                 {
                     if (add_third_dprc)
-                        AddLayerCopy(final_component_layers, comp_conn_cyl, final_x);
-                    AddComponentLayer(body3, final_component_layers, ref final_x, ref i);
+                        _f86c_(final_component_layers, comp_conn_cyl, final_x);
+                    _f86d_(body3, final_component_layers, ref final_x, ref i);
                 }
 
                 if (body4 != null)
                 {
                     if (add_fourth_dprc)
-                        AddLayerCopy(final_component_layers, comp_conn_cyl, final_x);
-                    AddComponentLayer(body4, final_component_layers, ref final_x, ref i);
+                        _f86c_(final_component_layers, comp_conn_cyl, final_x);
+                    _f86d_(body4, final_component_layers, ref final_x, ref i);
                 }
 
                 if (!new_sx)
@@ -378,18 +385,18 @@ namespace GalriVia
                     if (comp_dom_right != null)
                     {
                         if (spring_right != null)
-                            AddLayerCopy(final_component_layers, comp_ext_right3, final_x);
+                            _f86c_(final_component_layers, comp_ext_right3, final_x);
                         int l = 0;
-                        AddComponentLayer(comp_dom_right, final_component_layers, ref final_x, ref l);
+                        _f86d_(comp_dom_right, final_component_layers, ref final_x, ref l);
                     }
 
                     if (actR_mech != null)
                     {
-                        ComponentGraphics.ComponentLayer comp_mech_m2 = AddLayerCopy(final_component_layers, actR_mech, final_x);
-                        outcon_mech_r = comp_mech_m2.FindConnectorByFunctionType(FTObject.ConnectorFunctionType.DIR_UNDEF);
+                        ComponentGraphics._c12c_ comp_mech_m2 = _f86c_(final_component_layers, actR_mech, final_x);
+                        outcon_mech_r = comp_mech_m2._f289d_(FTObject._c297_.Mechanical);
                         if (pilotR != null || actR_elpneu != null)
                         {
-                            comp_mech_m2._size_hscale = 0.7;
+                            comp_mech_m2._f0_ = 0.7;
                             comp_mech_m2.reference_y -= dy / 2.0;
                             if (spring_right != null && comp_eletr == null)
                                 comp_mech_m2.reference_x += _d_ * 3.0 / 4.0;
@@ -409,10 +416,10 @@ namespace GalriVia
 
                     if (pilotR != null)
                     {
-                        ComponentGraphics.ComponentLayer comp_manual_m2 = AddLayerCopy(final_component_layers, pilotR, final_x);
+                        ComponentGraphics._c12c_ comp_manual_m2 = _f86c_(final_component_layers, pilotR, final_x);
                         if (actR_elpneu != null)
                         {
-                            comp_manual_m2._size_hscale = 0.7;
+                            comp_manual_m2._f0_ = 0.7;
                             comp_manual_m2.reference_y -= dy / 2.0;
                             if (spring_right != null && comp_eletr == null)
                                 comp_manual_m2.reference_x += _d_ * 3.0 / 4.0;
@@ -425,25 +432,25 @@ namespace GalriVia
                             expd_right2 = true;
                     }
                     if (expd_right2)
-                        AddLayerCopy(final_component_layers, comp_ext_right2, final_x);
+                        _f86c_(final_component_layers, comp_ext_right2, final_x);
                     else if (expd_right)
-                        AddLayerCopy(final_component_layers, comp_ext_right1, final_x);
+                        _f86c_(final_component_layers, comp_ext_right1, final_x);
                     if (actR_elpneu != null)
                     {
-                        ComponentGraphics.ComponentLayer comp_el_m2 = AddLayerCopy(final_component_layers, actR_elpneu, final_x);
-                        outcon_el_r = comp_el_m2.FindConnectorByFunctionType(FTObject.ConnectorFunctionType.SENSOR);
-                        outcon_pneu_r = comp_el_m2.FindConnectorByFunctionType(FTObject.ConnectorFunctionType.Pneumatic);
-                        outcon_hyd_r = comp_el_m2.FindConnectorByFunctionType(FTObject.ConnectorFunctionType.Hydraulic);
+                        ComponentGraphics._c12c_ comp_el_m2 = _f86c_(final_component_layers, actR_elpneu, final_x);
+                        outcon_el_r = comp_el_m2._f289d_(FTObject._c297_.Electric);
+                        outcon_pneu_r = comp_el_m2._f289d_(FTObject._c297_.Pneumatic);
+                        outcon_hyd_r = comp_el_m2._f289d_(FTObject._c297_.Hydraulic);
                         if (comp_eletr != null)
                             comp_el_m2.reference_x += _d_ * 3.0 / 4.0;
                     }
                     if (comp_eletr != null)
-                        AddLayerCopy(final_component_layers, comp_eletr, final_x);
+                        _f86c_(final_component_layers, comp_eletr, final_x);
                     if (comp_ext_supp_right != null)
-                        AddLayerCopy(final_component_layers, comp_ext_supp_right, final_x);
+                        _f86c_(final_component_layers, comp_ext_supp_right, final_x);
 
                     if (spring_right != null)
-                        AddLayerCopy(final_component_layers, spring_right, final_x);
+                        _f86c_(final_component_layers, spring_right, final_x);
                 }
 
                 // Nothing is replaced when no layer was collected, so the existing symbol is kept.
@@ -453,24 +460,24 @@ namespace GalriVia
                     // Only layers that carry connectors are recorded, keyed by name. A duplicate
                     // layer name or duplicate connector ID makes Add throw. The empty catch then
                     // abandons the rebuild, with the transform still restored.
-                    Dictionary<string, ComponentGraphics.ComponentLayer> old_layers = new Dictionary<string, ComponentGraphics.ComponentLayer>();
+                    Dictionary<string, ComponentGraphics._c12c_> old_layers = new Dictionary<string, ComponentGraphics._c12c_>();
                     Dictionary<long, PointD> old_connections = new Dictionary<long, PointD>();
-                    foreach (ComponentGraphics.ComponentLayer layer in GraphProps.Layers)
+                    foreach (ComponentGraphics._c12c_ layer in GraphProps.Layers)
                     {
-                        if (layer.connPts != null && layer.connPts.Length > 0)
+                        if (layer._f286c_ != null && layer._f286c_.Length > 0)
                         {
                             old_layers.Add(layer.name, layer);
                             // The origin of the first connector of the last CON layer is kept. It
                             // is later compared with its position after re-centring.
                             if (layer.name.StartsWith("CON"))
-                                temp_part_origin = layer.connPts[0].Origin;
-                            foreach (FTConnector pt in layer.connPts)
+                                temp_part_origin = layer._f286c_[0].Origin;
+                            foreach (FTConnector pt in layer._f286c_)
                                 old_connections.Add(pt.ID, pt.Origin);
                         }
                     }
                     int pos = 0;
-                    GraphProps.Layers = new ComponentGraphics.ComponentLayer[final_component_layers.Count];
-                    foreach (ComponentGraphics.ComponentLayer layer in final_component_layers)
+                    GraphProps.Layers = new ComponentGraphics._c12c_[final_component_layers.Count];
+                    foreach (ComponentGraphics._c12c_ layer in final_component_layers)
                     {
                         GraphProps.Layers[pos++] = layer;
                         // A new layer whose name matches an old one takes over the old connector
@@ -479,17 +486,17 @@ namespace GalriVia
                         // layers remain in it.
                         if (old_layers.ContainsKey(layer.name))
                         {
-                            ComponentGraphics.ComponentLayer old_layer = old_layers[layer.name];
-                            layer.angle_dependent = old_layer.angle_dependent;
+                            ComponentGraphics._c12c_ old_layer = old_layers[layer.name];
+                            layer._f286e_ = old_layer._f286e_;
                             layer.reference_y_before_move = old_layer.reference_y_before_move;
-                            layer.connPts = old_layer.connPts;
+                            layer._f286c_ = old_layer._f286c_;
                             old_layers.Remove(layer.name);
                         }
-                        else if (layer.connPts != null)
+                        else if (layer._f286c_ != null)
                         {
                             // Connectors on layers that are new to the symbol are cloned from the
                             // template, so their owner is set to this component.
-                            foreach (FTConnector pt in layer.connPts)
+                            foreach (FTConnector pt in layer._f286c_)
                                 pt.component = this;
                         }
                     }
@@ -497,22 +504,22 @@ namespace GalriVia
                     // a new actuator or detached and have their objects deleted.
                     if (remove_lost_connector_obects && old_layers.Count > 0)
                     {
-                        foreach (ComponentGraphics.ComponentLayer layer in old_layers.Values)
+                        foreach (ComponentGraphics._c12c_ layer in old_layers.Values)
                         {
-                            foreach (FTConnector pt in layer.connPts)
+                            foreach (FTConnector pt in layer._f286c_)
                             {
-                                if (pt.function_type == FTObject.ConnectorFunctionType.Pneumatic || pt.function_type == FTObject.ConnectorFunctionType.Hydraulic)
+                                if (pt._f1d51_ == FTObject._c297_.Pneumatic || pt._f1d51_ == FTObject._c297_.Hydraulic)
                                 {
                                     // The side is taken from the layer name. A name ending in "R"
                                     // maps to the right-side connectors, and anything else maps to
                                     // the left.
                                     FTConnector out_pneu2 = layer.name.ToUpper().EndsWith("R") ? outcon_pneu_r : outcon_pneu;
                                     FTConnector out_hyd2 = layer.name.ToUpper().EndsWith("R") ? outcon_hyd_r : outcon_hyd;
-                                    FTConnector out_pneuhyd2 = pt.function_type == FTObject.ConnectorFunctionType.Pneumatic ? out_pneu2 : out_hyd2;
+                                    FTConnector out_pneuhyd2 = pt._f1d51_ == FTObject._c297_.Pneumatic ? out_pneu2 : out_hyd2;
                                     // Attachments are handed over only when the replacement
                                     // connector has the same pos. Otherwise the old attachments
                                     // are removed.
-                                    if (out_pneuhyd2 != null && out_pneuhyd2.pos == pt.pos)
+                                    if (out_pneuhyd2 != null && out_pneuhyd2._f2b1f_() == pt._f2b1f_())
                                     {
                                         out_pneuhyd2.designation = pt.designation;
                                         if (pt.connection != null)
@@ -531,58 +538,58 @@ namespace GalriVia
                                                 // exists, is shifted by the distance between the new
                                                 // connector and the old one. This keeps its end on
                                                 // the new connector.
-                                                out_pneuhyd2.UpdatePointsBase(out_pneuhyd2, out_pneuhyd2.GraphProps._origin.X - pt.GraphProps._origin.X, out_pneuhyd2.GraphProps._origin.Y - pt.GraphProps._origin.Y);
+                                                out_pneuhyd2._f2b39_(out_pneuhyd2, out_pneuhyd2.GraphProps._f2af3_.X - pt.GraphProps._f2af3_.X, out_pneuhyd2.GraphProps._f2af3_.Y - pt.GraphProps._f2af3_.Y);
                                             }
                                             else
-                                                out_pneuhyd2.connection.UpdatePointsBase(out_pneuhyd2, out_pneuhyd2.GraphProps._origin.X - pt.GraphProps._origin.X, out_pneuhyd2.GraphProps._origin.Y - pt.GraphProps._origin.Y);
+                                                out_pneuhyd2.connection._f2b39_(out_pneuhyd2, out_pneuhyd2.GraphProps._f2af3_.X - pt.GraphProps._f2af3_.X, out_pneuhyd2.GraphProps._f2af3_.Y - pt.GraphProps._f2af3_.Y);
                                         }
-                                        if (pt.tube != null)
+                                        if (pt._f2b02_ != null)
                                         {
-                                            out_pneuhyd2.tube = pt.tube;
-                                            out_pneuhyd2.tube._f2a5d_ = out_pneuhyd2;
-                                            pt.tube = null;
+                                            out_pneuhyd2._f2b02_ = pt._f2b02_;
+                                            out_pneuhyd2._f2b02_._f2a5d_ = out_pneuhyd2;
+                                            pt._f2b02_ = null;
                                         }
                                     }
                                     else
                                     {
                                         if (pt.connection != null)
-                                            pt.DisconnectFromConnection();
-                                        if (pt.tube != null)
+                                            pt._f2b28_();
+                                        if (pt._f2b02_ != null)
                                         {
                                             // The tube is taken out of its group's member list
                                             // before removal, so the group does not keep a
                                             // reference to a deleted object.
-                                            if (pt.tube.GroupParent != null && pt.tube.GroupParent._f2a1d_.Contains(pt.tube))
-                                                pt.tube.GroupParent._f2a1d_.Remove(pt.tube);
-                                            FTCircuit.RemoveComponent(circ_comps, pt.tube);
+                                            if (pt._f2b02_.GroupParent != null && pt._f2b02_.GroupParent._f2a1d_.Contains(pt._f2b02_))
+                                                pt._f2b02_.GroupParent._f2a1d_.Remove(pt._f2b02_);
+                                            FTCircuit._f2162_(circ_comps, pt._f2b02_);
                                         }
                                         // Only a line left isolated by this connector is deleted,
                                         // after it has been dropped from the group list.
-                                        FTComponent line = pt.GetIsolatedLine(circ_comps);
+                                        FTComponent line = pt._f2b14_(circ_comps);
                                         if (line != null)
                                         {
                                             if (pt.component.GroupParent != null && pt.component.GroupParent._f2a1d_.Contains(line))
                                                 pt.component.GroupParent._f2a1d_.Remove(line);
-                                            FTCircuit.RemoveComponent(circ_comps, line);
+                                            FTCircuit._f2162_(circ_comps, line);
                                         }
                                     }
                                 }
-                                else if (pt.function_type == FTObject.ConnectorFunctionType.DIR_UNDEF || pt.function_type == FTObject.ConnectorFunctionType.SENSOR)
+                                else if (pt._f1d51_ == FTObject._c297_.Mechanical || pt._f1d51_ == FTObject._c297_.Electric)
                                 {
                                     // The mechanical side is chosen by "MECHR" anywhere in the
                                     // name. The electrical side follows the same "R" suffix rule
                                     // as the pneumatic and hydraulic connectors.
                                     FTConnector out_mech2 = layer.name.ToUpper().Contains("MECHR") ? outcon_mech_r : outcon_mech;
                                     FTConnector out_el2 = layer.name.ToUpper().EndsWith("R") ? outcon_el_r : outcon_el;
-                                    FTConnector out_mechel2 = pt.function_type == FTObject.ConnectorFunctionType.DIR_UNDEF ? out_mech2 : out_el2;
+                                    FTConnector out_mechel2 = pt._f1d51_ == FTObject._c297_.Mechanical ? out_mech2 : out_el2;
                                     if (out_mechel2 != null)
                                     {
                                         out_mechel2.designation = pt.designation;
-                                        if (pt.tube != null)
+                                        if (pt._f2b02_ != null)
                                         {
-                                            out_mechel2.tube = pt.tube;
-                                            out_mechel2.tube._f2a5d_ = out_mechel2;
-                                            pt.tube = null;
+                                            out_mechel2._f2b02_ = pt._f2b02_;
+                                            out_mechel2._f2b02_._f2a5d_ = out_mechel2;
+                                            pt._f2b02_ = null;
                                         }
                                     }
                                 }
@@ -593,26 +600,26 @@ namespace GalriVia
                     // detached from this component.
                     if (GroupParent != null && GroupParent._f2a1d_.Count < 2)
                     {
-                        FTCircuit.RemoveComponent(circ_comps, GroupParent);
+                        FTCircuit._f2162_(circ_comps, GroupParent);
                         GroupParent = null;
-                        GraphProps._group_center = null;
+                        GraphProps._f2706_ = null;
                     }
                     // _resize applies psc to the new layers. The origin, extent and group box are
                     // saved and restored around it, so the symbol keeps its place on the sheet
                     // while its contents scale.
                     PointD conn_unzoomed_origin = GraphProps.origin;
-                    SizeD conn_unzoomed_extent = GraphProps.extent;
-                    PointD conn_unzoomed_grp = GraphProps._group_origin;
-                    SizeD conn_unzoomed_grp_xt = GraphProps._group_extent;
-                    GraphProps._resize(psc, true, false);
+                    _s19_ conn_unzoomed_extent = GraphProps.extent;
+                    PointD conn_unzoomed_grp = GraphProps._f2707_;
+                    _s19_ conn_unzoomed_grp_xt = GraphProps._f2708_;
+                    GraphProps._f2748_(psc, true, false);
                     GraphProps.origin = conn_unzoomed_origin;
                     GraphProps.extent = conn_unzoomed_extent;
-                    GraphProps._group_origin = conn_unzoomed_grp;
-                    GraphProps._group_extent = conn_unzoomed_grp_xt;
+                    GraphProps._f2707_ = conn_unzoomed_grp;
+                    GraphProps._f2708_ = conn_unzoomed_grp_xt;
                     foreach (FTConnector con_o in this)
                     {
                         if (connections.ContainsKey(con_o))
-                            con_o.GraphProps._origin = connections[con_o];
+                            con_o.GraphProps._f2af3_ = connections[con_o];
                     }
                     // The bounds start at 0, so the box always includes the reference origin even
                     // when every layer lies to one side of it.
@@ -621,7 +628,7 @@ namespace GalriVia
                     double min_y = 0.0;
                     double max_y = 0.0;
                     double lay_diff = 0.0;
-                    foreach (ComponentGraphics.ComponentLayer final_layer in GraphProps.Layers)
+                    foreach (ComponentGraphics._c12c_ final_layer in GraphProps.Layers)
                     {
                         RectangleD layr_extent = final_layer.GetRealExtent();
                         if (layr_extent.X < min_x)
@@ -637,48 +644,48 @@ namespace GalriVia
                     // example, x from -30 to 50 gives x_shift = 10, and the result is -40 to 40.
                     double x_shift = (min_x + max_x) / 2.0;
                     double y_shift = (min_y + max_y) / 2.0;
-                    foreach (ComponentGraphics.ComponentLayer final_layer in GraphProps.Layers)
+                    foreach (ComponentGraphics._c12c_ final_layer in GraphProps.Layers)
                     {
                         final_layer.reference_x -= x_shift;
                         final_layer.reference_y -= y_shift;
                         // lay_diff is how far the CON connector moved in x through rebuilding and
                         // centring.
-                        if (final_layer.name.StartsWith("CON") && final_layer.connPts != null && final_layer.connPts.Length > 0)
-                            lay_diff = final_layer.connPts[0].Origin.X - temp_part_origin.X;
+                        if (final_layer.name.StartsWith("CON") && final_layer._f286c_ != null && final_layer._f286c_.Length > 0)
+                            lay_diff = final_layer._f286c_[0].Origin.X - temp_part_origin.X;
                     }
                     RectangleD new_extent = GraphProps.GetRealExtent();
                     // When the CON connector has not moved, the symbol is kept centred where it
                     // was. Otherwise the origin is moved back by that drift, rotated by the
                     // original angle and scaled by the original horizontal scale, so the main
                     // connector stays put on the sheet.
-                    if (FTCompare.FuzzyCompare(lay_diff))
+                    if (FTCompare._f2fc8_(lay_diff))
                         GraphProps.origin = new PointD(GraphProps.origin.X + GraphProps.extent.Width / 2.0 - new_extent.Width / 2.0, GraphProps.origin.Y + GraphProps.extent.Height / 2.0 - new_extent.Height / 2.0);
                     else
                     {
-                        double x_diff3 = FTObject.GetXMirrVal(1, orig_rotation, lay_diff * orig_hscale, 0.0);
-                        double y_diff3 = FTObject.GetXMirrVal(0, orig_rotation, lay_diff * orig_hscale, 0.0);
+                        double x_diff3 = FTObject._f26b1_(1, orig_rotation, lay_diff * orig_hscale, 0.0);
+                        double y_diff3 = FTObject._f26b1_(0, orig_rotation, lay_diff * orig_hscale, 0.0);
                         GraphProps.origin = new PointD(GraphProps.origin.X - x_diff3 + GraphProps.extent.Width / 2.0 - new_extent.Width / 2.0, GraphProps.origin.Y - y_diff3 + GraphProps.extent.Height / 2.0 - new_extent.Height / 2.0);
                     }
-                    GraphProps.extent = new SizeD(new_extent.Width, new_extent.Height);
+                    GraphProps.extent = new _s19_(new_extent.Width, new_extent.Height);
                     // A tube on a connector that existed before moves by that connector's own
                     // displacement, so it stays attached.
                     if (remove_lost_connector_obects)
                     {
                         foreach (FTConnector old_conn in this)
                         {
-                            if (old_conn.tube != null && old_connections.ContainsKey(old_conn.ID))
-                                old_conn.tube.GraphProps.origin.Offset(old_conn.Origin.X - old_connections[old_conn.ID].X, old_conn.Origin.Y - old_connections[old_conn.ID].Y);
+                            if (old_conn._f2b02_ != null && old_connections.ContainsKey(old_conn.ID))
+                                old_conn._f2b02_.GraphProps.origin.Offset(old_conn.Origin.X - old_connections[old_conn.ID].X, old_conn.Origin.Y - old_connections[old_conn.ID].Y);
                         }
                     }
                     foreach (FTConnector final_conn in this)
                     {
                         // Auxiliary connectors are rebuilt only for connectors flagged at the
                         // start and only when visible. The flag is cleared either way.
-                        if (final_conn.aux_avail)
+                        if (final_conn._f2b05_)
                         {
-                            final_conn.aux_avail = false;
+                            final_conn._f2b05_ = false;
                             if (final_conn.GraphProps.visible)
-                                final_conn.GenerateAuxiliaryConnector(circ_comps._mirr, false);
+                                final_conn._f2afd_(circ_comps._f1dc5_, false);
                         }
                     }
                 }
@@ -687,8 +694,8 @@ namespace GalriVia
             {
             }
             GraphProps.rotation = orig_rotation;
-            GraphProps._size_hscale = orig_hscale;
-            GraphProps._size_vscale = orig_vscale;
+            GraphProps._f0_ = orig_hscale;
+            GraphProps._f1_ = orig_vscale;
         }
 
         /// <summary>
@@ -759,23 +766,23 @@ namespace GalriVia
         /// right the dome goes first, next to the bodies. On the left it goes last, so it also ends
         /// up next to them.
         /// </summary>
-        private void ExamineActuatorAdj(double dir, double d, double dy, FTComponent pilot, FTComponent ext_3, FTComponent extv_1, FTComponent extv_2, FTComponent extsup, FTComponent dom, FTComponent act_man, FTComponent act_elpneu, FTComponent act_mech, int act_elpneu_y_pos, int spring_y_pos, int act_mech_y_pos, int act_man_y_pos, int act_elpneu_x_pos, int act_mech_x_pos, int act_man_x_pos, double act_mech_xy_scal, double act_man_xy_scal, FTComponent spring, List<ComponentGraphics.ComponentLayer> layers, ref double x, ref FTConnector mech, ref FTConnector el, ref FTConnector pneu, ref FTConnector hyd)
+        private void ExamineActuatorAdj(double dir, double d, double dy, FTComponent pilot, FTComponent ext_3, FTComponent extv_1, FTComponent extv_2, FTComponent extsup, FTComponent dom, FTComponent act_man, FTComponent act_elpneu, FTComponent act_mech, int act_elpneu_y_pos, int spring_y_pos, int act_mech_y_pos, int act_man_y_pos, int act_elpneu_x_pos, int act_mech_x_pos, int act_man_x_pos, double act_mech_xy_scal, double act_man_xy_scal, FTComponent spring, List<ComponentGraphics._c12c_> layers, ref double x, ref FTConnector mech, ref FTConnector el, ref FTConnector pneu, ref FTConnector hyd)
         {
             if (dom != null && dir > 0.0)
             {
                 if (spring != null)
-                    AddLayerCopy(layers, ext_3, x);
+                    _f86c_(layers, ext_3, x);
                 int pos = 0;
-                AddComponentLayer(dom, layers, ref x, ref pos);
+                _f86d_(dom, layers, ref x, ref pos);
             }
             if (pilot != null)
-                AddLayerCopy(layers, pilot, x);
+                _f86c_(layers, pilot, x);
             if (act_elpneu != null)
             {
-                ComponentGraphics.ComponentLayer comp_el = AddLayerCopy(layers, act_elpneu, x);
-                el = comp_el.FindConnectorByFunctionType(FTObject.ConnectorFunctionType.SENSOR);
-                pneu = comp_el.FindConnectorByFunctionType(FTObject.ConnectorFunctionType.Pneumatic);
-                hyd = comp_el.FindConnectorByFunctionType(FTObject.ConnectorFunctionType.Hydraulic);
+                ComponentGraphics._c12c_ comp_el = _f86c_(layers, act_elpneu, x);
+                el = comp_el._f289d_(FTObject._c297_.Electric);
+                pneu = comp_el._f289d_(FTObject._c297_.Pneumatic);
+                hyd = comp_el._f289d_(FTObject._c297_.Hydraulic);
                 // Each y slot raises the layer by dy / 2 (12 units), and each x slot moves it by
                 // 18 units in dir. For example, two y slots give -24.
                 comp_el.reference_y -= dy / 2.0 * act_elpneu_y_pos;
@@ -783,66 +790,66 @@ namespace GalriVia
             }
             if (act_mech != null)
             {
-                ComponentGraphics.ComponentLayer comp_mech = AddLayerCopy(layers, act_mech, x);
-                mech = comp_mech.FindConnectorByFunctionType(FTObject.ConnectorFunctionType.DIR_UNDEF);
+                ComponentGraphics._c12c_ comp_mech = _f86c_(layers, act_mech, x);
+                mech = comp_mech._f289d_(FTObject._c297_.Mechanical);
                 comp_mech.reference_y -= dy / 2.0 * act_mech_y_pos;
                 comp_mech.reference_x += dir * (d * 3.0 / 4.0 * act_mech_x_pos);
                 ResizeComponent(act_mech_xy_scal, comp_mech);
             }
             if (act_man != null)
             {
-                ComponentGraphics.ComponentLayer comp_man = AddLayerCopy(layers, act_man, x);
+                ComponentGraphics._c12c_ comp_man = _f86c_(layers, act_man, x);
                 comp_man.reference_y -= dy / 2.0 * act_man_y_pos;
                 comp_man.reference_x += dir * (d * 3.0 / 4.0 * act_man_x_pos);
                 ResizeComponent(act_man_xy_scal, comp_man);
             }
             if (spring != null)
             {
-                ComponentGraphics.ComponentLayer comp_spring = AddLayerCopy(layers, spring, x);
+                ComponentGraphics._c12c_ comp_spring = _f86c_(layers, spring, x);
                 comp_spring.reference_y -= dy / 2.0 * spring_y_pos;
                 // A spring raised more than two slots needs the long vertical extension, and one
                 // raised two slots needs the short one.
                 if (spring_y_pos > 2)
-                    AddLayerCopy(layers, extv_2, x);
+                    _f86c_(layers, extv_2, x);
                 else if (spring_y_pos > 1)
-                    AddLayerCopy(layers, extv_1, x);
+                    _f86c_(layers, extv_1, x);
             }
             if (extsup != null)
-                AddLayerCopy(layers, extsup, x);
+                _f86c_(layers, extsup, x);
             if (dom != null && dir < 0.0)
             {
                 if (spring != null)
                     layers.Add(ext_3.GraphProps.Layers[0].Clone(true, true));
                 int pos = 0;
-                AddComponentLayer(dom, layers, ref x, ref pos);
+                _f86d_(dom, layers, ref x, ref pos);
             }
         }
 
         /// <summary>
         /// Both scales are set to act_xy_scal. At 1.0 the primitives are left untouched.
         /// </summary>
-        private static void ResizeComponent(double act_xy_scal, ComponentGraphics.ComponentLayer mirr_act)
+        private static void ResizeComponent(double act_xy_scal, ComponentGraphics._c12c_ mirr_act)
         {
-            mirr_act._size_hscale = act_xy_scal;
-            mirr_act._size_vscale = act_xy_scal;
-            if (!FTCompare.FuzzyCompare(act_xy_scal, 1.0))
+            mirr_act._f0_ = act_xy_scal;
+            mirr_act._f1_ = act_xy_scal;
+            if (!FTCompare._f2fc7_(act_xy_scal, 1.0))
             {
-                ComponentGraphics.ComponentLayer.Primitive[] prims = new ComponentGraphics.ComponentLayer.Primitive[mirr_act.get_prim_count];
+                ComponentGraphics._c12c_._s23_[] prims = new ComponentGraphics._c12c_._s23_[mirr_act.get_prim_count];
                 int pri_count = 0;
-                foreach (ComponentGraphics.ComponentLayer.Primitive prim in mirr_act.primitives)
+                foreach (ComponentGraphics._c12c_._s23_ prim in mirr_act._f288f_)
                 {
                     prims[pri_count] = prim.Clone();
                     // A vertical line that starts at the local origin gets its end divided by the
                     // scale. It therefore keeps its unscaled length after scaling. For example, 30
                     // / 0.75 = 40 is drawn as 30, so it still reaches the same point.
-                    if (prim.prim_type == ComponentGraphics.ComponentLayer.Primitive.PrimitiveType.Line
-                        && FTCompare.FuzzyCompare(prims[pri_count].x1, prims[pri_count].x2)
-                        && FTCompare.FuzzyCompare(prims[pri_count].x1)
-                        && FTCompare.FuzzyCompare(prims[pri_count].y1))
+                    if (prim._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line
+                        && FTCompare._f2fc7_(prims[pri_count].x1, prims[pri_count].x2)
+                        && FTCompare._f2fc8_(prims[pri_count].x1)
+                        && FTCompare._f2fc8_(prims[pri_count].y1))
                         prims[pri_count].y2 /= act_xy_scal;
                     pri_count++;
                 }
-                mirr_act.SetPrimitives(prims);
+                mirr_act._f2892_(prims);
             }
         }
     }
