@@ -86,20 +86,6 @@ namespace GalriVia
             catch { }
         }
 
-        /// <summary>
-        /// Rebuilds a configurable directional valve from the chosen actuations, springs, supplies
-        /// and bodies. The rebuild of the earlier symbol model (ExamineComponent) works on layer
-        /// slots this model's valve symbols do not have, so the valve keeps its present graphics.
-        /// </summary>
-        public void _f859_(FTCircuit._cee_<FTComponent> circ_comps, int pins, bool remove_lost_connector_obects,
-            bool left_piloted, bool right_piloted, bool left_pneumatic_spring, bool right_pneumatic_spring,
-            bool left_ext_supply, bool right_ext_supply, bool dominant, bool dominant_left, bool dominant_right,
-            bool left_spring, bool right_spring, bool aux_a, bool aux_b, bool aux_d, bool aux_e,
-            FTComponent left_el, FTComponent right_el, FTComponent left_pneu, FTComponent right_pneu,
-            FTComponent left_mech, FTComponent right_mech, FTComponent body1, FTComponent body2, FTComponent body3, FTComponent body4)
-        {
-        }
-
         public partial class _c143_
         {
             /// <summary>
