@@ -15,16 +15,16 @@ using System.Security.Cryptography;
 
 namespace GalriVia
 {
-	public partial class FTFluidDraw
+	public partial class _c1a4_
 	{
-        static void AdjustGeometricPorts(FTComponent comp,
+        static void _f2ef0_(FTComponent comp,
             FTComponent templateWV,
-            FTCircuit.InteractiveComponents<FTComponent> circ_comps)
+            FTCircuit._cee_<FTComponent> circ_comps)
         {
             try
             {
                 int num = 0;
-                string cfgname = comp.sym_def.MoName;
+                string cfgname = comp._f261a_.MoName;
                 // The suffix of the symbol definition name gives the port count. An unknown suffix
                 // leaves num at 0, so the template layer "CON0" is searched and no body table
                 // matches.
@@ -42,9 +42,9 @@ namespace GalriVia
                 int pos = 0;
                 // This one symbol gets a fixed two-position VALUECLASS before the property is
                 // read.
-                if (string.Compare(comp._symbol_name, "PVWM_DXF") == 0)
-                    comp.SetObjectProperty("VALUECLASS", "(1\tC3P-S) (2\tC3C-S)");
-                string str = comp.GetObjectProperty("VALUECLASS");
+                if (string.Compare(comp._f26ac_, "PVWM_DXF") == 0)
+                    comp._f2ac8_("VALUECLASS", "(1\tC3P-S) (2\tC3C-S)");
+                string str = comp._f2ac7_("VALUECLASS");
                 if (str != null)
                 {
                     // Splitting on '(', ' ' and ')' leaves one "n\tCODE" token for each switching
@@ -54,7 +54,7 @@ namespace GalriVia
                     if (ptr != null && ptr.Length > 0)
                         rom = ptr.Length;
                 }
-                string pos_str = comp.GetObjectProperty("POS_RESET");
+                string pos_str = comp._f2ac7_("POS_RESET");
                 // Takes the single character after the leading '(' as the reset position. A value
                 // shorter than two characters throws, which the empty catch swallows, so the rest
                 // of the conversion is skipped.
@@ -64,42 +64,42 @@ namespace GalriVia
                 Dictionary<string, FTConnector> comp_connectors = new Dictionary<string, FTConnector>();
                 Dictionary<FTConnector, PointD> comp_connector_centers = new Dictionary<FTConnector, PointD>();
                 double min_con_offset_x = 1000000;
-                foreach (FTComponent.ComponentGraphics.Layer lyr in templateWV.GraphProps.Layers)
-                    if (lyr.name == "CON" + num.ToString() && lyr.Connectors != null)
+                foreach (FTComponent.ComponentGraphics._c12c_ lyr in templateWV.GraphProps.Layers)
+                    if (lyr.name == "CON" + num.ToString() && lyr._f286c_ != null)
                     {
-                        foreach (FTConnector con in lyr.Connectors)
-                            if (con.ConType == FTObject.Type.Pneumatic || con.ConType == FTObject.Type.Hydraulic)
-                                if (con.GraphProps.offset.X < min_con_offset_x)
-                                    min_con_offset_x = con.GraphProps.offset.X;
+                        foreach (FTConnector con in lyr._f286c_)
+                            if (con._f1d51_ == FTObject._c297_.Pneumatic || con._f1d51_ == FTObject._c297_.Hydraulic)
+                                if (con.GraphProps._f2af3_.X < min_con_offset_x)
+                                    min_con_offset_x = con.GraphProps._f2af3_.X;
                         // Only the first layer with a matching name is used.
                         break;
                     }
-                foreach (FTComponent.ComponentGraphics.Layer lyr in comp.GraphProps.Layers)
-                    if (lyr.Connectors != null)
+                foreach (FTComponent.ComponentGraphics._c12c_ lyr in comp.GraphProps.Layers)
+                    if (lyr._f286c_ != null)
                     {
                         List<FTConnector> lyr_connectors = new List<FTConnector>();
                         double con_offset_x = 1000000;
                         double con_offset_y = 1000000;
-                        foreach (FTConnector con in lyr.Connectors)
-                            if (!string.IsNullOrEmpty(con.number))
+                        foreach (FTConnector con in lyr._f286c_)
+                            if (!string.IsNullOrEmpty(con._f2b08_))
                             {
                                 // Only visible numbered connectors can be found later by
                                 // AssignConnectorsToLayer. A duplicate number throws, and the
                                 // empty catch then abandons the whole conversion partway through.
-                                if (con.GraphProps.visible) comp_connectors.Add(con.number, con);
-                                if (con.ConType == FTObject.Type.Pneumatic || con.ConType == FTObject.Type.Hydraulic)
+                                if (con.GraphProps.visible) comp_connectors.Add(con._f2b08_, con);
+                                if (con._f1d51_ == FTObject._c297_.Pneumatic || con._f1d51_ == FTObject._c297_.Hydraulic)
                                 {
                                     comp_connector_centers.Add(con, con.Center);
-                                    if (con.number.StartsWith("C"))
+                                    if (con._f2b08_.StartsWith("C"))
                                     {
                                         // Every layer that holds a "C" port is renamed to the
                                         // template's CON layer for this port count.
                                         lyr.name = "CON" + num.ToString();
                                         lyr_connectors.Add(con);
-                                        if (con.GraphProps.offset.X < con_offset_x)
-                                            con_offset_x = con.GraphProps.offset.X;
-                                        if (con.GraphProps.offset.Y < con_offset_y)
-                                            con_offset_y = con.GraphProps.offset.Y;
+                                        if (con.GraphProps._f2af3_.X < con_offset_x)
+                                            con_offset_x = con.GraphProps._f2af3_.X;
+                                        if (con.GraphProps._f2af3_.Y < con_offset_y)
+                                            con_offset_y = con.GraphProps._f2af3_.Y;
                                     }
                                 }
                             }
@@ -110,7 +110,7 @@ namespace GalriVia
                             Dictionary<FTConnector, FTComponent> con_components = new Dictionary<FTConnector, FTComponent>();
                             foreach (FTConnector con in lyr_connectors)
                             {
-                                FTComponent fcon = con.GetConnectedComponent(circ_comps);
+                                FTComponent fcon = con._f2b14_(circ_comps);
                                 if (fcon != null)
                                     con_components.Add(con, fcon);
                             }
@@ -126,11 +126,11 @@ namespace GalriVia
                                 // lines up with the leftmost fluid port of the template layer. If
                                 // the template has no CON layer with fluid ports, min_con_offset_x
                                 // stays at 1000000 and the ports are pushed far off the body.
-                                con.GraphProps.offset.X += min_con_offset_x - con_offset_x;
+                                con.GraphProps._f2af3_.X += min_con_offset_x - con_offset_x;
                                 // Widths stay on the 36-unit grid while heights stretch to 48, so
                                 // a port at Y = 9 moves to Y = 12 and one at Y = -18 moves to Y =
                                 // -24.
-                                con.GraphProps.offset.Y *= 48.0 / 36.0;
+                                con.GraphProps._f2af3_.Y *= 48.0 / 36.0;
                             }
                             // Moves the origin back by however far the first "C" port moved, so
                             // that port stays at the same drawing position after the resize.
@@ -141,14 +141,14 @@ namespace GalriVia
                             // axis that depends on the rotation. The ext_sgn sign keeps the nudge
                             // pointing the right way when the symbol is mirrored. A rotation that
                             // is not 90, 180 or 270 takes the last branch.
-                            if (FTCompare.Flt(comp.GraphProps.rotation, 90f))
-                                comp.GraphProps.origin.X -= 6 * Math.Sign(comp.GraphProps.ext_sgn_x);
-                            else if (FTCompare.Flt(comp.GraphProps.rotation, 180f))
-                                comp.GraphProps.origin.Y += 6 * Math.Sign(comp.GraphProps.ext_sgn_y);
-                            else if (FTCompare.Flt(comp.GraphProps.rotation, 270f))
-                                comp.GraphProps.origin.X += 6 * Math.Sign(comp.GraphProps.ext_sgn_x);
+                            if (FTCompare._f2fc7_(comp.GraphProps.rotation, 90f))
+                                comp.GraphProps.origin.X -= 6 * Math.Sign(comp.GraphProps._f0_);
+                            else if (FTCompare._f2fc7_(comp.GraphProps.rotation, 180f))
+                                comp.GraphProps.origin.Y += 6 * Math.Sign(comp.GraphProps._f1_);
+                            else if (FTCompare._f2fc7_(comp.GraphProps.rotation, 270f))
+                                comp.GraphProps.origin.X += 6 * Math.Sign(comp.GraphProps._f0_);
                             else
-                                comp.GraphProps.origin.Y -= 6 * Math.Sign(comp.GraphProps.ext_sgn_y);
+                                comp.GraphProps.origin.Y -= 6 * Math.Sign(comp.GraphProps._f1_);
 
                             // This has to run after all origin adjustments, because con.Center
                             // depends on both the offset and the origin.
@@ -166,26 +166,26 @@ namespace GalriVia
                                     fcon.GraphProps.origin.Offset(-con_dx, -con_dy);
                                 }
                                 if (con.connection != null && con.line != null)
-                                    con.connectCon(con, -con_dx, -con_dy);
+                                    con._f2b39_(con, -con_dx, -con_dy);
                             }
 
                             // Only the fluid "C" ports stay on this layer. Other connectors are
                             // dropped from it here, and some are later re-attached by
                             // AssignConnectorsToLayer.
-                            lyr.Connectors = lyr_connectors.ToArray();
+                            lyr._f286c_ = lyr_connectors.ToArray();
 
-                            FTComponent.ComponentGraphics.Layer.Span span = new FTComponent.ComponentGraphics.Layer.Span();
+                            FTComponent.ComponentGraphics._c12c_._s23_ span = new FTComponent.ComponentGraphics._c12c_._s23_();
                             // This overwrites the position count read from VALUECLASS and the
                             // reset position parsed from POS_RESET, so neither reaches the span.
                             rom = pos = 1;
                             // rom and pos are forced to 1 just above, so this span is always the
                             // single 36 by 48 box from (-12, -24) to (24, 24), whatever VALUECLASS
                             // held.
-                            span.AssumeValues(new RectangleD(-18 * rom + 6, -24, 36 * rom, 48), 0, System.Drawing.Color.Black, System.Drawing.Color.Transparent, LineStyle.STY_STDLINE);
-                            lyr.SetSpansV(new FTComponent.ComponentGraphics.Layer.Span[] { span });
+                            span._f27b0_(new RectangleD(-18 * rom + 6, -24, 36 * rom, 48), 0, System.Drawing.Color.Transparent, System.Drawing.Color.Black, LineStyle.STY_STDLINE);
+                            lyr._f2892_(new FTComponent.ComponentGraphics._c12c_._s23_[] { span });
                         }
                         else
-                            lyr.Connectors = null;
+                            lyr._f286c_ = null;
                     }
 
 
@@ -219,28 +219,28 @@ namespace GalriVia
                 FTComponent body3 = null;
                 FTComponent body4 = null;
 
-                if (string.Compare(comp.GetObjectProperty("PILOT_L"), "T") == 0)
+                if (string.Compare(comp._f2ac7_("PILOT_L"), "T") == 0)
                     pilotl = true;
-                if (string.Compare(comp.GetObjectProperty("PILOT_R"), "T") == 0)
+                if (string.Compare(comp._f2ac7_("PILOT_R"), "T") == 0)
                     pilotr = true;
-                if (string.Compare(comp.GetObjectProperty("PNEU_SPRING_L"), "TRUE") == 0)
+                if (string.Compare(comp._f2ac7_("PNEU_SPRING_L"), "TRUE") == 0)
                     pneusprl = true;
-                if (string.Compare(comp.GetObjectProperty("PNEU_SPRING_R"), "TRUE") == 0)
+                if (string.Compare(comp._f2ac7_("PNEU_SPRING_R"), "TRUE") == 0)
                     pneusprr = true;
 
-                if (string.Compare(comp.GetObjectProperty("EXT_L"), "T") == 0)
+                if (string.Compare(comp._f2ac7_("EXT_L"), "T") == 0)
                 {
                     extl = true;
-                    FTComponent.ComponentGraphics.Layer lyr = comp.GraphProps.GetLayer("EXTSUPL");
+                    FTComponent.ComponentGraphics._c12c_ lyr = comp.GraphProps._f274a_("EXTSUPL");
                     AssignConnectorsToLayer("SEL", "EXTSUPL", comp_connectors, template_components, lyr);
                 }
-                if (string.Compare(comp.GetObjectProperty("EXT_R"), "T") == 0)
+                if (string.Compare(comp._f2ac7_("EXT_R"), "T") == 0)
                 {
                     extr = true;
-                    FTComponent.ComponentGraphics.Layer lyr = comp.GraphProps.GetLayer("EXTSUPR");
+                    FTComponent.ComponentGraphics._c12c_ lyr = comp.GraphProps._f274a_("EXTSUPR");
                     AssignConnectorsToLayer("SER", "EXTSUPR", comp_connectors, template_components, lyr);
                 }
-                string dominant = comp.GetObjectProperty("DOMINANT");
+                string dominant = comp._f2ac7_("DOMINANT");
                 if (!string.IsNullOrEmpty(dominant))
                 {
                     // Any value other than "1" sets dom1. This includes "2" and "0.5", so those
@@ -249,8 +249,8 @@ namespace GalriVia
                     if (dominant == "2") dom25 = true;
                     if (dominant == "0.5") dom05 = true;
                 }
-                if (comp.sym_def.IsSymbolReferenced("springL")) sprl = true;
-                if (comp.sym_def.IsSymbolReferenced("springR")) sprr = true;
+                if (comp._f261a_._f2a07_("springL")) sprl = true;
+                if (comp._f261a_._f2a07_("springR")) sprr = true;
 
                 // Each position code is mapped through the table for this port count to a body
                 // template, and the bodies fill body1 to body4 in VALUECLASS order. Positions
@@ -285,7 +285,7 @@ namespace GalriVia
                         }
                     }
                 }
-                string actmarl = comp.GetObjectProperty("ACTUATION_L_MA");
+                string actmarl = comp._f2ac7_("ACTUATION_L_MA");
                 if (!string.IsNullOrEmpty(actmarl))
                 {
                     // A code that is not in the list is used directly as a template name.
@@ -302,7 +302,7 @@ namespace GalriVia
                     if (soarl != null)
                         if (template_components.ContainsKey(soarl)) ma_rl = template_components[soarl];
                 }
-                string actmarr = comp.GetObjectProperty("ACTUATION_R_MA");
+                string actmarr = comp._f2ac7_("ACTUATION_R_MA");
                 if (!string.IsNullOrEmpty(actmarr))
                 {
                     string soarr = actmarr;
@@ -317,7 +317,7 @@ namespace GalriVia
                     if (soarr != null)
                         if (template_components.ContainsKey(soarr)) ma_ll = template_components[soarr];
                 }
-                string actmel = comp.GetObjectProperty("ACTUATION_L_ME");
+                string actmel = comp._f2ac7_("ACTUATION_L_ME");
                 if (!string.IsNullOrEmpty(actmel))
                 {
                     string soamel = actmel;
@@ -331,11 +331,11 @@ namespace GalriVia
                         if (template_components.ContainsKey(soamel))
                         {
                             me_rl = template_components[soamel];
-                            FTComponent.ComponentGraphics.Layer lyr = comp.GraphProps.GetLayer(soamel);
+                            FTComponent.ComponentGraphics._c12c_ lyr = comp.GraphProps._f274a_(soamel);
                             AssignConnectorsToLayer("ML", soamel, comp_connectors, template_components, lyr);
                         }
                 }
-                string actmer = comp.GetObjectProperty("ACTUATION_R_ME");
+                string actmer = comp._f2ac7_("ACTUATION_R_ME");
                 if (!string.IsNullOrEmpty(actmer))
                 {
                     string soamer = actmer;
@@ -349,11 +349,11 @@ namespace GalriVia
                         if (template_components.ContainsKey(soamer))
                         {
                             ml = template_components[soamer];
-                            FTComponent.ComponentGraphics.Layer lyr = comp.GraphProps.GetLayer(soamer);
+                            FTComponent.ComponentGraphics._c12c_ lyr = comp.GraphProps._f274a_(soamer);
                             AssignConnectorsToLayer("MR", soamer, comp_connectors, template_components, lyr);
                         }
                 }
-                string acteell = comp.GetObjectProperty("ACTUATION_L_EL_PN");
+                string acteell = comp._f2ac7_("ACTUATION_L_EL_PN");
                 if (!string.IsNullOrEmpty(acteell))
                 {
                     string oactell = acteell;
@@ -367,14 +367,14 @@ namespace GalriVia
                         if (template_components.ContainsKey(oactell))
                         {
                             pilot_el_pn_rl = template_components[oactell];
-                            FTComponent.ComponentGraphics.Layer lyr = comp.GraphProps.GetLayer(oactell);
+                            FTComponent.ComponentGraphics._c12c_ lyr = comp.GraphProps._f274a_(oactell);
                             AssignConnectorsToLayer("PL", oactell, comp_connectors, template_components, lyr);
                             // The electrical pilot connector is renamed Y1 here, and Y2 on the
                             // right side. Only the left one is marked reversed.
                             AssignConnectorsToLayer("EL", "Y1", oactell, comp_connectors, template_components, lyr);
                         }
                 }
-                string acteer = comp.GetObjectProperty("ACTUATION_R_EL_PN");
+                string acteer = comp._f2ac7_("ACTUATION_R_EL_PN");
                 if (!string.IsNullOrEmpty(acteer))
                 {
                     string oactrr = acteer;
@@ -387,7 +387,7 @@ namespace GalriVia
                         if (template_components.ContainsKey(oactrr))
                         {
                             pilot_el_pn_rl2 = template_components[oactrr];
-                            FTComponent.ComponentGraphics.Layer lyr = comp.GraphProps.GetLayer(oactrr);
+                            FTComponent.ComponentGraphics._c12c_ lyr = comp.GraphProps._f274a_(oactrr);
                             AssignConnectorsToLayer("PR", oactrr, comp_connectors, template_components, lyr);
                             AssignConnectorsToLayer("ER", "Y2", oactrr, comp_connectors, template_components, lyr);
                         }
@@ -395,7 +395,7 @@ namespace GalriVia
 
                 // Here POS_RESET is matched by prefix. Any value other than "(2", "(3" or "(4",
                 // including "(1", counts as position one. A missing property sets no flag at all.
-                str = comp.GetObjectProperty("POS_RESET");
+                str = comp._f2ac7_("POS_RESET");
                 if (str != null)
                     if (str.StartsWith("(2")) pos_reset_two = true;
                     else if (str.StartsWith("(3")) pos_reset_three = true;
@@ -404,13 +404,13 @@ namespace GalriVia
                 // This hands all the chosen flags and templates to the redraw. Geometry has
                 // already been changed by this point, so any exception thrown before this call
                 // leaves the valve partly converted.
-                comp.SetGraphicsRL(circ_comps, num, true, pilotl, pilotr, pneusprl, pneusprr, extl, extr, dom1, dom25, dom05, sprl, sprr,
+                comp._f859_(circ_comps, num, true, pilotl, pilotr, pneusprl, pneusprr, extl, extr, dom1, dom25, dom05, sprl, sprr,
                     pos_reset_one, pos_reset_two, pos_reset_three, pos_reset_four,
                     ma_rl, ma_ll, pilot_el_pn_rl, pilot_el_pn_rl2, me_rl, ml, body1, body2, body3, body4);
                 // Marks the component as converted to the configurable directional valve symbol.
                 comp.DKI.sym_name = "CONFDV";
-                if (comp.i_cad == null) comp.i_cad = new FTComponent.TB_ISCAD_DATA();
-                comp.i_cad.SYM_NAME = "directional-valve";
+                if (comp._f2ac6_ == null) comp._f2ac6_ = new FTComponent._c134_();
+                comp._f2ac6_._fe85_ = "directional-valve";
             }
             catch
             {
@@ -422,7 +422,7 @@ namespace GalriVia
         /// connector new_con_name. Electrical connectors also get coil data and are renumbered to
         /// new_con_name. Any failure is silently ignored.
         /// </summary>
-        static void AssignConnectorsToLayer(string con_name, string new_con_name, string tpl_layer_name, Dictionary<string, FTConnector> connectors, Dictionary<string, FTComponent> layer_components, FTComponent.ComponentGraphics.Layer layer)
+        static void AssignConnectorsToLayer(string con_name, string new_con_name, string tpl_layer_name, Dictionary<string, FTConnector> connectors, Dictionary<string, FTComponent> layer_components, FTComponent.ComponentGraphics._c12c_ layer)
         {
             try
             {
@@ -434,16 +434,16 @@ namespace GalriVia
                     layer.AddConnector(con);
                     if (layer_components.ContainsKey(tpl_layer_name))
                     {
-                        FTConnector myconn = layer_components[tpl_layer_name].GetConnectorWithNumber(new_con_name);
+                        FTConnector myconn = layer_components[tpl_layer_name]._f2ae4_(new_con_name);
                         if (myconn != null)
-                            con.GraphProps.offset = myconn.GraphProps.offset;
-                        if (con.ConType == FTObject.Type.Electrical)
+                            con.GraphProps._f2af3_ = myconn.GraphProps._f2af3_;
+                        if (con._f1d51_ == FTObject._c297_.Electric)
                         {
-                            if (con.ConData == null) con.ConData = new FTConnector._condata();
-                            con.ConData.symbolName = "solenoid-valve-coil-target";
-                            con.ConData.description = "~ElectricValveActuation";
-                            con.ConData.reversed = con_name == "EL";
-                            con.number = new_con_name;
+                            if (con._f2b00_ == null) con._f2b00_ = new FTConnector._c144_();
+                            con._f2b00_._f8e1_ = "solenoid-valve-coil-target";
+                            con._f2b00_.description = "~ElectricValveActuation";
+                            con._f2b00_._f2aec_ = con_name == "EL";
+                            con._f2b08_ = new_con_name;
                         }
                     }
                 }
@@ -456,7 +456,7 @@ namespace GalriVia
         /// <summary>
         /// This overload keeps the connector's own number as the template connector number.
         /// </summary>
-        static void AssignConnectorsToLayer(string con_name, string tpl_layer_name, Dictionary<string, FTConnector> connectors, Dictionary<string, FTComponent> layer_components, FTComponent.ComponentGraphics.Layer layer)
+        static void AssignConnectorsToLayer(string con_name, string tpl_layer_name, Dictionary<string, FTConnector> connectors, Dictionary<string, FTComponent> layer_components, FTComponent.ComponentGraphics._c12c_ layer)
             => AssignConnectorsToLayer(con_name, con_name, tpl_layer_name, connectors, layer_components, layer);
 	}
 }
