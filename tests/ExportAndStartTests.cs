@@ -11,6 +11,9 @@ using PdfSharp.Pdf.IO;
 using Xunit;
 using z_opcReadWrite;
 
+// Windows Forms and GDI+ under Mono are not safe to drive from several test threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EvviVan.Tests
 {
     public class ExportAndStartTests
@@ -331,37 +334,23 @@ namespace EvviVan.Tests
         [Fact]
         public void MainWindow_StartsAndQuitCloses()
         {
-            Exception failure = null;
             bool shown = false, closed = false;
             string title = null;
-            var t = new Thread(() =>
+            UiThread.Run(() =>
             {
-                try
-                {
-                    var form = new EvviVan._c86_(new string[0]);
-                    form.Show();
-                    Application.DoEvents();
-                    shown = form.Visible;
-                    title = form.Text;
-                    var quit = new List<ToolStripItem>();
-                    foreach (ToolStrip strip in MenuStrips(form))
-                        FindItems(strip.Items, "MenuItemQuit", quit);
-                    Assert.Single(quit);
-                    quit[0].PerformClick();
-                    Application.DoEvents();
-                    closed = form.IsDisposed;
-                }
-                catch (Exception ex)
-                {
-                    failure = ex;
-                }
+                var form = new EvviVan._c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                shown = form.Visible;
+                title = form.Text;
+                var quit = new List<ToolStripItem>();
+                foreach (ToolStrip strip in MenuStrips(form))
+                    FindItems(strip.Items, "MenuItemQuit", quit);
+                Assert.Single(quit);
+                quit[0].PerformClick();
+                Application.DoEvents();
+                closed = form.IsDisposed;
             });
-            t.SetApartmentState(ApartmentState.STA);
-            t.IsBackground = true;
-            t.Start();
-            Assert.True(t.Join(TimeSpan.FromSeconds(30)), "main window did not come up and close within 30 s (a dialog open?)");
-            if (failure != null)
-                throw new Exception("main window failed", failure);
             Assert.True(shown);
             Assert.False(string.IsNullOrEmpty(title));
             Assert.True(closed);

@@ -251,26 +251,29 @@ namespace EvviVan.Tests
         [InlineData("x", "")]
         public void SearchList_TypedTextNarrowsTheRows(string typed, string expectedRows)
         {
-            using (var list = new FTSearchListCtrl.FTSearchListCtrl())
+            UiThread.Run(() =>
             {
-                bool finished = false;
-                list.SearchFinished += (s, e) => finished = true;
-                list.ColumnNames = new[] { "ID", "Text" };
-                list.LoadList(new[] { new[] { "~Valve", "Valve" }, new[] { "~Pump", "Pump" }, new[] { "~Motor", "Motor valve" } }, null);
-                WaitForSearch(ref finished);
-                Assert.True(finished);
-
-                if (typed != "")
+                using (var list = new FTSearchListCtrl.FTSearchListCtrl())
                 {
-                    finished = false;
-                    list.Controls.Find("txtSearch", true).Single().Text = typed;
+                    bool finished = false;
+                    list.SearchFinished += (s, e) => finished = true;
+                    list.ColumnNames = new[] { "ID", "Text" };
+                    list.LoadList(new[] { new[] { "~Valve", "Valve" }, new[] { "~Pump", "Pump" }, new[] { "~Motor", "Motor valve" } }, null);
                     WaitForSearch(ref finished);
                     Assert.True(finished);
-                }
 
-                Assert.Null(list.Error);
-                Assert.Equal(expectedRows, string.Join(",", (list.ResultRowIndexes ?? new int[0]).Distinct()));
-            }
+                    if (typed != "")
+                    {
+                        finished = false;
+                        list.Controls.Find("txtSearch", true).Single().Text = typed;
+                        WaitForSearch(ref finished);
+                        Assert.True(finished);
+                    }
+
+                    Assert.Null(list.Error);
+                    Assert.Equal(expectedRows, string.Join(",", (list.ResultRowIndexes ?? new int[0]).Distinct()));
+                }
+            });
         }
     }
 }
