@@ -220,6 +220,7 @@ namespace EvviVan.Tests
         [InlineData("1.6.20.0", "1.6.21.0", -1)]
         [InlineData("5.1.0.3", "5.1.0.3", 0)]
         [InlineData("5.10.0.0", "5.9.0.0", 1)]
+        [InlineData("1.6", "1.6.21.0", -1)]
         [InlineData("", "1.6.21.0", 0)]
         public void VersionCompare_OrdersTheFilesGeneratorVersion(string v1, string v2, int sign)
         {

@@ -31,7 +31,7 @@ namespace GalriVia
                         return int.Parse(v1del[i]) - int.Parse(v2del[i]); // anything other than 0 means unequal
                 }
                 // The count difference is returned even when the extra parts are zero.
-                return v2del.Length - v1del.Length; // v1 is smaller if it has at least one part less as compared to v2
+                return v1del.Length - v2del.Length; // v1 is smaller if it has at least one part less as compared to v2
             }
             catch { }
             return 0;
