@@ -13,7 +13,6 @@ namespace EvviVan
 	{
 		public GalriVia.FTCircuit _f288_ { get { return circuit; } set { circuit = value; } }
 		public GalriVia.FTCircuit Circuit { get { return circuit; } }
-		GalriVia.FTCircuit pCircuit { get { return circuit; } }
 		internal double _f289_ { get { return min_zoom; } }
 		internal double _f28a_ { get { return max_zoom; } }
 		double _f28b_ { get { return virtual_size_x; } }
@@ -26,7 +25,6 @@ namespace EvviVan
 		_f298_ edit_submode { get { return _f29e_; } set { _f29e_ = value; } }
 		_f298_ draw_point1_mode { get { return _f29e_; } set { _f29e_ = value; } }
 		PointD draw_point1 { get { return _f29a_; } set { _f29a_ = value; } }
-		long connector1ID { get { return _f29b_; } set { _f29b_ = value; } }
 		public _f29f_ _f2a0_ { get { return view_mode; } set { view_mode = value; } }
 		System.Drawing.Font _f2a2_ { get { return edit_font; } set { edit_font = value; } }
 		GalriVia.FTConnector edit_connector { get { return _f2ac_; } set { _f2ac_ = value; } }

@@ -28,7 +28,6 @@ namespace EvviVan
 		public FTProject _f71b_(FTTreeNode sym_node, string tooltip_text, bool is_sym_project) { return OpenProject(sym_node, tooltip_text, is_sym_project); }
 		public FTProject _f723_() { return GetSelectedProject(); }
 		public FTProject[] _f728_() { return GetNoInsertProjects(); }
-		public bool _f72b_(FTTreeNode node) { return CheckIfWindowOpen(node); }
 		public FTProject _f72c_(FTTreeNode node) { return GetSelectedProject(node); }
 		public bool _f72e_(bool just_check) { return FitView(just_check); }
 		public bool _f72f_(bool just_check) { return ZoomToFit(just_check); }

@@ -27,7 +27,6 @@ namespace EvviVan
         public _c166_ _f808_;
         public _c20_ _f805_;
         public GalriVia.FTProject _f10ba_;
-        public GalriVia.FTProject _f10b9_;
         public GalriVia.FTProject _f6d6_;
         public ManageDataBase._c8b_ _f11e5_;
         public _c89_ _f11e0_;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.IO;
-using System.Text.RegularExpressions;
 
 namespace FTIdent
 {
@@ -22,25 +21,13 @@ namespace FTIdent
         readonly string table;
         string lastTos;
 
-        /// <summary>
-        /// create: make the database file and the table when they are missing; without it a
-        /// missing file throws FileNotFoundException.
-        /// </summary>
+        /// <summary>A missing database file throws FileNotFoundException unless create is set.</summary>
         public _c215_(string db_path, string table_name, bool create)
         {
-            if (string.IsNullOrEmpty(table_name) || !Regex.IsMatch(table_name, "^[A-Za-z_][A-Za-z0-9_]*$"))
-                throw new ArgumentException("Invalid table name.", "table_name");
             if (!create && !File.Exists(db_path))
                 throw new FileNotFoundException("Variants database not found.", db_path);
             dbPath = db_path;
             table = table_name;
-            if (create)
-                using (DbConnection connection = Open(false))
-                using (DbCommand command = connection.CreateCommand())
-                {
-                    command.CommandText = "CREATE TABLE IF NOT EXISTS " + table + " (ident TEXT NOT NULL, domain TEXT NOT NULL DEFAULT '', symbols TEXT, tos TEXT)";
-                    command.ExecuteNonQuery();
-                }
         }
 
         static DbProviderFactory Factory()
@@ -58,10 +45,10 @@ namespace FTIdent
             throw new NotSupportedException("No SQLite data provider is installed.");
         }
 
-        DbConnection Open(bool readOnly)
+        DbConnection Open()
         {
             DbConnection connection = Factory().CreateConnection();
-            connection.ConnectionString = "Data Source=" + dbPath + ";Version=3" + (readOnly ? ";Read Only=True" : "");
+            connection.ConnectionString = "Data Source=" + dbPath + ";Version=3;Read Only=True";
             connection.Open();
             return connection;
         }
@@ -80,7 +67,7 @@ namespace FTIdent
         {
             lastTos = null;
             if (string.IsNullOrEmpty(ident_code)) return null;
-            using (DbConnection connection = Open(true))
+            using (DbConnection connection = Open())
             using (DbCommand command = connection.CreateCommand())
             {
                 command.CommandText = "SELECT symbols, tos FROM " + table + " WHERE ident = @ident AND domain = @domain";

@@ -12,10 +12,7 @@ namespace Softing.OPCToolbox
     /// <summary>OPC DA quality of a value (low byte of the OPC quality word).</summary>
     public enum EnumQuality
     {
-        BAD = 0x00,
-        BAD_NOT_CONNECTED = 0x08,
         BAD_WAITING_FOR_INITIAL_DATA = 0x20,
-        UNCERTAIN = 0x40,
         GOOD = 0xC0
     }
 
@@ -282,20 +279,15 @@ namespace Softing.OPCToolbox.Client
     {
         readonly DaSession session;
         readonly List<DaItem> items = new List<DaItem>();
-        uint updateRate;
-
         public event DataChangedEventHandler DataChanged;
         public event SubscriptionReadEventHandler ReadCompleted;
         public event SubscriptionWriteEventHandler WriteCompleted;
 
         public DaSubscription(uint updateRate, DaSession parentSession)
         {
-            this.updateRate = updateRate;
             session = parentSession;
             if (session != null) session.AddDaSubscription(this);
         }
-
-        public uint RequestedUpdateRate { get { return updateRate; } }
 
         public DaSession DaSession { get { return session; } }
 

@@ -317,7 +317,7 @@ namespace SourceGrid.Cells.Editors
             ConvertingObjectEventHandler handler = ConvertingValueToDisplayString;
             if (handler != null)
             {
-                ConvertingObjectEventArgs e = new ConvertingObjectEventArgs(value, typeof(string));
+                ConvertingObjectEventArgs e = new ConvertingObjectEventArgs(value);
                 handler(this, e);
                 if (e.ConvertingStatus == ConvertingStatus.Completed)
                     return e.Value == null ? "" : e.Value.ToString();

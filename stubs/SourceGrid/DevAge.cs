@@ -9,12 +9,6 @@ namespace DevAge
     /// <summary>Event data carrying an exception.</summary>
     public class ExceptionEventArgs : EventArgs
     {
-        public ExceptionEventArgs(Exception exception)
-        {
-            Exception = exception;
-        }
-
-        public Exception Exception { get; private set; }
     }
 }
 
@@ -27,16 +21,13 @@ namespace DevAge.ComponentModel
     /// <summary>Event data of a value conversion (e.g. value to display string).</summary>
     public class ConvertingObjectEventArgs : EventArgs
     {
-        public ConvertingObjectEventArgs(object value, Type destinationType)
+        public ConvertingObjectEventArgs(object value)
         {
             Value = value;
-            DestinationType = destinationType;
             ConvertingStatus = ConvertingStatus.Converting;
         }
 
         public object Value { get; set; }
-
-        public Type DestinationType { get; set; }
 
         public ConvertingStatus ConvertingStatus { get; set; }
     }
@@ -44,23 +35,11 @@ namespace DevAge.ComponentModel
     /// <summary>Event data carrying a value.</summary>
     public class ValueEventArgs : EventArgs
     {
-        public ValueEventArgs(object value)
-        {
-            Value = value;
-        }
-
-        public object Value { get; set; }
     }
 
     /// <summary>Event data of a deleted item.</summary>
     public class ItemDeletedEventArgs : EventArgs
     {
-        public ItemDeletedEventArgs(object item)
-        {
-            Item = item;
-        }
-
-        public object Item { get; private set; }
     }
 }
 
@@ -69,30 +48,14 @@ namespace DevAge.Patterns
     /// <summary>A unit of work whose progress is reported through <see cref="IActivityEvents"/>.</summary>
     public interface IActivity
     {
-        string Name { get; }
-
-        ActivityStatus Status { get; }
     }
 
     public class ActivityEventArgs : EventArgs
     {
-        public ActivityEventArgs(IActivity activity)
-        {
-            Activity = activity;
-        }
-
-        public IActivity Activity { get; private set; }
     }
 
     public class ActivityExceptionEventArgs : ActivityEventArgs
     {
-        public ActivityExceptionEventArgs(IActivity activity, Exception exception)
-            : base(activity)
-        {
-            Exception = exception;
-        }
-
-        public Exception Exception { get; private set; }
     }
 }
 
@@ -100,23 +63,11 @@ namespace DevAge.Windows.Forms
 {
     public class SubButtonItemEventArgs : EventArgs
     {
-        public SubButtonItemEventArgs(object item)
-        {
-            Item = item;
-        }
-
-        public object Item { get; private set; }
     }
 
     /// <summary>A rich text value (RTF source).</summary>
     public class RichText
     {
-        public RichText(string rtf)
-        {
-            Rtf = rtf;
-        }
-
-        public string Rtf { get; set; }
     }
 }
 
@@ -125,12 +76,6 @@ namespace DevAge.Drawing
     /// <summary>Measures elements on a graphics surface.</summary>
     public class MeasureHelper
     {
-        public MeasureHelper(Graphics graphics)
-        {
-            Graphics = graphics;
-        }
-
-        public Graphics Graphics { get; private set; }
     }
 
     /// <summary>The border drawn around a rectangle (width in pixels and colour).</summary>
@@ -175,8 +120,5 @@ namespace SourceGrid.Utils
     /// <summary>Measures elapsed time.</summary>
     public interface IPerformanceCounter : IDisposable
     {
-        double GetSeconds();
-
-        double GetMilisec();
     }
 }

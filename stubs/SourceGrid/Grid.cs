@@ -246,11 +246,6 @@ namespace SourceGrid
             if (controller != null && !m_Controllers.Contains(controller))
                 m_Controllers.Add(controller);
         }
-
-        public void RemoveController(Cells.Controllers.IController controller)
-        {
-            m_Controllers.Remove(controller);
-        }
     }
 
     /// <summary>
