@@ -82,11 +82,22 @@ namespace EvviVan
 		long imageFadeoutId { get { return _f990_; } set { _f990_ = value; } }
 		int imageFadeoutCount { get { return _f57_; } set { _f57_ = value; } }
 
-		// Options of the symbol-icon page that this dialog does not show; only the handlers of
-		// that page (which no control raises here) read them.
-		CheckBox mirrorHorCheckBox, mirrorVerCheckBox, SizeEyeCheckBox, SizeRotEyeCheckBox, Rotate90CheckBox, Rotate270CheckBox;
-		CheckBox symbolEyePictureBox, symbolEyeSizeCheckBox, symbolEyeSizeRotCheckBox;
-		CheckBox rotatedIconCheckBox, symbolConnectorCheckBox, isoConnectorCheckBox, checkBoxEmptyComponentNames;
+		// Valve options (pilot, pneumatic spring and external supply of each side; the dominant
+		// signal and its side) and cylinder cushioning, as the option handlers of
+		// ComponentProperties.cs name them.
+		CheckBox mirrorHorCheckBox { get { return _fa2d_; } }
+		CheckBox mirrorVerCheckBox { get { return _fa35_; } }
+		CheckBox Rotate90CheckBox { get { return _fa2c_; } }
+		CheckBox Rotate270CheckBox { get { return _fa34_; } }
+		CheckBox SizeEyeCheckBox { get { return _fa37_; } }
+		CheckBox SizeRotEyeCheckBox { get { return _fa36_; } }
+		CheckBox symbolEyePictureBox { get { return _fa3a_; } }
+		RadioButton symbolEyeSizeCheckBox { get { return _fa39_; } }
+		RadioButton symbolEyeSizeRotCheckBox { get { return _fa38_; } }
+		CheckBox rotatedIconCheckBox { get { return _fa51_; } }
+		CheckBox symbolConnectorCheckBox { get { return _fa50_; } }
+		CheckBox isoConnectorCheckBox { get { return _fab3_; } }
+		CheckBox checkBoxEmptyComponentNames;
 		TabPage cidMigrationPage;
 
 		// The callbacks of the line, fill and label controls.
@@ -98,13 +109,9 @@ namespace EvviVan
 		void cap_clicked(GalriVia._f2e83_ cap) { _f953_(cap); }
 		void label_preview_changed(GalriVia.FTComponent c) { _f83c_(c); }
 		void ApplyButton_Click(object sender, EventArgs e) { _f90_(sender, e); }
-		void PreviewSymbol() { _f83b_(); }
+		void PreviewSymbol() { _f86e_(); }
 		void SetIconValues(GalriVia.FTComponent c, bool remove_lost_connector_obects) { _f853_(c, remove_lost_connector_obects); }
-		/// <summary>The symbol eye can be set only while the symbol is mirrored or turned.</summary>
-		bool AdjustableTextButton()
-		{
-			return mirrorHorCheckBox.Checked || mirrorVerCheckBox.Checked || Rotate90CheckBox.Checked || Rotate270CheckBox.Checked;
-		}
+		bool AdjustableTextButton() { return _f858_(); }
 
 		// The designer's handler names and the short names the other pieces call.
 		/// <summary>

@@ -15,8 +15,6 @@ namespace EvviVan
         public List<_c86_._s8_> SelectedItems = new List<_c86_._s8_>();
         private _c86_._s8_[] items;
         private CheckedListBox listItems;
-        private Button ButtonOK;
-        private Button ButtonCancel;
 
         public FormSpsReportSelectDialog_new(_c86_._s8_[] report_items, string supplier, _c86_._c88_ options)
         {
@@ -44,34 +42,15 @@ namespace EvviVan
         private void InitializeComponent()
         {
             listItems = new CheckedListBox();
-            ButtonOK = new Button();
-            ButtonCancel = new Button();
             SuspendLayout();
             listItems.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             listItems.CheckOnClick = true;
             listItems.IntegralHeight = false;
             listItems.Location = new Point(12, 12);
             listItems.Size = new Size(460, 300);
-            ButtonOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            ButtonOK.DialogResult = DialogResult.OK;
-            ButtonOK.Location = new Point(316, 322);
-            ButtonOK.Size = new Size(75, 23);
-            ButtonOK.Text = "~ButtonOK";
-            ButtonOK.Click += new EventHandler(ButtonOK_Click);
-            ButtonCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            ButtonCancel.DialogResult = DialogResult.Cancel;
-            ButtonCancel.Location = new Point(397, 322);
-            ButtonCancel.Size = new Size(75, 23);
-            ButtonCancel.Text = "~ButtonCancel";
-            AcceptButton = ButtonOK;
-            CancelButton = ButtonCancel;
             ClientSize = new Size(484, 357);
             Controls.Add(listItems);
-            Controls.Add(ButtonOK);
-            Controls.Add(ButtonCancel);
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
+            MainWindowDialogLayout.AddButtons(this).Click += new EventHandler(ButtonOK_Click);
             ResumeLayout(false);
         }
     }

@@ -13,57 +13,6 @@ namespace EvviVan
 {
 	public partial class _c86_: Form
 	{
-		// The value of a named attribute of a report node, or null when the node does not have it.
-		private static string _f14bf_(XmlNode node, string name)
-		{
-			XmlAttribute attr = node.Attributes != null ? node.Attributes[name] : null;
-			return attr != null ? attr.Value : null;
-		}
-
-		// Completes a report item from its report line and, where the line leaves a field empty,
-		// from the catalogue entry of its part number (null when the part is not in the catalogue).
-		// The catalogue data go to attribs (id, translated name, value) as the insert code reads
-		// them; the "name&value" pairs of the line's last column go to _f14c5_. Returns the
-		// supplier: the line's supplier pair, else the supplier tag of the catalogue entry, else "".
-		private string _f14c6_(_c92_ line, GalriVia._c1eb_._c1f1_ entry, ref _s8_ item, List<_s8_> items, string lang)
-		{
-			string supplier = "";
-			if (string.IsNullOrEmpty(item.designation)) item.designation = line.designation;
-			if (string.IsNullOrEmpty(item.description)) item.description = !string.IsNullOrEmpty(line.description) ? line.description : entry != null ? entry._f14c1_ : null;
-			if (string.IsNullOrEmpty(item.sym_name) && entry != null) item.sym_name = entry.sym;
-			item._f940_ = !string.IsNullOrEmpty(line._f940_) ? line._f940_ : entry != null ? entry._f940_ : null;
-			item._f941_ = !string.IsNullOrEmpty(line._f941_) ? line._f941_ : entry != null ? entry._f941_ : null;
-			if (item.attribs == null) item.attribs = new List<GalriVia.FTComponent.ComponentAttribute>();
-			string type = !string.IsNullOrEmpty(line.type) ? line.type : entry != null ? entry.type : null;
-			string stroke = !string.IsNullOrEmpty(line._ffd1_) ? line._ffd1_ : entry != null ? entry._ffd1_ : null;
-			string[,] values = {
-				{ GalriVia.FTConst._f2f5b_, item.part_nr }, { GalriVia.FTConst._f2f5c_, line._f14c0_ },
-				{ GalriVia.FTConst._f2f5d_, type }, { GalriVia.FTConst._f2f65_, item._f940_ },
-				{ GalriVia.FTConst._f2f66_, item._f941_ }, { GalriVia.FTConst._f2f67_, stroke } };
-			for (int i = 0; i < values.GetLength(0); i++)
-				if (!string.IsNullOrEmpty(values[i, 1]))
-					item.attribs.Add(new GalriVia.FTComponent.ComponentAttribute(values[i, 0], GalriVia.SharedResources._f259f_(values[i, 0], lang), values[i, 1], ""));
-			if (!string.IsNullOrEmpty(line._f14c5_))
-			{
-				item._f14c5_ = new List<GalriVia.FTComponent.ComponentAttribute>();
-				string[] pairs = line._f14c5_.Split('&');
-				for (int i = 0; i + 1 < pairs.Length; i += 2)
-				{
-					if (string.IsNullOrEmpty(pairs[i])) continue;
-					item._f14c5_.Add(new GalriVia.FTComponent.ComponentAttribute(pairs[i], pairs[i + 1], ""));
-					if (pairs[i] == GalriVia.FTConst._f2f58_) supplier = pairs[i + 1];
-				}
-			}
-			if (string.IsNullOrEmpty(supplier) && entry != null && entry._f14c5_ != null)
-				foreach (string[] tag in entry._f14c5_)
-					if (tag != null && tag.Length > 1 && (tag[0] == GalriVia.FTConst._f2f58_ || tag[0] == GalriVia.SharedResources._f259f_(GalriVia.FTConst._f2f58_, lang)))
-					{
-						supplier = tag[1];
-						break;
-					}
-			return supplier ?? "";
-		}
-
 		// Parses the input file
 		private List<_c86_._s8_> _f14ca_(string file_name)
 		{

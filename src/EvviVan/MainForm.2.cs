@@ -128,7 +128,7 @@ namespace EvviVan
 			return(null);
 		}
 
-		private void OpenCustomDatabaseProject(object sender, System.EventArgs e)
+		private void _f1338_(object sender, System.EventArgs e)
 		{
 			if(_f11fc_ != null && _f11fc_._f288_ != null)
 			{

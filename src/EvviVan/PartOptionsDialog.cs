@@ -23,8 +23,6 @@ namespace EvviVan
         public Label labelRange;
         private Label labelVariant;
         private ComboBox comboBoxVariant;
-        private Button buttonOK;
-        private Button buttonCancel;
         public double MinValue;
         public double MaxValue;
 
@@ -63,8 +61,6 @@ namespace EvviVan
             labelRange = new Label();
             labelVariant = new Label();
             comboBoxVariant = new ComboBox();
-            buttonOK = new Button();
-            buttonCancel = new Button();
             SuspendLayout();
             labelPartNo.SetBounds(12, 12, 300, 18);
             labelType.SetBounds(12, 34, 300, 18);
@@ -80,21 +76,14 @@ namespace EvviVan
             labelAmount.SetBounds(12, 142, 100, 18);
             labelAmount.Text = "~DKIAmountOfItems";
             textBoxAmount.SetBounds(120, 140, 80, 20);
-            buttonOK.SetBounds(156, 176, 75, 23);
-            buttonOK.Text = "~ButtonOK";
-            buttonOK.Click += new EventHandler(buttonOK_Click);
-            buttonCancel.SetBounds(237, 176, 75, 23);
-            buttonCancel.Text = "~ButtonCancel";
-            buttonCancel.DialogResult = DialogResult.Cancel;
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
             ClientSize = new Size(324, 211);
             Controls.AddRange(new Control[] { labelPartNo, labelType, labelIdentCode, labelVariant, comboBoxVariant,
-                labelLength, textBoxLength, labelRange, labelAmount, textBoxAmount, buttonOK, buttonCancel });
+                labelLength, textBoxLength, labelRange, labelAmount, textBoxAmount });
+            Button buttonOK = MainWindowDialogLayout.AddButtons(this);
+            // OK closes only after buttonOK_Click has checked the length.
+            buttonOK.DialogResult = DialogResult.None;
+            buttonOK.Click += new EventHandler(buttonOK_Click);
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
             Text = FTConst._f2f5b_;
             ResumeLayout(false);
         }

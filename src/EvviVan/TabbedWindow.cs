@@ -287,7 +287,7 @@ namespace EvviVan
                         if (ftCircuitList.Count > 0)
                         {
                             out_prj = new FTProject(_f6cd_._f3290_.Clone(false));
-                                                    }
+                        }
                         foreach (FTCircuit dest_circ1 in ftCircuitList)
                         {
                             _f6cd_._f3290_._f3285_(dest_circ1);

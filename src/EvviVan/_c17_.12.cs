@@ -527,32 +527,20 @@ namespace EvviVan
 		}
 
 		/// <summary>
-		/// Keeps the terminal block the main window's terminal tool asks for (FormTermsDef: the
-		/// numbers, anchor corner, count across and down, spacing, angle and shared designation)
-		/// for the placement in the connection mode the tool has set; like SetTerminalInfo it
-		/// only stores them.
+		/// The terminal block the main window's terminal tool asks for (FormTermsDef: the numbers,
+		/// anchor corner, count across and down, spacing, angle and shared designation). Nothing in
+		/// this circuit window places a block from them, so they are not kept.
 		/// </summary>
 		public void _f49a_(string nums, int anchor, int pc_x, int pc_y, double offset_x, double offset_y, double angle, string def)
 		{
-			terms_def_nums = nums;
-			terms_def_anchor = anchor;
-			terms_def_pc_x = pc_x;
-			terms_def_pc_y = pc_y;
-			terms_def_offset_x = offset_x;
-			terms_def_offset_y = offset_y;
-			terms_def_angle = angle;
-			terms_def_designation = def;
 		}
-		string terms_def_nums, terms_def_designation;
-		int terms_def_anchor, terms_def_pc_x, terms_def_pc_y;
-		double terms_def_offset_x, terms_def_offset_y, terms_def_angle;
 
 		/// <summary>The layout command of the main window that dissolves the selected groups.</summary>
 		public bool _f55d_(bool only_check) { return UngroupObjects(only_check); }
 
 		/// <summary>
 		/// Selects, besides the one selected component, every component of the circuit that
-		/// carries the same designation. With only_check it tells only whether that is possible.
+		/// carries the same designation.
 		/// </summary>
 		public bool _f63b_(bool only_check)
 		{
@@ -561,8 +549,6 @@ namespace EvviVan
 			FTCircuit._cee_<FTComponent> sel = _f288_._f24b2_(2);
 			if (sel.Count != 1 || string.IsNullOrEmpty(sel[0].designation))
 				return false;
-			if (only_check)
-				return true;
 			foreach (FTComponent c in _f288_.Components)
 				if (c != sel[0] && c.designation == sel[0].designation)
 					c.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;

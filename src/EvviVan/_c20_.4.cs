@@ -49,20 +49,24 @@ namespace EvviVan
 
 		/// <summary>
 		/// The visible circuit whose library box (as last painted) contains the point, searched
-		/// like FindHitNode through expanded nodes only; null when none is hit.
+		/// like FindHitNode through expanded nodes only; null when none is hit. GetCircutAtPos2
+		/// passes over the selected circuits (the ones being dragged, whose boxes follow the
+		/// pointer), so the circuit under them is found.
 		/// </summary>
-		FTCircuit GetCircutAtPos(System.Drawing.Point point, FTTreeNode tree)
+		FTCircuit GetCircutAtPos(System.Drawing.Point point, FTTreeNode tree) { return GetCircutAtPos(point, tree, false); }
+		FTCircuit GetCircutAtPos2(System.Drawing.Point point, FTTreeNode tree) { return GetCircutAtPos(point, tree, true); }
+		FTCircuit GetCircutAtPos(System.Drawing.Point point, FTTreeNode tree, bool skip_selected)
 		{
 			if (tree == null || tree._f324a_ != false)
 				return null;
 			if (tree.Circuits != null)
 				foreach (FTCircuit circuit in tree.Circuits)
-					if (circuit._f2083_.visible && circuit._f2083_.draw_rect.Contains(point))
+					if (circuit._f2083_.visible && !(skip_selected && circuit._f2083_.state == Selected) && circuit._f2083_.draw_rect.Contains(point))
 						return circuit;
 			if (tree._f3249_ != null)
 				foreach (FTTreeNode t in tree._f3249_)
 				{
-					FTCircuit hit = GetCircutAtPos(point, t);
+					FTCircuit hit = GetCircutAtPos(point, t, skip_selected);
 					if (hit != null)
 						return hit;
 				}

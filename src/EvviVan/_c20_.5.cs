@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.IO;
 using GalriVia;
 
@@ -47,40 +46,15 @@ namespace EvviVan
 			return null;
 		}
 
-		/// <summary>The folder of tree at the path of node texts from the root (as Path.Combine builds it), or null.</summary>
-		private static FTTreeNode FindFolder(FTTreeNode tree, string path)
-		{
-			if (string.IsNullOrEmpty(path))
-				return tree;
-			foreach (FTTreeNode node in AllNodes(tree))
-			{
-				string node_path = node.text ?? "";
-				for (FTTreeNode n = node; n != tree && n.Parent != null; n = n.Parent)
-					node_path = Path.Combine(n.Parent.text ?? "", node_path);
-				if (string.Equals(node_path, path.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar), StringComparison.OrdinalIgnoreCase))
-					return node;
-			}
-			return null;
-		}
-
-		private static IEnumerable<FTTreeNode> AllNodes(FTTreeNode tree)
-		{
-			yield return tree;
-			if (tree._f3249_ != null)
-				foreach (FTTreeNode child in tree._f3249_)
-					foreach (FTTreeNode node in AllNodes(child))
-						yield return node;
-		}
-
 		/// <summary>
 		/// Removes the symbol named name from the library tree; with a folder path only from that
-		/// folder (a path of node texts below the root, as Path.Combine builds it).
+		/// folder (the node texts from the root's on, as Path.Combine builds it; FTTreeNode._f328e_).
 		/// </summary>
 		private static void _f74b_(string name, FTTreeNode tree, string folder)
 		{
 			if (tree == null || string.IsNullOrEmpty(name))
 				return;
-			FTTreeNode node = folder == null ? tree : FindFolder(tree, folder);
+			FTTreeNode node = folder == null ? tree : tree._f328e_(folder, tree.text);
 			if (node == null)
 				return;
 			FTCircuit circ = FindSymbol(name, node);
@@ -93,7 +67,7 @@ namespace EvviVan
 		{
 			if (tree == null || circ == null)
 				return;
-			FTTreeNode node = FindFolder(tree, folder) ?? tree;
+			FTTreeNode node = tree._f328e_(folder, tree.text) ?? tree;
 			node._f3289_(circ);
 		}
 

@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using GalriVia;
@@ -26,28 +25,6 @@ namespace EvviVan
 		private void ZoomTreeCircuitsInternal(FTTreeNode tree)
 		{
 			_f751_(tree);
-		}
-
-		/// <summary>
-		/// Like GetCircutAtPos, but the selected circuits (the ones being dragged, whose boxes
-		/// follow the pointer) are passed over, so the circuit under them is found.
-		/// </summary>
-		private FTCircuit GetCircutAtPos2(Point point, FTTreeNode tree)
-		{
-			if (tree == null || tree._f324a_ != false)
-				return null;
-			if (tree.Circuits != null)
-				foreach (FTCircuit circuit in tree.Circuits)
-					if (circuit._f2083_.visible && circuit._f2083_.state != Selected && circuit._f2083_.draw_rect.Contains(point))
-						return circuit;
-			if (tree._f3249_ != null)
-				foreach (FTTreeNode t in tree._f3249_)
-				{
-					FTCircuit hit = GetCircutAtPos2(point, t);
-					if (hit != null)
-						return hit;
-				}
-			return null;
 		}
 
 		/// <summary>

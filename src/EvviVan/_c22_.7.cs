@@ -3,69 +3,24 @@ using System.Windows.Forms;
 
 namespace EvviVan
 {
-	// Handlers of the component dialog that the designer (_c22_.Designer.cs) wires and that had
-	// no body: the preview refresh and the valve and cylinder options.
+	// Handlers of the component dialog that the designer (_c22_.Designer.cs) wires: the preview
+	// refresh, the valve and cylinder options and the terminal grid.
 	public partial class _c22_
 	{
-		/// <summary>Draws the preview anew from the edited component (_f83b_).</summary>
-		public void _f973_() { _f83b_(); }
-		private void _f973_(object sender, EventArgs e) { _f83b_(); }
-
-		// Valve options: a side's external supply can be chosen only with a pilot or a spring
-		// on that side, the dominant signal only where _f858_ allows it; the preview follows
-		// (_f86e_), as in the option set-up of _c22__.cs.
-		private void _f965_(object sender, EventArgs e)
-		{
-			_fa37_.Enabled = _fa2d_.Checked || _fa35_.Checked;
-			_fa3a_.Enabled = _f858_();
-			_f86e_();
-		}
-		private void _f966_(object sender, EventArgs e)
-		{
-			_fa37_.Enabled = _fa2d_.Checked || _fa35_.Checked;
-			_f86e_();
-		}
-		private void _f967_(object sender, EventArgs e)
-		{
-			_fa36_.Enabled = _fa2c_.Checked || _fa34_.Checked;
-			_fa3a_.Enabled = _f858_();
-			_f86e_();
-		}
-		private void _f968_(object sender, EventArgs e)
-		{
-			_fa36_.Enabled = _fa2c_.Checked || _fa34_.Checked;
-			_f86e_();
-		}
-		private void _f969_(object sender, EventArgs e)
-		{
-			if (!_fa37_.Enabled)
-				_fa37_.Checked = false;
-		}
-		private void _f96a_(object sender, EventArgs e)
-		{
-			if (!_fa36_.Enabled)
-				_fa36_.Checked = false;
-		}
-		private void _f970_(object sender, EventArgs e)
-		{
-			if (!_fa3a_.Checked)
-				_fa39_.Checked = _fa38_.Checked = false;
-			_fa39_.Enabled = _fa38_.Enabled = _fa3a_.Checked;
-			_f86e_();
-		}
-		private void _f971_(object sender, EventArgs e)
-		{
-			if (!_fa3a_.Enabled)
-				_fa3a_.Checked = false;
-		}
-		/// <summary>Cylinder cushioning: its two sides can be chosen only with cushioning on.</summary>
-		private void _f972_(object sender, EventArgs e)
-		{
-			if (!_fa51_.Checked)
-				_fa50_.Checked = _fab3_.Checked = false;
-			_fa50_.Enabled = _fab3_.Enabled = _fa51_.Checked;
-			_f973_();
-		}
+		// The option handlers are the ones ComponentProperties.cs names after the controls that
+		// ComponentProperties.Join.cs points at the valve and cylinder options.
+		/// <summary>Draws the preview with the cylinder options (InnerIconPreview).</summary>
+		public void _f973_() { InnerIconPreview(); }
+		private void _f973_(object sender, EventArgs e) { InnerIconPreview(); }
+		private void _f965_(object sender, EventArgs e) { theHorMirrorCheckBox_Click(sender, e); }
+		private void _f966_(object sender, EventArgs e) { theVerMirrorCheckBox_Click(sender, e); }
+		private void _f967_(object sender, EventArgs e) { Rotate90CheckBox_Click(sender, e); }
+		private void _f968_(object sender, EventArgs e) { Rotate270CheckBox_Click(sender, e); }
+		private void _f969_(object sender, EventArgs e) { theSizeEyeCheckBox_Click(sender, e); }
+		private void _f96a_(object sender, EventArgs e) { theSizeRotEyeCheckBox_Click(sender, e); }
+		private void _f970_(object sender, EventArgs e) { symbolEyeCheckBox_CheckedChanged(sender, e); }
+		private void _f971_(object sender, EventArgs e) { symbolEyePictureBox_Click(sender, e); }
+		private void _f972_(object sender, EventArgs e) { rotatedIconCheckBox_CheckedChanged(sender, e); }
 
 		// The terminal grid's handlers are the ones ComponentProperties.cs names after that grid.
 		private void _f99b_(object sender, DataGridViewDataErrorEventArgs e) { dataGridViewUserLab_DataError(sender, e); }

@@ -17,8 +17,6 @@ namespace EvviVan
         private Label labelVersion;
         private Label labelCopyright;
         private ComboBox comboBoxRenderMode;
-        private Button ButtonOK;
-        private Button ButtonCancel;
 
         private static readonly ToolStripRenderMode[] modes = { ToolStripRenderMode.System, ToolStripRenderMode.Professional, ToolStripRenderMode.ManagerRenderMode };
 
@@ -49,8 +47,6 @@ namespace EvviVan
             labelVersion = new Label();
             labelCopyright = new Label();
             comboBoxRenderMode = new ComboBox();
-            ButtonOK = new Button();
-            ButtonCancel = new Button();
             SuspendLayout();
             labelProduct.Font = new Font(Font, FontStyle.Bold);
             labelProduct.Location = new Point(12, 12);
@@ -62,29 +58,13 @@ namespace EvviVan
             comboBoxRenderMode.DropDownStyle = ComboBoxStyle.DropDownList;
             comboBoxRenderMode.Location = new Point(12, 90);
             comboBoxRenderMode.Size = new Size(160, 21);
-            ButtonOK.DialogResult = DialogResult.OK;
-            ButtonOK.Location = new Point(176, 124);
-            ButtonOK.Size = new Size(75, 23);
-            ButtonOK.Text = "~ButtonOK";
-            ButtonOK.Click += new EventHandler(ButtonOK_Click);
-            ButtonCancel.DialogResult = DialogResult.Cancel;
-            ButtonCancel.Location = new Point(257, 124);
-            ButtonCancel.Size = new Size(75, 23);
-            ButtonCancel.Text = "~ButtonCancel";
-            AcceptButton = ButtonOK;
-            CancelButton = ButtonCancel;
             ClientSize = new Size(344, 159);
             Controls.Add(labelProduct);
             Controls.Add(labelVersion);
             Controls.Add(labelCopyright);
             Controls.Add(comboBoxRenderMode);
-            Controls.Add(ButtonOK);
-            Controls.Add(ButtonCancel);
+            MainWindowDialogLayout.AddButtons(this).Click += new EventHandler(ButtonOK_Click);
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
             ResumeLayout(false);
         }
     }

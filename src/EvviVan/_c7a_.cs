@@ -17,8 +17,6 @@ namespace EvviVan
 		public TextBox _f1043_;
 		public Label _f1044_;
 		private Label labelDescription;
-		private Button buttonOK;
-		private Button buttonCancel;
 
 		public _c7a_()
 		{
@@ -26,8 +24,6 @@ namespace EvviVan
 			_fa7_ = new TextBox();
 			_f1044_ = new Label();
 			_f1043_ = new TextBox();
-			buttonOK = new Button();
-			buttonCancel = new Button();
 			SuspendLayout();
 			labelDescription.AutoSize = true;
 			labelDescription.Location = new Point(12, 15);
@@ -39,28 +35,13 @@ namespace EvviVan
 			_f1044_.Text = "~DKISymbolName";
 			_f1043_.Location = new Point(130, 42);
 			_f1043_.Size = new Size(250, 20);
-			buttonOK.DialogResult = DialogResult.OK;
-			buttonOK.Location = new Point(224, 78);
-			buttonOK.Size = new Size(75, 23);
-			buttonOK.Text = "~ButtonOK";
-			buttonCancel.DialogResult = DialogResult.Cancel;
-			buttonCancel.Location = new Point(305, 78);
-			buttonCancel.Size = new Size(75, 23);
-			buttonCancel.Text = "~ButtonCancel";
-			AcceptButton = buttonOK;
-			CancelButton = buttonCancel;
 			ClientSize = new Size(392, 113);
 			Controls.Add(labelDescription);
 			Controls.Add(_fa7_);
 			Controls.Add(_f1044_);
 			Controls.Add(_f1043_);
-			Controls.Add(buttonOK);
-			Controls.Add(buttonCancel);
+			MainWindowDialogLayout.AddButtons(this);
 			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = false;
-			MinimizeBox = false;
-			ShowInTaskbar = false;
-			StartPosition = FormStartPosition.CenterParent;
 			Text = "~Description";
 			ResumeLayout(false);
 			PerformLayout();

@@ -273,22 +273,6 @@ namespace EvviVan
         private void _f1549_(FTCircuit circ, FTComponent c) { _f1542_(circ, c); }
         #endregion
 
-        /// <summary>Opens the product database dialog on the custom database that the menu item names.</summary>
-        private void _f1338_(object sender, EventArgs e)
-        {
-            try
-            {
-                string db_name = (string)((ToolStripItem)sender).Tag;
-                FTCircuit circ = _f11fc_ != null ? _f11fc_._f288_ : null;
-                ManageDataBase._c98_ dlg = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(_f1307_), new ManageDataBase._c98_.SetLastPathDelegate(_f1308_),
-                    new ManageDataBase._c98_.AddCompLibDelegate(_f805_._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(_f805_._f72d_), new ManageDataBase._c98_.GetLibsDelegate(_f805_._f719_), _f10ba_, false, _f80c_, db_name,
-                    _f10a6_, _f10a8_, circ, _f11dc_._f114f_, _f805_._f6ca_, _f11dc_._f115d_, _f11dc_._f1172_, _f11dc_._f1171_, _f11dc_._f116f_, _f11dc_._f1170_);
-                dlg.ShowDialog(this);
-                _f1214_();
-            }
-            catch { }
-        }
-
         /// <summary>Marks the project as changed after its tree was edited and shows the tree again.</summary>
         private void _f1476_(FTProject Project)
         {
@@ -559,13 +543,13 @@ namespace EvviVan
         /// <summary>Connector layout: a command this version does not carry (as the other blocked commands, it says so).</summary>
         public void _f1459_(object sender, EventArgs e)
         {
-            MessageBox.Show(SharedResources.TransProg("~MessageNotAvailableInDemoVersion"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            _f14e6_(sender, e);
         }
 
         /// <summary>Aligning backgrounds: a command this version does not carry (as the other blocked commands, it says so).</summary>
         public void _f148a_(object sender, EventArgs e)
         {
-            MessageBox.Show(SharedResources.TransProg("~MessageNotAvailableInDemoVersion"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            _f14e6_(sender, e);
         }
 
         /// <summary>
@@ -577,7 +561,7 @@ namespace EvviVan
         private void SimulationCommand()
         {
             if (!SharedResources._f24ff_(SharedResources._f24f9_.Simulation)) return;
-            MessageBox.Show(SharedResources.TransProg("~MessageNotAvailableInDemoVersion"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            _f14e6_(this, EventArgs.Empty);
         }
         public void _f145f_(object sender, EventArgs e) { SimulationCommand(); }
         public void _f1460_(object sender, EventArgs e) { SimulationCommand(); }

@@ -308,7 +308,7 @@ namespace EvviVan
 		/// <summary>
 		/// Returns an empty string, never null, when the attribute is absent.
 		/// </summary>
-		private static string GetXmlAttribute(XmlNode item, string attrib)
+		private static string _f14bf_(XmlNode item, string attrib)
 		{
 			if (item.Attributes[attrib] != null)
 				return item.Attributes[attrib].Value;
@@ -316,7 +316,7 @@ namespace EvviVan
 		}
 
 		// fill in component attributes from component list and csv item - return main category
-		private string FillItemAttributes(_c86_._c92_ csv_item, _c1eb_._c1f1_ dbs2, ref _c86_._s8_ current_item, List<_c86_._s8_> all_items, string lang)
+		private string _f14c6_(_c86_._c92_ csv_item, _c1eb_._c1f1_ dbs2, ref _c86_._s8_ current_item, List<_c86_._s8_> all_items, string lang)
 		{
 			string cat = "";
 			string cat2 = "";

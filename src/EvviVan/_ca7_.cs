@@ -23,8 +23,6 @@ namespace EvviVan
         private RadioButton radioTab;
         private GroupBox groupBoxCharacterCode;
         private ComboBox comboBoxCharacterCode;
-        private Button ButtonOK;
-        private Button ButtonCancel;
 
         public _ca7_(_c86_._c88_ opts)
         {
@@ -73,8 +71,6 @@ namespace EvviVan
             radioTab = new RadioButton();
             groupBoxCharacterCode = new GroupBox();
             comboBoxCharacterCode = new ComboBox();
-            ButtonOK = new Button();
-            ButtonCancel = new Button();
             groupBoxDelimiter.SuspendLayout();
             groupBoxCharacterCode.SuspendLayout();
             SuspendLayout();
@@ -106,29 +102,13 @@ namespace EvviVan
             comboBoxCharacterCode.Location = new Point(10, 20);
             comboBoxCharacterCode.Size = new Size(240, 21);
             groupBoxCharacterCode.Controls.Add(comboBoxCharacterCode);
-            ButtonOK.DialogResult = DialogResult.OK;
-            ButtonOK.Location = new Point(116, 222);
-            ButtonOK.Size = new Size(75, 23);
-            ButtonOK.Text = "~ButtonOK";
-            ButtonOK.Click += new EventHandler(ButtonOK_Click);
-            ButtonCancel.DialogResult = DialogResult.Cancel;
-            ButtonCancel.Location = new Point(197, 222);
-            ButtonCancel.Size = new Size(75, 23);
-            ButtonCancel.Text = "~ButtonCancel";
-            AcceptButton = ButtonOK;
-            CancelButton = ButtonCancel;
             ClientSize = new Size(284, 257);
             Controls.Add(checkBoxHeader);
             Controls.Add(checkBoxQuote);
             Controls.Add(groupBoxDelimiter);
             Controls.Add(groupBoxCharacterCode);
-            Controls.Add(ButtonOK);
-            Controls.Add(ButtonCancel);
+            MainWindowDialogLayout.AddButtons(this).Click += new EventHandler(ButtonOK_Click);
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
             Text = "~LabelCharacterCode";
             groupBoxDelimiter.ResumeLayout(false);
             groupBoxCharacterCode.ResumeLayout(false);

@@ -18,8 +18,6 @@ namespace EvviVan
         private TextBox textBoxDescription;
         private Label labelFileName;
         private TextBox textBoxFileName;
-        private Button ButtonOK;
-        private Button ButtonCancel;
 
         public _cb9_(_c166_ kb)
         {
@@ -49,8 +47,6 @@ namespace EvviVan
             textBoxDescription = new TextBox();
             labelFileName = new Label();
             textBoxFileName = new TextBox();
-            ButtonOK = new Button();
-            ButtonCancel = new Button();
             SuspendLayout();
             labelDescription.Location = new Point(12, 15);
             labelDescription.Size = new Size(100, 20);
@@ -62,29 +58,13 @@ namespace EvviVan
             labelFileName.Text = "~LabelFileName";
             textBoxFileName.Location = new Point(118, 40);
             textBoxFileName.Size = new Size(294, 20);
-            ButtonOK.DialogResult = DialogResult.OK;
-            ButtonOK.Location = new Point(256, 74);
-            ButtonOK.Size = new Size(75, 23);
-            ButtonOK.Text = "~ButtonOK";
-            ButtonOK.Click += new EventHandler(ButtonOK_Click);
-            ButtonCancel.DialogResult = DialogResult.Cancel;
-            ButtonCancel.Location = new Point(337, 74);
-            ButtonCancel.Size = new Size(75, 23);
-            ButtonCancel.Text = "~ButtonCancel";
-            AcceptButton = ButtonOK;
-            CancelButton = ButtonCancel;
             ClientSize = new Size(424, 109);
             Controls.Add(labelDescription);
             Controls.Add(textBoxDescription);
             Controls.Add(labelFileName);
             Controls.Add(textBoxFileName);
-            Controls.Add(ButtonOK);
-            Controls.Add(ButtonCancel);
+            MainWindowDialogLayout.AddButtons(this).Click += new EventHandler(ButtonOK_Click);
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
             ResumeLayout(false);
             PerformLayout();
         }

@@ -27,8 +27,6 @@ namespace EvviVan
         private Label labelDigits;
         private NumericUpDown numericDigits;
         private CheckBox checkBoxSameGroup;
-        private Button ButtonOK;
-        private Button ButtonCancel;
 
         public _cbd_(string prefix, string postfix, int first_number, int digits, bool in_folder)
         {
@@ -61,8 +59,6 @@ namespace EvviVan
             labelDigits = new Label();
             numericDigits = new NumericUpDown();
             checkBoxSameGroup = new CheckBox();
-            ButtonOK = new Button();
-            ButtonCancel = new Button();
             ((System.ComponentModel.ISupportInitialize)numericStartNumber).BeginInit();
             ((System.ComponentModel.ISupportInitialize)numericDigits).BeginInit();
             SuspendLayout();
@@ -91,17 +87,6 @@ namespace EvviVan
             checkBoxSameGroup.Location = new Point(12, 126);
             checkBoxSameGroup.Size = new Size(276, 20);
             checkBoxSameGroup.Text = "Same folder only";
-            ButtonOK.DialogResult = DialogResult.OK;
-            ButtonOK.Location = new Point(132, 158);
-            ButtonOK.Size = new Size(75, 23);
-            ButtonOK.Text = "~ButtonOK";
-            ButtonOK.Click += new EventHandler(ButtonOK_Click);
-            ButtonCancel.DialogResult = DialogResult.Cancel;
-            ButtonCancel.Location = new Point(213, 158);
-            ButtonCancel.Size = new Size(75, 23);
-            ButtonCancel.Text = "~ButtonCancel";
-            AcceptButton = ButtonOK;
-            CancelButton = ButtonCancel;
             ClientSize = new Size(300, 193);
             Controls.Add(labelPrefix);
             Controls.Add(textBoxPrefix);
@@ -112,13 +97,8 @@ namespace EvviVan
             Controls.Add(labelDigits);
             Controls.Add(numericDigits);
             Controls.Add(checkBoxSameGroup);
-            Controls.Add(ButtonOK);
-            Controls.Add(ButtonCancel);
+            MainWindowDialogLayout.AddButtons(this).Click += new EventHandler(ButtonOK_Click);
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
             Text = "~MenuItemRenumberProjectPages";
             ((System.ComponentModel.ISupportInitialize)numericStartNumber).EndInit();
             ((System.ComponentModel.ISupportInitialize)numericDigits).EndInit();

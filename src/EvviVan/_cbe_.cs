@@ -15,8 +15,6 @@ namespace EvviVan
         private Label labelName;
         private Label labelPassword;
         private TextBox textBoxPassword;
-        private Button ButtonOK;
-        private Button ButtonCancel;
 
         public _cbe_(string title, string name, string description)
         {
@@ -39,8 +37,6 @@ namespace EvviVan
             labelName = new Label();
             labelPassword = new Label();
             textBoxPassword = new TextBox();
-            ButtonOK = new Button();
-            ButtonCancel = new Button();
             SuspendLayout();
             labelName.AutoEllipsis = true;
             labelName.Location = new Point(12, 12);
@@ -51,28 +47,12 @@ namespace EvviVan
             textBoxPassword.Location = new Point(118, 38);
             textBoxPassword.Size = new Size(194, 20);
             textBoxPassword.UseSystemPasswordChar = true;
-            ButtonOK.DialogResult = DialogResult.OK;
-            ButtonOK.Location = new Point(156, 72);
-            ButtonOK.Size = new Size(75, 23);
-            ButtonOK.Text = "~ButtonOK";
-            ButtonOK.Click += new EventHandler(ButtonOK_Click);
-            ButtonCancel.DialogResult = DialogResult.Cancel;
-            ButtonCancel.Location = new Point(237, 72);
-            ButtonCancel.Size = new Size(75, 23);
-            ButtonCancel.Text = "~ButtonCancel";
-            AcceptButton = ButtonOK;
-            CancelButton = ButtonCancel;
             ClientSize = new Size(324, 107);
             Controls.Add(labelName);
             Controls.Add(labelPassword);
             Controls.Add(textBoxPassword);
-            Controls.Add(ButtonOK);
-            Controls.Add(ButtonCancel);
+            MainWindowDialogLayout.AddButtons(this).Click += new EventHandler(ButtonOK_Click);
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            StartPosition = FormStartPosition.CenterParent;
             ResumeLayout(false);
             PerformLayout();
         }

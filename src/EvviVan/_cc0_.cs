@@ -17,19 +17,10 @@ namespace EvviVan
         public _cc0_(FTCircuit circ, List<FTProject> projects)
         {
             listCircuits = new ListBox() { Dock = DockStyle.Fill, IntegralHeight = false };
-            Button buttonOK = new Button() { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Right };
-            Button buttonCancel = new Button() { Text = "~ButtonCancel", DialogResult = DialogResult.Cancel, Dock = DockStyle.Right };
-            Panel buttons = new Panel() { Dock = DockStyle.Bottom, Height = 28 };
-            buttons.Controls.Add(buttonOK);
-            buttons.Controls.Add(buttonCancel);
             Controls.Add(listCircuits);
-            Controls.Add(buttons);
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
+            MainWindowDialogLayout.AddButtons(this);
             Text = "~ButtonCopySettingsFromCircuit";
             FormBorderStyle = FormBorderStyle.SizableToolWindow;
-            StartPosition = FormStartPosition.CenterParent;
-            ShowInTaskbar = false;
             Size = new Size(320, 360);
             foreach (FTProject prj in projects)
                 if (prj != null && prj._f3290_ != null)

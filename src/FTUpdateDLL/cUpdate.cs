@@ -33,13 +33,12 @@ namespace FTUpdateDLL
     {
         public string Url_Template;
         public string ReturnValues_Template;
-        public bool StartDownload;
 
+        /// <summary>startDownload is kept by the updater itself (m_StartDownloadAfterCheckUpdate).</summary>
         public cCheckUpdateArgs(string url_template, string returnValues_template, bool startDownload)
         {
             Url_Template = url_template;
             ReturnValues_Template = returnValues_template;
-            StartDownload = startDownload;
         }
     }
 

@@ -17,24 +17,15 @@ namespace GalriVia
     /// <summary> Program-wide settings of the import. </summary>
     public class _c160_
     {
-      /// <summary> Folder of the program; set once at start. </summary>
-      public static string _f2c61_;
-
-      /// <summary> Called at program start with the program's path. </summary>
+      /// <summary> Called at program start with the program's path; the import reads no files beside the program. </summary>
       public static void _f2c60_(string exe_path)
       {
-        try { _f2c61_ = Path.GetDirectoryName(exe_path); }
-        catch { _f2c61_ = null; }
       }
     }
 
-    private string _f2c62_;   // file the import was created for (may be null)
-    private string _f2c63_;   // registry key of the import settings (may be null)
-
+    /// <summary> The import keeps neither the file name nor the registry key of its settings; _f2ca2_ gets all it needs. </summary>
     public _c15f_(string file_name, string reg_key)
     {
-      _f2c62_ = file_name;
-      _f2c63_ = reg_key;
     }
 
     #region entities

@@ -8,11 +8,6 @@ namespace GalriVia
   public partial class _c1eb_
   {
     /// <summary>
-    /// Unpacks a symbol update file (.fdupd) into its own folder below tmp_folder and returns
-    /// that folder, or null on failure. A zip archive gives all its files; a gzip-compressed or
-    /// plain update document gives one XML file named like the update.
-    /// </summary>
-    /// <summary>
     /// Reads the symbol specifications of a symbol update file (see XMLReadSymbolSpecs); the
     /// update instructions of the document go to document_properties. Null when the file cannot
     /// be opened.
@@ -28,6 +23,11 @@ namespace GalriVia
       return null;
     }
 
+    /// <summary>
+    /// Unpacks a symbol update file (.fdupd) into its own folder below tmp_folder and returns
+    /// that folder, or null on failure. A zip archive gives all its files; a gzip-compressed or
+    /// plain update document gives one XML file named like the update.
+    /// </summary>
     public string _f380a_(string fdupd_file, string tmp_folder)
     {
       try
@@ -61,14 +61,11 @@ namespace GalriVia
         else
         {
           string target = Path.Combine(output_folder, name + ".xml");
-          using (FileStream fs = File.OpenRead(fdupd_file))
-          using (FileStream dst = File.Create(target))
+          if (head[0] == 0x1f && head[1] == 0x8b)
           {
-            if (head[0] == 0x1f && head[1] == 0x8b)
-              using (GZipStream gzip = new GZipStream(fs, CompressionMode.Decompress))
-                gzip.CopyTo(dst);
-            else fs.CopyTo(dst);
+            if (!DecompressFile(fdupd_file, target)) return null;
           }
+          else File.Copy(fdupd_file, target);
         }
         return output_folder;
       }

@@ -18,7 +18,6 @@ namespace GrafcetUserControl
         static readonly string[] typeKeys = { "~SimpleAction", "~ConditionalAction", "~ActivationAction",
             "~DeactivationAction", "~AtClearing", "~EventAction", "~ForcedControlOrder" };
 
-        readonly ComboBox typeBox;
         readonly TextBox conditionBox;
         readonly Button conditionBrowse;
         readonly Button conditionTime;
@@ -43,10 +42,7 @@ namespace GrafcetUserControl
         {
             loading = true;
             AddLabel(this, "~Type", 0, 3, 100);
-            typeBox = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(104, 3), Size = new Size(226, 21) };
-            FillTypes(0);
-            typeBox.SelectedIndexChanged += new EventHandler(typeBox_SelectedIndexChanged);
-            Controls.Add(typeBox);
+            AddTypeBox(typeKeys, 104, 3, 226);
             AddLabel(this, "~ConditionOrEvent", 0, 34, 330);
             conditionBox = AddText(this, 0, 54, 330);
             conditionBrowse = AddButton(this, "~ButtonBrowseVariable", 0, 82, 160, new EventHandler(conditionBrowse_Click));
@@ -76,39 +72,10 @@ namespace GrafcetUserControl
             loading = false;
         }
 
-        void FillTypes(int selected)
-        {
-            typeBox.Items.Clear();
-            foreach (string key in typeKeys) typeBox.Items.Add(T(key));
-            typeBox.SelectedIndex = selected;
-        }
-
-        string Get(Control c) { return c.Text; }
-
-        void Set(Control c, string value)
-        {
-            loading = true;
-            c.Text = value ?? "";
-            loading = false;
-        }
-
-        void Set(CheckBox c, bool value)
-        {
-            loading = true;
-            c.Checked = value;
-            loading = false;
-        }
-
         public Actions ActionType
         {
-            get { return order[Math.Max(0, typeBox.SelectedIndex)]; }
-            set
-            {
-                loading = true;
-                typeBox.SelectedIndex = Array.IndexOf(order, value);
-                loading = false;
-                UpdateEnabled();
-            }
+            get { return order[TypeIndex]; }
+            set { TypeIndex = Array.IndexOf(order, value); }
         }
 
         public bool EnableTypeSelection
@@ -117,15 +84,15 @@ namespace GrafcetUserControl
             set { typeBox.Enabled = value; }
         }
 
-        public string Condition { get { return Get(conditionBox); } set { Set(conditionBox, value); } }
-        public string ConditionDescription { get { return Get(conditionDescriptionBox); } set { Set(conditionDescriptionBox, value); } }
-        public string Allocation { get { return Get(allocationBox); } set { Set(allocationBox, value); } }
-        public string AllocationDescription { get { return Get(allocationDescriptionBox); } set { Set(allocationDescriptionBox, value); } }
-        public string Variable { get { return Get(variableBox); } set { Set(variableBox, value); } }
-        public string Grafcet { get { return Get(grafcetBox); } set { Set(grafcetBox, value); } }
-        public string Steps { get { return Get(stepsBox); } set { Set(stepsBox, value); } }
-        public bool ShowConditionDescription { get { return showConditionDescription.Checked; } set { Set(showConditionDescription, value); } }
-        public bool ShowAllocationDescription { get { return showAllocationDescription.Checked; } set { Set(showAllocationDescription, value); } }
+        public string Condition { get { return conditionBox.Text; } set { SetQuiet(conditionBox, value); } }
+        public string ConditionDescription { get { return conditionDescriptionBox.Text; } set { SetQuiet(conditionDescriptionBox, value); } }
+        public string Allocation { get { return allocationBox.Text; } set { SetQuiet(allocationBox, value); } }
+        public string AllocationDescription { get { return allocationDescriptionBox.Text; } set { SetQuiet(allocationDescriptionBox, value); } }
+        public string Variable { get { return variableBox.Text; } set { SetQuiet(variableBox, value); } }
+        public string Grafcet { get { return grafcetBox.Text; } set { SetQuiet(grafcetBox, value); } }
+        public string Steps { get { return stepsBox.Text; } set { SetQuiet(stepsBox, value); } }
+        public bool ShowConditionDescription { get { return showConditionDescription.Checked; } set { SetQuiet(showConditionDescription, value); } }
+        public bool ShowAllocationDescription { get { return showAllocationDescription.Checked; } set { SetQuiet(showAllocationDescription, value); } }
 
         public bool StepsAvailable
         {
@@ -142,13 +109,9 @@ namespace GrafcetUserControl
         public void Translate(Dictionary<string, string> dict)
         {
             ApplyTranslations(dict);
-            bool was = loading;
-            loading = true;
-            FillTypes(Math.Max(0, typeBox.SelectedIndex));
-            loading = was;
         }
 
-        void UpdateEnabled()
+        internal override void UpdateEnabled()
         {
             Actions a = ActionType;
             bool forced = a == Actions.FORCED_CONTROL_ORDER;
@@ -162,12 +125,6 @@ namespace GrafcetUserControl
             stepsBrowse.Enabled = forced && stepsAvailable;
         }
 
-        void typeBox_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            UpdateEnabled();
-            RaisePreviewUpdate();
-        }
-
         void conditionBrowse_Click(object sender, EventArgs e)
         {
             string name = PickVariable(VariableTreeProvider, VariableListProvider, false);
@@ -176,14 +133,7 @@ namespace GrafcetUserControl
 
         void conditionTime_Click(object sender, EventArgs e)
         {
-            string text = conditionBox.SelectionLength > 0 ? conditionBox.SelectedText : conditionBox.Text;
-            if (text.Trim().Length == 0) return;
-            string result = AskTimeRestriction(text);
-            if (result == null) return;
-            if (conditionBox.SelectionLength > 0)
-                Insert(conditionBox, result);
-            else
-                conditionBox.Text = result;
+            AddTimeRestriction(conditionBox);
         }
 
         void variableBrowse_Click(object sender, EventArgs e)

@@ -46,36 +46,31 @@ namespace GrafcetUserControl
         public string _f4457_
         {
             get { return nameBox.Text; }
-            set { SetText(nameBox, value); }
+            set { SetQuiet(nameBox, value); }
         }
 
         public string _e7e_
         {
             get { return conditionBox.Text; }
-            set { SetText(conditionBox, value); }
+            set { SetQuiet(conditionBox, value); }
         }
 
         public string Description
         {
             get { return descriptionBox.Text; }
-            set { SetText(descriptionBox, value); }
+            set { SetQuiet(descriptionBox, value); }
         }
 
         public string _f4458_
         {
             get { return targetBox.Text; }
-            set { SetText(targetBox, value); }
+            set { SetQuiet(targetBox, value); }
         }
 
         public bool ShowDescription
         {
             get { return showDescriptionBox.Checked; }
-            set
-            {
-                loading = true;
-                showDescriptionBox.Checked = value;
-                loading = false;
-            }
+            set { SetQuiet(showDescriptionBox, value); }
         }
 
         public bool _f4459_ { get; set; }
@@ -89,13 +84,6 @@ namespace GrafcetUserControl
         public void _f43f4_(Dictionary<string, string> dict)
         {
             ApplyTranslations(dict);
-        }
-
-        void SetText(TextBox box, string value)
-        {
-            loading = true;
-            box.Text = value ?? "";
-            loading = false;
         }
 
         void conditionBox_Enter(object sender, EventArgs e)
@@ -124,14 +112,7 @@ namespace GrafcetUserControl
 
         void time_Click(object sender, EventArgs e)
         {
-            string text = conditionBox.SelectionLength > 0 ? conditionBox.SelectedText : conditionBox.Text;
-            if (text.Trim().Length == 0) return;
-            string result = AskTimeRestriction(text);
-            if (result == null) return;
-            if (conditionBox.SelectionLength > 0)
-                Insert(conditionBox, result);
-            else
-                conditionBox.Text = result;
+            AddTimeRestriction(conditionBox);
         }
     }
 }

@@ -18,7 +18,6 @@ namespace GrafcetUserControl
             "~MacroExitStep", "~EnclosingStep", "~InitialEnclosingStep" };
 
         readonly TextBox nameBox;
-        readonly ComboBox typeBox;
         readonly TextBox partBox;
         readonly Button partButton;
         readonly CheckBox linkBox;
@@ -31,10 +30,7 @@ namespace GrafcetUserControl
             AddLabel(this, "~Name", 0, 3, 100);
             nameBox = AddText(this, 104, 3, 246);
             AddLabel(this, "~Type", 0, 32, 100);
-            typeBox = new ComboBox() { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(104, 32), Size = new Size(246, 21) };
-            FillTypes(0);
-            typeBox.SelectedIndexChanged += new EventHandler(typeBox_SelectedIndexChanged);
-            Controls.Add(typeBox);
+            AddTypeBox(typeKeys, 104, 32, 246);
             AddLabel(this, "~IncludedPartGrafcets", 0, 64, 350);
             partBox = AddText(this, 0, 84, 240);
             partButton = AddButton(this, "~PartGrafcet", 246, 84, 104, new EventHandler(partButton_Click));
@@ -44,34 +40,16 @@ namespace GrafcetUserControl
             loading = false;
         }
 
-        void FillTypes(int selected)
-        {
-            typeBox.Items.Clear();
-            foreach (string key in typeKeys) typeBox.Items.Add(T(key));
-            typeBox.SelectedIndex = selected;
-        }
-
         public string _f4432_
         {
             get { return nameBox.Text; }
-            set
-            {
-                loading = true;
-                nameBox.Text = value ?? "";
-                loading = false;
-            }
+            set { SetQuiet(nameBox, value); }
         }
 
         public Steps _f4433_
         {
-            get { return order[Math.Max(0, typeBox.SelectedIndex)]; }
-            set
-            {
-                loading = true;
-                typeBox.SelectedIndex = Array.IndexOf(order, value);
-                loading = false;
-                UpdateEnabled();
-            }
+            get { return order[TypeIndex]; }
+            set { TypeIndex = Array.IndexOf(order, value); }
         }
 
         public bool _f4434_
@@ -83,23 +61,13 @@ namespace GrafcetUserControl
         public string PartGrafcet
         {
             get { return partBox.Text; }
-            set
-            {
-                loading = true;
-                partBox.Text = value ?? "";
-                loading = false;
-            }
+            set { SetQuiet(partBox, value); }
         }
 
         public bool ActivationLink
         {
             get { return linkBox.Checked; }
-            set
-            {
-                loading = true;
-                linkBox.Checked = value;
-                loading = false;
-            }
+            set { SetQuiet(linkBox, value); }
         }
 
         public LockDialogDelegate _f43db_
@@ -111,24 +79,14 @@ namespace GrafcetUserControl
         public void _f43f4_(Dictionary<string, string> dict)
         {
             ApplyTranslations(dict);
-            bool was = loading;
-            loading = true;
-            FillTypes(Math.Max(0, typeBox.SelectedIndex));
-            loading = was;
         }
 
         /// <summary>Only enclosing steps enclose partial GRAFCETs.</summary>
-        void UpdateEnabled()
+        internal override void UpdateEnabled()
         {
             Steps s = _f4433_;
             bool enclosing = s == Steps.EnclosingStep || s == Steps.IESTep;
             partBox.Enabled = partButton.Enabled = enclosing;
-        }
-
-        void typeBox_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            UpdateEnabled();
-            RaisePreviewUpdate();
         }
 
         void partButton_Click(object sender, EventArgs e)

@@ -9,15 +9,8 @@ namespace ScrollPanel
     /// scroll, since its owner draws relative to AutoScrollPosition, and scrolls vertically on
     /// the mouse wheel also when the wheel reaches its parent (Update_v_scroll).
     /// </summary>
-    public class ScrollPanel : Panel
+    public class ScrollPanel : DoubleBufferedCtrls.DoubleBufferedPanel
     {
-        public ScrollPanel()
-        {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint
-                | ControlStyles.ResizeRedraw, true);
-            UpdateStyles();
-        }
-
         /// <summary>
         /// Scrolls by the wheel turn of e, three lines of 16 pixels a notch as the system does.
         /// </summary>

@@ -7,27 +7,24 @@ using System.Windows.Forms;
 namespace SteeringWheelCtrl
 {
     /// <summary>
-    /// Dial control: a wheel or knob turned with the mouse (drag along Orientation, mouse wheel)
+    /// Dial control: a wheel or knob turned with the mouse (drag sideways, mouse wheel)
     /// or the arrow keys. Value runs from Minimum to Maximum; one sweep of the dial covers the
     /// whole range. ValueChanged fires on every change of Value.
     /// </summary>
     public class SteeringWheel : Control
     {
-        public enum OrientationEnum { Horizontal, Vertical }
+        public enum OrientationEnum { Horizontal }
 
         public enum StyleEnum { Wheel, Dial, Knob, Vertical }
 
         public static class Orientations
         {
             public const OrientationEnum Horizontal = OrientationEnum.Horizontal;
-            public const OrientationEnum Vertical = OrientationEnum.Vertical;
         }
 
         public static class Styles
         {
             public const StyleEnum Wheel = StyleEnum.Wheel;
-            public const StyleEnum Dial = StyleEnum.Dial;
-            public const StyleEnum Knob = StyleEnum.Knob;
         }
 
         double minimum = 0.0;
@@ -205,7 +202,7 @@ namespace SteeringWheelCtrl
         {
             base.OnMouseMove(e);
             if (!dragging) return;
-            int d = orientation == OrientationEnum.Horizontal ? e.X - lastMouse.X : lastMouse.Y - e.Y;
+            int d = e.X - lastMouse.X;
             if (d == 0) return;
             lastMouse = e.Location;
             // The rim follows the mouse: one circumference of dragging turns the dial once.
@@ -338,10 +335,9 @@ namespace SteeringWheelCtrl
 
         void PaintThumbWheel(Graphics g, RectangleF r, double angle)
         {
-            // A wheel seen from its edge: ridges move along Orientation as it turns.
-            bool horizontal = orientation == OrientationEnum.Horizontal;
-            RectangleF band = horizontal ? RectangleF.Inflate(r, 0, -r.Height * 0.3f) : RectangleF.Inflate(r, -r.Width * 0.3f, 0);
-            using (LinearGradientBrush body = new LinearGradientBrush(band, SystemColors.ControlDark, SystemColors.ControlLightLight, horizontal ? 0f : 90f))
+            // A wheel seen from its edge: ridges move sideways as it turns.
+            RectangleF band = RectangleF.Inflate(r, 0, -r.Height * 0.3f);
+            using (LinearGradientBrush body = new LinearGradientBrush(band, SystemColors.ControlDark, SystemColors.ControlLightLight, 0f))
             {
                 ColorBlend blend = new ColorBlend(3);
                 blend.Colors = new Color[] { SystemColors.ControlDarkDark, SystemColors.ControlLightLight, SystemColors.ControlDarkDark };
@@ -350,17 +346,14 @@ namespace SteeringWheelCtrl
                 g.FillRectangle(body, band);
             }
             g.DrawRectangle(SystemPens.ControlDarkDark, band.X, band.Y, band.Width, band.Height);
-            float half = (horizontal ? band.Width : band.Height) / 2f;
+            float half = band.Width / 2f;
             for (int i = 0; i < 36; i++)
             {
                 double a = (angle + i * 10.0) % 360.0;
                 if (a < 0) a += 360.0;
                 if (a > 90.0 && a < 270.0) continue;
                 float pos = half + (float)(Math.Sin(a * Math.PI / 180.0) * half);
-                if (horizontal)
-                    g.DrawLine(SystemPens.ControlDarkDark, band.X + pos, band.Y + 2, band.X + pos, band.Bottom - 2);
-                else
-                    g.DrawLine(SystemPens.ControlDarkDark, band.X + 2, band.Y + pos, band.Right - 2, band.Y + pos);
+                g.DrawLine(SystemPens.ControlDarkDark, band.X + pos, band.Y + 2, band.X + pos, band.Bottom - 2);
             }
         }
 

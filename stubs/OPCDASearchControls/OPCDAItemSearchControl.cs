@@ -15,46 +15,15 @@ namespace OPCDAItemSearchControl
     /// chosen item; while it is enabled the type can be chosen by hand. Cancel goes back to
     /// PreselectedItemPath.
     /// </summary>
-    public class OPCDAItemSearchControl : UserControl
+    public class OPCDAItemSearchControl : OPCDASearchControls.OPCDASearchControlBase
     {
         public enum DataType { NOTHING, SByte, Int16, Int32, Int64, Byte, UInt16, UInt32, UInt64, Single, Double, String, Bool, DateTime, Decimal }
-
-        public enum ErrorType { ErrorInSOAPCommunication, OPCCOMError, ErrorInConnection }
-
-        public class cLastError
-        {
-            public ErrorType ErrType;
-            public string Message;
-            public string FunctionName;
-
-            public cLastError Clone()
-            {
-                return (cLastError)MemberwiseClone();
-            }
-        }
-
-        public class EventArgs_EventError : EventArgs
-        {
-            public ErrorType ErrType;
-            public string Message;
-
-            public EventArgs_EventError(ErrorType errType, string message)
-            {
-                ErrType = errType;
-                Message = message;
-            }
-        }
 
         readonly TreeView tree;
         readonly GroupBox groupItemType;
         readonly ComboBox typeBox;
-        readonly Button buttonOK;
-        readonly Button buttonCancel;
-        cLastError lastError = new cLastError();
         DaSession session;
         string selectedItemPath;
-
-        public event EventHandler<EventArgs_EventError> EventError;
 
         public OPCDAItemSearchControl()
         {
@@ -72,18 +41,12 @@ namespace OPCDAItemSearchControl
             foreach (DataType t in Enum.GetValues(typeof(DataType))) typeBox.Items.Add(t);
             typeBox.SelectedItem = DataType.NOTHING;
             groupItemType.Controls.Add(typeBox);
-            buttonOK = new Button() { Text = "OK", DialogResult = DialogResult.OK, Size = new Size(75, 23),
-                Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            buttonCancel = new Button() { Text = "Cancel", DialogResult = DialogResult.Cancel, Size = new Size(75, 23),
-                Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             buttonCancel.Click += delegate { selectedItemPath = PreselectedItemPath; };
             Size = new Size(404, 360);
             buttonOK.Location = new Point(Width - 160, Height - 28);
             buttonCancel.Location = new Point(Width - 78, Height - 28);
             Controls.AddRange(new Control[] { tree, groupItemType, buttonOK, buttonCancel });
         }
-
-        public cLastError LastError { get { return lastError; } }
 
         public string ServerURL { get; set; }
 
@@ -104,18 +67,6 @@ namespace OPCDAItemSearchControl
             get { return typeBox.SelectedItem is DataType ? (DataType)typeBox.SelectedItem : DataType.NOTHING; }
         }
 
-        public bool ButtonOKVisible
-        {
-            get { return buttonOK.Visible; }
-            set { buttonOK.Visible = value; }
-        }
-
-        public bool ButtonCancelVisible
-        {
-            get { return buttonCancel.Visible; }
-            set { buttonCancel.Visible = value; }
-        }
-
         public bool GroupItemTypeEnabled
         {
             get { return typeBox.Enabled; }
@@ -128,12 +79,6 @@ namespace OPCDAItemSearchControl
             set { groupItemType.Visible = value; }
         }
 
-        void RaiseError(ErrorType type, string message, string function)
-        {
-            lastError = new cLastError() { ErrType = type, Message = message, FunctionName = function };
-            if (EventError != null) EventError(this, new EventArgs_EventError(type, message));
-        }
-
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
@@ -144,7 +89,7 @@ namespace OPCDAItemSearchControl
                 int result = session.Connect(false, false, new ExecutionOptions());
                 if (ResultCode.FAILED(result))
                 {
-                    RaiseError(ErrorType.ErrorInConnection, "Cannot connect to " + ServerURL, "OnLoad");
+                    RaiseError(ErrorType.ErrorInConnection, "Cannot connect to " + ServerURL);
                     return;
                 }
                 Fill(tree.Nodes, "");
@@ -152,7 +97,7 @@ namespace OPCDAItemSearchControl
             }
             catch (Exception ex)
             {
-                RaiseError(ErrorType.OPCCOMError, ex.Message, "OnLoad");
+                RaiseError(ErrorType.OPCCOMError, ex.Message);
             }
         }
 
@@ -163,7 +108,7 @@ namespace OPCDAItemSearchControl
             int result = session.Browse(branch, out elements, new ExecutionOptions());
             if (ResultCode.FAILED(result) || elements == null)
             {
-                RaiseError(ErrorType.ErrorInConnection, "Cannot browse " + ServerURL, "Browse");
+                RaiseError(ErrorType.ErrorInConnection, "Cannot browse " + ServerURL);
                 return;
             }
             foreach (DaAddressSpaceElement el in elements)

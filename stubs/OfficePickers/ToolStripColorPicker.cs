@@ -10,12 +10,8 @@ namespace OfficePickers.ColorPicker
     /// <summary>How the button shows the chosen colour.</summary>
     public enum ToolStripColorPickerDisplayType
     {
-        /// <summary>Only the image.</summary>
-        Normal,
         /// <summary>The image with a bar of the chosen colour below it.</summary>
-        UnderLineAndImage,
-        /// <summary>Only a bar of the chosen colour.</summary>
-        UnderLine
+        UnderLineAndImage
     }
 
     /// <summary>
@@ -38,9 +34,6 @@ namespace OfficePickers.ColorPicker
 
         public ToolStripColorPicker()
         {
-            ButtonDisplayStyle = ToolStripColorPickerDisplayType.UnderLineAndImage;
-            AddColorNameToToolTip = true;
-
             ToolStripDropDownMenu menu = new ToolStripDropDownMenu { ShowImageMargin = true };
             foreach (Color color in s_Palette)
             {
@@ -66,6 +59,7 @@ namespace OfficePickers.ColorPicker
         /// <summary>Raised when the button part (not the arrow) is clicked.</summary>
         public event EventHandler ButtonPortionClicked;
 
+        /// <summary>The callers leave the tool tip alone (false).</summary>
         public bool AddColorNameToToolTip { get; set; }
 
         public ToolStripColorPickerDisplayType ButtonDisplayStyle { get; set; }
@@ -95,8 +89,6 @@ namespace OfficePickers.ColorPicker
             set
             {
                 m_Color = value;
-                if (AddColorNameToToolTip)
-                    ToolTipText = m_Color.Name;
                 Invalidate();
             }
         }
@@ -148,10 +140,8 @@ namespace OfficePickers.ColorPicker
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (ButtonDisplayStyle == ToolStripColorPickerDisplayType.Normal)
-                return;
             Rectangle bounds = ButtonBounds;
-            int barHeight = ButtonDisplayStyle == ToolStripColorPickerDisplayType.UnderLine ? bounds.Height - 6 : 4;
+            const int barHeight = 4;
             Rectangle bar = new Rectangle(bounds.X + 3, bounds.Bottom - barHeight - 2, Math.Max(0, bounds.Width - 6), barHeight);
             if (m_Color.A == 0)
                 e.Graphics.DrawRectangle(Pens.Gray, bar.X, bar.Y, bar.Width - 1, bar.Height - 1);

@@ -23,7 +23,6 @@ namespace Softing.OPCToolbox
         E_FAIL = unchecked((int)0x80004005),
         E_INVALIDARG = unchecked((int)0x80070057),
         E_BADTYPE = unchecked((int)0xC0040004),
-        E_BADRIGHTS = unchecked((int)0xC0040006),
         E_UNKNOWNITEMID = unchecked((int)0xC0040007),
         E_NOTCONNECTED = unchecked((int)0x80040200)
     }
@@ -31,8 +30,6 @@ namespace Softing.OPCToolbox
     public static class ResultCode
     {
         public static bool FAILED(int result) { return result < 0; }
-
-        public static bool SUCCEEDED(int result) { return result >= 0; }
     }
 
     public enum EnumFeature
@@ -179,9 +176,7 @@ namespace Softing.OPCToolbox.Client
             Application.Instance.AddDaSession(this);
         }
 
-        public string Url { get { return url; } }
-
-        public DaSubscription[] SubscriptionList
+        internal DaSubscription[] SubscriptionList
         {
             get { lock (subscriptions) return subscriptions.ToArray(); }
         }
@@ -261,7 +256,7 @@ namespace Softing.OPCToolbox.Client
                 return (int)EnumResultCode.E_FAIL;
             List<ServerBrowserData> list = new List<ServerBrowserData>();
             foreach (string progId in MemoryDaServer.ProgIds)
-                list.Add(new ServerBrowserData() { ProgId = progId, Url = "opcda:///" + progId, Description = progId });
+                list.Add(new ServerBrowserData() { ProgId = progId, Url = "opcda:///" + progId });
             serverData = list.ToArray();
             return (int)EnumResultCode.S_OK;
         }
@@ -271,7 +266,6 @@ namespace Softing.OPCToolbox.Client
     {
         public string Url;
         public string ProgId;
-        public string Description;
     }
 
     /// <summary>A group of items that the server keeps up to date at UpdateRate.</summary>
@@ -481,7 +475,7 @@ namespace Softing.OPCToolbox.Client
             accessRights = rights;
             base.Connect(deep, active, executionOptions);
             ValueQT value;
-            if (active && ResultCode.SUCCEEDED(server.Read(id, out value)))
+            if (active && !ResultCode.FAILED(server.Read(id, out value)))
                 Update(value);
             return (int)EnumResultCode.S_OK;
         }

@@ -25,8 +25,6 @@ namespace SourceGrid.Cells
 
         int ColumnSpan { get; set; }
 
-        int RowSpan { get; set; }
-
         void AddController(Controllers.IController controller);
     }
 
@@ -35,11 +33,6 @@ namespace SourceGrid.Cells
     {
         internal readonly List<Controllers.IController> m_Controllers = new List<Controllers.IController>();
         private Views.ViewBase m_View;
-
-        public Cell()
-            : this(null)
-        {
-        }
 
         public Cell(object value)
             : this(value, (Editors.EditorBase)null)
@@ -51,7 +44,6 @@ namespace SourceGrid.Cells
             Value = value;
             Editor = editor;
             ColumnSpan = 1;
-            RowSpan = 1;
         }
 
         public object Value { get; set; }
@@ -59,8 +51,6 @@ namespace SourceGrid.Cells
         public Editors.EditorBase Editor { get; set; }
 
         public int ColumnSpan { get; set; }
-
-        public int RowSpan { get; set; }
 
         public Views.ViewBase View
         {
@@ -124,28 +114,17 @@ namespace SourceGrid.Cells
         }
     }
 
-    /// <summary>A check box cell holding a bool; a click toggles it.</summary>
+    /// <summary>A check box cell holding a bool, without a caption; a click toggles it.</summary>
     public class CheckBox : Cell
     {
         public CheckBox(string caption, bool checkedValue)
             : base(checkedValue)
         {
-            Caption = caption;
-            Editable = true;
-        }
-
-        public string Caption { get; set; }
-
-        public bool Editable { get; set; }
-
-        public bool Checked
-        {
-            get { return Value is bool && (bool)Value; }
         }
 
         public override string DisplayText
         {
-            get { return Caption ?? ""; }
+            get { return ""; }
         }
 
         protected override Views.ViewBase CreateDefaultView()
@@ -240,12 +219,8 @@ namespace SourceGrid.Cells.Views
         {
             const int box = 13;
             bool isChecked = cell.Value is bool && (bool)cell.Value;
-            string caption = cell.DisplayText ?? "";
-            int x = caption.Length == 0 ? rect.X + (rect.Width - box) / 2 : rect.X + 3;
-            Rectangle boxRect = new Rectangle(x, rect.Y + (rect.Height - box) / 2, box, box);
+            Rectangle boxRect = new Rectangle(rect.X + (rect.Width - box) / 2, rect.Y + (rect.Height - box) / 2, box, box);
             ControlPaint.DrawCheckBox(g, boxRect, (isChecked ? ButtonState.Checked : ButtonState.Normal) | ButtonState.Flat);
-            if (caption.Length > 0)
-                base.DrawContent(g, new Rectangle(boxRect.Right + 2, rect.Y, rect.Right - boxRect.Right - 2, rect.Height), cell, font, fore);
         }
     }
 
@@ -281,14 +256,11 @@ namespace SourceGrid.Cells.Editors
         {
             ValueType = valueType;
             EditableMode = EditableMode.Default;
-            EnableEdit = true;
         }
 
         public Type ValueType { get; private set; }
 
         public EditableMode EditableMode { get; set; }
-
-        public bool EnableEdit { get; set; }
 
         /// <summary>Raised to turn a value into the text shown in the cell.</summary>
         public event ConvertingObjectEventHandler ConvertingValueToDisplayString;
@@ -378,6 +350,8 @@ namespace SourceGrid.Cells.Editors
     public class ComboBox : EditorBase
     {
         private readonly List<object> m_StandardValues = new List<object>();
+        /// <summary>When false, only one of the standard values can be chosen.</summary>
+        private readonly bool m_IsStringConversionValid;
 
         public ComboBox(Type valueType, ICollection standardValues, bool isStringConversionValid)
             : base(valueType)
@@ -385,11 +359,8 @@ namespace SourceGrid.Cells.Editors
             if (standardValues != null)
                 foreach (object item in standardValues)
                     m_StandardValues.Add(item);
-            IsStringConversionValid = isStringConversionValid;
+            m_IsStringConversionValid = isStringConversionValid;
         }
-
-        /// <summary>When false, only one of the standard values can be chosen.</summary>
-        public bool IsStringConversionValid { get; set; }
 
         public System.Windows.Forms.ComboBox Control
         {
@@ -409,7 +380,7 @@ namespace SourceGrid.Cells.Editors
         {
             int index = value == null ? -1 : Control.Items.IndexOf(value);
             Control.SelectedIndex = index;
-            if (index < 0 && Control.DropDownStyle != ComboBoxStyle.DropDownList)
+            if (index < 0)
                 Control.Text = value == null ? "" : value.ToString();
         }
 
@@ -420,7 +391,7 @@ namespace SourceGrid.Cells.Editors
                 value = Control.SelectedItem;
                 return true;
             }
-            if (IsStringConversionValid && Control.DropDownStyle != ComboBoxStyle.DropDownList)
+            if (m_IsStringConversionValid)
                 return TryConvertText(Control.Text, out value);
             value = null;
             return false;
@@ -447,8 +418,6 @@ namespace SourceGrid.Cells.Controllers
         void OnKeyDown(CellContext sender, KeyEventArgs e);
 
         void OnClick(CellContext sender, EventArgs e);
-
-        void OnDoubleClick(CellContext sender, EventArgs e);
     }
 
     /// <summary>A controller that does nothing; override what is needed.</summary>
@@ -463,10 +432,6 @@ namespace SourceGrid.Cells.Controllers
         }
 
         public virtual void OnClick(CellContext sender, EventArgs e)
-        {
-        }
-
-        public virtual void OnDoubleClick(CellContext sender, EventArgs e)
         {
         }
     }

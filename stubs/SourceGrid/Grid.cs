@@ -26,16 +26,14 @@ namespace SourceGrid
     public enum CellOptimizeMode
     {
         Default,
-        ForRows,
-        ForColumns
+        ForRows
     }
 
-    /// <summary>What a click selects: one cell, the whole row or the whole column.</summary>
+    /// <summary>What a click selects: one cell or the whole row.</summary>
     public enum GridSelectionMode
     {
         Cell,
-        Row,
-        Column
+        Row
     }
 
     /// <summary>A cell position (row, column).</summary>
@@ -274,8 +272,6 @@ namespace SourceGrid
             this.Columns = new ColumnInfoCollection(this);
             this.Controller = new GridController();
             this.Selection = new global::SourceGrid.Selection.SelectionBase(this);
-            this.EnableSort = false;
-            this.OptimizeMode = CellOptimizeMode.Default;
         }
 
         public RowInfoCollection Rows { get; private set; }
@@ -398,8 +394,7 @@ namespace SourceGrid
                         Size size = cell.View.Measure(g, cell, Font);
                         if (cell.ColumnSpan <= 1)
                             widths[c] = Math.Max(widths[c], size.Width);
-                        if (cell.RowSpan <= 1)
-                            height = Math.Max(height, size.Height);
+                        height = Math.Max(height, size.Height);
                     }
                     m_RowInfos[r].Height = height;
                 }
@@ -434,19 +429,14 @@ namespace SourceGrid
 
         #region Geometry
 
-        /// <summary>The cell that covers the position (itself or a spanning cell above/left of it).</summary>
+        /// <summary>The cell that covers the position (itself or a spanning cell left of it).</summary>
         internal Position GetOwnerPosition(int row, int column)
         {
-            for (int r = row; r >= 0; r--)
+            for (int c = column; c >= 0; c--)
             {
-                for (int c = column; c >= 0; c--)
-                {
-                    ICell cell = this[r, c];
-                    if (cell == null)
-                        continue;
-                    if (r + Math.Max(1, cell.RowSpan) > row && c + Math.Max(1, cell.ColumnSpan) > column)
-                        return new Position(r, c);
-                }
+                ICell cell = this[row, c];
+                if (cell != null && c + Math.Max(1, cell.ColumnSpan) > column)
+                    return new Position(row, c);
             }
             return new Position(row, column);
         }
@@ -461,12 +451,10 @@ namespace SourceGrid
                 y += m_RowInfos[r].Height;
             ICell cell = this[position.Row, position.Column];
             int colSpan = cell == null ? 1 : Math.Max(1, cell.ColumnSpan);
-            int rowSpan = cell == null ? 1 : Math.Max(1, cell.RowSpan);
-            int width = 0, height = 0;
+            int width = 0;
             for (int c = position.Column; c < position.Column + colSpan && c < m_ColumnsCount; c++)
                 if (m_ColumnInfos[c].Visible) width += m_ColumnInfos[c].Width;
-            for (int r = position.Row; r < position.Row + rowSpan && r < m_RowInfos.Count; r++)
-                height += m_RowInfos[r].Height;
+            int height = position.Row < m_RowInfos.Count ? m_RowInfos[position.Row].Height : 0;
             return new Rectangle(x, y, width, height);
         }
 
@@ -605,7 +593,7 @@ namespace SourceGrid
                     controller.OnClick(context, e);
 
                 Cells.CheckBox checkBox = cell as Cells.CheckBox;
-                if (checkBox != null && checkBox.Editable)
+                if (checkBox != null)
                 {
                     context.Value = !(checkBox.Value is bool && (bool)checkBox.Value);
                     return;
@@ -624,11 +612,7 @@ namespace SourceGrid
             Position pos = PositionAtPoint(e.Location);
             if (pos == Position.Empty)
                 return;
-            ICell cell = this[pos.Row, pos.Column];
-            CellContext context = new CellContext(this, pos, cell);
-            foreach (Cells.Controllers.IController controller in ControllersOf(cell))
-                controller.OnDoubleClick(context, e);
-            Cell dataCell = cell as Cell;
+            Cell dataCell = this[pos.Row, pos.Column] as Cell;
             if (dataCell != null && dataCell.Editor != null && (dataCell.Editor.EditableMode & EditableMode.DoubleClick) != 0)
                 BeginEdit(pos);
         }
@@ -675,7 +659,7 @@ namespace SourceGrid
                 case Keys.Space:
                     {
                         Cells.CheckBox checkBox = cell as Cells.CheckBox;
-                        if (checkBox != null && checkBox.Editable)
+                        if (checkBox != null)
                             { CellContext toggled = new CellContext(this, pos, cell); toggled.Value = !(checkBox.Value is bool && (bool)checkBox.Value); }
                         return;
                     }
@@ -745,7 +729,7 @@ namespace SourceGrid
         {
             EndEdit(true);
             Cell cell = this[position.Row, position.Column] as Cell;
-            if (cell == null || cell.Editor == null || !cell.Editor.EnableEdit)
+            if (cell == null || cell.Editor == null)
                 return;
             Control control = cell.Editor.ControlBase;
             m_EditPosition = position;
@@ -914,8 +898,6 @@ namespace SourceGrid.Selection
                 if (selected == position)
                     return true;
                 if (SelectionMode == GridSelectionMode.Row && selected.Row == position.Row)
-                    return true;
-                if (SelectionMode == GridSelectionMode.Column && selected.Column == position.Column)
                     return true;
             }
             return false;

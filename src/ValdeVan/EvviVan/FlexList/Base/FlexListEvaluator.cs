@@ -16,7 +16,7 @@ namespace ValdeVan.EvviVan.FlexList.Base
         /// <summary>
         /// The result table; never null.
         /// </summary>
-        public FlexListView Table { get; set; }
+        public FlexListView Table { get; }
 
         public FlexListResult(FlexListView table)
         {
@@ -29,9 +29,6 @@ namespace ValdeVan.EvviVan.FlexList.Base
         /// </summary>
         public void AppendAdditionalRow(FlexListResultCell[] cells)
         {
-            if (cells == null || Table == null)
-                return;
-
             int row = Table.Rows.Count;
             Table.Rows.AddNewRow();
             for (int column = 0; column < cells.Length && column < Table.Columns.Count; column++)
@@ -46,8 +43,6 @@ namespace ValdeVan.EvviVan.FlexList.Base
         /// </summary>
         public MemoryStream ToCirc(ref ToCircExportParams exportParams)
         {
-            if (Table == null)
-                return null;
             return Table.ToCirc(ref exportParams);
         }
     }

@@ -48,10 +48,6 @@ namespace ValdeVan.EvviVan.Table.Controls
             this.MaximumZoomFactor = 10.0;
             this.VerticalScrollStep = 10;
             this.HorizontalScrollStep = 10;
-            this.ViewFactorX = 10;
-            this.ViewFactorY = 10;
-            this.ScaleFactorPerGridCellUnit = 10;
-            this.ScaleFactorPerPrintedCellUnit = 10;
         }
 
         #region Events
@@ -73,7 +69,6 @@ namespace ValdeVan.EvviVan.Table.Controls
         public Table2D Table
         {
             get { return m_Table; }
-            set { SetTable(value, true); }
         }
 
         /// <summary>Executes the changes made in the view (undo/redo).</summary>
