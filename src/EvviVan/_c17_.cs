@@ -484,7 +484,7 @@ namespace EvviVan
 			}
 		}
 
-		private void _f339_(object sender, System.EventArgs e)
+		internal void _f339_(object sender, System.EventArgs e)
 		{
 			// The index is clamped to 0, so pressing Previous on the first page only refreshes.
 			_f288_._f1568_--;
@@ -495,7 +495,7 @@ namespace EvviVan
 			InvalidateAllViews(true);
 		}
 
-		private void _f33a_(object sender, System.EventArgs e)
+		internal void _f33a_(object sender, System.EventArgs e)
 		{
 			_f288_._f1568_++;
 			int last_page = _f288_._f203f_();
@@ -508,7 +508,7 @@ namespace EvviVan
 			InvalidateAllViews(true);
 		}
 
-		private void _f33c_(object sender, System.EventArgs e)
+		internal void _f33c_(object sender, System.EventArgs e)
 		{
 			_f288_._f1568_ = 0;
 			_f337_();
@@ -516,7 +516,7 @@ namespace EvviVan
 			InvalidateAllViews(true);
 		}
 
-		private void _f33d_(object sender, System.EventArgs e)
+		internal void _f33d_(object sender, System.EventArgs e)
 		{
 			_f288_._f1568_ = _f288_._f203f_();
 			_f337_();

@@ -201,46 +201,29 @@ namespace EvviVan
         }
 
         #region Pages
+        // The page commands of the focused sheet are its own page buttons (_c17_).
         /// <summary>Next page of the focused sheet.</summary>
         public void _f1351_(object sender, EventArgs e)
         {
-            if (_f11fc_ == null || _f11fc_._f288_ == null) return;
-            FTCircuit circ = _f11fc_._f288_;
-            if (circ._f1568_ < circ._f203f_())
-                circ._f1568_++;
-            _f1236_(circ);
-            InvalidateAllViews(circ, false);
+            if (_f11fc_ != null && _f11fc_._f288_ != null) _f11fc_._f33a_(sender, e);
         }
 
         /// <summary>Previous page of the focused sheet.</summary>
         public void _f1352_(object sender, EventArgs e)
         {
-            if (_f11fc_ == null || _f11fc_._f288_ == null) return;
-            FTCircuit circ = _f11fc_._f288_;
-            if (circ._f1568_ > 0)
-                circ._f1568_--;
-            _f1236_(circ);
-            InvalidateAllViews(circ, false);
+            if (_f11fc_ != null && _f11fc_._f288_ != null) _f11fc_._f339_(sender, e);
         }
 
         /// <summary>First page of the focused sheet (Home key).</summary>
         public void _f1489_(object sender, EventArgs e)
         {
-            if (_f11fc_ == null || _f11fc_._f288_ == null) return;
-            FTCircuit circ = _f11fc_._f288_;
-            circ._f1568_ = 0;
-            _f1236_(circ);
-            InvalidateAllViews(circ, false);
+            if (_f11fc_ != null && _f11fc_._f288_ != null) _f11fc_._f33c_(sender, e);
         }
 
         /// <summary>Last page of the focused sheet (End key).</summary>
         public void _f1353_(object sender, EventArgs e)
         {
-            if (_f11fc_ == null || _f11fc_._f288_ == null) return;
-            FTCircuit circ = _f11fc_._f288_;
-            circ._f1568_ = circ._f203f_();
-            _f1236_(circ);
-            InvalidateAllViews(circ, false);
+            if (_f11fc_ != null && _f11fc_._f288_ != null) _f11fc_._f33d_(sender, e);
         }
 
         /// <summary>Back one page (Backspace key).</summary>
