@@ -218,6 +218,12 @@ namespace EvviVan
             _f6d9_.Show(this);
             _f6d9_.SetValue(0);
             _f1306_();
+            // The project window, and the object browser where its feature is licensed.
+            prj_wnd = new _cb0_(this);
+            if (SharedResources._f24ff_(SharedResources._f24f9_.ObjectBrowser))
+                obj_wnd = new ObjectBrowserWindow(this);
+            else
+                MenuItemViewObjectBrowser.Visible = false;
             _f1416_();
             _f6d9_.SetValue(100);
             _f6d9_.Close();

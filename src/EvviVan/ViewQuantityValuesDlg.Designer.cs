@@ -12,6 +12,7 @@ namespace EvviVan {
     public ViewQuantityValuesDlg()
     {
       InitializeComponent();
+      GalriVia.SharedResources.ReplaceHelpButton(this, ButtonHelp, new System.ComponentModel.CancelEventHandler(this.ViewQuantityValuesDlg_HelpButtonClicked));
     }
 
     private void ViewQuantityValuesDlg_Load(object sender, System.EventArgs e)

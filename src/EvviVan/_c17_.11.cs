@@ -185,8 +185,11 @@ namespace EvviVan
 			ContextMenuEditCommandB_Click(sender, e);
 		}
 		void GUI_EreignisMenuEinfügen(object sender, EventArgs e) { ContextMenuEditCommandC_Click(sender, e); }
-		void GUI_EreignisMenuGruppieren(object sender, EventArgs e) { _f55a_(false, false, false); }
-		void GUI_EreignisMenuMakroErstellen(object sender, EventArgs e) { _f55a_(false, true, false); }
+		// Group, macro, rotate and go-to-page take handlers of _c17_.8.cs whose names there do not say
+		// what they do: the main window's group (_f1449_), macro (_f144a_) and rotate (_f148b_-_f148d_)
+		// commands, each one undo step, and JumpToReference.
+		void GUI_EreignisMenuGruppieren(object sender, EventArgs e) { ContextMenuLayoutCommandA_Click(sender, e); }
+		void GUI_EreignisMenuMakroErstellen(object sender, EventArgs e) { ContextMenuLayoutCommandC_Click(sender, e); }
 		void GUI_EreignisMenuReferenzErstellen(object sender, EventArgs e) { _f55a_(false, false, true); }
 		void GUI_EreignisMenuGruppierenAufheben(object sender, EventArgs e) { UngroupObjects(false); }
 		void GUI_EreignisMenuObjektVerankern(object sender, EventArgs e) { AnchorComponent2Text(sender, e); }
@@ -197,12 +200,12 @@ namespace EvviVan
 		void GUI_EreignisMenuAusrichtenOben(object sender, EventArgs e) { ContextMenuAlignTopSides_Click(sender, e); }
 		void GUI_EreignisMenuAusrichtenVertikal(object sender, EventArgs e) { ContextMenuAlignVerticalCenters_Click(sender, e); }
 		void GUI_EreignisMenuAusrichtenUnten(object sender, EventArgs e) { ContextMenuAlignBottomSides_Click(sender, e); }
-		void GUI_EreignisMenuDrehen90(object sender, EventArgs e) { RotateObjects(90); }
-		void GUI_EreignisMenuDrehen180(object sender, EventArgs e) { RotateObjects(180); }
-		void GUI_EreignisMenuDrehen270(object sender, EventArgs e) { RotateObjects(270); }
+		void GUI_EreignisMenuDrehen90(object sender, EventArgs e) { ContextMenuCenterHorizontally_Click(sender, e); }
+		void GUI_EreignisMenuDrehen180(object sender, EventArgs e) { ContextMenuCenterVertically_Click(sender, e); }
+		void GUI_EreignisMenuDrehen270(object sender, EventArgs e) { ContextMenuSpaceEqually_Click(sender, e); }
 		void GUI_EreignisMenuSpiegelnHorizontal(object sender, EventArgs e) { MirrorObjects(-1, 1); }
 		void GUI_EreignisMenuSpiegelnVertikal(object sender, EventArgs e) { MirrorObjects(1, -1); }
-		void GUI_EreignisMausKlickRehe(object sender, EventArgs e) { JumpToReference(false); }
+		void GUI_EreignisMausKlickRehe(object sender, EventArgs e) { ContextMenuStraightLine_Click(sender, e); }
 		void GUI_EreignisMenuTermNone(object sender, EventArgs e) { OnConnectTerminator(sender, e); }
 		// The line menu's two style items set or clear the straight-line flag of the selected lines
 		// (FCDrawDoc.cs); the handlers named after these items in _c17_.8.cs serve the go-to entries.

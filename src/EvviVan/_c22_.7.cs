@@ -11,7 +11,9 @@ namespace EvviVan
 		// ComponentProperties.Join.cs points at the valve and cylinder options.
 		/// <summary>Draws the preview with the cylinder options (InnerIconPreview).</summary>
 		public void _f973_() { InnerIconPreview(); }
-		private void _f973_(object sender, EventArgs e) { InnerIconPreview(); }
+		// The option handler: the two cushioning options (_fa50_ adjustable, _fab3_ self-adjusting)
+		// exclude each other; every option redraws the preview.
+		private void _f973_(object sender, EventArgs e) { IsoConnectorCheckBox_CheckedChanged(sender, e); }
 		private void _f965_(object sender, EventArgs e) { theHorMirrorCheckBox_Click(sender, e); }
 		private void _f966_(object sender, EventArgs e) { theVerMirrorCheckBox_Click(sender, e); }
 		private void _f967_(object sender, EventArgs e) { Rotate90CheckBox_Click(sender, e); }

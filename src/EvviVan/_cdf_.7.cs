@@ -7,11 +7,12 @@ namespace EvviVan
 	{
 		/// <summary>
 		/// ~ActionReloadFile: reads the drawing frame file again (it may have been changed outside),
-		/// takes its texts into the translation table and redraws the preview.
+		/// takes its texts into the translation table and redraws the preview. OnOkClick
+		/// (CircuitSettingsForm.cs) marks the dialog changed, so that the frame is read again on OK.
 		/// </summary>
 		private void _f1eba_(object sender, EventArgs e)
 		{
-			_f1e62_ = true;
+			OnOkClick(sender, e);
 			_f1e6f_(_f1d11_.Text);
 			_f83b_();
 		}

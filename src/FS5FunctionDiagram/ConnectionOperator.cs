@@ -3,7 +3,7 @@ namespace FS5FunctionDiagram
     /// <summary>
     /// Or is 0 and so is the default operator.
     /// </summary>
-    internal enum ConnectionOperator
+    internal enum _f480a_
     {
         Or = 0x0, 
 

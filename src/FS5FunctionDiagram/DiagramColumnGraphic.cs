@@ -50,8 +50,8 @@ namespace FS5FunctionDiagram
         private DashStyle lineDash = DashStyle.Solid;
 
 
-        GraphicStyle diagramLineBold = DSD.Styles.DiagramLineBold.Clone();
-        GraphicStyle diagramLineThin = DSD.Styles.DiagramLineThin.Clone();
+        GraphicStyle diagramLineBold = DSD._c29f_.DiagramLineBold.Clone();
+        GraphicStyle diagramLineThin = DSD._c29f_.DiagramLineThin.Clone();
 
 
         internal int NumOfStates { get { return numOfStates; } }
@@ -69,13 +69,13 @@ namespace FS5FunctionDiagram
         {
             this.Moveable = false;
             this.Resizable = false;
-            this.diagramLineBold = DSD.Styles.DiagramLineBold.Clone();
-            this.diagramLineThin = DSD.Styles.DiagramLineThin.Clone();
+            this.diagramLineBold = DSD._c29f_.DiagramLineBold.Clone();
+            this.diagramLineThin = DSD._c29f_.DiagramLineThin.Clone();
             Resize();
         }
 
 
-        internal DiagramColumnGraphic() : base() { Moveable = false; Resizable = false; diagramLineBold = DSD.Styles.DiagramLineBold.Clone(); diagramLineThin = DSD.Styles.DiagramLineThin.Clone(); }
+        internal DiagramColumnGraphic() : base() { Moveable = false; Resizable = false; diagramLineBold = DSD._c29f_.DiagramLineBold.Clone(); diagramLineThin = DSD._c29f_.DiagramLineThin.Clone(); }
 
 
         // Clones this object
@@ -504,22 +504,22 @@ namespace FS5FunctionDiagram
                     Size numSize = TextRenderer.MeasureText(num_string, font_new); 
                     Primitives.Add(new _c2a9_(x + getStepX(startStepPos + it) - numSize.Width / 2, y + height - 1.5 * diagramOffset - (vertMove ? markOffset : 0), numSize.Width, numSize.Height,
                         new GraphicStyle(1f, Color.Black, Color.Black, DashStyle.Solid), num_string, new Font(numberFont.FontFamily, (float)(numberFont.Size * (DSD.isFakeDPI ? 1 : DSD.ScaleFactor)), numberFont.Style), Dsd));
-                    if (vertMove) Primitives.Add(new PrimitiveLine(x + getStepX(startStepPos + it), y + height, x + getStepX(startStepPos + it), y + height - markOffset, 
+                    if (vertMove) Primitives.Add(new _c2a5_(x + getStepX(startStepPos + it), y + height, x + getStepX(startStepPos + it), y + height - markOffset, 
                         new GraphicStyle(1f, Color.Black, Color.Black, DashStyle.Solid)));
                 }
             }
             if (showArrows)
             {
-                Primitives.Add(new PrimitiveLine(x + arrowOffset, y + arrowOffset, x + arrowOffset + arrowXLength, y + arrowOffset, DSD.Styles.BlackLine1));
-                Primitives.Add(new PrimitiveTriangle(x + arrowOffset + arrowXLength, y + arrowOffset - 3, x + arrowOffset + arrowXLength, y + arrowOffset + 3, x + arrowOffset + arrowXLength + 10, y + arrowOffset, DSD.Styles.BlackLine1));
+                Primitives.Add(new _c2a5_(x + arrowOffset, y + arrowOffset, x + arrowOffset + arrowXLength, y + arrowOffset, DSD._c29f_.BlackLine1));
+                Primitives.Add(new PrimitiveTriangle(x + arrowOffset + arrowXLength, y + arrowOffset - 3, x + arrowOffset + arrowXLength, y + arrowOffset + 3, x + arrowOffset + arrowXLength + 10, y + arrowOffset, DSD._c29f_.BlackLine1));
 
-                Primitives.Add(new PrimitiveLine(x + arrowOffset, y + arrowOffset, x + arrowOffset, y + arrowOffset + arrowYLength, DSD.Styles.BlackLine1));
+                Primitives.Add(new _c2a5_(x + arrowOffset, y + arrowOffset, x + arrowOffset, y + arrowOffset + arrowYLength, DSD._c29f_.BlackLine1));
 
-                Primitives.Add(new PrimitiveTriangle(x + arrowOffset - 3, y + arrowOffset + arrowYLength, x + arrowOffset + 3, y + arrowOffset + arrowYLength, x + arrowOffset, y + arrowOffset + arrowYLength + 10, DSD.Styles.BlackLine1));
+                Primitives.Add(new PrimitiveTriangle(x + arrowOffset - 3, y + arrowOffset + arrowYLength, x + arrowOffset + 3, y + arrowOffset + arrowYLength, x + arrowOffset, y + arrowOffset + arrowYLength + 10, DSD._c29f_.BlackLine1));
             }
             // The selection frame is added only while this column is the selected object, so a
             // change in selection needs updatePrimitives to be called again.
-            if (Dsd.SelectedObject != null && this == Dsd.SelectedObject) Primitives.Add(new PrimitiveRectangle(x, y, Width, Height, DSD.Styles.SelectionStyleBorder));
+            if (Dsd.SelectedObject != null && this == Dsd.SelectedObject) Primitives.Add(new PrimitiveRectangle(x, y, Width, Height, DSD._c29f_.SelectionStyleBorder));
             dashedPrimitives.Clear();
             thin = diagramLineThin.Clone();
             thick = diagramLineBold.Clone();
@@ -534,7 +534,7 @@ namespace FS5FunctionDiagram
                     // A segment is drawn thin only when it is horizontal and lies on baseState;
                     // any other segment is drawn bold. Node positions are relative to the column,
                     // hence the added offsets.
-                    dashedPrimitives.Add(new PrimitiveLine(n.X + NodeGraphic.Radius + this.x, n.Y + NodeGraphic.Radius + this.y, n.NextNode.X + this.x + NodeGraphic.Radius,
+                    dashedPrimitives.Add(new _c2a5_(n.X + NodeGraphic.Radius + this.x, n.Y + NodeGraphic.Radius + this.y, n.NextNode.X + this.x + NodeGraphic.Radius,
                         n.NextNode.Y + NodeGraphic.Radius + this.y, (n.NextNode.Y == n.Y && getState(n.Y + NodeGraphic.Radius + this.y) == baseState) ? thin : thick));
                 }
             });
@@ -570,19 +570,19 @@ namespace FS5FunctionDiagram
                 {
                     List<Primitive> list;
                     try { list = Dsd.Overlays; if (list == null) return; }
-                    catch (DsdAbortException) { return; }
+                    catch (DataStructureCorruptedException) { return; }
 
                     double relativeX = x, relativeY = y;
                     // Converted only to find which column lies under the pointer; each mode below
                     // recomputes its own coordinates from the absolute values.
-                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, parent);
+                    Dsd._f4722_(ref relativeX, ref relativeY, parent);
                     DiagramColumnGraphic dcg=null;
-                    try { dcg = Dsd.GetDiagramColumnAtY(relativeY);if (dcg == null) return; }
+                    try { dcg = Dsd.getColumnAt(relativeY);if (dcg == null) return; }
                     catch (Exception) { return; }
 
                     switch (Dsd.Mode)
                     {
-                        case EditorMode.DrawDiagramCurve:
+                        case _f4809_.DrawDiagramCurve:
                             relativeX = x - this.x;
                             relativeY = y - this.y;
                             int stepOut, stateOut;
@@ -594,20 +594,20 @@ namespace FS5FunctionDiagram
                                     // spill into the next column.
                                     relativeX = getStepX(MaxStep);    // to prevent plotting of points in subsequent columns over limit
                                 }
-                                Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, parent);     // preview position is relative to column!
-                                list.Add(new PrimitiveEllipse(relativeX + this.x - 2.5, relativeY + this.y - 2.5, 5, 5, new GraphicStyle(1f, Color.Red, Color.Red, DashStyle.Solid)));
+                                Dsd._f4722_(ref relativeX, ref relativeY, parent);     // preview position is relative to column!
+                                list.Add(new _c2a7_(relativeX + this.x - 2.5, relativeY + this.y - 2.5, 5, 5, new GraphicStyle(1f, Color.Red, Color.Red, DashStyle.Solid)));
                             }
                             break;
-                        case EditorMode.AddSignal:
+                        case _f4809_.AddSignal:
                             relativeX = x - X;
                             relativeY = y - Y;
                             double oriX = relativeX;
                             relativeX -= SignalGraphic._f47b4_ / 2;
                             relativeY -= SignalGraphic._f47b4_ / 2;
-                            Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, this);
+                            Dsd._f4722_(ref relativeX, ref relativeY, this);
                             SignalGraphic._f47ba_(list, relativeX, relativeY, SignalType.On, false, Color.Black, Dsd);
                             break;
-                        case EditorMode.DrawSignalLine:
+                        case _f4809_.DrawSignalLine:
                             relativeX = x - X;
                             relativeY = y - Y;
                             SignalLinePointGraphic slpg = Dsd.SelectedObject as SignalLinePointGraphic;
@@ -617,8 +617,8 @@ namespace FS5FunctionDiagram
                                 // line that is neither connected to a signal nor a tap.
                                 if ((slpg._f47eb_.isFirstPoint(slpg) || slpg._f47eb_.isLastPoint(slpg)) && (!slpg._f47ea_ && !slpg._f47e9_)) return;
                             }
-                            Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, parent);
-                            list.Add(new PrimitiveEllipse(relativeX + this.x - SignalLinePointGraphic.PointDiameter / 2, relativeY + this.y - SignalLinePointGraphic.PointDiameter / 2, SignalLinePointGraphic.PointDiameter, SignalLinePointGraphic.PointDiameter, DSD.Styles.SignalConnectorLine));
+                            Dsd._f4722_(ref relativeX, ref relativeY, parent);
+                            list.Add(new _c2a7_(relativeX + this.x - SignalLinePointGraphic.PointDiameter / 2, relativeY + this.y - SignalLinePointGraphic.PointDiameter / 2, SignalLinePointGraphic.PointDiameter, SignalLinePointGraphic.PointDiameter, DSD._c29f_.SignalConnectorLine));
                             break;
                     }
                 }
@@ -628,11 +628,11 @@ namespace FS5FunctionDiagram
                 protected internal override int MouseDoubleClick(double x, double y)
                 {
                     double relativeX = x, relativeY = y;
-                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
+                    Dsd._f4722_(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
                     DiagramColumnGraphic dcg=null;
                     try
                     {
-                        dcg = Dsd.GetDiagramColumnAtY(relativeY);    // get the right column
+                        dcg = Dsd.getColumnAt(relativeY);    // get the right column
                         if (dcg == null) return -1;
                     }
                     catch (Exception) { return -1; }
@@ -641,11 +641,11 @@ namespace FS5FunctionDiagram
                     if (this != dcg) return 0;
                     else
                     {
-                        if (pointInsideBB(x, y))
+                        if (_f3938_(x, y))
                         {
                             // The dialog opens only in Select mode, or in Move mode when the mouse
                             // has not moved and no curve is being drawn.
-                            if (Dsd.Mode != EditorMode.Select && (Dsd.Mode != EditorMode.Move || this.Dsd.IsMouseMoving || this.Dsd.CurveDrawing)) return 0;
+                            if (Dsd.Mode != _f4809_.Select && (Dsd.Mode != _f4809_.Move || this.Dsd._f46cb_ || this.Dsd.CurveDrawing)) return 0;
                             else
                             {
                                 DiagramColumnDialog dcd = new DiagramColumnDialog();
@@ -655,7 +655,7 @@ namespace FS5FunctionDiagram
                                 {
                                     // The state is saved before fields change, so undo returns to
                                     // the values before the dialog.
-                                    Dsd.SaveUndoState();
+                                    Dsd._f4709_();
                                     numOfStates = dcd.NumberOfColumns;
                                     baseState = dcd.BaseState;
                                     startStepPos = dcd.FirstColumn;
@@ -692,8 +692,8 @@ namespace FS5FunctionDiagram
                     DiagramColumnGraphic dcg = null;
                     try
                     {
-                        Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
-                        dcg = Dsd.GetDiagramColumnAtY(relativeY);    // get the right diagram column
+                        Dsd._f4722_(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
+                        dcg = Dsd.getColumnAt(relativeY);    // get the right diagram column
                         if (dcg == null) return base.MouseMove(x, y);
                     }
                     catch (Exception) { /* no column found */ }
@@ -705,7 +705,7 @@ namespace FS5FunctionDiagram
                         relativeY = y;
                         switch (Dsd.Mode)
                         {
-                            case EditorMode.Select:
+                            case _f4809_.Select:
                                 Positions pst = getPosition(x, y);
                                 switch (pst)
                                 {
@@ -736,7 +736,7 @@ namespace FS5FunctionDiagram
                                         // handle; every other right edge or corner resizes the
                                         // width.
                                         if ((Parent as RowGraphic).RowIndex == Dsd.RowCount - 1 && pst == Positions.BottomRightCorner) return 0;
-                                        Dsd.OnCursorChange(Cursors.SizeWE);
+                                        Dsd._f46e4_(Cursors.SizeWE);
                                         return 1;
                                     case Positions.Inside:
                                         result = base.MouseMove(x, y);
@@ -749,11 +749,11 @@ namespace FS5FunctionDiagram
                                         return result;
                                 }
                                 return 0;
-                            case EditorMode.DrawDiagramCurve:
-                            case EditorMode.AddSignal:
+                            case _f4809_.DrawDiagramCurve:
+                            case _f4809_.AddSignal:
                                 updatePreviewPrimitives(x, y);
                                 return 1;
-                            case EditorMode.DrawSignalLine:
+                            case _f4809_.DrawSignalLine:
                                 SignalLinePointGraphic selectedPoint = Dsd.SelectedObject as SignalLinePointGraphic;
                                 GraphicObject curr = FindClickedObject(relativeX, relativeY);
                                 if (curr == null) curr = dcg;
@@ -763,17 +763,17 @@ namespace FS5FunctionDiagram
                                 {
                                     //Cursor change shows possibility to connect
                                     NodeGraphic ng = curr as NodeGraphic;
-                                    Dsd.OnCursorChange(DSD.ConnectCursor);
+                                    Dsd._f46e4_(DSD.ConnectCursor);
                                     relativeX = ng.X + NodeGraphic.Radius;
                                     relativeY = ng.Y + NodeGraphic.Radius;
                                     cursorChange = true;
                                     updatePreviewPrimitives(relativeX + X, relativeY + Y);
-                                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, ng.Parent);
+                                    Dsd._f4722_(ref relativeX, ref relativeY, ng.Parent);
                                 }
                                 else if (curr == this || curr.GetType() == typeof(SignalLinePointGraphic))
                                 {
                                     double tar_tarX = relativeX, tar_tarY = relativeY; //target point of mouse
-                                    Dsd.ToViewportCoordinates(ref tar_tarX, ref tar_tarY, parent);
+                                    Dsd._f4722_(ref tar_tarX, ref tar_tarY, parent);
 
                                     bool connectable = false, openPoint = false;
                                     if (curr != this)
@@ -792,7 +792,7 @@ namespace FS5FunctionDiagram
                                     {
                                         if (openPoint) 
                                         {
-                                            Dsd.OnCursorChange(DSD.ConnectCursor);
+                                            Dsd._f46e4_(DSD.ConnectCursor);
                                             connectable = true;
                                         }
                                         else
@@ -803,20 +803,20 @@ namespace FS5FunctionDiagram
                                                 {
                                                     if (slg.isOnPathPoint(ref tar_tarX, ref tar_tarY))
                                                     {
-                                                        Dsd.OnCursorChange(DSD.ConnectCursor);
+                                                        Dsd._f46e4_(DSD.ConnectCursor);
                                                         connectable = true;
                                                         break;
                                                     }
                                                     // snapToLine may have moved the target, so it is
                                                     // reset before the next line is tried.
                                                     tar_tarX = relativeX; tar_tarY = relativeY;
-                                                    Dsd.ToViewportCoordinates(ref tar_tarX, ref tar_tarY, parent);
+                                                    Dsd._f4722_(ref tar_tarX, ref tar_tarY, parent);
                                                 }
                                             }
-                                            catch (DsdAbortException) { System.Windows.Forms.MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard."); }
+                                            catch (DataStructureCorruptedException) { System.Windows.Forms.MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard."); }
                                         }
                                     }
-                                    if (!connectable) Dsd.OnCursorChange(Cursors.Arrow);
+                                    if (!connectable) Dsd._f46e4_(Cursors.Arrow);
                                     Dsd.Viewport.calculateCoordinatesForGraphicObject(Parent, ref tar_tarX, ref tar_tarY);
                                     if (!connectable && (selectedPoint == null || (selectedPoint._f47eb_ != null && !selectedPoint._f47eb_.isLastPoint(selectedPoint) && !selectedPoint._f47eb_.isFirstPoint(selectedPoint)) ||
                                         System.Windows.Forms.Control.ModifierKeys != Keys.Shift || !SignalLineGraphic.allignPoint(ref tar_tarX, ref tar_tarY, selectedPoint)))
@@ -844,10 +844,10 @@ namespace FS5FunctionDiagram
                 protected internal override int LeftMouseDown(double x, double y)
                 {
                     double relativeX = x, relativeY = y;
-                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, Parent);    // convert X and Y to relative coordinates
+                    Dsd._f4722_(ref relativeX, ref relativeY, Parent);    // convert X and Y to relative coordinates
                     DiagramColumnGraphic dcg=null;
                     try {
-                        dcg = Dsd.GetDiagramColumnAtY(relativeY);
+                        dcg = Dsd.getColumnAt(relativeY);
                         if (dcg == null) return -1;
                     }
                     catch (Exception) { return -1; }
@@ -858,7 +858,7 @@ namespace FS5FunctionDiagram
                         Positions pst;
                         switch (Dsd.Mode)
                         {
-                            case EditorMode.Select:
+                            case _f4809_.Select:
                                 pst = getPosition(x, y);
                                 switch (pst)
                                 {
@@ -867,7 +867,7 @@ namespace FS5FunctionDiagram
                                     default:
                                         return 0;
                                 }
-                            case EditorMode.DrawDiagramCurve:
+                            case _f4809_.DrawDiagramCurve:
                                 relativeX = x - this.x;
                                 relativeY = y - this.y;
                                 if (snapToGrid(relativeX, relativeY, out relativeX, out relativeY, out stepOut, out stateOut))
@@ -876,18 +876,18 @@ namespace FS5FunctionDiagram
                                     // Clicking an existing node starts curve dragging from it in
                                     // Move mode instead of adding a node.
                                     NodeGraphic n = findNode(stepOut, stateOut);
-                                    if (n != null && n.pointInsideBB(conX, conY))
+                                    if (n != null && n._f3938_(conX, conY))
                                     {
                                         Dsd.CurveDrawing = true;
                                         Dsd.SelectedObject = n;
-                                        Dsd.Mode = EditorMode.Move;
+                                        Dsd.Mode = _f4809_.Move;
                                         Resize();
                                         return 1;
                                     }
                                     NodeGraphic newNode = new NodeGraphic(relativeX, relativeY, stateOut, stepOut, Dsd);
                                     // The state is saved before insertion so a rejected insert can
                                     // be rolled back with restoreState.
-                                    Dsd.SaveUndoState();
+                                    Dsd._f4709_();
                                     if (insertNode(stepOut, stateOut, newNode))
                                     {
                                         addSubObject(newNode);
@@ -906,18 +906,18 @@ namespace FS5FunctionDiagram
                                 }
                                 Resize();
                                 return 1;
-                            case EditorMode.AddSignal:
+                            case _f4809_.AddSignal:
                                 relativeX = x-this.x;
                                 relativeY = y-this.y;
                                 double oriX = relativeX;
-                                Dsd.SaveUndoState();
+                                Dsd._f4709_();
                                 SignalGraphic skunk = new SignalGraphic(relativeX, relativeY, SignalGraphic._f47b4_, SignalGraphic._f47b4_, Dsd, SignalType.On);
                                 addSubObject(skunk);
                                 Dsd.SelectedObject = skunk;
-                                if (!Dsd.isDblClick) Dsd.Mode = EditorMode.Select; // mode back to standard in non-continuous mode
+                                if (!Dsd.isDblClick) Dsd.Mode = _f4809_.Select; // mode back to standard in non-continuous mode
                                 Resize();
                                 return 1;
-                            case EditorMode.DrawSignalLine:
+                            case _f4809_.DrawSignalLine:
                                 SignalLinePointGraphic sPt_1 = null;
                                 SignalLinePointGraphic s_start_pt = null;   // currently selected point
                                 SignalLinePointGraphic sPt_2 = null;
@@ -932,14 +932,14 @@ namespace FS5FunctionDiagram
                                 bool found_sLine = Dsd.FindSignalLineAt(relativeX, relativeY, this, out signalLine, out p1_x, out p1_y);
                                 bool slPoint = findSignalLinePoint(relativeX, relativeY, out sPt_2);
                                 int sm_index = 0;
-                                Dsd.SaveUndoState();
+                                Dsd._f4709_();
                                 s_start_pt = Dsd.SelectedObject as SignalLinePointGraphic;
                                 // Ctrl-click on a line inserts a point into it at the hit segment
                                 // instead of starting or extending a line.
                                 if (found_sLine && Control.ModifierKeys == Keys.Control) { // new item between existing ones
                                     p1_x = relativeX;
                                     p1_y = relativeY;
-                                    Dsd.ToViewportCoordinates(ref p1_x, ref p1_y, this);
+                                    Dsd._f4722_(ref p1_x, ref p1_y, this);
                                     signalLine.findPointOnPath(ref p1_x, ref p1_y, ref sm_index); // we need this method so we know exactly where to add the new one
                                     Dsd.Viewport.calculateCoordinatesForGraphicObject(this, ref p1_x, ref p1_y);
                                     sPt_1 = new SignalLinePointGraphic(p1_x, p1_y, Dsd);
@@ -973,7 +973,7 @@ namespace FS5FunctionDiagram
                                     {
                                         p1_x = relativeX;
                                         p1_y = relativeY;
-                                        Dsd.ToViewportCoordinates(ref p1_x, ref p1_y, this);
+                                        Dsd._f4722_(ref p1_x, ref p1_y, this);
                                         // With Shift the point is aligned to the start point;
                                         // alignment is tried only when no point or line is under
                                         // the pointer.
@@ -1029,7 +1029,7 @@ namespace FS5FunctionDiagram
                                         // new signalline point needed
                                         p1_x = relativeX;
                                         p1_y = relativeY;
-                                        Dsd.ToViewportCoordinates(ref p1_x, ref p1_y, this);
+                                        Dsd._f4722_(ref p1_x, ref p1_y, this);
                                         if (Control.ModifierKeys == Keys.Shift && SignalLineGraphic.allignPoint(ref p1_x, ref p1_y, s_start_pt)) // sometimes alignment can be wrong, better check end points first
                                         {
                                             Dsd.Viewport.calculateCoordinatesForGraphicObject(this, ref p1_x, ref p1_y);
@@ -1114,7 +1114,7 @@ namespace FS5FunctionDiagram
             {
                 if (go is SignalLinePointGraphic)
                 {
-                    if (go.pointInsideBB(x, y))
+                    if (go._f3938_(x, y))
                     {
                         slpg = go as SignalLinePointGraphic;
                         return true;
@@ -1128,11 +1128,11 @@ namespace FS5FunctionDiagram
                 protected internal override int LeftMouseUp(double x, double y)
                 {
                     double relativeX = x, relativeY = y;
-                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
+                    Dsd._f4722_(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
                     DiagramColumnGraphic dcg = null;
                     try
                     {
-                        dcg = Dsd.GetDiagramColumnAtY(relativeY);
+                        dcg = Dsd.getColumnAt(relativeY);
                         if (dcg == null) return -1;
                     }
                     catch (Exception) { return -1; }
@@ -1144,24 +1144,24 @@ namespace FS5FunctionDiagram
                         if (rg == null) return -1;
                         switch (Dsd.Mode)
                         {
-                            case EditorMode.DrawSignalLine:
-                                if (!pointInsideBB(x, y)) return 0;
+                            case _f4809_.DrawSignalLine:
+                                if (!_f3938_(x, y)) return 0;
                                 if (Dsd.SelectedObject != null && Dsd.SelectedObject.GetType() == typeof(SignalLinePointGraphic))
                                 {
                                     SignalLinePointGraphic sl = Dsd.SelectedObject as SignalLinePointGraphic;
                                     // Dragging out of a signal connection point with no line
                                     // builds a complete four-point line at once.
-                                    if (sl._f47ea_ && Dsd.IsMouseDown  && Dsd.IsMouseMoving && sl._f47eb_ == null)
+                                    if (sl._f47ea_ && Dsd.IsMouseDown  && Dsd._f46cb_ && sl._f47eb_ == null)
                                     {
                                         // add a new one if the first one
                                         Dsd.SelectedObject = null;
-                                        Dsd.SaveUndoState();
+                                        Dsd._f4709_();
                                         Dsd.SelectedObject = sl;
                                         double conSlX, conSlY, conNewSlX, conNewSlY;
                                         conSlX = sl.X;
                                         conSlY = sl.Y;
                                         double tarX = x - this.x, tarY = y;
-                                        Dsd.ToViewportCoordinates(ref conSlX, ref conSlY, sl.Parent);
+                                        Dsd._f4722_(ref conSlX, ref conSlY, sl.Parent);
                                         int tarColumn, tarRow;
                                         snapToGrid(tarX, tarY, out conNewSlX, out conNewSlY, out tarColumn, out tarRow);
                                         SignalLinePointGraphic endPoint = new SignalLinePointGraphic(conNewSlX, conNewSlY, Dsd);
@@ -1172,10 +1172,10 @@ namespace FS5FunctionDiagram
                                         {
                                             Dsd.SignalLines.Add(slg);
                                         }
-                                        catch (DsdAbortException) { return -1; }
+                                        catch (DataStructureCorruptedException) { return -1; }
 
 
-                                        Dsd.ToViewportCoordinates(ref conNewSlX, ref conNewSlY, this);
+                                        Dsd._f4722_(ref conNewSlX, ref conNewSlY, this);
                                         double secondX = conSlX;
                                         // The second bend lies half the horizontal distance above
                                         // or below the end; when it would rise above the start,
@@ -1199,13 +1199,13 @@ namespace FS5FunctionDiagram
                                         
                                         // Bend points may fall in other rows, so each is added to
                                         // the column found at its own height.
-                                        try { dcg = Dsd.GetDiagramColumnAtY(firstY); }
+                                        try { dcg = Dsd.getColumnAt(firstY); }
                                         catch (Exception) { return -1; }
                                         Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg, ref firstX, ref firstY);
                                         SignalLinePointGraphic firstPoint = new SignalLinePointGraphic(firstX, firstY, Dsd);
                                         dcg.addSubObject(firstPoint); // to column for drawing
                                         slg.insertPoint(firstPoint, 1);
-                                        try { dcg = Dsd.GetDiagramColumnAtY(secondY); }
+                                        try { dcg = Dsd.getColumnAt(secondY); }
                                         catch (Exception) { return -1; }
                                         Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg, ref secondX, ref secondY);
                                         SignalLinePointGraphic secondPoint = new SignalLinePointGraphic(secondX, secondY, Dsd);
@@ -1214,7 +1214,7 @@ namespace FS5FunctionDiagram
 
                                         try
                                         { foreach (SignalLineGraphic slg2 in Dsd.SignalLines) slg2._f47dd_(); }
-                                        catch (DsdAbortException) { System.Windows.Forms.MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");}
+                                        catch (DataStructureCorruptedException) { System.Windows.Forms.MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");}
 
                                         // The line is marked complete only after routing is
                                         // refreshed.
@@ -1225,10 +1225,10 @@ namespace FS5FunctionDiagram
                                     return base.LeftMouseUp(x, y);
                                 }
                                 return 0;
-                            case EditorMode.Move:
+                            case _f4809_.Move:
                                     // A press and release without moving in curve mode places a
                                     // node instead of dragging.
-                                    if (!Dsd.IsMouseMoving && Dsd.CurveDrawing )
+                                    if (!Dsd._f46cb_ && Dsd.CurveDrawing )
                                     {
                                         // create a node and begin is drawing mode if mouse section left points to select mode
                                         // begin of drawing will be dummy node
@@ -1238,7 +1238,7 @@ namespace FS5FunctionDiagram
                                         if (snapToGrid(relativeX, relativeY, out relativeX, out relativeY, out step, out state))
                                         {
                                             NodeGraphic newNode = new NodeGraphic(relativeX, relativeY, state, step, Dsd);
-                                            Dsd.SaveUndoState();
+                                            Dsd._f4709_();
                                             if (insertNode(step, state, newNode))
                                             {
                                                 addSubObject(newNode);
@@ -1251,7 +1251,7 @@ namespace FS5FunctionDiagram
                                                 if (Dsd.TypeDic.ContainsKey(typeof(NodeGraphic))) Dsd.TypeDic[typeof(NodeGraphic)].Remove(newNode);
                                                 NodeGraphic existingNode;
                                                 if ((existingNode = findNode(step, state)) != null) Dsd.SelectedObject = existingNode;
-                                                if (Dsd.CurveDrawing) Dsd.Mode = EditorMode.DrawDiagramCurve;
+                                                if (Dsd.CurveDrawing) Dsd.Mode = _f4809_.DrawDiagramCurve;
                                                 ret = 1;
                                             }
                                         }
@@ -1262,7 +1262,7 @@ namespace FS5FunctionDiagram
                                     }
                                     // After a curve drag, mode returns to drawing so the next
                                     // click keeps extending the curve.
-                                    if (ret == 1 && Dsd.CurveDrawing) Dsd.Mode = EditorMode.DrawDiagramCurve;
+                                    if (ret == 1 && Dsd.CurveDrawing) Dsd.Mode = _f4809_.DrawDiagramCurve;
                                     return ret;
                         }
                         return base.LeftMouseUp(x, y);
@@ -1484,7 +1484,7 @@ namespace FS5FunctionDiagram
             {
                 // States are spread evenly between the two border offsets; with height 120, offset
                 // 10 and 3 states the spacing is 50.
-                double availableHeight = Dsd.RowHeight - 2 * DiagramColumnGraphic.diagramOffset;    // space between diagram border and diagram lines
+                double availableHeight = Dsd._f46d2_ - 2 * DiagramColumnGraphic.diagramOffset;    // space between diagram border and diagram lines
                 double de = availableHeight / (numOfStates - 1);
                 stateOut = getState(y);
                 // State 0 is the lowest line: in that example state 0 gives y 110 and state 2
@@ -1525,7 +1525,7 @@ namespace FS5FunctionDiagram
         {
             double difference = Double.MaxValue;
             int currentState = -1;
-            double de = (Dsd.RowHeight - 2 * DiagramColumnGraphic.diagramOffset) / (numOfStates - 1);
+            double de = (Dsd._f46d2_ - 2 * DiagramColumnGraphic.diagramOffset) / (numOfStates - 1);
             for (int i = 0; i < numOfStates; ++i)
             {
                 double tmp;
@@ -1549,7 +1549,7 @@ namespace FS5FunctionDiagram
         }
         internal double getStateY(int state)
         {
-            double de = (Dsd.RowHeight - 2 * DiagramColumnGraphic.diagramOffset) / (numOfStates - 1);
+            double de = (Dsd._f46d2_ - 2 * DiagramColumnGraphic.diagramOffset) / (numOfStates - 1);
             // The top state and any higher value map to the top line.
             return state >= numOfStates - 1 ? DiagramColumnGraphic.diagramOffset : (numOfStates - 1 - state) * de + diagramOffset;
         }
@@ -1560,7 +1560,7 @@ namespace FS5FunctionDiagram
             NodeGraphic ng = findNode(stepOut, stateOut);
             if (ng != null)
             {
-                if (ng.pointInsideBB(x, y)) return true;
+                if (ng._f3938_(x, y)) return true;
             }
             return false;
         }
@@ -1571,7 +1571,7 @@ namespace FS5FunctionDiagram
         protected override int applyResize(double x, double y)
         {
             double xOut, yOut, widthOut, heightOut;
-            if (!Dsd.IsDragging || !Dsd.IsMouseMoving || !getNewDimensions(x, y, out xOut, out yOut, out widthOut, out heightOut))
+            if (!Dsd.IsDragging || !Dsd._f46cb_ || !getNewDimensions(x, y, out xOut, out yOut, out widthOut, out heightOut))
                 return base.applyResize(x, y);
             else
             {
@@ -1584,12 +1584,12 @@ namespace FS5FunctionDiagram
                         case Positions.Top:
                             if (yOut == this.y && heightOut == height) return base.applyResize(x, y);
                             // Height never drops below MinColumnHeight; it is set for all columns
-                            // through Dsd.RowHeight, not only this one.
+                            // through Dsd._f46d2_, not only this one.
                             if (yOut > this.y + height - DSD.MinimumArrowHeight || yOut + heightOut <= DSD.MinimumArrowHeight)
                             {
-                                Dsd.RowHeight = DSD.MinimumArrowHeight;
+                                Dsd._f46d2_ = DSD.MinimumArrowHeight;
                             }
-                            else  Dsd.RowHeight = heightOut;
+                            else  Dsd._f46d2_ = heightOut;
                             Dsd.UpdateRows(row);
                             break;
                         case Positions.Right:
@@ -1658,7 +1658,7 @@ namespace FS5FunctionDiagram
                     // Text labels are written with the column's position relative to its parent
                     // and an x offset of 0, not with the passed offsets.
                     double xOld = x, yOld = Y;
-                    Dsd.ToViewportCoordinates(ref xOld, ref yOld, Parent);
+                    Dsd._f4722_(ref xOld, ref yOld, Parent);
                     gp.createCircString(0, yOld, ref builder);
                 } else
                 {
@@ -1675,15 +1675,15 @@ namespace FS5FunctionDiagram
         }
 
 
-        protected internal override bool pointInsideBB(double x, double y)
+        protected internal override bool _f3938_(double x, double y)
         {
             foreach (GraphicObject go in Subobjects)
             {
                 // Hits on children count first, so points or labels outside the frame still hit
                 // the column.
-                if (go.pointInsideBB(x - this.x, y - this.y)) return true;
+                if (go._f3938_(x - this.x, y - this.y)) return true;
             }
-            return base.pointInsideBB(x, y);
+            return base._f3938_(x, y);
         }
     }
 

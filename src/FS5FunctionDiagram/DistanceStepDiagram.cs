@@ -23,7 +23,7 @@ namespace FS5FunctionDiagram
 			get { return false; }
 		}
 
-		internal static class Styles
+		internal static class _c29f_
 		{
 			internal static Color SelectionColor = Color.FromArgb(128, Color.Gray);
 			internal static Color TransparentErrorColor = Color.FromArgb(50, 249, 96, 11);
@@ -42,7 +42,7 @@ namespace FS5FunctionDiagram
 			}
 
 			private static GraphicStyle blackLine2 = new GraphicStyle(2, Color.Black, Color.Black, DashStyle.Solid);
-			public static GraphicStyle BlackLine2 { get { return blackLine2; } }
+			public static GraphicStyle _f4691_ { get { return blackLine2; } }
 
 			private static GraphicStyle blackLine1 = new GraphicStyle(1, Color.Black, Color.Black, DashStyle.Solid);
 			public static GraphicStyle BlackLine1
@@ -115,7 +115,7 @@ namespace FS5FunctionDiagram
 
 		#region translation
 		private static FTUnitLength unitLength = FTUnitLength.Unit_mm;
-		public static FTUnitLength UnitLength
+		public static FTUnitLength _f46aa_
 		{
 			get { return unitLength; }
 			set { unitLength = value; }
@@ -397,7 +397,7 @@ namespace FS5FunctionDiagram
 			set { help = value; }
 		}
 
-		private EditorMode diagramMode = EditorMode.Select;
+		private _f4809_ diagramMode = _f4809_.Select;
 		/// <summary>zoom steps of 0.5</summary>
 		private double zoom = 1;
 		private ViewportGraphic viewport;
@@ -484,7 +484,7 @@ namespace FS5FunctionDiagram
 		private System.Collections.Generic.List<DSD> undoList = new System.Collections.Generic.List<DSD>();
 		private System.Collections.Generic.List<DSD> redoList = new System.Collections.Generic.List<DSD>();
 
-		internal bool Editable
+		internal bool _f46c5_
 		{
 			get { return editable; }
 			set { editable = value; }
@@ -496,13 +496,13 @@ namespace FS5FunctionDiagram
 			set { resizePosition = value; }
 		}
 		private double xDragStart;
-		internal double XDragStart
+		internal double AnchorX
 		{
 			get { return xDragStart; }
 			set { xDragStart = value; }
 		}
 		private double yDragStart;
-		internal double YDragStart
+		internal double AnchorY
 		{
 			get { return yDragStart; }
 			set { yDragStart = value; }
@@ -514,7 +514,7 @@ namespace FS5FunctionDiagram
 		}
 
 		/// <summary>Use this member do set the diagram mode.</summary>
-		internal EditorMode Mode
+		internal _f4809_ Mode
 		{
 			get
 			{
@@ -527,7 +527,7 @@ namespace FS5FunctionDiagram
 			}
 		}
 
-		internal bool IsMouseMoving
+		internal bool _f46cb_
 		{
 			get { return mouseMoving; }
 			set { mouseMoving = value; }
@@ -583,7 +583,7 @@ namespace FS5FunctionDiagram
 			get { if (viewport != null) return viewport.RowCount; else return -1; }
 		}
 
-		internal double RowHeight
+		internal double _f46d2_
 		{
 			get { return rowHeight; }
 			set { rowHeight = value; }
@@ -656,7 +656,6 @@ namespace FS5FunctionDiagram
 		internal bool PreviewPrimitives
 		{
 			get { return previewPrimitives; }
-			set { previewPrimitives = value; }
 		}
 
 		/// <summary>True while there is a viewport whose preview list can be drawn.</summary>
@@ -758,7 +757,7 @@ namespace FS5FunctionDiagram
 			get
 			{
 				if (viewport == null)
-					throw new DsdAbortException();
+					throw new DataStructureCorruptedException();
 				return viewport.SignalLines;
 			}
 		}
@@ -768,7 +767,7 @@ namespace FS5FunctionDiagram
 			get
 			{
 				if (viewport == null)
-					throw new DsdAbortException();
+					throw new DataStructureCorruptedException();
 				return viewport.Overlays;
 			}
 		}
@@ -818,13 +817,13 @@ namespace FS5FunctionDiagram
 			ignoreEvents = true;
 			xDragStart = e.X;
 			yDragStart = e.Y;
-			IsMouseMoving = false;
+			_f46cb_ = false;
 			IsMouseDown = true;
 			try
 			{
 				Overlays.Clear();
 			}
-			catch (DsdAbortException)
+			catch (DataStructureCorruptedException)
 			{
 				return;
 			}
@@ -846,7 +845,7 @@ namespace FS5FunctionDiagram
 					callInvalidate = viewport.RightMouseDown((double)e.X / zoom - x + xOffset, (double)e.Y / zoom - y + yOffset);
 					// A right click that the viewport did not handle drops the selection, except
 					// while moving or resizing.
-					if (callInvalidate == 0 && Mode != EditorMode.Move && Mode != EditorMode.Resize)
+					if (callInvalidate == 0 && Mode != _f4809_.Move && Mode != _f4809_.Resize)
 					{
 						SelectedObject = null;
 					}
@@ -869,7 +868,7 @@ namespace FS5FunctionDiagram
 				{
 					Overlays.Clear();
 				}
-				catch (DsdAbortException)
+				catch (DataStructureCorruptedException)
 				{
 					return;
 				}
@@ -885,16 +884,16 @@ namespace FS5FunctionDiagram
 				// Only an unhandled release ends a move. It resets the mode to Select and clears
 				// the drag start.
 				if (callInvalidate == 0)
-					if (diagramMode == EditorMode.Move)
+					if (diagramMode == _f4809_.Move)
 					{
-						diagramMode = EditorMode.Select;
+						diagramMode = _f4809_.Select;
 						selectedObject = null;
 						xDragStart = 0d;
 						yDragStart = 0d;
 					}
 				Recalculate();
 				SharedTools.Log("MouseUp leave");
-				IsMouseMoving = false;
+				_f46cb_ = false;
 				IsMouseDown = false;
 				IsDragging = false;
 				OnInvalidate();
@@ -911,21 +910,21 @@ namespace FS5FunctionDiagram
 			{
 				Overlays.Clear();
 			}
-			catch (DsdAbortException)
+			catch (DataStructureCorruptedException)
 			{
 				return;
 			}
 
 			// A move event at the same location returns without invalidating. Only real movement
-			// sets IsMouseMoving and redraws.
+			// sets _f46cb_ and redraws.
 			if (lastMouseLocation != e.Location)
 			{
-				IsMouseMoving = true;
+				_f46cb_ = true;
 				lastMouseLocation = e.Location;
 			}
 			else
 			{
-				IsMouseMoving = false;
+				_f46cb_ = false;
 				return;
 			}
 			int callInvalidate = 0;
@@ -940,7 +939,7 @@ namespace FS5FunctionDiagram
 		{
 			if (e.KeyCode == System.Windows.Forms.Keys.Escape)
 			{
-				Mode = EditorMode.Select;
+				Mode = _f4809_.Select;
 				SelectedObject = null;
 				Recalculate();
 			}
@@ -1022,7 +1021,7 @@ namespace FS5FunctionDiagram
 		/// <summary>Can be used by external applications to get the actual Cursor.</summary>
 		public event EventHandler<CursorEventArgs> CursorChange;
 
-		internal void OnCursorChange(System.Windows.Forms.Cursor c)
+		internal void _f46e4_(System.Windows.Forms.Cursor c)
 		{
 			if (CursorChange != null)
 				CursorChange(this, new CursorEventArgs(c));
@@ -1071,36 +1070,36 @@ namespace FS5FunctionDiagram
 
 		public void addTextboxClicked()
 		{
-			Mode = EditorMode.AddTextbox;
-			OnCursorChange(System.Windows.Forms.Cursors.Arrow);
+			Mode = _f4809_.AddTextbox;
+			_f46e4_(System.Windows.Forms.Cursors.Arrow);
 			Recalculate();
 			OnInvalidate();
 		}
 		public void addLineClicked()
 		{
-			Mode = EditorMode.DrawSignalLine;
-			OnCursorChange(System.Windows.Forms.Cursors.Arrow);
+			Mode = _f4809_.DrawSignalLine;
+			_f46e4_(System.Windows.Forms.Cursors.Arrow);
 			Recalculate();
 			OnInvalidate();
 		}
 		public void addNodeClicked()
 		{
-			Mode = EditorMode.DrawDiagramCurve;
-			OnCursorChange(System.Windows.Forms.Cursors.Arrow);
+			Mode = _f4809_.DrawDiagramCurve;
+			_f46e4_(System.Windows.Forms.Cursors.Arrow);
 			Recalculate();
 			OnInvalidate();
 		}
 		public void addSignalElementsClicked()
 		{
-			Mode = EditorMode.AddSignal;
-			OnCursorChange(System.Windows.Forms.Cursors.Arrow);
+			Mode = _f4809_.AddSignal;
+			_f46e4_(System.Windows.Forms.Cursors.Arrow);
 			Recalculate();
 			OnInvalidate();
 		}
 
 		public void StartTransferFormat()
 		{
-			Mode = EditorMode.TransferFormat;
+			Mode = _f4809_.TransferFormat;
 			TextFormatDialog dlg = null;
 
 			// The dialog starts from the selected textbox's format when there is one, otherwise
@@ -1128,14 +1127,14 @@ namespace FS5FunctionDiagram
 				currentFormat = new TextFormat(dlg.SelectedFont, dlg.TextColor, dlg.DrawFrame, dlg.HAlign, dlg.VAlign, dlg.AutoSize);
 				// Cancelling the dialog leaves transfer mode at once. OK keeps the mode and shows
 				// the format cursor.
-				OnCursorChange(DSD.FormatCursor);
+				_f46e4_(DSD.FormatCursor);
 			}
-			else Mode = EditorMode.Select;
+			else Mode = _f4809_.Select;
 			Recalculate();
 			OnInvalidate();
 		}
 
-		public EditorMode getSelectedMode()
+		public _f4809_ getSelectedMode()
 		{
 			return diagramMode;
 		}
@@ -1794,7 +1793,7 @@ namespace FS5FunctionDiagram
 							{
 								if (!double.TryParse(nextString, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpDouble))
 									return false;
-								RowHeight = tmpDouble;
+								_f46d2_ = tmpDouble;
 							}
 							else
 								return false;
@@ -2341,8 +2340,8 @@ namespace FS5FunctionDiagram
 
 						double yy = sg.Y;
 						double xx = 0d;
-						dsdNew.ToViewportCoordinates(ref xx, ref yy, parent);
-						GraphicObject column = dsdNew.GetDiagramColumnAtY(yy);
+						dsdNew._f4722_(ref xx, ref yy, parent);
+						GraphicObject column = dsdNew.getColumnAt(yy);
 
 						sg._f47bb_();
 						// A signal is moved into a diagram column only when one is found. Its
@@ -2358,7 +2357,7 @@ namespace FS5FunctionDiagram
 							sg.Y = y2;
 							column.addSubObject(sg);
 							sg._f47b7_ = (sg.X + SignalGraphic._f47b4_ / 2d) / dsdNew.StepWidth;
-							sg._f47b6_ = (sg.Y + SignalGraphic._f47b4_ / 2d) / dsdNew.RowHeight;
+							sg._f47b6_ = (sg.Y + SignalGraphic._f47b4_ / 2d) / dsdNew._f46d2_;
 						}
 						
 						//Unnecessary Textbox
@@ -2394,7 +2393,7 @@ namespace FS5FunctionDiagram
 						// The point list holds three values per point. Only the first two are
 						// used: the x position in steps and the y position in rows. For example,
 						// (2, 0.5) with StepWidth 30, one description column 120 wide and
-						// RowHeight 150 gives (180, 75) in viewport units.
+						// _f46d2_ 150 gives (180, 75) in viewport units.
 						List<double> pointList = dsdNew.idPointMap[item.Key];
 						GraphicObject parent = dsdNew.IdObjectMap[dsdNew.IdParentMap[item.Key]];
 						sllg.normalizePosition();
@@ -2412,7 +2411,7 @@ namespace FS5FunctionDiagram
 								newSllpg = dsdNew.IdObjectMap[skel.connection2] as SignalLinePointGraphic;
 
 							double x1 = pointList[idxPoints] * dsdNew.StepWidth + dsdNew.DescriptionColumnCount * dsdNew.DescriptionColumnWidth;
-							double y1 = pointList[idxPoints + 1] * dsdNew.RowHeight;
+							double y1 = pointList[idxPoints + 1] * dsdNew._f46d2_;
 							// A fixed connected end point keeps its position and is only linked to
 							// the line. A free point is rebased into the diagram column under it.
 							// A point that falls outside every diagram column is dropped from the
@@ -2457,7 +2456,7 @@ namespace FS5FunctionDiagram
 						{
 							dsdNew.SignalLines.Add(sllg);
 						}
-						catch (DsdAbortException)
+						catch (DataStructureCorruptedException)
 						{
 							MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
 						}
@@ -2497,7 +2496,7 @@ namespace FS5FunctionDiagram
 				foreach (SignalLineGraphic sll in dsdNew.SignalLines)
 					sll.setPointListConnectionPoint();
 			}
-			catch (DsdAbortException)
+			catch (DataStructureCorruptedException)
 			{
 				throw;
 			}
@@ -2620,7 +2619,7 @@ namespace FS5FunctionDiagram
 		}
 
 		/// <summary>Saves a clone of the current DSD into the undo list. Returns true if successful, else false.</summary>
-		internal bool SaveUndoState()
+		internal bool _f4709_()
 		{
 			try
 			{
@@ -2662,7 +2661,7 @@ namespace FS5FunctionDiagram
 				{
 					Overlays.Clear();
 				}
-				catch (DsdAbortException)
+				catch (DataStructureCorruptedException)
 				{
 					return false;
 				}
@@ -2695,7 +2694,7 @@ namespace FS5FunctionDiagram
 					foreach (SignalLineGraphic sll in SignalLines)
 						sll.setPointListConnectionPoint();
 				}
-				catch (DsdAbortException)
+				catch (DataStructureCorruptedException)
 				{
 					MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
 				}
@@ -2720,7 +2719,7 @@ namespace FS5FunctionDiagram
 			{
 				Overlays.Clear();
 			}
-			catch (DsdAbortException)
+			catch (DataStructureCorruptedException)
 			{
 				return false;
 			}
@@ -2735,7 +2734,7 @@ namespace FS5FunctionDiagram
 				foreach (SignalLineGraphic sll in SignalLines)
 					sll.setPointListConnectionPoint();
 			}
-			catch (DsdAbortException)
+			catch (DataStructureCorruptedException)
 			{
 				MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
 			}
@@ -2773,7 +2772,7 @@ namespace FS5FunctionDiagram
 					foreach (SignalLineGraphic sll in SignalLines)
 						sll.setPointListConnectionPoint();
 				}
-				catch (DsdAbortException)
+				catch (DataStructureCorruptedException)
 				{
 					MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
 				}
@@ -2999,7 +2998,7 @@ namespace FS5FunctionDiagram
 						{
 							// The undo state is saved before anything changes. Every failure path
 							// calls undo() to roll back to it.
-							SaveUndoState();
+							_f4709_();
 
 							RowGraphic rowUseful = null;
 							try
@@ -3052,7 +3051,7 @@ namespace FS5FunctionDiagram
 									y = tb.Y;
 									tb.Parent.calculateCoordinatesForGraphicObject(row.Parent, ref x, ref y);
 									//if inside row schedule for removal
-									if (row.pointInsideBB(x, y))
+									if (row._f3938_(x, y))
 									{
 										tblist.Add(tb);
 									}
@@ -3168,7 +3167,7 @@ namespace FS5FunctionDiagram
 								}
 
 								curPoint.X = curPoint._f47e4_ * dsd.StepWidth;
-								curPoint.Y = curPoint._f47e5_ * dsd.RowHeight;
+								curPoint.Y = curPoint._f47e5_ * dsd._f46d2_;
 								
 								// An object pushed past the left or top edge of the viewport is
 								// moved back, and its step units are recomputed from the corrected
@@ -3178,7 +3177,7 @@ namespace FS5FunctionDiagram
 									curPoint.X += offsetX;
 									curPoint.Y += offsetY;
 									curPoint._f47e4_ = curPoint.X / dsd.StepWidth;
-									curPoint._f47e5_ = curPoint.Y / dsd.RowHeight;
+									curPoint._f47e5_ = curPoint.Y / dsd._f46d2_;
 								}
 							}
 							else if (t == typeof(SignalGraphic))
@@ -3188,14 +3187,14 @@ namespace FS5FunctionDiagram
 								// centre, so half the signal size is subtracted to get the
 								// top-left corner.
 								curSignal.X = curSignal._f47b7_ * dsd.StepWidth - SignalGraphic._f47b4_/2;
-								curSignal.Y = curSignal._f47b6_ * dsd.RowHeight - SignalGraphic._f47b4_/2;
+								curSignal.Y = curSignal._f47b6_ * dsd._f46d2_ - SignalGraphic._f47b4_/2;
 
 								if (!dsd.CheckInsideViewport(curSignal, out offsetX, out offsetY))
 								{
 									curSignal.X += offsetX;
 									curSignal.Y += offsetY;
 									curSignal._f47b7_ = curSignal.X / dsd.StepWidth;
-									curSignal._f47b6_ = curSignal.Y / dsd.RowHeight;
+									curSignal._f47b6_ = curSignal.Y / dsd._f46d2_;
 								}
 
 								if (curSignal._fc7d_ && curSignal._f47b8_ != null)
@@ -3231,13 +3230,13 @@ namespace FS5FunctionDiagram
 					foreach (SignalLineGraphic sll in SignalLines)
 						sll.setPointListConnectionPoint();
 				}
-				catch (DsdAbortException)
+				catch (DataStructureCorruptedException)
 				{
 					MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
 				}
 				viewport.Width = templateRow.Width;
-				// The viewport is sized to fit the rows exactly: RowHeight × RowCount.
-				viewport.Height = RowHeight * RowCount;
+				// The viewport is sized to fit the rows exactly: _f46d2_ × RowCount.
+				viewport.Height = _f46d2_ * RowCount;
 				// With one description column, the stored column width follows the template row's
 				// actual width.
 				if (DescriptionColumnCount == 1)
@@ -3308,21 +3307,21 @@ namespace FS5FunctionDiagram
 				if (StepCount != dlg.DiagramColumnCount)
 				{
 					if (!needsUndoSave)
-						SaveUndoState();
+						_f4709_();
 					needsUndoSave = true;
 					StepCount = dlg.DiagramColumnCount;
 				}
 				if (StepWidth != dlg.DiagramColumnWidth)
 				{
 					if (!needsUndoSave)
-						SaveUndoState();
+						_f4709_();
 					needsUndoSave = true;
 					StepWidth = dlg.DiagramColumnWidth;
 				}
 				if (DescriptionColumnCount != dlg.DescriptionColumnCount)
 				{
 					if (!needsUndoSave)
-						SaveUndoState();
+						_f4709_();
 					needsUndoSave = true;
 					DescriptionColumnCount = dlg.DescriptionColumnCount;
 				}
@@ -3331,22 +3330,22 @@ namespace FS5FunctionDiagram
 				if (dlg.DescriptionColumnWidth != (int)Math.Round(DescriptionColumnWidth, MidpointRounding.AwayFromZero))
 				{
 					if (!needsUndoSave)
-						SaveUndoState();
+						_f4709_();
 					needsUndoSave = true;
 					DescriptionColumnWidth = dlg.DescriptionColumnWidth;
 					changeDSD = true;
 				}
-				if (RowHeight != dlg.RowHeight)
+				if (_f46d2_ != dlg._f46d2_)
 				{
 					if (!needsUndoSave)
-						SaveUndoState();
+						_f4709_();
 					needsUndoSave = true;
-					RowHeight = dlg.RowHeight;
+					_f46d2_ = dlg._f46d2_;
 				}
 				if (GridColor != dlg.DiagramColor)
 				{
 					if (!needsUndoSave)
-						SaveUndoState();
+						_f4709_();
 					needsUndoSave = true;
 					GridColor = dlg.DiagramColor;
 				}
@@ -3375,11 +3374,11 @@ namespace FS5FunctionDiagram
 			try
 			{
 				//Initialisieren
-				EditorMode oldMode = Mode;
+				_f4809_ oldMode = Mode;
 				GraphicObject oldSelection = SelectedObject;
 				// Mode and selection are reset so the export is drawn without selection marks.
 				// Both are restored before returning.
-				Mode = EditorMode.Select;
+				Mode = _f4809_.Select;
 				SelectedObject = null;
 				Recalculate();
 
@@ -3513,7 +3512,7 @@ namespace FS5FunctionDiagram
 		/// <param name="y">Vertical coordinate.</param>
 		/// <param name="referenceObject">The DSD object the coordinates refer to.</param>
 		/// <returns>True if the conversion succeeded.</returns>
-		internal bool ToViewportCoordinates(ref double x, ref double y, GraphicObject referenceObject)
+		internal bool _f4722_(ref double x, ref double y, GraphicObject referenceObject)
 		{
 			if (referenceObject == null || viewport == null)
 				return false;
@@ -3524,13 +3523,13 @@ namespace FS5FunctionDiagram
 		/// <summary>Determines the diagram column at the y value (which must be in viewport coordinates).</summary>
 		/// <param name="yNew">Vertical coordinate.</param>
 		/// <returns>Diagram Column object.</returns>
-		internal DiagramColumnGraphic GetDiagramColumnAtY(double yNew)
+		internal DiagramColumnGraphic getColumnAt(double yNew)
 		{
 			DiagramColumnGraphic curDiagColumn = null;
 			// Rows are found by dividing y by the row height, and out-of-range results are clamped
 			// to the first or last row. For example, y 320 with height 150 gives row 2, and a
 			// negative y gives row 0.
-			int idx = (int)Math.Floor(yNew / RowHeight);
+			int idx = (int)Math.Floor(yNew / _f46d2_);
 			if (!(idx > 0))
 				idx = 0;
 			else if (idx >= this.RowCount)
@@ -3581,7 +3580,7 @@ namespace FS5FunctionDiagram
 			double y = 0d;
 			
 			// The object's origin (0,0) is converted, so only its top-left corner is checked.
-			if(!ToViewportCoordinates(ref x, ref y, obj)) return false;
+			if(!_f4722_(ref x, ref y, obj)) return false;
 			
 			//Left
 			if (x < Viewport.X - 10)
@@ -3602,7 +3601,7 @@ namespace FS5FunctionDiagram
 		{
 			// The search runs in viewport coordinates. A hit is converted back into the reference
 			// object's frame before returning.
-			ToViewportCoordinates(ref x, ref y, referenceObject);
+			_f4722_(ref x, ref y, referenceObject);
 			matchedSignalline = null;
 			hitX = 0d;
 			hitY = 0d;

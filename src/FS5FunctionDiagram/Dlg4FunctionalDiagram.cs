@@ -15,7 +15,7 @@ namespace FS5FunctionDiagram
             {
                 // In millimetres the format shows at most one optional decimal (12 shows as "12",
                 // 12.5 as "12.5"). Any other unit always shows two decimals (0.5 shows as "0.50").
-                if (DSD.UnitLength == GalriVia.FTUnitLength.Unit_mm)
+                if (DSD._f46aa_ == GalriVia.FTUnitLength.Unit_mm)
                     return "0.#";
                 else
                     return "0.00";
@@ -28,7 +28,7 @@ namespace FS5FunctionDiagram
                 // Lower bound of the length range. When (int)_f46aa_ is 0 it is 1 as written;
                 // otherwise 1.0 is passed through _f2fe8_ and rounded to two places, so it matches
                 // what the text box can show.
-                return (int)DSD.UnitLength == 0 ? 1 : Math.Round(GalriVia.FTConvert._f2fe8_(1.0, DSD.UnitLength), 2, MidpointRounding.AwayFromZero);
+                return (int)DSD._f46aa_ == 0 ? 1 : Math.Round(GalriVia.FTConvert._f2fe8_(1.0, DSD._f46aa_), 2, MidpointRounding.AwayFromZero);
             }
         }
         static double MaxValue
@@ -36,7 +36,7 @@ namespace FS5FunctionDiagram
             get
             {
                 // Upper bound, built the same way as MinValue from 500.
-                return (int)DSD.UnitLength == 0 ? 500 : Math.Round(GalriVia.FTConvert._f2fe8_(500.0, DSD.UnitLength), 2, MidpointRounding.AwayFromZero);
+                return (int)DSD._f46aa_ == 0 ? 500 : Math.Round(GalriVia.FTConvert._f2fe8_(500.0, DSD._f46aa_), 2, MidpointRounding.AwayFromZero);
             }
         }
         /// <summary>
@@ -81,16 +81,16 @@ namespace FS5FunctionDiagram
                 // Value2PX.
                 if (!ok)
                     return -1.0;
-                else if (GalriVia.FTConvert._f2fea_(descriptionColumnWidth, DSD.UnitLength).ToString(ValueFormat)
-                        == GalriVia.FTConvert._f2fea_(GalriVia.FTConvert.Value2PX(value, DSD.UnitLength), DSD.UnitLength).ToString(ValueFormat))
+                else if (GalriVia.FTConvert._f2fea_(descriptionColumnWidth, DSD._f46aa_).ToString(ValueFormat)
+                        == GalriVia.FTConvert._f2fea_(GalriVia.FTConvert.Value2PX(value, DSD._f46aa_), DSD._f46aa_).ToString(ValueFormat))
                     return descriptionColumnWidth;
                 else
-                    return GalriVia.FTConvert.Value2PX(Math.Round(value, (int)DSD.UnitLength == 0 ? 0 : 2, MidpointRounding.AwayFromZero), DSD.UnitLength);
+                    return GalriVia.FTConvert.Value2PX(Math.Round(value, (int)DSD._f46aa_ == 0 ? 0 : 2, MidpointRounding.AwayFromZero), DSD._f46aa_);
             }
             set
             {
                 descriptionColumnWidth = value;
-                textBoxTextColumnWidth.Text = GalriVia.FTConvert._f2fea_(descriptionColumnWidth, DSD.UnitLength).ToString(ValueFormat);
+                textBoxTextColumnWidth.Text = GalriVia.FTConvert._f2fea_(descriptionColumnWidth, DSD._f46aa_).ToString(ValueFormat);
             }
         }
         int diagramColumnCount; internal int DiagramColumnCount
@@ -124,22 +124,22 @@ namespace FS5FunctionDiagram
                                     out value);
                 if (!ok)
                     return -1.0;
-                else if (GalriVia.FTConvert._f2fea_(diagramColumnWidth, DSD.UnitLength).ToString(ValueFormat)
-                        == GalriVia.FTConvert._f2fea_(GalriVia.FTConvert.Value2PX(value, DSD.UnitLength), DSD.UnitLength).ToString(ValueFormat))
+                else if (GalriVia.FTConvert._f2fea_(diagramColumnWidth, DSD._f46aa_).ToString(ValueFormat)
+                        == GalriVia.FTConvert._f2fea_(GalriVia.FTConvert.Value2PX(value, DSD._f46aa_), DSD._f46aa_).ToString(ValueFormat))
                     return diagramColumnWidth;
                 else
-                    return GalriVia.FTConvert.Value2PX(Math.Round(value, (int)DSD.UnitLength == 0 ? 0 : 2, MidpointRounding.AwayFromZero), DSD.UnitLength);
+                    return GalriVia.FTConvert.Value2PX(Math.Round(value, (int)DSD._f46aa_ == 0 ? 0 : 2, MidpointRounding.AwayFromZero), DSD._f46aa_);
             }
             set
             {
                 diagramColumnWidth = value;
-                textBoxDiagramColumnWidth.Text = GalriVia.FTConvert._f2fea_(diagramColumnWidth, DSD.UnitLength).ToString(ValueFormat);
+                textBoxDiagramColumnWidth.Text = GalriVia.FTConvert._f2fea_(diagramColumnWidth, DSD._f46aa_).ToString(ValueFormat);
             }
         }
         /// <summary>
         /// Same parse, keep-or-round rule as DescriptionColumnWidth.
         /// </summary>
-        double rowHeight; internal double RowHeight
+        double rowHeight; internal double _f46d2_
         {
             get
             {
@@ -151,16 +151,16 @@ namespace FS5FunctionDiagram
                                     out value);
                 if (!ok)
                     return -1.0;
-                else if (GalriVia.FTConvert._f2fea_(rowHeight, DSD.UnitLength).ToString(ValueFormat)
-                        == GalriVia.FTConvert._f2fea_(GalriVia.FTConvert.Value2PX(value, DSD.UnitLength), DSD.UnitLength).ToString(ValueFormat))
+                else if (GalriVia.FTConvert._f2fea_(rowHeight, DSD._f46aa_).ToString(ValueFormat)
+                        == GalriVia.FTConvert._f2fea_(GalriVia.FTConvert.Value2PX(value, DSD._f46aa_), DSD._f46aa_).ToString(ValueFormat))
                     return rowHeight;
                 else
-                    return GalriVia.FTConvert.Value2PX(Math.Round(value, (int)DSD.UnitLength == 0 ? 0 : 2, MidpointRounding.AwayFromZero), DSD.UnitLength);
+                    return GalriVia.FTConvert.Value2PX(Math.Round(value, (int)DSD._f46aa_ == 0 ? 0 : 2, MidpointRounding.AwayFromZero), DSD._f46aa_);
             }
             set
             {
                 rowHeight = value;
-                textBoxRowHeight.Text = GalriVia.FTConvert._f2fea_(rowHeight, DSD.UnitLength).ToString(ValueFormat);
+                textBoxRowHeight.Text = GalriVia.FTConvert._f2fea_(rowHeight, DSD._f46aa_).ToString(ValueFormat);
             }
         }
         /// <summary>
@@ -190,14 +190,14 @@ namespace FS5FunctionDiagram
             DescriptionColumnWidth = descriptionColumnWidth;
             DiagramColumnCount = diagramColumnCount;
             DiagramColumnWidth = diagramColumnWidth;
-            RowHeight = rowHeight;
+            _f46d2_ = rowHeight;
             DiagramColor = diagramColor;
             DSD.ReplaceTildeTexts(this, DSD.TranslateDic, toolTip);
 
             this.openHelp = openHelp;
             // Only these two units relabel the fields. Any other value keeps the designer's "mm"
             // text.
-            switch (DSD.UnitLength)
+            switch (DSD._f46aa_)
             {
                 case GalriVia.FTUnitLength.Unit_in:
                 {
@@ -233,7 +233,7 @@ namespace FS5FunctionDiagram
                 textBoxTextColumnNumber.SelectAll();
                 return;
             }
-            else if (DescriptionColumnWidth < GalriVia.FTConvert.Value2PX(MinValue, DSD.UnitLength) || DescriptionColumnWidth > GalriVia.FTConvert.Value2PX(MaxValue, DSD.UnitLength))
+            else if (DescriptionColumnWidth < GalriVia.FTConvert.Value2PX(MinValue, DSD._f46aa_) || DescriptionColumnWidth > GalriVia.FTConvert.Value2PX(MaxValue, DSD._f46aa_))
             {
                 MessageBox.Show(string.Format(_c2ad_._f480f_, MinValue.ToString(ValueFormat), MaxValue.ToString(ValueFormat)),
                     DSD.TranslateDic.ContainsKey(titleKey) ? DSD.TranslateDic[titleKey] : titleKey, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -249,7 +249,7 @@ namespace FS5FunctionDiagram
                 textBoxDiagramColumnNumber.SelectAll();
                 return;
             }
-            else if (DiagramColumnWidth < GalriVia.FTConvert.Value2PX(MinValue, DSD.UnitLength) || DiagramColumnWidth > GalriVia.FTConvert.Value2PX(MaxValue, DSD.UnitLength))
+            else if (DiagramColumnWidth < GalriVia.FTConvert.Value2PX(MinValue, DSD._f46aa_) || DiagramColumnWidth > GalriVia.FTConvert.Value2PX(MaxValue, DSD._f46aa_))
             {
                 MessageBox.Show(string.Format(_c2ad_._f480f_, MinValue.ToString(ValueFormat), MaxValue.ToString(ValueFormat)),
                     DSD.TranslateDic.ContainsKey(titleKey) ? DSD.TranslateDic[titleKey] : titleKey, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -257,7 +257,7 @@ namespace FS5FunctionDiagram
                 textBoxDiagramColumnWidth.SelectAll();
                 return;
             }
-            else if (RowHeight < GalriVia.FTConvert.Value2PX(MinValue, DSD.UnitLength) || RowHeight > GalriVia.FTConvert.Value2PX(MaxValue, DSD.UnitLength))
+            else if (_f46d2_ < GalriVia.FTConvert.Value2PX(MinValue, DSD._f46aa_) || _f46d2_ > GalriVia.FTConvert.Value2PX(MaxValue, DSD._f46aa_))
             {
                 MessageBox.Show(string.Format(_c2ad_._f480f_, MinValue.ToString(ValueFormat), MaxValue.ToString(ValueFormat)),
                     DSD.TranslateDic.ContainsKey(titleKey) ? DSD.TranslateDic[titleKey] : titleKey, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

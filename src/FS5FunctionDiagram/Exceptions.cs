@@ -24,9 +24,9 @@ namespace FS5FunctionDiagram
     /// Has only a parameterless constructor, so it carries no message and no inner exception.
     /// </summary>
     [Serializable()]
-    class DsdAbortException : Exception
+    class DataStructureCorruptedException : Exception
     {
-        public DsdAbortException() { }
+        public DataStructureCorruptedException() { }
     }
 
     /// <summary>

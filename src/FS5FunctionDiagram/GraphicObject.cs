@@ -1241,7 +1241,7 @@ namespace FS5FunctionDiagram
                 {
                     double _x1 = x;
                     double _y1 = y;
-                    if (dsd.ToViewportCoordinates(ref _x1, ref _y1, Parent))
+                    if (dsd._f4722_(ref _x1, ref _y1, Parent))
                     {
                         xmin = _x1; ymin = _y1;
                         xmax = _x1 + Width;
@@ -1362,7 +1362,7 @@ namespace FS5FunctionDiagram
 
             // Only Select mode starts a new resize or move. In other modes the event falls through
             // unhandled.
-            if (dsd.Mode != EditorMode.Select) return 0;
+            if (dsd.Mode != _f4809_.Select) return 0;
 
 
             Positions p;
@@ -1396,9 +1396,9 @@ namespace FS5FunctionDiagram
                         case Positions.Top:
                         case Positions.TopLeftCorner:
                         case Positions.TopRightCorner:
-                            dsd.YDragStart = this.y + height;
+                            dsd.AnchorY = this.y + height;
                             break;
-                        default: dsd.YDragStart = this.y;
+                        default: dsd.AnchorY = this.y;
                             break;
                     }
                     switch (p)
@@ -1406,13 +1406,13 @@ namespace FS5FunctionDiagram
                         case Positions.Left:
                         case Positions.TopLeftCorner:
                         case Positions.BottomLeftCorner:
-                            dsd.XDragStart = this.x + width;
+                            dsd.AnchorX = this.x + width;
                             break;
-                        default: dsd.XDragStart = this.x;
+                        default: dsd.AnchorX = this.x;
                             break;
                     }
 
-                    dsd.Mode = EditorMode.Resize;
+                    dsd.Mode = _f4809_.Resize;
                     dsd.ResizePosition = p;
                     return 1;
                 case Positions.Inside:
@@ -1434,14 +1434,14 @@ namespace FS5FunctionDiagram
                     {
                         // The grab point inside the object is stored so that the release can move
                         // the object by the mouse travel without jumping to the cursor.
-                        dsd.XDragStart = x - this.x;
-                        dsd.YDragStart = y - this.y;
+                        dsd.AnchorX = x - this.x;
+                        dsd.AnchorY = y - this.y;
 
-                        dsd.Mode = EditorMode.Move;
+                        dsd.Mode = _f4809_.Move;
 
                         if (dsd.PreviewPrimitives && dsd.PreviewExists)
                         {
-                            dsd.OnCursorChange(Cursors.SizeAll);
+                            dsd._f46e4_(Cursors.SizeAll);
                             updatePreviewPrimitives(x, y);
                         }
 
@@ -1477,7 +1477,7 @@ namespace FS5FunctionDiagram
 
             switch (dsd.Mode)
             {
-                case (EditorMode.Move):
+                case (_f4809_.Move):
                     {
                         if (dsd.SelectedObject != null && this == (GraphicObject)dsd.SelectedObject)
                         {
@@ -1492,22 +1492,22 @@ namespace FS5FunctionDiagram
                                 // grabbed 5 in, released at 120, so x becomes 115.
                                 x -= this.x;
                                 y -= this.y;
-                                this.x += x - dsd.XDragStart;
-                                this.y += y - dsd.YDragStart;
+                                this.x += x - dsd.AnchorX;
+                                this.y += y - dsd.AnchorY;
                             }
 
                             Resize();
 
-                            dsd.Mode = EditorMode.Select;
+                            dsd.Mode = _f4809_.Select;
 
-                            dsd.OnCursorChange(Cursors.Arrow);
+                            dsd._f46e4_(Cursors.Arrow);
                             
 
                             return 1;
                         }
                         else return 0;
                     }
-                case (EditorMode.Resize):
+                case (_f4809_.Resize):
                     {
                         if (dsd.SelectedObject != null && this == (GraphicObject)dsd.SelectedObject)
                         {
@@ -1522,13 +1522,13 @@ namespace FS5FunctionDiagram
                         }
                         break;
                     }
-                case (EditorMode.CopyText):
+                case (_f4809_.CopyText):
                     {
                         // CopyText mode ends when the release is inside this object, or on any
                         // object when previews are off.
-                        if (pointInsideBB(x, y) || dsd.PreviewPrimitives == false)
+                        if (_f3938_(x, y) || dsd.PreviewPrimitives == false)
                         {
-                            dsd.Mode = EditorMode.Select;
+                            dsd.Mode = _f4809_.Select;
                             Resize();
                             return 1;
                         }
@@ -1577,9 +1577,9 @@ namespace FS5FunctionDiagram
 
             switch (dsd.Mode)
             {
-                case (EditorMode.Select):
+                case (_f4809_.Select):
                     {
-                        if (pointInsideBB(x, y))
+                        if (_f3938_(x, y))
                         {
                             // For resizable objects the cursor shows the border under the mouse.
                             // Returning 1 claims the move event so that later siblings do not
@@ -1590,22 +1590,22 @@ namespace FS5FunctionDiagram
                                 {
                                     case Positions.Bottom:
                                     case Positions.Top:
-                                        dsd.OnCursorChange(Cursors.SizeNS);
+                                        dsd._f46e4_(Cursors.SizeNS);
                                         break;
                                     case Positions.Left:
                                     case Positions.Right:
-                                        dsd.OnCursorChange(Cursors.SizeWE);
+                                        dsd._f46e4_(Cursors.SizeWE);
                                         break;
                                     case Positions.BottomLeftCorner:
                                     case Positions.TopRightCorner:
-                                        dsd.OnCursorChange(Cursors.SizeNESW);
+                                        dsd._f46e4_(Cursors.SizeNESW);
                                         break;
                                     case Positions.BottomRightCorner:
                                     case Positions.TopLeftCorner:
-                                        dsd.OnCursorChange(Cursors.SizeNWSE);
+                                        dsd._f46e4_(Cursors.SizeNWSE);
                                         break;
                                     case Positions.Inside:
-                                        dsd.OnCursorChange(Cursors.Arrow);
+                                        dsd._f46e4_(Cursors.Arrow);
                                         {
                                             if (moveable == true)
                                                 return 1;
@@ -1618,7 +1618,7 @@ namespace FS5FunctionDiagram
                             }   
                             else
                             {
-                                dsd.OnCursorChange(Cursors.Arrow);
+                                dsd._f46e4_(Cursors.Arrow);
                                 updatePreviewPrimitives(x, y);
 
                                 if (moveable == true && getPosition(x, y) == Positions.Inside) return 1;
@@ -1627,7 +1627,7 @@ namespace FS5FunctionDiagram
                         return 0;
                     }
 
-                case (EditorMode.Move):
+                case (_f4809_.Move):
                     {
                         if (dsd.SelectedObject != null && dsd.SelectedObject == this)
                         {
@@ -1636,7 +1636,7 @@ namespace FS5FunctionDiagram
                         }
                         return 0;
                     }
-                case (EditorMode.Resize):
+                case (_f4809_.Resize):
                     {
                         if (dsd.SelectedObject != null && dsd.SelectedObject == this)
                         {
@@ -1704,7 +1704,7 @@ namespace FS5FunctionDiagram
         /// <param name="x">Horizontal coordinate of the point</param>
         /// <param name="y">Vertical coordinate of the point</param>
         /// <returns></returns>
-        protected internal virtual bool pointInsideBB(double x, double y)
+        protected internal virtual bool _f3938_(double x, double y)
         {
             // The tolerance is at least 1 unit. Unlike getPosition, this check does not scale with
             // zoom.
@@ -1798,9 +1798,9 @@ namespace FS5FunctionDiagram
         protected virtual int applyResize(double x, double y)
         {
             //this mode can be overridden
-            dsd.Mode = EditorMode.Select;
-            dsd.XDragStart = 0;
-            dsd.YDragStart = 0;
+            dsd.Mode = _f4809_.Select;
+            dsd.AnchorX = 0;
+            dsd.AnchorY = 0;
             dsd.ResizePosition = Positions.Outside;
 
             Resize();
@@ -2104,7 +2104,7 @@ namespace FS5FunctionDiagram
         protected internal virtual GraphicObject FindClickedObject(double x, double y)
         {
             GraphicObject o = null;
-            if (pointInsideBB(x, y))
+            if (_f3938_(x, y))
             {
                 foreach (GraphicObject sObj in subObjects)
                 {

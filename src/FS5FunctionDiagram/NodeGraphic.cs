@@ -375,7 +375,7 @@ namespace FS5FunctionDiagram
             Primitives.Clear();
 
             // görberajzolási vagy mozgatási üzemmód
-            if (Dsd.Mode == EditorMode.DrawDiagramCurve | Dsd.Mode == EditorMode.Move)
+            if (Dsd.Mode == _f4809_.DrawDiagramCurve | Dsd.Mode == _f4809_.Move)
             {
                 // kijelölt csúcs: fekete nyomtáv, szürke kitöltés
                 if (Dsd.SelectedObject != null && (object)Dsd.SelectedObject == (object)this)
@@ -383,7 +383,7 @@ namespace FS5FunctionDiagram
                     // Kijelölt csúcs kirajzolása
                     Primitives.Add(new PrimitiveRectangle(x, y, width, height, new GraphicStyle(1.0f, Color.Black, Color.Gray, DashStyle.Solid)));
                 }
-                else if (Dsd.Mode == EditorMode.DrawDiagramCurve)
+                else if (Dsd.Mode == _f4809_.DrawDiagramCurve)
                     // Nem kijelölt fokcsúcs rajzolása fekete nyomtávval, fehér kitöltéssel
                     Primitives.Add(new PrimitiveRectangle(x, y, width, height, new GraphicStyle(1.0f, Color.Black, Color.White, DashStyle.Solid)));
             }
@@ -410,7 +410,7 @@ namespace FS5FunctionDiagram
                 previewPrimitives = Dsd.Overlays;
                 // No preview while the list is missing or the last mouse move marked the position
                 // invalid.
-                if (previewPrimitives == null || !Dsd.Editable) return;
+                if (previewPrimitives == null || !Dsd._f46c5_) return;
             }
             catch (DsdException)
             {
@@ -421,7 +421,7 @@ namespace FS5FunctionDiagram
             if (Dsd.SelectedObject != null && (object)Dsd.SelectedObject == (object)this) // ha ez ki van jelölve
             {
                 // ha mozgatási üzemmód van
-                if (Dsd.Mode == EditorMode.Move) // mozgatás
+                if (Dsd.Mode == _f4809_.Move) // mozgatás
                 {
                     d = x;
                     f = y;
@@ -431,22 +431,22 @@ namespace FS5FunctionDiagram
                     // is drawn.
                     if (((DiagramColumnGraphic)parent).snapToGrid(d, f, out d, out f, out stepNo, out stateNo))
                     {
-                        Dsd.ToViewportCoordinates(ref d, ref f, parent);
+                        Dsd._f4722_(ref d, ref f, parent);
                         // csúcs jelölése
                         previewPrimitives.Add(new PrimitiveRectangle(d - radius, f - radius, width, height, new GraphicStyle(1.0f, Color.Black, Color.White, DashStyle.Dash)));
                     }
                 }
             }
-            else if (Dsd.Mode == EditorMode.Move && pointInsideBB(x, y)) // ha ez nincs kijelölve, de mozgatási üzemmód van, ÉS az x,y koordináták alatta vannak
+            else if (Dsd.Mode == _f4809_.Move && _f3938_(x, y)) // ha ez nincs kijelölve, de mozgatási üzemmód van, ÉS az x,y koordináták alatta vannak
             {
                 // The node's own x and y are already its top-left corner, so no radius offset is
                 // needed here.
                 d = this.x;
                 f = this.y;
             
-                Dsd.ToViewportCoordinates(ref d, ref f, parent);
+                Dsd._f4722_(ref d, ref f, parent);
                 // csúcs kiemelése
-                previewPrimitives.Add(new PrimitiveRectangle(d, f, width, height, DSD.Styles.SelectionStyleNoBorder));
+                previewPrimitives.Add(new PrimitiveRectangle(d, f, width, height, DSD._c29f_.SelectionStyleNoBorder));
             }
         }
 
@@ -460,14 +460,14 @@ namespace FS5FunctionDiagram
         protected internal  override int LeftMouseDown(double x, double y)
         {
             // ha a jelenlegi fokcsúcson tartózkodik
-            if (this.pointInsideBB(x, y))
+            if (this._f3938_(x, y))
             {
  
                 // The parent is assumed to be a DiagramColumnGraphic; any other parent leaves this
                 // null and the calls below would throw.
                 DiagramColumnGraphic diagramColumn = parent as DiagramColumnGraphic; // oszlop
                 // ha AKF-jelvezetékkészítési üzemmódban vagyunk
-                if (Dsd.Mode == EditorMode.DrawSignalLine)
+                if (Dsd.Mode == _f4809_.DrawSignalLine)
                 {
                     // ha a kijelölt objektum AKF-vezetékpont, és nincs vezetéke, vagy a vezeték elején vagy végén van
                     if (Dsd.SelectedObject != null && Dsd.SelectedObject.GetType() == typeof(SignalLinePointGraphic))
@@ -484,7 +484,7 @@ namespace FS5FunctionDiagram
                     }
                     // vezetékrajzolás indítása
                     Dsd.SignalLineInProgress = true;
-                    Dsd.OnCursorChange(Cursors.Arrow);
+                    Dsd._f46e4_(Cursors.Arrow);
 
                     Dsd.deselect();
 
@@ -511,20 +511,20 @@ namespace FS5FunctionDiagram
         {
             switch (Dsd.Mode)
             {
-                case EditorMode.Move: // mozgatás
+                case _f4809_.Move: // mozgatás
                     if (Dsd.SelectedObject != null && (object)Dsd.SelectedObject == (object)this)
                     {   // csak ha ez van kijelölve
                         double tmpX = x;
                         double tmpY = y;
 
                         // DSD-koordináták kiszámolása (transzformáció)
-                        Dsd.ToViewportCoordinates(ref tmpX, ref tmpY, parent);
+                        Dsd._f4722_(ref tmpX, ref tmpY, parent);
 
                         DiagramColumnGraphic diagramColumn = null;
                         try
                         {
                             // oszlop lekérése
-                            diagramColumn = Dsd.GetDiagramColumnAtY(tmpY) as DiagramColumnGraphic;
+                            diagramColumn = Dsd.getColumnAt(tmpY) as DiagramColumnGraphic;
                         }
                         catch (Exception)
                         {
@@ -536,18 +536,18 @@ namespace FS5FunctionDiagram
                         Dsd.Viewport.calculateCoordinatesForGraphicObject(diagramColumn.Parent, ref tmpX, ref tmpY); 
 
                         // cursor rajzolás
-                        if (!diagramColumn.pointInsideBB(tmpX, tmpY))
+                        if (!diagramColumn._f3938_(tmpX, tmpY))
                         {
                             // PositionValid set here is what updatePreviewPrimitives and
                             // LeftMouseUp check later, so the preview and drop depend on this
                             // order.
-                            Dsd.OnCursorChange(Cursors.No);
-                            Dsd.Editable = false;
+                            Dsd._f46e4_(Cursors.No);
+                            Dsd._f46c5_ = false;
                         }
                         else
                         {
-                            Dsd.OnCursorChange(Cursors.SizeAll);
-                            Dsd.Editable = true;
+                            Dsd._f46e4_(Cursors.SizeAll);
+                            Dsd._f46c5_ = true;
                         }
                         
                         // mozgatás előnézete
@@ -557,11 +557,11 @@ namespace FS5FunctionDiagram
                     }
                     return 0;
 
-                case EditorMode.DrawSignalLine:
+                case _f4809_.DrawSignalLine:
                     // ha a csúcson van, nem folyik vezetékrajzolás és nincs lenyomva alt, akkor linkcursor jelenítődjön meg
-                    if (pointInsideBB(x, y) && !Dsd.SignalLineInProgress && Control.ModifierKeys != Keys.Alt) 
+                    if (_f3938_(x, y) && !Dsd.SignalLineInProgress && Control.ModifierKeys != Keys.Alt) 
                     { 
-                        Dsd.OnCursorChange(DSD.ConnectCursor);
+                        Dsd._f46e4_(DSD.ConnectCursor);
                         
                         return 1; 
                     } 
@@ -582,7 +582,7 @@ namespace FS5FunctionDiagram
         protected internal override int LeftMouseUp(double x, double y)
         {
             // ha a csúcsmozgatás van bekapcsolva
-            if (Dsd.Mode == EditorMode.Move)
+            if (Dsd.Mode == _f4809_.Move)
             {
                 // ha van kijelölt objektum, és az ez az objektum
                 if (Dsd.SelectedObject != null && (object)Dsd.SelectedObject == (object)this)
@@ -595,7 +595,7 @@ namespace FS5FunctionDiagram
                     NodeGraphic newNode;
                     // A move needs both a valid position and the left button still down; otherwise
                     // the adding-node branch may run.
-                    if (Dsd.Editable && Dsd.IsLeftMouseDown)
+                    if (Dsd._f46c5_ && Dsd.IsLeftMouseDown)
                     {
                         Dsd.deselect();
                         // koordináták kiszámolása
@@ -748,18 +748,18 @@ namespace FS5FunctionDiagram
                     // csúcskiadás után görberajzolási, egyébként kijelölési üzemmód
                     if (Dsd.CurveDrawing)
                     {
-                        Dsd.Mode = EditorMode.DrawDiagramCurve;
+                        Dsd.Mode = _f4809_.DrawDiagramCurve;
                     }
                     else
                     {
-                        Dsd.Mode = EditorMode.Select;
+                        Dsd.Mode = _f4809_.Select;
                     }
 
                     // az oszlop primitívjeinek frissítése
                     parent.Resize();
 
                     // kurzor visszaállítása
-                    Dsd.OnCursorChange(Cursors.Arrow);
+                    Dsd._f46e4_(Cursors.Arrow);
 
                     return 1;
                 }
@@ -767,10 +767,10 @@ namespace FS5FunctionDiagram
             }
             else
                 // AKF-jelvezeték rajzolási üzemmód
-                if (Dsd.Mode == EditorMode.DrawSignalLine)
+                if (Dsd.Mode == _f4809_.DrawSignalLine)
                 {
                     // ha csúcson van
-                    if (this.pointInsideBB(x, y))
+                    if (this._f3938_(x, y))
                     {
                         // ha AKF-vezetékpont van kijelölve
                         if (Dsd.SelectedObject != null && Dsd.SelectedObject.GetType() == typeof(SignalLinePointGraphic))
@@ -785,8 +785,8 @@ namespace FS5FunctionDiagram
                             double y2 = this.y + radius;
 
                             // DSD-koordináták meghatározása
-                            Dsd.ToViewportCoordinates(ref x1, ref y1, point.Parent);
-                            Dsd.ToViewportCoordinates(ref x2, ref y2, parent);
+                            Dsd._f4722_(ref x1, ref y1, point.Parent);
+                            Dsd._f4722_(ref x2, ref y2, parent);
 
                             // ha a pontnak még nincs vezetéke, folyik a vezetékrajzolás, le van nyomva a bal egérgomb,
                             // és a két pont nem esik egybe
@@ -816,9 +816,9 @@ namespace FS5FunctionDiagram
                                 }
                                 
                                 // DSD-koordináták meghatározása
-                                if (!Dsd.ToViewportCoordinates(ref x1, ref y1, point.Parent))
+                                if (!Dsd._f4722_(ref x1, ref y1, point.Parent))
                                     return -1;
-                                if (!Dsd.ToViewportCoordinates(ref x2, ref y2, parent))
+                                if (!Dsd._f4722_(ref x2, ref y2, parent))
                                     return -1;
                                 // középpont kiszámolása
                                 double x3 = (x1 + x2) / 2.0;
@@ -840,7 +840,7 @@ namespace FS5FunctionDiagram
                                 newX2 = newX1;
 
                                 // első új csúcs létrehozása, beszúrása
-                                GraphicObject obj = Dsd.GetDiagramColumnAtY(y4);
+                                GraphicObject obj = Dsd.getColumnAt(y4);
                                
                                 // If a corner falls outside any diagram column the method returns
                                 // -1, but the line and its end point are already added.
@@ -859,7 +859,7 @@ namespace FS5FunctionDiagram
                                 line.insertPoint(newPoint1, 1);
 
                                 // második új csúcs létrehozása, beszúrása
-                                obj = Dsd.GetDiagramColumnAtY(y5);
+                                obj = Dsd.getColumnAt(y5);
                                 if (obj == null || obj.GetType() != typeof(DiagramColumnGraphic))
                                     return -1;
                                 diagramColumn = obj as DiagramColumnGraphic;
@@ -956,7 +956,7 @@ namespace FS5FunctionDiagram
         {
             // A node is treated as one area with no edges or handles, which fits that it cannot be
             // resized.
-            if (pointInsideBB(x, y)) return Positions.Inside;
+            if (_f3938_(x, y)) return Positions.Inside;
             return Positions.Outside;
         }
 

@@ -86,7 +86,7 @@ namespace FS5FunctionDiagram
             //calc central x position
             xCenterRel = x / dsd.StepWidth;
             //calc central y position
-            yCenterRel = y / dsd.RowHeight;
+            yCenterRel = y / dsd._f46d2_;
         }
 
         #region clone, read/write, xml
@@ -715,8 +715,8 @@ namespace FS5FunctionDiagram
             // something other than a line point, or a line point whose owning line exists and that
             // is either free of the _f47ee_ and _f47ef_ flags or flagged _f47ea_ or _f47e9_.
             if (
-              Dsd.Mode == EditorMode.DrawSignalLine &&
-              pointInsideBB(x, y) &&
+              Dsd.Mode == _f4809_.DrawSignalLine &&
+              _f3938_(x, y) &&
               Connector._f47eb_ == null &&
               (
                 Dsd.SelectedObject == null ||
@@ -742,16 +742,16 @@ namespace FS5FunctionDiagram
 
         protected internal override int LeftMouseUp(double x, double y)
         {
-            if (Dsd.SelectedObject != null && Dsd.SelectedObject == this && Dsd.Mode == EditorMode.Move)
+            if (Dsd.SelectedObject != null && Dsd.SelectedObject == this && Dsd.Mode == _f4809_.Move)
             {
                 // When the move is not confirmed, base handling takes over and the sign stays
                 // where it was.
-                if (!Dsd.IsMouseMoving) return base.LeftMouseUp(x, y);
+                if (!Dsd._f46cb_) return base.LeftMouseUp(x, y);
 
                 double xAbs = x, yAbs = y;
                 // This needs absolute coordinates. If the conversion against the parent fails, the
                 // drop is refused.
-                if (!Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this.parent)) return -1;
+                if (!Dsd._f4722_(ref xAbs, ref yAbs, this.parent)) return -1;
 
                 GraphicObject objOfY = null;
                 double absuluteYParentStep = .0;
@@ -759,18 +759,18 @@ namespace FS5FunctionDiagram
                 {
                     // The object found at the drop height becomes the new parent. A lookup that
                     // throws cancels the move and marks it as not allowed.
-                    objOfY = Dsd.GetDiagramColumnAtY(yAbs);
+                    objOfY = Dsd.getColumnAt(yAbs);
                     if (objOfY == null) return -1;
                 }
                 catch (Exception e)
                 {
-                    Dsd.Editable = false;
+                    Dsd._f46c5_ = false;
                     return -1;
                 }
 
                 // This call runs before any change to position or parent.
-                Dsd.SaveUndoState();
-                if (Dsd.Editable && Dsd.IsMouseMoving)
+                Dsd._f4709_();
+                if (Dsd._f46c5_ && Dsd._f46cb_)
                 {
                     // On a parent change, both parents' absolute Y values are taken. The sign's
                     // relative y is then reduced by their difference, so it stays at the dropped
@@ -780,8 +780,8 @@ namespace FS5FunctionDiagram
                     {//parent changed
                         double yold = parent.Y, ynew = objOfY.Y;
                         double dummy = 0;
-                        Dsd.ToViewportCoordinates(ref dummy, ref yold, this.parent);
-                        Dsd.ToViewportCoordinates(ref dummy, ref ynew, objOfY);
+                        Dsd._f4722_(ref dummy, ref yold, this.parent);
+                        Dsd._f4722_(ref dummy, ref ynew, objOfY);
                         if (Parent != null) Parent.Subobjects.Remove(this);
                         Parent = null;
                         objOfY.addSubObject(this);
@@ -791,8 +791,8 @@ namespace FS5FunctionDiagram
                     double xPlus = x - this.x, yPlus = y - this.y;
                     // The grab offset recorded when the drag began is subtracted, so the sign does
                     // not jump to put its corner under the cursor.
-                    this.x += xPlus - Dsd.XDragStart;
-                    this.y += yPlus - Dsd.YDragStart;
+                    this.x += xPlus - Dsd.AnchorX;
+                    this.y += yPlus - Dsd.AnchorY;
                     this.y -= absuluteYParentStep;
 
                     if (_fc7d_)
@@ -801,7 +801,7 @@ namespace FS5FunctionDiagram
                         double __immediateYT = _f47b8_.Y;
                         double __dummy = 0.0;
 
-                        Dsd.ToViewportCoordinates(ref __immediateXT, ref __immediateYT, this);
+                        Dsd._f4722_(ref __immediateXT, ref __immediateYT, this);
 
                         // A caption dragged more than 10 units past the drawing origin is pulled
                         // back onto the origin, converted into this sign's coordinates.
@@ -818,16 +818,16 @@ namespace FS5FunctionDiagram
                             _f47b8_.Y = __immediateYT;
                         }
                     }
-                    Dsd.OnCursorChange(Cursors.Arrow);
+                    Dsd._f46e4_(Cursors.Arrow);
                 }
                 else return base.LeftMouseUp(x, y);
 
-                Dsd.Mode = EditorMode.Select;
+                Dsd.Mode = _f4809_.Select;
                 // Primitives are rebuilt before the centres are refreshed. The centres always use
                 // half the base sign size, not the rebuilt width.
                 this.Resize();
                 xCenterRel = (this.x + _f47b4_ / 2) / Dsd.StepWidth;
-                yCenterRel = (this.y + _f47b4_ / 2) / Dsd.RowHeight;
+                yCenterRel = (this.y + _f47b4_ / 2) / Dsd._f46d2_;
 
                 // A connected line must follow the moved connector. All lines are then refreshed
                 // because other lines may depend on it.
@@ -838,7 +838,7 @@ namespace FS5FunctionDiagram
                     {
                         Dsd.SignalLines.ForEach(slg => slg._f47dd_());
                     }
-                    catch (DsdAbortException)
+                    catch (DataStructureCorruptedException)
                     {
                         System.Windows.Forms.MessageBox.Show(
                             "The DistanceStepDiagram data structure " +
@@ -857,7 +857,7 @@ namespace FS5FunctionDiagram
             if (res != 0) return res;
             // The dialog opens on a double click inside the sign in mode 0, or in Move mode when
             // no move is confirmed.
-            if (pointInsideBB(x, y) && (Dsd.Mode == 0 || Dsd.Mode == EditorMode.Move && !Dsd.IsMouseMoving))
+            if (_f3938_(x, y) && (Dsd.Mode == 0 || Dsd.Mode == _f4809_.Move && !Dsd._f46cb_))
             {
                 if (Dsd.SelectedObject != null && Dsd.SelectedObject != this)
                 {
@@ -870,7 +870,7 @@ namespace FS5FunctionDiagram
                 // untouched.
                 if (dialog.ShowDialog() == DialogResult.OK && dialog.SignalType != SignalType.None)
                 {
-                    Dsd.SaveUndoState();
+                    Dsd._f4709_();
                     // The layout is chosen from the dialog's new type before the type field is
                     // overwritten. The sizes match those used in createFromXML.
                     if (dialog.SignalType == SignalType.TwoHand)
@@ -932,8 +932,8 @@ namespace FS5FunctionDiagram
         {
             // This uses the same connect rule as LeftMouseDown, so the connect cursor appears
             // exactly where a click would start a line.
-            if (Dsd.Mode == EditorMode.DrawSignalLine &&
-              pointInsideBB(x, y) &&
+            if (Dsd.Mode == _f4809_.DrawSignalLine &&
+              _f3938_(x, y) &&
               Connector._f47eb_ == null &&
                 (Dsd.SelectedObject == null ||
                 !(Dsd.SelectedObject is SignalLinePointGraphic) ||
@@ -948,25 +948,25 @@ namespace FS5FunctionDiagram
                 )
               ))
             {
-                Dsd.OnCursorChange(DSD.ConnectCursor);
+                Dsd._f46e4_(DSD.ConnectCursor);
                 return 1;
             }
-            else if (Dsd.Mode == EditorMode.Move)
+            else if (Dsd.Mode == _f4809_.Move)
             {
                 if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
                 {
                     double xAbs = x - this.x, yAbs = y - this.y;
-                    Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this);
+                    Dsd._f4722_(ref xAbs, ref yAbs, this);
                     // The sign may not be dragged more than 10 units left of or above the drawing
                     // origin. Outside that, the move is flagged as not allowed and base handling
                     // runs.
                     if (xAbs < (Dsd.Viewport.X - 10) || yAbs < (Dsd.Viewport.Y - 10))
                     {
-                        Dsd.Editable = false;
+                        Dsd._f46c5_ = false;
                         return base.MouseMove(x, y);
                     }
-                    Dsd.Editable = true;
-                    Dsd.OnCursorChange(Cursors.SizeAll);
+                    Dsd._f46c5_ = true;
+                    Dsd._f46e4_(Cursors.SizeAll);
                     updatePreviewPrimitives(x, y);
                     return 1;
                 }
@@ -984,7 +984,7 @@ namespace FS5FunctionDiagram
                     // the type index.
                     if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)
                     {
-                        Dsd.SaveUndoState();
+                        Dsd._f4709_();
                         if (slpConnector != null)
                         {
                             if (slpConnector._f47eb_ != null)
@@ -1068,11 +1068,11 @@ namespace FS5FunctionDiagram
 
             // The shared styles are copied before their colours are set, so tinting one sign does
             // not recolour others.
-            GraphicStyle selectedStyle = DSD.Styles.BlackFrameWhiteStyle.Clone();
+            GraphicStyle selectedStyle = DSD._c29f_.BlackFrameWhiteStyle.Clone();
             selectedStyle.BorderColor = color;
-            GraphicStyle normalStyle = DSD.Styles.GrayLine1.Clone();
+            GraphicStyle normalStyle = DSD._c29f_.GrayLine1.Clone();
             normalStyle.BorderColor = color;
-            GraphicStyle fillStyle = DSD.Styles.SelectionStyleBorder.Clone();
+            GraphicStyle fillStyle = DSD._c29f_.SelectionStyleBorder.Clone();
             fillStyle.BorderColor = fillStyle._f3957_ = color;
 
             GraphicStyle rim = selected ? selectedStyle : normalStyle;
@@ -1080,58 +1080,58 @@ namespace FS5FunctionDiagram
             switch (sigType)
             {
                 case SignalType.On:
-                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new PrimitiveLine(x + radius, y, x + radius, diameter + y, fillStyle));//arrow
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a5_(x + radius, y, x + radius, diameter + y, fillStyle));//arrow
                     break;
                 case SignalType.Off:
-                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new PrimitiveEllipse(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
                     break;
                 case SignalType.OnOff:
-                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new PrimitiveEllipse(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
-                    prim.Add(new PrimitiveLine(x + radius, y + gap, x + radius, diameter + y - gap, fillStyle));//arrow
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
+                    prim.Add(new _c2a5_(x + radius, y + gap, x + radius, diameter + y - gap, fillStyle));//arrow
                     break;
                 case SignalType.Touch:
-                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new PrimitiveEllipse(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
-                    prim.Add(new PrimitiveLine(x + radius, y + radius - chordY, x + radius, y + diameter - gap, fillStyle));//arrow
-                    prim.Add(new PrimitiveLine(x + radius - halfChord, y + radius - chordY, x + radius + halfChord, y + radius - chordY, fillStyle));//3 1 hand
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
+                    prim.Add(new _c2a5_(x + radius, y + radius - chordY, x + radius, y + diameter - gap, fillStyle));//arrow
+                    prim.Add(new _c2a5_(x + radius - halfChord, y + radius - chordY, x + radius + halfChord, y + radius - chordY, fillStyle));//3 1 hand
                     break;
                 case SignalType.Auto:
-                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new PrimitiveLine(x + radius - hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat left
-                    prim.Add(new PrimitiveLine(x + radius + hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat right
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a5_(x + radius - hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat left
+                    prim.Add(new _c2a5_(x + radius + hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat right
                     // The hat sides are intersected with the horizontal line at 1.2 radius below
                     // the top. The two intersection points give the cross bar.
                     GraphicObject.intersectionPoint(x + radius - hatHalf, y + radius + hatY, x + radius, y, x, radius * 1.2 + y, diameter + x, y + radius * 1.2, ref x1, ref y1);
                     GraphicObject.intersectionPoint(x + radius + hatHalf, y + radius + hatY, x + radius, y, x, radius * 1.2 + y, diameter + x, y + radius * 1.2, ref x2, ref y2);
-                    prim.Add(new PrimitiveLine(x1, y1, x2, y2, fillStyle));//intersection line
+                    prim.Add(new _c2a5_(x1, y1, x2, y2, fillStyle));//intersection line
                     break;
                 case SignalType.TwoHand:
-                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim1
-                    prim.Add(new PrimitiveEllipse(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle1
-                    prim.Add(new PrimitiveEllipse(x + radius * 4, y, diameter, diameter, rim));//rim2
-                    prim.Add(new PrimitiveEllipse(x + radius * 4 + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle2
-                    prim.Add(new PrimitiveLine(x + radius, y + radius - chordY, x + radius, y + diameter - gap, fillStyle));//arrow1
-                    prim.Add(new PrimitiveLine(x + radius - halfChord, y + radius - chordY, x + radius + halfChord, y + radius - chordY, fillStyle));//1 hand
-                    prim.Add(new PrimitiveLine(radius * 4 + x + radius, y + radius - chordY, radius * 4 + x + radius, y + diameter - gap, fillStyle));//arrow2
-                    prim.Add(new PrimitiveLine(radius * 4 + x + radius - halfChord, y + radius - chordY, radius * 4 + x + radius + halfChord, y + radius - chordY, fillStyle));//2 hand
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim1
+                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle1
+                    prim.Add(new _c2a7_(x + radius * 4, y, diameter, diameter, rim));//rim2
+                    prim.Add(new _c2a7_(x + radius * 4 + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle2
+                    prim.Add(new _c2a5_(x + radius, y + radius - chordY, x + radius, y + diameter - gap, fillStyle));//arrow1
+                    prim.Add(new _c2a5_(x + radius - halfChord, y + radius - chordY, x + radius + halfChord, y + radius - chordY, fillStyle));//1 hand
+                    prim.Add(new _c2a5_(radius * 4 + x + radius, y + radius - chordY, radius * 4 + x + radius, y + diameter - gap, fillStyle));//arrow2
+                    prim.Add(new _c2a5_(radius * 4 + x + radius - halfChord, y + radius - chordY, radius * 4 + x + radius + halfChord, y + radius - chordY, fillStyle));//2 hand
 
                     // Both hats meet at one apex midway between the two rims: with signSize 20
                     // that is at (30, 24), relative to x, y.
                     x1 = diameter + radius;
                     y1 = diameter * 1.2;
-                    prim.Add(new PrimitiveLine(x + radius, y + diameter, x + x1, y + y1, fillStyle));//hat1
-                    prim.Add(new PrimitiveLine(radius * 4 + x + radius, y + diameter, x + x1, y + y1, fillStyle));//hat2
+                    prim.Add(new _c2a5_(x + radius, y + diameter, x + x1, y + y1, fillStyle));//hat1
+                    prim.Add(new _c2a5_(radius * 4 + x + radius, y + diameter, x + x1, y + y1, fillStyle));//hat2
                     break;
                 case SignalType.Selection1:
                     Size size = (TextRenderer.MeasureText("E", arrowFont));
                     // The whole selection symbol is shifted right and down by the label size to
                     // leave room for the labels at its left and top.
                     x += size.Width; y += (size.Height / 2);
-                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new PrimitiveLine(x + diameter - arrowInset, y + arrowInset, x + arrowInset, y + diameter - arrowInset, fillStyle));
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a5_(x + diameter - arrowInset, y + arrowInset, x + arrowInset, y + diameter - arrowInset, fillStyle));
                     GraphicObject.calcArrow(x + arrowInset, y + diameter - arrowInset, x + diameter - arrowInset, y + arrowInset, arrowInset * 2, arrowInset, out x1, out y1, out x2, out y2);
                     prim.Add(new PrimitiveTriangle(x + diameter - arrowInset, y + arrowInset, x1, y1, x2, y2, fillStyle));
                     prim.Add(new _c2a9_(x - size.Width, y - size.Height, size.Width, size.Height, fillStyle, "E", arrowFont, dsd));
@@ -1141,8 +1141,8 @@ namespace FS5FunctionDiagram
                 case SignalType.Selection2:
                     size = (TextRenderer.MeasureText("1", arrowFont));
                     x += size.Width; y += (size.Height / 2);
-                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new PrimitiveLine(x + diameter - arrowInset, y + arrowInset, x + arrowInset, y + diameter - arrowInset, fillStyle));
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a5_(x + diameter - arrowInset, y + arrowInset, x + arrowInset, y + diameter - arrowInset, fillStyle));
                     GraphicObject.calcArrow(x + arrowInset, y + diameter - arrowInset, x + diameter - arrowInset, y + arrowInset, arrowInset * 2, arrowInset, out x1, out y1, out x2, out y2);
                     prim.Add(new PrimitiveTriangle(x + diameter - arrowInset / 1, y + arrowInset / 1, x1, y1, x2, y2, fillStyle));
                     prim.Add(new _c2a9_(x - size.Width, y + radius - size.Height / 2, size.Width, size.Height, fillStyle, "1", arrowFont, dsd));
@@ -1156,20 +1156,20 @@ namespace FS5FunctionDiagram
                     prim.Add(new _c2a9_(x + diameter * 1.05, y + radius - size.Height / 2, size.Width, size.Height, fillStyle, "5", arrowFont, dsd));
                     break;
                 case SignalType.EmergencyStop:
-                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
                     // The filled dot is centred in the rim. With signSize 20 its offset is (10 +
                     // 3) / 2 = 6.5 and its size is 7, so its middle is at 6.5 + 3.5 = 10, the rim
                     // centre.
-                    prim.Add(new PrimitiveEllipse(x + (radius + 3) / 2, y + (radius + 3) / 2, radius - 3, radius - 3, fillStyle));//arrow
+                    prim.Add(new _c2a7_(x + (radius + 3) / 2, y + (radius + 3) / 2, radius - 3, radius - 3, fillStyle));//arrow
                     break;
                 case SignalType.EmergencyCircle:
-                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
                     break;
                 case SignalType.EmergencyFCircle:
                     // The filled circle copies its border colour into the fill only when
                     // unselected. The selection style keeps its own fill.
                     if (!selected) rim._f3957_ = rim.BorderColor;
-                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
                     break;
             }
         }
@@ -1190,48 +1190,48 @@ namespace FS5FunctionDiagram
 
         protected internal override void updatePreviewPrimitives(double x, double y)
         {
-            EditorMode drawMode = Dsd.Mode;
+            _f4809_ drawMode = Dsd.Mode;
             switch (drawMode)
             {
-                case EditorMode.Move:
+                case _f4809_.Move:
                     if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)
                     {
                         double xAbs = x, yAbs = y;
                         // When the move is not allowed, the preview stays at the sign's current
                         // place and a "no" cursor is shown.
-                        if (!Dsd.Editable)  //dont move
+                        if (!Dsd._f46c5_)  //dont move
                         {
                             xAbs = this.x;
                             yAbs = this.y;
-                            Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this.parent);
+                            Dsd._f4722_(ref xAbs, ref yAbs, this.parent);
                             try
                             {
                                 createPrimitives(Dsd.Overlays, xAbs, yAbs);
                             }
-                            catch (DsdAbortException ex)
+                            catch (DataStructureCorruptedException ex)
                             {
                                 return;
                             }
                             foreach (GraphicObject sub in subObjects)
                             {
-                                sub.updatePreviewPrimitives(sub.X + Dsd.XDragStart, sub.Y + Dsd.YDragStart);
+                                sub.updatePreviewPrimitives(sub.X + Dsd.AnchorX, sub.Y + Dsd.AnchorY);
                             }
-                            Dsd.OnCursorChange(Cursors.No);
+                            Dsd._f46e4_(Cursors.No);
                         }
                         else
                         {
                             // This uses the absolute cursor minus the grab offset, so the preview
                             // follows the cursor the same way the drop will place the sign.
                             Primitives.Clear();
-                            Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this.parent);
+                            Dsd._f4722_(ref xAbs, ref yAbs, this.parent);
                             double xStart = xAbs, yStart = yAbs;
-                            xAbs -= Dsd.XDragStart;
-                            yAbs -= Dsd.YDragStart;
+                            xAbs -= Dsd.AnchorX;
+                            yAbs -= Dsd.AnchorY;
                             try
                             {
                                 createPrimitives(Dsd.Overlays, xAbs, yAbs);
                             }
-                            catch (DsdAbortException ex)
+                            catch (DataStructureCorruptedException ex)
                             {
                                 return;
                             }
@@ -1254,8 +1254,8 @@ namespace FS5FunctionDiagram
                                     if (obj == _f47b8_)
                                     {
                                         Dsd.Viewport.calculateCoordinatesForGraphicObject(this.Parent, ref xAbs, ref yAbs);
-                                        xAbs += -this.x + obj.X + Dsd.XDragStart;
-                                        yAbs += -this.y + obj.Y + Dsd.YDragStart;
+                                        xAbs += -this.x + obj.X + Dsd.AnchorX;
+                                        yAbs += -this.y + obj.Y + Dsd.AnchorY;
                                     }
                                     else
                                     {
@@ -1296,23 +1296,23 @@ namespace FS5FunctionDiagram
         }
         protected internal override Positions getPosition(double x, double y)
         {
-            if (pointInsideBB(x, y)) return Positions.Inside;
+            if (_f3938_(x, y)) return Positions.Inside;
             return Positions.Outside;
         }
-        protected internal override Boolean pointInsideBB(double x, double y)
+        protected internal override Boolean _f3938_(double x, double y)
         {
             Boolean res;
             // Ordinary signs are hit-tested on their own box, then on sub objects in local
             // coordinates.
             if (type != SignalType.Selection1 && type != SignalType.Selection2)
             {
-                res = base.pointInsideBB(x, y);
+                res = base._f3938_(x, y);
                 if (res) return res;
                 else
                 {
                     foreach (GraphicObject obj in Subobjects)
                     {
-                        if (obj.pointInsideBB((x - X), (y - Y))) return true;
+                        if (obj._f3938_((x - X), (y - Y))) return true;
                     }
                     return false;
                 }
@@ -1328,13 +1328,13 @@ namespace FS5FunctionDiagram
                     if (prim.X < mc.x) mc.x = prim.X;
                     if (prim.Y < mc.y) mc.y = prim.Y;
                 });
-                res = base.pointInsideBB(x + (this.x - mc.x), y + (this.y - mc.y));
+                res = base._f3938_(x + (this.x - mc.x), y + (this.y - mc.y));
                 if (res) return res;
                 else
                 {
                     foreach (GraphicObject obj in Subobjects)
                     {
-                        if (obj.pointInsideBB((x - this.x), (y - this.y))) return true;
+                        if (obj._f3938_((x - this.x), (y - this.y))) return true;
                     }
                     return false;
                 }
@@ -1363,7 +1363,7 @@ namespace FS5FunctionDiagram
                 if (prim is _c2a9_)
                 {
                     double xAbs = X, yAbs = Y;
-                    Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this.Parent);
+                    Dsd._f4722_(ref xAbs, ref yAbs, this.Parent);
                     prim.createCircString((xAbs - X), (yAbs - Y), ref builder);
                 }
                 else prim.createCircString(xOffset, yOffset, ref builder);
@@ -1388,7 +1388,7 @@ namespace FS5FunctionDiagram
                     double xAbs = x, yAbs = y;
                     // If the conversion fails, the bounds stay at zero while the method still
                     // returns true.
-                    if (Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, Parent))
+                    if (Dsd._f4722_(ref xAbs, ref yAbs, Parent))
                     {
                         xmin = xAbs;
                         ymin = yAbs;

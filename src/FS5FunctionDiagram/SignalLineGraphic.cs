@@ -1325,7 +1325,7 @@ namespace FS5FunctionDiagram
             xmin = one.X;
             ymin = one.Y;
 
-            Dsd.ToViewportCoordinates(ref xmin, ref ymin, one.Parent);
+            Dsd._f4722_(ref xmin, ref ymin, one.Parent);
             double mindist = distance(x, y, xmin, ymin);
 
             //Inits nearest point
@@ -1341,7 +1341,7 @@ namespace FS5FunctionDiagram
                 double two_y = one.Y;
                 double cx = x;
                 double cy = y;
-                Dsd.ToViewportCoordinates(ref two_x, ref two_y, one.Parent);
+                Dsd._f4722_(ref two_x, ref two_y, one.Parent);
 
                 // get coordinates for projection
                 double cxtemp = intersectionPointByDirection(xmin, ymin, xmin - two_x, ymin - two_y, x, y, ymin - two_y, two_x - xmin, ref cx, ref cy);
@@ -1413,7 +1413,7 @@ namespace FS5FunctionDiagram
             double x_def = x;
             double y_def = y;
             double def = 1;
-            if (point.Dsd.Mode == EditorMode.Move)
+            if (point.Dsd.Mode == _f4809_.Move)
              {
                 if (parent == null) return false;
                 int c = parent.points.Count;
@@ -1423,7 +1423,7 @@ namespace FS5FunctionDiagram
                     if (prev == null){ return false;}
                     double prev_x = prev.X;
                     double prev_y = prev.Y;
-                    point.Dsd.ToViewportCoordinates(ref prev_x, ref prev_y, prev.Parent);
+                    point.Dsd._f4722_(ref prev_x, ref prev_y, prev.Parent);
 
                     // This snaps to the neighbour's x when the segment is almost vertical, meaning
                     // dx is under 1 or the slope is over 10. It snaps to y when the slope is under
@@ -1447,7 +1447,7 @@ namespace FS5FunctionDiagram
                     if (succ == null) { return false; } //Must be successor (if exists)
                     double succ_x = succ.X;
                     double succ_y = succ.Y;
-                    point.Dsd.ToViewportCoordinates(ref succ_x, ref succ_y, succ.Parent);
+                    point.Dsd._f4722_(ref succ_x, ref succ_y, succ.Parent);
                     double def2;
 
                     // The successor only wins over the predecessor's snap when its slope is
@@ -1465,14 +1465,14 @@ namespace FS5FunctionDiagram
                     }
                 }
             }   
-            else if (point.Dsd.Mode == EditorMode.DrawSignalLine)
+            else if (point.Dsd.Mode == _f4809_.DrawSignalLine)
             {
                // While drawing, the point passed in is the last fixed point, and the new position
                // snaps against it.
                SignalLinePointGraphic prev = point;
                 double prev_x = prev.X;
                 double prev_y = prev.Y;
-                point.Dsd.ToViewportCoordinates(ref prev_x, ref prev_y, prev.Parent);
+                point.Dsd._f4722_(ref prev_x, ref prev_y, prev.Parent);
 
                 if (Math.Abs(x - prev_x) < 1 || (def = Math.Abs((prev_y - y) / (prev_x - x))) > 10)
                 {
@@ -1520,7 +1520,7 @@ namespace FS5FunctionDiagram
 
             switch (Dsd.Mode)
             {
-                case EditorMode.Select:
+                case _f4809_.Select:
                     if (isOnPathPoint(ref xx, ref yy))
                     {
                         Dsd.SelectedObject = this;
@@ -1528,7 +1528,7 @@ namespace FS5FunctionDiagram
                         return 1;
                     }
                     break;
-                case EditorMode.Move:
+                case _f4809_.Move:
                     break;
                 default:
                     break;
@@ -1552,10 +1552,10 @@ namespace FS5FunctionDiagram
 
             switch (Dsd.Mode)
             {
-                case EditorMode.Select:
-                case EditorMode.Move:
-                case EditorMode.CopyText:
-                    if (Dsd.Mode == EditorMode.Move && Dsd.IsDragging)
+                case _f4809_.Select:
+                case _f4809_.Move:
+                case _f4809_.CopyText:
+                    if (Dsd.Mode == _f4809_.Move && Dsd.IsDragging)
                     {
                         ret = base.MouseDoubleClick(x, y);
                         return ret;
@@ -1605,7 +1605,7 @@ namespace FS5FunctionDiagram
                             showDescription, showAdditonalDescription, color, LineStyle, Dsd.Help);
                         if (cfg.ShowDialog() == DialogResult.OK)
                         {
-                            Dsd.SaveUndoState();
+                            Dsd._f4709_();
 
                             color = cfg.LineColor;
                             LineStyle = cfg.LineStyle;
@@ -1680,8 +1680,8 @@ namespace FS5FunctionDiagram
                                         double x2 = q.X;
                                         double y1 = p.Y;
                                         double y2 = q.Y;
-                                        Dsd.ToViewportCoordinates(ref x1, ref y1, p.Parent);
-                                        Dsd.ToViewportCoordinates(ref x2, ref y2, q.Parent);
+                                        Dsd._f4722_(ref x1, ref y1, p.Parent);
+                                        Dsd._f4722_(ref x2, ref y2, q.Parent);
 
                                         // The point is interpolated between p and q using relPos.
                                         // At 1.0 the arrow sits on p and at 0.0 it sits on q, so
@@ -1727,8 +1727,8 @@ namespace FS5FunctionDiagram
                                         double x2 = q.X;
                                         double y1 = p.Y;
                                         double y2 = q.Y;
-                                        Dsd.ToViewportCoordinates(ref x1, ref y1, p.Parent);
-                                        Dsd.ToViewportCoordinates(ref x2, ref y2, q.Parent);
+                                        Dsd._f4722_(ref x1, ref y1, p.Parent);
+                                        Dsd._f4722_(ref x2, ref y2, q.Parent);
 
                                         // The end arrow segment runs from endArrowPointNo-1 to
                                         // endArrowPointNo. With the default relPos of 0.0 the tip
@@ -1768,7 +1768,7 @@ namespace FS5FunctionDiagram
                         return ret;
                     }
                     break;
-                case EditorMode.Resize:
+                case _f4809_.Resize:
                 default:
                     break;
             }
@@ -1780,9 +1780,9 @@ namespace FS5FunctionDiagram
         {
             double xx = x;
             double yy = y;
-            if (Dsd.Mode == EditorMode.Select && isOnPathPoint(ref xx, ref yy))
+            if (Dsd.Mode == _f4809_.Select && isOnPathPoint(ref xx, ref yy))
             {
-                Dsd.OnCursorChange(Cursors.Arrow);
+                Dsd._f46e4_(Cursors.Arrow);
                 return 1;
             }
             else
@@ -1812,7 +1812,7 @@ namespace FS5FunctionDiagram
         {
             try
             {
-                Dsd.SaveUndoState();
+                Dsd._f4709_();
                 Dictionary<GraphicObject, bool> removeDic = null;
                 if (Dsd.TypeDic.ContainsKey(typeof(SignalLinePointGraphic)))
                     removeDic = Dsd.TypeDic[typeof(SignalLinePointGraphic)];
@@ -1867,16 +1867,16 @@ namespace FS5FunctionDiagram
                 double rel = 0.5;
                 double middleX = description.X + description.Width / 2.0;
                 double middleY = description.Y + description.Height / 2.0;
-                Dsd.ToViewportCoordinates(ref middleX, ref middleY, this);
+                Dsd._f4722_(ref middleX, ref middleY, this);
                 findPointOnPath(ref middleX, ref middleY, ref i);
                 SignalLinePointGraphic v1 = getGraphicObject(i);
                 if (v1==null){return;}
                 double x1 = v1.X, y1 = v1.Y;
-                Dsd.ToViewportCoordinates(ref x1, ref y1, v1.Parent);
+                Dsd._f4722_(ref x1, ref y1, v1.Parent);
                 SignalLinePointGraphic v2 = getGraphicObject(i + 1);
                 if (v2==null){return;}
                 double x2 = v2.X, y2 = v2.Y;
-                Dsd.ToViewportCoordinates(ref x2, ref y2, v2.Parent);
+                Dsd._f4722_(ref x2, ref y2, v2.Parent);
                 // This inverts the interpolation used in updatePrimitives: rel = (m - x2) / (x1 -
                 // x2). It uses y when the segment is close to vertical, so it never divides by a
                 // near-zero dx. If both differences are 0.01 or less, rel stays at its default.
@@ -1910,7 +1910,7 @@ namespace FS5FunctionDiagram
                 rel = 1.0;
                 arrowX = startArrow.X1;
                 arrowY = startArrow.Y1;
-                Dsd.ToViewportCoordinates(ref arrowX, ref arrowY, this);
+                Dsd._f4722_(ref arrowX, ref arrowY, this);
                 findPointOnPath(ref arrowX, ref arrowY, ref pointNo);
                 p1 = getGraphicObject(pointNo);
                 p2 = getGraphicObject(pointNo + 1);
@@ -1918,10 +1918,10 @@ namespace FS5FunctionDiagram
                 {
                     x1 = p1.X;
                     y1 = p1.Y;
-                    Dsd.ToViewportCoordinates(ref x1, ref y1, p1.Parent);
+                    Dsd._f4722_(ref x1, ref y1, p1.Parent);
                     x2 = p2.X;
                     y2 = p2.Y;
-                    Dsd.ToViewportCoordinates(ref x2, ref y2, p2.Parent);
+                    Dsd._f4722_(ref x2, ref y2, p2.Parent);
                     if (Math.Abs(x1 - x2) > 0.01) rel = (double)(arrowX - x2) / (x1 - x2);
                     else if (Math.Abs(y1 - y2) > 0.01) rel = (double)(arrowY - y2) / (y1 - y2);
                     startArrowPointNo = pointNo;
@@ -1933,7 +1933,7 @@ namespace FS5FunctionDiagram
                 rel = 1.0;
                 arrowX = endArrow.X1;
                 arrowY = endArrow.Y1;
-                Dsd.ToViewportCoordinates(ref arrowX, ref arrowY, this);
+                Dsd._f4722_(ref arrowX, ref arrowY, this);
                 findPointOnPath(ref arrowX, ref arrowY, ref pointNo);
                 p1 = getGraphicObject(pointNo);
                 p2 = getGraphicObject(pointNo + 1);
@@ -1941,10 +1941,10 @@ namespace FS5FunctionDiagram
                 {
                     x1 = p1.X;
                     y1 = p1.Y;
-                    Dsd.ToViewportCoordinates(ref x1, ref y1, p1.Parent);
+                    Dsd._f4722_(ref x1, ref y1, p1.Parent);
                     x2 = p2.X;
                     y2 = p2.Y;
-                    Dsd.ToViewportCoordinates(ref x2, ref y2, p2.Parent);
+                    Dsd._f4722_(ref x2, ref y2, p2.Parent);
                     if (Math.Abs(x1 - x2) > 0.01) rel = (double)(arrowX - x2) / (x1 - x2);
                     else if (Math.Abs(y1 - y2) > 0.01) rel = (double)(arrowY - y2) / (y1 - y2);
                     // The end arrow index names the later point of its segment, so this stores one
@@ -1995,11 +1995,11 @@ namespace FS5FunctionDiagram
             return null;
         }
 
-        protected override internal bool pointInsideBB(double x, double y)
+        protected override internal bool _f3938_(double x, double y)
         {
             if (showDescription && description != null)
             {
-                if (description.pointInsideBB(x - this.x, y - this.y)) return true;
+                if (description._f3938_(x - this.x, y - this.y)) return true;
             }
             if (showStartArrow && startArrow != null)
             {
@@ -2011,7 +2011,7 @@ namespace FS5FunctionDiagram
                 if (x > this.x - endArrow.Width - BoundingBoxTolerance && x < this.x + endArrow.Width + width + BoundingBoxTolerance &&
                     y > this.y - endArrow.Height - BoundingBoxTolerance && y < this.y + endArrow.Height + height + BoundingBoxTolerance) return true;
             }
-            return base.pointInsideBB(x, y);
+            return base._f3938_(x, y);
         }
 
         protected override internal bool getToplevelCoordinates(out double xmin, out double xmax, out double ymin, out double ymax)
@@ -2024,7 +2024,7 @@ namespace FS5FunctionDiagram
                     if (gpo1 == null)
                         return base.getToplevelCoordinates(out xmin, out xmax, out ymin, out ymax);
                     double tmpx = 0.0, tmpy = 0.0;
-                    Dsd.ToViewportCoordinates(ref tmpx, ref tmpy, gpo1);
+                    Dsd._f4722_(ref tmpx, ref tmpy, gpo1);
                     xmin = tmpx;
                     xmax = tmpx + gpo1.Width;
                     ymin = tmpy;
@@ -2048,7 +2048,7 @@ namespace FS5FunctionDiagram
             {
                 double xx = point.X;
                 double yy = point.Y;
-                Dsd.ToViewportCoordinates(ref xx, ref yy, point.Parent);
+                Dsd._f4722_(ref xx, ref yy, point.Parent);
                 if (xx > xmax) xmax = xx;
                 if (xx < xmin) xmin = xx;
                 if (yy > ymax) ymax = yy;
@@ -2065,8 +2065,8 @@ namespace FS5FunctionDiagram
                 if (sp1 != null && sp0 != null)
                 {
                     double sx0 = sp0.X, sx1 = sp1.X, sy0 = sp0.Y, sy1 = sp1.Y;
-                    Dsd.ToViewportCoordinates(ref sx0, ref sy0, sp0.Parent);
-                    Dsd.ToViewportCoordinates(ref sx1, ref sy1, sp1.Parent);
+                    Dsd._f4722_(ref sx0, ref sy0, sp0.Parent);
+                    Dsd._f4722_(ref sx1, ref sy1, sp1.Parent);
                     double ddx = descriptionRelPos * sx0 + (1 - descriptionRelPos) * sx1;
                     double ddy = descriptionRelPos * sy0 + (1 - descriptionRelPos) * sy1;
                     description.X = ddx - x - description.Width / 2.0;
@@ -2095,8 +2095,8 @@ namespace FS5FunctionDiagram
                 if (sp1 != null && sp0 != null)
                 {
                     double sx0 = sp0.X, sx1 = sp1.X, sy0 = sp0.Y, sy1 = sp1.Y;
-                    Dsd.ToViewportCoordinates(ref sx0, ref sy0, sp0.Parent);
-                    Dsd.ToViewportCoordinates(ref sx1, ref sy1, sp1.Parent);
+                    Dsd._f4722_(ref sx0, ref sy0, sp0.Parent);
+                    Dsd._f4722_(ref sx1, ref sy1, sp1.Parent);
                     double middleX = startArrowRelPos * sx0 + (1 - startArrowRelPos) * sx1;
                     double middleY = startArrowRelPos * sy0 + (1 - startArrowRelPos) * sy1;
                     double ax, ay, bx, by;
@@ -2125,8 +2125,8 @@ namespace FS5FunctionDiagram
                 if (sp1 != null && sp0 != null)
                 {
                     double sx0 = sp0.X, sx1 = sp1.X, sy0 = sp0.Y, sy1 = sp1.Y;
-                    Dsd.ToViewportCoordinates(ref sx0, ref sy0, sp0.Parent);
-                    Dsd.ToViewportCoordinates(ref sx1, ref sy1, sp1.Parent);
+                    Dsd._f4722_(ref sx0, ref sy0, sp0.Parent);
+                    Dsd._f4722_(ref sx1, ref sy1, sp1.Parent);
                     double middleX = endArrowRelPos * sx0 + (1 - endArrowRelPos) * sx1;
                     double middleY = endArrowRelPos * sy0 + (1 - endArrowRelPos) * sy1;
                     double ax, ay, bx, by;
@@ -2152,13 +2152,13 @@ namespace FS5FunctionDiagram
                 if (sp1 != null && sp0 != null)
                 {
                     double x0 = sp0.X, x1 = sp1.X, y0 = sp0.Y, y1 = sp1.Y;
-                    Dsd.ToViewportCoordinates(ref x0, ref y0, sp0.Parent);
-                    Dsd.ToViewportCoordinates(ref x1, ref y1, sp1.Parent);
+                    Dsd._f4722_(ref x0, ref y0, sp0.Parent);
+                    Dsd._f4722_(ref x1, ref y1, sp1.Parent);
                     double signlineMiddleX = sp._f47e7_ * x0 + (1 - sp._f47e7_) * x1;
                     double signlineMiddleY = sp._f47e7_ * y0 + (1 - sp._f47e7_) * y1;
                     // A connector moves to the column under its new y position, and its
                     // coordinates are then changed to be relative to that parent.
-                    DiagramColumnGraphic newConnParent = Dsd.GetDiagramColumnAtY(signlineMiddleY);
+                    DiagramColumnGraphic newConnParent = Dsd.getColumnAt(signlineMiddleY);
                     if (newConnParent != null && newConnParent != sp.Parent)
                     {
                         sp.removeFromParent();
@@ -2174,7 +2174,7 @@ namespace FS5FunctionDiagram
         {
             base.Resize();
             Primitives.Clear();
-            GraphicStyle pen = DSD.Styles.SignalConnectorLine.Clone();
+            GraphicStyle pen = DSD._c29f_.SignalConnectorLine.Clone();
             // The pen width is half the zoom, with a minimum of 1 pixel. It is doubled while the
             // line is selected.
             pen.Width = (float)(Dsd.Zoom * 0.5 < 1.0 ? 1.0 : Dsd.Zoom * 0.5);
@@ -2184,7 +2184,7 @@ namespace FS5FunctionDiagram
 
             if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)        //selected
             {
-                pen._f3957_ = c = DSD.Styles.SelectionColor;
+                pen._f3957_ = c = DSD._c29f_.SelectionColor;
                 pen.BorderColor = c;
                 pen.Width *= 2;
             }
@@ -2198,9 +2198,9 @@ namespace FS5FunctionDiagram
                     double slsgx = node.X;
                     double slpgy = slpg.Y;
                     double slsgy = node.Y;
-                    Dsd.ToViewportCoordinates(ref slpgx, ref slpgy, slpg.Parent);
-                    Dsd.ToViewportCoordinates(ref slsgx, ref slsgy, node.Parent);
-                    if (Dsd.Mode == EditorMode.Move && Dsd.SelectedObject != null && Dsd.IsDragging)
+                    Dsd._f4722_(ref slpgx, ref slpgy, slpg.Parent);
+                    Dsd._f4722_(ref slsgx, ref slsgy, node.Parent);
+                    if (Dsd.Mode == _f4809_.Move && Dsd.SelectedObject != null && Dsd.IsDragging)
                     {
                         // While a column is being dragged, segments that touch the selected point
                         // or its parent column are drawn dashed.
@@ -2209,39 +2209,39 @@ namespace FS5FunctionDiagram
                     }
                     // The segment lines go in at the front of the list so that the point markers
                     // added afterwards are drawn over them.
-                    Primitives.Insert(0, new PrimitiveLine(slpgx, slpgy, slsgx, slsgy, pen));
+                    Primitives.Insert(0, new _c2a5_(slpgx, slpgy, slsgx, slsgy, pen));
                 }
             }
             foreach (SignalLinePointGraphic slpg in points)     //The previewpoints
             {
-                if (Dsd.SelectedObject != null && Dsd.SelectedObject == this || Dsd.Mode == EditorMode.DrawSignalLine)
+                if (Dsd.SelectedObject != null && Dsd.SelectedObject == this || Dsd.Mode == _f4809_.DrawSignalLine)
                 {
                     double slpgx = slpg.X;
                     double slpgy = slpg.Y;
-                    Dsd.ToViewportCoordinates(ref slpgx, ref slpgy, slpg.Parent);
+                    Dsd._f4722_(ref slpgx, ref slpgy, slpg.Parent);
                     Primitives.Add(new PrimitiveRectangle(
                         slpgx - slpg.Width / 2.0,
                         slpgy - slpg.Height / 2.0,
                         slpg.Width,
                         slpg.Height,
-                        (Dsd.SelectedObject != null && Dsd.SelectedObject == slpg) ? DSD.Styles.SelectionStyleBorder : DSD.Styles.BlackFrameWhiteStyle));
+                        (Dsd.SelectedObject != null && Dsd.SelectedObject == slpg) ? DSD._c29f_.SelectionStyleBorder : DSD._c29f_.BlackFrameWhiteStyle));
                 }
                 else if (Dsd.SelectedObject != null && Dsd.SelectedObject == slpg && points.Contains(slpg))
                 {
                     double slpgx = slpg.X;
                     double slpgy = slpg.Y;
-                    Dsd.ToViewportCoordinates(ref slpgx, ref slpgy, slpg.Parent);
+                    Dsd._f4722_(ref slpgx, ref slpgy, slpg.Parent);
                     Primitives.Add(new PrimitiveRectangle(
                         slpgx - slpg.Width / 2.0,
                         slpgy - slpg.Height / 2.0,
                         slpg.Width,
                         slpg.Height,
-                        DSD.Styles.BlackFrameWhiteStyle));
+                        DSD._c29f_.BlackFrameWhiteStyle));
                     Primitives.Add(new PrimitiveRectangle(
                         slpgx - slpg.Width / 2.0,
                         slpgy - slpg.Height / 2.0,
                         slpg.Width,
-                        slpg.Height, DSD.Styles.SelectionStyleBorder));
+                        slpg.Height, DSD._c29f_.SelectionStyleBorder));
                 }
             }
         }
@@ -2259,7 +2259,7 @@ namespace FS5FunctionDiagram
         {
             // A hit covers the whole bounding box, including the description and arrow extensions,
             // not only the path itself.
-            return pointInsideBB(xx, yy) ? Positions.Inside : Positions.Outside;
+            return _f3938_(xx, yy) ? Positions.Inside : Positions.Outside;
         }
         #endregion
     }

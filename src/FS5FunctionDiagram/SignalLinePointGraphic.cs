@@ -31,7 +31,7 @@ namespace FS5FunctionDiagram
         private bool isSignalConnector = false;
         private bool isSignalLineConnectionPoint = false;
 
-        private ConnectionOperator connectionType = ConnectionOperator.Or;
+        private _f480a_ connectionType = _f480a_.Or;
 
         private double connectionRelPos = 0.0;
         private double xRel = 0.0;
@@ -48,7 +48,7 @@ namespace FS5FunctionDiagram
             Selectable = true;
             Resizable = false;
             xRel = x / dsd.StepWidth;
-            yRel = y / dsd.RowHeight;
+            yRel = y / dsd._f46d2_;
         }
 
         #region properties
@@ -258,14 +258,14 @@ namespace FS5FunctionDiagram
                 // An unknown connection type value leaves the current type, which defaults to Or.
                 switch (GraphicObject.getInt(data, ref index))
                 {
-                    case (int)ConnectionOperator.And:
-                        connectionType = ConnectionOperator.And;
+                    case (int)_f480a_.And:
+                        connectionType = _f480a_.And;
                         break;
-                    case (int)ConnectionOperator.Or:
-                        connectionType = ConnectionOperator.Or;
+                    case (int)_f480a_.Or:
+                        connectionType = _f480a_.Or;
                         break;
-                    case (int)ConnectionOperator.And2:
-                        connectionType = ConnectionOperator.And2;
+                    case (int)_f480a_.And2:
+                        connectionType = _f480a_.And2;
                         break;
                 }
                 int ofunc = GraphicObject.getInt(data, ref index);
@@ -326,11 +326,11 @@ namespace FS5FunctionDiagram
                         {
                             switch (lLineConnectionType)
                             {
-                                case (long)ConnectionOperator.And: connectionType = ConnectionOperator.And;
+                                case (long)_f480a_.And: connectionType = _f480a_.And;
                                     break;
-                                case (long)ConnectionOperator.Or: connectionType = ConnectionOperator.Or;
+                                case (long)_f480a_.Or: connectionType = _f480a_.Or;
                                     break;
-                                case (long)ConnectionOperator.And2: connectionType = ConnectionOperator.And2;
+                                case (long)_f480a_.And2: connectionType = _f480a_.And2;
                                     break;
                             }
                         }
@@ -566,7 +566,7 @@ namespace FS5FunctionDiagram
                 if (isSignalLineConnectionPoint && element.HasAttribute("signal-line-connection-type"))
                 {
                     var = element.GetAttribute("signal-line-connection-type");
-                    connectionType = (ConnectionOperator)Enum.Parse(typeof(ConnectionOperator), var);
+                    connectionType = (_f480a_)Enum.Parse(typeof(_f480a_), var);
                     var = element.GetAttribute("connection-signal-line-id");
                     slg = dsdTop.IdObjectMap[int.Parse(var)] as SignalLineGraphic;
                     // The point is registered with the parent line before the field is set,
@@ -629,36 +629,36 @@ namespace FS5FunctionDiagram
                     Primitives.Add(new PrimitiveRectangle(x - ConnectionDiameter / 2 - ConnectionDiameter / 4,
                         y - ConnectionDiameter / 2 - ConnectionDiameter / 4,
                         ConnectionDiameter + ConnectionDiameter / 2, ConnectionDiameter + ConnectionDiameter / 2,
-                        DSD.Styles.GrayLine1));
+                        DSD._c29f_.GrayLine1));
                 }
                 switch (connectionType)
                 {
-                    case ConnectionOperator.Or: Primitives.Add(new PrimitiveEllipse(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2, 
-                        ConnectionDiameter, ConnectionDiameter, DSD.Styles.SelectionStyleBorder)); break;
-                    case ConnectionOperator.And: Primitives.Add(new PrimitiveLine(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2 + ConnectionDiameter,
+                    case _f480a_.Or: Primitives.Add(new _c2a7_(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2, 
+                        ConnectionDiameter, ConnectionDiameter, DSD._c29f_.SelectionStyleBorder)); break;
+                    case _f480a_.And: Primitives.Add(new _c2a5_(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2 + ConnectionDiameter,
                         x - ConnectionDiameter / 2 + ConnectionDiameter, y - ConnectionDiameter / 2, 
-                        DSD.Styles.DiagramLineBold)); break;
-                    case ConnectionOperator.And2: Primitives.Add(new PrimitiveLine(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2, 
+                        DSD._c29f_.DiagramLineBold)); break;
+                    case _f480a_.And2: Primitives.Add(new _c2a5_(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2, 
                         x - ConnectionDiameter / 2 + ConnectionDiameter, y - ConnectionDiameter / 2 + ConnectionDiameter,
-                        DSD.Styles.DiagramLineBold)); break;
+                        DSD._c29f_.DiagramLineBold)); break;
                 }
                 // The && operator binds tighter than ||, so the point is shown while in line
                 // drawing mode or when its own line is the selected object.
-                if (Dsd.Mode == EditorMode.DrawSignalLine || Dsd.SelectedObject != null && Dsd.SelectedObject == signalLine)
-                    Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, PointDiameter, PointDiameter,
-                        DSD.Styles.GrayLine1));
+                if (Dsd.Mode == _f4809_.DrawSignalLine || Dsd.SelectedObject != null && Dsd.SelectedObject == signalLine)
+                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, PointDiameter, PointDiameter,
+                        DSD._c29f_.GrayLine1));
             }
             else
             {
                 // Show the control circle and the segment points of a selected signal line and the selection frame of a selected point
-                if (Dsd.Mode == EditorMode.DrawSignalLine || Dsd.SelectedObject != null && Dsd.SelectedObject == signalLine)
+                if (Dsd.Mode == _f4809_.DrawSignalLine || Dsd.SelectedObject != null && Dsd.SelectedObject == signalLine)
                 {
-                    Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, PointDiameter, PointDiameter,
-                        DSD.Styles.GrayLine1));
+                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, PointDiameter, PointDiameter,
+                        DSD._c29f_.GrayLine1));
                     if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)
                     {
-                        Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, 
-                            PointDiameter, PointDiameter, DSD.Styles.BlackFrameWhiteStyle));
+                        Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, 
+                            PointDiameter, PointDiameter, DSD._c29f_.BlackFrameWhiteStyle));
                     }
                 }
                 // A selected free point gets its control circle and frame even when its line is
@@ -666,10 +666,10 @@ namespace FS5FunctionDiagram
                 if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)
                 {
                     // Show control circle for this point in a selected line and a selection frame around
-                    Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, 
-                        PointDiameter, PointDiameter, DSD.Styles.GrayLine1));
-                    Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, 
-                        PointDiameter, PointDiameter, DSD.Styles.BlackFrameWhiteStyle));
+                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, 
+                        PointDiameter, PointDiameter, DSD._c29f_.GrayLine1));
+                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, 
+                        PointDiameter, PointDiameter, DSD._c29f_.BlackFrameWhiteStyle));
                 }
             }
         }
@@ -686,7 +686,7 @@ namespace FS5FunctionDiagram
                 previewPrimList = Dsd.Overlays;
                 if (previewPrimList == null) return;
             }
-            catch (DsdAbortException)
+            catch (DataStructureCorruptedException)
             {
                 // ignored, called on MouseMove
                 return;
@@ -698,24 +698,24 @@ namespace FS5FunctionDiagram
             double y2 = y;
             switch (Dsd.Mode)
             {
-                case EditorMode.Select:
+                case _f4809_.Select:
                     // check for double click - Mouse down did select the point so it must be ignored for preview
                     if (Dsd.SelectedObject == this) return;
                     x_ = this.x - PointDiameter / 2;
                     y_ = this.y - PointDiameter / 2;
-                    Dsd.ToViewportCoordinates(ref x_, ref y_, parent);
-                    previewPrimList.Add(new PrimitiveEllipse(x_, y_, PointDiameter, PointDiameter,
-                        DSD.Styles.GrayLine1));
+                    Dsd._f4722_(ref x_, ref y_, parent);
+                    previewPrimList.Add(new _c2a7_(x_, y_, PointDiameter, PointDiameter,
+                        DSD._c29f_.GrayLine1));
                     break;
-                case EditorMode.DrawSignalLine:
+                case _f4809_.DrawSignalLine:
                     // preview drawing of signal line as a straight line
                     if (signalLine != null && (_f47ea_ || _f47e9_)) return;
                     x_ = this.x - PointDiameter / 2;
                     y_ = this.y - PointDiameter / 2;
                     x2 = x;
                     y2 = y;
-                    Dsd.ToViewportCoordinates(ref x2, ref y2, parent);
-                    Dsd.ToViewportCoordinates(ref x_, ref y_, parent);
+                    Dsd._f4722_(ref x2, ref y2, parent);
+                    Dsd._f4722_(ref x_, ref y_, parent);
                     // From a signal connector, with the flag set, the preview is a three-segment
                     // route to the grid node under the mouse instead of a straight line.
                     if (_f47ea_ && Dsd.IsMouseDown)
@@ -723,7 +723,7 @@ namespace FS5FunctionDiagram
                         DiagramColumnGraphic dcg;
                         try
                         {
-                            dcg = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(y2);
+                            dcg = (DiagramColumnGraphic)Dsd.getColumnAt(y2);
                         }
                         catch (System.Exception)
                         {
@@ -732,7 +732,7 @@ namespace FS5FunctionDiagram
                         Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg, ref x2, ref y2);
                         int a, b;
                         dcg.snapToGrid(x2, y2, out x2, out y2, out a, out b);
-                        Dsd.ToViewportCoordinates(ref x2, ref y2, dcg);
+                        Dsd._f4722_(ref x2, ref y2, dcg);
                         double x3 = x_;
                         // Offsets the bend vertically by half the horizontal distance, so the
                         // diagonal part runs at a 1:2 slope. Example: x_=0 and x2=100 give
@@ -755,20 +755,20 @@ namespace FS5FunctionDiagram
                             vyc = (y_ + y3) / 2;
                             hxc = x_;
                         }
-                        previewPrimList.Insert(0, new PrimitiveLine(x_ + PointDiameter / 2, y_ + PointDiameter / 2,
-                            hxc + PointDiameter / 2, vyc + PointDiameter / 2, DSD.Styles.BlackLine2));
-                        previewPrimList.Insert(0, new PrimitiveLine(hxc + PointDiameter / 2, vyc + PointDiameter / 2,
-                            x3 + PointDiameter / 2, y3 + PointDiameter / 2, DSD.Styles.BlackLine2));
-                        previewPrimList.Insert(0, new PrimitiveLine(x3 + PointDiameter / 2, y3 + PointDiameter / 2,
-                            x2, y2, DSD.Styles.BlackLine2));
-                        Dsd.OnCursorChange(Cursors.Arrow);
+                        previewPrimList.Insert(0, new _c2a5_(x_ + PointDiameter / 2, y_ + PointDiameter / 2,
+                            hxc + PointDiameter / 2, vyc + PointDiameter / 2, DSD._c29f_._f4691_));
+                        previewPrimList.Insert(0, new _c2a5_(hxc + PointDiameter / 2, vyc + PointDiameter / 2,
+                            x3 + PointDiameter / 2, y3 + PointDiameter / 2, DSD._c29f_._f4691_));
+                        previewPrimList.Insert(0, new _c2a5_(x3 + PointDiameter / 2, y3 + PointDiameter / 2,
+                            x2, y2, DSD._c29f_._f4691_));
+                        Dsd._f46e4_(Cursors.Arrow);
                         break;
                     }
-                    if (Dsd.IsDragging && Dsd.IsMouseMoving)
+                    if (Dsd.IsDragging && Dsd._f46cb_)
                     {
                         // Hold the point at the border of DistanceStepDiagram
                         double xt = x, yt = y;
-                        Dsd.ToViewportCoordinates(ref xt, ref yt, parent);
+                        Dsd._f4722_(ref xt, ref yt, parent);
                         DiagramColumnGraphic dcg = parent as DiagramColumnGraphic;
                         if (dcg == null)
                         {
@@ -778,7 +778,7 @@ namespace FS5FunctionDiagram
                         DiagramColumnGraphic dcg2;
                         try
                         {
-                            dcg2 = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(yt);
+                            dcg2 = (DiagramColumnGraphic)Dsd.getColumnAt(yt);
                             if (dcg2 == null)
                             {
                                 break;
@@ -796,13 +796,13 @@ namespace FS5FunctionDiagram
                         // A guide is drawn only when the node under the mouse differs from the
                         // node this point currently sits on.
                         if (mg != null && dcg.snapToGrid(this.x, this.y, out rx, out ry, out a, out b) &&
-                            mg != dcg.findNode(a, b) && mg.pointInsideBB(xt, yt))
+                            mg != dcg.findNode(a, b) && mg._f3938_(xt, yt))
                         {
                             xt = X; yt = Y;
                             double x3 = mg.X + NodeGraphic.Radius;
                             double y3 = mg.Y + NodeGraphic.Radius;
-                            Dsd.ToViewportCoordinates(ref xt, ref yt, Parent);
-                            Dsd.ToViewportCoordinates(ref x3, ref y3, mg.Parent);
+                            Dsd._f4722_(ref xt, ref yt, Parent);
+                            Dsd._f4722_(ref x3, ref y3, mg.Parent);
                             double midy = (yt + y3) / 2;
                             double vxc = (xt + x3) / 2;
                             double vyc = (yt + midy) / 2;
@@ -811,13 +811,13 @@ namespace FS5FunctionDiagram
                             // direction, so the route does not overlap the straight line.
                             if (yt <= y3) vxc -= 20; else vxc += 20;
                             double hxc = vxc;
-                            previewPrimList.Insert(0, new PrimitiveLine(xt, yt, vxc, vyc, DSD.Styles.BlackLine2));
-                            previewPrimList.Insert(0, new PrimitiveLine(vxc, vyc, hxc, hyc, DSD.Styles.BlackLine2));
-                            previewPrimList.Insert(0, new PrimitiveLine(hxc, hyc, x3, y3, DSD.Styles.BlackLine2));
-                            Dsd.OnCursorChange(DSD.ConnectCursor);
+                            previewPrimList.Insert(0, new _c2a5_(xt, yt, vxc, vyc, DSD._c29f_._f4691_));
+                            previewPrimList.Insert(0, new _c2a5_(vxc, vyc, hxc, hyc, DSD._c29f_._f4691_));
+                            previewPrimList.Insert(0, new _c2a5_(hxc, hyc, x3, y3, DSD._c29f_._f4691_));
+                            Dsd._f46e4_(DSD.ConnectCursor);
                             break;
                         }
-                        Dsd.OnCursorChange(Cursors.Arrow);
+                        Dsd._f46e4_(Cursors.Arrow);
                     }
                     double d_x2 = x2;
                     double d_y2 = y2;
@@ -848,13 +848,13 @@ namespace FS5FunctionDiagram
                             {
                                 x3 = x;
                                 y3 = y;
-                                Dsd.ToViewportCoordinates(ref x3, ref y3, Parent);
+                                Dsd._f4722_(ref x3, ref y3, Parent);
                                 // search for a diagram column where a grid point would snap,
                                 // ignoring an parent to avoid exception if the mouse is outside an diagram column
                                 DiagramColumnGraphic dcg = null;
                                 try
                                 {
-                                    dcg = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(y3);
+                                    dcg = (DiagramColumnGraphic)Dsd.getColumnAt(y3);
                                     if (dcg == null)
                                     {
                                         // This break leaves the switch, so no preview is drawn
@@ -866,7 +866,7 @@ namespace FS5FunctionDiagram
                                 {
                                 }
                                 // If the column lookup threw an exception, dcg is still null here,
-                                // and the outer catch handles only DsdAbortException.
+                                // and the outer catch handles only DataStructureCorruptedException.
                                 Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg, ref x3, ref y3);
                                 int i, j;
                                 if (dcg.isOnNode(x3, y3, out i, out j) &&
@@ -875,7 +875,7 @@ namespace FS5FunctionDiagram
                                     connectionPointFound = true;
                                     x3 = dcg.getStepX(i);
                                     y3 = dcg.getStateY(j);
-                                    Dsd.ToViewportCoordinates(ref x3, ref y3, dcg);
+                                    Dsd._f4722_(ref x3, ref y3, dcg);
                                 }
                                 else
                                 {
@@ -884,42 +884,42 @@ namespace FS5FunctionDiagram
                                 }
                             }
                         }
-                        catch (DsdAbortException)
+                        catch (DataStructureCorruptedException)
                         {
                             MessageBox.Show("The DistanceStepDiagram data structure is corrupted. " +
                                 "The current state of work is copied to the clipboard.");
                         }
                         if (!connectionPointFound)
                         {
-                            previewPrimList.Insert(0, new PrimitiveLine(x_ + PointDiameter / 2,
+                            previewPrimList.Insert(0, new _c2a5_(x_ + PointDiameter / 2,
                                 y_ + PointDiameter / 2,
-                                x2, y2, DSD.Styles.BlackLine2));
-                            previewPrimList.Insert(0, new PrimitiveEllipse(x2 - PointDiameter / 2,
+                                x2, y2, DSD._c29f_._f4691_));
+                            previewPrimList.Insert(0, new _c2a7_(x2 - PointDiameter / 2,
                                 y2 - PointDiameter / 2,
-                                PointDiameter, PointDiameter, DSD.Styles.SignalConnectorLine));
-                            Dsd.OnCursorChange(Cursors.Arrow);
+                                PointDiameter, PointDiameter, DSD._c29f_.SignalConnectorLine));
+                            Dsd._f46e4_(Cursors.Arrow);
                         }
                         else
                         {
-                            previewPrimList.Insert(0, new PrimitiveLine(x_ + ConnectionDiameter / 2,
+                            previewPrimList.Insert(0, new _c2a5_(x_ + ConnectionDiameter / 2,
                                 y_ + ConnectionDiameter / 2,
-                                x3, y3, DSD.Styles.BlackLine2));
-                            previewPrimList.Insert(0, new PrimitiveEllipse(x3 - ConnectionDiameter / 2,
+                                x3, y3, DSD._c29f_._f4691_));
+                            previewPrimList.Insert(0, new _c2a7_(x3 - ConnectionDiameter / 2,
                                 y3 - ConnectionDiameter / 2,
-                                ConnectionDiameter, ConnectionDiameter, DSD.Styles.SignalConnectorLine));
-                            Dsd.OnCursorChange(DSD.ConnectCursor);
+                                ConnectionDiameter, ConnectionDiameter, DSD._c29f_.SignalConnectorLine));
+                            Dsd._f46e4_(DSD.ConnectCursor);
                         }
                     }
                     break;
-                case EditorMode.Move:
+                case _f4809_.Move:
                     // preview moving a selected signal line point
-                    if (!Dsd.IsMouseMoving || !Dsd.Editable) return;
+                    if (!Dsd._f46cb_ || !Dsd._f46c5_) return;
                     // Redrawing the line removes the red control points so that the preview does
                     // not show them twice.
                     if (signalLine != null) signalLine.Resize(); // remove red control points
-                    x2 = x - Dsd.XDragStart;
-                    y2 = y - Dsd.YDragStart;
-                    Dsd.ToViewportCoordinates(ref x2, ref y2, parent);
+                    x2 = x - Dsd.AnchorX;
+                    y2 = y - Dsd.AnchorY;
+                    Dsd._f4722_(ref x2, ref y2, parent);
                     if (_f47e9_ && _f47e8_ != null)
                     {
                         int n = 0;
@@ -928,23 +928,23 @@ namespace FS5FunctionDiagram
                         _f47e8_.findPointOnPath(ref x2, ref y2, ref n);
                         switch (connectionType)
                         {
-                            case ConnectionOperator.Or: previewPrimList.Add(new PrimitiveEllipse(x2 - ConnectionDiameter / 2, y2 - ConnectionDiameter / 2,
-                                ConnectionDiameter, ConnectionDiameter, DSD.Styles.SignalConnectorLine)); break;
-                            case ConnectionOperator.And: previewPrimList.Add(new PrimitiveLine(x2 - ConnectionDiameter / 2,
+                            case _f480a_.Or: previewPrimList.Add(new _c2a7_(x2 - ConnectionDiameter / 2, y2 - ConnectionDiameter / 2,
+                                ConnectionDiameter, ConnectionDiameter, DSD._c29f_.SignalConnectorLine)); break;
+                            case _f480a_.And: previewPrimList.Add(new _c2a5_(x2 - ConnectionDiameter / 2,
                                 y2 - ConnectionDiameter / 2 + ConnectionDiameter,
                                 x2 - ConnectionDiameter / 2 + ConnectionDiameter,
-                                y2 - ConnectionDiameter / 2, DSD.Styles.DiagramLineBold)); break;
-                            case ConnectionOperator.And2: previewPrimList.Add(new PrimitiveLine(x2 - ConnectionDiameter / 2,
+                                y2 - ConnectionDiameter / 2, DSD._c29f_.DiagramLineBold)); break;
+                            case _f480a_.And2: previewPrimList.Add(new _c2a5_(x2 - ConnectionDiameter / 2,
                                 y2 - ConnectionDiameter / 2,
                                 x2 - ConnectionDiameter / 2 + ConnectionDiameter,
-                                y2 - ConnectionDiameter / 2 + ConnectionDiameter, DSD.Styles.DiagramLineBold)); break;
+                                y2 - ConnectionDiameter / 2 + ConnectionDiameter, DSD._c29f_.DiagramLineBold)); break;
                         }
                     }
                     else
                     {
-                        x2 = x - Dsd.XDragStart;
-                        y2 = y - Dsd.YDragStart;
-                        Dsd.ToViewportCoordinates(ref x2, ref y2, parent);
+                        x2 = x - Dsd.AnchorX;
+                        y2 = y - Dsd.AnchorY;
+                        Dsd._f4722_(ref x2, ref y2, parent);
                         if (_f47eb_ != null && Control.ModifierKeys == Keys.Shift)
                         {
                             clickIsHolds = SignalLineGraphic.allignPoint(ref x2, ref y2, this);
@@ -954,7 +954,7 @@ namespace FS5FunctionDiagram
                             DiagramColumnGraphic dcg = null;
                             try
                             {
-                                dcg = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(y2);
+                                dcg = (DiagramColumnGraphic)Dsd.getColumnAt(y2);
                                 if (dcg == null)
                                 {
                                     // if mouse is out of diagram targetColumn will be null
@@ -966,21 +966,21 @@ namespace FS5FunctionDiagram
                                 int i = dcg.getStep(x_);
                                 int j = dcg.getState(y_);
                                 NodeGraphic mg = dcg.findNode(i, j);
-                                if (mg != null && mg.pointInsideBB(x_, y_))
+                                if (mg != null && mg._f3938_(x_, y_))
                                 {
                                     x2 = dcg.getStepX(i);
                                     y2 = dcg.getStateY(j);
-                                    Dsd.ToViewportCoordinates(ref x2, ref y2, dcg);
-                                    Dsd.OnCursorChange(DSD.ConnectCursor);
+                                    Dsd._f4722_(ref x2, ref y2, dcg);
+                                    Dsd._f46e4_(DSD.ConnectCursor);
                                 }
-                                else Dsd.OnCursorChange(Cursors.Arrow);
+                                else Dsd._f46e4_(Cursors.Arrow);
                             }
                             catch (System.Exception)
                             { break; }
                         }
                         else
                         {
-                            Dsd.OnCursorChange(Cursors.Arrow);
+                            Dsd._f46e4_(Cursors.Arrow);
                         }
                         // A connector cannot be moved, so its preview stays at the mouse position.
                         if (_f47ea_)
@@ -988,9 +988,9 @@ namespace FS5FunctionDiagram
                             x2 = x;
                             y2 = y;
                         }
-                        previewPrimList.Insert(0, new PrimitiveEllipse(x2 - PointDiameter / 2,
+                        previewPrimList.Insert(0, new _c2a7_(x2 - PointDiameter / 2,
                             y2 - PointDiameter / 2,
-                            PointDiameter, PointDiameter, DSD.Styles.SignalConnectorLine));
+                            PointDiameter, PointDiameter, DSD._c29f_.SignalConnectorLine));
                     }
                     // The segments to the neighbouring points are drawn to show how the line will
                     // be stretched.
@@ -999,16 +999,16 @@ namespace FS5FunctionDiagram
                     {
                         x_ = spl.x;
                         y_ = spl.y;
-                        Dsd.ToViewportCoordinates(ref x_, ref y_, spl.parent != parent ? spl.parent : parent);
-                        previewPrimList.Insert(0, new PrimitiveLine(x2, y2, x_, y_, DSD.Styles.BlackLine2));
+                        Dsd._f4722_(ref x_, ref y_, spl.parent != parent ? spl.parent : parent);
+                        previewPrimList.Insert(0, new _c2a5_(x2, y2, x_, y_, DSD._c29f_._f4691_));
                     }
                     SignalLinePointGraphic spl2 = _f47ed_;
                     if (spl2 != null)
                     {
                         x_ = spl2.x;
                         y_ = spl2.y;
-                        Dsd.ToViewportCoordinates(ref x_, ref y_, spl2.parent != parent ? spl2.parent : parent);
-                        previewPrimList.Insert(0, new PrimitiveLine(x2, y2, x_, y_, DSD.Styles.BlackLine2));
+                        Dsd._f4722_(ref x_, ref y_, spl2.parent != parent ? spl2.parent : parent);
+                        previewPrimList.Insert(0, new _c2a5_(x2, y2, x_, y_, DSD._c29f_._f4691_));
                     }
                     break;
             }
@@ -1021,7 +1021,7 @@ namespace FS5FunctionDiagram
         {
             switch (Dsd.Mode)
             {
-                case EditorMode.DrawSignalLine:
+                case _f4809_.DrawSignalLine:
                     // test on connector (point or line connection), allow selecting connectors of a new line only if
                     // no line is defined yet
                     SignalLinePointGraphic spg = Dsd.SelectedObject as SignalLinePointGraphic;
@@ -1030,7 +1030,7 @@ namespace FS5FunctionDiagram
                     // point, a connector or a connection point of a defined line.
                     if ((spg == null || spg._f47eb_ != null && (
                         (!spg._f47ef_ && !spg._f47ee_) || spg._f47ea_ || spg._f47e9_)) &&
-                        pointInsideBB(x, y) && (_f47eb_ == null || 
+                        _f3938_(x, y) && (_f47eb_ == null || 
                         ((_f47ee_ || _f47ef_) && !_f47ea_ && !_f47e9_)))
                     {
                         // accept only end or break or OR connection points of an undefined line
@@ -1047,13 +1047,13 @@ namespace FS5FunctionDiagram
         {
             switch(Dsd.Mode) 
             {
-                case EditorMode.Move:
+                case _f4809_.Move:
                     try
                     {
-                        if (Dsd.SelectedObject == null || this != Dsd.SelectedObject || !Dsd.IsMouseMoving) break;
+                        if (Dsd.SelectedObject == null || this != Dsd.SelectedObject || !Dsd._f46cb_) break;
                         double x_ = x;
                         double y_ = y;
-                        if (!Dsd.ToViewportCoordinates(ref x_, ref y_, parent))
+                        if (!Dsd._f4722_(ref x_, ref y_, parent))
                         {
                             break;
                         }
@@ -1064,7 +1064,7 @@ namespace FS5FunctionDiagram
                         DiagramColumnGraphic l_dcg = null;
                         try
                         {
-                            l_dcg = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(y_);
+                            l_dcg = (DiagramColumnGraphic)Dsd.getColumnAt(y_);
                             if (l_dcg == null)
                             {
                                 return -1;
@@ -1079,7 +1079,7 @@ namespace FS5FunctionDiagram
                         if (_f47eb_ != null && Control.ModifierKeys == Keys.Shift)
                         {
                             isAlligned = SignalLineGraphic.allignPoint(ref x_, ref y_, this);
-                            l_dcg = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(y_);
+                            l_dcg = (DiagramColumnGraphic)Dsd.getColumnAt(y_);
                         }
                         // A free point can move across columns and snap to nodes; a connection
                         // point stays on its parent line.
@@ -1087,15 +1087,15 @@ namespace FS5FunctionDiagram
                         {
                             if (l_dcg == null)
                             {
-                                Dsd.Editable = false;
+                                Dsd._f46c5_ = false;
                                 break;
                             }
-                            if (!Dsd.IsMouseMoving)
+                            if (!Dsd._f46cb_)
                             {
                                 return base.LeftMouseUp(x, y);
                             }
                             // step up to new parent diagram column
-                            Dsd.SaveUndoState();
+                            Dsd._f4709_();
                             // Changing the parent changes the coordinate frame, so the coordinates
                             // are converted afterwards using the new parent.
                             if (l_dcg != parent) // a new diagram column
@@ -1111,7 +1111,7 @@ namespace FS5FunctionDiagram
                                 int i = l_dcg.getStep(x2);
                                 int j = l_dcg.getState(y2);
                                 NodeGraphic mg = l_dcg.findNode(i, j);
-                                if (mg != null && mg.pointInsideBB(x2, y2) && Control.ModifierKeys != Keys.Alt)
+                                if (mg != null && mg._f3938_(x2, y2) && Control.ModifierKeys != Keys.Alt)
                                 {
                                     this.x = l_dcg.getStepX(i);
                                     this.y = l_dcg.getStateY(j);
@@ -1120,8 +1120,8 @@ namespace FS5FunctionDiagram
                                 {
                                     // isAlligned is always false in this branch, so the grab
                                     // offset is always subtracted.
-                                    this.x = x_ - (isAlligned ? 0 : Dsd.XDragStart);
-                                    this.y = y_ - (isAlligned ? 0 : Dsd.YDragStart);
+                                    this.x = x_ - (isAlligned ? 0 : Dsd.AnchorX);
+                                    this.y = y_ - (isAlligned ? 0 : Dsd.AnchorY);
                                 }
                             }
                             else
@@ -1132,7 +1132,7 @@ namespace FS5FunctionDiagram
                             // Relative coordinates are kept as fractions of the diagram size so
                             // the point follows the diagram when it is resized.
                             xRel = this.x / Dsd.StepWidth;
-                            yRel = this.y / Dsd.RowHeight;
+                            yRel = this.y / Dsd._f46d2_;
                             if (signalLine != null)
                             {
                                 try 
@@ -1141,40 +1141,40 @@ namespace FS5FunctionDiagram
                                     // on other lines may depend on this point.
                                     Dsd.SignalLines.ForEach((slg) => slg._f47dd_());
                                 }
-                                catch (DsdAbortException)
+                                catch (DataStructureCorruptedException)
                                 {
                                     return -1;
                                 }
                             }
-                            Dsd.Mode = EditorMode.Select;// set escape from move mode
+                            Dsd.Mode = _f4809_.Select;// set escape from move mode
                             Resize();
-                            Dsd.OnCursorChange(Cursors.Arrow);
+                            Dsd._f46e4_(Cursors.Arrow);
                             return 1;
                         }
                         else
                         {   
                             x_ = x;
                             y_ = y;
-                            Dsd.ToViewportCoordinates(ref x_, ref y_, parent);
-                            if (_f47e8_ != null && Dsd.Editable)
+                            Dsd._f4722_(ref x_, ref y_, parent);
+                            if (_f47e8_ != null && Dsd._f46c5_)
                             {
                                 int a = -1;
-                                x_ -= Dsd.XDragStart;
-                                y_ -= Dsd.YDragStart;
+                                x_ -= Dsd.AnchorX;
+                                y_ -= Dsd.AnchorY;
                                 // The drop point is projected onto the parent line before the
                                 // target column is looked up.
                                 connectionParentLine.findPointOnPath(ref x_, ref y_, ref a);
-                                l_dcg = (DiagramColumnGraphic)Dsd.GetDiagramColumnAtY(y_);
+                                l_dcg = (DiagramColumnGraphic)Dsd.getColumnAt(y_);
                                 if (l_dcg == null)
                                 {
-                                    Dsd.Editable = false;
+                                    Dsd._f46c5_ = false;
                                     break;
                                 }
-                                if (!Dsd.IsMouseMoving)
+                                if (!Dsd._f46cb_)
                                 {
                                     return base.LeftMouseUp(x, y);
                                 }
-                                Dsd.SaveUndoState();
+                                Dsd._f4709_();
                                 if (parent != l_dcg) // a new target diagram column
                                 {
                                     removeFromParent();
@@ -1192,14 +1192,14 @@ namespace FS5FunctionDiagram
                                     {
                                         Dsd.SignalLines.ForEach((slg) => slg._f47dd_());
                                     }
-                                    catch (DsdAbortException) 
+                                    catch (DataStructureCorruptedException) 
                                     {
                                         MessageBox.Show("The DistanceStepDiagram data structure is corrupted. " +
                                             "The current state of work is copied to the clipboard.");
                                     }
                                 }
-                                Dsd.Mode = EditorMode.Select;// set escape from this move mode
-                                Dsd.OnCursorChange(Cursors.Arrow);
+                                Dsd.Mode = _f4809_.Select;// set escape from this move mode
+                                Dsd._f46e4_(Cursors.Arrow);
                                 return 1;
                             }
                         }
@@ -1207,7 +1207,7 @@ namespace FS5FunctionDiagram
                     catch (System.Exception)
                     { return -1; }
                     break;
-                case EditorMode.DrawSignalLine:
+                case _f4809_.DrawSignalLine:
                     // In line drawing mode with the flag set, the release keeps the point and
                     // creates nothing.
                     if (Dsd.IsDragging) return 0;// hold point, but nothing created
@@ -1223,20 +1223,20 @@ namespace FS5FunctionDiagram
             int ret = 0;
             switch (Dsd.Mode)
             {
-                case EditorMode.Select:
+                case _f4809_.Select:
                     // for preview point
-                    if (pointInsideBB(x, y) && (Dsd.SelectedObject == null || (Dsd.SelectedObject != null && this != Dsd.SelectedObject)))
+                    if (_f3938_(x, y) && (Dsd.SelectedObject == null || (Dsd.SelectedObject != null && this != Dsd.SelectedObject)))
                     {
                         updatePreviewPrimitives(x, y);
                         return 1;
                     }
                     break;
-                case EditorMode.DrawSignalLine:
-                case EditorMode.Move:
+                case _f4809_.DrawSignalLine:
+                case _f4809_.Move:
                     // for preview selected or moving point (preview on mouse down or move)
                     if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
                     {
-                        if (Dsd.Mode == EditorMode.DrawSignalLine && _f47eb_ != null &&
+                        if (Dsd.Mode == _f4809_.DrawSignalLine && _f47eb_ != null &&
                             ((!_f47ee_ && !_f47ef_) || _f47ea_ || _f47e9_)) return 0;// no start of defined lines supported
                         updatePreviewPrimitives(x, y);
                         ret = 1;
@@ -1253,7 +1253,7 @@ namespace FS5FunctionDiagram
         {
             if (Dsd.SelectedObject != null && Dsd.SelectedObject == this && key == Keys.Delete)
             {
-                Dsd.SaveUndoState();
+                Dsd._f4709_();
                 // Deleting a connector only detaches it from its line; the connector stays with
                 // its owner, because deletePoint may remove it from its parent.
                 if (isSignalConnector)
@@ -1289,16 +1289,16 @@ namespace FS5FunctionDiagram
         protected internal override int MouseDoubleClick(double x, double y)
         {
             int ret = 0;
-            if (!pointInsideBB(x, y)) return 0;
-            else if(_f47e9_ && (Dsd.Mode == EditorMode.Select || 
-                Dsd.Mode == EditorMode.Move && !Dsd.IsMouseMoving))
+            if (!_f3938_(x, y)) return 0;
+            else if(_f47e9_ && (Dsd.Mode == _f4809_.Select || 
+                Dsd.Mode == _f4809_.Move && !Dsd._f46cb_))
             {
                 SignalLinkDialog signallineconnectiontype = new SignalLinkDialog(connectionType, Dsd.Help);
                 if (signallineconnectiontype.ShowDialog() == DialogResult.OK)
                 {
                     if (connectionType != signallineconnectiontype.ConverterType)
                     {
-                        Dsd.SaveUndoState();
+                        Dsd._f4709_();
                         connectionType = signallineconnectiontype.ConverterType;
                         Resize();// update point representation
                     }
@@ -1313,7 +1313,7 @@ namespace FS5FunctionDiagram
             return ret;
         }
 
-        protected internal override bool pointInsideBB(double x, double y)
+        protected internal override bool _f3938_(double x, double y)
         {
             // Connectors are hit only inside their exact diameter; other points get the extra
             // bounding-box tolerance.
@@ -1327,7 +1327,7 @@ namespace FS5FunctionDiagram
 
         protected internal override Positions getPosition(double x, double y)
         {
-            return this.pointInsideBB(x, y) ? Positions.Inside : Positions.Outside;
+            return this._f3938_(x, y) ? Positions.Inside : Positions.Outside;
         }
 
         protected internal override bool getToplevelCoordinates(out double _f37e7_, out double _f37e8_, out double ymin,
@@ -1338,8 +1338,8 @@ namespace FS5FunctionDiagram
             _f37e8_ = width - PointDiameter / 2;
             ymin = -PointDiameter / 2;
             _f46c2_ = height - PointDiameter / 2;
-            Dsd.ToViewportCoordinates(ref _f37e7_, ref ymin, this);
-            Dsd.ToViewportCoordinates(ref _f37e8_, ref _f46c2_, this);
+            Dsd._f4722_(ref _f37e7_, ref ymin, this);
+            Dsd._f4722_(ref _f37e8_, ref _f46c2_, this);
             return true;
         }
 
@@ -1362,7 +1362,7 @@ namespace FS5FunctionDiagram
             int i = -1;
             // The parent line works in top-level coordinates, so the local position is converted
             // before the nearest-segment search.
-            Dsd.ToViewportCoordinates(ref x_, ref y_, parent);
+            Dsd._f4722_(ref x_, ref y_, parent);
             connectionParentLine.findPointOnPath(ref x_, ref y_, ref i);
             // calculate the relative position and the previous point number
             double f = 0.5;
@@ -1372,8 +1372,8 @@ namespace FS5FunctionDiagram
             // position and point number are left unchanged.
             if (spg1 == null || spg2 == null) return;
             double x1 = spg1.X, x2 = spg2.X, y1 = spg1.Y, y2 = spg2.Y;
-            Dsd.ToViewportCoordinates(ref x1, ref y1, spg1.Parent);
-            Dsd.ToViewportCoordinates(ref x2, ref y2, spg2.Parent);
+            Dsd._f4722_(ref x1, ref y1, spg1.Parent);
+            Dsd._f4722_(ref x2, ref y2, spg2.Parent);
             // Relative position f is measured from the following point (x2,y2) toward the point
             // with index i (x1,y1): f=1 at point i, f=0 at point i+1. Example: x1=100, x2=200,
             // x_=150 gives f=(150-200)/(100-200)=0.5.

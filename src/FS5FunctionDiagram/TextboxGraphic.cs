@@ -749,13 +749,13 @@ namespace FS5FunctionDiagram
 
                 // The shared styles are cloned before recoloring, so other objects using the same
                 // style are not changed.
-                var graphicBounds = DSD.Styles.SelectionStyleBorder.Clone();
+                var graphicBounds = DSD._c29f_.SelectionStyleBorder.Clone();
                 graphicBounds.BorderColor = this.color;
 
-                var frameStyle = DSD.Styles.BlackFrameTransparentStyle.Clone();
+                var frameStyle = DSD._c29f_.BlackFrameTransparentStyle.Clone();
                 frameStyle.BorderColor = this.color;
 
-                var textStyle = DSD.Styles.BlackDashedFrame1.Clone();
+                var textStyle = DSD._c29f_.BlackDashedFrame1.Clone();
                 textStyle.BorderColor = this.color;
 
                 // A free box that is empty and unframed still gets a placeholder rectangle so it
@@ -763,7 +763,7 @@ namespace FS5FunctionDiagram
                 if (!this.drawFrame && this.Text.Trim() == "" && this.position < 0)
                 {
                     this.Primitives.Add(new PrimitiveRectangle(x, y,
-                                                this.Width, this.Height, DSD.Styles.BlackDashedFrame1));
+                                                this.Width, this.Height, DSD._c29f_.BlackDashedFrame1));
                 }
                 else
                 {
@@ -775,7 +775,7 @@ namespace FS5FunctionDiagram
                     }
                     else
                         this.Primitives.Add(new PrimitiveRectangle(x, y,
-                                                this.Width, this.Height, DSD.Styles.NoFrameWhiteStyle));
+                                                this.Width, this.Height, DSD._c29f_.NoFrameWhiteStyle));
                 }
 
                 if (Dsd.SelectedObject != null)
@@ -795,7 +795,7 @@ namespace FS5FunctionDiagram
                             graphicBounds.BorderColor = Color.Black;
 
                         this.Primitives.Add(new PrimitiveRectangle(x, y,
-                            this.Width, this.Height, this.drawFrame ? graphicBounds : DSD.Styles.SelectionStyleNoBorder));
+                            this.Width, this.Height, this.drawFrame ? graphicBounds : DSD._c29f_.SelectionStyleNoBorder));
                     }
                 }
 
@@ -825,7 +825,7 @@ namespace FS5FunctionDiagram
                 previewPrimitives = Dsd.Overlays;
                 if (previewPrimitives == null) return;
             }
-            catch (DsdAbortException) { return; }
+            catch (DataStructureCorruptedException) { return; }
 
             bool isPreview = true;
             bool resizeing = false;
@@ -834,21 +834,21 @@ namespace FS5FunctionDiagram
             // Initial value; each branch below sets its own line height.
             double usedFontsize = this.font.Height;
 
-            if (this.Dsd.Editable)
+            if (this.Dsd._f46c5_)
             {
                 if ((this.Dsd.SelectedObject != null && this.Dsd.SelectedObject == this) || (this.Dsd.SelectedObject == parent && this.IsSignalDescription) || (this.Dsd.SelectedObject == parent && this.IsSignalLineAdditionalDescription))
                 {
-                    var graphicBounds = DSD.Styles.BlackDashedFrame1.Clone();
+                    var graphicBounds = DSD._c29f_.BlackDashedFrame1.Clone();
                     graphicBounds.BorderColor = this.color;
                     switch (Dsd.Mode)
                     {
-                        case EditorMode.Move:
+                        case _f4809_.Move:
                             {
                                 Primitives.Clear();
                                 // Anchor coordinates are the offset of the grab point, so
                                 // subtracting gives the box origin under the mouse.
-                                double newX = x - Dsd.XDragStart;
-                                double newY = y - Dsd.YDragStart;
+                                double newX = x - Dsd.AnchorX;
+                                double newY = y - Dsd.AnchorY;
 
                                 if (IsSignalLineDescription)
                                 {
@@ -870,11 +870,11 @@ namespace FS5FunctionDiagram
                                 // is moved by the parent's offset added to its own position.
                                 if (IsSignalLineAdditionalDescription && Dsd.SelectedObject == this.parent)
                                 {
-                                    newX += this.x + Dsd.XDragStart;
-                                    newY += this.y + Dsd.YDragStart;
+                                    newX += this.x + Dsd.AnchorX;
+                                    newY += this.y + Dsd.AnchorY;
                                 }
 
-                                var pStyle = DSD.Styles.BlackDashedFrame1.Clone();
+                                var pStyle = DSD._c29f_.BlackDashedFrame1.Clone();
                                 pStyle.BorderColor = this.color;
                                 draw_text(previewPrimitives, isPreview, resizeing,
                                           newX, newY, width, height, pStyle);
@@ -887,13 +887,13 @@ namespace FS5FunctionDiagram
                                 // preview mode, so only the rectangle origin is converted here.
                                 if (isPreview && !this.IsSignalLineDescription && (!IsSignalLineAdditionalDescription || Dsd.SelectedObject != this.parent))
                                 {
-                                    Dsd.ToViewportCoordinates(ref newX, ref newY, this.parent);
+                                    Dsd._f4722_(ref newX, ref newY, this.parent);
                                 }
 
                                 previewPrimitives.Add(new PrimitiveRectangle(newX, newY,
-                                    this.Width, this.Height, this.drawFrame ? DSD.Styles.SelectionStyleBorder : DSD.Styles.SelectionStyleNoBorder));
+                                    this.Width, this.Height, this.drawFrame ? DSD._c29f_.SelectionStyleBorder : DSD._c29f_.SelectionStyleNoBorder));
                             } break;
-                        case EditorMode.Resize:
+                        case _f4809_.Resize:
                             {
                                 resizeing = true;
 
@@ -923,16 +923,16 @@ namespace FS5FunctionDiagram
                                         }
                                         else
                                         {
-                                            this.Dsd.ToViewportCoordinates(ref newX, ref newY, this.parent);
+                                            this.Dsd._f4722_(ref newX, ref newY, this.parent);
                                         }
 
                                         // pStyle kann nicht das gleiche wie pStyle weiter unten sein. 
                                         // Sonst entstehen bei Aenderungen an der Schriftgroesse Artefakte
                                         // wenn man NACH Änderung der Schriftgroesse darueber hovert.
                                         previewPrimitives.Add(new PrimitiveRectangle(newX, newY,
-                                            widthNew, heightNew, this.drawFrame ? DSD.Styles.SelectionStyleBorder : DSD.Styles.SelectionStyleNoBorder));
+                                            widthNew, heightNew, this.drawFrame ? DSD._c29f_.SelectionStyleBorder : DSD._c29f_.SelectionStyleNoBorder));
 
-                                        var pStyle = DSD.Styles.BlackDashedFrame1.Clone();
+                                        var pStyle = DSD._c29f_.BlackDashedFrame1.Clone();
                                         pStyle.BorderColor = this.color;
 
                                         newX = xDim;
@@ -984,22 +984,22 @@ namespace FS5FunctionDiagram
 
                                                     double xIntern = 0;
                                                     double topY = firstRowGraphic.Y;
-                                                    this.Dsd.ToViewportCoordinates(ref xIntern, ref topY, firstRowGraphic.Parent);
+                                                    this.Dsd._f4722_(ref xIntern, ref topY, firstRowGraphic.Parent);
 
                                                     double bottomY = lastRowGraphic.Y;
-                                                    this.Dsd.ToViewportCoordinates(ref xIntern, ref bottomY, lastRowGraphic.Parent);
+                                                    this.Dsd._f4722_(ref xIntern, ref bottomY, lastRowGraphic.Parent);
 
 
                                                     // The band spans from the top of the first row to
                                                     // the bottom of the last. Example: rows at 100 and
                                                     // 400 with row height 25 give 325.
-                                                    heightNew = bottomY - topY + Dsd.RowHeight;
+                                                    heightNew = bottomY - topY + Dsd._f46d2_;
 
                                                     previewPrimitives.Add(new PrimitiveRectangle(xDim,
                                                         topY,
                                                         widthNew,
                                                         heightNew,
-                                                        DSD.Styles.SelectionStyleBorder));
+                                                        DSD._c29f_.SelectionStyleBorder));
                                                 }
                                                 catch (Exception)
                                                 {
@@ -1012,10 +1012,10 @@ namespace FS5FunctionDiagram
                                         return;
                                 }
                             } break;
-                        case EditorMode.CopyText:
+                        case _f4809_.CopyText:
                             {
                                 double drawX = x, drawY = y;
-                                var pStyle = DSD.Styles.BlackDashedFrame1.Clone();
+                                var pStyle = DSD._c29f_.BlackDashedFrame1.Clone();
                                 pStyle.BorderColor = this.color;
 
                                 textX = 0;
@@ -1048,7 +1048,7 @@ namespace FS5FunctionDiagram
                                             textX = drawX + j * maxWidth;
                                             textY = drawY + (-neededSize.Height / 2) + (l * (usedFontsize));
 
-                                            this.Dsd.ToViewportCoordinates(ref textX, ref textY, this.parent);
+                                            this.Dsd._f4722_(ref textX, ref textY, this.parent);
 
                                             // Subtracting half the size centers the copied text on
                                             // the cursor.
@@ -1066,16 +1066,16 @@ namespace FS5FunctionDiagram
             {
                 double drawX = this.x;
                 double drawY = this.y;
-                this.Dsd.ToViewportCoordinates(ref drawX, ref drawY, this.parent);
+                this.Dsd._f4722_(ref drawX, ref drawY, this.parent);
 
                 if (this.IsSignalLineDescription && this.Subobjects.Count > 0)
                     Subobjects[0].updatePreviewPrimitives(drawX, drawY);
 
-                Dsd.OnCursorChange(Cursors.No);
+                Dsd._f46e4_(Cursors.No);
                 previewPrimitives.Add(new PrimitiveRectangle(drawX, drawY,
-                                        Width, Height, DSD.Styles.SelectionStyleBorder));
+                                        Width, Height, DSD._c29f_.SelectionStyleBorder));
 
-                var pStyle = DSD.Styles.BlackDashedFrame1.Clone();
+                var pStyle = DSD._c29f_.BlackDashedFrame1.Clone();
                 pStyle.BorderColor = this.color;
 
                 // Font sizes are stored scaled by DpiFactor; dividing gives the unscaled size used
@@ -1306,13 +1306,13 @@ namespace FS5FunctionDiagram
                         // description, and for an additional description moved with its parent
                         // when not resizing; those callers already passed absolute values.
                         if (isPreview && !this.IsSignalLineDescription && (resizeing || (!IsSignalLineAdditionalDescription || Dsd.SelectedObject != this.parent)))
-                            this.Dsd.ToViewportCoordinates(ref drawX, ref drawY, this.parent);
+                            this.Dsd._f4722_(ref drawX, ref drawY, this.parent);
 
                         if (Negate)
                         {
                             // Negated text gets a line one pixel above it, no wider than its
                             // column slice.
-                            prim.Add(new PrimitiveLine(drawX, drawY - 1,
+                            prim.Add(new _c2a5_(drawX, drawY - 1,
                                 drawX + Math.Min((double)neededSize.Width, maxWidth), drawY - 1,
                                 new GraphicStyle(1f, Color, Color, DashStyle.Solid)));
                         }
@@ -1370,10 +1370,10 @@ namespace FS5FunctionDiagram
             int retVal = 0;
             if ((retVal = base.MouseDoubleClick(x, y)) != 0)
                 return retVal;
-            else if ((Dsd.Mode == EditorMode.Select
-                || (Dsd.Mode == EditorMode.Move && position < 0 && !Dsd.IsMouseMoving)
-                || (Dsd.Mode == EditorMode.CopyText && !Dsd.IsMouseMoving))
-                && pointInsideBB(x, y))
+            else if ((Dsd.Mode == _f4809_.Select
+                || (Dsd.Mode == _f4809_.Move && position < 0 && !Dsd._f46cb_)
+                || (Dsd.Mode == _f4809_.CopyText && !Dsd._f46cb_))
+                && _f3938_(x, y))
             {
                 this.editTextbox();
                 return 1;
@@ -1397,7 +1397,7 @@ namespace FS5FunctionDiagram
                 if (cgb.ShowDialog() == DialogResult.OK)
                 {
                     // The undo point is pushed only after OK, so cancelling leaves no undo entry.
-                    Dsd.SaveUndoState();
+                    Dsd._f4709_();
 
                     double widthOffset = 0;
                     bool htmlChange = false;
@@ -1432,7 +1432,7 @@ namespace FS5FunctionDiagram
                         // A column cell's height is the shared row height, so the change goes to
                         // all rows.
                         if (position >= 0)
-                            Dsd.RowHeight = cgb.TextboxHeight;
+                            Dsd._f46d2_ = cgb.TextboxHeight;
                         else
                             this.Height = cgb.TextboxHeight;
 
@@ -1511,27 +1511,27 @@ namespace FS5FunctionDiagram
             {
                 switch (Dsd.Mode)
                 {
-                    case EditorMode.Move:
+                    case _f4809_.Move:
                         {
                             if (this.Dsd.SelectedObject != null
                                 && this.Dsd.SelectedObject == this
                                 && !IsSignalLineDescription)
                             {
-                                xNew = x - Dsd.XDragStart;
-                                yNew = y - Dsd.YDragStart;
-                                this.Dsd.ToViewportCoordinates(ref xNew, ref yNew, this.parent);
+                                xNew = x - Dsd.AnchorX;
+                                yNew = y - Dsd.AnchorY;
+                                this.Dsd._f4722_(ref xNew, ref yNew, this.parent);
 
                                 // Positions more than 10 units left of or above the format area
                                 // are rejected; the check is on the top-left corner only.
                                 if (xNew < this.Dsd.Viewport.X - 10 || yNew < this.Dsd.Viewport.Y - 10)
                                 {
-                                    Dsd.Editable = false;
-                                    Dsd.OnCursorChange(Cursors.No);
+                                    Dsd._f46c5_ = false;
+                                    Dsd._f46e4_(Cursors.No);
                                 }
                                 else
                                 {
-                                    Dsd.Editable = true;
-                                    Dsd.OnCursorChange(Cursors.SizeAll);
+                                    Dsd._f46c5_ = true;
+                                    Dsd._f46e4_(Cursors.SizeAll);
                                 }
 
                                 retVal = base.MouseMove(x, y);
@@ -1540,7 +1540,7 @@ namespace FS5FunctionDiagram
                             else
                                 retVal = base.MouseMove(x, y);
                         } break;
-                    case EditorMode.Resize:
+                    case _f4809_.Resize:
                         {
                             if (this.Dsd.SelectedObject != null
                                 && this.Dsd.SelectedObject == this)
@@ -1549,32 +1549,32 @@ namespace FS5FunctionDiagram
                                 if (getNewDimensions(x, y,
                                     out xNew, out yNew, out widthNew, out heightNew))
                                 {
-                                    this.Dsd.ToViewportCoordinates(ref xNew, ref yNew, this.parent);
+                                    this.Dsd._f4722_(ref xNew, ref yNew, this.parent);
 
                                     if (xNew < this.Dsd.Viewport.X - 10 || yNew < this.Dsd.Viewport.Y - 10)
                                     {
-                                        Dsd.Editable = false;
+                                        Dsd._f46c5_ = false;
                                     }
                                     else
                                     {
-                                        Dsd.Editable = true;
+                                        Dsd._f46c5_ = true;
                                         switch (Dsd.ResizePosition)
                                         {
                                             case Positions.Bottom:
                                             case Positions.Top:
-                                                Dsd.OnCursorChange(Cursors.SizeNS);
+                                                Dsd._f46e4_(Cursors.SizeNS);
                                                 break;
                                             case Positions.Left:
                                             case Positions.Right:
-                                                Dsd.OnCursorChange(Cursors.SizeWE);
+                                                Dsd._f46e4_(Cursors.SizeWE);
                                                 break;
                                             case Positions.BottomRightCorner:
                                             case Positions.TopLeftCorner:
-                                                Dsd.OnCursorChange(Cursors.SizeNWSE);
+                                                Dsd._f46e4_(Cursors.SizeNWSE);
                                                 break;
                                             case Positions.BottomLeftCorner:
                                             case Positions.TopRightCorner:
-                                                Dsd.OnCursorChange(Cursors.SizeNESW);
+                                                Dsd._f46e4_(Cursors.SizeNESW);
                                                 break;
                                         }
                                     }
@@ -1599,7 +1599,7 @@ namespace FS5FunctionDiagram
             {
                 switch (Dsd.Mode)
                 {
-                    case EditorMode.Select:
+                    case _f4809_.Select:
                         Positions rowclicked = getPosition(x, y);
                         switch (rowclicked)
                         {
@@ -1617,7 +1617,7 @@ namespace FS5FunctionDiagram
                                     }
                                     else
                                     {
-                                        Dsd.OnCursorChange(Cursors.SizeWE);
+                                        Dsd._f46e4_(Cursors.SizeWE);
                                         return 1;
                                     }
                                 }
@@ -1625,31 +1625,31 @@ namespace FS5FunctionDiagram
                                 {
                                     /* Wenn wir ueber dem Text sind, duerfen wir nicht mehr
                                        ein SizeWE Cursor schmeissen. */
-                                    Dsd.OnCursorChange(Cursors.Arrow);
+                                    Dsd._f46e4_(Cursors.Arrow);
                                     return 1;
                                 }
                             default:
                                 return 0;
                         }
-                    case EditorMode.Resize:
+                    case _f4809_.Resize:
                         if (this.Dsd.SelectedObject != null
                             && this.Dsd.SelectedObject == this)
                         {
-                            Dsd.OnCursorChange(Cursors.SizeWE);
+                            Dsd._f46e4_(Cursors.SizeWE);
 
                             updatePreviewPrimitives(x, y);
 
                             return 1;
                         }
                         return 0;
-                    case EditorMode.CopyText:
+                    case _f4809_.CopyText:
                         if (this.Dsd.SelectedObject != null
                             && this.Dsd.SelectedObject == this)
                         {
                             xNew = x;
                             yNew = y;
 
-                            this.Dsd.ToViewportCoordinates(ref xNew, ref yNew, this.parent);
+                            this.Dsd._f4722_(ref xNew, ref yNew, this.parent);
 
                             // Copy targets must be inside a description column; anything else
                             // marks the drop as invalid.
@@ -1658,11 +1658,11 @@ namespace FS5FunctionDiagram
                                 && (startObj.GetType() == typeof(DescriptionColumnGraphic)
                                 || startObj.GetParent(typeof(DescriptionColumnGraphic), out startObj)))
                             {
-                                Dsd.Editable = true;
-                                Dsd.OnCursorChange(Cursors.Arrow);
+                                Dsd._f46c5_ = true;
+                                Dsd._f46e4_(Cursors.Arrow);
                             }
                             else
-                                Dsd.Editable = false;
+                                Dsd._f46c5_ = false;
 
                             updatePreviewPrimitives(x, y);
 
@@ -1690,7 +1690,7 @@ namespace FS5FunctionDiagram
 
             switch (Dsd.Mode)
             {
-                case EditorMode.Select:
+                case _f4809_.Select:
                     if (this.position >= 0)
                     {
                         Positions ret;
@@ -1702,7 +1702,7 @@ namespace FS5FunctionDiagram
                                 break;
                             case Positions.Inside:
                                 {
-                                    Dsd.OnCursorChange(Cursors.Arrow);
+                                    Dsd._f46e4_(Cursors.Arrow);
 
                                     // Empty column cells cannot start a copy. A non-selectable
                                     // cell clears the selection and swallows the click.
@@ -1715,7 +1715,7 @@ namespace FS5FunctionDiagram
                                             return 1;
                                         }
                                         
-                                        Dsd.Mode = EditorMode.CopyText;
+                                        Dsd.Mode = _f4809_.CopyText;
 
                                         return 1;
                                     }
@@ -1726,10 +1726,10 @@ namespace FS5FunctionDiagram
                         }
                     }
                     break;
-                case EditorMode.TransferFormat:
-                    if (base.pointInsideBB(x, y))
+                case _f4809_.TransferFormat:
+                    if (base._f3938_(x, y))
                     {
-                        Dsd.SaveUndoState();
+                        Dsd._f4709_();
 
                         var tmpCTO = Dsd.CurrentFormat;
                         // The format is copied without the text. Free boxes also take the frame
@@ -1765,17 +1765,17 @@ namespace FS5FunctionDiagram
         {
             switch (Dsd.Mode)
             {
-                case EditorMode.Move:
+                case _f4809_.Move:
                     if (this.Dsd.SelectedObject != null
                         && this == this.Dsd.SelectedObject)
                     {
                         // Only a moved signal line description is placed here; it snaps onto its
                         // line and the base class handles other moves.
                         if (IsSignalLineDescription
-                            && Dsd.Editable
-                            && Dsd.IsMouseMoving)
+                            && Dsd._f46c5_
+                            && Dsd._f46cb_)
                         {
-                            this.Dsd.SaveUndoState();
+                            this.Dsd._f4709_();
                             double xTmp = x;
                             double yTmp = y;
 
@@ -1783,8 +1783,8 @@ namespace FS5FunctionDiagram
                             if (parentObj == null) return -1;
                             // Converts the drop point to the box center in the line's coordinates,
                             // then snaps it.
-                            xTmp = xTmp + parent.X + this.Width / 2 - Dsd.XDragStart;
-                            yTmp = yTmp + parent.Y + this.Height / 2 - Dsd.YDragStart;
+                            xTmp = xTmp + parent.X + this.Width / 2 - Dsd.AnchorX;
+                            yTmp = yTmp + parent.Y + this.Height / 2 - Dsd.AnchorY;
 
                             int direction = 0;
                             parentObj.findPointOnPath(ref xTmp, ref yTmp, ref direction);
@@ -1793,7 +1793,7 @@ namespace FS5FunctionDiagram
                             this.Y = yTmp - Height / 2 - parent.Y;
 
                             parentObj.setConnectionPoint();
-                            Dsd.OnCursorChange(Cursors.Arrow);
+                            Dsd._f46e4_(Cursors.Arrow);
 
                             var additionalText = 
                                 this.subObjects.Find((GraphicObject sub) =>
@@ -1806,7 +1806,7 @@ namespace FS5FunctionDiagram
                                 xTmp = additionalText.X;
                                 yTmp = additionalText.Y;
 
-                                if (this.Dsd.ToViewportCoordinates(ref xTmp, ref yTmp, this))
+                                if (this.Dsd._f4722_(ref xTmp, ref yTmp, this))
                                 {
                                     bool recalc_x = false;
                                     bool recalc_y = false;
@@ -1832,20 +1832,20 @@ namespace FS5FunctionDiagram
 
                             this.Resize();
 
-                            this.Dsd.Mode = EditorMode.Select;
+                            this.Dsd.Mode = _f4809_.Select;
 
                             return 1;
                         }
                     }
                     break;
-                case EditorMode.CopyText:
+                case _f4809_.CopyText:
                     if (getPosition(x, y) == Positions.Inside)
                     {
-                        if (Dsd.Editable
+                        if (Dsd._f46c5_
                             && this.position >= 0
                             && Dsd.SelectedObject != null
                             && Dsd.SelectedObject.GetType() == typeof(TextboxGraphic)
-                            && Dsd.IsMouseMoving)
+                            && Dsd._f46cb_)
                         {
                             TextboxGraphic tbg = Dsd.SelectedObject as TextboxGraphic;
                             if (tbg.Position >= 0)
@@ -1854,7 +1854,7 @@ namespace FS5FunctionDiagram
                                 // something differs. The copy happens between column cells only.
                                 if (tbg.Text != "" && (this.text != tbg.text || !this.font.Equals(tbg.font)))
                                 {
-                                    Dsd.SaveUndoState();
+                                    Dsd._f4709_();
 
                                     this.text = tbg.text;
                                     this.font = tbg.font.Clone() as Font;
@@ -1876,7 +1876,7 @@ namespace FS5FunctionDiagram
                             }
                         }
 
-                        this.Dsd.Mode = EditorMode.Select;
+                        this.Dsd.Mode = _f4809_.Select;
                         this.Resize();
 
                         return 1;
@@ -1897,7 +1897,7 @@ namespace FS5FunctionDiagram
             if (Dsd.SelectedObject == this)
             {
                 // An undo point is pushed first and taken back below if the key was not Delete.
-                Dsd.SaveUndoState();
+                Dsd._f4709_();
 
                 if (key == Keys.Delete)
                 {
@@ -1983,8 +1983,8 @@ namespace FS5FunctionDiagram
         /// </summary>
         protected override int applyResize(double x, double y)
         {
-            if (!this.Dsd.Editable
-                || !Dsd.IsMouseMoving)
+            if (!this.Dsd._f46c5_
+                || !Dsd._f46cb_)
             {
                 Dsd.undoInternal();
                 return base.applyResize(x, y);
@@ -2120,21 +2120,21 @@ namespace FS5FunctionDiagram
                         {
                             // A zero-size drag returns false so the caller keeps the old
                             // dimensions.
-                            if (y == Dsd.YDragStart) return false;
+                            if (y == Dsd.AnchorY) return false;
                             xOut = this.x;
-                            yOut = Math.Min(y, Dsd.YDragStart);
+                            yOut = Math.Min(y, Dsd.AnchorY);
                             widthOut = this.Width;
                             // The new edge comes from the anchor and the mouse, so dragging past
                             // the anchor flips the box instead of making it negative.
-                            heightOut = Math.Max(Math.Abs(Dsd.YDragStart - y), textSize.Height + 2 * TextboxGraphic.Margin);
+                            heightOut = Math.Max(Math.Abs(Dsd.AnchorY - y), textSize.Height + 2 * TextboxGraphic.Margin);
                         } break;
                     case Positions.Left:
                     case Positions.Right:
                         {
-                            if (x == Dsd.XDragStart) return false;
-                            xOut = Math.Min(x, Dsd.XDragStart);
+                            if (x == Dsd.AnchorX) return false;
+                            xOut = Math.Min(x, Dsd.AnchorX);
                             yOut = this.y;
-                            widthOut = Math.Max(Math.Abs(Dsd.XDragStart - x), textSize.Width + 2 * TextboxGraphic.Margin);
+                            widthOut = Math.Max(Math.Abs(Dsd.AnchorX - x), textSize.Width + 2 * TextboxGraphic.Margin);
                             heightOut = Height;
                         } break;
                     case Positions.BottomLeftCorner:
@@ -2142,11 +2142,11 @@ namespace FS5FunctionDiagram
                     case Positions.TopLeftCorner:
                     case Positions.TopRightCorner:
                         {
-                            if (x == Dsd.XDragStart && y == Dsd.YDragStart) return false;
-                            xOut = Math.Min(x, Dsd.XDragStart);
-                            yOut = Math.Min(y, Dsd.YDragStart);
-                            widthOut = Math.Max(Math.Abs(Dsd.XDragStart - x), textSize.Width + 2 * TextboxGraphic.Margin);
-                            heightOut = Math.Max(Math.Abs(Dsd.YDragStart - y), textSize.Height + 2 * TextboxGraphic.Margin);
+                            if (x == Dsd.AnchorX && y == Dsd.AnchorY) return false;
+                            xOut = Math.Min(x, Dsd.AnchorX);
+                            yOut = Math.Min(y, Dsd.AnchorY);
+                            widthOut = Math.Max(Math.Abs(Dsd.AnchorX - x), textSize.Width + 2 * TextboxGraphic.Margin);
+                            heightOut = Math.Max(Math.Abs(Dsd.AnchorY - y), textSize.Height + 2 * TextboxGraphic.Margin);
                         } break;
                     default: return false;
                 }
@@ -2183,11 +2183,11 @@ namespace FS5FunctionDiagram
             return true;
         }
 
-        protected internal override bool pointInsideBB(double x, double y)
+        protected internal override bool _f3938_(double x, double y)
         {
             // A signal line description also counts as hit on its additional description, which
             // uses coordinates relative to this box.
-            if (base.pointInsideBB(x, y))
+            if (base._f3938_(x, y))
                 return true;
             else if (this.IsSignalLineDescription)
             {
@@ -2195,7 +2195,7 @@ namespace FS5FunctionDiagram
                 {
                     if (sub_obj.GetType() == typeof(TextboxGraphic))
                         if ((sub_obj as TextboxGraphic).IsSignalLineAdditionalDescription)
-                            return sub_obj.pointInsideBB(x - this.x, y - this.y);
+                            return sub_obj._f3938_(x - this.x, y - this.y);
                 }
 
                 return false;
@@ -2232,7 +2232,7 @@ namespace FS5FunctionDiagram
                 {
                     double tempX = X;
                     double tempY = Y;
-                    Dsd.ToViewportCoordinates(ref tempX, ref tempY, Parent);
+                    Dsd._f4722_(ref tempX, ref tempY, Parent);
                     // Text primitives of attached boxes get the parent's absolute offset, and
                     // column cells get their absolute y. Free boxes get no offset. Other
                     // primitives use the offset passed in by the caller.

@@ -173,9 +173,9 @@ namespace FS5FunctionDiagram
         {
             switch (Dsd.Mode)
             {
-                case EditorMode.AddTextbox:
+                case _f4809_.AddTextbox:
                     // add a textbox to certain place
-                    Dsd.SaveUndoState(); // add state to history
+                    Dsd._f4709_(); // add state to history
                     // create a textbox with default size at the click of the mouse
                     TextboxGraphic t = new TextboxGraphic(
                         x - TextboxGraphic.DefaultSize / 2 - this.x,
@@ -187,7 +187,7 @@ namespace FS5FunctionDiagram
                     Dsd.SelectedObject = t; // select textbox
                     // if only add one textbox, set mousestate to select
                     if (!Dsd.isDblClick)
-                        Dsd.Mode = EditorMode.Select;
+                        Dsd.Mode = _f4809_.Select;
                     // If _f47ac_ fails, the history state saved above is discarded with _f470a_;
                     // otherwise the new state is stored for redo.
                     if (t.editTextbox())
@@ -206,12 +206,12 @@ namespace FS5FunctionDiagram
         }
         protected internal override int LeftMouseUp(double x, double y)
         {
-            if (Dsd.Mode == EditorMode.Resize && Dsd.SelectedObject == null)
+            if (Dsd.Mode == _f4809_.Resize && Dsd.SelectedObject == null)
             {
                 // resizing the row-height (with several rows in there)
                 try
                 {
-                    if (!Dsd.IsMouseMoving)
+                    if (!Dsd._f46cb_)
                     {
                         // row can't be resized - return
                         return 1;
@@ -236,7 +236,7 @@ namespace FS5FunctionDiagram
                     if (DSD.MinimumArrowHeight * Dsd.RowCount > rowHeight)
                         rowHeight = RowCount * DSD.MinimumArrowHeight;
                     // rowHeight is now the height of a single row, because every row shares
-                    // Dsd.RowHeight.
+                    // Dsd._f46d2_.
                     rowHeight /= RowCount;
                     // next if-part calculates the new column-count
                     int columnCount = 1;    // amount of new columns
@@ -256,7 +256,7 @@ namespace FS5FunctionDiagram
                             columnCount = 1;
                     }
                     // update DSD with new info
-                    if (Dsd.StepCount == columnCount && Dsd.RowHeight == rowHeight)
+                    if (Dsd.StepCount == columnCount && Dsd._f46d2_ == rowHeight)
                         return 1;       // nothing to change
                     bool heightChanged = false;   // true if the row height changed
                     // Only the edges that start a resize in handleViewportEvent are handled here;
@@ -265,22 +265,22 @@ namespace FS5FunctionDiagram
                     {
                         case Positions.Bottom: // allow variing height-size
                         case Positions.BottomLeftCorner:   // -> allow variing height-size
-                            if (Dsd.RowHeight == rowHeight)
+                            if (Dsd._f46d2_ == rowHeight)
                                 return 1;   // grafcet row height didn't change
-                            Dsd.SaveUndoState(); // add state to history
-                            Dsd.RowHeight = rowHeight;
+                            Dsd._f4709_(); // add state to history
+                            Dsd._f46d2_ = rowHeight;
                             heightChanged = true;
                             break;
                         case Positions.Right: // allow variing column-size
                         case Positions.TopRightCorner:   // -> allow variing column-size
                             if (Dsd.StepCount == columnCount)
                                 return 1;   // grafcet column count didn't change
-                            Dsd.SaveUndoState(); // add state to history
+                            Dsd._f4709_(); // add state to history
                             Dsd.StepCount = (int)columnCount;
                             break;
                         case Positions.BottomRightCorner: // allow variing height-/column-size
-                            Dsd.SaveUndoState(); // add state to history
-                            Dsd.RowHeight = rowHeight;
+                            Dsd._f4709_(); // add state to history
+                            Dsd._f46d2_ = rowHeight;
                             Dsd.StepCount = (int)columnCount;
                             heightChanged = true;
                             break;
@@ -305,14 +305,14 @@ namespace FS5FunctionDiagram
                     Dsd.UpdateRows(r);
 
                     // reset cursor to default
-                    Dsd.OnCursorChange(Cursors.Arrow);
+                    Dsd._f46e4_(Cursors.Arrow);
                     return 1;
                 }
                 finally
                 {
                     // The finally block returns to Select mode and repaints on every exit,
                     // including early returns and errors.
-                    Dsd.Mode = EditorMode.Select;
+                    Dsd.Mode = _f4809_.Select;
                     Resize();
                 }
             }
@@ -330,9 +330,9 @@ namespace FS5FunctionDiagram
             // update preview primitives
             updatePreviewPrimitives(x, y);
 
-            // use Dsd.Editable to 'lazy evaluate' - this saves unncessary
+            // use Dsd._f46c5_ to 'lazy evaluate' - this saves unncessary
             // process-cycles
-            Dsd.Editable = true;
+            Dsd._f46c5_ = true;
 
             // standard return value - no subobject handled the event
             int retV = 0;
@@ -342,61 +342,61 @@ namespace FS5FunctionDiagram
 
             switch (Dsd.Mode)
             {
-                case EditorMode.AddTextbox:
+                case _f4809_.AddTextbox:
                     updatePreviewPrimitives(x, y);
                     break;
-                case EditorMode.Select:
+                case _f4809_.Select:
                     // The resize cursor is shown only when no subobject took the move, so items
                     // keep their own cursor.
-                    if (retV == 0 && Dsd.Editable)
+                    if (retV == 0 && Dsd._f46c5_)
                     {
                         // move cursor to resize-cursor
                         switch (getPosition(x, y))
                         {
                             case Positions.Bottom: // allow variing height-size
                             case Positions.BottomLeftCorner:   // -> allow variing height-size
-                                Dsd.OnCursorChange(Cursors.SizeNS);
+                                Dsd._f46e4_(Cursors.SizeNS);
                                 retVal = 1;
                                 break;
                             case Positions.Right: // allow variing column-size
                             case Positions.TopRightCorner:   // -> allow variing column-size
-                                Dsd.OnCursorChange(Cursors.SizeWE);
+                                Dsd._f46e4_(Cursors.SizeWE);
                                 retVal = 1;
                                 break;
                             case Positions.BottomRightCorner: // allow variing height-/column-size
-                                Dsd.OnCursorChange(Cursors.SizeNWSE);
+                                Dsd._f46e4_(Cursors.SizeNWSE);
                                 retVal = 1;
                                 break;
                             default:
-                                Dsd.OnCursorChange(Cursors.Arrow);
+                                Dsd._f46e4_(Cursors.Arrow);
                                 break;
                         }
                     }
                     break;
-                case EditorMode.Resize:
-                    // display proper image only if relevant bool (Dsd.Editable) is true
-                    if (Dsd.Editable)
+                case _f4809_.Resize:
+                    // display proper image only if relevant bool (Dsd._f46c5_) is true
+                    if (Dsd._f46c5_)
                         switch (Dsd.ResizePosition)
                         {
                             case Positions.Bottom:
                             case Positions.Top:
-                                Dsd.OnCursorChange(Cursors.SizeNS);
+                                Dsd._f46e4_(Cursors.SizeNS);
                                 break;
                             case Positions.Left:
                             case Positions.Right:
-                                Dsd.OnCursorChange(Cursors.SizeWE);
+                                Dsd._f46e4_(Cursors.SizeWE);
                                 break;
                             case Positions.BottomRightCorner:
                             case Positions.TopLeftCorner:
-                                Dsd.OnCursorChange(Cursors.SizeNWSE);
+                                Dsd._f46e4_(Cursors.SizeNWSE);
                                 break;
                             case Positions.BottomLeftCorner:
                             case Positions.TopRightCorner:
-                                Dsd.OnCursorChange(Cursors.SizeNESW);
+                                Dsd._f46e4_(Cursors.SizeNESW);
                                 break;
                         }
                     break;
-                case EditorMode.Move:
+                case _f4809_.Move:
                     break;
                 default:
                     break;
@@ -779,7 +779,7 @@ namespace FS5FunctionDiagram
             //   here because we need retVal for handling corresponding
             //   referenced objects
             if (retVal == 0 && vpEvent == ViewportEvent.LeftMouseDown)
-                if (Dsd.Mode == EditorMode.Select)
+                if (Dsd.Mode == _f4809_.Select)
                 {
                     // get relative position
                     Positions relativePosition = getPosition(x, y);
@@ -793,9 +793,9 @@ namespace FS5FunctionDiagram
                         case Positions.BottomRightCorner: // allow variing height-/column-size
                         case Positions.TopRightCorner:   // -> allow variing column-size:
                             // set select mode to resize mode
-                            Dsd.Mode = EditorMode.Resize;
-                            Dsd.XDragStart = x; // store x-position of mouse
-                            Dsd.YDragStart = y; // store y-position of mouse
+                            Dsd.Mode = _f4809_.Resize;
+                            Dsd.AnchorX = x; // store x-position of mouse
+                            Dsd.AnchorY = y; // store y-position of mouse
                             Dsd.ResizePosition = relativePosition; // store relative mouse-position
                             retVal = 1; // event has been handled
                             Dsd.SelectedObject = null; // no selected item in this viewport
@@ -819,13 +819,13 @@ namespace FS5FunctionDiagram
             RowGraphic r = null;
             // History is saved before the row is built, so an undo includes the row count at this
             // time.
-            Dsd.SaveUndoState(); // save current state in history object
+            Dsd._f4709_(); // save current state in history object
             // The new row is placed below the existing rows: y = rowCount times row height, width
             // = description columns times their width plus diagram columns times their width.
             r = new RowGraphic(0,
-                rowCount * Dsd.RowHeight,
+                rowCount * Dsd._f46d2_,
                 Dsd.DescriptionColumnCount * Dsd.DescriptionColumnWidth + Dsd.StepWidth * Dsd.StepCount,
-                Dsd.RowHeight, Dsd);
+                Dsd._f46d2_, Dsd);
             // RowIndex takes the old count and rowCount is then increased; rows stay numbered
             // 0..rowCount-1.
             r.RowIndex = rowCount++;
@@ -840,7 +840,7 @@ namespace FS5FunctionDiagram
                                   && (o as RowGraphic).RowIndex == 0)
                                   as RowGraphic);
             Width = r.DescriptionColumnGraphic.Width + Dsd.StepCount * Dsd.StepWidth;
-            Height = rowCount * Dsd.RowHeight;
+            Height = rowCount * Dsd._f46d2_;
             // repaint this viewport
             Dsd.Recalculate();
             return true;
@@ -878,9 +878,9 @@ namespace FS5FunctionDiagram
             clone.RowIndex += 1;
             // The clone goes directly below the source row; all rows below it are shifted by one
             // row height in the loop that follows.
-            clone.applyOffset(0, Dsd.RowHeight);
+            clone.applyOffset(0, Dsd._f46d2_);
 
-            Dsd.SaveUndoState(); // save state in history
+            Dsd._f4709_(); // save state in history
 
             // graphicObjects need to be recalculated in y-direction
             // reposition/change row-index of graphic-objects of rows that need to be moved
@@ -893,7 +893,7 @@ namespace FS5FunctionDiagram
                     // fills the gap.
                     if (r.RowIndex > rg.RowIndex)
                     {
-                        r.applyOffset(0, Dsd.RowHeight);
+                        r.applyOffset(0, Dsd._f46d2_);
                         r.RowIndex += 1;
                     }
                 }
@@ -904,7 +904,7 @@ namespace FS5FunctionDiagram
 
             // update
             RowCount = -1;	// -1 causes RowCount to be calculated
-            Height = rowCount * Dsd.RowHeight;
+            Height = rowCount * Dsd._f46d2_;
             // redraw everything that has changed
             Dsd.UpdateRows(rg);
             Dsd.Recalculate();
@@ -925,13 +925,13 @@ namespace FS5FunctionDiagram
                     "rowIndex",
                     "rowIndex has to be equal or greater than 0 and less than RowCount"
                     );
-            Dsd.SaveUndoState();  // save state in history
+            Dsd._f4709_();  // save state in history
             RowGraphic row = getRow(rowIndex);  // row at whose place the new row is inserted
             // create a new row
             RowGraphic r = new RowGraphic(0,
-                Dsd.RowHeight * row.RowIndex, // row-index of row is 0-based - multiply by height
+                Dsd._f46d2_ * row.RowIndex, // row-index of row is 0-based - multiply by height
                 Dsd.DescriptionColumnCount * Dsd.DescriptionColumnWidth + Dsd.StepWidth * Dsd.StepCount,
-                Dsd.RowHeight, Dsd);
+                Dsd._f46d2_, Dsd);
             r.RowIndex = row.RowIndex;
             // graphicObjects need to be recalculated in y-direction
             // reposition graphic-objects of rows from rowIndex on
@@ -945,7 +945,7 @@ namespace FS5FunctionDiagram
                     // row in y-direction
                     if (rg.RowIndex >= r.RowIndex)
                     {
-                        rg.applyOffset(0, Dsd.RowHeight);
+                        rg.applyOffset(0, Dsd._f46d2_);
                         // increase rowIndex
                         rg.RowIndex += 1;
                     }
@@ -956,7 +956,7 @@ namespace FS5FunctionDiagram
             addSubObject(r);
             // update
             RowCount = -1;	// -1 causes RowCount to be calculated
-            Height = RowCount * Dsd.RowHeight;
+            Height = RowCount * Dsd._f46d2_;
             // repaint the whole row below and above because we've changed the row-index
             // of the added row
             Dsd.UpdateRows(row);
@@ -1024,12 +1024,12 @@ namespace FS5FunctionDiagram
                     {
                         // offset this row in y-direction
                         (g as RowGraphic).RowIndex -= 1;
-                        (g as RowGraphic).applyOffset(0, -Dsd.RowHeight);
+                        (g as RowGraphic).applyOffset(0, -Dsd._f46d2_);
                     }
 
                 }
                 // update
-                Height = Dsd.RowHeight * rowCount;
+                Height = Dsd._f46d2_ * rowCount;
                 Dsd.UpdateRows(getRow(0));
                 // reset selected item
                 Dsd.SelectedObject = null;
@@ -1079,7 +1079,7 @@ namespace FS5FunctionDiagram
                     (r.RowIndex == RowCount - 1 && !up))
                     return false;
                 // ok, user selected a row
-                Dsd.SaveUndoState(); // save state in history
+                Dsd._f4709_(); // save state in history
                 RowGraphic r2 = null;
                 if (up)
                 {
@@ -1087,17 +1087,17 @@ namespace FS5FunctionDiagram
                     // The neighbour row and the selected row swap RowIndex and y-offset by one row
                     // height, e.g. with row height 40 rows 2 and 3 trade y 80 and y 120.
                     r2.RowIndex += 1;
-                    r2.applyOffset(0, Dsd.RowHeight);
+                    r2.applyOffset(0, Dsd._f46d2_);
                     r.RowIndex -= 1;
-                    r.applyOffset(0, -Dsd.RowHeight);
+                    r.applyOffset(0, -Dsd._f46d2_);
                 }
                 else
                 {
                     r2 = getRow(r.RowIndex + 1);
                     r2.RowIndex -= 1;
-                    r2.applyOffset(0, -Dsd.RowHeight);
+                    r2.applyOffset(0, -Dsd._f46d2_);
                     r.RowIndex += 1;
-                    r.applyOffset(0, Dsd.RowHeight);
+                    r.applyOffset(0, Dsd._f46d2_);
                 }
 
                 try
@@ -1145,7 +1145,7 @@ namespace FS5FunctionDiagram
                 RowGraphic lastRow = null;       // first row of the current block of rows
                 RowGraphic r = null, tr = null;
                 int zoom = Dsd.StepCount;
-                GraphicStyle style = DSD.Styles.GridStyle.Clone();
+                GraphicStyle style = DSD._c29f_.GridStyle.Clone();
                 style.BorderColor = style._f3957_ = Dsd.GridColor;
 
                 // The loop depends on rows having contiguous indices 0..rowCount-1, because
@@ -1206,9 +1206,9 @@ namespace FS5FunctionDiagram
                             // horizontal position of the line
                             x2 = firstX + j * Dsd.StepWidth;
                             // the heights
-                            y2 += (i == rowCount - 1 ? Dsd.RowHeight : 0);
+                            y2 += (i == rowCount - 1 ? Dsd._f46d2_ : 0);
                             // add primitive to draw a line
-                            Primitives.Add(new PrimitiveLine(x2, y1, x2, y2, style));
+                            Primitives.Add(new _c2a5_(x2, y1, x2, y2, style));
                         }
                         lastRow = null;
                         tr = null;
@@ -1234,9 +1234,9 @@ namespace FS5FunctionDiagram
                             // horizontal position of the line
                             x2 = firstX + j * Dsd.StepWidth;
                             // the heights
-                            y2 += Dsd.RowHeight;
+                            y2 += Dsd._f46d2_;
                             // add primitive to draw a line
-                            Primitives.Add(new PrimitiveLine(x2, y1, x2, y2, style));
+                            Primitives.Add(new _c2a5_(x2, y1, x2, y2, style));
                         }
                         lastRow = null;
                         tr = null;
@@ -1251,7 +1251,7 @@ namespace FS5FunctionDiagram
 
                 // add border
                 Primitives.Add(
-                    new PrimitiveRectangle(x, y, width, height, DSD.Styles.SelectionStyleNoBorder));
+                    new PrimitiveRectangle(x, y, width, height, DSD._c29f_.SelectionStyleNoBorder));
             }
             catch (System.Exception)
             {
@@ -1269,14 +1269,14 @@ namespace FS5FunctionDiagram
             // Line spacing spreads _f4650_ lines over the row height minus a margin of _f4761_ at
             // top and bottom; with one line the divisor is kept at 1 to avoid dividing by zero.
             // E.g. height 60, margin 5 and 6 lines gives spacing 10.
-            lineDistance = (Dsd.RowHeight - DiagramColumnGraphic.DiagramOffset * 2)
+            lineDistance = (Dsd._f46d2_ - DiagramColumnGraphic.DiagramOffset * 2)
                       / (dcg.NumOfStates - 1 == 0 ? 1
                                               : dcg.NumOfStates - 1);
             dcg.Parent.calculateCoordinatesForGraphicObject(this,
                 ref xOffset, ref yOffset);
             for (int j = 0; j < dcg.NumOfStates; j++)
             {
-                Primitives.Add(new PrimitiveLine(xOffset, yOffset
+                Primitives.Add(new _c2a5_(xOffset, yOffset
                     + DiagramColumnGraphic.DiagramOffset
                     + j * lineDistance,
                     xOffset + dcg.Width,
@@ -1295,28 +1295,28 @@ namespace FS5FunctionDiagram
             List<Primitive> pList;
             try
             {
-                // A missing list or the DsdAbortException exception leaves the viewport previews unchanged,
+                // A missing list or the DataStructureCorruptedException exception leaves the viewport previews unchanged,
                 // after signal-line previews were already updated.
                 pList = Dsd.Overlays;
                 if (pList == null)
                     // list doesn't exist, return
                     return;
             }
-            catch (DsdAbortException)
+            catch (DataStructureCorruptedException)
             {
                 return;
             }
             switch (Dsd.Mode)
             {
-                case EditorMode.AddTextbox:
+                case _f4809_.AddTextbox:
                     // recalculate x and y so the mouse is in the center of
                     // this object
                     pList.Add(new PrimitiveRectangle(x - TextboxGraphic.DefaultSize / 2,
                                          y - TextboxGraphic.DefaultSize / 2,
                                          TextboxGraphic.DefaultSize,
-                                         TextboxGraphic.DefaultSize, DSD.Styles.SignalConnectorLine));
+                                         TextboxGraphic.DefaultSize, DSD._c29f_.SignalConnectorLine));
                     break;
-                case EditorMode.Resize:
+                case _f4809_.Resize:
                     // only handle if no textbox (or one of its subobjects)
                     // is selected
                     if (Dsd.SelectedObject == null)
@@ -1367,7 +1367,7 @@ namespace FS5FunctionDiagram
                                 // paint dotted line around whole viewport
                                 pList.Add(new PrimitiveRectangle(X, Y,
                                             Width, yPos,
-                                            DSD.Styles.BlackFrameWhiteStyle));
+                                            DSD._c29f_.BlackFrameWhiteStyle));
                                 // paint dotted line around each row
                                 for (int i = 0; i < Dsd.RowCount; i++)
                                 {
@@ -1376,7 +1376,7 @@ namespace FS5FunctionDiagram
                                     pList.Add(new PrimitiveRectangle(this.x,
                                                      i * yPos / Dsd.RowCount,
                                                      Width, yPos / Dsd.RowCount,
-                                                DSD.Styles.BlackFrameWhiteStyle));
+                                                DSD._c29f_.BlackFrameWhiteStyle));
                                 }
                                 break;
                             case Positions.Right: // allow variing column-size
@@ -1384,20 +1384,20 @@ namespace FS5FunctionDiagram
                                 // paint dotted line around viewport with
                                 // values calculated above
                                 pList.Add(new PrimitiveRectangle(X, Y, xPos, Height,
-                                            DSD.Styles.BlackFrameWhiteStyle));
+                                            DSD._c29f_.BlackFrameWhiteStyle));
                                 break;
                             case Positions.BottomRightCorner: // allow variing height-/column-size
                                 // paint dotted line around viewport with
                                 // values calculated above
                                 pList.Add(new PrimitiveRectangle(X, Y, xPos, yPos,
-                                            DSD.Styles.BlackFrameWhiteStyle));
+                                            DSD._c29f_.BlackFrameWhiteStyle));
                                 // paint dotted line around each row
                                 for (int i = 0; i < Dsd.RowCount; i++)
                                 {
                                     pList.Add(new PrimitiveRectangle(this.x,
                                                      i * yPos / Dsd.RowCount,
                                                      xPos, yPos / Dsd.RowCount,
-                                                DSD.Styles.BlackFrameWhiteStyle));
+                                                DSD._c29f_.BlackFrameWhiteStyle));
                                 }
                                 break;
                         }
@@ -1432,7 +1432,7 @@ namespace FS5FunctionDiagram
                 {
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, dcg.Parent);
+                    Dsd._f4722_(ref xOff, ref yOff, dcg.Parent);
                     dcg.draw(g, xOff, yOff, zoom);
                 }
                 // Diagram columns and most lists are drawn last to first, so items earlier in a
@@ -1442,14 +1442,14 @@ namespace FS5FunctionDiagram
                     DiagramColumnGraphic dcg = diagramColumnList[i];
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, dcg.Parent);
+                    Dsd._f4722_(ref xOff, ref yOff, dcg.Parent);
                     dcg.draw(g, xOff, yOff, zoom);
                 }
                 foreach (NodeGraphic n in nodeList)
                 {
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, n.Parent);
+                    Dsd._f4722_(ref xOff, ref yOff, n.Parent);
                     n.draw(g, xOff, yOff, zoom);
                 }
                 for (int i = SignalLines.Count - 1; i >= 0; i--)
@@ -1464,7 +1464,7 @@ namespace FS5FunctionDiagram
                     SignalLinePointGraphic slpg = pointList[i];
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, slpg.Parent);
+                    Dsd._f4722_(ref xOff, ref yOff, slpg.Parent);
                     // each point can have a different parent
                     slpg.draw(g, xOff, yOff, zoom);
                 }
@@ -1473,7 +1473,7 @@ namespace FS5FunctionDiagram
                     SignalLinePointGraphic slpg = pointList2[i];
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, slpg.Parent);
+                    Dsd._f4722_(ref xOff, ref yOff, slpg.Parent);
                     // each point can have a different parent
                     slpg.draw(g, xOff, yOff, zoom);
                 }
@@ -1486,7 +1486,7 @@ namespace FS5FunctionDiagram
                         GraphicObject tbox = (slg.Subobjects[j]);
                         // calculate new offsets
                         xOff = offsetX; yOff = offsetY;
-                        Dsd.ToViewportCoordinates(ref xOff, ref yOff, slg as GraphicObject);
+                        Dsd._f4722_(ref xOff, ref yOff, slg as GraphicObject);
                         tbox.draw(g, xOff, yOff, zoom);
                     }
                 }
@@ -1495,7 +1495,7 @@ namespace FS5FunctionDiagram
                     SignalGraphic vpl = signalList[i];
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, vpl.Parent);
+                    Dsd._f4722_(ref xOff, ref yOff, vpl.Parent);
                     // we need to calculate coordinates here because
                     // these signals aren't subobjects of this viewport
                     vpl.draw(g, xOff, yOff, zoom);
@@ -1505,7 +1505,7 @@ namespace FS5FunctionDiagram
                     TextboxGraphic tb = textboxList2[i];
                     xOff = offsetX; yOff = offsetY;
                     // calculate new offsets
-                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, tb.Parent);
+                    Dsd._f4722_(ref xOff, ref yOff, tb.Parent);
 					// we need to calculate coordinates here because 
 					// these textboxes aren't subobjects of this viewport
                     tb.draw(g, xOff, yOff, zoom);
@@ -1515,7 +1515,7 @@ namespace FS5FunctionDiagram
                     TextboxGraphic tb = textboxList3[i];
                     xOff = offsetX; yOff = offsetY;
                     // calculate new offsets
-                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, tb.Parent);
+                    Dsd._f4722_(ref xOff, ref yOff, tb.Parent);
 					// we need to calculate coordinates here because 
 					// these textboxes aren't subobjects of this viewport
                     tb.draw(g, xOff, yOff, zoom);
@@ -1544,7 +1544,7 @@ namespace FS5FunctionDiagram
                 foreach (RectangleF r in boundingBoxes)
                 {
                     Primitive p = new PrimitiveRectangle(r.X, r.Y, r.Width, r.Height,
-                        DSD.Styles.BlackDashedFrame1);
+                        DSD._c29f_.BlackDashedFrame1);
                     p.draw(g, offsetX, offsetY, zoom, null, null);
                 }
             }
@@ -1624,7 +1624,7 @@ namespace FS5FunctionDiagram
         {
             GraphicObject connectionToSearchFor = null;
             GraphicObject connectionByChance = null;
-            if (pointInsideBB(x, y))
+            if (_f3938_(x, y))
             {
                 foreach (GraphicObject o in subObjects)
                 {

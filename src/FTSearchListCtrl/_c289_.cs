@@ -89,8 +89,6 @@ namespace FTSearchListCtrl
 
         private void buttonEdit_Click(object sender, EventArgs e)
         {
-            if (this.manageDialog == null) return;
-
             if (this.manageDialog.ShowDialog(this) == DialogResult.OK)
             {
                 this._f44e3_ = true;

@@ -20,7 +20,6 @@ namespace ImageWriters {
   /// </summary>
   public abstract class ImageWriter {
     readonly int fWidth;
-    readonly int fHeight;
     readonly PixelSpec fSpec;
     readonly bool fSrcHasAlpha;
     readonly bool fSrcHasReverseRgb;
@@ -45,7 +44,6 @@ namespace ImageWriters {
     protected ImageWriter (int width, int height, PixelSpec spec, bool srcHasAlpha, bool srcHasReverseRgb,
       bool dstHasReverseRgb) {
       fWidth = width;
-      fHeight = height;
       fSpec = spec;
       fSrcHasAlpha = srcHasAlpha;
       fSrcHasReverseRgb = srcHasReverseRgb;
@@ -86,8 +84,6 @@ namespace ImageWriters {
     /// Appends one row of source pixels (3 bytes, or 4 with alpha, per pixel).
     /// </summary>
     public bool AppendScanline (byte[] scanline) {
-      if (!IsOpen || CurrentScanline >= fHeight)
-        return false;
       if (!AppendScanlineImpl (ConvertScanline (scanline)))
         return false;
       CurrentScanline++;
@@ -102,8 +98,6 @@ namespace ImageWriters {
       byte[] dst = new byte[(fWidth * bpp + 7) / 8];
       for (int x = 0; x < fWidth; x++) {
         int s = x * srcPixelSize;
-        if (s + srcPixelSize > src.Length)
-          break;
         byte r = src[s + ri], g = src[s + 1], b = src[s + bi];
         byte a = fSrcHasAlpha ? src[s + 3] : (byte) 255;
         switch (fSpec) {

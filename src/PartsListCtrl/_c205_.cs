@@ -24,18 +24,8 @@ namespace PartsListCtrl
         public delegate void SetupPartsListDelegate(_c205_ parts_list, FTComponent parts_list_object, FTCircuit ref_circ);
         public delegate void SetChangedFlagDelegate();
 
-        private UpdateGuiDelegate updateGui;
-        private InvalidateAllViewsDelegate invalidateAllViews;
         private EditPartsListDelegate editPartsList;
         private ExportPartsListDelegate exportPartsList;
-        private SetCircuitViewDelegate setCircuitView;
-        private UpdateCircuitDelegate updateCircuit;
-        private SetupPartsListDelegate setupPartsList;
-        private SetChangedFlagDelegate setChangedFlag;
-        private string appName;
-        private int pageIndex;
-        private TelriBex._c210_ linkBank;
-        private ManageDataBase._c98_ manageDataBase;
 
         private FTCircuit._c100_ settings;
         private FTCircuit circ;
@@ -58,18 +48,8 @@ namespace PartsListCtrl
             SetupPartsListDelegate setup_parts_list, SetChangedFlagDelegate set_changed_flag,
             string app_name, int page_index, TelriBex._c210_ lkb, ManageDataBase._c98_ manage_data_base)
         {
-            updateGui = update_gui;
-            invalidateAllViews = invalidate_all_views;
             editPartsList = edit_parts_list;
             exportPartsList = export_parts_list;
-            setCircuitView = set_circuit_view;
-            updateCircuit = update_circuit;
-            setupPartsList = setup_parts_list;
-            setChangedFlag = set_changed_flag;
-            appName = app_name;
-            pageIndex = page_index;
-            linkBank = lkb;
-            manageDataBase = manage_data_base;
             InitializeComponent();
         }
 
@@ -330,14 +310,13 @@ namespace PartsListCtrl
 
         private void buttonSettings_Click(object sender, EventArgs e)
         {
-            if (editPartsList != null && settings != null && circ != null && editPartsList(settings, this, circ, null))
+            if (editPartsList(settings, this, circ, null))
                 _f3fc_();
         }
 
         private void buttonExport_Click(object sender, EventArgs e)
         {
-            if (exportPartsList != null && circ != null)
-                exportPartsList(this, circ);
+            exportPartsList(this, circ);
         }
 
         private void InitializeComponent()

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
@@ -7,11 +6,9 @@ using System.Windows.Forms;
 namespace PhysicalQuantities
 {
     /// <summary>
-    /// Page that shows a characteristic as a curve through points over a grid of GridLinesX by
-    /// GridLinesY cells. Axis labels carry XAxisDecimals / YAxisDecimals places; InvertXAxis lets
-    /// x grow to the left. An axis whose maximum is not above its minimum spans the points (0..1
-    /// when there are none). Unless ReadOnly, a left click adds a point and a right click removes
-    /// the nearest one.
+    /// Page that shows the axes of a characteristic over a grid of GridLinesX by GridLinesY
+    /// cells. Axis labels carry XAxisDecimals / YAxisDecimals places; InvertXAxis lets x grow to
+    /// the left. An axis whose maximum is not above its minimum spans 0..1.
     /// </summary>
     public class PQFormulaPage : UserControl
     {
@@ -23,7 +20,6 @@ namespace PhysicalQuantities
         double xMinimum, xMaximum, yMinimum, yMaximum;
         bool invertXAxis;
         bool readOnly;
-        readonly List<PointF> points = new List<PointF>();
 
         const int MarginLeft = 50, MarginBottom = 24, MarginTop = 8, MarginRight = 12;
 
@@ -61,60 +57,6 @@ namespace PhysicalQuantities
             if (hi > lo) return;
             lo = 0.0;
             hi = 1.0;
-            foreach (PointF p in points)
-            {
-                double v = x ? p.X : p.Y;
-                lo = Math.Min(lo, v);
-                hi = Math.Max(hi, v);
-            }
-        }
-
-        PointF ToScreen(double x, double y)
-        {
-            Rectangle r = PlotArea;
-            double x0, x1, y0, y1;
-            Range(true, out x0, out x1);
-            Range(false, out y0, out y1);
-            double fx = (x - x0) / (x1 - x0);
-            if (invertXAxis) fx = 1.0 - fx;
-            double fy = (y - y0) / (y1 - y0);
-            return new PointF((float)(r.Left + fx * r.Width), (float)(r.Bottom - fy * r.Height));
-        }
-
-        PointF ToValue(Point p)
-        {
-            Rectangle r = PlotArea;
-            double x0, x1, y0, y1;
-            Range(true, out x0, out x1);
-            Range(false, out y0, out y1);
-            double fx = (p.X - r.Left) / (double)r.Width;
-            if (invertXAxis) fx = 1.0 - fx;
-            double fy = (r.Bottom - p.Y) / (double)r.Height;
-            return new PointF((float)(x0 + fx * (x1 - x0)), (float)(y0 + fy * (y1 - y0)));
-        }
-
-        protected override void OnMouseClick(MouseEventArgs e)
-        {
-            base.OnMouseClick(e);
-            if (readOnly || !PlotArea.Contains(e.Location)) return;
-            if (e.Button == MouseButtons.Left)
-            {
-                points.Add(ToValue(e.Location));
-                points.Sort((a, b) => a.X.CompareTo(b.X));
-            }
-            else if (e.Button == MouseButtons.Right && points.Count > 0)
-            {
-                int best = 0;
-                double bestDist = double.MaxValue;
-                for (int i = 0; i < points.Count; i++)
-                {
-                    PointF s = ToScreen(points[i].X, points[i].Y);
-                    double d = (s.X - e.X) * (s.X - e.X) + (s.Y - e.Y) * (s.Y - e.Y);
-                    if (d < bestDist) { bestDist = d; best = i; }
-                }
-                points.RemoveAt(best);
-            }
-            Invalidate();
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -146,13 +88,6 @@ namespace PhysicalQuantities
                 }
             }
             g.DrawRectangle(SystemPens.ControlDark, r);
-            if (points.Count > 0)
-            {
-                PointF[] screen = new PointF[points.Count];
-                for (int i = 0; i < points.Count; i++) screen[i] = ToScreen(points[i].X, points[i].Y);
-                if (screen.Length > 1) g.DrawLines(Pens.Blue, screen);
-                foreach (PointF s in screen) g.FillRectangle(Brushes.Blue, s.X - 2, s.Y - 2, 5, 5);
-            }
         }
     }
 }

@@ -21,11 +21,6 @@ namespace FunctionDiagramGUI.Properties {
             }
         }
 
-        internal static global::System.Globalization.CultureInfo Culture {
-            get { return resourceCulture; }
-            set { resourceCulture = value; }
-        }
-
         internal static global::System.Drawing.Bitmap Gal02_009_2 {
             get {
                 object obj = ResourceManager.GetObject("Gal02_009_2", resourceCulture);
