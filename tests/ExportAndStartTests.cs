@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -334,7 +335,7 @@ namespace EvviVan.Tests
         [Fact]
         public void MainWindow_StartsAndQuitCloses()
         {
-            bool shown = false, closed = false;
+            bool shown = false, closed = false, projectShown = false;
             string title = null;
             UiThread.Run(() =>
             {
@@ -344,14 +345,23 @@ namespace EvviVan.Tests
                 shown = form.Visible;
                 title = form.Text;
                 var quit = new List<ToolStripItem>();
+                var viewProject = new List<ToolStripItem>();
                 foreach (ToolStrip strip in MenuStrips(form))
+                {
                     FindItems(strip.Items, "MenuItemQuit", quit);
+                    FindItems(strip.Items, "MenuItemViewProject", viewProject);
+                }
                 Assert.Single(quit);
+                // View > Project shows the project window that the start creates.
+                viewProject.Single().PerformClick();
+                Application.DoEvents();
+                projectShown = Application.OpenForms.OfType<EvviVan._cb0_>().Any(f => f.Visible);
                 quit[0].PerformClick();
                 Application.DoEvents();
                 closed = form.IsDisposed;
             });
             Assert.True(shown);
+            Assert.True(projectShown);
             Assert.False(string.IsNullOrEmpty(title));
             Assert.True(closed);
         }
