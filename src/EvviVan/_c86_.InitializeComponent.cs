@@ -478,11 +478,11 @@ namespace EvviVan
             this._f179c_ = new ToolStripMenuItem();
             this._f17a2_ = new ToolStripMenuItem();
             this._f17b3_ = new ToolStripMenuItem();
-            this._f178a_ = new ToolStripMenuItem();
-            this._f178b_ = new ToolStripMenuItem();
-            this._f178c_ = new ToolStripMenuItem();
+            this._f178a_ = this.MenuItemDisplayTerminalDirectionsAll;
+            this._f178b_ = this.MenuItemDisplayTerminalDirectionsIndividual;
+            this._f178c_ = this.MenuItemDisplayTerminalDirectionsNone;
             this._f178d_ = new ToolStripMenuItem();
-            this._f178e_ = new ToolStripMenuItem();
+            this._f178e_ = this.MenuItemDisplayCableData;
             this._f178f_ = new ToolStripMenuItem();
             this._f1735_ = new ToolStripMenuItem();
             this._f1736_ = new ToolStripMenuItem();
