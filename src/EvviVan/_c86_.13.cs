@@ -552,6 +552,35 @@ namespace EvviVan
         public void _f1467_(object sender, EventArgs e) { SimulationCommand(); }
         #endregion
 
+        #region Main-menu commands that run existing routines of the sheet, library and project windows
+        /// <summary>View, no zoom: the sheet's default (1:1) zoom.</summary>
+        private void MenuItemViewNoZoom_Click(object sender, EventArgs e) { if (_f11fc_ != null) _f11fc_._f30b_(); }
+
+        /// <summary>View, circuit diagram: the focused sheet shows its drawing again (instead of the parts list).</summary>
+        private void MenuItemViewCircuitDiagram_Click(object sender, EventArgs e) { if (_f11fc_ != null && _f11fc_._f288_ != null) _f11fc_._f31d_(_c17_._f29f_._e35_, true); }
+
+        /// <summary>Mirror horizontally, as the sheet's context menu does.</summary>
+        private void MenuItemMirrorHorizontally_Click(object sender, EventArgs e) { if (_f11fc_ != null && _f11fc_.MirrorObjects(-1, 1)) _f1214_(); }
+
+        /// <summary>Mirror vertically, as the sheet's context menu does.</summary>
+        private void MenuItemMirrorVertically_Click(object sender, EventArgs e) { if (_f11fc_ != null && _f11fc_.MirrorObjects(1, -1)) _f1214_(); }
+
+        /// <summary>Rename the active library: the library window's own rename command (its tab menu).</summary>
+        private void MenuItemRenameActiveLibrary_Click(object sender, EventArgs e) { if (_f805_ != null && _f805_._f72e_(false)) _f1214_(); }
+
+        /// <summary>Close the current project, as the close command of the project window's tab.</summary>
+        private void MenuItemCloseProject_Click(object sender, EventArgs e) { _f1419_(_f10ba_); }
+
+        /// <summary>Save the current project.</summary>
+        private void MenuItemProjectSave_Click(object sender, EventArgs e) { SaveProject(_f10ba_); }
+
+        /// <summary>Add a folder to the current project under the folder selected in the project window (else its root), as the project window's new-folder command.</summary>
+        private void MenuItemAddFolder_Click(object sender, EventArgs e) { if (_f10ba_ != null) _f1422_(_f10ba_, prj_wnd._f187c_ != null && !prj_wnd._f187c_._f324b_ ? prj_wnd._f187c_ : _f10ba_._f3290_); }
+
+        /// <summary>Archive the current project (the routine the project properties use).</summary>
+        private void MenuItemArchiveProject_Click(object sender, EventArgs e) { _f14e1_(_f10ba_); }
+        #endregion
+
         #region Connector lists
         /// <summary>Add-ons menu: the connections of the focused sheet's circuit as a PDF list.</summary>
         private void _f1669_(object sender, EventArgs e)
