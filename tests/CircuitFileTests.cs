@@ -35,7 +35,7 @@ namespace EvviVan.Tests
         }
 
         // A circuit with a drawn rectangle, circle and line, as the drawing tools add them.
-        static FTCircuit DrawnCircuit(_c166_ kb)
+        internal static FTCircuit DrawnCircuit(_c166_ kb)
         {
             FTCircuit circuit = new FTCircuit(kb);
             var rect = new FTComponent.ComponentGraphics._c12c_._s23_();

@@ -346,12 +346,17 @@ namespace EvviVan.Tests
                 title = form.Text;
                 var quit = new List<ToolStripItem>();
                 var viewProject = new List<ToolStripItem>();
+                var terminalDirections = new List<ToolStripItem>();
                 foreach (ToolStrip strip in MenuStrips(form))
                 {
                     FindItems(strip.Items, "MenuItemQuit", quit);
                     FindItems(strip.Items, "MenuItemViewProject", viewProject);
+                    FindItems(strip.Items, "MenuItemDisplayTerminalDirectionsAll", terminalDirections);
                 }
                 Assert.Single(quit);
+                // A display option with no sheet open changes nothing and does not fail.
+                Assert.True(terminalDirections.Single().Enabled);
+                terminalDirections.Single().PerformClick();
                 // View > Project shows the project window that the start creates.
                 viewProject.Single().PerformClick();
                 Application.DoEvents();
@@ -364,6 +369,60 @@ namespace EvviVan.Tests
             Assert.True(projectShown);
             Assert.False(string.IsNullOrEmpty(title));
             Assert.True(closed);
+        }
+
+        /// <summary>
+        /// File > Print's job as its dialog previews and prints it: the focused sheet's drawing is
+        /// the one page, drawn inside the margins.
+        /// </summary>
+        [Fact]
+        public void Print_JobDrawsTheFocusedSheetOnOnePage()
+        {
+            int pages = -1;
+            bool more = true;
+            Rectangle ink = Rectangle.Empty;
+            var margins = new Rectangle(40, 30, 320, 240);
+            UiThread.Run(() =>
+            {
+                var form = new EvviVan._c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                var newFile = new List<ToolStripItem>();
+                foreach (ToolStrip strip in MenuStrips(form))
+                    FindItems(strip.Items, "MenuItemNewFile", newFile);
+                newFile.Single().PerformClick();
+                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().ToList())
+                    circ.Components.Add(comp);
+                using (var page = new Bitmap(400, 300))
+                using (var g = Graphics.FromImage(page))
+                {
+                    g.Clear(Color.White);
+                    form._f1486_(null, new System.Drawing.Printing.PrintEventArgs());
+                    var args = new System.Drawing.Printing.PrintPageEventArgs(g, margins, new Rectangle(0, 0, 400, 300), null);
+                    form._f147c_(form, args);
+                    more = args.HasMorePages;
+                    pages = form.PrintPageCount;
+                    int left = page.Width, top = page.Height, right = -1, bottom = -1;
+                    for (int x = 0; x < page.Width; x++)
+                        for (int y = 0; y < page.Height; y++)
+                            if (page.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+                            {
+                                left = Math.Min(left, x); right = Math.Max(right, x);
+                                top = Math.Min(top, y); bottom = Math.Max(bottom, y);
+                            }
+                    if (right >= 0) ink = Rectangle.FromLTRB(left, top, right + 1, bottom + 1);
+                }
+                form.Close();
+                Application.DoEvents();
+            });
+            Assert.Equal(1, pages);
+            Assert.False(more);
+            // Fit to paper: the drawing fills the margins' width or height, and stays inside them
+            // but for the pen's half width.
+            Rectangle inside = Rectangle.Inflate(margins, 3, 3);
+            Assert.True(inside.Contains(ink), "drawn at " + ink);
+            Assert.True(ink.Width >= margins.Width - 6 || ink.Height >= margins.Height - 6, "drawn at " + ink);
         }
 
         #endregion

@@ -457,22 +457,60 @@ namespace EvviVan
         /// <summary>The circuit the page being printed belongs to.</summary>
         public FTCircuit _f1479_;
 
-        /// <summary>Print job start: the pages are those of the focused sheet's circuit.</summary>
+        /// <summary>The pages of the print job: each circuit with the index of its page.</summary>
+        private List<KeyValuePair<FTCircuit, int>> PrintPages = new List<KeyValuePair<FTCircuit, int>>();
+
+        /// <summary>File, print: the print dialog (_cad_) with its preview for the focused sheet and its project; OK prints.</summary>
+        private void MenuItemPrintFile_Click(object sender, EventArgs e)
+        {
+            if (_f11fc_ == null || _f11fc_._f288_ == null) return;
+            using (_cad_ dlg = new _cad_(this, _f7d5_(_f11fc_._f288_), _f11fc_._f288_))
+            {
+                dlg.Document = _f170c_;
+                if (dlg.ShowDialog(this) != DialogResult.OK) return;
+            }
+            try
+            {
+                _f170c_.Print();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Print job start: the pages of the circuits in the project's print selection when the
+        /// project is printed (the dialog's check box while it previews), else those of the
+        /// focused sheet's circuit.
+        /// </summary>
         public void _f1486_(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
             PrintPageIndex = 0;
-            _f1479_ = (_f11fc_ != null) ? _f11fc_._f288_ : null;
-            PrintPageCount = (_f1479_ != null) ? Math.Max(1, _f1479_._f203f_() + 1) : 0;
+            PrintPages.Clear();
+            FTCircuit circ = (_f11fc_ != null) ? _f11fc_._f288_ : null;
+            FTProject prj = (circ != null) ? _f7d5_(circ) : null;
+            List<FTCircuit> circuits = new List<FTCircuit>();
+            if (prj != null && prj.print_collection != null && (sender is _cad_ ? ((_cad_)sender)._fda3_ : prj._fdb1_))
+            {
+                foreach (FTCircuit._cef_ c in prj.print_collection) circuits.Add(c.circ);
+            }
+            else if (circ != null) circuits.Add(circ);
+            foreach (FTCircuit c in circuits)
+                for (int page = 0; page <= c._f203f_(); page++) PrintPages.Add(new KeyValuePair<FTCircuit, int>(c, page));
+            PrintPageCount = PrintPages.Count;
+            _f1479_ = (PrintPageCount > 0) ? PrintPages[0].Key : null;
         }
 
-        /// <summary>Prints one page of the circuit; a sender of null only counts the page.</summary>
+        /// <summary>Prints one page of the job; a sender of null only counts the page.</summary>
         public void _f147c_(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             e.HasMorePages = false;
-            if (_f1479_ == null) return;
+            if (PrintPageIndex >= PrintPageCount) return;
             try
             {
-                int page = PrintPageIndex;
+                _f1479_ = PrintPages[PrintPageIndex].Key;
+                int page = PrintPages[PrintPageIndex].Value;
                 if (sender != null)
                 {
                     RectangleD bounds = _f1479_._f216d_();

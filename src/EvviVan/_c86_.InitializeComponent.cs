@@ -1885,6 +1885,10 @@ namespace EvviVan
             this.MenuItemDisplayConnectorDescriptionsIndividual.Click += new System.EventHandler(this._f162a_);
             this.MenuItemDisplayConnectorDescriptionsNone.Click += new System.EventHandler(this._f162a_);
             this.MenuItemDisplaySwitchingElementsTable.Click += new System.EventHandler(this._f15d2_);
+            this.MenuItemPrintFile.Click += new System.EventHandler(this.MenuItemPrintFile_Click);
+            this.ToolStripButtonPrint.Click += new System.EventHandler(this.MenuItemPrintFile_Click);
+            this._f170c_.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this._f1486_);
+            this._f170c_.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this._f147c_);
             this._f178a_.Click += new System.EventHandler(this._f1629_);
             this._f178b_.Click += new System.EventHandler(this._f1629_);
             this._f178c_.Click += new System.EventHandler(this._f1629_);

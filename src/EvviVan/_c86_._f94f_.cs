@@ -677,11 +677,10 @@ namespace EvviVan
 					else
 						circ._f2012_ = FTCircuit._f2010_.All;
 				}
-			}
 
-			// This runs even when no circuit is open. At that point _f11fc_ may be null.
-			_f1214_();
-			_f11fc_.InvalidateAllViews( false );
+				_f1214_();
+				_f11fc_.InvalidateAllViews( false );
+			}
 		}
 
 		public void _f162a_( object sender, EventArgs e )
