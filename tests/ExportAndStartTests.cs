@@ -318,15 +318,23 @@ namespace EvviVan.Tests
             }
         }
 
-        static IEnumerable<MenuStrip> MenuStrips(Control parent)
+        static IEnumerable<ToolStrip> Strips(Control parent)
         {
             foreach (Control c in parent.Controls)
             {
-                if (c is MenuStrip)
-                    yield return (MenuStrip)c;
-                foreach (MenuStrip m in MenuStrips(c))
+                if (c is ToolStrip)
+                    yield return (ToolStrip)c;
+                foreach (ToolStrip m in Strips(c))
                     yield return m;
             }
+        }
+
+        static ToolStripItem Item(Form form, string name)
+        {
+            var found = new List<ToolStripItem>();
+            foreach (ToolStrip strip in Strips(form))
+                FindItems(strip.Items, name, found);
+            return found.Single();
         }
 
         /// <summary>
@@ -347,7 +355,7 @@ namespace EvviVan.Tests
                 var quit = new List<ToolStripItem>();
                 var viewProject = new List<ToolStripItem>();
                 var terminalDirections = new List<ToolStripItem>();
-                foreach (ToolStrip strip in MenuStrips(form))
+                foreach (ToolStrip strip in Strips(form))
                 {
                     FindItems(strip.Items, "MenuItemQuit", quit);
                     FindItems(strip.Items, "MenuItemViewProject", viewProject);
@@ -387,10 +395,7 @@ namespace EvviVan.Tests
                 var form = new EvviVan._c86_(new string[0]);
                 form.Show();
                 Application.DoEvents();
-                var newFile = new List<ToolStripItem>();
-                foreach (ToolStrip strip in MenuStrips(form))
-                    FindItems(strip.Items, "MenuItemNewFile", newFile);
-                newFile.Single().PerformClick();
+                Item(form, "MenuItemNewFile").PerformClick();
                 GalriVia.FTCircuit circ = form._f11fc_._f288_;
                 foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().ToList())
                     circ.Components.Add(comp);
@@ -423,6 +428,44 @@ namespace EvviVan.Tests
             Rectangle inside = Rectangle.Inflate(margins, 3, 3);
             Assert.True(inside.Contains(ink), "drawn at " + ink);
             Assert.True(ink.Width >= margins.Width - 6 || ink.Height >= margins.Height - 6, "drawn at " + ink);
+        }
+
+        /// <summary>
+        /// The undo button's drop-down lists the sheet's steps, the last first; its last item
+        /// undoes them all.
+        /// </summary>
+        [Fact]
+        public void UndoDropDown_ListsTheStepsAndUndoesToTheChosenOne()
+        {
+            string[] listed = null;
+            int left = -1;
+            UiThread.Run(() =>
+            {
+                var form = new EvviVan._c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                Item(form, "MenuItemNewFile").PerformClick();
+                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                // Two steps as the sheet records them: snapshot, change, named step.
+                foreach (var step in new[] { "~ActionMoveObjects", "~ActionMoveConnectionLine" })
+                {
+                    circ._f21be_();
+                    circ.Components.Add(CircuitFileTests.DrawnCircuit(circ._f808_).Components[0]);
+                    circ._f21f2_(step, true);
+                }
+                var undo = (ToolStripSplitButton)Item(form, "ToolStripSplitButtonUndo");
+                undo.ShowDropDown();
+                Application.DoEvents();
+                listed = undo.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+                undo.DropDownItems[undo.DropDownItems.Count - 1].PerformClick();
+                left = form._f11fc_._f288_.Components.Count;
+                undo.HideDropDown();
+                form._f11fc_._f288_._f215d_ = false;
+                form.Close();
+                Application.DoEvents();
+            });
+            Assert.Equal(new[] { GalriVia.SharedResources.TransProg("~ActionMoveConnectionLine"), GalriVia.SharedResources.TransProg("~ActionMoveObjects") }, listed);
+            Assert.Equal(0, left);
         }
 
         #endregion

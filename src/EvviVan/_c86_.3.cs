@@ -330,6 +330,33 @@ namespace EvviVan
 			catch { }
 		}
 
+		/// <summary>
+		/// Fills the undo or redo drop-down with the focused sheet's steps, the nearest first, at
+		/// most 25 and then one item for all of them; each item's Name is the level that _f1391_
+		/// or _f1392_ goes to.
+		/// </summary>
+		private void UndoRedoDropDownOpening(object sender, EventArgs e)
+		{
+			ToolStripSplitButton button = (ToolStripSplitButton)sender;
+			bool undo = button == ToolStripSplitButtonUndo;
+			button.DropDownItems.Clear();
+			if (_f11fc_ == null || _f11fc_._f288_ == null)
+				return;
+			FTCircuit circ = _f11fc_._f288_;
+			int count = undo ? circ._f213d_ : circ._f213e_ - circ._f213d_;
+			EventHandler click = undo ? new EventHandler(_f1391_) : new EventHandler(_f1392_);
+			for (int i = 0; i < count && i < 25; i++)
+			{
+				int k = undo ? circ._f213d_ - 1 - i : circ._f213d_ + i;
+				button.DropDownItems.Add(new ToolStripMenuItem(SharedResources.TransProg(circ._f21f3_(k)), null, click, k.ToString()));
+			}
+			if (count > 25)
+			{
+				button.DropDownItems.Add(new ToolStripSeparator());
+				button.DropDownItems.Add(new ToolStripMenuItem(count + " " + SharedResources.TransProg("~MenuItemUndoRedoNActions"), null, click, (undo ? 0 : circ._f213e_ - 1).ToString()));
+			}
+		}
+
 		private void _f1391_(object sender, EventArgs e)
 		{
 			try
