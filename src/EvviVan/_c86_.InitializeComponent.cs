@@ -468,7 +468,8 @@ namespace EvviVan
             this._f10b0_ = new ToolStripMenuItem();
             this._f10b1_ = new ToolStripMenuItem();
             this._f1783_ = new ToolStripMenuItem();
-            this._f177c_ = new ToolStripMenuItem();
+            this._f177c_ = new ToolStripDropDownButton();
+            this._f177c_.Text = "      ";
             this._f16f1_ = new ToolStripMenuItem();
             this._f1794_ = new ToolStripMenuItem();
             this._f1798_ = new ToolStripMenuItem();
@@ -1668,6 +1669,7 @@ namespace EvviVan
             this._f1734_.Items.Add(this.toolStripPenColor);
             this._f1734_.Items.Add(this.toolStripLineStart);
             this._f1734_.Items.Add(this.toolStripLineEnd);
+            this._f1734_.Items.Add(this._f177c_);
             this._f1765_.Items.Add(this.ToolStripButtonDimH);
             this._f1765_.Items.Add(this.ToolStripButtonDimV);
             this._f1765_.Items.Add(this.ToolStripButtonDimD);
