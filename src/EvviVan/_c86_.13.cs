@@ -479,6 +479,34 @@ namespace EvviVan
             }
         }
 
+        /// <summary>File, page preview: the print job's pages in the main window's preview dialog.</summary>
+        private void MenuItemPagePreview_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                printPreview.Document = _f170c_;
+                printPreview.ShowDialog(this);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>File, page setup: paper, orientation and margins of the print job.</summary>
+        private void MenuItemPageSetup_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                pageSetupDialog.Document = _f170c_;
+                pageSetupDialog.ShowDialog(this);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
         /// <summary>
         /// Print job start: the pages of the circuits in the project's print selection when the
         /// project is printed (the dialog's check box while it previews), else those of the

@@ -1891,6 +1891,8 @@ namespace EvviVan
             this.MenuItemDisplaySwitchingElementsTable.Click += new System.EventHandler(this._f15d2_);
             this.MenuItemPrintFile.Click += new System.EventHandler(this.MenuItemPrintFile_Click);
             this.ToolStripButtonPrint.Click += new System.EventHandler(this.MenuItemPrintFile_Click);
+            this.MenuItemPagePreview.Click += new System.EventHandler(this.MenuItemPagePreview_Click);
+            this.MenuItemPageSetup.Click += new System.EventHandler(this.MenuItemPageSetup_Click);
             this._f170c_.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this._f1486_);
             this._f170c_.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this._f147c_);
             this._f178a_.Click += new System.EventHandler(this._f1629_);
