@@ -468,6 +468,79 @@ namespace EvviVan.Tests
             Assert.Equal(0, left);
         }
 
+        /// <summary>
+        /// A sheet turned into its parts list view (as a parts-list page opens) shows it, also where
+        /// the product catalogue cannot be read (here: none beside the test host), instead of
+        /// waiting forever.
+        /// </summary>
+        [Fact]
+        public void PartsListView_OpensWhenTheCatalogueCannotBeRead()
+        {
+            bool partsList = false;
+            UiThread.Run(() =>
+            {
+                var form = new EvviVan._c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                Item(form, "MenuItemNewFile").PerformClick();
+                form._f11fc_._f31d_(EvviVan._c17_._f29f_._e36_, true);
+                partsList = form._f11fc_._f288_._f210d_ == GalriVia.FTCircuit._f210c_._ea6_;
+                form._f11fc_._f288_._f215d_ = false;
+                form.Close();
+                Application.DoEvents();
+            });
+            Assert.True(partsList);
+        }
+
+        /// <summary>
+        /// File > Export circuit's routine (what the export dialog's OK runs, here with the file
+        /// name given so no file dialog opens): the drawn sheet comes out as a PNG at the dialog's
+        /// pixel size, its outline drawn.
+        /// </summary>
+        [Fact]
+        public void ExportCircuit_WritesTheSheetAsImage()
+        {
+            string file = TempFile("png");
+            bool done = false;
+            Size size = Size.Empty;
+            UiThread.Run(() =>
+            {
+                var form = new EvviVan._c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                // The program's folder, with the data files it ships (the start takes the test host's).
+                GalriVia.SharedResources._f2563_ = AppDomain.CurrentDomain.BaseDirectory;
+                Item(form, "MenuItemNewFile").PerformClick();
+                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().ToList())
+                    circ.Components.Add(comp);
+                var opt = new GalriVia.FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+                GalriVia.RectangleD ext = circ.GetRealExtent(opt);
+                ext.Inflate(4, 4);
+                var dlg = new EvviVan._c52_(null, (int)ext.Width, (int)ext.Height, circ, -1, null, true);
+                dlg.format = "PNG";
+                dlg.res = 100;
+                dlg._fdb2_();
+                size = new Size(dlg.pixelWidth, dlg.pixelHeight);
+                MethodInfo export = typeof(EvviVan._c86_).GetMethod("_f1561_", BindingFlags.NonPublic | BindingFlags.Instance);
+                done = (bool)export.Invoke(form, new object[] { circ, opt, ext, null, dlg, file });
+                dlg.Dispose();
+                form._f11fc_._f288_._f215d_ = false;
+                form.Close();
+                Application.DoEvents();
+            });
+            Assert.True(done);
+            using (Bitmap read = new Bitmap(file))
+            {
+                Assert.Equal(size, read.Size);
+                int dark = 0;
+                for (int x = 0; x < read.Width; x++)
+                    for (int y = 0; y < read.Height; y++)
+                        if (read.GetPixel(x, y).GetBrightness() < 0.5) dark++;
+                Assert.True(dark > 50, dark + " dark pixels");
+            }
+        }
+
         #endregion
     }
 }

@@ -357,9 +357,9 @@ namespace EvviVan
         }
         private void DkiReader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // objs is read before the error and cancel checks, so a worker that threw or was
-            // cancelled would fail here on a null result.
-            object[] objs = (object[])e.Result;
+            // A worker that threw or was cancelled has no result and so no language: the cache
+            // keeps what it holds, and the waiting dialog is still closed below.
+            object[] objs = (e.Cancelled || e.Error != null) ? new object[] { string.Empty, null } : (object[])e.Result;
             string lang = (string)objs[0];
             if (e.Cancelled)
             {

@@ -95,7 +95,7 @@ namespace EvviVan
 						{
 							FTCircuit circ = print_item.circ;
 							long view_id = print_item._f2a6_;
-							if (circ._f210d_ == FTCircuit._f210c_._ea6_)
+							if (circ._f210d_ != FTCircuit._f210c_._ea6_)
 							{
 								int old_circ_exp_layer = circ._f1568_;
 								circ._f1568_ = 0;
@@ -295,9 +295,26 @@ namespace EvviVan
 		/// <summary>
 		/// Per-circuit export for the layered branch. A false return aborts the whole export.
 		/// </summary>
+		/// <summary>
+		/// Writes the circuit (view_id: the view or layer that GetRealExtent takes) as an image at
+		/// the dialog's pixel size, resolution, format and colour depth. With save_async the file
+		/// is written by the export worker (Drawing3) behind the wait dialog that its completion
+		/// (Drawing4) closes. Only the bitmap formats are written here; false when nothing was.
+		/// </summary>
 		private bool _f156f_(FTCircuit circ, long view_id, string file_name, _c52_ Dlg, string description, bool save_async)
 		{
-			return false;
+			if (!GalriVia._c164_._f2cc1_(Dlg.format, out ImageFormat image_format))
+				return false;
+			Bitmap bmp = circ.GetBitmap(null, Dlg.pixelWidth, Dlg.pixelHeight, view_id, 0.0, false, Dlg.res, null);
+			if (bmp == null)
+				return false;
+			if (save_async)
+			{
+				ExportDlg.RunWorkerAsync(new object[] { file_name, Dlg.format, bmp, null, bmp.Height, Dlg._fd96_, false });
+				return _f1494_(ref _f10d5_) && File.Exists(file_name);
+			}
+			SaveImage(file_name, Dlg.format, bmp, null, bmp.Height, Dlg._fd96_, false, null).Dispose();
+			return File.Exists(file_name);
 		}
 
 		private void _f1572_(string file_name)

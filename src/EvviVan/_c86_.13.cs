@@ -479,6 +479,27 @@ namespace EvviVan
             }
         }
 
+        /// <summary>
+        /// File, export circuit: the export dialog (_c52_, its settings under RegKeyExport) for the
+        /// focused sheet and its project, then the export routine, which asks for the file name.
+        /// </summary>
+        private void MenuItemExportCircuit_Click(object sender, EventArgs e)
+        {
+            if (_f11fc_ == null || _f11fc_._f288_ == null) return;
+            FTCircuit circ = _f11fc_._f288_;
+            FTComponent.ComponentGraphics._c12c_._c12f_ opt = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+            opt._f2884_ = true;
+            opt._f2879_ = true;
+            opt._f2889_ = circ._f200d_;
+            RectangleD ext = circ.GetRealExtent(opt);
+            ext.Inflate(4, 4);
+            using (_c52_ dlg = new _c52_(RegKeyExport, (int)ext.Width, (int)ext.Height, circ, -1, _f7d5_(circ), true))
+            {
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    _f1561_(circ, opt, ext, dlg.prj, dlg, null);
+            }
+        }
+
         /// <summary>File, page preview: the print job's pages in the main window's preview dialog.</summary>
         private void MenuItemPagePreview_Click(object sender, EventArgs e)
         {

@@ -548,6 +548,8 @@ namespace EvviVan
             this._f123e_ = new System.ComponentModel.BackgroundWorker();
             this._f123e_.WorkerSupportsCancellation = true;
             this._f123e_.WorkerReportsProgress = true;
+            this.ExportDlg = new System.ComponentModel.BackgroundWorker();
+            this.ExportDlg.WorkerSupportsCancellation = true;
             this._f1241_ = new System.ComponentModel.BackgroundWorker();
             this._f1241_.WorkerSupportsCancellation = true;
             this._f1241_.WorkerReportsProgress = true;
@@ -560,6 +562,8 @@ namespace EvviVan
             this._f16f4_.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this._f138a_);
             this._f123e_.DoWork += new System.ComponentModel.DoWorkEventHandler(this.DkiReader_DoWork);
             this._f123e_.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.DkiReader_RunWorkerCompleted);
+            this.ExportDlg.DoWork += new System.ComponentModel.DoWorkEventHandler(this.Drawing3);
+            this.ExportDlg.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.Drawing4);
             this._f1241_.DoWork += new System.ComponentModel.DoWorkEventHandler(this._f14fd_);
             this._f1241_.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this._f14ff_);
             this._f1242_.DoWork += new System.ComponentModel.DoWorkEventHandler(this._f1501_);
@@ -1891,6 +1895,7 @@ namespace EvviVan
             this.MenuItemDisplaySwitchingElementsTable.Click += new System.EventHandler(this._f15d2_);
             this.MenuItemPrintFile.Click += new System.EventHandler(this.MenuItemPrintFile_Click);
             this.ToolStripButtonPrint.Click += new System.EventHandler(this.MenuItemPrintFile_Click);
+            this.MenuItemExportCircuit.Click += new System.EventHandler(this.MenuItemExportCircuit_Click);
             this.MenuItemPagePreview.Click += new System.EventHandler(this.MenuItemPagePreview_Click);
             this.MenuItemPageSetup.Click += new System.EventHandler(this.MenuItemPageSetup_Click);
             this._f170c_.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this._f1486_);
