@@ -541,6 +541,53 @@ namespace EvviVan.Tests
             }
         }
 
+        static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in AllControls(c))
+                    yield return d;
+            }
+        }
+
+        /// <summary>
+        /// File > New > Project: the file named in its dialog holds an empty project named after
+        /// it, and that project is open in the project window.
+        /// </summary>
+        [Fact]
+        public void NewProject_WritesAndOpensAnEmptyProject()
+        {
+            string file = TempFile("prj");
+            string opened = null;
+            UiThread.Run(() =>
+            {
+                var form = new EvviVan._c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                // Fills in the file dialog (Mono's, a form) once it is up, and saves.
+                var t = new System.Windows.Forms.Timer { Interval = 300 };
+                t.Tick += (s, e) =>
+                {
+                    Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == GalriVia.SharedResources.TransProg("~TitleNewProject"));
+                    if (dlg == null) return;
+                    t.Stop();
+                    AllControls(dlg).OfType<ComboBox>().First(c => c.Text == "noname.prj").Text = file;
+                    AllControls(dlg).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                };
+                t.Start();
+                Item(form, "MenuItemProjectNew").PerformClick();
+                t.Stop();
+                opened = form.Projects.Count == 1 ? form.Projects[0].file_name : null;
+                form.Close();
+                Application.DoEvents();
+            });
+            Assert.Equal(file, opened);
+            GalriVia.FTProject back = new GalriVia._c1eb_(new GalriVia._c166_())._f385c_(file, null);
+            Assert.Equal(Path.GetFileNameWithoutExtension(file), back._f3290_.text);
+            Assert.Empty(back._f3290_.Circuits);
+        }
+
         #endregion
     }
 }

@@ -341,6 +341,36 @@ namespace EvviVan
             return true;
         }
 
+        /// <summary>
+        /// File, new project: asks for the project file, writes an empty project there (its tree
+        /// named after the file, its pages kept in the project file when the options say so) and
+        /// opens it.
+        /// </summary>
+        private void MenuItemProjectNew_Click(object sender, EventArgs e)
+        {
+            string file_name;
+            using (SaveFileDialog dlg = new SaveFileDialog())
+            {
+                dlg.Title = SharedResources.TransProg("~TitleNewProject");
+                dlg.AddExtension = true;
+                dlg.DefaultExt = "prj";
+                dlg.InitialDirectory = _f1307_(".PRJ");
+                dlg.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+                dlg.FileName = "noname.prj";
+                if (dlg.ShowDialog(this) != DialogResult.OK) return;
+                file_name = dlg.FileName;
+            }
+            FTTreeNode tree = new FTTreeNode(null);
+            tree.text = System.IO.Path.GetFileNameWithoutExtension(file_name);
+            FTProject project = new FTProject(tree);
+            project.file_name = file_name;
+            project._f14e7_ = _f11dc_._f1152_;
+            if (new GalriVia._c1eb_(_f808_)._f3893_(file_name, project, _f11ef_, null))
+                _f13ff_(file_name);
+            else
+                MessageBox.Show(file_name + "\n" + SharedResources.TransProg("~MessageFailedToSaveFile"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         /// <summary>Opens a project file, or brings forward the open project of that file.</summary>
         public FTProject _f13ff_(string file_name)
         {

@@ -1859,6 +1859,7 @@ namespace EvviVan
             this.MenuItemOpenFile.Click += new System.EventHandler(this.OpenFileRoutine);
             this.ToolStripButtonOpen.Click += new System.EventHandler(this.OpenFileRoutine);
             this.MenuItemNewFile.Click += new System.EventHandler(this._f139e_);
+            this.MenuItemProjectNew.Click += new System.EventHandler(this.MenuItemProjectNew_Click);
             this.ToolStripButtonNew.Click += new System.EventHandler(this._f139e_);
             this.MenuItemCloseFile.Click += new System.EventHandler(this.CloseCircuitWindows_Click);
             this.MenuItemProjectProps.Click += new System.EventHandler(this.ActiveProject_Click);
