@@ -47,7 +47,7 @@ namespace EvviVan
 
                 bool can_undo = editable && sheet._f288_._f213d_ > 0;
                 MenuItemUndo.Enabled = ToolStripSplitButtonUndo.Enabled = can_undo;
-                MenuItemRedo.Enabled = ToolStripSplitButtonRedo.Enabled = editable;
+                MenuItemRedo.Enabled = ToolStripSplitButtonRedo.Enabled = editable && sheet._f288_._f213d_ < sheet._f288_._f213e_;
 
                 _f1210_(sheet, false);
             }
