@@ -294,8 +294,6 @@ namespace EvviVan
 
 		/// <summary>
 		/// Per-circuit export for the layered branch. A false return aborts the whole export.
-		/// </summary>
-		/// <summary>
 		/// Writes the circuit (view_id: the view or layer that GetRealExtent takes) as an image at
 		/// the dialog's pixel size, resolution, format and colour depth. With save_async the file
 		/// is written by the export worker (Drawing3) behind the wait dialog that its completion
