@@ -469,9 +469,8 @@ namespace EvviVan.Tests
         }
 
         /// <summary>
-        /// A sheet turned into its parts list view (as a parts-list page opens) shows it, also where
-        /// the product catalogue cannot be read (here: none beside the test host), instead of
-        /// waiting forever.
+        /// View > Parts list turns the sheet into its parts list, also where the product catalogue
+        /// cannot be read (here: none beside the test host), instead of waiting forever.
         /// </summary>
         [Fact]
         public void PartsListView_OpensWhenTheCatalogueCannotBeRead()
@@ -483,7 +482,7 @@ namespace EvviVan.Tests
                 form.Show();
                 Application.DoEvents();
                 Item(form, "MenuItemNewFile").PerformClick();
-                form._f11fc_._f31d_(EvviVan._c17_._f29f_._e36_, true);
+                Item(form, "MenuItemViewPartsList").PerformClick();
                 partsList = form._f11fc_._f288_._f210d_ == GalriVia.FTCircuit._f210c_._ea6_;
                 form._f11fc_._f288_._f215d_ = false;
                 form.Close();

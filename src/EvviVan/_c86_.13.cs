@@ -676,6 +676,9 @@ namespace EvviVan
         /// <summary>View, circuit diagram: the focused sheet shows its drawing again (instead of the parts list).</summary>
         private void MenuItemViewCircuitDiagram_Click(object sender, EventArgs e) { if (_f11fc_ != null && _f11fc_._f288_ != null) _f11fc_._f31d_(_c17_._f29f_._e35_, true); }
 
+        /// <summary>View, parts list: the focused sheet shows its parts list.</summary>
+        private void MenuItemViewPartsList_Click(object sender, EventArgs e) { if (_f11fc_ != null && _f11fc_._f288_ != null) _f11fc_._f31d_(_c17_._f29f_._e36_, true); }
+
         /// <summary>Mirror horizontally, as the sheet's context menu does.</summary>
         private void MenuItemMirrorHorizontally_Click(object sender, EventArgs e) { if (_f11fc_ != null && _f11fc_.MirrorObjects(-1, 1)) _f1214_(); }
 

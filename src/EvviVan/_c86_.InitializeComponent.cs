@@ -1765,7 +1765,7 @@ namespace EvviVan
             this.MenuItemAlignBottom.Click += new System.EventHandler(this._f1447_);
             this.ToolStripButtonAlignBottom.Click += new System.EventHandler(this._f1447_);
             this.MenuItemArrange.Click += new System.EventHandler(this._f1449_);
-            this.MenuItemViewPartsList.Click += new System.EventHandler(this.PartsList_Click);
+            this.MenuItemViewPartsList.Click += new System.EventHandler(this.MenuItemViewPartsList_Click);
             this.MenuItemRestoreDefaults.Click += new System.EventHandler(this.ResetAllOptionsMenuItem_Click);
             this.MenuItemInsertFromCustomDB.Click += new System.EventHandler(this.MenuItemInsertFromCustomDB_Click);
             this.MenuItemDrawStaticTable.Click += new System.EventHandler(this.MenuItemDrawStaticTable_Click);
