@@ -337,6 +337,26 @@ namespace EvviVan.Tests
             return found.Single();
         }
 
+        /// <summary>The main window as Main builds it, shown; with a sheet made by File > New file when asked.</summary>
+        static EvviVan._c86_ StartMainWindow(bool newSheet)
+        {
+            var form = new EvviVan._c86_(new string[0]);
+            form.Show();
+            Application.DoEvents();
+            if (newSheet)
+                Item(form, "MenuItemNewFile").PerformClick();
+            return form;
+        }
+
+        /// <summary>Closes the main window; its sheet counts as saved, so nothing asks.</summary>
+        static void CloseMainWindow(EvviVan._c86_ form)
+        {
+            if (form._f11fc_ != null && form._f11fc_._f288_ != null)
+                form._f11fc_._f288_._f215d_ = false;
+            form.Close();
+            Application.DoEvents();
+        }
+
         /// <summary>
         /// The main window as Main builds it shows up titled; File > Quit closes it.
         /// </summary>
@@ -347,29 +367,18 @@ namespace EvviVan.Tests
             string title = null;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
-                form.Show();
-                Application.DoEvents();
+                var form = StartMainWindow(false);
                 shown = form.Visible;
                 title = form.Text;
-                var quit = new List<ToolStripItem>();
-                var viewProject = new List<ToolStripItem>();
-                var terminalDirections = new List<ToolStripItem>();
-                foreach (ToolStrip strip in Strips(form))
-                {
-                    FindItems(strip.Items, "MenuItemQuit", quit);
-                    FindItems(strip.Items, "MenuItemViewProject", viewProject);
-                    FindItems(strip.Items, "MenuItemDisplayTerminalDirectionsAll", terminalDirections);
-                }
-                Assert.Single(quit);
                 // A display option with no sheet open changes nothing and does not fail.
-                Assert.True(terminalDirections.Single().Enabled);
-                terminalDirections.Single().PerformClick();
+                ToolStripItem terminalDirections = Item(form, "MenuItemDisplayTerminalDirectionsAll");
+                Assert.True(terminalDirections.Enabled);
+                terminalDirections.PerformClick();
                 // View > Project shows the project window that the start creates.
-                viewProject.Single().PerformClick();
+                Item(form, "MenuItemViewProject").PerformClick();
                 Application.DoEvents();
                 projectShown = Application.OpenForms.OfType<EvviVan._cb0_>().Any(f => f.Visible);
-                quit[0].PerformClick();
+                Item(form, "MenuItemQuit").PerformClick();
                 Application.DoEvents();
                 closed = form.IsDisposed;
             });
@@ -392,10 +401,7 @@ namespace EvviVan.Tests
             var margins = new Rectangle(40, 30, 320, 240);
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
-                form.Show();
-                Application.DoEvents();
-                Item(form, "MenuItemNewFile").PerformClick();
+                var form = StartMainWindow(true);
                 GalriVia.FTCircuit circ = form._f11fc_._f288_;
                 foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().ToList())
                     circ.Components.Add(comp);
@@ -418,8 +424,7 @@ namespace EvviVan.Tests
                             }
                     if (right >= 0) ink = Rectangle.FromLTRB(left, top, right + 1, bottom + 1);
                 }
-                form.Close();
-                Application.DoEvents();
+                CloseMainWindow(form);
             });
             Assert.Equal(1, pages);
             Assert.False(more);
@@ -441,10 +446,7 @@ namespace EvviVan.Tests
             int left = -1;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
-                form.Show();
-                Application.DoEvents();
-                Item(form, "MenuItemNewFile").PerformClick();
+                var form = StartMainWindow(true);
                 GalriVia.FTCircuit circ = form._f11fc_._f288_;
                 // Two steps as the sheet records them: snapshot, change, named step.
                 foreach (var step in new[] { "~ActionMoveObjects", "~ActionMoveConnectionLine" })
@@ -460,9 +462,7 @@ namespace EvviVan.Tests
                 undo.DropDownItems[undo.DropDownItems.Count - 1].PerformClick();
                 left = form._f11fc_._f288_.Components.Count;
                 undo.HideDropDown();
-                form._f11fc_._f288_._f215d_ = false;
-                form.Close();
-                Application.DoEvents();
+                CloseMainWindow(form);
             });
             Assert.Equal(new[] { GalriVia.SharedResources.TransProg("~ActionMoveConnectionLine"), GalriVia.SharedResources.TransProg("~ActionMoveObjects") }, listed);
             Assert.Equal(0, left);
@@ -478,15 +478,10 @@ namespace EvviVan.Tests
             bool partsList = false;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
-                form.Show();
-                Application.DoEvents();
-                Item(form, "MenuItemNewFile").PerformClick();
+                var form = StartMainWindow(true);
                 Item(form, "MenuItemViewPartsList").PerformClick();
                 partsList = form._f11fc_._f288_._f210d_ == GalriVia.FTCircuit._f210c_._ea6_;
-                form._f11fc_._f288_._f215d_ = false;
-                form.Close();
-                Application.DoEvents();
+                CloseMainWindow(form);
             });
             Assert.True(partsList);
         }
@@ -504,9 +499,7 @@ namespace EvviVan.Tests
             Size size = Size.Empty;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
-                form.Show();
-                Application.DoEvents();
+                var form = StartMainWindow(false);
                 // The program's folder, with the data files it ships (the start takes the test host's).
                 GalriVia.SharedResources._f2563_ = AppDomain.CurrentDomain.BaseDirectory;
                 Item(form, "MenuItemNewFile").PerformClick();
@@ -524,9 +517,7 @@ namespace EvviVan.Tests
                 MethodInfo export = typeof(EvviVan._c86_).GetMethod("_f1561_", BindingFlags.NonPublic | BindingFlags.Instance);
                 done = (bool)export.Invoke(form, new object[] { circ, opt, ext, null, dlg, file });
                 dlg.Dispose();
-                form._f11fc_._f288_._f215d_ = false;
-                form.Close();
-                Application.DoEvents();
+                CloseMainWindow(form);
             });
             Assert.True(done);
             using (Bitmap read = new Bitmap(file))
@@ -561,9 +552,7 @@ namespace EvviVan.Tests
             string opened = null;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
-                form.Show();
-                Application.DoEvents();
+                var form = StartMainWindow(false);
                 // Fills in the file dialog (Mono's, a form) once it is up, and saves.
                 var t = new System.Windows.Forms.Timer { Interval = 300 };
                 t.Tick += (s, e) =>
@@ -578,8 +567,7 @@ namespace EvviVan.Tests
                 Item(form, "MenuItemProjectNew").PerformClick();
                 t.Stop();
                 opened = form.Projects.Count == 1 ? form.Projects[0].file_name : null;
-                form.Close();
-                Application.DoEvents();
+                CloseMainWindow(form);
             });
             Assert.Equal(file, opened);
             GalriVia.FTProject back = new GalriVia._c1eb_(new GalriVia._c166_())._f385c_(file, null);

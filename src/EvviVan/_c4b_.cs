@@ -18,45 +18,28 @@ namespace EvviVan
 		{
 			Text = title;
 			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterParent;
-			MinimizeBox = MaximizeBox = false;
-			ShowInTaskbar = false;
-			AutoSize = true;
-			AutoSizeMode = AutoSizeMode.GrowAndShrink;
+			ClientSize = new System.Drawing.Size(360, 110);
 
-			optionFile.Text = GalriVia.SharedResources.TransProg(option_text);
+			optionFile.Text = option_text;
 			optionFile.AutoSize = true;
 			optionFile.Checked = true;
-			optionEmbedded.Text = GalriVia.SharedResources.TransProg("~OptionEditExistingDrawingFrame");
+			optionEmbedded.Text = "~OptionEditExistingDrawingFrame";
 			optionEmbedded.AutoSize = true;
 
-			Button ok = new Button();
-			ok.Text = GalriVia.SharedResources.TransProg("~ButtonOK");
-			ok.Click += new EventHandler(OnOk);
-			Button cancel = new Button();
-			cancel.Text = GalriVia.SharedResources.TransProg("~ButtonCancel");
-			cancel.DialogResult = DialogResult.Cancel;
-
-			FlowLayoutPanel buttons = new FlowLayoutPanel();
-			buttons.AutoSize = true;
-			buttons.Controls.Add(ok);
-			buttons.Controls.Add(cancel);
 			FlowLayoutPanel panel = new FlowLayoutPanel();
 			panel.FlowDirection = FlowDirection.TopDown;
-			panel.AutoSize = true;
+			panel.Dock = DockStyle.Fill;
 			panel.Padding = new Padding(10);
 			panel.Controls.Add(optionFile);
 			panel.Controls.Add(optionEmbedded);
-			panel.Controls.Add(buttons);
 			Controls.Add(panel);
-			AcceptButton = ok;
-			CancelButton = cancel;
+			MainWindowDialogLayout.AddButtons(this).Click += new EventHandler(OnOk);
+			GalriVia.SharedResources.TranslateControls(this);
 		}
 
 		private void OnOk(object sender, EventArgs e)
 		{
 			_fc96_ = optionEmbedded.Checked;
-			DialogResult = DialogResult.OK;
 		}
 	}
 }

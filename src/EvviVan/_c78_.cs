@@ -17,8 +17,6 @@ namespace EvviVan
 		{
 			Text = GalriVia.SharedResources.TransProg("~ButtonPredefinedVariable");
 			FormBorderStyle = FormBorderStyle.SizableToolWindow;
-			StartPosition = FormStartPosition.CenterParent;
-			ShowInTaskbar = false;
 			ClientSize = new System.Drawing.Size(320, 300);
 
 			foreach (var item in GalriVia.SharedResources._f25b2_)
@@ -26,23 +24,12 @@ namespace EvviVan
 			list.Dock = DockStyle.Fill;
 			list.DoubleClick += new EventHandler(OnOk);
 
-			Button ok = new Button();
-			ok.Text = GalriVia.SharedResources.TransProg("~ButtonOK");
-			ok.Click += new EventHandler(OnOk);
-			Button cancel = new Button();
-			cancel.Text = GalriVia.SharedResources.TransProg("~ButtonCancel");
-			cancel.DialogResult = DialogResult.Cancel;
-			FlowLayoutPanel buttons = new FlowLayoutPanel();
-			buttons.FlowDirection = FlowDirection.RightToLeft;
-			buttons.Dock = DockStyle.Bottom;
-			buttons.AutoSize = true;
-			buttons.Controls.Add(cancel);
-			buttons.Controls.Add(ok);
-
 			Controls.Add(list);
-			Controls.Add(buttons);
-			AcceptButton = ok;
-			CancelButton = cancel;
+			// OK closes only once a variable is chosen (OnOk).
+			Button ok = MainWindowDialogLayout.AddButtons(this);
+			ok.DialogResult = DialogResult.None;
+			ok.Click += new EventHandler(OnOk);
+			GalriVia.SharedResources.TranslateControls(this);
 		}
 
 		private void OnOk(object sender, EventArgs e)

@@ -499,9 +499,15 @@ namespace EvviVan
                 dlg.Document = _f170c_;
                 if (dlg.ShowDialog(this) != DialogResult.OK) return;
             }
+            RunPrintCommand(_f170c_.Print);
+        }
+
+        /// <summary>Runs a command of the print job; a failure (no printer installed, say) is told in a message box.</summary>
+        private void RunPrintCommand(MethodInvoker command)
+        {
             try
             {
-                _f170c_.Print();
+                command();
             }
             catch (Exception ex)
             {
@@ -533,29 +539,13 @@ namespace EvviVan
         /// <summary>File, page preview: the print job's pages in the main window's preview dialog.</summary>
         private void MenuItemPagePreview_Click(object sender, EventArgs e)
         {
-            try
-            {
-                printPreview.Document = _f170c_;
-                printPreview.ShowDialog(this);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(this, ex.Message, _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            RunPrintCommand(delegate { printPreview.Document = _f170c_; printPreview.ShowDialog(this); });
         }
 
         /// <summary>File, page setup: paper, orientation and margins of the print job.</summary>
         private void MenuItemPageSetup_Click(object sender, EventArgs e)
         {
-            try
-            {
-                pageSetupDialog.Document = _f170c_;
-                pageSetupDialog.ShowDialog(this);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(this, ex.Message, _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            RunPrintCommand(delegate { pageSetupDialog.Document = _f170c_; pageSetupDialog.ShowDialog(this); });
         }
 
         /// <summary>

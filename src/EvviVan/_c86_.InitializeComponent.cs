@@ -549,7 +549,6 @@ namespace EvviVan
             this._f123e_.WorkerSupportsCancellation = true;
             this._f123e_.WorkerReportsProgress = true;
             this.ExportDlg = new System.ComponentModel.BackgroundWorker();
-            this.ExportDlg.WorkerSupportsCancellation = true;
             this._f1241_ = new System.ComponentModel.BackgroundWorker();
             this._f1241_.WorkerSupportsCancellation = true;
             this._f1241_.WorkerReportsProgress = true;
