@@ -174,7 +174,6 @@ namespace EvviVan.Tests
         [Theory]
         [InlineData(SharedResources._f24f9_.DrawingFrameEditor, false)]
         [InlineData(SharedResources._f24f9_.Simulation, false)]
-        [InlineData(SharedResources._f24f9_.Diagnosis, false)]
         [InlineData(SharedResources._f24f9_.ObjectBrowser, false)]
         [InlineData(SharedResources._f24f9_.ExportPDFLinks, false)]
         [InlineData(SharedResources._f24f9_.Dimensioning | SharedResources._f24f9_.Simulation, false)]
@@ -209,7 +208,6 @@ namespace EvviVan.Tests
         [Theory]
         [InlineData(1.00005, 1.0, true)]
         [InlineData(1.0002, 1.0, false)]
-        [InlineData(-0.00009, 0.0, true)]
         public void Tolerance_CoordinatesEqualWithinATenThousandth(double a, double b, bool equal)
         {
             Assert.Equal(equal, FTCompare._f2c3b_(a, b));

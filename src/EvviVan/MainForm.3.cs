@@ -11,7 +11,7 @@ namespace EvviVan
    using GalriVia;
    using GalriVia.Controls;
 
-   public partial class MainForm : System.Windows.Forms.Form
+   public partial class _c86_ : System.Windows.Forms.Form
    {
       #region Helpers
       private bool CopyFolder( string sourceFolder, string destFolder, bool include_subfolders, Dictionary<string, bool> copy_files )

@@ -164,7 +164,6 @@ namespace EvviVan
         /// </summary>
         public void _f11f3_(FTComponent comp, FTCircuit in_circuit, FTComponent insert_comp)
         {
-            if (comp == null) return;
             if (in_circuit != null && in_circuit._f3e2_(comp.ID) == comp)
                 _f13e1_(in_circuit, comp.ID);
             else
@@ -610,7 +609,6 @@ namespace EvviVan
         /// </summary>
         public List<string> _f7bd_(string file_name)
         {
-            if (_f11e0_ == null) return null;
             foreach (_c89_._c8a_ lib in _f11e0_._f11de_)
                 if (string.Compare(lib.file_name, file_name, StringComparison.OrdinalIgnoreCase) == 0)
                     return lib._f6df_;
@@ -621,13 +619,13 @@ namespace EvviVan
         /// <summary>Connectors of the selection on one horizontal line: the selected objects are aligned on their vertical centres.</summary>
         public void _f145b_(object sender, EventArgs e)
         {
-            AlignSelection(_c17_._f558_._e3d_);
+            _f1445_(sender, e);
         }
 
         /// <summary>Connectors of the selection on one vertical line: the selected objects are aligned on their horizontal centres.</summary>
         public void _f145c_(object sender, EventArgs e)
         {
-            AlignSelection(_c17_._f558_._e3e_);
+            _f1444_(sender, e);
         }
 
         /// <summary>Connector layout: a command this version does not carry (as the other blocked commands, it says so).</summary>

@@ -54,12 +54,12 @@ namespace FTSearchListCtrl
         {
             List<string[]> rows = new List<string[]>();
 
-            if (this.translation != null && this.translation._f190f_ != null)
+            if (this.translation != null)
             {
                 foreach (KeyValuePair<string, string> entry in this.translation._f190f_)
                     rows.Add(new string[] { entry.Key, entry.Value ?? "" });
             }
-            else if (this.translationIds != null && this.translationIds.ids != null)
+            else if (this.translationIds != null)
             {
                 foreach (string id in this.translationIds.ids)
                     rows.Add(new string[] { id });

@@ -282,7 +282,6 @@ namespace GalriVia
                     {
                         // text_box
                         if (c.GraphProps.text_box != null &&
-                            c.GraphProps.text_box._f276c_ != null &&
                             c.GraphProps.text_box._f276c_ != null && c.GraphProps.text_box._f276c_.Length > 0)
                         {
                             // The list is rebuilt into a new array; each slot starts as the old id

@@ -15,7 +15,6 @@ namespace GalriVia
         /// </summary>
         public static void _f2497_(FTCircuit._cee_<FTComponent> component_list)
         {
-            if (component_list == null) return;
             foreach (FTComponent comp in component_list)
             {
                 if (comp._f261a_ != null && comp._f261a_.MoName != null && comp._f261a_.MoName.StartsWith("ET.IO."))
@@ -29,7 +28,6 @@ namespace GalriVia
         /// </summary>
         public static void _f2481_(FTCircuit._cee_<FTComponent> component_list)
         {
-            if (component_list == null) return;
             foreach (FTComponent comp in component_list)
             {
                 if (comp.DKI == null || string.IsNullOrEmpty(comp.DKI.sym_name)) continue;
@@ -51,7 +49,6 @@ namespace GalriVia
         /// </summary>
         public static void _f746_(FTCircuit._cee_<FTComponent> component_list, FTProject prj, bool only_changed)
         {
-            if (component_list == null) return;
             foreach (FTComponent comp in component_list)
             {
                 if (only_changed && !comp.changed) continue;
