@@ -1885,12 +1885,11 @@ namespace GalriVia
         {
             public string table_file;
             public string lang;
-            public string local_path;
         }
 
         /// <summary>
         /// The translation table file named by the circuit or its project, when there is one; a
-        /// file that exists but gives no table for the language is written to the log as a warning.
+        /// file that gives no table for the language (_f2595_) is written to the log as a warning.
         /// Null when custom languages are off or no table file is named.
         /// </summary>
         public static TranslationFileInformation SearchForTranslationTableFileForProjectSetWarning(FTCircuit circ, FTProject prj)
@@ -1901,11 +1900,8 @@ namespace GalriVia
                 TranslationFileInformation info = new TranslationFileInformation();
                 info.table_file = circ._f2128_(prj);
                 info.lang = circ._f2129_(prj);
-                info.local_path = circ.file_name;
-                if (prj != null && prj._f3290_ != null && prj._f14e7_ && prj._f3290_._f20a1_(circ))
-                    info.local_path = prj.file_name;
                 if (string.IsNullOrEmpty(info.table_file)) return null;
-                if (_f2595_(info.table_file, info.lang, info.local_path) == null)
+                if (_f2595_(circ, prj) == null)
                     WriteLogLine("Translation table " + info.table_file + " (" + info.lang + ") could not be loaded.");
                 return info;
             }
