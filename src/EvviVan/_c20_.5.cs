@@ -65,7 +65,7 @@ namespace EvviVan
 		/// <summary>Adds the symbol circuit to the folder at the path (or to the root).</summary>
 		private static void _f74d_(FTCircuit circ, FTTreeNode tree, string folder)
 		{
-			if (tree == null || circ == null)
+			if (circ == null)
 				return;
 			FTTreeNode node = tree._f328e_(folder, tree.text) ?? tree;
 			node._f3289_(circ);

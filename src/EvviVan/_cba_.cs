@@ -79,7 +79,6 @@ namespace EvviVan
 			MaximizeBox = false;
 			MinimizeBox = false;
 			ShowInTaskbar = false;
-			Text = title;
 			ResumeLayout(false);
 			PerformLayout();
 			SharedResources.TranslateControls(this);
