@@ -23,10 +23,12 @@ namespace EvviVan
             if (_f6cd_ != null && _f6cd_._f201d_)
                 TabPage_sym.ImageIndex = 0;
             _f7ea_.TabPages.Clear();
+            // Registered before the tab is added: adding the first tab selects it, and the
+            // selection handler reads the project's scroll position.
+            if (_f6ca_ != null) _f2fb_.Add(_f6ca_, new Point(0, 0));
             _f7ea_.TabPages.Add(TabPage_sym);
             if (_f6ca_ != null)
             {
-                _f2fb_.Add(_f6ca_, new Point(0, 0));
                 // Each new view starts with 1000 units of scroll height. The current width is
                 // kept.
                 _f7f0_.AutoScrollMinSize = new Size(_f7f0_.AutoScrollMinSize.Width, 1000);

@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using GalriVia;
+using Xunit;
+
+namespace EvviVan.Tests
+{
+    public class ComponentLibraryTests
+    {
+        /// <summary>
+        /// A standard library sym/sym.lib (written by the program's project writer) beside the
+        /// program: the main window starts as Main builds it, and the library window shows the
+        /// library in its selected tab.
+        /// </summary>
+        [Fact]
+        public void Start_WithStandardLibrary_ShowsItInTheLibraryWindow()
+        {
+            // Where the start looks for sym\sym.lib (MainApp sets SharedResources._f2563_ so).
+            string dir = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "sym");
+            string file = Path.Combine(dir, "sym.lib");
+            Assert.False(File.Exists(file));
+            var kb = new _c166_();
+            FTCircuit symbol = CircuitFileTests.DrawnCircuit(kb);
+            symbol.file_name = Path.Combine(dir, "Box.ct");
+            FTTreeNode root = new FTTreeNode(null) { text = "sym" };
+            FTTreeNode folder = new FTTreeNode(root) { text = "Shapes" };
+            root._f3249_ = new List<FTTreeNode> { folder };
+            folder._f3289_(symbol);
+            FTProject written = new FTProject(root) { file_name = file, _f14e7_ = true };
+            Directory.CreateDirectory(dir);
+            try
+            {
+                Assert.True(new _c1eb_(kb)._f3893_(file, written, false, null));
+                bool shown = false;
+                FTProject library = null, selected = null;
+                UiThread.Run(() =>
+                {
+                    var form = new EvviVan._c86_(new string[0]);
+                    form.Show();
+                    Application.DoEvents();
+                    shown = form.Visible;
+                    library = form._f805_._f6ca_;
+                    selected = form._f805_._f723_();
+                    form.Close();
+                    Application.DoEvents();
+                });
+                Assert.True(shown);
+                Assert.NotNull(library);
+                Assert.Same(library, selected);
+                Assert.Equal("Shapes", library._f3290_._f3249_[0].text);
+                Assert.Equal("Box.ct", Path.GetFileName(library._f3290_._f3249_[0].Circuits[0].file_name));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
