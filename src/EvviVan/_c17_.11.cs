@@ -71,6 +71,35 @@ namespace EvviVan
 			Graphics g = e.Graphics;
 			g.Clear(DrawPanel.BackColor);
 			Point scroll = DrawPanel.AutoScrollPosition;
+			// Page and grid under the circuit, as the first commit's paint handler draws them
+			// (FTCircuitForm.PaintEventHandler.cs:338-460, out of the build): _f2dd_ shows the grid,
+			// filled gray when its points come closer than 2 pixels; _f2dc_ shows the page frame.
+			_s19_ page = _f288_._f1b8e_._f2607_();
+			float width = (float)(page.Width * zoom), height = (float)(page.Height * zoom);
+			double grid = ParentWnd._f11dc_._f1128_(_f288_._f1dc5_);
+			if (_f2dd_ && grid * zoom >= 2.0)
+			{
+				for (int ix = 0; ix <= page.Width / grid; ix++)
+					for (int iy = 0; iy <= page.Height / grid; iy++)
+					{
+						float gx = (float)Math.Round(grid * ix * zoom) + scroll.X, gy = (float)Math.Round(grid * iy * zoom) + scroll.Y;
+						if (ParentWnd._f11dc_._f1114_ == _c86_._f10ef_.Point)
+							g.FillRectangle(Brushes.Black, gx, gy, 1, 1);
+						else if (ParentWnd._f11dc_._f1114_ == _c86_._f10ef_.Cross)
+						{
+							g.DrawLine(Pens.DarkGray, gx - 1, gy, gx + 1, gy);
+							g.DrawLine(Pens.DarkGray, gx, gy - 1, gx, gy + 1);
+						}
+						else if (iy == 0)
+							g.DrawLine(Pens.LightGray, gx, scroll.Y, gx, scroll.Y + height);
+						if (ParentWnd._f11dc_._f1114_ == _c86_._f10ef_.Line && ix == 0)
+							g.DrawLine(Pens.LightGray, scroll.X, gy, scroll.X + width, gy);
+					}
+			}
+			else if (_f2dd_)
+				g.FillRectangle(Brushes.LightGray, scroll.X, scroll.Y, width, height);
+			if (_f2dc_)
+				g.DrawRectangle(Pens.Red, scroll.X, scroll.Y, width, height);
 			_f288_._f21dd_(g, _f2a7_, new _s19_(-scroll.X / zoom, -scroll.Y / zoom), zoom, true, true,
 				ParentWnd._f7d5_(_f288_), null, null);
 			if (_f28f_ && _f296_ == EditMode._e1c_)
