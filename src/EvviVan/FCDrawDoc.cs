@@ -756,6 +756,9 @@ namespace EvviVan
 				// scroll position to its current scroll area.
 				if (update_point)
 					ScrollPosition=new PointD(origin.X, origin.Y);
+				// Mono moves the pending repaint area along with the scroll, so the panel is
+				// invalidated again once the new origin is set.
+				DrawPanel.Invalidate();
 
 				ParentWnd._f1214_();
 			}

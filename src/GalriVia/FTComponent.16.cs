@@ -949,8 +949,9 @@ namespace GalriVia
                     /// (dilate), the layer scale (compress), both rotations, zoom and offset. Lines
                     /// and polylines are drawn as they are, rectangles as their outline turned by
                     /// _f27a5_ about (_f5db_, _f5ea_), circles, ellipses and arcs as chains of
-                    /// 5-degree steps; closed outlines are filled with _f20b0_. Other kinds are not
-                    /// drawn here and give false.
+                    /// 5-degree steps; closed outlines are filled with _f20b0_. Images are drawn
+                    /// unrotated through DrawImage, scaled and shifted the same way. Other kinds are
+                    /// not drawn here and give false.
                     /// </summary>
                     public bool Draw(Graphics g, PointD ori_point, PointD ref_point, PointD pivot, double dilate_x, double compress_x, double dilate_y, double compress_y, double c_rotation, double l_deflection, double zoom, System.Drawing.PointF _f2f2_, _c12f_ options)
                     {
@@ -968,8 +969,16 @@ namespace GalriVia
                                 xs = _f27aa_;
                                 ys = _f27ab_;
                                 break;
-                            case _f279e_.Rectangle:
                             case _f279e_._e15f_:
+                                // A link starting with a single backslash is relative to _f2563_, as FTCircuit.18.cs resolves it.
+                                string file = image_link;
+                                if (file != null && file.Length > 2 && file[0] == '\\' && file[1] != '\\')
+                                    file = System.IO.Path.Combine(SharedResources._f2563_, file.Substring(1));
+                                DrawImage(g, ((x1 * compress_x + pivot.X) * dilate_x + ori_point.X + ref_point.X) * zoom + _f2f2_.X,
+                                    ((y1 * compress_y + pivot.Y) * dilate_y + ori_point.Y + ref_point.Y) * zoom + _f2f2_.Y,
+                                    w * compress_x * dilate_x * zoom, h * compress_y * dilate_y * zoom, file);
+                                return true;
+                            case _f279e_.Rectangle:
                                 xs = new double[] { x1, x1 + w, x1 + w, x1, x1 };
                                 ys = new double[] { y1, y1, y1 + h, y1 + h, y1 };
                                 for (int i = 0; i < xs.Length; i++)
@@ -1012,7 +1021,7 @@ namespace GalriVia
                                 return false;
                         }
                         DrawPolyLine(g, ori_point, ref_point, pivot, dilate_x, dilate_y, c_rotation, zoom, _f2f2_, options, compress_x, compress_y, l_deflection,
-                            xs, ys, _f24eb_, closed ? _f20b0_ : Color.Transparent, thickness, style,
+                            xs, ys, _f24eb_, closed ? _f20b0_ : Color.Transparent, zoom * thickness, style,
                             closed ? _f2e83_.CAP_NONE : _f265c_, closed ? _f2e83_.CAP_NONE : _f265d_, 0.0);
                         return true;
                     }
