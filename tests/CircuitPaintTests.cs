@@ -1,0 +1,59 @@
+using System;
+using System.Drawing;
+using System.IO;
+using GalriVia;
+using Xunit;
+
+namespace EvviVan.Tests
+{
+    /// <summary>
+    /// What the circuit window's paint shows: images placed on the sheet, through the circuit's
+    /// own drawing routine as the paint handler calls it.
+    /// </summary>
+    public class CircuitPaintTests
+    {
+        /// <summary>
+        /// Draw > Draw image makes a Bitmap object whose one primitive links the file (_c17_.12.cs);
+        /// drawing the circuit paints the picture in its box, a link starting with \ taken from
+        /// the program folder (_f2563_).
+        /// </summary>
+        [Fact]
+        public void DrawCircuit_PaintsAPlacedImage()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            using (Bitmap pic = new Bitmap(40, 30))
+            {
+                using (Graphics g = Graphics.FromImage(pic))
+                    g.Clear(Color.Blue);
+                pic.Save(Path.Combine(dir, "blue.png"), System.Drawing.Imaging.ImageFormat.Png);
+            }
+            string root = SharedResources._f2563_;
+            SharedResources._f2563_ = dir;
+
+            FTCircuit circuit = new FTCircuit((_c166_)null);
+            var prim = new FTComponent.ComponentGraphics._c12c_._s23_();
+            prim._f27b1_("\\blue.png", new PointD(-20, -15), new _s19_(40, 30), true);
+            FTComponent comp = new FTComponent(FTObject.ObjectType.Bitmap, null);
+            comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
+            comp.GraphProps._f2745_("default");
+            comp.GraphProps._f2893_(new[] { prim }, 0, 1);
+            comp.GraphProps.origin = new PointD(50, 40);
+            comp.GraphProps.extent = new _s19_(40, 30);
+            circuit.Components.Add(comp);
+
+            using (Bitmap sheet = new Bitmap(200, 150))
+            {
+                using (Graphics g = Graphics.FromImage(sheet))
+                {
+                    g.Clear(Color.White);
+                    circuit._f21dd_(g, -1, new _s19_(0, 0), 1.0, false, false, null, null, null);
+                }
+                SharedResources._f2563_ = root;
+                Color mid = sheet.GetPixel(70, 55);
+                Assert.True(mid.B > 200 && mid.R < 60 && mid.G < 60, "image centre is " + mid);
+                Assert.Equal(Color.White.ToArgb(), sheet.GetPixel(150, 120).ToArgb());
+            }
+        }
+    }
+}
