@@ -4,7 +4,7 @@ using System.Collections;
 
 namespace EvviVan
 {
-    public partial class MainForm
+    public partial class _c86_
     {
         public partial class ProgramSettings
         {
@@ -66,7 +66,7 @@ namespace EvviVan
             public bool ask_for_save_settings = true;
             public double unit_length = 3d;
             public GalriVia.FTUnitLength unit_length_unit;
-            public MainForm._f10ef_ element_draw_mode = MainForm._f10ef_.Line;
+            public _c86_._f10ef_ element_draw_mode = _c86_._f10ef_.Line;
             public double default_element_length = 2.5;
             public GalriVia.FTUnitLength element_length_unit;
             public int png_max_size = 128;

@@ -287,6 +287,7 @@ namespace GalriVia
         public static string _f2566_;
         public static string _f2567_;
         public static string _f2568_;
+        public static string _f2569_;
         public static string _f256a_;
         public static string _f256b_;
 

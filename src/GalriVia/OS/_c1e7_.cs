@@ -126,6 +126,12 @@ namespace GalriVia.OS
         }
     }
 
+    /// <summary> The shell registration state of the program settings; Default when the program's document class has none. </summary>
+    public enum _f2cb1_
+    {
+        Default
+    }
+
     /// <summary> Window position flags (SetWindowPos, WINDOWPOS.flags). </summary>
     [Flags]
     public enum _f2cad_
