@@ -76,6 +76,9 @@ namespace EvviVan
             _f11e5_ = new ManageDataBase._c8b_(RegKeyDataBase, SubKeyDb, RegStringFileName, SubKeyTrans, RegStringDataBase, RegStringTranslationTable);
             _f11ee_ = new WindowLayout(RegKeyWindowLayout);
             InitializeComponent();
+            // The main window is the reference device for measurements made in SharedResources
+            // (MainForm.cs:682-684).
+            SharedResources.reference_device = this;
 
             // The program texts: lang\lang.txt next to the program, a tab-separated table with the
             // text ids in the first column and one column per language (named in the first line).

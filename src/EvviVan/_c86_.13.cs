@@ -25,8 +25,8 @@ namespace EvviVan
 
         /// <summary>
         /// Brings the commands in line with the active sheet: commands that need a circuit are
-        /// enabled only while one is shown, undo and redo follow its undo level, and the layer
-        /// selector follows the sheet.
+        /// enabled only while one is shown, those that act on the selection only while something
+        /// is selected, undo and redo follow its undo level, and the layer selector follows the sheet.
         /// </summary>
         public void _f1214_()
         {
@@ -40,8 +40,11 @@ namespace EvviVan
                 MenuItemCloseFile.Enabled = MenuItemNewWindow.Enabled = has_circuit;
                 MenuItemPrintFile.Enabled = ToolStripButtonPrint.Enabled = MenuItemPagePreview.Enabled = has_circuit;
                 MenuItemExportCircuit.Enabled = MenuItemCircuitProps.Enabled = has_circuit;
-                MenuItemCut.Enabled = ToolStripButtonCut.Enabled = MenuItemDelete.Enabled = editable;
-                MenuItemCopy.Enabled = ToolStripButtonCopy.Enabled = has_circuit;
+                // Cut, copy, delete and properties need a selection (FormMain.cs:233-256, 735-736).
+                bool selected = has_circuit && sheet._f288_._f24b2_(1).Count > 0;
+                MenuItemCut.Enabled = ToolStripButtonCut.Enabled = MenuItemDelete.Enabled = editable && selected;
+                MenuItemCopy.Enabled = ToolStripButtonCopy.Enabled = editable && selected;
+                MenuItemProperties.Enabled = selected;
                 MenuItemPaste.Enabled = ToolStripButtonPaste.Enabled = editable;
                 MenuItemSelectAll.Enabled = has_circuit;
 
