@@ -48,11 +48,13 @@ namespace EvviVan.Tests
             return form;
         }
 
+        /// <summary>Closes the main window unasked; the closed window stops being the reference device for later tests.</summary>
         static void Close(_c86_ form)
         {
             form._f11fc_._f288_._f215d_ = false;
             form.Close();
             Application.DoEvents();
+            SharedResources.reference_device = null;
         }
 
         /// <summary>
