@@ -126,6 +126,12 @@ namespace GalriVia.OS
         }
     }
 
+    /// <summary> The kind kept in the program settings' os_version (MainForm.6.cs); only Default is used, set where the document class has no shell extension. </summary>
+    public enum _f2cb1_
+    {
+        Default
+    }
+
     /// <summary> Window position flags (SetWindowPos, WINDOWPOS.flags). </summary>
     [Flags]
     public enum _f2cad_
