@@ -239,20 +239,87 @@ namespace EvviVan
             MenuItemViewFunctionDiagram_Click(comp, EventArgs.Empty);
         }
 
-        /// <summary>The list settings dialog for a table object (parts lists and the other lists).</summary>
-        private void _f1542_(FTCircuit circ, FTComponent c)
+        /// <summary>The settings dialog of a parts list object.</summary>
+        public void _f552_(FTCircuit circ, FTComponent c)
         {
             if (c != null && c.GraphProps.text_box != null && c.GraphProps.text_box.PartsListSettings != null)
                 EditPartsList(c.GraphProps.text_box.PartsListSettings, null, circ, c);
         }
-        /// <summary>The settings dialog of a parts list object.</summary>
-        public void _f552_(FTCircuit circ, FTComponent c) { _f1542_(circ, c); }
-        private void _f1543_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab) { _f1542_(circ, c); }
-        private void _f1544_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab) { _f1542_(circ, c); }
-        private void _f1545_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab) { _f1542_(circ, c); }
-        public void _f1546_(FTCircuit circ, FTComponent c) { _f1542_(circ, c); }
-        private void _f1547_(FTCircuit circ, FTComponent c) { _f1542_(circ, c); }
-        private void _f1549_(FTCircuit circ, FTComponent c) { _f1542_(circ, c); }
+
+        // The openers of the list and table dialogs, as Form3.cs (left out of the build) writes
+        // them: an open dialog of the same object is brought to the front, otherwise the dialog
+        // opens when the object holds its list.
+
+        /// <summary>Terminal assignment diagram.</summary>
+        private void _f1542_(FTCircuit circ, FTComponent c)
+        {
+            if (ActivateListDialog(c)) return;
+            if (c.GraphProps.text_box != null && c.GraphProps.text_box.TerminalAssignmentDiagram != null)
+                ShowListDialog(new _cda_(this, circ, c.ID));
+        }
+        /// <summary>Cable map.</summary>
+        private void _f1543_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab)
+        {
+            if (ActivateListDialog(c)) return;
+            if (c.GraphProps.text_box != null && c.GraphProps.text_box.CableMap != null)
+                ShowListDialog(new _cda_(this, circ, c.ID, activated_tab));
+        }
+        /// <summary>Cable list.</summary>
+        private void _f1544_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab)
+        {
+            if (ActivateListDialog(c)) return;
+            if (c.GraphProps.text_box != null && c.GraphProps.text_box.CableList != null)
+                ShowListDialog(new _cda_(this, circ, c.ID, activated_tab));
+        }
+        /// <summary>Wiring list and tube list.</summary>
+        private void _f1545_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab)
+        {
+            if (ActivateListDialog(c)) return;
+            if (c.GraphProps.text_box != null && c.GraphProps.text_box.ConnectionList != null)
+                ShowListDialog(new _cda_(this, circ, c.ID, activated_tab));
+        }
+        /// <summary>Switching elements table.</summary>
+        public void _f1546_(FTCircuit circ, FTComponent c)
+        {
+            foreach (Form ln in this._f10eb_)
+                if (ln is SwitchingElementsTableProps && ((SwitchingElementsTableProps)ln).target_id == c.ID)
+                {
+                    ln.Activate();
+                    return;
+                }
+            if (c.GraphProps.text_box != null && c.GraphProps.text_box.SwitchingElementsTable != null)
+                ShowListDialog(new SwitchingElementsTableProps(this, circ, c.ID));
+        }
+        /// <summary>Brings an open list dialog (_cda_) of the object to the front.</summary>
+        private bool ActivateListDialog(FTComponent c)
+        {
+            foreach (Form ln in this._f10eb_)
+                if (ln is _cda_ && ((_cda_)ln)._f5d_ == c.ID)
+                {
+                    ln.Activate();
+                    return true;
+                }
+            return false;
+        }
+        /// <summary>
+        /// Fills a list dialog from its object, as the main window's other dialog openers do before
+        /// showing, and shows it modeless or modal, as the options say.
+        /// </summary>
+        private void ShowListDialog(Form dlg)
+        {
+            if (dlg is _cda_)
+                ((_cda_)dlg)._f72_();
+            else
+                ((SwitchingElementsTableProps)dlg).UpdateControls();
+            if (GalriVia.SharedResources.ModelessDialogs)
+                dlg.Show();
+            else
+                dlg.ShowDialog();
+        }
+        // Flexible lists and static tables: Form3.cs opens them through a list model
+        // (ShowInFlexListProps, FlexTable) that this build does not have.
+        private void _f1547_(FTCircuit circ, FTComponent c) { _f552_(circ, c); }
+        private void _f1549_(FTCircuit circ, FTComponent c) { _f552_(circ, c); }
         #endregion
 
         /// <summary>Marks the project as changed after its tree was edited and shows the tree again.</summary>
