@@ -43,7 +43,7 @@ namespace EvviVan.Tests
                 var form = new EvviVan._c86_(new string[0]);
                 form.Show();
                 Application.DoEvents();
-                form.GetType().GetMethod("_f139e_", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
                 FTCircuit circ = form._f11fc_._f288_;
                 FTComponent comp = PlaceList(circ, FTComponent.ComponentGraphics.FTTextBox.TextType.CableMap);
                 form._f4ed_(circ, comp);
@@ -63,6 +63,51 @@ namespace EvviVan.Tests
             });
             Assert.True(listDialog);
             Assert.Equal(2.0, scale);
+        }
+        static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in AllControls(c))
+                    yield return d;
+            }
+        }
+
+        /// <summary>
+        /// File > New > Project named in a folder that already holds files: the project goes into a
+        /// new folder named after it, and is open.
+        /// </summary>
+        [Fact]
+        public void NewProject_InAFolderWithFilesGetsItsOwnFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "other.txt"), "x");
+            string opened = null;
+            UiThread.Run(() =>
+            {
+                var form = new EvviVan._c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                var t = new Timer { Interval = 300 };
+                t.Tick += (s, e) =>
+                {
+                    Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == SharedResources.TransProg("~TitleNewProject"));
+                    if (dlg == null) return;
+                    t.Stop();
+                    AllControls(dlg).OfType<ComboBox>().First(c => c.Text == "noname.prj").Text = Path.Combine(dir, "plant.prj");
+                    AllControls(dlg).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                };
+                t.Start();
+                Field<ToolStripMenuItem>(form, "MenuItemProjectNew").PerformClick();
+                t.Stop();
+                opened = form.Projects.Count == 1 ? form.Projects[0].file_name : null;
+                form.Close();
+                Application.DoEvents();
+            });
+            Assert.Equal(Path.Combine(dir, "plant", "plant.prj"), opened);
+            Assert.True(File.Exists(opened));
         }
     }
 }

@@ -408,30 +408,84 @@ namespace EvviVan
         }
 
         /// <summary>
-        /// File, new project: asks for the project file, writes an empty project there (its tree
-        /// named after the file, its pages kept in the project file when the options say so) and
-        /// opens it.
+        /// File, new project, as MainForm.3.cs (left out of the build) does it: asks for the project
+        /// file; an open project of that file is closed first (if the user keeps it open, nothing
+        /// is made). With
+        /// the option to create a folder for new projects, a project named in a folder that holds
+        /// files goes into a new folder named after it, and an existing folder of that name asks
+        /// for another name. Writes an empty project there (its tree named after
+        /// the file, its pages kept in the project file when the options say so) and opens it.
         /// </summary>
         private void MenuItemProjectNew_Click(object sender, EventArgs e)
         {
+            _c1eb_ pm = new _c1eb_(_f808_);
             string file_name;
-            using (SaveFileDialog dlg = new SaveFileDialog())
+            while (true)
             {
-                dlg.Title = SharedResources.TransProg("~TitleNewProject");
-                dlg.AddExtension = true;
-                dlg.DefaultExt = "prj";
-                dlg.InitialDirectory = _f1307_(".PRJ");
-                dlg.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
-                dlg.FileName = "noname.prj";
-                if (dlg.ShowDialog(this) != DialogResult.OK) return;
-                file_name = dlg.FileName;
+                _c163_ name_dlg = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(pm._f2cbf_), true, SharedResources.TransProg("~TitleNewProject"));
+                name_dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
+                name_dlg._f311b_.AddExtension = true;
+                name_dlg._f311b_.DefaultExt = "prj";
+                name_dlg._f311b_.InitialDirectory = _f1307_(".PRJ");
+                name_dlg._f311b_.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+                name_dlg._f311b_.FileName = "noname.prj";
+                DialogResult result = name_dlg.ShowDialog(this);
+                file_name = name_dlg._f311b_.FileName;
+                name_dlg.Dispose();
+                if (result != DialogResult.OK) return;
+                _f1308_(file_name);
+
+                try
+                {
+                    foreach (FTProject prj2 in Projects)
+                        if (prj2.file_name.ToLower() == file_name.ToLower())
+                        {
+                            if (_f1419_(prj2)) break;
+                            return;
+                        }
+                }
+                catch { }
+
+                // Hidden, system and temporary files do not count: a folder holding only those is
+                // taken as empty.
+                try
+                {
+                    string dir = System.IO.Path.GetDirectoryName(file_name);
+                    if (_f11dc_._f1153_ && System.IO.Directory.Exists(dir) && Array.Exists(System.IO.Directory.GetFiles(dir), f =>
+                        (System.IO.File.GetAttributes(f) & (System.IO.FileAttributes.Hidden | System.IO.FileAttributes.System | System.IO.FileAttributes.Temporary)) == 0))
+                    {
+                        if (System.IO.File.Exists(file_name))
+                        {
+                            try
+                            {
+                                _f16a1_(file_name);
+                                System.IO.File.Delete(file_name);
+                            }
+                            catch { }
+                        }
+                        string file = System.IO.Path.GetFileName(file_name);
+                        string name = System.IO.Path.GetFileNameWithoutExtension(file_name);
+                        string path = System.IO.Path.Combine(dir, name);
+                        if (System.IO.Directory.Exists(path))
+                        {
+                            string message = System.Text.RegularExpressions.Regex.Replace(SharedResources.TransProg("~MessageFolderExistsEnterNewName"), @"\s*'#'\s*",
+                                Environment.NewLine + "'" + path + "'" + Environment.NewLine);
+                            MessageBox.Show(message, _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            continue;
+                        }
+                        System.IO.Directory.CreateDirectory(path);
+                        file_name = System.IO.Path.Combine(path, file);
+                    }
+                }
+                catch { }
+                break;
             }
             FTTreeNode tree = new FTTreeNode(null);
             tree.text = System.IO.Path.GetFileNameWithoutExtension(file_name);
             FTProject project = new FTProject(tree);
             project.file_name = file_name;
             project._f14e7_ = _f11dc_._f1152_;
-            if (new GalriVia._c1eb_(_f808_)._f3893_(file_name, project, _f11ef_, null))
+            if (pm._f3893_(file_name, project, _f11ef_, null))
                 _f13ff_(file_name);
             else
                 MessageBox.Show(file_name + "\n" + SharedResources.TransProg("~MessageFailedToSaveFile"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Error);
