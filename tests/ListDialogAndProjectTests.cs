@@ -64,6 +64,40 @@ namespace EvviVan.Tests
             Assert.True(listDialog);
             Assert.Equal(2.0, scale);
         }
+        /// <summary>
+        /// Double-click on a switching elements table opens its table dialog (a second double-click
+        /// brings that dialog forward instead of opening another); its Apply writes the scale.
+        /// </summary>
+        [Fact]
+        public void SwitchingTable_DoubleClickOpensOneTableDialogThatChangesTheTable()
+        {
+            int dialogs = -1;
+            double scale = 0;
+            UiThread.Run(() =>
+            {
+                var form = new EvviVan._c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
+                FTCircuit circ = form._f11fc_._f288_;
+                FTComponent comp = PlaceList(circ, FTComponent.ComponentGraphics.FTTextBox.TextType.SwitchingElementsTable);
+                form._f4ed_(circ, comp);
+                form._f4ed_(circ, comp);
+                Application.DoEvents();
+                var open = form._f10eb_.OfType<SwitchingElementsTableProps>().Where(f => f.target_id == comp.ID).ToList();
+                dialogs = open.Count;
+                Field<TextBox>(open[0], "textScaleX").Text = "2";
+                open[0].ButtonApply.PerformClick();
+                scale = comp.GraphProps._f0_;
+                open.ForEach(f => f.Close());
+                circ._f215d_ = false;
+                form.Close();
+                Application.DoEvents();
+            });
+            Assert.Equal(1, dialogs);
+            Assert.Equal(2.0, scale);
+        }
+
         static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
         {
             foreach (Control c in parent.Controls)
