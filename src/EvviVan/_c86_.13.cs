@@ -316,10 +316,11 @@ namespace EvviVan
             else
                 dlg.ShowDialog();
         }
-        // Flexible lists and static tables: Form3.cs opens them through a list model
-        // (ShowInFlexListProps, FlexTable) that this build does not have.
-        private void _f1547_(FTCircuit circ, FTComponent c) { _f552_(circ, c); }
-        private void _f1549_(FTCircuit circ, FTComponent c) { _f552_(circ, c); }
+        // Flexible lists and static tables: Form3.cs opens their dialogs only with the FlexList and
+        // FluidDrawV6 features, which this edition reports off (_f24ff_), so a double-click opens
+        // nothing.
+        private void _f1547_(FTCircuit circ, FTComponent c) { }
+        private void _f1549_(FTCircuit circ, FTComponent c) { }
         #endregion
 
         /// <summary>Marks the project as changed after its tree was edited and shows the tree again.</summary>
