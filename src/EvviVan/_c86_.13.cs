@@ -411,11 +411,10 @@ namespace EvviVan
         /// <summary>
         /// File, new project, as MainForm.3.cs (left out of the build) does it: asks for the project
         /// file; an open project of that file is closed first (if the user keeps it open, nothing
-        /// is made). With
-        /// the option to create a folder for new projects, a project named in a folder that holds
-        /// files goes into a new folder named after it, and an existing folder of that name asks
-        /// for another name. Writes an empty project there (its tree named after
-        /// the file, its pages kept in the project file when the options say so) and opens it.
+        /// is made). With the option to create a folder for new projects (_f1153_), a project named
+        /// in a folder that holds files goes into a new folder named after it, and an existing
+        /// folder of that name asks for another name. Writes an empty project there (its tree named
+        /// after the file, its pages kept in the project file when the options say so) and opens it.
         /// </summary>
         private void MenuItemProjectNew_Click(object sender, EventArgs e)
         {
