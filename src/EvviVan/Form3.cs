@@ -21,20 +21,20 @@ namespace EvviVan
                 // or circuit id rather than an element inside a circuit.
                 Dictionary<long, FTCircuit> exisitingElements = new Dictionary<long, FTCircuit>(10000);
 
-                foreach (CircuitDiagram dv in this._f10ac_)
+                foreach (_c17_ dv in this._f10ac_)
                 {
-                    if (dv.Circuit != null && !FTCircuits.ContainsKey(dv.Circuit))
-                        FTCircuits.Add(dv.Circuit, true);
+                    if (dv._f288_ != null && !FTCircuits.ContainsKey(dv._f288_))
+                        FTCircuits.Add(dv._f288_, true);
                 }
 
                 foreach (GalriVia.FTProject p in this.Projects)
                 {
-                    if (p.TopCircuit != null)
+                    if (p._f3290_ != null)
                     {
                         // Add throws if two projects share a top circuit id, and the outer catch
                         // then skips the whole cleanup for this pass.
-                        exisitingElements.Add(p.TopCircuit.ID, null);
-                        foreach (FTCircuit sub in p.TopCircuit)
+                        exisitingElements.Add(p._f3290_.ID, null);
+                        foreach (FTCircuit sub in p._f3290_)
                             if (!FTCircuits.ContainsKey(sub))
                                 FTCircuits.Add(sub, true);
                     }
@@ -73,8 +73,8 @@ namespace EvviVan
                 {
                     // Forms of any other type keep 0 and are neither closed nor refreshed.
                     long element_id = 0;
-                    if (frm is DataTableDialog)
-                        element_id = ((DataTableDialog)frm)._selected_symbol_id;
+                    if (frm is _c22_)
+                        element_id = ((_c22_)frm)._f5d_;
                     else if (frm is SymbolTableDialog)
                         element_id = ((SymbolTableDialog)frm)._selected_symbol_id;
                     else if (frm is ParamSliderDlg)
@@ -95,12 +95,12 @@ namespace EvviVan
                         element_id = ((RemotePlaybackDlg)frm)._selected_symbol_id;
                     else if (frm is ElementListForm)
                         element_id = ((ElementListForm)frm)._selected_symbol_id;
-                    else if (frm is Spreadsheet)
-                        element_id = ((Spreadsheet)frm)._selected_symbol_id;
+                    else if (frm is _cda_)
+                        element_id = ((_cda_)frm)._f5d_;
                     else if (frm is ManageTerminalStrips)
-                        element_id = ((ManageTerminalStrips)frm)._selected_symbol_id;
-                    else if (frm is SwitchingElementsTableDialog)
-                        element_id = ((SwitchingElementsTableDialog)frm)._selected_symbol_id;
+                        element_id = ((ManageTerminalStrips)frm)._f5d_;
+                    else if (frm is SwitchingElementsTableProps)
+                        element_id = ((SwitchingElementsTableProps)frm).target_id;
                     else if (frm is CableListForm)
                         element_id = ((CableListForm)frm)._selected_symbol_id;
                     else if (frm is ComponentListDialog)
@@ -110,9 +110,9 @@ namespace EvviVan
                     else if (frm is AddressListDialog)
                         element_id = ((AddressListDialog)frm)._selected_symbol_id;
                     else if (frm is OscilloscopePopUpDlg)
-                        element_id = ((OscilloscopePopUpDlg)frm)._selected_symbol_id;
+                        element_id = ((OscilloscopePopUpDlg)frm).Id;
                     else if (frm is Oscilloscope2ChPopUpDlg)
-                        element_id = ((Oscilloscope2ChPopUpDlg)frm)._selected_symbol_id;
+                        element_id = ((Oscilloscope2ChPopUpDlg)frm).ObjectId;
                     else if (frm is Oscilloscope4ChPopUpDlg)
                         element_id = ((Oscilloscope4ChPopUpDlg)frm)._selected_symbol_id;
                     else if (frm is TemperatureHumidityPopUpDlg)
@@ -136,8 +136,8 @@ namespace EvviVan
                         // refresh; top circuit ids map to null and never trigger a refresh.
                         if (element_id > 0 && exisitingElements.ContainsKey(element_id) && exisitingElements[element_id] != null && exisitingElements[element_id].valid) 
                         {
-                            if (frm is DataTableDialog)
-                                ((DataTableDialog)frm).need_invalidate = true;
+                            if (frm is _c22_)
+                                ((_c22_)frm).need_invalidate = true;
                             if (frm is FunctionTableDialog)
                                 ((FunctionTableDialog)frm).need_invalidate = true;
                             if (frm is ParamSliderDlg)
@@ -172,11 +172,11 @@ namespace EvviVan
         //Show the circuit view of the given circuit, open a new one if there is none
         public void ShowCircuitView(FTCircuit circ)
         {
-            foreach (CircuitDiagram dv in this._f10ac_)
+            foreach (_c17_ dv in this._f10ac_)
             {
                 // Only an existing view in circuit mode is reused; a view of the same circuit in
                 // another view mode does not count.
-                if (dv != null && (object)dv.Circuit == (object)circ && dv.ViewMode == CircuitDiagram.ViewModes.Circuit)
+                if (dv != null && (object)dv._f288_ == (object)circ && dv._f2a0_ == _c17_._f29f_._e35_)
                 {
                     if (dv.WindowState == FormWindowState.Minimized)
                         dv.WindowState = FormWindowState.Normal;
@@ -187,12 +187,12 @@ namespace EvviVan
             }
 
             bool file_is_new;
-            CircuitDiagram cd = NewDiagram(circ.file_name, out file_is_new, true, false); 
+            _c17_ cd = _f13da_(circ.file_name, out file_is_new, true, false); 
             // NewDiagram may return null or a diagram of another circuit, and then the view is
             // left as it is.
-            if (cd != null && (object)cd.Circuit == (object)circ)
+            if (cd != null && (object)cd._f288_ == (object)circ)
             {
-                cd.SetViewMode(CircuitDiagram.ViewModes.Circuit, true);
+                cd._f31d_(_c17_._f29f_._e35_, true);
                 cd.FitToWindow();
             }
         }
@@ -216,7 +216,7 @@ namespace EvviVan
         void OnAboutClicked(object sender, EventArgs e)
         {
             string type = "Demo";
-            if (GalriVia.SharedResources._IsFluidDrawVersion(GalriVia.SharedResources.ProjectCode.FluidDrawV6))
+            if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6))
             {
                 AboutBoxFluidDraw2 frmAbout = new AboutBoxFluidDraw2(type, false, GalriVia.SharedResources.CodePage);
                 frmAbout.ShowDialog();
@@ -248,7 +248,7 @@ namespace EvviVan
                     }
                     else
                         _f172e_.Checked = false;
-                    UpdateMenus();
+                    _f1214_();
                 }
             }
             catch { }
@@ -257,7 +257,7 @@ namespace EvviVan
         //Delete connectors
         void OnDeleteConnectorClicked(object sender, EventArgs e)
         {
-            if (!GalriVia.SharedResources._IsFluidDrawVersion(GalriVia.SharedResources.ProjectCode.DefineAndDeleteConnector))
+            if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.DefineAndDeleteConnector))
                 return;
             try
             {
@@ -265,7 +265,7 @@ namespace EvviVan
                 {
                     _f11fc_.StartDeleteConnector();
                     _f11fc_.InvalidateAllViews(false);
-                    UpdateMenus();
+                    _f1214_();
                 }
             }
             catch { }
@@ -274,7 +274,7 @@ namespace EvviVan
         //Define connectors with the properties chosen in a dialog
         void OnDefineConnectorWithPropertiesClicked(object sender, EventArgs e)
         {
-            if (!GalriVia.SharedResources._IsFluidDrawVersion(GalriVia.SharedResources.ProjectCode.DefineAndDeleteConnector))
+            if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.DefineAndDeleteConnector))
                 return;
             // A second click on the checked item cancels defining without showing the dialog; this
             // check runs before the null test of _f11fc_.
@@ -282,7 +282,7 @@ namespace EvviVan
             {
                 _f1775_.Checked = false;
                 _f11fc_.ResetConnectMode();
-                UpdateMenus();
+                _f1214_();
                 return;
             }
             try
@@ -300,7 +300,7 @@ namespace EvviVan
                             _f11fc_.StartDefineConnector(dlg.SelectedType, dlg.SelectedStyle);
                             _f11fc_.InvalidateAllViews(false);
                         }
-                        UpdateMenus();
+                        _f1214_();
                     }
                 }
             }
@@ -311,24 +311,24 @@ namespace EvviVan
         void OnImportDxfClicked(object sender, EventArgs e)
         {
             GalriVia.DxfImport importer = new GalriVia.DxfImport(_f808_);
-            GalriVia.PreviewFileDialog dxfDialog = new GalriVia.PreviewFileDialog(new GalriVia.DxfImport.GetBitmapFromFileDelegate(importer.GetBitmapFromFile), false);
-            dxfDialog.PreviewPosition = GalriVia.Controls.PreviewPosition.Bottom;
-            dxfDialog.FileDialog.InitialDirectory = ReadLastPath(".DXF");
-            dxfDialog.FileDialog.AddExtension = true;
-            dxfDialog.FileDialog.Filter = GalriVia.SharedResources.TransProg("~FileTypeDXFFiles") + " (*.dxf)|*.dxf|" +
+            GalriVia._c163_ dxfDialog = new GalriVia._c163_(new GalriVia.DxfImport.GetBitmapFromFileDelegate(importer.GetBitmapFromFile), false);
+            dxfDialog._f310b_ = GalriVia.Controls._f3117_.Bottom;
+            dxfDialog._f310a_.InitialDirectory = _f1307_(".DXF");
+            dxfDialog._f310a_.AddExtension = true;
+            dxfDialog._f310a_.Filter = GalriVia.SharedResources.TransProg("~FileTypeDXFFiles") + " (*.dxf)|*.dxf|" +
                                           GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
             DialogResult result = dxfDialog.ShowDialog(this);
             // The file name is read before Dispose, because the inner file dialog is not used
             // after the preview dialog is disposed.
-            string wayIn = dxfDialog.FileDialog.FileName;
+            string wayIn = dxfDialog._f310a_.FileName;
             dxfDialog.Dispose();
             if (result == DialogResult.OK)
             {
                 // The last folder is stored only on OK, so cancelling keeps the earlier folder for
                 // the next import.
-                WriteLastPath(wayIn);
+                _f1308_(wayIn);
                 bool file_is_new;
-                NewDiagram(wayIn, out file_is_new, true, true);
+                _f13da_(wayIn, out file_is_new, true, true);
             }
         }
 
@@ -338,7 +338,7 @@ namespace EvviVan
         }
 
 
-        public void ClosePartsListForm(GalriVia.FTCircuit circ, GalriVia.FTComponent c)
+        public void _f552_(GalriVia.FTCircuit circ, GalriVia.FTComponent c)
         {
             foreach (Form ln in this._f10eb_)
             {
@@ -355,18 +355,18 @@ namespace EvviVan
             // otherwise nothing happens.
             if (c.GraphProps.text_box != null && c.GraphProps.text_box.PartsListSettings != null)
             {           
-                ManageDataBase.ManageDataBase manDB= null;
+                ManageDataBase._c98_ manDB= null;
 
-                SharedResources.AdditionalAttributesInfo aa = SharedResources.LibraryDatabasePath(circ, GetProjectOfCircuit(circ));
+                SharedResources.AdditionalAttributesInfo aa = SharedResources.LibraryDatabasePath(circ, _f7d5_(circ));
                 string path = aa != null ? aa._path : null;
-                manDB = new ManageDataBase.ManageDataBase(_f808_, _f11e5_, ReadLastPath, WriteLastPath, _f805_.AddCompLib, _f805_.GetCompLibByFileName, _f805_.LibsToArrayList, _f10ba_, true, _f80c_, path, _f10a6_, _f10a8_, circ, _f11dc_.MicroManagementI18n, _f805_._I18nManager, _f11dc_._i18n_base_path, _f11dc_._ref_i18n_file_path, _f11dc_._global_i18n_file_path, _f11dc_._global_i18n_comp_file_path, _f11dc_._local_i18n_comp_file_path);
+                manDB = new ManageDataBase._c98_(_f808_, _f11e5_, _f1307_, _f1308_, _f805_._f71b_, _f805_._f72d_, _f805_._f719_, _f10ba_, true, _f80c_, path, _f10a6_, _f10a8_, circ, _f11dc_._f114f_, _f805_._f6ca_, _f11dc_._f115d_, _f11dc_._f1172_, _f11dc_._f1171_, _f11dc_._f116f_, _f11dc_._f1170_);
                 
 
-                PartsListCtrl.PartsListCtrl plistForm = new PartsListCtrl.PartsListCtrl(UpdateMenus, InvalidateAllViews, ShowPartsListProperties, ExportPartsList, ShowCircuitView, ResetAllPartsLists, AddRequiredShoppingBasketAttribs, SetChangedFlag, _f10a6_, c.ID, _f10ad_, manDB);
+                PartsListCtrl._c205_ plistForm = new PartsListCtrl._c205_(_f1214_, InvalidateAllViews, ShowPartsListProperties, ExportPartsList, ShowCircuitView, ResetAllPartsLists, AddRequiredShoppingBasketAttribs, SetChangedFlag, _f10a6_, c.ID, _f10ad_, manDB);
                 PartsListView plv = new PartsListView(this, circ, c.ID, plistForm);
                 List<GalriVia.DxfImport.DKIDBAttribute> require_attribs = null;
                 GalriVia.SharedResources.AdditionalAttributesInfo aa2 = null;
-                FTProject prj = GetProjectOfCircuit(circ);
+                FTProject prj = _f7d5_(circ);
                 string current_circuit_path = circ.get_pathname_without_ext(prj);                            
                 require_attribs = GetDKIDBList(current_circuit_path);
                 aa2 = SharedResources.LibraryDatabasePath(circ, prj);
@@ -387,13 +387,13 @@ namespace EvviVan
 
         }
 
-        public void CloseTerminalAssignmentDiagram(GalriVia.FTCircuit circ, GalriVia.FTComponent c)
+        public void _f1542_(GalriVia.FTCircuit circ, GalriVia.FTComponent c)
         {
 
             foreach (Form ln in this._f10eb_)
             {
                 // A Spreadsheet with this component id is reused whatever table type it shows.
-                if (ln is Spreadsheet && ((Spreadsheet)ln)._selected_symbol_id == c.ID)
+                if (ln is _cda_ && ((_cda_)ln)._f5d_ == c.ID)
                 {
                     ln.Activate();
                     return;
@@ -401,7 +401,7 @@ namespace EvviVan
             }
             if (c.GraphProps.text_box != null && c.GraphProps.text_box.TerminalAssignmentDiagram != null)
             {
-                Spreadsheet sshet = new Spreadsheet(this, circ, c.ID, DataTableDialog.SpreadSheetType.ModuleDiagram);
+                _cda_ sshet = new _cda_(this, circ, c.ID, _c22_._f82c_.ModuleDiagram);
                 if (GalriVia.SharedResources.ModelessDialogs)
                 {
                     sshet.Show();
@@ -411,13 +411,13 @@ namespace EvviVan
             }
         }
 
-        public void CloseCableMapForm(GalriVia.FTCircuit circ, GalriVia.FTComponent c, DataTableDialog.SpreadSheetType selected_tab)
+        public void _f1543_(GalriVia.FTCircuit circ, GalriVia.FTComponent c, _c22_._f82c_ selected_tab)
         {
             foreach (Form ln in this._f10eb_)
             {
                 // Any Spreadsheet for this component is activated, even if it shows a tab other
                 // than selected_tab.
-                if (ln is Spreadsheet && ((Spreadsheet)ln)._selected_symbol_id == c.ID)
+                if (ln is _cda_ && ((_cda_)ln)._f5d_ == c.ID)
                 {
                     ln.Activate();
                     return;
@@ -425,7 +425,7 @@ namespace EvviVan
             }
             if (c.GraphProps.text_box != null && c.GraphProps.text_box.CableMap != null)
             {
-                Spreadsheet sshet = new Spreadsheet(this, circ, c.ID, selected_tab);
+                _cda_ sshet = new _cda_(this, circ, c.ID, selected_tab);
                 if (GalriVia.SharedResources.ModelessDialogs)
                 {
                     sshet.Show();
@@ -435,11 +435,11 @@ namespace EvviVan
             }
         }
 
-        public void CloseCableListForm(GalriVia.FTCircuit circ, GalriVia.FTComponent c, DataTableDialog.SpreadSheetType selected_tab)
+        public void _f1544_(GalriVia.FTCircuit circ, GalriVia.FTComponent c, _c22_._f82c_ selected_tab)
         {
             foreach (Form ln in this._f10eb_)
             {
-                if (ln is Spreadsheet && ((Spreadsheet)ln)._selected_symbol_id == c.ID)
+                if (ln is _cda_ && ((_cda_)ln)._f5d_ == c.ID)
                 {
                     ln.Activate();
                     return;
@@ -447,7 +447,7 @@ namespace EvviVan
             }
             if (c.GraphProps.text_box != null && c.GraphProps.text_box.CableList != null)
             {
-                Spreadsheet ecf = new Spreadsheet(this, circ, c.ID, selected_tab);
+                _cda_ ecf = new _cda_(this, circ, c.ID, selected_tab);
                 if (GalriVia.SharedResources.ModelessDialogs)
                 {
                     ecf.Show();
@@ -458,11 +458,11 @@ namespace EvviVan
             }
         }
 
-        public void CloseLineListForm(GalriVia.FTCircuit circ, GalriVia.FTComponent c, DataTableDialog.SpreadSheetType selected_tab)
+        public void _f1545_(GalriVia.FTCircuit circ, GalriVia.FTComponent c, _c22_._f82c_ selected_tab)
         {
             foreach (Form ln in this._f10eb_)
             {
-                if (ln is Spreadsheet && ((Spreadsheet)ln)._selected_symbol_id == c.ID)
+                if (ln is _cda_ && ((_cda_)ln)._f5d_ == c.ID)
                 {
                     ln.Activate();
                     return;
@@ -472,7 +472,7 @@ namespace EvviVan
             if (c.GraphProps.text_box != null && c.GraphProps.text_box.ConnectionList != null)
             {
 
-                Spreadsheet eblfrm = new Spreadsheet(this, circ, c.ID, selected_tab);
+                _cda_ eblfrm = new _cda_(this, circ, c.ID, selected_tab);
                 if (GalriVia.SharedResources.ModelessDialogs)
                 {
                     eblfrm.Show();
@@ -483,11 +483,11 @@ namespace EvviVan
             }
         }
 
-        public void CloseSwitchForm(GalriVia.FTCircuit circ, GalriVia.FTComponent c)
+        public void _f1546_(GalriVia.FTCircuit circ, GalriVia.FTComponent c)
         {
             foreach (Form ln in this._f10eb_)
             {
-                if (ln is SwitchingElementsTableDialog && ((SwitchingElementsTableDialog)ln)._selected_symbol_id == c.ID)
+                if (ln is SwitchingElementsTableProps && ((SwitchingElementsTableProps)ln).target_id == c.ID)
                 {
                     ln.Activate();
                     return;
@@ -496,7 +496,7 @@ namespace EvviVan
 
             if (c.GraphProps.text_box != null && c.GraphProps.text_box.SwitchingElementsTable != null)
             {
-                SwitchingElementsTableDialog elt = new SwitchingElementsTableDialog(this, circ, c.ID);
+                SwitchingElementsTableProps elt = new SwitchingElementsTableProps(this, circ, c.ID);
                 if (GalriVia.SharedResources.ModelessDialogs)
                 {
                     elt.Show();
@@ -506,14 +506,14 @@ namespace EvviVan
             }
         }
 
-        public void AddToShowInFlexListBars(GalriVia.FTCircuit circ, GalriVia.FTComponent c)
+        public void _f1547_(GalriVia.FTCircuit circ, GalriVia.FTComponent c)
         {
-            if (GalriVia.SharedResources._IsFluidDrawVersion(GalriVia.SharedResources.ProjectCode.FlexList))
+            if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FlexList))
             {
                 FTProject prj = _f10ba_;
                 // The project always comes from the active diagram, so the value of _f10ba_ set
                 // just above is replaced.
-                prj = GetProjectOfCircuit(_f11fc_.Circuit);
+                prj = _f7d5_(_f11fc_.Circuit);
 
                 // Both coordinates are set to int.MinValue for the dialog, not a real screen
                 // position.
@@ -521,52 +521,52 @@ namespace EvviVan
 
                 // The undo state is stored before editing; OK pushes it as one action and cancel
                 // pops it.
-                circ.StoreUndoState();
+                circ._f21be_();
                 circ.SetAsIsMode(true);
 
                 ValdeVan.EvviVan.FlexList.Controls.FlexListPropertiesDialog frm;
                 // Without a project the list can only show the current circuit.
                 if (prj == null)
                 {                    
-                    frm = new ValdeVan.EvviVan.FlexList.Controls.FlexListPropertiesDialog(p, c.GraphProps.text_box.ShowInFlexListProps._wb_sipflp, new ValdeVan.EvviVan.FlexList.Adapter.FTCircuitToFlexListAdapter(null,circ));
-                    frm.CircuitSelection = ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.NodeType.CurrentCircuit; 
+                    frm = new ValdeVan.EvviVan.FlexList.Controls.FlexListPropertiesDialog(p, c.GraphProps.text_box._f2770_._f2097_, new ValdeVan.EvviVan.FlexList.Adapter.FTCircuitToFlexListAdapter(null,circ));
+                    frm.CircuitSelection = ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.CircuitSelectionType.CurrentCircuit; 
                 }
                 else
                 {
-                    frm = new ValdeVan.EvviVan.FlexList.Controls.FlexListPropertiesDialog(p, c.GraphProps.text_box.ShowInFlexListProps._wb_sipflp, new ValdeVan.EvviVan.FlexList.Adapter.FTProjectToFlexListAdapter(prj));
+                    frm = new ValdeVan.EvviVan.FlexList.Controls.FlexListPropertiesDialog(p, c.GraphProps.text_box._f2770_._f2097_, new ValdeVan.EvviVan.FlexList.Adapter.FTProjectToFlexListAdapter(prj));
                     // Selected circuits are restored only when circ belongs to this project;
                     // otherwise the stored choice falls back below.
-                    if (c.GraphProps.text_box.ShowInFlexListProps._we_sipflp.what_to_show == FTCircuit.ShowInFlexListPropertiesV4.WhatToShowV4.SelectedCircuits && prj != null && prj.TopCircuit != null && prj.TopCircuit.IsCircuitInThisProject(circ))
+                    if (c.GraphProps.text_box._f2770_._f2096_._f209c_ == FTCircuit._cf9_._f209b_._ea2_ && prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ))
                     {
-                        frm.CircuitSelection = ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.NodeType.SelectedCircuits; 
+                        frm.CircuitSelection = ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.CircuitSelectionType.SelectedCircuits; 
                         List<long> il = new List<long>();
-                        foreach (FTCircuit circuit in prj.TopCircuit)
-                            if (c.GraphProps.text_box.ShowInFlexListProps._we_sipflp._IsCircuitUsed(circuit, prj))
+                        foreach (FTCircuit circuit in prj._f3290_)
+                            if (c.GraphProps.text_box._f2770_._f2096_._f20a1_(circuit, prj))
                                 il.Add(circuit.ID);
                         frm.SelectedCircuits = il.ToArray();
                     }
                     else
                     {
-                        if (c.GraphProps.text_box.ShowInFlexListProps._we_sipflp.what_to_show == FTCircuit.ShowInFlexListPropertiesV4.WhatToShowV4.AllCircuits)
-                            frm.CircuitSelection = ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.NodeType.AllCircuits; 
+                        if (c.GraphProps.text_box._f2770_._f2096_._f209c_ == FTCircuit._cf9_._f209b_._ea1_)
+                            frm.CircuitSelection = ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.CircuitSelectionType.AllCircuits; 
                         else
-                            frm.CircuitSelection = ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.NodeType.CurrentCircuit; 
+                            frm.CircuitSelection = ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.CircuitSelectionType.CurrentCircuit; 
                     }
                 }
 
                 frm.DrawingLayer = c.GraphProps.layer;
 
-                frm.Anchor_Right = c.GraphProps.text_box.ShowInFlexListProps.anchor_right;
-                frm.Anchor_Bottom = c.GraphProps.text_box.ShowInFlexListProps.anchor_bottom;
+                frm.Anchor_Right = c.GraphProps.text_box._f2770_._f517_;
+                frm.Anchor_Bottom = c.GraphProps.text_box._f2770_._f518_;
 
-                frm.ScaleX = c.GraphProps.ScaleX;
-                frm.ScaleY = c.GraphProps.ScaleY;
+                frm.ScaleX = c.GraphProps._f0_;
+                frm.ScaleY = c.GraphProps._f1_;
                 frm.RotationAngleDegrees = c.GraphProps.rotation;
 
-                frm.FontSizeFactor = c.GraphProps.text_box.ShowInFlexListProps.font_size_factor;
-                frm.AdditionalLineSpaceFactor = c.GraphProps.text_box.ShowInFlexListProps.additional_line_space_factor;
-                frm.AdditionalCellSpaceFactor = c.GraphProps.text_box.ShowInFlexListProps.additional_cell_space_factor;
-                frm.NumberOfLinesPerPage = c.GraphProps.text_box.ShowInFlexListProps.after_n_lines_new_page;
+                frm.FontSizeFactor = c.GraphProps.text_box._f2770_._f2094_;
+                frm.AdditionalLineSpaceFactor = c.GraphProps.text_box._f2770_._f1b12_;
+                frm.AdditionalCellSpaceFactor = c.GraphProps.text_box._f2770_._f1b13_;
+                frm.NumberOfLinesPerPage = c.GraphProps.text_box._f2770_._f1b18_;
 
                 // The circuit holding this list is passed as excluded.
                 frm._excluded_ckid = circ.ID; //only for show in bars
@@ -579,37 +579,37 @@ namespace EvviVan
                     c.changed = true;
                     c.GraphProps.layer = frm.DrawingLayer;
 
-                    c.GraphProps.text_box.ShowInFlexListProps.anchor_right = frm.Anchor_Right;
-                    c.GraphProps.text_box.ShowInFlexListProps.anchor_bottom = frm.Anchor_Bottom;
+                    c.GraphProps.text_box._f2770_._f517_ = frm.Anchor_Right;
+                    c.GraphProps.text_box._f2770_._f518_ = frm.Anchor_Bottom;
 
-                    c.GraphProps.text_box.ShowInFlexListProps.font_size_factor = frm.FontSizeFactor;
-                    c.GraphProps.text_box.ShowInFlexListProps.additional_line_space_factor = frm.AdditionalLineSpaceFactor;
-                    c.GraphProps.text_box.ShowInFlexListProps.additional_cell_space_factor = frm.AdditionalCellSpaceFactor;
-                    c.GraphProps.text_box.ShowInFlexListProps.after_n_lines_new_page = frm.NumberOfLinesPerPage;
+                    c.GraphProps.text_box._f2770_._f2094_ = frm.FontSizeFactor;
+                    c.GraphProps.text_box._f2770_._f1b12_ = frm.AdditionalLineSpaceFactor;
+                    c.GraphProps.text_box._f2770_._f1b13_ = frm.AdditionalCellSpaceFactor;
+                    c.GraphProps.text_box._f2770_._f1b18_ = frm.NumberOfLinesPerPage;
 
-                    c.GraphProps.ScaleX = frm.ScaleX;
-                    c.GraphProps.ScaleY = frm.ScaleY;
+                    c.GraphProps._f0_ = frm.ScaleX;
+                    c.GraphProps._f1_ = frm.ScaleY;
                     c.GraphProps.rotation = frm.RotationAngleDegrees;
 
 
                     // Choosing selected circuits with nothing picked is saved as current circuit,
                     // not as an empty selection.
-                    if (frm.CircuitSelection == ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.NodeType.SelectedCircuits && frm.SelectedCircuits != null && frm.SelectedCircuits.Length > 0)
+                    if (frm.CircuitSelection == ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.CircuitSelectionType.SelectedCircuits && frm.SelectedCircuits != null && frm.SelectedCircuits.Length > 0)
                     {
-                        c.GraphProps.text_box.ShowInFlexListProps._we_sipflp.what_to_show = FTCircuit.ShowInFlexListPropertiesV4.WhatToShowV4.SelectedCircuits;
-                        c.GraphProps.text_box.ShowInFlexListProps._we_sipflp.selectedCircuitIDs = new List<long>(frm.SelectedCircuits);
+                        c.GraphProps.text_box._f2770_._f2096_._f209c_ = FTCircuit._cf9_._f209b_._ea2_;
+                        c.GraphProps.text_box._f2770_._f2096_._f209d_ = new List<long>(frm.SelectedCircuits);
                     }
                     else
-                        if (frm.CircuitSelection == ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.NodeType.AllCircuits)
-                            c.GraphProps.text_box.ShowInFlexListProps._we_sipflp.what_to_show = FTCircuit.ShowInFlexListPropertiesV4.WhatToShowV4.AllCircuits;
+                        if (frm.CircuitSelection == ValdeVan.EvviVan.FlexList.Controls.QuickObjectSelectionControl.CircuitSelectionType.AllCircuits)
+                            c.GraphProps.text_box._f2770_._f2096_._f209c_ = FTCircuit._cf9_._f209b_._ea1_;
                         else
-                            c.GraphProps.text_box.ShowInFlexListProps._we_sipflp.what_to_show = FTCircuit.ShowInFlexListPropertiesV4.WhatToShowV4.CurrentCircuit;
+                            c.GraphProps.text_box._f2770_._f2096_._f209c_ = FTCircuit._cf9_._f209b_._ea0_;
 
-                    circ.PushAction("~ActionEditComponentProperties", true);
+                    circ._f21f2_("~ActionEditComponentProperties", true);
 
                 }
                 else
-                { circ.PopAction(); }
+                { circ._f21f5_(); }
 
                 // These run on both OK and cancel, so the symbol and viewport are rebuilt either
                 // way.
@@ -621,44 +621,44 @@ namespace EvviVan
 
         }
 
-        public void CloseFlexTableFrom(GalriVia.FTCircuit circ, GalriVia.FTComponent c)
+        public void _f1549_(GalriVia.FTCircuit circ, GalriVia.FTComponent c)
         {
-            if (GalriVia.SharedResources._IsFluidDrawVersion(GalriVia.SharedResources.ProjectCode.FluidDrawV6))                           
+            if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6))                           
             {
                 FTProject prj = _f10ba_;
                 // As above, the project of the active diagram replaces _f10ba_; the table paths
                 // also come from that diagram, not from circ.
-                prj = GetProjectOfCircuit(_f11fc_.Circuit);
+                prj = _f7d5_(_f11fc_.Circuit);
 
                 System.Drawing.Point p = new System.Drawing.Point(int.MinValue, int.MinValue);
 
-                circ.StoreUndoState();
+                circ._f21be_();
                 circ.SetAsIsMode(true);
 
-                ManageDataBase.ManageDataBase manDB = null;
+                ManageDataBase._c98_ manDB = null;
 
                 SharedResources.AdditionalAttributesInfo aa = SharedResources.LibraryDatabasePath(circ, prj);
                 string path = aa != null ? aa._path : null;
-                manDB = new ManageDataBase.ManageDataBase(_f808_, _f11e5_, ReadLastPath, WriteLastPath, _f805_.AddCompLib, _f805_.GetCompLibByFileName, _f805_.LibsToArrayList, _f10ba_, true, _f80c_, path, _f10a6_, _f10a8_, circ, _f11dc_.MicroManagementI18n, _f805_._I18nManager, _f11dc_._i18n_base_path, _f11dc_._ref_i18n_file_path, _f11dc_._global_i18n_file_path, _f11dc_._global_i18n_comp_file_path, _f11dc_._local_i18n_comp_file_path);
+                manDB = new ManageDataBase._c98_(_f808_, _f11e5_, _f1307_, _f1308_, _f805_._f71b_, _f805_._f72d_, _f805_._f719_, _f10ba_, true, _f80c_, path, _f10a6_, _f10a8_, circ, _f11dc_._f114f_, _f805_._f6ca_, _f11dc_._f115d_, _f11dc_._f1172_, _f11dc_._f1171_, _f11dc_._f116f_, _f11dc_._f1170_);
 
                 ValdeVan.EvviVan.Table.Controls.EditTableDialog frm;
                 string dbpath1 = _f11fc_.Circuit.get_pathname_without_ext(prj);
                 string dbpath2 = _f11fc_.Circuit.get_path(prj);
 
 
-                frm = new ValdeVan.EvviVan.Table.Controls.EditTableDialog(p, c.GraphProps.text_box.FlexTable.table, prj, _f11fc_.Circuit, dbpath1, dbpath2, manDB, null);
+                frm = new ValdeVan.EvviVan.Table.Controls.EditTableDialog(p, c.GraphProps.text_box._f276f_._f2092_, prj, _f11fc_.Circuit, dbpath1, dbpath2, manDB, null);
        
 
                 frm.DrawingLayer = c.GraphProps.layer;
 
-                frm.Anchor_Right = c.GraphProps.text_box.FlexTable.anchor_right;
-                frm.Anchor_Bottom = c.GraphProps.text_box.FlexTable.anchor_bottom;
+                frm.Anchor_Right = c.GraphProps.text_box._f276f_._f517_;
+                frm.Anchor_Bottom = c.GraphProps.text_box._f276f_._f518_;
 
-                frm.ScaleX = c.GraphProps.ScaleX;
-                frm.ScaleY = c.GraphProps.ScaleY;
+                frm.ScaleX = c.GraphProps._f0_;
+                frm.ScaleY = c.GraphProps._f1_;
                 frm.RotationAngleDegrees = c.GraphProps.rotation;
 
-                frm.NumberOfLinesPerPage = c.GraphProps.text_box.FlexTable.after_n_lines_new_page;
+                frm.NumberOfLinesPerPage = c.GraphProps.text_box._f276f_._f1b18_;
 
                 System.Windows.Forms.DialogResult result = frm.ShowDialog();
 
@@ -667,27 +667,27 @@ namespace EvviVan
                     circ.SetChangedFlag();
                     c.changed = true;
 
-                    c.GraphProps.text_box.FlexTable.table = frm.Table;
+                    c.GraphProps.text_box._f276f_._f2092_ = frm.Table;
                     // update tells the table to be rebuilt from the new contents when it is next
                     // drawn.
-                    c.GraphProps.text_box.FlexTable.update = true;
+                    c.GraphProps.text_box._f276f_.update = true;
 
                     c.GraphProps.layer = frm.DrawingLayer;
 
-                    c.GraphProps.text_box.FlexTable.anchor_right = frm.Anchor_Right;
-                    c.GraphProps.text_box.FlexTable.anchor_bottom = frm.Anchor_Bottom;
+                    c.GraphProps.text_box._f276f_._f517_ = frm.Anchor_Right;
+                    c.GraphProps.text_box._f276f_._f518_ = frm.Anchor_Bottom;
 
-                    c.GraphProps.text_box.FlexTable.after_n_lines_new_page = frm.NumberOfLinesPerPage;
+                    c.GraphProps.text_box._f276f_._f1b18_ = frm.NumberOfLinesPerPage;
 
-                    c.GraphProps.ScaleX = frm.ScaleX;
-                    c.GraphProps.ScaleY = frm.ScaleY;
+                    c.GraphProps._f0_ = frm.ScaleX;
+                    c.GraphProps._f1_ = frm.ScaleY;
                     c.GraphProps.rotation = frm.RotationAngleDegrees;
 
-                    circ.PushAction("~ActionEditComponentProperties", true);
+                    circ._f21f2_("~ActionEditComponentProperties", true);
 
                 }
                 else
-                { circ.PopAction(); }
+                { circ._f21f5_(); }
 
                 circ.ChangeComponentSymbol();
                 circ.SetDirtyFlags();
