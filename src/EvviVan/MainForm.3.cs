@@ -47,39 +47,33 @@ namespace EvviVan
          }
          catch { return false; }
       }
-
-      private bool SaveProject( FTProject Project )
-      {
-         MessageBox.Show( SharedResources.TransProg("~MessageNotAvailableInDemoVersion"),
-            _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Information );
-         // Always returns false, so callers treat the project as unsaved.
-         return false;
-      }
       #endregion
 
       #region Events
       #region New Project
       private void uMenuItemNew_Click( object sender, System.EventArgs e )
       {
-         FTProjectManager pm = new FTProjectManager( _f808_ );
-         PreviewFileDialog name_dlg;
+         _c1eb_ pm = new _c1eb_( _f808_ );
+         _c163_ name_dlg;
          string file_name;
          // The loop starts again whenever the chosen name's folder already exists.
          while( true )
          {
-            name_dlg = new PreviewFileDialog( new FTProjectManager.GetBitmapFromFileDelegate( pm.GetBitmapFromFile ), true,
+            name_dlg = new _c163_( new _c1eb_.GetBitmapFromFileDelegate( pm._f2cbf_ ), true,
                SharedResources.TransProg("~TitleNewProject") );
-            name_dlg.PreviewPosition = PreviewPosition.Bottom;
-            name_dlg.SaveDialog.AddExtension = true;
-            name_dlg.SaveDialog.DefaultExt = "prj";
-            name_dlg.SaveDialog.InitialDirectory = GetDefaultFolder( ".PRJ" );
-            name_dlg.SaveDialog.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj|" +
+            name_dlg._f310b_ = _f3117_.Bottom;
+            name_dlg._f311b_.AddExtension = true;
+            name_dlg._f311b_.DefaultExt = "prj";
+            name_dlg._f311b_.InitialDirectory = _f1307_( ".PRJ" );
+            name_dlg._f311b_.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj|" +
                SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
-            name_dlg.SaveDialog.FileName = "noname.prj";
-            file_name = name_dlg.SaveDialog.FileName;
+            name_dlg._f311b_.FileName = "noname.prj";
+            DialogResult result = name_dlg.ShowDialog( this );
+            file_name = name_dlg._f311b_.FileName;
             name_dlg.Dispose();
+            if( result != DialogResult.OK ) return;
 
-            SetDefaultFolder( file_name );
+            _f1308_( file_name );
 
             // Check whether the same project was previously opened
             //
@@ -90,7 +84,7 @@ namespace EvviVan
                   {
                      // A project open under the same name must close first. If the user keeps it
                      // open, creation is abandoned.
-                     if( ProjectManagerClose( prj2 ) == true ) break;
+                     if( _f1419_( prj2 ) == true ) break;
                      return;
                   }
             }
@@ -101,7 +95,7 @@ namespace EvviVan
             try
             {
                string dir = Path.GetDirectoryName( file_name );
-               if( _f11dc_.CreateProjectFolder && Directory.Exists( dir ) )
+               if( _f11dc_._f1153_ && Directory.Exists( dir ) )
                {
                   bool folder_is_empty = true;
                   try
@@ -168,40 +162,40 @@ namespace EvviVan
             break;
          }
 
-         FTProjectManager tr = new FTProjectManager( _f808_ );
+         _c1eb_ tr = new _c1eb_( _f808_ );
          tr.ApplicationFullName = _f10a6_;
          tr.DefaultDesignationStandard = _f10a8_;
          FTProject project = new FTProject( file_name );
-         project.Root = new FTTreeNode( null );
-         project.Root.text = Path.GetFileNameWithoutExtension( file_name );
+         project._f3290_ = new FTTreeNode( null );
+         project._f3290_.text = Path.GetFileNameWithoutExtension( file_name );
 
          // The light edition keeps the root's default formats and settings.
          if( !_f11dc_.IsLight )
          {
-            project.Root.DesignationFormat = new DesignationFormat( true );
-            project.Root.PageDivision = SharedResources.PageDivision;
-            project.Root.Watermark = SharedResources.Watermark;
+            project._f3290_.DesignationFormat = new DesignationFormat( true );
+            project._f3290_.PageDivision = SharedResources.PageDivision;
+            project._f3290_.Watermark = SharedResources.Watermark;
          }
 
          project.DisableFileLocking = _f11dc_.DisableFileLocking;
 
          if( !_f11dc_.IsLight )
          {
-            project.Root.SchemeSettings = SharedResources.DefaultSchemeSettings;
-            project.Root.ConnectorSettings = SharedResources.DefaultConnectorSettings;
-            project.Root.LibrarySettings = SharedResources.DefaultLibrarySettings;
+            project._f3290_.SchemeSettings = SharedResources.DefaultSchemeSettings;
+            project._f3290_.ConnectorSettings = SharedResources.DefaultConnectorSettings;
+            project._f3290_.LibrarySettings = SharedResources.DefaultLibrarySettings;
          }
 
          if( _f11dc_.DeleteLockFiles ) SharedFunc.DeleteLockFile( file_name );
-         if( tr.SaveNewProject( file_name, project, _f11ef_, null ) == false )
+         if( tr._f3893_( file_name, project, _f11ef_, null ) == false )
             MessageBox.Show( file_name + "\n" + SharedResources.TransProg("~MessageFailedToSaveFile"),
             _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Error );
-         else AddLockFile( file_name, true );
+         else _f16a4_( file_name, true );
 
          Projects.Add( project );
-         prj_wnd.AddProject( project );
-         if( obj_wnd != null ) obj_wnd.AddProject( project );
-         AddProject2Tree( project, project.Root );
+         prj_wnd._f1883_( project );
+         if( obj_wnd != null ) obj_wnd._f1883_( project );
+         AddProject2Tree( project, project._f3290_ );
          UpdateWindowMenuItems();
          UpdateProjectToolStripMenu();
       }
@@ -209,19 +203,19 @@ namespace EvviVan
       #region Open Project
       private void uMenuItemOpen_Click( object sender, System.EventArgs e )
       {
-         FTProjectManager pm = new FTProjectManager( _f808_ );
-         PreviewFileDialog file_dlg = new PreviewFileDialog( new FTProjectManager.GetBitmapFromFileDelegate( pm.GetBitmapFromFile ), false,
+         _c1eb_ pm = new _c1eb_( _f808_ );
+         _c163_ file_dlg = new _c163_( new _c1eb_.GetBitmapFromFileDelegate( pm._f2cbf_ ), false,
             SharedResources.TransProg("~TitleOpenProject") );
-         file_dlg.PreviewPosition = PreviewPosition.Bottom;
-         file_dlg.OpenDialog.AddExtension = true;
-         file_dlg.OpenDialog.InitialDirectory = GetDefaultFolder( ".PRJ" );
-         file_dlg.OpenDialog.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj;|" +
+         file_dlg._f310b_ = _f3117_.Bottom;
+         file_dlg._f310a_.AddExtension = true;
+         file_dlg._f310a_.InitialDirectory = _f1307_( ".PRJ" );
+         file_dlg._f310a_.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj;|" +
                            SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
          DialogResult result = file_dlg.ShowDialog( this );
-         string file_name = file_dlg.OpenDialog.FileName;
+         string file_name = file_dlg._f310a_.FileName;
          file_dlg.Dispose();
          if( result != DialogResult.OK ) return;
-         SetDefaultFolder( file_name );
+         _f1308_( file_name );
 
          bool is_open = false;
          string ext = Path.GetExtension( file_name ).ToUpperInvariant();
@@ -236,19 +230,19 @@ namespace EvviVan
          {
             string file_name = (string)((object[])e.Argument)[0];
             FTCircuit[] circuits = (FTCircuit[])((object[])e.Argument)[1];
-            FTProjectManager pm = new FTProjectManager( _f808_ );
-            pm.AskForPasswordFunction = new FTProjectManager.AskForPasswordDelegate( AskForPassword_delegated );
-            FTProject project = pm.OpenProject( file_name, circuits, sym_lib_graphics, new ProgressForm.SetProgressBarValueDelegate(SetProgressBarValue), false );
+            _c1eb_ pm = new _c1eb_( _f808_ );
+            pm.AskForPasswordFunction = new _c1eb_.AskForPasswordDelegate( AskForPassword_delegated );
+            FTProject project = pm.OpenProject( file_name, circuits, sym_lib_graphics, new _c1ca_.SetProgressBarValueDelegate(SetProgressBarValue), false );
 
             // When the regular loader returns null, the file is read again as an older format. The
             // result is dropped if it has no root, or if it has no circuits and no symbol circuit.
             if( project == null )
             {
                project = FTProjectManager2.CreateProjectFromOldFile( file_name, _f808_, _f11dc_.RoundingType,
-                              new ProgressForm.SetProgressBarValueDelegate(SetProgressBarValue) );
+                              new _c1ca_.SetProgressBarValueDelegate(SetProgressBarValue) );
 
-               if( project.Root == null ||
-                  ( project.Root.AllCircuits.Count < 1 && project.Root.SymbolCircuit == null )
+               if( project._f3290_ == null ||
+                  ( project._f3290_.AllCircuits.Count < 1 && project._f3290_.SymbolCircuit == null )
                  ) project = null;
             }
             e.Result = project;
@@ -286,19 +280,19 @@ namespace EvviVan
          foreach( FTProject prj in Projects )
             if( prj.file_name.ToLower() == file_name.ToLower() )
             {
-               if( ProjectManagerClose( prj ) == true ) break;
+               if( _f1419_( prj ) == true ) break;
                return null;
             }
 
          // This returns false while the file is in use elsewhere, and opening then stops.
-         if( CheckWhetherFileIsOpened( file_name ) == false ) return null;
+         if( _f16a2_( file_name ) == false ) return null;
 
          List<FTCircuit> circ_list = new List<FTCircuit>();
          // Circuits open in windows that belong to no project go to the loader, along with the
          // file name.
-         foreach( CircuitWindow cw in _f10ac_ )
-            if( circ_list.Contains( cw.Circuit ) == false && GetProjectByCircuit( cw.Circuit ) == null )
-               circ_list.Add( cw.Circuit );
+         foreach( _c17_ cw in _f10ac_ )
+            if( circ_list.Contains( cw._f288_ ) == false && _f7d5_( cw._f288_ ) == null )
+               circ_list.Add( cw._f288_ );
          FTCircuit[] circuits = circ_list.ToArray();
 
          DialogResult result;
@@ -306,7 +300,7 @@ namespace EvviVan
          {
             StopTimerEvents();
             _f6d6_ = null;
-            _f10c9_ = new ProgressForm( SharedResources.TransProg("~TitleWaitWhileLoading") );
+            _f10c9_ = new _c1ca_( SharedResources.TransProg("~TitleWaitWhileLoading") );
             _f13fc_.RunWorkerAsync( new object[2] { file_name, circuits } );
             // The worker may finish before this line runs. Its completion handler then sets the
             // progress form's DialogResult and closes it, so showing it would block on a form that
@@ -322,15 +316,15 @@ namespace EvviVan
          // Bring the project to foreground and update interface.
          try
          {
-            if( project != null && project.Root != null )
+            if( project != null && project._f3290_ != null )
             {
                // Lock the project file.
                //
-               AddLockFile( file_name, false );
+               _f16a4_( file_name, false );
 
                // Layout circuits in single line.
                //
-               FTTreeNode root = project.Root.GetRootNode();
+               FTTreeNode root = project._f3290_.GetRootNode();
                if( root != null )
                {
                   root.ResetLayout();
@@ -354,21 +348,21 @@ namespace EvviVan
                   // Load the drawing frame of the project root.
                   try
                   {
-                     if( project.Root.DrawingFrame.file_name != null )
+                     if( project._f3290_.DrawingFrame.file_name != null )
                      {
-                        FTProjectManager pm = new FTProjectManager( _f808_ );
-                        FTCircuit master_node = pm.LoadCircuitCached( project.Root.DrawingFrame.file_name, project.file_name );
-                        if( master_node != null ) project.Root.SetFrameComponents( master_node.Components );
+                        _c1eb_ pm = new _c1eb_( _f808_ );
+                        FTCircuit master_node = pm.LoadCircuitCached( project._f3290_.DrawingFrame.file_name, project.file_name );
+                        if( master_node != null ) project._f3290_.SetFrameComponents( master_node.Components );
                      }
                   }
                   catch { }
 
                   // Only circuits with their own frame load one here. Without a frame file a
                   // default frame is made, and with a missing file AutoFrame resets the frame.
-                  foreach( FTCircuit circ in project.Root )
+                  foreach( FTCircuit circ in project._f3290_ )
                      if( circ.DrawingFrame.IsInherited == false )
                   {
-                     FTProjectManager pm = new FTProjectManager( _f808_ );
+                     _c1eb_ pm = new _c1eb_( _f808_ );
                      FTCircuit circ2 = null;
                      string circ_file = circ.DrawingFrame.file_name;
 
@@ -384,7 +378,7 @@ namespace EvviVan
                         // The frame's page division is applied only when the circuit keeps the
                         // default mode and the frame defines a non-empty one. It is offset by the
                         // frame extent.
-                        if( circ2.PageLayout != null && !FTCompare.AreEqual( circ2.PageLayout, new PageDivisionData() ) &&
+                        if( circ2.PageLayout != null && !FTCompare._f2fbe_( circ2.PageLayout, new PageDivisionData() ) &&
                             circ.PageLayout.Mode == PageDivisionData.DivisionMode.Default )
                            circ.SetPageDivision( circ2.PageLayout, -exted.Left, -exted.Top );
                         circ.SetFrameComponents( circ2.Components );
@@ -397,7 +391,7 @@ namespace EvviVan
                   int unnamed_count2 = 0;
                   int counter_item = -1;
                   Dictionary<string, string> guids = new Dictionary<string, string>();
-                  foreach( FTCircuit circ in project.Root )
+                  foreach( FTCircuit circ in project._f3290_ )
                   {
                      unnamed_count2++;
                      if( !string.IsNullOrEmpty( circ.template ) )
@@ -408,7 +402,7 @@ namespace EvviVan
                         // A template with a positive numeric Number restarts page numbering at
                         // that value.
                         int unnamed; if( int.TryParse( circ.Number, out unnamed ) && unnamed > 0 ) unnamed_count = unnamed;
-                        FTTreeNode node = project.Root.FindNode( circ );
+                        FTTreeNode node = project._f3290_.FindNode( circ );
                         circs_iterate.Add(circ);
                         ProcessTemplateParsing( project, new_circs, ref unnamed_count,
                          guids, circ, node );
@@ -421,35 +415,35 @@ namespace EvviVan
                      if( counter_item >= 0 ) new_circs[circ2].MoveCircuit( circ2, counter_item++ );
                   }
                   // Templates are removed only after all of them were split, because the loop
-                  // above still walks project.Root. Pages created without a file name then get
+                  // above still walks project._f3290_. Pages created without a file name then get
                   // generated names.
                   foreach( FTCircuit circ in circs_iterate ) project.RemoveCircuit( circ );
-                  foreach( FTCircuit circ in project.Root ) if( string.IsNullOrEmpty( circ.file_name ) )
+                  foreach( FTCircuit circ in project._f3290_ ) if( string.IsNullOrEmpty( circ.file_name ) )
                         circ.file_name = project.GenerateCircuitFileName();
                }
 
                Projects.Add( project );
-               prj_wnd.AddProject( project );
+               prj_wnd._f1883_( project );
                if( prj_wnd.Parent == null && !prj_wnd.Visible )
                   prj_wnd.Visible = true;
                if( obj_wnd != null )
                {
-                  obj_wnd.AddProject( project );
+                  obj_wnd._f1883_( project );
                   if( obj_wnd.Parent == null && !obj_wnd.Visible )
                      obj_wnd.Visible = true;
                }
 
-               foreach( FTCircuit circ in project.Root )
+               foreach( FTCircuit circ in project._f3290_ )
                   if( !project.DisableFileLocking )
                {
                   // If a circuit file is already in use, the project is closed through the close
                   // action and nothing is returned.
-                  if( circ.IsNew == false && CheckWhetherFileIsOpened( circ.file_name ) == false )
+                  if( circ.IsNew == false && _f16a2_( circ.file_name ) == false )
                   {
                      CloseProject_actionPerformed( null, new EventArgs() );
                      return null;
                   }
-                  AddLockFile( circ.file_name, circ.IsNew );
+                  _f16a4_( circ.file_name, circ.IsNew );
                }
 
                UpdateWindowMenuItems();
@@ -459,9 +453,9 @@ namespace EvviVan
          catch { }
          _f10c9_ = null;
 
-         if( project != null && project.Root != null )
+         if( project != null && project._f3290_ != null )
          {
-            AddRecentlyUsedItem( file_name );
+            _f1323_( file_name );
             RestoreProjectView( project );
          }
          return project;
@@ -664,7 +658,7 @@ namespace EvviVan
                                        {
                                           text.GraphProps.layer = circ.UseComponentLayer ? comp.GraphProps.layer : circ.TextLayer;
                                           text.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox( new string[] { comp.designation + FTConst.CrossDesignationSuffix },
-                                              "Arial", _f11dc_.CrossReferenceFontSize, FontStyle.Regular, 0, Color.Black, loc, vert,
+                                              "Arial", _f11dc_._f118a_, FontStyle.Regular, 0, Color.Black, loc, vert,
                                               FTComponent.ComponentGraphics.FTTextBox.TextType.Designation );
                                        
                                           text.GraphProps.text_box.TemplateIds = new long[] { template_id };
@@ -764,13 +758,13 @@ namespace EvviVan
             _f10de_ = true;
             _f16fe_.SuspendLayout();
             _f16fe_.TabPages.Clear();
-            if( _f10ba_ != null && _f10ba_.Root != null )
+            if( _f10ba_ != null && _f10ba_._f3290_ != null )
             {
                // Tabs show only windows whose circuit belongs to the current project. With no tabs
                // the strip is hidden.
-               foreach( CircuitWindow cw in _f10ac_ ) if( _f10ba_.Root.ContainsCircuit( cw.Circuit ) )
+               foreach( _c17_ cw in _f10ac_ ) if( _f10ba_._f3290_._f20a1_( cw._f288_ ) )
                {
-                  TabPage page = new TabPage( cw.Circuit.Title );
+                  TabPage page = new TabPage( cw._f288_.Title );
                   page.ToolTipText = cw.Text;
                   page.Tag = cw.FileName;
                   _f16fe_.TabPages.Add( page );
@@ -786,15 +780,15 @@ namespace EvviVan
             try
             {
                FTProject project = _f10ba_;
-               if( project != null && project.Root != null )
+               if( project != null && project._f3290_ != null )
                {
                   // Each circuit ID is mapped once to its path in the tree, so parts lists can
                   // show current names.
                   Dictionary<long, string> paths = new Dictionary<long, string>();
-                  foreach( FTCircuit circ in project.Root )
-                     if( !paths.ContainsKey( circ.ID ) ) paths.Add( circ.ID, project.Root.GetCircuitPath( circ ) );
+                  foreach( FTCircuit circ in project._f3290_ )
+                     if( !paths.ContainsKey( circ.ID ) ) paths.Add( circ.ID, project._f3290_.GetCircuitPath( circ ) );
 
-                  foreach( FTCircuit circ in project.Root )
+                  foreach( FTCircuit circ in project._f3290_ )
                      if( circ.PartsListSettings.SourceCircuitIds != null && circ.PartsListSettings.SourceCircuitIds.Count > 0 )
                   {
                      List<string> names = new List<string>( circ.PartsListSettings.SourceCircuitIds.Count );
@@ -803,12 +797,12 @@ namespace EvviVan
                      // Unknown IDs are left out.
                      if( circ.PartsListSettings.SourceCircuitNames == null || circ.PartsListSettings.SourceCircuitNames.Count != names.Count )
                      {
-                        circ.Modified = true;
+                        circ._f215d_ = true;
                         circ.PartsListSettings.SourceCircuitNames = names;
                      }
-                     else if( !FTCompare.AreArraysEqual( circ.PartsListSettings.SourceCircuitNames.ToArray(), names.ToArray() ) )
+                     else if( !FTCompare._f2fbf_( circ.PartsListSettings.SourceCircuitNames.ToArray(), names.ToArray() ) )
                      {
-                        circ.Modified = true;
+                        circ._f215d_ = true;
                         circ.PartsListSettings.SourceCircuitNames = names;
                      }
                   }
@@ -822,15 +816,15 @@ namespace EvviVan
       #region Close Project
       private void CloseProject_actionPerformed( object sender, System.EventArgs e )
       {
-         ProjectManagerClose( _f10ba_ );
+         _f1419_( _f10ba_ );
       }
 
-      public bool ProjectManagerClose( FTProject prj )
+      public bool _f1419_( FTProject prj )
       {
          try
          {
             // A missing project counts as closed.
-            if( prj == null || prj.Root == null ) return true;
+            if( prj == null || prj._f3290_ == null ) return true;
 
             // Close structured symbol.
             //
@@ -841,7 +835,7 @@ namespace EvviVan
                // Lock files and windows are removed before the change flag is reset. The project
                // browsers close once no project remains.
                RemoveCircuitLockFiles( prj );
-               RemoveLockFile( prj.file_name );
+               _f16a1_( prj.file_name );
                _f805_.RemoveProject( prj );
                RemoveCircuitWindowsOfProject( prj );
 
@@ -849,8 +843,8 @@ namespace EvviVan
                //
                prj.SetChangedFlag( null );
 
-               prj_wnd.CloseProject( prj );
-               if( obj_wnd != null ) obj_wnd.CloseProject( prj );
+               prj_wnd._f1419_( prj );
+               if( obj_wnd != null ) obj_wnd._f1419_( prj );
 
                Projects.Remove( prj );
                UpdateWindowMenuItems();
@@ -871,14 +865,14 @@ namespace EvviVan
       {
          try
          {
-            if( Project != null && Project.Root != null )
+            if( Project != null && Project._f3290_ != null )
             {
                // It's important to operate on the copy of the list of opened circuit windows,
                // as method 'CircuitWindow.Close()' raises event that actually removes
                // item from that list.
                ArrayList new_list = (ArrayList)_f10ac_.Clone();
-               foreach( CircuitWindow cw in new_list )
-                  if( Project.Root.ContainsCircuit( cw.Circuit ) ) cw.Close();
+               foreach( _c17_ cw in new_list )
+                  if( Project._f3290_._f20a1_( cw._f288_ ) ) cw.Close();
             }
          }
          catch { }
