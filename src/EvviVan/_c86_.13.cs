@@ -242,20 +242,88 @@ namespace EvviVan
             MenuItemViewFunctionDiagram_Click(comp, EventArgs.Empty);
         }
 
-        /// <summary>The list settings dialog for a table object (parts lists and the other lists).</summary>
-        private void _f1542_(FTCircuit circ, FTComponent c)
+        /// <summary>The settings dialog of a parts list object.</summary>
+        public void _f552_(FTCircuit circ, FTComponent c)
         {
             if (c != null && c.GraphProps.text_box != null && c.GraphProps.text_box.PartsListSettings != null)
                 EditPartsList(c.GraphProps.text_box.PartsListSettings, null, circ, c);
         }
-        /// <summary>The settings dialog of a parts list object.</summary>
-        public void _f552_(FTCircuit circ, FTComponent c) { _f1542_(circ, c); }
-        private void _f1543_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab) { _f1542_(circ, c); }
-        private void _f1544_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab) { _f1542_(circ, c); }
-        private void _f1545_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab) { _f1542_(circ, c); }
-        public void _f1546_(FTCircuit circ, FTComponent c) { _f1542_(circ, c); }
-        private void _f1547_(FTCircuit circ, FTComponent c) { _f1542_(circ, c); }
-        private void _f1549_(FTCircuit circ, FTComponent c) { _f1542_(circ, c); }
+
+        // The openers of the list and table dialogs, as Form3.cs (left out of the build) writes
+        // them: an open dialog of the same object is brought to the front, otherwise the dialog
+        // opens when the object holds its list.
+
+        /// <summary>Terminal assignment diagram.</summary>
+        private void _f1542_(FTCircuit circ, FTComponent c)
+        {
+            if (ActivateListDialog(c)) return;
+            if (c.GraphProps.text_box != null && c.GraphProps.text_box.TerminalAssignmentDiagram != null)
+                ShowListDialog(new _cda_(this, circ, c.ID));
+        }
+        /// <summary>Cable map.</summary>
+        private void _f1543_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab)
+        {
+            if (ActivateListDialog(c)) return;
+            if (c.GraphProps.text_box != null && c.GraphProps.text_box.CableMap != null)
+                ShowListDialog(new _cda_(this, circ, c.ID, activated_tab));
+        }
+        /// <summary>Cable list.</summary>
+        private void _f1544_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab)
+        {
+            if (ActivateListDialog(c)) return;
+            if (c.GraphProps.text_box != null && c.GraphProps.text_box.CableList != null)
+                ShowListDialog(new _cda_(this, circ, c.ID, activated_tab));
+        }
+        /// <summary>Wiring list and tube list.</summary>
+        private void _f1545_(FTCircuit circ, FTComponent c, _c22_._f82c_ activated_tab)
+        {
+            if (ActivateListDialog(c)) return;
+            if (c.GraphProps.text_box != null && c.GraphProps.text_box.ConnectionList != null)
+                ShowListDialog(new _cda_(this, circ, c.ID, activated_tab));
+        }
+        /// <summary>Switching elements table.</summary>
+        public void _f1546_(FTCircuit circ, FTComponent c)
+        {
+            foreach (Form ln in this._f10eb_)
+                if (ln is SwitchingElementsTableProps && ((SwitchingElementsTableProps)ln).target_id == c.ID)
+                {
+                    ln.Activate();
+                    return;
+                }
+            if (c.GraphProps.text_box != null && c.GraphProps.text_box.SwitchingElementsTable != null)
+                ShowListDialog(new SwitchingElementsTableProps(this, circ, c.ID));
+        }
+        /// <summary>Brings an open list dialog (_cda_) of the object to the front.</summary>
+        private bool ActivateListDialog(FTComponent c)
+        {
+            foreach (Form ln in this._f10eb_)
+                if (ln is _cda_ && ((_cda_)ln)._f5d_ == c.ID)
+                {
+                    ln.Activate();
+                    return true;
+                }
+            return false;
+        }
+        /// <summary>
+        /// Fills a list dialog from its object, as the main window's other dialog openers do before
+        /// showing, and shows it modeless or modal, as the options say.
+        /// </summary>
+        private void ShowListDialog(Form dlg)
+        {
+            if (dlg is _cda_)
+                ((_cda_)dlg)._f72_();
+            else
+                ((SwitchingElementsTableProps)dlg).UpdateControls();
+            if (GalriVia.SharedResources.ModelessDialogs)
+                dlg.Show();
+            else
+                dlg.ShowDialog();
+        }
+        // Flexible lists and static tables: Form3.cs opens their dialogs only with the FlexList and
+        // FluidDrawV6 features, which this edition reports off (_f24ff_), so a double-click opens
+        // nothing.
+        private void _f1547_(FTCircuit circ, FTComponent c) { }
+        private void _f1549_(FTCircuit circ, FTComponent c) { }
         #endregion
 
         /// <summary>Marks the project as changed after its tree was edited and shows the tree again.</summary>
@@ -344,30 +412,83 @@ namespace EvviVan
         }
 
         /// <summary>
-        /// File, new project: asks for the project file, writes an empty project there (its tree
-        /// named after the file, its pages kept in the project file when the options say so) and
-        /// opens it.
+        /// File, new project, as MainForm.3.cs (left out of the build) does it: asks for the project
+        /// file; an open project of that file is closed first (if the user keeps it open, nothing
+        /// is made). With the option to create a folder for new projects (_f1153_), a project named
+        /// in a folder that holds files goes into a new folder named after it, and an existing
+        /// folder of that name asks for another name. Writes an empty project there (its tree named
+        /// after the file, its pages kept in the project file when the options say so) and opens it.
         /// </summary>
         private void MenuItemProjectNew_Click(object sender, EventArgs e)
         {
+            _c1eb_ pm = new _c1eb_(_f808_);
             string file_name;
-            using (SaveFileDialog dlg = new SaveFileDialog())
+            while (true)
             {
-                dlg.Title = SharedResources.TransProg("~TitleNewProject");
-                dlg.AddExtension = true;
-                dlg.DefaultExt = "prj";
-                dlg.InitialDirectory = _f1307_(".PRJ");
-                dlg.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
-                dlg.FileName = "noname.prj";
-                if (dlg.ShowDialog(this) != DialogResult.OK) return;
-                file_name = dlg.FileName;
+                _c163_ name_dlg = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(pm._f2cbf_), true, SharedResources.TransProg("~TitleNewProject"));
+                name_dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
+                name_dlg._f311b_.AddExtension = true;
+                name_dlg._f311b_.DefaultExt = "prj";
+                name_dlg._f311b_.InitialDirectory = _f1307_(".PRJ");
+                name_dlg._f311b_.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+                name_dlg._f311b_.FileName = "noname.prj";
+                DialogResult result = name_dlg.ShowDialog(this);
+                file_name = name_dlg._f311b_.FileName;
+                name_dlg.Dispose();
+                if (result != DialogResult.OK) return;
+                _f1308_(file_name);
+
+                try
+                {
+                    foreach (FTProject prj2 in Projects)
+                        if (prj2.file_name.ToLower() == file_name.ToLower())
+                        {
+                            if (_f1419_(prj2)) break;
+                            return;
+                        }
+                }
+                catch { }
+
+                // Hidden, system and temporary files do not count: a folder holding only those is
+                // taken as empty.
+                try
+                {
+                    string dir = System.IO.Path.GetDirectoryName(file_name);
+                    if (_f11dc_._f1153_ && System.IO.Directory.Exists(dir) && Array.Exists(System.IO.Directory.GetFiles(dir), f =>
+                        (System.IO.File.GetAttributes(f) & (System.IO.FileAttributes.Hidden | System.IO.FileAttributes.System | System.IO.FileAttributes.Temporary)) == 0))
+                    {
+                        if (System.IO.File.Exists(file_name))
+                        {
+                            try
+                            {
+                                _f16a1_(file_name);
+                                System.IO.File.Delete(file_name);
+                            }
+                            catch { }
+                        }
+                        string file = System.IO.Path.GetFileName(file_name);
+                        string name = System.IO.Path.GetFileNameWithoutExtension(file_name);
+                        string path = System.IO.Path.Combine(dir, name);
+                        if (System.IO.Directory.Exists(path))
+                        {
+                            string message = System.Text.RegularExpressions.Regex.Replace(SharedResources.TransProg("~MessageFolderExistsEnterNewName"), @"\s*'#'\s*",
+                                Environment.NewLine + "'" + path + "'" + Environment.NewLine);
+                            MessageBox.Show(message, _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            continue;
+                        }
+                        System.IO.Directory.CreateDirectory(path);
+                        file_name = System.IO.Path.Combine(path, file);
+                    }
+                }
+                catch { }
+                break;
             }
             FTTreeNode tree = new FTTreeNode(null);
             tree.text = System.IO.Path.GetFileNameWithoutExtension(file_name);
             FTProject project = new FTProject(tree);
             project.file_name = file_name;
             project._f14e7_ = _f11dc_._f1152_;
-            if (new GalriVia._c1eb_(_f808_)._f3893_(file_name, project, _f11ef_, null))
+            if (pm._f3893_(file_name, project, _f11ef_, null))
                 _f13ff_(file_name);
             else
                 MessageBox.Show(file_name + "\n" + SharedResources.TransProg("~MessageFailedToSaveFile"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Error);
