@@ -301,6 +301,21 @@ namespace EvviVan
 		/// </summary>
 		private bool _f156f_(FTCircuit circ, long view_id, string file_name, _c52_ Dlg, string description, bool save_async)
 		{
+			if (Dlg.format == "PDF")
+			{
+				// The sheet is drawn as for the bitmap, but its display list goes to the page
+				// _f1574_ starts (fonts sized for the dialog's resolution); the file is written
+				// once all pages are drawn.
+				_f1574_(circ, Dlg, description);
+				GalriVia.SharedResources._f2517_ = Dlg.res;
+				GalriVia.SharedResources._f2515_ = new GalriVia._c14b_() { l_scale = 1 };
+				using (Bitmap page = circ.GetBitmap(null, Dlg.pixelWidth, Dlg.pixelHeight, view_id, 0.0, false, Dlg.res, null))
+				{
+					GalriVia.SharedResources._f2515_ = null;
+					if (page == null) _f1572_(null);
+					return page != null;
+				}
+			}
 			if (!GalriVia._c164_._f2cc1_(Dlg.format, out ImageFormat image_format))
 				return false;
 			Bitmap bmp = circ.GetBitmap(null, Dlg.pixelWidth, Dlg.pixelHeight, view_id, 0.0, false, Dlg.res, null);
@@ -315,12 +330,42 @@ namespace EvviVan
 			return File.Exists(file_name);
 		}
 
+		/// <summary>
+		/// Writes the PDF document the export drew into (the managed writer _f250e_) to file_name
+		/// (none: drops it) and closes it, so the shared PDF slot is zero again for the screen's
+		/// drawing.
+		/// </summary>
 		private void _f1572_(string file_name)
 		{
+			if (GalriVia.SharedResources._f250e_ != null && file_name != null) GalriVia.SharedResources._f250e_.save(file_name, false);
+			GalriVia.SharedResources._f250e_ = null;
+			GalriVia.SharedResources.PDF = IntPtr.Zero;
 		}
 
+		/// <summary>
+		/// Starts the PDF page for circ: the dialog's pixel size at its resolution (one drawing
+		/// unit a dot at that resolution). While the shared PDF slot is zero it first opens a new
+		/// document, titled with description, on the managed writer _f250e_; the writer has no
+		/// native handle, so the slot is set to 1 and the display list then draws into it. The
+		/// first of two sweeps (_f2510_) only counts the pages; the other adds them.
+		/// </summary>
 		private void _f1574_(FTCircuit circ, _c52_ Dlg, string description)
 		{
+			double width = Dlg.pixelWidth * 2.54 / Dlg.res, height = Dlg.pixelHeight * 2.54 / Dlg.res;
+			if (GalriVia.SharedResources.PDF == IntPtr.Zero)
+			{
+				GalriVia.SharedResources._f250e_ = new LantaLix.ELSATIX(width, height);
+				GalriVia.SharedResources._f250e_.setTitle(description ?? "");
+				GalriVia.SharedResources.PDF = new IntPtr(1);
+			}
+			GalriVia.SharedResources._f250e_.integerDPI = Dlg.res;
+			if (GalriVia.SharedResources._f2510_)
+				GalriVia.SharedResources._f2511_++;
+			else
+			{
+				GalriVia.SharedResources._f250e_.newPage(width, height);
+				GalriVia.SharedResources._f2511_ = GalriVia.SharedResources._f250e_.PageCount;
+			}
 		}
 
 		private void _f157e_(ToolStripMenuItem menu_item)

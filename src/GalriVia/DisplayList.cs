@@ -874,7 +874,7 @@ namespace GalriVia
 
 		/// <summary>
 		/// Each wrapper below first mirrors the call to the script recorder, if _f24ff_ allows it
-		/// and a recorder exists, then always makes the native PDF call.
+		/// and a recorder exists, then makes the native PDF call only when no recorder exists.
 		/// </summary>
 		private static void FTPDFresetGraphicsState( IntPtr pdf )
 		{
@@ -883,7 +883,7 @@ namespace GalriVia
 				if ( SharedResources._f250e_ != null )
 					SharedResources._f250e_.resetRenderer();
 			}
-			FTPDFresetGraphicsStateX( pdf );
+			if ( SharedResources._f250e_ == null ) FTPDFresetGraphicsStateX( pdf );
 		}
 		private static int FTPDFsetTransformationMatrix( IntPtr pdf, double[,] M )
 		{
@@ -904,7 +904,7 @@ namespace GalriVia
 					SharedResources._f250e_.transform( matrix );
 				}
 			}
-			return FTPDFsetTransformationMatrixX( pdf, M );
+			return SharedResources._f250e_ != null ? 0 : FTPDFsetTransformationMatrixX( pdf, M );
 		}
 		private static int FTPDFsetLineWidth( IntPtr pdf, double width )
 		{
@@ -913,14 +913,14 @@ namespace GalriVia
 				if ( SharedResources._f250e_ != null )
 					SharedResources._f250e_.setPenWidth( width );
 			}
-			return FTPDFsetLineWidthX( pdf, width );
+			return SharedResources._f250e_ != null ? 0 : FTPDFsetLineWidthX( pdf, width );
 		}
 		private static int FTPDFsetLineDash( IntPtr pdf, [MarshalAs( UnmanagedType.LPStr )] string dashString )
 		{
 			// The check's result is ignored here; the recorder receives dashes through
 			// SetPdfLineDash instead.
 			SharedResources._f24ff_( SharedResources._f24f9_._f3eba_ );
-			return FTPDFsetLineDashX( pdf, dashString );
+			return SharedResources._f250e_ != null ? 0 : FTPDFsetLineDashX( pdf, dashString );
 		}
 
 		private static int FTPDFsetColorStroke( IntPtr pdf, double r, double g, double b, double a )
@@ -930,7 +930,7 @@ namespace GalriVia
 				if ( SharedResources._f250e_ != null )
 					SharedResources._f250e_.setSolidPen( r, g, b, a );
 			}
-			return FTPDFsetColorStrokeX( pdf, r, g, b, a );
+			return SharedResources._f250e_ != null ? 0 : FTPDFsetColorStrokeX( pdf, r, g, b, a );
 		}
 
 		private static int FTPDFsetColorFill( IntPtr pdf, double r, double g, double b, double a )
@@ -940,7 +940,7 @@ namespace GalriVia
 				if ( SharedResources._f250e_ != null )
 					SharedResources._f250e_.setSolidBrush( r, g, b, a );
 			}
-			return FTPDFsetColorFillX( pdf, r, g, b, a );
+			return SharedResources._f250e_ != null ? 0 : FTPDFsetColorFillX( pdf, r, g, b, a );
 		}
 
 		private static int FTPDFuseFont( IntPtr pdf, [MarshalAs( UnmanagedType.LPWStr )] string tmpDir, [MarshalAs( UnmanagedType.LPWStr )] string fontName, double fontSize, int bold, int italic, int underline, int strikeout )
@@ -950,7 +950,7 @@ namespace GalriVia
 				if ( SharedResources._f250e_ != null )
 					SharedResources._f250e_.setFont( fontName, fontSize, bold, italic, underline, strikeout );
 			}
-			return FTPDFuseFontX( pdf, tmpDir, fontName, fontSize, bold, italic, underline, strikeout );
+			return SharedResources._f250e_ != null ? 0 : FTPDFuseFontX( pdf, tmpDir, fontName, fontSize, bold, italic, underline, strikeout );
 		}
 
 		private static int FTPDFplayMetaFile( IntPtr pdf, [MarshalAs( UnmanagedType.LPWStr )] string filename, double x, double y, double scaleX, double scaleY )
@@ -960,7 +960,7 @@ namespace GalriVia
 				if ( SharedResources._f250e_ != null )
 					SharedResources._f250e_.drawImageScaled( filename, x, y, scaleX, scaleY );
 			}
-			return FTPDFplayMetaFileX( pdf, filename, x, y, scaleX, scaleY );
+			return SharedResources._f250e_ != null ? 0 : FTPDFplayMetaFileX( pdf, filename, x, y, scaleX, scaleY );
 		}
 
 		private static int FTPDFdrawLine( IntPtr pdf, double x1, double y1, double x2, double y2 )
@@ -970,7 +970,7 @@ namespace GalriVia
 				if ( SharedResources._f250e_ != null )
 					SharedResources._f250e_.drawLine( x1, y1, x2, y2 );
 			}
-			return FTPDFdrawLineX( pdf, x1, y1, x2, y2 );
+			return SharedResources._f250e_ != null ? 0 : FTPDFdrawLineX( pdf, x1, y1, x2, y2 );
 		}
 		private static int FTPDFdrawPolyline( IntPtr pdf, double[] points, int numOfPoints )
 		{
@@ -979,7 +979,7 @@ namespace GalriVia
 				if ( SharedResources._f250e_ != null )
 					SharedResources._f250e_.drawPolyLine( points );
 			}
-			return FTPDFdrawPolylineX( pdf, points, numOfPoints );
+			return SharedResources._f250e_ != null ? 0 : FTPDFdrawPolylineX( pdf, points, numOfPoints );
 		}
 
 		private static int FTPDFdrawPolygon( IntPtr pdf, double[] points, int numOfPoints )
@@ -994,7 +994,7 @@ namespace GalriVia
 					SharedResources._f250e_.drawPolygon( points );
 				}
 			}
-			return FTPDFdrawPolygonX( pdf, points, numOfPoints );
+			return SharedResources._f250e_ != null ? 0 : FTPDFdrawPolygonX( pdf, points, numOfPoints );
 		}
 
 		private static int FTPDFdrawImage( IntPtr pdf, Bitmap bmp, double x, double y, double width, double height )
@@ -1035,7 +1035,7 @@ namespace GalriVia
 				if ( SharedResources._f250e_ != null )
 					SharedResources._f250e_.drawEllipse( left, top, right, bottom );
 			}
-			return ELSATIXDrawEllipseX( pdf, left, top, right, bottom );
+			return SharedResources._f250e_ != null ? 0 : ELSATIXDrawEllipseX( pdf, left, top, right, bottom );
 		}
 
 		private static void FTPDFwriteText( IntPtr pdf, double x, double y, [MarshalAs( UnmanagedType.LPWStr )] string text, int valign, int halign )
@@ -1045,7 +1045,7 @@ namespace GalriVia
 				if ( SharedResources._f250e_ != null )
 					SharedResources._f250e_.drawString( x, y, text, valign, halign );
 			}
-			FTPDFwriteTextX( pdf, x, y, text, valign, halign );
+			if ( SharedResources._f250e_ == null ) FTPDFwriteTextX( pdf, x, y, text, valign, halign );
 		}
 
 		private static void FTPDFwriteTextLink( IntPtr pdf, double x, double y, [MarshalAs( UnmanagedType.LPWStr )] string text, int valign, int halign, int target_page )
@@ -1058,7 +1058,7 @@ namespace GalriVia
 					else
 						SharedResources._f250e_.drawString( x, y, text, valign, halign );
 			}
-			FTPDFwriteTextX( pdf, x, y, text, valign, halign );
+			if ( SharedResources._f250e_ == null ) FTPDFwriteTextX( pdf, x, y, text, valign, halign );
 		}
 
 		int SetPdfLineDash( IntPtr pdf, Pen pen )

@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using GalriVia;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Advanced;
+using PdfSharp.Pdf.Content;
+using PdfSharp.Pdf.Content.Objects;
+using PdfSharp.Pdf.IO;
+using Xunit;
+
+namespace EvviVan.Tests
+{
+    /// <summary>File > Export circuit with PDF (the managed writer), and the plain .ct file.</summary>
+    public class PdfExportTests
+    {
+        static string TempFile(string ext)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return Path.Combine(dir, "out." + ext);
+        }
+
+        /// <summary>File > New file.</summary>
+        static void NewFile(EvviVan._c86_ form)
+        {
+            ((ToolStripItem)typeof(EvviVan._c86_).GetField("MenuItemNewFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+        }
+
+        /// <summary>
+        /// The text shown on the page: its text operators' glyphs read through each font's
+        /// ToUnicode map (one-glyph ranges, as PDFsharp writes them).
+        /// </summary>
+        static string PageText(PdfPage page)
+        {
+            var map = new Dictionary<int, char>();
+            PdfDictionary fonts = page.Resources.Elements.GetDictionary("/Font");
+            foreach (string key in fonts.Elements.Keys)
+            {
+                var cmap = (fonts.Elements.GetDictionary(key).Elements.GetReference("/ToUnicode").Value as PdfDictionary).Stream;
+                cmap.TryUncompress();
+                foreach (Match m in Regex.Matches(Encoding.ASCII.GetString(cmap.Value), @"<([0-9A-Fa-f]{4})><[0-9A-Fa-f]{4}><([0-9A-Fa-f]{4})>"))
+                    map[Convert.ToInt32(m.Groups[1].Value, 16)] = (char)Convert.ToInt32(m.Groups[2].Value, 16);
+            }
+            var text = new StringBuilder();
+            foreach (CObject o in ContentReader.ReadContent(page))
+                if (o is COperator op && op.OpCode.OpCodeName == OpCodeName.Tj && op.Operands[0] is CString s)
+                    for (int i = 0; i + 1 < s.Value.Length; i += 2)
+                        text.Append(map.TryGetValue(s.Value[i] << 8 | s.Value[i + 1], out char c) ? c : '?');
+            return text.ToString();
+        }
+
+        /// <summary>
+        /// File > Export circuit's routine (what the dialog's OK runs, the file name given) with
+        /// PDF, on a sheet with a line and a text: one page of the sheet's size holding a stroked
+        /// line and the text.
+        /// </summary>
+        [Fact]
+        public void ExportCircuit_PdfHoldsTheSheetsLineAndText()
+        {
+            string file = TempFile("pdf");
+            bool done = false;
+            double width = 0;
+            UiThread.Run(() =>
+            {
+                var form = new EvviVan._c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                SharedResources._f2563_ = AppDomain.CurrentDomain.BaseDirectory;
+                NewFile(form);
+                FTCircuit circ = form._f11fc_._f288_;
+                var line = new FTComponent.ComponentGraphics._c12c_._s23_();
+                line.AddLine(new PointD(-30, 0), new PointD(30, 0), 0.35, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
+                FTComponent l = new FTComponent(FTObject.ObjectType._e138_, null);
+                l.GraphProps._f2745_("default");
+                l.GraphProps._f2893_(new[] { line }, 0, 1);
+                l.GraphProps.origin = new PointD(20, 20);
+                l.GraphProps.extent = new _s19_(60, 4);
+                circ.Components.Add(l);
+                // As the text tool makes it, its text typed in.
+                FTComponent t = new FTComponent(FTObject.ObjectType.Text, null);
+                t.GraphProps._f2745_("default");
+                t.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox { color = Color.Black, height = 5, font_name = "Arial", _f2218_ = new[] { "Pump K1" } };
+                t.GraphProps.origin = new PointD(20, 40);
+                t.GraphProps.extent = new _s19_(40, 10);
+                circ.Components.Add(t);
+                var opt = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+                RectangleD ext = circ.GetRealExtent(opt);
+                ext.Inflate(4, 4);
+                var dlg = new EvviVan._c52_(null, (int)ext.Width, (int)ext.Height, circ, -1, null, true);
+                dlg.format = "PDF";
+                dlg.res = 300;
+                dlg._fdb2_();
+                width = dlg.pixelWidth * 72.0 / dlg.res;
+                MethodInfo export = typeof(EvviVan._c86_).GetMethod("_f1561_", BindingFlags.NonPublic | BindingFlags.Instance);
+                done = (bool)export.Invoke(form, new object[] { circ, opt, ext, null, dlg, file });
+                dlg.Dispose();
+                circ._f215d_ = false;
+                form.Close();
+                Application.DoEvents();
+            });
+            Assert.True(done);
+            // The screen draws on screen again.
+            Assert.Equal(IntPtr.Zero, SharedResources.PDF);
+            using (PdfDocument doc = PdfReader.Open(file, PdfDocumentOpenMode.Import))
+            {
+                Assert.Equal(1, doc.PageCount);
+                Assert.Equal(width, doc.Pages[0].Width.Point, 0);
+                Assert.Equal("Pump K1", PageText(doc.Pages[0]));
+                Assert.Contains(ContentReader.ReadContent(doc.Pages[0]).OfType<COperator>(), o => o.OpCode.OpCodeName == OpCodeName.S);
+            }
+        }
+    }
+}
