@@ -28,7 +28,9 @@ namespace EvviVan.Tests
 
         #region Bitmap export (the main window's fragment writer driving ImageWriters)
 
-        // GIF is left out: its writer needs the native gif library, which is not here.
+        // GIF is left out: the fragment writer's GIF writer needs the native gif library (libgif-6),
+        // which is not here. File > Export circuit writes GIF through System.Drawing (see
+        // ExportCircuit_WritesTheSheetAsImage).
 
         /// <summary>
         /// A 24 bpp fragment as the export hands it over (an encoded bitmap in a stream): left half
@@ -488,13 +490,15 @@ namespace EvviVan.Tests
 
         /// <summary>
         /// File > Export circuit's routine (what the export dialog's OK runs, here with the file
-        /// name given so no file dialog opens): the drawn sheet comes out as a PNG at the dialog's
+        /// name given so no file dialog opens): the drawn sheet comes out as a PNG or GIF at the dialog's
         /// pixel size, its outline drawn.
         /// </summary>
-        [Fact]
-        public void ExportCircuit_WritesTheSheetAsImage()
+        [Theory]
+        [InlineData("PNG")]
+        [InlineData("GIF")]
+        public void ExportCircuit_WritesTheSheetAsImage(string format)
         {
-            string file = TempFile("png");
+            string file = TempFile(format.ToLowerInvariant());
             bool done = false;
             Size size = Size.Empty;
             UiThread.Run(() =>
@@ -510,7 +514,7 @@ namespace EvviVan.Tests
                 GalriVia.RectangleD ext = circ.GetRealExtent(opt);
                 ext.Inflate(4, 4);
                 var dlg = new EvviVan._c52_(null, (int)ext.Width, (int)ext.Height, circ, -1, null, true);
-                dlg.format = "PNG";
+                dlg.format = format;
                 dlg.res = 100;
                 dlg._fdb2_();
                 size = new Size(dlg.pixelWidth, dlg.pixelHeight);
