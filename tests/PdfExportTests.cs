@@ -17,7 +17,7 @@ using Xunit;
 
 namespace EvviVan.Tests
 {
-    /// <summary>File > Export circuit with PDF (the managed writer), and the plain .ct file.</summary>
+    /// <summary>File > Export circuit with PDF (the managed writer), and the plain legacy .ct file.</summary>
     public class PdfExportTests
     {
         static string TempFile(string ext)
@@ -115,6 +115,32 @@ namespace EvviVan.Tests
                 Assert.Equal("Pump K1", PageText(doc.Pages[0]));
                 Assert.Contains(ContentReader.ReadContent(doc.Pages[0]).OfType<COperator>(), o => o.OpCode.OpCodeName == OpCodeName.S);
             }
+        }
+
+        /// <summary>
+        /// A legacy circuit file in the plain text form (header "Schaltkreis4", a preview, then
+        /// its objects, coordinates in 1/1024) opens as File > Open reads a .ct, although the
+        /// tables of the scrambled form are not there: a rectangle and a text with its line.
+        /// </summary>
+        [Fact]
+        public void LegacyCircuit_PlainFileOpens()
+        {
+            string file = TempFile("ct");
+            var bytes = new List<byte>();
+            bytes.AddRange(Encoding.ASCII.GetBytes("FluidSIM Schaltkreis4 4.2 2004-06-01 12:00:00\r\nDESCR1 Plain sheet\r\nPREVIEW 1\r\n"));
+            bytes.AddRange(new byte[5]);
+            bytes.AddRange(Encoding.ASCII.GetBytes("ENDPREVIEW\r\n" +
+                "CAD_RECT O1 10240 10240 51200 30720 0 0 0\r\n" +
+                "TEXT O2 10240 40960 61440 51200 0 0 0\r\n" +
+                " S text S Pump K1\r\n"));
+            File.WriteAllBytes(file, bytes.ToArray());
+
+            FTCircuit circ = new FTCircuit(file, new _c166_());
+
+            Assert.Equal("Plain sheet", circ.description);
+            Assert.Equal(new[] { FTObject.ObjectType._e135_, FTObject.ObjectType.Text }, circ.Components.Cast<FTComponent>().Select(c => c._f26ad_).ToArray());
+            Assert.Equal(40.0, circ.Components[0].GraphProps.extent.Width, 6);
+            Assert.Equal(new[] { "Pump K1" }, circ.Components[1].GraphProps.text_box._f2218_);
         }
     }
 }

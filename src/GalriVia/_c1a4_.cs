@@ -218,9 +218,10 @@ namespace GalriVia
 
     public static bool CheckFileKind(System.IO.BinaryReader reader, string kind, bool message)
     {
-      // The encoded form is tried first. If the kind does not match, or the line does not split
-      // into exactly 8 fields, the stream is rewound and reread as plain text.
-      _f2e8d_ = 2L;
+      // The encoded form is tried first, where its tables (_f2e86_) are there. If the kind does
+      // not match, or the line does not split into exactly 8 fields, the stream is rewound and
+      // reread as plain text.
+      _f2e8d_ = _f2e86_ != null ? 2L : 1L;
       string str = ReadTextLine(reader);
       if (str != null)
       {
