@@ -188,9 +188,10 @@ namespace ManageDataBase
                         try
                         {
                             // StreamReader reports a byte order mark encoding only after the first
-                            // read, so this must come after the ReadLine calls.
+                            // read, so this must come after the ReadLine calls. The item is found by
+                            // its code page, as the list's names need not be the encoding's name.
                             if (sr.CurrentEncoding != null)
-                                comboBoxEncoding.SelectedItem = sr.CurrentEncoding.CodePage + " " + sr.CurrentEncoding.EncodingName;
+                                comboBoxEncoding.SelectedIndex = comboBoxEncoding.FindString(sr.CurrentEncoding.CodePage + " ");
                         }
                         catch { }
 

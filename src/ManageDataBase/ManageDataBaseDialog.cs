@@ -164,8 +164,10 @@ namespace ManageDataBase
 				this.dataGridViewSuppliers.SuspendLayout();
 				this.dataGridViewProducts.Columns.Clear();
 				this.dataGridViewSuppliers.Columns.Clear();
-				this.dataGridViewProducts.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
-				this.dataGridViewSuppliers.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+				// Columns are sized only once bound: Mono's grid sizes them while binding adds
+				// rows and reads cells the rows do not have yet.
+				this.dataGridViewProducts.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
+				this.dataGridViewSuppliers.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
 				try
 				{
 					// Added before binding so the supplier column of the product grid shows as a
@@ -186,10 +188,15 @@ namespace ManageDataBase
 					{
 						this.dataGridViewSuppliers.Columns[0].HeaderText = FTConst._f2f58_;
 					}
+					// Mono's grid gives the rows it adds while binding no cell for every column
+					// when a column was added first; refreshing the list builds them again whole.
+					((CurrencyManager)this.dataGridViewProducts.BindingContext[dataSet, FTConst._f2f59_]).Refresh();
 				}
 				catch
 				{
 				}
+				this.dataGridViewProducts.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+				this.dataGridViewSuppliers.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 				SharedResources.TransProg(this.dataGridViewProducts.Columns);
 				SharedResources.TransProg(this.dataGridViewSuppliers.Columns);
 				this.AdjustColumnWidths(this.dataGridViewProducts);
