@@ -17,7 +17,10 @@ using Xunit;
 
 namespace EvviVan.Tests
 {
-    /// <summary>File > Export circuit with PDF (the managed writer), and the plain legacy .ct file.</summary>
+    /// <summary>
+    /// File > Export circuit with PDF (the managed writer), the plain legacy .ct file, and the
+    /// product database's CSV import and grid under Mono.
+    /// </summary>
     public class PdfExportTests
     {
         static string TempFile(string ext)
@@ -141,6 +144,77 @@ namespace EvviVan.Tests
             Assert.Equal(new[] { FTObject.ObjectType._e135_, FTObject.ObjectType.Text }, circ.Components.Cast<FTComponent>().Select(c => c._f26ad_).ToArray());
             Assert.Equal(40.0, circ.Components[0].GraphProps.extent.Width, 6);
             Assert.Equal(new[] { "Pump K1" }, circ.Components[1].GraphProps.text_box._f2218_);
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>
+        /// Insert objects > Find product > Import with a CSV file: the import dialog takes the
+        /// file's encoding and lists the file's columns for assignment.
+        /// </summary>
+        [Fact]
+        public void ProductImport_DialogListsTheCsvColumns()
+        {
+            string file = TempFile("csv");
+            File.WriteAllText(file, "PartNo;Description;Supplier\n1001;Valve 3/2;Festo\n1002;Cylinder;Festo\n");
+            string[] columns = null;
+            string encoding = null;
+            UiThread.Run(() =>
+            {
+                using (var dlg = new ManageDataBase.ImportDataBase(file, false, null, null))
+                {
+                    dlg.Show();
+                    Application.DoEvents();
+                    columns = ((DataGridView)Field(dlg, "dataGridViewColumns")).Rows.Cast<DataGridViewRow>()
+                        .Where(r => !r.IsNewRow).Select(r => (string)r.Cells[0].Value).ToArray();
+                    encoding = ((ComboBox)Field(dlg, "comboBoxEncoding")).Text;
+                    dlg.Close();
+                }
+            });
+            Assert.Equal(new[] { "PartNo", "Description", "Supplier" }, columns);
+            Assert.StartsWith(Encoding.UTF8.CodePage + " ", encoding);
+        }
+
+        /// <summary>
+        /// Insert objects > Find product with a product database file: the products grid shows the
+        /// file's products (the supplier as a drop-down) and paints.
+        /// </summary>
+        [Fact]
+        public void ProductDatabase_GridShowsAndPaintsTheProducts()
+        {
+            string file = TempFile("xmldb");
+            var ds = new System.Data.DataSet();
+            System.Data.DataTable suppliers = ds.Tables.Add(FTConst._f2f58_);
+            suppliers.Columns.Add("SupplierName");
+            suppliers.Rows.Add("Zallevia");
+            System.Data.DataTable products = ds.Tables.Add(FTConst._f2f59_);
+            foreach (string c in new[] { "PartNo", "Description", FTConst._f2f5a_, FTConst._f2f58_ })
+                products.Columns.Add(c);
+            products.Rows.Add("1001", "Valve 3/2", "", "Zallevia");
+            products.Rows.Add("1002", "Cylinder", "", "Zallevia");
+            ds.WriteXml(file, System.Data.XmlWriteMode.WriteSchema);
+            int rows = -1;
+            bool loaded = false;
+            UiThread.Run(() =>
+            {
+                using (var dlg = new ManageDataBase._c98_(null, new ManageDataBase._c8b_(null, null, null, null, null, null), null, null, null, null, null, null,
+                    false, null, null, "", "", null, false, null, false, false, false, Point.Empty, Size.Empty))
+                {
+                    dlg.Show();
+                    Application.DoEvents();
+                    loaded = (bool)typeof(ManageDataBase._c98_).GetMethod("LoadFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { file });
+                    var grid = (DataGridView)Field(dlg, "dataGridViewProducts");
+                    rows = grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
+                    using (var bmp = new Bitmap(grid.Width, grid.Height))
+                        grid.DrawToBitmap(bmp, new Rectangle(0, 0, grid.Width, grid.Height));
+                    dlg.Close();
+                }
+            });
+            Assert.True(loaded);
+            Assert.Equal(2, rows);
         }
     }
 }
