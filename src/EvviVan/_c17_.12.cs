@@ -316,6 +316,53 @@ namespace EvviVan
 						}
 					}
 					break;
+				case EditMode._ee_:
+					{
+						// The conduction line (DrawForm.cs, ConnectionLineMode): from the start
+						// connector the press took (_f2ac_) to a connector or line met at the end,
+						// or to a new end potential on empty space; a mostly vertical line turns
+						// side-facing potential symbols to face up or down.
+						if (_f29e_ != _f298_._e31_ && (_f29e_ != _f298_._e30_ || !dragged))
+							return;
+						FTConnector start = _f2ac_;
+						if (start == null)
+							break;
+						PointD end = new PointD(x / zoom, y / zoom);
+						FTConnector target = _f3f8_(end.X, end.Y, false, true, FTObject._c297_.NA);
+						int seg = 0;
+						FTLine line = target == null ? _f3f4_(end.X, end.Y, out seg, true, null, FTObject._c297_.NA) : null;
+						if (line != null && line.GraphProps.point != null && seg >= 1 && seg < line.GraphProps.point.Count)
+						{
+							FTComponent line_pot = line._f269e_(_f288_, seg, end.X, end.Y, o._f10f5_, o._f10f3_, o._f10f4_, o._f10fa_);
+							if (line_pot != null)
+								target = line_pot._f2adb_();
+						}
+						if (target == null)
+						{
+							FTComponent end_pot = _f288_._f24bf_(_f299_, end, o._f10fa_, true, logo);
+							if (!_f288_._f2081_)
+								end_pot.GraphProps.layer = _f288_._f2080_;
+							target = end_pot._f2adb_();
+							if (target != null && Math.Abs(start.Origin.Y - target.Origin.Y) > Math.Abs(start.Origin.X - target.Origin.X))
+								foreach (FTComponent pot in new FTComponent[] { end_pot, start.component })
+									if (pot.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.INTL)
+										pot.GraphProps._f10fa_ = FTComponent.ComponentGraphics._f2730_.INTT;
+									else if (pot.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.INTR)
+										pot.GraphProps._f10fa_ = FTComponent.ComponentGraphics._f2730_.INTB;
+						}
+						if (target != null && target != start && (start.component != target.component || start.component._f26ad_ != FTObject.ObjectType._e133_))
+							start.Connect(new SetStatusTextDelegate(ParentWnd._f134c_), _f288_, target, false, null, 0, null, 0,
+								o._f10f5_, o._f10f3_, o._f10f4_, o._f10f8_, o._f10f9_, _f288_._f2081_ ? 1 : _f288_._f2080_, o._f1128_(_f288_._f1dc5_));
+						if (start.component._f26ad_ == FTObject.ObjectType._e133_)
+						{
+							start.GraphProps.state = FTConnector._c145_.State.Normal;
+							start.component.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+						}
+						_f2ac_ = _f2ae_ = null;
+						_f288_.SetChangedFlag();
+						_f288_._f21f2_("~ActionDrawConnectionLine", true);
+					}
+					break;
 				case EditMode._ec_:
 					{
 						// Terminals go on an electric line (splitting it) or on empty space.
