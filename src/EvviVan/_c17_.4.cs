@@ -1042,7 +1042,7 @@ namespace EvviVan
                     if (this._f296_ == EditMode._e4_ && this._f28e_ != null)
                     {
                         // While another view is starting up, the pending transfer waits.
-                        if (view != null && view._f288_._f2023_ != FTCircuit._f2022_.Start) return;
+                        if (view != null && view._f288_._f2023_ == FTCircuit._f2022_.Start) return;
 
                         // Moving back into the owning view without Shift cancels the transfer and
                         // returns to a normal move.
