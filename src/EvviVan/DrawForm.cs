@@ -27,13 +27,13 @@ namespace EvviVan
             // no_mouse_move acts as the mouse-down marker. A release that arrives without a
             // matching press is ignored. The flag is cleared below, so each press is handled only
             // once.
-            if (!ParentWnd.no_mouse_move) return;
+            if (!ParentWnd._f10e8_) return;
 
             // In the demo build, once demo_end is set, releases are ignored and nothing can be
             // drawn.
             if (GalriVia.SharedResources.FluidDrawDemo && DemoInfo.demo_end) return;
 
-            ParentWnd.no_mouse_move = false;
+            ParentWnd._f10e8_ = false;
 
             // Scaling an image finishes on release. Nothing is recorded here; only the preview is
             // invalidated.
@@ -51,14 +51,14 @@ namespace EvviVan
             {
                 Circuit.InvalidateLast();
                 PerformMeasurement();
-                Circuit.ReleaseCmdList();
+                Circuit._f21f5_();
                 return;
             }
 
-            if (edit_mode == EditMode.DistortionMode)
+            if (edit_mode == EditMode._e1d_)
             {
                 edit_mode = EditMode.NormalMode;
-                SetDrawCursor(Cursors.Default);
+                _f32e_(Cursors.Default);
                 return;
             }
 
@@ -71,12 +71,12 @@ namespace EvviVan
             // Mouse positions are in panel pixels. Dividing diff_x and diff_y by zoom gives
             // drawing coordinates. For example, e.X = 300 at zoom 1.5 gives x = 200.
             Point p = Point.Empty;
-            p = mouse_down_point;
+            p = _f2fb_;
             int diff_x = e.X - p.X;
             int diff_y = e.Y - p.Y;
 
             ParentWnd.InvalidateLastDrawing(this);
-            _c17_ active_form = ParentWnd.GetDrawFormFromScreenPoint(DrawPanel.PointToScreen(e.Location));
+            _c17_ active_form = ParentWnd._f11fd_(DrawPanel.PointToScreen(e.Location));
             GalriVia.FTConnector active_con = null;
 
             // A release over another drawing window ends the gesture without changes. Connect mode
@@ -84,7 +84,7 @@ namespace EvviVan
             if (active_form != this && edit_mode != EditMode.ConnectMode)
             {
                 PerformMeasurement();
-                Circuit.ReleaseCmdList();
+                Circuit._f21f5_();
                 ParentWnd.PropertyEditor.Browse();
                 InvalidateAllViews(true);
                 return;
@@ -92,15 +92,15 @@ namespace EvviVan
 
             // In normal mode, a release over a component with a uuid list selects related objects.
             // If several objects overlap at that point, the user picks one first.
-            if (edit_mode == EditMode.NormalMode && mouse_over_component != null && mouse_over_uuid != null
-                && IsLayerVisible(mouse_over_component.GraphProps.layer))
+            if (edit_mode == EditMode.NormalMode && _f2b6_ != null && _f2b7_ != null
+                && _f4da_(_f2b6_.GraphProps.layer))
             {
                 try
                 {
                     // mouse_over_uuid is a ';'-separated list. Each entry is a one-character
                     // prefix followed by a numeric id, which is why Substring(1) is used before
                     // parsing.
-                    string[] uuids = mouse_over_uuid.Split(";".ToCharArray());
+                    string[] uuids = _f2b7_.Split(";".ToCharArray());
                     if (uuids.Length > 1)
                     {
                         var circs = new List<_AmbiguityDlg.UnidentifiedObject>();
@@ -116,7 +116,7 @@ namespace EvviVan
                             FTCircuit circ = Circuit;
                             FTObject ftobj = Circuit.GetObjectFromID(id);
                             if (ftobj == null)
-                                if ((prj_circ = ParentWnd.GetFTProject(Circuit)) != null)
+                                if ((prj_circ = ParentWnd._f7d5_(Circuit)) != null)
                                     ftobj = prj_circ.GetObjectFromID(id, out circ);
 
                             if (ftobj is FTComponent)
@@ -151,7 +151,7 @@ namespace EvviVan
                         FTCircuit circ = Circuit;
                         FTObject ftobj = Circuit.GetObjectFromID(sel_id);
                         if (ftobj == null)
-                            if ((prj_circ = ParentWnd.GetFTProject(Circuit)) != null)
+                            if ((prj_circ = ParentWnd._f7d5_(Circuit)) != null)
                                 ftobj = prj_circ.GetObjectFromID(sel_id, out circ);
 
                         // Component, connector and line hits each widen the selection to related
@@ -163,24 +163,24 @@ namespace EvviVan
                             {
                                 FTComponent comp = (FTComponent)ftobj;
                                 ParentWnd.SelectComponentsOfSameType(comp);
-                                SetDrawCursor(Cursors.Default);
-                                Circuit.ReleaseCmdList();
+                                _f32e_(Cursors.Default);
+                                Circuit._f21f5_();
                                 return;
                             }
                             else if (ftobj is FTConnector)
                             {
                                 FTConnector con = (FTConnector)ftobj;
                                 ParentWnd.SelectAllConnectorsOfParent(con);
-                                SetDrawCursor(Cursors.Default);
-                                Circuit.ReleaseCmdList();
+                                _f32e_(Cursors.Default);
+                                Circuit._f21f5_();
                                 return;
                             }
                             else if (ftobj is FTLine)
                             {
                                 FTLine line = (FTLine)ftobj;
                                 ParentWnd.SelectAllLinesOfMultiPath(line);
-                                SetDrawCursor(Cursors.Default);
-                                Circuit.ReleaseCmdList();
+                                _f32e_(Cursors.Default);
+                                Circuit._f21f5_();
                                 return;
                             }
                         }
@@ -211,29 +211,29 @@ namespace EvviVan
             // Click tolerance in drawing units: 10 screen pixels plus 1. At zoom 2, click_range is
             // 6. A release closer than this to the press counts as a click, not a drag.
             double click_range = 10.0 / zoom + 1;
-            double dist_x = Math.Abs(mouse_rectangle.X - diff_x / zoom);
-            double dist_y = Math.Abs(mouse_rectangle.Y - diff_y / zoom);
+            double dist_x = Math.Abs(_f291_.X - diff_x / zoom);
+            double dist_y = Math.Abs(_f291_.Y - diff_y / zoom);
             // For two-point tools, a plain click leaves the tool waiting for a second point. The
             // return is skipped only when the second point is already pending.
-            if ((edit_mode == EditMode.ConnectionLineMode || edit_mode == EditMode.LineMode || edit_mode == EditMode.ElecCableMode || edit_mode == EditMode.DrawPolyLine || edit_mode == EditMode.DrawRectangle || edit_mode == EditMode.DrawCircle) && dist_x < click_range && dist_y < click_range && second_point_mode != SecondPointMode.SecondPoint)
+            if ((edit_mode == EditMode._ee_ || edit_mode == EditMode._e10_ || edit_mode == EditMode._e23_ || edit_mode == EditMode.DrawPolyLine || edit_mode == EditMode.DrawRectangle || edit_mode == EditMode.DrawCircle) && dist_x < click_range && dist_y < click_range && _f29e_ != _f298_._e31_)
                 return;
 
             // Ellipses and linear dimensions need three points. A click only finishes them once
             // the third point is pending.
-            if (edit_mode == EditMode.DrawEllipse || edit_mode == EditMode.Dimension || edit_mode == EditMode.Dimension_XY || edit_mode == EditMode.Dimension_Polar || edit_mode == EditMode.Dimension_C)
-                if (dist_x < click_range && dist_y < click_range && second_point_mode != SecondPointMode.ThirdPoint)
+            if (edit_mode == EditMode.DrawEllipse || edit_mode == EditMode._e1e_ || edit_mode == EditMode._e1f_ || edit_mode == EditMode._e20_ || edit_mode == EditMode._e22_)
+                if (dist_x < click_range && dist_y < click_range && _f29e_ != _f298_._e32_)
                     return;
             // Angle dimensions need four points, so a click finishes them only at the fourth
             // point.
-            if (edit_mode == EditMode.Dimension_Angle)
+            if (edit_mode == EditMode._e21_)
             {
-                if (dist_x < click_range && dist_y < click_range && second_point_mode != SecondPointMode.FourthPoint)
+                if (dist_x < click_range && dist_y < click_range && _f29e_ != _f298_._e33_)
                     return;
             }
 
             // Crop mode zooms to the dragged rectangle. The rectangle is first widened so that it
             // matches the panel's aspect ratio.
-            if (edit_mode == EditMode.CropMode)
+            if (edit_mode == EditMode._e1c_)
             {
                 try
                 {
@@ -243,7 +243,7 @@ namespace EvviVan
                     Double height = DrawPanel.ClientRectangle.Height / zoom;
 
                     GalriVia.RectangleD Old = new GalriVia.RectangleD(left, top, width, height);
-                    GalriVia.RectangleD New = new GalriVia.RectangleD((RectangleF)mouse_rectangle);
+                    GalriVia.RectangleD New = new GalriVia.RectangleD((RectangleF)_f291_);
 
                     // A drag toward the left or upward gives a negative size. This block
                     // normalises the rectangle so that X and Y are always its top-left corner.
@@ -333,33 +333,33 @@ namespace EvviVan
                 // The previews become real objects before the mode branches run. The connection
                 // point of the connector or line is remembered first, because the branches below
                 // use it to place potentials at the previewed spot.
-                if (preview != null)
+                if (_f2c1_ != null)
                 {
                     try
                     {
-                        if (preview_con != null && preview_con.connection != null)
+                        if (_f2ac_ != null && _f2ac_.connection != null)
                         {
-                            old_connection_point = preview_con.connection.Center;
+                            old_connection_point = _f2ac_.connection.Center;
                             // The preview connector is detached before the preview is added, so
                             // that it does not stay connected to its former target.
-                            preview_con.Disconnect();
+                            _f2ac_.Disconnect();
                         }
-                        else if (preview_line != null)
-                            old_connection_point = preview.GraphProps.center;
+                        else if (_f2af_ != null)
+                            old_connection_point = _f2c1_.GraphProps.center;
                     }
                     catch
                     {
                     }
-                    AddObjectAndIsConElectricalPortUpdateMembers(ref preview);
+                    AddObjectAndIsConElectricalPortUpdateMembers(ref _f2c1_);
                 }
-                if (preview2 != null)
+                if (_f2c2_ != null)
                 {
-                    if (preview_line != null)
-                        old_connection_point2 = preview2.GraphProps.center;
-                    AddObjectAndIsConElectricalPortUpdateMembers(ref preview2);
+                    if (_f2af_ != null)
+                        old_connection_point2 = _f2c2_.GraphProps.center;
+                    AddObjectAndIsConElectricalPortUpdateMembers(ref _f2c2_);
                 }
 
-                if (edit_mode == EditMode.DeletePolyPointMode)
+                if (edit_mode == EditMode._e1a_)
                 {
                     try
                     {
@@ -367,7 +367,7 @@ namespace EvviVan
                         // A point can only be deleted from a polyline, and only when a segment
                         // index was hit. If DeletePoint refuses, the command list is released and
                         // no undo step is recorded.
-                        if (comp != null && comp.OBJECT_TYPE == FTObject.ObjectType.PolyLine && hit_line_index >= 0)
+                        if (comp != null && comp._f26ad_ == FTObject.ObjectType._e136_ && hit_line_index >= 0)
                         {
                             if (comp.GraphProps.Layers[0].DeletePoint(hit_line_index))
                             {
@@ -377,34 +377,34 @@ namespace EvviVan
                                 comp.GraphProps.PerformAutoSizeAndReadjustPosition();
                                 emode = EditMode.NormalMode;
                                 Circuit.SetChangedFlag();
-                                cmd2_id = Circuit.PushCmdList("~ActionEditPolyLine", true);
+                                cmd2_id = Circuit._f21f2_("~ActionEditPolyLine", true);
                             }
                             else
-                                Circuit.ReleaseCmdList();
+                                Circuit._f21f5_();
                         }
                     }
                     catch
                     {
-                        Circuit.ReleaseCmdList();
+                        Circuit._f21f5_();
                     }
                 }
                 // Define-connector mode. On a line, a potential is inserted at the snapped point
                 // and then connected. On a component without a connector at that point, a new
                 // connector is added. Anywhere else, a warning is shown and the tool stays active.
-                if (edit_mode == EditMode.DefineConnectorMode) //Connector
+                if (edit_mode == EditMode._eb_) //Connector
                 {
                     try
                     {
-                        double pt_x = last_down_point.X;
-                        double pt_y = last_down_point.Y;
-                        FTConnector con = _SearchConnector(pt_x, pt_y, false, true, FTObject.ED_CON_TYPE.NA);
+                        double pt_x = _f29a_.X;
+                        double pt_y = _f29a_.Y;
+                        FTConnector con = _f3f8_(pt_x, pt_y, false, true, FTObject._c297_.NA);
                         int line_index;
-                        FTLine l = _SelectLine(diff_x / zoom, diff_y / zoom, out line_index, false, null, edConnectorMode);
+                        FTLine l = _f3f4_(diff_x / zoom, diff_y / zoom, out line_index, false, null, _f299_);
 
                         FTComponent comp = _SelectObject(pt_x, pt_y, zoom, out hit_text_index, out hit_line_index, out hit_table_index, true, false, false, false, (Panel)sender);
                         if (con == null && l != null)
                         {
-                            Circuit.FinalizeUndoFlags(true);
+                            Circuit._f21be_(true);
                             try
                             {
                                 double dist1 = 0, dist2 = 0;
@@ -413,44 +413,44 @@ namespace EvviVan
 
                                 //Update SnapPoint:
                                 if ((Control.ModifierKeys & Keys.Control) != Keys.Control)
-                                    Circuit._SetAllSnapPoints((double)diff_x, (double)diff_y, zoom, ref dist1, ref dist2, out dist_line1, out dist_line2, ParentWnd.G_Props.SnapDist(Circuit.scale_factor), ParentWnd.G_Props.ShowUpper7Pts(), out selected_sp, ParentWnd.G_Props.SPWeightLine, graphics_settings);
+                                    Circuit._SetAllSnapPoints((double)diff_x, (double)diff_y, zoom, ref dist1, ref dist2, out dist_line1, out dist_line2, ParentWnd._f11dc_._f1128_(Circuit._f1dc5_), ParentWnd._f11dc_.ShowUpper7Pts(), out selected_sp, ParentWnd._f11dc_.SPWeightLine, _f2a7_);
 
                                 double x = dist1 + diff_x / zoom;
                                 double y = dist2 + diff_y / zoom;
-                                FTComponent new_con = l._DefinePotential(Circuit, line_index, x, y, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.PotentialSymbol);
-                                cmd2_id = Circuit.PushCmdList("~ActionDefineConnector", true);
+                                FTComponent new_con = l._f269e_(Circuit, line_index, x, y, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10fa_);
+                                cmd2_id = Circuit._f21f2_("~ActionDefineConnector", true);
                                 // The connector is searched again at the new potential so that a
                                 // connection line can be drawn to it straight away.
-                                con = _SearchConnector(x, y, true, true, l.connector.CON_TYPE);
+                                con = _f3f8_(x, y, true, true, l.connector._f1d51_);
                                 if (con != null)
                                 {
                                     if (new_con != null)
                                     {
-                                        Circuit._UnselectAll();
+                                        Circuit._f3fb_();
                                         new_con.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
                                     }
-                                    Circuit.FinalizeUndoFlags();
+                                    Circuit._f21be_();
                                     if (_ConnectionLine())
-                                        cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
-                                    else Circuit.ReleaseCmdList();
+                                        cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                                    else Circuit._f21f5_();
                                 }
-                                if (keep_edit_mode)
-                                    emode = EditMode.DefineConnectorMode;
+                                if (_f297_)
+                                    emode = EditMode._eb_;
                                 else emode = EditMode.NormalMode;
                                 Circuit.SetChangedFlag();
                             }
                             catch
                             {
-                                Circuit.ReleaseCmdList();
+                                Circuit._f21f5_();
                             }
                         }
                         else if (con == null && l == null && comp != null && comp.GraphProps != null && comp.GraphProps.Layers != null)
                         {
-                            Circuit.FinalizeUndoFlags(true);
+                            Circuit._f21be_(true);
                             // Connectors are stored on a layer, so a component without any layer
                             // gets a default layer first.
                             if (comp.GraphProps.Layers.Length < 1)
-                                comp.GraphProps.AddLayer("default");
+                                comp.GraphProps._f2745_("default");
                             try
                             {
                                 // The click is turned into the component's local frame. First it
@@ -462,10 +462,10 @@ namespace EvviVan
                                 double mdp_y = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height / 2.0;
                                 double diff_x2 = pt_x - mdp_x;
                                 double diff_y2 = pt_y - mdp_y;
-                                double n_x = GalriVia.FTObject.rem_x2(1, -(comp.GraphProps.rotation), diff_x2, diff_y2);
-                                double n_y = GalriVia.FTObject.rem_x2(0, -(comp.GraphProps.rotation), diff_x2, diff_y2);
-                                FTConnector new_con = new FTConnector(edConnectorMode);
-                                if (edConnectorMode == FTObject.ED_CON_TYPE.ELECTRICAL_COIL)
+                                double n_x = GalriVia.FTObject._f26b1_(1, -(comp.GraphProps.rotation), diff_x2, diff_y2);
+                                double n_y = GalriVia.FTObject._f26b1_(0, -(comp.GraphProps.rotation), diff_x2, diff_y2);
+                                FTConnector new_con = new FTConnector(_f299_);
+                                if (_f299_ == FTObject._c297_.ELECTRICAL_COIL)
                                 {
                                     new_con.CON_DEF = new FTConnector.ConnectorDefinition();
                                     new_con.CON_DEF.icone_id = "solenoid-valve-coil-target";
@@ -473,45 +473,45 @@ namespace EvviVan
                                 }
                                 new_con.GraphProps.extent = new _s19_(10, 10);
                                 FTComponent.ComponentGraphics.Layer layer = comp.GraphProps.Layers[0];
-                                new_con.GraphProps.PosDefault = new PointD(n_x / comp.GraphProps.scale_x - layer.reference_x, n_y / comp.GraphProps.scale_y - layer.reference_y);
+                                new_con.GraphProps.PosDefault = new PointD(n_x / comp.GraphProps._f0_ - layer.reference_x, n_y / comp.GraphProps._f1_ - layer.reference_y);
                                 comp.AddConnector(layer, new_con);
                             }
                             catch
                             {
-                                Circuit.ReleaseCmdList();
+                                Circuit._f21f5_();
                             }
-                            if (keep_edit_mode)
-                                emode = EditMode.DefineConnectorMode;
+                            if (_f297_)
+                                emode = EditMode._eb_;
                             else emode = EditMode.NormalMode;
                             Circuit.SetChangedFlag();
-                            cmd2_id = Circuit.PushCmdList("~ActionDefineConnector", true);
+                            cmd2_id = Circuit._f21f2_("~ActionDefineConnector", true);
                         }
                         else
                         {
                             // No line or component was found, so no undo step is created. The tool
                             // stays in define-connector mode so the user can click again.
                             MessageBox.Show(GalriVia.SharedResources.TransProg("~MessageNoObjectFound"), "FluidDraw Demo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            emode = EditMode.DefineConnectorMode;
+                            emode = EditMode._eb_;
                         }
                     }
                     catch { }
                 }
 
-                if (edit_mode == EditMode.SetPotentialMode) //Potential
+                if (edit_mode == EditMode._ef_) //Potential
                 {
                     try
                     {
-                        double pt_x = last_down_point.X;
-                        double pt_y = last_down_point.Y;
-                        FTConnector con = _SearchConnector(pt_x, pt_y, false, true, FTObject.ED_CON_TYPE.NA);
+                        double pt_x = _f29a_.X;
+                        double pt_y = _f29a_.Y;
+                        FTConnector con = _f3f8_(pt_x, pt_y, false, true, FTObject._c297_.NA);
                         int line_index;
-                        FTLine l = _SelectLine(pt_x, pt_y, out line_index, false, null, FTObject.ED_CON_TYPE.NA);
+                        FTLine l = _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
                         // A potential is placed on empty space, or on a line between its points.
                         // It is never placed on a connector. line_index must lie in
                         // 1..point.Count-1.
                         if (con == null && (l == null || (l != null && l.GraphProps.point != null && line_index >= 1 && line_index < l.GraphProps.point.Count)))
                         {
-                            Circuit.FinalizeUndoFlags(true);
+                            Circuit._f21be_(true);
                             try
                             {
                                 FTComponent pot = null;
@@ -521,9 +521,9 @@ namespace EvviVan
                                     // again afterwards so that line_index matches the changed
                                     // line.
                                     if (l.Normalize())
-                                        _SelectLine(pt_x, pt_y, out line_index, false, null, FTObject.ED_CON_TYPE.NA);
-                                    pot = l._DefinePotential(Circuit, line_index, pt_x, pt_y, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style,
-                                        FTComponent.ComponentGraphics.SymbolType.Small);
+                                        _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
+                                    pot = l._f269e_(Circuit, line_index, pt_x, pt_y, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_,
+                                        FTComponent.ComponentGraphics._f2730_.Small);
                                     // The designation helper is cleared and marked as changed, so
                                     // a potential defined on a line gets its designation from the
                                     // line and not from earlier values.
@@ -531,116 +531,116 @@ namespace EvviVan
                                     pot._DESIG_HELPER_CHANGED = true;
                                 }
                                 else
-                                    pot = Circuit.AddPotential(edConnectorMode, pt_x, pt_y, FTComponent.ComponentGraphics.SymbolType.Small, true,
-                                        Circuit._GraphicsProps(graphics_settings));
+                                    pot = Circuit._f24bf_(_f299_, pt_x, pt_y, FTComponent.ComponentGraphics._f2730_.Small, true,
+                                        Circuit._f3e2_(_f2a7_));
                                 // While all layers are shown, the new object keeps its own layer.
                                 // Otherwise it goes onto the current layer. The same rule is used
                                 // for every object created below.
-                                pot.GraphProps.layer = Circuit.layers_visible ? pot.GraphProps.layer : Circuit.current_layer;
+                                pot.GraphProps.layer = Circuit._f2081_ ? pot.GraphProps.layer : Circuit._f2080_;
 
-                                MovePotential(new FTCircuit._cee_<FTComponent>() { pot }, true, true, Circuit, ParentWnd.GetFTProject(Circuit));
-                                second_point_mode = SecondPointMode.NormalMode;
+                                MovePotential(new FTCircuit._cee_<FTComponent>() { pot }, true, true, Circuit, ParentWnd._f7d5_(Circuit));
+                                _f29e_ = _f298_.NormalMode;
                                 Circuit.SetChangedFlag();
-                                cmd2_id = Circuit.PushCmdList("~ActionSetPotential", true);
+                                cmd2_id = Circuit._f21f2_("~ActionSetPotential", true);
                             }
                             catch
                             {
-                                Circuit.ReleaseCmdList();
+                                Circuit._f21f5_();
                             }
-                            emode = EditMode.SetPotentialMode;
-                            if (!keep_edit_mode)
+                            emode = EditMode._ef_;
+                            if (!_f297_)
                                 emode = EditMode.NormalMode;
                         }
                         else
                         {
                             if (MessageBox.Show(GalriVia.SharedResources.TransProg("~MessagePotentialsNotOnConnectors"),
                             "FluidDraw Demo", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
-                                emode = EditMode.SetPotentialMode;
+                                emode = EditMode._ef_;
                             else emode = EditMode.NormalMode;
                         }
                     }
                     catch { }
                 }
 
-                if (edit_mode == EditMode.TerminalMode) //Terminal
+                if (edit_mode == EditMode._ed_) //Terminal
                 {
                     try
                     {
-                        double pt_x = last_down_point.X;
-                        double pt_y = last_down_point.Y;
-                        FTConnector con = _SearchConnector(pt_x, pt_y, false, true, FTObject.ED_CON_TYPE.NA);
+                        double pt_x = _f29a_.X;
+                        double pt_y = _f29a_.Y;
+                        FTConnector con = _f3f8_(pt_x, pt_y, false, true, FTObject._c297_.NA);
                         int line_index;
-                        FTLine l = _SelectLine(pt_x, pt_y, out line_index, false, null, FTObject.ED_CON_TYPE.NA);
+                        FTLine l = _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
                         // Terminals are only allowed on electric lines or on empty space. A click
                         // on a fluid line or on a connector shows the warning instead.
                         if (con == null && (l == null || (l != null && l.IsElectric && l.GraphProps.point != null && line_index >= 1 && line_index < l.GraphProps.point.Count)))
                         {
-                            Circuit.FinalizeUndoFlags(true);
+                            Circuit._f21be_(true);
                             try
                             {
                                 FTComponent term = null;
                                 if (l != null)
                                 {
                                     if (l.Normalize())
-                                        _SelectLine(pt_x, pt_y, out line_index, false, null, FTObject.ED_CON_TYPE.NA);
-                                    term = l._DefineTerminal(Circuit, line_index, pt_x, pt_y, ParentWnd.G_Props.LineColor,
-                                        ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, Circuit._GraphicsProps(graphics_settings));
+                                        _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
+                                    term = l._f26a0_(Circuit, line_index, pt_x, pt_y, ParentWnd._f11dc_._f10f5_,
+                                        ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, Circuit._f3e2_(_f2a7_));
                                 }
                                 else
-                                    term = Circuit.AddElectricalPort(FTObject.ED_CON_TYPE.Electric, pt_x, pt_y, 0, Circuit._GraphicsProps(graphics_settings));
-                                term.GraphProps.layer = Circuit.layers_visible ? term.GraphProps.layer : Circuit.current_layer;
-                                second_point_mode = SecondPointMode.NormalMode;
+                                    term = Circuit.AddElectricalPort(FTObject._c297_.Electric, pt_x, pt_y, 0, Circuit._f3e2_(_f2a7_));
+                                term.GraphProps.layer = Circuit._f2081_ ? term.GraphProps.layer : Circuit._f2080_;
+                                _f29e_ = _f298_.NormalMode;
                                 Circuit.SetChangedFlag();
-                                cmd2_id = Circuit.PushCmdList("~ActionSetTerminal", true);
+                                cmd2_id = Circuit._f21f2_("~ActionSetTerminal", true);
 
                                 // The property dialog for the new terminal opens only after the
                                 // undo step has been pushed, so creating the terminal is recorded
                                 // separately from editing it.
-                                EditComponentProperties(term);
+                                _f4ed_(term);
                             }
                             catch
                             {
-                                Circuit.ReleaseCmdList();
+                                Circuit._f21f5_();
                             }
-                            emode = EditMode.TerminalMode;
-                            if (!keep_edit_mode)
+                            emode = EditMode._ed_;
+                            if (!_f297_)
                                 emode = EditMode.NormalMode;
                         }
                         else
                         {
                             if (MessageBox.Show(GalriVia.SharedResources.TransProg("~MessagePlaceTerminalsOnElectricalLines"),
                             "FluidDraw Demo", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
-                                emode = EditMode.TerminalMode;
+                                emode = EditMode._ed_;
                             else emode = EditMode.NormalMode;
                         }
                     }
                     catch { }
                 }
 
-                if (edit_mode == EditMode.ElecConnectionMode) //Electric Connection
+                if (edit_mode == EditMode._ec_) //Electric Connection
                 {
                     try
                     {
-                        double pt_x = last_down_point.X;
-                        double pt_y = last_down_point.Y;
-                        FTConnector con = _SearchConnector(pt_x, pt_y, false, true, FTObject.ED_CON_TYPE.NA);
+                        double pt_x = _f29a_.X;
+                        double pt_y = _f29a_.Y;
+                        FTConnector con = _f3f8_(pt_x, pt_y, false, true, FTObject._c297_.NA);
                         int line_index;
-                        FTLine l = _SelectLine(pt_x, pt_y, out line_index, false, null, FTObject.ED_CON_TYPE.NA);
+                        FTLine l = _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
                         if (con == null && (l == null || (l != null && l.IsElectric && l.GraphProps.point != null && line_index >= 1 && line_index < l.GraphProps.point.Count)))
                         {
-                            Circuit.FinalizeUndoFlags(true);
+                            Circuit._f21be_(true);
                             try
                             {
                                 FTComponent term = null;
                                 if (l != null)
                                 {
                                     if (l.Normalize())
-                                        _SelectLine(pt_x, pt_y, out line_index, false, null, FTObject.ED_CON_TYPE.NA);
-                                    term = l._DefineTerminal(Circuit, line_index, pt_x, pt_y, ParentWnd.G_Props.LineColor,
-                                        ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, Circuit._GraphicsProps(graphics_settings));
+                                        _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
+                                    term = l._f26a0_(Circuit, line_index, pt_x, pt_y, ParentWnd._f11dc_._f10f5_,
+                                        ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, Circuit._f3e2_(_f2a7_));
                                 }
                                 else
-                                    term = Circuit.AddElectricalPort(FTObject.ED_CON_TYPE.Electric, pt_x, pt_y, 0, Circuit._GraphicsProps(graphics_settings));
+                                    term = Circuit.AddElectricalPort(FTObject._c297_.Electric, pt_x, pt_y, 0, Circuit._f3e2_(_f2a7_));
 
                                 // When a device-table entry is preset, the new terminal takes its
                                 // designation, type, current and layer from that entry. If
@@ -655,47 +655,47 @@ namespace EvviVan
                                     term.Terminal.terminal_type = _DT_Beschaltung_Terminal_Type;
                                     term.Terminal.nominal_current = _DT_ElConn_nominal_current;
                                     term.GraphProps.layer = _DT_ElConn_layer;
-                                    Circuit.SetTerminalAccordingToDT(_DT_ElConn_designation, term, ParentWnd.GetFTProject(Circuit), ParentWnd.G_Props.Beschaltung_Type_DataTable, ParentWnd.G_Props.Beschaltung_Layer_DataTable,
+                                    Circuit.SetTerminalAccordingToDT(_DT_ElConn_designation, term, ParentWnd._f7d5_(Circuit), ParentWnd._f11dc_.Beschaltung_Type_DataTable, ParentWnd._f11dc_.Beschaltung_Layer_DataTable,
                                         _DT_ElConn_keep_number, _DT_ElConn_pin, _DT_ElConn_position, _DT_ElConn_min_distance);
                                 }
 
-                                second_point_mode = SecondPointMode.NormalMode;
+                                _f29e_ = _f298_.NormalMode;
                                 Circuit.SetChangedFlag();
-                                cmd2_id = Circuit.PushCmdList("~ActionSetTerminal", true);
+                                cmd2_id = Circuit._f21f2_("~ActionSetTerminal", true);
                             }
                             catch
                             {
-                                Circuit.ReleaseCmdList();
+                                Circuit._f21f5_();
                             }
-                            emode = EditMode.ElecConnectionMode;
-                            if (!keep_edit_mode)
+                            emode = EditMode._ec_;
+                            if (!_f297_)
                                 emode = EditMode.NormalMode;
                         }
                         else
                         {
                             if (MessageBox.Show(GalriVia.SharedResources.TransProg("~MessagePlaceTerminalsOnElectricalLines"),
                             "FluidDraw Demo", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK)
-                                emode = EditMode.ElecConnectionMode;
+                                emode = EditMode._ec_;
                             else emode = EditMode.NormalMode;
                         }
                     }
                     catch { }
                 }
 
-                if (edit_mode == EditMode.ConnectionLineMode)
+                if (edit_mode == EditMode._ee_)
                 {
                     // Connection-line mode. The drag ends either on empty space, where a new end
                     // potential is created, or on a connector or line, which is handled by the
                     // shared connector code further down.
-                    if (second_point_mode == SecondPointMode.FirstPoint || second_point_mode == SecondPointMode.SecondPoint)
+                    if (_f29e_ == _f298_._e30_ || _f29e_ == _f298_._e31_)
                     {
                         var start_pots = new FTCircuit._cee_<FTComponent>();
                         var end_pots = new FTCircuit._cee_<FTComponent>();
                         draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        second_point_mode = SecondPointMode.None;
-                        FTConnector hit_con = _SearchConnector(diff_x / zoom, diff_y / zoom, false, true, FTObject.ED_CON_TYPE.NA);
+                        _f29e_ = _f298_._e2f_;
+                        FTConnector hit_con = _f3f8_(diff_x / zoom, diff_y / zoom, false, true, FTObject._c297_.NA);
                         int hit_index;
-                        FTLine hit_line = _SelectLine(diff_x / zoom, diff_y / zoom, out hit_index, true, null, FTObject.ED_CON_TYPE.NA);
+                        FTLine hit_line = _f3f4_(diff_x / zoom, diff_y / zoom, out hit_index, true, null, FTObject._c297_.NA);
                         if (hit_con == null && hit_line == null)
                         {
                             // When an end point is known from the preview, it is used instead of
@@ -704,49 +704,49 @@ namespace EvviVan
                             if (old_connection_point.X > 0 && old_connection_point.Y > 0)
                             {
                                 draw_point2 = old_connection_point;
-                                if (FTCompare._f2fc7_(draw_point2.X, last_down_point.X)) draw_point2.X = last_down_point.X;
-                                if (FTCompare._f2fc7_(draw_point2.Y, last_down_point.Y)) draw_point2.Y = last_down_point.Y;
+                                if (FTCompare._f2fc7_(draw_point2.X, _f29a_.X)) draw_point2.X = _f29a_.X;
+                                if (FTCompare._f2fc7_(draw_point2.Y, _f29a_.Y)) draw_point2.Y = _f29a_.Y;
                             }
-                            FTComponent end_pot = Circuit.AddPotential(edConnectorMode, draw_point2, ParentWnd.PotentialSymbolType, true, Circuit._GraphicsProps(graphics_settings));
-                            if (!Circuit.layers_visible)
-                                end_pot.GraphProps.layer = Circuit.current_layer;
+                            FTComponent end_pot = Circuit._f24bf_(_f299_, draw_point2, ParentWnd.PotentialSymbolType, true, Circuit._f3e2_(_f2a7_));
+                            if (!Circuit._f2081_)
+                                end_pot.GraphProps.layer = Circuit._f2080_;
                             Circuit.SetChangedFlag();
-                            active_con = end_pot.GetFirstConnector();
+                            active_con = end_pot._f2adb_();
                             var end_symbol = ParentWnd.PotentialSymbolType;
-                            var start_symbol = preview_con.component.GraphProps.symbol_type;
+                            var start_symbol = _f2ac_.component.GraphProps._f10fa_;
                             try
                             {
                                 if (active_con != null)
                                 {
-                                    start_pots.Add(preview_con.component);
+                                    start_pots.Add(_f2ac_.component);
                                     end_pots.Add(end_pot);
-                                    double dx = Math.Abs(preview_con.Origin.X - active_con.Origin.X);
-                                    double dy = Math.Abs(preview_con.Origin.Y - active_con.Origin.Y);
+                                    double dx = Math.Abs(_f2ac_.Origin.X - active_con.Origin.X);
+                                    double dy = Math.Abs(_f2ac_.Origin.Y - active_con.Origin.Y);
                                     // For a mostly vertical line, side-facing symbols are turned
                                     // to face top or bottom, on both the new end potential and the
                                     // start potential.
                                     if (dy > dx)
                                     {
-                                        if (end_pot.GraphProps.symbol_type == FTComponent.ComponentGraphics.SymbolType.INTL) end_pot.GraphProps.symbol_type = FTComponent.ComponentGraphics.SymbolType.INTT;
-                                        if (end_pot.GraphProps.symbol_type == FTComponent.ComponentGraphics.SymbolType.INTR) end_pot.GraphProps.symbol_type = FTComponent.ComponentGraphics.SymbolType.INTB;
-                                        end_symbol = end_pot.GraphProps.symbol_type;
-                                        if (preview_con.component.GraphProps.symbol_type == FTComponent.ComponentGraphics.SymbolType.INTL) preview_con.component.GraphProps.symbol_type = FTComponent.ComponentGraphics.SymbolType.INTT;
-                                        if (preview_con.component.GraphProps.symbol_type == FTComponent.ComponentGraphics.SymbolType.INTR) preview_con.component.GraphProps.symbol_type = FTComponent.ComponentGraphics.SymbolType.INTB;
-                                        start_symbol = preview_con.component.GraphProps.symbol_type;
+                                        if (end_pot.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.INTL) end_pot.GraphProps._f10fa_ = FTComponent.ComponentGraphics._f2730_.INTT;
+                                        if (end_pot.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.INTR) end_pot.GraphProps._f10fa_ = FTComponent.ComponentGraphics._f2730_.INTB;
+                                        end_symbol = end_pot.GraphProps._f10fa_;
+                                        if (_f2ac_.component.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.INTL) _f2ac_.component.GraphProps._f10fa_ = FTComponent.ComponentGraphics._f2730_.INTT;
+                                        if (_f2ac_.component.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.INTR) _f2ac_.component.GraphProps._f10fa_ = FTComponent.ComponentGraphics._f2730_.INTB;
+                                        start_symbol = _f2ac_.component.GraphProps._f10fa_;
                                     }
                                 }
                             }
                             catch
                             {
                             }
-                            preview_con.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd.SetStatusText), Circuit, active_con, false, null, 0, null, 0,
-                                ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap,
-                                Circuit.layers_visible ? 1 : Circuit.current_layer, ParentWnd.G_Props.SnapDist(Circuit.scale_factor));
+                            _f2ac_.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, active_con, false, null, 0, null, 0,
+                                ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_,
+                                Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd._f11dc_._f1128_(Circuit._f1dc5_));
                             // active_con is cleared once it has been used, so that the shared
                             // connector code below does not connect it a second time.
                             active_con = null;
-                            double start_x = last_down_point.X;
-                            double start_y = last_down_point.Y;
+                            double start_x = _f29a_.X;
+                            double start_y = _f29a_.Y;
                             double end_x = draw_point2.X;
                             double end_y = draw_point2.Y;
                             // Only exactly horizontal or vertical lines are repeated as parallels.
@@ -757,7 +757,7 @@ namespace EvviVan
                                 bool vertical = FTCompare._f2fc7_(start_x, end_x);
                                 for (int i = 0; i < ParentWnd.ParallelLineCount - 1; i++)
                                 {
-                                    double spacing = GalriVia.FTConvert.Value2PX(ParentWnd.ParallelLineDistance, ParentWnd.ParallelLineUnit, Circuit.scale_factor);
+                                    double spacing = GalriVia.FTConvert.Value2PX(ParentWnd.ParallelLineDistance, ParentWnd.ParallelLineUnit, Circuit._f1dc5_);
                                     if (vertical)
                                     {
                                         start_x += spacing;
@@ -768,130 +768,130 @@ namespace EvviVan
                                         start_y += spacing;
                                         end_y += spacing;
                                     }
-                                    FTComponent start_pot = Circuit.AddPotential(edConnectorMode, new PointD(start_x, start_y), start_symbol, true, Circuit._GraphicsProps(graphics_settings));
-                                    if (!Circuit.layers_visible)
-                                        start_pot.GraphProps.layer = Circuit.current_layer;
-                                    FTConnector start_con = start_pot.GetFirstConnector();
-                                    FTComponent next_pot = Circuit.AddPotential(edConnectorMode, new PointD(end_x, end_y), end_symbol, true, Circuit._GraphicsProps(graphics_settings));
-                                    if (!Circuit.layers_visible)
-                                        next_pot.GraphProps.layer = Circuit.current_layer;
-                                    FTConnector end_con = next_pot.GetFirstConnector();
+                                    FTComponent start_pot = Circuit._f24bf_(_f299_, new PointD(start_x, start_y), start_symbol, true, Circuit._f3e2_(_f2a7_));
+                                    if (!Circuit._f2081_)
+                                        start_pot.GraphProps.layer = Circuit._f2080_;
+                                    FTConnector start_con = start_pot._f2adb_();
+                                    FTComponent next_pot = Circuit._f24bf_(_f299_, new PointD(end_x, end_y), end_symbol, true, Circuit._f3e2_(_f2a7_));
+                                    if (!Circuit._f2081_)
+                                        next_pot.GraphProps.layer = Circuit._f2080_;
+                                    FTConnector end_con = next_pot._f2adb_();
                                     start_pots.Add(start_pot);
                                     end_pots.Add(next_pot);
-                                    start_con.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd.SetStatusText), Circuit, end_con, false, null, 0, null, 0,
-                                        ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap,
-                                        Circuit.layers_visible ? 1 : Circuit.current_layer, ParentWnd.G_Props.SnapDist(Circuit.scale_factor));
+                                    start_con.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, end_con, false, null, 0, null, 0,
+                                        ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_,
+                                        Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd._f11dc_._f1128_(Circuit._f1dc5_));
                                 }
                             }
                             Circuit.UpdateConnections();
                         }
-                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
-                        emode = EditMode.ConnectionLineMode;
-                        if (!keep_edit_mode)
+                        _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode._ee_;
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
-                        if (preview_con != null && preview_con.component.OBJECT_TYPE == FTObject.ObjectType.Potential)
+                        if (_f2ac_ != null && _f2ac_.component._f26ad_ == FTObject.ObjectType._e133_)
                         {
-                            preview_con.GraphProps.state = FTConnector._c145_.State.Normal;
-                            preview_con.component.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                            _f2ac_.GraphProps.state = FTConnector._c145_.State.Normal;
+                            _f2ac_.component.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
                         }
                         // The start and end potentials, including the parallel ones, are moved by
                         // the configured offsets after all lines exist.
-                        MovePotential(start_pots, ParentWnd.MoveStartPotentialX, ParentWnd.MoveStartPotentialY, Circuit, ParentWnd.GetFTProject(Circuit));
-                        MovePotential(end_pots, ParentWnd.MoveEndPotentialX, ParentWnd.MoveEndPotentialY, Circuit, ParentWnd.GetFTProject(Circuit));
-                        cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                        MovePotential(start_pots, ParentWnd.MoveStartPotentialX, ParentWnd.MoveStartPotentialY, Circuit, ParentWnd._f7d5_(Circuit));
+                        MovePotential(end_pots, ParentWnd.MoveEndPotentialX, ParentWnd.MoveEndPotentialY, Circuit, ParentWnd._f7d5_(Circuit));
+                        cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
                     }
                 }
-                else if (edit_mode == EditMode.LineMode || (edit_mode == EditMode.DrawPolyLine && poly_points.Count < 3))
+                else if (edit_mode == EditMode._e10_ || (edit_mode == EditMode.DrawPolyLine && _f29d_.Count < 3))
                 {
-                    if (second_point_mode == SecondPointMode.FirstPoint || second_point_mode == SecondPointMode.SecondPoint)
+                    if (_f29e_ == _f298_._e30_ || _f29e_ == _f298_._e31_)
                     {
-                        Circuit.FinalizeUndoFlags();
+                        Circuit._f21be_();
                         // A point at (0,0) means the second point was never set. Because of this,
                         // the real drawing origin cannot be used as an end point.
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        second_point_mode = SecondPointMode.None;
+                        _f29e_ = _f298_._e2f_;
                         if (edit_mode == EditMode.DrawPolyLine)
                         {
-                            last_down_point = poly_points[0];
-                            if (poly_points.Count > 1)
-                                draw_point2 = poly_points[1];
-                            poly_points.Clear();
+                            _f29a_ = _f29d_[0];
+                            if (_f29d_.Count > 1)
+                                draw_point2 = _f29d_[1];
+                            _f29d_.Clear();
                         }
-                        if (!FTCompare._f2fc7_(last_down_point, draw_point2))
+                        if (!FTCompare._f2fc7_(_f29a_, draw_point2))
                         {
-                            var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
+                            var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
                             // The line is stored centred on its midpoint, lying horizontally, and
                             // rotated by angle. Example: from (0,0) to (10,10) with Y pointing
                             // down gives length about 14.1 and angle 315.
-                            var center = new PointD((last_down_point.X + draw_point2.X) / 2.0, (last_down_point.Y + draw_point2.Y) / 2.0);
-                            last_down_point.Offset(-center.X, -center.Y);
+                            var center = new PointD((_f29a_.X + draw_point2.X) / 2.0, (_f29a_.Y + draw_point2.Y) / 2.0);
+                            _f29a_.Offset(-center.X, -center.Y);
                             draw_point2.Offset(-center.X, -center.Y);
-                            double length = FTCompare.Dist(last_down_point, draw_point2);
-                            double angle = Math.Atan2(last_down_point.Y - draw_point2.Y, draw_point2.X - last_down_point.X) * 180.0 / Math.PI;
+                            double length = FTCompare._f2fd3_(_f29a_, draw_point2);
+                            double angle = Math.Atan2(_f29a_.Y - draw_point2.Y, draw_point2.X - _f29a_.X) * 180.0 / Math.PI;
                             while (angle < 0)
                                 angle += 360;
-                            shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap);
-                            var comp = new FTComponent(FTObject.ObjectType.Line, Circuit._GraphicsProps(graphics_settings));
+                            shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_);
+                            var comp = new FTComponent(FTObject.ObjectType.Line, Circuit._f3e2_(_f2a7_));
                             comp.in_project = false;
-                            comp.GraphProps.AddLayer("default");
-                            comp.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Foreground;
-                            comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
+                            comp.GraphProps._f2745_("default");
+                            comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
+                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
                             comp.GraphProps.rotation = angle;
                             // The box is padded by 1 unit at each end and is 4 units tall, so that
                             // a thin line can still be hit.
                             comp.GraphProps.origin = new PointD(center.X - length / 2.0 - 1, center.Y - 2);
                             comp.GraphProps.extent = new _s19_(length + 2, 4);
-                            if (!Circuit.layers_visible)
-                                comp.GraphProps.layer = Circuit.current_layer;
+                            if (!Circuit._f2081_)
+                                comp.GraphProps.layer = Circuit._f2080_;
                             Circuit.Components.Add(comp);
-                            Circuit._UnselectAll();
+                            Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                            cmd2_id = Circuit.PushCmdList("~ActionDrawLine", true);
+                            cmd2_id = Circuit._f21f2_("~ActionDrawLine", true);
                         }
-                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
-                        emode = edit_mode == EditMode.DrawPolyLine ? EditMode.DrawPolyLine : EditMode.LineMode;
-                        if (!keep_edit_mode)
+                        _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = edit_mode == EditMode.DrawPolyLine ? EditMode.DrawPolyLine : EditMode._e10_;
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
                     }
                 }
-                else if (edit_mode == EditMode.ElecCableMode)
+                else if (edit_mode == EditMode._e23_)
                 {
-                    if (second_point_mode == SecondPointMode.FirstPoint || second_point_mode == SecondPointMode.SecondPoint)
+                    if (_f29e_ == _f298_._e30_ || _f29e_ == _f298_._e31_)
                     {
-                        Circuit.FinalizeUndoFlags();
+                        Circuit._f21be_();
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        second_point_mode = SecondPointMode.None;
-                        if (!FTCompare._f2fc7_(last_down_point, draw_point2))
+                        _f29e_ = _f298_._e2f_;
+                        if (!FTCompare._f2fc7_(_f29a_, draw_point2))
                         {
-                            var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
-                            var center = new PointD((last_down_point.X + draw_point2.X) / 2.0, (last_down_point.Y + draw_point2.Y) / 2.0);
-                            last_down_point.Offset(-center.X, -center.Y);
+                            var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
+                            var center = new PointD((_f29a_.X + draw_point2.X) / 2.0, (_f29a_.Y + draw_point2.Y) / 2.0);
+                            _f29a_.Offset(-center.X, -center.Y);
                             draw_point2.Offset(-center.X, -center.Y);
-                            double length = FTCompare.Dist(last_down_point, draw_point2);
+                            double length = FTCompare._f2fd3_(_f29a_, draw_point2);
                             // An exactly vertical cable gets 90 degrees directly. Negative angles
                             // are not normalised here, unlike in line mode.
-                            double angle = last_down_point.X == draw_point2.X ? 90 : Math.Atan2(last_down_point.Y - draw_point2.Y, draw_point2.X - last_down_point.X) * 180.0 / Math.PI;
-                            shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap);
-                            var cable = new FTComponent(FTObject.ObjectType.Cable, Circuit._GraphicsProps(graphics_settings));
+                            double angle = _f29a_.X == draw_point2.X ? 90 : Math.Atan2(_f29a_.Y - draw_point2.Y, draw_point2.X - _f29a_.X) * 180.0 / Math.PI;
+                            shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_);
+                            var cable = new FTComponent(FTObject.ObjectType.Cable, Circuit._f3e2_(_f2a7_));
                             cable.Cable = new FTComponent.CableInfo();
                             cable.Cable.prefix = "W";
                             cable.Cable.auto_designation = true;
                             cable.in_project = false;
-                            cable.GraphProps.AddLayer("default");
-                            cable.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Symbols;
-                            cable.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
+                            cable.GraphProps._f2745_("default");
+                            cable.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Symbols;
+                            cable.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
                             cable.GraphProps.rotation = angle;
                             cable.GraphProps.origin = new PointD(center.X - length / 2.0 - 1, center.Y - 2);
                             cable.GraphProps.extent = new _s19_(length + 2, 4);
                             // Cable designations are renumbered before the new cable gets its "W"
                             // prefix designation.
-                            Circuit.UpdateCableDesignations(ParentWnd.GetFTProject(Circuit));
-                            if (!Circuit.layers_visible)
-                                cable.GraphProps.layer = Circuit.current_layer;
+                            Circuit.UpdateCableDesignations(ParentWnd._f7d5_(Circuit));
+                            if (!Circuit._f2081_)
+                                cable.GraphProps.layer = Circuit._f2080_;
                             Circuit.Components.Add(cable);
-                            Circuit._UnselectAll();
+                            Circuit._f3fb_();
                             cable.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
                             try
                             {
@@ -899,15 +899,15 @@ namespace EvviVan
                                 var h_align = FTComponent.ComponentGraphics.HAlign.Center;
                                 var v_align = FTComponent.ComponentGraphics.VAlign.Center;
                                 var text = new FTComponent(FTObject.ObjectType.Text, cable.MirrorParent);
-                                double text_height = ParentWnd.G_Props.DesignationTextHeight;
+                                double text_height = ParentWnd._f11dc_.DesignationTextHeight;
                                 string text_str = "?";
                                 // The designation text starts as a "?" placeholder sized by
                                 // GetDesignationPosition. It is then bound to the designation
                                 // attribute and fitted to the cable.
-                                text.GraphProps.origin = cable.GetDesignationPosition(Circuit.translator, (FTConnector)null, out h_align, out v_align, ref text_height, ref text_str, true, Circuit.scale_factor);
+                                text.GraphProps.origin = cable.GetDesignationPosition(Circuit.translator, (FTConnector)null, out h_align, out v_align, ref text_height, ref text_str, true, Circuit._f1dc5_);
                                 text.GraphProps.extent.Width = 10;
                                 text.GraphProps.extent.Height = 10;
-                                text.GraphProps.layer = Circuit.layers_visible ? cable.GraphProps.layer : Circuit.current_layer;
+                                text.GraphProps.layer = Circuit._f2081_ ? cable.GraphProps.layer : Circuit._f2080_;
                                 string[] lines = new string[] { cable.designation + FTConst.DESIG_SUFFIX };
                                 text.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(lines, "Arial", text_height, FontStyle.Regular, 0, Color.Black, h_align, v_align, FTComponent.ComponentGraphics.FTTextBox.TextType.Attribute);
                                 text.GraphProps.text_box.attribute_ids = new long[] { desig_att.ID };
@@ -917,45 +917,45 @@ namespace EvviVan
                                 // The old rotation and scale are reset so that FitToParent places
                                 // the text as if the cable had just been created, without any
                                 // earlier transform.
-                                cable.GraphProps.old_rotation = 0;
-                                cable.GraphProps.old_scale_x = 1;
-                                cable.GraphProps.old_scale_y = 1;
+                                cable.GraphProps._f2718_ = 0;
+                                cable.GraphProps._f2715_ = 1;
+                                cable.GraphProps._f2716_ = 1;
                                 double mid_x = cable.GraphProps.origin.X + cable.GraphProps.extent.Width / 2.0;
                                 double mid_y = cable.GraphProps.origin.Y + cable.GraphProps.extent.Height / 2.0;
-                                text.FitToParent(cable, cable.GraphProps.scale_x, cable.GraphProps.scale_y, cable.GraphProps.rotation, mid_x, mid_y, false, false);
+                                text.FitToParent(cable, cable.GraphProps._f0_, cable.GraphProps._f1_, cable.GraphProps.rotation, mid_x, mid_y, false, false);
                                 text.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
                             }
                             catch
                             {
                             }
-                            cmd2_id = Circuit.PushCmdList("~ActionDrawElectricCable", true);
+                            cmd2_id = Circuit._f21f2_("~ActionDrawElectricCable", true);
                             Circuit.SetChangedFlag();
                         }
-                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
-                        emode = EditMode.ElecCableMode;
-                        if (!keep_edit_mode)
+                        _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode._e23_;
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
                     }
                 }
                 else if (edit_mode == EditMode.DrawPolyLine)
                 {
-                    if (second_point_mode == SecondPointMode.FirstPoint || second_point_mode == SecondPointMode.SecondPoint)
+                    if (_f29e_ == _f298_._e30_ || _f29e_ == _f298_._e31_)
                     {
-                        Circuit.FinalizeUndoFlags();
+                        Circuit._f21be_();
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        second_point_mode = SecondPointMode.None;
+                        _f29e_ = _f298_._e2f_;
                         // A polyline needs at least two collected points. Its shape is then
                         // shifted so that the real bounds are centred on the origin.
-                        if (poly_points.Count > 1)
+                        if (_f29d_.Count > 1)
                         {
-                            var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
-                            shape.AddPolyLine(poly_points.ToArray(), ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, Color.Transparent, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap);
-                            var comp = new FTComponent(FTObject.ObjectType.PolyLine, Circuit._GraphicsProps(graphics_settings));
+                            var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
+                            shape._f27af_(_f29d_.ToArray(), ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, Color.Transparent, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_);
+                            var comp = new FTComponent(FTObject.ObjectType._e136_, Circuit._f3e2_(_f2a7_));
                             comp.in_project = false;
-                            comp.GraphProps.AddLayer("default");
-                            comp.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Foreground;
-                            comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
+                            comp.GraphProps._f2745_("default");
+                            comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
+                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
                             comp.GraphProps.rotation = 0;
                             GalriVia.RectangleD real_ext = comp.GraphProps.GetRealExtent();
                             comp.GraphProps.extent = real_ext.Extent;
@@ -965,99 +965,99 @@ namespace EvviVan
                             if (comp.GraphProps.extent.Height < 4) comp.GraphProps.extent.Height = 4;
                             comp.GraphProps.Layers[0].Offset(-real_ext.Left - real_ext.Width / 2.0, -real_ext.Top - real_ext.Height / 2.0);
                             comp.GraphProps.origin = new PointD(real_ext.Left, real_ext.Top);
-                            if (!Circuit.layers_visible)
-                                comp.GraphProps.layer = Circuit.current_layer;
+                            if (!Circuit._f2081_)
+                                comp.GraphProps.layer = Circuit._f2080_;
                             Circuit.Components.Add(comp);
-                            Circuit._UnselectAll();
+                            Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                            cmd2_id = Circuit.PushCmdList("~ActionDrawPolyLine", true);
+                            cmd2_id = Circuit._f21f2_("~ActionDrawPolyLine", true);
                         }
-                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode.DrawPolyLine;
-                        poly_points.Clear();
-                        if (!keep_edit_mode)
+                        _f29d_.Clear();
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
                     }
                 }
                 else if (edit_mode == EditMode.DrawRectangle)
                 {
-                    if (second_point_mode == SecondPointMode.FirstPoint || second_point_mode == SecondPointMode.SecondPoint)
+                    if (_f29e_ == _f298_._e30_ || _f29e_ == _f298_._e31_)
                     {
-                        Circuit.FinalizeUndoFlags();
+                        Circuit._f21be_();
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        second_point_mode = SecondPointMode.None;
+                        _f29e_ = _f298_._e2f_;
                         // A rectangle needs a non-zero width and a non-zero height. A drag along
                         // one axis creates nothing.
-                        if (!FTCompare._f2fc7_(last_down_point.X, draw_point2.X) && !FTCompare._f2fc7_(last_down_point.Y, draw_point2.Y))
+                        if (!FTCompare._f2fc7_(_f29a_.X, draw_point2.X) && !FTCompare._f2fc7_(_f29a_.Y, draw_point2.Y))
                         {
-                            var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
-                            var center = new PointD((last_down_point.X + draw_point2.X) / 2.0, (last_down_point.Y + draw_point2.Y) / 2.0);
-                            last_down_point.Offset(-center.X, -center.Y);
+                            var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
+                            var center = new PointD((_f29a_.X + draw_point2.X) / 2.0, (_f29a_.Y + draw_point2.Y) / 2.0);
+                            _f29a_.Offset(-center.X, -center.Y);
                             draw_point2.Offset(-center.X, -center.Y);
-                            double min_x = Math.Min(last_down_point.X, draw_point2.X);
-                            double max_x = Math.Max(last_down_point.X, draw_point2.X);
-                            double min_y = Math.Min(last_down_point.Y, draw_point2.Y);
-                            double max_y = Math.Max(last_down_point.Y, draw_point2.Y);
+                            double min_x = Math.Min(_f29a_.X, draw_point2.X);
+                            double max_x = Math.Max(_f29a_.X, draw_point2.X);
+                            double min_y = Math.Min(_f29a_.Y, draw_point2.Y);
+                            double max_y = Math.Max(_f29a_.Y, draw_point2.Y);
                             double rect_width = max_x - min_x;
                             double rect_height = max_y - min_y;
-                            shape.AddRectangle(new PointD(-rect_width / 2.0, -rect_height / 2.0), new _s19_(rect_width, rect_height), ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor,
-                                Color.Transparent, Color.Transparent, ParentWnd.G_Props.Style, FTComponent.ComponentGraphics.Layer.Shape.GratientDirection.None);
-                            var comp = new FTComponent(FTObject.ObjectType.Rectangle, Circuit._GraphicsProps(graphics_settings));
-                            comp.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Foreground;
+                            shape._f27b0_(new PointD(-rect_width / 2.0, -rect_height / 2.0), new _s19_(rect_width, rect_height), ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_,
+                                Color.Transparent, Color.Transparent, ParentWnd._f11dc_._f10f4_, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.None);
+                            var comp = new FTComponent(FTObject.ObjectType._e135_, Circuit._f3e2_(_f2a7_));
+                            comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp.in_project = false;
-                            comp.GraphProps.AddLayer("default");
-                            comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
+                            comp.GraphProps._f2745_("default");
+                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - rect_width / 2.0, center.Y - rect_height / 2.0);
                             comp.GraphProps.extent = new _s19_(rect_width, rect_height);
-                            if (!Circuit.layers_visible)
-                                comp.GraphProps.layer = Circuit.current_layer;
+                            if (!Circuit._f2081_)
+                                comp.GraphProps.layer = Circuit._f2080_;
                             Circuit.Components.Add(comp);
-                            Circuit._UnselectAll();
+                            Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                            cmd2_id = Circuit.PushCmdList("~ActionDrawRectangle", true);
+                            cmd2_id = Circuit._f21f2_("~ActionDrawRectangle", true);
                         }
-                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode.DrawRectangle;
-                        if (!keep_edit_mode)
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
                     }
                 }
                 else if (edit_mode == EditMode.DrawCircle)
                 {
-                    if (second_point_mode == SecondPointMode.FirstPoint || second_point_mode == SecondPointMode.SecondPoint)
+                    if (_f29e_ == _f298_._e30_ || _f29e_ == _f298_._e31_)
                     {
-                        Circuit.FinalizeUndoFlags();
+                        Circuit._f21be_();
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        second_point_mode = SecondPointMode.None;
-                        if (!FTCompare._f2fc7_(last_down_point, draw_point2))
+                        _f29e_ = _f298_._e2f_;
+                        if (!FTCompare._f2fc7_(_f29a_, draw_point2))
                         {
-                            var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
+                            var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
                             // For circles, the first point is the centre and the distance to the
                             // second point is the radius.
-                            var center = last_down_point;
-                            last_down_point.Offset(-center.X, -center.Y);
+                            var center = _f29a_;
+                            _f29a_.Offset(-center.X, -center.Y);
                             draw_point2.Offset(-center.X, -center.Y);
-                            double radius = FTCompare.Dist(last_down_point, draw_point2);
-                            shape.AddCircle(new PointD(0, 0), radius, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, Color.Transparent, ParentWnd.G_Props.Style, true);
-                            var comp = new FTComponent(FTObject.ObjectType.Ellipse, Circuit._GraphicsProps(graphics_settings));
-                            comp.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Foreground;
+                            double radius = FTCompare._f2fd3_(_f29a_, draw_point2);
+                            shape._f27b2_(new PointD(0, 0), radius, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, Color.Transparent, ParentWnd._f11dc_._f10f4_, true);
+                            var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(_f2a7_));
+                            comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp.in_project = false;
-                            comp.GraphProps.AddLayer("default");
-                            comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
+                            comp.GraphProps._f2745_("default");
+                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - radius, center.Y - radius);
                             comp.GraphProps.extent = new _s19_(2.0 * radius, 2.0 * radius);
-                            if (!Circuit.layers_visible)
-                                comp.GraphProps.layer = Circuit.current_layer;
+                            if (!Circuit._f2081_)
+                                comp.GraphProps.layer = Circuit._f2080_;
                             Circuit.Components.Add(comp);
-                            Circuit._UnselectAll();
+                            Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                            cmd2_id = Circuit.PushCmdList("~ActionDrawCircle", true);
+                            cmd2_id = Circuit._f21f2_("~ActionDrawCircle", true);
                         }
-                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode.DrawCircle;
-                        if (!keep_edit_mode)
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
                     }
                 }
@@ -1065,282 +1065,282 @@ namespace EvviVan
                 {
                     // The ellipse takes three releases. The first fixes the X radius point. The
                     // next release fixes the Y radius point and creates the shape.
-                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    if (_f29e_ == _f298_._e30_)
                     {
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        second_point_mode = SecondPointMode.SecondPoint;
+                        _f29e_ = _f298_._e31_;
                         return;
                     }
-                    if (second_point_mode == SecondPointMode.SecondPoint || second_point_mode == SecondPointMode.ThirdPoint)
+                    if (_f29e_ == _f298_._e31_ || _f29e_ == _f298_._e32_)
                     {
-                        Circuit.FinalizeUndoFlags();
+                        Circuit._f21be_();
                         if (draw_point3.X == 0 && draw_point3.Y == 0)
                             draw_point3 = new PointD(diff_x / zoom, diff_y / zoom);
-                        second_point_mode = SecondPointMode.None;
+                        _f29e_ = _f298_._e2f_;
                         // len_x comes from the second point's X and len_y from the third point's
                         // Y, each measured from the centre point.
-                        if (!FTCompare._f2fc7_(last_down_point.X, draw_point2.X) && !FTCompare._f2fc7_(last_down_point.Y, draw_point3.Y))
+                        if (!FTCompare._f2fc7_(_f29a_.X, draw_point2.X) && !FTCompare._f2fc7_(_f29a_.Y, draw_point3.Y))
                         {
-                            var shape = default(FTComponent.ComponentGraphics.Layer.Shape);
-                            var center = last_down_point;
-                            last_down_point.Offset(-center.X, -center.Y);
+                            var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
+                            var center = _f29a_;
+                            _f29a_.Offset(-center.X, -center.Y);
                             draw_point2.Offset(-center.X, -center.Y);
                             draw_point3.Offset(-center.X, -center.Y);
-                            double len_x = Math.Abs(last_down_point.X - draw_point2.X);
-                            double len_y = Math.Abs(last_down_point.Y - draw_point3.Y);
-                            shape.AddEllipse(new PointD(0, 0), len_x, len_y, 0, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, Color.Transparent, ParentWnd.G_Props.Style, true);
-                            var comp = new FTComponent(FTObject.ObjectType.Ellipse, Circuit._GraphicsProps(graphics_settings));
-                            comp.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Foreground;
+                            double len_x = Math.Abs(_f29a_.X - draw_point2.X);
+                            double len_y = Math.Abs(_f29a_.Y - draw_point3.Y);
+                            shape._f27b3_(new PointD(0, 0), len_x, len_y, 0, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, Color.Transparent, ParentWnd._f11dc_._f10f4_, true);
+                            var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(_f2a7_));
+                            comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp.in_project = false;
-                            comp.GraphProps.AddLayer("default");
-                            comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { shape }, 0);
+                            comp.GraphProps._f2745_("default");
+                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - len_x, center.Y - len_y);
                             comp.GraphProps.extent = new _s19_(2.0 * len_x, 2.0 * len_y);
-                            if (!Circuit.layers_visible)
-                                comp.GraphProps.layer = Circuit.current_layer;
+                            if (!Circuit._f2081_)
+                                comp.GraphProps.layer = Circuit._f2080_;
                             Circuit.Components.Add(comp);
-                            Circuit._UnselectAll();
+                            Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                            cmd2_id = Circuit.PushCmdList("~ActionDrawEllipse", true);
+                            cmd2_id = Circuit._f21f2_("~ActionDrawEllipse", true);
                         }
-                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode.DrawEllipse;
-                        if (!keep_edit_mode)
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
                     }
                 }
                 else if (edit_mode == EditMode.DrawText)
                 {
-                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    if (_f29e_ == _f298_._e30_)
                     {
-                        Circuit.FinalizeUndoFlags();
-                        second_point_mode = SecondPointMode.None;
+                        Circuit._f21be_();
+                        _f29e_ = _f298_._e2f_;
 
-                        var comp = new FTComponent(FTObject.ObjectType.Text, Circuit._GraphicsProps(graphics_settings));
+                        var comp = new FTComponent(FTObject.ObjectType.Text, Circuit._f3e2_(_f2a7_));
                         comp.in_project = false;
-                        comp.GraphProps.AddLayer("default");
+                        comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
-                        comp.GraphProps.text_box.color = ParentWnd.G_Props.LineColor;
-                        comp.GraphProps.text_box.height = ParentWnd.G_Props.DefaultTextHeight;
-                        comp.GraphProps.text_box.font_name = ParentWnd.G_Props.FontName;
-                        comp.GraphProps.text_box.text_color = ParentWnd.G_Props.TextColor;
-                        comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                        comp.GraphProps.text_box.color = ParentWnd._f11dc_._f10f5_;
+                        comp.GraphProps.text_box.height = ParentWnd._f11dc_.DefaultTextHeight;
+                        comp.GraphProps.text_box.font_name = ParentWnd._f11dc_._f10f6_;
+                        comp.GraphProps.text_box.text_color = ParentWnd._f11dc_.TextColor;
+                        comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new _s19_(20, 20);
-                        if (!Circuit.layers_visible)
-                            comp.GraphProps.layer = Circuit.current_layer;
+                        if (!Circuit._f2081_)
+                            comp.GraphProps.layer = Circuit._f2080_;
                         Circuit.Components.Add(comp);
 
-                        EditComponentProperties(comp);
+                        _f4ed_(comp);
 
-                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                        _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode.DrawText;
-                        if (!keep_edit_mode)
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
-                        cmd2_id = Circuit.PushCmdList("~ActionInsertText", true);
+                        cmd2_id = Circuit._f21f2_("~ActionInsertText", true);
                     }
                 }
-                else if (edit_mode == EditMode.PartsListMode)
+                else if (edit_mode == EditMode._e12_)
                 {
-                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    if (_f29e_ == _f298_._e30_)
                     {
-                        Circuit.FinalizeUndoFlags();
-                        second_point_mode = SecondPointMode.None;
+                        Circuit._f21be_();
+                        _f29e_ = _f298_._e2f_;
                         // Parts lists and the table objects below all start as 20x20 boxes at the
                         // click point. RefreshTables fills them in and sizes them after they have
                         // been added.
-                        var comp = new FTComponent(FTObject.ObjectType.PartsList, Circuit._GraphicsProps(graphics_settings));
+                        var comp = new FTComponent(FTObject.ObjectType._ea6_, Circuit._f3e2_(_f2a7_));
                         comp.in_project = false;
-                        comp.GraphProps.AddLayer("default");
+                        comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
-                        comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                        comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new _s19_(20, 20);
                         comp.GraphProps.text_box.is_partslist = true;
                         comp.GraphProps.text_box.PartsListSettings = new FTCircuit.PartsListSettings();
-                        comp.GraphProps.text_box.PartsListSettings.font_name = ParentWnd.G_Props.FontName;
-                        comp.GraphProps.text_box.PartsListSettings.header_fillcolor = ParentWnd.G_Props.header_fillcolor;
-                        comp.GraphProps.text_box.PartsListSettings.header_font_color = ParentWnd.G_Props.TextColor;
-                        comp.GraphProps.text_box.PartsListSettings.header_border_color = ParentWnd.G_Props.LineColor;
-                        comp.GraphProps.text_box.PartsListSettings.cells_border_color = ParentWnd.G_Props.LineColor;
-                        if (!Circuit.layers_visible)
-                            comp.GraphProps.layer = Circuit.current_layer;
+                        comp.GraphProps.text_box.PartsListSettings.font_name = ParentWnd._f11dc_._f10f6_;
+                        comp.GraphProps.text_box.PartsListSettings.header_fillcolor = ParentWnd._f11dc_.header_fillcolor;
+                        comp.GraphProps.text_box.PartsListSettings.header_font_color = ParentWnd._f11dc_.TextColor;
+                        comp.GraphProps.text_box.PartsListSettings.header_border_color = ParentWnd._f11dc_._f10f5_;
+                        comp.GraphProps.text_box.PartsListSettings.cells_border_color = ParentWnd._f11dc_._f10f5_;
+                        if (!Circuit._f2081_)
+                            comp.GraphProps.layer = Circuit._f2080_;
                         Circuit.Components.Add(comp);
-                        Circuit._UnselectAll();
+                        Circuit._f3fb_();
                         comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
 
-                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
-                        emode = EditMode.PartsListMode;
-                        if (!keep_edit_mode)
+                        _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode._e12_;
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
-                        cmd2_id = Circuit.PushCmdList("~ActionInsertPartsList", true);
+                        cmd2_id = Circuit._f21f2_("~ActionInsertPartsList", true);
                         Circuit.RefreshTables();
                     }
                 }
-                else if (edit_mode == EditMode.TermAssignMode)
+                else if (edit_mode == EditMode._e13_)
                 {
-                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    if (_f29e_ == _f298_._e30_)
                     {
-                        Circuit.FinalizeUndoFlags();
-                        second_point_mode = SecondPointMode.None;
-                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._GraphicsProps(graphics_settings));
+                        Circuit._f21be_();
+                        _f29e_ = _f298_._e2f_;
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
                         comp.in_project = false;
-                        comp.GraphProps.AddLayer("default");
+                        comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
-                        comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                        comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new _s19_(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_terminal_assignment_diagram = true;
                         comp.GraphProps.text_box.TerminalAssignmentDiagram = new FTCircuit.TerminalAssignmentDiagram();
-                        comp.GraphProps.text_box.TerminalAssignmentDiagram.font_name = ParentWnd.G_Props.FontName;
-                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_fillcolor = ParentWnd.G_Props.terminal_list_header_fillcolor;
-                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_font_color = ParentWnd.G_Props.TextColor;
-                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_border_color = ParentWnd.G_Props.LineColor;
-                        comp.GraphProps.text_box.TerminalAssignmentDiagram.cells_border_color = ParentWnd.G_Props.LineColor;
-                        if (!Circuit.layers_visible)
-                            comp.GraphProps.layer = Circuit.current_layer;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.font_name = ParentWnd._f11dc_._f10f6_;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_fillcolor = ParentWnd._f11dc_.terminal_list_header_fillcolor;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_font_color = ParentWnd._f11dc_.TextColor;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_border_color = ParentWnd._f11dc_._f10f5_;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.cells_border_color = ParentWnd._f11dc_._f10f5_;
+                        if (!Circuit._f2081_)
+                            comp.GraphProps.layer = Circuit._f2080_;
                         Circuit.Components.Add(comp);
-                        EditComponentProperties(comp);
-                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
-                        emode = EditMode.TermAssignMode;
-                        if (!keep_edit_mode)
+                        _f4ed_(comp);
+                        _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode._e13_;
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
-                        cmd2_id = Circuit.PushCmdList("~ActionInsertTerminalAssignmentDiagram", true);
+                        cmd2_id = Circuit._f21f2_("~ActionInsertTerminalAssignmentDiagram", true);
                         Circuit.RefreshTables();
                     }
                 }
-                else if (edit_mode == EditMode.WiringDiagramMode)
+                else if (edit_mode == EditMode._e14_)
                 {
-                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    if (_f29e_ == _f298_._e30_)
                     {
-                        Circuit.FinalizeUndoFlags();
-                        second_point_mode = SecondPointMode.None;
-                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._GraphicsProps(graphics_settings));
+                        Circuit._f21be_();
+                        _f29e_ = _f298_._e2f_;
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
                         comp.in_project = false;
-                        comp.GraphProps.AddLayer("default");
+                        comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
-                        comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                        comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new _s19_(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_cable_map = true;
                         comp.GraphProps.text_box.CableMap = new FTCircuit.CableMap();
-                        comp.GraphProps.text_box.CableMap.font_name = ParentWnd.G_Props.FontName;
-                        comp.GraphProps.text_box.CableMap.header_fillcolor = ParentWnd.G_Props.cable_map_header_fillcolor;
-                        comp.GraphProps.text_box.CableMap.header_font_color = ParentWnd.G_Props.TextColor;
-                        comp.GraphProps.text_box.CableMap.header_border_color = ParentWnd.G_Props.LineColor;
-                        comp.GraphProps.text_box.CableMap.cells_border_color = ParentWnd.G_Props.LineColor;
-                        if (!Circuit.layers_visible)
-                            comp.GraphProps.layer = Circuit.current_layer;
+                        comp.GraphProps.text_box.CableMap.font_name = ParentWnd._f11dc_._f10f6_;
+                        comp.GraphProps.text_box.CableMap.header_fillcolor = ParentWnd._f11dc_.cable_map_header_fillcolor;
+                        comp.GraphProps.text_box.CableMap.header_font_color = ParentWnd._f11dc_.TextColor;
+                        comp.GraphProps.text_box.CableMap.header_border_color = ParentWnd._f11dc_._f10f5_;
+                        comp.GraphProps.text_box.CableMap.cells_border_color = ParentWnd._f11dc_._f10f5_;
+                        if (!Circuit._f2081_)
+                            comp.GraphProps.layer = Circuit._f2080_;
                         Circuit.Components.Add(comp);
-                        EditComponentProperties(comp);
-                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
-                        emode = EditMode.WiringDiagramMode;
-                        if (!keep_edit_mode)
+                        _f4ed_(comp);
+                        _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode._e14_;
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
-                        cmd2_id = Circuit.PushCmdList("~ActionInsertCableMap", true);
+                        cmd2_id = Circuit._f21f2_("~ActionInsertCableMap", true);
                         Circuit.RefreshTables();
                     }
                 }
-                else if (edit_mode == EditMode.CablesMode)
+                else if (edit_mode == EditMode._e15_)
                 {
-                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    if (_f29e_ == _f298_._e30_)
                     {
-                        Circuit.FinalizeUndoFlags();
-                        second_point_mode = SecondPointMode.None;
-                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._GraphicsProps(graphics_settings));
+                        Circuit._f21be_();
+                        _f29e_ = _f298_._e2f_;
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
                         comp.in_project = false;
-                        comp.GraphProps.AddLayer("default");
+                        comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
-                        comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                        comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new _s19_(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_cable_list = true;
-                        comp.GraphProps.text_box.CableList = new FTCircuit.CableList();
-                        comp.GraphProps.text_box.CableList.font_name = ParentWnd.G_Props.FontName;
-                        comp.GraphProps.text_box.CableList.header_fillcolor = ParentWnd.G_Props.cable_list_header_fillcolor;
-                        comp.GraphProps.text_box.CableList.header_font_color = ParentWnd.G_Props.TextColor;
-                        comp.GraphProps.text_box.CableList.header_border_color = ParentWnd.G_Props.LineColor;
-                        comp.GraphProps.text_box.CableList.cells_border_color = ParentWnd.G_Props.LineColor;
-                        if (!Circuit.layers_visible)
-                            comp.GraphProps.layer = Circuit.current_layer;
+                        comp.GraphProps.text_box.CableList = new FTCircuit._cfd_();
+                        comp.GraphProps.text_box.CableList.font_name = ParentWnd._f11dc_._f10f6_;
+                        comp.GraphProps.text_box.CableList.header_fillcolor = ParentWnd._f11dc_.cable_list_header_fillcolor;
+                        comp.GraphProps.text_box.CableList.header_font_color = ParentWnd._f11dc_.TextColor;
+                        comp.GraphProps.text_box.CableList.header_border_color = ParentWnd._f11dc_._f10f5_;
+                        comp.GraphProps.text_box.CableList.cells_border_color = ParentWnd._f11dc_._f10f5_;
+                        if (!Circuit._f2081_)
+                            comp.GraphProps.layer = Circuit._f2080_;
                         Circuit.Components.Add(comp);
-                        EditComponentProperties(comp);
-                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
-                        emode = EditMode.CablesMode;
-                        if (!keep_edit_mode)
+                        _f4ed_(comp);
+                        _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode._e15_;
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
-                        cmd2_id = Circuit.PushCmdList("~ActionInsertCableList", true);
+                        cmd2_id = Circuit._f21f2_("~ActionInsertCableList", true);
                         Circuit.RefreshTables();
                     }
                 }
-                else if (edit_mode == EditMode.LinesMode)
+                else if (edit_mode == EditMode._e17_)
                 {
-                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    if (_f29e_ == _f298_._e30_)
                     {
-                        Circuit.FinalizeUndoFlags();
-                        second_point_mode = SecondPointMode.None;
-                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._GraphicsProps(graphics_settings));
+                        Circuit._f21be_();
+                        _f29e_ = _f298_._e2f_;
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
                         comp.in_project = false;
-                        comp.GraphProps.AddLayer("default");
+                        comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
-                        comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                        comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new _s19_(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_connection_list = true;
-                        comp.GraphProps.text_box.ConnectionList = new FTCircuit.ConnectionList();
-                        comp.GraphProps.text_box.ConnectionList.font_name = ParentWnd.G_Props.FontName;
-                        comp.GraphProps.text_box.ConnectionList.header_fillcolor = ParentWnd.G_Props.connection_list_header_fillcolor;
-                        comp.GraphProps.text_box.ConnectionList.header_font_color = ParentWnd.G_Props.TextColor;
-                        comp.GraphProps.text_box.ConnectionList.header_border_color = ParentWnd.G_Props.LineColor;
-                        comp.GraphProps.text_box.ConnectionList.cells_border_color = ParentWnd.G_Props.LineColor;
-                        if (!Circuit.layers_visible)
-                            comp.GraphProps.layer = Circuit.current_layer;
+                        comp.GraphProps.text_box.ConnectionList = new FTCircuit._cfe_();
+                        comp.GraphProps.text_box.ConnectionList.font_name = ParentWnd._f11dc_._f10f6_;
+                        comp.GraphProps.text_box.ConnectionList.header_fillcolor = ParentWnd._f11dc_.connection_list_header_fillcolor;
+                        comp.GraphProps.text_box.ConnectionList.header_font_color = ParentWnd._f11dc_.TextColor;
+                        comp.GraphProps.text_box.ConnectionList.header_border_color = ParentWnd._f11dc_._f10f5_;
+                        comp.GraphProps.text_box.ConnectionList.cells_border_color = ParentWnd._f11dc_._f10f5_;
+                        if (!Circuit._f2081_)
+                            comp.GraphProps.layer = Circuit._f2080_;
                         Circuit.Components.Add(comp);
-                        EditComponentProperties(comp);
-                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
-                        emode = EditMode.LinesMode;
-                        if (!keep_edit_mode)
+                        _f4ed_(comp);
+                        _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode._e17_;
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
-                        cmd2_id = Circuit.PushCmdList("~ActionInsertTubeList", true);
+                        cmd2_id = Circuit._f21f2_("~ActionInsertTubeList", true);
                         Circuit.RefreshTables();
                     }
                 }
-                else if (edit_mode == EditMode.WiringListMode)
+                else if (edit_mode == EditMode._e16_)
                 {
-                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    if (_f29e_ == _f298_._e30_)
                     {
-                        Circuit.FinalizeUndoFlags();
-                        second_point_mode = SecondPointMode.None;
-                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._GraphicsProps(graphics_settings));
+                        Circuit._f21be_();
+                        _f29e_ = _f298_._e2f_;
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
                         comp.in_project = false;
-                        comp.GraphProps.AddLayer("default");
+                        comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
-                        comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                        comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new _s19_(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_wiring_list = true;
-                        comp.GraphProps.text_box.ConnectionList = new FTCircuit.ConnectionList();
-                        comp.GraphProps.text_box.ConnectionList.font_name = ParentWnd.G_Props.FontName;
-                        comp.GraphProps.text_box.ConnectionList.header_fillcolor = ParentWnd.G_Props.wiring_list_header_fillcolor;
-                        comp.GraphProps.text_box.ConnectionList.header_font_color = ParentWnd.G_Props.TextColor;
-                        comp.GraphProps.text_box.ConnectionList.header_border_color = ParentWnd.G_Props.LineColor;
-                        comp.GraphProps.text_box.ConnectionList.cells_border_color = ParentWnd.G_Props.LineColor;
-                        if (!Circuit.layers_visible)
-                            comp.GraphProps.layer = Circuit.current_layer;
+                        comp.GraphProps.text_box.ConnectionList = new FTCircuit._cfe_();
+                        comp.GraphProps.text_box.ConnectionList.font_name = ParentWnd._f11dc_._f10f6_;
+                        comp.GraphProps.text_box.ConnectionList.header_fillcolor = ParentWnd._f11dc_.wiring_list_header_fillcolor;
+                        comp.GraphProps.text_box.ConnectionList.header_font_color = ParentWnd._f11dc_.TextColor;
+                        comp.GraphProps.text_box.ConnectionList.header_border_color = ParentWnd._f11dc_._f10f5_;
+                        comp.GraphProps.text_box.ConnectionList.cells_border_color = ParentWnd._f11dc_._f10f5_;
+                        if (!Circuit._f2081_)
+                            comp.GraphProps.layer = Circuit._f2080_;
                         Circuit.Components.Add(comp);
-                        EditComponentProperties(comp);
-                        last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
-                        emode = EditMode.WiringListMode;
-                        if (!keep_edit_mode)
+                        _f4ed_(comp);
+                        _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
+                        emode = EditMode._e16_;
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
-                        cmd2_id = Circuit.PushCmdList("~ActionInsertWiringList", true);
+                        cmd2_id = Circuit._f21f2_("~ActionInsertWiringList", true);
                         Circuit.RefreshTables();
                     }
                 }
-                else if (edit_mode == EditMode.FlexListMode)
+                else if (edit_mode == EditMode._e29_)
                 {
                     // Flex lists need the FlexList feature. The template list is loaded from the
                     // common application-data folder.
-                    if (GalriVia.SharedResources.TstFluidDrawFeature(GalriVia.SharedResources.FluidDrawFeatureStatus.FlexList) && second_point_mode == SecondPointMode.FirstPoint)
+                    if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FlexList) && _f29e_ == _f298_._e30_)
                     {
                         try
                         {
@@ -1404,13 +1404,13 @@ namespace EvviVan
                                         }
                                     }
 
-                                    Circuit.FinalizeUndoFlags();
-                                    second_point_mode = SecondPointMode.None;
-                                    var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._GraphicsProps(graphics_settings));
+                                    Circuit._f21be_();
+                                    _f29e_ = _f298_._e2f_;
+                                    var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
                                     comp.in_project = false;
-                                    comp.GraphProps.AddLayer("default");
+                                    comp.GraphProps._f2745_("default");
                                     comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
-                                    comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                                    comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                                     comp.GraphProps.extent = new _s19_(20, 20);
                                     comp.GraphProps.text_box.text = new string[] { "<...>" };
                                     comp.GraphProps.text_box.is_flexlist = true;
@@ -1418,19 +1418,19 @@ namespace EvviVan
                                     comp.GraphProps.text_box.FlexList.flex_def = new FlexListDefinition();
                                     comp.GraphProps.text_box.FlexList.flex_def.Load(file_list_select_dlg.FileName);
 
-                                    if (!Circuit.layers_visible)
-                                        comp.GraphProps.layer = Circuit.current_layer;
+                                    if (!Circuit._f2081_)
+                                        comp.GraphProps.layer = Circuit._f2080_;
                                     Circuit.Components.Add(comp);
-                                    EditComponentProperties(comp);
-                                    last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
-                                    emode = EditMode.FlexListMode;
-                                    if (!keep_edit_mode)
+                                    _f4ed_(comp);
+                                    _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
+                                    emode = EditMode._e29_;
+                                    if (!_f297_)
                                         emode = EditMode.NormalMode;
-                                    cmd2_id = Circuit.PushCmdList("~ActionInsertFlexList", true);
+                                    cmd2_id = Circuit._f21f2_("~ActionInsertFlexList", true);
                                     Circuit.RefreshTables();
                                 }
                                 else
-                                    Circuit.ReleaseCmdList();
+                                    Circuit._f21f5_();
                             }
                         }
                         catch
@@ -1438,46 +1438,46 @@ namespace EvviVan
                         }
                     }
                 }
-                else if (edit_mode == EditMode.StaticTableMode)
+                else if (edit_mode == EditMode._e11_)
                 {
                     // Static tables need the V6 feature. The dialog suggests 6 by 4 cells.
-                    if (GalriVia.SharedResources.TstFluidDrawFeature(GalriVia.SharedResources.FluidDrawFeatureStatus.FluidDrawV6) && second_point_mode == SecondPointMode.FirstPoint)
+                    if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6) && _f29e_ == _f298_._e30_)
                     {
-                        Circuit.FinalizeUndoFlags();
-                        second_point_mode = SecondPointMode.None;
+                        Circuit._f21be_();
+                        _f29e_ = _f298_._e2f_;
                         var insert_table_dlg = new InsertTableDialog(new System.Drawing.Point(int.MinValue, int.MinValue), 6, 4);
                         if (insert_table_dlg.ShowDialog(this) == DialogResult.OK)
                         {
                             Table2D table = insert_table_dlg.CreateTable();
-                            var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._GraphicsProps(graphics_settings));
+                            var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
                             comp.in_project = false;
-                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps._f2745_("default");
                             comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
-                            comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
+                            comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                             comp.GraphProps.extent = new _s19_(20, 20);
                             comp.GraphProps.text_box.text = new string[] { "<...>" };
                             comp.GraphProps.text_box.is_static_table = true;
                             comp.GraphProps.text_box.StaticTable = new FTCircuit.StaticTable();
                             comp.GraphProps.text_box.StaticTable.table = table;
-                            if (!Circuit.layers_visible)
-                                comp.GraphProps.layer = Circuit.current_layer;
+                            if (!Circuit._f2081_)
+                                comp.GraphProps.layer = Circuit._f2080_;
                             Circuit.Components.Add(comp);
 
-                            last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
-                            emode = EditMode.StaticTableMode;
-                            if (!keep_edit_mode)
+                            _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
+                            emode = EditMode._e11_;
+                            if (!_f297_)
                                 emode = EditMode.NormalMode;
-                            cmd2_id = Circuit.PushCmdList("~ActionInsertStaticTable", true);
+                            cmd2_id = Circuit._f21f2_("~ActionInsertStaticTable", true);
                             Circuit.RefreshTables();
-                            EditComponentProperties(comp);
+                            _f4ed_(comp);
                         }
                         else
-                            Circuit.ReleaseCmdList();
+                            Circuit._f21f5_();
                     }
                 }
                 else if (edit_mode == EditMode.DrawImage)
                 {
-                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    if (_f29e_ == _f298_._e30_)
                     {
                         GalriVia.FTFileConverter bmp_conv = new GalriVia.FTFileConverter(ParentWnd.FTTranslate);
                         GalriVia.FileSelectDlg file_select_dlg = new GalriVia.FileSelectDlg(new GalriVia.FTFileConverter.GetBitmapFromFileDelegate(bmp_conv.GetBitmapFromFile), false,
@@ -1491,13 +1491,13 @@ namespace EvviVan
                         file_select_dlg.Dispose();
                         if (res == DialogResult.OK && File.Exists(file_name))
                         {
-                            Circuit.FinalizeUndoFlags();
-                            second_point_mode = SecondPointMode.None;
-                            var symbol = default(FTComponent.ComponentGraphics.Layer.Shape);
-                            var comp = new FTComponent(FTObject.ObjectType.Bitmap, Circuit._GraphicsProps(graphics_settings));
-                            comp.GraphProps.z_location = FTComponent.ComponentGraphics.ZLocation.Foreground;
+                            Circuit._f21be_();
+                            _f29e_ = _f298_._e2f_;
+                            var symbol = default(FTComponent.ComponentGraphics._c12c_._s23_);
+                            var comp = new FTComponent(FTObject.ObjectType.Bitmap, Circuit._f3e2_(_f2a7_));
+                            comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp.in_project = false;
-                            comp.GraphProps.AddLayer("default");
+                            comp.GraphProps._f2745_("default");
                             System.Drawing.Size bitmapSize;
                             // The bitmap is opened only to read its size and is disposed right
                             // away. The shape keeps the file name, not the image.
@@ -1511,71 +1511,71 @@ namespace EvviVan
                             else
                                 comp.GraphProps.extent = new _s19_(20, 20);
 
-                            symbol.AddBMP(file_name, new PointD(-comp.GraphProps.extent.Width / 2.0, -comp.GraphProps.extent.Height / 2.0), comp.GraphProps.extent, true);
-                            comp.GraphProps._AddSymbol(new FTComponent.ComponentGraphics.Layer.Shape[] { symbol }, 0);
-                            comp.GraphProps.origin = new GalriVia.PointD(last_down_point.X, last_down_point.Y);
-                            if (!Circuit.layers_visible)
-                                comp.GraphProps.layer = Circuit.current_layer;
+                            symbol._f27b1_(file_name, new PointD(-comp.GraphProps.extent.Width / 2.0, -comp.GraphProps.extent.Height / 2.0), comp.GraphProps.extent, true);
+                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { symbol }, 0);
+                            comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
+                            if (!Circuit._f2081_)
+                                comp.GraphProps.layer = Circuit._f2080_;
                             Circuit.Components.Add(comp);
-                            Circuit._UnselectAll();
+                            Circuit._f3fb_();
                             comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
-                            last_down_point = draw_point2 = draw_point3 = new PointD(0, 0);
+                            _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                             emode = EditMode.DrawImage;
-                            if (!keep_edit_mode)
+                            if (!_f297_)
                                 emode = EditMode.NormalMode;
-                            cmd2_id = Circuit.PushCmdList("~ActionInsertImage", true);
+                            cmd2_id = Circuit._f21f2_("~ActionInsertImage", true);
                         }
                     }
                 }
-                else if (edit_mode == EditMode.Dimension || edit_mode == EditMode.Dimension_XY || edit_mode == EditMode.Dimension_Polar || edit_mode == EditMode.Dimension_C)
+                else if (edit_mode == EditMode._e1e_ || edit_mode == EditMode._e1f_ || edit_mode == EditMode._e20_ || edit_mode == EditMode._e22_)
                 {
                     // Linear dimensions take three releases: two measured points, then the
                     // position of the dimension line.
-                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    if (_f29e_ == _f298_._e30_)
                     {
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        second_point_mode = SecondPointMode.SecondPoint;
+                        _f29e_ = _f298_._e31_;
                         return;
                     }
-                    if (second_point_mode == SecondPointMode.SecondPoint || second_point_mode == SecondPointMode.ThirdPoint || second_point_mode == SecondPointMode.FourthPoint)
+                    if (_f29e_ == _f298_._e31_ || _f29e_ == _f298_._e32_ || _f29e_ == _f298_._e33_)
                     {
-                        Circuit.FinalizeUndoFlags();
+                        Circuit._f21be_();
                         if (draw_point3.X == 0 && draw_point3.Y == 0)
                             draw_point3 = new PointD(diff_x / zoom, diff_y / zoom);
                         // draw_point4 is set the same way, so the shared offset code below always
                         // has all four points.
                         if (draw_point4.X == 0 && draw_point4.Y == 0)
                             draw_point4 = new PointD(diff_x / zoom, diff_y / zoom);
-                        second_point_mode = SecondPointMode.None;
+                        _f29e_ = _f298_._e2f_;
                         double angle = 0;
                         // XY dimensions are measured at 90 degrees. Polar dimensions are measured
                         // along the line between the two points. Both are computed in a rotated
                         // frame and turned back after creation.
-                        if (edit_mode == EditMode.Dimension_XY || edit_mode == EditMode.Dimension_Polar)
+                        if (edit_mode == EditMode._e1f_ || edit_mode == EditMode._e20_)
                         {
-                            if (edit_mode == EditMode.Dimension_XY)
+                            if (edit_mode == EditMode._e1f_)
                                 angle = 90;
                             else
-                                angle = 360.0 - Math.Atan2(draw_point2.Y - last_down_point.Y, draw_point2.X - last_down_point.X) / Math.PI * 180.0;
-                            double rx2 = GalriVia.FTObject.rem_x2(1, -angle, draw_point2.X - last_down_point.X, draw_point2.Y - last_down_point.Y) + last_down_point.X;
-                            double ry2 = GalriVia.FTObject.rem_x2(0, -angle, draw_point2.X - last_down_point.X, draw_point2.Y - last_down_point.Y) + last_down_point.Y;
+                                angle = 360.0 - Math.Atan2(draw_point2.Y - _f29a_.Y, draw_point2.X - _f29a_.X) / Math.PI * 180.0;
+                            double rx2 = GalriVia.FTObject._f26b1_(1, -angle, draw_point2.X - _f29a_.X, draw_point2.Y - _f29a_.Y) + _f29a_.X;
+                            double ry2 = GalriVia.FTObject._f26b1_(0, -angle, draw_point2.X - _f29a_.X, draw_point2.Y - _f29a_.Y) + _f29a_.Y;
                             draw_point2 = new PointD(rx2, ry2);
-                            double rx3 = GalriVia.FTObject.rem_x2(1, -angle, draw_point3.X - last_down_point.X, draw_point3.Y - last_down_point.Y) + last_down_point.X;
-                            double ry3 = GalriVia.FTObject.rem_x2(0, -angle, draw_point3.X - last_down_point.X, draw_point3.Y - last_down_point.Y) + last_down_point.Y;
+                            double rx3 = GalriVia.FTObject._f26b1_(1, -angle, draw_point3.X - _f29a_.X, draw_point3.Y - _f29a_.Y) + _f29a_.X;
+                            double ry3 = GalriVia.FTObject._f26b1_(0, -angle, draw_point3.X - _f29a_.X, draw_point3.Y - _f29a_.Y) + _f29a_.Y;
                             draw_point3 = new PointD(rx3, ry3);
                         }
-                        if (!FTCompare._f2fc7_(last_down_point.X, draw_point2.X))
+                        if (!FTCompare._f2fc7_(_f29a_.X, draw_point2.X))
                         {
-                            var symbols = new FTComponent.ComponentGraphics.Layer.Shape[3];
+                            var symbols = new FTComponent.ComponentGraphics._c12c_._s23_[3];
 
                             // A is the measured width. The extension lines run from the measured
                             // points, with a 6-unit gap, to the dimension line at draw_point3.Y. B
                             // is the total height that covers all of them.
-                            double A = Math.Abs(last_down_point.X - draw_point2.X);
+                            double A = Math.Abs(_f29a_.X - draw_point2.X);
                             double diffYorg = 6;
-                            double signO2O3 = Math.Sign(last_down_point.Y - draw_point3.Y);
-                            double O2 = last_down_point.Y;
+                            double signO2O3 = Math.Sign(_f29a_.Y - draw_point3.Y);
+                            double O2 = _f29a_.Y;
                             // When the dimension line sits at the same height as a measured point,
                             // the sign would be zero. The code then picks -1 and offsets the
                             // start, so that the extension line keeps its gap.
@@ -1593,18 +1593,18 @@ namespace EvviVan
                                 O1 = O1 + signO1O4 * diffYorg;
                             }
                             double O4 = draw_point3.Y - signO1O4 * diffYorg;
-                            double minO = Math.Min(last_down_point.Y, draw_point2.Y);
+                            double minO = Math.Min(_f29a_.Y, draw_point2.Y);
                             minO = Math.Min(minO, O3);
                             minO = Math.Min(minO, O4);
-                            double maxO = Math.Max(last_down_point.Y, draw_point2.Y);
+                            double maxO = Math.Max(_f29a_.Y, draw_point2.Y);
                             maxO = Math.Max(maxO, O3);
                             maxO = Math.Max(maxO, O4);
                             double B = maxO - minO;
 
                             // All points are moved so that the box centre is at (0,0). Shapes are
                             // stored relative to their component.
-                            var offset = new PointD((last_down_point.X + draw_point2.X) / 2.0, (maxO + minO) / 2.0);
-                            last_down_point.Offset(-offset.X, -offset.Y);
+                            var offset = new PointD((_f29a_.X + draw_point2.X) / 2.0, (maxO + minO) / 2.0);
+                            _f29a_.Offset(-offset.X, -offset.Y);
                             draw_point2.Offset(-offset.X, -offset.Y);
                             draw_point3.Offset(-offset.X, -offset.Y);
                             draw_point4.Offset(-offset.X, -offset.Y);
@@ -1613,38 +1613,38 @@ namespace EvviVan
                             O2 -= offset.Y;
                             O1 -= offset.Y;
 
-                            if (edit_mode == EditMode.Dimension_C)
+                            if (edit_mode == EditMode._e22_)
                             {
-                                symbols[0].AddLine(last_down_point.X, last_down_point.Y, draw_point2.X, draw_point2.Y,
-                                    ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style,
-                                    GalriVia.LineCapStyle.CAP_ARROW2, GalriVia.LineCapStyle.CAP_NONE);
+                                symbols[0].AddLine(_f29a_.X, _f29a_.Y, draw_point2.X, draw_point2.Y,
+                                    ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_,
+                                    GalriVia._f2e83_.CAP_ARROW2, GalriVia._f2e83_.CAP_NONE);
 
                                 symbols[1].AddLine(draw_point2.X, draw_point2.Y, draw_point3.X, draw_point2.Y,
-                                    ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style,
-                                    GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
+                                    ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_,
+                                    GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
 
-                                symbols[2].AddRectangle(new PointD(last_down_point.X, last_down_point.Y), new PointD(draw_point2.X, draw_point2.Y), ParentWnd.G_Props.Thickness,
-                                    Color.Transparent, Color.Transparent, ParentWnd.G_Props.Style);
+                                symbols[2]._f27b0_(new PointD(_f29a_.X, _f29a_.Y), new PointD(draw_point2.X, draw_point2.Y), ParentWnd._f11dc_._f10f3_,
+                                    Color.Transparent, Color.Transparent, ParentWnd._f11dc_._f10f4_);
                             }
                             else
                             {
-                                symbols[0].AddLine(last_down_point.X, O2 - 3 * signO2O3, last_down_point.X, O3,
-                                    ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style,
-                                    GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
+                                symbols[0].AddLine(_f29a_.X, O2 - 3 * signO2O3, _f29a_.X, O3,
+                                    ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_,
+                                    GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
 
                                 symbols[1].AddLine(draw_point2.X, O1 - 3 * signO1O4, draw_point2.X, O4,
-                                    ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style,
-                                    GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
+                                    ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_,
+                                    GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
 
-                                symbols[2].AddLine(last_down_point.X, draw_point3.Y, draw_point2.X, draw_point3.Y,
-                                    ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style,
-                                    GalriVia.LineCapStyle.CAP_ARROW2, GalriVia.LineCapStyle.CAP_ARROW2);
+                                symbols[2].AddLine(_f29a_.X, draw_point3.Y, draw_point2.X, draw_point3.Y,
+                                    ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_,
+                                    GalriVia._f2e83_.CAP_ARROW2, GalriVia._f2e83_.CAP_ARROW2);
                             }
 
-                            var comp = new FTComponent(FTObject.ObjectType.Dimension, Circuit._GraphicsProps(graphics_settings));
+                            var comp = new FTComponent(FTObject.ObjectType._e13a_, Circuit._f3e2_(_f2a7_));
                             comp.in_project = false;
-                            comp.GraphProps.AddLayer("default");
-                            comp.GraphProps._AddSymbol(symbols, 0);
+                            comp.GraphProps._f2745_("default");
+                            comp.GraphProps._f2893_(symbols, 0);
                             comp.GraphProps.origin = new GalriVia.PointD(offset.X - A / 2.0, offset.Y - B / 2.0);
                             comp.GraphProps.extent = new _s19_(A, B);
 
@@ -1661,82 +1661,82 @@ namespace EvviVan
 
                             // PlaceAt, when positive, puts dimensions on a fixed layer ahead of
                             // the usual layer rule.
-                            if (ParentWnd.G_Props.PlaceAt > 0)
-                                comp.GraphProps.layer = ParentWnd.G_Props.PlaceAt;
-                            else if (!Circuit.layers_visible)
-                                comp.GraphProps.layer = Circuit.current_layer;
+                            if (ParentWnd._f11dc_.PlaceAt > 0)
+                                comp.GraphProps.layer = ParentWnd._f11dc_.PlaceAt;
+                            else if (!Circuit._f2081_)
+                                comp.GraphProps.layer = Circuit._f2080_;
 
                             Circuit.Components.Add(comp);
-                            Circuit._UnselectAll();
+                            Circuit._f3fb_();
                             comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
 
                             comp.ComponentAttributes = new List<FTComponent.ComponentAttribute>();
-                            comp.SetAttribute("~DimensionUnit", GalriVia.FTConvert.GetUnitLengthStr(ParentWnd.G_Props.Unit), "");
-                            if (ParentWnd.G_Props.ShowCaption)
+                            comp.SetAttribute("~DimensionUnit", GalriVia.FTConvert.GetUnitLengthStr(ParentWnd._f11dc_.Unit), "");
+                            if (ParentWnd._f11dc_.ShowCaption)
                                 comp.SetAttribute("~ShowUnit", "True", "");
-                            comp.SetAttribute("~DimensionScale", ParentWnd.G_Props.Scale.ToString(), "");
-                            comp.SetAttribute("~DimensionDecimals", ParentWnd.G_Props.Decimals.ToString(), "");
+                            comp.SetAttribute("~DimensionScale", ParentWnd._f11dc_.Scale.ToString(), "");
+                            comp.SetAttribute("~DimensionDecimals", ParentWnd._f11dc_.Decimals.ToString(), "");
                             var caption = new FTComponent.ComponentAttribute("~DimensionValueString", "", "");
                             comp.ComponentAttributes.Add(caption);
 
                             // With ShowValue off, the value is stored as fixed text; otherwise it
                             // is computed from the geometry.
-                            if (!ParentWnd.G_Props.ShowValue)
-                                comp.SetAttribute("~DimensionValue", comp.GetValueStr(true, ParentWnd.G_Props.Unit).ToString(), "");
-                            if (edit_mode == EditMode.Dimension_XY || edit_mode == EditMode.Dimension_Polar)
-                                comp.OffsetRotation(angle, last_down_point.X + offset.X, last_down_point.Y + offset.Y, false);
+                            if (!ParentWnd._f11dc_.ShowValue)
+                                comp.SetAttribute("~DimensionValue", comp.GetValueStr(true, ParentWnd._f11dc_.Unit).ToString(), "");
+                            if (edit_mode == EditMode._e1f_ || edit_mode == EditMode._e20_)
+                                comp.OffsetRotation(angle, _f29a_.X + offset.X, _f29a_.Y + offset.Y, false);
 
-                            FTComponent sub_comp = comp.CreateDimensionText(ParentWnd.G_Props.DimensionTextSettings);
+                            FTComponent sub_comp = comp.CreateDimensionText(ParentWnd._f11dc_.DimensionTextSettings);
                             if (sub_comp != null)
                             {
                                 Circuit.Components.Add(sub_comp);
                                 // The C-style text is centred on the horizontal leg, between point
                                 // 2 and point 3.
-                                if (edit_mode == EditMode.Dimension_C)
+                                if (edit_mode == EditMode._e22_)
                                     sub_comp.GraphProps.origin.X = (draw_point2.X + draw_point3.X) / 2 + offset.X - sub_comp.GraphProps.extent.Width / 2;
                                 sub_comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
                             }
 
-                            FTCircuit.UpdatePartsList(Circuit, ParentWnd.GetFTProject(Circuit), ParentWnd.FTTranslate);
-                            cmd2_id = Circuit.PushCmdList("~ActionDimension", true);
+                            FTCircuit.UpdatePartsList(Circuit, ParentWnd._f7d5_(Circuit), ParentWnd.FTTranslate);
+                            cmd2_id = Circuit._f21f2_("~ActionDimension", true);
                             Circuit.SetChangedFlag();
                         }
 
-                        last_down_point = draw_point2 = draw_point3 = draw_point4 = new PointD(0, 0);
+                        _f29a_ = draw_point2 = draw_point3 = draw_point4 = new PointD(0, 0);
                         emode = edit_mode;
-                        if (!keep_edit_mode)
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
                     }
                 }
-                else if (edit_mode == EditMode.Dimension_Angle)
+                else if (edit_mode == EditMode._e21_)
                 {
-                    if (second_point_mode == SecondPointMode.FirstPoint)
+                    if (_f29e_ == _f298_._e30_)
                     {
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        second_point_mode = SecondPointMode.SecondPoint;
+                        _f29e_ = _f298_._e31_;
                         return;
                     }
-                    if (second_point_mode == SecondPointMode.SecondPoint || second_point_mode == SecondPointMode.ThirdPoint || second_point_mode == SecondPointMode.FourthPoint)
+                    if (_f29e_ == _f298_._e31_ || _f29e_ == _f298_._e32_ || _f29e_ == _f298_._e33_)
                     {
-                        Circuit.FinalizeUndoFlags();
+                        Circuit._f21be_();
                         if (draw_point3.X == 0 && draw_point3.Y == 0)
                             draw_point3 = new PointD(diff_x / zoom, diff_y / zoom);
                         if (draw_point4.X == 0 && draw_point4.Y == 0)
                             draw_point4 = new PointD(diff_x / zoom, diff_y / zoom);
-                        second_point_mode = SecondPointMode.None;
+                        _f29e_ = _f298_._e2f_;
                         double angle = 0;
 
                         // Angle dimension. The first point is the vertex. Points two and three are
                         // the two arms, and point four sets the arc radius.
-                        if (!FTCompare._f2fc7_(last_down_point, draw_point2) || !FTCompare._f2fc7_(last_down_point, draw_point3))
+                        if (!FTCompare._f2fc7_(_f29a_, draw_point2) || !FTCompare._f2fc7_(_f29a_, draw_point3))
                         {
-                            var symbols = new FTComponent.ComponentGraphics.Layer.Shape[3];
+                            var symbols = new FTComponent.ComponentGraphics._c12c_._s23_[3];
 
-                            double A = Math.Abs(last_down_point.X - draw_point2.X);
+                            double A = Math.Abs(_f29a_.X - draw_point2.X);
                             double diffYorg = 6;
-                            double signO2O3 = Math.Sign(last_down_point.Y - draw_point3.Y);
-                            double O2 = last_down_point.Y;
+                            double signO2O3 = Math.Sign(_f29a_.Y - draw_point3.Y);
+                            double O2 = _f29a_.Y;
                             if (GalriVia.FTCompare._f2fc8_(signO2O3))
                             {
                                 signO2O3 = -1;
@@ -1751,16 +1751,16 @@ namespace EvviVan
                                 O1 = O1 + signO1O4 * diffYorg;
                             }
                             double O4 = draw_point3.Y - signO1O4 * diffYorg;
-                            double minO = Math.Min(last_down_point.Y, draw_point2.Y);
+                            double minO = Math.Min(_f29a_.Y, draw_point2.Y);
                             minO = Math.Min(minO, O3);
                             minO = Math.Min(minO, O4);
-                            double maxO = Math.Max(last_down_point.Y, draw_point2.Y);
+                            double maxO = Math.Max(_f29a_.Y, draw_point2.Y);
                             maxO = Math.Max(maxO, O3);
                             maxO = Math.Max(maxO, O4);
                             double B = maxO - minO;
 
-                            var offset = last_down_point;
-                            last_down_point.Offset(-offset.X, -offset.Y);
+                            var offset = _f29a_;
+                            _f29a_.Offset(-offset.X, -offset.Y);
                             draw_point2.Offset(-offset.X, -offset.Y);
                             draw_point3.Offset(-offset.X, -offset.Y);
                             draw_point4.Offset(-offset.X, -offset.Y);
@@ -1769,12 +1769,12 @@ namespace EvviVan
                             // drag.
                             if (!GalriVia.FTCompare._f2fc8_(arc_sweep_angle))
                             {
-                                var p_m = last_down_point;
+                                var p_m = _f29a_;
                                 var p_b = draw_point2;
                                 var p_a3 = draw_point3;
                                 var p_ao3 = draw_point4;
 
-                                radius = GalriVia.FTCompare.Dist(p_m, p_ao3);
+                                radius = GalriVia.FTCompare._f2fd3_(p_m, p_ao3);
                                 var a_b = 360.0 - Math.Atan2(p_b.Y - p_m.Y, p_b.X - p_m.X) / Math.PI * 180.0;
                                 while (a_b < 0)
                                     a_b += 360.0;
@@ -1801,12 +1801,12 @@ namespace EvviVan
                                 while (angle > 360)
                                     angle -= 360;
 
-                                var rot_x = GalriVia.FTObject.rem_x2(1, -angle, p_b.X - p_m.X, p_b.Y - p_m.Y) + p_m.X;
-                                var rot_y = GalriVia.FTObject.rem_x2(0, -angle, p_b.X - p_m.X, p_b.Y - p_m.Y) + p_m.Y;
+                                var rot_x = GalriVia.FTObject._f26b1_(1, -angle, p_b.X - p_m.X, p_b.Y - p_m.Y) + p_m.X;
+                                var rot_y = GalriVia.FTObject._f26b1_(0, -angle, p_b.X - p_m.X, p_b.Y - p_m.Y) + p_m.Y;
                                 p_b = new GalriVia.PointD(rot_x, rot_y);
 
-                                var rot_x1 = GalriVia.FTObject.rem_x2(1, -angle, p_a3.X - p_m.X, p_a3.Y - p_m.Y) + p_m.X;
-                                var rot_y1 = GalriVia.FTObject.rem_x2(0, -angle, p_a3.X - p_m.X, p_a3.Y - p_m.Y) + p_m.Y;
+                                var rot_x1 = GalriVia.FTObject._f26b1_(1, -angle, p_a3.X - p_m.X, p_a3.Y - p_m.Y) + p_m.X;
+                                var rot_y1 = GalriVia.FTObject._f26b1_(0, -angle, p_a3.X - p_m.X, p_a3.Y - p_m.Y) + p_m.Y;
                                 p_a3 = new GalriVia.PointD(rot_x1, rot_y1);
 
                                 a_b = 360.0 - Math.Atan2(p_b.Y - p_m.Y, p_b.X - p_m.X) / Math.PI * 180.0;
@@ -1827,12 +1827,12 @@ namespace EvviVan
                                 a90y = p_m.Y - Math.Sin(a_a * Math.PI / 180) * radius;
 
                                 symbols[0].AddLine(p_b.X, p_b.Y, a45x, a45y,
-                                       ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style,
-                                       GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
+                                       ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_,
+                                       GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
 
                                 symbols[1].AddLine(p_a3.X, p_a3.Y, a90x, a90y,
-                                    ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Style,
-                                    GalriVia.LineCapStyle.CAP_NONE, GalriVia.LineCapStyle.CAP_NONE);
+                                    ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_,
+                                    GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
                                 // Angles are converted to the shape's clockwise convention. For a
                                 // positive sweep, start and end are swapped, so the arc always
                                 // runs from start to end, wrapped into 0..360.
@@ -1855,16 +1855,16 @@ namespace EvviVan
                                     end += 360.0;
                                 while (end > 360)
                                     end -= 360.0;
-                                symbols[2].AddArc(p_m, radius, start, end,
-                                       ParentWnd.G_Props.Thickness, ParentWnd.G_Props.LineColor, Color.Transparent, ParentWnd.G_Props.Style,
-                                       GalriVia.LineCapStyle.CAP_ARROW2, GalriVia.LineCapStyle.CAP_ARROW2,
+                                symbols[2]._f27b4_(p_m, radius, start, end,
+                                       ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, Color.Transparent, ParentWnd._f11dc_._f10f4_,
+                                       GalriVia._f2e83_.CAP_ARROW2, GalriVia._f2e83_.CAP_ARROW2,
                                        true);
                             }
 
-                            var comp = new FTComponent(FTObject.ObjectType.Dimension, Circuit._GraphicsProps(graphics_settings));
+                            var comp = new FTComponent(FTObject.ObjectType._e13a_, Circuit._f3e2_(_f2a7_));
                             comp.in_project = false;
-                            comp.GraphProps.AddLayer("default");
-                            comp.GraphProps._AddSymbol(symbols, 0);
+                            comp.GraphProps._f2745_("default");
+                            comp.GraphProps._f2893_(symbols, 0);
                             comp.GraphProps.origin = new GalriVia.PointD(offset.X - A / 2.0, offset.Y - B / 2.0);
                             comp.GraphProps.extent = new _s19_(A, B);
 
@@ -1877,52 +1877,52 @@ namespace EvviVan
                             comp.GraphProps._Offset(-tra_x + diffwx / 2.0, -tra_y + diffwy / 2.0);
                             comp.GraphProps.extent = d_o.Extent;
 
-                            if (ParentWnd.G_Props.PlaceAt > 0)
-                                comp.GraphProps.layer = ParentWnd.G_Props.PlaceAt;
-                            else if (!Circuit.layers_visible)
-                                comp.GraphProps.layer = Circuit.current_layer;
+                            if (ParentWnd._f11dc_.PlaceAt > 0)
+                                comp.GraphProps.layer = ParentWnd._f11dc_.PlaceAt;
+                            else if (!Circuit._f2081_)
+                                comp.GraphProps.layer = Circuit._f2080_;
 
                             Circuit.Components.Add(comp);
-                            Circuit._UnselectAll();
+                            Circuit._f3fb_();
                             comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
 
                             comp.ComponentAttributes = new List<FTComponent.ComponentAttribute>();
                             comp.SetAttribute("~DimensionUnit", GalriVia.FTConvert.GetUnitStr(GalriVia.PhysicalUnit.Angle), "");
-                            if (ParentWnd.G_Props.ShowCaption)
+                            if (ParentWnd._f11dc_.ShowCaption)
                                 comp.SetAttribute("~ShowUnit", "True", "");
-                            comp.SetAttribute("~DimensionScale", ParentWnd.G_Props.Scale.ToString(), "");
-                            comp.SetAttribute("~DimensionDecimals", ParentWnd.G_Props.Decimals.ToString(), "");
+                            comp.SetAttribute("~DimensionScale", ParentWnd._f11dc_.Scale.ToString(), "");
+                            comp.SetAttribute("~DimensionDecimals", ParentWnd._f11dc_.Decimals.ToString(), "");
                             var caption = new FTComponent.ComponentAttribute("~DimensionValueString", "", "");
                             comp.ComponentAttributes.Add(caption);
 
-                            if (!ParentWnd.G_Props.ShowValue)
-                                comp.SetAttribute("~DimensionValue", comp.GetValueStr(true, ParentWnd.G_Props.Unit).ToString(), "");
-                            comp.OffsetRotation(angle, last_down_point.X + offset.X, last_down_point.Y + offset.Y, false);
+                            if (!ParentWnd._f11dc_.ShowValue)
+                                comp.SetAttribute("~DimensionValue", comp.GetValueStr(true, ParentWnd._f11dc_.Unit).ToString(), "");
+                            comp.OffsetRotation(angle, _f29a_.X + offset.X, _f29a_.Y + offset.Y, false);
 
-                            FTComponent sub_comp = comp.CreateDimensionText(ParentWnd.G_Props.DimensionTextSettings);
+                            FTComponent sub_comp = comp.CreateDimensionText(ParentWnd._f11dc_.DimensionTextSettings);
                             if (sub_comp != null)
                             {
                                 Circuit.Components.Add(sub_comp);
                                 sub_comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
                             }
 
-                            FTCircuit.UpdatePartsList(Circuit, ParentWnd.GetFTProject(Circuit), ParentWnd.FTTranslate);
-                            cmd2_id = Circuit.PushCmdList("~ActionDimension", true);
+                            FTCircuit.UpdatePartsList(Circuit, ParentWnd._f7d5_(Circuit), ParentWnd.FTTranslate);
+                            cmd2_id = Circuit._f21f2_("~ActionDimension", true);
                             Circuit.SetChangedFlag();
                         }
 
-                        last_down_point = draw_point2 = draw_point3 = draw_point4 = new PointD(0, 0);
+                        _f29a_ = draw_point2 = draw_point3 = draw_point4 = new PointD(0, 0);
                         emode = edit_mode;
-                        if (!keep_edit_mode)
+                        if (!_f297_)
                             emode = EditMode.NormalMode;
                     }
                 }
-                else if (edit_mode == EditMode.MoveMode || (edit_mode == EditMode.MoveConnectorMode && move_con == null))
+                else if (edit_mode == EditMode._e3_ || (edit_mode == EditMode._e1_ && move_con == null))
                 {
                     // In move mode, releasing over an electrical description binds it to the last
                     // element found whose parameters match it.
                     FTComponent component_add2 = _SelectElectricalDescription(diff_x / zoom, diff_y / zoom, zoom);
-                    if (component_add2 != null && component_add2.OBJECT_TYPE == FTObject.ObjectType.ElectricalDescription && component_add2.GraphProps.state == FTComponent.ComponentGraphics.State.Normal)
+                    if (component_add2 != null && component_add2._f26ad_ == FTObject.ObjectType.ElectricalDescription && component_add2.GraphProps.state == FTComponent.ComponentGraphics.State.Normal)
                     {
                         long eldes_id = -1;
                         bool found_element = false;
@@ -1944,12 +1944,12 @@ namespace EvviVan
                         Circuit.PopObjectInfo();
                         if (found_element)
                         {
-                            cmd2_id = Circuit.PushCmdList("~ActionEditComponentProperties", true);
+                            cmd2_id = Circuit._f21f2_("~ActionEditComponentProperties", true);
                             component_add2.GraphProps.ElectricalDesription.target_id = eldes_id;
                             ParentWnd.DrawForm_InvokeOpenComponentProperties(Circuit, component_add2);
                         }
                         else
-                            Circuit.CancelCmdList();
+                            Circuit._f21f4_();
                     }
                     FTComponent component_add3 = _SelectComponent(diff_x / zoom, diff_y / zoom, zoom);
                     if (component_add3 == null)
@@ -2013,12 +2013,12 @@ namespace EvviVan
                                             }
                                         }
                                 }
-                                cmd2_id = Circuit.PushCmdList("~ActionEditComponentProperties", true);
+                                cmd2_id = Circuit._f21f2_("~ActionEditComponentProperties", true);
                                 ParentWnd.DrawForm_InvokeOpenComponentProperties(Circuit, component_add3);
                             }
                         }
                         else
-                            Circuit.CancelCmdList();
+                            Circuit._f21f4_();
                     }
 
                     // A move is recorded only if some origin has changed. The positions are then
@@ -2026,9 +2026,9 @@ namespace EvviVan
                     bool all_unchanged = true;
                     foreach (FTComponent comp in Circuit.Components)
                     {
-                        if (!FTCompare._f2fc7_(comp.GraphProps.old_origin, comp.GraphProps.origin))
+                        if (!FTCompare._f2fc7_(comp.GraphProps._f2707_, comp.GraphProps.origin))
                         {
-                            cmd2_id = Circuit.PushCmdList("~ActionMoveObjects", true);
+                            cmd2_id = Circuit._f21f2_("~ActionMoveObjects", true);
                             all_unchanged = false;
                             break;
                         }
@@ -2061,21 +2061,21 @@ namespace EvviVan
                     auto_move_sel_line = null;
                     auto_move_sel_line_con_index = -1;
 
-                    if (!all_unchanged && ParentWnd.G_Props.DrawConnectionLineAffterMoving)
+                    if (!all_unchanged && ParentWnd._f11dc_.DrawConnectionLineAffterMoving)
                     {
-                        Circuit.FinalizeUndoFlags();
-                        bool isLineDrawn = Circuit.ConnectionLine(ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style);
+                        Circuit._f21be_();
+                        bool isLineDrawn = Circuit.ConnectionLine(ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_);
                         if (this._ConnectionLine())
                             isLineDrawn = true;
                         if (isLineDrawn)
-                            cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
-                        else Circuit.ReleaseCmdList();
+                            cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                        else Circuit._f21f5_();
                     }
                 }
-                else if (edit_mode == EditMode.CopyMode)
+                else if (edit_mode == EditMode._e4_)
                 {
                     FTProject prj_circ = null;
-                    second_point_mode = SecondPointMode.NormalMode;
+                    _f29e_ = _f298_.NormalMode;
                     // co_components holds the pending copy. Pasting into a different circuit
                     // cancels the source circuit's open command list first.
                     if (co_components != null)
@@ -2083,29 +2083,29 @@ namespace EvviVan
                         Circuit.SetChangedFlag();
                         if (ParentWnd.PaC == null || ParentWnd.PaC.Circuit != Circuit)
                         {
-                            Circuit.FinalizeUndoFlags();
+                            Circuit._f21be_();
                             if (ParentWnd.PaC != null)
-                                ParentWnd.PaC.Circuit.CancelCmdList();
+                                ParentWnd.PaC.Circuit._f21f4_();
                         }
                         foreach (FTComponent comp in co_components)
                             comp.SetCSPos();
                         // Without PaC, only the graphics are moved with the paste offset.
                         bool only_move_g = ParentWnd.PaC == null;
-                        Circuit.AddComponents(co_components, only_move_g, ParentWnd.G_Props.PasteOffsetX, ParentWnd.G_Props.PasteOffsetY, true, true,
-                            ParentWnd.GetFTProject(Circuit), ParentWnd.G_Props.DesignationTextHeight, ParentWnd.G_Props.Beschaltung_Type_DataTable, ParentWnd.G_Props.PasteSettings, only_move_g);
+                        Circuit.AddComponents(co_components, only_move_g, ParentWnd._f11dc_.PasteOffsetX, ParentWnd._f11dc_.PasteOffsetY, true, true,
+                            ParentWnd._f7d5_(Circuit), ParentWnd._f11dc_.DesignationTextHeight, ParentWnd._f11dc_.Beschaltung_Type_DataTable, ParentWnd._f11dc_.PasteSettings, only_move_g);
                         Circuit.Components.AddRange(co_components);
                         SetPartsList(co_components, ref prj_circ);
                         ParentWnd.PaC = null;
-                        cmd2_id = Circuit.PushCmdList("~ActionCopyObjects", true);
-                        if (ParentWnd.G_Props.DrawConnectionLineAffterMoving)
+                        cmd2_id = Circuit._f21f2_("~ActionCopyObjects", true);
+                        if (ParentWnd._f11dc_.DrawConnectionLineAffterMoving)
                         {
-                            Circuit.FinalizeUndoFlags();
-                            bool isLineDrawn = Circuit.ConnectionLine(ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style);
+                            Circuit._f21be_();
+                            bool isLineDrawn = Circuit.ConnectionLine(ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_);
                             if (this._ConnectionLine())
                                 isLineDrawn = true;
                             if (isLineDrawn)
-                                cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
-                            else Circuit.ReleaseCmdList();
+                                cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                            else Circuit._f21f5_();
                         }
                     }
 
@@ -2114,7 +2114,7 @@ namespace EvviVan
                     {
                         if (prj_circ != null)
                             Circuit.LinkProject(prj_circ, true);
-                        FTProject project = ParentWnd.GetFTProject(Circuit);
+                        FTProject project = ParentWnd._f7d5_(Circuit);
                         if (project != null)
                         {
                             project.IsChanged = true;
@@ -2127,22 +2127,22 @@ namespace EvviVan
                         ParentWnd.ResetCopyMode();
                     this.BringToFront();
                 }
-                else if (edit_mode == EditMode.ScaleMode)
+                else if (edit_mode == EditMode._e8_)
                 {
                     bool changed = false;
                     foreach (FTComponent comp in Circuit.Components)
                     {
-                        if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && comp.OBJECT_TYPE == FTObject.ObjectType.Group)
+                        if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && comp._f26ad_ == FTObject.ObjectType.Group)
                         {
                             comp.SetGroupState(FTComponent.ComponentGraphics.State.Selected, FTCircuit.SelectFlags.All, false, 0);
                             comp.UpdateGroupSelection();
                         }
                         // Changes are found by comparing old and new scale and extent. Dimensions
                         // recompute their value, because that value depends on the size.
-                        if (comp.GraphProps.old_scale_x != comp.GraphProps.scale_x || comp.GraphProps.old_scale_y != comp.GraphProps.scale_y
-                            || !FTCompare._f2fc7_(comp.GraphProps.extent, comp.GraphProps.old_extent))
+                        if (comp.GraphProps._f2715_ != comp.GraphProps._f0_ || comp.GraphProps._f2716_ != comp.GraphProps._f1_
+                            || !FTCompare._f2fc7_(comp.GraphProps.extent, comp.GraphProps._f2708_))
                         {
-                            if (comp.OBJECT_TYPE == FTObject.ObjectType.Dimension)
+                            if (comp._f26ad_ == FTObject.ObjectType._e13a_)
                             {
                                 try
                                 {
@@ -2156,55 +2156,55 @@ namespace EvviVan
                         }
                     }
                     if (changed)
-                        cmd2_id = Circuit.PushCmdList("~ActionScaleObjects", true);
+                        cmd2_id = Circuit._f21f2_("~ActionScaleObjects", true);
                 }
-                else if (edit_mode == EditMode.MovePositionMode)
-                    cmd2_id = Circuit.PushCmdList("~ActionScaleObjects", true);
-                else if (edit_mode == EditMode.MovePolyPointMode)
-                    cmd2_id = Circuit.PushCmdList("~ActionEditPolyLine", true);
-                else if (edit_mode == EditMode.MovePolyPointMode_Free)
-                    cmd2_id = Circuit.PushCmdList("~ActionEditPolyLine", true);
-                else if (edit_mode == EditMode.RotateMode)
+                else if (edit_mode == EditMode._e18_)
+                    cmd2_id = Circuit._f21f2_("~ActionScaleObjects", true);
+                else if (edit_mode == EditMode._e19_)
+                    cmd2_id = Circuit._f21f2_("~ActionEditPolyLine", true);
+                else if (edit_mode == EditMode._e1b_)
+                    cmd2_id = Circuit._f21f2_("~ActionEditPolyLine", true);
+                else if (edit_mode == EditMode._e9_)
                 {
                     bool changed = false;
                     foreach (FTComponent comp in Circuit.Components)
                     {
-                        if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && comp.OBJECT_TYPE == FTObject.ObjectType.Group)
+                        if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && comp._f26ad_ == FTObject.ObjectType.Group)
                         {
                             comp.SetGroupState(FTComponent.ComponentGraphics.State.Selected, FTCircuit.SelectFlags.All, false, 0);
                             comp.UpdateGroupSelection();
                         }
-                        if (comp.GraphProps.old_rotation != comp.GraphProps.rotation)
+                        if (comp.GraphProps._f2718_ != comp.GraphProps.rotation)
                             changed = true;
                     }
                     if (changed)
-                        cmd2_id = Circuit.PushCmdList("~ActionRotateObjects", true);
+                        cmd2_id = Circuit._f21f2_("~ActionRotateObjects", true);
                 }
-                else if (edit_mode == EditMode.MoveLineMode && preview_line != null && preview_line.GraphProps.point != null && !preview_line.is_locked)
+                else if (edit_mode == EditMode._e2_ && _f2af_ != null && _f2af_.GraphProps.point != null && !_f2af_.is_locked)
                 {
                     // Dragging a line onto a free connector that nobody occupies adds a potential
                     // at the drag point and connects it to that connector.
-                    FTConnector target_con = _SearchConnector(diff_x / zoom, diff_y / zoom, false, true, preview_line.connector.CON_TYPE);
+                    FTConnector target_con = _f3f8_(diff_x / zoom, diff_y / zoom, false, true, _f2af_.connector._f1d51_);
                     if (target_con != null)
                     {
-                        if (target_con.is_free && !target_con.IsOccupied(Circuit.Components))
+                        if (target_con._f2b0b_ && !target_con._f2a52_(Circuit.Components))
                         {
-                            cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
-                            preview_line.SaveUndo();
-                            FTComponent line_pot = preview_line._DefinePotential(Circuit, preview_line_index, mouse_rectangle.X, mouse_rectangle.Y, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.PotentialSymbol);
-                            line_pot.GetFirstConnector().Connect(new GalriVia.SetStatusTextDelegate(ParentWnd.SetStatusText), Circuit, target_con, false, null, 0, null, 0,
-                                ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap,
-                                Circuit.layers_visible ? 1 : Circuit.current_layer, ParentWnd.G_Props.SnapDist(Circuit.scale_factor));
+                            cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                            _f2af_.SaveUndo();
+                            FTComponent line_pot = _f2af_._f269e_(Circuit, _f2b0_, _f291_.X, _f291_.Y, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10fa_);
+                            line_pot._f2adb_().Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, target_con, false, null, 0, null, 0,
+                                ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_,
+                                Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd._f11dc_._f1128_(Circuit._f1dc5_));
                         }
                     }
                     else
                     {
                         int target_index = 0;
-                        FTLine target_line = _SelectLine(diff_x / zoom, diff_y / zoom, out target_index, true, null, preview_line.connector.CON_TYPE);
-                        if (target_line != null && target_line != preview_line)
+                        FTLine target_line = _f3f4_(diff_x / zoom, diff_y / zoom, out target_index, true, null, _f2af_.connector._f1d51_);
+                        if (target_line != null && target_line != _f2af_)
                         {
-                            cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
-                            preview_line.SaveUndo();
+                            cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                            _f2af_.SaveUndo();
                             double x1 = old_connection_point.X;
                             double y1 = old_connection_point.Y;
                             double x2 = old_connection_point2.X;
@@ -2213,30 +2213,30 @@ namespace EvviVan
                             // release point is used instead.
                             if (x1 < 1 || y1 < 1)
                             {
-                                x1 = mouse_rectangle.X;
-                                y1 = mouse_rectangle.Y;
+                                x1 = _f291_.X;
+                                y1 = _f291_.Y;
                             }
                             if (x2 < 1 || y2 < 1)
                             {
                                 x2 = diff_x / zoom;
                                 y2 = diff_y / zoom;
                             }
-                            FTComponent pot1 = preview_line._DefinePotential(Circuit, preview_line_index, x1, y1, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.PotentialSymbol);
-                            FTComponent pot2 = target_line._DefinePotential(Circuit, target_index, x2, y2, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.PotentialSymbol);
-                            pot1.GetFirstConnector().Connect(new GalriVia.SetStatusTextDelegate(ParentWnd.SetStatusText), Circuit, pot2.GetFirstConnector(), false, null, 0, null, 0,
-                                ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap,
-                                Circuit.layers_visible ? 1 : Circuit.current_layer, ParentWnd.G_Props.SnapDist(Circuit.scale_factor));
+                            FTComponent pot1 = _f2af_._f269e_(Circuit, _f2b0_, x1, y1, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10fa_);
+                            FTComponent pot2 = target_line._f269e_(Circuit, target_index, x2, y2, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10fa_);
+                            pot1._f2adb_().Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, pot2._f2adb_(), false, null, 0, null, 0,
+                                ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_,
+                                Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd._f11dc_._f1128_(Circuit._f1dc5_));
                         }
-                        else if (preview_line.HasMoved())
+                        else if (_f2af_.HasMoved())
                         {
-                            cmd2_id = Circuit.PushCmdList("~ActionMoveConnectionLine", true);
-                            if (preview_line.Normalize())
-                                preview_line = _SelectLine(diff_x / zoom, diff_y / zoom, out preview_line_index, true, null, FTObject.ED_CON_TYPE.NA);
+                            cmd2_id = Circuit._f21f2_("~ActionMoveConnectionLine", true);
+                            if (_f2af_.Normalize())
+                                _f2af_ = _f3f4_(diff_x / zoom, diff_y / zoom, out _f2b0_, true, null, FTObject._c297_.NA);
                         }
                     }
                 }
 
-                if (edit_mode == EditMode.MoveConnectorMode && move_con != null)
+                if (edit_mode == EditMode._e1_ && move_con != null)
                 {
                     if (move_con.connection != null)
                     {
@@ -2251,70 +2251,70 @@ namespace EvviVan
                         Circuit.UpdateConnections();
                         // With strict types, a connection between different connector types is
                         // undone rather than recorded.
-                        if (ParentWnd.G_Props.StrictConnectorTypes && move_con.CON_TYPE != move_con.connection.CON_TYPE)
+                        if (ParentWnd._f11dc_.StrictConnectorTypes && move_con._f1d51_ != move_con.connection._f1d51_)
                             move_con.Disconnect();
                         else
-                            cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                            cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
                     }
                     else
                     {
                         // A moved connector that is not connected continues as a new connection
                         // from this connector.
-                        preview_con = move_con;
-                        edit_mode = EditMode.ConnectorMode;
+                        _f2ac_ = move_con;
+                        edit_mode = EditMode._e5_;
                     }
                 }
 
                 bool type_mismatch = false;
-                if (edit_mode == EditMode.ConnectorMode || edit_mode == EditMode.ConnectionLineMode)
+                if (edit_mode == EditMode._e5_ || edit_mode == EditMode._ee_)
                 {
                     // Connector mode and connection-line mode share this part. A drop on a line
                     // branches via a new potential. A drop on a component that allows it adds a
                     // connector. The code then connects to a found connector, or starts a routed
                     // path when there is none.
-                    bool start_occupied = preview_con.IsOccupied(Circuit.Components);
+                    bool start_occupied = _f2ac_._f2a52_(Circuit.Components);
                     FTConnector new_con = null;
-                    if (preview_con != null && preview_con.is_free && !start_occupied && preview_line != null && preview_line.GraphProps.point != null && !preview_line.is_locked)
+                    if (_f2ac_ != null && _f2ac_._f2b0b_ && !start_occupied && _f2af_ != null && _f2af_.GraphProps.point != null && !_f2af_.is_locked)
                     {
-                        preview_line = _SelectLine(diff_x / zoom, diff_y / zoom, out preview_line_index, true, null, preview_con.CON_TYPE);
-                        if (preview_line != null && preview_line_index >= 1 && preview_line_index < preview_line.GraphProps.point.Count)
+                        _f2af_ = _f3f4_(diff_x / zoom, diff_y / zoom, out _f2b0_, true, null, _f2ac_._f1d51_);
+                        if (_f2af_ != null && _f2b0_ >= 1 && _f2b0_ < _f2af_.GraphProps.point.Count)
                         {
-                            FTComponent start_comp = preview_con.component;
+                            FTComponent start_comp = _f2ac_.component;
                             bool moved = false;
-                            if (edit_mode == EditMode.ConnectorMode && start_comp.OBJECT_TYPE == FTObject.ObjectType.Potential)
+                            if (edit_mode == EditMode._e5_ && start_comp._f26ad_ == FTObject.ObjectType._e133_)
                             {
                                 // A potential that did not move sideways can be moved onto the
                                 // line itself, instead of adding a second potential.
                                 if (FTCompare._f2fc7_(old_connection_point.X, start_comp.GraphProps.center.X))
-                                    moved = Circuit.MovePotentialToLine(start_comp, old_connection_point, preview_line, preview_line_index);
+                                    moved = Circuit.MovePotentialToLine(start_comp, old_connection_point, _f2af_, _f2b0_);
                             }
                             if (!moved)
                             {
                                 FTComponent line_pot = null;
                                 if (old_connection_point.X > 0 && old_connection_point.Y > 0)
-                                    line_pot = preview_line._DefinePotential(Circuit, preview_line_index, old_connection_point.X, old_connection_point.Y, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.PotentialSymbol);
+                                    line_pot = _f2af_._f269e_(Circuit, _f2b0_, old_connection_point.X, old_connection_point.Y, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10fa_);
                                 else
-                                    line_pot = preview_line._DefinePotential(Circuit, preview_line_index, diff_x / zoom, diff_y / zoom, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.PotentialSymbol);
+                                    line_pot = _f2af_._f269e_(Circuit, _f2b0_, diff_x / zoom, diff_y / zoom, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10fa_);
                                 if (line_pot != null)
-                                    new_con = line_pot.GetFirstConnector();
+                                    new_con = line_pot._f2adb_();
                             }
                             Circuit.UpdateConnections();
                             Circuit.SetChangedFlag();
                         }
                     }
-                    if (preview_con != null && preview_con.is_free && mouse_over_component != null && mouse_over_component.allow_add_connectors)
+                    if (_f2ac_ != null && _f2ac_._f2b0b_ && _f2b6_ != null && _f2b6_.allow_add_connectors)
                     {
-                        if (!ParentWnd.G_Props.StrictConnectorTypes || preview_con.CON_TYPE == FTObject.ED_CON_TYPE.Grafcet)
+                        if (!ParentWnd._f11dc_.StrictConnectorTypes || _f2ac_._f1d51_ == FTObject._c297_.Grafcet)
                         {
-                            FTConnector added_con = new FTConnector(preview_con.CON_TYPE);
-                            if (mouse_over_component.GraphProps.Layers.Length < 1)
-                                mouse_over_component.GraphProps.AddLayer("connectors");
-                            if (mouse_over_component.AddConnector(mouse_over_component.GraphProps.Layers[0], added_con))
+                            FTConnector added_con = new FTConnector(_f2ac_._f1d51_);
+                            if (_f2b6_.GraphProps.Layers.Length < 1)
+                                _f2b6_.GraphProps._f2745_("connectors");
+                            if (_f2b6_.AddConnector(_f2b6_.GraphProps.Layers[0], added_con))
                             {
-                                double pos_x = mouse_over_component.GraphProps.center.X - old_connection_point.X;
+                                double pos_x = _f2b6_.GraphProps.center.X - old_connection_point.X;
                                 // Precedence: the comparison is evaluated first. The connector
                                 // goes on the top or bottom edge, depending on which half was hit.
-                                double pos_y = mouse_over_component.GraphProps.center.Y - diff_y / zoom < 0 ? -mouse_over_component.GraphProps.extent.Height / 2.0 : mouse_over_component.GraphProps.extent.Height / 2.0;
+                                double pos_y = _f2b6_.GraphProps.center.Y - diff_y / zoom < 0 ? -_f2b6_.GraphProps.extent.Height / 2.0 : _f2b6_.GraphProps.extent.Height / 2.0;
                                 added_con.GraphProps.PosDefault = new PointD(pos_x, pos_y);
                                 added_con.GraphProps.extent = new _s19_(10, 10);
                                 new_con = added_con;
@@ -2329,56 +2329,56 @@ namespace EvviVan
                     }
                     if (!type_mismatch)
                     {
-                        if (preview_con != null && preview_con.is_free && !start_occupied)
+                        if (_f2ac_ != null && _f2ac_._f2b0b_ && !start_occupied)
                         {
                             bool blocked = false;
-                            FTConnector target_con = _SearchConnector(diff_x / zoom, diff_y / zoom, false, true, preview_con.CON_TYPE);
+                            FTConnector target_con = _f3f8_(diff_x / zoom, diff_y / zoom, false, true, _f2ac_._f1d51_);
                             if (target_con == null && new_con != null && new_con.connection == null)
                                 target_con = new_con;
                             if (target_con == null)
                             {
-                                target_con = _SearchConnector(diff_x / zoom, diff_y / zoom, false, true, FTObject.ED_CON_TYPE.NA);
+                                target_con = _f3f8_(diff_x / zoom, diff_y / zoom, false, true, FTObject._c297_.NA);
                                 // A connector of another type blocks the connection unless it
                                 // accepts any type. With strict types, it always blocks.
                                 if (target_con != null && !target_con.accepts_any)
                                     blocked = true;
-                                if (target_con != null && ParentWnd.G_Props.StrictConnectorTypes)
+                                if (target_con != null && ParentWnd._f11dc_.StrictConnectorTypes)
                                     blocked = true;
                             }
                             if (!blocked)
                             {
-                                if (edit_mode == EditMode.ConnectionLineMode && target_con == null)
+                                if (edit_mode == EditMode._ee_ && target_con == null)
                                     target_con = active_con;
                                 if (target_con != null)
                                 {
-                                    bool target_occupied = target_con.IsOccupied(Circuit.Components);
+                                    bool target_occupied = target_con._f2a52_(Circuit.Components);
                                     // A potential is never connected to itself. The target must be
                                     // free and unoccupied.
-                                    if (preview_con != target_con && target_con.is_free && !target_occupied
-                                        && (preview_con.component != target_con.component || preview_con.component.OBJECT_TYPE != FTObject.ObjectType.Potential))
+                                    if (_f2ac_ != target_con && target_con._f2b0b_ && !target_occupied
+                                        && (_f2ac_.component != target_con.component || _f2ac_.component._f26ad_ != FTObject.ObjectType._e133_))
                                     {
                                         // Connection-line mode pushes its own undo step later, so
                                         // this one would be recorded twice.
-                                        if (edit_mode != EditMode.ConnectionLineMode)
-                                            cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
-                                        preview_con.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd.SetStatusText), Circuit, target_con, false, null, 0, null, 0,
-                                            ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.StartCap, ParentWnd.G_Props.EndCap,
-                                            Circuit.layers_visible ? 1 : Circuit.current_layer, ParentWnd.G_Props.SnapDist(Circuit.scale_factor));
+                                        if (edit_mode != EditMode._ee_)
+                                            cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                                        _f2ac_.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, target_con, false, null, 0, null, 0,
+                                            ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_,
+                                            Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd._f11dc_._f1128_(Circuit._f1dc5_));
                                         try
                                         {
-                                            if (preview_con.line != null)
-                                                preview_con.line = Circuit.OptimizeLine(preview_con.line);
+                                            if (_f2ac_.line != null)
+                                                _f2ac_.line = Circuit.OptimizeLine(_f2ac_.line);
                                         }
                                         catch
                                         {
                                         }
-                                        if (edit_mode == EditMode.ConnectionLineMode)
+                                        if (edit_mode == EditMode._ee_)
                                         {
                                             try
                                             {
                                                 var pots = new FTCircuit._cee_<FTComponent>();
-                                                pots.Add(preview_con.component);
-                                                MovePotential(pots, ParentWnd.MoveStartPotentialX, ParentWnd.MoveStartPotentialY, Circuit, ParentWnd.GetFTProject(Circuit));
+                                                pots.Add(_f2ac_.component);
+                                                MovePotential(pots, ParentWnd.MoveStartPotentialX, ParentWnd.MoveStartPotentialY, Circuit, ParentWnd._f7d5_(Circuit));
                                             }
                                             catch
                                             {
@@ -2395,15 +2395,15 @@ namespace EvviVan
                                     // Points are stored relative to the connector origin, with a
                                     // 5-unit offset.
                                     FTLine path_line = new FTLine();
-                                    preview_con.line = path_line;
-                                    path_line.connector = preview_con;
+                                    _f2ac_.line = path_line;
+                                    path_line.connector = _f2ac_;
                                     path_line.GraphProps.point = new List<PointD>(4);
                                     path_line.GraphProps.point.Add(new PointD(0, 0));
-                                    path_line.GraphProps.color = ParentWnd.G_Props.LineColor;
-                                    path_line.GraphProps.thickness = ParentWnd.G_Props.Thickness;
-                                    path_line.GraphProps.style = ParentWnd.G_Props.Style;
-                                    path_line.GraphProps.layer = Circuit.layers_visible ? 1 : Circuit.current_layer;
-                                    FTConnector.Pos start_pos = preview_con.GetPosition();
+                                    path_line.GraphProps.color = ParentWnd._f11dc_._f10f5_;
+                                    path_line.GraphProps.thickness = ParentWnd._f11dc_._f10f3_;
+                                    path_line.GraphProps.style = ParentWnd._f11dc_._f10f4_;
+                                    path_line.GraphProps.layer = Circuit._f2081_ ? 1 : Circuit._f2080_;
+                                    FTConnector.Pos start_pos = _f2ac_.GetPosition();
                                     last_up_point = new PointD(diff_x, diff_y);
                                     double end_x = old_connection_point.X;
                                     double end_y = old_connection_point.Y;
@@ -2414,10 +2414,10 @@ namespace EvviVan
                                     }
                                     path_line.InitStyle(Circuit.translator);
                                     if (start_pos == FTConnector.Pos.Top || start_pos == FTConnector.Pos.Bottom)
-                                        path_line.GraphProps.point.Add(new PointD(0, end_y - preview_con.Origin.Y - 5));
+                                        path_line.GraphProps.point.Add(new PointD(0, end_y - _f2ac_.Origin.Y - 5));
                                     else
-                                        path_line.GraphProps.point.Add(new PointD(end_x - preview_con.Origin.X - 5, 0));
-                                    path_line.GraphProps.point.Add(new PointD(end_x - preview_con.Origin.X - 5, end_y - preview_con.Origin.Y - 5));
+                                        path_line.GraphProps.point.Add(new PointD(end_x - _f2ac_.Origin.X - 5, 0));
+                                    path_line.GraphProps.point.Add(new PointD(end_x - _f2ac_.Origin.X - 5, end_y - _f2ac_.Origin.Y - 5));
                                     path_line.UpdateExtent();
                                     // Only the active view keeps path mode for the next clicks.
                                     // Another view keeps the mode only while this release is being
@@ -2438,16 +2438,16 @@ namespace EvviVan
                         {
                             foreach (FTComponent comp in Circuit.Components)
                             {
-                                if (!FTCompare._f2fc7_(comp.GraphProps.old_origin, comp.GraphProps.origin))
+                                if (!FTCompare._f2fc7_(comp.GraphProps._f2707_, comp.GraphProps.origin))
                                 {
-                                    cmd2_id = Circuit.PushCmdList("~ActionMoveObjects", true);
-                                    Circuit.FinalizeUndoFlags();
+                                    cmd2_id = Circuit._f21f2_("~ActionMoveObjects", true);
+                                    Circuit._f21be_();
                                     if (_ConnectionLine())
                                     {
-                                        cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                                        cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
                                         break;
                                     }
-                                    Circuit.ReleaseCmdList();
+                                    Circuit._f21f5_();
                                     break;
                                 }
                             }
@@ -2458,9 +2458,9 @@ namespace EvviVan
                 // Path mode adds one orthogonal segment per click. The path ends on a connector,
                 // on a line through a potential, or with a line end on a double click at the same
                 // spot.
-                if (!type_mismatch && edit_mode == EditMode.ConnectionPathMode && preview_con != null)
+                if (!type_mismatch && edit_mode == EditMode.ConnectionPathMode && _f2ac_ != null)
                 {
-                    FTLine line = preview_con.line;
+                    FTLine line = _f2ac_.line;
                     if (line != null && line.GraphProps.point.Count > 1)
                     {
                         PointD last_point = line.Point(line.GraphProps.point.Count - 1);
@@ -2469,17 +2469,17 @@ namespace EvviVan
                         PointD p_prev = line.Point(count - 2);
                         PointD p_last = line.Point(count - 1);
                         FTConnector new_con = null;
-                        if (preview_con != null && preview_con.is_free && mouse_over_component != null && mouse_over_component.allow_add_connectors)
+                        if (_f2ac_ != null && _f2ac_._f2b0b_ && _f2b6_ != null && _f2b6_.allow_add_connectors)
                         {
-                            if (!ParentWnd.G_Props.StrictConnectorTypes || preview_con.CON_TYPE == FTObject.ED_CON_TYPE.Grafcet)
+                            if (!ParentWnd._f11dc_.StrictConnectorTypes || _f2ac_._f1d51_ == FTObject._c297_.Grafcet)
                             {
-                                FTConnector added_con = new FTConnector(preview_con.CON_TYPE);
-                                if (mouse_over_component.GraphProps.Layers.Length < 1)
-                                    mouse_over_component.GraphProps.AddLayer("connectors");
-                                if (mouse_over_component.AddConnector(mouse_over_component.GraphProps.Layers[0], added_con))
+                                FTConnector added_con = new FTConnector(_f2ac_._f1d51_);
+                                if (_f2b6_.GraphProps.Layers.Length < 1)
+                                    _f2b6_.GraphProps._f2745_("connectors");
+                                if (_f2b6_.AddConnector(_f2b6_.GraphProps.Layers[0], added_con))
                                 {
-                                    double pos_x = mouse_over_component.GraphProps.center.X - diff_x / zoom;
-                                    double pos_y = mouse_over_component.GraphProps.center.Y - diff_y / zoom < 0 ? -mouse_over_component.GraphProps.extent.Height / 2.0 : mouse_over_component.GraphProps.extent.Height / 2.0;
+                                    double pos_x = _f2b6_.GraphProps.center.X - diff_x / zoom;
+                                    double pos_y = _f2b6_.GraphProps.center.Y - diff_y / zoom < 0 ? -_f2b6_.GraphProps.extent.Height / 2.0 : _f2b6_.GraphProps.extent.Height / 2.0;
                                     added_con.GraphProps.PosDefault = new PointD(pos_x, pos_y);
                                     added_con.GraphProps.extent = new _s19_(10, 10);
                                     new_con = added_con;
@@ -2487,95 +2487,95 @@ namespace EvviVan
                                 }
                             }
                         }
-                        FTConnector target_con = _SearchConnector(diff_x / zoom, diff_y / zoom, false, true, preview_con.CON_TYPE);
+                        FTConnector target_con = _f3f8_(diff_x / zoom, diff_y / zoom, false, true, _f2ac_._f1d51_);
                         if (target_con == null && new_con != null && new_con.connection == null)
                             target_con = new_con;
                         if (target_con != null)
                         {
-                            bool target_occupied = target_con.IsOccupied(Circuit.Components);
-                            if (preview_con != target_con && target_con.is_free && !target_occupied)
+                            bool target_occupied = target_con._f2a52_(Circuit.Components);
+                            if (_f2ac_ != target_con && target_con._f2b0b_ && !target_occupied)
                             {
                                 // For line ends, only the final point is added. Other targets
                                 // first get a bend that approaches from the connector's side, 5
                                 // units out.
-                                if (target_con.component != preview_con.component || preview_con.component.OBJECT_TYPE != FTObject.ObjectType.LineEnd)
+                                if (target_con.component != _f2ac_.component || _f2ac_.component._f26ad_ != FTObject.ObjectType.LineEnd)
                                 {
-                                    cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                                    cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
                                     FTConnector.Pos target_pos = target_con.GetPosition();
-                                    preview_con.connection = target_con;
-                                    target_con.connection = preview_con;
+                                    _f2ac_.connection = target_con;
+                                    target_con.connection = _f2ac_;
                                     target_con.component.GraphProps.UpdateConnector(target_con, false);
                                     if (FTCompare._f2fc7_(p_prev.X, p_last.X))
                                     {
                                         if (target_pos == FTConnector.Pos.Bottom)
                                         {
-                                            double y = target_con.Origin.Y - preview_con.Origin.Y + 5;
+                                            double y = target_con.Origin.Y - _f2ac_.Origin.Y + 5;
                                             line.GraphProps.point.Add(new PointD(p_last.X, y));
-                                            line.GraphProps.point.Add(new PointD(target_con.Origin.X - preview_con.Origin.X, y));
+                                            line.GraphProps.point.Add(new PointD(target_con.Origin.X - _f2ac_.Origin.X, y));
                                         }
                                         else if (target_pos == FTConnector.Pos.Top)
                                         {
-                                            double y = target_con.Origin.Y - preview_con.Origin.Y - 5;
+                                            double y = target_con.Origin.Y - _f2ac_.Origin.Y - 5;
                                             line.GraphProps.point.Add(new PointD(p_last.X, y));
-                                            line.GraphProps.point.Add(new PointD(target_con.Origin.X - preview_con.Origin.X, y));
+                                            line.GraphProps.point.Add(new PointD(target_con.Origin.X - _f2ac_.Origin.X, y));
                                         }
                                         else
-                                            line.GraphProps.point.Add(new PointD(p_last.X, target_con.Origin.Y - preview_con.Origin.Y));
+                                            line.GraphProps.point.Add(new PointD(p_last.X, target_con.Origin.Y - _f2ac_.Origin.Y));
                                     }
                                     else if (target_pos == FTConnector.Pos.Left)
                                     {
-                                        double x = target_con.Origin.X - preview_con.Origin.X - 5;
+                                        double x = target_con.Origin.X - _f2ac_.Origin.X - 5;
                                         line.GraphProps.point.Add(new PointD(x, p_last.Y));
-                                        line.GraphProps.point.Add(new PointD(x, target_con.Origin.Y - preview_con.Origin.Y));
+                                        line.GraphProps.point.Add(new PointD(x, target_con.Origin.Y - _f2ac_.Origin.Y));
                                     }
                                     else if (target_pos == FTConnector.Pos.Right)
                                     {
-                                        double x = target_con.Origin.X - preview_con.Origin.X + 5;
+                                        double x = target_con.Origin.X - _f2ac_.Origin.X + 5;
                                         line.GraphProps.point.Add(new PointD(x, p_last.Y));
-                                        line.GraphProps.point.Add(new PointD(x, target_con.Origin.Y - preview_con.Origin.Y));
+                                        line.GraphProps.point.Add(new PointD(x, target_con.Origin.Y - _f2ac_.Origin.Y));
                                     }
                                     else
-                                        line.GraphProps.point.Add(new PointD(target_con.Origin.X - preview_con.Origin.X, p_last.Y));
+                                        line.GraphProps.point.Add(new PointD(target_con.Origin.X - _f2ac_.Origin.X, p_last.Y));
                                 }
-                                line.GraphProps.point.Add(new PointD(target_con.Origin.X - preview_con.Origin.X, target_con.Origin.Y - preview_con.Origin.Y));
-                                if (preview_con.line != null)
-                                    preview_con.line = Circuit.OptimizeLine(preview_con.line);
+                                line.GraphProps.point.Add(new PointD(target_con.Origin.X - _f2ac_.Origin.X, target_con.Origin.Y - _f2ac_.Origin.Y));
+                                if (_f2ac_.line != null)
+                                    _f2ac_.line = Circuit.OptimizeLine(_f2ac_.line);
                             }
                             else
                                 emode = EditMode.ConnectionPathMode;
                         }
                         else
                         {
-                            preview_line = _SelectLine(diff_x / zoom, diff_y / zoom, out preview_line_index, true, null, preview_con.CON_TYPE);
-                            if (preview_line == null)
+                            _f2af_ = _f3f4_(diff_x / zoom, diff_y / zoom, out _f2b0_, true, null, _f2ac_._f1d51_);
+                            if (_f2af_ == null)
                             {
                                 try
                                 {
                                     count = line.GraphProps.point.Count;
                                     double tolerance = 2;
-                                    if (ParentWnd.G_Props.SnapToGrid)
-                                        tolerance = ParentWnd.G_Props.SnapDist(Circuit.scale_factor) / 2.0;
+                                    if (ParentWnd._f11dc_.SnapToGrid)
+                                        tolerance = ParentWnd._f11dc_._f1128_(Circuit._f1dc5_) / 2.0;
                                     PointD end_pt = line.Point(count - 1);
                                     // A click near the path's own end point counts as a hit on the
                                     // path, even when line selection misses it.
-                                    if (FTCompare._f2fc9_(new PointD(preview_con.Origin.X + 5 + end_pt.X, preview_con.Origin.Y + 5 + end_pt.Y), new PointD(diff_x / zoom, diff_y / zoom), tolerance))
+                                    if (FTCompare._f2fc9_(new PointD(_f2ac_.Origin.X + 5 + end_pt.X, _f2ac_.Origin.Y + 5 + end_pt.Y), new PointD(diff_x / zoom, diff_y / zoom), tolerance))
                                     {
-                                        preview_line = line;
-                                        preview_line_index = preview_line.GraphProps.point.Count - 1;
+                                        _f2af_ = line;
+                                        _f2b0_ = _f2af_.GraphProps.point.Count - 1;
                                     }
                                 }
                                 catch
                                 {
-                                    preview_line = null;
+                                    _f2af_ = null;
                                 }
                             }
                             // A second release within 3 pixels of the previous one ends the path.
                             // The path is trimmed to the hit point and closed with a line-end
                             // component carrying two connectors.
-                            if (preview_line != null && preview_line == preview_con.line && FTCompare._f2fc9_(last_up_point, new PointD(diff_x, diff_y), 3))
+                            if (_f2af_ != null && _f2af_ == _f2ac_.line && FTCompare._f2fc9_(last_up_point, new PointD(diff_x, diff_y), 3))
                             {
-                                cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
-                                line.GraphProps.point.RemoveRange(preview_line_index + 1, count - preview_line_index - 1);
+                                cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                                line.GraphProps.point.RemoveRange(_f2b0_ + 1, count - _f2b0_ - 1);
                                 count = line.GraphProps.point.Count;
                                 p_prev = line.Point(count - 2);
                                 p_last = line.Point(count - 1);
@@ -2589,7 +2589,7 @@ namespace EvviVan
                                     p_prev = line.Point(count - 2);
                                     p_last = line.Point(count - 1);
                                 }
-                                FTComponent line_end = new FTComponent(FTObject.ObjectType.LineEnd, Circuit._GraphicsProps(graphics_settings));
+                                FTComponent line_end = new FTComponent(FTObject.ObjectType.LineEnd, Circuit._f3e2_(_f2a7_));
                                 Circuit.Components.Add(line_end);
                                 // The line end is rotated to face the direction of the final
                                 // segment: 0 or 180 for vertical, 90 or 270 for horizontal.
@@ -2599,48 +2599,48 @@ namespace EvviVan
                                         line_end.GraphProps.rotation = 180;
                                     else
                                         line_end.GraphProps.rotation = 0;
-                                    line_end.GraphProps.origin = new PointD(preview_con.Origin.X + p_prev.X - 1, preview_con.Origin.Y + p_last.Y - 1);
+                                    line_end.GraphProps.origin = new PointD(_f2ac_.Origin.X + p_prev.X - 1, _f2ac_.Origin.Y + p_last.Y - 1);
                                 }
                                 else
                                 {
-                                    line_end.GraphProps.origin = new PointD(preview_con.Origin.X + p_last.X - 1, preview_con.Origin.Y + p_prev.Y - 1);
+                                    line_end.GraphProps.origin = new PointD(_f2ac_.Origin.X + p_last.X - 1, _f2ac_.Origin.Y + p_prev.Y - 1);
                                     if (p_last.X < p_prev.X)
                                         line_end.GraphProps.rotation = 270;
                                     else
                                         line_end.GraphProps.rotation = 90;
                                 }
-                                line.GraphProps.point.Add(new PointD(line_end.GraphProps.origin.X - preview_con.Origin.X + 1, line_end.GraphProps.origin.Y - preview_con.Origin.Y + 1));
+                                line.GraphProps.point.Add(new PointD(line_end.GraphProps.origin.X - _f2ac_.Origin.X + 1, line_end.GraphProps.origin.Y - _f2ac_.Origin.Y + 1));
                                 line_end.GraphProps.extent = new _s19_(12, 12);
-                                FTConnector end_con1 = new FTConnector(preview_con.CON_TYPE);
-                                FTConnector end_con2 = new FTConnector(preview_con.CON_TYPE);
+                                FTConnector end_con1 = new FTConnector(_f2ac_._f1d51_);
+                                FTConnector end_con2 = new FTConnector(_f2ac_._f1d51_);
                                 if (line_end.GraphProps.Layers.Length < 1)
-                                    line_end.GraphProps.AddLayer("connectors");
+                                    line_end.GraphProps._f2745_("connectors");
                                 line_end.AddConnector(line_end.GraphProps.Layers[0], end_con1);
                                 line_end.AddConnector(line_end.GraphProps.Layers[0], end_con2);
                                 if (Circuit.translator != null)
                                 {
-                                    end_con1.definition = Circuit.GetConnectorDefinition(preview_con.CON_TYPE, 0);
-                                    end_con2.definition = Circuit.GetConnectorDefinition(preview_con.CON_TYPE, 1);
+                                    end_con1.definition = Circuit.GetConnectorDefinition(_f2ac_._f1d51_, 0);
+                                    end_con2.definition = Circuit.GetConnectorDefinition(_f2ac_._f1d51_, 1);
                                 }
                                 end_con1.GraphProps.PosDefault = end_con2.GraphProps.PosDefault = new PointD(0, 0);
                                 end_con1.GraphProps.extent = end_con2.GraphProps.extent = new _s19_(10, 10);
-                                end_con1.connection = preview_con;
-                                preview_con.connection = end_con1;
+                                end_con1.connection = _f2ac_;
+                                _f2ac_.connection = end_con1;
                             }
-                            else if (preview_line != null && preview_line != preview_con.line)
+                            else if (_f2af_ != null && _f2af_ != _f2ac_.line)
                             {
-                                FTComponent line_pot = preview_line._DefinePotential(Circuit, preview_line_index, last_down_point.X, last_down_point.Y, ParentWnd.G_Props.LineColor, ParentWnd.G_Props.Thickness, ParentWnd.G_Props.Style, ParentWnd.G_Props.PotentialSymbol);
+                                FTComponent line_pot = _f2af_._f269e_(Circuit, _f2b0_, _f29a_.X, _f29a_.Y, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10fa_);
                                 if (line_pot != null)
                                 {
-                                    cmd2_id = Circuit.PushCmdList("~ActionDrawConnectionLine", true);
+                                    cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
                                     target_con = line_pot.GraphProps.Layers[0].connectors[0];
-                                    preview_con.connection = target_con;
-                                    target_con.connection = preview_con;
+                                    _f2ac_.connection = target_con;
+                                    target_con.connection = _f2ac_;
                                     if (FTCompare._f2fc7_(p_prev.X, p_last.X))
-                                        line.GraphProps.point.Add(new PointD(p_last.X, target_con.Origin.Y - preview_con.Origin.Y));
+                                        line.GraphProps.point.Add(new PointD(p_last.X, target_con.Origin.Y - _f2ac_.Origin.Y));
                                     else
-                                        line.GraphProps.point.Add(new PointD(target_con.Origin.X - preview_con.Origin.X, p_last.Y));
-                                    line.GraphProps.point.Add(new PointD(target_con.Origin.X - preview_con.Origin.X, target_con.Origin.Y - preview_con.Origin.Y));
+                                        line.GraphProps.point.Add(new PointD(target_con.Origin.X - _f2ac_.Origin.X, p_last.Y));
+                                    line.GraphProps.point.Add(new PointD(target_con.Origin.X - _f2ac_.Origin.X, target_con.Origin.Y - _f2ac_.Origin.Y));
                                 }
                             }
                             else
@@ -2659,7 +2659,7 @@ namespace EvviVan
                         last_up_point = new PointD(diff_x, diff_y);
                         Circuit.UpdateConnections();
                         line.Normalize();
-                        sel_point_index = preview_line_index = -1;
+                        sel_point_index = _f2b0_ = -1;
                     }
                 }
 
@@ -2676,14 +2676,14 @@ namespace EvviVan
                             // Static components are never made Selected from an auto-selection.
                             if ((comp.GraphProps.flags & FTComponent.ComponentGraphics.Flags.Static) == 0)
                                 comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                            comp.SetLockState(comp.GraphProps.state, ParentWnd.ObjectRasterColor, ParentWnd.ObjectRasterWidth, Circuit.current_layer);
+                            comp.SetLockState(comp.GraphProps.state, ParentWnd.ObjectRasterColor, ParentWnd.ObjectRasterWidth, Circuit._f2080_);
                             changed = true;
                         }
                         else if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.AutoUnselected)
                         {
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
                             changed = true;
-                            comp.SetLockState(comp.GraphProps.state, ParentWnd.ObjectRasterColor, ParentWnd.ObjectRasterWidth, Circuit.current_layer);
+                            comp.SetLockState(comp.GraphProps.state, ParentWnd.ObjectRasterColor, ParentWnd.ObjectRasterWidth, Circuit._f2080_);
                         }
                         if (comp.GraphProps.state != comp.GraphProps.old_state)
                             changed = true;
@@ -2700,23 +2700,23 @@ namespace EvviVan
                     }
 
                     if (!changed)
-                        Circuit.ReleaseCmdList();
+                        Circuit._f21f5_();
                     else
                     {
-                        Circuit.PushCmdList("~ActionSelectObjects", false);
-                        if (GalriVia.SharedResources.TstFluidDrawFeature(GalriVia.SharedResources.FluidDrawFeatureStatus.FluidDrawV6))
+                        Circuit._f21f2_("~ActionSelectObjects", false);
+                        if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6))
                             Circuit.PushObjectInfo();
                     }
                 }
-                if (edit_mode == EditMode.MoveMode)
+                if (edit_mode == EditMode._e3_)
                     FinishMove();
                 // The next mode is applied only after all branches have read the current
                 // edit_mode.
                 edit_mode = emode;
                 // Path mode keeps preview_con so the next click can extend the same line.
                 if (edit_mode != EditMode.ConnectionPathMode)
-                    preview_con = move_con = null;
-                mouse_rectangle.Width = mouse_rectangle.Height = 0;
+                    _f2ac_ = move_con = null;
+                _f291_.Width = _f291_.Height = 0;
                 ParentWnd.SetStatusBarTexts();
                 InvalidateAllViews(true);
             }
