@@ -1122,7 +1122,7 @@ namespace EvviVan
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.text_box.color = ParentWnd._f11dc_._f10f5_;
-                        comp.GraphProps.text_box.height = ParentWnd._f11dc_.DefaultTextHeight;
+                        comp.GraphProps.text_box.height = ParentWnd._f11dc_._f1189_;
                         comp.GraphProps.text_box.font_name = ParentWnd._f11dc_._f10f6_;
                         comp.GraphProps.text_box.text_color = ParentWnd._f11dc_.TextColor;
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
@@ -1661,8 +1661,8 @@ namespace EvviVan
 
                             // PlaceAt, when positive, puts dimensions on a fixed layer ahead of
                             // the usual layer rule.
-                            if (ParentWnd._f11dc_.PlaceAt > 0)
-                                comp.GraphProps.layer = ParentWnd._f11dc_.PlaceAt;
+                            if (ParentWnd._f11dc_._f1145_ > 0)
+                                comp.GraphProps.layer = ParentWnd._f11dc_._f1145_;
                             else if (!Circuit._f2081_)
                                 comp.GraphProps.layer = Circuit._f2080_;
 
@@ -1671,18 +1671,18 @@ namespace EvviVan
                             comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
 
                             comp.ComponentAttributes = new List<FTComponent.ComponentAttribute>();
-                            comp.SetAttribute("~DimensionUnit", GalriVia.FTConvert.GetUnitLengthStr(ParentWnd._f11dc_.Unit), "");
-                            if (ParentWnd._f11dc_.ShowCaption)
+                            comp.SetAttribute("~DimensionUnit", GalriVia.FTConvert.GetUnitLengthStr(ParentWnd._f11dc_._f1140_), "");
+                            if (ParentWnd._f11dc_._f1141_)
                                 comp.SetAttribute("~ShowUnit", "True", "");
-                            comp.SetAttribute("~DimensionScale", ParentWnd._f11dc_.Scale.ToString(), "");
-                            comp.SetAttribute("~DimensionDecimals", ParentWnd._f11dc_.Decimals.ToString(), "");
+                            comp.SetAttribute("~DimensionScale", ParentWnd._f11dc_._f1143_.ToString(), "");
+                            comp.SetAttribute("~DimensionDecimals", ParentWnd._f11dc_._f1142_.ToString(), "");
                             var caption = new FTComponent.ComponentAttribute("~DimensionValueString", "", "");
                             comp.ComponentAttributes.Add(caption);
 
                             // With ShowValue off, the value is stored as fixed text; otherwise it
                             // is computed from the geometry.
-                            if (!ParentWnd._f11dc_.ShowValue)
-                                comp.SetAttribute("~DimensionValue", comp.GetValueStr(true, ParentWnd._f11dc_.Unit).ToString(), "");
+                            if (!ParentWnd._f11dc_._f1144_)
+                                comp.SetAttribute("~DimensionValue", comp._f2a9f_(true, ParentWnd._f11dc_._f1140_).ToString(), "");
                             if (edit_mode == EditMode._e1f_ || edit_mode == EditMode._e20_)
                                 comp.OffsetRotation(angle, _f29a_.X + offset.X, _f29a_.Y + offset.Y, false);
 
@@ -1877,8 +1877,8 @@ namespace EvviVan
                             comp.GraphProps._Offset(-tra_x + diffwx / 2.0, -tra_y + diffwy / 2.0);
                             comp.GraphProps.extent = d_o.Extent;
 
-                            if (ParentWnd._f11dc_.PlaceAt > 0)
-                                comp.GraphProps.layer = ParentWnd._f11dc_.PlaceAt;
+                            if (ParentWnd._f11dc_._f1145_ > 0)
+                                comp.GraphProps.layer = ParentWnd._f11dc_._f1145_;
                             else if (!Circuit._f2081_)
                                 comp.GraphProps.layer = Circuit._f2080_;
 
@@ -1888,15 +1888,15 @@ namespace EvviVan
 
                             comp.ComponentAttributes = new List<FTComponent.ComponentAttribute>();
                             comp.SetAttribute("~DimensionUnit", GalriVia.FTConvert.GetUnitStr(GalriVia.PhysicalUnit.Angle), "");
-                            if (ParentWnd._f11dc_.ShowCaption)
+                            if (ParentWnd._f11dc_._f1141_)
                                 comp.SetAttribute("~ShowUnit", "True", "");
-                            comp.SetAttribute("~DimensionScale", ParentWnd._f11dc_.Scale.ToString(), "");
-                            comp.SetAttribute("~DimensionDecimals", ParentWnd._f11dc_.Decimals.ToString(), "");
+                            comp.SetAttribute("~DimensionScale", ParentWnd._f11dc_._f1143_.ToString(), "");
+                            comp.SetAttribute("~DimensionDecimals", ParentWnd._f11dc_._f1142_.ToString(), "");
                             var caption = new FTComponent.ComponentAttribute("~DimensionValueString", "", "");
                             comp.ComponentAttributes.Add(caption);
 
-                            if (!ParentWnd._f11dc_.ShowValue)
-                                comp.SetAttribute("~DimensionValue", comp.GetValueStr(true, ParentWnd._f11dc_.Unit).ToString(), "");
+                            if (!ParentWnd._f11dc_._f1144_)
+                                comp.SetAttribute("~DimensionValue", comp._f2a9f_(true, ParentWnd._f11dc_._f1140_).ToString(), "");
                             comp.OffsetRotation(angle, _f29a_.X + offset.X, _f29a_.Y + offset.Y, false);
 
                             FTComponent sub_comp = comp.CreateDimensionText(ParentWnd._f11dc_.DimensionTextSettings);
