@@ -928,7 +928,7 @@ namespace EvviVan
 			ParentWnd._f4ee_(_f288_, con);
 		}
 
-		private bool _f4ef_()
+		internal bool _f4ef_()
 		{
 			var par_dels = ParentWnd._f11dc_;
 			return _f288_._f4ef_(par_dels._f1135_, par_dels._f1136_, par_dels._f1137_, par_dels._f1138_,

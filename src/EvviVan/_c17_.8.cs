@@ -253,6 +253,7 @@ namespace EvviVan
           if (FTCompare._f2c3b_(scale_x, 1.0f) && FTCompare._f2c3b_(scale_y, 1))
             return true;
 
+          _f288_._f21be_();
           _f288_._f21c0_();
 
           // Unlike rotation, components attached to a line are not included here. Skipped

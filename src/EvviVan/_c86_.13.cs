@@ -687,6 +687,91 @@ namespace EvviVan
 
         /// <summary>Archive the current project (the routine the project properties use).</summary>
         private void MenuItemArchiveProject_Click(object sender, EventArgs e) { _f14e1_(_f10ba_); }
+
+        /// <summary>Edit, properties: the property dialog of the sheet's selection, as a double click opens it.</summary>
+        private void MenuItemProperties_Click(object sender, EventArgs e) { if (_f11fc_ != null) _f11fc_._f54d_(false); }
+
+        /// <summary>Tools, paper size A0 ... A4: the ISO preset of the circuit settings (_cdf_) for the focused sheet.</summary>
+        private void MenuItemPaperSize_Click(object sender, EventArgs e)
+        {
+            if (_f11fc_ == null || _f11fc_._f288_ == null) return;
+            int a = Array.IndexOf(new object[] { MenuItemPaperSizeA0, MenuItemPaperSizeA1, MenuItemPaperSizeA2, MenuItemPaperSizeA3, MenuItemPaperSizeA4 }, sender);
+            double[] sizes = { 841.0, 1189.0, 594.0, 841.0, 420.0, 594.0, 297.0, 420.0, 210.0, 297.0 };
+            _f11fc_._f288_._f1b8e_._f1407_ = sizes[2 * a];
+            _f11fc_._f288_._f1b8e_._f25ff_ = sizes[2 * a + 1];
+            _f11fc_._f288_._f1b8e_.unit = FTUnitLength.Unit_mm;
+            _f11fc_._f288_.SetChangedFlag();
+            InvalidateAllViews(_f11fc_._f288_, false);
+            _f1214_();
+        }
+
+        /// <summary>View, left dock / right dock: the side panel slides in (at its last width) or out.</summary>
+        private void MenuItemViewDock_Click(object sender, EventArgs e)
+        {
+            Panel panel = sender == MenuItemViewLeftDock ? _f7f0_ : _f1726_;
+            _f1396_(panel.Visible ? 0 : Math.Max(1, panel == _f7f0_ ? _f126d_ : _f126e_), panel);
+            _f1214_();
+        }
+
+        /// <summary>Enable rotate: the selection's handles turn it (instead of scaling it) until switched off.</summary>
+        private void MenuItemEnableRotate_Click(object sender, EventArgs e) { _f10e3_ = !_f10e3_; _f10e2_ = _f10e5_ = false; _f1214_(); }
+
+        /// <summary>Enable scale: the selection's handles scale it until switched off (_f10e5_ keeps it while the pointer leaves an edge).</summary>
+        private void MenuItemEnableScale_Click(object sender, EventArgs e) { _f10e2_ = _f10e5_ = !_f10e5_; _f10e3_ = false; _f1214_(); }
+
+        /// <summary>Edit polyline: the points of a selected polyline can be dragged until switched off.</summary>
+        private void MenuItemEditPolyline_Click(object sender, EventArgs e) { _f10e4_ = !_f10e4_; _f1214_(); }
+
+        /// <summary>
+        /// Connect automatically: joins the facing connectors of the selection in the directions
+        /// set in the options (connections page), as one undo step.
+        /// </summary>
+        private void MenuItemConnectAutomatically_Click(object sender, EventArgs e)
+        {
+            if (_f11fc_ == null || _f11fc_._f288_ == null) return;
+            _f11fc_._f288_._f21be_();
+            if (_f11fc_._f4ef_())
+            {
+                _f11fc_._f288_._f21f2_("~ActionDrawConnectionLine", true);
+                _f11fc_._f288_.SetChangedFlag();
+                _f11fc_.InvalidateAllViews(false);
+            }
+            else
+                _f11fc_._f288_._f21f4_();
+            _f1214_();
+        }
+
+        /// <summary>File, export project: the export dialog for the current project's pages; _f1561_ writes one file per page checked there.</summary>
+        private void MenuItemExportProject_Click(object sender, EventArgs e)
+        {
+            if (_f10ba_ == null || _f10ba_._f3290_ == null) return;
+            FTComponent.ComponentGraphics._c12c_._c12f_ opt = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+            opt._f2884_ = true;
+            opt._f2879_ = true;
+            using (_c52_ dlg = new _c52_(RegKeyExport, 0, 0, null, -1, _f10ba_, true))
+            {
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    _f1561_(null, opt, new RectangleD(), _f10ba_, dlg, null);
+            }
+        }
+
+        /// <summary>Project, pages: the focused sheet's groups distributed over pages (DistributeObjects with its dialog _cd2_).</summary>
+        private void MenuItemProjectPages_Click(object sender, EventArgs e) { if (DistributeObjects(false)) _f1214_(); }
+
+        /// <summary>Project, check: the drawing check of each circuit of the current project; stops when a warnings dialog is cancelled.</summary>
+        private void MenuItemProjectCheck_Click(object sender, EventArgs e)
+        {
+            if (_f10ba_ == null || _f10ba_._f3290_ == null) return;
+            bool cancelled = false, warned = false;
+            foreach (FTCircuit circ in _f10ba_._f3290_)
+                if (!cancelled)
+                    warned |= _f1527_(circ, false, false, false, out cancelled);
+            if (!warned && !cancelled)
+                MessageBox.Show(SharedResources.TransProg("~MessageNoDrawingWarning"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        }
+
+        /// <summary>Tools, program language / parts list language: the options on their languages page.</summary>
+        private void MenuItemLanguage_Click(object sender, EventArgs e) { _f14b2_(this, _ca1_._f1906_._e64_); }
         #endregion
 
         #region Connector lists

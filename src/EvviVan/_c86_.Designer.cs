@@ -88,6 +88,7 @@ namespace EvviVan
         private ToolStripComboBox _f17a4_;
         private ToolStripMenuItem _f10ae_, _f10af_, _f10b0_, _f10b1_;
         private ToolStripMenuItem _f1783_;
+        private ToolStripMenuItem MenuItemCloseAll;
         private ToolStripDropDownButton _f177c_;
         private ToolStripMenuItem _f16f1_, _f1794_, _f1798_, _f1799_, _f179a_, _f179b_, _f179c_, _f17a2_, _f17b3_;
         private ToolStripMenuItem _f178a_, _f178b_, _f178c_, _f178d_, _f178e_, _f178f_;
