@@ -745,13 +745,20 @@ namespace EvviVan
         private void MenuItemExportProject_Click(object sender, EventArgs e)
         {
             if (_f10ba_ == null || _f10ba_._f3290_ == null) return;
+            FTCircuit circ = null;
+            foreach (FTCircuit c in _f10ba_._f3290_) { circ = c; break; }
+            if (circ == null) return;
             FTComponent.ComponentGraphics._c12c_._c12f_ opt = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
             opt._f2884_ = true;
             opt._f2879_ = true;
-            using (_c52_ dlg = new _c52_(RegKeyExport, 0, 0, null, -1, _f10ba_, true))
+            opt._f2889_ = circ._f200d_;
+            RectangleD ext = circ.GetRealExtent(opt);
+            ext.Inflate(4, 4);
+            // With no single circuit the dialog is fixed on the project's pages, to be checked there.
+            using (_c52_ dlg = new _c52_(RegKeyExport, (int)ext.Width, (int)ext.Height, null, -1, _f10ba_, true))
             {
                 if (dlg.ShowDialog(this) == DialogResult.OK)
-                    _f1561_(null, opt, new RectangleD(), _f10ba_, dlg, null);
+                    _f1561_(circ, opt, ext, _f10ba_, dlg, null);
             }
         }
 
