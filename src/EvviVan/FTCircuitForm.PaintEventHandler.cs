@@ -18,7 +18,7 @@ namespace EvviVan
 		void DrawPanelPaint(object sender, PaintEventArgs e)
 		{
 			try {
-				if( pCircuit==null )
+				if( _f288_==null )
 					return;
 
 				// Nothing is painted while a PDF export handle is open, so the export and the
@@ -37,9 +37,9 @@ namespace EvviVan
 				BufferedGraphics bufferedGraphics = null;
 		
 				try {
-					bool gray_background=FTCompare.Equal(DrawPanel.BackColor , Color.Black);
+					bool gray_background=FTCompare._f2fca_(DrawPanel.BackColor , Color.Black);
 
-					bool check_networks=ParentWnd.Options.check_networks;
+					bool check_networks=ParentWnd._f11dc_.check_networks;
 				
 					Graphics target=e.Graphics;
 
@@ -60,7 +60,7 @@ namespace EvviVan
 
 					// A circuit flagged with a dark background is cleared to a fixed gray instead
 					// of the system window color.
-					if( (pCircuit.Properties.info_flags & FTCircuitInfoFlags.WBT_DARK_BACKGROUND)==FTCircuitInfoFlags.WBT_DARK_BACKGROUND )
+					if( (_f288_.Properties.info_flags & FTCircuitInfoFlags.WBT_DARK_BACKGROUND)==FTCircuitInfoFlags.WBT_DARK_BACKGROUND )
 						bufferedGraphics.Graphics.Clear( Color.FromArgb(89,89,89) );
 					else
 						bufferedGraphics.Graphics.Clear( Color.FromKnownColor( KnownColor.Window ) );
@@ -81,7 +81,7 @@ namespace EvviVan
 							SolidBrush _brush_blue = SharedResources.BrushBlue;
 							SolidBrush _brush_gray = SharedResources.BrushGray;
 							SolidBrush _brush_red = SharedResources.BrushRed;
-							SolidBrush _brush_selected = SharedResources.BrushSelected;
+							SolidBrush _brush_selected = SharedResources._f378_;
 							Pen _pen_selected = SharedResources.PenSelected;
 							SolidBrush _brush_error = SharedResources.BrushError;
 							Pen _pen_error = SharedResources.PenError;
@@ -104,15 +104,15 @@ namespace EvviVan
 							// dc is the connector currently under the mouse. It is null when no
 							// edit mode is active, and that turns off all the connector-based
 							// cursor rules below.
-							FTConnector dc=draw_mode==EditMode.edNone?(FTConnector)null:draw_con1;
+							FTConnector dc=_f296_==EditMode.edNone?(FTConnector)null:draw_con1;
 
 							//
 							// select cursor
 							//
-							if( draw_mode==EditMode.edEditPropertyLabels ) {
+							if( _f296_==EditMode.edEditPropertyLabels ) {
 								// Label editing always shows the label cursor and skips every
 								// other cursor rule.
-								SetCursor(labelCur);
+								_f32e_(labelCur);
 
 							} else {
 								bool cursor_set=false;
@@ -126,11 +126,11 @@ namespace EvviVan
 										if( form==null ) {
 											FTPipeConnector pc = ParentWnd.BrokenPipeconnectorUnderPoint(Cursor.Position);
 											if( pc == null || pc.IsConnected() )
-												SetCursor(connectNotAllowedCur);
+												_f32e_(_f2c7_);
 											else
-												SetCursor(parametrizeCur);
+												_f32e_(parametrizeCur);
 										} else {
-											SetCursor(parametrizeCur);
+											_f32e_(parametrizeCur);
 										}
 										cursor_set=true;
 									}
@@ -139,10 +139,10 @@ namespace EvviVan
 								// When inserting a component, draw_con3 takes over as the hovered
 								// connector. Hovering another connector or a line without a valid
 								// draw_con3 shows the not-allowed cursor.
-								if( !cursor_set && draw_mode==EditMode.edInsertComponent ) {
+								if( !cursor_set && _f296_==EditMode.edInsertComponent ) {
 									dc=draw_con3;
 									if( dc==null && (draw_con2!=null || draw_line!=null) ) {
-										SetCursor(connectNotAllowedCur);
+										_f32e_(_f2c7_);
 										cursor_set=true;
 									}
 								}
@@ -152,37 +152,37 @@ namespace EvviVan
 								// generic connector rule, and the generic connector rule before
 								// the paste and add modes.
 								if( !cursor_set ) {
-									if( draw_mode==EditMode.edTool && toolCursor!=null ) {
-										SetCursor(toolCursor);
+									if( _f296_==EditMode.edTool && toolCursor!=null ) {
+										_f32e_(toolCursor);
 
-									} else if( draw_mode==EditMode.edConnect && (draw_component!=null || draw_line!=null) ) {
-										SetCursor(connectCur);
+									} else if( _f296_==EditMode.edConnect && (draw_component!=null || draw_line!=null) ) {
+										_f32e_(_f2c3_);
 
-									} else if( (draw_mode==EditMode.edSplitConnect || draw_mode==EditMode.edNormalConnect) && draw_line!=null ) {
-										SetCursor(connectCur);
+									} else if( (_f296_==EditMode.edSplitConnect || _f296_==EditMode.edNormalConnect) && draw_line!=null ) {
+										_f32e_(_f2c3_);
 
-									} else if( draw_mode==EditMode.edEditCableColor && draw_line!=null ) {
-										SetCursor(connectCur);
+									} else if( _f296_==EditMode.edEditCableColor && draw_line!=null ) {
+										_f32e_(_f2c3_);
 
-									} else if( draw_mode==EditMode.edMultiConnect && draw_step==DrawStep.Start ) {
+									} else if( _f296_==EditMode.edMultiConnect && _f29e_==_f298_._e2f_ ) {
 										if( draw_line!=null || draw_con2!=null )
-											SetCursor(connectOkCur);
+											_f32e_(_f2c6_);
 										else
-											SetCursor(connectCur);
+											_f32e_(_f2c3_);
 
-									} else if( draw_mode==EditMode.edMouseCoords ) {
-										SetCursor(mousecoordsCur);
+									} else if( _f296_==EditMode.edMouseCoords ) {
+										_f32e_(mousecoordsCur);
 
 									} else if( dc!=null ) {
 										// A connector whose match is already in the component list
 										// counts as occupied, even when its own connection is
 										// null.
-										bool connected_in_list=dc.MatchList(pCircuit.Components);
+										bool connected_in_list=dc.MatchList(_f288_.Components);
 										bool is_fixed=dc.fixed_type!=FTConnector.FixedType.None;
 										// A target is free when it is unconnected, when it is
 										// connected only to a junction, or when it belongs to an
 										// operator.
-										bool free_target=!(dc.connection!=null && dc.connection.component.ObjectType!=FTObject.ObjectType.Junction) || dc.connection.component.ObjectType==FTObject.ObjectType.Operator;
+										bool free_target=!(dc.connection!=null && dc.connection.component._f26ad_!=FTObject.ObjectType.Junction) || dc.connection.component._f26ad_==FTObject.ObjectType.Operator;
 										if( connected_in_list )
 											free_target=false;
 
@@ -190,10 +190,10 @@ namespace EvviVan
 										// itself. Any other target under the mouse is rejected.
 										if( is_fixed ) {
 											if( draw_con2!=dc )
-												SetCursor(connectNotAllowedCur);
+												_f32e_(_f2c7_);
 											else
-												SetCursor(connectCur);
-										} else if( draw_con2!=null && draw_con2!=dc && (dc.connection==draw_con2 || free_target && draw_con2.connection==null && !draw_con2.MatchList(pCircuit.Components)) ) {
+												_f32e_(_f2c3_);
+										} else if( draw_con2!=null && draw_con2!=dc && (dc.connection==draw_con2 || free_target && draw_con2.connection==null && !draw_con2.MatchList(_f288_.Components)) ) {
 											// A connection is accepted only when both ends can
 											// connect, the target is not fixed, and the target is
 											// free or already linked back to dc. When network
@@ -202,42 +202,42 @@ namespace EvviVan
 											if( draw_con2.fixed_type==FTConnector.FixedType.None && draw_con2.can_connect && dc.can_connect
 											   && (!check_networks || dc.network==draw_con2.network)
 											   && (draw_con2.connection==null || draw_con2.connection==dc) )
-												SetCursor(connectOkCur);
+												_f32e_(_f2c6_);
 											else
-												SetCursor(connectNotAllowedCur);
+												_f32e_(_f2c7_);
 										} else if( draw_line!=null && free_target ) {
 											// Hovering the line that already starts at dc shows
 											// the start cursor rather than the ok cursor. A locked
 											// line never accepts a connection.
 											if( dc.line==draw_line )
-												SetCursor(connectStartCur);
+												_f32e_(_f2c5_);
 											else if( (!check_networks || dc.network==draw_line.connector.network) && !draw_line.locked )
-												SetCursor(connectOkCur);
+												_f32e_(_f2c6_);
 											else
-												SetCursor(connectNotAllowedCur);
-										} else if( dc.connection!=null && dc.connection.component.ObjectType!=FTObject.ObjectType.Junction || connected_in_list ) {
+												_f32e_(_f2c7_);
+										} else if( dc.connection!=null && dc.connection.component._f26ad_!=FTObject.ObjectType.Junction || connected_in_list ) {
 											if( draw_con2!=dc )
-												SetCursor(connectNotAllowedCur);
+												_f32e_(_f2c7_);
 											else
-												SetCursor(connectCur);
+												_f32e_(_f2c3_);
 										} else if( draw_con2!=null && draw_con2!=dc ) {
-											SetCursor(connectNotAllowedCur);
+											_f32e_(_f2c7_);
 										} else if( draw_component!=null && draw_component.isGrafcetComponent ) {
 											// Grafcet components only accept Grafcet connectors
 											// while network checking is on.
 											if( !check_networks || dc.network==FTObject.NetworkType.Grafcet )
-												SetCursor(connectOkCur);
+												_f32e_(_f2c6_);
 											else
-												SetCursor(connectNotAllowedCur);
+												_f32e_(_f2c7_);
 										} else {
-											SetCursor(connectStartCur);
+											_f32e_(_f2c5_);
 										}
 
-									} else if( draw_mode==EditMode.edPaste && paste_components!=null ) {
-										if( draw_step==DrawStep.Placed )
-											SetCursor(addCur);
+									} else if( _f296_==EditMode.edPaste && paste_components!=null ) {
+										if( _f29e_==DrawStep.Placed )
+											_f32e_(addCur);
 										else
-											SetCursor(parametrizeCur);
+											_f32e_(parametrizeCur);
 
 									} else if( draw_con2!=null ) {
 										// The meter checks run in this order: measurability for an
@@ -245,25 +245,25 @@ namespace EvviVan
 										// first picked connector, measurability, and the valid
 										// connection pattern for the meter type.
 										if( IsAmmeterMode() && !IsMeasurable(draw_con2) ) {
-											SetCursor(connectNotAllowedCur);
-										} else if( IsVoltmeterMode() && connector1ID>0 && pCircuit.FindConnector(connector1ID)!=null && draw_con2.network!=pCircuit.FindConnector(connector1ID).network ) {
-											SetCursor(connectNotAllowedCur);
+											_f32e_(_f2c7_);
+										} else if( IsVoltmeterMode() && _f29b_>0 && _f288_.FindConnector(_f29b_)!=null && draw_con2.network!=_f288_.FindConnector(_f29b_).network ) {
+											_f32e_(_f2c7_);
 										} else if( IsVoltmeterMode() && !IsMeasurable(draw_con2) ) {
-											SetCursor(connectNotAllowedCur);
-										} else if( IsVoltmeterMode() && edit_vmeter_type!=FTComponent.Meter.MeterType.None && !FTComponent.Meter.IsValidConnection(edit_vmeter_type, connector1ID, connector2ID, connector3ID) ) {
-											SetCursor(connectNotAllowedCur);
-										} else if( (IsAmmeterMode() || IsVoltmeterMode()) && draw_con2.component!=null && draw_con2.component.ObjectType==FTObject.ObjectType.Operator && !FTComponent.Meter.IsCurrentMeter(edit_vmeter_type) ) {
-											if( meter_component_ID>0 ) {
-												FTComponent meter=pCircuit.FindComponent(meter_component_ID);
+											_f32e_(_f2c7_);
+										} else if( IsVoltmeterMode() && edit_vmeter_type!=FTComponent.Meter.MeterType.None && !FTComponent.Meter.IsValidConnection(edit_vmeter_type, _f29b_, connector2ID, connector3ID) ) {
+											_f32e_(_f2c7_);
+										} else if( (IsAmmeterMode() || IsVoltmeterMode()) && draw_con2.component!=null && draw_con2.component._f26ad_==FTObject.ObjectType.Operator && !FTComponent.Meter.IsCurrentMeter(edit_vmeter_type) ) {
+											if( _f29c_>0 ) {
+												FTComponent meter=_f288_.FindComponent(_f29c_);
 												if( FTComponent.Meter.IsCurrentMeter(meter.Meter.meter_type) )
-													SetCursor(connectCur);
+													_f32e_(_f2c3_);
 												else
-													SetCursor(connectNotAllowedCur);
+													_f32e_(_f2c7_);
 											} else {
-												SetCursor(connectNotAllowedCur);
+												_f32e_(_f2c7_);
 											}
 										} else {
-											SetCursor(connectCur);
+											_f32e_(_f2c3_);
 										}
 
 									} else if( draw_line!=null ) {
@@ -273,47 +273,47 @@ namespace EvviVan
 											// line segment lookup. At zoom 2 with origin (10,10),
 											// mouse (110,50) maps to (50,20).
 											if( FindLineSegment(new PointD((ClientMousePosition.X - origin.X) / zoom, (ClientMousePosition.Y - origin.Y) / zoom), draw_line)!=null )
-												SetCursor(connectCur);
+												_f32e_(_f2c3_);
 											else
-												SetCursor(connectNotAllowedCur);
+												_f32e_(_f2c7_);
 										} else if( IsVoltmeterMode() && draw_line.connector!=null ) {
 											if( FindLineSegment(new PointD((ClientMousePosition.X - origin.X) / zoom, (ClientMousePosition.Y - origin.Y) / zoom), draw_line)!=null
 											   && edit_vmeter_type!=FTComponent.Meter.MeterType.None
-											   && FTComponent.Meter.IsValidConnection(edit_vmeter_type, connector1ID, connector2ID, connector3ID) )
-												SetCursor(connectCur);
+											   && FTComponent.Meter.IsValidConnection(edit_vmeter_type, _f29b_, connector2ID, connector3ID) )
+												_f32e_(_f2c3_);
 											else
-												SetCursor(connectNotAllowedCur);
+												_f32e_(_f2c7_);
 										} else {
-											SetCursor(connectLineCur);
+											_f32e_(_f2c4_);
 										}
 
-									} else if( draw_mode==EditMode.edAddComponent || draw_mode==EditMode.edInsertComponent ) {
-										SetCursor(addCur);
+									} else if( _f296_==EditMode.edAddComponent || _f296_==EditMode.edInsertComponent ) {
+										_f32e_(addCur);
 
-									} else if( draw_component!=null || draw_mode==EditMode.edChangeZ || draw_mode==EditMode.edRotate || draw_mode==EditMode.edEditFlaggingView
-									          || draw_mode==EditMode.edScale || draw_mode==EditMode.edStretch ) {
+									} else if( draw_component!=null || _f296_==EditMode.edChangeZ || _f296_==EditMode.edRotate || _f296_==EditMode.edEditFlaggingView
+									          || _f296_==EditMode.edScale || _f296_==EditMode.edStretch ) {
 										// In ammeter mode, hovering a component body is never a
 										// valid probe point.
 										if( draw_component!=null && IsAmmeterMode() )
-											SetCursor(connectNotAllowedCur);
+											_f32e_(_f2c7_);
 										else if( draw_component!=null && draw_component.isLineShape && ParentWnd.MoveTool && resize_handle==HandleType.Center )
-											SetCursor(moveCur);
+											_f32e_(_f2c8_);
 										else if( hover_vertex>=0 && ParentWnd.RotateTool ) {
 											// Holding Ctrl while over a vertex with the rotate
 											// tool signals a copy instead of a move.
 											if( Control.ModifierKeys==Keys.Control )
-												SetCursor(copyCur);
+												_f32e_(_f2cb_);
 											else
-												SetCursor(moveCur);
+												_f32e_(_f2c8_);
 										} else if( hover_rotation_handle>=0 && ParentWnd.RotateTool )
-											SetCursor(rotateCur);
+											_f32e_(_f2d3_);
 										else if( draw_component!=null && hover_layer!=null && resize_handle==HandleType.None )
-											SetCursor(resizeCur);
+											_f32e_(resizeCur);
 										else
-											SetCursor(resize_handle);
+											_f32e_(resize_handle);
 
 									} else {
-										SetCursor(Cursors.Default);
+										_f32e_(Cursors.Default);
 									}
 								}
 							}
@@ -325,34 +325,34 @@ namespace EvviVan
 
 							UpdateOverlapIcons();
 							
-							if(pCircuit==null)
+							if(_f288_==null)
 								return;
 							
 							// The clip origin is published for the duration of the paint and reset
 							// to (0,0) at the end of the method.
-							SharedResources.overlapping_rect=PANELRECT.Location;
+							SharedResources._f2516_=PANELRECT.Location;
 
 							if( export_mode==ExportMode.None ) {
 
 								//
 								// draw page and grid
 								//
-								if( pCircuit.SimulationState==FTCircuit.SimulationMode.None ) {
+								if( _f288_._f2023_==FTCircuit._f2022_.None ) {
 									// The page size is converted to pixels. In landscape, width
 									// and height are swapped, so an A4 portrait page of 210x297
 									// units becomes 297x210.
-									double page_width = pCircuit.Properties.page_width * zoom;
-									double page_height = pCircuit.Properties.page_height * zoom;
-									double width = pCircuit.Properties.landscape ? page_height : page_width;
-									double height = pCircuit.Properties.landscape ? page_width : page_height;
-									double grid = ParentWnd.Options.GetGridSize(pCircuit.locale);
+									double page_width = _f288_.Properties.page_width * zoom;
+									double page_height = _f288_.Properties.page_height * zoom;
+									double width = _f288_.Properties.landscape ? page_height : page_width;
+									double height = _f288_.Properties.landscape ? page_width : page_height;
+									double grid = ParentWnd._f11dc_._f1128_(_f288_.locale);
 
-									if( show_grid ) {
+									if( _f2dd_ ) {
 										// When grid points would be less than 2 pixels apart, the
 										// page is filled gray instead of drawing an unreadable
 										// grid.
 										if( grid * zoom >= 2.0 ) {
-											if( ParentWnd.Options.grid_style==AppOptions.GridStyle.Dots ) {
+											if( ParentWnd._f11dc_._f1114_==_c86_._f10ef_.Point ) {
 												// The dot grid is drawn once into a tile covering
 												// 1/8 of the page in each direction, and that tile
 												// is stamped 8x8 times. For a page 800 pixels wide
@@ -396,7 +396,7 @@ namespace EvviVan
 												// the grid. The components below are not limited to
 												// the page rectangle.
 												graphics.SetClip( DRAWPANEL.ClientRectangle );
-											} else if( ParentWnd.Options.grid_style==AppOptions.GridStyle.Cross ) {
+											} else if( ParentWnd._f11dc_._f1114_==_c86_._f10ef_.Cross ) {
 												double cols_per_tile = width / zoom / grid / 8.0;
 												double rows_per_tile = height / zoom / grid / 8.0;
 												using( Bitmap tile = new Bitmap( (int)(width / 8.0 + 2.0), (int)(height / 8.0 + 2.0) ) ) {
@@ -449,13 +449,13 @@ namespace EvviVan
 										}
 									}
 
-									if( show_page_border )
+									if( _f2dc_ )
 										graphics.DrawRectangle( Pens.Red, origin.X, origin.Y, (float)width, (float)height );
 								}
 
 								// Open connectors are marked only while editing, or in simulation
 								// while a meter is being placed, and only if the option is on.
-								bool show_open_connectors = (pCircuit.SimulationState==FTCircuit.SimulationMode.None || IsVoltmeterMode() || IsAmmeterMode()) && ParentWnd.Options.show_open_connectors;
+								bool show_open_connectors = (_f288_._f2023_==FTCircuit._f2022_.None || IsVoltmeterMode() || IsAmmeterMode()) && ParentWnd._f11dc_.show_open_connectors;
 								// The current millisecond drives the pulsing highlights. An
 								// inflate of (1000 - ms) / 10 runs from 100 pixels down to 0 once
 								// per second; at 250 ms it is 75.
@@ -470,7 +470,7 @@ namespace EvviVan
 								Dictionary<long,bool> overlaps_actuated;
 								// Overlap sets are looked up by line ID when lines are drawn, so
 								// they are computed once per paint rather than once per line.
-								pCircuit.FindOverlappingObjectIds( out overlaps_unactuated , out overlaps_actuated );
+								_f288_.FindOverlappingObjectIds( out overlaps_unactuated , out overlaps_actuated );
 
 								// Components are drawn per z-location in enum order. On reaching
 								// the foreground, the highlights collected so far are flushed, so
@@ -487,7 +487,7 @@ namespace EvviVan
 									// Each component is handled in its own try block. An exception
 									// from one component skips only that component, and the rest
 									// of the circuit still paints.
-									foreach( FTComponent c in pCircuit.Components ) if( c.GraphProps._z_order_==z ) {
+									foreach( FTComponent c in _f288_.Components ) if( c.GraphProps._f272d_==z ) {
 										try {
 											if( ! ChkMinusNumber(c) )
 												continue;
@@ -496,10 +496,10 @@ namespace EvviVan
 											// their top group's layer. Only layers 0..255 exist,
 											// and any other index hides the component.
 											int redirected_layer = c._grouping ? c.GetTopGroup().GraphProps.layer : c.GraphProps.layer;
-											if( redirected_layer<0 || redirected_layer>255 || (pCircuit.Layers[redirected_layer]!=null && !pCircuit.Layers[redirected_layer].visible ) )
+											if( redirected_layer<0 || redirected_layer>255 || (_f288_.Layers[redirected_layer]!=null && !_f288_.Layers[redirected_layer].visible ) )
 												continue;
 
-											if( c.ObjectType==FTObject.ObjectType.Junction ) {
+											if( c._f26ad_==FTObject.ObjectType.Junction ) {
 												// A junction is drawn only while its first connector
 												// is connected. A dangling junction stays invisible.
 												if( c.GraphProps.Layers[0]._connectors==null || c.GraphProps.Layers[0]._connectors[0].connection==null )
@@ -513,18 +513,18 @@ namespace EvviVan
 											// A layer with its own thickness or color overrides
 											// the component's style. -1 and Transparent mean no
 											// override.
-											if( pCircuit.Layers[redirected_layer]!=null ) {
-												thickness=pCircuit.Layers[redirected_layer].thickness;
-												comp_color = pCircuit.Layers[redirected_layer].color;
+											if( _f288_.Layers[redirected_layer]!=null ) {
+												thickness=_f288_.Layers[redirected_layer].thickness;
+												comp_color = _f288_.Layers[redirected_layer].color;
 											}
 											
-											Rectangle r=c.GraphProps.MeasureRectangle( 0,0, input_zoom);
+											Rectangle r=c.GraphProps._f274f_( 0,0, input_zoom);
 											
 											// External-net components and any component during
 											// simulation get a larger culling rectangle (250 x 50
 											// units each side), so labels drawn beside the body
 											// are not culled.
-											if( c._external_net || pCircuit.SimulationState!=FTCircuit.SimulationMode.None )
+											if( c._external_net || _f288_._f2023_!=FTCircuit._f2022_.None )
 												r.Inflate( (int)(250 * zoom), (int)(50 * zoom));
 											
 											int posno;
@@ -532,7 +532,7 @@ namespace EvviVan
 											// position are enlarged by 50 units each side, so
 											// their moved graphics stay inside the culling test.
 											if( c.isOperator || c.isMechanical )
-												if( c.Mo.GetParam("posNoActuated", out posno ) && posno>0 )
+												if( c._f261a_._f2a09_("posNoActuated", out posno ) && posno>0 )
 													r.Inflate( (int)(50 * zoom), (int)(50 * zoom));
 											
 											// Stretched components are always drawn, because their
@@ -561,7 +561,7 @@ namespace EvviVan
 												// below are built from it.
 												Rectangle rc = c.GraphProps.MeasureUnrotatedUnscaledRectangle( (double)origin.X, (double)origin.Y, input_zoom );
 
-												if( draw_mode==EditMode.edRotate && c.GraphProps.state==FTComponent.ComponentGraphics.State.Selected ) {
+												if( _f296_==EditMode.edRotate && c.GraphProps.state==FTComponent.ComponentGraphics.State.Selected ) {
 													PointD center = new PointD(rc.X+ rc.Width/2, rc.Y+ rc.Height/2);
 													
 													Point MousePos = new Point(
@@ -583,22 +583,22 @@ namespace EvviVan
 													
 													// A zero difference is turned into 360, so the pie
 													// sweeps 0 instead of a full circle.
-													if( FTCompare.Equal(arcangle,(float)0.0) )
+													if( FTCompare._f2fc7_(arcangle,(float)0.0) )
 														arcangle=360.0;
 												
-													graphics.FillPie( SharedResources.BrushFromColor( Color.FromArgb(128,246,245,236) ), (float)center.X-50, (float)center.Y-50, 100, 100, (float)angle2, (float)(360-arcangle) );
+													graphics.FillPie( SharedResources._f25c0_( Color.FromArgb(128,246,245,236) ), (float)center.X-50, (float)center.Y-50, 100, 100, (float)angle2, (float)(360-arcangle) );
 													graphics.DrawPie( Pens.DarkRed, (float)center.X-50, (float)center.Y-50, 100, 100, (float)angle2, (float)(360.0-arcangle) );
 													graphics.DrawLine( Pens.DarkRed, new Point((int)center.X,(int)center.Y), ClientMousePosition );
 													graphics.DrawLine( Pens.DarkRed, new Point((int)center.X,(int)center.Y), MousePos );
 													
-													toolTip_measure.Show(String.Format(CultureStr,"{0:F2} °", c.GraphProps.rotation ), DrawPanel, ClientMousePosition);
+													toolTip_measure.Show(String.Format(_f3a_,"{0:F2} °", c.GraphProps.rotation ), DrawPanel, ClientMousePosition);
 												}
 												
 												// While changing z-order, connectors of the selected
 												// component and of its children have their default z
 												// handling reapplied before the tooltip is built.
-												if( draw_mode==EditMode.edChangeZ && c.GraphProps.state==FTComponent.ComponentGraphics.State.Selected ) {
-													if( c.ObjectType==FTObject.ObjectType.Connector ) {
+												if( _f296_==EditMode.edChangeZ && c.GraphProps.state==FTComponent.ComponentGraphics.State.Selected ) {
+													if( c._f26ad_==FTObject.ObjectType.Connector ) {
 														c.DefaultZOrderHandling(true);
 													}
 													
@@ -611,36 +611,36 @@ namespace EvviVan
 													// The tooltip shows the x:y scale factors. Lines,
 													// rectangles and Grafcet shapes add their scaled
 													// size in the default length unit.
-													System.Globalization.NumberFormatInfo nfo = CultureStr;
+													System.Globalization.NumberFormatInfo nfo = _f3a_;
 													string str="{0:F2}:{1:F2}";
-													string s = String.Format(nfo,str, c.GraphProps._xscale, c.GraphProps._yscale );
+													string s = String.Format(nfo,str, c.GraphProps._f0_, c.GraphProps._f1_ );
 													
-													if( c.ObjectType==FTObject.ObjectType.Line ) {
+													if( c._f26ad_==FTObject.ObjectType.Line ) {
 														FTComponent.ComponentGraphics.Layer.ShapeElement[] pp = c.GraphProps.Layers[0]._shape;
-														FTUnitLength ul = ParentWnd.Options.default_unit_length;
+														FTUnitLength ul = ParentWnd._f11dc_.default_unit_length;
 														// The module unit is shown as millimetres in these
 														// tooltips.
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
-														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert.Px2Unit(pp[0].w * c.GraphProps._xscale, ul ), FTConvert.Px2Unit(pp[0].h * c.GraphProps._yscale, ul ) , FTConvert.GetUnitLengthStr(ul) );
-													} else if( c.ObjectType==FTObject.ObjectType.Rectangle ) {
+														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert.Px2Unit(pp[0].w * c.GraphProps._f0_, ul ), FTConvert.Px2Unit(pp[0].h * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
+													} else if( c._f26ad_==FTObject.ObjectType.Rectangle ) {
 														FTComponent.ComponentGraphics.Layer.ShapeElement[] pp = c.GraphProps.Layers[0]._shape;
-														FTUnitLength ul = ParentWnd.Options.default_unit_length;
+														FTUnitLength ul = ParentWnd._f11dc_.default_unit_length;
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
-														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert.Px2Unit(pp[0].r1 * c.GraphProps._xscale, ul ), FTConvert.Px2Unit(pp[0]._r2 * c.GraphProps._yscale, ul ) , FTConvert.GetUnitLengthStr(ul) );
+														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert.Px2Unit(pp[0].r1 * c.GraphProps._f0_, ul ), FTConvert.Px2Unit(pp[0]._r2 * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
 													} else if( c.isGrafcetComponent) {
 														FTComponent.ComponentGraphics.Layer.ShapeElement[] pp = c.GraphProps.Layers[0]._shape;
-														FTUnitLength ul = ParentWnd.Options.default_unit_length;
+														FTUnitLength ul = ParentWnd._f11dc_.default_unit_length;
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
-														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {1}", FTConvert.Px2Unit(pp[0].w * c.GraphProps._xscale, ul ) , FTConvert.GetUnitLengthStr(ul) );
+														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {1}", FTConvert.Px2Unit(pp[0].w * c.GraphProps._f0_, ul ) , FTConvert.GetUnitLengthStr(ul) );
 													}
 													
 													toolTip_measure.Show( s, DrawPanel, ClientMousePosition);
 												}
 												
-												if( draw_mode==EditMode.edEditFlaggingView && c.GraphProps.state==FTComponent.ComponentGraphics.State.Selected ) {
+												if( _f296_==EditMode.edEditFlaggingView && c.GraphProps.state==FTComponent.ComponentGraphics.State.Selected ) {
 													try {
 														if( c.isLineShape ) {
 			
@@ -649,18 +649,18 @@ namespace EvviVan
 															// The flagging view shows the length of the first
 															// shape element in the default unit. Errors while
 															// measuring are ignored, so the paint goes on.
-															double d = FTCompare.XYDistance( new PointD(pp[0].x1,pp[0].y1), new PointD(pp[0].x2,pp[0].y2) );
+															double d = FTCompare._f2fd3_( new PointD(pp[0].x1,pp[0].y1), new PointD(pp[0].x2,pp[0].y2) );
 															
-															FTUnitLength ul = ParentWnd.Options.default_unit_length;
+															FTUnitLength ul = ParentWnd._f11dc_.default_unit_length;
 															if( ul==FTUnitLength.Unit_Modul )
 																ul=FTUnitLength.Unit_mm;
-															toolTip_measure.Show(String.Format(CultureStr,"{0:F2} {1}", FTConvert.Px2Unit( d, ul) , FTConvert.GetUnitLengthStr(ul) ), DrawPanel, ClientMousePosition);
+															toolTip_measure.Show(String.Format(_f3a_,"{0:F2} {1}", FTConvert.Px2Unit( d, ul) , FTConvert.GetUnitLengthStr(ul) ), DrawPanel, ClientMousePosition);
 														}
 													} catch {}
 												}
 
 												if( c.GraphProps.state==FTComponent.ComponentGraphics.State.Selected || c.GraphProps.state==FTComponent.ComponentGraphics.State.HighlightSelected ||
-												   c.GraphProps.HasFlag(FTComponent.ComponentGraphics._ExtendedFlags.Flagged) ) {
+												   c.GraphProps._f2662_(FTComponent.ComponentGraphics._f2657_.Flagged) ) {
 												
 													if( !c._hide_highlight ) {
 														// Members of an active group are not outlined one by
@@ -670,10 +670,10 @@ namespace EvviVan
 															// and 270 swap width and height around the center,
 															// so rc (0,0,40,20) becomes (10,-10,20,40). Any
 															// other angle uses a rotated polygon.
-															if( FTCompare.Equal(c.GraphProps.rotation,0f)||FTCompare.Equal(c.GraphProps.rotation,180f)||FTCompare.Equal(c.GraphProps.rotation,360f)) {
+															if( FTCompare._f2fc7_(c.GraphProps.rotation,0f)||FTCompare._f2fc7_(c.GraphProps.rotation,180f)||FTCompare._f2fc7_(c.GraphProps.rotation,360f)) {
 																animated_highlights.AddFilledRectangle( _brush_selected, rc );
 																animated_highlights.AddRectangle( _pen_selected, rc );
-															} else if( FTCompare.Equal(c.GraphProps.rotation,90f)||FTCompare.Equal(c.GraphProps.rotation,270f)) {
+															} else if( FTCompare._f2fc7_(c.GraphProps.rotation,90f)||FTCompare._f2fc7_(c.GraphProps.rotation,270f)) {
 																Rectangle rr= new Rectangle(rc.X + (rc.Width/2) - (rc.Height/2), rc.Y + (rc.Height/2) - (rc.Width/2), rc.Height, rc.Width );
 																animated_highlights.AddFilledRectangle( _brush_selected, rr );
 																animated_highlights.AddRectangle( _pen_selected, rr );
@@ -691,10 +691,10 @@ namespace EvviVan
 												// instead of their graphics.
 												if( c.GraphProps.Layers.Length<1 || c.GraphProps.Layers[0]._shape == null || c.GraphProps.draw_method==FTComponent.ComponentGraphics._DrawMethod.LineMap ) {
 													
-													if( c.GraphProps.text_box==null && c.ObjectType!=FTObject.ObjectType.Note && c.ObjectType!=FTObject.ObjectType.Tank 
-													   && c.ObjectType!=FTObject.ObjectType.Bitmap && c.ObjectType!=FTObject.ObjectType.Junction ) {
+													if( c.GraphProps.text_box==null && c._f26ad_!=FTObject.ObjectType.Note && c._f26ad_!=FTObject.ObjectType.Tank 
+													   && c._f26ad_!=FTObject.ObjectType.Bitmap && c._f26ad_!=FTObject.ObjectType.Junction ) {
 														
-														if( c.ObjectType==FTObject.ObjectType.Operator ) {
+														if( c._f26ad_==FTObject.ObjectType.Operator ) {
 														
 															// The operator dot is black, or white on the dark
 															// background, unless the layer color overrides it.
@@ -702,7 +702,7 @@ namespace EvviVan
 															if( gray_background )
 																c_fill = Color.White;
 															
-															if(c.GraphProps.mapping_style==FTComponent.ComponentGraphics._MappingStyle.Normal) {
+															if(c.GraphProps.mapping_style==FTComponent.ComponentGraphics._f2730_.Normal) {
 															
 																// The mark is centered on the component. Normal
 																// style uses a quarter of the extent as radius: an
@@ -713,11 +713,11 @@ namespace EvviVan
 																int w = (int)Math.Round((c.GraphProps.extent.Width/2) * input_zoom +1.0)/2 ;
 																int h = (int)Math.Round((c.GraphProps.extent.Height/2) * input_zoom +1.0)/2 ;
 																
-																SolidBrush sb = SharedResources.BrushFromColor( !FTCompare.Equal(comp_color, Color.Transparent) ? comp_color : c_fill );
+																SolidBrush sb = SharedResources._f25c0_( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : c_fill );
 																
 																animated_highlights.AddFilledEllipse( sb, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
 		
-															} else if(c.GraphProps.mapping_style==FTComponent.ComponentGraphics._MappingStyle.Small) {
+															} else if(c.GraphProps.mapping_style==FTComponent.ComponentGraphics._f2730_.Small) {
 																int x = (int)Math.Round((c.GraphProps.origin.X + c.GraphProps.extent.Width/2) * input_zoom);
 																int y = (int)Math.Round((c.GraphProps.origin.Y + c.GraphProps.extent.Height/2) * input_zoom);
 																// Small style subtracts 3 units from the extent
@@ -726,10 +726,10 @@ namespace EvviVan
 																int w = (int)Math.Round((c.GraphProps.extent.Width-3 +1.0)/2.0 * input_zoom) / 2 ;
 																int h = (int)Math.Round((c.GraphProps.extent.Height-3 +1.0)/2.0 * input_zoom) / 2 ;
 		
-																SolidBrush sb = SharedResources.BrushFromColor( !FTCompare.Equal(comp_color, Color.Transparent) ? comp_color : c_fill );
+																SolidBrush sb = SharedResources._f25c0_( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : c_fill );
 																animated_highlights.AddFilledEllipse( sb, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
 
-															} else if(c.GraphProps.mapping_style==FTComponent.ComponentGraphics._MappingStyle.Circle) {
+															} else if(c.GraphProps.mapping_style==FTComponent.ComponentGraphics._f2730_.Circle) {
 																int x = (int)Math.Round((c.GraphProps.origin.X + c.GraphProps.extent.Width/2) * input_zoom);
 																int y = (int)Math.Round((c.GraphProps.origin.Y + c.GraphProps.extent.Height/2) * input_zoom);
 																// Circle style draws an outline one pixel wider than
@@ -738,11 +738,11 @@ namespace EvviVan
 																int w = (int)Math.Round(c.GraphProps.extent.Width/2.0 * input_zoom +1.0) / 2 + 1;
 																int h = (int)Math.Round(c.GraphProps.extent.Height/2.0 * input_zoom +1.0) / 2 + 1;
 		
-																Pen circlePen=SharedResources.CreatePen( !FTCompare.Equal(comp_color, Color.Transparent) ? comp_color : c_fill , SharedResources._LINE_THICKNESS_*input_zoom );
+																Pen circlePen=SharedResources.GetPen( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : c_fill , SharedResources._f252d_*input_zoom );
 																animated_highlights.AddEllipse(circlePen, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
 															}
 														} else if( c.GraphProps.draw_method!=FTComponent.ComponentGraphics._DrawMethod.Drawing ) {
-															c.DrawRectangle( ParentWnd.Project, pCircuit.locale, pCircuit.SimulationState!=FTCircuit.SimulationMode.None );
+															c.DrawRectangle( ParentWnd.Project, _f288_.locale, _f288_._f2023_!=FTCircuit._f2022_.None );
 														}
 													}
 												}
@@ -755,29 +755,29 @@ namespace EvviVan
 												//
 												// ERROR FLAGS
 												//
-												if( c.GraphProps.HasFlag( new FTComponent.ComponentGraphics._ExtendedFlags[] {
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.Intersect,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.DoubleIds,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.DoubleReferenceLabels,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.LostLink,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.Outside,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.UnassignedTerminal,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.UnassignedCable,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.DoubleTerminalReferences,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.CyclicObjectReferences,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.MissingTranslation,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.TranslatedNumbers,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.DigitalOutputsConnected,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.DigitalLoop,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.GrafcetFalseTransitionAction,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.GrafcetSyntaxError,
-												                         	FTComponent.ComponentGraphics._ExtendedFlags.InvalidParameterSet }) ) {
+												if( c.GraphProps._f2662_( new FTComponent.ComponentGraphics._f2657_[] {
+												                         	FTComponent.ComponentGraphics._f2657_.Intersect,
+												                         	FTComponent.ComponentGraphics._f2657_.DoubleIds,
+												                         	FTComponent.ComponentGraphics._f2657_.DoubleReferenceLabels,
+												                         	FTComponent.ComponentGraphics._f2657_.LostLink,
+												                         	FTComponent.ComponentGraphics._f2657_.Outside,
+												                         	FTComponent.ComponentGraphics._f2657_.UnassignedTerminal,
+												                         	FTComponent.ComponentGraphics._f2657_.UnassignedCable,
+												                         	FTComponent.ComponentGraphics._f2657_.DoubleTerminalReferences,
+												                         	FTComponent.ComponentGraphics._f2657_.CyclicObjectReferences,
+												                         	FTComponent.ComponentGraphics._f2657_.MissingTranslation,
+												                         	FTComponent.ComponentGraphics._f2657_.TranslatedNumbers,
+												                         	FTComponent.ComponentGraphics._f2657_.DigitalOutputsConnected,
+												                         	FTComponent.ComponentGraphics._f2657_.DigitalLoop,
+												                         	FTComponent.ComponentGraphics._f2657_.GrafcetFalseTransitionAction,
+												                         	FTComponent.ComponentGraphics._f2657_.GrafcetSyntaxError,
+												                         	FTComponent.ComponentGraphics._f2657_.InvalidParameterSet }) ) {
 													// The error highlight uses the same three rotation
 													// cases as the selection highlight.
-													if( FTCompare.Equal(c.GraphProps.rotation,0f) || FTCompare.Equal(c.GraphProps.rotation,180f) || FTCompare.Equal(c.GraphProps.rotation,360f) ) {
+													if( FTCompare._f2fc7_(c.GraphProps.rotation,0f) || FTCompare._f2fc7_(c.GraphProps.rotation,180f) || FTCompare._f2fc7_(c.GraphProps.rotation,360f) ) {
 														animated_highlights.AddFilledRectangle( _brush_error, rc );
 														animated_highlights.AddRectangle( _pen_error, rc );
-													} else if( FTCompare.Equal(c.GraphProps.rotation,90f) || FTCompare.Equal(c.GraphProps.rotation,270f) ) {
+													} else if( FTCompare._f2fc7_(c.GraphProps.rotation,90f) || FTCompare._f2fc7_(c.GraphProps.rotation,270f) ) {
 														Rectangle rr= new Rectangle(rc.X + (rc.Width/2) - (rc.Height/2), rc.Y + (rc.Height/2) - (rc.Width/2), rc.Height, rc.Width );
 														animated_highlights.AddFilledRectangle( _brush_error, rr );
 														animated_highlights.AddRectangle( _pen_error, rr );
@@ -792,17 +792,17 @@ namespace EvviVan
 													}
 												}
 												
-												if( SharedResources.IsEnabled( SharedResources.Feature.Diagnosis ) ) {
+												if( SharedResources._f24ff_( SharedResources._f24f9_.Diagnosis ) ) {
 													
 													// Diagnosis marks are a check mark (repaired) or a
 													// cross (incorrect defect). Both are centered on rc
 													// and scaled by zoom, with a half-transparent 5 *
 													// zoom + 1 pixel pen.
-													if( c.GraphProps.HasFlag( FTComponent.ComponentGraphics._ExtendedFlags.Repaired ) ) {
+													if( c.GraphProps._f2662_( FTComponent.ComponentGraphics._f2657_.Repaired ) ) {
 														int cx = rc.X + rc.Width/2;
 														int cy = rc.Y + rc.Height/2;
 														
-														Pen correctPen = SharedResources.CreatePen( Color.FromArgb(128,Color.Green), 5.0 * zoom + 1.0 );
+														Pen correctPen = SharedResources.GetPen( Color.FromArgb(128,Color.Green), 5.0 * zoom + 1.0 );
 														
 														animated_highlights.AddLines( correctPen, new Point[] {
 														                               	new PointD(cx-10 * zoom ,cy).ToInt(),
@@ -810,11 +810,11 @@ namespace EvviVan
 														                               	new PointD( cx, cy+8 * zoom ).ToInt(),
 														                               	new PointD(cx+10 * zoom , cy-16 * zoom ).ToInt() });
 														
-													} else if( c.GraphProps.HasFlag( FTComponent.ComponentGraphics._ExtendedFlags.IncorrectDefect)) {
+													} else if( c.GraphProps._f2662_( FTComponent.ComponentGraphics._f2657_.IncorrectDefect)) {
 														int cx = rc.X + rc.Width/2;
 														int cy = rc.Y + rc.Height/2;
 
-														Pen defectPen = SharedResources.CreatePen( Color.FromArgb(128,Color.Red), 5.0 * zoom + 1.0 );
+														Pen defectPen = SharedResources.GetPen( Color.FromArgb(128,Color.Red), 5.0 * zoom + 1.0 );
 														
 														animated_highlights.AddLines( defectPen, new Point[] {
 														                               	new PointD(cx-10 * zoom ,cy-10 * zoom).ToInt(),
@@ -828,12 +828,12 @@ namespace EvviVan
 												//
 												// ANIMATED HIGHLIGHT
 												//
-												if( c.GraphProps.HasFlag(FTComponent.ComponentGraphics._ExtendedFlags.AnimatedHighlighted) ) {
+												if( c.GraphProps._f2662_(FTComponent.ComponentGraphics._f2657_.AnimatedHighlighted) ) {
 													
-													if( FTCompare.Equal(c.GraphProps.rotation,0f)||FTCompare.Equal(c.GraphProps.rotation,180f)||FTCompare.Equal(c.GraphProps.rotation,360f)) {
+													if( FTCompare._f2fc7_(c.GraphProps.rotation,0f)||FTCompare._f2fc7_(c.GraphProps.rotation,180f)||FTCompare._f2fc7_(c.GraphProps.rotation,360f)) {
 														animated_highlights.AddFilledRectangle( _brush_highlight, rc );
 														animated_highlights.AddRectangle( _pen_highlight, rc );
-													} else if( FTCompare.Equal(c.GraphProps.rotation,90f)||FTCompare.Equal(c.GraphProps.rotation,270f)) {
+													} else if( FTCompare._f2fc7_(c.GraphProps.rotation,90f)||FTCompare._f2fc7_(c.GraphProps.rotation,270f)) {
 														Rectangle rr= new Rectangle(rc.X + (rc.Width/2) - (rc.Height/2), rc.Y + (rc.Height/2) - (rc.Width/2), rc.Height, rc.Width );
 														animated_highlights.AddFilledRectangle( _brush_highlight, rr );
 														animated_highlights.AddRectangle( _pen_highlight, rr );
@@ -865,16 +865,16 @@ namespace EvviVan
 												//
 												// distance rule scale
 												//
-												if( pCircuit.SimulationState==FTCircuit.SimulationMode.None && c.Mo.MoName!=null && c.Mo.MoName.StartsWith("Mech.FS3.DistanceRule") ) {
+												if( _f288_._f2023_==FTCircuit._f2022_.None && c._f261a_.MoName!=null && c._f261a_.MoName.StartsWith("Mech.FS3.DistanceRule") ) {
 													int parts = 7;
 													int rows = 1;
 													// A labelled or tall rule is split into rows of
 													// about 7.5 units each. A rule 30 pixels tall at
 													// zoom 1 gives 4 rows, and the stripes are drawn on
 													// the first row.
-													if( c.attached_label!=null || Math.Abs(rc.Height / c.GraphProps._yscale) > 15.0 * zoom )
+													if( c.attached_label!=null || Math.Abs(rc.Height / c.GraphProps._f1_) > 15.0 * zoom )
 														rows = (int)Math.Round(rc.Height / 7.5 / zoom);
-													bool unrotated = FTCompare.Equal(c.GraphProps.rotation,0f) || FTCompare.Equal(c.GraphProps.rotation,360f);
+													bool unrotated = FTCompare._f2fc7_(c.GraphProps.rotation,0f) || FTCompare._f2fc7_(c.GraphProps.rotation,360f);
 													RectangleD rule = new RectangleD( rc.Left, rc.Top, rc.Width, rc.Height / rows );
 													if( unrotated )
 														animated_highlights.AddRectangle( _pen_black, rule );
@@ -905,7 +905,7 @@ namespace EvviVan
 												// Forward/backward counters show their count rounded
 												// to an integer, drawn right of the body at a tenth
 												// of its height. The font scales with zoom.
-												if( c.TypeName!=null && c.TypeName.StartsWith("ForAndBackCounter") && c.Mo.GetParam("counter", out counter) ) {
+												if( c.TypeName!=null && c.TypeName.StartsWith("ForAndBackCounter") && c._f261a_._f2a08_("counter", out counter) ) {
 													int count = (int)Math.Round(counter);
 													using( Font counterFont = new Font( this.Font.FontFamily, (float)(this.Font.Size * zoom) ) ) {
 														PointD pos = new PointD( c.GraphProps.origin.X * zoom + origin.X, c.GraphProps.origin.Y * zoom + origin.Y );
@@ -915,7 +915,7 @@ namespace EvviVan
 												}
 
 												if( c._external_net )
-													c.DrawExternalNet( graphics, ParentWnd.Project.GetComponentState(c), animated_highlights, zoom, pCircuit.locale, origin, true, pCircuit.SimulationState, pCircuit.equipmentID, pCircuit, false );
+													c.DrawExternalNet( graphics, ParentWnd.Project.GetComponentState(c), animated_highlights, zoom, _f288_.locale, origin, true, _f288_._f2023_, _f288_.equipmentID, _f288_, false );
 
 												//
 												// signal lamps
@@ -925,10 +925,10 @@ namespace EvviVan
 												// variants, take their brightness from the
 												// "brightness" parameter, or from "mode" when that
 												// parameter is absent.
-												if( c.Mo.MoName!=null && !c.Mo.MoName.Contains("NEMA") && !c.Mo.MoName.Contains("Blinking") && c.Mo.Parameter!=null
-												   && c.Mo.Parameter.ContainsKey("sig_color") && c.Mo.GetParam("mode", out signal_mode) ) {
+												if( c._f261a_.MoName!=null && !c._f261a_.MoName.Contains("NEMA") && !c._f261a_.MoName.Contains("Blinking") && c._f261a_.Parameter!=null
+												   && c._f261a_.Parameter.ContainsKey("sig_color") && c._f261a_._f2a09_("mode", out signal_mode) ) {
 													double brightness;
-													if( !c.Mo.GetParam("brightness", out brightness) )
+													if( !c._f261a_._f2a08_("brightness", out brightness) )
 														brightness = signal_mode;
 													double offset_y = 0.0;
 													// For orientations 0 and 1, the intensity layer is
@@ -936,7 +936,7 @@ namespace EvviVan
 													// and width.
 													if( c.orientation < 2 )
 														offset_y = -(c.GraphProps.extent.Height - c.GraphProps.extent.Width) / 2.0;
-													SetLayerIntensity( c, brightness, 1, 0.0, offset_y );
+													AddSignalMarker( c, brightness, 1, 0.0, offset_y );
 													c.UpdateBitmap();
 												}
 
@@ -944,7 +944,7 @@ namespace EvviVan
 												// horn
 												//
 												int horn_mode;
-												if( c.Mo.MoName!=null && c.Mo.MoName.StartsWith("ET.Sensor.Indicator") && c.TypeName=="hupe" && c.Mo.GetParam("mode", out horn_mode) ) {
+												if( c._f261a_.MoName!=null && c._f261a_.MoName.StartsWith("ET.Sensor.Indicator") && c.TypeName=="hupe" && c._f261a_._f2a09_("mode", out horn_mode) ) {
 													FTComponent.ComponentGraphics.Layer cam = c.GraphProps.GetLayer("CAM");
 													if( cam!=null ) {
 														// The horn's CAM layer blinks with the clock. It is
@@ -965,7 +965,7 @@ namespace EvviVan
 												// function generator
 												//
 												int fnType;
-												if( c.Mo.MoName!=null && c.Mo.MoName.StartsWith("ET.Source.GeneratorV") && c.Mo.GetParam("fnType", out fnType) ) {
+												if( c._f261a_.MoName!=null && c._f261a_.MoName.StartsWith("ET.Source.GeneratorV") && c._f261a_._f2a09_("fnType", out fnType) ) {
 													foreach( FTComponent.ComponentGraphics.Layer gen_layer in c.GraphProps.Layers ) {
 														bool was_visible = gen_layer.visible;
 														// The function generator shows exactly one of the
@@ -989,13 +989,13 @@ namespace EvviVan
 												//
 												// valve group pictures
 												//
-												if( c.Mo.MoName!=null && (c.Mo.MoName.StartsWith("Pneu.ValveGroup.TAA_FS4") || c.Mo.MoName.StartsWith("Pneu.ValveGroup.TAB_FS4")) ) {
-													bool isTAB = c.Mo.MoName.EndsWith("TAB_FS4");
+												if( c._f261a_.MoName!=null && (c._f261a_.MoName.StartsWith("Pneu.ValveGroup.TAA_FS4") || c._f261a_.MoName.StartsWith("Pneu.ValveGroup.TAB_FS4")) ) {
+													bool isTAB = c._f261a_.MoName.EndsWith("TAB_FS4");
 													int layer_no = 1;
 													int posNo1 = 0;
 													int posNo2 = 0;
-													c.Mo.GetParam("posNo1", out posNo1);
-													c.Mo.GetParam("posNo2", out posNo2);
+													c._f261a_._f2a09_("posNo1", out posNo1);
+													c._f261a_._f2a09_("posNo2", out posNo2);
 													int intensity = 0;
 													double g2 = 0, g3 = 0, g7 = 0, g10 = 0, l15 = 0, l14 = 0, l13 = 0, l12 = 0;
 													int initialPosNo;
@@ -1003,53 +1003,53 @@ namespace EvviVan
 													// - initialPosNo, and the TAB variant inverts it.
 													// initialPosNo 1 gives posNo2 = 1, and then 0 for
 													// TAB. The result is written back to the model.
-													if( c.Mo.GetParam("initialPosNo", out initialPosNo) )
+													if( c._f261a_._f2a09_("initialPosNo", out initialPosNo) )
 														posNo2 = 2 - initialPosNo;
 													if( isTAB )
 														posNo2 = 1 - posNo2;
-													c.Mo.SetParam("posNo2", posNo2);
+													c._f261a_._f2a0c_("posNo2", posNo2);
 													// Picture layers are numbered from 1 in call order.
 													// layer_no ends one past the last picture and is
 													// then used for the intensity layer.
-													SetLayerPicture( picture_context, c, layer_no++, "pg1_l12.pic", l12 );
-													SetLayerPicture( picture_context, c, layer_no++, posNo1==0 ? "pg1_g10.pic" : "pg1_g10r.pic", g10 );
+													CopyLinePicture( picture_context, c, layer_no++, "pg1_l12.pic", l12 );
+													CopyLinePicture( picture_context, c, layer_no++, posNo1==0 ? "pg1_g10.pic" : "pg1_g10r.pic", g10 );
 													double offset_x = 66.0;
 													double offset_y = -38.0;
 													if( !isTAB ) {
-														SetLayerPicture( picture_context, c, layer_no++, "pg1_l13.pic", l13 );
-														SetLayerPicture( picture_context, c, layer_no++, "pg1_g3.pic", g3 );
-														SetLayerPicture( picture_context, c, layer_no++, "pg1_l14.pic", l14 );
-														SetLayerPicture( picture_context, c, layer_no++, posNo2==0 ? "pg1_l15.pic" : "pg1_l15r.pic", l15 );
-														SetLayerPicture( picture_context, c, layer_no++, "pg1_g7.pic", g7 );
-														SetLayerPicture( picture_context, c, layer_no++, posNo2==0 ? "pg1_g2.pic" : "pg1_g2r.pic", g2 );
+														CopyLinePicture( picture_context, c, layer_no++, "pg1_l13.pic", l13 );
+														CopyLinePicture( picture_context, c, layer_no++, "pg1_g3.pic", g3 );
+														CopyLinePicture( picture_context, c, layer_no++, "pg1_l14.pic", l14 );
+														CopyLinePicture( picture_context, c, layer_no++, posNo2==0 ? "pg1_l15.pic" : "pg1_l15r.pic", l15 );
+														CopyLinePicture( picture_context, c, layer_no++, "pg1_g7.pic", g7 );
+														CopyLinePicture( picture_context, c, layer_no++, posNo2==0 ? "pg1_g2.pic" : "pg1_g2r.pic", g2 );
 													} else {
 														offset_y = -39.0;
-														SetLayerPicture( picture_context, c, layer_no++, "pg2_l13.pic", l13 );
-														SetLayerPicture( picture_context, c, layer_no++, "pg2_g3.pic", g3 );
-														SetLayerPicture( picture_context, c, layer_no++, "pg2_l14.pic", l14 );
-														SetLayerPicture( picture_context, c, layer_no++, posNo2==1 ? "pg2_l15r.pic" : "pg2_l15.pic", l15 );
-														SetLayerPicture( picture_context, c, layer_no++, posNo2==1 ? "pg2_g7r.pic" : "pg2_g7.pic", g7 );
-														SetLayerPicture( picture_context, c, layer_no++, "pg2_g2.pic", g2 );
+														CopyLinePicture( picture_context, c, layer_no++, "pg2_l13.pic", l13 );
+														CopyLinePicture( picture_context, c, layer_no++, "pg2_g3.pic", g3 );
+														CopyLinePicture( picture_context, c, layer_no++, "pg2_l14.pic", l14 );
+														CopyLinePicture( picture_context, c, layer_no++, posNo2==1 ? "pg2_l15r.pic" : "pg2_l15.pic", l15 );
+														CopyLinePicture( picture_context, c, layer_no++, posNo2==1 ? "pg2_g7r.pic" : "pg2_g7.pic", g7 );
+														CopyLinePicture( picture_context, c, layer_no++, "pg2_g2.pic", g2 );
 													}
-													SetLayerIntensity( c, intensity, layer_no, offset_x, offset_y );
+													AddSignalMarker( c, intensity, layer_no, offset_x, offset_y );
 													c.UpdateBitmap();
 												}
 
 												//
 												// draw component
 												//
-												if( thickness<0.0 && FTCompare.Equal(comp_color, Color.Transparent) && !gray_background ) {
+												if( thickness<0.0 && FTCompare._f2fca_(comp_color, Color.Transparent) && !gray_background ) {
 													// Components owned by a component line are not drawn
 													// here.
 													if( c._ComponentLine == null )
-														c.GraphProps.Draw( graphics, input_zoom, origin, pCircuit.locale );
+														c.GraphProps.Draw( graphics, input_zoom, origin, _f288_.locale );
 												} else {
 													FTComponent.ComponentGraphics.Layer._DrawEventInfo dd = new FTComponent.ComponentGraphics.Layer._DrawEventInfo(true, true, true, true, true, true, true);
-													if( pCircuit.SimulationState==FTCircuit.SimulationMode.Start )
-														dd.time = pCircuit.sim_time;
+													if( _f288_._f2023_==FTCircuit._f2022_.Start )
+														dd.time = _f288_.sim_time;
 													dd.double1 = thickness;
 													dd.color1 = comp_color;
-													dd.LCID = pCircuit.locale;
+													dd.LCID = _f288_.locale;
 													dd.isGray = gray_background;
 													if( c._ComponentLine == null )
 														c.GraphProps.Draw( graphics, input_zoom, origin, dd );
@@ -1062,13 +1062,13 @@ namespace EvviVan
 												PointF[] terminal_line;
 												// Terminal markers use the layer color when set,
 												// otherwise black, or white on the dark background.
-												if( c.ObjectType==FTObject.ObjectType.Terminal && c.Terminal!=null && pCircuit.GetTerminalMarker( c, zoom, origin.X, origin.Y, out terminal_polygon, out terminal_line ) ) {
+												if( c._f26ad_==FTObject.ObjectType.Terminal && c.Terminal!=null && _f288_.GetTerminalMarker( c, zoom, origin.X, origin.Y, out terminal_polygon, out terminal_line ) ) {
 													Color terminal_fill = Color.Black;
 													if( gray_background )
 														terminal_fill = Color.White;
-													Pen terminalPen = SharedResources.CreatePen( !FTCompare.Equal(comp_color, Color.Transparent) ? comp_color : terminal_fill, SharedResources._LINE_THICKNESS_ * zoom );
+													Pen terminalPen = SharedResources.GetPen( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : terminal_fill, SharedResources._f252d_ * zoom );
 													animated_highlights.AddLine( terminalPen, terminal_line[0], terminal_line[1] );
-													animated_highlights.AddFilledPolygon( SharedResources.BrushFromColor( !FTCompare.Equal(comp_color, Color.Transparent) ? comp_color : terminal_fill ), terminal_polygon );
+													animated_highlights.AddFilledPolygon( SharedResources._f25c0_( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : terminal_fill ), terminal_polygon );
 												}
 											}
 											
@@ -1105,9 +1105,9 @@ namespace EvviVan
 														// The hovered connector is filled only while
 														// editing, and only if it is loose, not on an
 														// operator, or has no Grafcet shift.
-														if( pCircuit.SimulationState==FTCircuit.SimulationMode.None && ( cc.is_loose
-														   || cc.component.ObjectType!=FTObject.ObjectType.Operator
-														   || FTCompare.Equal( cc.GraphProps._grafcetshift_, new PointD(0.0,0.0) ) ) ) {
+														if( _f288_._f2023_==FTCircuit._f2022_.None && ( cc.is_loose
+														   || cc.component._f26ad_!=FTObject.ObjectType.Operator
+														   || FTCompare._f2fc7_( cc.GraphProps._grafcetshift_, new PointD(0.0,0.0) ) ) ) {
 
 															SolidBrush cbrush = _brush_blue;
 															// The fill turns gray when the hovered connector
@@ -1115,44 +1115,44 @@ namespace EvviVan
 															// to the insert connector, or is loose and already
 															// matched.
 															if( draw_con1!=null && cc.connection==draw_con1 ||
-															    (draw_con3!=null && cc.connection==draw_con3 || cc.is_loose && !cc.MatchList(pCircuit.Components)) )
+															    (draw_con3!=null && cc.connection==draw_con3 || cc.is_loose && !cc.MatchList(_f288_.Components)) )
 																cbrush = _brush_gray;
 															animated_highlights.AddFilledEllipse( cbrush, x-w + origin.X, y-h + origin.Y, 2*w, 2*h );
 														}
 														
-													} else if( cc.GraphProps.state==FTConnector.Connect.State.Selected ) {
+													} else if( cc.GraphProps.state==FTConnector._c145_.State.Selected ) {
 														animated_highlights.AddFilledEllipse( _brush_selected, x-wf + origin.X, y-hf + origin.Y, 2*wf, 2*hf );
 													}
 													
-													if( cc.GraphProps.HasFlag(FTConnector.Connect._ExtendedFlags.Flagged) )
+													if( cc.GraphProps._f2662_(FTConnector._c145_._f2657_.Flagged) )
 														animated_highlights.AddFilledEllipse( _brush_selected, x-w + origin.X, y-h + origin.Y, 2*w, 2*h );
 
 													// Open connectors get a blue ring, except connected
 													// operator connectors, unconnected GC_T_A gates and
 													// mechanical connectors.
 													if( show_open_connectors
-													   && (cc.connection==null || cc.component.ObjectType!=FTObject.ObjectType.Operator)
+													   && (cc.connection==null || cc.component._f26ad_!=FTObject.ObjectType.Operator)
 													   && (cc.connection!=null || cc.MoGateMapping==null || cc.MoGateMapping!="GC_T_A")
 													   && cc.network!=FTObject.NetworkType.Mechanical )
 														animated_highlights.AddEllipse( _pen_blue, x-w + origin.X, y-h + origin.Y, 2*w, 2*h );
 
-													if( cc.GraphProps.HasFlag( new FTConnector.Connect._ExtendedFlags[] {
-													                          	FTConnector.Connect._ExtendedFlags.OpenPneumatic,
-													                          	FTConnector.Connect._ExtendedFlags.OpenHydraulic,
-													                          	FTConnector.Connect._ExtendedFlags.OpenElectric,
-													                          	FTConnector.Connect._ExtendedFlags.OpenDigital }) )
+													if( cc.GraphProps._f2662_( new FTConnector._c145_._f2657_[] {
+													                          	FTConnector._c145_._f2657_.OpenPneumatic,
+													                          	FTConnector._c145_._f2657_.OpenHydraulic,
+													                          	FTConnector._c145_._f2657_.OpenElectric,
+													                          	FTConnector._c145_._f2657_.OpenDigital }) )
 														animated_highlights.AddEllipse( _pen_dark_red, x-wf + origin.X, y-hf + origin.Y, 2*wf, 2*hf );
 													
-													if( cc.GraphProps.HasFlag(FTConnector.Connect._ExtendedFlags.DoubleIds) )
+													if( cc.GraphProps._f2662_(FTConnector._c145_._f2657_.DoubleIds) )
 														animated_highlights.AddEllipse( _pen_dark_red, x-wf + origin.X, y-hf + origin.Y, 2*wf, 2*hf );
 													
-													if( cc.GraphProps.HasFlag( new FTConnector.Connect._ExtendedFlags[] {
-													                          	FTConnector.Connect._ExtendedFlags._outofrange,
-													                          	FTConnector.Connect._ExtendedFlags.GrafcetConnection,
-													                          	FTConnector.Connect._ExtendedFlags.IncompatibleConnection }) )
+													if( cc.GraphProps._f2662_( new FTConnector._c145_._f2657_[] {
+													                          	FTConnector._c145_._f2657_._outofrange,
+													                          	FTConnector._c145_._f2657_.GrafcetConnection,
+													                          	FTConnector._c145_._f2657_.IncompatibleConnection }) )
 														animated_highlights.AddFilledEllipse( _brush_red, x-w2 + origin.X, y-h2 + origin.Y, 2*w2, 2*h2 );
 		
-													if( cc.GraphProps.HasFlag(FTConnector.Connect._ExtendedFlags.ConIntersect) ) {
+													if( cc.GraphProps._f2662_(FTConnector._c145_._f2657_.ConIntersect) ) {
 														animated_highlights.AddFilledEllipse( _brush_gray, x-w2 + origin.X, y-h2 + origin.Y, 2*w2, 2*h2 );
 														animated_highlights.AddEllipse( _pen_gray, x-wf + origin.X, y-hf + origin.Y, 2*wf, 2*hf );
 													}
@@ -1161,7 +1161,7 @@ namespace EvviVan
 												}
 												
 												// ANIMATED HIGHLIGHT
-												if( cc.GraphProps.HasFlag(FTConnector.Connect._ExtendedFlags.AnimatedHighlighted) ) {
+												if( cc.GraphProps._f2662_(FTConnector._c145_._f2657_.AnimatedHighlighted) ) {
 													RectangleD cr2 = new RectangleD( cc.Center, new _s19_(0.0,0.0) );
 													cr2.Inflate( cc.GraphProps.extent.Width/2, cc.GraphProps.extent.Height/2 );
 													cr2.X*=input_zoom;
@@ -1192,7 +1192,7 @@ namespace EvviVan
 													int line_layer = line.GraphProps.layer;
 													// A line is hidden by its own layer, not by its
 													// component's layer. Indices outside 0..255 hide it.
-													if( line_layer>=0 && line_layer<256 && (pCircuit.Layers[line_layer]==null || pCircuit.Layers[line_layer].visible) ) {
+													if( line_layer>=0 && line_layer<256 && (_f288_.Layers[line_layer]==null || _f288_.Layers[line_layer].visible) ) {
 														for( int i=1; i<line.GraphProps.point.Count; i++ ) {
 															PointD p1 = line.Point(i-1);
 															PointD p2 = line.Point(i);
@@ -1209,18 +1209,18 @@ namespace EvviVan
 																SolidBrush line_brush = null;
 																// Line fill priority is selected, then error flags,
 																// then a simulation value, shown in dark green.
-																if( line.GraphProps.state==FTLine.LineGraphics.State.Selected )
-																	line_brush = SharedResources.BrushSelected;
-																else if( line.GraphProps.HasFlag( new FTLine.LineGraphics._ExtendedFlags[] {
-																                                 	FTLine.LineGraphics._ExtendedFlags.CompIntersect,
-																                                 	FTLine.LineGraphics._ExtendedFlags.ConIntersect,
-																                                 	FTLine.LineGraphics._ExtendedFlags._outofrange,
-																                                 	FTLine.LineGraphics._ExtendedFlags.DigitalOutputsConnected,
-																                                 	FTLine.LineGraphics._ExtendedFlags.DigitalLoop,
-																                                 	FTLine.LineGraphics._ExtendedFlags.IncompatibleConnection }) )
+																if( line.GraphProps.state==FTLine._c124_.State.Selected )
+																	line_brush = SharedResources._f378_;
+																else if( line.GraphProps._f2662_( new FTLine._c124_._f2657_[] {
+																                                 	FTLine._c124_._f2657_.CompIntersect,
+																                                 	FTLine._c124_._f2657_.ConIntersect,
+																                                 	FTLine._c124_._f2657_._outofrange,
+																                                 	FTLine._c124_._f2657_.DigitalOutputsConnected,
+																                                 	FTLine._c124_._f2657_.DigitalLoop,
+																                                 	FTLine._c124_._f2657_.IncompatibleConnection }) )
 																	line_brush = SharedResources.BrushError;
 																else if( line.simulation_value!=null )
-																	line_brush = SharedResources.BrushFromColor( Color.DarkGreen );
+																	line_brush = SharedResources._f25c0_( Color.DarkGreen );
 
 																double line_thickness = line.GraphProps.thickness;
 																Color line_color = line.GraphProps.color;
@@ -1228,19 +1228,19 @@ namespace EvviVan
 																// non-transparent layer color override the line's
 																// own style. Black becomes white on the dark
 																// background.
-																if( pCircuit.Layers[line_layer]!=null ) {
-																	if( pCircuit.Layers[line_layer].thickness>=0.0 )
-																		line_thickness = pCircuit.Layers[line_layer].thickness;
-																	if( !FTCompare.Equal( pCircuit.Layers[line_layer].color, Color.Transparent ) )
-																		line_color = pCircuit.Layers[line_layer].color;
+																if( _f288_.Layers[line_layer]!=null ) {
+																	if( _f288_.Layers[line_layer].thickness>=0.0 )
+																		line_thickness = _f288_.Layers[line_layer].thickness;
+																	if( !FTCompare._f2fca_( _f288_.Layers[line_layer].color, Color.Transparent ) )
+																		line_color = _f288_.Layers[line_layer].color;
 																}
-																if( gray_background && FTCompare.Equal( line_color, Color.Black ) )
+																if( gray_background && FTCompare._f2fca_( line_color, Color.Black ) )
 																	line_color = Color.White;
 																LineStyle line_style = line.GraphProps.style;
-																Pen line_pen = SharedResources.CreatePen( input_zoom, line_color, input_zoom * line_thickness, line_style );
+																Pen line_pen = SharedResources.GetPen( input_zoom, line_color, input_zoom * line_thickness, line_style );
 																// The segment under the mouse (or the selected
 																// segment) is marked only on the line being edited.
-																line.Draw( graphics, line_pen, new _s19_(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, pCircuit.locale, new SizeF(origin),
+																line.Draw( graphics, line_pen, new _s19_(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, _f288_.locale, new SizeF(origin),
 																          line==draw_line ? (hover_segment>0 ? hover_segment : selected_segment) : -1,
 																          line_brush, overlaps_unactuated.ContainsKey(line.ID), overlaps_actuated.ContainsKey(line.ID), false );
 																// line.Draw paints the whole line, so the first
@@ -1253,7 +1253,7 @@ namespace EvviVan
 														// Each visible segment of an animated line gets its
 														// own pulsing frames, 2 units larger than the
 														// segment.
-														if( line.GraphProps.HasFlag(FTLine.LineGraphics._ExtendedFlags.AnimatedHighlighted) ) {
+														if( line.GraphProps._f2662_(FTLine._c124_._f2657_.AnimatedHighlighted) ) {
 															for( int i=1; i<line.GraphProps.point.Count; i++ ) {
 																PointD p1 = line.Point(i-1);
 																PointD p2 = line.Point(i);
@@ -1288,7 +1288,7 @@ namespace EvviVan
 														if( line.GraphProps._flagID > 0 )
 															line.GraphProps.FlaggingNotificationReset();
 
-														if( SharedResources.IsEnabled( SharedResources.Feature.Diagnosis ) ) {
+														if( SharedResources._f24ff_( SharedResources._f24f9_.Diagnosis ) ) {
 															try {
 																RectangleD rd;
 																// The diagnosis mark sits on the flagged segment
@@ -1307,21 +1307,21 @@ namespace EvviVan
 																// shifted by the connector center before scaling.
 																marking_rectangle.Offset( cc.Center.ToInt() );
 																
-																if( line.GraphProps.HasFlag( FTLine.LineGraphics._ExtendedFlags.Repaired ) ) {
+																if( line.GraphProps._f2662_( FTLine._c124_._f2657_.Repaired ) ) {
 																	int cx = (int)((marking_rectangle.X + marking_rectangle.Width /2) * zoom) + origin.X;
 																	int cy = (int)((marking_rectangle.Y + marking_rectangle.Height /2) * zoom) + origin.Y;
 																	
-																	Pen correctPen = SharedResources.CreatePen( Color.FromArgb(128,Color.Green), 5.0 * zoom + 1.0 );
+																	Pen correctPen = SharedResources.GetPen( Color.FromArgb(128,Color.Green), 5.0 * zoom + 1.0 );
 																	
 																	animated_highlights.AddLines( correctPen, new Point[] {new PointD(cx-10 * zoom ,cy).ToInt(),
 																	                               	new PointD(cx, cy + 8 * zoom).ToInt(),
 																	                               	new PointD(cx, cy+8*zoom).ToInt(),
 																	                               	new PointD(cx + 10 * zoom, cy - 16*zoom).ToInt() });
-																} else if( line.GraphProps.HasFlag( FTLine.LineGraphics._ExtendedFlags.IncorrectDefect)) {
+																} else if( line.GraphProps._f2662_( FTLine._c124_._f2657_.IncorrectDefect)) {
 																	int cx = (int)((marking_rectangle.X + marking_rectangle.Width /2) * zoom) + origin.X;
 																	int cy = (int)((marking_rectangle.Y + marking_rectangle.Height /2) * zoom) + origin.Y;
 																	
-																	Pen defectPen = SharedResources.CreatePen( Color.FromArgb(128,Color.Red), 5.0 * zoom + 1.0 );
+																	Pen defectPen = SharedResources.GetPen( Color.FromArgb(128,Color.Red), 5.0 * zoom + 1.0 );
 																	
 																	animated_highlights.AddLines( defectPen, new Point[] {new PointD(cx-10 * zoom ,cy-10 * zoom).ToInt(),
 																	                               	new PointD(cx+10*zoom, cy+10 * zoom).ToInt(),
@@ -1348,40 +1348,40 @@ namespace EvviVan
 								
 									// Page overlays and previews are painted after all components,
 									// so they appear above them.
-									pCircuit.draw_status_bar( graphics, new PointD(origin), input_zoom );
+									_f288_.draw_status_bar( graphics, new PointD(origin), input_zoom );
 									
 									if( drawlinesCompent0 && DRAWPANEL==DrawPanel ) {
 										// A point of (0,0) is treated as not yet set, and no snap
-										// marker is drawn for it. DrawSnapMarker may move origin
+										// marker is drawn for it. DrawCrossMarker may move origin
 										// for the previews that follow.
-										if( draw_step==DrawStep.Start && (draw_point1.X!=0.0 || draw_point1.Y!=0.0) )
-											origin = DrawSnapMarker( graphics, origin, draw_point1 );
-										else if( draw_step==DrawStep.Point2 && (draw_point2.X!=0.0 || draw_point2.Y!=0.0) )
-											origin = DrawSnapMarker( graphics, origin, draw_point2 );
-										else if( draw_step==DrawStep.Point3 && (draw_point3.X!=0.0 || draw_point3.Y!=0.0) )
-											origin = DrawSnapMarker( graphics, origin, draw_point3 );
+										if( _f29e_==_f298_._e2f_ && (draw_point1.X!=0.0 || draw_point1.Y!=0.0) )
+											origin = DrawCrossMarker( graphics, origin, draw_point1 );
+										else if( _f29e_==_f298_._e30_ && (draw_point2.X!=0.0 || draw_point2.Y!=0.0) )
+											origin = DrawCrossMarker( graphics, origin, draw_point2 );
+										else if( _f29e_==_f298_._e31_ && (draw_point3.X!=0.0 || draw_point3.Y!=0.0) )
+											origin = DrawCrossMarker( graphics, origin, draw_point3 );
 									}
 
-									if( draw_mode==EditMode.DrawLine ) {
-										if( draw_step==DrawStep.Point2 ) {
+									if( _f296_==EditMode.DrawLine ) {
+										if( _f29e_==_f298_._e30_ ) {
 											PointF start = new PointF( (float)(draw_point1.X * zoom + origin.X), (float)(draw_point1.Y * zoom + origin.Y) );
 											// Until the second point is fixed, previews end at the
 											// mouse position.
 											PointF end = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
 												end = new PointF( (float)(draw_point2.X * zoom + origin.X), (float)(draw_point2.Y * zoom + origin.Y) );
-											graphics.DrawLine( SharedResources.CreatePen(Color.Black), start, end );
+											graphics.DrawLine( SharedResources.GetPen(Color.Black), start, end );
 										}
-									} else if( draw_mode==EditMode.DrawDimension ) {
-										if( draw_step==DrawStep.Point2 ) {
+									} else if( _f296_==EditMode.DrawDimension ) {
+										if( _f29e_==_f298_._e30_ ) {
 											PointF start = new PointF( (float)(draw_point1.X * zoom + origin.X), (float)(draw_point1.Y * zoom + origin.Y) );
 											PointF end = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
 												end = new PointF( (float)(draw_point2.X * zoom + origin.X), (float)(draw_point2.Y * zoom + origin.Y) );
-											graphics.DrawLine( SharedResources.CreatePen(Color.Black), start, end );
+											graphics.DrawLine( SharedResources.GetPen(Color.Black), start, end );
 										}
-									} else if( draw_mode==EditMode.DrawPolyLine ) {
-										if( draw_step==DrawStep.Point2 && draw_points!=null && draw_points.Count>0 ) {
+									} else if( _f296_==EditMode.DrawPolyLine ) {
+										if( _f29e_==_f298_._e30_ && draw_points!=null && draw_points.Count>0 ) {
 											PointF end = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
 												end = new PointF( (float)(draw_point2.X * zoom + origin.X), (float)(draw_point2.Y * zoom + origin.Y) );
@@ -1391,10 +1391,10 @@ namespace EvviVan
 											for( int i=0; i<draw_points.Count; i++ )
 												poly[i] = new PointF( (float)(draw_points[i].X * zoom + origin.X), (float)(draw_points[i].Y * zoom + origin.Y) );
 											poly[draw_points.Count] = end;
-											graphics.DrawLines( SharedResources.CreatePen(Color.Black), poly );
+											graphics.DrawLines( SharedResources.GetPen(Color.Black), poly );
 										}
-									} else if( draw_mode==EditMode.DrawRectangle ) {
-										if( draw_step==DrawStep.Point2 ) {
+									} else if( _f296_==EditMode.DrawRectangle ) {
+										if( _f29e_==_f298_._e30_ ) {
 											PointF start = new PointF( (float)(draw_point1.X * zoom + origin.X), (float)(draw_point1.Y * zoom + origin.Y) );
 											PointF end = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
@@ -1405,19 +1405,19 @@ namespace EvviVan
 											float top = Math.Min( end.Y, start.Y );
 											float width = Math.Abs( end.X - start.X );
 											float height = Math.Abs( end.Y - start.Y );
-											graphics.DrawRectangle( SharedResources.CreatePen(Color.Black), left, top, width, height );
+											graphics.DrawRectangle( SharedResources.GetPen(Color.Black), left, top, width, height );
 										}
-									} else if( draw_mode==EditMode.DrawCircle ) {
-										if( draw_step==DrawStep.Point2 ) {
+									} else if( _f296_==EditMode.DrawCircle ) {
+										if( _f29e_==_f298_._e30_ ) {
 											PointF center = new PointF( (float)(draw_point1.X * zoom + origin.X), (float)(draw_point1.Y * zoom + origin.Y) );
 											PointF end = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
 												end = new PointF( (float)(draw_point2.X * zoom + origin.X), (float)(draw_point2.Y * zoom + origin.Y) );
-											float radius = (float)FTCompare.XYDistance( center, new PointF( end.X, end.Y ) );
-											graphics.DrawEllipse( SharedResources.CreatePen(Color.Black), center.X - radius, center.Y - radius, 2f * radius, 2f * radius );
+											float radius = (float)FTCompare._f2fd3_( center, new PointF( end.X, end.Y ) );
+											graphics.DrawEllipse( SharedResources.GetPen(Color.Black), center.X - radius, center.Y - radius, 2f * radius, 2f * radius );
 										}
-									} else if( draw_mode==EditMode.DrawEllipse ) {
-										if( draw_step==DrawStep.Point2 ) {
+									} else if( _f296_==EditMode.DrawEllipse ) {
+										if( _f29e_==_f298_._e30_ ) {
 											PointF center = new PointF( (float)(draw_point1.X * zoom + origin.X), (float)(draw_point1.Y * zoom + origin.Y) );
 											PointF end = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
@@ -1426,18 +1426,18 @@ namespace EvviVan
 											// horizontal distance only, so a circle is shown. The
 											// vertical radius follows in the next step.
 											float radius = Math.Abs( center.X - end.X );
-											graphics.DrawEllipse( SharedResources.CreatePen(Color.Black), center.X - radius, center.Y - radius, 2f * radius, 2f * radius );
-										} else if( draw_step==DrawStep.Point3 || draw_step==DrawStep.Point4 ) {
+											graphics.DrawEllipse( SharedResources.GetPen(Color.Black), center.X - radius, center.Y - radius, 2f * radius, 2f * radius );
+										} else if( _f29e_==_f298_._e31_ || _f29e_==_f298_._e32_ ) {
 											PointF center = new PointF( (float)(draw_point1.X * zoom + origin.X), (float)(draw_point1.Y * zoom + origin.Y) );
 											PointF end = ClientMousePosition;
 											if( draw_point3.X!=0.0 || draw_point3.Y!=0.0 )
 												end = new PointF( (float)(draw_point3.X * zoom + origin.X), (float)(draw_point3.Y * zoom + origin.Y) );
 											float radius_x = (float)Math.Abs( center.X - (draw_point2.X * zoom + origin.X) );
 											float radius_y = Math.Abs( center.Y - end.Y );
-											graphics.DrawEllipse( SharedResources.CreatePen(Color.Black), center.X - radius_x, center.Y - radius_y, 2f * radius_x, 2f * radius_y );
+											graphics.DrawEllipse( SharedResources.GetPen(Color.Black), center.X - radius_x, center.Y - radius_y, 2f * radius_x, 2f * radius_y );
 										}
-									} else if( draw_mode==EditMode.DrawParallelogram || draw_mode==EditMode.DrawTrapezoid || draw_mode==EditMode.DrawRotatedRectangle ) {
-										if( draw_step==DrawStep.Point2 || draw_step==DrawStep.Point3 ) {
+									} else if( _f296_==EditMode.DrawParallelogram || _f296_==EditMode.DrawTrapezoid || _f296_==EditMode.DrawRotatedRectangle ) {
+										if( _f29e_==_f298_._e30_ || _f29e_==_f298_._e31_ ) {
 											PointF second = ClientMousePosition;
 											PointF third = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
@@ -1450,15 +1450,15 @@ namespace EvviVan
 											double angle = 0.0;
 											// In step Point2 the third point is not known yet, so
 											// it collapses onto the second.
-											if( draw_step==DrawStep.Point2 )
+											if( _f29e_==_f298_._e30_ )
 												p2 = p1;
 											// The trapezoid uses a fixed 90 degrees. The rotated
 											// rectangle follows the angle of the first edge.
 											// Points are rotated back by that angle, corners are
 											// built axis-aligned, and then they are rotated
 											// forward again.
-											if( draw_mode==EditMode.DrawTrapezoid || draw_mode==EditMode.DrawRotatedRectangle ) {
-												if( draw_mode==EditMode.DrawTrapezoid )
+											if( _f296_==EditMode.DrawTrapezoid || _f296_==EditMode.DrawRotatedRectangle ) {
+												if( _f296_==EditMode.DrawTrapezoid )
 													angle = 90.0;
 												else
 													angle = 360.0 - Math.Atan2( p1.Y - p0.Y, p1.X - p0.X ) / Math.PI * 180.0;
@@ -1475,11 +1475,11 @@ namespace EvviVan
 											double cy2 = FTObject.RotateCoordinate( 0, angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.Y;
 											double cx3 = FTObject.RotateCoordinate( 1, angle, 0.0, p2.Y - p0.Y ) + p0.X;
 											double cy3 = FTObject.RotateCoordinate( 0, angle, 0.0, p2.Y - p0.Y ) + p0.Y;
-											graphics.DrawLine( SharedResources.CreatePen(Color.Black), (float)p0.X, (float)p0.Y, (float)cx3, (float)cy3 );
-											graphics.DrawLine( SharedResources.CreatePen(Color.Black), (float)cx2, (float)cy2, (float)cx1, (float)cy1 );
-											graphics.DrawLine( SharedResources.CreatePen(Color.Black), (float)cx3, (float)cy3, (float)cx1, (float)cy1 );
+											graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)p0.X, (float)p0.Y, (float)cx3, (float)cy3 );
+											graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)cx2, (float)cy2, (float)cx1, (float)cy1 );
+											graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)cx3, (float)cy3, (float)cx1, (float)cy1 );
 										}
-									} else if( draw_mode==EditMode.DrawAngle ) {
+									} else if( _f296_==EditMode.DrawAngle ) {
 										PointF second = ClientMousePosition;
 										PointF third = ClientMousePosition;
 										if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
@@ -1489,12 +1489,12 @@ namespace EvviVan
 										PointD p0 = new PointD( draw_point1.X * zoom + origin.X, draw_point1.Y * zoom + origin.Y );
 										PointD p1 = new PointD( second );
 										PointD p2 = new PointD( third );
-										graphics.DrawLine( SharedResources.CreatePen(Color.Black), (float)p0.X, (float)p0.Y, (float)p1.X, (float)p1.Y );
+										graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)p0.X, (float)p0.Y, (float)p1.X, (float)p1.Y );
 										// The angle preview's second leg is horizontal: it keeps
 										// p1's Y and takes only the X of the third point.
-										graphics.DrawLine( SharedResources.CreatePen(Color.Black), (float)p1.X, (float)p1.Y, (float)p2.X, (float)p1.Y );
-									} else if( draw_mode==EditMode.DrawArc ) {
-										if( draw_step==DrawStep.Point2 || draw_step==DrawStep.Point3 || draw_step==DrawStep.Point4 ) {
+										graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)p1.X, (float)p1.Y, (float)p2.X, (float)p1.Y );
+									} else if( _f296_==EditMode.DrawArc ) {
+										if( _f29e_==_f298_._e30_ || _f29e_==_f298_._e31_ || _f29e_==_f298_._e32_ ) {
 											PointF second = ClientMousePosition;
 											PointF third = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
@@ -1504,20 +1504,20 @@ namespace EvviVan
 											PointD center = new PointD( draw_point1.X * zoom + origin.X, draw_point1.Y * zoom + origin.Y );
 											PointD p1 = new PointD( second );
 											PointD p2 = new PointD( third );
-											if( draw_step==DrawStep.Point2 )
+											if( _f29e_==_f298_._e30_ )
 												p2 = p1;
 											// Before step Point4 the arc is shown as two rays from
 											// the center.
-											if( draw_step!=DrawStep.Point4 ) {
-												graphics.DrawLine( SharedResources.CreatePen(Color.Black), (float)center.X, (float)center.Y, (float)p1.X, (float)p1.Y );
-												graphics.DrawLine( SharedResources.CreatePen(Color.Black), (float)center.X, (float)center.Y, (float)p2.X, (float)p2.Y );
+											if( _f29e_!=_f298_._e32_ ) {
+												graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)center.X, (float)center.Y, (float)p1.X, (float)p1.Y );
+												graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)center.X, (float)center.Y, (float)p2.X, (float)p2.Y );
 											} else {
 												try {
 													PointF fourth = ClientMousePosition;
 													if( draw_point4.X!=0.0 || draw_point4.Y!=0.0 )
 														fourth = new PointF( (float)(draw_point4.X * zoom + origin.X), (float)(draw_point4.Y * zoom + origin.Y) );
 													PointD p3 = new PointD( fourth );
-													double radius = FTCompare.XYDistance( center, p3 );
+													double radius = FTCompare._f2fd3_( center, p3 );
 													RectangleD arc_rect = new RectangleD( new PointD( center.X - radius, center.Y - radius ), new _s19_( 2.0 * radius, 2.0 * radius ) );
 													if( arc_rect.Height>0.0 && arc_rect.Width>0.0 ) {
 														double start_angle = Math.Atan2( p1.Y - center.Y, p1.X - center.X ) / Math.PI * 180.0;
@@ -1537,10 +1537,10 @@ namespace EvviVan
 															end_angle += 360.0;
 														double sx = center.X + Math.Cos( start_angle * Math.PI / 180.0 ) * radius;
 														double sy = center.Y + Math.Sin( start_angle * Math.PI / 180.0 ) * radius;
-														graphics.DrawLine( SharedResources.CreatePen(Color.Black), (float)p1.X, (float)p1.Y, (float)sx, (float)sy );
+														graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)p1.X, (float)p1.Y, (float)sx, (float)sy );
 														double ex = center.X + Math.Cos( end_angle * Math.PI / 180.0 ) * radius;
 														double ey = center.Y + Math.Sin( end_angle * Math.PI / 180.0 ) * radius;
-														graphics.DrawLine( SharedResources.CreatePen(Color.Black), (float)p2.X, (float)p2.Y, (float)ex, (float)ey );
+														graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)p2.X, (float)p2.Y, (float)ex, (float)ey );
 														double sweep = end_angle - start_angle;
 														// The sweep direction follows the mouse. If the
 														// mouse lies outside the short arc between start and
@@ -1556,7 +1556,7 @@ namespace EvviVan
 														// The previewed angles are kept in fields.
 														arc_start_angle = start_angle;
 														arc_sweep_angle = sweep;
-														graphics.DrawArc( SharedResources.CreatePen(Color.Black), arc_rect.ToRectangle(), (float)start_angle, (float)sweep );
+														graphics.DrawArc( SharedResources.GetPen(Color.Black), arc_rect.ToRectangle(), (float)start_angle, (float)sweep );
 													}
 												} catch {}
 											}
@@ -1571,15 +1571,15 @@ namespace EvviVan
 										// connections. Each extra line is offset by the configured
 										// spacing, converted to pixels: line_count - 1 copies
 										// beside the original.
-										if( draw_mode==EditMode.edMultiConnect && draw_step==DrawStep.Point2 && dc!=null && dc.connection!=null ) {
+										if( _f296_==EditMode.edMultiConnect && _f29e_==_f298_._e30_ && dc!=null && dc.connection!=null ) {
 											double x1 = draw_point1.X;
 											double y1 = draw_point1.Y;
 											double x2 = dc.connection.Center.X;
 											double y2 = dc.connection.Center.Y;
-											if( FTCompare.Equal(x1, x2) || FTCompare.Equal(y1, y2) ) {
-												bool vertical = FTCompare.Equal(x1, x2);
+											if( FTCompare._f2fc7_(x1, x2) || FTCompare._f2fc7_(y1, y2) ) {
+												bool vertical = FTCompare._f2fc7_(x1, x2);
 												for( int i=0; i<ParentWnd.line_count-1; i++ ) {
-													double spacing = FTConvert.Value2PX( ParentWnd.line_spacing, ParentWnd.line_spacing_unit, pCircuit.locale );
+													double spacing = FTConvert.Value2PX( ParentWnd.line_spacing, ParentWnd.line_spacing_unit, _f288_.locale );
 													if( vertical ) {
 														x1 += spacing;
 														x2 += spacing;
@@ -1596,11 +1596,11 @@ namespace EvviVan
 									// Hover and snap targets are outlined through the highlight
 									// collector, so they are drawn along with the other overlays.
 									if( hover_component!=null ) {
-										RectangleD hr = hover_component.GraphProps.MeasureRectangleD( origin.X, origin.Y, input_zoom );
+										RectangleD hr = hover_component.GraphProps._f274e_( origin.X, origin.Y, input_zoom );
 										animated_highlights.AddRectangle( _pen_selected, hr );
 									}
 									if( snap_component!=null ) {
-										RectangleD sr = snap_component.GraphProps.MeasureRectangleD( origin.X, origin.Y, input_zoom );
+										RectangleD sr = snap_component.GraphProps._f274e_( origin.X, origin.Y, input_zoom );
 										animated_highlights.AddRectangle( _pen_selected, sr );
 									}
 								}
@@ -1611,7 +1611,7 @@ namespace EvviVan
 							//
 							if( selection_rectangle.Height!=0 ) {
 								
-								if( pCircuit.SimulationState==FTCircuit.SimulationMode.None || IsEditAllowed() ) {
+								if( _f288_._f2023_==FTCircuit._f2022_.None || IsEditAllowed() ) {
 								
 									// The selection rectangle is kept in page units. It is scaled
 									// and shifted to the screen, then normalised so dragging up or
@@ -1642,7 +1642,7 @@ namespace EvviVan
 									}
 									
 									// In move mode the selection is also filled.
-									if( draw_mode==EditMode.edMove)
+									if( _f296_==EditMode.edMove)
 										animated_highlights.AddFilledRectangle( _brush_selected, r );
 									
 									animated_highlights.AddRectangle( _pen_selected, r );
@@ -1656,7 +1656,7 @@ namespace EvviVan
 							//
 							// components being pasted
 							//
-							if( draw_mode==EditMode.edPaste && paste_components!=null ) {
+							if( _f296_==EditMode.edPaste && paste_components!=null ) {
 								Rectangle ccr = PANELRECT;
 								
 								// Only top-level pasted components are drawn. Group members and
@@ -1670,11 +1670,11 @@ namespace EvviVan
 										if( ccr.IntersectsWith( cr ) ) {
 											if( gray_background ) {
 												FTComponent.ComponentGraphics.Layer._DrawEventInfo dd = new FTComponent.ComponentGraphics.Layer._DrawEventInfo(true, true, true, true, true, true, true);
-												dd.LCID = pCircuit.locale;
+												dd.LCID = _f288_.locale;
 												dd.isGray = gray_background;
 												c.GraphProps.Draw( graphics, input_zoom, origin, dd );
 											} else {
-												c.GraphProps.Draw( graphics, input_zoom, origin, pCircuit.locale );
+												c.GraphProps.Draw( graphics, input_zoom, origin, _f288_.locale );
 											}
 										}
 
@@ -1691,11 +1691,11 @@ namespace EvviVan
 													seg.Inflate( 3, 3 );
 													if( ccr.IntersectsWith( seg ) ) {
 														Pen line_pen;
-														if( gray_background && FTCompare.Equal( line.GraphProps.color, Color.Black ) )
-															line_pen = SharedResources.CreatePen( input_zoom, Color.White, input_zoom * line.GraphProps.thickness, line.GraphProps.style );
+														if( gray_background && FTCompare._f2fca_( line.GraphProps.color, Color.Black ) )
+															line_pen = SharedResources.GetPen( input_zoom, Color.White, input_zoom * line.GraphProps.thickness, line.GraphProps.style );
 														else
-															line_pen = SharedResources.CreatePen( input_zoom, line.GraphProps.color, input_zoom * line.GraphProps.thickness, line.GraphProps.style );
-														line.Draw( graphics, line_pen, new _s19_(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, pCircuit.locale, new SizeF(origin), -1, null, false, false, false );
+															line_pen = SharedResources.GetPen( input_zoom, line.GraphProps.color, input_zoom * line.GraphProps.thickness, line.GraphProps.style );
+														line.Draw( graphics, line_pen, new _s19_(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, _f288_.locale, new SizeF(origin), -1, null, false, false, false );
 														break;
 													}
 												}
@@ -1718,9 +1718,9 @@ namespace EvviVan
 							if( snap_lines_h.Count>0 || snap_lines_v.Count>0 ) {
 								// Snap guides are dashed red lines given in page units.
 								foreach( GalriVia.Segment sl in snap_lines_h )
-									animated_highlights.AddLine( SharedResources.CreatePen( Color.Red, LineStyle.STY_DASH ), (int)(sl.p1.X * input_zoom + origin.X), (int)(sl.p1.Y * input_zoom + origin.Y), (int)(sl.p2.X * input_zoom + origin.X), (int)(sl.p2.Y * input_zoom + origin.Y) );
+									animated_highlights.AddLine( SharedResources.GetPen( Color.Red, LineStyle.STY_DASH ), (int)(sl.p1.X * input_zoom + origin.X), (int)(sl.p1.Y * input_zoom + origin.Y), (int)(sl.p2.X * input_zoom + origin.X), (int)(sl.p2.Y * input_zoom + origin.Y) );
 								foreach( GalriVia.Segment sl in snap_lines_v )
-									animated_highlights.AddLine( SharedResources.CreatePen( Color.Red, LineStyle.STY_DASH ), (int)(sl.p1.X * input_zoom + origin.X), (int)(sl.p1.Y * input_zoom + origin.Y), (int)(sl.p2.X * input_zoom + origin.X), (int)(sl.p2.Y * input_zoom + origin.Y) );
+									animated_highlights.AddLine( SharedResources.GetPen( Color.Red, LineStyle.STY_DASH ), (int)(sl.p1.X * input_zoom + origin.X), (int)(sl.p1.Y * input_zoom + origin.Y), (int)(sl.p2.X * input_zoom + origin.X), (int)(sl.p2.Y * input_zoom + origin.Y) );
 								if( animated_highlights!=null )
 									animated_highlights.Draw(graphics, 0,0, new RectangleD() );
 								animated_highlights.Clear(true);
@@ -1746,7 +1746,7 @@ namespace EvviVan
 				if( bufferedGraphics!=null )
 					bufferedGraphics.Dispose();
 				// The published clip origin is reset, so code running outside a paint sees (0,0).
-				SharedResources.overlapping_rect=new Point( 0, 0 );
+				SharedResources._f2516_=new Point( 0, 0 );
 			} catch {
 			}
 
