@@ -73,19 +73,19 @@ namespace EvviVan
 					lock( SharedResources.lockObject ) {
 						
 						try {
-							Pen _pen_black = SharedResources.PenBlack;
+							Pen _pen_black = SharedResources._f37a_;
 							Pen _pen_gray = SharedResources.PenGray;
-							Pen _pen_blue = SharedResources.PenBlue;
+							Pen _pen_blue = SharedResources.BluePen;
 							Pen _pen_dark_red = SharedResources.PenDarkRed;
-							SolidBrush _brush_black = SharedResources.BrushBlack;
+							SolidBrush _brush_black = SharedResources._f373_;
 							SolidBrush _brush_blue = SharedResources.BrushBlue;
 							SolidBrush _brush_gray = SharedResources.BrushGray;
-							SolidBrush _brush_red = SharedResources.BrushRed;
+							SolidBrush _brush_red = SharedResources.RedBrush;
 							SolidBrush _brush_selected = SharedResources._f378_;
-							Pen _pen_selected = SharedResources.PenSelected;
+							Pen _pen_selected = SharedResources._f379_;
 							SolidBrush _brush_error = SharedResources.BrushError;
 							Pen _pen_error = SharedResources.PenError;
-							SolidBrush _brush_highlight = SharedResources.BrushHighlight;
+							SolidBrush _brush_highlight = SharedResources.HighlightBrush;
 							Pen _pen_highlight = SharedResources.PenHighlight;
 							
 							// origin is the pixel offset of the page's top-left corner in the
@@ -104,7 +104,7 @@ namespace EvviVan
 							// dc is the connector currently under the mouse. It is null when no
 							// edit mode is active, and that turns off all the connector-based
 							// cursor rules below.
-							FTConnector dc=_f296_==EditMode.edNone?(FTConnector)null:draw_con1;
+							FTConnector dc=_f296_==EditMode.NormalMode?(FTConnector)null:draw_con1;
 
 							//
 							// select cursor
@@ -141,7 +141,7 @@ namespace EvviVan
 								// draw_con3 shows the not-allowed cursor.
 								if( !cursor_set && _f296_==EditMode.edInsertComponent ) {
 									dc=draw_con3;
-									if( dc==null && (draw_con2!=null || draw_line!=null) ) {
+									if( dc==null && (draw_con2!=null || _f2af_!=null) ) {
 										_f32e_(_f2c7_);
 										cursor_set=true;
 									}
@@ -155,17 +155,17 @@ namespace EvviVan
 									if( _f296_==EditMode.edTool && toolCursor!=null ) {
 										_f32e_(toolCursor);
 
-									} else if( _f296_==EditMode.edConnect && (draw_component!=null || draw_line!=null) ) {
+									} else if( _f296_==EditMode.edConnect && (draw_component!=null || _f2af_!=null) ) {
 										_f32e_(_f2c3_);
 
-									} else if( (_f296_==EditMode.edSplitConnect || _f296_==EditMode.edNormalConnect) && draw_line!=null ) {
+									} else if( (_f296_==EditMode.edSplitConnect || _f296_==EditMode.edNormalConnect) && _f2af_!=null ) {
 										_f32e_(_f2c3_);
 
-									} else if( _f296_==EditMode.edEditCableColor && draw_line!=null ) {
+									} else if( _f296_==EditMode.edEditCableColor && _f2af_!=null ) {
 										_f32e_(_f2c3_);
 
 									} else if( _f296_==EditMode.edMultiConnect && _f29e_==_f298_._e2f_ ) {
-										if( draw_line!=null || draw_con2!=null )
+										if( _f2af_!=null || draw_con2!=null )
 											_f32e_(_f2c6_);
 										else
 											_f32e_(_f2c3_);
@@ -200,18 +200,18 @@ namespace EvviVan
 											// checking is on, both ends must also be in the same
 											// network.
 											if( draw_con2.fixed_type==FTConnector.FixedType.None && draw_con2.can_connect && dc.can_connect
-											   && (!check_networks || dc.network==draw_con2.network)
+											   && (!check_networks || dc._f1d51_==draw_con2._f1d51_)
 											   && (draw_con2.connection==null || draw_con2.connection==dc) )
 												_f32e_(_f2c6_);
 											else
 												_f32e_(_f2c7_);
-										} else if( draw_line!=null && free_target ) {
+										} else if( _f2af_!=null && free_target ) {
 											// Hovering the line that already starts at dc shows
 											// the start cursor rather than the ok cursor. A locked
 											// line never accepts a connection.
-											if( dc.line==draw_line )
+											if( dc.line==_f2af_ )
 												_f32e_(_f2c5_);
-											else if( (!check_networks || dc.network==draw_line.connector.network) && !draw_line.locked )
+											else if( (!check_networks || dc._f1d51_==_f2af_.connector._f1d51_) && !_f2af_.locked )
 												_f32e_(_f2c6_);
 											else
 												_f32e_(_f2c7_);
@@ -225,7 +225,7 @@ namespace EvviVan
 										} else if( draw_component!=null && draw_component.isGrafcetComponent ) {
 											// Grafcet components only accept Grafcet connectors
 											// while network checking is on.
-											if( !check_networks || dc.network==FTObject.NetworkType.Grafcet )
+											if( !check_networks || dc._f1d51_==FTObject._c297_.Grafcet )
 												_f32e_(_f2c6_);
 											else
 												_f32e_(_f2c7_);
@@ -246,7 +246,7 @@ namespace EvviVan
 										// connection pattern for the meter type.
 										if( IsAmmeterMode() && !IsMeasurable(draw_con2) ) {
 											_f32e_(_f2c7_);
-										} else if( IsVoltmeterMode() && _f29b_>0 && _f288_.FindConnector(_f29b_)!=null && draw_con2.network!=_f288_.FindConnector(_f29b_).network ) {
+										} else if( IsVoltmeterMode() && _f29b_>0 && _f288_.FindConnector(_f29b_)!=null && draw_con2._f1d51_!=_f288_.FindConnector(_f29b_)._f1d51_ ) {
 											_f32e_(_f2c7_);
 										} else if( IsVoltmeterMode() && !IsMeasurable(draw_con2) ) {
 											_f32e_(_f2c7_);
@@ -266,18 +266,18 @@ namespace EvviVan
 											_f32e_(_f2c3_);
 										}
 
-									} else if( draw_line!=null ) {
-										if( IsAmmeterMode() && draw_line.connector!=null ) {
+									} else if( _f2af_!=null ) {
+										if( IsAmmeterMode() && _f2af_.connector!=null ) {
 											// The mouse position is converted back to page
 											// coordinates, (pixel - origin) / zoom, before the
 											// line segment lookup. At zoom 2 with origin (10,10),
 											// mouse (110,50) maps to (50,20).
-											if( FindLineSegment(new PointD((ClientMousePosition.X - origin.X) / zoom, (ClientMousePosition.Y - origin.Y) / zoom), draw_line)!=null )
+											if( FindLineSegment(new PointD((ClientMousePosition.X - origin.X) / zoom, (ClientMousePosition.Y - origin.Y) / zoom), _f2af_)!=null )
 												_f32e_(_f2c3_);
 											else
 												_f32e_(_f2c7_);
-										} else if( IsVoltmeterMode() && draw_line.connector!=null ) {
-											if( FindLineSegment(new PointD((ClientMousePosition.X - origin.X) / zoom, (ClientMousePosition.Y - origin.Y) / zoom), draw_line)!=null
+										} else if( IsVoltmeterMode() && _f2af_.connector!=null ) {
+											if( FindLineSegment(new PointD((ClientMousePosition.X - origin.X) / zoom, (ClientMousePosition.Y - origin.Y) / zoom), _f2af_)!=null
 											   && edit_vmeter_type!=FTComponent.Meter.MeterType.None
 											   && FTComponent.Meter.IsValidConnection(edit_vmeter_type, _f29b_, connector2ID, connector3ID) )
 												_f32e_(_f2c3_);
@@ -296,7 +296,7 @@ namespace EvviVan
 										// valid probe point.
 										if( draw_component!=null && IsAmmeterMode() )
 											_f32e_(_f2c7_);
-										else if( draw_component!=null && draw_component.isLineShape && ParentWnd.MoveTool && resize_handle==HandleType.Center )
+										else if( draw_component!=null && draw_component.isLineShape && ParentWnd.MoveTool && _f2be_==HandleType.Center )
 											_f32e_(_f2c8_);
 										else if( hover_vertex>=0 && ParentWnd.RotateTool ) {
 											// Holding Ctrl while over a vertex with the rotate
@@ -307,10 +307,10 @@ namespace EvviVan
 												_f32e_(_f2c8_);
 										} else if( hover_rotation_handle>=0 && ParentWnd.RotateTool )
 											_f32e_(_f2d3_);
-										else if( draw_component!=null && hover_layer!=null && resize_handle==HandleType.None )
+										else if( draw_component!=null && hover_layer!=null && _f2be_==_f3e0_._e37_ )
 											_f32e_(resizeCur);
 										else
-											_f32e_(resize_handle);
+											_f32e_(_f2be_);
 
 									} else {
 										_f32e_(Cursors.Default);
@@ -345,7 +345,7 @@ namespace EvviVan
 									double page_height = _f288_.Properties.page_height * zoom;
 									double width = _f288_.Properties.landscape ? page_height : page_width;
 									double height = _f288_.Properties.landscape ? page_width : page_height;
-									double grid = ParentWnd._f11dc_._f1128_(_f288_.locale);
+									double grid = ParentWnd._f11dc_._f1128_(_f288_._f1dc5_);
 
 									if( _f2dd_ ) {
 										// When grid points would be less than 2 pixels apart, the
@@ -502,7 +502,7 @@ namespace EvviVan
 											if( c._f26ad_==FTObject.ObjectType.Junction ) {
 												// A junction is drawn only while its first connector
 												// is connected. A dangling junction stays invisible.
-												if( c.GraphProps.Layers[0]._connectors==null || c.GraphProps.Layers[0]._connectors[0].connection==null )
+												if( c.GraphProps.Layers[0]._f286c_==null || c.GraphProps.Layers[0]._f286c_[0].connection==null )
 													continue;
 											}
 											
@@ -565,8 +565,8 @@ namespace EvviVan
 													PointD center = new PointD(rc.X+ rc.Width/2, rc.Y+ rc.Height/2);
 													
 													Point MousePos = new Point(
-														(int)(selection_rectangle.Left*zoom + origin.X),
-														(int)(selection_rectangle.Top*zoom + origin.Y) );
+														(int)(_f291_.Left*zoom + origin.X),
+														(int)(_f291_.Top*zoom + origin.Y) );
 													
 													// The rotate preview measures angles clockwise from
 													// the snap rotation to the current rotation. For
@@ -616,7 +616,7 @@ namespace EvviVan
 													string s = String.Format(nfo,str, c.GraphProps._f0_, c.GraphProps._f1_ );
 													
 													if( c._f26ad_==FTObject.ObjectType.Line ) {
-														FTComponent.ComponentGraphics.Layer.ShapeElement[] pp = c.GraphProps.Layers[0]._shape;
+														FTComponent.ComponentGraphics._c12c_._s23_[] pp = c.GraphProps.Layers[0]._f288f_;
 														FTUnitLength ul = ParentWnd._f11dc_.default_unit_length;
 														// The module unit is shown as millimetres in these
 														// tooltips.
@@ -624,13 +624,13 @@ namespace EvviVan
 															ul=FTUnitLength.Unit_mm;
 														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert.Px2Unit(pp[0].w * c.GraphProps._f0_, ul ), FTConvert.Px2Unit(pp[0].h * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
 													} else if( c._f26ad_==FTObject.ObjectType.Rectangle ) {
-														FTComponent.ComponentGraphics.Layer.ShapeElement[] pp = c.GraphProps.Layers[0]._shape;
+														FTComponent.ComponentGraphics._c12c_._s23_[] pp = c.GraphProps.Layers[0]._f288f_;
 														FTUnitLength ul = ParentWnd._f11dc_.default_unit_length;
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
-														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert.Px2Unit(pp[0].r1 * c.GraphProps._f0_, ul ), FTConvert.Px2Unit(pp[0]._r2 * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
+														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert.Px2Unit(pp[0].r1 * c.GraphProps._f0_, ul ), FTConvert.Px2Unit(pp[0]._f2797_ * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
 													} else if( c.isGrafcetComponent) {
-														FTComponent.ComponentGraphics.Layer.ShapeElement[] pp = c.GraphProps.Layers[0]._shape;
+														FTComponent.ComponentGraphics._c12c_._s23_[] pp = c.GraphProps.Layers[0]._f288f_;
 														FTUnitLength ul = ParentWnd._f11dc_.default_unit_length;
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
@@ -644,7 +644,7 @@ namespace EvviVan
 													try {
 														if( c.isLineShape ) {
 			
-															FTComponent.ComponentGraphics.Layer.ShapeElement[] pp  = c.GraphProps.Layers[0]._shape;
+															FTComponent.ComponentGraphics._c12c_._s23_[] pp  = c.GraphProps.Layers[0]._f288f_;
 															
 															// The flagging view shows the length of the first
 															// shape element in the default unit. Errors while
@@ -671,16 +671,16 @@ namespace EvviVan
 															// so rc (0,0,40,20) becomes (10,-10,20,40). Any
 															// other angle uses a rotated polygon.
 															if( FTCompare._f2fc7_(c.GraphProps.rotation,0f)||FTCompare._f2fc7_(c.GraphProps.rotation,180f)||FTCompare._f2fc7_(c.GraphProps.rotation,360f)) {
-																animated_highlights.AddFilledRectangle( _brush_selected, rc );
-																animated_highlights.AddRectangle( _pen_selected, rc );
+																animated_highlights._f2b75_( _brush_selected, rc );
+																animated_highlights._f27b0_( _pen_selected, rc );
 															} else if( FTCompare._f2fc7_(c.GraphProps.rotation,90f)||FTCompare._f2fc7_(c.GraphProps.rotation,270f)) {
 																Rectangle rr= new Rectangle(rc.X + (rc.Width/2) - (rc.Height/2), rc.Y + (rc.Height/2) - (rc.Width/2), rc.Height, rc.Width );
-																animated_highlights.AddFilledRectangle( _brush_selected, rr );
-																animated_highlights.AddRectangle( _pen_selected, rr );
+																animated_highlights._f2b75_( _brush_selected, rr );
+																animated_highlights._f27b0_( _pen_selected, rr );
 															} else {
 																rotated = FTObject.rotate_coordinates( rc, c.GraphProps.rotation);
-																animated_highlights.AddFilledPolygon( _brush_selected, rotated );
-																animated_highlights.AddPolygon( _pen_selected, rotated );
+																animated_highlights._f2b79_( _brush_selected, rotated );
+																animated_highlights._f2b6f_( _pen_selected, rotated );
 															}
 														}
 													}
@@ -689,7 +689,7 @@ namespace EvviVan
 												// Components without shape data, or drawn as a line
 												// map, are drawn as simple marks or rectangles
 												// instead of their graphics.
-												if( c.GraphProps.Layers.Length<1 || c.GraphProps.Layers[0]._shape == null || c.GraphProps.draw_method==FTComponent.ComponentGraphics._DrawMethod.LineMap ) {
+												if( c.GraphProps.Layers.Length<1 || c.GraphProps.Layers[0]._f288f_ == null || c.GraphProps.draw_method==FTComponent.ComponentGraphics._DrawMethod.LineMap ) {
 													
 													if( c.GraphProps.text_box==null && c._f26ad_!=FTObject.ObjectType.Note && c._f26ad_!=FTObject.ObjectType.Tank 
 													   && c._f26ad_!=FTObject.ObjectType.Bitmap && c._f26ad_!=FTObject.ObjectType.Junction ) {
@@ -715,7 +715,7 @@ namespace EvviVan
 																
 																SolidBrush sb = SharedResources._f25c0_( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : c_fill );
 																
-																animated_highlights.AddFilledEllipse( sb, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
+																animated_highlights._f2b7c_( sb, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
 		
 															} else if(c.GraphProps.mapping_style==FTComponent.ComponentGraphics._f2730_.Small) {
 																int x = (int)Math.Round((c.GraphProps.origin.X + c.GraphProps.extent.Width/2) * input_zoom);
@@ -727,7 +727,7 @@ namespace EvviVan
 																int h = (int)Math.Round((c.GraphProps.extent.Height-3 +1.0)/2.0 * input_zoom) / 2 ;
 		
 																SolidBrush sb = SharedResources._f25c0_( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : c_fill );
-																animated_highlights.AddFilledEllipse( sb, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
+																animated_highlights._f2b7c_( sb, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
 
 															} else if(c.GraphProps.mapping_style==FTComponent.ComponentGraphics._f2730_.Circle) {
 																int x = (int)Math.Round((c.GraphProps.origin.X + c.GraphProps.extent.Width/2) * input_zoom);
@@ -739,10 +739,10 @@ namespace EvviVan
 																int h = (int)Math.Round(c.GraphProps.extent.Height/2.0 * input_zoom +1.0) / 2 + 1;
 		
 																Pen circlePen=SharedResources.GetPen( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : c_fill , SharedResources._f252d_*input_zoom );
-																animated_highlights.AddEllipse(circlePen, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
+																animated_highlights._f27b3_(circlePen, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
 															}
 														} else if( c.GraphProps.draw_method!=FTComponent.ComponentGraphics._DrawMethod.Drawing ) {
-															c.DrawRectangle( ParentWnd.Project, _f288_.locale, _f288_._f2023_!=FTCircuit._f2022_.None );
+															c.DrawRectangle( ParentWnd.Project, _f288_._f1dc5_, _f288_._f2023_!=FTCircuit._f2022_.None );
 														}
 													}
 												}
@@ -775,20 +775,20 @@ namespace EvviVan
 													// The error highlight uses the same three rotation
 													// cases as the selection highlight.
 													if( FTCompare._f2fc7_(c.GraphProps.rotation,0f) || FTCompare._f2fc7_(c.GraphProps.rotation,180f) || FTCompare._f2fc7_(c.GraphProps.rotation,360f) ) {
-														animated_highlights.AddFilledRectangle( _brush_error, rc );
-														animated_highlights.AddRectangle( _pen_error, rc );
+														animated_highlights._f2b75_( _brush_error, rc );
+														animated_highlights._f27b0_( _pen_error, rc );
 													} else if( FTCompare._f2fc7_(c.GraphProps.rotation,90f) || FTCompare._f2fc7_(c.GraphProps.rotation,270f) ) {
 														Rectangle rr= new Rectangle(rc.X + (rc.Width/2) - (rc.Height/2), rc.Y + (rc.Height/2) - (rc.Width/2), rc.Height, rc.Width );
-														animated_highlights.AddFilledRectangle( _brush_error, rr );
-														animated_highlights.AddRectangle( _pen_error, rr );
+														animated_highlights._f2b75_( _brush_error, rr );
+														animated_highlights._f27b0_( _pen_error, rr );
 													} else {
 														// The rotated polygon is computed at most once per
 														// component and reused by the selection, error and
 														// animated highlights.
 														if( rotated==null )
 															rotated = FTObject.rotate_coordinates( rc, c.GraphProps.rotation);
-														animated_highlights.AddFilledPolygon( _brush_error, rotated );
-														animated_highlights.AddPolygon( _pen_error, rotated );
+														animated_highlights._f2b79_( _brush_error, rotated );
+														animated_highlights._f2b6f_( _pen_error, rotated );
 													}
 												}
 												
@@ -804,7 +804,7 @@ namespace EvviVan
 														
 														Pen correctPen = SharedResources.GetPen( Color.FromArgb(128,Color.Green), 5.0 * zoom + 1.0 );
 														
-														animated_highlights.AddLines( correctPen, new Point[] {
+														animated_highlights._f2b6d_( correctPen, new Point[] {
 														                               	new PointD(cx-10 * zoom ,cy).ToInt(),
 														                               	new PointD( cx, cy+8 * zoom ).ToInt(),
 														                               	new PointD( cx, cy+8 * zoom ).ToInt(),
@@ -816,7 +816,7 @@ namespace EvviVan
 
 														Pen defectPen = SharedResources.GetPen( Color.FromArgb(128,Color.Red), 5.0 * zoom + 1.0 );
 														
-														animated_highlights.AddLines( defectPen, new Point[] {
+														animated_highlights._f2b6d_( defectPen, new Point[] {
 														                               	new PointD(cx-10 * zoom ,cy-10 * zoom).ToInt(),
 														                               	new PointD( cx+10 * zoom, cy+10 * zoom ).ToInt(),
 														                               	new PointD( cx, cy ).ToInt(),
@@ -831,17 +831,17 @@ namespace EvviVan
 												if( c.GraphProps._f2662_(FTComponent.ComponentGraphics._f2657_.AnimatedHighlighted) ) {
 													
 													if( FTCompare._f2fc7_(c.GraphProps.rotation,0f)||FTCompare._f2fc7_(c.GraphProps.rotation,180f)||FTCompare._f2fc7_(c.GraphProps.rotation,360f)) {
-														animated_highlights.AddFilledRectangle( _brush_highlight, rc );
-														animated_highlights.AddRectangle( _pen_highlight, rc );
+														animated_highlights._f2b75_( _brush_highlight, rc );
+														animated_highlights._f27b0_( _pen_highlight, rc );
 													} else if( FTCompare._f2fc7_(c.GraphProps.rotation,90f)||FTCompare._f2fc7_(c.GraphProps.rotation,270f)) {
 														Rectangle rr= new Rectangle(rc.X + (rc.Width/2) - (rc.Height/2), rc.Y + (rc.Height/2) - (rc.Width/2), rc.Height, rc.Width );
-														animated_highlights.AddFilledRectangle( _brush_highlight, rr );
-														animated_highlights.AddRectangle( _pen_highlight, rr );
+														animated_highlights._f2b75_( _brush_highlight, rr );
+														animated_highlights._f27b0_( _pen_highlight, rr );
 													} else {
 														if( rotated==null )
 															rotated = FTObject.rotate_coordinates( rc, c.GraphProps.rotation);
-														animated_highlights.AddFilledPolygon( _brush_highlight, rotated );
-														animated_highlights.AddPolygon( _pen_highlight, rotated );
+														animated_highlights._f2b79_( _brush_highlight, rotated );
+														animated_highlights._f2b6f_( _pen_highlight, rotated );
 													}
 													
 													// The pulsing frame starts at the real extent,
@@ -855,11 +855,11 @@ namespace EvviVan
 													cr.Height*=input_zoom;
 													cr.Offset(origin.X, origin.Y);
 													cr.Inflate((1000-millisecond) / 10, (1000-millisecond) / 10);
-													animated_highlights.AddRectangle( _pen_highlight, cr );
+													animated_highlights._f27b0_( _pen_highlight, cr );
 													cr.Inflate( 10, 10 );
-													animated_highlights.AddRectangle( _pen_highlight, cr );
+													animated_highlights._f27b0_( _pen_highlight, cr );
 													cr.Inflate( 10, 10 );
-													animated_highlights.AddRectangle( _pen_highlight, cr );
+													animated_highlights._f27b0_( _pen_highlight, cr );
 												}
 
 												//
@@ -877,9 +877,9 @@ namespace EvviVan
 													bool unrotated = FTCompare._f2fc7_(c.GraphProps.rotation,0f) || FTCompare._f2fc7_(c.GraphProps.rotation,360f);
 													RectangleD rule = new RectangleD( rc.Left, rc.Top, rc.Width, rc.Height / rows );
 													if( unrotated )
-														animated_highlights.AddRectangle( _pen_black, rule );
+														animated_highlights._f27b0_( _pen_black, rule );
 													else
-														animated_highlights.AddPolygon( _pen_black, FTObject.rotate_coordinates( rule.ToRectangle(), rc, c.GraphProps.rotation ) );
+														animated_highlights._f2b6f_( _pen_black, FTObject.rotate_coordinates( rule.ToRectangle(), rc, c.GraphProps.rotation ) );
 													// The rule is cut into 7 parts and the even ones (0,
 													// 2, 4, 6) are filled, giving four black stripes
 													// that alternate with three white ones.
@@ -892,9 +892,9 @@ namespace EvviVan
 														if( part_rect.Right < Math.Round(part.Right) )
 															part_rect.Width += 1;
 														if( unrotated )
-															animated_highlights.AddFilledRectangle( _brush_black, part_rect );
+															animated_highlights._f2b75_( _brush_black, part_rect );
 														else
-															animated_highlights.AddFilledPolygon( _brush_black, FTObject.rotate_coordinates( part_rect, rc, c.GraphProps.rotation ) );
+															animated_highlights._f2b79_( _brush_black, FTObject.rotate_coordinates( part_rect, rc, c.GraphProps.rotation ) );
 													}
 												}
 
@@ -915,7 +915,7 @@ namespace EvviVan
 												}
 
 												if( c._external_net )
-													c.DrawExternalNet( graphics, ParentWnd.Project.GetComponentState(c), animated_highlights, zoom, _f288_.locale, origin, true, _f288_._f2023_, _f288_.equipmentID, _f288_, false );
+													c.DrawExternalNet( graphics, ParentWnd.Project.GetComponentState(c), animated_highlights, zoom, _f288_._f1dc5_, origin, true, _f288_._f2023_, _f288_.equipmentID, _f288_, false );
 
 												//
 												// signal lamps
@@ -945,7 +945,7 @@ namespace EvviVan
 												//
 												int horn_mode;
 												if( c._f261a_.MoName!=null && c._f261a_.MoName.StartsWith("ET.Sensor.Indicator") && c.TypeName=="hupe" && c._f261a_._f2a09_("mode", out horn_mode) ) {
-													FTComponent.ComponentGraphics.Layer cam = c.GraphProps.GetLayer("CAM");
+													FTComponent.ComponentGraphics._c12c_ cam = c.GraphProps.GetLayer("CAM");
 													if( cam!=null ) {
 														// The horn's CAM layer blinks with the clock. It is
 														// visible in the first 500 ms of each second while
@@ -966,7 +966,7 @@ namespace EvviVan
 												//
 												int fnType;
 												if( c._f261a_.MoName!=null && c._f261a_.MoName.StartsWith("ET.Source.GeneratorV") && c._f261a_._f2a09_("fnType", out fnType) ) {
-													foreach( FTComponent.ComponentGraphics.Layer gen_layer in c.GraphProps.Layers ) {
+													foreach( FTComponent.ComponentGraphics._c12c_ gen_layer in c.GraphProps.Layers ) {
 														bool was_visible = gen_layer.visible;
 														// The function generator shows exactly one of the
 														// layers default..default4, selected by fnType 0..4.
@@ -1042,14 +1042,14 @@ namespace EvviVan
 													// Components owned by a component line are not drawn
 													// here.
 													if( c._ComponentLine == null )
-														c.GraphProps.Draw( graphics, input_zoom, origin, _f288_.locale );
+														c.GraphProps.Draw( graphics, input_zoom, origin, _f288_._f1dc5_ );
 												} else {
-													FTComponent.ComponentGraphics.Layer._DrawEventInfo dd = new FTComponent.ComponentGraphics.Layer._DrawEventInfo(true, true, true, true, true, true, true);
+													FTComponent.ComponentGraphics._c12c_._c12f_ dd = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
 													if( _f288_._f2023_==FTCircuit._f2022_.Start )
-														dd.time = _f288_.sim_time;
-													dd.double1 = thickness;
-													dd.color1 = comp_color;
-													dd.LCID = _f288_.locale;
+														dd._f2024_ = _f288_.sim_time;
+													dd._f2886_ = thickness;
+													dd._f10f5_ = comp_color;
+													dd._f1dc5_ = _f288_._f1dc5_;
 													dd.isGray = gray_background;
 													if( c._ComponentLine == null )
 														c.GraphProps.Draw( graphics, input_zoom, origin, dd );
@@ -1068,7 +1068,7 @@ namespace EvviVan
 														terminal_fill = Color.White;
 													Pen terminalPen = SharedResources.GetPen( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : terminal_fill, SharedResources._f252d_ * zoom );
 													animated_highlights.AddLine( terminalPen, terminal_line[0], terminal_line[1] );
-													animated_highlights.AddFilledPolygon( SharedResources._f25c0_( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : terminal_fill ), terminal_polygon );
+													animated_highlights._f2b79_( SharedResources._f25c0_( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : terminal_fill ), terminal_polygon );
 												}
 											}
 											
@@ -1117,15 +1117,15 @@ namespace EvviVan
 															if( draw_con1!=null && cc.connection==draw_con1 ||
 															    (draw_con3!=null && cc.connection==draw_con3 || cc.is_loose && !cc.MatchList(_f288_.Components)) )
 																cbrush = _brush_gray;
-															animated_highlights.AddFilledEllipse( cbrush, x-w + origin.X, y-h + origin.Y, 2*w, 2*h );
+															animated_highlights._f2b7c_( cbrush, x-w + origin.X, y-h + origin.Y, 2*w, 2*h );
 														}
 														
 													} else if( cc.GraphProps.state==FTConnector._c145_.State.Selected ) {
-														animated_highlights.AddFilledEllipse( _brush_selected, x-wf + origin.X, y-hf + origin.Y, 2*wf, 2*hf );
+														animated_highlights._f2b7c_( _brush_selected, x-wf + origin.X, y-hf + origin.Y, 2*wf, 2*hf );
 													}
 													
 													if( cc.GraphProps._f2662_(FTConnector._c145_._f2657_.Flagged) )
-														animated_highlights.AddFilledEllipse( _brush_selected, x-w + origin.X, y-h + origin.Y, 2*w, 2*h );
+														animated_highlights._f2b7c_( _brush_selected, x-w + origin.X, y-h + origin.Y, 2*w, 2*h );
 
 													// Open connectors get a blue ring, except connected
 													// operator connectors, unconnected GC_T_A gates and
@@ -1133,28 +1133,28 @@ namespace EvviVan
 													if( show_open_connectors
 													   && (cc.connection==null || cc.component._f26ad_!=FTObject.ObjectType.Operator)
 													   && (cc.connection!=null || cc.MoGateMapping==null || cc.MoGateMapping!="GC_T_A")
-													   && cc.network!=FTObject.NetworkType.Mechanical )
-														animated_highlights.AddEllipse( _pen_blue, x-w + origin.X, y-h + origin.Y, 2*w, 2*h );
+													   && cc._f1d51_!=FTObject._c297_.Mechanical )
+														animated_highlights._f27b3_( _pen_blue, x-w + origin.X, y-h + origin.Y, 2*w, 2*h );
 
 													if( cc.GraphProps._f2662_( new FTConnector._c145_._f2657_[] {
 													                          	FTConnector._c145_._f2657_.OpenPneumatic,
 													                          	FTConnector._c145_._f2657_.OpenHydraulic,
 													                          	FTConnector._c145_._f2657_.OpenElectric,
 													                          	FTConnector._c145_._f2657_.OpenDigital }) )
-														animated_highlights.AddEllipse( _pen_dark_red, x-wf + origin.X, y-hf + origin.Y, 2*wf, 2*hf );
+														animated_highlights._f27b3_( _pen_dark_red, x-wf + origin.X, y-hf + origin.Y, 2*wf, 2*hf );
 													
 													if( cc.GraphProps._f2662_(FTConnector._c145_._f2657_.DoubleIds) )
-														animated_highlights.AddEllipse( _pen_dark_red, x-wf + origin.X, y-hf + origin.Y, 2*wf, 2*hf );
+														animated_highlights._f27b3_( _pen_dark_red, x-wf + origin.X, y-hf + origin.Y, 2*wf, 2*hf );
 													
 													if( cc.GraphProps._f2662_( new FTConnector._c145_._f2657_[] {
 													                          	FTConnector._c145_._f2657_._outofrange,
 													                          	FTConnector._c145_._f2657_.GrafcetConnection,
 													                          	FTConnector._c145_._f2657_.IncompatibleConnection }) )
-														animated_highlights.AddFilledEllipse( _brush_red, x-w2 + origin.X, y-h2 + origin.Y, 2*w2, 2*h2 );
+														animated_highlights._f2b7c_( _brush_red, x-w2 + origin.X, y-h2 + origin.Y, 2*w2, 2*h2 );
 		
 													if( cc.GraphProps._f2662_(FTConnector._c145_._f2657_.ConIntersect) ) {
-														animated_highlights.AddFilledEllipse( _brush_gray, x-w2 + origin.X, y-h2 + origin.Y, 2*w2, 2*h2 );
-														animated_highlights.AddEllipse( _pen_gray, x-wf + origin.X, y-hf + origin.Y, 2*wf, 2*hf );
+														animated_highlights._f2b7c_( _brush_gray, x-w2 + origin.X, y-h2 + origin.Y, 2*w2, 2*h2 );
+														animated_highlights._f27b3_( _pen_gray, x-wf + origin.X, y-hf + origin.Y, 2*wf, 2*hf );
 													}
 												
 													cc.Draw(graphics, input_zoom, origin);
@@ -1169,14 +1169,14 @@ namespace EvviVan
 													cr2.Width*=input_zoom;
 													cr2.Height*=input_zoom;
 													cr2.Offset(origin.X, origin.Y);
-													animated_highlights.AddFilledRectangle( _brush_highlight, cr2.ToRectangle() );
-													animated_highlights.AddRectangle( _pen_highlight, cr2.ToRectangle() );
+													animated_highlights._f2b75_( _brush_highlight, cr2.ToRectangle() );
+													animated_highlights._f27b0_( _pen_highlight, cr2.ToRectangle() );
 													cr2.Inflate((1000-millisecond) / 10, (1000-millisecond) / 10);
-													animated_highlights.AddRectangle( _pen_highlight, cr2 );
+													animated_highlights._f27b0_( _pen_highlight, cr2 );
 													cr2.Inflate( 10, 10 );
-													animated_highlights.AddRectangle( _pen_highlight, cr2 );
+													animated_highlights._f27b0_( _pen_highlight, cr2 );
 													cr2.Inflate( 10, 10 );
-													animated_highlights.AddRectangle( _pen_highlight, cr2 );
+													animated_highlights._f27b0_( _pen_highlight, cr2 );
 												}
 												
 												// While color sorting is on, the highlight collector
@@ -1240,8 +1240,8 @@ namespace EvviVan
 																Pen line_pen = SharedResources.GetPen( input_zoom, line_color, input_zoom * line_thickness, line_style );
 																// The segment under the mouse (or the selected
 																// segment) is marked only on the line being edited.
-																line.Draw( graphics, line_pen, new _s19_(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, _f288_.locale, new SizeF(origin),
-																          line==draw_line ? (hover_segment>0 ? hover_segment : selected_segment) : -1,
+																line.Draw( graphics, line_pen, new _s19_(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, _f288_._f1dc5_, new SizeF(origin),
+																          line==_f2af_ ? (hover_segment>0 ? hover_segment : _f2b0_) : -1,
 																          line_brush, overlaps_unactuated.ContainsKey(line.ID), overlaps_actuated.ContainsKey(line.ID), false );
 																// line.Draw paints the whole line, so the first
 																// visible segment is enough and the loop stops
@@ -1273,14 +1273,14 @@ namespace EvviVan
 																	hr.Width*=input_zoom;
 																	hr.Height*=input_zoom;
 																	hr.Offset(origin.X, origin.Y);
-																	animated_highlights.AddFilledRectangle( _brush_highlight, hr.ToRectangle() );
-																	animated_highlights.AddRectangle( _pen_highlight, hr );
+																	animated_highlights._f2b75_( _brush_highlight, hr.ToRectangle() );
+																	animated_highlights._f27b0_( _pen_highlight, hr );
 																	hr.Inflate((1000-millisecond) / 10, (1000-millisecond) / 10);
-																	animated_highlights.AddRectangle( _pen_highlight, hr );
+																	animated_highlights._f27b0_( _pen_highlight, hr );
 																	hr.Inflate( 10, 10 );
-																	animated_highlights.AddRectangle( _pen_highlight, hr );
+																	animated_highlights._f27b0_( _pen_highlight, hr );
 																	hr.Inflate( 10, 10 );
-																	animated_highlights.AddRectangle( _pen_highlight, hr );
+																	animated_highlights._f27b0_( _pen_highlight, hr );
 																}
 															}
 														}
@@ -1313,7 +1313,7 @@ namespace EvviVan
 																	
 																	Pen correctPen = SharedResources.GetPen( Color.FromArgb(128,Color.Green), 5.0 * zoom + 1.0 );
 																	
-																	animated_highlights.AddLines( correctPen, new Point[] {new PointD(cx-10 * zoom ,cy).ToInt(),
+																	animated_highlights._f2b6d_( correctPen, new Point[] {new PointD(cx-10 * zoom ,cy).ToInt(),
 																	                               	new PointD(cx, cy + 8 * zoom).ToInt(),
 																	                               	new PointD(cx, cy+8*zoom).ToInt(),
 																	                               	new PointD(cx + 10 * zoom, cy - 16*zoom).ToInt() });
@@ -1323,7 +1323,7 @@ namespace EvviVan
 																	
 																	Pen defectPen = SharedResources.GetPen( Color.FromArgb(128,Color.Red), 5.0 * zoom + 1.0 );
 																	
-																	animated_highlights.AddLines( defectPen, new Point[] {new PointD(cx-10 * zoom ,cy-10 * zoom).ToInt(),
+																	animated_highlights._f2b6d_( defectPen, new Point[] {new PointD(cx-10 * zoom ,cy-10 * zoom).ToInt(),
 																	                               	new PointD(cx+10*zoom, cy+10 * zoom).ToInt(),
 																	                               	new PointD(cx, cy).ToInt(),
 																	                               	new PointD(cx-10 * zoom, cy+10*zoom).ToInt(),
@@ -1362,7 +1362,7 @@ namespace EvviVan
 											origin = DrawCrossMarker( graphics, origin, draw_point3 );
 									}
 
-									if( _f296_==EditMode.DrawLine ) {
+									if( _f296_==EditMode._e10_ ) {
 										if( _f29e_==_f298_._e30_ ) {
 											PointF start = new PointF( (float)(draw_point1.X * zoom + origin.X), (float)(draw_point1.Y * zoom + origin.Y) );
 											// Until the second point is fixed, previews end at the
@@ -1372,7 +1372,7 @@ namespace EvviVan
 												end = new PointF( (float)(draw_point2.X * zoom + origin.X), (float)(draw_point2.Y * zoom + origin.Y) );
 											graphics.DrawLine( SharedResources.GetPen(Color.Black), start, end );
 										}
-									} else if( _f296_==EditMode.DrawDimension ) {
+									} else if( _f296_==EditMode._e1e_ ) {
 										if( _f29e_==_f298_._e30_ ) {
 											PointF start = new PointF( (float)(draw_point1.X * zoom + origin.X), (float)(draw_point1.Y * zoom + origin.Y) );
 											PointF end = ClientMousePosition;
@@ -1381,16 +1381,16 @@ namespace EvviVan
 											graphics.DrawLine( SharedResources.GetPen(Color.Black), start, end );
 										}
 									} else if( _f296_==EditMode.DrawPolyLine ) {
-										if( _f29e_==_f298_._e30_ && draw_points!=null && draw_points.Count>0 ) {
+										if( _f29e_==_f298_._e30_ && _f29d_!=null && _f29d_.Count>0 ) {
 											PointF end = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
 												end = new PointF( (float)(draw_point2.X * zoom + origin.X), (float)(draw_point2.Y * zoom + origin.Y) );
 											// The polyline preview draws all fixed points plus one
 											// final point that follows the mouse.
-											PointF[] poly = new PointF[draw_points.Count + 1];
-											for( int i=0; i<draw_points.Count; i++ )
-												poly[i] = new PointF( (float)(draw_points[i].X * zoom + origin.X), (float)(draw_points[i].Y * zoom + origin.Y) );
-											poly[draw_points.Count] = end;
+											PointF[] poly = new PointF[_f29d_.Count + 1];
+											for( int i=0; i<_f29d_.Count; i++ )
+												poly[i] = new PointF( (float)(_f29d_[i].X * zoom + origin.X), (float)(_f29d_[i].Y * zoom + origin.Y) );
+											poly[_f29d_.Count] = end;
 											graphics.DrawLines( SharedResources.GetPen(Color.Black), poly );
 										}
 									} else if( _f296_==EditMode.DrawRectangle ) {
@@ -1579,7 +1579,7 @@ namespace EvviVan
 											if( FTCompare._f2fc7_(x1, x2) || FTCompare._f2fc7_(y1, y2) ) {
 												bool vertical = FTCompare._f2fc7_(x1, x2);
 												for( int i=0; i<ParentWnd.line_count-1; i++ ) {
-													double spacing = FTConvert.Value2PX( ParentWnd.line_spacing, ParentWnd.line_spacing_unit, _f288_.locale );
+													double spacing = FTConvert.Value2PX( ParentWnd.line_spacing, ParentWnd.line_spacing_unit, _f288_._f1dc5_ );
 													if( vertical ) {
 														x1 += spacing;
 														x2 += spacing;
@@ -1597,11 +1597,11 @@ namespace EvviVan
 									// collector, so they are drawn along with the other overlays.
 									if( hover_component!=null ) {
 										RectangleD hr = hover_component.GraphProps._f274e_( origin.X, origin.Y, input_zoom );
-										animated_highlights.AddRectangle( _pen_selected, hr );
+										animated_highlights._f27b0_( _pen_selected, hr );
 									}
 									if( snap_component!=null ) {
 										RectangleD sr = snap_component.GraphProps._f274e_( origin.X, origin.Y, input_zoom );
-										animated_highlights.AddRectangle( _pen_selected, sr );
+										animated_highlights._f27b0_( _pen_selected, sr );
 									}
 								}
 							}
@@ -1609,14 +1609,14 @@ namespace EvviVan
 							//
 							// selection rectangle
 							//
-							if( selection_rectangle.Height!=0 ) {
+							if( _f291_.Height!=0 ) {
 								
 								if( _f288_._f2023_==FTCircuit._f2022_.None || IsEditAllowed() ) {
 								
 									// The selection rectangle is kept in page units. It is scaled
 									// and shifted to the screen, then normalised so dragging up or
 									// left gives a positive size.
-									RectangleD rd = new RectangleD(selection_rectangle.Left*zoom, selection_rectangle.Top*zoom, selection_rectangle.Width*zoom, selection_rectangle.Height*zoom);
+									RectangleD rd = new RectangleD(_f291_.Left*zoom, _f291_.Top*zoom, _f291_.Width*zoom, _f291_.Height*zoom);
 									
 									Rectangle r=rd.ToRectangle();
 									r.Offset( origin );
@@ -1642,14 +1642,14 @@ namespace EvviVan
 									}
 									
 									// In move mode the selection is also filled.
-									if( _f296_==EditMode.edMove)
-										animated_highlights.AddFilledRectangle( _brush_selected, r );
+									if( _f296_==EditMode._e3_)
+										animated_highlights._f2b75_( _brush_selected, r );
 									
-									animated_highlights.AddRectangle( _pen_selected, r );
+									animated_highlights._f27b0_( _pen_selected, r );
 									
 									// The normalised screen rectangle is stored for use after
 									// painting.
-									selection_rectangle_abs_coord=r;
+									_f292_=r;
 								}
 							}
 
@@ -1669,12 +1669,12 @@ namespace EvviVan
 										cr.Inflate( 4, 4 );
 										if( ccr.IntersectsWith( cr ) ) {
 											if( gray_background ) {
-												FTComponent.ComponentGraphics.Layer._DrawEventInfo dd = new FTComponent.ComponentGraphics.Layer._DrawEventInfo(true, true, true, true, true, true, true);
-												dd.LCID = _f288_.locale;
+												FTComponent.ComponentGraphics._c12c_._c12f_ dd = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+												dd._f1dc5_ = _f288_._f1dc5_;
 												dd.isGray = gray_background;
 												c.GraphProps.Draw( graphics, input_zoom, origin, dd );
 											} else {
-												c.GraphProps.Draw( graphics, input_zoom, origin, _f288_.locale );
+												c.GraphProps.Draw( graphics, input_zoom, origin, _f288_._f1dc5_ );
 											}
 										}
 
@@ -1695,7 +1695,7 @@ namespace EvviVan
 															line_pen = SharedResources.GetPen( input_zoom, Color.White, input_zoom * line.GraphProps.thickness, line.GraphProps.style );
 														else
 															line_pen = SharedResources.GetPen( input_zoom, line.GraphProps.color, input_zoom * line.GraphProps.thickness, line.GraphProps.style );
-														line.Draw( graphics, line_pen, new _s19_(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, _f288_.locale, new SizeF(origin), -1, null, false, false, false );
+														line.Draw( graphics, line_pen, new _s19_(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, _f288_._f1dc5_, new SizeF(origin), -1, null, false, false, false );
 														break;
 													}
 												}
