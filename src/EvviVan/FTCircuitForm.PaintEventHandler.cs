@@ -177,7 +177,7 @@ namespace EvviVan
 										// A connector whose match is already in the component list
 										// counts as occupied, even when its own connection is
 										// null.
-										bool connected_in_list=dc.MatchList(_f288_.Components);
+										bool connected_in_list=dc._f2a52_(_f288_.Components);
 										bool is_fixed=dc.fixed_type!=FTConnector.FixedType.None;
 										// A target is free when it is unconnected, when it is
 										// connected only to a junction, or when it belongs to an
@@ -193,7 +193,7 @@ namespace EvviVan
 												_f32e_(_f2c7_);
 											else
 												_f32e_(_f2c3_);
-										} else if( draw_con2!=null && draw_con2!=dc && (dc.connection==draw_con2 || free_target && draw_con2.connection==null && !draw_con2.MatchList(_f288_.Components)) ) {
+										} else if( draw_con2!=null && draw_con2!=dc && (dc.connection==draw_con2 || free_target && draw_con2.connection==null && !draw_con2._f2a52_(_f288_.Components)) ) {
 											// A connection is accepted only when both ends can
 											// connect, the target is not fixed, and the target is
 											// free or already linked back to dc. When network
@@ -244,18 +244,18 @@ namespace EvviVan
 										// ammeter, then for a voltmeter the same network as the
 										// first picked connector, measurability, and the valid
 										// connection pattern for the meter type.
-										if( IsAmmeterMode() && !IsMeasurable(draw_con2) ) {
+										if( IsAmmeterMode() && !_f4ce_(draw_con2) ) {
 											_f32e_(_f2c7_);
-										} else if( IsVoltmeterMode() && _f29b_>0 && _f288_.FindConnector(_f29b_)!=null && draw_con2._f1d51_!=_f288_.FindConnector(_f29b_)._f1d51_ ) {
+										} else if( _f4ca_() && _f29b_>0 && _f288_.FindConnector(_f29b_)!=null && draw_con2._f1d51_!=_f288_.FindConnector(_f29b_)._f1d51_ ) {
 											_f32e_(_f2c7_);
-										} else if( IsVoltmeterMode() && !IsMeasurable(draw_con2) ) {
+										} else if( _f4ca_() && !_f4ce_(draw_con2) ) {
 											_f32e_(_f2c7_);
-										} else if( IsVoltmeterMode() && edit_vmeter_type!=FTComponent.Meter.MeterType.None && !FTComponent.Meter.IsValidConnection(edit_vmeter_type, _f29b_, connector2ID, connector3ID) ) {
+										} else if( _f4ca_() && edit_vmeter_type!=FTComponent._c143_._ce7_.None && !FTComponent._c143_.IsValidConnection(edit_vmeter_type, _f29b_, connector2ID, connector3ID) ) {
 											_f32e_(_f2c7_);
-										} else if( (IsAmmeterMode() || IsVoltmeterMode()) && draw_con2.component!=null && draw_con2.component._f26ad_==FTObject.ObjectType.Operator && !FTComponent.Meter.IsCurrentMeter(edit_vmeter_type) ) {
+										} else if( (IsAmmeterMode() || _f4ca_()) && draw_con2.component!=null && draw_con2.component._f26ad_==FTObject.ObjectType.Operator && !FTComponent._c143_.IsCurrentMeter(edit_vmeter_type) ) {
 											if( _f29c_>0 ) {
 												FTComponent meter=_f288_.FindComponent(_f29c_);
-												if( FTComponent.Meter.IsCurrentMeter(meter.Meter.meter_type) )
+												if( FTComponent._c143_.IsCurrentMeter(meter._e13c_._f28e9_) )
 													_f32e_(_f2c3_);
 												else
 													_f32e_(_f2c7_);
@@ -276,10 +276,10 @@ namespace EvviVan
 												_f32e_(_f2c3_);
 											else
 												_f32e_(_f2c7_);
-										} else if( IsVoltmeterMode() && _f2af_.connector!=null ) {
+										} else if( _f4ca_() && _f2af_.connector!=null ) {
 											if( FindLineSegment(new PointD((ClientMousePosition.X - origin.X) / zoom, (ClientMousePosition.Y - origin.Y) / zoom), _f2af_)!=null
-											   && edit_vmeter_type!=FTComponent.Meter.MeterType.None
-											   && FTComponent.Meter.IsValidConnection(edit_vmeter_type, _f29b_, connector2ID, connector3ID) )
+											   && edit_vmeter_type!=FTComponent._c143_._ce7_.None
+											   && FTComponent._c143_.IsValidConnection(edit_vmeter_type, _f29b_, connector2ID, connector3ID) )
 												_f32e_(_f2c3_);
 											else
 												_f32e_(_f2c7_);
@@ -455,7 +455,7 @@ namespace EvviVan
 
 								// Open connectors are marked only while editing, or in simulation
 								// while a meter is being placed, and only if the option is on.
-								bool show_open_connectors = (_f288_._f2023_==FTCircuit._f2022_.None || IsVoltmeterMode() || IsAmmeterMode()) && ParentWnd._f11dc_.show_open_connectors;
+								bool show_open_connectors = (_f288_._f2023_==FTCircuit._f2022_.None || _f4ca_() || IsAmmeterMode()) && ParentWnd._f11dc_.show_open_connectors;
 								// The current millisecond drives the pulsing highlights. An
 								// inflate of (1000 - ms) / 10 runs from 100 pixels down to 0 once
 								// per second; at 250 ms it is 75.
@@ -514,7 +514,7 @@ namespace EvviVan
 											// the component's style. -1 and Transparent mean no
 											// override.
 											if( _f288_.Layers[redirected_layer]!=null ) {
-												thickness=_f288_.Layers[redirected_layer].thickness;
+												thickness=_f288_.Layers[redirected_layer]._f393_;
 												comp_color = _f288_.Layers[redirected_layer].color;
 											}
 											
@@ -1115,7 +1115,7 @@ namespace EvviVan
 															// to the insert connector, or is loose and already
 															// matched.
 															if( draw_con1!=null && cc.connection==draw_con1 ||
-															    (draw_con3!=null && cc.connection==draw_con3 || cc.is_loose && !cc.MatchList(_f288_.Components)) )
+															    (draw_con3!=null && cc.connection==draw_con3 || cc.is_loose && !cc._f2a52_(_f288_.Components)) )
 																cbrush = _brush_gray;
 															animated_highlights._f2b7c_( cbrush, x-w + origin.X, y-h + origin.Y, 2*w, 2*h );
 														}
@@ -1229,8 +1229,8 @@ namespace EvviVan
 																// own style. Black becomes white on the dark
 																// background.
 																if( _f288_.Layers[line_layer]!=null ) {
-																	if( _f288_.Layers[line_layer].thickness>=0.0 )
-																		line_thickness = _f288_.Layers[line_layer].thickness;
+																	if( _f288_.Layers[line_layer]._f393_>=0.0 )
+																		line_thickness = _f288_.Layers[line_layer]._f393_;
 																	if( !FTCompare._f2fca_( _f288_.Layers[line_layer].color, Color.Transparent ) )
 																		line_color = _f288_.Layers[line_layer].color;
 																}
