@@ -70,7 +70,7 @@ namespace EvviVan
 					// All pens and brushes below come from SharedResources. They are used only
 					// while this lock is held, so another form painting at the same time cannot
 					// use the same GDI+ objects concurrently.
-					lock( SharedResources.lockObject ) {
+					lock( SharedResources._f2522_ ) {
 						
 						try {
 							Pen _pen_black = SharedResources._f37a_;
@@ -603,7 +603,7 @@ namespace EvviVan
 													}
 													
 													if( c._ChildComponents!=null ) {
-														foreach( FTComponent child in c.ChildComponents ) if( child.ObjectType==FTObject.ObjectType.Connector ) {
+														foreach( FTComponent child in c.ChildComponents ) if( child._f26ad_==FTObject.ObjectType.Connector ) {
 															child.DefaultZOrderHandling(true);
 														}
 													}
