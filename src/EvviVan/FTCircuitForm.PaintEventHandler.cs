@@ -91,7 +91,7 @@ namespace EvviVan
 							// origin is the pixel offset of the page's top-left corner in the
 							// panel. Every page coordinate below is mapped as value * zoom +
 							// origin.
-							Point origin = _expand_origin_;
+							Point origin = AutoScrollPos;
 							double input_zoom = zoom;
 							Point ClientMousePosition = DrawPanel.PointToClient(Cursor.Position);
 
@@ -99,7 +99,7 @@ namespace EvviVan
 							// form repainting does not overwrite the value shown for the active
 							// one.
 							if( ParentWnd.ActiveMdiChild==this )
-								ParentWnd.UpdateZoomText(zoom);
+								ParentWnd.SetZoomText(zoom);
 							
 							// dc is the connector currently under the mouse. It is null when no
 							// edit mode is active, and that turns off all the connector-based
@@ -121,7 +121,7 @@ namespace EvviVan
 								// any circuit form, only a broken pipe connector that is not yet
 								// connected accepts it.
 								if( parametriseTool ) {
-									_c17_ form=ParentWnd.FormUnderPoint(Cursor.Position);
+									_c17_ form=ParentWnd._f11fd_(Cursor.Position);
 									if( ParentWnd.parametriseTool != null ) {
 										if( form==null ) {
 											FTPipeConnector pc = ParentWnd.BrokenPipeconnectorUnderPoint(Cursor.Position);
@@ -254,7 +254,7 @@ namespace EvviVan
 											_f32e_(_f2c7_);
 										} else if( (IsAmmeterMode() || _f4ca_()) && draw_con2.component!=null && draw_con2.component._f26ad_==FTObject.ObjectType.Operator && !FTComponent._c143_.IsCurrentMeter(edit_vmeter_type) ) {
 											if( _f29c_>0 ) {
-												FTComponent meter=_f288_.FindComponent(_f29c_);
+												FTComponent meter=_f288_._f3e2_(_f29c_);
 												if( FTComponent._c143_.IsCurrentMeter(meter._e13c_._f28e9_) )
 													_f32e_(_f2c3_);
 												else
@@ -320,7 +320,7 @@ namespace EvviVan
 								
 							// Hover state is refreshed only when this form is the one under the
 							// cursor, so an inactive form does not take over the hover.
-							if( ParentWnd.FormUnderPoint(Cursor.Position)==this )
+							if( ParentWnd._f11fd_(Cursor.Position)==this )
 								ReHover();
 
 							UpdateOverlapIcons();
@@ -1182,7 +1182,7 @@ namespace EvviVan
 												// While color sorting is on, the highlight collector
 												// is published for this connector's line drawing and
 												// cleared again right after.
-												SharedResources.displayColorSortingLine=SharedResources.displayColorSorting?animated_highlights:null;
+												SharedResources._f2515_=SharedResources._f250d_?animated_highlights:null;
 
 												//
 												// line starting at this connector
@@ -1334,7 +1334,7 @@ namespace EvviVan
 													}
 												}
 
-												SharedResources.displayColorSortingLine = null;
+												SharedResources._f2515_ = null;
 											}
 										} catch {
 										}
