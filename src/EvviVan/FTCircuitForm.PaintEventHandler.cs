@@ -702,7 +702,7 @@ namespace EvviVan
 															if( gray_background )
 																c_fill = Color.White;
 															
-															if(c.GraphProps.mapping_style==FTComponent.ComponentGraphics._f2730_.Normal) {
+															if(c.GraphProps._f10fa_==FTComponent.ComponentGraphics._f2730_.Normal) {
 															
 																// The mark is centered on the component. Normal
 																// style uses a quarter of the extent as radius: an
@@ -717,7 +717,7 @@ namespace EvviVan
 																
 																animated_highlights._f2b7c_( sb, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
 		
-															} else if(c.GraphProps.mapping_style==FTComponent.ComponentGraphics._f2730_.Small) {
+															} else if(c.GraphProps._f10fa_==FTComponent.ComponentGraphics._f2730_.Small) {
 																int x = (int)Math.Round((c.GraphProps.origin.X + c.GraphProps.extent.Width/2) * input_zoom);
 																int y = (int)Math.Round((c.GraphProps.origin.Y + c.GraphProps.extent.Height/2) * input_zoom);
 																// Small style subtracts 3 units from the extent
@@ -729,7 +729,7 @@ namespace EvviVan
 																SolidBrush sb = SharedResources._f25c0_( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : c_fill );
 																animated_highlights._f2b7c_( sb, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
 
-															} else if(c.GraphProps.mapping_style==FTComponent.ComponentGraphics._f2730_.Circle) {
+															} else if(c.GraphProps._f10fa_==FTComponent.ComponentGraphics._f2730_.Circle) {
 																int x = (int)Math.Round((c.GraphProps.origin.X + c.GraphProps.extent.Width/2) * input_zoom);
 																int y = (int)Math.Round((c.GraphProps.origin.Y + c.GraphProps.extent.Height/2) * input_zoom);
 																// Circle style draws an outline one pixel wider than
@@ -749,7 +749,7 @@ namespace EvviVan
 
 												// Pending flag notifications are reset once the
 												// flagged component has been painted.
-												if( c.GraphProps._flagID > 0 )
+												if( c.GraphProps._f265f_ > 0 )
 													c.GraphProps.FlaggingNotificationReset();
 
 												//
@@ -945,7 +945,7 @@ namespace EvviVan
 												//
 												int horn_mode;
 												if( c._f261a_.MoName!=null && c._f261a_.MoName.StartsWith("ET.Sensor.Indicator") && c.TypeName=="hupe" && c._f261a_._f2a09_("mode", out horn_mode) ) {
-													FTComponent.ComponentGraphics._c12c_ cam = c.GraphProps.GetLayer("CAM");
+													FTComponent.ComponentGraphics._c12c_ cam = c.GraphProps._f274a_("CAM");
 													if( cam!=null ) {
 														// The horn's CAM layer blinks with the clock. It is
 														// visible in the first 500 ms of each second while
@@ -1285,7 +1285,7 @@ namespace EvviVan
 															}
 														}
 
-														if( line.GraphProps._flagID > 0 )
+														if( line.GraphProps._f265f_ > 0 )
 															line.GraphProps.FlaggingNotificationReset();
 
 														if( SharedResources._f24ff_( SharedResources._f24f9_.Diagnosis ) ) {
@@ -1295,8 +1295,8 @@ namespace EvviVan
 																// when the vertex number is valid, otherwise on the
 																// first segment. Errors, such as a line with one
 																// point, are ignored.
-																if( line.GraphProps._flagVertexNo > 0 && line.GraphProps._flagVertexNo < line.GraphProps.point.Count) {
-																	rd = new RectangleD( line.Point( line.GraphProps._flagVertexNo-1 ), line.Point( line.GraphProps._flagVertexNo ) );
+																if( line.GraphProps._f2660_ > 0 && line.GraphProps._f2660_ < line.GraphProps.point.Count) {
+																	rd = new RectangleD( line.Point( line.GraphProps._f2660_-1 ), line.Point( line.GraphProps._f2660_ ) );
 																} else {
 																	rd = new RectangleD( line.Point( 0 ), line.Point( 1 ) );
 																}
