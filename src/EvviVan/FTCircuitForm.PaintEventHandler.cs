@@ -28,7 +28,7 @@ namespace EvviVan
 
 				// Anti-aliasing is only switched on below a display scale of 1.5. At higher scales
 				// the plain mode is kept even when smoothing is enabled.
-				if( SharedResources.use_smoothing && SharedResources.dpi_scale<1.5 )
+				if( SharedResources._f252c_ && SharedResources.dpi_scale<1.5 )
 					e.Graphics.SmoothingMode=SmoothingMode.HighQuality;
 
 				Rectangle PANELRECT = e.ClipRectangle;
@@ -233,7 +233,7 @@ namespace EvviVan
 											_f32e_(_f2c5_);
 										}
 
-									} else if( _f296_==EditMode.edPaste && paste_components!=null ) {
+									} else if( _f296_==EditMode._e4_ && _f28e_!=null ) {
 										if( _f29e_==DrawStep.Placed )
 											_f32e_(addCur);
 										else
@@ -1656,12 +1656,12 @@ namespace EvviVan
 							//
 							// components being pasted
 							//
-							if( _f296_==EditMode.edPaste && paste_components!=null ) {
+							if( _f296_==EditMode._e4_ && _f28e_!=null ) {
 								Rectangle ccr = PANELRECT;
 								
 								// Only top-level pasted components are drawn. Group members and
 								// line-owned components are drawn through their owners.
-								foreach( FTComponent c in paste_components ) if( c._GroupOwner==null && c._ComponentLine==null ) {
+								foreach( FTComponent c in _f28e_ ) if( c._GroupOwner==null && c._ComponentLine==null ) {
 									try {
 										Rectangle cr = c.GraphProps.MeasureUnrotatedUnscaledRectangle( origin.X, origin.Y, input_zoom );
 										// The culling box for pasted items is enlarged by 4 pixels
