@@ -182,7 +182,7 @@ namespace EvviVan
 										// A target is free when it is unconnected, when it is
 										// connected only to a junction, or when it belongs to an
 										// operator.
-										bool free_target=!(dc.connection!=null && dc.connection.component._f26ad_!=FTObject.ObjectType.Junction) || dc.connection.component._f26ad_==FTObject.ObjectType.Operator;
+										bool free_target=!(dc.connection!=null && dc.connection.component._f26ad_!=FTObject.ObjectType.Junction) || dc.connection.component._f26ad_==FTObject.ObjectType._e133_;
 										if( connected_in_list )
 											free_target=false;
 
@@ -252,7 +252,7 @@ namespace EvviVan
 											_f32e_(_f2c7_);
 										} else if( _f4ca_() && edit_vmeter_type!=FTComponent._c143_._ce7_.None && !FTComponent._c143_.IsValidConnection(edit_vmeter_type, _f29b_, connector2ID, connector3ID) ) {
 											_f32e_(_f2c7_);
-										} else if( (IsAmmeterMode() || _f4ca_()) && draw_con2.component!=null && draw_con2.component._f26ad_==FTObject.ObjectType.Operator && !FTComponent._c143_.IsCurrentMeter(edit_vmeter_type) ) {
+										} else if( (IsAmmeterMode() || _f4ca_()) && draw_con2.component!=null && draw_con2.component._f26ad_==FTObject.ObjectType._e133_ && !FTComponent._c143_.IsCurrentMeter(edit_vmeter_type) ) {
 											if( _f29c_>0 ) {
 												FTComponent meter=_f288_._f3e2_(_f29c_);
 												if( FTComponent._c143_.IsCurrentMeter(meter._e13c_._f28e9_) )
@@ -694,7 +694,7 @@ namespace EvviVan
 													if( c.GraphProps.text_box==null && c._f26ad_!=FTObject.ObjectType.Note && c._f26ad_!=FTObject.ObjectType.Tank 
 													   && c._f26ad_!=FTObject.ObjectType.Bitmap && c._f26ad_!=FTObject.ObjectType.Junction ) {
 														
-														if( c._f26ad_==FTObject.ObjectType.Operator ) {
+														if( c._f26ad_==FTObject.ObjectType._e133_ ) {
 														
 															// The operator dot is black, or white on the dark
 															// background, unless the layer color overrides it.
@@ -1106,7 +1106,7 @@ namespace EvviVan
 														// editing, and only if it is loose, not on an
 														// operator, or has no Grafcet shift.
 														if( _f288_._f2023_==FTCircuit._f2022_.None && ( cc.is_loose
-														   || cc.component._f26ad_!=FTObject.ObjectType.Operator
+														   || cc.component._f26ad_!=FTObject.ObjectType._e133_
 														   || FTCompare._f2fc7_( cc.GraphProps._grafcetshift_, new PointD(0.0,0.0) ) ) ) {
 
 															SolidBrush cbrush = _brush_blue;
@@ -1131,7 +1131,7 @@ namespace EvviVan
 													// operator connectors, unconnected GC_T_A gates and
 													// mechanical connectors.
 													if( show_open_connectors
-													   && (cc.connection==null || cc.component._f26ad_!=FTObject.ObjectType.Operator)
+													   && (cc.connection==null || cc.component._f26ad_!=FTObject.ObjectType._e133_)
 													   && (cc.connection!=null || cc.MoGateMapping==null || cc.MoGateMapping!="GC_T_A")
 													   && cc._f1d51_!=FTObject._c297_.Mechanical )
 														animated_highlights._f27b3_( _pen_blue, x-w + origin.X, y-h + origin.Y, 2*w, 2*h );
