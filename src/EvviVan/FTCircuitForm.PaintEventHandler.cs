@@ -470,7 +470,7 @@ namespace EvviVan
 								Dictionary<long,bool> overlaps_actuated;
 								// Overlap sets are looked up by line ID when lines are drawn, so
 								// they are computed once per paint rather than once per line.
-								_f288_.FindOverlappingObjectIds( out overlaps_unactuated , out overlaps_actuated );
+								_f288_._f21e3_( out overlaps_unactuated , out overlaps_actuated );
 
 								// Components are drawn per z-location in enum order. On reaching
 								// the foreground, the highlights collected so far are flushed, so
@@ -495,7 +495,7 @@ namespace EvviVan
 											// Grouped components take the visibility and style of
 											// their top group's layer. Only layers 0..255 exist,
 											// and any other index hides the component.
-											int redirected_layer = c._grouping ? c.GetTopGroup().GraphProps.layer : c.GraphProps.layer;
+											int redirected_layer = c._f2a3f_ ? c._f2a3b_().GraphProps.layer : c.GraphProps.layer;
 											if( redirected_layer<0 || redirected_layer>255 || (_f288_.Layers[redirected_layer]!=null && !_f288_.Layers[redirected_layer].visible ) )
 												continue;
 
@@ -524,7 +524,7 @@ namespace EvviVan
 											// simulation get a larger culling rectangle (250 x 50
 											// units each side), so labels drawn beside the body
 											// are not culled.
-											if( c._external_net || _f288_._f2023_!=FTCircuit._f2022_.None )
+											if( c._f26cc_ || _f288_._f2023_!=FTCircuit._f2022_.None )
 												r.Inflate( (int)(250 * zoom), (int)(50 * zoom));
 											
 											int posno;
@@ -665,7 +665,7 @@ namespace EvviVan
 													if( !c._hide_highlight ) {
 														// Members of an active group are not outlined one by
 														// one, so only the group itself shows the selection.
-														if( c.GroupParent==null || !c._grouping ) {
+														if( c.GroupParent==null || !c._f2a3f_ ) {
 															// Rotations of 0, 180 and 360 keep rc as it is. 90
 															// and 270 swap width and height around the center,
 															// so rc (0,0,40,20) becomes (10,-10,20,40). Any
@@ -678,7 +678,7 @@ namespace EvviVan
 																animated_highlights._f2b75_( _brush_selected, rr );
 																animated_highlights._f27b0_( _pen_selected, rr );
 															} else {
-																rotated = FTObject.rotate_coordinates( rc, c.GraphProps.rotation);
+																rotated = FTObject._f26b5_( rc, c.GraphProps.rotation);
 																animated_highlights._f2b79_( _brush_selected, rotated );
 																animated_highlights._f2b6f_( _pen_selected, rotated );
 															}
@@ -786,7 +786,7 @@ namespace EvviVan
 														// component and reused by the selection, error and
 														// animated highlights.
 														if( rotated==null )
-															rotated = FTObject.rotate_coordinates( rc, c.GraphProps.rotation);
+															rotated = FTObject._f26b5_( rc, c.GraphProps.rotation);
 														animated_highlights._f2b79_( _brush_error, rotated );
 														animated_highlights._f2b6f_( _pen_error, rotated );
 													}
@@ -839,7 +839,7 @@ namespace EvviVan
 														animated_highlights._f27b0_( _pen_highlight, rr );
 													} else {
 														if( rotated==null )
-															rotated = FTObject.rotate_coordinates( rc, c.GraphProps.rotation);
+															rotated = FTObject._f26b5_( rc, c.GraphProps.rotation);
 														animated_highlights._f2b79_( _brush_highlight, rotated );
 														animated_highlights._f2b6f_( _pen_highlight, rotated );
 													}
@@ -879,7 +879,7 @@ namespace EvviVan
 													if( unrotated )
 														animated_highlights._f27b0_( _pen_black, rule );
 													else
-														animated_highlights._f2b6f_( _pen_black, FTObject.rotate_coordinates( rule.ToRectangle(), rc, c.GraphProps.rotation ) );
+														animated_highlights._f2b6f_( _pen_black, FTObject._f26b5_( rule.ToRectangle(), rc, c.GraphProps.rotation ) );
 													// The rule is cut into 7 parts and the even ones (0,
 													// 2, 4, 6) are filled, giving four black stripes
 													// that alternate with three white ones.
@@ -894,7 +894,7 @@ namespace EvviVan
 														if( unrotated )
 															animated_highlights._f2b75_( _brush_black, part_rect );
 														else
-															animated_highlights._f2b79_( _brush_black, FTObject.rotate_coordinates( part_rect, rc, c.GraphProps.rotation ) );
+															animated_highlights._f2b79_( _brush_black, FTObject._f26b5_( part_rect, rc, c.GraphProps.rotation ) );
 													}
 												}
 
@@ -914,8 +914,8 @@ namespace EvviVan
 													}
 												}
 
-												if( c._external_net )
-													c.DrawExternalNet( graphics, ParentWnd.Project.GetComponentState(c), animated_highlights, zoom, _f288_._f1dc5_, origin, true, _f288_._f2023_, _f288_.equipmentID, _f288_, false );
+												if( c._f26cc_ )
+													c._f28da_( graphics, ParentWnd.Project.GetComponentState(c), animated_highlights, zoom, _f288_._f1dc5_, origin, true, _f288_._f2023_, _f288_._f2014_, _f288_, false );
 
 												//
 												// signal lamps
@@ -1041,7 +1041,7 @@ namespace EvviVan
 												if( thickness<0.0 && FTCompare._f2fca_(comp_color, Color.Transparent) && !gray_background ) {
 													// Components owned by a component line are not drawn
 													// here.
-													if( c._ComponentLine == null )
+													if( c._f2a1e_ == null )
 														c.GraphProps.Draw( graphics, input_zoom, origin, _f288_._f1dc5_ );
 												} else {
 													FTComponent.ComponentGraphics._c12c_._c12f_ dd = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
@@ -1051,7 +1051,7 @@ namespace EvviVan
 													dd._f10f5_ = comp_color;
 													dd._f1dc5_ = _f288_._f1dc5_;
 													dd.isGray = gray_background;
-													if( c._ComponentLine == null )
+													if( c._f2a1e_ == null )
 														c.GraphProps.Draw( graphics, input_zoom, origin, dd );
 												}
 
@@ -1062,7 +1062,7 @@ namespace EvviVan
 												PointF[] terminal_line;
 												// Terminal markers use the layer color when set,
 												// otherwise black, or white on the dark background.
-												if( c._f26ad_==FTObject.ObjectType.Terminal && c.Terminal!=null && _f288_.GetTerminalMarker( c, zoom, origin.X, origin.Y, out terminal_polygon, out terminal_line ) ) {
+												if( c._f26ad_==FTObject.ObjectType.Terminal && c.Terminal!=null && _f288_._f21e6_( c, zoom, origin.X, origin.Y, out terminal_polygon, out terminal_line ) ) {
 													Color terminal_fill = Color.Black;
 													if( gray_background )
 														terminal_fill = Color.White;
@@ -1661,7 +1661,7 @@ namespace EvviVan
 								
 								// Only top-level pasted components are drawn. Group members and
 								// line-owned components are drawn through their owners.
-								foreach( FTComponent c in _f28e_ ) if( c._GroupOwner==null && c._ComponentLine==null ) {
+								foreach( FTComponent c in _f28e_ ) if( c._GroupOwner==null && c._f2a1e_==null ) {
 									try {
 										Rectangle cr = c.GraphProps.MeasureUnrotatedUnscaledRectangle( origin.X, origin.Y, input_zoom );
 										// The culling box for pasted items is enlarged by 4 pixels
