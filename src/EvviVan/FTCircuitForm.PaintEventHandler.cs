@@ -622,19 +622,19 @@ namespace EvviVan
 														// tooltips.
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
-														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert.Px2Unit(pp[0].w * c.GraphProps._f0_, ul ), FTConvert.Px2Unit(pp[0].h * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
+														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert._f2fea_(pp[0].w * c.GraphProps._f0_, ul ), FTConvert._f2fea_(pp[0].h * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
 													} else if( c._f26ad_==FTObject.ObjectType.Rectangle ) {
 														FTComponent.ComponentGraphics._c12c_._s23_[] pp = c.GraphProps.Layers[0]._f288f_;
 														FTUnitLength ul = ParentWnd._f11dc_.default_unit_length;
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
-														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert.Px2Unit(pp[0].r1 * c.GraphProps._f0_, ul ), FTConvert.Px2Unit(pp[0]._f2797_ * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
+														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert._f2fea_(pp[0].r1 * c.GraphProps._f0_, ul ), FTConvert._f2fea_(pp[0]._f2797_ * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
 													} else if( c.isGrafcetComponent) {
 														FTComponent.ComponentGraphics._c12c_._s23_[] pp = c.GraphProps.Layers[0]._f288f_;
 														FTUnitLength ul = ParentWnd._f11dc_.default_unit_length;
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
-														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {1}", FTConvert.Px2Unit(pp[0].w * c.GraphProps._f0_, ul ) , FTConvert.GetUnitLengthStr(ul) );
+														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {1}", FTConvert._f2fea_(pp[0].w * c.GraphProps._f0_, ul ) , FTConvert.GetUnitLengthStr(ul) );
 													}
 													
 													toolTip_measure.Show( s, DrawPanel, ClientMousePosition);
@@ -654,7 +654,7 @@ namespace EvviVan
 															FTUnitLength ul = ParentWnd._f11dc_.default_unit_length;
 															if( ul==FTUnitLength.Unit_Modul )
 																ul=FTUnitLength.Unit_mm;
-															toolTip_measure.Show(String.Format(_f3a_,"{0:F2} {1}", FTConvert.Px2Unit( d, ul) , FTConvert.GetUnitLengthStr(ul) ), DrawPanel, ClientMousePosition);
+															toolTip_measure.Show(String.Format(_f3a_,"{0:F2} {1}", FTConvert._f2fea_( d, ul) , FTConvert.GetUnitLengthStr(ul) ), DrawPanel, ClientMousePosition);
 														}
 													} catch {}
 												}
@@ -1462,19 +1462,19 @@ namespace EvviVan
 													angle = 90.0;
 												else
 													angle = 360.0 - Math.Atan2( p1.Y - p0.Y, p1.X - p0.X ) / Math.PI * 180.0;
-												double rx1 = FTObject.RotateCoordinate( 1, -angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.X;
-												double ry1 = FTObject.RotateCoordinate( 0, -angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.Y;
+												double rx1 = FTObject._f26b1_( 1, -angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.X;
+												double ry1 = FTObject._f26b1_( 0, -angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.Y;
 												p1 = new PointD( rx1, ry1 );
-												double rx2 = FTObject.RotateCoordinate( 1, -angle, p2.X - p0.X, p2.Y - p0.Y ) + p0.X;
-												double ry2 = FTObject.RotateCoordinate( 0, -angle, p2.X - p0.X, p2.Y - p0.Y ) + p0.Y;
+												double rx2 = FTObject._f26b1_( 1, -angle, p2.X - p0.X, p2.Y - p0.Y ) + p0.X;
+												double ry2 = FTObject._f26b1_( 0, -angle, p2.X - p0.X, p2.Y - p0.Y ) + p0.Y;
 												p2 = new PointD( rx2, ry2 );
 											}
-											double cx1 = FTObject.RotateCoordinate( 1, angle, p1.X - p0.X, p2.Y - p0.Y ) + p0.X;
-											double cy1 = FTObject.RotateCoordinate( 0, angle, p1.X - p0.X, p2.Y - p0.Y ) + p0.Y;
-											double cx2 = FTObject.RotateCoordinate( 1, angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.X;
-											double cy2 = FTObject.RotateCoordinate( 0, angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.Y;
-											double cx3 = FTObject.RotateCoordinate( 1, angle, 0.0, p2.Y - p0.Y ) + p0.X;
-											double cy3 = FTObject.RotateCoordinate( 0, angle, 0.0, p2.Y - p0.Y ) + p0.Y;
+											double cx1 = FTObject._f26b1_( 1, angle, p1.X - p0.X, p2.Y - p0.Y ) + p0.X;
+											double cy1 = FTObject._f26b1_( 0, angle, p1.X - p0.X, p2.Y - p0.Y ) + p0.Y;
+											double cx2 = FTObject._f26b1_( 1, angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.X;
+											double cy2 = FTObject._f26b1_( 0, angle, p1.X - p0.X, p1.Y - p0.Y ) + p0.Y;
+											double cx3 = FTObject._f26b1_( 1, angle, 0.0, p2.Y - p0.Y ) + p0.X;
+											double cy3 = FTObject._f26b1_( 0, angle, 0.0, p2.Y - p0.Y ) + p0.Y;
 											graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)p0.X, (float)p0.Y, (float)cx3, (float)cy3 );
 											graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)cx2, (float)cy2, (float)cx1, (float)cy1 );
 											graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)cx3, (float)cy3, (float)cx1, (float)cy1 );
