@@ -290,8 +290,7 @@ namespace EvviVan
 							|| res < 10 || res > 2400)
 							chk = false;
 					}
-					// Clearing DialogResult keeps the modal dialog open after the OK button's
-					// preset OK result.
+					// Clearing DialogResult keeps the modal dialog open.
 					if (!chk) DialogResult = DialogResult.None;
 					else {
 						SaveSettings();
@@ -299,6 +298,7 @@ namespace EvviVan
 						// entry is still checked against its range first.
 						if (dxfRadioButton.Checked)		// the export object uses an empirical resolution factor for dxf, 
 							res = 100;			// which is however the same for all resolution settings.
+						DialogResult = DialogResult.OK;	// the OK button presets none: under Mono a preset result closes the dialog before this check
 						return;	// if no exceptions were raised value checking was ok, and modal dialog can be closed
 					}
 				} 

@@ -144,9 +144,9 @@ namespace EvviVan
 				// Without a circuit, editing is allowed.
 				if (circuit==null)
 					return true;
-				// Editing requires one of four edit modes and the circuit must not be locked in
+				// Editing requires the normal mode or one of four edit modes and the circuit must not be locked in
 				// any state other than None.
-				return (edit_mode==EditMode._e4_ || edit_mode==EditMode._ed_ || edit_mode==EditMode._ec_ || edit_mode==EditMode._ef_) &&
+				return (edit_mode==EditMode.NormalMode || edit_mode==EditMode._e4_ || edit_mode==EditMode._ed_ || edit_mode==EditMode._ec_ || edit_mode==EditMode._ef_) &&
 					!circuit._f2159_ && circuit._f2023_==GalriVia.FTCircuit._f2022_.None;
 			}
 			catch{}

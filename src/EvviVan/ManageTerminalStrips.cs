@@ -62,7 +62,7 @@ namespace EvviVan {
           mainForm = parent_wnd;
           prj = project;
           circ = ref_circ;
-          if(cableMode) compTypeSearched = GalriVia.FTObject.ObjectType.Cable;
+          if(cableMode) compTypeSearched = GalriVia.FTObject.ObjectType._e139_;
           // Registered for drag and drop from the main form; removed again in FormClosed.
           mainForm._f10eb_.Add(this);
         }

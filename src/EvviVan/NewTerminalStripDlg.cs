@@ -65,7 +65,7 @@ namespace EvviVan {
 		}
 
 		private void ButtonOK_Click(object sender, System.EventArgs e) {
-			// DialogResult.None overrides the OK button's result and keeps the dialog open.
+			// DialogResult.None keeps the dialog open; the OK button presets none, since under Mono a preset result closes the dialog before this check.
 			if (textBoxDesignation.Text.Length < 1) {
 				MessageBox.Show(SharedResources.TransProg("~ErrorInvalidInput"), "FluidDraw Demo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				DialogResult = DialogResult.None;
@@ -80,6 +80,7 @@ namespace EvviVan {
 			// values.
 			designation = textBoxDesignation.Text;
 			numberOfTerms = (int)numericNumberOfTerms.Value;
+			DialogResult = DialogResult.OK;
 		}
 
 		private void buttonHelp_Click(object sender, System.EventArgs e) {
@@ -222,7 +223,7 @@ namespace EvviVan {
 			// ButtonOK
 			// 
 			this.ButtonOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.ButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.ButtonOK.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.ButtonOK.Location = new System.Drawing.Point(57, 130);
 			this.ButtonOK.Name = "ButtonOK";
 			this.ButtonOK.Size = new System.Drawing.Size(75, 23);

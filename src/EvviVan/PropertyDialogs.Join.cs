@@ -18,8 +18,8 @@ namespace EvviVan
 		public bool _f5bd_ { get { return fluidicComponents; } }
 		public bool _f5be_ { get { return electricComponents; } }
 		public bool _f5bf_ { get { return userDefined; } }
-		public bool _f5c0_ { get { return firstPrimary; } }
-		public bool _f5c1_ { get { return onlyUndesignated; } }
+		public bool _f5c0_ { get { return onlyUndesignated; } }
+		public bool _f5c1_ { get { return firstPrimary; } }
 		public Direction _f5a7_ { get { return sortDirection; } }
 	}
 }

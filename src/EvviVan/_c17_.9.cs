@@ -439,7 +439,7 @@ namespace EvviVan
                                 // otherwise comps stays full of nulls.
                                 if (components.Count == comps.Length)
                                 {
-                                    // When only empty designations are wanted, components that are
+                                    // When primaries go first (renumber_empty_only), components that are
                                     // locked or already hold a counted structured designation move
                                     // to the end of the order instead of being dropped, so they
                                     // can still be stepped through.

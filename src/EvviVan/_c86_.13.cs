@@ -535,10 +535,15 @@ namespace EvviVan
             }
         }
 
-        /// <summary>File, page preview: the print job's pages in the main window's preview dialog.</summary>
+        /// <summary>
+        /// File, page preview: the print job's pages in the main window's preview dialog. Mono's
+        /// preview leaves its preview controller on the print job, so the job's own is put back.
+        /// </summary>
         private void MenuItemPagePreview_Click(object sender, EventArgs e)
         {
+            System.Drawing.Printing.PrintController controller = _f170c_.PrintController;
             RunPrintCommand(delegate { printPreview.Document = _f170c_; printPreview.ShowDialog(this); });
+            _f170c_.PrintController = controller;
         }
 
         /// <summary>File, page setup: paper, orientation and margins of the print job.</summary>
@@ -586,11 +591,13 @@ namespace EvviVan
                     if (_f1471_ && bounds.Width > 0 && bounds.Height > 0)
                         zoom = Math.Min(e.MarginBounds.Width / bounds.Width, e.MarginBounds.Height / bounds.Height);
                     _f1470_ = zoom;
+                    // The print dialog draws its preview bitmap in pixels at the bitmap's resolution, a page in 1/100 inch.
+                    double unit = sender is _cad_ ? e.Graphics.DpiX / 100.0 : 1;
                     int current_page = _f1479_._f1568_;
                     _f1479_._f1568_ = page;
                     var state = e.Graphics.Save();
-                    e.Graphics.TranslateTransform(e.MarginBounds.Left, e.MarginBounds.Top);
-                    _f1479_._f21dd_(e.Graphics, -1, new GalriVia._s19_(bounds.X, bounds.Y), zoom, false, false, _f7d5_(_f1479_), null, null);
+                    e.Graphics.TranslateTransform((float)(e.MarginBounds.Left * unit), (float)(e.MarginBounds.Top * unit));
+                    _f1479_._f21dd_(e.Graphics, -1, new GalriVia._s19_(bounds.X, bounds.Y), zoom * unit, false, false, _f7d5_(_f1479_), null, null);
                     e.Graphics.Restore(state);
                     _f1479_._f1568_ = current_page;
                 }

@@ -41,15 +41,16 @@ namespace GalriVia
 
     /// <summary>
     /// State of the circuit (field _f2023_). None is the editing state, and undo is recorded only
-    /// in it, which is why NoProtection and _f303f_ name the same value.
+    /// in it, which is why NoProtection and _f303f_ name the same value; a worker's result is taken
+    /// over only in it, which is why Ready names it too.
     /// </summary>
     public enum _f2022_
     {
       None = 0,
       NoProtection = None,
       _f303f_ = None,
+      Ready = None,
       Start,
-      Ready,
       _e24_
     }
 
