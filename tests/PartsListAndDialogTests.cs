@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -43,6 +45,87 @@ namespace EvviVan.Tests
             });
             Assert.NotNull(columns);
             Assert.True(columns[0] >= 3 && columns[1] == 6, string.Join(",", columns));
+        }
+
+        /// <summary>
+        /// View > Parts list on a sheet with four parts (designation, description, part number):
+        /// once the main window's update has run, the list shows a row for each part.
+        /// </summary>
+        [Fact]
+        public void PartsList_ListsTheSheetsParts()
+        {
+            List<string[]> rows = null;
+            UiThread.Run(() =>
+            {
+                var form = new EvviVan._c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                // The program's folder, with the catalogues it ships (the start takes the test host's).
+                GalriVia.SharedResources._f2563_ = System.AppDomain.CurrentDomain.BaseDirectory;
+                Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
+                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                foreach (var part in new[] { "1V1", "1A1", "0Z1", "1S1" })
+                {
+                    GalriVia.FTComponent comp = CircuitFileTests.DrawnCircuit(circ._f808_).Components[0];
+                    comp._f26ad_ = GalriVia.FTObject.ObjectType.Component;
+                    comp.designation = part;
+                    comp.DKI.description = "Part " + part;
+                    comp.SetAttribute(GalriVia.FTConst._f2f5b_, "P-" + part, "");
+                    circ.Components.Add(comp);
+                }
+                circ.SetChangedFlag();
+                Field<ToolStripMenuItem>(form, "MenuItemViewPartsList").PerformClick();
+                object list = Field<object>(form._f11fc_, "_f2ec_");
+                var watch = Stopwatch.StartNew();
+                while (watch.Elapsed.TotalSeconds < 20 && (rows = Field<List<string[]>>(list, "rows")).Count < 5)
+                    Application.DoEvents();
+                circ._f215d_ = false;
+                form.Close();
+                Application.DoEvents();
+            }, 60);
+            Assert.Equal(5, rows.Count);
+            Assert.Contains(rows, r => r.Contains("1V1") && r.Contains("P-1V1") && r.Contains("Part 1V1"));
+        }
+
+        /// <summary>
+        /// Renumbering with the options dialog's defaults (not only undesignated ones, primaries
+        /// first) renumbers the sheet's parts; Next is pressed in each dialog as it opens.
+        /// </summary>
+        [Fact]
+        public void Renumber_WithTheDefaults_RenumbersTheParts()
+        {
+            string[] designations = null;
+            UiThread.Run(() =>
+            {
+                var form = new EvviVan._c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
+                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().Take(2).ToList())
+                {
+                    comp._f26ad_ = GalriVia.FTObject.ObjectType.Component;
+                    comp.designation = "V" + (7 + circ.Components.Count);
+                    circ.Components.Add(comp);
+                }
+                var next = new Timer { Interval = 100 };
+                next.Tick += delegate
+                {
+                    foreach (Form dlg in Application.OpenForms.Cast<Form>().ToList())
+                        if (dlg is EvviVan._cbc_) Field<Button>(dlg, "ButtonNext").PerformClick();
+                        else if (dlg is EvviVan._cba_) Field<Button>(dlg, "buttonNext").PerformClick();
+                };
+                next.Start();
+                EvviVan._cbc_ options = null;
+                var counters = new Dictionary<string, int>();
+                form._f11fc_._f5b7_(ref options, ref counters, null, true);
+                next.Stop();
+                designations = circ.Components.Cast<GalriVia.FTComponent>().Select(c => c.designation).OrderBy(d => d).ToArray();
+                circ._f215d_ = false;
+                form.Close();
+                Application.DoEvents();
+            });
+            Assert.Equal(new[] { "V1", "V2" }, designations);
         }
     }
 }
