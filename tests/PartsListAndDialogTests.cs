@@ -16,11 +16,12 @@ namespace EvviVan.Tests
         }
 
         /// <summary>
-        /// A double-click on a drawn rectangle opens the property dialog (_c22_) with its two
-        /// grids' columns (the constructor threw under Mono, and nothing opened).
+        /// The text tool's new text (a text box without lines) opens the property dialog (_c22_)
+        /// with its two grids' columns; under Mono the constructor threw on the grids, and then
+        /// the text page on the missing lines, and nothing opened.
         /// </summary>
         [Fact]
-        public void PropertyDialog_OpensWithItsColumns()
+        public void PropertyDialog_OpensForANewTextWithItsColumns()
         {
             int[] columns = null;
             UiThread.Run(() =>
@@ -30,9 +31,12 @@ namespace EvviVan.Tests
                 Application.DoEvents();
                 Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
                 GalriVia.FTCircuit circ = form._f11fc_._f288_;
-                GalriVia.FTComponent rect = CircuitFileTests.DrawnCircuit(circ._f808_).Components[0];
-                circ.Components.Add(rect);
-                form._f4ed_(circ, rect);
+                var text = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, null);
+                text.GraphProps._f2745_("default");
+                text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox();
+                text.GraphProps.extent = new GalriVia._s19_(20, 20);
+                circ.Components.Add(text);
+                form._f4ed_(circ, text);
                 var dlg = Application.OpenForms.OfType<EvviVan._c22_>().SingleOrDefault();
                 if (dlg != null)
                 {

@@ -691,7 +691,7 @@ namespace EvviVan
                     else if (component.GraphProps.text_box._f2767_ != null)
                         _f9f8_.Lines = component.GraphProps.text_box._f2767_;
                     else
-                        _f9f8_.Lines = component.GraphProps.text_box._f2218_;
+                        _f9f8_.Lines = component.GraphProps.text_box._f2218_ ?? new string[0]; // a new text has no lines; Mono's Lines takes no null
 
                 _f9f8_.Focus();
                 _f9fc_.Checked = component.GraphProps.text_box._f2775_;
