@@ -131,5 +131,40 @@ namespace EvviVan.Tests
             });
             Assert.Equal(new[] { "V1", "V2" }, designations);
         }
+
+        /// <summary>
+        /// Draw conduction line, OK with the line cap left at its default: the tool starts (the
+        /// main window's cap started outside the caps, the dialog's box stayed empty and its OK
+        /// ended in a NullReferenceException).
+        /// </summary>
+        [Fact]
+        public void DrawConductionLine_OkWithTheDefaultCap_StartsTheTool()
+        {
+            object mode = null;
+            GalriVia._f2e83_ cap = 0;
+            UiThread.Run(() =>
+            {
+                var form = new EvviVan._c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
+                var ok = new Timer { Interval = 100 };
+                ok.Tick += delegate
+                {
+                    foreach (var dlg in Application.OpenForms.OfType<EvviVan.FormDrawSettings>().ToList())
+                        dlg.DialogResult = DialogResult.OK;
+                };
+                ok.Start();
+                Field<ToolStripMenuItem>(form, "MenuItemDrawConductionLine").PerformClick();
+                ok.Stop();
+                mode = typeof(EvviVan._c17_).GetProperty("_f296_", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form._f11fc_);
+                cap = form._f157d_;
+                form._f11fc_._f288_._f215d_ = false;
+                form.Close();
+                Application.DoEvents();
+            });
+            Assert.Equal(EvviVan._c17_.EditMode._ee_, mode);
+            Assert.Equal(GalriVia._f2e83_.CAP_NONE, cap);
+        }
     }
 }
