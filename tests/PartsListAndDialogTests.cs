@@ -166,5 +166,50 @@ namespace EvviVan.Tests
             Assert.Equal(EvviVan._c17_.EditMode._ee_, mode);
             Assert.Equal(GalriVia._f2e83_.CAP_NONE, cap);
         }
+
+        /// <summary>
+        /// The new cable dialog (_c9d_) as Create new cable opens it: OK with no designation tells
+        /// "Invalid input" and the dialog stays open for a corrected one (under Mono it closed).
+        /// </summary>
+        [Fact]
+        public void NewCableDialog_StaysOpenAfterAFailedCheck()
+        {
+            bool openAfterMessage = false;
+            DialogResult result = DialogResult.None;
+            string designation = null;
+            UiThread.Run(() =>
+            {
+                var dlg = new EvviVan._c9d_("-W1", new System.Collections.Hashtable(), 4, "page", 100, true);
+                int step = 0;
+                var user = new Timer { Interval = 200 };
+                user.Tick += delegate
+                {
+                    int now = step++;
+                    if (now == 0)
+                    {
+                        Field<TextBox>(dlg, "textBoxDesignation").Text = "";
+                        // Clicked after this tick, so the timer goes on while the message shows.
+                        dlg.BeginInvoke((MethodInvoker)dlg.ButtonOK.PerformClick);
+                    }
+                    else if (now == 1)
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != dlg).ToList())
+                            box.Close();
+                    else if (now == 2)
+                    {
+                        openAfterMessage = dlg.Visible;
+                        Field<TextBox>(dlg, "textBoxDesignation").Text = "-W2";
+                        dlg.ButtonOK.PerformClick();
+                    }
+                };
+                user.Start();
+                result = dlg.ShowDialog();
+                user.Stop();
+                designation = dlg.designation;
+                dlg.Dispose();
+            });
+            Assert.True(openAfterMessage);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("-W2", designation);
+        }
     }
 }
