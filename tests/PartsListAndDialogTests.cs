@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -210,6 +211,51 @@ namespace EvviVan.Tests
             Assert.True(openAfterMessage);
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal("-W2", designation);
+        }
+
+        /// <summary>
+        /// The print dialog's own preview: its bitmap (here 50 dpi, so 1/100 inch is half a pixel)
+        /// gets the sheet fitted into the margins as on paper, not twice too big.
+        /// </summary>
+        [Fact]
+        public void PrintDialogPreview_FitsTheSheetIntoTheMarginsAtTheBitmapsResolution()
+        {
+            Rectangle ink = Rectangle.Empty;
+            UiThread.Run(() =>
+            {
+                var form = new EvviVan._c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
+                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().ToList())
+                    circ.Components.Add(comp);
+                using (var dlg = new EvviVan._cad_(form, null, circ))
+                using (var page = new Bitmap(200, 150))
+                {
+                    page.SetResolution(50, 50);
+                    var g = Graphics.FromImage(page);
+                    g.Clear(Color.White);
+                    form._f1486_(dlg, new System.Drawing.Printing.PrintEventArgs());
+                    form._f147c_(dlg, new System.Drawing.Printing.PrintPageEventArgs(g, new Rectangle(40, 30, 320, 240), new Rectangle(0, 0, 200, 150), null));
+                    g.Dispose();
+                    int left = page.Width, top = page.Height, right = -1, bottom = -1;
+                    for (int x = 0; x < page.Width; x++)
+                        for (int y = 0; y < page.Height; y++)
+                            if (page.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+                            {
+                                left = System.Math.Min(left, x); right = System.Math.Max(right, x);
+                                top = System.Math.Min(top, y); bottom = System.Math.Max(bottom, y);
+                            }
+                    if (right >= 0) ink = Rectangle.FromLTRB(left, top, right + 1, bottom + 1);
+                }
+                circ._f215d_ = false;
+                form.Close();
+                Application.DoEvents();
+            });
+            // The margins in bitmap pixels: (20, 15, 160, 120).
+            Assert.True(new Rectangle(17, 12, 166, 126).Contains(ink), "drawn at " + ink);
+            Assert.True(ink.Width >= 157 || ink.Height >= 117, "drawn at " + ink);
         }
     }
 }
