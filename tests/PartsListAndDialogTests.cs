@@ -8,12 +8,33 @@ using Xunit;
 
 namespace EvviVan.Tests
 {
-    /// <summary>The parts list, the renumbering choices and the property dialog, through the main window's own calls.</summary>
+    /// <summary>
+    /// The parts list, renumbering, the property dialog, printing and dialog checks, through the
+    /// main window's own calls.
+    /// </summary>
     public class PartsListAndDialogTests
     {
         static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>The main window as Main builds it, shown, with a sheet made by File > New file.</summary>
+        static EvviVan._c86_ StartWithNewSheet()
+        {
+            var form = new EvviVan._c86_(new string[0]);
+            form.Show();
+            Application.DoEvents();
+            Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
+            return form;
+        }
+
+        /// <summary>Closes the main window; its sheet counts as saved, so nothing asks.</summary>
+        static void Close(EvviVan._c86_ form)
+        {
+            form._f11fc_._f288_._f215d_ = false;
+            form.Close();
+            Application.DoEvents();
         }
 
         /// <summary>
@@ -27,10 +48,7 @@ namespace EvviVan.Tests
             int[] columns = null;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
-                form.Show();
-                Application.DoEvents();
-                Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
+                var form = StartWithNewSheet();
                 GalriVia.FTCircuit circ = form._f11fc_._f288_;
                 var text = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, null);
                 text.GraphProps._f2745_("default");
@@ -44,9 +62,7 @@ namespace EvviVan.Tests
                     columns = new[] { Field<DataGridView>(dlg, "_f9eb_").ColumnCount, Field<DataGridView>(dlg, "_fa83_").ColumnCount };
                     dlg.Close();
                 }
-                circ._f215d_ = false;
-                form.Close();
-                Application.DoEvents();
+                Close(form);
             });
             Assert.NotNull(columns);
             Assert.True(columns[0] >= 3 && columns[1] == 6, string.Join(",", columns));
@@ -62,12 +78,9 @@ namespace EvviVan.Tests
             List<string[]> rows = null;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
-                form.Show();
-                Application.DoEvents();
+                var form = StartWithNewSheet();
                 // The program's folder, with the catalogues it ships (the start takes the test host's).
                 GalriVia.SharedResources._f2563_ = System.AppDomain.CurrentDomain.BaseDirectory;
-                Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
                 GalriVia.FTCircuit circ = form._f11fc_._f288_;
                 foreach (var part in new[] { "1V1", "1A1", "0Z1", "1S1" })
                 {
@@ -84,9 +97,7 @@ namespace EvviVan.Tests
                 var watch = Stopwatch.StartNew();
                 while (watch.Elapsed.TotalSeconds < 20 && (rows = Field<List<string[]>>(list, "rows")).Count < 5)
                     Application.DoEvents();
-                circ._f215d_ = false;
-                form.Close();
-                Application.DoEvents();
+                Close(form);
             }, 60);
             Assert.Equal(5, rows.Count);
             Assert.Contains(rows, r => r.Contains("1V1") && r.Contains("P-1V1") && r.Contains("Part 1V1"));
@@ -102,10 +113,7 @@ namespace EvviVan.Tests
             string[] designations = null;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
-                form.Show();
-                Application.DoEvents();
-                Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
+                var form = StartWithNewSheet();
                 GalriVia.FTCircuit circ = form._f11fc_._f288_;
                 foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().Take(2).ToList())
                 {
@@ -126,9 +134,7 @@ namespace EvviVan.Tests
                 form._f11fc_._f5b7_(ref options, ref counters, null, true);
                 next.Stop();
                 designations = circ.Components.Cast<GalriVia.FTComponent>().Select(c => c.designation).OrderBy(d => d).ToArray();
-                circ._f215d_ = false;
-                form.Close();
-                Application.DoEvents();
+                Close(form);
             });
             Assert.Equal(new[] { "V1", "V2" }, designations);
         }
@@ -145,10 +151,7 @@ namespace EvviVan.Tests
             GalriVia._f2e83_ cap = 0;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
-                form.Show();
-                Application.DoEvents();
-                Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
+                var form = StartWithNewSheet();
                 var ok = new Timer { Interval = 100 };
                 ok.Tick += delegate
                 {
@@ -160,9 +163,7 @@ namespace EvviVan.Tests
                 ok.Stop();
                 mode = typeof(EvviVan._c17_).GetProperty("_f296_", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form._f11fc_);
                 cap = form._f157d_;
-                form._f11fc_._f288_._f215d_ = false;
-                form.Close();
-                Application.DoEvents();
+                Close(form);
             });
             Assert.Equal(EvviVan._c17_.EditMode._ee_, mode);
             Assert.Equal(GalriVia._f2e83_.CAP_NONE, cap);
@@ -223,10 +224,7 @@ namespace EvviVan.Tests
             Rectangle ink = Rectangle.Empty;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
-                form.Show();
-                Application.DoEvents();
-                Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
+                var form = StartWithNewSheet();
                 GalriVia.FTCircuit circ = form._f11fc_._f288_;
                 foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().ToList())
                     circ.Components.Add(comp);
@@ -249,9 +247,7 @@ namespace EvviVan.Tests
                             }
                     if (right >= 0) ink = Rectangle.FromLTRB(left, top, right + 1, bottom + 1);
                 }
-                circ._f215d_ = false;
-                form.Close();
-                Application.DoEvents();
+                Close(form);
             });
             // The margins in bitmap pixels: (20, 15, 160, 120).
             Assert.True(new Rectangle(17, 12, 166, 126).Contains(ink), "drawn at " + ink);
