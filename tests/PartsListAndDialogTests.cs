@@ -1,0 +1,257 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EvviVan.Tests
+{
+    /// <summary>
+    /// The parts list, renumbering, the property dialog, printing and dialog checks, through the
+    /// main window's own calls.
+    /// </summary>
+    public class PartsListAndDialogTests
+    {
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>The main window as Main builds it, shown, with a sheet made by File > New file.</summary>
+        static EvviVan._c86_ StartWithNewSheet()
+        {
+            var form = new EvviVan._c86_(new string[0]);
+            form.Show();
+            Application.DoEvents();
+            Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
+            return form;
+        }
+
+        /// <summary>Closes the main window; its sheet counts as saved, so nothing asks.</summary>
+        static void Close(EvviVan._c86_ form)
+        {
+            form._f11fc_._f288_._f215d_ = false;
+            form.Close();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The text tool's new text (a text box without lines) opens the property dialog (_c22_)
+        /// with its two grids' columns; under Mono the constructor threw on the grids, and then
+        /// the text page on the missing lines, and nothing opened.
+        /// </summary>
+        [Fact]
+        public void PropertyDialog_OpensForANewTextWithItsColumns()
+        {
+            int[] columns = null;
+            UiThread.Run(() =>
+            {
+                var form = StartWithNewSheet();
+                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                var text = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, null);
+                text.GraphProps._f2745_("default");
+                text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox();
+                text.GraphProps.extent = new GalriVia._s19_(20, 20);
+                circ.Components.Add(text);
+                form._f4ed_(circ, text);
+                var dlg = Application.OpenForms.OfType<EvviVan._c22_>().SingleOrDefault();
+                if (dlg != null)
+                {
+                    columns = new[] { Field<DataGridView>(dlg, "_f9eb_").ColumnCount, Field<DataGridView>(dlg, "_fa83_").ColumnCount };
+                    dlg.Close();
+                }
+                Close(form);
+            });
+            Assert.NotNull(columns);
+            Assert.True(columns[0] >= 3 && columns[1] == 6, string.Join(",", columns));
+        }
+
+        /// <summary>
+        /// View > Parts list on a sheet with four parts (designation, description, part number):
+        /// once the main window's update has run, the list shows a row for each part.
+        /// </summary>
+        [Fact]
+        public void PartsList_ListsTheSheetsParts()
+        {
+            List<string[]> rows = null;
+            UiThread.Run(() =>
+            {
+                var form = StartWithNewSheet();
+                // The program's folder, with the catalogues it ships (the start takes the test host's).
+                GalriVia.SharedResources._f2563_ = System.AppDomain.CurrentDomain.BaseDirectory;
+                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                foreach (var part in new[] { "1V1", "1A1", "0Z1", "1S1" })
+                {
+                    GalriVia.FTComponent comp = CircuitFileTests.DrawnCircuit(circ._f808_).Components[0];
+                    comp._f26ad_ = GalriVia.FTObject.ObjectType.Component;
+                    comp.designation = part;
+                    comp.DKI.description = "Part " + part;
+                    comp.SetAttribute(GalriVia.FTConst._f2f5b_, "P-" + part, "");
+                    circ.Components.Add(comp);
+                }
+                circ.SetChangedFlag();
+                Field<ToolStripMenuItem>(form, "MenuItemViewPartsList").PerformClick();
+                object list = Field<object>(form._f11fc_, "_f2ec_");
+                var watch = Stopwatch.StartNew();
+                while (watch.Elapsed.TotalSeconds < 20 && (rows = Field<List<string[]>>(list, "rows")).Count < 5)
+                    Application.DoEvents();
+                Close(form);
+            }, 60);
+            Assert.Equal(5, rows.Count);
+            Assert.Contains(rows, r => r.Contains("1V1") && r.Contains("P-1V1") && r.Contains("Part 1V1"));
+        }
+
+        /// <summary>
+        /// Renumbering with the options dialog's defaults (not only undesignated ones, primaries
+        /// first) renumbers the sheet's parts; Next is pressed in each dialog as it opens.
+        /// </summary>
+        [Fact]
+        public void Renumber_WithTheDefaults_RenumbersTheParts()
+        {
+            string[] designations = null;
+            UiThread.Run(() =>
+            {
+                var form = StartWithNewSheet();
+                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().Take(2).ToList())
+                {
+                    comp._f26ad_ = GalriVia.FTObject.ObjectType.Component;
+                    comp.designation = "V" + (7 + circ.Components.Count);
+                    circ.Components.Add(comp);
+                }
+                var next = new Timer { Interval = 100 };
+                next.Tick += delegate
+                {
+                    foreach (Form dlg in Application.OpenForms.Cast<Form>().ToList())
+                        if (dlg is EvviVan._cbc_) Field<Button>(dlg, "ButtonNext").PerformClick();
+                        else if (dlg is EvviVan._cba_) Field<Button>(dlg, "buttonNext").PerformClick();
+                };
+                next.Start();
+                EvviVan._cbc_ options = null;
+                var counters = new Dictionary<string, int>();
+                form._f11fc_._f5b7_(ref options, ref counters, null, true);
+                next.Stop();
+                designations = circ.Components.Cast<GalriVia.FTComponent>().Select(c => c.designation).OrderBy(d => d).ToArray();
+                Close(form);
+            });
+            Assert.Equal(new[] { "V1", "V2" }, designations);
+        }
+
+        /// <summary>
+        /// Draw conduction line, OK with the line cap left at its default: the tool starts (the
+        /// main window's cap started outside the caps, the dialog's box stayed empty and its OK
+        /// ended in a NullReferenceException).
+        /// </summary>
+        [Fact]
+        public void DrawConductionLine_OkWithTheDefaultCap_StartsTheTool()
+        {
+            object mode = null;
+            GalriVia._f2e83_ cap = 0;
+            UiThread.Run(() =>
+            {
+                var form = StartWithNewSheet();
+                var ok = new Timer { Interval = 100 };
+                ok.Tick += delegate
+                {
+                    foreach (var dlg in Application.OpenForms.OfType<EvviVan.FormDrawSettings>().ToList())
+                        dlg.DialogResult = DialogResult.OK;
+                };
+                ok.Start();
+                Field<ToolStripMenuItem>(form, "MenuItemDrawConductionLine").PerformClick();
+                ok.Stop();
+                mode = typeof(EvviVan._c17_).GetProperty("_f296_", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form._f11fc_);
+                cap = form._f157d_;
+                Close(form);
+            });
+            Assert.Equal(EvviVan._c17_.EditMode._ee_, mode);
+            Assert.Equal(GalriVia._f2e83_.CAP_NONE, cap);
+        }
+
+        /// <summary>
+        /// The new cable dialog (_c9d_) as Create new cable opens it: OK with no designation tells
+        /// "Invalid input" and the dialog stays open for a corrected one (under Mono it closed).
+        /// </summary>
+        [Fact]
+        public void NewCableDialog_StaysOpenAfterAFailedCheck()
+        {
+            bool openAfterMessage = false;
+            DialogResult result = DialogResult.None;
+            string designation = null;
+            UiThread.Run(() =>
+            {
+                var dlg = new EvviVan._c9d_("-W1", new System.Collections.Hashtable(), 4, "page", 100, true);
+                int step = 0;
+                var user = new Timer { Interval = 200 };
+                user.Tick += delegate
+                {
+                    int now = step++;
+                    if (now == 0)
+                    {
+                        Field<TextBox>(dlg, "textBoxDesignation").Text = "";
+                        // Clicked after this tick, so the timer goes on while the message shows.
+                        dlg.BeginInvoke((MethodInvoker)dlg.ButtonOK.PerformClick);
+                    }
+                    else if (now == 1)
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != dlg).ToList())
+                            box.Close();
+                    else if (now == 2)
+                    {
+                        openAfterMessage = dlg.Visible;
+                        Field<TextBox>(dlg, "textBoxDesignation").Text = "-W2";
+                        dlg.ButtonOK.PerformClick();
+                    }
+                };
+                user.Start();
+                result = dlg.ShowDialog();
+                user.Stop();
+                designation = dlg.designation;
+                dlg.Dispose();
+            });
+            Assert.True(openAfterMessage);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("-W2", designation);
+        }
+
+        /// <summary>
+        /// The print dialog's own preview: its bitmap (here 50 dpi, so 1/100 inch is half a pixel)
+        /// gets the sheet fitted into the margins as on paper, not twice too big.
+        /// </summary>
+        [Fact]
+        public void PrintDialogPreview_FitsTheSheetIntoTheMarginsAtTheBitmapsResolution()
+        {
+            Rectangle ink = Rectangle.Empty;
+            UiThread.Run(() =>
+            {
+                var form = StartWithNewSheet();
+                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().ToList())
+                    circ.Components.Add(comp);
+                using (var dlg = new EvviVan._cad_(form, null, circ))
+                using (var page = new Bitmap(200, 150))
+                {
+                    page.SetResolution(50, 50);
+                    var g = Graphics.FromImage(page);
+                    g.Clear(Color.White);
+                    form._f1486_(dlg, new System.Drawing.Printing.PrintEventArgs());
+                    form._f147c_(dlg, new System.Drawing.Printing.PrintPageEventArgs(g, new Rectangle(40, 30, 320, 240), new Rectangle(0, 0, 200, 150), null));
+                    g.Dispose();
+                    int left = page.Width, top = page.Height, right = -1, bottom = -1;
+                    for (int x = 0; x < page.Width; x++)
+                        for (int y = 0; y < page.Height; y++)
+                            if (page.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+                            {
+                                left = System.Math.Min(left, x); right = System.Math.Max(right, x);
+                                top = System.Math.Min(top, y); bottom = System.Math.Max(bottom, y);
+                            }
+                    if (right >= 0) ink = Rectangle.FromLTRB(left, top, right + 1, bottom + 1);
+                }
+                Close(form);
+            });
+            // The margins in bitmap pixels: (20, 15, 160, 120).
+            Assert.True(new Rectangle(17, 12, 166, 126).Contains(ink), "drawn at " + ink);
+            Assert.True(ink.Width >= 157 || ink.Height >= 117, "drawn at " + ink);
+        }
+    }
+}
