@@ -759,8 +759,9 @@ namespace GalriVia
                 double fheight;
 
                 // With a Graphics, the height is scaled by 100 / DPI, e.g. 12 at 96 dpi gives
-                // 12.5. The Y resolution is used unless it is zero, then the X resolution.
-                fheight = (g == null) ? height : height * 100 / ((g.DpiY > 0) ? g.DpiY : g.DpiX);
+                // 12.5. The Y resolution is used unless it is zero, then the X resolution. A
+                // Graphics with neither (Mono's metafile graphics) counts as none.
+                fheight = (g == null || (g.DpiY <= 0 && g.DpiX <= 0)) ? height : height * 100 / ((g.DpiY > 0) ? g.DpiY : g.DpiX);
 
                 // Matches by name, style and a tolerant height compare. The same font object is
                 // shared by all callers and stays alive until DisposeResources.
