@@ -645,14 +645,22 @@ namespace EvviVan
         private void MenuItemExportCircuit_Click(object sender, EventArgs e)
         {
             if (_f11fc_ == null || _f11fc_._f288_ == null) return;
-            FTCircuit circ = _f11fc_._f288_;
+            ExportWithDialog(_f11fc_._f288_, _f11fc_._f288_, _f7d5_(_f11fc_._f288_));
+        }
+
+        /// <summary>
+        /// The export dialog sized to circ's extent, for dlgCirc (null: fixed on prj's pages, to be
+        /// checked there), then the export routine with the dialog's settings.
+        /// </summary>
+        private void ExportWithDialog(FTCircuit circ, FTCircuit dlgCirc, FTProject prj)
+        {
             FTComponent.ComponentGraphics._c12c_._c12f_ opt = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
             opt._f2884_ = true;
             opt._f2879_ = true;
             opt._f2889_ = circ._f200d_;
             RectangleD ext = circ.GetRealExtent(opt);
             ext.Inflate(4, 4);
-            using (_c52_ dlg = new _c52_(RegKeyExport, (int)ext.Width, (int)ext.Height, circ, -1, _f7d5_(circ), true))
+            using (_c52_ dlg = new _c52_(RegKeyExport, (int)ext.Width, (int)ext.Height, dlgCirc, -1, prj, true))
             {
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                     _f1561_(circ, opt, ext, dlg.prj, dlg, null);
@@ -876,21 +884,7 @@ namespace EvviVan
         private void MenuItemExportProject_Click(object sender, EventArgs e)
         {
             if (_f10ba_ == null || _f10ba_._f3290_ == null) return;
-            FTCircuit circ = null;
-            foreach (FTCircuit c in _f10ba_._f3290_) { circ = c; break; }
-            if (circ == null) return;
-            FTComponent.ComponentGraphics._c12c_._c12f_ opt = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
-            opt._f2884_ = true;
-            opt._f2879_ = true;
-            opt._f2889_ = circ._f200d_;
-            RectangleD ext = circ.GetRealExtent(opt);
-            ext.Inflate(4, 4);
-            // With no single circuit the dialog is fixed on the project's pages, to be checked there.
-            using (_c52_ dlg = new _c52_(RegKeyExport, (int)ext.Width, (int)ext.Height, null, -1, _f10ba_, true))
-            {
-                if (dlg.ShowDialog(this) == DialogResult.OK)
-                    _f1561_(circ, opt, ext, _f10ba_, dlg, null);
-            }
+            foreach (FTCircuit c in _f10ba_._f3290_) { ExportWithDialog(c, null, _f10ba_); break; }
         }
 
         /// <summary>Project, pages: the focused sheet's groups distributed over pages (DistributeObjects with its dialog _cd2_).</summary>
