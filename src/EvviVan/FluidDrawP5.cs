@@ -285,6 +285,22 @@ namespace EvviVan
                 }
             }
 		}
+        /// <summary>File, open, open folder: the drawing browser over the picked folder; OK opens the picked drawings as File > Open does.</summary>
+        private void MenuItemOpenFolder_Click(object sender, System.EventArgs e)
+        {
+            _fdc5_.SelectedPath = _f11dc_._f1146_;
+            if (_fdc5_.ShowDialog() != DialogResult.OK || !Directory.Exists(_fdc5_.SelectedPath)) return;
+            OpenDrawingAsImageDialog dlg = new OpenDrawingAsImageDialog(new GalriVia.CEditor(_f808_), new string[] { _fdc5_.SelectedPath }, 128, false, false, Rectangle.Empty, 0);
+            dlg.LoadFiles += delegate(object s, EventArgs a)
+            {
+                bool exists;
+                foreach (string file_name in dlg.Files)
+                    if (_f13da_(file_name, out exists, dlg.Files.Length < 2, true) != null && !exists)
+                        _f1323_(file_name);
+            };
+            dlg.ShowDialog(this);
+            dlg.Dispose();
+        }
 		private void MenuItemCloseProductFiles_Click(object sender, System.EventArgs e)
 		{
 			MessageBox.Show(SharedResources.TransProg("~MessageNotAvailableInDemoVersion"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

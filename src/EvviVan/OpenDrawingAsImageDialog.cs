@@ -105,6 +105,16 @@ namespace EvviVan
         }
         private void OpenDrawingAsImageDialog_Load(object sender, EventArgs e)
         {
+            // One root node a path; selecting the first lists its drawings.
+            foreach (string p in paths)
+            {
+                TreeNode nd = new TreeNode(Path.GetFileName(p));
+                nd.ToolTipText = p;
+                nd.Tag = p;
+                nd.Nodes.AddRange(GetFolderNodes(p, nd));
+                treeViewFolders.Nodes.Add(nd);
+            }
+            if (treeViewFolders.Nodes.Count > 0) treeViewFolders.SelectedNode = treeViewFolders.Nodes[0];
         }
 
         private void ButtonOK_Click(object sender, EventArgs e)

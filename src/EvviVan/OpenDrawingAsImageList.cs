@@ -106,7 +106,6 @@ namespace EvviVan
 				{
 					images.Images.Add(bmp);
 					idx = images.Images.Count - 1;
-					bmp.Dispose();
 				}
 				ListViewItem it = new ListViewItem(Path.GetFileNameWithoutExtension(f), idx);
 				it.Tag = f;

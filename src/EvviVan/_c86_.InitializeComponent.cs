@@ -1978,6 +1978,7 @@ namespace EvviVan
             this.MenuItemEditTranslationTable.Click += new System.EventHandler(this.OnEditProjectDatabaseClick);
             this.MenuItemProgramLanguage.Click += new System.EventHandler(this.MenuItemLanguage_Click);
             this.MenuItemPartsListLanguage.Click += new System.EventHandler(this.MenuItemLanguage_Click);
+            this.MenuItemOpenFolder.Click += new System.EventHandler(this.MenuItemOpenFolder_Click);
             this.CompLibTab1.MouseEnter += new System.EventHandler(this._f14ea_);
             this.ProjectFilesTab1.MouseEnter += new System.EventHandler(this._f14ed_);
             this.ObjectBrowserTab1.MouseEnter += new System.EventHandler(this._f14f0_);
