@@ -285,12 +285,22 @@ namespace EvviVan
                 }
             }
 		}
-        /// <summary>File, open, open folder: the drawing browser over the picked folder; OK opens the picked drawings as File > Open does.</summary>
+        /// <summary>File, open, open folder: the drawing browser over the picked folder.</summary>
         private void MenuItemOpenFolder_Click(object sender, System.EventArgs e)
         {
             _fdc5_.SelectedPath = _f11dc_._f1146_;
-            if (_fdc5_.ShowDialog() != DialogResult.OK || !Directory.Exists(_fdc5_.SelectedPath)) return;
-            OpenDrawingAsImageDialog dlg = new OpenDrawingAsImageDialog(new GalriVia.CEditor(_f808_), new string[] { _fdc5_.SelectedPath }, 128, false, false, Rectangle.Empty, 0);
+            if (_fdc5_.ShowDialog() == DialogResult.OK)
+                OpenDrawingAsImage(_fdc5_.SelectedPath);
+        }
+        /// <summary>Didactics, sample circuits: the drawing browser over the program's circuit folder (its "circ" folder, which the tile view calls the sample circuits).</summary>
+        private void MenuItemSampleCircuits_Click(object sender, System.EventArgs e)
+        {
+            OpenDrawingAsImage(SharedResources.CircDirectory);
+        }
+        /// <summary>The drawing browser over a folder tree; OK opens the picked drawings as File > Open does.</summary>
+        private void OpenDrawingAsImage(string folder)
+        {
+            OpenDrawingAsImageDialog dlg = new OpenDrawingAsImageDialog(new GalriVia.CEditor(_f808_), new string[] { folder }, 128, false, false, Rectangle.Empty, 0);
             dlg.LoadFiles += delegate(object s, EventArgs a)
             {
                 bool exists;

@@ -1979,6 +1979,7 @@ namespace EvviVan
             this.MenuItemProgramLanguage.Click += new System.EventHandler(this.MenuItemLanguage_Click);
             this.MenuItemPartsListLanguage.Click += new System.EventHandler(this.MenuItemLanguage_Click);
             this.MenuItemOpenFolder.Click += new System.EventHandler(this.MenuItemOpenFolder_Click);
+            this.MenuItemSampleCircuits.Click += new System.EventHandler(this.MenuItemSampleCircuits_Click);
             this.CompLibTab1.MouseEnter += new System.EventHandler(this._f14ea_);
             this.ProjectFilesTab1.MouseEnter += new System.EventHandler(this._f14ed_);
             this.ObjectBrowserTab1.MouseEnter += new System.EventHandler(this._f14f0_);
