@@ -61,6 +61,9 @@ namespace EvviVan
 					case EditMode._e1d_:
 						_f32e_(Cursors.Default);
 						break;
+					case EditMode._e0_:
+						// The double-click (_f54c_) that opened a dialog ends here: back to the normal mode.
+						break;
 					case EditMode._e3_:
 						action = "~ActionMoveObjects";
 						break;
