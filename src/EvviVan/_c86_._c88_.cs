@@ -178,22 +178,23 @@ namespace EvviVan
             #endregion
 
             #region Font sizes
-            public double _f1185_ = 3.5;
-            public double _f1186_ = 2.5;
-            public double _f1187_ = 2.5;
-            public double _f1188_ = 3.5;
+            // In the points the options dialog's spinners show (4 to 48); the defaults are its designer values.
+            public double _f1185_ = 10.0;
+            public double _f1186_ = 8.0;
+            public double _f1187_ = 10.0;
+            public double _f1188_ = 10.0;
             public double _f1189_ = 10.0;
-            public double _f118a_ = 2.5;
-            public double _f118b_ = 2.5;
-            public double _f118c_ = 3.5;
-            public double _f118d_ = 2.5;
-            public double _f118e_ = 2.5;
-            public double _f118f_ = 2.5;
-            public double _f1190_ = 2.5;
-            public double _f1191_ = 2.5;
-            public double _f1192_ = 2.5;
-            public double _f1193_ = 2.5;
-            public double _f1194_ = 3.5;
+            public double _f118a_ = 8.0;
+            public double _f118b_ = 8.0;
+            public double _f118c_ = 10.0;
+            public double _f118d_ = 10.0;
+            public double _f118e_ = 10.0;
+            public double _f118f_ = 10.0;
+            public double _f1190_ = 10.0;
+            public double _f1191_ = 10.0;
+            public double _f1192_ = 10.0;
+            public double _f1193_ = 10.0;
+            public double _f1194_ = 10.0;
             #endregion
 
             #region Automatic insertion, export, print
