@@ -32,12 +32,14 @@ namespace EvviVan.Tests
         /// <summary>
         /// Dimension horizontal, three presses on a new sheet: the value text has the dimension font
         /// size the options dialog shows by default (8, in the points its spinners take, 4 to 48),
-        /// not a size in millimetres.
+        /// not a size in millimetres; its box takes the width of the value (e.g. "50 mm"), so the
+        /// text is not squeezed into the 10 by 10 box it starts with.
         /// </summary>
         [Fact]
         public void HorizontalDimension_ValueTextHasTheOptionsDialogsDefaultSize()
         {
             double[] heights = null;
+            bool[] oneLineBox = null;
             UiThread.Run(() =>
             {
                 var form = new _c86_(new string[0]);
@@ -52,11 +54,14 @@ namespace EvviVan.Tests
                 Application.DoEvents();
                 heights = view._f288_.Components.Cast<FTComponent>().Select(c => c._f2651_("~DimensionValueString"))
                     .Where(t => t != null).Select(t => t.GraphProps.text_box.height).ToArray();
+                oneLineBox = view._f288_.Components.Cast<FTComponent>().Select(c => c._f2651_("~DimensionValueString"))
+                    .Where(t => t != null).Select(t => t.GraphProps.extent.Width > 2 * t.GraphProps.extent.Height).ToArray();
                 view._f288_._f215d_ = false;
                 form.Close();
                 Application.DoEvents();
             });
             Assert.Equal(new[] { 8.0 }, heights);
+            Assert.Equal(new[] { true }, oneLineBox);
         }
     }
 }

@@ -416,6 +416,9 @@ namespace EvviVan
 						text.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
 					}
 					comp._f2aa4_(true);
+					// The box takes the size of the value just written, as the circuit does for the texts it binds.
+					if (text != null)
+						text.GraphProps._f2740_();
 				}
 				if (table != FTComponent.ComponentGraphics.FTTextBox.TextType.Normal || comp._f26ad_ == FTObject.ObjectType._e13a_)
 					FTCircuit._f743_(_f288_, ParentWnd._f7d5_(_f288_), ParentWnd._f808_);
