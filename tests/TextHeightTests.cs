@@ -31,7 +31,7 @@ namespace EvviVan.Tests
 
         /// <summary>
         /// Dimension horizontal, three presses on a new sheet: the value text has the dimension font
-        /// size the options dialog shows by default (8, in the points its spinners take, 4 to 48),
+        /// size the options dialog shows by default (8, in the unit its spinners take, 4 to 48),
         /// not a size in millimetres; its box takes the width of the value (e.g. "50 mm"), so the
         /// text is not squeezed into the 10 by 10 box it starts with.
         /// </summary>

@@ -178,7 +178,7 @@ namespace EvviVan
             #endregion
 
             #region Font sizes
-            // In the points the options dialog's spinners show (4 to 48); the defaults are its designer values.
+            // In the unit the options dialog's spinners take (4 to 48), not millimetres; the defaults are its designer values.
             public double _f1185_ = 10.0;
             public double _f1186_ = 8.0;
             public double _f1187_ = 10.0;
