@@ -69,6 +69,33 @@ namespace EvviVan.Tests
         }
 
         /// <summary>
+        /// The Undo split button undoes from its button part (ButtonClick) only: the Click that its
+        /// drop-down arrow raises too leaves the step for the list to show.
+        /// </summary>
+        [Fact]
+        public void UndoSplitButton_ArrowDoesNotUndo()
+        {
+            int before = -1, afterArrow = -1, afterButton = -1;
+            UiThread.Run(() =>
+            {
+                var form = StartWithSheet();
+                FTCircuit circ = form._f11fc_._f288_;
+                FTComponent rect = (FTComponent)CircuitFileTests.DrawnCircuit(circ._f808_).Components[0];
+                circ.Components.Add(rect);
+                rect.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                Click(form, "MenuItemMirrorHorizontally");
+                before = form._f11fc_._f288_._f213d_;
+                Click(form, "ToolStripSplitButtonUndo");
+                afterArrow = form._f11fc_._f288_._f213d_;
+                ((ToolStripSplitButton)typeof(EvviVan._c86_).GetField("ToolStripSplitButtonUndo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformButtonClick();
+                afterButton = form._f11fc_._f288_._f213d_;
+                Close(form);
+            });
+            Assert.Equal(before, afterArrow);
+            Assert.Equal(before - 1, afterButton);
+        }
+
+        /// <summary>
         /// Draw > Connect automatically joins the selected part's connector to the one facing it
         /// below, in the directions the options allow, as one undo step.
         /// </summary>

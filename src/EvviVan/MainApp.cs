@@ -71,6 +71,10 @@ namespace EvviVan
         public _c86_(string[] args)
         {
             this._f11f1_ = args;
+            // The about box serves as a splash window while the main window loads (MainForm.cs:108-124).
+            _cd4_ splash = new _cd4_("");
+            splash.Show();
+            splash.Refresh();
             _f11dc_ = new _c88_(this, RegKeyOptions, RegKeyOptionsProf);
             _f11e0_ = new _c89_(RegKeyCompLib);
             _f11e5_ = new ManageDataBase._c8b_(RegKeyDataBase, SubKeyDb, RegStringFileName, SubKeyTrans, RegStringDataBase, RegStringTranslationTable);
@@ -242,6 +246,7 @@ namespace EvviVan
                 if (!arg.StartsWith("TECH=") && !arg.StartsWith("--admin") && !arg.StartsWith("--register"))
                     if (_f13da_(arg, out already_open, _f11f1_.Length < 2, false) != null && !already_open)
                         _f1323_(arg);
+            splash.Close();
         }
 
         /// <summary>

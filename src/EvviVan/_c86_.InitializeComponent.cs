@@ -1782,10 +1782,10 @@ namespace EvviVan
             this.toolStripButtonRepair.Click += new System.EventHandler(this.ToolActivateRepairMode_Click);
             this.MenuItemUndo.Click += new System.EventHandler(this._f976_);
             this.MenuItemRedo.Click += new System.EventHandler(this._f977_);
-            this.ToolStripSplitButtonUndo.Click += new System.EventHandler(this._f976_);
+            this.ToolStripSplitButtonUndo.ButtonClick += new System.EventHandler(this._f976_);
             this.ToolStripSplitButtonUndo.DropDownOpening += new System.EventHandler(this.UndoRedoDropDownOpening);
             this.ToolStripSplitButtonRedo.DropDownOpening += new System.EventHandler(this.UndoRedoDropDownOpening);
-            this.ToolStripSplitButtonRedo.Click += new System.EventHandler(this._f977_);
+            this.ToolStripSplitButtonRedo.ButtonClick += new System.EventHandler(this._f977_);
             this.MenuItemTileHorizontally.Click += new System.EventHandler(this._f139b_);
             this.MenuItemTileVertically.Click += new System.EventHandler(this._f139c_);
             this.MenuItemCascadeWindows.Click += new System.EventHandler(this._f139d_);
