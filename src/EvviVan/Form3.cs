@@ -224,7 +224,7 @@ namespace EvviVan
             else
             {
               
-                AboutBoxFluidDraw aboutBox = new AboutBoxFluidDraw(type);
+                _cd4_ aboutBox = new _cd4_(type);
                 aboutBox.ShowDialog();
             }
 
