@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using GalriVia;
 
 namespace EvviVan
@@ -10,15 +11,16 @@ namespace EvviVan
 	public partial class _c20_
 	{
 		/// <summary>
-		/// The circuit of a symbol of the loaded libraries (_f6ca_ and the second library in
-		/// _f6cb_ or _f6cc_), found by its name: a library circuit keeps the symbol name as its
-		/// file name (see _c20_.2.cs), else the main component's DKI symbol name. null when none.
+		/// The circuit of a symbol of the loaded libraries (_f6ca_, the second library in
+		/// _f6cb_ or _f6cc_, then the libraries of the window's tabs, _f719_), found by its name:
+		/// a library circuit keeps the symbol name as its file name (see _c20_.2.cs), else the
+		/// main component's DKI symbol name. null when none.
 		/// </summary>
 		public FTCircuit _f74f_(string name)
 		{
 			if (string.IsNullOrEmpty(name))
 				return null;
-			foreach (FTProject prj in new FTProject[] { _f6ca_, _f6cb_, _f6cc_ })
+			foreach (FTProject prj in new FTProject[] { _f6ca_, _f6cb_, _f6cc_ }.Concat(_f719_() ?? new FTProject[0]))
 			{
 				if (prj == null || prj._f3290_ == null)
 					continue;
