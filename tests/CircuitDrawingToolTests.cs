@@ -23,7 +23,7 @@ namespace EvviVan.Tests
         }
 
         /// <summary>A press and release at x, y (panel pixels) through the handlers the designer wires to the drawing panel.</summary>
-        static void Click(_c17_ view, int x, int y)
+        internal static void Click(_c17_ view, int x, int y)
         {
             var e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
             foreach (string handler in new[] { "GUI_Ereignis_DrawPanel_Maus_Down", "GUI_Ereignis_DrawPanel_Maus_Up" })

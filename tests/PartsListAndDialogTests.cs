@@ -68,6 +68,20 @@ namespace EvviVan.Tests
             Assert.True(columns[0] >= 3 && columns[1] == 6, string.Join(",", columns));
         }
 
+        /// <summary>Four parts (designation, description, part number) on circ.</summary>
+        static void AddFourParts(GalriVia.FTCircuit circ)
+        {
+            foreach (var part in new[] { "1V1", "1A1", "0Z1", "1S1" })
+            {
+                GalriVia.FTComponent comp = CircuitFileTests.DrawnCircuit(circ._f808_).Components[0];
+                comp._f26ad_ = GalriVia.FTObject.ObjectType.Component;
+                comp.designation = part;
+                comp.DKI.description = "Part " + part;
+                comp.SetAttribute(GalriVia.FTConst._f2f5b_, "P-" + part, "");
+                circ.Components.Add(comp);
+            }
+        }
+
         /// <summary>
         /// View > Parts list on a sheet with four parts (designation, description, part number):
         /// once the main window's update has run, the list shows a row for each part.
@@ -82,15 +96,7 @@ namespace EvviVan.Tests
                 // The program's folder, with the catalogues it ships (the start takes the test host's).
                 GalriVia.SharedResources._f2563_ = System.AppDomain.CurrentDomain.BaseDirectory;
                 GalriVia.FTCircuit circ = form._f11fc_._f288_;
-                foreach (var part in new[] { "1V1", "1A1", "0Z1", "1S1" })
-                {
-                    GalriVia.FTComponent comp = CircuitFileTests.DrawnCircuit(circ._f808_).Components[0];
-                    comp._f26ad_ = GalriVia.FTObject.ObjectType.Component;
-                    comp.designation = part;
-                    comp.DKI.description = "Part " + part;
-                    comp.SetAttribute(GalriVia.FTConst._f2f5b_, "P-" + part, "");
-                    circ.Components.Add(comp);
-                }
+                AddFourParts(circ);
                 circ.SetChangedFlag();
                 Field<ToolStripMenuItem>(form, "MenuItemViewPartsList").PerformClick();
                 object list = Field<object>(form._f11fc_, "_f2ec_");
@@ -101,6 +107,31 @@ namespace EvviVan.Tests
             }, 60);
             Assert.Equal(5, rows.Count);
             Assert.Contains(rows, r => r.Contains("1V1") && r.Contains("P-1V1") && r.Contains("Part 1V1"));
+        }
+
+        /// <summary>
+        /// Draw > Parts list placed on a sheet with four parts: its rows, built as the main
+        /// window's update builds them (the sheet's bill of materials, then the lists), are the
+        /// header and the four parts, not the list itself.
+        /// </summary>
+        [Fact]
+        public void PlacedPartsList_ListsTheFourParts()
+        {
+            string[] lines = null;
+            UiThread.Run(() =>
+            {
+                var form = StartWithNewSheet();
+                GalriVia.SharedResources._f2563_ = System.AppDomain.CurrentDomain.BaseDirectory;
+                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                AddFourParts(circ);
+                Field<ToolStripMenuItem>(form, "MenuItemDrawPartsList").PerformClick();
+                CircuitDrawingToolTests.Click(form._f11fc_, 300, 300);
+                circ._f210a_ = GalriVia.FTCircuit._f2472_(circ.Components, circ, null, null, false, null);
+                GalriVia.FTCircuit._f2216_(circ.Components, circ, null, null, null, null, null);
+                lines = circ.Components.Cast<GalriVia.FTComponent>().Single(c => c.GraphProps.text_box != null && c.GraphProps.text_box._f2776_).GraphProps.text_box._f2218_;
+                Close(form);
+            });
+            Assert.True(lines.Length == 5, string.Join(" | ", lines));
         }
 
         /// <summary>

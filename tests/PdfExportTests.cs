@@ -61,15 +61,14 @@ namespace EvviVan.Tests
 
         /// <summary>
         /// File > Export circuit's routine (what the dialog's OK runs, the file name given) with
-        /// PDF, on a sheet with a line and a text: one page of the sheet's size holding a stroked
-        /// line and the text.
+        /// PDF at res dpi, on a sheet with a 60 long line and a text 5 high; width: the page width
+        /// the dialog gives.
         /// </summary>
-        [Fact]
-        public void ExportCircuit_PdfHoldsTheSheetsLineAndText()
+        static string ExportSheet(int res, out double width)
         {
             string file = TempFile("pdf");
             bool done = false;
-            double width = 0;
+            double w = 0;
             UiThread.Run(() =>
             {
                 var form = new EvviVan._c86_(new string[0]);
@@ -98,9 +97,9 @@ namespace EvviVan.Tests
                 ext.Inflate(4, 4);
                 var dlg = new EvviVan._c52_(null, (int)ext.Width, (int)ext.Height, circ, -1, null, true);
                 dlg.format = "PDF";
-                dlg.res = 300;
+                dlg.res = res;
                 dlg._fdb2_();
-                width = dlg.pixelWidth * 72.0 / dlg.res;
+                w = dlg.pixelWidth * 72.0 / dlg.res;
                 MethodInfo export = typeof(EvviVan._c86_).GetMethod("_f1561_", BindingFlags.NonPublic | BindingFlags.Instance);
                 done = (bool)export.Invoke(form, new object[] { circ, opt, ext, null, dlg, file });
                 dlg.Dispose();
@@ -109,6 +108,17 @@ namespace EvviVan.Tests
                 Application.DoEvents();
             });
             Assert.True(done);
+            width = w;
+            return file;
+        }
+
+        /// <summary>
+        /// PDF at 300 dpi: one page of the sheet's size holding a stroked line and the text.
+        /// </summary>
+        [Fact]
+        public void ExportCircuit_PdfHoldsTheSheetsLineAndText()
+        {
+            string file = ExportSheet(300, out double width);
             // The screen draws on screen again.
             Assert.Equal(IntPtr.Zero, SharedResources.PDF);
             using (PdfDocument doc = PdfReader.Open(file, PdfDocumentOpenMode.Import))
@@ -118,6 +128,30 @@ namespace EvviVan.Tests
                 Assert.Equal("Pump K1", PageText(doc.Pages[0]));
                 Assert.Contains(ContentReader.ReadContent(doc.Pages[0]).OfType<COperator>(), o => o.OpCode.OpCodeName == OpCodeName.S);
             }
+        }
+
+        static double Number(CObject o)
+        {
+            return o is CReal r ? r.Value : ((CInteger)o).Value;
+        }
+
+        /// <summary>
+        /// PDF at 96 and at 300 dpi: the text's font size against the 60 long line is the same at
+        /// both and the sheet's (the em of a 5 high text on the 96 dpi screen, in sheet units).
+        /// </summary>
+        [Fact]
+        public void ExportCircuit_PdfTextKeepsItsSizeAgainstTheDrawing()
+        {
+            Font font = SharedResources._f25ba_(SharedResources.GetResolutionGraphics(96), "Arial", 5, FontStyle.Regular);
+            double sheet = font.SizeInPoints * 96 / 72;
+            foreach (int res in new[] { 96, 300 })
+                using (PdfDocument doc = PdfReader.Open(ExportSheet(res, out double width), PdfDocumentOpenMode.Import))
+                {
+                    COperator[] ops = ContentReader.ReadContent(doc.Pages[0]).OfType<COperator>().ToArray();
+                    Func<OpCodeName, int, double> operand = (name, i) => Number(ops.First(o => o.OpCode.OpCodeName == name).Operands[i]);
+                    double em = operand(OpCodeName.Tf, 1) / (operand(OpCodeName.l, 0) - operand(OpCodeName.m, 0)) * 60;
+                    Assert.InRange(em, sheet * 0.98, sheet * 1.02);
+                }
         }
 
         /// <summary>

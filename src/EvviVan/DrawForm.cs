@@ -833,7 +833,7 @@ namespace EvviVan
                                 angle += 360;
                             shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_);
                             var comp = new FTComponent(FTObject.ObjectType.Line, Circuit._f3e2_(_f2a7_));
-                            comp.in_project = false;
+                            comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
@@ -878,7 +878,7 @@ namespace EvviVan
                             cable.Cable = new FTComponent.CableInfo();
                             cable.Cable.prefix = "W";
                             cable.Cable.auto_designation = true;
-                            cable.in_project = false;
+                            cable._f64d_ = false;
                             cable.GraphProps._f2745_("default");
                             cable.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Symbols;
                             cable.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
@@ -952,7 +952,7 @@ namespace EvviVan
                             var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
                             shape._f27af_(_f29d_.ToArray(), ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, Color.Transparent, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_);
                             var comp = new FTComponent(FTObject.ObjectType._e136_, Circuit._f3e2_(_f2a7_));
-                            comp.in_project = false;
+                            comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
@@ -1005,7 +1005,7 @@ namespace EvviVan
                                 Color.Transparent, Color.Transparent, ParentWnd._f11dc_._f10f4_, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.None);
                             var comp = new FTComponent(FTObject.ObjectType._e135_, Circuit._f3e2_(_f2a7_));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
-                            comp.in_project = false;
+                            comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - rect_width / 2.0, center.Y - rect_height / 2.0);
@@ -1043,7 +1043,7 @@ namespace EvviVan
                             shape._f27b2_(new PointD(0, 0), radius, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, Color.Transparent, ParentWnd._f11dc_._f10f4_, true);
                             var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(_f2a7_));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
-                            comp.in_project = false;
+                            comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - radius, center.Y - radius);
@@ -1092,7 +1092,7 @@ namespace EvviVan
                             shape._f27b3_(new PointD(0, 0), len_x, len_y, 0, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, Color.Transparent, ParentWnd._f11dc_._f10f4_, true);
                             var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(_f2a7_));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
-                            comp.in_project = false;
+                            comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - len_x, center.Y - len_y);
@@ -1118,7 +1118,7 @@ namespace EvviVan
                         _f29e_ = _f298_._e2f_;
 
                         var comp = new FTComponent(FTObject.ObjectType.Text, Circuit._f3e2_(_f2a7_));
-                        comp.in_project = false;
+                        comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.text_box.color = ParentWnd._f11dc_._f10f5_;
@@ -1150,7 +1150,7 @@ namespace EvviVan
                         // click point. RefreshTables fills them in and sizes them after they have
                         // been added.
                         var comp = new FTComponent(FTObject.ObjectType._ea6_, Circuit._f3e2_(_f2a7_));
-                        comp.in_project = false;
+                        comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
@@ -1183,7 +1183,7 @@ namespace EvviVan
                         Circuit._f21be_();
                         _f29e_ = _f298_._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
-                        comp.in_project = false;
+                        comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
@@ -1215,7 +1215,7 @@ namespace EvviVan
                         Circuit._f21be_();
                         _f29e_ = _f298_._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
-                        comp.in_project = false;
+                        comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
@@ -1247,7 +1247,7 @@ namespace EvviVan
                         Circuit._f21be_();
                         _f29e_ = _f298_._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
-                        comp.in_project = false;
+                        comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
@@ -1279,7 +1279,7 @@ namespace EvviVan
                         Circuit._f21be_();
                         _f29e_ = _f298_._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
-                        comp.in_project = false;
+                        comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
@@ -1311,7 +1311,7 @@ namespace EvviVan
                         Circuit._f21be_();
                         _f29e_ = _f298_._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
-                        comp.in_project = false;
+                        comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
@@ -1407,7 +1407,7 @@ namespace EvviVan
                                     Circuit._f21be_();
                                     _f29e_ = _f298_._e2f_;
                                     var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
-                                    comp.in_project = false;
+                                    comp._f64d_ = false;
                                     comp.GraphProps._f2745_("default");
                                     comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                                     comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
@@ -1450,7 +1450,7 @@ namespace EvviVan
                         {
                             Table2D table = insert_table_dlg.CreateTable();
                             var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
-                            comp.in_project = false;
+                            comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                             comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
@@ -1496,7 +1496,7 @@ namespace EvviVan
                             var symbol = default(FTComponent.ComponentGraphics._c12c_._s23_);
                             var comp = new FTComponent(FTObject.ObjectType.Bitmap, Circuit._f3e2_(_f2a7_));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
-                            comp.in_project = false;
+                            comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             System.Drawing.Size bitmapSize;
                             // The bitmap is opened only to read its size and is disposed right
@@ -1642,7 +1642,7 @@ namespace EvviVan
                             }
 
                             var comp = new FTComponent(FTObject.ObjectType._e13a_, Circuit._f3e2_(_f2a7_));
-                            comp.in_project = false;
+                            comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f2893_(symbols, 0);
                             comp.GraphProps.origin = new GalriVia.PointD(offset.X - A / 2.0, offset.Y - B / 2.0);
@@ -1862,7 +1862,7 @@ namespace EvviVan
                             }
 
                             var comp = new FTComponent(FTObject.ObjectType._e13a_, Circuit._f3e2_(_f2a7_));
-                            comp.in_project = false;
+                            comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f2893_(symbols, 0);
                             comp.GraphProps.origin = new GalriVia.PointD(offset.X - A / 2.0, offset.Y - B / 2.0);

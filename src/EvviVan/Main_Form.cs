@@ -307,7 +307,6 @@ namespace EvviVan
 				// _f1574_ starts (fonts sized for the dialog's resolution); the file is written
 				// once all pages are drawn.
 				_f1574_(circ, Dlg, description);
-				GalriVia.SharedResources._f2517_ = Dlg.res;
 				GalriVia.SharedResources._f2515_ = new GalriVia._c14b_() { l_scale = 1 };
 				using (Bitmap page = circ.GetBitmap(null, Dlg.pixelWidth, Dlg.pixelHeight, view_id, 0.0, false, Dlg.res, null))
 				{

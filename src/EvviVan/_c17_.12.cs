@@ -399,6 +399,9 @@ namespace EvviVan
 					_f288_._f21be_();
 					_f288_.Components.Add(comp);
 				}
+				// Drawn objects, texts, lists and tables stay out of the parts list (_f64d_), as in the
+				// first commit's mouse-up (DrawForm.cs).
+				comp._f64d_ = false;
 				if (!_f288_._f2081_)
 					comp.GraphProps.layer = _f288_._f2080_;
 				if (comp._f26ad_ == FTObject.ObjectType._e13a_ && o._f1145_ > 0)

@@ -1405,9 +1405,9 @@ namespace GalriVia
 
 								PointF pos = new PointF( item.x + x2, item.y + y2 );
 								PointF[] points = new PointF[]{pos};
-								// The font size is derived from the GDI+ point size. For example,
-								// a size of 10 with l_scale = 1 gives 1000 / _f2517_ * dpi_scale.
-								double fontSize = item.font.Size * 100 * l_scale / SharedResources._f2517_ * SharedResources.dpi_scale;
+								// The GDI+ size is in points already, made for the target's resolution
+								// (_f25ba_), as the writer takes it: 10 with l_scale = 1 gives 10 * dpi_scale.
+								double fontSize = item.font.Size * l_scale * SharedResources.dpi_scale;
 								FTPDFresetGraphicsState( pdf );
 								FTPDFuseFont( pdf, Path.GetTempPath(), item.font.Name, fontSize, item.font.Bold ? 1 : 0, item.font.Italic ? 1 : 0, item.font.Underline ? 1 : 0, item.font.Strikeout ? 1 : 0 );
 
