@@ -616,6 +616,7 @@ public partial class _c86_ : Form
         _f10e0_.Clear();
 
         _f170c_.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(_f11dc_._f11cb_, _f11dc_._f11cd_, _f11dc_._f11cc_, _f11dc_._f11ce_);
+        ApplyRenderMode();
     }
 
     private void ResetAllOptionsMenuItem_Click(object sender, EventArgs e)

@@ -193,24 +193,32 @@ namespace EvviVan
                 _f805_.Location = GalriVia._c1ab_._f30bc_(_f11dc_._f1176_);
                 _f805_.Size = _f11dc_._f1177_;
             }
-            if (_f11e0_._f11de_ != null)
+            // The saved tabs are opened once the library window has loaded: its load handler leaves
+            // the Standard symbols tab alone in it, and the docked window loads only when the main
+            // window shows (MainForm.cs opens them in the main window's load handler).
+            void RestoreTabs()
             {
-                foreach (_c89_._c8a_ cs in _f11e0_._f11de_)
-                    if (cs.file_name != null)
-                        _f805_._f71b_(cs.file_name);
-                // Selection restore and show-all are done in one try, so a failure in either
-                // leaves the loaded libraries in place.
-                try
+                if (_f11e0_._f11de_ != null)
                 {
-                    if (_f11e0_._f11dd_ != null)
-                        _f805_._f725_(_f11e0_._f11dd_);
-                    else
-                        _f805_._f72a_(_f805_._f6ca_);
-                    if (_f11e0_._f11df_)
-                        _f805_.ShowAllSymbols();
+                    foreach (_c89_._c8a_ cs in _f11e0_._f11de_)
+                        if (cs.file_name != null)
+                            _f805_._f71b_(cs.file_name);
+                    // Selection restore and show-all are done in one try, so a failure in either
+                    // leaves the loaded libraries in place.
+                    try
+                    {
+                        if (_f11e0_._f11dd_ != null)
+                            _f805_._f725_(_f11e0_._f11dd_);
+                        else
+                            _f805_._f72a_(_f805_._f6ca_);
+                        if (_f11e0_._f11df_)
+                            _f805_.ShowAllSymbols();
+                    }
+                    catch { }
                 }
-                catch { }
             }
+            if (_f805_.Created) RestoreTabs();
+            else _f805_.Load += delegate { RestoreTabs(); };
         }
         public string _f1307_(string ext)
         {

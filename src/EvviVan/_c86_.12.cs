@@ -3,8 +3,9 @@ namespace EvviVan {
 public partial class _c86_ : System.Windows.Forms.Form {
   public partial class _c88_ {
     /// <summary>
-    /// Always returns true; every registry failure is swallowed, so callers cannot tell whether the
-    /// values were written.
+    /// Writes back every value that the constructor (FluidDrawP5Demo_new.cs) reads, in its order,
+    /// under the same names and in the same key. Always returns true; every registry failure is
+    /// swallowed, so callers cannot tell whether the values were written.
     /// </summary>
     public bool SaveOptions (string reg_path, string reg_path_prof) {
       // delete former keys
@@ -16,8 +17,189 @@ public partial class _c86_ : System.Windows.Forms.Form {
       // save new values
       try {
         Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(reg_path);
-        rk.SetValue(RegStringLanguageProgram, _f110a_);
-        rk.SetValue(RegStringLanguageProductCatalogue, _f110c_);
+        Microsoft.Win32.RegistryKey rkp = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(reg_path_prof);
+        // Booleans and the delimiter go as the text that bool.Parse and the reader take, the
+        // ReadRegDouble numbers as invariant text, ints (DWORD) and strings as they are; a null
+        // string (a folder left at its default) is left out, so the reader keeps its default.
+        void Set (Microsoft.Win32.RegistryKey key, string name, object value) {
+          if (value is double) value = ((double)value).ToString("R", System.Globalization.CultureInfo.InvariantCulture);
+          else if (value is bool || value is char) value = value.ToString();
+          if (value != null) key.SetValue(name, value);
+        }
+        // A column list as its numbered series from 1: header, then width and index where stored.
+        void SetColumns (string header, string width, string index, System.Collections.Generic.Dictionary<string, int> widths, System.Collections.Generic.Dictionary<string, int> indices) {
+          System.Collections.Generic.List<string> headers = new System.Collections.Generic.List<string>(widths.Keys);
+          foreach (string h in indices.Keys) if (!headers.Contains(h)) headers.Add(h);
+          for (int i = 1;i <= headers.Count;i++) {
+            Set(rk, header + i.ToString(), headers[i - 1]);
+            if (widths.ContainsKey(headers[i - 1])) Set(rk, width + i.ToString(), widths[headers[i - 1]]);
+            if (indices.ContainsKey(headers[i - 1])) Set(rk, index + i.ToString(), indices[headers[i - 1]]);
+          }
+        }
+        Set(rk, RegStringToolStripFileEditX, _f11b3_); Set(rk, RegStringToolStripFileEditY, _f11b4_);
+        Set(rk, RegStringtoolStripAlignTransformX, _f11b5_); Set(rk, RegStringtoolStripAlignTransformY, _f11b6_);
+        Set(rk, RegStringToolStripViewX, _f11b7_); Set(rk, RegStringToolStripViewY, _f11b8_);
+        Set(rk, RegStringToolStripHelpX, _f11b9_); Set(rk, RegStringToolStripHelpY, _f11ba_);
+        Set(rk, RegStringToolStripDrawX, _f11bb_); Set(rk, RegStringToolStripDrawY, _f11bc_);
+        Set(rk, RegStringToolStripPenBrushX, _f11c3_); Set(rk, RegStringToolStripPenBrushY, _f11c4_);
+        Set(rk, RegStringToolStripDimensionX, _f11bd_); Set(rk, RegStringToolStripDimensionY, _f11be_);
+        Set(rk, RegStringToolStripSnapX, _f11bf_); Set(rk, RegStringToolStripSnapY, _f11c0_);
+        Set(rk, RegStringToolStripLayerX, _f11c1_); Set(rk, RegStringToolStripLayerY, _f11c2_);
+        Set(rk, RegStringToolStripSimulateX, _f11c5_); Set(rk, RegStringToolStripSimulateY, _f11c6_);
+        Set(rk, RegStringToolStripDiagnosisX, _f11c7_); Set(rk, RegStringToolStripDiagnosisY, _f11c8_);
+
+        Set(rkp, RegStringAutomaticUpdates, _f115b_);
+        Set(rkp, RegStringEnableAddOns, _f115c_);
+        Set(rkp, RegStringExportPDFLinks, GalriVia.SharedResources.PdfLinksEnabled);
+        Set(rkp, RegStringDesignationFormatStringFluidic, _f1100_);
+        Set(rkp, RegStringDesignationFormatStringElectric, _f1101_);
+        Set(rkp, RegStringDesignationFormatStringUserDefined, _f1102_);
+        Set(rkp, RegStringAutoDesignationEnumeration, _f1103_);
+        Set(rkp, RegStringAutoDesignationConsiderProject, _f1104_);
+        Set(rkp, RegStringReferenceFormatString, _f1108_);
+        Set(rkp, RegStringReferenceSuppressInherited, _f1109_);
+        Set(rkp, RegStringFrameFluidicDesignationText, _f11ab_);
+        Set(rkp, RegStringFrameElectricDesignationText, _f11ac_);
+        Set(rkp, RegStringFrameUserDefinedDesignationText, _f11ad_);
+        Set(rkp, RegStringAutoLineDirection, auto_detect_line_direction);
+        Set(rkp, RegStringUnplacedObjects, _f1123_);
+        Set(rk, RegStringFrameDesignationText, _f11ae_);
+
+        Set(rk, RegStringLanguageProgram, _f110a_);
+        Set(rk, RegStringLanguageProductCatalogue, _f110c_);
+        Set(rkp, RegStringLanguageCustom, _f110d_);
+        Set(rkp, RegStringLanguagePartsList, _f110e_);
+        Set(rk, RegStringRenderMode, _f1111_ == System.Windows.Forms.ToolStripRenderMode.ManagerRenderMode ? "RenderManager" : _f1111_.ToString());
+        Set(rkp, RegStringShowRulers, _f2de_);
+        Set(rkp, RegStringShowPageSplitters, _f2df_);
+
+        Set(rk, RegStringPasteStickToMouse, paste_stick_to_mouse);
+        Set(rk, RegStringShowComponentTooltip, show_component_tooltip);
+        Set(rk, RegStringSmartTextMove, smart_text_move);
+        Set(rk, RegStringProtectConnectorTexts, protect_connector_texts);
+        Set(rk, RegStringAutoReloadFile, auto_reload_file);
+        Set(rk, RegStringAutoScaleMode, auto_scale_mode);
+        Set(rk, RegStringCloseTextboxOnEnter, close_textbox_on_enter);
+        Set(rk, RegStringAutoScaleMinSize, auto_scale_minsize);
+        Set(rk, RegStringScreenResolution, dpi_scale * 96);
+        Set(rk, RegStringOpenFilesMaximized, open_files_maximized);
+        Set(rk, RegStringShowConnectorSnap, _f391_);
+        Set(rk, RegStringShowPageBorders, _f2dc_);
+        Set(rk, RegStringSnapToGrid, _f112c_);
+        Set(rk, RegStringGridWidth, _f38c_);
+        Set(rk, RegStringShowGrid, _f2dd_);
+        Set(rk, RegStringGridStyle, _f1114_.ToString());
+        Set(rk, RegStringGridUnit, GalriVia.FTConvert.GetUnitLengthStr(_f1113_));
+        Set(rkp, RegStringSnapToEndPoint, _f112d_);
+        Set(rkp, RegStringSnapToMidPoint, _f112e_);
+        Set(rkp, RegStringSnapToCenter, _f112f_);
+        Set(rkp, RegStringSnapToIntersection, _f1130_);
+        Set(rkp, RegStringSnapToConnector, _f1131_);
+
+        Set(rk, RegStringFolderLocationCircuits, _f1146_);
+        Set(rk, RegStringFolderLocationProjects, _f1147_);
+        Set(rk, RegStringFolderLocationLibraries, _f1148_);
+        Set(rk, RegStringFolderLocationDrawingFrames, _f1149_);
+        Set(rk, RegStringFolderLocationListsAndTables, _f114a_);
+        Set(rkp, RegStringFolderLocationCustomDataBases, _f114b_);
+        Set(rkp, RegStringFolderLocationCustomTranslationTables, _f114c_);
+
+        Set(rk, RegStringCompressFiles, _f114f_);
+        Set(rk, RegStringCreateBackupFiles, _f1150_);
+        Set(rk, RegStringWriteLockFiles, _f1151_);
+        Set(rk, RegStringSaveNewProjectAsSingleFile, _f1152_);
+        Set(rk, RegStringSpecialPrinterPropsDialog, special_printer_props_dialog);
+        Set(rk, RegStringCreateFolderForNewProjects, _f1153_);
+        Set(rk, RegStringInheritFromGlobalOptions, option_inherit);
+        Set(rk, RegStringEnableZalleviaOnlineServices, enable_online_services);
+
+        Set(rk, RegStringWindowMaximized, _f1157_);
+        Set(rk, RegStringWindowX, _f1155_.X); Set(rk, RegStringWindowY, _f1155_.Y);
+        Set(rk, RegStringWindowWidth, _f1156_.Width); Set(rk, RegStringWindowHeight, _f1156_.Height);
+
+        for (int i = 1;i <= doc_template_search_columns.Count;i++) Set(rk, RegStringInsertBoxSearchColmn + i.ToString(), doc_template_search_columns[i - 1]);
+        Set(rk, RegStringFuzzySearch, _f115d_);
+        Set(rk, RegStringInsertBoxMaximized, doc_template_maximized);
+        Set(rk, RegStringInsertBoxX, doc_template_location.X); Set(rk, RegStringInsertBoxY, doc_template_location.Y);
+        Set(rk, RegStringInsertBoxWidth, doc_template_size.Width); Set(rk, RegStringInsertBoxHeight, doc_template_size.Height);
+        SetColumns(RegStringInsertBoxListColumnHeader, RegStringInsertBoxListColumnWidth, RegStringInsertBoxListColumnIndex, doc_template_column_widths, doc_template_column_indices);
+        SetColumns(RegStringInsertBoxSelectionColumnHeader, RegStringInsertBoxSelectionColumnWidth, RegStringInsertBoxSelectionColumnIndex, doc_template_selection_widths, doc_template_selection_indices);
+        Set(rk, RegStringInsertBoxShoppingBasketMaximized, doc_template_shopping_basket_maximized);
+        Set(rk, RegStringInsertBoxShoppingBasketX, doc_template_shopping_basket_location.X); Set(rk, RegStringInsertBoxShoppingBasketY, doc_template_shopping_basket_location.Y);
+        Set(rk, RegStringInsertBoxShoppingBasketWidth, doc_template_shopping_basket_size.Width); Set(rk, RegStringInsertBoxShoppingBasketHeight, doc_template_shopping_basket_size.Height);
+        SetColumns(RegStringInsertBoxShoppingBasketColumnHeader, RegStringInsertBoxShoppingBasketColumnWidth, RegStringInsertBoxShoppingBasketColumnIndex, doc_template_shopping_basket_column_widths, doc_template_shopping_basket_column_indices);
+
+        Set(rk, RegStringSearchBoxMaximized, _f1171_);
+        Set(rk, RegStringSearchBoxX, _f116f_.X); Set(rk, RegStringSearchBoxY, _f116f_.Y);
+        Set(rk, RegStringSearchBoxWidth, _f1170_.Width); Set(rk, RegStringSearchBoxHeight, _f1170_.Height);
+
+        Set(rk, RegStringComponentLibraryX, _f1176_.X); Set(rk, RegStringComponentLibraryY, _f1176_.Y);
+        Set(rk, RegStringComponentLibraryWidth, _f1177_.Width); Set(rk, RegStringComponentLibraryHeight, _f1177_.Height);
+        // A side other than Left or Right reads back as undocked.
+        Set(rk, RegStringComponentLibraryDock, _f1173_ ? "Left" : _f1174_ ? "Right" : "None");
+        Set(rk, RegStringComponentLibraryTopMost, _f1175_);
+        Set(rk, RegStringComponentLibrarySymbolSize, _f1178_);
+        Set(rk, RegStringProjectTreeX, _f117b_.X); Set(rk, RegStringProjectTreeY, _f117b_.Y);
+        Set(rk, RegStringProjectTreeWidth, _f117c_.Width); Set(rk, RegStringProjectTreeHeight, _f117c_.Height);
+        Set(rk, RegStringProjectTreeDock, _f1179_ ? "Left" : _f117a_ ? "Right" : "None");
+        Set(rk, RegStringLeftDockWidth, _f1181_);
+        Set(rk, RegStringRightDockWidth, _f1182_);
+        Set(rk, RegStringLeftDockActiveTab, _f1183_);
+        Set(rk, RegStringRightDockActiveTab, _f1184_);
+
+        Set(rk, RegStringZoomKey, _f1132_);
+        Set(rk, RegStringReverseMouseWheelDirection, _f1133_);
+        Set(rk, RegStringShowInternalConnectorDesignation, show_internal_connector_designation);
+        Set(rk, RegStringAutoInsertTypeString, _f11a3_);
+        Set(rk, RegStringSetTypeAttribAsIdentCode, insert_sort_number_as_ident_code);
+        Set(rk, RegStringIgnoreLinkLabelCase, ignore_link_label_case);
+        Set(rk, RegStringAutoInsertFontSize, automatic_label_font_size);
+        Set(rk, RegStringAutoInsertMaxCount, _f11a5_);
+        Set(rk, RegStringInsertFluidDrawSymbolInsteadOfCatalogSymbol, _f11a6_);
+        Set(rk, RegStringAutoInsertAttribute, _f11a4_);
+        Set(rk, RegStringProductSubSet, _f11b2_);
+        Set(rk, RegStringPrinterMarginLeft, _f11cb_);
+        Set(rk, RegStringPrinterMarginTop, _f11cc_);
+        Set(rk, RegStringPrinterMarginRight, _f11cd_);
+        Set(rk, RegStringPrinterMarginBottom, _f11ce_);
+        Set(rk, RegStringPartsListExportHeader, _f11af_);
+        Set(rk, RegStringPartsListExportQuotation, _f11b0_);
+        Set(rk, RegStringPartsListExportDelimiter, _f11b1_);
+
+        Set(rkp, RegStringShowDimensionUnit, _f1141_);
+        Set(rkp, RegStringAutoDimensioning, _f1144_);
+        Set(rkp, RegStringDimensionUnit, GalriVia.FTConvert.GetUnitLengthStr(_f1140_));
+        Set(rkp, RegStringDimensionDecimals, _f1142_);
+        Set(rkp, RegStringDimensionDefaultLayer, _f1145_);
+        Set(rkp, RegStringDimensionScale, _f1143_);
+        Set(rkp, RegStringStrictConnections, strict_connections);
+        Set(rkp, RegStringEnableAutoConnect, _f1134_);
+        Set(rkp, RegStringAutoConnectPneumaticHorizontal, _f1135_);
+        Set(rkp, RegStringAutoConnectPneumaticVertical, _f1136_);
+        Set(rkp, RegStringAutoConnectElectricHorizontal, _f1137_);
+        Set(rkp, RegStringAutoConnectElectricVertical, _f1138_);
+        Set(rkp, RegStringAutoConnectHydraulicHorizontal, _f1139_);
+        Set(rkp, RegStringAutoConnectHydraulicVertical, _f113a_);
+        Set(rkp, RegStringAutoConnectDigitalHorizontal, _f113b_);
+        Set(rkp, RegStringAutoConnectDigitalVertical, _f113c_);
+        Set(rkp, RegStringAutoConnectGrafcetHorizontal, _f113d_);
+        Set(rkp, RegStringAutoConnectGrafcetVertical, _f113e_);
+        Set(rkp, RegStringComponentIDFontSize, _f1185_);
+        Set(rkp, RegStringLineIDFontSize, _f1186_);
+        Set(rkp, RegStringConnectorIDFontSize, _f1187_);
+        Set(rkp, RegStringTerminalIDFontSize, _f1188_);
+        Set(rkp, RegStringDefaultTextFontSize, _f1189_);
+        Set(rkp, RegStringCrossReferenceFontSize, _f118a_);
+        Set(rkp, RegStringDimensionFontSize, _f118b_);
+        Set(rkp, RegStringPartsListFontSize, _f118d_);
+        Set(rkp, RegStringTerminalAssignmentDiagFontSize, _f118e_);
+        Set(rkp, RegStringCableMapFontSize, _f118f_);
+        Set(rkp, RegStringCableListFontSize, _f1190_);
+        Set(rkp, RegStringTubeListFontSize, _f1191_);
+        Set(rkp, RegStringWiringListFontSize, _f1192_);
+        Set(rkp, RegStringContactImageFontSize, _f1193_);
+        Set(rkp, RegStringEnableBackgroundCheck, _f1112_);
+        rkp.Close();
         rk.Close();
       } catch {}
       return true;
@@ -89,9 +271,35 @@ public partial class _c86_ : System.Windows.Forms.Form {
     }
 
     /// <summary>
-    /// Always returns true without writing anything to the registry.
+    /// Writes what the constructor reads: the index of sel_lib's tab, the show-all flag as text,
+    /// and per tab its file name and its expanded folders numbered from 1. Always returns true;
+    /// every registry failure is swallowed.
     /// </summary>
     public bool SaveOptions (string reg_path, GalriVia.FTProject sel_lib, bool showAllSymbols) {
+      // Tabs of an earlier save are removed first, as the constructor reads up to the first gap.
+      try {
+        Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(reg_path);
+      } catch {}
+      try {
+        Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(reg_path);
+        int t = 0;
+        for (int i = 0;i < _f11de_.Count;i++) {
+          _c8a_ lib = (_c8a_)_f11de_[i];
+          if (sel_lib != null && lib.file_name == sel_lib.file_name) t = i;
+          Microsoft.Win32.RegistryKey rks = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(reg_path + System.IO.Path.DirectorySeparatorChar + SubKeyTab + i.ToString());
+          if (lib.file_name != null) rks.SetValue(_f44d9_, lib.file_name);
+          rks.Close();
+          // The expanded-folders subkey is written even when empty: it marks the tab as present.
+          rks = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(reg_path + System.IO.Path.DirectorySeparatorChar + SubKeyTab + i.ToString() +
+                                                                  System.IO.Path.DirectorySeparatorChar + SubKeyExpanded);
+          if (lib._f6df_ != null)
+            for (int j = 1;j <= lib._f6df_.Count;j++) rks.SetValue(RegStringFolder + j.ToString(), lib._f6df_[j - 1]);
+          rks.Close();
+        }
+        rk.SetValue(RegStringSelectedTab, t);
+        rk.SetValue(RegStringShowAllSymbols, showAllSymbols.ToString());
+        rk.Close();
+      } catch {}
       return true;
     }
 

@@ -34,16 +34,18 @@ namespace EvviVan
             #endregion
 
             #region Designations and references
-            public string _f1100_ = "";
-            public string _f1101_ = "";
-            public string _f1102_ = "";
+            // The formats start as SharedResources' defaults (FTConst): the reader and Options OK
+            // copy these into SharedResources, and SaveOptions writes them at every quit.
+            public string _f1100_ = FTConst._f2f95_;
+            public string _f1101_ = FTConst._f2f96_;
+            public string _f1102_ = FTConst._f2f97_;
             public bool _f1103_ = true;
             public bool _f1104_;
             public bool _f1105_;
             public bool _f1106_;
             public bool _f1107_;
-            public string _f1108_ = "";
-            public bool _f1109_;
+            public string _f1108_ = FTConst._f2f9c_;
+            public bool _f1109_ = FTConst._f2f9d_;
             public bool _f11ab_ = true;
             public bool _f11ac_ = true;
             public bool _f11ad_ = true;
