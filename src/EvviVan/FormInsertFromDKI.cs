@@ -2703,6 +2703,8 @@ namespace EvviVan
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "~TitleInsertFromxDKI";
             this.Activated += new System.EventHandler(this.Form_Activated);
+            // Mono raises Activated only when a window manager activates the dialog, so Shown also ends the progress window.
+            this.Shown += new System.EventHandler(this.Form_Activated);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form_FormClosed);
             this.Load += new System.EventHandler(this.Form_Load);
