@@ -437,22 +437,22 @@ namespace EvviVan
 			if (width < 1)
 			{
 				// The current width is saved before collapsing so that a later expand can restore
-				// it.
-				if (panel.Width > 0)	// Panel collapsing, if it is not yet hidden
+				// it. A hidden panel keeps 1 pixel: Mono unmaps a window of width 0, and the window
+				// docked in it then gets late ResizeBegin/ResizeEnd and stale sizes from X.
+				if (panel.Width > 1)	// Panel collapsing, if it is not yet hidden
 				{
 					if (panel == _f7f0_)
 						_f126d_ = panel.Width;
 					if (panel == _f1726_)
 						_f126e_ = panel.Width;
 
-					while (panel.Width > 0)
+					while (panel.Width > 1)
 					{
-						panel.Width = (int)Math.Max(0, dx - (DateTime.UtcNow - dtstart).TotalMilliseconds * dx / 200);
+						panel.Width = (int)Math.Max(1, dx - (DateTime.UtcNow - dtstart).TotalMilliseconds * dx / 200);
 						panel.Update();
 						this.Update();
 					}
 				}
-				panel.Width = 0;
 				panel.Visible = false;
 				if (panel == _f7f0_)
 					_f16ff_.Hide();
@@ -464,7 +464,7 @@ namespace EvviVan
 				panel.Visible = true;
 				while (panel.Width < dx)
 				{
-					panel.Width = (int)Math.Min((DateTime.UtcNow - dtstart).TotalMilliseconds * dx / 200, dx);
+					panel.Width = (int)Math.Max(1, Math.Min((DateTime.UtcNow - dtstart).TotalMilliseconds * dx / 200, dx));
 					panel.Update();
 					this.Update();
 				}
