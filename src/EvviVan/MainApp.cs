@@ -75,6 +75,8 @@ namespace EvviVan
             _cd4_ splash = new _cd4_("");
             splash.Show();
             splash.Refresh();
+            // Mono maps the window only when its messages are processed; before that Refresh paints nothing.
+            Application.DoEvents();
             _f11dc_ = new _c88_(this, RegKeyOptions, RegKeyOptionsProf);
             _f11e0_ = new _c89_(RegKeyCompLib);
             _f11e5_ = new ManageDataBase._c8b_(RegKeyDataBase, SubKeyDb, RegStringFileName, SubKeyTrans, RegStringDataBase, RegStringTranslationTable);
