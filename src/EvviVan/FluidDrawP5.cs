@@ -359,6 +359,9 @@ namespace EvviVan
 			this.Size = new Size(width, height);
 			if (maximized)
 				this.WindowState = FormWindowState.Maximized;
+			// The side panels take their saved widths (MainForm.cs:685-688).
+			_f7f0_.Width = _f126d_ = _f11dc_._f1181_;
+			_f1726_.Width = _f126e_ = _f11dc_._f1182_;
 		}
 		private void _f1311_()
 		{
