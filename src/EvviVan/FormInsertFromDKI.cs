@@ -1896,12 +1896,14 @@ namespace EvviVan
             this.updating = true;
             try {
                 this.gridSelection.SuspendLayout();
+                // Cleared while updating holds (SetupColumns resets it), so gridSelection_RowsRemoved
+                // does not rebuild cart_list from the emptied grid (Mono raises it even for no rows).
+                this.gridSelection.Rows.Clear();
                 // The cart grid is rebuilt from cart_list each time, since its columns depend on
                 // the parts it holds.
                 SetupColumns(this.gridSelection, this.cart_list);
                 DataGridViewRow selected;
                 DataGridViewRow[] rows = BuildRows(null, null, this.cart_list, translations, true, maxItems, null, out selected);
-                this.gridSelection.Rows.Clear();
                 this.gridSelection.Rows.AddRange(rows);
                 this.gridSelection.ResumeLayout();
             } catch {
