@@ -667,6 +667,7 @@ public partial class _c86_ : Form
 
     _f10df_ = new Hashtable();
     InitializeMenusAndToolStrips();
+    _f11fb_();
 
     GalriVia.SharedResources._f2528_ = false;
     _f1310_();

@@ -203,6 +203,8 @@ namespace EvviVan
                     foreach (_c89_._c8a_ cs in _f11e0_._f11de_)
                         if (cs.file_name != null)
                             _f805_._f71b_(cs.file_name);
+                    // Each custom product database's .lib as well, before the saved selection is restored.
+                    _f12f7_();
                     // Selection restore and show-all are done in one try, so a failure in either
                     // leaves the loaded libraries in place.
                     try

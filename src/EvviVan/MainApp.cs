@@ -227,6 +227,8 @@ namespace EvviVan
             _f6d9_.Show(this);
             _f6d9_.SetValue(0);
             _f1306_();
+            // The custom product databases read above get their submenu, as after Manage product data base.
+            _f1302_();
             // The project window, and the object browser where its feature is licensed.
             prj_wnd = new _cb0_(this);
             if (SharedResources._f24ff_(SharedResources._f24f9_.ObjectBrowser))

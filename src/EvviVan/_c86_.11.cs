@@ -113,6 +113,7 @@ namespace EvviVan
 
         private void _f14b6_()
         {
+            _f177c_.DropDownItems.Clear();
             _f177c_.TextImageRelation = TextImageRelation.Overlay;
             _ce0_ bmps = new _ce0_();
             tri_con_bitmaps_norm = new Dictionary<GalriVia.FTComponent.ComponentGraphics._f2730_, Bitmap>(Enum.GetValues(typeof(GalriVia.FTComponent.ComponentGraphics._f2730_)).Length);
