@@ -429,8 +429,10 @@ public partial class _c86_ : Form
         int tsctop = 0;
         Rectangle rec = _f16f2_.Bounds;
         // A row is the height of the first toolbar plus 2 pixels; every toolbar is first stacked
-        // two rows apart so that none overlaps another while it is placed.
+        // two rows apart so that none overlaps another while it is placed. Without saved places (a
+        // first start, Restore defaults: all 0) no toolbar moves; the tool strip panel's own rows stay.
         int arow = (int)rec.Height + 2;
+        if (_f11dc_._f11b4_ > 0)
         foreach (ToolStrip tst in _f10f0_)
         {
             tst.Top = tsctop;
