@@ -726,9 +726,9 @@ namespace EvviVan
 		{
 			_f1903_ = tabControl.SelectedIndex;
 
-			// The message is shown only the first time. DialogResult.None cancels the close that
-			// ButtonOK's DialogResult.OK would cause. On the second click, missing folders no
-			// longer block saving.
+			// The message is shown only the first time. DialogResult.None keeps the dialog open; the OK
+			// button presets none, since under Mono a preset result closes the dialog before this check.
+			// On the second click, missing folders no longer block saving.
 			if (!Check(!folderWarningShown))
 			{
 				if (!folderWarningShown)
@@ -971,6 +971,7 @@ namespace EvviVan
 				options._f1190_ = (double)numericUpDownCableList.Value;
 				options._f1193_ = (double)numericUpDownContactImage.Value;
 			}
+			this.DialogResult = DialogResult.OK;
 		}
 		#endregion
 
@@ -1575,7 +1576,7 @@ namespace EvviVan
 			// ButtonOK
 			// 
 			ButtonOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-			ButtonOK.DialogResult = DialogResult.OK;
+			ButtonOK.DialogResult = DialogResult.None;
 			ButtonOK.Location = new Point(321, 463);
 			ButtonOK.Name = "ButtonOK";
 			ButtonOK.Size = new Size(75, 23);
