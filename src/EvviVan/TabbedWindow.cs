@@ -612,6 +612,7 @@ namespace EvviVan
                     if (tabbedParent != null && tabbedParent._f288_ != null && !tabbedParent._f288_._f201d_)
                     {
                         SetCapture(false);
+                        _f296_ = TabbedWindow.EditMode.NormalMode;
                         FTCircuit._cee_<FTComponent> components = CloneSelectedCircuits();
                         ParentWnd._f10e7_ = !_f6cd_._f14e7_;
                         // The anchor is converted back to unzoomed units. It was multiplied by
