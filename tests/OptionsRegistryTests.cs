@@ -74,5 +74,29 @@ namespace EvviVan.Tests
                 Registry.CurrentUser.DeleteSubKeyTree(Key, false);
             }
         }
+
+        /// <summary>
+        /// The projects and two sheets (one maximized, one zoomed and scrolled) that the quit writes
+        /// through _f11ed_ come back from a new WindowLayout, the start's reader.
+        /// </summary>
+        [Fact]
+        public void SavedWindowLayout_IsReadBackByANewLayout()
+        {
+            var w = new _c86_.WindowLayout(Key + @"\WindowLayout");
+            w._f11eb_.AddRange(new[] { "/prj/a.prj", "/prj/b.prj" });
+            w._f11ea_.Add(new _c86_.WindowLayout._s7_ { file = "/c/one.circ", position = new System.Drawing.Point(40, 108), size = new System.Drawing.Size(300, 250), zoom = 125, _f11e8_ = 97, _f11e9_ = 106 });
+            w._f11ea_.Add(new _c86_.WindowLayout._s7_ { file = "/c/two.circ", _ff82_ = true, zoom = 71 });
+            try
+            {
+                Assert.True(w._f11ed_(Key + @"\WindowLayout"));
+                var r = new _c86_.WindowLayout(Key + @"\WindowLayout");
+                Assert.Equal(w._f11eb_, r._f11eb_);
+                Assert.Equal(w._f11ea_, r._f11ea_);
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(Key, false);
+            }
+        }
     }
 }

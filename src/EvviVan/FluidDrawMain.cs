@@ -183,7 +183,26 @@ public partial class _c86_ : Form
 
   private void FluidDrawMain_Load(object sender, EventArgs e)
   {
-
+    // The projects and sheets open at the last quit, each sheet in its state, place, size,
+    // zoom and scroll (MainForm.cs:771-803); a file that is gone opens nothing.
+    foreach (string prj in _f11ee_._f11eb_)
+      _f13ff_(prj);
+    foreach (WindowLayout._s7_ win in _f11ee_._f11ea_)
+      try
+      {
+        bool was_open;
+        _c17_ wnd = _f13da_(win.file, out was_open, false, false);
+        if (wnd != null && wnd._f288_ != null)
+        {
+          // Sized by the layout, so it does not fit itself once shown.
+          wnd._f290_ = false;
+          if (win._ff82_) wnd.WindowState = FormWindowState.Maximized;
+          else if (win._f11e7_) wnd.WindowState = FormWindowState.Minimized;
+          else { wnd.Location = win.position; wnd.Size = win.size; }
+          wnd._f315_(win.zoom / 100d, new PointD(win._f11e8_, win._f11e9_));
+        }
+      }
+      catch { }
   }
 
   public void HideUnusedSidePanels()

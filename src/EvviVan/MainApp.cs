@@ -241,6 +241,8 @@ namespace EvviVan
             RecoverFiles();
             UpdateLRUFilesMenu();
             UpdateLRUProjectsMenu();
+            // The projects and sheets open at the last quit come back once the window loads.
+            Load += FluidDrawMain_Load;
 
             // Files named on the command line are opened like the ones a second instance passes on.
             bool already_open;

@@ -362,9 +362,29 @@ public partial class _c86_ : System.Windows.Forms.Form {
     }
 
     /// <summary>
-    /// Always returns true without writing anything to the registry.
+    /// Writes back what the constructor reads, under the same names; the key is cleared first, so
+    /// no window of an earlier save follows the new ones. Always returns true.
     /// </summary>
     public bool _f11ed_ (string reg_path) {
+      try {
+        Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(reg_path);
+      } catch {}
+      try {
+        Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(reg_path);
+        rk.SetValue(RegStringProject, string.Join("\t", _f11eb_.ToArray()));
+        for (int i = 1;i <= _f11ea_.Count;i++) {
+          _s7_ win = _f11ea_[i - 1];
+          string name = RegStringWindow + i.ToString();
+          rk.SetValue(name, win.file);
+          rk.SetValue(name + "X", win.position.X); rk.SetValue(name + "Y", win.position.Y);
+          rk.SetValue(name + "Width", win.size.Width); rk.SetValue(name + "Height", win.size.Height);
+          rk.SetValue(name + "Maximized", win._ff82_.ToString()); rk.SetValue(name + "Minimized", win._f11e7_.ToString());
+          rk.SetValue(name + "ShwIndex", win._f11e6_);
+          rk.SetValue(name + "Zoom", win.zoom);
+          rk.SetValue(name + "ScrollX", win._f11e8_); rk.SetValue(name + "ScrollY", win._f11e9_);
+        }
+        rk.Close();
+      } catch {}
       return true;
     }
 
