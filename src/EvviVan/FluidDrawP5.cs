@@ -357,10 +357,15 @@ namespace EvviVan
 				width = _f11dc_._f1156_.Width;
 			if (_f11dc_._f1156_.Height > -65535)
 				height = _f11dc_._f1156_.Height;
+			// Under Mono the tool strip panel fixes its rows once, when the window is first shown,
+			// with as many bars per row as fit then; the start shows the window at its first-start
+			// size and takes the saved one after, so the rows are those of a first start and a Quit.
+			Action place = delegate {
 			this.Location = GalriVia._c1ab_._f30bc_(new Point(x, y));
 			this.Size = new Size(width, height);
 			if (maximized)
-				this.WindowState = FormWindowState.Maximized;
+				this.WindowState = FormWindowState.Maximized; };
+			if (Created) place(); else Shown += delegate { place(); };
 			// The side panels take their saved widths (MainForm.cs:685-688).
 			_f7f0_.Width = _f126d_ = _f11dc_._f1181_;
 			_f1726_.Width = _f126e_ = _f11dc_._f1182_;
