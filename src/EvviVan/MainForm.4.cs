@@ -352,6 +352,9 @@ namespace EvviVan
 
         public bool _f142c_(string lang)
         {
+            // A call from the loading thread is passed to the UI thread, as _f13d0_ does.
+            if (this.InvokeRequired)
+                return (bool)Invoke(new Func<string, bool>(_f142c_), lang);
             // Fails when the language is not cached and the worker is already busy with another
             // load that the wait does not finish.
             if (!_f10df_.ContainsKey(lang) && (_f123e_.IsBusy && !this._f1494_(ref _f10d2_)))

@@ -88,7 +88,8 @@ namespace EvviVan
 					case EditMode._e4_:
 						// The objects that followed the pointer (dropped from the library or
 						// another view, or copied with Shift) go into the circuit, as a paste does.
-						if (_f28e_ != null && _f28e_.Count > 0)
+						// A release outside this sheet inserts nothing (as a release over another view).
+						if (_f28e_ != null && _f28e_.Count > 0 && ParentWnd._f11fd_(DrawPanel.PointToScreen(e.Location)) == this)
 						{
 							FTProject prj = ParentWnd._f7d5_(_f288_);
 							_f288_._f21be_();
