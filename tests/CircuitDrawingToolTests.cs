@@ -70,5 +70,39 @@ namespace EvviVan.Tests
             Assert.True(firstJoined);
             Assert.True(secondJoined);
         }
+
+        /// <summary>
+        /// Draw rectangle pressed at one corner and moved with the button held: the paint shows the
+        /// outline from the corner to the point that follows the pointer before the release.
+        /// </summary>
+        [Fact]
+        public void DrawRectangle_HeldAndMoved_PaintsItsOutlineBeforeTheRelease()
+        {
+            int black = 0;
+            UiThread.Run(() =>
+            {
+                var form = new _c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                NewFileItem(form.MainMenuStrip.Items).PerformClick();
+                _c17_ view = form._f11fc_;
+                view._f49f_();
+                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                typeof(_c17_).GetMethod("GUI_Ereignis_DrawPanel_Maus_Down", flags).Invoke(view, new object[] { view.DrawPanel, new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0) });
+                typeof(_c17_).GetMethod("GUI_Ereignis_DrawPanel_Maus_Move", flags).Invoke(view, new object[] { view.DrawPanel, new MouseEventArgs(MouseButtons.Left, 0, 300, 200, 0) });
+                using (var sheet = new System.Drawing.Bitmap(view.DrawPanel.Width, view.DrawPanel.Height))
+                {
+                    using (var g = System.Drawing.Graphics.FromImage(sheet))
+                        typeof(_c17_).GetMethod("_f36a_", flags).Invoke(view, new object[] { view.DrawPanel, new PaintEventArgs(g, view.DrawPanel.ClientRectangle) });
+                    for (int y = 90; y <= 110; y++)
+                        if (sheet.GetPixel(200, y).ToArgb() == System.Drawing.Color.Black.ToArgb())
+                            black++;
+                }
+                view._f288_._f215d_ = false;
+                form.Close();
+                Application.DoEvents();
+            });
+            Assert.NotEqual(0, black);
+        }
     }
 }

@@ -61,8 +61,9 @@ namespace EvviVan
 		/// <summary>
 		/// Paints the drawing panel: the circuit through its own drawing routine at the current
 		/// zoom, shifted by the scroll position (AutoScrollPosition is negative, so the sheet
-		/// point shown at the panel's top-left is -scroll/zoom), then the rubber band while a
-		/// rectangle selection (_e1c_) is being dragged. _f291_ holds that band in drawing units.
+		/// point shown at the panel's top-left is -scroll/zoom), then the previews over it, then the
+		/// rubber band while a rectangle selection (_e1c_) is being dragged. _f291_ holds that band
+		/// in drawing units.
 		/// </summary>
 		void _f36a_(object sender, PaintEventArgs e)
 		{
@@ -102,6 +103,58 @@ namespace EvviVan
 				g.DrawRectangle(Pens.Red, scroll.X, scroll.Y, width, height);
 			_f288_._f21dd_(g, _f2a7_, new _s19_(-scroll.X / zoom, -scroll.Y / zoom), zoom, true, true,
 				ParentWnd._f7d5_(_f288_), null, null);
+			// Over the circuit, as the first commit's paint handler draws them (FTCircuitForm.
+			// PaintEventHandler.cs:1365-1437, 1657-1705, 1716-1727): the shape of the drawing tool
+			// in hand, ending at the point that follows the pointer (or at the pointer while that
+			// point is still 0,0), the objects being carried with their connector lines, and the
+			// snap guides as dashed red lines.
+			try
+			{
+				Func<PointD, PointF> at = p => new PointF((float)(p.X * zoom + scroll.X), (float)(p.Y * zoom + scroll.Y));
+				PointF start = at(_f29a_), end = DrawPanel.PointToClient(Control.MousePosition);
+				if (draw_point2.X != 0.0 || draw_point2.Y != 0.0)
+					end = at(draw_point2);
+				Pen black = SharedResources.GetPen(Color.Black);
+				if (_f29e_ == _f298_._e30_ && (_f296_ == EditMode._e10_ || _f296_ == EditMode._e1e_))
+					g.DrawLine(black, start, end);
+				else if (_f29e_ == _f298_._e30_ && _f296_ == EditMode.DrawPolyLine && _f29d_.Count > 0)
+				{
+					List<PointF> poly = _f29d_.ConvertAll(p => at(p));
+					poly.Add(end);
+					g.DrawLines(black, poly.ToArray());
+				}
+				else if (_f29e_ == _f298_._e30_ && _f296_ == EditMode.DrawRectangle)
+					g.DrawRectangle(black, Math.Min(start.X, end.X), Math.Min(start.Y, end.Y), Math.Abs(end.X - start.X), Math.Abs(end.Y - start.Y));
+				else if (_f29e_ == _f298_._e30_ && (_f296_ == EditMode.DrawCircle || _f296_ == EditMode.DrawEllipse))
+				{
+					// The ellipse's first step shows a circle with the horizontal distance as radius.
+					float r = _f296_ == EditMode.DrawCircle ? (float)FTCompare._f2fd3_(start, end) : Math.Abs(start.X - end.X);
+					g.DrawEllipse(black, start.X - r, start.Y - r, 2f * r, 2f * r);
+				}
+				else if ((_f29e_ == _f298_._e31_ || _f29e_ == _f298_._e32_) && _f296_ == EditMode.DrawEllipse)
+				{
+					if (draw_point3.X != 0.0 || draw_point3.Y != 0.0)
+						end = at(draw_point3);
+					float rx = Math.Abs(start.X - at(draw_point2).X), ry = Math.Abs(start.Y - end.Y);
+					g.DrawEllipse(black, start.X - rx, start.Y - ry, 2f * rx, 2f * ry);
+				}
+				if (_f296_ == EditMode._e4_ && _f28e_ != null)
+					foreach (FTComponent c in _f28e_)
+						if (c._f2a1e_ == null)
+						{
+							c.GraphProps.Draw(g, zoom, scroll, _f288_._f1dc5_);
+							foreach (FTConnector cc in c)
+								if (cc.line != null && cc.line.GraphProps.point != null)
+									cc.line.Draw(g, SharedResources.GetPen(zoom, cc.line.GraphProps.color, zoom * cc.line.GraphProps.thickness, cc.line.GraphProps.style),
+										new _s19_(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, zoom, _f288_._f1dc5_, new SizeF(scroll), -1, null, false, false, false);
+						}
+				foreach (System.Collections.ArrayList guides in new[] { _f294_, _f295_ })
+					foreach (_s17_ sl in guides)
+						g.DrawLine(SharedResources.GetPen(Color.Red, LineStyle.STY_DASH), at(sl.p1), at(sl.p2));
+			}
+			catch
+			{
+			}
 			if (_f28f_ && _f296_ == EditMode._e1c_)
 			{
 				Rectangle band = new Rectangle((int)(_f291_.X * zoom) + scroll.X, (int)(_f291_.Y * zoom) + scroll.Y,
