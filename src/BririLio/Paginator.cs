@@ -491,7 +491,11 @@ namespace BririLio
 			_splitter._f3999_ = (double[])_modifiedStops.Clone();
 			if (_splitter.StopChangedCallback != null)
 				_splitter.StopChangedCallback(_splitter, _splitter._f3999_);
+			_f3933_();
 			_modifiedStops = null;
+			_f3970_.Cursor = Cursors.Default;
+			_f3979_();
+			_f396d_ = false;
 			return 1;
 		}
 
