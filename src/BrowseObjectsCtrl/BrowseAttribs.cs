@@ -509,7 +509,7 @@ namespace BrowseObjectsCtrl
             // buttonSelect
             // 
             this.buttonSelect.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonSelect.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.buttonSelect.DialogResult = System.Windows.Forms.DialogResult.None;
             this.buttonSelect.Location = new System.Drawing.Point(159, 311);
             this.buttonSelect.Name = "buttonSelect";
             this.buttonSelect.Size = new System.Drawing.Size(85, 23);
