@@ -268,6 +268,7 @@ namespace Canvas
             set
             {
                 borderWidth = value;
+                borderPen = new Pen(borderColor, borderWidth);
                 this.Invalidate();
             }
         }
@@ -1362,7 +1363,7 @@ namespace Canvas
                 {
                     using (StreamWriter writer = new StreamWriter(stream))
                     {
-                        foreach (BearPoint bearPoint in bearPoints) writer.WriteLine(bearPoint.X.ToString().Replace(",", ".") + "; " + bearPoint.Y.ToString());
+                        foreach (BearPoint bearPoint in bearPoints) writer.WriteLine(bearPoint.X.ToString().Replace(",", ".") + "; " + bearPoint.Y.ToString().Replace(",", "."));
                     }
                 }
             }
@@ -2363,7 +2364,7 @@ namespace Canvas
                 // ################# Beschriftung Y-Achse #################
 
                 placesOfTrunc = 1;
-                decimalPlaces = CalcDecimalPlaces(SectionMinY, SectionMaxY, drawingPanel.ClientSize.Width, labelDistanceMinX, labelDistanceMaxX, out placesOfTrunc);
+                decimalPlaces = CalcDecimalPlaces(SectionMinY, SectionMaxY, drawingPanel.ClientSize.Height, labelDistanceMinY, labelDistanceMaxY, out placesOfTrunc);
 
 
                 // Schrittweite auf Y-Achse
