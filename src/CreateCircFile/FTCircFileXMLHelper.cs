@@ -657,14 +657,13 @@ namespace CreateCircFile
 		public static bool AddConnector(XmlElement parentNode, double cx, double cy, double r, string conType,
 			out string connectorIdent, out XmlElement connectorNode)
 		{
-			connectorIdent = null;
+			connectorIdent = GetConnectorId();
 			XmlElement connectorNameNode;
 
-			// Passing an empty name means no label text is created. Passing true lets an ident be
-			// generated, but it is handed to an out parameter of the private method only, so the
-			// connectorIdent returned here stays null.
+			// Passing an empty name means no label text is created. The ident is generated here
+			// and passed on with false, so the caller receives the ident that is written.
 			return AddConnector(parentNode, cx, cy, r, conType, string.Empty, "", "",
-					connectorIdent, true, out connectorNode, out connectorNameNode);
+					connectorIdent, false, out connectorNode, out connectorNameNode);
 		}
 
 		//----------------------------------------------------------------
