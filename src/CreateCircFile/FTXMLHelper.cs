@@ -338,9 +338,9 @@ namespace CreateCircFile
 
                     double d;
                     // NumberStyles.Number accepts a sign, surrounding spaces and "," group
-                    // separators but no exponent, so " -1,234.5 " parses to -1234.5.
+                    // separators, so " -1,234.5 " parses to -1234.5; an exponent such as "1E+20" is also accepted.
                     if (a != null &&
-                        double.TryParse(a.Value, NumberStyles.Number, CultureInfo.InvariantCulture, out d))
+                        double.TryParse(a.Value, NumberStyles.Number | NumberStyles.AllowExponent, CultureInfo.InvariantCulture, out d))
                     {
                         value = d;
                         return true;
