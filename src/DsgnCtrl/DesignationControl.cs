@@ -346,7 +346,7 @@ namespace DsgnCtrl
                 string installation = textBoxInstallation.Text;
                 string circuit = textBoxCircuit.Text;
                 string designationText;
-                textBoxIdentifier.Text = designationText = textBoxDesignation.Text;
+                textBoxIdentifier.Text = designationText = textBoxDesignation != null ? textBoxDesignation.Text : "";
                 string designation = designationText;
                 string location = textBoxLocation.Text;
 
