@@ -247,7 +247,10 @@ namespace EvviVan
 									found_comp.SetAttribute(FTConst._f2f8a_,found_comp.Terminal.designation,"");
 								}
 								if(found_comp.Terminal.parent_id!=component.designation)
+								{
 									updated_circs_add(temp_circs,updated_circs,circs_actions,found_circ,null);
+									found_comp.Terminal.parent_id=component.designation;
+								}
 								DataGridViewComboBoxCell le=(DataGridViewComboBoxCell)row.Cells[2];
 								if(le.Value!=null)
 								{
@@ -410,8 +413,8 @@ namespace EvviVan
 					double end_angle=0.0;
 					double r1=shapes[0].r1;
 					double ry=shapes[0]._f2797_;
-					begin_angle=double.Parse(cg_e_textbox.Text.Replace(',','.'),number_format);
-					end_angle=double.Parse(cg_b_textbox.Text.Replace(',','.'),number_format);
+					begin_angle=double.Parse(cg_b_textbox.Text.Replace(',','.'),number_format);
+					end_angle=double.Parse(cg_e_textbox.Text.Replace(',','.'),number_format);
 					bool cw=cg_cw_chk.Checked;
 					// The radii change only when the entered values differ from the starting ones
 					// by more than 1E-8.
