@@ -131,7 +131,7 @@ namespace EvviVan
 			DataGridViewRow row = new DataGridViewRow();
 			row.Cells.Add(tc0);
 			row.Cells.Add(tc1);
-			if ( _f9e5_.ColumnCount > row.Cells.Count ) 
+			if ( _f9eb_.ColumnCount > row.Cells.Count ) 
 			{
 				row.Cells.Add(tc2);
 				row.Cells.Add(tc3);
@@ -670,10 +670,10 @@ namespace EvviVan
 						double newX2 = cx + GalriVia.FTObject._f26b1_(1, angle, +l / 2, 0);
 						double newY2 = cy + GalriVia.FTObject._f26b1_(0, angle, +l / 2, 0);
 
-						_fa74_.Text = _f871_(newX1, _fa81_);
-						_fa75_.Text = _f871_(newY1, _fa81_);
+						_fa74_.Text = _f871_(newX1, _fa7f_);
+						_fa75_.Text = _f871_(newY1, _fa7e_);
 						_fa6a_.Text = _f871_(newX2, _fa81_);
-						_fa6b_.Text = _f871_(newY2, _fa81_);
+						_fa6b_.Text = _f871_(newY2, _fa80_);
 
 					}
 					else if (!_f69c_.Focused)
