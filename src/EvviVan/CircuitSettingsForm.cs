@@ -10,7 +10,7 @@ namespace EvviVan
 		void fill()
 		{
 			_f1f02_.Checked = _f1eaa_;
-			_f1f01_.Visible = false;
+			_f1f01_.Checked = _f1eab_;
 			_f1f00_.Checked = !_f1eaa_ && !_f1eab_;
 
 			_f1aeb_.Value = _f1ada_;
