@@ -213,7 +213,7 @@ namespace EvviVan
 
                 string tinfo = _grafcetUserControl._f4458_.Trim();
                 comp._f261a_._f2a0c_("target-info", tinfo);
-                FTConnector cout = comp._f2ae4_("GrafcetTransitionOut");
+                FTConnector cout = comp._f2ae4_("GC_T_out");
                 if (cout != null)
                 {
                     // The outgoing connector is shown only when no target information is set,
