@@ -88,6 +88,7 @@ namespace EvviVan
 			int term_strip_pos = GalriVia.FTCircuit._f2059_(prj, circ, old_term_strip_name, c.ID, term_strip_names);
 			foreach (string s in term_strip_names) comboBoxChooseTerminalStrip.Items.Add(s);
 			if (term_strip_pos >= 0) comboBoxChooseTerminalStrip.SelectedIndex = term_strip_pos;
+			else if (old_term_strip_name != "") comboBoxChooseTerminalStrip.SelectedIndex = comboBoxChooseTerminalStrip.Items.Add(old_term_strip_name);
 			else comboBoxChooseTerminalStrip.Text = old_term_strip_name;
 			comboBoxChooseTerminalStrip.ResumeLayout();
 		}
@@ -621,7 +622,7 @@ namespace EvviVan
 				return;
 			}
 			// Typing a first designation turns on its label display.
-			if (!String.IsNullOrEmpty(textBoxDesignation.Text) && String.IsNullOrEmpty(c.Terminal.designation))			
+			if (!String.IsNullOrEmpty(textBoxDesignation.Text) && (c.Terminal == null || String.IsNullOrEmpty(c.Terminal.designation)))
 				checkBoxDesignationVisibility.Checked = true;
 		}
 
