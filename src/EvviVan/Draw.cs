@@ -216,7 +216,7 @@ namespace EvviVan
                     if( connector.connection != null ) connector = c.connection;
                 // Once 200 rectangles are collected, no more are added. This bounds the redraw
                 // list while many connectors move.
-                if( invalidate_list != null && invalidate_list.Count < 200 )
+                if( invalidate_list != null && invalidate_list.Count < 200 && connector.line != null && connector.line.GraphProps.point != null )
                     connector.line._f2681_( invalidate_list );
 
                 if( connector != null && connector.line != null && connector.line.GraphProps.point != null )
