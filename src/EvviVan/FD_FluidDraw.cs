@@ -126,9 +126,9 @@ namespace EvviVan
                                                         if (File.Exists(sym_path)) {
                                                             GalriVia._c1eb_ fd_open      = new GalriVia._c1eb_(_f6c8_._f808_);
                                                             circ = fd_open._f3830_(sym_path, null);
-                                                            // _f212f_ is called on circ here before the null
-                                                            // test in the next line.
-                                                            circ._f212f_(1d);
+                                                            // _f212f_ is called on circ only when the file
+                                                            // was loaded.
+                                                            if (circ != null) circ._f212f_(1d);
                                                             if (circ != null && circ.Components != null && circ.Components.Count == 1) {
                                                                 FTComponent comp_g = circ.Components[0];
                                                                 // Designation settings are optional; any failure
@@ -240,12 +240,11 @@ namespace EvviVan
                                                                                                 // to every attached origin.
                                                                                                 PointD hDist = new PointD(conn.Center.X - cmmain.Center.X, conn.Center.Y - cmmain.Center.Y);
                                                                                                 foreach (var pt_eq in attached) {
-                                                                                                    // part here is the last part from the outer loop,
-                                                                                                    // not pt_eq, so every iteration writes the same
-                                                                                                    // component.
-                                                                                                    part._f2a6e_._f801_ = circ1_comps.ID;
-                                                                                                    part._f2a6e_._f2a67_ = true;
-                                                                                                    if (string.IsNullOrEmpty(part._f2a6e_._f2a62_)) part._f2a6e_._f2a62_ = "?";
+                                                                                                    // Every attached part is linked to the host and
+                                                                                                    // given a designation.
+                                                                                                    pt_eq._f2a6e_._f801_ = circ1_comps.ID;
+                                                                                                    pt_eq._f2a6e_._f2a67_ = true;
+                                                                                                    if (string.IsNullOrEmpty(pt_eq._f2a6e_._f2a62_)) pt_eq._f2a6e_._f2a62_ = "?";
                                                                                                     pt_eq.GraphProps.origin.Offset(hDist);
                                                                                                     ccc++;
                                                                                                 }
@@ -372,6 +371,7 @@ namespace EvviVan
                                                                             }
                                                                         }
                                                                     }
+                                                                    if (type_i != null) break;
                                                                 }
                                                             } catch { types = null; }
                                                         }
