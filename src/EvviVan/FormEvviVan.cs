@@ -45,12 +45,11 @@ namespace EvviVan
 
                     FTCircuit.prepareForPrint(CC, dummy_proj, ParentWnd.ck_print_graph);
                 }
-                // Recurses only inside the non-null Circuits check, so a node with null Circuits
-                // has its folders skipped.
-                if (tree.Folders != null)
-                    foreach (FTTreeNode Proj in tree.Folders)
-                        prepareCircuitForPrint(Proj);
             }
+            // Recurses into subfolders whether or not this node holds circuits.
+            if (tree != null && tree.Folders != null)
+                foreach (FTTreeNode Proj in tree.Folders)
+                    prepareCircuitForPrint(Proj);
         }
 
         private void UnSelectAll(FTTreeNode tree)
