@@ -578,6 +578,8 @@ namespace EvviVan
 				try {
 					object[] result = (object[])e.Result;
 					int index = (int)result[0];
+					// A database that could not be loaded ends the background chain.
+					if (result[1] == null) return;
 					// The result is not used if the combo handler already loaded this database
 					// synchronously, so existing references stay valid.
 					if (dbLists[index].list == null) {
@@ -832,6 +834,7 @@ namespace EvviVan
 		private static char[] subWordSeparators = new char[] { '-', '/' };
 		private static void AddWords(Hashtable words, string text)
 		{
+			if (text == null) return;
 			string[] a = text.Split(wordSeparators);
 			foreach (string s0 in a) {
 				string s = s0.ToUpperInvariant();
@@ -1679,8 +1682,9 @@ namespace EvviVan
                         }
                         if (data!=null) {
                             using (MemoryStream imageStream = new MemoryStream(data)) {
-                                Bitmap bitmap = new Bitmap(imageStream);
-                                return bitmap;
+                                using (Bitmap bitmap = new Bitmap(imageStream)) {
+                                    return new Bitmap(bitmap);
+                                }
                             }
                         }
                     }
