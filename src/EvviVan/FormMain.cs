@@ -12,9 +12,9 @@ namespace EvviVan
         /// </summary>
 		public void CheckCurrentMenuCommands()
         {
-            // Nothing is refreshed while EnableUI is true; the menus keep whatever state they had
+            // Nothing is refreshed while EnableUI is false; the menus keep whatever state they had
             // before.
-            if (EnableUI) return;
+            if (!EnableUI) return;
             try
             {
                 toolTip1.Hide(menuStrip1);
