@@ -631,7 +631,7 @@ namespace EvviVan
 				double y = 20;
 				double y_max = 10;
 				//
-				Point mouse_position = Cursor.Position;
+				Point mouse_position = this.PointToClient(Cursor.Position);
 				mouse_position = this.PointToScreen(mouse_position);
 				mouse_position = cwnd.DrawPanel.PointToClient(mouse_position);
 				//
@@ -947,6 +947,7 @@ namespace EvviVan
 									y_max = 10;
 								}
 							}
+							if (symbol_drawn) break;
 						}
 					}
 				}
