@@ -766,7 +766,11 @@ namespace EvviVan
                     if (container_file_list.Count > 0 && userdb_pgp_key_ring == ParentWnd._f805_._f723_())
                         ParentWnd._f805_._f7d6_(container_file_list, userdb_pgp_key_ring._f3290_);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, this.Text,
+                    MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             
             #endregion
         }
