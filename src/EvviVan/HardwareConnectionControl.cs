@@ -1304,6 +1304,8 @@ namespace EvviVan {
             // eventBufferCheckBox
             // 
             this.eventBufferCheckBox.AutoSize = true;
+            this.eventBufferCheckBox.Checked = true;
+            this.eventBufferCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
             this.eventBufferCheckBox.Location = new System.Drawing.Point(9, 109);
             this.eventBufferCheckBox.Name = "eventBufferCheckBox";
             this.eventBufferCheckBox.Size = new System.Drawing.Size(153, 17);
