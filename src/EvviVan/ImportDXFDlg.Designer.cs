@@ -55,7 +55,7 @@ namespace EvviVan
             // tbPaperWidth
             // 
             this.tbPaperWidth.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.tbPaperWidth.Location = new System.Drawing.Point(79, 533);
+            this.tbPaperWidth.Location = new System.Drawing.Point(79, 507);
             this.tbPaperWidth.Name = "tbPaperWidth";
             this.tbPaperWidth.ReadOnly = true;
             this.tbPaperWidth.Size = new System.Drawing.Size(70, 20);
@@ -79,7 +79,7 @@ namespace EvviVan
             // tbPaperHeight
             // 
             this.tbPaperHeight.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.tbPaperHeight.Location = new System.Drawing.Point(79, 507);
+            this.tbPaperHeight.Location = new System.Drawing.Point(79, 533);
             this.tbPaperHeight.Name = "tbPaperHeight";
             this.tbPaperHeight.ReadOnly = true;
             this.tbPaperHeight.Size = new System.Drawing.Size(70, 20);
