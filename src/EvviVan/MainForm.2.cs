@@ -544,9 +544,13 @@ namespace EvviVan
 				if(fragments != null)
 				{
 					// The resolution comes from bmp, so bmp must not be null even on the fragment
-					// path. The return value is ignored, and the file is deleted only on
+					// path. A failed export yields null, and the file is deleted only on
 					// cancellation.
-					WriteImageFragments(file_name, fragments, image_height, (int)bmp.VerticalResolution ,color_bits, format, transparent, worker);
+					if(!WriteImageFragments(file_name, fragments, image_height, (int)bmp.VerticalResolution ,color_bits, format, transparent, worker))
+					{
+						bmp.Dispose();
+						bmp = null;
+					}
 					if(worker != null && worker.CancellationPending)
 						File.Delete(file_name);
 				}
@@ -586,6 +590,9 @@ namespace EvviVan
 			}
 			catch
 			{
+				if(bmp != null)
+					bmp.Dispose();
+				bmp = null;
 			}
 			// The returned bitmap is the one the caller must dispose; it may differ from the one
 			// passed in.

@@ -325,7 +325,7 @@ namespace EvviVan
 				ExportDlg.RunWorkerAsync(new object[] { file_name, Dlg.format, bmp, null, bmp.Height, Dlg._fd96_, false });
 				return _f1494_(ref _f10d5_) && File.Exists(file_name);
 			}
-			SaveImage(file_name, Dlg.format, bmp, null, bmp.Height, Dlg._fd96_, false, null).Dispose();
+			SaveImage(file_name, Dlg.format, bmp, null, bmp.Height, Dlg._fd96_, false, null)?.Dispose();
 			return File.Exists(file_name);
 		}
 
