@@ -968,7 +968,10 @@ namespace EvviVan
                         circ.PartsListSettings._f209c_ = FTCircuit._c100_._f209b_._ea1_;
                         circ._f211a_ = node._f211a_;
                         circ._f1dc5_ = node._f1dc5_;
-                        _f11fc_._f31d_(_c17_._f29f_._e36_, true);
+                        if (_f11fc_ != null)
+                        {
+                            _f11fc_._f31d_(_c17_._f29f_._e36_, true);
+                        }
                         OpenCircuitProps(circ, _cdf_._f82c_._e75_);
                     }
                 }
