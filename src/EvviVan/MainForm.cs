@@ -179,7 +179,7 @@ namespace EvviVan
 												// Buttons are inserted in the order the files are
 												// listed, so an earlier insert at a low position
 												// shifts buttons already placed at higher positions.
-												toolStripUserButtons.Items.Insert(pos, item);
+												toolStripUserButtons.Items.Insert(Math.Min(pos, toolStripUserButtons.Items.Count), item);
 										}
 								}
 						}
@@ -489,6 +489,7 @@ namespace EvviVan
 								ReadDkiDb(null, SharedResources.DatabaseFolder);
 								// This needs catalogLanguages to be filled, which happens only
 								// when the ProductCatalog feature is enabled.
+								if (catalogLanguages != null)
 								foreach (ProductCatalog.Item sprache in catalogLanguages)
 								{
 										ReadDkiDb(sprache.ident, SharedResources.DatabaseFolder);
