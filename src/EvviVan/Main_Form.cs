@@ -18,13 +18,14 @@ namespace EvviVan
 	{
 		/// <summary>
 		/// Exports the active circuit or the project's print collection to file_name. When
-		/// file_name is empty it asks the user for a name. Returns false only when an exception
-		/// escapes; a cancelled dialog still returns true.
+		/// file_name is empty it asks the user for a name. Returns false when an exception
+		/// escapes or an export step fails; a cancelled dialog still returns true.
 		/// </summary>
 		private bool _f1561_(FTCircuit active_circ, _c12c_._c12f_ draw_options, RectangleD rect, FTProject Project, _c52_ Dlg, string file_name)
 		{
 			try
 			{
+				bool export_failed = false;
 				DialogResult DialogResult = DialogResult.OK;
 				if (string.IsNullOrEmpty(file_name))
 				{
@@ -46,7 +47,6 @@ namespace EvviVan
 				if (DialogResult == DialogResult.OK)
 				{
 					bool is_pdf_export = Dlg.format == "PDF";
-					bool export_failed = false;
 					List<FTCircuit._cef_> list = new List<FTCircuit._cef_>();
 					if (Dlg.ExportProjectFiles)
 					{
@@ -171,6 +171,7 @@ namespace EvviVan
 							}
 							else
 							{
+								bool old_pdf_mode = GalriVia.SharedResources._f250d_;
 								using (_c17_ view = new _c17_(this, circ))
 									try
 									{
@@ -194,7 +195,6 @@ namespace EvviVan
 											System.Drawing.Rectangle draw_rect = rect.ToRectangle();
 											using (Graphics g = Graphics.FromImage(bmp))
 											{
-												bool old_pdf_mode = GalriVia.SharedResources._f250d_;
 												if (is_pdf_export)
 												{
 													GalriVia.SharedResources._f250d_ = true;
@@ -259,7 +259,16 @@ namespace EvviVan
 											}
 										}
 									}
-									catch { }
+									catch
+									{
+										export_failed = true;
+										if (is_pdf_export)
+										{
+											GalriVia.SharedResources._f250d_ = old_pdf_mode;
+											GalriVia.SharedResources._f2515_ = null;
+										}
+										break;
+									}
 								circ._f208a_();
 								circ.SetChangedFlag();
 								InvalidateAllViews(circ, true);
@@ -286,7 +295,7 @@ namespace EvviVan
 					_f6d9_.SetValue(100);
 					_f6d9_.Close();
 				}
-				return true;
+				return !export_failed;
 			}
 			catch { }
 			return false;
