@@ -267,6 +267,7 @@ namespace EvviVan {
                                 DialogResult res = MessageBox.Show(GalriVia.SharedResources.TransProg("~QuestionAcceptDuplicatedIdentificationLabel"), "FluidDraw Demo", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                 if(res != DialogResult.Yes) ssNewDescr = comp.designation;
                                 insideEditTermStrips = false;
+                                if(res != DialogResult.Yes) cell.Value = ssNewDescr;
                                 break;
                               }
                             }
@@ -341,8 +342,8 @@ namespace EvviVan {
                     Dictionary<string, Dictionary<long, string>> dictTrans = new Dictionary<string, Dictionary<long, string>>();
                     // With no strips in scope, nothing from the grid is applied.
                     if(termstrips == null || termstrips.Keys.Count < 1) return;
+                    Hashtable changed_circs = new Hashtable();
                     try {
-                        Hashtable changed_circs = new Hashtable();
                         // Modifying the terminal strips listed in the table
                         foreach(DataGridViewRow drow in dataGridView1.Rows) {
                             DataGridViewCell cell = drow.Cells[0];
@@ -507,7 +508,10 @@ namespace EvviVan {
                         // finished.
                         foreach(GalriVia.FTCircuit mod_circ in changed_circs.Keys) mod_circ._f21f2_(cableMode ? 
                             "~ActionEditCable" : "~ActionEditTerminalStrip", true);
-                    } catch {
+                    } catch (Exception ex) {
+                        foreach(GalriVia.FTCircuit mod_circ in changed_circs.Keys) mod_circ._f21f2_(cableMode ? 
+                            "~ActionEditCable" : "~ActionEditTerminalStrip", true);
+                        MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     // Runs even if the passes above threw. Every open circuit is flagged changed
                     // whether or not it was modified.
