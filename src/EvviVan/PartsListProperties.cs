@@ -312,10 +312,10 @@ namespace EvviVan
             PopulateLayerList();
 
             fontDialog.Font = SharedResources._f25ba_(null, font_name, font_size, font_style);
-            // Spacing factors are shown as whole percent: 1.25 shows as "125". The cast drops
-            // fractions, so 1.255 shows as "125".
-            textBoxLineSpacing.Text = String.Format("{0:D}", (int)(line_spacing * 100));
-            textBoxCellSpacing.Text = String.Format("{0:D}", (int)(cell_spacing * 100));
+            // Spacing factors are shown as whole percent: 1.25 shows as "125". The value is
+            // rounded to the nearest whole percent.
+            textBoxLineSpacing.Text = String.Format("{0:D}", (int)Math.Round(line_spacing * 100));
+            textBoxCellSpacing.Text = String.Format("{0:D}", (int)Math.Round(cell_spacing * 100));
 
             // Transparent stands for no lattice, so any other colour ticks the box.
             if (lattice_color != Color.Transparent)
