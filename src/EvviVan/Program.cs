@@ -159,6 +159,7 @@ namespace EvviVan
                                   | NotifyFilters.LastWrite
                                   );
                             _f70d_.IncludeSubdirectories = true;
+                            _f70d_.SynchronizingObject = this;
                             _f70d_.Changed += new FileSystemEventHandler(Watcher_Changed);
                             _f70d_.Created += new FileSystemEventHandler(Watcher_Changed);
                             _f70d_.Deleted += new FileSystemEventHandler(Watcher_Changed);
@@ -990,7 +991,7 @@ namespace EvviVan
 
         private void Watcher_Changed(object sender, FileSystemEventArgs e)
         {
-            // Watcher events arrive on a thread other than the UI thread. The lock keeps the two
+            // Watcher events are raised on the UI thread through the form. The lock keeps the two
             // handlers from running over each other.
             lock (this)
             {
