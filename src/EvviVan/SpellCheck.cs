@@ -30,9 +30,9 @@ namespace EvviVan
             string[] words;
             string cmdLine;//the whole cmd line for "smartspell" when a work is getting tested.
 
-            // Adjacent separators yield empty words, and each empty word is still sent to
+            // Adjacent separators yield empty words, which are dropped before any call to
             // smartspell.
-            words = content.Split(separators.ToCharArray());
+            words = content.Split(separators.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
             foreach (string work in words)
             {
                 // The word is placed inside the quoted /w pattern followed by an asterisk, and the
