@@ -286,9 +286,11 @@ namespace EvviVan
 			// disposed first so repeated previews do not pile up GDI handles.
 			using ( PreviewBox.CreateGraphics() )
 			{
+				Bitmap bmp = null;
 				try
 				{
-					Bitmap bmp = (Bitmap)PreviewBox.Image;
+					bmp = (Bitmap)PreviewBox.Image;
+					PreviewBox.Image = null;
 					if ( bmp != null ) bmp.Dispose();
 					bmp = new Bitmap( PreviewBox.ClientRectangle.Width, PreviewBox.ClientRectangle.Height );
 					using ( Graphics g = Graphics.FromImage( bmp ) )
@@ -320,6 +322,7 @@ namespace EvviVan
 				}
 				catch
 				{
+					if ( bmp != null && PreviewBox.Image != bmp ) bmp.Dispose();
 				}
 			}
 		}
@@ -623,10 +626,8 @@ namespace EvviVan
 							{
 								long id = (long)cell.Tag;
 								GalriVia.FTComponent comp = page._f3e2_( id );
-								// A contact not found on its page adds null to the list;
-								// SelectObject then throws, and the outer catch skips the rest of
-								// the selection update.
-								if ( !comps.Contains( comp ) ) comps.Add( comp );
+								// A contact not found on its page is skipped.
+								if ( comp != null && !comps.Contains( comp ) ) comps.Add( comp );
 							}
 							catch
 							{
