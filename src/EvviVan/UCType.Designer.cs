@@ -4,7 +4,7 @@ namespace EvviVan
 	{
 		public GalriVia.FTComponent.ComponentGraphics._f2730_ style;
 		public CallBackDelegate callback;
-		private static bool done;
+		private bool done;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.RadioButton radioSNW;
 		private System.Windows.Forms.RadioButton radioNSW;
@@ -365,7 +365,7 @@ namespace EvviVan
 		}
 		private void UCType_Load(object sender, System.EventArgs e)
 			{
-			UCType.done = false;
+			this.done = false;
 			this.timer.Start();
 		}
 		private void RadioButton_Click(object sender, System.EventArgs e)
@@ -440,9 +440,9 @@ namespace EvviVan
 		}
 		private void timer_Tick(object sender, System.EventArgs e)
 			{
-			if (!UCType.done)
+			if (!this.done)
 				{
-				UCType.done = true;
+				this.done = true;
 				this.timer.Stop(); 
 				System.Collections.Generic.List<System.Windows.Forms.RadioButton> radioButtons = this.GetRadioButtons();
 				foreach (System.Windows.Forms.RadioButton r in radioButtons)
