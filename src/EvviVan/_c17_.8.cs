@@ -416,10 +416,10 @@ namespace EvviVan
 
             symb_text.GraphProps.layer = main_cmp.GraphProps.layer;
             string[] str = new string[1];
-            // With a project, the text becomes the circuit name from _f327a_, a dot, the
-            // designation, and the _f2f87_ suffix. JumpToReference removes that suffix again to
-            // find the designation.
-            if (prj != null)
+            // With a project that has a circuit list, the text becomes the circuit name from
+            // _f327a_, a dot, the designation, and the _f2f87_ suffix. JumpToReference removes
+            // that suffix again to find the designation.
+            if (prj != null && prj._f3290_ != null)
               str[0] = prj._f3290_._f327a_(other_crt) + "." + cmp.designation + FTConst._f2f87_;
             else
               str[0] = cmp.designation + FTConst._f2f87_;
