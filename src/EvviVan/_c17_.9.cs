@@ -244,7 +244,7 @@ namespace EvviVan
                                 if (lpoint == 1)
                                 {
                                     line.GraphProps._f1046_++;
-                                    line.GraphProps.point.Insert(0, new PointD(0, 0));
+                                    line.GraphProps.point.Insert(0, line.GraphProps._f265b_[0]);
                                 }
                             }
                         }
@@ -386,7 +386,7 @@ namespace EvviVan
                         List<TelriBex.LayoutObject> components = new List<TelriBex.LayoutObject>();
                         Dictionary<long, FTComponent> comps_list = new Dictionary<long, FTComponent>(_f288_.Components.Count);
                         this._f5cd_(sys_none, sys_other, sys_electric, sys_user,
-                            renumber_no_pre_only, done_comps, components, comps_list);
+                            renumber_no_pre_only, done_comps, components, comps_list, _f288_);
 
                         try
                         {
@@ -541,7 +541,7 @@ namespace EvviVan
                                                 Dictionary<long, FTComponent> page_comps_list = new Dictionary<long, FTComponent>(fc.Components.Count);
                                                 this._f5cd_(sys_none, sys_other, sys_electric,
                                                     sys_user, renumber_no_pre_only,
-                                                    dnm, page_components, page_comps_list);
+                                                    dnm, page_components, page_comps_list, fc);
                                             }
                                             else
                                             {
@@ -807,15 +807,15 @@ namespace EvviVan
         }
 
         /// <summary>
-        /// Sorts the current page's components into those to renumber, listed with ID and bounds
+        /// Sorts the components of page into those to renumber, listed with ID and bounds
         /// for sorting, and the rest, added to done_comps. Duplicate IDs are listed once.
         /// </summary>
         private void _f5cd_(bool sys_none, bool sys_other, bool sys_electric, bool sys_user, bool no_prefix_only,
-            FTCircuit._cee_<FTComponent> done_comps, List<TelriBex.LayoutObject> Components, Dictionary<long, FTComponent> comps_list)
+            FTCircuit._cee_<FTComponent> done_comps, List<TelriBex.LayoutObject> Components, Dictionary<long, FTComponent> comps_list, FTCircuit page)
         {
             try
             {
-                foreach (FTComponent comp in _f288_.Components)
+                foreach (FTComponent comp in page.Components)
                 {
                     bool may_sort = sys_none && !comp._f2a6e_._f2a67_;
                     may_sort |= sys_none && comp._f2a6e_._f2a67_ && comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.None;
@@ -864,7 +864,7 @@ namespace EvviVan
                     }
                     int lev = comp.GraphProps.layer;
                     // Layer 0, layers outside 1..255, and non-editable layers are excluded.
-                    if (lev == 0 || lev < 0 || lev > 255 || (_f288_.Layers[lev] != null && !_f288_.Layers[lev].editable))
+                    if (lev == 0 || lev < 0 || lev > 255 || (page.Layers[lev] != null && !page.Layers[lev].editable))
                     {
                         may_sort = false;
                     }
