@@ -228,6 +228,7 @@ namespace EvviVan
                     }
                 }
                 node.text = text;
+                _f6cd_._f215d_ = true;
                 // Renaming a root also renames the tab that shows that project.
                 if (node.Parent == null)
                 {
@@ -263,8 +264,9 @@ namespace EvviVan
                     // and a later save tries again.
                     prj._f215d_ = false;
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 // Runs whether or not the save threw, so the progress window always closes.
                 progress.SetValue(100);
@@ -307,8 +309,9 @@ namespace EvviVan
                     _f6c8_._f14e4_(prj, true, true);
                     prj.file_name = null;
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 progress.SetValue(100);
                 progress.Close();
