@@ -642,7 +642,7 @@ namespace EvviVan
             {
                 return;
             }
-            _f6d8_ = (FTProject)e.Result;
+            _f6d8_ = (FTProject)e.Result ?? new FTProject("");
 
             // Whichever of the three completion handlers runs last sees the other two results set
             // and closes the dialog with OK; the handlers all run on the UI thread, so they cannot
@@ -666,7 +666,7 @@ namespace EvviVan
             {
                 return;
             }
-            _f6d7_ = (FTProject)e.Result;
+            _f6d7_ = (FTProject)e.Result ?? new FTProject("");
             if (_f6d9_ != null && _f6d6_ != null && _f6d8_ != null)
             {
                 _f6d9_.DialogResult = DialogResult.OK;
@@ -705,7 +705,12 @@ namespace EvviVan
                 return;
             }
             _f6d6_ = (FTProject)e.Result;
-            if (_f6d9_ != null && _f6d7_ != null && _f6d8_ != null)
+            if (_f6d6_ == null && _f6d9_ != null)
+            {
+                _f6d9_.DialogResult = DialogResult.Cancel;
+                _f6d9_.Close();
+            }
+            else if (_f6d9_ != null && _f6d7_ != null && _f6d8_ != null)
             {
                 _f6d9_.DialogResult = DialogResult.OK;
                 _f6d9_.Close();
