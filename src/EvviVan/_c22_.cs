@@ -430,9 +430,8 @@ namespace EvviVan
             // changes their properties.
             _ff_();
 
-            // Any exception during setup is swallowed, so the dialog can still open
-            // half-initialised. The fields set after the failing step then keep their default
-            // values.
+            // Any exception during setup is passed on to the caller, so the dialog never opens
+            // half-initialised.
             try
             {
                 GalriVia.SharedResources.ReplaceHelpButton(this, _f29_, new CancelEventHandler(_f9e0_));
@@ -483,6 +482,7 @@ namespace EvviVan
             }
             catch
             {
+                throw;
             }
         }
 
