@@ -361,8 +361,16 @@ namespace EvviVan
                 int l = comboBoxLayer.SelectedIndex + 1;
                 c.GraphProps.layer = l;
 
-                GalriVia.FTComponent itemSubRef = c._f29cd_();
-                GalriVia.FTComponent item = c._f29ce_();
+                GalriVia.FTComponent itemSubRef = null;
+                GalriVia.FTComponent item = null;
+                // Same choice of reference and target items as in UpdateControls.
+                if ((c._f2a1d_ != null) && (c._f2a1d_.Count >= 2))
+                {
+                    itemSubRef = c._f29cd_();
+                    item = c._f29ce_();
+                }
+                else if (c.GraphProps.text_box != null)
+                    item = c;
 
                 if (itemSubRef != null)
                 if (itemSubRef.GraphProps.text_box._f2775_)
