@@ -206,8 +206,10 @@ namespace EvviVan
         {
             if (CD == null) return;
 
+            isUpdating = true;
             radioCable.Checked = !CD._f2a8f_;
             radioWiring.Checked = CD._f2a8f_;
+            isUpdating = false;
 
             _fa0_.SuspendLayout();
 
@@ -761,6 +763,7 @@ namespace EvviVan
                         line.Wire._f263a_ = tmp_long_array;
                     }
                 }
+                PopulateWires(comp.Cable); // show the swapped connectors before applying
                 circ._f215a_();
                 ApplyChanges(sender, e);
             }
@@ -875,6 +878,7 @@ namespace EvviVan
         /// </summary>
         private void radioCable_CheckedChanged(Object sender, EventArgs e)
         {
+            if (isUpdating) return;
             ApplyChanges(sender, e);
         }
 
