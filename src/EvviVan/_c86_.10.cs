@@ -37,9 +37,9 @@ namespace EvviVan
                             if (result == LineStyle.STY_NO_VALUE) result = l[0].style;
                             else if (result != l[0].style)
                             {
-                                // On the first mismatch, return at once. sel_lines is still the
-                                // empty list created above, so a caller that sums both counts sees
-                                // only the components collected so far.
+                                // On the first mismatch, return at once, after the selected lines
+                                // are collected so that the caller also applies the change to them.
+                                sel_lines = _f11fc_._f288_._f24af_(-1);
                                 return LineStyle.STY_NO_VALUE;
                             }
                         }
@@ -237,6 +237,7 @@ namespace EvviVan
                         if (FTCompare._f2fcb_(result)) result = col;
                         else if (!FTCompare._f2fca_(col, result))
                         {
+                            sel_lines = _f11fc_._f288_._f24af_(-1);
                             return Color.Transparent;
                         }
                     }
@@ -412,6 +413,8 @@ namespace EvviVan
                             if (result == GalriVia._f2e83_.CAP_NO_VALUE) result = v;
                             else if (result != v)
                             {
+                                if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6))
+                                    sel_lines = _f11fc_._f288_._f24af_(-1);
                                 return GalriVia._f2e83_.CAP_NO_VALUE;
                             }
                         }
