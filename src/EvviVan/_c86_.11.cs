@@ -683,6 +683,7 @@ namespace EvviVan
                 }
                 catch
                 {
+                    return;
                 }
             }
             //close all project windows
@@ -837,6 +838,8 @@ namespace EvviVan
                             {
                                 bool wasOpen;
                                 _c17_ pageForm = _f13da_(circ.file_name, out wasOpen, true, false);
+                                if (pageForm == null)
+                                    continue;
                                 bool proceed = RenumberDesignations(ref dlg, ref counter, circ, false);
                                 if (!wasOpen)
                                     pageForm.Close();
