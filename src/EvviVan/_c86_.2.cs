@@ -368,6 +368,7 @@ namespace EvviVan {
                               }
                               if( has_window ) {
                                  try {
+                                    bw2.Clear();
                                     ++_f123c_;
                                     // Clearing the window reference marks a run that belongs to no
                                     // window, so completion code cannot refresh a view for it.
