@@ -170,7 +170,6 @@ namespace EvviVan
 						_f11fc_._f288_._f21be_();
                         Point p;
 						p = System.Windows.Forms.Cursor.Position;
-						p = this.PointToScreen(p);
 						p = _f11fc_.DrawPanel.PointToClient(p);
 						// Converts the cursor from pixels to drawing units. For example, pixel 200
 						// at zoom 2 gives 100.
@@ -323,7 +322,7 @@ namespace EvviVan
 					return true; // ok to close
 
 				// check if we have a current project and if this circuit belongs to the current project
-				if (_f7d5_(_f11fc_._f288_) != null)
+				if (_f7d5_(child_wnd._f288_) != null)
 					return true;
 
 				DialogResult res;
