@@ -103,7 +103,7 @@ namespace EvviVan
             // from each one's place relative to the one before. Indexing element 0 below assumes
             // the array is never empty.
             Array.Sort(_f10f0_, comparer);
-            int col = 1;
+            int col = 0;
             int row = 1;
             Point p0 = _f10f0_[0].Location;
             var curr_y = p0.Y;
