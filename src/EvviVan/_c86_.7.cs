@@ -352,10 +352,9 @@ namespace EvviVan
             _f11fc_._f288_._f21be_();
             _f11fc_._f3fb_();
 
-            // The cursor position is converted through screen and draw-panel coordinates, then
-            // divided by the view scale, to get drawing units.
+            // The cursor's screen position is converted to draw-panel coordinates, then divided by
+            // the view scale, to get drawing units.
             Point current_point = Cursor.Position;
-            current_point = this.PointToScreen(current_point);
             current_point = _f11fc_.DrawPanel.PointToClient(current_point);
             double next_x = current_point.X / _f11fc_._f28d_();
             double next_y = current_point.Y / _f11fc_._f28d_();
@@ -423,7 +422,7 @@ namespace EvviVan
                                     _f11fc_._f288_._f1dc5_, null, out assembled_text, true)) != null)
                                 {
                                     db_insert = true;
-                                    attr_type = FTConst._f2f66_;
+                                    attr_type = FTConst._f2f65_;
                                 }
                             if (plc_counter == 2 && elem._f940_ != null)
                                 if ((inserted_comps = _f805_.AssembleIdentCode(elem._f940_, false,
@@ -890,7 +889,6 @@ namespace EvviVan
                             _f11fc_._f3fb_();
 
                             Point current_point = Cursor.Position;
-                            current_point = this.PointToScreen(current_point);
                             current_point = _f11fc_.DrawPanel.PointToClient(current_point);
                             double next_x = current_point.X / _f11fc_._f28d_();
                             double next_y = current_point.Y / _f11fc_._f28d_();
