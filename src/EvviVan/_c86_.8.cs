@@ -129,6 +129,9 @@ namespace EvviVan
 						if (!circuits.Contains(child._f288_) && child._f288_._f110d_ == null && 
 							child._f288_._f2129_(_f7d5_(child._f288_)) == _f11dc_._f110d_ && child._f288_.Components.Count > 0)
 							circuits.Add(child._f288_);
+					if (circuits.Count > 0)
+						foreach (FTCircuit circuit in circuits)	// update components on them
+							circuit._f2070_(_f7d5_(circuit));
 				}
 				if (!_f11dc_._f1123_)
 					foreach (FTProject project in Projects)
