@@ -204,7 +204,7 @@ namespace EvviVan {
 							if (feats1.Length > 2) {
 								associated[index]._f152f_ = feats1[0];
 								associated[index].descr = feats1[2];
-								associated[index]._f1530_ = feats1[4];
+								associated[index]._f1530_ = feats1.Length > 4 ? feats1[4] : "";
 								// The first item line is the column header. Only the first
 								// occurrence of a duplicate column name is mapped, so lookups
 								// below always use the leftmost column of that name.
