@@ -873,7 +873,7 @@ namespace EvviVan
 								// When the Reference attribute is empty or the text-box flag is
 								// off, the first line of the text box is used instead. A missing
 								// text box or an empty line array gives "".
-								if(String.IsNullOrEmpty(to_ref) || !ref_comp.GraphProps.text_box._f2775_) to_ref = ref_comp.GraphProps.text_box == null || ref_comp.GraphProps.text_box._f2218_ == null || ref_comp.GraphProps.text_box._f2218_.Length <= 0 ? "" : ref_comp.GraphProps.text_box._f2218_[0];
+								if(String.IsNullOrEmpty(to_ref) || (ref_comp.GraphProps.text_box != null && !ref_comp.GraphProps.text_box._f2775_)) to_ref = ref_comp.GraphProps.text_box == null || ref_comp.GraphProps.text_box._f2218_ == null || ref_comp.GraphProps.text_box._f2218_.Length <= 0 ? "" : ref_comp.GraphProps.text_box._f2218_[0];
 							}
 							_c9f_ cross_ref_node = new _c9f_ (null, comp.ID, to_ref, label, GalriVia.FTObject.ObjectType.NA);
 							GalriVia.FTComponent[] dest_comps = null;
