@@ -866,8 +866,10 @@ namespace EvviVan
 			options._f11a3_ = checkBoxAutomaticTypeDisplay.Checked;
 			options._f11a6_ = checkBoxInsertOwnSymbol.Checked;
 
-			try { options._f11a5_ = (int)numericUpDownAccessoryCount.Value; }
+			try { options._f1189_ = Double.Parse(textBoxTypeFontSize.Text); }
 			catch { options._f1189_ = 10.0; }
+			try { options._f11a5_ = (int)numericUpDownAccessoryCount.Value; }
+			catch { }
 
 			try
 			{
