@@ -929,6 +929,11 @@ namespace EvviVan
 					{
 						circ._f21f4_();
 						this.DialogResult = DialogResult.Cancel;
+						if (!circs.Contains(circ))
+							circs.Add(circ);
+						foreach (GalriVia.FTCircuit cir in circs)
+							cir._f215a_();
+						circ._f215a_();
 						return;
 					}
 					else if (dr != DialogResult.Yes)
