@@ -488,7 +488,10 @@ namespace EvviVan {
                 // updating keeps numericScale_ValueChanged from treating this write-back as a user
                 // change.
                 this.updating = true;
-                this.numericScale.Value = (int)Math.Round(zoom * 100);
+                int percent = (int)Math.Round(zoom * 100);
+                if (percent < numericScale.Minimum) percent = (int)numericScale.Minimum;
+                if (percent > numericScale.Maximum) percent = (int)numericScale.Maximum;
+                this.numericScale.Value = percent;
                 this.updating = false;
                 return newbitmap;
             } catch { }
@@ -656,6 +659,7 @@ namespace EvviVan {
                 if (comboPrinter.SelectedIndex >= 0) {
                     if (PrinterName != comboPrinter.Text) PrinterName = Document.PrinterSettings.PrinterName = comboPrinter.Text;
                     CheckMarginsChanged();
+                    ClearPageCache();
                     RefreshPending = true;
                 }
             } catch { }
