@@ -224,7 +224,8 @@ namespace EvviVan
         {
             if (Tree == null) return null;
             // The objects-to-be-placed folder is never shown, and a folder with no circuits and no
-            // subfolders also yields null, so its node is created without children.
+            // subfolders also yields null; the caller skips the former and creates the latter's
+            // node without children.
             if (Tree.text == FTConst._ObjectsToBePlaced) return null;
 
             try
@@ -276,7 +277,7 @@ namespace EvviVan
                     if (number_of_nodes > 0)
                     {
                         foreach (FTTreeNode tnode in Tree._f3249_)
-                            if (tnode != null)
+                            if (tnode != null && tnode.text != FTConst._ObjectsToBePlaced)
                             {
                                 //  Recurse 
                                 TreeNode[] TreeNodeChildren = CreateTreeNodes(tnode, projectFileName);
@@ -449,7 +450,9 @@ namespace EvviVan
         /// <param name="text"></param>
         public bool _f1902_(string text)
         {
-            // Unlike the other selectors this has no catch, so an empty tree throws here.
+            // Unlike the other selectors this has no catch; an empty tree selects nothing.
+            if (this.Nodes.Count < 1)
+                return false;
             TreeNode node = FindNodeByFileName(this.Nodes[0], text);
             if (node != null)
             {
