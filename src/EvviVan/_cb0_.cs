@@ -241,10 +241,10 @@ namespace EvviVan
 					}
 					else 
 					{
-						// A floating window is re-shown only when it is not TopMost or when its
+						// A floating window is re-shown only when it is not visible or when its
 						// position or size differs from the stored values. The border style and
 						// Show come before Location and Size are applied.
-						if (!TopMost ||
+						if (!Visible ||
 						    (!Location.Equals(main_form._f11dc_._f117b_) || 
 						     !Size.Equals(main_form._f11dc_._f117c_)))
 						{
