@@ -199,8 +199,8 @@ namespace EvviVan
                     }
                     else if (comboBoxUnit.SelectedIndex == 2)
                     {
-                        w = ext.Width / 100d;
-                        h = ext.Height / 100d;
+                        w /= 25.4d;
+                        h /= 25.4d;
                     }
                     // The en-US number format keeps the decimal point as '.' whatever the user's
                     // culture is, and F2 always shows two decimals.
