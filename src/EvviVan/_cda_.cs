@@ -181,7 +181,7 @@ namespace EvviVan {
 
         /// <summary>
         /// Fills the strip selector for a terminal assignment diagram. If the stored name is not in
-        /// the list returned by _f2059_, it is still shown as text, so it is not replaced silently.
+        /// the list returned by _f2059_, it is added and selected, so it is not replaced silently.
         /// When no name is stored, the first entry is picked.
         /// </summary>
         private void PopulateTerminalStripList() {
@@ -205,7 +205,7 @@ namespace EvviVan {
             if (template_index >= 0)
                 comboBoxTerminalStrip.SelectedIndex = template_index;
             else if (!string.IsNullOrEmpty(template))
-                comboBoxTerminalStrip.Text = template;
+                comboBoxTerminalStrip.SelectedIndex = comboBoxTerminalStrip.Items.Add(template);
             else if (comboBoxTerminalStrip.Items.Count > 0)
                 comboBoxTerminalStrip.SelectedIndex = 0;
             // The properties button needs a name to look up, so it is disabled while the selector
@@ -238,7 +238,7 @@ namespace EvviVan {
             if (template_index >= 0)
                 comboBoxTerminalStrip.SelectedIndex = template_index;
             else if (!string.IsNullOrEmpty(template))
-                comboBoxTerminalStrip.Text = template;
+                comboBoxTerminalStrip.SelectedIndex = comboBoxTerminalStrip.Items.Add(template);
             else if (comboBoxTerminalStrip.Items.Count > 0)
                 comboBoxTerminalStrip.SelectedIndex = 0;
             buttonProperties.Enabled = !string.IsNullOrEmpty(comboBoxTerminalStrip.Text);
@@ -356,6 +356,7 @@ namespace EvviVan {
                 header_bg_color = TAD.header_bg_color;
                 _f517_ = TAD._f517_;
                 _f518_ = TAD._f518_;
+                _f1b16_ = TAD._f1b16_;
 
                 // Moves the lines-per-page checkbox to the x of the repeat-header checkbox and
                 // shifts the number box by the same amount. With the designer values, d = 290 - 17
@@ -383,6 +384,7 @@ namespace EvviVan {
                 header_bg_color = CM.header_bg_color;
                 _f517_ = CM._f517_;
                 _f518_ = CM._f518_;
+                _f1b16_ = CM._f1b16_;
 
                 int d = checkBoxLinesPerPage.Left - checkBoxRepeatHeader.Left;
                 checkBoxLinesPerPage.Left = checkBoxRepeatHeader.Left;
@@ -404,6 +406,7 @@ namespace EvviVan {
                 header_bg_color = CD.header_bg_color;
                 _f517_ = CD._f517_;
                 _f518_ = CD._f518_;
+                _f1b16_ = CD._f1b16_;
 
                 int d = checkBoxLinesPerPage.Left - checkBoxRepeatHeader.Left;
                 checkBoxLinesPerPage.Left = checkBoxRepeatHeader.Left;
@@ -425,6 +428,7 @@ namespace EvviVan {
                 header_bg_color = TD.header_bg_color;
                 _f517_ = TD._f517_;
                 _f518_ = TD._f518_;
+                _f1b16_ = TD._f1b16_;
 
                 int d = checkBoxLinesPerPage.Left - checkBoxRepeatHeader.Left;
                 checkBoxLinesPerPage.Left = checkBoxRepeatHeader.Left;
@@ -464,6 +468,7 @@ namespace EvviVan {
             groupBoxPageHeader.Visible = false;
 
             checkBoxRepeatHeader.Visible = false;
+            checkBoxRepeatHeader.Checked = _f1b16_;
             // One flag per axis drives each radio pair: _f517_ set means right, and _f518_ set
             // means bottom.
             radioButtonLeft.Checked = !_f517_;
@@ -489,12 +494,10 @@ namespace EvviVan {
         private void UpdatePreview(FTComponent comp) {
             using (PreviewBox.CreateGraphics()) {
                 try {
-                    // The previous image is disposed before it is replaced, so repeated edits do
+                    // The previous image is disposed after it is replaced, so repeated edits do
                     // not pile up GDI bitmaps.
-                    Bitmap bitmap = (Bitmap)PreviewBox.Image;
-                    if (bitmap != null)
-                        bitmap.Dispose();
-                    bitmap = new Bitmap(PreviewBox.ClientRectangle.Width, PreviewBox.ClientRectangle.Height);
+                    Bitmap old_bitmap = (Bitmap)PreviewBox.Image;
+                    Bitmap bitmap = new Bitmap(PreviewBox.ClientRectangle.Width, PreviewBox.ClientRectangle.Height);
                     using (Graphics g = Graphics.FromImage(bitmap)) {
                         g.Clear(Color.FromKnownColor(KnownColor.Window));
                         FTCircuit ref_circ = new FTCircuit(main_wnd._f808_);
@@ -564,6 +567,8 @@ namespace EvviVan {
                         ref_circ._f21dd_(g, -1, new _s19_(0, 0), 1.0, false, true);
                     }
                     PreviewBox.Image = bitmap;
+                    if (old_bitmap != null)
+                        old_bitmap.Dispose();
                 }
                 catch {
                 }
