@@ -673,7 +673,7 @@ namespace EvviVan
                     if (circ != null)
                         circ.SetChangedFlag();
                 if (attr_changed)
-                    if (node != null)
+                    if (node != null && node._f324e_ != null)
                         node._f324e_.SetChangedFlag();
 
                 #endregion
