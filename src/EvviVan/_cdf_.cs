@@ -212,8 +212,8 @@ namespace EvviVan
 						DataGridViewTextBoxCell cell1 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[0];
 						DataGridViewTextBoxCell cell2 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[1];
 						DataGridViewTextBoxCell cell3 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[4];
-						cell2.Value = par_node._f3275_(cell1.Value.ToString());
-						cell3.Value = par_node._f3276_(cell1.Value.ToString());
+						cell2.Value = par_node._f3275_(_f1e6c_(_f1ecf_.Rows[e.RowIndex]));
+						cell3.Value = par_node._f3276_(_f1e6c_(_f1ecf_.Rows[e.RowIndex]));
 						cell1.ReadOnly = cell2.ReadOnly = cell3.ReadOnly = true;
 						cell1.Style = cell2.Style = cell3.Style = GalriVia._c156_._f2bfa_;
 					}
@@ -292,6 +292,8 @@ namespace EvviVan
 			}
 			catch
 			{
+				_f1ecf_.Enabled = true;
+				this.Enabled = true;
 			}
 		}
 		/// <summary>
