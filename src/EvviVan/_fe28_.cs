@@ -194,6 +194,7 @@ namespace EvviVan
 							FileSystemWatcher fw = new FileSystemWatcher(p2);
 							fw.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.LastWrite;
 							fw.IncludeSubdirectories = true;
+							fw.SynchronizingObject = this;
 							fw.Changed += new FileSystemEventHandler(Watcher_Changed);
 							fw.Created += new FileSystemEventHandler(Watcher_Changed);
 							fw.Deleted += new FileSystemEventHandler(Watcher_Changed);
@@ -211,7 +212,7 @@ namespace EvviVan
 		}
 
 		/// <summary>
-		/// Watcher events arrive off the UI thread. Created, deleted and renamed .circ files
+		/// Watcher events are marshalled to the UI thread. Created, deleted and renamed .circ files
 		/// request a full rescan. A content change only drops that file's cached preview so it is
 		/// redrawn.
 		/// </summary>
