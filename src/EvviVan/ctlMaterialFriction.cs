@@ -86,11 +86,12 @@ namespace EvviVan
 				this.cbMaterial.Enabled = false;
 				this.cbMaterial.SelectedIndex = 0;
 				// A material is preselected only if the stored static value matches a list entry
-				// within 1e-8; otherwise the manual option stays active. Only mu_B is compared, so
-				// a matching static value with a different sliding value still selects the
-				// material.
+				// within 1e-8; otherwise the manual option stays active. The stored sliding value
+				// must match the same entry as well, so a different sliding value keeps the
+				// manual option.
 				for(int i=0;i<MuExtVals.Count;i++)
-					if (Math.Abs(this.muBExt.GetMoUnitValue() - MuExtVals[i].mu_B) < 1e-8)
+					if (Math.Abs(this.muBExt.GetMoUnitValue() - MuExtVals[i].mu_B) < 1e-8
+						&& Math.Abs(this.muMExt.GetMoUnitValue() - MuExtVals[i].mu_M) < 1e-8)
 					{
 						this.cbMaterial.Enabled = true;
 						this.cbMaterial.SelectedIndex = i;
