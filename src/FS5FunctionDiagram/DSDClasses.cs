@@ -90,8 +90,8 @@ namespace FS5FunctionDiagram
         internal bool connectedWithStartPointP = false;
 
         /// <summary>
-        /// Kept across calls, so each ToString call appends a new record after the earlier ones
-        /// instead of starting empty.
+        /// Kept across calls and emptied at the start of each ToString call, so every call
+        /// writes only the current record.
         /// </summary>
         private StringBuilder builder = new StringBuilder();
 
@@ -129,6 +129,7 @@ namespace FS5FunctionDiagram
 
         public override string ToString()
         {
+            builder.Length = 0;
 
             builder.Append("type ");
             builder.Append((int)type);
