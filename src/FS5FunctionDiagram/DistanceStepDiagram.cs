@@ -1906,7 +1906,7 @@ namespace FS5FunctionDiagram
 								{
 									//ignore VECTOR_END
 								}
-								break;
+								continue;
 								#endregion
 							case ObjectType.Dsd:
 								#region Dsd
