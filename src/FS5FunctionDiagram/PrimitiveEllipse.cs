@@ -100,9 +100,9 @@ namespace FS5FunctionDiagram
                     style = LineStyle.STY_STDLINE;
                     break;
             }
-            // Exported as a circle of radius width / 2 centered by width alone, so height is
-            // ignored; an ellipse of 40 by 20 at (0,0) becomes a circle of radius 20 at (20, 20).
-            XmlElement element = FTCircFileXMLHelper.CreateCircle(doc, x + offsetX + width / 2, y + offsetY + width / 2, width / 2, Style.Width, style, Style.BorderColor, Style._f3957_);
+            // Exported as a circle of radius width / 2 centered on the bounding box, so height is
+            // ignored for the radius; an ellipse of 40 by 20 at (0,0) becomes a circle of radius 20 at (20, 10).
+            XmlElement element = FTCircFileXMLHelper.CreateCircle(doc, x + offsetX + width / 2, y + offsetY + height / 2, width / 2, Style.Width, style, Style.BorderColor, Style._f3957_);
             builder.AppendLine(element.OuterXml);
         }
     }
