@@ -127,10 +127,10 @@ namespace FS5FunctionDiagram
         }
         void tableLayoutPanelSigType_SizeChanged(object sender, EventArgs e)
         {
-            // Sizes the form from the type table plus its margin on both sides, e.g. a 256-wide
-            // table with a 3-pixel margin gives a width of 262.
-            this.Width = tableLayoutPanelSigType.Width + tableLayoutPanelSigType.Margin.All * 2;
-            this.Height = tableLayoutPanelSigType.Height + tableLayoutPanelSigType.Margin.All * 2;
+            // Sizes the client area so the type table keeps the same gap on both sides and the
+            // button row stays visible below, e.g. a table from x=12 to 268 gives a width of 280.
+            this.ClientSize = new Size(tableLayoutPanelSigType.Right + tableLayoutPanelSigType.Left,
+                tableLayoutPanelButton.Bottom + tableLayoutPanelSigType.Top);
         }
         private void buttonOK_Click(object sender, EventArgs e)
         {
