@@ -939,6 +939,11 @@ namespace FS5FunctionDiagram
                 throw;
             }
         }
+        private static double parseXmlDouble(string s)
+        {
+            return Double.Parse(s.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
+        }
+
         protected override internal bool createFromXML(XmlElement element, DSD dsdTop)
         {
             try
@@ -948,7 +953,7 @@ namespace FS5FunctionDiagram
                 str = element.GetAttribute("color");
                 color = Color.FromArgb(Int32.Parse(str));
                 str = element.GetAttribute("description-rel-pos");
-                descriptionRelPos = Double.Parse(str);
+                descriptionRelPos = parseXmlDouble(str);
                 str = element.GetAttribute("description-point");
                 descriptionPointNo = Int32.Parse(str);
                 str = element.GetAttribute("show-description");
@@ -961,7 +966,7 @@ namespace FS5FunctionDiagram
                 else
                     showAdditonalDescription = showDescription;
                 str = element.GetAttribute("start-arrow-rel-pos");
-                startArrowRelPos = Double.Parse(str);
+                startArrowRelPos = parseXmlDouble(str);
                 str = element.GetAttribute("start-arrow-point");
                 startArrowPointNo = Int32.Parse(str);
                 str = element.GetAttribute("show-start-arrow");
@@ -969,7 +974,7 @@ namespace FS5FunctionDiagram
                 str = element.GetAttribute("end-arrow-point");
                 endArrowPointNo = Int32.Parse(str);
                 str = element.GetAttribute("end-arrow-rel-pos");
-                endArrowRelPos = Double.Parse(str);
+                endArrowRelPos = parseXmlDouble(str);
                 str = element.GetAttribute("show-end-arrow");
                 showEndArrow = Boolean.Parse(str);
                 str = element.GetAttribute("dash-style");
