@@ -360,7 +360,7 @@ namespace FTSearchListCtrl
 
                     lstRowIndexes.Sort();
 
-                    return lstRowIndexes.ToArray();
+                    return lstRowIndexes.Distinct().ToArray();
                 }
             }
             catch (Exception ex)
@@ -457,7 +457,7 @@ namespace FTSearchListCtrl
             if (hashParts == null)
                 hashParts = new Hashtable();
             // The table is rebuilt from scratch each time; no entries from earlier data survive.
-            hashParts.Clear();
+            hashParts = new Hashtable();
 
             try
             {
@@ -1017,7 +1017,11 @@ namespace FTSearchListCtrl
                 if (bRet)
                 {
                     this._searchData = searchData;
-                    PerformSearch();
+                    // A running search is cancelled; RunWorkerCompleted then searches the new data.
+                    if (this.bcgndWorker.IsBusy)
+                        this.bcgndWorker.CancelAsync();
+                    else
+                        PerformSearch();
                 }
             }
             catch (Exception ex)
