@@ -97,6 +97,8 @@ namespace FTTable {
             Properties = cell1st.Properties;
             X = cell1st.X;
             Y = cell1st.Y;
+            Row = row;
+            Column = column;
 
             int index = row * parentTable.Columns + column;
             // The cell is removed and this table is inserted at the same list index, so the
@@ -1268,7 +1270,10 @@ namespace FTTable {
             RowProperties[] props = getRowProperties();
 
             int columnTo = (columnFrom + offset + Columns) % Columns;
-            if (columnTo == columnFrom) return 0;
+            if (columnTo == columnFrom) {
+                putRowProperties(props);
+                return 0;
+            }
 
             List<TableCell> cellList = getColumn(columnFrom);
             // Cells are removed from the bottom row upwards, so the indices of the rows still to
@@ -2687,7 +2692,7 @@ namespace FTTable {
                             writer.WriteAttributeString("margin-bottom",
                                 Tools.FormatDouble(cbCell.m_marginBottom));
                         if (cbCell.m_backgroundImage != null)
-                            writer.WriteAttributeString("bg-image", cbCell.m_backgroundImage);
+                            writer.WriteAttributeString("background-image", cbCell.m_backgroundImage);
                         writer.WriteValue(cbCell.m_text);
                         writer.WriteEndElement();
                     }
@@ -2733,8 +2738,8 @@ namespace FTTable {
         }
 
         /// <summary>
-        /// CloseOutput is set, so the stream is closed together with the writer. Exceptions are
-        /// swallowed, and the return code stays that of the last toWriter call.
+        /// CloseOutput is set, so the stream is closed together with the writer. An exception
+        /// gives -1; otherwise the return code is that of the last toWriter call.
         /// </summary>
         public int toWriter(Stream stream)
         {
@@ -2751,6 +2756,7 @@ namespace FTTable {
                 writer.Close();
             }
             catch {
+                retCode = -1;
             }
             finally {
                 if (writer != null) writer.Close();
@@ -2909,6 +2915,7 @@ namespace FTTable {
                 // example, with primitives on layers 1, 3 and 5, the passes are l1, l3 and l5, and
                 // the loop stops when the layer equals layerMax.
                 for (; ; ) {
+                    nextLayer = Int32.MaxValue;
                     writer.WriteStartElement("symbol-layer");
                     writer.WriteAttributeString("ident", "l" + layer);
                     // The middle offset is subtracted as centered objects are used for EAGLE.
