@@ -39,7 +39,7 @@ namespace FTValidate
         /// Validates a MemoryStream and stores error reports
         /// </summary>
         /// <param name="ms">ms must contain an xml stream and be seekable</param>
-        /// <returns>An array of error strings. Empty if validation not possible</returns>
+        /// <returns>An array of error strings. Empty if ms is null, the schema is missing or no errors were found</returns>
         public string[] Validate(MemoryStream ms)
         {
             // Results are reset on every call, so errors from an earlier call are never carried
@@ -61,6 +61,8 @@ namespace FTValidate
                 string XSDpath = Path.Combine(Path.Combine(m_ResourcePath, "kb"), "circ_files.xsd");
                 using (Stream s1 = GetEmbeddedFileStream(XSDpath))
                 {
+                    // Without a schema no validation is possible, and nothing is reported.
+                    if (s1 == null) return m_ValidationResults.ToArray();
                     using (XmlReader r1 = XmlReader.Create(s1))
                     {
                         // Define the validating reader
@@ -89,7 +91,11 @@ namespace FTValidate
                     }
                 }
             }
-            catch { }// Result of operation is still positive... it just don't report anything.....
+            catch (Exception ex)
+            {
+                // A document or schema that cannot be read is reported as an error.
+                m_ValidationResults.Add(ex.Message);
+            }
 
             return m_ValidationResults.ToArray();
         }
