@@ -239,6 +239,8 @@ namespace FluidSIMUserControls
                 ShowNotch = core.ShowNotch;
                 // The array is shared by reference with the core, not copied.
                 EnabledOutputs = core.EnabledOutputs;
+                EnableReleventCheckboxes();
+                pnlInputRows_Refresh();
                 return true;
             }
             catch
