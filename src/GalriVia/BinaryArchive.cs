@@ -56,17 +56,22 @@ namespace GalriVia
 						List<byte[]> list = new List<byte[]>();
 						byte[] array = null;
 						int num2 = 0;
-						// Reads in chunks of 1,000,000 bytes. Reading stops at the first read that
-						// does not fill its chunk, and only that many bytes of the last chunk are
-						// copied. For example, 2,500,000 bytes give chunks of 1,000,000, 1,000,000
-						// and 500,000.
+						// Reads in chunks of 1,000,000 bytes. Reading stops at the first chunk that
+						// cannot be filled before the stream ends, and only that many bytes of the
+						// last chunk are copied. For example, 2,500,000 bytes give chunks of
+						// 1,000,000, 1,000,000 and 500,000.
 						long num3 = 1000000L;
 						byte[] array2;
 						int num4;
 						do
 						{
 							array2 = new byte[num3];
-							num4 = gZipStream.Read(array2, 0, array2.Length);
+							num4 = 0;
+							int num6;
+							while (num4 < array2.Length && (num6 = gZipStream.Read(array2, num4, array2.Length - num4)) > 0)
+							{
+								num4 += num6;
+							}
 							if (num4 > 0)
 							{
 								num += (long)num4;
@@ -115,7 +120,11 @@ namespace GalriVia
 			try
 			{
 				part_no = part_no.ToLower();
-				int[] array = this.BinLocation.ContainsKey(part_no) ? this.BinLocation[part_no] : null;
+				int[] array;
+				lock (this)
+				{
+					array = this.BinLocation.ContainsKey(part_no) ? this.BinLocation[part_no] : null;
+				}
 				if (array != null)
 				{
 					offset = array[0];
@@ -281,7 +290,7 @@ namespace GalriVia
 				byte[] array = this._f3147_(part_no);
 				if (array != null)
 				{
-					using (MemoryStream memoryStream = new MemoryStream(array))
+					MemoryStream memoryStream = new MemoryStream(array);
 					{
 						Bitmap result = new Bitmap(memoryStream);
 						return result;
