@@ -2378,7 +2378,7 @@ namespace GalriVia
 							if (count > 2) {
 								double cur_time = this.History.t(count - 1);
 								double cur_val = this.History.v(count - 1);
-								if (Math.Abs(val) > 10000.0 && Math.Abs((cur_val - val) / cur_time - time) > 10000.0) {
+								if (Math.Abs(val) > 10000.0 && Math.Abs((cur_val - val) / (cur_time - time)) > 10000.0) {
 									return false;
 								}
 								if (Math.Abs(time - cur_time) < 1E-08 && Math.Abs(val - cur_val) < 1E-08) {
@@ -2572,7 +2572,7 @@ namespace GalriVia
 
 					public double scale = 1.0;
 
-					public List<PointD> buffer;
+					public List<PointD> buffer = new List<PointD>();
 
 					public double time;
 
@@ -3063,6 +3063,32 @@ namespace GalriVia
 						}
 
 						public void Release() {
+							foreach (IntPtr block in this.intervalBlocks) {
+								Marshal.FreeHGlobal(block);
+							}
+							this.intervalBlocks.Clear();
+							this.intervalBlock = IntPtr.Zero;
+							this.intervalUsed = 0;
+							foreach (IntPtr block in this.subIntervalBlocks) {
+								Marshal.FreeHGlobal(block);
+							}
+							this.subIntervalBlocks.Clear();
+							this.subIntervalBlock = IntPtr.Zero;
+							this.subIntervalUsed = 0;
+							if (this.floatBlocks != null) {
+								foreach (IntPtr block in this.floatBlocks) {
+									Marshal.FreeHGlobal(block);
+								}
+								this.floatBlocks.Clear();
+							}
+							this.floatBlock = IntPtr.Zero;
+							this.floatUsed = 0;
+							if (this.indexTable != IntPtr.Zero) {
+								Marshal.FreeHGlobal(this.indexTable);
+								this.indexTable = IntPtr.Zero;
+							}
+							this.indexCapacity = 0;
+							this.intervalCount = 0;
 						}
 					}
 
@@ -3689,13 +3715,13 @@ namespace GalriVia
 							if (decimals == -40) {
 								return string.Format(FTParameterReal.NumberFormat, "{0:x}", new object[]
 								{
-									Math.Round(num)
+									(long)Math.Round(num)
 								});
 							}
 							if (decimals == -41) {
 								return string.Format(FTParameterReal.NumberFormat, "{0:X}", new object[]
 								{
-									Math.Round(num)
+									(long)Math.Round(num)
 								});
 							}
 							return string.Format(FTParameterReal.NumberFormat, "{0:G}", new object[]
@@ -3809,14 +3835,14 @@ namespace GalriVia
 								if (decimals == -40) {
 									result = string.Format(FTParameterReal.NumberFormat, "{0:x}", new object[]
 									{
-										Math.Round(num)
+										(long)Math.Round(num)
 									});
 									return result;
 								}
 								if (decimals == -41) {
 									result = string.Format(FTParameterReal.NumberFormat, "{0:X}", new object[]
 									{
-										Math.Round(num)
+										(long)Math.Round(num)
 									});
 									return result;
 								}
