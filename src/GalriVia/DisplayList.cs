@@ -826,6 +826,12 @@ namespace GalriVia
 					else
 					if ( o is List<TextItem> )
 						( (List<TextItem>)o ).Clear();
+					else
+					if ( o is List<GradientRectangleItem> )
+						( (List<GradientRectangleItem>)o ).Clear();
+					else
+					if ( o is List<GradientPolygonItem> )
+						( (List<GradientPolygonItem>)o ).Clear();
 				}
 				items.Clear();
 				if ( bitmap != null )
@@ -1154,7 +1160,7 @@ namespace GalriVia
 					// When a PDF handle is open, every recorded item is written to the PDF in
 					// insertion order and the method returns without touching the screen, so
 					// screen clipping and the cached bitmap path never run during export.
-					if ( SharedResources.PDF.ToInt32() != 0 )
+					if ( SharedResources.PDF != IntPtr.Zero )
 					{
 						IntPtr pdf = SharedResources.PDF;
 						// Items are stored relative to the reference point, so each coordinate is
