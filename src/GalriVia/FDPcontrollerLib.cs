@@ -621,6 +621,7 @@ namespace GalriVia
                 {
                     // The refresh runs inside the lock, so public readers never see a frame that
                     // is only half updated.
+                    if (worker.CancellationPending) break;
                     _f2e18_();
                     switch (mode)
                     {
@@ -1291,7 +1292,10 @@ namespace GalriVia
             // leave its loop before the library is torn down.
             try
             {
-                if (initialized) deleteDirectInput();
+                lock (syncRoot)
+                {
+                    if (initialized) deleteDirectInput();
+                }
             }
             catch { }
         }
@@ -1357,10 +1361,10 @@ namespace GalriVia
                         }
                         catch { return false; }
                         // A new wheel label only registers and returns 0. Later reads return
-                        // wheelState[label] and do not call getWheel here. wheelState.Add throws
-                        // if SetWheelValue has already stored this label.
+                        // wheelState[label] and do not call getWheel here. A value already stored
+                        // by SetWheelValue is kept.
                         labelDic.Add(label, new _s36_(controllerNumber, (int)wheelAxis1, (int)wheelAxis2, new GetWheel(getWheel)));
-                        wheelState.Add(label, 0.0);
+                        if (!wheelState.ContainsKey(label)) wheelState.Add(label, 0.0);
                         wheelLabels.Add(label);
                         val = 0;
                         return true;
