@@ -789,15 +789,15 @@ namespace GalriVia
                                                         if (line.Contains("content=\""))
                                                         {
                                                             if (line.Contains("content=\"cable-ident\""))
-                                                                line = line.Replace(text2, cm._f2099_);
+                                                                line = line.Replace(text2, System.Security.SecurityElement.Escape(cm._f2099_));
                                                             if (line.Contains("content=\"cable-type\""))
-                                                                line = line.Replace(text2, c_type);
+                                                                line = line.Replace(text2, System.Security.SecurityElement.Escape(c_type));
                                                             if (line.Contains("content=\"comp-descr\""))
-                                                                line = line.Replace(text2, c_name);
+                                                                line = line.Replace(text2, System.Security.SecurityElement.Escape(c_name));
                                                             if (line.Contains("content=\"cross-section\""))
-                                                                line = line.Replace(text2, c_cross);
+                                                                line = line.Replace(text2, System.Security.SecurityElement.Escape(c_cross));
                                                             if (line.Contains("content=\"cable-len\""))
-                                                                line = line.Replace(text2, c_length);
+                                                                line = line.Replace(text2, System.Security.SecurityElement.Escape(c_length));
                                                             if (line.Contains("content=\"wire-number\""))
                                                             {
                                                                 line = line.Replace(text2, pin_count.ToString());
