@@ -636,6 +636,7 @@ namespace GalriVia
 																	string levels = plgs[2 * lki + 1].TrimEnd(';');
 																	int level = int.Parse(plgs[2 * lki]);
 																	string link = "<link type=\"plug\" level=\"" + plgs[2 * lki] + "\"";
+																	tlc = false;
 
 																	// Level 0 is written as a cable link without a level
 																	// attribute and is left out of the overlap check.
