@@ -378,7 +378,7 @@ namespace GalriVia
 													&& comp2.Terminal.designation != null)
 													connector2_designation = comp2.Terminal.designation;
 												// Если идет сортировка по клеммам, то перставляем местами список #1 и список #2 в строке.
-												if (cable_line.GraphProps._f2654_ || cable_line.Wire._f1d71_)
+												if (cable_line.GraphProps._f2654_ || (cable_line.Wire != null && cable_line.Wire._f1d71_))
 												{
 													string tmp_page = comp1_page; comp1_page = comp2_page; comp2_page = tmp_page;
 													string tmp_comp = comp1_designation; comp1_designation = comp2_designation; comp2_designation = tmp_comp;
