@@ -184,9 +184,10 @@ namespace GalriVia
             Hashtable visited, string term_stip, int level, int found_level,
             Dictionary<string, List<FTComponent>> potentials)
         {
-            // The cache key holds connector, strip and level, so the same connector is evaluated
-            // separately for each strip and level.
-            string key = con.ID.ToString() + "\t" + term_stip + "\t" + level.ToString();
+            // The cache key holds connector, strip, level and found level, so the same connector is
+            // evaluated separately for each of them.
+            string key = con.ID.ToString() + "\t" + term_stip + "\t" + level.ToString() + "\t" + found_level.ToString();
+            bool outermost = visited.Count == 0;
             //first check in table
             if (results.ContainsKey(key)) return (List<FTConnector>)results[key];
 
@@ -262,10 +263,10 @@ namespace GalriVia
                     }//..on level
                 }
 
-                // The result is stored only after the whole subtree has been searched. A cycle cut
-                // short by visited can therefore leave a partial list cached for that key.
-                key = con.ID.ToString() + "\t" + term_stip + "\t" + level.ToString();
-                if (!results.ContainsKey(key)) results.Add(key, found); //add result to table
+                // The result is stored only after the whole subtree has been searched. Only the
+                // outermost call stores it, since inner calls can be cut short by visited.
+                key = con.ID.ToString() + "\t" + term_stip + "\t" + level.ToString() + "\t" + found_level.ToString();
+                if (outermost && !results.ContainsKey(key)) results.Add(key, found); //add result to table
             }
             catch { }
 
