@@ -187,15 +187,16 @@ namespace GalriVia
                                                                         pd = new PointD[] { new PointD(0, 0),
                                                                                                             new PointD(0, c2.Center.Y - c1.Center.Y) };
 
-                                                                    // Unlike the row pass below, the result is used
-                                                                    // without a null check here, so a null return raises
-                                                                    // an exception and the outer catch ends the whole
-                                                                    // method with what has been drawn so far.
+                                                                    // As in the row pass below, a null result is skipped,
+                                                                    // so one failed join does not stop the other columns.
                                                                     FTLine line = c1.Connect(c2, pd, true, true);
-                                                                    line._f2697_();
-                                                                    // This marks the owning component as changed and
-                                                                    // reports that at least one line was added.
-                                                                    line.connector.component.changed = updated = true;
+                                                                    if (line != null)
+                                                                    {
+                                                                        line._f2697_();
+                                                                        // This marks the owning component as changed and
+                                                                        // reports that at least one line was added.
+                                                                        line.connector.component.changed = updated = true;
+                                                                    }
                                                                 }
                                                             }
                                                     }
