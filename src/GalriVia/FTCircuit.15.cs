@@ -188,7 +188,7 @@ namespace GalriVia
 								if(_f1389_[map._f209a_] is FTComponent)
 									map._f2099_ = ((FTComponent)_f1389_[map._f209a_]).designation;
 							}
-							else
+							else if(!string.IsNullOrEmpty(map._f2099_))
 							{
 								foreach(FTComponent source in source_comps.Keys)
 									if(source.designation == map._f2099_)
