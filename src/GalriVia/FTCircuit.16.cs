@@ -65,10 +65,10 @@ namespace GalriVia
                             if (line.Wire._f2633_ == null && line.Wire._f2639_ == null)
                                 if (Math.Abs(line.connector.Center.Y - line.connector.connection.Center.Y) > Math.Abs(line.connector.Center.X - line.connector.connection.Center.X))
                                 {
-                                    if (line.connector.Center.Y > line.connector.connection.Center.Y) line.Wire._f1d71_ = true;
+                                    if (line.connector.Center.Y > line.connector.connection.Center.Y) { if (!line.Wire._f1d71_ && side == 0) side = -1; line.Wire._f1d71_ = true; }
                                 }
                                 else
-                                { if (line.connector.Center.X > line.connector.connection.Center.X) line.Wire._f1d71_ = true; }
+                                { if (line.connector.Center.X > line.connector.connection.Center.X) { if (!line.Wire._f1d71_ && side == 0) side = -1; line.Wire._f1d71_ = true; } }
 
                             if (side == 0)
                             {
@@ -369,7 +369,7 @@ namespace GalriVia
                                             // separator character, e.g. "K1.3" under "K1" becomes
                                             // "3"; the shortened value is written back to the
                                             // connector.
-                                            if (new_design.IndexOfAny(".-:_,;*+/\\|".ToCharArray()) > 0)
+                                            if (new_design.IndexOfAny(".-:_,;*+/\\|".ToCharArray()) == 0)
                                             {
                                                 new_design = new_design.TrimStart(".-:_,;*+/\\|".ToCharArray());
                                                 if (new_design.Length > 0) tcon.designation = design = new_design;
