@@ -334,13 +334,13 @@ namespace GalriVia
                             // candidates.
                             if (!grid_conns.ContainsKey(grid) || !grid_conns[grid].Contains(conn) || grid_conns[grid].Count < 2)
                             {
-                                // The 15 by 15 window covers offsets -7 to +7 around the grid
+                                // The 19 by 19 window covers offsets -9 to +9 around the grid
                                 // point. A distance under 10 keeps only the points inside the
-                                // circle, so a corner such as offset (7,7), at about 9.9, is kept
-                                // and the window size is enough.
-                                for (int x = grid.X - 7; x <= grid.X + 7; ++x)
+                                // circle, so an axis offset such as (9,0) is kept and the
+                                // window size is enough.
+                                for (int x = grid.X - 9; x <= grid.X + 9; ++x)
                                 {
-                                    for (int y = grid.Y - 7; y <= grid.Y + 7; ++y)
+                                    for (int y = grid.Y - 9; y <= grid.Y + 9; ++y)
                                     {
                                         // The connector's own grid point is skipped, so connectors
                                         // at the exact same spot are never near misses.
