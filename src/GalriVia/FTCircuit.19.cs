@@ -399,9 +399,8 @@ namespace GalriVia
 				// the pass through the outer catch.
 				Hashtable component_set = new Hashtable(comps.Count);
 				Dictionary<long, FTComponent> components_by_id = new Dictionary<long, FTComponent>();
-				// Hashtable grows as needed, so the capacity is only a starting size. However, Add
-				// throws if two connectors share the same line, and that exception ends the whole
-				// method through the catch.
+				// Hashtable grows as needed, so the capacity is only a starting size. A line held
+				// by two connectors is simply marked again.
 				Hashtable line_set = new Hashtable(comps.Count * 4); //should be sufficient for most circuits
 				foreach (FTComponent c in comps)
 				{
@@ -409,7 +408,7 @@ namespace GalriVia
 					component_set.Add(c, true);
 					foreach (FTConnector fc in c)
 						if (fc.line != null)
-							line_set.Add(fc.line, true);
+							line_set[fc.line] = true;
 				}
 				foreach (FTComponent c in comps)
 				{
