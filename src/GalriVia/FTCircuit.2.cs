@@ -490,7 +490,7 @@ namespace GalriVia {
                 foreach (FTConnector conn1 in comp) {
                     FTConnector conn = conn1;
                     // Origin 0: Incoming connection, Origin 1: Dipstick
-                    if (conn.line != null && conn.line.GraphProps.point != null) {
+                    if (conn.connection != null && conn.line != null && conn.line.GraphProps.point != null) {
                         PointD p_ix0 = conn1._f2b1e_;
                         FTConnector dipstick = conn.connection;
                         PointD p_ix4 = dipstick._f2b1e_;
