@@ -559,6 +559,7 @@ namespace GalriVia
                     int primNo = 0;
                     // The break leaves only the inner loop, so a later layer with a flagged text
                     // overrides an earlier one. The last layer found wins.
+                    if (layer._f288f_ == null) continue;
                     foreach (FTComponent.ComponentGraphics._c12c_._s23_ prim in layer._f288f_)
                     {
                         if (prim._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Text && prim._f27a8_)
