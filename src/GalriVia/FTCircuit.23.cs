@@ -79,10 +79,9 @@ namespace GalriVia
             /// <param name="count"></param>
             public new void RemoveRange(int index, int count)
             {
-                // When the range starts at index 0 or at or past Count, it is removed without
-                // recording any IDs. A range starting at 0 therefore leaves no trace in the
-                // removed list.
-                if (index == 0 || index >= Count) { base.RemoveRange(index, count); return; }
+                // When the range starts at or past Count, it is removed without recording any
+                // IDs.
+                if (index >= Count) { base.RemoveRange(index, count); return; }
                 // A range running past the end goes straight to the base call, which throws
                 // ArgumentException before any IDs are recorded.
                 if (index + count > Count) { base.RemoveRange(index, count); return; }
@@ -861,11 +860,10 @@ namespace GalriVia
                                 txt.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new string[] { designation + "." + id }, "Arial", _f1189_, FontStyle.Regular, 0, Color.Black, h_align, v_align, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
                             else
                                 txt.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new string[] { designation + "." + name }, "Arial", _f1189_, FontStyle.Regular, 0, Color.Black, h_align, v_align, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
-                            page.Components.Add(txt);
                             // When no parameter was found but the row is visible, att is null and
-                            // this line throws. The label was already added to the page, so it
-                            // stays without a parameter link.
+                            // this line throws before the label is added to the page.
                             att._f2a18_ = txt;
+                            page.Components.Add(txt);
                             txt._f2a5d_ = obj;
                         }
                     }
@@ -1279,7 +1277,7 @@ namespace GalriVia
                         if (!is_action)
                         {
                             FTComponent prev_comp = page._f3e2_(_f5d_);
-                            if (prev_comp == null) return list;
+                            if (prev_comp == null) { page._f215a_(); return list; }
                             foreach (string symbol_name in page_symbol_rects.Keys)
                                 if (page_symbol_rects[symbol_name].Contains(prev_comp.GraphProps._f274f_()))
                                 {
