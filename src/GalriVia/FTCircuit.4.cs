@@ -612,9 +612,9 @@ namespace GalriVia
                     {
                         List<FTComponent.ComponentGraphics._c12c_._s23_> prims = new List<FTComponent.ComponentGraphics._c12c_._s23_>();
                         // Label height is two thirds of the band depth, taken from the top band if
-                        // present and otherwise the bottom. For example, outer 0 and inner 15 give
-                        // 10.
-                        double text_height = (has_top ? inner_top - outer_top : outer_bottom - inner_bottom) * 2 / 3;
+                        // present and otherwise the bottom, left or right band in that order. For
+                        // example, outer 0 and inner 15 give 10.
+                        double text_height = (has_top ? inner_top - outer_top : has_bottom ? outer_bottom - inner_bottom : has_left ? inner_left - outer_left : outer_right - inner_right) * 2 / 3;
 
                         // The band offset is converted to the ruler's centre-based coordinates by
                         // subtracting half its extent.
