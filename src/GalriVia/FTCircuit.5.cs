@@ -409,8 +409,6 @@ namespace GalriVia
 						if( test_conn != null)
 						{
 							PointD	test_abs = test_conn._f2b1e_;
-							test_abs.X += offset_x;
-							test_abs.Y += offset_y;
 							int x1 = (int)(test_abs.X * 10000);
 							int y1 = (int)(test_abs.Y * 10000);
 							xts = x1;
