@@ -597,7 +597,7 @@ namespace GalriVia
                             }
                             try
                             {
-                                if (prj != null && prj._f3290_ != null && !prj._f3290_._f20a1_(ref_circ) && (comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(ref_circ._f2105_) || comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(ref_circ.description)))
+                                if ((prj == null || prj._f3290_ == null || !prj._f3290_._f20a1_(ref_circ)) && (comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(ref_circ._f2105_) || comp.GraphProps.text_box.PartsListSettings._f209e_.Contains(ref_circ.description)))
                                     comp.GraphProps.text_box.PartsListSettings._f209d_.Add(ref_circ.ID);
                             }
                             catch
