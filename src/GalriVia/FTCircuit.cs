@@ -683,14 +683,15 @@ namespace GalriVia
 
                     if (incrementDesignation)
                     {
-                        // The greedy first group makes the last digit run the one incremented:
+                        // The lazy first group makes the last digit run the one incremented:
                         // "X1-09" becomes "X1-10", and "X9" becomes "X10". Designation without
                         // digits stays as is.
-                        Match match = Regex.Match(designation, @"(.*\D*)(\d+)(\D*.*)");
+                        Match match = Regex.Match(designation, @"^(.*?)(\d+)(\D*)$");
                         int designationNumber;
                         if (match.Success && match.Groups.Count > 2 &&
                             Int32.TryParse(match.Groups[2].ToString(), out designationNumber))
                             designation = match.Groups[1].ToString() + (designationNumber + 1) + match.Groups[3].ToString();
+                        term.Terminal.designation = designation;
                     }
 
                     stripCircuit.SetChangedFlag();
