@@ -231,7 +231,10 @@ namespace GalriVia {
 					FTClassLibrary.FTClass obj = class_library.GetOrCreateClass(class_name, current_class, file_version, true);
 					// A class that already exists with a newer version than this file keeps its
 					// definition, and this element is skipped.
-					if (obj.version > file_version) return;
+					if (obj.version > file_version) {
+						if (!input.IsEmptyElement) { int depth = input.Depth; while (input.Read() && input.Depth > depth) { } }
+						return;
+					}
 					
 					string inheritance = ReadStringAttribute(inherits, "");
 					if (inheritance != null && inheritance.Length > 0) obj.inherits = inheritance;
