@@ -630,11 +630,11 @@ namespace GalriVia
                         ct = false; break;
                     }
                 // All values equal by position means equal without the name lookup; the catalog
-                // list is then not checked.
-                if (ct) return true;
+                // list is still checked below.
 
                 // Slow path: look each attribute up by name, so a different order still counts as
                 // equal.
+                if (!ct)
                 foreach (FTComponent.ComponentAttribute ca in c1._f2ad1_)
                     // internal
                     if (c2.GetAttributeValue(ca.name) != ca.value) return false;
