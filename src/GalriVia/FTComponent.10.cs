@@ -295,6 +295,7 @@ namespace GalriVia {
                     {
                         // This field is cleared rather than shared or copied.
                         ftTextBox._f2771_ = null;
+                        ftTextBox._f277f_ = new _s21_();
                         ftTextBox.font_name = this.font_name;
                         if(this._f2218_ != null)
                         {
@@ -403,7 +404,8 @@ namespace GalriVia {
                     // stale rendering.
                     for (Int32 i = 0; i < Layers.Length; i++) {
                         _c12c_ layerItem = Layers[i];
-                        layerItem._f2765_();
+                        if (layerItem != null)
+                            layerItem._f2765_();
                     }
                     RectangleD realExtent = GetRealExtent();
                     _f0_ = savedScaleX;
