@@ -620,7 +620,7 @@ namespace GalriVia
                                         // No horizontal grid line is drawn above a row whose text
                                         // starts with the pilcrow, so such a row continues the
                                         // cell above it.
-                                        if (!text[i].StartsWith("¶"))
+                                        if (text[i] == null || !text[i].StartsWith("¶"))
                                             DrawLine(e, grid_pen, (float)x1, (float)grid_y, (float)(x1 + Math.Abs(w)), (float)grid_y);
                                         grid_y += text_rotation * (h / line_count);
                                     }
