@@ -394,7 +394,7 @@ public partial class FTComponent
 								double yl;
 								// For a vertical segment x is fixed and y is clamped between the
 								// end points.
-								if (FTCompare._f2c3b_(x1d, x2d)) { xl = x1d; if (y <= Math.Min(y1d, y2d)) yl = y1d; else if (y >= Math.Max(y1d, y2d)) yl = y2d; else yl = y; }
+								if (FTCompare._f2c3b_(x1d, x2d)) { xl = x1d; if (y <= Math.Min(y1d, y2d)) yl = Math.Min(y1d, y2d); else if (y >= Math.Max(y1d, y2d)) yl = Math.Max(y1d, y2d); else yl = y; }
 								else { double a = (y2d - y1d) / (x2d - x1d), b = y1d - a * x1d; yl = b + a * xl; }
 
 								hit_point = new(xl, yl);
