@@ -162,7 +162,13 @@ namespace GalriVia
 				if (!FTCompare._f2fc8_(adjustAngle % 360.0))
 					matrix.RotateAt(-(float)adjustAngle, label_location._f24ca_(), MatrixOrder.Append);
 
-				SizeF textSize = g.MeasureString(text, font, label_location._f24ca_(), format);
+				SizeF textSize;
+				if (g != null)
+					textSize = g.MeasureString(text, font, label_location._f24ca_(), format);
+				else
+					using (var measureBitmap = new Bitmap(1, 1))
+					using (var measureGraphics = Graphics.FromImage(measureBitmap))
+						textSize = measureGraphics.MeasureString(text, font, label_location._f24ca_(), format);
 				PointF reference_location = label_location._f24ca_();
 				double left_local_x = 0.0, left_local_y = 0.0;
 
