@@ -459,11 +459,11 @@ public partial class FTComponent : FTObject, IEnumerable
 		c.GraphProps.rotation += angle;
 		c.GraphProps.origin.X = centerX - rotatedX - c.GraphProps.extent.Width / 2.0;
 		c.GraphProps.origin.Y = centerY - rotatedY - c.GraphProps.extent.Height / 2.0;
-		if (_f2a1d_ != null)
+		if (c._f2a1d_ != null)
 		{
-			foreach (FTComponent item in (IEnumerable<FTComponent>)_f2a1d_)
+			foreach (FTComponent item in (IEnumerable<FTComponent>)c._f2a1d_)
 			{
-				item._f2a40_(this, angle);
+				_f2a40_(item, angle);
 			}
 		}
 	}
