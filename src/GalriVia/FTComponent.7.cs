@@ -557,8 +557,8 @@ namespace GalriVia
         }
 
         /// <summary>
-        /// Both references are followed, the one in _f2700_ first. One visited set is shared across
-        /// both paths, so a component reached twice by any route counts as a cycle.
+        /// Both references are followed, the one in _f2700_ first. The visited set holds only the
+        /// components on the current path, so only a chain that leads back onto itself counts as a cycle.
         /// </summary>
         private bool _f2a71_(Dictionary<long, bool> visited, FTCircuit ref_circ, FTProject prj)
         {
@@ -574,6 +574,7 @@ namespace GalriVia
                     {
                         visited.Add(ref_obj.ID, true);
                         if (ref_obj._f2a71_(visited, found_circ, prj)) return true;
+                        visited.Remove(ref_obj.ID);
                     }
                 }
 
@@ -587,6 +588,7 @@ namespace GalriVia
                     {
                         visited.Add(ref_obj.ID, true);
                         if (ref_obj._f2a71_(visited, found_circ, prj)) return true;
+                        visited.Remove(ref_obj.ID);
                     }
                 }
             }
