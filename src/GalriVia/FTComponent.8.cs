@@ -481,7 +481,7 @@ namespace GalriVia
 			double signY = (double)Math.Sign(owner.GraphProps._f1_);
 			double offsetX = 0.0;
 			double offsetY = 0.0;
-			if (owner.GraphProps.Layers != null && owner.GraphProps.Layers.Length > 0)
+			if (owner.GraphProps.Layers != null && owner.GraphProps.Layers.Length > 0 && owner.GraphProps.Layers[0].get_prim_count > 2)
 			{
 				ComponentGraphics._c12c_._s23_[] primitives = owner.GraphProps.Layers[0]._f288f_;
 				// The third primitive decides the placement: a line gives a vertical offset, while
