@@ -430,7 +430,7 @@ namespace GalriVia
 						}
 						// This bound keeps every look-ahead index up to i + 4 inside the primitive
 						// array of the first layer.
-						if (i < this.Layers[0].get_prim_count - 5)
+						if (i <= this.Layers[0].get_prim_count - 5)
 						{
 							if (prim._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Polyline && 
 								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
