@@ -326,7 +326,7 @@ namespace GalriVia {
 											if(lay2.get_prim_count > 0) {
 												foreach (FTComponent.ComponentGraphics._c12c_._s23_ prim2 in lay2._f288f_) {
 													if (prim2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line || prim2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Rectangle) {
-														if (CrossesLine(prim2, new PointD(bx, by), (lay.reference_x-lay2.reference_x),
+														if (!this._f2b05_ && CrossesLine(prim2, new PointD(bx, by), (lay.reference_x-lay2.reference_x),
 															(lay.reference_y-lay2.reference_y), vertical, scale)) {
 															_f2b04_ = _f2b03_.None;
 															_f2b05_ = true;
@@ -2154,6 +2154,7 @@ namespace GalriVia {
       int ii = 0;
       for(int i = 0; i < 8; i++) {
         for(int j = 0; j < 8; j++) {
+          ii = i + 8 * j;
           bool used = rect_grid[ii] != null;
           if(used) {
             RectangleD rect = new RectangleD(
@@ -2165,7 +2166,6 @@ namespace GalriVia {
               rects_flag[ii] = true;
             }
           }
-          ii++;
         }
       }
 		}
