@@ -432,7 +432,6 @@ namespace GalriVia
                 // -5 becomes -0.999 and 0.3 stays 0.3.
                 v = (v > MinOutletArea) ? v : MinOutletArea;
             }
-            else v--;
             return v;
         }
 
