@@ -427,13 +427,13 @@ namespace GalriVia
 							// In restricted mode, each top-level child node is either read or
 							// skipped according to the parity of a number. That number comes from
 							// the first two characters of the name when they parse as an integer,
-							// and otherwise from an XOR of all the characters. Names shorter than
-							// two characters throw here, and the outer handler catches it.
+							// and otherwise from an XOR of all the characters, which is also used
+							// for names shorter than two characters.
 							if(restricted && parent == null)
 							{
 								string tnName = _f375b_(_f35d5_, "");
 								int hash = 0;
-								if(!int.TryParse(tnName.Substring(0,2), out hash))
+								if(tnName.Length < 2 || !int.TryParse(tnName.Substring(0,2), out hash))
 								{
 									foreach(char ch in tnName)
 										hash ^= ch;
@@ -610,6 +610,9 @@ namespace GalriVia
 				}
 				catch
 				{
+					input.Close();
+					input = null;
+					return null;
 				}
 				input.Close();
 				input = null;
