@@ -36,12 +36,10 @@ namespace GalriVia
 
 				IntPtr span = Process.GetCurrentProcess().ProcessorAffinity;
 
-				// ToInt32 throws when the mask does not fit in 32 bits; the catch then leaves
-				// numcores at 0 and the result falls back to 1.
-				int mask = span.ToInt32();
-				// Counts the set bits, for example mask 0b1011 gives 3 cores. A negative mask
-				// never enters the loop.
-				for (int i = mask; i > 0; i = i >> 1)
+				// The mask is read without sign at its own width, so every set bit is counted.
+				ulong mask = unchecked(IntPtr.Size == 4 ? (uint)span.ToInt32() : (ulong)span.ToInt64());
+				// Counts the set bits, for example mask 0b1011 gives 3 cores.
+				for (ulong i = mask; i != 0; i = i >> 1)
 					if ((i & 1) == 1)
 						numcores++;
 			}
