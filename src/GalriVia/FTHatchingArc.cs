@@ -173,24 +173,23 @@ namespace GalriVia
                 double beta2 = Math.Atan2(p2a.Y, p2a.X);
                 if (beta2 < 0.0)
                     beta2 += 2.0 * Math.PI;
-                // This range test assumes StartAngle and EndAngle lie within [0, 2π]. Angles
-                // outside it, e.g. -90°, fail the test even when the point is on the arc.
-                if (this.StartAngle <= this.EndAngle)
-                {
-                    if (beta1 >= this.StartAngle && beta1 <= this.EndAngle)
-                        intersectionPoints.Add(p1);
-                    if (beta2 >= this.StartAngle && beta2 <= this.EndAngle)
-                        intersectionPoints.Add(p2);
-                }
-                else
+                // This range test measures each angle counter-clockwise from StartAngle, so start
+                // and end angles outside [0, 2π], e.g. -90°, are handled as well.
+                double span = this.EndAngle - this.StartAngle;
+                if (span < 0.0)
                 {   // arc crossing the zero angle
                     // When StartAngle > EndAngle the arc passes 0°. For example, 300° to 60° keeps
                     // angles at or above 300° and at or below 60°.
-                    if (beta1 >= this.StartAngle || beta1 <= this.EndAngle)
-                        intersectionPoints.Add(p1);
-                    if (beta2 >= this.StartAngle || beta2 <= this.EndAngle)
-                        intersectionPoints.Add(p2);
+                    span += 2.0 * Math.PI;
                 }
+                double d1 = beta1 - this.StartAngle;
+                d1 -= 2.0 * Math.PI * Math.Floor(d1 / (2.0 * Math.PI));
+                double d2 = beta2 - this.StartAngle;
+                d2 -= 2.0 * Math.PI * Math.Floor(d2 / (2.0 * Math.PI));
+                if (d1 <= span)
+                    intersectionPoints.Add(p1);
+                if (d2 <= span)
+                    intersectionPoints.Add(p2);
 
                 // special case: check intersection with the closing lines
                 if (isClosed)
