@@ -111,13 +111,13 @@ namespace GalriVia
 
                 // Parallel lines
                 double d = (Da.Y * Db.X - Da.X * Db.Y);
-                // Da is not a unit vector, so the 0.01 limit on d scales with the segment length.
-                // A longer segment counts as parallel over a smaller angle, and a very short one
-                // can count as parallel at any angle.
-                if (Math.Abs(d) < 0.01)
+                // Da is not a unit vector, so the 0.01 limits on d and n1 are scaled by the
+                // segment length, which makes them independent of how long the segment is.
+                double len = Math.Sqrt(Da.X * Da.X + Da.Y * Da.Y);
+                if (Math.Abs(d) < 0.01 * len)
                 {
                     double n1 = (Pa - Pb).X * Da.Y - (Pa - Pb).Y * Da.X;
-                    if (Math.Abs(n1) < 0.01)
+                    if (Math.Abs(n1) < 0.01 * len)
                         return _f32f7_.UnlimitedIntersections;
                     return _f32f7_.OK;
                 }
