@@ -1749,7 +1749,8 @@ namespace GalriVia
                 dy = con1.Origin.Y - conn5.Origin.Y;
                 for (int i = _f2b0_; i < old_points.Length; i++)
                     conn5.line.GraphProps.point.Add(new PointD(old_points[i].X + dx, old_points[i].Y + dy));
-                con2.connection = conn5;
+                if (con2 != null)
+                    con2.connection = conn5;
                 conn5.connection = con2;
                 conn5.line._f2697_();
                 comp.GraphProps._f10fa_ = _f1f40_;
