@@ -258,7 +258,7 @@ namespace GalriVia
 					zreal[index] = zimag[index] = 0;
 					index++;
 					// Stops one short so that at least a linear term remains to be solved.
-					if (index == n - 1)
+					if (index >= n - 1)
 						break;
 				}
 
@@ -313,7 +313,13 @@ namespace GalriVia
 					// as the root.
 					if (abs2(F0, F0I) < FLOATSMALL || abs2(F1, F1I) < FLOATSMALL)
 					{
+						if (abs2(F1, F1I) < abs2(F0, F0I))
+						{
+							X0 = X1; X0I = X1I;
+							F0 = F1; F0I = F1I;
+						}
 						X1 = X0; X1I = X0I;
+						X2 = X0; X2I = X0I;
 						F2 = F0; F2I = F0I;
 						break;
 					}
