@@ -143,6 +143,7 @@ namespace GalriVia {
                     case "ET.Interface.MultiPin":
                     case "Pneu.Interface.MultiPin":
                     case "Hyd.Interface.MultiPin":
+                    case "Mech.Interface.MultiPin":
                     case "Grafcet.MultiPin":
                         return FTObject.ObjectType._e133_;
                 }
