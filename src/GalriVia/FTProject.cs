@@ -1606,11 +1606,26 @@ namespace GalriVia
 					{
 						foreach (FTTreeNode t_node in node._f3249_)
 							if (!t_node._f210e_._f25da_)
-								_f32ac_(t_node, _f808_);
+								UpdateDrawingFrames(t_node, _f808_);
+							else
+								UpdateInheritedSubfolders(t_node, _f808_);
 					}
 				}
 			}
 			catch { }
+		}
+
+		// Find subfolders with their own drawing frames below a folder that inherits its frame
+		private void UpdateInheritedSubfolders(FTTreeNode node, _c166_ _f808_)
+		{
+			if (node._f3249_ != null)
+			{
+				foreach (FTTreeNode t_node in node._f3249_)
+					if (!t_node._f210e_._f25da_)
+						UpdateDrawingFrames(t_node, _f808_);
+					else
+						UpdateInheritedSubfolders(t_node, _f808_);
+			}
 		}
 
 		public void _f32ae_(_c166_ _f808_)
