@@ -274,7 +274,7 @@ namespace GalriVia
                         EraseConsecutiveDuplicates(polygonPoints);
                         polylineResult.Add(new FTHatchingPolyline(polygonPoints.ToArray()));
                         if (secondUsedIndex == polygonVertexIndexesList[i].Count - 1) polygonVertexIndexesList.RemoveAt(i);
-                        else polygonVertexIndexesList[i].RemoveRange(0, secondUsedIndex);
+                        else polygonVertexIndexesList[i].RemoveRange(0, secondUsedIndex + 1);
                     }
                     else i++;
                 }
