@@ -37,8 +37,8 @@ namespace GalriVia
 		/// <returns>Trimed  string</returns>
 		static public string Float(double val, char dec_sep)
 		{
-		  // Commas become dots, so the result uses a dot whatever the culture's separator.
-		  return Float (val).Replace (',', '.');
+		  // Commas and dots become dec_sep, so the result uses dec_sep whatever the culture's separator.
+		  return Float (val).Replace (',', dec_sep).Replace ('.', dec_sep);
 		}
 		/// <summary>
 		/// Convert value as price representation. Use 2 digits after point
