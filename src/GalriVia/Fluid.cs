@@ -522,7 +522,7 @@ namespace GalriVia
                     ScaleRtf(facOvr);
                     diffOvr = textHeight - newTextHeight;
                     sizeOvr = GetMaxFontSize();
-                    if (diffOvr == 0) break;
+                    if (diffOvr == 0) { facOld = facOvr; break; }
                     // Replaces whichever end of the bracket has the same sign as the new
                     // difference, so the two ends keep opposite signs.
                     if (diffOvr < 0) {
