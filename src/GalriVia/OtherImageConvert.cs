@@ -90,16 +90,17 @@ namespace GalriVia
         {
             try
             {
-                // The data length must equal exact bit-packed pixel data with no row padding. It
-                // is copied as one block into the stride-padded buffer, so it lines up only when
-                // each row already fills a whole stride, as with 32-bit pixels.
+                // The data length must equal exact bit-packed pixel data with no row padding. Each
+                // row is copied to the start of its own stride in the padded buffer.
                 if (data.Length * 8 == width * height * SharedResources._f259b_(pixel_format))
                 {
                     Bitmap dstImage = new Bitmap(width, height, pixel_format);
                     BitmapData bmData = dstImage.LockBits(new Rectangle(0, 0, width, height),ImageLockMode.ReadWrite,dstImage.PixelFormat);
                     IntPtr Scan0;
                     Scan0 = bmData.Scan0;
-                    Marshal.Copy(data, 0, Scan0, data.Length);
+                    int rowBytes = data.Length / height;
+                    for (int row = 0; row < height; row++)
+                        Marshal.Copy(data, row * rowBytes, new IntPtr(Scan0.ToInt64() + (long)row * bmData.Stride), rowBytes);
                     dstImage.UnlockBits(bmData);
                     return dstImage;
                 }
@@ -565,7 +566,7 @@ namespace GalriVia
            // dropped at the end.
            color_map = new Dictionary<int, byte>();
            // destDepth maps to 1 bit for 1 or less, 4 bits for 2 to 4 and 8 bits for 5 to 8. The
-           // value is then passed to _Set as the bit size, so only 1, 4 and 8 pack rows correctly.
+           // format's bit size is then passed to _Set.
            PixelFormat destFormat = PixelFormat.Format1bppIndexed;
            if (destDepth > 4)
            {
@@ -617,7 +618,7 @@ namespace GalriVia
                    //get index;
                    byte index = destDepth > 1 ? _GetPixelIndex(palette, c) : _GetPixelIndex(_00h, c);
                    //SetPixel;
-                   _Set(x, y, index, dstDataPtr, dstStride, width, destDepth);
+                   _Set(x, y, index, dstDataPtr, dstStride, width, destDepth > 4 ? 8 : (destDepth > 1 ? 4 : 1));
                }
            }
 
