@@ -115,14 +115,17 @@ namespace GalriVia
 			if (mode == DecompressMode.Init)
 			{
 				int num = 6;
+				if (in_bytes < 6)
+				{
+					byte[] value = reader.ReadBytes(6 - in_bytes);
+					byte[] grown = new byte[Math.Max(buffer.Length, 6)];
+					Array.Copy(buffer, 0, grown, 0, in_bytes);
+					Array.Copy(value, 0, grown, in_bytes, value.Length);
+					buffer = grown;
+					in_bytes = 6;
+				}
 				fixed (byte* header = buffer)
 				{
-					if (in_bytes < 6)
-					{
-						byte[] value = reader.ReadBytes(6 - in_bytes);
-						Array.Copy(value, 0, buffer, in_bytes, value.Length);
-						in_bytes = 6;
-					}
 					int num2 = header[0] + (header[1] << 8);
 					xorKey = (byte)((num2 == 1) ? 0 : DefaultXorKey);
 					encrypt_compress_buff(header, 6);
@@ -147,7 +150,7 @@ namespace GalriVia
 						}
 						if (windowSize == TableSize)
 						{
-							lengthShift = 112;
+							lengthShift = 12;
 						}
 					}
 					if (windowSize == 0)
@@ -221,7 +224,7 @@ namespace GalriVia
 						{
 							if (i >= bytes)
 							{
-								bytes = read_in_buff(inPtr, in_bytes / 2, reader);
+								bytes = read_in_buff(inPtr, Math.Max(1, in_bytes / 2), reader);
 								i = 0;
 								if (bytes == 0)
 								{
@@ -424,7 +427,7 @@ namespace GalriVia
 								}
 								if (_c1a4_._f2e8d_ != 1L)
 								{
-									continue;
+									return 0;
 								}
 							}
 							return 1;
