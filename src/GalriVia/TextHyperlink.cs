@@ -121,7 +121,7 @@ namespace GalriVia
                     if (linkEnd == -1)
                         break;
                     Point LowerRightCorner = box.GetPositionFromCharIndex(middleIndex);
-                    int toLine = box.GetLineFromCharIndex(linkEnd);
+                    int toLine = box.GetLineFromCharIndex(middleIndex);
                     // The target is the text between the target tag and the end tag, e.g.
                     // "<Target>abc</Link>" gives "abc".
                     string target = box.Text.Substring(middleIndex + middle.Length, linkEnd - (middleIndex + middle.Length));
