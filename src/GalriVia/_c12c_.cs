@@ -284,24 +284,24 @@ namespace GalriVia
                                     // an end point.
                                     if (_f21a8_ <= end) {
                                         if (_f21a8_ <= 180 && end >= 180) left2 = xx2 - rx;
-                                        else left2 = xx2 + Math.Min(ll.X, lll.X);
-                                        right2 = xx2 + Math.Max(ll.X, lll.X);
+                                        else left2 = xx2 + Math.Min(ll.X, lll.X) * scale_x;
+                                        right2 = xx2 + Math.Max(ll.X, lll.X) * scale_x;
                                         if (_f21a8_ <= 90 && end >= 90) top2 = yy1 - ry;
-                                        else top2 = yy1 + Math.Min(ll.Y, lll.Y);
+                                        else top2 = yy1 + Math.Min(ll.Y, lll.Y) * scale_y;
                                         if (_f21a8_ <= 270 && end >= 270) bottom2 = yy1 + ry;
-                                        else bottom2 = yy1 + Math.Max(ll.Y, lll.Y);
+                                        else bottom2 = yy1 + Math.Max(ll.Y, lll.Y) * scale_y;
                                     } else {
                                         // When start > end the arc wraps through 0 degrees, so the
                                         // right extreme (centre + rx) is always included. Each
                                         // other extreme is included if either part of the wrapped
                                         // span reaches it.
                                         if (_f21a8_ <= 180 || end >= 180) left2 = xx2 - rx;
-                                        else left2 = xx2 + Math.Min(ll.X, lll.X);
+                                        else left2 = xx2 + Math.Min(ll.X, lll.X) * scale_x;
                                         right2 = xx2 + rx;
                                         if (_f21a8_ <= 90 || end >= 90) top2 = yy1 - ry;
-                                        else top2 = yy1 + Math.Min(ll.Y, lll.Y);
+                                        else top2 = yy1 + Math.Min(ll.Y, lll.Y) * scale_y;
                                         if (_f21a8_ <= 270 || end >= 270) bottom2 = yy1 + ry;
-                                        else bottom2 = yy1 + Math.Max(ll.Y, lll.Y);
+                                        else bottom2 = yy1 + Math.Max(ll.Y, lll.Y) * scale_y;
                                     }
                                     // Filled or hatched arcs also take in the centre, as in the
                                     // rotated branch.
