@@ -931,7 +931,7 @@ namespace GalriVia
                         {
                           ref var g = ref graphics[0];
                           g = current.GraphProps.Layers[0]._f288f_[0];
-                          graphics[0]._f21a8_ = double.Parse(tokens[4]) - 90;
+                          graphics[0]._f21a8_ = double.Parse(tokens[4], NumberStyles.Float, enUS) - 90;
                           if (graphics[0]._f21a8_ < 0)
                             graphics[0]._f21a8_ += 360;
                           if (FTCompare._f2fc8_(graphics[0]._f21a8_))
@@ -947,7 +947,7 @@ namespace GalriVia
                         {
                           ref var g = ref graphics[0];
                           g = current.GraphProps.Layers[0]._f288f_[0];
-                          graphics[0].end = double.Parse(tokens[4]) - 90;
+                          graphics[0].end = double.Parse(tokens[4], NumberStyles.Float, enUS) - 90;
                           if (graphics[0].end < 0)
                             graphics[0].end += 360;
                           if (!FTCompare._f2c3b_(graphics[0]._f21a8_, graphics[0].end))
@@ -1088,7 +1088,7 @@ namespace GalriVia
                         {
                           try
                           {
-                            current.GraphProps._e13b_._f20b1_ = double.Parse(tokens[4]);
+                            current.GraphProps._e13b_._f20b1_ = double.Parse(tokens[4], NumberStyles.Float, enUS);
                           }
                           catch
                           {
@@ -1098,7 +1098,7 @@ namespace GalriVia
                         {
                           try
                           {
-                            current.GraphProps._e13b_.start = double.Parse(tokens[4]);
+                            current.GraphProps._e13b_.start = double.Parse(tokens[4], NumberStyles.Float, enUS);
                           }
                           catch
                           {
@@ -1108,7 +1108,7 @@ namespace GalriVia
                         {
                           try
                           {
-                            current.GraphProps._e13b_._f20b6_ = double.Parse(tokens[4]);
+                            current.GraphProps._e13b_._f20b6_ = double.Parse(tokens[4], NumberStyles.Float, enUS);
                           }
                           catch
                           {
@@ -1118,7 +1118,7 @@ namespace GalriVia
                         {
                           try
                           {
-                            current.GraphProps._e13b_.end = double.Parse(tokens[4]);
+                            current.GraphProps._e13b_.end = double.Parse(tokens[4], NumberStyles.Float, enUS);
                           }
                           catch
                           {
@@ -2437,7 +2437,7 @@ namespace GalriVia
                         var maxY = -1000.0;
                         var maxX = -1000.0;
                         foreach (var conn in comp.GraphProps.Layers[0]._f286c_)
-                          if (conn._f1d51_ == FTObject._c297_.Pneumatic && (int)Math.Abs(Math.Round(conn.GraphProps._f2af3_.Y)) > 12)
+                          if ((conn._f1d51_ == FTObject._c297_.Pneumatic || conn._f1d51_ == FTObject._c297_.Hydraulic) && (int)Math.Abs(Math.Round(conn.GraphProps._f2af3_.Y)) > 12)
                           {
                             count++;
                             if (conn.GraphProps._f2af3_.Y < minY)
@@ -2448,7 +2448,7 @@ namespace GalriVia
                               maxX = conn.GraphProps._f2af3_.X;
                           }
 
-                        if (pinCount == 3 && count < pinCount)
+                        if (!isHydraulic && pinCount == 3 && count < pinCount)
                         {
                           var silencer = new FTConnector(FTObject._c297_.Pneumatic);
                           silencer.GraphProps.extent = new _s19_(10, 10);
@@ -2457,7 +2457,7 @@ namespace GalriVia
                           silencer._f2b04_ = FTConnector._f2b03_._e190_; // silencer
                           connectorsAdded = true;
                         }
-                        if (pinCount == 5 && count < pinCount)
+                        if (!isHydraulic && pinCount == 5 && count < pinCount)
                         {
                           var silencer = new FTConnector(FTObject._c297_.Pneumatic);
                           silencer.GraphProps.extent = new _s19_(10, 10);
