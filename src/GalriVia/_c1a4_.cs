@@ -519,20 +519,20 @@ namespace GalriVia
                             if (str != "ENDCOPREVIEW")
                                 continue;
 
-                            // The preview is square and stored at 4 bytes per pixel, but only 3
+                            // The preview is square and stored at 4 bytes per pixel, and all 4
                             // bytes per pixel are copied into the row buffer. For example, 40000
                             // bytes gives sqrt(10000) = 100 pixels per side.
                             int pixel_size = (int)Math.Sqrt(prev_size / 4);
                             int pixel_hg = pixel_size;
 
-                            byte[] rev_data = new byte[pixel_size * pixel_size * 3];
+                            byte[] rev_data = new byte[pixel_size * pixel_size * 4];
 
                             // Rows are stored bottom-up, so they are reversed into top-down order
                             // for the bitmap.
                             for (int i = 0; i < pixel_hg; i++)
-                                Buffer.BlockCopy(prev_data, i * pixel_size * 3, rev_data, (pixel_hg - i - 1) * pixel_size * 3, pixel_size * 3);
+                                Buffer.BlockCopy(prev_data, i * pixel_size * 4, rev_data, (pixel_hg - i - 1) * pixel_size * 4, pixel_size * 4);
 
-                            preview = _c164_.GetBitmap(rev_data, pixel_size, pixel_hg, PixelFormat.Format24bppRgb);
+                            preview = _c164_.GetBitmap(rev_data, pixel_size, pixel_hg, PixelFormat.Format32bppRgb);
 
                             break;
                         }
