@@ -298,7 +298,9 @@ namespace GalriVia
 
                 // key1 spans at most 32 bits, so the two halves do not overlap.
                 ulong key = key1 << 32 | key2;
-                if (!owner.Nogoods.ContainsKey(key))
+                bool known;
+                lock (owner.Nogoods) known = owner.Nogoods.ContainsKey(key);
+                if (!known)
                 {
                     bool nogood = true;
                     for (int m = max1; m > 0; m--)
