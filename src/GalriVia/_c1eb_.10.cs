@@ -31,7 +31,7 @@ namespace GalriVia
         {
           // The last-write time is recorded before parsing so callers can later tell whether the
           // file changed after this import.
-          _f808_.LastWriteTime = File.GetLastWriteTime(filename);
+          if (filename != null) _f808_.LastWriteTime = File.GetLastWriteTime(filename);
 
           // Enumerations and aliases are static and are replaced on every import, so data from a
           // previous file never leaks into this one.
@@ -269,6 +269,7 @@ namespace GalriVia
             // The symbol's own bitmap is used only if it is at least as large as the request. A
             // smaller one is discarded and the symbol is loaded again as a circuit so it can be
             // drawn at full size.
+            if (w <= 0 || h <= 0) return bmp;
             if (bmp.Width >= w && bmp.Height >= h)
             {
               // The resize ignores aspect ratio and stretches to exactly w by h.
@@ -311,11 +312,11 @@ namespace GalriVia
             {
               // The aspect ratio is kept by shrinking one side. For a 400x200 image and a 100x100
               // request, h becomes 50. The long casts prevent overflow in the comparison, but the
-              // integer results round down and can reach 0 for very thin images.
-              if (w > 0 && h > 0) if ((long)bmp2.Width * h > (long)bmp2.Height * w) h = bmp2.Height * w / bmp2.Width; else w = bmp2.Width * h / bmp2.Height;
+              // integer results round down and are kept at least 1 for very thin images.
+              if (w > 0 && h > 0) { if ((long)bmp2.Width * h > (long)bmp2.Height * w) h = Math.Max(1, bmp2.Height * w / bmp2.Width); else w = Math.Max(1, bmp2.Width * h / bmp2.Height); }
               // When w or h is not positive, for example -1 from the overload that takes only a
-              // Graphics, no scaling is done and the Bitmap constructor throws. The exception is
-              // caught and null is returned.
+              // Graphics, no scaling is done and the picture keeps its own size.
+              else { w = bmp2.Width; h = bmp2.Height; }
               Bitmap bmp3 = new Bitmap(bmp2, w, h);
               return bmp3;
             }
@@ -662,7 +663,7 @@ namespace GalriVia
       /// <summary>
       /// Part Number
       /// </summary>
-      public string partno { get { return _f37da_; } set { _f37da_ = value; _f37db_ = value.ToUpperInvariant(); if (_f37db_.IndexOfAny("-/".ToCharArray()) >= 0) _f37dd_ = _f37db_.Replace("-", "").Replace("/", ""); } }
+      public string partno { get { return _f37da_; } set { _f37da_ = value; _f37db_ = value.ToUpperInvariant(); if (_f37db_.IndexOfAny("-/".ToCharArray()) >= 0) _f37dd_ = _f37db_.Replace("-", "").Replace("/", ""); else _f37dd_ = null; } }
       public string _f37dc_ { get { return _f37db_; } }
       public string _f37de_ { get { return _f37dd_; } }
       /// <summary>
@@ -777,7 +778,7 @@ namespace GalriVia
       public void _fb42_()
       {
         // Setting empty strings through the properties also resets the upper-case keys. The
-        // stripped keys are not touched, because "" contains no separator.
+        // stripped part number key is cleared, because "" contains no separator.
         partno = sym =_f37e5_ = _f37e6_ = _f37ea_ = type = _f14c1_ = _f14c2_ = _f14c4_ = _ffd1_ = _f940_ = _f941_ = _f3801_ = info_id_s = "";
         _fbf7_ = null; _f14bc_ = true; _f37e3_ = -1; _f37ff_ = 0; _f37fd_ = 1; _f14c3_ = 1; _f3800_ = null; accessory_part_nos = null; _f14c5_ = null;
         color=_f20b0_=color_s=bg_color_s=System.Drawing.Color.Transparent;
