@@ -275,7 +275,7 @@ namespace GalriVia {
                                 // same order used in _f37ce_.
                                 if ((object)component._f26ac_ != null) model = _f808_._f2df3_(component._f26ac_);
                                 if (model == null) model = _f808_._f2dee_(component._f261a_.MoName);
-                                if (model != null) {
+                                if (model != null && connector != null) {
                                     int index = 0;
                                     string entry;
                                     char[] separators;
@@ -285,8 +285,8 @@ namespace GalriVia {
                                         separators[0] = ':';
                                         string[] parts = entry_text.Split(separators);
                                         // Reference comparison, so the entry must resolve to this
-                                        // same connector instance. A null connector still matches
-                                        // entries whose name resolves to null.
+                                        // same connector instance. This lookup is skipped
+                                        // entirely when connector is null.
                                         if (parts.Length == 2 && (object)component._f2ae4_(parts[0]) == (object)connector) {
                                             if (connector._f2b00_ == null) connector._f2b00_ = new FTConnector._c144_();
                                             connector._f2b00_._f8e1_ = parts[1];
