@@ -31,8 +31,11 @@ namespace GalriVia
                                     format._f20d5_._f209c_ = FTCircuit._cf9_._f209b_._ea1_;
                             }
 
-                            // A mode match on the opening element makes this false, so its
-                            // children are never read into the name list.
+                            // A mode match on the opening element skips its children, so they
+                            // are never read into the name list.
+                            if (input.IsEmptyElement == false && format._f20d5_._f209c_ == FTCircuit._cf9_._f209b_._ea1_)
+                                _f3856_();
+                            else
                             if(!input.IsEmptyElement && format._f20d5_._f209c_ != FTCircuit._cf9_._f209b_._ea1_)
                             {
                                 // Set before reading the children, so this value holds even when
@@ -159,7 +162,7 @@ namespace GalriVia
                                 _f3856_();
                             }
                     else
-                        if (input.NodeType == XmlNodeType.EndElement)
+                        if (input.NodeType == XmlNodeType.EndElement && input.Name != _f3637_)
                         {
                             break;
                         }
