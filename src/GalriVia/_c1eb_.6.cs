@@ -486,7 +486,11 @@ namespace GalriVia
                                                     // The raw XML of a template is kept for parsing
                                                     // later, when components refer to it. An empty key
                                                     // is still stored under "".
-                                                    template_table[template_key] = input.ReadOuterXml();
+                                                    using (XmlReader template_reader = input.ReadSubtree())
+                                                    {
+                                                        template_reader.Read();
+                                                        template_table[template_key] = template_reader.ReadOuterXml();
+                                                    }
                                                 }
                                             }
                                             else
@@ -511,7 +515,11 @@ namespace GalriVia
                                                 if (!input.IsEmptyElement)
                                                 {
                                                     string text_key = _f375b_(_f35b6_, "");
-                                                    text_table[text_key] = input.ReadOuterXml();
+                                                    using (XmlReader text_reader = input.ReadSubtree())
+                                                    {
+                                                        text_reader.Read();
+                                                        text_table[text_key] = text_reader.ReadOuterXml();
+                                                    }
                                                 }
                                             }
                                             else
@@ -1084,7 +1092,11 @@ namespace GalriVia
                             {
                                 // Evaluation data is kept as raw inner XML and parsed only when
                                 // needed.
-                                evaluation_xml = input.ReadInnerXml();
+                                using (XmlReader evaluation_reader = input.ReadSubtree())
+                                {
+                                    evaluation_reader.Read();
+                                    evaluation_xml = evaluation_reader.ReadInnerXml();
+                                }
                             }
                             else if (_f3711_())
                             {
@@ -1246,8 +1258,8 @@ namespace GalriVia
                         line._f262c_ = label;
                         try
                         {
-                            label.GraphProps.text_box._f276a_ = new string[] { line_attr.line.designation + FTConst._f2f84_ };
-                            label.GraphProps.text_box._f276c_ = new long[] { line_attr.line.ID };
+                            label.GraphProps.text_box._f276a_ = new string[] { line.designation + FTConst._f2f84_ };
+                            label.GraphProps.text_box._f276c_ = new long[] { line.ID };
                         }
                         catch { }
                     }
@@ -1982,6 +1994,7 @@ namespace GalriVia
             {
                 foreach (FTComponent comp in circuit.Components)
                 {
+                    if (comp.GraphProps.Layers == null) continue;
                     foreach (FTComponent.ComponentGraphics._c12c_ layer in comp.GraphProps.Layers)
                     {
                         layer.reference_x *= circuit._f1dc5_;
