@@ -43,12 +43,12 @@ namespace GalriVia
 			this._f3700_ = true;
 			System.Xml.XmlWriterSettings xmlWriterSettings = new System.Xml.XmlWriterSettings();
 			xmlWriterSettings.Indent = true;
+			System.IO.FileStream fileStream = null;
+			System.IO.Compression.GZipStream gzipStream = null;
 			try
 			{
 				System.Text.RegularExpressions.MatchEvaluator matchEvaluator = null;
 				_c1eb_.bq imageRefs = new _c1eb_.bq();
-				System.IO.FileStream fileStream = null;
-				System.IO.Compression.GZipStream gzipStream = null;
 				if (filename != null)
 				{
 					// A read-only file is refused outright. Any other attributes are cleared so
@@ -227,7 +227,7 @@ namespace GalriVia
 									if (element._f27a1_ == GalriVia.FTComponent.ComponentGraphics._c12c_._s23_._f279e_._e15f_ && !element._f90e_)
 									{
 										string image_link = element.image_link;
-										if (!imageRefs.bin_ref.ContainsKey(image_link))
+										if (image_link != null && !imageRefs.bin_ref.ContainsKey(image_link))
 										{
 											using (System.Collections.Generic.Dictionary<string, int>.KeyCollection.Enumerator enumerator2 = imageRefs.bin_ref.Keys.GetEnumerator())
 											{
@@ -377,7 +377,7 @@ namespace GalriVia
 					}));
 					// This block is written only when some option differs from its default. Each
 					// attribute inside it is also written only when it is not at its default.
-					if (circuit._f210d_ != default(GalriVia.FTCircuit._f210c_) || circuit._f200b_ || circuit._f200d_ || circuit._f2011_ != GalriVia.FTCircuit._f2010_.Individual || circuit._f2014_ != default(GalriVia.FTCircuit._f2013_))
+					if (circuit._f210d_ != default(GalriVia.FTCircuit._f210c_) || circuit._f200b_ || circuit._f200d_ || !circuit._f200f_ || circuit._f2011_ != GalriVia.FTCircuit._f2010_.Individual || circuit._f2014_ != default(GalriVia.FTCircuit._f2013_))
 					{
 						this._f3754_(_c1eb_._f364e_);
 						if (circuit._f210d_ == GalriVia.FTCircuit._f210c_._ea6_)
@@ -494,9 +494,9 @@ namespace GalriVia
 						foreach (GalriVia.FTComponent.ComponentAttribute attribute in circuit._f2ad1_)
 						{
 							// Attributes marked as inherited are left out when the
-							// frame-inheritance flag is set. Note that this dereferences _f210e_
-							// without a null check.
-							if (!attribute.inherited || !circuit._f210e_._f25da_)
+							// frame-inheritance flag is set. Without a frame object, no flag is
+							// set.
+							if (!attribute.inherited || circuit._f210e_ == null || !circuit._f210e_._f25da_)
 							{
 								this._f386e_(attribute, save_selection_flag);
 							}
@@ -992,6 +992,26 @@ namespace GalriVia
 			}
 			catch
 			{
+				try
+				{
+					if (gzipStream != null)
+					{
+						gzipStream.Dispose();
+					}
+				}
+				catch
+				{
+				}
+				try
+				{
+					if (fileStream != null)
+					{
+						fileStream.Dispose();
+					}
+				}
+				catch
+				{
+				}
 			}
 			return false;
 		}
