@@ -313,7 +313,10 @@ namespace GalriVia
 										do
 										{
 											buffer = new byte[chunkSize];
-											count = gzip.Read(buffer, 0, buffer.Length);
+											count = 0;
+											int part;
+											while (count < buffer.Length && (part = gzip.Read(buffer, count, buffer.Length - count)) > 0)
+												count += part;
 											if (count > 0)
 											{
 												total += count;
