@@ -104,19 +104,19 @@ namespace ImageWriters {
           green = new UInt16[16];
           blue = new UInt16[16];
           for (int i = 0; i < 16; i++) {
-            // The 8-bit palette values are copied unscaled into the 16-bit colour map.
-            red[i] = Palette16[i, 0];
-            green[i] = Palette16[i, 1];
-            blue[i] = Palette16[i, 2];
+            // The 8-bit palette values are scaled up to the 16-bit colour map range.
+            red[i] = (UInt16) (Palette16[i, 0] * 257);
+            green[i] = (UInt16) (Palette16[i, 1] * 257);
+            blue[i] = (UInt16) (Palette16[i, 2] * 257);
           }
         } else {
           red = new UInt16[256];
           green = new UInt16[256];
           blue = new UInt16[256];
           for (int i = 0; i < 256; i++) {
-            red[i] = Palette256[i, 0];
-            green[i] = Palette256[i, 1];
-            blue[i] = Palette256[i, 2];
+            red[i] = (UInt16) (Palette256[i, 0] * 257);
+            green[i] = (UInt16) (Palette256[i, 1] * 257);
+            blue[i] = (UInt16) (Palette256[i, 2] * 257);
           }
         }
         if (!fTiff.SetField (TiffTag.COLORMAP, red, green, blue)) {
