@@ -1103,9 +1103,9 @@ namespace LantaLix
                     // tempRect still holds the previous line's rectangle, so the first line adds 0
                     // and each later line moves down by the height of the line before it.
                     y += tempRect.Height; // add old height to separate both lines enough
-                    // The inner call gets useAsLink false on purpose, so each line is drawn but no
-                    // link is made per line; one link for the whole block is added below.
-                    if (!drawString(xGr, x, y, temp, xf, verticalAlignment, horizontalAlignment, false, -1, out tempRect))
+                    // The inner call gets useAsLink only to pick the brush; it makes no link per
+                    // line, and one link for the whole block is added below.
+                    if (!drawString(xGr, x, y, temp, xf, verticalAlignment, horizontalAlignment, useAsLink, destinationPage, out tempRect))
                         return false;
                     if (tempRect.Width > width)
                         width = tempRect.Width;
@@ -1269,9 +1269,8 @@ namespace LantaLix
                 using (XImage xImage = XImage.FromStream(toPngStream(bit)))
                 {
                     setTransform(xGr, matrix);
-                    // x and y are passed as given, without the 72 / dpi conversion the other
-                    // drawing calls use.
-                    xGr.DrawImage(xImage, x, y, width, height);
+                    // x and y get the same 72 / dpi conversion the other drawing calls use.
+                    xGr.DrawImage(xImage, x * 72 / dpi, y * 72 / dpi, width, height);
                 }
 
             }
@@ -1311,9 +1310,8 @@ namespace LantaLix
                 // A temporary XGraphics is used only to compose the stored matrix with a
                 // translation, and the result is read back.
                 setTransform(xGr, matrix);
-                // Translation amounts are used as given, without the unit conversion applied to
-                // drawn coordinates.
-                xGr.TranslateTransform(x, y);
+                // Translation amounts get the same unit conversion applied to drawn coordinates.
+                xGr.TranslateTransform(x * 72 / dpi, y * 72 / dpi);
                 matrix = xGr.Transform;
             }
             return true;
