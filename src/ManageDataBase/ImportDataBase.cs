@@ -127,6 +127,7 @@ namespace ManageDataBase
                     foreach (_cec_._sd_ ld in ld_list) lp.Add(ld.ident);
                     headerList = lp.ToArray();
                 }
+                else headerList = new string[] { "", FTConst._f2f57_ };
             }
             else // input is product database
             {
