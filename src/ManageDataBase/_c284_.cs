@@ -64,10 +64,9 @@ namespace ManageDataBase
 		{
 			try
 			{
-				// PrimaryKey[0] throws when the table has no primary key, and the catch then
-				// allows deletion, so a keyless table only protects the three named system
-				// columns.
-				if (attrib == null || table.PrimaryKey[0] == attrib || attrib.ColumnName == FTConst._f2f5b_ || attrib.ColumnName == FTConst._f2f58_ || attrib.ColumnName == FTConst._f2f5a_)
+				// A keyless table has no primary key column to protect, so it only protects the
+				// three named system columns.
+				if (attrib == null || (table.PrimaryKey.Length > 0 && table.PrimaryKey[0] == attrib) || attrib.ColumnName == FTConst._f2f5b_ || attrib.ColumnName == FTConst._f2f58_ || attrib.ColumnName == FTConst._f2f5a_)
 					return false;
 			}
 			catch { }
