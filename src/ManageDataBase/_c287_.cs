@@ -234,6 +234,8 @@ namespace ManageDataBase
 				UpdatePreview();
 			}
 			checkBoxFuzzySearch.Checked = _f115d_;
+			if (!_f115d_ && textBoxSearch.Text != null && textBoxSearch.Text.Length > 0)
+				Search();
 			
 			int tIndicator; tIndicator = this.Location.X;
 			int leftIndicator; leftIndicator = this.Location.Y;
