@@ -199,6 +199,8 @@ namespace SymbolEvaluationControls
                     e.Graphics.DrawString(getTranslation(ii.Text), e.Font, brush, new PointF(((int)(e.Bounds.Width / 100 * ImageAreaProportion)) + 5, (float)(e.Bounds.Height / 2 + e.Bounds.Y - (int)(sz.Height / 2))));
 
                     int oldZoneWidth = (int)(e.Bounds.Width / 100 * ImageAreaProportion);
+                    if (oldZoneWidth <= 0)
+                        return;
                     Rectangle rect = e.Bounds;
                     
                     // This bitmap only supplies the target zone size for the scaling maths;
