@@ -113,6 +113,7 @@ namespace TelriBex
                bool found = false;
                if (connTypesCounter[permittedConn.Index] == toTest)
                { //we could have some connection
+                  Array.Clear(connectorsCounter, 0, connectorsCounter.Length);
                   int numberConnetors = connectors.Count;
                   int count2 = permittedConn.Connectors.Length;
                   // h is not reset for each j, so the group's connectors must match the
