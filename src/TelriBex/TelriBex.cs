@@ -134,7 +134,15 @@ namespace TelriBex
                 // symbolName is put back on every exit path, but the placeholder entry stays in
                 // the dictionary and is replaced on the next such call.
                 component.symbolName = "@XYZ_53784!";
-                addSymbol(component.symbolName,  component.domain, "", "", component.designationPos, component.connectorPos);
+                try
+                {
+                    addSymbol(component.symbolName,  component.domain, "", "", component.designationPos, component.connectorPos);
+                }
+                catch
+                {
+                    component.symbolName = symbolName;
+                    return null;
+                }
             }
 
             try
