@@ -167,9 +167,9 @@ namespace ValdeVan.Common.Extensions
                     if (xmlAttribute != null)
                     {
                         double res;
-                        // NumberStyles.Number accepts a sign, decimal point and group separators
-                        // but no exponent.
-                        if (double.TryParse(xmlAttribute.Value, NumberStyles.Number, CultureInfo.InvariantCulture, out res))
+                        // NumberStyles.Number accepts a sign, decimal point and group separators;
+                        // AllowExponent adds the exponent that the writer may emit.
+                        if (double.TryParse(xmlAttribute.Value, NumberStyles.Number | NumberStyles.AllowExponent, CultureInfo.InvariantCulture, out res))
                             return res;
                     }
                 }
