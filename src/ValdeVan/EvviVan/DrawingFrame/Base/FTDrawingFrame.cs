@@ -749,8 +749,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
                 XmlNode pageDivisionNode = drawingFrameDataNode.SelectSingleNode(XMLString.constPageDivision);
 
                 bool skipIOinPageDivision;
-                // skip-i-o is written only when true, so an absent attribute keeps the current
-                // value.
+                // skip-i-o is written only when true, so an absent attribute means false.
+                this.SkipIOinPageDivision = false;
                 if (pageDivisionNode != null && FTXMLHelper.GetAttribute(pageDivisionNode, XMLString.constSkipIOinPageDivision, out skipIOinPageDivision)) this.SkipIOinPageDivision = skipIOinPageDivision;
 
                 if (!this.RowDivision.Load(drawingFrameDataNode, XMLString.constPageDivision + "/" + XMLString.constPageDivisionRows)) return false;
@@ -782,7 +782,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base
                 drawingFrameDataSection.AppendChild(optionsSection);
 
                 XmlElement pageDivision = doc.CreateElement(XMLString.constPageDivision);
-                // Written only when set, matching the reader, which treats absence as no change.
+                // Written only when set, matching the reader, which treats absence as false.
                 if (this.SkipIOinPageDivision) pageDivision.SetAttributeNode(FTXMLHelper.CreateAttribute(doc, XMLString.constSkipIOinPageDivision, this.SkipIOinPageDivision));
                 drawingFrameDataSection.AppendChild(pageDivision);
 
