@@ -185,6 +185,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 
 		public CircPreviewControl()
 		{
+			ZoomKey = Keys.Control;
 			InitializeComponent();
 			GalriVia.SharedResources.TranslateControls(this);
 			GalriVia.SharedResources.TranslateControls(toolStrip.Items);
