@@ -199,6 +199,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 
                 //Titleblock
                 bool titleBlockOnlyBuiltInTemplates = this.UseBuiltInTitleBlockTemplate;
+                this.radioButtonBuiltInTemplate.Checked = titleBlockOnlyBuiltInTemplates;
+                this.radioButtonCustomTemplate.Checked = !titleBlockOnlyBuiltInTemplates;
                 // Enabling follows the stored flag, not the radio button.
                 this.comboBoxTitleBlockTemplate.Enabled = titleBlockOnlyBuiltInTemplates;
                 this.textBoxCustomTitleBlockTemplate.Enabled = !titleBlockOnlyBuiltInTemplates;
@@ -334,8 +336,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
         }
 
         /// <summary>
-        /// Returns false with a warning when the file yields no table, and silently on any
-        /// exception. In both cases the preview and the model keep their previous values. On
+        /// Returns false with a warning when the file yields no table or any exception occurs.
+        /// In both cases the preview and the model keep their previous values. On
         /// success the preview is replaced first, then the path and flag chosen by
         /// isCustomTitleBlock, then the view.
         /// </summary>
@@ -375,6 +377,11 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
             }
             catch (Exception)
             {
+                System.Windows.Forms.MessageBox.Show(
+                    GalriVia.SharedResources.TransProg("~MessageTitleBlockNotCompatible"),
+                    GalriVia.SharedResources.TransProg("~DrawingFrameWindowTitle"),
+                    System.Windows.Forms.MessageBoxButtons.OK,
+                    System.Windows.Forms.MessageBoxIcon.Warning);
             }
             return false;
         }
