@@ -313,8 +313,8 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 				{
 					return m_Connectors;
 				}
-				// The cache is assigned before it is filled, so if an exception occurs, such as a
-				// duplicate connector ID in Add, the partial map stays cached.
+				// The cache is assigned before it is filled and is cleared again if an exception
+				// occurs, so a partial map is not kept.
 				m_Connectors = new Dictionary<long, FTConnector>();
 				List<FTCircuit> list = new List<FTCircuit>();
 				if (ParentProject != null)
@@ -331,13 +331,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 					{
 						foreach (FTConnector item2 in component)
 						{
-							m_Connectors.Add(item2.ID, item2);
+							m_Connectors[item2.ID] = item2;
 						}
 					}
 				}
 			}
 			catch (Exception ex)
 			{
+				m_Connectors = null;
 			}
 			return m_Connectors;
 		}
