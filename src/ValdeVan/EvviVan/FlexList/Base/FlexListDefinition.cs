@@ -355,9 +355,9 @@ namespace ValdeVan.EvviVan.FlexList.Base
 					// SideBySide is assigned before GroupResult because the GroupResult setter
 					// checks IsGroupable, which reads SideBySide.
 					SideBySide = definitionNode.GetAttributeAsBool(Tags._attrNameSideBySide, false);
-					// ObjectSelection is still the old one at this point, so the IsGroupable check
-					// runs against the previous selections.
-					GroupResult = definitionNode.GetAttributeAsBool(Tags._attrNameGroupResult, false);
+					// GroupResult is assigned after the object selections are loaded, so the
+					// IsGroupable check runs against the loaded selections.
+					bool groupResult = definitionNode.GetAttributeAsBool(Tags._attrNameGroupResult, false);
 					SortResult = definitionNode.GetAttributeAsBool(Tags._attrNameSortResult, false);
 					IncompleteSubSelections = definitionNode.GetAttributeAsBool(Tags._attrNameIncompleteSubSelections, false);
 
@@ -375,6 +375,8 @@ namespace ValdeVan.EvviVan.FlexList.Base
 							if (objectSelection.Load(objectSelectionNode)) ObjectSelection.Add(objectSelection);
 						}
 					}
+
+					GroupResult = groupResult;
 
 					string xpathView = Tags._attrNameView;
 					XmlNode viewNode = definitionNode.SelectSingleNode(xpathView);
