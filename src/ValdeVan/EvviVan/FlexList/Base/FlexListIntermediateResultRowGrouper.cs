@@ -77,8 +77,8 @@ namespace ValdeVan.EvviVan.FlexList.Base
       {
         foreach (FlexListIntermediateResultRow inputElement in inputList)
         {
-          // The key joins the group-column values with no separator, so ("ab","c") and ("a","bc")
-          // both give "abc" and land in the same group. With no "group" column every row gets the
+          // The key prefixes each group-column value with its length, so ("ab","c") and ("a","bc")
+          // give different keys. With no "group" column every row gets the
           // key "" and all rows fold into one.
           string key = CreateKey(groupedColumnIndexes, inputElement.Content);
           IList<FlexListIntermediateResultRow> groupedRows;
@@ -257,10 +257,9 @@ namespace ValdeVan.EvviVan.FlexList.Base
       foreach (FlexListIntermediateResultRow row in inputRows)
       {
         double dValue;
-        // Parsing uses the current culture while the result is written with the invariant culture,
-        // so under a culture that uses a decimal comma the two can disagree. Text that will not
-        // parse adds nothing and brings no links.
-        if (!string.IsNullOrEmpty(row.GetContentFor(index)) && double.TryParse(row.GetContentFor(index), out dValue))
+        // Parsing and the written result both use the invariant culture, in which the property
+        // values are written. Text that will not parse adds nothing and brings no links.
+        if (!string.IsNullOrEmpty(row.GetContentFor(index)) && double.TryParse(row.GetContentFor(index), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dValue))
         {
           result += dValue;
           AppendArray(linkObjectIDs, row.GetContentConnectionsFor(index));
@@ -372,7 +371,8 @@ namespace ValdeVan.EvviVan.FlexList.Base
         {
           // An index past the row's width throws and is swallowed, leaving only the part of the
           // key built so far.
-          retval += inputItem[index];
+          string value = inputItem[index] ?? "";
+          retval += value.Length + ":" + value;
         }
       }
       catch (Exception)
