@@ -163,7 +163,10 @@ namespace ValdeVan.EvviVan.FlexList.Base
             else
             {
                 ret = parentSelection.CreateCopy();
-                ret.SubSelections.Add(new FlexListObjectSelection(this.ObjectClass));
+                FlexListObjectSelection deepest = ret;
+                while (deepest.SubSelections.Count > 0)
+                    deepest = deepest.SubSelections[deepest.SubSelections.Count - 1];
+                deepest.SubSelections.Add(new FlexListObjectSelection(this.ObjectClass));
             }
 
             if (this.Filter != null)
