@@ -65,12 +65,12 @@ namespace ValdeVan.EvviVan.FlexList.Base
 			{
 				if (ReferenceEquals(other, null)) return false;
 				if (ReferenceEquals(other, this)) return true;
-				// This assumes keys run from 0 to Count-1. With sparse keys such as {0, 2}, the
-				// lookup throws and the comparison returns false.
+				// Levels are matched by key, so sparse keys such as {0, 2} are compared as well.
 				if (Levels.Count != other.Levels.Count) return false;
-				for (int i = 0; i < Levels.Count; i++)
+				foreach (KeyValuePair<int, FlexListSortCriteriaList> level in Levels)
 				{
-					if (!Levels[i].IsEqualTo(other.Levels[i])) return false;
+					FlexListSortCriteriaList otherLevel;
+					if (!other.Levels.TryGetValue(level.Key, out otherLevel) || !level.Value.IsEqualTo(otherLevel)) return false;
 				}
 				return true;
 			}
