@@ -168,9 +168,11 @@ namespace ValdeVan.EvviVan.FlexList.Controls {
 		{
 			// create list of FlexListDefinitions that match the category
 			List<FlexListDefinitionDetails> definitions = new List<FlexListDefinitionDetails>(); 
+			string displayCategory = string.IsNullOrEmpty(category) ? "" : SharedResources.TransProg(category);
 			foreach (FlexListDefinitionDetails flexListDefinitionDetails in m_DefinitionDetails.Values) {
-				// Matches the raw key, not its translation.
-				if(category.Equals(flexListDefinitionDetails.Category)) definitions.Add(flexListDefinitionDetails);
+				// Matches the translated category text, as GetCategories groups by it.
+				string itemCategory = string.IsNullOrEmpty(flexListDefinitionDetails.Category) ? "" : SharedResources.TransProg(flexListDefinitionDetails.Category);
+				if(string.Compare(displayCategory, itemCategory) == 0) definitions.Add(flexListDefinitionDetails);
 			}
 			
 			// sort the definitions by name
