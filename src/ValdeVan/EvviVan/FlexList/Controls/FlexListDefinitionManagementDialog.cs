@@ -494,9 +494,9 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 			try
 			{
                                 // The target is deleted first because File.Copy without overwrite
-                                // throws when the target exists. Source and target being the same
-                                // file will fail after the delete.
-                                if (File.Exists(targetFileName))
+                                // throws when the target exists. A target that is the source file
+                                // itself is not deleted, so the copy then fails.
+                                if (File.Exists(targetFileName) && !string.Equals(Path.GetFullPath(sourceFileName), Path.GetFullPath(targetFileName), StringComparison.OrdinalIgnoreCase))
                                         File.Delete(targetFileName);
                                 File.Copy(sourceFileName, targetFileName);
 
