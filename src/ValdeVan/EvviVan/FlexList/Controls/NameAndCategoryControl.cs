@@ -137,11 +137,11 @@ namespace ValdeVan.EvviVan.FlexList.Controls
             comboboxCategory.EndUpdate();
         }
         /// <summary>
-        /// Does nothing while the control is hidden; OnLoad calls it again.
+        /// Does nothing once the control is disposed; OnLoad calls it again.
         /// </summary>
         public void UpdateView()
         {
-            if (this.IsDisposed || !this.Visible)
+            if (this.IsDisposed)
                 return;
             try
             {
@@ -192,11 +192,14 @@ namespace ValdeVan.EvviVan.FlexList.Controls
         /// </summary>
         private void SelectCategory()
         {
-            // Matching ignores case. No category or no match keeps the current selection.
+            // Matching ignores case. No category or no match clears the selection.
             if (ListDefinition == null) return;
 
             if (string.IsNullOrEmpty(ListDefinition.Category))
+            {
+                comboboxCategory.SelectedIndex = -1;
                 return;
+            }
 
             try
             {
@@ -209,6 +212,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                         return;
                     }
                 }
+                comboboxCategory.SelectedIndex = -1;
             }
             catch (Exception)
             {
