@@ -271,9 +271,9 @@ namespace ValdeVan.EvviVan.Table.Base
 
                 if (styleToAdd.FontStyle != DefaultStyle.FontStyle) FontStyle = styleToAdd.FontStyle;
 
-                // Unlike the other properties, wrapping is always taken from styleToAdd, so a
-                // false there clears a true here.
-                AutoWrapText = styleToAdd.AutoWrapText;
+                // Like the other properties, wrapping is taken from styleToAdd only when it
+                // differs from the default.
+                if (styleToAdd.AutoWrapText != DefaultStyle.AutoWrapText) AutoWrapText = styleToAdd.AutoWrapText;
             }
             catch (Exception)
             {
