@@ -174,10 +174,9 @@ namespace ValdeVan.EvviVan.Table.Base
                 {
                     XmlAttribute xmlAttribute = node.Attributes[attribute];
                     double val;
-                    // NumberStyles.Number allows thousands separators and surrounding whitespace
-                    // but no exponent. A value such as "1E-05" fails here and returns false with
-                    // 0.0.
-                    if (xmlAttribute != null && double.TryParse(xmlAttribute.Value, NumberStyles.Number, CultureInfo.InvariantCulture, out val))
+                    // NumberStyles.Number allows thousands separators and surrounding whitespace;
+                    // AllowExponent also accepts the exponent form the writer emits, e.g. "1E-05".
+                    if (xmlAttribute != null && double.TryParse(xmlAttribute.Value, NumberStyles.Number | NumberStyles.AllowExponent, CultureInfo.InvariantCulture, out val))
                     {
                         value = val;
                         return true;
