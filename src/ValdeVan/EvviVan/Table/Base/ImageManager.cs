@@ -640,6 +640,19 @@ namespace ValdeVan.EvviVan.Table.Base
             }
             catch (Exception)
             {
+                try
+                {
+                    // The image is written as PNG when its own format cannot be encoded.
+                    using (MemoryStream memory = new MemoryStream())
+                    {
+                        image.Save(memory, ImageFormat.Png);
+                        fileSize = memory.Length;
+                        return Convert.ToBase64String(memory.ToArray());
+                    }
+                }
+                catch (Exception)
+                {
+                }
             }
             return "";
         }
