@@ -228,8 +228,8 @@ namespace ValdeVan.EvviVan.Table.Base
 		{
 			try
 			{
-				foreach (IUndoableCommand command in m_SplitCommands)
-					command.Undo();
+				for (int i = m_SplitCommands.Count - 1; i >= 0; i--)
+					m_SplitCommands[i].Undo();
 			}
 			catch (Exception)
 			{
