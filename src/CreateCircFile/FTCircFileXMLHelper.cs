@@ -734,11 +734,11 @@ namespace CreateCircFile
 			string connectorName, string halign, string valign,
 			out string connectorIdent, out XmlElement connectorNode, out XmlElement connectorNameNode)
 		{
-			connectorIdent = null;
-			// The ident generated inside the private method does not flow back here, so
-			// connectorIdent stays null for the caller.
+			connectorIdent = GetConnectorId();
+			// The ident is generated here and passed on with false, so the caller receives the
+			// ident that is written.
 			return AddConnector(parentNode, cx, cy, r, conType, connectorName, halign, valign,
-					connectorIdent, true, out connectorNode, out connectorNameNode);
+					connectorIdent, false, out connectorNode, out connectorNameNode);
 		}
 
 		//----------------------------------------------------------------
