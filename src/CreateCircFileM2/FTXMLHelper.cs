@@ -180,7 +180,7 @@ namespace CreateCircFileM2
 
         /// <summary>
         /// On failure the out value is 0 and the result is false. NumberStyles.Number accepts
-        /// thousands separators and a sign but not exponent notation, so "1e3" fails.
+        /// thousands separators and a sign; exponent notation such as "1e3" is also accepted.
         /// </summary>
         public static bool GetAttribute(XmlNode node, string attribute, out double value)
         {
@@ -194,7 +194,7 @@ namespace CreateCircFileM2
                     if (att != null)
                     {
                         double result;
-                        if (Double.TryParse(att.Value, NumberStyles.Number, CultureInfo.InvariantCulture, out result))
+                        if (Double.TryParse(att.Value, NumberStyles.Number | NumberStyles.AllowExponent, CultureInfo.InvariantCulture, out result))
                         {
                             value = result;
                             return true;
