@@ -611,7 +611,7 @@ namespace EvviVan
 				Close();
 				return;
 			}
-			if (String.IsNullOrEmpty(c.Terminal.designation)) textBoxDesignation.Text = GetTerminalStripTerminalName();
+			if (c.Terminal == null || String.IsNullOrEmpty(c.Terminal.designation)) textBoxDesignation.Text = GetTerminalStripTerminalName();
 		}
 		private void textBoxDesignation_TextChanged(object sender, EventArgs e)
 		{
