@@ -127,6 +127,19 @@ namespace EvviVan.Tests
             Assert.False(File.Exists(file));
         }
 
+        /// <summary>
+        /// A bitmap export whose target folder does not exist: SaveImage gives no bitmap back, so
+        /// the export's completion reports the failed save.
+        /// </summary>
+        [Fact]
+        public void BitmapExport_SaveIntoAMissingFolderGivesNoBitmap()
+        {
+            string file = Path.Combine(Path.GetDirectoryName(TempFile("png")), "missing", "out.png");
+            MethodInfo m = typeof(EvviVan._c86_).GetMethod("SaveImage", BindingFlags.NonPublic | BindingFlags.Static);
+
+            Assert.Null(m.Invoke(null, new object[] { file, "PNG", new Bitmap(8, 8), null, 8, 24, false, null }));
+        }
+
         #endregion
 
         #region PDF export (the document the display list draws into)
