@@ -246,6 +246,32 @@ namespace EvviVan.Tests
         }
 
         /// <summary>
+        /// The terminal dialog (_cdb_) for a terminal without terminal data yet: typing a first
+        /// designation turns its label display on and leaving the box throws nothing.
+        /// </summary>
+        [Fact]
+        public void TerminalDialog_TypingADesignationForATerminalWithoutData()
+        {
+            bool shown = false;
+            UiThread.Run(() =>
+            {
+                var form = StartWithNewSheet();
+                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                var term = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Terminal, null);
+                circ.Components.Add(term);
+                var dlg = new EvviVan._cdb_(circ, term.ID, form);
+                dlg.Show();
+                Application.DoEvents();
+                Field<TextBox>(dlg, "textBoxDesignation").Text = "X1";
+                typeof(EvviVan._cdb_).GetMethod("textBoxDesignation_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { dlg, System.EventArgs.Empty });
+                shown = Field<CheckBox>(dlg, "checkBoxDesignationVisibility").Checked;
+                dlg.Close();
+                Close(form);
+            });
+            Assert.True(shown);
+        }
+
+        /// <summary>
         /// The print dialog's own preview: its bitmap (here 50 dpi, so 1/100 inch is half a pixel)
         /// gets the sheet fitted into the margins as on paper, not twice too big.
         /// </summary>
