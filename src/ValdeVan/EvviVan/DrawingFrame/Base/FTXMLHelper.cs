@@ -300,10 +300,10 @@ namespace ValdeVan.EvviVan.DrawingFrame.Base{
                 if( node.Attributes != null ){
                     XmlAttribute attr = node.Attributes[attribute];
                     double dummy;
-                    // NumberStyles.Number allows a sign, thousands separators and a decimal point
-                    // but no exponent, so a value like "1E5" fails and gives false with 0.
+                    // NumberStyles.Number allows a sign, thousands separators and a decimal point;
+                    // AllowExponent also accepts the exponent form the writer emits, e.g. "1E5".
                     if( !ReferenceEquals(attr, null)
-                        && double.TryParse(attr.Value, NumberStyles.Number, 
+                        && double.TryParse(attr.Value, NumberStyles.Number | NumberStyles.AllowExponent, 
                         CultureInfo.InvariantCulture, out dummy) ){
                         value = dummy;
                         return true;
