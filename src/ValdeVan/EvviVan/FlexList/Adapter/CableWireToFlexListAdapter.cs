@@ -407,16 +407,16 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                     {
                         foreach(FTConnector connector in comp)
                         {
-                            // Add throws on a duplicate connector ID; the catch then leaves the
-                            // cache partly filled, and it is reused that way.
-                            m_Connectors.Add(connector.ID, connector);
+                            // A repeated connector ID replaces the earlier entry; on any other
+                            // error the catch clears the cache, so a partial map is not kept.
+                            m_Connectors[connector.ID] = connector;
                         }
                     }
                 }
             }
             catch(System.Exception ex)
             {
-
+                m_Connectors = null;
             }
 
             return m_Connectors;
