@@ -458,7 +458,16 @@ namespace ValdeVan.EvviVan.Table.Base
                 writer.WriteStartElement(XmlIdentifiers.Binary);
                 using (MemoryStream memory = new MemoryStream())
                 {
-                    SaveImageToStream(embeddedImageEntry.Image, memory);
+                    try
+                    {
+                        SaveImageToStream(embeddedImageEntry.Image, memory);
+                    }
+                    catch (Exception)
+                    {
+                        // The image is written as PNG when its own format cannot be encoded.
+                        memory.SetLength(0);
+                        embeddedImageEntry.Image.Save(memory, ImageFormat.Png);
+                    }
                     writer.WriteAttributeString(XmlIdentifiers.Ident, imageKey);
                     writer.WriteAttributeString(XmlIdentifiers.Size, memory.Length.ToString());
                     memory.Position = 0;
