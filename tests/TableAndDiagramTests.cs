@@ -231,6 +231,24 @@ namespace EvviVan.Tests
             Assert.Equal(expected, string.Join(";", BodyRows(result)));
         }
 
+        [Fact]
+        public void FlexList_GroupSumReadsThePropertyValuesUnderADecimalCommaCulture()
+        {
+            // Property values reach the cells in the invariant culture ("1.5").
+            var rows = new List<FlexListIntermediateResultRow>();
+            foreach (string value in new[] { "1.5", "2.5" })
+                rows.Add(new FlexListIntermediateResultRow(2) { Content = new[] { "x", value } });
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                List<FlexListIntermediateResultRow> grouped = FlexListIntermediateResultRowGrouper.Group(rows, new[] { "group", "sum" });
+                Assert.Single(grouped);
+                Assert.Equal("4", grouped[0].Content[1]);
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
+        }
+
         private static void WaitForSearch(ref bool finished)
         {
             DateTime deadline = DateTime.Now.AddSeconds(3);
