@@ -249,6 +249,26 @@ namespace EvviVan.Tests
             finally { CultureInfo.CurrentCulture = culture; }
         }
 
+        [Fact]
+        public void FlexListManagement_CopyOntoItsOwnFileKeepsTheTemplate()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "evvivan-copy-" + Guid.NewGuid().ToString("N") + ".lst");
+            File.WriteAllText(file, "<list-definition/>");
+            try
+            {
+                object copied = null;
+                UiThread.Run(() =>
+                {
+                    using (var dialog = new ValdeVan.EvviVan.FlexList.Controls.FlexListDefinitionManagementDialog(new System.Drawing.Point(int.MinValue, int.MinValue), null, true))
+                        copied = dialog.GetType().GetMethod("CreateCopy", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(dialog, new object[] { file, file });
+                });
+                Assert.False((bool)copied);
+                Assert.Equal("<list-definition/>", File.ReadAllText(file));
+            }
+            finally { File.Delete(file); }
+        }
+
         private static void WaitForSearch(ref bool finished)
         {
             DateTime deadline = DateTime.Now.AddSeconds(3);
