@@ -129,6 +129,33 @@ namespace EvviVan.Tests
             Assert.Equal("page1.ct", Path.GetFileName(back._f3290_.Circuits[0].file_name));
         }
 
+        /// <summary>
+        /// A project file cut off after its first page reference is refused, not opened with one
+        /// page as if it were whole.
+        /// </summary>
+        [Fact]
+        public void ProjectFile_CutOffIsRefusedRatherThanOpenedInPart()
+        {
+            var kb = new _c166_();
+            string dir = TempDir();
+            FTTreeNode tree = new FTTreeNode(null);
+            tree.text = "Project";
+            foreach (string name in new[] { "page1.ct", "page2.ct" })
+            {
+                FTCircuit page = DrawnCircuit(kb);
+                page.file_name = Path.Combine(dir, name);
+                Assert.True(new _c1eb_(kb)._f387d_(page.file_name, page, null, false, false));
+                tree._f3289_(page);
+            }
+            FTProject project = new FTProject(tree);
+            project.file_name = Path.Combine(dir, "project.prj");
+            Assert.True(new _c1eb_(kb)._f3893_(project.file_name, project, false, null));
+            string text = File.ReadAllText(project.file_name);
+            File.WriteAllText(project.file_name, text.Substring(0, text.IndexOf("page2.ct")));
+
+            Assert.Null(new _c1eb_(kb)._f385c_(project.file_name, null));
+        }
+
         [Fact]
         public void DxfImport_LineAndCircleComeOutAtTheirPlaces()
         {
