@@ -241,6 +241,25 @@ namespace EvviVan.Tests
             Assert.Equal(equal, FTCompare._f2c3b_(new PointD(a, 5), new PointD(b, 5)));
         }
 
+        /// <summary>
+        /// Two components with the same own attributes but another catalog value, as the parts
+        /// book fills them, do not compare equal.
+        /// </summary>
+        [Fact]
+        public void ComponentCompare_AnotherCatalogValueIsNotEqual()
+        {
+            FTComponent[] comps = new FTComponent[3];
+            string[] part_numbers = { "152887", "152887", "152888" };
+            for (int i = 0; i < 3; i++)
+            {
+                comps[i] = new FTComponent(FTObject.ObjectType.Component, null);
+                comps[i].SetAttribute("Pressure", "6 bar", "");
+                comps[i].DKI.SetAttribute("~DKIPartID", "Part number", part_numbers[i], "");
+            }
+            Assert.True(FTCompare._f2fd1_(comps[0], comps[1]));
+            Assert.False(FTCompare._f2fd1_(comps[0], comps[2]));
+        }
+
         [Theory]
         [InlineData("1.6.20.0", "1.6.21.0", -1)]
         [InlineData("5.1.0.3", "5.1.0.3", 0)]
