@@ -282,8 +282,8 @@ namespace EvviVan
 									DataGridViewTextBoxCell cell1 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[0];
 									DataGridViewTextBoxCell cell2 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[1];
 									DataGridViewTextBoxCell cell3 = (DataGridViewTextBoxCell)_f1ecf_.Rows[e.RowIndex].Cells[4];
-									cell2.Value = par_node._f3275_(cell1.Value.ToString());
-									cell3.Value = par_node._f3276_(cell1.Value.ToString());
+									cell2.Value = par_node._f3275_(_f1e6c_(_f1ecf_.Rows[e.RowIndex]));
+									cell3.Value = par_node._f3276_(_f1e6c_(_f1ecf_.Rows[e.RowIndex]));
 								}
 							}
 						}
