@@ -504,9 +504,8 @@ namespace FS5FunctionDiagram
                     xmlElement.SetAttributeNode(xmlAttribute);
                 }
                 xmlAttribute = xmlDocument.CreateAttribute("relative-pos");
-                // ToString here uses the current culture, while createFromXML parses with
-                // double.Parse, also in the current culture, so files are tied to the locale's
-                // number format.
+                // ToString here uses the current culture; createFromXML reads a comma as the
+                // decimal point, so files from a comma-decimal locale load under any locale.
                 xmlAttribute.Value = connectionRelPos.ToString();
                 xmlElement.SetAttributeNode(xmlAttribute);
                 xmlAttribute = xmlDocument.CreateAttribute("previous-relative-point-number");
@@ -591,13 +590,13 @@ namespace FS5FunctionDiagram
                     slg.setPointList(slg_Points);
                 }
                 var = element.GetAttribute("relative-pos");
-                connectionRelPos = double.Parse(var);
+                connectionRelPos = double.Parse(var.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
                 var = element.GetAttribute("previous-relative-point-number");
                 connectionPointNo = int.Parse(var);
                 var = element.GetAttribute("x-rel");
-                xRel = double.Parse(var);
+                xRel = double.Parse(var.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
                 var = element.GetAttribute("y-rel");
-                yRel = double.Parse(var);
+                yRel = double.Parse(var.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
                 foreach (XmlElement subElement in element.ChildNodes)
                 {
                     GraphicObject sub = GraphicObject.readXML(subElement, dsdTop);
