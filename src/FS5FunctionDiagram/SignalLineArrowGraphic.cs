@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Xml;
 
@@ -640,8 +641,8 @@ namespace FS5FunctionDiagram
                 XmlAttribute attribute = null;
 
                 attribute = doc.CreateAttribute("x1");
-                // Numbers are written with the current culture; createFromXML parses them the same
-                // way, so files are read reliably only under the same culture.
+                // Numbers are written with the current culture; createFromXML reads a comma as the
+                // decimal point, so files from a comma-decimal locale load under any locale.
                 attribute.Value = x1.ToString();
                 temp.SetAttributeNode(attribute);
 
@@ -704,22 +705,22 @@ namespace FS5FunctionDiagram
                 temp = element.GetAttribute("x1");
                 // A missing attribute gives an empty string, which makes Parse throw; the catch
                 // below turns that into false.
-                x1 = double.Parse(temp);
+                x1 = double.Parse(temp.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
 
                 temp = element.GetAttribute("y1");
-                y1 = double.Parse(temp);
+                y1 = double.Parse(temp.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
 
                 temp = element.GetAttribute("x2");
-                x2 = double.Parse(temp);
+                x2 = double.Parse(temp.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
 
                 temp = element.GetAttribute("y2");
-                y2 = double.Parse(temp);
+                y2 = double.Parse(temp.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
 
                 temp = element.GetAttribute("x3");
-                x3 = double.Parse(temp);
+                x3 = double.Parse(temp.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
 
                 temp = element.GetAttribute("y3");
-                y3 = double.Parse(temp);
+                y3 = double.Parse(temp.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
 
                 temp = element.GetAttribute("is-start-arrow");
                 // bool.Parse accepts the "True"/"False" written by createXML.
