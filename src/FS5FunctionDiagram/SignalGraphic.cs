@@ -649,10 +649,10 @@ namespace FS5FunctionDiagram
                 color = Color.FromArgb(int.Parse(token));
                 //set xCenterRel
                 token = element.GetAttribute("x-center-rel");
-                xCenterRel = double.Parse(token);
+                xCenterRel = double.Parse(token.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
                 //set yCenterRel
                 token = element.GetAttribute("y-center-rel");
-                yCenterRel = double.Parse(token);
+                yCenterRel = double.Parse(token.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture);
                 //set descriptionBox
                 token = element.GetAttribute("show-text");
                 showText = bool.Parse(token);
