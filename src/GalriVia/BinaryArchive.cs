@@ -165,9 +165,12 @@ namespace GalriVia
 				if (this.data != null && !string.IsNullOrEmpty(part_no))
 				{
 					part_no = part_no.ToLower();
-					if (this.BinLocation.ContainsKey(part_no))
+					lock (this)
 					{
-						return true;
+						if (this.BinLocation.ContainsKey(part_no))
+						{
+							return true;
+						}
 					}
 					using (var memoryStream = new MemoryStream(this.data))
 					{
