@@ -229,7 +229,7 @@ namespace GalriVia
 							// The per-layer cache is used only while the PDF handle is zero. On
 							// PDF output, shapes are flushed from the shared cache straight to the
 							// Graphics object instead.
-							if(((IntPtr)SharedResources.PDF).ToInt32() == 0)
+							if(SharedResources.PDF == IntPtr.Zero)
 								SharedResources._f2515_ = SharedResources._f250d_ ? _f33e_ : null;
 							bool allDrawn = true;
 							double forcedThickness = options._f2886_;
@@ -290,7 +290,7 @@ namespace GalriVia
 								if (!res)
 									allDrawn = false;
 							}
-							if(((IntPtr)SharedResources.PDF).ToInt32() == 0)
+							if(SharedResources.PDF == IntPtr.Zero)
 							{
 								// A zoom of zero marks the cache as invalid when any shape failed
 								// to draw, so it is not reused.
@@ -305,7 +305,7 @@ namespace GalriVia
 									SharedResources._f2515_.Clear(false);
 								}
 						}
-						if(_f33e_ != null && ((IntPtr)SharedResources.PDF).ToInt32() == 0)
+						if(_f33e_ != null && SharedResources.PDF == IntPtr.Zero)
 						{
 							RectangleD cliprect = new RectangleD(0, 0, 0, 0);
 							// The clip rectangle is applied only when it has a positive size. It
