@@ -543,7 +543,7 @@ namespace GalriVia
 													if (templ_line.Contains("content=\""))
 													{
 														if (templ_line.Contains("content=\"cable-ident\""))
-															templ_line = templ_line.Replace(var_name, cells[1]);
+															templ_line = templ_line.Replace(var_name, System.Security.SecurityElement.Escape(cells[1]));
 
 														else if (templ_line.Contains("content=\"~"))
 														{
@@ -578,7 +578,7 @@ namespace GalriVia
 															}
 
 															if (templ_line.Contains("content=\"comp-descr\""))
-																templ_line = templ_line.Replace(var_name, cells[4]);
+																templ_line = templ_line.Replace(var_name, System.Security.SecurityElement.Escape(cells[4]));
 															if (templ_line.Contains("content=\"ext-comp-ident\""))
 																templ_line = templ_line.Replace(var_name, cells[5]);
 															if (templ_line.Contains("content=\"int-comp-ident\""))
