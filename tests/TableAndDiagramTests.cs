@@ -155,6 +155,35 @@ namespace EvviVan.Tests
         }
 
         [Fact]
+        public void FunctionDiagram_SignalLineSavedUnderCommaLocaleLoadsUnderDotLocale()
+        {
+            CultureInfo old = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                DSD diagram = new DSD(10, 10);
+                diagram.addLineClicked();
+                diagram.MouseDown(null, Click(160, 190));
+                diagram.MouseMove(null, Click(220, 250));
+                diagram.MouseUp(null, Click(220, 250));
+                diagram.MouseDown(null, Click(250, 250));
+                diagram.MouseUp(null, Click(250, 250));
+                string expected = diagram.serialize().OuterXml;
+
+                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                MemoryStream saved = Save(diagram);
+                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                DSD loaded = diagram.readXML(saved);
+                Assert.NotNull(loaded);
+                Assert.Equal(expected, loaded.serialize().OuterXml);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = old;
+            }
+        }
+
+        [Fact]
         public void FunctionDiagram_UndoAndRedoOfAnAddedRow()
         {
             DSD diagram = new DSD(10, 10);
