@@ -20,5 +20,16 @@ namespace EvviVan.Tests
             Assert.Empty(validator.Validate(new MemoryStream(Encoding.UTF8.GetBytes("<circ version='5'/>"))));
             Assert.Single(validator.Validate(new MemoryStream(Encoding.UTF8.GetBytes("<circ version='x'/>"))));
         }
+
+        [Fact]
+        public void Validate_ReportsMalformedDocument()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(dir, "kb"));
+            File.WriteAllText(Path.Combine(dir, "kb", "circ_files.xsd"),
+                "<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema'><xs:element name='circ'/></xs:schema>");
+
+            Assert.NotEmpty(new XmlValidator(dir).Validate(new MemoryStream(Encoding.UTF8.GetBytes("<circ><a></circ>"))));
+        }
     }
 }
