@@ -1947,7 +1947,8 @@ namespace GalriVia
                             }
                     }
                 }
-                con2.connection = out_con;
+                if (con2 != null)
+                    con2.connection = out_con;
                 out_con.connection = con2;
                 out_con.line._f2697_();
                 if (!string.IsNullOrEmpty(designation) && !designation.StartsWith("?"))
@@ -2021,7 +2022,8 @@ namespace GalriVia
                 double dy = start_con.Origin.Y - con2.Origin.Y;
                 for (Int32 i = _f40a_; i < old_points.Length; i++)
                     con2.line.GraphProps.point.Add(new PointD(old_points[i].X + dx, old_points[i].Y + dy));
-                end_con.connection = con2;
+                if (end_con != null)
+                    end_con.connection = con2;
                 con2.connection = end_con;
                 con2.line._f2697_();
                 con2.line._f26aa_();
