@@ -669,7 +669,7 @@ namespace GalriVia
       /// <summary>
       /// Symbolic Number
       /// </summary>
-      public string sym { get { return _f37df_; } set { _f37df_ = value; if (_f37df_ == null) { _f37e0_ = null; return; } _f37e0_ = value.ToUpperInvariant(); if (_f37e0_.IndexOfAny("-/".ToCharArray()) >= 0) _f37e1_ = _f37e0_.Replace("-", "").Replace("/", ""); } }
+      public string sym { get { return _f37df_; } set { _f37df_ = value; if (_f37df_ == null) { _f37e0_ = _f37e1_ = null; return; } _f37e0_ = value.ToUpperInvariant(); if (_f37e0_.IndexOfAny("-/".ToCharArray()) >= 0) _f37e1_ = _f37e0_.Replace("-", "").Replace("/", ""); else _f37e1_ = null; } }
       public string _f14aa_ { get { return _f37e0_; } }
       public string _f37e2_ { get { return _f37e1_; } }
 
@@ -677,7 +677,7 @@ namespace GalriVia
       /// <summary>
       /// Part Number Alias
       /// </summary>
-      public string type { get { return _f2ab4_; } set { _f2ab4_ = value; _f37eb_ = value.ToUpperInvariant(); if (_f37eb_.IndexOfAny("-/".ToCharArray()) >= 0) _f37ed_ = _f37eb_.Replace("-", "").Replace("/", ""); } }
+      public string type { get { return _f2ab4_; } set { _f2ab4_ = value; _f37eb_ = value.ToUpperInvariant(); if (_f37eb_.IndexOfAny("-/".ToCharArray()) >= 0) _f37ed_ = _f37eb_.Replace("-", "").Replace("/", ""); else _f37ed_ = null; } }
       public string _f37ec_ { get { return _f37eb_; } }
       public string _f37ee_ { get { return _f37ed_; } }
 
@@ -778,7 +778,7 @@ namespace GalriVia
       public void _fb42_()
       {
         // Setting empty strings through the properties also resets the upper-case keys. The
-        // stripped part number key is cleared, because "" contains no separator.
+        // stripped keys are cleared, because "" contains no separator.
         partno = sym =_f37e5_ = _f37e6_ = _f37ea_ = type = _f14c1_ = _f14c2_ = _f14c4_ = _ffd1_ = _f940_ = _f941_ = _f3801_ = info_id_s = "";
         _fbf7_ = null; _f14bc_ = true; _f37e3_ = -1; _f37ff_ = 0; _f37fd_ = 1; _f14c3_ = 1; _f3800_ = null; accessory_part_nos = null; _f14c5_ = null;
         color=_f20b0_=color_s=bg_color_s=System.Drawing.Color.Transparent;
