@@ -536,6 +536,8 @@ namespace GalriVia
 									}
 								}
 							}
+							else
+								_f3856_();
 						}
 						else if (input.Name == _f35c6_)
 						{
@@ -866,7 +868,7 @@ namespace GalriVia
 						}
 						else
 							_f3856_();
-					else if (input.NodeType == XmlNodeType.EndElement)
+					else if (input.NodeType == XmlNodeType.EndElement && input.Name != _f3637_)
 					{
 						break;
 					}
@@ -965,6 +967,8 @@ namespace GalriVia
 									}
 								}
 							}
+							else
+								_f3856_();
 						}
 						else if (input.Name == _f3606_)//font
 						{
@@ -1054,6 +1058,8 @@ namespace GalriVia
 									}
 								}
 							}
+							else
+								_f3856_();
 						}
 						else if (input.Name == _f3606_)//font
 						{
