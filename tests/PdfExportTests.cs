@@ -180,6 +180,31 @@ namespace EvviVan.Tests
             Assert.Equal(new[] { "Pump K1" }, circ.Components[1].GraphProps.text_box._f2218_);
         }
 
+        /// <summary>
+        /// A legacy plain file with a circle whose start angle slot holds a fraction opens on a
+        /// system whose culture writes a decimal comma: the slot's dot is still the decimal point.
+        /// </summary>
+        [Fact]
+        public void LegacyCircuit_FractionalAngleSlotReadsUnderDecimalComma()
+        {
+            string file = TempFile("ct");
+            var bytes = new List<byte>();
+            bytes.AddRange(Encoding.ASCII.GetBytes("FluidSIM Schaltkreis4 4.2 2004-06-01 12:00:00\r\nDESCR1 Arc sheet\r\nPREVIEW 1\r\n"));
+            bytes.AddRange(new byte[5]);
+            bytes.AddRange(Encoding.ASCII.GetBytes("ENDPREVIEW\r\n" +
+                "CAD_ELLIPSE O1 10240 10240 30720 30720 0 0 0\r\n" +
+                " S b_ang F 135.5\r\n"));
+            File.WriteAllBytes(file, bytes.ToArray());
+
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            FTCircuit circ;
+            try { circ = new FTCircuit(file, new _c166_()); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+
+            Assert.Equal(45.5, circ.Components[0].GraphProps.Layers[0]._f288f_[0]._f21a8_, 6);
+        }
+
         static object Field(object o, string name)
         {
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
