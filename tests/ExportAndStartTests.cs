@@ -99,6 +99,25 @@ namespace EvviVan.Tests
             }
         }
 
+        /// <summary>
+        /// 256 colour TIF: the colour map holds 16-bit values, as TIFF defines it, so full red is
+        /// 65535 and not 255 (which strict readers show nearly black).
+        /// </summary>
+        [Fact]
+        public void BitmapExport_PaletteTifColourMapIsSixteenBit()
+        {
+            string file = TempFile("tif");
+            var fragments = new List<MemoryStream> { Fragment(30, 10, Color.FromArgb(255, 0, 0), Color.FromArgb(0, 0, 255)) };
+
+            Assert.True(WriteFragments(file, fragments, 10, 8, "TIF", false));
+
+            using (var tif = BitMiracle.LibTiff.Classic.Tiff.Open(file, "r"))
+            {
+                var map = tif.GetField(BitMiracle.LibTiff.Classic.TiffTag.COLORMAP);
+                Assert.Equal(65535, map[0].ToShortArray().Select(v => (ushort)v).Max());
+            }
+        }
+
         /// <summary>Transparent PNG: white becomes fully transparent, every other colour opaque.</summary>
         [Fact]
         public void BitmapExport_TransparentPngKeysOutWhite()
