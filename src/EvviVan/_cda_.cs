@@ -444,10 +444,10 @@ namespace EvviVan {
 
             fontDialog.Font = SharedResources._f25ba_(null, font_name, _fadd_, _fade_);
             colorDialog.Color = _fadf_;
-            // Spacing is stored as a factor and edited as a percentage: 1.0 is shown as "100", and
-            // 0.125 is truncated to "12".
-            textBoxLineSpacing.Text = string.Format("{0:D}", (int)(_f1b12_ * 100));
-            textBoxCellSpacing.Text = string.Format("{0:D}", (int)(_f1b13_ * 100));
+            // Spacing is stored as a factor and edited as a percentage rounded to a whole number:
+            // 1.0 is shown as "100", and 1.15 as "115".
+            textBoxLineSpacing.Text = string.Format("{0:D}", (int)Math.Round(_f1b12_ * 100));
+            textBoxCellSpacing.Text = string.Format("{0:D}", (int)Math.Round(_f1b13_ * 100));
             // A transparent lattice colour means no lattice is drawn, so any other colour turns
             // the checkbox on.
             if (_f1b14_ != Color.Transparent) {
