@@ -98,6 +98,40 @@ namespace EvviVan.Tests
             Assert.Equal(2.0, scale);
         }
 
+        /// <summary>
+        /// A cable map whose stored cable is not on the sheet and whose repeat-header flag is set:
+        /// Apply in its list dialog keeps both (the name was blanked and the flag cleared).
+        /// </summary>
+        [Fact]
+        public void CableMap_ApplyKeepsTheStoredCableNameAndRepeatHeader()
+        {
+            string name = null;
+            bool repeat = false;
+            UiThread.Run(() =>
+            {
+                var form = new EvviVan._c86_(new string[0]);
+                form.Show();
+                Application.DoEvents();
+                Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
+                FTCircuit circ = form._f11fc_._f288_;
+                FTComponent comp = PlaceList(circ, FTComponent.ComponentGraphics.FTTextBox.TextType.CableMap);
+                comp.GraphProps.text_box.CableMap._f2099_ = "W9";
+                comp.GraphProps.text_box.CableMap._f1b16_ = true;
+                form._f4ed_(circ, comp);
+                Application.DoEvents();
+                _cda_ dlg = form._f10eb_.OfType<_cda_>().Single(f => f._f5d_ == comp.ID);
+                dlg.ButtonApply.PerformClick();
+                name = comp.GraphProps.text_box.CableMap._f2099_;
+                repeat = comp.GraphProps.text_box.CableMap._f1b16_;
+                dlg.Close();
+                circ._f215d_ = false;
+                form.Close();
+                Application.DoEvents();
+            });
+            Assert.Equal("W9", name);
+            Assert.True(repeat);
+        }
+
         static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
         {
             foreach (Control c in parent.Controls)
