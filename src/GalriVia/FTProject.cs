@@ -1602,21 +1602,15 @@ namespace GalriVia
 					_f32ac_(node, _f808_);
 
 					// Update subfolders of recently added folder too (drawing frames)
-					if (node._f3249_ != null)
-					{
-						foreach (FTTreeNode t_node in node._f3249_)
-							if (!t_node._f210e_._f25da_)
-								UpdateDrawingFrames(t_node, _f808_);
-							else
-								UpdateInheritedSubfolders(t_node, _f808_);
-					}
+					UpdateSubfolders(node, _f808_);
 				}
 			}
 			catch { }
 		}
 
-		// Find subfolders with their own drawing frames below a folder that inherits its frame
-		private void UpdateInheritedSubfolders(FTTreeNode node, _c166_ _f808_)
+		// Subfolders with their own drawing frame are updated; below a folder that inherits its
+		// frame, deeper folders with their own frames are looked for
+		private void UpdateSubfolders(FTTreeNode node, _c166_ _f808_)
 		{
 			if (node._f3249_ != null)
 			{
@@ -1624,7 +1618,7 @@ namespace GalriVia
 					if (!t_node._f210e_._f25da_)
 						UpdateDrawingFrames(t_node, _f808_);
 					else
-						UpdateInheritedSubfolders(t_node, _f808_);
+						UpdateSubfolders(t_node, _f808_);
 			}
 		}
 
