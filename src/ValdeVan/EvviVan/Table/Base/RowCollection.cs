@@ -113,7 +113,7 @@ namespace ValdeVan.EvviVan.Table.Base {
     /// which case the table will automatically construct a row object.</param>
     public void Insert(int index, IRowProperties rowProperties, Dictionary<Position, CellBase> preservedCells) {
       // Order matters: the row goes into m_Rows first so Count already includes it. Cells are then
-      // shifted down before spans are extended and new cells created. Exceptions are swallowed, so
+      // shifted down before spans are extended and new cells created. Exceptions reach the caller;
       // a failure part-way can leave the row inserted with its cells unmoved.
       try {
         // Decide whether to take the given row properties or if we need to construct a new object
@@ -129,7 +129,7 @@ namespace ValdeVan.EvviVan.Table.Base {
         CreateOrUpdateCellsForNewlyInsertedRow(index, preservedCells);
 
       } catch (Exception) {
-        // ignored
+        throw;
       }
     }
 
@@ -286,13 +286,13 @@ namespace ValdeVan.EvviVan.Table.Base {
         }
 
       } catch (Exception) {
-        // ignored
+        throw;
       }
     }
 
     /// <summary>
     /// Keys are main-cell positions, which can lie in a row above for vertical merges. A key
-    /// already present makes Add throw, and RemoveAt then returns without removing the row.
+    /// already present makes Add throw, and RemoveAt then throws without removing the row.
     /// </summary>
     private void PreserveDeletedCells(int index, IDictionary<Position, CellBase> preservedCells) {
       if (preservedCells == null) {
