@@ -180,7 +180,7 @@ namespace ValdeVan.EvviVan.Table.Base
 
 		/// <summary>
 		/// Despite the parameter names, the sides being compared depend on the call;
-		/// BorderSide.Right or None compares rows across columns, and Top or Bottom compares
+		/// BorderSide.Right, Left or None compares rows across columns, and Top or Bottom compares
 		/// columns across rows.
 		/// </summary>
 		private List<Position> RemoveOutsideHalfMerges(Table2D table, BorderSide rightSide, List<Position> rightSidePositions, BorderSide leftSide, List<Position> leftSidePositions)
@@ -196,7 +196,7 @@ namespace ValdeVan.EvviVan.Table.Base
 					{
 						CellBase mainCell = table.GetMainCell(position);
 
-						if (rightSide == BorderSide.Right || rightSide == BorderSide.None)
+						if (rightSide == BorderSide.Right || rightSide == BorderSide.Left || rightSide == BorderSide.None)
 						{
 							// A merged cell is kept only if every row it spans has a matching
 							// position in the other list. Positions outside the table are not
