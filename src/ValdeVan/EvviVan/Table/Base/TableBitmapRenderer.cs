@@ -483,12 +483,12 @@ namespace ValdeVan.EvviVan.Table.Base
 		}
 
 		/// <summary>
-		/// This does not call Reset. The cached size and rectangles stay in use until something
-		/// else resets them.
+		/// Clears the partial range and resets the cached size and rectangles.
 		/// </summary>
 		public void ResetPartialRange()
 		{
 			m_ClipRangeSpecified = false;
+			Reset();
 		}
 
 		/// <summary>
