@@ -344,7 +344,9 @@ namespace ValdeVan.EvviVan.Table.Base
       // Matches text boxes with a background-image attribute directly under groups or macros in
       // the circuit-objects section.
       string xpath = XmlNames.Root + "/" + XmlNames.Section + "[@type='" + XmlNames.CircuitObjects + "']/*[self::" + XmlNames.Group + " or self::" + XmlNames.Macro + "]/" + XmlNames.TextBox + "[@" + XmlNames.BackgroundImage + "]";
-      XmlNodeList nodes = circDoc.SelectNodes(xpath);
+      List<XmlNode> nodes = new List<XmlNode>();
+      foreach (XmlNode selected in circDoc.SelectNodes(xpath))
+        nodes.Add(selected);
       foreach (XmlNode node in nodes)
       {
         // A null result here makes the following attribute reads fail, and the exception leaves
@@ -414,6 +416,7 @@ namespace ValdeVan.EvviVan.Table.Base
 
     private static void WriteEmbeddedImages(XmlWriter writer, Table2D table, int startRow, int numberOfRows)
     {
+      bool sectionOpen = false;
       try
       {
         if (writer == null || table == null)
@@ -432,13 +435,18 @@ namespace ValdeVan.EvviVan.Table.Base
         if (embeddedImageIds.Count > 0)
         {
           writer.WriteStartElement(XmlNames.Section);
+          sectionOpen = true;
           writer.WriteAttributeString(XmlNames.Type, XmlNames.BinaryData);
           table.ImageManager.AppendEmbeddedImages(writer, embeddedImageIds.ToArray());
           writer.WriteEndElement();
+          sectionOpen = false;
         }
       }
       catch (Exception)
       {
+        // The images are dropped, but the section is closed so the content after it stays outside.
+        if (sectionOpen)
+          writer.WriteEndElement();
       }
     }
   }
