@@ -85,8 +85,8 @@ namespace WellaZa{
 			return "solid";
 		}
 		/// <summary>
-		/// Lines are given as point plus direction. Returns 0 when parallel, 2 when the lines
-		/// coincide, and 1 otherwise, with the crossing point in crossX/crossY. On 0 and 2 the
+		/// Lines are given as point plus direction. Returns 0 when parallel, including coinciding
+		/// lines, and 1 otherwise, with the crossing point in crossX/crossY. On 0 the
 		/// output is the first point.
 		/// </summary>
 		public static int _f3982_ (double a1x, double a1y, double b1x, double b1y, double a2x, double a2y, double b2x, double b2y, out double crossX, out double crossY){
@@ -99,9 +99,10 @@ namespace WellaZa{
 				ret = 0;  //parallel lines
 			} else{
 				double k = b1x * (a2y - a1y) + b1y * (a1x - a2x);
-				if (Math.Abs (k) < 0.000001)
-					ret = 2;  //the lines overlap or collapse to a single point
-				else{
+				if (Math.Abs (k) < 0.000001){
+					crossX = a2x;  //the second base point lies on the first line
+					crossY = a2y;
+				} else{
 					k /= Normalize;
 					crossX = a2x + k * b2x;
 					crossY = a2y + k * b2y;
