@@ -86,6 +86,7 @@ namespace WellaZa{
             // The bitmap is recreated at the new size. The old one is disposed first so its GDI
             // memory is freed.
             buffer = new Bitmap(Math.Max(1, Width), Math.Max(1, Height));
+            base.OnResize(eventargs);
         }
 					
 		public void _f3979_ (){
