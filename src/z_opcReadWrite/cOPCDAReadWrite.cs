@@ -116,6 +116,7 @@ namespace z_opcReadWrite
         /// </summary>
         private System.Globalization.NumberFormatInfo m_numberFormat = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
         private System.ComponentModel.BackgroundWorker m_bkWorkerGet, m_bkWorkerSet;
+        private System.Threading.Thread m_getWorkerThread;
         private string m_valueToWrite;
 
         public bool SleepBetweenRetries { get; set; }
@@ -526,6 +527,7 @@ namespace z_opcReadWrite
                             return value;
                         case "BOOL":
                         case "Boolean":
+                        case "Bool":
                             // Boolean.Parse accepts only "True" or "False" in any letter case; "1"
                             // or "0" fail.
                             bool boolValue = System.Boolean.Parse(value);
@@ -753,6 +755,13 @@ namespace z_opcReadWrite
                     {
                         m_disposeRequested = true;
 
+                        if (m_timerReadPuffer != null)
+                        {
+                            m_timerReadPuffer.Stop();
+                            m_timerReadPuffer.Dispose();
+                            m_timerReadPuffer = null;
+                        }
+
                         bool warteAufBackgrounds = false;
                         try
                         {
@@ -895,7 +904,7 @@ namespace z_opcReadWrite
                     m_errorPuffer.Add(new ItemErrorEvent(error, functionName));
                 }
 
-                if (m_writeLogFile && error != null)
+                if (m_writeLogFile && error != null && functionName != "WriteLog")
                     WriteLog("Error: " + error.Message + " Function: " + functionName);
             }
             catch { }
@@ -905,12 +914,14 @@ namespace z_opcReadWrite
         {
             // Runs on a thread-pool thread until cancelled; each pass reads with RetryReading and
             // then sleeps ReadCycleTime ms, 25 by default.
+            m_getWorkerThread = System.Threading.Thread.CurrentThread;
             while (!m_bkWorkerGet.CancellationPending)
             {
                 GetValueAsItem(RetryReading);
 
                 System.Threading.Thread.Sleep(ReadCycleTime);
             }
+            m_getWorkerThread = null;
         }
 
         /// <summary>
@@ -1093,9 +1104,9 @@ namespace z_opcReadWrite
                 int retryCount = 0;
                 // This polls the item's cached ValueQT instead of issuing a server read. It stops
                 // when the quality equals QualityGood, when the retries run out or when the
-                // auto-reader is cancelling. RetryCount counts passes, so a value that is good at
+                // auto-reader, running this, is cancelling. RetryCount counts passes, so a value that is good at
                 // once gives 1.
-                while ((int)quality != QualityGood && retryCount++ < m_maxRetries && (m_bkWorkerGet == null || !m_bkWorkerGet.CancellationPending))
+                while ((int)quality != QualityGood && retryCount++ < m_maxRetries && (m_bkWorkerGet == null || m_getWorkerThread != System.Threading.Thread.CurrentThread || !m_bkWorkerGet.CancellationPending))
                 {
                     quality = m_daItems[0].ValueQT.Quality;
 
@@ -1223,7 +1234,8 @@ namespace z_opcReadWrite
             string oldValue = "";
             int oldCount = 0;
 
-            while (!m_bkWorkerSet.CancellationPending)
+            BackgroundWorker worker = (BackgroundWorker)sender;
+            while (!worker.CancellationPending)
             {
                 try
                 {
@@ -1239,7 +1251,7 @@ namespace z_opcReadWrite
                         ReadResultItem resultItem = SetValueActive(value, RetryWriting);
                         if (resultItem != null && (int)resultItem.Quality == QualityGood)
                         {
-                            oldValue = resultItem.Value;
+                            oldValue = value;
                             oldCount = 0;
                         }
                         else
@@ -1276,7 +1288,8 @@ namespace z_opcReadWrite
         {
             try
             {
-                m_bkWorkerSet = null;
+                if (m_bkWorkerSet == sender)
+                    m_bkWorkerSet = null;
                 m_runningWorkers--;
                 if (m_runningWorkers < 1 && m_disposeRequested)
                     Dispose(true);
@@ -1376,6 +1389,7 @@ namespace z_opcReadWrite
                     WriteError("Value is not valide! Won't write value!", "SetValueActive");
                     return null;
                 }
+                string typedText = typedValue.ToString();
 
                 ValueQT[] valuesToWrite = new ValueQT[1];
                 valuesToWrite[0] = new ValueQT(typedValue, (EnumQuality)0xFFFF, new DateTime());
@@ -1385,12 +1399,12 @@ namespace z_opcReadWrite
 
                 int count = 0;
                 // Success is judged by the subscription's cached value, not by the Write return
-                // code. The loop runs until the cached value's text equals the input text exactly,
+                // code. The loop runs until the cached value's text equals the parsed value's text,
                 // or the retries run out. With m_maxRetries 20 it makes up to 21 passes, and a
                 // write is sent only where (count - 1) % m_writeEvery is 0, i.e. at counts 1, 11
                 // and 21. If the cache already shows the value, no write is sent and RetryCount is
                 // 0.
-                while ((m_daItems[0].ValueQT.Data == null || m_daItems[0].ValueQT.Data.ToString() != value) && count++ <= m_maxRetries)
+                while ((m_daItems[0].ValueQT.Data == null || m_daItems[0].ValueQT.Data.ToString() != typedText) && count++ <= m_maxRetries)
                 {
                     if ((count - 1) % m_writeEvery == 0)
                         if (m_bkWorkerSet == null || !m_bkWorkerSet.CancellationPending)
@@ -1415,7 +1429,7 @@ namespace z_opcReadWrite
 
                 // On success this returns m_writeResult, the same object EventWriteCompleted hands
                 // out, with RetryCount set to the number of passes.
-                if (m_daItems[0].ValueQT.Data != null && m_daItems[0].ValueQT.Data.ToString() == value && (int)m_daItems[0].ValueQT.Quality == QualityGood)
+                if (m_daItems[0].ValueQT.Data != null && m_daItems[0].ValueQT.Data.ToString() == typedText && (int)m_daItems[0].ValueQT.Quality == QualityGood)
                 {
                     if (m_writeResult == null)
                         m_writeResult = new ReadResultItem();
@@ -1494,11 +1508,14 @@ namespace z_opcReadWrite
             try
             {
                 ReadResultItem resultItem = GetValueAsItem(RetryReading);
+                if (resultItem == null)
+                    return;
 
                 // Elapsed runs on a thread-pool thread, so the list is only touched under
                 // m_readLock; ReadPuffer hands out copies under the same lock.
                 lock (m_readLock)
                 {
+                    resultItem = resultItem.Clone();
                     if (m_readResultPuffer == null) m_readResultPuffer = new System.Collections.Generic.List<ReadResultItem>();
 
                     bool isUpdate = true;
