@@ -180,6 +180,7 @@ namespace ValdeVan.EvviVan.Table.Base
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
@@ -337,6 +338,7 @@ namespace ValdeVan.EvviVan.Table.Base
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
