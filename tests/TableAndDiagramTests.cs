@@ -10,6 +10,7 @@ using FS5FunctionDiagram;
 using GalriVia;
 using ValdeVan.EvviVan.FlexList.Adapter;
 using ValdeVan.EvviVan.FlexList.Base;
+using ValdeVan.EvviVan.Table.Base;
 using Xunit;
 
 namespace EvviVan.Tests
@@ -101,6 +102,19 @@ namespace EvviVan.Tests
         public void TableConverter_ReturnsNullForUnreadableInput()
         {
             Assert.Null(new FTTable._c221_()._f3bd8_(Utf8("<evvivan><section type=\"tables\"><table"), false));
+        }
+
+        [Fact]
+        public void TableBorders_FullBorderKeepsTheRightBorderOfACellMergedAcrossColumns()
+        {
+            // A cell merged over two columns gets all borders ("full border" in the toolstrip).
+            var table = new Table2D(2, 3);
+            table.Merge(0, 0, 0, 1);
+            table.Selection.SelectRange(0, 0, 0, 1);
+            var all = SelectableBorders.Left | SelectableBorders.Top | SelectableBorders.Right | SelectableBorders.Bottom
+                | SelectableBorders.InnerVertical | SelectableBorders.InnerHorizontal;
+            Assert.True(AddBorderCommand.Create(table, all, System.Drawing.Color.Transparent, 0.6f).Execute());
+            Assert.Equal(0.6f, table.GetMainCell(0, 0).Borders.Right.Thickness);
         }
 
         private static MouseEventArgs Click(int x, int y)
