@@ -275,6 +275,21 @@ namespace EvviVan.Tests
         }
 
         [Fact]
+        public void FlexList_EvaluatingAListWhoseColumnsWereAllDeletedDoesNotHang()
+        {
+            FlexListDefinition definition = PageList();
+            definition.View.Columns.RemoveAt(0);
+
+            // The previews catch any failure of the evaluation; it must only come to an end.
+            var run = System.Threading.Tasks.Task.Run(() =>
+            {
+                try { FlexListEvaluator.Evaluate(definition, new FTProjectToFlexListAdapter(ProjectWithPages("Page 1")), null); }
+                catch (Exception) { }
+            });
+            Assert.True(run.Wait(10000));
+        }
+
+        [Fact]
         public void FlexList_GroupSumReadsThePropertyValuesUnderADecimalCommaCulture()
         {
             // Property values reach the cells in the invariant culture ("1.5").
