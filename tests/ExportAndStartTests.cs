@@ -255,6 +255,97 @@ namespace EvviVan.Tests
             }
         }
 
+        /// <summary>
+        /// A write is confirmed when the server holds the parsed value, also where its text
+        /// differs from the input ("007" is stored as 7, "true" as True).
+        /// </summary>
+        [Theory]
+        [InlineData(cOPCDAReadWrite.DataType.Int32, "007", "7")]
+        [InlineData(cOPCDAReadWrite.DataType.Bool, "true", "True")]
+        public void Opc_WriteOfParsedValueIsConfirmed(cOPCDAReadWrite.DataType type, string value, string stored)
+        {
+            string item = "T3.Parsed." + Guid.NewGuid().ToString("N");
+            using (var writer = new cOPCDAReadWrite(OpcServer, item, false))
+            {
+                writer.WriteDataType = type;
+                writer.MaxRetries = 3;
+
+                Assert.NotNull(writer.SetValueActive(value, true));
+                Assert.Equal(stored, writer.GetValue(false));
+            }
+        }
+
+        [Fact]
+        public void Opc_ActiveReadRightAfterPassiveReadReturnsValue()
+        {
+            string item = "T3.Active." + Guid.NewGuid().ToString("N");
+            using (var reader = new cOPCDAReadWrite(OpcServer, item, false))
+            {
+                Assert.NotNull(reader.SetValueActive("42", true));
+                reader.GetValue(true);
+
+                Assert.Equal("42", reader.GetValue(false));
+            }
+        }
+
+        /// <summary>A log file that cannot be written is reported once as an error.</summary>
+        [Fact]
+        public void Opc_UnwritableLogFileIsReportedOnce()
+        {
+            string item = "T3.Log." + Guid.NewGuid().ToString("N");
+            using (var writer = new cOPCDAReadWrite(OpcServer, item, false))
+            {
+                var errors = new List<string>();
+                writer.EventError += (s, e) => errors.Add(e.FunctionName);
+                writer.LogFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "opc.log");
+                writer.WriteLogFile = true;
+
+                Assert.NotNull(writer.SetValueActive("42", true));
+                Assert.Equal(new[] { "WriteLog" }, errors);
+            }
+        }
+
+        /// <summary>Buffered reading keeps one entry per value read, also after failed reads.</summary>
+        [Fact]
+        public void Opc_BufferedReadingKeepsEachValue()
+        {
+            string item = "T3.Puffer." + Guid.NewGuid().ToString("N");
+            using (var reader = new cOPCDAReadWrite(OpcServer, item, false))
+            {
+                reader.MaxRetries = 1;
+                reader.PufferInterval = 20;
+                reader.PufferReading = true;
+                Thread.Sleep(100);
+
+                foreach (string value in new[] { "1", "2" })
+                {
+                    Assert.NotNull(reader.SetValueActive(value, true));
+                    for (int i = 0; i < 100 && (reader.ReadPuffer == null || !reader.ReadPuffer.Any(r => r != null && r.Value == value)); i++)
+                        Thread.Sleep(20);
+                }
+                reader.PufferReading = false;
+
+                Assert.Equal(new[] { "1", "2" }, reader.ReadPuffer.Select(r => r?.Value));
+            }
+        }
+
+        [Fact]
+        public void Opc_DisposeStopsBufferedReading()
+        {
+            string item = "T3.Stop." + Guid.NewGuid().ToString("N");
+            var reader = new cOPCDAReadWrite(OpcServer, item, false);
+            var errors = new List<string>();
+            reader.EventError += (s, e) => errors.Add(e.FunctionName);
+            Assert.NotNull(reader.SetValueActive("42", true));
+            reader.PufferInterval = 20;
+            reader.PufferReading = true;
+
+            reader.Dispose();
+            Thread.Sleep(200);
+
+            Assert.Empty(errors);
+        }
+
         [Theory]
         [InlineData("Srv.DA.1/{6F17505C-4351-46AC-BC1E-CDE34BB53FAA}", true, "opcda:///Srv.DA.1")]
         [InlineData("opcda:///Srv.DA.1", true, "opcda:///Srv.DA.1")]
