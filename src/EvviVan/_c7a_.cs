@@ -7,7 +7,7 @@ namespace EvviVan
 {
 	/// <summary>
 	/// Asks for the description of a library circuit and, in a writable library, for its symbol
-	/// name (the circuit's file name). The library window (_c20_.2.cs EditCircuit, TabbedWindow.cs
+	/// name (the circuit's file name). The library window (_c20_.TreePaintAndMouse.cs EditCircuit, TabbedWindow.cs
 	/// drop) fills _fa7_ and _f1043_, hides _f1043_ and its label _f1044_ where no symbol name
 	/// applies, and reads both after OK.
 	/// </summary>

@@ -10,7 +10,7 @@ namespace EvviVan
     {
         /// <summary>
         /// The options of the main window: the fields that the constructor in FluidDrawP5Demo_new.cs
-        /// reads from the registry and SaveOptions (_c86_.12.cs) writes back.
+        /// reads from the registry and SaveOptions (_c86_.SaveOptions.cs) writes back.
         /// </summary>
         public partial class _c88_
         {

@@ -6,7 +6,7 @@ using GalriVia;
 namespace EvviVan
 {
 	/// <summary>
-	/// One step of renumbering the designations of a circuit (_c17_.9.cs): shows the designation
+	/// One step of renumbering the designations of a circuit (_c17_.RenumberDesignations.cs): shows the designation
 	/// the component had and the one proposed for it, which can be edited. Next (OK) takes it and
 	/// goes on, Previous (OK with _f18fd_ set) steps back to the component before, Finish (Abort)
 	/// takes it and stops, Cancel undoes the whole renumbering.

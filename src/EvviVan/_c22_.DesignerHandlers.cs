@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace EvviVan
 {
 	// The designer (_c22_.Designer.cs) wires these handler names; the bodies are the ones of
-	// _c22_.3.cs and ComponentProperties.cs, named after the controls they serve.
+	// _c22_.LayoutAndAttributeGrids.cs and ComponentProperties.cs, named after the controls they serve.
 	public partial class _c22_
 	{
 		private void _f52_(object sender, EventArgs e) { ButtonCancel_Click(sender, e); }
@@ -38,7 +38,7 @@ namespace EvviVan
 		private void _f987_(object sender, EventArgs e) { dataGridViewUserLab_SelectionChanged(sender, e); }
 		private void _f988_(object sender, DataGridViewCellEventArgs e) { dataGridViewUserLab_CellContentClick(sender, e); }
 
-		// Methods of _c22_.3.cs and the designer that the other pieces call by their short names.
+		// Methods of _c22_.LayoutAndAttributeGrids.cs and the designer that the other pieces call by their short names.
 		void _ff_() { InitializeComponent(); }
 		void _f60_(TabPage page) { HideTabPage(page); }
 		void _f70_(System.Collections.Generic.List<GalriVia.FTComponent.ComponentAttribute> attribs, bool setup_custom_db_attribs_only) { FillAttributeGrids(attribs, setup_custom_db_attribs_only); }

@@ -13,7 +13,7 @@ namespace EvviVan
 		/// <summary>
 		/// The circuit of a symbol of the loaded libraries (_f6ca_, the second library in
 		/// _f6cb_ or _f6cc_, then the libraries of the window's tabs, _f719_), found by its name:
-		/// a library circuit keeps the symbol name as its file name (see _c20_.2.cs), else the
+		/// a library circuit keeps the symbol name as its file name (see _c20_.TreePaintAndMouse.cs), else the
 		/// main component's DKI symbol name. null when none.
 		/// </summary>
 		public FTCircuit _f74f_(string name)

@@ -7,7 +7,7 @@ using GalriVia;
 namespace EvviVan
 {
 	// The circuit window's pieces name the same fields and methods in two ways: FCDrawDoc.cs,
-	// Draw.cs and _c17_.2.cs use the readable names, the other pieces and the main window the
+	// Draw.cs and _c17_.FindObjects.cs use the readable names, the other pieces and the main window the
 	// short ones. Each pair below is one member under both names.
 	public partial class _c17_
 	{
@@ -267,7 +267,7 @@ namespace EvviVan
 			ContextMenuEditCommandB_Click(sender, e);
 		}
 		void GUI_EreignisMenuEinfügen(object sender, EventArgs e) { ContextMenuEditCommandC_Click(sender, e); }
-		// Group, macro, rotate and go-to-page take handlers of _c17_.8.cs whose names there do not say
+		// Group, macro, rotate and go-to-page take handlers of _c17_.ContextMenuCommands.cs whose names there do not say
 		// what they do: the main window's group (_f1449_), macro (_f144a_) and rotate (_f148b_-_f148d_)
 		// commands, each one undo step, and JumpToReference.
 		void GUI_EreignisMenuGruppieren(object sender, EventArgs e) { ContextMenuLayoutCommandA_Click(sender, e); }
@@ -290,7 +290,7 @@ namespace EvviVan
 		void GUI_EreignisMausKlickRehe(object sender, EventArgs e) { ContextMenuStraightLine_Click(sender, e); }
 		void GUI_EreignisMenuTermNone(object sender, EventArgs e) { OnConnectTerminator(sender, e); }
 		// The line menu's two style items set or clear the straight-line flag of the selected lines
-		// (FCDrawDoc.cs); the handlers named after these items in _c17_.8.cs serve the go-to entries.
+		// (FCDrawDoc.cs); the handlers named after these items in _c17_.ContextMenuCommands.cs serve the go-to entries.
 		void GUI_Ereignis_ContextMenuStraightLine_Click(object sender, EventArgs e) { EnableLineFlag(sender, e); }
 		void GUI_Ereignis_ContextMenuOrthogonalLine_Click(object sender, EventArgs e) { DisableLineFlag(sender, e); }
 		Font _f_ruler_font;

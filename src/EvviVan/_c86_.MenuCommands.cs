@@ -412,7 +412,7 @@ namespace EvviVan
         }
 
         /// <summary>
-        /// File, new project, as MainForm.3.cs (left out of the build) does it: asks for the project
+        /// File, new project, as _c86_.ProjectOpenClose.cs (left out of the build) does it: asks for the project
         /// file; an open project of that file is closed first (if the user keeps it open, nothing
         /// is made). With the option to create a folder for new projects (_f1153_), a project named
         /// in a folder that holds files goes into a new folder named after it, and an existing
