@@ -357,7 +357,7 @@ namespace EvviVan
                     // cancelled and all views are redrawn.
                     if (view == null && project6D == null && project6000_wuc == null)
                     {
-                        if ((object)ParentWnd._f10e6_ == this) this._f288_._f21c1_();
+                        if (ParentWnd._f10e6_ == this) this._f288_._f21c1_();
 
                         this.InvalidateAllViews(false);
                         return;

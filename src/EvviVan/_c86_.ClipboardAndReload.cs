@@ -36,7 +36,7 @@ namespace EvviVan
 						if (Clipboard.ContainsText())
 						{
 							string text = Clipboard.GetText();
-							if((object)text != null)
+							if(text != null)
 							{
 								string cur_date = _f11fc_._f288_._f212a_(_f7d5_(_f11fc_._f288_));
 								List<GalriVia._c1eb_._c1f1_> added_params = new List<GalriVia._c1eb_._c1f1_>(1);
@@ -278,7 +278,7 @@ namespace EvviVan
 				_f1214_();
 				return;
 			}
-			if (this.ActiveMdiChild != null && (object)this.ActiveMdiChild == (object)_f805_)
+			if (this.ActiveMdiChild != null && this.ActiveMdiChild == _f805_)
 			{
 				if (_f805_._f79f_())
 				{
@@ -303,7 +303,7 @@ namespace EvviVan
 			foreach (_c17_ child in _f10ac_)
 			{
 				child._f2f0_(); 
-				if ((object)child._f288_ == (object)circ) child._f2f1_(_f2ed_);
+				if (child._f288_ == circ) child._f2f1_(_f2ed_);
 			}
 		}
 		/// <summary>
@@ -695,7 +695,7 @@ namespace EvviVan
 				{
 					Dictionary<FTCircuit, List<_c17_>> circs = new Dictionary<FTCircuit, List<_c17_>>();
 					foreach (_c17_ child in this._f10ac_)
-						if (check_all || (object)child._f288_ == (object)_f11fc_._f288_)
+						if (check_all || child._f288_ == _f11fc_._f288_)
 							if (child._f2fe_() && child._f288_ != null)
 							{
 								FTProject cf_prj = _f7d5_(child._f288_);
@@ -710,7 +710,7 @@ namespace EvviVan
 						if (prj != null && prj._f3290_ != null && !prj._f14e7_)
 						{
 							foreach (FTCircuit circ in prj._f3290_)
-								if (check_all || (object)circ == (object)_f11fc_._f288_)
+								if (check_all || circ == _f11fc_._f288_)
 									if (circ._f2023_ == FTCircuit._f2022_.None) // only if no changed flag is set
 									if(circs.ContainsKey(circ))
 										circs[circ].Add(null);
@@ -830,7 +830,7 @@ namespace EvviVan
 				if (child != null && child.Length > 0)
 				{
 					foreach (_c17_ del_child in child)
-						if ((object)del_child._f288_ != (object)except)
+						if (del_child._f288_ != except)
 							if (del_child._f288_.file_name.ToUpperInvariant() == file_name.ToUpperInvariant())
 								del_child.Close();
 				}

@@ -512,7 +512,7 @@ namespace EvviVan
                   if( !string.IsNullOrEmpty( nodeID ) && xxe < x_max && xne >= x_min )
                   {
                      foreach( FTComponent co2 in circ.Components )
-                        if( co2.GraphProps.layer >= 1 && (object)co != (object)co2 )
+                        if( co2.GraphProps.layer >= 1 && co != co2 )
                         {
                            string nodeID2 = co2.GetAttributeValue( "NodeID" );
                            if( !string.IsNullOrEmpty( nodeID2 ) && nodeID == nodeID2 )

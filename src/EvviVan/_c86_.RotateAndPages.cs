@@ -78,22 +78,22 @@ namespace EvviVan
                     else
                     {
                         foreach (System.Windows.Forms.Form form in parent.Controls)
-                            if ((object)form != (object)_f805_)
+                            if (form != _f805_)
                                 form.Hide();
                         _f805_.Show();
-                        if ((object)parent == (object)_f7f0_)
+                        if (parent == _f7f0_)
                         {
                             _f1396_(_f126d_, parent);
-                            ObjectBrowserTab1.Checked = ((object)tbbtn == (object)ObjectBrowserTab1);
-                            CompLibTab1.Checked = ((object)tbbtn == (object)CompLibTab1);
-                            ProjectFilesTab1.Checked = ((object)tbbtn == (object)ProjectFilesTab1);
+                            ObjectBrowserTab1.Checked = (tbbtn == ObjectBrowserTab1);
+                            CompLibTab1.Checked = (tbbtn == CompLibTab1);
+                            ProjectFilesTab1.Checked = (tbbtn == ProjectFilesTab1);
                         }
-                        if ((object)parent == (object)_f1726_)
+                        if (parent == _f1726_)
                         {
                             _f1396_(_f126e_, parent);
-                            ObjectBrowserTab2.Checked = ((object)tbbtn == (object)ObjectBrowserTab2);
-                            CompLibTab2.Checked = ((object)tbbtn == (object)CompLibTab2);
-                            ProjectFilesTab2.Checked = ((object)tbbtn == (object)ProjectFilesTab2);
+                            ObjectBrowserTab2.Checked = (tbbtn == ObjectBrowserTab2);
+                            CompLibTab2.Checked = (tbbtn == CompLibTab2);
+                            ProjectFilesTab2.Checked = (tbbtn == ProjectFilesTab2);
                         }
                     }
                 }

@@ -258,7 +258,7 @@ namespace EvviVan {
                         // The same circuit is never handed to both workers at once; if the second
                         // worker is busy with this circuit the focused window waits for a later
                         // tick.
-                        if( !_f16f3_.IsBusy || (object)_f11fc_._f288_ != (object)bw2.ref_circ ) { // do not process the same circuit in both workers
+                        if( !_f16f3_.IsBusy || _f11fc_._f288_ != bw2.ref_circ ) { // do not process the same circuit in both workers
                            try {
                               bw1.Clear();
                               _f123c_++;

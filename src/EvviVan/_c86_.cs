@@ -233,7 +233,7 @@ namespace EvviVan
                 {
                     // Matches by reference, so several sheets showing the same circuit object are
                     // all returned.
-                    if (sheet._f288_ != null && (object)sheet._f288_ == (object)circuit)
+                    if (sheet._f288_ != null && sheet._f288_ == circuit)
                     {
                         sheets.Add(sheet);
                     }
@@ -255,7 +255,7 @@ namespace EvviVan
                 {
                     // Only the one control held in _f805_ is accepted, either as a direct child or
                     // one level below it.
-                    if ((object)child_ctrl == (object)_f805_)
+                    if (child_ctrl == _f805_)
                     {
                         return (_c20_)child_ctrl;
                     }
@@ -264,7 +264,7 @@ namespace EvviVan
                     child_ctrl = child_ctrl.GetChildAtPoint(client_point, GetChildAtPointSkip.Invisible);
                 }
 
-                if ((child_ctrl != null) && ((object)child_ctrl == (object)_f805_))
+                if ((child_ctrl != null) && (child_ctrl == _f805_))
                 {
                     return (_c20_)child_ctrl;
                 }
@@ -389,7 +389,7 @@ namespace EvviVan
                     // changed.
                     for (Control ctrl = Control.FromHandle(hwnd); ctrl != null; ctrl = ctrl.Parent)
                     {
-                        if ((object)ctrl == (object)sheet) return;
+                        if (ctrl == sheet) return;
                     }
                     sheet.SuspendLayout();
 

@@ -346,7 +346,7 @@ namespace EvviVan
 		{
 			try
 			{
-				TreeNode tn = FindNodeByTag(Nodes[0], (object)_f2a6_);
+				TreeNode tn = FindNodeByTag(Nodes[0], _f2a6_);
 				if(tn != null) SelectedNode = tn;
 			}
 			catch {}
