@@ -3484,11 +3484,11 @@ namespace GalriVia
 					bool flag = !FTCompare._f2c3b_(this.previous_real_val, this.realValue);
 					this.previous_real_val = this.realValue;
 					if (this.History != null) {
-						if (!flag && this.History.Count >= 1 && this.latencyMs != 0 && (long)DateTime.Now.Ticks - this.lastRecordTicks <= (long)this.latencyMs * 10000L) {
+						if (!flag && this.History.Count >= 1 && this.latencyMs != 0 && DateTime.Now.Ticks - this.lastRecordTicks <= (long)this.latencyMs * 10000L) {
 							return;
 						}
 						if (this.latencyMs > 0) {
-							this.lastRecordTicks = (long)DateTime.Now.Ticks;
+							this.lastRecordTicks = DateTime.Now.Ticks;
 						}
 						this.AddHistoryValue(time, this.realValue);
 					}
@@ -3514,9 +3514,9 @@ namespace GalriVia
 					}
 					this.previous_real_val = this.realValue;
 					this.realValue = val;
-					if (this.History != null && (flag || this.History.Count < 1 || this.latencyMs == 0 || (long)DateTime.Now.Ticks - this.lastRecordTicks > (long)this.latencyMs * 10000L)) {
+					if (this.History != null && (flag || this.History.Count < 1 || this.latencyMs == 0 || DateTime.Now.Ticks - this.lastRecordTicks > (long)this.latencyMs * 10000L)) {
 						if (this.latencyMs > 0) {
-							this.lastRecordTicks = (long)DateTime.Now.Ticks;
+							this.lastRecordTicks = DateTime.Now.Ticks;
 						}
 						this.AddHistoryValue(time, val);
 					}

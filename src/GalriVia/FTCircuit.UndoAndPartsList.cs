@@ -54,10 +54,10 @@ namespace GalriVia
                     File.Delete(this._f213a_[index]._f124c_);
                 if (index > this._f500_)
                 {
-                    this._f213a_[index].Components = (_cee_<FTComponent>)null;
-                    this._f213a_[index]._f2139_ = (string)null;
-                    this._f213a_[index]._f124b_ = (string)null;
-                    this._f213a_[index]._f124c_ = (string)null;
+                    this._f213a_[index].Components = null;
+                    this._f213a_[index]._f2139_ = null;
+                    this._f213a_[index]._f124b_ = null;
+                    this._f213a_[index]._f124c_ = null;
                     this._f213a_[index]._f1631_ = false;
                 }
             }
@@ -69,7 +69,7 @@ namespace GalriVia
         public string _f21f3_(int i)
         {
             // Returns the operation name only for steps within the stored count; otherwise null.
-            return this._f213a_ != null && i >= 0 && (i < this._f213a_.Length && i < this._f213c_) ? this._f213a_[i]._f2139_ : (string)null;
+            return this._f213a_ != null && i >= 0 && (i < this._f213a_.Length && i < this._f213c_) ? this._f213a_[i]._f2139_ : null;
         }
         /// <summary>
         /// Undo moves to new_level. It needs a history and an index of at least 1, and returns -1
@@ -127,9 +127,9 @@ namespace GalriVia
                 this.pending_undo_data = null;
                 return this.Components;
             }
-            return (_cee_<FTComponent>)null;
+            return null;
         }
-        public void _f21f5_() => this.pending_undo_data = (_c102_)null;
+        public void _f21f5_() => this.pending_undo_data = null;
         /// <summary>
         /// Redo has the same steps as undo. It runs only while the index is below the stored count
         /// and returns -1 otherwise.
@@ -343,7 +343,7 @@ namespace GalriVia
                         return componentAttribute.value;
                 }
             }
-            return (string)null;
+            return null;
         }
 
         public bool HasAttribute(string name)
@@ -492,7 +492,7 @@ namespace GalriVia
             catch
             {
             }
-            return (string)null;
+            return null;
         }
 
         public static _cee_<FTComponent> _f2207_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, string _f1387_, List<_c1eb_._c1f1_> _ff7d_, SharedResources._c11f_ _ff96_, out bool change, BackgroundWorker _f2380_)
@@ -542,7 +542,7 @@ namespace GalriVia
                     if (comp.GraphProps.text_box != null && comp.GraphProps.text_box._f2776_ && comp.GraphProps.text_box.PartsListSettings != null)
                     {
                         if (_f2380_ != null && _f2380_.CancellationPending)
-                            return (_cee_<FTComponent>)null;
+                            return null;
                         // Circuits are selected by ID list or by name list. Whichever list exists
                         // is used to rebuild the other, keeping the two in sync.
                         if (comp.GraphProps.text_box.PartsListSettings._f209d_ != null)
@@ -884,25 +884,25 @@ namespace GalriVia
                 }
                 comps = FTCircuit._f2224_(comps, ref_circ, prj, _f1389_, _ff96_, _f2380_);
                 if (comps == null)
-                    return (_cee_<FTComponent>)null;
+                    return null;
                 comps = FTCircuit._f224c_(comps, ref_circ, prj, _f1389_, _ff96_, _f2380_);
                 if (comps == null)
-                    return (_cee_<FTComponent>)null;
+                    return null;
                 comps = FTCircuit._f2256_(comps, ref_circ, prj, _f1389_, _ff96_, _f2380_);
                 if (comps == null)
-                    return (_cee_<FTComponent>)null;
+                    return null;
                 comps = FTCircuit._f2267_(comps, ref_circ, prj, _f1389_, _ff96_, _f2380_);
                 if (comps == null)
-                    return (_cee_<FTComponent>)null;
+                    return null;
                 comps = FTCircuit._f2232_(comps, ref_circ, prj, _f1389_, _ff96_, contact_image_font_size, _f2380_);
                 if (comps == null)
-                    return (_cee_<FTComponent>)null;
+                    return null;
                 comps = FTCircuit._f2248_(comps, ref_circ, prj, _f1389_, _ff96_, _f2380_);
                 if (comps == null)
-                    return (_cee_<FTComponent>)null;
+                    return null;
                 comps = FTCircuit._f2246_(comps, ref_circ, prj, _f1389_, _ff96_, ref _f69_, _f2380_);
                 if (comps == null)
-                    return (_cee_<FTComponent>)null;
+                    return null;
                 if (comps.Count != num)
                     _f69_ = true;
             }
@@ -926,7 +926,7 @@ namespace GalriVia
         {
             // The table circuit gets a temporary file name derived from the reference circuit.
             table_circ.file_name = ref_circ.file_name + ".table_tmp";
-            FTComponent comp1 = (FTComponent)null;
+            FTComponent comp1 = null;
             foreach (FTComponent tableComp in table_circ.Components)
             {
                 // The last component flagged _f2a33_ becomes the table. Nothing is added when
