@@ -3,7 +3,7 @@ namespace ValdeVan.Common
 	using System.Collections.Generic;
 
     /// <summary>
-    /// Enumerating yields child Tree_&lt;T&gt; nodes, not their Data values.
+    /// Enumerating yields child ISimpleTreeNode&lt;T&gt; nodes, not their Data values.
     /// </summary>
     public interface ISimpleTreeNode<T> : IEnumerable<ISimpleTreeNode<T>>
     {

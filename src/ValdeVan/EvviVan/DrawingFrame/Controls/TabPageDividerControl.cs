@@ -100,7 +100,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 				if (_initializingFlag == true) return;
 
 				// The stored dimension is converted into the newly chosen unit and rounded with
-				// _0dec_, not kept as the same number in the new unit. UpdateView then shows the
+				// 0 decimals, not kept as the same number in the new unit. UpdateView then shows the
 				// converted value.
 				this.DrawingFrame.RowDivision.ConvertDimensionToNewUnit(
 					FTConvert.GetFTUnitLength(comboBoxUnitRowHeight.Text), true,

@@ -40,7 +40,7 @@ namespace ValdeVan.EvviVan.Table.Controls
             ListViewItem listViewItem2 = (ListViewItem)y;
             // Assumes both items are ListViewItem and have a subitem at sortColumn; otherwise the
             // cast or the SubItems index throws. Text is compared case-insensitively.
-            int num = comparer.Compare((object)listViewItem1.SubItems[sortColumn].Text, (object)listViewItem2.SubItems[sortColumn].Text);
+            int num = comparer.Compare(listViewItem1.SubItems[sortColumn].Text, listViewItem2.SubItems[sortColumn].Text);
             if (sortOrder == SortOrder.Ascending)
                 return num;
             if (sortOrder == SortOrder.Descending)
@@ -68,7 +68,7 @@ namespace ValdeVan.EvviVan.Table.Controls
         {
             // Asks the list view for its header control's handle; every per-column message below
             // goes to that header, not to the list view.
-            IntPtr windowHandle = ListViewHeaderNative.SendMessage(listViewControl.Handle, 4127U, IntPtr.Zero, IntPtr.Zero);
+            IntPtr windowHandle = ListViewHeaderNative.SendMessage(listViewControl.Handle, LVM_GETHEADER, IntPtr.Zero, IntPtr.Zero);
             for (int index = 0; index <= listViewControl.Columns.Count - 1; ++index)
             {
                 IntPtr intPtr = new IntPtr(index);
@@ -78,7 +78,7 @@ namespace ValdeVan.EvviVan.Table.Controls
                 item.mask = HDITEM.Mask.Format;
                 // A zero return means the header could not read the column; the Win32Exception
                 // carries the last error, which SetLastError on the import makes available.
-                if (ListViewHeaderNative.SendMessage(windowHandle, 4619U, intPtr, ref item) == IntPtr.Zero)
+                if (ListViewHeaderNative.SendMessage(windowHandle, HDM_GETITEM, intPtr, ref item) == IntPtr.Zero)
                     throw new Win32Exception();
 
                 if (order != SortOrder.None && index == columnIndex)
@@ -103,7 +103,7 @@ namespace ValdeVan.EvviVan.Table.Controls
                     // loses both arrows, so at most one header shows an arrow.
                     item.fmt = item.fmt & ~(HDITEM.Format.SortDown | HDITEM.Format.SortUp);
                 }
-                if (ListViewHeaderNative.SendMessage(windowHandle, 4620U, intPtr, ref item) == IntPtr.Zero)
+                if (ListViewHeaderNative.SendMessage(windowHandle, HDM_SETITEM, intPtr, ref item) == IntPtr.Zero)
                     throw new Win32Exception();
             }
         }
@@ -158,8 +158,8 @@ namespace ValdeVan.EvviVan.Table.Controls
         public PredefinedVariableSelectionDialog()
         {
             this.InitializeComponent();
-            GalriVia.SharedResources.ReplaceHelpButton((Form)this, this.buttonHelp, new CancelEventHandler(this.buttonHelp_Click));
-            GalriVia.SharedResources.TranslateControls((Form)this);
+            GalriVia.SharedResources.ReplaceHelpButton(this, this.buttonHelp, new CancelEventHandler(this.buttonHelp_Click));
+            GalriVia.SharedResources.TranslateControls(this);
             // Drops leading and trailing periods from the translated title, for example
             // "Predefined variable..." becomes "Predefined variable".
             this.Text = this.Text.Trim(".".ToCharArray());
@@ -187,7 +187,7 @@ namespace ValdeVan.EvviVan.Table.Controls
                 }
                 // Sizes the columns once after filling, because no Resize event has fired yet at
                 // this point.
-                this.listViewVariables_Resize((object)null, EventArgs.Empty);
+                this.listViewVariables_Resize(null, EventArgs.Empty);
             }
             catch (Exception ex)
             {
@@ -199,7 +199,7 @@ namespace ValdeVan.EvviVan.Table.Controls
         {
             try
             {
-                GalriVia.SharedResources.OpenHelp((Control)this, "select-predefined-variable");
+                GalriVia.SharedResources.OpenHelp(this, "select-predefined-variable");
             }
             catch (Exception ex)
             {
