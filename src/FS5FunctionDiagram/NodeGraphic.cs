@@ -378,7 +378,7 @@ namespace FS5FunctionDiagram
             if (Dsd.Mode == _f4809_.DrawDiagramCurve | Dsd.Mode == _f4809_.Move)
             {
                 // kijelölt csúcs: fekete nyomtáv, szürke kitöltés
-                if (Dsd.SelectedObject != null && (object)Dsd.SelectedObject == (object)this)
+                if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
                 {
                     // Kijelölt csúcs kirajzolása
                     Primitives.Add(new PrimitiveRectangle(x, y, width, height, new GraphicStyle(1.0f, Color.Black, Color.Gray, DashStyle.Solid)));
@@ -388,7 +388,7 @@ namespace FS5FunctionDiagram
                     Primitives.Add(new PrimitiveRectangle(x, y, width, height, new GraphicStyle(1.0f, Color.Black, Color.White, DashStyle.Solid)));
             }
             else // ha az kijelölt, minden esetre szürkével rajzolódjon
-            if (Dsd.SelectedObject != null && (object)Dsd.SelectedObject == (object)this)
+            if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
             {
                 Primitives.Add(new PrimitiveRectangle(x, y, width, height, new GraphicStyle(1.0f, Color.Black, Color.Gray, DashStyle.Solid)));
             }
@@ -418,7 +418,7 @@ namespace FS5FunctionDiagram
                 return;
             }
             double d, f;
-            if (Dsd.SelectedObject != null && (object)Dsd.SelectedObject == (object)this) // ha ez ki van jelölve
+            if (Dsd.SelectedObject != null && Dsd.SelectedObject == this) // ha ez ki van jelölve
             {
                 // ha mozgatási üzemmód van
                 if (Dsd.Mode == _f4809_.Move) // mozgatás
@@ -512,7 +512,7 @@ namespace FS5FunctionDiagram
             switch (Dsd.Mode)
             {
                 case _f4809_.Move: // mozgatás
-                    if (Dsd.SelectedObject != null && (object)Dsd.SelectedObject == (object)this)
+                    if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
                     {   // csak ha ez van kijelölve
                         double tmpX = x;
                         double tmpY = y;
@@ -585,7 +585,7 @@ namespace FS5FunctionDiagram
             if (Dsd.Mode == _f4809_.Move)
             {
                 // ha van kijelölt objektum, és az ez az objektum
-                if (Dsd.SelectedObject != null && (object)Dsd.SelectedObject == (object)this)
+                if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
                 {
                     DiagramColumnGraphic oszlop = parent as DiagramColumnGraphic;
                     double X = x;

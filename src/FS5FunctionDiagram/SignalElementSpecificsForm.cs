@@ -28,7 +28,7 @@ namespace FS5FunctionDiagram
                 {
                     // If control is a Radio Button and is checked,
                     // return the checked radio button's tag.
-                    if (control.GetType() == ((object)typeof(RadioButton)) && ((control as RadioButton)).Checked)
+                    if (control.GetType() == typeof(RadioButton) && (control as RadioButton).Checked)
                     {
                         // A button whose tag is not a SignalType is passed over, so the loop keeps
                         // looking and falls through to None rather than throwing.
@@ -111,10 +111,10 @@ namespace FS5FunctionDiagram
                 // Only direct RadioButton instances in tableLayoutPanelSigType are considered; a
                 // subclass or a button nested in another container is skipped. If t matches no tag
                 // (for example None), no button is checked.
-                if (control.GetType() == ((object)typeof(RadioButton)) &&
+                if (control.GetType() == typeof(RadioButton) &&
                     control.Tag != null &&
                     ((SignalType)(control.Tag)).Equals(t))
-                    ((control as RadioButton)).Checked = true;
+                    (control as RadioButton).Checked = true;
             }
             // Goes through the property so the colour swatch panel shows the starting colour, not
             // the designer's white.

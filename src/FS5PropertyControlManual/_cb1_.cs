@@ -897,7 +897,7 @@ namespace FS5PropertyControlManual
         internal void format(bool force)
         {
             if (!needReformat || force)
-                format((Control)_f1c18_);
+                format(_f1c18_);
         }
 
         //sets the right colum- and rowspan
