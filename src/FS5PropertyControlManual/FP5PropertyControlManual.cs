@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
-using PropertyContainer = FS5PropertyControlManual._cb5_;
 
 namespace FS5PropertyControlManual {
     /// <summary>
@@ -389,7 +388,7 @@ namespace FS5PropertyControlManual {
     /// </summary>
     class _cb3_ {
         private int rowIndex, height;
-        internal List<PropertyContainer> Properties;
+        internal List<_cb5_> Properties;
 
         public int RowIndex {
             get {
@@ -417,7 +416,7 @@ namespace FS5PropertyControlManual {
         /// </summary>
         public _cb3_(int index) {
             rowIndex = index;
-            Properties = new List<PropertyContainer>();
+            Properties = new List<_cb5_>();
             height = 0;
         }
     }
@@ -428,7 +427,7 @@ namespace FS5PropertyControlManual {
     /// </summary>
     class _cb4_ {
         private int columnIndex, width;
-        internal List<PropertyContainer> Properties;
+        internal List<_cb5_> Properties;
 
         public int ColumnIndex {
             get {
@@ -452,7 +451,7 @@ namespace FS5PropertyControlManual {
 
         public _cb4_(int index) {
             columnIndex = index;
-            Properties = new List<PropertyContainer>();
+            Properties = new List<_cb5_>();
             width = 0;
         }
     }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using System.Xml;
-using ColumnIndex = FS5PropertyControlManual.ColumnType;
 
 namespace FS5PropertyControlManual
 {
@@ -345,7 +344,7 @@ namespace FS5PropertyControlManual
                                     continue;
                                 }
 
-                                if (paramProp.setSpan(ColumnIndex.ValueCell, span))
+                                if (paramProp.setSpan(ColumnType.ValueCell, span))
                                     this.needReformat = false;
 
                                 break;
@@ -404,44 +403,44 @@ namespace FS5PropertyControlManual
                 {
                     switch (cell.headerCount)
                     {
-                        case ColumnIndex.Nothing:
+                        case ColumnType.Nothing:
                             break;
-                        case ColumnIndex.DescriptionCell:
+                        case ColumnType.DescriptionCell:
                             if (cell.Value != names.Description)
                             {
                                 cell.Value = names.Description;
                                 this.needReformat = false;
                             }
                             break;
-                        case ColumnIndex.ValueCell:
+                        case ColumnType.ValueCell:
                             if (cell.Value != names.Value)
                             {
                                 cell.Value = names.Value;
                                 this.needReformat = false;
                             }
                             break;
-                        case ColumnIndex.MinMaxCell:
+                        case ColumnType.MinMaxCell:
                             if (cell.Value != names.MinMax)
                             {
                                 cell.Value = names.MinMax;
                                 this.needReformat = false;
                             }
                             break;
-                        case ColumnIndex.UnitCell:
+                        case ColumnType.UnitCell:
                             if (cell.Value != names.Unit)
                             {
                                 cell.Value = names.Unit;
                                 this.needReformat = false;
                             }
                             break;
-                        case ColumnIndex.ShowCell:
+                        case ColumnType.ShowCell:
                             if (cell.Value != names.Show)
                             {
                                 cell.Value = names.Show;
                                 this.needReformat = false;
                             }
                             break;
-                        case ColumnIndex.ButtonCell:
+                        case ColumnType.ButtonCell:
                             if (cell.Value != names.Button)
                             {
                                 cell.Value = names.Button;
@@ -565,27 +564,27 @@ namespace FS5PropertyControlManual
                         {
                             case 0:
                                 this.cells[row, c].Value = this.HeaderNames.Description;
-                                this.cells[row, c].headerCount = ColumnIndex.DescriptionCell;
+                                this.cells[row, c].headerCount = ColumnType.DescriptionCell;
                                 break;
                             case 1:
                                 this.cells[row, c].Value = this.HeaderNames.Value;
-                                this.cells[row, c].headerCount = ColumnIndex.ValueCell;
+                                this.cells[row, c].headerCount = ColumnType.ValueCell;
                                 break;
                             case 2:
                                 this.cells[row, c].Value = this.HeaderNames.MinMax;
-                                this.cells[row, c].headerCount = ColumnIndex.MinMaxCell;
+                                this.cells[row, c].headerCount = ColumnType.MinMaxCell;
                                 break;
                             case 3:
                                 this.cells[row, c].Value = this.HeaderNames.Unit;
-                                this.cells[row, c].headerCount = ColumnIndex.UnitCell;
+                                this.cells[row, c].headerCount = ColumnType.UnitCell;
                                 break;
                             case 4:
                                 this.cells[row, c].Value = this.HeaderNames.Show;
-                                this.cells[row, c].headerCount = ColumnIndex.ShowCell;
+                                this.cells[row, c].headerCount = ColumnType.ShowCell;
                                 break;
                             case 5:
                                 this.cells[row, c].Value = this.HeaderNames.Button;
-                                this.cells[row, c].headerCount = ColumnIndex.ButtonCell;
+                                this.cells[row, c].headerCount = ColumnType.ButtonCell;
                                 break;
                         }
 
@@ -666,7 +665,7 @@ namespace FS5PropertyControlManual
                                     curCell._f1c5f_ = sizeColl.DescriptionMin;
                                 }
                                 curCell.Type = CellType.LabelCell;
-                                curCell.headerCount = ColumnIndex.DescriptionCell;
+                                curCell.headerCount = ColumnType.DescriptionCell;
                             }
                             break;
                         case 1: // value
@@ -715,7 +714,7 @@ namespace FS5PropertyControlManual
                                     curCell._f1c46_ = sizeColl.ValueMax;
                                     curCell._f1c5f_ = sizeColl.ValueMin;
                                 }
-                                curCell.headerCount = ColumnIndex.ValueCell;
+                                curCell.headerCount = ColumnType.ValueCell;
                                 // now for the visible state of the value, check if there is an "enabled"-note
                                 if (node.Attributes["enabled"] != null)
                                 {
@@ -746,7 +745,7 @@ namespace FS5PropertyControlManual
                                     curCell._f1c5f_ = sizeColl.MinMaxMin;
                                 }
                                 curCell.Type = CellType.LabelCell;
-                                curCell.headerCount = ColumnIndex.MinMaxCell;
+                                curCell.headerCount = ColumnType.MinMaxCell;
                             }
                             break;
                         case 3: // unit
@@ -781,7 +780,7 @@ namespace FS5PropertyControlManual
                                     curCell._f1c46_ = sizeColl.UnitMax;
                                     curCell._f1c5f_ = sizeColl.UnitMin;
                                 }
-                                curCell.headerCount = ColumnIndex.UnitCell;
+                                curCell.headerCount = ColumnType.UnitCell;
                             }
                             break;
                         case 4: // show
@@ -805,7 +804,7 @@ namespace FS5PropertyControlManual
                                     curCell._f1c5f_ = sizeColl.ShowMin;
                                 }
                                 curCell.Type = CellType.CheckBoxCell;
-                                curCell.headerCount = ColumnIndex.ShowCell;
+                                curCell.headerCount = ColumnType.ShowCell;
                             }
                             break;
                         case 5: // button
@@ -829,7 +828,7 @@ namespace FS5PropertyControlManual
                                     curCell._f1c5f_ = sizeColl.ButtonMin;
                                 }
                                 curCell.Type = CellType.ButtonCell;
-                                curCell.headerCount = ColumnIndex.ButtonCell;
+                                curCell.headerCount = ColumnType.ButtonCell;
                             }
                             break;
                     }
@@ -862,7 +861,7 @@ namespace FS5PropertyControlManual
                 {
                     int span;
                     if (int.TryParse(node.Attributes["value-span"].Value, out span))
-                        paramProp.setSpan(ColumnIndex.ValueCell, span);
+                        paramProp.setSpan(ColumnType.ValueCell, span);
                 }
 
                 // set the value button function, unit changed function and value changed function
