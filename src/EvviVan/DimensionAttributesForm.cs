@@ -78,7 +78,7 @@ namespace EvviVan
 				prj = f._f7d5_(circ);
 				
 				// The form is registered here and removed again when it closes.
-				callback._f10eb_.Add((Form) this);
+				callback._f10eb_.Add(this);
 				this.id = id;
 
 				//check the dimension unit
@@ -488,7 +488,7 @@ namespace EvviVan
 
 		private void DimensionForm_Closed(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{																						
-			callback._f10eb_.Remove((Form) this);
+			callback._f10eb_.Remove(this);
 		}
 
 		private void DimensionForm_Activated(object sender, System.EventArgs e)

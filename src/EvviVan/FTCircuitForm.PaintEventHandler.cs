@@ -583,7 +583,7 @@ namespace EvviVan
 													
 													// A zero difference is turned into 360, so the pie
 													// sweeps 0 instead of a full circle.
-													if( FTCompare._f2fc7_(arcangle,(float)0.0) )
+													if( FTCompare._f2fc7_(arcangle,0.0f) )
 														arcangle=360.0;
 												
 													graphics.FillPie( SharedResources._f25c0_( Color.FromArgb(128,246,245,236) ), (float)center.X-50, (float)center.Y-50, 100, 100, (float)angle2, (float)(360-arcangle) );

@@ -256,7 +256,7 @@ namespace EvviVan {
                           if(comp != null) {
                             string ssNewDescr = (string)cell.Value;
                             for(int i = 0; i < dataGridView1.Rows.Count; i++) {
-                              DataGridViewTextBoxCell tbox =  (DataGridViewTextBoxCell)(object)dataGridView1.Rows[i].Cells[0];
+                              DataGridViewTextBoxCell tbox =  (DataGridViewTextBoxCell)dataGridView1.Rows[i].Cells[0];
                               // Compares against the designations shown in the other rows.
                               // Answering No keeps the component's current designation.
                               if(cell != tbox && (string)tbox.Value == ssNewDescr) {
