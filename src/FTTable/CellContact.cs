@@ -160,7 +160,7 @@ namespace FTTable
 
             // An unknown contact type leaves the offset at 0, so the dashed line starts at the top
             // of the cell.
-            if (_f3c51_._f3be5_ == 0)
+            if (_f3c51_._f3be5_ == Contact.Type.Make)
                 // Partendo dall'alto la linea inizia a 16,8333333333
                 dim = 16.8333333333;
             else if (_f3c51_._f3be5_ == Contact.Type.Break)
@@ -191,7 +191,7 @@ namespace FTTable
             Color lineColor = (descrCompEffective.GridColor != Color.Transparent ? descrCompEffective.GridColor : Color.Black);
 
             // Multifilare, Normalmente Aperto
-            if (_f3c51_._f3be5_ == 0)
+            if (_f3c51_._f3be5_ == Contact.Type.Make)
                 _f3c55_(descrCompEffective, lineColor);
             else if (_f3c51_._f3be5_ == Contact.Type.Break)
                 _f3c5c_(descrCompEffective, lineColor);

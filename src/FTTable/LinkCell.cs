@@ -96,9 +96,9 @@ namespace FTTable
             foreach (Link link in linkTable.Links)
                 if (link._f3bde_ == m_type)
                 {
-                    // Links with _f3bde_ equal to zero use their own Level as slot; the others are
+                    // Plug links use their own Level as slot; the others are
                     // numbered 1, 2, 3 in list order.
-                    order = (link._f3bde_ == 0) ? link.Level : order + 1;
+                    order = (link._f3bde_ == Link.Type.Plug) ? link.Level : order + 1;
                     x = order * linkWidth;
                     Color color = link._f3bdf_;
                     // A negative y marks that no dot has been drawn yet for this link.
