@@ -23,11 +23,11 @@ namespace EvviVan.Tests
         }
 
         /// <summary>A press and release at x, y (panel pixels) through the handlers the designer wires to the drawing panel.</summary>
-        internal static void Click(_c17_ view, int x, int y)
+        internal static void Click(CircuitWindow view, int x, int y)
         {
             var e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
             foreach (string handler in new[] { "GUI_Ereignis_DrawPanel_Maus_Down", "GUI_Ereignis_DrawPanel_Maus_Up" })
-                typeof(_c17_).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { view.DrawPanel, e });
+                typeof(CircuitWindow).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { view.DrawPanel, e });
         }
 
         /// <summary>
@@ -42,11 +42,11 @@ namespace EvviVan.Tests
             bool firstJoined = false, secondJoined = false;
             UiThread.Run(() =>
             {
-                var form = new _c86_(new string[0]);
+                var form = new ApplicationWindow(new string[0]);
                 form.Show();
                 Application.DoEvents();
                 NewFileItem(form.MainMenuStrip.Items).PerformClick();
-                _c17_ view = form._f11fc_;
+                CircuitWindow view = form.ActiveSheet;
                 view._f49b_(FTObject._c297_.Pneumatic, true);
                 Click(view, 100, 100);
                 Click(view, 300, 100);
@@ -81,19 +81,19 @@ namespace EvviVan.Tests
             int black = 0;
             UiThread.Run(() =>
             {
-                var form = new _c86_(new string[0]);
+                var form = new ApplicationWindow(new string[0]);
                 form.Show();
                 Application.DoEvents();
                 NewFileItem(form.MainMenuStrip.Items).PerformClick();
-                _c17_ view = form._f11fc_;
+                CircuitWindow view = form.ActiveSheet;
                 view._f49f_();
                 var flags = BindingFlags.NonPublic | BindingFlags.Instance;
-                typeof(_c17_).GetMethod("GUI_Ereignis_DrawPanel_Maus_Down", flags).Invoke(view, new object[] { view.DrawPanel, new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0) });
-                typeof(_c17_).GetMethod("GUI_Ereignis_DrawPanel_Maus_Move", flags).Invoke(view, new object[] { view.DrawPanel, new MouseEventArgs(MouseButtons.Left, 0, 300, 200, 0) });
+                typeof(CircuitWindow).GetMethod("GUI_Ereignis_DrawPanel_Maus_Down", flags).Invoke(view, new object[] { view.DrawPanel, new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0) });
+                typeof(CircuitWindow).GetMethod("GUI_Ereignis_DrawPanel_Maus_Move", flags).Invoke(view, new object[] { view.DrawPanel, new MouseEventArgs(MouseButtons.Left, 0, 300, 200, 0) });
                 using (var sheet = new System.Drawing.Bitmap(view.DrawPanel.Width, view.DrawPanel.Height))
                 {
                     using (var g = System.Drawing.Graphics.FromImage(sheet))
-                        typeof(_c17_).GetMethod("_f36a_", flags).Invoke(view, new object[] { view.DrawPanel, new PaintEventArgs(g, view.DrawPanel.ClientRectangle) });
+                        typeof(CircuitWindow).GetMethod("_f36a_", flags).Invoke(view, new object[] { view.DrawPanel, new PaintEventArgs(g, view.DrawPanel.ClientRectangle) });
                     for (int y = 90; y <= 110; y++)
                         if (sheet.GetPixel(200, y).ToArgb() == System.Drawing.Color.Black.ToArgb())
                             black++;

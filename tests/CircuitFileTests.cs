@@ -20,7 +20,7 @@ namespace EvviVan.Tests
             return dir;
         }
 
-        // A drawn object as the drawing tools make it (_c17_.NewDrawnShape): one primitive about
+        // A drawn object as the drawing tools make it (CircuitWindow.NewDrawnShape): one primitive about
         // the centre on layer "default", in front of the symbols, at the given box.
         static FTComponent DrawnShape(FTObject.ObjectType type, FTComponent.ComponentGraphics._c12c_._s23_ prim,
             double left, double top, double width, double height)

@@ -37,12 +37,12 @@ namespace EvviVan.Tests
                 FTProject library = null, selected = null;
                 UiThread.Run(() =>
                 {
-                    var form = new EvviVan._c86_(new string[0]);
+                    var form = new EvviVan.ApplicationWindow(new string[0]);
                     form.Show();
                     Application.DoEvents();
                     shown = form.Visible;
-                    library = form._f805_._f6ca_;
-                    selected = form._f805_._f723_();
+                    library = form.ComponentLibraryWindow._f6ca_;
+                    selected = form.ComponentLibraryWindow._f723_();
                     form.Close();
                     Application.DoEvents();
                 });

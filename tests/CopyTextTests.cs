@@ -8,7 +8,7 @@ namespace EvviVan.Tests
     public class CopyTextTests
     {
         /// <summary>
-        /// Edit > Copy draws the selection into a metafile (_c86_._f13ae_). Mono's metafile
+        /// Edit > Copy draws the selection into a metafile (ApplicationWindow._f13ae_). Mono's metafile
         /// graphics have no resolution; the text font made for them kept its height instead of
         /// an endless one (which blanked the sheet for the rest of the session).
         /// </summary>

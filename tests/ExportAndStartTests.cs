@@ -56,7 +56,7 @@ namespace EvviVan.Tests
         /// </summary>
         static bool WriteFragments(string file, List<MemoryStream> fragments, int imageHeight, int colorBits, string format, bool transparent)
         {
-            MethodInfo m = typeof(EvviVan._c86_).GetMethod("WriteImageFragments", BindingFlags.NonPublic | BindingFlags.Static);
+            MethodInfo m = typeof(EvviVan.ApplicationWindow).GetMethod("WriteImageFragments", BindingFlags.NonPublic | BindingFlags.Static);
             Assert.NotNull(m);
             return (bool)m.Invoke(null, new object[] { file, fragments, imageHeight, 96, colorBits, format, transparent, null });
         }
@@ -154,7 +154,7 @@ namespace EvviVan.Tests
         public void BitmapExport_SaveIntoAMissingFolderGivesNoBitmap()
         {
             string file = Path.Combine(Path.GetDirectoryName(TempFile("png")), "missing", "out.png");
-            MethodInfo m = typeof(EvviVan._c86_).GetMethod("SaveImage", BindingFlags.NonPublic | BindingFlags.Static);
+            MethodInfo m = typeof(EvviVan.ApplicationWindow).GetMethod("SaveImage", BindingFlags.NonPublic | BindingFlags.Static);
 
             Assert.Null(m.Invoke(null, new object[] { file, "PNG", new Bitmap(8, 8), null, 8, 24, false, null }));
         }
@@ -463,9 +463,9 @@ namespace EvviVan.Tests
         }
 
         /// <summary>The main window as Main builds it, shown; with a sheet made by File > New file when asked.</summary>
-        static EvviVan._c86_ StartMainWindow(bool newSheet)
+        static EvviVan.ApplicationWindow StartMainWindow(bool newSheet)
         {
-            var form = new EvviVan._c86_(new string[0]);
+            var form = new EvviVan.ApplicationWindow(new string[0]);
             form.Show();
             Application.DoEvents();
             if (newSheet)
@@ -474,10 +474,10 @@ namespace EvviVan.Tests
         }
 
         /// <summary>Closes the main window; its sheet counts as saved, so nothing asks.</summary>
-        static void CloseMainWindow(EvviVan._c86_ form)
+        static void CloseMainWindow(EvviVan.ApplicationWindow form)
         {
-            if (form._f11fc_ != null && form._f11fc_._f288_ != null)
-                form._f11fc_._f288_._f215d_ = false;
+            if (form.ActiveSheet != null && form.ActiveSheet._f288_ != null)
+                form.ActiveSheet._f288_._f215d_ = false;
             form.Close();
             Application.DoEvents();
         }
@@ -502,7 +502,7 @@ namespace EvviVan.Tests
                 // View > Project shows the project window that the start creates.
                 Item(form, "MenuItemViewProject").PerformClick();
                 Application.DoEvents();
-                projectShown = Application.OpenForms.OfType<EvviVan._cb0_>().Any(f => f.Visible);
+                projectShown = Application.OpenForms.OfType<EvviVan.ProjectWindow>().Any(f => f.Visible);
                 Item(form, "MenuItemQuit").PerformClick();
                 Application.DoEvents();
                 closed = form.IsDisposed;
@@ -527,7 +527,7 @@ namespace EvviVan.Tests
             UiThread.Run(() =>
             {
                 var form = StartMainWindow(true);
-                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().ToList())
                     circ.Components.Add(comp);
                 using (var page = new Bitmap(400, 300))
@@ -572,7 +572,7 @@ namespace EvviVan.Tests
             UiThread.Run(() =>
             {
                 var form = StartMainWindow(true);
-                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 // Two steps as the sheet records them: snapshot, change, named step.
                 foreach (var step in new[] { "~ActionMoveObjects", "~ActionMoveConnectionLine" })
                 {
@@ -585,7 +585,7 @@ namespace EvviVan.Tests
                 Application.DoEvents();
                 listed = undo.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
                 undo.DropDownItems[undo.DropDownItems.Count - 1].PerformClick();
-                left = form._f11fc_._f288_.Components.Count;
+                left = form.ActiveSheet._f288_.Components.Count;
                 undo.HideDropDown();
                 CloseMainWindow(form);
             });
@@ -605,7 +605,7 @@ namespace EvviVan.Tests
             {
                 var form = StartMainWindow(true);
                 Item(form, "MenuItemViewPartsList").PerformClick();
-                partsList = form._f11fc_._f288_._f210d_ == GalriVia.FTCircuit._f210c_._ea6_;
+                partsList = form.ActiveSheet._f288_._f210d_ == GalriVia.FTCircuit._f210c_._ea6_;
                 CloseMainWindow(form);
             });
             Assert.True(partsList);
@@ -630,7 +630,7 @@ namespace EvviVan.Tests
                 // The program's folder, with the data files it ships (the start takes the test host's).
                 GalriVia.SharedResources._f2563_ = AppDomain.CurrentDomain.BaseDirectory;
                 Item(form, "MenuItemNewFile").PerformClick();
-                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().ToList())
                     circ.Components.Add(comp);
                 var opt = new GalriVia.FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
@@ -641,7 +641,7 @@ namespace EvviVan.Tests
                 dlg.res = 100;
                 dlg._fdb2_();
                 size = new Size(dlg.pixelWidth, dlg.pixelHeight);
-                MethodInfo export = typeof(EvviVan._c86_).GetMethod("_f1561_", BindingFlags.NonPublic | BindingFlags.Instance);
+                MethodInfo export = typeof(EvviVan.ApplicationWindow).GetMethod("_f1561_", BindingFlags.NonPublic | BindingFlags.Instance);
                 done = (bool)export.Invoke(form, new object[] { circ, opt, ext, null, dlg, file });
                 dlg.Dispose();
                 CloseMainWindow(form);

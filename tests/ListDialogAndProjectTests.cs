@@ -40,15 +40,15 @@ namespace EvviVan.Tests
             bool listDialog = false;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
+                var form = new EvviVan.ApplicationWindow(new string[0]);
                 form.Show();
                 Application.DoEvents();
                 Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
-                FTCircuit circ = form._f11fc_._f288_;
+                FTCircuit circ = form.ActiveSheet._f288_;
                 FTComponent comp = PlaceList(circ, FTComponent.ComponentGraphics.FTTextBox.TextType.CableMap);
                 form._f4ed_(circ, comp);
                 Application.DoEvents();
-                _cda_ dlg = form._f10eb_.OfType<_cda_>().SingleOrDefault(f => f._f5d_ == comp.ID);
+                TablePropertiesDialog dlg = form.OpenDialogs.OfType<TablePropertiesDialog>().SingleOrDefault(f => f._f5d_ == comp.ID);
                 listDialog = dlg != null;
                 if (dlg != null)
                 {
@@ -75,16 +75,16 @@ namespace EvviVan.Tests
             double scale = 0;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
+                var form = new EvviVan.ApplicationWindow(new string[0]);
                 form.Show();
                 Application.DoEvents();
                 Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
-                FTCircuit circ = form._f11fc_._f288_;
+                FTCircuit circ = form.ActiveSheet._f288_;
                 FTComponent comp = PlaceList(circ, FTComponent.ComponentGraphics.FTTextBox.TextType.SwitchingElementsTable);
                 form._f4ed_(circ, comp);
                 form._f4ed_(circ, comp);
                 Application.DoEvents();
-                var open = form._f10eb_.OfType<SwitchingElementsTableProps>().Where(f => f.target_id == comp.ID).ToList();
+                var open = form.OpenDialogs.OfType<SwitchingElementsTableProps>().Where(f => f.target_id == comp.ID).ToList();
                 dialogs = open.Count;
                 Field<TextBox>(open[0], "textScaleX").Text = "2";
                 open[0].ButtonApply.PerformClick();
@@ -109,17 +109,17 @@ namespace EvviVan.Tests
             bool repeat = false;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
+                var form = new EvviVan.ApplicationWindow(new string[0]);
                 form.Show();
                 Application.DoEvents();
                 Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
-                FTCircuit circ = form._f11fc_._f288_;
+                FTCircuit circ = form.ActiveSheet._f288_;
                 FTComponent comp = PlaceList(circ, FTComponent.ComponentGraphics.FTTextBox.TextType.CableMap);
                 comp.GraphProps.text_box.CableMap._f2099_ = "W9";
                 comp.GraphProps.text_box.CableMap._f1b16_ = true;
                 form._f4ed_(circ, comp);
                 Application.DoEvents();
-                _cda_ dlg = form._f10eb_.OfType<_cda_>().Single(f => f._f5d_ == comp.ID);
+                TablePropertiesDialog dlg = form.OpenDialogs.OfType<TablePropertiesDialog>().Single(f => f._f5d_ == comp.ID);
                 dlg.ButtonApply.PerformClick();
                 name = comp.GraphProps.text_box.CableMap._f2099_;
                 repeat = comp.GraphProps.text_box.CableMap._f1b16_;
@@ -155,7 +155,7 @@ namespace EvviVan.Tests
             string opened = null;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
+                var form = new EvviVan.ApplicationWindow(new string[0]);
                 form.Show();
                 Application.DoEvents();
                 var t = new Timer { Interval = 300 };

@@ -36,22 +36,22 @@ namespace EvviVan.Tests
         }
 
         /// <summary>The main window with a sheet made by File > New file holding one drawn, unselected rectangle.</summary>
-        static _c86_ StartWithDrawnSheet()
+        static ApplicationWindow StartWithDrawnSheet()
         {
-            var form = new _c86_(new string[0]);
+            var form = new ApplicationWindow(new string[0]);
             form.Show();
             Application.DoEvents();
             Item(form, "MenuItemNewFile").PerformClick();
-            FTCircuit circ = form._f11fc_._f288_;
+            FTCircuit circ = form.ActiveSheet._f288_;
             circ.Components.Add(CircuitFileTests.DrawnCircuit(circ._f808_).Components[0]);
-            form._f1214_();
+            form.CheckCurrentMenuCommands();
             return form;
         }
 
         /// <summary>Closes the main window unasked; the closed window stops being the reference device for later tests.</summary>
-        static void Close(_c86_ form)
+        static void Close(ApplicationWindow form)
         {
-            form._f11fc_._f288_._f215d_ = false;
+            form.ActiveSheet._f288_._f215d_ = false;
             form.Close();
             Application.DoEvents();
             SharedResources.reference_device = null;
@@ -87,12 +87,12 @@ namespace EvviVan.Tests
             UiThread.Run(() =>
             {
                 var form = StartWithDrawnSheet();
-                FTComponent comp = (FTComponent)form._f11fc_._f288_.Components[0];
+                FTComponent comp = (FTComponent)form.ActiveSheet._f288_.Components[0];
                 comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                form._f1214_();
+                form.CheckCurrentMenuCommands();
                 selected = names.Select(n => Item(form, n).Enabled).ToArray();
                 comp.GraphProps.state = FTComponent.ComponentGraphics.State.Normal;
-                form._f1214_();
+                form.CheckCurrentMenuCommands();
                 cleared = names.Select(n => Item(form, n).Enabled).ToArray();
                 Close(form);
             });

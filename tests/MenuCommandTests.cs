@@ -9,26 +9,26 @@ namespace EvviVan.Tests
     /// <summary>Main-window menu commands as a user clicks them, on the shared UI thread.</summary>
     public class MenuCommandTests
     {
-        static void Click(EvviVan._c86_ form, string item)
+        static void Click(EvviVan.ApplicationWindow form, string item)
         {
-            ((ToolStripItem)typeof(EvviVan._c86_).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+            ((ToolStripItem)typeof(EvviVan.ApplicationWindow).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
             Application.DoEvents();
         }
 
         /// <summary>The main window as Main builds it, with one new sheet (File > New file).</summary>
-        static EvviVan._c86_ StartWithSheet()
+        static EvviVan.ApplicationWindow StartWithSheet()
         {
-            var form = new EvviVan._c86_(new string[0]);
+            var form = new EvviVan.ApplicationWindow(new string[0]);
             form.Show();
             Application.DoEvents();
             Click(form, "MenuItemNewFile");
             return form;
         }
 
-        static void Close(EvviVan._c86_ form)
+        static void Close(EvviVan.ApplicationWindow form)
         {
-            if (form._f11fc_ != null)
-                form._f11fc_._f288_._f215d_ = false;
+            if (form.ActiveSheet != null)
+                form.ActiveSheet._f288_._f215d_ = false;
             form.Close();
             Application.DoEvents();
         }
@@ -51,7 +51,7 @@ namespace EvviVan.Tests
             UiThread.Run(() =>
             {
                 var form = StartWithSheet();
-                FTCircuit circ = form._f11fc_._f288_;
+                FTCircuit circ = form.ActiveSheet._f288_;
                 FTComponent rect = (FTComponent)CircuitFileTests.DrawnCircuit(circ._f808_).Components[0];
                 circ.Components.Add(rect);
                 rect.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
@@ -60,7 +60,7 @@ namespace EvviVan.Tests
                 mirrored = ((FTComponent)circ.Components[0]).GraphProps._f0_;
                 step = circ._f21f3_(0);
                 Click(form, "MenuItemUndo");
-                undone = ((FTComponent)form._f11fc_._f288_.Components[0]).GraphProps._f0_;
+                undone = ((FTComponent)form.ActiveSheet._f288_.Components[0]).GraphProps._f0_;
                 Close(form);
             });
             Assert.Equal("~ActionMirrorObjects", step);
@@ -79,16 +79,16 @@ namespace EvviVan.Tests
             UiThread.Run(() =>
             {
                 var form = StartWithSheet();
-                FTCircuit circ = form._f11fc_._f288_;
+                FTCircuit circ = form.ActiveSheet._f288_;
                 FTComponent rect = (FTComponent)CircuitFileTests.DrawnCircuit(circ._f808_).Components[0];
                 circ.Components.Add(rect);
                 rect.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
                 Click(form, "MenuItemMirrorHorizontally");
-                before = form._f11fc_._f288_._f213d_;
+                before = form.ActiveSheet._f288_._f213d_;
                 Click(form, "ToolStripSplitButtonUndo");
-                afterArrow = form._f11fc_._f288_._f213d_;
-                ((ToolStripSplitButton)typeof(EvviVan._c86_).GetField("ToolStripSplitButtonUndo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformButtonClick();
-                afterButton = form._f11fc_._f288_._f213d_;
+                afterArrow = form.ActiveSheet._f288_._f213d_;
+                ((ToolStripSplitButton)typeof(EvviVan.ApplicationWindow).GetField("ToolStripSplitButtonUndo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformButtonClick();
+                afterButton = form.ActiveSheet._f288_._f213d_;
                 Close(form);
             });
             Assert.Equal(before, afterArrow);
@@ -107,8 +107,8 @@ namespace EvviVan.Tests
             UiThread.Run(() =>
             {
                 var form = StartWithSheet();
-                form._f11dc_._f1136_ = true; // pneumatic, vertical
-                FTCircuit circ = form._f11fc_._f288_;
+                form.SharedSettings._f1136_ = true; // pneumatic, vertical
+                FTCircuit circ = form.ActiveSheet._f288_;
                 FTComponent upper = Part(circ, FTConnector._f2b03_._e194_, 100, 50);
                 Part(circ, FTConnector._f2b03_._e190_, 100, 100);
                 upper.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
@@ -116,7 +116,7 @@ namespace EvviVan.Tests
                 joined = upper.Cast<FTConnector>().Single().connection != null;
                 step = circ._f21f3_(0);
                 Click(form, "MenuItemUndo");
-                undone = form._f11fc_._f288_.Components.Cast<FTComponent>().SelectMany(c => c.Cast<FTConnector>()).Any(c => c.connection != null);
+                undone = form.ActiveSheet._f288_.Components.Cast<FTComponent>().SelectMany(c => c.Cast<FTConnector>()).Any(c => c.connection != null);
                 Close(form);
             });
             Assert.True(joined);
@@ -132,8 +132,8 @@ namespace EvviVan.Tests
             UiThread.Run(() =>
             {
                 var form = StartWithSheet();
-                form._f11dc_._f1136_ = true;
-                FTCircuit circ = form._f11fc_._f288_;
+                form.SharedSettings._f1136_ = true;
+                FTCircuit circ = form.ActiveSheet._f288_;
                 Part(circ, FTConnector._f2b03_._e194_, 100, 50);
                 Part(circ, FTConnector._f2b03_._e190_, 100, 100);
                 Click(form, "MenuItemConnectAutomatically");
@@ -152,10 +152,10 @@ namespace EvviVan.Tests
             {
                 var form = StartWithSheet();
                 Click(form, "MenuItemNewFile");
-                foreach (EvviVan._c17_ sheet in form._f10ac_)
+                foreach (EvviVan.CircuitWindow sheet in form.Sheets)
                     sheet._f288_._f215d_ = false;
                 Click(form, "MenuItemCloseAll");
-                open = form._f10ac_.Count;
+                open = form.Sheets.Count;
                 Close(form);
             });
             Assert.Equal(0, open);

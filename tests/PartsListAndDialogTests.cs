@@ -20,9 +20,9 @@ namespace EvviVan.Tests
         }
 
         /// <summary>The main window as Main builds it, shown, with a sheet made by File > New file.</summary>
-        static EvviVan._c86_ StartWithNewSheet()
+        static EvviVan.ApplicationWindow StartWithNewSheet()
         {
-            var form = new EvviVan._c86_(new string[0]);
+            var form = new EvviVan.ApplicationWindow(new string[0]);
             form.Show();
             Application.DoEvents();
             Field<ToolStripMenuItem>(form, "MenuItemNewFile").PerformClick();
@@ -30,15 +30,15 @@ namespace EvviVan.Tests
         }
 
         /// <summary>Closes the main window; its sheet counts as saved, so nothing asks.</summary>
-        static void Close(EvviVan._c86_ form)
+        static void Close(EvviVan.ApplicationWindow form)
         {
-            form._f11fc_._f288_._f215d_ = false;
+            form.ActiveSheet._f288_._f215d_ = false;
             form.Close();
             Application.DoEvents();
         }
 
         /// <summary>
-        /// The text tool's new text (a text box without lines) opens the property dialog (_c22_)
+        /// The text tool's new text (a text box without lines) opens the property dialog (ComponentPropertiesDialog)
         /// with its two grids' columns; under Mono the constructor threw on the grids, and then
         /// the text page on the missing lines, and nothing opened.
         /// </summary>
@@ -49,14 +49,14 @@ namespace EvviVan.Tests
             UiThread.Run(() =>
             {
                 var form = StartWithNewSheet();
-                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 var text = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, null);
                 text.GraphProps._f2745_("default");
                 text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox();
                 text.GraphProps.extent = new GalriVia._s19_(20, 20);
                 circ.Components.Add(text);
                 form._f4ed_(circ, text);
-                var dlg = Application.OpenForms.OfType<EvviVan._c22_>().SingleOrDefault();
+                var dlg = Application.OpenForms.OfType<EvviVan.ComponentPropertiesDialog>().SingleOrDefault();
                 if (dlg != null)
                 {
                     columns = new[] { Field<DataGridView>(dlg, "_f9eb_").ColumnCount, Field<DataGridView>(dlg, "_fa83_").ColumnCount };
@@ -95,11 +95,11 @@ namespace EvviVan.Tests
                 var form = StartWithNewSheet();
                 // The program's folder, with the catalogues it ships (the start takes the test host's).
                 GalriVia.SharedResources._f2563_ = System.AppDomain.CurrentDomain.BaseDirectory;
-                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 AddFourParts(circ);
                 circ.SetChangedFlag();
                 Field<ToolStripMenuItem>(form, "MenuItemViewPartsList").PerformClick();
-                object list = Field<object>(form._f11fc_, "_f2ec_");
+                object list = Field<object>(form.ActiveSheet, "_f2ec_");
                 var watch = Stopwatch.StartNew();
                 while (watch.Elapsed.TotalSeconds < 20 && (rows = Field<List<string[]>>(list, "rows")).Count < 5)
                     Application.DoEvents();
@@ -122,10 +122,10 @@ namespace EvviVan.Tests
             {
                 var form = StartWithNewSheet();
                 GalriVia.SharedResources._f2563_ = System.AppDomain.CurrentDomain.BaseDirectory;
-                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 AddFourParts(circ);
                 Field<ToolStripMenuItem>(form, "MenuItemDrawPartsList").PerformClick();
-                CircuitDrawingToolTests.Click(form._f11fc_, 300, 300);
+                CircuitDrawingToolTests.Click(form.ActiveSheet, 300, 300);
                 circ._f210a_ = GalriVia.FTCircuit._f2472_(circ.Components, circ, null, null, false, null);
                 GalriVia.FTCircuit._f2216_(circ.Components, circ, null, null, null, null, null);
                 lines = circ.Components.Cast<GalriVia.FTComponent>().Single(c => c.GraphProps.text_box != null && c.GraphProps.text_box._f2776_).GraphProps.text_box._f2218_;
@@ -145,7 +145,7 @@ namespace EvviVan.Tests
             UiThread.Run(() =>
             {
                 var form = StartWithNewSheet();
-                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().Take(2).ToList())
                 {
                     comp._f26ad_ = GalriVia.FTObject.ObjectType.Component;
@@ -157,12 +157,12 @@ namespace EvviVan.Tests
                 {
                     foreach (Form dlg in Application.OpenForms.Cast<Form>().ToList())
                         if (dlg is EvviVan._cbc_) Field<Button>(dlg, "ButtonNext").PerformClick();
-                        else if (dlg is EvviVan._cba_) Field<Button>(dlg, "buttonNext").PerformClick();
+                        else if (dlg is EvviVan.RenumberStepDialog) Field<Button>(dlg, "buttonNext").PerformClick();
                 };
                 next.Start();
                 EvviVan._cbc_ options = null;
                 var counters = new Dictionary<string, int>();
-                form._f11fc_._f5b7_(ref options, ref counters, null, true);
+                form.ActiveSheet._f5b7_(ref options, ref counters, null, true);
                 next.Stop();
                 designations = circ.Components.Cast<GalriVia.FTComponent>().Select(c => c.designation).OrderBy(d => d).ToArray();
                 Close(form);
@@ -192,11 +192,11 @@ namespace EvviVan.Tests
                 ok.Start();
                 Field<ToolStripMenuItem>(form, "MenuItemDrawConductionLine").PerformClick();
                 ok.Stop();
-                mode = typeof(EvviVan._c17_).GetProperty("_f296_", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form._f11fc_);
+                mode = typeof(EvviVan.CircuitWindow).GetProperty("_f296_", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form.ActiveSheet);
                 cap = form._f157d_;
                 Close(form);
             });
-            Assert.Equal(EvviVan._c17_.EditMode._ee_, mode);
+            Assert.Equal(EvviVan.CircuitWindow.EditMode._ee_, mode);
             Assert.Equal(GalriVia._f2e83_.CAP_NONE, cap);
         }
 
@@ -256,7 +256,7 @@ namespace EvviVan.Tests
             UiThread.Run(() =>
             {
                 var form = StartWithNewSheet();
-                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 var term = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Terminal, null);
                 circ.Components.Add(term);
                 var dlg = new EvviVan._cdb_(circ, term.ID, form);
@@ -282,10 +282,10 @@ namespace EvviVan.Tests
             UiThread.Run(() =>
             {
                 var form = StartWithNewSheet();
-                GalriVia.FTCircuit circ = form._f11fc_._f288_;
+                GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().ToList())
                     circ.Components.Add(comp);
-                using (var dlg = new EvviVan._cad_(form, null, circ))
+                using (var dlg = new EvviVan.CircuitPrintDialog(form, null, circ))
                 using (var page = new Bitmap(200, 150))
                 {
                     page.SetResolution(50, 50);

@@ -30,14 +30,14 @@ namespace EvviVan.Tests
             bool editable = false;
             UiThread.Run(() =>
             {
-                var form = new _c86_(new string[0]);
+                var form = new ApplicationWindow(new string[0]);
                 form.Show();
                 Application.DoEvents();
                 NewFileItem(form.MainMenuStrip.Items).PerformClick();
-                _c17_ view = form._f11fc_;
+                CircuitWindow view = form.ActiveSheet;
                 var e = new MouseEventArgs(MouseButtons.Left, 2, 200, 200, 0);
                 foreach (string handler in new[] { "GUI_Ereignis_DrawPanel_Maus_Down", "GUI_Ereignis_DrawPanel_Maus_DblClick", "GUI_Ereignis_DrawPanel_Maus_Up" })
-                    typeof(_c17_).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { view.DrawPanel, e });
+                    typeof(CircuitWindow).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { view.DrawPanel, e });
                 editable = view._f2fe_();
                 view._f288_._f215d_ = false;
                 form.Close();

@@ -31,9 +31,9 @@ namespace EvviVan.Tests
         }
 
         /// <summary>File > New file.</summary>
-        static void NewFile(EvviVan._c86_ form)
+        static void NewFile(EvviVan.ApplicationWindow form)
         {
-            ((ToolStripItem)typeof(EvviVan._c86_).GetField("MenuItemNewFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+            ((ToolStripItem)typeof(EvviVan.ApplicationWindow).GetField("MenuItemNewFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
         }
 
         /// <summary>
@@ -71,12 +71,12 @@ namespace EvviVan.Tests
             double w = 0;
             UiThread.Run(() =>
             {
-                var form = new EvviVan._c86_(new string[0]);
+                var form = new EvviVan.ApplicationWindow(new string[0]);
                 form.Show();
                 Application.DoEvents();
                 SharedResources._f2563_ = AppDomain.CurrentDomain.BaseDirectory;
                 NewFile(form);
-                FTCircuit circ = form._f11fc_._f288_;
+                FTCircuit circ = form.ActiveSheet._f288_;
                 var line = new FTComponent.ComponentGraphics._c12c_._s23_();
                 line.AddLine(new PointD(-30, 0), new PointD(30, 0), 0.35, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                 FTComponent l = new FTComponent(FTObject.ObjectType._e138_, null);
@@ -100,7 +100,7 @@ namespace EvviVan.Tests
                 dlg.res = res;
                 dlg._fdb2_();
                 w = dlg.pixelWidth * 72.0 / dlg.res;
-                MethodInfo export = typeof(EvviVan._c86_).GetMethod("_f1561_", BindingFlags.NonPublic | BindingFlags.Instance);
+                MethodInfo export = typeof(EvviVan.ApplicationWindow).GetMethod("_f1561_", BindingFlags.NonPublic | BindingFlags.Instance);
                 done = (bool)export.Invoke(form, new object[] { circ, opt, ext, null, dlg, file });
                 dlg.Dispose();
                 circ._f215d_ = false;

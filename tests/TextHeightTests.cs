@@ -22,11 +22,11 @@ namespace EvviVan.Tests
             return null;
         }
 
-        static void Click(_c17_ view, int x, int y)
+        static void Click(CircuitWindow view, int x, int y)
         {
             var e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
             foreach (string handler in new[] { "GUI_Ereignis_DrawPanel_Maus_Down", "GUI_Ereignis_DrawPanel_Maus_Up" })
-                typeof(_c17_).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { view.DrawPanel, e });
+                typeof(CircuitWindow).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { view.DrawPanel, e });
         }
 
         /// <summary>
@@ -42,12 +42,12 @@ namespace EvviVan.Tests
             bool[] oneLineBox = null;
             UiThread.Run(() =>
             {
-                var form = new _c86_(new string[0]);
+                var form = new ApplicationWindow(new string[0]);
                 form.Show();
                 Application.DoEvents();
                 NewFileItem(form.MainMenuStrip.Items).PerformClick();
-                ((ToolStripButton)typeof(_c86_).GetField("ToolStripButtonDimH", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
-                _c17_ view = form._f11fc_;
+                ((ToolStripButton)typeof(ApplicationWindow).GetField("ToolStripButtonDimH", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+                CircuitWindow view = form.ActiveSheet;
                 Click(view, 100, 100);
                 Click(view, 300, 100);
                 Click(view, 300, 180);

@@ -33,7 +33,7 @@ namespace EvviVan.Tests
             Exception failure = null;
             var done = new ManualResetEventSlim();
             // A quit saves the open projects and sheets and a start reopens them: no test starts with another's.
-            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree((string)typeof(_c86_).GetField("RegKeyWindowLayout",
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree((string)typeof(ApplicationWindow).GetField("RegKeyWindowLayout",
                 System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null), false);
             work.Add(() =>
             {

@@ -87,9 +87,9 @@ namespace EvviVan
 		private _c166_ circuit;
 		private List<FTDomain> dbs;
 		public string returnValue;
-		private _c86_ mainWindow;
+		private ApplicationWindow mainWindow;
 
-		public AddCircuitsForm(_c86_ mwnd, _c166_ kb, List<FTDomain> bdb, string _f1b22_)
+		public AddCircuitsForm(ApplicationWindow mwnd, _c166_ kb, List<FTDomain> bdb, string _f1b22_)
 		{
 			InitializeComponent();
 			SharedResources.TranslateControls(this);

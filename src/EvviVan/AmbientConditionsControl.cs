@@ -4,8 +4,8 @@ namespace EvviVan {
     public partial class _c50_ : UserControl {
         private System.ComponentModel.IContainer components;
         public Button buttonReset;
-        public _ce4_ temperatureParameter;
-        public _ce4_ pressureParameter;
+        public PhysicalParameterRow temperatureParameter;
+        public PhysicalParameterRow pressureParameter;
         public bool ResetButtonVisible {
             set => buttonReset.Visible = value;
         }
@@ -26,8 +26,8 @@ namespace EvviVan {
         }
         private void InitializeComponent() {
             buttonReset = new Button();
-            pressureParameter = new _ce4_();
-            temperatureParameter = new _ce4_();
+            pressureParameter = new PhysicalParameterRow();
+            temperatureParameter = new PhysicalParameterRow();
             this.SuspendLayout();
             // 
             // buttonReset

@@ -3,10 +3,10 @@ using System;
 namespace EvviVan
 {
     /// <summary>
-    /// The parameter row (_ce4_) under the names CHydraulicResistance uses: ShowLabel is _f1f50_,
+    /// The parameter row (PhysicalParameterRow) under the names CHydraulicResistance uses: ShowLabel is _f1f50_,
     /// ValueEditable _f1f51_ (the value box), SetMoUnitValue _f1f53_ (value in the model unit).
     /// </summary>
-    public class CParamControl : _ce4_
+    public class CParamControl : PhysicalParameterRow
     {
         public bool ShowLabel
         {

@@ -5,7 +5,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-	public partial class _cdf_ : Form
+	public partial class CircuitSettingsDialog : Form
 	{
 		void fill()
 		{
@@ -314,7 +314,7 @@ namespace EvviVan
 			try
 			{
 				_f1ee9_.Checked = false;
-				DesignationFormat format = new DesignationFormat(_f3c_._f11dc_._f1100_, _f3c_._f11dc_._f1101_, _f3c_._f11dc_._f1102_, _f3c_._f11dc_._f11ab_, _f3c_._f11dc_._f11ac_, _f3c_._f11dc_._f11ad_, _f3c_._f11dc_._f11ae_);
+				DesignationFormat format = new DesignationFormat(_f3c_.SharedSettings._f1100_, _f3c_.SharedSettings._f1101_, _f3c_.SharedSettings._f1102_, _f3c_.SharedSettings._f11ab_, _f3c_.SharedSettings._f11ac_, _f3c_.SharedSettings._f11ad_, _f3c_.SharedSettings._f11ae_);
 				_f1951_._f3ab9_(format);
 			}
 			catch
@@ -324,7 +324,7 @@ namespace EvviVan
 		private void OnDesignationCheckDefaultClick(object sender, EventArgs e)
 		{
 			if (_f193e_.Enabled)
-				_f193e_.Checked = _f3c_._f11dc_._f1152_;
+				_f193e_.Checked = _f3c_.SharedSettings._f1152_;
 		}
 		private void OnDesignationOptionChanged1(object sender, EventArgs e)
 		{
@@ -341,7 +341,7 @@ namespace EvviVan
 				// search throws, so one failure does not stop the others.
 				foreach (_cec_._sd_ item in _f1b51_.Items)
 				{
-					if (item.ident == _f3c_._f11dc_._f110c_)
+					if (item.ident == _f3c_.SharedSettings._f110c_)
 					{
 						_faae_.Checked = false;
 						_f1b51_.SelectedItem = item;
@@ -361,11 +361,11 @@ namespace EvviVan
 				bool found = false;
 				// When the default symbol is empty, no item is searched and the selection is
 				// cleared. Matching ignores case.
-				if (!string.IsNullOrEmpty(_f3c_._f11dc_._f110e_))
+				if (!string.IsNullOrEmpty(_f3c_.SharedSettings._f110e_))
 				{
 					foreach (string item in _f1957_.Items)
 					{
-						if (item.ToUpper() == _f3c_._f11dc_._f110e_.ToUpper())
+						if (item.ToUpper() == _f3c_.SharedSettings._f110e_.ToUpper())
 						{
 							_faae_.Checked = false;
 							_f1957_.SelectedItem = item;
@@ -386,7 +386,7 @@ namespace EvviVan
 				bool found = false;
 				foreach (_cec_._sd_ item in _faaf_.Items)
 				{
-					if (item._f1fc4_ == _f3c_._f11dc_._f110d_)
+					if (item._f1fc4_ == _f3c_.SharedSettings._f110d_)
 					{
 						_faae_.Checked = false;
 						_faaf_.SelectedItem = item;
@@ -407,7 +407,7 @@ namespace EvviVan
 			try
 			{
 				_f1ef4_.Checked = false;
-				_f1ef5_._f3ab5_(_f3c_._f11dc_._f1108_, _f3c_._f11dc_._f1109_);
+				_f1ef5_._f3ab5_(_f3c_.SharedSettings._f1108_, _f3c_.SharedSettings._f1109_);
 			}
 			catch
 			{
@@ -423,7 +423,7 @@ namespace EvviVan
 		{
 			try
 			{
-				_f3c_._f14b2_(_f3c_, _ca1_._f1906_._e66_);
+				_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e66_);
 			}
 			catch
 			{
@@ -433,7 +433,7 @@ namespace EvviVan
 		{
 			try
 			{
-				_f3c_._f14b2_(_f3c_, _ca1_._f1906_._e71_);
+				_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e71_);
 			}
 			catch
 			{
@@ -441,27 +441,27 @@ namespace EvviVan
 		}
 		private void OnSettingsButton3Click(object sender, EventArgs e)
 		{
-			_f3c_._f14b2_(_f3c_, _ca1_._f1906_._e64_);
+			_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e64_);
 		}
 		private void OnSettingsButton4Click(object sender, EventArgs e)
 		{
-			_f3c_._f14b2_(_f3c_, _ca1_._f1906_._e6a_);
+			_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e6a_);
 		}
 		private void OnSettingsButton5Click(object sender, EventArgs e)
 		{
-			_f3c_._f14b2_(_f3c_, _ca1_._f1906_._e6b_);
+			_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e6b_);
 		}
 		private void OnSettingsButton6Click(object sender, EventArgs e)
 		{
-			_f3c_._f14b2_(_f3c_, _ca1_._f1906_._e62_);
+			_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e62_);
 		}
 		private void OnSettingsButton7Click(object sender, EventArgs e)
 		{
-			_f3c_._f14b2_(_f3c_, _ca1_._f1906_._e6d_);
+			_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e6d_);
 		}
 		private void OnSettingsButton8Click(object sender, EventArgs e)
 		{
-			_f3c_._f14b2_(_f3c_, _ca1_._f1906_._e6e_);
+			_f3c_.ShowSettingsDialog(_f3c_, OptionsDialog.StartPage._e6e_);
 		}
 		private void OnSettingChanged(object sender, EventArgs e)
 		{

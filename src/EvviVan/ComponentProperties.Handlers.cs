@@ -9,7 +9,7 @@ namespace EvviVan
 	/// <summary>
 	/// Summary description for FS5ObjectPropertiesFrm.
 	/// </summary>
-	public partial class _c22_ : System.Windows.Forms.Form
+	public partial class ComponentPropertiesDialog : System.Windows.Forms.Form
 	{
 		/// <summary>
 		/// Applies the selected symbol variants to the component's layers. Each variant group picks
@@ -281,7 +281,7 @@ namespace EvviVan
 		/// </summary>
 		private void _f62_(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{
-			_f3c_._f10eb_.Remove(this);
+			_f3c_.OpenDialogs.Remove(this);
 			circ._f2149_();
 			foreach (TabPage tp in _f9e6_.TabPages)
 				if (_f5f_.Contains(tp)) _f5f_.Remove(tp);
@@ -363,7 +363,7 @@ namespace EvviVan
 
 				int vs = c._f2ad9_(GalriVia.FTObject._c297_.Pneumatic);
 				_c74_ dlg = new _c74_(sl, series_no, c.DKI.sym_name != null ? c.DKI.sym_name : "", vs, _f9ed_.Text, c._f261a_.MoName,
-								_f3c_._f805_, paper_size, _f3c_, acc_list, circ);
+								_f3c_.ComponentLibraryWindow, paper_size, _f3c_, acc_list, circ);
 
 				if (dlg.ShowDialog() == DialogResult.OK)
 					if (dlg.res_list.Count > 0)
@@ -415,7 +415,7 @@ namespace EvviVan
 								catch { }
 							}
 
-                            c._f264c_(entry, paper_size, _f3c_._f11dc_._f110f_);
+                            c._f264c_(entry, paper_size, _f3c_.SharedSettings._f110f_);
 							circ.SetChangedFlag();
 						}
 
@@ -499,7 +499,7 @@ namespace EvviVan
 			if (AttribLinkIDs.ContainsKey(_f9f8_.Text))
 				cid = AttribLinkIDs[_f9f8_.Text];
 
-			BrowseObjectsCtrl.BrowseAttribs dlg = new BrowseObjectsCtrl.BrowseAttribs(project, circ, _f3c_._f11dc_._f110c_, true, true, true, true, false, _f9f8_.Text, cid, null, null);
+			BrowseObjectsCtrl.BrowseAttribs dlg = new BrowseObjectsCtrl.BrowseAttribs(project, circ, _f3c_.SharedSettings._f110c_, true, true, true, true, false, _f9f8_.Text, cid, null, null);
 
 			if (dlg.ShowDialog(this) == DialogResult.OK && dlg._f6d_ != null)
 			{
@@ -797,7 +797,7 @@ namespace EvviVan
 					matched = c._f29c3_(format);
 				}
 				else
-					matched = c._f29c3_(_f3c_._f11dc_._f11ab_, _f3c_._f11dc_._f11ac_);
+					matched = c._f29c3_(_f3c_.SharedSettings._f11ab_, _f3c_.SharedSettings._f11ac_);
 
 				// The type and part-number placeholders are both replaced by the same code, and
 				// the checkbox mirrors whether the component matched the format.

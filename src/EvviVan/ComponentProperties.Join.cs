@@ -5,9 +5,9 @@ using System.Windows.Forms;
 namespace EvviVan
 {
 	// ComponentProperties.cs (a piece of the component dialog) names the dialog's controls, fields
-	// and helpers by the names its handlers carry; these are the members of _c22_ they stand for
-	// (the designer wires the handlers to those controls, see _c22_.6.cs).
-	public partial class _c22_
+	// and helpers by the names its handlers carry; these are the members of ComponentPropertiesDialog they stand for
+	// (the designer wires the handlers to those controls, see ComponentPropertiesDialog.6.cs).
+	public partial class ComponentPropertiesDialog
 	{
 		System.Windows.Forms.RichTextBox textBoxDescription { get { return _f9f8_; } }
 		System.Windows.Forms.DataGridView dataGridViewUserLab { get { return _f9eb_; } }
@@ -18,7 +18,7 @@ namespace EvviVan
 		// Set while the dialog changes its own controls, so their change handlers leave them alone.
 		bool isInternalInvalidation;
 
-		_c86_ main { get { return _f3c_; } }
+		ApplicationWindow main { get { return _f3c_; } }
 		long CompId { get { return _f5a_; } }
 		long symbolObjectId { get { return _f801_; } set { _f801_ = value; } }
 

@@ -18,7 +18,7 @@ using LineBeginEndCapControl = LineCtrls._c201_;
 
 namespace EvviVan
 {
-	public partial class _c22_ : Form
+	public partial class ComponentPropertiesDialog : Form
     {
 #region Events
 		private void ComponentProperties_Load(object sender, EventArgs e)
@@ -58,7 +58,7 @@ namespace EvviVan
 				iconPictureBox.Image = new Bitmap(iconPictureBox.Image, iconPictureBox.Height, iconPictureBox.Height);
 			if (changeIconListBox.Image != null && (changeIconListBox.Height - 2) > changeIconListBox.Image.Height)
 				changeIconListBox.Image = new Bitmap(changeIconListBox.Image, changeIconListBox.Height, changeIconListBox.Height);
-			if (main._f11dc_.MigrationTool)
+			if (main.SharedSettings.MigrationTool)
 				this.AcceptButton = ButtonOK;
 		}
 
@@ -95,7 +95,7 @@ namespace EvviVan
 			// selection marked Accessible. With nothing selected, the browser is not limited.
 			bool onlyAccessible = comboBoxClick.SelectedIndex >= 0 ? ((FTComponent._c135_)comboBoxClick.SelectedItem)._fe7c_ != FTComponent._c135_._f2a12_._e167_ && ((FTComponent._c135_)comboBoxClick.SelectedItem)._fe7c_ != FTComponent._c135_._f2a12_._e169_ : false;
 			BrowseObjectsCtrl.BrowseAttribs bo = new BrowseObjectsCtrl.BrowseAttribs(
-				prj, circ, main._f11dc_._f110c_,
+				prj, circ, main.SharedSettings._f110c_,
 				onlyAccessible, onlyAccessible, onlyAccessible,
 				false, false, textBoxClick.Text, -1L, null, null);
 			if (bo.ShowDialog(this) == DialogResult.OK && bo._f6d_ != null)

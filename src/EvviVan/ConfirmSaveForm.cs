@@ -109,7 +109,7 @@ namespace EvviVan
             layout_offset_y = this.Height - checkedListBox.Height;
 
             // In this mode cancelling is blocked: no Cancel button, no Escape, no close box.
-            if (GalriVia.SharedResources._f253b_ && _c86_._f1362_)
+            if (GalriVia.SharedResources._f253b_ && ApplicationWindow._f1362_)
             {
                 this.ButtonCancel.Enabled = false;
                 this.CancelButton = null;

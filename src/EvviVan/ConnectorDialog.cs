@@ -37,9 +37,9 @@ namespace EvviVan
 		private NumericUpDown numericUpDownLines;
 		private GroupBox groupBoxLines;
 		private Label labelEscHint;
-		private _ce1_ startPointStyleControl;
+		private PointStylePicker startPointStyleControl;
 		private GroupBox groupBoxStartPoint;
-		private _ce1_ endPointStyleControl;
+		private PointStylePicker endPointStyleControl;
 		private CheckBox checkBoxEndCrossReference;
 		private CheckBox checkBoxEndShowObjectId;
 		private CheckBox checkBoxStartCrossReference;
@@ -353,12 +353,12 @@ namespace EvviVan
 			this.labelEscHint = new Label();
 			this.groupBoxStartPoint = new GroupBox();
 			this.checkBoxStartShowObjectId = new CheckBox();
-			this.startPointStyleControl = new _ce1_();
+			this.startPointStyleControl = new PointStylePicker();
 			this.checkBoxStartCrossReference = new CheckBox();
 			this.checkBoxEndCrossReference = new CheckBox();
 			this.checkBoxEndShowObjectId = new CheckBox();
 			this.groupBoxEndPoint = new GroupBox();
-			this.endPointStyleControl = new _ce1_();
+			this.endPointStyleControl = new PointStylePicker();
 			this.radioButtonDigital = new RadioButton();
 			this.radioButtonGRAFCET = new RadioButton();
 			this.groupBox1.SuspendLayout();

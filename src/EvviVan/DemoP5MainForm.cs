@@ -13,19 +13,19 @@ using GalriVia.Controls;
 
 namespace EvviVan
 {
-public partial class _c86_ : System.Windows.Forms.Form
+public partial class ApplicationWindow : System.Windows.Forms.Form
 {
 private void MenuItemExport_Click(object sender,EventArgs e)
 {
 	try {
-		FTProject Project=(_f11fc_!=null && _f11fc_._f288_!=null) ? _f7d5_(_f11fc_._f288_) : null;
-		if (Project==null) Project=_f10ba_;
+		FTProject Project=(ActiveSheet!=null && ActiveSheet._f288_!=null) ? _f7d5_(ActiveSheet._f288_) : null;
+		if (Project==null) Project=CurrentProject;
 		string FileName="";
 		List<FTCircuit> Circuits=new List<FTCircuit>();
 		// A circuit outside the resolved project is exported alone under its own file name.
 		// Otherwise every circuit of the project is exported under the project's name.
-		if (_f11fc_!=null && _f11fc_._f288_!=null && (Project==null || Project._f3290_==null || !Project._f3290_._f20a1_(_f11fc_._f288_))) {
-			FileName=_f11fc_._f288_.file_name; Circuits.Add(_f11fc_._f288_);
+		if (ActiveSheet!=null && ActiveSheet._f288_!=null && (Project==null || Project._f3290_==null || !Project._f3290_._f20a1_(ActiveSheet._f288_))) {
+			FileName=ActiveSheet._f288_.file_name; Circuits.Add(ActiveSheet._f288_);
 		}
 		else if (Project!=null && Project._f3290_!=null) {
 			FileName=Project.file_name;
@@ -77,12 +77,12 @@ private void MenuItemExport_Click(object sender,EventArgs e)
 private void MenuItemExport2_Click(object sender,EventArgs e)
 {
 	try {
-		FTProject Project=(_f11fc_!=null && _f11fc_._f288_!=null) ? _f7d5_(_f11fc_._f288_) : null;
-		if (Project==null) Project=_f10ba_;
+		FTProject Project=(ActiveSheet!=null && ActiveSheet._f288_!=null) ? _f7d5_(ActiveSheet._f288_) : null;
+		if (Project==null) Project=CurrentProject;
 		string FileName="";
 		List<FTCircuit> Circuits=new List<FTCircuit>();
-		if (_f11fc_!=null && _f11fc_._f288_!=null && (Project==null || Project._f3290_==null || !Project._f3290_._f20a1_(_f11fc_._f288_))) {
-			FileName=_f11fc_._f288_.file_name; Circuits.Add(_f11fc_._f288_);
+		if (ActiveSheet!=null && ActiveSheet._f288_!=null && (Project==null || Project._f3290_==null || !Project._f3290_._f20a1_(ActiveSheet._f288_))) {
+			FileName=ActiveSheet._f288_.file_name; Circuits.Add(ActiveSheet._f288_);
 		}
 		else if (Project!=null && Project._f3290_!=null) {
 			FileName=Project.file_name;
@@ -197,7 +197,7 @@ private void MenuItemDefineLineTypes_Click(object sender,EventArgs e)
 	try {
 		ViewQuantityValuesDlg d=new ViewQuantityValuesDlg(); DialogResult r=d.ShowDialog();
 		if (r==DialogResult.OK) {
-			foreach (_c17_ dida in _f10ac_) {
+			foreach (CircuitWindow dida in Sheets) {
 				// After OK, every open view's circuit of kind Normal is marked changed.
 				if (dida._f288_!=null && dida._f288_._f2023_==FTCircuit._f2022_.None) dida._f288_.SetChangedFlag();
 			}
@@ -206,7 +206,7 @@ private void MenuItemDefineLineTypes_Click(object sender,EventArgs e)
 }
 private void MenuItemParts_Click(object sender,EventArgs e)
 {
-	_f11dc_._f111d_=!_f11dc_._f111d_;
+	SharedSettings._f111d_=!SharedSettings._f111d_;
 }
 private void MenuItemCAMTool_Click(object sender,EventArgs e)
 {
@@ -225,7 +225,7 @@ private void MenuItemCheckIllegalSymbols_Click(object sender,EventArgs e)
 }
 private void MenuItemUpdate_Click(object sender,EventArgs e)
 {
-if (_f11fc_!=null && _f11fc_._f288_!=null) UpdateCircuit(_f11fc_._f288_,true);
+if (ActiveSheet!=null && ActiveSheet._f288_!=null) UpdateCircuit(ActiveSheet._f288_,true);
 }
 public void UpdateCircuit(FTCircuit circ,bool dida_page)
 {
@@ -234,20 +234,20 @@ private void MenuItemGrafcetSymbolStyle_Click(object sender,EventArgs e)
 {
 	try {
 		if (SharedResources._f24ff_(SharedResources._f24f9_.Grafcet)) {
-		if (_f11fc_!=null && _f11fc_._f288_!=null) {
+		if (ActiveSheet!=null && ActiveSheet._f288_!=null) {
 			_ce5_ d=new _ce5_();
-			FTCircuit._f2013_ t=_f11fc_._f288_._f2014_;
+			FTCircuit._f2013_ t=ActiveSheet._f288_._f2014_;
 			d.radioButton1.Checked=t==FTCircuit._f2013_.Individual;
 			d.radioButton3.Checked=t==FTCircuit._f2013_.Description;
 			d.radioButton2.Checked=t==FTCircuit._f2013_._e7e_;
 			DialogResult r=d.ShowDialog();
 			if (r==DialogResult.OK) {
-				if (d.radioButton3.Checked) _f11fc_._f288_._f2014_=FTCircuit._f2013_.Description;
-				else if (d.radioButton2.Checked) _f11fc_._f288_._f2014_=FTCircuit._f2013_._e7e_;
-				else _f11fc_._f288_._f2014_=FTCircuit._f2013_.Individual;
+				if (d.radioButton3.Checked) ActiveSheet._f288_._f2014_=FTCircuit._f2013_.Description;
+				else if (d.radioButton2.Checked) ActiveSheet._f288_._f2014_=FTCircuit._f2013_._e7e_;
+				else ActiveSheet._f288_._f2014_=FTCircuit._f2013_.Individual;
 				// Only a real change marks the circuit (_f215d_) and redraws all views. Any state
 				// other than radioButton2 or radioButton3 falls back to Individual.
-				if (t!=_f11fc_._f288_._f2014_) { _f11fc_._f288_._f215d_=true; _f11fc_.InvalidateAllViews(false); }
+				if (t!=ActiveSheet._f288_._f2014_) { ActiveSheet._f288_._f215d_=true; ActiveSheet.InvalidateAllViews(false); }
 			}
 		}
 		}
@@ -281,7 +281,7 @@ get {
 }
 private void _f16a1_(String file)
 {
-	if (_f11dc_._f1151_==false) return;
+	if (SharedSettings._f1151_==false) return;
 	try {
 		file=Path.ChangeExtension(file,".lck");
 		if (!String.IsNullOrEmpty(file) && File.Exists(file)) {
@@ -300,7 +300,7 @@ private bool _f16a2_(String file)
 {
 	// With locking off (_f1151_ false) opening is always allowed, while _f16a4_ and
 	// ReleaseLockFile return false.
-	if (_f11dc_._f1151_==false) return true;
+	if (SharedSettings._f1151_==false) return true;
 	try {
 		if (file==null) return true;
 		String file2=Path.ChangeExtension(file,".lck");
@@ -339,7 +339,7 @@ private bool _f16a2_(String file)
 }
 private bool _f16a4_(String file,bool force)
 {
-	if (_f11dc_._f1151_==false) return false;
+	if (SharedSettings._f1151_==false) return false;
 	try {
 		if (file==null) return false;
 		String file2=Path.ChangeExtension(file,".lck");
@@ -364,19 +364,19 @@ private bool _f16a4_(String file,bool force)
 }
 public bool _f16a5_(String file_name)
 {
-	if (_f11dc_._f1151_==false) return false;
+	if (SharedSettings._f1151_==false) return false;
 	try {
 		// The lock stays while any open project lists this file or two or more views show it. True
 		// means removal was attempted.
 		foreach (FTProject p in Projects) if (p!=null && p._f3290_!=null && p._f3290_._f20a1_(file_name)) return false;
-		_c17_[] views=_f1203_(file_name);
+		CircuitWindow[] views=_f1203_(file_name);
 		if (views==null || views.Length<2) { _f16a1_(file_name); return true; }
 	} catch {}
 	return false;
 }
 private void _f16a6_(FTProject Project)
 {
-	if (_f11dc_._f1151_==false) return;
+	if (SharedSettings._f1151_==false) return;
 	try {
 		// Nothing is released for a project with _f14e7_ set.
 		if (Project!=null && Project._f3290_!=null && !Project._f14e7_) {
@@ -393,7 +393,7 @@ private void _f16a6_(FTProject Project)
 }
 public void _f16a8_()
 {
-	if (_f11dc_._f1151_==false) return;
+	if (SharedSettings._f1151_==false) return;
 	try {
 		if (AllLockFiles.Count>0) {
 			// Keys are copied first because _f16a1_ removes entries from AllLockFiles, and
@@ -406,23 +406,23 @@ public void _f16a8_()
 }
 private void MenuItemDesignationScheme_Click(object sender,System.EventArgs e)
 {
-if (_f13df_(_f10ba_,null)==false) return;
+if (_f13df_(CurrentProject,null)==false) return;
 	try {
-		if (_f10ba_!=null && _f10ba_._f3290_!=null) {
+		if (CurrentProject!=null && CurrentProject._f3290_!=null) {
 			// The current scheme is read from the project's first circuit only.
-			FTCircuit first=null; foreach (FTCircuit c in _f10ba_._f3290_) { first=c; break; }
+			FTCircuit first=null; foreach (FTCircuit c in CurrentProject._f3290_) { first=c; break; }
 			if (first!=null) {
 			bool DoNameAdjustment=false;
 			int CurrentDKI; String CurrentHeadlineText, CurrentSubHeadlineText;
 			int CurrentStartCount;
-			if (!first._f202f_(_f10ba_,out CurrentDKI,out CurrentHeadlineText,out CurrentSubHeadlineText,out CurrentStartCount)) {
+			if (!first._f202f_(CurrentProject,out CurrentDKI,out CurrentHeadlineText,out CurrentSubHeadlineText,out CurrentStartCount)) {
 				// Defaults when that circuit holds no scheme: DKI 1, empty headlines, start count
 				// 0.
 				CurrentDKI=1; CurrentHeadlineText=""; CurrentSubHeadlineText=""; CurrentStartCount=0;
 			}
-			_cbd_ d=new _cbd_(CurrentHeadlineText,CurrentSubHeadlineText,CurrentDKI,CurrentStartCount,DoNameAdjustment);
+			PageRenumberDialog d=new PageRenumberDialog(CurrentHeadlineText,CurrentSubHeadlineText,CurrentDKI,CurrentStartCount,DoNameAdjustment);
 			DialogResult dr=d.ShowDialog();
-			if (dr==DialogResult.OK) _f1493_(_f10ba_,first,d.Prefix,d._f1cc2_,d._f1b80_,d._f1cc3_,d._f1cc4_);
+			if (dr==DialogResult.OK) _f1493_(CurrentProject,first,d.Prefix,d._f1cc2_,d._f1b80_,d._f1cc3_,d._f1cc4_);
 			}
 		}
 	} catch {}
@@ -432,10 +432,10 @@ public FTProject LoadUserProject(String project_type)
 	try {
 	String file="frames.prj";
 	String key2="~LabelUserFrames";
-	String path2=_f11dc_._f1149_;
+	String path2=SharedSettings._f1149_;
 	// "lst" selects lists.prj in _f114a_. Any other value, null included, gives frames.prj in
 	// _f1149_.
-	if (project_type=="lst") { file="lists.prj"; key2="~LabelUserLists"; path2=_f11dc_._f114a_; }
+	if (project_type=="lst") { file="lists.prj"; key2="~LabelUserLists"; path2=SharedSettings._f114a_; }
 	_c1eb_ tb=new _c1eb_(_f808_);
 	tb._f370d_=new _c1eb_.AskForPasswordDelegate(_f13d0_);
 	FTProject User_Frames=null;
@@ -466,8 +466,8 @@ private void MenuItemEditFrames_Click(object sender,System.EventArgs e)
 		String path=Path.Combine(SharedResources._f2563_,"frm");
 		if (User_Frames==null) User_Frames=tb._f385c_(Path.Combine(path,"frames.prj"),null);
 		// Built-in frames are read from frm\frames.prj first, then from the subfolder named by
-		// _f11dc_._f110a_.
-		if (User_Frames==null) User_Frames=tb._f385c_(Path.Combine(path,_f11dc_._f110a_+"\\frames.prj"),null);
+		// SharedSettings._f110a_.
+		if (User_Frames==null) User_Frames=tb._f385c_(Path.Combine(path,SharedSettings._f110a_+"\\frames.prj"),null);
 		if (User_Frames!=null && User_Frames._f3290_!=null) {
 		User_Frames._f3290_.text=SharedResources.TransProg("~LabelDrawingFrames");
 		FTProject User_Frames2=LoadUserProject("frm");
@@ -485,10 +485,10 @@ private void LayerComboBox_SelectedIndexChanged(object sender,EventArgs e)
 {
 try {
 	int layer=_f17a1_.SelectedIndex;
-	if (_f11fc_!=null && _f11fc_._f288_!=null) {
+	if (ActiveSheet!=null && ActiveSheet._f288_!=null) {
 	// Index 0 assigns no layer. It only sets _f2081_ when _f24b8_(1) returns no items.
 	if (layer>0) {
-		_f11fc_._f288_._f2158_();
+		ActiveSheet._f288_._f2158_();
 		FTCircuit._cee_<FTComponent> comps; List<FTLine> lines;
 		int layer_old=_f1212_(out comps,out lines);
 		if (comps.Count+lines.Count>0) {
@@ -497,24 +497,24 @@ try {
 			// After Yes, the selected components and lines get the new layer between _f21be_ and
 			// _f21f2_, and the circuit is marked changed.
 			if (r==DialogResult.Yes) {
-				_f11fc_._f288_._f21be_();
+				ActiveSheet._f288_._f21be_();
 				foreach (FTComponent comp in comps) comp.GraphProps.layer=layer;
 				foreach (FTLine l in lines) l.GraphProps.layer=layer;
-				_f11fc_._f288_._f21f2_("~ActionEditProperties",true);
-				_f11fc_._f288_.SetChangedFlag();
-				_f1214_();
+				ActiveSheet._f288_._f21f2_("~ActionEditProperties",true);
+				ActiveSheet._f288_.SetChangedFlag();
+				CheckCurrentMenuCommands();
 			}
 			else if (r==DialogResult.No) { layer_old=-1; }
 			}
 		}
-		_f11fc_._f288_._f215a_();
+		ActiveSheet._f288_._f215a_();
 		// After No, layer_old is -1, so the chosen layer becomes the circuit's _f2080_ and _f2081_
 		// is cleared. After Yes or Cancel this happens only if _f1212_ returned a negative value.
-		if (layer_old<0) { _f11fc_._f288_._f2080_=layer; _f11fc_._f288_._f2081_=false; }
+		if (layer_old<0) { ActiveSheet._f288_._f2080_=layer; ActiveSheet._f288_._f2081_=false; }
 	}
-	else if (_f11fc_._f288_._f24b8_(1).Count<1) _f11fc_._f288_._f2081_=true;
+	else if (ActiveSheet._f288_._f24b8_(1).Count<1) ActiveSheet._f288_._f2081_=true;
 	// Keeps _f2080_ within 1 to 255, the range the exports accept; 256 becomes 1.
-	if (_f11fc_._f288_._f2080_>255) _f11fc_._f288_._f2080_=1;
+	if (ActiveSheet._f288_._f2080_>255) ActiveSheet._f288_._f2080_=1;
 	}
 	else _f17a1_.Enabled=false;
 } catch {}
@@ -597,11 +597,11 @@ private void TitleComboBox_SelectedIndexChanged(object sender,EventArgs e)
 try {
 	if (_f17a4_.SelectedItem is _c15a_._c15b_._c15c_) {
 	_c15a_._c15b_._c15c_ si=(_c15a_._c15b_._c15c_)_f17a4_.SelectedItem;
-	// A circuit outside _f10ba_ gets the title itself; otherwise the project gets it.
-	if (_f11fc_!=null && _f11fc_._f288_!=null && (_f10ba_==null || _f10ba_._f3290_==null || !_f10ba_._f3290_._f20a1_(_f11fc_._f288_))) {
-		_f11fc_._f288_._f2003_=si.Title;
+	// A circuit outside CurrentProject gets the title itself; otherwise the project gets it.
+	if (ActiveSheet!=null && ActiveSheet._f288_!=null && (CurrentProject==null || CurrentProject._f3290_==null || !CurrentProject._f3290_._f20a1_(ActiveSheet._f288_))) {
+		ActiveSheet._f288_._f2003_=si.Title;
 	}
-	else if (_f10ba_!=null) _f10ba_._f2003_=si.Title;
+	else if (CurrentProject!=null) CurrentProject._f2003_=si.Title;
 	}
 } catch {}
 }

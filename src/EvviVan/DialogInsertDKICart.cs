@@ -10,10 +10,10 @@ namespace EvviVan
 {
     public class _c73_ : Form
     {
-        private _c86_._s9_[] _carts;
-        private _c20_ _package;
+        private ApplicationWindow._s9_[] _carts;
+        private LibraryWindow _package;
         private bool _ignoreresize;
-        private _c86_._c88_ options;
+        private ApplicationWindow.ApplicationOptions options;
         private string lang;
         public System.Collections.ArrayList result;
         public System.Collections.ArrayList _ff80_ { get { return result; } }
@@ -32,7 +32,7 @@ namespace EvviVan
 
         private static NumberFormatInfo inv = new CultureInfo("en-US", false).NumberFormat;
 
-        public _c73_(_c86_._s9_[] list, _c20_ package, string language, _c86_._c88_ opts)
+        public _c73_(ApplicationWindow._s9_[] list, LibraryWindow package, string language, ApplicationWindow.ApplicationOptions opts)
         {
             InitializeComponent();
             GalriVia.SharedResources.TranslateControls(this);
@@ -72,7 +72,7 @@ namespace EvviVan
             Location = GalriVia._c1ab_._f30bc_(new Point(xopts, yopts));
             if (maxopts)
                 WindowState = FormWindowState.Maximized;
-            foreach (_c86_._s9_ o in _carts)
+            foreach (ApplicationWindow._s9_ o in _carts)
                 comboBoxCarts.Items.Add(o);
             // Setting the index fires SelectedIndexChanged, which fills the grid. With an empty
             // cart array this throws ArgumentOutOfRangeException.
@@ -183,7 +183,7 @@ namespace EvviVan
             {
                 try
                 {
-                    _c86_._s9_ s = (_c86_._s9_)comboBoxCarts.SelectedItem;
+                    ApplicationWindow._s9_ s = (ApplicationWindow._s9_)comboBoxCarts.SelectedItem;
                     // A date of exactly eight characters is read as yyyyMMdd and shown in the
                     // local short date format. Any other length, or an invalid date such as month
                     // 13, is shown as the raw string.
@@ -221,7 +221,7 @@ namespace EvviVan
             {
                 if (comboBoxCarts.SelectedIndex >= 0)
                 {
-                    _c86_._s9_ s = (_c86_._s9_)comboBoxCarts.SelectedItem;
+                    ApplicationWindow._s9_ s = (ApplicationWindow._s9_)comboBoxCarts.SelectedItem;
                     result = new System.Collections.ArrayList(s.lines.Count);
                     // This relies on the grid having exactly one row per cart line, in the order
                     // FillGrid added them.

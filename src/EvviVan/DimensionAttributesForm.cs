@@ -15,7 +15,7 @@ namespace EvviVan
 		private bool error = false;
 		private bool hold=false;
 		private long id;
-		private _c86_ callback=null;
+		private ApplicationWindow callback=null;
 		private FTCircuit circ=null;
 		private FTProject prj=null;
 
@@ -57,7 +57,7 @@ namespace EvviVan
 
 		public _c33_(FTCircuit ref_circ, 
 		                               long id, 
-		                               _c86_ f,
+		                               ApplicationWindow f,
 		                               string unit_str)
 		{
 			InitializeComponent();
@@ -78,7 +78,7 @@ namespace EvviVan
 				prj = f._f7d5_(circ);
 				
 				// The form is registered here and removed again when it closes.
-				callback._f10eb_.Add(this);
+				callback.OpenDialogs.Add(this);
 				this.id = id;
 
 				//check the dimension unit
@@ -458,7 +458,7 @@ namespace EvviVan
             
             if (dimstring_comp == null)
             {
-                dimstring_comp = c._f2ad5_(callback._f11dc_._f118b_);
+                dimstring_comp = c._f2ad5_(callback.SharedSettings._f118b_);
 				if (dimstring_comp != null) circ.Components.Add(dimstring_comp); 
 			}
 			
@@ -488,7 +488,7 @@ namespace EvviVan
 
 		private void DimensionForm_Closed(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{																						
-			callback._f10eb_.Remove(this);
+			callback.OpenDialogs.Remove(this);
 		}
 
 		private void DimensionForm_Activated(object sender, System.EventArgs e)

@@ -519,7 +519,7 @@ namespace EvviVan
             this.label1 = new System.Windows.Forms.Label();
             this.numericPages = new System.Windows.Forms.NumericUpDown();
             this.checkConnectionLines = new System.Windows.Forms.CheckBox();
-            this.panelPreview = new _c20_._c15_();
+            this.panelPreview = new LibraryWindow._c15_();
             this.label2 = new System.Windows.Forms.Label();
             this.comboUnit = new System.Windows.Forms.ComboBox();
             this.textDistance = new System.Windows.Forms.TextBox();
@@ -710,7 +710,7 @@ namespace EvviVan
         private Label label1;
         private NumericUpDown numericPages;
         private CheckBox checkConnectionLines;
-        private _c20_._c15_ panelPreview;
+        private LibraryWindow._c15_ panelPreview;
         private Label label2;
         private ComboBox comboUnit;
         private TextBox textDistance;

@@ -25,15 +25,15 @@ namespace EvviVan
         bool _locked;
         long _componentId;
 
-        _c86_ _parentWnd;
+        ApplicationWindow _parentWnd;
         GalriVia.FTCircuit circ;
         GalriVia.FTProject prj;
 
         /// <summary>
-        /// Registers itself in the parent's _f10eb_ collection; FormClosed removes it again, so
+        /// Registers itself in the parent's OpenDialogs collection; FormClosed removes it again, so
         /// every path that closes the form also unregisters it.
         /// </summary>
-        public _c69_(GalriVia.FTCircuit ref_circ, long id, _c86_ parent_wnd)
+        public _c69_(GalriVia.FTCircuit ref_circ, long id, ApplicationWindow parent_wnd)
         {
             InitializeComponent();
             GalriVia.SharedResources.TranslateControls(this);
@@ -42,7 +42,7 @@ namespace EvviVan
             this._parentWnd = parent_wnd;
             circ = ref_circ;
             prj = this._parentWnd._f7d5_(circ);
-            this._parentWnd._f10eb_.Add(this);
+            this._parentWnd.OpenDialogs.Add(this);
             _componentId = id;
         }
 
@@ -113,7 +113,7 @@ namespace EvviVan
         }
         public Dictionary<string, string> GetVariableTree(bool verbose_output)
         {
-            return circ._ff3c_(prj, this._parentWnd._f11dc_._f111c_, verbose_output);
+            return circ._ff3c_(prj, this._parentWnd.SharedSettings._f111c_, verbose_output);
         }
         public List<string> GetVariableList(bool is_action)
         {
@@ -233,7 +233,7 @@ namespace EvviVan
         }
         void DialogGraphicEdgeDescription_FormClosed(object sender, FormClosedEventArgs e)
         {
-            this._parentWnd._f10eb_.Remove(this);
+            this._parentWnd.OpenDialogs.Remove(this);
         }
         private void PopulateLayerList()
         {

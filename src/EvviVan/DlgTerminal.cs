@@ -16,7 +16,7 @@ namespace EvviVan
 		bool modified;
 		private GalriVia.FTCircuit circ;
 		private GalriVia.FTProject prj;
-		private _c86_ wnd;
+		private ApplicationWindow wnd;
 		public long ComponentID { get { return comp_id; } }
 		public static System.Globalization.NumberFormatInfo nfi = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
 		private bool close_on_ok = true;
@@ -24,7 +24,7 @@ namespace EvviVan
 		/// The dialog registers itself in the window's form list. That entry is removed again in
 		/// FormClosed.
 		/// </summary>
-		public _cdb_(GalriVia.FTCircuit ref_circ, long id, _c86_ parent_wnd)
+		public _cdb_(GalriVia.FTCircuit ref_circ, long id, ApplicationWindow parent_wnd)
 		{
 			InitializeComponent();
 			GalriVia.SharedResources.TranslateControls(this);
@@ -35,7 +35,7 @@ namespace EvviVan
 			wnd = parent_wnd;
 			circ = ref_circ;
 			prj = wnd._f7d5_(circ);
-			wnd._f10eb_.Add(this);
+			wnd.OpenDialogs.Add(this);
 			comp_id = id;
 		}
 		/// <summary>
@@ -151,7 +151,7 @@ namespace EvviVan
 				return;
 			}
 			circ._f2158_();
-			{ bool changed = false; GalriVia.FTCircuit._f23f7_(circ.Components, circ, prj, ref changed, wnd._f11dc_._f1186_, null); }
+			{ bool changed = false; GalriVia.FTCircuit._f23f7_(circ.Components, circ, prj, ref changed, wnd.SharedSettings._f1186_, null); }
 			this.SuspendLayout();
 			labelDescriptionVisibility.Visible = !(circ._f2012_ == GalriVia.FTCircuit._f2010_.Individual);
 			PopulateLayerList();
@@ -203,7 +203,7 @@ namespace EvviVan
 		}
 		private void DlgTerminal_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			wnd._f10eb_.Remove(this);
+			wnd.OpenDialogs.Remove(this);
 			circ._f3fb_();
 		}
 		private void buttonCancel_Click(object sender, EventArgs e)
@@ -424,7 +424,7 @@ namespace EvviVan
 						// shown. Otherwise it goes on the circuit's default layer.
 						c2.GraphProps.layer = circ._f2081_ ? c.GraphProps.layer : circ._f2080_;
 						c2.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(
-							new string[] { c.designation + GalriVia.FTConst._f2f8b_ }, "Arial", wnd._f11dc_._f1188_,
+							new string[] { c.designation + GalriVia.FTConst._f2f8b_ }, "Arial", wnd.SharedSettings._f1188_,
 							System.Drawing.FontStyle.Regular, 0, Color.Black, h_align, v_align, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
 						// The text is bound to the attribute by ID, so it shows the attribute
 						// value rather than a fixed string.
@@ -465,7 +465,7 @@ namespace EvviVan
 						c2.GraphProps.extent.Height = 10;
 						c2.GraphProps.layer = circ._f2081_ ? c.GraphProps.layer : circ._f2080_;
 						c2.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(
-							new string[] { c.designation + GalriVia.FTConst._f2f8d_ }, "Arial", wnd._f11dc_._f1185_,
+							new string[] { c.designation + GalriVia.FTConst._f2f8d_ }, "Arial", wnd.SharedSettings._f1185_,
 							System.Drawing.FontStyle.Regular, 0, Color.Black, h_align, v_align, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
 						c2.GraphProps.text_box._f276c_ = new long[] { attrib.ID };
 						circ.Components.Add(c2);

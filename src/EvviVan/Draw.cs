@@ -8,7 +8,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class _c17_ : Form
+    public partial class CircuitWindow : Form
     {
         /// <summary>
         /// Adds to the list every component that hangs off a line running between two components
@@ -67,19 +67,19 @@ namespace EvviVan
                     double x = _f29a_.X;
                     double y = _f29a_.Y;
 
-                    // In the three _f298_ states the reported coordinates come from the matching
+                    // In the three EditSubmode states the reported coordinates come from the matching
                     // draw point instead of _f29a_.
-                    if( _f29e_ == _f298_._e30_ )
+                    if( _f29e_ == EditSubmode._e30_ )
                     {
                         x = draw_point2.X;
                         y = draw_point2.Y;
                     }
-                    else if( _f29e_ == _f298_._e31_ )
+                    else if( _f29e_ == EditSubmode._e31_ )
                     {
                         x = draw_point3.X;
                         y = draw_point3.Y;
                     }
-                    else if( _f29e_ == _f298_._e32_ )
+                    else if( _f29e_ == EditSubmode._e32_ )
                     {
                         x = draw_point4.X;
                         y = draw_point4.Y;
@@ -95,7 +95,7 @@ namespace EvviVan
                         x = ( p.X - mouse_point.X ) / zoom;
                         y = ( p.Y - mouse_point.Y ) / zoom;
                     }
-                    FTUnitLength unit = ParentWnd._f11dc_._f1113_;
+                    FTUnitLength unit = ParentWnd.SharedSettings._f1113_;
                     // Unit_Modul is shown as mm here.
                     if( unit == FTUnitLength.Unit_Modul )
                         unit = FTUnitLength.Unit_mm;
@@ -330,7 +330,7 @@ namespace EvviVan
                             else if( _f2ae_._f1d51_ == FTObject._c297_.Rotational )
                                 s = SharedResources.TransProg( "~RotationalConnector" );
 
-                            if( ParentWnd._f11dc_._f1134_ )
+                            if( ParentWnd.SharedSettings._f1134_ )
                                 s = s + " [" + _f2ae_._f2b08_ + "]";
 
                             s += @": ";
@@ -472,7 +472,7 @@ namespace EvviVan
                                 // Sets ParentWnd._f10e2_ while hovering near the edge of one of
                                 // the listed object types in mode _eb_. The previous value is
                                 // saved in _f10e5_ so that leaving restores it.
-                                if( _f288_._f2023_ == FTCircuit._f2022_.None && ParentWnd._f11dc_._f10fc_ && !n._f2a2f_
+                                if( _f288_._f2023_ == FTCircuit._f2022_.None && ParentWnd.SharedSettings._f10fc_ && !n._f2a2f_
                                     && ( n._f26ad_ == FTObject.ObjectType._e13b_ || n._f26ad_ == FTObject.ObjectType.Table
                                     || n._f26ad_ == FTObject.ObjectType.FunctionalDiagram || n._f26ad_ == FTObject.ObjectType._e138_
                                     || n._f26ad_ == FTObject.ObjectType._e135_ || n._f26ad_ == FTObject.ObjectType._e137_
@@ -484,7 +484,7 @@ namespace EvviVan
                                         // The edge tolerance is 4 pixels, scaled by DPI. At 150%
                                         // scaling that is 6 pixels.
                                         double tol = 4.0 * SharedResources.dpi_scale;
-                                        double wire_width = ParentWnd._f11dc_._f3ec_ * SharedResources.dpi_scale;
+                                        double wire_width = ParentWnd.SharedSettings._f3ec_ * SharedResources.dpi_scale;
 
                                         // If both on-screen sides are narrower than the wire
                                         // width, the switch stays off.
@@ -511,14 +511,14 @@ namespace EvviVan
                                             ParentWnd._f10e5_ = ParentWnd._f10e2_;
                                             ParentWnd._f10e2_ = true;
                                             ParentWnd._f10e3_ = false;
-                                            ParentWnd._f1214_();
+                                            ParentWnd.CheckCurrentMenuCommands();
                                         }
                                     }
                                 }
                                 else if( ParentWnd._f10e5_ != ParentWnd._f10e2_ )
                                 {
                                     ParentWnd._f10e2_ = ParentWnd._f10e5_;
-                                    ParentWnd._f1214_();
+                                    ParentWnd.CheckCurrentMenuCommands();
                                 }
                             }
                             catch { }
@@ -640,7 +640,7 @@ namespace EvviVan
                         if( ParentWnd._f10e5_ != ParentWnd._f10e2_ )
                         {
                             ParentWnd._f10e2_ = ParentWnd._f10e5_;
-                            ParentWnd._f1214_();
+                            ParentWnd.CheckCurrentMenuCommands();
                         }
                     }
                 }

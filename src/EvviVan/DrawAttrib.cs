@@ -6,7 +6,7 @@ using SymCtrl;
 
 namespace EvviVan
 {
-    public partial class _c22_ : Form
+    public partial class ComponentPropertiesDialog : Form
     {
         public static System.Globalization.NumberFormatInfo NumFormat = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
 

@@ -12,7 +12,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class _c17_ : Form
+    public partial class CircuitWindow : Form
     {
         #region Event Handlers - Mouse
         /// <summary>
@@ -76,7 +76,7 @@ namespace EvviVan
             int diff_y = e.Y - p.Y;
 
             ParentWnd.InvalidateLastDrawing(this);
-            _c17_ active_form = ParentWnd._f11fd_(DrawPanel.PointToScreen(e.Location));
+            CircuitWindow active_form = ParentWnd._f11fd_(DrawPanel.PointToScreen(e.Location));
             GalriVia.FTConnector active_con = null;
 
             // A release over another drawing window ends the gesture without changes. Connect mode
@@ -215,19 +215,19 @@ namespace EvviVan
             double dist_y = Math.Abs(_f291_.Y - diff_y / zoom);
             // For two-point tools, a plain click leaves the tool waiting for a second point. The
             // return is skipped only when the second point is already pending.
-            if ((edit_mode == EditMode._ee_ || edit_mode == EditMode._e10_ || edit_mode == EditMode._e23_ || edit_mode == EditMode.DrawPolyLine || edit_mode == EditMode.DrawRectangle || edit_mode == EditMode.DrawCircle) && dist_x < click_range && dist_y < click_range && _f29e_ != _f298_._e31_)
+            if ((edit_mode == EditMode._ee_ || edit_mode == EditMode._e10_ || edit_mode == EditMode._e23_ || edit_mode == EditMode.DrawPolyLine || edit_mode == EditMode.DrawRectangle || edit_mode == EditMode.DrawCircle) && dist_x < click_range && dist_y < click_range && _f29e_ != EditSubmode._e31_)
                 return;
 
             // Ellipses and linear dimensions need three points. A click only finishes them once
             // the third point is pending.
             if (edit_mode == EditMode.DrawEllipse || edit_mode == EditMode._e1e_ || edit_mode == EditMode._e1f_ || edit_mode == EditMode._e20_ || edit_mode == EditMode._e22_)
-                if (dist_x < click_range && dist_y < click_range && _f29e_ != _f298_._e32_)
+                if (dist_x < click_range && dist_y < click_range && _f29e_ != EditSubmode._e32_)
                     return;
             // Angle dimensions need four points, so a click finishes them only at the fourth
             // point.
             if (edit_mode == EditMode._e21_)
             {
-                if (dist_x < click_range && dist_y < click_range && _f29e_ != _f298_._e33_)
+                if (dist_x < click_range && dist_y < click_range && _f29e_ != EditSubmode._e33_)
                     return;
             }
 
@@ -413,11 +413,11 @@ namespace EvviVan
 
                                 //Update SnapPoint:
                                 if ((Control.ModifierKeys & Keys.Control) != Keys.Control)
-                                    Circuit._SetAllSnapPoints((double)diff_x, (double)diff_y, zoom, ref dist1, ref dist2, out dist_line1, out dist_line2, ParentWnd._f11dc_._f1128_(Circuit._f1dc5_), ParentWnd._f11dc_.ShowUpper7Pts(), out selected_sp, ParentWnd._f11dc_.SPWeightLine, _f2a7_);
+                                    Circuit._SetAllSnapPoints((double)diff_x, (double)diff_y, zoom, ref dist1, ref dist2, out dist_line1, out dist_line2, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_), ParentWnd.SharedSettings.ShowUpper7Pts(), out selected_sp, ParentWnd.SharedSettings.SPWeightLine, _f2a7_);
 
                                 double x = dist1 + diff_x / zoom;
                                 double y = dist2 + diff_y / zoom;
-                                FTComponent new_con = l._f269e_(Circuit, line_index, x, y, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10fa_);
+                                FTComponent new_con = l._f269e_(Circuit, line_index, x, y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
                                 cmd2_id = Circuit._f21f2_("~ActionDefineConnector", true);
                                 // The connector is searched again at the new potential so that a
                                 // connection line can be drawn to it straight away.
@@ -522,7 +522,7 @@ namespace EvviVan
                                     // line.
                                     if (l.Normalize())
                                         _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
-                                    pot = l._f269e_(Circuit, line_index, pt_x, pt_y, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_,
+                                    pot = l._f269e_(Circuit, line_index, pt_x, pt_y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
                                         FTComponent.ComponentGraphics._f2730_.Small);
                                     // The designation helper is cleared and marked as changed, so
                                     // a potential defined on a line gets its designation from the
@@ -539,7 +539,7 @@ namespace EvviVan
                                 pot.GraphProps.layer = Circuit._f2081_ ? pot.GraphProps.layer : Circuit._f2080_;
 
                                 MovePotential(new FTCircuit._cee_<FTComponent>() { pot }, true, true, Circuit, ParentWnd._f7d5_(Circuit));
-                                _f29e_ = _f298_.NormalMode;
+                                _f29e_ = EditSubmode.NormalMode;
                                 Circuit.SetChangedFlag();
                                 cmd2_id = Circuit._f21f2_("~ActionSetPotential", true);
                             }
@@ -583,13 +583,13 @@ namespace EvviVan
                                 {
                                     if (l.Normalize())
                                         _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
-                                    term = l._f26a0_(Circuit, line_index, pt_x, pt_y, ParentWnd._f11dc_._f10f5_,
-                                        ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, Circuit._f3e2_(_f2a7_));
+                                    term = l._f26a0_(Circuit, line_index, pt_x, pt_y, ParentWnd.SharedSettings._f10f5_,
+                                        ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, Circuit._f3e2_(_f2a7_));
                                 }
                                 else
                                     term = Circuit.AddElectricalPort(FTObject._c297_.Electric, pt_x, pt_y, 0, Circuit._f3e2_(_f2a7_));
                                 term.GraphProps.layer = Circuit._f2081_ ? term.GraphProps.layer : Circuit._f2080_;
-                                _f29e_ = _f298_.NormalMode;
+                                _f29e_ = EditSubmode.NormalMode;
                                 Circuit.SetChangedFlag();
                                 cmd2_id = Circuit._f21f2_("~ActionSetTerminal", true);
 
@@ -636,8 +636,8 @@ namespace EvviVan
                                 {
                                     if (l.Normalize())
                                         _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
-                                    term = l._f26a0_(Circuit, line_index, pt_x, pt_y, ParentWnd._f11dc_._f10f5_,
-                                        ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, Circuit._f3e2_(_f2a7_));
+                                    term = l._f26a0_(Circuit, line_index, pt_x, pt_y, ParentWnd.SharedSettings._f10f5_,
+                                        ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, Circuit._f3e2_(_f2a7_));
                                 }
                                 else
                                     term = Circuit.AddElectricalPort(FTObject._c297_.Electric, pt_x, pt_y, 0, Circuit._f3e2_(_f2a7_));
@@ -655,11 +655,11 @@ namespace EvviVan
                                     term.Terminal.terminal_type = _DT_Beschaltung_Terminal_Type;
                                     term.Terminal.nominal_current = _DT_ElConn_nominal_current;
                                     term.GraphProps.layer = _DT_ElConn_layer;
-                                    Circuit.SetTerminalAccordingToDT(_DT_ElConn_designation, term, ParentWnd._f7d5_(Circuit), ParentWnd._f11dc_.Beschaltung_Type_DataTable, ParentWnd._f11dc_.Beschaltung_Layer_DataTable,
+                                    Circuit.SetTerminalAccordingToDT(_DT_ElConn_designation, term, ParentWnd._f7d5_(Circuit), ParentWnd.SharedSettings.Beschaltung_Type_DataTable, ParentWnd.SharedSettings.Beschaltung_Layer_DataTable,
                                         _DT_ElConn_keep_number, _DT_ElConn_pin, _DT_ElConn_position, _DT_ElConn_min_distance);
                                 }
 
-                                _f29e_ = _f298_.NormalMode;
+                                _f29e_ = EditSubmode.NormalMode;
                                 Circuit.SetChangedFlag();
                                 cmd2_id = Circuit._f21f2_("~ActionSetTerminal", true);
                             }
@@ -687,12 +687,12 @@ namespace EvviVan
                     // Connection-line mode. The drag ends either on empty space, where a new end
                     // potential is created, or on a connector or line, which is handled by the
                     // shared connector code further down.
-                    if (_f29e_ == _f298_._e30_ || _f29e_ == _f298_._e31_)
+                    if (_f29e_ == EditSubmode._e30_ || _f29e_ == EditSubmode._e31_)
                     {
                         var start_pots = new FTCircuit._cee_<FTComponent>();
                         var end_pots = new FTCircuit._cee_<FTComponent>();
                         draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         FTConnector hit_con = _f3f8_(diff_x / zoom, diff_y / zoom, false, true, FTObject._c297_.NA);
                         int hit_index;
                         FTLine hit_line = _f3f4_(diff_x / zoom, diff_y / zoom, out hit_index, true, null, FTObject._c297_.NA);
@@ -740,8 +740,8 @@ namespace EvviVan
                             {
                             }
                             _f2ac_.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, active_con, false, null, 0, null, 0,
-                                ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_,
-                                Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd._f11dc_._f1128_(Circuit._f1dc5_));
+                                ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
+                                Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
                             // active_con is cleared once it has been used, so that the shared
                             // connector code below does not connect it a second time.
                             active_con = null;
@@ -779,8 +779,8 @@ namespace EvviVan
                                     start_pots.Add(start_pot);
                                     end_pots.Add(next_pot);
                                     start_con.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, end_con, false, null, 0, null, 0,
-                                        ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_,
-                                        Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd._f11dc_._f1128_(Circuit._f1dc5_));
+                                        ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
+                                        Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
                                 }
                             }
                             Circuit.UpdateConnections();
@@ -803,14 +803,14 @@ namespace EvviVan
                 }
                 else if (edit_mode == EditMode._e10_ || (edit_mode == EditMode.DrawPolyLine && _f29d_.Count < 3))
                 {
-                    if (_f29e_ == _f298_._e30_ || _f29e_ == _f298_._e31_)
+                    if (_f29e_ == EditSubmode._e30_ || _f29e_ == EditSubmode._e31_)
                     {
                         Circuit._f21be_();
                         // A point at (0,0) means the second point was never set. Because of this,
                         // the real drawing origin cannot be used as an end point.
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         if (edit_mode == EditMode.DrawPolyLine)
                         {
                             _f29a_ = _f29d_[0];
@@ -831,7 +831,7 @@ namespace EvviVan
                             double angle = Math.Atan2(_f29a_.Y - draw_point2.Y, draw_point2.X - _f29a_.X) * 180.0 / Math.PI;
                             while (angle < 0)
                                 angle += 360;
-                            shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_);
+                            shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
                             var comp = new FTComponent(FTObject.ObjectType.Line, Circuit._f3e2_(_f2a7_));
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
@@ -857,12 +857,12 @@ namespace EvviVan
                 }
                 else if (edit_mode == EditMode._e23_)
                 {
-                    if (_f29e_ == _f298_._e30_ || _f29e_ == _f298_._e31_)
+                    if (_f29e_ == EditSubmode._e30_ || _f29e_ == EditSubmode._e31_)
                     {
                         Circuit._f21be_();
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         if (!FTCompare._f2fc7_(_f29a_, draw_point2))
                         {
                             var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
@@ -873,7 +873,7 @@ namespace EvviVan
                             // An exactly vertical cable gets 90 degrees directly. Negative angles
                             // are not normalised here, unlike in line mode.
                             double angle = _f29a_.X == draw_point2.X ? 90 : Math.Atan2(_f29a_.Y - draw_point2.Y, draw_point2.X - _f29a_.X) * 180.0 / Math.PI;
-                            shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_);
+                            shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
                             var cable = new FTComponent(FTObject.ObjectType.Cable, Circuit._f3e2_(_f2a7_));
                             cable.Cable = new FTComponent.CableInfo();
                             cable.Cable.prefix = "W";
@@ -899,7 +899,7 @@ namespace EvviVan
                                 var h_align = FTComponent.ComponentGraphics.HAlign.Center;
                                 var v_align = FTComponent.ComponentGraphics.VAlign.Center;
                                 var text = new FTComponent(FTObject.ObjectType.Text, cable.MirrorParent);
-                                double text_height = ParentWnd._f11dc_.DesignationTextHeight;
+                                double text_height = ParentWnd.SharedSettings.DesignationTextHeight;
                                 string text_str = "?";
                                 // The designation text starts as a "?" placeholder sized by
                                 // GetDesignationPosition. It is then bound to the designation
@@ -939,18 +939,18 @@ namespace EvviVan
                 }
                 else if (edit_mode == EditMode.DrawPolyLine)
                 {
-                    if (_f29e_ == _f298_._e30_ || _f29e_ == _f298_._e31_)
+                    if (_f29e_ == EditSubmode._e30_ || _f29e_ == EditSubmode._e31_)
                     {
                         Circuit._f21be_();
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         // A polyline needs at least two collected points. Its shape is then
                         // shifted so that the real bounds are centred on the origin.
                         if (_f29d_.Count > 1)
                         {
                             var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
-                            shape._f27af_(_f29d_.ToArray(), ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, Color.Transparent, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_);
+                            shape._f27af_(_f29d_.ToArray(), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
                             var comp = new FTComponent(FTObject.ObjectType._e136_, Circuit._f3e2_(_f2a7_));
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
@@ -981,12 +981,12 @@ namespace EvviVan
                 }
                 else if (edit_mode == EditMode.DrawRectangle)
                 {
-                    if (_f29e_ == _f298_._e30_ || _f29e_ == _f298_._e31_)
+                    if (_f29e_ == EditSubmode._e30_ || _f29e_ == EditSubmode._e31_)
                     {
                         Circuit._f21be_();
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         // A rectangle needs a non-zero width and a non-zero height. A drag along
                         // one axis creates nothing.
                         if (!FTCompare._f2fc7_(_f29a_.X, draw_point2.X) && !FTCompare._f2fc7_(_f29a_.Y, draw_point2.Y))
@@ -1001,8 +1001,8 @@ namespace EvviVan
                             double max_y = Math.Max(_f29a_.Y, draw_point2.Y);
                             double rect_width = max_x - min_x;
                             double rect_height = max_y - min_y;
-                            shape._f27b0_(new PointD(-rect_width / 2.0, -rect_height / 2.0), new _s19_(rect_width, rect_height), ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_,
-                                Color.Transparent, Color.Transparent, ParentWnd._f11dc_._f10f4_, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.None);
+                            shape._f27b0_(new PointD(-rect_width / 2.0, -rect_height / 2.0), new _s19_(rect_width, rect_height), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_,
+                                Color.Transparent, Color.Transparent, ParentWnd.SharedSettings._f10f4_, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.None);
                             var comp = new FTComponent(FTObject.ObjectType._e135_, Circuit._f3e2_(_f2a7_));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
@@ -1025,12 +1025,12 @@ namespace EvviVan
                 }
                 else if (edit_mode == EditMode.DrawCircle)
                 {
-                    if (_f29e_ == _f298_._e30_ || _f29e_ == _f298_._e31_)
+                    if (_f29e_ == EditSubmode._e30_ || _f29e_ == EditSubmode._e31_)
                     {
                         Circuit._f21be_();
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         if (!FTCompare._f2fc7_(_f29a_, draw_point2))
                         {
                             var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
@@ -1040,7 +1040,7 @@ namespace EvviVan
                             _f29a_.Offset(-center.X, -center.Y);
                             draw_point2.Offset(-center.X, -center.Y);
                             double radius = FTCompare._f2fd3_(_f29a_, draw_point2);
-                            shape._f27b2_(new PointD(0, 0), radius, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, Color.Transparent, ParentWnd._f11dc_._f10f4_, true);
+                            shape._f27b2_(new PointD(0, 0), radius, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings._f10f4_, true);
                             var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(_f2a7_));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
@@ -1065,19 +1065,19 @@ namespace EvviVan
                 {
                     // The ellipse takes three releases. The first fixes the X radius point. The
                     // next release fixes the Y radius point and creates the shape.
-                    if (_f29e_ == _f298_._e30_)
+                    if (_f29e_ == EditSubmode._e30_)
                     {
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        _f29e_ = _f298_._e31_;
+                        _f29e_ = EditSubmode._e31_;
                         return;
                     }
-                    if (_f29e_ == _f298_._e31_ || _f29e_ == _f298_._e32_)
+                    if (_f29e_ == EditSubmode._e31_ || _f29e_ == EditSubmode._e32_)
                     {
                         Circuit._f21be_();
                         if (draw_point3.X == 0 && draw_point3.Y == 0)
                             draw_point3 = new PointD(diff_x / zoom, diff_y / zoom);
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         // len_x comes from the second point's X and len_y from the third point's
                         // Y, each measured from the centre point.
                         if (!FTCompare._f2fc7_(_f29a_.X, draw_point2.X) && !FTCompare._f2fc7_(_f29a_.Y, draw_point3.Y))
@@ -1089,7 +1089,7 @@ namespace EvviVan
                             draw_point3.Offset(-center.X, -center.Y);
                             double len_x = Math.Abs(_f29a_.X - draw_point2.X);
                             double len_y = Math.Abs(_f29a_.Y - draw_point3.Y);
-                            shape._f27b3_(new PointD(0, 0), len_x, len_y, 0, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, Color.Transparent, ParentWnd._f11dc_._f10f4_, true);
+                            shape._f27b3_(new PointD(0, 0), len_x, len_y, 0, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings._f10f4_, true);
                             var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(_f2a7_));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
@@ -1112,19 +1112,19 @@ namespace EvviVan
                 }
                 else if (edit_mode == EditMode.DrawText)
                 {
-                    if (_f29e_ == _f298_._e30_)
+                    if (_f29e_ == EditSubmode._e30_)
                     {
                         Circuit._f21be_();
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
 
                         var comp = new FTComponent(FTObject.ObjectType.Text, Circuit._f3e2_(_f2a7_));
                         comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
-                        comp.GraphProps.text_box.color = ParentWnd._f11dc_._f10f5_;
-                        comp.GraphProps.text_box.height = ParentWnd._f11dc_._f1189_;
-                        comp.GraphProps.text_box.font_name = ParentWnd._f11dc_._f10f6_;
-                        comp.GraphProps.text_box.text_color = ParentWnd._f11dc_.TextColor;
+                        comp.GraphProps.text_box.color = ParentWnd.SharedSettings._f10f5_;
+                        comp.GraphProps.text_box.height = ParentWnd.SharedSettings._f1189_;
+                        comp.GraphProps.text_box.font_name = ParentWnd.SharedSettings._f10f6_;
+                        comp.GraphProps.text_box.text_color = ParentWnd.SharedSettings.TextColor;
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                         comp.GraphProps.extent = new _s19_(20, 20);
                         if (!Circuit._f2081_)
@@ -1142,10 +1142,10 @@ namespace EvviVan
                 }
                 else if (edit_mode == EditMode._e12_)
                 {
-                    if (_f29e_ == _f298_._e30_)
+                    if (_f29e_ == EditSubmode._e30_)
                     {
                         Circuit._f21be_();
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         // Parts lists and the table objects below all start as 20x20 boxes at the
                         // click point. RefreshTables fills them in and sizes them after they have
                         // been added.
@@ -1157,11 +1157,11 @@ namespace EvviVan
                         comp.GraphProps.extent = new _s19_(20, 20);
                         comp.GraphProps.text_box.is_partslist = true;
                         comp.GraphProps.text_box.PartsListSettings = new FTCircuit.PartsListSettings();
-                        comp.GraphProps.text_box.PartsListSettings.font_name = ParentWnd._f11dc_._f10f6_;
-                        comp.GraphProps.text_box.PartsListSettings.header_fillcolor = ParentWnd._f11dc_.header_fillcolor;
-                        comp.GraphProps.text_box.PartsListSettings.header_font_color = ParentWnd._f11dc_.TextColor;
-                        comp.GraphProps.text_box.PartsListSettings.header_border_color = ParentWnd._f11dc_._f10f5_;
-                        comp.GraphProps.text_box.PartsListSettings.cells_border_color = ParentWnd._f11dc_._f10f5_;
+                        comp.GraphProps.text_box.PartsListSettings.font_name = ParentWnd.SharedSettings._f10f6_;
+                        comp.GraphProps.text_box.PartsListSettings.header_fillcolor = ParentWnd.SharedSettings.header_fillcolor;
+                        comp.GraphProps.text_box.PartsListSettings.header_font_color = ParentWnd.SharedSettings.TextColor;
+                        comp.GraphProps.text_box.PartsListSettings.header_border_color = ParentWnd.SharedSettings._f10f5_;
+                        comp.GraphProps.text_box.PartsListSettings.cells_border_color = ParentWnd.SharedSettings._f10f5_;
                         if (!Circuit._f2081_)
                             comp.GraphProps.layer = Circuit._f2080_;
                         Circuit.Components.Add(comp);
@@ -1178,10 +1178,10 @@ namespace EvviVan
                 }
                 else if (edit_mode == EditMode._e13_)
                 {
-                    if (_f29e_ == _f298_._e30_)
+                    if (_f29e_ == EditSubmode._e30_)
                     {
                         Circuit._f21be_();
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
                         comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
@@ -1191,11 +1191,11 @@ namespace EvviVan
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_terminal_assignment_diagram = true;
                         comp.GraphProps.text_box.TerminalAssignmentDiagram = new FTCircuit.TerminalAssignmentDiagram();
-                        comp.GraphProps.text_box.TerminalAssignmentDiagram.font_name = ParentWnd._f11dc_._f10f6_;
-                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_fillcolor = ParentWnd._f11dc_.terminal_list_header_fillcolor;
-                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_font_color = ParentWnd._f11dc_.TextColor;
-                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_border_color = ParentWnd._f11dc_._f10f5_;
-                        comp.GraphProps.text_box.TerminalAssignmentDiagram.cells_border_color = ParentWnd._f11dc_._f10f5_;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.font_name = ParentWnd.SharedSettings._f10f6_;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_fillcolor = ParentWnd.SharedSettings.terminal_list_header_fillcolor;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_font_color = ParentWnd.SharedSettings.TextColor;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.header_border_color = ParentWnd.SharedSettings._f10f5_;
+                        comp.GraphProps.text_box.TerminalAssignmentDiagram.cells_border_color = ParentWnd.SharedSettings._f10f5_;
                         if (!Circuit._f2081_)
                             comp.GraphProps.layer = Circuit._f2080_;
                         Circuit.Components.Add(comp);
@@ -1210,10 +1210,10 @@ namespace EvviVan
                 }
                 else if (edit_mode == EditMode._e14_)
                 {
-                    if (_f29e_ == _f298_._e30_)
+                    if (_f29e_ == EditSubmode._e30_)
                     {
                         Circuit._f21be_();
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
                         comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
@@ -1223,11 +1223,11 @@ namespace EvviVan
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_cable_map = true;
                         comp.GraphProps.text_box.CableMap = new FTCircuit.CableMap();
-                        comp.GraphProps.text_box.CableMap.font_name = ParentWnd._f11dc_._f10f6_;
-                        comp.GraphProps.text_box.CableMap.header_fillcolor = ParentWnd._f11dc_.cable_map_header_fillcolor;
-                        comp.GraphProps.text_box.CableMap.header_font_color = ParentWnd._f11dc_.TextColor;
-                        comp.GraphProps.text_box.CableMap.header_border_color = ParentWnd._f11dc_._f10f5_;
-                        comp.GraphProps.text_box.CableMap.cells_border_color = ParentWnd._f11dc_._f10f5_;
+                        comp.GraphProps.text_box.CableMap.font_name = ParentWnd.SharedSettings._f10f6_;
+                        comp.GraphProps.text_box.CableMap.header_fillcolor = ParentWnd.SharedSettings.cable_map_header_fillcolor;
+                        comp.GraphProps.text_box.CableMap.header_font_color = ParentWnd.SharedSettings.TextColor;
+                        comp.GraphProps.text_box.CableMap.header_border_color = ParentWnd.SharedSettings._f10f5_;
+                        comp.GraphProps.text_box.CableMap.cells_border_color = ParentWnd.SharedSettings._f10f5_;
                         if (!Circuit._f2081_)
                             comp.GraphProps.layer = Circuit._f2080_;
                         Circuit.Components.Add(comp);
@@ -1242,10 +1242,10 @@ namespace EvviVan
                 }
                 else if (edit_mode == EditMode._e15_)
                 {
-                    if (_f29e_ == _f298_._e30_)
+                    if (_f29e_ == EditSubmode._e30_)
                     {
                         Circuit._f21be_();
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
                         comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
@@ -1255,11 +1255,11 @@ namespace EvviVan
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_cable_list = true;
                         comp.GraphProps.text_box.CableList = new FTCircuit._cfd_();
-                        comp.GraphProps.text_box.CableList.font_name = ParentWnd._f11dc_._f10f6_;
-                        comp.GraphProps.text_box.CableList.header_fillcolor = ParentWnd._f11dc_.cable_list_header_fillcolor;
-                        comp.GraphProps.text_box.CableList.header_font_color = ParentWnd._f11dc_.TextColor;
-                        comp.GraphProps.text_box.CableList.header_border_color = ParentWnd._f11dc_._f10f5_;
-                        comp.GraphProps.text_box.CableList.cells_border_color = ParentWnd._f11dc_._f10f5_;
+                        comp.GraphProps.text_box.CableList.font_name = ParentWnd.SharedSettings._f10f6_;
+                        comp.GraphProps.text_box.CableList.header_fillcolor = ParentWnd.SharedSettings.cable_list_header_fillcolor;
+                        comp.GraphProps.text_box.CableList.header_font_color = ParentWnd.SharedSettings.TextColor;
+                        comp.GraphProps.text_box.CableList.header_border_color = ParentWnd.SharedSettings._f10f5_;
+                        comp.GraphProps.text_box.CableList.cells_border_color = ParentWnd.SharedSettings._f10f5_;
                         if (!Circuit._f2081_)
                             comp.GraphProps.layer = Circuit._f2080_;
                         Circuit.Components.Add(comp);
@@ -1274,10 +1274,10 @@ namespace EvviVan
                 }
                 else if (edit_mode == EditMode._e17_)
                 {
-                    if (_f29e_ == _f298_._e30_)
+                    if (_f29e_ == EditSubmode._e30_)
                     {
                         Circuit._f21be_();
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
                         comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
@@ -1287,11 +1287,11 @@ namespace EvviVan
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_connection_list = true;
                         comp.GraphProps.text_box.ConnectionList = new FTCircuit._cfe_();
-                        comp.GraphProps.text_box.ConnectionList.font_name = ParentWnd._f11dc_._f10f6_;
-                        comp.GraphProps.text_box.ConnectionList.header_fillcolor = ParentWnd._f11dc_.connection_list_header_fillcolor;
-                        comp.GraphProps.text_box.ConnectionList.header_font_color = ParentWnd._f11dc_.TextColor;
-                        comp.GraphProps.text_box.ConnectionList.header_border_color = ParentWnd._f11dc_._f10f5_;
-                        comp.GraphProps.text_box.ConnectionList.cells_border_color = ParentWnd._f11dc_._f10f5_;
+                        comp.GraphProps.text_box.ConnectionList.font_name = ParentWnd.SharedSettings._f10f6_;
+                        comp.GraphProps.text_box.ConnectionList.header_fillcolor = ParentWnd.SharedSettings.connection_list_header_fillcolor;
+                        comp.GraphProps.text_box.ConnectionList.header_font_color = ParentWnd.SharedSettings.TextColor;
+                        comp.GraphProps.text_box.ConnectionList.header_border_color = ParentWnd.SharedSettings._f10f5_;
+                        comp.GraphProps.text_box.ConnectionList.cells_border_color = ParentWnd.SharedSettings._f10f5_;
                         if (!Circuit._f2081_)
                             comp.GraphProps.layer = Circuit._f2080_;
                         Circuit.Components.Add(comp);
@@ -1306,10 +1306,10 @@ namespace EvviVan
                 }
                 else if (edit_mode == EditMode._e16_)
                 {
-                    if (_f29e_ == _f298_._e30_)
+                    if (_f29e_ == EditSubmode._e30_)
                     {
                         Circuit._f21be_();
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
                         comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
@@ -1319,11 +1319,11 @@ namespace EvviVan
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_wiring_list = true;
                         comp.GraphProps.text_box.ConnectionList = new FTCircuit._cfe_();
-                        comp.GraphProps.text_box.ConnectionList.font_name = ParentWnd._f11dc_._f10f6_;
-                        comp.GraphProps.text_box.ConnectionList.header_fillcolor = ParentWnd._f11dc_.wiring_list_header_fillcolor;
-                        comp.GraphProps.text_box.ConnectionList.header_font_color = ParentWnd._f11dc_.TextColor;
-                        comp.GraphProps.text_box.ConnectionList.header_border_color = ParentWnd._f11dc_._f10f5_;
-                        comp.GraphProps.text_box.ConnectionList.cells_border_color = ParentWnd._f11dc_._f10f5_;
+                        comp.GraphProps.text_box.ConnectionList.font_name = ParentWnd.SharedSettings._f10f6_;
+                        comp.GraphProps.text_box.ConnectionList.header_fillcolor = ParentWnd.SharedSettings.wiring_list_header_fillcolor;
+                        comp.GraphProps.text_box.ConnectionList.header_font_color = ParentWnd.SharedSettings.TextColor;
+                        comp.GraphProps.text_box.ConnectionList.header_border_color = ParentWnd.SharedSettings._f10f5_;
+                        comp.GraphProps.text_box.ConnectionList.cells_border_color = ParentWnd.SharedSettings._f10f5_;
                         if (!Circuit._f2081_)
                             comp.GraphProps.layer = Circuit._f2080_;
                         Circuit.Components.Add(comp);
@@ -1340,7 +1340,7 @@ namespace EvviVan
                 {
                     // Flex lists need the FlexList feature. The template list is loaded from the
                     // common application-data folder.
-                    if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FlexList) && _f29e_ == _f298_._e30_)
+                    if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FlexList) && _f29e_ == EditSubmode._e30_)
                     {
                         try
                         {
@@ -1405,7 +1405,7 @@ namespace EvviVan
                                     }
 
                                     Circuit._f21be_();
-                                    _f29e_ = _f298_._e2f_;
+                                    _f29e_ = EditSubmode._e2f_;
                                     var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
                                     comp._f64d_ = false;
                                     comp.GraphProps._f2745_("default");
@@ -1441,10 +1441,10 @@ namespace EvviVan
                 else if (edit_mode == EditMode._e11_)
                 {
                     // Static tables need the V6 feature. The dialog suggests 6 by 4 cells.
-                    if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6) && _f29e_ == _f298_._e30_)
+                    if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6) && _f29e_ == EditSubmode._e30_)
                     {
                         Circuit._f21be_();
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         var insert_table_dlg = new InsertTableDialog(new System.Drawing.Point(int.MinValue, int.MinValue), 6, 4);
                         if (insert_table_dlg.ShowDialog(this) == DialogResult.OK)
                         {
@@ -1477,7 +1477,7 @@ namespace EvviVan
                 }
                 else if (edit_mode == EditMode.DrawImage)
                 {
-                    if (_f29e_ == _f298_._e30_)
+                    if (_f29e_ == EditSubmode._e30_)
                     {
                         GalriVia.FTFileConverter bmp_conv = new GalriVia.FTFileConverter(ParentWnd.FTTranslate);
                         GalriVia.FileSelectDlg file_select_dlg = new GalriVia.FileSelectDlg(new GalriVia.FTFileConverter.GetBitmapFromFileDelegate(bmp_conv.GetBitmapFromFile), false,
@@ -1492,7 +1492,7 @@ namespace EvviVan
                         if (res == DialogResult.OK && File.Exists(file_name))
                         {
                             Circuit._f21be_();
-                            _f29e_ = _f298_._e2f_;
+                            _f29e_ = EditSubmode._e2f_;
                             var symbol = default(FTComponent.ComponentGraphics._c12c_._s23_);
                             var comp = new FTComponent(FTObject.ObjectType.Bitmap, Circuit._f3e2_(_f2a7_));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
@@ -1531,14 +1531,14 @@ namespace EvviVan
                 {
                     // Linear dimensions take three releases: two measured points, then the
                     // position of the dimension line.
-                    if (_f29e_ == _f298_._e30_)
+                    if (_f29e_ == EditSubmode._e30_)
                     {
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        _f29e_ = _f298_._e31_;
+                        _f29e_ = EditSubmode._e31_;
                         return;
                     }
-                    if (_f29e_ == _f298_._e31_ || _f29e_ == _f298_._e32_ || _f29e_ == _f298_._e33_)
+                    if (_f29e_ == EditSubmode._e31_ || _f29e_ == EditSubmode._e32_ || _f29e_ == EditSubmode._e33_)
                     {
                         Circuit._f21be_();
                         if (draw_point3.X == 0 && draw_point3.Y == 0)
@@ -1547,7 +1547,7 @@ namespace EvviVan
                         // has all four points.
                         if (draw_point4.X == 0 && draw_point4.Y == 0)
                             draw_point4 = new PointD(diff_x / zoom, diff_y / zoom);
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         double angle = 0;
                         // XY dimensions are measured at 90 degrees. Polar dimensions are measured
                         // along the line between the two points. Both are computed in a rotated
@@ -1616,28 +1616,28 @@ namespace EvviVan
                             if (edit_mode == EditMode._e22_)
                             {
                                 symbols[0].AddLine(_f29a_.X, _f29a_.Y, draw_point2.X, draw_point2.Y,
-                                    ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_,
+                                    ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_,
                                     GalriVia._f2e83_.CAP_ARROW2, GalriVia._f2e83_.CAP_NONE);
 
                                 symbols[1].AddLine(draw_point2.X, draw_point2.Y, draw_point3.X, draw_point2.Y,
-                                    ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_,
+                                    ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_,
                                     GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
 
-                                symbols[2]._f27b0_(new PointD(_f29a_.X, _f29a_.Y), new PointD(draw_point2.X, draw_point2.Y), ParentWnd._f11dc_._f10f3_,
-                                    Color.Transparent, Color.Transparent, ParentWnd._f11dc_._f10f4_);
+                                symbols[2]._f27b0_(new PointD(_f29a_.X, _f29a_.Y), new PointD(draw_point2.X, draw_point2.Y), ParentWnd.SharedSettings._f10f3_,
+                                    Color.Transparent, Color.Transparent, ParentWnd.SharedSettings._f10f4_);
                             }
                             else
                             {
                                 symbols[0].AddLine(_f29a_.X, O2 - 3 * signO2O3, _f29a_.X, O3,
-                                    ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_,
+                                    ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_,
                                     GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
 
                                 symbols[1].AddLine(draw_point2.X, O1 - 3 * signO1O4, draw_point2.X, O4,
-                                    ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_,
+                                    ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_,
                                     GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
 
                                 symbols[2].AddLine(_f29a_.X, draw_point3.Y, draw_point2.X, draw_point3.Y,
-                                    ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_,
+                                    ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_,
                                     GalriVia._f2e83_.CAP_ARROW2, GalriVia._f2e83_.CAP_ARROW2);
                             }
 
@@ -1661,8 +1661,8 @@ namespace EvviVan
 
                             // PlaceAt, when positive, puts dimensions on a fixed layer ahead of
                             // the usual layer rule.
-                            if (ParentWnd._f11dc_._f1145_ > 0)
-                                comp.GraphProps.layer = ParentWnd._f11dc_._f1145_;
+                            if (ParentWnd.SharedSettings._f1145_ > 0)
+                                comp.GraphProps.layer = ParentWnd.SharedSettings._f1145_;
                             else if (!Circuit._f2081_)
                                 comp.GraphProps.layer = Circuit._f2080_;
 
@@ -1671,22 +1671,22 @@ namespace EvviVan
                             comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
 
                             comp.ComponentAttributes = new List<FTComponent.ComponentAttribute>();
-                            comp.SetAttribute("~DimensionUnit", GalriVia.FTConvert.GetUnitLengthStr(ParentWnd._f11dc_._f1140_), "");
-                            if (ParentWnd._f11dc_._f1141_)
+                            comp.SetAttribute("~DimensionUnit", GalriVia.FTConvert.GetUnitLengthStr(ParentWnd.SharedSettings._f1140_), "");
+                            if (ParentWnd.SharedSettings._f1141_)
                                 comp.SetAttribute("~ShowUnit", "True", "");
-                            comp.SetAttribute("~DimensionScale", ParentWnd._f11dc_._f1143_.ToString(), "");
-                            comp.SetAttribute("~DimensionDecimals", ParentWnd._f11dc_._f1142_.ToString(), "");
+                            comp.SetAttribute("~DimensionScale", ParentWnd.SharedSettings._f1143_.ToString(), "");
+                            comp.SetAttribute("~DimensionDecimals", ParentWnd.SharedSettings._f1142_.ToString(), "");
                             var caption = new FTComponent.ComponentAttribute("~DimensionValueString", "", "");
                             comp.ComponentAttributes.Add(caption);
 
                             // With ShowValue off, the value is stored as fixed text; otherwise it
                             // is computed from the geometry.
-                            if (!ParentWnd._f11dc_._f1144_)
-                                comp.SetAttribute("~DimensionValue", comp._f2a9f_(true, ParentWnd._f11dc_._f1140_).ToString(), "");
+                            if (!ParentWnd.SharedSettings._f1144_)
+                                comp.SetAttribute("~DimensionValue", comp._f2a9f_(true, ParentWnd.SharedSettings._f1140_).ToString(), "");
                             if (edit_mode == EditMode._e1f_ || edit_mode == EditMode._e20_)
                                 comp.OffsetRotation(angle, _f29a_.X + offset.X, _f29a_.Y + offset.Y, false);
 
-                            FTComponent sub_comp = comp.CreateDimensionText(ParentWnd._f11dc_.DimensionTextSettings);
+                            FTComponent sub_comp = comp.CreateDimensionText(ParentWnd.SharedSettings.DimensionTextSettings);
                             if (sub_comp != null)
                             {
                                 Circuit.Components.Add(sub_comp);
@@ -1710,21 +1710,21 @@ namespace EvviVan
                 }
                 else if (edit_mode == EditMode._e21_)
                 {
-                    if (_f29e_ == _f298_._e30_)
+                    if (_f29e_ == EditSubmode._e30_)
                     {
                         if (draw_point2.X == 0 && draw_point2.Y == 0)
                             draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
-                        _f29e_ = _f298_._e31_;
+                        _f29e_ = EditSubmode._e31_;
                         return;
                     }
-                    if (_f29e_ == _f298_._e31_ || _f29e_ == _f298_._e32_ || _f29e_ == _f298_._e33_)
+                    if (_f29e_ == EditSubmode._e31_ || _f29e_ == EditSubmode._e32_ || _f29e_ == EditSubmode._e33_)
                     {
                         Circuit._f21be_();
                         if (draw_point3.X == 0 && draw_point3.Y == 0)
                             draw_point3 = new PointD(diff_x / zoom, diff_y / zoom);
                         if (draw_point4.X == 0 && draw_point4.Y == 0)
                             draw_point4 = new PointD(diff_x / zoom, diff_y / zoom);
-                        _f29e_ = _f298_._e2f_;
+                        _f29e_ = EditSubmode._e2f_;
                         double angle = 0;
 
                         // Angle dimension. The first point is the vertex. Points two and three are
@@ -1827,11 +1827,11 @@ namespace EvviVan
                                 a90y = p_m.Y - Math.Sin(a_a * Math.PI / 180) * radius;
 
                                 symbols[0].AddLine(p_b.X, p_b.Y, a45x, a45y,
-                                       ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_,
+                                       ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_,
                                        GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
 
                                 symbols[1].AddLine(p_a3.X, p_a3.Y, a90x, a90y,
-                                    ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f4_,
+                                    ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_,
                                     GalriVia._f2e83_.CAP_NONE, GalriVia._f2e83_.CAP_NONE);
                                 // Angles are converted to the shape's clockwise convention. For a
                                 // positive sweep, start and end are swapped, so the arc always
@@ -1856,7 +1856,7 @@ namespace EvviVan
                                 while (end > 360)
                                     end -= 360.0;
                                 symbols[2]._f27b4_(p_m, radius, start, end,
-                                       ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f5_, Color.Transparent, ParentWnd._f11dc_._f10f4_,
+                                       ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings._f10f4_,
                                        GalriVia._f2e83_.CAP_ARROW2, GalriVia._f2e83_.CAP_ARROW2,
                                        true);
                             }
@@ -1877,8 +1877,8 @@ namespace EvviVan
                             comp.GraphProps._Offset(-tra_x + diffwx / 2.0, -tra_y + diffwy / 2.0);
                             comp.GraphProps.extent = d_o.Extent;
 
-                            if (ParentWnd._f11dc_._f1145_ > 0)
-                                comp.GraphProps.layer = ParentWnd._f11dc_._f1145_;
+                            if (ParentWnd.SharedSettings._f1145_ > 0)
+                                comp.GraphProps.layer = ParentWnd.SharedSettings._f1145_;
                             else if (!Circuit._f2081_)
                                 comp.GraphProps.layer = Circuit._f2080_;
 
@@ -1888,18 +1888,18 @@ namespace EvviVan
 
                             comp.ComponentAttributes = new List<FTComponent.ComponentAttribute>();
                             comp.SetAttribute("~DimensionUnit", GalriVia.FTConvert.GetUnitStr(GalriVia.PhysicalUnit.Angle), "");
-                            if (ParentWnd._f11dc_._f1141_)
+                            if (ParentWnd.SharedSettings._f1141_)
                                 comp.SetAttribute("~ShowUnit", "True", "");
-                            comp.SetAttribute("~DimensionScale", ParentWnd._f11dc_._f1143_.ToString(), "");
-                            comp.SetAttribute("~DimensionDecimals", ParentWnd._f11dc_._f1142_.ToString(), "");
+                            comp.SetAttribute("~DimensionScale", ParentWnd.SharedSettings._f1143_.ToString(), "");
+                            comp.SetAttribute("~DimensionDecimals", ParentWnd.SharedSettings._f1142_.ToString(), "");
                             var caption = new FTComponent.ComponentAttribute("~DimensionValueString", "", "");
                             comp.ComponentAttributes.Add(caption);
 
-                            if (!ParentWnd._f11dc_._f1144_)
-                                comp.SetAttribute("~DimensionValue", comp._f2a9f_(true, ParentWnd._f11dc_._f1140_).ToString(), "");
+                            if (!ParentWnd.SharedSettings._f1144_)
+                                comp.SetAttribute("~DimensionValue", comp._f2a9f_(true, ParentWnd.SharedSettings._f1140_).ToString(), "");
                             comp.OffsetRotation(angle, _f29a_.X + offset.X, _f29a_.Y + offset.Y, false);
 
-                            FTComponent sub_comp = comp.CreateDimensionText(ParentWnd._f11dc_.DimensionTextSettings);
+                            FTComponent sub_comp = comp.CreateDimensionText(ParentWnd.SharedSettings.DimensionTextSettings);
                             if (sub_comp != null)
                             {
                                 Circuit.Components.Add(sub_comp);
@@ -2061,10 +2061,10 @@ namespace EvviVan
                     auto_move_sel_line = null;
                     auto_move_sel_line_con_index = -1;
 
-                    if (!all_unchanged && ParentWnd._f11dc_.DrawConnectionLineAffterMoving)
+                    if (!all_unchanged && ParentWnd.SharedSettings.DrawConnectionLineAffterMoving)
                     {
                         Circuit._f21be_();
-                        bool isLineDrawn = Circuit.ConnectionLine(ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_);
+                        bool isLineDrawn = Circuit.ConnectionLine(ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_);
                         if (this._ConnectionLine())
                             isLineDrawn = true;
                         if (isLineDrawn)
@@ -2075,7 +2075,7 @@ namespace EvviVan
                 else if (edit_mode == EditMode._e4_)
                 {
                     FTProject prj_circ = null;
-                    _f29e_ = _f298_.NormalMode;
+                    _f29e_ = EditSubmode.NormalMode;
                     // co_components holds the pending copy. Pasting into a different circuit
                     // cancels the source circuit's open command list first.
                     if (co_components != null)
@@ -2091,16 +2091,16 @@ namespace EvviVan
                             comp.SetCSPos();
                         // Without PaC, only the graphics are moved with the paste offset.
                         bool only_move_g = ParentWnd.PaC == null;
-                        Circuit.AddComponents(co_components, only_move_g, ParentWnd._f11dc_.PasteOffsetX, ParentWnd._f11dc_.PasteOffsetY, true, true,
-                            ParentWnd._f7d5_(Circuit), ParentWnd._f11dc_.DesignationTextHeight, ParentWnd._f11dc_.Beschaltung_Type_DataTable, ParentWnd._f11dc_.PasteSettings, only_move_g);
+                        Circuit.AddComponents(co_components, only_move_g, ParentWnd.SharedSettings.PasteOffsetX, ParentWnd.SharedSettings.PasteOffsetY, true, true,
+                            ParentWnd._f7d5_(Circuit), ParentWnd.SharedSettings.DesignationTextHeight, ParentWnd.SharedSettings.Beschaltung_Type_DataTable, ParentWnd.SharedSettings.PasteSettings, only_move_g);
                         Circuit.Components.AddRange(co_components);
                         SetPartsList(co_components, ref prj_circ);
                         ParentWnd.PaC = null;
                         cmd2_id = Circuit._f21f2_("~ActionCopyObjects", true);
-                        if (ParentWnd._f11dc_.DrawConnectionLineAffterMoving)
+                        if (ParentWnd.SharedSettings.DrawConnectionLineAffterMoving)
                         {
                             Circuit._f21be_();
-                            bool isLineDrawn = Circuit.ConnectionLine(ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_);
+                            bool isLineDrawn = Circuit.ConnectionLine(ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_);
                             if (this._ConnectionLine())
                                 isLineDrawn = true;
                             if (isLineDrawn)
@@ -2191,10 +2191,10 @@ namespace EvviVan
                         {
                             cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
                             _f2af_.SaveUndo();
-                            FTComponent line_pot = _f2af_._f269e_(Circuit, _f2b0_, _f291_.X, _f291_.Y, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10fa_);
+                            FTComponent line_pot = _f2af_._f269e_(Circuit, _f2b0_, _f291_.X, _f291_.Y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
                             line_pot._f2adb_().Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, target_con, false, null, 0, null, 0,
-                                ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_,
-                                Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd._f11dc_._f1128_(Circuit._f1dc5_));
+                                ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
+                                Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
                         }
                     }
                     else
@@ -2221,11 +2221,11 @@ namespace EvviVan
                                 x2 = diff_x / zoom;
                                 y2 = diff_y / zoom;
                             }
-                            FTComponent pot1 = _f2af_._f269e_(Circuit, _f2b0_, x1, y1, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10fa_);
-                            FTComponent pot2 = target_line._f269e_(Circuit, target_index, x2, y2, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10fa_);
+                            FTComponent pot1 = _f2af_._f269e_(Circuit, _f2b0_, x1, y1, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
+                            FTComponent pot2 = target_line._f269e_(Circuit, target_index, x2, y2, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
                             pot1._f2adb_().Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, pot2._f2adb_(), false, null, 0, null, 0,
-                                ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_,
-                                Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd._f11dc_._f1128_(Circuit._f1dc5_));
+                                ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
+                                Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
                         }
                         else if (_f2af_.HasMoved())
                         {
@@ -2251,7 +2251,7 @@ namespace EvviVan
                         Circuit.UpdateConnections();
                         // With strict types, a connection between different connector types is
                         // undone rather than recorded.
-                        if (ParentWnd._f11dc_.StrictConnectorTypes && move_con._f1d51_ != move_con.connection._f1d51_)
+                        if (ParentWnd.SharedSettings.StrictConnectorTypes && move_con._f1d51_ != move_con.connection._f1d51_)
                             move_con.Disconnect();
                         else
                             cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
@@ -2292,9 +2292,9 @@ namespace EvviVan
                             {
                                 FTComponent line_pot = null;
                                 if (old_connection_point.X > 0 && old_connection_point.Y > 0)
-                                    line_pot = _f2af_._f269e_(Circuit, _f2b0_, old_connection_point.X, old_connection_point.Y, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10fa_);
+                                    line_pot = _f2af_._f269e_(Circuit, _f2b0_, old_connection_point.X, old_connection_point.Y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
                                 else
-                                    line_pot = _f2af_._f269e_(Circuit, _f2b0_, diff_x / zoom, diff_y / zoom, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10fa_);
+                                    line_pot = _f2af_._f269e_(Circuit, _f2b0_, diff_x / zoom, diff_y / zoom, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
                                 if (line_pot != null)
                                     new_con = line_pot._f2adb_();
                             }
@@ -2304,7 +2304,7 @@ namespace EvviVan
                     }
                     if (_f2ac_ != null && _f2ac_._f2b0b_ && _f2b6_ != null && _f2b6_.allow_add_connectors)
                     {
-                        if (!ParentWnd._f11dc_.StrictConnectorTypes || _f2ac_._f1d51_ == FTObject._c297_.Grafcet)
+                        if (!ParentWnd.SharedSettings.StrictConnectorTypes || _f2ac_._f1d51_ == FTObject._c297_.Grafcet)
                         {
                             FTConnector added_con = new FTConnector(_f2ac_._f1d51_);
                             if (_f2b6_.GraphProps.Layers.Length < 1)
@@ -2342,7 +2342,7 @@ namespace EvviVan
                                 // accepts any type. With strict types, it always blocks.
                                 if (target_con != null && !target_con.accepts_any)
                                     blocked = true;
-                                if (target_con != null && ParentWnd._f11dc_.StrictConnectorTypes)
+                                if (target_con != null && ParentWnd.SharedSettings.StrictConnectorTypes)
                                     blocked = true;
                             }
                             if (!blocked)
@@ -2362,8 +2362,8 @@ namespace EvviVan
                                         if (edit_mode != EditMode._ee_)
                                             cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
                                         _f2ac_.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, target_con, false, null, 0, null, 0,
-                                            ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10f8_, ParentWnd._f11dc_._f10f9_,
-                                            Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd._f11dc_._f1128_(Circuit._f1dc5_));
+                                            ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
+                                            Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
                                         try
                                         {
                                             if (_f2ac_.line != null)
@@ -2399,9 +2399,9 @@ namespace EvviVan
                                     path_line.connector = _f2ac_;
                                     path_line.GraphProps.point = new List<PointD>(4);
                                     path_line.GraphProps.point.Add(new PointD(0, 0));
-                                    path_line.GraphProps.color = ParentWnd._f11dc_._f10f5_;
-                                    path_line.GraphProps.thickness = ParentWnd._f11dc_._f10f3_;
-                                    path_line.GraphProps.style = ParentWnd._f11dc_._f10f4_;
+                                    path_line.GraphProps.color = ParentWnd.SharedSettings._f10f5_;
+                                    path_line.GraphProps.thickness = ParentWnd.SharedSettings._f10f3_;
+                                    path_line.GraphProps.style = ParentWnd.SharedSettings._f10f4_;
                                     path_line.GraphProps.layer = Circuit._f2081_ ? 1 : Circuit._f2080_;
                                     FTConnector.Pos start_pos = _f2ac_.GetPosition();
                                     last_up_point = new PointD(diff_x, diff_y);
@@ -2471,7 +2471,7 @@ namespace EvviVan
                         FTConnector new_con = null;
                         if (_f2ac_ != null && _f2ac_._f2b0b_ && _f2b6_ != null && _f2b6_.allow_add_connectors)
                         {
-                            if (!ParentWnd._f11dc_.StrictConnectorTypes || _f2ac_._f1d51_ == FTObject._c297_.Grafcet)
+                            if (!ParentWnd.SharedSettings.StrictConnectorTypes || _f2ac_._f1d51_ == FTObject._c297_.Grafcet)
                             {
                                 FTConnector added_con = new FTConnector(_f2ac_._f1d51_);
                                 if (_f2b6_.GraphProps.Layers.Length < 1)
@@ -2553,8 +2553,8 @@ namespace EvviVan
                                 {
                                     count = line.GraphProps.point.Count;
                                     double tolerance = 2;
-                                    if (ParentWnd._f11dc_.SnapToGrid)
-                                        tolerance = ParentWnd._f11dc_._f1128_(Circuit._f1dc5_) / 2.0;
+                                    if (ParentWnd.SharedSettings.SnapToGrid)
+                                        tolerance = ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_) / 2.0;
                                     PointD end_pt = line.Point(count - 1);
                                     // A click near the path's own end point counts as a hit on the
                                     // path, even when line selection misses it.
@@ -2629,7 +2629,7 @@ namespace EvviVan
                             }
                             else if (_f2af_ != null && _f2af_ != _f2ac_.line)
                             {
-                                FTComponent line_pot = _f2af_._f269e_(Circuit, _f2b0_, _f29a_.X, _f29a_.Y, ParentWnd._f11dc_._f10f5_, ParentWnd._f11dc_._f10f3_, ParentWnd._f11dc_._f10f4_, ParentWnd._f11dc_._f10fa_);
+                                FTComponent line_pot = _f2af_._f269e_(Circuit, _f2b0_, _f29a_.X, _f29a_.Y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
                                 if (line_pot != null)
                                 {
                                     cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);

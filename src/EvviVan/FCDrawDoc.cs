@@ -16,12 +16,12 @@ using BririLio;
 
 namespace EvviVan
 {
-// Summary description for _c17_.
+// Summary description for CircuitWindow.
 
-	public partial class _c17_ : System.Windows.Forms.Form
+	public partial class CircuitWindow : System.Windows.Forms.Form
 	{
 	// construct new document
-		public _c17_(_c86_ parent, GalriVia.FTCircuit Circuit)
+		public CircuitWindow(ApplicationWindow parent, GalriVia.FTCircuit Circuit)
 		{
 			InitializeComponent();
 			MdiParent = parent;
@@ -30,15 +30,15 @@ namespace EvviVan
 			if (Circuit != null)
 			{
 				circuit = Circuit;
-				view_mode=_f29f_._e35_;
+				view_mode=ViewMode._e35_;
 			}
 
 			this.ContextMenuStrip = this.contextMenuComponent;   // add context menu to drawing window
 		}
 
 		// gets a reference to the parent window
-		public _c86_ ParentWnd
-		{get{return (_c86_)MdiParent;}}
+		public ApplicationWindow ParentWnd
+		{get{return (ApplicationWindow)MdiParent;}}
 
 		double zoom=1.0f;
 		public double min_zoom=(1.0/100);	// zoom 1% (1:100)
@@ -65,9 +65,9 @@ namespace EvviVan
 		List<PointD> _f29d_=new List<PointD>();
 		public long _f2a7_=-1;
 		long _f29c_=0;
-		_f298_ _f29e_;
+		EditSubmode _f29e_;
 		FTComponent._c143_._ce7_ edit_vmeter_type;
-		public _f29f_ view_mode;
+		public ViewMode view_mode;
 		_cea_ _f2a1_;
 		System.Drawing.Font edit_font=null;
 		FTComponent last_hover_comp=null;
@@ -207,7 +207,7 @@ namespace EvviVan
 		private System.Windows.Forms.ToolStripMenuItem ContextMenuCrossReference;
 		private System.Windows.Forms.ToolStripMenuItem ContextMenuAddToUserDb;
 		private System.Windows.Forms.Panel RulerH;
-		public _c1a_ DrawPanel;
+		public SheetDrawingPanel DrawPanel;
 		private System.Windows.Forms.Panel RulerV;
 		private System.Windows.Forms.Panel SplitterPanelH;
 		private BririLio.PageSplitter pageSplitterH;
@@ -353,7 +353,7 @@ namespace EvviVan
 				{
 					circuit._f21f2_("~ActionEditProperties", true);	// End of action
 					circuit.SetChangedFlag();
-					ParentWnd._f1214_();
+					ParentWnd.CheckCurrentMenuCommands();
 				}
 				else 
 					circuit._f21f4_();
@@ -383,7 +383,7 @@ namespace EvviVan
 				{
 					circuit._f21f2_("~ActionEditProperties", true);	// End of action
 					circuit.SetChangedFlag();
-					ParentWnd._f1214_();
+					ParentWnd.CheckCurrentMenuCommands();
 				}
 				else 
 					circuit._f21f4_();
@@ -439,16 +439,16 @@ namespace EvviVan
 			GalriVia.FTCircuit._f212f_(insert_list, circuit._f1dc5_);
 			edit_mode = EditMode._e4_;
 			if (alternate_mode)
-				edit_submode = _f298_._e34_;
+				edit_submode = EditSubmode._e34_;
 			else
-				edit_submode = _f298_.NormalMode;
+				edit_submode = EditSubmode.NormalMode;
 			edit_pending = true;
 			// The offset is scaled by the circuit's base unit to get drawing coordinates.
 			edit_rect = new Rectangle((int)(offset.X*circuit._f1dc5_), (int)(offset.Y*circuit._f1dc5_), 0, 0);
 		}
 
 		// start editing a connector
-		public void StartConnectorEdit(EditMode em, _f298_ emm, GalriVia.FTConnector con, GalriVia.FTConnector tri, GalriVia.FTComponent lp1, GalriVia.FTComponent lp2, GalriVia.PointD p1, System.Drawing.Point offset)
+		public void StartConnectorEdit(EditMode em, EditSubmode emm, GalriVia.FTConnector con, GalriVia.FTConnector tri, GalriVia.FTComponent lp1, GalriVia.FTComponent lp2, GalriVia.PointD p1, System.Drawing.Point offset)
 		{
 			edit_mode = em;
 			edit_submode = emm;
@@ -462,7 +462,7 @@ namespace EvviVan
 		}
 
 		// start editing a line segment
-		public void StartLineEdit(EditMode em, _f298_ emm, GalriVia.FTLine hl, int segment, GalriVia.FTComponent lp1, GalriVia.FTComponent lp2, System.Drawing.Point offset)
+		public void StartLineEdit(EditMode em, EditSubmode emm, GalriVia.FTLine hl, int segment, GalriVia.FTComponent lp1, GalriVia.FTComponent lp2, System.Drawing.Point offset)
 		{
 			edit_mode = em;
 			edit_submode = emm;
@@ -496,7 +496,7 @@ namespace EvviVan
 
 		public void Redraw()
 		{
-			if (view_mode==_f29f_._e36_)
+			if (view_mode==ViewMode._e36_)
 			{
 				_f323_(true);
 				return;
@@ -700,7 +700,7 @@ namespace EvviVan
 			// ScrollPosition reads negative offsets, so it is negated before the delta is added,
 			// then written back in the positive form the setter takes.
 			ScrollPosition = new PointD (-ScrollPosition.X - Delta.Width, -ScrollPosition.Y - Delta.Height);
-			ParentWnd._f1214_();
+			ParentWnd.CheckCurrentMenuCommands();
 			return ScrollPosition;
 		}
 
@@ -710,7 +710,7 @@ namespace EvviVan
 			try
 			{
 				// In this view mode zoom changes are ignored and the current zoom is returned.
-				if(view_mode==_f29f_._e36_) 
+				if(view_mode==ViewMode._e36_) 
 					return zoom;
 
 				double f = zoom;
@@ -760,7 +760,7 @@ namespace EvviVan
 				// invalidated again once the new origin is set.
 				DrawPanel.Invalidate();
 
-				ParentWnd._f1214_();
+				ParentWnd.CheckCurrentMenuCommands();
 			}
 			catch {};
 			return zoom;

@@ -8,7 +8,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class _c20_ : System.Windows.Forms.Form
+    public partial class LibraryWindow : System.Windows.Forms.Form
     {
         /// <summary>
         /// Builds one placed component list from a symbol list text. Each line is

@@ -9,7 +9,7 @@ using GalriVia;
 namespace EvviVan
 {
 		
-	public partial class _c17_ : System.Windows.Forms.Form
+	public partial class CircuitWindow : System.Windows.Forms.Form
 	{
 	
 		//
@@ -39,7 +39,7 @@ namespace EvviVan
 				try {
 					bool gray_background=FTCompare._f2fca_(DrawPanel.BackColor , Color.Black);
 
-					bool check_networks=ParentWnd._f11dc_.check_networks;
+					bool check_networks=ParentWnd.SharedSettings.check_networks;
 				
 					Graphics target=e.Graphics;
 
@@ -121,7 +121,7 @@ namespace EvviVan
 								// any circuit form, only a broken pipe connector that is not yet
 								// connected accepts it.
 								if( parametriseTool ) {
-									_c17_ form=ParentWnd._f11fd_(Cursor.Position);
+									CircuitWindow form=ParentWnd._f11fd_(Cursor.Position);
 									if( ParentWnd.parametriseTool != null ) {
 										if( form==null ) {
 											FTPipeConnector pc = ParentWnd.BrokenPipeconnectorUnderPoint(Cursor.Position);
@@ -164,7 +164,7 @@ namespace EvviVan
 									} else if( _f296_==EditMode.edEditCableColor && _f2af_!=null ) {
 										_f32e_(_f2c3_);
 
-									} else if( _f296_==EditMode.edMultiConnect && _f29e_==_f298_._e2f_ ) {
+									} else if( _f296_==EditMode.edMultiConnect && _f29e_==EditSubmode._e2f_ ) {
 										if( _f2af_!=null || draw_con2!=null )
 											_f32e_(_f2c6_);
 										else
@@ -345,14 +345,14 @@ namespace EvviVan
 									double page_height = _f288_.Properties.page_height * zoom;
 									double width = _f288_.Properties.landscape ? page_height : page_width;
 									double height = _f288_.Properties.landscape ? page_width : page_height;
-									double grid = ParentWnd._f11dc_._f1128_(_f288_._f1dc5_);
+									double grid = ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_);
 
 									if( _f2dd_ ) {
 										// When grid points would be less than 2 pixels apart, the
 										// page is filled gray instead of drawing an unreadable
 										// grid.
 										if( grid * zoom >= 2.0 ) {
-											if( ParentWnd._f11dc_._f1114_==_c86_._f10ef_.Point ) {
+											if( ParentWnd.SharedSettings._f1114_==ApplicationWindow._f10ef_.Point ) {
 												// The dot grid is drawn once into a tile covering
 												// 1/8 of the page in each direction, and that tile
 												// is stamped 8x8 times. For a page 800 pixels wide
@@ -396,7 +396,7 @@ namespace EvviVan
 												// the grid. The components below are not limited to
 												// the page rectangle.
 												graphics.SetClip( DRAWPANEL.ClientRectangle );
-											} else if( ParentWnd._f11dc_._f1114_==_c86_._f10ef_.Cross ) {
+											} else if( ParentWnd.SharedSettings._f1114_==ApplicationWindow._f10ef_.Cross ) {
 												double cols_per_tile = width / zoom / grid / 8.0;
 												double rows_per_tile = height / zoom / grid / 8.0;
 												using( Bitmap tile = new Bitmap( (int)(width / 8.0 + 2.0), (int)(height / 8.0 + 2.0) ) ) {
@@ -455,7 +455,7 @@ namespace EvviVan
 
 								// Open connectors are marked only while editing, or in simulation
 								// while a meter is being placed, and only if the option is on.
-								bool show_open_connectors = (_f288_._f2023_==FTCircuit._f2022_.None || _f4ca_() || IsAmmeterMode()) && ParentWnd._f11dc_.show_open_connectors;
+								bool show_open_connectors = (_f288_._f2023_==FTCircuit._f2022_.None || _f4ca_() || IsAmmeterMode()) && ParentWnd.SharedSettings.show_open_connectors;
 								// The current millisecond drives the pulsing highlights. An
 								// inflate of (1000 - ms) / 10 runs from 100 pixels down to 0 once
 								// per second; at 250 ms it is 75.
@@ -617,7 +617,7 @@ namespace EvviVan
 													
 													if( c._f26ad_==FTObject.ObjectType.Line ) {
 														FTComponent.ComponentGraphics._c12c_._s23_[] pp = c.GraphProps.Layers[0]._f288f_;
-														FTUnitLength ul = ParentWnd._f11dc_.default_unit_length;
+														FTUnitLength ul = ParentWnd.SharedSettings.default_unit_length;
 														// The module unit is shown as millimetres in these
 														// tooltips.
 														if( ul==FTUnitLength.Unit_Modul )
@@ -625,13 +625,13 @@ namespace EvviVan
 														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert._f2fea_(pp[0].w * c.GraphProps._f0_, ul ), FTConvert._f2fea_(pp[0].h * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
 													} else if( c._f26ad_==FTObject.ObjectType.Rectangle ) {
 														FTComponent.ComponentGraphics._c12c_._s23_[] pp = c.GraphProps.Layers[0]._f288f_;
-														FTUnitLength ul = ParentWnd._f11dc_.default_unit_length;
+														FTUnitLength ul = ParentWnd.SharedSettings.default_unit_length;
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
 														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert._f2fea_(pp[0].r1 * c.GraphProps._f0_, ul ), FTConvert._f2fea_(pp[0]._f2797_ * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
 													} else if( c.isGrafcetComponent) {
 														FTComponent.ComponentGraphics._c12c_._s23_[] pp = c.GraphProps.Layers[0]._f288f_;
-														FTUnitLength ul = ParentWnd._f11dc_.default_unit_length;
+														FTUnitLength ul = ParentWnd.SharedSettings.default_unit_length;
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
 														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {1}", FTConvert._f2fea_(pp[0].w * c.GraphProps._f0_, ul ) , FTConvert.GetUnitLengthStr(ul) );
@@ -651,7 +651,7 @@ namespace EvviVan
 															// measuring are ignored, so the paint goes on.
 															double d = FTCompare._f2fd3_( new PointD(pp[0].x1,pp[0].y1), new PointD(pp[0].x2,pp[0].y2) );
 															
-															FTUnitLength ul = ParentWnd._f11dc_.default_unit_length;
+															FTUnitLength ul = ParentWnd.SharedSettings.default_unit_length;
 															if( ul==FTUnitLength.Unit_Modul )
 																ul=FTUnitLength.Unit_mm;
 															toolTip_measure.Show(String.Format(_f3a_,"{0:F2} {1}", FTConvert._f2fea_( d, ul) , FTConvert.GetUnitLengthStr(ul) ), DrawPanel, ClientMousePosition);
@@ -1354,16 +1354,16 @@ namespace EvviVan
 										// A point of (0,0) is treated as not yet set, and no snap
 										// marker is drawn for it. DrawCrossMarker may move origin
 										// for the previews that follow.
-										if( _f29e_==_f298_._e2f_ && (draw_point1.X!=0.0 || draw_point1.Y!=0.0) )
+										if( _f29e_==EditSubmode._e2f_ && (draw_point1.X!=0.0 || draw_point1.Y!=0.0) )
 											origin = DrawCrossMarker( graphics, origin, draw_point1 );
-										else if( _f29e_==_f298_._e30_ && (draw_point2.X!=0.0 || draw_point2.Y!=0.0) )
+										else if( _f29e_==EditSubmode._e30_ && (draw_point2.X!=0.0 || draw_point2.Y!=0.0) )
 											origin = DrawCrossMarker( graphics, origin, draw_point2 );
-										else if( _f29e_==_f298_._e31_ && (draw_point3.X!=0.0 || draw_point3.Y!=0.0) )
+										else if( _f29e_==EditSubmode._e31_ && (draw_point3.X!=0.0 || draw_point3.Y!=0.0) )
 											origin = DrawCrossMarker( graphics, origin, draw_point3 );
 									}
 
 									if( _f296_==EditMode._e10_ ) {
-										if( _f29e_==_f298_._e30_ ) {
+										if( _f29e_==EditSubmode._e30_ ) {
 											PointF start = new PointF( (float)(draw_point1.X * zoom + origin.X), (float)(draw_point1.Y * zoom + origin.Y) );
 											// Until the second point is fixed, previews end at the
 											// mouse position.
@@ -1373,7 +1373,7 @@ namespace EvviVan
 											graphics.DrawLine( SharedResources.GetPen(Color.Black), start, end );
 										}
 									} else if( _f296_==EditMode._e1e_ ) {
-										if( _f29e_==_f298_._e30_ ) {
+										if( _f29e_==EditSubmode._e30_ ) {
 											PointF start = new PointF( (float)(draw_point1.X * zoom + origin.X), (float)(draw_point1.Y * zoom + origin.Y) );
 											PointF end = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
@@ -1381,7 +1381,7 @@ namespace EvviVan
 											graphics.DrawLine( SharedResources.GetPen(Color.Black), start, end );
 										}
 									} else if( _f296_==EditMode.DrawPolyLine ) {
-										if( _f29e_==_f298_._e30_ && _f29d_!=null && _f29d_.Count>0 ) {
+										if( _f29e_==EditSubmode._e30_ && _f29d_!=null && _f29d_.Count>0 ) {
 											PointF end = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
 												end = new PointF( (float)(draw_point2.X * zoom + origin.X), (float)(draw_point2.Y * zoom + origin.Y) );
@@ -1394,7 +1394,7 @@ namespace EvviVan
 											graphics.DrawLines( SharedResources.GetPen(Color.Black), poly );
 										}
 									} else if( _f296_==EditMode.DrawRectangle ) {
-										if( _f29e_==_f298_._e30_ ) {
+										if( _f29e_==EditSubmode._e30_ ) {
 											PointF start = new PointF( (float)(draw_point1.X * zoom + origin.X), (float)(draw_point1.Y * zoom + origin.Y) );
 											PointF end = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
@@ -1408,7 +1408,7 @@ namespace EvviVan
 											graphics.DrawRectangle( SharedResources.GetPen(Color.Black), left, top, width, height );
 										}
 									} else if( _f296_==EditMode.DrawCircle ) {
-										if( _f29e_==_f298_._e30_ ) {
+										if( _f29e_==EditSubmode._e30_ ) {
 											PointF center = new PointF( (float)(draw_point1.X * zoom + origin.X), (float)(draw_point1.Y * zoom + origin.Y) );
 											PointF end = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
@@ -1417,7 +1417,7 @@ namespace EvviVan
 											graphics.DrawEllipse( SharedResources.GetPen(Color.Black), center.X - radius, center.Y - radius, 2f * radius, 2f * radius );
 										}
 									} else if( _f296_==EditMode.DrawEllipse ) {
-										if( _f29e_==_f298_._e30_ ) {
+										if( _f29e_==EditSubmode._e30_ ) {
 											PointF center = new PointF( (float)(draw_point1.X * zoom + origin.X), (float)(draw_point1.Y * zoom + origin.Y) );
 											PointF end = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
@@ -1427,7 +1427,7 @@ namespace EvviVan
 											// vertical radius follows in the next step.
 											float radius = Math.Abs( center.X - end.X );
 											graphics.DrawEllipse( SharedResources.GetPen(Color.Black), center.X - radius, center.Y - radius, 2f * radius, 2f * radius );
-										} else if( _f29e_==_f298_._e31_ || _f29e_==_f298_._e32_ ) {
+										} else if( _f29e_==EditSubmode._e31_ || _f29e_==EditSubmode._e32_ ) {
 											PointF center = new PointF( (float)(draw_point1.X * zoom + origin.X), (float)(draw_point1.Y * zoom + origin.Y) );
 											PointF end = ClientMousePosition;
 											if( draw_point3.X!=0.0 || draw_point3.Y!=0.0 )
@@ -1437,7 +1437,7 @@ namespace EvviVan
 											graphics.DrawEllipse( SharedResources.GetPen(Color.Black), center.X - radius_x, center.Y - radius_y, 2f * radius_x, 2f * radius_y );
 										}
 									} else if( _f296_==EditMode.DrawParallelogram || _f296_==EditMode.DrawTrapezoid || _f296_==EditMode.DrawRotatedRectangle ) {
-										if( _f29e_==_f298_._e30_ || _f29e_==_f298_._e31_ ) {
+										if( _f29e_==EditSubmode._e30_ || _f29e_==EditSubmode._e31_ ) {
 											PointF second = ClientMousePosition;
 											PointF third = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
@@ -1450,7 +1450,7 @@ namespace EvviVan
 											double angle = 0.0;
 											// In step Point2 the third point is not known yet, so
 											// it collapses onto the second.
-											if( _f29e_==_f298_._e30_ )
+											if( _f29e_==EditSubmode._e30_ )
 												p2 = p1;
 											// The trapezoid uses a fixed 90 degrees. The rotated
 											// rectangle follows the angle of the first edge.
@@ -1494,7 +1494,7 @@ namespace EvviVan
 										// p1's Y and takes only the X of the third point.
 										graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)p1.X, (float)p1.Y, (float)p2.X, (float)p1.Y );
 									} else if( _f296_==EditMode.DrawArc ) {
-										if( _f29e_==_f298_._e30_ || _f29e_==_f298_._e31_ || _f29e_==_f298_._e32_ ) {
+										if( _f29e_==EditSubmode._e30_ || _f29e_==EditSubmode._e31_ || _f29e_==EditSubmode._e32_ ) {
 											PointF second = ClientMousePosition;
 											PointF third = ClientMousePosition;
 											if( draw_point2.X!=0.0 || draw_point2.Y!=0.0 )
@@ -1504,11 +1504,11 @@ namespace EvviVan
 											PointD center = new PointD( draw_point1.X * zoom + origin.X, draw_point1.Y * zoom + origin.Y );
 											PointD p1 = new PointD( second );
 											PointD p2 = new PointD( third );
-											if( _f29e_==_f298_._e30_ )
+											if( _f29e_==EditSubmode._e30_ )
 												p2 = p1;
 											// Before step Point4 the arc is shown as two rays from
 											// the center.
-											if( _f29e_!=_f298_._e32_ ) {
+											if( _f29e_!=EditSubmode._e32_ ) {
 												graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)center.X, (float)center.Y, (float)p1.X, (float)p1.Y );
 												graphics.DrawLine( SharedResources.GetPen(Color.Black), (float)center.X, (float)center.Y, (float)p2.X, (float)p2.Y );
 											} else {
@@ -1571,7 +1571,7 @@ namespace EvviVan
 										// connections. Each extra line is offset by the configured
 										// spacing, converted to pixels: line_count - 1 copies
 										// beside the original.
-										if( _f296_==EditMode.edMultiConnect && _f29e_==_f298_._e30_ && dc!=null && dc.connection!=null ) {
+										if( _f296_==EditMode.edMultiConnect && _f29e_==EditSubmode._e30_ && dc!=null && dc.connection!=null ) {
 											double x1 = draw_point1.X;
 											double y1 = draw_point1.Y;
 											double x2 = dc.connection.Center.X;

@@ -25,7 +25,7 @@ namespace EvviVan
 #region FluidDrawMain  Main window of FluidDraw, contains the main menu and important functions for the project and circuit management
  ///////////////////////////////////////////////////////////////////////////
 //
-public partial class _c86_ : Form
+public partial class ApplicationWindow : Form
 {
 #region Views
  //*******************************************************************
@@ -39,7 +39,7 @@ public partial class _c86_ : Form
     if (circ._f1568_ > max_page)
       circ._f1568_ = max_page;  
       
-    foreach (_c17_ child in _f10ac_)
+    foreach (CircuitWindow child in Sheets)
       if (child._f288_ == circ)
         child._f5d5_();
   }
@@ -58,7 +58,7 @@ public partial class _c86_ : Form
 
   public void InvalidateAllViews(FTCircuit circ, bool force_refresh)
   {
-    foreach (_c17_ child in _f10ac_)
+    foreach (CircuitWindow child in Sheets)
     {
       if (child._f288_ == circ)
       {
@@ -71,25 +71,25 @@ public partial class _c86_ : Form
       
       // Views of this kind are refreshed whatever circuit they show, not only views of the given
       // circuit.
-      if (child._f2a0_ == _c17_._f29f_._e36_)
+      if (child._f2a0_ == CircuitWindow.ViewMode._e36_)
         child._f328_(force_refresh);
     }
   }
 
   public void _f1270_()
   {
-    foreach (_c17_ child in _f10ac_)
+    foreach (CircuitWindow child in Sheets)
     {
       child._f544_();
       child.Invalidate();
     }
 
-    _f805_._f7b8_();
+    ComponentLibraryWindow._f7b8_();
   }
 
   public void InvalidateAllViews(FTCircuit circ, RectangleD rect, bool force_refresh)
   {
-    foreach (_c17_ child in _f10ac_)
+    foreach (CircuitWindow child in Sheets)
       if (child._f288_ == circ)
       {
         child.Invalidate();
@@ -101,7 +101,7 @@ public partial class _c86_ : Form
 
   public void _f1386_(FTCircuit circ)
   {
-    foreach (_c17_ child in _f10ac_)
+    foreach (CircuitWindow child in Sheets)
       if (child._f288_ == circ)
         child.Update();
   }
@@ -123,7 +123,7 @@ public partial class _c86_ : Form
       // through several views is set up only once, with the circuit seen last.
       Dictionary<_ca6_, FTCircuit> DlgList = new Dictionary<_ca6_, FTCircuit>();
       
-      foreach (_c17_ child in _f10ac_)
+      foreach (CircuitWindow child in Sheets)
       {
       // resize of PartsList needed ?
 
@@ -145,7 +145,7 @@ public partial class _c86_ : Form
             {
               child._f288_._f215e_();
 
-              foreach (Form dlg in _f10eb_)
+              foreach (Form dlg in OpenDialogs)
                 if ((dlg is _ca6_) && (((_ca6_)dlg)._f5d_ == c.ID))
                   DlgList[(_ca6_)dlg] = child._f288_;
            }
@@ -191,7 +191,7 @@ public partial class _c86_ : Form
       try
       {
         bool was_open;
-        _c17_ wnd = _f13da_(win.file, out was_open, false, false);
+        CircuitWindow wnd = OpenCircuit(win.file, out was_open, false, false);
         if (wnd != null && wnd._f288_ != null)
         {
           // Sized by the layout, so it does not fit itself once shown.
@@ -233,8 +233,8 @@ public partial class _c86_ : Form
   {
     // Only these two language codes replace the shared resource set; any other language keeps the
     // set already loaded.
-    if (_f11dc_._f110a_ == "DE") GalriVia.SharedResources.help_mapping = _c6e_._fb42_();
-    if (_f11dc_._f110a_ == "ENUS") GalriVia.SharedResources.help_mapping = _c6e_._fb42_();
+    if (SharedSettings._f110a_ == "DE") GalriVia.SharedResources.help_mapping = _c6e_._fb42_();
+    if (SharedSettings._f110a_ == "ENUS") GalriVia.SharedResources.help_mapping = _c6e_._fb42_();
 
     // Right-to-left layout is switched on or off for the menu, status bar and every top toolbar
     // together, so a change of language also undoes an earlier right-to-left setting.
@@ -285,12 +285,12 @@ public partial class _c86_ : Form
     GalriVia.SharedResources.TranslateControls(toolStripSplitButtonCodeMeter.DropDownItems);
     if (prj_wnd != null)
       prj_wnd.Text = GalriVia.SharedResources.TransProg("~TitleProject");
-    if (_f805_ != null)
-      _f805_.Text = GalriVia.SharedResources.TransProg("~TitleComponentLibrary");
+    if (ComponentLibraryWindow != null)
+      ComponentLibraryWindow.Text = GalriVia.SharedResources.TransProg("~TitleComponentLibrary");
     if (_f10d7_ != null)
       _f10d7_.Text = GalriVia.SharedResources.TransProg("~TitleNavigationPane");
 
-    foreach (_c17_ child in _f10ac_)
+    foreach (CircuitWindow child in Sheets)
       child._f31c_();
     
     // Project trees are rebuilt so their labels use the new language.
@@ -346,7 +346,7 @@ public partial class _c86_ : Form
                     menuStrip1.Items.Remove(menu_i);
                     break;
                 }
-            if (_f11dc_._f115c_)
+            if (SharedSettings._f115c_)
             {
                 ToolStripMenuItem addOnsMenu = new ToolStripMenuItem("~MenuItemAddOns");
                 // The add-ons menu is inserted before the last three top-level menu items; this
@@ -451,7 +451,7 @@ public partial class _c86_ : Form
         // two rows apart so that none overlaps another while it is placed. Without saved places (a
         // first start, Restore defaults: all 0) no toolbar moves; the tool strip panel's own rows stay.
         int arow = (int)rec.Height + 2;
-        if (_f11dc_._f11b4_ > 0)
+        if (SharedSettings._f11b4_ > 0)
         foreach (ToolStrip tst in _f10f0_)
         {
             tst.Top = tsctop;
@@ -469,59 +469,59 @@ public partial class _c86_ : Form
             //do right side first
             for (int icol = 1; icol <= tool_stripcount; icol++)
             {
-                if (_f11dc_._f11b4_ == irow && _f11dc_._f11b3_ == icol)
+                if (SharedSettings._f11b4_ == irow && SharedSettings._f11b3_ == icol)
                 {
                     _f16f2_.Left = aLeft;
                     aLeft = _f16f2_.Bounds.Right;
                 }
-                if (_f11dc_._f11b6_ == irow && _f11dc_._f11b5_ == icol)
+                if (SharedSettings._f11b6_ == irow && SharedSettings._f11b5_ == icol)
                 {
                     _f171d_.Left = aLeft;
                     aLeft = _f171d_.Bounds.Right;
                 }
-                if (_f11dc_._f11b8_ == irow && _f11dc_._f11b7_ == icol)
+                if (SharedSettings._f11b8_ == irow && SharedSettings._f11b7_ == icol)
                 {
                     _f171e_.Left = aLeft;
                     aLeft = _f171e_.Bounds.Right;
                 }
-                if (_f11dc_._f11ba_ == irow && _f11dc_._f11b9_ == icol)
+                if (SharedSettings._f11ba_ == irow && SharedSettings._f11b9_ == icol)
                 {
                     _f171f_.Left = aLeft;
                     aLeft = _f171f_.Bounds.Right;
                 }
-                if (_f11dc_._f11bc_ == irow && _f11dc_._f11bb_ == icol)
+                if (SharedSettings._f11bc_ == irow && SharedSettings._f11bb_ == icol)
                 {
                     _f1732_.Left = aLeft;
                     aLeft = _f1732_.Bounds.Right;
                 }
                 // The optional toolbars are positioned only while they are in the main toolbar
                 // list; hidden ones keep the places they had.
-                if (IsMainToolStrip(_f1765_) && _f11dc_._f11be_ == irow && _f11dc_._f11bd_ == icol)
+                if (IsMainToolStrip(_f1765_) && SharedSettings._f11be_ == irow && SharedSettings._f11bd_ == icol)
                 {
                     _f1765_.Left = aLeft;
                     aLeft = _f1765_.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f1768_) && _f11dc_._f11c0_ == irow && _f11dc_._f11bf_ == icol)
+                if (IsMainToolStrip(_f1768_) && SharedSettings._f11c0_ == irow && SharedSettings._f11bf_ == icol)
                 {
                     _f1768_.Left = aLeft;
                     aLeft = _f1768_.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f17a0_) && _f11dc_._f11c2_ == irow && _f11dc_._f11c1_ == icol)
+                if (IsMainToolStrip(_f17a0_) && SharedSettings._f11c2_ == irow && SharedSettings._f11c1_ == icol)
                 {
                     _f17a0_.Left = aLeft;
                     aLeft = _f17a0_.Bounds.Right;
                 }
-                if (_f11dc_._f11c4_ == irow && _f11dc_._f11c3_ == icol)
+                if (SharedSettings._f11c4_ == irow && SharedSettings._f11c3_ == icol)
                 {
                     _f1734_.Left = aLeft;
                     aLeft = _f1734_.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f171b_) && _f11dc_._f11c6_ == irow && _f11dc_._f11c5_ == icol)
+                if (IsMainToolStrip(_f171b_) && SharedSettings._f11c6_ == irow && SharedSettings._f11c5_ == icol)
                 {
                     _f171b_.Left = aLeft;
                     aLeft = _f171b_.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f17a3_) && _f11dc_._f11c8_ == irow && _f11dc_._f11c7_ == icol)
+                if (IsMainToolStrip(_f17a3_) && SharedSettings._f11c8_ == irow && SharedSettings._f11c7_ == icol)
                 {
                     _f17a3_.Left = aLeft;
                     aLeft = _f17a3_.Bounds.Right;
@@ -531,67 +531,67 @@ public partial class _c86_ : Form
             aLeft = 3;
             for (int icol = 1; icol <= tool_stripcount; icol++)
             {
-                if (_f11dc_._f11b4_ == irow && _f11dc_._f11b3_ == icol)
+                if (SharedSettings._f11b4_ == irow && SharedSettings._f11b3_ == icol)
                 {
                     _f16f2_.Top = aTop;
                     _f16f2_.Left = aLeft;
                     aLeft = _f16f2_.Bounds.Right;
                 }
-                if (_f11dc_._f11b6_ == irow && _f11dc_._f11b5_ == icol)
+                if (SharedSettings._f11b6_ == irow && SharedSettings._f11b5_ == icol)
                 {
                     _f171d_.Top = aTop;
                     _f171d_.Left = aLeft;
                     aLeft = _f171d_.Bounds.Right;
                 }
-                if (_f11dc_._f11b8_ == irow && _f11dc_._f11b7_ == icol)
+                if (SharedSettings._f11b8_ == irow && SharedSettings._f11b7_ == icol)
                 {
                     _f171e_.Top = aTop;
                     _f171e_.Left = aLeft;
                     aLeft = _f171e_.Bounds.Right;
                 }
-                if (_f11dc_._f11ba_ == irow && _f11dc_._f11b9_ == icol)
+                if (SharedSettings._f11ba_ == irow && SharedSettings._f11b9_ == icol)
                 {
                     _f171f_.Top = aTop;
                     _f171f_.Left = aLeft;
                     aLeft = _f171f_.Bounds.Right;
                 }
-                if (_f11dc_._f11bc_ == irow && _f11dc_._f11bb_ == icol)
+                if (SharedSettings._f11bc_ == irow && SharedSettings._f11bb_ == icol)
                 {
                     _f1732_.Top = aTop;
                     _f1732_.Left = aLeft;
                     aLeft = _f1732_.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f1768_) && _f11dc_._f11c0_ == irow && _f11dc_._f11bf_ == icol)
+                if (IsMainToolStrip(_f1768_) && SharedSettings._f11c0_ == irow && SharedSettings._f11bf_ == icol)
                 {
                     _f1768_.Top = aTop;
                     _f1768_.Left = aLeft;
                     aLeft = _f1768_.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f17a0_) && _f11dc_._f11c2_ == irow && _f11dc_._f11c1_ == icol)
+                if (IsMainToolStrip(_f17a0_) && SharedSettings._f11c2_ == irow && SharedSettings._f11c1_ == icol)
                 {
                     _f17a0_.Top = aTop;
                     _f17a0_.Left = aLeft;
                     aLeft = _f17a0_.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f1765_) && _f11dc_._f11be_ == irow && _f11dc_._f11bd_ == icol)
+                if (IsMainToolStrip(_f1765_) && SharedSettings._f11be_ == irow && SharedSettings._f11bd_ == icol)
                 {
                     _f1765_.Top = aTop;
                     _f1765_.Left = aLeft;
                     aLeft = _f1765_.Bounds.Right;
                 }
-                if (_f11dc_._f11c4_ == irow && _f11dc_._f11c3_ == icol)
+                if (SharedSettings._f11c4_ == irow && SharedSettings._f11c3_ == icol)
                 {
                     _f1734_.Top = aTop;
                     _f1734_.Left = aLeft;
                     aLeft = _f1734_.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f171b_) && _f11dc_._f11c6_ == irow && _f11dc_._f11c5_ == icol)
+                if (IsMainToolStrip(_f171b_) && SharedSettings._f11c6_ == irow && SharedSettings._f11c5_ == icol)
                 {
                     _f171b_.Top = aTop;
                     _f171b_.Left = aLeft;
                     aLeft = _f171b_.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f17a3_) && _f11dc_._f11c8_ == irow && _f11dc_._f11c7_ == icol)
+                if (IsMainToolStrip(_f17a3_) && SharedSettings._f11c8_ == irow && SharedSettings._f11c7_ == icol)
                 {
                     _f17a3_.Top = aTop;
                     _f17a3_.Left = aLeft;
@@ -636,7 +636,7 @@ public partial class _c86_ : Form
         // before the reset remains in them.
         _f10e0_.Clear();
 
-        _f170c_.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(_f11dc_._f11cb_, _f11dc_._f11cd_, _f11dc_._f11cc_, _f11dc_._f11ce_);
+        _f170c_.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(SharedSettings._f11cb_, SharedSettings._f11cd_, SharedSettings._f11cc_, SharedSettings._f11ce_);
         ApplyRenderMode();
     }
 
@@ -656,13 +656,13 @@ public partial class _c86_ : Form
     // Every project must close before defaults are restored; if the user cancels any close, the
     // reset stops here, with the registry keys already deleted and the current window state kept.
     while (Projects.Count > 0)
-      if (!_f1419_(_f10ba_))
+      if (!_f1419_(CurrentProject))
         return;
 
     this.Hide();
     this.SuspendLayout();
 
-    foreach (_c17_ child in _f10ac_)
+    foreach (CircuitWindow child in Sheets)
       child._f2f0_();
     
     _f10d8_ = 0;
@@ -670,19 +670,19 @@ public partial class _c86_ : Form
     // Language and the layer and palette paths survive the reset; they are copied out before the
     // option object is replaced and written back to both the new options and the shared resources
     // so the two stay in step.
-    string lang = _f11dc_._f110a_;
-    string layer_path = _f11dc_._f110c_;
-    string palette_path = _f11dc_._f110d_;
-    string pallette_path_pro = _f11dc_._f110e_;
-    _f11dc_ = new _c88_(this, null, null);
+    string lang = SharedSettings._f110a_;
+    string layer_path = SharedSettings._f110c_;
+    string palette_path = SharedSettings._f110d_;
+    string pallette_path_pro = SharedSettings._f110e_;
+    SharedSettings = new ApplicationOptions(this, null, null);
 
-    _f11dc_._f110a_ = GalriVia.SharedResources._f110a_ = lang;
-    _f11dc_._f110c_ = GalriVia.SharedResources._f2584_ = layer_path;
-    _f11dc_._f110d_ = GalriVia.SharedResources._f2585_ = palette_path;
-    _f11dc_._f110e_ = GalriVia.SharedResources._f2586_ = pallette_path_pro;
+    SharedSettings._f110a_ = GalriVia.SharedResources._f110a_ = lang;
+    SharedSettings._f110c_ = GalriVia.SharedResources._f2584_ = layer_path;
+    SharedSettings._f110d_ = GalriVia.SharedResources._f2585_ = palette_path;
+    SharedSettings._f110e_ = GalriVia.SharedResources._f2586_ = pallette_path_pro;
 
 
-    _f11e0_ = new _c89_(null);
+    LibraryTabs = new LibraryTabOptions(null);
     _f11e5_ = new ManageDataBase._c8b_(null, null, null, null, null, null);
 
 
@@ -703,8 +703,8 @@ public partial class _c86_ : Form
     _f6d9_.Close();
     HideUnusedSidePanels();
 
-    _f11dc_.SaveOptions(RegKeyOptions, RegKeyOptionsProf);
-    _f11e0_.SaveOptions(RegKeyCompLib, _f805_._f723_(), _f805_._f6cb_ == null);
+    SharedSettings.SaveOptions(RegKeyOptions, RegKeyOptionsProf);
+    LibraryTabs.SaveOptions(RegKeyCompLib, ComponentLibraryWindow._f723_(), ComponentLibraryWindow._f6cb_ == null);
     _f11e5_.SaveOptions(RegKeyDataBase);
 
     this.ResumeLayout();
@@ -715,7 +715,7 @@ public partial class _c86_ : Form
     // reset.
     System.GC.Collect();
 
-    _f1214_();
+    CheckCurrentMenuCommands();
     }
 
   public static string RenderPageDivision(string file_name)

@@ -16,7 +16,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-	public partial class _c86_ : System.Windows.Forms.Form
+	public partial class ApplicationWindow : System.Windows.Forms.Form
 	{
 		#region Primary application methods
 		/// <summary>
@@ -49,8 +49,8 @@ namespace EvviVan
             foreach (string st in _f11e5_._f11e1_)
             {
                 string fn = System.IO.Path.ChangeExtension(st, ".lib");
-                if (System.IO.File.Exists(fn) && _f805_._f72d_(fn) == null)
-                    _f805_._f71b_(fn);
+                if (System.IO.File.Exists(fn) && ComponentLibraryWindow._f72d_(fn) == null)
+                    ComponentLibraryWindow._f71b_(fn);
             }
         }
         public void _f1302_()
@@ -144,7 +144,7 @@ namespace EvviVan
                                     if (dr != DialogResult.No)
                                     {
                                         bool modified;
-                                        _c17_ cw = _f13da_(filename, out modified, true, false);
+                                        CircuitWindow cw = OpenCircuit(filename, out modified, true, false);
                                         if (cw != null)
                                         {
                                             // The recovered drawing gets the entry's name with a
@@ -172,55 +172,55 @@ namespace EvviVan
         }
         private void _f1306_()
         {
-            if (_f805_ != null)
-                _f805_.Dispose();
-            _f805_ = null;
+            if (ComponentLibraryWindow != null)
+                ComponentLibraryWindow.Dispose();
+            ComponentLibraryWindow = null;
             // The old library window is disposed and collected before the new one is built, so two
             // symbol libraries are not held in memory at once.
             GC.Collect();
-            _f805_ = new _c20_(this, SharedResources.SymbolSpecification);
+            ComponentLibraryWindow = new LibraryWindow(this, SharedResources.SymbolSpecification);
             // The library window is docked to one of two hosts, or otherwise shown floating with
             // its saved bounds, clipped to the visible screen.
-            if (_f11dc_._f1173_)
-                _f1346_(_f805_, _f7f0_);
-            else if (_f11dc_._f1174_)
-                _f1346_(_f805_, _f1726_);
+            if (SharedSettings._f1173_)
+                _f1346_(ComponentLibraryWindow, _f7f0_);
+            else if (SharedSettings._f1174_)
+                _f1346_(ComponentLibraryWindow, _f1726_);
             else
             {
-                _f805_.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
-                _f1347_(_f805_);
-                _f805_.Show();
-                _f805_.Location = GalriVia._c1ab_._f30bc_(_f11dc_._f1176_);
-                _f805_.Size = _f11dc_._f1177_;
+                ComponentLibraryWindow.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
+                _f1347_(ComponentLibraryWindow);
+                ComponentLibraryWindow.Show();
+                ComponentLibraryWindow.Location = GalriVia._c1ab_._f30bc_(SharedSettings._f1176_);
+                ComponentLibraryWindow.Size = SharedSettings._f1177_;
             }
             // The saved tabs are opened once the library window has loaded: its load handler leaves
             // the Standard symbols tab alone in it, and the docked window loads only when the main
             // window shows (MainForm.cs opens them in the main window's load handler).
             void RestoreTabs()
             {
-                if (_f11e0_._f11de_ != null)
+                if (LibraryTabs._f11de_ != null)
                 {
-                    foreach (_c89_._c8a_ cs in _f11e0_._f11de_)
+                    foreach (LibraryTabOptions._c8a_ cs in LibraryTabs._f11de_)
                         if (cs.file_name != null)
-                            _f805_._f71b_(cs.file_name);
+                            ComponentLibraryWindow._f71b_(cs.file_name);
                     // Each custom product database's .lib as well, before the saved selection is restored.
                     _f12f7_();
                     // Selection restore and show-all are done in one try, so a failure in either
                     // leaves the loaded libraries in place.
                     try
                     {
-                        if (_f11e0_._f11dd_ != null)
-                            _f805_._f725_(_f11e0_._f11dd_);
+                        if (LibraryTabs._f11dd_ != null)
+                            ComponentLibraryWindow._f725_(LibraryTabs._f11dd_);
                         else
-                            _f805_._f72a_(_f805_._f6ca_);
-                        if (_f11e0_._f11df_)
-                            _f805_.ShowAllSymbols();
+                            ComponentLibraryWindow._f72a_(ComponentLibraryWindow._f6ca_);
+                        if (LibraryTabs._f11df_)
+                            ComponentLibraryWindow.ShowAllSymbols();
                     }
                     catch { }
                 }
             }
-            if (_f805_.Created) RestoreTabs();
-            else _f805_.Load += delegate { RestoreTabs(); };
+            if (ComponentLibraryWindow.Created) RestoreTabs();
+            else ComponentLibraryWindow.Load += delegate { RestoreTabs(); };
         }
         public string _f1307_(string ext)
         {
@@ -234,11 +234,11 @@ namespace EvviVan
                 ext = ".CIRC";
             switch (ext)
             {
-                case ".CIRC": return _f11dc_._f1146_;
-                case ".LIB": return _f11dc_._f1148_;
-                case ".PRJ": return _f11dc_._f1147_;
-                case ".XMLDB": return _f11dc_._f114b_;
-                case ".XMLTT": return _f11dc_._f114c_;
+                case ".CIRC": return SharedSettings._f1146_;
+                case ".LIB": return SharedSettings._f1148_;
+                case ".PRJ": return SharedSettings._f1147_;
+                case ".XMLDB": return SharedSettings._f114b_;
+                case ".XMLTT": return SharedSettings._f114c_;
             }
             return SharedResources._f2564_;
         }
@@ -276,21 +276,21 @@ namespace EvviVan
             if (dlgres == DialogResult.OK)
             {
                 _f1308_(fn);
-                _f805_._f71b_(fn);
+                ComponentLibraryWindow._f71b_(fn);
             }
         }        
 		private void MenuItemInsertFromCustomDB_Click(object sender, System.EventArgs e)
 		{
-            if (_f805_ != null)
+            if (ComponentLibraryWindow != null)
             {
-                _fdc5_.SelectedPath = _f11dc_._f1148_;
+                _fdc5_.SelectedPath = SharedSettings._f1148_;
                 if (_fdc5_.ShowDialog() == DialogResult.OK)
                 {
                     string fn = _fdc5_.SelectedPath;
                     if (Directory.Exists(fn))
                     {
-                        _f805_._f71b_(fn);
-                        _f1214_();
+                        ComponentLibraryWindow._f71b_(fn);
+                        CheckCurrentMenuCommands();
                     }
                 }
             }
@@ -298,7 +298,7 @@ namespace EvviVan
         /// <summary>File, open, open folder: the drawing browser over the picked folder.</summary>
         private void MenuItemOpenFolder_Click(object sender, System.EventArgs e)
         {
-            _fdc5_.SelectedPath = _f11dc_._f1146_;
+            _fdc5_.SelectedPath = SharedSettings._f1146_;
             if (_fdc5_.ShowDialog() == DialogResult.OK)
                 OpenDrawingAsImage(_fdc5_.SelectedPath);
         }
@@ -315,7 +315,7 @@ namespace EvviVan
             {
                 bool exists;
                 foreach (string file_name in dlg.Files)
-                    if (_f13da_(file_name, out exists, dlg.Files.Length < 2, true) != null && !exists)
+                    if (OpenCircuit(file_name, out exists, dlg.Files.Length < 2, true) != null && !exists)
                         _f1323_(file_name);
             };
             dlg.ShowDialog(this);
@@ -327,13 +327,13 @@ namespace EvviVan
 		}
         private void MenuItemClearSelected_Click(object sender, System.EventArgs e)
         {
-            _f805_._f722_(false);
-            _f1214_();
+            ComponentLibraryWindow._f722_(false);
+            CheckCurrentMenuCommands();
         }
         private void MenuItemClearSelectedUndoable_Click(object sender, System.EventArgs e)
         {
-            _f805_._f72f_(false);
-            _f1214_();
+            ComponentLibraryWindow._f72f_(false);
+            CheckCurrentMenuCommands();
         }
         private void MenuItemClearAll_Click(object sender, System.EventArgs e)
         {
@@ -346,17 +346,17 @@ namespace EvviVan
 			int y = loc.Y;
 			int width = this.Size.Width;
 			int height = this.Size.Height;
-			bool maximized = _f11dc_._f1157_;
+			bool maximized = SharedSettings._f1157_;
 			// Any coordinate at or below -65535 means no stored value, and the current one is
 			// kept. Each coordinate and size is checked on its own.
-			if (_f11dc_._f1155_.X > -65535)
-				x = _f11dc_._f1155_.X;
-			if (_f11dc_._f1155_.Y > -65535)
-				y = _f11dc_._f1155_.Y;
-			if (_f11dc_._f1156_.Width > -65535)
-				width = _f11dc_._f1156_.Width;
-			if (_f11dc_._f1156_.Height > -65535)
-				height = _f11dc_._f1156_.Height;
+			if (SharedSettings._f1155_.X > -65535)
+				x = SharedSettings._f1155_.X;
+			if (SharedSettings._f1155_.Y > -65535)
+				y = SharedSettings._f1155_.Y;
+			if (SharedSettings._f1156_.Width > -65535)
+				width = SharedSettings._f1156_.Width;
+			if (SharedSettings._f1156_.Height > -65535)
+				height = SharedSettings._f1156_.Height;
 			// Under Mono the tool strip panel fixes its rows once, when the window is first shown,
 			// with as many bars per row as fit then; the start shows the window at its first-start
 			// size and takes the saved one after, so the rows are those of a first start and a Quit.
@@ -367,8 +367,8 @@ namespace EvviVan
 				this.WindowState = FormWindowState.Maximized; };
 			if (Created) place(); else Shown += delegate { place(); };
 			// The side panels take their saved widths (MainForm.cs:685-688).
-			_f7f0_.Width = _f126d_ = _f11dc_._f1181_;
-			_f1726_.Width = _f126e_ = _f11dc_._f1182_;
+			_f7f0_.Width = LeftPanelWidth = SharedSettings._f1181_;
+			_f1726_.Width = RightPanelWidth = SharedSettings._f1182_;
 		}
 		private void _f1311_()
 		{
@@ -605,7 +605,7 @@ namespace EvviVan
 			{
 				string s = (string)((ToolStripMenuItem)sender).Tag;
 				bool m;
-				_f13da_(s, out m, true, true);
+				OpenCircuit(s, out m, true, true);
 				OnLRUFileOpened(s);
 			}
 			catch
@@ -660,7 +660,7 @@ namespace EvviVan
 			_f640_.Hide(menuStrip1);
 			string s = (string)((ToolStripMenuItem)sender).Tag;
 			bool m;
-			_f13da_(s, out m, true, true);
+			OpenCircuit(s, out m, true, true);
 			OnLRUProjectOpened(s);
 		}
         private void DoLoadThumbnailFromFile(object sender, DoWorkEventArgs e)
@@ -808,7 +808,7 @@ namespace EvviVan
         {
             try
             {
-                _c17_ cw = (_c17_)((ToolStripMenuItem)sender).Tag;
+                CircuitWindow cw = (CircuitWindow)((ToolStripMenuItem)sender).Tag;
                 // The two calls around the clone appear to bracket a snapshot of the circuit. The
                 // copy is taken so the background worker never renders the live drawing.
                 cw._f288_._f2158_();
@@ -831,25 +831,25 @@ namespace EvviVan
 			try
 			{
 				ArrayList dp = new ArrayList();
-				// Only the window entries, tagged with _c17_, are rebuilt; fixed items in the
+				// Only the window entries, tagged with CircuitWindow, are rebuilt; fixed items in the
 				// Window menu stay.
 				foreach (ToolStripItem mi in MenuItemWindow.DropDownItems)
-					if (mi.Tag != null && mi.Tag is _c17_)
+					if (mi.Tag != null && mi.Tag is CircuitWindow)
 						dp.Add(mi);
 				foreach (ToolStripItem mi in dp)
 					MenuItemWindow.DropDownItems.Remove(mi);
-				if (_f10ac_ != null && _f10ac_.Count > 0)
+				if (Sheets != null && Sheets.Count > 0)
 				{
 					_f1720_.Visible = true;
-					System.Collections.Generic.List<ToolStripItem> mi_l = new System.Collections.Generic.List<ToolStripItem>(_f10ac_.Count);
-					for (int it = 0; it < _f10ac_.Count; ++it)
+					System.Collections.Generic.List<ToolStripItem> mi_l = new System.Collections.Generic.List<ToolStripItem>(Sheets.Count);
+					for (int it = 0; it < Sheets.Count; ++it)
 					{
 						// The check happens before adding, so at most MaxOpenPassedFilesItems
 						// windows are listed.
 						if (it >= MaxOpenPassedFilesItems)
 							break;
 						ToolStripMenuItem mi = new ToolStripMenuItem();
-						_c17_ cw = (_c17_)_f10ac_[it];
+						CircuitWindow cw = (CircuitWindow)Sheets[it];
 						mi.Text = cw.Text;
 						GalriVia.FTProject fp = _f7d5_(cw._f288_);
 						// For windows that belong to a project, the tooltip shows the project file
@@ -863,7 +863,7 @@ namespace EvviVan
 						mi.MouseLeave += new EventHandler(MenuItem_MouseLeave);
 						mi.MouseEnter += new EventHandler(WindowMenuItem_MouseEnter);
 						mi_l.Add(mi);
-						if (cw == _f11fc_)
+						if (cw == ActiveSheet)
 							mi.Checked = true;
 					}
 					MenuItemWindow.DropDownItems.AddRange(mi_l.ToArray());
@@ -879,10 +879,10 @@ namespace EvviVan
 			try
 			{
 				_f640_.Hide(menuStrip1);
-				_c17_ cw = (_c17_)((ToolStripMenuItem)sender).Tag;
+				CircuitWindow cw = (CircuitWindow)((ToolStripMenuItem)sender).Tag;
 				// The window is brought forward only if it is still open, since the menu may have
 				// been built before it closed.
-				if (cw != null && _f10ac_.Contains(cw))
+				if (cw != null && Sheets.Contains(cw))
 					cw.BringToFront();
 			}
 			catch { }

@@ -17,11 +17,11 @@ using GalriVia;
 
 namespace EvviVan
 {
-  public partial class _c86_ : Form
+  public partial class ApplicationWindow : Form
   {
-    public partial class _c88_
+    public partial class ApplicationOptions
     {
-      public _c88_(_c86_ owner, string reg_path, string reg_path_prof)
+      public ApplicationOptions(ApplicationWindow owner, string reg_path, string reg_path_prof)
       {
         // The automatic language defaults to ENUS. Only an exact EN-GB UI culture maps to ENGB,
         // and only the DE, ES, FR and IT prefixes map to their own codes. Every other culture,
@@ -151,9 +151,9 @@ namespace EvviVan
 
             if (regKeyProf != null)
             {
-              try { _f2de_ = bool.Parse((string)regKeyProf.GetValue(RegStringShowRulers, _f2de_.ToString())); }
+              try { ShowRulers = bool.Parse((string)regKeyProf.GetValue(RegStringShowRulers, ShowRulers.ToString())); }
               catch { }
-              try { _f2df_ = bool.Parse((string)regKeyProf.GetValue(RegStringShowPageSplitters, _f2df_.ToString())); }
+              try { ShowPageDividers = bool.Parse((string)regKeyProf.GetValue(RegStringShowPageSplitters, ShowPageDividers.ToString())); }
               catch { }
             }
 

@@ -21,7 +21,7 @@ using FTUpdateDLL;
 using System.Windows.Forms;
 namespace EvviVan
 {
-  public partial class _c86_ : Form
+  public partial class ApplicationWindow : Form
   {
     #region From dim_modes.ts
     /// <summary>
@@ -656,7 +656,7 @@ namespace EvviVan
     /// <summary>
     /// Project tree box docked in the main window; it is null until created.
     /// </summary>
-    private _cb0_ prj_wnd;
+    private ProjectWindow prj_wnd;
 
     /// <summary>
     /// Object browser window; it is null until created.

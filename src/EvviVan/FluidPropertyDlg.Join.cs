@@ -1,6 +1,6 @@
 namespace EvviVan
 {
-	// The electric contact of a selected symbol, as the connector dialog (_c25_) finds it: a symbol
+	// The electric contact of a selected symbol, as the connector dialog (ConnectorEditDialog) finds it: a symbol
 	// that is a switching element (_f2ac6_._f2a0f_, "~ColumnHeaderElectricContact") carries its
 	// contact label on a connector whose label data (_f2b00_) names a label or is a contact label.
 	public partial class _c1f_

@@ -15,7 +15,7 @@ namespace EvviVan
         /// Owning main window; supplies the project, settings, options, fonts and callbacks used
         /// when filling and applying the dialog.
         /// </summary>
-        private _c86_ parentWnd;
+        private ApplicationWindow parentWnd;
         private GalriVia.FTCircuit circ;
         private GalriVia.FTProject prj;
         /// <summary>
@@ -56,7 +56,7 @@ namespace EvviVan
         /// The caller passes the circuit and the objects to edit. The project is looked up through
         /// the parent window, and can be null.
         /// </summary>
-        public _c1f_(_c86_ parent_wnd, GalriVia.FTCircuit ref_circ, GalriVia.FTObject[] objects)
+        public _c1f_(ApplicationWindow parent_wnd, GalriVia.FTCircuit ref_circ, GalriVia.FTObject[] objects)
         {
             InitializeComponent();
             // Captions that start with "~" are translated here, so this has to run after
@@ -1432,12 +1432,12 @@ namespace EvviVan
                                         if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_))
                                             extended = comp._f29c3_(designationFormat);
                                         else
-                                            extended = comp._f29c3_(parentWnd._f11dc_._f11ab_, parentWnd._f11dc_._f11ac_);
+                                            extended = comp._f29c3_(parentWnd.SharedSettings._f11ab_, parentWnd.SharedSettings._f11ac_);
                                         // New designation labels are created only in an unlocked
                                         // circuit; making existing labels visible or hidden works
                                         // either way.
                                         if (!circ._f2159_)
-                                            comp._f29b2_(null, circ, extended, parentWnd._f11dc_._f1185_);
+                                            comp._f29b2_(null, circ, extended, parentWnd.SharedSettings._f1185_);
                                     }
                                 }
                                 catch
@@ -1475,7 +1475,7 @@ namespace EvviVan
                                         string strip = comboBoxTerminalStrip.Text;
                                         if (string.IsNullOrEmpty(strip))
                                             strip = comp.Terminal._f2a81_;
-                                        circ._f2043_(strip, comp, prj, parentWnd._f11dc_._f1188_, parentWnd._f11dc_._f1185_, false, "", checkBoxTerminalDesignation.Checked, checkBoxTargetDescription.Checked);
+                                        circ._f2043_(strip, comp, prj, parentWnd.SharedSettings._f1188_, parentWnd.SharedSettings._f1185_, false, "", checkBoxTerminalDesignation.Checked, checkBoxTargetDescription.Checked);
                                     }
                                 }
                                 catch
@@ -1494,7 +1494,7 @@ namespace EvviVan
                                         // contact in the selection.
                                         electricContactControl.curr_con_id = connector.ID;
                                         electricContactControl.set_id_to_component = comp.ID;
-                                        electricContactControl.SetProperties(connector.component, parentWnd._f11dc_._f1185_, parentWnd._f11dc_._f1188_, connector.component._f2a6e_._f2419_, parentWnd._f11dc_._f11ab_, parentWnd._f11dc_._f11ac_);
+                                        electricContactControl.SetProperties(connector.component, parentWnd.SharedSettings._f1185_, parentWnd.SharedSettings._f1188_, connector.component._f2a6e_._f2419_, parentWnd.SharedSettings._f11ab_, parentWnd.SharedSettings._f11ac_);
                                     }
                                     catch
                                     {
@@ -1554,7 +1554,7 @@ namespace EvviVan
                                         circuitLabel.GraphProps.visible = showDesignation;
                                     }
                                     else if (showDesignation && !line.designation.StartsWith("?"))
-                                        line._f262e_(circ, parentWnd._f11dc_._f11ae_, parentWnd._f11dc_._f1186_);
+                                        line._f262e_(circ, parentWnd.SharedSettings._f11ae_, parentWnd.SharedSettings._f1186_);
                                 }
                                 catch
                                 {

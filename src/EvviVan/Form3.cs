@@ -6,7 +6,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class _c86_ : Form
+    public partial class ApplicationWindow : Form
     {
         //close all forms that refer to non existing circuits or other objects
         void CloseUnnecessaryForms()
@@ -16,12 +16,12 @@ namespace EvviVan
             {
                 // Circuits shown in open diagrams plus every circuit reached from a project's top
                 // circuit; the dictionary only serves as a set with no duplicates.
-                Dictionary<FTCircuit, bool> FTCircuits = new Dictionary<FTCircuit, bool>(this._f10ac_.Count);
+                Dictionary<FTCircuit, bool> FTCircuits = new Dictionary<FTCircuit, bool>(this.Sheets.Count);
                 // Maps each live id to the circuit that holds it; a null value marks a top circuit
                 // or circuit id rather than an element inside a circuit.
                 Dictionary<long, FTCircuit> exisitingElements = new Dictionary<long, FTCircuit>(10000);
 
-                foreach (_c17_ dv in this._f10ac_)
+                foreach (CircuitWindow dv in this.Sheets)
                 {
                     if (dv._f288_ != null && !FTCircuits.ContainsKey(dv._f288_))
                         FTCircuits.Add(dv._f288_, true);
@@ -67,14 +67,14 @@ namespace EvviVan
                     }
                 }
 
-                List<Form> closeList = new List<Form>(this._f10eb_.Count);
+                List<Form> closeList = new List<Form>(this.OpenDialogs.Count);
 
-                foreach (Form frm in this._f10eb_)
+                foreach (Form frm in this.OpenDialogs)
                 {
                     // Forms of any other type keep 0 and are neither closed nor refreshed.
                     long element_id = 0;
-                    if (frm is _c22_)
-                        element_id = ((_c22_)frm)._f5d_;
+                    if (frm is ComponentPropertiesDialog)
+                        element_id = ((ComponentPropertiesDialog)frm)._f5d_;
                     else if (frm is SymbolTableDialog)
                         element_id = ((SymbolTableDialog)frm)._selected_symbol_id;
                     else if (frm is ParamSliderDlg)
@@ -95,8 +95,8 @@ namespace EvviVan
                         element_id = ((RemotePlaybackDlg)frm)._selected_symbol_id;
                     else if (frm is ElementListForm)
                         element_id = ((ElementListForm)frm)._selected_symbol_id;
-                    else if (frm is _cda_)
-                        element_id = ((_cda_)frm)._f5d_;
+                    else if (frm is TablePropertiesDialog)
+                        element_id = ((TablePropertiesDialog)frm)._f5d_;
                     else if (frm is ManageTerminalStrips)
                         element_id = ((ManageTerminalStrips)frm)._f5d_;
                     else if (frm is SwitchingElementsTableProps)
@@ -136,8 +136,8 @@ namespace EvviVan
                         // refresh; top circuit ids map to null and never trigger a refresh.
                         if (element_id > 0 && exisitingElements.ContainsKey(element_id) && exisitingElements[element_id] != null && exisitingElements[element_id].valid) 
                         {
-                            if (frm is _c22_)
-                                ((_c22_)frm).need_invalidate = true;
+                            if (frm is ComponentPropertiesDialog)
+                                ((ComponentPropertiesDialog)frm).need_invalidate = true;
                             if (frm is FunctionTableDialog)
                                 ((FunctionTableDialog)frm).need_invalidate = true;
                             if (frm is ParamSliderDlg)
@@ -157,7 +157,7 @@ namespace EvviVan
                 foreach (FTCircuit c in FTCircuits.Keys)
                     c.valid = false;
 
-                // Forms are closed after the loop over _f10eb_ ends, because closing one can
+                // Forms are closed after the loop over OpenDialogs ends, because closing one can
                 // remove it from that collection while it is still being enumerated.
                 foreach (Form frm in closeList)
                 {
@@ -172,11 +172,11 @@ namespace EvviVan
         //Show the circuit view of the given circuit, open a new one if there is none
         public void ShowCircuitView(FTCircuit circ)
         {
-            foreach (_c17_ dv in this._f10ac_)
+            foreach (CircuitWindow dv in this.Sheets)
             {
                 // Only an existing view in circuit mode is reused; a view of the same circuit in
                 // another view mode does not count.
-                if (dv != null && (object)dv._f288_ == (object)circ && dv._f2a0_ == _c17_._f29f_._e35_)
+                if (dv != null && (object)dv._f288_ == (object)circ && dv._f2a0_ == CircuitWindow.ViewMode._e35_)
                 {
                     if (dv.WindowState == FormWindowState.Minimized)
                         dv.WindowState = FormWindowState.Normal;
@@ -187,12 +187,12 @@ namespace EvviVan
             }
 
             bool file_is_new;
-            _c17_ cd = _f13da_(circ.file_name, out file_is_new, true, false); 
+            CircuitWindow cd = OpenCircuit(circ.file_name, out file_is_new, true, false); 
             // NewDiagram may return null or a diagram of another circuit, and then the view is
             // left as it is.
             if (cd != null && (object)cd._f288_ == (object)circ)
             {
-                cd._f31d_(_c17_._f29f_._e35_, true);
+                cd._f31d_(CircuitWindow.ViewMode._e35_, true);
                 cd.FitToWindow();
             }
         }
@@ -224,7 +224,7 @@ namespace EvviVan
             else
             {
               
-                _cd4_ aboutBox = new _cd4_(type);
+                SplashWindow aboutBox = new SplashWindow(type);
                 aboutBox.ShowDialog();
             }
 
@@ -236,19 +236,19 @@ namespace EvviVan
         {
             try
             {
-                if (_f11fc_ != null && _f11fc_.Circuit != null)
+                if (ActiveSheet != null && ActiveSheet.Circuit != null)
                 {
-                    _f11fc_.ResetConnectMode();
+                    ActiveSheet.ResetConnectMode();
                     // When the menu item is already checked, clicking it again only unchecks it
                     // and ends the connect mode started before.
                     if (!_f172e_.Checked)
                     {
-                        _f11fc_.StartDefineConnector();
-                        _f11fc_.InvalidateAllViews(false);
+                        ActiveSheet.StartDefineConnector();
+                        ActiveSheet.InvalidateAllViews(false);
                     }
                     else
                         _f172e_.Checked = false;
-                    _f1214_();
+                    CheckCurrentMenuCommands();
                 }
             }
             catch { }
@@ -261,11 +261,11 @@ namespace EvviVan
                 return;
             try
             {
-                if (_f11fc_ != null && _f11fc_.Circuit != null)
+                if (ActiveSheet != null && ActiveSheet.Circuit != null)
                 {
-                    _f11fc_.StartDeleteConnector();
-                    _f11fc_.InvalidateAllViews(false);
-                    _f1214_();
+                    ActiveSheet.StartDeleteConnector();
+                    ActiveSheet.InvalidateAllViews(false);
+                    CheckCurrentMenuCommands();
                 }
             }
             catch { }
@@ -277,30 +277,30 @@ namespace EvviVan
             if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.DefineAndDeleteConnector))
                 return;
             // A second click on the checked item cancels defining without showing the dialog; this
-            // check runs before the null test of _f11fc_.
+            // check runs before the null test of ActiveSheet.
             if (_f1775_.Checked)
             {
                 _f1775_.Checked = false;
-                _f11fc_.ResetConnectMode();
-                _f1214_();
+                ActiveSheet.ResetConnectMode();
+                CheckCurrentMenuCommands();
                 return;
             }
             try
             {
-                if (_f11fc_ != null && _f11fc_.Circuit != null)
+                if (ActiveSheet != null && ActiveSheet.Circuit != null)
                 {
-                    ConnectorPropertiesDialog dlg = new ConnectorPropertiesDialog(_f11fc_.ViewSettings, false, false, false, 0, _f11dc_.ConnectorTypes, _f11dc_.GetConnectorShapes(_f11fc_.Circuit.Technology), GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Undefined, GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Undefined, false, false, false, false);
+                    ConnectorPropertiesDialog dlg = new ConnectorPropertiesDialog(ActiveSheet.ViewSettings, false, false, false, 0, SharedSettings.ConnectorTypes, SharedSettings.GetConnectorShapes(ActiveSheet.Circuit.Technology), GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Undefined, GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Undefined, false, false, false, false);
                     if (dlg.ShowDialog(this) == DialogResult.OK)
                     {
-                        _f11fc_.ResetConnectMode();
+                        ActiveSheet.ResetConnectMode();
                         // The dialog is modal, so ResetConnectMode has already run before this
                         // check is made.
                         if (!_f1775_.Checked)
                         {
-                            _f11fc_.StartDefineConnector(dlg.SelectedType, dlg.SelectedStyle);
-                            _f11fc_.InvalidateAllViews(false);
+                            ActiveSheet.StartDefineConnector(dlg.SelectedType, dlg.SelectedStyle);
+                            ActiveSheet.InvalidateAllViews(false);
                         }
-                        _f1214_();
+                        CheckCurrentMenuCommands();
                     }
                 }
             }
@@ -328,7 +328,7 @@ namespace EvviVan
                 // the next import.
                 _f1308_(wayIn);
                 bool file_is_new;
-                _f13da_(wayIn, out file_is_new, true, true);
+                OpenCircuit(wayIn, out file_is_new, true, true);
             }
         }
 
@@ -340,7 +340,7 @@ namespace EvviVan
 
         public void _f552_(GalriVia.FTCircuit circ, GalriVia.FTComponent c)
         {
-            foreach (Form ln in this._f10eb_)
+            foreach (Form ln in this.OpenDialogs)
             {
                 // Only one parts list is allowed per component; an open one is brought to the
                 // front instead of opening a second.
@@ -359,10 +359,10 @@ namespace EvviVan
 
                 SharedResources.AdditionalAttributesInfo aa = SharedResources.LibraryDatabasePath(circ, _f7d5_(circ));
                 string path = aa != null ? aa._path : null;
-                manDB = new ManageDataBase._c98_(_f808_, _f11e5_, _f1307_, _f1308_, _f805_._f71b_, _f805_._f72d_, _f805_._f719_, _f10ba_, true, _f80c_, path, _f10a6_, _f10a8_, circ, _f11dc_._f114f_, _f805_._f6ca_, _f11dc_._f115d_, _f11dc_._f1172_, _f11dc_._f1171_, _f11dc_._f116f_, _f11dc_._f1170_);
+                manDB = new ManageDataBase._c98_(_f808_, _f11e5_, _f1307_, _f1308_, ComponentLibraryWindow._f71b_, ComponentLibraryWindow._f72d_, ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, path, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                 
 
-                PartsListCtrl._c205_ plistForm = new PartsListCtrl._c205_(_f1214_, InvalidateAllViews, ShowPartsListProperties, ExportPartsList, ShowCircuitView, ResetAllPartsLists, AddRequiredShoppingBasketAttribs, SetChangedFlag, _f10a6_, c.ID, _f10ad_, manDB);
+                PartsListCtrl._c205_ plistForm = new PartsListCtrl._c205_(CheckCurrentMenuCommands, InvalidateAllViews, ShowPartsListProperties, ExportPartsList, ShowCircuitView, ResetAllPartsLists, AddRequiredShoppingBasketAttribs, SetChangedFlag, _f10a6_, c.ID, _f10ad_, manDB);
                 PartsListView plv = new PartsListView(this, circ, c.ID, plistForm);
                 List<GalriVia.DxfImport.DKIDBAttribute> require_attribs = null;
                 GalriVia.SharedResources.AdditionalAttributesInfo aa2 = null;
@@ -390,10 +390,10 @@ namespace EvviVan
         public void _f1542_(GalriVia.FTCircuit circ, GalriVia.FTComponent c)
         {
 
-            foreach (Form ln in this._f10eb_)
+            foreach (Form ln in this.OpenDialogs)
             {
                 // A Spreadsheet with this component id is reused whatever table type it shows.
-                if (ln is _cda_ && ((_cda_)ln)._f5d_ == c.ID)
+                if (ln is TablePropertiesDialog && ((TablePropertiesDialog)ln)._f5d_ == c.ID)
                 {
                     ln.Activate();
                     return;
@@ -401,7 +401,7 @@ namespace EvviVan
             }
             if (c.GraphProps.text_box != null && c.GraphProps.text_box.TerminalAssignmentDiagram != null)
             {
-                _cda_ sshet = new _cda_(this, circ, c.ID, _c22_._f82c_.ModuleDiagram);
+                TablePropertiesDialog sshet = new TablePropertiesDialog(this, circ, c.ID, ComponentPropertiesDialog.StartTab.ModuleDiagram);
                 if (GalriVia.SharedResources.ModelessDialogs)
                 {
                     sshet.Show();
@@ -411,13 +411,13 @@ namespace EvviVan
             }
         }
 
-        public void _f1543_(GalriVia.FTCircuit circ, GalriVia.FTComponent c, _c22_._f82c_ selected_tab)
+        public void _f1543_(GalriVia.FTCircuit circ, GalriVia.FTComponent c, ComponentPropertiesDialog.StartTab selected_tab)
         {
-            foreach (Form ln in this._f10eb_)
+            foreach (Form ln in this.OpenDialogs)
             {
                 // Any Spreadsheet for this component is activated, even if it shows a tab other
                 // than selected_tab.
-                if (ln is _cda_ && ((_cda_)ln)._f5d_ == c.ID)
+                if (ln is TablePropertiesDialog && ((TablePropertiesDialog)ln)._f5d_ == c.ID)
                 {
                     ln.Activate();
                     return;
@@ -425,7 +425,7 @@ namespace EvviVan
             }
             if (c.GraphProps.text_box != null && c.GraphProps.text_box.CableMap != null)
             {
-                _cda_ sshet = new _cda_(this, circ, c.ID, selected_tab);
+                TablePropertiesDialog sshet = new TablePropertiesDialog(this, circ, c.ID, selected_tab);
                 if (GalriVia.SharedResources.ModelessDialogs)
                 {
                     sshet.Show();
@@ -435,11 +435,11 @@ namespace EvviVan
             }
         }
 
-        public void _f1544_(GalriVia.FTCircuit circ, GalriVia.FTComponent c, _c22_._f82c_ selected_tab)
+        public void _f1544_(GalriVia.FTCircuit circ, GalriVia.FTComponent c, ComponentPropertiesDialog.StartTab selected_tab)
         {
-            foreach (Form ln in this._f10eb_)
+            foreach (Form ln in this.OpenDialogs)
             {
-                if (ln is _cda_ && ((_cda_)ln)._f5d_ == c.ID)
+                if (ln is TablePropertiesDialog && ((TablePropertiesDialog)ln)._f5d_ == c.ID)
                 {
                     ln.Activate();
                     return;
@@ -447,7 +447,7 @@ namespace EvviVan
             }
             if (c.GraphProps.text_box != null && c.GraphProps.text_box.CableList != null)
             {
-                _cda_ ecf = new _cda_(this, circ, c.ID, selected_tab);
+                TablePropertiesDialog ecf = new TablePropertiesDialog(this, circ, c.ID, selected_tab);
                 if (GalriVia.SharedResources.ModelessDialogs)
                 {
                     ecf.Show();
@@ -458,11 +458,11 @@ namespace EvviVan
             }
         }
 
-        public void _f1545_(GalriVia.FTCircuit circ, GalriVia.FTComponent c, _c22_._f82c_ selected_tab)
+        public void _f1545_(GalriVia.FTCircuit circ, GalriVia.FTComponent c, ComponentPropertiesDialog.StartTab selected_tab)
         {
-            foreach (Form ln in this._f10eb_)
+            foreach (Form ln in this.OpenDialogs)
             {
-                if (ln is _cda_ && ((_cda_)ln)._f5d_ == c.ID)
+                if (ln is TablePropertiesDialog && ((TablePropertiesDialog)ln)._f5d_ == c.ID)
                 {
                     ln.Activate();
                     return;
@@ -472,7 +472,7 @@ namespace EvviVan
             if (c.GraphProps.text_box != null && c.GraphProps.text_box.ConnectionList != null)
             {
 
-                _cda_ eblfrm = new _cda_(this, circ, c.ID, selected_tab);
+                TablePropertiesDialog eblfrm = new TablePropertiesDialog(this, circ, c.ID, selected_tab);
                 if (GalriVia.SharedResources.ModelessDialogs)
                 {
                     eblfrm.Show();
@@ -485,7 +485,7 @@ namespace EvviVan
 
         public void _f1546_(GalriVia.FTCircuit circ, GalriVia.FTComponent c)
         {
-            foreach (Form ln in this._f10eb_)
+            foreach (Form ln in this.OpenDialogs)
             {
                 if (ln is SwitchingElementsTableProps && ((SwitchingElementsTableProps)ln).target_id == c.ID)
                 {
@@ -510,10 +510,10 @@ namespace EvviVan
         {
             if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FlexList))
             {
-                FTProject prj = _f10ba_;
-                // The project always comes from the active diagram, so the value of _f10ba_ set
+                FTProject prj = CurrentProject;
+                // The project always comes from the active diagram, so the value of CurrentProject set
                 // just above is replaced.
-                prj = _f7d5_(_f11fc_.Circuit);
+                prj = _f7d5_(ActiveSheet.Circuit);
 
                 // Both coordinates are set to int.MinValue for the dialog, not a real screen
                 // position.
@@ -625,10 +625,10 @@ namespace EvviVan
         {
             if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6))                           
             {
-                FTProject prj = _f10ba_;
-                // As above, the project of the active diagram replaces _f10ba_; the table paths
+                FTProject prj = CurrentProject;
+                // As above, the project of the active diagram replaces CurrentProject; the table paths
                 // also come from that diagram, not from circ.
-                prj = _f7d5_(_f11fc_.Circuit);
+                prj = _f7d5_(ActiveSheet.Circuit);
 
                 System.Drawing.Point p = new System.Drawing.Point(int.MinValue, int.MinValue);
 
@@ -639,14 +639,14 @@ namespace EvviVan
 
                 SharedResources.AdditionalAttributesInfo aa = SharedResources.LibraryDatabasePath(circ, prj);
                 string path = aa != null ? aa._path : null;
-                manDB = new ManageDataBase._c98_(_f808_, _f11e5_, _f1307_, _f1308_, _f805_._f71b_, _f805_._f72d_, _f805_._f719_, _f10ba_, true, _f80c_, path, _f10a6_, _f10a8_, circ, _f11dc_._f114f_, _f805_._f6ca_, _f11dc_._f115d_, _f11dc_._f1172_, _f11dc_._f1171_, _f11dc_._f116f_, _f11dc_._f1170_);
+                manDB = new ManageDataBase._c98_(_f808_, _f11e5_, _f1307_, _f1308_, ComponentLibraryWindow._f71b_, ComponentLibraryWindow._f72d_, ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, path, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
 
                 ValdeVan.EvviVan.Table.Controls.EditTableDialog frm;
-                string dbpath1 = _f11fc_.Circuit.get_pathname_without_ext(prj);
-                string dbpath2 = _f11fc_.Circuit.get_path(prj);
+                string dbpath1 = ActiveSheet.Circuit.get_pathname_without_ext(prj);
+                string dbpath2 = ActiveSheet.Circuit.get_path(prj);
 
 
-                frm = new ValdeVan.EvviVan.Table.Controls.EditTableDialog(p, c.GraphProps.text_box._f276f_._f2092_, prj, _f11fc_.Circuit, dbpath1, dbpath2, manDB, null);
+                frm = new ValdeVan.EvviVan.Table.Controls.EditTableDialog(p, c.GraphProps.text_box._f276f_._f2092_, prj, ActiveSheet.Circuit, dbpath1, dbpath2, manDB, null);
        
 
                 frm.DrawingLayer = c.GraphProps.layer;

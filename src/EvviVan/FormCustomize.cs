@@ -13,9 +13,9 @@ namespace EvviVan
         /// Holds the caller's options object; the OK handler writes the chosen render mode straight
         /// into it, so no copy is returned.
         /// </summary>
-        private _c86_._c88_ options;
+        private ApplicationWindow.ApplicationOptions options;
 
-        public FormCustomize(_c86_._c88_ opts)
+        public FormCustomize(ApplicationWindow.ApplicationOptions opts)
         {
             InitializeComponent();
             SharedResources.TranslateControls(this);

@@ -37,11 +37,11 @@ namespace EvviVan
             this.ButtonOK = new System.Windows.Forms.Button();
             this.textBoxMouseY = new System.Windows.Forms.TextBox();
             this.textBoxMouseX = new System.Windows.Forms.TextBox();
-            this.paramDamping = new _ce4_();
-            this.paramVelocity = new _ce4_();
-            this.paramForce = new _ce4_();
-            this.paramMixedFriction = new _ce4_();
-            this.paramBreakawayFriction = new _ce4_();
+            this.paramDamping = new PhysicalParameterRow();
+            this.paramVelocity = new PhysicalParameterRow();
+            this.paramForce = new PhysicalParameterRow();
+            this.paramMixedFriction = new PhysicalParameterRow();
+            this.paramBreakawayFriction = new PhysicalParameterRow();
             this.chart = new Chart2D.Chart2D();
             this.SuspendLayout();
             // 
@@ -233,13 +233,13 @@ namespace EvviVan
         public System.Windows.Forms.Button buttonHelp;
         public System.Windows.Forms.Button ButtonCancel;
         public System.Windows.Forms.Button ButtonOK;
-        public _ce4_ paramDamping;
+        public PhysicalParameterRow paramDamping;
         public System.Windows.Forms.TextBox textBoxMouseY;
         public System.Windows.Forms.TextBox textBoxMouseX;
-        public _ce4_ paramVelocity;
-        public _ce4_ paramForce;
-        public _ce4_ paramMixedFriction;
-        public _ce4_ paramBreakawayFriction;
+        public PhysicalParameterRow paramVelocity;
+        public PhysicalParameterRow paramForce;
+        public PhysicalParameterRow paramMixedFriction;
+        public PhysicalParameterRow paramBreakawayFriction;
         public Chart2D.Chart2D chart;
     }
 }

@@ -33,7 +33,7 @@ namespace EvviVan
         private Size cartGridMargin;
         private SharedResources._c11f_ translations;
 		private _cea_ webLinkMenu;
-		private _c20_ symbolLibrary;
+		private LibraryWindow symbolLibrary;
 
 
 		private BackgroundWorker searchWorker;
@@ -47,8 +47,8 @@ namespace EvviVan
 		string[] spellListFiles;
 		byte[] imageDb = null;   // image DB
 		bool[] spellListIsTemp;
-		_c86_._c88_ options;
-		private _c86_ mainForm;
+		ApplicationWindow.ApplicationOptions options;
+		private ApplicationWindow mainForm;
         GalriVia._c1ca_ progressDialog = null;
         bool showPhoto = false;
 		private Dictionary<string, bool> acc_pns = new Dictionary<string, bool>();
@@ -227,7 +227,7 @@ namespace EvviVan
 		}
 
 		// ------------------------------------------------------------
-		public _c74_(GalriVia._c1eb_._c1f0_[] lists, int db_index, string symbol, int connection_count, string p_nr, string symbol_class, _c20_ symbol_library, string language, _c86_ main_form, string[] accessory_part_nos, GalriVia.FTCircuit circ)
+		public _c74_(GalriVia._c1eb_._c1f0_[] lists, int db_index, string symbol, int connection_count, string p_nr, string symbol_class, LibraryWindow symbol_library, string language, ApplicationWindow main_form, string[] accessory_part_nos, GalriVia.FTCircuit circ)
 		{
 			InitializeComponent();
 
@@ -317,7 +317,7 @@ namespace EvviVan
 			} catch {
 			}
 			mainForm = main_form;
-			options = mainForm._f11dc_;
+			options = mainForm.SharedSettings;
 
             GC.Collect();
         }
@@ -1779,10 +1779,10 @@ namespace EvviVan
                                 // for it in multi-part mode, or when no library symbol was found.
                                 // Entries that already have a config code, or an ident code that
                                 // differs from the type, are skipped.
-                                if ((mainForm._f11dc_.preview_ident_code && string.IsNullOrEmpty(sym_name)) || circuit.Components.Count < 1) {
+                                if ((mainForm.SharedSettings.preview_ident_code && string.IsNullOrEmpty(sym_name)) || circuit.Components.Count < 1) {
                                     if (!string.IsNullOrEmpty(dbs.type) && string.IsNullOrEmpty(dbs.config_code) && (string.IsNullOrEmpty(dbs._f940_) || dbs._f940_ == dbs.type)) {
                                         string message;
-                                        GalriVia.FTCircuit._cee_<FTComponent> components = mainForm._f805_.AssembleIdentCode(dbs.type, false, 1, null, out message, true);
+                                        GalriVia.FTCircuit._cee_<FTComponent> components = mainForm.ComponentLibraryWindow.AssembleIdentCode(dbs.type, false, 1, null, out message, true);
                                         if (components != null) circuit = new FTCircuit(mainForm._f808_, components);
                                     }
                                 }

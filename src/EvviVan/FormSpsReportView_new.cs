@@ -11,16 +11,16 @@ using GalriVia;
 
 namespace EvviVan
 {
-	public partial class _c86_: Form
+	public partial class ApplicationWindow: Form
 	{
 		// Parses the input file
-		private List<_c86_._s8_> _f14ca_(string file_name)
+		private List<ApplicationWindow._s8_> _f14ca_(string file_name)
 		{
 			try
 			{
 				if (File.Exists(file_name))
 				{
-					string lung_file_directory = _f11dc_._f110c_;
+					string lung_file_directory = SharedSettings._f110c_;
 					GalriVia._c1eb_._c1f0_[] partslib_kz = _f1336_(lung_file_directory);
 
 					int exception_counter = 0;
@@ -34,8 +34,8 @@ namespace EvviVan
 					// method returns null.
 					if (input_lines.Length > 0 && !input_lines[0].Contains("\0"))
 					{
-						List<_c86_._s8_> ret_list = new List<_c86_._s8_>();
-						_c86_._s8_ spslib = new _c86_._s8_();
+						List<ApplicationWindow._s8_> ret_list = new List<ApplicationWindow._s8_>();
+						ApplicationWindow._s8_ spslib = new ApplicationWindow._s8_();
 						char[] lineend_trimend = new char[] { '"', '\'' };
 						//
 						char[] lineend_tabend = new char[] { '"', '\'', ' ', '\t' };
@@ -419,7 +419,7 @@ namespace EvviVan
 							{
 								try
 								{
-									spslib = new _c86_._s8_()
+									spslib = new ApplicationWindow._s8_()
 									{
 										_f14bc_ = true,
 										part_nr = s2[1].Trim(lineend_tabend),
@@ -439,7 +439,7 @@ namespace EvviVan
 
 									if (spslib.count > 0)
 									{
-										_c86_._c92_ problib = new _c86_._c92_() // search part data from entered library
+										ApplicationWindow._c92_ problib = new ApplicationWindow._c92_() // search part data from entered library
 										{
 											_f14c0_ = s2[3].Trim(lineend_tabend),
 											type = (s2.Length >= 8 ? s2[7].Trim(lineend_tabend) : ""),
@@ -457,7 +457,7 @@ namespace EvviVan
 										spslib.attribs = new List<GalriVia.FTComponent.ComponentAttribute>();
 
 										GalriVia._c1eb_._c1f1_ pi = _f1495_(spslib.part_nr); // search part data from the parts list
-										List<_c86_._s8_> list_of_variants = new List<_s8_>();
+										List<ApplicationWindow._s8_> list_of_variants = new List<_s8_>();
 										// The resolved supplier decides below whether variants
 										// from the parts libraries are searched.
 										string part_supplier = _f14c6_(problib, pi, ref spslib, ret_list, lung_file_directory);
@@ -487,7 +487,7 @@ namespace EvviVan
 																			// entry.
 																			if (string.IsNullOrEmpty(part_supplier) || string.IsNullOrEmpty(ss2[1]) || ss2[1].ToLower() == part_supplier.ToLower())
 																			{
-																				_c86_._s8_ spslib2 = new _c86_._s8_()
+																				ApplicationWindow._s8_ spslib2 = new ApplicationWindow._s8_()
 																				{
 																					_f14bc_ = true,
 																					attribs = new List<GalriVia.FTComponent.ComponentAttribute>(),
@@ -571,13 +571,13 @@ namespace EvviVan
 			return false;
 		}
 
-		private bool _f14da_(List<_c86_._s8_> items, _c17_ cwnd, bool enter_mouse_move
+		private bool _f14da_(List<ApplicationWindow._s8_> items, CircuitWindow cwnd, bool enter_mouse_move
 			, bool show_selection_dialog)
 		{
 			bool ret = false;
 			try
 			{
-				if (cwnd == null) cwnd = _f11fc_;
+				if (cwnd == null) cwnd = ActiveSheet;
 				GalriVia.FTProject flp = _f7d5_(cwnd._f288_);
 				string supplier = cwnd._f288_._f212a_(flp);
 				//
@@ -592,7 +592,7 @@ namespace EvviVan
 				{
 					if (show_selection_dialog)
 					{
-						FormSpsReportSelectDialog_new scfm = new FormSpsReportSelectDialog_new(items.ToArray(), supplier, _f11dc_);
+						FormSpsReportSelectDialog_new scfm = new FormSpsReportSelectDialog_new(items.ToArray(), supplier, SharedSettings);
 						// Cancelling the dialog clears the list, so nothing is inserted.
 						if (scfm.ShowDialog() == System.Windows.Forms.DialogResult.OK) items = scfm.SelectedItems; else items.Clear();
 					}
@@ -601,8 +601,8 @@ namespace EvviVan
 				//
 				// Expand items by their count
 				//
-				List<_c86_._s8_> new_ret_list = new List<_s8_>();
-				foreach (_c86_._s8_ item in items) if ((object)item.part_nr != null && item.part_nr.Length > 0)
+				List<ApplicationWindow._s8_> new_ret_list = new List<_s8_>();
+				foreach (ApplicationWindow._s8_ item in items) if ((object)item.part_nr != null && item.part_nr.Length > 0)
 					{
 						if (item._f14bc_)
 						{
@@ -615,7 +615,7 @@ namespace EvviVan
 							{
 								// Items that have no symbol and no ident code stop at the
 								// configured copy limit; ret reports that copies were cut.
-								if (n >= _f11dc_._f11a5_ && !is_tap_nc) if ((object)item.sym_name == null || item.sym_name.Length < 1)
+								if (n >= SharedSettings._f11a5_ && !is_tap_nc) if ((object)item.sym_name == null || item.sym_name.Length < 1)
 									{ ret = true; break; }
 								new_ret_list.Add(item);
 							}
@@ -663,7 +663,7 @@ namespace EvviVan
 					num_sym_libraries = 7;
 
 				//
-				foreach (_c86_._s8_ item in items)
+				foreach (ApplicationWindow._s8_ item in items)
 				{
 					string[] part_nr_split = new string[1];
 					if (!string.IsNullOrEmpty(item.sym_name)) part_nr_split = item.sym_name.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
@@ -672,9 +672,9 @@ namespace EvviVan
 					foreach (string item3 in part_nr_split)
 					{
 						bool symbol_drawn = false;
-						bool symbol_drawn_internal_symbol = !_f11dc_._f11a6_ && _f805_._f74f_(item3) != null;
+						bool symbol_drawn_internal_symbol = !SharedSettings._f11a6_ && ComponentLibraryWindow._f74f_(item3) != null;
 
-						string drawn_with_symlib = _f11dc_._f11a4_;
+						string drawn_with_symlib = SharedSettings._f11a4_;
 
 						// Pass -1 tries the EA code, passes 0 to 5 try the two ident codes plainly
 						// and with "M"/"S", and the last pass falls back to factory symbols or a
@@ -683,12 +683,12 @@ namespace EvviVan
 						{
 							GalriVia.FTCircuit._cee_<GalriVia.FTComponent> circuit_drawn_tmp = null;
 
-							if (num_sym == -1 && _f11dc_._f11a6_ && string.IsNullOrEmpty(item._f940_) && string.IsNullOrEmpty(item._f941_)) // EA-Symbol
+							if (num_sym == -1 && SharedSettings._f11a6_ && string.IsNullOrEmpty(item._f940_) && string.IsNullOrEmpty(item._f941_)) // EA-Symbol
 								foreach (GalriVia.FTComponent.ComponentAttribute attr in item.attribs) if (attr.id == GalriVia.FTConst._f2f5d_)
 									{
 										// A failed EA lookup ends the attribute loop at once, and
 										// no other EA attribute is tried.
-										if ((circuit_drawn_tmp = _f805_.AssembleIdentCode(attr.value, false, cwnd._f288_._f1dc5_, null, out circuit_drawn, true)) == null) { break; } // do not search next symbols in this case
+										if ((circuit_drawn_tmp = ComponentLibraryWindow.AssembleIdentCode(attr.value, false, cwnd._f288_._f1dc5_, null, out circuit_drawn, true)) == null) { break; } // do not search next symbols in this case
 										symbol_drawn = true;
 										drawn_with_symlib = GalriVia.FTConst._f2f5d_;
 										break;
@@ -697,42 +697,42 @@ namespace EvviVan
 							if (!symbol_drawn_internal_symbol)
 							{
 								if (num_sym == 0 && item._f940_ != null)
-									if ((circuit_drawn_tmp = _f805_.AssembleIdentCode(item._f940_, false, cwnd._f288_._f1dc5_, null, out circuit_drawn, true)) != null)
+									if ((circuit_drawn_tmp = ComponentLibraryWindow.AssembleIdentCode(item._f940_, false, cwnd._f288_._f1dc5_, null, out circuit_drawn, true)) != null)
 									{
 										symbol_drawn = true;
 										drawn_with_symlib = GalriVia.FTConst._f2f65_;
 									}
 
 								if (num_sym == 1 && item._f941_ != null)
-									if ((circuit_drawn_tmp = _f805_.AssembleIdentCode(item._f941_, false, cwnd._f288_._f1dc5_, null, out circuit_drawn, true)) != null)
+									if ((circuit_drawn_tmp = ComponentLibraryWindow.AssembleIdentCode(item._f941_, false, cwnd._f288_._f1dc5_, null, out circuit_drawn, true)) != null)
 									{
 										symbol_drawn = true;
 										drawn_with_symlib = GalriVia.FTConst._f2f66_;
 									}
 
 								if (num_sym == 2 && item._f940_ != null)
-									if ((circuit_drawn_tmp = _f805_.AssembleIdentCode(item._f940_, false, cwnd._f288_._f1dc5_, "M", out circuit_drawn, true)) != null)
+									if ((circuit_drawn_tmp = ComponentLibraryWindow.AssembleIdentCode(item._f940_, false, cwnd._f288_._f1dc5_, "M", out circuit_drawn, true)) != null)
 									{
 										symbol_drawn = true;
 										drawn_with_symlib = GalriVia.FTConst._f2f65_;
 									}
 
 								if (num_sym == 3 && item._f941_ != null)
-									if ((circuit_drawn_tmp = _f805_.AssembleIdentCode(item._f941_, false, cwnd._f288_._f1dc5_, "M", out circuit_drawn, true)) != null)
+									if ((circuit_drawn_tmp = ComponentLibraryWindow.AssembleIdentCode(item._f941_, false, cwnd._f288_._f1dc5_, "M", out circuit_drawn, true)) != null)
 									{
 										symbol_drawn = true;
 										drawn_with_symlib = GalriVia.FTConst._f2f66_;
 									}
 
 								if (num_sym == 4 && item._f940_ != null)
-									if ((circuit_drawn_tmp = _f805_.AssembleIdentCode(item._f940_, false, cwnd._f288_._f1dc5_, "S", out circuit_drawn, true)) != null)
+									if ((circuit_drawn_tmp = ComponentLibraryWindow.AssembleIdentCode(item._f940_, false, cwnd._f288_._f1dc5_, "S", out circuit_drawn, true)) != null)
 									{
 										symbol_drawn = true;
 										drawn_with_symlib = GalriVia.FTConst._f2f65_;
 									}
 
 								if (num_sym == 5 && item._f941_ != null)
-									if ((circuit_drawn_tmp = _f805_.AssembleIdentCode(item._f941_, false, cwnd._f288_._f1dc5_, "S", out circuit_drawn, true)) != null)
+									if ((circuit_drawn_tmp = ComponentLibraryWindow.AssembleIdentCode(item._f941_, false, cwnd._f288_._f1dc5_, "S", out circuit_drawn, true)) != null)
 									{
 										symbol_drawn = true;
 										drawn_with_symlib = GalriVia.FTConst._f2f66_;
@@ -749,7 +749,7 @@ namespace EvviVan
 								//
 								if ((string.IsNullOrEmpty(item._f940_) && string.IsNullOrEmpty(item._f941_)) || !fluidflp_ident_codes.ContainsKey(item.part_nr))
 								{
-									circuit_tmp1 = _f805_._f74f_(item3);
+									circuit_tmp1 = ComponentLibraryWindow._f74f_(item3);
 								}
 
 								if (circuit_tmp1 != null && circuit_tmp1.Components.Count > 0)
@@ -758,7 +758,7 @@ namespace EvviVan
 								}
 								else
 								{
-									FTComponent attr_text_comp = new FTComponent(FTObject.ObjectType.Text, _f11fc_._f288_._f3e2_(_f11fc_._f2a7_));
+									FTComponent attr_text_comp = new FTComponent(FTObject.ObjectType.Text, ActiveSheet._f288_._f3e2_(ActiveSheet._f2a7_));
 									FTComponent.ComponentGraphics._f2721_ horz_align = FTComponent.ComponentGraphics._f2721_.Center;
 									FTComponent.ComponentGraphics._f2722_ vert_align = FTComponent.ComponentGraphics._f2722_.Top;
 
@@ -782,7 +782,7 @@ namespace EvviVan
 										designation_text[0] = attr_text_comp.designation + "." + GalriVia.FTConst._f2f5b_;
 
 									attr_text_comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(designation_text,
-										"Arial", _f11dc_._f1189_, System.Drawing.FontStyle.Regular, 0,
+										"Arial", SharedSettings._f1189_, System.Drawing.FontStyle.Regular, 0,
 										System.Drawing.Color.Black, horz_align, vert_align, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
 
 									circuit_drawn_tmp = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>(1, cwnd._f288_._f1dc5_);
@@ -877,22 +877,22 @@ namespace EvviVan
 											}
 										}
 
-										if (_f11dc_._f11a3_ || num_subcircuits > 1)
+										if (SharedSettings._f11a3_ || num_subcircuits > 1)
 										{
 											if (comp_oi.GraphProps.text_box == null)
 											{
-												_f14df_(ref x2, ref y_max, circuit_store5, comp_oi, _f11dc_._f1189_, cwnd._f288_._f2081_ ? comp_oi.GraphProps.layer : cwnd._f288_._f2080_, drawn_with_symlib);
+												_f14df_(ref x2, ref y_max, circuit_store5, comp_oi, SharedSettings._f1189_, cwnd._f288_._f2081_ ? comp_oi.GraphProps.layer : cwnd._f288_._f2080_, drawn_with_symlib);
 												// After the attribute block is added, the block
 												// diagram is skipped when the option is set or no
 												// library symbol was drawn.
-												if (_f11dc_._f10f1_ || !symbol_drawn) continue;
+												if (SharedSettings._f10f1_ || !symbol_drawn) continue;
 
 												//
 												// evtl. Blockschaltbild-Komponenten
 												//
 												if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.ObjectBrowser))
 												{
-													GalriVia.FTProject flp_bbs = _f7d5_(_f11fc_._f288_);
+													GalriVia.FTProject flp_bbs = _f7d5_(ActiveSheet._f288_);
 													if (flp_bbs != null)
 													{
 														fluidflp_part_store = flp_bbs._f32a8_(true);
@@ -904,7 +904,7 @@ namespace EvviVan
 												//
 												// Blockschaltbild
 												//
-												compgraph_store2 = _f14de_(comp_oi, _f11fc_._f288_._f2126_(flp), _f11dc_._f1189_, compgraph_store1);
+												compgraph_store2 = _f14de_(comp_oi, ActiveSheet._f288_._f2126_(flp), SharedSettings._f1189_, compgraph_store1);
 												if (compgraph_store2 == null) continue;
 
 												circuit_store5.Add(compgraph_store2);
@@ -955,7 +955,7 @@ namespace EvviVan
 				//
 				// Daten aktualisieren
 				//
-				cwnd._f288_._f21c8_(sym_fancy_list, true, _f11dc_._f1103_, _f11dc_._f1104_, true, true, flp, _f11dc_._f1185_, _f11dc_._f1187_, _f11dc_._f118a_, true);
+				cwnd._f288_._f21c8_(sym_fancy_list, true, SharedSettings._f1103_, SharedSettings._f1104_, true, true, flp, SharedSettings._f1185_, SharedSettings._f1187_, SharedSettings._f118a_, true);
 
 				// The saved designations are restored after the update above.
 				foreach (FTComponent c3 in component_to_desig_map.Keys)

@@ -10,7 +10,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class _c17_ : Form
+    public partial class CircuitWindow : Form
     {
         // The hovered object that the delete item of the context menu removes during a simulation.
         GalriVia.FTComponent _f2b9_;
@@ -25,7 +25,7 @@ namespace EvviVan
             }
             // Reset before the hover fallback below, which may set it again.
             last_hover_comp = null;
-            ParentWnd._f1214_(); // update forms
+            ParentWnd.CheckCurrentMenuCommands(); // update forms
 
             if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6))
                 ContextMenuOnlineServices.Visible = false;
@@ -147,7 +147,7 @@ namespace EvviVan
                         // add last mouse position cmp, if no comp is selected
                         list.Add(_f2b6_._f2a3a_());
                         last_hover_comp = _f2b6_;
-                        ParentWnd._f1214_(); // update forms
+                        ParentWnd.CheckCurrentMenuCommands(); // update forms
                     }
 
                     FTConnector connector = null;
@@ -536,9 +536,9 @@ namespace EvviVan
                         if (!string.IsNullOrEmpty(symbol_comp.DKI.sym_name))
                         {
                             string sym_path = symbol_comp.DKI.sym_name;
-                            userdb_pgp_key_ring = ParentWnd._f805_._f725_(pgp_key_ring_path);
+                            userdb_pgp_key_ring = ParentWnd.ComponentLibraryWindow._f725_(pgp_key_ring_path);
                             if (userdb_pgp_key_ring == null)
-                                userdb_pgp_key_ring = ParentWnd._f805_._f71b_(pgp_key_ring_path);
+                                userdb_pgp_key_ring = ParentWnd.ComponentLibraryWindow._f71b_(pgp_key_ring_path);
                             if (userdb_pgp_key_ring != null)
                             {
                                 // An existing symbol of the same name is replaced only after the
@@ -561,9 +561,9 @@ namespace EvviVan
                         {
                             // either create new symbol 'sym_path' and store under 'pgp_key_ring_path'
                             // or open pgp_key_ring (if exists)
-                            userdb_pgp_key_ring = ParentWnd._f805_._f725_(pgp_key_ring_path);
+                            userdb_pgp_key_ring = ParentWnd.ComponentLibraryWindow._f725_(pgp_key_ring_path);
                             if (userdb_pgp_key_ring == null)
-                                userdb_pgp_key_ring = ParentWnd._f805_._f71b_(pgp_key_ring_path);
+                                userdb_pgp_key_ring = ParentWnd.ComponentLibraryWindow._f71b_(pgp_key_ring_path);
                             if (userdb_pgp_key_ring == null)
                             {
                                 userdb_pgp_key_ring = new FTProject(pgp_key_ring_path);
@@ -576,13 +576,13 @@ namespace EvviVan
                                     // A new library file is created and saved first, then
                                     // reopened, so later steps work on the opened instance.
                                     if (!new GalriVia._c1eb_(ParentWnd._f808_)
-                                        { _f2532_ = "FluidDraw Demo", _f13b6_ = _c86_._f10a8_}._f3893_(
+                                        { _f2532_ = "FluidDraw Demo", _f13b6_ = ApplicationWindow._f10a8_}._f3893_(
                                         pgp_key_ring_path, userdb_pgp_key_ring, 
-                                        ParentWnd._f11dc_._f114f_, null))
+                                        ParentWnd.SharedSettings._f114f_, null))
                                         MessageBox.Show(pgp_key_ring_path + "\n" + SharedResources.TransProg(
                                             "~MessageFailedToSaveFile"), "FluidDraw Demo", 
                                             MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    else userdb_pgp_key_ring = ParentWnd._f805_._f71b_(pgp_key_ring_path);
+                                    else userdb_pgp_key_ring = ParentWnd.ComponentLibraryWindow._f71b_(pgp_key_ring_path);
                                 }
                             }
                             if (userdb_pgp_key_ring != null)
@@ -763,8 +763,8 @@ namespace EvviVan
 
                 }
                 if (userdb_pgp_key_ring != null && userdb_pgp_key_ring._f3290_ != null)
-                    if (container_file_list.Count > 0 && userdb_pgp_key_ring == ParentWnd._f805_._f723_())
-                        ParentWnd._f805_._f7d6_(container_file_list, userdb_pgp_key_ring._f3290_);
+                    if (container_file_list.Count > 0 && userdb_pgp_key_ring == ParentWnd.ComponentLibraryWindow._f723_())
+                        ParentWnd.ComponentLibraryWindow._f7d6_(container_file_list, userdb_pgp_key_ring._f3290_);
             }
             catch (Exception ex)
             {

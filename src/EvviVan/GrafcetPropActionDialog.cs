@@ -23,7 +23,7 @@ namespace EvviVan
 
 		private bool dialog_locked;
 		private long component_id;
-		private _c86_ main_wnd;
+		private ApplicationWindow main_wnd;
 		private GalriVia.FTCircuit circ;
 		private GalriVia.FTProject prj;
 
@@ -43,7 +43,7 @@ namespace EvviVan
 		private TextBox textBoxMonitoringCondition;
 		private Button buttonTemplates;
 
-		public _c61_(GalriVia.FTCircuit ref_circ, long id, _c86_ parent_wnd)
+		public _c61_(GalriVia.FTCircuit ref_circ, long id, ApplicationWindow parent_wnd)
 		{
 			InitializeComponent();
 
@@ -56,7 +56,7 @@ namespace EvviVan
 
 			// Registers the dialog with the main window. Dialog_FormClosed removes it again, so
 			// each dialog that is shown must end by closing.
-			main_wnd._f10eb_.Add(this);
+			main_wnd.OpenDialogs.Add(this);
 
 			component_id = id;
 
@@ -116,12 +116,12 @@ namespace EvviVan
 
 		public Dictionary<string, string> GetVariableTree(bool verbose_output)
 			{
-			return circ._ff3c_(prj, main_wnd._f11dc_._f111c_, verbose_output);
+			return circ._ff3c_(prj, main_wnd.SharedSettings._f111c_, verbose_output);
 			}
 
 		public List<string> GetVariableList()
 			{
-			return circ._fe74_(prj, main_wnd._f11dc_._f111c_, false);
+			return circ._fe74_(prj, main_wnd.SharedSettings._f111c_, false);
 			}
 
 		public List<string> GetStepList(bool is_action)
@@ -393,7 +393,7 @@ namespace EvviVan
 
 		private void Dialog_FormClosed(object sender, FormClosedEventArgs e)
 			{
-			main_wnd._f10eb_.Remove(this);
+			main_wnd.OpenDialogs.Remove(this);
 			}
 
 		/// <summary>

@@ -16,7 +16,7 @@ namespace EvviVan
     {
         private bool locked;
         private long componentId;
-        private _c86_ parentWnd;
+        private ApplicationWindow parentWnd;
         private FTCircuit circ;
         private System.ComponentModel.IContainer components;
         private _c27e_ grafcetStepControl;
@@ -37,7 +37,7 @@ namespace EvviVan
         /// The dialog registers itself with the parent window's list and removes itself in
         /// FormClosed, so every instance must be closed to leave that list.
         /// </summary>
-        public _c67_(FTCircuit ref_circ, long id, _c86_ parent_wnd)
+        public _c67_(FTCircuit ref_circ, long id, ApplicationWindow parent_wnd)
         {
             InitializeComponent();
 
@@ -47,7 +47,7 @@ namespace EvviVan
 
             this.parentWnd = parent_wnd;
             this.circ = ref_circ;
-            this.parentWnd._f10eb_.Add(this);
+            this.parentWnd.OpenDialogs.Add(this);
             this.componentId = id;
         }
 
@@ -236,7 +236,7 @@ namespace EvviVan
 
         private void GrafcetStepDialog_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
-            parentWnd._f10eb_.Remove(this);
+            parentWnd.OpenDialogs.Remove(this);
         }
 
         private void PopulateLayerList()

@@ -129,7 +129,7 @@ namespace EvviVan {
 
         private LineCtrls.ActivateCallBackDelegate LockDialogOPC;
 
-        private _c86_ mainWindow;
+        private ApplicationWindow mainWindow;
 
         private bool isUpdating = false;
 
@@ -323,7 +323,7 @@ namespace EvviVan {
 
         /// Constructor
         ///////////////////////////////////////////////////////////////////////////////
-        public _c51_(LineCtrls.ActivateCallBackDelegate activateCallback, _c86_ mwnd) {
+        public _c51_(LineCtrls.ActivateCallBackDelegate activateCallback, ApplicationWindow mwnd) {
             // This call is required by the Designer.
             InitializeComponent();
             
@@ -559,12 +559,12 @@ namespace EvviVan {
         }
 
         /// <summary> Selects the tab page of the given connection type.</summary>
-        public void _fd3e_(_c22_._f82c_ tab) {
+        public void _fd3e_(ComponentPropertiesDialog.StartTab tab) {
             try {
                 // Any other value of tab leaves the current selection unchanged. Exceptions are
                 // swallowed.
-                if (tab == _c22_._f82c_.OPC) this.connectionTabControl.SelectedTab = this.opcPage;
-                if (tab == _c22_._f82c_.DDE) this.connectionTabControl.SelectedTab = this.ddePage;
+                if (tab == ComponentPropertiesDialog.StartTab.OPC) this.connectionTabControl.SelectedTab = this.opcPage;
+                if (tab == ComponentPropertiesDialog.StartTab.DDE) this.connectionTabControl.SelectedTab = this.ddePage;
             }
             catch {
             }

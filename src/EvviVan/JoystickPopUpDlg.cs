@@ -34,7 +34,7 @@ namespace EvviVan
 		
 		// calling window
 		private System.Drawing.Point caller_location;
-		private _c86_ caller;
+		private ApplicationWindow caller;
 
 		// other objects
 		private FTCircuit circ;

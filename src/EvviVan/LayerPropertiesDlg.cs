@@ -436,7 +436,7 @@ namespace EvviVan
 
             // copy from other files
             if (projects.Count > 0) {
-                _cc0_ dlg = new _cc0_(circ, projects);
+                LayerSourceCircuitDialog dlg = new LayerSourceCircuitDialog(circ, projects);
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                     InitGrid(dlg._f1cce_);
             }

@@ -11,7 +11,7 @@ using Microsoft.Win32;
 
 namespace EvviVan
 {
-    public partial class _c86_ : System.Windows.Forms.Form
+    public partial class ApplicationWindow : System.Windows.Forms.Form
     {
         #region Global Data
 
@@ -68,17 +68,17 @@ namespace EvviVan
         #endregion
 
         #region Construction
-        public _c86_(string[] args)
+        public ApplicationWindow(string[] args)
         {
             this._f11f1_ = args;
             // The about box serves as a splash window while the main window loads (MainForm.cs:108-124).
-            _cd4_ splash = new _cd4_("");
+            SplashWindow splash = new SplashWindow("");
             splash.Show();
             splash.Refresh();
             // Mono maps the window only when its messages are processed; before that Refresh paints nothing.
             Application.DoEvents();
-            _f11dc_ = new _c88_(this, RegKeyOptions, RegKeyOptionsProf);
-            _f11e0_ = new _c89_(RegKeyCompLib);
+            SharedSettings = new ApplicationOptions(this, RegKeyOptions, RegKeyOptionsProf);
+            LibraryTabs = new LibraryTabOptions(RegKeyCompLib);
             _f11e5_ = new ManageDataBase._c8b_(RegKeyDataBase, SubKeyDb, RegStringFileName, SubKeyTrans, RegStringDataBase, RegStringTranslationTable);
             _f11ee_ = new WindowLayout(RegKeyWindowLayout);
             InitializeComponent();
@@ -230,7 +230,7 @@ namespace EvviVan
             // The custom product databases read above get their submenu, as after Manage product data base.
             _f1302_();
             // The project window, and the object browser where its feature is licensed.
-            prj_wnd = new _cb0_(this);
+            prj_wnd = new ProjectWindow(this);
             if (SharedResources._f24ff_(SharedResources._f24f9_.ObjectBrowser))
                 obj_wnd = new ObjectBrowserWindow(this);
             else
@@ -239,7 +239,7 @@ namespace EvviVan
             _f6d9_.SetValue(100);
             _f6d9_.Close();
             HideUnusedSidePanels();
-            _f1214_();
+            CheckCurrentMenuCommands();
             RecoverFiles();
             UpdateLRUFilesMenu();
             UpdateLRUProjectsMenu();
@@ -250,7 +250,7 @@ namespace EvviVan
             bool already_open;
             foreach (string arg in _f11f1_)
                 if (!arg.StartsWith("TECH=") && !arg.StartsWith("--admin") && !arg.StartsWith("--register"))
-                    if (_f13da_(arg, out already_open, _f11f1_.Length < 2, false) != null && !already_open)
+                    if (OpenCircuit(arg, out already_open, _f11f1_.Length < 2, false) != null && !already_open)
                         _f1323_(arg);
             splash.Close();
         }
@@ -350,7 +350,7 @@ namespace EvviVan
                 string check_url = ASUpdateURLTemplate;
                 // %LANG% and %CT% in the template are replaced with the settings language and the
                 // license product type.
-                check_url = check_url.Replace("%LANG%", this._f11dc_._f110a_).Replace("%CT%", SharedResources.ProductBuild.ToString());
+                check_url = check_url.Replace("%LANG%", this.SharedSettings._f110a_).Replace("%CT%", SharedResources.ProductBuild.ToString());
               
                 // The updater is created once, so its three event handlers are attached only once.
                 if (_f10c8_ == null)
@@ -411,7 +411,7 @@ namespace EvviVan
                                 }
                                 else this._f10ee_ = false; 
                             }
-                            else if (!_f10c8_.DownloadIsBusy && this._f11dc_._f115b_ < 2)
+                            else if (!_f10c8_.DownloadIsBusy && this.SharedSettings._f115b_ < 2)
                             {
                                 DialogResult dr = MessageBox.Show(SharedResources.TransProg("~MessageNewUpdateAvailable") + "\n" + SharedResources.TransProg("~QuestionDownloadNewUpdateNow"),
                                 _f10a6_ + " " + _f10c8_.GetLocalVersionString(), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -496,7 +496,7 @@ namespace EvviVan
                     // number, and indices 0 to 2 the motion axes used below.
                     int[] array = new int[9];
                     int result = Handle3DEvent((uint)m.Msg, (uint)(int)m.WParam, (uint)(int)m.LParam, array);
-                    if (result != 0 && _f11fc_ != null)
+                    if (result != 0 && ActiveSheet != null)
                     {
                         if (array[8] == (int)Con3dEvent.APP_EV_MOTION)
                         {
@@ -506,12 +506,12 @@ namespace EvviVan
                             // current scale and -500 to 0.95 times.
                             if (System.Math.Abs(array[2]) > 20)
                                 if (System.Math.Abs(array[0]) > 20 || System.Math.Abs(array[1]) > 20)
-                                    _f11fc_.Zoom(_f11fc_._f28d_() * (1 + (double)array[2] / 10000), false, new PointD(array[0] / 10, -array[1] / 10));
+                                    ActiveSheet.Zoom(ActiveSheet._f28d_() * (1 + (double)array[2] / 10000), false, new PointD(array[0] / 10, -array[1] / 10));
                                 else
-                                    _f11fc_.Zoom(_f11fc_._f28d_() * (1 + (double)array[2] / 10000), false);
+                                    ActiveSheet.Zoom(ActiveSheet._f28d_() * (1 + (double)array[2] / 10000), false);
                             else
                                 if (System.Math.Abs(array[0]) > 20 || System.Math.Abs(array[1]) > 20)
-                                _f11fc_.ScrollBy(new _s19_(-array[0] / 10, array[1] / 10));
+                                ActiveSheet.ScrollBy(new _s19_(-array[0] / 10, array[1] / 10));
                         }
 
                         if (array[8] == (int)Con3dEvent.APP_EV_BUTTON_PRESSED)
@@ -519,14 +519,14 @@ namespace EvviVan
                             if (array[7] == 1)
                                 RefreshRoutine(null, new EventArgs());
                             else if (array[7] == 2)
-                                _f11fc_.SetZoom(1, new PointD(0, 0));
+                                ActiveSheet.SetZoom(1, new PointD(0, 0));
                             else if (array[7] == 31)
-                                _f11fc_.FitToWindow(1);
+                                ActiveSheet.FitToWindow(1);
                         }
                         // This runs only when Handle3DEvent returned non-zero and a live circuit
                         // exists. The message is then treated as handled and is not passed to
                         // base.WndProc.
-                        _f11fc_.Update();
+                        ActiveSheet.Update();
                         isHandled = true;
                     }
                 }

@@ -108,7 +108,7 @@ namespace EvviVan
 						// The about box serves as a splash screen during loading. It is shown and
 						// refreshed now and disposed at the end of this method.
 						AboutBoxFluidDraw2 aboutV6 = null;
-						_cd4_ aboutV5 = null;
+						SplashWindow aboutV5 = null;
 						if (SharedResources.IsFeatureEnabled(SharedResources.Feature.FluidDrawV6))
 						{
 								aboutV6 = new AboutBoxFluidDraw2(AdditionalMsg, true, SharedResources.ProgramLanguage);
@@ -118,7 +118,7 @@ namespace EvviVan
 						}
 						else
 						{
-								aboutV5 = new _cd4_(AdditionalMsg);
+								aboutV5 = new SplashWindow(AdditionalMsg);
 								aboutV5.StartPosition = FormStartPosition.CenterScreen;
 								aboutV5.Show();
 								aboutV5.Refresh();

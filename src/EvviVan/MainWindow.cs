@@ -8,7 +8,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-	public partial class _c86_ : Form
+	public partial class ApplicationWindow : Form
 	{
 		public bool DistributeObjects(bool only_check) {
 			FTCircuit	circ;
@@ -20,7 +20,7 @@ namespace EvviVan
 				if (ActiveMdiChild == null)
 					return (false);
 
-				circ = _f11fc_._f288_;
+				circ = ActiveSheet._f288_;
 				if (circ == null)
 					return (false);
 
@@ -60,8 +60,8 @@ namespace EvviVan
 							if (r.Width < (28.0)
 							 || dic_group_comps.ContainsKey(comp._f2a6e_._f801_)) {
 								if (has_indicators)
-									r.Left -= (_c86_._f2ed_);
-								r.Width += _c86_._f2ed_;
+									r.Left -= (ApplicationWindow._f2ed_);
+								r.Width += ApplicationWindow._f2ed_;
 							} else
 								has_indicators = true;
 							dic2[comp.ID] = r;
@@ -148,11 +148,11 @@ namespace EvviVan
 						}
 					}
 
-					_f11fc_._f544_();
+					ActiveSheet._f544_();
 					circ._f21be_();
-					_cd2_	dlg = new _cd2_(_f808_, clusters, dic2, _f11dc_._f1113_, circ._f1dc5_);
+					_cd2_	dlg = new _cd2_(_f808_, clusters, dic2, SharedSettings._f1113_, circ._f1dc5_);
 					if (dlg.ShowDialog() == DialogResult.OK) {
-						if (!_f11fc_._f55d_(false))
+						if (!ActiveSheet._f55d_(false))
 							circ._f21f4_();
 						circ._f21be_();
 
@@ -301,13 +301,13 @@ namespace EvviVan
 																		                new PointD(conn.Center.X - 2.0 * _f2ed_,
 																		                           conn.Center.Y),
 														                FTComponent.ComponentGraphics._f2730_.INTL, true,
-														                circ4._f3e2_(_f11fc_._f2a7_));
+														                circ4._f3e2_(ActiveSheet._f2a7_));
 													} else if (conn._f2b1f_() == FTConnector.Pos.Right) {
 														txt2 = circ4._f24bf_(conn._f1d51_,
 																				new PointD(conn.Center.X + 2.0 * _f2ed_,
 																					   conn.Center.Y),
 														                FTComponent.ComponentGraphics._f2730_.INTR, true,
-														                circ4._f3e2_(_f11fc_._f2a7_));
+														                circ4._f3e2_(ActiveSheet._f2a7_));
 													}
 													if (txt2 != null) {
 														txt2._f26ca_ = true;
@@ -413,7 +413,7 @@ namespace EvviVan
 												cg._f2892_(new FTComponent.ComponentGraphics._c12c_._s23_[] {seg});
 
 												double	txt_top = conn_top - _f2ed_ / 2.0;
-												double	x_offset = left ? (-_c86_._f2ed_) : (_c86_._f2ed_);
+												double	x_offset = left ? (-ApplicationWindow._f2ed_) : (ApplicationWindow._f2ed_);
 												cont_grp.GraphProps.origin = new PointD(key + x_offset - cont_w / 2.0, txt_top);
 												cont_grp.GraphProps.extent = new _s19_(cont_w, cont_h);
 												cont_grp._f64d_ = false;
@@ -444,15 +444,15 @@ namespace EvviVan
 												cont_grp.AddConnector(cg, some_conn);
 
 												if (left) {
-													some_conn.GraphProps._f2af3_ = new PointD(-_c86_._f2ed_, 0);
+													some_conn.GraphProps._f2af3_ = new PointD(-ApplicationWindow._f2ed_, 0);
 													seg.AddLine(
-													     -_c86_._f2ed_, 0, 0, 0,
+													     -ApplicationWindow._f2ed_, 0, 0, 0,
 													     SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE,
 													     _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
 												} else {
-													some_conn.GraphProps._f2af3_ = new PointD(_c86_._f2ed_, 0);
+													some_conn.GraphProps._f2af3_ = new PointD(ApplicationWindow._f2ed_, 0);
 													seg.AddLine(
-													     _c86_._f2ed_, 0, 0, 0,
+													     ApplicationWindow._f2ed_, 0, 0, 0,
 													     SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE,
 													     _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
 												}
@@ -466,13 +466,13 @@ namespace EvviVan
 																	new PointD(my_conn.Center.X - 3.0 * _f2ed_,
 																	    mid_y),
 																	FTComponent.ComponentGraphics._f2730_.INTL, true,
-																	circ4._f3e2_(_f11fc_._f2a7_));
+																	circ4._f3e2_(ActiveSheet._f2a7_));
 											} else {
 													txt2 = circ4._f24bf_(my_conn._f1d51_,
 																		                new PointD(my_conn.Center.X + 3.0 * _f2ed_,
 																		                           mid_y),
 																		                FTComponent.ComponentGraphics._f2730_.INTR, true,
-																		                circ4._f3e2_(_f11fc_._f2a7_));
+																		                circ4._f3e2_(ActiveSheet._f2a7_));
 											}
 
 											if (txt2 != null) {
@@ -531,7 +531,7 @@ namespace EvviVan
 										title.GraphProps.layer = txt2.GraphProps.layer;
 										title.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(
 											new string[] {txt2.designation + FTConst._f2f93_},
-											"Arial", _f11dc_._f118a_, System.Drawing.FontStyle.Regular, 0,
+											"Arial", SharedSettings._f118a_, System.Drawing.FontStyle.Regular, 0,
 											System.Drawing.Color.Black, h_align, v_align,
 											FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
 										title.GraphProps.text_box._f276c_ = new long[] {txt_id};
@@ -558,7 +558,7 @@ namespace EvviVan
 
 						circ._f21f2_("~ActionDistributeObjects", true);
 						circ.SetChangedFlag();
-						_f11fc_.InvalidateAllViews(false);
+						ActiveSheet.InvalidateAllViews(false);
 						circ._f215a_();
 					} else {
 						circ._f21f4_();
@@ -569,7 +569,7 @@ namespace EvviVan
 						prj_wnd._f13e4_(prj);
 					if (obj_wnd != null)
 						obj_wnd._f13e4_(prj);
-					_f1214_();
+					CheckCurrentMenuCommands();
 					return (true);
 				} catch {
 					circ._f21f4_();
@@ -592,7 +592,7 @@ namespace EvviVan
 				// An indicator group is formed only from two or more parts that are on a positive
 				// layer and belong to no group; otherwise the method returns null.
 				if (c1.Count > 1) {
-					FTComponent	indicators_grp = new FTComponent(FTObject.ObjectType._e134_, circ._f3e2_(_f11fc_._f2a7_));
+					FTComponent	indicators_grp = new FTComponent(FTObject.ObjectType._e134_, circ._f3e2_(ActiveSheet._f2a7_));
 					indicators_grp._f2a1d_ = c1;
 					indicators_grp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
 					circ.Components.Add(indicators_grp);

@@ -14,7 +14,7 @@ using static GalriVia.FTComponent.ComponentGraphics;
 
 namespace EvviVan
 {
-	public partial class _c86_ : Form
+	public partial class ApplicationWindow : Form
 	{
 		/// <summary>
 		/// Exports the active circuit or the project's print collection to file_name. When
@@ -56,7 +56,7 @@ namespace EvviVan
 								list.Add(item);
 						}
 					}
-					else list.Add(new FTCircuit._cef_(active_circ, active_circ._f3e2_(_f11fc_._f2a7_)));
+					else list.Add(new FTCircuit._cef_(active_circ, active_circ._f3e2_(ActiveSheet._f2a7_)));
 					int exp_cnt = 1;
 					string out_file = file_name;
 					// If project mode yields no print items, the list is empty and this index
@@ -126,7 +126,7 @@ namespace EvviVan
 									if (_f10df_.ContainsKey(dki_db_file)) dki_db = (List<GalriVia._c1eb_._c1f1_>)_f10df_[dki_db_file];
 									parts_list_settings = GalriVia.SharedResources._f2595_(circ, Project);
 									FTCircuit._f2216_(circ.Components, circ, Project, dki_db, parts_list_settings, dki_db_file, null);
-									FTCircuit._f222f_(circ.Components, circ, Project, out bool only_change_props, parts_list_settings, null, _f11dc_._f1193_, null);
+									FTCircuit._f222f_(circ.Components, circ, Project, out bool only_change_props, parts_list_settings, null, SharedSettings._f1193_, null);
 									FTCircuit._f743_(circ, Project, _f808_);
 									draw_options._f2889_ = circ._f200d_;
 									rect = circ.GetRealExtent(view_id, draw_options);
@@ -172,7 +172,7 @@ namespace EvviVan
 							else
 							{
 								bool old_pdf_mode = GalriVia.SharedResources._f250d_;
-								using (_c17_ view = new _c17_(this, circ))
+								using (CircuitWindow view = new CircuitWindow(this, circ))
 									try
 									{
 										int res = Dlg.res;
@@ -184,7 +184,7 @@ namespace EvviVan
 										using (Bitmap bmp = new Bitmap(rw, rh))
 										{
 											bmp.SetResolution(res, res);
-											view._f31d_(_c17_._f29f_._e36_, false);
+											view._f31d_(CircuitWindow.ViewMode._e36_, false);
 											_f146e_ = 0;
 											_f146f_ = 0;
 											rect.Inflate(4, 4);
@@ -378,9 +378,9 @@ namespace EvviVan
 
 		private void _f157e_(ToolStripMenuItem menu_item)
 		{
-			if ((_f11fc_ != null) && (_f11fc_._f288_ != null))
+			if ((ActiveSheet != null) && (ActiveSheet._f288_ != null))
 			{
-				_f11fc_._f544_();
+				ActiveSheet._f544_();
 				// Selecting an already checked tool only unchecks it instead of starting it again.
 				if (!menu_item.Checked)
 				{
@@ -389,13 +389,13 @@ namespace EvviVan
 						try
 						{
 							// A negative _f1576_ means the distance was never set, so distance and
-							// unit are seeded once from the defaults in _f11dc_.
+							// unit are seeded once from the defaults in SharedSettings.
 							if (_f1576_ < 0)
 							{
-								_f1576_ = _f11dc_._f38c_;
-								_f1577_ = _f11dc_._f1113_;
+								_f1576_ = SharedSettings._f38c_;
+								_f1577_ = SharedSettings._f1113_;
 							}
-							FormDrawSettings form_draw_settings = new FormDrawSettings(_f11fc_._f299_, false, true,
+							FormDrawSettings form_draw_settings = new FormDrawSettings(ActiveSheet._f299_, false, true,
 								false, _f1575_, _f1577_, _f1576_, _f1578_, _f1579_, _f157a_, _f157c_, _f157b_, _f157d_);
 							bool ok = true;
 							if (form_draw_settings.ShowDialog(this) == DialogResult.OK)
@@ -413,47 +413,47 @@ namespace EvviVan
 							else ok = false;
 							// The conduction-line tool starts only after the settings dialog is
 							// confirmed.
-							if (ok) _f11fc_._f49b_(form_draw_settings.begin_pdo, form_draw_settings.end_pdo);
+							if (ok) ActiveSheet._f49b_(form_draw_settings.begin_pdo, form_draw_settings.end_pdo);
 						}
 						catch { }
 					}
-					else if (menu_item == MenuItemDrawLine) _f11fc_._f49c_();
-					else if (menu_item == MenuItemDrawRectangle) _f11fc_._f49f_();
-					else if (menu_item == MenuItemDrawCircle) _f11fc_._f4a0_();
-					else if (menu_item == MenuItemDrawEllipse) _f11fc_._f4a1_();
-					else if (menu_item == MenuItemDrawText) _f11fc_._f4a2_();
-					else if (menu_item == MenuItemDrawStaticTable) _f11fc_._f4a3_();
-					else if (menu_item == MenuItemDrawImage) _f11fc_._f4ab_();
-					else if (menu_item == MenuItemDrawPartsList) _f11fc_._f4a4_();
-					else if (menu_item == MenuItemDrawPolyLine) _f11fc_._f49e_();
-					else if (menu_item == MenuItemDrawCable) _f11fc_._f49d_();
-					else if (menu_item == MenuItemDrawTerminalAssignmentDiagram) _f11fc_._f4a5_();
-					else if (menu_item == MenuItemDrawCableMap) _f11fc_._f4a6_();
-					else if (menu_item == MenuItemDrawCableList) _f11fc_._f4a7_();
-					else if (menu_item == MenuItemDrawTubeList) _f11fc_._f4a8_();
-					else if (menu_item == MenuItemDrawWiringList) _f11fc_._f4a9_();
-					else if (menu_item == MenuItemDrawTerm) _f11fc_._f4d4_();
-					else if (menu_item == MenuItemDrawTerms) _f11fc_._f4d6_();
-					else if (menu_item == MenuItemDimH) _f11fc_._f4ac_();
-					else if (menu_item == MenuItemDimV) _f11fc_._f4ad_();
-					else if (menu_item == MenuItemDimD) _f11fc_._f4ae_();
-					else if (menu_item == MenuItemDimA) _f11fc_._f4af_();
-					else if (menu_item == MenuItemDimF) _f11fc_._f4b0_();
-					if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift) _f11fc_._f491_();
-					_f11fc_.InvalidateAllViews(false);
+					else if (menu_item == MenuItemDrawLine) ActiveSheet._f49c_();
+					else if (menu_item == MenuItemDrawRectangle) ActiveSheet._f49f_();
+					else if (menu_item == MenuItemDrawCircle) ActiveSheet._f4a0_();
+					else if (menu_item == MenuItemDrawEllipse) ActiveSheet._f4a1_();
+					else if (menu_item == MenuItemDrawText) ActiveSheet._f4a2_();
+					else if (menu_item == MenuItemDrawStaticTable) ActiveSheet._f4a3_();
+					else if (menu_item == MenuItemDrawImage) ActiveSheet._f4ab_();
+					else if (menu_item == MenuItemDrawPartsList) ActiveSheet._f4a4_();
+					else if (menu_item == MenuItemDrawPolyLine) ActiveSheet._f49e_();
+					else if (menu_item == MenuItemDrawCable) ActiveSheet._f49d_();
+					else if (menu_item == MenuItemDrawTerminalAssignmentDiagram) ActiveSheet._f4a5_();
+					else if (menu_item == MenuItemDrawCableMap) ActiveSheet._f4a6_();
+					else if (menu_item == MenuItemDrawCableList) ActiveSheet._f4a7_();
+					else if (menu_item == MenuItemDrawTubeList) ActiveSheet._f4a8_();
+					else if (menu_item == MenuItemDrawWiringList) ActiveSheet._f4a9_();
+					else if (menu_item == MenuItemDrawTerm) ActiveSheet._f4d4_();
+					else if (menu_item == MenuItemDrawTerms) ActiveSheet._f4d6_();
+					else if (menu_item == MenuItemDimH) ActiveSheet._f4ac_();
+					else if (menu_item == MenuItemDimV) ActiveSheet._f4ad_();
+					else if (menu_item == MenuItemDimD) ActiveSheet._f4ae_();
+					else if (menu_item == MenuItemDimA) ActiveSheet._f4af_();
+					else if (menu_item == MenuItemDimF) ActiveSheet._f4b0_();
+					if ((Control.ModifierKeys & Keys.Shift) == Keys.Shift) ActiveSheet._f491_();
+					ActiveSheet.InvalidateAllViews(false);
 				}
 				else menu_item.Checked = false;
-				_f1214_();
+				CheckCurrentMenuCommands();
 			}
 		}
 
 		private void _f157f_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			if (_f11fc_ != null)
+			if (ActiveSheet != null)
 			{
-				_f11fc_._f544_();
-				_f1214_();
+				ActiveSheet._f544_();
+				CheckCurrentMenuCommands();
 			}
 		}
 
@@ -639,11 +639,11 @@ namespace EvviVan
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
 			_f157e_((ToolStripMenuItem)sender);
-			if ((_f11fc_ != null) && (_f11fc_._f288_ != null))
+			if ((ActiveSheet != null) && (ActiveSheet._f288_ != null))
 			{
-				if (_f11fc_._f4d7_())
+				if (ActiveSheet._f4d7_())
 				{
-					FormTermsDef terms_def_dlg = new FormTermsDef(_f11fc_._f288_, this);
+					FormTermsDef terms_def_dlg = new FormTermsDef(ActiveSheet._f288_, this);
 					// Reopens the dialog while it is confirmed with empty numbers. Cancel unchecks
 					// the tool by calling _f157e_ again.
 					while (true)
@@ -651,9 +651,9 @@ namespace EvviVan
 						if (terms_def_dlg.ShowDialog() == DialogResult.OK)
 						{
 							if (string.IsNullOrEmpty(terms_def_dlg.nums)) continue;
-							_f11fc_._f491_();
-							_f11fc_._f49a_(terms_def_dlg.nums, terms_def_dlg.anchor, terms_def_dlg.pc_x, terms_def_dlg.pc_y, terms_def_dlg.offset_x, terms_def_dlg.offset_y, terms_def_dlg.angle, terms_def_dlg.def);
-							_f1214_();
+							ActiveSheet._f491_();
+							ActiveSheet._f49a_(terms_def_dlg.nums, terms_def_dlg.anchor, terms_def_dlg.pc_x, terms_def_dlg.pc_y, terms_def_dlg.offset_x, terms_def_dlg.offset_y, terms_def_dlg.angle, terms_def_dlg.def);
+							CheckCurrentMenuCommands();
 						}
 						else _f157e_((ToolStripMenuItem)sender);
 						break;
@@ -738,7 +738,7 @@ namespace EvviVan
 			{
 				double thickness = -1;
 				sel_lines = new List<FTLine>();
-				sel_comps = _f11fc_._f288_._f24b2_(-1);
+				sel_comps = ActiveSheet._f288_._f24b2_(-1);
 				if (sel_comps.Count > 0)
 				{
 					foreach (FTComponent comp in sel_comps)
@@ -749,7 +749,7 @@ namespace EvviVan
 							else if (!FTCompare._f2c3b_(thickness, layer_props[0].thickness)) return -1;
 						}
 				}
-				sel_lines = _f11fc_._f288_._f24af_(-1);
+				sel_lines = ActiveSheet._f288_._f24af_(-1);
 				if (sel_lines.Count > 0)
 				{
 					foreach (FTLine line in sel_lines)
@@ -773,9 +773,9 @@ namespace EvviVan
 			c3 = ((ToolStripDropDownButton)sender).ContentRectangle.Width + ((ToolStripDropDownButton)sender).ContentRectangle.X - 4;
 			// The label shows thickness / 6 rounded to 2 places, e.g. 3 gives 0.5. The pen is
 			// drawn at twice the thickness.
-			double th = Math.Round(_f11dc_._f10f3_ / 6, 2);
+			double th = Math.Round(SharedSettings._f10f3_ / 6, 2);
 			Color c = Color.FromKnownColor(KnownColor.MenuText);
-			Pen pen = GalriVia.SharedResources.GetPen(c, _f11dc_._f10f3_ * 2);
+			Pen pen = GalriVia.SharedResources.GetPen(c, SharedSettings._f10f3_ * 2);
 			e.Graphics.DrawLine(pen, c1, c2, c3, c2);
 			SolidBrush brush = GalriVia.SharedResources._f25c0_(c);
 			e.Graphics.DrawString(th.ToString(), this.Font, brush, ((ToolStripDropDownButton)sender).ContentRectangle.X, c2 - this.Font.Height / 2);
@@ -814,7 +814,7 @@ namespace EvviVan
 				int th_index = (int)e.ClickedItem.Tag;
 				if (th_index < 0) th_index = 0;
 				double th = th_list[th_index];
-				_f11dc_._f10f3_ = th;
+				SharedSettings._f10f3_ = th;
 				// This marks a pending thickness change for _f15b1_, which applies it once and
 				// then resets the flag.
 				_f15aa_ = true;
@@ -826,9 +826,9 @@ namespace EvviVan
 		{
 			if (!_f15aa_) return;
 			_f15aa_ = false;
-			if (_f11fc_ == null || _f11fc_._f288_ == null) return;
-			double thickness = _f11dc_._f10f3_;
-			_f11fc_._f288_._f2158_();
+			if (ActiveSheet == null || ActiveSheet._f288_ == null) return;
+			double thickness = SharedSettings._f10f3_;
+			ActiveSheet._f288_._f2158_();
 			try
 			{
 				FTCircuit._cee_<FTComponent> sel_comps;
@@ -844,7 +844,7 @@ namespace EvviVan
 					{
 						// Opens an edit recorded under "~ActionEditProperties" when _f21f2_ is
 						// called below.
-						_f11fc_._f288_._f21be_(true);
+						ActiveSheet._f288_._f21be_(true);
 						foreach (FTComponent sel_comp in sel_comps)
 						{
 							if (sel_comp._f26ad_ == FTObject.ObjectType._e138_ || sel_comp._f26ad_ == FTObject.ObjectType._e135_ || sel_comp._f26ad_ == FTObject.ObjectType._e137_ || sel_comp._f26ad_ == FTObject.ObjectType._e136_)
@@ -862,17 +862,17 @@ namespace EvviVan
 						{
 							line.GraphProps.thickness = thickness;
 						}
-						_f11fc_._f288_._f21f2_("~ActionEditProperties", true);
-						_f11fc_._f288_._f208a_();
-						_f11fc_._f288_.SetChangedFlag();
+						ActiveSheet._f288_._f21f2_("~ActionEditProperties", true);
+						ActiveSheet._f288_._f208a_();
+						ActiveSheet._f288_.SetChangedFlag();
 					}
 				}
 			}
 			catch { }
 			// Runs even after an exception, so it always pairs with _f2158_ above.
-			_f11fc_._f288_._f215a_();
+			ActiveSheet._f288_._f215a_();
 			toolStripPenWidth.Invalidate();
-			_f1214_();
+			CheckCurrentMenuCommands();
 		}
 	}
 }

@@ -16,7 +16,7 @@ namespace EvviVan
 	[SuppressMessage("Microsoft.Usage", "CA2213:DisposableFieldsShouldBeDisposed", MessageId = "prj")]
 	public class ManageCrossReferences : Form
 	{
-		private _c86_				form;
+		private ApplicationWindow				form;
 		public long _f5d_ { get { return ProjectID; } }
 		private FTProject			prj;
 		private	bool				blockUpdates = false;
@@ -63,7 +63,7 @@ namespace EvviVan
 			SharedResources.TransProg(this.dataGridView1.Columns);
 		}
 
-		public ManageCrossReferences(FTProject project, _c86_ parent_wnd)
+		public ManageCrossReferences(FTProject project, ApplicationWindow parent_wnd)
 		{
 			this.InitializeComponent();
 			SharedResources.ReplaceHelpButton(this, this.ButtonHelp, this.buttonHelp_Closing);
@@ -75,7 +75,7 @@ namespace EvviVan
 			this.prj	= project;
 
 			//keep track
-			this.form._f10eb_.Add(this);
+			this.form.OpenDialogs.Add(this);
 		}
 
 		/// <summary>This method determines the cross reference labels used in the document and the circuits that contain them.</summary>
@@ -285,7 +285,7 @@ namespace EvviVan
 
 		private void ManageCrossReferences_Closed(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{
-			this.form._f10eb_.Remove(this);
+			this.form.OpenDialogs.Remove(this);
 		}
 
 		private void ButtonCancel_Click(object sender, System.EventArgs e)

@@ -11,7 +11,7 @@ namespace EvviVan {
     /// stay in the grid until Apply writes them back.
     /// </summary>
     public class ManageTerminalStrips : System.Windows.Forms.Form {
-        _c86_ mainForm;
+        ApplicationWindow mainForm;
         public long _f5d_ { get { return CircuitID; } }
         bool cableMode = false;
         GalriVia.FTProject prj = null;
@@ -52,7 +52,7 @@ namespace EvviVan {
                   GalriVia.SharedResources.TransProg(dataGridView1.Columns);
                 }
 
-        public ManageTerminalStrips(GalriVia.FTCircuit ref_circ, GalriVia.FTProject project, _c86_ parent_wnd, bool cable_mode) {
+        public ManageTerminalStrips(GalriVia.FTCircuit ref_circ, GalriVia.FTProject project, ApplicationWindow parent_wnd, bool cable_mode) {
           InitializeComponent();
           cableMode = cable_mode;
           // circ and prj are still null here, so the title has no file name until Activated calls
@@ -64,7 +64,7 @@ namespace EvviVan {
           circ = ref_circ;
           if(cableMode) compTypeSearched = GalriVia.FTObject.ObjectType._e139_;
           // Registered for drag and drop from the main form; removed again in FormClosed.
-          mainForm._f10eb_.Add(this);
+          mainForm.OpenDialogs.Add(this);
         }
                 #endregion Initialization
 
@@ -558,7 +558,7 @@ namespace EvviVan {
 
                 private void ManageTermForm_FormClosed(object sender, FormClosedEventArgs e)
                 {
-                  mainForm._f10eb_.Remove(this);
+                  mainForm.OpenDialogs.Remove(this);
                 }
 
                 private void ToolStripDeleteButton_Click(object sender, System.EventArgs e)

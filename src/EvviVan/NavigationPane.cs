@@ -7,12 +7,12 @@ using System.Drawing.Drawing2D;
 
 namespace EvviVan {
 	/// <summary>
-	/// Overview pane for the schematic in mainForm._f11fc_. Pane pixels map to drawing units as
+	/// Overview pane for the schematic in mainForm.ActiveSheet. Pane pixels map to drawing units as
 	/// pane = (drawing - offset) * scale.
 	/// </summary>
 	public class _c9b_ : System.Windows.Forms.Form {
 		private System.ComponentModel.IContainer components;
-		private _c86_ mainForm;
+		private ApplicationWindow mainForm;
 		private Bitmap overviewBitmap;
 		public bool NeedsRedraw = true;
 		public bool _f1857_ { get { return NeedsRedraw; } set { NeedsRedraw = value; } }
@@ -21,7 +21,7 @@ namespace EvviVan {
 		private Point dragStart, dragEnd;
 		private bool dragging;
 
-		public _c9b_(_c86_ mainForm) {
+		public _c9b_(ApplicationWindow mainForm) {
 			this.InitializeComponent();
 			SharedResources.TranslateControls(this);
 			this.mainForm = mainForm;
@@ -30,14 +30,14 @@ namespace EvviVan {
 		private void NavigationPane_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
 			// A scale of 0 means the last redraw found an empty extent, so there is nothing to
 			// navigate.
-			if (mainForm._f11fc_ == null || scale == 0) return;
+			if (mainForm.ActiveSheet == null || scale == 0) return;
 			if (e.Button != MouseButtons.Left) return;
 			dragging = true;
 			dragStart = e.Location;
 		}
 
 		private void NavigationPane_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e) {
-			if (mainForm._f11fc_ == null || scale == 0) return;
+			if (mainForm.ActiveSheet == null || scale == 0) return;
 			dragEnd = e.Location;
 			if (dragging && dragging) {
 				Graphics g = CreateGraphics();
@@ -59,9 +59,9 @@ namespace EvviVan {
 		}
 
 		private void NavigationPane_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e) {
-			if (mainForm._f11fc_ == null || scale == 0) return;
+			if (mainForm.ActiveSheet == null || scale == 0) return;
 			if (e.Button != MouseButtons.Left) return;
-            _c17_ schematic = mainForm._f11fc_;
+            CircuitWindow schematic = mainForm.ActiveSheet;
 			if (schematic != null) {
 				try {
 					dragging = false;
@@ -126,7 +126,7 @@ namespace EvviVan {
 		}
 
 		private void DrawOverview(Graphics g) {
-            _c17_ schematic = mainForm._f11fc_;
+            CircuitWindow schematic = mainForm.ActiveSheet;
             if (schematic != null) {
                  try {
 					BufferedGraphicsContext context = BufferedGraphicsManager.Current;
@@ -201,7 +201,7 @@ namespace EvviVan {
 		/// The cached bitmap has the client size, so every resize forces a rebuild.
 		/// </summary>
 		private void NavigationPane_Resize(object sender, System.EventArgs e) {
-			if (mainForm == null || mainForm._f11fc_ == null) return;
+			if (mainForm == null || mainForm.ActiveSheet == null) return;
 			NeedsRedraw = true;
 			Invalidate();
 		}

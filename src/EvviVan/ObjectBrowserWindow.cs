@@ -18,7 +18,7 @@ namespace EvviVan
             WholeWord = 0x02,
             RegEx = 0x04
         }
-        private _c86_ mainForm;
+        private ApplicationWindow mainForm;
         private bool suppressUpdate = false;
         private ToolTip previewToolTip = new ToolTip();
         private int previewSize = 128;
@@ -28,7 +28,7 @@ namespace EvviVan
 
         #region Initialization
 
-        public ObjectBrowserWindow(_c86_ owner)
+        public ObjectBrowserWindow(ApplicationWindow owner)
         {
             InitializeComponent();
             SharedResources.TranslateControls(this);
@@ -106,7 +106,7 @@ namespace EvviVan
             projectContextMenu = new ContextMenuStrip(components);
             toolStripSeparator4 = new ToolStripSeparator();
             CloseProjectWindowsMenuItem = new ToolStripMenuItem();
-            tabControl = new _cd8_();
+            tabControl = new ClosableTabControl();
             objectContextMenu.SuspendLayout();
             tabContextMenu.SuspendLayout();
             panelOptions.SuspendLayout();
@@ -520,7 +520,7 @@ namespace EvviVan
             tabControl.Size = new Size(284, 199);
             tabControl.TabIndex = 0;
             tabControl.TabStop = false;
-            tabControl.TabCloseClicked += new _cd8_._f1e2c_(tabControl_TabCloseClicked);
+            tabControl.TabCloseClicked += new ClosableTabControl.TabCloseEventHandler(tabControl_TabCloseClicked);
             tabControl.SelectedIndexChanged += new EventHandler(tabControl_SelectedIndexChanged);
             //
             // ObjectBrowserWindow
@@ -745,7 +745,7 @@ namespace EvviVan
             }
             set
             {
-                CurrentTreeView._cc0_(value);
+                CurrentTreeView.LayerSourceCircuitDialog(value);
             }
         }
         public long _f187e_
@@ -816,7 +816,7 @@ namespace EvviVan
         public void _f1883_(FTProject project)
         {
             _f13e4_(project, textBoxFilter.Text, this.SearchOptions, true);
-            mainForm._f10ba_ = _f187b_;
+            mainForm.CurrentProject = _f187b_;
         }
 
         public void _f13e4_(FTProject project)
@@ -901,26 +901,26 @@ namespace EvviVan
                     // Docking into a panel is preferred over floating. The floating window is only
                     // re-placed when it is not topmost or differs from the stored location or
                     // size, so an unchanged floating window is not moved again.
-                    if (mainForm._f11dc_._f117d_)
+                    if (mainForm.SharedSettings._f117d_)
                     {
                         if (mainForm.ObjectBrowserTab1.Visible == false)
                             mainForm._f1346_(this, mainForm._f7f0_);
                     }
-                    else if (mainForm._f11dc_._f117e_)
+                    else if (mainForm.SharedSettings._f117e_)
                     {
                         if (mainForm.ObjectBrowserTab2.Visible == false)
                             mainForm._f1346_(this, mainForm._f1726_);
                     }
                     else if (TopMost == false ||
-                                Location.Equals(mainForm._f11dc_._f117f_) == false ||
-                                Size.Equals(mainForm._f11dc_._f1180_) == false)
+                                Location.Equals(mainForm.SharedSettings._f117f_) == false ||
+                                Size.Equals(mainForm.SharedSettings._f1180_) == false)
                     {
                         FormBorderStyle = FormBorderStyle.SizableToolWindow;
-                        _c86_._f1347_(this);
+                        ApplicationWindow._f1347_(this);
 
                         Show();
-                        Location = GalriVia._c1ab_._f30bc_(mainForm._f11dc_._f117f_);
-                        Size = mainForm._f11dc_._f1180_;
+                        Location = GalriVia._c1ab_._f30bc_(mainForm.SharedSettings._f117f_);
+                        Size = mainForm.SharedSettings._f1180_;
                     }
                 }
                 else if (this.Parent is Panel)
@@ -929,9 +929,9 @@ namespace EvviVan
                     mainForm._f1348_(this, (Panel)this.Parent);
                     mainForm._f1634_();
                     if (pn == mainForm._f7f0_)
-                        mainForm._f11dc_._f117d_ = true;
+                        mainForm.SharedSettings._f117d_ = true;
                     if (pn == mainForm._f1726_)
-                        mainForm._f11dc_._f117e_ = true;
+                        mainForm.SharedSettings._f117e_ = true;
                 }
                 else Hide();
 
@@ -964,16 +964,16 @@ namespace EvviVan
             {
                 FTTreeNode tn = _f187c_;
                 // Double-clicking the node with the _ObjectsToBePlaced text looks up the project
-                // through _f805_. If there is none, one is made from the file name of the project
+                // through ComponentLibraryWindow. If there is none, one is made from the file name of the project
                 // in the selected tab. Other nodes open the circuit, or failing that the object's
                 // page.
                 if (tn!= null && tn.text == FTConst._ObjectsToBePlaced)
                 {
-                    FTProject project = mainForm._f805_._f72a_(tn);
+                    FTProject project = mainForm.ComponentLibraryWindow._f72a_(tn);
                     if (project == null)
                     {
                         string fileName = ((FTProject)((_c9e_)tabControl.SelectedTab.Tag).Nodes[0].Tag).file_name;
-                        project = mainForm._f805_._f71b_(tn, fileName, true);
+                        project = mainForm.ComponentLibraryWindow._f71b_(tn, fileName, true);
                     }
                 }
                 else if (_f187d_ != null) MenuItemOpenProjectFile_Click(sender, e);
@@ -1175,7 +1175,7 @@ namespace EvviVan
 
         private void tabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
-            mainForm._f10ba_ = this._f187b_;
+            mainForm.CurrentProject = this._f187b_;
         }
         #endregion
 
@@ -1210,7 +1210,7 @@ namespace EvviVan
         /// Only closing the selected tab closes its project, because _f187b_ always gives the
         /// selected tab's project.
         /// </summary>
-        private void tabControl_TabCloseClicked(object sender, _cd8_._cd9_ e)
+        private void tabControl_TabCloseClicked(object sender, ClosableTabControl.TabCloseEventArgs e)
         {
             if (e.Index == tabControl.SelectedIndex)
                 mainForm._f1419_(_f187b_);
@@ -1466,7 +1466,7 @@ namespace EvviVan
             {
                 FTCircuit circuit = SelectObjectInCircuit();
                 if (circuit != null)
-                    mainForm._f13a8_(circuit);
+                    mainForm.CutSelection(circuit);
             }
             catch
             {
@@ -1492,7 +1492,7 @@ namespace EvviVan
             {
                 FTCircuit circuit = SelectObjectInCircuit();
                 if (circuit != null)
-                    mainForm._f13a9_(circuit);
+                    mainForm.DeleteSelection(circuit);
             }
             catch
             {
@@ -1505,7 +1505,7 @@ namespace EvviVan
             {
                 FTCircuit circuit = _f187d_;
                 if (circuit != null)
-                    mainForm.OpenCircuitProps(circuit, _cdf_._f82c_._e75_);
+                    mainForm.OpenCircuitProps(circuit, CircuitSettingsDialog.StartTab._e75_);
             }
             catch
             {
@@ -1605,7 +1605,7 @@ namespace EvviVan
         }
 
         private IContainer components;
-        private _cd8_ tabControl;
+        private ClosableTabControl tabControl;
         private ContextMenuStrip objectContextMenu;
         private ToolStripMenuItem openToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator1;

@@ -30,7 +30,7 @@ namespace EvviVan {
         double[] timeLabels=null;
         
         Point anchorPoint;
-        _c86_ owner;
+        ApplicationWindow owner;
         GalriVia.FTCircuit circ;
 
         bool invert_ch2=false;
@@ -47,9 +47,9 @@ namespace EvviVan {
         Panel triggerIndicator;
         Button triggerAutoButton;
         CheckBox triggerCh1Check;
-        _c20_._c15_ scope;
+        LibraryWindow._c15_ scope;
         Timer refreshTimer;
-        _c20_._c15_ timeAxis;
+        LibraryWindow._c15_ timeAxis;
         CheckBox showPanelCheck;
         Button ch1AutoButton;
         
@@ -842,7 +842,7 @@ namespace EvviVan {
         
         void Oscilloscope2ChPopUpDlg_FormClosed(object sender, FormClosedEventArgs e)
         {
-            owner._f10eb_.Remove(this);
+            owner.OpenDialogs.Remove(this);
         }
 
         void Scope_MouseLeave(object sender, EventArgs e)
@@ -1072,9 +1072,9 @@ namespace EvviVan {
             this.triggerIndicator = new System.Windows.Forms.Panel();
             this.triggerAutoButton = new System.Windows.Forms.Button();
             this.triggerCh1Check = new System.Windows.Forms.CheckBox();
-            this.scope = new _c20_._c15_();
+            this.scope = new LibraryWindow._c15_();
             this.refreshTimer = new System.Windows.Forms.Timer(this.components);
-            this.timeAxis = new _c20_._c15_();
+            this.timeAxis = new LibraryWindow._c15_();
             this.showPanelCheck = new System.Windows.Forms.CheckBox();
             this.ch1AutoButton = new System.Windows.Forms.Button();
             this.ch1PositionWheel = new SteeringWheelCtrl._c279_();

@@ -21,7 +21,7 @@ namespace EvviVan
         private bool _ch4FixedScale;
         private double[] _timeAxisLabels;
         private Point _lastPoint;
-        private _c86_ _mainWindow;
+        private ApplicationWindow _mainWindow;
         private FTCircuit circ;
 
         private bool draw_ch1 = true;
@@ -851,7 +851,7 @@ namespace EvviVan
 
         private void Oscilloscope4ChPopUpDlg_FormClosed(object sender, FormClosedEventArgs e) {
             // Unregisters the dialog from the main window's list.
-            _mainWindow._f10eb_.Remove(this);
+            _mainWindow.OpenDialogs.Remove(this);
         }
 
         private void _drawingArea_MouseLeave(object sender, EventArgs e) {

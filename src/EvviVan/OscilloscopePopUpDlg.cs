@@ -20,7 +20,7 @@ namespace EvviVan
         private List<PointF> pixelPoints = new System.Collections.Generic.List<PointF>();
         private double[] timeAxisValues;
         private Point origin;
-        private _c86_ owner;
+        private ApplicationWindow owner;
         private double tdiv = 0.1; // Zeitdivisions in Sekunden
         private double vdiv = 10.0;// Amplitudedivisions in Volt
         private double time_div
@@ -132,7 +132,7 @@ namespace EvviVan
         private static System.Globalization.NumberFormatInfo numberFormat = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
 
         private System.ComponentModel.IContainer components;
-        private _c20_._c15_ picScope;
+        private LibraryWindow._c15_ picScope;
         private SteeringWheelCtrl._c279_ wheelTimeScale;
         private GroupBox groupHorizontal;
         private GroupBox groupVertical;
@@ -153,7 +153,7 @@ namespace EvviVan
         private GroupBox groupHorizontalScale;
         private GroupBox groupVerticalScale;
         private GroupBox groupTriggerLevel;
-        private _c20_._c15_ picTimeAxis;
+        private LibraryWindow._c15_ picTimeAxis;
         private TextBox textTimeScale;
         private TextBox textVoltScale;
         private TextBox textTriggerLevel;
@@ -233,7 +233,7 @@ namespace EvviVan
         {
             // The dialog takes itself out of the owner's collection when it closes; owner must
             // have been set before then.
-            owner._f10eb_.Remove(this);
+            owner.OpenDialogs.Remove(this);
         }
 
         private bool updating = false;
@@ -477,7 +477,7 @@ namespace EvviVan
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.picScope = new _c20_._c15_();
+            this.picScope = new LibraryWindow._c15_();
             this.wheelTimeScale = new SteeringWheelCtrl._c279_();
             this.groupHorizontal = new GroupBox();
             this.groupHorizontalScale = new GroupBox();
@@ -503,7 +503,7 @@ namespace EvviVan
             this.panelTriggerState = new Panel();
             this.checkTriggerOn = new CheckBox();
             this.checkShowControls = new CheckBox();
-            this.picTimeAxis = new _c20_._c15_();
+            this.picTimeAxis = new LibraryWindow._c15_();
             this.textCursor = new TextBox();
             this.groupHorizontal.SuspendLayout();
             this.groupHorizontalScale.SuspendLayout();

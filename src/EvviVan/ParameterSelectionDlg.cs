@@ -14,7 +14,7 @@ namespace EvviVan
     public class ParameterSelectionDlg : Form
     {
         private Point startPoint;
-        private _c86_ view;
+        private ApplicationWindow view;
         private FTCircuit circ;
         private GalriVia._c166_._c167_.FTParameterInt[] param_list;
 

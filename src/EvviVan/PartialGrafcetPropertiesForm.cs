@@ -31,7 +31,7 @@ namespace EvviVan
 			get { return componentId; }
 		}
 		
-		public _c68_( GalriVia.FTCircuit ref_circ, long id, _c86_ parent_wnd )
+		public _c68_( GalriVia.FTCircuit ref_circ, long id, ApplicationWindow parent_wnd )
 		{
 			InitializeComponent();
 			SharedResources.TranslateControls( this );
@@ -40,7 +40,7 @@ namespace EvviVan
 			circ = ref_circ;
 			// The form is registered with the parent window, and the FormClosed handler removes it
 			// again.
-			parentWindow._f10eb_.Add( this );
+			parentWindow.OpenDialogs.Add( this );
 			componentId = id;
 		}
 		
@@ -87,7 +87,7 @@ namespace EvviVan
 		
 		private void Form_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{
-			parentWindow._f10eb_.Remove( this );
+			parentWindow.OpenDialogs.Remove( this );
 		}	
 
 		private void PopulateLayerList()
@@ -365,7 +365,7 @@ namespace EvviVan
 
 		GalriVia.FTCircuit circ;
 		
-		private _c86_ parentWindow;
+		private ApplicationWindow parentWindow;
 		private System.Windows.Forms.ComboBox comboBoxLayer;
 		private System.Windows.Forms.Label label3;
 	}

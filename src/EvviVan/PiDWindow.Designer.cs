@@ -6,13 +6,13 @@ using BririLio;
 namespace EvviVan
 {
 
-  partial class _c17_
+  partial class CircuitWindow
   {
 
     private void InitializeComponent()
     {
       components = new Container();
-      ComponentResourceManager resources = new(typeof(_c17_));
+      ComponentResourceManager resources = new(typeof(CircuitWindow));
       toolTip = new(components);
       contextMenuComponent = new(components);
       ContextMenuCut = new();
@@ -59,7 +59,7 @@ namespace EvviVan
       toolStripSeparatorVirtualObject = new();
       ContextMenuConvertIntoVirtualObject = new();
       RulerH = new();
-      DrawPanel = new _c1a_();
+      DrawPanel = new SheetDrawingPanel();
       RulerV = new();
       SplitterPanelH = new();
       pageSplitterH = new PageSplitter();
@@ -808,7 +808,7 @@ namespace EvviVan
       Controls.Add(RulerV);
       Controls.Add(RulerH);
       Controls.Add(panelCorner);
-      Name = "_c17_";
+      Name = "CircuitWindow";
       ShowInTaskbar = false;
       Activated += GUI_Ereignis_Form1_Aktiviert;
       Deactivate += GUI_Ereignis_Form1_Deactivate;

@@ -10,7 +10,7 @@ using System.Security.Cryptography;
 
 namespace EvviVan
 {
-    public partial class _c20_ : System.Windows.Forms.Form
+    public partial class LibraryWindow : System.Windows.Forms.Form
     {
         private void Program_Load(object sender, EventArgs e)
         {
@@ -215,7 +215,7 @@ namespace EvviVan
                     }
                     catch
                     { p._f201d_ = true; }
-                    _f6e3_(_f6c8_._f11dc_._f110a_, p);
+                    _f6e3_(_f6c8_.SharedSettings._f110a_, p);
 
                     TabPage TabPage_add = new TabPage();
                     _f7ea_._f1e2d_(TabPage_add, p._f3290_.text, true);
@@ -374,7 +374,7 @@ namespace EvviVan
         }
 
     }
-    public partial class _c20_ : System.Windows.Forms.Form
+    public partial class LibraryWindow : System.Windows.Forms.Form
     {
         private static void ApplySymbolUpdates(string upd_path, GalriVia.FTProject sym_tree, Dictionary<string, GalriVia._c1a0_> specs, Dictionary<string, Dictionary<string, string>> sym_texts)
         {

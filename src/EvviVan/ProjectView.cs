@@ -6,7 +6,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-     public partial class _c17_ : System.Windows.Forms.Form
+     public partial class CircuitWindow : System.Windows.Forms.Form
      {
 
          #region ---------- Methoden ----------
@@ -22,7 +22,7 @@ namespace EvviVan
              try {
                  if (_f288_ == null) return;
 
-                 double pageWidthMM = ParentWnd._f11dc_._f1128_(_f288_._f1dc5_);
+                 double pageWidthMM = ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_);
                  double scale = 1;
                  if (RulerH.Size.Width < 1 || RulerH.Size.Height < 1) return;
                  BufferedGraphicsContext currentContext = BufferedGraphicsManager.Current;
@@ -77,7 +77,7 @@ namespace EvviVan
                          // snaps each label to a whole number of ruler units.
                          pos = (pos - zzero - scrollPt.X) / zoom / scale;
 
-                         FTUnitLength rulerUnit = ParentWnd._f11dc_._f1113_;
+                         FTUnitLength rulerUnit = ParentWnd.SharedSettings._f1113_;
                          // The module unit has no ruler scale of its own here, so the ruler falls
                          // back to millimetres.
                          if (rulerUnit == FTUnitLength.Unit_Modul) rulerUnit = GalriVia.FTUnitLength.Unit_mm;
@@ -123,7 +123,7 @@ namespace EvviVan
              {
                  if (_f288_ == null) return;
 
-                 double pageWidthMM = ParentWnd._f11dc_._f1128_(_f288_._f1dc5_);
+                 double pageWidthMM = ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_);
                  double scale = 1;
 
                  if (RulerV.Size.Width < 1 || RulerV.Size.Height < 1) return;
@@ -172,7 +172,7 @@ namespace EvviVan
                          pos = iPos * zoomFactor;
                          pos = (pos  - zzero - scrollPt.Y) / zoom / scale;
 
-                         FTUnitLength rulerUnit = ParentWnd._f11dc_._f1113_;
+                         FTUnitLength rulerUnit = ParentWnd.SharedSettings._f1113_;
                          if (rulerUnit == FTUnitLength.Unit_Modul) rulerUnit = GalriVia.FTUnitLength.Unit_mm;
 
                          mm = (int)Math.Round(FTConvert._f2fea_(pos, rulerUnit));
@@ -305,7 +305,7 @@ namespace EvviVan
 		private void OpenCircuitProperties()
 		{
 			try {
-				ParentWnd.OpenCircuitProps(_f288_, _cdf_._f82c_._e7b_);
+				ParentWnd.OpenCircuitProps(_f288_, CircuitSettingsDialog.StartTab._e7b_);
 			} catch {
 			}
 		}
@@ -316,7 +316,7 @@ namespace EvviVan
 		{
 			_f32f_();
 			InvalidateAllViews(false);
-			ParentWnd._f1214_();
+			ParentWnd.CheckCurrentMenuCommands();
 		}
 		#endregion ---------- Pages Patch ----------
 
@@ -458,7 +458,7 @@ namespace EvviVan
 
 								// Default terminator settings apply only to a freshly added
 								// terminator, never to a replacement.
-								if (oldTerminator == null && terminator != null) connector._f2af7_(terminator, ParentWnd._f11dc_._f1185_, _f288_, project);
+								if (oldTerminator == null && terminator != null) connector._f2af7_(terminator, ParentWnd.SharedSettings._f1185_, _f288_, project);
 							}
 							if (project != null) project.SetChangedFlag(_f288_);
 							// BeginUpdate and BeginUndo are closed in reverse order, so the whole
@@ -466,7 +466,7 @@ namespace EvviVan
 							_f288_._f21f2_("~ActionEditConnectorProperties", true);
 							_f288_._f215a_();
 						}
-						ParentWnd._f1214_();
+						ParentWnd.CheckCurrentMenuCommands();
 					}
 				}
 			} catch {
@@ -478,7 +478,7 @@ namespace EvviVan
 		private void _Project_View_0_Load(System.Object sender, System.EventArgs _e_)
 		{
 			try {
-				if (ParentWnd._f11dc_.open_files_maximized && _f290_) {
+				if (ParentWnd.SharedSettings.open_files_maximized && _f290_) {
 					WindowState = FormWindowState.Maximized;
 					FitToWindow(1d);
 				}
@@ -545,7 +545,7 @@ namespace EvviVan
 			} catch {
 			}
 
-			ParentWnd._f1214_();
+			ParentWnd.CheckCurrentMenuCommands();
 			// Returns true only in check mode. A real run always returns false.
 			return false;
 		}

@@ -27,7 +27,7 @@ namespace EvviVan
 		public double rotation = 0.0;
 
 		private long m_target_id;
-		private _c86_ m_wndParent;
+		private ApplicationWindow m_wndParent;
 		GalriVia.FTCircuit circ;
 		private GalriVia.FTProject prj;
 		private bool m_lock;
@@ -86,7 +86,7 @@ namespace EvviVan
 		}
 
 		#region InitialEvents
-		public SwitchingElementsTableProps( _c86_ parent_wnd, GalriVia.FTCircuit ref_circ, long id ) {
+		public SwitchingElementsTableProps( ApplicationWindow parent_wnd, GalriVia.FTCircuit ref_circ, long id ) {
 			//
 			// Required for Windows Form Designer support
 			//
@@ -100,7 +100,7 @@ namespace EvviVan
 			circ = ref_circ;
 			prj = m_wndParent._f7d5_( circ );
 
-			m_wndParent._f10eb_.Add( this );
+			m_wndParent.OpenDialogs.Add( this );
 			m_target_id = id;
 
 			m_highlight_timer.Tick += new EventHandler( HighlightTimer_Tick );
@@ -315,7 +315,7 @@ namespace EvviVan
 						// The clone is resolved against the real circuit and project so linked
 						// data such as the switching table can be drawn on the isolated preview
 						// page.
-						preview_circ.Components = GalriVia.FTCircuit._f222f_( preview_circ.Components, circ, prj, out changed, null, null, m_wndParent._f11dc_._f1193_, null );
+						preview_circ.Components = GalriVia.FTCircuit._f222f_( preview_circ.Components, circ, prj, out changed, null, null, m_wndParent.SharedSettings._f1193_, null );
 						preview_circ._f21dd_( g, -1L, new GalriVia._s19_( 0d, 0d ), 1d, false, true, (BackgroundWorker)null );
 					}
 					PreviewBox.Image = bmp;
@@ -465,7 +465,7 @@ namespace EvviVan
 
 		private void SwitchingElementsTableProps_FormClosed( object sender, FormClosedEventArgs e )
 		{
-			m_wndParent._f10eb_.Remove( this );
+			m_wndParent.OpenDialogs.Remove( this );
 			// Releases the edit lock on the circuit and disposes pages removed from the tab
 			// control, since they no longer belong to the form's control tree.
 			circ._f2149_();

@@ -6,11 +6,11 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using GalriVia;
-using TabbedWindow = EvviVan._c20_;
+using TabbedWindow = EvviVan.LibraryWindow;
 
 namespace EvviVan
 {
-    public partial class _c20_ : Form
+    public partial class LibraryWindow : Form
     {
         /// <summary>
         /// Returns the first open tab whose project tree text equals the given text exactly
@@ -606,7 +606,7 @@ namespace EvviVan
                     // When the cursor is over another editor window that is writable and has no
                     // edit dialog open, the move turns into a cross-window drag: the selection is
                     // cloned and handed to that window, which takes mouse capture.
-                    _c17_ tabbedParent = ParentWnd._f11fd_(_f7f0_.PointToScreen(e.Location));
+                    CircuitWindow tabbedParent = ParentWnd._f11fd_(_f7f0_.PointToScreen(e.Location));
                     if (tabbedParent != null && tabbedParent._f305_())
                         return;
                     if (tabbedParent != null && tabbedParent._f288_ != null && !tabbedParent._f288_._f201d_)
@@ -955,7 +955,7 @@ namespace EvviVan
                                                 symbolName = component.DKI.sym_name;
                                             }
                                         }
-                                        _c7a_ descriptionDialog = new _c7a_();
+                                        LibraryCircuitDialog descriptionDialog = new LibraryCircuitDialog();
                                         descriptionDialog._fa7_.Text = circuitTagDescription;
                                         if (_f6cd_._f201d_)
                                             descriptionDialog._f1043_.Visible = descriptionDialog._f1044_.Visible = false;

@@ -21,9 +21,9 @@ namespace EvviVan
         public event EventHandler<ButtonClickedEventArgs> ButtonClicked;
 
         private System.ComponentModel.IContainer components = null;
-        private _ce4_ onTimeSlider;
-        private _ce4_ offTimeSlider;
-        private _ce4_ repetitionSlider;
+        private PhysicalParameterRow onTimeSlider;
+        private PhysicalParameterRow offTimeSlider;
+        private PhysicalParameterRow repetitionSlider;
         private CheckBox onTimeCheckBox;
         private CheckBox offTimeCheckBox;
         private CheckBox repeatCheckBox;
@@ -201,9 +201,9 @@ namespace EvviVan
             this.button1 = new Button();
             this.button2 = new Button();
             this.button3 = new Button();
-            this.repetitionSlider = new _ce4_();
-            this.offTimeSlider = new _ce4_();
-            this.onTimeSlider = new _ce4_();
+            this.repetitionSlider = new PhysicalParameterRow();
+            this.offTimeSlider = new PhysicalParameterRow();
+            this.onTimeSlider = new PhysicalParameterRow();
             this.SuspendLayout();
             // 
             // onTimeCheckBox

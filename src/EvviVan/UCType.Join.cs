@@ -7,7 +7,7 @@ namespace EvviVan
 	}
 
 	/// <summary>
-	/// The connection-style picker under the name the component dialog uses (_c22_._f6aa_), with
+	/// The connection-style picker under the name the component dialog uses (ComponentPropertiesDialog._f6aa_), with
 	/// its settings under the short names the dialog sets: the four allowed directions (keypad
 	/// codes 8, 2, 6, 4), the three optional kinds and the callback.
 	/// </summary>

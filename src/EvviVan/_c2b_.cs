@@ -6,7 +6,7 @@ namespace EvviVan
     /// </summary>
     public class _c2b_ : FormCustomize
     {
-        public _c2b_(_c86_._c88_ opts) : base(opts)
+        public _c2b_(ApplicationWindow.ApplicationOptions opts) : base(opts)
         {
         }
     }

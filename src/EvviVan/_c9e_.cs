@@ -332,7 +332,7 @@ namespace EvviVan
 			}
 		}
 
-		public void _cc0_(GalriVia.FTCircuit circ)
+		public void LayerSourceCircuitDialog(GalriVia.FTCircuit circ)
 		{
 			try
 			{

@@ -13,7 +13,7 @@ namespace EvviVan
 		private long componentId = 0;
 		bool modified = false;
 
-		private _c86_ mainWnd = null;
+		private ApplicationWindow mainWnd = null;
 		private GalriVia.FTCircuit circ = null;
 		private GalriVia.FTProject prj = null;
 
@@ -25,7 +25,7 @@ namespace EvviVan
 		private ComboBox comboBoxLayer;
 		private Label labelLayer;
 		private Button buttonOpenTargetPage;
-		private _ce1_ styleCtrl;
+		private PointStylePicker styleCtrl;
 		private TextBox textBoxId;
 		private Label labelObjectId;
 		private CheckBox checkBoxDisplay;
@@ -44,7 +44,7 @@ namespace EvviVan
 		bool firstShow = true;
 
 
-		public _caa_(GalriVia.FTCircuit ref_circ, long id, _c86_ parent_wnd)
+		public _caa_(GalriVia.FTCircuit ref_circ, long id, ApplicationWindow parent_wnd)
 		{
 			InitializeComponent();
 			GalriVia.SharedResources.ReplaceHelpButton(this, _f29_, new CancelEventHandler(OnHelpButtonClicked));
@@ -52,7 +52,7 @@ namespace EvviVan
 			mainWnd = parent_wnd;
 			circ = ref_circ;
 			prj = parent_wnd._f7d5_(circ);
-			mainWnd._f10eb_.Add(this);
+			mainWnd.OpenDialogs.Add(this);
 
 			componentId = id;
 			return;
@@ -453,7 +453,7 @@ namespace EvviVan
 			GalriVia.FTObject._c297_ type = GalriVia.FTObject._c297_.NA;
 			// Candidates are filtered by component type only when the main window option allows
 			// it; otherwise NA is passed.
-			if (mainWnd._f11dc_._f36d_)
+			if (mainWnd.SharedSettings._f36d_)
 				type = ctrl._f2ae0_();
 			FillTargetList(GetPotentialTargets(type, checkBoxOnlyFree.Checked), ctrl, FindTarget(ctrl));
 
@@ -812,7 +812,7 @@ namespace EvviVan
 						ctrl.SetAttribute(GalriVia.FTConst._f2f92_, "", "");
 				}
 
-				if (mainWnd._f11dc_._f1107_)
+				if (mainWnd.SharedSettings._f1107_)
 				{	// auch den Function-Block aktualisieren (tritt nur auf, wenn FB korrekt initialisiert ist)
 					try
 					{
@@ -847,7 +847,7 @@ namespace EvviVan
 						text.GraphProps.extent.Width = 10d;
 						text.GraphProps.extent.Height = 10d;
 						text.GraphProps.layer = circ._f2081_ ? ctrl.GraphProps.layer : circ._f2080_;
-						text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(new string[] { ctrl.designation + GalriVia.FTConst._f2f91_ }, "Arial", mainWnd._f11dc_._f118a_, FontStyle.Regular, 0, Color.Black, halign, valign, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
+						text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(new string[] { ctrl.designation + GalriVia.FTConst._f2f91_ }, "Arial", mainWnd.SharedSettings._f118a_, FontStyle.Regular, 0, Color.Black, halign, valign, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
 						text.GraphProps.text_box._f276c_ = new long[] { attr.ID };
 						circ.Components.Add(text);
 						ctrl._f262b_(GalriVia.FTConst._f2f90_, text);
@@ -882,7 +882,7 @@ namespace EvviVan
 						text.GraphProps.extent.Width = 10d;
 						text.GraphProps.extent.Height = 10d;
 						text.GraphProps.layer = circ._f2081_ ? ctrl.GraphProps.layer : circ._f2080_;
-						text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(new string[] { ctrl.designation + GalriVia.FTConst._f2f93_ }, "Arial", mainWnd._f11dc_._f118a_, FontStyle.Regular, 0, Color.Black, halign, valign, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
+						text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(new string[] { ctrl.designation + GalriVia.FTConst._f2f93_ }, "Arial", mainWnd.SharedSettings._f118a_, FontStyle.Regular, 0, Color.Black, halign, valign, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
 						text.GraphProps.text_box._f276c_ = new long[] { id };
 						circ.Components.Add(text);
 						ctrl._f262b_(GalriVia.FTConst._f2f92_, text);
@@ -993,7 +993,7 @@ namespace EvviVan
 
 		private void OnFormClosed(object sender, FormClosedEventArgs e)
 		{
-			mainWnd._f10eb_.Remove(this);
+			mainWnd.OpenDialogs.Remove(this);
 			return;
 		}
 
@@ -1018,7 +1018,7 @@ namespace EvviVan
 					browsePrj = new GalriVia.FTProject("");
 
 				GalriVia.FTObject._c297_ type = GalriVia.FTObject._c297_.NA;
-				if (mainWnd._f11dc_._f36d_)
+				if (mainWnd.SharedSettings._f36d_)
 					type = ctrl._f2ae0_();
 
 				System.Collections.Generic.List<long> ids = new System.Collections.Generic.List<long>();
@@ -1039,7 +1039,7 @@ namespace EvviVan
 					selId = ci.compId;
 				}
 
-				BrowseObjectsCtrl.BrowseAttribs dlg = new BrowseObjectsCtrl.BrowseAttribs(browsePrj, circ, mainWnd._f11dc_._f110c_, true, false, false, false, false, selPath, selId, ids.ToArray(), null);
+				BrowseObjectsCtrl.BrowseAttribs dlg = new BrowseObjectsCtrl.BrowseAttribs(browsePrj, circ, mainWnd.SharedSettings._f110c_, true, false, false, false, false, selPath, selId, ids.ToArray(), null);
 				if (dlg.ShowDialog(this) == DialogResult.OK)
 				{
 					if (dlg._f91c_ > 0)
@@ -1146,7 +1146,7 @@ namespace EvviVan
 			}
 
 			GalriVia.FTObject._c297_ type = GalriVia.FTObject._c297_.NA;
-			if (mainWnd._f11dc_._f36d_)
+			if (mainWnd.SharedSettings._f36d_)
 				type = ctrl._f2ae0_();
 			FillTargetList(GetPotentialTargets(type, checkBoxOnlyFree.Checked), ctrl, null);
 		}
@@ -1214,7 +1214,7 @@ namespace EvviVan
 			this.checkBoxDisplayTarget = new System.Windows.Forms.CheckBox();
 			this.buttonBrowse = new System.Windows.Forms.Button();
 			this.groupBoxRepresentation = new System.Windows.Forms.GroupBox();
-			this.styleCtrl = new EvviVan._ce1_();
+			this.styleCtrl = new EvviVan.PointStylePicker();
 			this.groupBox1.SuspendLayout();
 			this.groupBoxRepresentation.SuspendLayout();
 			this.SuspendLayout();

@@ -119,7 +119,7 @@ namespace EvviVan
         /// selects a circuit
         /// </summary>
         /// <param name="circ"></param>
-        public void _cc0_(FTCircuit circ)
+        public void LayerSourceCircuitDialog(FTCircuit circ)
         {
             try
             {

@@ -18,7 +18,7 @@ namespace EvviVan
         private _c1eb_ xml;
         private _c166_ kb;
         private TreeNode dragSourceNode;
-        private _c86_ mainWindow;
+        private ApplicationWindow mainWindow;
         private FTCircuit ctp;
         private FTTreeNode node_to_preview;
         public bool _f1cf1_;
@@ -26,7 +26,7 @@ namespace EvviVan
         private const string ColumnHeaderDefaultValueKey = "~ColumnHeaderDefaultValue";
         private static NumberFormatInfo enUsNumberFormat = (new CultureInfo("en-US", false)).NumberFormat;
 
-        public _cc4_(FTProject project, FTProject user_project, string selected_text, _c166_ kb, _c86_ mwnd, FTCircuit c, FTTreeNode n)
+        public _cc4_(FTProject project, FTProject user_project, string selected_text, _c166_ kb, ApplicationWindow mwnd, FTCircuit c, FTTreeNode n)
         {
             InitializeComponent();
             SharedResources.TranslateControls(this);
@@ -468,7 +468,7 @@ namespace EvviVan
                 if (dr == DialogResult.OK)
                 {
                     xml._f2532_ = "FluidDraw Demo";
-                    xml._f13b6_ = _c86_._f10a8_;
+                    xml._f13b6_ = ApplicationWindow._f10a8_;
                     try
                     {
                         // This copies over an existing file of the same name. Any failure in the
@@ -506,7 +506,7 @@ namespace EvviVan
                         {
                             // The editor opens in dialog mode, not standalone. The project is
                             // reloaded after OK so that the tree and preview show the edited file.
-                            var dlg = _f1d01_(mainWindow._f11dc_, prj, fn, false);
+                            var dlg = _f1d01_(mainWindow.SharedSettings, prj, fn, false);
                             // The frame is loaded from the file name box, which UpdatePreview
                             // filled with the selected circuit's file.
                             dlg.LoadDrawingFrame(textBoxFileName.Text, true);
@@ -539,7 +539,7 @@ namespace EvviVan
         /// editor feature is off. Callers must check the feature before using the result.
         /// </summary>
         public static ValdeVan.EvviVan.DrawingFrame.Controls.DrawingFrameEditor
-            _f1d01_(_c86_._c88_ options, FTProject prj, string fileName, Boolean standalone)
+            _f1d01_(ApplicationWindow.ApplicationOptions options, FTProject prj, string fileName, Boolean standalone)
         {
             if (SharedResources._f24ff_(SharedResources._f24f9_.DrawingFrameEditor))
             {
@@ -860,7 +860,7 @@ namespace EvviVan
                 FTCircuit circ = treeViewFrames._f187d_;
                 if (node != null && userProject != null && node == userProject._f3290_)
                 {
-                    _cb9_ rdlg = new _cb9_(kb);
+                    DescriptionDialog rdlg = new DescriptionDialog(kb);
                     rdlg.Text = SharedResources.TransProg("~TitleRenameProject");
                     rdlg.description = userProject._f3290_.text;
                     rdlg.file_name = userProject._f3290_.file_name;
@@ -873,7 +873,7 @@ namespace EvviVan
                 }
                 else if (circ != null && userProject != null && userProject._f3290_ != null && userProject._f3290_._f20a1_(circ))
                 {
-                    _cb9_ rdlg = new _cb9_(kb);
+                    DescriptionDialog rdlg = new DescriptionDialog(kb);
                     rdlg.description = circ.description;
                     rdlg.file_name = circ.file_name;
                     if (rdlg.ShowDialog() == DialogResult.OK)
@@ -894,7 +894,7 @@ namespace EvviVan
                                 circ.file_name = rdlg.file_name;
                             }
                             else
-                                retv = xml._f387d_(rdlg.file_name, circ, userProject._f3290_.file_name, false, mainWindow._f11dc_._f114f_);
+                                retv = xml._f387d_(rdlg.file_name, circ, userProject._f3290_.file_name, false, mainWindow.SharedSettings._f114f_);
                             if (retv)
                             {
                                 // After a successful save under a different name, the old file is
@@ -937,7 +937,7 @@ namespace EvviVan
             {
                 // A standalone editor with no file is used. A non-empty FileName afterwards means
                 // a frame was saved, and it is then added to the user project.
-                var dlg = _f1d01_(mainWindow._f11dc_, prj, null, true);
+                var dlg = _f1d01_(mainWindow.SharedSettings, prj, null, true);
                 dlg.ShowDialog(this);
                 if (!String.IsNullOrEmpty(dlg.FileName))
                 {

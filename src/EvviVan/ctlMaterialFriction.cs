@@ -230,7 +230,7 @@ namespace EvviVan
 			this.rbSelectMaterial = new System.Windows.Forms.RadioButton();
 			this.groupBox2 = new System.Windows.Forms.GroupBox();
 			this.lblNote = new System.Windows.Forms.Label();
-			this.ctlMass = new _ce4_();
+			this.ctlMass = new PhysicalParameterRow();
 			this.groupBox1.SuspendLayout();
 			this.groupBox2.SuspendLayout();
 			this.SuspendLayout();
@@ -414,7 +414,7 @@ namespace EvviVan
 		private System.Windows.Forms.GroupBox groupBox2;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.Label lblNote;
-		public _ce4_ ctlMass;
+		public PhysicalParameterRow ctlMass;
 		#endregion
 	}
 }

@@ -1,0 +1,827 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System.IO;
+using GalriVia;
+using FTIdent;
+
+namespace EvviVan
+{
+	public partial class LibraryWindow : System.Windows.Forms.Form
+	{
+        private const int ZOOM_OPERATOR_MAX = 10000;
+
+        private ToolTipWnd toolTipWnd;
+
+        private ApplicationWindow ParentWnd { get { return _f6c8_; } }
+
+        private int _f6c9_ = 1000;
+        private List<FTCircuit> _f6cf_ = new List<FTCircuit>();
+
+        private ApplicationWindow _f6c8_;
+
+        public FTProject _f6ca_;
+        public FTProject _f6cb_;
+
+        private FTProject _f6cc_;
+        private FTProject _f6cd_;
+
+        private FTTreeNode _f6ce_;
+
+        private FTComponent.ComponentGraphics.State Selected { get { return FTComponent.ComponentGraphics.State.Selected; } }
+        private FTComponent.ComponentGraphics.State Hilited { get { return FTComponent.ComponentGraphics.State._f6c4_; } }
+        private FTComponent.ComponentGraphics.State Normal { get { return FTComponent.ComponentGraphics.State.Normal; } }
+        private FTComponent.ComponentGraphics.State Flashing { get { return FTComponent.ComponentGraphics.State._f6c5_; } }
+
+        private bool _f28f_ = false;
+
+        private EditMode _f296_;
+        private List<FTCircuit> SelectedCircuits = new List<FTCircuit>();
+
+        private Dictionary<FTProject, Point> _f2fb_ = new Dictionary<FTProject, Point>();
+
+        private Cursor _f2c8_;
+        private Cursor _f2c7_;
+        private Cursor _f2cb_;
+
+
+        private BackgroundWorker _f6d4_;
+        private BackgroundWorker _f6d5_;
+        private FTProject _f6d6_;
+        private FTProject _f6d7_;
+        private FTProject _f6d8_;
+        private _c1ca_ _f6d9_;
+      
+        
+        private double zoom = 1.0;
+
+        private void _f6da_(int val)
+        {
+            try
+            {
+                // Progress arrives from a worker thread, so the call is marshalled onto the UI
+                // thread; errors are swallowed because the dialog may already be closing.
+                if (_f6d9_.InvokeRequired)
+                {
+                    SetProgressBarValueDelegate d = new SetProgressBarValueDelegate(_f6da_);
+                    this.Invoke(d, new object[] { val });
+                }
+                else
+                    _f6d9_.SetValue(val);
+            }
+            catch
+            { }
+        }
+
+        private Rectangle _f6d0_ = new Rectangle(0, 0, 0, 0);
+        private Point _f6d1_ = new Point(-1, -1);
+
+        private double _f6d2_ = 1.0;
+        private int _f6d3_ = 64;
+
+        private System.Windows.Forms.Timer _f6dc_ = new System.Windows.Forms.Timer();
+       
+        private void _f6dd_(object sender, DoWorkEventArgs e)
+        {
+            BackgroundWorker worker = sender as BackgroundWorker;
+
+            string sFilename = (string)e.Argument;
+            try
+            {
+                if (sFilename != null)
+                    e.Result = _f711_(sFilename, false, worker);
+            }
+            catch { }
+            // The cancellation flag is checked after the load, so a cancelled reload discards a
+            // finished result instead of stopping it midway.
+            if (worker.CancellationPending) e.Cancel = true;
+        }
+
+        private void _f6de_(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // A cancelled reload changes nothing; _f7a_ starts a fresh one on a later tick.
+            if (e.Cancelled)
+            {
+                return;
+            }
+            try
+            {
+                FTProject update = (FTProject)e.Result;
+                if (update != null && update.file_name != null)
+                {
+                    foreach (TabPage tp in _f7ea_.TabPages)
+                    {
+                        if (tp.Tag != null && tp.Tag is FTProject)
+                        {
+                            FTProject prj = (FTProject)tp.Tag;
+                            if (prj.file_name == update.file_name)
+                            {
+                                // The state from _f7bd_ is taken before the tree is replaced and
+                                // handed to _f7be_ afterwards.
+                                List<string> tbls = _f7bd_(prj);
+                                // Selected circuits are remembered by lower-cased file name and
+                                // marked again after the tree is swapped, so the selection
+                                // survives the reload.
+                                List<string> selected = new List<string>();
+                                foreach (FTCircuit ci in prj._f3290_)
+                                    if (ci._f2083_.state == FTComponent.ComponentGraphics.State.Selected)
+                                        selected.Add(ci.file_name.ToLowerInvariant());
+
+                                prj._f3290_ = update._f3290_; 
+                             
+                                foreach (FTCircuit ci in prj._f3290_)
+                                    if (selected.Contains(ci.file_name.ToLowerInvariant()))
+                                        ci._f2083_.state = FTComponent.ComponentGraphics.State.Selected;
+                                
+                                prj._f3290_._f324a_ = false;
+                                _f7be_(tbls, prj._f3290_);
+                                _f302_(false);
+                                _f7f0_.Invalidate();
+                            }
+                        }
+                    }
+                }
+            }
+            catch { }
+            
+        }
+
+        public void _f6e1_(int r_size)
+        {
+            try
+            {
+                // The new size is stored before the previews are freed; the cached bitmaps are
+                // disposed and nulled so they are redrawn at that size.
+                _f6d3_ = r_size;
+                foreach (TabPage tp in _f7ea_.TabPages)
+                {
+                    if (tp != null && tp.Tag is FTProject)
+                    {
+                        FTProject prj = (FTProject)tp.Tag;
+                        if (prj != null && prj._f3290_ != null)
+                        {
+                            foreach (FTCircuit ci in prj._f3290_)
+                            {
+                                if (ci._f2083_.bmp != null)
+                                {
+                                    ci._f2083_.bmp.Dispose();
+                                    ci._f2083_.bmp = null;
+                                }
+                            }
+                        }
+                    }
+                }
+                _f6c8_.SharedSettings._f1178_ = _f6d3_;
+            }
+            catch { }
+            // Repainting runs even if the loop threw, so the view reflects whatever bitmaps were
+            // freed.
+            _f302_(false);
+            _f7f0_.Invalidate();
+
+
+        }
+
+        private FTCircuit _f738_;
+        private FTTreeNode _f739_;
+        private FTTreeNode _f740_;
+
+        private _c215_ Ident;
+        private _c215_ _f795_;
+
+        public void _f7a_(Object state, EventArgs myEventArgs)
+        {
+            try
+            {
+                foreach (TabPage tp in _f7ea_.TabPages)
+                {
+                    if (tp.Tag != null && tp.Tag is FTProject)
+                    {
+                        FTProject prj = (FTProject)tp.Tag;
+                        // Only one flagged project is handled per tick: if a reload is still
+                        // running it is cancelled and the flag stays set, so the next tick starts
+                        // it.
+                        if (prj._f2093_ && prj.file_name != null && Directory.Exists(prj.file_name))
+                        {
+                            if (_f6db_.IsBusy)
+                                _f6db_.CancelAsync();
+                            else
+                            {
+                                prj._f2093_ = false;
+                                _f6db_.RunWorkerAsync(prj.file_name);
+                            }
+                            return;
+                        }
+                    }
+                }
+            }
+            catch { }
+        }
+
+        private BackgroundWorker _f6db_;
+
+        private FileSystemWatcher _f70d_;
+
+		public LibraryWindow(ApplicationWindow _f11fe_, Dictionary<string, _c1a0_> specs)
+		{
+            _ff_();
+            SharedResources.TranslateControls(this);
+            // On screens scaled above 105% the tab strip height is multiplied by the scale unless
+            // already at least 22 pixels per unit of scale; e.g. at 1.5 a height of 20 becomes 30.
+            if (SharedResources.dpi_scale > 1.05)
+                if (_f7ea_.ItemSize.Height < SharedResources.dpi_scale * 22)
+                    _f7ea_.ItemSize = new _s19_(_f7ea_.ItemSize.Width, _f7ea_.ItemSize.Height * SharedResources.dpi_scale).ToInt();
+            // The panel is kept 3 pixels taller than the tabs.
+            _f7e9_.Height = _f7ea_.ItemSize.Height + 3;
+            _f6d4_ = new BackgroundWorker();
+            _f6d4_.DoWork += new DoWorkEventHandler(_f6f2_);
+            _f6d4_.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_f6f4_);
+            _f6d5_ = new BackgroundWorker();
+            _f6d5_.DoWork += new DoWorkEventHandler(_f70f_);
+            _f6d5_.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_f710_);
+            _f6c8_ = _f11fe_;
+          
+            // Each XML file, when present, is converted to the .sym file first, so the load below
+            // reads the freshly converted symbol.
+            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\wv.xml")))
+                GalriVia._c1eb_._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\wv.xml"), Path.Combine(SharedResources._f2563_, @"sym\wv.sym"));
+
+            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\wv.sym")))
+            {
+                GalriVia._c1eb_ reader = new _c1eb_(_f6c8_._f808_);
+                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\wv.sym"), null);
+                // A file is used only when it holds exactly one component; otherwise the shared
+                // reference keeps its previous value.
+                if (ci != null && ci.Components != null && ci.Components.Count == 1)
+                {
+                    FTComponent c = ci.Components[0];
+                    c.DKI.sym_name = "CONFDV";
+                    c._f2ac6_ = new FTComponent._c134_();
+                    c._f2ac6_._fe85_ = "directional-valve";
+                    SharedResources._f2535_ = c;
+                    foreach (FTConnector conn in c)
+                        conn._f2b0d_();
+
+                }
+            }
+            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\wvh.xml")))
+                GalriVia._c1eb_._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\wvh.xml"), Path.Combine(SharedResources._f2563_, @"sym\wvh.sym"));
+
+            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\wvh.sym")))
+            {
+                GalriVia._c1eb_ reader = new _c1eb_(_f6c8_._f808_);
+                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\wvh.sym"), null);
+                if (ci != null && ci.Components != null && ci.Components.Count == 1)
+                {
+                    FTComponent c = ci.Components[0];
+                    c.DKI.sym_name = "CONFDV";
+                    c._f2ac6_ = new FTComponent._c134_();
+                    c._f2ac6_._fe85_ = "directional-valve";
+                    SharedResources._f2536_ = c;
+
+                    foreach (FTConnector conn in c)
+                        conn._f2b0d_();
+                }
+            }
+
+            
+
+            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\cyl.xml")))
+                GalriVia._c1eb_._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\cyl.xml"), Path.Combine(SharedResources._f2563_, @"sym\cyl.sym"));
+
+            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\cyl.sym")))
+            {
+                GalriVia._c1eb_ reader = new _c1eb_(_f6c8_._f808_);
+                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\cyl.sym"), null);
+                if (ci != null && ci.Components != null && ci.Components.Count == 1)
+                {
+                    FTComponent c = ci.Components[0];
+                    c.DKI.sym_name = "CONFCYL";
+                    c._f2ac6_ = new FTComponent._c134_();
+                    c._f2ac6_._fe85_ = "cylinder";
+                    SharedResources._f2533_ = c;
+                }
+            }
+
+            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\cylh.xml")))
+                GalriVia._c1eb_._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\cylh.xml"), Path.Combine(SharedResources._f2563_, @"sym\cylh.sym"));
+
+            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\cylh.sym")))
+            {
+                GalriVia._c1eb_ reader = new _c1eb_(_f6c8_._f808_);
+                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\cylh.sym"), null);
+                if (ci != null && ci.Components != null && ci.Components.Count == 1)
+                {
+                    FTComponent c = ci.Components[0];
+                    c.DKI.sym_name = "CONFCYL";
+                    c._f2ac6_ = new FTComponent._c134_();
+                    c._f2ac6_._fe85_ = "cylinder";
+                    SharedResources._f2534_ = c;
+                }
+            }
+
+            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\sim.xml")))
+                GalriVia._c1eb_._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\sim.xml"), Path.Combine(SharedResources._f2563_, @"sym\sim.sym"));
+
+            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\sim.sym")))
+            {
+                GalriVia._c1eb_ reader = new _c1eb_(_f6c8_._f808_);
+                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\sim.sym"), null);
+                if (ci != null && ci.Components != null && ci.Components.Count == 1)
+                {
+                    FTComponent c = ci.Components[0];
+                   SharedResources._f2537_ = c;
+                }
+            }
+
+            
+            // Only when the value is above 2 and the second library exists is that library loaded
+            // first, with sym.lib as the third load.
+            bool isPro = _c1ad_._f30c2_() > 2;
+
+            string file1 = Path.Combine(SharedResources._f2563_, @"sym\sym.lib");
+            string file2 = Path.Combine(SharedResources._f2563_, @"sym\zallevia.lib");
+            string filename = file1;
+            string filename3 = file2;
+            bool swap_libraries = false;
+            if (isPro && File.Exists(file2))
+            {
+                filename = file2;
+                filename3 = file1;
+                swap_libraries = true;
+            }
+            FTProject prj1 = this._f6eb_(filename, filename3, isPro);
+            if (prj1 != null)
+            {
+                // After a swap the third load holds sym.lib, so it takes the first project's place
+                // and the loaded second library becomes the other project.
+                if (swap_libraries)
+                {
+                    prj1 = _f6d8_;
+                    _f6d8_ = _f6d6_;
+                }
+                // A null file name keeps the built-in libraries out of the reload check in _f7a_.
+                prj1.file_name = null;
+                prj1._f201d_ = true;
+                _f6ca_ = prj1;
+                _f6fd_(_f6ca_, specs);
+                _f703_(_f6ca_, specs);
+                _f6e3_(_f6c8_.SharedSettings._f110a_);
+                _f751_(prj1._f3290_);
+            }
+            // Without a swap, the second library is loaded on its own in a second pass.
+            if (!swap_libraries && File.Exists(file2))
+                _f6d8_ = this._f6eb_(file2, null, false);
+            if (_f6d8_ != null && _f6d8_._f3290_ != null)
+            {
+                _f6d8_.file_name = null;
+                _f6d8_._f201d_ = true;
+                _f6cb_ = _f6d8_;
+                _f6fd_(_f6cb_, specs);
+                _f703_(_f6cb_, specs);
+                _f6e3_(_f6c8_.SharedSettings._f110a_);
+                _f751_(_f6d8_._f3290_);
+            }
+            _f6d3_ = _f6c8_.SharedSettings._f1178_;
+            // A full collection is forced after loading to release the temporary buffers.
+            System.GC.Collect();
+            
+            SharedResources._f2538_ = SharedResources._f24ee_(_f74f_("00991473"));
+            SharedResources._f2539_ = SharedResources._f24ee_(_f74f_("00991473"));
+            if (SharedResources._f2539_ != null)
+            {
+                SharedResources._f2539_.GraphProps.Layers[0]._f289b_(0.5, false);
+                // The second copy of the same symbol is scaled to half and its extent halved, e.g.
+                // 40 by 20 becomes 20 by 10.
+                SharedResources._f2539_.GraphProps.extent = new _s19_(SharedResources._f2539_.GraphProps.extent.Width / 2, SharedResources._f2539_.GraphProps.extent.Height / 2);
+
+
+            }
+            SharedResources._f253a_ = SharedResources._f24ee_(_f74f_("00992064"));
+        }
+        
+        
+
+        
+        private static void _f6fd_(FTProject sym_tree, Dictionary<string, _c1a0_> specs)
+        {
+            try
+            {
+                // Both update folders are applied in turn, and a failure in either is ignored.
+                _f6fd_(Path.Combine(SharedResources._f2563_, @"fdupd"), sym_tree, specs, null);
+                _f6fd_(Path.Combine(SharedResources._f2564_, @"fdupd"), sym_tree, specs, null);
+            }
+            catch { }
+
+        }
+
+        public static Dictionary<string, Dictionary<string, string>> LoadSymStringUpdates()
+        {
+            Dictionary<string, Dictionary<string, string>> ret=new Dictionary<string, Dictionary<string,string>>();
+            try
+            {
+                // The two folders are read in the reverse order from the tree update above.
+                _f6fd_(Path.Combine(SharedResources._f2564_, @"fdupd"), null, null, ret);
+                _f6fd_(Path.Combine(SharedResources._f2563_, @"fdupd"), null, null, ret);
+            }
+            catch { }
+            return ret;
+        }
+
+
+
+		private void _f6e3_(FTTreeNode tree, string lang)
+		{
+            // When that flag is set, names stay untranslated.
+            if (SharedResources._f2577_)
+                return;
+
+			try
+			{
+                if (tree != null && tree.Circuits != null)
+                {
+                    foreach (FTCircuit ci in tree.Circuits)
+                    {
+                        // The untranslated text is kept on first use and reused later, so
+                        // switching language again translates from the original and not from an
+                        // earlier translation.
+                        string prev = ci.description;
+                        if (ci._f2109_ != null)
+                            prev = ci._f2109_;
+                        else
+                            ci._f2109_ = prev;
+                        ci.description = null;
+                        if (!String.IsNullOrEmpty(ci.file_name))
+                        {
+                            string fn = Path.GetFileNameWithoutExtension(ci.file_name);
+                            // Lookup keys use at most the first 8 characters of the name, e.g.
+                            // "valve4way.sym" gives "~valve4wa".
+                            if (fn.Length > 8)
+                                fn = fn.Substring(0, 8);
+                            ci.description = SharedResources._f259f_("~" + fn, lang);
+                        }
+                        
+                        // A result still starting with "~" means no translation was found, so the
+                        // stored original text is translated instead.
+                        if (ci.description == null || ci.description.StartsWith("~"))
+                            ci.description = SharedResources._f259f_(prev.Trim(), lang);
+                        foreach (FTComponent c in ci.Components)
+                        {
+                            if (c.DKI.description != null)
+                            {
+                                string prevc = c.DKI.description;
+                                if (c.DKI._f2109_ != null)
+                                    prevc = c.DKI._f2109_;
+                                else
+                                    c.DKI._f2109_ = prevc;
+                                c.DKI.description = null;
+                                if (c.DKI.sym_name != null)
+                                {
+                                    string fn = c.DKI.sym_name;
+                                    if (fn.Length > 8)
+                                        fn = fn.Substring(0, 8);
+                                    c.DKI.description = SharedResources._f259f_("~" + fn, lang);
+                                }
+
+                                if (c.DKI.sym_name == null || c.DKI.description.StartsWith("~"))
+                                    c.DKI.description = SharedResources._f259f_(prevc.Trim(), lang);
+                            }
+
+                        }
+                    }
+                }
+			}
+			catch{}
+
+			try
+			{
+                if (tree.path == null)
+                    tree.path = tree.text;
+                string prev2 = tree.text;
+                if (tree._f324d_ != null)
+                    prev2 = tree._f324d_;
+                else
+                    tree._f324d_ = prev2;
+
+                string key = prev2.Trim();
+                // A "~" key for the folder name is tried first; if it is not found, the plain text
+                // is used as the key.
+                if (!key.StartsWith("~"))
+                {
+                    string _key = SharedResources._f259f_("~" + key, lang);
+                    if (!_key.StartsWith("~"))
+                        key = _key;
+                }
+
+                // The standard library's root always shows the standard symbols caption, whatever
+                // its folder name is.
+                if (_f6ca_ != null && _f6ca_._f3290_ != null && _f6ca_._f3290_ == tree)
+                    tree.text = SharedResources._f259f_("~TabStandardSymbols", lang);
+                else
+                    tree.text = SharedResources._f259f_(key, lang);
+			
+				if(tree._f3249_!=null)
+				{
+					foreach(FTTreeNode tn in tree._f3249_)
+						_f6e3_(tn, lang);
+				}
+			}
+			catch{}
+		}
+        public void _f6e3_(string lang)
+        {
+            if (_f6ca_ != null)
+                this._f6e3_(lang, _f6ca_);
+            if (_f6cb_ != null)
+                this._f6e3_(lang, _f6cb_);
+        }
+        public void _f6e3_(string lang, FTProject prj)
+        {
+            if (prj != null)
+            {
+                _f6e3_(prj._f3290_, lang);
+                _f751_(prj._f3290_);
+                // Tab captions are refreshed as well, since the tree texts alone do not change
+                // them.
+                foreach (TabPage tp in _f7ea_.TabPages)
+                    if (tp.Tag is FTProject)
+                        if (tp.Tag == _f6ca_)
+                            tp.Text = SharedResources.TransProg("~TabStandardSymbols");
+                        else if (((FTProject)tp.Tag)._f328f_)
+                            tp.Text = SharedResources.TransProg(FTConst._ObjectsToBePlaced);
+            }
+        }
+        private FTProject _f6eb_(string filename, string filename3, bool splitLoad)
+        {
+            try
+            {
+                // All three results are cleared before any worker starts; each completion handler
+                // closes the dialog only when the other two are non-null, so stale values from an
+                // earlier call would close it too early.
+                _f6d6_ = null;
+                _f6d7_ = null;
+                _f6d8_ = null;
+                _f6d9_ = new _c1ca_(SharedResources.TransProg("~TitleWaitWhileLoading"));                
+                byte[] ms = _c1eb_._f3721_(filename, null);
+                // A null buffer turns off the split load, so only one worker runs and the other
+                // two results are filled in below.
+                if (ms == null)
+                    splitLoad = false;
+                _f6d4_.RunWorkerAsync(new object[] { filename, ms, splitLoad });
+                if (splitLoad && ms != null)
+                {
+                    BackgroundWorker secondWorker = new BackgroundWorker();
+                    secondWorker.DoWork += new DoWorkEventHandler(_f6f0_);
+                    secondWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_f6f1_);
+                    secondWorker.RunWorkerAsync(new object[] { filename, ms });
+
+                    byte[] ms3 = _c1eb_._f3721_(filename3, null);
+                    if (ms3 != null)
+                    {
+                        BackgroundWorker thirdWorker = new BackgroundWorker();
+                        thirdWorker.DoWork += new DoWorkEventHandler(_f6ed_);
+                        thirdWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_f6ef_);
+                        thirdWorker.RunWorkerAsync(new object[] { filename3, ms3 });
+                    }
+                    else
+                        _f6d8_ = new FTProject("");
+                }
+                else
+                {
+                    // Without a split load the second and third results are set to empty projects
+                    // here, so the first worker's completion alone meets the close condition.
+                    _f6d7_ = new FTProject("");
+                    _f6d8_ = new FTProject("");
+                }
+            
+                // The dialog may already have been closed by the last completion handler before
+                // this line runs, so its DialogResult is checked first; only a None result shows
+                // it modally, which blocks until all three loads report back.
+                DialogResult tmp=(_f6d9_.DialogResult == DialogResult.None) ? _f6d9_.ShowDialog(this) : _f6d9_.DialogResult;
+                _f6d9_ = null;
+                if (tmp != DialogResult.OK)
+                {
+                    return null;
+                }
+            }
+            catch
+            {
+                _f6d6_ = null;
+            }
+
+            // The second worker's top-level nodes are appended to the first worker's tree, so both
+            // halves appear as one project.
+            if (splitLoad && _f6d6_ != null)
+            {
+                try
+                {
+                    if (_f6d7_._f3290_ != null && _f6d7_._f3290_._f3249_ != null && _f6d7_._f3290_._f3249_.Count > 0)
+                        if (_f6d6_._f3290_._f3249_ != null)
+                            _f6d6_._f3290_._f3249_.AddRange(_f6d7_._f3290_._f3249_);
+                        else
+                            _f6d6_._f3290_._f3249_ = _f6d7_._f3290_._f3249_;
+                }
+                catch { }
+                _f6d6_._f329a_();
+            }
+            
+            return _f6d6_;
+        }
+
+        private void _f6ed_(object sender, DoWorkEventArgs e)
+        {
+            string filename = (string)((object[])e.Argument)[0];
+            byte[] ms3 = (byte[])((object[])e.Argument)[1];
+            e.Result = _f6f5_(filename, ms3, false, false);
+        }
+        private void _f6ef_(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Cancelled)
+            {
+                return;
+            }
+            _f6d8_ = (FTProject)e.Result ?? new FTProject("");
+
+            // Whichever of the three completion handlers runs last sees the other two results set
+            // and closes the dialog with OK; the handlers all run on the UI thread, so they cannot
+            // interleave.
+            if (_f6d9_ != null && _f6d6_ != null && _f6d7_ != null)
+            {
+                _f6d9_.DialogResult = DialogResult.OK;
+                _f6d9_.Close();
+            }
+        }
+
+        private void _f6f0_(object sender, DoWorkEventArgs e)
+        {
+            string filename = (string)((object[])e.Argument)[0];
+            byte[] ms = (byte[])((object[])e.Argument)[1];
+            e.Result = _f6f5_(filename, ms, true, false);
+        }
+        private void _f6f1_(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Cancelled)
+            {
+                return;
+            }
+            _f6d7_ = (FTProject)e.Result ?? new FTProject("");
+            if (_f6d9_ != null && _f6d6_ != null && _f6d8_ != null)
+            {
+                _f6d9_.DialogResult = DialogResult.OK;
+                _f6d9_.Close();
+            }
+
+        }
+
+        private void _f6f2_(object sender, DoWorkEventArgs e)
+        {
+            try
+            {
+                string filename = (string)((object[])e.Argument)[0];
+                byte[] ms2 = (byte[])((object[])e.Argument)[1];
+                bool splitLoad = (bool)((object[])e.Argument)[2];
+
+                e.Result = _f6f5_(filename, ms2, splitLoad, true);
+            }
+            catch
+            {
+                e.Result = null;
+            }
+        }
+
+        private void _f6f4_(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // A cancelled first load closes the dialog with Cancel, which makes _f6eb_ return
+            // null.
+            if (e.Cancelled)
+            {
+                if (_f6d9_ != null)
+                {
+                    _f6d9_.DialogResult = DialogResult.Cancel;
+                    _f6d9_.Close();
+                }
+                return;
+            }
+            _f6d6_ = (FTProject)e.Result;
+            if (_f6d6_ == null && _f6d9_ != null)
+            {
+                _f6d9_.DialogResult = DialogResult.Cancel;
+                _f6d9_.Close();
+            }
+            else if (_f6d9_ != null && _f6d7_ != null && _f6d8_ != null)
+            {
+                _f6d9_.DialogResult = DialogResult.OK;
+                _f6d9_.Close();
+            }
+        }
+
+       
+
+        private FTProject _f6f5_(string filename, byte[] ms, bool splitLoad, bool advance_progress_box)
+        {
+            FTProject retPrj;
+            try
+            {
+                _c1eb_ reader = new _c1eb_(_f6c8_._f808_);
+                reader._f370a_ = true;
+                // If no dialog exists yet, this call opens its own modeless one and closes it
+                // again at the end, so the method also works when called outside _f6eb_.
+                bool m = (_f6d9_ == null);
+                FTProject tmp = null;
+                if (m)
+                {
+                    _f6d9_ = new _c1ca_(SharedResources.TransProg("~TitleWaitWhileLoading"));
+                    _f6d9_.Show(this);
+                    m = true;
+                }
+
+                if (tmp == null)
+                {
+                    if (ms != null)
+                        reader._f3726_(ms);
+
+                    if (advance_progress_box)
+                        tmp = reader._f385c_(filename, null, null, new _c1ca_.SetProgressBarValueDelegate(_f6da_), splitLoad);
+                    else
+                        tmp = reader._f385c_(filename, null, null, null, splitLoad);
+                }
+                if (tmp != null && tmp._f3290_ != null)
+                {
+                    _f6fd_(tmp, null);
+                    tmp._f3290_._f324a_ = false;
+                    foreach (FTCircuit ci in tmp._f3290_)
+                        ci._f212f_(1);
+                    tmp._f3290_._f110d_ = "";
+                    tmp._f3290_._f110e_ = "";
+                    _f744_(tmp._f3290_);
+                    _f743_(tmp._f3290_);
+                }
+                // The bar is forced to 100 only for the worker that reports progress.
+                if (advance_progress_box)
+                    _f6da_(100);
+                if (m)
+                {
+                    _f6d9_.Close();
+                    _f6d9_ = null;
+                }
+
+                retPrj = tmp;
+            }
+            catch
+            {
+                return null;
+            }
+            return retPrj;
+        }
+
+
+        public bool _f305_()
+        {
+            return _f7f0_.Capture;
+        }
+
+
+        public void SetCapture(bool capture)
+        {
+            _f7f0_.Capture = capture;
+        }
+
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.Panel _f7e9_;
+        private ClosableTabControl _f7ea_;
+        private System.Windows.Forms.ToolTip _f640_;
+        private System.Windows.Forms.ContextMenuStrip _f7eb_;
+        private ToolStripSeparator toolStripSeparator1;
+        private ToolStripMenuItem _f7ec_;
+        private ToolStripMenuItem _f7ed_;
+        private ToolStripMenuItem MenuItemCopy;
+        private ToolStripMenuItem MenuItemPaste;
+        private ToolStripMenuItem _f7ee_;
+        private ToolStripSeparator _f7ef_;
+        private LibraryWindow._c15_ _f7f0_;
+        private ToolStripMenuItem MenuItemDelete;
+        private ImageList imageList1;
+        private ToolStripMenuItem _f7f1_;
+        private ToolStripMenuItem _f7f2_;
+        private ToolStripMenuItem _f7f3_;
+        private ToolStripSeparator toolStripSeparator3;
+        private ToolStripMenuItem _f7f4_;
+        private ToolStripMenuItem MenuItemAddExistingSymbolFiles;
+        private ToolStripSeparator toolStripSeparator4;
+        private ToolStripMenuItem MenuItemView;
+        private ToolStripMenuItem _f7f5_;
+        private ToolStripMenuItem _f7f6_;
+        private ToolStripMenuItem _f7f7_;
+        private ContextMenuStrip _f7f8_;
+        private ToolStripMenuItem _f7f9_;
+        private ToolStripMenuItem _f7fa_;
+        private ToolStripMenuItem MenuItemShowAllSymbols;
+        private ToolStripMenuItem _f7fb_;
+        private ToolStripSeparator toolStripSeparator5;
+        private ToolStripMenuItem _f7fc_;
+        private ToolStripSeparator _f7fd_;
+        private ToolStripMenuItem _f7fe_;
+    }
+}
