@@ -99,7 +99,7 @@ namespace EvviVan.Tests
                 AddFourParts(circ);
                 circ.SetChangedFlag();
                 Field<ToolStripMenuItem>(form, "MenuItemViewPartsList").PerformClick();
-                object list = Field<object>(form.ActiveSheet, "_f2ec_");
+                object list = Field<object>(form.ActiveSheet, "PartsListControl");
                 var watch = Stopwatch.StartNew();
                 while (watch.Elapsed.TotalSeconds < 20 && (rows = Field<List<string[]>>(list, "rows")).Count < 5)
                     Application.DoEvents();
@@ -156,11 +156,11 @@ namespace EvviVan.Tests
                 next.Tick += delegate
                 {
                     foreach (Form dlg in Application.OpenForms.Cast<Form>().ToList())
-                        if (dlg is EvviVan._cbc_) Field<Button>(dlg, "ButtonNext").PerformClick();
+                        if (dlg is EvviVan.RenumberDesignationsDialog) Field<Button>(dlg, "ButtonNext").PerformClick();
                         else if (dlg is EvviVan.RenumberStepDialog) Field<Button>(dlg, "buttonNext").PerformClick();
                 };
                 next.Start();
-                EvviVan._cbc_ options = null;
+                EvviVan.RenumberDesignationsDialog options = null;
                 var counters = new Dictionary<string, int>();
                 form.ActiveSheet._f5b7_(ref options, ref counters, null, true);
                 next.Stop();
@@ -201,7 +201,7 @@ namespace EvviVan.Tests
         }
 
         /// <summary>
-        /// The new cable dialog (_c9d_) as Create new cable opens it: OK with no designation tells
+        /// The new cable dialog (NewTerminalStripDlg) as Create new cable opens it: OK with no designation tells
         /// "Invalid input" and the dialog stays open for a corrected one (under Mono it closed).
         /// </summary>
         [Fact]
@@ -212,7 +212,7 @@ namespace EvviVan.Tests
             string designation = null;
             UiThread.Run(() =>
             {
-                var dlg = new EvviVan._c9d_("-W1", new System.Collections.Hashtable(), 4, "page", 100, true);
+                var dlg = new EvviVan.NewTerminalStripDlg("-W1", new System.Collections.Hashtable(), 4, "page", 100, true);
                 int step = 0;
                 var user = new Timer { Interval = 200 };
                 user.Tick += delegate
@@ -246,7 +246,7 @@ namespace EvviVan.Tests
         }
 
         /// <summary>
-        /// The terminal dialog (_cdb_) for a terminal without terminal data yet: typing a first
+        /// The terminal dialog (DlgTerminal) for a terminal without terminal data yet: typing a first
         /// designation turns its label display on and leaving the box throws nothing.
         /// </summary>
         [Fact]
@@ -259,11 +259,11 @@ namespace EvviVan.Tests
                 GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 var term = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Terminal, null);
                 circ.Components.Add(term);
-                var dlg = new EvviVan._cdb_(circ, term.ID, form);
+                var dlg = new EvviVan.DlgTerminal(circ, term.ID, form);
                 dlg.Show();
                 Application.DoEvents();
                 Field<TextBox>(dlg, "textBoxDesignation").Text = "X1";
-                typeof(EvviVan._cdb_).GetMethod("textBoxDesignation_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { dlg, System.EventArgs.Empty });
+                typeof(EvviVan.DlgTerminal).GetMethod("textBoxDesignation_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { dlg, System.EventArgs.Empty });
                 shown = Field<CheckBox>(dlg, "checkBoxDesignationVisibility").Checked;
                 dlg.Close();
                 Close(form);

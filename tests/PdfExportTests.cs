@@ -95,7 +95,7 @@ namespace EvviVan.Tests
                 var opt = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
                 RectangleD ext = circ.GetRealExtent(opt);
                 ext.Inflate(4, 4);
-                var dlg = new EvviVan._c52_(null, (int)ext.Width, (int)ext.Height, circ, -1, null, true);
+                var dlg = new EvviVan.ExportCircuitDialog(null, (int)ext.Width, (int)ext.Height, circ, -1, null, true);
                 dlg.format = "PDF";
                 dlg.res = res;
                 dlg._fdb2_();

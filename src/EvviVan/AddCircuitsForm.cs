@@ -306,13 +306,13 @@ namespace EvviVan
 				catch { }
 				// For example noname1.shw, or noname2.shw if that file exists. It is null if
 				// probing the folder throws.
-				if (string.IsNullOrEmpty(filename)) filename = GetUnusedFilename("noname", mainWindow._f1307_(".SHW"));
+				if (string.IsNullOrEmpty(filename)) filename = GetUnusedFilename("noname", mainWindow.GetInitialDirectory(".SHW"));
 
 				_c1eb_ thumbXml = new _c1eb_(circuit);
 				_c163_ dlgS = new _c163_((_c1eb_.GetBitmapFromFileDelegate)thumbXml._f2cbf_, true);
 				dlgS._f311b_.FileName = filename;
 				dlgS._f310b_ = _f3117_.Bottom;
-				dlgS._f311b_.InitialDirectory = mainWindow._f1307_(".SHW");
+				dlgS._f311b_.InitialDirectory = mainWindow.GetInitialDirectory(".SHW");
 				dlgS._f311b_.AddExtension = true;
 				dlgS._f311b_.Filter = SharedResources.TransProg("~FileTypePresentationFiles") + " (*.shw)|*.shw|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 				DialogResult result = dlgS.ShowDialog(this);
@@ -321,7 +321,7 @@ namespace EvviVan
 				dlgS.Dispose();
 				if (result == DialogResult.OK)
 				{
-					mainWindow._f1308_(outfilename);
+					mainWindow.RememberLastFile(outfilename);
 					filename = outfilename;
 				}
 				else break;

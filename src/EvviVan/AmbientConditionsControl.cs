@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 namespace EvviVan {
-    public partial class _c50_ : UserControl {
+    public partial class AmbientConditionsControl : UserControl {
         private System.ComponentModel.IContainer components;
         public Button buttonReset;
         public PhysicalParameterRow temperatureParameter;
@@ -9,7 +9,7 @@ namespace EvviVan {
         public bool ResetButtonVisible {
             set => buttonReset.Visible = value;
         }
-        public _c50_() {
+        public AmbientConditionsControl() {
             InitializeComponent();
             // Hidden by default; callers show it through ResetButtonVisible.
             buttonReset.Visible = false;

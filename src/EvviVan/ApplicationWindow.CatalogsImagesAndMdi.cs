@@ -140,7 +140,7 @@ namespace EvviVan
 					GalriVia._c1eb_._c1f0_[] all_tables = _f1336_(file_name, lang, out init_index);
 					if(all_tables != null)
 					{
-						_c74_ filterPartsF = new _c74_(all_tables, init_index,
+						FormInsertFromDKI filterPartsF = new FormInsertFromDKI(all_tables, init_index,
 							null, -1, null,
 							null, ComponentLibraryWindow,
 							lang,
@@ -654,14 +654,14 @@ namespace EvviVan
 
 				form.FormBorderStyle = FormBorderStyle.FixedToolWindow;
 				// Each panel restores its own width, which is stored separately for _f7f0_ and
-				// _f1726_.
+				// RightDockPanel.
 				if(panel == _f7f0_) panel.Width = LeftPanelWidth;
-				if(panel == _f1726_) panel.Width = RightPanelWidth;
+				if(panel == RightDockPanel) panel.Width = RightPanelWidth;
 				form.Width = panel.Width;
 				panel.Visible = true;
 
 				if(panel == _f7f0_) CompLibTab1.Checked = (form is LibraryWindow);
-				if(panel == _f1726_) CompLibTab2.Checked = (form is LibraryWindow);
+				if(panel == RightDockPanel) CompLibTab2.Checked = (form is LibraryWindow);
 				if(form is LibraryWindow)
 				{
 					if(panel == _f7f0_)
@@ -670,7 +670,7 @@ namespace EvviVan
 						form.Tag = CompLibTab1;
 						SharedSettings._f1173_ = true;
 					}
-					if(panel == _f1726_)
+					if(panel == RightDockPanel)
 					{
 						CompLibTab2.Enabled = CompLibTab2.Visible = _f172a_.Visible = true;
 						form.Tag = CompLibTab2;
@@ -679,7 +679,7 @@ namespace EvviVan
 				}
 
 				if(panel == _f7f0_) ProjectFilesTab1.Checked = (form is ProjectWindow);
-				if(panel == _f1726_) ProjectFilesTab2.Checked = (form is ProjectWindow);
+				if(panel == RightDockPanel) ProjectFilesTab2.Checked = (form is ProjectWindow);
 				if(form is ProjectWindow)
 				{
 					if(panel == _f7f0_)
@@ -688,7 +688,7 @@ namespace EvviVan
 						form.Tag = ProjectFilesTab1;
 						SharedSettings._f1179_ = true;
 					}
-					if(panel == _f1726_)
+					if(panel == RightDockPanel)
 					{
 						ProjectFilesTab2.Enabled = ProjectFilesTab2.Visible = _f172c_.Visible = true;
 						form.Tag = ProjectFilesTab2;
@@ -697,7 +697,7 @@ namespace EvviVan
 				}
 
 				if(panel == _f7f0_) ObjectBrowserTab1.Checked = (form is ObjectBrowserWindow);
-				if(panel == _f1726_) ObjectBrowserTab2.Checked = (form is ObjectBrowserWindow);
+				if(panel == RightDockPanel) ObjectBrowserTab2.Checked = (form is ObjectBrowserWindow);
 				if(form is ObjectBrowserWindow)
 				{
 					if(panel == _f7f0_)
@@ -706,7 +706,7 @@ namespace EvviVan
 						form.Tag = ObjectBrowserTab1;
 						SharedSettings._f117d_ = true;
 					}
-					if(panel == _f1726_)
+					if(panel == RightDockPanel)
 					{
 						ObjectBrowserTab2.Enabled = ObjectBrowserTab2.Visible = _f172d_.Visible = true;
 						form.Tag = ObjectBrowserTab2;
@@ -725,7 +725,7 @@ namespace EvviVan
 					_f16ff_.Show();
 					splitter4.Show();
 				}
-				if(panel == _f1726_)
+				if(panel == RightDockPanel)
 				{
 					_f1727_.Show();
 					splitter6.Show();
@@ -794,7 +794,7 @@ namespace EvviVan
 						if(form.WindowState != FormWindowState.Normal)
 							form.WindowState = FormWindowState.Normal;
 					}
-					if(panel == _f1726_)
+					if(panel == RightDockPanel)
 					{
 						if(form is LibraryWindow)
 						{
@@ -856,10 +856,10 @@ namespace EvviVan
 			{
 				try
 				{
-					if(_f16fe_.SelectedTab != null)
+					if(DocumentTabControl.SelectedTab != null)
 					{
-						string tab_text = (string)_f16fe_.SelectedTab.ToolTipText;
-						CircuitWindow form = _f1202_((long)_f16fe_.SelectedTab.Tag);
+						string tab_text = (string)DocumentTabControl.SelectedTab.ToolTipText;
+						CircuitWindow form = _f1202_((long)DocumentTabControl.SelectedTab.Tag);
 						if(form == null)
 							form = _f1201_(tab_text);
 						if(form != null && form != ActiveSheet)
@@ -923,7 +923,7 @@ namespace EvviVan
 			_c163_ open_dlg = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(plpf._f2cbf_), false);
 			open_dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
 			open_dlg._f11c9_ = SharedSettings._f11c9_;
-			open_dlg._f310a_.InitialDirectory = _f1307_(".CIRC");
+			open_dlg._f310a_.InitialDirectory = GetInitialDirectory(".CIRC");
 			open_dlg._f310a_.AddExtension = true;
 			open_dlg._f310a_.Filter = SharedResources.TransProg("~FileTypeCircuitFiles") + " (*.circ;*.ct)|*.circ;*.ct|"
 				+ SharedResources.TransProg("~FileTypeDXFFiles") + " (*.dxf)|*.dxf|"
@@ -936,7 +936,7 @@ namespace EvviVan
 			open_dlg.Dispose();
 			if(dlg_result == DialogResult.OK)
 			{
-				_f1308_(file_name);
+				RememberLastFile(file_name);
 				bool exists;
 				if(OpenCircuit(file_name, out exists, true, true) != null && !exists)
 					_f1323_(file_name);
@@ -983,10 +983,10 @@ namespace EvviVan
 		{
 			try
 			{
-				string text = _f1760_.Text;
+				string text = ToolStripComboBoxZoom.Text;
 				// The last combo entry is the fit-to-window choice and is compared without regard
 				// to case.
-				if(text.ToUpperInvariant() == _f1760_.Items[_f1760_.Items.Count-1].ToString().ToUpperInvariant())
+				if(text.ToUpperInvariant() == ToolStripComboBoxZoom.Items[ToolStripComboBoxZoom.Items.Count-1].ToString().ToUpperInvariant())
 				{
 					if(ActiveSheet != null) ActiveSheet.FitToWindow();
 					return;
@@ -1008,20 +1008,20 @@ namespace EvviVan
 						if(new_zoom > ActiveSheet._f289_ * 100 && new_zoom <= ActiveSheet._f28a_ * 100)
 						{
 							ActiveSheet.Zoom(new_zoom / 100, false);
-							_f1760_.ForeColor = Control.DefaultForeColor;
+							ToolStripComboBoxZoom.ForeColor = Control.DefaultForeColor;
 						}
 						else
-							_f1760_.ForeColor = Color.Red;
+							ToolStripComboBoxZoom.ForeColor = Color.Red;
 					}
 				}
 				catch
 				{
-					_f1760_.ForeColor = Color.Red;
+					ToolStripComboBoxZoom.ForeColor = Color.Red;
 				}
 			}
 			catch
 			{
-				_f1760_.ForeColor = Color.Red;
+				ToolStripComboBoxZoom.ForeColor = Color.Red;
 			}
 		}
 	}

@@ -273,7 +273,7 @@ namespace EvviVan
 				}
 				else if (ActiveSheet._f2a0_ == CircuitWindow.ViewMode._e36_)
 				{
-					ActiveSheet._f2ec_._f3a1e_(null, false, false, '\t', true, Encoding.Default);
+					ActiveSheet.PartsListControl._f3a1e_(null, false, false, '\t', true, Encoding.Default);
 				}
 				CheckCurrentMenuCommands();
 				return;
@@ -431,7 +431,7 @@ namespace EvviVan
 						GalriVia.RectangleD ext = circ.GetRealExtent(opt);
 						// Adds a margin of 4 units on every side of the drawn extent.
 						ext.Inflate(4, 4);
-						_c52_ pdfprint = new _c52_(null, (int)ext.Width, (int)ext.Height, circ, -1, null, false);
+						ExportCircuitDialog pdfprint = new ExportCircuitDialog(null, (int)ext.Width, (int)ext.Height, circ, -1, null, false);
 						pdfprint.res = res;
 						// Monochrome gives 1 bit per pixel, otherwise 24.
 						pdfprint._fd96_ = mono ? 1 : 24;
@@ -479,7 +479,7 @@ namespace EvviVan
 						opt._f2889_ = circ._f200d_;
 						GalriVia.RectangleD ext = circ.GetRealExtent(opt);
 						ext.Inflate(4, 4);
-						_c52_ pdfprint = new _c52_(null, (int)ext.Width, (int)ext.Height, circ, -1, prj, true);
+						ExportCircuitDialog pdfprint = new ExportCircuitDialog(null, (int)ext.Width, (int)ext.Height, circ, -1, prj, true);
 						pdfprint.res = res;
 						pdfprint.format = "PDF";
 						pdfprint._fd8e_ = true;
@@ -613,7 +613,7 @@ namespace EvviVan
 					}
 				if (circs.Count > 0)
 				{
-					_c4_ rw = new _c4_(circs, "~TitleUpdateDrawingFrame", "~MessageDrawingFrameAffectsCircuits", "~ButtonUpdateSelected", "~ButtonUpdateNone");
+					ConfirmSaveForm rw = new ConfirmSaveForm(circs, "~TitleUpdateDrawingFrame", "~MessageDrawingFrameAffectsCircuits", "~ButtonUpdateSelected", "~ButtonUpdateNone");
 					DialogResult dlgres = rw.ShowDialog(this);
 					if (dlgres == DialogResult.OK)
 					{
@@ -729,7 +729,7 @@ namespace EvviVan
 								is_file = true;
 							if (is_file)
 							{
-								_f16a4_(circ.file_name, false);
+								WriteLockFile(circ.file_name, false);
 								DateTime dtim = System.IO.File.GetLastWriteTimeUtc(circ.file_name);
 								long newtime = dtim.ToFileTime();
 								// Without check_all, a circuit with _f215d_ set counts as changed.
@@ -816,7 +816,7 @@ namespace EvviVan
 				}
 			}
 			catch {}
-			_f16a1_(file_name);
+			RemoveOwnLockFile(file_name);
 			return (_f1203_(file_name) == null);
 		}
 		/// <summary>
@@ -836,7 +836,7 @@ namespace EvviVan
 				}
 			}
 			catch { }
-			_f16a1_(file_name);
+			RemoveOwnLockFile(file_name);
 			return (_f1203_(file_name) == null);
 		}
         /// <summary>

@@ -54,7 +54,7 @@ namespace EvviVan
             foreach (var prj in Projects)
             {
                 _f16a6_(prj);
-                _f16a1_(prj.file_name);
+                RemoveOwnLockFile(prj.file_name);
             }
             if (_f11ee_ != null)
             {
@@ -72,7 +72,7 @@ namespace EvviVan
                 var active_ci = default(WindowLayout._s7_);
                 foreach (CircuitWindow item in Sheets)
                 {
-                    if (item._f288_ != null) _f16a1_(item._f288_.file_name);
+                    if (item._f288_ != null) RemoveOwnLockFile(item._f288_.file_name);
                     var ci = default(WindowLayout._s7_);
                     ci.file = item._f288_.file_name;
                     ci.position = item.Location;
@@ -115,16 +115,16 @@ namespace EvviVan
                 if (t.Location.Y > (curr_y + 10)) { col = 1; row++; }
                 else { col++; }
                 curr_y = t.Location.Y;
-                if (t == _f16f2_) { SharedSettings._f11b3_ = col; SharedSettings._f11b4_ = row; }
-                else if (t == _f171d_) { SharedSettings._f11b5_ = col; SharedSettings._f11b6_ = row; }
-                else if (t == _f171e_) { SharedSettings._f11b7_ = col; SharedSettings._f11b8_ = row; }
-                else if (t == _f171f_) { SharedSettings._f11b9_ = col; SharedSettings._f11ba_ = row; }
-                else if (t == _f1732_) { SharedSettings._f11bb_ = col; SharedSettings._f11bc_ = row; }
-                else if (t == _f1734_) { SharedSettings._f11c3_ = col; SharedSettings._f11c4_ = row; }
-                else if (t == _f1768_) { SharedSettings._f11bf_ = col; SharedSettings._f11c0_ = row; }
-                else if (t == _f17a0_) { SharedSettings._f11c1_ = col; SharedSettings._f11c2_ = row; }
-                else if (t == _f1765_) { SharedSettings._f11bd_ = col; SharedSettings._f11be_ = row; }
-                else if (t == _f171b_) { SharedSettings._f11c5_ = col; SharedSettings._f11c6_ = row; }
+                if (t == ToolStripFileEdit) { SharedSettings._f11b3_ = col; SharedSettings._f11b4_ = row; }
+                else if (t == ToolStripAlignTransform) { SharedSettings._f11b5_ = col; SharedSettings._f11b6_ = row; }
+                else if (t == ToolStripView) { SharedSettings._f11b7_ = col; SharedSettings._f11b8_ = row; }
+                else if (t == ToolStripHelp) { SharedSettings._f11b9_ = col; SharedSettings._f11ba_ = row; }
+                else if (t == ToolStripDraw) { SharedSettings._f11bb_ = col; SharedSettings._f11bc_ = row; }
+                else if (t == ToolStripPenBrush) { SharedSettings._f11c3_ = col; SharedSettings._f11c4_ = row; }
+                else if (t == ToolStripSnap) { SharedSettings._f11bf_ = col; SharedSettings._f11c0_ = row; }
+                else if (t == ToolStripLayer) { SharedSettings._f11c1_ = col; SharedSettings._f11c2_ = row; }
+                else if (t == ToolStripDimension) { SharedSettings._f11bd_ = col; SharedSettings._f11be_ = row; }
+                else if (t == ToolStripSimulate) { SharedSettings._f11c5_ = col; SharedSettings._f11c6_ = row; }
             }
             // Shared resources are released last, after every step that reads circuits or windows.
             GalriVia.SharedResources.DisposeResources();
@@ -138,9 +138,9 @@ namespace EvviVan
                 try
                 {
                     GalriVia.FTCircuit circ = ActiveSheet._f288_;
-                    if (circ != null && ActiveSheet._f2ec_ != null)
+                    if (circ != null && ActiveSheet.PartsListControl != null)
                     {
-                        this.EditPartsList(circ.PartsListSettings, ActiveSheet._f2ec_, circ, (GalriVia.FTComponent)null, global::EvviVan._ca8_._f1b1a_.TabPages);
+                        this.EditPartsList(circ.PartsListSettings, ActiveSheet.PartsListControl, circ, (GalriVia.FTComponent)null, global::EvviVan.PartsListProperties.StartTab.TabPages);
                     }
                 }
                 catch { }
@@ -221,7 +221,7 @@ namespace EvviVan
                 // shown, keeping its position and state.
                 if (_f10d7_ == null)
                 {
-                    _f10d7_ = new _c9b_(this);
+                    _f10d7_ = new NavigationPane(this);
                     _f10d7_.Show(this);
                 }
                 else if (_f10d7_.Visible)

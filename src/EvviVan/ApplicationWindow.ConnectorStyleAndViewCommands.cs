@@ -115,7 +115,7 @@ namespace EvviVan
         {
             _f177c_.DropDownItems.Clear();
             _f177c_.TextImageRelation = TextImageRelation.Overlay;
-            _ce0_ bmps = new _ce0_();
+            ConnectionStylePicker bmps = new ConnectionStylePicker();
             tri_con_bitmaps_norm = new Dictionary<GalriVia.FTComponent.ComponentGraphics._f2730_, Bitmap>(Enum.GetValues(typeof(GalriVia.FTComponent.ComponentGraphics._f2730_)).Length);
             tri_con_bitmaps_sel = new Dictionary<GalriVia.FTComponent.ComponentGraphics._f2730_, Bitmap>(Enum.GetValues(typeof(GalriVia.FTComponent.ComponentGraphics._f2730_)).Length);
             int follower = 0;
@@ -573,13 +573,13 @@ namespace EvviVan
                                     flags._f2889_ = ActiveSheet._f288_._f200d_;
                                     GalriVia.RectangleD ext = ActiveSheet._f288_.GetRealExtent(flags);
                                     ext.Inflate(4, 4);
-                                    _c52_ pe = new _c52_(null, (int)ext.Width, (int)ext.Height, ActiveSheet._f288_, -1, null, true);
+                                    ExportCircuitDialog pe = new ExportCircuitDialog(null, (int)ext.Width, (int)ext.Height, ActiveSheet._f288_, -1, null, true);
                                     pe.res = res;
                                     pe._fd96_ = 24;
                                     pe.format = Path.GetExtension(val).ToUpper().TrimStart(new char[] { '.' });
                                     pe._fd8e_ = true;
                                     pe._fdb2_();
-                                    _f156f_(ActiveSheet._f288_, ActiveSheet._f2a7_, val, pe, ActiveSheet._f288_.description, true);
+                                    _f156f_(ActiveSheet._f288_, ActiveSheet.ViewId, val, pe, ActiveSheet._f288_.description, true);
                                 }
                                 catch
                                 {
@@ -663,7 +663,7 @@ namespace EvviVan
                 }
             if (project_windows.Count > 0)
             {
-                _c4_ sd = new _c4_(project_windows);
+                ConfirmSaveForm sd = new ConfirmSaveForm(project_windows);
                 DialogResult res = sd.ShowDialog(this);
                 if (res != DialogResult.OK)
                     return;
@@ -737,7 +737,7 @@ namespace EvviVan
             try
             {
                 GalriVia.FTCircuit circ = ActiveSheet != null ? ActiveSheet._f288_ : null;
-                ManageDataBase._c98_ dlg = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(_f1307_), new ManageDataBase._c98_.SetLastPathDelegate(_f1308_),
+                ManageDataBase._c98_ dlg = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase._c98_.SetLastPathDelegate(RememberLastFile),
                     new ManageDataBase._c98_.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase._c98_.GetLibsDelegate(ComponentLibraryWindow._f719_), null, false, null, null,
                     _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                 dlg.ShowDialog(this);
@@ -764,7 +764,7 @@ namespace EvviVan
             try
             {
                 GalriVia.FTCircuit circ = ActiveSheet != null ? ActiveSheet._f288_ : null;
-                ManageDataBase._c98_ dlg = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(_f1307_), new ManageDataBase._c98_.SetLastPathDelegate(_f1308_),
+                ManageDataBase._c98_ dlg = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase._c98_.SetLastPathDelegate(RememberLastFile),
                     new ManageDataBase._c98_.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase._c98_.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, initialSelection,
                     _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                 dlg.ShowDialog();
@@ -811,7 +811,7 @@ namespace EvviVan
                 if (ActiveSheet != null && ActiveSheet._f288_ != null)
                 {
                     this.Update();
-                    _cbc_ dlg = null;
+                    RenumberDesignationsDialog dlg = null;
                     Dictionary<string, int> counter = null;
                     RenumberDesignations(ref dlg, ref counter, ActiveSheet._f288_, true);
                     CheckCurrentMenuCommands();
@@ -829,7 +829,7 @@ namespace EvviVan
                 if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.RenumberProjectDesignations))
                     if (CurrentProject != null && CurrentProject._f3290_ != null)
                     {
-                        _cbc_ dlg = null;
+                        RenumberDesignationsDialog dlg = null;
                         Dictionary<string, int> counter = null;
                         CircuitWindow form = ActiveSheet;
                         this.Update();
@@ -855,7 +855,7 @@ namespace EvviVan
             }
         }
 
-        private bool RenumberDesignations(ref _cbc_ PDlg, ref Dictionary<string, int> next_counter, GalriVia.FTCircuit circ, bool renumber_single_page)
+        private bool RenumberDesignations(ref RenumberDesignationsDialog PDlg, ref Dictionary<string, int> next_counter, GalriVia.FTCircuit circ, bool renumber_single_page)
         {
             try
             {

@@ -230,7 +230,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
             attributes_val = comp.DKI.GetAttribute(attrib_name);
         }
         if (attributes_val != null) {
-            FTComponent c = new FTComponent(FTObject.ObjectType.Text, ActiveSheet._f288_._f3e2_(ActiveSheet._f2a7_));
+            FTComponent c = new FTComponent(FTObject.ObjectType.Text, ActiveSheet._f288_._f3e2_(ActiveSheet.ViewId));
 
             c.GraphProps.origin = comp._f29c9_();
             c.GraphProps.extent.Width = 10;
@@ -321,7 +321,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar))
             {
                 // Only files with the .CIRC extension get a .bak copy before they are deleted.
-                // Other files go straight to _f16a1_.
+                // Other files go straight to RemoveOwnLockFile.
                 if (Path.GetExtension(file_name).ToUpper() == ".CIRC") {
                     string backup_file_name = Path.ChangeExtension(file_name, "bak");
                     // A previous backup may be hidden or read-only, which would make the
@@ -333,7 +333,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     try { File.SetAttributes(backup_file_name, FileAttributes.Hidden); } catch { }
                     File.Delete(file_name);
                 }
-                _f16a1_(file_name);
+                RemoveOwnLockFile(file_name);
             }
         } catch {}
     }
@@ -363,7 +363,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                 _f13f3_(Project);
 
             // If this check fails, nothing is saved and no dialog is shown.
-            if (!_f16a2_(Project.file_name)) return;
+            if (!CheckLockFile(Project.file_name)) return;
 
             _f6d9_ = new GalriVia._c1ca_(SharedResources.TransProg("~TitleWaitWhileSaving"));
 
@@ -383,7 +383,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     throw new Exception(Project.file_name);
                 saved_successfully = true;
 
-                _f16a4_(Project.file_name, true);
+                WriteLockFile(Project.file_name, true);
                 if (Project._f3290_ != null)
                     prj_wnd._f13e4_(Project);
 
@@ -546,28 +546,28 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                 ProjectFilesTab2.Checked = false;
                 ObjectBrowserTab2.Checked = false;
 
-                foreach (Form f in _f1726_.Controls)
+                foreach (Form f in RightDockPanel.Controls)
                     if (f != ComponentLibraryWindow)
                         f.Hide();
 
                 RightPanelWidth = Math.Max (1, RightPanelWidth);
                 ComponentLibraryWindow.Show();
                 ComponentLibraryWindow.Width = RightPanelWidth;
-                _f1396_(RightPanelWidth, _f1726_);
+                _f1396_(RightPanelWidth, RightDockPanel);
             } else {
                 try { CompLibTab2.MouseHover -= new EventHandler(_f14f2_); } catch { }
-                _f1396_(0, _f1726_);
+                _f1396_(0, RightDockPanel);
             }
             CheckCurrentMenuCommands();
         }
 
         private void _f14f2_(object sender, EventArgs e) {
             if (!ProjectFilesTab2.Checked && !ObjectBrowserTab2.Checked) {
-                foreach (Form f in _f1726_.Controls)
+                foreach (Form f in RightDockPanel.Controls)
                     if (f != ComponentLibraryWindow)
                         f.Hide();
                 ComponentLibraryWindow.Show();
-                _f1396_(RightPanelWidth, _f1726_);
+                _f1396_(RightPanelWidth, RightDockPanel);
             }
         }
 
@@ -581,28 +581,28 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                 CompLibTab2.Checked = false;
                 ObjectBrowserTab2.Checked = false;
 
-                foreach (Form f in _f1726_.Controls)
+                foreach (Form f in RightDockPanel.Controls)
                     if (f != prj_wnd)
                         f.Hide();
 
                 RightPanelWidth = Math.Max (1, RightPanelWidth);
                 prj_wnd.Show();
                 prj_wnd.Width = RightPanelWidth;
-                _f1396_(RightPanelWidth, _f1726_);
+                _f1396_(RightPanelWidth, RightDockPanel);
             } else {
                 try { ProjectFilesTab2.MouseHover -= new EventHandler(_f14f5_); } catch { }
-                _f1396_(0, _f1726_);
+                _f1396_(0, RightDockPanel);
             }
             CheckCurrentMenuCommands();
         }
 
         private void _f14f5_(object sender, EventArgs e) {
             if (!CompLibTab2.Checked && !ObjectBrowserTab2.Checked) {
-                foreach (Form f in _f1726_.Controls)
+                foreach (Form f in RightDockPanel.Controls)
                     if (f != prj_wnd)
                         f.Hide();
                 prj_wnd.Show();
-                _f1396_(RightPanelWidth, _f1726_);
+                _f1396_(RightPanelWidth, RightDockPanel);
             }
         }
 
@@ -617,7 +617,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     CompLibTab2.Checked = false;
                     ProjectFilesTab2.Checked = false;
 
-                    foreach (Form f in _f1726_.Controls)
+                    foreach (Form f in RightDockPanel.Controls)
                         if (f != obj_wnd)
                             f.Hide();
 
@@ -626,10 +626,10 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     RightPanelWidth = Math.Max (2, RightPanelWidth);
                     obj_wnd.Show();
                     obj_wnd.Width = RightPanelWidth;
-                    _f1396_(RightPanelWidth, _f1726_);
+                    _f1396_(RightPanelWidth, RightDockPanel);
                 } else {
                     try { ObjectBrowserTab2.MouseHover -= new EventHandler(_f14f8_); } catch { }
-                    _f1396_(0, _f1726_);
+                    _f1396_(0, RightDockPanel);
                 }
                 CheckCurrentMenuCommands();
             }
@@ -637,11 +637,11 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
 
         private void _f14f8_(object sender, EventArgs e) {
             if (obj_wnd != null && !CompLibTab2.Checked && !ProjectFilesTab2.Checked) {
-                foreach (Form f in _f1726_.Controls)
+                foreach (Form f in RightDockPanel.Controls)
                     if (f != obj_wnd)
                         f.Hide();
                 obj_wnd.Show();
-                _f1396_(RightPanelWidth, _f1726_);
+                _f1396_(RightPanelWidth, RightDockPanel);
             }
         }
 
@@ -669,18 +669,18 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                 // Windows that were already docked return here, so their location and size are not
                 // saved to the settings.
                 return;
-            } else if (wnd.Parent == _f1726_) {
-                if (p.X < -5 || p.X + wnd.Width > _f1726_.Width) {
+            } else if (wnd.Parent == RightDockPanel) {
+                if (p.X < -5 || p.X + wnd.Width > RightDockPanel.Width) {
                     _f1348_(wnd, (Panel)wnd.Parent);
                 } else {
-                    _f1346_(wnd, _f1726_);
+                    _f1346_(wnd, RightDockPanel);
                 }
                 return;
             } else {
                 if (p.X + wnd.Width >= Location.X && p.X <= Location.X + _f7f0_.Width)
                     _f1346_(wnd, _f7f0_);
-                else if (p.X + wnd.Width >= Location.X + Size.Width - _f1726_.Width && p.X <= Location.X + Size.Width)
-                    _f1346_(wnd, _f1726_);
+                else if (p.X + wnd.Width >= Location.X + Size.Width - RightDockPanel.Width && p.X <= Location.X + Size.Width)
+                    _f1346_(wnd, RightDockPanel);
                 else if (wnd.Parent is Panel)
                     _f1348_(wnd, (Panel)wnd.Parent);
             }

@@ -72,7 +72,7 @@ namespace EvviVan
         public GalriVia._c1ca_ _f10c9_;
         public GalriVia._c1ca_ _f6d9_;
         public GalriVia._c1e5_ _f10d2_, _f10d3_, _f10d4_, _f10d5_, _f10d6_;
-        public _c9b_ _f10d7_;
+        public NavigationPane _f10d7_;
         public TelriBex._c210_ _f10ad_;
         public GalriVia._cec_._sd_[] _f127e_, _f80c_;
         #endregion

@@ -371,7 +371,7 @@ namespace EvviVan
                 foreach (object circ in circuits)
                     items.Add(circ);
             if (items.Count == 0) return true;
-            using (_c4_ dlg = new _c4_(items))
+            using (ConfirmSaveForm dlg = new ConfirmSaveForm(items))
             {
                 if (dlg.ShowDialog(this) != DialogResult.OK) return false;
             }
@@ -403,7 +403,7 @@ namespace EvviVan
             Projects.Remove(project);
             if (prj_wnd != null) prj_wnd._f1419_(project);
             if (obj_wnd != null) obj_wnd._f1419_(project);
-            _f16a1_(project.file_name);
+            RemoveOwnLockFile(project.file_name);
             if (CurrentProject == project)
                 CurrentProject = Projects.Count > 0 ? Projects[0] : null;
             _f1416_();
@@ -429,14 +429,14 @@ namespace EvviVan
                 name_dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
                 name_dlg._f311b_.AddExtension = true;
                 name_dlg._f311b_.DefaultExt = "prj";
-                name_dlg._f311b_.InitialDirectory = _f1307_(".PRJ");
+                name_dlg._f311b_.InitialDirectory = GetInitialDirectory(".PRJ");
                 name_dlg._f311b_.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
                 name_dlg._f311b_.FileName = "noname.prj";
                 DialogResult result = name_dlg.ShowDialog(this);
                 file_name = name_dlg._f311b_.FileName;
                 name_dlg.Dispose();
                 if (result != DialogResult.OK) return;
-                _f1308_(file_name);
+                RememberLastFile(file_name);
 
                 try
                 {
@@ -461,7 +461,7 @@ namespace EvviVan
                         {
                             try
                             {
-                                _f16a1_(file_name);
+                                RemoveOwnLockFile(file_name);
                                 System.IO.File.Delete(file_name);
                             }
                             catch { }
@@ -506,14 +506,14 @@ namespace EvviVan
                         if (prj_wnd != null) prj_wnd._f1883_(prj);
                         return prj;
                     }
-                if (!_f16a2_(file_name)) return null;
+                if (!CheckLockFile(file_name)) return null;
                 GalriVia._c1eb_ reader = new GalriVia._c1eb_(_f808_);
                 FTProject project = reader._f385c_(file_name, null);
                 if (project == null) return null;
                 project.file_name = file_name;
                 Projects.Add(project);
                 CurrentProject = project;
-                _f16a4_(file_name, false);
+                WriteLockFile(file_name, false);
                 if (prj_wnd != null) prj_wnd._f1883_(project);
                 if (obj_wnd != null) obj_wnd._f1883_(project);
                 _f1416_();
@@ -561,9 +561,9 @@ namespace EvviVan
                 if (item is ToolStripMenuItem) ((ToolStripMenuItem)item).Checked = false;
             foreach (ToolStripItem item in MenuItemDimension.DropDownItems)
                 if (item is ToolStripMenuItem) ((ToolStripMenuItem)item).Checked = false;
-            foreach (ToolStripItem item in _f1732_.Items)
+            foreach (ToolStripItem item in ToolStripDraw.Items)
                 if (item is ToolStripButton) ((ToolStripButton)item).Checked = false;
-            foreach (ToolStripItem item in _f1765_.Items)
+            foreach (ToolStripItem item in ToolStripDimension.Items)
                 if (item is ToolStripButton) ((ToolStripButton)item).Checked = false;
             CheckCurrentMenuCommands();
         }
@@ -619,10 +619,10 @@ namespace EvviVan
             if (ActiveSheet == null || ActiveSheet._f288_ == null) return;
             using (CircuitPrintDialog dlg = new CircuitPrintDialog(this, _f7d5_(ActiveSheet._f288_), ActiveSheet._f288_))
             {
-                dlg.Document = _f170c_;
+                dlg.Document = printDocument;
                 if (dlg.ShowDialog(this) != DialogResult.OK) return;
             }
-            RunPrintCommand(_f170c_.Print);
+            RunPrintCommand(printDocument.Print);
         }
 
         /// <summary>Runs a command of the print job; a failure (no printer installed, say) is told in a message box.</summary>
@@ -639,7 +639,7 @@ namespace EvviVan
         }
 
         /// <summary>
-        /// File, export circuit: the export dialog (_c52_, its settings under RegKeyExport) for the
+        /// File, export circuit: the export dialog (ExportCircuitDialog, its settings under RegKeyExport) for the
         /// focused sheet and its project, then the export routine, which asks for the file name.
         /// </summary>
         private void MenuItemExportCircuit_Click(object sender, EventArgs e)
@@ -660,7 +660,7 @@ namespace EvviVan
             opt._f2889_ = circ._f200d_;
             RectangleD ext = circ.GetRealExtent(opt);
             ext.Inflate(4, 4);
-            using (_c52_ dlg = new _c52_(RegKeyExport, (int)ext.Width, (int)ext.Height, dlgCirc, -1, prj, true))
+            using (ExportCircuitDialog dlg = new ExportCircuitDialog(RegKeyExport, (int)ext.Width, (int)ext.Height, dlgCirc, -1, prj, true))
             {
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                     _f1561_(circ, opt, ext, dlg.prj, dlg, null);
@@ -673,15 +673,15 @@ namespace EvviVan
         /// </summary>
         private void MenuItemPagePreview_Click(object sender, EventArgs e)
         {
-            System.Drawing.Printing.PrintController controller = _f170c_.PrintController;
-            RunPrintCommand(delegate { printPreview.Document = _f170c_; printPreview.ShowDialog(this); });
-            _f170c_.PrintController = controller;
+            System.Drawing.Printing.PrintController controller = printDocument.PrintController;
+            RunPrintCommand(delegate { printPreview.Document = printDocument; printPreview.ShowDialog(this); });
+            printDocument.PrintController = controller;
         }
 
         /// <summary>File, page setup: paper, orientation and margins of the print job.</summary>
         private void MenuItemPageSetup_Click(object sender, EventArgs e)
         {
-            RunPrintCommand(delegate { pageSetupDialog.Document = _f170c_; pageSetupDialog.ShowDialog(this); });
+            RunPrintCommand(delegate { pageSetupDialog.Document = printDocument; pageSetupDialog.ShowDialog(this); });
         }
 
         /// <summary>
@@ -847,7 +847,7 @@ namespace EvviVan
         /// <summary>View, left dock / right dock: the side panel slides in (at its last width) or out.</summary>
         private void MenuItemViewDock_Click(object sender, EventArgs e)
         {
-            Panel panel = sender == MenuItemViewLeftDock ? _f7f0_ : _f1726_;
+            Panel panel = sender == MenuItemViewLeftDock ? _f7f0_ : RightDockPanel;
             _f1396_(panel.Visible ? 0 : Math.Max(1, panel == _f7f0_ ? LeftPanelWidth : RightPanelWidth), panel);
             CheckCurrentMenuCommands();
         }
@@ -887,7 +887,7 @@ namespace EvviVan
             foreach (FTCircuit c in CurrentProject._f3290_) { ExportWithDialog(c, null, CurrentProject); break; }
         }
 
-        /// <summary>Project, pages: the focused sheet's groups distributed over pages (DistributeObjects with its dialog _cd2_).</summary>
+        /// <summary>Project, pages: the focused sheet's groups distributed over pages (DistributeObjects with its dialog DistributePagesForm).</summary>
         private void MenuItemProjectPages_Click(object sender, EventArgs e) { if (DistributeObjects(false)) CheckCurrentMenuCommands(); }
 
         /// <summary>Project, check: the drawing check of each circuit of the current project; stops when a warnings dialog is cancelled.</summary>

@@ -55,13 +55,13 @@ namespace EvviVan
                 CircuitWindow chld = null; // CircuitWindow (child window)
                 try
                 {
-                    // A match needs the same circuit instance and the same _f2a7_ value. The loop
+                    // A match needs the same circuit instance and the same ViewId value. The loop
                     // does not stop, so every match is brought to the front and the last one is
                     // returned.
                     foreach (CircuitWindow wnd in Sheets)
                         if (object.ReferenceEquals(wnd._f288_, o_circ))
                         {
-                            if (wnd._f2a7_ == _f2a6_)
+                            if (wnd.ViewId == _f2a6_)
                             {
                                 chld = wnd;
                                 // already existing
@@ -238,7 +238,7 @@ namespace EvviVan
 
             FTCircuit circ = null;
             // The extension's loader comes first, then every other one. The first non-null circuit
-            // wins. _f16a2_ failing, an empty TXT list or an out-of-range image ends the search
+            // wins. CheckLockFile failing, an empty TXT list or an out-of-range image ends the search
             // early.
             foreach (_f13d2_ ft in ori_files)
             {
@@ -246,7 +246,7 @@ namespace EvviVan
                 {
                     // A false result stops the whole load, including the other formats and the
                     // timestamp step.
-                    if (!_f16a2_(file_name)) return null;
+                    if (!CheckLockFile(file_name)) return null;
                     string home_dir = CurrentProject != null ? CurrentProject.file_name : string.Empty;
 
                     // 3.3.27: updating of libraries takes long, just update, if really Expected
@@ -255,7 +255,7 @@ namespace EvviVan
                     circ = circ_file_util._f3830_(file_name, home_dir, sym_lib_graphics, expected, null);
                     if (circ != null)
                     {
-                        _f16a4_(file_name, false);
+                        WriteLockFile(file_name, false);
                         break;
                     }
                 }
@@ -518,7 +518,7 @@ namespace EvviVan
                 {
                     // This is checked before the wait window opens, so a refusal shows no loading
                     // window.
-                    if (!_f16a2_(file_name)) return null; // 3.3.27
+                    if (!CheckLockFile(file_name)) return null; // 3.3.27
                     // The array holds the loader delegate and its arguments. After the call,
                     // elements 1 and 2 are read back as the file name and the graphics-file list.
                     object[] load_param = new object[] { new LoadFileDelegate(_f13d3_), file_name, list_ft_graph_files };
@@ -715,7 +715,7 @@ namespace EvviVan
                     }
                     else
                     { // circuit as *.circ file? then open a new circuit document
-                        if (!_f16a2_(file_name)) return false;
+                        if (!CheckLockFile(file_name)) return false;
                         FTCircuit circ;
                         if ((circ = Node._f3289_(file_name, _f808_, new GalriVia._c1eb_.AskForPasswordDelegate(_f13d0_), new GalriVia._c1eb_.ShowValidationMessagesDelegate(_f13d1_))) != null)
                         {
@@ -724,7 +724,7 @@ namespace EvviVan
                                 _f14e2_(Project, file_name); // init sym_lib_graphics
 
                             Project._f32ac_(Node, _f808_);
-                            _f16a4_(file_name, false); // 2.4.7
+                            WriteLockFile(file_name, false); // 2.4.7
                             return true;
                         }
                     }
@@ -747,7 +747,7 @@ namespace EvviVan
                 if (!_f13df_(Project, null)) return;
                 // All paths are checked before any is added, so one refusal cancels the whole
                 // drop.
-                foreach (string file in files) if (!_f16a2_(file)) return; // 3.3.27
+                foreach (string file in files) if (!CheckLockFile(file)) return; // 3.3.27
                 bool update = false;
                 object[] add_param = new object[] { new AddProjectDelegate(_f13e6_), files, Project, node, insert_before, update };
                 // The adding runs in the wait window. The tree is refreshed only when something
@@ -882,7 +882,7 @@ namespace EvviVan
                 dlg._f11c9_ = SharedSettings._f11c9_;
                 dlg._f310a_.AddExtension = true;
                               
-                dlg._f310a_.InitialDirectory = _f1307_(".CIRC");
+                dlg._f310a_.InitialDirectory = GetInitialDirectory(".CIRC");
                 dlg._f310a_.Filter = SharedResources.TransProg("~FileTypeCircuitFiles") + " (*.circ;*.ct)|*.circ;*.ct|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
                 dlg._f310a_.Multiselect = true;
 
@@ -894,7 +894,7 @@ namespace EvviVan
                 if (res == DialogResult.OK && file_names.Length > 0)
                 {
                     // Only the first selected file is passed here.
-                    _f1308_(file_names[0]);
+                    RememberLastFile(file_names[0]);
                     bool added = false;
                     foreach (string file_name in file_names)
                         if (_f13e3_(Project, Node, file_name))
@@ -935,7 +935,7 @@ namespace EvviVan
         /// <summary>
         /// This adds the circuit to the project once and makes it current. It returns false when
         /// the circuit has no file name after the temporary save, is already in the project, or
-        /// _f16a2_ refuses it.
+        /// CheckLockFile refuses it.
         /// </summary>
         public bool _f13ea_(FTCircuit circ, long _f2a6_, FTProject Project, FTTreeNode node)
         {
@@ -953,9 +953,9 @@ namespace EvviVan
                     if (!Project._f3290_._f20a1_(circ))
                     {
                         //2.4.7: file exists, then try to swap directly
-                        if (!_f16a2_(circ.file_name)) return false; // 3.3.27
+                        if (!CheckLockFile(circ.file_name)) return false; // 3.3.27
 
-                        // An archive project calls _f14e2_ and other projects call _f16a4_, never
+                        // An archive project calls _f14e2_ and other projects call WriteLockFile, never
                         // both.
                         if (node._f3289_(circ))
                         { // first circ branch (cir files) or
@@ -964,7 +964,7 @@ namespace EvviVan
                             if (Project._f14e7_)
                                 _f14e2_(Project, circ.file_name);
                             else
-                                _f16a4_(circ.file_name, false);
+                                WriteLockFile(circ.file_name, false);
                             Project._f215d_ = true; // save xml
                             prj_wnd._f13e4_(Project);
                             Project._f32ac_(node, _f808_);
@@ -991,7 +991,7 @@ namespace EvviVan
                 // This runs only when the active window's circuit belongs to no project.
                 if (wnd != null && wnd._f288_ != null)
                     if (_f7d5_(wnd._f288_) == null)
-                        if (_f13ea_(wnd._f288_, wnd._f2a7_, Project, node))
+                        if (_f13ea_(wnd._f288_, wnd.ViewId, Project, node))
                             _f10bb_(); // Saves the project too
             }
             catch { }
@@ -1054,8 +1054,8 @@ namespace EvviVan
                 if (Project._f329e_(ct_file_name))
                 {
                     CircuitWindow[] wins = _f1203_(ct_file_name);
-                    // With no window showing the file, _f16a1_ is called for it.
-                    if (wins == null || wins.Length < 1) _f16a1_(ct_file_name);
+                    // With no window showing the file, RemoveOwnLockFile is called for it.
+                    if (wins == null || wins.Length < 1) RemoveOwnLockFile(ct_file_name);
 
                     Project._f215d_ = true; // xml must be resaved also
                     prj_wnd._f13e4_(Project);

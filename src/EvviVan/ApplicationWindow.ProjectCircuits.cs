@@ -56,7 +56,7 @@ namespace EvviVan
                             this.CompLibTab1.Checked = tag == this.CompLibTab1;
                             this.ProjectFilesTab1.Checked = tag == this.ProjectFilesTab1;
                         }
-                        if (parent == this._f1726_)
+                        if (parent == this.RightDockPanel)
                         {
                             _f1396_(RightPanelWidth, parent);
                             this.ObjectBrowserTab2.Checked = tag == this.ObjectBrowserTab2;
@@ -89,7 +89,7 @@ namespace EvviVan
                 {
                     if (node != null)
                     {
-                        _c9c_ dialog = new _c9c_();
+                        FolderNameDialog dialog = new FolderNameDialog();
                         // The dialog is shown again until a folder name is accepted; a name that
                         // already exists under the node makes CreateFolder return null and the
                         // loop repeats.
@@ -103,7 +103,7 @@ namespace EvviVan
                             // Always true here, since any other result has already returned.
                             if (result == DialogResult.OK)
                             {
-                                string text = dialog._f1868_.Text;
+                                string text = dialog.FolderNameBox.Text;
                                 if (_f1423_(Project, node, text) != null)
                                 {
                                     break;
@@ -273,7 +273,7 @@ namespace EvviVan
                     SharedResources._c11f_ t = SharedResources._f2595_(node, Project);
                     string reportsLabel = (t != null) ? t.source_file : null;
                     FTCircuit ref_circ = (ActiveSheet != null) ? ActiveSheet._f288_ : null;
-                    database = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(_f1307_), new ManageDataBase._c98_.SetLastPathDelegate(_f1308_), new ManageDataBase._c98_.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase._c98_.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, ref_circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+                    database = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase._c98_.SetLastPathDelegate(RememberLastFile), new ManageDataBase._c98_.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase._c98_.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, ref_circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                     CircuitSettingsDialog dialog = new CircuitSettingsDialog(null, node, Project, _f808_, this, selected_tab, selected_row, _f80c_, this._f11e5_._f11e2_.ToArray(), database);
                     if (dialog.ShowDialog(ParentDlg) == DialogResult.OK)
                     {
@@ -407,7 +407,7 @@ namespace EvviVan
                     ManageDataBase._c98_ database = null;
                     SharedResources._c11f_ t = SharedResources._f2595_(circ, prj);
                     string reportsLabel = (t != null) ? t.source_file : null;
-                    database = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(this._f1307_), new ManageDataBase._c98_.SetLastPathDelegate(this._f1308_), new ManageDataBase._c98_.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase._c98_.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+                    database = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(this.GetInitialDirectory), new ManageDataBase._c98_.SetLastPathDelegate(this.RememberLastFile), new ManageDataBase._c98_.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase._c98_.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                     double dcOperatingPointResults = circ._f1dc5_;
                     PageDivisionData._f25ca_ oldDivisionMode = circ._f210f_._f25cb_;
                     string str6 = circ._f210f_.ToString();
@@ -535,8 +535,8 @@ namespace EvviVan
                                             circuit4._f2174_(frameCirc._f210f_, -ofd.Left, -ofd.Top);
                                             if (circuit4._f210f_.ToString() != circ._f210f_.ToString())
                                             {
-                                                _c3_ confirmDialog = new _c3_(_f10a6_);
-                                                if ((confirmDialog.ShowDialog() == DialogResult.OK) && confirmDialog._f35_)
+                                                PageDivisionDialog confirmDialog = new PageDivisionDialog(_f10a6_);
+                                                if ((confirmDialog.ShowDialog() == DialogResult.OK) && confirmDialog.TakeOverFrameDivision)
                                                 {
                                                     circ._f210f_._f25cb_ = PageDivisionData._f25ca_._ea9_;
                                                 }
@@ -744,17 +744,17 @@ namespace EvviVan
 
         public bool EditPartsList(FTCircuit._c100_ settings, _c205_ partsList, FTCircuit ref_circ, FTComponent partsListObject)
         {
-            return this.EditPartsList(settings, partsList, ref_circ, partsListObject, _ca8_._f1b1a_.TabPages);
+            return this.EditPartsList(settings, partsList, ref_circ, partsListObject, PartsListProperties.StartTab.TabPages);
         }
 
-        public bool EditPartsList(FTCircuit._c100_ settings, _c205_ partsList, FTCircuit ref_circ, FTComponent partsListObject, _ca8_._f1b1a_ selected_tab)
+        public bool EditPartsList(FTCircuit._c100_ settings, _c205_ partsList, FTCircuit ref_circ, FTComponent partsListObject, PartsListProperties.StartTab selected_tab)
         {
             try
             {
                 if ((settings != null) && (ref_circ != null))
                 {
                     FTProject prj = _f7d5_(ref_circ);
-                    _ca8_ dialog = new _ca8_(settings, ref_circ, partsListObject, prj, partsList, _f80c_, selected_tab);
+                    PartsListProperties dialog = new PartsListProperties(settings, ref_circ, partsListObject, prj, partsList, _f80c_, selected_tab);
                     dialog.font_name = settings.font_name;
                     dialog._fadd_ = settings._fadd_;
                     dialog._fade_ = settings._fade_;
@@ -992,7 +992,7 @@ namespace EvviVan
                 {
                     try
                     {
-                        _c79_ dialog = new _c79_(circ, _f13bd_());
+                        LayerPropertiesDlg dialog = new LayerPropertiesDlg(circ, _f13bd_());
                         if (dialog.ShowDialog(this) == DialogResult.OK)
                         {
                             circ._f208a_();

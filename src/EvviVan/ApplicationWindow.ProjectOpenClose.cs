@@ -64,7 +64,7 @@ namespace EvviVan
             name_dlg._f310b_ = _f3117_.Bottom;
             name_dlg._f311b_.AddExtension = true;
             name_dlg._f311b_.DefaultExt = "prj";
-            name_dlg._f311b_.InitialDirectory = _f1307_( ".PRJ" );
+            name_dlg._f311b_.InitialDirectory = GetInitialDirectory( ".PRJ" );
             name_dlg._f311b_.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj|" +
                SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
             name_dlg._f311b_.FileName = "noname.prj";
@@ -73,7 +73,7 @@ namespace EvviVan
             name_dlg.Dispose();
             if( result != DialogResult.OK ) return;
 
-            _f1308_( file_name );
+            RememberLastFile( file_name );
 
             // Check whether the same project was previously opened
             //
@@ -190,7 +190,7 @@ namespace EvviVan
          if( tr._f3893_( file_name, project, _f11ef_, null ) == false )
             MessageBox.Show( file_name + "\n" + SharedResources.TransProg("~MessageFailedToSaveFile"),
             _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Error );
-         else _f16a4_( file_name, true );
+         else WriteLockFile( file_name, true );
 
          Projects.Add( project );
          prj_wnd._f1883_( project );
@@ -208,14 +208,14 @@ namespace EvviVan
             SharedResources.TransProg("~TitleOpenProject") );
          file_dlg._f310b_ = _f3117_.Bottom;
          file_dlg._f310a_.AddExtension = true;
-         file_dlg._f310a_.InitialDirectory = _f1307_( ".PRJ" );
+         file_dlg._f310a_.InitialDirectory = GetInitialDirectory( ".PRJ" );
          file_dlg._f310a_.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj;|" +
                            SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
          DialogResult result = file_dlg.ShowDialog( this );
          string file_name = file_dlg._f310a_.FileName;
          file_dlg.Dispose();
          if( result != DialogResult.OK ) return;
-         _f1308_( file_name );
+         RememberLastFile( file_name );
 
          bool is_open = false;
          string ext = Path.GetExtension( file_name ).ToUpperInvariant();
@@ -285,7 +285,7 @@ namespace EvviVan
             }
 
          // This returns false while the file is in use elsewhere, and opening then stops.
-         if( _f16a2_( file_name ) == false ) return null;
+         if( CheckLockFile( file_name ) == false ) return null;
 
          List<FTCircuit> circ_list = new List<FTCircuit>();
          // Circuits open in windows that belong to no project go to the loader, along with the
@@ -320,7 +320,7 @@ namespace EvviVan
             {
                // Lock the project file.
                //
-               _f16a4_( file_name, false );
+               WriteLockFile( file_name, false );
 
                // Layout circuits in single line.
                //
@@ -438,12 +438,12 @@ namespace EvviVan
                {
                   // If a circuit file is already in use, the project is closed through the close
                   // action and nothing is returned.
-                  if( circ.IsNew == false && _f16a2_( circ.file_name ) == false )
+                  if( circ.IsNew == false && CheckLockFile( circ.file_name ) == false )
                   {
                      CloseProject_actionPerformed( null, new EventArgs() );
                      return null;
                   }
-                  _f16a4_( circ.file_name, circ.IsNew );
+                  WriteLockFile( circ.file_name, circ.IsNew );
                }
 
                UpdateWindowMenuItems();
@@ -756,8 +756,8 @@ namespace EvviVan
             // rebuilt.
             if( _f10ec_ ) return;
             _f10de_ = true;
-            _f16fe_.SuspendLayout();
-            _f16fe_.TabPages.Clear();
+            DocumentTabControl.SuspendLayout();
+            DocumentTabControl.TabPages.Clear();
             if( CurrentProject != null && CurrentProject._f3290_ != null )
             {
                // Tabs show only windows whose circuit belongs to the current project. With no tabs
@@ -767,11 +767,11 @@ namespace EvviVan
                   TabPage page = new TabPage( cw._f288_.Title );
                   page.ToolTipText = cw.Text;
                   page.Tag = cw.FileName;
-                  _f16fe_.TabPages.Add( page );
+                  DocumentTabControl.TabPages.Add( page );
                }
             }
-            if( _f16fe_.TabPages.Count > 0 ) _f16fe_.Show(); else _f16fe_.Hide();
-            _f16fe_.ResumeLayout();
+            if( DocumentTabControl.TabPages.Count > 0 ) DocumentTabControl.Show(); else DocumentTabControl.Hide();
+            DocumentTabControl.ResumeLayout();
             RefreshWindowMenu();
             _f10de_ = false;
 
@@ -835,7 +835,7 @@ namespace EvviVan
                // Lock files and windows are removed before the change flag is reset. The project
                // browsers close once no project remains.
                RemoveCircuitLockFiles( prj );
-               _f16a1_( prj.file_name );
+               RemoveOwnLockFile( prj.file_name );
                ComponentLibraryWindow.RemoveProject( prj );
                RemoveCircuitWindowsOfProject( prj );
 

@@ -88,7 +88,7 @@ namespace EvviVan
                             CompLibTab1.Checked = (tbbtn == CompLibTab1);
                             ProjectFilesTab1.Checked = (tbbtn == ProjectFilesTab1);
                         }
-                        if (parent == _f1726_)
+                        if (parent == RightDockPanel)
                         {
                             _f1396_(RightPanelWidth, parent);
                             ObjectBrowserTab2.Checked = (tbbtn == ObjectBrowserTab2);
@@ -335,7 +335,7 @@ namespace EvviVan
                     db_lists.Add(new GalriVia._c1eb_._c1f0_(null, (List<GalriVia._c1eb_._c1f1_>)_f10df_[lang]));
                     foreach (string path in _f11e5_._f11e1_)
                         db_lists.Add(new GalriVia._c1eb_._c1f0_(path, null));
-                    _c74_ box = new _c74_(db_lists.ToArray(), 0, sym_name, -1, null, null, ComponentLibraryWindow,
+                    FormInsertFromDKI box = new FormInsertFromDKI(db_lists.ToArray(), 0, sym_name, -1, null, null, ComponentLibraryWindow,
                         lang, this, null, ActiveSheet._f288_);
                     if (box.ShowDialog() == DialogResult.OK && box.res_list.Count > 0)
                     {
@@ -471,7 +471,7 @@ namespace EvviVan
                             else
                             {
                                 FTComponent text_comp = new FTComponent(FTObject.ObjectType.Text,
-                                    ActiveSheet._f288_._f3e2_(ActiveSheet._f2a7_));
+                                    ActiveSheet._f288_._f3e2_(ActiveSheet.ViewId));
                                 FTComponent.ComponentGraphics._f2721_ h_align
                                     = FTComponent.ComponentGraphics._f2721_.Center;
                                 FTComponent.ComponentGraphics._f2722_ v_align

@@ -178,18 +178,18 @@ namespace EvviVan
             // With the System renderer the menu strip's back color is reset to the control color.
             if (RenderMode == ToolStripRenderMode.System)
                 menuStrip1.BackColor = SystemColors.Control;
-            _f16f2_.RenderMode = RenderMode;
-			_f1732_.RenderMode = RenderMode;
-			_f1734_.RenderMode = RenderMode;
-			_f171d_.RenderMode = RenderMode;
-			_f171e_.RenderMode = RenderMode;
-			_f171f_.RenderMode = RenderMode;
-			_f1768_.RenderMode = RenderMode;
-			_f17a0_.RenderMode = RenderMode;
-			_f1765_.RenderMode = RenderMode;
-			_f171b_.RenderMode = RenderMode;
-			_f16fa_.RenderMode = RenderMode;
-			_f1728_.RenderMode = RenderMode;
+            ToolStripFileEdit.RenderMode = RenderMode;
+			ToolStripDraw.RenderMode = RenderMode;
+			ToolStripPenBrush.RenderMode = RenderMode;
+			ToolStripAlignTransform.RenderMode = RenderMode;
+			ToolStripView.RenderMode = RenderMode;
+			ToolStripHelp.RenderMode = RenderMode;
+			ToolStripSnap.RenderMode = RenderMode;
+			ToolStripLayer.RenderMode = RenderMode;
+			ToolStripDimension.RenderMode = RenderMode;
+			ToolStripSimulate.RenderMode = RenderMode;
+			LeftDockToolStrip.RenderMode = RenderMode;
+			RightDockToolStrip.RenderMode = RenderMode;
 			statusStrip1.RenderMode = RenderMode;
 		}
 
@@ -278,7 +278,7 @@ namespace EvviVan
 					_c1eb_ dlg = new _c1eb_(_f808_);
 					_c163_ fd = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(dlg._f2cbf_), false);
 					fd._f310b_ = GalriVia.Controls._f3117_.Bottom;
-					fd._f310a_.InitialDirectory = _f1307_(".CSV");
+					fd._f310a_.InitialDirectory = GetInitialDirectory(".CSV");
 					fd._f310a_.AddExtension = true;
 					fd._f310a_.Filter = SharedResources.TransProg("~FileTypeCSV") + " (*.csv)|*.csv" + "|" + 
 						SharedResources.TransProg("~FileTypeXML") + " (*.xml)|*.xml" + "|" + 
@@ -290,7 +290,7 @@ namespace EvviVan
 					fd.Dispose();
 					if (res == DialogResult.OK)
 					{
-						_f1308_(fileName);
+						RememberLastFile(fileName);
 						List<ApplicationWindow._s8_> allItems = _f14ca_(fileName);
 						// A null or empty result is reported as a failed load. The sheet is
 						// refreshed only when the insert reports success.

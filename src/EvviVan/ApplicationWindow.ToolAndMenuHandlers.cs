@@ -160,11 +160,11 @@ namespace EvviVan
 					tsew.designation = tsew._f2a75_( circ._f2025_, "", "", "" );
 				}
 
-				_c9d_	dlg;
+				NewTerminalStripDlg	dlg;
 
 				// Strip dialog: the initial terminal count passed is 8 and the limit passed is
 				// 1000.
-				dlg = new _c9d_( tsew.designation, uni_table, 8, circ._f2105_, 1000, false );
+				dlg = new NewTerminalStripDlg( tsew.designation, uni_table, 8, circ._f2105_, 1000, false );
 
 				created = false;
 				if( dlg.ShowDialog( _f11fe_ ) == DialogResult.OK )
@@ -297,11 +297,11 @@ namespace EvviVan
 					cbew.designation = cbew._f2a75_( circ._f2025_, "", "", "" );
 				}
 
-				_c9d_	dlg;
+				NewTerminalStripDlg	dlg;
 
 				// Cable dialog: the initial count passed is 4 and the limit passed is 100. The
 				// last argument differs from the strip variant.
-				dlg = new _c9d_( cbew.designation, uni_table, 4, circ._f2105_, 100, true );
+				dlg = new NewTerminalStripDlg( cbew.designation, uni_table, 4, circ._f2105_, 100, true );
 
 				created = false;
 				if( dlg.ShowDialog( _f11fe_ ) == DialogResult.OK )
@@ -537,9 +537,9 @@ namespace EvviVan
 						{
 							smi.Checked = !smi.Checked;
 							if( smi.Checked )
-								_f10b6_( FTCircuit._f2021_.All );
+								SetTypeFilter( FTCircuit._f2021_.All );
 							else
-								_f10b6_( FTCircuit._f2021_.None );
+								SetTypeFilter( FTCircuit._f2021_.None );
 
 							foreach( ToolStripItem tsi in _f10ae_.DropDownItems )
 							{
@@ -552,9 +552,9 @@ namespace EvviVan
 							smi.Checked = !_f10b5_( fs );
 
 							if( smi.Checked )
-								_f10b7_( fs );
+								AddToTypeFilter( fs );
 							else
-								_f10b8_( fs );
+								RemoveFromTypeFilter( fs );
 
 							// After a single filter changes, "All" is checked only if every mapped
 							// item is checked.
@@ -569,7 +569,7 @@ namespace EvviVan
 							}
 							_f10b0_.Checked = all;
 							if( all )
-								_f10b6_( FTCircuit._f2021_.All );
+								SetTypeFilter( FTCircuit._f2021_.All );
 						}
 					}
 					if( ActiveSheet != null )
@@ -633,25 +633,25 @@ namespace EvviVan
 		private void _f1625_( object sender, EventArgs e )
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-            _f157e_(( ToolStripMenuItem )sender );
+            StartDrawingTool(( ToolStripMenuItem )sender );
 		}
 
 		private void _f1626_( object sender, EventArgs e )
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-            _f157e_(( ToolStripMenuItem )sender );
+            StartDrawingTool(( ToolStripMenuItem )sender );
 		}
 
 		private void _f1627_( object sender, EventArgs e )
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-            _f157e_(( ToolStripMenuItem )sender );
+            StartDrawingTool(( ToolStripMenuItem )sender );
 		}
 
 		private void _f1628_( object sender, EventArgs e )
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-            _f157e_(( ToolStripMenuItem )sender );
+            StartDrawingTool(( ToolStripMenuItem )sender );
 		}
 
 		public void _f1629_( object sender, EventArgs e )
@@ -757,8 +757,8 @@ namespace EvviVan
 			{
 				if( ActiveSheet != null && ActiveSheet._f288_ != null )
 				{
-					_ccc_ dlg;
-					dlg = new _ccc_( ActiveSheet._f299_, false, false, true, 0, SharedSettings._f1113_, SharedSettings._f1128_( ActiveSheet._f288_._f1dc5_ ),
+					ConnectorDialog dlg;
+					dlg = new ConnectorDialog( ActiveSheet._f299_, false, false, true, 0, SharedSettings._f1113_, SharedSettings._f1128_( ActiveSheet._f288_._f1dc5_ ),
 								  FTComponent.ComponentGraphics._f2730_.Undefined, FTComponent.ComponentGraphics._f2730_.Undefined, false, false, false, false );
 
 					if( dlg.ShowDialog( this ) == DialogResult.OK )
@@ -943,7 +943,7 @@ namespace EvviVan
 								CompLibTab1.Checked = tb == CompLibTab1;
 								ProjectFilesTab1.Checked = tb == ProjectFilesTab1;
 							}
-							if( panel == _f1726_ )
+							if( panel == RightDockPanel )
 							{
 								_f1396_( RightPanelWidth, panel );
 								ObjectBrowserTab2.Checked = tb == ObjectBrowserTab2;

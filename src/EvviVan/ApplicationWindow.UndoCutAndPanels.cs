@@ -425,7 +425,7 @@ namespace EvviVan
 			int dx = 0;
 			if (panel == _f7f0_)
 				dx = LeftPanelWidth;
-			if (panel == _f1726_)
+			if (panel == RightDockPanel)
 				dx = RightPanelWidth;
 
 			DateTime dtstart = DateTime.UtcNow;
@@ -443,7 +443,7 @@ namespace EvviVan
 				{
 					if (panel == _f7f0_)
 						LeftPanelWidth = panel.Width;
-					if (panel == _f1726_)
+					if (panel == RightDockPanel)
 						RightPanelWidth = panel.Width;
 
 					while (panel.Width > 1)
@@ -456,7 +456,7 @@ namespace EvviVan
 				panel.Visible = false;
 				if (panel == _f7f0_)
 					_f16ff_.Hide();
-				if (panel == _f1726_)
+				if (panel == RightDockPanel)
 					_f1727_.Hide();
 			}
 			else
@@ -473,7 +473,7 @@ namespace EvviVan
 					panel.Width = LeftPanelWidth = width;
 					_f16ff_.Show();
 				}
-				if (panel == _f1726_)
+				if (panel == RightDockPanel)
 				{
 					panel.Width = RightPanelWidth = width;
 					_f1727_.Show();
@@ -655,7 +655,7 @@ namespace EvviVan
 						pt = this.PointToClient(pt);
 						// The right panel grows leftward: its new width is its right edge minus
 						// the mouse X, e.g. edge 900 and mouse 700 give 200.
-						_f1726_.Width = Math.Max(1, _f1726_.Location.X + _f1726_.Width - pt.X);
+						RightDockPanel.Width = Math.Max(1, RightDockPanel.Location.X + RightDockPanel.Width - pt.X);
 					}
 				}
 				this.Update();
@@ -679,7 +679,7 @@ namespace EvviVan
 			{
 				if (p == _f7f0_)
 					LeftPanelWidth = p.Width;
-				if (p == _f1726_)
+				if (p == RightDockPanel)
 					RightPanelWidth = p.Width;
 			}
 		}

@@ -97,7 +97,7 @@ namespace EvviVan {
 						// view first. This lets the user see the marked objects behind it.
 						if (circ != ActiveSheet._f288_)
 							this._f554_(circ);
-						_c3b_ warnings_dialog = new _c3b_(SharedSettings._fc3f_);
+						DrawingWarningsDialog warnings_dialog = new DrawingWarningsDialog(SharedSettings._fc3f_);
 						if (warnings_dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 							// When _f1112_ is set, the warning flags are left on the objects and
 							// the circuit is only marked as changed, so the state is kept with it.
@@ -292,7 +292,7 @@ namespace EvviVan {
 						// The language of the active circuit is used for the dialog, for the
 						// attribute captions and for the database lookup below.
 						string lang = ActiveSheet._f288_._f212a_(_f7d5_(ActiveSheet._f288_));
-						_c73_ basket_dialog = new _c73_(associated, ComponentLibraryWindow, lang, SharedSettings);
+						DialogInsertDKICart basket_dialog = new DialogInsertDKICart(associated, ComponentLibraryWindow, lang, SharedSettings);
 						if (basket_dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
 							// Nothing is inserted unless _f142c_ succeeds for this language and
 							// _f10df_ then has an entry for it.
@@ -406,14 +406,14 @@ namespace EvviVan {
 		public void _f1536_(FTCircuit circ, FTComponent comp) {
 			if (comp != null && comp._f26d3_) {
 				foreach (Form form in OpenDialogs) {
-					if (form is _c67_) {
-						if (((_c67_)form)._f5d_ != comp.ID)
+					if (form is GrafcetStepDialog) {
+						if (((GrafcetStepDialog)form)._f5d_ != comp.ID)
 							continue;
 						form.Activate();
 						return;
 					}
 				}
-				_c67_ dialog = new _c67_(circ, comp.ID, this);
+				GrafcetStepDialog dialog = new GrafcetStepDialog(circ, comp.ID, this);
 				dialog._f72_();
 				if (SharedResources.ModelessDialogs) {
 					dialog.Show();
@@ -426,14 +426,14 @@ namespace EvviVan {
 		public void _f1537_(FTCircuit circ, FTComponent comp) {
 			if (comp != null && comp._f26d4_) {
 				foreach (Form form in OpenDialogs) {
-					if (form is _c61_) {
-						if (((_c61_)form)._f5d_ != comp.ID)
+					if (form is GrafcetPropActionDialog) {
+						if (((GrafcetPropActionDialog)form)._f5d_ != comp.ID)
 							continue;
 						form.Activate();
 						return;
 					}
 				}
-				_c61_ dialog = new _c61_(circ, comp.ID, this);
+				GrafcetPropActionDialog dialog = new GrafcetPropActionDialog(circ, comp.ID, this);
 				dialog._f72_();
 				if (SharedResources.ModelessDialogs) {
 					dialog.Show();
@@ -446,14 +446,14 @@ namespace EvviVan {
 		public void _f1538_(FTCircuit circ, FTComponent comp) {
 			if (comp != null && comp._f26d5_) {
 				foreach (Form form in OpenDialogs) {
-					if (form is _c69_) {
-						if (((_c69_)form)._f5d_ != comp.ID)
+					if (form is GrafcetTransitionDialog) {
+						if (((GrafcetTransitionDialog)form)._f5d_ != comp.ID)
 							continue;
 						form.Activate();
 						return;
 					}
 				}
-				_c69_ dialog = new _c69_(circ, comp.ID, this);
+				GrafcetTransitionDialog dialog = new GrafcetTransitionDialog(circ, comp.ID, this);
 				dialog._f72_();
 				if (SharedResources.ModelessDialogs) {
 					dialog.Show();
@@ -466,14 +466,14 @@ namespace EvviVan {
 		public void _f1539_(FTCircuit circ, FTComponent comp) {
 			if (comp != null && comp._f26d7_) {
 				foreach (Form form in OpenDialogs) {
-					if (form is _c68_) {
-						if (((_c68_)form)._f5d_ != comp.ID)
+					if (form is PartialGrafcetPropertiesForm) {
+						if (((PartialGrafcetPropertiesForm)form)._f5d_ != comp.ID)
 							continue;
 						form.Activate();
 						return;
 					}
 				}
-				_c68_ dialog = new _c68_(circ, comp.ID, this);
+				PartialGrafcetPropertiesForm dialog = new PartialGrafcetPropertiesForm(circ, comp.ID, this);
 				dialog._f72_();
 				if (SharedResources.ModelessDialogs) {
 					dialog.Show();
@@ -486,14 +486,14 @@ namespace EvviVan {
 		public void _f153a_(FTCircuit circ, FTComponent comp) {
 			if (comp != null && comp._f2a2f_) {
 				foreach (Form form in OpenDialogs) {
-					if (form is _c36_) {
-						if (((_c36_)form)._f5d_ != comp.ID)
+					if (form is DistanceRuleDialog) {
+						if (((DistanceRuleDialog)form)._f5d_ != comp.ID)
 							continue;
 						form.Activate();
 						return;
 					}
 				}
-				_c36_ dialog = new _c36_(circ, comp.ID, this);
+				DistanceRuleDialog dialog = new DistanceRuleDialog(circ, comp.ID, this);
 				dialog._f72_();
 				if (SharedResources.ModelessDialogs) {
 					dialog.Show();
@@ -628,7 +628,7 @@ namespace EvviVan {
 					}
 
 					// Every dialog type that can be opened below is checked here, so a second
-					// click brings the open dialog to the front. _cd5_ is not in this list.
+					// click brings the open dialog to the front. DimensionObjectDialog is not in this list.
 					foreach (Form form in OpenDialogs) {
 						if (form is ComponentPropertiesDialog) {
 							if (((ComponentPropertiesDialog)form)._f5d_ != c.ID)
@@ -636,8 +636,8 @@ namespace EvviVan {
 							form.Activate();
 							return;
 						}
-						if (form is _cdb_) {
-							if (((_cdb_)form)._f5d_ != c.ID)
+						if (form is DlgTerminal) {
+							if (((DlgTerminal)form)._f5d_ != c.ID)
 								continue;
 							form.Activate();
 							return;
@@ -660,8 +660,8 @@ namespace EvviVan {
 							form.Activate();
 							return;
 						}
-						if (form is _c33_) {
-							if (((_c33_)form)._f5d_ != c.ID)
+						if (form is DimensionAttributesForm) {
+							if (((DimensionAttributesForm)form)._f5d_ != c.ID)
 								continue;
 							form.Activate();
 							return;
@@ -697,7 +697,7 @@ namespace EvviVan {
 						} else if (c._f26ad_ == GalriVia.FTObject.ObjectType._e13a_) {
 							// The dimension dialog receives the component's "~DimensionUnit"
 							// attribute value.
-							_c33_ dialog = new _c33_(circ, c.ID, this, c.GetAttributeValue("~DimensionUnit"));
+							DimensionAttributesForm dialog = new DimensionAttributesForm(circ, c.ID, this, c.GetAttributeValue("~DimensionUnit"));
 							dialog._f72_();
 							if (SharedResources.ModelessDialogs) {
 								dialog.Show();
@@ -705,7 +705,7 @@ namespace EvviVan {
 								dialog.ShowDialog();
 							}
 						} else if (c._f26ad_ == FTObject.ObjectType.Terminal) {
-							_cdb_ dialog = new _cdb_(circ, c.ID, this);
+							DlgTerminal dialog = new DlgTerminal(circ, c.ID, this);
 							dialog._f72_();
 							if (SharedResources.ModelessDialogs)
 								dialog.Show();
@@ -728,7 +728,7 @@ namespace EvviVan {
 								dialog.ShowDialog();
 							}
 						} else if (c._f26ad_ == FTObject.ObjectType._e13b_) {
-                            _cd5_ dialog = new _cd5_(circ, c.ID, this);
+                            DimensionObjectDialog dialog = new DimensionObjectDialog(circ, c.ID, this);
                             dialog._f72_();
                             if (SharedResources.ModelessDialogs)
                             {
@@ -746,7 +746,7 @@ namespace EvviVan {
 							{
 								SharedResources._c11f_ db_info = SharedResources._f2595_(c, circ, _f7d5_(circ));
 								string db_name = db_info != null ? db_info.source_file : null;
-								man_db = new ManageDataBase._c98_(_f808_, _f11e5_, this._f1307_, this._f1308_, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+								man_db = new ManageDataBase._c98_(_f808_, _f11e5_, this.GetInitialDirectory, this.RememberLastFile, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
 							}
 							ComponentPropertiesDialog dialog = new ComponentPropertiesDialog(circ, c.ID, origComponentLib, _f808_, this, ComponentLibraryWindow, _f80c_, activated_tab, man_db, insert_circ, insert_comp == null ? 0 : insert_comp.ID);
 							// The general dialog is shown only when _f72_ returns true. The other
@@ -776,7 +776,7 @@ namespace EvviVan {
 		}
 
 		/// <summary>
-		/// Lines with _f263f_ or _f2640_ set open _c7c_. All other lines open LinePropertiesDialog, which is given
+		/// Lines with _f263f_ or _f2640_ set open DigitalLineDialog. All other lines open LinePropertiesDialog, which is given
 		/// the requested tab and a database manager.
 		/// </summary>
 		public void _f551_(FTCircuit circ, FTLine l, LinePropertiesDialog.StartTab tab) {
@@ -784,8 +784,8 @@ namespace EvviVan {
 			if (l != null)
 				if (l._f263f_ || l._f2640_) {
 					foreach (Form form in OpenDialogs) {
-						if (form is _c7c_) {
-							if (((_c7c_)form)._f5d_ != l.ID)
+						if (form is DigitalLineDialog) {
+							if (((DigitalLineDialog)form)._f5d_ != l.ID)
 								continue;
 							form.Activate();
 							return;
@@ -793,7 +793,7 @@ namespace EvviVan {
 					}
 					string mo_name = l._f261a_ != null ? l._f261a_.MoName : null;
 					GalriVia._c166_._c167_ origComponentLib = mo_name != null ? circ._f808_._f2dee_(mo_name) : null;
-					_c7c_ dialog = new _c7c_(circ, l.ID, origComponentLib, this);
+					DigitalLineDialog dialog = new DigitalLineDialog(circ, l.ID, origComponentLib, this);
 					dialog._f72_();
 					if (SharedResources.ModelessDialogs) {
 						dialog.Show();
@@ -813,7 +813,7 @@ namespace EvviVan {
 					{
 						SharedResources._c11f_ db_info = SharedResources._f2595_(circ, _f7d5_(circ));
 						string db_name = db_info != null ? db_info.source_file : null;
-						man_db = new ManageDataBase._c98_(_f808_, _f11e5_, this._f1307_, this._f1308_, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+						man_db = new ManageDataBase._c98_(_f808_, _f11e5_, this.GetInitialDirectory, this.RememberLastFile, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
 					}
 					string mo_name = l._f261a_ != null ? l._f261a_.MoName : null;
 					GalriVia._c166_._c167_ origComponentLib = mo_name != null ? circ._f808_._f2dee_(mo_name) : null;

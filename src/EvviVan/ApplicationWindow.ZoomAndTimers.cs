@@ -21,9 +21,9 @@ namespace EvviVan {
          string text = percent.ToString() + " %";
          // The text and colour are set only when the text differs, so repeated ticks do not make
          // the combo flicker or reset text the user is typing.
-         if( _f1760_.Text != text ) {
-            _f1760_.ForeColor = Control.DefaultForeColor;
-            _f1760_.Text = text;
+         if( ToolStripComboBoxZoom.Text != text ) {
+            ToolStripComboBoxZoom.ForeColor = Control.DefaultForeColor;
+            ToolStripComboBoxZoom.Text = text;
          }
          return true;
       }
@@ -43,7 +43,7 @@ namespace EvviVan {
       /// Typing resets the colour to the default, which clears any earlier colour on the text while
       /// the user edits it.
       /// </summary>
-      private void ZoomCombo_TextUpdate( object sender, EventArgs e ) => _f1760_.ForeColor = Control.DefaultForeColor;
+      private void ZoomCombo_TextUpdate( object sender, EventArgs e ) => ToolStripComboBoxZoom.ForeColor = Control.DefaultForeColor;
 
       private void NewWindow_Click( object sender, EventArgs e ) => OpenNewWindow();
 

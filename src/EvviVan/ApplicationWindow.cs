@@ -190,7 +190,7 @@ namespace EvviVan
                 if (id < 0) return null;
                 foreach (CircuitWindow sheet in Sheets)
                 {
-                    if (sheet._f2a7_ == id)
+                    if (sheet.ViewId == id)
                     {
                         return sheet;
                     }
@@ -293,7 +293,7 @@ namespace EvviVan
             catch { }
             return false;
         }
-        public _cd5_ _f1208_(Point p)
+        public DimensionObjectDialog _f1208_(Point p)
         {
 
             try
@@ -305,11 +305,11 @@ namespace EvviVan
 
                 foreach (Form form in OpenDialogs)
                 {
-                    if (form is _cd5_)
+                    if (form is DimensionObjectDialog)
                     {
                         if (form.Handle == handle || _f1207_(handle, form))
                         {
-                            return (_cd5_)form;
+                            return (DimensionObjectDialog)form;
                         }
                     }
                 }
@@ -333,26 +333,26 @@ namespace EvviVan
 
                 if (sheet != null)
                 {
-                    for (int index = 0; index < _f16fe_.TabCount; index++)
+                    for (int index = 0; index < DocumentTabControl.TabCount; index++)
                     {
                         // Sheets with a non-negative id are matched only by the id kept in the
                         // tab's Tag, which is cast to long; sheets with a negative id are matched
                         // by comparing the tab tooltip with the sheet title, ignoring case.
-                        if (sheet._f2a7_ >= 0)
+                        if (sheet.ViewId >= 0)
                         {
-                            if ((long)_f16fe_.TabPages[index].Tag != sheet._f2a7_)
+                            if ((long)DocumentTabControl.TabPages[index].Tag != sheet.ViewId)
                             {
                                 continue;
                             }
-                            _f16fe_.SelectedIndex = index;
+                            DocumentTabControl.SelectedIndex = index;
                             _f10de_ = false;
                             return;
 
                         }
 
-                        if (_f16fe_.TabPages[index].ToolTipText.ToUpperInvariant() == sheet.Text.ToUpperInvariant())
+                        if (DocumentTabControl.TabPages[index].ToolTipText.ToUpperInvariant() == sheet.Text.ToUpperInvariant())
                         {
-                            _f16fe_.SelectedIndex = index;
+                            DocumentTabControl.SelectedIndex = index;
                             _f10de_ = false;
                             return;
                         }
@@ -362,7 +362,7 @@ namespace EvviVan
             catch { }
 
             // With no active sheet, or no matching tab, the tab control shows no selection.
-            _f16fe_.SelectedIndex = -1;
+            DocumentTabControl.SelectedIndex = -1;
             _f10de_ = false;
 
         }
@@ -422,11 +422,11 @@ namespace EvviVan
             {
                 // The 256 entries, one for each layer 0..255, are created only once; later calls
                 // only rewrite their texts, so index i always means layer i.
-                if (_f17a1_.Items.Count < 1)
+                if (ToolStripComboBoxLayer.Items.Count < 1)
                 {
                     for (int i = 0; i < 256; i++)
                     {
-                        _f17a1_.Items.Add(i.ToString());
+                        ToolStripComboBoxLayer.Items.Add(i.ToString());
                     }
                 }
 
@@ -441,7 +441,7 @@ namespace EvviVan
                     // circuit's flag asks for it.
                     if ((circuit._f2081_ && selected_layer < 0) || selected_layer == 0)
                     {
-                        _f17a1_.SelectedIndex = 0;
+                        ToolStripComboBoxLayer.SelectedIndex = 0;
                     }
                     else
                     {
@@ -450,12 +450,12 @@ namespace EvviVan
                         // exactly 256 entries.
                         int layer = ((selected_layer > 0) ? selected_layer : circuit._f2080_);
                         if (layer < 0 || layer > 255) layer = 1;
-                        _f17a1_.SelectedIndex = layer;
+                        ToolStripComboBoxLayer.SelectedIndex = layer;
                     }
 
                     if (update_layer_descriptions)
                     {
-                        _f17a1_.Items[0] = GalriVia.SharedResources.TransProg("~OptionPreserveObjectLayer");
+                        ToolStripComboBoxLayer.Items[0] = GalriVia.SharedResources.TransProg("~OptionPreserveObjectLayer");
 
                         // Missing layer entries are created on the circuit while the labels are
                         // built, so each of the indices 1..255 has an object afterwards; a null
@@ -467,16 +467,16 @@ namespace EvviVan
                                 circuit.Layers[i] = new FTCircuit._cf0_();
                             }
                             string description = (circuit.Layers[i].description != null) ? circuit.Layers[i].description : "";
-                            _f17a1_.Items[i] = GalriVia.SharedResources.TransProg("~LabelLayer") + " " + i.ToString() + " " + description;
+                            ToolStripComboBoxLayer.Items[i] = GalriVia.SharedResources.TransProg("~LabelLayer") + " " + i.ToString() + " " + description;
                         }
                     }
 
                     // The selector is enabled only while an active sheet with a circuit exists.
-                    _f17a1_.Enabled = true;
+                    ToolStripComboBoxLayer.Enabled = true;
                 }
                 else
                 {
-                    _f17a1_.Enabled = false;
+                    ToolStripComboBoxLayer.Enabled = false;
                 }
             }
             catch { }

@@ -898,9 +898,9 @@ namespace EvviVan {
 
         private void buttonLayers_Click(object sender, EventArgs e) {
             try {
-                _cc6_._sc_[] layers = CollectLayers();
+                FormDrawLayers.LayerEntry[] layers = CollectLayers();
                 if (layers != null) {
-                    _cc6_ dialog = new _cc6_(layers);
+                    FormDrawLayers dialog = new FormDrawLayers(layers);
                     if (dialog.ShowDialog() == DialogResult.OK) {
                         // When _f1d31_ is set, the override is dropped and each circuit's own
                         // layer visibility applies.
@@ -924,9 +924,9 @@ namespace EvviVan {
         /// This merges up to 256 layer slots across the circuits to print. It returns null on any
         /// failure, in which case buttonLayers does nothing.
         /// </summary>
-        private _cc6_._sc_[] CollectLayers() {
+        private FormDrawLayers.LayerEntry[] CollectLayers() {
             try {
-                _cc6_._sc_[] layers = new _cc6_._sc_[256];
+                FormDrawLayers.LayerEntry[] layers = new FormDrawLayers.LayerEntry[256];
                 List<GalriVia.FTCircuit> circs = new List<GalriVia.FTCircuit>();
                 Dictionary<string, bool>[] layer_names = new Dictionary<string, bool>[256];
                 if (_f1bdd_.Checked && prj != null && prj._f3290_ != null) {

@@ -162,14 +162,14 @@ namespace EvviVan
 		private System.Windows.Forms.TabPage _f197a_;
 		private System.Windows.Forms.CheckBox _f1efa_;
 		private System.Windows.Forms.TabPage _f1984_;
-		private _c64_ _f1985_;
+		private GrafcetOptionsControl _f1985_;
 		private System.Windows.Forms.CheckBox _f1efb_;
-		private _cd0_ _f1986_;
+		private ColorAndSimulationConfigCtrl _f1986_;
 		private System.Windows.Forms.TabPage _f1efc_;
-		private _c50_ _f1988_;
+		private AmbientConditionsControl _f1988_;
 		private System.Windows.Forms.CheckBox _f1efd_;
 		private System.Windows.Forms.TabPage _f1989_;
-		private _c59_ _f198a_;
+		private PhysicalFluidPage _f198a_;
 		private System.Windows.Forms.CheckBox _f1efe_;
 		private System.Windows.Forms.TabPage _f1eff_;
 		private System.Windows.Forms.GroupBox groupBox1;

@@ -101,7 +101,7 @@ namespace EvviVan
 				g.FillRectangle(Brushes.LightGray, scroll.X, scroll.Y, width, height);
 			if (_f2dc_)
 				g.DrawRectangle(Pens.Red, scroll.X, scroll.Y, width, height);
-			_f288_._f21dd_(g, _f2a7_, new _s19_(-scroll.X / zoom, -scroll.Y / zoom), zoom, true, true,
+			_f288_._f21dd_(g, ViewId, new _s19_(-scroll.X / zoom, -scroll.Y / zoom), zoom, true, true,
 				ParentWnd._f7d5_(_f288_), null, null);
 			// Over the circuit, as the first commit's paint handler draws them (FTCircuitForm.
 			// PaintEventHandler.cs:1365-1437, 1657-1705, 1716-1727): the shape of the drawing tool

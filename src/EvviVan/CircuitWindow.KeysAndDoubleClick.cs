@@ -471,13 +471,13 @@ namespace EvviVan
 
 				// Only the _e36_ view with a parts-list control rebuilds the list and sets the
 				// circuit's _f210d_ to _ea6_; every other view resets it to Circuit.
-				if (_f2a0_ == ViewMode._e36_ && _f2ec_ != null)
+				if (_f2a0_ == ViewMode._e36_ && PartsListControl != null)
 				{
 					_f288_._f212a_(prj);
 
 					GalriVia.SharedResources._c11f_ shared_res = null;
 					shared_res = GalriVia.SharedResources._f2595_(_f288_, prj);
-					_f2ec_.Setup(_f288_.PartsListSettings, _f288_, prj, ParentWnd.ProfessionalGetCircuitDKIDBList(_f288_), shared_res);
+					PartsListControl.Setup(_f288_.PartsListSettings, _f288_, prj, ParentWnd.ProfessionalGetCircuitDKIDBList(_f288_), shared_res);
 					_f288_._f210d_ = GalriVia.FTCircuit._f210c_._ea6_;
 				}
 				else
@@ -485,7 +485,7 @@ namespace EvviVan
 					_f288_._f210d_ = GalriVia.FTCircuit._f210c_.Circuit;
 				}
 				if (prj != null)
-					ParentWnd._f13e1_(this._f288_, _f2a7_);
+					ParentWnd._f13e1_(this._f288_, ViewId);
 				_f319_();
 				ParentWnd._f1333_();
 				InvalidateAllViews(false);
@@ -675,7 +675,7 @@ namespace EvviVan
 										comp = owner.component._f2a3a_();
 									else
 										comp = owner.component;
-									comp._f2a4b_(state, ParentWnd._f10b4_, ParentWnd._f10b3_, _f288_._f2080_);
+									comp._f2a4b_(state, ParentWnd.TypeFilter, ParentWnd._f10b3_, _f288_._f2080_);
 								}
 							}
 						}
@@ -813,7 +813,7 @@ namespace EvviVan
 
 				try
 				{
-					_c1f_ form2 = new _c1f_(ParentWnd, _f288_, objects);
+					FluidPropertyDlg form2 = new FluidPropertyDlg(ParentWnd, _f288_, objects);
 					if (form2.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 						_f288_._f21f2_("~ActionEditComponentProperties", true);
 					else
@@ -1073,7 +1073,7 @@ namespace EvviVan
 					_f288_.SetChangedFlag();
 					// The new group takes the selection as its members and becomes the only
 					// selected object.
-					GalriVia.FTComponent comp = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType._e134_, _f288_._f3e2_(_f2a7_));
+					GalriVia.FTComponent comp = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType._e134_, _f288_._f3e2_(ViewId));
 					comp._f2a1d_ = comps1;
 					comp.GraphProps.state = GalriVia.FTComponent.ComponentGraphics.State.Selected;
 					if (create_macro || cross_reference)

@@ -163,7 +163,7 @@ namespace EvviVan
 									_f288_._f21a9_(x, y, zoom, ref x_off, ref y_off, out x_snaps, out y_snaps,
 										ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
 										ParentWnd.SharedSettings._f112a_(), out _f2db_, ParentWnd.SharedSettings._f112b_,
-										_f2a7_);
+										ViewId);
 								}
 								// The snap routine returns only an offset, so the click position
 								// is added to get an absolute point for the split.
@@ -181,7 +181,7 @@ namespace EvviVan
 							{
 								GalriVia.FTComponent comp = _f288_._f24bf_
 								(
-									_f299_, _f29a_, ParentWnd.SharedSettings._f10fa_, true, _f288_._f3e2_(_f2a7_)
+									_f299_, _f29a_, ParentWnd.SharedSettings._f10fa_, true, _f288_._f3e2_(ViewId)
 								);
 								// The new component goes on the current layer unless _f2081_ is
 								// set.
@@ -667,13 +667,13 @@ namespace EvviVan
 								// A component is only selected when _f202c_ allows it, given the
 								// layer filters. Deselecting is always allowed.
 								if (new_state != GalriVia.FTComponent.ComponentGraphics.State.Selected ||
-									GalriVia.FTCircuit._f202c_(track_comp, ParentWnd._f10b4_,
+									GalriVia.FTCircuit._f202c_(track_comp, ParentWnd.TypeFilter,
 										ParentWnd._f10b3_, _f288_._f2080_))
 								{
 									track_comp.GraphProps.state = new_state;
 									track_comp._f2a4b_
 									(
-										track_comp.GraphProps.state, ParentWnd._f10b4_,
+										track_comp.GraphProps.state, ParentWnd.TypeFilter,
 										ParentWnd._f10b3_, _f288_._f2080_
 									);
 								}

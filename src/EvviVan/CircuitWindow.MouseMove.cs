@@ -83,7 +83,7 @@ namespace EvviVan
                     {
                         this._f2da_ = this._f288_._f21a9_((double)x, (double)y, this.zoom, ref distance_x,
                             ref distance_y, out ls, out ls2, ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
-                            ParentWnd.SharedSettings._f112b_, _f2a7_);
+                            ParentWnd.SharedSettings._f112b_, ViewId);
 
                         if (this._f2da_)
                         {
@@ -119,7 +119,7 @@ namespace EvviVan
                 // the hand-over to another view below.
                 CircuitWindow view = ParentWnd._f11fd_(this.DrawPanel.PointToScreen(e.Location));
                 LibraryWindow project6D = null;
-                _cd5_ project6000_wuc = ParentWnd._f1208_(this.DrawPanel.PointToScreen(e.Location));
+                DimensionObjectDialog project6000_wuc = ParentWnd._f1208_(this.DrawPanel.PointToScreen(e.Location));
                 if (view == null) project6D = ParentWnd._f1206_(this.DrawPanel.PointToScreen(e.Location));
 
                 // The rest of the branches run only while _f28f_ is set.
@@ -238,7 +238,7 @@ namespace EvviVan
                                     if (this._f288_.Layers[layerIndex] == null || this._f288_.Layers[layerIndex].editable)
                                         if (component._f2a1d_ == null || component._f2a1d_.Count <= 0 || component._f2a3c_(this._f288_.Layers))
                                             if ((component.GraphProps._f272e_ & FTComponent.ComponentGraphics._f2723_.Static) == 0
-                                              && FTCircuit._f202c_(component, ParentWnd._f10b4_, ParentWnd._f10b3_, this._f288_._f2080_))
+                                              && FTCircuit._f202c_(component, ParentWnd.TypeFilter, ParentWnd._f10b3_, this._f288_._f2080_))
                                             {
                                                 RectangleD rectD = component.GraphProps._f274e_((double)pt.X, (double)pt.Y, this.zoom);
                                                 bool selected1 = false;
@@ -477,7 +477,7 @@ namespace EvviVan
                                 if ((ModifierKeys & Keys.Control) != Keys.Control)
                                     if (this._f288_._f21a9_((double)x, (double)y, this.zoom, ref distance_x,
                                         ref distance_y, out ls, out ls2, ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
-                                        ParentWnd.SharedSettings._f112b_, _f2a7_))
+                                        ParentWnd.SharedSettings._f112b_, ViewId))
                                     {
                                         if (ls != null)
                                         {
@@ -806,7 +806,7 @@ namespace EvviVan
                                                     if (component._f2a5d_ is FTConnector)
                                                     {
                                                         FTConnector connector = (FTConnector)component._f2a5d_;
-                                                        connector.component._f2a3a_()._f2a4b_(component.GraphProps.state, ParentWnd._f10b4_, ParentWnd._f10b3_, this._f288_._f2080_);
+                                                        connector.component._f2a3a_()._f2a4b_(component.GraphProps.state, ParentWnd.TypeFilter, ParentWnd._f10b3_, this._f288_._f2080_);
                                                     }
 
                                                     cuiCompArray = this._f288_._f24b2_();
@@ -856,7 +856,7 @@ namespace EvviVan
 
                                     bool snapped = this._f288_._f21a9_(cui_comp_array, ref distance_x1, ref distance_y1, out ls, out ls2,
                                         ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(),
-                                        out this._f2db_, ParentWnd.SharedSettings._f112b_, _f2a7_);
+                                        out this._f2db_, ParentWnd.SharedSettings._f112b_, ViewId);
 
                                     // Drops the sub-pixel fraction of the pointer's drawing
                                     // coordinate below four decimal places, so the offset that
@@ -1116,7 +1116,7 @@ namespace EvviVan
 
                                 bool snapped = this._f288_._f21a9_(temp_comps, ref distance_x1, ref distance_y1,
                                     out ls, out ls2, ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(),
-                                    out this._f2db_, ParentWnd.SharedSettings._f112b_, _f2a7_);
+                                    out this._f2db_, ParentWnd.SharedSettings._f112b_, ViewId);
 
                                 // Same ten-thousandths trim as in the move-within-the-view branch:
                                 // x / zoom = 12.34567 takes 0.00007 off the offset. It runs after
@@ -1155,8 +1155,8 @@ namespace EvviVan
                                     + new _s19_(distance_x1, distance_y1);
 
                                 // Lines are pulled along only for parts with no _f2a23_ or whose
-                                // _f2a23_ ID matches _f2a7_.
-                                if (component._f2a23_ == null || component._f2a23_.ID == this._f2a7_)
+                                // _f2a23_ ID matches ViewId.
+                                if (component._f2a23_ == null || component._f2a23_.ID == this.ViewId)
                                     foreach (FTConnector connector in component)
                                     {
                                         FTConnector connector1 = connector;
@@ -1241,7 +1241,7 @@ namespace EvviVan
 
                                     if (this._f288_._f21a9_((double)x, (double)y, this.zoom, ref distance_x,
                                         ref distance_y, out ls, out ls2, ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(),
-                                        out this._f2db_, ParentWnd.SharedSettings._f112b_, _f2a7_))
+                                        out this._f2db_, ParentWnd.SharedSettings._f112b_, ViewId))
                                     {
                                         if (ls != null)
                                         {
@@ -1350,7 +1350,7 @@ namespace EvviVan
 
                                     this._f2da_ = this._f288_._f21a9_((double)x, (double)y, this.zoom, ref distance_x3, ref distance_y3, out ls, out ls2,
                                         ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
-                                        ParentWnd.SharedSettings._f112b_, _f2a7_);
+                                        ParentWnd.SharedSettings._f112b_, ViewId);
                                 }
 
                                 PointD mousePoint = new PointD((double)x / zoom + distance_x3,
@@ -1474,7 +1474,7 @@ namespace EvviVan
 
                                     this._f2da_ = this._f288_._f21a9_((double)x, (double)y, this.zoom, ref distance_x3, ref distance_y3, out ls, out ls2,
                                         ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
-                                        ParentWnd.SharedSettings._f112b_, _f2a7_);
+                                        ParentWnd.SharedSettings._f112b_, ViewId);
                                 }
 
                                 this.draw_point2 = new PointD((double)x / zoom + distance_x3,
@@ -1561,7 +1561,7 @@ namespace EvviVan
                                         this._f358_(false);
 
                                         this._f2da_ = this._f288_._f21a9_(components, ref distance_x, ref distance_y, out ls, out ls2, ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_, ParentWnd.SharedSettings._f112b_,
-                                            _f2a7_);
+                                            ViewId);
 
                                         // Same ten-thousandths trim used for moves. It sits inside
                                         // the snap branch, so a resize with Shift held, or with
@@ -2090,7 +2090,7 @@ namespace EvviVan
                     {
                         if (this._f288_._f21a9_((double)x, (double)y, this.zoom, ref distance_x,
                             ref distance_y, out ls, out ls2, ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
-                            ParentWnd.SharedSettings._f112b_, _f2a7_))
+                            ParentWnd.SharedSettings._f112b_, ViewId))
                         {
                             if (ls != null)
                             {

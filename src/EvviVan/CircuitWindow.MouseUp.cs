@@ -151,7 +151,7 @@ namespace EvviVan
 		void FinishDrawingTool(int x, int y)
 		{
 			ApplicationWindow.ApplicationOptions o = ParentWnd.SharedSettings;
-			FTComponent logo = _f288_._f3e2_(_f2a7_);
+			FTComponent logo = _f288_._f3e2_(ViewId);
 			FTComponent.ComponentGraphics._c12c_._s23_[] prims = new FTComponent.ComponentGraphics._c12c_._s23_[3];
 			FTComponent comp = null;
 			string action = null;
@@ -774,7 +774,7 @@ namespace EvviVan
 		void GUI_Ereignis_Form1_Shown(object sender, EventArgs e)
 		{
 			_f32f_();
-			if (_f290_)
+			if (AutoSizeDocument)
 				FitToWindow(1d);
 			UpdateRulers();
 		}

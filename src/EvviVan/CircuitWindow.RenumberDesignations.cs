@@ -47,7 +47,7 @@ namespace EvviVan
                         _s17_[] guides_y, guides_x;
                         bool snapped = _f288_._f21a9_(snap_objects,
                             ref sx, ref sy, out guides_y, out guides_x, ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
-                            ParentWnd.SharedSettings._f112a_(), out _f2db_, ParentWnd.SharedSettings._f112b_ & ~FTCircuit._f2020_.Grid, _f2a7_);
+                            ParentWnd.SharedSettings._f112a_(), out _f2db_, ParentWnd.SharedSettings._f112b_ & ~FTCircuit._f2020_.Grid, ViewId);
                         // If snapping to guides fails and grid snapping is enabled, snapping is
                         // retried against the grid alone, starting again from the unmodified key
                         // step.
@@ -57,7 +57,7 @@ namespace EvviVan
                             sy = delta_y;
                             snapped = _f288_._f21a9_(snap_objects, ref sx, ref sy,
                                 out guides_y, out guides_x, ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
-                                ParentWnd.SharedSettings._f112a_(), out _f2db_, FTCircuit._f2020_.Grid, _f2a7_);
+                                ParentWnd.SharedSettings._f112a_(), out _f2db_, FTCircuit._f2020_.Grid, ViewId);
                         }
                         if (snapped)
                         {
@@ -341,7 +341,7 @@ namespace EvviVan
         /// PDlg and next_counter are passed by ref so following pages reuse the same options and
         /// counters.
         /// </summary>
-        public bool _f5b7_(ref _cbc_ PDlg, ref Dictionary<string, int> next_counter, FTProject prj,
+        public bool _f5b7_(ref RenumberDesignationsDialog PDlg, ref Dictionary<string, int> next_counter, FTProject prj,
             bool renumber_single_page)
         {
             // With gaps filled, the lowest free number at or above the counter is taken; otherwise
@@ -353,7 +353,7 @@ namespace EvviVan
                 {
                     if (PDlg == null)
                     {
-                        PDlg = new _cbc_(false, true, true, true, true, true, _cbc_.Direction.LeftRightTopBottom);
+                        PDlg = new RenumberDesignationsDialog(false, true, true, true, true, true, RenumberDesignationsDialog.Direction.LeftRightTopBottom);
                         if (PDlg.ShowDialog() != DialogResult.OK)
                         {
                             return false;
@@ -402,35 +402,35 @@ namespace EvviVan
                             {
                                 switch (PDlg._f5a7_)
                                 {
-                                    case _cbc_.Direction.BottomTopLeftRight: //leftToRight
+                                    case RenumberDesignationsDialog.Direction.BottomTopLeftRight: //leftToRight
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.BottomTopLeftRight));
                                         break;
-                                    case _cbc_.Direction.BottomTopRightLeft: //rightToLeft
+                                    case RenumberDesignationsDialog.Direction.BottomTopRightLeft: //rightToLeft
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.BottomTopRightLeft));
                                         break;
-                                    case _cbc_.Direction.LeftRightBottomTop: //bottomToTop
+                                    case RenumberDesignationsDialog.Direction.LeftRightBottomTop: //bottomToTop
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.LeftRightBottomTop));
                                         break;
-                                    case _cbc_.Direction.LeftRightTopBottom: //topToBottom
+                                    case RenumberDesignationsDialog.Direction.LeftRightTopBottom: //topToBottom
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.LeftRightTopBottom));
                                         break;
-                                    case _cbc_.Direction.RightLeftBottomTop: //leftBottomToRightTop
+                                    case RenumberDesignationsDialog.Direction.RightLeftBottomTop: //leftBottomToRightTop
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.RightLeftBottomTop));
                                         break;
-                                    case _cbc_.Direction.RightLeftTopBottom: //leftTopToRightBottom
+                                    case RenumberDesignationsDialog.Direction.RightLeftTopBottom: //leftTopToRightBottom
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.RightLeftTopBottom));
                                         break;
-                                    case _cbc_.Direction.TopBottomLeftRight: //rightBottomToLeftTop
+                                    case RenumberDesignationsDialog.Direction.TopBottomLeftRight: //rightBottomToLeftTop
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.TopBottomLeftRight));
                                         break;
-                                    case _cbc_.Direction.TopBottomRightLeft: //rightTopToLeftBottom
+                                    case RenumberDesignationsDialog.Direction.TopBottomRightLeft: //rightTopToLeftBottom
                                         components = new List<TelriBex.LayoutObject>(TelriBex.LayoutObject.Sort(components.ToArray(),
                                             TelriBex.LayoutObject.Direction.TopBottomRightLeft));
                                         break;

@@ -31,7 +31,7 @@ namespace EvviVan
 				FTCircuit._cee_<FTComponent> components_without_dividers = new FTCircuit._cee_<FTComponent> (_f288_.Components.Count , _f288_._f1dc5_);
 				FTCircuit._cee_<FTComponent> layered_components = new FTCircuit._cee_<FTComponent> (_f288_.Components.Count , _f288_._f1dc5_);
 				// Components on layer 0 or below (except the divider ruler) and layered components
-				// are measured separately; the layered ones take their extent through _f2a7_.
+				// are measured separately; the layered ones take their extent through ViewId.
 				foreach (FTComponent comp in _f288_.Components)
 					if (comp.GraphProps.layer < 1) {
 						if (comp.designation != "$DIV_RULER_COMP")
@@ -41,7 +41,7 @@ namespace EvviVan
 						layered_components.Add (comp);
 
 				RectangleD circuit_extent = FTCircuit.GetRealExtent (components_without_dividers);
-				RectangleD layer_circuit_extent = FTCircuit.GetRealExtent (_f2a7_ , layered_components);
+				RectangleD layer_circuit_extent = FTCircuit.GetRealExtent (ViewId , layered_components);
 
 				// Anything at a negative coordinate is shifted back so its extent starts at 0 on
 				// that axis; each group is shifted by its own amount.
@@ -70,7 +70,7 @@ namespace EvviVan
 					_f288_.SetChangedFlag ();
 				}
 
-				RectangleD real_extent = _f288_.GetRealExtent (_f2a7_);
+				RectangleD real_extent = _f288_.GetRealExtent (ViewId);
 
 				// The 6-unit inflation leaves a margin around the drawing when it is fitted.
 				const double real_extent_offset = 6;
@@ -120,8 +120,8 @@ namespace EvviVan
 
 		public void _f31c_()
 		{
-			if (_f2ec_ != null)
-				SharedResources.TranslateControls(_f2ec_);
+			if (PartsListControl != null)
+				SharedResources.TranslateControls(PartsListControl);
 			if ((toolStripDividerCorner != null) && (toolStripButtonDividerProps != null))
 				toolStripButtonDividerProps.ToolTipText = SharedResources.TransProg("~TabPageDividerProps");
 			SharedResources.TranslateControls(panelPageList);
@@ -151,7 +151,7 @@ namespace EvviVan
 				// The parts-list control is created once and then kept hidden or shown; leaving
 				// that view disposes it, so the next switch builds it again from the current
 				// library.
-				if (_f2ec_ == null)
+				if (PartsListControl == null)
 				{
 					SharedResources._c11f_ partsLib = SharedResources._f2595_(_f288_, ParentWnd._f7d5_(_f288_));
 					string partsLibName = partsLib != null ? partsLib._f258d_ : null;
@@ -159,8 +159,8 @@ namespace EvviVan
 					var manageDatabase = new ManageDataBase._c98_(
 												this.ParentWnd._f808_,
 												this.ParentWnd._f11e5_,
-												this.ParentWnd._f1307_, //GetLastPath
-												this.ParentWnd._f1308_, //SetLastPath
+												this.ParentWnd.GetInitialDirectory, //GetLastPath
+												this.ParentWnd.RememberLastFile, //SetLastPath
 												this.ParentWnd.ComponentLibraryWindow._f71b_, //AddCompLib
 												this.ParentWnd.ComponentLibraryWindow._f72d_, //GetCompLibByFileName
 												this.ParentWnd.ComponentLibraryWindow._f719_, //GetLibs
@@ -180,7 +180,7 @@ namespace EvviVan
 												this.ParentWnd.SharedSettings._f1170_
 											);
 
-					_f2ec_ = new PartsListCtrl._c205_(
+					PartsListControl = new PartsListCtrl._c205_(
 												this.ParentWnd.CheckCurrentMenuCommands,
 												this.ParentWnd.InvalidateAllViews,
 												this.ParentWnd.EditPartsList,
@@ -196,11 +196,11 @@ namespace EvviVan
 											);
 
 
-					_f2ec_.Parent = this;
-					_f2ec_.Dock = System.Windows.Forms.DockStyle.Fill;
+					PartsListControl.Parent = this;
+					PartsListControl.Dock = System.Windows.Forms.DockStyle.Fill;
 
 					SharedResources._c11f_ currentLib = SharedResources._f2595_(_f288_, ParentWnd._f7d5_(_f288_));
-					_f2ec_.Setup(
+					PartsListControl.Setup(
 						_f288_.PartsListSettings,
 						_f288_,
 						ParentWnd._f7d5_ (_f288_),
@@ -209,7 +209,7 @@ namespace EvviVan
 						);
 				}
 				else
-					_f2ec_.Visible = true;
+					PartsListControl.Visible = true;
 
 				// DrawPanel is hidden before _f32f_ runs, and _f32f_ hides the rulers and dividers
 				// whenever the view is not _e35_.
@@ -227,10 +227,10 @@ namespace EvviVan
 					_f288_._f210d_ = FTCircuit._f210c_.Circuit;
 				}
 
-				if (_f2ec_ != null)
+				if (PartsListControl != null)
 				{
-					_f2ec_.Dispose();
-					_f2ec_ = null;
+					PartsListControl.Dispose();
+					PartsListControl = null;
 				}
 
 				_f2f4_();
@@ -247,12 +247,12 @@ namespace EvviVan
 		/// </summary>
 		public bool _f323_(bool force_update)
 		{
-			if (_f2a0_ == ViewMode._e36_ && _f2ec_ != null)
+			if (_f2a0_ == ViewMode._e36_ && PartsListControl != null)
 			{
 				_f288_._f212a_(ParentWnd ._f7d5_(_f288_));
 
 				SharedResources._c11f_ currentLib = SharedResources._f2595_(_f288_, ParentWnd._f7d5_(_f288_));
-				_f2ec_.Setup(
+				PartsListControl.Setup(
 					_f288_.PartsListSettings,
 					_f288_,
 					ParentWnd._f7d5_ (_f288_),
@@ -266,8 +266,8 @@ namespace EvviVan
 
 		public void _f328_(bool force_setup)
 		{
-			if (_f2a0_ == ViewMode._e36_ && _f2ec_ != null)
-				_f2ec_._f3fc_ ();
+			if (_f2a0_ == ViewMode._e36_ && PartsListControl != null)
+				PartsListControl._f3fc_ ();
 		}
 
 		private void _f329_(object sender, System.EventArgs e)
@@ -284,7 +284,7 @@ namespace EvviVan
 			DrawPanel.AutoScrollMinSize = new Size((int)_f28b_ , (int)_f28c_);
 
 			ContextMenuCompDescr.Visible = false;
-			_f2a1_ = new _cea_(SharedResources._f110a_ , "");
+			_f2a1_ = new DKIXLinkController(SharedResources._f110a_ , "");
 			ContextMenuOnlineServices.DropDownItems.AddRange(_f2a1_._f1faf_());
 
 			_f28f_ = false;
@@ -491,7 +491,7 @@ namespace EvviVan
 			if (_f288_._f1568_ < 0)
 				_f288_._f1568_ = 0;
 			_f337_();
-			ParentWnd._f1386_(_f288_);
+			ParentWnd.UpdateAllViews(_f288_);
 			InvalidateAllViews(true);
 		}
 
@@ -504,7 +504,7 @@ namespace EvviVan
 			if (_f288_._f1568_ > last_page)
 				_f288_._f1568_ = last_page;
 			_f337_();
-			ParentWnd._f1386_(_f288_);
+			ParentWnd.UpdateAllViews(_f288_);
 			InvalidateAllViews(true);
 		}
 
@@ -512,7 +512,7 @@ namespace EvviVan
 		{
 			_f288_._f1568_ = 0;
 			_f337_();
-			ParentWnd._f1386_(_f288_);
+			ParentWnd.UpdateAllViews(_f288_);
 			InvalidateAllViews(true);
 		}
 
@@ -520,7 +520,7 @@ namespace EvviVan
 		{
 			_f288_._f1568_ = _f288_._f203f_();
 			_f337_();
-			ParentWnd._f1386_(_f288_);
+			ParentWnd.UpdateAllViews(_f288_);
 			InvalidateAllViews(true);
 		}
 

@@ -8,7 +8,7 @@ namespace EvviVan
 	/// <summary>
 	/// Summary description for ColorAndSimulationConfigCtrl.
 	/// </summary>
-	public partial class _cd0_ : System.Windows.Forms.UserControl
+	public partial class ColorAndSimulationConfigCtrl : System.Windows.Forms.UserControl
 	{
 		private System.ComponentModel.IContainer components;
         private System.Windows.Forms.GroupBox groupBox1;
@@ -90,7 +90,7 @@ namespace EvviVan
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public _cd0_()
+		public ColorAndSimulationConfigCtrl()
 		{
 			// Required for Windows Forms Designer support
 			InitializeComponent();

@@ -362,7 +362,7 @@ namespace EvviVan
 				}
 
 				int vs = c._f2ad9_(GalriVia.FTObject._c297_.Pneumatic);
-				_c74_ dlg = new _c74_(sl, series_no, c.DKI.sym_name != null ? c.DKI.sym_name : "", vs, _f9ed_.Text, c._f261a_.MoName,
+				FormInsertFromDKI dlg = new FormInsertFromDKI(sl, series_no, c.DKI.sym_name != null ? c.DKI.sym_name : "", vs, _f9ed_.Text, c._f261a_.MoName,
 								_f3c_.ComponentLibraryWindow, paper_size, _f3c_, acc_list, circ);
 
 				if (dlg.ShowDialog() == DialogResult.OK)
@@ -555,7 +555,7 @@ namespace EvviVan
 		/// parsed; it never clears the flag, so the caller resets it before checking all boxes. An
 		/// empty box counts as 0, and commas are read as decimal points.
 		/// </summary>
-		private void _f682_(object sender, bool allowNegative)
+		private void CheckGeometryBox(object sender, bool allowNegative)
 		{
 			if (_f9e6_.TabPages.Contains(_f9fd_))
 			{
@@ -627,22 +627,22 @@ namespace EvviVan
 		/// Checks all geometry boxes. For pattern shapes, angle and length are taken around the
 		/// midpoint of P1 and P2.
 		/// </summary>
-		private void _f683_(object sender, System.EventArgs e)
+		private void CheckGeometryBoxes(object sender, System.EventArgs e)
 		{
 			GalriVia.FTComponent c = circ._f3e2_(_f5a_);
 			if (c == null) { Close(); return; }
 
 			error = false;
 			bool isPattern = (c._f26ad_ == GalriVia.FTObject.ObjectType._e138_);
-			_f682_(_f6a0_, isPattern);
-			_f682_(_f6a1_, isPattern);
-			_f682_(_f69c_, isPattern);
-			_f682_(_f68f_, isPattern);
-			_f682_(_f68d_, isPattern);
-			_f682_(_fa74_, isPattern);
-			_f682_(_fa75_, isPattern);
-			_f682_(_fa6a_, isPattern);
-			_f682_(_fa6b_, isPattern);
+			CheckGeometryBox(_f6a0_, isPattern);
+			CheckGeometryBox(_f6a1_, isPattern);
+			CheckGeometryBox(_f69c_, isPattern);
+			CheckGeometryBox(_f68f_, isPattern);
+			CheckGeometryBox(_f68d_, isPattern);
+			CheckGeometryBox(_fa74_, isPattern);
+			CheckGeometryBox(_fa75_, isPattern);
+			CheckGeometryBox(_fa6a_, isPattern);
+			CheckGeometryBox(_fa6b_, isPattern);
 
 			// 패턴 도형일 때 P1, P2를 중심으로 angle, length가 계산되어야 한다
 			if (isPattern)

@@ -1107,7 +1107,7 @@ namespace EvviVan
                 {
                     _f9e6_.SelectedTab = _fa94_;
 
-                    _f6aa_._f1f16_ = new _ce0_.CallBackDelegate(_f9a5_);
+                    _f6aa_._f1f16_ = new ConnectionStylePicker.CallBackDelegate(_f9a5_);
                 }
             }
             else if (component._f26ad_ == FTObject.ObjectType._e138_ ||

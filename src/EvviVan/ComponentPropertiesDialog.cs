@@ -33,7 +33,7 @@ namespace EvviVan
         private bool _f80a_;
         private int _f80b_;
         private GalriVia._cec_._sd_[] _f80c_;
-        private _c51_ _f810_;
+        private HardwareConnectionControl _f810_;
         private InputOutputPanel _f811_;
         private FormFriction _f817_;
         private CHydraulicResistance _f819_;
@@ -311,7 +311,7 @@ namespace EvviVan
         private LineCtrls._c200_ _f6b9_;
         private Label _f642_;
         private TabPage _fa94_;
-        private _ce0_ _f6aa_;
+        private ConnectionStylePicker _f6aa_;
         private Button _fa95_;
         private Button _fa96_;
         private CheckBox _fa97_;

@@ -9,7 +9,7 @@ namespace EvviVan
     /// Lists changed circuits and projects, all ticked, and lets the user choose which stay in the
     /// caller's list to be saved.
     /// </summary>
-    public partial class _c4_ : System.Windows.Forms.Form
+    public partial class ConfirmSaveForm : System.Windows.Forms.Form
     {
         /// <summary>
         /// The caller's list itself, not a copy: OK removes unticked items from it and Discard
@@ -24,7 +24,7 @@ namespace EvviVan
         public System.Windows.Forms.Button ButtonOK;
         public System.Windows.Forms.Button ButtonDiscard;
 
-        public _c4_(ArrayList items,
+        public ConfirmSaveForm(ArrayList items,
             string title, string text,
             string save_button, string discard_button)
         {
@@ -41,7 +41,7 @@ namespace EvviVan
             list = items;
         }
 
-        public _c4_(ArrayList items)
+        public ConfirmSaveForm(ArrayList items)
         {
             InitializeComponent();
             GalriVia.SharedResources.TranslateControls(this);

@@ -10,7 +10,7 @@ namespace EvviVan
 	/// Callers read the public fields after the dialog closes with OK. In connector or potential
 	/// mode the line-only fields keep the values passed in.
 	/// </summary>
-	public partial class _ccc_ : Form
+	public partial class ConnectorDialog : Form
 	{
 		public bool defineMultiple = false;
 		public FTUnitLength unit;
@@ -53,7 +53,7 @@ namespace EvviVan
 		public int lineCount = 1;
 		public FTComponent.ComponentGraphics._f2730_ startPointStyle = FTComponent.ComponentGraphics._f2730_.Undefined;
 		public FTComponent.ComponentGraphics._f2730_ endPointStyle = FTComponent.ComponentGraphics._f2730_.Undefined;
-		public _ccc_(FTObject._c297_ type, bool set_multi, bool line, bool potential, int count, FTUnitLength u, double dist, FTComponent.ComponentGraphics._f2730_ startStyle, FTComponent.ComponentGraphics._f2730_ endStyle, bool startShowId, bool endShowId, bool startCrossRef, bool endCrossRef)
+		public ConnectorDialog(FTObject._c297_ type, bool set_multi, bool line, bool potential, int count, FTUnitLength u, double dist, FTComponent.ComponentGraphics._f2730_ startStyle, FTComponent.ComponentGraphics._f2730_ endStyle, bool startShowId, bool endShowId, bool startCrossRef, bool endCrossRef)
 		{
 			this.InitializeComponent();
 			this.isLine = line;

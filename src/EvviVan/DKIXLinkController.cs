@@ -12,7 +12,7 @@ namespace EvviVan
   /// Builds the product link menu for one part number and opens the chosen link, preferring user
   /// defined web links over the built-in catalog links.
   /// </summary>
-  public class _cea_
+  public class DKIXLinkController
   {
     private List<string[]> web_links = null;
     private ToolStripMenuItem menuItemDocumentation;
@@ -126,7 +126,7 @@ namespace EvviVan
     /// </summary>
     /// <param name="lang"></param>
     /// <param name="part_nr"></param>
-    public _cea_(string lang, string part_nr)
+    public DKIXLinkController(string lang, string part_nr)
     {
       dkiLang = lang;
       PartNumber = part_nr;

@@ -235,7 +235,7 @@ private void MenuItemGrafcetSymbolStyle_Click(object sender,EventArgs e)
 	try {
 		if (SharedResources._f24ff_(SharedResources._f24f9_.Grafcet)) {
 		if (ActiveSheet!=null && ActiveSheet._f288_!=null) {
-			_ce5_ d=new _ce5_();
+			GrafcetDesignationDialog d=new GrafcetDesignationDialog();
 			FTCircuit._f2013_ t=ActiveSheet._f288_._f2014_;
 			d.radioButton1.Checked=t==FTCircuit._f2013_.Individual;
 			d.radioButton3.Checked=t==FTCircuit._f2013_.Description;
@@ -274,12 +274,12 @@ get {
 		root.AppendChild(file);
 		return xmlDoc.OuterXml;
 	} catch {}
-	// This plain text is used if building the XML throws. _f16a1_ compares against this
+	// This plain text is used if building the XML throws. RemoveOwnLockFile compares against this
 	// same property, so writing and removing use the same form.
 	return "This file is currently in use by user '"+Environment.UserName+"' on machine '"+Environment.MachineName+"'.";
 }
 }
-private void _f16a1_(String file)
+private void RemoveOwnLockFile(String file)
 {
 	if (SharedSettings._f1151_==false) return;
 	try {
@@ -296,9 +296,9 @@ private void _f16a1_(String file)
 		}
 	} catch {}
 }
-private bool _f16a2_(String file)
+private bool CheckLockFile(String file)
 {
-	// With locking off (_f1151_ false) opening is always allowed, while _f16a4_ and
+	// With locking off (_f1151_ false) opening is always allowed, while WriteLockFile and
 	// ReleaseLockFile return false.
 	if (SharedSettings._f1151_==false) return true;
 	try {
@@ -307,7 +307,7 @@ private bool _f16a2_(String file)
 		// Our own lock is deleted first, so any .lck still present afterwards came from another
 		// user, machine or program build. Passing the .lck path is fine because ChangeExtension
 		// leaves it unchanged.
-		_f16a1_(file2);
+		RemoveOwnLockFile(file2);
 		if (File.Exists(file2)) {
 			String content=File.ReadAllText(file2);
 			// The question is only asked on the UI thread. From another thread an existing lock
@@ -337,7 +337,7 @@ private bool _f16a2_(String file)
 	} catch {}
 	return true;
 }
-private bool _f16a4_(String file,bool force)
+private bool WriteLockFile(String file,bool force)
 {
 	if (SharedSettings._f1151_==false) return false;
 	try {
@@ -370,7 +370,7 @@ public bool _f16a5_(String file_name)
 		// means removal was attempted.
 		foreach (FTProject p in Projects) if (p!=null && p._f3290_!=null && p._f3290_._f20a1_(file_name)) return false;
 		CircuitWindow[] views=_f1203_(file_name);
-		if (views==null || views.Length<2) { _f16a1_(file_name); return true; }
+		if (views==null || views.Length<2) { RemoveOwnLockFile(file_name); return true; }
 	} catch {}
 	return false;
 }
@@ -386,7 +386,7 @@ private void _f16a6_(FTProject Project)
 				foreach (FTProject p in Projects) {
 					if (Project!=p && p._f3290_!=null && p._f3290_._f20a1_(c.file_name)) { okay=false; break; }
 				}
-				if (okay) _f16a1_(c.file_name);
+				if (okay) RemoveOwnLockFile(c.file_name);
 			}
 		}
 	} catch {}
@@ -396,11 +396,11 @@ public void _f16a8_()
 	if (SharedSettings._f1151_==false) return;
 	try {
 		if (AllLockFiles.Count>0) {
-			// Keys are copied first because _f16a1_ removes entries from AllLockFiles, and
+			// Keys are copied first because RemoveOwnLockFile removes entries from AllLockFiles, and
 			// changing a Dictionary while enumerating it throws.
 			String[] keys=new String[AllLockFiles.Count];
 			AllLockFiles.Keys.CopyTo(keys,0);
-			foreach (String k in keys) _f16a1_(k);
+			foreach (String k in keys) RemoveOwnLockFile(k);
 		}
 	} catch {}
 }
@@ -484,7 +484,7 @@ private void MenuItemEditFrames_Click(object sender,System.EventArgs e)
 private void LayerComboBox_SelectedIndexChanged(object sender,EventArgs e)
 {
 try {
-	int layer=_f17a1_.SelectedIndex;
+	int layer=ToolStripComboBoxLayer.SelectedIndex;
 	if (ActiveSheet!=null && ActiveSheet._f288_!=null) {
 	// Index 0 assigns no layer. It only sets _f2081_ when _f24b8_(1) returns no items.
 	if (layer>0) {
@@ -516,16 +516,16 @@ try {
 	// Keeps _f2080_ within 1 to 255, the range the exports accept; 256 becomes 1.
 	if (ActiveSheet._f288_._f2080_>255) ActiveSheet._f288_._f2080_=1;
 	}
-	else _f17a1_.Enabled=false;
+	else ToolStripComboBoxLayer.Enabled=false;
 } catch {}
 }
 private void MenuItemDrawStaticTable_Click(Object sender,EventArgs e)
 {
 	if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6)) {
 	// Only available with the FluidDrawV6 feature. _f10e3_, _f10e2_, _f10e5_ and _f10e4_ are
-	// cleared before _f157e_ runs.
+	// cleared before StartDrawingTool runs.
 	_f10e3_=_f10e2_=_f10e5_=_f10e4_=false;
-	_f157e_((ToolStripMenuItem)sender);
+	StartDrawingTool((ToolStripMenuItem)sender);
 	}
 }
 private void ToolDrawStaticTable_Click(Object sender,EventArgs e)
@@ -538,7 +538,7 @@ private void ToolStripNoAction_Click(object sender,EventArgs e)
 private void MenuItemInsertVirtualVoltageMeter_Click(Object sender,EventArgs e)
 {
 	_f10e3_=_f10e2_=_f10e5_=_f10e4_=false;
-	_f157e_((ToolStripMenuItem)sender);
+	StartDrawingTool((ToolStripMenuItem)sender);
 }
 private void ToolInsertVirtualVoltageMeter_Click(Object sender,EventArgs e)
 {
@@ -547,11 +547,11 @@ private void ToolInsertVirtualVoltageMeter_Click(Object sender,EventArgs e)
 private void MenuItemInsertVirtualCurrentMeter_Click(Object sender,EventArgs e)
 {
 	_f10e3_=_f10e2_=_f10e5_=_f10e4_=false;
-	_f157e_((ToolStripMenuItem)sender);
+	StartDrawingTool((ToolStripMenuItem)sender);
 }
 private void ToolInsertVirtualCurrentMeter_Click(Object sender,EventArgs e)
 {
-	// The shared handler only clears the four flags and hands sender to _f157e_, so passing the
+	// The shared handler only clears the four flags and hands sender to StartDrawingTool, so passing the
 	// current meter item starts that item's tool. The pressure, flow and universal buttons rely on
 	// the same behaviour.
 	MenuItemInsertVirtualVoltageMeter_Click(this.MenuItemInsertVirtualCurrentMeter,e);
@@ -559,7 +559,7 @@ private void ToolInsertVirtualCurrentMeter_Click(Object sender,EventArgs e)
 private void MenuItemInsertVirtualPressureMeter_Click(Object sender,EventArgs e)
 {
 	_f10e3_=_f10e2_=_f10e5_=_f10e4_=false;
-	_f157e_((ToolStripMenuItem)sender);
+	StartDrawingTool((ToolStripMenuItem)sender);
 }
 private void ToolInsertVirtualPressureMeter_Click(Object sender,EventArgs e)
 {
@@ -568,7 +568,7 @@ private void ToolInsertVirtualPressureMeter_Click(Object sender,EventArgs e)
 private void MenuItemInsertVirtualFlowMeter_Click(Object sender,EventArgs e)
 {
 	_f10e3_=_f10e2_=_f10e5_=_f10e4_=false;
-	_f157e_((ToolStripMenuItem)sender);
+	StartDrawingTool((ToolStripMenuItem)sender);
 }
 private void ToolInsertVirtualFlowMeter_Click(Object sender,EventArgs e)
 {
@@ -577,7 +577,7 @@ private void ToolInsertVirtualFlowMeter_Click(Object sender,EventArgs e)
 private void MenuItemInsertVirtualUniversalMeter_Click(Object sender,EventArgs e)
 {
 	_f10e3_=_f10e2_=_f10e5_=_f10e4_=false;
-	_f157e_((ToolStripMenuItem)sender);
+	StartDrawingTool((ToolStripMenuItem)sender);
 }
 private void ToolInsertVirtualUniversalMeter_Click(Object sender,EventArgs e)
 {
@@ -586,7 +586,7 @@ private void ToolInsertVirtualUniversalMeter_Click(Object sender,EventArgs e)
 private void MenuItemActivateRepairMode_Click(Object sender,EventArgs e)
 {
 	_f10e3_=_f10e2_=_f10e5_=_f10e4_=false;
-	_f157e_((ToolStripMenuItem)sender);
+	StartDrawingTool((ToolStripMenuItem)sender);
 }
 private void ToolActivateRepairMode_Click(Object sender,EventArgs e)
 {

@@ -8,7 +8,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public class _c73_ : Form
+    public class DialogInsertDKICart : Form
     {
         private ApplicationWindow._s9_[] _carts;
         private LibraryWindow _package;
@@ -32,7 +32,7 @@ namespace EvviVan
 
         private static NumberFormatInfo inv = new CultureInfo("en-US", false).NumberFormat;
 
-        public _c73_(ApplicationWindow._s9_[] list, LibraryWindow package, string language, ApplicationWindow.ApplicationOptions opts)
+        public DialogInsertDKICart(ApplicationWindow._s9_[] list, LibraryWindow package, string language, ApplicationWindow.ApplicationOptions opts)
         {
             InitializeComponent();
             GalriVia.SharedResources.TranslateControls(this);

@@ -7,7 +7,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class _cbc_ : Form
+    public partial class RenumberDesignationsDialog : Form
     {
         public bool onlyUndesignated = false; //only undesignated
         public bool freeInputs = true; //free inputs
@@ -38,7 +38,7 @@ namespace EvviVan
         /// caller that sets the public fields after construction but before showing the dialog
         /// overrides these arguments.
         /// </summary>
-        public _cbc_(bool undesignated, bool first_primary, bool free_input, bool fluidics, bool electric, bool user_defined, Direction dir)
+        public RenumberDesignationsDialog(bool undesignated, bool first_primary, bool free_input, bool fluidics, bool electric, bool user_defined, Direction dir)
         {
             InitializeComponent();
 

@@ -1,6 +1,6 @@
 namespace EvviVan
 {
-    partial class _cbc_
+    partial class RenumberDesignationsDialog
     {
         /// <summary>
         /// Required designer variable.

@@ -10,7 +10,7 @@ namespace EvviVan
 	/// <summary>
 	/// Summary description for DimensionAttributesForm.
 	/// </summary>
-	public partial class _c33_ : System.Windows.Forms.Form
+	public partial class DimensionAttributesForm : System.Windows.Forms.Form
 	{
 		private bool error = false;
 		private bool hold=false;
@@ -55,7 +55,7 @@ namespace EvviVan
 		
 		private bool org_cond_flag = true;
 
-		public _c33_(FTCircuit ref_circ, 
+		public DimensionAttributesForm(FTCircuit ref_circ, 
 		                               long id, 
 		                               ApplicationWindow f,
 		                               string unit_str)
@@ -278,9 +278,9 @@ namespace EvviVan
 			        // decimal separator is accepted. If either box fails to parse, no geometry
 			        // changes, but the attributes below are still written.
 			        if (double.TryParse(tbDimensionVal.Text.Replace(',', '.'),
-			            NumberStyles.Float, _c33_.numFormat, out val) &&
+			            NumberStyles.Float, DimensionAttributesForm.numFormat, out val) &&
 			            double.TryParse(tbDimensionFactor.Text.Replace(',', '.'),
-			            NumberStyles.Float, _c33_.numFormat, out new_scale))
+			            NumberStyles.Float, DimensionAttributesForm.numFormat, out new_scale))
 			        {
 						double req_dim_abs_val = val;
 
@@ -520,7 +520,7 @@ namespace EvviVan
 			try
 			{	
 				// An empty box counts as valid.
-				if (t.Text.Length >= 1) double.Parse(t.Text.Replace(',', '.'), _c33_.numFormat);
+				if (t.Text.Length >= 1) double.Parse(t.Text.Replace(',', '.'), DimensionAttributesForm.numFormat);
 				t.ForeColor = System.Windows.Forms.Control.DefaultForeColor;
 			}
 			catch(Exception)
@@ -569,7 +569,7 @@ namespace EvviVan
 
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(_c33_));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DimensionAttributesForm));
 			this.buttonHelp = new System.Windows.Forms.Button();
 			this.ButtonApply = new System.Windows.Forms.Button();
 			this.ButtonCancel = new System.Windows.Forms.Button();

@@ -14,12 +14,12 @@ namespace EvviVan
     /// Splits clusters of components into pages by placing vertical break lines over a scaled
     /// preview. Pages holds the result.
     /// </summary>
-    public partial class _cd2_ : Form
+    public partial class DistributePagesForm : Form
     {
         public FTUnitLength UnitLength;
         public bool DrawConnectionLines = true;
         public bool InsertSingleInterruptions = true;
-        public List<_cd3_> Pages = new List<_cd3_>();
+        public List<DistributedPage> Pages = new List<DistributedPage>();
         private _c166_ knowledge_base;
         private List<List<FTComponent>> clusters;
         private Dictionary<long, RectangleD> component_rects;
@@ -38,7 +38,7 @@ namespace EvviVan
         private double symbol_scale = 1;
 
 
-        public _cd2_(_c166_ kb, List<List<FTComponent>> cluster_list, Dictionary<long, RectangleD> rects, FTUnitLength unit, double scale)
+        public DistributePagesForm(_c166_ kb, List<List<FTComponent>> cluster_list, Dictionary<long, RectangleD> rects, FTUnitLength unit, double scale)
         {
             InitializeComponent();
             knowledge_base = kb;
@@ -186,7 +186,7 @@ namespace EvviVan
                         double maxx = page_breaks[pagec2];
                         RectangleD page_rect = new RectangleD();
 
-                        _cd3_ p = new _cd3_();
+                        DistributedPage p = new DistributedPage();
                         foreach (List<FTComponent> cluster in clusters2)
                         {
                             RectangleD cluster_rect = cluster_rects[cluster];
@@ -216,7 +216,7 @@ namespace EvviVan
                 {
                     foreach (List<FTComponent> cluster in clusters)
                     {
-                        _cd3_ p = new _cd3_();
+                        DistributedPage p = new DistributedPage();
                         p.Bounds = cluster_rects[cluster];
                         p.Clusters.Add(cluster);
                         Pages.Add(p);
@@ -241,7 +241,7 @@ namespace EvviVan
                 view_offset = diff;
 
 
-                foreach (_cd3_ p in Pages)
+                foreach (DistributedPage p in Pages)
                 {
                     if (p.Clusters.Count <= 0)
                         continue;
@@ -494,7 +494,7 @@ namespace EvviVan
         /// <summary>
         /// Bounds is the union of the page's cluster rectangles in shifted coordinates.
         /// </summary>
-        public class _cd3_
+        public class DistributedPage
         {
             public RectangleD Bounds;
             public List<List<FTComponent>> Clusters = new List<List<FTComponent>>();

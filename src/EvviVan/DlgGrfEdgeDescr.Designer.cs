@@ -1,6 +1,6 @@
 namespace EvviVan
 {
-    partial class _c69_
+    partial class GrafcetTransitionDialog
     {
         /// <summary>
         /// Erforderliche Designervariable.

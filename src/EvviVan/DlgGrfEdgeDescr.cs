@@ -10,7 +10,7 @@ namespace EvviVan
     using static GalriVia._c166_;
     using GrafcetUserControl;
 
-    public partial class _c69_ : Form
+    public partial class GrafcetTransitionDialog : Form
     {
         /// <summary>
         /// Public so callers can find an open dialog by the component it edits; the id is fixed at
@@ -33,7 +33,7 @@ namespace EvviVan
         /// Registers itself in the parent's OpenDialogs collection; FormClosed removes it again, so
         /// every path that closes the form also unregisters it.
         /// </summary>
-        public _c69_(GalriVia.FTCircuit ref_circ, long id, ApplicationWindow parent_wnd)
+        public GrafcetTransitionDialog(GalriVia.FTCircuit ref_circ, long id, ApplicationWindow parent_wnd)
         {
             InitializeComponent();
             GalriVia.SharedResources.TranslateControls(this);

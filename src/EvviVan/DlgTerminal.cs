@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 
 namespace EvviVan
 {
-	public partial class _cdb_ : Form
+	public partial class DlgTerminal : Form
 	{
 		bool error = false;
 		bool suppress_update = false;
@@ -24,7 +24,7 @@ namespace EvviVan
 		/// The dialog registers itself in the window's form list. That entry is removed again in
 		/// FormClosed.
 		/// </summary>
-		public _cdb_(GalriVia.FTCircuit ref_circ, long id, ApplicationWindow parent_wnd)
+		public DlgTerminal(GalriVia.FTCircuit ref_circ, long id, ApplicationWindow parent_wnd)
 		{
 			InitializeComponent();
 			GalriVia.SharedResources.TranslateControls(this);
@@ -658,7 +658,7 @@ namespace EvviVan
 
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(_cdb_));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DlgTerminal));
 			this.buttonHelp = new System.Windows.Forms.Button();
 			this.ButtonApply = new System.Windows.Forms.Button();
 			this.ButtonCancel = new System.Windows.Forms.Button();

@@ -413,7 +413,7 @@ namespace EvviVan
 
                                 //Update SnapPoint:
                                 if ((Control.ModifierKeys & Keys.Control) != Keys.Control)
-                                    Circuit._SetAllSnapPoints((double)diff_x, (double)diff_y, zoom, ref dist1, ref dist2, out dist_line1, out dist_line2, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_), ParentWnd.SharedSettings.ShowUpper7Pts(), out selected_sp, ParentWnd.SharedSettings.SPWeightLine, _f2a7_);
+                                    Circuit._SetAllSnapPoints((double)diff_x, (double)diff_y, zoom, ref dist1, ref dist2, out dist_line1, out dist_line2, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_), ParentWnd.SharedSettings.ShowUpper7Pts(), out selected_sp, ParentWnd.SharedSettings.SPWeightLine, ViewId);
 
                                 double x = dist1 + diff_x / zoom;
                                 double y = dist2 + diff_y / zoom;
@@ -532,7 +532,7 @@ namespace EvviVan
                                 }
                                 else
                                     pot = Circuit._f24bf_(_f299_, pt_x, pt_y, FTComponent.ComponentGraphics._f2730_.Small, true,
-                                        Circuit._f3e2_(_f2a7_));
+                                        Circuit._f3e2_(ViewId));
                                 // While all layers are shown, the new object keeps its own layer.
                                 // Otherwise it goes onto the current layer. The same rule is used
                                 // for every object created below.
@@ -584,10 +584,10 @@ namespace EvviVan
                                     if (l.Normalize())
                                         _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
                                     term = l._f26a0_(Circuit, line_index, pt_x, pt_y, ParentWnd.SharedSettings._f10f5_,
-                                        ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, Circuit._f3e2_(_f2a7_));
+                                        ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, Circuit._f3e2_(ViewId));
                                 }
                                 else
-                                    term = Circuit.AddElectricalPort(FTObject._c297_.Electric, pt_x, pt_y, 0, Circuit._f3e2_(_f2a7_));
+                                    term = Circuit.AddElectricalPort(FTObject._c297_.Electric, pt_x, pt_y, 0, Circuit._f3e2_(ViewId));
                                 term.GraphProps.layer = Circuit._f2081_ ? term.GraphProps.layer : Circuit._f2080_;
                                 _f29e_ = EditSubmode.NormalMode;
                                 Circuit.SetChangedFlag();
@@ -637,10 +637,10 @@ namespace EvviVan
                                     if (l.Normalize())
                                         _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
                                     term = l._f26a0_(Circuit, line_index, pt_x, pt_y, ParentWnd.SharedSettings._f10f5_,
-                                        ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, Circuit._f3e2_(_f2a7_));
+                                        ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, Circuit._f3e2_(ViewId));
                                 }
                                 else
-                                    term = Circuit.AddElectricalPort(FTObject._c297_.Electric, pt_x, pt_y, 0, Circuit._f3e2_(_f2a7_));
+                                    term = Circuit.AddElectricalPort(FTObject._c297_.Electric, pt_x, pt_y, 0, Circuit._f3e2_(ViewId));
 
                                 // When a device-table entry is preset, the new terminal takes its
                                 // designation, type, current and layer from that entry. If
@@ -707,7 +707,7 @@ namespace EvviVan
                                 if (FTCompare._f2fc7_(draw_point2.X, _f29a_.X)) draw_point2.X = _f29a_.X;
                                 if (FTCompare._f2fc7_(draw_point2.Y, _f29a_.Y)) draw_point2.Y = _f29a_.Y;
                             }
-                            FTComponent end_pot = Circuit._f24bf_(_f299_, draw_point2, ParentWnd.PotentialSymbolType, true, Circuit._f3e2_(_f2a7_));
+                            FTComponent end_pot = Circuit._f24bf_(_f299_, draw_point2, ParentWnd.PotentialSymbolType, true, Circuit._f3e2_(ViewId));
                             if (!Circuit._f2081_)
                                 end_pot.GraphProps.layer = Circuit._f2080_;
                             Circuit.SetChangedFlag();
@@ -768,11 +768,11 @@ namespace EvviVan
                                         start_y += spacing;
                                         end_y += spacing;
                                     }
-                                    FTComponent start_pot = Circuit._f24bf_(_f299_, new PointD(start_x, start_y), start_symbol, true, Circuit._f3e2_(_f2a7_));
+                                    FTComponent start_pot = Circuit._f24bf_(_f299_, new PointD(start_x, start_y), start_symbol, true, Circuit._f3e2_(ViewId));
                                     if (!Circuit._f2081_)
                                         start_pot.GraphProps.layer = Circuit._f2080_;
                                     FTConnector start_con = start_pot._f2adb_();
-                                    FTComponent next_pot = Circuit._f24bf_(_f299_, new PointD(end_x, end_y), end_symbol, true, Circuit._f3e2_(_f2a7_));
+                                    FTComponent next_pot = Circuit._f24bf_(_f299_, new PointD(end_x, end_y), end_symbol, true, Circuit._f3e2_(ViewId));
                                     if (!Circuit._f2081_)
                                         next_pot.GraphProps.layer = Circuit._f2080_;
                                     FTConnector end_con = next_pot._f2adb_();
@@ -832,7 +832,7 @@ namespace EvviVan
                             while (angle < 0)
                                 angle += 360;
                             shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
-                            var comp = new FTComponent(FTObject.ObjectType.Line, Circuit._f3e2_(_f2a7_));
+                            var comp = new FTComponent(FTObject.ObjectType.Line, Circuit._f3e2_(ViewId));
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
@@ -874,7 +874,7 @@ namespace EvviVan
                             // are not normalised here, unlike in line mode.
                             double angle = _f29a_.X == draw_point2.X ? 90 : Math.Atan2(_f29a_.Y - draw_point2.Y, draw_point2.X - _f29a_.X) * 180.0 / Math.PI;
                             shape.AddLine(new PointD(-length / 2.0, 0), new PointD(length / 2.0, 0), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
-                            var cable = new FTComponent(FTObject.ObjectType.Cable, Circuit._f3e2_(_f2a7_));
+                            var cable = new FTComponent(FTObject.ObjectType.Cable, Circuit._f3e2_(ViewId));
                             cable.Cable = new FTComponent.CableInfo();
                             cable.Cable.prefix = "W";
                             cable.Cable.auto_designation = true;
@@ -951,7 +951,7 @@ namespace EvviVan
                         {
                             var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
                             shape._f27af_(_f29d_.ToArray(), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
-                            var comp = new FTComponent(FTObject.ObjectType._e136_, Circuit._f3e2_(_f2a7_));
+                            var comp = new FTComponent(FTObject.ObjectType._e136_, Circuit._f3e2_(ViewId));
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
@@ -1003,7 +1003,7 @@ namespace EvviVan
                             double rect_height = max_y - min_y;
                             shape._f27b0_(new PointD(-rect_width / 2.0, -rect_height / 2.0), new _s19_(rect_width, rect_height), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_,
                                 Color.Transparent, Color.Transparent, ParentWnd.SharedSettings._f10f4_, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.None);
-                            var comp = new FTComponent(FTObject.ObjectType._e135_, Circuit._f3e2_(_f2a7_));
+                            var comp = new FTComponent(FTObject.ObjectType._e135_, Circuit._f3e2_(ViewId));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
@@ -1041,7 +1041,7 @@ namespace EvviVan
                             draw_point2.Offset(-center.X, -center.Y);
                             double radius = FTCompare._f2fd3_(_f29a_, draw_point2);
                             shape._f27b2_(new PointD(0, 0), radius, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings._f10f4_, true);
-                            var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(_f2a7_));
+                            var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(ViewId));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
@@ -1090,7 +1090,7 @@ namespace EvviVan
                             double len_x = Math.Abs(_f29a_.X - draw_point2.X);
                             double len_y = Math.Abs(_f29a_.Y - draw_point3.Y);
                             shape._f27b3_(new PointD(0, 0), len_x, len_y, 0, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings._f10f4_, true);
-                            var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(_f2a7_));
+                            var comp = new FTComponent(FTObject.ObjectType._e137_, Circuit._f3e2_(ViewId));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
@@ -1117,7 +1117,7 @@ namespace EvviVan
                         Circuit._f21be_();
                         _f29e_ = EditSubmode._e2f_;
 
-                        var comp = new FTComponent(FTObject.ObjectType.Text, Circuit._f3e2_(_f2a7_));
+                        var comp = new FTComponent(FTObject.ObjectType.Text, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
@@ -1149,7 +1149,7 @@ namespace EvviVan
                         // Parts lists and the table objects below all start as 20x20 boxes at the
                         // click point. RefreshTables fills them in and sizes them after they have
                         // been added.
-                        var comp = new FTComponent(FTObject.ObjectType._ea6_, Circuit._f3e2_(_f2a7_));
+                        var comp = new FTComponent(FTObject.ObjectType._ea6_, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
@@ -1182,7 +1182,7 @@ namespace EvviVan
                     {
                         Circuit._f21be_();
                         _f29e_ = EditSubmode._e2f_;
-                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
@@ -1214,7 +1214,7 @@ namespace EvviVan
                     {
                         Circuit._f21be_();
                         _f29e_ = EditSubmode._e2f_;
-                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
@@ -1246,7 +1246,7 @@ namespace EvviVan
                     {
                         Circuit._f21be_();
                         _f29e_ = EditSubmode._e2f_;
-                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
@@ -1278,7 +1278,7 @@ namespace EvviVan
                     {
                         Circuit._f21be_();
                         _f29e_ = EditSubmode._e2f_;
-                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
@@ -1310,7 +1310,7 @@ namespace EvviVan
                     {
                         Circuit._f21be_();
                         _f29e_ = EditSubmode._e2f_;
-                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
+                        var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                         comp._f64d_ = false;
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
@@ -1406,7 +1406,7 @@ namespace EvviVan
 
                                     Circuit._f21be_();
                                     _f29e_ = EditSubmode._e2f_;
-                                    var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
+                                    var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                                     comp._f64d_ = false;
                                     comp.GraphProps._f2745_("default");
                                     comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
@@ -1449,7 +1449,7 @@ namespace EvviVan
                         if (insert_table_dlg.ShowDialog(this) == DialogResult.OK)
                         {
                             Table2D table = insert_table_dlg.CreateTable();
-                            var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(_f2a7_));
+                            var comp = new FTComponent(FTObject.ObjectType.Table, Circuit._f3e2_(ViewId));
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
@@ -1494,7 +1494,7 @@ namespace EvviVan
                             Circuit._f21be_();
                             _f29e_ = EditSubmode._e2f_;
                             var symbol = default(FTComponent.ComponentGraphics._c12c_._s23_);
-                            var comp = new FTComponent(FTObject.ObjectType.Bitmap, Circuit._f3e2_(_f2a7_));
+                            var comp = new FTComponent(FTObject.ObjectType.Bitmap, Circuit._f3e2_(ViewId));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
@@ -1641,7 +1641,7 @@ namespace EvviVan
                                     GalriVia._f2e83_.CAP_ARROW2, GalriVia._f2e83_.CAP_ARROW2);
                             }
 
-                            var comp = new FTComponent(FTObject.ObjectType._e13a_, Circuit._f3e2_(_f2a7_));
+                            var comp = new FTComponent(FTObject.ObjectType._e13a_, Circuit._f3e2_(ViewId));
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f2893_(symbols, 0);
@@ -1861,7 +1861,7 @@ namespace EvviVan
                                        true);
                             }
 
-                            var comp = new FTComponent(FTObject.ObjectType._e13a_, Circuit._f3e2_(_f2a7_));
+                            var comp = new FTComponent(FTObject.ObjectType._e13a_, Circuit._f3e2_(ViewId));
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f2893_(symbols, 0);
@@ -2589,7 +2589,7 @@ namespace EvviVan
                                     p_prev = line.Point(count - 2);
                                     p_last = line.Point(count - 1);
                                 }
-                                FTComponent line_end = new FTComponent(FTObject.ObjectType.LineEnd, Circuit._f3e2_(_f2a7_));
+                                FTComponent line_end = new FTComponent(FTObject.ObjectType.LineEnd, Circuit._f3e2_(ViewId));
                                 Circuit.Components.Add(line_end);
                                 // The line end is rotated to face the direction of the final
                                 // segment: 0 or 180 for vertical, 90 or 270 for horizontal.

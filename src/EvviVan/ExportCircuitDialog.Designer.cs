@@ -1,6 +1,6 @@
 namespace EvviVan
 {
-    partial class _c52_
+    partial class ExportCircuitDialog
     {
         /// <summary>
         /// Required designer variable.

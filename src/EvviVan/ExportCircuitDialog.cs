@@ -9,7 +9,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-	public partial class _c52_ : System.Windows.Forms.Form
+	public partial class ExportCircuitDialog : System.Windows.Forms.Form
 	{
 		#region properties
 		/* parameters for dialog and results */
@@ -97,7 +97,7 @@ namespace EvviVan
 		public GalriVia.FTProject prj;
 		#endregion
 
-		public _c52_( string reg_key, int ref_w, int ref_h, 
+		public ExportCircuitDialog( string reg_key, int ref_w, int ref_h, 
 					GalriVia.FTCircuit circuit, long circuit_logo_box_id, GalriVia.FTProject project, bool allow_pdf_export )		
 		{
 			InitializeComponent();

@@ -45,7 +45,7 @@ namespace EvviVan
 		public double max_zoom=(100.0f);		// zoom 100% (100:1)
 		public double virtual_size_x=10000;			// virtual size x in mm
 		public double virtual_size_y=10000;			// virtual size y in mm
-		public bool _f290_=true;				// auto-size document by default
+		public bool AutoSizeDocument=true;				// auto-size document by default
 		System.Drawing.Rectangle _f291_=new System.Drawing.Rectangle(0,0,0,0);
 		System.Drawing.Rectangle _f292_=new System.Drawing.Rectangle(0,0,0,0);
 		RectangleD _f293_=new RectangleD(0,0,0,0);
@@ -63,12 +63,12 @@ namespace EvviVan
 		long _f29b_=0;
 		long connector2ID, connector3ID;
 		List<PointD> _f29d_=new List<PointD>();
-		public long _f2a7_=-1;
+		public long ViewId=-1;
 		long _f29c_=0;
 		EditSubmode _f29e_;
 		FTComponent._c143_._ce7_ edit_vmeter_type;
 		public ViewMode view_mode;
-		_cea_ _f2a1_;
+		DKIXLinkController _f2a1_;
 		System.Drawing.Font edit_font=null;
 		FTComponent last_hover_comp=null;
 
@@ -114,7 +114,7 @@ namespace EvviVan
 		Cursor _f2fd_;		// temporary to determine if cursor is a pointing Hand -> pointer is above a component
 		public int _f2ea_=1;	// page number of this drawing canvas
 		bool use_cached_bitmaps;			// true if caches bitmaps are used - highly increases speed if true
-		public PartsListCtrl._c205_ _f2ec_;
+		public PartsListCtrl._c205_ PartsListControl;
 
 		bool pan_mode=false; // Pan Mode (true) or Select Mode (false)
 		PointD page_offset=new PointD(0,0);	// custom offset used to adjust drawing points for doc by a page canvas move offset

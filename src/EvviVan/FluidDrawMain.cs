@@ -99,7 +99,7 @@ public partial class ApplicationWindow : Form
       }
   }
 
-  public void _f1386_(FTCircuit circ)
+  public void UpdateAllViews(FTCircuit circ)
   {
     foreach (CircuitWindow child in Sheets)
       if (child._f288_ == circ)
@@ -121,7 +121,7 @@ public partial class ApplicationWindow : Form
     {
       // Dialogs are collected first and set up afterwards, keyed by dialog, so a dialog found
       // through several views is set up only once, with the circuit seen last.
-      Dictionary<_ca6_, FTCircuit> DlgList = new Dictionary<_ca6_, FTCircuit>();
+      Dictionary<PartsListWindow, FTCircuit> DlgList = new Dictionary<PartsListWindow, FTCircuit>();
       
       foreach (CircuitWindow child in Sheets)
       {
@@ -146,12 +146,12 @@ public partial class ApplicationWindow : Form
               child._f288_._f215e_();
 
               foreach (Form dlg in OpenDialogs)
-                if ((dlg is _ca6_) && (((_ca6_)dlg)._f5d_ == c.ID))
-                  DlgList[(_ca6_)dlg] = child._f288_;
+                if ((dlg is PartsListWindow) && (((PartsListWindow)dlg)._f5d_ == c.ID))
+                  DlgList[(PartsListWindow)dlg] = child._f288_;
            }
       }
       
-      foreach (_ca6_ dlg in DlgList.Keys)
+      foreach (PartsListWindow dlg in DlgList.Keys)
       {
         FTCircuit circ2 = DlgList[dlg];
         
@@ -169,7 +169,7 @@ public partial class ApplicationWindow : Form
         // The component may have been removed since the dialog opened; in that case the dialog
         // keeps its old contents.
         if (comp != null)
-          dlg._f2ec_.Setup(comp.GraphProps.text_box.PartsListSettings, circ2, prj, DK_IdbList, ModifDate);
+          dlg.PartsListControl.Setup(comp.GraphProps.text_box.PartsListSettings, circ2, prj, DK_IdbList, ModifDate);
       }
 
       // The stamp is stored only after all views and dialogs are updated.
@@ -195,7 +195,7 @@ public partial class ApplicationWindow : Form
         if (wnd != null && wnd._f288_ != null)
         {
           // Sized by the layout, so it does not fit itself once shown.
-          wnd._f290_ = false;
+          wnd.AutoSizeDocument = false;
           if (win._ff82_) wnd.WindowState = FormWindowState.Maximized;
           else if (win._f11e7_) wnd.WindowState = FormWindowState.Minimized;
           else { wnd.Location = win.position; wnd.Size = win.size; }
@@ -213,14 +213,14 @@ public partial class ApplicationWindow : Form
     {
       _f1396_(0, _f7f0_);
       if (!_f7f0_.HasChildren)
-        _f16fa_.Hide();
+        LeftDockToolStrip.Hide();
     }
 
     if (!CompLibTab2.Checked && !ProjectFilesTab2.Checked && !ObjectBrowserTab2.Checked)
     {
-      _f1396_(0, _f1726_);
-      if (!_f1726_.HasChildren)
-        _f1728_.Hide();
+      _f1396_(0, RightDockPanel);
+      if (!RightDockPanel.HasChildren)
+        RightDockToolStrip.Hide();
     }
   }
 #endregion Views
@@ -254,16 +254,16 @@ public partial class ApplicationWindow : Form
     }
 
     GalriVia.SharedResources.TranslateControls(menuStrip1.Items);
-    GalriVia.SharedResources.TranslateControls(_f16f2_.Items);
-    GalriVia.SharedResources.TranslateControls(_f1732_.Items);
-    GalriVia.SharedResources.TranslateControls(_f171d_.Items);
-    GalriVia.SharedResources.TranslateControls(_f171e_.Items);
-    GalriVia.SharedResources.TranslateControls(_f171f_.Items);
-    GalriVia.SharedResources.TranslateControls(_f1734_.Items);
-    GalriVia.SharedResources.TranslateControls(_f1765_.Items);
-    GalriVia.SharedResources.TranslateControls(_f1768_.Items);
-    GalriVia.SharedResources.TranslateControls(_f16fa_.Items);
-    GalriVia.SharedResources.TranslateControls(_f1728_.Items);
+    GalriVia.SharedResources.TranslateControls(ToolStripFileEdit.Items);
+    GalriVia.SharedResources.TranslateControls(ToolStripDraw.Items);
+    GalriVia.SharedResources.TranslateControls(ToolStripAlignTransform.Items);
+    GalriVia.SharedResources.TranslateControls(ToolStripView.Items);
+    GalriVia.SharedResources.TranslateControls(ToolStripHelp.Items);
+    GalriVia.SharedResources.TranslateControls(ToolStripPenBrush.Items);
+    GalriVia.SharedResources.TranslateControls(ToolStripDimension.Items);
+    GalriVia.SharedResources.TranslateControls(ToolStripSnap.Items);
+    GalriVia.SharedResources.TranslateControls(LeftDockToolStrip.Items);
+    GalriVia.SharedResources.TranslateControls(RightDockToolStrip.Items);
     _f1311_();
     GalriVia.SharedResources.TranslateControls(statusStrip1);
      //top toolstrips
@@ -366,14 +366,14 @@ public partial class ApplicationWindow : Form
 
         _f14b6_();
 
-        if (!IsMainToolStrip(_f171b_))
-            _f171b_.Visible = false;
-        if (!IsMainToolStrip(_f1765_))
-            _f1765_.Visible = false;
-        if (!IsMainToolStrip(_f1768_))
-            _f1768_.Visible = false;
-        if (!IsMainToolStrip(_f17a0_))
-            _f17a0_.Visible = false;
+        if (!IsMainToolStrip(ToolStripSimulate))
+            ToolStripSimulate.Visible = false;
+        if (!IsMainToolStrip(ToolStripDimension))
+            ToolStripDimension.Visible = false;
+        if (!IsMainToolStrip(ToolStripSnap))
+            ToolStripSnap.Visible = false;
+        if (!IsMainToolStrip(ToolStripLayer))
+            ToolStripLayer.Visible = false;
         if (!IsMainToolStrip(_f17a3_))
             _f17a3_.Visible = false;
 
@@ -435,7 +435,7 @@ public partial class ApplicationWindow : Form
                         tstitm.AutoSize = false;
                         tstitm.Width = (int)(120 * GalriVia.SharedResources.dpi_scale);
                     }
-                    else if (tstitm is ToolStripComboBox && tstitm == _f17a1_ && tstitm.Width < 250 * GalriVia.SharedResources.dpi_scale - 2)
+                    else if (tstitm is ToolStripComboBox && tstitm == ToolStripComboBoxLayer && tstitm.Width < 250 * GalriVia.SharedResources.dpi_scale - 2)
                     {
                         tstitm.AutoSize = false;
                         tstitm.Width = (int)(250 * GalriVia.SharedResources.dpi_scale);
@@ -446,7 +446,7 @@ public partial class ApplicationWindow : Form
         //Correcting the display of toolstrip objects
         int tool_stripcount = (int)_f10f0_.Length * 2;
         int tsctop = 0;
-        Rectangle rec = _f16f2_.Bounds;
+        Rectangle rec = ToolStripFileEdit.Bounds;
         // A row is the height of the first toolbar plus 2 pixels; every toolbar is first stacked
         // two rows apart so that none overlaps another while it is placed. Without saved places (a
         // first start, Restore defaults: all 0) no toolbar moves; the tool strip panel's own rows stay.
@@ -471,55 +471,55 @@ public partial class ApplicationWindow : Form
             {
                 if (SharedSettings._f11b4_ == irow && SharedSettings._f11b3_ == icol)
                 {
-                    _f16f2_.Left = aLeft;
-                    aLeft = _f16f2_.Bounds.Right;
+                    ToolStripFileEdit.Left = aLeft;
+                    aLeft = ToolStripFileEdit.Bounds.Right;
                 }
                 if (SharedSettings._f11b6_ == irow && SharedSettings._f11b5_ == icol)
                 {
-                    _f171d_.Left = aLeft;
-                    aLeft = _f171d_.Bounds.Right;
+                    ToolStripAlignTransform.Left = aLeft;
+                    aLeft = ToolStripAlignTransform.Bounds.Right;
                 }
                 if (SharedSettings._f11b8_ == irow && SharedSettings._f11b7_ == icol)
                 {
-                    _f171e_.Left = aLeft;
-                    aLeft = _f171e_.Bounds.Right;
+                    ToolStripView.Left = aLeft;
+                    aLeft = ToolStripView.Bounds.Right;
                 }
                 if (SharedSettings._f11ba_ == irow && SharedSettings._f11b9_ == icol)
                 {
-                    _f171f_.Left = aLeft;
-                    aLeft = _f171f_.Bounds.Right;
+                    ToolStripHelp.Left = aLeft;
+                    aLeft = ToolStripHelp.Bounds.Right;
                 }
                 if (SharedSettings._f11bc_ == irow && SharedSettings._f11bb_ == icol)
                 {
-                    _f1732_.Left = aLeft;
-                    aLeft = _f1732_.Bounds.Right;
+                    ToolStripDraw.Left = aLeft;
+                    aLeft = ToolStripDraw.Bounds.Right;
                 }
                 // The optional toolbars are positioned only while they are in the main toolbar
                 // list; hidden ones keep the places they had.
-                if (IsMainToolStrip(_f1765_) && SharedSettings._f11be_ == irow && SharedSettings._f11bd_ == icol)
+                if (IsMainToolStrip(ToolStripDimension) && SharedSettings._f11be_ == irow && SharedSettings._f11bd_ == icol)
                 {
-                    _f1765_.Left = aLeft;
-                    aLeft = _f1765_.Bounds.Right;
+                    ToolStripDimension.Left = aLeft;
+                    aLeft = ToolStripDimension.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f1768_) && SharedSettings._f11c0_ == irow && SharedSettings._f11bf_ == icol)
+                if (IsMainToolStrip(ToolStripSnap) && SharedSettings._f11c0_ == irow && SharedSettings._f11bf_ == icol)
                 {
-                    _f1768_.Left = aLeft;
-                    aLeft = _f1768_.Bounds.Right;
+                    ToolStripSnap.Left = aLeft;
+                    aLeft = ToolStripSnap.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f17a0_) && SharedSettings._f11c2_ == irow && SharedSettings._f11c1_ == icol)
+                if (IsMainToolStrip(ToolStripLayer) && SharedSettings._f11c2_ == irow && SharedSettings._f11c1_ == icol)
                 {
-                    _f17a0_.Left = aLeft;
-                    aLeft = _f17a0_.Bounds.Right;
+                    ToolStripLayer.Left = aLeft;
+                    aLeft = ToolStripLayer.Bounds.Right;
                 }
                 if (SharedSettings._f11c4_ == irow && SharedSettings._f11c3_ == icol)
                 {
-                    _f1734_.Left = aLeft;
-                    aLeft = _f1734_.Bounds.Right;
+                    ToolStripPenBrush.Left = aLeft;
+                    aLeft = ToolStripPenBrush.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f171b_) && SharedSettings._f11c6_ == irow && SharedSettings._f11c5_ == icol)
+                if (IsMainToolStrip(ToolStripSimulate) && SharedSettings._f11c6_ == irow && SharedSettings._f11c5_ == icol)
                 {
-                    _f171b_.Left = aLeft;
-                    aLeft = _f171b_.Bounds.Right;
+                    ToolStripSimulate.Left = aLeft;
+                    aLeft = ToolStripSimulate.Bounds.Right;
                 }
                 if (IsMainToolStrip(_f17a3_) && SharedSettings._f11c8_ == irow && SharedSettings._f11c7_ == icol)
                 {
@@ -533,63 +533,63 @@ public partial class ApplicationWindow : Form
             {
                 if (SharedSettings._f11b4_ == irow && SharedSettings._f11b3_ == icol)
                 {
-                    _f16f2_.Top = aTop;
-                    _f16f2_.Left = aLeft;
-                    aLeft = _f16f2_.Bounds.Right;
+                    ToolStripFileEdit.Top = aTop;
+                    ToolStripFileEdit.Left = aLeft;
+                    aLeft = ToolStripFileEdit.Bounds.Right;
                 }
                 if (SharedSettings._f11b6_ == irow && SharedSettings._f11b5_ == icol)
                 {
-                    _f171d_.Top = aTop;
-                    _f171d_.Left = aLeft;
-                    aLeft = _f171d_.Bounds.Right;
+                    ToolStripAlignTransform.Top = aTop;
+                    ToolStripAlignTransform.Left = aLeft;
+                    aLeft = ToolStripAlignTransform.Bounds.Right;
                 }
                 if (SharedSettings._f11b8_ == irow && SharedSettings._f11b7_ == icol)
                 {
-                    _f171e_.Top = aTop;
-                    _f171e_.Left = aLeft;
-                    aLeft = _f171e_.Bounds.Right;
+                    ToolStripView.Top = aTop;
+                    ToolStripView.Left = aLeft;
+                    aLeft = ToolStripView.Bounds.Right;
                 }
                 if (SharedSettings._f11ba_ == irow && SharedSettings._f11b9_ == icol)
                 {
-                    _f171f_.Top = aTop;
-                    _f171f_.Left = aLeft;
-                    aLeft = _f171f_.Bounds.Right;
+                    ToolStripHelp.Top = aTop;
+                    ToolStripHelp.Left = aLeft;
+                    aLeft = ToolStripHelp.Bounds.Right;
                 }
                 if (SharedSettings._f11bc_ == irow && SharedSettings._f11bb_ == icol)
                 {
-                    _f1732_.Top = aTop;
-                    _f1732_.Left = aLeft;
-                    aLeft = _f1732_.Bounds.Right;
+                    ToolStripDraw.Top = aTop;
+                    ToolStripDraw.Left = aLeft;
+                    aLeft = ToolStripDraw.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f1768_) && SharedSettings._f11c0_ == irow && SharedSettings._f11bf_ == icol)
+                if (IsMainToolStrip(ToolStripSnap) && SharedSettings._f11c0_ == irow && SharedSettings._f11bf_ == icol)
                 {
-                    _f1768_.Top = aTop;
-                    _f1768_.Left = aLeft;
-                    aLeft = _f1768_.Bounds.Right;
+                    ToolStripSnap.Top = aTop;
+                    ToolStripSnap.Left = aLeft;
+                    aLeft = ToolStripSnap.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f17a0_) && SharedSettings._f11c2_ == irow && SharedSettings._f11c1_ == icol)
+                if (IsMainToolStrip(ToolStripLayer) && SharedSettings._f11c2_ == irow && SharedSettings._f11c1_ == icol)
                 {
-                    _f17a0_.Top = aTop;
-                    _f17a0_.Left = aLeft;
-                    aLeft = _f17a0_.Bounds.Right;
+                    ToolStripLayer.Top = aTop;
+                    ToolStripLayer.Left = aLeft;
+                    aLeft = ToolStripLayer.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f1765_) && SharedSettings._f11be_ == irow && SharedSettings._f11bd_ == icol)
+                if (IsMainToolStrip(ToolStripDimension) && SharedSettings._f11be_ == irow && SharedSettings._f11bd_ == icol)
                 {
-                    _f1765_.Top = aTop;
-                    _f1765_.Left = aLeft;
-                    aLeft = _f1765_.Bounds.Right;
+                    ToolStripDimension.Top = aTop;
+                    ToolStripDimension.Left = aLeft;
+                    aLeft = ToolStripDimension.Bounds.Right;
                 }
                 if (SharedSettings._f11c4_ == irow && SharedSettings._f11c3_ == icol)
                 {
-                    _f1734_.Top = aTop;
-                    _f1734_.Left = aLeft;
-                    aLeft = _f1734_.Bounds.Right;
+                    ToolStripPenBrush.Top = aTop;
+                    ToolStripPenBrush.Left = aLeft;
+                    aLeft = ToolStripPenBrush.Bounds.Right;
                 }
-                if (IsMainToolStrip(_f171b_) && SharedSettings._f11c6_ == irow && SharedSettings._f11c5_ == icol)
+                if (IsMainToolStrip(ToolStripSimulate) && SharedSettings._f11c6_ == irow && SharedSettings._f11c5_ == icol)
                 {
-                    _f171b_.Top = aTop;
-                    _f171b_.Left = aLeft;
-                    aLeft = _f171b_.Bounds.Right;
+                    ToolStripSimulate.Top = aTop;
+                    ToolStripSimulate.Left = aLeft;
+                    aLeft = ToolStripSimulate.Bounds.Right;
                 }
                 if (IsMainToolStrip(_f17a3_) && SharedSettings._f11c8_ == irow && SharedSettings._f11c7_ == icol)
                 {
@@ -602,7 +602,7 @@ public partial class ApplicationWindow : Form
 
         // The container starts at one toolbar's height and then grows automatically to fit the
         // rows in use.
-        toolStripContainer1.Height = _f16f2_.Bounds.Height;
+        toolStripContainer1.Height = ToolStripFileEdit.Bounds.Height;
         toolStripContainer1.AutoSize = true;
 
         _f16f1_.Visible = false;
@@ -636,7 +636,7 @@ public partial class ApplicationWindow : Form
         // before the reset remains in them.
         _f10e0_.Clear();
 
-        _f170c_.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(SharedSettings._f11cb_, SharedSettings._f11cd_, SharedSettings._f11cc_, SharedSettings._f11ce_);
+        printDocument.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(SharedSettings._f11cb_, SharedSettings._f11cd_, SharedSettings._f11cc_, SharedSettings._f11ce_);
         ApplyRenderMode();
     }
 

@@ -184,7 +184,7 @@ namespace EvviVan
             if (SharedSettings._f1173_)
                 _f1346_(ComponentLibraryWindow, _f7f0_);
             else if (SharedSettings._f1174_)
-                _f1346_(ComponentLibraryWindow, _f1726_);
+                _f1346_(ComponentLibraryWindow, RightDockPanel);
             else
             {
                 ComponentLibraryWindow.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
@@ -222,7 +222,7 @@ namespace EvviVan
             if (ComponentLibraryWindow.Created) RestoreTabs();
             else ComponentLibraryWindow.Load += delegate { RestoreTabs(); };
         }
-        public string _f1307_(string ext)
+        public string GetInitialDirectory(string ext)
         {
             // The extension is upper-cased so ".lib" and ".LIB" share one entry; a folder
             // remembered in this session takes priority over the configured default.
@@ -242,7 +242,7 @@ namespace EvviVan
             }
             return SharedResources._f2564_;
         }
-        public void _f1308_(string file)
+        public void RememberLastFile(string file)
         {
             string ext = System.IO.Path.GetExtension(file).ToUpperInvariant();
             // Project folders are never remembered here, so ".PRJ" always falls back to the
@@ -266,7 +266,7 @@ namespace EvviVan
             GalriVia._c163_ fde = new GalriVia._c163_(new GalriVia._c1eb_.GetBitmapFromFileDelegate(dc._f2cbf_), false, SharedResources.TransProg("~TitleOpenLibrary"));
             fde._f310b_ = GalriVia.Controls._f3117_.Bottom;
             fde._f310a_.AddExtension = true;
-            fde._f310a_.InitialDirectory = _f1307_(".LIB");
+            fde._f310a_.InitialDirectory = GetInitialDirectory(".LIB");
             fde._f310a_.Filter = SharedResources.TransProg("~FileTypeLibraryFiles") + " (*.lib)|*.lib;|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
             DialogResult dlgres = fde.ShowDialog(this);
             string fn = fde._f310a_.FileName;
@@ -275,7 +275,7 @@ namespace EvviVan
             fde.Dispose();
             if (dlgres == DialogResult.OK)
             {
-                _f1308_(fn);
+                RememberLastFile(fn);
                 ComponentLibraryWindow._f71b_(fn);
             }
         }        
@@ -283,10 +283,10 @@ namespace EvviVan
 		{
             if (ComponentLibraryWindow != null)
             {
-                _fdc5_.SelectedPath = SharedSettings._f1148_;
-                if (_fdc5_.ShowDialog() == DialogResult.OK)
+                folderBrowserDialog.SelectedPath = SharedSettings._f1148_;
+                if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
-                    string fn = _fdc5_.SelectedPath;
+                    string fn = folderBrowserDialog.SelectedPath;
                     if (Directory.Exists(fn))
                     {
                         ComponentLibraryWindow._f71b_(fn);
@@ -298,9 +298,9 @@ namespace EvviVan
         /// <summary>File, open, open folder: the drawing browser over the picked folder.</summary>
         private void MenuItemOpenFolder_Click(object sender, System.EventArgs e)
         {
-            _fdc5_.SelectedPath = SharedSettings._f1146_;
-            if (_fdc5_.ShowDialog() == DialogResult.OK)
-                OpenDrawingAsImage(_fdc5_.SelectedPath);
+            folderBrowserDialog.SelectedPath = SharedSettings._f1146_;
+            if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+                OpenDrawingAsImage(folderBrowserDialog.SelectedPath);
         }
         /// <summary>Didactics, sample circuits: the drawing browser over the program's circuit folder (its "circ" folder, which the tile view calls the sample circuits).</summary>
         private void MenuItemSampleCircuits_Click(object sender, System.EventArgs e)
@@ -368,28 +368,28 @@ namespace EvviVan
 			if (Created) place(); else Shown += delegate { place(); };
 			// The side panels take their saved widths (MainForm.cs:685-688).
 			_f7f0_.Width = LeftPanelWidth = SharedSettings._f1181_;
-			_f1726_.Width = RightPanelWidth = SharedSettings._f1182_;
+			RightDockPanel.Width = RightPanelWidth = SharedSettings._f1182_;
 		}
 		private void _f1311_()
 		{
             // The typed or selected zoom text is saved and put back because clearing the items
             // would reset it.
-            string s = _f1760_.Text;
-            _f1760_.Items.Clear();
-            _f1760_.Items.Add("1000 %");
-			_f1760_.Items.Add("750 %");
-			_f1760_.Items.Add("500 %");
-			_f1760_.Items.Add("400 %");
-			_f1760_.Items.Add("250 %");
-			_f1760_.Items.Add("200 %");
-			_f1760_.Items.Add("150 %");
-			_f1760_.Items.Add("100 %");
-			_f1760_.Items.Add("75 %");
-			_f1760_.Items.Add("50 %");
-			_f1760_.Items.Add("25 %");
-			_f1760_.Items.Add("10 %");
-            _f1760_.Items.Add(GalriVia.SharedResources.TransProg("~MenuItemViewFitToWindow"));
-            _f1760_.Text = s;
+            string s = ToolStripComboBoxZoom.Text;
+            ToolStripComboBoxZoom.Items.Clear();
+            ToolStripComboBoxZoom.Items.Add("1000 %");
+			ToolStripComboBoxZoom.Items.Add("750 %");
+			ToolStripComboBoxZoom.Items.Add("500 %");
+			ToolStripComboBoxZoom.Items.Add("400 %");
+			ToolStripComboBoxZoom.Items.Add("250 %");
+			ToolStripComboBoxZoom.Items.Add("200 %");
+			ToolStripComboBoxZoom.Items.Add("150 %");
+			ToolStripComboBoxZoom.Items.Add("100 %");
+			ToolStripComboBoxZoom.Items.Add("75 %");
+			ToolStripComboBoxZoom.Items.Add("50 %");
+			ToolStripComboBoxZoom.Items.Add("25 %");
+			ToolStripComboBoxZoom.Items.Add("10 %");
+            ToolStripComboBoxZoom.Items.Add(GalriVia.SharedResources.TransProg("~MenuItemViewFitToWindow"));
+            ToolStripComboBoxZoom.Text = s;
         }
         private void DkiReader_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -567,7 +567,7 @@ namespace EvviVan
         void UpdateLRUFilesMenu()
 		{
             string[] files = GetLRUFiles();
-			_f16f0_.DropDownItems.Clear();
+			MenuItemRecentFiles.DropDownItems.Clear();
 			if (files != null && files.Length > 0)
 			{
                 System.Collections.Generic.List<ToolStripItem> mi_l =
@@ -589,11 +589,11 @@ namespace EvviVan
                     }
 					catch { }
 				}
-                _f16f0_.DropDownItems.AddRange(mi_l.ToArray());
-				_f16f0_.Enabled = true;
+                MenuItemRecentFiles.DropDownItems.AddRange(mi_l.ToArray());
+				MenuItemRecentFiles.Enabled = true;
 			}
 			else
-				_f16f0_.Enabled = false;
+				MenuItemRecentFiles.Enabled = false;
         }
 		private bool OnLRUFileOpened(string filename)
 		{

@@ -989,7 +989,7 @@ namespace EvviVan
     private ToolStripButton ToolStripButtonPause;
     private ToolStripSeparator toolStripSeparator8;
     private ToolStripButton ToolStripButtonHelp;
-    private ToolStrip _f16f2_;
+    private ToolStrip ToolStripFileEdit;
     /// <summary>
     /// Worker that runs the update check without blocking the UI thread.
     /// </summary>
@@ -1016,14 +1016,14 @@ namespace EvviVan
     private ToolStripButton ToolStripButtonAlignTop;
     private ToolStripButton ToolStripButtonAlignVCenter;
     private ToolStripButton ToolStripButtonAlignBottom;
-    private ToolStrip _f171d_;
+    private ToolStrip ToolStripAlignTransform;
     private ToolStripButton CompLibTab1;
     private ToolStripSeparator toolStripSeparator16;
     private ToolStripSeparator toolStripSeparator17;
     private ToolStripSeparator toolStripSeparator18;
     private TabPage tabPage2;
     private TabPage tabPage1;
-    private TabControl _f16fe_;
+    private TabControl DocumentTabControl;
     /// <summary>
     /// Public so that docked windows can be added from outside this form.
     /// </summary>
@@ -1070,7 +1070,7 @@ namespace EvviVan
     private ToolStripSeparator toolStripSeparator25;
     private ToolStripMenuItem MenuItemViewPartsList;
     private PrintPreviewDialog printPreview;
-    private System.Drawing.Printing.PrintDocument _f170c_;
+    private System.Drawing.Printing.PrintDocument printDocument;
     private PrintDialog printDialog;
     private ToolStripMenuItem MenuItemPageSetup;
     private PageSetupDialog pageSetupDialog;
@@ -1094,11 +1094,11 @@ namespace EvviVan
     private ToolStripMenuItem MenuItemRotate180;
     private ToolStripMenuItem MenuItemRotate270;
     private ToolStripContainer toolStripContainer1;
-    private ToolStrip _f171e_;
+    private ToolStrip ToolStripView;
     private ToolStripButton toolStripButtonSelect;
-    private ToolStrip _f171b_;
-    private ToolStrip _f171f_;
-    private ToolStrip _f16fa_;
+    private ToolStrip ToolStripSimulate;
+    private ToolStrip ToolStripHelp;
+    private ToolStrip LeftDockToolStrip;
     private ToolStripMenuItem MenuItemViewCompLib;
     private ToolStripSeparator toolStripSeparator28;
     private ToolStripMenuItem MenuItemCascadeWindows;
@@ -1112,9 +1112,9 @@ namespace EvviVan
     /// <summary>
     /// Public for the same reason as panelLeftDock.
     /// </summary>
-    public Panel _f1726_;
+    public Panel RightDockPanel;
     private Button buttonRightDockClose;
-    private ToolStrip _f1728_;
+    private ToolStrip RightDockToolStrip;
     private ToolStripSeparator toolStripSeparator29;
     private ToolStripSeparator toolStripSeparator30;
     private ToolStripSeparator toolStripSeparator31;
@@ -1135,13 +1135,13 @@ namespace EvviVan
     private ToolStripMenuItem MenuItemDrawRectangle;
     private ToolStripMenuItem MenuItemDrawCircle;
     private ToolStripMenuItem MenuItemDrawEllipse;
-    private ToolStrip _f1732_;
+    private ToolStrip ToolStripDraw;
     private ToolStripButton ToolStripButtonDrawConductionLine;
     private ToolStripButton ToolStripButtonDrawLine;
     private ToolStripButton ToolStripButtonDrawRectangle;
     private ToolStripButton ToolStripButtonDrawCircle;
     private ToolStripButton ToolStripButtonDrawEllipse;
-    private ToolStrip _f1734_;
+    private ToolStrip ToolStripPenBrush;
     private ToolStripDropDownButton toolStripPenStyle;
     private ToolStripMenuItem toolStripMenuItemPenSolid;
     private ToolStripMenuItem toolStripMenuItemPenDash;
@@ -1205,7 +1205,7 @@ namespace EvviVan
     private ToolStripSeparator toolStripSeparator46;
     private ToolStripMenuItem MenuItemRenameActiveLibrary;
     private ToolStripMenuItem MenuItemAddExistingSymbolFolder;
-    private FolderBrowserDialog _fdc5_;
+    private FolderBrowserDialog folderBrowserDialog;
     private ToolStripButton ToolStripButtonZoomRect;
     private ToolStripMenuItem MenuItemViewZoomRect;
     private ToolStripMenuItem MenuItemMirror;
@@ -1219,12 +1219,12 @@ namespace EvviVan
     /// <summary>
     /// Public so that the active view can show its zoom factor.
     /// </summary>
-    public ToolStripComboBox _f1760_;
+    public ToolStripComboBox ToolStripComboBoxZoom;
     private ToolStripMenuItem MenuItemLayers;
     private ToolStripSeparator toolStripSeparator49;
     private ToolStripMenuItem MenuItemLayerProps;
     private ToolStripSeparator toolStripSeparator50;
-    private ToolStrip _f1765_;
+    private ToolStrip ToolStripDimension;
     private ToolStripButton ToolStripButtonDimH;
     private ToolStripButton ToolStripButtonDimV;
     private ToolStripButton ToolStripButtonDimD;
@@ -1237,7 +1237,7 @@ namespace EvviVan
     private ToolStripMenuItem MenuItemDimD;
     private ToolStripMenuItem MenuItemDimA;
     private ToolStripMenuItem MenuItemDimF;
-    private ToolStrip _f1768_;
+    private ToolStrip ToolStripSnap;
     private ToolStripButton toolStripButtonSnapGrid;
     private ToolStripButton toolStripButtonSnapEndPoint;
     private ToolStripButton toolStripButtonSnapCenter;
@@ -1286,8 +1286,8 @@ namespace EvviVan
     /// <summary>
     /// Progress shown for jobs that run in the background.
     /// </summary>
-    private ToolStripProgressBar _f1777_;
-    private ToolStripStatusLabel _f1778_;
+    private ToolStripProgressBar downloadProgressBar;
+    private ToolStripStatusLabel downloadStatusLabel;
     private ToolStripMenuItem MenuItemDrawCableList;
     private ToolStripMenuItem MenuItemDrawTubeList;
     private ToolStripSeparator toolStripSeparator58;
@@ -1313,7 +1313,7 @@ namespace EvviVan
     private ToolStripMenuItem MenuItemCloseProject;
     private ToolStripMenuItem MenuItemProjectSave;
     private ToolStripSeparator toolStripSeparator62;
-    private ToolStripMenuItem _f16f0_;
+    private ToolStripMenuItem MenuItemRecentFiles;
     private ToolStripSeparator toolStripSeparator63;
     private ToolStripMenuItem MenuItemAddFile;
     private ToolStripMenuItem MenuItemAddFolder;
@@ -1371,8 +1371,8 @@ namespace EvviVan
     private ToolStripComboBox toolStripComboBoxObjectFilter;
     private ToolStripMenuItem MenuItemDrawStaticTable;
     private ToolStripButton ToolStripButtonDrawStaticTable;
-    private ToolStrip _f17a0_;
-    private ToolStripComboBox _f17a1_;
+    private ToolStrip ToolStripLayer;
+    private ToolStripComboBox ToolStripComboBoxLayer;
     private ToolStripSeparator toolStripSeparator71;
     private ToolStripButton ToolStripButtonLayerUp;
     private ToolStripButton ToolStripButtonLayerDown;

@@ -3,7 +3,7 @@ namespace EvviVan
 	// The electric contact of a selected symbol, as the connector dialog (ConnectorEditDialog) finds it: a symbol
 	// that is a switching element (_f2ac6_._f2a0f_, "~ColumnHeaderElectricContact") carries its
 	// contact label on a connector whose label data (_f2b00_) names a label or is a contact label.
-	public partial class _c1f_
+	public partial class FluidPropertyDlg
 	{
 		private static bool HasElectricContact(GalriVia.FTComponent comp)
 		{

@@ -9,7 +9,7 @@ using PrimitiveType = GalriVia.FTComponent.ComponentGraphics._c12c_._s23_._f279e
 
 namespace EvviVan
 {
-    public partial class _c1f_ : System.Windows.Forms.Form
+    public partial class FluidPropertyDlg : System.Windows.Forms.Form
     {
         /// <summary>
         /// Owning main window; supplies the project, settings, options, fonts and callbacks used
@@ -56,7 +56,7 @@ namespace EvviVan
         /// The caller passes the circuit and the objects to edit. The project is looked up through
         /// the parent window, and can be null.
         /// </summary>
-        public _c1f_(ApplicationWindow parent_wnd, GalriVia.FTCircuit ref_circ, GalriVia.FTObject[] objects)
+        public FluidPropertyDlg(ApplicationWindow parent_wnd, GalriVia.FTCircuit ref_circ, GalriVia.FTObject[] objects)
         {
             InitializeComponent();
             // Captions that start with "~" are translated here, so this has to run after

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace EvviVan
 {
-    partial class _c1f_
+    partial class FluidPropertyDlg
     {
         /// <summary>
         /// Variable, obligatorische Designer-Variable.
@@ -108,7 +108,7 @@ namespace EvviVan
         private void InitializeComponent()
         {
             GalriVia.HatchingSettings hatchingSettings1 = new GalriVia.HatchingSettings();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(_c1f_));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FluidPropertyDlg));
             this.buttonReset = new System.Windows.Forms.Button();
             this.labelDegrees = new System.Windows.Forms.Label();
             this.textBoxArcEnd = new System.Windows.Forms.TextBox();

@@ -313,7 +313,7 @@ namespace EvviVan
             GalriVia.DxfImport importer = new GalriVia.DxfImport(_f808_);
             GalriVia._c163_ dxfDialog = new GalriVia._c163_(new GalriVia.DxfImport.GetBitmapFromFileDelegate(importer.GetBitmapFromFile), false);
             dxfDialog._f310b_ = GalriVia.Controls._f3117_.Bottom;
-            dxfDialog._f310a_.InitialDirectory = _f1307_(".DXF");
+            dxfDialog._f310a_.InitialDirectory = GetInitialDirectory(".DXF");
             dxfDialog._f310a_.AddExtension = true;
             dxfDialog._f310a_.Filter = GalriVia.SharedResources.TransProg("~FileTypeDXFFiles") + " (*.dxf)|*.dxf|" +
                                           GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
@@ -326,7 +326,7 @@ namespace EvviVan
             {
                 // The last folder is stored only on OK, so cancelling keeps the earlier folder for
                 // the next import.
-                _f1308_(wayIn);
+                RememberLastFile(wayIn);
                 bool file_is_new;
                 OpenCircuit(wayIn, out file_is_new, true, true);
             }
@@ -359,7 +359,7 @@ namespace EvviVan
 
                 SharedResources.AdditionalAttributesInfo aa = SharedResources.LibraryDatabasePath(circ, _f7d5_(circ));
                 string path = aa != null ? aa._path : null;
-                manDB = new ManageDataBase._c98_(_f808_, _f11e5_, _f1307_, _f1308_, ComponentLibraryWindow._f71b_, ComponentLibraryWindow._f72d_, ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, path, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+                manDB = new ManageDataBase._c98_(_f808_, _f11e5_, GetInitialDirectory, RememberLastFile, ComponentLibraryWindow._f71b_, ComponentLibraryWindow._f72d_, ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, path, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                 
 
                 PartsListCtrl._c205_ plistForm = new PartsListCtrl._c205_(CheckCurrentMenuCommands, InvalidateAllViews, ShowPartsListProperties, ExportPartsList, ShowCircuitView, ResetAllPartsLists, AddRequiredShoppingBasketAttribs, SetChangedFlag, _f10a6_, c.ID, _f10ad_, manDB);
@@ -639,7 +639,7 @@ namespace EvviVan
 
                 SharedResources.AdditionalAttributesInfo aa = SharedResources.LibraryDatabasePath(circ, prj);
                 string path = aa != null ? aa._path : null;
-                manDB = new ManageDataBase._c98_(_f808_, _f11e5_, _f1307_, _f1308_, ComponentLibraryWindow._f71b_, ComponentLibraryWindow._f72d_, ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, path, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+                manDB = new ManageDataBase._c98_(_f808_, _f11e5_, GetInitialDirectory, RememberLastFile, ComponentLibraryWindow._f71b_, ComponentLibraryWindow._f72d_, ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, path, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
 
                 ValdeVan.EvviVan.Table.Controls.EditTableDialog frm;
                 string dbpath1 = ActiveSheet.Circuit.get_pathname_without_ext(prj);

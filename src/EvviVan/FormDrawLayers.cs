@@ -7,9 +7,9 @@ using System.ComponentModel;
 namespace EvviVan
 {
     /// <summary>
-    /// On OK, the active flags are written back into the caller's _sc_ array.
+    /// On OK, the active flags are written back into the caller's LayerEntry array.
     /// </summary>
-    public partial class _cc6_ : Form
+    public partial class FormDrawLayers : Form
     {
         public bool ApplyPageSettings;
 
@@ -22,7 +22,7 @@ namespace EvviVan
         private Button selectallbutton;
         private CheckBox checkBoxApplyPageSettings;
 
-        public _cc6_(_sc_[] layerList)
+        public FormDrawLayers(LayerEntry[] layerList)
         {
             InitializeComponent();
             GalriVia.SharedResources.TranslateControls(this);
@@ -30,7 +30,7 @@ namespace EvviVan
             layers = layerList;
             // Item order matches the layers array, and ButtonOK_Click relies on index i meaning
             // the same layer in both.
-            foreach (_sc_ lay in layers) layerselectbox.Items.Add(lay.name, lay.active);
+            foreach (LayerEntry lay in layers) layerselectbox.Items.Add(lay.name, lay.active);
             // Setting Checked to true raises CheckedChanged, which disables the list and sets
             // ApplyPageSettings. When false, no event fires and both keep their defaults.
             checkBoxApplyPageSettings.Checked = SharedResources._f2521_ == null;
@@ -46,12 +46,12 @@ namespace EvviVan
         /// <summary>
         /// This is a value type, so changes must go through layers[i], not a foreach copy.
         /// </summary>
-        public struct _sc_
+        public struct LayerEntry
         {
             public string name;
             public bool active;
         }
-        private _sc_[] layers;
+        private LayerEntry[] layers;
 
 		private void selectallbutton_Click(object sender, EventArgs e)
 		{

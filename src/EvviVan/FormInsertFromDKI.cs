@@ -15,7 +15,7 @@ using System.ComponentModel;
 
 namespace EvviVan
 {
-	public partial class _c74_ : System.Windows.Forms.Form
+	public partial class FormInsertFromDKI : System.Windows.Forms.Form
 	{
 		public Button ButtonCancel;
 		public Button ButtonOK;
@@ -32,7 +32,7 @@ namespace EvviVan
         private Size searchGridMargin;
         private Size cartGridMargin;
         private SharedResources._c11f_ translations;
-		private _cea_ webLinkMenu;
+		private DKIXLinkController webLinkMenu;
 		private LibraryWindow symbolLibrary;
 
 
@@ -227,7 +227,7 @@ namespace EvviVan
 		}
 
 		// ------------------------------------------------------------
-		public _c74_(GalriVia._c1eb_._c1f0_[] lists, int db_index, string symbol, int connection_count, string p_nr, string symbol_class, LibraryWindow symbol_library, string language, ApplicationWindow main_form, string[] accessory_part_nos, GalriVia.FTCircuit circ)
+		public FormInsertFromDKI(GalriVia._c1eb_._c1f0_[] lists, int db_index, string symbol, int connection_count, string p_nr, string symbol_class, LibraryWindow symbol_library, string language, ApplicationWindow main_form, string[] accessory_part_nos, GalriVia.FTCircuit circ)
 		{
 			InitializeComponent();
 
@@ -1632,7 +1632,7 @@ namespace EvviVan
 			buttonAdd.Enabled = gridParts.SelectedRows.Count > 0 && gridParts.SelectedRows.Count<100;
 			UpdatePreview();
             // The web-link menu is rebuilt for every new current row.
-            webLinkMenu = new _cea_(lang, "");
+            webLinkMenu = new DKIXLinkController(lang, "");
             try {
                 GalriVia._c1eb_._c1f1_ current = (GalriVia._c1eb_._c1f1_)gridParts.CurrentRow.Tag;
                 if (current != null && current._f14c5_ != null && current._f14c5_.Count > 0)

@@ -758,7 +758,7 @@ namespace EvviVan
 								}
 								else
 								{
-									FTComponent attr_text_comp = new FTComponent(FTObject.ObjectType.Text, ActiveSheet._f288_._f3e2_(ActiveSheet._f2a7_));
+									FTComponent attr_text_comp = new FTComponent(FTObject.ObjectType.Text, ActiveSheet._f288_._f3e2_(ActiveSheet.ViewId));
 									FTComponent.ComponentGraphics._f2721_ horz_align = FTComponent.ComponentGraphics._f2721_.Center;
 									FTComponent.ComponentGraphics._f2722_ vert_align = FTComponent.ComponentGraphics._f2722_.Top;
 

@@ -9,7 +9,7 @@ namespace EvviVan
     /// Options panel for chart mode, monitoring and highlight colours; the enabled state of its
     /// controls follows the mode and monitoring choices.
     /// </summary>
-    public partial class _c64_ : System.Windows.Forms.UserControl
+    public partial class GrafcetOptionsControl : System.Windows.Forms.UserControl
     {
         private System.ComponentModel.IContainer components;
         public System.Windows.Forms.GroupBox groupBox1;
@@ -40,7 +40,7 @@ namespace EvviVan
             set { buttonReset.Visible = value; }
         }
 
-        public _c64_()
+        public GrafcetOptionsControl()
         {
             // This call is required by the Windows.Forms Designer.
             InitializeComponent();

@@ -14,7 +14,7 @@ namespace EvviVan
 	/// Property dialog for one action component of a circuit. It works on the component through its
 	/// id and looks it up again on every use. If the component is gone, the dialog closes itself.
 	/// </summary>
-	public partial class _c61_ : Form
+	public partial class GrafcetPropActionDialog : Form
 	{
 		/// <summary>
 		/// Other code uses this id to find an open dialog for a given component.
@@ -43,7 +43,7 @@ namespace EvviVan
 		private TextBox textBoxMonitoringCondition;
 		private Button buttonTemplates;
 
-		public _c61_(GalriVia.FTCircuit ref_circ, long id, ApplicationWindow parent_wnd)
+		public GrafcetPropActionDialog(GalriVia.FTCircuit ref_circ, long id, ApplicationWindow parent_wnd)
 		{
 			InitializeComponent();
 

@@ -12,7 +12,7 @@ namespace EvviVan
     /// Non-modal editor for one chart step, found again by id on each use so it notices when the
     /// step has been deleted.
     /// </summary>
-    public partial class _c67_ : System.Windows.Forms.Form
+    public partial class GrafcetStepDialog : System.Windows.Forms.Form
     {
         private bool locked;
         private long componentId;
@@ -37,7 +37,7 @@ namespace EvviVan
         /// The dialog registers itself with the parent window's list and removes itself in
         /// FormClosed, so every instance must be closed to leave that list.
         /// </summary>
-        public _c67_(FTCircuit ref_circ, long id, ApplicationWindow parent_wnd)
+        public GrafcetStepDialog(FTCircuit ref_circ, long id, ApplicationWindow parent_wnd)
         {
             InitializeComponent();
 

@@ -8,7 +8,7 @@ namespace EvviVan {
     using LineCtrls;
     
     // Hardware configuration inputs
-    public class _c51_ : System.Windows.Forms.UserControl {
+    public class HardwareConnectionControl : System.Windows.Forms.UserControl {
         
         public int comPortIndex;
         
@@ -323,7 +323,7 @@ namespace EvviVan {
 
         /// Constructor
         ///////////////////////////////////////////////////////////////////////////////
-        public _c51_(LineCtrls.ActivateCallBackDelegate activateCallback, ApplicationWindow mwnd) {
+        public HardwareConnectionControl(LineCtrls.ActivateCallBackDelegate activateCallback, ApplicationWindow mwnd) {
             // This call is required by the Designer.
             InitializeComponent();
             

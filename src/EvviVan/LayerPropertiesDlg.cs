@@ -9,7 +9,7 @@ namespace EvviVan
     /// <summary>
     /// Dialog for editing the drawing layer settings of a circuit.
     /// </summary>
-    public partial class _c79_ : System.Windows.Forms.Form
+    public partial class LayerPropertiesDlg : System.Windows.Forms.Form
     {
         #region "Window Scope Declarations"
         // constants
@@ -80,7 +80,7 @@ namespace EvviVan
         #endregion
 
         #region "Form Events"
-        public _c79_(FTCircuit circuit, System.Collections.Generic.List<FTProject> all_projects)
+        public LayerPropertiesDlg(FTCircuit circuit, System.Collections.Generic.List<FTProject> all_projects)
         {
             circ = circuit;
             projects = all_projects;

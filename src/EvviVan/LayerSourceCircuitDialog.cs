@@ -7,7 +7,7 @@ using GalriVia;
 namespace EvviVan
 {
     /// <summary>
-    /// Picks the circuit of an open project whose layer settings the layer dialog (_c79_) copies.
+    /// Picks the circuit of an open project whose layer settings the layer dialog (LayerPropertiesDlg) copies.
     /// The circuit being edited is not offered. _f1cce_ is the picked circuit, or null.
     /// </summary>
     public class LayerSourceCircuitDialog : Form

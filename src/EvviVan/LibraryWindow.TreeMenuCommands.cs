@@ -149,7 +149,7 @@ namespace EvviVan
                 if (ownerNode == null) ownerNode = _f6cd_._f3290_;
                 if (ownerNode != null)
                 {
-                    _c9c_ dialog = new _c9c_();
+                    FolderNameDialog dialog = new FolderNameDialog();
                     dialog.Text = GalriVia.SharedResources.TransProg("~TitleNewFolder");
                     DialogResult result;
                     GalriVia.FTTreeNode item;
@@ -166,7 +166,7 @@ namespace EvviVan
                             // A node is built on every pass, but it joins the tree only after the
                             // loop, through the Add below.
                             item = new GalriVia.FTTreeNode(ownerNode);
-                            text = dialog._f1868_.Text;
+                            text = dialog.FolderNameBox.Text;
                             if (text.Length > 0 && !ownerNode._f3282_(text, false)) break;
                         }
                     }
@@ -209,9 +209,9 @@ namespace EvviVan
         {
             if (node != null)
             {
-                _c9c_ dialog = new _c9c_();
+                FolderNameDialog dialog = new FolderNameDialog();
                 dialog.Text = GalriVia.SharedResources.TransProg("~TitleFolder");
-                dialog._f1868_.Text = node.text;
+                dialog.FolderNameBox.Text = node.text;
                 DialogResult result;
                 string text;
                 while (true)
@@ -220,7 +220,7 @@ namespace EvviVan
                     if (result != DialogResult.OK) return;
                     if (result == DialogResult.OK)
                     {
-                        text = dialog._f1868_.Text;
+                        text = dialog.FolderNameBox.Text;
                         // An unchanged name returns without touching the tree.
                         if (text == node.text) return;
                         // A root node has no siblings, so any non-empty name is accepted for it.
@@ -516,7 +516,7 @@ namespace EvviVan
                         GalriVia._c1eb_ fileIO = new GalriVia._c1eb_(ParentWnd._f808_);
                         GalriVia._c163_ openDialog = new GalriVia._c163_(new GalriVia._c1eb_.GetBitmapFromFileDelegate(fileIO._f2cbf_), false);
                         openDialog._f310b_ = GalriVia.Controls._f3117_.Bottom;
-                        openDialog._f310a_.InitialDirectory = _f6c8_._f1307_(".CIRC");
+                        openDialog._f310a_.InitialDirectory = _f6c8_.GetInitialDirectory(".CIRC");
                         openDialog._f310a_.AddExtension = true;
                         openDialog._f310a_.Filter = GalriVia.SharedResources.TransProg("~FileTypeCircuitFiles") + " (*.circ;*.ct)|*.circ;*.ct|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
                         openDialog._f310a_.Multiselect = true;
@@ -526,7 +526,7 @@ namespace EvviVan
                         openDialog.Dispose();
                         if ((result == DialogResult.OK) && (fileNames != null) && (fileNames.Length > 0))
                         {
-                            _f6c8_._f1308_(fileNames[0]);
+                            _f6c8_.RememberLastFile(fileNames[0]);
                             this.ImportFromFileList(fileNames, node);
                         }
                     }

@@ -943,7 +943,7 @@ namespace EvviVan
         updateLocked = false;
         return;
       }
-      _c74_ searchDialog = new _c74_(dbLists.ToArray(), 0, line.DKI.sym_name != null ? line.DKI.sym_name : "", 0, textBoxPartNumber.Text, null, parentWindow.ComponentLibraryWindow, prjContext, parentWindow, null, circ);
+      FormInsertFromDKI searchDialog = new FormInsertFromDKI(dbLists.ToArray(), 0, line.DKI.sym_name != null ? line.DKI.sym_name : "", 0, textBoxPartNumber.Text, null, parentWindow.ComponentLibraryWindow, prjContext, parentWindow, null, circ);
       if (searchDialog.ShowDialog() == DialogResult.OK)
       {
         if (searchDialog.res_list.Count > 0)

@@ -18,7 +18,7 @@ namespace EvviVan
         public ArrayList liveCompList = new ArrayList();
         public Dictionary<string, FTComponent> selectedTerminals = new Dictionary<string, FTComponent>();
 
-        public FTCircuit._f2021_ _f10b4_ = FTCircuit._f2021_.All;
+        public FTCircuit._f2021_ TypeFilter = FTCircuit._f2021_.All;
         public List<FTProject> Projects = new List<FTProject>();
         private object stateLock = new object();
         private bool initPending = true;
@@ -49,20 +49,20 @@ namespace EvviVan
         {
             // All requested bits must be set. Asking about a combination of types returns false if
             // even one of them is filtered out.
-            return ((this._f10b4_ & types) == types);
+            return ((this.TypeFilter & types) == types);
         }
-        public void _f10b6_(FTCircuit._f2021_ types)
+        public void SetTypeFilter(FTCircuit._f2021_ types)
         {
-            this._f10b4_ = types;
+            this.TypeFilter = types;
         }
-        public void _f10b7_(FTCircuit._f2021_ types)
+        public void AddToTypeFilter(FTCircuit._f2021_ types)
         {
-            this._f10b4_ |= types;
+            this.TypeFilter |= types;
         }
-        public void _f10b8_(FTCircuit._f2021_ types)
+        public void RemoveFromTypeFilter(FTCircuit._f2021_ types)
         {
             // This clears only the given bits and leaves every other filter type as it was.
-            this._f10b4_ &= ~types;
+            this.TypeFilter &= ~types;
         }
 
         #endregion
@@ -113,7 +113,7 @@ namespace EvviVan
             // Full initialisation runs only when the shared licensed product equals
             // LicensedProduct.
             if (SharedResources.ProductBuild == LicensedProduct) init_FluidToolBars();
-            _f10f0_ = new ToolStrip[] { _f16f2_, _f171d_, _f171e_, _f171f_, _f1732_, _f1734_, _f1768_, _f17a0_, _f1765_ };
+            _f10f0_ = new ToolStrip[] { ToolStripFileEdit, ToolStripAlignTransform, ToolStripView, ToolStripHelp, ToolStripDraw, ToolStripPenBrush, ToolStripSnap, ToolStripLayer, ToolStripDimension };
 
             _f179c_.Visible = SharedResources._f24ff_(SharedResources._f24f9_._c137_) && SharedResources._f24ff_(SharedResources._f24f9_.RenumberProjectDesignations);
 
@@ -137,7 +137,7 @@ namespace EvviVan
                 AppendSelectMenuItem(_f10ae_, "~MenuItemSelectionPolylines", FTCircuit._f2021_.CADPolylines);
                 // The filter is cleared first and the "all objects" item is then clicked, so the
                 // selection handler starts from an empty filter.
-                _f10b6_(FTCircuit._f2021_.None);
+                SetTypeFilter(FTCircuit._f2021_.None);
                 _f1615_(_f10b0_, new EventArgs());
 
                 _f10ae_.DropDownItems.Add(new ToolStripSeparator());
@@ -272,21 +272,21 @@ namespace EvviVan
             try
             {
                 List<ToolStrip> toolBars = new List<ToolStrip>();
-                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.FileEdit)) toolBars.Add(_f16f2_);
-                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.AlignTransform)) toolBars.Add(_f171d_);
-                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.View)) toolBars.Add(_f171e_);
-                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Help)) toolBars.Add(_f171f_);
-                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Draw)) toolBars.Add(_f1732_);
-                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.PenBrush)) toolBars.Add(_f1734_);
-                if (SharedResources._f24ff_(SharedResources._f24f9_.Snap) && SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Snap)) toolBars.Add(_f1768_);
-                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Layer)) toolBars.Add(_f17a0_);
-                if (SharedResources._f24ff_(SharedResources._f24f9_.Dimensioning) && SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Dimension)) toolBars.Add(_f1765_);
-                if (SharedResources._f24ff_(SharedResources._f24f9_.Simulation) && SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Simulate)) toolBars.Add(_f171b_);
+                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.FileEdit)) toolBars.Add(ToolStripFileEdit);
+                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.AlignTransform)) toolBars.Add(ToolStripAlignTransform);
+                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.View)) toolBars.Add(ToolStripView);
+                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Help)) toolBars.Add(ToolStripHelp);
+                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Draw)) toolBars.Add(ToolStripDraw);
+                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.PenBrush)) toolBars.Add(ToolStripPenBrush);
+                if (SharedResources._f24ff_(SharedResources._f24f9_.Snap) && SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Snap)) toolBars.Add(ToolStripSnap);
+                if (SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Layer)) toolBars.Add(ToolStripLayer);
+                if (SharedResources._f24ff_(SharedResources._f24f9_.Dimensioning) && SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Dimension)) toolBars.Add(ToolStripDimension);
+                if (SharedResources._f24ff_(SharedResources._f24f9_.Simulation) && SharedResources.IsMenuEnabled(SharedResources.MenuGroups.Simulate)) toolBars.Add(ToolStripSimulate);
                 // The toolbar array is replaced by the licensed and visible subset. Each control
                 // in the toolbar host is then shown only if it is in that subset.
                 _f10f0_ = toolBars.ToArray();
 
-                foreach (ToolStrip cntr in _f171e_.Parent.Controls)
+                foreach (ToolStrip cntr in ToolStripView.Parent.Controls)
                     cntr.Visible = toolBars.Contains(cntr);
             }
             catch { }
@@ -428,7 +428,7 @@ namespace EvviVan
             try
             {
                 // The progress bar and label are hidden whether or not the user installs.
-                this._f1777_.Visible = this._f1778_.Visible = false;
+                this.downloadProgressBar.Visible = this.downloadStatusLabel.Visible = false;
                 if (_f10c8_ != null)
                     lock (e.ftUpdate.Locker) // caution: async
                     {
@@ -455,13 +455,13 @@ namespace EvviVan
             {
                 try
                 {
-                    this._f1778_.Text = SharedResources.TransProg("~MessageDownloadingUpdate") + ": " + _f10c8_.Update.ProductString + " (" + e.ProgressPercentage.ToString() + "%)";
+                    this.downloadStatusLabel.Text = SharedResources.TransProg("~MessageDownloadingUpdate") + ": " + _f10c8_.Update.ProductString + " (" + e.ProgressPercentage.ToString() + "%)";
                     // Both controls become visible on the first progress report above 0%.
                     if (e.ProgressPercentage > 0)
                     {
-                        if (!this._f1777_.Visible)
-                            this._f1777_.Visible = this._f1778_.Visible = true;
-                        this._f1777_.Value = e.ProgressPercentage;
+                        if (!this.downloadProgressBar.Visible)
+                            this.downloadProgressBar.Visible = this.downloadStatusLabel.Visible = true;
+                        this.downloadProgressBar.Value = e.ProgressPercentage;
                     }
                 }
                 catch { }

@@ -150,7 +150,7 @@ namespace EvviVan
 
 					ActiveSheet._f544_();
 					circ._f21be_();
-					_cd2_	dlg = new _cd2_(_f808_, clusters, dic2, SharedSettings._f1113_, circ._f1dc5_);
+					DistributePagesForm	dlg = new DistributePagesForm(_f808_, clusters, dic2, SharedSettings._f1113_, circ._f1dc5_);
 					if (dlg.ShowDialog() == DialogResult.OK) {
 						if (!ActiveSheet._f55d_(false))
 							circ._f21f4_();
@@ -168,7 +168,7 @@ namespace EvviVan
 						Dictionary<FTConnector, FTConnector>	link_conns2 = new Dictionary<FTConnector,FTConnector>();
 						Dictionary<long, FTComponent>	groups = new Dictionary<long,FTComponent>();
 
-						foreach (_cd2_._cd3_ cd3 in dlg._f1dbc_) {
+						foreach (DistributePagesForm.DistributedPage cd3 in dlg._f1dbc_) {
 							// The first selected group stays on the original sheet and only has
 							// its offset applied. Every later group is moved onto a newly created
 							// sheet.
@@ -301,13 +301,13 @@ namespace EvviVan
 																		                new PointD(conn.Center.X - 2.0 * _f2ed_,
 																		                           conn.Center.Y),
 														                FTComponent.ComponentGraphics._f2730_.INTL, true,
-														                circ4._f3e2_(ActiveSheet._f2a7_));
+														                circ4._f3e2_(ActiveSheet.ViewId));
 													} else if (conn._f2b1f_() == FTConnector.Pos.Right) {
 														txt2 = circ4._f24bf_(conn._f1d51_,
 																				new PointD(conn.Center.X + 2.0 * _f2ed_,
 																					   conn.Center.Y),
 														                FTComponent.ComponentGraphics._f2730_.INTR, true,
-														                circ4._f3e2_(ActiveSheet._f2a7_));
+														                circ4._f3e2_(ActiveSheet.ViewId));
 													}
 													if (txt2 != null) {
 														txt2._f26ca_ = true;
@@ -466,13 +466,13 @@ namespace EvviVan
 																	new PointD(my_conn.Center.X - 3.0 * _f2ed_,
 																	    mid_y),
 																	FTComponent.ComponentGraphics._f2730_.INTL, true,
-																	circ4._f3e2_(ActiveSheet._f2a7_));
+																	circ4._f3e2_(ActiveSheet.ViewId));
 											} else {
 													txt2 = circ4._f24bf_(my_conn._f1d51_,
 																		                new PointD(my_conn.Center.X + 3.0 * _f2ed_,
 																		                           mid_y),
 																		                FTComponent.ComponentGraphics._f2730_.INTR, true,
-																		                circ4._f3e2_(ActiveSheet._f2a7_));
+																		                circ4._f3e2_(ActiveSheet.ViewId));
 											}
 
 											if (txt2 != null) {
@@ -592,7 +592,7 @@ namespace EvviVan
 				// An indicator group is formed only from two or more parts that are on a positive
 				// layer and belong to no group; otherwise the method returns null.
 				if (c1.Count > 1) {
-					FTComponent	indicators_grp = new FTComponent(FTObject.ObjectType._e134_, circ._f3e2_(ActiveSheet._f2a7_));
+					FTComponent	indicators_grp = new FTComponent(FTObject.ObjectType._e134_, circ._f3e2_(ActiveSheet.ViewId));
 					indicators_grp._f2a1d_ = c1;
 					indicators_grp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
 					circ.Components.Add(indicators_grp);
@@ -623,7 +623,7 @@ namespace EvviVan
 		/// The walk goes up through GroupParent and pulls in each parent's members too, so whole
 		/// groups move together.
 		/// </summary>
-		static void CollectMoveComponents(Dictionary<long, FTComponent> comp_IDs, _cd2_._cd3_ cd3, Dictionary<long, FTComponent> move_comps, Dictionary<long, double> comp_offset, double cl_offset) {
+		static void CollectMoveComponents(Dictionary<long, FTComponent> comp_IDs, DistributePagesForm.DistributedPage cd3, Dictionary<long, FTComponent> move_comps, Dictionary<long, double> comp_offset, double cl_offset) {
 			try {
 				move_comps.Clear();
 				comp_offset.Clear();

@@ -21,7 +21,7 @@ namespace EvviVan
 		/// file_name is empty it asks the user for a name. Returns false when an exception
 		/// escapes or an export step fails; a cancelled dialog still returns true.
 		/// </summary>
-		private bool _f1561_(FTCircuit active_circ, _c12c_._c12f_ draw_options, RectangleD rect, FTProject Project, _c52_ Dlg, string file_name)
+		private bool _f1561_(FTCircuit active_circ, _c12c_._c12f_ draw_options, RectangleD rect, FTProject Project, ExportCircuitDialog Dlg, string file_name)
 		{
 			try
 			{
@@ -56,7 +56,7 @@ namespace EvviVan
 								list.Add(item);
 						}
 					}
-					else list.Add(new FTCircuit._cef_(active_circ, active_circ._f3e2_(ActiveSheet._f2a7_)));
+					else list.Add(new FTCircuit._cef_(active_circ, active_circ._f3e2_(ActiveSheet.ViewId)));
 					int exp_cnt = 1;
 					string out_file = file_name;
 					// If project mode yields no print items, the list is empty and this index
@@ -220,7 +220,7 @@ namespace EvviVan
 														_f37e_ = (((double)Dlg.res) / 100) * scale;
 														Dlg.res = old_res;
 													}
-													has_bl = view._f2ec_._f20f0_(circ.PartsListSettings, circ._f2105_, g, ref _f146e_, ref _f146f_, draw_rect, _f37e_, false);
+													has_bl = view.PartsListControl._f20f0_(circ.PartsListSettings, circ._f2105_, g, ref _f146e_, ref _f146f_, draw_rect, _f37e_, false);
 													if (is_pdf_export)
 													{
 														if (GalriVia.SharedResources._f2510_ && GalriVia.SharedResources.PDFObjectRefPages != null && GalriVia.SharedResources._f250e_ != null)
@@ -308,7 +308,7 @@ namespace EvviVan
 		/// is written by the export worker (Drawing3) behind the wait dialog that its completion
 		/// (Drawing4) closes. Only the bitmap formats are written here; false when nothing was.
 		/// </summary>
-		private bool _f156f_(FTCircuit circ, long view_id, string file_name, _c52_ Dlg, string description, bool save_async)
+		private bool _f156f_(FTCircuit circ, long view_id, string file_name, ExportCircuitDialog Dlg, string description, bool save_async)
 		{
 			if (Dlg.format == "PDF")
 			{
@@ -357,7 +357,7 @@ namespace EvviVan
 		/// native handle, so the slot is set to 1 and the display list then draws into it. The
 		/// first of two sweeps (_f2510_) only counts the pages; the other adds them.
 		/// </summary>
-		private void _f1574_(FTCircuit circ, _c52_ Dlg, string description)
+		private void _f1574_(FTCircuit circ, ExportCircuitDialog Dlg, string description)
 		{
 			double width = Dlg.pixelWidth * 2.54 / Dlg.res, height = Dlg.pixelHeight * 2.54 / Dlg.res;
 			if (GalriVia.SharedResources.PDF == IntPtr.Zero)
@@ -376,7 +376,7 @@ namespace EvviVan
 			}
 		}
 
-		private void _f157e_(ToolStripMenuItem menu_item)
+		private void StartDrawingTool(ToolStripMenuItem menu_item)
 		{
 			if ((ActiveSheet != null) && (ActiveSheet._f288_ != null))
 			{
@@ -460,90 +460,90 @@ namespace EvviVan
 		private void _f1580_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f1581_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f1582_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f1583_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f1584_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f1585_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f1586_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f1587_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f1588_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f1589_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f158a_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f158b_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f158c_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f158d_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f158e_(object sender, EventArgs e)
 		{
-			// The wrappers pass the menu item itself as sender, because _f157e_ compares the
+			// The wrappers pass the menu item itself as sender, because StartDrawingTool compares the
 			// sender against the menu items.
 			_f1582_(MenuItemDrawConductionLine, e);
 		}
@@ -556,13 +556,13 @@ namespace EvviVan
 		private void _f1590_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f1591_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f1592_(object sender, EventArgs e)
@@ -594,7 +594,7 @@ namespace EvviVan
 		private void _f1594_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 		}
 
 		private void _f1595_(object sender, EventArgs e)
@@ -638,14 +638,14 @@ namespace EvviVan
 		private void _f159c_(object sender, EventArgs e)
 		{
 			_f10e3_ = _f10e2_ = _f10e5_ = _f10e4_ = false;
-			_f157e_((ToolStripMenuItem)sender);
+			StartDrawingTool((ToolStripMenuItem)sender);
 			if ((ActiveSheet != null) && (ActiveSheet._f288_ != null))
 			{
 				if (ActiveSheet._f4d7_())
 				{
 					FormTermsDef terms_def_dlg = new FormTermsDef(ActiveSheet._f288_, this);
 					// Reopens the dialog while it is confirmed with empty numbers. Cancel unchecks
-					// the tool by calling _f157e_ again.
+					// the tool by calling StartDrawingTool again.
 					while (true)
 					{
 						if (terms_def_dlg.ShowDialog() == DialogResult.OK)
@@ -655,7 +655,7 @@ namespace EvviVan
 							ActiveSheet._f49a_(terms_def_dlg.nums, terms_def_dlg.anchor, terms_def_dlg.pc_x, terms_def_dlg.pc_y, terms_def_dlg.offset_x, terms_def_dlg.offset_y, terms_def_dlg.angle, terms_def_dlg.def);
 							CheckCurrentMenuCommands();
 						}
-						else _f157e_((ToolStripMenuItem)sender);
+						else StartDrawingTool((ToolStripMenuItem)sender);
 						break;
 					}
 				}

@@ -10,7 +10,7 @@ namespace EvviVan {
 	/// Overview pane for the schematic in mainForm.ActiveSheet. Pane pixels map to drawing units as
 	/// pane = (drawing - offset) * scale.
 	/// </summary>
-	public class _c9b_ : System.Windows.Forms.Form {
+	public class NavigationPane : System.Windows.Forms.Form {
 		private System.ComponentModel.IContainer components;
 		private ApplicationWindow mainForm;
 		private Bitmap overviewBitmap;
@@ -21,7 +21,7 @@ namespace EvviVan {
 		private Point dragStart, dragEnd;
 		private bool dragging;
 
-		public _c9b_(ApplicationWindow mainForm) {
+		public NavigationPane(ApplicationWindow mainForm) {
 			this.InitializeComponent();
 			SharedResources.TranslateControls(this);
 			this.mainForm = mainForm;
@@ -142,7 +142,7 @@ namespace EvviVan {
 						NeedsRedraw = false;
 						overviewBitmap = new System.Drawing.Bitmap(ClientRectangle.Width, ClientRectangle.Height, bufferedGraphics.Graphics);
 						using (Graphics gr = Graphics.FromImage(overviewBitmap)) {
-							GalriVia.RectangleD rect = schematic._f288_.GetRealExtent(schematic._f2a7_);
+							GalriVia.RectangleD rect = schematic._f288_.GetRealExtent(schematic.ViewId);
 
 							if (rect.Width > 0 && rect.Height > 0) {
 								Rectangle cr = this.ClientRectangle;
@@ -166,7 +166,7 @@ namespace EvviVan {
 								offsetY = rect.Top - 2 / scale - (cr.Height - rect.Height * scale) / 2 / scale;
 
 								gr.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-								schematic._f288_._f21dd_(gr, schematic._f2a7_,
+								schematic._f288_._f21dd_(gr, schematic.ViewId,
 									new GalriVia._s19_(offsetX, offsetY),
 									scale, true, true, (BackgroundWorker)null);
 							} else scale = 0;
@@ -233,7 +233,7 @@ namespace EvviVan {
 			this.MaximumSize = new System.Drawing.Size(512, 512);
 			this.MinimizeBox = false;
 			this.MinimumSize = new System.Drawing.Size(32, 32);
-			this.Name = "_c9b_";
+			this.Name = "NavigationPane";
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
 			this.Text = "~TitleNavigationPane";

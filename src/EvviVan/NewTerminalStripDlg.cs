@@ -10,7 +10,7 @@ namespace EvviVan {
 	/// Serves for both terminal strips and cables. isCable switches the title, the count label and
 	/// the help page.
 	/// </summary>
-	public partial class _c9d_ : System.Windows.Forms.Form {
+	public partial class NewTerminalStripDlg : System.Windows.Forms.Form {
 		private System.Windows.Forms.TextBox textBoxDesignation;
 		public string designation;
 		private System.ComponentModel.IContainer components;
@@ -32,7 +32,7 @@ namespace EvviVan {
 		/// <summary>
 		/// A null existing_dsgs becomes an empty table, so the duplicate check always has one.
 		/// </summary>
-		public _c9d_(string dsg, System.Collections.Hashtable existing_dsgs, int number_of_terms,
+		public NewTerminalStripDlg(string dsg, System.Collections.Hashtable existing_dsgs, int number_of_terms,
              string circuit_name, int max, bool is_cbl) {
 			this.InitializeComponent();
 			SharedResources.TranslateControls(this);

@@ -11,7 +11,7 @@ namespace EvviVan
 {
     public class ObjectBrowserWindow : Form
     {
-        public enum _f1874_
+        public enum SearchFlags
         {
             None = 0,
             MatchCase = 0x01,
@@ -792,20 +792,20 @@ namespace EvviVan
         #endregion
         #region Search
         /// <summary>
-        /// Builds the _f1874_ flag set from the three match checkboxes; with none checked it is
+        /// Builds the SearchFlags flag set from the three match checkboxes; with none checked it is
         /// None.
         /// </summary>
-        private _f1874_ SearchOptions
+        private SearchFlags SearchOptions
         {
             get
             {
-                _f1874_ opts = _f1874_.None;
+                SearchFlags opts = SearchFlags.None;
                 if (checkBoxMatchCase.Checked)
-                    opts |= _f1874_.MatchCase;
+                    opts |= SearchFlags.MatchCase;
                 if (checkBoxWholeWord.Checked)
-                    opts |= _f1874_.WholeWord;
+                    opts |= SearchFlags.WholeWord;
                 if (checkBoxRegEx.Checked)
-                    opts |= _f1874_.RegEx;
+                    opts |= SearchFlags.RegEx;
                 return opts;
             }
         }
@@ -835,7 +835,7 @@ namespace EvviVan
         /// according to the main form's settings. When it is empty the window is taken out of a
         /// docking panel, or hidden if it floats. Any exception is swallowed.
         /// </summary>
-        private void _f13e4_(FTProject project, string filter, _f1874_ search_options, Boolean add_new)
+        private void _f13e4_(FTProject project, string filter, SearchFlags search_options, Boolean add_new)
         {
             // A project with no _f3290_ is never shown.
             if (project == null || project._f3290_ == null)
@@ -909,7 +909,7 @@ namespace EvviVan
                     else if (mainForm.SharedSettings._f117e_)
                     {
                         if (mainForm.ObjectBrowserTab2.Visible == false)
-                            mainForm._f1346_(this, mainForm._f1726_);
+                            mainForm._f1346_(this, mainForm.RightDockPanel);
                     }
                     else if (TopMost == false ||
                                 Location.Equals(mainForm.SharedSettings._f117f_) == false ||
@@ -930,7 +930,7 @@ namespace EvviVan
                     mainForm._f1634_();
                     if (pn == mainForm._f7f0_)
                         mainForm.SharedSettings._f117d_ = true;
-                    if (pn == mainForm._f1726_)
+                    if (pn == mainForm.RightDockPanel)
                         mainForm.SharedSettings._f117e_ = true;
                 }
                 else Hide();

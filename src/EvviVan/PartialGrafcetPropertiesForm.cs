@@ -11,7 +11,7 @@ namespace EvviVan
 	/// Properties dialog for a sub-chart element. It keeps only the component id and looks the
 	/// component up again in every handler, closing itself once the component no longer exists.
 	/// </summary>
-	public partial class _c68_ : System.Windows.Forms.Form
+	public partial class PartialGrafcetPropertiesForm : System.Windows.Forms.Form
 	{
 		private bool suppressReload;
 		private System.Windows.Forms.GroupBox groupBoxName;
@@ -31,7 +31,7 @@ namespace EvviVan
 			get { return componentId; }
 		}
 		
-		public _c68_( GalriVia.FTCircuit ref_circ, long id, ApplicationWindow parent_wnd )
+		public PartialGrafcetPropertiesForm( GalriVia.FTCircuit ref_circ, long id, ApplicationWindow parent_wnd )
 		{
 			InitializeComponent();
 			SharedResources.TranslateControls( this );

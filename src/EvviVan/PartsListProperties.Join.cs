@@ -7,7 +7,7 @@ namespace EvviVan
 	// The main window (EditPartsList) fills this dialog and reads it back under the names that the
 	// parts-list settings (FTCircuit._c100_) use for the same values; the dialog keeps them under
 	// its readable names (its preview maps them the same way).
-	public partial class _ca8_
+	public partial class PartsListProperties
 	{
 		public double _fadd_ { get { return font_size; } set { font_size = value; } }
 		public FontStyle _fade_ { get { return font_style; } set { font_style = value; } }

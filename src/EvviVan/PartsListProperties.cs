@@ -12,7 +12,7 @@ using GalriVia;
 
 namespace EvviVan
 {
-    public partial class _ca8_ : System.Windows.Forms.Form
+    public partial class PartsListProperties : System.Windows.Forms.Form
     {
 	    private System.Windows.Forms.CheckedListBox circuitsCheckedList;
 	    private GalriVia.FTCircuit._c100_ partsListData ;
@@ -120,8 +120,8 @@ namespace EvviVan
 
         private GalriVia._cec_._sd_[] languages = null;
 
-        public enum _f1b1a_ { TabPages, ListedAttributes, PrintOptions, DrawingProperties }
-        _f1b1a_ selectedTab = _f1b1a_.TabPages;
+        public enum StartTab { TabPages, ListedAttributes, PrintOptions, DrawingProperties }
+        StartTab selectedTab = StartTab.TabPages;
 
 	    public bool user_attribs_override_catalog_data
 	    {
@@ -137,9 +137,9 @@ namespace EvviVan
 		    }
 	    }
 
-        public _ca8_(GalriVia.FTCircuit._c100_ dpl, GalriVia.FTCircuit circuit, 
+        public PartsListProperties(GalriVia.FTCircuit._c100_ dpl, GalriVia.FTCircuit circuit, 
             GalriVia.FTComponent pl_obj, GalriVia.FTProject project, 
-            PartsListCtrl._c205_ plf, GalriVia._cec_._sd_[] dlangs, _f1b1a_ selected_tab)
+            PartsListCtrl._c205_ plf, GalriVia._cec_._sd_[] dlangs, StartTab selected_tab)
         {
 			InitializeComponent();
 			SharedResources.TranslateControls(this);
@@ -384,8 +384,8 @@ namespace EvviVan
             // Only tabs that were not removed can be selected at start.
             try
             {
-                if (selectedTab == _f1b1a_.ListedAttributes && tabControl.TabPages.Contains(tabPageAttributes)) tabControl.SelectedTab = tabPageAttributes;
-                if (selectedTab == _f1b1a_.PrintOptions && tabControl.TabPages.Contains(tabPagePrintOptions)) tabControl.SelectedTab = tabPagePrintOptions;
+                if (selectedTab == StartTab.ListedAttributes && tabControl.TabPages.Contains(tabPageAttributes)) tabControl.SelectedTab = tabPageAttributes;
+                if (selectedTab == StartTab.PrintOptions && tabControl.TabPages.Contains(tabPagePrintOptions)) tabControl.SelectedTab = tabPagePrintOptions;
             }
             catch{ }
 	    }

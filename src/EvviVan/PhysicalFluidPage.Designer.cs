@@ -1,5 +1,5 @@
 namespace EvviVan {
-    partial class _c59_ {
+    partial class PhysicalFluidPage {
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing) {

@@ -3,11 +3,11 @@ using System.Windows.Forms;
 using PhysicalQuantities;
 
 namespace EvviVan {
-    public partial class _c59_ : UserControl {
+    public partial class PhysicalFluidPage : UserControl {
 
         private bool _readOnly;
 
-        public _c59_() {
+        public PhysicalFluidPage() {
             InitializeComponent();
 
             // The reset button starts hidden and shows only after ShowResetButton is set to true.

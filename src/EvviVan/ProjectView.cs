@@ -478,7 +478,7 @@ namespace EvviVan
 		private void _Project_View_0_Load(System.Object sender, System.EventArgs _e_)
 		{
 			try {
-				if (ParentWnd.SharedSettings.open_files_maximized && _f290_) {
+				if (ParentWnd.SharedSettings.open_files_maximized && AutoSizeDocument) {
 					WindowState = FormWindowState.Maximized;
 					FitToWindow(1d);
 				}

@@ -237,7 +237,7 @@ namespace EvviVan
 					else if (main_form.SharedSettings._f117a_)
 					{
 						if (!main_form.ProjectFilesTab2.Visible)
-							main_form._f1346_(this, main_form._f1726_);
+							main_form._f1346_(this, main_form.RightDockPanel);
 					}
 					else 
 					{
@@ -265,7 +265,7 @@ namespace EvviVan
 					main_form._f1421_();
 					if (parentpanel == main_form._f7f0_)
 						 main_form.SharedSettings._f1179_ = true;
-					if (parentpanel == main_form._f1726_)
+					if (parentpanel == main_form.RightDockPanel)
 						 main_form.SharedSettings._f117a_ = true;
 				}
 				else

@@ -5,7 +5,7 @@ using RepresentationStyle = GalriVia.FTComponent.ComponentGraphics.Representatio
 namespace EvviVan
 {
     /// <summary>
-    /// The representation tab of the object properties dialog (_c1f_): one choice per
+    /// The representation tab of the object properties dialog (FluidPropertyDlg): one choice per
     /// representation of the selected symbols. The dialog switches choices off with the Enable*
     /// flags before Setup(); the part options (simplified and detailed) are for parts only, the
     /// electric view and electric symbol for electric symbols only. style is Undefined while no

@@ -1,6 +1,6 @@
 namespace EvviVan
 {
-    public partial class _cd1_
+    public partial class SoundOptionsControl
     {
         /// <summary> 
         /// Required designer variable.

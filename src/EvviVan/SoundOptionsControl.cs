@@ -2,9 +2,9 @@ namespace EvviVan
 {
     using System.Windows.Forms;
 
-    public partial class _cd1_ : System.Windows.Forms.UserControl
+    public partial class SoundOptionsControl : System.Windows.Forms.UserControl
     {
-        public _cd1_()
+        public SoundOptionsControl()
         {
             this.InitializeComponent();
             // The group starts disabled to match checkBoxEnableSound, which starts unchecked.

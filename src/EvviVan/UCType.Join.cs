@@ -11,7 +11,7 @@ namespace EvviVan
 	/// its settings under the short names the dialog sets: the four allowed directions (keypad
 	/// codes 8, 2, 6, 4), the three optional kinds and the callback.
 	/// </summary>
-	public class _ce0_ : UCType
+	public class ConnectionStylePicker : UCType
 	{
 		public CallBackDelegate _f1f16_ { get { return callback; } set { callback = value; } }
 		public bool _f1f17_ { get { return allowNorth; } set { allowNorth = value; } }

@@ -86,13 +86,13 @@ namespace EvviVan
 				return null;
 			}
 
-			public bool Matches(string filter, ObjectBrowserWindow._f1874_ search_options)
+			public bool Matches(string filter, ObjectBrowserWindow.SearchFlags search_options)
 			{
 				try
 				{
-					bool match_case = (search_options & ObjectBrowserWindow._f1874_.MatchCase) == ObjectBrowserWindow._f1874_.MatchCase;
-					bool whole_word = (search_options & ObjectBrowserWindow._f1874_.WholeWord) == ObjectBrowserWindow._f1874_.WholeWord;
-					bool regex      = (search_options & ObjectBrowserWindow._f1874_.RegEx) == ObjectBrowserWindow._f1874_.RegEx;
+					bool match_case = (search_options & ObjectBrowserWindow.SearchFlags.MatchCase) == ObjectBrowserWindow.SearchFlags.MatchCase;
+					bool whole_word = (search_options & ObjectBrowserWindow.SearchFlags.WholeWord) == ObjectBrowserWindow.SearchFlags.WholeWord;
+					bool regex      = (search_options & ObjectBrowserWindow.SearchFlags.RegEx) == ObjectBrowserWindow.SearchFlags.RegEx;
 					if(String.IsNullOrEmpty(filter)) return true;
 					if(regex)
 					{
@@ -600,7 +600,7 @@ namespace EvviVan
 			catch {}
 		}
 
-		public bool _f13e4_(GalriVia.FTProject project, GalriVia._f2617_ types, string filter, ObjectBrowserWindow._f1874_ search_options)
+		public bool _f13e4_(GalriVia.FTProject project, GalriVia._f2617_ types, string filter, ObjectBrowserWindow.SearchFlags search_options)
 		{
 			try
 			{

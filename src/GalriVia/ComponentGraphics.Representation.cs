@@ -1,6 +1,6 @@
 namespace GalriVia
 {
-	// The representation a symbol is shown in, as the object properties dialog (EvviVan._c1f_)
+	// The representation a symbol is shown in, as the object properties dialog (EvviVan.FluidPropertyDlg)
 	// and its representation tab (EvviVan.RepresentationControl) read and set it. Undefined
 	// stands for a mixed selection; a symbol starts as Normal.
 	public partial class FTComponent
