@@ -47,7 +47,7 @@ namespace EvviVan.Tests
                 Application.DoEvents();
                 NewFileItem(form.MainMenuStrip.Items).PerformClick();
                 CircuitWindow view = form.ActiveSheet;
-                view._f49b_(FTObject._c297_.Pneumatic, true);
+                view._f49b_(FTObject.MediumType.Pneumatic, true);
                 Click(view, 100, 100);
                 Click(view, 300, 100);
                 Click(view, 300, 250);

@@ -22,7 +22,7 @@ namespace EvviVan.Tests
 
         // A drawn object as the drawing tools make it (CircuitWindow.NewDrawnShape): one primitive about
         // the centre on layer "default", in front of the symbols, at the given box.
-        static FTComponent DrawnShape(FTObject.ObjectType type, FTComponent.ComponentGraphics._c12c_._s23_ prim,
+        static FTComponent DrawnShape(FTObject.ObjectType type, FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim,
             double left, double top, double width, double height)
         {
             FTComponent comp = new FTComponent(type, null);
@@ -30,21 +30,21 @@ namespace EvviVan.Tests
             comp.GraphProps._f2745_("default");
             comp.GraphProps._f2893_(new[] { prim }, 0, 1);
             comp.GraphProps.origin = new PointD(left, top);
-            comp.GraphProps.extent = new _s19_(width, height);
+            comp.GraphProps.extent = new SizeD(width, height);
             return comp;
         }
 
         // A circuit with a drawn rectangle, circle and line, as the drawing tools add them.
-        internal static FTCircuit DrawnCircuit(_c166_ kb)
+        internal static FTCircuit DrawnCircuit(ComponentLibrary kb)
         {
             FTCircuit circuit = new FTCircuit(kb);
-            var rect = new FTComponent.ComponentGraphics._c12c_._s23_();
-            rect._f27b0_(new PointD(-20, -10), new _s19_(40, 20), 0.35, Color.Black, Color.Transparent, Color.Transparent, LineStyle.STY_STDLINE);
+            var rect = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
+            rect._f27b0_(new PointD(-20, -10), new SizeD(40, 20), 0.35, Color.Black, Color.Transparent, Color.Transparent, LineStyle.STY_STDLINE);
             circuit.Components.Add(DrawnShape(FTObject.ObjectType._e135_, rect, 100, 50, 40, 20));
-            var circle = new FTComponent.ComponentGraphics._c12c_._s23_();
+            var circle = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
             circle._f27b2_(new PointD(0, 0), 15, 0.5, Color.Blue, Color.Transparent, LineStyle.STY_STDLINE, true);
             circuit.Components.Add(DrawnShape(FTObject.ObjectType._e137_, circle, 185, 35, 30, 30));
-            var line = new FTComponent.ComponentGraphics._c12c_._s23_();
+            var line = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
             line.AddLine(new PointD(-30, 0), new PointD(30, 0), 0.35, Color.Red, LineStyle.STY_DASH, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
             FTComponent l = DrawnShape(FTObject.ObjectType._e138_, line, 69, 118, 62, 4);
             l.GraphProps.rotation = 30;
@@ -65,21 +65,21 @@ namespace EvviVan.Tests
             Assert.Equal(new double[] { 69, 118, 62, 4 }, boxes[2]);
             Assert.Equal(30, ((FTComponent)back.Components[2]).GraphProps.rotation, 6);
             foreach (FTComponent c in back.Components)
-                Assert.Single(c.GraphProps.Layers.SelectMany(layer => layer._f288f_ ?? new FTComponent.ComponentGraphics._c12c_._s23_[0]));
+                Assert.Single(c.GraphProps.Layers.SelectMany(layer => layer._f288f_ ?? new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[0]));
         }
 
         [Fact]
         public void CircuitFile_SaveAndReopen_KeepsDrawnObjectsAndBasicLength()
         {
-            var kb = new _c166_();
+            var kb = new ComponentLibrary();
             FTCircuit circuit = DrawnCircuit(kb);
             // basic length 3 mm, kept in inches: written as 0.118 in, read back as scale 2
             circuit._f1dc5_ = 2;
             circuit._f211a_ = FTUnitLength.Unit_in;
             string file = Path.Combine(TempDir(), "page.ct");
 
-            Assert.True(new _c1eb_(kb)._f387d_(file, circuit, null, false, false));
-            FTCircuit back = new _c1eb_(kb)._f3830_(file, null);
+            Assert.True(new FTFileIO(kb)._f387d_(file, circuit, null, false, false));
+            FTCircuit back = new FTFileIO(kb)._f3830_(file, null);
 
             AssertDrawnCircuit(back);
             Assert.Equal(2, back._f1dc5_, 6);
@@ -89,17 +89,17 @@ namespace EvviVan.Tests
         [Fact]
         public void CircuitFile_ReadOnlyTargetIsRefusedAndMissingFileGivesNull()
         {
-            var kb = new _c166_();
+            var kb = new ComponentLibrary();
             string file = Path.Combine(TempDir(), "locked.ct");
             File.WriteAllText(file, "x");
             File.SetAttributes(file, FileAttributes.ReadOnly);
             try
             {
-                Assert.False(new _c1eb_(kb)._f387d_(file, DrawnCircuit(kb), null, false, false));
+                Assert.False(new FTFileIO(kb)._f387d_(file, DrawnCircuit(kb), null, false, false));
                 Assert.Equal("x", File.ReadAllText(file));
             }
             finally { File.SetAttributes(file, FileAttributes.Normal); }
-            Assert.Null(new _c1eb_(kb)._f3830_(Path.Combine(TempDir(), "none.ct"), null));
+            Assert.Null(new FTFileIO(kb)._f3830_(Path.Combine(TempDir(), "none.ct"), null));
         }
 
         [Theory]
@@ -107,7 +107,7 @@ namespace EvviVan.Tests
         [InlineData(true)]
         public void ProjectFile_SaveAndOpen_KeepsItsEmbeddedPage(bool compress)
         {
-            var kb = new _c166_();
+            var kb = new ComponentLibrary();
             string dir = TempDir();
             FTCircuit page = DrawnCircuit(kb);
             page.file_name = Path.Combine(dir, "page1.ct");
@@ -118,8 +118,8 @@ namespace EvviVan.Tests
             project.file_name = Path.Combine(dir, "project.prj");
             project._f14e7_ = true;   // pages embedded, as the main window saves projects
 
-            Assert.True(new _c1eb_(kb)._f3893_(project.file_name, project, compress, null));
-            FTProject back = new _c1eb_(kb)._f385c_(project.file_name, null);
+            Assert.True(new FTFileIO(kb)._f3893_(project.file_name, project, compress, null));
+            FTProject back = new FTFileIO(kb)._f385c_(project.file_name, null);
 
             Assert.NotNull(back);
             Assert.NotNull(back._f3290_);
@@ -136,7 +136,7 @@ namespace EvviVan.Tests
         [Fact]
         public void ProjectFile_CutOffIsRefusedRatherThanOpenedInPart()
         {
-            var kb = new _c166_();
+            var kb = new ComponentLibrary();
             string dir = TempDir();
             FTTreeNode tree = new FTTreeNode(null);
             tree.text = "Project";
@@ -144,16 +144,16 @@ namespace EvviVan.Tests
             {
                 FTCircuit page = DrawnCircuit(kb);
                 page.file_name = Path.Combine(dir, name);
-                Assert.True(new _c1eb_(kb)._f387d_(page.file_name, page, null, false, false));
+                Assert.True(new FTFileIO(kb)._f387d_(page.file_name, page, null, false, false));
                 tree._f3289_(page);
             }
             FTProject project = new FTProject(tree);
             project.file_name = Path.Combine(dir, "project.prj");
-            Assert.True(new _c1eb_(kb)._f3893_(project.file_name, project, false, null));
+            Assert.True(new FTFileIO(kb)._f3893_(project.file_name, project, false, null));
             string text = File.ReadAllText(project.file_name);
             File.WriteAllText(project.file_name, text.Substring(0, text.IndexOf("page2.ct")));
 
-            Assert.Null(new _c1eb_(kb)._f385c_(project.file_name, null));
+            Assert.Null(new FTFileIO(kb)._f385c_(project.file_name, null));
         }
 
         [Fact]
@@ -165,7 +165,7 @@ namespace EvviVan.Tests
                 "0", "LINE", "8", "0", "10", "10.0", "20", "20.0", "30", "0.0", "11", "50.0", "21", "20.0", "31", "0.0",
                 "0", "CIRCLE", "8", "0", "10", "30.0", "20", "40.0", "30", "0.0", "40", "5.0",
                 "0", "ENDSEC", "0", "EOF", "" }));
-            var kb = new _c166_();
+            var kb = new ComponentLibrary();
 
             // as the main window opens a DXF file: scale 4 (units per mm), paper, model space
             FTCircuit circ = new _c15f_(null, null)._f2ca2_(file, kb, 4.0, true, true, false);
@@ -195,7 +195,7 @@ namespace EvviVan.Tests
         {
             string file = Path.Combine(TempDir(), "binary.dxf");
             File.WriteAllText(file, "AutoCAD Binary DXF\r\n\u001a\0");
-            Assert.Null(new _c15f_(null, null)._f2ca2_(file, new _c166_(), 4.0, true, true, false));
+            Assert.Null(new _c15f_(null, null)._f2ca2_(file, new ComponentLibrary(), 4.0, true, true, false));
         }
 
         [Theory]

@@ -31,15 +31,15 @@ namespace EvviVan.Tests
             string root = SharedResources._f2563_;
             SharedResources._f2563_ = dir;
 
-            FTCircuit circuit = new FTCircuit((_c166_)null);
-            var prim = new FTComponent.ComponentGraphics._c12c_._s23_();
-            prim._f27b1_("\\blue.png", new PointD(-20, -15), new _s19_(40, 30), true);
+            FTCircuit circuit = new FTCircuit((ComponentLibrary)null);
+            var prim = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
+            prim._f27b1_("\\blue.png", new PointD(-20, -15), new SizeD(40, 30), true);
             FTComponent comp = new FTComponent(FTObject.ObjectType.Bitmap, null);
             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
             comp.GraphProps._f2745_("default");
             comp.GraphProps._f2893_(new[] { prim }, 0, 1);
             comp.GraphProps.origin = new PointD(50, 40);
-            comp.GraphProps.extent = new _s19_(40, 30);
+            comp.GraphProps.extent = new SizeD(40, 30);
             circuit.Components.Add(comp);
 
             using (Bitmap sheet = new Bitmap(200, 150))
@@ -47,7 +47,7 @@ namespace EvviVan.Tests
                 using (Graphics g = Graphics.FromImage(sheet))
                 {
                     g.Clear(Color.White);
-                    circuit._f21dd_(g, -1, new _s19_(0, 0), 1.0, false, false, null, null, null);
+                    circuit._f21dd_(g, -1, new SizeD(0, 0), 1.0, false, false, null, null, null);
                 }
                 SharedResources._f2563_ = root;
                 Color mid = sheet.GetPixel(70, 55);

@@ -21,7 +21,7 @@ namespace EvviVan.Tests
             string dir = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "sym");
             string file = Path.Combine(dir, "sym.lib");
             Assert.False(File.Exists(file));
-            var kb = new _c166_();
+            var kb = new ComponentLibrary();
             FTCircuit symbol = CircuitFileTests.DrawnCircuit(kb);
             symbol.file_name = Path.Combine(dir, "Box.ct");
             FTTreeNode root = new FTTreeNode(null) { text = "sym" };
@@ -32,7 +32,7 @@ namespace EvviVan.Tests
             Directory.CreateDirectory(dir);
             try
             {
-                Assert.True(new _c1eb_(kb)._f3893_(file, written, false, null));
+                Assert.True(new FTFileIO(kb)._f3893_(file, written, false, null));
                 bool shown = false;
                 FTProject library = null, selected = null;
                 UiThread.Run(() =>

@@ -578,7 +578,7 @@ namespace EvviVan.Tests
                 {
                     circ._f21be_();
                     circ.Components.Add(CircuitFileTests.DrawnCircuit(circ._f808_).Components[0]);
-                    circ._f21f2_(step, true);
+                    circ.AddUndoStep(step, true);
                 }
                 var undo = (ToolStripSplitButton)Item(form, "ToolStripSplitButtonUndo");
                 undo.ShowDropDown();
@@ -633,7 +633,7 @@ namespace EvviVan.Tests
                 GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().ToList())
                     circ.Components.Add(comp);
-                var opt = new GalriVia.FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+                var opt = new GalriVia.FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
                 GalriVia.RectangleD ext = circ.GetRealExtent(opt);
                 ext.Inflate(4, 4);
                 var dlg = new EvviVan.ExportCircuitDialog(null, (int)ext.Width, (int)ext.Height, circ, -1, null, true);
@@ -697,7 +697,7 @@ namespace EvviVan.Tests
                 CloseMainWindow(form);
             });
             Assert.Equal(file, opened);
-            GalriVia.FTProject back = new GalriVia._c1eb_(new GalriVia._c166_())._f385c_(file, null);
+            GalriVia.FTProject back = new GalriVia.FTFileIO(new GalriVia.ComponentLibrary())._f385c_(file, null);
             Assert.Equal(Path.GetFileNameWithoutExtension(file), back._f3290_.text);
             Assert.Empty(back._f3290_.Circuits);
         }

@@ -22,9 +22,9 @@ namespace EvviVan.Tests
             var comp = new FTComponent(FTObject.ObjectType.Table, null);
             comp.GraphProps._f2745_("default");
             comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new string[] { "<...>" }, "Arial", 10,
-                FontStyle.Regular, 0, Color.Black, FTComponent.ComponentGraphics._f2721_.Left, FTComponent.ComponentGraphics._f2722_.Top, type);
+                FontStyle.Regular, 0, Color.Black, FTComponent.ComponentGraphics.HorizontalAlign.Left, FTComponent.ComponentGraphics.VerticalAlign.Top, type);
             comp.GraphProps.origin = new PointD(50, 50);
-            comp.GraphProps.extent = new _s19_(20, 20);
+            comp.GraphProps.extent = new SizeD(20, 20);
             circ.Components.Add(comp);
             return comp;
         }

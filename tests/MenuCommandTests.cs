@@ -36,7 +36,7 @@ namespace EvviVan.Tests
         /// <summary>A part of the program's own connector symbols (_f2494_), centred on (x, y), on the sheet.</summary>
         static FTComponent Part(FTCircuit circ, FTConnector._f2b03_ type, double x, double y)
         {
-            FTComponent c = FTCircuit._f2494_(0, type, FTObject._c297_.Pneumatic, 1, false);
+            FTComponent c = FTCircuit._f2494_(0, type, FTObject.MediumType.Pneumatic, 1, false);
             c.GraphProps.origin = new PointD(x - c.GraphProps.extent.Width / 2, y - c.GraphProps.extent.Height / 2);
             circ.Components.Add(c);
             return c;

@@ -26,9 +26,9 @@ namespace EvviVan.Tests
             string root = null;
             UiThread.Run(() =>
             {
-                var kb = new _c166_();
+                var kb = new ComponentLibrary();
                 foreach (string file in saved)
-                    Assert.True(new _c1eb_(kb)._f387d_(file, CircuitFileTests.DrawnCircuit(kb), null, false, false));
+                    Assert.True(new FTFileIO(kb)._f387d_(file, CircuitFileTests.DrawnCircuit(kb), null, false, false));
                 var dlg = new OpenDrawingAsImageDialog(new CEditor(kb), new[] { dir }, 128, false, false, Rectangle.Empty, 0);
                 dlg.LoadFiles += (s, e) => picked = dlg.Files;
                 dlg.Show();

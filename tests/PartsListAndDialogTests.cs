@@ -53,7 +53,7 @@ namespace EvviVan.Tests
                 var text = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, null);
                 text.GraphProps._f2745_("default");
                 text.GraphProps.text_box = new GalriVia.FTComponent.ComponentGraphics.FTTextBox();
-                text.GraphProps.extent = new GalriVia._s19_(20, 20);
+                text.GraphProps.extent = new GalriVia.SizeD(20, 20);
                 circ.Components.Add(text);
                 form._f4ed_(circ, text);
                 var dlg = Application.OpenForms.OfType<EvviVan.ComponentPropertiesDialog>().SingleOrDefault();

@@ -77,22 +77,22 @@ namespace EvviVan.Tests
                 SharedResources._f2563_ = AppDomain.CurrentDomain.BaseDirectory;
                 NewFile(form);
                 FTCircuit circ = form.ActiveSheet._f288_;
-                var line = new FTComponent.ComponentGraphics._c12c_._s23_();
+                var line = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                 line.AddLine(new PointD(-30, 0), new PointD(30, 0), 0.35, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                 FTComponent l = new FTComponent(FTObject.ObjectType._e138_, null);
                 l.GraphProps._f2745_("default");
                 l.GraphProps._f2893_(new[] { line }, 0, 1);
                 l.GraphProps.origin = new PointD(20, 20);
-                l.GraphProps.extent = new _s19_(60, 4);
+                l.GraphProps.extent = new SizeD(60, 4);
                 circ.Components.Add(l);
                 // As the text tool makes it, its text typed in.
                 FTComponent t = new FTComponent(FTObject.ObjectType.Text, null);
                 t.GraphProps._f2745_("default");
                 t.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox { color = Color.Black, height = 5, font_name = "Arial", _f2218_ = new[] { "Pump K1" } };
                 t.GraphProps.origin = new PointD(20, 40);
-                t.GraphProps.extent = new _s19_(40, 10);
+                t.GraphProps.extent = new SizeD(40, 10);
                 circ.Components.Add(t);
-                var opt = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+                var opt = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
                 RectangleD ext = circ.GetRealExtent(opt);
                 ext.Inflate(4, 4);
                 var dlg = new EvviVan.ExportCircuitDialog(null, (int)ext.Width, (int)ext.Height, circ, -1, null, true);
@@ -172,7 +172,7 @@ namespace EvviVan.Tests
                 " S text S Pump K1\r\n"));
             File.WriteAllBytes(file, bytes.ToArray());
 
-            FTCircuit circ = new FTCircuit(file, new _c166_());
+            FTCircuit circ = new FTCircuit(file, new ComponentLibrary());
 
             Assert.Equal("Plain sheet", circ.description);
             Assert.Equal(new[] { FTObject.ObjectType._e135_, FTObject.ObjectType.Text }, circ.Components.Cast<FTComponent>().Select(c => c._f26ad_).ToArray());
@@ -199,7 +199,7 @@ namespace EvviVan.Tests
             var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             FTCircuit circ;
-            try { circ = new FTCircuit(file, new _c166_()); }
+            try { circ = new FTCircuit(file, new ComponentLibrary()); }
             finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
 
             Assert.Equal(45.5, circ.Components[0].GraphProps.Layers[0]._f288f_[0]._f21a8_, 6);

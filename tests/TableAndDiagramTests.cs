@@ -43,7 +43,7 @@ namespace EvviVan.Tests
             Assert.NotNull(converted);
 
             // The circuit code reads the converter's output with the circuit reader.
-            _c1eb_ reader = new _c1eb_(null);
+            FTFileIO reader = new FTFileIO(null);
             reader._f3709_ = true;
             Assert.True(reader._f3726_(converted));
             FTCircuit circuit = reader._f3830_(null, null);
@@ -223,7 +223,7 @@ namespace EvviVan.Tests
             FTTreeNode tree = new FTTreeNode(null);
             foreach (string d in descriptions)
             {
-                FTCircuit circuit = new FTCircuit((_c166_)null);
+                FTCircuit circuit = new FTCircuit((ComponentLibrary)null);
                 circuit.description = d;
                 tree._f3289_(circuit);
             }

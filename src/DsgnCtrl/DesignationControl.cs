@@ -256,7 +256,7 @@ namespace DsgnCtrl
                 if (checkBoxInheritCircuit.Checked) textBoxCircuit.Text = elec_value;
                 if (checkBoxInheritLocation.Checked) textBoxLocation.Text = userdef_value;
 
-                var designationFormat = circ._f2126_(prj);
+                var designationFormat = circ.GetDesignationFormat(prj);
                 if (comboBoxDesignationSystem.SelectedIndex == 1) format = designationFormat.fluidic;
                 if (comboBoxDesignationSystem.SelectedIndex == 2) format = designationFormat.electric;
                 else if (comboBoxDesignationSystem.SelectedIndex == 3) format = designationFormat._f2616_;
@@ -336,7 +336,7 @@ namespace DsgnCtrl
         {
             if (comboBoxDesignationSystem.SelectedIndex > 0)
             {
-                var designationFormat = circ._f2126_(prj);
+                var designationFormat = circ.GetDesignationFormat(prj);
                 // Unlike UpdateControlStates, format may stay null here and is passed to _f2a68_
                 // unchanged.
                 string format = null;

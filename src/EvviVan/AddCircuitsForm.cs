@@ -83,13 +83,13 @@ namespace EvviVan
         List<AddCircuitsDialogItem> cirfiles = new List<AddCircuitsDialogItem>();
 		Dictionary<string, List<AddCircuitsDialogItem>> AllDomainTopicItems = new Dictionary<string, List<AddCircuitsDialogItem>>();
         private string filename;
-		private _c1eb_ xml;
-		private _c166_ circuit;
+		private FTFileIO xml;
+		private ComponentLibrary circuit;
 		private List<FTDomain> dbs;
 		public string returnValue;
 		private ApplicationWindow mainWindow;
 
-		public AddCircuitsForm(ApplicationWindow mwnd, _c166_ kb, List<FTDomain> bdb, string _f1b22_)
+		public AddCircuitsForm(ApplicationWindow mwnd, ComponentLibrary kb, List<FTDomain> bdb, string _f1b22_)
 		{
 			InitializeComponent();
 			SharedResources.TranslateControls(this);
@@ -102,7 +102,7 @@ namespace EvviVan
 			circuit = kb;
 			dbs = bdb;
 			filename = _f1b22_;
-			xml = new _c1eb_(kb);
+			xml = new FTFileIO(kb);
 			// Centers the scroll strip vertically on the split container; it is repeated on
 			// resize.
 			this.toolStrip4.Top = this.splitContainer1.Top + this.splitContainer1.Height / 2 - this.toolStrip4.Height / 2;
@@ -180,7 +180,7 @@ namespace EvviVan
 						if (db.Contains(itm.BinaryThumbnail)) return itm.thumbnail = db.GetBitmap(itm.BinaryThumbnail); // then any match on the file's name (not path) from a DOMAIN\dida\filename.shw
 
 					if (itm.LocalInstallPath != null)
-						return itm.thumbnail = xml._f2cbf_(itm.LocalInstallPath, size.Width, size.Height);
+						return itm.thumbnail = xml.RenderFileBitmap(itm.LocalInstallPath, size.Width, size.Height);
 
 					// Pass 0 matches the full relative path under the domain root. Pass 1 matches
 					// only the base file name, and only if the item's path contains the domain
@@ -308,8 +308,8 @@ namespace EvviVan
 				// probing the folder throws.
 				if (string.IsNullOrEmpty(filename)) filename = GetUnusedFilename("noname", mainWindow.GetInitialDirectory(".SHW"));
 
-				_c1eb_ thumbXml = new _c1eb_(circuit);
-				_c163_ dlgS = new _c163_((_c1eb_.GetBitmapFromFileDelegate)thumbXml._f2cbf_, true);
+				FTFileIO thumbXml = new FTFileIO(circuit);
+				_c163_ dlgS = new _c163_((FTFileIO.GetBitmapFromFileDelegate)thumbXml.RenderFileBitmap, true);
 				dlgS._f311b_.FileName = filename;
 				dlgS._f310b_ = _f3117_.Bottom;
 				dlgS._f311b_.InitialDirectory = mainWindow.GetInitialDirectory(".SHW");

@@ -29,7 +29,7 @@ namespace EvviVan
             public FontStyle _f10f7_ = FontStyle.Regular;
             public GalriVia._f2e83_ _f10f8_ = GalriVia._f2e83_.CAP_NONE;
             public GalriVia._f2e83_ _f10f9_ = GalriVia._f2e83_.CAP_NONE;
-            public GalriVia.FTComponent.ComponentGraphics._f2730_ _f10fa_;
+            public GalriVia.FTComponent.ComponentGraphics.ConnectorStyle _f10fa_;
             public bool _f10fc_;
             #endregion
 

@@ -31,25 +31,25 @@ namespace EvviVan
 		/// Entry 0 is always the built-in table for lang; one more entry follows for each catalogue
 		/// that loads. Catalogues that throw are left out, so positions can shift.
 		/// </summary>
-		public GalriVia._c1eb_._c1f0_[] _f1336_(string lang)
+		public GalriVia.FTFileIO._c1f0_[] _f1336_(string lang)
 		{
 			if(SharedResources._f24ff_(SharedResources._f24f9_.CustomProductDataBase))
 			{
 				try
 				{
-					List<GalriVia._c1eb_._c1f1_> plist = null;
+					List<GalriVia.FTFileIO.CatalogArticle> plist = null;
 					if(!_f142c_(lang))
 						return(null);
-					var item0 = (List<GalriVia._c1eb_._c1f1_>)_f10df_[lang];
-					List<GalriVia._c1eb_._c1f0_> all_tables = new List<GalriVia._c1eb_._c1f0_>(
+					var item0 = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang];
+					List<GalriVia.FTFileIO._c1f0_> all_tables = new List<GalriVia.FTFileIO._c1f0_>(
 						_f11e5_._f11e1_.Count + 1);
-					all_tables.Add(new GalriVia._c1eb_._c1f0_(null, item0));
+					all_tables.Add(new GalriVia.FTFileIO._c1f0_(null, item0));
 					foreach(string pdf_file in _f11e5_._f11e1_)
 					{
 						try
 						{
 							plist = LoadCustomDb(pdf_file, null);
-							all_tables.Add(new GalriVia._c1eb_._c1f0_(pdf_file, plist));
+							all_tables.Add(new GalriVia.FTFileIO._c1f0_(pdf_file, plist));
 						}
 						catch
 						{
@@ -69,7 +69,7 @@ namespace EvviVan
 		/// the one matching selected_file are actually loaded; the others get a null list. index
 		/// returns the position of the match.
 		/// </summary>
-		public GalriVia._c1eb_._c1f0_[] _f1336_(string selected_file, string lang, out int index)
+		public GalriVia.FTFileIO._c1f0_[] _f1336_(string selected_file, string lang, out int index)
 		{
 			index = 0;
 			if(SharedResources._f24ff_(SharedResources._f24f9_.CustomProductDataBase))
@@ -78,13 +78,13 @@ namespace EvviVan
 				{
 					if(selected_file != null)
 						selected_file = selected_file.ToLowerInvariant();
-					List<GalriVia._c1eb_._c1f1_> plist = null;
+					List<GalriVia.FTFileIO.CatalogArticle> plist = null;
 					if(!_f142c_(lang))
 						return(null);
-					var item0 = (List<GalriVia._c1eb_._c1f1_>)_f10df_[lang];
-					List<GalriVia._c1eb_._c1f0_> all_tables = new List<GalriVia._c1eb_._c1f0_>(
+					var item0 = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang];
+					List<GalriVia.FTFileIO._c1f0_> all_tables = new List<GalriVia.FTFileIO._c1f0_>(
 						_f11e5_._f11e1_.Count + 1);
-					all_tables.Add(new GalriVia._c1eb_._c1f0_(null, item0));
+					all_tables.Add(new GalriVia.FTFileIO._c1f0_(null, item0));
 					int ii = 1;
 					foreach(string pdf_file in _f11e5_._f11e1_)
 					{
@@ -103,10 +103,10 @@ namespace EvviVan
 							if(do_it)
 							{
 								plist = LoadCustomDb(pdf_file, null);
-								all_tables.Add(new GalriVia._c1eb_._c1f0_(pdf_file, plist));
+								all_tables.Add(new GalriVia.FTFileIO._c1f0_(pdf_file, plist));
 							}
 							else
-								all_tables.Add(new GalriVia._c1eb_._c1f0_(pdf_file, null));
+								all_tables.Add(new GalriVia.FTFileIO._c1f0_(pdf_file, null));
 							// ii advances only when the step does not throw, so a failing
 							// catalogue shifts the positions of the ones after it.
 							++ii;
@@ -137,7 +137,7 @@ namespace EvviVan
 					string file_name = (string)((ToolStripMenuItem)(sender)).Tag;
 					string lang = ActiveSheet._f288_._f212a_(_f7d5_(ActiveSheet._f288_));
 					int init_index;
-					GalriVia._c1eb_._c1f0_[] all_tables = _f1336_(file_name, lang, out init_index);
+					GalriVia.FTFileIO._c1f0_[] all_tables = _f1336_(file_name, lang, out init_index);
 					if(all_tables != null)
 					{
 						FormInsertFromDKI filterPartsF = new FormInsertFromDKI(all_tables, init_index,
@@ -160,10 +160,10 @@ namespace EvviVan
 		/// Returns null when the file is missing or cannot be read. The worker is passed only to
 		/// the cache reader.
 		/// </summary>
-		public List<GalriVia._c1eb_._c1f1_> LoadCustomDb(string file_name,
+		public List<GalriVia.FTFileIO.CatalogArticle> LoadCustomDb(string file_name,
 			BackgroundWorker worker)
 		{
-			List<GalriVia._c1eb_._c1f1_> plist = null;
+			List<GalriVia.FTFileIO.CatalogArticle> plist = null;
 			try
 			{
 				if(file_name != null && File.Exists(file_name))
@@ -178,7 +178,7 @@ namespace EvviVan
 						{
 							try
 							{
-								_c1eb_ plpf = new _c1eb_(null);
+								FTFileIO plpf = new FTFileIO(null);
 								plist = plpf._f38fe_(db_file_name, false, false, worker);
 							}
 							catch
@@ -201,10 +201,10 @@ namespace EvviVan
 							// The catalogue must contain a "~Products" table; if it is absent,
 							// tdata is null and the outer catch reports the file name.
 							DataTable tdata = ds.Tables["~Products"];
-							plist = new List<GalriVia._c1eb_._c1f1_>(tdata.Rows.Count);
+							plist = new List<GalriVia.FTFileIO.CatalogArticle>(tdata.Rows.Count);
 							foreach(DataRow prow in tdata.Rows)
 							{
-								var pf = new GalriVia._c1eb_._c1f1_();
+								var pf = new GalriVia.FTFileIO.CatalogArticle();
 								pf._fb42_();
 								List<string[]> columns = new List<string[]>(tdata.Columns.Count);
 								foreach(DataColumn col in tdata.Columns)
@@ -221,8 +221,8 @@ namespace EvviVan
 											pf._f14c4_ = prow.ItemArray[i].ToString();
 										else if(col.ColumnName == GalriVia.FTConst._f2f5c_)
 										{
-											pf._fbf7_ = new List<_c1eb_._c1f1_._c1f2_>(1);
-											var itm = new _c1eb_._c1f1_._c1f2_();
+											pf._fbf7_ = new List<FTFileIO.CatalogArticle._c1f2_>(1);
+											var itm = new FTFileIO.CatalogArticle._c1f2_();
 											itm._f37d9_ = prow.ItemArray[i].ToString();	// page number!
 											pf._fbf7_.Add(itm);
 										}
@@ -270,7 +270,7 @@ namespace EvviVan
 							}
 							try
 							{
-								var plpf = new _c1eb_(null)
+								var plpf = new FTFileIO(null)
 								{
 									_f2532_ = _f10a6_,
 									_f13b6_ = _f10a8_
@@ -919,8 +919,8 @@ namespace EvviVan
 
 		private void OpenFileRoutine(object sender, System.EventArgs e)
 		{
-			_c1eb_ plpf = new _c1eb_(_f808_);
-			_c163_ open_dlg = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(plpf._f2cbf_), false);
+			FTFileIO plpf = new FTFileIO(_f808_);
+			_c163_ open_dlg = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(plpf.RenderFileBitmap), false);
 			open_dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
 			open_dlg._f11c9_ = SharedSettings._f11c9_;
 			open_dlg._f310a_.InitialDirectory = GetInitialDirectory(".CIRC");

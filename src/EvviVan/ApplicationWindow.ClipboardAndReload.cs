@@ -27,9 +27,9 @@ namespace EvviVan
 				{
 					if (ActiveSheet._f288_._f201d_ || (ActiveSheet._f288_._f1b8e_._f2602_ & GalriVia._f25fd_.WBT_NOEDIT) != 0)
 						return;
-					GalriVia._c1eb_ sfact = new GalriVia._c1eb_(_f808_);
+					GalriVia.FTFileIO sfact = new GalriVia.FTFileIO(_f808_);
 					sfact._f2532_ = _f10a6_;
-                    FTCircuit._cee_<FTComponent> comps = new FTCircuit._cee_<FTComponent>();
+                    FTCircuit.ComponentList<FTComponent> comps = new FTCircuit.ComponentList<FTComponent>();
                     comps = sfact._f3861_(ActiveSheet._f288_._f1dc5_); 
 
                     if (comps == null)
@@ -39,8 +39,8 @@ namespace EvviVan
 							if(text != null)
 							{
 								string cur_date = ActiveSheet._f288_._f212a_(_f7d5_(ActiveSheet._f288_));
-								List<GalriVia._c1eb_._c1f1_> added_params = new List<GalriVia._c1eb_._c1f1_>(1);
-								GalriVia._c1eb_._c1f1_ param = new GalriVia._c1eb_._c1f1_();
+								List<GalriVia.FTFileIO.CatalogArticle> added_params = new List<GalriVia.FTFileIO.CatalogArticle>(1);
+								GalriVia.FTFileIO.CatalogArticle param = new GalriVia.FTFileIO.CatalogArticle();
 								added_params.Add(param);
 								param._ffce_ = 1.0;
 								param.count = 1;
@@ -99,8 +99,8 @@ namespace EvviVan
 							}
 							if (img != null)
 							{
-								FTComponent.ComponentGraphics._c12c_._s23_ image;
-								image = new FTComponent.ComponentGraphics._c12c_._s23_();
+								FTComponent.ComponentGraphics.GraphicsLayer.Primitive image;
+								image = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
 								FTComponent comp = new FTComponent(FTObject.ObjectType.Bitmap);
 								comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
 								comp._f64d_ = false;
@@ -109,9 +109,9 @@ namespace EvviVan
 								// An image that reports zero width or height still gets a visible
 								// 20 by 20 extent.
 								if (dim.Width > 0 && dim.Height > 0)
-									comp.GraphProps.extent = new _s19_(dim);
+									comp.GraphProps.extent = new SizeD(dim);
 								else
-									comp.GraphProps.extent = new _s19_(20, 20);
+									comp.GraphProps.extent = new SizeD(20, 20);
 
 								// The picture is written to a temp file and the graphic is built
 								// from that file path.
@@ -120,12 +120,12 @@ namespace EvviVan
 								// Centres the picture on the component origin. For example, a 40
 								// by 30 extent is drawn from (-20,-15).
 								image._f27b1_(tf, new PointD(-(comp.GraphProps.extent.Width / 2), -(comp.GraphProps.extent.Height / 2)), comp.GraphProps.extent, false);
-								comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { image }, 0);
+								comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { image }, 0);
 								comp.GraphProps.origin = new PointD(_f2ed_, _f2ed_);
 								// When _f2081_ is false, the pasted object goes onto layer
 								// _f2080_.
 								if (!ActiveSheet._f288_._f2081_) comp.GraphProps.layer = ActiveSheet._f288_._f2080_;
-                                comps = new FTCircuit._cee_<FTComponent>(1, ActiveSheet._f288_._f1dc5_);
+                                comps = new FTCircuit.ComponentList<FTComponent>(1, ActiveSheet._f288_._f1dc5_);
                                 comps.Add(comp);
 							}
 						}
@@ -136,25 +136,25 @@ namespace EvviVan
 								Metafile mf = GalriVia.OS._c1e8_.GetEnhMetafileFromClipboard(Handle);
 								if (mf != null)
 								{
-									FTComponent.ComponentGraphics._c12c_._s23_ image;
-									image = new FTComponent.ComponentGraphics._c12c_._s23_();
+									FTComponent.ComponentGraphics.GraphicsLayer.Primitive image;
+									image = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
 									FTComponent comp = new FTComponent(FTObject.ObjectType.Bitmap);
 									comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
 									comp._f64d_ = false;
 									comp.GraphProps._f2745_("default");
 									Size dim = mf.Size;
 									if (dim.Width > 0 && dim.Height > 0)
-										comp.GraphProps.extent = new _s19_(dim);
+										comp.GraphProps.extent = new SizeD(dim);
 									else
-										comp.GraphProps.extent = new _s19_(20, 20);
+										comp.GraphProps.extent = new SizeD(20, 20);
 
 									string tf = System.IO.Path.GetTempFileName();
 									mf.Save(tf);
 									image._f27b1_(tf, new PointD(-(comp.GraphProps.extent.Width / 2), -(comp.GraphProps.extent.Height / 2)), comp.GraphProps.extent, false);
-                                    comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { image }, 0);
+                                    comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { image }, 0);
                                     comp.GraphProps.origin = new PointD(_f2ed_, _f2ed_);
 									if (!ActiveSheet._f288_._f2081_) comp.GraphProps.layer = ActiveSheet._f288_._f2080_;
-									comps = new FTCircuit._cee_<FTComponent>(1, ActiveSheet._f288_._f1dc5_);
+									comps = new FTCircuit.ComponentList<FTComponent>(1, ActiveSheet._f288_._f1dc5_);
                                     comps.Add(comp);
 								}
 							}
@@ -164,7 +164,7 @@ namespace EvviVan
 						// The option is read before any change, so the whole paste uses one
 						// placement mode.
 						bool use_orig_pos = SharedSettings._f111b_;
-						// _f21be_ runs before the components are changed. On success _f21f2_
+						// _f21be_ runs before the components are changed. On success AddUndoStep
 						// follows with the action name, and on failure _f21f4_ runs instead.
 						ActiveSheet._f544_(); 
 						ActiveSheet._f288_._f21be_();
@@ -183,7 +183,7 @@ namespace EvviVan
 								// Placement is page-based when _f10d8_ is -1 or equals this
 								// circuit's ID.
 								bool is_page = _f10d8_ == -1 || _f10d8_ == ActiveSheet._f288_.ID;
-                                FTCircuit._cee_<FTComponent> co = comps;
+                                FTCircuit.ComponentList<FTComponent> co = comps;
 								GalriVia.RectangleD ext = FTCircuit.GetRealExtent(co);
 								if (use_orig_pos)
 								{
@@ -227,10 +227,10 @@ namespace EvviVan
 								if (!use_orig_pos && !is_page)
 								{
 									GalriVia.PointD org = new GalriVia.PointD(-(double)ActiveSheet._f2fb_.X / zoom, -(double)ActiveSheet._f2fb_.Y / zoom); 
-									GalriVia.RectangleD rw = new GalriVia.RectangleD(org, new _s19_(ActiveSheet.ClientRectangle.Width / zoom, ActiveSheet.ClientRectangle.Height / zoom));
+									GalriVia.RectangleD rw = new GalriVia.RectangleD(org, new SizeD(ActiveSheet.ClientRectangle.Width / zoom, ActiveSheet.ClientRectangle.Height / zoom));
 									if (!rw.IntersectsWith(ext)) ActiveSheet.FitToWindow(1.0);
 								}
-								ActiveSheet._f288_._f21f2_("~ActionInsertObjects", true); 
+								ActiveSheet._f288_.AddUndoStep("~ActionInsertObjects", true); 
 								ActiveSheet._f288_.SetChangedFlag();
 								ActiveSheet._f2f1_(_f2ed_);
 								// A circuit inside a project also marks that project changed.
@@ -282,7 +282,7 @@ namespace EvviVan
 			{
 				if (ComponentLibraryWindow._f79f_())
 				{
-					FTCircuit._cee_<FTComponent> comps = new FTCircuit._cee_<FTComponent>();
+					FTCircuit.ComponentList<FTComponent> comps = new FTCircuit.ComponentList<FTComponent>();
 					comps = ComponentLibraryWindow._f73e_();
 					_f13a5_(comps, null, 1, false, -1);
 					CheckCurrentMenuCommands();
@@ -297,7 +297,7 @@ namespace EvviVan
 		{
 			if(circ._f201d_ || (circ._f1b8e_._f2602_ & GalriVia._f25fd_.WBT_NOEDIT) != 0)
 				return;
-			FTCircuit._cee_<FTComponent> comps = new FTCircuit._cee_<FTComponent>();
+			FTCircuit.ComponentList<FTComponent> comps = new FTCircuit.ComponentList<FTComponent>();
 			comps = circ._f21d6_(true); 
 			_f13a5_(comps, circ.Layers, circ._f1dc5_, circ._f200d_, circ.ID);
 			foreach (CircuitWindow child in Sheets)
@@ -424,7 +424,7 @@ namespace EvviVan
 					if (circ != null || prj != null)
 					{
 						string path = Path.ChangeExtension(prj != null ? prj.file_name : circ.file_name, ".tif");
-						FTComponent.ComponentGraphics._c12c_._c12f_ opt = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+						FTComponent.ComponentGraphics.GraphicsLayer._c12f_ opt = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
 						opt._f2884_ = true;
 						opt._f2879_ = true;
 						opt._f2889_ = circ._f200d_;
@@ -473,7 +473,7 @@ namespace EvviVan
 					if (circ != null || prj != null)
 					{
 						string path = Path.ChangeExtension(prj != null ? prj.file_name : circ.file_name, ".pdf");
-						FTComponent.ComponentGraphics._c12c_._c12f_ opt = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+						FTComponent.ComponentGraphics.GraphicsLayer._c12f_ opt = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
 						opt._f2884_ = true;
 						opt._f2879_ = true;
 						opt._f2889_ = circ._f200d_;
@@ -752,7 +752,7 @@ namespace EvviVan
 										if (en != null)
 										{
 											circ._f21be_();
-											circ._f21f2_("~ActionReloadFile", false);
+											circ.AddUndoStep("~ActionReloadFile", false);
 											en._f213f_(circ);
 											upd = true;
 											en._f215d_ = false;

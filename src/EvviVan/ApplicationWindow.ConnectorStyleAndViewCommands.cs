@@ -24,7 +24,7 @@ namespace EvviVan
             ActiveSheet._f288_._f2158_();
             try
             {
-                GalriVia.FTCircuit._cee_<GalriVia.FTComponent> comps;
+                GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> comps;
                 List<GalriVia.FTLine> lines;
                 GalriVia._f2e83_ co = _f15be_(out comps, out lines, true);
                 if (comps.Count + lines.Count > 0)
@@ -40,13 +40,13 @@ namespace EvviVan
                                     com._f26ad_ == GalriVia.FTObject.ObjectType._e137_ || com._f26ad_ == GalriVia.FTObject.ObjectType._e136_)
                                 {
                                     com.GraphProps.color = Color.Transparent;
-                                    GalriVia.FTComponent.ComponentGraphics._c12c_._s23_[] sa = com.GraphProps.Layers[0]._f288f_;
+                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] sa = com.GraphProps.Layers[0]._f288f_;
                                     sa[0]._f265c_ = c;
                                 }
                             if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6))
                                 foreach (GalriVia.FTLine li in lines)
                                     li.GraphProps._f265c_ = c;
-                            ActiveSheet._f288_._f21f2_("~ActionEditProperties", true);
+                            ActiveSheet._f288_.AddUndoStep("~ActionEditProperties", true);
                             ActiveSheet._f288_._f208a_();
                             ActiveSheet._f288_.SetChangedFlag();
                         }
@@ -62,29 +62,29 @@ namespace EvviVan
             CheckCurrentMenuCommands();
         }
 
-        private GalriVia.FTComponent.ComponentGraphics._f2730_ GetSelectedTriConStyle(out GalriVia.FTCircuit._cee_<GalriVia.FTComponent> sel_comps)
+        private GalriVia.FTComponent.ComponentGraphics.ConnectorStyle GetSelectedTriConStyle(out GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sel_comps)
         {
             try
             {
-                GalriVia.FTComponent.ComponentGraphics._f2730_ res = GalriVia.FTComponent.ComponentGraphics._f2730_.Undefined;
+                GalriVia.FTComponent.ComponentGraphics.ConnectorStyle res = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Undefined;
                 sel_comps = ActiveSheet._f288_._f24b4_(-1);
                 if (sel_comps.Count > 0)
                     foreach (GalriVia.FTComponent comp in sel_comps)
-                        if (res == GalriVia.FTComponent.ComponentGraphics._f2730_.Undefined)
+                        if (res == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Undefined)
                             res = comp.GraphProps._f10fa_;
                         else
                             if (res != comp.GraphProps._f10fa_)
-                                return GalriVia.FTComponent.ComponentGraphics._f2730_.Undefined;
+                                return GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Undefined;
                 return res;
             }
             catch
             {
             }
-            sel_comps = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>();
-            return GalriVia.FTComponent.ComponentGraphics._f2730_.Undefined;
+            sel_comps = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>();
+            return GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Undefined;
         }
 
-        private void AddTriConBitmap(Dictionary<GalriVia.FTComponent.ComponentGraphics._f2730_, Bitmap> bitmaps, GalriVia.FTComponent.ComponentGraphics._f2730_ style, Bitmap ori_bmp, Color col)
+        private void AddTriConBitmap(Dictionary<GalriVia.FTComponent.ComponentGraphics.ConnectorStyle, Bitmap> bitmaps, GalriVia.FTComponent.ComponentGraphics.ConnectorStyle style, Bitmap ori_bmp, Color col)
         {
             //prepare tri connector bitmaps
             try
@@ -116,19 +116,19 @@ namespace EvviVan
             _f177c_.DropDownItems.Clear();
             _f177c_.TextImageRelation = TextImageRelation.Overlay;
             ConnectionStylePicker bmps = new ConnectionStylePicker();
-            tri_con_bitmaps_norm = new Dictionary<GalriVia.FTComponent.ComponentGraphics._f2730_, Bitmap>(Enum.GetValues(typeof(GalriVia.FTComponent.ComponentGraphics._f2730_)).Length);
-            tri_con_bitmaps_sel = new Dictionary<GalriVia.FTComponent.ComponentGraphics._f2730_, Bitmap>(Enum.GetValues(typeof(GalriVia.FTComponent.ComponentGraphics._f2730_)).Length);
+            tri_con_bitmaps_norm = new Dictionary<GalriVia.FTComponent.ComponentGraphics.ConnectorStyle, Bitmap>(Enum.GetValues(typeof(GalriVia.FTComponent.ComponentGraphics.ConnectorStyle)).Length);
+            tri_con_bitmaps_sel = new Dictionary<GalriVia.FTComponent.ComponentGraphics.ConnectorStyle, Bitmap>(Enum.GetValues(typeof(GalriVia.FTComponent.ComponentGraphics.ConnectorStyle)).Length);
             int follower = 0;
-            foreach (GalriVia.FTComponent.ComponentGraphics._f2730_ item in Enum.GetValues(typeof(GalriVia.FTComponent.ComponentGraphics._f2730_)))
+            foreach (GalriVia.FTComponent.ComponentGraphics.ConnectorStyle item in Enum.GetValues(typeof(GalriVia.FTComponent.ComponentGraphics.ConnectorStyle)))
                 switch (item)
                 {
-                    case GalriVia.FTComponent.ComponentGraphics._f2730_.INTL:
+                    case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTL:
                         break;
-                    case GalriVia.FTComponent.ComponentGraphics._f2730_.INTR:
+                    case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTR:
                         break;
-                    case GalriVia.FTComponent.ComponentGraphics._f2730_.INTB:
+                    case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTB:
                         break;
-                    case GalriVia.FTComponent.ComponentGraphics._f2730_.INTT:
+                    case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTT:
                         break;
                     default:
                         ToolStripMenuItem tsem = new ToolStripMenuItem();
@@ -159,9 +159,9 @@ namespace EvviVan
                 int w = tsem.Width;
                 int hh = tsem.Height;
                 int d = Math.Min(w, hh) - 4;
-                if (tsem.Tag is GalriVia.FTComponent.ComponentGraphics._f2730_)
+                if (tsem.Tag is GalriVia.FTComponent.ComponentGraphics.ConnectorStyle)
                 {
-                    GalriVia.FTComponent.ComponentGraphics._f2730_ style = (GalriVia.FTComponent.ComponentGraphics._f2730_)tsem.Tag;
+                    GalriVia.FTComponent.ComponentGraphics.ConnectorStyle style = (GalriVia.FTComponent.ComponentGraphics.ConnectorStyle)tsem.Tag;
                     if (tsem.Selected)
                     {
                         if (tri_con_bitmaps_sel.ContainsKey(style))
@@ -214,9 +214,9 @@ namespace EvviVan
             try
             {
                 ToolStripMenuItem cb = (ToolStripMenuItem)e.ClickedItem;
-                if (cb.Tag is GalriVia.FTComponent.ComponentGraphics._f2730_)
+                if (cb.Tag is GalriVia.FTComponent.ComponentGraphics.ConnectorStyle)
                 {
-                    GalriVia.FTComponent.ComponentGraphics._f2730_ style = (GalriVia.FTComponent.ComponentGraphics._f2730_)cb.Tag;
+                    GalriVia.FTComponent.ComponentGraphics.ConnectorStyle style = (GalriVia.FTComponent.ComponentGraphics.ConnectorStyle)cb.Tag;
                     SharedSettings._f10fa_ = style;
                 }
             }
@@ -230,12 +230,12 @@ namespace EvviVan
             try
             {
                 //check whether we have to modify this to selected items
-                GalriVia.FTComponent.ComponentGraphics._f2730_ style = SharedSettings._f10fa_;
+                GalriVia.FTComponent.ComponentGraphics.ConnectorStyle style = SharedSettings._f10fa_;
                 ActiveSheet._f288_._f2158_();
                 try
                 {
-                    GalriVia.FTCircuit._cee_<GalriVia.FTComponent> comps;
-                    GalriVia.FTComponent.ComponentGraphics._f2730_ s = GetSelectedTriConStyle(out comps);
+                    GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> comps;
+                    GalriVia.FTComponent.ComponentGraphics.ConnectorStyle s = GetSelectedTriConStyle(out comps);
                     if (comps.Count > 0)
                     {
                         if (style != s)
@@ -246,7 +246,7 @@ namespace EvviVan
                                 ActiveSheet._f288_._f21be_(true);
                                 foreach (GalriVia.FTComponent com in comps)
                                     com.GraphProps._f10fa_ = style;
-                                ActiveSheet._f288_._f21f2_("~ActionEditProperties", true);
+                                ActiveSheet._f288_.AddUndoStep("~ActionEditProperties", true);
                                 ActiveSheet._f288_._f208a_();
                                 ActiveSheet._f288_.SetChangedFlag();
                             }
@@ -567,7 +567,7 @@ namespace EvviVan
                                 try
                                 {
                                     int res = 300;
-                                    GalriVia.FTComponent.ComponentGraphics._c12c_._c12f_ flags = new GalriVia.FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer._c12f_ flags = new GalriVia.FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
                                     flags._f2884_ = true;
                                     flags._f2879_ = true;
                                     flags._f2889_ = ActiveSheet._f288_._f200d_;
@@ -600,7 +600,7 @@ namespace EvviVan
                                                 f = pair[1];
                                         }
                                     string report;
-                                    GalriVia.FTCircuit._cee_<GalriVia.FTComponent> sel_comps = ComponentLibraryWindow.AssembleIdentCode(val, false, 1, null, out report, false);
+                                    GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sel_comps = ComponentLibraryWindow.AssembleIdentCode(val, false, 1, null, out report, false);
                                     if (report.Length > 0)
                                     {
                                         string reportFile = Path.ChangeExtension(f, ".txt");
@@ -667,7 +667,7 @@ namespace EvviVan
                 DialogResult res = sd.ShowDialog(this);
                 if (res != DialogResult.OK)
                     return;
-                GalriVia._c1eb_ sf = new GalriVia._c1eb_(_f808_);
+                GalriVia.FTFileIO sf = new GalriVia.FTFileIO(_f808_);
                 sf._f2532_ = _f10a6_;
                 sf._f13b6_ = _f10a8_;
                 try
@@ -859,12 +859,12 @@ namespace EvviVan
         {
             try
             {
-                List<GalriVia._c1eb_._c1f1_> dki_list = null;
+                List<GalriVia.FTFileIO.CatalogArticle> dki_list = null;
                 GalriVia.FTProject proj = _f7d5_(circ);
                 string dki_path = circ._f212a_(proj);
                 if (!_f10df_.ContainsKey(dki_path))
                 {
-                    List<GalriVia._c1eb_._c1f1_> in_dki_list = ReadDkiDb(dki_path);
+                    List<GalriVia.FTFileIO.CatalogArticle> in_dki_list = ReadDkiDb(dki_path);
                     if (in_dki_list != null)
                     {
                         lock (_f10df_)
@@ -875,7 +875,7 @@ namespace EvviVan
                     }
                 }
                 if (_f10df_.ContainsKey(dki_path))
-                    dki_list = (List<GalriVia._c1eb_._c1f1_>)_f10df_[dki_path];
+                    dki_list = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[dki_path];
                 GalriVia.FTCircuit._f2216_(circ.Components, circ, proj, dki_list, GalriVia.SharedResources._f2595_(circ, proj), dki_path, null);
                 bool changed;
                 GalriVia.FTCircuit._f222f_(circ.Components, circ, proj, out changed, GalriVia.SharedResources._f2595_(circ, proj), null, SharedSettings._f1193_, null);

@@ -16,7 +16,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
     /// counter below. It then gives comp a designation label if it has none. A new label is added
     /// to all_inserted_comps_and_texts and linked both ways with comp.
     /// </summary>
-    private void _f14dc_(GalriVia.FTProject Project, FTCircuit._cee_<FTComponent> all_inserted_comps_and_texts, FTComponent comp) {
+    private void _f14dc_(GalriVia.FTProject Project, FTCircuit.ComponentList<FTComponent> all_inserted_comps_and_texts, FTComponent comp) {
         if (comp._f2a1d_ != null) {
             foreach (FTComponent attributes_val in comp._f2a3e_)
                 if (attributes_val._f26ad_ == FTObject.ObjectType.Component && attributes_val._f2ad8_ > 0)
@@ -27,8 +27,8 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
         }
 
         if (comp._f262c_ == null) {
-            FTComponent.ComponentGraphics._f2721_ halign = FTComponent.ComponentGraphics._f2721_.Right;
-            FTComponent.ComponentGraphics._f2722_ valign = FTComponent.ComponentGraphics._f2722_.Bottom;
+            FTComponent.ComponentGraphics.HorizontalAlign halign = FTComponent.ComponentGraphics.HorizontalAlign.Right;
+            FTComponent.ComponentGraphics.VerticalAlign valign = FTComponent.ComponentGraphics.VerticalAlign.Bottom;
 
             FTComponent c = new FTComponent(FTObject.ObjectType.Text, comp._f2a23_);
 
@@ -53,7 +53,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
             c.GraphProps.text_box._f276c_ = new long[] { comp.ID };
 
-            c.GraphProps.text_box._f651_ = comp._f29c3_(ActiveSheet._f288_._f2126_(Project));
+            c.GraphProps.text_box._f651_ = comp._f29c3_(ActiveSheet._f288_.GetDesignationFormat(Project));
 
             // The two-way link lets either side find the other. Both assignments are needed.
             comp._f262c_ = c;
@@ -67,7 +67,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
     /// Counts components that are numbered and not yet assigned elsewhere. It stops at 2, so the
     /// result is only 0, 1 or 2 and means "none, one, or several".
     /// </summary>
-    private static int _f14dd_(FTCircuit._cee_<FTComponent> comp_copy) {
+    private static int _f14dd_(FTCircuit.ComponentList<FTComponent> comp_copy) {
         int circ_num = 0;
         foreach (FTComponent c in comp_copy)
             if (c._f26ad_ == FTObject.ObjectType.Component && c._f2ad8_ > 0)
@@ -117,8 +117,8 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                         cptxt._f2a5d_ = null;
 
                         if (cptxt._f262c_ == null) {
-                            FTComponent.ComponentGraphics._f2721_ halign = FTComponent.ComponentGraphics._f2721_.Right;
-                            FTComponent.ComponentGraphics._f2722_ valign = FTComponent.ComponentGraphics._f2722_.Bottom;
+                            FTComponent.ComponentGraphics.HorizontalAlign halign = FTComponent.ComponentGraphics.HorizontalAlign.Right;
+                            FTComponent.ComponentGraphics.VerticalAlign valign = FTComponent.ComponentGraphics.VerticalAlign.Bottom;
 
                             rem_designation_text = new FTComponent(FTObject.ObjectType.Text, comp._f2a23_);
 
@@ -159,7 +159,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                         if (comp._f2a1d_ != null && comp._f2a1d_.Count > 0) {
                             try {
                                 Dictionary<string, int> comp_designations = new Dictionary<string, int>();
-                                FTCircuit._cee_<FTComponent> subcomps = new FTCircuit._cee_<FTComponent>(comp._f2a3e_);
+                                FTCircuit.ComponentList<FTComponent> subcomps = new FTCircuit.ComponentList<FTComponent>(comp._f2a3e_);
                                 subcomps.Sort(new _c1d_());
                                 foreach (FTComponent sc in subcomps) {
                                     sc._f64d_ = false;
@@ -208,7 +208,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
     /// fallbacks in order. The last fallback is also used when the earlier hit has an empty value.
     /// Returns the updated max_height, which is also written through the ref.
     /// </summary>
-    private double _f14df_(ref double max_width, ref double max_height, FTCircuit._cee_<FTComponent> text_comps, FTComponent comp, double text_height, int layer, string pref_attrib_name) {
+    private double _f14df_(ref double max_width, ref double max_height, FTCircuit.ComponentList<FTComponent> text_comps, FTComponent comp, double text_height, int layer, string pref_attrib_name) {
         string attrib_name = pref_attrib_name;
         FTComponent.ComponentAttribute attributes_val = comp.DKI.GetAttribute(attrib_name);
         if (attributes_val == null) {
@@ -240,11 +240,11 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
 
             string[] propval = new string[] { comp.designation + "." + attrib_name };
             double add_offset_y = 0;
-            FTComponent.ComponentGraphics._f2722_ valign = FTComponent.ComponentGraphics._f2722_.Top;
+            FTComponent.ComponentGraphics.VerticalAlign valign = FTComponent.ComponentGraphics.VerticalAlign.Top;
             // A label above the component's top edge is bottom-aligned and lifted by 10. Otherwise
             // it hangs below, and it is pushed down 20 more when the _f10f1_ setting is off.
             if (c.GraphProps.origin.Y < comp.GraphProps._f274e_().Top) {
-                valign = FTComponent.ComponentGraphics._f2722_.Bottom;
+                valign = FTComponent.ComponentGraphics.VerticalAlign.Bottom;
                 c.GraphProps.origin.Y -= 10;
             } else if(!SharedSettings._f10f1_) {
                 add_offset_y = 20;
@@ -253,7 +253,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
 
             c.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(
                         propval, "Arial", text_height, FontStyle.Regular, 0, Color.Black,
-                        FTComponent.ComponentGraphics._f2721_.Center, valign, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
+                        FTComponent.ComponentGraphics.HorizontalAlign.Center, valign, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
 
             c.GraphProps.text_box._f276c_ = new long[] { attributes_val.ID };
             text_comps.Add(c);
@@ -284,7 +284,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                     pn = FTCircuit._f24c6_ (pm, id);
                 if (!string.IsNullOrEmpty(pn)) {
                     comp.DKI.part_nr = pn;
-                    GalriVia._c1eb_._c1f1_ id_info = _f1495_(pn);
+                    GalriVia.FTFileIO.CatalogArticle id_info = _f1495_(pn);
                     if (id_info != null) {
                         // The looked-up info is cloned before pm and id override it, so shared
                         // lookup data stays unchanged.
@@ -374,7 +374,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
                 if (SharedSettings._f1150_)
                     GalriVia._c1a7_._f2faf_(Project.file_name);
 
-                GalriVia._c1eb_ saver = new GalriVia._c1eb_(_f808_);
+                GalriVia.FTFileIO saver = new GalriVia.FTFileIO(_f808_);
                 saver._f2532_ = _f10a6_;
                 saver._f13b6_ = _f10a8_;
                 bool saved_successfully = false;
@@ -753,9 +753,9 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
             BackgroundWorker worker = sender as BackgroundWorker;
             try {
                 object[] objs = (object[])e.Argument;
-                FTCircuit._cee_<FTComponent> all_comps = (FTCircuit._cee_<FTComponent>)objs[0];
+                FTCircuit.ComponentList<FTComponent> all_comps = (FTCircuit.ComponentList<FTComponent>)objs[0];
                 FTCircuit circ = (FTCircuit)objs[1];
-                GalriVia._s19_ circ_sheet_frame = (GalriVia._s19_)objs[2];
+                GalriVia.SizeD circ_sheet_frame = (GalriVia.SizeD)objs[2];
                 FTProject Project = (FTProject)objs[3];
 
                 FTCircuit._f2427_(all_comps, circ, _f10ad_, circ_sheet_frame, Project, new FTCircuit._c11a_(), worker);

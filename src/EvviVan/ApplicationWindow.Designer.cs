@@ -17,14 +17,14 @@ namespace EvviVan
         internal static string _f10a5_ = ApplicationTitle;
         internal static string _f10a6_ = ApplicationTitle;
         internal static string _f10a8_ = Application.ProductVersion;
-        /// <summary>Highest file format version this program reads (see _c1eb_._f382b_).</summary>
+        /// <summary>Highest file format version this program reads (see FTFileIO._f382b_).</summary>
         internal static int _f10a9_ = 5;
         internal const double _f2ed_ = 5.0;
         internal const string _f44d9_ = RegStringFileName;
 
         public string[] _f11f1_;
         public ApplicationOptions SharedSettings;
-        public _c166_ _f808_;
+        public ComponentLibrary _f808_;
         public LibraryWindow ComponentLibraryWindow;
         public GalriVia.FTProject CurrentProject;
         public GalriVia.FTProject _f6d6_;

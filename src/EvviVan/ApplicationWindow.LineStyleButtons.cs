@@ -15,7 +15,7 @@ namespace EvviVan
         /// styles differ, or if an exception occurs. The caller uses this result as the old value
         /// to compare against.
         /// </summary>
-        private LineStyle _f15b3_(out GalriVia.FTCircuit._cee_<GalriVia.FTComponent> sel_comps, out List<GalriVia.FTLine> sel_lines)
+        private LineStyle _f15b3_(out GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sel_comps, out List<GalriVia.FTLine> sel_lines)
         {
             LineStyle result = LineStyle.STY_NO_VALUE;
             try
@@ -33,7 +33,7 @@ namespace EvviVan
                                 || elem._f26ad_ == GalriVia.FTObject.ObjectType._e136_
                                 )
                         {
-                            GalriVia.FTComponent.ComponentGraphics._c12c_._s23_[] l = elem.GraphProps.Layers[0]._f288f_;
+                            GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] l = elem.GraphProps.Layers[0]._f288f_;
                             if (result == LineStyle.STY_NO_VALUE) result = l[0].style;
                             else if (result != l[0].style)
                             {
@@ -67,7 +67,7 @@ namespace EvviVan
             // Both out parameters must be assigned on every path. After an exception they are
             // replaced with empty collections, so the caller's count test sees nothing selected
             // and no question is asked.
-            sel_comps = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>();
+            sel_comps = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>();
             sel_lines = new List<GalriVia.FTLine>();
             return LineStyle.STY_NO_VALUE;
         }
@@ -146,7 +146,7 @@ namespace EvviVan
             ActiveSheet._f288_._f2158_();
             try
             {
-                GalriVia.FTCircuit._cee_<GalriVia.FTComponent> sel_comps;
+                GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sel_comps;
                 List<GalriVia.FTLine> sel_lines;
                 LineStyle oldValue = _f15b3_(out sel_comps, out sel_lines);
                 // The question is asked only when something is selected and the chosen style
@@ -175,18 +175,18 @@ namespace EvviVan
                                     // the colour on its first layer entry is the one that applies.
                                     // The colour handler makes the same pairing.
                                     l.GraphProps.color = Color.Transparent;
-                                    GalriVia.FTComponent.ComponentGraphics._c12c_._s23_[] x = l.GraphProps.Layers[0]._f288f_;
+                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] x = l.GraphProps.Layers[0]._f288f_;
                                     x[0].style = newValue;
                                 }
                                 else if (l._f26ad_ == GalriVia.FTObject.ObjectType._e13a_)
                                 {
-                                    GalriVia.FTComponent.ComponentGraphics._c12c_._s23_[] x = l.GraphProps.Layers[0]._f288f_;
+                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] x = l.GraphProps.Layers[0]._f288f_;
                                     for (int i = 0; i < x.Length; i++)
                                         x[i].style = newValue;
                                 }
                             foreach (GalriVia.FTLine l in sel_lines)
                                 l.GraphProps.style = newValue;
-                            ActiveSheet._f288_._f21f2_("~ActionEditProperties", true);
+                            ActiveSheet._f288_.AddUndoStep("~ActionEditProperties", true);
                             ActiveSheet._f288_._f208a_();
                             ActiveSheet._f288_.SetChangedFlag();
                         }
@@ -202,7 +202,7 @@ namespace EvviVan
         /// qualifies, when colours differ, or on an exception. Transparent also serves as "no value
         /// seen yet", so a Transparent object is effectively skipped rather than compared.
         /// </summary>
-        private Color _f15b8_(out GalriVia.FTCircuit._cee_<GalriVia.FTComponent> sel_comps, out List<GalriVia.FTLine> sel_lines)
+        private Color _f15b8_(out GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sel_comps, out List<GalriVia.FTLine> sel_lines)
         {
             Color result = Color.Transparent;
             try
@@ -225,7 +225,7 @@ namespace EvviVan
                                 || elem._f26ad_ == GalriVia.FTObject.ObjectType._e136_
                                 )
                         {
-                            GalriVia.FTComponent.ComponentGraphics._c12c_._s23_[] l = elem.GraphProps.Layers[0]._f288f_;
+                            GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] l = elem.GraphProps.Layers[0]._f288f_;
                             col = l[0].color;
                         }
                         else if (elem.GraphProps.text_box != null)
@@ -257,7 +257,7 @@ namespace EvviVan
                 return result;
             }
             catch { }
-            sel_comps = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>();
+            sel_comps = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>();
             sel_lines = new List<GalriVia.FTLine>();
             return Color.Transparent;
         }
@@ -335,7 +335,7 @@ namespace EvviVan
             ActiveSheet._f288_._f2158_();
             try
             {
-                GalriVia.FTCircuit._cee_<GalriVia.FTComponent> sel_comps;
+                GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sel_comps;
                 List<GalriVia.FTLine> sel_lines;
                 Color oldValue = _f15b8_(out sel_comps, out sel_lines);
                 if (sel_comps.Count + sel_lines.Count > 0)
@@ -354,7 +354,7 @@ namespace EvviVan
                                         )
                                 {
                                     l.GraphProps.color = Color.Transparent;
-                                    GalriVia.FTComponent.ComponentGraphics._c12c_._s23_[] x = l.GraphProps.Layers[0]._f288f_;
+                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] x = l.GraphProps.Layers[0]._f288f_;
                                     x[0].color = newValue;
                                 }
                                 else if (l.GraphProps.text_box != null)
@@ -365,7 +365,7 @@ namespace EvviVan
                                 else l.GraphProps.color = newValue;
                             foreach (GalriVia.FTLine l in sel_lines)
                                 l.GraphProps.color = newValue;
-                            ActiveSheet._f288_._f21f2_("~ActionEditProperties", true);
+                            ActiveSheet._f288_.AddUndoStep("~ActionEditProperties", true);
                             ActiveSheet._f288_._f208a_();
                             ActiveSheet._f288_.SetChangedFlag();
                         }
@@ -383,14 +383,14 @@ namespace EvviVan
         private void _f15bd_(Graphics e, Pen pen, Color color, PointD point, GalriVia._f2e83_ cap, bool reverse)
         {
             double scale = SharedResources.dpi_scale;
-            GalriVia.FTComponent.ComponentGraphics._c12c_._s23_._f15bd_(e, pen, color, point, cap, 1, 1, 1, 1, scale, scale, 0, 0, 0, reverse, true, 1);
+            GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive._f15bd_(e, pen, color, point, cap, 1, 1, 1, 1, scale, scale, 0, 0, 0, reverse, true, 1);
         }
         /// <summary>
         /// Works out the line cap shared by the selection. The start flag picks between the two cap
         /// fields, and CAP_NO_VALUE means mixed, empty, or failed. Lines take part only when the
         /// FluidDrawV6 feature is available; otherwise sel_lines stays empty.
         /// </summary>
-        private GalriVia._f2e83_ _f15be_(out GalriVia.FTCircuit._cee_<GalriVia.FTComponent> sel_comps, out List<GalriVia.FTLine> sel_lines, bool start)
+        private GalriVia._f2e83_ _f15be_(out GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sel_comps, out List<GalriVia.FTLine> sel_lines, bool start)
         {
             GalriVia._f2e83_ result = GalriVia._f2e83_.CAP_NO_VALUE;
             try
@@ -408,7 +408,7 @@ namespace EvviVan
                                 || elem._f26ad_ == GalriVia.FTObject.ObjectType._e136_
                                 )
                         {
-                            GalriVia.FTComponent.ComponentGraphics._c12c_._s23_[] l = elem.GraphProps.Layers[0]._f288f_;
+                            GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] l = elem.GraphProps.Layers[0]._f288f_;
                             GalriVia._f2e83_ v = (start == true) ? l[0]._f265c_ : l[0]._f265d_;
                             if (result == GalriVia._f2e83_.CAP_NO_VALUE) result = v;
                             else if (result != v)
@@ -442,7 +442,7 @@ namespace EvviVan
                 return result;
             }
             catch { }
-            sel_comps = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>();
+            sel_comps = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>();
             sel_lines = new List<GalriVia.FTLine>();
             return GalriVia._f2e83_.CAP_NO_VALUE;
         }
@@ -534,7 +534,7 @@ namespace EvviVan
             ActiveSheet._f288_._f2158_();
             try
             {
-                GalriVia.FTCircuit._cee_<GalriVia.FTComponent> sel_comps;
+                GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sel_comps;
                 List<GalriVia.FTLine> sel_lines;
                 GalriVia._f2e83_ oldValue = _f15be_(out sel_comps, out sel_lines, false);
                 if (sel_comps.Count + sel_lines.Count > 0)
@@ -553,7 +553,7 @@ namespace EvviVan
                                         )
                                 {
                                     l.GraphProps.color = Color.Transparent;
-                                    GalriVia.FTComponent.ComponentGraphics._c12c_._s23_[] x = l.GraphProps.Layers[0]._f288f_;
+                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] x = l.GraphProps.Layers[0]._f288f_;
                                     x[0]._f265d_ = newValue;
                                 }
                             // Lines get the cap only under the same feature check that the
@@ -563,7 +563,7 @@ namespace EvviVan
                                 foreach (GalriVia.FTLine l in sel_lines)
                                     l.GraphProps._f265d_ = newValue;
                             }
-                            ActiveSheet._f288_._f21f2_("~ActionEditProperties", true);
+                            ActiveSheet._f288_.AddUndoStep("~ActionEditProperties", true);
                             ActiveSheet._f288_._f208a_();
                             ActiveSheet._f288_.SetChangedFlag();
                         }

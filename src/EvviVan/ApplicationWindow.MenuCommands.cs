@@ -382,7 +382,7 @@ namespace EvviVan
                 else if (item is FTCircuit)
                 {
                     FTCircuit circ = (FTCircuit)item;
-                    GalriVia._c1eb_ sf = new GalriVia._c1eb_(_f808_);
+                    GalriVia.FTFileIO sf = new GalriVia.FTFileIO(_f808_);
                     sf._f387d_(circ.file_name, circ, null, false, _f11ef_, false, null);
                 }
             }
@@ -421,11 +421,11 @@ namespace EvviVan
         /// </summary>
         private void MenuItemProjectNew_Click(object sender, EventArgs e)
         {
-            _c1eb_ pm = new _c1eb_(_f808_);
+            FTFileIO pm = new FTFileIO(_f808_);
             string file_name;
             while (true)
             {
-                _c163_ name_dlg = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(pm._f2cbf_), true, SharedResources.TransProg("~TitleNewProject"));
+                _c163_ name_dlg = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(pm.RenderFileBitmap), true, SharedResources.TransProg("~TitleNewProject"));
                 name_dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
                 name_dlg._f311b_.AddExtension = true;
                 name_dlg._f311b_.DefaultExt = "prj";
@@ -507,7 +507,7 @@ namespace EvviVan
                         return prj;
                     }
                 if (!CheckLockFile(file_name)) return null;
-                GalriVia._c1eb_ reader = new GalriVia._c1eb_(_f808_);
+                GalriVia.FTFileIO reader = new GalriVia.FTFileIO(_f808_);
                 FTProject project = reader._f385c_(file_name, null);
                 if (project == null) return null;
                 project.file_name = file_name;
@@ -654,7 +654,7 @@ namespace EvviVan
         /// </summary>
         private void ExportWithDialog(FTCircuit circ, FTCircuit dlgCirc, FTProject prj)
         {
-            FTComponent.ComponentGraphics._c12c_._c12f_ opt = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+            FTComponent.ComponentGraphics.GraphicsLayer._c12f_ opt = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
             opt._f2884_ = true;
             opt._f2879_ = true;
             opt._f2889_ = circ._f200d_;
@@ -729,7 +729,7 @@ namespace EvviVan
                     _f1479_._f1568_ = page;
                     var state = e.Graphics.Save();
                     e.Graphics.TranslateTransform((float)(e.MarginBounds.Left * unit), (float)(e.MarginBounds.Top * unit));
-                    _f1479_._f21dd_(e.Graphics, -1, new GalriVia._s19_(bounds.X, bounds.Y), zoom * unit, false, false, _f7d5_(_f1479_), null, null);
+                    _f1479_._f21dd_(e.Graphics, -1, new GalriVia.SizeD(bounds.X, bounds.Y), zoom * unit, false, false, _f7d5_(_f1479_), null, null);
                     e.Graphics.Restore(state);
                     _f1479_._f1568_ = current_page;
                 }
@@ -871,7 +871,7 @@ namespace EvviVan
             ActiveSheet._f288_._f21be_();
             if (ActiveSheet._f4ef_())
             {
-                ActiveSheet._f288_._f21f2_("~ActionDrawConnectionLine", true);
+                ActiveSheet._f288_.AddUndoStep("~ActionDrawConnectionLine", true);
                 ActiveSheet._f288_.SetChangedFlag();
                 ActiveSheet.InvalidateAllViews(false);
             }

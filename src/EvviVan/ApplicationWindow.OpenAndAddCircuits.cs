@@ -30,9 +30,9 @@ namespace EvviVan
                         if (_f1370_)
                         {
                             string out_str = SharedResources.TransProg("~MessageFileNotFound");
-                            // When _c1eb_._f382b_ reports more than _f10a9_ for the file, the
+                            // When FTFileIO._f382b_ reports more than _f10a9_ for the file, the
                             // newer-version text replaces the not-found text.
-                            if (GalriVia._c1eb_._f382b_(org_file_name) > _f10a9_) out_str = SharedResources.TransProg("~MessageFileIsFromNewerVersion");
+                            if (GalriVia.FTFileIO._f382b_(org_file_name) > _f10a9_) out_str = SharedResources.TransProg("~MessageFileIsFromNewerVersion");
                             try
                             {
                                 int i_idx = 0;
@@ -130,11 +130,11 @@ namespace EvviVan
         }
 
         /// <summary>
-        /// This is the password callback for _c1eb_. Calls from the loading thread are passed to
+        /// This is the password callback for FTFileIO. Calls from the loading thread are passed to
         /// the UI thread. It returns null when the file is not protected, when the dialog is closed
         /// without OK, or on an exception.
         /// </summary>
-        private string _f13d0_(GalriVia._c1eb_ xml, string file_name)
+        private string _f13d0_(GalriVia.FTFileIO xml, string file_name)
         {
             if (this.InvokeRequired)
             {
@@ -164,7 +164,7 @@ namespace EvviVan
         /// This shows the loader's validation text on the UI thread. It always returns null; the
         /// string return only fits the shared delegate type.
         /// </summary>
-        private string _f13d1_(GalriVia._c1eb_ xml, string file_name)
+        private string _f13d1_(GalriVia.FTFileIO xml, string file_name)
         { // with xml._f370c_ != null
             try
             {
@@ -197,10 +197,10 @@ namespace EvviVan
             // Only the XML and TXT loaders set this, so it stays null for other formats.
             _f25_ = null;
 
-            GalriVia._c1eb_ circ_file_util = new GalriVia._c1eb_(_f808_)
+            GalriVia.FTFileIO circ_file_util = new GalriVia.FTFileIO(_f808_)
             {
-                _f370d_ = new GalriVia._c1eb_.AskForPasswordDelegate(_f13d0_),
-                _f370e_ = new GalriVia._c1eb_.ShowValidationMessagesDelegate(_f13d1_),
+                _f370d_ = new GalriVia.FTFileIO.AskForPasswordDelegate(_f13d0_),
+                _f370e_ = new GalriVia.FTFileIO.ShowValidationMessagesDelegate(_f13d1_),
             };
 
             List<_f13d2_> ori_files = new List<_f13d2_> { };
@@ -325,11 +325,11 @@ namespace EvviVan
                                 if (_image.Width > 0 && _image.Height > 0 && _image.Width < 10000 && _image.Height < 10000)
                                 {
                                     // Create a new FTComponentList
-                                    FTCircuit._cee_<GalriVia.FTComponent> new_objects = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>(1, 1);
+                                    FTCircuit.ComponentList<GalriVia.FTComponent> new_objects = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>(1, 1);
 
                                     // Add our graphical representation.
-                                    GalriVia.FTComponent.ComponentGraphics._c12c_._s23_ frame;
-                                    frame = new GalriVia.FTComponent.ComponentGraphics._c12c_._s23_();
+                                    GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive frame;
+                                    frame = new GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
 
                                     // Create the Screen Image Component.
                                     FTComponent image_component = new FTComponent(FTObject.ObjectType.Bitmap);
@@ -343,13 +343,13 @@ namespace EvviVan
                                     // offset below, which centres the image on the component
                                     // origin. A 400x300 image gets an offset of (-200, -150).
                                     if (bitmap_size.Width > 0 && bitmap_size.Height > 0)
-                                        image_component.GraphProps.extent = new _s19_(bitmap_size);
+                                        image_component.GraphProps.extent = new SizeD(bitmap_size);
                                     else
-                                        image_component.GraphProps.extent = new _s19_(20, 20);
+                                        image_component.GraphProps.extent = new SizeD(20, 20);
 
                                     // Set the Default Image.
                                     frame._f27b1_(file_name, new GalriVia.PointD(-image_component.GraphProps.extent.Width / 2, -image_component.GraphProps.extent.Height / 2), image_component.GraphProps.extent, true);
-                                    image_component.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { frame }, 0);
+                                    image_component.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { frame }, 0);
 
                                     // Add our standard offset.
                                     // Make the simple Location Change.
@@ -640,7 +640,7 @@ namespace EvviVan
             // is shown at all. When it is true, the newer-version text replaces the generic load
             // failure.
             if (show_read_only_warning)
-                if (GalriVia._c1eb_._f382b_(file_name) > _f10a9_) MessageBox.Show(file_name + "\n" + SharedResources.TransProg("~MessageFileIsFromNewerVersion"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                if (GalriVia.FTFileIO._f382b_(file_name) > _f10a9_) MessageBox.Show(file_name + "\n" + SharedResources.TransProg("~MessageFileIsFromNewerVersion"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 else MessageBox.Show(file_name + "\n" + SharedResources.TransProg("~MessageFailedToLoadFile"), _f10a6_, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return null;
         }
@@ -717,7 +717,7 @@ namespace EvviVan
                     { // circuit as *.circ file? then open a new circuit document
                         if (!CheckLockFile(file_name)) return false;
                         FTCircuit circ;
-                        if ((circ = Node._f3289_(file_name, _f808_, new GalriVia._c1eb_.AskForPasswordDelegate(_f13d0_), new GalriVia._c1eb_.ShowValidationMessagesDelegate(_f13d1_))) != null)
+                        if ((circ = Node._f3289_(file_name, _f808_, new GalriVia.FTFileIO.AskForPasswordDelegate(_f13d0_), new GalriVia.FTFileIO.ShowValidationMessagesDelegate(_f13d1_))) != null)
                         {
                             // Referenced circuits do not trigger the _f14e2_ call.
                             if (Project._f14e7_ && !circ._f2103_)
@@ -872,10 +872,10 @@ namespace EvviVan
                 if (!_f13df_(Project, null)) return;
 
                 // 3.4.40: file preview browser replaces OpenFileDialog on projects tree.
-                GalriVia._c1eb_ xml_util = new GalriVia._c1eb_(_f808_);
+                GalriVia.FTFileIO xml_util = new GalriVia.FTFileIO(_f808_);
                 // The remembered warning flag goes to the dialog and is copied back below, even
                 // when the dialog is cancelled.
-                _c163_ dlg = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(xml_util._f2cbf_),
+                _c163_ dlg = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(xml_util.RenderFileBitmap),
                     false); // Initial input for warning flag influences our initial behaviour relating to warnings with this Browser.
 
                 dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
@@ -1037,7 +1037,7 @@ namespace EvviVan
                         full_path = System.IO.Path.Combine(path, prefix + idx.ToString() + ext);
                         ++idx;
                     }
-                    GalriVia._c1eb_ xml_util = new GalriVia._c1eb_(_f808_);
+                    GalriVia.FTFileIO xml_util = new GalriVia.FTFileIO(_f808_);
                     xml_util._f2532_ = _f10a6_;
                     xml_util._f13b6_ = _f10a8_;
                     // ct_file_name is assigned before the call runs. The save, the _f329e_ check

@@ -15,7 +15,7 @@ namespace EvviVan
             public System.Drawing.Color paper_linecolor = System.Drawing.Color.Black;
             public string font_name = "Arial";
             public System.Drawing.FontStyle font_style;
-            public GalriVia.FTComponent.ComponentGraphics._f2730_ ctrl_point_type;
+            public GalriVia.FTComponent.ComponentGraphics.ConnectorStyle ctrl_point_type;
             public GalriVia._f2e83_ paper_startcap = GalriVia._f2e83_.CAP_NONE;
             public GalriVia._f2e83_ paper_endcap = GalriVia._f2e83_.CAP_NONE;
             public int default_component_id = 15;

@@ -270,7 +270,7 @@ namespace EvviVan
                 if (node != null)
                 {
                     ManageDataBase._c98_ database = null;
-                    SharedResources._c11f_ t = SharedResources._f2595_(node, Project);
+                    SharedResources.LanguageColumn t = SharedResources._f2595_(node, Project);
                     string reportsLabel = (t != null) ? t.source_file : null;
                     FTCircuit ref_circ = (ActiveSheet != null) ? ActiveSheet._f288_ : null;
                     database = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase._c98_.SetLastPathDelegate(RememberLastFile), new ManageDataBase._c98_.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase._c98_.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, ref_circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
@@ -278,7 +278,7 @@ namespace EvviVan
                     if (dialog.ShowDialog(ParentDlg) == DialogResult.OK)
                     {
                         prj_wnd._f13e4_(Project);
-                        new _c1eb_(_f808_);
+                        new FTFileIO(_f808_);
                         Project._f215d_ = true;
                         Project._f32ac_(node, _f808_);
                         // A changed report language reloads translated texts for the folder; a
@@ -293,7 +293,7 @@ namespace EvviVan
                             }
                             if (_f142c_(reportLanguage))
                             {
-                                Project._f32af_(node, (List<_c1eb_._c1f1_>)_f10df_[reportLanguage], reportLanguage);
+                                Project._f32af_(node, (List<FTFileIO.CatalogArticle>)_f10df_[reportLanguage], reportLanguage);
                             }
                         }
                         // Legend group and name fall back to the global defaults separately when
@@ -312,7 +312,7 @@ namespace EvviVan
                             {
                                 legendName = SharedSettings._f110e_;
                             }
-                            SharedResources._c11f_ t2 = SharedResources._f2595_(legendName, legendGroup, (Project != null) ? Project.file_name : null);
+                            SharedResources.LanguageColumn t2 = SharedResources._f2595_(legendName, legendGroup, (Project != null) ? Project.file_name : null);
                             Project._f32af_(node, t2);
                         }
                         Project._f2070_(node);
@@ -405,7 +405,7 @@ namespace EvviVan
                     }
                     DesignationFormat designationFormat = circ._f2025_.Clone();
                     ManageDataBase._c98_ database = null;
-                    SharedResources._c11f_ t = SharedResources._f2595_(circ, prj);
+                    SharedResources.LanguageColumn t = SharedResources._f2595_(circ, prj);
                     string reportsLabel = (t != null) ? t.source_file : null;
                     database = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(this.GetInitialDirectory), new ManageDataBase._c98_.SetLastPathDelegate(this.RememberLastFile), new ManageDataBase._c98_.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase._c98_.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                     double dcOperatingPointResults = circ._f1dc5_;
@@ -428,7 +428,7 @@ namespace EvviVan
                         }
                         else
                         {
-                            circ._f21f2_("~ActionEditProperties", true);
+                            circ.AddUndoStep("~ActionEditProperties", true);
                             if (flag2)
                             {
                                 circ._f2070_(prj);
@@ -467,7 +467,7 @@ namespace EvviVan
                         // changed), or when a non-default division mode was changed.
                         if ((dialog._f1e62_ || (oldFrameFile == null)) || (!oldFrameFile.Equals(path, StringComparison.InvariantCultureIgnoreCase) || ((circ._f210f_._f25cb_ != default(PageDivisionData._f25ca_)) && (oldDivisionMode != circ._f210f_._f25cb_))))
                         {
-                            _c1eb_ loader = new _c1eb_(_f808_);
+                            FTFileIO loader = new FTFileIO(_f808_);
                             loader._f3709_ = true;
                             FTCircuit frameCirc = null;
                             if (((path != null) && (path.Length > 0)) && File.Exists(path))
@@ -527,7 +527,7 @@ namespace EvviVan
                                         // page's division and only marks the page changed.
                                         if (dialog._f1e62_ && (circ._f210f_._f25cb_ != PageDivisionData._f25ca_._ea9_))
                                         {
-                                            FTCircuit circuit4 = new FTCircuit((_c166_) null);
+                                            FTCircuit circuit4 = new FTCircuit((ComponentLibrary) null);
                                             // The frame division is shifted by the negative frame
                                             // origin so it lines up with the page coordinates
                                             // before it is compared as text with the page's
@@ -597,7 +597,7 @@ namespace EvviVan
                             {
                                 return;
                             }
-                            circ._f6e3_((List<_c1eb_._c1f1_>)_f10df_[lang], lang);
+                            circ._f6e3_((List<FTFileIO.CatalogArticle>)_f10df_[lang], lang);
                         }
                         if ((dialog._f1e65_ != circ._f110d_) || (dialog._f1e66_ != circ._f110e_))
                         {
@@ -665,9 +665,9 @@ namespace EvviVan
             OpenCircuitProps(circ, activated_tab, null, this);
         }
 
-        public List<_c1eb_._c1f1_> ProfessionalGetCircuitDKIDBList(FTCircuit ref_circ)
+        public List<FTFileIO.CatalogArticle> ProfessionalGetCircuitDKIDBList(FTCircuit ref_circ)
         {
-            List<_c1eb_._c1f1_> list = null;
+            List<FTFileIO.CatalogArticle> list = null;
             string reportLanguage = ref_circ._f212a_(_f7d5_(ref_circ));
             list = GetDKIDBList(reportLanguage);
             return list;
@@ -729,7 +729,7 @@ namespace EvviVan
             }
             FTProject prj = _f7d5_(ref_circ);
             ref_circ._f212a_(prj);
-            SharedResources._c11f_ legend_data_source = null;
+            SharedResources.LanguageColumn legend_data_source = null;
             legend_data_source = SharedResources._f2595_(ref_circ, prj);
             if (pl_obj != null)
             {
@@ -783,7 +783,7 @@ namespace EvviVan
                         if (partsListObject != null)
                         {
                             ref_circ._f21be_(true);
-                            ref_circ._f21f2_("~ActionEditPartsList", true);
+                            ref_circ.AddUndoStep("~ActionEditPartsList", true);
                         }
                         else if (dialog._f1b19_ != ref_circ._f110c_)
                         {
@@ -793,7 +793,7 @@ namespace EvviVan
                             {
                                 return false;
                             }
-                            ref_circ._f6e3_((List<_c1eb_._c1f1_>)_f10df_[lang], lang);
+                            ref_circ._f6e3_((List<FTFileIO.CatalogArticle>)_f10df_[lang], lang);
                         }
 
                         settings._f209f_();
@@ -887,8 +887,8 @@ namespace EvviVan
         {
             if ((partsList != null) && (ref_circ != null))
             {
-                _c1eb_ loader = new _c1eb_(_f808_);
-                _c163_ fileDialog = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(loader._f2cbf_), true);
+                FTFileIO loader = new FTFileIO(_f808_);
+                _c163_ fileDialog = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(loader.RenderFileBitmap), true);
                 // The suggested file name is the page file name with the extension replaced by
                 // .txt.
                 fileDialog._f311b_.FileName = Path.GetFileNameWithoutExtension(ref_circ.file_name) + ".txt";

@@ -53,13 +53,13 @@ namespace EvviVan
       #region New Project
       private void uMenuItemNew_Click( object sender, System.EventArgs e )
       {
-         _c1eb_ pm = new _c1eb_( _f808_ );
+         FTFileIO pm = new FTFileIO( _f808_ );
          _c163_ name_dlg;
          string file_name;
          // The loop starts again whenever the chosen name's folder already exists.
          while( true )
          {
-            name_dlg = new _c163_( new _c1eb_.GetBitmapFromFileDelegate( pm._f2cbf_ ), true,
+            name_dlg = new _c163_( new FTFileIO.GetBitmapFromFileDelegate( pm.RenderFileBitmap ), true,
                SharedResources.TransProg("~TitleNewProject") );
             name_dlg._f310b_ = _f3117_.Bottom;
             name_dlg._f311b_.AddExtension = true;
@@ -162,7 +162,7 @@ namespace EvviVan
             break;
          }
 
-         _c1eb_ tr = new _c1eb_( _f808_ );
+         FTFileIO tr = new FTFileIO( _f808_ );
          tr.ApplicationFullName = _f10a6_;
          tr.DefaultDesignationStandard = _f10a8_;
          FTProject project = new FTProject( file_name );
@@ -203,8 +203,8 @@ namespace EvviVan
       #region Open Project
       private void uMenuItemOpen_Click( object sender, System.EventArgs e )
       {
-         _c1eb_ pm = new _c1eb_( _f808_ );
-         _c163_ file_dlg = new _c163_( new _c1eb_.GetBitmapFromFileDelegate( pm._f2cbf_ ), false,
+         FTFileIO pm = new FTFileIO( _f808_ );
+         _c163_ file_dlg = new _c163_( new FTFileIO.GetBitmapFromFileDelegate( pm.RenderFileBitmap ), false,
             SharedResources.TransProg("~TitleOpenProject") );
          file_dlg._f310b_ = _f3117_.Bottom;
          file_dlg._f310a_.AddExtension = true;
@@ -230,8 +230,8 @@ namespace EvviVan
          {
             string file_name = (string)((object[])e.Argument)[0];
             FTCircuit[] circuits = (FTCircuit[])((object[])e.Argument)[1];
-            _c1eb_ pm = new _c1eb_( _f808_ );
-            pm.AskForPasswordFunction = new _c1eb_.AskForPasswordDelegate( AskForPassword_delegated );
+            FTFileIO pm = new FTFileIO( _f808_ );
+            pm.AskForPasswordFunction = new FTFileIO.AskForPasswordDelegate( AskForPassword_delegated );
             FTProject project = pm.OpenProject( file_name, circuits, sym_lib_graphics, new _c1ca_.SetProgressBarValueDelegate(SetProgressBarValue), false );
 
             // When the regular loader returns null, the file is read again as an older format. The
@@ -350,7 +350,7 @@ namespace EvviVan
                   {
                      if( project._f3290_.DrawingFrame.file_name != null )
                      {
-                        _c1eb_ pm = new _c1eb_( _f808_ );
+                        FTFileIO pm = new FTFileIO( _f808_ );
                         FTCircuit master_node = pm.LoadCircuitCached( project._f3290_.DrawingFrame.file_name, project.file_name );
                         if( master_node != null ) project._f3290_.SetFrameComponents( master_node.Components );
                      }
@@ -362,7 +362,7 @@ namespace EvviVan
                   foreach( FTCircuit circ in project._f3290_ )
                      if( circ.DrawingFrame.IsInherited == false )
                   {
-                     _c1eb_ pm = new _c1eb_( _f808_ );
+                     FTFileIO pm = new FTFileIO( _f808_ );
                      FTCircuit circ2 = null;
                      string circ_file = circ.DrawingFrame.file_name;
 

@@ -27,7 +27,7 @@ namespace EvviVan
        {
            if (ActiveSheet.RotateSelection(angle))
            {
-               ActiveSheet._f288_._f21f2_("~ActionRotateObjects", true);
+               ActiveSheet._f288_.AddUndoStep("~ActionRotateObjects", true);
                ActiveSheet._f288_.SetChangedFlag();
                ActiveSheet.InvalidateAllViews(false);
            }
@@ -260,15 +260,15 @@ namespace EvviVan
         /// Lookups return null when the language database is unavailable, when nothing matches, or
         /// on any exception. The first matching entry wins.
         /// </summary>
-        private GalriVia._c1eb_._c1f1_ _f1495_(string partno)
+        private GalriVia.FTFileIO.CatalogArticle _f1495_(string partno)
         {
             try
             {
                 string lang = SharedSettings._f110c_;
                 if (!_f142c_(lang))
                     return null;
-                foreach (GalriVia._c1eb_._c1f1_ elem in
-                (List<GalriVia._c1eb_._c1f1_>)_f10df_[lang])
+                foreach (GalriVia.FTFileIO.CatalogArticle elem in
+                (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang])
                 {
                     if (elem.partno == partno)
                         return elem;
@@ -279,7 +279,7 @@ namespace EvviVan
             return null;
         }
 
-        public GalriVia._c1eb_._c1f1_ _f1496_(string type)
+        public GalriVia.FTFileIO.CatalogArticle _f1496_(string type)
         {
             try
             {
@@ -288,8 +288,8 @@ namespace EvviVan
                 string lang = SharedSettings._f110c_;
                 if (!_f142c_(lang))
                     return null;
-                foreach (GalriVia._c1eb_._c1f1_ elem in
-                (List<GalriVia._c1eb_._c1f1_>)_f10df_[lang])
+                foreach (GalriVia.FTFileIO.CatalogArticle elem in
+                (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang])
                 {
                     if (elem.type == type)
                         return elem;
@@ -308,7 +308,7 @@ namespace EvviVan
             {
                 if (String.IsNullOrEmpty(type))
                     return null;
-                GalriVia._c1eb_._c1f1_ entry = _f1496_(type);
+                GalriVia.FTFileIO.CatalogArticle entry = _f1496_(type);
                 if (entry != null && entry.type == type)
                     return entry.sym;
             }
@@ -330,11 +330,11 @@ namespace EvviVan
                     this.Update();
                     // The in-memory list for the language comes first, followed by one file-backed
                     // entry for each extra database path.
-                    List<GalriVia._c1eb_._c1f0_> db_lists
-                        = new List<GalriVia._c1eb_._c1f0_>(_f11e5_._f11e1_.Count + 1);
-                    db_lists.Add(new GalriVia._c1eb_._c1f0_(null, (List<GalriVia._c1eb_._c1f1_>)_f10df_[lang]));
+                    List<GalriVia.FTFileIO._c1f0_> db_lists
+                        = new List<GalriVia.FTFileIO._c1f0_>(_f11e5_._f11e1_.Count + 1);
+                    db_lists.Add(new GalriVia.FTFileIO._c1f0_(null, (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang]));
                     foreach (string path in _f11e5_._f11e1_)
-                        db_lists.Add(new GalriVia._c1eb_._c1f0_(path, null));
+                        db_lists.Add(new GalriVia.FTFileIO._c1f0_(path, null));
                     FormInsertFromDKI box = new FormInsertFromDKI(db_lists.ToArray(), 0, sym_name, -1, null, null, ComponentLibraryWindow,
                         lang, this, null, ActiveSheet._f288_);
                     if (box.ShowDialog() == DialogResult.OK && box.res_list.Count > 0)
@@ -347,7 +347,7 @@ namespace EvviVan
             { }
         }
 
-        private void _f1499_(string lang, List<GalriVia._c1eb_._c1f1_> res_list)
+        private void _f1499_(string lang, List<GalriVia.FTFileIO.CatalogArticle> res_list)
         {
             ActiveSheet._f288_._f21be_();
             ActiveSheet._f3fb_();
@@ -365,7 +365,7 @@ namespace EvviVan
             double offset_y = 20;
             double max_height = 10;
 
-            FTCircuit._cee_<FTComponent> text_comps = new FTCircuit._cee_<FTComponent>();
+            FTCircuit.ComponentList<FTComponent> text_comps = new FTCircuit.ComponentList<FTComponent>();
             FTComponent global_comp = null;
             FTComponent last_id_text = null;
             FTCircuit global_page = null;
@@ -376,7 +376,7 @@ namespace EvviVan
             if (File.Exists(Path.Combine(SharedResources._f2563_, "sym\\sym5.lib")))
                 max_item = 7;
 
-            foreach (GalriVia._c1eb_._c1f1_ elem in res_list)
+            foreach (GalriVia.FTFileIO.CatalogArticle elem in res_list)
             {
                 // With no symbol string the array holds a single null, so the inner loop still
                 // runs once and the fallback can still place a text or a derived symbol.
@@ -396,7 +396,7 @@ namespace EvviVan
                     // only passes -1, 0 and 1 run, so the "M" and "S" variants are never tried.
                     for (int plc_counter = -1; plc_counter < max_item; plc_counter++)
                     {
-                        FTCircuit._cee_<FTComponent> inserted_comps = null;
+                        FTCircuit.ComponentList<FTComponent> inserted_comps = null;
                         // Pass -1 only applies when the type-based option is on and both attribute
                         // texts are empty but a type exists; success marks the insert as coming
                         // from the database.
@@ -472,10 +472,10 @@ namespace EvviVan
                             {
                                 FTComponent text_comp = new FTComponent(FTObject.ObjectType.Text,
                                     ActiveSheet._f288_._f3e2_(ActiveSheet.ViewId));
-                                FTComponent.ComponentGraphics._f2721_ h_align
-                                    = FTComponent.ComponentGraphics._f2721_.Center;
-                                FTComponent.ComponentGraphics._f2722_ v_align
-                                    = FTComponent.ComponentGraphics._f2722_.Top;
+                                FTComponent.ComponentGraphics.HorizontalAlign h_align
+                                    = FTComponent.ComponentGraphics.HorizontalAlign.Center;
+                                FTComponent.ComponentGraphics.VerticalAlign v_align
+                                    = FTComponent.ComponentGraphics.VerticalAlign.Top;
                                 text_comp.GraphProps.extent.Width = 150;
                                 text_comp.GraphProps.extent.Height = 10;
 
@@ -522,7 +522,7 @@ namespace EvviVan
                                             v_align, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
 
                                 }
-                                inserted_comps = new FTCircuit._cee_<FTComponent>(1, ActiveSheet._f288_._f1dc5_);
+                                inserted_comps = new FTCircuit.ComponentList<FTComponent>(1, ActiveSheet._f288_._f1dc5_);
                                 inserted_comps.Add(text_comp);
                             }
                         }
@@ -531,7 +531,7 @@ namespace EvviVan
                             FTCircuit._f212f_(inserted_comps, ActiveSheet._f288_._f1dc5_);
                             double max_width = 10;
                             bool first_id_text = false;
-                            FTCircuit._cee_<FTComponent> text_comps_tmp = new FTCircuit._cee_<FTComponent>();
+                            FTCircuit.ComponentList<FTComponent> text_comps_tmp = new FTCircuit.ComponentList<FTComponent>();
 
                             double minx = 0;
                             double miny = 0;
@@ -617,7 +617,7 @@ namespace EvviVan
                                                         global_comp = new FTComponent(FTObject.ObjectType.Text);
                                                 }
                                             }
-                                            last_id_text = _f14de_(comp, ActiveSheet._f288_._f2126_(prj),
+                                            last_id_text = _f14de_(comp, ActiveSheet._f288_.GetDesignationFormat(prj),
                                                 SharedSettings._f1189_, global_comp);
                                             if (last_id_text != null)
                                             {
@@ -660,7 +660,7 @@ namespace EvviVan
             // added.
             if (global_comp != null && global_page != null)
             {
-                global_page._f21c8_(new FTCircuit._cee_<FTComponent>() { global_comp },
+                global_page._f21c8_(new FTCircuit.ComponentList<FTComponent>() { global_comp },
                     true, SharedSettings._f1103_, SharedSettings._f1104_, true, true, prj,
                     SharedSettings._f1185_, SharedSettings._f1187_,
                     SharedSettings._f118a_,
@@ -684,7 +684,7 @@ namespace EvviVan
             FTCircuit._f743_(ActiveSheet._f288_, prj, _f808_);
 
             // The undo step is recorded before the changed flag is set and the views are redrawn.
-            ActiveSheet._f288_._f21f2_("~ActionInsertObjects", true);
+            ActiveSheet._f288_.AddUndoStep("~ActionInsertObjects", true);
             ActiveSheet._f288_.SetChangedFlag();
             ActiveSheet._f48f_(current_point);
 
@@ -693,13 +693,13 @@ namespace EvviVan
 
 
         private void _f14a2_(ref double max_height, //reference
-                                    FTCircuit._cee_<FTComponent> all_inserted_comps_and_texts,
+                                    FTCircuit.ComponentList<FTComponent> all_inserted_comps_and_texts,
                                     ref FTComponent global_object, //reference
                                     FTComponent id_text,
                                     string attr_type,
-                                    FTCircuit._cee_<FTComponent> comp_copy,
+                                    FTCircuit.ComponentList<FTComponent> comp_copy,
                                     ref double max_width, //reference
-                                    FTCircuit._cee_<FTComponent> text_comps)
+                                    FTCircuit.ComponentList<FTComponent> text_comps)
         {
             List<FTComponent> all_comps = new List<FTComponent>();
             foreach (FTComponent one_comp in comp_copy)
@@ -755,7 +755,7 @@ namespace EvviVan
         }
 
         private string[] _f14a4_(
-               _c1eb_._c1f1_ dbs, FTComponent text_comp)
+               FTFileIO.CatalogArticle dbs, FTComponent text_comp)
         {
             string the_attr_text = null;
             string choice_for_identcode = SharedSettings._f11a4_;
@@ -793,30 +793,30 @@ namespace EvviVan
         }
 
 
-        public List<_c1eb_._c1f0_> GetDKIDBLists(string lang)
+        public List<FTFileIO._c1f0_> GetDKIDBLists(string lang)
         {
             if (!_f142c_(lang))
                 return null;
-            List<GalriVia._c1eb_._c1f1_> db_list = (List<GalriVia._c1eb_._c1f1_>)_f10df_[lang];
+            List<GalriVia.FTFileIO.CatalogArticle> db_list = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang];
 
-            List<_c1eb_._c1f0_> list
-                = new List<_c1eb_._c1f0_>(_f11e5_._f11e1_.Count + 1);
-            list.Add(new _c1eb_._c1f0_(null, db_list));
+            List<FTFileIO._c1f0_> list
+                = new List<FTFileIO._c1f0_>(_f11e5_._f11e1_.Count + 1);
+            list.Add(new FTFileIO._c1f0_(null, db_list));
             foreach (string path in _f11e5_._f11e1_)
-                list.Add(new _c1eb_._c1f0_(path, null));
+                list.Add(new FTFileIO._c1f0_(path, null));
 
             return list;
         }
 
-        public List<GalriVia._c1eb_._c1f1_> GetDKIDBList(string lang)
+        public List<GalriVia.FTFileIO.CatalogArticle> GetDKIDBList(string lang)
         {
             if (!_f142c_(lang))
                 return null;
 
-            return (List<GalriVia._c1eb_._c1f1_>)_f10df_[lang]; ;
+            return (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang]; ;
         }
 
-        public void _f14a6_(FTCircuit._cee_<FTComponent> comps)
+        public void _f14a6_(FTCircuit.ComponentList<FTComponent> comps)
         {
             try
             {
@@ -897,7 +897,7 @@ namespace EvviVan
                             double max_width = 10;
                             double max_height = 10;
 
-                            FTCircuit._cee_<FTComponent> inserted_comps = circuit.Clone(true, true, true);
+                            FTCircuit.ComponentList<FTComponent> inserted_comps = circuit.Clone(true, true, true);
                             FTCircuit._f212f_(inserted_comps, ActiveSheet._f288_._f1dc5_);
 
                             double minx = 0;
@@ -937,7 +937,7 @@ namespace EvviVan
 
                             FTCircuit._f743_(ActiveSheet._f288_, Project, _f808_);
 
-                            ActiveSheet._f288_._f21f2_("~ActionInsertObjects", true);
+                            ActiveSheet._f288_.AddUndoStep("~ActionInsertObjects", true);
 
                             if (cwo_new != null)
                             {
@@ -966,7 +966,7 @@ namespace EvviVan
         /// component ID is in the given list, and queues those pages under the project's "to be
         /// placed" node. Returns true only when pages were queued for the current project.
         /// </summary>
-        private bool _f4f0_(FTProject Project, FTCircuit._cee_<FTComponent> inserted_comps, List<long> component_ids)
+        private bool _f4f0_(FTProject Project, FTCircuit.ComponentList<FTComponent> inserted_comps, List<long> component_ids)
         {
             bool change = false;
             List<FTCircuit> all_pages = new List<FTCircuit>();
@@ -1099,7 +1099,7 @@ namespace EvviVan
             catch { }
             return change;
         }
-        private void _f14ac_(FTProject Project, FTCircuit._cee_<FTComponent> comp_copy, List<long> component_ids)
+        private void _f14ac_(FTProject Project, FTCircuit.ComponentList<FTComponent> comp_copy, List<long> component_ids)
         {
             try
             {

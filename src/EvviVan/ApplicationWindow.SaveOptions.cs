@@ -405,7 +405,7 @@ public partial class ApplicationWindow : System.Windows.Forms.Form {
     public CircuitWindow _f1244_ = null;
     public GalriVia.FTCircuit ref_circ = null;
     public GalriVia.FTProject _f1245_ = null;
-    public GalriVia.FTCircuit._cee_<GalriVia.FTComponent> components = null;
+    public GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> components = null;
     public bool _f1246_ = false;
     public bool _f1247_ = false;
     public int _f1248_ = 0;
@@ -702,7 +702,7 @@ public partial class ApplicationWindow : System.Windows.Forms.Form {
           // After four count digits the rest is the name, minus one trailing byte. hex must hold
           // at least 10 characters, or GetString throws and -1 is returned.
           string pname = System.Text.Encoding.Default.GetString(mes, 4, hex.Length / 2 - 4 - 1);
-          GalriVia._c1eb_._f34f7_[current_lic_index] = pname;
+          GalriVia.FTFileIO._f34f7_[current_lic_index] = pname;
           
           // The four digit bytes form a number, and 2000 minus it is returned.
           int val = (mes[0] - '0') * 1000 + (mes[1] - '0') * 100 + (mes[2] - '0') * MaxLRUItems + (mes[3] - '0');
@@ -812,7 +812,7 @@ public partial class ApplicationWindow : System.Windows.Forms.Form {
     public string _f152f_;
     public string _f1530_;
     public string descr;
-    public System.Collections.Generic.List<GalriVia._c1eb_._c1f1_> lines;
+    public System.Collections.Generic.List<GalriVia.FTFileIO.CatalogArticle> lines;
 
     public override string ToString () {
       return descr;
@@ -843,7 +843,7 @@ public partial class ApplicationWindow : System.Windows.Forms.Form {
 
   public delegate bool CheckForUpdateDelegate (bool auto_download, bool async, out bool failed);
 
-  private delegate string RetypePasswordDlgCallback (GalriVia._c1eb_ xml, string file_name);
+  private delegate string RetypePasswordDlgCallback (GalriVia.FTFileIO xml, string file_name);
 
 }
 

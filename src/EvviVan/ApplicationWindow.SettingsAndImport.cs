@@ -275,8 +275,8 @@ namespace EvviVan
 			{
 				try
 				{
-					_c1eb_ dlg = new _c1eb_(_f808_);
-					_c163_ fd = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(dlg._f2cbf_), false);
+					FTFileIO dlg = new FTFileIO(_f808_);
+					_c163_ fd = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(dlg.RenderFileBitmap), false);
 					fd._f310b_ = GalriVia.Controls._f3117_.Bottom;
 					fd._f310a_.InitialDirectory = GetInitialDirectory(".CSV");
 					fd._f310a_.AddExtension = true;
@@ -319,7 +319,7 @@ namespace EvviVan
 		}
 
 		// fill in component attributes from component list and csv item - return main category
-		private string _f14c6_(ApplicationWindow._c92_ csv_item, _c1eb_._c1f1_ dbs2, ref ApplicationWindow._s8_ current_item, List<ApplicationWindow._s8_> all_items, string lang)
+		private string _f14c6_(ApplicationWindow._c92_ csv_item, FTFileIO.CatalogArticle dbs2, ref ApplicationWindow._s8_ current_item, List<ApplicationWindow._s8_> all_items, string lang)
 		{
 			string cat = "";
 			string cat2 = "";

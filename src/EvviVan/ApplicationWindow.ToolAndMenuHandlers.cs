@@ -103,7 +103,7 @@ namespace EvviVan
 				FTComponent tsew = null;
 				bool created = false;
 				// Both calls come before any change. Every path that reaches the dialog ends with
-				// _f215a_, either after _f21f2_ records the action or after _f21f4_ discards it.
+				// _f215a_, either after AddUndoStep records the action or after _f21f4_ discards it.
 				circ._f2158_();
 				circ._f21be_();
 
@@ -206,7 +206,7 @@ namespace EvviVan
 					if( main_prj != null && main_prj._f3290_ != null && main_prj._f3290_._f20a1_( circ ))
 						main_prj.SetChangedFlag( circ );
 
-					circ._f21f2_( "~ActionCreateNewTerminalStrip", true );
+					circ.AddUndoStep( "~ActionCreateNewTerminalStrip", true );
 					created = true;
 				}
 				else
@@ -338,7 +338,7 @@ namespace EvviVan
 					if( main_prj != null && main_prj._f3290_ != null && main_prj._f3290_._f20a1_( circ ))
 						main_prj.SetChangedFlag( circ );
 
-					circ._f21f2_( "~ActionCreateNewCable", true );
+					circ.AddUndoStep( "~ActionCreateNewCable", true );
 					created = true;
 				}
 				else
@@ -711,7 +711,7 @@ namespace EvviVan
 				// and added after the loop. Adding during enumeration would break the foreach.
 				if( conn_labels == FTCircuit._f2010_.All )
 				{
-					FTCircuit._cee_<FTComponent> home_pages = new FTCircuit._cee_<FTComponent>();
+					FTCircuit.ComponentList<FTComponent> home_pages = new FTCircuit.ComponentList<FTComponent>();
 
 					foreach( FTComponent cmp in ActiveSheet._f288_.Components )
 					{
@@ -759,7 +759,7 @@ namespace EvviVan
 				{
 					ConnectorDialog dlg;
 					dlg = new ConnectorDialog( ActiveSheet._f299_, false, false, true, 0, SharedSettings._f1113_, SharedSettings._f1128_( ActiveSheet._f288_._f1dc5_ ),
-								  FTComponent.ComponentGraphics._f2730_.Undefined, FTComponent.ComponentGraphics._f2730_.Undefined, false, false, false, false );
+								  FTComponent.ComponentGraphics.ConnectorStyle.Undefined, FTComponent.ComponentGraphics.ConnectorStyle.Undefined, false, false, false, false );
 
 					if( dlg.ShowDialog( this ) == DialogResult.OK )
 					{
@@ -792,7 +792,7 @@ namespace EvviVan
 				if( !_f13df_( dest_prj, null ))
 					return( null );
 
-				_c1eb_	dfile_mgr = new _c1eb_( _f808_ );
+				FTFileIO	dfile_mgr = new FTFileIO( _f808_ );
 
 				string	fn;
 				long	v5;

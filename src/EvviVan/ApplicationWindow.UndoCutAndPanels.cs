@@ -38,7 +38,7 @@ namespace EvviVan
 							{
 								try
 								{
-									FTCircuit._cee_<FTComponent> components = wp.components;
+									FTCircuit.ComponentList<FTComponent> components = wp.components;
 									FTCircuit._s11_ dims = wp._f124d_;
 									if (ced == null || ced._f2fe_() && !ced.Changed)
 									{
@@ -47,7 +47,7 @@ namespace EvviVan
 										{
 											lock (circ)
 											{
-												FTCircuit._cee_<FTComponent> components_current = circ.Components;
+												FTCircuit.ComponentList<FTComponent> components_current = circ.Components;
 												// Component count must equal the count captured when
 												// the background save started; otherwise the worker
 												// result was built from an outdated list, so nothing
@@ -684,7 +684,7 @@ namespace EvviVan
 			}
 		}
 
-		public void _f13a5_(/*Selection*/FTCircuit._cee_<FTComponent> _f3863_, FTCircuit._cf0_[] layers, double _f1dc5_, bool _f2889_, long _f5b0_)
+		public void _f13a5_(/*Selection*/FTCircuit.ComponentList<FTComponent> _f3863_, FTCircuit._cf0_[] layers, double _f1dc5_, bool _f2889_, long _f5b0_)
 		{
 			try
 			{
@@ -736,7 +736,7 @@ namespace EvviVan
 						catch { }
 				}
 
-				FTComponent.ComponentGraphics._c12c_._c12f_ options = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+				FTComponent.ComponentGraphics.GraphicsLayer._c12f_ options = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
 				options._f2879_ = true;
 				options._f2888_ = false;
 				options._f2889_ = _f2889_;
@@ -751,7 +751,7 @@ namespace EvviVan
 					ArrayList fl = new ArrayList(1); fl.Add(circ);
 					// Holding Shift changes how the native circuit data is written to the
 					// clipboard.
-					new _c1eb_(null) { _f2532_ = _f10a6_ }._f3898_(data, fl, (Control.ModifierKeys & Keys.Shift) == Keys.Shift);
+					new FTFileIO(null) { _f2532_ = _f10a6_ }._f3898_(data, fl, (Control.ModifierKeys & Keys.Shift) == Keys.Shift);
 				}
 				catch
 				{
@@ -784,7 +784,7 @@ namespace EvviVan
 						g.Clear(Color.White);
 						double x0 = range.Left;
 						double y0 = range.Top;
-						circ._f21dd_(g, -1, new GalriVia._s19_(x0, y0), 1.0, false, false, null);
+						circ._f21dd_(g, -1, new GalriVia.SizeD(x0, y0), 1.0, false, false, null);
 					}
 				}
 				catch
@@ -846,14 +846,14 @@ namespace EvviVan
 						if (ActiveSheet._f288_ == circ)
 							ActiveSheet._f544_();
 
-					// Opens an undo step. Each path ends with either _f21f2_ to commit it or
+					// Opens an undo step. Each path ends with either AddUndoStep to commit it or
 					// _f21f4_ to drop it, so a failed cut leaves no empty history entry.
 					circ._f21be_();
 
 					//	Cut selection
 					try
 					{
-						FTCircuit._cee_<FTComponent> cut = new FTCircuit._cee_<FTComponent>();
+						FTCircuit.ComponentList<FTComponent> cut = new FTCircuit.ComponentList<FTComponent>();
 						if ((cut = circ._f21c7_(true)) != null)
 						{
 							// The cut components go to the clipboard before the editors are
@@ -863,7 +863,7 @@ namespace EvviVan
 							foreach (CircuitWindow/*EvviVan.CircuitEdit*/ ced in Sheets)
 								ced._f2f0_();
 
-							circ._f21f2_("~ActionCutObjects", true);
+							circ.AddUndoStep("~ActionCutObjects", true);
 							circ.SetChangedFlag();
 							FTProject prj = _f7d5_(circ);
 							if (prj != null)
@@ -953,7 +953,7 @@ namespace EvviVan
 
 					if (found_any)
 					{
-						circ._f21f2_("~ActionDeleteObjects", true);
+						circ.AddUndoStep("~ActionDeleteObjects", true);
 						circ.SetChangedFlag();
 						FTProject prj = _f7d5_(circ);
 						if (prj != null)

@@ -199,7 +199,7 @@ namespace EvviVan {
 						_s9_[] associated = new _s9_[lines.Count];
 						int index = 0;
 						foreach (string f in lines) {
-							associated[index].lines = new List<GalriVia._c1eb_._c1f1_>();
+							associated[index].lines = new List<GalriVia.FTFileIO.CatalogArticle>();
 							string[] feats1 = f.Split(new char[] { '\t' });
 							if (feats1.Length > 2) {
 								associated[index]._f152f_ = feats1[0];
@@ -222,7 +222,7 @@ namespace EvviVan {
 										// dropped without message while the other lines are still
 										// read.
 										try {
-											GalriVia._c1eb_._c1f1_ item = new GalriVia._c1eb_._c1f1_();
+											GalriVia.FTFileIO.CatalogArticle item = new GalriVia.FTFileIO.CatalogArticle();
 											string[] ks = s.Split(new char[] { '\t' });
 											string i = "QUANTITY_";
 											if (columns.ContainsKey(i))
@@ -232,8 +232,8 @@ namespace EvviVan {
 												item.partno = ks[(int)columns[i]];
 											i = "CUSTNO_";
 											if (columns.ContainsKey(i) && ks[(int)columns[i]] != null && ks[(int)columns[i]].Length > 0) {
-												item._fbf7_ = new List<GalriVia._c1eb_._c1f1_._c1f2_>(1);
-												GalriVia._c1eb_._c1f1_._c1f2_ _customer_no = new GalriVia._c1eb_._c1f1_._c1f2_();
+												item._fbf7_ = new List<GalriVia.FTFileIO.CatalogArticle._c1f2_>(1);
+												GalriVia.FTFileIO.CatalogArticle._c1f2_ _customer_no = new GalriVia.FTFileIO.CatalogArticle._c1f2_();
 												_customer_no._f37d9_ = ks[(int)columns[i]];
 												item._fbf7_.Add(_customer_no);
 											}
@@ -304,7 +304,7 @@ namespace EvviVan {
 								ArrayList comps_to_insert = basket_dialog._ff80_;
 								if (comps_to_insert != null && comps_to_insert.Count > 0) {
 									List<_s8_> insert = new List<_s8_>();
-									foreach (GalriVia._c1eb_._c1f1_ fpli in comps_to_insert) {
+									foreach (GalriVia.FTFileIO.CatalogArticle fpli in comps_to_insert) {
 										try {
 											_s8_ p = new _s8_();
 											p._f14bc_ = true;
@@ -315,7 +315,7 @@ namespace EvviVan {
 											// present. Zero or several customer numbers add no
 											// attribute.
 											if (fpli._fbf7_ != null && fpli._fbf7_.Count == 1) {
-												GalriVia._c1eb_._c1f1_._c1f2_ custno = fpli._fbf7_[0];
+												GalriVia.FTFileIO.CatalogArticle._c1f2_ custno = fpli._fbf7_[0];
 												string customer_no = custno._f37d9_;
 												if (customer_no != null && customer_no.Length > 0)
 													p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f5c_, GalriVia.SharedResources._f259f_(FTConst._f2f5c_, lang), customer_no));
@@ -352,7 +352,7 @@ namespace EvviVan {
 											// attributes from that entry. When its _f14bc_ is
 											// false, the quantity goes into an attribute and
 											// _f14bc_ on the inserted part is cleared.
-											GalriVia._c1eb_._c1f1_ special_part = _f1495_(p.part_nr);
+											GalriVia.FTFileIO.CatalogArticle special_part = _f1495_(p.part_nr);
 											if (special_part != null) {
 												p.sym_name = special_part.sym;
 												p.attribs.Add(new FTComponent.ComponentAttribute(FTConst._f2f5a_, GalriVia.SharedResources._f259f_(FTConst._f2f5a_, lang), special_part.sym));
@@ -509,7 +509,7 @@ namespace EvviVan {
 		public void _f4ee_(FTCircuit circ, FTConnector con) {
 			// Terminals get no connector dialog here, and Grafcet connectors are left without one.
 			if (con != null && con.component._f26ad_ != GalriVia.FTObject.ObjectType.Terminal) {
-				if (con._f1d51_ == FTObject._c297_.Grafcet)
+				if (con._f1d51_ == FTObject.MediumType.Grafcet)
 					return;
 				foreach (Form form in OpenDialogs) {
 					if (form is ConnectorEditDialog) {
@@ -741,10 +741,10 @@ namespace EvviVan {
 						} else {
 							// Without a MoName, no original library entry is passed, and the
 							// dialog works without library data.
-							GalriVia._c166_._c167_ origComponentLib = mo_name != null ? circ._f808_._f2dee_(mo_name) : null;
+							GalriVia.ComponentLibrary.ComponentClass origComponentLib = mo_name != null ? circ._f808_._f2dee_(mo_name) : null;
 							ManageDataBase._c98_ man_db = null;
 							{
-								SharedResources._c11f_ db_info = SharedResources._f2595_(c, circ, _f7d5_(circ));
+								SharedResources.LanguageColumn db_info = SharedResources._f2595_(c, circ, _f7d5_(circ));
 								string db_name = db_info != null ? db_info.source_file : null;
 								man_db = new ManageDataBase._c98_(_f808_, _f11e5_, this.GetInitialDirectory, this.RememberLastFile, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
 							}
@@ -792,7 +792,7 @@ namespace EvviVan {
 						}
 					}
 					string mo_name = l._f261a_ != null ? l._f261a_.MoName : null;
-					GalriVia._c166_._c167_ origComponentLib = mo_name != null ? circ._f808_._f2dee_(mo_name) : null;
+					GalriVia.ComponentLibrary.ComponentClass origComponentLib = mo_name != null ? circ._f808_._f2dee_(mo_name) : null;
 					DigitalLineDialog dialog = new DigitalLineDialog(circ, l.ID, origComponentLib, this);
 					dialog._f72_();
 					if (SharedResources.ModelessDialogs) {
@@ -811,12 +811,12 @@ namespace EvviVan {
 					}
 					ManageDataBase._c98_ man_db = null;
 					{
-						SharedResources._c11f_ db_info = SharedResources._f2595_(circ, _f7d5_(circ));
+						SharedResources.LanguageColumn db_info = SharedResources._f2595_(circ, _f7d5_(circ));
 						string db_name = db_info != null ? db_info.source_file : null;
 						man_db = new ManageDataBase._c98_(_f808_, _f11e5_, this.GetInitialDirectory, this.RememberLastFile, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
 					}
 					string mo_name = l._f261a_ != null ? l._f261a_.MoName : null;
-					GalriVia._c166_._c167_ origComponentLib = mo_name != null ? circ._f808_._f2dee_(mo_name) : null;
+					GalriVia.ComponentLibrary.ComponentClass origComponentLib = mo_name != null ? circ._f808_._f2dee_(mo_name) : null;
 					LinePropertiesDialog dialog = new LinePropertiesDialog(circ, l.ID, origComponentLib, this, tab, man_db);
 					dialog._f72_();
 					if (SharedResources.ModelessDialogs) {

@@ -206,7 +206,7 @@ namespace EvviVan {
          // the message and closes the form.
          if( SharedResources._f2577_ ) {
             ComponentLibraryWindow._f7d1_();
-            _c1eb_ xc = new _c1eb_( _f808_ );
+            FTFileIO xc = new FTFileIO( _f808_ );
             xc._f380b_( Path.Combine( SharedResources._f2578_, "domain-kb.xml" ) );
             SharedResources._f2577_ = false;
             _fe73_.Stop();
@@ -264,7 +264,7 @@ namespace EvviVan {
                               _f123c_++;
                               bw1._f1244_ = ActiveSheet;
                               FTCircuit circ = bw1._f1244_._f288_;
-                              FTCircuit._cee_<FTComponent> items;
+                              FTCircuit.ComponentList<FTComponent> items;
                               if( ActiveSheet.Changed ) {
                                  // A changed drawing is cloned with its own flag passed through;
                                  // an attribute-only change is cloned with false and only gets the
@@ -287,7 +287,7 @@ namespace EvviVan {
                               }
                               bw1.ref_circ = circ;
                               bw1._f1245_ = GetOwningProject( circ );
-                              DesignationFormat df = circ._f2126_( bw1._f1245_ );
+                              DesignationFormat df = circ.GetDesignationFormat( bw1._f1245_ );
                               bw1._f11ab_ = df._f11ab_;
                               bw1._f11ac_ = df._f11ac_;
                               bw1._f124f_ = df._f124f_;
@@ -317,7 +317,7 @@ namespace EvviVan {
                                     _f123c_++;
                                     bw2._f1244_ = x_wnd2;
                                     FTCircuit circ = bw2._f1244_._f288_;
-                                    FTCircuit._cee_<FTComponent> items;
+                                    FTCircuit.ComponentList<FTComponent> items;
                                     if( x_wnd2.Changed ) {
                                        items = circ.Clone( circ._f1246_, false, false );
                                        bw2.components = items;
@@ -335,7 +335,7 @@ namespace EvviVan {
                                     }
                                     bw2.ref_circ = circ;
                                     bw2._f1245_ = GetOwningProject( circ );
-                                    DesignationFormat df = circ._f2126_( bw2._f1245_ );
+                                    DesignationFormat df = circ.GetDesignationFormat( bw2._f1245_ );
                                     bw2._f11ab_ = df._f11ab_;
                                     bw2._f11ac_ = df._f11ac_;
                                     bw2._f124f_ = df._f124f_;
@@ -376,13 +376,13 @@ namespace EvviVan {
                                     // The worker gets a clone of the components, so the background
                                     // passes never touch the live circuit that the UI keeps
                                     // editing.
-                                    FTCircuit._cee_<FTComponent> comps = circ.Clone( false, false, false );
+                                    FTCircuit.ComponentList<FTComponent> comps = circ.Clone( false, false, false );
                                     bw2.components = comps;
                                     bw2.Layers = (FTCircuit._cf0_[])circ.Layers.Clone();
                                     bw2._f124e_ = circ._f124e_;
                                     bw2.ref_circ = circ;
                                     bw2._f1245_ = prj;
-                                    DesignationFormat df = circ._f2126_( prj );
+                                    DesignationFormat df = circ.GetDesignationFormat( prj );
                                     bw2._f11ab_ = df._f11ab_;
                                     bw2._f11ac_ = df._f11ac_;
                                     bw2._f124f_ = df._f124f_;
@@ -502,12 +502,12 @@ namespace EvviVan {
             // Locking the circuit stops two threads from rebuilding its components at the same
             // time.
             lock( circ ) {
-               List<_c1eb_._c1f1_> acc_dh = null;
-               SharedResources._c11f_ an = null;
+               List<FTFileIO.CatalogArticle> acc_dh = null;
+               SharedResources.LanguageColumn an = null;
                FTProject prj = GetOwningProject( circ );
                string acc_file_name = circ._f212a_( prj );
                if( _f10df_.ContainsKey( acc_file_name ) )
-                  acc_dh = (List<_c1eb_._c1f1_>)_f10df_[acc_file_name];
+                  acc_dh = (List<FTFileIO.CatalogArticle>)_f10df_[acc_file_name];
                an = SharedResources._f2595_( circ, prj );
                circ.Components = FTCircuit._f2216_( circ.Components, circ, prj, acc_dh, an, acc_file_name, null );
                circ.SetChangedFlag();
@@ -524,8 +524,8 @@ namespace EvviVan {
             // The number of components to reassign is taken before any pass runs, from the clone
             // handed in.
             worker_args._f1248_ = worker_args.components.Count; // acc_data_to_be_reasigned
-            List<_c1eb_._c1f1_> acc_dh = null;
-            SharedResources._c11f_ an = null;
+            List<FTFileIO.CatalogArticle> acc_dh = null;
+            SharedResources.LanguageColumn an = null;
             string acc_file_name = worker_args.ref_circ._f212a_( worker_args._f1245_ );
             // DKI database
             lock( ReadDBLock ) {
@@ -540,7 +540,7 @@ namespace EvviVan {
                // The cache is checked again inside the lock and once more under the cache's own
                // lock, because the other worker may have added the same file in the meantime.
                if( !_f10df_.ContainsKey( acc_file_name ) ) {
-                  List<_c1eb_._c1f1_> n = ReadDkiDb( acc_file_name );
+                  List<FTFileIO.CatalogArticle> n = ReadDkiDb( acc_file_name );
                   // A null read leaves the cache empty for this file, so the next run tries the
                   // read again.
                   if( n != null ) {
@@ -550,7 +550,7 @@ namespace EvviVan {
                   }
                }
             }
-            if( _f10df_.ContainsKey( acc_file_name ) ) acc_dh = (List<_c1eb_._c1f1_>)_f10df_[acc_file_name];
+            if( _f10df_.ContainsKey( acc_file_name ) ) acc_dh = (List<FTFileIO.CatalogArticle>)_f10df_[acc_file_name];
             an = SharedResources._f2595_( worker_args.ref_circ, worker_args._f1245_ );
             if( worker_args._f1251_ ) {
                // acc.att.
@@ -680,10 +680,10 @@ namespace EvviVan {
             e.Cancel = true;
          } else if( worker_args._f124a_ != null ) {
             if( worker_args._f124a_._f2140_ != null && worker_args._f124a_._f500_ >= 0 ) {
-               _c1eb_ file_io = new _c1eb_( null );
+               FTFileIO file_io = new FTFileIO( null );
                file_io._f2532_ = _f10a6_;
                file_io._f13b6_ = _f10a8_;
-               FTCircuit my_circ = new FTCircuit( (_c166_)null, worker_args._f124a_._f2140_ );
+               FTCircuit my_circ = new FTCircuit( (ComponentLibrary)null, worker_args._f124a_._f2140_ );
                my_circ.description = worker_args._f124a_._f2141_;
                my_circ._f1dc5_ = worker_args._f124a_._f1381_;
                if( worker.CancellationPending ) e.Cancel = true; else {

@@ -492,7 +492,7 @@ namespace EvviVan
         /// 0 if their layers differ and -1 if nothing is selected.
         /// </summary>
 
-        private int _f1212_(out FTCircuit._cee_<FTComponent> sel_comps, out List<FTLine> sel_lines)
+        private int _f1212_(out FTCircuit.ComponentList<FTComponent> sel_comps, out List<FTLine> sel_lines)
         {
             try
             {
@@ -548,7 +548,7 @@ namespace EvviVan
 
             // If anything above throws, for example when there is no active sheet, the out lists
             // are replaced with empty ones and -1 is returned as if nothing were selected.
-            sel_comps = new FTCircuit._cee_<FTComponent>();
+            sel_comps = new FTCircuit.ComponentList<FTComponent>();
             sel_lines = new List<FTLine>();
 
             return -1;
@@ -559,7 +559,7 @@ namespace EvviVan
         /// </summary>
         private int _f1212_()
         {
-            FTCircuit._cee_<FTComponent> sel_comps = new FTCircuit._cee_<FTComponent>();
+            FTCircuit.ComponentList<FTComponent> sel_comps = new FTCircuit.ComponentList<FTComponent>();
             List<FTLine> sel_lines = new List<FTLine>();
             return _f1212_(out sel_comps, out sel_lines);
         }

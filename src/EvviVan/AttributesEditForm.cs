@@ -174,12 +174,12 @@ namespace EvviVan
 						component._f2ac6_._f2a0d_=true;
 						if(component._f2ae5_()==null)
 						{
-							FTConnector new_conn=new FTConnector(FTObject._c297_._e1d4_);
+							FTConnector new_conn=new FTConnector(FTObject.MediumType._e1d4_);
 							new_conn._f2b08_="E"; new_conn.GraphProps._f2af3_=new PointD(0.0,0.0);
 							new_conn.conn_data=new FTConnector._c144_(); new_conn.conn_data.is_external_connector=true; new_conn.conn_data.description="~ElectricContact";
 							if(component.GraphProps.Layers.Length<1)
 								component.GraphProps._f2745_("default");
-							FTComponent.ComponentGraphics._c12c_ graph_layer=component.GraphProps.Layers[0];
+							FTComponent.ComponentGraphics.GraphicsLayer graph_layer=component.GraphProps.Layers[0];
 							component.AddConnector(graph_layer,new_conn);
 						}
 						FTConnector temp_conn=component._f2ae5_();
@@ -367,7 +367,7 @@ namespace EvviVan
 				// Each touched circuit records its change once with its own action label, after
 				// all rows and deletions are processed.
 				foreach(FTCircuit circ_in_temp in updated_circs)
-					circ_in_temp._f21f2_((string)circs_actions[circ_in_temp],true);
+					circ_in_temp.AddUndoStep((string)circs_actions[circ_in_temp],true);
 				// Every circuit collected in temp_circs gets the closing _f215a_ call, matching
 				// the entries added by updated_circs_add.
 				foreach(FTCircuit circ_in_temp in temp_circs)
@@ -408,7 +408,7 @@ namespace EvviVan
 			{
 				try
 				{
-					FTComponent.ComponentGraphics._c12c_._s23_[] shapes=component.GraphProps.Layers[0]._f288f_;
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0]._f288f_;
 					double begin_angle=0.0;
 					double end_angle=0.0;
 					double r1=shapes[0].r1;
@@ -423,7 +423,7 @@ namespace EvviVan
 						shapes[0].r1=r1=n_width_rx;
 						shapes[0]._f2797_=ry=n_height_ry;
 					}
-					FTComponent.ComponentGraphics._c12c_._s23_ new_shape=new FTComponent.ComponentGraphics._c12c_._s23_();
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive new_shape=new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
 					// An arc is built only when the angles differ and are not both zero; otherwise
 					// a full shape is built. Equal radii choose the circular form of each.
 					if((begin_angle!=0.0 || end_angle!=0.0) && begin_angle!=end_angle)
@@ -433,7 +433,7 @@ namespace EvviVan
 						else
 							new_shape._f27b5_(new PointD(shapes[0].x1,shapes[0].y1),r1,ry,begin_angle,end_angle,shapes[0]._f27a5_,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,GalriVia._f2e83_.CAP_NONE,GalriVia._f2e83_.CAP_NONE,cw);
 						component.GraphProps.Layers[0]._f28bc_(shapes[0]);
-						component.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] {new_shape},0);
+						component.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {new_shape},0);
 						shapes[0]._f21a8_=begin_angle;
 						shapes[0].end=end_angle;
 					}
@@ -444,7 +444,7 @@ namespace EvviVan
 						else
 							new_shape._f27b3_(new PointD(shapes[0].x1,shapes[0].y1),r1,ry,shapes[0]._f27a5_,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,cw);
 						component.GraphProps.Layers[0]._f28bc_(shapes[0]);
-						component.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] {new_shape},0);
+						component.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {new_shape},0);
 					}
 				}
 				catch
@@ -479,7 +479,7 @@ namespace EvviVan
 				{
 					try
 					{
-						FTComponent.ComponentGraphics._c12c_._s23_[] shapes=component.GraphProps.Layers[0]._f288f_;
+						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0]._f288f_;
 						if(!FTCompare._f2fc9_(cg_first_w,n_width_rx,1E-8) || !FTCompare._f2fc9_(old_height_ry,n_height_ry,1E-8))
 						{
 							// Keeps the rectangle centred when it is resized: w 10 to 6 moves x1
@@ -507,7 +507,7 @@ namespace EvviVan
 					double angle=Math.Atan2(-dh,dw)/Math.PI*180.0;
 					if(angle<0.0)
 						angle+=360.0;
-					FTComponent.ComponentGraphics._c12c_._s23_[] shapes=component.GraphProps.Layers[0]._f288f_;
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0]._f288f_;
 					// The extent may be wider than the line shape itself; that margin is kept so
 					// the new extent is the length plus the same margin.
 					double w_diff=component.GraphProps.extent.Width - shapes[0].w;
@@ -547,7 +547,7 @@ namespace EvviVan
 					double y_diff=n_light_y-component.GraphProps.origin.Y;
 					if(component._f26ad_==FTObject.ObjectType._e137_)
 					{
-						FTComponent.ComponentGraphics._c12c_._s23_[] shapes=component.GraphProps.Layers[0]._f288f_;
+						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0]._f288f_;
 						if(shapes!=null && component.GraphProps.Layers[0].graph_type==FTComponent.ComponentGraphics._f2725_.Circle)
 						{
 							// For this type the entered point is the shape centre, so the offset
@@ -624,7 +624,7 @@ namespace EvviVan
 								img_size=bmp.Size;
 							component.GraphProps.Layers[0]._f2765_();
 							GalriVia.RectangleD old_extent=component.GraphProps.GetRealExtent();
-							FTComponent.ComponentGraphics._c12c_._s23_[] shapes=new FTComponent.ComponentGraphics._c12c_._s23_[1];
+							FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[1];
 							shapes[0]._f27b1_(new_file_name,new PointD(-img_size.Width/2,-img_size.Height/2),
 								new FTSize(img_size),is_external);
 							component.GraphProps.extent=new FTSize(img_size);
@@ -735,7 +735,7 @@ namespace EvviVan
 			if(component._f26ad_==FTObject.ObjectType._e138_ || component._f26ad_==FTObject.ObjectType._e135_ || 
 				component._f26ad_==FTObject.ObjectType._e137_ || component._f26ad_==FTObject.ObjectType._e136_)
 			{
-				FTComponent.ComponentGraphics._c12c_._s23_[] shapes=component.GraphProps.Layers[0]._f288f_;
+				FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0]._f288f_;
 				shapes[0].style=cg_line_style.style;
 				shapes[0].thickness=cg_thickness.thickness;
 				if(component._f26ad_==FTObject.ObjectType._e138_ || component._f26ad_==FTObject.ObjectType._e137_ || component._f26ad_==FTObject.ObjectType._e136_)
@@ -899,17 +899,17 @@ namespace EvviVan
 				else
 					component.GraphProps.text_box.keyword_names=null;
 				if(no_text_check.Checked)
-					component.GraphProps.text_box.horizontal_alignment=FTComponent.ComponentGraphics._f2721_.Left;
+					component.GraphProps.text_box.horizontal_alignment=FTComponent.ComponentGraphics.HorizontalAlign.Left;
 				if(lbl_align_center.Checked)
-					component.GraphProps.text_box.horizontal_alignment=FTComponent.ComponentGraphics._f2721_.Center;
+					component.GraphProps.text_box.horizontal_alignment=FTComponent.ComponentGraphics.HorizontalAlign.Center;
 				if(lbl_align_right.Checked)
-					component.GraphProps.text_box.horizontal_alignment=FTComponent.ComponentGraphics._f2721_.Right;
+					component.GraphProps.text_box.horizontal_alignment=FTComponent.ComponentGraphics.HorizontalAlign.Right;
 				if(lbl_vert_align_top.Checked)
-					component.GraphProps.text_box.vertical_alignment=FTComponent.ComponentGraphics._f2722_.Top;
+					component.GraphProps.text_box.vertical_alignment=FTComponent.ComponentGraphics.VerticalAlign.Top;
 				if(lbl_vert_align_center.Checked)
-					component.GraphProps.text_box.vertical_alignment=FTComponent.ComponentGraphics._f2722_.Center;
+					component.GraphProps.text_box.vertical_alignment=FTComponent.ComponentGraphics.VerticalAlign.Center;
 				if(lbl_vert_align_bottom.Checked)
-					component.GraphProps.text_box.vertical_alignment=FTComponent.ComponentGraphics._f2722_.Bottom;
+					component.GraphProps.text_box.vertical_alignment=FTComponent.ComponentGraphics.VerticalAlign.Bottom;
                 component.GraphProps.text_box.italic=this.lbl_italic.Checked;
 				component.GraphProps.text_box.wrap=!this.components_lbl_no_wrap.Checked;
 				// Static labels are recomputed only when wrapping is on or the label was empty
@@ -917,9 +917,9 @@ namespace EvviVan
 				if(!component.GraphProps.text_box.is_dynamic)
 					if(component.GraphProps.text_box.wrap || empty_label)
 				{
-					FTCircuit._cee_<FTComponent> comps=new FTCircuit._cee_<FTComponent>(1,circ._f1dc5_);
+					FTCircuit.ComponentList<FTComponent> comps=new FTCircuit.ComponentList<FTComponent>(1,circ._f1dc5_);
 					comps.Add(component);
-					SharedResources._c11f_  pcons=SharedResources._f2595_(circ,prj);
+					SharedResources.LanguageColumn  pcons=SharedResources._f2595_(circ,prj);
 					FTCircuit._f2131_(comps,circ,prj,pcons,null);
 					component.GraphProps._f2740_();
 				}
@@ -939,7 +939,7 @@ namespace EvviVan
 			DesignationFormat df;
 			if(SharedResources._f24ff_(SharedResources._f24f9_._c137_))
 			{
-				df=circ._f2126_(prj);
+				df=circ.GetDesignationFormat(prj);
 				display_num_mode=component._f29c3_(df);
 			}
 			else
@@ -1045,7 +1045,7 @@ namespace EvviVan
 			int os_layer=layer_cb.SelectedIndex+1;
 			int comp_layer=component.GraphProps.layer;
 			component.GraphProps.layer=os_layer;
-			FTCircuit._cee_<FTComponent> candidate_comps=component._f2ad6_();
+			FTCircuit.ComponentList<FTComponent> candidate_comps=component._f2ad6_();
 			if(candidate_comps!=null && candidate_comps.Count>0)
 				foreach(FTComponent one in candidate_comps)
 					if(one.GraphProps.layer==comp_layer)
@@ -1114,7 +1114,7 @@ namespace EvviVan
 			}
 			if (prj != null && prj._f3290_ != null)
                 prj.SetChangedFlag(circ);
-			circ._f21f2_("~ActionEditComponentProperties",true);
+			circ.AddUndoStep("~ActionEditComponentProperties",true);
 			circ._f21c5_();
 			try
 			{

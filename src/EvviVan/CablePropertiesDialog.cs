@@ -1218,7 +1218,7 @@ namespace EvviVan
                 foreach (FTCircuit changedCircuit in undo_redo_done)
                 {
                     if (undo_redo_actions.ContainsKey(changedCircuit))
-                        changedCircuit._f21f2_(undo_redo_actions[changedCircuit], true);
+                        changedCircuit.AddUndoStep(undo_redo_actions[changedCircuit], true);
                 }
                 foreach (FTCircuit changedCircuit in saved_circuits)
                 {
@@ -1234,7 +1234,7 @@ namespace EvviVan
             comp.GraphProps.layer = newLayer;
 
             // update all graphics text associated with the component to correct the layer
-            FTCircuit._cee_<FTComponent> children = comp._f2ad6_();
+            FTCircuit.ComponentList<FTComponent> children = comp._f2ad6_();
             if (children != null && children.Count > 0)
             {
                 // make sure all grahpics related to the component are on same layer
@@ -1262,8 +1262,8 @@ namespace EvviVan
                 else if (checkBoxDisplayId.Checked)
                 {
                     // the attribute was not already visible, so place it below the component
-                    FTComponent.ComponentGraphics._f2721_ hAlign = FTComponent.ComponentGraphics._f2721_.Center;
-                    FTComponent.ComponentGraphics._f2722_ vAlign = FTComponent.ComponentGraphics._f2722_.Center;
+                    FTComponent.ComponentGraphics.HorizontalAlign hAlign = FTComponent.ComponentGraphics.HorizontalAlign.Center;
+                    FTComponent.ComponentGraphics.VerticalAlign vAlign = FTComponent.ComponentGraphics.VerticalAlign.Center;
                     FTComponent textComp = new FTComponent(FTObject.ObjectType.Text, comp._f2a23_);
                     double fontSize = parentWindow.SharedSettings._f1185_;
                     string placeholder = "?";
@@ -1324,8 +1324,8 @@ namespace EvviVan
                         else if (visible)
                         {
                             // the attribute was not already visible, so place it below the component
-                            FTComponent.ComponentGraphics._f2721_ hAlign = FTComponent.ComponentGraphics._f2721_.Center;
-                            FTComponent.ComponentGraphics._f2722_ vAlign = FTComponent.ComponentGraphics._f2722_.Top;
+                            FTComponent.ComponentGraphics.HorizontalAlign hAlign = FTComponent.ComponentGraphics.HorizontalAlign.Center;
+                            FTComponent.ComponentGraphics.VerticalAlign vAlign = FTComponent.ComponentGraphics.VerticalAlign.Top;
                             FTComponent textComp = new FTComponent(FTObject.ObjectType.Text, comp._f2a23_);
                             double fontSize = parentWindow.SharedSettings._f1189_;
                             textComp.GraphProps.origin = comp._f2670_(0.1, 1.0, 0.0, 10.0, 0, 1);
@@ -1351,7 +1351,7 @@ namespace EvviVan
             if (project != null)
                 project.SetChangedFlag(circ);
 
-            circ._f21f2_("~ActionEditComponentProperties", true);
+            circ.AddUndoStep("~ActionEditComponentProperties", true);
             circ._f21c5_();
             circ._f215a_();
             circ._f208a_();

@@ -162,7 +162,7 @@ namespace EvviVan
         {
             // The open dialog uses the drawing loader as its preview callback, so frame files are
             // previewed before they are picked.
-            GalriVia._c163_ cofd = new GalriVia._c163_(new GalriVia._c1eb_.GetBitmapFromFileDelegate(xml._f2cbf_), false, GalriVia.SharedResources.TransProg("~TitleOpenDrawingFrame"));
+            GalriVia._c163_ cofd = new GalriVia._c163_(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap), false, GalriVia.SharedResources.TransProg("~TitleOpenDrawingFrame"));
             cofd._f310b_ = GalriVia.Controls._f3117_.Bottom;
             // open dialog extension
             cofd._f310a_.AddExtension = true;
@@ -247,7 +247,7 @@ namespace EvviVan
                 // the node before OK.
                 bool b = circ._f2025_.inherit;
                 circ._f2025_.inherit = _f1ee9_.Checked;
-                df = circ._f2126_(prj);
+                df = circ.GetDesignationFormat(prj);
                 circ._f2025_.inherit = b;
             }
             else if (node != null)
@@ -567,8 +567,8 @@ namespace EvviVan
         }
         private void buttonRename_Click(object sender, System.EventArgs e)
         {
-            GalriVia._c1eb_ tmpFc = new GalriVia._c1eb_(_f808_);
-            GalriVia._c163_ sfd = new GalriVia._c163_(new GalriVia._c1eb_.GetBitmapFromFileDelegate(tmpFc._f2cbf_), true);
+            GalriVia.FTFileIO tmpFc = new GalriVia.FTFileIO(_f808_);
+            GalriVia._c163_ sfd = new GalriVia._c163_(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(tmpFc.RenderFileBitmap), true);
             // circ is dereferenced without a check, so this handler needs a circuit to be edited.
             sfd._f311b_.FileName = circ.file_name;
             sfd._f310b_ = GalriVia.Controls._f3117_.Bottom;
@@ -770,7 +770,7 @@ namespace EvviVan
                             // open, so edits made to it earlier are not lost.
                             if ((string.IsNullOrEmpty(_f1e64_)) || (!System.IO.File.Exists(_f1e64_)))
                             {
-                                GalriVia._c1eb_ tmpFc = new GalriVia._c1eb_(circ._f808_);
+                                GalriVia.FTFileIO tmpFc = new GalriVia.FTFileIO(circ._f808_);
                                 string tempFile = System.IO.Path.GetTempFileName();
                                 GalriVia.FTCircuit fd_circuit = new GalriVia.FTCircuit(circ._f808_, circ.Clone(true, true, true));
                                 fd_circuit._f210e_._f25d9_ = circ._f210e_._f25d9_;
@@ -1093,9 +1093,9 @@ namespace EvviVan
                 {
                     cell.Tag = cell.Value;
 
-                    if ((_f1ecf_.Tag != null) && (_f1ecf_.Tag is GalriVia.SharedResources._c11f_))
+                    if ((_f1ecf_.Tag != null) && (_f1ecf_.Tag is GalriVia.SharedResources.LanguageColumn))
                     {
-                        GalriVia.SharedResources._c11f_ searchTable = (GalriVia.SharedResources._c11f_)_f1ecf_.Tag;
+                        GalriVia.SharedResources.LanguageColumn searchTable = (GalriVia.SharedResources.LanguageColumn)_f1ecf_.Tag;
 
                         if (searchTable != null)
                         {

@@ -14,8 +14,8 @@ namespace EvviVan
 		private GalriVia.FTTreeNode	node;
 		private GalriVia.FTCircuit		circ;
 		private ApplicationWindow				_f3c_;
-		private GalriVia._c166_		_f808_;
-		private GalriVia._c1eb_		xml;
+		private GalriVia.ComponentLibrary		_f808_;
+		private GalriVia.FTFileIO		xml;
 		private GalriVia.FTProject		prj;
 		public string _f1b19_ = "";
 
@@ -309,7 +309,7 @@ namespace EvviVan
 			}
 		}
 		private System.Collections.Generic.List<TabPage> _f5f_ = new System.Collections.Generic.List<TabPage>();
-		public CircuitSettingsDialog(GalriVia.FTCircuit circuit, GalriVia.FTTreeNode tree_node, GalriVia.FTProject project, GalriVia._c166_ kb, ApplicationWindow _f11fe_, CircuitSettingsDialog.StartTab activated_tab, string selected_attrib, GalriVia._cec_._sd_[] dlangs, string[] trans_files, ManageDataBase._c98_ Dlg)
+		public CircuitSettingsDialog(GalriVia.FTCircuit circuit, GalriVia.FTTreeNode tree_node, GalriVia.FTProject project, GalriVia.ComponentLibrary kb, ApplicationWindow _f11fe_, CircuitSettingsDialog.StartTab activated_tab, string selected_attrib, GalriVia._cec_._sd_[] dlangs, string[] trans_files, ManageDataBase._c98_ Dlg)
 		{
 			_ff_();
 			if (circuit!=null)
@@ -346,7 +346,7 @@ namespace EvviVan
 			circ = circuit;
 			node = tree_node;
 			_f808_ = kb;
-			xml = new GalriVia._c1eb_(_f808_);
+			xml = new GalriVia.FTFileIO(_f808_);
 			prj = project;
 			_f1e67_ = selected_attrib;
 			_f80c_ = dlangs;
@@ -442,9 +442,9 @@ namespace EvviVan
 			if (circ1==null)
 				return;
 			string circ_name = circ!=null?circ._f212a_(prj):node._f326d_();	// the circuit/project name of this parts list
-			GalriVia.SharedResources._c11f_ lang = null;
-			if (_f1ecf_.Tag!=null && _f1ecf_.Tag is GalriVia.SharedResources._c11f_)
-				lang = (GalriVia.SharedResources._c11f_)_f1ecf_.Tag;
+			GalriVia.SharedResources.LanguageColumn lang = null;
+			if (_f1ecf_.Tag!=null && _f1ecf_.Tag is GalriVia.SharedResources.LanguageColumn)
+				lang = (GalriVia.SharedResources.LanguageColumn)_f1ecf_.Tag;
 			// Attribute values of the loaded circuit, keyed by id or, without id, by name; empty
 			// values are left out and a later duplicate key overwrites an earlier one.
 			System.Collections.Generic.Dictionary<string,string> attrbs = new System.Collections.Generic.Dictionary<string,string>();	// to save current attribs
@@ -574,10 +574,10 @@ namespace EvviVan
 			List<GalriVia.FTComponent.ComponentAttribute> attribs = circuit!=null?circuit._f2ad1_:tree_node._f2ad1_;
 			if (attribs!=null)
 			{
-				GalriVia.SharedResources._c11f_ lang = null;
+				GalriVia.SharedResources.LanguageColumn lang = null;
 				string circ_name = circuit!=null?circuit._f212a_(prj):tree_node._f326d_();	// the circuit/project name of this parts list
-				if (_f1ecf_.Tag!=null && _f1ecf_.Tag is GalriVia.SharedResources._c11f_)
-					lang = (GalriVia.SharedResources._c11f_)_f1ecf_.Tag;
+				if (_f1ecf_.Tag!=null && _f1ecf_.Tag is GalriVia.SharedResources.LanguageColumn)
+					lang = (GalriVia.SharedResources.LanguageColumn)_f1ecf_.Tag;
 												
 				DataGridViewCellStyle light_grey = new DataGridViewCellStyle();
 				light_grey.BackColor = Color.FromKnownColor(KnownColor.ControlLight);

@@ -143,10 +143,10 @@ namespace EvviVan
 		{
 			try
 			{
-				SharedResources._c11f_ table = null;
+				SharedResources.LanguageColumn table = null;
 				SharedResources.TranslationIds list = null;
-				if (_f1ecf_.Tag is SharedResources._c11f_)
-					table = (SharedResources._c11f_)_f1ecf_.Tag;
+				if (_f1ecf_.Tag is SharedResources.LanguageColumn)
+					table = (SharedResources.LanguageColumn)_f1ecf_.Tag;
 				else if (_f1ecf_.Tag is SharedResources.TranslationIds)
 					list = (SharedResources.TranslationIds)_f1ecf_.Tag;
 				// Whatever the grid's Tag held, a table for the circuit (or, without one, the
@@ -237,7 +237,7 @@ namespace EvviVan
 				// A table keyed by symbol and key is tried first; only when none exists does a
 				// plain list for the symbol replace the grid's Tag. If neither exists, the
 				// previous Tag stays.
-				SharedResources._c11f_ table = SharedResources._f2595_(symbol, key, fileName);
+				SharedResources.LanguageColumn table = SharedResources._f2595_(symbol, key, fileName);
 				if (table != null)
 				{
 					_f1ecf_.Tag = table;
@@ -470,7 +470,7 @@ namespace EvviVan
 		{
 			try
 			{
-				SharedResources._c11f_ table = null;
+				SharedResources.LanguageColumn table = null;
 				if (circ != null)
 					table = SharedResources._f2595_(circ, prj);
 				else

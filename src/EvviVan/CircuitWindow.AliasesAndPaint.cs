@@ -18,7 +18,7 @@ namespace EvviVan
 		double _f28b_ { get { return virtual_size_x; } }
 		double _f28c_ { get { return virtual_size_y; } }
 		public double _f28d_() { return GetZoom(); }
-		FTCircuit._cee_<FTComponent> _f28e_ { get { return insert_list; } set { insert_list = value; } }
+		FTCircuit.ComponentList<FTComponent> _f28e_ { get { return insert_list; } set { insert_list = value; } }
 		bool _f28f_ { get { return edit_pending; } set { edit_pending = value; } }
 		internal EditMode _f296_ { get { return edit_mode; } set { edit_mode = value; } }
 		System.Drawing.Rectangle edit_rect { get { return _f291_; } set { _f291_ = value; } }
@@ -48,7 +48,7 @@ namespace EvviVan
 		public bool _f2fc_() { return CheckCircuit(); }
 		public bool _f2fe_() { return CanEdit(); }
 		public bool _f305_() { return GetCapture(); }
-		public void _f306_(GalriVia.FTCircuit._cee_<GalriVia.FTComponent> list, System.Drawing.Point offset, double ori_basic_unit, bool alternate_mode, bool convert_unit_system)
+		public void _f306_(GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> list, System.Drawing.Point offset, double ori_basic_unit, bool alternate_mode, bool convert_unit_system)
 		{ StartInsert(list, offset, ori_basic_unit, alternate_mode, convert_unit_system); }
 		public void _f307_(EditMode em, EditSubmode emm, GalriVia.FTConnector con, GalriVia.FTConnector tri, GalriVia.FTComponent lp1, GalriVia.FTComponent lp2, GalriVia.PointD p1, System.Drawing.Point offset)
 		{ StartConnectorEdit(em, emm, con, tri, lp1, lp2, p1, offset); }
@@ -75,7 +75,7 @@ namespace EvviVan
 			// Page and grid under the circuit, as the first commit's paint handler draws them
 			// (FTCircuitForm.PaintEventHandler.cs:338-460, out of the build): _f2dd_ shows the grid,
 			// filled gray when its points come closer than 2 pixels; _f2dc_ shows the page frame.
-			_s19_ page = _f288_._f1b8e_._f2607_();
+			SizeD page = _f288_._f1b8e_._f2607_();
 			float width = (float)(page.Width * zoom), height = (float)(page.Height * zoom);
 			double grid = ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_);
 			if (_f2dd_ && grid * zoom >= 2.0)
@@ -101,7 +101,7 @@ namespace EvviVan
 				g.FillRectangle(Brushes.LightGray, scroll.X, scroll.Y, width, height);
 			if (_f2dc_)
 				g.DrawRectangle(Pens.Red, scroll.X, scroll.Y, width, height);
-			_f288_._f21dd_(g, ViewId, new _s19_(-scroll.X / zoom, -scroll.Y / zoom), zoom, true, true,
+			_f288_._f21dd_(g, ViewId, new SizeD(-scroll.X / zoom, -scroll.Y / zoom), zoom, true, true,
 				ParentWnd._f7d5_(_f288_), null, null);
 			// Over the circuit, as the first commit's paint handler draws them (FTCircuitForm.
 			// PaintEventHandler.cs:1365-1437, 1657-1705, 1716-1727): the shape of the drawing tool
@@ -146,10 +146,10 @@ namespace EvviVan
 							foreach (FTConnector cc in c)
 								if (cc.line != null && cc.line.GraphProps.point != null)
 									cc.line.Draw(g, SharedResources.GetPen(zoom, cc.line.GraphProps.color, zoom * cc.line.GraphProps.thickness, cc.line.GraphProps.style),
-										new _s19_(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, zoom, _f288_._f1dc5_, new SizeF(scroll), -1, null, false, false, false);
+										new SizeD(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, zoom, _f288_._f1dc5_, new SizeF(scroll), -1, null, false, false, false);
 						}
 				foreach (System.Collections.ArrayList guides in new[] { _f294_, _f295_ })
-					foreach (_s17_ sl in guides)
+					foreach (Segment sl in guides)
 						g.DrawLine(SharedResources.GetPen(Color.Red, LineStyle.STY_DASH), at(sl.p1), at(sl.p2));
 			}
 			catch
@@ -176,15 +176,15 @@ namespace EvviVan
 			return FindComponent(x, y, zoom, out edge_type, out polyline_point_index, out polyline_line_index, groupMode,
 				find_macro_members, find_text_boxes, find_non_editable, panel);
 		}
-		FTLine _f3f4_(double x, double y, out int segment_index, bool exclude_selected, FTLine exclude_line, FTObject._c297_ type)
+		FTLine _f3f4_(double x, double y, out int segment_index, bool exclude_selected, FTLine exclude_line, FTObject.MediumType type)
 		{ return FindLine(x, y, out segment_index, exclude_selected, exclude_line, type); }
-		FTConnector _f3f8_(double x, double y, bool exclude_selected, bool find_triconnector, FTObject._c297_ type)
+		FTConnector _f3f8_(double x, double y, bool exclude_selected, bool find_triconnector, FTObject.MediumType type)
 		{ return FindConnector(x, y, exclude_selected, find_triconnector, type); }
 		FTComponent _f3f9_(double x, double y) { return FindTextBox(x, y); }
 		FTComponent _f3fa_(double x, double y) { return FindBitmap(x, y); }
 		FTComponent _f3fe_(ref FTComponent comp, double x, double y, FTComponent logo_box) { return AddTemporaryComponent(ref comp, x, y, logo_box); }
 		void _f3ff_(ref FTComponent comp) { RemoveTemporaryComponent(ref comp); }
-		void _f454_(FTCircuit._cee_<FTComponent> list) { GetConnectedComponents(list); }
+		void _f454_(FTCircuit.ComponentList<FTComponent> list) { GetConnectedComponents(list); }
 		void _f456_() { SetPositionInfo(); }
 		void _f458_(double offset_x, double offset_y, FTComponent attrib_obj) { StretchByAttributeLine(offset_x, offset_y, attrib_obj); }
 		void _f461_(List<RectangleD> invalidate_list, List<FTConnector> connectors) { ChangeLinePositionsByComponent(invalidate_list, connectors); }

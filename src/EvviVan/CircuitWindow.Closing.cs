@@ -57,7 +57,7 @@ namespace EvviVan
         {
             // Marked components are gathered first so that Components is not changed while it is
             // being enumerated.
-            GalriVia.FTCircuit._cee_<GalriVia.FTComponent> obj_list = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>();
+            GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> obj_list = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>();
             foreach (GalriVia.FTComponent el in _f288_.Components)
             {
                 if (el.GraphProps._f271a_) obj_list.Add(el);
@@ -65,14 +65,14 @@ namespace EvviVan
             // With nothing marked, no action is recorded and the views are not redrawn.
             if (obj_list.Count > 0)
             {
-                // Called before the removals, with _f21f2_ after them, so that the whole cut is
+                // Called before the removals, with AddUndoStep after them, so that the whole cut is
                 // recorded as one undoable move action.
                 _f288_._f21be_();
                 foreach (GalriVia.FTComponent el in obj_list)
                 {
                     _f288_.Components.Remove(el);
                 }
-                _f288_._f21f2_("~ActionMoveObjects", true);
+                _f288_.AddUndoStep("~ActionMoveObjects", true);
 
                 _f288_.SetChangedFlag();
                 InvalidateAllViews(false);

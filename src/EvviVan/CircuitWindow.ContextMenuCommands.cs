@@ -7,7 +7,7 @@ namespace EvviVan
   using System.ComponentModel;
   using System.Windows.Forms.Design;
   using FTDefault = GalriVia.SharedResources;
-  using FTCompBuffer = GalriVia.FTCircuit._cee_<GalriVia.FTComponent>;
+  using FTCompBuffer = GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>;
   using System.Drawing.Imaging;
   using GalriVia;
   using System.Management;
@@ -154,7 +154,7 @@ namespace EvviVan
             }
           // The undo step is recorded once after every group is handled, so one undo brings back
           // the whole ungroup.
-          _f288_._f21f2_("~ActionUnGroupObjects", true);
+          _f288_.AddUndoStep("~ActionUnGroupObjects", true);
           _f288_.SetChangedFlag();
           _f288_._f208a_();
           InvalidateAllViews(false);
@@ -290,7 +290,7 @@ namespace EvviVan
 
           // Unlike RotateObjects, this method itself records the undo step, the changed flag and
           // the redraw.
-          _f288_._f21f2_("~ActionMirrorObjects", true);
+          _f288_.AddUndoStep("~ActionMirrorObjects", true);
           _f288_.SetChangedFlag();
           InvalidateAllViews(false);
           return true;
@@ -363,8 +363,8 @@ namespace EvviVan
           if (cmp != null && main_cmp != null)
           {
             // вставка обьекта перекрестной ссылки            
-            FTComponent.ComponentGraphics._f2721_ symb_halign = FTComponent.ComponentGraphics._f2721_.Left;
-            FTComponent.ComponentGraphics._f2722_ symb_valign = FTComponent.ComponentGraphics._f2722_.Center;
+            FTComponent.ComponentGraphics.HorizontalAlign symb_halign = FTComponent.ComponentGraphics.HorizontalAlign.Left;
+            FTComponent.ComponentGraphics.VerticalAlign symb_valign = FTComponent.ComponentGraphics.VerticalAlign.Center;
 
             FTComponent symb_text = new FTComponent(FTObject.ObjectType.Text);
             symb_text.GraphProps.extent.Width = 10;
@@ -382,17 +382,17 @@ namespace EvviVan
               {
                 if (main_conn._f2b1f_() == FTConnector.Pos.Left)
                 {
-                  symb_halign = FTComponent.ComponentGraphics._f2721_.Right;
+                  symb_halign = FTComponent.ComponentGraphics.HorizontalAlign.Right;
                   symb_text.GraphProps.origin = new PointD(main_rect.Left - 10, main_rect.Top + main_rect.Height / 2);
                 }
                 if (main_conn._f2b1f_() == FTConnector.Pos.Top)
                 {
-                  symb_halign = FTComponent.ComponentGraphics._f2721_.Center;
+                  symb_halign = FTComponent.ComponentGraphics.HorizontalAlign.Center;
                   symb_text.GraphProps.origin = new PointD(main_rect.Left + main_rect.Width / 2, main_rect.Top - 20);
                 }
                 if (main_conn._f2b1f_() == FTConnector.Pos.Bottom)
                 {
-                  symb_halign = FTComponent.ComponentGraphics._f2721_.Center;
+                  symb_halign = FTComponent.ComponentGraphics.HorizontalAlign.Center;
                   symb_text.GraphProps.origin = new PointD(main_rect.Left + main_rect.Width / 2, main_rect.Bottom + 10);
                 }
 
@@ -443,7 +443,7 @@ namespace EvviVan
             // added.
             _f288_._f21be_();
             _f288_.Components.Add(symb_text);
-            _f288_._f21f2_("~MenuItemInsertCrossReference", true);
+            _f288_.AddUndoStep("~MenuItemInsertCrossReference", true);
             _f288_.SetChangedFlag();
             ParentWnd.CheckCurrentMenuCommands();
           }
@@ -613,7 +613,7 @@ namespace EvviVan
                   if (string.IsNullOrEmpty(asref))
                     return false;
 
-                  FTComponent[] refs = _f288_._f104d_(FTObject._c297_.NA, false, symb_comp.ID, prj);
+                  FTComponent[] refs = _f288_._f104d_(FTObject.MediumType.NA, false, symb_comp.ID, prj);
                   if (refs != null)
                   {
                     foreach (FTComponent _ref in refs)
@@ -664,7 +664,7 @@ namespace EvviVan
                         o = find_conn[0];
                       else if (find_conn != null && find_conn.Length > 1 && symb_comp._f2acf_ != null)
                       {
-                        FTCircuit._cee_<FTComponent> items_of_other = other_crt._f24b7_(1, false);
+                        FTCircuit.ComponentList<FTComponent> items_of_other = other_crt._f24b7_(1, false);
                         if (items_of_other != null && items_of_other.Count == 1 && items_of_other[0]._f2a5d_ == conn)
                         {
                           if (only_check)
@@ -691,7 +691,7 @@ namespace EvviVan
                         conn2 = find_conn[0];
                       else if (find_conn != null && find_conn.Length > 1 && symb_comp._f2acf_ != null)
                       {
-                        FTCircuit._cee_<FTComponent> items_of_other = _f288_._f24b7_(1, false);
+                        FTCircuit.ComponentList<FTComponent> items_of_other = _f288_._f24b7_(1, false);
                         if (items_of_other != null && items_of_other.Count == 1 && items_of_other[0]._f2a5d_ == conn)
                         {
                           if (only_check)
@@ -936,10 +936,10 @@ namespace EvviVan
       {
         List<FTConnector> list = _f288_._f24b1_(1);
         if (list != null && list.Count == 1)
-          if (list[0]._f1d51_ == FTObject._c297_.Pneumatic || list[0]._f1d51_ == FTObject._c297_.Hydraulic)
+          if (list[0]._f1d51_ == FTObject.MediumType.Pneumatic || list[0]._f1d51_ == FTObject.MediumType.Hydraulic)
           {
             FTConnector conn = list[0];
-            if (conn._f1d51_ == FTObject._c297_.Hydraulic)
+            if (conn._f1d51_ == FTObject.MediumType.Hydraulic)
               TerminatorS1.Visible = TerminatorS0.Visible = TerminatorS2.Visible =
                 TerminatorS3.Visible = TerminatorS4.Visible = false;
             else

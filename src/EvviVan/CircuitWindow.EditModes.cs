@@ -13,7 +13,7 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 	/// Only this mode setter and _f4d0_ and _f4d2_ keep a caller's permanent flag; the others reset
 	/// it to false.
 	/// </summary>
-	public void _f49b_(FTObject._c297_ type, bool permanent_mode)
+	public void _f49b_(FTObject.MediumType type, bool permanent_mode)
 	{
 		_f297_ = permanent_mode;
 		_f296_ = EditMode._ee_;
@@ -177,7 +177,7 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 		_f29e_ = EditSubmode._e2f_;
 	}
 
-	public void _f4b1_(FTComponent._c143_._ce7_ type)
+	public void _f4b1_(FTComponent._c143_.MeasuredQuantity type)
 	{
 	}
 
@@ -300,7 +300,7 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 		return _f296_ == EditMode.NormalMode;
 	}
 
-	public bool _f4ca_(FTComponent._c143_._ce7_ type)
+	public bool _f4ca_(FTComponent._c143_.MeasuredQuantity type)
 	{
 		if (_f296_ == EditMode._e24_)
 			return edit_vmeter_type == type;
@@ -395,14 +395,14 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 				// A working component whose type is None or matches the connector's type falls
 				// through to the check below; a type mismatch is rejected unless the mixed case
 				// applies.
-				if (work_comp != null && work_comp._e13c_._c297_ != FTObject._c297_.NA && work_comp._e13c_._c297_ != con._f1d51_)
+				if (work_comp != null && work_comp._e13c_.MediumType != FTObject.MediumType.NA && work_comp._e13c_.MediumType != con._f1d51_)
 				{
 					// For the mixed type, a pneumatic connector is accepted only if the component
 					// does not already involve hydraulic; the reverse check follows for hydraulic
 					// connectors.
-					if (work_comp._e13c_._c297_ == FTObject._c297_._e16b_ && con._f1d51_ == FTObject._c297_.Pneumatic && !work_comp._e13c_._f2abd_(_f288_, FTObject._c297_.Hydraulic))
+					if (work_comp._e13c_.MediumType == FTObject.MediumType._e16b_ && con._f1d51_ == FTObject.MediumType.Pneumatic && !work_comp._e13c_._f2abd_(_f288_, FTObject.MediumType.Hydraulic))
 						return con.component._f26ad_ != FTObject.ObjectType._e133_ || FTComponent._c143_._f2ab7_(work_comp._e13c_._f28e9_);
-					if (work_comp._e13c_._c297_ == FTObject._c297_._e16b_ && con._f1d51_ == FTObject._c297_.Hydraulic && !work_comp._e13c_._f2abd_(_f288_, FTObject._c297_.Pneumatic))
+					if (work_comp._e13c_.MediumType == FTObject.MediumType._e16b_ && con._f1d51_ == FTObject.MediumType.Hydraulic && !work_comp._e13c_._f2abd_(_f288_, FTObject.MediumType.Pneumatic))
 						return con.component._f26ad_ != FTObject.ObjectType._e133_ || FTComponent._c143_._f2ab7_(work_comp._e13c_._f28e9_);
 					return false;
 				}
@@ -410,22 +410,22 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 				// _f2ab7_ allows the component's _f28e9_ value; every other connector is accepted.
 				return work_comp != null && con.component._f26ad_ == FTObject.ObjectType._e133_ ? FTComponent._c143_._f2ab7_(work_comp._e13c_._f28e9_) : true;
 			}
-			else if (edit_vmeter_type != FTComponent._c143_._ce7_.None)
+			else if (edit_vmeter_type != FTComponent._c143_.MeasuredQuantity.None)
 			{
 				// With no working component, the active tool type decides: electric connectors use
 				// _f2ab6_, pneumatic and hydraulic both use _f2ab5_. A connector of any other type
 				// is rejected.
-				if (con._f1d51_ == FTObject._c297_.Electric)
+				if (con._f1d51_ == FTObject.MediumType.Electric)
 				{
 					if (FTComponent._c143_._f2ab6_(edit_vmeter_type))
 						return true;
 				}
-				else if (con._f1d51_ == FTObject._c297_.Pneumatic)
+				else if (con._f1d51_ == FTObject.MediumType.Pneumatic)
 				{
 					if (FTComponent._c143_._f2ab5_(edit_vmeter_type))
 						return true;
 				}
-				else if (con._f1d51_ == FTObject._c297_.Hydraulic)
+				else if (con._f1d51_ == FTObject.MediumType.Hydraulic)
 				{
 					if (FTComponent._c143_._f2ab5_(edit_vmeter_type))
 						return true;
@@ -446,10 +446,10 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 
 	public void _f4d0_()
 	{
-		_f4d0_(FTObject._c297_.Pneumatic, false);
+		_f4d0_(FTObject.MediumType.Pneumatic, false);
 	}
 
-	public void _f4d0_(FTObject._c297_ type, bool permanent_mode)
+	public void _f4d0_(FTObject.MediumType type, bool permanent_mode)
 	{
 		_f296_ = EditMode._eb_;
 		_f299_ = type;
@@ -461,7 +461,7 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 		return _f296_ == EditMode._eb_;
 	}
 
-	public void _f4d2_(FTObject._c297_ type, bool permanent_mode)
+	public void _f4d2_(FTObject.MediumType type, bool permanent_mode)
 	{
 		_f296_ = EditMode._ef_;
 		_f299_ = type;
@@ -549,7 +549,7 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 				_f288_.SetChangedFlag();
 				// Closes the undo action under this name only after every connector has been
 				// handled.
-				_f288_._f21f2_("~ActionDeleteConnector", true);
+				_f288_.AddUndoStep("~ActionDeleteConnector", true);
 				FTProject project = this.ParentWnd._f7d5_(_f288_);
 				// The project is marked changed only when it and its _f3290_ are present.
 				if (project != null && project._f3290_ != null)

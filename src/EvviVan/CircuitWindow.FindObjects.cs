@@ -26,9 +26,9 @@ namespace EvviVan
 
 		private static void AddSignalMarker(FTComponent c, double intensity, int layerIndex, double x, double y)
 		{
-			FTComponent.ComponentGraphics._c12c_ layer = new FTComponent.ComponentGraphics._c12c_();
-			List<FTComponent.ComponentGraphics._c12c_._s23_> shapes = new List<FTComponent.ComponentGraphics._c12c_._s23_>();
-			FTComponent.ComponentGraphics._c12c_._s23_ circle = default(FTComponent.ComponentGraphics._c12c_._s23_);
+			FTComponent.ComponentGraphics.GraphicsLayer layer = new FTComponent.ComponentGraphics.GraphicsLayer();
+			List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> shapes = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive circle = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
 			double radius = 6.0;
 			// The marker radius is 6 unless the part is between 12 and 50 units wide, in which
 			// case the radius is half the width.
@@ -42,7 +42,7 @@ namespace EvviVan
 				{
 					int colorValue;
 					if (c._f261a_._f2a09_("sig_color", out colorValue))
-						fillColor = _c1a4_._f2e8a_(colorValue);
+						fillColor = ForeignCircuitParser._f2e8a_(colorValue);
 					else
 						fillColor = Color.Yellow;
 					// An intensity between 0 and 1 becomes alpha. For example, 0.5 gives alpha
@@ -71,11 +71,11 @@ namespace EvviVan
 				double right = x + half;
 				double top = y - half;
 				double bottom = y + half;
-				FTComponent.ComponentGraphics._c12c_._s23_ line1 = default(FTComponent.ComponentGraphics._c12c_._s23_);
+				FTComponent.ComponentGraphics.GraphicsLayer.Primitive line1 = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
 				line1.AddLine(new PointD(left, top), new PointD(right, bottom), SharedResources._f252d_,
 					Color.Green, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
 				shapes.Add(line1);
-				FTComponent.ComponentGraphics._c12c_._s23_ line2 = default(FTComponent.ComponentGraphics._c12c_._s23_);
+				FTComponent.ComponentGraphics.GraphicsLayer.Primitive line2 = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
 				line2.AddLine(new PointD(left, bottom), new PointD(right, top), SharedResources._f252d_,
 					Color.Green, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
 				shapes.Add(line2);
@@ -108,7 +108,7 @@ namespace EvviVan
 					double width = SharedResources._f252d_;
 					// The source layer is cloned before it is shifted, so the source part's own
 					// graphics stay unchanged.
-					FTComponent.ComponentGraphics._c12c_ layer = source.GraphProps.Layers[0].Clone(true, true);
+					FTComponent.ComponentGraphics.GraphicsLayer layer = source.GraphProps.Layers[0].Clone(true, true);
 					layer._f2855_(-offsetX, -offsetY);
 					c.GraphProps._f2892_(layer._f288f_, layerIndex, color, width);
 				}
@@ -239,8 +239,8 @@ namespace EvviVan
 				{
 					// Only the first shape of the first layer is checked. A line part counts as an
 					// end grip when the pointer is within 3 units of either end point.
-					FTComponent.ComponentGraphics._c12c_._s23_ shape = found.GraphProps.Layers[0]._f288f_[0];
-					if (shape._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line)
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive shape = found.GraphProps.Layers[0]._f288f_[0];
+					if (shape._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
 					{
 						PointD start = FTCircuit._f21a2_(found, shape.x1, shape.y1, 0.0);
 						PointD end = FTCircuit._f21a2_(found, shape.x2, shape.y2, 0.0);
@@ -253,8 +253,8 @@ namespace EvviVan
 				}
 				if (ParentWnd._f10e4_ && found._f26ad_ == FTObject.ObjectType._e136_)
 				{
-					FTComponent.ComponentGraphics._c12c_._s23_ shape = found.GraphProps.Layers[0]._f288f_[0];
-					if (shape._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_._e15e_ &&
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive shape = found.GraphProps.Layers[0]._f288f_[0];
+					if (shape._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15e_ &&
 						shape._f27aa_ != null && shape._f27ab_ != null)
 					{
 						int count = shape._f27aa_.Length;
@@ -276,7 +276,7 @@ namespace EvviVan
 								{
 									PointD p1 = FTCircuit._f21a2_(found, shape._f27aa_[i], shape._f27ab_[i], 0.0);
 									PointD p2 = FTCircuit._f21a2_(found, shape._f27aa_[i + 1], shape._f27ab_[i + 1], 0.0);
-									_s17_ segment = new _s17_(p1, p2);
+									Segment segment = new Segment(p1, p2);
 									if (FTCompare._f2fd5_(new PointD(x, y), segment) < 3.0)
 										polyline_line_index = i;
 								}
@@ -469,7 +469,7 @@ namespace EvviVan
 			}
 		}
 
-		private FTLine FindLine(double x, double y, out int segment_index, bool exclude_selected, FTLine exclude_line, FTObject._c297_ type)
+		private FTLine FindLine(double x, double y, out int segment_index, bool exclude_selected, FTLine exclude_line, FTObject.MediumType type)
 		{
 			bool filterByType = ParentWnd.SharedSettings._f36d_;
 			// The tolerance is 4 drawing units at most, and it shrinks as the zoom goes above 1.
@@ -496,13 +496,13 @@ namespace EvviVan
 						continue;
 					if (_f288_.Layers[layer] != null && !_f288_.Layers[layer].editable)
 						continue;
-					if (filterByType && type != FTObject._c297_.NA && connector._f1d51_ != type)
+					if (filterByType && type != FTObject.MediumType.NA && connector._f1d51_ != type)
 						continue;
 					// Lines with this flag are treated as one straight segment between the two
 					// connectors and are reported as segment 1.
 					if (line.GraphProps._f265a_)
 					{
-						_s17_ segment = new _s17_(connector.Center, connector.connection.Center);
+						Segment segment = new Segment(connector.Center, connector.connection.Center);
 						if (!segment.Contains(x, y, tolerance))
 							continue;
 						segment_index = 1;
@@ -542,7 +542,7 @@ namespace EvviVan
 			return null;
 		}
 
-		private FTConnector FindConnector(double x, double y, bool exclude_selected, bool find_triconnector, FTObject._c297_ type)
+		private FTConnector FindConnector(double x, double y, bool exclude_selected, bool find_triconnector, FTObject.MediumType type)
 		{
 			FTConnector found = null;
 			bool filterByType = ParentWnd.SharedSettings._f36d_;
@@ -562,11 +562,11 @@ namespace EvviVan
 					continue;
 				foreach (FTConnector connector in comp)
 				{
-					if (connector._f1d51_ == FTObject._c297_.Mechanical || !connector.GraphProps.visible)
+					if (connector._f1d51_ == FTObject.MediumType.Mechanical || !connector.GraphProps.visible)
 						continue;
-					if (!connector._f2aed_ && type != FTObject._c297_.NA)
+					if (!connector._f2aed_ && type != FTObject.MediumType.NA)
 						continue;
-					if (filterByType && type != FTObject._c297_.NA && connector._f1d51_ != type)
+					if (filterByType && type != FTObject.MediumType.NA && connector._f1d51_ != type)
 						continue;
 					if (connector.Origin.X > x || x > connector.Origin.X + connector.GraphProps.extent.Width ||
 						connector.Origin.Y > y || y > connector.Origin.Y + connector.GraphProps.extent.Height)
@@ -747,14 +747,14 @@ namespace EvviVan
 			// The helper part has exactly one connector. RemoveTemporaryComponent reads index 0 of
 			// this array.
 			comp.GraphProps.Layers[0]._f286c_ = new FTConnector[1];
-			FTConnector connector = new FTConnector(FTObject._c297_.NA);
+			FTConnector connector = new FTConnector(FTObject.MediumType.NA);
 			comp.GraphProps.Layers[0]._f286c_[0] = connector;
 			connector.component = comp;
 			connector.layer = comp.GraphProps.Layers[0];
 			connector.GraphProps._f2af3_ = new PointD(0.0, 0.0);
-			connector.GraphProps.extent = new _s19_(10.0, 10.0);
+			connector.GraphProps.extent = new SizeD(10.0, 10.0);
 			comp.GraphProps.origin = new PointD(x, y);
-			comp.GraphProps.extent = new _s19_(12.0, 12.0);
+			comp.GraphProps.extent = new SizeD(12.0, 12.0);
 			_f288_.Components.Add(comp);
 			return comp;
 		}

@@ -18,7 +18,7 @@ namespace EvviVan
 				{
 					// The meter type of the component whose ID is _f29c_ overrides the edit
 					// default when that component still exists.
-					GalriVia.FTComponent._c143_._ce7_ vm_type = edit_vmeter_type;
+					GalriVia.FTComponent._c143_.MeasuredQuantity vm_type = edit_vmeter_type;
 					GalriVia.FTComponent comp = _f288_._f3e2_(_f29c_);
 					if (comp != null)
 						vm_type = comp._e13c_._f28e9_;
@@ -126,7 +126,7 @@ namespace EvviVan
 			}
 		}
 
-		private void _f52e_(GalriVia.FTCircuit._cee_<GalriVia.FTComponent> tricon_list, bool add_ident, bool add_ref, GalriVia.FTCircuit circ, GalriVia.FTProject prj)
+		private void _f52e_(GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> tricon_list, bool add_ident, bool add_ref, GalriVia.FTCircuit circ, GalriVia.FTProject prj)
 		{
 			try
 			{
@@ -177,10 +177,10 @@ namespace EvviVan
 						{
 							double offst = 0;
 							double rd_offst = 0;
-							GalriVia.FTComponent.ComponentGraphics._f2721_ orig_just_lr1 = GalriVia.FTComponent.ComponentGraphics._f2721_.Center;
-							GalriVia.FTComponent.ComponentGraphics._f2722_ orig_just_ud1 = GalriVia.FTComponent.ComponentGraphics._f2722_.Center;
-							GalriVia.FTComponent.ComponentGraphics._f2721_ orig_just_lr = GalriVia.FTComponent.ComponentGraphics._f2721_.Center;
-							GalriVia.FTComponent.ComponentGraphics._f2722_ orig_just_ud = GalriVia.FTComponent.ComponentGraphics._f2722_.Center;
+							GalriVia.FTComponent.ComponentGraphics.HorizontalAlign orig_just_lr1 = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Center;
+							GalriVia.FTComponent.ComponentGraphics.VerticalAlign orig_just_ud1 = GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center;
+							GalriVia.FTComponent.ComponentGraphics.HorizontalAlign orig_just_lr = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Center;
+							GalriVia.FTComponent.ComponentGraphics.VerticalAlign orig_just_ud = GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center;
 
 							System.Collections.Generic.List<GalriVia.FTConnector> Connectors = triconne._f2ade_();
 							// Label placement follows the direction of the single attached
@@ -199,14 +199,14 @@ namespace EvviVan
 									if (dist_x > 0)
 									{
 										rd_offst = -__offst;
-										orig_just_lr1 = GalriVia.FTComponent.ComponentGraphics._f2721_.Right;
-										orig_just_lr = GalriVia.FTComponent.ComponentGraphics._f2721_.Left;
+										orig_just_lr1 = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Right;
+										orig_just_lr = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Left;
 									}
 									else
 									{
 										rd_offst = __offst;
-										orig_just_lr1 = GalriVia.FTComponent.ComponentGraphics._f2721_.Left;
-										orig_just_lr = GalriVia.FTComponent.ComponentGraphics._f2721_.Right;
+										orig_just_lr1 = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Left;
+										orig_just_lr = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Right;
 									}
 								}
 								else
@@ -217,14 +217,14 @@ namespace EvviVan
 									if (dist_y > 0)
 									{
 										offst = -__offst;
-										orig_just_lr1 = GalriVia.FTComponent.ComponentGraphics._f2721_.Left;
-										orig_just_lr = GalriVia.FTComponent.ComponentGraphics._f2721_.Right;
+										orig_just_lr1 = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Left;
+										orig_just_lr = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Right;
 									}
 									else
 									{
 										offst = __offst;
-										orig_just_lr1 = GalriVia.FTComponent.ComponentGraphics._f2721_.Right;
-										orig_just_lr = GalriVia.FTComponent.ComponentGraphics._f2721_.Left;
+										orig_just_lr1 = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Right;
+										orig_just_lr = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Left;
 									}
 								}
 							}
@@ -270,7 +270,7 @@ namespace EvviVan
 								// result throws and the outer catch stops labelling the remaining
 								// connectors.
 								var d = triconne._f2ae1_(false, false)[0]._f1d51_ ==
-										 GalriVia.FTObject._c297_.Electric
+										 GalriVia.FTObject.MediumType.Electric
 											 ? "L"
 											 : "P";
 
@@ -475,7 +475,7 @@ namespace EvviVan
 				{
 					_f288_._f212a_(prj);
 
-					GalriVia.SharedResources._c11f_ shared_res = null;
+					GalriVia.SharedResources.LanguageColumn shared_res = null;
 					shared_res = GalriVia.SharedResources._f2595_(_f288_, prj);
 					PartsListControl.Setup(_f288_.PartsListSettings, _f288_, prj, ParentWnd.ProfessionalGetCircuitDKIDBList(_f288_), shared_res);
 					_f288_._f210d_ = GalriVia.FTCircuit._f210c_._ea6_;
@@ -607,7 +607,7 @@ namespace EvviVan
 					{
 						if (RotateSelection(90))
 						{
-							_f288_._f21f2_("~ActionRotateObjects", true);
+							_f288_.AddUndoStep("~ActionRotateObjects", true);
 							_f288_.SetChangedFlag();
 							InvalidateAllViews(false);
 						}
@@ -629,7 +629,7 @@ namespace EvviVan
 
 			// Hit order matters: connector first, then line, then component, so a connector on a
 			// line or part wins the click.
-			GalriVia.FTConnector conn = _f3f8_(px / zoom, py / zoom, false, true, GalriVia.FTObject._c297_.NA);
+			GalriVia.FTConnector conn = _f3f8_(px / zoom, py / zoom, false, true, GalriVia.FTObject.MediumType.NA);
 			if (conn != null)
 			{
 				// A connector belonging to an _e133_ component opens that component's editor
@@ -643,7 +643,7 @@ namespace EvviVan
 				return;
 			}
 
-			GalriVia.FTLine line = _f3f4_(px / zoom, py / zoom, out _f2b0_, false, null, GalriVia.FTObject._c297_.NA);
+			GalriVia.FTLine line = _f3f4_(px / zoom, py / zoom, out _f2b0_, false, null, GalriVia.FTObject.MediumType.NA);
 			if (line != null)
 			{
 				_f551_(line);
@@ -698,7 +698,7 @@ namespace EvviVan
 			{
 				// just_check counts with filter 2, otherwise -1; connectors are always counted
 				// with 2.
-				GalriVia.FTCircuit._cee_<GalriVia.FTComponent> comps1_ = _f288_._f24b2_(just_check ? 2 : -1);
+				GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> comps1_ = _f288_._f24b2_(just_check ? 2 : -1);
 				num += comps1_.Count;
 				System.Collections.Generic.List<GalriVia.FTLine> lines_ = _f288_._f24af_(just_check ? 2 : -1);
 				num += lines_.Count;
@@ -709,13 +709,13 @@ namespace EvviVan
 					if (just_check)
 						return true;
 
-					GalriVia.FTCircuit._cee_<GalriVia.FTComponent> comps2_ = _f288_._f24be_();
+					GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> comps2_ = _f288_._f24be_();
 					try
 					{
 						// try to go back to the parent-macro
 						if (comps2_.Count == 1 && comps2_[0]._f2a34_)
 						{
-							GalriVia.FTCircuit._cee_<GalriVia.FTComponent> clone_comps2_ = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>(comps2_[0]._f2a1d_);
+							GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> clone_comps2_ = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>(comps2_[0]._f2a1d_);
 							foreach (GalriVia.FTComponent comp in comps2_[0]._f2a1d_)
 							{
 								if (comp._f2a5d_ != null)
@@ -815,7 +815,7 @@ namespace EvviVan
 				{
 					FluidPropertyDlg form2 = new FluidPropertyDlg(ParentWnd, _f288_, objects);
 					if (form2.ShowDialog() == System.Windows.Forms.DialogResult.OK)
-						_f288_._f21f2_("~ActionEditComponentProperties", true);
+						_f288_.AddUndoStep("~ActionEditComponentProperties", true);
 					else
 						_f288_._f21f4_();
 					InvalidateAllViews(false);
@@ -875,7 +875,7 @@ namespace EvviVan
 								_f288_._f21be_(true);
 								comp._e13c_._f2aba_[_f4de_] = 0;
 								comp._e13c_._f28e8_ = 0;
-								_f288_._f21f2_("~DeleteMeasuringTip", true);
+								_f288_.AddUndoStep("~DeleteMeasuringTip", true);
 							}
 
 							ParentWnd.InvalidateAllViews(_f288_, true);
@@ -919,8 +919,8 @@ namespace EvviVan
 			if (_f288_ != null)
 			{
 				_f288_._f24b9_();
-				GalriVia.FTCircuit._cee_<GalriVia.FTComponent> comps = _f288_._f24b8_();
-				GalriVia.FTCircuit._cee_<GalriVia.FTComponent> macro_list = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>();
+				GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> comps = _f288_._f24b8_();
+				GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> macro_list = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>();
 
 				foreach (GalriVia.FTComponent comp in comps)
 				{
@@ -962,7 +962,7 @@ namespace EvviVan
 					if (type == default(_f558_))
 						return false;
 
-					GalriVia.FTComponent.ComponentGraphics._c12c_._c12f_ align_mask = new GalriVia.FTComponent.ComponentGraphics._c12c_._c12f_(
+					GalriVia.FTComponent.ComponentGraphics.GraphicsLayer._c12f_ align_mask = new GalriVia.FTComponent.ComponentGraphics.GraphicsLayer._c12f_(
 						true, true, true, true, true, true, true);
 
 					// The bounding box starts from the first component even when _f367_ rejects
@@ -1022,7 +1022,7 @@ namespace EvviVan
 						{
 							comp.GraphProps._f2749_(offsx, offsy);
 							// align also members of macro as well as their passed connector locations
-							GalriVia.FTCircuit._cee_<GalriVia.FTComponent> local_list = comp._f2ad7_();
+							GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> local_list = comp._f2ad7_();
 							foreach (GalriVia.FTComponent subcomp in local_list)
 							{
 								subcomp.GraphProps._f2749_(offsx, offsy);
@@ -1035,7 +1035,7 @@ namespace EvviVan
 					foreach (GalriVia.FTComponent comp in comps)
 						_f288_._f211d_(null, ParentWnd._f134c_, comp);
 
-					_f288_._f21f2_("~ActionAlignObjects", true);
+					_f288_.AddUndoStep("~ActionAlignObjects", true);
 					_f288_.SetChangedFlag();
 					InvalidateAllViews(false);
 				}
@@ -1048,7 +1048,7 @@ namespace EvviVan
 		{
 			if (_f288_ != null)
 			{
-				GalriVia.FTCircuit._cee_<GalriVia.FTComponent> comps1 = _f288_._f24b8_();
+				GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> comps1 = _f288_._f24b8_();
 
 				if (cross_reference && comps1.Count > 0)
 				{
@@ -1067,9 +1067,9 @@ namespace EvviVan
 						return true;
 
 					if (create_macro)
-						_f288_._f21f2_("~ActionCreateMacroObject", true);
+						_f288_.AddUndoStep("~ActionCreateMacroObject", true);
 					else
-						_f288_._f21f2_("~ActionGroupObjects", true);
+						_f288_.AddUndoStep("~ActionGroupObjects", true);
 					_f288_.SetChangedFlag();
 					// The new group takes the selection as its members and becomes the only
 					// selected object.

@@ -159,7 +159,7 @@ namespace EvviVan
 								//Check for ctrl
 								if ((keys & System.Windows.Forms.Keys.Control) != System.Windows.Forms.Keys.Control)
 								{
-									GalriVia._s17_[] x_snaps, y_snaps;
+									GalriVia.Segment[] x_snaps, y_snaps;
 									_f288_._f21a9_(x, y, zoom, ref x_off, ref y_off, out x_snaps, out y_snaps,
 										ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
 										ParentWnd.SharedSettings._f112a_(), out _f2db_, ParentWnd.SharedSettings._f112b_,
@@ -448,7 +448,7 @@ namespace EvviVan
 				bool bIsLineInCircle = false;
 				_f288_._f21be_();
 				_f288_._f21c0_();
-				var con_track = _f3f8_(x/zoom, y/zoom, true, true, GalriVia.FTObject._c297_.NA);
+				var con_track = _f3f8_(x/zoom, y/zoom, true, true, GalriVia.FTObject.MediumType.NA);
 				// A connector that belongs to an ungrouped _e133_ component is treated as part of
 				// that component. It is not a connector drag, so the code falls through to
 				// component selection.
@@ -482,7 +482,7 @@ namespace EvviVan
 				}
 				else
 				{
-					var track_line = _f3f4_(x/zoom, y/zoom, out _f2b0_, false, null, GalriVia.FTObject._c297_.NA);
+					var track_line = _f3f4_(x/zoom, y/zoom, out _f2b0_, false, null, GalriVia.FTObject.MediumType.NA);
 					try
 					{
 						if (track_line != null && track_line.GraphProps.state !=
@@ -772,7 +772,7 @@ namespace EvviVan
 											// The frame is edited on a cloned circuit that is
 											// written to a temporary file. Only the components of
 											// a reloaded file are copied back, and only after OK.
-											GalriVia._c1eb_ fil = new GalriVia._c1eb_(_f288_._f808_);
+											GalriVia.FTFileIO fil = new GalriVia.FTFileIO(_f288_._f808_);
 											string path = System.IO.Path.GetTempFileName();
 											if (path != null)
 											{
@@ -936,7 +936,7 @@ namespace EvviVan
 				par_dels._f113d_, par_dels._f113e_);
 		}
 
-		public System.Collections.Generic.List<GalriVia.FTCircuit> _f4f0_(GalriVia.FTCircuit._cee_<GalriVia.FTComponent> inserted_comps,
+		public System.Collections.Generic.List<GalriVia.FTCircuit> _f4f0_(GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> inserted_comps,
 			ref GalriVia.FTProject _f2142_)
 		{
 			System.Collections.Generic.List<GalriVia.FTCircuit> ref_cirs = new System.Collections.Generic.List<GalriVia.FTCircuit>();

@@ -35,8 +35,8 @@ namespace EvviVan
                 this._f456_();
                 this._f5d6_();
 
-                _s17_[] ls;
-                _s17_[] ls2;
+                Segment[] ls;
+                Segment[] ls2;
 
                 // Drawing and placing modes only track the pointer. The last condition includes
                 // _e24_ only while _f29b_ is below 1.
@@ -89,11 +89,11 @@ namespace EvviVan
                         {
                             if (ls != null)
                             {
-                                foreach (_s17_ segment in ls) this._f294_.Add(new _s17_(segment.p1, segment.p2));
+                                foreach (Segment segment in ls) this._f294_.Add(new Segment(segment.p1, segment.p2));
                             }
                             if (ls2 != null)
                             {
-                                foreach (_s17_ segment in ls2) this._f295_.Add(new _s17_(segment.p1, segment.p2));
+                                foreach (Segment segment in ls2) this._f295_.Add(new Segment(segment.p1, segment.p2));
                             }
                         }
                     }
@@ -264,7 +264,7 @@ namespace EvviVan
                                                     {
                                                         component.GraphProps.state = FTComponent.ComponentGraphics.State._f6c4_;
 
-                                                        FTCircuit._cee_<FTComponent> components1
+                                                        FTCircuit.ComponentList<FTComponent> components1
                                                             = component._f2ad6_();
                                                         foreach (FTComponent component1 in components1)
                                                             component1.GraphProps.state = FTComponent.ComponentGraphics.State._f6c4_;
@@ -275,7 +275,7 @@ namespace EvviVan
                                                     {
                                                         component.GraphProps.state = FTComponent.ComponentGraphics.State._f6c5_;
 
-                                                        FTCircuit._cee_<FTComponent> components1
+                                                        FTCircuit.ComponentList<FTComponent> components1
                                                             = component._f2ad6_();
                                                         foreach (FTComponent component1 in components1)
                                                             component1.GraphProps.state = FTComponent.ComponentGraphics.State._f6c5_;
@@ -390,7 +390,7 @@ namespace EvviVan
 
                             // The start part's connector is handled before the search, so the
                             // search knows its layer type and the connector does not find itself.
-                            FTObject._c297_ src_layer_type = FTObject._c297_.NA;
+                            FTObject.MediumType src_layer_type = FTObject.MediumType.NA;
                             if (this.comp_from != null)
                             {
                                 this.comp_from.GraphProps.Layers[0]._f286c_[0]._f2b28_();
@@ -417,7 +417,7 @@ namespace EvviVan
                                         // not Rotational. Otherwise the failure cursor is shown.
                                         if (tmp_connector._f2b0b_ && tmp_connector._f2aed_
                                             && !tmp_connector._f2a52_(this._f288_.Components)
-                                            && tmp_connector._f1d51_ != FTObject._c297_.Rotational)
+                                            && tmp_connector._f1d51_ != FTObject.MediumType.Rotational)
                                         {
                                             tmp_connector._f2b28_();
 
@@ -481,11 +481,11 @@ namespace EvviVan
                                     {
                                         if (ls != null)
                                         {
-                                            foreach (_s17_ segment in ls) this._f294_.Add(new _s17_(segment.p1, segment.p2));
+                                            foreach (Segment segment in ls) this._f294_.Add(new Segment(segment.p1, segment.p2));
                                         }
                                         if (ls2 != null)
                                         {
-                                            foreach (_s17_ segment in ls2) this._f295_.Add(new _s17_(segment.p1, segment.p2));
+                                            foreach (Segment segment in ls2) this._f295_.Add(new Segment(segment.p1, segment.p2));
                                         }
                                     }
 
@@ -571,28 +571,28 @@ namespace EvviVan
                                 PointD pt1 = this._f2af_._f267a_(this._f2b0_ - 1);
                                 PointD pt2 = this._f2af_._f267a_(this._f2b0_);
 
-                                if (this._f288_._f21a9_(new _s17_(pt1, pt2), ref distance_xx,
+                                if (this._f288_._f21a9_(new Segment(pt1, pt2), ref distance_xx,
                                     ref distance_yy, out ls, out ls2, ParentWnd.SharedSettings._f1128_(this._f288_._f1dc5_), ParentWnd.SharedSettings._f112a_(), out this._f2db_,
                                     ParentWnd.SharedSettings._f112b_))
                                 {
                                     if (ls != null)
                                     {
-                                        foreach (_s17_ segment in ls)
+                                        foreach (Segment segment in ls)
                                         {
                                             // These rectangles are built and inflated but never
                                             // collected; only the segments are stored.
                                             RectangleD rect = new RectangleD(segment.p1, segment.p2);
                                             rect.Inflate(1, 1);
-                                            this._f294_.Add(new _s17_(segment.p1, segment.p2));
+                                            this._f294_.Add(new Segment(segment.p1, segment.p2));
                                         }
                                     }
                                     if (ls2 != null)
                                     {
-                                        foreach (_s17_ segment in ls2)
+                                        foreach (Segment segment in ls2)
                                         {
                                             RectangleD rect = new RectangleD(segment.p1, segment.p2);
                                             rect.Inflate(1, 1);
-                                            this._f295_.Add(new _s17_(segment.p1, segment.p2));
+                                            this._f295_.Add(new Segment(segment.p1, segment.p2));
                                         }
                                     }
                                 }
@@ -755,8 +755,8 @@ namespace EvviVan
                         }
                         else
                         {
-                            FTCircuit._cee_<FTComponent> cuiCompArray = this._f288_._f24b4_();
-                            FTCircuit._cee_<FTComponent> cui_comp_array = this._f288_._f24bc_(-1);
+                            FTCircuit.ComponentList<FTComponent> cuiCompArray = this._f288_._f24b4_();
+                            FTCircuit.ComponentList<FTComponent> cui_comp_array = this._f288_._f24bc_(-1);
 
                             // A single part attached to a line, while no auto-move line is set, is
                             // put back at its drag-start origin along with its label and attached
@@ -828,14 +828,14 @@ namespace EvviVan
 
                                 if (!this._f2eb_) return;
 
-                                foreach (_s17_ l1 in this._f294_)
+                                foreach (Segment l1 in this._f294_)
                                 {
                                     RectangleD rect = new RectangleD(l1.p1, l1.p2);
                                     rect.Inflate(1, 1);
                                     aryRects.Add(rect);
                                 }
 
-                                foreach (_s17_ l1 in this._f295_)
+                                foreach (Segment l1 in this._f295_)
                                 {
                                     RectangleD rect = new RectangleD(l1.p1, l1.p2);
                                     rect.Inflate(1, 1);
@@ -848,7 +848,7 @@ namespace EvviVan
                                 {
                                     // When some selected parts pass _f2a5b_, only those are
                                     // snapped. If none do, the whole set is snapped.
-                                    FTCircuit._cee_<FTComponent> temp_comps = new FTCircuit._cee_<FTComponent>(cui_comp_array.Count, cui_comp_array._f1dc5_);
+                                    FTCircuit.ComponentList<FTComponent> temp_comps = new FTCircuit.ComponentList<FTComponent>(cui_comp_array.Count, cui_comp_array._f1dc5_);
                                     foreach (FTComponent component in cui_comp_array)
                                         if (component._f2a5b_)
                                             temp_comps.Add(component);
@@ -873,22 +873,22 @@ namespace EvviVan
                                     {
                                         if (ls != null)
                                         {
-                                            foreach (_s17_ segment in ls)
+                                            foreach (Segment segment in ls)
                                             {
                                                 RectangleD rect = new RectangleD(segment.p1, segment.p2);
                                                 rect.Inflate(1, 1);
                                                 aryRects.Add(rect);
-                                                this._f294_.Add(new _s17_(segment.p1, segment.p2));
+                                                this._f294_.Add(new Segment(segment.p1, segment.p2));
                                             }
                                         }
                                         if (ls2 != null)
                                         {
-                                            foreach (_s17_ segment in ls2)
+                                            foreach (Segment segment in ls2)
                                             {
                                                 RectangleD rect = new RectangleD(segment.p1, segment.p2);
                                                 rect.Inflate(1, 1);
                                                 aryRects.Add(rect);
-                                                this._f295_.Add(new _s17_(segment.p1, segment.p2));
+                                                this._f295_.Add(new Segment(segment.p1, segment.p2));
                                             }
                                         }
                                     }
@@ -1095,7 +1095,7 @@ namespace EvviVan
                             return;
                         }
 
-                        FTCircuit._cee_<FTComponent> comps1 = this._f28e_;
+                        FTCircuit.ComponentList<FTComponent> comps1 = this._f28e_;
                         if (comps1 != null && comps1.Count > 0)
                         {
                             if (ParentWnd._f10e7_) ParentWnd.ComponentLibraryWindow._f731_(this._f288_);
@@ -1107,8 +1107,8 @@ namespace EvviVan
 
                             if (comps1.Count > 0 && (ModifierKeys & Keys.Control) != Keys.Control)
                             {
-                                FTCircuit._cee_<FTComponent> temp_comps = new FTCircuit._cee_<FTComponent>(comps1);
-                                FTCircuit._cee_<FTComponent> temp_comps1 = new FTCircuit._cee_<FTComponent>(temp_comps.Count, temp_comps._f1dc5_);
+                                FTCircuit.ComponentList<FTComponent> temp_comps = new FTCircuit.ComponentList<FTComponent>(comps1);
+                                FTCircuit.ComponentList<FTComponent> temp_comps1 = new FTCircuit.ComponentList<FTComponent>(temp_comps.Count, temp_comps._f1dc5_);
                                 foreach (FTComponent component in temp_comps)
                                     if (component._f2a5b_)
                                         temp_comps1.Add(component);
@@ -1129,20 +1129,20 @@ namespace EvviVan
                                 {
                                     if (ls != null)
                                     {
-                                        foreach (_s17_ segment in ls)
+                                        foreach (Segment segment in ls)
                                         {
                                             RectangleD rect = new RectangleD(segment.p1, segment.p2);
                                             rect.Inflate(1, 1);
-                                            this._f294_.Add(new _s17_(segment.p1, segment.p2));
+                                            this._f294_.Add(new Segment(segment.p1, segment.p2));
                                         }
                                     }
                                     if (ls2 != null)
                                     {
-                                        foreach (_s17_ segment in ls2)
+                                        foreach (Segment segment in ls2)
                                         {
                                             RectangleD rect = new RectangleD(segment.p1, segment.p2);
                                             rect.Inflate(1, 1);
-                                            this._f295_.Add(new _s17_(segment.p1, segment.p2));
+                                            this._f295_.Add(new Segment(segment.p1, segment.p2));
                                         }
                                     }
                                 }
@@ -1152,7 +1152,7 @@ namespace EvviVan
                                 // A pending transfer also follows the pointer in its own view.
                                 // Each part is its drag-start origin plus the snapped offset.
                                 component.GraphProps.origin = component.GraphProps._f2707_
-                                    + new _s19_(distance_x1, distance_y1);
+                                    + new SizeD(distance_x1, distance_y1);
 
                                 // Lines are pulled along only for parts with no _f2a23_ or whose
                                 // _f2a23_ ID matches ViewId.
@@ -1245,11 +1245,11 @@ namespace EvviVan
                                     {
                                         if (ls != null)
                                         {
-                                            foreach (_s17_ segment in ls) this._f294_.Add(new _s17_(segment.p1, segment.p2));
+                                            foreach (Segment segment in ls) this._f294_.Add(new Segment(segment.p1, segment.p2));
                                         }
                                         if (ls2 != null)
                                         {
-                                            foreach (_s17_ segment in ls2) this._f295_.Add(new _s17_(segment.p1, segment.p2));
+                                            foreach (Segment segment in ls2) this._f295_.Add(new Segment(segment.p1, segment.p2));
                                         }
                                     }
                                 }
@@ -1319,12 +1319,12 @@ namespace EvviVan
                     {
                         try
                         {
-                            FTCircuit._cee_<FTComponent> components = this._f288_._f24b2_();
+                            FTCircuit.ComponentList<FTComponent> components = this._f288_._f24b2_();
 
                             if (components.Count == 1)
                             {
                                 FTComponent component = components[0];
-                                FTComponent.ComponentGraphics._c12c_._s23_[] arc = component.GraphProps.Layers[0]._f288f_;
+                                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] arc = component.GraphProps.Layers[0]._f288f_;
 
                                 double distance_x1 = FTObject._f26b1_(1, component.GraphProps.rotation,
                                     arc[0].x1 * component.GraphProps._f0_, arc[0].y1 * component.GraphProps._f1_);
@@ -1408,7 +1408,7 @@ namespace EvviVan
                                 // the chord's midpoint. The scales are reset to 1 just above
                                 // because length is already in drawing units.
                                 component.GraphProps.origin = new PointD(center.X - length / 2 - 1, center.Y - 2);
-                                component.GraphProps.extent = new _s19_(length + 2, 4);
+                                component.GraphProps.extent = new SizeD(length + 2, 4);
                                 component._f208a_();
 
                                 try
@@ -1453,7 +1453,7 @@ namespace EvviVan
                     {
                         try
                         {
-                            FTCircuit._cee_<FTComponent> components = this._f288_._f24b2_();
+                            FTCircuit.ComponentList<FTComponent> components = this._f288_._f24b2_();
 
                             if (components.Count == 1)
                             {
@@ -1461,7 +1461,7 @@ namespace EvviVan
                                 double rotation = component.GraphProps.rotation;
                                 double scaleX = component.GraphProps._f0_;
                                 double scaleY = component.GraphProps._f1_;
-                                FTComponent.ComponentGraphics._c12c_._s23_[] arc = component.GraphProps.Layers[0]._f288f_;
+                                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] arc = component.GraphProps.Layers[0]._f288f_;
 
                                 double distance_x3 = 0;
                                 double distance_y3 = 0;
@@ -1524,7 +1524,7 @@ namespace EvviVan
                             double distance_x = (double)x / zoom - this._f291_.X;
                             double distance_y = (double)y / zoom - this._f291_.Y;
 
-                            FTCircuit._cee_<FTComponent> components = this._f288_._f24b2_();
+                            FTCircuit.ComponentList<FTComponent> components = this._f288_._f24b2_();
                             if (components.Count == 1)
                             {
                                 FTComponent component = components[0];
@@ -1539,12 +1539,12 @@ namespace EvviVan
                                     && component._f26ad_ != FTObject.ObjectType.Bitmap && component._f26ad_ != FTObject.ObjectType._e13b_
                                     && !component._f26d6_ && component._f26ad_ != FTObject.ObjectType._e13a_
                                     && (component.GraphProps.text_box == null
-                                        || component.GraphProps.text_box._f2773_ == FTComponent.ComponentGraphics._f2721_.Center);
+                                        || component.GraphProps.text_box._f2773_ == FTComponent.ComponentGraphics.HorizontalAlign.Center);
                                 bool heightAlwaysScale = component._f26ad_ != FTObject.ObjectType._e135_
                                     && component._f26ad_ != FTObject.ObjectType.Bitmap && component._f26ad_ != FTObject.ObjectType._e13b_
                                     && !component._f26d6_ && component._f26ad_ != FTObject.ObjectType._e13a_
                                     && (component.GraphProps.text_box == null
-                                        || component.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics._f2722_.Center);
+                                        || component.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics.VerticalAlign.Center);
 
                                 if ((ModifierKeys & Keys.Shift) != Keys.Shift)
                                 {
@@ -1686,14 +1686,14 @@ namespace EvviVan
                                             // The part's outline is rebuilt as two horizontal
                                             // lines at ±height/2 across the new width, replacing
                                             // the layer's previous line list.
-                                            FTComponent.ComponentGraphics._c12c_._s23_[] arc1 = new FTComponent.ComponentGraphics._c12c_._s23_[2];
-                                            arc1[0] = new FTComponent.ComponentGraphics._c12c_._s23_();
+                                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] arc1 = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[2];
+                                            arc1[0] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                                             arc1[0].AddLine(new PointD(-component.GraphProps.extent.Width / 2,
                                                 component.GraphProps.extent.Height / 2),
                                                 new PointD(component.GraphProps.extent.Width / 2, component.GraphProps.extent.Height / 2),
                                                 SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
 
-                                            arc1[1] = new FTComponent.ComponentGraphics._c12c_._s23_();
+                                            arc1[1] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                                             arc1[1].AddLine(new PointD(-component.GraphProps.extent.Width / 2,
                                                 -component.GraphProps.extent.Height / 2),
                                                 new PointD(component.GraphProps.extent.Width / 2, -component.GraphProps.extent.Height / 2),
@@ -1886,10 +1886,10 @@ namespace EvviVan
 
                                             if (component1 != null && component.GraphProps.Layers != null && component.GraphProps.Layers.Length > 0)
                                             {
-                                                FTComponent.ComponentGraphics._c12c_._s23_[] arc = component.GraphProps.Layers[0]._f288f_;
+                                                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] arc = component.GraphProps.Layers[0]._f288f_;
                                                 if (arc.Length > 2)
                                                 {
-                                                    if (arc[2]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Arc)
+                                                    if (arc[2]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc)
                                                     {
                                                         // For an arc-type dimension line, the arc's midpoint
                                                         // Y sign shows which side the value text sits on.
@@ -1975,7 +1975,7 @@ namespace EvviVan
                     {
                         List<RectangleD> aryRects = new List<RectangleD>();
 
-                        FTCircuit._cee_<FTComponent> components = this._f288_._f24b2_();
+                        FTCircuit.ComponentList<FTComponent> components = this._f288_._f24b2_();
                         if (components.Count == 1)
                         {
                             if ((ModifierKeys & Keys.Shift) != Keys.Shift)
@@ -2094,11 +2094,11 @@ namespace EvviVan
                         {
                             if (ls != null)
                             {
-                                foreach (_s17_ segment in ls) this._f294_.Add(new _s17_(segment.p1, segment.p2));
+                                foreach (Segment segment in ls) this._f294_.Add(new Segment(segment.p1, segment.p2));
                             }
                             if (ls2 != null)
                             {
-                                foreach (_s17_ segment in ls2) this._f295_.Add(new _s17_(segment.p1, segment.p2));
+                                foreach (Segment segment in ls2) this._f295_.Add(new Segment(segment.p1, segment.p2));
                             }
                         }
                     }

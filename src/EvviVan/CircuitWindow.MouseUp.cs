@@ -96,7 +96,7 @@ namespace EvviVan
 							_f288_._f21c8_(_f28e_, false, ParentWnd.SharedSettings._f1103_, ParentWnd.SharedSettings._f1104_, true, true, prj);
 							_f288_.Components.AddRange(_f28e_);
 							_f288_.SetChangedFlag();
-							_f288_._f21f2_("~ActionInsertObjects", true);
+							_f288_.AddUndoStep("~ActionInsertObjects", true);
 							if (prj != null && prj._f3290_ != null)
 								prj.SetChangedFlag(_f288_);
 						}
@@ -116,7 +116,7 @@ namespace EvviVan
 					if (moved)
 					{
 						_f288_.SetChangedFlag();
-						_f288_._f21f2_(action, true);
+						_f288_.AddUndoStep(action, true);
 					}
 					else
 						_f288_._f21f5_();
@@ -152,7 +152,7 @@ namespace EvviVan
 		{
 			ApplicationWindow.ApplicationOptions o = ParentWnd.SharedSettings;
 			FTComponent logo = _f288_._f3e2_(ViewId);
-			FTComponent.ComponentGraphics._c12c_._s23_[] prims = new FTComponent.ComponentGraphics._c12c_._s23_[3];
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[3];
 			FTComponent comp = null;
 			string action = null;
 			bool added = false, edit = false, finished = true;
@@ -171,7 +171,7 @@ namespace EvviVan
 					if (_f296_ == EditMode.DrawRectangle && !FTCompare._f2fc7_(p1.X, p2.X) && !FTCompare._f2fc7_(p1.Y, p2.Y))
 					{
 						double w = Math.Abs(p1.X - p2.X), h = Math.Abs(p1.Y - p2.Y);
-						prims[0]._f27b0_(new PointD(-w / 2.0, -h / 2.0), new _s19_(w, h), o._f10f3_, o._f10f5_, Color.Transparent, Color.Transparent, o._f10f4_);
+						prims[0]._f27b0_(new PointD(-w / 2.0, -h / 2.0), new SizeD(w, h), o._f10f3_, o._f10f5_, Color.Transparent, Color.Transparent, o._f10f4_);
 						comp = NewDrawnShape(FTObject.ObjectType._e135_, prims, 1, (p1.X + p2.X - w) / 2.0, (p1.Y + p2.Y - h) / 2.0, w, h, logo);
 						action = "~ActionDrawRectangle";
 					}
@@ -251,7 +251,7 @@ namespace EvviVan
 					comp.GraphProps.text_box.height = o._f1189_;
 					comp.GraphProps.text_box.font_name = o._f10f6_;
 					comp.GraphProps.origin = p1;
-					comp.GraphProps.extent = new _s19_(20, 20);
+					comp.GraphProps.extent = new SizeD(20, 20);
 					action = "~ActionInsertText";
 					edit = true;
 					break;
@@ -289,20 +289,20 @@ namespace EvviVan
 					comp = new FTComponent(table == FTComponent.ComponentGraphics.FTTextBox.TextType._ea6_ ? FTObject.ObjectType._ea6_ : FTObject.ObjectType.Table, logo);
 					comp.GraphProps._f2745_("default");
 					comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new string[] { "<...>" }, o._f10f6_, table_font,
-						o._f10f7_, 0, o._f10f5_, FTComponent.ComponentGraphics._f2721_.Left, FTComponent.ComponentGraphics._f2722_.Top, table);
+						o._f10f7_, 0, o._f10f5_, FTComponent.ComponentGraphics.HorizontalAlign.Left, FTComponent.ComponentGraphics.VerticalAlign.Top, table);
 					if (table == FTComponent.ComponentGraphics.FTTextBox.TextType.CableList)
 						comp.GraphProps.text_box.CableList = new FTCircuit._cfd_();
 					else if (table == FTComponent.ComponentGraphics.FTTextBox.TextType._e15b_ || table == FTComponent.ComponentGraphics.FTTextBox.TextType._e15c_)
 						comp.GraphProps.text_box.ConnectionList = new FTCircuit._cfe_();
 					comp.GraphProps.origin = p1;
-					comp.GraphProps.extent = new _s19_(20, 20);
+					comp.GraphProps.extent = new SizeD(20, 20);
 					if (action == null)
 						action = "~ActionInsertTable";
 					break;
 				case EditMode.DrawImage:
 					if (_f29e_ != EditSubmode._e30_)
 						return;
-					using (_c163_ dlg = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(new _c1eb_(ParentWnd._f808_)._f2cbf_), false,
+					using (_c163_ dlg = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(new FTFileIO(ParentWnd._f808_).RenderFileBitmap), false,
 						SharedResources.TransProg("~TitleSelectFile")))
 					{
 						dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
@@ -310,10 +310,10 @@ namespace EvviVan
 							"|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 						if (dlg.ShowDialog(this) == DialogResult.OK && System.IO.File.Exists(dlg._f310a_.FileName))
 						{
-							_s19_ size = new _s19_(20, 20);
+							SizeD size = new SizeD(20, 20);
 							using (Bitmap bmp = new Bitmap(dlg._f310a_.FileName))
 								if (bmp.Width > 0 && bmp.Height > 0)
-									size = new _s19_(bmp.Width, bmp.Height);
+									size = new SizeD(bmp.Width, bmp.Height);
 							prims[0]._f27b1_(dlg._f310a_.FileName, new PointD(-size.Width / 2.0, -size.Height / 2.0), size, true);
 							comp = NewDrawnShape(FTObject.ObjectType.Bitmap, prims, 1, p1.X, p1.Y, size.Width, size.Height, logo);
 							action = "~ActionInsertImage";
@@ -332,9 +332,9 @@ namespace EvviVan
 						if (start == null)
 							break;
 						PointD end = new PointD(x / zoom, y / zoom);
-						FTConnector target = _f3f8_(end.X, end.Y, false, true, FTObject._c297_.NA);
+						FTConnector target = _f3f8_(end.X, end.Y, false, true, FTObject.MediumType.NA);
 						int seg = 0;
-						FTLine line = target == null ? _f3f4_(end.X, end.Y, out seg, true, null, FTObject._c297_.NA) : null;
+						FTLine line = target == null ? _f3f4_(end.X, end.Y, out seg, true, null, FTObject.MediumType.NA) : null;
 						if (line != null && line.GraphProps.point != null && seg >= 1 && seg < line.GraphProps.point.Count)
 						{
 							FTComponent line_pot = line._f269e_(_f288_, seg, end.X, end.Y, o._f10f5_, o._f10f3_, o._f10f4_, o._f10fa_);
@@ -349,10 +349,10 @@ namespace EvviVan
 							target = end_pot._f2adb_();
 							if (target != null && Math.Abs(start.Origin.Y - target.Origin.Y) > Math.Abs(start.Origin.X - target.Origin.X))
 								foreach (FTComponent pot in new FTComponent[] { end_pot, start.component })
-									if (pot.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.INTL)
-										pot.GraphProps._f10fa_ = FTComponent.ComponentGraphics._f2730_.INTT;
-									else if (pot.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.INTR)
-										pot.GraphProps._f10fa_ = FTComponent.ComponentGraphics._f2730_.INTB;
+									if (pot.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.INTL)
+										pot.GraphProps._f10fa_ = FTComponent.ComponentGraphics.ConnectorStyle.INTT;
+									else if (pot.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.INTR)
+										pot.GraphProps._f10fa_ = FTComponent.ComponentGraphics.ConnectorStyle.INTB;
 						}
 						if (target != null && target != start && (start.component != target.component || start.component._f26ad_ != FTObject.ObjectType._e133_))
 							start.Connect(new SetStatusTextDelegate(ParentWnd._f134c_), _f288_, target, false, null, 0, null, 0,
@@ -364,23 +364,23 @@ namespace EvviVan
 						}
 						_f2ac_ = _f2ae_ = null;
 						_f288_.SetChangedFlag();
-						_f288_._f21f2_("~ActionDrawConnectionLine", true);
+						_f288_.AddUndoStep("~ActionDrawConnectionLine", true);
 					}
 					break;
 				case EditMode._ec_:
 					{
 						// Terminals go on an electric line (splitting it) or on empty space.
-						FTConnector con = _f3f8_(p1.X, p1.Y, false, true, FTObject._c297_.NA);
+						FTConnector con = _f3f8_(p1.X, p1.Y, false, true, FTObject.MediumType.NA);
 						int seg;
-						FTLine line = _f3f4_(p1.X, p1.Y, out seg, false, null, FTObject._c297_.NA);
-						if (con == null && (line == null || (line.connector._f1d51_ == FTObject._c297_.Electric && line.GraphProps.point != null
+						FTLine line = _f3f4_(p1.X, p1.Y, out seg, false, null, FTObject.MediumType.NA);
+						if (con == null && (line == null || (line.connector._f1d51_ == FTObject.MediumType.Electric && line.GraphProps.point != null
 							&& seg >= 1 && seg < line.GraphProps.point.Count)))
 						{
 							_f288_._f21be_();
 							if (line != null)
 								comp = line._f26a0_(_f288_, seg, p1.X, p1.Y, o._f10f5_, o._f10f3_, o._f10f4_, logo);
 							else
-								comp = _f288_._f2055_(FTObject._c297_.Electric, p1.X, p1.Y, 0, logo);
+								comp = _f288_._f2055_(FTObject.MediumType.Electric, p1.X, p1.Y, 0, logo);
 							added = true;
 							edit = true;
 							action = "~ActionSetTerminal";
@@ -430,7 +430,7 @@ namespace EvviVan
 				if (table != FTComponent.ComponentGraphics.FTTextBox.TextType.Normal || comp._f26ad_ == FTObject.ObjectType._e13a_)
 					FTCircuit._f743_(_f288_, ParentWnd._f7d5_(_f288_), ParentWnd._f808_);
 				_f288_.SetChangedFlag();
-				_f288_._f21f2_(action, true);
+				_f288_.AddUndoStep(action, true);
 			}
 			_f29a_ = draw_point2 = draw_point3 = draw_point4 = new PointD(0, 0);
 			_f29d_.Clear();
@@ -452,7 +452,7 @@ namespace EvviVan
 		/// A drawn graphic object: the first count primitives (drawn about the centre) on layer
 		/// "default", in front of the symbols, at the given box.
 		/// </summary>
-		FTComponent NewDrawnShape(FTObject.ObjectType type, FTComponent.ComponentGraphics._c12c_._s23_[] prims, int count,
+		FTComponent NewDrawnShape(FTObject.ObjectType type, FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims, int count,
 			double left, double top, double width, double height, FTComponent logo)
 		{
 			FTComponent comp = new FTComponent(type, logo);
@@ -460,7 +460,7 @@ namespace EvviVan
 			comp.GraphProps._f2745_("default");
 			comp.GraphProps._f2893_(prims, 0, count);
 			comp.GraphProps.origin = new PointD(left, top);
-			comp.GraphProps.extent = new _s19_(width, height);
+			comp.GraphProps.extent = new SizeD(width, height);
 			return comp;
 		}
 
@@ -476,7 +476,7 @@ namespace EvviVan
 		/// </summary>
 		FTComponent NewDimension(PointD p1, PointD p2, PointD p3, PointD p4, ApplicationWindow.ApplicationOptions o, FTComponent logo)
 		{
-			FTComponent.ComponentGraphics._c12c_._s23_[] prims = new FTComponent.ComponentGraphics._c12c_._s23_[3];
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[3];
 			double angle = 0;
 			PointD c = p1;
 			string unit = FTConvert.GetUnitLengthStr(o._f1140_);
@@ -569,7 +569,7 @@ namespace EvviVan
 			RectangleD real = comp.GraphProps.GetRealExtent();
 			comp.GraphProps._f274d_(c.X - real.Left - real.Width / 2.0, c.Y - real.Top - real.Height / 2.0, false);
 			comp.GraphProps.origin = new PointD(real.Left, real.Top);
-			comp.GraphProps.extent = new _s19_(real.Width, real.Height);
+			comp.GraphProps.extent = new SizeD(real.Width, real.Height);
 			comp.SetAttribute("~DimensionUnit", unit, "");
 			if (o._f1141_)
 				comp.SetAttribute("~ShowUnit", "True", "");
@@ -603,7 +603,7 @@ namespace EvviVan
 		{
 			if (_f288_ == null)
 				return false;
-			FTCircuit._cee_<FTComponent> sel = _f288_._f24b2_(2);
+			FTCircuit.ComponentList<FTComponent> sel = _f288_._f24b2_(2);
 			if (sel.Count != 1 || string.IsNullOrEmpty(sel[0].designation))
 				return false;
 			foreach (FTComponent c in _f288_.Components)
@@ -625,7 +625,7 @@ namespace EvviVan
 				return;
 			List<FTConnector> cons = _f288_._f24b1_(2);
 			List<FTLine> lines = _f288_._f24af_(2);
-			FTCircuit._cee_<FTComponent> comps = _f288_._f24b2_(2);
+			FTCircuit.ComponentList<FTComponent> comps = _f288_._f24b2_(2);
 			if (sender == ConnectorContextMenuProperties && cons.Count == 1)
 				_f4ee_(cons[0]);
 			else if (sender == ContextMenuPropertiesLine && lines.Count == 1)
@@ -643,7 +643,7 @@ namespace EvviVan
 		{
 			if (_f288_ == null)
 				return;
-			FTCircuit._cee_<FTComponent> comps = _f288_._f24b2_(2);
+			FTCircuit.ComponentList<FTComponent> comps = _f288_._f24b2_(2);
 			if (comps.Count == 1)
 				_f4ed_(comps[0]);
 		}
@@ -675,7 +675,7 @@ namespace EvviVan
 			FTCircuit virtual_circ = prj != null ? prj._f32a8_(true) : null;
 			if (virtual_circ == null || virtual_circ == _f288_)
 				return;
-			FTCircuit._cee_<FTComponent> comps = _f288_._f24b2_();
+			FTCircuit.ComponentList<FTComponent> comps = _f288_._f24b2_();
 			if (comps.Count < 1)
 				return;
 			_f288_._f21be_();
@@ -689,7 +689,7 @@ namespace EvviVan
 				}
 				_f288_.SetChangedFlag();
 				virtual_circ.SetChangedFlag();
-				_f288_._f21f2_("~ActionCutObjects", true);
+				_f288_.AddUndoStep("~ActionCutObjects", true);
 				prj.SetChangedFlag(_f288_);
 			}
 			catch

@@ -22,11 +22,11 @@ namespace EvviVan
             if (_f288_ != null)
             {
                 _f288_._f24b9_();
-                FTCircuit._cee_<FTComponent> components = _f288_._f24b8_();
+                FTCircuit.ComponentList<FTComponent> components = _f288_._f24b8_();
                 List<FTLine> lines = _f288_._f24af_(-1);
                 if (components.Count > 0 || lines.Count > 0)
                 {
-                    FTComponent.ComponentGraphics._c12c_._c12f_ drw_props = new FTComponent.ComponentGraphics._c12c_._c12f_(true,
+                    FTComponent.ComponentGraphics.GraphicsLayer._c12f_ drw_props = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true,
                         true, true, true, true, true, true);
 
                     // The move is opened for undo only on the first nudge of a key sequence; the
@@ -34,8 +34,8 @@ namespace EvviVan
                     if (!_f2ee_) { _f288_._f21be_(); _f2ee_ = true; }
 
                     _f288_._f21c0_();
-                    FTCircuit._cee_<FTComponent> movable_objects = _f288_._f24b2_();
-                    FTCircuit._cee_<FTComponent> snap_objects = _f288_._f24bc_(-1);
+                    FTCircuit.ComponentList<FTComponent> movable_objects = _f288_._f24b2_();
+                    FTCircuit.ComponentList<FTComponent> snap_objects = _f288_._f24bc_(-1);
                     if (movable_objects.Count > 0)
                     {
                         double sx = delta_x;
@@ -44,7 +44,7 @@ namespace EvviVan
                         // from the snap result; the call before snapping runs each time so that
                         // earlier guides are not carried over.
                         _f358_(false);
-                        _s17_[] guides_y, guides_x;
+                        Segment[] guides_y, guides_x;
                         bool snapped = _f288_._f21a9_(snap_objects,
                             ref sx, ref sy, out guides_y, out guides_x, ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
                             ParentWnd.SharedSettings._f112a_(), out _f2db_, ParentWnd.SharedSettings._f112b_ & ~FTCircuit._f2020_.Grid, ViewId);
@@ -95,20 +95,20 @@ namespace EvviVan
                             // applied.
                             if (guides_y != null && FTCompare._f2c3b_(delta_y, sy))
                             {
-                                foreach (_s17_ cenl in guides_y)
+                                foreach (Segment cenl in guides_y)
                                 {
                                     RectangleD cr = new RectangleD(cenl.p1, cenl.p2);
                                     cr.Inflate(1, 1);
-                                    _f294_.Add(new _s17_(cenl.p1, cenl.p2));
+                                    _f294_.Add(new Segment(cenl.p1, cenl.p2));
                                 }
                             }
                             if (guides_x != null && FTCompare._f2c3b_(delta_x, sx))
                             {
-                                foreach (_s17_ cenl in guides_x)
+                                foreach (Segment cenl in guides_x)
                                 {
                                     RectangleD cr = new RectangleD(cenl.p1, cenl.p2);
                                     cr.Inflate(1, 1);
-                                    _f295_.Add(new _s17_(cenl.p1, cenl.p2));
+                                    _f295_.Add(new Segment(cenl.p1, cenl.p2));
                                 }
                             }
                         }
@@ -132,15 +132,15 @@ namespace EvviVan
                             PointD sp = line._f267a_(lpoint - 1);
                             PointD ep = line._f267a_(lpoint);
                             _f358_(false);
-                            _s17_[] guides_y, guides_x;
-                            bool snapped = _f288_._f21a9_(new _s17_(sp, ep), ref dx, ref dy,
+                            Segment[] guides_y, guides_x;
+                            bool snapped = _f288_._f21a9_(new Segment(sp, ep), ref dx, ref dy,
                                 out guides_y, out guides_x, ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
                                 ParentWnd.SharedSettings._f112a_(), out _f2db_, ParentWnd.SharedSettings._f112b_ & ~FTCircuit._f2020_.Grid);
                             if (!snapped && (ParentWnd.SharedSettings._f112b_ & FTCircuit._f2020_.Grid) == FTCircuit._f2020_.Grid)
                             {
                                 dx = delta_x;
                                 dy = delta_y;
-                                snapped = _f288_._f21a9_(new _s17_(sp, ep), ref dx, ref dy,
+                                snapped = _f288_._f21a9_(new Segment(sp, ep), ref dx, ref dy,
                                     out guides_y, out guides_x, ParentWnd.SharedSettings._f1128_(_f288_._f1dc5_),
                                     ParentWnd.SharedSettings._f112a_(), out _f2db_, FTCircuit._f2020_.Grid);
                             }
@@ -172,20 +172,20 @@ namespace EvviVan
                                 }
                                 if (guides_y != null && FTCompare._f2c3b_(delta_y, dy))
                                 {
-                                    foreach (_s17_ cenl in guides_y)
+                                    foreach (Segment cenl in guides_y)
                                     {
                                         RectangleD cr = new RectangleD(cenl.p1, cenl.p2);
                                         cr.Inflate(1, 1);
-                                        _f294_.Add(new _s17_(cenl.p1, cenl.p2));
+                                        _f294_.Add(new Segment(cenl.p1, cenl.p2));
                                     }
                                 }
                                 if (guides_x != null && FTCompare._f2c3b_(delta_x, dx))
                                 {
-                                    foreach (_s17_ cenl in guides_x)
+                                    foreach (Segment cenl in guides_x)
                                     {
                                         RectangleD cr = new RectangleD(cenl.p1, cenl.p2);
                                         cr.Inflate(1, 1);
-                                        _f295_.Add(new _s17_(cenl.p1, cenl.p2));
+                                        _f295_.Add(new Segment(cenl.p1, cenl.p2));
                                     }
                                 }
                             }
@@ -381,7 +381,7 @@ namespace EvviVan
                         // Components left out of renumbering end up in done_comps; their numbers
                         // stay reserved and they are the set checked for clashes while a new
                         // designation is picked.
-                        FTCircuit._cee_<FTComponent> done_comps = new FTCircuit._cee_<FTComponent>(_f288_.Components.Count, _f288_._f1dc5_);
+                        FTCircuit.ComponentList<FTComponent> done_comps = new FTCircuit.ComponentList<FTComponent>(_f288_.Components.Count, _f288_._f1dc5_);
                         //comps to sort
                         List<TelriBex.LayoutObject> components = new List<TelriBex.LayoutObject>();
                         Dictionary<long, FTComponent> comps_list = new Dictionary<long, FTComponent>(_f288_.Components.Count);
@@ -397,7 +397,7 @@ namespace EvviVan
                             cba.StartPosition = FormStartPosition.Manual;
                             cba.Location = PDlg.Location;
                             FTComponent[] comps = new FTComponent[components.Count];
-                            FTCircuit._cee_<FTComponent> fixed_comps;
+                            FTCircuit.ComponentList<FTComponent> fixed_comps;
                             try
                             {
                                 switch (PDlg._f5a7_)
@@ -446,7 +446,7 @@ namespace EvviVan
                                     if (renumber_empty_only)
                                     {
                                         int i = 0;
-                                        fixed_comps = new FTCircuit._cee_<FTComponent>(components.Count, _f288_._f1dc5_);
+                                        fixed_comps = new FTCircuit.ComponentList<FTComponent>(components.Count, _f288_._f1dc5_);
                                         foreach (TelriBex.LayoutObject tp in components)
                                         {
                                             FTComponent comp = comps_list[tp.ID];
@@ -532,7 +532,7 @@ namespace EvviVan
                                             string fu2 = fc._f212d_(prj);
                                             string fi2 = fc._f212e_(prj);
 
-                                            FTCircuit._cee_<FTComponent> dnm = new FTCircuit._cee_<FTComponent>(fc.Components.Count, fc._f1dc5_);
+                                            FTCircuit.ComponentList<FTComponent> dnm = new FTCircuit.ComponentList<FTComponent>(fc.Components.Count, fc._f1dc5_);
 
                                             if (fpage)
                                             {
@@ -601,9 +601,9 @@ namespace EvviVan
                                     {
                                         proc_comps_original.Add(obj.ID, odef);
                                     }
-                                    FTCircuit._cee_<FTComponent> proc_csel = new FTCircuit._cee_<FTComponent>();
+                                    FTCircuit.ComponentList<FTComponent> proc_csel = new FTCircuit.ComponentList<FTComponent>();
                                     proc_csel.Add(obj);
-                                    FTCircuit._cee_<FTComponent> pcomps = _f288_.Components;
+                                    FTCircuit.ComponentList<FTComponent> pcomps = _f288_.Components;
                                     // A component already in done_comps keeps its designation but
                                     // is still shown in the dialog.
                                     bool may_renumber_obj = !obj._f2a0e_;
@@ -779,7 +779,7 @@ namespace EvviVan
                             {
                                 last_comp.GraphProps._f2666_();
                             }
-                            if (changed) _f288_._f21f2_("~UndoActionRenumberDesignations", true);
+                            if (changed) _f288_.AddUndoStep("~UndoActionRenumberDesignations", true);
                             else _f288_._f21f4_();
                             _f288_._f215a_();
                             if (prj != null)
@@ -811,7 +811,7 @@ namespace EvviVan
         /// for sorting, and the rest, added to done_comps. Duplicate IDs are listed once.
         /// </summary>
         private void _f5cd_(bool sys_none, bool sys_other, bool sys_electric, bool sys_user, bool no_prefix_only,
-            FTCircuit._cee_<FTComponent> done_comps, List<TelriBex.LayoutObject> Components, Dictionary<long, FTComponent> comps_list, FTCircuit page)
+            FTCircuit.ComponentList<FTComponent> done_comps, List<TelriBex.LayoutObject> Components, Dictionary<long, FTComponent> comps_list, FTCircuit page)
         {
             try
             {
@@ -966,7 +966,7 @@ namespace EvviVan
             {
                 if (_f2ee_)
                 {
-                    _f288_._f21f2_("~ActionMoveObjects", true);
+                    _f288_.AddUndoStep("~ActionMoveObjects", true);
                     _f2ee_ = false;
                 }
                 _f288_._f215a_();

@@ -25,11 +25,11 @@ namespace EvviVan
 
 			// Only this reference is kept, so the catch below restores the Components reference
 			// and does not undo moves already applied to the components.
-			FTCircuit._cee_<FTComponent> collection_copy = _f288_.Components;
+			FTCircuit.ComponentList<FTComponent> collection_copy = _f288_.Components;
 			
 			try {
-				FTCircuit._cee_<FTComponent> components_without_dividers = new FTCircuit._cee_<FTComponent> (_f288_.Components.Count , _f288_._f1dc5_);
-				FTCircuit._cee_<FTComponent> layered_components = new FTCircuit._cee_<FTComponent> (_f288_.Components.Count , _f288_._f1dc5_);
+				FTCircuit.ComponentList<FTComponent> components_without_dividers = new FTCircuit.ComponentList<FTComponent> (_f288_.Components.Count , _f288_._f1dc5_);
+				FTCircuit.ComponentList<FTComponent> layered_components = new FTCircuit.ComponentList<FTComponent> (_f288_.Components.Count , _f288_._f1dc5_);
 				// Components on layer 0 or below (except the divider ruler) and layered components
 				// are measured separately; the layered ones take their extent through ViewId.
 				foreach (FTComponent comp in _f288_.Components)
@@ -66,7 +66,7 @@ namespace EvviVan
 					else if (layer_circuit_extent.Y < 0)
 						FTCircuit._f5a3_ (layered_components , new PointD(0 , -layer_circuit_extent.Y));
 
-					_f288_._f21f2_ ("~ActionMoveObjects" , true);
+					_f288_.AddUndoStep ("~ActionMoveObjects" , true);
 					_f288_.SetChangedFlag ();
 				}
 
@@ -153,7 +153,7 @@ namespace EvviVan
 				// library.
 				if (PartsListControl == null)
 				{
-					SharedResources._c11f_ partsLib = SharedResources._f2595_(_f288_, ParentWnd._f7d5_(_f288_));
+					SharedResources.LanguageColumn partsLib = SharedResources._f2595_(_f288_, ParentWnd._f7d5_(_f288_));
 					string partsLibName = partsLib != null ? partsLib._f258d_ : null;
 
 					var manageDatabase = new ManageDataBase._c98_(
@@ -199,7 +199,7 @@ namespace EvviVan
 					PartsListControl.Parent = this;
 					PartsListControl.Dock = System.Windows.Forms.DockStyle.Fill;
 
-					SharedResources._c11f_ currentLib = SharedResources._f2595_(_f288_, ParentWnd._f7d5_(_f288_));
+					SharedResources.LanguageColumn currentLib = SharedResources._f2595_(_f288_, ParentWnd._f7d5_(_f288_));
 					PartsListControl.Setup(
 						_f288_.PartsListSettings,
 						_f288_,
@@ -251,7 +251,7 @@ namespace EvviVan
 			{
 				_f288_._f212a_(ParentWnd ._f7d5_(_f288_));
 
-				SharedResources._c11f_ currentLib = SharedResources._f2595_(_f288_, ParentWnd._f7d5_(_f288_));
+				SharedResources.LanguageColumn currentLib = SharedResources._f2595_(_f288_, ParentWnd._f7d5_(_f288_));
 				PartsListControl.Setup(
 					_f288_.PartsListSettings,
 					_f288_,

@@ -35,7 +35,7 @@ namespace EvviVan
 								// layers it lists remain visible.
 								if (c.GraphProps._f270e_[i].options[j]._f270c_)	// display only
 								{
-									foreach (GalriVia.FTComponent.ComponentGraphics._c12c_ clay in c.GraphProps.Layers)
+									foreach (GalriVia.FTComponent.ComponentGraphics.GraphicsLayer clay in c.GraphProps.Layers)
 									{
 										clay.visible = false;
 										if (clay._f286c_ != null)
@@ -49,7 +49,7 @@ namespace EvviVan
 									}
 								}
 
-								foreach (GalriVia.FTComponent.ComponentGraphics._c12c_ clay in c.GraphProps.Layers)
+								foreach (GalriVia.FTComponent.ComponentGraphics.GraphicsLayer clay in c.GraphProps.Layers)
 								{
 									foreach (string s in sh)
 										if (clay.name == s)
@@ -68,7 +68,7 @@ namespace EvviVan
 							if (c.GraphProps._f270e_[i].options[j]._f270b_ != null)
 							{
 								string[] sh = c.GraphProps._f270e_[i].options[j]._f270b_.Split(@",;".ToCharArray());
-								foreach (GalriVia.FTComponent.ComponentGraphics._c12c_ clay in c.GraphProps.Layers)
+								foreach (GalriVia.FTComponent.ComponentGraphics.GraphicsLayer clay in c.GraphProps.Layers)
 								{
 									foreach (string s in sh)
 										if (clay.name == s)
@@ -92,7 +92,7 @@ namespace EvviVan
 						// drawing order; only the one at the selected index stays visible.
 						int j = _f81d_._f1e22_(0);
 						int i = 0;
-						foreach (GalriVia.FTComponent.ComponentGraphics._c12c_ clay in c.GraphProps.Layers)
+						foreach (GalriVia.FTComponent.ComponentGraphics.GraphicsLayer clay in c.GraphProps.Layers)
 							if (clay.name.StartsWith("VARIANT0_"))
 							{
 								clay.visible = (i == j);
@@ -107,7 +107,7 @@ namespace EvviVan
 		/// Adds one row for a parameter to a grid. The checkbox and context cells are only added
 		/// when the grid has more columns than the name and value cells.
 		/// </summary>
-		private void _f930_(bool withFirstContext, bool withSecondContext, bool withThirdContext, GalriVia._c166_._c167_._c194_ param, string name)
+		private void _f930_(bool withFirstContext, bool withSecondContext, bool withThirdContext, GalriVia.ComponentLibrary.ComponentClass._c194_ param, string name)
 		{
 			DataGridViewTextBoxCell tc0 = new DataGridViewTextBoxCell();
 			tc0.Value = name;
@@ -322,7 +322,7 @@ namespace EvviVan
 			int series_no = 0;
 			string DKI_API_series = null;
 			DKI_API_series = c.DKI._f133c_;
-			GalriVia._c1eb_._c1f0_[] sl = _f3c_._f1336_(DKI_API_series, paper_size, out series_no);
+			GalriVia.FTFileIO._c1f0_[] sl = _f3c_._f1336_(DKI_API_series, paper_size, out series_no);
 			if (sl != null)
 			{
 				circ._f2158_();
@@ -334,7 +334,7 @@ namespace EvviVan
 					{
 						GalriVia.FTComponent ct = circ._f3e2_(_f801_);
 						if (ct != null && ct.DKI != null && !string.IsNullOrEmpty(ct.DKI.part_nr))
-							foreach (GalriVia._c1eb_._c1f1_ dc in GalriVia.SharedResources.DKIAccessoryDB)
+							foreach (GalriVia.FTFileIO.CatalogArticle dc in GalriVia.SharedResources.DKIAccessoryDB)
 								if (!string.IsNullOrEmpty(dc.accessory_part_nos) && dc.partno == ct.DKI.part_nr)
 								{
 									// An accessory list starting with "*" names another part
@@ -343,7 +343,7 @@ namespace EvviVan
 									if (dc.accessory_part_nos.StartsWith("*"))
 									{
 										string parentpartno = dc.accessory_part_nos.Substring(1);
-										foreach (GalriVia._c1eb_._c1f1_ dcx in GalriVia.SharedResources.DKIAccessoryDB)
+										foreach (GalriVia.FTFileIO.CatalogArticle dcx in GalriVia.SharedResources.DKIAccessoryDB)
 											if (!string.IsNullOrEmpty(dcx.accessory_part_nos) && dcx.partno == parentpartno)
 											{
 												acc_list = dcx.accessory_part_nos.Split(';');
@@ -361,7 +361,7 @@ namespace EvviVan
 					acc_list = null;
 				}
 
-				int vs = c._f2ad9_(GalriVia.FTObject._c297_.Pneumatic);
+				int vs = c._f2ad9_(GalriVia.FTObject.MediumType.Pneumatic);
 				FormInsertFromDKI dlg = new FormInsertFromDKI(sl, series_no, c.DKI.sym_name != null ? c.DKI.sym_name : "", vs, _f9ed_.Text, c._f261a_.MoName,
 								_f3c_.ComponentLibraryWindow, paper_size, _f3c_, acc_list, circ);
 
@@ -385,7 +385,7 @@ namespace EvviVan
                         }
                         catch { }
 
-                        foreach (GalriVia._c1eb_._c1f1_ entry in dlg.res_list)
+                        foreach (GalriVia.FTFileIO.CatalogArticle entry in dlg.res_list)
 						{
 							if (c.DKI._f2a96_ != null)
 							{
@@ -739,7 +739,7 @@ namespace EvviVan
 							FS5PropertyControlManual._c3e_ p = _f9b9_("xStart", out t);
 							if (p != null)
 							{
-								GalriVia._c166_._c167_._c194_ par = c._f261a_._f9b9_("xStart");
+								GalriVia.ComponentLibrary.ComponentClass._c194_ par = c._f261a_._f9b9_("xStart");
 								// The start position is converted from the parameter's unit to the
 								// unit shown in the control before display.
 								double v = GalriVia.FTConvert.Value2Value(_f80e_,
@@ -754,9 +754,9 @@ namespace EvviVan
 					{
 						if (_f9e5_.RowCount > 0)
 							foreach (DataGridViewRow dgvr in _f9e5_.Rows)
-								if (dgvr.Tag is GalriVia._c166_._c167_.FTParameterReal)
+								if (dgvr.Tag is GalriVia.ComponentLibrary.ComponentClass.FTParameterReal)
 								{
-									GalriVia._c166_._c167_.FTParameterReal p = (GalriVia._c166_._c167_.FTParameterReal)dgvr.Tag;
+									GalriVia.ComponentLibrary.ComponentClass.FTParameterReal p = (GalriVia.ComponentLibrary.ComponentClass.FTParameterReal)dgvr.Tag;
 									if (p.name == "xStart")
 									{
 										dgvr.Cells[1].Value = string.Format(_f3a_, "{0:G5}", Math.Round(_f80e_, 4));
@@ -793,7 +793,7 @@ namespace EvviVan
 				bool matched = false;
 				if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_))
 				{
-					GalriVia.DesignationFormat format = circ._f2126_(prj);
+					GalriVia.DesignationFormat format = circ.GetDesignationFormat(prj);
 					matched = c._f29c3_(format);
 				}
 				else

@@ -165,7 +165,7 @@ namespace EvviVan
 
 			this.isInternalInvalidation = true;
 			GalriVia._c163_ open = new GalriVia._c163_(
-				new GalriVia._c1eb_.GetBitmapFromFileDelegate(xml._f2cbf_),
+				new GalriVia.FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap),
 				false,
 				GalriVia.SharedResources.TransProg("~TitleSelectFile")
 			);

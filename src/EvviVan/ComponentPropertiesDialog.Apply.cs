@@ -39,7 +39,7 @@ namespace EvviVan
 			}
 			catch { }
 
-			circ._f21f2_("~ActionEditComponentProperties", true);
+			circ.AddUndoStep("~ActionEditComponentProperties", true);
 			c._f208a_();
 			circ._f215a_();
 			_f3c_.InvalidateAllViews(circ, true);
@@ -98,12 +98,12 @@ namespace EvviVan
 				tb.font_name = fnt.Name;
 				tb.height = fnt.Size;
 				tb.color = _f9f9_.Color;
-				if (_f9f7_.Checked) tb._f2773_ = FTComponent.ComponentGraphics._f2721_.Left;
-				if (_f9f5_.Checked) tb._f2773_ = FTComponent.ComponentGraphics._f2721_.Center;
-				if (_f9f6_.Checked) tb._f2773_ = FTComponent.ComponentGraphics._f2721_.Right;
-				if (_f9f1_.Checked) tb._f2774_ = FTComponent.ComponentGraphics._f2722_.Top;
-				if (_f9f3_.Checked) tb._f2774_ = FTComponent.ComponentGraphics._f2722_.Center;
-				if (_f9f2_.Checked) tb._f2774_ = FTComponent.ComponentGraphics._f2722_.Bottom;
+				if (_f9f7_.Checked) tb._f2773_ = FTComponent.ComponentGraphics.HorizontalAlign.Left;
+				if (_f9f5_.Checked) tb._f2773_ = FTComponent.ComponentGraphics.HorizontalAlign.Center;
+				if (_f9f6_.Checked) tb._f2773_ = FTComponent.ComponentGraphics.HorizontalAlign.Right;
+				if (_f9f1_.Checked) tb._f2774_ = FTComponent.ComponentGraphics.VerticalAlign.Top;
+				if (_f9f3_.Checked) tb._f2774_ = FTComponent.ComponentGraphics.VerticalAlign.Center;
+				if (_f9f2_.Checked) tb._f2774_ = FTComponent.ComponentGraphics.VerticalAlign.Bottom;
 				tb._f651_ = _f6a7_.Checked;
 				tb._f2763_ = !_fa93_.Checked;
 				tb._f2775_ = _f9fc_.Checked;
@@ -133,15 +133,15 @@ namespace EvviVan
 					tb._f2767_ = null;
 					if (SharedResources._f24ff_(SharedResources._f24f9_.CustomLanguages))
 					{
-						FTCircuit._cee_<FTComponent> list = new FTCircuit._cee_<FTComponent>(1, circ._f1dc5_);
+						FTCircuit.ComponentList<FTComponent> list = new FTCircuit.ComponentList<FTComponent>(1, circ._f1dc5_);
 						list.Add(c);
 						FTCircuit._f2131_(list, circ, prj, SharedResources._f2595_(circ, prj), null);
 					}
 				}
 				// The box keeps its anchor (bottom or centre) while its size follows the text.
 				PointD gs = c.GraphProps.origin;
-				if (tb._f2774_ == FTComponent.ComponentGraphics._f2722_.Bottom) gs.Y += c.GraphProps.extent.Height;
-				else if (tb._f2774_ == FTComponent.ComponentGraphics._f2722_.Center) gs.Y += c.GraphProps.extent.Height / 2.0;
+				if (tb._f2774_ == FTComponent.ComponentGraphics.VerticalAlign.Bottom) gs.Y += c.GraphProps.extent.Height;
+				else if (tb._f2774_ == FTComponent.ComponentGraphics.VerticalAlign.Center) gs.Y += c.GraphProps.extent.Height / 2.0;
 				RectangleD rect = tb._f2781_(gs);
 				c.GraphProps.origin.Y = rect.Y;
 				c.GraphProps.extent.Height = rect.Height;
@@ -163,7 +163,7 @@ namespace EvviVan
 				// A picture file chosen as external link (~IsExternalLink) is linked with its size.
 				if (c._f26ad_ == FTObject.ObjectType.Bitmap && _fa6f_.Checked && !string.IsNullOrEmpty(_fa70_.Text) && System.IO.File.Exists(_fa70_.Text))
 				{
-					FTComponent.ComponentGraphics._c12c_._s23_[] p = c.GraphProps.Layers[0]._f288f_;
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] p = c.GraphProps.Layers[0]._f288f_;
 					p[0]._f90e_ = true;
 					p[0].image_link = _fa70_.Text;
 					using (Bitmap bmp = new Bitmap(_fa70_.Text))
@@ -187,7 +187,7 @@ namespace EvviVan
 			catch { }
 			if (c.GraphProps.Layers == null || c.GraphProps.Layers.Length < 1)
 				return;
-			FTComponent.ComponentGraphics._c12c_ layer = c.GraphProps.Layers[0];
+			FTComponent.ComponentGraphics.GraphicsLayer layer = c.GraphProps.Layers[0];
 			try
 			{
 				if (c._f26ad_ == FTObject.ObjectType._e135_)
@@ -197,14 +197,14 @@ namespace EvviVan
 				}
 				if (c._f26ad_ == FTObject.ObjectType._e137_)
 				{
-					FTComponent.ComponentGraphics._c12c_._s23_[] a1 = layer._f288f_;
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a1 = layer._f288f_;
 					if (_f68f_.Text.Length > 0) a1[0]._f21a8_ = double.Parse(_f68f_.Text.Replace(',', '.'), NumFormat);
 					if (_f68d_.Text.Length > 0) a1[0].end = double.Parse(_f68d_.Text.Replace(',', '.'), NumFormat);
 					if (_fa6a_.Text.Length > 0) a1[0].r1 = _f871_(_fa6a_.Text, _fa81_);
 					if (_fa6b_.Text.Length > 0) a1[0]._f2797_ = _f871_(_fa6b_.Text, _fa80_);
 					if (!FTCompare._f2fc8_(a1[0]._f21a8_) || !FTCompare._f2fc8_(a1[0].end))
 					{
-						FTComponent.ComponentGraphics._c12c_._s23_[] a2 = new FTComponent.ComponentGraphics._c12c_._s23_[1];
+						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a2 = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[1];
 						a2[0]._f27b5_(new PointD(a1[0].x1, a1[0].y1), a1[0].r1, a1[0]._f2797_, a1[0]._f21a8_, a1[0].end, a1[0]._f27a5_, a1[0].thickness, a1[0]._f24eb_, a1[0]._f20b0_, a1[0].style, a1[0]._f265c_, a1[0]._f265d_, !a1[0]._f27a6_);
 						layer._f2892_(a2);
 					}

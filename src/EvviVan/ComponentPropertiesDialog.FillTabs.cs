@@ -215,7 +215,7 @@ namespace EvviVan
                 component._f26ad_ == FTObject.ObjectType._e137_ ||
                 component._f26ad_ == FTObject.ObjectType._e136_)
             {
-                FTComponent.ComponentGraphics._c12c_._s23_[] g = component.GraphProps.Layers[0]._f288f_;
+                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] g = component.GraphProps.Layers[0]._f288f_;
                 // The settings are only used when layer 0 holds exactly one primitive. Otherwise
                 // the line and fill controls are hidden.
                 if (g != null && component.GraphProps.Layers[0]._f288d_ == 1)
@@ -492,7 +492,7 @@ namespace EvviVan
                     {
                         // If there is no explicit variant list, layers named "VARIANT0_<n>" are
                         // treated as the options of a single variant.
-                        foreach (FTComponent.ComponentGraphics._c12c_ layer in component.GraphProps.Layers)
+                        foreach (FTComponent.ComponentGraphics.GraphicsLayer layer in component.GraphProps.Layers)
                             if (layer.name.StartsWith("VARIANT0_"))
                             {
                                 has_variants = true;
@@ -507,7 +507,7 @@ namespace EvviVan
                             entry.description = "Trennscheiben-Position";
                             List<string> values = new List<string>();
                             int index = 0;
-                            foreach (FTComponent.ComponentGraphics._c12c_ layer in component.GraphProps.Layers)
+                            foreach (FTComponent.ComponentGraphics.GraphicsLayer layer in component.GraphProps.Layers)
                                 if (layer.name.StartsWith("VARIANT0_"))
                                 {
                                     // The suffix after "VARIANT0_" is shown as a number. A
@@ -703,15 +703,15 @@ namespace EvviVan
                 // stays readable.
                 _f6a6_.Font = SharedResources._f25ba_(null, component.GraphProps.text_box.font_name, component.GraphProps.text_box.height, component.GraphProps.text_box._fade_);
                 _f9f8_.Font = SharedResources._f25ba_(null, component.GraphProps.text_box.font_name, 12.0, component.GraphProps.text_box._fade_);
-                FTComponent.ComponentGraphics._f2721_ ha = component.GraphProps.text_box._f2773_;
-                FTComponent.ComponentGraphics._f2722_ hb = component.GraphProps.text_box._f2774_;
+                FTComponent.ComponentGraphics.HorizontalAlign ha = component.GraphProps.text_box._f2773_;
+                FTComponent.ComponentGraphics.VerticalAlign hb = component.GraphProps.text_box._f2774_;
                 // Exactly one radio button per axis is checked, matching the stored alignment.
-                _f9f7_.Checked = ha == FTComponent.ComponentGraphics._f2721_.Left;
-                _f9f5_.Checked = ha == FTComponent.ComponentGraphics._f2721_.Center;
-                _f9f6_.Checked = ha == FTComponent.ComponentGraphics._f2721_.Right;
-                _f9f1_.Checked = hb == FTComponent.ComponentGraphics._f2722_.Top;
-                _f9f3_.Checked = hb == FTComponent.ComponentGraphics._f2722_.Center;
-                _f9f2_.Checked = hb == FTComponent.ComponentGraphics._f2722_.Bottom;
+                _f9f7_.Checked = ha == FTComponent.ComponentGraphics.HorizontalAlign.Left;
+                _f9f5_.Checked = ha == FTComponent.ComponentGraphics.HorizontalAlign.Center;
+                _f9f6_.Checked = ha == FTComponent.ComponentGraphics.HorizontalAlign.Right;
+                _f9f1_.Checked = hb == FTComponent.ComponentGraphics.VerticalAlign.Top;
+                _f9f3_.Checked = hb == FTComponent.ComponentGraphics.VerticalAlign.Center;
+                _f9f2_.Checked = hb == FTComponent.ComponentGraphics.VerticalAlign.Bottom;
                 _f6a7_.Checked = component.GraphProps.text_box._f651_;
                 // The checkbox shows the inverse of _f2763_.
                 _fa93_.Checked = !component.GraphProps.text_box._f2763_;
@@ -722,7 +722,7 @@ namespace EvviVan
             if (component.GraphProps.Layers != null &&
                 component.GraphProps.Layers.Length > 0 &&
                 component.GraphProps.Layers[0].get_prim_count > 0 &&
-                component.GraphProps.Layers[0]._f288f_[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_._e15f_ &&
+                component.GraphProps.Layers[0]._f288f_[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15f_ &&
                 component.GraphProps.Layers[0]._f288f_[0].image_link != null)
             {
                 _f9ee_.Visible = false;
@@ -1061,7 +1061,7 @@ namespace EvviVan
                 bool ic = false;
                 foreach (FTConnector c in component)
                 {
-                    if (c._f1d51_ != FTObject._c297_.Electric)
+                    if (c._f1d51_ != FTObject.MediumType.Electric)
                     {
                         break;
                     }

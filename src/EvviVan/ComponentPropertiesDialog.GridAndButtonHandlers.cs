@@ -230,7 +230,7 @@ namespace EvviVan
         /// The style argument is not used. The dialog is refreshed from the current component and
         /// closes if that component no longer exists.
         /// </summary>
-        private void _f9a5_(GalriVia.FTComponent.ComponentGraphics._f2730_ style)
+        private void _f9a5_(GalriVia.FTComponent.ComponentGraphics.ConnectorStyle style)
         {
             GalriVia.FTComponent comp = circ._f3e2_(_f5a_);
             if (comp == null) { Close(); return; }
@@ -298,9 +298,9 @@ namespace EvviVan
                 if (cell.Tag != null && cell.Tag is string)
                 {
                     cell.Tag = cell.Value;
-                    if (_f9eb_.Tag != null && _f9eb_.Tag is GalriVia.SharedResources._c11f_)
+                    if (_f9eb_.Tag != null && _f9eb_.Tag is GalriVia.SharedResources.LanguageColumn)
                     {
-                        GalriVia.SharedResources._c11f_ transl = (GalriVia.SharedResources._c11f_)(_f9eb_.Tag);
+                        GalriVia.SharedResources.LanguageColumn transl = (GalriVia.SharedResources.LanguageColumn)(_f9eb_.Tag);
                         if (transl != null)
                         {
                             string s = (string)(cell.Value);
@@ -428,7 +428,7 @@ namespace EvviVan
                     comp_copy.GraphProps.text_box._f110d_ = null;
                 }
             }
-            GalriVia.SharedResources._c11f_ transl = GalriVia.SharedResources._f2595_(comp_copy, circ, prj);
+            GalriVia.SharedResources.LanguageColumn transl = GalriVia.SharedResources._f2595_(comp_copy, circ, prj);
             if (transl != null)
             {
                 FTSearchListCtrl._c289_ goff = new FTSearchListCtrl._c289_(transl, dObjName, _f829_);
@@ -638,7 +638,7 @@ namespace EvviVan
             try
             {
                 string dObjName = circ._f2129_(prj);
-                GalriVia.SharedResources._c11f_ transl = GalriVia.SharedResources._f2595_(circ, prj);
+                GalriVia.SharedResources.LanguageColumn transl = GalriVia.SharedResources._f2595_(circ, prj);
                 if (transl != null)
                 {
                     FTSearchListCtrl._c289_ goff = new FTSearchListCtrl._c289_(transl, dObjName, _f829_);

@@ -133,7 +133,7 @@ namespace EvviVan
       greyStyle.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
       string language = circ._f212a_(prj);
 
-      GalriVia.SharedResources._c11f_ localVars = null;
+      GalriVia.SharedResources.LanguageColumn localVars = null;
       localVars = GalriVia.SharedResources._f2595_(circ, prj);
       _f9eb_.Tag = localVars;
 

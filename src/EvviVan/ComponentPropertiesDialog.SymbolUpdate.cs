@@ -46,15 +46,15 @@ namespace EvviVan
 				_fa4f_.Checked = true;
                 _fa52_.Value = 0;
 
-				foreach (FTComponent.ComponentGraphics._c12c_ item_gc in template_comp.GraphProps.Layers)
+				foreach (FTComponent.ComponentGraphics.GraphicsLayer item_gc in template_comp.GraphProps.Layers)
 				{
 					FTComponent tmp_fc = new FTComponent(FTObject.ObjectType.Component);
-					tmp_fc.GraphProps.Layers = new FTComponent.ComponentGraphics._c12c_[1];
-					FTComponent.ComponentGraphics._c12c_ gc = item_gc.Clone(true, true);
+					tmp_fc.GraphProps.Layers = new FTComponent.ComponentGraphics.GraphicsLayer[1];
+					FTComponent.ComponentGraphics.GraphicsLayer gc = item_gc.Clone(true, true);
 					tmp_fc.GraphProps.Layers[0] = gc;
 					gc.reference_x = gc.reference_y = 0;
 					RectangleD rect = gc.GetRealExtent();
-					tmp_fc.GraphProps.extent = new _s19_(rect.Width, rect.Height);
+					tmp_fc.GraphProps.extent = new SizeD(rect.Width, rect.Height);
 
 					layer_to_comp_dict.Add(item_gc.name, tmp_fc);
 
@@ -78,7 +78,7 @@ namespace EvviVan
 				bool PRES_VALVE_3POS = false;
 				bool HAS_SPLIT_POS = false;
 
-				foreach (FTComponent.ComponentGraphics._c12c_ item_gc in c.GraphProps.Layers)
+				foreach (FTComponent.ComponentGraphics.GraphicsLayer item_gc in c.GraphProps.Layers)
 				{
 					if (layer_to_comp_dict.ContainsKey(item_gc.name))
 					{
@@ -249,15 +249,15 @@ namespace EvviVan
 
 				Dictionary<string, FTComponent> layer_to_comp_dict = new Dictionary<string, FTComponent>();
 
-				foreach (FTComponent.ComponentGraphics._c12c_ item_gc in template_comp.GraphProps.Layers)
+				foreach (FTComponent.ComponentGraphics.GraphicsLayer item_gc in template_comp.GraphProps.Layers)
 				{
 					FTComponent tmp_fc = new FTComponent(FTObject.ObjectType.Component);
-					tmp_fc.GraphProps.Layers = new FTComponent.ComponentGraphics._c12c_[1];
-					FTComponent.ComponentGraphics._c12c_ gc = item_gc.Clone(true, true);
+					tmp_fc.GraphProps.Layers = new FTComponent.ComponentGraphics.GraphicsLayer[1];
+					FTComponent.ComponentGraphics.GraphicsLayer gc = item_gc.Clone(true, true);
 					tmp_fc.GraphProps.Layers[0] = gc;
 					gc.reference_x = gc.reference_y = 0;
 					RectangleD rect = gc.GetRealExtent();
-					tmp_fc.GraphProps.extent = new _s19_(rect.Width, rect.Height);
+					tmp_fc.GraphProps.extent = new SizeD(rect.Width, rect.Height);
 
 					layer_to_comp_dict.Add(item_gc.name, tmp_fc);
 
@@ -295,7 +295,7 @@ namespace EvviVan
 				catch { }
 
 				double JOINT_POS = 0;
-				foreach (FTComponent.ComponentGraphics._c12c_ item_gc in c.GraphProps.Layers)
+				foreach (FTComponent.ComponentGraphics.GraphicsLayer item_gc in c.GraphProps.Layers)
 					if (layer_to_comp_dict.ContainsKey(item_gc.name))
 						if (item_gc.name.Equals("CON" + pins.ToString()))
 						{
@@ -304,7 +304,7 @@ namespace EvviVan
 						}
 
 				int body_index = 1;
-				foreach (FTComponent.ComponentGraphics._c12c_ item_gc in c.GraphProps.Layers)
+				foreach (FTComponent.ComponentGraphics.GraphicsLayer item_gc in c.GraphProps.Layers)
 				{
 					if (layer_to_comp_dict.ContainsKey(item_gc.name))
 					{
@@ -497,9 +497,9 @@ namespace EvviVan
 		/// <param name="lc"></param>
 		/// <param name="x"></param>
 		/// <returns></returns>
-		private FTComponent.ComponentGraphics._c12c_ _f86c_(ArrayList layers, FTComponent lc, double x)
+		private FTComponent.ComponentGraphics.GraphicsLayer _f86c_(ArrayList layers, FTComponent lc, double x)
 		{
-			FTComponent.ComponentGraphics._c12c_ tmp = lc.GraphProps.Layers[0].Clone(true, true);
+			FTComponent.ComponentGraphics.GraphicsLayer tmp = lc.GraphProps.Layers[0].Clone(true, true);
 			tmp.reference_x += x;
 			layers.Add(tmp);
             return tmp;
@@ -514,7 +514,7 @@ namespace EvviVan
 		/// <param name="count"></param>
 		private static void _f86d_(FTComponent body, ArrayList layers, ref double x, ref int count)
 		{
-			FTComponent.ComponentGraphics._c12c_ tmp = body.GraphProps.Layers[0].Clone(true, true);
+			FTComponent.ComponentGraphics.GraphicsLayer tmp = body.GraphProps.Layers[0].Clone(true, true);
 			tmp.reference_x += x;
 			RectangleD rect = tmp.GetRealExtent();
 			layers.Add(tmp);

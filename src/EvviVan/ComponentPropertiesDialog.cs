@@ -17,7 +17,7 @@ namespace EvviVan
         private long   _f7ff_;
         private bool   _f5b_;
         private long   _f800_;
-        private GalriVia._c166_._c167_ _f76e_;
+        private GalriVia.ComponentLibrary.ComponentClass _f76e_;
         private GalriVia.FTCircuit circ;
         private GalriVia.FTCircuit _f804_;
         private GalriVia.FTProject prj;
@@ -27,8 +27,8 @@ namespace EvviVan
         private double old_top_cy;
         private double _f807_;
         private double old_height_ry;
-        private GalriVia._c166_ _f808_;
-        private GalriVia._c1eb_ xml;
+        private GalriVia.ComponentLibrary _f808_;
+        private GalriVia.FTFileIO xml;
         private int _f809_;
         private bool _f80a_;
         private int _f80b_;
@@ -38,8 +38,8 @@ namespace EvviVan
         private FormFriction _f817_;
         private CHydraulicResistance _f819_;
         private SymbolVariantsPage _f81d_;
-        private GalriVia._c166_._c167_.FTParameterReal f_const_tmp;
-        private GalriVia._c166_._c167_.FTParameterReal f_var_tmp;
+        private GalriVia.ComponentLibrary.ComponentClass.FTParameterReal f_const_tmp;
+        private GalriVia.ComponentLibrary.ComponentClass.FTParameterReal f_var_tmp;
         private TabPage TabPageDistanceRule;
         private TabPage TabPageForceProfile;
         private TabPage TabPageExternalLoad;
@@ -407,7 +407,7 @@ namespace EvviVan
         private double _f80e_ = -1d;
         private double _f80f_ = -1d;
         private bool _f826_ = true;
-        private Dictionary<string, GalriVia._c166_._c167_._c194_._c195_> controller_props = new Dictionary<string, GalriVia._c166_._c167_._c194_._c195_>();
+        private Dictionary<string, GalriVia.ComponentLibrary.ComponentClass._c194_._c195_> controller_props = new Dictionary<string, GalriVia.ComponentLibrary.ComponentClass._c194_._c195_>();
         private List<TabPage> _f827_ = new List<TabPage>();
         private ComponentPropertiesDialog.StartTab tab = ComponentPropertiesDialog.StartTab._e49_;
         private List<TabPage> _f5f_ = new List<TabPage>();
@@ -424,7 +424,7 @@ namespace EvviVan
         /// in its list when it opens, and activated_tab chooses the page shown first. ic and is_id
         /// are optional and default to null and 0.
         /// </summary>
-        public ComponentPropertiesDialog(GalriVia.FTCircuit ref_circ, long id, GalriVia._c166_._c167_ cls, GalriVia._c166_ kb, ApplicationWindow parent_wnd, LibraryWindow parent_lib_wnd, GalriVia._cec_._sd_[] dlangs, ComponentPropertiesDialog.StartTab activated_tab, ManageDataBase._c98_ Dlg, GalriVia.FTCircuit ic = null, long is_id = 0L)
+        public ComponentPropertiesDialog(GalriVia.FTCircuit ref_circ, long id, GalriVia.ComponentLibrary.ComponentClass cls, GalriVia.ComponentLibrary kb, ApplicationWindow parent_wnd, LibraryWindow parent_lib_wnd, GalriVia._cec_._sd_[] dlangs, ComponentPropertiesDialog.StartTab activated_tab, ManageDataBase._c98_ Dlg, GalriVia.FTCircuit ic = null, long is_id = 0L)
         {
             // The designer controls have to exist before the try block, because the block below
             // changes their properties.
@@ -453,7 +453,7 @@ namespace EvviVan
                 _f808_      = kb;
 
                 _f80c_      = dlangs;
-                xml         = new GalriVia._c1eb_(_f808_);
+                xml         = new GalriVia.FTFileIO(_f808_);
 
                 // The timer is only wired up here and given a 100 ms interval; it is not started
                 // in the constructor.

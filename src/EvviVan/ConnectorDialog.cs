@@ -49,11 +49,11 @@ namespace EvviVan
 		private RadioButton radioButtonGRAFCET;
 		private RadioButton radioButtonDigital;
 		public static NumberFormatInfo numberFormat = new CultureInfo("en-US", false).NumberFormat;
-		public FTObject._c297_ connectionType = FTObject._c297_.Pneumatic;
+		public FTObject.MediumType connectionType = FTObject.MediumType.Pneumatic;
 		public int lineCount = 1;
-		public FTComponent.ComponentGraphics._f2730_ startPointStyle = FTComponent.ComponentGraphics._f2730_.Undefined;
-		public FTComponent.ComponentGraphics._f2730_ endPointStyle = FTComponent.ComponentGraphics._f2730_.Undefined;
-		public ConnectorDialog(FTObject._c297_ type, bool set_multi, bool line, bool potential, int count, FTUnitLength u, double dist, FTComponent.ComponentGraphics._f2730_ startStyle, FTComponent.ComponentGraphics._f2730_ endStyle, bool startShowId, bool endShowId, bool startCrossRef, bool endCrossRef)
+		public FTComponent.ComponentGraphics.ConnectorStyle startPointStyle = FTComponent.ComponentGraphics.ConnectorStyle.Undefined;
+		public FTComponent.ComponentGraphics.ConnectorStyle endPointStyle = FTComponent.ComponentGraphics.ConnectorStyle.Undefined;
+		public ConnectorDialog(FTObject.MediumType type, bool set_multi, bool line, bool potential, int count, FTUnitLength u, double dist, FTComponent.ComponentGraphics.ConnectorStyle startStyle, FTComponent.ComponentGraphics.ConnectorStyle endStyle, bool startShowId, bool endShowId, bool startCrossRef, bool endCrossRef)
 		{
 			this.InitializeComponent();
 			this.isLine = line;
@@ -104,7 +104,7 @@ namespace EvviVan
 		}
 		private void Dialog_Load(object sender, EventArgs e)
 		{
-			if (this.connectionType == FTObject._c297_.Electric)
+			if (this.connectionType == FTObject.MediumType.Electric)
 			{
 				this.radioButtonElectric.Checked = true;
 			}
@@ -112,25 +112,25 @@ namespace EvviVan
 			{
 				// The label type is selected only while its radio button is visible. Otherwise it
 				// falls through to Pneumatic.
-				if (this.radioButtonElectricLabel.Visible && this.connectionType == FTObject._c297_._e1d4_)
+				if (this.radioButtonElectricLabel.Visible && this.connectionType == FTObject.MediumType._e1d4_)
 				{
 					this.radioButtonElectricLabel.Checked = true;
 				}
 				else
 				{
-					if (this.connectionType == FTObject._c297_.Hydraulic)
+					if (this.connectionType == FTObject.MediumType.Hydraulic)
 					{
 						this.radioButtonHydraulic.Checked = true;
 					}
 					else
 					{
-						if (this.connectionType == FTObject._c297_.Digital)
+						if (this.connectionType == FTObject.MediumType.Digital)
 						{
 							this.radioButtonDigital.Checked = true;
 						}
 						else
 						{
-							if (this.connectionType == FTObject._c297_.Grafcet)
+							if (this.connectionType == FTObject.MediumType.Grafcet)
 							{
 								this.radioButtonGRAFCET.Checked = true;
 							}
@@ -212,37 +212,37 @@ namespace EvviVan
 			// If no button is checked, connectionType keeps its previous value.
 			if (this.radioButtonPneumatic.Checked)
 			{
-				this.connectionType = FTObject._c297_.Pneumatic;
+				this.connectionType = FTObject.MediumType.Pneumatic;
 			}
 			else
 			{
 				if (this.radioButtonHydraulic.Checked)
 				{
-					this.connectionType = FTObject._c297_.Hydraulic;
+					this.connectionType = FTObject.MediumType.Hydraulic;
 				}
 				else
 				{
 					if (this.radioButtonElectric.Checked)
 					{
-						this.connectionType = FTObject._c297_.Electric;
+						this.connectionType = FTObject.MediumType.Electric;
 					}
 					else
 					{
 						if (this.radioButtonElectricLabel.Checked)
 						{
-							this.connectionType = FTObject._c297_._e1d4_;
+							this.connectionType = FTObject.MediumType._e1d4_;
 						}
 						else
 						{
 							if (this.radioButtonDigital.Checked)
 							{
-								this.connectionType = FTObject._c297_.Digital;
+								this.connectionType = FTObject.MediumType.Digital;
 							}
 							else
 							{
 								if (this.radioButtonGRAFCET.Checked)
 								{
-									this.connectionType = FTObject._c297_.Grafcet;
+									this.connectionType = FTObject.MediumType.Grafcet;
 								}
 							}
 						}
@@ -534,7 +534,7 @@ namespace EvviVan
 			this.startPointStyleControl.Location = new System.Drawing.Point(6, 23);
 			this.startPointStyleControl.Name = "startPointStyleControl";
 			this.startPointStyleControl.Size = new System.Drawing.Size(72, 55);
-			this.startPointStyleControl.style = FTComponent.ComponentGraphics._f2730_.None;
+			this.startPointStyleControl.style = FTComponent.ComponentGraphics.ConnectorStyle.None;
 			this.startPointStyleControl.TabIndex = 0;
 			this.startPointStyleControl._f1f42_ = false;
 			this.checkBoxStartCrossReference.AutoSize = true;
@@ -571,7 +571,7 @@ namespace EvviVan
 			this.endPointStyleControl.Location = new System.Drawing.Point(17, 23);
 			this.endPointStyleControl.Name = "endPointStyleControl";
 			this.endPointStyleControl.Size = new System.Drawing.Size(72, 55);
-			this.endPointStyleControl.style = FTComponent.ComponentGraphics._f2730_.None;
+			this.endPointStyleControl.style = FTComponent.ComponentGraphics.ConnectorStyle.None;
 			this.endPointStyleControl.TabIndex = 3;
 			this.endPointStyleControl._f1f42_ = false;
 			this.radioButtonDigital.AutoSize = true;

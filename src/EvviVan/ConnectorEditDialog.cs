@@ -54,7 +54,7 @@ namespace EvviVan
             labelNote.Visible = (circ._f2011_ != GalriVia.FTCircuit._f2010_.Individual);
             bool compbox_visible = true;
 
-            if (conn._f1d51_ == GalriVia.FTObject._c297_.Pneumatic || conn._f1d51_ == GalriVia.FTObject._c297_.Hydraulic)
+            if (conn._f1d51_ == GalriVia.FTObject.MediumType.Pneumatic || conn._f1d51_ == GalriVia.FTObject.MediumType.Hydraulic)
             {
                 groupBoxTerminator.Location = new System.Drawing.Point((Width - groupBoxTerminator.Width) / 2, groupBoxTerminator.Location.Y);
                 if (groupBoxQuantities.Visible) groupBoxQuantities.Left = groupBoxTerminator.Left;
@@ -67,7 +67,7 @@ namespace EvviVan
                     GalriVia.FTComponent silencer = null;
                     GalriVia.FTComponent source = null;
                     GalriVia.FTComponent sink = null;
-                    if (conn._f1d51_ == GalriVia.FTObject._c297_.Pneumatic)
+                    if (conn._f1d51_ == GalriVia.FTObject.MediumType.Pneumatic)
                     {
                         // The pneumatic list holds seven entries: the NA placeholder at index 0,
                         // then six terminator prototypes. A shorter list is rebuilt, and a full
@@ -451,7 +451,7 @@ namespace EvviVan
 
             // The project is flagged changed only when it and its _f3290_ exist.
             if (prj != null && prj._f3290_ != null) prj.SetChangedFlag(circ);
-            circ._f21f2_("~ActionEditConnectorProperties", true);
+            circ.AddUndoStep("~ActionEditConnectorProperties", true);
             circ._f215a_();
             circ._f2028_();
         }
@@ -517,15 +517,15 @@ namespace EvviVan
             buttonProperties.Enabled = false;
             GalriVia.FTConnector conn = circ._f3f8_(connector_id);
             if (conn == null) { Close(); return; }
-            if (conn._f1d51_ == GalriVia.FTObject._c297_.Pneumatic) Text = GalriVia.SharedResources.TransProg("~PneumaticConnector");
-            if (conn._f1d51_ == GalriVia.FTObject._c297_.Hydraulic) Text = GalriVia.SharedResources.TransProg("~HydraulicConnector");
-            else if (conn._f1d51_ == GalriVia.FTObject._c297_.Electric)
+            if (conn._f1d51_ == GalriVia.FTObject.MediumType.Pneumatic) Text = GalriVia.SharedResources.TransProg("~PneumaticConnector");
+            if (conn._f1d51_ == GalriVia.FTObject.MediumType.Hydraulic) Text = GalriVia.SharedResources.TransProg("~HydraulicConnector");
+            else if (conn._f1d51_ == GalriVia.FTObject.MediumType.Electric)
             {
                 Text = GalriVia.SharedResources.TransProg("~ElectricConnector");
                 checkBoxPressure.Text = GalriVia.SharedResources.TransProg("~ElectricVoltage");
                 checkBoxFlowRate.Text = GalriVia.SharedResources.TransProg("~ElectricCurrent");
             }
-            else if (conn._f1d51_ == GalriVia.FTObject._c297_.Digital)
+            else if (conn._f1d51_ == GalriVia.FTObject.MediumType.Digital)
             {
                 Text = GalriVia.SharedResources.TransProg("~DigitalConnector");
                 checkBoxPressure.Text = GalriVia.SharedResources.TransProg("~DigitalState");

@@ -236,23 +236,23 @@ namespace EvviVan
                         colorDialogText.Color = itemSubRef.GraphProps.text_box.color;
                         System.Drawing.Font f = GalriVia.SharedResources._f25ba_(null, itemSubRef.GraphProps.text_box.font_name, itemSubRef.GraphProps.text_box.height, itemSubRef.GraphProps.text_box._fade_);
                         fontDialogText.Font = f;
-                        textAlignLeft = radioTextLeft.Checked = (itemSubRef.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics._f2721_.Left);
-                        textAlignCenter = radioTextCenter.Checked = (itemSubRef.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics._f2721_.Center);
-                        textAlignRight = radioTextRight.Checked = (itemSubRef.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics._f2721_.Right);
-                        textAlignTop = radioTextTop.Checked = (itemSubRef.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics._f2722_.Top);
-                        textAlignMiddle = radioTextMiddle.Checked = (itemSubRef.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics._f2722_.Center);
-                        textAlignBottom = radioTextBottom.Checked = (itemSubRef.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics._f2722_.Bottom);
+                        textAlignLeft = radioTextLeft.Checked = (itemSubRef.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Left);
+                        textAlignCenter = radioTextCenter.Checked = (itemSubRef.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Center);
+                        textAlignRight = radioTextRight.Checked = (itemSubRef.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Right);
+                        textAlignTop = radioTextTop.Checked = (itemSubRef.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Top);
+                        textAlignMiddle = radioTextMiddle.Checked = (itemSubRef.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center);
+                        textAlignBottom = radioTextBottom.Checked = (itemSubRef.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Bottom);
                     }
 
                     colorDialogTarget.Color = item.GraphProps.text_box.color;
                     System.Drawing.Font f2 = GalriVia.SharedResources._f25ba_(null, item.GraphProps.text_box.font_name, item.GraphProps.text_box.height, item.GraphProps.text_box._fade_);
                     fontDialogTarget.Font = f2;
-                    targetAlignLeft = radioTargetLeft.Checked = (item.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics._f2721_.Left);
-                    targetAlignCenter = radioTargetCenter.Checked = (item.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics._f2721_.Center);
-                    targetAlignRight = radioTargetRight.Checked = (item.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics._f2721_.Right);
-                    targetAlignTop = radioTargetTop.Checked = (item.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics._f2722_.Top);
-                    targetAlignMiddle = radioTargetMiddle.Checked = (item.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics._f2722_.Center);
-                    targetAlignBottom = radioTargetBottom.Checked = (item.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics._f2722_.Bottom);
+                    targetAlignLeft = radioTargetLeft.Checked = (item.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Left);
+                    targetAlignCenter = radioTargetCenter.Checked = (item.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Center);
+                    targetAlignRight = radioTargetRight.Checked = (item.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Right);
+                    targetAlignTop = radioTargetTop.Checked = (item.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Top);
+                    targetAlignMiddle = radioTargetMiddle.Checked = (item.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center);
+                    targetAlignBottom = radioTargetBottom.Checked = (item.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Bottom);
 
                     // A non-empty _f26c8_ marks a cross-reference, so the link checkbox is
                     // cleared. Only when it is empty is _f276a_ checked for a link.
@@ -413,13 +413,13 @@ namespace EvviVan
                     itemSubRef.GraphProps.text_box.font_name = f.Name;
                     itemSubRef.GraphProps.text_box.height = f.Size;
 
-                    if (radioTextLeft.Checked) itemSubRef.GraphProps.text_box._f2773_ = GalriVia.FTComponent.ComponentGraphics._f2721_.Left;
-                    else if (radioTextCenter.Checked) itemSubRef.GraphProps.text_box._f2773_ = GalriVia.FTComponent.ComponentGraphics._f2721_.Center;
-                    else if (radioTextRight.Checked) itemSubRef.GraphProps.text_box._f2773_ = GalriVia.FTComponent.ComponentGraphics._f2721_.Right;
+                    if (radioTextLeft.Checked) itemSubRef.GraphProps.text_box._f2773_ = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Left;
+                    else if (radioTextCenter.Checked) itemSubRef.GraphProps.text_box._f2773_ = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Center;
+                    else if (radioTextRight.Checked) itemSubRef.GraphProps.text_box._f2773_ = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Right;
 
-                    if (radioTextTop.Checked) itemSubRef.GraphProps.text_box._f2774_ = GalriVia.FTComponent.ComponentGraphics._f2722_.Top;
-                    else if (radioTextMiddle.Checked) itemSubRef.GraphProps.text_box._f2774_ = GalriVia.FTComponent.ComponentGraphics._f2722_.Center;
-                    else if (radioTextBottom.Checked) itemSubRef.GraphProps.text_box._f2774_ = GalriVia.FTComponent.ComponentGraphics._f2722_.Bottom;
+                    if (radioTextTop.Checked) itemSubRef.GraphProps.text_box._f2774_ = GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Top;
+                    else if (radioTextMiddle.Checked) itemSubRef.GraphProps.text_box._f2774_ = GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center;
+                    else if (radioTextBottom.Checked) itemSubRef.GraphProps.text_box._f2774_ = GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Bottom;
                 }
 
                 item.GraphProps.text_box.color = colorDialogTarget.Color;
@@ -428,13 +428,13 @@ namespace EvviVan
                 item.GraphProps.text_box.font_name = f2.Name;
                 item.GraphProps.text_box.height = f2.Size;
 
-                if (radioTargetLeft.Checked) item.GraphProps.text_box._f2773_ = GalriVia.FTComponent.ComponentGraphics._f2721_.Left;
-                else if (radioTargetCenter.Checked) item.GraphProps.text_box._f2773_ = GalriVia.FTComponent.ComponentGraphics._f2721_.Center;
-                else if (radioTargetRight.Checked) item.GraphProps.text_box._f2773_ = GalriVia.FTComponent.ComponentGraphics._f2721_.Right;
+                if (radioTargetLeft.Checked) item.GraphProps.text_box._f2773_ = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Left;
+                else if (radioTargetCenter.Checked) item.GraphProps.text_box._f2773_ = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Center;
+                else if (radioTargetRight.Checked) item.GraphProps.text_box._f2773_ = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Right;
 
-                if (radioTargetTop.Checked) item.GraphProps.text_box._f2774_ = GalriVia.FTComponent.ComponentGraphics._f2722_.Top;
-                else if (radioTargetMiddle.Checked) item.GraphProps.text_box._f2774_ = GalriVia.FTComponent.ComponentGraphics._f2722_.Center;
-                else if (radioTargetBottom.Checked) item.GraphProps.text_box._f2774_ = GalriVia.FTComponent.ComponentGraphics._f2722_.Bottom;
+                if (radioTargetTop.Checked) item.GraphProps.text_box._f2774_ = GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Top;
+                else if (radioTargetMiddle.Checked) item.GraphProps.text_box._f2774_ = GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center;
+                else if (radioTargetBottom.Checked) item.GraphProps.text_box._f2774_ = GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Bottom;
 
                 if (!ThisIsACrossRef)
                 {
@@ -461,7 +461,7 @@ namespace EvviVan
                     prj.SetChangedFlag(circ);
 
                 c._f208a_();
-                circ._f21f2_("~ActionEditProperties", true);
+                circ.AddUndoStep("~ActionEditProperties", true);
                 circ.SetChangedFlag();
             }
             catch { }

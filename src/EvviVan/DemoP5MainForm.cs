@@ -60,8 +60,8 @@ private void MenuItemExport_Click(object sender,EventArgs e)
 		}
 				
 		if (Lines.Count>0) {
-			_c1eb_ tb=new _c1eb_(_f808_);
-			_c163_ dlg =new _c163_(new _c1eb_.GetBitmapFromFileDelegate(tb._f2cbf_),true);
+			FTFileIO tb=new FTFileIO(_f808_);
+			_c163_ dlg =new _c163_(new FTFileIO.GetBitmapFromFileDelegate(tb.RenderFileBitmap),true);
 			dlg._f311b_.FileName=Path.GetFileNameWithoutExtension(FileName)+".txt";
 			dlg._f310b_=GalriVia.Controls._f3117_.Bottom;
 			dlg._f311b_.AddExtension=true;
@@ -122,10 +122,10 @@ private void MenuItemExport2_Click(object sender,EventArgs e)
 			foreach (FTConnector conn in o) {
 			if (!conn.GraphProps.visible || string.IsNullOrEmpty(conn.designation)) continue;
 				string type2="pneumatisch";
-				if (conn._f1d51_==FTObject._c297_.Hydraulic) type2="hydraulisch";
-				if (conn._f1d51_==FTObject._c297_.Electric) type2="elektrisch";
-				if (conn._f1d51_==FTObject._c297_._e1d4_) type2="elektrisch (Marke)";
-				if (conn._f1d51_==FTObject._c297_.Digital) type2="digital";
+				if (conn._f1d51_==FTObject.MediumType.Hydraulic) type2="hydraulisch";
+				if (conn._f1d51_==FTObject.MediumType.Electric) type2="elektrisch";
+				if (conn._f1d51_==FTObject.MediumType._e1d4_) type2="elektrisch (Marke)";
+				if (conn._f1d51_==FTObject.MediumType.Digital) type2="digital";
 				Lines.Add(name+":"+conn.designation+"\t\tAnschluss ("+type2+")\t"+c._f2107_+"\t"+type+"\t");
 				if (conn.line!=null && !string.IsNullOrEmpty(conn.line.designation)) {
 				Lines.Add(conn.line.designation+"\t\tLeitung\t"+c._f2107_+"\t\t"+(conn.line.DKI.description ?? ""));
@@ -135,8 +135,8 @@ private void MenuItemExport2_Click(object sender,EventArgs e)
 		}
 				
 		if (Lines.Count>0) {
-			_c1eb_ tb=new _c1eb_(_f808_);
-			_c163_ dlg =new _c163_(new _c1eb_.GetBitmapFromFileDelegate(tb._f2cbf_),true);
+			FTFileIO tb=new FTFileIO(_f808_);
+			_c163_ dlg =new _c163_(new FTFileIO.GetBitmapFromFileDelegate(tb.RenderFileBitmap),true);
 			dlg._f311b_.FileName=Path.GetFileNameWithoutExtension(FileName)+".txt";
 			dlg._f310b_=GalriVia.Controls._f3117_.Bottom;
 			dlg._f311b_.AddExtension=true;
@@ -436,8 +436,8 @@ public FTProject LoadUserProject(String project_type)
 	// "lst" selects lists.prj in _f114a_. Any other value, null included, gives frames.prj in
 	// _f1149_.
 	if (project_type=="lst") { file="lists.prj"; key2="~LabelUserLists"; path2=SharedSettings._f114a_; }
-	_c1eb_ tb=new _c1eb_(_f808_);
-	tb._f370d_=new _c1eb_.AskForPasswordDelegate(_f13d0_);
+	FTFileIO tb=new FTFileIO(_f808_);
+	tb._f370d_=new FTFileIO.AskForPasswordDelegate(_f13d0_);
 	FTProject User_Frames=null;
 	String FileName=Path.Combine(path2,file);
 	if (File.Exists(FileName)) User_Frames=tb._f385c_(FileName,null);
@@ -460,8 +460,8 @@ public FTProject LoadUserProject(String project_type)
 private void MenuItemEditFrames_Click(object sender,System.EventArgs e)
 {
 	try {
-		_c1eb_ tb=new _c1eb_(_f808_);
-		tb._f370d_=new _c1eb_.AskForPasswordDelegate(_f13d0_);	
+		FTFileIO tb=new FTFileIO(_f808_);
+		tb._f370d_=new FTFileIO.AskForPasswordDelegate(_f13d0_);	
 		FTProject User_Frames=null;
 		String path=Path.Combine(SharedResources._f2563_,"frm");
 		if (User_Frames==null) User_Frames=tb._f385c_(Path.Combine(path,"frames.prj"),null);
@@ -489,18 +489,18 @@ try {
 	// Index 0 assigns no layer. It only sets _f2081_ when _f24b8_(1) returns no items.
 	if (layer>0) {
 		ActiveSheet._f288_._f2158_();
-		FTCircuit._cee_<FTComponent> comps; List<FTLine> lines;
+		FTCircuit.ComponentList<FTComponent> comps; List<FTLine> lines;
 		int layer_old=_f1212_(out comps,out lines);
 		if (comps.Count+lines.Count>0) {
 			if (layer_old!=layer) {
 			DialogResult r=MessageBox.Show(SharedResources.TransProg("~QuestionAssignPropertiesToSelectedObjects"),_f10a6_,MessageBoxButtons.YesNoCancel,MessageBoxIcon.Question);
 			// After Yes, the selected components and lines get the new layer between _f21be_ and
-			// _f21f2_, and the circuit is marked changed.
+			// AddUndoStep, and the circuit is marked changed.
 			if (r==DialogResult.Yes) {
 				ActiveSheet._f288_._f21be_();
 				foreach (FTComponent comp in comps) comp.GraphProps.layer=layer;
 				foreach (FTLine l in lines) l.GraphProps.layer=layer;
-				ActiveSheet._f288_._f21f2_("~ActionEditProperties",true);
+				ActiveSheet._f288_.AddUndoStep("~ActionEditProperties",true);
 				ActiveSheet._f288_.SetChangedFlag();
 				CheckCurrentMenuCommands();
 			}

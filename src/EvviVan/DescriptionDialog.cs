@@ -19,7 +19,7 @@ namespace EvviVan
         private Label labelFileName;
         private TextBox textBoxFileName;
 
-        public DescriptionDialog(_c166_ kb)
+        public DescriptionDialog(ComponentLibrary kb)
         {
             InitializeComponent();
             SharedResources.TranslateControls(this);

@@ -79,7 +79,7 @@ namespace EvviVan
             comboBoxCarts.SelectedIndex = 0;
         }
 
-        private void FillGrid(System.Collections.Generic.List<GalriVia._c1eb_._c1f1_> list)
+        private void FillGrid(System.Collections.Generic.List<GalriVia.FTFileIO.CatalogArticle> list)
         {
             // Rebuilding the columns fires ColumnWidthChanged and ColumnDisplayIndexChanged. While
             // this flag is set, those events must not overwrite the saved layout with default
@@ -120,7 +120,7 @@ namespace EvviVan
             dataGridViewLines.Columns[11].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             DataGridViewRow[] rows = new DataGridViewRow[list.Count];
             int a2 = 0;
-            foreach (GalriVia._c1eb_._c1f1_ dti in list)
+            foreach (GalriVia.FTFileIO.CatalogArticle dti in list)
             {
                 DataGridViewRow r = new DataGridViewRow();
                 // The unsorted position of the line is stored so ButtonOK_Click can find the cart
@@ -135,7 +135,7 @@ namespace EvviVan
                 string anstring = "";
                 if (dti._fbf7_ != null)
                 {
-                    foreach (GalriVia._c1eb_._c1f1_._c1f2_ anc in dti._fbf7_)
+                    foreach (GalriVia.FTFileIO.CatalogArticle._c1f2_ anc in dti._fbf7_)
                     {
                         if (anstring.Length > 0)
                             anstring += "/";

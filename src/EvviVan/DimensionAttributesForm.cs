@@ -160,7 +160,7 @@ namespace EvviVan
 				// graphic.
 				if (c.GraphProps.Layers[0]._f288f_ != null && c.GraphProps.Layers[0]._f288f_.Length > 0)
 				{
-					FTComponent.ComponentGraphics._c12c_._s23_ graph = 
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive graph = 
 						c.GraphProps.Layers[0]._f288f_[0];
 					
 					lineStyle.style = graph.style;
@@ -304,7 +304,7 @@ namespace EvviVan
 							}
 							else // if changing angle...
 							{
-                                FTComponent.ComponentGraphics._c12c_._s23_[] org_layers =
+                                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] org_layers =
                                     c.GraphProps.Layers[0]._f288f_;
 
 								if (org_layers.Length > 0)
@@ -351,7 +351,7 @@ namespace EvviVan
 									new_arc_end.Offset(ptS);
 
 									if ((org_layers.Length > 1) && 
-                                        (org_layers[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line)) 
+                                        (org_layers[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)) 
 									{                 
 											PointD print_start =
 												new PointD(org_layers[0].x1, org_layers[0].y1);
@@ -375,7 +375,7 @@ namespace EvviVan
 									}
 
 									if ((org_layers.Length > 2) && 
-                                        (org_layers[1]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line)) 
+                                        (org_layers[1]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)) 
 									{
 											PointD print_start =
 												new PointD(org_layers[1].x1, org_layers[1].y1);
@@ -439,7 +439,7 @@ namespace EvviVan
 				else
 					c.GraphProps.color = Color.Transparent;
 
-				FTComponent.ComponentGraphics._c12c_._s23_[] graphs = 
+				FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] graphs = 
 					c.GraphProps.Layers[0]._f288f_;
 				if (graphs != null && graphs.Length > 0)
 				{
@@ -464,7 +464,7 @@ namespace EvviVan
 			
 			// This runs while the circuit is still locked, so the update happens before the model
 			// is reordered.
-			circ._f21f2_("~ActionEditDimensionProperties", true);
+			circ.AddUndoStep("~ActionEditDimensionProperties", true);
 			c._f2aa4_(true);
 			circ._f215a_();
 			circ._f208a_(); 

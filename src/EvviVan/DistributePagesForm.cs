@@ -20,7 +20,7 @@ namespace EvviVan
         public bool DrawConnectionLines = true;
         public bool InsertSingleInterruptions = true;
         public List<DistributedPage> Pages = new List<DistributedPage>();
-        private _c166_ knowledge_base;
+        private ComponentLibrary knowledge_base;
         private List<List<FTComponent>> clusters;
         private Dictionary<long, RectangleD> component_rects;
         public double BlockDistance = 96;
@@ -38,7 +38,7 @@ namespace EvviVan
         private double symbol_scale = 1;
 
 
-        public DistributePagesForm(_c166_ kb, List<List<FTComponent>> cluster_list, Dictionary<long, RectangleD> rects, FTUnitLength unit, double scale)
+        public DistributePagesForm(ComponentLibrary kb, List<List<FTComponent>> cluster_list, Dictionary<long, RectangleD> rects, FTUnitLength unit, double scale)
         {
             InitializeComponent();
             knowledge_base = kb;

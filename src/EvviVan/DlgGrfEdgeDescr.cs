@@ -7,7 +7,7 @@ namespace EvviVan
     using System.Drawing.Imaging;
     using System.Windows.Forms;
     using GalriVia;
-    using static GalriVia._c166_;
+    using static GalriVia.ComponentLibrary;
     using GrafcetUserControl;
 
     public partial class GrafcetTransitionDialog : Form
@@ -143,7 +143,7 @@ namespace EvviVan
             circ._f2158_();
             try
             {
-                _c166_._c167_ compinfo = _parentWnd._f808_._f2dee_(c._f261a_.MoName);
+                ComponentLibrary.ComponentClass compinfo = _parentWnd._f808_._f2dee_(c._f261a_.MoName);
                 // A component without parameters gets defaults from its module info, and the
                 // circuit is marked changed because the component was altered.
                 if (c._f261a_.Parameter == null && compinfo != null)
@@ -346,9 +346,9 @@ namespace EvviVan
             catch
             {
             }
-            // _f21f2_ records the edit under the properties action name; _f215a_ closes the
+            // AddUndoStep records the edit under the properties action name; _f215a_ closes the
             // bracket opened by _f2158_ at the start of the method.
-            circ._f21f2_("~ActionEditProperties", true);
+            circ.AddUndoStep("~ActionEditProperties", true);
             circ._f215a_();
             circ._f208a_();
             if (!_locked)

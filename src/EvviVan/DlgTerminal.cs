@@ -366,7 +366,7 @@ namespace EvviVan
 			// Undo entries are pushed before the matching PopHistory calls. This keeps every
 			// PushHistory made in AddToUndoLists balanced.
 			foreach (GalriVia.FTCircuit rc in undo_circ)
-				rc._f21f2_((string)undo_strings[rc], true);
+				rc.AddUndoStep((string)undo_strings[rc], true);
 			foreach (GalriVia.FTCircuit rc in redo_circ)
 				rc._f215a_();
 			// layer
@@ -375,7 +375,7 @@ namespace EvviVan
 			// on another layer keep it.
 			int old_layer = c.GraphProps.layer;
 			c.GraphProps.layer = new_layer;
-			GalriVia.FTCircuit._cee_<GalriVia.FTComponent> collect = c._f2ad6_();
+			GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> collect = c._f2ad6_();
 			if (collect != null && collect.Count > 0)
 			{
 				foreach (GalriVia.FTComponent hlp_c in collect)
@@ -404,8 +404,8 @@ namespace EvviVan
 					else if (this.checkBoxDesignationVisibility.Checked) //add attribute text
 					{
 						GalriVia.FTComponent c2 = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, c._f2a23_);
-            GalriVia.FTComponent.ComponentGraphics._f2721_ h_align = GalriVia.FTComponent.ComponentGraphics._f2721_.Left;
-            GalriVia.FTComponent.ComponentGraphics._f2722_ v_align = GalriVia.FTComponent.ComponentGraphics._f2722_.Bottom;
+            GalriVia.FTComponent.ComponentGraphics.HorizontalAlign h_align = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Left;
+            GalriVia.FTComponent.ComponentGraphics.VerticalAlign v_align = GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Bottom;
 						if (is_v)
 						{
 							c2.GraphProps.origin = c._f2670_(1.0, 0.0, 0.0, 0.0, 0, 1);
@@ -414,8 +414,8 @@ namespace EvviVan
 						else
 						{
 							c2.GraphProps.origin = c._f2670_(0.5, 0.0, 0.0, 0.0, 0, -1);
-							h_align = GalriVia.FTComponent.ComponentGraphics._f2721_.Center;
-							v_align = GalriVia.FTComponent.ComponentGraphics._f2722_.Bottom;
+							h_align = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Center;
+							v_align = GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Bottom;
 							c2.GraphProps.origin.Offset(-15, -10);
 						}
 						c2.GraphProps.extent.Width = 10;
@@ -447,8 +447,8 @@ namespace EvviVan
 					else if (this.checkBoxTerminalNumberVisibility.Checked) //add attribute text
 					{
 						GalriVia.FTComponent c2 = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, c._f2a23_);
-            GalriVia.FTComponent.ComponentGraphics._f2721_ h_align = GalriVia.FTComponent.ComponentGraphics._f2721_.Right;
-            GalriVia.FTComponent.ComponentGraphics._f2722_ v_align = GalriVia.FTComponent.ComponentGraphics._f2722_.Top;
+            GalriVia.FTComponent.ComponentGraphics.HorizontalAlign h_align = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Right;
+            GalriVia.FTComponent.ComponentGraphics.VerticalAlign v_align = GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Top;
 						if (is_v)
 						{
 							c2.GraphProps.origin = c._f2670_(0.0, 0.0, -10.0, 0.0, 0, 1);
@@ -457,8 +457,8 @@ namespace EvviVan
 						else
 						{
 							c2.GraphProps.origin = c._f2670_(0.5, 1.0, 0.0, 10.0, 0, 1);
-							h_align = GalriVia.FTComponent.ComponentGraphics._f2721_.Center;
-							v_align = GalriVia.FTComponent.ComponentGraphics._f2722_.Top;
+							h_align = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Center;
+							v_align = GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Top;
 							c2.GraphProps.origin.Offset(-5, -5);
 						}
 						c2.GraphProps.extent.Width = 10;
@@ -477,7 +477,7 @@ namespace EvviVan
 
 			c.Terminal._f657_ = checkBoxDirectionArrow.Checked;
 			if (prj != null) prj.SetChangedFlag(circ);
-			circ._f21f2_("~ActionEditComponentProperties", true);
+			circ.AddUndoStep("~ActionEditComponentProperties", true);
 			circ._f208a_();
 			circ._f215a_();
 			circ._f3fb_();

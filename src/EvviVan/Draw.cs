@@ -16,7 +16,7 @@ namespace EvviVan
         /// attributes. A dictionary of the starting IDs gives quick lookups, so components already
         /// listed are skipped.
         /// </summary>
-        private static void GetConnectedComponents( FTCircuit._cee_<FTComponent> list )
+        private static void GetConnectedComponents( FTCircuit.ComponentList<FTComponent> list )
         {
             try
             {
@@ -119,13 +119,13 @@ namespace EvviVan
             {
                 PointD k_a = new PointD( attrib_obj.GraphProps._f2707_ );
                 k_a.Offset( attrib_obj.GraphProps._f2708_.Width / 2.0, attrib_obj.GraphProps._f2708_.Height / 2.0 );
-                _s17_ attr_line = GalriVia.FTLine._f2676_( k_a, _f2af_._f2675_() );
+                Segment attr_line = GalriVia.FTLine._f2676_( k_a, _f2af_._f2675_() );
 
                 // A zero-length link from the label to the line gives no direction, so nothing is
                 // moved.
                 if( !FTCompare._f2c3b_( attr_line.p1, attr_line.p2 ) )
                 {
-                    _s17_ l = _f2af_._f2679_( _f2b5_ );
+                    Segment l = _f2af_._f2679_( _f2b5_ );
 
                     // If the link spans the same X range as a horizontal segment, only the label's
                     // Y follows the offset. The vertical case mirrors this with X. In both cases
@@ -153,7 +153,7 @@ namespace EvviVan
                     for( int l_seg = -1; l_seg <= 1; l_seg += 2 )
                         if( _f2b5_ + l_seg > 0 && _f2b5_ + l_seg < _f2af_.GraphProps.point.Count )
                         {
-                            _s17_ l2 = _f2af_._f2679_( _f2b5_ + l_seg );
+                            Segment l2 = _f2af_._f2679_( _f2b5_ + l_seg );
                             if( l2.IsHorizontal && FTCompare._f2c3b_( attr_line.p2.Y, l2.p2.Y ) )
                             {
                                 // Despite their names, the *_right values are minima and the
@@ -301,7 +301,7 @@ namespace EvviVan
 
             // The status text is rebuilt only when the hovered connector changes. Otherwise s
             // keeps the default edit-mode text.
-            FTConnector c = _f3f8_( x / zoom, y / zoom, true, true, FTObject._c297_.NA );
+            FTConnector c = _f3f8_( x / zoom, y / zoom, true, true, FTObject.MediumType.NA );
             if( c != _f2ae_ )
             {
                 _f2ae_ = c;
@@ -317,17 +317,17 @@ namespace EvviVan
                         {
                             s = SharedResources.TransProg( "~ObjectTypeConnector" );
 
-                            if( _f2ae_._f1d51_ == FTObject._c297_.Pneumatic )
+                            if( _f2ae_._f1d51_ == FTObject.MediumType.Pneumatic )
                                 s = SharedResources.TransProg( "~PneumaticConnector" );
-                            else if( _f2ae_._f1d51_ == FTObject._c297_.Hydraulic )
+                            else if( _f2ae_._f1d51_ == FTObject.MediumType.Hydraulic )
                                 s = SharedResources.TransProg( "~HydraulicConnector" );
-                            else if( _f2ae_._f1d51_ == FTObject._c297_.Electric )
+                            else if( _f2ae_._f1d51_ == FTObject.MediumType.Electric )
                                 s = SharedResources.TransProg( "~ElectricConnector" );
-                            else if( _f2ae_._f1d51_ == FTObject._c297_.Digital )
+                            else if( _f2ae_._f1d51_ == FTObject.MediumType.Digital )
                                 s = SharedResources.TransProg( "~DigitalConnector" );
-                            else if( _f2ae_._f1d51_ == FTObject._c297_.Grafcet )
+                            else if( _f2ae_._f1d51_ == FTObject.MediumType.Grafcet )
                                 s = SharedResources.TransProg( "~GrafcetConnector" );
-                            else if( _f2ae_._f1d51_ == FTObject._c297_.Rotational )
+                            else if( _f2ae_._f1d51_ == FTObject.MediumType.Rotational )
                                 s = SharedResources.TransProg( "~RotationalConnector" );
 
                             if( ParentWnd.SharedSettings._f1134_ )
@@ -369,7 +369,7 @@ namespace EvviVan
             // the same spot.
             if( _f2ae_ == null )
             {
-                GalriVia.FTLine l = _f3f4_( x / zoom, y / zoom, out _f2b0_, true, null, FTObject._c297_.NA );
+                GalriVia.FTLine l = _f3f4_( x / zoom, y / zoom, out _f2b0_, true, null, FTObject.MediumType.NA );
                 if( l != _f2af_ )
                 {
                     _f2af_ = l;

@@ -392,14 +392,14 @@ namespace EvviVan
                         preview_comp.GraphProps.text_box.font_name = fnt.Name;
                         preview_comp.GraphProps.text_box.height = fnt.Size;
                         preview_comp.GraphProps.text_box.color = _f9f9_.Color;
-                        FTComponent.ComponentGraphics._f2721_ horiz_alig = preview_comp.GraphProps.text_box._f2773_;
-                        if (_f9f7_.Checked) horiz_alig = FTComponent.ComponentGraphics._f2721_.Left;
-                        if (_f9f5_.Checked) horiz_alig = FTComponent.ComponentGraphics._f2721_.Center;
-                        if (_f9f6_.Checked) horiz_alig = FTComponent.ComponentGraphics._f2721_.Right;
-                        FTComponent.ComponentGraphics._f2722_ vert_alig = preview_comp.GraphProps.text_box._f2774_;
-                        if (_f9f1_.Checked) vert_alig = FTComponent.ComponentGraphics._f2722_.Top;
-                        if (_f9f3_.Checked) vert_alig = FTComponent.ComponentGraphics._f2722_.Center;
-                        if (_f9f2_.Checked) vert_alig = FTComponent.ComponentGraphics._f2722_.Bottom;
+                        FTComponent.ComponentGraphics.HorizontalAlign horiz_alig = preview_comp.GraphProps.text_box._f2773_;
+                        if (_f9f7_.Checked) horiz_alig = FTComponent.ComponentGraphics.HorizontalAlign.Left;
+                        if (_f9f5_.Checked) horiz_alig = FTComponent.ComponentGraphics.HorizontalAlign.Center;
+                        if (_f9f6_.Checked) horiz_alig = FTComponent.ComponentGraphics.HorizontalAlign.Right;
+                        FTComponent.ComponentGraphics.VerticalAlign vert_alig = preview_comp.GraphProps.text_box._f2774_;
+                        if (_f9f1_.Checked) vert_alig = FTComponent.ComponentGraphics.VerticalAlign.Top;
+                        if (_f9f3_.Checked) vert_alig = FTComponent.ComponentGraphics.VerticalAlign.Center;
+                        if (_f9f2_.Checked) vert_alig = FTComponent.ComponentGraphics.VerticalAlign.Bottom;
                         preview_comp.GraphProps.text_box._f2773_ = horiz_alig;
                         preview_comp.GraphProps.text_box._f2774_ = vert_alig;
                         preview_comp.GraphProps.text_box._f651_ = _f6a7_.Checked;
@@ -446,7 +446,7 @@ namespace EvviVan
                         {
                             // The clone is put into a one-element collection because _f2131_ works
                             // on collections; it runs only when the CustomLanguages feature is on.
-                            FTCircuit._cee_<FTComponent> circeditor_preview_comp = new FTCircuit._cee_<FTComponent>(1, circ._f1dc5_);
+                            FTCircuit.ComponentList<FTComponent> circeditor_preview_comp = new FTCircuit.ComponentList<FTComponent>(1, circ._f1dc5_);
                             circeditor_preview_comp.Add(preview_comp);
                             preview_comp.GraphProps.text_box._f2218_ = string.Join("\n", _f9f8_.Lines).Replace("\t", " ").Split('\n');
                             preview_comp.GraphProps.text_box._f2767_ = null;
@@ -461,7 +461,7 @@ namespace EvviVan
                                     }
                                 }
                                 catch { preview_comp.GraphProps.text_box._f110d_ = null; }
-                                SharedResources._c11f_ trans = SharedResources._f2595_(circ, prj);
+                                SharedResources.LanguageColumn trans = SharedResources._f2595_(circ, prj);
                                 FTCircuit._f2131_(circeditor_preview_comp, circ, prj, trans, null);
                             }
                         }
@@ -530,7 +530,7 @@ namespace EvviVan
                     //		- line begin/end
                     if (preview_comp._f26ad_ == FTObject.ObjectType._e135_)
                     {   // straight line
-                        FTComponent.ComponentGraphics._c12c_._s23_[] sl = preview_comp.GraphProps.Layers[0]._f288f_;
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] sl = preview_comp.GraphProps.Layers[0]._f288f_;
                         try
                         {
                             if (_fa6a_.Text.Length > 0)
@@ -552,7 +552,7 @@ namespace EvviVan
                     }
                     if (preview_comp._f26ad_ == FTObject.ObjectType._e137_)
                     {   // arc line
-                        FTComponent.ComponentGraphics._c12c_._s23_[] a1 = preview_comp.GraphProps.Layers[0]._f288f_;
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a1 = preview_comp.GraphProps.Layers[0]._f288f_;
                         try
                         {
                             if (_f68f_.Text.Length > 0)
@@ -594,7 +594,7 @@ namespace EvviVan
                         // direction flag inverted, and replaces the layer's shapes.
                         if (!FTCompare._f2fc8_(a1[0]._f21a8_) || !FTCompare._f2fc8_(a1[0].end))
                         {
-                            FTComponent.ComponentGraphics._c12c_._s23_[] a2 = new FTComponent.ComponentGraphics._c12c_._s23_[1];
+                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a2 = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[1];
                             a2[0]._f27b5_(new PointD(a1[0].x1, a1[0].y1), a1[0].r1, a1[0]._f2797_, a1[0]._f21a8_, a1[0].end, a1[0]._f27a5_, a1[0].thickness, a1[0]._f24eb_, a1[0]._f20b0_, a1[0].style, a1[0]._f265c_, a1[0]._f265d_, !a1[0]._f27a6_);
                             preview_comp.GraphProps.Layers[0]._f2892_(a2);
                         }
@@ -610,7 +610,7 @@ namespace EvviVan
                         if (_f6b9_.Visible && preview_comp.GraphProps.Layers[0]._f288d_ == 1)
                         {
                             preview_comp.GraphProps.color = System.Drawing.Color.Transparent;
-                            FTComponent.ComponentGraphics._c12c_._s23_[] shapes = preview_comp.GraphProps.Layers[0]._f288f_;
+                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes = preview_comp.GraphProps.Layers[0]._f288f_;
                             shapes[0].color = _fa77_.color;
                             // When the fill colour control is disabled, the shape is drawn with a
                             // transparent fill.
@@ -686,8 +686,8 @@ namespace EvviVan
                     PointD gs = preview_comp.GraphProps.origin;
                     if (preview_comp.GraphProps.text_box != null)
                     {
-                        if (preview_comp.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics._f2722_.Bottom) gs.Y += preview_comp.GraphProps.extent.Height;
-                        else if (preview_comp.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics._f2722_.Center) gs.Y += preview_comp.GraphProps.extent.Height / 2.0;
+                        if (preview_comp.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics.VerticalAlign.Bottom) gs.Y += preview_comp.GraphProps.extent.Height;
+                        else if (preview_comp.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics.VerticalAlign.Center) gs.Y += preview_comp.GraphProps.extent.Height / 2.0;
                         RectangleD rect = preview_comp.GraphProps.text_box._f2781_(gs);
                         preview_comp.GraphProps.origin.Y = rect.Y;
                         preview_comp.GraphProps.extent.Height = rect.Height;
@@ -764,10 +764,10 @@ namespace EvviVan
                     for (int lcnt = 0; lcnt < Math.Min(c.GraphProps.Layers.Length, preview_comp.GraphProps.Layers.Length); lcnt++)
                         if (c.GraphProps.Layers[lcnt] == conn.layer)
                         {   // symbol graph layer 
-                            FTComponent.ComponentGraphics._c12c_._s23_ filled_circle = new FTComponent.ComponentGraphics._c12c_._s23_();
+                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive filled_circle = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                             filled_circle._f27b2_(new PointD(x, y), sf, sf / 2.0, 
                                 System.Drawing.Color.Black, System.Drawing.Color.Red, GalriVia.LineStyle.STY_STDLINE, true);
-                            preview_comp.GraphProps.Layers[lcnt]._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { filled_circle });
+                            preview_comp.GraphProps.Layers[lcnt]._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { filled_circle });
                             break;
                         }
                 }

@@ -377,7 +377,7 @@ namespace EvviVan
                                 comp.GraphProps.PerformAutoSizeAndReadjustPosition();
                                 emode = EditMode.NormalMode;
                                 Circuit.SetChangedFlag();
-                                cmd2_id = Circuit._f21f2_("~ActionEditPolyLine", true);
+                                cmd2_id = Circuit.AddUndoStep("~ActionEditPolyLine", true);
                             }
                             else
                                 Circuit._f21f5_();
@@ -397,7 +397,7 @@ namespace EvviVan
                     {
                         double pt_x = _f29a_.X;
                         double pt_y = _f29a_.Y;
-                        FTConnector con = _f3f8_(pt_x, pt_y, false, true, FTObject._c297_.NA);
+                        FTConnector con = _f3f8_(pt_x, pt_y, false, true, FTObject.MediumType.NA);
                         int line_index;
                         FTLine l = _f3f4_(diff_x / zoom, diff_y / zoom, out line_index, false, null, _f299_);
 
@@ -418,7 +418,7 @@ namespace EvviVan
                                 double x = dist1 + diff_x / zoom;
                                 double y = dist2 + diff_y / zoom;
                                 FTComponent new_con = l._f269e_(Circuit, line_index, x, y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
-                                cmd2_id = Circuit._f21f2_("~ActionDefineConnector", true);
+                                cmd2_id = Circuit.AddUndoStep("~ActionDefineConnector", true);
                                 // The connector is searched again at the new potential so that a
                                 // connection line can be drawn to it straight away.
                                 con = _f3f8_(x, y, true, true, l.connector._f1d51_);
@@ -431,7 +431,7 @@ namespace EvviVan
                                     }
                                     Circuit._f21be_();
                                     if (_ConnectionLine())
-                                        cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                                        cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                                     else Circuit._f21f5_();
                                 }
                                 if (_f297_)
@@ -465,13 +465,13 @@ namespace EvviVan
                                 double n_x = GalriVia.FTObject._f26b1_(1, -(comp.GraphProps.rotation), diff_x2, diff_y2);
                                 double n_y = GalriVia.FTObject._f26b1_(0, -(comp.GraphProps.rotation), diff_x2, diff_y2);
                                 FTConnector new_con = new FTConnector(_f299_);
-                                if (_f299_ == FTObject._c297_.ELECTRICAL_COIL)
+                                if (_f299_ == FTObject.MediumType.ELECTRICAL_COIL)
                                 {
                                     new_con.CON_DEF = new FTConnector.ConnectorDefinition();
                                     new_con.CON_DEF.icone_id = "solenoid-valve-coil-target";
                                     new_con.CON_DEF.description = "~ElectricValveActuation";
                                 }
-                                new_con.GraphProps.extent = new _s19_(10, 10);
+                                new_con.GraphProps.extent = new SizeD(10, 10);
                                 FTComponent.ComponentGraphics.Layer layer = comp.GraphProps.Layers[0];
                                 new_con.GraphProps.PosDefault = new PointD(n_x / comp.GraphProps._f0_ - layer.reference_x, n_y / comp.GraphProps._f1_ - layer.reference_y);
                                 comp.AddConnector(layer, new_con);
@@ -484,7 +484,7 @@ namespace EvviVan
                                 emode = EditMode._eb_;
                             else emode = EditMode.NormalMode;
                             Circuit.SetChangedFlag();
-                            cmd2_id = Circuit._f21f2_("~ActionDefineConnector", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionDefineConnector", true);
                         }
                         else
                         {
@@ -503,9 +503,9 @@ namespace EvviVan
                     {
                         double pt_x = _f29a_.X;
                         double pt_y = _f29a_.Y;
-                        FTConnector con = _f3f8_(pt_x, pt_y, false, true, FTObject._c297_.NA);
+                        FTConnector con = _f3f8_(pt_x, pt_y, false, true, FTObject.MediumType.NA);
                         int line_index;
-                        FTLine l = _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
+                        FTLine l = _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject.MediumType.NA);
                         // A potential is placed on empty space, or on a line between its points.
                         // It is never placed on a connector. line_index must lie in
                         // 1..point.Count-1.
@@ -521,9 +521,9 @@ namespace EvviVan
                                     // again afterwards so that line_index matches the changed
                                     // line.
                                     if (l.Normalize())
-                                        _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
+                                        _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject.MediumType.NA);
                                     pot = l._f269e_(Circuit, line_index, pt_x, pt_y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_,
-                                        FTComponent.ComponentGraphics._f2730_.Small);
+                                        FTComponent.ComponentGraphics.ConnectorStyle.Small);
                                     // The designation helper is cleared and marked as changed, so
                                     // a potential defined on a line gets its designation from the
                                     // line and not from earlier values.
@@ -531,17 +531,17 @@ namespace EvviVan
                                     pot._DESIG_HELPER_CHANGED = true;
                                 }
                                 else
-                                    pot = Circuit._f24bf_(_f299_, pt_x, pt_y, FTComponent.ComponentGraphics._f2730_.Small, true,
+                                    pot = Circuit._f24bf_(_f299_, pt_x, pt_y, FTComponent.ComponentGraphics.ConnectorStyle.Small, true,
                                         Circuit._f3e2_(ViewId));
                                 // While all layers are shown, the new object keeps its own layer.
                                 // Otherwise it goes onto the current layer. The same rule is used
                                 // for every object created below.
                                 pot.GraphProps.layer = Circuit._f2081_ ? pot.GraphProps.layer : Circuit._f2080_;
 
-                                MovePotential(new FTCircuit._cee_<FTComponent>() { pot }, true, true, Circuit, ParentWnd._f7d5_(Circuit));
+                                MovePotential(new FTCircuit.ComponentList<FTComponent>() { pot }, true, true, Circuit, ParentWnd._f7d5_(Circuit));
                                 _f29e_ = EditSubmode.NormalMode;
                                 Circuit.SetChangedFlag();
-                                cmd2_id = Circuit._f21f2_("~ActionSetPotential", true);
+                                cmd2_id = Circuit.AddUndoStep("~ActionSetPotential", true);
                             }
                             catch
                             {
@@ -568,9 +568,9 @@ namespace EvviVan
                     {
                         double pt_x = _f29a_.X;
                         double pt_y = _f29a_.Y;
-                        FTConnector con = _f3f8_(pt_x, pt_y, false, true, FTObject._c297_.NA);
+                        FTConnector con = _f3f8_(pt_x, pt_y, false, true, FTObject.MediumType.NA);
                         int line_index;
-                        FTLine l = _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
+                        FTLine l = _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject.MediumType.NA);
                         // Terminals are only allowed on electric lines or on empty space. A click
                         // on a fluid line or on a connector shows the warning instead.
                         if (con == null && (l == null || (l != null && l.IsElectric && l.GraphProps.point != null && line_index >= 1 && line_index < l.GraphProps.point.Count)))
@@ -582,16 +582,16 @@ namespace EvviVan
                                 if (l != null)
                                 {
                                     if (l.Normalize())
-                                        _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
+                                        _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject.MediumType.NA);
                                     term = l._f26a0_(Circuit, line_index, pt_x, pt_y, ParentWnd.SharedSettings._f10f5_,
                                         ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, Circuit._f3e2_(ViewId));
                                 }
                                 else
-                                    term = Circuit.AddElectricalPort(FTObject._c297_.Electric, pt_x, pt_y, 0, Circuit._f3e2_(ViewId));
+                                    term = Circuit.AddElectricalPort(FTObject.MediumType.Electric, pt_x, pt_y, 0, Circuit._f3e2_(ViewId));
                                 term.GraphProps.layer = Circuit._f2081_ ? term.GraphProps.layer : Circuit._f2080_;
                                 _f29e_ = EditSubmode.NormalMode;
                                 Circuit.SetChangedFlag();
-                                cmd2_id = Circuit._f21f2_("~ActionSetTerminal", true);
+                                cmd2_id = Circuit.AddUndoStep("~ActionSetTerminal", true);
 
                                 // The property dialog for the new terminal opens only after the
                                 // undo step has been pushed, so creating the terminal is recorded
@@ -623,9 +623,9 @@ namespace EvviVan
                     {
                         double pt_x = _f29a_.X;
                         double pt_y = _f29a_.Y;
-                        FTConnector con = _f3f8_(pt_x, pt_y, false, true, FTObject._c297_.NA);
+                        FTConnector con = _f3f8_(pt_x, pt_y, false, true, FTObject.MediumType.NA);
                         int line_index;
-                        FTLine l = _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
+                        FTLine l = _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject.MediumType.NA);
                         if (con == null && (l == null || (l != null && l.IsElectric && l.GraphProps.point != null && line_index >= 1 && line_index < l.GraphProps.point.Count)))
                         {
                             Circuit._f21be_(true);
@@ -635,12 +635,12 @@ namespace EvviVan
                                 if (l != null)
                                 {
                                     if (l.Normalize())
-                                        _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject._c297_.NA);
+                                        _f3f4_(pt_x, pt_y, out line_index, false, null, FTObject.MediumType.NA);
                                     term = l._f26a0_(Circuit, line_index, pt_x, pt_y, ParentWnd.SharedSettings._f10f5_,
                                         ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, Circuit._f3e2_(ViewId));
                                 }
                                 else
-                                    term = Circuit.AddElectricalPort(FTObject._c297_.Electric, pt_x, pt_y, 0, Circuit._f3e2_(ViewId));
+                                    term = Circuit.AddElectricalPort(FTObject.MediumType.Electric, pt_x, pt_y, 0, Circuit._f3e2_(ViewId));
 
                                 // When a device-table entry is preset, the new terminal takes its
                                 // designation, type, current and layer from that entry. If
@@ -661,7 +661,7 @@ namespace EvviVan
 
                                 _f29e_ = EditSubmode.NormalMode;
                                 Circuit.SetChangedFlag();
-                                cmd2_id = Circuit._f21f2_("~ActionSetTerminal", true);
+                                cmd2_id = Circuit.AddUndoStep("~ActionSetTerminal", true);
                             }
                             catch
                             {
@@ -689,13 +689,13 @@ namespace EvviVan
                     // shared connector code further down.
                     if (_f29e_ == EditSubmode._e30_ || _f29e_ == EditSubmode._e31_)
                     {
-                        var start_pots = new FTCircuit._cee_<FTComponent>();
-                        var end_pots = new FTCircuit._cee_<FTComponent>();
+                        var start_pots = new FTCircuit.ComponentList<FTComponent>();
+                        var end_pots = new FTCircuit.ComponentList<FTComponent>();
                         draw_point2 = new PointD(diff_x / zoom, diff_y / zoom);
                         _f29e_ = EditSubmode._e2f_;
-                        FTConnector hit_con = _f3f8_(diff_x / zoom, diff_y / zoom, false, true, FTObject._c297_.NA);
+                        FTConnector hit_con = _f3f8_(diff_x / zoom, diff_y / zoom, false, true, FTObject.MediumType.NA);
                         int hit_index;
-                        FTLine hit_line = _f3f4_(diff_x / zoom, diff_y / zoom, out hit_index, true, null, FTObject._c297_.NA);
+                        FTLine hit_line = _f3f4_(diff_x / zoom, diff_y / zoom, out hit_index, true, null, FTObject.MediumType.NA);
                         if (hit_con == null && hit_line == null)
                         {
                             // When an end point is known from the preview, it is used instead of
@@ -727,11 +727,11 @@ namespace EvviVan
                                     // start potential.
                                     if (dy > dx)
                                     {
-                                        if (end_pot.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.INTL) end_pot.GraphProps._f10fa_ = FTComponent.ComponentGraphics._f2730_.INTT;
-                                        if (end_pot.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.INTR) end_pot.GraphProps._f10fa_ = FTComponent.ComponentGraphics._f2730_.INTB;
+                                        if (end_pot.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.INTL) end_pot.GraphProps._f10fa_ = FTComponent.ComponentGraphics.ConnectorStyle.INTT;
+                                        if (end_pot.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.INTR) end_pot.GraphProps._f10fa_ = FTComponent.ComponentGraphics.ConnectorStyle.INTB;
                                         end_symbol = end_pot.GraphProps._f10fa_;
-                                        if (_f2ac_.component.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.INTL) _f2ac_.component.GraphProps._f10fa_ = FTComponent.ComponentGraphics._f2730_.INTT;
-                                        if (_f2ac_.component.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.INTR) _f2ac_.component.GraphProps._f10fa_ = FTComponent.ComponentGraphics._f2730_.INTB;
+                                        if (_f2ac_.component.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.INTL) _f2ac_.component.GraphProps._f10fa_ = FTComponent.ComponentGraphics.ConnectorStyle.INTT;
+                                        if (_f2ac_.component.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.INTR) _f2ac_.component.GraphProps._f10fa_ = FTComponent.ComponentGraphics.ConnectorStyle.INTB;
                                         start_symbol = _f2ac_.component.GraphProps._f10fa_;
                                     }
                                 }
@@ -798,7 +798,7 @@ namespace EvviVan
                         // the configured offsets after all lines exist.
                         MovePotential(start_pots, ParentWnd.MoveStartPotentialX, ParentWnd.MoveStartPotentialY, Circuit, ParentWnd._f7d5_(Circuit));
                         MovePotential(end_pots, ParentWnd.MoveEndPotentialX, ParentWnd.MoveEndPotentialY, Circuit, ParentWnd._f7d5_(Circuit));
-                        cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                        cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                     }
                 }
                 else if (edit_mode == EditMode._e10_ || (edit_mode == EditMode.DrawPolyLine && _f29d_.Count < 3))
@@ -820,7 +820,7 @@ namespace EvviVan
                         }
                         if (!FTCompare._f2fc7_(_f29a_, draw_point2))
                         {
-                            var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
+                            var shape = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
                             // The line is stored centred on its midpoint, lying horizontally, and
                             // rotated by angle. Example: from (0,0) to (10,10) with Y pointing
                             // down gives length about 14.1 and angle 315.
@@ -836,18 +836,18 @@ namespace EvviVan
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
-                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
+                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             comp.GraphProps.rotation = angle;
                             // The box is padded by 1 unit at each end and is 4 units tall, so that
                             // a thin line can still be hit.
                             comp.GraphProps.origin = new PointD(center.X - length / 2.0 - 1, center.Y - 2);
-                            comp.GraphProps.extent = new _s19_(length + 2, 4);
+                            comp.GraphProps.extent = new SizeD(length + 2, 4);
                             if (!Circuit._f2081_)
                                 comp.GraphProps.layer = Circuit._f2080_;
                             Circuit.Components.Add(comp);
                             Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                            cmd2_id = Circuit._f21f2_("~ActionDrawLine", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionDrawLine", true);
                         }
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = edit_mode == EditMode.DrawPolyLine ? EditMode.DrawPolyLine : EditMode._e10_;
@@ -865,7 +865,7 @@ namespace EvviVan
                         _f29e_ = EditSubmode._e2f_;
                         if (!FTCompare._f2fc7_(_f29a_, draw_point2))
                         {
-                            var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
+                            var shape = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
                             var center = new PointD((_f29a_.X + draw_point2.X) / 2.0, (_f29a_.Y + draw_point2.Y) / 2.0);
                             _f29a_.Offset(-center.X, -center.Y);
                             draw_point2.Offset(-center.X, -center.Y);
@@ -881,10 +881,10 @@ namespace EvviVan
                             cable._f64d_ = false;
                             cable.GraphProps._f2745_("default");
                             cable.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Symbols;
-                            cable.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
+                            cable.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             cable.GraphProps.rotation = angle;
                             cable.GraphProps.origin = new PointD(center.X - length / 2.0 - 1, center.Y - 2);
-                            cable.GraphProps.extent = new _s19_(length + 2, 4);
+                            cable.GraphProps.extent = new SizeD(length + 2, 4);
                             // Cable designations are renumbered before the new cable gets its "W"
                             // prefix designation.
                             Circuit.UpdateCableDesignations(ParentWnd._f7d5_(Circuit));
@@ -928,7 +928,7 @@ namespace EvviVan
                             catch
                             {
                             }
-                            cmd2_id = Circuit._f21f2_("~ActionDrawElectricCable", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionDrawElectricCable", true);
                             Circuit.SetChangedFlag();
                         }
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
@@ -949,13 +949,13 @@ namespace EvviVan
                         // shifted so that the real bounds are centred on the origin.
                         if (_f29d_.Count > 1)
                         {
-                            var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
+                            var shape = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
                             shape._f27af_(_f29d_.ToArray(), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_, Color.Transparent, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_);
                             var comp = new FTComponent(FTObject.ObjectType._e136_, Circuit._f3e2_(ViewId));
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
-                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
+                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             comp.GraphProps.rotation = 0;
                             GalriVia.RectangleD real_ext = comp.GraphProps.GetRealExtent();
                             comp.GraphProps.extent = real_ext.Extent;
@@ -970,7 +970,7 @@ namespace EvviVan
                             Circuit.Components.Add(comp);
                             Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                            cmd2_id = Circuit._f21f2_("~ActionDrawPolyLine", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionDrawPolyLine", true);
                         }
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode.DrawPolyLine;
@@ -991,7 +991,7 @@ namespace EvviVan
                         // one axis creates nothing.
                         if (!FTCompare._f2fc7_(_f29a_.X, draw_point2.X) && !FTCompare._f2fc7_(_f29a_.Y, draw_point2.Y))
                         {
-                            var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
+                            var shape = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
                             var center = new PointD((_f29a_.X + draw_point2.X) / 2.0, (_f29a_.Y + draw_point2.Y) / 2.0);
                             _f29a_.Offset(-center.X, -center.Y);
                             draw_point2.Offset(-center.X, -center.Y);
@@ -1001,21 +1001,21 @@ namespace EvviVan
                             double max_y = Math.Max(_f29a_.Y, draw_point2.Y);
                             double rect_width = max_x - min_x;
                             double rect_height = max_y - min_y;
-                            shape._f27b0_(new PointD(-rect_width / 2.0, -rect_height / 2.0), new _s19_(rect_width, rect_height), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_,
-                                Color.Transparent, Color.Transparent, ParentWnd.SharedSettings._f10f4_, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.None);
+                            shape._f27b0_(new PointD(-rect_width / 2.0, -rect_height / 2.0), new SizeD(rect_width, rect_height), ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f5_,
+                                Color.Transparent, Color.Transparent, ParentWnd.SharedSettings._f10f4_, FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.None);
                             var comp = new FTComponent(FTObject.ObjectType._e135_, Circuit._f3e2_(ViewId));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
-                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
+                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - rect_width / 2.0, center.Y - rect_height / 2.0);
-                            comp.GraphProps.extent = new _s19_(rect_width, rect_height);
+                            comp.GraphProps.extent = new SizeD(rect_width, rect_height);
                             if (!Circuit._f2081_)
                                 comp.GraphProps.layer = Circuit._f2080_;
                             Circuit.Components.Add(comp);
                             Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                            cmd2_id = Circuit._f21f2_("~ActionDrawRectangle", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionDrawRectangle", true);
                         }
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode.DrawRectangle;
@@ -1033,7 +1033,7 @@ namespace EvviVan
                         _f29e_ = EditSubmode._e2f_;
                         if (!FTCompare._f2fc7_(_f29a_, draw_point2))
                         {
-                            var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
+                            var shape = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
                             // For circles, the first point is the centre and the distance to the
                             // second point is the radius.
                             var center = _f29a_;
@@ -1045,15 +1045,15 @@ namespace EvviVan
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
-                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
+                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - radius, center.Y - radius);
-                            comp.GraphProps.extent = new _s19_(2.0 * radius, 2.0 * radius);
+                            comp.GraphProps.extent = new SizeD(2.0 * radius, 2.0 * radius);
                             if (!Circuit._f2081_)
                                 comp.GraphProps.layer = Circuit._f2080_;
                             Circuit.Components.Add(comp);
                             Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                            cmd2_id = Circuit._f21f2_("~ActionDrawCircle", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionDrawCircle", true);
                         }
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode.DrawCircle;
@@ -1082,7 +1082,7 @@ namespace EvviVan
                         // Y, each measured from the centre point.
                         if (!FTCompare._f2fc7_(_f29a_.X, draw_point2.X) && !FTCompare._f2fc7_(_f29a_.Y, draw_point3.Y))
                         {
-                            var shape = default(FTComponent.ComponentGraphics._c12c_._s23_);
+                            var shape = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
                             var center = _f29a_;
                             _f29a_.Offset(-center.X, -center.Y);
                             draw_point2.Offset(-center.X, -center.Y);
@@ -1094,15 +1094,15 @@ namespace EvviVan
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
                             comp.GraphProps._f2745_("default");
-                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { shape }, 0);
+                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { shape }, 0);
                             comp.GraphProps.origin = new PointD(center.X - len_x, center.Y - len_y);
-                            comp.GraphProps.extent = new _s19_(2.0 * len_x, 2.0 * len_y);
+                            comp.GraphProps.extent = new SizeD(2.0 * len_x, 2.0 * len_y);
                             if (!Circuit._f2081_)
                                 comp.GraphProps.layer = Circuit._f2080_;
                             Circuit.Components.Add(comp);
                             Circuit._f3fb_();
                             comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                            cmd2_id = Circuit._f21f2_("~ActionDrawEllipse", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionDrawEllipse", true);
                         }
                         _f29a_ = draw_point2 = draw_point3 = new PointD(0, 0);
                         emode = EditMode.DrawEllipse;
@@ -1126,7 +1126,7 @@ namespace EvviVan
                         comp.GraphProps.text_box.font_name = ParentWnd.SharedSettings._f10f6_;
                         comp.GraphProps.text_box.text_color = ParentWnd.SharedSettings.TextColor;
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
-                        comp.GraphProps.extent = new _s19_(20, 20);
+                        comp.GraphProps.extent = new SizeD(20, 20);
                         if (!Circuit._f2081_)
                             comp.GraphProps.layer = Circuit._f2080_;
                         Circuit.Components.Add(comp);
@@ -1137,7 +1137,7 @@ namespace EvviVan
                         emode = EditMode.DrawText;
                         if (!_f297_)
                             emode = EditMode.NormalMode;
-                        cmd2_id = Circuit._f21f2_("~ActionInsertText", true);
+                        cmd2_id = Circuit.AddUndoStep("~ActionInsertText", true);
                     }
                 }
                 else if (edit_mode == EditMode._e12_)
@@ -1154,7 +1154,7 @@ namespace EvviVan
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
-                        comp.GraphProps.extent = new _s19_(20, 20);
+                        comp.GraphProps.extent = new SizeD(20, 20);
                         comp.GraphProps.text_box.is_partslist = true;
                         comp.GraphProps.text_box.PartsListSettings = new FTCircuit.PartsListSettings();
                         comp.GraphProps.text_box.PartsListSettings.font_name = ParentWnd.SharedSettings._f10f6_;
@@ -1172,7 +1172,7 @@ namespace EvviVan
                         emode = EditMode._e12_;
                         if (!_f297_)
                             emode = EditMode.NormalMode;
-                        cmd2_id = Circuit._f21f2_("~ActionInsertPartsList", true);
+                        cmd2_id = Circuit.AddUndoStep("~ActionInsertPartsList", true);
                         Circuit.RefreshTables();
                     }
                 }
@@ -1187,7 +1187,7 @@ namespace EvviVan
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
-                        comp.GraphProps.extent = new _s19_(20, 20);
+                        comp.GraphProps.extent = new SizeD(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_terminal_assignment_diagram = true;
                         comp.GraphProps.text_box.TerminalAssignmentDiagram = new FTCircuit.TerminalAssignmentDiagram();
@@ -1204,7 +1204,7 @@ namespace EvviVan
                         emode = EditMode._e13_;
                         if (!_f297_)
                             emode = EditMode.NormalMode;
-                        cmd2_id = Circuit._f21f2_("~ActionInsertTerminalAssignmentDiagram", true);
+                        cmd2_id = Circuit.AddUndoStep("~ActionInsertTerminalAssignmentDiagram", true);
                         Circuit.RefreshTables();
                     }
                 }
@@ -1219,7 +1219,7 @@ namespace EvviVan
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
-                        comp.GraphProps.extent = new _s19_(20, 20);
+                        comp.GraphProps.extent = new SizeD(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_cable_map = true;
                         comp.GraphProps.text_box.CableMap = new FTCircuit.CableMap();
@@ -1236,7 +1236,7 @@ namespace EvviVan
                         emode = EditMode._e14_;
                         if (!_f297_)
                             emode = EditMode.NormalMode;
-                        cmd2_id = Circuit._f21f2_("~ActionInsertCableMap", true);
+                        cmd2_id = Circuit.AddUndoStep("~ActionInsertCableMap", true);
                         Circuit.RefreshTables();
                     }
                 }
@@ -1251,7 +1251,7 @@ namespace EvviVan
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
-                        comp.GraphProps.extent = new _s19_(20, 20);
+                        comp.GraphProps.extent = new SizeD(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_cable_list = true;
                         comp.GraphProps.text_box.CableList = new FTCircuit._cfd_();
@@ -1268,7 +1268,7 @@ namespace EvviVan
                         emode = EditMode._e15_;
                         if (!_f297_)
                             emode = EditMode.NormalMode;
-                        cmd2_id = Circuit._f21f2_("~ActionInsertCableList", true);
+                        cmd2_id = Circuit.AddUndoStep("~ActionInsertCableList", true);
                         Circuit.RefreshTables();
                     }
                 }
@@ -1283,7 +1283,7 @@ namespace EvviVan
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
-                        comp.GraphProps.extent = new _s19_(20, 20);
+                        comp.GraphProps.extent = new SizeD(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_connection_list = true;
                         comp.GraphProps.text_box.ConnectionList = new FTCircuit._cfe_();
@@ -1300,7 +1300,7 @@ namespace EvviVan
                         emode = EditMode._e17_;
                         if (!_f297_)
                             emode = EditMode.NormalMode;
-                        cmd2_id = Circuit._f21f2_("~ActionInsertTubeList", true);
+                        cmd2_id = Circuit.AddUndoStep("~ActionInsertTubeList", true);
                         Circuit.RefreshTables();
                     }
                 }
@@ -1315,7 +1315,7 @@ namespace EvviVan
                         comp.GraphProps._f2745_("default");
                         comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                         comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
-                        comp.GraphProps.extent = new _s19_(20, 20);
+                        comp.GraphProps.extent = new SizeD(20, 20);
                         comp.GraphProps.text_box.text = new string[] { "<...>" };
                         comp.GraphProps.text_box.is_wiring_list = true;
                         comp.GraphProps.text_box.ConnectionList = new FTCircuit._cfe_();
@@ -1332,7 +1332,7 @@ namespace EvviVan
                         emode = EditMode._e16_;
                         if (!_f297_)
                             emode = EditMode.NormalMode;
-                        cmd2_id = Circuit._f21f2_("~ActionInsertWiringList", true);
+                        cmd2_id = Circuit.AddUndoStep("~ActionInsertWiringList", true);
                         Circuit.RefreshTables();
                     }
                 }
@@ -1411,7 +1411,7 @@ namespace EvviVan
                                     comp.GraphProps._f2745_("default");
                                     comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                                     comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
-                                    comp.GraphProps.extent = new _s19_(20, 20);
+                                    comp.GraphProps.extent = new SizeD(20, 20);
                                     comp.GraphProps.text_box.text = new string[] { "<...>" };
                                     comp.GraphProps.text_box.is_flexlist = true;
                                     comp.GraphProps.text_box.FlexList = new FTCircuit.FlexList();
@@ -1426,7 +1426,7 @@ namespace EvviVan
                                     emode = EditMode._e29_;
                                     if (!_f297_)
                                         emode = EditMode.NormalMode;
-                                    cmd2_id = Circuit._f21f2_("~ActionInsertFlexList", true);
+                                    cmd2_id = Circuit.AddUndoStep("~ActionInsertFlexList", true);
                                     Circuit.RefreshTables();
                                 }
                                 else
@@ -1454,7 +1454,7 @@ namespace EvviVan
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                             comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
-                            comp.GraphProps.extent = new _s19_(20, 20);
+                            comp.GraphProps.extent = new SizeD(20, 20);
                             comp.GraphProps.text_box.text = new string[] { "<...>" };
                             comp.GraphProps.text_box.is_static_table = true;
                             comp.GraphProps.text_box.StaticTable = new FTCircuit.StaticTable();
@@ -1467,7 +1467,7 @@ namespace EvviVan
                             emode = EditMode._e11_;
                             if (!_f297_)
                                 emode = EditMode.NormalMode;
-                            cmd2_id = Circuit._f21f2_("~ActionInsertStaticTable", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionInsertStaticTable", true);
                             Circuit.RefreshTables();
                             _f4ed_(comp);
                         }
@@ -1493,7 +1493,7 @@ namespace EvviVan
                         {
                             Circuit._f21be_();
                             _f29e_ = EditSubmode._e2f_;
-                            var symbol = default(FTComponent.ComponentGraphics._c12c_._s23_);
+                            var symbol = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
                             var comp = new FTComponent(FTObject.ObjectType.Bitmap, Circuit._f3e2_(ViewId));
                             comp.GraphProps._f272d_ = FTComponent.ComponentGraphics.ZLocation.Foreground;
                             comp._f64d_ = false;
@@ -1507,12 +1507,12 @@ namespace EvviVan
                             }
                             // An image with zero size falls back to 20x20.
                             if (bitmapSize.Width > 0 && bitmapSize.Height > 0)
-                                comp.GraphProps.extent = new _s19_((SizeF)bitmapSize);
+                                comp.GraphProps.extent = new SizeD((SizeF)bitmapSize);
                             else
-                                comp.GraphProps.extent = new _s19_(20, 20);
+                                comp.GraphProps.extent = new SizeD(20, 20);
 
                             symbol._f27b1_(file_name, new PointD(-comp.GraphProps.extent.Width / 2.0, -comp.GraphProps.extent.Height / 2.0), comp.GraphProps.extent, true);
-                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { symbol }, 0);
+                            comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { symbol }, 0);
                             comp.GraphProps.origin = new GalriVia.PointD(_f29a_.X, _f29a_.Y);
                             if (!Circuit._f2081_)
                                 comp.GraphProps.layer = Circuit._f2080_;
@@ -1523,7 +1523,7 @@ namespace EvviVan
                             emode = EditMode.DrawImage;
                             if (!_f297_)
                                 emode = EditMode.NormalMode;
-                            cmd2_id = Circuit._f21f2_("~ActionInsertImage", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionInsertImage", true);
                         }
                     }
                 }
@@ -1567,7 +1567,7 @@ namespace EvviVan
                         }
                         if (!FTCompare._f2fc7_(_f29a_.X, draw_point2.X))
                         {
-                            var symbols = new FTComponent.ComponentGraphics._c12c_._s23_[3];
+                            var symbols = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[3];
 
                             // A is the measured width. The extension lines run from the measured
                             // points, with a 6-unit gap, to the dimension line at draw_point3.Y. B
@@ -1646,7 +1646,7 @@ namespace EvviVan
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f2893_(symbols, 0);
                             comp.GraphProps.origin = new GalriVia.PointD(offset.X - A / 2.0, offset.Y - B / 2.0);
-                            comp.GraphProps.extent = new _s19_(A, B);
+                            comp.GraphProps.extent = new SizeD(A, B);
 
                             // The nominal A by B box can differ from what the shapes really cover.
                             // The origin and the shapes are re-centred onto the real extent.
@@ -1698,7 +1698,7 @@ namespace EvviVan
                             }
 
                             FTCircuit.UpdatePartsList(Circuit, ParentWnd._f7d5_(Circuit), ParentWnd.FTTranslate);
-                            cmd2_id = Circuit._f21f2_("~ActionDimension", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionDimension", true);
                             Circuit.SetChangedFlag();
                         }
 
@@ -1731,7 +1731,7 @@ namespace EvviVan
                         // the two arms, and point four sets the arc radius.
                         if (!FTCompare._f2fc7_(_f29a_, draw_point2) || !FTCompare._f2fc7_(_f29a_, draw_point3))
                         {
-                            var symbols = new FTComponent.ComponentGraphics._c12c_._s23_[3];
+                            var symbols = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[3];
 
                             double A = Math.Abs(_f29a_.X - draw_point2.X);
                             double diffYorg = 6;
@@ -1866,7 +1866,7 @@ namespace EvviVan
                             comp.GraphProps._f2745_("default");
                             comp.GraphProps._f2893_(symbols, 0);
                             comp.GraphProps.origin = new GalriVia.PointD(offset.X - A / 2.0, offset.Y - B / 2.0);
-                            comp.GraphProps.extent = new _s19_(A, B);
+                            comp.GraphProps.extent = new SizeD(A, B);
 
                             GalriVia.RectangleD d_o = comp.GraphProps.GetRealExtent();
                             var diffwx = comp.GraphProps.extent.Width - d_o.Width;
@@ -1907,7 +1907,7 @@ namespace EvviVan
                             }
 
                             FTCircuit.UpdatePartsList(Circuit, ParentWnd._f7d5_(Circuit), ParentWnd.FTTranslate);
-                            cmd2_id = Circuit._f21f2_("~ActionDimension", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionDimension", true);
                             Circuit.SetChangedFlag();
                         }
 
@@ -1944,7 +1944,7 @@ namespace EvviVan
                         Circuit.PopObjectInfo();
                         if (found_element)
                         {
-                            cmd2_id = Circuit._f21f2_("~ActionEditComponentProperties", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionEditComponentProperties", true);
                             component_add2.GraphProps.ElectricalDesription.target_id = eldes_id;
                             ParentWnd.DrawForm_InvokeOpenComponentProperties(Circuit, component_add2);
                         }
@@ -2013,7 +2013,7 @@ namespace EvviVan
                                             }
                                         }
                                 }
-                                cmd2_id = Circuit._f21f2_("~ActionEditComponentProperties", true);
+                                cmd2_id = Circuit.AddUndoStep("~ActionEditComponentProperties", true);
                                 ParentWnd.DrawForm_InvokeOpenComponentProperties(Circuit, component_add3);
                             }
                         }
@@ -2028,7 +2028,7 @@ namespace EvviVan
                     {
                         if (!FTCompare._f2fc7_(comp.GraphProps._f2707_, comp.GraphProps.origin))
                         {
-                            cmd2_id = Circuit._f21f2_("~ActionMoveObjects", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionMoveObjects", true);
                             all_unchanged = false;
                             break;
                         }
@@ -2068,7 +2068,7 @@ namespace EvviVan
                         if (this._ConnectionLine())
                             isLineDrawn = true;
                         if (isLineDrawn)
-                            cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                         else Circuit._f21f5_();
                     }
                 }
@@ -2096,7 +2096,7 @@ namespace EvviVan
                         Circuit.Components.AddRange(co_components);
                         SetPartsList(co_components, ref prj_circ);
                         ParentWnd.PaC = null;
-                        cmd2_id = Circuit._f21f2_("~ActionCopyObjects", true);
+                        cmd2_id = Circuit.AddUndoStep("~ActionCopyObjects", true);
                         if (ParentWnd.SharedSettings.DrawConnectionLineAffterMoving)
                         {
                             Circuit._f21be_();
@@ -2104,7 +2104,7 @@ namespace EvviVan
                             if (this._ConnectionLine())
                                 isLineDrawn = true;
                             if (isLineDrawn)
-                                cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                                cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                             else Circuit._f21f5_();
                         }
                     }
@@ -2156,14 +2156,14 @@ namespace EvviVan
                         }
                     }
                     if (changed)
-                        cmd2_id = Circuit._f21f2_("~ActionScaleObjects", true);
+                        cmd2_id = Circuit.AddUndoStep("~ActionScaleObjects", true);
                 }
                 else if (edit_mode == EditMode._e18_)
-                    cmd2_id = Circuit._f21f2_("~ActionScaleObjects", true);
+                    cmd2_id = Circuit.AddUndoStep("~ActionScaleObjects", true);
                 else if (edit_mode == EditMode._e19_)
-                    cmd2_id = Circuit._f21f2_("~ActionEditPolyLine", true);
+                    cmd2_id = Circuit.AddUndoStep("~ActionEditPolyLine", true);
                 else if (edit_mode == EditMode._e1b_)
-                    cmd2_id = Circuit._f21f2_("~ActionEditPolyLine", true);
+                    cmd2_id = Circuit.AddUndoStep("~ActionEditPolyLine", true);
                 else if (edit_mode == EditMode._e9_)
                 {
                     bool changed = false;
@@ -2178,7 +2178,7 @@ namespace EvviVan
                             changed = true;
                     }
                     if (changed)
-                        cmd2_id = Circuit._f21f2_("~ActionRotateObjects", true);
+                        cmd2_id = Circuit.AddUndoStep("~ActionRotateObjects", true);
                 }
                 else if (edit_mode == EditMode._e2_ && _f2af_ != null && _f2af_.GraphProps.point != null && !_f2af_.is_locked)
                 {
@@ -2189,7 +2189,7 @@ namespace EvviVan
                     {
                         if (target_con._f2b0b_ && !target_con._f2a52_(Circuit.Components))
                         {
-                            cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                             _f2af_.SaveUndo();
                             FTComponent line_pot = _f2af_._f269e_(Circuit, _f2b0_, _f291_.X, _f291_.Y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
                             line_pot._f2adb_().Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, target_con, false, null, 0, null, 0,
@@ -2203,7 +2203,7 @@ namespace EvviVan
                         FTLine target_line = _f3f4_(diff_x / zoom, diff_y / zoom, out target_index, true, null, _f2af_.connector._f1d51_);
                         if (target_line != null && target_line != _f2af_)
                         {
-                            cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                             _f2af_.SaveUndo();
                             double x1 = old_connection_point.X;
                             double y1 = old_connection_point.Y;
@@ -2229,9 +2229,9 @@ namespace EvviVan
                         }
                         else if (_f2af_.HasMoved())
                         {
-                            cmd2_id = Circuit._f21f2_("~ActionMoveConnectionLine", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionMoveConnectionLine", true);
                             if (_f2af_.Normalize())
-                                _f2af_ = _f3f4_(diff_x / zoom, diff_y / zoom, out _f2b0_, true, null, FTObject._c297_.NA);
+                                _f2af_ = _f3f4_(diff_x / zoom, diff_y / zoom, out _f2b0_, true, null, FTObject.MediumType.NA);
                         }
                     }
                 }
@@ -2254,7 +2254,7 @@ namespace EvviVan
                         if (ParentWnd.SharedSettings.StrictConnectorTypes && move_con._f1d51_ != move_con.connection._f1d51_)
                             move_con.Disconnect();
                         else
-                            cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                            cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                     }
                     else
                     {
@@ -2304,7 +2304,7 @@ namespace EvviVan
                     }
                     if (_f2ac_ != null && _f2ac_._f2b0b_ && _f2b6_ != null && _f2b6_.allow_add_connectors)
                     {
-                        if (!ParentWnd.SharedSettings.StrictConnectorTypes || _f2ac_._f1d51_ == FTObject._c297_.Grafcet)
+                        if (!ParentWnd.SharedSettings.StrictConnectorTypes || _f2ac_._f1d51_ == FTObject.MediumType.Grafcet)
                         {
                             FTConnector added_con = new FTConnector(_f2ac_._f1d51_);
                             if (_f2b6_.GraphProps.Layers.Length < 1)
@@ -2316,7 +2316,7 @@ namespace EvviVan
                                 // goes on the top or bottom edge, depending on which half was hit.
                                 double pos_y = _f2b6_.GraphProps.center.Y - diff_y / zoom < 0 ? -_f2b6_.GraphProps.extent.Height / 2.0 : _f2b6_.GraphProps.extent.Height / 2.0;
                                 added_con.GraphProps.PosDefault = new PointD(pos_x, pos_y);
-                                added_con.GraphProps.extent = new _s19_(10, 10);
+                                added_con.GraphProps.extent = new SizeD(10, 10);
                                 new_con = added_con;
                                 Circuit.SetChangedFlag();
                             }
@@ -2337,7 +2337,7 @@ namespace EvviVan
                                 target_con = new_con;
                             if (target_con == null)
                             {
-                                target_con = _f3f8_(diff_x / zoom, diff_y / zoom, false, true, FTObject._c297_.NA);
+                                target_con = _f3f8_(diff_x / zoom, diff_y / zoom, false, true, FTObject.MediumType.NA);
                                 // A connector of another type blocks the connection unless it
                                 // accepts any type. With strict types, it always blocks.
                                 if (target_con != null && !target_con.accepts_any)
@@ -2360,7 +2360,7 @@ namespace EvviVan
                                         // Connection-line mode pushes its own undo step later, so
                                         // this one would be recorded twice.
                                         if (edit_mode != EditMode._ee_)
-                                            cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                                            cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                                         _f2ac_.Connect(new GalriVia.SetStatusTextDelegate(ParentWnd._f134c_), Circuit, target_con, false, null, 0, null, 0,
                                             ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10f8_, ParentWnd.SharedSettings._f10f9_,
                                             Circuit._f2081_ ? 1 : Circuit._f2080_, ParentWnd.SharedSettings._f1128_(Circuit._f1dc5_));
@@ -2376,7 +2376,7 @@ namespace EvviVan
                                         {
                                             try
                                             {
-                                                var pots = new FTCircuit._cee_<FTComponent>();
+                                                var pots = new FTCircuit.ComponentList<FTComponent>();
                                                 pots.Add(_f2ac_.component);
                                                 MovePotential(pots, ParentWnd.MoveStartPotentialX, ParentWnd.MoveStartPotentialY, Circuit, ParentWnd._f7d5_(Circuit));
                                             }
@@ -2440,11 +2440,11 @@ namespace EvviVan
                             {
                                 if (!FTCompare._f2fc7_(comp.GraphProps._f2707_, comp.GraphProps.origin))
                                 {
-                                    cmd2_id = Circuit._f21f2_("~ActionMoveObjects", true);
+                                    cmd2_id = Circuit.AddUndoStep("~ActionMoveObjects", true);
                                     Circuit._f21be_();
                                     if (_ConnectionLine())
                                     {
-                                        cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                                        cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                                         break;
                                     }
                                     Circuit._f21f5_();
@@ -2471,7 +2471,7 @@ namespace EvviVan
                         FTConnector new_con = null;
                         if (_f2ac_ != null && _f2ac_._f2b0b_ && _f2b6_ != null && _f2b6_.allow_add_connectors)
                         {
-                            if (!ParentWnd.SharedSettings.StrictConnectorTypes || _f2ac_._f1d51_ == FTObject._c297_.Grafcet)
+                            if (!ParentWnd.SharedSettings.StrictConnectorTypes || _f2ac_._f1d51_ == FTObject.MediumType.Grafcet)
                             {
                                 FTConnector added_con = new FTConnector(_f2ac_._f1d51_);
                                 if (_f2b6_.GraphProps.Layers.Length < 1)
@@ -2481,7 +2481,7 @@ namespace EvviVan
                                     double pos_x = _f2b6_.GraphProps.center.X - diff_x / zoom;
                                     double pos_y = _f2b6_.GraphProps.center.Y - diff_y / zoom < 0 ? -_f2b6_.GraphProps.extent.Height / 2.0 : _f2b6_.GraphProps.extent.Height / 2.0;
                                     added_con.GraphProps.PosDefault = new PointD(pos_x, pos_y);
-                                    added_con.GraphProps.extent = new _s19_(10, 10);
+                                    added_con.GraphProps.extent = new SizeD(10, 10);
                                     new_con = added_con;
                                     Circuit.SetChangedFlag();
                                 }
@@ -2500,7 +2500,7 @@ namespace EvviVan
                                 // units out.
                                 if (target_con.component != _f2ac_.component || _f2ac_.component._f26ad_ != FTObject.ObjectType.LineEnd)
                                 {
-                                    cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                                    cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                                     FTConnector.Pos target_pos = target_con.GetPosition();
                                     _f2ac_.connection = target_con;
                                     target_con.connection = _f2ac_;
@@ -2574,7 +2574,7 @@ namespace EvviVan
                             // component carrying two connectors.
                             if (_f2af_ != null && _f2af_ == _f2ac_.line && FTCompare._f2fc9_(last_up_point, new PointD(diff_x, diff_y), 3))
                             {
-                                cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                                cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                                 line.GraphProps.point.RemoveRange(_f2b0_ + 1, count - _f2b0_ - 1);
                                 count = line.GraphProps.point.Count;
                                 p_prev = line.Point(count - 2);
@@ -2610,7 +2610,7 @@ namespace EvviVan
                                         line_end.GraphProps.rotation = 90;
                                 }
                                 line.GraphProps.point.Add(new PointD(line_end.GraphProps.origin.X - _f2ac_.Origin.X + 1, line_end.GraphProps.origin.Y - _f2ac_.Origin.Y + 1));
-                                line_end.GraphProps.extent = new _s19_(12, 12);
+                                line_end.GraphProps.extent = new SizeD(12, 12);
                                 FTConnector end_con1 = new FTConnector(_f2ac_._f1d51_);
                                 FTConnector end_con2 = new FTConnector(_f2ac_._f1d51_);
                                 if (line_end.GraphProps.Layers.Length < 1)
@@ -2623,7 +2623,7 @@ namespace EvviVan
                                     end_con2.definition = Circuit.GetConnectorDefinition(_f2ac_._f1d51_, 1);
                                 }
                                 end_con1.GraphProps.PosDefault = end_con2.GraphProps.PosDefault = new PointD(0, 0);
-                                end_con1.GraphProps.extent = end_con2.GraphProps.extent = new _s19_(10, 10);
+                                end_con1.GraphProps.extent = end_con2.GraphProps.extent = new SizeD(10, 10);
                                 end_con1.connection = _f2ac_;
                                 _f2ac_.connection = end_con1;
                             }
@@ -2632,7 +2632,7 @@ namespace EvviVan
                                 FTComponent line_pot = _f2af_._f269e_(Circuit, _f2b0_, _f29a_.X, _f29a_.Y, ParentWnd.SharedSettings._f10f5_, ParentWnd.SharedSettings._f10f3_, ParentWnd.SharedSettings._f10f4_, ParentWnd.SharedSettings._f10fa_);
                                 if (line_pot != null)
                                 {
-                                    cmd2_id = Circuit._f21f2_("~ActionDrawConnectionLine", true);
+                                    cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                                     target_con = line_pot.GraphProps.Layers[0].connectors[0];
                                     _f2ac_.connection = target_con;
                                     target_con.connection = _f2ac_;
@@ -2703,7 +2703,7 @@ namespace EvviVan
                         Circuit._f21f5_();
                     else
                     {
-                        Circuit._f21f2_("~ActionSelectObjects", false);
+                        Circuit.AddUndoStep("~ActionSelectObjects", false);
                         if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6))
                             Circuit.PushObjectInfo();
                     }

@@ -53,8 +53,8 @@ namespace EvviVan
 		System.Collections.ArrayList _f295_=new System.Collections.ArrayList();
 
 		// Edit modes
-		public GalriVia.FTObject._c297_ _f299_= GalriVia.FTObject._c297_.Pneumatic;
-		FTCircuit._cee_<FTComponent> insert_list=null;
+		public GalriVia.FTObject.MediumType _f299_= GalriVia.FTObject.MediumType.Pneumatic;
+		FTCircuit.ComponentList<FTComponent> insert_list=null;
 		bool edit_pending=false;
 		EditMode edit_mode;
 		bool _f297_=false;
@@ -66,7 +66,7 @@ namespace EvviVan
 		public long ViewId=-1;
 		long _f29c_=0;
 		EditSubmode _f29e_;
-		FTComponent._c143_._ce7_ edit_vmeter_type;
+		FTComponent._c143_.MeasuredQuantity edit_vmeter_type;
 		public ViewMode view_mode;
 		DKIXLinkController _f2a1_;
 		System.Drawing.Font edit_font=null;
@@ -351,7 +351,7 @@ namespace EvviVan
 				}
 				if (changed)
 				{
-					circuit._f21f2_("~ActionEditProperties", true);	// End of action
+					circuit.AddUndoStep("~ActionEditProperties", true);	// End of action
 					circuit.SetChangedFlag();
 					ParentWnd.CheckCurrentMenuCommands();
 				}
@@ -381,7 +381,7 @@ namespace EvviVan
 				}
 				if (changed)
 				{
-					circuit._f21f2_("~ActionEditProperties", true);	// End of action
+					circuit.AddUndoStep("~ActionEditProperties", true);	// End of action
 					circuit.SetChangedFlag();
 					ParentWnd.CheckCurrentMenuCommands();
 				}
@@ -429,7 +429,7 @@ namespace EvviVan
 		}
 
 		// start inserting a list of components
-		public void StartInsert(GalriVia.FTCircuit._cee_<GalriVia.FTComponent> list, System.Drawing.Point offset, double ori_basic_unit, bool alternate_mode, bool convert_unit_system)
+		public void StartInsert(GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> list, System.Drawing.Point offset, double ori_basic_unit, bool alternate_mode, bool convert_unit_system)
 		{
 			insert_list = list;
 			// The insert list takes the caller's base unit first, so the conversion below scales
@@ -695,7 +695,7 @@ namespace EvviVan
 
 
 		// move scroller by the given delta
-		public PointD ScrollBy(_s19_ Delta)
+		public PointD ScrollBy(SizeD Delta)
 		{
 			// ScrollPosition reads negative offsets, so it is negated before the delta is added,
 			// then written back in the positive form the setter takes.

@@ -16,12 +16,12 @@ namespace EvviVan
         /// "[conn:symbol:side,...]". Returns null on an empty list, on any missing symbol, or when
         /// nothing was produced.
         /// </summary>
-        public FTCircuit._cee_<FTComponent> assemble_sym(string symbol_list, bool set_used_layer_debug, bool show_message, out string warnings)
+        public FTCircuit.ComponentList<FTComponent> assemble_sym(string symbol_list, bool set_used_layer_debug, bool show_message, out string warnings)
         {
             warnings = "";
             if (!String.IsNullOrEmpty(symbol_list)) {
 		        int maxParts = 1000;
-		        FTCircuit._cee_<FTComponent> result = new FTCircuit._cee_<FTComponent>();
+		        FTCircuit.ComponentList<FTComponent> result = new FTCircuit.ComponentList<FTComponent>();
 		        StringBuilder sbLayers = new StringBuilder();
                 
                 // Both line break characters are separators and empty entries are dropped, so
@@ -124,7 +124,7 @@ namespace EvviVan
                                                     if (circ == null && Alayers.Count > 0) {
                                                         sym_path = Path.Combine(SharedResources._f2563_, "sym\\" + component + ".sym");
                                                         if (File.Exists(sym_path)) {
-                                                            GalriVia._c1eb_ fd_open      = new GalriVia._c1eb_(_f6c8_._f808_);
+                                                            GalriVia.FTFileIO fd_open      = new GalriVia.FTFileIO(_f6c8_._f808_);
                                                             circ = fd_open._f3830_(sym_path, null);
                                                             // _f212f_ is called on circ only when the file
                                                             // was loaded.
@@ -147,8 +147,8 @@ namespace EvviVan
                                                                     }
                                                                 } catch { }
 
-                                                                List<FTComponent.ComponentGraphics._c12c_> for_del = new List<FTComponent.ComponentGraphics._c12c_>();
-                                                                foreach (FTComponent.ComponentGraphics._c12c_ lr in comp_g.GraphProps.Layers) {
+                                                                List<FTComponent.ComponentGraphics.GraphicsLayer> for_del = new List<FTComponent.ComponentGraphics.GraphicsLayer>();
+                                                                foreach (FTComponent.ComponentGraphics.GraphicsLayer lr in comp_g.GraphProps.Layers) {
                                                                     if (Alayers.ContainsKey(lr.name.ToLower())) {
                                                                         if (!lr.visible) lr.visible = true;
                                                                         for_del.Add(lr);
@@ -170,7 +170,7 @@ namespace EvviVan
                                                     {
                                                         // The circuit is cloned so the cached symbol from
                                                         // _f74f_ is never moved or changed by placement.
-                                                        FTCircuit._cee_<FTComponent> circ1 = circ.Clone(true, true, true);
+                                                        FTCircuit.ComponentList<FTComponent> circ1 = circ.Clone(true, true, true);
                                                         result.AddRange(circ1);
                                                         int ccc = 0;
                                                         int cccw = 0;
@@ -201,7 +201,7 @@ namespace EvviVan
                                                                                     // side letter sets the rotation about the host
                                                                                     // center: L 180, B 270, T 90, R none.
                                                                                     if (conn._f2b08_ == conn_name) {
-                                                                                        FTCircuit._cee_<FTComponent> attached = circ_parent.Clone(true, true, true);
+                                                                                        FTCircuit.ComponentList<FTComponent> attached = circ_parent.Clone(true, true, true);
 
                                                                                         foreach (var rot_comp in attached) {
                                                                                             if (conn_comp_pos == "L") rot_comp._f29c6_(180d, circ1_comps.GraphProps.center.X, circ1_comps.GraphProps.center.Y, true); 
@@ -272,7 +272,7 @@ namespace EvviVan
                                                         if (ccc < 2) gr = circ1[0];
                                                         else {
                                                             gr = new FTComponent(FTObject.ObjectType._e134_);
-                                                            gr._f2a1d_ = new FTCircuit._cee_<FTComponent>(circ1.Count, circ1._f1dc5_);
+                                                            gr._f2a1d_ = new FTCircuit.ComponentList<FTComponent>(circ1.Count, circ1._f1dc5_);
                                                             foreach (var comp in circ1) if (comp._f2a5d_ == null && comp.GroupParent == null) {
                                                                     var children = comp._f2ad7_();
                                                                     children.Add(comp);                                                                        
@@ -310,7 +310,7 @@ namespace EvviVan
                                                         // so attached symbols do not shift the host's
                                                         // placement reference.
                                                         foreach (var comp in circ1) if (comp._f2ad8_ >= 2 || comp.GroupParent == null) if (comp._f2a6e_._f801_ <= 0) {
-                                                            _s19_ ext = comp.GraphProps.extent;
+                                                            SizeD ext = comp.GraphProps.extent;
                                                             foreach (FTConnector pin in comp) {
                                                                 FTConnector.Pos pos = pin._f2b1f_(true, true);
                                                                 // A pin that reports Center is treated as a Bottom
@@ -356,7 +356,7 @@ namespace EvviVan
                                                                 types = new Dictionary<string,PointD>[span];
                                                                 foreach (FTComponent comp in circ1) {
                                                                     foreach (FTConnector mech in comp) {
-                                                                        if (span > 0 && mech._f1d51_ == FTObject._c297_.Mechanical && !String.IsNullOrEmpty(mech.designation)) {
+                                                                        if (span > 0 && mech._f1d51_ == FTObject.MediumType.Mechanical && !String.IsNullOrEmpty(mech.designation)) {
                                                                             if (Orientation == 0) { //hor
                                                                                 int pos = (int)mech.Center.X / (int)(dx / span);
                                                                                 if (types[pos] == null) types[pos] = new Dictionary<string, PointD>();
@@ -466,7 +466,7 @@ namespace EvviVan
                     } else {
                         FTComponent group = new FTComponent(FTObject.ObjectType._e134_);
                         group._f2a33_ = true;
-                        FTCircuit._cee_<FTComponent> groupItems = new FTCircuit._cee_<FTComponent>();
+                        FTCircuit.ComponentList<FTComponent> groupItems = new FTCircuit.ComponentList<FTComponent>();
                         foreach (FTComponent comp222 in result) {
                             if (comp222._f2a5b_ && comp222.GroupParent == null) {
                                 RectangleD r2 = comp222.GraphProps.GetRealExtent();
@@ -481,10 +481,10 @@ namespace EvviVan
                                         double x0 = cn.Center.X;
                                         double y0 = cn.Center.Y;
                                         comp222.GraphProps.origin = new PointD(r2.X, r2.Y);
-                                        comp222.GraphProps.extent = new _s19_(r2.Width, r2.Height);
+                                        comp222.GraphProps.extent = new SizeD(r2.Width, r2.Height);
                                         double ddx = x0 - cn.Center.X;
                                         double ddy = y0 - cn.Center.Y;
-                                        foreach (FTComponent.ComponentGraphics._c12c_ lyr in comp222.GraphProps.Layers) lyr._f2855_(ddx, ddy);
+                                        foreach (FTComponent.ComponentGraphics.GraphicsLayer lyr in comp222.GraphProps.Layers) lyr._f2855_(ddx, ddy);
                                         break;
                                     }
                                 }
@@ -556,7 +556,7 @@ namespace EvviVan
         /// <param name="domain">A/P/E/X (E - elactric)</param>
         /// <param name="warnings">*out parameter* used to accumulate warning messages.</param>
         /// <param name="show_message">if set False no MSGBox will be shown add warnings.</param>
-        public FTCircuit._cee_<FTComponent> AssembleIdentCode(string identCode, bool set_used_layer_debug, double zoom, 
+        public FTCircuit.ComponentList<FTComponent> AssembleIdentCode(string identCode, bool set_used_layer_debug, double zoom, 
             string domain, out string warnings, bool show_message = true)
         {
             warnings = "";
@@ -577,7 +577,7 @@ namespace EvviVan
                         string symbol_list2D = _f795_._f3b17_(identCode, domain);
                         if (symbol_list2D != null && symbol_list2D.Length > 0) { 
                             string tos = _f795_._f3b19_();
-                            FTCircuit._cee_<FTComponent> result = assemble_sym(symbol_list2D, set_used_layer_debug, show_message, out warnings);
+                            FTCircuit.ComponentList<FTComponent> result = assemble_sym(symbol_list2D, set_used_layer_debug, show_message, out warnings);
                             if (result != null) { FTCircuit._f212f_(result, zoom); return result; }
                         }
                     }
@@ -590,7 +590,7 @@ namespace EvviVan
                         if (symbol_list != null && symbol_list.Length > 0)
                         {
                             string tos = Ident._f3b19_();
-                            FTCircuit._cee_<FTComponent> result = assemble_sym(symbol_list, set_used_layer_debug, show_message, out warnings);
+                            FTCircuit.ComponentList<FTComponent> result = assemble_sym(symbol_list, set_used_layer_debug, show_message, out warnings);
                             if (result != null)
                             {
                                 FTCircuit._f212f_(result, zoom);

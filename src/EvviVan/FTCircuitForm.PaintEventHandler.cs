@@ -225,7 +225,7 @@ namespace EvviVan
 										} else if( draw_component!=null && draw_component.isGrafcetComponent ) {
 											// Grafcet components only accept Grafcet connectors
 											// while network checking is on.
-											if( !check_networks || dc._f1d51_==FTObject._c297_.Grafcet )
+											if( !check_networks || dc._f1d51_==FTObject.MediumType.Grafcet )
 												_f32e_(_f2c6_);
 											else
 												_f32e_(_f2c7_);
@@ -250,7 +250,7 @@ namespace EvviVan
 											_f32e_(_f2c7_);
 										} else if( _f4ca_() && !_f4ce_(draw_con2) ) {
 											_f32e_(_f2c7_);
-										} else if( _f4ca_() && edit_vmeter_type!=FTComponent._c143_._ce7_.None && !FTComponent._c143_.IsValidConnection(edit_vmeter_type, _f29b_, connector2ID, connector3ID) ) {
+										} else if( _f4ca_() && edit_vmeter_type!=FTComponent._c143_.MeasuredQuantity.None && !FTComponent._c143_.IsValidConnection(edit_vmeter_type, _f29b_, connector2ID, connector3ID) ) {
 											_f32e_(_f2c7_);
 										} else if( (IsAmmeterMode() || _f4ca_()) && draw_con2.component!=null && draw_con2.component._f26ad_==FTObject.ObjectType._e133_ && !FTComponent._c143_.IsCurrentMeter(edit_vmeter_type) ) {
 											if( _f29c_>0 ) {
@@ -278,7 +278,7 @@ namespace EvviVan
 												_f32e_(_f2c7_);
 										} else if( _f4ca_() && _f2af_.connector!=null ) {
 											if( FindLineSegment(new PointD((ClientMousePosition.X - origin.X) / zoom, (ClientMousePosition.Y - origin.Y) / zoom), _f2af_)!=null
-											   && edit_vmeter_type!=FTComponent._c143_._ce7_.None
+											   && edit_vmeter_type!=FTComponent._c143_.MeasuredQuantity.None
 											   && FTComponent._c143_.IsValidConnection(edit_vmeter_type, _f29b_, connector2ID, connector3ID) )
 												_f32e_(_f2c3_);
 											else
@@ -616,7 +616,7 @@ namespace EvviVan
 													string s = String.Format(nfo,str, c.GraphProps._f0_, c.GraphProps._f1_ );
 													
 													if( c._f26ad_==FTObject.ObjectType.Line ) {
-														FTComponent.ComponentGraphics._c12c_._s23_[] pp = c.GraphProps.Layers[0]._f288f_;
+														FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] pp = c.GraphProps.Layers[0]._f288f_;
 														FTUnitLength ul = ParentWnd.SharedSettings.default_unit_length;
 														// The module unit is shown as millimetres in these
 														// tooltips.
@@ -624,13 +624,13 @@ namespace EvviVan
 															ul=FTUnitLength.Unit_mm;
 														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert._f2fea_(pp[0].w * c.GraphProps._f0_, ul ), FTConvert._f2fea_(pp[0].h * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
 													} else if( c._f26ad_==FTObject.ObjectType.Rectangle ) {
-														FTComponent.ComponentGraphics._c12c_._s23_[] pp = c.GraphProps.Layers[0]._f288f_;
+														FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] pp = c.GraphProps.Layers[0]._f288f_;
 														FTUnitLength ul = ParentWnd.SharedSettings.default_unit_length;
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
 														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert._f2fea_(pp[0].r1 * c.GraphProps._f0_, ul ), FTConvert._f2fea_(pp[0]._f2797_ * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
 													} else if( c.isGrafcetComponent) {
-														FTComponent.ComponentGraphics._c12c_._s23_[] pp = c.GraphProps.Layers[0]._f288f_;
+														FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] pp = c.GraphProps.Layers[0]._f288f_;
 														FTUnitLength ul = ParentWnd.SharedSettings.default_unit_length;
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
@@ -644,7 +644,7 @@ namespace EvviVan
 													try {
 														if( c.isLineShape ) {
 			
-															FTComponent.ComponentGraphics._c12c_._s23_[] pp  = c.GraphProps.Layers[0]._f288f_;
+															FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] pp  = c.GraphProps.Layers[0]._f288f_;
 															
 															// The flagging view shows the length of the first
 															// shape element in the default unit. Errors while
@@ -702,7 +702,7 @@ namespace EvviVan
 															if( gray_background )
 																c_fill = Color.White;
 															
-															if(c.GraphProps._f10fa_==FTComponent.ComponentGraphics._f2730_.Normal) {
+															if(c.GraphProps._f10fa_==FTComponent.ComponentGraphics.ConnectorStyle.Normal) {
 															
 																// The mark is centered on the component. Normal
 																// style uses a quarter of the extent as radius: an
@@ -717,7 +717,7 @@ namespace EvviVan
 																
 																animated_highlights._f2b7c_( sb, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
 		
-															} else if(c.GraphProps._f10fa_==FTComponent.ComponentGraphics._f2730_.Small) {
+															} else if(c.GraphProps._f10fa_==FTComponent.ComponentGraphics.ConnectorStyle.Small) {
 																int x = (int)Math.Round((c.GraphProps.origin.X + c.GraphProps.extent.Width/2) * input_zoom);
 																int y = (int)Math.Round((c.GraphProps.origin.Y + c.GraphProps.extent.Height/2) * input_zoom);
 																// Small style subtracts 3 units from the extent
@@ -729,7 +729,7 @@ namespace EvviVan
 																SolidBrush sb = SharedResources._f25c0_( !FTCompare._f2fca_(comp_color, Color.Transparent) ? comp_color : c_fill );
 																animated_highlights._f2b7c_( sb, x-w + origin.X,y-h + origin.Y, w*2,h*2 );
 
-															} else if(c.GraphProps._f10fa_==FTComponent.ComponentGraphics._f2730_.Circle) {
+															} else if(c.GraphProps._f10fa_==FTComponent.ComponentGraphics.ConnectorStyle.Circle) {
 																int x = (int)Math.Round((c.GraphProps.origin.X + c.GraphProps.extent.Width/2) * input_zoom);
 																int y = (int)Math.Round((c.GraphProps.origin.Y + c.GraphProps.extent.Height/2) * input_zoom);
 																// Circle style draws an outline one pixel wider than
@@ -945,7 +945,7 @@ namespace EvviVan
 												//
 												int horn_mode;
 												if( c._f261a_.MoName!=null && c._f261a_.MoName.StartsWith("ET.Sensor.Indicator") && c.TypeName=="hupe" && c._f261a_._f2a09_("mode", out horn_mode) ) {
-													FTComponent.ComponentGraphics._c12c_ cam = c.GraphProps._f274a_("CAM");
+													FTComponent.ComponentGraphics.GraphicsLayer cam = c.GraphProps._f274a_("CAM");
 													if( cam!=null ) {
 														// The horn's CAM layer blinks with the clock. It is
 														// visible in the first 500 ms of each second while
@@ -966,7 +966,7 @@ namespace EvviVan
 												//
 												int fnType;
 												if( c._f261a_.MoName!=null && c._f261a_.MoName.StartsWith("ET.Source.GeneratorV") && c._f261a_._f2a09_("fnType", out fnType) ) {
-													foreach( FTComponent.ComponentGraphics._c12c_ gen_layer in c.GraphProps.Layers ) {
+													foreach( FTComponent.ComponentGraphics.GraphicsLayer gen_layer in c.GraphProps.Layers ) {
 														bool was_visible = gen_layer.visible;
 														// The function generator shows exactly one of the
 														// layers default..default4, selected by fnType 0..4.
@@ -1044,7 +1044,7 @@ namespace EvviVan
 													if( c._f2a1e_ == null )
 														c.GraphProps.Draw( graphics, input_zoom, origin, _f288_._f1dc5_ );
 												} else {
-													FTComponent.ComponentGraphics._c12c_._c12f_ dd = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+													FTComponent.ComponentGraphics.GraphicsLayer._c12f_ dd = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
 													if( _f288_._f2023_==FTCircuit._f2022_.Start )
 														dd._f2024_ = _f288_.sim_time;
 													dd._f2886_ = thickness;
@@ -1133,7 +1133,7 @@ namespace EvviVan
 													if( show_open_connectors
 													   && (cc.connection==null || cc.component._f26ad_!=FTObject.ObjectType._e133_)
 													   && (cc.connection!=null || cc.MoGateMapping==null || cc.MoGateMapping!="GC_T_A")
-													   && cc._f1d51_!=FTObject._c297_.Mechanical )
+													   && cc._f1d51_!=FTObject.MediumType.Mechanical )
 														animated_highlights._f27b3_( _pen_blue, x-w + origin.X, y-h + origin.Y, 2*w, 2*h );
 
 													if( cc.GraphProps._f2662_( new FTConnector._c145_._f2657_[] {
@@ -1162,7 +1162,7 @@ namespace EvviVan
 												
 												// ANIMATED HIGHLIGHT
 												if( cc.GraphProps._f2662_(FTConnector._c145_._f2657_.AnimatedHighlighted) ) {
-													RectangleD cr2 = new RectangleD( cc.Center, new _s19_(0.0,0.0) );
+													RectangleD cr2 = new RectangleD( cc.Center, new SizeD(0.0,0.0) );
 													cr2.Inflate( cc.GraphProps.extent.Width/2, cc.GraphProps.extent.Height/2 );
 													cr2.X*=input_zoom;
 													cr2.Y*=input_zoom;
@@ -1240,7 +1240,7 @@ namespace EvviVan
 																Pen line_pen = SharedResources.GetPen( input_zoom, line_color, input_zoom * line_thickness, line_style );
 																// The segment under the mouse (or the selected
 																// segment) is marked only on the line being edited.
-																line.Draw( graphics, line_pen, new _s19_(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, _f288_._f1dc5_, new SizeF(origin),
+																line.Draw( graphics, line_pen, new SizeD(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, _f288_._f1dc5_, new SizeF(origin),
 																          line==_f2af_ ? (hover_segment>0 ? hover_segment : _f2b0_) : -1,
 																          line_brush, overlaps_unactuated.ContainsKey(line.ID), overlaps_actuated.ContainsKey(line.ID), false );
 																// line.Draw paints the whole line, so the first
@@ -1518,7 +1518,7 @@ namespace EvviVan
 														fourth = new PointF( (float)(draw_point4.X * zoom + origin.X), (float)(draw_point4.Y * zoom + origin.Y) );
 													PointD p3 = new PointD( fourth );
 													double radius = FTCompare._f2fd3_( center, p3 );
-													RectangleD arc_rect = new RectangleD( new PointD( center.X - radius, center.Y - radius ), new _s19_( 2.0 * radius, 2.0 * radius ) );
+													RectangleD arc_rect = new RectangleD( new PointD( center.X - radius, center.Y - radius ), new SizeD( 2.0 * radius, 2.0 * radius ) );
 													if( arc_rect.Height>0.0 && arc_rect.Width>0.0 ) {
 														double start_angle = Math.Atan2( p1.Y - center.Y, p1.X - center.X ) / Math.PI * 180.0;
 														double end_angle = Math.Atan2( p2.Y - center.Y, p2.X - center.X ) / Math.PI * 180.0;
@@ -1669,7 +1669,7 @@ namespace EvviVan
 										cr.Inflate( 4, 4 );
 										if( ccr.IntersectsWith( cr ) ) {
 											if( gray_background ) {
-												FTComponent.ComponentGraphics._c12c_._c12f_ dd = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+												FTComponent.ComponentGraphics.GraphicsLayer._c12f_ dd = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
 												dd._f1dc5_ = _f288_._f1dc5_;
 												dd.isGray = gray_background;
 												c.GraphProps.Draw( graphics, input_zoom, origin, dd );
@@ -1695,7 +1695,7 @@ namespace EvviVan
 															line_pen = SharedResources.GetPen( input_zoom, Color.White, input_zoom * line.GraphProps.thickness, line.GraphProps.style );
 														else
 															line_pen = SharedResources.GetPen( input_zoom, line.GraphProps.color, input_zoom * line.GraphProps.thickness, line.GraphProps.style );
-														line.Draw( graphics, line_pen, new _s19_(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, _f288_._f1dc5_, new SizeF(origin), -1, null, false, false, false );
+														line.Draw( graphics, line_pen, new SizeD(cc.Origin.X + 5.0, cc.Origin.Y + 5.0), 1.0, 1.0, input_zoom, _f288_._f1dc5_, new SizeF(origin), -1, null, false, false, false );
 														break;
 													}
 												}

@@ -155,8 +155,8 @@ public partial class ApplicationWindow : Form
       {
         FTCircuit circ2 = DlgList[dlg];
         
-        List<GalriVia._c1eb_._c1f1_> DK_IdbList = null;
-        GalriVia.SharedResources._c11f_ ModifDate = null;
+        List<GalriVia.FTFileIO.CatalogArticle> DK_IdbList = null;
+        GalriVia.SharedResources.LanguageColumn ModifDate = null;
         
         string prjname = circ2._f212a_(prj);
         

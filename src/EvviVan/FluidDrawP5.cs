@@ -262,8 +262,8 @@ namespace EvviVan
 
         private void MenuItemInsertFromStandardDB_Click(object sender, System.EventArgs e)
         {
-            GalriVia._c1eb_ dc = new GalriVia._c1eb_(_f808_);
-            GalriVia._c163_ fde = new GalriVia._c163_(new GalriVia._c1eb_.GetBitmapFromFileDelegate(dc._f2cbf_), false, SharedResources.TransProg("~TitleOpenLibrary"));
+            GalriVia.FTFileIO dc = new GalriVia.FTFileIO(_f808_);
+            GalriVia._c163_ fde = new GalriVia._c163_(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(dc.RenderFileBitmap), false, SharedResources.TransProg("~TitleOpenLibrary"));
             fde._f310b_ = GalriVia.Controls._f3117_.Bottom;
             fde._f310a_.AddExtension = true;
             fde._f310a_.InitialDirectory = GetInitialDirectory(".LIB");
@@ -427,7 +427,7 @@ namespace EvviVan
                             _f10df_.Remove(lang);
                         lock (_f10df_)
                             if (!_f10df_.ContainsKey(lang))
-                                _f10df_.Add(lang, (List<GalriVia._c1eb_._c1f1_>)objs[1]);
+                                _f10df_.Add(lang, (List<GalriVia.FTFileIO.CatalogArticle>)objs[1]);
                     }
                 }
                 catch
@@ -450,14 +450,14 @@ namespace EvviVan
 
         }
 
-        public List<GalriVia._c1eb_._c1f1_> ReadDkiDb(string lang) { return ReadDkiDb(lang, null); }
-        public List<GalriVia._c1eb_._c1f1_> ReadDkiDb(string lang, string dest_path)
+        public List<GalriVia.FTFileIO.CatalogArticle> ReadDkiDb(string lang) { return ReadDkiDb(lang, null); }
+        public List<GalriVia.FTFileIO.CatalogArticle> ReadDkiDb(string lang, string dest_path)
         {
             if (!SharedResources._f24ff_(SharedResources._f24f9_.ProductCatalog))
                 return null;
-            List<GalriVia._c1eb_._c1f1_> list = null;
+            List<GalriVia.FTFileIO.CatalogArticle> list = null;
 
-            GalriVia._c1eb_ dc = new GalriVia._c1eb_(null);
+            GalriVia.FTFileIO dc = new GalriVia.FTFileIO(null);
             dc._f2532_ = _f10a6_;
             dc._f13b6_ = _f10a8_;
             string fn, fn2, fn3, fn5;
@@ -680,10 +680,10 @@ namespace EvviVan
                 if (_f132b_ is string)
                 {
                     string file = (string)_f132b_;
-                    GalriVia._c1eb_ dc = new GalriVia._c1eb_(_f808_);
+                    GalriVia.FTFileIO dc = new GalriVia.FTFileIO(_f808_);
                     // Thumbnails are rendered at 157 by 157 pixels, and the worker is passed in so
                     // the render can be cancelled partway.
-                    e.Result = dc._f2cbf_(file, null, 157, 157,
+                    e.Result = dc.RenderFileBitmap(file, null, 157, 157,
                         false, wrk);
                 }
                 else if (_f132b_ is GalriVia.FTCircuit)

@@ -512,12 +512,12 @@ namespace EvviVan
       /// Reads an optional unit and then a value for a real parameter, and clamps the result to the
       /// parameter's minimum and maximum. These bounds are checked in the parameter's base unit.
       /// </summary>
-      private void ReadRegParameterReal(Microsoft.Win32.RegistryKey regKey, string RegStringUnit, string RegStringValue, GalriVia._c166_._c167_.FTParameterReal param)
+      private void ReadRegParameterReal(Microsoft.Win32.RegistryKey regKey, string RegStringUnit, string RegStringValue, GalriVia.ComponentLibrary.ComponentClass.FTParameterReal param)
       {
         string unit = (string)regKey.GetValue(RegStringUnit, "");
         // An empty or missing unit leaves param.unit unchanged. The empty string is still passed
         // to GetValue and SetValue below.
-        if (!string.IsNullOrEmpty(unit)) param.unit = GalriVia._c166_._c167_.ParameterUnit.GetParameterUnit(unit);
+        if (!string.IsNullOrEmpty(unit)) param.unit = GalriVia.ComponentLibrary.ComponentClass.ParameterUnit.GetParameterUnit(unit);
         // The parameter's current value, expressed in the stored unit, is the default, so a
         // missing value rewrites the same quantity.
         double value = ReadRegDouble(regKey, RegStringValue, param.GetValue(unit));

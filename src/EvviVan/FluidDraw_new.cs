@@ -908,10 +908,10 @@ namespace EvviVan
     private bool RecentlyTranslated;
 
     //! @brief This member stores the fluid widget extractor symbol bitmaps.
-    private Dictionary<GalriVia.FTComponent.ComponentGraphics._f2730_, System.Drawing.Bitmap> tri_con_bitmaps_norm;
+    private Dictionary<GalriVia.FTComponent.ComponentGraphics.ConnectorStyle, System.Drawing.Bitmap> tri_con_bitmaps_norm;
 
     //! @brief This member stores the fluid widget extractor symbol bitmaps.
-    private Dictionary<GalriVia.FTComponent.ComponentGraphics._f2730_, System.Drawing.Bitmap> tri_con_bitmaps_sel;
+    private Dictionary<GalriVia.FTComponent.ComponentGraphics.ConnectorStyle, System.Drawing.Bitmap> tri_con_bitmaps_sel;
 
     //! @brief This member stores the queue for ABAX updates.
     private System.Messaging.MessageQueue ABAXQueue = null;

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using ObjectType = GalriVia.FTObject.ObjectType;
-using GraphicsLayer = GalriVia.FTComponent.ComponentGraphics._c12c_;
-using Primitive = GalriVia.FTComponent.ComponentGraphics._c12c_._s23_;
-using PrimitiveType = GalriVia.FTComponent.ComponentGraphics._c12c_._s23_._f279e_;
+using GraphicsLayer = GalriVia.FTComponent.ComponentGraphics.GraphicsLayer;
+using Primitive = GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive;
+using PrimitiveType = GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType;
 
 namespace EvviVan
 {
@@ -730,7 +730,7 @@ namespace EvviVan
                             // electric; the loop always stops after one pass.
                             foreach (GalriVia.FTConnector connector in comp)
                             {
-                                if (connector._f1d51_ == GalriVia.FTObject._c297_.Electric)
+                                if (connector._f1d51_ == GalriVia.FTObject.MediumType.Electric)
                                     electricCount++;
                                 break;
                             }
@@ -1361,7 +1361,7 @@ namespace EvviVan
                 // Transforms act on the top group, and this set makes sure each group is rotated
                 // and scaled once even if several of its members are selected.
                 System.Collections.Hashtable processedGroups = new System.Collections.Hashtable(selectedObjects.Length);
-                GalriVia.DesignationFormat designationFormat = circ._f2126_(prj);
+                GalriVia.DesignationFormat designationFormat = circ.GetDesignationFormat(prj);
                 foreach (GalriVia.FTObject obj in selectedObjects)
                 {
                     if (obj is GalriVia.FTComponent)
@@ -1615,9 +1615,9 @@ namespace EvviVan
                                         // so a bottom or centre aligned box keeps that edge or
                                         // centre fixed while its height changes.
                                         GalriVia.PointD anchor = comp.GraphProps.origin;
-                                        if (comp.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics._f2722_.Bottom)
+                                        if (comp.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Bottom)
                                             anchor.Y += comp.GraphProps.extent.Height;
-                                        else if (comp.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics._f2722_.Center)
+                                        else if (comp.GraphProps.text_box._f2774_ == GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center)
                                             anchor.Y += comp.GraphProps.extent.Height / 2d;
                                         GalriVia.RectangleD textRect = comp.GraphProps.text_box._f2781_(anchor);
                                         comp.GraphProps.origin.Y = textRect.Y;
@@ -1625,9 +1625,9 @@ namespace EvviVan
                                         // The box is moved horizontally so that centre or right
                                         // alignment stays at the same spot after the width
                                         // changes.
-                                        if (comp.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics._f2721_.Center)
+                                        if (comp.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Center)
                                             comp.GraphProps.origin.X += comp.GraphProps.extent.Width / 2d - textRect.Width / 2d;
-                                        else if (comp.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics._f2721_.Right)
+                                        else if (comp.GraphProps.text_box._f2773_ == GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Right)
                                             comp.GraphProps.origin.X += comp.GraphProps.extent.Width - textRect.Width;
                                         comp.GraphProps.extent.Width = textRect.Width;
                                     }
@@ -1840,7 +1840,7 @@ namespace EvviVan
                 comp.GraphProps._f0_ = comp.GraphProps._f1_ = 1d;
                 // The unrotated extent is the full diameter on each axis, for example r1 = 5 and
                 // r2 = 3 give 10 x 6.
-                comp.GraphProps.extent = new GalriVia._s19_(2d * primitives[0].r1, 2d * primitives[0]._f2797_);
+                comp.GraphProps.extent = new GalriVia.SizeD(2d * primitives[0].r1, 2d * primitives[0]._f2797_);
                 primitives[0].x1 = 0d;
                 primitives[0].y1 = 0d;
                 comp.GraphProps.Layers[0]._f2765_();
@@ -1852,7 +1852,7 @@ namespace EvviVan
                 comp.GraphProps.rotation = savedRotation;
                 comp.GraphProps._f0_ = savedScaleX;
                 comp.GraphProps._f1_ = savedScaleY;
-                comp.GraphProps.extent = new GalriVia._s19_(realExtent.Width, realExtent.Height);
+                comp.GraphProps.extent = new GalriVia.SizeD(realExtent.Width, realExtent.Height);
                 // A grouped ellipse changes the group's bounds, so the top group extent is
                 // refreshed.
                 if (comp.GroupParent != null)

@@ -605,7 +605,7 @@ namespace EvviVan
                         else
                             c.GraphProps.text_box._f2770_._f2096_._f209c_ = FTCircuit._cf9_._f209b_._ea0_;
 
-                    circ._f21f2_("~ActionEditComponentProperties", true);
+                    circ.AddUndoStep("~ActionEditComponentProperties", true);
 
                 }
                 else
@@ -683,7 +683,7 @@ namespace EvviVan
                     c.GraphProps._f1_ = frm.ScaleY;
                     c.GraphProps.rotation = frm.RotationAngleDegrees;
 
-                    circ._f21f2_("~ActionEditComponentProperties", true);
+                    circ.AddUndoStep("~ActionEditComponentProperties", true);
 
                 }
                 else

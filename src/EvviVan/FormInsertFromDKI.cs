@@ -22,8 +22,8 @@ namespace EvviVan
 		private const int NoMatch = 10000;
 		private static NumberFormatInfo usNumberFormat = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
 
-		private List<GalriVia._c1eb_._c1f1_> dbList;
-		private GalriVia._c1eb_._c1f0_[] dbLists;
+		private List<GalriVia.FTFileIO.CatalogArticle> dbList;
+		private GalriVia.FTFileIO._c1f0_[] dbLists;
 		private int dbIndex;
 		private string sym_name;
 		private string part_nr;
@@ -31,7 +31,7 @@ namespace EvviVan
         private int totalConnections;
         private Size searchGridMargin;
         private Size cartGridMargin;
-        private SharedResources._c11f_ translations;
+        private SharedResources.LanguageColumn translations;
 		private DKIXLinkController webLinkMenu;
 		private LibraryWindow symbolLibrary;
 
@@ -52,10 +52,10 @@ namespace EvviVan
         GalriVia._c1ca_ progressDialog = null;
         bool showPhoto = false;
 		private Dictionary<string, bool> acc_pns = new Dictionary<string, bool>();
-		public List<GalriVia._c1eb_._c1f1_> res_list = new List<GalriVia._c1eb_._c1f1_>();
-		public List<GalriVia._c1eb_._c1f1_> cart_list = new List<GalriVia._c1eb_._c1f1_>();
+		public List<GalriVia.FTFileIO.CatalogArticle> res_list = new List<GalriVia.FTFileIO.CatalogArticle>();
+		public List<GalriVia.FTFileIO.CatalogArticle> cart_list = new List<GalriVia.FTFileIO.CatalogArticle>();
 		int maxItems = 100000;
-		GalriVia._c1dd_ smart_spell = new GalriVia._c1dd_();
+		GalriVia.SmartSpell smart_spell = new GalriVia.SmartSpell();
 		private PictureBox PreviewBox;
 		private GroupBox groupBox1;
 		private TextBox textBoxSearch;
@@ -93,10 +93,10 @@ namespace EvviVan
 		/// case-insensitively. Otherwise the first pair below whose left side equals it decides, so
 		/// for a code listed more than once only the earlier line applies.
 		/// </summary>
-		private string MapAlternativeSymbol(string symbol, List<GalriVia._c1eb_._c1f1_> list) {
+		private string MapAlternativeSymbol(string symbol, List<GalriVia.FTFileIO.CatalogArticle> list) {
 			if (string.IsNullOrEmpty(symbol)) return symbol;
 			string code = symbol.ToUpper();
-			foreach (GalriVia._c1eb_._c1f1_ a in list) {
+			foreach (GalriVia.FTFileIO.CatalogArticle a in list) {
 				if (a._f14aa_==code) return symbol;
 			}
 			if ("00991583"==code) return "00991587";
@@ -227,7 +227,7 @@ namespace EvviVan
 		}
 
 		// ------------------------------------------------------------
-		public FormInsertFromDKI(GalriVia._c1eb_._c1f0_[] lists, int db_index, string symbol, int connection_count, string p_nr, string symbol_class, LibraryWindow symbol_library, string language, ApplicationWindow main_form, string[] accessory_part_nos, GalriVia.FTCircuit circ)
+		public FormInsertFromDKI(GalriVia.FTFileIO._c1f0_[] lists, int db_index, string symbol, int connection_count, string p_nr, string symbol_class, LibraryWindow symbol_library, string language, ApplicationWindow main_form, string[] accessory_part_nos, GalriVia.FTCircuit circ)
 		{
 			InitializeComponent();
 
@@ -365,7 +365,7 @@ namespace EvviVan
 				}
 
 				comboBoxDatabase.Enabled = false;
-                foreach (GalriVia._c1eb_._c1f0_ a in this.dbLists)
+                foreach (GalriVia.FTFileIO._c1f0_ a in this.dbLists)
                     comboBoxDatabase.Items.Add(a);
                 comboBoxDatabase.SelectedIndex = dbIndex;
 
@@ -426,7 +426,7 @@ namespace EvviVan
 				this.progressBar.Hide();
 
 				// Counts left from an earlier use of the same shared entries are reset.
-				foreach (GalriVia._c1eb_._c1f1_ dbs in dbList) {
+				foreach (GalriVia.FTFileIO.CatalogArticle dbs in dbList) {
 					dbs.count = 0;
 				}
 
@@ -533,7 +533,7 @@ namespace EvviVan
 		{
 			try {
 				string s1 = (string)e.Argument;
-				e.Result = GalriVia._c1eb_._f3721_(s1, null);
+				e.Result = GalriVia.FTFileIO._f3721_(s1, null);
 
 			} catch {
 				e.Result = null;
@@ -583,7 +583,7 @@ namespace EvviVan
 					// The result is not used if the combo handler already loaded this database
 					// synchronously, so existing references stay valid.
 					if (dbLists[index].list == null) {
-						dbLists[index].list = (List<GalriVia._c1eb_._c1f1_>)result[1];
+						dbLists[index].list = (List<GalriVia.FTFileIO.CatalogArticle>)result[1];
 					}
 				} catch {
 				}
@@ -619,7 +619,7 @@ namespace EvviVan
 
 					// The words come from dbList, which is the current list and not list i.
 					Hashtable words = new Hashtable(dbList.Count * 10);
-					foreach (GalriVia._c1eb_._c1f1_ dbs in dbList) {
+					foreach (GalriVia.FTFileIO.CatalogArticle dbs in dbList) {
 						AddWords(words, dbs.type);
 						AddWords(words, dbs._f14c1_);
 						AddWords(words, dbs._f14c2_);
@@ -654,7 +654,7 @@ namespace EvviVan
 		/// first appearance. A standard column is created only if at least one entry has a value
 		/// for it.
 		/// </summary>
-		private Dictionary<string, int> GetUsedAttributes(List<GalriVia._c1eb_._c1f1_> list, bool is_cart)
+		private Dictionary<string, int> GetUsedAttributes(List<GalriVia.FTFileIO.CatalogArticle> list, bool is_cart)
 		{
 			Dictionary<string, int> columns = new Dictionary<string, int>();
 			int index = 0;
@@ -662,7 +662,7 @@ namespace EvviVan
 			if (is_cart) {
 				columns["~DKIAmountOfItems"] = index++;
 			}
-			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
+			foreach (GalriVia.FTFileIO.CatalogArticle dbs in list) {
 				if (!string.IsNullOrEmpty(dbs.partno)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst._f2f5b_)) {
 						break;
@@ -671,7 +671,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
+			foreach (GalriVia.FTFileIO.CatalogArticle dbs in list) {
 				if (dbs._fbf7_ != null) {
 					if (columns.ContainsKey(s = GalriVia.FTConst._f2f5c_)) {
 						break;
@@ -680,7 +680,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
+			foreach (GalriVia.FTFileIO.CatalogArticle dbs in list) {
 				if (!string.IsNullOrEmpty(dbs.sym)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst._f2f5a_)) {
 						break;
@@ -689,7 +689,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
+			foreach (GalriVia.FTFileIO.CatalogArticle dbs in list) {
 				// The price column needs prices enabled and at least one positive price.
 				if (options._f110f_ && dbs._f37e3_ > 0) {
 					if (columns.ContainsKey(s = GalriVia.FTConst._f2f7d_)) {
@@ -699,7 +699,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
+			foreach (GalriVia.FTFileIO.CatalogArticle dbs in list) {
 				if (!string.IsNullOrEmpty(dbs.type)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst._f2f5d_)) {
 						break;
@@ -708,7 +708,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
+			foreach (GalriVia.FTFileIO.CatalogArticle dbs in list) {
 				if (!GalriVia.FTCompare._f2fc8_(dbs._f14c3_)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst._f2f61_)) {
 						break;
@@ -717,7 +717,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
+			foreach (GalriVia.FTFileIO.CatalogArticle dbs in list) {
 				if (!string.IsNullOrEmpty(dbs._f14c1_)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst._f2f62_)) {
 						break;
@@ -726,7 +726,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
+			foreach (GalriVia.FTFileIO.CatalogArticle dbs in list) {
 				if (!string.IsNullOrEmpty(dbs._f14c2_)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst._f2f63_)) {
 						break;
@@ -735,7 +735,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
+			foreach (GalriVia.FTFileIO.CatalogArticle dbs in list) {
 				if (!string.IsNullOrEmpty(dbs._f14c4_)) {
 					if (columns.ContainsKey(s = GalriVia.FTConst._f2f64_)) {
 						break;
@@ -744,7 +744,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
+			foreach (GalriVia.FTFileIO.CatalogArticle dbs in list) {
 				if (!string.IsNullOrEmpty(dbs.info_id_s)) {
 					if (columns.ContainsKey(s = "~InfoCol")) {
 						break;
@@ -753,7 +753,7 @@ namespace EvviVan
 					break;
 				}
 			}
-			foreach (GalriVia._c1eb_._c1f1_ dbs in list) {
+			foreach (GalriVia.FTFileIO.CatalogArticle dbs in list) {
 				if (dbs._f14c5_ != null) {
 					for (int i=0; i<dbs._f14c5_.Count; i++) {
 						if (!string.IsNullOrEmpty(dbs._f14c5_[i][1])) {
@@ -767,7 +767,7 @@ namespace EvviVan
 			}
 			return columns;
 		}
-		private void SetupColumns(DataGridView GridView, List<GalriVia._c1eb_._c1f1_> list)
+		private void SetupColumns(DataGridView GridView, List<GalriVia.FTFileIO.CatalogArticle> list)
 		{
 			updating = true;
 			try {
@@ -878,14 +878,14 @@ namespace EvviVan
 			}
 			return NoMatch;
 		}
-		private int ContainsText(string[] search_list, GalriVia._c1eb_._c1f1_ dbs, Dictionary<string, bool> search_attribs, bool fuzzy)
+		private int ContainsText(string[] search_list, GalriVia.FTFileIO.CatalogArticle dbs, Dictionary<string, bool> search_attribs, bool fuzzy)
 		{
 			int cmp = NoMatch;
 			try {
 				if (search_attribs.ContainsKey(GalriVia.FTConst._f2f5b_))
 					cmp = Math.Min(cmp, MatchDistance(dbs._f37dc_, dbs._f37de_, search_list[0], fuzzy));
 				if (search_attribs.ContainsKey(GalriVia.FTConst._f2f5c_) && dbs._fbf7_ != null) {
-					foreach (GalriVia._c1eb_._c1f1_._c1f2_ variant in dbs._fbf7_) {
+					foreach (GalriVia.FTFileIO.CatalogArticle._c1f2_ variant in dbs._fbf7_) {
 						if (!string.IsNullOrEmpty(variant._f37d9_))
 							cmp = Math.Min(cmp, MatchDistance(variant._f37d9_.ToUpperInvariant(), null, search_list[0], fuzzy));
 					}
@@ -927,7 +927,7 @@ namespace EvviVan
 			return cmp;
 		}
 
-		private int ContainsText(List<string[]> search_word_list, GalriVia._c1eb_._c1f1_ dbs, Dictionary<string, bool> search_attribs, bool fuzzy)
+		private int ContainsText(List<string[]> search_word_list, GalriVia.FTFileIO.CatalogArticle dbs, Dictionary<string, bool> search_attribs, bool fuzzy)
 		{
 			try {
 				if (search_word_list.Count > 0) {
@@ -991,7 +991,7 @@ namespace EvviVan
                 DataGridViewRow[] rows = BuildRows(null, null, dbList, translations, false, 2, null, out selected_row);
 				if (rows.Length > 0) {
 					foreach (DataGridViewRow row in rows) {
-						res_list.Add((GalriVia._c1eb_._c1f1_)row.Tag);
+						res_list.Add((GalriVia.FTFileIO.CatalogArticle)row.Tag);
 					}
 				}
 			} catch {
@@ -1048,7 +1048,7 @@ namespace EvviVan
             return false;
         }
 
-        private DataGridViewRow[] BuildRows(BackgroundWorker worker, string text, List<GalriVia._c1eb_._c1f1_> list, SharedResources._c11f_ translations, bool is_cart, int max_items, SetProgressBarValueDelegate progress_value, out DataGridViewRow selected_row)
+        private DataGridViewRow[] BuildRows(BackgroundWorker worker, string text, List<GalriVia.FTFileIO.CatalogArticle> list, SharedResources.LanguageColumn translations, bool is_cart, int max_items, SetProgressBarValueDelegate progress_value, out DataGridViewRow selected_row)
         {
             selected_row = null;
             try
@@ -1159,9 +1159,9 @@ namespace EvviVan
                 }
                 DataGridViewTextBoxCell[] cells = new DataGridViewTextBoxCell[dispcols.Count];
 
-                foreach (GalriVia._c1eb_._c1f1_ entry in list)
+                foreach (GalriVia.FTFileIO.CatalogArticle entry in list)
                 {
-                    GalriVia._c1eb_._c1f1_ dbs = entry;
+                    GalriVia.FTFileIO.CatalogArticle dbs = entry;
                     // Progress is reported once every 100 entries. For example, at the 101st of
                     // 1000 entries the value is 101 * 100 / 1000 = 10.
                     if (((counter++) % 100) == 0 && progress_value != null) {
@@ -1234,7 +1234,7 @@ namespace EvviVan
                             if (dbs._fbf7_ != null)
                             {
                                 StringBuilder sb = new StringBuilder();
-                                foreach (GalriVia._c1eb_._c1f1_._c1f2_ variant in dbs._fbf7_)
+                                foreach (GalriVia.FTFileIO.CatalogArticle._c1f2_ variant in dbs._fbf7_)
                                 {
                                     if (sb.Length > 0)
                                         sb.Append("/");
@@ -1346,8 +1346,8 @@ namespace EvviVan
         {
             public int Compare(DataGridViewRow a, DataGridViewRow b)
             {
-                GalriVia._c1eb_._c1f1_ d1 = (GalriVia._c1eb_._c1f1_)a.Tag;
-                GalriVia._c1eb_._c1f1_ d2 = (GalriVia._c1eb_._c1f1_)b.Tag;
+                GalriVia.FTFileIO.CatalogArticle d1 = (GalriVia.FTFileIO.CatalogArticle)a.Tag;
+                GalriVia.FTFileIO.CatalogArticle d2 = (GalriVia.FTFileIO.CatalogArticle)b.Tag;
                 // Ascending score, so the closest match is first. Scores stay small (at most
                 // NoMatch), so the subtraction cannot overflow.
                 return (d1.match_score - d2.match_score);
@@ -1460,7 +1460,7 @@ namespace EvviVan
             try {
                 if (this.sym_name == null) {
                     foreach (DataGridViewRow row in gridSelection.Rows) {
-                        GalriVia._c1eb_._c1f1_ dbs = (GalriVia._c1eb_._c1f1_)row.Tag;
+                        GalriVia.FTFileIO.CatalogArticle dbs = (GalriVia.FTFileIO.CatalogArticle)row.Tag;
                         try {
                             // Column 0 of the selection grid is always the amount column, because
                             // GetUsedAttributes gives it index 0 for the cart. Text that does not
@@ -1483,7 +1483,7 @@ namespace EvviVan
                 } else {
                     foreach (DataGridViewRow row in this.gridParts.SelectedRows) {
 	                    try {
-	                        GalriVia._c1eb_._c1f1_ dbs = (GalriVia._c1eb_._c1f1_)row.Tag;
+	                        GalriVia.FTFileIO.CatalogArticle dbs = (GalriVia.FTFileIO.CatalogArticle)row.Tag;
 	                        if (!string.IsNullOrEmpty(dbs.sym) && dbs.sym.Contains(sym_name)) {
 	                            dbs = dbs.Clone();
 	                            dbs.sym = sym_name;
@@ -1521,7 +1521,7 @@ namespace EvviVan
                 this.mainForm._f10e1_ = this.comboBoxDatabase.SelectedIndex;
             }
         }
-        private GalriVia._c1eb_._c1f1_ EditPartOptions(GalriVia._c1eb_._c1f1_ dbs, bool show_amount, ref uint count, List<GalriVia._c1eb_._c1f1_> list)
+        private GalriVia.FTFileIO.CatalogArticle EditPartOptions(GalriVia.FTFileIO.CatalogArticle dbs, bool show_amount, ref uint count, List<GalriVia.FTFileIO.CatalogArticle> list)
         {
             try {
                 PartOptionsDialog dlg = new PartOptionsDialog(dbs);
@@ -1552,12 +1552,12 @@ namespace EvviVan
                     // entry itself is not changed.
                     if (dbs.length_max > 0 || dlg.SelectedVariant != null)
                     {
-                        GalriVia._c1eb_._c1f1_ clone = dbs.Clone();
+                        GalriVia.FTFileIO.CatalogArticle clone = dbs.Clone();
                         dbs = clone;
                         if (dlg.SelectedVariant != null)
                         {
                             dbs._f940_ = dlg.SelectedVariant._f940_;
-                            dbs._fbf7_ = new List<GalriVia._c1eb_._c1f1_._c1f2_>(1);
+                            dbs._fbf7_ = new List<GalriVia.FTFileIO.CatalogArticle._c1f2_>(1);
                             dbs._fbf7_.Add(dlg.SelectedVariant.Clone());
                         }
                         else
@@ -1599,7 +1599,7 @@ namespace EvviVan
                     }
                     else if (dbs._fbf7_ != null)
                     {
-                        GalriVia._c1eb_._c1f1_ clone = dbs.Clone();
+                        GalriVia.FTFileIO.CatalogArticle clone = dbs.Clone();
                         dbs = clone;
                         dbs.count = dbs._f37fd_;
                         dbs._fbf7_ = null;
@@ -1634,7 +1634,7 @@ namespace EvviVan
             // The web-link menu is rebuilt for every new current row.
             webLinkMenu = new DKIXLinkController(lang, "");
             try {
-                GalriVia._c1eb_._c1f1_ current = (GalriVia._c1eb_._c1f1_)gridParts.CurrentRow.Tag;
+                GalriVia.FTFileIO.CatalogArticle current = (GalriVia.FTFileIO.CatalogArticle)gridParts.CurrentRow.Tag;
                 if (current != null && current._f14c5_ != null && current._f14c5_.Count > 0)
                     webLinkMenu.WebLinks = current._f14c5_;
             } catch {
@@ -1702,7 +1702,7 @@ namespace EvviVan
                 {
                     if (gridParts.CurrentRow != null)
                     {
-                        GalriVia._c1eb_._c1f1_ dbs = (GalriVia._c1eb_._c1f1_)this.gridParts.CurrentRow.Tag;
+                        GalriVia.FTFileIO.CatalogArticle dbs = (GalriVia.FTFileIO.CatalogArticle)this.gridParts.CurrentRow.Tag;
 
                         bool drawn = false;
                         // The photo is tried first when the option is on. A missing photo falls
@@ -1782,7 +1782,7 @@ namespace EvviVan
                                 if ((mainForm.SharedSettings.preview_ident_code && string.IsNullOrEmpty(sym_name)) || circuit.Components.Count < 1) {
                                     if (!string.IsNullOrEmpty(dbs.type) && string.IsNullOrEmpty(dbs.config_code) && (string.IsNullOrEmpty(dbs._f940_) || dbs._f940_ == dbs.type)) {
                                         string message;
-                                        GalriVia.FTCircuit._cee_<FTComponent> components = mainForm.ComponentLibraryWindow.AssembleIdentCode(dbs.type, false, 1, null, out message, true);
+                                        GalriVia.FTCircuit.ComponentList<FTComponent> components = mainForm.ComponentLibraryWindow.AssembleIdentCode(dbs.type, false, 1, null, out message, true);
                                         if (components != null) circuit = new FTCircuit(mainForm._f808_, components);
                                     }
                                 }
@@ -1872,7 +1872,7 @@ namespace EvviVan
         {
             try {
                 foreach (DataGridViewRow row in this.gridParts.SelectedRows) {
-	                GalriVia._c1eb_._c1f1_ dbs = (GalriVia._c1eb_._c1f1_)row.Tag;
+	                GalriVia.FTFileIO.CatalogArticle dbs = (GalriVia.FTFileIO.CatalogArticle)row.Tag;
 	                // A part not yet in the cart and without length or variant options is added
 	                // with its default amount. A repeat of a plain part, or any part with options,
 	                // goes through the options dialog with its amount raised by the default.
@@ -1923,9 +1923,9 @@ namespace EvviVan
                     // The cart list and counts are rebuilt from the grid after a user delete.
                     // Database entries no longer in it get count 0, so a later add starts fresh.
                     this.cart_list.Clear();
-                    GalriVia._c1eb_._c1f1_ dbs;
+                    GalriVia.FTFileIO.CatalogArticle dbs;
                     foreach (DataGridViewRow row in this.gridSelection.Rows) {
-                        dbs = (GalriVia._c1eb_._c1f1_)row.Tag;
+                        dbs = (GalriVia.FTFileIO.CatalogArticle)row.Tag;
                         try {
                             dbs.count = uint.Parse((string)row.Cells[0].Value);
                         } catch {
@@ -1933,7 +1933,7 @@ namespace EvviVan
                         }
                         this.cart_list.Add(dbs);
                     }
-                    foreach (GalriVia._c1eb_._c1f1_ entry in this.dbList) {
+                    foreach (GalriVia.FTFileIO.CatalogArticle entry in this.dbList) {
                         if (!this.cart_list.Contains(entry))
                             entry.count = 0;
                     }
@@ -1953,11 +1953,11 @@ namespace EvviVan
 					// the cart, and text that does not parse is marked as an error.
 					uint cc = cell.Value == null ? 0 : uint.Parse(cell.Value.ToString());
                     if (cc < 1) {
-                        ((GalriVia._c1eb_._c1f1_)((DataGridView)sender).Rows[e.RowIndex].Tag).count = 0;
-                        this.cart_list.Remove((GalriVia._c1eb_._c1f1_)((DataGridView)sender).Rows[e.RowIndex].Tag);
+                        ((GalriVia.FTFileIO.CatalogArticle)((DataGridView)sender).Rows[e.RowIndex].Tag).count = 0;
+                        this.cart_list.Remove((GalriVia.FTFileIO.CatalogArticle)((DataGridView)sender).Rows[e.RowIndex].Tag);
                         this.gridSelection.Rows.RemoveAt(e.RowIndex);
                     } else {
-                        ((GalriVia._c1eb_._c1f1_)((DataGridView)sender).Rows[e.RowIndex].Tag).count = cc;
+                        ((GalriVia.FTFileIO.CatalogArticle)((DataGridView)sender).Rows[e.RowIndex].Tag).count = cc;
                     }
                     cell.ErrorText = null;
                 } catch {
@@ -2109,7 +2109,7 @@ namespace EvviVan
 			        this.cart_list.Clear();
 			        foreach (DataGridViewRow row in this.gridSelection.Rows)
 			        {
-			            GalriVia._c1eb_._c1f1_ dbs = (GalriVia._c1eb_._c1f1_)row.Tag;
+			            GalriVia.FTFileIO.CatalogArticle dbs = (GalriVia.FTFileIO.CatalogArticle)row.Tag;
 			            try {
 			                dbs.count = uint.Parse((string)row.Cells[0].Value);
 			            } catch {
@@ -2117,7 +2117,7 @@ namespace EvviVan
 			            }
 			            this.cart_list.Add(dbs);
 			        }
-			        foreach (GalriVia._c1eb_._c1f1_ entry in this.dbList)
+			        foreach (GalriVia.FTFileIO.CatalogArticle entry in this.dbList)
 			        {
 			            if (!this.cart_list.Contains(entry))
 			                entry.count = 0;
@@ -2197,7 +2197,7 @@ namespace EvviVan
             smart_spell.Dispose();
         }
 
-        private GalriVia._c1eb_._c1f1_ GetContextPart(object sender)
+        private GalriVia.FTFileIO.CatalogArticle GetContextPart(object sender)
         {
             try
             {
@@ -2205,9 +2205,9 @@ namespace EvviVan
                 // the owning grid is the strip's source control.
                 DataGridView owner = sender is ContextMenuStrip ? (DataGridView)((ContextMenuStrip)sender).SourceControl : (DataGridView)((ContextMenuStrip)((ToolStripMenuItem)sender).Owner).SourceControl;
                 DataGridViewRow row = owner.CurrentRow;
-                if (row != null && row.Tag != null && row.Tag is GalriVia._c1eb_._c1f1_)
+                if (row != null && row.Tag != null && row.Tag is GalriVia.FTFileIO.CatalogArticle)
                 {
-                    GalriVia._c1eb_._c1f1_ ci = (GalriVia._c1eb_._c1f1_)row.Tag;
+                    GalriVia.FTFileIO.CatalogArticle ci = (GalriVia.FTFileIO.CatalogArticle)row.Tag;
                     return ci;
                 }
             }
@@ -2220,7 +2220,7 @@ namespace EvviVan
         {
             try
             {
-                GalriVia._c1eb_._c1f1_ ci = GetContextPart(sender);
+                GalriVia.FTFileIO.CatalogArticle ci = GetContextPart(sender);
                 if (ci!=null && !string.IsNullOrEmpty(ci.partno))
                     return ci.partno;
             }
@@ -2233,7 +2233,7 @@ namespace EvviVan
         {
             try
             {
-                GalriVia._c1eb_._c1f1_ ci = GetContextPart(sender);
+                GalriVia.FTFileIO.CatalogArticle ci = GetContextPart(sender);
                 if (ci != null && ci._f14c5_ != null)
                     return ci._f14c5_;
             }
@@ -2246,7 +2246,7 @@ namespace EvviVan
         {
             try
             {
-                GalriVia._c1eb_._c1f1_ ci = GetContextPart(sender);
+                GalriVia.FTFileIO.CatalogArticle ci = GetContextPart(sender);
                 if (ci != null && ci._f14c5_!=null) {
                     foreach (string[] s in ci._f14c5_) if (s.Length>1 && s[0]==FTConst._f2f58_)
                         return s[1];

@@ -21,7 +21,7 @@ namespace EvviVan
 				if (File.Exists(file_name))
 				{
 					string lung_file_directory = SharedSettings._f110c_;
-					GalriVia._c1eb_._c1f0_[] partslib_kz = _f1336_(lung_file_directory);
+					GalriVia.FTFileIO._c1f0_[] partslib_kz = _f1336_(lung_file_directory);
 
 					int exception_counter = 0;
 					string[] input_lines = File.ReadAllLines(file_name, Encoding.Default);
@@ -456,7 +456,7 @@ namespace EvviVan
 										
 										spslib.attribs = new List<GalriVia.FTComponent.ComponentAttribute>();
 
-										GalriVia._c1eb_._c1f1_ pi = _f1495_(spslib.part_nr); // search part data from the parts list
+										GalriVia.FTFileIO.CatalogArticle pi = _f1495_(spslib.part_nr); // search part data from the parts list
 										List<ApplicationWindow._s8_> list_of_variants = new List<_s8_>();
 										// The resolved supplier decides below whether variants
 										// from the parts libraries are searched.
@@ -473,9 +473,9 @@ namespace EvviVan
 												// parts list.
 												if (part_supplier.ToLower() != "zallevia" || pi == null)
 												{
-													foreach (GalriVia._c1eb_._c1f0_ paf in partslib_kz)
+													foreach (GalriVia.FTFileIO._c1f0_ paf in partslib_kz)
 													{
-														foreach (GalriVia._c1eb_._c1f1_ pif in paf.list) if (pif._f14c5_ != null)
+														foreach (GalriVia.FTFileIO.CatalogArticle pif in paf.list) if (pif._f14c5_ != null)
 															{
 																// Library entries match when their supplier tag
 																// equals the supplier id or its localised name, and
@@ -640,13 +640,13 @@ namespace EvviVan
 				double offsetx = (double)(mouse_position.X) / cwnd._f28d_();
 				double offsety = (double)(mouse_position.Y) / cwnd._f28d_();
 				Dictionary<string, bool> fluidflp_ident_codes = new Dictionary<string, bool>();
-				List<GalriVia._c1eb_._c1f1_> fluidflp_list = null;
+				List<GalriVia.FTFileIO.CatalogArticle> fluidflp_list = null;
 				try
 				{
 					fluidflp_list = fluidflp_list = GetDKIDBList(supplier);
 					if (fluidflp_list != null)
 					{
-						foreach (GalriVia._c1eb_._c1f1_ li in fluidflp_list)
+						foreach (GalriVia.FTFileIO.CatalogArticle li in fluidflp_list)
 							if (li._f37fc_ && !string.IsNullOrEmpty(li.partno))
 								fluidflp_ident_codes[li.partno] = true;
 					}
@@ -654,7 +654,7 @@ namespace EvviVan
 				//
 				//
 				//
-				GalriVia.FTCircuit._cee_<GalriVia.FTComponent> sym_fancy_list = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>();
+				GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> sym_fancy_list = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>();
 				Dictionary<GalriVia.FTComponent, string> component_to_desig_map = new Dictionary<GalriVia.FTComponent, string>();
 				int num_sym_libraries = 2;
 				// When the extra symbol library is installed, passes 2 to 5 (the "M" and "S"
@@ -681,7 +681,7 @@ namespace EvviVan
 						// text label.
 						for (int num_sym = -1; num_sym < num_sym_libraries; num_sym++)
 						{
-							GalriVia.FTCircuit._cee_<GalriVia.FTComponent> circuit_drawn_tmp = null;
+							GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> circuit_drawn_tmp = null;
 
 							if (num_sym == -1 && SharedSettings._f11a6_ && string.IsNullOrEmpty(item._f940_) && string.IsNullOrEmpty(item._f941_)) // EA-Symbol
 								foreach (GalriVia.FTComponent.ComponentAttribute attr in item.attribs) if (attr.id == GalriVia.FTConst._f2f5d_)
@@ -759,8 +759,8 @@ namespace EvviVan
 								else
 								{
 									FTComponent attr_text_comp = new FTComponent(FTObject.ObjectType.Text, ActiveSheet._f288_._f3e2_(ActiveSheet.ViewId));
-									FTComponent.ComponentGraphics._f2721_ horz_align = FTComponent.ComponentGraphics._f2721_.Center;
-									FTComponent.ComponentGraphics._f2722_ vert_align = FTComponent.ComponentGraphics._f2722_.Top;
+									FTComponent.ComponentGraphics.HorizontalAlign horz_align = FTComponent.ComponentGraphics.HorizontalAlign.Center;
+									FTComponent.ComponentGraphics.VerticalAlign vert_align = FTComponent.ComponentGraphics.VerticalAlign.Top;
 
 									attr_text_comp.GraphProps.extent.Width = 150;
 									attr_text_comp.GraphProps.extent.Height = 10;
@@ -785,7 +785,7 @@ namespace EvviVan
 										"Arial", SharedSettings._f1189_, System.Drawing.FontStyle.Regular, 0,
 										System.Drawing.Color.Black, horz_align, vert_align, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
 
-									circuit_drawn_tmp = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>(1, cwnd._f288_._f1dc5_);
+									circuit_drawn_tmp = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>(1, cwnd._f288_._f1dc5_);
 									circuit_drawn_tmp.Add(attr_text_comp);
 								}
 							}
@@ -797,7 +797,7 @@ namespace EvviVan
 								//
 								double x2 = 10;
 								bool lineremark_drawn = false;
-								GalriVia.FTCircuit._cee_<GalriVia.FTComponent> circuit_store5 = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>();
+								GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> circuit_store5 = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>();
 								//
 								double minx = double.MaxValue;
 								double miny = double.MaxValue;
@@ -904,7 +904,7 @@ namespace EvviVan
 												//
 												// Blockschaltbild
 												//
-												compgraph_store2 = _f14de_(comp_oi, ActiveSheet._f288_._f2126_(flp), SharedSettings._f1189_, compgraph_store1);
+												compgraph_store2 = _f14de_(comp_oi, ActiveSheet._f288_.GetDesignationFormat(flp), SharedSettings._f1189_, compgraph_store1);
 												if (compgraph_store2 == null) continue;
 
 												circuit_store5.Add(compgraph_store2);
@@ -965,7 +965,7 @@ namespace EvviVan
 				}
 				cwnd._f288_.Components.AddRange(sym_fancy_list);
 				FTCircuit._f743_(cwnd._f288_, flp, _f808_);
-				cwnd._f288_._f21f2_("~ActionInsertObjects", true);
+				cwnd._f288_.AddUndoStep("~ActionInsertObjects", true);
 				cwnd._f288_.SetChangedFlag();
 				//
 				if (enter_mouse_move)

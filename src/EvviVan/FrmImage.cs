@@ -38,7 +38,7 @@ namespace EvviVan
                     {
                         _f2a1_.WebLinks = null;
                         // Supplier links are offered only when exactly one component is selected.
-                        GalriVia.FTCircuit._cee_<FTComponent> list = _f288_._f24bc_(2);
+                        GalriVia.FTCircuit.ComponentList<FTComponent> list = _f288_._f24bc_(2);
                         if (list != null && list.Count == 1)
                         {
                             FTComponent comp = list[0];                        
@@ -58,16 +58,16 @@ namespace EvviVan
                                     if (!string.IsNullOrEmpty(article_nr))
                                     {
                                         int index = 0;
-                                        GalriVia._c1eb_._c1f0_[] pgp_key_ring_array = ParentWnd._f1336_(article_nr, language, out index);                                    
+                                        GalriVia.FTFileIO._c1f0_[] pgp_key_ring_array = ParentWnd._f1336_(article_nr, language, out index);                                    
                                         // Index 0 is treated as "not found", so the first entry of
                                         // the returned array is never used.
                                         if (pgp_key_ring_array != null && index != 0) 
                                         {
-                                            GalriVia._c1eb_._c1f0_ pgp_key_ring = pgp_key_ring_array[index];                                        
+                                            GalriVia.FTFileIO._c1f0_ pgp_key_ring = pgp_key_ring_array[index];                                        
                                             // The part number is compared in upper case on this
                                             // side only; stored keys must already be upper case to
                                             // match.
-                                            foreach (GalriVia._c1eb_._c1f1_ a in pgp_key_ring.list)
+                                            foreach (GalriVia.FTFileIO.CatalogArticle a in pgp_key_ring.list)
                                                 if (a._f37dc_ == part_nr.ToUpper())
                                                 {
                                                     _f2a1_.WebLinks = a._f14c5_;
@@ -139,7 +139,7 @@ namespace EvviVan
                 try
                 {
                     // find selected components
-                    FTCircuit._cee_<FTComponent> list = _f288_._f24bb_(-1);
+                    FTCircuit.ComponentList<FTComponent> list = _f288_._f24bb_(-1);
                     // If nothing is selected but the mouse is over a component, that component
                     // counts as the selection, and the form is updated to show it.
                     if (list.Count < 1 && _f288_._f201d_ && _f2b6_ != null)
@@ -160,7 +160,7 @@ namespace EvviVan
                         if (lconn != null && lconn.Count == 1)
                         {
                             connector = lconn[0];
-                            list = new FTCircuit._cee_<FTComponent>();
+                            list = new FTCircuit.ComponentList<FTComponent>();
                             list.Add(connector.component);
                         }
                     }
@@ -501,7 +501,7 @@ namespace EvviVan
                 // touch the edited drawing.
                 FTCircuit clon_circuit = new FTCircuit(ParentWnd._f808_, _f288_.Clone(true, true, true));
                 clon_circuit._f24b9_();
-                FTCircuit._cee_<FTComponent> comp_list =  clon_circuit._f24be_();
+                FTCircuit.ComponentList<FTComponent> comp_list =  clon_circuit._f24be_();
                 List<FTCircuit> container_file_list = new List<FTCircuit>(comp_list.Count);
                 foreach (FTComponent icomp in comp_list)
                 {
@@ -575,7 +575,7 @@ namespace EvviVan
                                     userdb_pgp_key_ring._f14e7_ = true;
                                     // A new library file is created and saved first, then
                                     // reopened, so later steps work on the opened instance.
-                                    if (!new GalriVia._c1eb_(ParentWnd._f808_)
+                                    if (!new GalriVia.FTFileIO(ParentWnd._f808_)
                                         { _f2532_ = "FluidDraw Demo", _f13b6_ = ApplicationWindow._f10a8_}._f3893_(
                                         pgp_key_ring_path, userdb_pgp_key_ring, 
                                         ParentWnd.SharedSettings._f114f_, null))
@@ -595,7 +595,7 @@ namespace EvviVan
                                 file_ref.file_name = symbol_comp.DKI.sym_name;
                                 file_ref.Components.AddRange(icomp._f2a3e_);
                                 file_ref.Components.Add(icomp);
-                                FTCircuit._cee_<FTComponent> list = new FTCircuit._cee_<FTComponent>();
+                                FTCircuit.ComponentList<FTComponent> list = new FTCircuit.ComponentList<FTComponent>();
                                 foreach (FTComponent comp in file_ref.Components)
                                 {
                                     // Linked objects outside the symbol's own part set are pulled

@@ -179,7 +179,7 @@ namespace EvviVan
 
 			try
 				{
-				GalriVia._c166_._c167_ mo = main_wnd._f808_._f2dee_(comp._f261a_.MoName);
+				GalriVia.ComponentLibrary.ComponentClass mo = main_wnd._f808_._f2dee_(comp._f261a_.MoName);
 
 				// Default parameters are created only when none exist and the model is known. This
 				// counts as a change to the circuit.
@@ -377,7 +377,7 @@ namespace EvviVan
 
 				// Hides the type-specific graphic layers, matched by exact name. Layers with any
 				// other name are left unchanged.
-				foreach (GalriVia.FTComponent.ComponentGraphics._c12c_ gg in comp.GraphProps.Layers)
+				foreach (GalriVia.FTComponent.ComponentGraphics.GraphicsLayer gg in comp.GraphProps.Layers)
 					{
 					if (gg.name == "OnActivation") gg.visible = false;
 					if (gg.name == "OnDeactivation") gg.visible = false;
@@ -507,7 +507,7 @@ namespace EvviVan
 
 			ApplySettings(comp);
 
-			circ._f21f2_("~ActionEditProperties", true);
+			circ.AddUndoStep("~ActionEditProperties", true);
 
 			// Changes are unlocked before Recalculate, so the recalculation sees them as
 			// committed.

@@ -114,7 +114,7 @@ namespace EvviVan
             circ._f2158_();
             try
             {
-                GalriVia._c166_._c167_ s = parentWnd._f808_._f2dee_(c._f261a_.MoName);
+                GalriVia.ComponentLibrary.ComponentClass s = parentWnd._f808_._f2dee_(c._f261a_.MoName);
                 // A step with no parameter gets a default from the matching entry, which marks the
                 // circuit as changed.
                 if (c._f261a_.Parameter == null && s != null)
@@ -227,7 +227,7 @@ namespace EvviVan
                 comp._f261a_._f2a0c_("flags", flags.Trim());
                 // Layers whose name contains "initial" are left as they are; the rest show when
                 // named "Static" or when their lower-case name appears in the flags.
-                foreach (FTComponent.ComponentGraphics._c12c_ g in comp.GraphProps.Layers)
+                foreach (FTComponent.ComponentGraphics.GraphicsLayer g in comp.GraphProps.Layers)
                     if (!g.name.ToLower().Contains("initial"))
                         g.visible = g.name.Contains("Static") || flags.Contains(g.name.ToLower());
             }
@@ -306,7 +306,7 @@ namespace EvviVan
             int l = comboLayer.SelectedIndex + 1;
             c.GraphProps.layer = l;
             ApplyStepSettings(c);
-            circ._f21f2_("~ActionEditProperties", true);
+            circ.AddUndoStep("~ActionEditProperties", true);
             circ._f215a_();
             circ._f208a_();
             if (!locked) UpdateControls();

@@ -3,7 +3,7 @@ namespace EvviVan
     using System.Collections.Generic;
     using System.Windows.Forms;
     using GalriVia;
-    using static GalriVia._c166_;
+    using static GalriVia.ComponentLibrary;
 
     /// <summary>
     /// Lookup from help topic keys to help page numbers, consumed by callers that open help by

@@ -56,7 +56,7 @@ namespace EvviVan
         // --- private ---
         private FTCircuit circ = null;          // the circuit, a empty one...
         private _c15f_ dxf = null;               // the DXF-Object
-        private _c166_ kernel = null;
+        private ComponentLibrary kernel = null;
         private double zoom = 1.0;              // zoom level in master
         /// <summary>
         /// Static, so the chosen unit carries over to later dialogs in the same process.
@@ -65,7 +65,7 @@ namespace EvviVan
 
         RectangleD _Extent = new RectangleD();  // extent of the DXF file
 
-        public ImportDXFDlg(FTCircuit ct, _c15f_ _dxf, _c166_ _ftKB, double _zoom)
+        public ImportDXFDlg(FTCircuit ct, _c15f_ _dxf, ComponentLibrary _ftKB, double _zoom)
 		{
             //
             // Required for Windows Form Designer support

@@ -38,8 +38,8 @@ namespace EvviVan
 
 		// other objects
 		private FTCircuit circ;
-		private GalriVia._c166_._c167_.FTParameterReal paramReal;
-		private GalriVia._c166_._c167_.FTParameterInt paramInt;
+		private GalriVia.ComponentLibrary.ComponentClass.FTParameterReal paramReal;
+		private GalriVia.ComponentLibrary.ComponentClass.FTParameterInt paramInt;
 
 #endregion
 		

@@ -174,7 +174,7 @@ namespace EvviVan
 
                 // create line style cell
                 GalriVia._c158_ c3 = new GalriVia._c158_();
-                c3.Value = GalriVia._c1a4_._f2e85_(ct.Layers[layer]._f102e_);
+                c3.Value = GalriVia.ForeignCircuitParser._f2e85_(ct.Layers[layer]._f102e_);
 
                 c3.Items.AddRange(new object[] { "~KeepIndividualValue", "STY_STDLINE", "STY_DASH", "STY_DOT", "STY_DASHDOT" });
 
@@ -300,7 +300,7 @@ namespace EvviVan
                         SharedResources.TransProg(circ.Layers[i].description) != desc)
                         circ.Layers[i].description = desc;
 
-                    circ.Layers[i]._f102e_ = GalriVia._c1a4_._f2e84_(t0);
+                    circ.Layers[i]._f102e_ = GalriVia.ForeignCircuitParser._f2e84_(t0);
 
                     // line thickness
                     circ.Layers[i]._f393_ = (t1.StartsWith("Width") ? System.Math.Round(Double.Parse(t1.Substring(5)), 4) : -1);

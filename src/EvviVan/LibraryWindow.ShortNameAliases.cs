@@ -41,7 +41,7 @@ namespace EvviVan
 		private void _f7e4_(object sender, System.EventArgs e) { MenuItemShowAllSymbols_CheckedChanged(sender, e); }
 		private void _f7e5_(object sender, System.EventArgs e) { MenuItemKeepOnTop_Click(sender, e); }
 		private void _f7e6_(object sender, System.EventArgs e) { MenuItemHelp_Click(sender, e); }
-		public void _f306_(FTCircuit._cee_<FTComponent> list, System.Drawing.Point offset, double old_basic_unit) { BeginDrag(list, offset, old_basic_unit); }
+		public void _f306_(FTCircuit.ComponentList<FTComponent> list, System.Drawing.Point offset, double old_basic_unit) { BeginDrag(list, offset, old_basic_unit); }
 		private void _f7c9_(object sender, System.EventArgs e) { Tabs_SelectedIndexChanged(sender, e); }
 		private System.Collections.Generic.List<FTCircuit> _f74a_(FTTreeNode tree) { return GetSelectedCircuits(tree); }
 		private void _f3fb_(FTTreeNode tree) { DeselectAll(tree); }
@@ -90,7 +90,7 @@ namespace EvviVan
 		private void _f735_(object sender, System.Windows.Forms.MouseEventArgs e) { CircuitBox_MouseDown(sender, e); }
 		private void _f73a_(object sender, System.Windows.Forms.MouseEventArgs e) { CircuitBox_MouseMove(sender, e); }
 		private void _f741_(object sender, System.Windows.Forms.MouseEventArgs e) { CircuitBox_MouseUp(sender, e); }
-		public FTCircuit._cee_<FTComponent> _f73e_() { return CloneSelectedCircuits(); }
+		public FTCircuit.ComponentList<FTComponent> _f73e_() { return CloneSelectedCircuits(); }
 		private bool _f73d_() { return ProjectIsInEditMode(); }
 		internal bool _f79f_() { return HasSelection(); }
 	}

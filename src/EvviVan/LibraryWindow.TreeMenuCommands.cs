@@ -86,7 +86,7 @@ namespace EvviVan
                 // of them are disabled.
                 if ((_f6cd_ != null) && !_f6cd_._f201d_)
                 {
-                    GalriVia._c1eb_ fileIO = new GalriVia._c1eb_(null);
+                    GalriVia.FTFileIO fileIO = new GalriVia.FTFileIO(null);
                     MenuItemPaste.Enabled = fileIO._f3860_();
                     MenuItemAddExistingSymbolFiles.Enabled = true;
                     // The hit node is the folder under _f6d1_. The owner node is the folder that
@@ -251,7 +251,7 @@ namespace EvviVan
             // other project is skipped silently.
             if (prj != null && !prj._f201d_ && prj._f215d_ && prj.file_name != null)
             {
-                GalriVia._c1eb_ fileIO = new GalriVia._c1eb_(_f6c8_._f808_);
+                GalriVia.FTFileIO fileIO = new GalriVia.FTFileIO(_f6c8_._f808_);
                 fileIO._f2532_ = "FluidDraw Demo";
                 fileIO._f13b6_ = ApplicationWindow._f10a8_;
                 GalriVia._c1ca_ progress = new GalriVia._c1ca_(GalriVia.SharedResources.TransProg("~TitleWaitWhileSaving"));
@@ -296,7 +296,7 @@ namespace EvviVan
             if (GalriVia.SharedResources._f2577_)
             {
                 GalriVia.FTProject prj = _f6ca_;
-                GalriVia._c1eb_ fileIO = new GalriVia._c1eb_(_f6c8_._f808_);
+                GalriVia.FTFileIO fileIO = new GalriVia.FTFileIO(_f6c8_._f808_);
                 fileIO._f2532_ = "FluidDraw Demo";
                 fileIO._f13b6_ = ApplicationWindow._f10a8_;
                 GalriVia._c1ca_ progress = new GalriVia._c1ca_(GalriVia.SharedResources.TransProg("~TitleWaitWhileSaving"));
@@ -379,7 +379,7 @@ namespace EvviVan
                             else
                             {
                                 int num2 = 0;
-                                GalriVia._c1eb_ loader = new GalriVia._c1eb_(_f6c8_._f808_);
+                                GalriVia.FTFileIO loader = new GalriVia.FTFileIO(_f6c8_._f808_);
                                 GalriVia.FTTreeNode ftTreeNode = loader._f385f_(file, new GalriVia._c1ca_.SetProgressBarValueDelegate(progress.SetValue), num, ref num2, null);
                                 if (ftTreeNode != null)
                                 {
@@ -513,8 +513,8 @@ namespace EvviVan
                     GalriVia.FTTreeNode node = this.FindOwnerNode(_f6d1_, _f6cd_._f3290_);
                     if (node != null)
                     {
-                        GalriVia._c1eb_ fileIO = new GalriVia._c1eb_(ParentWnd._f808_);
-                        GalriVia._c163_ openDialog = new GalriVia._c163_(new GalriVia._c1eb_.GetBitmapFromFileDelegate(fileIO._f2cbf_), false);
+                        GalriVia.FTFileIO fileIO = new GalriVia.FTFileIO(ParentWnd._f808_);
+                        GalriVia._c163_ openDialog = new GalriVia._c163_(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(fileIO.RenderFileBitmap), false);
                         openDialog._f310b_ = GalriVia.Controls._f3117_.Bottom;
                         openDialog._f310a_.InitialDirectory = _f6c8_.GetInitialDirectory(".CIRC");
                         openDialog._f310a_.AddExtension = true;

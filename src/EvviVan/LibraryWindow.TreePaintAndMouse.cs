@@ -72,8 +72,8 @@ namespace EvviVan
                         // Right alignment applies only when the setting is on and the text has no
                         // right-to-left characters.
                         if (SharedResources._f2587_(SharedResources._f110a_) && !_c1ac_.IsAnyCharacterRightToLeft(t_s))
-                            GalriVia.FTComponent.ComponentGraphics._c12c_._s23_.DrawString(g, null, textBrush, 18 * _f6d2_ + indent + offset.X, top + offset.Y, tree.draw_rect.Width - indent - 18 * _f6d2_, tree.draw_rect.Height, "Arial", s_len, GalriVia.FTComponent.ComponentGraphics._f2721_.Right, GalriVia.FTComponent.ComponentGraphics._f2722_.Center, tree._f324a_ ? FontStyle.Regular : FontStyle.Bold, t_s, true, true);
-                        else GalriVia.FTComponent.ComponentGraphics._c12c_._s23_.DrawString(g, null, textBrush, 18 * _f6d2_ + indent + offset.X, top + offset.Y, tree.draw_rect.Width - indent - 18 * _f6d2_, tree.draw_rect.Height, "Arial", s_len, GalriVia.FTComponent.ComponentGraphics._f2721_.Left, GalriVia.FTComponent.ComponentGraphics._f2722_.Center, tree._f324a_ ? FontStyle.Regular : FontStyle.Bold, t_s, true, true);
+                            GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawString(g, null, textBrush, 18 * _f6d2_ + indent + offset.X, top + offset.Y, tree.draw_rect.Width - indent - 18 * _f6d2_, tree.draw_rect.Height, "Arial", s_len, GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Right, GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center, tree._f324a_ ? FontStyle.Regular : FontStyle.Bold, t_s, true, true);
+                        else GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawString(g, null, textBrush, 18 * _f6d2_ + indent + offset.X, top + offset.Y, tree.draw_rect.Width - indent - 18 * _f6d2_, tree.draw_rect.Height, "Arial", s_len, GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Left, GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center, tree._f324a_ ? FontStyle.Regular : FontStyle.Bold, t_s, true, true);
                         g.FillRectangle(base_q_brush, new RectangleD(4 * _f6d2_ + indent + offset.X, top + 5 * _f6d2_ + offset.Y, 10 * _f6d2_, 10 * _f6d2_).ToRectangle());
                         g.DrawRectangle(borderPen, new RectangleD(4 * _f6d2_ + indent + offset.X, top + 5 * _f6d2_ + offset.Y, 10 * _f6d2_, 10 * _f6d2_).ToRectangle());
                         g.DrawLine(signPen, new PointD(4 * _f6d2_ + indent + 2 * _f6d2_ + offset.X, top + 5 * _f6d2_ + 5 * _f6d2_ + offset.Y).ToInt(),
@@ -113,7 +113,7 @@ namespace EvviVan
                                         // stable layout.
                                         if (_f296_ == EditMode.NormalMode || _f296_ == EditMode.DragSymbolMode)
                                             circuit._f2083_.draw_rect = cellRect;
-                                        FTComponent.ComponentGraphics._c12c_._c12f_ bounds_calculator = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+                                        FTComponent.ComponentGraphics.GraphicsLayer._c12f_ bounds_calculator = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
                                         RectangleD r = circuit.GetRealExtent(bounds_calculator);
                                         // Every preview is scaled to fit innerSize, the cell edge
                                         // minus a 2-unit margin on each side. At scale 1 with a
@@ -172,8 +172,8 @@ namespace EvviVan
                                             if (desc.StartsWith("~"))
                                                 desc = SharedResources.TransProg(desc);
                                             double string_size = (6.7 * _f6d2_);
-                                            GalriVia.FTComponent.ComponentGraphics._c12c_._s23_.DrawString(g, null, textBrush,
-                                                left - margin + offset.X + 2 * _f6d2_, top + innerSize - 15 * _f6d2_ + offset.Y, _f6d3_ * _f6d2_, 20 * _f6d2_, "Arial", string_size, GalriVia.FTComponent.ComponentGraphics._f2721_.Center, GalriVia.FTComponent.ComponentGraphics._f2722_.Center, FontStyle.Regular, desc, true, true);
+                                            GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawString(g, null, textBrush,
+                                                left - margin + offset.X + 2 * _f6d2_, top + innerSize - 15 * _f6d2_ + offset.Y, _f6d3_ * _f6d2_, 20 * _f6d2_, "Arial", string_size, GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Center, GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center, FontStyle.Regular, desc, true, true);
                                         }
                                     }
                                     catch
@@ -700,7 +700,7 @@ namespace EvviVan
         {
             if (_f79f_())
             {
-                FTCircuit._cee_<FTComponent> components = new FTCircuit._cee_<FTComponent>();
+                FTCircuit.ComponentList<FTComponent> components = new FTCircuit.ComponentList<FTComponent>();
                 components = _f73e_();
                 ParentWnd._f14a6_(components);
                 RectangleD R = FTCircuit.GetRealExtent(components);
@@ -731,15 +731,15 @@ namespace EvviVan
         {
             if (_f6cd_ != null && _f6cd_._f201d_ == false)
             {
-                _c1eb_ load_CP_dialog = new _c1eb_(ParentWnd._f808_);
-                FTCircuit._cee_<FTComponent> components = new FTCircuit._cee_<FTComponent>();
+                FTFileIO load_CP_dialog = new FTFileIO(ParentWnd._f808_);
+                FTCircuit.ComponentList<FTComponent> components = new FTCircuit.ComponentList<FTComponent>();
                 components = load_CP_dialog._f3861_(1);
                 if (components != null)
                 {
                     try
                     {
                         FTComponent cp_component = components[0];
-                        FTCircuit._cee_<FTComponent> new_components = components;
+                        FTCircuit.ComponentList<FTComponent> new_components = components;
                         RectangleD R = FTCircuit.GetRealExtent(new_components);
                         // Loaded components are shifted so their extent starts at 16,16 in the new
                         // circuit.
@@ -820,7 +820,7 @@ namespace EvviVan
                         _f3fb_(prjDest._f3290_);
                         foreach (FTCircuit circuit in temp_SelectedCircuits)
                         {
-                            FTCircuit._cee_<FTComponent> components = circuit.Clone(true, true, true);
+                            FTCircuit.ComponentList<FTComponent> components = circuit.Clone(true, true, true);
                             FTCircuit newCirc = new FTCircuit(ParentWnd._f808_);
                             newCirc.Components = components;
                             newCirc.description = circuit.description;

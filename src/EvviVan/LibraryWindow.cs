@@ -232,7 +232,7 @@ namespace EvviVan
             // already at least 22 pixels per unit of scale; e.g. at 1.5 a height of 20 becomes 30.
             if (SharedResources.dpi_scale > 1.05)
                 if (_f7ea_.ItemSize.Height < SharedResources.dpi_scale * 22)
-                    _f7ea_.ItemSize = new _s19_(_f7ea_.ItemSize.Width, _f7ea_.ItemSize.Height * SharedResources.dpi_scale).ToInt();
+                    _f7ea_.ItemSize = new SizeD(_f7ea_.ItemSize.Width, _f7ea_.ItemSize.Height * SharedResources.dpi_scale).ToInt();
             // The panel is kept 3 pixels taller than the tabs.
             _f7e9_.Height = _f7ea_.ItemSize.Height + 3;
             _f6d4_ = new BackgroundWorker();
@@ -246,11 +246,11 @@ namespace EvviVan
             // Each XML file, when present, is converted to the .sym file first, so the load below
             // reads the freshly converted symbol.
             if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\wv.xml")))
-                GalriVia._c1eb_._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\wv.xml"), Path.Combine(SharedResources._f2563_, @"sym\wv.sym"));
+                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\wv.xml"), Path.Combine(SharedResources._f2563_, @"sym\wv.sym"));
 
             if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\wv.sym")))
             {
-                GalriVia._c1eb_ reader = new _c1eb_(_f6c8_._f808_);
+                GalriVia.FTFileIO reader = new FTFileIO(_f6c8_._f808_);
                 FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\wv.sym"), null);
                 // A file is used only when it holds exactly one component; otherwise the shared
                 // reference keeps its previous value.
@@ -267,11 +267,11 @@ namespace EvviVan
                 }
             }
             if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\wvh.xml")))
-                GalriVia._c1eb_._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\wvh.xml"), Path.Combine(SharedResources._f2563_, @"sym\wvh.sym"));
+                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\wvh.xml"), Path.Combine(SharedResources._f2563_, @"sym\wvh.sym"));
 
             if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\wvh.sym")))
             {
-                GalriVia._c1eb_ reader = new _c1eb_(_f6c8_._f808_);
+                GalriVia.FTFileIO reader = new FTFileIO(_f6c8_._f808_);
                 FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\wvh.sym"), null);
                 if (ci != null && ci.Components != null && ci.Components.Count == 1)
                 {
@@ -289,11 +289,11 @@ namespace EvviVan
             
 
             if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\cyl.xml")))
-                GalriVia._c1eb_._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\cyl.xml"), Path.Combine(SharedResources._f2563_, @"sym\cyl.sym"));
+                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\cyl.xml"), Path.Combine(SharedResources._f2563_, @"sym\cyl.sym"));
 
             if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\cyl.sym")))
             {
-                GalriVia._c1eb_ reader = new _c1eb_(_f6c8_._f808_);
+                GalriVia.FTFileIO reader = new FTFileIO(_f6c8_._f808_);
                 FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\cyl.sym"), null);
                 if (ci != null && ci.Components != null && ci.Components.Count == 1)
                 {
@@ -306,11 +306,11 @@ namespace EvviVan
             }
 
             if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\cylh.xml")))
-                GalriVia._c1eb_._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\cylh.xml"), Path.Combine(SharedResources._f2563_, @"sym\cylh.sym"));
+                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\cylh.xml"), Path.Combine(SharedResources._f2563_, @"sym\cylh.sym"));
 
             if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\cylh.sym")))
             {
-                GalriVia._c1eb_ reader = new _c1eb_(_f6c8_._f808_);
+                GalriVia.FTFileIO reader = new FTFileIO(_f6c8_._f808_);
                 FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\cylh.sym"), null);
                 if (ci != null && ci.Components != null && ci.Components.Count == 1)
                 {
@@ -323,11 +323,11 @@ namespace EvviVan
             }
 
             if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\sim.xml")))
-                GalriVia._c1eb_._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\sim.xml"), Path.Combine(SharedResources._f2563_, @"sym\sim.sym"));
+                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\sim.xml"), Path.Combine(SharedResources._f2563_, @"sym\sim.sym"));
 
             if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\sim.sym")))
             {
-                GalriVia._c1eb_ reader = new _c1eb_(_f6c8_._f808_);
+                GalriVia.FTFileIO reader = new FTFileIO(_f6c8_._f808_);
                 FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\sim.sym"), null);
                 if (ci != null && ci.Components != null && ci.Components.Count == 1)
                 {
@@ -395,7 +395,7 @@ namespace EvviVan
                 SharedResources._f2539_.GraphProps.Layers[0]._f289b_(0.5, false);
                 // The second copy of the same symbol is scaled to half and its extent halved, e.g.
                 // 40 by 20 becomes 20 by 10.
-                SharedResources._f2539_.GraphProps.extent = new _s19_(SharedResources._f2539_.GraphProps.extent.Width / 2, SharedResources._f2539_.GraphProps.extent.Height / 2);
+                SharedResources._f2539_.GraphProps.extent = new SizeD(SharedResources._f2539_.GraphProps.extent.Width / 2, SharedResources._f2539_.GraphProps.extent.Height / 2);
 
 
             }
@@ -564,7 +564,7 @@ namespace EvviVan
                 _f6d7_ = null;
                 _f6d8_ = null;
                 _f6d9_ = new _c1ca_(SharedResources.TransProg("~TitleWaitWhileLoading"));                
-                byte[] ms = _c1eb_._f3721_(filename, null);
+                byte[] ms = FTFileIO._f3721_(filename, null);
                 // A null buffer turns off the split load, so only one worker runs and the other
                 // two results are filled in below.
                 if (ms == null)
@@ -577,7 +577,7 @@ namespace EvviVan
                     secondWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_f6f1_);
                     secondWorker.RunWorkerAsync(new object[] { filename, ms });
 
-                    byte[] ms3 = _c1eb_._f3721_(filename3, null);
+                    byte[] ms3 = FTFileIO._f3721_(filename3, null);
                     if (ms3 != null)
                     {
                         BackgroundWorker thirdWorker = new BackgroundWorker();
@@ -724,7 +724,7 @@ namespace EvviVan
             FTProject retPrj;
             try
             {
-                _c1eb_ reader = new _c1eb_(_f6c8_._f808_);
+                FTFileIO reader = new FTFileIO(_f6c8_._f808_);
                 reader._f370a_ = true;
                 // If no dialog exists yet, this call opens its own modeless one and closes it
                 // again at the end, so the method also works when called outside _f6eb_.

@@ -25,7 +25,7 @@ namespace EvviVan
     }
     private bool closeAfterApply = true;
     private int graphicsGroupId = -1;
-    private GalriVia._c166_._c167_ componentClass;
+    private GalriVia.ComponentLibrary.ComponentClass componentClass;
     private GalriVia.FTCircuit circ;
     private GalriVia.FTProject prj;
     private FS5PropertyControlManual._c99_ dynamicPropertyTable;
@@ -150,7 +150,7 @@ namespace EvviVan
       foreach (TabPage page in removedTabPages)
         page.Dispose();
     }
-    public LinePropertiesDialog(GalriVia.FTCircuit ref_circ, long id, GalriVia._c166_._c167_ cls, ApplicationWindow parent_wnd, LinePropertiesDialog.StartTab activated_tab, ManageDataBase._c98_ Dlg)
+    public LinePropertiesDialog(GalriVia.FTCircuit ref_circ, long id, GalriVia.ComponentLibrary.ComponentClass cls, ApplicationWindow parent_wnd, LinePropertiesDialog.StartTab activated_tab, ManageDataBase._c98_ Dlg)
     {
       InitializeComponent();
       GalriVia.SharedResources.ReplaceHelpButton(this, _f29_, new CancelEventHandler(Form_HelpButtonClicked));
@@ -228,7 +228,7 @@ namespace EvviVan
       DataGridViewCellStyle cs = new DataGridViewCellStyle();
       cs.BackColor = Color.FromKnownColor(KnownColor.ControlLight);
       string prj_context = circ._f212a_(prj);
-      GalriVia.SharedResources._c11f_ translation = null;
+      GalriVia.SharedResources.LanguageColumn translation = null;
       translation = GalriVia.SharedResources._f2595_(circ, prj);
       _f9eb_.Tag = translation;
       int count = attribs != null ? attribs.Count : 0;
@@ -621,7 +621,7 @@ namespace EvviVan
         line._f266e_ = null;
       if (prj != null && prj._f3290_ != null)
         prj.SetChangedFlag(circ);
-      circ._f21f2_("~ActionEditProperties", true);
+      circ.AddUndoStep("~ActionEditProperties", true);
       circ._f21c5_();
       circ._f215a_();
       if (!updateLocked)
@@ -634,10 +634,10 @@ namespace EvviVan
     {
       foreach (FS5PropertyControlManual._c3e_ property in dyn_prop_tab)
       {
-        GalriVia._c166_._c167_._c194_ parameter = line._f261a_._f9b9_(property.Ident);
+        GalriVia.ComponentLibrary.ComponentClass._c194_ parameter = line._f261a_._f9b9_(property.Ident);
         if (parameter != null)
         {
-          if (parameter is GalriVia._c166_._c167_.FTParameterReal)
+          if (parameter is GalriVia.ComponentLibrary.ComponentClass.FTParameterReal)
           {
             if (double.TryParse(property.Value.Replace(",", "."), NumberStyles.Float, _f3a_, out double realValue))
             {
@@ -649,7 +649,7 @@ namespace EvviVan
             else
               parameter.unit.SetUnit(property.Unit);
           }
-          else if (parameter is GalriVia._c166_._c167_.FTParameterInt)
+          else if (parameter is GalriVia.ComponentLibrary.ComponentClass.FTParameterInt)
           {
             if (int.TryParse(property.Value, out int intValue))
             {
@@ -661,14 +661,14 @@ namespace EvviVan
             else
               parameter.unit.SetUnit(property.Unit);
           }
-          else if (parameter is GalriVia._c166_._c167_._c19a_)
+          else if (parameter is GalriVia.ComponentLibrary.ComponentClass._c19a_)
           {
             if (int.TryParse(property.Value, out int flagValue))
               parameter.SetValue(flagValue == 1);
             else if (bool.TryParse(property.Value, out bool boolValue))
               parameter.SetValue(boolValue);
           }
-          else if (parameter is GalriVia._c166_._c167_._c199_)
+          else if (parameter is GalriVia.ComponentLibrary.ComponentClass._c199_)
             parameter.SetValue(property.Value);
           string id = GalriVia.FTConst._f2f4e_ + parameter.name;
           if (!existingIds.Contains(id) && property.Show)
@@ -937,7 +937,7 @@ namespace EvviVan
       }
       updateLocked = true;
       string prjContext = circ._f212a_(prj);
-      List<GalriVia._c1eb_._c1f0_> dbLists = parentWindow.GetDKIDBLists(prjContext);
+      List<GalriVia.FTFileIO._c1f0_> dbLists = parentWindow.GetDKIDBLists(prjContext);
       if (dbLists == null)
       {
         updateLocked = false;
@@ -949,7 +949,7 @@ namespace EvviVan
         if (searchDialog.res_list.Count > 0)
         {
           line._f264e_();
-          foreach (GalriVia._c1eb_._c1f1_ result in searchDialog.res_list)
+          foreach (GalriVia.FTFileIO.CatalogArticle result in searchDialog.res_list)
           {
             if (line.DKI._f2a96_ != null)
               line.DKI._f2a96_.Clear();
@@ -1041,9 +1041,9 @@ namespace EvviVan
         if (cell.Tag != null && cell.Tag is string)
         {
           cell.Tag = cell.Value;
-          if (_f9eb_.Tag != null && _f9eb_.Tag is GalriVia.SharedResources._c11f_)
+          if (_f9eb_.Tag != null && _f9eb_.Tag is GalriVia.SharedResources.LanguageColumn)
           {
-            GalriVia.SharedResources._c11f_ translation = (GalriVia.SharedResources._c11f_) _f9eb_.Tag;
+            GalriVia.SharedResources.LanguageColumn translation = (GalriVia.SharedResources.LanguageColumn) _f9eb_.Tag;
             if (translation != null)
             {
               string text = (string) cell.Value;
@@ -1192,7 +1192,7 @@ namespace EvviVan
     {
       updateLocked = true;
       string prj_context = circ._f2129_(prj);
-      GalriVia.SharedResources._c11f_ translation = GalriVia.SharedResources._f2595_(circ, prj);
+      GalriVia.SharedResources.LanguageColumn translation = GalriVia.SharedResources._f2595_(circ, prj);
       if (translation != null)
       {
         FTSearchListCtrl._c289_ dlg = new FTSearchListCtrl._c289_(translation, prj_context, databaseDialog);
@@ -1245,7 +1245,7 @@ namespace EvviVan
       }
       updateLocked = false;
     }
-    private GalriVia.FTComponent[] GetConnectedComponents(long componentId, GalriVia.FTObject._c297_ type, bool only_free) => circ._f104d_(type, only_free, componentId, prj);
+    private GalriVia.FTComponent[] GetConnectedComponents(long componentId, GalriVia.FTObject.MediumType type, bool only_free) => circ._f104d_(type, only_free, componentId, prj);
     private void buttonReverseDirection_Click(object sender, EventArgs e)
     {
       try
@@ -1288,34 +1288,34 @@ namespace EvviVan
                 GalriVia.FTComponent component = connector.component;
                 if (component._f26ca_)
                 {
-                  GalriVia.FTComponent[] connected = GetConnectedComponents(component.ID, GalriVia.FTObject._c297_.NA, false);
+                  GalriVia.FTComponent[] connected = GetConnectedComponents(component.ID, GalriVia.FTObject.MediumType.NA, false);
                   Dictionary<GalriVia.FTComponent, bool> visited = new Dictionary<GalriVia.FTComponent, bool>(connected.Length);
                   bool direction = connector != startConnector ? reversed : !reversed;
-                  if (component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics._f2730_.INTL || component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics._f2730_.INTR || component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics._f2730_.INTT ||
-                      component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics._f2730_.INTB)
+                  if (component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTL || component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTR || component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTT ||
+                      component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTB)
                   {
                     if (connector._f2b13_() == 4)
-                      if (direction) component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics._f2730_.INTL;
+                      if (direction) component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTL;
                     else
-                      component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics._f2730_.INTR;
+                      component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTR;
                     if (connector._f2b13_() == 6)
-                      if (direction) component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics._f2730_.INTR;
+                      if (direction) component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTR;
                     else
-                      component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics._f2730_.INTL;
+                      component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTL;
                     if (connector._f2b13_() == 8)
-                      if (direction) component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics._f2730_.INTT;
+                      if (direction) component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTT;
                     else
-                      component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics._f2730_.INTB;
+                      component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTB;
                     if (connector._f2b13_() == 2)
-                      if (direction) component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics._f2730_.INTB;
+                      if (direction) component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTB;
                     else
-                      component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics._f2730_.INTT;
+                      component.GraphProps._f10fa_ = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTT;
                   }
 
-                  if (component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics._f2730_.INTL ||
-                      component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics._f2730_.INTR ||
-                      component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics._f2730_.INTT ||
-                      component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics._f2730_.INTB)
+                  if (component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTL ||
+                      component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTR ||
+                      component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTT ||
+                      component.GraphProps._f10fa_ == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTB)
                   {
                     Dictionary<GalriVia.FTCircuit, bool> changedCircuits = new Dictionary<GalriVia.FTCircuit, bool>();
                     component._f26c4_(connected, visited, changedCircuits, circ, prj);

@@ -511,7 +511,7 @@ namespace EvviVan
                                     ActiveSheet.Zoom(ActiveSheet._f28d_() * (1 + (double)array[2] / 10000), false);
                             else
                                 if (System.Math.Abs(array[0]) > 20 || System.Math.Abs(array[1]) > 20)
-                                ActiveSheet.ScrollBy(new _s19_(-array[0] / 10, array[1] / 10));
+                                ActiveSheet.ScrollBy(new SizeD(-array[0] / 10, array[1] / 10));
                         }
 
                         if (array[8] == (int)Con3dEvent.APP_EV_BUTTON_PRESSED)

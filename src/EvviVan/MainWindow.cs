@@ -233,7 +233,7 @@ namespace EvviVan
 									// connector pairs are recorded both ways. This lets the marker
 									// pass match the cloned connectors against the IDs that were
 									// captured before the split.
-									FTCircuit._cee_<FTComponent>	comp_c2
+									FTCircuit.ComponentList<FTComponent>	comp_c2
 										= circ2.Clone(true, true, true);
 
 									foreach (FTComponent comp in circ2.Components)
@@ -300,13 +300,13 @@ namespace EvviVan
 														txt2 = circ4._f24bf_(conn._f1d51_,
 																		                new PointD(conn.Center.X - 2.0 * _f2ed_,
 																		                           conn.Center.Y),
-														                FTComponent.ComponentGraphics._f2730_.INTL, true,
+														                FTComponent.ComponentGraphics.ConnectorStyle.INTL, true,
 														                circ4._f3e2_(ActiveSheet.ViewId));
 													} else if (conn._f2b1f_() == FTConnector.Pos.Right) {
 														txt2 = circ4._f24bf_(conn._f1d51_,
 																				new PointD(conn.Center.X + 2.0 * _f2ed_,
 																					   conn.Center.Y),
-														                FTComponent.ComponentGraphics._f2730_.INTR, true,
+														                FTComponent.ComponentGraphics.ConnectorStyle.INTR, true,
 														                circ4._f3e2_(ActiveSheet.ViewId));
 													}
 													if (txt2 != null) {
@@ -404,18 +404,18 @@ namespace EvviVan
 												RectangleD	r = new RectangleD(-cont_w / 2.0, -cont_h / 2.0,
 																			   cont_w, cont_h);
 												cont_grp = new FTComponent(FTObject.ObjectType.Component);
-												FTComponent.ComponentGraphics._c12c_	cg =
+												FTComponent.ComponentGraphics.GraphicsLayer	cg =
 													cont_grp.GraphProps._f2745_("default");
-												FTComponent.ComponentGraphics._c12c_._s23_		seg = new FTComponent.ComponentGraphics._c12c_._s23_();
+												FTComponent.ComponentGraphics.GraphicsLayer.Primitive		seg = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
 												seg.AddLine(0, -cont_h / 2.0, 0, cont_h / 2.0,
 													SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE,
 													_f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-												cg._f2892_(new FTComponent.ComponentGraphics._c12c_._s23_[] {seg});
+												cg._f2892_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {seg});
 
 												double	txt_top = conn_top - _f2ed_ / 2.0;
 												double	x_offset = left ? (-ApplicationWindow._f2ed_) : (ApplicationWindow._f2ed_);
 												cont_grp.GraphProps.origin = new PointD(key + x_offset - cont_w / 2.0, txt_top);
-												cont_grp.GraphProps.extent = new _s19_(cont_w, cont_h);
+												cont_grp.GraphProps.extent = new SizeD(cont_w, cont_h);
 												cont_grp._f64d_ = false;
 
 												circ4.Components.Add(cont_grp);
@@ -428,7 +428,7 @@ namespace EvviVan
 													FTConnector	new_conn = new FTConnector(conn._f1d51_);
 													new_conn.GraphProps._f2af3_ = new PointD(
 														0, conn.Center.Y - txt_top - cont_h / 2.0);
-													new_conn.GraphProps.extent = new _s19_(10.0,
+													new_conn.GraphProps.extent = new SizeD(10.0,
 																								10.0);
 													cont_grp.AddConnector(cg, new_conn);
 
@@ -439,7 +439,7 @@ namespace EvviVan
 												// connector of the run, some_conn, and it is what
 												// the marker is wired to.
 												some_conn = new FTConnector(my_conn._f1d51_);
-												some_conn.GraphProps.extent = new _s19_(10.0,
+												some_conn.GraphProps.extent = new SizeD(10.0,
 																						10.0);
 												cont_grp.AddConnector(cg, some_conn);
 
@@ -457,7 +457,7 @@ namespace EvviVan
 													     _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
 												}
 
-												cg._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] {seg});
+												cg._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] {seg});
 
 												mid_y = cont_grp.GraphProps.center.Y;
 											}
@@ -465,13 +465,13 @@ namespace EvviVan
 												txt2 = circ4._f24bf_(my_conn._f1d51_,
 																	new PointD(my_conn.Center.X - 3.0 * _f2ed_,
 																	    mid_y),
-																	FTComponent.ComponentGraphics._f2730_.INTL, true,
+																	FTComponent.ComponentGraphics.ConnectorStyle.INTL, true,
 																	circ4._f3e2_(ActiveSheet.ViewId));
 											} else {
 													txt2 = circ4._f24bf_(my_conn._f1d51_,
 																		                new PointD(my_conn.Center.X + 3.0 * _f2ed_,
 																		                           mid_y),
-																		                FTComponent.ComponentGraphics._f2730_.INTR, true,
+																		                FTComponent.ComponentGraphics.ConnectorStyle.INTR, true,
 																		                circ4._f3e2_(ActiveSheet.ViewId));
 											}
 
@@ -520,10 +520,10 @@ namespace EvviVan
 
 										FTComponent	title = new FTComponent(
 											FTObject.ObjectType.Text, txt2._f2a23_);
-										FTComponent.ComponentGraphics._f2721_	h_align = FTComponent.ComponentGraphics._f2721_.Left;
-										FTComponent.ComponentGraphics._f2722_	v_align = FTComponent.ComponentGraphics._f2722_.Top;
+										FTComponent.ComponentGraphics.HorizontalAlign	h_align = FTComponent.ComponentGraphics.HorizontalAlign.Left;
+										FTComponent.ComponentGraphics.VerticalAlign	v_align = FTComponent.ComponentGraphics.VerticalAlign.Top;
 										if (left)
-											h_align = FTComponent.ComponentGraphics._f2721_.Right;
+											h_align = FTComponent.ComponentGraphics.HorizontalAlign.Right;
 										title.GraphProps.origin = txt2._f2670_(
 											(left ? 0 : 0), -1.0, 0, -10.0, 0, -1);
 										title.GraphProps.extent.Width = 10.0;
@@ -556,7 +556,7 @@ namespace EvviVan
 							split_prj_dic[circ3]._f3289_(circ3);
 						}
 
-						circ._f21f2_("~ActionDistributeObjects", true);
+						circ.AddUndoStep("~ActionDistributeObjects", true);
 						circ.SetChangedFlag();
 						ActiveSheet.InvalidateAllViews(false);
 						circ._f215a_();
@@ -580,9 +580,9 @@ namespace EvviVan
 			return (false);
 		}
 
-		FTComponent GroupIndicators(FTCircuit._cee_<FTComponent> move_comps, FTCircuit circ) {
+		FTComponent GroupIndicators(FTCircuit.ComponentList<FTComponent> move_comps, FTCircuit circ) {
 			try {
-				FTCircuit._cee_<FTComponent>	c1 = new FTCircuit._cee_<FTComponent>();
+				FTCircuit.ComponentList<FTComponent>	c1 = new FTCircuit.ComponentList<FTComponent>();
 				foreach (FTComponent comp in move_comps) {
 					if ((comp.GraphProps.layer > 0)
 					 && (comp.GroupParent == null)) {
@@ -606,11 +606,11 @@ namespace EvviVan
 		}
 
 		FTComponent GroupIndicators(Dictionary<long, FTComponent> move_comps_dic, FTCircuit circ) {
-			FTCircuit._cee_<FTComponent>	move_comps;
+			FTCircuit.ComponentList<FTComponent>	move_comps;
 			FTComponent	indicators_grp;
 
 			try {
-				move_comps = new FTCircuit._cee_<FTComponent>(move_comps_dic.Values);
+				move_comps = new FTCircuit.ComponentList<FTComponent>(move_comps_dic.Values);
 				indicators_grp = GroupIndicators(move_comps, circ);
 			} catch {
 				return (null);
@@ -636,7 +636,7 @@ namespace EvviVan
 							for (FTComponent c = comp2; c != null; c = c.GroupParent) {
 								move_comps[c.ID] = c;
 								comp_offset[c.ID] = offset;
-								FTCircuit._cee_<FTComponent>	cc = c._f2ad6_();
+								FTCircuit.ComponentList<FTComponent>	cc = c._f2ad6_();
 								foreach (FTComponent comp3 in cc) {
 									move_comps[comp3.ID] = comp3;
 									comp_offset[comp3.ID] = offset;

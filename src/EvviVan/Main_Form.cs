@@ -21,7 +21,7 @@ namespace EvviVan
 		/// file_name is empty it asks the user for a name. Returns false when an exception
 		/// escapes or an export step fails; a cancelled dialog still returns true.
 		/// </summary>
-		private bool _f1561_(FTCircuit active_circ, _c12c_._c12f_ draw_options, RectangleD rect, FTProject Project, ExportCircuitDialog Dlg, string file_name)
+		private bool _f1561_(FTCircuit active_circ, GraphicsLayer._c12f_ draw_options, RectangleD rect, FTProject Project, ExportCircuitDialog Dlg, string file_name)
 		{
 			try
 			{
@@ -29,8 +29,8 @@ namespace EvviVan
 				DialogResult DialogResult = DialogResult.OK;
 				if (string.IsNullOrEmpty(file_name))
 				{
-					GalriVia._c1eb_ form_get_bitmap = new GalriVia._c1eb_(_f808_);
-					GalriVia._c163_ SaveFileDialog = new GalriVia._c163_(new GalriVia._c1eb_.GetBitmapFromFileDelegate(form_get_bitmap._f2cbf_), 
+					GalriVia.FTFileIO form_get_bitmap = new GalriVia.FTFileIO(_f808_);
+					GalriVia._c163_ SaveFileDialog = new GalriVia._c163_(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(form_get_bitmap.RenderFileBitmap), 
 						true);
 					SaveFileDialog._f311b_.FileName = Dlg.filename;
 					SaveFileDialog._f310b_ = GalriVia.Controls._f3117_.Bottom;
@@ -104,8 +104,8 @@ namespace EvviVan
 								// failed.
 								while (circ._f1568_ <= circ._f203f_())
 								{
-									List<GalriVia._c1eb_._c1f1_> dki_db = null;
-									GalriVia.SharedResources._c11f_ parts_list_settings = null;
+									List<GalriVia.FTFileIO.CatalogArticle> dki_db = null;
+									GalriVia.SharedResources.LanguageColumn parts_list_settings = null;
 									string dki_db_file = circ._f212a_(Project);
 									// Cache check and insert. The second ContainsKey under the
 									// lock stops a duplicate Add if another thread stored the same
@@ -123,7 +123,7 @@ namespace EvviVan
 									// Read back from the cache, so a list stored by another thread
 									// is used as well. dki_db stays null if the file could not be
 									// read.
-									if (_f10df_.ContainsKey(dki_db_file)) dki_db = (List<GalriVia._c1eb_._c1f1_>)_f10df_[dki_db_file];
+									if (_f10df_.ContainsKey(dki_db_file)) dki_db = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[dki_db_file];
 									parts_list_settings = GalriVia.SharedResources._f2595_(circ, Project);
 									FTCircuit._f2216_(circ.Components, circ, Project, dki_db, parts_list_settings, dki_db_file, null);
 									FTCircuit._f222f_(circ.Components, circ, Project, out bool only_change_props, parts_list_settings, null, SharedSettings._f1193_, null);
@@ -732,7 +732,7 @@ namespace EvviVan
 		/// checked here, using the first entry of layer 0. Returns -1 when values differ, nothing
 		/// qualifies, or an exception occurs; the out lists are then empty or partial.
 		/// </summary>
-		private double _f15ab_(out FTCircuit._cee_<FTComponent> sel_comps, out List<FTLine> sel_lines)
+		private double _f15ab_(out FTCircuit.ComponentList<FTComponent> sel_comps, out List<FTLine> sel_lines)
 		{
 			try
 			{
@@ -744,7 +744,7 @@ namespace EvviVan
 					foreach (FTComponent comp in sel_comps)
 						if (comp._f26ad_ == FTObject.ObjectType._e138_ || comp._f26ad_ == FTObject.ObjectType._e135_ || comp._f26ad_ == FTObject.ObjectType._e137_ || comp._f26ad_ == FTObject.ObjectType._e136_)
 						{
-							_c12c_._s23_[] layer_props = comp.GraphProps.Layers[0]._f288f_;
+							GraphicsLayer.Primitive[] layer_props = comp.GraphProps.Layers[0]._f288f_;
 							if (thickness < 0) thickness = layer_props[0].thickness;
 							else if (!FTCompare._f2c3b_(thickness, layer_props[0].thickness)) return -1;
 						}
@@ -759,7 +759,7 @@ namespace EvviVan
 				return thickness;
 			}
 			catch { }
-			sel_comps = new FTCircuit._cee_<FTComponent>();
+			sel_comps = new FTCircuit.ComponentList<FTComponent>();
 			sel_lines = new List<FTLine>();
 			return -1;
 		}
@@ -831,7 +831,7 @@ namespace EvviVan
 			ActiveSheet._f288_._f2158_();
 			try
 			{
-				FTCircuit._cee_<FTComponent> sel_comps;
+				FTCircuit.ComponentList<FTComponent> sel_comps;
 				List<FTLine> sel_lines;
 				double sel_thickness = _f15ab_(out sel_comps, out sel_lines);
 				// Asks only when something is selected and its thickness differs from the new
@@ -842,19 +842,19 @@ namespace EvviVan
 						_f10a6_, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 					if (dialog_result == DialogResult.Yes)
 					{
-						// Opens an edit recorded under "~ActionEditProperties" when _f21f2_ is
+						// Opens an edit recorded under "~ActionEditProperties" when AddUndoStep is
 						// called below.
 						ActiveSheet._f288_._f21be_(true);
 						foreach (FTComponent sel_comp in sel_comps)
 						{
 							if (sel_comp._f26ad_ == FTObject.ObjectType._e138_ || sel_comp._f26ad_ == FTObject.ObjectType._e135_ || sel_comp._f26ad_ == FTObject.ObjectType._e137_ || sel_comp._f26ad_ == FTObject.ObjectType._e136_)
 							{
-								_c12c_._s23_[] layer_props = sel_comp.GraphProps.Layers[0]._f288f_;
+								GraphicsLayer.Primitive[] layer_props = sel_comp.GraphProps.Layers[0]._f288f_;
 								layer_props[0].thickness = thickness;
 							}
 							else if (sel_comp._f26ad_ == FTObject.ObjectType._e13a_)
 							{
-								_c12c_._s23_[] layer_props = sel_comp.GraphProps.Layers[0]._f288f_;
+								GraphicsLayer.Primitive[] layer_props = sel_comp.GraphProps.Layers[0]._f288f_;
 								for (int i = 0; i < layer_props.Length; i++) layer_props[i].thickness = thickness;
 							}
 						}
@@ -862,7 +862,7 @@ namespace EvviVan
 						{
 							line.GraphProps.thickness = thickness;
 						}
-						ActiveSheet._f288_._f21f2_("~ActionEditProperties", true);
+						ActiveSheet._f288_.AddUndoStep("~ActionEditProperties", true);
 						ActiveSheet._f288_._f208a_();
 						ActiveSheet._f288_.SetChangedFlag();
 					}

@@ -380,7 +380,7 @@ namespace EvviVan
                     if (cancel)
                         circuit._f21f4_();
                     else
-                        circuit._f21f2_("~ActionEditProperties", true);
+                        circuit.AddUndoStep("~ActionEditProperties", true);
                     circuit.SetChangedFlag();
                 }
 			}
@@ -461,7 +461,7 @@ namespace EvviVan
 				return;
 
 			List<FTCircuit>		selectedCircuits	= new List<FTCircuit>();
-			FTCircuit._cee_<FTComponent>	selectedComps		= new FTCircuit._cee_<FTComponent>();
+			FTCircuit.ComponentList<FTComponent>	selectedComps		= new FTCircuit.ComponentList<FTComponent>();
 			try
 			{
 				foreach (DataGridViewRow selRow in this.dataGridView1.SelectedRows)

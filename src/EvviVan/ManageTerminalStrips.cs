@@ -229,7 +229,7 @@ namespace EvviVan {
                                     if(term_ident_cls_prm != null) {
                                       comp_clone._f2a6e_ = term_ident_cls_prm;
                                       comp_clone._f2a6e_._f2a67_ = true;
-                                      GalriVia.DesignationFormat df = cc._f2126_(prj);
+                                      GalriVia.DesignationFormat df = cc.GetDesignationFormat(prj);
                                       string ls_loc = cc._f212e_(prj);
                                       string ls_here = cc._f212c_(prj);
                                       string ls_circ = cc._f212d_(prj);
@@ -306,7 +306,7 @@ namespace EvviVan {
                                 catch {
                                 }
                               }
-                              GalriVia.DesignationFormat df = srcCirc._f2126_(prj);
+                              GalriVia.DesignationFormat df = srcCirc.GetDesignationFormat(prj);
                               string ls_loc = srcCirc._f212e_(prj);
                               string ls_here = srcCirc._f212c_(prj);
                               string ls_circ = srcCirc._f212d_(prj);
@@ -506,10 +506,10 @@ namespace EvviVan {
                         }
                         // One undo record per changed circuit, written only after all passes have
                         // finished.
-                        foreach(GalriVia.FTCircuit mod_circ in changed_circs.Keys) mod_circ._f21f2_(cableMode ? 
+                        foreach(GalriVia.FTCircuit mod_circ in changed_circs.Keys) mod_circ.AddUndoStep(cableMode ? 
                             "~ActionEditCable" : "~ActionEditTerminalStrip", true);
                     } catch (Exception ex) {
-                        foreach(GalriVia.FTCircuit mod_circ in changed_circs.Keys) mod_circ._f21f2_(cableMode ? 
+                        foreach(GalriVia.FTCircuit mod_circ in changed_circs.Keys) mod_circ.AddUndoStep(cableMode ? 
                             "~ActionEditCable" : "~ActionEditTerminalStrip", true);
                         MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }

@@ -76,8 +76,8 @@ namespace EvviVan {
 					GalriVia.PointD p2 = new GalriVia.PointD(Math.Max(dragStart.X, dragEnd.X), Math.Max(dragStart.Y, dragEnd.Y));
 					p2.X = Math.Max(0, p2.X);
 					p2.Y = Math.Max(0, p2.Y);
-					GalriVia.RectangleD r = new GalriVia.RectangleD(p1, new GalriVia._s19_(p2.X - p1.X, p2.Y - p1.Y));
-					GalriVia.FTComponent.ComponentGraphics._c12c_._c12f_ d = new GalriVia.FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+					GalriVia.RectangleD r = new GalriVia.RectangleD(p1, new GalriVia.SizeD(p2.X - p1.X, p2.Y - p1.Y));
+					GalriVia.FTComponent.ComponentGraphics.GraphicsLayer._c12f_ d = new GalriVia.FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
 					d._f2880_ = false;
 					d._f287f_ = false;
                     d._f287e_ = false;
@@ -135,7 +135,7 @@ namespace EvviVan {
 					// The scaled drawing is cached in overviewBitmap and rebuilt only when it is
 					// missing or NeedsRedraw is set.
 					if (overviewBitmap == null || NeedsRedraw) {
-						new GalriVia.FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+						new GalriVia.FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
 
 						if (overviewBitmap != null) overviewBitmap.Dispose();
 
@@ -167,7 +167,7 @@ namespace EvviVan {
 
 								gr.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
 								schematic._f288_._f21dd_(gr, schematic.ViewId,
-									new GalriVia._s19_(offsetX, offsetY),
+									new GalriVia.SizeD(offsetX, offsetY),
 									scale, true, true, (BackgroundWorker)null);
 							} else scale = 0;
 						}

@@ -39,7 +39,7 @@ namespace EvviVan
             // enough is left alone.
             if (SharedResources.dpi_scale > 1.05)
                 if (tabControl.ItemSize.Height < (SharedResources.dpi_scale * 22))
-                    tabControl.ItemSize = new _s19_(tabControl.ItemSize.Width, tabControl.ItemSize.Height * SharedResources.dpi_scale).ToInt();
+                    tabControl.ItemSize = new SizeD(tabControl.ItemSize.Width, tabControl.ItemSize.Height * SharedResources.dpi_scale).ToInt();
             if (SharedResources.dpi_scale > 1.05)
                 previewSize = (int)(previewSize * SharedResources.dpi_scale);
 
@@ -562,7 +562,7 @@ namespace EvviVan
             Graphics g = e.Graphics;
             try
             {
-                new _c1eb_(null);
+                new FTFileIO(null);
 
                 if (previewToolTip.Tag != null && previewToolTip.Tag is _c9e_._c9f_)
                 {

@@ -87,26 +87,26 @@ namespace EvviVan {
         LineCtrls._c202_ lineCh2;
         
 
-        GalriVia._c166_._c167_.FTParameterReal param;
+        GalriVia.ComponentLibrary.ComponentClass.FTParameterReal param;
 
-        GalriVia._c166_._c167_.FTParameterReal paramXOffset;
-        GalriVia._c166_._c167_.FTParameterReal paramCh1Offset;
-        GalriVia._c166_._c167_.FTParameterReal paramTimeScale;
-        GalriVia._c166_._c167_.FTParameterReal paramCh1Scale;
-        GalriVia._c166_._c167_.FTParameterReal paramTriggerLevel;
+        GalriVia.ComponentLibrary.ComponentClass.FTParameterReal paramXOffset;
+        GalriVia.ComponentLibrary.ComponentClass.FTParameterReal paramCh1Offset;
+        GalriVia.ComponentLibrary.ComponentClass.FTParameterReal paramTimeScale;
+        GalriVia.ComponentLibrary.ComponentClass.FTParameterReal paramCh1Scale;
+        GalriVia.ComponentLibrary.ComponentClass.FTParameterReal paramTriggerLevel;
         
-        GalriVia._c166_._c167_.FTParameterInt paramTriggerEdge;
+        GalriVia.ComponentLibrary.ComponentClass.FTParameterInt paramTriggerEdge;
 
-        GalriVia._c166_._c167_.FTParameterInt paramColorCh1;
-        GalriVia._c166_._c167_.FTParameterInt paramColorCh2;
-        GalriVia._c166_._c167_.FTParameterInt paramColorAdd;
-        GalriVia._c166_._c167_.FTParameterInt paramColorXY;
-        GalriVia._c166_._c167_._c19a_ paramTriggerCh1;
-        GalriVia._c166_._c167_._c19a_ paramShowCh1;
-        GalriVia._c166_._c167_._c19a_ paramShowCh2;
-        GalriVia._c166_._c167_._c19a_ paramShowAdd;
-        GalriVia._c166_._c167_._c19a_ paramShowXY;
-        GalriVia._c166_._c167_._c19a_ paramInvertCh2;
+        GalriVia.ComponentLibrary.ComponentClass.FTParameterInt paramColorCh1;
+        GalriVia.ComponentLibrary.ComponentClass.FTParameterInt paramColorCh2;
+        GalriVia.ComponentLibrary.ComponentClass.FTParameterInt paramColorAdd;
+        GalriVia.ComponentLibrary.ComponentClass.FTParameterInt paramColorXY;
+        GalriVia.ComponentLibrary.ComponentClass._c19a_ paramTriggerCh1;
+        GalriVia.ComponentLibrary.ComponentClass._c19a_ paramShowCh1;
+        GalriVia.ComponentLibrary.ComponentClass._c19a_ paramShowCh2;
+        GalriVia.ComponentLibrary.ComponentClass._c19a_ paramShowAdd;
+        GalriVia.ComponentLibrary.ComponentClass._c19a_ paramShowXY;
+        GalriVia.ComponentLibrary.ComponentClass._c19a_ paramInvertCh2;
         
         string circuitName="";
 
@@ -126,10 +126,10 @@ namespace EvviVan {
         long secondObjectId=0;
         public long SecondObjectId{get { return secondObjectId;}}
         
-        GalriVia._c166_._c167_.FTParameterReal paramTriggerLevelCh2;
-        GalriVia._c166_._c167_.FTParameterReal paramCh2Offset;
-        GalriVia._c166_._c167_.FTParameterReal paramCh2Scale;
-        GalriVia._c166_._c167_._c19a_ paramTriggerCh2;
+        GalriVia.ComponentLibrary.ComponentClass.FTParameterReal paramTriggerLevelCh2;
+        GalriVia.ComponentLibrary.ComponentClass.FTParameterReal paramCh2Offset;
+        GalriVia.ComponentLibrary.ComponentClass.FTParameterReal paramCh2Scale;
+        GalriVia.ComponentLibrary.ComponentClass._c19a_ paramTriggerCh2;
         
         string triggerLevelCh2Name="";
         string ch2OffsetName="";

@@ -6,7 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 
 using GalriVia;
-using static GalriVia._c166_._c167_;
+using static GalriVia.ComponentLibrary.ComponentClass;
 
 namespace EvviVan
 {
@@ -52,17 +52,17 @@ namespace EvviVan
         private FTParameterInt _addColorParam;
         private FTParameterInt _xyColorParam;
         private FTParameterInt _xyzColorParam;
-        private _c166_._c167_._c19a_ _triggerCh1Param;
-        private _c166_._c167_._c19a_ _ch1ModeSWParam;
-        private _c166_._c167_._c19a_ _ch2ModeSWParam;
-        private _c166_._c167_._c19a_ _ch3ModeSWParam;
-        private _c166_._c167_._c19a_ _ch4ModeSWParam;
-        private _c166_._c167_._c19a_ _addModeSWParam;
-        private _c166_._c167_._c19a_ _xyModeSWParam;
-        private _c166_._c167_._c19a_ _xyzModeSWParam;
-        private _c166_._c167_._c19a_ _invertCh2Param;
-        private _c166_._c167_._c19a_ _invertCh3Param;
-        private _c166_._c167_._c19a_ _invertCh4Param;
+        private ComponentLibrary.ComponentClass._c19a_ _triggerCh1Param;
+        private ComponentLibrary.ComponentClass._c19a_ _ch1ModeSWParam;
+        private ComponentLibrary.ComponentClass._c19a_ _ch2ModeSWParam;
+        private ComponentLibrary.ComponentClass._c19a_ _ch3ModeSWParam;
+        private ComponentLibrary.ComponentClass._c19a_ _ch4ModeSWParam;
+        private ComponentLibrary.ComponentClass._c19a_ _addModeSWParam;
+        private ComponentLibrary.ComponentClass._c19a_ _xyModeSWParam;
+        private ComponentLibrary.ComponentClass._c19a_ _xyzModeSWParam;
+        private ComponentLibrary.ComponentClass._c19a_ _invertCh2Param;
+        private ComponentLibrary.ComponentClass._c19a_ _invertCh3Param;
+        private ComponentLibrary.ComponentClass._c19a_ _invertCh4Param;
         private string _paramName1;
         private string _paramName2;
         private string _paramName3;
@@ -87,7 +87,7 @@ namespace EvviVan
         private FTParameterReal param2;
         private FTParameterReal _ch2VertOffsetParam;
         private FTParameterReal _ch2VertScaleParam;
-        private _c166_._c167_._c19a_ _triggerCh2Param;
+        private ComponentLibrary.ComponentClass._c19a_ _triggerCh2Param;
         private string _ch2ParamName1;
         private string _ch2ParamName2;
         private string _ch2ParamName3;

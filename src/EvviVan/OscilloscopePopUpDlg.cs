@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using GalriVia;
-using static GalriVia._c166_._c167_;
+using static GalriVia.ComponentLibrary.ComponentClass;
 
 namespace EvviVan
 {

@@ -5,8 +5,8 @@ using System.Drawing;
 using System.Globalization;
 using ParamSliderCtrl;
 using GalriVia;
-using static GalriVia._c166_;
-using static GalriVia._c166_._c167_;
+using static GalriVia.ComponentLibrary;
+using static GalriVia.ComponentLibrary.ComponentClass;
 
 
 namespace EvviVan
@@ -16,7 +16,7 @@ namespace EvviVan
         private Point startPoint;
         private ApplicationWindow view;
         private FTCircuit circ;
-        private GalriVia._c166_._c167_.FTParameterInt[] param_list;
+        private GalriVia.ComponentLibrary.ComponentClass.FTParameterInt[] param_list;
 
         private System.ComponentModel.IContainer components = null;
         private FlowLayoutPanel flowLayoutPanel1;

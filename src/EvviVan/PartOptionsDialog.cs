@@ -26,14 +26,14 @@ namespace EvviVan
         public double MinValue;
         public double MaxValue;
 
-        public PartOptionsDialog(_c1eb_._c1f1_ dbs)
+        public PartOptionsDialog(FTFileIO.CatalogArticle dbs)
         {
             InitializeComponent();
             SharedResources.TranslateControls(this);
             // A variant list is offered only when there is more than one variant to choose from.
             if (dbs != null && dbs._fbf7_ != null && dbs._fbf7_.Count > 1)
             {
-                foreach (_c1eb_._c1f1_._c1f2_ variant in dbs._fbf7_)
+                foreach (FTFileIO.CatalogArticle._c1f2_ variant in dbs._fbf7_)
                     comboBoxVariant.Items.Add(variant);
                 comboBoxVariant.SelectedIndex = 0;
             }
@@ -44,9 +44,9 @@ namespace EvviVan
         }
 
         /// <summary>The chosen variant; null when the part has no variants to choose from.</summary>
-        public _c1eb_._c1f1_._c1f2_ SelectedVariant
+        public FTFileIO.CatalogArticle._c1f2_ SelectedVariant
         {
-            get { return comboBoxVariant.Visible ? comboBoxVariant.SelectedItem as _c1eb_._c1f1_._c1f2_ : null; }
+            get { return comboBoxVariant.Visible ? comboBoxVariant.SelectedItem as FTFileIO.CatalogArticle._c1f2_ : null; }
         }
 
         private void InitializeComponent()
@@ -90,7 +90,7 @@ namespace EvviVan
 
         private void comboBoxVariant_SelectedIndexChanged(object sender, EventArgs e)
         {
-            _c1eb_._c1f1_._c1f2_ variant = comboBoxVariant.SelectedItem as _c1eb_._c1f1_._c1f2_;
+            FTFileIO.CatalogArticle._c1f2_ variant = comboBoxVariant.SelectedItem as FTFileIO.CatalogArticle._c1f2_;
             if (variant != null && variant._f940_ != null) labelIdentCode.Text = variant._f940_;
         }
 

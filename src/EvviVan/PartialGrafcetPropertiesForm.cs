@@ -61,7 +61,7 @@ namespace EvviVan
 
 			try
 			{
-				GalriVia._c166_._c167_ body = parentWindow._f808_._f2dee_( component._f261a_.MoName );
+				GalriVia.ComponentLibrary.ComponentClass body = parentWindow._f808_._f2dee_( component._f261a_.MoName );
 				// The parameter is taken from the body only when it is missing, and the circuit is
 				// marked changed because the component was modified while loading.
 				if( component._f261a_.Parameter == null && body != null )
@@ -190,7 +190,7 @@ namespace EvviVan
 			// --- name ----
 			component._f261a_._f2a0c_( "name", textBoxName.Text );
 
-			circ._f21f2_("~ActionEditProperties", true);
+			circ.AddUndoStep("~ActionEditProperties", true);
 			circ._f215a_();
 
 			// must be done after code (name) is written...

@@ -17,7 +17,7 @@ namespace EvviVan
         readonly System.Windows.Forms.Label label;
         readonly TextBox valueBox;
         readonly ComboBox unitBox;
-        _c166_._c167_.FTParameterReal parameter;
+        ComponentLibrary.ComponentClass.FTParameterReal parameter;
         string labelText = "";
         bool labelVisible = true;
         bool showValue = true;
@@ -48,7 +48,7 @@ namespace EvviVan
             set { labelText = value ?? ""; UpdateControls(); }
         }
 
-        public _c166_._c167_.FTParameterReal Parameter
+        public ComponentLibrary.ComponentClass.FTParameterReal Parameter
         {
             get { return parameter; }
             set { parameter = value; UpdateControls(); }

@@ -14,7 +14,7 @@ namespace EvviVan
     {
         private readonly Button button;
         private readonly ContextMenuStrip menu;
-        private FTComponent.ComponentGraphics._f2730_ current = FTComponent.ComponentGraphics._f2730_.Undefined;
+        private FTComponent.ComponentGraphics.ConnectorStyle current = FTComponent.ComponentGraphics.ConnectorStyle.Undefined;
         private bool withCircle = true;
 
         public PointStylePicker()
@@ -25,7 +25,7 @@ namespace EvviVan
             Controls.Add(button);
         }
 
-        public FTComponent.ComponentGraphics._f2730_ style
+        public FTComponent.ComponentGraphics.ConnectorStyle style
         {
             get { return current; }
             set { current = value; button.Image = GetImage(value); }
@@ -37,14 +37,14 @@ namespace EvviVan
             set { withCircle = value; }
         }
 
-        private static Image GetImage(FTComponent.ComponentGraphics._f2730_ s)
+        private static Image GetImage(FTComponent.ComponentGraphics.ConnectorStyle s)
         {
             switch (s)
             {
-                case FTComponent.ComponentGraphics._f2730_.Normal: return Properties.Resources.tricon_norm;
-                case FTComponent.ComponentGraphics._f2730_.Small: return Properties.Resources.tricon_small;
-                case FTComponent.ComponentGraphics._f2730_.None: return Properties.Resources.tricon_none;
-                case FTComponent.ComponentGraphics._f2730_.Circle: return Properties.Resources.tricon_circle;
+                case FTComponent.ComponentGraphics.ConnectorStyle.Normal: return Properties.Resources.tricon_norm;
+                case FTComponent.ComponentGraphics.ConnectorStyle.Small: return Properties.Resources.tricon_small;
+                case FTComponent.ComponentGraphics.ConnectorStyle.None: return Properties.Resources.tricon_none;
+                case FTComponent.ComponentGraphics.ConnectorStyle.Circle: return Properties.Resources.tricon_circle;
             }
             return null;
         }
@@ -52,15 +52,15 @@ namespace EvviVan
         private void button_Click(object sender, EventArgs e)
         {
             menu.Items.Clear();
-            FTComponent.ComponentGraphics._f2730_[] styles = withCircle
-                ? new FTComponent.ComponentGraphics._f2730_[] { FTComponent.ComponentGraphics._f2730_.Normal, FTComponent.ComponentGraphics._f2730_.Small, FTComponent.ComponentGraphics._f2730_.None, FTComponent.ComponentGraphics._f2730_.Circle }
-                : new FTComponent.ComponentGraphics._f2730_[] { FTComponent.ComponentGraphics._f2730_.Normal, FTComponent.ComponentGraphics._f2730_.Small, FTComponent.ComponentGraphics._f2730_.None };
-            foreach (FTComponent.ComponentGraphics._f2730_ s in styles)
+            FTComponent.ComponentGraphics.ConnectorStyle[] styles = withCircle
+                ? new FTComponent.ComponentGraphics.ConnectorStyle[] { FTComponent.ComponentGraphics.ConnectorStyle.Normal, FTComponent.ComponentGraphics.ConnectorStyle.Small, FTComponent.ComponentGraphics.ConnectorStyle.None, FTComponent.ComponentGraphics.ConnectorStyle.Circle }
+                : new FTComponent.ComponentGraphics.ConnectorStyle[] { FTComponent.ComponentGraphics.ConnectorStyle.Normal, FTComponent.ComponentGraphics.ConnectorStyle.Small, FTComponent.ComponentGraphics.ConnectorStyle.None };
+            foreach (FTComponent.ComponentGraphics.ConnectorStyle s in styles)
             {
                 ToolStripMenuItem item = new ToolStripMenuItem(null, GetImage(s));
                 item.Tag = s;
                 item.Checked = s == current;
-                item.Click += delegate(object o, EventArgs a) { style = (FTComponent.ComponentGraphics._f2730_)((ToolStripMenuItem)o).Tag; };
+                item.Click += delegate(object o, EventArgs a) { style = (FTComponent.ComponentGraphics.ConnectorStyle)((ToolStripMenuItem)o).Tag; };
                 menu.Items.Add(item);
             }
             menu.Show(button, new Point(0, button.Height));

@@ -383,7 +383,7 @@ namespace EvviVan
             {
                 if (System.IO.File.Exists(System.IO.Path.Combine(upd_path, "sym5.xml")))
                 {
-                    GalriVia._c1eb_ program = new GalriVia._c1eb_(null);
+                    GalriVia.FTFileIO program = new GalriVia.FTFileIO(null);
                     Dictionary<string, string> documentProperties = new Dictionary<string, string>();
                     Dictionary<string, GalriVia._c1a0_> dync_syms;
                     dync_syms = program.XMLReadSymUpdates(System.IO.Path.Combine(upd_path, "sym5.xml"), documentProperties, sym_texts);
@@ -412,7 +412,7 @@ namespace EvviVan
                     // the specs of an earlier one under the same name, so date-prefixed names
                     // decide which update wins.
                     Array.Sort(list_of_files, StringComparer.OrdinalIgnoreCase);
-                    GalriVia._c1eb_ program = new GalriVia._c1eb_(null);
+                    GalriVia.FTFileIO program = new GalriVia.FTFileIO(null);
                     // Each symbol tree unpacks into its own temp folder, named after the tree's
                     // ID, so two trees do not share unpacked files. With no tree, the fixed name
                     // "fdupd" is used.
@@ -446,7 +446,7 @@ namespace EvviVan
                                     Array.Sort(list_of_xfiles, StringComparer.OrdinalIgnoreCase);
                                     foreach (string xml_file in list_of_xfiles)
                                     {
-                                        GalriVia._c1eb_ program_sym = new GalriVia._c1eb_(null);
+                                        GalriVia.FTFileIO program_sym = new GalriVia.FTFileIO(null);
                                         Dictionary<string, string> documentProperties = new Dictionary<string, string>();
                                         Dictionary<string, GalriVia._c1a0_> dync_syms;
                                         dync_syms = program_sym.XMLReadSymUpdates(xml_file, documentProperties, sym_texts);
@@ -498,7 +498,7 @@ namespace EvviVan
                                                                 // The symbol's circuit is expected next to the
                                                                 // unpacked XML as "<symbol_name>.circ".
                                                                 string xml_file2 = System.IO.Path.ChangeExtension(System.IO.Path.Combine(output_folder, symbol_name), ".circ");
-                                                                GalriVia._c1eb_ program_circ = new GalriVia._c1eb_(null);
+                                                                GalriVia.FTFileIO program_circ = new GalriVia.FTFileIO(null);
                                                                 GalriVia.FTCircuit ftc = program._f3830_(xml_file2, null);
                                                                 if (ftc != null && ftc.file_name != null)
                                                                 {
@@ -636,16 +636,16 @@ namespace EvviVan
                                                             GalriVia.FTComponent.ComponentGraphics.FTTextBox textbox = con_label.GraphProps.text_box;
                                                             label_pos._f2773_ = textbox._f2773_;
 
-                                                            if (label_pos._f2773_ == GalriVia.FTComponent.ComponentGraphics._f2721_.Right)
+                                                            if (label_pos._f2773_ == GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Right)
                                                                 label_pos._f2df8_.X += con_label.GraphProps.extent.Width;
                                                             else
-                                                                if (label_pos._f2773_ == GalriVia.FTComponent.ComponentGraphics._f2721_.Center)
+                                                                if (label_pos._f2773_ == GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Center)
                                                                     label_pos._f2df8_.X += con_label.GraphProps.extent.Width / 2;
                                                             label_pos._f2774_ = textbox._f2774_;
-                                                            if (label_pos._f2774_ == GalriVia.FTComponent.ComponentGraphics._f2722_.Bottom)
+                                                            if (label_pos._f2774_ == GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Bottom)
                                                                 label_pos._f2df8_.Y += con_label.GraphProps.extent.Height;
                                                             else
-                                                                if (label_pos._f2774_ == GalriVia.FTComponent.ComponentGraphics._f2722_.Center)
+                                                                if (label_pos._f2774_ == GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Center)
                                                                     label_pos._f2df8_.Y += con_label.GraphProps.extent.Height / 2;
 
                                                             if (spec.con_descr_pos == null)
@@ -696,7 +696,7 @@ namespace EvviVan
                                         //
                                         if (comp._f2ae5_() == null) //electric connector
                                         {
-                                            GalriVia.FTConnector electric_con = new GalriVia.FTConnector(GalriVia.FTObject._c297_._e1d4_);
+                                            GalriVia.FTConnector electric_con = new GalriVia.FTConnector(GalriVia.FTObject.MediumType._e1d4_);
                                             electric_con._f2b08_ = "E";
                                             electric_con.GraphProps._f2af3_ = new GalriVia.PointD(0, 0);
                                             electric_con._f2b00_ = new GalriVia.FTConnector._c144_();
@@ -714,7 +714,7 @@ namespace EvviVan
                                         {
                                             try
                                             {
-                                                if (con._f1d51_ == GalriVia.FTObject._c297_._e1d4_) // electric connector
+                                                if (con._f1d51_ == GalriVia.FTObject.MediumType._e1d4_) // electric connector
                                                 {
                                                     con._f2b00_ = new GalriVia.FTConnector._c144_();
                                                     con._f2b00_._f8e1_ = "electric-plug";
@@ -736,7 +736,7 @@ namespace EvviVan
                                         {
                                             try
                                             {
-                                                if (con._f1d51_ == GalriVia.FTObject._c297_._e1d4_ && con.component._f2a57_)
+                                                if (con._f1d51_ == GalriVia.FTObject.MediumType._e1d4_ && con.component._f2a57_)
                                                 {
                                                     con._f2b00_ = new GalriVia.FTConnector._c144_();
                                                     con._f2b00_._f8e1_ = "solenoid-valve-coil-target";
@@ -767,7 +767,7 @@ namespace EvviVan
                                                 }
                                                 //
                                                 else
-                                                    if (con._f1d51_ == GalriVia.FTObject._c297_.Pneumatic)
+                                                    if (con._f1d51_ == GalriVia.FTObject.MediumType.Pneumatic)
                                                     {
                                                         // Pneumatic connectors are counted per side. Right
                                                         // and Center count as right. The counts are stored
@@ -832,7 +832,7 @@ namespace EvviVan
         private GalriVia.FTTreeNode LoadSymbolTree(string path)
         {
             if (!Directory.Exists(path)) return null;
-            GalriVia._c1eb_ program = new GalriVia._c1eb_(ParentWnd._f808_);
+            GalriVia.FTFileIO program = new GalriVia.FTFileIO(ParentWnd._f808_);
             GalriVia.FTTreeNode node = new GalriVia.FTTreeNode(null);
 
             node.text = path;
@@ -967,7 +967,7 @@ namespace EvviVan
             else
             {
                 int no_ = 0;
-                GalriVia._c1eb_ program = new GalriVia._c1eb_(_f6c8_._f808_);
+                GalriVia.FTFileIO program = new GalriVia.FTFileIO(_f6c8_._f808_);
                 GalriVia.FTTreeNode tree = null;
                 if (_f6d9_ != null)
                     tree = program._f385f_(path, _f6da_, file_count, ref no_, worker);
@@ -1080,7 +1080,7 @@ namespace EvviVan
         {
             foreach (GalriVia.FTCircuit ftc in tree)
             {
-                GalriVia._c1eb_ program = new GalriVia._c1eb_(null);
+                GalriVia.FTFileIO program = new GalriVia.FTFileIO(null);
                 // Maps, for example, "...\sym\a\b.ct" to "...\xml_sym\a\b.xml" and creates the
                 // target folder if needed. Only the first ".ct" in the path is replaced by that
                 // match.

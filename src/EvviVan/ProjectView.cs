@@ -380,7 +380,7 @@ namespace EvviVan
 				List<FTConnector> connectors = _f288_._f24b1_(1);
 				if (connectors != null && connectors.Count == 1) {
 					FTConnector connector = connectors[0];
-					if (connector._f1d51_ == FTObject._c297_.Pneumatic || connector._f1d51_ == FTObject._c297_.Hydraulic) {
+					if (connector._f1d51_ == FTObject.MediumType.Pneumatic || connector._f1d51_ == FTObject.MediumType.Hydraulic) {
 						FTConnector._f2b03_ type = FTConnector._f2b03_.None;
 						if (sender == TerminatorB) type = FTConnector._f2b03_._e18f_;
 						else if (sender == TerminatorS0) type = FTConnector._f2b03_._e194_;
@@ -463,7 +463,7 @@ namespace EvviVan
 							if (project != null) project.SetChangedFlag(_f288_);
 							// BeginUpdate and BeginUndo are closed in reverse order, so the whole
 							// change is a single undo step.
-							_f288_._f21f2_("~ActionEditConnectorProperties", true);
+							_f288_.AddUndoStep("~ActionEditConnectorProperties", true);
 							_f288_._f215a_();
 						}
 						ParentWnd.CheckCurrentMenuCommands();
@@ -497,7 +497,7 @@ namespace EvviVan
 		public bool AnchorTexts(bool do_anchor, bool only_check)
 		{
 			try {
-				FTCircuit._cee_<FTComponent> objects = _f288_._f24b2_(-1);
+				FTCircuit.ComponentList<FTComponent> objects = _f288_._f24b2_(-1);
 
 				List<FTComponent> texter = new List<FTComponent>();
 				FTComponent anchorTarget = null;
@@ -540,8 +540,8 @@ namespace EvviVan
 					if (do_anchor && anchorTarget != null) anchorTarget._f26bd_(text);
 				}
 
-				if (do_anchor) _f288_._f21f2_("~MenuItemAnchorText", true);
-				else _f288_._f21f2_("~MenuItemRemoveAnchor", true);
+				if (do_anchor) _f288_.AddUndoStep("~MenuItemAnchorText", true);
+				else _f288_.AddUndoStep("~MenuItemRemoveAnchor", true);
 			} catch {
 			}
 

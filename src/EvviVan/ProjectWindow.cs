@@ -57,7 +57,7 @@ namespace EvviVan
 			// 22 × scale. At scale 1.5 a height of 22 becomes 33.
 			if (SharedResources.dpi_scale > 1.05)
 				if (tabControl.ItemSize.Height < SharedResources.dpi_scale * 22)
-					tabControl.ItemSize = new _s19_(tabControl.ItemSize.Width,tabControl.ItemSize.Height * SharedResources.dpi_scale).ToInt();
+					tabControl.ItemSize = new SizeD(tabControl.ItemSize.Width,tabControl.ItemSize.Height * SharedResources.dpi_scale).ToInt();
 		}
 
 		/// <summary>

@@ -28,7 +28,7 @@ namespace EvviVan
 	// Results of the smaller dialogs as their callers read them.
 	public partial class ConnectorDialog
 	{
-		public GalriVia.FTObject._c297_ _f1d51_ { get { return connectionType; } }
+		public GalriVia.FTObject.MediumType _f1d51_ { get { return connectionType; } }
 		public bool _f1d52_ { get { return defineMultiple; } }
 	}
 	public partial class NewTerminalStripDlg { public int _f65e_ { get { return numberOfTerms; } } }

@@ -316,7 +316,7 @@ namespace EvviVan
 						// data such as the switching table can be drawn on the isolated preview
 						// page.
 						preview_circ.Components = GalriVia.FTCircuit._f222f_( preview_circ.Components, circ, prj, out changed, null, null, m_wndParent.SharedSettings._f1193_, null );
-						preview_circ._f21dd_( g, -1L, new GalriVia._s19_( 0d, 0d ), 1d, false, true, (BackgroundWorker)null );
+						preview_circ._f21dd_( g, -1L, new GalriVia.SizeD( 0d, 0d ), 1d, false, true, (BackgroundWorker)null );
 					}
 					PreviewBox.Image = bmp;
 				}
@@ -397,7 +397,7 @@ namespace EvviVan
 			{
 			}
 			if ( prj != null ) prj.SetChangedFlag( circ );
-			circ._f21f2_( "~ActionEditComponentProperties", true );
+			circ.AddUndoStep( "~ActionEditComponentProperties", true );
 			circ._f21c5_();
 			circ._f215a_();
 			// Switching tables are rebuilt after EndUpdate and links refresh, then the controls
@@ -611,7 +611,7 @@ namespace EvviVan
 			try
 			{
 				List<GalriVia.FTCircuit> pages = new List<GalriVia.FTCircuit>();
-				GalriVia.FTCircuit._cee_<GalriVia.FTComponent> comps = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>();
+				GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> comps = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>();
 				foreach ( DataGridViewRow row in dgvSwitchingElectricContacts.SelectedRows )
 				{
 					if ( row.Tag == null || row.IsNewRow ) continue;

@@ -613,7 +613,7 @@ namespace EvviVan
                     {
                         SetCapture(false);
                         _f296_ = TabbedWindow.EditMode.NormalMode;
-                        FTCircuit._cee_<FTComponent> components = CloneSelectedCircuits();
+                        FTCircuit.ComponentList<FTComponent> components = CloneSelectedCircuits();
                         ParentWnd._f10e7_ = !_f6cd_._f14e7_;
                         // The anchor is converted back to unzoomed units. It was multiplied by
                         // zoom in BeginDrag.
@@ -667,7 +667,7 @@ namespace EvviVan
         /// projects, the first connector that has a connection gives the circuit its id and
         /// description.
         /// </summary>
-        public void BeginDrag(FTCircuit._cee_<FTComponent> list, Point offset, double old_basic_unit)
+        public void BeginDrag(FTCircuit.ComponentList<FTComponent> list, Point offset, double old_basic_unit)
         {
             _f6cf_ = new List<FTCircuit>(1);
             FTCircuit ftCircuit = new FTCircuit(ParentWnd._f808_, list);
@@ -707,10 +707,10 @@ namespace EvviVan
         /// extent and layer references are recorded so a later move can start from them. If a clone
         /// fails, circuits already cloned are still returned.
         /// </summary>
-        public FTCircuit._cee_<FTComponent> CloneSelectedCircuits()
+        public FTCircuit.ComponentList<FTComponent> CloneSelectedCircuits()
         {
-            FTCircuit._cee_<FTComponent> componentList = new FTCircuit._cee_<FTComponent>();
-            FTComponent.ComponentGraphics._c12c_._c12f_ selectionFlags = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+            FTCircuit.ComponentList<FTComponent> componentList = new FTCircuit.ComponentList<FTComponent>();
+            FTComponent.ComponentGraphics.GraphicsLayer._c12f_ selectionFlags = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
             Point autoScrollPosition = _f7f0_.AutoScrollPosition;
             int x1 = autoScrollPosition.X;
             int y = autoScrollPosition.Y;
@@ -721,7 +721,7 @@ namespace EvviVan
                     RectangleD realExtent = circuit.GetRealExtent(selectionFlags);
                     if (circuit.Components != null)
                     {
-                        FTCircuit._cee_<FTComponent> cloneList = circuit.Clone(true, true, true);
+                        FTCircuit.ComponentList<FTComponent> cloneList = circuit.Clone(true, true, true);
                         foreach (FTComponent ftComponent in cloneList)
                         {
                             // Linked components keep their origin, because they follow the
@@ -741,7 +741,7 @@ namespace EvviVan
                                 if (ftConnector2 != null && ftConnector1._f2b00_ != null)
                                     ftConnector1.ID = circuit._f2006_;
                             }
-                            foreach (FTComponent.ComponentGraphics._c12c_ component in ftComponent.GraphProps.Layers)
+                            foreach (FTComponent.ComponentGraphics.GraphicsLayer component in ftComponent.GraphProps.Layers)
                             {
                                 component._f286e_ = component.reference_x;
                                 component.reference_y_before_move = component.reference_y;

@@ -564,7 +564,7 @@ namespace EvviVan {
                         // The clone is passed through _f222f_ with the real circuit and project,
                         // so the preview table is filled from their data.
                         ref_circ.Components = FTCircuit._f222f_(ref_circ.Components, circ, prj, out bHas2DComponent, null, null, main_wnd.SharedSettings._f1193_, null);
-                        ref_circ._f21dd_(g, -1, new _s19_(0, 0), 1.0, false, true);
+                        ref_circ._f21dd_(g, -1, new SizeD(0, 0), 1.0, false, true);
                     }
                     PreviewBox.Image = bitmap;
                     if (old_bitmap != null)
@@ -853,7 +853,7 @@ namespace EvviVan {
 
             if (prj != null)
                 prj.SetChangedFlag(circ);
-            circ._f21f2_("~ActionEditComponentProperties", true);
+            circ.AddUndoStep("~ActionEditComponentProperties", true);
             circ._f21c5_();
             circ._f215a_();
             circ._f208a_();
@@ -1142,9 +1142,9 @@ namespace EvviVan {
             }
 
             if (ref_circ != null) {
-                _c1eb_ fname = new _c1eb_(main_wnd._f808_);
+                FTFileIO fname = new FTFileIO(main_wnd._f808_);
 
-                _c163_ dlg = new _c163_(fname._f2cbf_, true);
+                _c163_ dlg = new _c163_(fname.RenderFileBitmap, true);
                 dlg._f311b_.FileName = Path.GetFileNameWithoutExtension(ref_circ.file_name) + ".txt";
                 dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
                 dlg._f311b_.AddExtension = true;

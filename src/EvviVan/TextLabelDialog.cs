@@ -145,14 +145,14 @@ namespace EvviVan
 				this.textBoxRotation.Text = String.Format(_f3a_, "{0:G}", comp.GraphProps.rotation);
 
 				this.colorDialog.Color = comp.GraphProps.text_box.color;
-				FTComponent.ComponentGraphics._f2721_ halign = comp.GraphProps.text_box._f2773_;
-				FTComponent.ComponentGraphics._f2722_ valign = comp.GraphProps.text_box._f2774_;
-				radioLeft.Checked = (halign == FTComponent.ComponentGraphics._f2721_.Left);
-				radioHorizontalCenter.Checked = (halign == FTComponent.ComponentGraphics._f2721_.Center);
-				radioRight.Checked = (halign == FTComponent.ComponentGraphics._f2721_.Right);
-				radioTop.Checked = (valign == FTComponent.ComponentGraphics._f2722_.Top);
-				radioVerticalCenter.Checked = (valign == FTComponent.ComponentGraphics._f2722_.Center);
-				radioBottom.Checked = (valign == FTComponent.ComponentGraphics._f2722_.Bottom);
+				FTComponent.ComponentGraphics.HorizontalAlign halign = comp.GraphProps.text_box._f2773_;
+				FTComponent.ComponentGraphics.VerticalAlign valign = comp.GraphProps.text_box._f2774_;
+				radioLeft.Checked = (halign == FTComponent.ComponentGraphics.HorizontalAlign.Left);
+				radioHorizontalCenter.Checked = (halign == FTComponent.ComponentGraphics.HorizontalAlign.Center);
+				radioRight.Checked = (halign == FTComponent.ComponentGraphics.HorizontalAlign.Right);
+				radioTop.Checked = (valign == FTComponent.ComponentGraphics.VerticalAlign.Top);
+				radioVerticalCenter.Checked = (valign == FTComponent.ComponentGraphics.VerticalAlign.Center);
+				radioBottom.Checked = (valign == FTComponent.ComponentGraphics.VerticalAlign.Bottom);
 
 				this.checkBoxFrame.Checked =  comp.GraphProps.text_box._f651_;
 
@@ -265,18 +265,18 @@ namespace EvviVan
 				comp.GraphProps.text_box.height = font.Size;
 				// Only a checked radio writes a value, so with none checked the stored alignment
 				// stays unchanged.
-				if (radioLeft.Checked) comp.GraphProps.text_box._f2773_ = FTComponent.ComponentGraphics._f2721_.Left;
-				if (radioHorizontalCenter.Checked) comp.GraphProps.text_box._f2773_ = FTComponent.ComponentGraphics._f2721_.Center;
-				if (radioRight.Checked) comp.GraphProps.text_box._f2773_ = FTComponent.ComponentGraphics._f2721_.Right;
-				if (radioTop.Checked) comp.GraphProps.text_box._f2774_ = FTComponent.ComponentGraphics._f2722_.Top;
-				if (radioVerticalCenter.Checked) comp.GraphProps.text_box._f2774_ = FTComponent.ComponentGraphics._f2722_.Center;
-				if (radioBottom.Checked) comp.GraphProps.text_box._f2774_ = FTComponent.ComponentGraphics._f2722_.Bottom;
+				if (radioLeft.Checked) comp.GraphProps.text_box._f2773_ = FTComponent.ComponentGraphics.HorizontalAlign.Left;
+				if (radioHorizontalCenter.Checked) comp.GraphProps.text_box._f2773_ = FTComponent.ComponentGraphics.HorizontalAlign.Center;
+				if (radioRight.Checked) comp.GraphProps.text_box._f2773_ = FTComponent.ComponentGraphics.HorizontalAlign.Right;
+				if (radioTop.Checked) comp.GraphProps.text_box._f2774_ = FTComponent.ComponentGraphics.VerticalAlign.Top;
+				if (radioVerticalCenter.Checked) comp.GraphProps.text_box._f2774_ = FTComponent.ComponentGraphics.VerticalAlign.Center;
+				if (radioBottom.Checked) comp.GraphProps.text_box._f2774_ = FTComponent.ComponentGraphics.VerticalAlign.Bottom;
 
 				comp.GraphProps.text_box._f651_ = this.checkBoxFrame.Checked;
 
 				comp._f208a_();
 
-				this.circ._f21f2_("~ActionEditProperties", true);
+				this.circ.AddUndoStep("~ActionEditProperties", true);
 				this.circ._f215a_();
 			}
 			catch {}

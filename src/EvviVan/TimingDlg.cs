@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
 using GalriVia;
-using static GalriVia._c166_;
-using static GalriVia._c166_._c167_;
+using static GalriVia.ComponentLibrary;
+using static GalriVia.ComponentLibrary.ComponentClass;
 
 namespace EvviVan
 {
@@ -11,12 +11,12 @@ namespace EvviVan
         public class ButtonClickedEventArgs : EventArgs
         {
             public FTParameterReal param;
-            public GalriVia._c166_._c167_._c194_._c195_ timing;
+            public GalriVia.ComponentLibrary.ComponentClass._c194_._c195_ timing;
         }
 
-        GalriVia._c166_._c167_._c194_._c195_ timingon = new GalriVia._c166_._c167_._c194_._c195_(),
-            timingoff = new GalriVia._c166_._c167_._c194_._c195_(),
-            timingrep = new GalriVia._c166_._c167_._c194_._c195_();
+        GalriVia.ComponentLibrary.ComponentClass._c194_._c195_ timingon = new GalriVia.ComponentLibrary.ComponentClass._c194_._c195_(),
+            timingoff = new GalriVia.ComponentLibrary.ComponentClass._c194_._c195_(),
+            timingrep = new GalriVia.ComponentLibrary.ComponentClass._c194_._c195_();
 
         public event EventHandler<ButtonClickedEventArgs> ButtonClicked;
 

@@ -2,7 +2,7 @@ namespace EvviVan
 {
 	public partial class UCType : System.Windows.Forms.UserControl
 	{
-		public GalriVia.FTComponent.ComponentGraphics._f2730_ style;
+		public GalriVia.FTComponent.ComponentGraphics.ConnectorStyle style;
 		public CallBackDelegate callback;
 		private bool done;
 		private System.ComponentModel.IContainer components;
@@ -90,121 +90,121 @@ namespace EvviVan
 				{
 				}
 		}
-		private System.Windows.Forms.RadioButton GetRadioButton(GalriVia.FTComponent.ComponentGraphics._f2730_ style)
+		private System.Windows.Forms.RadioButton GetRadioButton(GalriVia.FTComponent.ComponentGraphics.ConnectorStyle style)
 			{
 			try
 				{
 				switch (style)
 					{
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.Normal:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Normal:
 						{
 						return this.radioNormal;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.Small:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Small:
 						{
 						return this.radioSmall;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.None:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.None:
 						{
 						return this.radioNone;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.Circle:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Circle:
 						{
 						return this.radioCircle;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.INTL:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTL:
 						{
 						return this.radioIntL;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.INTR:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTR:
 						{
 						return this.radioIntR;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.INTT:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTT:
 						{
 						return this.radioIntT;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.INTB:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTB:
 						{
 						return this.radioIntB;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.BRS:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.BRS:
 						{
 						return this.radioBridgeS;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.BRN:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.BRN:
 						{
 						return this.radioBridgeN;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.BRE:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.BRE:
 						{
 						return this.radioBridgeE;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.BRW:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.BRW:
 						{
 						return this.radioBridgeW;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.SNW:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.SNW:
 						{
 						return this.radioSNW;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.SNE:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.SNE:
 						{
 						return this.radioSNE;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.SWE:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.SWE:
 						{
 						return this.radioSWE;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.SEW:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.SEW:
 						{
 						return this.radioSEW;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.NSW:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.NSW:
 						{
 						return this.radioNSW;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.NSE:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.NSE:
 						{
 						return this.radioNSE;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.NWE:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.NWE:
 						{
 						return this.radioNWE;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.NEW:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.NEW:
 						{
 						return this.radioNEW;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.WES:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.WES:
 						{
 						return this.radioWES;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.WEN:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.WEN:
 						{
 						return this.radioWEN;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.WSN:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.WSN:
 						{
 						return this.radioWSN;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.WNS:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.WNS:
 						{
 						return this.radioWNS;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.EWS:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.EWS:
 						{
 						return this.radioEWS;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.EWN:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.EWN:
 						{
 						return this.radioEWN;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.ESN:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.ESN:
 						{
 						return this.radioESN;
 					}
-					case GalriVia.FTComponent.ComponentGraphics._f2730_.ENS:
+					case GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.ENS:
 						{
 						return this.radioENS;
 					}
@@ -215,7 +215,7 @@ namespace EvviVan
 			}
 			return null;
 		}
-		public System.Drawing.Bitmap GetBitmap(GalriVia.FTComponent.ComponentGraphics._f2730_ style)
+		public System.Drawing.Bitmap GetBitmap(GalriVia.FTComponent.ComponentGraphics.ConnectorStyle style)
 			{
 			try
 				{
@@ -250,7 +250,7 @@ namespace EvviVan
 				foreach (System.Windows.Forms.RadioButton r in radioButtons)
 					if (r != new_check)
 						r.Checked = false;
-				this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.Undefined; 
+				this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Undefined; 
 			}
 			catch
 				{
@@ -271,59 +271,59 @@ namespace EvviVan
 			}
 			if (this.style == 0)
 				this.radioNormal.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.Small)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Small)
 				this.radioSmall.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.None)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.None)
 				this.radioNone.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.Circle)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Circle)
 				this.radioCircle.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.INTL)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTL)
 				this.radioIntL.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.INTR)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTR)
 				this.radioIntR.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.INTT)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTT)
 				this.radioIntT.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.INTB)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTB)
 				this.radioIntB.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.BRS)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.BRS)
 				this.radioBridgeS.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.BRN)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.BRN)
 				this.radioBridgeN.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.BRE)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.BRE)
 				this.radioBridgeE.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.BRW)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.BRW)
 				this.radioBridgeW.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.SNW)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.SNW)
 				this.radioSNW.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.SNE)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.SNE)
 				this.radioSNE.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.SWE)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.SWE)
 				this.radioSWE.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.SEW)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.SEW)
 				this.radioSEW.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.NSW)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.NSW)
 				this.radioNSW.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.NSE)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.NSE)
 				this.radioNSE.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.NWE)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.NWE)
 				this.radioNWE.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.NEW)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.NEW)
 				this.radioNEW.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.WES)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.WES)
 				this.radioWES.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.WEN)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.WEN)
 				this.radioWEN.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.WSN)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.WSN)
 				this.radioWSN.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.WNS)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.WNS)
 				this.radioWNS.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.EWS)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.EWS)
 				this.radioEWS.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.EWN)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.EWN)
 				this.radioEWN.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.ESN)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.ESN)
 				this.radioESN.Checked = true;
-			else if (this.style == GalriVia.FTComponent.ComponentGraphics._f2730_.ENS)
+			else if (this.style == GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.ENS)
 				this.radioENS.Checked = true; 
 			this.radioSNW.Enabled = this.allowSouth && this.allowNorth && this.allowWest;
 			this.radioSNE.Enabled = this.allowSouth && this.allowNorth && this.allowEast;
@@ -379,61 +379,61 @@ namespace EvviVan
 					{
 					this.UncheckOthers((System.Windows.Forms.RadioButton)sender);
 					if (this.radioNormal.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.Normal;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Normal;
 					else if (this.radioSmall.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.Small;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Small;
 					else if (this.radioNone.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.None;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.None;
 					else if (this.radioCircle.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.Circle;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.Circle;
 					else if (this.radioIntL.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.INTL;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTL;
 					else if (this.radioIntR.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.INTR;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTR;
 					else if (this.radioIntT.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.INTT;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTT;
 					else if (this.radioIntB.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.INTB;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.INTB;
 					else if (this.radioBridgeS.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.BRS;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.BRS;
 					else if (this.radioBridgeN.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.BRN;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.BRN;
 					else if (this.radioBridgeE.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.BRE;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.BRE;
 					else if (this.radioBridgeW.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.BRW;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.BRW;
 					else if (this.radioSNW.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.SNW;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.SNW;
 					else if (this.radioSNE.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.SNE;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.SNE;
 					else if (this.radioSWE.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.SWE;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.SWE;
 					else if (this.radioSEW.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.SEW;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.SEW;
 					else if (this.radioNSW.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.NSW;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.NSW;
 					else if (this.radioNSE.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.NSE;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.NSE;
 					else if (this.radioNWE.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.NWE;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.NWE;
 					else if (this.radioNEW.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.NEW;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.NEW;
 					else if (this.radioWES.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.WES;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.WES;
 					else if (this.radioWEN.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.WEN;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.WEN;
 					else if (this.radioWSN.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.WSN;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.WSN;
 					else if (this.radioWNS.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.WNS;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.WNS;
 					else if (this.radioEWS.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.EWS;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.EWS;
 					else if (this.radioEWN.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.EWN;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.EWN;
 					else if (this.radioESN.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.ESN;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.ESN;
 					else if (this.radioENS.Checked)
-						this.style = GalriVia.FTComponent.ComponentGraphics._f2730_.ENS;
+						this.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.ENS;
 					if (this.callback != null)
 						this.callback(this.style);
 				}

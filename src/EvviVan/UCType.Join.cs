@@ -3,7 +3,7 @@ namespace EvviVan
 	public partial class UCType
 	{
 		/// <summary>Told the style the user picked.</summary>
-		public delegate void CallBackDelegate(GalriVia.FTComponent.ComponentGraphics._f2730_ style);
+		public delegate void CallBackDelegate(GalriVia.FTComponent.ComponentGraphics.ConnectorStyle style);
 	}
 
 	/// <summary>

@@ -450,7 +450,7 @@ namespace EvviVan
 				textBoxId.Text = val;
 
 			comboBoxTarget.Items.Clear();
-			GalriVia.FTObject._c297_ type = GalriVia.FTObject._c297_.NA;
+			GalriVia.FTObject.MediumType type = GalriVia.FTObject.MediumType.NA;
 			// Candidates are filtered by component type only when the main window option allows
 			// it; otherwise NA is passed.
 			if (mainWnd.SharedSettings._f36d_)
@@ -566,7 +566,7 @@ namespace EvviVan
 
 			try
 			{
-				GalriVia.FTCircuit._cee_<GalriVia.FTComponent> result = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>();
+				GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> result = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>();
 				Dictionary<string, bool> dict = new Dictionary<string, bool>();
 
 				// wir erstmal Start-designation ermitteln und diese merken
@@ -583,7 +583,7 @@ namespace EvviVan
 					{
 						if (hash != null)
 						{
-							GalriVia.FTCircuit._cee_<GalriVia.FTComponent> cons = new GalriVia.FTCircuit._cee_<GalriVia.FTComponent>(hash.Keys);
+							GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent> cons = new GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>(hash.Keys);
 							// zunächst die des aktuellen Wegenetzes behandeln
 
 							GalriVia.FTComponent[] conns = CollectConnected(comp);
@@ -717,7 +717,7 @@ namespace EvviVan
 			return hash;
 		}
 
-		private GalriVia.FTComponent[] GetPotentialTargets(GalriVia.FTObject._c297_ type, bool only_free)
+		private GalriVia.FTComponent[] GetPotentialTargets(GalriVia.FTObject.MediumType type, bool only_free)
 		{
 			return circ._f104d_(type, only_free, componentId, prj);
 		}
@@ -748,7 +748,7 @@ namespace EvviVan
 
 				GalriVia.FTComponent.ComponentAttribute attr = ctrl.SetAttribute(GalriVia.FTConst._f2f90_, textBoxId.Text, "");
 
-				GalriVia.FTComponent[] trilist = GetPotentialTargets(GalriVia.FTObject._c297_.NA, false);
+				GalriVia.FTComponent[] trilist = GetPotentialTargets(GalriVia.FTObject.MediumType.NA, false);
 
 				if ((comboBoxTarget.SelectedItem != null) && comboBoxTarget.SelectedItem is TargetItem)
 				{
@@ -841,8 +841,8 @@ namespace EvviVan
 					else if (checkBoxDisplay.Checked)
 					{	// sonst ggfs. neu anlegen
 						GalriVia.FTComponent text = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, ctrl._f2a23_);
-						GalriVia.FTComponent.ComponentGraphics._f2721_ halign = GalriVia.FTComponent.ComponentGraphics._f2721_.Left;
-						GalriVia.FTComponent.ComponentGraphics._f2722_ valign = GalriVia.FTComponent.ComponentGraphics._f2722_.Top;
+						GalriVia.FTComponent.ComponentGraphics.HorizontalAlign halign = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Left;
+						GalriVia.FTComponent.ComponentGraphics.VerticalAlign valign = GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Top;
 						text.GraphProps.origin = ctrl._f2670_(1, 0d, 10d, 0d, 0, 1);
 						text.GraphProps.extent.Width = 10d;
 						text.GraphProps.extent.Height = 10d;
@@ -876,8 +876,8 @@ namespace EvviVan
 					else if (checkBoxDisplayTarget.Checked)
 					{	// sonst ggfs. neu anlegen
 						GalriVia.FTComponent text = new GalriVia.FTComponent(GalriVia.FTObject.ObjectType.Text, ctrl._f2a23_);
-						GalriVia.FTComponent.ComponentGraphics._f2721_ halign = GalriVia.FTComponent.ComponentGraphics._f2721_.Left;
-						GalriVia.FTComponent.ComponentGraphics._f2722_ valign = GalriVia.FTComponent.ComponentGraphics._f2722_.Top;
+						GalriVia.FTComponent.ComponentGraphics.HorizontalAlign halign = GalriVia.FTComponent.ComponentGraphics.HorizontalAlign.Left;
+						GalriVia.FTComponent.ComponentGraphics.VerticalAlign valign = GalriVia.FTComponent.ComponentGraphics.VerticalAlign.Top;
 						text.GraphProps.origin = ctrl._f2670_(1, 0d, 10d, 0d, 0, 1);
 						text.GraphProps.extent.Width = 10d;
 						text.GraphProps.extent.Height = 10d;
@@ -964,7 +964,7 @@ namespace EvviVan
 				foreach (GalriVia.FTCircuit cir in circs)
 				{
 					if ((tris != null) || (cir == circ))
-						cir._f21f2_("~ActionEditProperties", true);
+						cir.AddUndoStep("~ActionEditProperties", true);
 					cir.SetChangedFlag();
 					cir._f215a_();
 				}
@@ -1017,7 +1017,7 @@ namespace EvviVan
 				else
 					browsePrj = new GalriVia.FTProject("");
 
-				GalriVia.FTObject._c297_ type = GalriVia.FTObject._c297_.NA;
+				GalriVia.FTObject.MediumType type = GalriVia.FTObject.MediumType.NA;
 				if (mainWnd.SharedSettings._f36d_)
 					type = ctrl._f2ae0_();
 
@@ -1119,7 +1119,7 @@ namespace EvviVan
 					return null;
 
 				// alle zum Durchkämmen...
-				GalriVia.FTComponent[] trilist = GetPotentialTargets(GalriVia.FTObject._c297_.NA, false);
+				GalriVia.FTComponent[] trilist = GetPotentialTargets(GalriVia.FTObject.MediumType.NA, false);
 				if (trilist != null)
 				{
 					foreach (GalriVia.FTComponent tri in trilist)
@@ -1145,7 +1145,7 @@ namespace EvviVan
 				return;
 			}
 
-			GalriVia.FTObject._c297_ type = GalriVia.FTObject._c297_.NA;
+			GalriVia.FTObject.MediumType type = GalriVia.FTObject.MediumType.NA;
 			if (mainWnd.SharedSettings._f36d_)
 				type = ctrl._f2ae0_();
 			FillTargetList(GetPotentialTargets(type, checkBoxOnlyFree.Checked), ctrl, null);
@@ -1390,7 +1390,7 @@ namespace EvviVan
 			this.styleCtrl.Location = new System.Drawing.Point(170, 19);
 			this.styleCtrl.Name = "styleCtrl";
 			this.styleCtrl.Size = new System.Drawing.Size(71, 55);
-			this.styleCtrl.style = GalriVia.FTComponent.ComponentGraphics._f2730_.None;
+			this.styleCtrl.style = GalriVia.FTComponent.ComponentGraphics.ConnectorStyle.None;
 			this.styleCtrl.TabIndex = 0;
 			this.styleCtrl._f1f42_ = true;
 			// 

@@ -15,8 +15,8 @@ namespace EvviVan
         private FTProject userProject;
         public string filename;
         private FTCircuit selectedCircuit;
-        private _c1eb_ xml;
-        private _c166_ kb;
+        private FTFileIO xml;
+        private ComponentLibrary kb;
         private TreeNode dragSourceNode;
         private ApplicationWindow mainWindow;
         private FTCircuit ctp;
@@ -26,7 +26,7 @@ namespace EvviVan
         private const string ColumnHeaderDefaultValueKey = "~ColumnHeaderDefaultValue";
         private static NumberFormatInfo enUsNumberFormat = (new CultureInfo("en-US", false)).NumberFormat;
 
-        public _cc4_(FTProject project, FTProject user_project, string selected_text, _c166_ kb, ApplicationWindow mwnd, FTCircuit c, FTTreeNode n)
+        public _cc4_(FTProject project, FTProject user_project, string selected_text, ComponentLibrary kb, ApplicationWindow mwnd, FTCircuit c, FTTreeNode n)
         {
             InitializeComponent();
             SharedResources.TranslateControls(this);
@@ -38,7 +38,7 @@ namespace EvviVan
             mainWindow = mwnd;
             ctp = c;
             node_to_preview = n;
-            xml = new GalriVia._c1eb_(kb);
+            xml = new GalriVia.FTFileIO(kb);
             try
             {
                 // The column headers are translated again here, at runtime. A lookup failure keeps
@@ -142,7 +142,7 @@ namespace EvviVan
                 listViewAttributes.Items.Clear();
                 try
                 {
-                    SharedResources._c11f_ language_code_info = null;
+                    SharedResources.LanguageColumn language_code_info = null;
                     string lang_code = SharedResources._f110a_;
                     // When the dialog was opened for a given circuit or tree node, the language of
                     // that file's project is used instead of the program language, for both key
@@ -290,7 +290,7 @@ namespace EvviVan
         {
             // This is a file dialog with a preview. The second argument is false here and true in
             // the save-style call in buttonCreateCopy.
-            _c163_ tdlg = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(xml._f2cbf_), false, SharedResources.TransProg("~TitleOpenDrawingFrame"));
+            _c163_ tdlg = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap), false, SharedResources.TransProg("~TitleOpenDrawingFrame"));
             tdlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
             try
             {
@@ -431,7 +431,7 @@ namespace EvviVan
             FTCircuit circ = treeViewFrames._f187d_;
             if (circ != null)
             {
-                _c163_ tdlg = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(xml._f2cbf_), true, SharedResources.TransProg("~TitleSaveDrawingFrame"));
+                _c163_ tdlg = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap), true, SharedResources.TransProg("~TitleSaveDrawingFrame"));
                 tdlg._f311b_.FileName = circ.file_name;
                 tdlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
                 try
@@ -798,7 +798,7 @@ namespace EvviVan
                     }
                 if (added)
                 {
-                    _c1eb_ myxml = new _c1eb_(kb);
+                    FTFileIO myxml = new FTFileIO(kb);
                     userProject._f215d_ = true;
                     if (treeViewFrames._f13e4_(prj))
                         UpdatePreview();
@@ -825,7 +825,7 @@ namespace EvviVan
         {
             if (userProject == null)
                 return;
-            _c163_ tdlg = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(xml._f2cbf_), false, SharedResources.TransProg("~TitleOpenDrawingFrame"));
+            _c163_ tdlg = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap), false, SharedResources.TransProg("~TitleOpenDrawingFrame"));
             tdlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
             try
             {

@@ -32,7 +32,7 @@ namespace EvviVan
 	public class DataView : System.Windows.Forms.UserControl
 	{
 		private string[] paths;
-		private GalriVia._c1eb_ xml;
+		private GalriVia.FTFileIO xml;
 		private Dictionary<string, FileSystemWatcher> fwatchers;
 		private Dictionary<string, Bitmap> preview_bmps = new Dictionary<string, Bitmap>();
 		/// <summary>
@@ -147,12 +147,12 @@ namespace EvviVan
 		/// <param name="kb">Ressourcenklasse für Sprachblöcke</param>
 		/// <param name="p">Pfad(e) die eingelesen werden sollen</param>
 		/// <param name="recursive">Unterverzeichnisse einlesen, oder nur das angegebene Verzeichnis?</param>
-		public void Setup(GalriVia._c166_ kb, string[] p, bool recursive)
+		public void Setup(GalriVia.ComponentLibrary kb, string[] p, bool recursive)
 		{
 			try
 			{
 				this.recursiveScan = recursive;
-				if (xml == null) xml = new GalriVia._c1eb_(kb);
+				if (xml == null) xml = new GalriVia.FTFileIO(kb);
 				this.changed = false;
 				preview_changed = false;
 				// A null p keeps the previous paths, which lets the timer rescan without knowing
@@ -253,7 +253,7 @@ namespace EvviVan
 						// and cached until the file changes or the tile size changes.
 						if (!preview_bmps.ContainsKey((string)e.Item.Tag))
 						{
-							bmp = xml._f2cbf_((string)e.Item.Tag, e.Graphics, e.Bounds.Width - 16, e.Bounds.Height - 16);
+							bmp = xml.RenderFileBitmap((string)e.Item.Tag, e.Graphics, e.Bounds.Width - 16, e.Bounds.Height - 16);
 							bmp.MakeTransparent(Color.White);
 							preview_bmps.Add((string)e.Item.Tag, bmp);
 						}

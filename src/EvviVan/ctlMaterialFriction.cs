@@ -10,8 +10,8 @@ namespace EvviVan
 	public class ctlMaterialFriction : UserControl
 	{
 		#region Variables
-		private GalriVia._c166_._c167_.FTParameterReal muBExt;
-		private GalriVia._c166_._c167_.FTParameterReal muMExt;
+		private GalriVia.ComponentLibrary.ComponentClass.FTParameterReal muBExt;
+		private GalriVia.ComponentLibrary.ComponentClass.FTParameterReal muMExt;
 		private struct MuValues
 		{
 			public double mu_B;
@@ -43,7 +43,7 @@ namespace EvviVan
 		#endregion
 
 		#region Properties
-		public GalriVia._c166_._c167_.FTParameterReal mu_B_ext
+		public GalriVia.ComponentLibrary.ComponentClass.FTParameterReal mu_B_ext
 		{
 			set
 			{
@@ -56,7 +56,7 @@ namespace EvviVan
 			}
 			get { return muBExt; }
 		}
-		public GalriVia._c166_._c167_.FTParameterReal mu_M_ext
+		public GalriVia.ComponentLibrary.ComponentClass.FTParameterReal mu_M_ext
 		{
 			set
 			{
@@ -151,7 +151,7 @@ namespace EvviVan
 		/// it lies outside the parameter range with a 1e-8 tolerance. The parameter is written only
 		/// when there is no error.
 		/// </summary>
-		private void CheckValue(GalriVia._c166_._c167_.FTParameterReal param, TextBox tb)
+		private void CheckValue(GalriVia.ComponentLibrary.ComponentClass.FTParameterReal param, TextBox tb)
 		{
 			try
 			{

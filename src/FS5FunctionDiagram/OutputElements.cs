@@ -119,7 +119,7 @@ namespace FS5FunctionDiagram
                         fontTest.Draw(
                             g,
                             new PointD(rect.Location),
-                            new _s19_(rect.Size),
+                            new SizeD(rect.Size),
                             1.0,
                             1.0,
                             0,
@@ -168,7 +168,7 @@ namespace FS5FunctionDiagram
                     fontTest.Draw(
                         g,
                         new PointD(rect.Location),
-                        new _s19_(rect.Size),
+                        new SizeD(rect.Size),
                         1.0,
                         1.0,
                         0,

@@ -17,7 +17,7 @@ namespace FTSearchListCtrl
         public string str = null;
         public bool _f44e3_ = false;
 
-        private SharedResources._c11f_ translation = null;
+        private SharedResources.LanguageColumn translation = null;
         private SharedResources.TranslationIds translationIds = null;
         private ManageDataBase._c98_ manageDialog;
 
@@ -29,7 +29,7 @@ namespace FTSearchListCtrl
         /// <summary>
         /// Lists the ids of one language column with their texts; lang heads the text column.
         /// </summary>
-        public _c289_(SharedResources._c11f_ translation, string lang, ManageDataBase._c98_ manageDialog)
+        public _c289_(SharedResources.LanguageColumn translation, string lang, ManageDataBase._c98_ manageDialog)
         {
             this.translation = translation;
             this.manageDialog = manageDialog;
@@ -75,7 +75,7 @@ namespace FTSearchListCtrl
         {
             if (this.translation != null)
             {
-                SharedResources._c11f_ table = SharedResources._f2595_(this.translation.source_file, this.translation.lang, null);
+                SharedResources.LanguageColumn table = SharedResources._f2595_(this.translation.source_file, this.translation.lang, null);
                 if (table != null) this.translation = table;
             }
             else if (this.translationIds != null)

@@ -48,7 +48,7 @@ namespace FluidDrawP5Demo
             for (int i = 0; i < this.GetComponentNrCircuits(); i++)
             {
                 FTCircuit circuit = this.SelectIndexCircuits(i);
-                GalriVia.FTCircuit._cee_<GalriVia.FTComponent>.Enumerator enumerator =
+                GalriVia.FTCircuit.ComponentList<GalriVia.FTComponent>.Enumerator enumerator =
                     circuit.Components.GetEnumerator();
                 while (enumerator.MoveNext())
                 {

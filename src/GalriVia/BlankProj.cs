@@ -63,11 +63,11 @@ namespace GalriVia
             LayerIdent = "default";
         }
 
-        public _s17_[] CreateHatching(string symbolXml, double degrees, double spacing, bool connectEndPointsViaCenter)
+        public Segment[] CreateHatching(string symbolXml, double degrees, double spacing, bool connectEndPointsViaCenter)
         {
             try
             {
-                _s17_[] oLines = new _s17_[0];
+                Segment[] oLines = new Segment[0];
 
                 // A spacing of zero or less would give no offset between rays, so it yields an
                 // empty result.
@@ -85,7 +85,7 @@ namespace GalriVia
                 return oLines;
             }
             catch (Exception)
-            { return new _s17_[0]; }
+            { return new Segment[0]; }
         }
         public string[] CreateHatching(string symbolXml,
                                                            double degrees,
@@ -127,7 +127,7 @@ namespace GalriVia
             try
             {
                 HatchingSymbol symbol = ParseXmlInput(symbolXml, connectEndPointsViaCenter);
-                _s4c_ startPoint = DefineStartPoint(symbol);
+                Vector2D startPoint = DefineStartPoint(symbol);
                 hatching = CalculateHatching(symbol, startPoint, degrees, spacing);
                 if (outSymbol != null) outSymbol = symbol;
             }
@@ -140,7 +140,7 @@ namespace GalriVia
             List<FTHatchingShape> hatching = new List<FTHatchingShape>();
             try
             {
-                _s4c_ startPoint = DefineStartPoint(symbol);
+                Vector2D startPoint = DefineStartPoint(symbol);
                 hatching = CalculateHatching(symbol, startPoint, degrees, spacing);
             }
             catch (Exception)
@@ -269,9 +269,9 @@ namespace GalriVia
 
             return false;
         }
-        private _s4c_ DefineStartPoint(HatchingSymbol symbol)
+        private Vector2D DefineStartPoint(HatchingSymbol symbol)
         {
-            _s4c_ result = new _s4c_();
+            Vector2D result = new Vector2D();
 
             try
             {
@@ -286,7 +286,7 @@ namespace GalriVia
             }
             return result;
         }
-        private List<FTHatchingShape> CalculateHatching(HatchingSymbol symbol, _s4c_ startPoint, double degrees, double spacing)
+        private List<FTHatchingShape> CalculateHatching(HatchingSymbol symbol, Vector2D startPoint, double degrees, double spacing)
         {
             List<FTHatchingShape> hatching = new List<FTHatchingShape>();
 
@@ -302,7 +302,7 @@ namespace GalriVia
                 {
                     FTHatchingLine ray = GetRay(startPoint, degrees, spacing, step, positiveDirection, symbol.Rotation, symbol.ScaleX, symbol.ScaleY);
 
-                    List<_s4c_> intersections = new List<_s4c_>();
+                    List<Vector2D> intersections = new List<Vector2D>();
                     foreach (FTHatchingShape shape in symbol.Outline)
                         shape.CalculateIntersectionPoints(ray, intersections);
                     // Points within 0.001 of each other are collapsed before pairing.
@@ -318,7 +318,7 @@ namespace GalriVia
                         // separate areas are not filled.
                         for (int j = 0; j < intersections.Count - 1; j++)
                         {
-                            _s4c_ point = new _s4c_((intersections[j].X + intersections[j + 1].X) / 2d,
+                            Vector2D point = new Vector2D((intersections[j].X + intersections[j + 1].X) / 2d,
                                                     (intersections[j].Y + intersections[j + 1].Y) / 2d);
                             if (IsPointInsideSymbol(symbol.Outline, point) == true)
                                 hatching.Add(new FTHatchingLineSegment(intersections[j], intersections[j + 1]));
@@ -348,17 +348,17 @@ namespace GalriVia
             { }
             return hatching;
         }
-        private FTHatchingLine GetRay(_s4c_ startPoint, double degrees, double spacing, int step,
+        private FTHatchingLine GetRay(Vector2D startPoint, double degrees, double spacing, int step,
             bool positiveDirection, double outlineRotation,
             double outlineScaleX, double outlineScaleY)
         {
             FTHatchingLine result = new FTHatchingLine(startPoint, degrees - outlineRotation);
             // Undo the symbol's scale on the direction so the rays are built in unscaled outline
             // coordinates. ScaleX and ScaleY default to 1, which leaves the direction unchanged.
-            _s4c_ tempPoint = new _s4c_(result.DirectionVector.X / outlineScaleX, result.DirectionVector.Y / outlineScaleY);
+            Vector2D tempPoint = new Vector2D(result.DirectionVector.X / outlineScaleX, result.DirectionVector.Y / outlineScaleY);
             tempPoint._f34b7_();
             result.DirectionVector = tempPoint;
-            _s4c_ stepVector = new _s4c_();
+            Vector2D stepVector = new Vector2D();
             // The step vector is perpendicular to the ray direction: (-y, x) on the first side and
             // (y, -x) on the other.
             if (positiveDirection == true)
@@ -378,11 +378,11 @@ namespace GalriVia
             stepVector.Scale(((double)step * spacing) / stepVector.Length);
             stepVector.X = stepVector.X / Math.Abs(outlineScaleX);
             stepVector.Y = stepVector.Y / Math.Abs(outlineScaleY);
-            _s4c_ secondPoint = new _s4c_(startPoint.X + stepVector.X, startPoint.Y + stepVector.Y);
+            Vector2D secondPoint = new Vector2D(startPoint.X + stepVector.X, startPoint.Y + stepVector.Y);
             result.StartVector = secondPoint;
             return result;
         }
-        private bool IsPointInsideSymbol(List<FTHatchingShape> symbol, _s4c_ point)
+        private bool IsPointInsideSymbol(List<FTHatchingShape> symbol, Vector2D point)
         {
             if (symbol == null || symbol.Count == 0)
                 return false;
@@ -405,7 +405,7 @@ namespace GalriVia
                         ray = new FTHatchingLine(point, 0);
                     else
                         ray = new FTHatchingLine(point, random.NextDouble() * 60d);
-                    List<_s4c_> intersections = new List<_s4c_>();
+                    List<Vector2D> intersections = new List<Vector2D>();
 
                     foreach (FTHatchingShape shape in symbol)
                         if (shape.CalculateIntersectionPoints(ray, intersections) == _f32f7_.UnlimitedIntersections)
@@ -414,7 +414,7 @@ namespace GalriVia
                     int intersectionsCounter = 0;
                     // Only crossings with X >= point.X are counted, so only one half of the ray is
                     // used.
-                    foreach (_s4c_ intersection in intersections)
+                    foreach (Vector2D intersection in intersections)
                         if (intersection.X >= point.X)
                             intersectionsCounter++;
 
@@ -447,19 +447,19 @@ namespace GalriVia
 
             return oHatch;
         }
-        private _s17_[] CreateLineDOutput(List<FTHatchingShape> hatching)
+        private Segment[] CreateLineDOutput(List<FTHatchingShape> hatching)
         {
-            _s17_[] llines = new _s17_[0];
+            Segment[] llines = new Segment[0];
             try
             {
-                List<_s17_> oLineD = new List<_s17_>();
+                List<Segment> oLineD = new List<Segment>();
                 // Only line segments are converted, and the Y axis is flipped for the output.
                 foreach (FTHatchingShape shape in hatching)
                     if (shape is FTHatchingLineSegment)
                     {
                         FTHatchingLineSegment ls = shape as FTHatchingLineSegment;
                         //  ( Y * (-1) da der 0-Ppunkt bei DWG Y=0 ist oben aber ein y von 10 wuerde im Programm nicht angezeigt)
-                        oLineD.Add(new _s17_(ls.A.X, ls.A.Y * (-1), ls.B.X, ls.B.Y * (-1)));
+                        oLineD.Add(new Segment(ls.A.X, ls.A.Y * (-1), ls.B.X, ls.B.Y * (-1)));
                     }
 
                 llines = oLineD.ToArray();

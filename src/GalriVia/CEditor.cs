@@ -8,9 +8,9 @@ namespace GalriVia
 	/// </summary>
 	public class CEditor
 	{
-		public _c166_ Library;
+		public ComponentLibrary Library;
 
-		public CEditor(_c166_ library)
+		public CEditor(ComponentLibrary library)
 		{
 			Library = library;
 		}

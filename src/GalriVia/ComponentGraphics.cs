@@ -28,10 +28,10 @@ namespace GalriVia
                     TranslatedNumbers = 2097152, Repaired = 4194304, IncorrectDefect = 8388608};
             public enum ZLocation { Background, Symbols, Foreground, _e156_ };
             public enum _f271d_ { Normal, _e13d_, _e13e_ };
-            public enum _f2721_ { None, Left, Right, Center };
-            public enum _f2722_ { None, Top, Bottom, Center, Baseline };
+            public enum HorizontalAlign { None, Left, Right, Center };
+            public enum VerticalAlign { None, Top, Bottom, Center, Baseline };
             public enum _f2723_ { None, Static, NoZoom = 2, NoScroll = 4};
-            public enum _f2730_ { Normal, Undefined, Small, None, Circle,
+            public enum ConnectorStyle { Normal, Undefined, Small, None, Circle,
                     INTL, INTR, INTT, INTB, BRS, BRN, BRE, BRW, SNW, SNE, SWE,
                     SEW, NSW, NSE, NWE, NEW, WES, WEN, WSN, WNS, EWS, EWN, ESN, ENS};
         }
@@ -70,7 +70,7 @@ namespace GalriVia
         public class _c132_ {
             public string MoName;
             public bool _f91d_;
-            public Dictionary<string, _c166_._c167_._c194_> Parameter;
+            public Dictionary<string, ComponentLibrary.ComponentClass._c194_> Parameter;
             public _c133_ _f29e2_;
             public bool _f29dd_ = true;
             public bool _f91f_ = true;
@@ -101,7 +101,7 @@ namespace GalriVia
                 // change independently.
                 _c132_ n = (_c132_)MemberwiseClone();
                 if (Parameter != null) {
-                    Dictionary<string, _c166_._c167_._c194_> newMo = new Dictionary<string, _c166_._c167_._c194_>(Parameter.Count);
+                    Dictionary<string, ComponentLibrary.ComponentClass._c194_> newMo = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>(Parameter.Count);
                     foreach (string key in Parameter.Keys) {
                         newMo.Add(key, Parameter[key].Clone());
                     }
@@ -114,14 +114,14 @@ namespace GalriVia
             /// or if not found, the first entry which
             /// has the specified display name
             /// </summary>
-            public _c166_._c167_._c194_ _f9b9_(string name) {
+            public ComponentLibrary.ComponentClass._c194_ _f9b9_(string name) {
                 try {
                     if (Parameter != null) {
                         // An exact key match wins. Otherwise the first entry whose display name
                         // (_f13b1_) matches is returned, in the dictionary's enumeration order. A
                         // null name throws in ContainsKey, which is caught, so the result is null.
                         if (Parameter.ContainsKey(name)) return Parameter[name];
-                        foreach (_c166_._c167_._c194_ p in Parameter.Values) if (p.display_name == name) return p;
+                        foreach (ComponentLibrary.ComponentClass._c194_ p in Parameter.Values) if (p.display_name == name) return p;
                     }
                 } catch {
                 }
@@ -130,10 +130,10 @@ namespace GalriVia
             /// <summary>
             /// Returns a parameter entry with the specified display name
             /// </summary>
-            public _c166_._c167_._c194_ _f2a06_(string display_name) {
+            public ComponentLibrary.ComponentClass._c194_ _f2a06_(string display_name) {
                 try {
                     if (Parameter != null) {
-                        foreach (_c166_._c167_._c194_ p in Parameter.Values) if (p.display_name == display_name) return p;
+                        foreach (ComponentLibrary.ComponentClass._c194_ p in Parameter.Values) if (p.display_name == display_name) return p;
                     }
                 } catch {
                 }
@@ -146,8 +146,8 @@ namespace GalriVia
             public bool _f2a07_(string name) {
                 // Returns false both when the parameter is missing or not boolean and when its
                 // value is false. Callers cannot tell these cases apart.
-                _c166_._c167_._c194_ o = _f9b9_(name);
-                if (o != null && o is _c166_._c167_._c19a_) return ((_c166_._c167_._c19a_)o).boolValue;
+                ComponentLibrary.ComponentClass._c194_ o = _f9b9_(name);
+                if (o != null && o is ComponentLibrary.ComponentClass._c19a_) return ((ComponentLibrary.ComponentClass._c19a_)o).boolValue;
                 return false;
             }
             /// <summary>
@@ -155,9 +155,9 @@ namespace GalriVia
             /// does exist, and if so, its value in MO units
             /// </summary>
             public bool _f2a08_(string name, out double val) {
-                _c166_._c167_._c194_ o = _f9b9_(name);
-                if (o != null && o is _c166_._c167_.FTParameterReal) {
-                    val = ((_c166_._c167_.FTParameterReal)o).GetMoUnitValue();
+                ComponentLibrary.ComponentClass._c194_ o = _f9b9_(name);
+                if (o != null && o is ComponentLibrary.ComponentClass.FTParameterReal) {
+                    val = ((ComponentLibrary.ComponentClass.FTParameterReal)o).GetMoUnitValue();
                     return true;
                 }
                 // val is 0 whenever the result is false.
@@ -169,11 +169,11 @@ namespace GalriVia
             /// does exist with the given name, and if so, its integer value
             /// </summary>
             public bool _f2a09_(string name, out int val) {
-                _c166_._c167_._c194_ o = _f9b9_(name);
-                if (o != null && o is _c166_._c167_.FTParameterInt) {
-                    val = ((_c166_._c167_.FTParameterInt)o).intValue; return true;
-                } else if (o != null && o is _c166_._c167_._c199_) {
-                    string text = ((_c166_._c167_._c199_)o).stringValue;
+                ComponentLibrary.ComponentClass._c194_ o = _f9b9_(name);
+                if (o != null && o is ComponentLibrary.ComponentClass.FTParameterInt) {
+                    val = ((ComponentLibrary.ComponentClass.FTParameterInt)o).intValue; return true;
+                } else if (o != null && o is ComponentLibrary.ComponentClass._c199_) {
+                    string text = ((ComponentLibrary.ComponentClass._c199_)o).stringValue;
                     if (!string.IsNullOrEmpty(text) && o.mo_value_mapping != null && o.mo_value_mapping.ContainsKey(text)) {
                         val = o.mo_value_mapping[text];
                         return true;
@@ -187,31 +187,31 @@ namespace GalriVia
             /// or null if there is none
             /// </summary>
             public string _f2a0a_(string name) {
-                _c166_._c167_._c194_ o = _f9b9_(name);
-                if (o != null && o is _c166_._c167_._c199_)
-                    return ((_c166_._c167_._c199_)o).stringValue;
+                ComponentLibrary.ComponentClass._c194_ o = _f9b9_(name);
+                if (o != null && o is ComponentLibrary.ComponentClass._c199_)
+                    return ((ComponentLibrary.ComponentClass._c199_)o).stringValue;
                 return null;
             }
             /// <summary>
             /// Sets _f2d6b_ on the first matching entry even if it is not real. In that case the
             /// search goes on, and null is returned unless a later display-name match is real.
             /// </summary>
-            public _c166_._c167_.FTParameterReal _f2a0b_(string name, bool val, double real_value) {
+            public ComponentLibrary.ComponentClass.FTParameterReal _f2a0b_(string name, bool val, double real_value) {
                 if (Parameter != null) {
                     if (Parameter.ContainsKey(name)) {
-                        _c166_._c167_._c194_ p = Parameter[name];
+                        ComponentLibrary.ComponentClass._c194_ p = Parameter[name];
                         p._f2d6b_ = val;
-                        if (p is _c166_._c167_.FTParameterReal) {
-                            _c166_._c167_.FTParameterReal r = (_c166_._c167_.FTParameterReal)p;
+                        if (p is ComponentLibrary.ComponentClass.FTParameterReal) {
+                            ComponentLibrary.ComponentClass.FTParameterReal r = (ComponentLibrary.ComponentClass.FTParameterReal)p;
                             r._f2dd3_(real_value);
                             return r;
                         }
                     }
-                    foreach (_c166_._c167_._c194_ p in Parameter.Values) {
+                    foreach (ComponentLibrary.ComponentClass._c194_ p in Parameter.Values) {
                         if (p.display_name == name) {
                             p._f2d6b_ = val;
-                            if (p is _c166_._c167_.FTParameterReal) {
-                                _c166_._c167_.FTParameterReal r = (_c166_._c167_.FTParameterReal)p;
+                            if (p is ComponentLibrary.ComponentClass.FTParameterReal) {
+                                ComponentLibrary.ComponentClass.FTParameterReal r = (ComponentLibrary.ComponentClass.FTParameterReal)p;
                                 r._f2dd3_(real_value);
                                 return r;
                             }
@@ -224,17 +224,17 @@ namespace GalriVia
             /// Each _f2a0c_ overload sets only an entry of a compatible type. A key match of the
             /// wrong type falls through to the display-name search, and null means nothing was set.
             /// </summary>
-            public _c166_._c167_._c194_ _f2a0c_(string name, bool val) {
+            public ComponentLibrary.ComponentClass._c194_ _f2a0c_(string name, bool val) {
                 if (Parameter != null) {
                     if (Parameter.ContainsKey(name)) {
-                        _c166_._c167_._c194_ p = Parameter[name];
-                        if (p is _c166_._c167_._c19a_) {
+                        ComponentLibrary.ComponentClass._c194_ p = Parameter[name];
+                        if (p is ComponentLibrary.ComponentClass._c19a_) {
                             p.SetValue(val);
                             return p;
                         }
                     }
-                    foreach (_c166_._c167_._c194_ p in Parameter.Values) {
-                        if (p.display_name == name && p is _c166_._c167_._c19a_) {
+                    foreach (ComponentLibrary.ComponentClass._c194_ p in Parameter.Values) {
+                        if (p.display_name == name && p is ComponentLibrary.ComponentClass._c19a_) {
                             p.SetValue(val);
                             return p;
                         }
@@ -246,17 +246,17 @@ namespace GalriVia
             /// Integer and double values may go to either integer or real parameters. Any
             /// conversion is left to SetValue.
             /// </summary>
-            public _c166_._c167_._c194_ _f2a0c_(string name, int val) {
+            public ComponentLibrary.ComponentClass._c194_ _f2a0c_(string name, int val) {
                 if (Parameter != null) {
                     if (Parameter.ContainsKey(name)) {
-                        _c166_._c167_._c194_ p = Parameter[name];
-                        if (p is _c166_._c167_.FTParameterInt || p is _c166_._c167_.FTParameterReal) {
+                        ComponentLibrary.ComponentClass._c194_ p = Parameter[name];
+                        if (p is ComponentLibrary.ComponentClass.FTParameterInt || p is ComponentLibrary.ComponentClass.FTParameterReal) {
                             p.SetValue(val, "");
                             return p;
                         }
                     }
-                    foreach (_c166_._c167_._c194_ p in Parameter.Values) {
-                        if (p.display_name == name && (p is _c166_._c167_.FTParameterInt || p is _c166_._c167_.FTParameterReal)) {
+                    foreach (ComponentLibrary.ComponentClass._c194_ p in Parameter.Values) {
+                        if (p.display_name == name && (p is ComponentLibrary.ComponentClass.FTParameterInt || p is ComponentLibrary.ComponentClass.FTParameterReal)) {
                             p.SetValue(val, "");
                             return p;
                         }
@@ -264,17 +264,17 @@ namespace GalriVia
                 }
                 return null;
             }
-            public _c166_._c167_._c194_ _f2a0c_(string name, double val) {
+            public ComponentLibrary.ComponentClass._c194_ _f2a0c_(string name, double val) {
                 if (Parameter != null) {
                     if (Parameter.ContainsKey(name)) {
-                        _c166_._c167_._c194_ p = Parameter[name];
-                        if (p is _c166_._c167_.FTParameterInt || p is _c166_._c167_.FTParameterReal) {
+                        ComponentLibrary.ComponentClass._c194_ p = Parameter[name];
+                        if (p is ComponentLibrary.ComponentClass.FTParameterInt || p is ComponentLibrary.ComponentClass.FTParameterReal) {
                             p.SetValue(val, "");
                             return p;
                         }
                     }
-                    foreach (_c166_._c167_._c194_ p in Parameter.Values) {
-                        if (p.display_name == name && (p is _c166_._c167_.FTParameterInt || p is _c166_._c167_.FTParameterReal)) {
+                    foreach (ComponentLibrary.ComponentClass._c194_ p in Parameter.Values) {
+                        if (p.display_name == name && (p is ComponentLibrary.ComponentClass.FTParameterInt || p is ComponentLibrary.ComponentClass.FTParameterReal)) {
                             p.SetValue(val, "");
                             return p;
                         }
@@ -282,17 +282,17 @@ namespace GalriVia
                 }
                 return null;
             }
-            public _c166_._c167_._c194_ _f2a0c_(string name, string val) {
+            public ComponentLibrary.ComponentClass._c194_ _f2a0c_(string name, string val) {
                 if (Parameter != null) {
                     if (Parameter.ContainsKey(name)) {
-                        _c166_._c167_._c194_ p = Parameter[name];
-                        if (p is _c166_._c167_._c199_) {
+                        ComponentLibrary.ComponentClass._c194_ p = Parameter[name];
+                        if (p is ComponentLibrary.ComponentClass._c199_) {
                             p.SetValue(val, "");
                             return p;
                         }
                     }
-                    foreach (_c166_._c167_._c194_ p in Parameter.Values) {
-                        if (p.display_name == name && p is _c166_._c167_._c199_) {
+                    foreach (ComponentLibrary.ComponentClass._c194_ p in Parameter.Values) {
+                        if (p.display_name == name && p is ComponentLibrary.ComponentClass._c199_) {
                             p.SetValue(val, "");
                             return p;
                         }

@@ -862,8 +862,8 @@ namespace GalriVia
     /// <summary> Where the description of a connector is placed, relative to the connector. </summary>
     public class _c19f_
     {
-        public FTComponent.ComponentGraphics._f2721_ _f2773_;
-        public FTComponent.ComponentGraphics._f2722_ _f2774_;
+        public FTComponent.ComponentGraphics.HorizontalAlign _f2773_;
+        public FTComponent.ComponentGraphics.VerticalAlign _f2774_;
         public PointD _f2df8_;
     }
 }

@@ -14,7 +14,7 @@ namespace GalriVia
 	/// Catalogue of component definitions keyed by dotted name, plus an alias cache and the
 	/// component rules.
 	/// </summary>
-	public class _c166_
+	public class ComponentLibrary
 	{
 
 		public Dictionary<string, FTComponent> _f17b4_;
@@ -23,15 +23,15 @@ namespace GalriVia
 		/// Returns a snapshot array, so callers can enumerate it while definitions are added; any
 		/// failure gives an empty array rather than null.
 		/// </summary>
-		public _c166_._c167_[] _f2df0_ {
+		public ComponentLibrary.ComponentClass[] _f2df0_ {
 			get {
-				_c166_._c167_[] result;
+				ComponentLibrary.ComponentClass[] result;
 				try {
-					_c166_._c167_[] array = new _c166_._c167_[this.definitions.Count];
+					ComponentLibrary.ComponentClass[] array = new ComponentLibrary.ComponentClass[this.definitions.Count];
 					this.definitions.Values.CopyTo(array, 0);
 					result = array;
 				} catch {
-					return new _c166_._c167_[0];
+					return new ComponentLibrary.ComponentClass[0];
 				}
 				return result;
 			}
@@ -49,9 +49,9 @@ namespace GalriVia
 		/// result is null. A definition whose father is the root is keyed by its bare ident, any
 		/// other by "father.name.ident".
 		/// </summary>
-		public _c166_._c167_ _f2dee_(string ident, _c166_._c167_ father, int version, bool create) {
+		public ComponentLibrary.ComponentClass _f2dee_(string ident, ComponentLibrary.ComponentClass father, int version, bool create) {
 			string key = (father.ident != "root") ? (father.name + "." + ident) : ident;
-			_c166_._c167_ ftcomponent;
+			ComponentLibrary.ComponentClass ftcomponent;
 			if (this.definitions.ContainsKey(key)) {
 				ftcomponent = this.definitions[key];
 				if (ftcomponent != null && ftcomponent._f2d08_ >= version) {
@@ -63,7 +63,7 @@ namespace GalriVia
 			if (create) {
 				// The constructor also appends the new definition to father.children, so a
 				// replaced entry stays in the old child list beside the new one.
-				ftcomponent = new _c166_._c167_(ident, father);
+				ftcomponent = new ComponentLibrary.ComponentClass(ident, father);
 				ftcomponent._f2d08_ = version;
 				this.definitions[key] = ftcomponent;
 				return ftcomponent;
@@ -71,7 +71,7 @@ namespace GalriVia
 			return null;
 		}
 
-		public _c166_._c167_ _f2dee_(string name) {
+		public ComponentLibrary.ComponentClass _f2dee_(string name) {
 			if (name != null && this.definitions.ContainsKey(name)) {
 				return this.definitions[name];
 			}
@@ -85,7 +85,7 @@ namespace GalriVia
 		/// </summary>
 		public string GetDisplayName(string name) {
 			try {
-				_c166_._c167_ ftcomponent = this._f2dee_(name);
+				ComponentLibrary.ComponentClass ftcomponent = this._f2dee_(name);
 				if (ftcomponent.display_names.ContainsKey(SharedResources._f110a_)) {
 					string result = ftcomponent.display_names[SharedResources._f110a_];
 					if (result != null) {
@@ -115,7 +115,7 @@ namespace GalriVia
 		/// Resolves an alias and caches the answer, including a miss, which is stored as null.
 		/// Later calls for the same alias then skip both scans.
 		/// </summary>
-		public _c166_._c167_ _f2df3_(string alias) {
+		public ComponentLibrary.ComponentClass _f2df3_(string alias) {
 			try {
 				if (string.IsNullOrEmpty(alias)) {
 					return null;
@@ -125,13 +125,13 @@ namespace GalriVia
 				}
 				// A definition whose whole alias string equals the alias wins before any single
 				// alias is matched inside a space-separated list.
-				foreach (_c166_._c167_ definition in this.definitions.Values) {
+				foreach (ComponentLibrary.ComponentClass definition in this.definitions.Values) {
 					if (definition.aliases == alias) {
 						this.Aliases.Add(alias, definition);
 						return definition;
 					}
 				}
-				foreach (_c166_._c167_ definition2 in this.definitions.Values) {
+				foreach (ComponentLibrary.ComponentClass definition2 in this.definitions.Values) {
 					if (definition2.aliases != null) {
 						string[] array = definition2.aliases.Split(new char[]
 						{
@@ -153,8 +153,8 @@ namespace GalriVia
 			return null;
 		}
 
-		public _c166_._c167_ _f2dee_(FTComponent comp) {
-			_c166_._c167_ result;
+		public ComponentLibrary.ComponentClass _f2dee_(FTComponent comp) {
+			ComponentLibrary.ComponentClass result;
 			try {
 				// A component with no alias falls back to the model name of _f261a_; a component
 				// with an alias is resolved through the alias table only.
@@ -169,7 +169,7 @@ namespace GalriVia
 			return result;
 		}
 
-		public _c166_._c167_ _f2dee_(FTLine line) {
+		public ComponentLibrary.ComponentClass _f2dee_(FTLine line) {
 			try {
 				if (line._f261a_ != null) {
 					return this._f2dee_(line._f261a_.MoName);
@@ -180,7 +180,7 @@ namespace GalriVia
 		}
 
 
-		public List<_c166_._c19c_> _f2d02_ = new List<_c166_._c19c_>();
+		public List<ComponentLibrary._c19c_> _f2d02_ = new List<ComponentLibrary._c19c_>();
 	
 		public DateTime LastWriteTime;
 
@@ -188,20 +188,20 @@ namespace GalriVia
 		/// Synthetic top of the hierarchy. Its children get bare names, not names prefixed with
 		/// "root.".
 		/// </summary>
-		public _c166_._c167_ root = new _c166_._c167_("root", null);
+		public ComponentLibrary.ComponentClass root = new ComponentLibrary.ComponentClass("root", null);
 	
-		private Dictionary<string, _c166_._c167_> definitions = new Dictionary<string, _c166_._c167_>();
+		private Dictionary<string, ComponentLibrary.ComponentClass> definitions = new Dictionary<string, ComponentLibrary.ComponentClass>();
 	
 		/// <summary>
 		/// Alias cache filled lazily by GetDefinitionByAlias; a null value records a known miss.
 		/// </summary>
-		private Dictionary<string, _c166_._c167_> Aliases = new Dictionary<string, _c166_._c167_>();
+		private Dictionary<string, ComponentLibrary.ComponentClass> Aliases = new Dictionary<string, ComponentLibrary.ComponentClass>();
 	
 		/// <summary>
 		/// One component type: its slots and typed parameters, linked to a father whose slots and
 		/// parameters it inherits on lookup.
 		/// </summary>
-		public class _c167_
+		public class ComponentClass
 		{
 			
 			public Dictionary<string, string> display_names = new Dictionary<string, string>();
@@ -246,31 +246,31 @@ namespace GalriVia
 
 			public string extra;
 		
-			public _c166_._c167_ father;
+			public ComponentLibrary.ComponentClass father;
 		
-			public List<_c166_._c167_> _f2d0b_;
+			public List<ComponentLibrary.ComponentClass> _f2d0b_;
 		
-			public Dictionary<string, _c166_._c167_.FTSlot> Slot = new Dictionary<string, _c166_._c167_.FTSlot>();
+			public Dictionary<string, ComponentLibrary.ComponentClass.FTSlot> Slot = new Dictionary<string, ComponentLibrary.ComponentClass.FTSlot>();
 		
-			public Dictionary<string, _c166_._c167_._c194_> Parameter = new Dictionary<string, _c166_._c167_._c194_>();
+			public Dictionary<string, ComponentLibrary.ComponentClass._c194_> Parameter = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>();
 			
 			/// <summary>
 			/// Every parameter that has ever been given a history. The History setter adds entries
 			/// under a lock on this dictionary.
 			/// </summary>
-			public static Dictionary<_c166_._c167_._c194_, bool> GlobalAllParameters = new Dictionary<_c166_._c167_._c194_, bool>();
+			public static Dictionary<ComponentLibrary.ComponentClass._c194_, bool> GlobalAllParameters = new Dictionary<ComponentLibrary.ComponentClass._c194_, bool>();
 		
 			/// <summary>
 			/// Builds the dotted name from the parent and registers this definition in
 			/// parent.children, creating that list on first use.
 			/// </summary>
-			public _c167_(string id, _c166_._c167_ parent) {
+			public ComponentClass(string id, ComponentLibrary.ComponentClass parent) {
 				this.ident = id;
 				this.father = parent;
 				this.name = ((parent != null && parent.ident != "root") ? (parent.name + "." + this.ident) : this.ident);
 				if (parent != null) {
 					if (parent._f2d0b_ == null) {
-						parent._f2d0b_ = new List<_c166_._c167_>();
+						parent._f2d0b_ = new List<ComponentLibrary.ComponentClass>();
 					}
 					parent._f2d0b_.Add(this);
 				}
@@ -283,7 +283,7 @@ namespace GalriVia
 			/// </summary>
 			public void SetValueMapping(string paramName, Dictionary<string, int> mo_value_mapping) {
 				try {
-					_c166_._c167_._c194_ ftcomponent_param = this.Parameter[paramName];
+					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null) {
 						ftcomponent_param.mo_value_mapping = mo_value_mapping;
 					}
@@ -293,7 +293,7 @@ namespace GalriVia
 
 			public bool SetParamTag(string paramName, string tag_str, bool visible, bool locked) {
 				try {
-					_c166_._c167_._c194_ ftcomponent_param = this.Parameter[paramName];
+					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null) {
 						ftcomponent_param.SetKind(tag_str);
 						ftcomponent_param.Visible = visible;
@@ -307,7 +307,7 @@ namespace GalriVia
 
 			public bool SetParamIndex(string paramName, int index) {
 				try {
-					_c166_._c167_._c194_ ftcomponent_param = this.Parameter[paramName];
+					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null) {
 						ftcomponent_param.index = index;
 						return true;
@@ -323,9 +323,9 @@ namespace GalriVia
 			/// </summary>
 			public bool SetParamLatency(string paramName, double latency) {
 				try {
-					_c166_._c167_._c194_ ftcomponent_param = this.Parameter[paramName];
-					if (ftcomponent_param != null && ftcomponent_param is _c166_._c167_.FTParameterReal) {
-						((_c166_._c167_.FTParameterReal)ftcomponent_param).latencyMs = (int)(latency * 1000.0);
+					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this.Parameter[paramName];
+					if (ftcomponent_param != null && ftcomponent_param is ComponentLibrary.ComponentClass.FTParameterReal) {
+						((ComponentLibrary.ComponentClass.FTParameterReal)ftcomponent_param).latencyMs = (int)(latency * 1000.0);
 						return true;
 					}
 				} catch {
@@ -335,7 +335,7 @@ namespace GalriVia
 
 			public bool MarkParam(string paramName) {
 				try {
-					_c166_._c167_._c194_ ftcomponent_param = this.Parameter[paramName];
+					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null) {
 						ftcomponent_param._f2d6b_ = true;
 						return true;
@@ -347,9 +347,9 @@ namespace GalriVia
 
 			public bool SetParamFactor(string paramName, double factor) {
 				try {
-					_c166_._c167_._c194_ ftcomponent_param = this.Parameter[paramName];
-					if (ftcomponent_param != null && ftcomponent_param is _c166_._c167_.FTParameterReal) {
-						((_c166_._c167_.FTParameterReal)ftcomponent_param).factor = factor;
+					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this.Parameter[paramName];
+					if (ftcomponent_param != null && ftcomponent_param is ComponentLibrary.ComponentClass.FTParameterReal) {
+						((ComponentLibrary.ComponentClass.FTParameterReal)ftcomponent_param).factor = factor;
 						return true;
 					}
 				} catch {
@@ -362,17 +362,17 @@ namespace GalriVia
 			/// consulting the father. With create set a new zeroed parameter is added here and
 			/// inheritance is skipped; otherwise the father chain is searched read-only.
 			/// </summary>
-			private _c166_._c167_.FTParameterReal GetRealParam(string paramName, string old_param_name, bool create) {
-				_c166_._c167_._c194_ param;
+			private ComponentLibrary.ComponentClass.FTParameterReal GetRealParam(string paramName, string old_param_name, bool create) {
+				ComponentLibrary.ComponentClass._c194_ param;
 				if (this.Parameter.ContainsKey(paramName)) {
 					param = this.Parameter[paramName];
-					if (param is _c166_._c167_.FTParameterReal) {
-						return (_c166_._c167_.FTParameterReal)param;
+					if (param is ComponentLibrary.ComponentClass.FTParameterReal) {
+						return (ComponentLibrary.ComponentClass.FTParameterReal)param;
 					}
 					return null;
 				} else {
 					if (create) {
-						_c166_._c167_.FTParameterReal ftparameterReal = new _c166_._c167_.FTParameterReal(paramName, old_param_name, 0.0, 0.0, 0.0);
+						ComponentLibrary.ComponentClass.FTParameterReal ftparameterReal = new ComponentLibrary.ComponentClass.FTParameterReal(paramName, old_param_name, 0.0, 0.0, 0.0);
 						this.Parameter.Add(paramName, ftparameterReal);
 						return ftparameterReal;
 					}
@@ -383,17 +383,17 @@ namespace GalriVia
 				return null;
 			}
 
-			private _c166_._c167_.FTParameterInt GetIntParam(string paramName, string old_param_name, bool create) {
-				_c166_._c167_._c194_ param;
+			private ComponentLibrary.ComponentClass.FTParameterInt GetIntParam(string paramName, string old_param_name, bool create) {
+				ComponentLibrary.ComponentClass._c194_ param;
 				if (this.Parameter.ContainsKey(paramName)) {
 					param = this.Parameter[paramName];
-					if (param is _c166_._c167_.FTParameterInt) {
-						return (_c166_._c167_.FTParameterInt)param;
+					if (param is ComponentLibrary.ComponentClass.FTParameterInt) {
+						return (ComponentLibrary.ComponentClass.FTParameterInt)param;
 					}
 					return null;
 				} else {
 					if (create) {
-						_c166_._c167_.FTParameterInt ftparameterInt = new _c166_._c167_.FTParameterInt(paramName, old_param_name, 0, 0, 0);
+						ComponentLibrary.ComponentClass.FTParameterInt ftparameterInt = new ComponentLibrary.ComponentClass.FTParameterInt(paramName, old_param_name, 0, 0, 0);
 						this.Parameter.Add(paramName, ftparameterInt);
 						return ftparameterInt;
 					}
@@ -404,17 +404,17 @@ namespace GalriVia
 				return null;
 			}
 
-			private _c166_._c167_._c199_ GetStringParam(string paramName, string old_param_name, bool create) {
-				_c166_._c167_._c194_ param;
+			private ComponentLibrary.ComponentClass._c199_ GetStringParam(string paramName, string old_param_name, bool create) {
+				ComponentLibrary.ComponentClass._c194_ param;
 				if (this.Parameter.ContainsKey(paramName)) {
 					param = this.Parameter[paramName];
-					if (param is _c166_._c167_._c199_) {
-						return (_c166_._c167_._c199_)param;
+					if (param is ComponentLibrary.ComponentClass._c199_) {
+						return (ComponentLibrary.ComponentClass._c199_)param;
 					}
 					return null;
 				} else {
 					if (create) {
-						_c166_._c167_._c199_ ftparameterString = new _c166_._c167_._c199_(paramName, old_param_name, "");
+						ComponentLibrary.ComponentClass._c199_ ftparameterString = new ComponentLibrary.ComponentClass._c199_(paramName, old_param_name, "");
 						this.Parameter.Add(paramName, ftparameterString);
 						return ftparameterString;
 					}
@@ -425,17 +425,17 @@ namespace GalriVia
 				return null;
 			}
 
-			private _c166_._c167_._c19a_ GetBoolParam(string paramName, string old_param_name, bool create) {
-				_c166_._c167_._c194_ param;
+			private ComponentLibrary.ComponentClass._c19a_ GetBoolParam(string paramName, string old_param_name, bool create) {
+				ComponentLibrary.ComponentClass._c194_ param;
 				if (this.Parameter.ContainsKey(paramName)) {
 					param = this.Parameter[paramName];
-					if (param is _c166_._c167_._c19a_) {
-						return (_c166_._c167_._c19a_)param;
+					if (param is ComponentLibrary.ComponentClass._c19a_) {
+						return (ComponentLibrary.ComponentClass._c19a_)param;
 					}
 					return null;
 				} else {
 					if (create) {
-						_c166_._c167_._c19a_ ftparameterBool = new _c166_._c167_._c19a_(paramName, old_param_name, false);
+						ComponentLibrary.ComponentClass._c19a_ ftparameterBool = new ComponentLibrary.ComponentClass._c19a_(paramName, old_param_name, false);
 						this.Parameter.Add(paramName, ftparameterBool);
 						return ftparameterBool;
 					}
@@ -451,9 +451,9 @@ namespace GalriVia
 			/// a name is added only once, so a child's parameter hides the father's parameter of
 			/// the same name.
 			/// </summary>
-			private Dictionary<string, _c166_._c167_._c194_> CollectParams(Dictionary<string, _c166_._c167_._c194_> param_list) {
+			private Dictionary<string, ComponentLibrary.ComponentClass._c194_> CollectParams(Dictionary<string, ComponentLibrary.ComponentClass._c194_> param_list) {
 				if (this.Parameter.Count > 0) {
-					foreach (_c166_._c167_._c194_ ftcomponent_param in this.Parameter.Values) {
+					foreach (ComponentLibrary.ComponentClass._c194_ ftcomponent_param in this.Parameter.Values) {
 						if (!param_list.ContainsKey(ftcomponent_param.name)) {
 							param_list.Add(ftcomponent_param.name, ftcomponent_param);
 						}
@@ -469,12 +469,12 @@ namespace GalriVia
 			/// Deep enough for per-instance use: each parameter is cloned, so instances do not
 			/// share value fields with the definition.
 			/// </summary>
-			public Dictionary<string, _c166_._c167_._c194_> _f3919_() {
-				Dictionary<string, _c166_._c167_._c194_> dictionary = new Dictionary<string, _c166_._c167_._c194_>();
+			public Dictionary<string, ComponentLibrary.ComponentClass._c194_> _f3919_() {
+				Dictionary<string, ComponentLibrary.ComponentClass._c194_> dictionary = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>();
 				this.CollectParams(dictionary);
-				Dictionary<string, _c166_._c167_._c194_> dictionary2 = new Dictionary<string, _c166_._c167_._c194_>(dictionary.Count);
+				Dictionary<string, ComponentLibrary.ComponentClass._c194_> dictionary2 = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>(dictionary.Count);
 				foreach (string key in dictionary.Keys) {
-					_c166_._c167_._c194_ ftcomponent_param = dictionary[key].Clone();
+					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = dictionary[key].Clone();
 					dictionary2.Add(key, ftcomponent_param);
 				}
 				return dictionary2;
@@ -485,12 +485,12 @@ namespace GalriVia
 			/// one, which overrides the inherited slot. Without create the father chain is
 			/// searched.
 			/// </summary>
-			public _c166_._c167_.FTSlot _f2de9_(string slot_name, bool create) {
+			public ComponentLibrary.ComponentClass.FTSlot _f2de9_(string slot_name, bool create) {
 				if (this.Slot.ContainsKey(slot_name)) {
 					return this.Slot[slot_name];
 				}
 				if (create) {
-					_c166_._c167_.FTSlot ftslot = new _c166_._c167_.FTSlot(slot_name);
+					ComponentLibrary.ComponentClass.FTSlot ftslot = new ComponentLibrary.ComponentClass.FTSlot(slot_name);
 					this.Slot.Add(slot_name, ftslot);
 					return ftslot;
 				}
@@ -504,33 +504,33 @@ namespace GalriVia
 			/// Null when the slot is missing or holds another type; a type mismatch is not coerced.
 			/// </summary>
 			public string _f1997_(string slot_name) {
-				_c166_._c167_.FTSlot ftslot = this._f2de9_(slot_name, false);
-				if (ftslot != null && ftslot.type == _c166_._c167_.FTSlot.SlotType.STRING) {
+				ComponentLibrary.ComponentClass.FTSlot ftslot = this._f2de9_(slot_name, false);
+				if (ftslot != null && ftslot.type == ComponentLibrary.ComponentClass.FTSlot.SlotType.STRING) {
 					return ftslot.StringValue;
 				}
 				return null;
 			}
 
 			public bool GetSlotBool(string slot_name) {
-				_c166_._c167_.FTSlot ftslot = this._f2de9_(slot_name, false);
-				if (ftslot != null && ftslot.type == _c166_._c167_.FTSlot.SlotType.BOOLEAN) {
+				ComponentLibrary.ComponentClass.FTSlot ftslot = this._f2de9_(slot_name, false);
+				if (ftslot != null && ftslot.type == ComponentLibrary.ComponentClass.FTSlot.SlotType.BOOLEAN) {
 					return ftslot.BoolValue;
 				}
 				return false;
 			}
 
 			public string _f1997_(string slot_name, int n) {
-				_c166_._c167_.FTSlot ftslot = this._f2de9_(slot_name, false);
+				ComponentLibrary.ComponentClass.FTSlot ftslot = this._f2de9_(slot_name, false);
 				// Out-of-range n returns null instead of throwing.
-				if (ftslot != null && ftslot.type == _c166_._c167_.FTSlot.SlotType.STRING && n >= 0 && n < ftslot.values.Count) {
+				if (ftslot != null && ftslot.type == ComponentLibrary.ComponentClass.FTSlot.SlotType.STRING && n >= 0 && n < ftslot.values.Count) {
 					return (string)ftslot.values[n];
 				}
 				return null;
 			}
 
 			public void SetSlotString(string slot_name, string value) {
-				_c166_._c167_.FTSlot ftslot = this._f2de9_(slot_name, true);
-				ftslot.type = _c166_._c167_.FTSlot.SlotType.STRING;
+				ComponentLibrary.ComponentClass.FTSlot ftslot = this._f2de9_(slot_name, true);
+				ftslot.type = ComponentLibrary.ComponentClass.FTSlot.SlotType.STRING;
 				ftslot.StringValue = value;
 			}
 
@@ -539,20 +539,20 @@ namespace GalriVia
 			/// instead collapses the list to one value.
 			/// </summary>
 			public void AddSlotString(string slot_name, string value) {
-				_c166_._c167_.FTSlot ftslot = this._f2de9_(slot_name, true);
-				ftslot.type = _c166_._c167_.FTSlot.SlotType.STRING;
+				ComponentLibrary.ComponentClass.FTSlot ftslot = this._f2de9_(slot_name, true);
+				ftslot.type = ComponentLibrary.ComponentClass.FTSlot.SlotType.STRING;
 				ftslot.values.Add(value);
 			}
 
 			public void SetSlotInt(string slot_name, int value) {
-				_c166_._c167_.FTSlot ftslot = this._f2de9_(slot_name, true);
-				ftslot.type = _c166_._c167_.FTSlot.SlotType.INT;
+				ComponentLibrary.ComponentClass.FTSlot ftslot = this._f2de9_(slot_name, true);
+				ftslot.type = ComponentLibrary.ComponentClass.FTSlot.SlotType.INT;
 				ftslot.IntValue = value;
 			}
 
 			public void SetSlotBool(string slot_name, bool value) {
-				_c166_._c167_.FTSlot ftslot = this._f2de9_(slot_name, true);
-				ftslot.type = _c166_._c167_.FTSlot.SlotType.BOOLEAN;
+				ComponentLibrary.ComponentClass.FTSlot ftslot = this._f2de9_(slot_name, true);
+				ftslot.type = ComponentLibrary.ComponentClass.FTSlot.SlotType.BOOLEAN;
 				ftslot.BoolValue = value;
 			}
 
@@ -561,13 +561,13 @@ namespace GalriVia
 			/// convert from unit_str into moUnit. With an empty unit_str the numbers are stored
 			/// unconverted.
 			/// </summary>
-			public _c166_._c167_.FTParameterReal AddParam(string paramName, string old_param_name, string unit_str, string mo_unit_str, double value, double min, double max) {
-				_c166_._c167_.FTParameterReal ftparameterReal = this.GetRealParam(paramName, old_param_name, true);
+			public ComponentLibrary.ComponentClass.FTParameterReal AddParam(string paramName, string old_param_name, string unit_str, string mo_unit_str, double value, double min, double max) {
+				ComponentLibrary.ComponentClass.FTParameterReal ftparameterReal = this.GetRealParam(paramName, old_param_name, true);
 				if (!string.IsNullOrEmpty(mo_unit_str)) {
-					ftparameterReal.moUnit = _c166_._c167_.ParameterUnit.GetParameterUnit(mo_unit_str);
+					ftparameterReal.moUnit = ComponentLibrary.ComponentClass.ParameterUnit.GetParameterUnit(mo_unit_str);
 				}
 				if (!string.IsNullOrEmpty(unit_str)) {
-					ftparameterReal.unit = _c166_._c167_.ParameterUnit.GetParameterUnit(unit_str);
+					ftparameterReal.unit = ComponentLibrary.ComponentClass.ParameterUnit.GetParameterUnit(unit_str);
 				}
 				// Each of these setters calls unit.SetUnit(unit_str) again, so the display unit
 				// ends up as unit_str.
@@ -577,13 +577,13 @@ namespace GalriVia
 				return ftparameterReal;
 			}
 
-			public _c166_._c167_.FTParameterReal AddParam(string paramName, string old_param_name, string unit_str, string mo_unit_str, double value, double min, double max, double start_value) {
-				_c166_._c167_.FTParameterReal ftparameterReal = this.GetRealParam(paramName, old_param_name, true);
+			public ComponentLibrary.ComponentClass.FTParameterReal AddParam(string paramName, string old_param_name, string unit_str, string mo_unit_str, double value, double min, double max, double start_value) {
+				ComponentLibrary.ComponentClass.FTParameterReal ftparameterReal = this.GetRealParam(paramName, old_param_name, true);
 				if (!string.IsNullOrEmpty(mo_unit_str)) {
-					ftparameterReal.moUnit = _c166_._c167_.ParameterUnit.GetParameterUnit(mo_unit_str);
+					ftparameterReal.moUnit = ComponentLibrary.ComponentClass.ParameterUnit.GetParameterUnit(mo_unit_str);
 				}
 				if (!string.IsNullOrEmpty(unit_str)) {
-					ftparameterReal.unit = _c166_._c167_.ParameterUnit.GetParameterUnit(unit_str);
+					ftparameterReal.unit = ComponentLibrary.ComponentClass.ParameterUnit.GetParameterUnit(unit_str);
 				}
 				ftparameterReal.SetValue(value, unit_str);
 				ftparameterReal.SetMinValue(min, unit_str);
@@ -593,16 +593,16 @@ namespace GalriVia
 				return ftparameterReal;
 			}
 
-			public _c166_._c167_.FTParameterInt AddParam(string paramName, string old_param_name, int value, int min, int max) {
-				_c166_._c167_.FTParameterInt ftparameterInt = this.GetIntParam(paramName, old_param_name, true);
+			public ComponentLibrary.ComponentClass.FTParameterInt AddParam(string paramName, string old_param_name, int value, int min, int max) {
+				ComponentLibrary.ComponentClass.FTParameterInt ftparameterInt = this.GetIntParam(paramName, old_param_name, true);
 				ftparameterInt.intValue = value;
 				ftparameterInt.min = min;
 				ftparameterInt.max = max;
 				return ftparameterInt;
 			}
 
-			public _c166_._c167_.FTParameterInt AddParam(string paramName, string old_param_name, int value, int min, int max, int start_value) {
-				_c166_._c167_.FTParameterInt ftparameterInt = this.GetIntParam(paramName, old_param_name, true);
+			public ComponentLibrary.ComponentClass.FTParameterInt AddParam(string paramName, string old_param_name, int value, int min, int max, int start_value) {
+				ComponentLibrary.ComponentClass.FTParameterInt ftparameterInt = this.GetIntParam(paramName, old_param_name, true);
 				ftparameterInt.intValue = value;
 				ftparameterInt.min = min;
 				ftparameterInt.max = max;
@@ -611,28 +611,28 @@ namespace GalriVia
 				return ftparameterInt;
 			}
 
-			public _c166_._c167_._c199_ AddParam(string paramName, string old_param_name, string value) {
-				_c166_._c167_._c199_ ftparameterString = this.GetStringParam(paramName, old_param_name, true);
+			public ComponentLibrary.ComponentClass._c199_ AddParam(string paramName, string old_param_name, string value) {
+				ComponentLibrary.ComponentClass._c199_ ftparameterString = this.GetStringParam(paramName, old_param_name, true);
 				ftparameterString.stringValue = value;
 				return ftparameterString;
 			}
 
-			public _c166_._c167_._c199_ AddParam(string paramName, string old_param_name, string value, string start_value) {
-				_c166_._c167_._c199_ ftparameterString = this.GetStringParam(paramName, old_param_name, true);
+			public ComponentLibrary.ComponentClass._c199_ AddParam(string paramName, string old_param_name, string value, string start_value) {
+				ComponentLibrary.ComponentClass._c199_ ftparameterString = this.GetStringParam(paramName, old_param_name, true);
 				ftparameterString.stringValue = value;
 				ftparameterString.string_start_val = start_value;
 				ftparameterString.HasStartValue = true;
 				return ftparameterString;
 			}
 
-			public _c166_._c167_._c19a_ AddParam(string paramName, string old_param_name, bool value) {
-				_c166_._c167_._c19a_ ftparameterBool = this.GetBoolParam(paramName, old_param_name, true);
+			public ComponentLibrary.ComponentClass._c19a_ AddParam(string paramName, string old_param_name, bool value) {
+				ComponentLibrary.ComponentClass._c19a_ ftparameterBool = this.GetBoolParam(paramName, old_param_name, true);
 				ftparameterBool.boolValue = value;
 				return ftparameterBool;
 			}
 
-			public _c166_._c167_._c19a_ AddParam(string paramName, string old_param_name, bool value, bool start_value) {
-				_c166_._c167_._c19a_ ftparameterBool = this.GetBoolParam(paramName, old_param_name, true);
+			public ComponentLibrary.ComponentClass._c19a_ AddParam(string paramName, string old_param_name, bool value, bool start_value) {
+				ComponentLibrary.ComponentClass._c19a_ ftparameterBool = this.GetBoolParam(paramName, old_param_name, true);
 				ftparameterBool.boolValue = value;
 				ftparameterBool.bool_start_val = start_value;
 				ftparameterBool.HasStartValue = true;
@@ -647,7 +647,7 @@ namespace GalriVia
 				/// purpose of that ordering. An unrecognised string gets the base class, which
 				/// converts identically and reports metric.
 				/// </summary>
-				public static _c166_._c167_.ParameterUnit GetParameterUnit(string unit_str) {
+				public static ComponentLibrary.ComponentClass.ParameterUnit GetParameterUnit(string unit_str) {
 					if (FTConvert._f2fe6_(unit_str)) {
 						return new ParameterUnit.LengthUnit(unit_str);
 					}
@@ -750,14 +750,14 @@ namespace GalriVia
 					if (FTConvert._f30ac_(unit_str)) {
 						return new ParameterUnit.UnitKindAH(unit_str);
 					}
-					return new _c166_._c167_.ParameterUnit();
+					return new ComponentLibrary.ComponentClass.ParameterUnit();
 				}
 
 				/// <summary>
 				/// Converts val from this unit into the unit of the argument, identified by its
 				/// unit string.
 				/// </summary>
-				public virtual double Convert(double val, _c166_._c167_.ParameterUnit unit) {
+				public virtual double Convert(double val, ComponentLibrary.ComponentClass.ParameterUnit unit) {
 					return this.GetUnitValue(val, unit.GetUnitString());
 				}
 
@@ -789,11 +789,11 @@ namespace GalriVia
 				/// <summary>
 				/// Shallow copy; enough because the subclasses hold only an enum selection.
 				/// </summary>
-				public _c166_._c167_.ParameterUnit Clone() {
-					return (_c166_._c167_.ParameterUnit)base.MemberwiseClone();
+				public ComponentLibrary.ComponentClass.ParameterUnit Clone() {
+					return (ComponentLibrary.ComponentClass.ParameterUnit)base.MemberwiseClone();
 				}
 
-				public class LengthUnit : _c166_._c167_.ParameterUnit
+				public class LengthUnit : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitLength selected;
@@ -833,7 +833,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindB : _c166_._c167_.ParameterUnit
+				public class UnitKindB : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitTime selected;
@@ -859,7 +859,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindC : _c166_._c167_.ParameterUnit
+				public class UnitKindC : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitAngle selected;
@@ -885,7 +885,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindD : _c166_._c167_.ParameterUnit
+				public class UnitKindD : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitArea selected = FTUnitArea.Unit_cm2;
@@ -917,7 +917,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindE : _c166_._c167_.ParameterUnit
+				public class UnitKindE : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitVolume selected;
@@ -949,7 +949,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindF : _c166_._c167_.ParameterUnit
+				public class UnitKindF : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitVelocity selected;
@@ -981,7 +981,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindG : _c166_._c167_.ParameterUnit
+				public class UnitKindG : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitAcceleration selected;
@@ -1007,7 +1007,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindH : _c166_._c167_.ParameterUnit
+				public class UnitKindH : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitForce selected;
@@ -1039,7 +1039,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindI : _c166_._c167_.ParameterUnit
+				public class UnitKindI : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitMass selected;
@@ -1071,7 +1071,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindJ : _c166_._c167_.ParameterUnit
+				public class UnitKindJ : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitPressure selected = FTUnitPressure.Unit_MPa;
@@ -1103,7 +1103,7 @@ namespace GalriVia
 					}
 				}
 
-				public class PressureUnit : _c166_._c167_.ParameterUnit
+				public class PressureUnit : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitFlow selected;
@@ -1143,7 +1143,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindL : _c166_._c167_.ParameterUnit
+				public class UnitKindL : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitAngularVelocity selected;
@@ -1169,7 +1169,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindM : _c166_._c167_.ParameterUnit
+				public class UnitKindM : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitCurrent selected;
@@ -1195,7 +1195,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindN : _c166_._c167_.ParameterUnit
+				public class UnitKindN : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitVoltage selected;
@@ -1221,7 +1221,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindO : _c166_._c167_.ParameterUnit
+				public class UnitKindO : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitResistance selected;
@@ -1247,7 +1247,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindP : _c166_._c167_.ParameterUnit
+				public class UnitKindP : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitCapacitance selected = FTUnitCapacitance.Unit_uF;
@@ -1273,7 +1273,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindQ : _c166_._c167_.ParameterUnit
+				public class UnitKindQ : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitInductance selected;
@@ -1299,7 +1299,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindR : _c166_._c167_.ParameterUnit
+				public class UnitKindR : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitFrequency selected;
@@ -1325,7 +1325,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindS : _c166_._c167_.ParameterUnit
+				public class UnitKindS : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitTorque selected;
@@ -1357,7 +1357,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindT : _c166_._c167_.ParameterUnit
+				public class UnitKindT : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitPower selected;
@@ -1383,7 +1383,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindU : _c166_._c167_.ParameterUnit
+				public class UnitKindU : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitApparentPower selected;
@@ -1409,7 +1409,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindV : _c166_._c167_.ParameterUnit
+				public class UnitKindV : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitReactivePower selected = FTUnitReactivePower.Unit_kvar;
@@ -1435,7 +1435,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindW : _c166_._c167_.ParameterUnit
+				public class UnitKindW : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitTemperature selected = FTUnitTemperature.Unit_F;
@@ -1461,7 +1461,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindX : _c166_._c167_.ParameterUnit
+				public class UnitKindX : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitDensity selected;
@@ -1487,7 +1487,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindY : _c166_._c167_.ParameterUnit
+				public class UnitKindY : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitKinViscosity selected = FTUnitKinViscosity.Unit_cSt;
@@ -1513,7 +1513,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindZ : _c166_._c167_.ParameterUnit
+				public class UnitKindZ : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitSpecificHeat selected = FTUnitSpecificHeat.Unit_kJ_kgK;
@@ -1539,7 +1539,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAA : _c166_._c167_.ParameterUnit
+				public class UnitKindAA : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitResChannelSens selected;
@@ -1571,7 +1571,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAB : _c166_._c167_.ParameterUnit
+				public class UnitKindAB : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitDamping selected;
@@ -1603,7 +1603,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAC : _c166_._c167_.ParameterUnit
+				public class UnitKindAC : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitNonResChannelSens selected;
@@ -1635,7 +1635,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAD : _c166_._c167_.ParameterUnit
+				public class UnitKindAD : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitLoadSpringSens selected;
@@ -1667,7 +1667,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAE : _c166_._c167_.ParameterUnit
+				public class UnitKindAE : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitMomentOfInertia selected;
@@ -1699,7 +1699,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAF : _c166_._c167_.ParameterUnit
+				public class UnitKindAF : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitResPressure selected;
@@ -1725,7 +1725,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAG : _c166_._c167_.ParameterUnit
+				public class UnitKindAG : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitPercent selected;
@@ -1751,7 +1751,7 @@ namespace GalriVia
 					}
 				}
 
-				public class UnitKindAH : _c166_._c167_.ParameterUnit
+				public class UnitKindAH : ComponentLibrary.ComponentClass.ParameterUnit
 				{
 					
 					public FTUnitSpecResistance selected;
@@ -1905,9 +1905,9 @@ namespace GalriVia
 
 				public _c194_._f2d63_ _f2d64_;
 
-				public _c166_._c167_.ParameterUnit unit = new _c166_._c167_.ParameterUnit();
+				public ComponentLibrary.ComponentClass.ParameterUnit unit = new ComponentLibrary.ComponentClass.ParameterUnit();
 
-				public _c166_._c167_.ParameterUnit moUnit = new _c166_._c167_.ParameterUnit();
+				public ComponentLibrary.ComponentClass.ParameterUnit moUnit = new ComponentLibrary.ComponentClass.ParameterUnit();
 
 				/// <summary>
 				/// Matches the default intervalsPerSecond of ValueHistory.
@@ -2059,11 +2059,11 @@ namespace GalriVia
 						this.history = value;
 						if (this.history != null) {
 							this.history.refCount++;
-							Dictionary<_c166_._c167_._c194_, bool> globalAllParameters;
-							Monitor.Enter(globalAllParameters = _c166_._c167_.GlobalAllParameters);
+							Dictionary<ComponentLibrary.ComponentClass._c194_, bool> globalAllParameters;
+							Monitor.Enter(globalAllParameters = ComponentLibrary.ComponentClass.GlobalAllParameters);
 							try {
-								if (!_c166_._c167_.GlobalAllParameters.ContainsKey(this)) {
-									_c166_._c167_.GlobalAllParameters.Add(this, true);
+								if (!ComponentLibrary.ComponentClass.GlobalAllParameters.ContainsKey(this)) {
+									ComponentLibrary.ComponentClass.GlobalAllParameters.Add(this, true);
 								}
 							} finally {
 								Monitor.Exit(globalAllParameters);
@@ -2086,8 +2086,8 @@ namespace GalriVia
 				/// moUnit, extended and the history object stay shared; refCount counts the extra
 				/// owner of the history.
 				/// </summary>
-				public _c166_._c167_._c194_ Clone() {
-					_c166_._c167_._c194_ ftcomponent_param = (_c166_._c167_._c194_)base.MemberwiseClone();
+				public ComponentLibrary.ComponentClass._c194_ Clone() {
+					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = (ComponentLibrary.ComponentClass._c194_)base.MemberwiseClone();
 					ftcomponent_param.unit = this.unit.Clone();
 					if (ftcomponent_param.History != null) {
 						ftcomponent_param.History.refCount++;
@@ -2129,7 +2129,7 @@ namespace GalriVia
 				}
 
 				private void ToMetric(_f25db_ unitSystem) {
-					_c166_._c167_._c194_ ftcomponent_param = this;
+					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this;
 					// UnitKindJ and UnitKindAA are switched whatever their current system, because
 					// the two metric variants use different units for them.
 					if (ftcomponent_param.unit is ParameterUnit.UnitKindJ) {
@@ -2189,7 +2189,7 @@ namespace GalriVia
 				}
 
 				private void ToImperial(_f25db_ unitSystem) {
-					_c166_._c167_._c194_ ftcomponent_param = this;
+					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this;
 					// These four families pick between two imperial variants and are always
 					// switched. The others below change only when they are still metric.
 					if (ftcomponent_param.unit is ParameterUnit.UnitKindAA) {
@@ -2320,11 +2320,11 @@ namespace GalriVia
 				public virtual void ResetChanged() {
 				}
 
-				public virtual bool ValueEqual(_c166_._c167_._c194_ p) {
+				public virtual bool ValueEqual(ComponentLibrary.ComponentClass._c194_ p) {
 					return false;
 				}
 
-				public virtual bool SetValue(_c166_._c167_._c194_ p) {
+				public virtual bool SetValue(ComponentLibrary.ComponentClass._c194_ p) {
 					return false;
 				}
 
@@ -3267,8 +3267,8 @@ namespace GalriVia
 				/// <summary> The data type of this parameter's value. </summary>
 				public _c196_ _f20a2_ {
 					get {
-						if (this is _c166_._c167_._c19a_) return new _c196_("bool");
-						if (this is _c166_._c167_._c199_) return new _c196_("char");
+						if (this is ComponentLibrary.ComponentClass._c19a_) return new _c196_("bool");
+						if (this is ComponentLibrary.ComponentClass._c199_) return new _c196_("char");
 						return new _c196_("numerical");
 					}
 				}
@@ -3296,7 +3296,7 @@ namespace GalriVia
 			public class ValueChoice
 			{
 				
-				public _c166_._c167_._c194_ param;
+				public ComponentLibrary.ComponentClass._c194_ param;
 
 				public int[] values;
 
@@ -3308,7 +3308,7 @@ namespace GalriVia
 
 				public ValueChoice.ChoiceStyle style;
 
-				public ValueChoice(_c166_._c167_.FTParameterReal p) {
+				public ValueChoice(ComponentLibrary.ComponentClass.FTParameterReal p) {
 					this.param = p;
 					this.style = ValueChoice.ChoiceStyle.Default;
 				}
@@ -3373,7 +3373,7 @@ namespace GalriVia
 			/// Real parameter. realValue, min, max, slider limits and start value are held in model
 			/// units (moUnit); unit is only the display unit.
 			/// </summary>
-			public class FTParameterReal : _c166_._c167_._c194_
+			public class FTParameterReal : ComponentLibrary.ComponentClass._c194_
 			{
 				
 				/// <summary>
@@ -3445,7 +3445,7 @@ namespace GalriVia
 					}
 				}
 
-				public override bool ValueEqual(_c166_._c167_._c194_ p) {
+				public override bool ValueEqual(ComponentLibrary.ComponentClass._c194_ p) {
 					try {
 						if (p is FTParameterReal && this.unit.GetType() == p.unit.GetType()) {
 							FTParameterReal ftparameterReal = (FTParameterReal)p;
@@ -4034,7 +4034,7 @@ namespace GalriVia
 			/// record first repeats the old value just before the new time and the plot shows a
 			/// vertical step.
 			/// </summary>
-			public class FTParameterInt : _c166_._c167_._c194_
+			public class FTParameterInt : ComponentLibrary.ComponentClass._c194_
 			{
 				public int intValue;
 
@@ -4106,7 +4106,7 @@ namespace GalriVia
 					}
 				}
 
-				public override bool ValueEqual(_c166_._c167_._c194_ p) {
+				public override bool ValueEqual(ComponentLibrary.ComponentClass._c194_ p) {
 					try {
 						if (p is FTParameterInt && this.unit.GetType() == p.unit.GetType()) {
 							FTParameterInt ftparameterInt = (FTParameterInt)p;
@@ -4275,7 +4275,7 @@ namespace GalriVia
 			/// String parameter. Integer inputs are mapped back to names through mo_value_mapping;
 			/// the history records the integer, not the string.
 			/// </summary>
-			public class _c199_ : _c166_._c167_._c194_
+			public class _c199_ : ComponentLibrary.ComponentClass._c194_
 			{
 				
 				public string stringValue;
@@ -4352,7 +4352,7 @@ namespace GalriVia
 				}
 			}
 
-			public class _c19a_ : _c166_._c167_._c194_
+			public class _c19a_ : ComponentLibrary.ComponentClass._c194_
 			{
 				
 				public bool boolValue;
@@ -4421,7 +4421,7 @@ namespace GalriVia
 				
 				public string name;
 
-				public _c166_._c167_.FTSlot.SlotType type;
+				public ComponentLibrary.ComponentClass.FTSlot.SlotType type;
 
 				public ArrayList values = new ArrayList();
 
@@ -4483,9 +4483,9 @@ namespace GalriVia
 					}
 				}
 
-				public _c166_._c167_ ObjectValue {
+				public ComponentLibrary.ComponentClass ObjectValue {
 					get {
-						return (_c166_._c167_)this.values[0];
+						return (ComponentLibrary.ComponentClass)this.values[0];
 					}
 					set {
 						if (this.values.Count == 1) {

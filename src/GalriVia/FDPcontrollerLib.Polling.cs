@@ -6,7 +6,7 @@ namespace GalriVia
         delegate bool GetWheel(int controllerNumber, int axis1, int axis2, out double val);
 
         /// <summary> What a label reads: a button or axis (axis2 == -1) or a wheel of two axes. </summary>
-        struct _s36_
+        struct LabelSource
         {
             public int controllerNumber;
             public int _f2e45_;
@@ -14,7 +14,7 @@ namespace GalriVia
             public GetVal _f2e46_;
             public GetWheel wheel;
 
-            public _s36_(int controllerNumber, int number, GetVal getVal)
+            public LabelSource(int controllerNumber, int number, GetVal getVal)
             {
                 this.controllerNumber = controllerNumber;
                 this._f2e45_ = number;
@@ -23,7 +23,7 @@ namespace GalriVia
                 this.wheel = null;
             }
 
-            public _s36_(int controllerNumber, int axis1, int axis2, GetWheel getWheel)
+            public LabelSource(int controllerNumber, int axis1, int axis2, GetWheel getWheel)
             {
                 this.controllerNumber = controllerNumber;
                 this._f2e45_ = axis1;

@@ -66,7 +66,7 @@ namespace GalriVia
         static object syncRoot = "";
         static int updateRate = 20;
 
-        static Dictionary<string, _s36_> labelDic = new Dictionary<string, _s36_>();
+        static Dictionary<string, LabelSource> labelDic = new Dictionary<string, LabelSource>();
         static bool restartLearning = true;
         #endregion
 
@@ -1327,14 +1327,14 @@ namespace GalriVia
                     {
                         int buttonNumber;
                         if (!int.TryParse(match.Groups[@"buttonNumber"].Value, out buttonNumber)) return false;
-                        labelDic.Add(label, new _s36_(controllerNumber, buttonNumber, new GetVal(getButton)));
+                        labelDic.Add(label, new LabelSource(controllerNumber, buttonNumber, new GetVal(getButton)));
                         return getButton(controllerNumber, buttonNumber, out val);
                     }
                     else if (match.Groups[@"povButtonNumber"].Success)
                     {
                         int povButtonNumber;
                         if (!int.TryParse(match.Groups[@"povButtonNumber"].Value, out povButtonNumber)) return false;
-                        labelDic.Add(label, new _s36_(controllerNumber, povButtonNumber, new GetVal(getButton)));
+                        labelDic.Add(label, new LabelSource(controllerNumber, povButtonNumber, new GetVal(getButton)));
                         return getButton(controllerNumber, povButtonNumber, out val);
                     }
                     else if (match.Groups[@"axis"].Success)
@@ -1343,7 +1343,7 @@ namespace GalriVia
                         try
                         {
                             axis = (_f2e48_)Enum.Parse(typeof(_f2e48_), match.Groups[@"axis"].Value);
-                            labelDic.Add(label, new _s36_(controllerNumber, (int)axis, new GetVal(getAxis)));
+                            labelDic.Add(label, new LabelSource(controllerNumber, (int)axis, new GetVal(getAxis)));
                             return labelDic[label]._f2e46_(controllerNumber, (int)axis, out val);
                         }
                         catch
@@ -1363,7 +1363,7 @@ namespace GalriVia
                         // A new wheel label only registers and returns 0. Later reads return
                         // wheelState[label] and do not call getWheel here. A value already stored
                         // by SetWheelValue is kept.
-                        labelDic.Add(label, new _s36_(controllerNumber, (int)wheelAxis1, (int)wheelAxis2, new GetWheel(getWheel)));
+                        labelDic.Add(label, new LabelSource(controllerNumber, (int)wheelAxis1, (int)wheelAxis2, new GetWheel(getWheel)));
                         if (!wheelState.ContainsKey(label)) wheelState.Add(label, 0.0);
                         wheelLabels.Add(label);
                         val = 0;
@@ -1372,7 +1372,7 @@ namespace GalriVia
                 }
                 else
                 {
-                    _s36_ entry = labelDic[label];
+                    LabelSource entry = labelDic[label];
                     // axis2 == -1 marks a button or axis entry; any other value is a wheel, whose
                     // value comes from wheelState.
                     if (entry.axis2 == -1) return entry._f2e46_(entry.controllerNumber, entry._f2e45_, out val);

@@ -22,13 +22,13 @@ namespace GalriVia
         /// <param name="resources">Ressourcen.</param>
         /// <param name="worker">Der bgw.</param>
         /// <returns>Die Komponenten mit ersetzer Komponente.</returns>
-        static FTCircuit._cee_<FTComponent> _f2246_(FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable idTable, SharedResources._c11f_ resources, ref bool changed, BackgroundWorker worker)
+        static FTCircuit.ComponentList<FTComponent> _f2246_(FTCircuit.ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable idTable, SharedResources.LanguageColumn resources, ref bool changed, BackgroundWorker worker)
         {
             // Any failure returns the input list unchanged, keeping whatever was already appended.
             // Cancellation returns null instead, so callers must treat null as cancelled.
             try
             {
-                FTCircuit._cee_<FTComponent> newComps = new _cee_<FTComponent>();
+                FTCircuit.ComponentList<FTComponent> newComps = new ComponentList<FTComponent>();
                 foreach (FTComponent c in comps)
                 {
                     try
@@ -92,7 +92,7 @@ namespace GalriVia
                                 {
                                     // The full row count is recorded, not the count for this page.
                                     c.GraphProps.text_box._f276f_._f2095_ = table.Rows.Count;
-                                    _c1eb_ job = new _c1eb_(null);
+                                    FTFileIO job = new FTFileIO(null);
                                     job._f3709_ = true;
                                     job._f3705_ = true;
                                     if (job._f3726_(ms))
@@ -112,10 +112,10 @@ namespace GalriVia
                                         // The group and the empty component are linked both ways
                                         // (the child list and GroupParent). Capacities 1 and 2
                                         // match the number of entries added.
-                                        comp_g._f2a1d_ = new _cee_<FTComponent>(1, comps._f1dc5_);
+                                        comp_g._f2a1d_ = new ComponentList<FTComponent>(1, comps._f1dc5_);
                                         comp_g._f2a1d_.Add(comp_e);
                                         comp_e.GroupParent = comp_g;
-                                        tableCircuit.Components = new _cee_<FTComponent>(2, comps._f1dc5_);
+                                        tableCircuit.Components = new ComponentList<FTComponent>(2, comps._f1dc5_);
                                         tableCircuit.Components.Add(comp_e);
                                         tableCircuit.Components.Add(comp_g);
                                     }
@@ -160,11 +160,11 @@ namespace GalriVia
         /// <param name="idTable">Die ids-uebersetzungstabelle.</param>
         /// <param name="resources">Ressourcen.</param>
         /// <returns>Die Komponenten mit ersetzter FlexList.</returns>
-        static FTCircuit._cee_<FTComponent> _f2248_(FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable idTable, SharedResources._c11f_ resources, BackgroundWorker worker)
+        static FTCircuit.ComponentList<FTComponent> _f2248_(FTCircuit.ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable idTable, SharedResources.LanguageColumn resources, BackgroundWorker worker)
         {
             try
             {
-                FTCircuit._cee_<FTComponent> newComps = new _cee_<FTComponent>();
+                FTCircuit.ComponentList<FTComponent> newComps = new ComponentList<FTComponent>();
                 // Variable lists are expanded only when the FlexList feature is available.
                 // Otherwise comps is returned untouched.
                 if (SharedResources._f24ff_(SharedResources._f24f9_.FlexList))
@@ -292,7 +292,7 @@ namespace GalriVia
                                 FTCircuit listCircuit = null;
                                 if (ms != null)
                                 {
-                                    _c1eb_ job = new _c1eb_(null);
+                                    FTFileIO job = new FTFileIO(null);
                                     job._f3709_ = true;
                                     if (job._f3726_(ms))
                                         listCircuit = job._f3830_(null, null);
@@ -305,10 +305,10 @@ namespace GalriVia
                                         FTComponent comp_g = new FTComponent(FTObject.ObjectType._e134_);
                                         comp_g._f2a33_ = true;
                                         FTComponent comp_e = new FTComponent(FTObject.ObjectType.Component);
-                                        comp_g._f2a1d_ = new _cee_<FTComponent>(1, comps._f1dc5_);
+                                        comp_g._f2a1d_ = new ComponentList<FTComponent>(1, comps._f1dc5_);
                                         comp_g._f2a1d_.Add(comp_e);
                                         comp_e.GroupParent = comp_g;
-                                        listCircuit.Components = new _cee_<FTComponent>(2, comps._f1dc5_);
+                                        listCircuit.Components = new ComponentList<FTComponent>(2, comps._f1dc5_);
                                         listCircuit.Components.Add(comp_e);
                                         listCircuit.Components.Add(comp_g);
                                     }
@@ -376,13 +376,13 @@ namespace GalriVia
         /// tab-separated rows. The rows are sorted and trimmed to this page, then filled into the
         /// cable-map.xml template, and the result is converted into a circuit.
         /// </summary>
-        static FTCircuit._cee_<FTComponent> _f224c_(FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable idTable, SharedResources._c11f_ resources, BackgroundWorker worker)
+        static FTCircuit.ComponentList<FTComponent> _f224c_(FTCircuit.ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable idTable, SharedResources.LanguageColumn resources, BackgroundWorker worker)
         {
             try
             {
                 Color black_color = SharedResources._f37a_.Color;
                 int black_int = black_color.ToArgb(); // Black color in with alpha channel used for every number that exceeds the it's defined size 
-                FTCircuit._cee_<FTComponent> objects_new = new _cee_<FTComponent>();
+                FTCircuit.ComponentList<FTComponent> objects_new = new ComponentList<FTComponent>();
                 foreach (FTComponent comp in comps)
                 {
                     try
@@ -664,7 +664,7 @@ namespace GalriVia
                                                     streamWriter.Write("<style name=\"head\" ");
                                                     stringBuilder.Append("font=\"" + cm.font_name + "\" ");
                                                     stringBuilder.Append("height=\"8\" ");
-                                                    stringBuilder.Append("style=\"" + _c1eb_._f3746_(cm._fade_) + "\" ");
+                                                    stringBuilder.Append("style=\"" + FTFileIO._f3746_(cm._fade_) + "\" ");
                                                     // Colours are written as 8-digit ARGB hex, e.g.
                                                     // opaque black becomes #FF000000.
                                                     stringBuilder.Append("color=\"" + "#" +
@@ -680,7 +680,7 @@ namespace GalriVia
                                                     streamWriter.Write("<style name=\"default\" ");
                                                     stringBuilder.Append("font=\"" + cm.font_name + "\" ");
                                                     stringBuilder.Append("height=\"8\" ");
-                                                    stringBuilder.Append("style=\"" + _c1eb_._f3746_(cm._fade_) + "\" ");
+                                                    stringBuilder.Append("style=\"" + FTFileIO._f3746_(cm._fade_) + "\" ");
                                                     stringBuilder.Append("color=\"" + "#" +
                                                         string.Format("{0:X8}", cm._fadf_.ToArgb()) + "\" ");
                                                     stringBuilder.Append("grid-color=\"" + "#" +
@@ -826,7 +826,7 @@ namespace GalriVia
                                         MemoryStream memoryStream2 = converter._f3bd8_(mem, false);
                                         if (memoryStream2 != null)
                                         {
-                                            _c1eb_ job2 = new _c1eb_(null);
+                                            FTFileIO job2 = new FTFileIO(null);
                                             job2._f3709_ = true;
                                             if (job2._f3726_(memoryStream2))
                                                 mapCircuit = job2._f3830_(null, null);
@@ -841,10 +841,10 @@ namespace GalriVia
                                     FTComponent comp_g = new FTComponent(FTObject.ObjectType._e134_);
                                     comp_g._f2a33_ = true;
                                     FTComponent comp_e = new FTComponent(FTObject.ObjectType.Component);
-                                    comp_g._f2a1d_ = new _cee_<FTComponent>(1, comps._f1dc5_);
+                                    comp_g._f2a1d_ = new ComponentList<FTComponent>(1, comps._f1dc5_);
                                     comp_g._f2a1d_.Add(comp_e);
                                     comp_e.GroupParent = comp_g;
-                                    mapCircuit.Components = new _cee_<FTComponent>(2, comps._f1dc5_);
+                                    mapCircuit.Components = new ComponentList<FTComponent>(2, comps._f1dc5_);
                                     mapCircuit.Components.Add(comp_e);
                                     mapCircuit.Components.Add(comp_g);
                                 }

@@ -3,18 +3,18 @@ using System.Drawing;
 
 namespace GalriVia
 {
-  public struct _s17_
+  public struct Segment
   {
     private PointD start;
     private PointD end;
 
-    public _s17_(PointD a, PointD b)
+    public Segment(PointD a, PointD b)
     {
       start = a;
       end = b;
     }
 
-    public _s17_(double ax, double ay, double bx, double by)
+    public Segment(double ax, double ay, double bx, double by)
     {
       start = new PointD(ax, ay);
       end = new PointD(bx, by);
@@ -121,7 +121,7 @@ namespace GalriVia
       return false;
     }
 
-    public bool IntersectsWith(_s17_ l)
+    public bool IntersectsWith(Segment l)
     {
       return FTCompare._f2fd6_(p1, p2, l.p1, l.p2);
     }
@@ -275,12 +275,12 @@ namespace GalriVia
       return new PointD(pt.X - p2.X, pt.Y - p2.Y);
     }
 
-    public static PointD operator +(PointD pt, _s19_ sz)
+    public static PointD operator +(PointD pt, SizeD sz)
     {
       return new PointD(pt.X + sz.Width, pt.Y + sz.Height);
     }
 
-    public static PointD operator -(PointD pt, _s19_ sz)
+    public static PointD operator -(PointD pt, SizeD sz)
     {
       return new PointD(pt.X - sz.Width, pt.Y - sz.Height);
     }
@@ -303,7 +303,7 @@ namespace GalriVia
       y += oy;
     }
 
-    public void Offset(_s19_ p)
+    public void Offset(SizeD p)
     {
       x += p.Width;
       y += p.Height;
@@ -373,7 +373,7 @@ namespace GalriVia
     }
 
     /// <summary>
-    /// Same rules as _s17_.NearestPoint: an empty array returns (0,0), and a null array returns
+    /// Same rules as Segment.NearestPoint: an empty array returns (0,0), and a null array returns
     /// this point itself.
     /// </summary>
     public PointD NearestPoint(PointD[] points)
@@ -462,21 +462,21 @@ namespace GalriVia
     }
   }
 
-  public struct _s19_
+  public struct SizeD
   {
-    public _s19_(SizeF p)
+    public SizeD(SizeF p)
     {
       w = p.Width;
       h = p.Height;
     }
 
-    public _s19_(PointD p)
+    public SizeD(PointD p)
     {
       w = p.X;
       h = p.Y;
     }
 
-    public _s19_(double width, double height)
+    public SizeD(double width, double height)
     {
       w = width;
       h = height;
@@ -516,14 +516,14 @@ namespace GalriVia
       return new Size((int)Math.Round(w, 0), (int)Math.Round(h, 0));
     }
 
-    public static _s19_ operator +(_s19_ pt, _s19_ sz)
+    public static SizeD operator +(SizeD pt, SizeD sz)
     {
-      return new _s19_(pt.Width + sz.Width, pt.Height + sz.Height);
+      return new SizeD(pt.Width + sz.Width, pt.Height + sz.Height);
     }
 
-    public static _s19_ operator -(_s19_ pt, _s19_ sz)
+    public static SizeD operator -(SizeD pt, SizeD sz)
     {
-      return new _s19_(pt.Width - sz.Width, pt.Height - sz.Height);
+      return new SizeD(pt.Width - sz.Width, pt.Height - sz.Height);
     }
 
     /// <summary>
@@ -531,9 +531,9 @@ namespace GalriVia
     /// </summary>
     public override bool Equals(object obj)
     {
-      if (obj is _s19_)
+      if (obj is SizeD)
       {
-        _s19_ other = (_s19_)obj;
+        SizeD other = (SizeD)obj;
         if (Math.Abs(w - other.w) < 0.000001)
           return Math.Abs(h - other.h) < 0.000001;
         return false;
@@ -553,7 +553,7 @@ namespace GalriVia
       h = p.Height;
     }
 
-    public RectangleD(PointD p, _s19_ s)
+    public RectangleD(PointD p, SizeD s)
     {
       x = p.X;
       y = p.Y;
@@ -629,7 +629,7 @@ namespace GalriVia
     /// y=-5 to y=4 gives 4. A degenerate point strictly inside gives 1. Lines that are neither
     /// vertical nor horizontal fall to the horizontal branch using p1.Y only.
     /// </summary>
-    public double IntersectsWith(_s17_ l)
+    public double IntersectsWith(Segment l)
     {
       if (FTCompare._f2c3b_(l.p1.X, l.p2.X))
       {
@@ -711,7 +711,7 @@ namespace GalriVia
       h += 2 * yh;
     }
 
-    public void Inflate(_s19_ size)
+    public void Inflate(SizeD size)
     {
       x -= size.Width;
       y -= size.Height;
@@ -797,7 +797,7 @@ namespace GalriVia
 
     public float HeightF => (float)h;
 
-    public _s19_ Extent => new _s19_(w, h);
+    public SizeD Extent => new SizeD(w, h);
 
     public PointD Center => new PointD(x + w / 2, y + h / 2);
 

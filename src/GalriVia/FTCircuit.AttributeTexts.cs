@@ -10,7 +10,7 @@ namespace GalriVia
 {
     public partial class FTCircuit
     {
-        public static FTCircuit._cee_<FTComponent> _f2401_(FTCircuit._cee_<FTComponent> comps, FTCircuit circ, FTProject prj, Hashtable _f1389_, Hashtable references, FTLine[] wire_lines, PageDivisionData _f171_, ref bool _f69_, BackgroundWorker _f2380_)
+        public static FTCircuit.ComponentList<FTComponent> _f2401_(FTCircuit.ComponentList<FTComponent> comps, FTCircuit circ, FTProject prj, Hashtable _f1389_, Hashtable references, FTLine[] wire_lines, PageDivisionData _f171_, ref bool _f69_, BackgroundWorker _f2380_)
         {
             try
             {
@@ -41,7 +41,7 @@ namespace GalriVia
                         {
                             Dictionary<string, bool> messages = new Dictionary<string, bool>();
                             Dictionary<string, List<FTComponent>> specs_by_class = new Dictionary<string, List<FTComponent>>();
-                            FTComponent[] circ_comps = circ._f104d_(FTObject._c297_.NA, false, -1, prj);
+                            FTComponent[] circ_comps = circ._f104d_(FTObject.MediumType.NA, false, -1, prj);
                             if (circ_comps != null)
                                 foreach (FTComponent spec_comp in circ_comps)
                                 {
@@ -263,7 +263,7 @@ namespace GalriVia
             return result;
         }
 
-        public static bool _f2405_(Dictionary<string, _c1a0_> specs, FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, List<long> related_comps_to_be_added, FTProject prj, FTObject._c127_ references, FTProject._c1cd_ ref_tree, Hashtable _f1389_, BackgroundWorker _f2380_)
+        public static bool _f2405_(Dictionary<string, _c1a0_> specs, FTCircuit.ComponentList<FTComponent> comps, FTCircuit ref_circ, List<long> related_comps_to_be_added, FTProject prj, FTObject._c127_ references, FTProject._c1cd_ ref_tree, Hashtable _f1389_, BackgroundWorker _f2380_)
         {
             bool changed = false;
 
@@ -610,7 +610,7 @@ namespace GalriVia
             return false;
         }
 
-        public static void _f743_(FTCircuit circ, FTProject prj, _c166_ _ff5d_)
+        public static void _f743_(FTCircuit circ, FTProject prj, ComponentLibrary _ff5d_)
         {
             bool changed = false;
             bool added = false;
@@ -621,9 +621,9 @@ namespace GalriVia
             _f743_(circ.Components, circ, prj, null, ref_tree, null, null, _ff5d_, out changed, out added, out removed, ref update, null);
         }
 
-        public static void _f743_(FTComponent comp, FTCircuit circ, FTProject prj, _c166_ _ff5d_)
+        public static void _f743_(FTComponent comp, FTCircuit circ, FTProject prj, ComponentLibrary _ff5d_)
         {
-            _cee_<FTComponent> list = new _cee_<FTComponent>(1, circ._f1dc5_);
+            ComponentList<FTComponent> list = new ComponentList<FTComponent>(1, circ._f1dc5_);
             list.Add(comp);
             bool changed = false;
             bool added = false;
@@ -634,7 +634,7 @@ namespace GalriVia
             _f743_(list, circ, prj, null, ref_tree, null, null, _ff5d_, out changed, out added, out removed, ref update, null);
         }
 
-        public static _cee_<FTComponent> _f743_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, _c166_ _ff5d_, out bool _f69_, out bool _f1253_, out bool _f1255_, ref bool _f1246_, BackgroundWorker _f2380_)
+        public static ComponentList<FTComponent> _f743_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, ComponentLibrary _ff5d_, out bool _f69_, out bool _f1253_, out bool _f1255_, ref bool _f1246_, BackgroundWorker _f2380_)
         {
             _f69_ = false;
             _f1253_ = false;
@@ -650,7 +650,7 @@ namespace GalriVia
         /// lines recomputed from its keys through the reference table, the linked object or the
         /// component's own attributes. References are collected first when none are given.
         /// </summary>
-        public static _cee_<FTComponent> _f743_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, FTObject._c127_ references, FTProject._c1cd_ ref_tree, Hashtable _f1389_, Dictionary<long, FTCircuit> _f1832_, _c166_ _ff5d_, out bool _f69_, out bool _f1253_, out bool _f1255_, ref bool _f1246_, BackgroundWorker _f2380_)
+        public static ComponentList<FTComponent> _f743_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, FTObject._c127_ references, FTProject._c1cd_ ref_tree, Hashtable _f1389_, Dictionary<long, FTCircuit> _f1832_, ComponentLibrary _ff5d_, out bool _f69_, out bool _f1253_, out bool _f1255_, ref bool _f1246_, BackgroundWorker _f2380_)
         {
             _f69_ = false;
             _f1253_ = false;
@@ -659,7 +659,7 @@ namespace GalriVia
             {
                 if (references == null)
                     _f240c_(ref_circ, prj, out ref_tree, out references, out _f1389_, out _f1832_);
-                DesignationFormat df = ref_circ._f2126_(prj);
+                DesignationFormat df = ref_circ.GetDesignationFormat(prj);
                 string plant_id = ref_circ._f212c_(prj);
                 string circ_id = ref_circ._f212d_(prj);
                 string loc_id = ref_circ._f212e_(prj);
@@ -745,7 +745,7 @@ namespace GalriVia
             return prj._f3290_._f327a_(c_circ) + "." + _f8de_;
         }
 
-        public static _cee_<FTComponent> _f2420_(_cee_<FTComponent> comps, BackgroundWorker _f2380_)
+        public static ComponentList<FTComponent> _f2420_(ComponentList<FTComponent> comps, BackgroundWorker _f2380_)
         {
             foreach (FTComponent comp in comps)
             {
@@ -759,7 +759,7 @@ namespace GalriVia
                 if (_f2380_ != null && _f2380_.CancellationPending) return null;
             }
 
-            FTComponent.ComponentGraphics._c12c_._c12f_ ice = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+            FTComponent.ComponentGraphics.GraphicsLayer._c12f_ ice = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
             foreach (FTComponent comp in comps)
             {
                 // The extent is recomputed with all seven options set.

@@ -61,11 +61,11 @@ namespace GalriVia
                         foreach (FTComponent comp in Components)
                         {
                             foreach (FTConnector conn in comp._f2add_())
-                                if (pneu_ver && conn._f1d51_ == FTObject._c297_.Pneumatic ||
-                                    el_ver && conn._f1d51_ == FTObject._c297_.Electric ||
-                                    hyd_ver && conn._f1d51_ == FTObject._c297_.Hydraulic ||
-                                    digi_ver && conn._f1d51_ == FTObject._c297_.Digital ||
-                                    gr_ver && conn._f1d51_ == FTObject._c297_.Grafcet)
+                                if (pneu_ver && conn._f1d51_ == FTObject.MediumType.Pneumatic ||
+                                    el_ver && conn._f1d51_ == FTObject.MediumType.Electric ||
+                                    hyd_ver && conn._f1d51_ == FTObject.MediumType.Hydraulic ||
+                                    digi_ver && conn._f1d51_ == FTObject.MediumType.Digital ||
+                                    gr_ver && conn._f1d51_ == FTObject.MediumType.Grafcet)
                                 {
                                     centr2 = conn.Center;
                                     c = (int)Math.Round(centr2.X);
@@ -214,11 +214,11 @@ namespace GalriVia
                         foreach (FTComponent comp in Components)
                         {
                             foreach (FTConnector conn in comp._f2add_())
-                                if (pneu_hor && conn._f1d51_ == FTObject._c297_.Pneumatic ||
-                                    el_hor && conn._f1d51_ == FTObject._c297_.Electric ||
-                                    hyd_hor && conn._f1d51_ == FTObject._c297_.Hydraulic ||
-                                    digi_hor && conn._f1d51_ == FTObject._c297_.Digital ||
-                                    gr_hor && conn._f1d51_ == FTObject._c297_.Grafcet)
+                                if (pneu_hor && conn._f1d51_ == FTObject.MediumType.Pneumatic ||
+                                    el_hor && conn._f1d51_ == FTObject.MediumType.Electric ||
+                                    hyd_hor && conn._f1d51_ == FTObject.MediumType.Hydraulic ||
+                                    digi_hor && conn._f1d51_ == FTObject.MediumType.Digital ||
+                                    gr_hor && conn._f1d51_ == FTObject.MediumType.Grafcet)
                                 {
                                     centr2 = conn.Center;
                                     c = (int)Math.Round(centr2.Y);
@@ -356,8 +356,8 @@ namespace GalriVia
 		/// <param name="comps">Список компонентов принципиальной схемы</param>
 		/// <param name="_f69_">Выставляется флаг изменения в компонентах</param>
 		/// <returns>Список компонентов принципиальной схемы</returns>
-		public static FTCircuit._cee_<FTComponent> _f22ac_ (
-            FTCircuit._cee_<FTComponent> comps, out bool _f69_,
+		public static FTCircuit.ComponentList<FTComponent> _f22ac_ (
+            FTCircuit.ComponentList<FTComponent> comps, out bool _f69_,
             BackgroundWorker _f2380_ )
 		{
 			// The flag is cleared up front so an early return on cancellation still leaves the out
@@ -404,10 +404,10 @@ namespace GalriVia
                                 // one more code: BRW excludes 6, BRE excludes 4, BRN excludes 2
                                 // and BRS excludes 8.
                                 bool dg = !(d == 5);
-                                if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.BRW && d == 6) dg = false; else
-                                    if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.BRE && d == 4) dg = false; else
-                                        if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.BRN && d == 2) dg = false; else
-                                            if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.BRS && d == 8) dg = false;
+                                if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.BRW && d == 6) dg = false; else
+                                    if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.BRE && d == 4) dg = false; else
+                                        if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.BRN && d == 2) dg = false; else
+                                            if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.BRS && d == 8) dg = false;
 
                                 if (dg)
                                 {
@@ -447,13 +447,13 @@ namespace GalriVia
         /// </summary>
         public FTComponent[] _f22ae_ ()
         {
-            FTCircuit._cee_<FTComponent> new_comps = new FTCircuit._cee_<FTComponent>();
+            FTCircuit.ComponentList<FTComponent> new_comps = new FTCircuit.ComponentList<FTComponent>();
             return new_comps.ToArray();
         }
 
         public FTComponent[] _f22af_()
         {
-            FTCircuit._cee_<FTComponent> new_comps = new FTCircuit._cee_<FTComponent>();
+            FTCircuit.ComponentList<FTComponent> new_comps = new FTCircuit.ComponentList<FTComponent>();
             return new_comps.ToArray();
         }
 
@@ -470,8 +470,8 @@ namespace GalriVia
         /// <param name="_f171_">Разделение схемы на поля</param>
         /// <param name="_f69_">Признак изменения объектов</param>
 		/// <returns>Возвращает массив компонентов (FTComponent[])</returns>
-        public static FTCircuit._cee_<FTComponent> _f22b4_ ( 
-            FTCircuit._cee_<FTComponent> comps, FTCircuit circ, FTProject prj,
+        public static FTCircuit.ComponentList<FTComponent> _f22b4_ ( 
+            FTCircuit.ComponentList<FTComponent> comps, FTCircuit circ, FTProject prj,
             Hashtable _f1389_, Hashtable references, PageDivisionData _f171_,
             ref bool _f69_, BackgroundWorker _f2380_ )
         {
@@ -508,7 +508,7 @@ namespace GalriVia
                                 Dictionary<string, bool> branches = new Dictionary<string, bool>();   // Разветвлений на этом уровне уже такой есть?
                                 Dictionary<string, List<FTComponent>> chain_comps = new Dictionary<string, List<FTComponent>>();   // Список компонентов цепей, что идут от компонента в branches
                                 // В начальном уровне заполнять соответствующими компонентами
-                                FTComponent[] na_comps = circ._f104d_(FTObject._c297_.NA, false, -1, prj);
+                                FTComponent[] na_comps = circ._f104d_(FTObject.MediumType.NA, false, -1, prj);
                                 
                                 // Поиск компонентов неуказанного типа цепи!
                                 if (na_comps != null)
@@ -679,8 +679,8 @@ namespace GalriVia
         /// <param name="_f1389_">Дискретное обозначение объектов</param>
         /// <param name="references">Справочные таблицы, привязанные к схеме</param>
         /// <param name="_f69_">Выставляется флаг изменения в компонентах</param>
-		public static FTCircuit._cee_<FTComponent> _f22b7_ ( 
-            FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj,
+		public static FTCircuit.ComponentList<FTComponent> _f22b7_ ( 
+            FTCircuit.ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj,
             Hashtable _f1389_, Hashtable references, ref bool _f69_,
             BackgroundWorker _f2380_ )
 		{
@@ -745,8 +745,8 @@ namespace GalriVia
 		/// <param name="comps">Список компонентов схемы</param>
 		/// <param name="ref_circ">Нынешняя схема</param>
 		/// <param name="_f69_">Выставляется флаг изменения в компонентах</param>
-		public static FTCircuit._cee_<FTComponent> _f22b8_ (
-            FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj,
+		public static FTCircuit.ComponentList<FTComponent> _f22b8_ (
+            FTCircuit.ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj,
             Hashtable _f1389_, Hashtable references, ref bool _f69_, BackgroundWorker _f2380_ )
 		{
             try
@@ -816,10 +816,10 @@ namespace GalriVia
 		/// <param name="_f1389_">Таблица обозначений объектов</param>
 		/// <param name="_f69_">Выставляется флаг изменения в компонентах</param>
 		/// <param name="_ff96_">Список ключевых объектов проекта для подсчета глубины ключевых слов</param>
-		public static FTCircuit._cee_<FTComponent> _f22ba_ (
-            FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, bool _f5b4_,
+		public static FTCircuit.ComponentList<FTComponent> _f22ba_ (
+            FTCircuit.ComponentList<FTComponent> comps, FTCircuit ref_circ, bool _f5b4_,
             FTProject prj, Hashtable _f1389_, ref bool _f69_,
-            SharedResources._c11f_ _ff96_, BackgroundWorker _f2380_ )
+            SharedResources.LanguageColumn _ff96_, BackgroundWorker _f2380_ )
 		{
             try
             {
@@ -833,7 +833,7 @@ namespace GalriVia
                         _f1389_ = ref_circ._f211c_();
                 }
 
-                DesignationFormat format = ref_circ._f2126_(prj);
+                DesignationFormat format = ref_circ.GetDesignationFormat(prj);
                 string circ_d1 = ref_circ._f212c_(prj);
                 string circ_d2 = ref_circ._f212d_(prj);
                 string circ_d3 = ref_circ._f212e_(prj);
@@ -860,7 +860,7 @@ namespace GalriVia
                                     {
                                         if (circ_params == null)
                                         {
-                                            DesignationFormat f3 = circ2._f2126_(prj);
+                                            DesignationFormat f3 = circ2.GetDesignationFormat(prj);
                                             string d2 = circ2._f212c_(prj);
                                             string d3 = circ2._f212d_(prj);
                                             string d4 = circ2._f212e_(prj);

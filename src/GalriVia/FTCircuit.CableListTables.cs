@@ -19,7 +19,7 @@ namespace GalriVia
 		/// to comps. It returns null only when the worker asks to cancel. Any other exception is
 		/// swallowed and comps is returned with whatever was already added.
 		/// </summary>
-		static FTCircuit._cee_<FTComponent> _f2256_(FTCircuit._cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, System.Collections.Hashtable objects_by_id, SharedResources._c11f_ desc_lang, System.ComponentModel.BackgroundWorker worker)
+		static FTCircuit.ComponentList<FTComponent> _f2256_(FTCircuit.ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, System.Collections.Hashtable objects_by_id, SharedResources.LanguageColumn desc_lang, System.ComponentModel.BackgroundWorker worker)
 		{
 			try
 			{
@@ -96,7 +96,7 @@ namespace GalriVia
 				long[] cable_ids = new long[cable_circuits.Keys.Count];
 				cable_circuits.Keys.CopyTo(cable_ids, 0);
 
-				FTCircuit._cee_<FTComponent> new_comps = new FTCircuit._cee_<FTComponent>();
+				FTCircuit.ComponentList<FTComponent> new_comps = new FTCircuit.ComponentList<FTComponent>();
 
 				foreach (FTComponent table_comp in comps)
 				{
@@ -457,7 +457,7 @@ namespace GalriVia
 												templ_writer.Write("<style name=\"head\" ");
 												style.Append("font=\"" + cable_list.font_name + "\" ");
 												style.Append("height=\"8\" ");
-												style.Append("style=\"" + _c1eb_._f3746_(cable_list._fade_) + "\" ");
+												style.Append("style=\"" + FTFileIO._f3746_(cable_list._fade_) + "\" ");
 												style.Append("color=\"" + string.Format("#{0:X8}", cable_list._fadf_.ToArgb()) + "\" ");
 												style.Append("fill-color=\"" + string.Format("#{0:X8}", cable_list.header_bg_color.ToArgb()) + "\" ");
 												style.Append("grid-color=\"" + string.Format("#{0:X8}", cable_list._f1b14_.ToArgb()) + "\" ");
@@ -469,7 +469,7 @@ namespace GalriVia
 												templ_writer.Write("<style name=\"default\" ");
 												style.Append("font=\"" + cable_list.font_name + "\" ");
 												style.Append("height=\"8\" ");
-												style.Append("style=\"" + _c1eb_._f3746_(cable_list._fade_) + "\" ");
+												style.Append("style=\"" + FTFileIO._f3746_(cable_list._fade_) + "\" ");
 												style.Append("color=\"" + string.Format("#{0:X8}", cable_list._fadf_.ToArgb()) + "\" ");
 												style.Append("grid-color=\"" + string.Format("#{0:X8}", cable_list._f1b14_.ToArgb()) + "\" ");
 												style.Append("auto-wrap=\"true\" ");
@@ -619,7 +619,7 @@ namespace GalriVia
 
 										if (table_stream != null)
 										{
-											_c1eb_ reader = new _c1eb_(null);
+											FTFileIO reader = new FTFileIO(null);
 											reader._f3709_ = true;
 											if (reader._f3726_(table_stream))
 												table_circ = reader._f3830_(null, null);
@@ -638,11 +638,11 @@ namespace GalriVia
 										FTComponent group = new FTComponent(FTObject.ObjectType._e134_);
 										group._f2a33_ = true;
 										FTComponent placeholder = new FTComponent(FTObject.ObjectType.Component);
-										group._f2a1d_ = new FTCircuit._cee_<FTComponent>(1, comps._f1dc5_);
+										group._f2a1d_ = new FTCircuit.ComponentList<FTComponent>(1, comps._f1dc5_);
 										group._f2a1d_.Add(placeholder);
 										placeholder.GroupParent = group;
 
-										table_circ.Components = new FTCircuit._cee_<FTComponent>(2, comps._f1dc5_);
+										table_circ.Components = new FTCircuit.ComponentList<FTComponent>(2, comps._f1dc5_);
 										table_circ.Components.Add(placeholder);
 										table_circ.Components.Add(group);
 									}

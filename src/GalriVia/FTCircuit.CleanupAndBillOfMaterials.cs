@@ -20,13 +20,13 @@ namespace GalriVia
 			{
 				if (tri._f26ad_ == FTObject.ObjectType._e133_)
 				{
-					FTComponent.ComponentGraphics._c12c_._s23_ s;
-					s = new FTComponent.ComponentGraphics._c12c_._s23_();
-					FTComponent.ComponentGraphics._c12c_._c12f_ ss = new FTComponent.ComponentGraphics._c12c_._c12f_(false, false, false, false, false, false, false);
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive s;
+					s = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
+					FTComponent.ComponentGraphics.GraphicsLayer._c12f_ ss = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(false, false, false, false, false, false, false);
 					// Tolerance passed to the layer hit test. A hit counts when the result differs
 					// from a default-constructed result.
 					double um = 5;
-					foreach (FTComponent.ComponentGraphics._c12c_ gl in comp.GraphProps.Layers)
+					foreach (FTComponent.ComponentGraphics.GraphicsLayer gl in comp.GraphProps.Layers)
 					{
 						PointD p = new PointD(tri.GraphProps.center.X, tri.GraphProps.center.Y);
 						// The rotate/scale mapping only runs when comp is rotated or scaled. For
@@ -35,7 +35,7 @@ namespace GalriVia
 							p._f24cc_(comp.GraphProps.center, comp.GraphProps.rotation, comp.GraphProps._f0_, comp.GraphProps._f1_);
 						PointD pl;
 						int vs;
-						FTComponent.ComponentGraphics._c12c_._s23_ s2 = gl._f274c_(p, comp.GraphProps.center, out pl, out vs, um, ss);
+						FTComponent.ComponentGraphics.GraphicsLayer.Primitive s2 = gl._f274c_(p, comp.GraphProps.center, out pl, out vs, um, ss);
 						// A default result means nothing was hit. Any other value counts as
 						// touching, so the first layer that reports a hit ends the search.
 						if (!s2.Equals(s))
@@ -53,16 +53,16 @@ namespace GalriVia
 		/// Line-segment version of the touch test. It returns true as soon as the segment from p1
 		/// to p2 hits any layer of comp, and false on no hit or on any exception.
 		/// </summary>
-		private static bool _f2466_(_s17_ l, FTComponent comp)
+		private static bool _f2466_(Segment l, FTComponent comp)
 		{
 			try
 			{
-				FTComponent.ComponentGraphics._c12c_._s23_ s;
-				s = new FTComponent.ComponentGraphics._c12c_._s23_();
-				FTComponent.ComponentGraphics._c12c_._c12f_ ss = new FTComponent.ComponentGraphics._c12c_._c12f_(false, false, false, false, false, false, false);
+				FTComponent.ComponentGraphics.GraphicsLayer.Primitive s;
+				s = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
+				FTComponent.ComponentGraphics.GraphicsLayer._c12f_ ss = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(false, false, false, false, false, false, false);
 				double um = 5;
-				List<_s17_> ll = new List<_s17_>();
-				foreach (FTComponent.ComponentGraphics._c12c_ gl in comp.GraphProps.Layers)
+				List<Segment> ll = new List<Segment>();
+				foreach (FTComponent.ComponentGraphics.GraphicsLayer gl in comp.GraphProps.Layers)
 				{
 					// p1 and p2 are restored from l on every layer pass, so the mapping is never
 					// applied twice across layers.
@@ -74,10 +74,10 @@ namespace GalriVia
 						p2._f24cc_(comp.GraphProps.center, comp.GraphProps.rotation, comp.GraphProps._f0_, comp.GraphProps._f1_);
 					}
 					ll.Clear();
-					_s17_ l1 = new _s17_(p1, p2);
+					Segment l1 = new Segment(p1, p2);
 					PointD pl;
 					int vs;
-					FTComponent.ComponentGraphics._c12c_._s23_ s2 = gl._f274c_(l1, comp.GraphProps.center, out pl, out vs, true, 1, um, ss);
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive s2 = gl._f274c_(l1, comp.GraphProps.center, out pl, out vs, true, 1, um, ss);
 					if (!s2.Equals(s))
 						return true;
 				}
@@ -95,7 +95,7 @@ namespace GalriVia
 		/// Terminal strips are also indexed by terminal reference. A duplicate add is skipped, so
 		/// repeated calls are idempotent.
 		/// </summary>
-		private static void _f2468_(Dictionary<string, _cee_<FTComponent>> designations, Dictionary<long, FTCircuit._cee_<FTComponent>> terminal_references, FTComponent comp)
+		private static void _f2468_(Dictionary<string, ComponentList<FTComponent>> designations, Dictionary<long, FTCircuit.ComponentList<FTComponent>> terminal_references, FTComponent comp)
 		{
 			if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip)
 				_f2469_(comp, terminal_references);
@@ -108,8 +108,8 @@ namespace GalriVia
 					if (comp._f64d_ || !comp._f26ff_)
 					{
 						if (!designations.ContainsKey(key))
-							designations.Add(key, new _cee_<FTComponent>());
-						FTCircuit._cee_<FTComponent> corresponding_components = designations[key];
+							designations.Add(key, new ComponentList<FTComponent>());
+						FTCircuit.ComponentList<FTComponent> corresponding_components = designations[key];
 						if (!corresponding_components.Contains(comp))
 							corresponding_components.Add(comp);
 						//assign to circuit part designations (if it is possible to be a circuit part)
@@ -118,7 +118,7 @@ namespace GalriVia
 								if (!string.IsNullOrEmpty(fc.designation))
 								{
 									if (!designations.ContainsKey(fc.designation))
-										designations.Add(fc.designation, new _cee_<FTComponent>());
+										designations.Add(fc.designation, new ComponentList<FTComponent>());
 									corresponding_components = designations[fc.designation];
 									if (!corresponding_components.Contains(comp))
 										corresponding_components.Add(comp);
@@ -132,7 +132,7 @@ namespace GalriVia
 		/// References of 0 or less are ignored. Any exception leaves the dictionary partly filled
 		/// rather than failing the caller.
 		/// </summary>
-		private static void _f2469_(FTComponent comp, Dictionary<long, FTCircuit._cee_<FTComponent>> terminal_references)
+		private static void _f2469_(FTComponent comp, Dictionary<long, FTCircuit.ComponentList<FTComponent>> terminal_references)
 		{
 			try
 			{
@@ -144,8 +144,8 @@ namespace GalriVia
 								if (cm._f7c_ > 0)
 								{
 									if (!terminal_references.ContainsKey(cm._f7c_))
-										terminal_references.Add(cm._f7c_, new _cee_<FTComponent>());
-									FTCircuit._cee_<FTComponent> refs = terminal_references[cm._f7c_];
+										terminal_references.Add(cm._f7c_, new ComponentList<FTComponent>());
+									FTCircuit.ComponentList<FTComponent> refs = terminal_references[cm._f7c_];
 									if (!refs.Contains(comp))
 										refs.Add(comp);
 								}
@@ -162,7 +162,7 @@ namespace GalriVia
 		/// extent on either axis. The IDs of removed connectors are logged in comps._f2005_. On
 		/// cancellation the list is returned as processed so far.
 		/// </summary>
-		public static _cee_<FTComponent> _f246a_(_cee_<FTComponent> comps, BackgroundWorker _f2380_)
+		public static ComponentList<FTComponent> _f246a_(ComponentList<FTComponent> comps, BackgroundWorker _f2380_)
 		{
 			foreach (FTComponent c in comps)
 			{
@@ -197,11 +197,11 @@ namespace GalriVia
 		/// active designated link but no label text yet. _f69_ is set to true when anything was
 		/// created.
 		/// </summary>
-		public static _cee_<FTComponent> _f246b_(_cee_<FTComponent> comps, FTCircuit ref_circ, double _f97_, ref bool _f69_, BackgroundWorker _f2380_, bool _f11ab_, bool _f11ac_)
+		public static ComponentList<FTComponent> _f246b_(ComponentList<FTComponent> comps, FTCircuit ref_circ, double _f97_, ref bool _f69_, BackgroundWorker _f2380_, bool _f11ab_, bool _f11ac_)
 		{
 			try
 			{
-				FTCircuit._cee_<FTComponent> components_added = new _cee_<FTComponent>();
+				FTCircuit.ComponentList<FTComponent> components_added = new ComponentList<FTComponent>();
 				foreach (FTComponent c in comps)
 				{
 					try
@@ -211,7 +211,7 @@ namespace GalriVia
 								return comps;
 						foreach (FTConnector f in c)
 							if (f.connection == null)
-								if (f._f1d51_ == FTObject._c297_._e1d4_ || f._f1d51_ == FTObject._c297_._e1d7_)
+								if (f._f1d51_ == FTObject.MediumType._e1d4_ || f._f1d51_ == FTObject.MediumType._e1d7_)
 									if (f._f2b00_ != null && !f._f2b00_._f2ae9_)
 										if (!string.IsNullOrEmpty(f.designation) && f._f2b02_ == null)
 										{
@@ -224,7 +224,7 @@ namespace GalriVia
 											FTCircuit ref_circ2 = (FTCircuit)ref_circ.MemberwiseClone();
 											ref_circ2._f213a_ = null;
 											ref_circ2._f2083_.bmp = null;
-											ref_circ2.Components = new _cee_<FTComponent>(comps);
+											ref_circ2.Components = new ComponentList<FTComponent>(comps);
 											FTComponent new_comp = FTComponent._f29b0_(ref_circ2, f, f.designation, inserted, _f97_, _f11ab_, _f11ac_);
 											if (new_comp != null)
 											{
@@ -254,7 +254,7 @@ namespace GalriVia
 		/// Drops every attribute from _f2ad1_ whose name matches an id in the design key list, so a
 		/// value is not stored twice. The BackgroundWorker is accepted but not checked.
 		/// </summary>
-		public static _cee_<FTComponent> _f246d_(_cee_<FTComponent> comps, BackgroundWorker _f2380_)
+		public static ComponentList<FTComponent> _f246d_(ComponentList<FTComponent> comps, BackgroundWorker _f2380_)
 		{
 			try
 			{
@@ -293,11 +293,11 @@ namespace GalriVia
 		/// value text anyway. The connector's link to the text is cleared, and the text object is
 		/// deleted from comps.
 		/// </summary>
-		public static _cee_<FTComponent> _f246e_(_cee_<FTComponent> comps, _c166_ _fdec_, BackgroundWorker _f2380_)
+		public static ComponentList<FTComponent> _f246e_(ComponentList<FTComponent> comps, ComponentLibrary _fdec_, BackgroundWorker _f2380_)
 		{
 			try
 			{
-				FTCircuit._cee_<FTComponent> removed_texts = new _cee_<FTComponent>();
+				FTCircuit.ComponentList<FTComponent> removed_texts = new ComponentList<FTComponent>();
 				foreach (FTComponent c in comps)
 				{
 					try
@@ -318,7 +318,7 @@ namespace GalriVia
 								// considered, along with those whose link is missing or inactive.
 								// The text must be hidden and the second GraphProps flag must be
 								// false.
-								if (f._f1d51_ != FTObject._c297_._e1d4_ && f._f1d51_ != FTObject._c297_._e1d7_)
+								if (f._f1d51_ != FTObject.MediumType._e1d4_ && f._f1d51_ != FTObject.MediumType._e1d7_)
 									if (f._f2b00_ == null || !f._f2b00_._f2ae9_)
 										if (f._f2b02_ != null && !f._f2b02_.GraphProps.visible && !f._f2b02_.GraphProps._f2719_)
 										{
@@ -328,29 +328,29 @@ namespace GalriVia
 											// example, with right alignment and width 30, an
 											// origin 5 right of the centre gives x = 35.
 											double x = c2.GraphProps.origin.X - f.Center.X, y = c2.GraphProps.origin.Y - f.Center.Y;
-											if (c2.GraphProps.text_box._f2773_ == FTComponent.ComponentGraphics._f2721_.Right)
+											if (c2.GraphProps.text_box._f2773_ == FTComponent.ComponentGraphics.HorizontalAlign.Right)
 												x = x + c2.GraphProps.extent.Width;
-											else if (c2.GraphProps.text_box._f2773_ == FTComponent.ComponentGraphics._f2721_.Center)
+											else if (c2.GraphProps.text_box._f2773_ == FTComponent.ComponentGraphics.HorizontalAlign.Center)
 												x = x + c2.GraphProps.extent.Width / 2;
-											if (c2.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics._f2722_.Bottom)
+											if (c2.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics.VerticalAlign.Bottom)
 												y = y + c2.GraphProps.extent.Height;
-											else if (c2.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics._f2722_.Center)
+											else if (c2.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics.VerticalAlign.Center)
 												y = y + c2.GraphProps.extent.Height / 2;
-											FTComponent.ComponentGraphics._f2721_ horizontal_alignment;
-											FTComponent.ComponentGraphics._f2722_ vertical_alignment;
+											FTComponent.ComponentGraphics.HorizontalAlign horizontal_alignment;
+											FTComponent.ComponentGraphics.VerticalAlign vertical_alignment;
 											double width = 10; //width of space between prefix and value
 											String name = "?";
 											PointD values_origin = c._f2670_(_fdec_, f, out horizontal_alignment, out vertical_alignment, ref width, ref name, false, comps._f1dc5_);
 											// The same alignment offsets (10 for far side, 5 for
 											// centre) are applied to the computed value position
 											// so that both points are compared on the same anchor.
-											if (horizontal_alignment == FTComponent.ComponentGraphics._f2721_.Right)
+											if (horizontal_alignment == FTComponent.ComponentGraphics.HorizontalAlign.Right)
 												values_origin.X = values_origin.X + 10;
-											else if (horizontal_alignment == FTComponent.ComponentGraphics._f2721_.Center)
+											else if (horizontal_alignment == FTComponent.ComponentGraphics.HorizontalAlign.Center)
 												values_origin.X = values_origin.X + 5;
-											if (vertical_alignment == FTComponent.ComponentGraphics._f2722_.Bottom)
+											if (vertical_alignment == FTComponent.ComponentGraphics.VerticalAlign.Bottom)
 												values_origin.Y = values_origin.Y + 10;
-											else if (vertical_alignment == FTComponent.ComponentGraphics._f2722_.Center)
+											else if (vertical_alignment == FTComponent.ComponentGraphics.VerticalAlign.Center)
 												values_origin.Y = values_origin.Y + 5;
 											// The positions are compared after rounding to whole
 											// units, so small floating-point drift still counts as
@@ -389,11 +389,11 @@ namespace GalriVia
 		/// terminal strip, the type _e139_, or owning an _f2a23_ reference. A component whose
 		/// _f2a5d_ link had to be cleared is always removed.
 		/// </summary>
-		public static _cee_<FTComponent> _f246f_(_cee_<FTComponent> comps, BackgroundWorker _f2380_)
+		public static ComponentList<FTComponent> _f246f_(ComponentList<FTComponent> comps, BackgroundWorker _f2380_)
 		{
 			try
 			{
-				_cee_<FTComponent> to_remove = new _cee_<FTComponent>();
+				ComponentList<FTComponent> to_remove = new ComponentList<FTComponent>();
 				// Hash sets give constant-time membership checks over the whole list.
 				// component_set.Add throws if comps holds the same component twice, which aborts
 				// the pass through the outer catch.
@@ -492,7 +492,7 @@ namespace GalriVia
 		/// Convenience overload that starts with empty references, a fresh reference tree and no
 		/// circuit map. The full overload collects references itself when a project is given.
 		/// </summary>
-		public static _s11_ _f2472_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, _cf0_[] Layers, bool _f166b_, BackgroundWorker _f2380_)
+		public static _s11_ _f2472_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, _cf0_[] Layers, bool _f166b_, BackgroundWorker _f2380_)
 		{
 			FTProject._c1cd_ ref_tree = new FTProject._c1cd_();
 			return _f2472_(comps, ref_circ, prj, null, ref_tree, null, Layers, _f166b_, _f2380_);
@@ -540,7 +540,7 @@ namespace GalriVia
 		/// components and lines, then one row per component followed by one row per line. Each cell
 		/// is prefixed with "+" or "-". A cancelled run returns a result whose _f2086_ is false.
 		/// </summary>
-		public static _s11_ _f2472_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, FTObject._c127_ references, FTProject._c1cd_ ref_tree, Dictionary<long, FTCircuit> _f1832_, _cf0_[] Layers, bool _f166b_, BackgroundWorker _f2380_)
+		public static _s11_ _f2472_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, FTObject._c127_ references, FTProject._c1cd_ ref_tree, Dictionary<long, FTCircuit> _f1832_, _cf0_[] Layers, bool _f166b_, BackgroundWorker _f2380_)
 		{
 			_s11_ result = new _s11_();
 			// When _f2009_ is set, an empty result is returned at once without touching the
@@ -554,7 +554,7 @@ namespace GalriVia
 			SharedResources._f2595_(ref_circ, prj);
 			result._f2086_ = false;
 			List<_s10_> header_list = new List<_s10_>(100);
-			_cee_<FTComponent> component_list = new _cee_<FTComponent>(comps.Count, comps._f1dc5_);
+			ComponentList<FTComponent> component_list = new ComponentList<FTComponent>(comps.Count, comps._f1dc5_);
 			List<FTLine> line_list = new List<FTLine>(comps.Count);
 			Dictionary<String, bool> added_headers = new Dictionary<string, bool>();
 			_s10_ header_entry;

@@ -13,7 +13,7 @@ namespace GalriVia
         /// Fixes the communication attributes read from old files: the parameters of the
         /// communication modules (ET.IO.*) are brought into their valid ranges.
         /// </summary>
-        public static void _f2497_(FTCircuit._cee_<FTComponent> component_list)
+        public static void _f2497_(FTCircuit.ComponentList<FTComponent> component_list)
         {
             foreach (FTComponent comp in component_list)
             {
@@ -26,7 +26,7 @@ namespace GalriVia
         /// Checks the connectors of all components for gate names that the library has renamed
         /// (_c1a0_.CompatConnectionMapping, keyed "symbol.connector") and gives them the new name.
         /// </summary>
-        public static void _f2481_(FTCircuit._cee_<FTComponent> component_list)
+        public static void _f2481_(FTCircuit.ComponentList<FTComponent> component_list)
         {
             foreach (FTComponent comp in component_list)
             {
@@ -47,7 +47,7 @@ namespace GalriVia
         /// Fits the parameter values of the simulation modules to their limits, so that each
         /// module gets a value it accepts.
         /// </summary>
-        public static void _f746_(FTCircuit._cee_<FTComponent> component_list, FTProject prj, bool only_changed)
+        public static void _f746_(FTCircuit.ComponentList<FTComponent> component_list, FTProject prj, bool only_changed)
         {
             foreach (FTComponent comp in component_list)
             {
@@ -61,13 +61,13 @@ namespace GalriVia
         {
             bool fitted = false;
             if (comp._f261a_.Parameter == null) return false;
-            foreach (_c166_._c167_._c194_ p in comp._f261a_.Parameter.Values)
+            foreach (ComponentLibrary.ComponentClass._c194_ p in comp._f261a_.Parameter.Values)
             {
-                if (!(p is _c166_._c167_.FTParameterReal) && !(p is _c166_._c167_.FTParameterInt)) continue;
+                if (!(p is ComponentLibrary.ComponentClass.FTParameterReal) && !(p is ComponentLibrary.ComponentClass.FTParameterInt)) continue;
                 double min = p.GetMoUnitMinValue(), max = p.GetMoUnitMaxValue();
                 if (min >= max || p.IsValueInRange(0d)) continue;
                 double val = Math.Max(min, Math.Min(max, p.GetMoUnitValue()));
-                if (p is _c166_._c167_.FTParameterInt) p.SetValue((int)Math.Round(val), "");
+                if (p is ComponentLibrary.ComponentClass.FTParameterInt) p.SetValue((int)Math.Round(val), "");
                 else p.SetValue(val, "");
                 fitted = true;
             }

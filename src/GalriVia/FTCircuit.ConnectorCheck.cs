@@ -19,7 +19,7 @@ namespace GalriVia
     public partial class FTCircuit
     {
         // sets the connector warnings for all components
-        public static _cee_<FTComponent> _f2427_(_cee_<FTComponent> comps, FTCircuit ref_circ, TelriBex._c210_ kb, _s19_ max_circuit_size, FTProject prj, _c11a_ warnings, BackgroundWorker worker)
+        public static ComponentList<FTComponent> _f2427_(ComponentList<FTComponent> comps, FTCircuit ref_circ, TelriBex._c210_ kb, SizeD max_circuit_size, FTProject prj, _c11a_ warnings, BackgroundWorker worker)
         {
             // Runs every design check in a fixed order over the given components and returns the
             // same list. A null return means the worker asked to cancel; the list itself comes
@@ -76,8 +76,8 @@ namespace GalriVia
                         // electric and digital lookups further down.
                         if (conn.GraphProps.visible && conn.connection == null && comp._f26ad_ != FTObject.ObjectType._e133_)
                         {
-                            if (conn._f1d51_ == FTObject._c297_.Pneumatic ||
-                                conn._f1d51_ == FTObject._c297_.Hydraulic)
+                            if (conn._f1d51_ == FTObject.MediumType.Pneumatic ||
+                                conn._f1d51_ == FTObject.MediumType.Hydraulic)
                             {
                                 // The lookup with ContainsKey followed by Add keeps exactly one
                                 // list per grid point.
@@ -160,8 +160,8 @@ namespace GalriVia
                         if (warnings._f2435_._f2429_ || warnings._f2436_._f2429_)
                             if (conn.GraphProps.visible && conn.connection == null && comp._f26ad_ != FTObject.ObjectType._e133_)
                             {
-                                if (conn._f1d51_ == FTObject._c297_.Pneumatic ||
-                                    conn._f1d51_ == FTObject._c297_.Hydraulic)
+                                if (conn._f1d51_ == FTObject.MediumType.Pneumatic ||
+                                    conn._f1d51_ == FTObject.MediumType.Hydraulic)
                                 {
                                     // A connector with all warnings suppressed skips the rest of
                                     // this iteration through continue. That also skips the
@@ -211,9 +211,9 @@ namespace GalriVia
                                         // medium, and only when that warning is switched on.
                                         if (!found)
                                         {
-                                            if (warnings._f2435_._f2429_ && conn._f1d51_ == FTObject._c297_.Pneumatic)
+                                            if (warnings._f2435_._f2429_ && conn._f1d51_ == FTObject.MediumType.Pneumatic)
                                                 conn.GraphProps._f2663_(warnings._f2435_._f242d_);
-                                            if (warnings._f2436_._f2429_ && conn._f1d51_ == FTObject._c297_.Hydraulic)
+                                            if (warnings._f2436_._f2429_ && conn._f1d51_ == FTObject.MediumType.Hydraulic)
                                                 conn.GraphProps._f2663_(warnings._f2436_._f242d_);
                                         }
                                     }
@@ -229,8 +229,8 @@ namespace GalriVia
                                 // hydraulic connectors, so a partner here is never of the same
                                 // medium. The test therefore ends up not found for every
                                 // unconnected electric or digital connector.
-                                if (conn._f1d51_ == FTObject._c297_.Electric ||
-                                    conn._f1d51_ == FTObject._c297_.Digital)
+                                if (conn._f1d51_ == FTObject.MediumType.Electric ||
+                                    conn._f1d51_ == FTObject.MediumType.Digital)
                                 {
                                     // conn_grids holds every connector, so this lookup always
                                     // succeeds.
@@ -260,9 +260,9 @@ namespace GalriVia
                                     // never holds a match, so this branch always runs.
                                     if (!found)
                                     {
-                                        if (warnings._f2437_._f2429_ && conn._f1d51_ == FTObject._c297_.Electric)
+                                        if (warnings._f2437_._f2429_ && conn._f1d51_ == FTObject.MediumType.Electric)
                                             conn.GraphProps._f2663_(warnings._f2437_._f242d_);
-                                        if (warnings._f2438_._f2429_ && conn._f1d51_ == FTObject._c297_.Digital)
+                                        if (warnings._f2438_._f2429_ && conn._f1d51_ == FTObject.MediumType.Digital)
                                             conn.GraphProps._f2663_(warnings._f2438_._f242d_);
                                     }
                                 }
@@ -413,14 +413,14 @@ namespace GalriVia
                 {
                     // cable_references and empty_pots are filled by _f2468_. Their contents are
                     // consumed by the grounding and cross-reference checks further down.
-                    Dictionary<string, _cee_<FTComponent>> cable_references = new Dictionary<string, _cee_<FTComponent>>();
+                    Dictionary<string, ComponentList<FTComponent>> cable_references = new Dictionary<string, ComponentList<FTComponent>>();
                     // IDs of the components on this sheet. Warnings are only put on components
                     // found here, even though project components are looked at too.
                     Dictionary<long, FTComponent> existing_comps = new Dictionary<long, FTComponent>(comps.Count);
                     // The candidates are components without _f2a5d_ that are not cross-reference
                     // objects, not flagged _f2a34_ or _f2a3f_, and not of type _e13a_.
-                    _cee_<FTComponent> _ungrounded_ = new _cee_<FTComponent>();
-                    Dictionary<long, _cee_<FTComponent>> empty_pots = new Dictionary<long, _cee_<FTComponent>>();
+                    ComponentList<FTComponent> _ungrounded_ = new ComponentList<FTComponent>();
+                    Dictionary<long, ComponentList<FTComponent>> empty_pots = new Dictionary<long, ComponentList<FTComponent>>();
 
                     foreach (FTComponent comp in comps)
                     {
@@ -494,7 +494,7 @@ namespace GalriVia
                                 // that case the connectors are tried next.
                                 if (cable_references.ContainsKey(cable_ref) && cable_references[cable_ref].Count > 1)
                                 {
-                                    _cee_<FTComponent> cable = cable_references[cable_ref];
+                                    ComponentList<FTComponent> cable = cable_references[cable_ref];
                                     foreach (FTComponent comp1 in cable)
                                     {
                                         if (!with_no_grounding.ContainsKey(comp1))
@@ -513,7 +513,7 @@ namespace GalriVia
                                         {
                                             if (cable_references.ContainsKey(conn.designation) && cable_references[conn.designation].Count > 1)
                                             {
-                                                _cee_<FTComponent> cable = cable_references[conn.designation];
+                                                ComponentList<FTComponent> cable = cable_references[conn.designation];
                                                 foreach (FTComponent comp2 in cable)
                                                 {
                                                     if (!with_no_grounding.ContainsKey(comp2))
@@ -536,7 +536,7 @@ namespace GalriVia
                             {
                                 // The collected cable components are serialized into memory. The
                                 // stream is rewound below before it is read back.
-                                _c1eb_ temp = new _c1eb_(null);
+                                FTFileIO temp = new FTFileIO(null);
 
                                 MemoryStream temp_stream = temp._f3866_(new List<FTComponent>(with_no_grounding.Keys).ToArray(), worker);
                                 // A null stream returns the list at once and skips every later
@@ -628,7 +628,7 @@ namespace GalriVia
                         // one whose ID is the key.
                         foreach (long id in empty_pots.Keys)
                         {
-                            _cee_<FTComponent> comp = empty_pots[id];
+                            ComponentList<FTComponent> comp = empty_pots[id];
                             if (comp.Count > 1)
                             {
                                 // Failures while marking are swallowed for each key, so one bad
@@ -1178,7 +1178,7 @@ namespace GalriVia
                                                                     // For orthogonal lines the rough box hit is refined
                                                                     // with the diagonal from start to end, using the
                                                                     // same +5 offset.
-                                                                    _s17_ line_extents2 = new _s17_(
+                                                                    Segment line_extents2 = new Segment(
                                                                     conn_point.X + pti.X + 5,
                                                                     conn_point.Y + pti.Y + 5,
                                                                     conn_point.X + pti1.X + 5,
@@ -1244,7 +1244,7 @@ namespace GalriVia
 
                                                                             if (found && conn.line.GraphProps._f265a_)
                                                                             {
-                                                                                _s17_ line_extents2 = new _s17_(conn_point.X + pti.X + 5, conn_point.Y + pti.Y + 5, conn_point.X + pti1.X + 5, conn_point.Y + pti1.Y + 5);
+                                                                                Segment line_extents2 = new Segment(conn_point.X + pti.X + 5, conn_point.Y + pti.Y + 5, conn_point.X + pti1.X + 5, conn_point.Y + pti1.Y + 5);
                                                                                 found = line_extents2.IntersectsWith(extents);
                                                                             }
 

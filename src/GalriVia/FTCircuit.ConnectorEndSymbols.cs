@@ -7,7 +7,7 @@ namespace GalriVia
 		/// <summary>
 		/// Creates the symbol component for a connector end (plug, exhaust, silencer, ...).
 		/// </summary>
-		public static FTComponent _f2494_(int layer, FTConnector._f2b03_ type, FTObject._c297_ medium, double scale, bool create_connector_pin)
+		public static FTComponent _f2494_(int layer, FTConnector._f2b03_ type, FTObject.MediumType medium, double scale, bool create_connector_pin)
 		{
 			// Stays null when no shared template matches or cloning throws, so the symbol is then
 			// built from lines below.
@@ -31,7 +31,7 @@ namespace GalriVia
 			// but cloning failed.
 			if (component == null)
 			{
-				FTComponent.ComponentGraphics._c12c_._s23_[] parts = null;
+				FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] parts = null;
 				component = new FTComponent(FTObject.ObjectType.Component);
 				component._f64d_ = false;
 
@@ -39,8 +39,8 @@ namespace GalriVia
 				// every slot is filled by index.
 				if (type == FTConnector._f2b03_._e18f_)
 				{
-					parts = new FTComponent.ComponentGraphics._c12c_._s23_[2];
-					component.GraphProps.extent = new _s19_(8d, 5d);
+					parts = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[2];
+					component.GraphProps.extent = new SizeD(8d, 5d);
 					// Symbols are centred on the origin: top is minus half the height, so an
 					// extent of 5 spans -2.5 to 2.5.
 					double top = -2.5;
@@ -50,23 +50,23 @@ namespace GalriVia
 				}
 				else if (type == FTConnector._f2b03_._e190_)
 				{
-					parts = new FTComponent.ComponentGraphics._c12c_._s23_[3];
-					component.GraphProps.extent = new _s19_(10d, 8d);
+					parts = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[3];
+					component.GraphProps.extent = new SizeD(10d, 8d);
 					double top = -4d;
 					AddTriangle(parts, new PointD(-5d, top), new PointD(5d, top), new PointD(0d, top + 8d));
 					SetDesignation(component, "R");
 				}
 				else if (type == FTConnector._f2b03_._e191_ && !create_connector_pin)
 				{
-					parts = new FTComponent.ComponentGraphics._c12c_._s23_[3];
-					component.GraphProps.extent = new _s19_(10d, 8d);
+					parts = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[3];
+					component.GraphProps.extent = new SizeD(10d, 8d);
 					double top = -4d;
 					AddTriangle(parts, new PointD(-5d, top), new PointD(5d, top), new PointD(0d, top + 8d));
 				}
 				else if (type == FTConnector._f2b03_._e191_ && create_connector_pin)
 				{
-					parts = new FTComponent.ComponentGraphics._c12c_._s23_[4];
-					component.GraphProps.extent = new _s19_(10d, 8d);
+					parts = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[4];
+					component.GraphProps.extent = new SizeD(10d, 8d);
 					double top = -4d;
 					AddTriangle(parts, new PointD(-5d, top), new PointD(5d, top), new PointD(0d, top + 8d));
 					// Runs from y = -4 up to y = -12, beyond the top of the 8-high extent.
@@ -74,8 +74,8 @@ namespace GalriVia
 				}
 				else if (type == FTConnector._f2b03_._e194_)
 				{
-					parts = new FTComponent.ComponentGraphics._c12c_._s23_[3];
-					component.GraphProps.extent = new _s19_(10d, 11d);
+					parts = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[3];
+					component.GraphProps.extent = new SizeD(10d, 11d);
 					// Placed off centre: the triangle spans -7 to 1 inside an 11-high extent,
 					// leaving the lower part free for the connector.
 					double top = -7d;
@@ -83,8 +83,8 @@ namespace GalriVia
 				}
 				else if (type == FTConnector._f2b03_.Silencer)
 				{
-					parts = new FTComponent.ComponentGraphics._c12c_._s23_[9];
-					component.GraphProps.extent = new _s19_(6d, 14.5);
+					parts = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[9];
+					component.GraphProps.extent = new SizeD(6d, 14.5);
 					// Half of 14.5: the box runs from -7.25 to 4.75 and the tip reaches 7.25.
 					double top = -7.25;
 					PointD upperLeft = new PointD(-3d, top);
@@ -107,8 +107,8 @@ namespace GalriVia
 				}
 				else if (type == FTConnector._f2b03_._e192_)
 				{
-					parts = new FTComponent.ComponentGraphics._c12c_._s23_[9];
-					component.GraphProps.extent = new _s19_(12d, 29d);
+					parts = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[9];
+					component.GraphProps.extent = new SizeD(12d, 29d);
 					// Same layout as the silencer at about double size: box 12 high becomes 24,
 					// tip at 29.
 					double top = -14.5;
@@ -130,8 +130,8 @@ namespace GalriVia
 				}
 				else if (type == FTConnector._f2b03_._e193_)
 				{
-					parts = new FTComponent.ComponentGraphics._c12c_._s23_[10];
-					component.GraphProps.extent = new _s19_(12d, 29d);
+					parts = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[10];
+					component.GraphProps.extent = new SizeD(12d, 29d);
 					double top = -14.5;
 					PointD upperLeft = new PointD(-6d, top);
 					PointD upperRight = new PointD(6d, top);
@@ -161,7 +161,7 @@ namespace GalriVia
 					component.GraphProps._f2893_(parts, 0);
 					component.GraphProps.layer = layer;
 					// A default medium means no connector is attached.
-					if (medium != default(FTObject._c297_))
+					if (medium != default(FTObject.MediumType))
 					{
 						FTConnector connector = new FTConnector(medium);
 						// This type has its connector at the bottom edge; all others at the top,
@@ -185,9 +185,9 @@ namespace GalriVia
 				if (type != FTConnector._f2b03_._e18f_)
 				{
 					// Any medium other than these two leaves the model name as it was.
-					if (medium == FTObject._c297_.Pneumatic)
+					if (medium == FTObject.MediumType.Pneumatic)
 						component._f261a_.MoName = "Pneu.Supply.Silencer";
-					else if (medium == FTObject._c297_.Hydraulic)
+					else if (medium == FTObject.MediumType.Hydraulic)
 						component._f261a_.MoName = "Hyd.Supply.Silencer";
 				}
 				// Scaling is skipped at a factor of 1, so unscaled symbols are not touched.
@@ -202,7 +202,7 @@ namespace GalriVia
 		/// <summary>
 		/// Sets origin and extent of the listed components to their real extent.
 		/// </summary>
-		public static void FitComponentExtents(FTCircuit._cee_<FTComponent> component_list)
+		public static void FitComponentExtents(FTCircuit.ComponentList<FTComponent> component_list)
 		{
 			// A null list is ignored; an empty list does nothing.
 			if (component_list == null)
@@ -222,7 +222,7 @@ namespace GalriVia
 				{
 					// For this type the layer is rebuilt from only its first element, shifted so
 					// the real bounds centre on the nominal extent's centre.
-					FTComponent.ComponentGraphics._c12c_._s23_[] elements = component.GraphProps.Layers[0]._f288f_;
+					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] elements = component.GraphProps.Layers[0]._f288f_;
 					component.GraphProps.Layers[0]._f28bc_(elements[0]);
 					double dx = component.GraphProps.origin.X + component.GraphProps.extent.Width / 2d - real.Left - real.Width / 2d;
 					double dy = component.GraphProps.origin.Y + component.GraphProps.extent.Height / 2d - real.Top - real.Height / 2d;
@@ -232,7 +232,7 @@ namespace GalriVia
 					double shiftY = FTObject._f26b1_(0, 180d - component.GraphProps.rotation, dx, dy);
 					elements[0].x1 -= shiftX;
 					elements[0].y1 -= shiftY;
-					component.GraphProps.Layers[0]._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { elements[0] });
+					component.GraphProps.Layers[0]._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { elements[0] });
 				}
 
 				// At 90 or 270 degrees width and height swap, and the origin is set so the
@@ -241,12 +241,12 @@ namespace GalriVia
 				if (FTCompare._f2c3b_(component.GraphProps.rotation, 90f) || FTCompare._f2c3b_(component.GraphProps.rotation, 270f))
 				{
 					component.GraphProps.origin = new PointD(real.Left + real.Width / 2d - real.Height / 2d, real.Top + real.Height / 2d - real.Width / 2d);
-					component.GraphProps.extent = new _s19_(real.Height, real.Width);
+					component.GraphProps.extent = new SizeD(real.Height, real.Width);
 				}
 				else
 				{
 					component.GraphProps.origin = new PointD(real.Left, real.Top);
-					component.GraphProps.extent = new _s19_(real.Width, real.Height);
+					component.GraphProps.extent = new SizeD(real.Width, real.Height);
 				}
 			}
 		}
@@ -334,7 +334,7 @@ namespace GalriVia
 			}
 		}
 
-		private static void AddSymbolLine(ref FTComponent.ComponentGraphics._c12c_._s23_ element, PointD start, PointD end, System.Drawing.Color color)
+		private static void AddSymbolLine(ref FTComponent.ComponentGraphics.GraphicsLayer.Primitive element, PointD start, PointD end, System.Drawing.Color color)
 		{
 			element.AddLine(start, end, SharedResources._f252d_, color, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
 		}
@@ -342,7 +342,7 @@ namespace GalriVia
 		/// <summary>
 		/// Fills parts 0 to 2, so the caller's array must have at least three slots.
 		/// </summary>
-		private static void AddTriangle(FTComponent.ComponentGraphics._c12c_._s23_[] parts, PointD left, PointD right, PointD tip)
+		private static void AddTriangle(FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] parts, PointD left, PointD right, PointD tip)
 		{
 			AddSymbolLine(ref parts[0], left, right, System.Drawing.Color.Black);
 			AddSymbolLine(ref parts[1], right, tip, System.Drawing.Color.Black);

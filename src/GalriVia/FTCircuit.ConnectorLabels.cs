@@ -13,7 +13,7 @@ namespace GalriVia
 {
     public partial class FTCircuit
     {
-        public static void _f2478_(FTCircuit._cee_<FTComponent> component_list)
+        public static void _f2478_(FTCircuit.ComponentList<FTComponent> component_list)
         {
             if (component_list != null)
             {
@@ -89,18 +89,18 @@ namespace GalriVia
             }
         }
 
-        public static FTCircuit._cee_<FTComponent> _f247e_(FTCircuit._cee_<FTComponent> component_list, double scale, BackgroundWorker worker)
+        public static FTCircuit.ComponentList<FTComponent> _f247e_(FTCircuit.ComponentList<FTComponent> component_list, double scale, BackgroundWorker worker)
         {
             try
             {
                 // The reference end symbols are built once and cached in static fields, so the
                 // scale of the first call fixes them for every later call. A symbol that fails to
                 // build stays null and is skipped in the comparisons below.
-                if (_f2479_ == null) _f2479_ = _f2494_(1, FTConnector._f2b03_._e18f_, FTObject._c297_.NA, scale, false);
-                if (_f247a_ == null) _f247a_ = _f2494_(1, FTConnector._f2b03_._e191_, FTObject._c297_.NA, scale, false);
-                if (_f247b_ == null) _f247b_ = _f2494_(1, FTConnector._f2b03_.Silencer, FTObject._c297_.NA, scale, false);
-                if (_f247c_ == null) _f247c_ = _f2494_(1, FTConnector._f2b03_._e192_, FTObject._c297_.NA, scale, false);
-                if (_f247d_ == null) _f247d_ = _f2494_(1, FTConnector._f2b03_._e193_, FTObject._c297_.NA, scale, false);
+                if (_f2479_ == null) _f2479_ = _f2494_(1, FTConnector._f2b03_._e18f_, FTObject.MediumType.NA, scale, false);
+                if (_f247a_ == null) _f247a_ = _f2494_(1, FTConnector._f2b03_._e191_, FTObject.MediumType.NA, scale, false);
+                if (_f247b_ == null) _f247b_ = _f2494_(1, FTConnector._f2b03_.Silencer, FTObject.MediumType.NA, scale, false);
+                if (_f247c_ == null) _f247c_ = _f2494_(1, FTConnector._f2b03_._e192_, FTObject.MediumType.NA, scale, false);
+                if (_f247d_ == null) _f247d_ = _f2494_(1, FTConnector._f2b03_._e193_, FTObject.MediumType.NA, scale, false);
             }
             catch
             {
@@ -159,11 +159,11 @@ namespace GalriVia
             return component_list;
         }
 
-        public static void _f247f_(FTCircuit._cee_<FTComponent> component_list)
+        public static void _f247f_(FTCircuit.ComponentList<FTComponent> component_list)
         {
             try
             {
-                FTCircuit._cee_<FTComponent> added = new FTCircuit._cee_<FTComponent>();
+                FTCircuit.ComponentList<FTComponent> added = new FTCircuit.ComponentList<FTComponent>();
                 foreach (FTComponent comp in component_list)
                 {
                     if (comp._f26ad_ == FTObject.ObjectType.Component)
@@ -210,7 +210,7 @@ namespace GalriVia
             }
         }
 
-        public static void AddPinLines(FTCircuit._cee_<FTComponent> component_list)
+        public static void AddPinLines(FTCircuit.ComponentList<FTComponent> component_list)
         {
             try
             {
@@ -218,16 +218,16 @@ namespace GalriVia
                 {
                     if (comp._f26ac_ != null && comp._f26ac_.StartsWith("WV_") || comp._f26ac_ == "PVWPV_DXF")
                     {
-                        List<FTComponent.ComponentGraphics._c12c_._s23_> pins = new List<FTComponent.ComponentGraphics._c12c_._s23_>();
-                        FTComponent.ComponentGraphics._c12c_._s23_ pin;
+                        List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> pins = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive pin;
                         double dx, dy;
                         FTConnector.Pos pos;
                         Color color;
                         foreach (FTConnector con in comp)
                         {
-                            if (con.GraphProps.visible && con._f1d51_ == FTObject._c297_.Pneumatic || con._f1d51_ == FTObject._c297_.Hydraulic)
+                            if (con.GraphProps.visible && con._f1d51_ == FTObject.MediumType.Pneumatic || con._f1d51_ == FTObject.MediumType.Hydraulic)
                             {
-                                pin = default(FTComponent.ComponentGraphics._c12c_._s23_);
+                                pin = default(FTComponent.ComponentGraphics.GraphicsLayer.Primitive);
                                 dx = 0d;
                                 dy = 0d;
                                 pos = con._f2b27_(false);
@@ -248,7 +248,7 @@ namespace GalriVia
                         }
                         // The stubs are written to the "pins" layer and replace its primitives, so
                         // running this again does not pile up duplicates.
-                        FTComponent.ComponentGraphics._c12c_ pinLayer = comp.GraphProps._f2745_("pins");
+                        FTComponent.ComponentGraphics.GraphicsLayer pinLayer = comp.GraphProps._f2745_("pins");
                         pinLayer._f2893_(pins.ToArray());
                     }
                 }
@@ -273,13 +273,13 @@ namespace GalriVia
                 for (int layerNo = 0; layerNo < layerCount; layerNo++)
                 {
                     int primNo = 0;
-                    FTComponent.ComponentGraphics._c12c_ layer = comp.GraphProps.Layers[layerNo];
-                    FTComponent.ComponentGraphics._c12c_._s23_[] prims = layer._f288f_;
+                    FTComponent.ComponentGraphics.GraphicsLayer layer = comp.GraphProps.Layers[layerNo];
+                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer._f288f_;
                     if (prims != null && prims.Length > 0)
                     {
-                        foreach (FTComponent.ComponentGraphics._c12c_._s23_ prim in prims)
+                        foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in prims)
                         {
-                            if (prim._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Text)
+                            if (prim._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text)
                             {
                                 if (ori_cons_on_prim_layer != null)
                                 {
@@ -318,16 +318,16 @@ namespace GalriVia
                                 {
                                     double x = prim.x1;
                                     double y = prim.y1;
-                                    FTComponent.ComponentGraphics._f2721_ hAlign = prim._f2773_;
-                                    FTComponent.ComponentGraphics._f2722_ vAlign = prim._f2774_;
+                                    FTComponent.ComponentGraphics.HorizontalAlign hAlign = prim._f2773_;
+                                    FTComponent.ComponentGraphics.VerticalAlign vAlign = prim._f2774_;
                                     // The anchor point follows the text alignment. Right alignment
                                     // uses x2, and centre alignment uses the midpoint, for example
                                     // x1=0 and x2=8 give 4. The chosen point is then offset by the
                                     // layer reference before the distance is measured.
-                                    if (hAlign == FTComponent.ComponentGraphics._f2721_.Right) x = prim.x2;
-                                    if (hAlign == FTComponent.ComponentGraphics._f2721_.Center) x = (x + prim.x2) / 2d;
-                                    if (vAlign == FTComponent.ComponentGraphics._f2722_.Bottom) y = prim.y2;
-                                    if (vAlign == FTComponent.ComponentGraphics._f2722_.Center) y = (y + prim.y2) / 2d;
+                                    if (hAlign == FTComponent.ComponentGraphics.HorizontalAlign.Right) x = prim.x2;
+                                    if (hAlign == FTComponent.ComponentGraphics.HorizontalAlign.Center) x = (x + prim.x2) / 2d;
+                                    if (vAlign == FTComponent.ComponentGraphics.VerticalAlign.Bottom) y = prim.y2;
+                                    if (vAlign == FTComponent.ComponentGraphics.VerticalAlign.Center) y = (y + prim.y2) / 2d;
                                     double dist = 10000d;
                                     if (explicit_link)
                                     {
@@ -358,24 +358,24 @@ namespace GalriVia
             return found;
         }
 
-        public static void AlignNumberOneLabels(FTCircuit._cee_<FTComponent> comps)
+        public static void AlignNumberOneLabels(FTCircuit.ComponentList<FTComponent> comps)
         {
             foreach (FTComponent comp in comps)
             {
                 for (int layerNo = 0; layerNo < comp.GraphProps.Layers.Length; layerNo++)
                 {
-                    FTComponent.ComponentGraphics._c12c_ layer = comp.GraphProps.Layers[layerNo];
-                    FTComponent.ComponentGraphics._c12c_._s23_[] prims = layer._f288f_;
+                    FTComponent.ComponentGraphics.GraphicsLayer layer = comp.GraphProps.Layers[layerNo];
+                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer._f288f_;
                     if (prims != null && prims.Length > 0)
                     {
-                        List<FTComponent.ComponentGraphics._c12c_._s23_> copies = new List<FTComponent.ComponentGraphics._c12c_._s23_>();
-                        foreach (FTComponent.ComponentGraphics._c12c_._s23_ prim in prims)
+                        List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> copies = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
+                        foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in prims)
                         {
-                            FTComponent.ComponentGraphics._c12c_._s23_ copy = prim.Clone();
+                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive copy = prim.Clone();
                             // Primitives are cloned and the layer is replaced as a whole. Only
                             // left-aligned texts reading exactly "1" are changed, to right
                             // alignment.
-                            if (copy._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Text && copy.text == "1" && copy._f2773_ == FTComponent.ComponentGraphics._f2721_.Left) copy._f2773_ = FTComponent.ComponentGraphics._f2721_.Right;
+                            if (copy._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text && copy.text == "1" && copy._f2773_ == FTComponent.ComponentGraphics.HorizontalAlign.Left) copy._f2773_ = FTComponent.ComponentGraphics.HorizontalAlign.Right;
                             copies.Add(copy);
                         }
                         layer._f2892_(copies);
@@ -388,17 +388,17 @@ namespace GalriVia
         {
             for (int layerNo = 0; layerNo < comp.GraphProps.Layers.Length; layerNo++)
             {
-                FTComponent.ComponentGraphics._c12c_ layer = comp.GraphProps.Layers[layerNo];
-                FTComponent.ComponentGraphics._c12c_._s23_[] prims = layer._f288f_;
+                FTComponent.ComponentGraphics.GraphicsLayer layer = comp.GraphProps.Layers[layerNo];
+                FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer._f288f_;
                 if (prims != null && prims.Length > 0)
                 {
-                    List<FTComponent.ComponentGraphics._c12c_._s23_> copies = new List<FTComponent.ComponentGraphics._c12c_._s23_>();
-                    foreach (FTComponent.ComponentGraphics._c12c_._s23_ prim in prims)
+                    List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> copies = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
+                    foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in prims)
                     {
-                        FTComponent.ComponentGraphics._c12c_._s23_ copy = prim.Clone();
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive copy = prim.Clone();
                         // Every text primitive is recoloured. The layer content is replaced with
                         // copies, so the original primitive array is not changed in place.
-                        if (copy._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Text) copy.color = Color.LightGreen;
+                        if (copy._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text) copy.color = Color.LightGreen;
                         copies.Add(copy);
                     }
                     layer._f2892_(copies);
@@ -406,18 +406,18 @@ namespace GalriVia
             }
         }
 
-        public static void RemoveConnectorLabels(FTComponent comp, List<FTObject._c297_> export_types, bool explicit_link)
+        public static void RemoveConnectorLabels(FTComponent comp, List<FTObject.MediumType> export_types, bool explicit_link)
         {
             if (comp._f26ad_ == FTObject.ObjectType.Component && comp.GraphProps.Layers != null && comp.GraphProps.Layers.Length > 0)
             {
                 int layerCount = comp.GraphProps.Layers.Length;
                 bool[][] done = new bool[layerCount][];
-                List<FTComponent.ComponentGraphics._c12c_._s23_>[] labels = new List<FTComponent.ComponentGraphics._c12c_._s23_>[layerCount];
+                List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>[] labels = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>[layerCount];
                 for (int layerNo = 0; layerNo < layerCount; layerNo++)
                 {
                     int primCount = comp.GraphProps.Layers[layerNo].get_prim_count;
                     done[layerNo] = new bool[primCount];
-                    labels[layerNo] = new List<FTComponent.ComponentGraphics._c12c_._s23_>(primCount);
+                    labels[layerNo] = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>(primCount);
                 }
                 foreach (FTConnector con in comp)
                 {
@@ -431,8 +431,8 @@ namespace GalriVia
                         if (primIndex >= 0)
                         {
                             done[layerIndex][primIndex] = true;
-                            FTComponent.ComponentGraphics._c12c_ layer = comp.GraphProps.Layers[layerIndex];
-                            FTComponent.ComponentGraphics._c12c_._s23_[] prims = layer._f288f_;
+                            FTComponent.ComponentGraphics.GraphicsLayer layer = comp.GraphProps.Layers[layerIndex];
+                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer._f288f_;
                             labels[layerIndex].Add(prims[primIndex]);
                         }
                     }
@@ -448,9 +448,9 @@ namespace GalriVia
             return (int)(a.dist * 1000d - b.dist * 1000d);
         }
 
-        public static void ExtractConnectorLabels(FTCircuit._cee_<FTComponent> component_list, Dictionary<string, FTConnector[]> ori_cons_on_prim_layer, bool explicit_link)
+        public static void ExtractConnectorLabels(FTCircuit.ComponentList<FTComponent> component_list, Dictionary<string, FTConnector[]> ori_cons_on_prim_layer, bool explicit_link)
         {
-            FTCircuit._cee_<FTComponent> added = new FTCircuit._cee_<FTComponent>();
+            FTCircuit.ComponentList<FTComponent> added = new FTCircuit.ComponentList<FTComponent>();
             foreach (FTComponent comp in component_list)
             {
                 if (comp._f26ad_ != FTObject.ObjectType.Component) continue;
@@ -460,12 +460,12 @@ namespace GalriVia
 
                 int layerCount = comp.GraphProps.Layers.Length;
                 bool[][] done = new bool[layerCount][];
-                List<FTComponent.ComponentGraphics._c12c_._s23_>[] labels = new List<FTComponent.ComponentGraphics._c12c_._s23_>[layerCount];
+                List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>[] labels = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>[layerCount];
                 for (int layerNo = 0; layerNo < layerCount; layerNo++)
                 {
                     int primCount = comp.GraphProps.Layers[layerNo].get_prim_count;
                     done[layerNo] = new bool[primCount];
-                    labels[layerNo] = new List<FTComponent.ComponentGraphics._c12c_._s23_>(primCount);
+                    labels[layerNo] = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>(primCount);
                 }
                 List<FTCircuit._c11b_> candidates = new List<FTCircuit._c11b_>();
                 foreach (FTConnector con in comp)
@@ -494,13 +494,13 @@ namespace GalriVia
                         if (primIndex >= 0)
                         {
                             done[layerIndex][primIndex] = true;
-                            FTComponent.ComponentGraphics._c12c_ layer = comp.GraphProps.Layers[layerIndex];
-                            FTComponent.ComponentGraphics._c12c_._s23_[] prims = layer._f288f_;
+                            FTComponent.ComponentGraphics.GraphicsLayer layer = comp.GraphProps.Layers[layerIndex];
+                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = layer._f288f_;
                             labels[layerIndex].Add(prims[primIndex]);
                             con.designation = prims[primIndex].text;
                             FTComponent label = new FTComponent(FTObject.ObjectType.Text, comp._f2a23_);
-                            FTComponent.ComponentGraphics._f2721_ hAlign = prims[primIndex]._f2773_;
-                            FTComponent.ComponentGraphics._f2722_ vAlign = prims[primIndex]._f2774_;
+                            FTComponent.ComponentGraphics.HorizontalAlign hAlign = prims[primIndex]._f2773_;
+                            FTComponent.ComponentGraphics.VerticalAlign vAlign = prims[primIndex]._f2774_;
                             PointD offset = new PointD(layer.reference_x + textX, layer.reference_y + textY);
                             // The label offset is rotated about the origin by the part's rotation,
                             // then added to the part centre, so the text lands where it was drawn
@@ -543,26 +543,26 @@ namespace GalriVia
             if (added.Count > 0) component_list.AddRange(added);
         }
 
-        public static void ExtractDesignationLabels(FTCircuit._cee_<FTComponent> component_list)
+        public static void ExtractDesignationLabels(FTCircuit.ComponentList<FTComponent> component_list)
         {
-            FTCircuit._cee_<FTComponent> added = new FTCircuit._cee_<FTComponent>();
+            FTCircuit.ComponentList<FTComponent> added = new FTCircuit.ComponentList<FTComponent>();
             foreach (FTComponent comp in component_list)
             {
                 if (comp._f26ad_ != FTObject.ObjectType.Component) continue;
                 if (!string.IsNullOrEmpty(comp._f26ac_) && comp._f26ac_.StartsWith("DDE")) continue;
                 if (comp.GraphProps.Layers == null || comp.GraphProps.Layers.Length <= 0) continue;
 
-                FTComponent.ComponentGraphics._c12c_ foundLayer = null;
+                FTComponent.ComponentGraphics.GraphicsLayer foundLayer = null;
                 int foundIndex = -1;
-                foreach (FTComponent.ComponentGraphics._c12c_ layer in comp.GraphProps.Layers)
+                foreach (FTComponent.ComponentGraphics.GraphicsLayer layer in comp.GraphProps.Layers)
                 {
                     int primNo = 0;
                     // The break leaves only the inner loop, so a later layer with a flagged text
                     // overrides an earlier one. The last layer found wins.
                     if (layer._f288f_ == null) continue;
-                    foreach (FTComponent.ComponentGraphics._c12c_._s23_ prim in layer._f288f_)
+                    foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in layer._f288f_)
                     {
-                        if (prim._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Text && prim._f27a8_)
+                        if (prim._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text && prim._f27a8_)
                         {
                             foundLayer = layer;
                             foundIndex = primNo;
@@ -573,12 +573,12 @@ namespace GalriVia
                 }
                 if (foundIndex >= 0)
                 {
-                    FTComponent.ComponentGraphics._c12c_._s23_[] prims = foundLayer._f288f_;
+                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims = foundLayer._f288f_;
                     double x = prims[foundIndex]._f5db_;
                     double y = prims[foundIndex]._f5ea_;
                     FTComponent label = new FTComponent(FTObject.ObjectType.Text, comp._f2a23_);
-                    FTComponent.ComponentGraphics._f2721_ hAlign = prims[foundIndex]._f2773_;
-                    FTComponent.ComponentGraphics._f2722_ vAlign = prims[foundIndex]._f2774_;
+                    FTComponent.ComponentGraphics.HorizontalAlign hAlign = prims[foundIndex]._f2773_;
+                    FTComponent.ComponentGraphics.VerticalAlign vAlign = prims[foundIndex]._f2774_;
                     PointD offset = new PointD(foundLayer.reference_x + x, foundLayer.reference_y + y);
                     offset.RotateAt(default(PointD), comp.GraphProps.rotation);
                     label.GraphProps.origin = comp.GraphProps.center;

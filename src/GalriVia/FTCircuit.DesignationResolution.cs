@@ -83,7 +83,7 @@ namespace GalriVia
         }
 
         //get components by type - if only_free only free components are returned
-        public FTComponent[] _f104d_(FTObject._c297_ type, bool only_free, long exclude_id, FTProject prj)
+        public FTComponent[] _f104d_(FTObject.MediumType type, bool only_free, long exclude_id, FTProject prj)
         {
             // Returns null when an exception occurs or when no component array is available.
             // Callers must handle null as well as an empty array.
@@ -100,7 +100,7 @@ namespace GalriVia
                 if (coms != null)
                 {
 
-                    _cee_<FTComponent> ret = new _cee_<FTComponent>(coms.Length, 0d);
+                    ComponentList<FTComponent> ret = new ComponentList<FTComponent>(coms.Length, 0d);
                     Dictionary<string, int> counts = new Dictionary<string, int>(coms.Length);
 
                     // The excluded component's potential is remembered so that components sharing
@@ -123,7 +123,7 @@ namespace GalriVia
                                 // A DesignationType of NA accepts every candidate. Otherwise a
                                 // candidate qualifies by matching type or by sharing the excluded
                                 // component's non-empty potential.
-                                if (type == FTObject._c297_.NA || c._f2ae0_() == type ||
+                                if (type == FTObject.MediumType.NA || c._f2ae0_() == type ||
                                     !string.IsNullOrEmpty(own_potential) && own_potential == c._f2650_(FTConst._f2f92_))
                                     ret.Add(c);
                             }
@@ -149,7 +149,7 @@ namespace GalriVia
 
                     // With no filtering requested, the candidate list is returned as is, skipping
                     // the removal pass.
-                    if (!only_free && type == FTObject._c297_.NA)
+                    if (!only_free && type == FTObject.MediumType.NA)
                         return ret.ToArray();
 
 
@@ -274,7 +274,7 @@ namespace GalriVia
         }
 
         //PE calculation
-        public static _cee_<FTComponent> _f228a_(_cee_<FTComponent> comps, FTCircuit circ, FTProject prj,
+        public static ComponentList<FTComponent> _f228a_(ComponentList<FTComponent> comps, FTCircuit circ, FTProject prj,
            BackgroundWorker worker, out bool changed)
         {
             // changed reports whether any terminal's equipotential text differs from its value
@@ -314,7 +314,7 @@ namespace GalriVia
                                 // The potential map is rebuilt for every connector and level. It
                                 // comes from all source components of the circuit or project
                                 // cache.
-                                FTComponent[] pots = circ._f104d_(FTObject._c297_.NA, false, -1, prj);
+                                FTComponent[] pots = circ._f104d_(FTObject.MediumType.NA, false, -1, prj);
                                 if (pots != null)
                                     foreach (FTComponent cc in pots)
                                     {
@@ -379,7 +379,7 @@ namespace GalriVia
         #region component designation calculation and circuit resolution
 
         //resolve potential switching components
-        public static void ResolveSwitchingElements(FTProject prj, FTCircuit ref_circ, _cee_<FTComponent> comps, Dictionary<FTComponent, FTCircuit> switch_comps,
+        public static void ResolveSwitchingElements(FTProject prj, FTCircuit ref_circ, ComponentList<FTComponent> comps, Dictionary<FTComponent, FTCircuit> switch_comps,
             Dictionary<long, FTCircuit> circs, ref bool changed, BackgroundWorker worker)
         {
             // Without the symbol library, no switching table is built or reset.
@@ -389,21 +389,21 @@ namespace GalriVia
             try
             {
                 //create connection maps according to designation of switching elements
-                Dictionary<string, _cee_<FTComponent>> switch_comps_d = new Dictionary<string, _cee_<FTComponent>>();
+                Dictionary<string, ComponentList<FTComponent>> switch_comps_d = new Dictionary<string, ComponentList<FTComponent>>();
                 // Switching components are grouped by their plain designation so a table can find
                 // all elements whose designation matches its source.
                 if (switch_comps != null)
                 {
-                    switch_comps_d = new Dictionary<string, _cee_<FTComponent>>(switch_comps.Count);
+                    switch_comps_d = new Dictionary<string, ComponentList<FTComponent>>(switch_comps.Count);
                     foreach (FTComponent c in switch_comps.Keys)
                     {
-                        _cee_<FTComponent> comls;
+                        ComponentList<FTComponent> comls;
                         if (!switch_comps_d.ContainsKey(c.designation))
                         {
-                            comls = new _cee_<FTComponent>();
+                            comls = new ComponentList<FTComponent>();
                             switch_comps_d.Add(c.designation, comls);
                         }
-                        _cee_<FTComponent> cl = switch_comps_d[c.designation];
+                        ComponentList<FTComponent> cl = switch_comps_d[c.designation];
                         cl.Add(c);
                     }
                 }
@@ -426,7 +426,7 @@ namespace GalriVia
                             //search all matching switching elements
                             if (switch_comps_d.ContainsKey(src.designation))
                             {
-                                _cee_<FTComponent> scl = switch_comps_d[src.designation];
+                                ComponentList<FTComponent> scl = switch_comps_d[src.designation];
 
                                 List<FTComponent._c138_._c139_> elements = new List<FTComponent._c138_._c139_>();
 
@@ -541,67 +541,67 @@ namespace GalriVia
                 // the input unchanged.
                 switch (tri.GraphProps._f10fa_)
                 {
-                    case FTComponent.ComponentGraphics._f2730_.SNW:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.SNW:
                         if (!south.Contains(src_con)) sorted.AddRange(south);
                         else { sorted.AddRange(north); sorted.AddRange(west); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.SNE:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.SNE:
                         if (!south.Contains(src_con)) sorted.AddRange(south);
                         else { sorted.AddRange(north); sorted.AddRange(east); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.SWE:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.SWE:
                         if (!south.Contains(src_con)) sorted.AddRange(south);
                         else { sorted.AddRange(west); sorted.AddRange(east); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.SEW:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.SEW:
                         if (!south.Contains(src_con)) sorted.AddRange(south);
                         else { sorted.AddRange(east); sorted.AddRange(west); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.NSW:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.NSW:
                         if (!north.Contains(src_con)) sorted.AddRange(north);
                         else { sorted.AddRange(south); sorted.AddRange(west); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.NSE:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.NSE:
                         if (!north.Contains(src_con)) sorted.AddRange(north);
                         else { sorted.AddRange(south); sorted.AddRange(east); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.NWE:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.NWE:
                         if (!north.Contains(src_con)) sorted.AddRange(north);
                         else { sorted.AddRange(west); sorted.AddRange(east); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.NEW:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.NEW:
                         if (!north.Contains(src_con)) sorted.AddRange(north);
                         else { sorted.AddRange(east); sorted.AddRange(west); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.WES:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.WES:
                         if (!west.Contains(src_con)) sorted.AddRange(west);
                         else { sorted.AddRange(east); sorted.AddRange(south); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.WEN:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.WEN:
                         if (!west.Contains(src_con)) sorted.AddRange(west);
                         else { sorted.AddRange(east); sorted.AddRange(north); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.WSN:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.WSN:
                         if (!west.Contains(src_con)) sorted.AddRange(west);
                         else { sorted.AddRange(south); sorted.AddRange(north); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.WNS:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.WNS:
                         if (!west.Contains(src_con)) sorted.AddRange(west);
                         else { sorted.AddRange(north); sorted.AddRange(south); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.EWS:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.EWS:
                         if (!east.Contains(src_con)) sorted.AddRange(east);
                         else { sorted.AddRange(west); sorted.AddRange(south); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.EWN:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.EWN:
                         if (!east.Contains(src_con)) sorted.AddRange(east);
                         else { sorted.AddRange(west); sorted.AddRange(north); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.ESN:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.ESN:
                         if (!east.Contains(src_con)) sorted.AddRange(east);
                         else { sorted.AddRange(south); sorted.AddRange(north); }
                         break;
-                    case FTComponent.ComponentGraphics._f2730_.ENS:
+                    case FTComponent.ComponentGraphics.ConnectorStyle.ENS:
                         if (!east.Contains(src_con)) sorted.AddRange(east);
                         else { sorted.AddRange(north); sorted.AddRange(south); }
                         break;
@@ -681,7 +681,7 @@ namespace GalriVia
                                 cons3 = new List<FTConnector>();
                                 if (cons != null)
                                     foreach (FTConnector c in cons)
-                                        if (c._f1d51_ == FTObject._c297_.Electric)//terminals
+                                        if (c._f1d51_ == FTObject.MediumType.Electric)//terminals
                                             cons3.Add(c);
                             }
 

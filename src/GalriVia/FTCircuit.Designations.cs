@@ -13,7 +13,7 @@ namespace GalriVia {
 
         // Moves the guide box downwards to avoid collision with a comp.
         // Returns the new center
-        public static PointD _f2057_(_cee_<FTComponent> comps, FTComponent c, double _f1a09_, double y_start, double x_offset, double _f3a7_, int _f533_, int _f447_) {
+        public static PointD _f2057_(ComponentList<FTComponent> comps, FTComponent c, double _f1a09_, double y_start, double x_offset, double _f3a7_, int _f533_, int _f447_) {
             // The box starts _f3a7_ below the bottom of c's extent, centred horizontally on it;
             // only its Top moves afterwards, so X and size stay fixed.
             RectangleD gc = c.GraphProps.GetRealExtent();
@@ -62,7 +62,7 @@ namespace GalriVia {
             // partial list in that case.
             int ix_selected = -1;
             try {
-                _cee_<FTComponent> tmp = new _cee_<FTComponent>();
+                ComponentList<FTComponent> tmp = new ComponentList<FTComponent>();
                 // When the project tree claims this circuit, strips come from the project-wide
                 // list; otherwise only this circuit's terminal strips are listed.
                 if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ)) {
@@ -94,7 +94,7 @@ namespace GalriVia {
         public static int _f205c_(FTProject prj, FTCircuit circ, string _f1e37_, List<string> _f1e38_) {
             int ix_selected = -1;
             try {
-                _cee_<FTComponent> tmp = new _cee_<FTComponent>();
+                ComponentList<FTComponent> tmp = new ComponentList<FTComponent>();
                 if (prj != null && prj._f3290_ != null && prj._f3290_._f20a1_(circ)) {
                     FTComponent[] a = prj._f3290_._f2282_();
                     if (a != null) tmp.AddRange(a);
@@ -120,12 +120,12 @@ namespace GalriVia {
         }
 
         // Update the texts for designating codes, especially when designating code specification for a circuit is modified.
-        public static _cee_<FTComponent> _f205d_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, out bool _f69_, BackgroundWorker _f2380_) {
+        public static ComponentList<FTComponent> _f205d_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, out bool _f69_, BackgroundWorker _f2380_) {
             // _f69_ is set true as soon as any component or connector changes; on an exception it
             // keeps whatever was reached.
             _f69_ = false;
             try {
-                DesignationFormat s = ref_circ._f2126_(prj);
+                DesignationFormat s = ref_circ.GetDesignationFormat(prj);
                 string pd = ref_circ._f212c_(prj);
                 string td = ref_circ._f212d_(prj);
                 string id = ref_circ._f212e_(prj);
@@ -306,7 +306,7 @@ namespace GalriVia {
                                         PointD p1 = conn1.Center, p2 = conn2.Center;
                                         _s15_ x1 = default(_s15_);
                                         _s15_ x2 = default(_s15_);
-                                        foreach (_s17_ p in tmp.Keys) {
+                                        foreach (Segment p in tmp.Keys) {
                                             if (p.IsHorizontal) {
                                                 if (_f208b_(p.p1.Y, p1.Y)) if (p1.X >= Math.Min(p.p1.X, p.p2.X)) if (p1.X <= Math.Max(p.p1.X, p.p2.X)) x1 = (_s15_)tmp[p];
                                                 if (_f208b_(p.p1.Y, p2.Y)) if (p2.X >= Math.Min(p.p1.X, p.p2.X)) if (p2.X <= Math.Max(p.p1.X, p.p2.X)) x2 = (_s15_)tmp[p];
@@ -348,7 +348,7 @@ namespace GalriVia {
                         if (lst.Count == 2) {
                             FTConnector conn1 = lst[0], conn2 = lst[1];
                             if (term._f24ad_(conn1, conn2)) {
-                                _cee_<FTComponent> aux = term._f2ad7_();
+                                ComponentList<FTComponent> aux = term._f2ad7_();
                                 // Auxiliary components belonging to the term are removed along
                                 // with it.
                                 foreach (FTComponent c in aux) Components.Remove(c);
@@ -395,7 +395,7 @@ namespace GalriVia {
             return false;
         }
 
-        public bool _f2101_(SharedResources._c11f_ _ff96_) {
+        public bool _f2101_(SharedResources.LanguageColumn _ff96_) {
             string s = _f2100_;
             try {
                 // The translation is looked up by the untranslated description text as key.
@@ -559,7 +559,7 @@ namespace GalriVia {
         }
 
         public string _f2124_(FTProject prj, FTComponent.DesignatingSystem system) {
-            DesignationFormat df = _f2126_(prj);
+            DesignationFormat df = GetDesignationFormat(prj);
             if (system == FTComponent.DesignatingSystem._e16b_) return df.fluidic;
             if (system == FTComponent.DesignatingSystem.Electric) return df.electric;
             else return df._f2616_;
@@ -573,7 +573,7 @@ namespace GalriVia {
             return node._f3270_();
         }
 
-        public DesignationFormat _f2126_(FTProject prj) {
+        public DesignationFormat GetDesignationFormat(FTProject prj) {
             if (!_f2025_.inherit) return _f2025_;
             else if (prj == null || prj._f3290_ == null) return new DesignationFormat(true);
             FTTreeNode node = prj._f3290_._f18f1_(this);
@@ -663,7 +663,7 @@ namespace GalriVia {
             return node._f3274_();
         }
 
-        public static bool _f212f_(_cee_<FTComponent> comps, double new_basic_unit) {
+        public static bool _f212f_(ComponentList<FTComponent> comps, double new_basic_unit) {
             // comps is dereferenced before its null check, so a null list throws here.
             double old = comps._f1dc5_;
             if (comps != null && !FTCompare._f2c3b_(new_basic_unit, old)) {
@@ -689,7 +689,7 @@ namespace GalriVia {
             } else return false;
         }
 
-        public void _f6e3_(List<_c1eb_._c1f1_> _ff7d_, string lang) {
+        public void _f6e3_(List<FTFileIO.CatalogArticle> _ff7d_, string lang) {
             if (_ff7d_ != null) {
                 // The changed flag is set even when no text was replaced.
                 _f2131_(Components, _ff7d_, lang, null);

@@ -22,7 +22,7 @@ namespace GalriVia
         public bool _f21dd_(
             Graphics g,
             long scope_id,
-            _s19_ offset,
+            SizeD offset,
             double zoom,
             bool show_selection,
             bool use_drawing_cache,
@@ -30,7 +30,7 @@ namespace GalriVia
             object dummy_sp,
             BackgroundWorker worker)
         {
-            var options = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true,
+            var options = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true,
                         true, true, true);
             options._f1dc5_ = _f1dc5_;
             options._f2888_ = false;
@@ -181,7 +181,7 @@ namespace GalriVia
                                         {
                                             if (comp._f26ad_ == FTObject.ObjectType._e133_)
                                             {
-                                                if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.Normal)
+                                                if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.Normal)
                                                 {
                                                     SolidBrush brush =
                                                         SharedResources._f25c0_(!FTCompare._f2fca_(layer_color,
@@ -194,7 +194,7 @@ namespace GalriVia
                                                     // example, a 20×20 extent at zoom 2 gives a filled
                                                     // ellipse 28×28 pixels wide, starting 6 pixels in
                                                     // from the origin.
-                                                    FTComponent.ComponentGraphics._c12c_._s23_.FillEllipse(g, brush,
+                                                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive.FillEllipse(g, brush,
                                                         (float)((comp.GraphProps.origin.X + 3)
                                                         * zoom),
                                                         (float)((comp.GraphProps.origin.Y + 3)
@@ -204,7 +204,7 @@ namespace GalriVia
                                                         (float)((comp.GraphProps.extent.Height - 6)
                                                         * zoom));
                                                 }
-                                                else if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.Small)
+                                                else if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.Small)
                                                 {
                                                     SolidBrush brush =
                                                         SharedResources._f25c0_(!FTCompare._f2fca_(layer_color,
@@ -216,7 +216,7 @@ namespace GalriVia
                                                     // The small dot is inset by 4 units on each side.
                                                     // For example, a 20×20 extent at zoom 1 gives a
                                                     // 12×12 ellipse.
-                                                    FTComponent.ComponentGraphics._c12c_._s23_.FillEllipse(g, brush,
+                                                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive.FillEllipse(g, brush,
                                                         (float)((comp.GraphProps.origin.X + 4)
                                                         * zoom),
                                                         (float)((comp.GraphProps.origin.Y + 4)
@@ -227,7 +227,7 @@ namespace GalriVia
                                                         * zoom));
                                                 }
                                                 else if (comp.GraphProps._f10fa_ ==
-                                                    FTComponent.ComponentGraphics._f2730_.Circle)
+                                                    FTComponent.ComponentGraphics.ConnectorStyle.Circle)
                                                 {
                                                     Pen pen =
                                                     SharedResources.GetPen(!FTCompare._f2fca_(layer_color,
@@ -236,7 +236,7 @@ namespace GalriVia
                                                         Color.Black);
 
 
-                                                    FTComponent.ComponentGraphics._c12c_._s23_.DrawEllipse(g, pen,
+                                                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawEllipse(g, pen,
                                                         (float)((comp.GraphProps.origin.X + 3) *
                                                         zoom),
                                                         (float)((comp.GraphProps.origin.Y + 3) *
@@ -352,7 +352,7 @@ namespace GalriVia
                                                             if (!String.IsNullOrEmpty(tag))
                                                             {
 
-                                                                var cchh = _f104d_(FTObject._c297_.NA, false,
+                                                                var cchh = _f104d_(FTObject.MediumType.NA, false,
                                                                     Linked.ID, prj);
 
                                                                 if (cchh != null)
@@ -528,8 +528,8 @@ namespace GalriVia
                                             !FTCompare._f2fca_(layer_color, Color.Transparent) ? layer_color : arrow_color,
                                             SharedResources._f252d_ * zoom);
 
-                                        FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, arrow_pen, arrow_line[0], arrow_line[1]);
-                                        FTComponent.ComponentGraphics._c12c_._s23_.FillPolygon(g, SharedResources._f25c0_(!FTCompare._f2fca_(layer_color, Color.Transparent) ? layer_color : arrow_color), arrow_head);
+                                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, arrow_pen, arrow_line[0], arrow_line[1]);
+                                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive.FillPolygon(g, SharedResources._f25c0_(!FTCompare._f2fca_(layer_color, Color.Transparent) ? layer_color : arrow_color), arrow_head);
                                     }
 
 
@@ -581,7 +581,7 @@ namespace GalriVia
                                                 // connector origin. The two list flags mark lines
                                                 // whose first or last segment is interrupted in
                                                 // diagnosis mode.
-                                                line.Draw(g, line_pen, new _s19_(
+                                                line.Draw(g, line_pen, new SizeD(
                                                     conn.Origin.X + 5,
                                                     conn.Origin.Y + 5),
                                                    1,
@@ -799,7 +799,7 @@ namespace GalriVia
                     previous = point;
                 }
 
-                FTComponent.ComponentGraphics._c12c_._s23_.DrawLines(g,
+                FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLines(g,
                     SharedResources.GetPen(Color.Black, SharedResources._f252d_ * zoom, LineStyle.STY_DOT),
                     path.ToArray());
             }
@@ -1059,7 +1059,7 @@ namespace GalriVia
             try
             {
 
-                var comps_for_del = new FTCircuit._cee_<FTComponent>(2, _f1dc5_);
+                var comps_for_del = new FTCircuit.ComponentList<FTComponent>(2, _f1dc5_);
 
                 foreach (FTComponent comp in Components)
                 {

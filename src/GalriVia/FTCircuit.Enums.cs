@@ -118,7 +118,7 @@ namespace GalriVia
     private struct _s16_
     {
       public bool _f1631_;
-      public _cee_<FTComponent> Components;
+      public ComponentList<FTComponent> Components;
       public FTProject _f2138_;
       public double _f1dc5_;
       public string _f2139_;

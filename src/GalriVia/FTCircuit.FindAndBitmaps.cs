@@ -15,7 +15,7 @@ namespace GalriVia
         /// <summary>
         /// Neuen Schaltkreis in vorhandenen einfügen
         /// </summary>
-        public void _f21c8_(_cee_<FTComponent> new_comps, bool add_quotation_mark, bool do_auto_designation, bool consider_project, bool set_layer, bool change_selection, FTProject prj, double originalConSize, double con_font_size, double cross_reference_font_size, bool set_font_sizes)
+        public void _f21c8_(ComponentList<FTComponent> new_comps, bool add_quotation_mark, bool do_auto_designation, bool consider_project, bool set_layer, bool change_selection, FTProject prj, double originalConSize, double con_font_size, double cross_reference_font_size, bool set_font_sizes)
         {
             bool cons_assigned;
             _f205d_(new_comps, this, prj, out cons_assigned, null);
@@ -55,7 +55,7 @@ namespace GalriVia
             string default_manufacturer = _f212c_(prj);
             string default_category = _f212d_(prj);
             string default_para = _f212e_(prj);
-            DesignationFormat df = _f2126_(prj);
+            DesignationFormat df = GetDesignationFormat(prj);
             // Maps anchor IDs already used by existing components; pasted connectors pointing at
             // one of them are detached below so a paste does not hijack an existing anchor.
             Dictionary<long, FTComponent> anchor_comps = new Dictionary<long, FTComponent>(designations.Values.Count);
@@ -101,12 +101,12 @@ namespace GalriVia
                     // Connectors with a non-designation anchor are renumbered per component:
                     // electric plugs as X1, X2, other anchors as M1, M2, sharing one running
                     // index.
-                    if (con._f1d51_ == FTObject._c297_.Electric && con._f2b00_ != null && !con._f2b00_._f2ae9_)
+                    if (con._f1d51_ == FTObject.MediumType.Electric && con._f2b00_ != null && !con._f2b00_._f2ae9_)
                         if (con._f2b00_._f8e1_ == "electric-plug")
                             con.designation = "X" + (++con_index).ToString();
                         else
                             con.designation = "M" + (++con_index).ToString();
-                    else if (con._f1d51_ == FTObject._c297_._e16b_ && con._f2b00_ != null && !con._f2b00_._f2ae9_)
+                    else if (con._f1d51_ == FTObject.MediumType._e16b_ && con._f2b00_ != null && !con._f2b00_._f2ae9_)
                         con.designation = "M" + (++con_index).ToString();
                 }
                 // An open designation is one starting with "?", on the component or on its enabled
@@ -117,8 +117,8 @@ namespace GalriVia
                     // A label is only created for components without a reference component, unless
                     // they always show their label.
                     if (comp._f2a6e_._f801_ < 1 || comp.show_label_always) {
-                        FTComponent.ComponentGraphics._f2721_ align = FTComponent.ComponentGraphics._f2721_.Right;
-                        FTComponent.ComponentGraphics._f2722_ valign = FTComponent.ComponentGraphics._f2722_.Center;
+                        FTComponent.ComponentGraphics.HorizontalAlign align = FTComponent.ComponentGraphics.HorizontalAlign.Right;
+                        FTComponent.ComponentGraphics.VerticalAlign valign = FTComponent.ComponentGraphics.VerticalAlign.Center;
                         FTComponent label = new FTComponent(FTObject.ObjectType.Text, comp._f2a23_);
                         label.GraphProps.extent.Width = 10.0;
                         label.GraphProps.extent.Height = 10.0;
@@ -129,7 +129,7 @@ namespace GalriVia
                             // when that point lies right of the cable centre, so the text runs
                             // away from the cable.
                             if (label.GraphProps.origin.X > comp.GraphProps.center.X)
-                                align = FTComponent.ComponentGraphics._f2721_.Left;
+                                align = FTComponent.ComponentGraphics.HorizontalAlign.Left;
                         } else {
                             string placeholder = "?";
                             label.GraphProps.origin = comp._f2670_(_f808_, null, out align, out valign, ref originalConSize, ref placeholder, true, new_comps._f1dc5_);
@@ -390,7 +390,7 @@ namespace GalriVia
         /// </summary>
         /// <param name="new_comps"></param>
         /// <param name="offset"></param>
-        public static void _f5a3_(_cee_<FTComponent> new_comps, PointD offset) {
+        public static void _f5a3_(ComponentList<FTComponent> new_comps, PointD offset) {
             foreach (FTComponent comp in new_comps)
                 comp.GraphProps.origin.Offset(offset);
         }
@@ -398,18 +398,18 @@ namespace GalriVia
         /// Kopiert die aktuellen Schaltkreise
         /// </summary>
         /// <returns></returns>
-        public _cee_<FTComponent> _f21d6_(bool include_logo_box_comps) {
+        public ComponentList<FTComponent> _f21d6_(bool include_logo_box_comps) {
             // Works on a clone, so removing cross-reference labels does not touch this circuit.
-            FTCircuit copy = new FTCircuit((_c166_)null) { Layers = (_cf0_[])this.Layers.Clone() };
+            FTCircuit copy = new FTCircuit((ComponentLibrary)null) { Layers = (_cf0_[])this.Layers.Clone() };
             copy.Components = this.Clone(true, false, true);
             copy.Components = copy._f21c2_(false, include_logo_box_comps);
-            _cee_<FTComponent> remove_list = new _cee_<FTComponent>();
+            ComponentList<FTComponent> remove_list = new ComponentList<FTComponent>();
             foreach (FTComponent comp in copy.Components) {
                 // Labels owned by cross-reference objects are dropped from the copy; the source
                 // component found in this circuit also loses them from its cross-reference list.
                 if (comp._f2a5d_ != null && comp.is_cross_reference_object)
                     remove_list.Add(comp);
-                if (comp.GraphProps.Layers != null) foreach (FTComponent.ComponentGraphics._c12c_ l in comp.GraphProps.Layers) l._f2765_();
+                if (comp.GraphProps.Layers != null) foreach (FTComponent.ComponentGraphics.GraphicsLayer l in comp.GraphProps.Layers) l._f2765_();
             }
             foreach (FTComponent comp in remove_list) {
                 if (comp.GroupParent != null && comp.GroupParent._f2a1d_ != null) comp.GroupParent._f2a1d_.Remove(comp);
@@ -502,7 +502,7 @@ namespace GalriVia
         /// <param name="prj"></param>
         /// <returns></returns>
         public FTComponent _f1596_(string designation, FTProject prj) {
-            DesignationFormat df = _f2126_(prj);
+            DesignationFormat df = GetDesignationFormat(prj);
             foreach (FTComponent comp in Components)
                 if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip) {
                     // With auto designation the match is against the stored designation or the one
@@ -557,7 +557,7 @@ namespace GalriVia
         /// <param name="prj"></param>
         /// <returns></returns>
         public FTComponent _f1597_(string designation, FTProject prj) {
-            DesignationFormat df = _f2126_(prj);
+            DesignationFormat df = GetDesignationFormat(prj);
             foreach (FTComponent comp in Components)
                 if (comp._f26ad_ == FTObject.ObjectType.Cable) {
                     if (comp._f2a6e_._f2a67_) {
@@ -693,7 +693,7 @@ namespace GalriVia
                     int width = w > 0 ? w : (int)g.VisibleClipBounds.Width;
                     int height = h > 0 ? h : (int)g.VisibleClipBounds.Height;
 
-                    var ext_parameter = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true) { _f2877_ = true };
+                    var ext_parameter = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true) { _f2877_ = true };
                     RectangleD extent = GetRealExtent(layer_filter, ext_parameter);
                     // Keeps the extent's aspect ratio by deriving the height from the width, e.g.
                     // width 800 and extent 200x100 give height 400.
@@ -718,7 +718,7 @@ namespace GalriVia
                         g0.Clear(System.Drawing.Color.White);
                         // The offset moves the extent's corner to the border and centres the
                         // scaled drawing in the remaining space on both axes.
-                        _s19_ offset = new _s19_(-(border / zoomfact - extent.X + ((totalextent_container.Width - extent.Width * zoomfact) / (double)zoomfact) / 2.0),
+                        SizeD offset = new SizeD(-(border / zoomfact - extent.X + ((totalextent_container.Width - extent.Width * zoomfact) / (double)zoomfact) / 2.0),
                                                     -(border / zoomfact - extent.Y + ((totalextent_container.Height - extent.Height * zoomfact) / (double)zoomfact) / 2.0));
                         // Drawing at 99 % of the zoom leaves a small margin so edge lines are not
                         // clipped; a failed draw returns null and frees the bitmap.
@@ -745,7 +745,7 @@ namespace GalriVia
         /// <param name="layer_filter">Nur Komponenten dieser Ebene zeichnen (-1 = alle  zeichnen)</param>
         /// <param name="offset">übers. Offset für alle Objekte</param>
         /// <returns></returns>
-        public bool _f21dd_(Graphics g, long layer_filter, _s19_ offset, double zoom, bool show_selection, bool use_drawing_cache, BackgroundWorker BGWorker = null) {
+        public bool _f21dd_(Graphics g, long layer_filter, SizeD offset, double zoom, bool show_selection, bool use_drawing_cache, BackgroundWorker BGWorker = null) {
             return _f21dd_(g, layer_filter, offset, zoom, show_selection, use_drawing_cache, null, null, BGWorker);
         }
 
@@ -756,7 +756,7 @@ namespace GalriVia
         /// <param name="layer_filter">Nur Komponenten dieser Ebene zeichnen (-1 = alle  zeichnen)</param>
         /// <param name="offset">übers. Offset für alle Objekte</param>
         /// <returns></returns>
-        public bool _f21dd_(Graphics g, long layer_filter, _s19_ offset, double zoom, bool show_selection, bool use_drawing_cache, FTProject prj, BackgroundWorker BGWorker) {
+        public bool _f21dd_(Graphics g, long layer_filter, SizeD offset, double zoom, bool show_selection, bool use_drawing_cache, FTProject prj, BackgroundWorker BGWorker) {
             return _f21dd_(g, layer_filter, offset, zoom, show_selection, use_drawing_cache, prj, null, BGWorker);
         }
     }

@@ -14,7 +14,7 @@ namespace GalriVia
         /// An extended generic list that maintains a list of removed components
         /// </summary>
         /// <typeparam name="T"></typeparam>
-        public class _cee_<T> : List<T>
+        public class ComponentList<T> : List<T>
         {
             /// <summary>
             /// Backsense is used for flex lines to determine the position of flex elements on the line
@@ -23,18 +23,18 @@ namespace GalriVia
             /// <summary>
             /// The capacity only presizes the list, and bs sets the backsense value.
             /// </summary>
-            public _cee_(int capacity, double bs) : base(capacity) { _f1dc5_ = bs; }
-            public _cee_() { }
+            public ComponentList(int capacity, double bs) : base(capacity) { _f1dc5_ = bs; }
+            public ComponentList() { }
             /// <summary>
             /// Copy constructor is important when using linq queries like: GetConfirmed().Where
             /// </summary>
             /// <param name="collection"></param>
-            public _cee_(IEnumerable<T> collection)
+            public ComponentList(IEnumerable<T> collection)
                 : base(collection)
             {
                 // Both checks are the same test. The backsense value is carried over only when the
-                // source is a _cee_<FTComponent>; for any other source it stays at 1.
-                if (collection is _cee_<FTComponent> && collection is _cee_<FTComponent>) _f1dc5_ = ((_cee_<FTComponent>)collection)._f1dc5_;
+                // source is a ComponentList<FTComponent>; for any other source it stays at 1.
+                if (collection is ComponentList<FTComponent> && collection is ComponentList<FTComponent>) _f1dc5_ = ((ComponentList<FTComponent>)collection)._f1dc5_;
             }
             /// <summary>
             /// A list of removed elements.
@@ -672,11 +672,11 @@ namespace GalriVia
                             else if (line != null) parent = line.connector.component._f2a23_;
 
                             FTComponent txt = new FTComponent(FTObject.ObjectType.Text, parent);
-                            FTComponent.ComponentGraphics._f2721_ h_align = FTComponent.ComponentGraphics._f2721_.Center;
-                            FTComponent.ComponentGraphics._f2722_ v_align = FTComponent.ComponentGraphics._f2722_.Top;
+                            FTComponent.ComponentGraphics.HorizontalAlign h_align = FTComponent.ComponentGraphics.HorizontalAlign.Center;
+                            FTComponent.ComponentGraphics.VerticalAlign v_align = FTComponent.ComponentGraphics.VerticalAlign.Top;
                             if (line != null)
                             {
-                                FTComponent.ComponentGraphics._f2721_ line_align;
+                                FTComponent.ComponentGraphics.HorizontalAlign line_align;
                                 double angle;
                                 txt.GraphProps.origin = line._f2670_(out line_align, out angle, _f1046_, 10.0);
                                 txt.GraphProps.rotation = angle;
@@ -691,14 +691,14 @@ namespace GalriVia
                                     if (name.EndsWith("label1"))
                                     {
                                         txt.GraphProps.origin = comp._f2670_(0.5, 0.0, 0.0, -10.0, 0, -1);
-                                        h_align = FTComponent.ComponentGraphics._f2721_.Left;
-                                        v_align = FTComponent.ComponentGraphics._f2722_.Bottom;
+                                        h_align = FTComponent.ComponentGraphics.HorizontalAlign.Left;
+                                        v_align = FTComponent.ComponentGraphics.VerticalAlign.Bottom;
                                     }
                                     else
                                     {
                                         txt.GraphProps.origin = comp._f2670_(0.5, 1.0, 0.0, 0.0, 0, 1);
-                                        h_align = FTComponent.ComponentGraphics._f2721_.Left;
-                                        v_align = FTComponent.ComponentGraphics._f2722_.Top;
+                                        h_align = FTComponent.ComponentGraphics.HorizontalAlign.Left;
+                                        v_align = FTComponent.ComponentGraphics.VerticalAlign.Top;
                                     }
                                 }
                                 else
@@ -843,7 +843,7 @@ namespace GalriVia
                             FTComponent txt = new FTComponent(FTObject.ObjectType.Text, parent);
                             if (line != null)
                             {
-                                FTComponent.ComponentGraphics._f2721_ line_align;
+                                FTComponent.ComponentGraphics.HorizontalAlign line_align;
                                 double angle;
                                 txt.GraphProps.origin = line._f2670_(out line_align, out angle, _f1046_, 10.0);
                                 txt.GraphProps.rotation = angle;
@@ -854,8 +854,8 @@ namespace GalriVia
                             txt.GraphProps.extent.Height = 10;
                             txt.GraphProps.layer = page._f2081_ ? layer : page._f2080_;
 
-                            FTComponent.ComponentGraphics._f2721_ h_align = FTComponent.ComponentGraphics._f2721_.Center;
-                            FTComponent.ComponentGraphics._f2722_ v_align = FTComponent.ComponentGraphics._f2722_.Top;
+                            FTComponent.ComponentGraphics.HorizontalAlign h_align = FTComponent.ComponentGraphics.HorizontalAlign.Center;
+                            FTComponent.ComponentGraphics.VerticalAlign v_align = FTComponent.ComponentGraphics.VerticalAlign.Top;
                             if (id != null && id.Length > 0)
                                 txt.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new string[] { designation + "." + id }, "Arial", _f1189_, FontStyle.Regular, 0, Color.Black, h_align, v_align, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
                             else
@@ -947,18 +947,18 @@ namespace GalriVia
                         if (_f24c3_ <= 0 || comp.ID == _f24c3_)
                             if (comp._f261a_ != null && comp._f261a_.Parameter != null)
                             {
-                                foreach (_c166_._c167_._c194_ parameter in comp._f261a_.Parameter.Values)
+                                foreach (ComponentLibrary.ComponentClass._c194_ parameter in comp._f261a_.Parameter.Values)
                                 {
                                     if (comp.ID == _f24c3_)
                                     {
                                         // The target component may supply either parameter kind.
                                         // Others give only one kind, chosen by the _f26cb_ flag,
                                         // when only_parameters is set.
-                                        if (only_parameters && parameter._f2d64_ != _c166_._c167_._c194_._f2d63_._e1a7_ && parameter._f2d64_ != _c166_._c167_._c194_._f2d63_.State)
+                                        if (only_parameters && parameter._f2d64_ != ComponentLibrary.ComponentClass._c194_._f2d63_._e1a7_ && parameter._f2d64_ != ComponentLibrary.ComponentClass._c194_._f2d63_.State)
                                             continue;
                                     }
-                                    else if ((!comp._f26cb_ && only_parameters && parameter._f2d64_ != _c166_._c167_._c194_._f2d63_._e1a7_) ||
-                                        (comp._f26cb_ && only_parameters && parameter._f2d64_ != _c166_._c167_._c194_._f2d63_.State))
+                                    else if ((!comp._f26cb_ && only_parameters && parameter._f2d64_ != ComponentLibrary.ComponentClass._c194_._f2d63_._e1a7_) ||
+                                        (comp._f26cb_ && only_parameters && parameter._f2d64_ != ComponentLibrary.ComponentClass._c194_._f2d63_.State))
                                         continue;
 
 

@@ -18,7 +18,7 @@ namespace GalriVia
 		/// _f2009_. Otherwise they come from the given list only. Returns the same list.
 		/// Cancellation returns early with the work done so far.
 		/// </summary>
-		public static _cee_<FTComponent> _f23e3_(_cee_<FTComponent> comps, FTCircuit ref_circ, bool _f5b4_, FTProject prj, Hashtable _f1389_, ref bool _f69_, _c11f_ _ff96_, BackgroundWorker _f2380_)
+		public static ComponentList<FTComponent> _f23e3_(ComponentList<FTComponent> comps, FTCircuit ref_circ, bool _f5b4_, FTProject prj, Hashtable _f1389_, ref bool _f69_, LanguageColumn _ff96_, BackgroundWorker _f2380_)
 		{
 			try
 			{
@@ -49,7 +49,7 @@ namespace GalriVia
 									{
 										if(other_info == null)
 										{
-											DesignationFormat df = mfc._f2126_(prj);
+											DesignationFormat df = mfc.GetDesignationFormat(prj);
 											string dt1 = mfc._f212c_(prj);
 											string dt2 = mfc._f212d_(prj);
 											string dt3 = mfc._f212e_(prj);
@@ -63,7 +63,7 @@ namespace GalriVia
 				}
 				else
 				{
-					DesignationFormat df = ref_circ._f2126_(prj);
+					DesignationFormat df = ref_circ.GetDesignationFormat(prj);
 					string dt1 = ref_circ._f212c_(prj);
 					string dt2 = ref_circ._f212d_(prj);
 					string dt3 = ref_circ._f212e_(prj);
@@ -267,7 +267,7 @@ namespace GalriVia
 		/// Resolves each line's end connectors through shared potential groups and refreshes line
 		/// designations. Returns null if cancelled.
 		/// </summary>
-		public static _cee_<FTComponent> _f23e7_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, ref bool _f69_, BackgroundWorker _f2380_)
+		public static ComponentList<FTComponent> _f23e7_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, ref bool _f69_, BackgroundWorker _f2380_)
 		{
 			try
 			{
@@ -397,7 +397,7 @@ namespace GalriVia
 		/// Refreshes page-dependent data on every component not flagged _f2a36_ or _f2a3f_, then
 		/// passes the list through _f12a9_. Returns null if cancelled.
 		/// </summary>
-		public static _cee_<FTComponent> _f23ea_(_cee_<FTComponent> comps, FTCircuit ref_circ, ref bool _f69_, BackgroundWorker _f2380_)
+		public static ComponentList<FTComponent> _f23ea_(ComponentList<FTComponent> comps, FTCircuit ref_circ, ref bool _f69_, BackgroundWorker _f2380_)
 		{
 			foreach(FTComponent comp in comps)
 			{
@@ -419,7 +419,7 @@ namespace GalriVia
 		/// Convenience overload. It starts with an empty reference tree and lets the full overload
 		/// collect references and the lookup table.
 		/// </summary>
-		public static _cee_<FTComponent> _f23f7_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, ref bool _f69_,
+		public static ComponentList<FTComponent> _f23f7_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, ref bool _f69_,
 			double line_font_size, BackgroundWorker _f2380_)
 		{
 			FTProject._c1cd_ refTree = new FTProject._c1cd_();
@@ -429,7 +429,7 @@ namespace GalriVia
 		/// <summary>
 		/// Update the graphical presentation of conductor designations
 		/// </summary>
-		public static _cee_<FTComponent> _f23f7_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable _f1389_,
+		public static ComponentList<FTComponent> _f23f7_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable _f1389_,
 			FTObject._c127_ references, FTProject._c1cd_ ref_tree, ref bool _f69_, double line_font_size, BackgroundWorker _f2380_)
 		{
 			// Unlike the other passes, this one resets the change flag on entry. The flag
@@ -479,7 +479,7 @@ namespace GalriVia
 									{
 										if(other_info == null)
 										{
-											DesignationFormat df = mfc._f2126_(prj);
+											DesignationFormat df = mfc.GetDesignationFormat(prj);
 											string dt1 = mfc._f212c_(prj);
 											string dt2 = mfc._f212d_(prj);
 											string dt3 = mfc._f212e_(prj);
@@ -494,7 +494,7 @@ namespace GalriVia
 				}
 				else
 				{
-					DesignationFormat df = ref_circ._f2126_(prj);
+					DesignationFormat df = ref_circ.GetDesignationFormat(prj);
 					string dt1 = ref_circ._f212c_(prj);
 					string dt2 = ref_circ._f212d_(prj);
 					string dt3 = ref_circ._f212e_(prj);
@@ -538,7 +538,7 @@ namespace GalriVia
 				}
 				#endregion
 
-				_cee_<FTComponent> new_comps = new _cee_<FTComponent>();		// Components to be added to the circuit
+				ComponentList<FTComponent> new_comps = new ComponentList<FTComponent>();		// Components to be added to the circuit
 
 				#region Symbol components
 				List<FTLine> all_lines = new List<FTLine>();
@@ -564,10 +564,10 @@ namespace GalriVia
 					{
 						try	//to find the cutting points of the graphics representation of the cable with any connected lines
 						{
-							List<FTComponent.ComponentGraphics._c12c_._s23_> sections = new List<FTComponent.ComponentGraphics._c12c_._s23_>();
+							List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> sections = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
 							// Only the first section of the first layer is treated as the cable's
 							// line. Its ends are rotated and moved to absolute coordinates.
-							FTComponent.ComponentGraphics._c12c_._s23_ sec_pl = comp.GraphProps.Layers[0]._f288f_[0];
+							FTComponent.ComponentGraphics.GraphicsLayer.Primitive sec_pl = comp.GraphProps.Layers[0]._f288f_[0];
 							sections.Add(sec_pl);
 
 							double rotation = comp.GraphProps.rotation;
@@ -575,7 +575,7 @@ namespace GalriVia
 							double cy1 = comp.GraphProps.center.Y + FTObject._f26b1_(0, rotation, sec_pl.x1, sec_pl.y1);
 							double cx2 = comp.GraphProps.center.X + FTObject._f26b1_(1, rotation, sec_pl.x2, sec_pl.y2);
 							double cy2 = comp.GraphProps.center.Y + FTObject._f26b1_(0, rotation, sec_pl.x2, sec_pl.y2);
-							_s17_ cable_seg = new _s17_(cx1, cy1, cx2, cy2);
+							Segment cable_seg = new Segment(cx1, cy1, cx2, cy2);
 							RectangleD extent = comp.GraphProps.GetRealExtent();
 
 							List<FTComponent._c13e_._c13f_> wires = new List<FTComponent._c13e_._c13f_>();
@@ -590,7 +590,7 @@ namespace GalriVia
 									_ = line.connector.Origin;
 									PointD p1 = line._f2678_(pt_idx - 1);
 									PointD p2 = line._f2678_(pt_idx);
-									_s17_ line_seg = new _s17_(p1, p2);
+									Segment line_seg = new Segment(p1, p2);
 
 									if(cable_seg.IntersectsWith(line_seg))
 									{
@@ -606,7 +606,7 @@ namespace GalriVia
 											double rx = FTObject._f26b1_(1, -rotation, cross.X, cross.Y);
 											double ry = FTObject._f26b1_(0, -rotation, cross.X, cross.Y);
 
-											FTComponent.ComponentGraphics._c12c_._s23_ mark = new FTComponent.ComponentGraphics._c12c_._s23_();
+											FTComponent.ComponentGraphics.GraphicsLayer.Primitive mark = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
 											// Half the size of the diagonal slash drawn at each
 											// crossing.
 											double half = 5.56777;
@@ -681,7 +681,7 @@ namespace GalriVia
 												// vertical segments.
 												bool text_flag = false;
 												FTComponent text_comp = new FTComponent(FTObject.ObjectType.Text, line.connector.component._f2a23_);
-												FTComponent.ComponentGraphics._f2721_ align = FTComponent.ComponentGraphics._f2721_.Left;
+												FTComponent.ComponentGraphics.HorizontalAlign align = FTComponent.ComponentGraphics.HorizontalAlign.Left;
 												if(line_seg.IsVertical)
 													text_comp.GraphProps.origin = new PointD(cross.X - 10, cross.Y - 15);
 												else
@@ -696,7 +696,7 @@ namespace GalriVia
 
 												text_comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(
 													new string[] { line.designation + "." + FTConst._f2f83_ }, "Arial", line_font_size,
-													FontStyle.Regular, 0, Color.Black, align, FTComponent.ComponentGraphics._f2722_.Center,
+													FontStyle.Regular, 0, Color.Black, align, FTComponent.ComponentGraphics.VerticalAlign.Center,
 													FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
 
 												text_comp.GraphProps.text_box._f651_ = text_flag;

@@ -11,17 +11,17 @@ namespace GalriVia
     {
         public RectangleD GetRealExtent(long flags)
         {
-            FTComponent.ComponentGraphics._c12c_._c12f_ extent_mask = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+            FTComponent.ComponentGraphics.GraphicsLayer._c12f_ extent_mask = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
             return GetRealExtent(Components, flags, extent_mask);
         }
-        public static RectangleD GetRealExtent(_cee_<FTComponent> comps)
+        public static RectangleD GetRealExtent(ComponentList<FTComponent> comps)
         {
-            FTComponent.ComponentGraphics._c12c_._c12f_ extent_mask = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+            FTComponent.ComponentGraphics.GraphicsLayer._c12f_ extent_mask = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
             return GetRealExtent(comps, -1, extent_mask);
         }
-        public static RectangleD GetRealExtent(long flags, _cee_<FTComponent> comps)
+        public static RectangleD GetRealExtent(long flags, ComponentList<FTComponent> comps)
         {
-            FTComponent.ComponentGraphics._c12c_._c12f_ extent_mask = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+            FTComponent.ComponentGraphics.GraphicsLayer._c12f_ extent_mask = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
             return GetRealExtent(comps, flags, extent_mask);
         }
         /// <summary>
@@ -29,16 +29,16 @@ namespace GalriVia
         /// </summary>
         public RectangleD _f216d_()
         {
-            _cee_<FTComponent> comps = new _cee_<FTComponent>();
+            ComponentList<FTComponent> comps = new ComponentList<FTComponent>();
             foreach (FTComponent c in Components)
                 if (c.GraphProps.layer > 0)
                     comps.Add(c);
-            FTComponent.ComponentGraphics._c12c_._c12f_ extent_mask = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+            FTComponent.ComponentGraphics.GraphicsLayer._c12f_ extent_mask = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
             return GetRealExtent(comps, -1, extent_mask);
         }
-        public _cee_<FTComponent> _f216e_(int layer)
+        public ComponentList<FTComponent> _f216e_(int layer)
         {
-            _cee_<FTComponent> comps = new _cee_<FTComponent>(Components.Count, Components._f1dc5_);
+            ComponentList<FTComponent> comps = new ComponentList<FTComponent>(Components.Count, Components._f1dc5_);
             foreach (FTComponent c in Components)
                 if (c.GraphProps.layer == layer)
                     comps.Add(c);
@@ -73,10 +73,10 @@ namespace GalriVia
         {
             try
             {
-                _cee_<FTComponent> comps = _f216e_(0);
+                ComponentList<FTComponent> comps = _f216e_(0);
                 if (comps != null && comps.Count > 0)
                 {
-                    FTComponent.ComponentGraphics._c12c_._c12f_ extent_mask = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+                    FTComponent.ComponentGraphics.GraphicsLayer._c12f_ extent_mask = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
                     extent_mask._f2884_ = true;
                     RectangleD extent = FTCircuit.GetRealExtent(comps, -1, extent_mask);
                     // The auxiliary grid spacing is a quarter of the far edge, since *2.5/10
@@ -101,7 +101,7 @@ namespace GalriVia
         /// Copies the frame parts onto background layer 0 of this circuit and returns their extent.
         /// The extent excludes any ruler part, since the ruler is rebuilt separately.
         /// </summary>
-        public RectangleD SetDrawingFrameComponents(_cee_<FTComponent> frame_comps, string drawing_frame_aux)
+        public RectangleD SetDrawingFrameComponents(ComponentList<FTComponent> frame_comps, string drawing_frame_aux)
         {
             RectangleD extent = new RectangleD();
             bool has_layer0 = _f2161_(0);
@@ -113,7 +113,7 @@ namespace GalriVia
                 // default.
                 if (!has_layer0)
                     _f210f_._f25cb_ = PageDivisionData._f25ca_.Manual;
-                _cee_<FTComponent> comps = new _cee_<FTComponent>(frame_comps.Count, _f1dc5_);
+                ComponentList<FTComponent> comps = new ComponentList<FTComponent>(frame_comps.Count, _f1dc5_);
                 bool is_border_comp = false;
                 foreach (FTComponent c in frame_comps)
                 {
@@ -165,7 +165,7 @@ namespace GalriVia
         /// Collects the frame text-box parts that have no attribute entry yet, skipping names
         /// starting with "%". Each is added once as an empty attribute.
         /// </summary>
-        public void _f2173_(_cee_<FTComponent> frame_comps)
+        public void _f2173_(ComponentList<FTComponent> frame_comps)
         {
             try
             {
@@ -259,7 +259,7 @@ namespace GalriVia
         /// settings, and returns the same collection. Any failure inside leaves comps partly
         /// updated and returns it.
         /// </summary>
-        public static _cee_<FTComponent> _f12a9_(_cee_<FTComponent> comps, FTCircuit ref_circ)
+        public static ComponentList<FTComponent> _f12a9_(ComponentList<FTComponent> comps, FTCircuit ref_circ)
         {
             // Returns unchanged when there is no reference circuit, or when the auto-border
             // setting is off and no frame XML is stored.
@@ -385,9 +385,9 @@ namespace GalriVia
                             if (r.Bottom < outer_bottom - 5 && r.Bottom > inner_bottom)
                                 inner_bottom = r.Bottom;
                             if (FTCompare._f2fc8_(c.GraphProps.rotation) && FTCompare._f2fc7_(c.GraphProps._f0_, 1) && FTCompare._f2fc7_(c.GraphProps._f1_, 1))
-                                foreach (FTComponent.ComponentGraphics._c12c_ pr in c.GraphProps.Layers)
-                                    foreach (FTComponent.ComponentGraphics._c12c_._s23_ pr2 in pr._f288f_)
-                                        if (pr2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line && FTCompare._f2fc7_(pr2.y1, pr2.y2))
+                                foreach (FTComponent.ComponentGraphics.GraphicsLayer pr in c.GraphProps.Layers)
+                                    foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive pr2 in pr._f288f_)
+                                        if (pr2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && FTCompare._f2fc7_(pr2.y1, pr2.y2))
                                         {
                                             // Page Y is origin plus half the extent (the part
                                             // centre), plus the layer reference, plus the
@@ -409,9 +409,9 @@ namespace GalriVia
                             if (r.Right < outer_right - 5 && r.Right > inner_right)
                                 inner_right = r.Right;
                             if (FTCompare._f2fc8_(c.GraphProps.rotation) && FTCompare._f2fc7_(c.GraphProps._f0_, 1) && FTCompare._f2fc7_(c.GraphProps._f1_, 1))
-                                foreach (FTComponent.ComponentGraphics._c12c_ pr in c.GraphProps.Layers)
-                                    foreach (FTComponent.ComponentGraphics._c12c_._s23_ pr2 in pr._f288f_)
-                                        if (pr2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line && FTCompare._f2fc7_(pr2.x1, pr2.x2))
+                                foreach (FTComponent.ComponentGraphics.GraphicsLayer pr in c.GraphProps.Layers)
+                                    foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive pr2 in pr._f288f_)
+                                        if (pr2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && FTCompare._f2fc7_(pr2.x1, pr2.x2))
                                         {
                                             double line_x = c.GraphProps.origin.X + c.GraphProps.extent.Width / 2 + pr.reference_x + pr2.x1;
                                             if (line_x > outer_left + 5 && line_x < inner_left)
@@ -464,13 +464,13 @@ namespace GalriVia
                                     }
                                     else if (FTCompare._f2fc8_(c.GraphProps.rotation) && FTCompare._f2fc7_(c.GraphProps._f0_, 1) && FTCompare._f2fc7_(c.GraphProps._f1_, 1))
                                     {
-                                        foreach (FTComponent.ComponentGraphics._c12c_ pr in c.GraphProps.Layers)
+                                        foreach (FTComponent.ComponentGraphics.GraphicsLayer pr in c.GraphProps.Layers)
                                             if (pr.get_prim_count > 0)
                                             {
-                                                List<FTComponent.ComponentGraphics._c12c_._s23_> to_uprem_prs = new List<FTComponent.ComponentGraphics._c12c_._s23_>();
-                                                foreach (FTComponent.ComponentGraphics._c12c_._s23_ pr2 in pr._f288f_)
-                                                    if (pr2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line ||
-                                                        pr2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Text)
+                                                List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> to_uprem_prs = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
+                                                foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive pr2 in pr._f288f_)
+                                                    if (pr2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line ||
+                                                        pr2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text)
                                                     {
                                                         // These use the same centre-based local-to-page
                                                         // offset as the line scan above, applied to both
@@ -519,7 +519,7 @@ namespace GalriVia
 
                 if (has_top || has_left || has_bottom || has_right)
                 {
-                    FTComponent.ComponentGraphics._c12c_ new_comp = ruler_comp.GraphProps._f274a_("$DIV_RULER");
+                    FTComponent.ComponentGraphics.GraphicsLayer new_comp = ruler_comp.GraphProps._f274a_("$DIV_RULER");
                     if (new_comp == null)
                         new_comp = ruler_comp.GraphProps._f2745_("$DIV_RULER");
 
@@ -528,7 +528,7 @@ namespace GalriVia
                     // frame's outer edge, so that the labels fit on both.
                     double ext2 = Math.Max(pd._f25c6_[pd._f25c6_.Length - 1], outer_bottom);
                     double ext1 = Math.Max(pd._f25c8_[pd._f25c8_.Length - 1], outer_right);
-                    ruler_comp.GraphProps.extent = new _s19_(ext1, ext2);
+                    ruler_comp.GraphProps.extent = new SizeD(ext1, ext2);
                     ruler_comp.GraphProps.layer = 0;
 
                     // When frame XML is stored, the ruler is rendered through the frame loader.
@@ -610,7 +610,7 @@ namespace GalriVia
                     }
                     else
                     {
-                        List<FTComponent.ComponentGraphics._c12c_._s23_> prims = new List<FTComponent.ComponentGraphics._c12c_._s23_>();
+                        List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> prims = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
                         // Label height is two thirds of the band depth, taken from the top band if
                         // present and otherwise the bottom, left or right band in that order. For
                         // example, outer 0 and inner 15 give 10.
@@ -692,7 +692,7 @@ namespace GalriVia
         /// separator line at every stop after the first, spanning the band depth ext2 - ext1. Fewer
         /// than two stops draw nothing.
         /// </summary>
-        private static void AddRowRulerPrims(double ext1, double ext2, double text_height, double x, PageDivisionData pd, FTComponent new_comp, List<FTComponent.ComponentGraphics._c12c_._s23_> prims)
+        private static void AddRowRulerPrims(double ext1, double ext2, double text_height, double x, PageDivisionData pd, FTComponent new_comp, List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> prims)
         {
             try
             {
@@ -705,14 +705,14 @@ namespace GalriVia
 
                     if (i > 0)
                     {
-                        FTComponent.ComponentGraphics._c12c_._s23_ line;
-                        line = new FTComponent.ComponentGraphics._c12c_._s23_();
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive line;
+                        line = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                         line.AddLine(x, y1, x + (ext2 - ext1), y1, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                         prims.Add(line);
                     }
 
-                    FTComponent.ComponentGraphics._c12c_._s23_ text;
-                    text = new FTComponent.ComponentGraphics._c12c_._s23_();
+                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive text;
+                    text = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                     text.AddText(new PointD(x + (ext2 - ext1) / 2, y2), "Arial", FontStyle.Regular, text_height,
                         ADJUSTMENTTYPE.ADJ_CENTER, ADJUSTMENTTYPE.ADJ_CENTER, 0, Color.Black, Color.Transparent,
                         new string[] { pd._f25c7_[i] });
@@ -726,7 +726,7 @@ namespace GalriVia
         /// This is the column counterpart of AddRowRulerPrims. It uses vcol stops and pd._f25c9_
         /// labels, with vertical separators.
         /// </summary>
-        private static void AddColumnRulerPrims(double ext1, double ext2, double text_height, double y, PageDivisionData pd, FTComponent new_comp, List<FTComponent.ComponentGraphics._c12c_._s23_> prims)
+        private static void AddColumnRulerPrims(double ext1, double ext2, double text_height, double y, PageDivisionData pd, FTComponent new_comp, List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> prims)
         {
             try
             {
@@ -737,14 +737,14 @@ namespace GalriVia
 
                     if (i > 0)
                     {
-                        FTComponent.ComponentGraphics._c12c_._s23_ line;
-                        line = new FTComponent.ComponentGraphics._c12c_._s23_();
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive line;
+                        line = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                         line.AddLine(x1, y, x1, y + (ext2 - ext1), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                         prims.Add(line);
                     }
 
-                    FTComponent.ComponentGraphics._c12c_._s23_ text;
-                    text = new FTComponent.ComponentGraphics._c12c_._s23_();
+                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive text;
+                    text = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                     text.AddText(new PointD(x2, y + (ext2 - ext1) / 2), "Arial", FontStyle.Regular, text_height,
                         ADJUSTMENTTYPE.ADJ_CENTER, ADJUSTMENTTYPE.ADJ_CENTER, 0, Color.Black, Color.Transparent, new string[] { pd._f25c9_[i] });
                     prims.Add(text);
@@ -825,7 +825,7 @@ namespace GalriVia
             double scaled_y = y * comp.GraphProps._f1_;
             double rot_x = FTObject._f26b1_(1, comp.GraphProps.rotation, scaled_x, scaled_y);
             double rot_y = FTObject._f26b1_(0, comp.GraphProps.rotation, scaled_x, scaled_y);
-            PointD new_c = comp.GraphProps._f2707_ + new _s19_(comp.GraphProps._f2708_.Width / 2 + ref_x + rot_x,
+            PointD new_c = comp.GraphProps._f2707_ + new SizeD(comp.GraphProps._f2708_.Width / 2 + ref_x + rot_x,
                 comp.GraphProps._f2708_.Height / 2 + ref_y + rot_y);
             bool aligned = false;
             _f219f_(new_c, grid_step, ref offset_x, ref offset_y, ref min_dx, ref min_dy, ref aligned);

@@ -26,20 +26,20 @@ namespace GalriVia
             if (comp.GraphProps.text_box != null)
                 comp.GraphProps.text_box._f276c_ = new long[] { owner_id };
         }
-        public _cee_<FTComponent> Clone(bool copy_primitives, bool new_id, bool deep_copy)
+        public ComponentList<FTComponent> Clone(bool copy_primitives, bool new_id, bool deep_copy)
         {
             // The deep_copy argument is overwritten here, so every branch guarded by deep_copy
             // below always runs and the caller's value has no effect.
             deep_copy = true;
 
             // original	with copied	components
-            _cee_<FTComponent> copy = null;
+            ComponentList<FTComponent> copy = null;
             // The lock covers cloning and relinking so Components does not change while the
             // id-keyed map is built and read; the new-id pass below runs outside it and only
             // touches the copy.
             lock (this)
             {
-                copy = new _cee_<FTComponent>(Components.Count, Components._f1dc5_);
+                copy = new ComponentList<FTComponent>(Components.Count, Components._f1dc5_);
                 copy._f2005_ = new List<long>(Components._f2005_);
                 // [original component] -> [copied component]
                 Dictionary<long, FTComponent> hash_map = new Dictionary<long, FTComponent>(Components.Count);
@@ -54,10 +54,10 @@ namespace GalriVia
                     // vonalak és csatlakozások
                     for (int l = 0; l < c.GraphProps.Layers.Length; l++)
                     {
-                        FTComponent.ComponentGraphics._c12c_ layer = c.GraphProps.Layers[l];
+                        FTComponent.ComponentGraphics.GraphicsLayer layer = c.GraphProps.Layers[l];
                         // The copy is assumed to have the same layer count and connector order as
                         // the original, so index l and x address matching elements on both sides.
-                        FTComponent.ComponentGraphics._c12c_ new_layer = n.GraphProps.Layers[l];
+                        FTComponent.ComponentGraphics.GraphicsLayer new_layer = n.GraphProps.Layers[l];
                         if (layer._f286c_ != null &&
                             layer._f286c_.Length > 0)
                             for (int x = 0; x < layer._f286c_.Length; x++)
@@ -180,7 +180,7 @@ namespace GalriVia
                         // Primer, sub-diagram and connected lists are filtered the same way,
                         // keeping only members that have a copy; unlike group members, their Owner
                         // is not changed.
-                        _cee_<FTComponent> pc = new _cee_<FTComponent>(c._f2a1d_.Count, _f1dc5_);
+                        ComponentList<FTComponent> pc = new ComponentList<FTComponent>(c._f2a1d_.Count, _f1dc5_);
                         foreach (FTComponent g in c._f2a1d_)
                             if (g._f26ab_ != null)
                                 pc.Add((FTComponent)g._f26ab_);
@@ -189,7 +189,7 @@ namespace GalriVia
                     // subDigramComponents 
                     if (c._f2a1f_ != null)
                     {
-                        _cee_<FTComponent> sc = new _cee_<FTComponent>(c._f2a1f_.Count, _f1dc5_);
+                        ComponentList<FTComponent> sc = new ComponentList<FTComponent>(c._f2a1f_.Count, _f1dc5_);
                         foreach (FTComponent g in c._f2a1f_)
                             if (g._f26ab_ != null)
                                 sc.Add((FTComponent)g._f26ab_);
@@ -222,7 +222,7 @@ namespace GalriVia
                     // ConnectedComponents 
                     if (c._f2a21_ != null)
                     {
-                        _cee_<FTComponent> con = new _cee_<FTComponent>(c._f2a21_.Count, _f1dc5_);
+                        ComponentList<FTComponent> con = new ComponentList<FTComponent>(c._f2a21_.Count, _f1dc5_);
                         foreach (FTComponent g in c._f2a21_)
                             if (g._f26ab_ != null)
                                 con.Add((FTComponent)g._f26ab_);
@@ -657,12 +657,12 @@ namespace GalriVia
         /// </summary>
         /// <param name="max"></param>
         /// <returns></returns>
-        public _cee_<FTComponent> _f24b0_(int max)
+        public ComponentList<FTComponent> _f24b0_(int max)
         {
-            _cee_<FTComponent> res;
+            ComponentList<FTComponent> res;
             try
             {
-                res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
+                res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
                 int index;
                 foreach (FTComponent c in Components)
                     if (c.GraphProps.visible)
@@ -679,14 +679,14 @@ namespace GalriVia
                         }
                     }
             }
-            catch { return new _cee_<FTComponent>(); }
+            catch { return new ComponentList<FTComponent>(); }
             return res;
         }
         /// <summary>
         /// A látható rétegen lévő látható alkatrészek gyűjteménye.
         /// </summary>
         /// <returns>A látható alkatrész gyűjtemény.</returns>
-        public _cee_<FTComponent> _f24b0_()
+        public ComponentList<FTComponent> _f24b0_()
         {
             // -1 means no limit.
             return _f24b0_(-1);
@@ -725,9 +725,9 @@ namespace GalriVia
         /// </summary>
         /// <param name="max"></param>
         /// <returns></returns>
-        public _cee_<FTComponent> _f24b2_(int max)
+        public ComponentList<FTComponent> _f24b2_(int max)
         {
-            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
+            ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
                 if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                 {
@@ -740,7 +740,7 @@ namespace GalriVia
         /// Az eddig kijelölt alkatrészek gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt alkatrész gyűjtemény.</returns>
-        public _cee_<FTComponent> _f24b2_()
+        public ComponentList<FTComponent> _f24b2_()
         {
             return this._f24b2_(-1);
         }
@@ -749,9 +749,9 @@ namespace GalriVia
         /// </summary>
         /// <param name="max"></param>
         /// <returns></returns>
-        public _cee_<FTComponent> _f24b3_(int max)
+        public ComponentList<FTComponent> _f24b3_(int max)
         {
-            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
+            ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
                 if (c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected
                     && c._f2a3c_(Layers)
@@ -766,7 +766,7 @@ namespace GalriVia
         /// Az eddig kijelölt, nem zárolt és nem rögzített alkatrészek gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt alkatrész gyűjtemény.</returns>
-        public _cee_<FTComponent> _f24b3_()
+        public ComponentList<FTComponent> _f24b3_()
         {
             return this._f24b3_(-1);
         }
@@ -774,9 +774,9 @@ namespace GalriVia
         /// Az eddig kijelölt csomópontok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt csomópontok gyűjteménye.</returns>
-        public _cee_<FTComponent> _f24b4_(int max)
+        public ComponentList<FTComponent> _f24b4_(int max)
         {
-            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
+            ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
                 if (c._f26ad_ == FTObject.ObjectType._e133_ && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                 {
@@ -789,7 +789,7 @@ namespace GalriVia
         /// Az eddig kijelölt csomópontok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt csomópontok gyűjteménye.</returns>
-        public _cee_<FTComponent> _f24b4_()
+        public ComponentList<FTComponent> _f24b4_()
         {
             return this._f24b4_(-1);
         }
@@ -810,9 +810,9 @@ namespace GalriVia
         /// Az eddig kijelölt szöveg dobozok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt szöveg dobozok gyűjteménye.</returns>
-        public _cee_<FTComponent> _f24b7_(int max, bool only_if_owner_is_not_selected)
+        public ComponentList<FTComponent> _f24b7_(int max, bool only_if_owner_is_not_selected)
         {
-            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
+            ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
             {
                 try
@@ -845,9 +845,9 @@ namespace GalriVia
         /// Az eddig kijelölt, csoporthoz nem tartozó alkatrészek gyűjteménye, max mérettel.
         /// </summary>
         /// <returns>A kijelölt alkatrész gyűjtemény.</returns>
-        public _cee_<FTComponent> _f24b8_(int max)
+        public ComponentList<FTComponent> _f24b8_(int max)
         {
-            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
+            ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
                 if (c.GroupParent == null &&
                     c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
@@ -861,7 +861,7 @@ namespace GalriVia
         /// Az eddig kijelölt, csoporthoz nem tartozó alkatrészek gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt alkatrész gyűjtemény.</returns>
-        public _cee_<FTComponent> _f24b8_()
+        public ComponentList<FTComponent> _f24b8_()
         {
             return this._f24b8_(-1);
         }
@@ -892,9 +892,9 @@ namespace GalriVia
         /// Az eddig kijelölt csoport objektumok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt csoport objektumok gyűjteménye.</returns>
-        public _cee_<FTComponent> _f24ba_(int max)
+        public ComponentList<FTComponent> _f24ba_(int max)
         {
-            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
+            ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
             // Only non-internal, top-level groups with at least one primer member count; an empty
             // group is never returned.
             foreach (FTComponent c in Components)
@@ -909,7 +909,7 @@ namespace GalriVia
         /// Az eddig kijelölt csoport objektumok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt csoport objektumok gyűjteménye.</returns>
-        public _cee_<FTComponent> _f24ba_()
+        public ComponentList<FTComponent> _f24ba_()
         {
             return this._f24ba_(-1);
         }
@@ -917,9 +917,9 @@ namespace GalriVia
         /// Az eddig kijelölt alkatrészek, amelyeknek nincs tulajdonosa, vagy a tulajdonosuk nincs kijelölve.
         /// </summary>
         /// <returns>A kijelölt alkatrészek gyűjteménye.</returns>
-        public _cee_<FTComponent> _f24bb_(int max)
+        public ComponentList<FTComponent> _f24bb_(int max)
         {
-            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
+            ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
             {
                 try
@@ -955,9 +955,9 @@ namespace GalriVia
         /// A kijelölt csoportok alkatrészei, amelyeknek nincs tulajdonosa, vagy a tulajdonosuk nincs kijelölve.
         /// </summary>
         /// <returns>Az alkatrészek gyűjteménye.</returns>
-        public _cee_<FTComponent> _f24bc_(int max)
+        public ComponentList<FTComponent> _f24bc_(int max)
         {
-            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
+            ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
             {
                 try
@@ -992,11 +992,11 @@ namespace GalriVia
         /// Az eddig kijelölt, tulajdonos nélküli, csoporthoz nem tartozó primitívek gyűjteménye (táblázatok nélkül).
         /// </summary>
         /// <returns>A kijelölt primitívet tartalmazó alkatrészek gyűjteménye.</returns>
-        public _cee_<FTComponent> _f24bd_(int max)
+        public ComponentList<FTComponent> _f24bd_(int max)
         {
             try
             {
-                _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
+                ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
                 // Tables are left out here; _f24be_ adds them back.
                 foreach (FTComponent c in Components)
                     if (c._f2a5d_ == null && c._f26ad_ != FTObject.ObjectType.Table && c.GroupParent == null && !c._f2a3f_ && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
@@ -1008,15 +1008,15 @@ namespace GalriVia
             }
             catch { }
             // On error an empty list is returned, not the partial result.
-            return new _cee_<FTComponent>(1, _f1dc5_);
+            return new ComponentList<FTComponent>(1, _f1dc5_);
         }
         /// <summary>
         /// Az eddig kijelölt, tulajdonos nélküli primitívek és táblázatok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt primitívet tartalmazó alkatrészek gyűjteménye.</returns>
-        public _cee_<FTComponent> _f24be_(int max)
+        public ComponentList<FTComponent> _f24be_(int max)
         {
-            _cee_<FTComponent> res = new _cee_<FTComponent>(Components.Count, _f1dc5_);
+            ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
                 if ((c._f2a5d_ == null) || (c._f26ad_ == FTObject.ObjectType.Table))
                     if (c.GroupParent == null && !c._f2a3f_ && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
@@ -1030,7 +1030,7 @@ namespace GalriVia
         /// Az eddig kijelölt, tulajdonos nélküli primitívek és táblázatok gyűjteménye.
         /// </summary>
         /// <returns>A kijelölt primitívet tartalmazó alkatrészek gyűjteménye.</returns>
-        public _cee_<FTComponent> _f24be_()
+        public ComponentList<FTComponent> _f24be_()
         {
             return this._f24be_(-1);
         }
@@ -1044,7 +1044,7 @@ namespace GalriVia
         /// <param name="monoMode">Igaz esetén monomódus!</param>
         /// <param name="parentGroup">Szülő csoport.</param>
         /// <returns>Új alkatrész.</returns>
-        public FTComponent _f24bf_(FTObject._c297_ medium, double cx, double cy, FTComponent.ComponentGraphics._f2730_ style, bool monoMode, FTComponent parentGroup)
+        public FTComponent _f24bf_(FTObject.MediumType medium, double cx, double cy, FTComponent.ComponentGraphics.ConnectorStyle style, bool monoMode, FTComponent parentGroup)
         {
             // The junction is added to Components before its size and connectors are set.
             FTComponent c = new FTComponent(FTObject.ObjectType._e133_, parentGroup);
@@ -1063,7 +1063,7 @@ namespace GalriVia
             // The origin is the top-left corner, so the 12x12 box is centred on (cx, cy): for a
             // centre of (100, 50) the origin is (94, 44).
             c.GraphProps.origin = new PointD(cx - 6.0d, cy - 6.0d);
-            c.GraphProps.extent = new _s19_(12.0d, 12.0d);
+            c.GraphProps.extent = new SizeD(12.0d, 12.0d);
             FTConnector co1 = new FTConnector(medium);
             FTConnector co2 = new FTConnector(medium);
             FTConnector co3 = new FTConnector(medium);
@@ -1090,7 +1090,7 @@ namespace GalriVia
             co2.GraphProps._f2af3_ = co1.GraphProps._f2af3_;
             co3.GraphProps._f2af3_ = co1.GraphProps._f2af3_;
             co4.GraphProps._f2af3_ = co1.GraphProps._f2af3_;
-            co1.GraphProps.extent = new _s19_(10.0d, 10.0d);
+            co1.GraphProps.extent = new SizeD(10.0d, 10.0d);
             co2.GraphProps.extent = co1.GraphProps.extent;
             co3.GraphProps.extent = co1.GraphProps.extent;
             co4.GraphProps.extent = co1.GraphProps.extent;
@@ -1100,11 +1100,11 @@ namespace GalriVia
         /// Ident of connector number index of the multi-pin model of the medium in the library, or
         /// null when the library has no such model.
         /// </summary>
-        private string GetConnectorToken(FTObject._c297_ medium, int index)
+        private string GetConnectorToken(FTObject.MediumType medium, int index)
         {
             string mo_name = FTObject._f26af_(FTObject.ObjectType._e133_, medium);
             if (mo_name == null) return null;
-            _c166_._c167_ model = _f808_._f2dee_(mo_name);
+            ComponentLibrary.ComponentClass model = _f808_._f2dee_(mo_name);
             return model != null ? model._f1997_("ident", index) : null;
         }
         /// <summary>
@@ -1116,7 +1116,7 @@ namespace GalriVia
         /// <param name="monoMode">Igaz esetén monomódus!</param>
         /// <param name="parentGroup">Szülő csoport.</param>
         /// <returns>Új alkatrész.</returns>
-        public FTComponent _f24bf_(FTObject._c297_ medium, PointD center, FTComponent.ComponentGraphics._f2730_ style, bool monoMode, FTComponent parentGroup)
+        public FTComponent _f24bf_(FTObject.MediumType medium, PointD center, FTComponent.ComponentGraphics.ConnectorStyle style, bool monoMode, FTComponent parentGroup)
         {
             return this._f24bf_(medium, center.X, center.Y, style, monoMode, parentGroup);
         }

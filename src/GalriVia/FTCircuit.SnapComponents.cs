@@ -98,9 +98,9 @@ namespace GalriVia
 
 		// Add the line between two local points of c as a segment for intersection testing.
 		void _f21a6_(FTComponent c, double x1, double y1, double x2, double y2,
-			List<FTComponent.ComponentGraphics._c12c_._s23_> segments)
+			List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> segments)
 		{
-			FTComponent.ComponentGraphics._c12c_._s23_ prim = new FTComponent.ComponentGraphics._c12c_._s23_();
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
 			PointD	p1 = _f21a2_(c, x1, y1, -5);
 			PointD	p2 = _f21a2_(c, x2, y2, -5);
 			prim.AddLine( p1, p2, 1, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
@@ -109,9 +109,9 @@ namespace GalriVia
 
 		// Add the snap points and intersection segments of a primitive of c, depending on the snap mode
 		void _f21a7_(_f2020_ snap_mode, Dictionary<int, bool> x_points, Dictionary<int, bool> y_points,
-			Dictionary<PointD, bool> static_comp_points, List<FTComponent.ComponentGraphics._c12c_._s23_> segments,
-			FTComponent c, FTComponent.ComponentGraphics._c12c_ l,
-			FTComponent.ComponentGraphics._c12c_._s23_ prim)
+			Dictionary<PointD, bool> static_comp_points, List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> segments,
+			FTComponent c, FTComponent.ComponentGraphics.GraphicsLayer l,
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim)
 		{
 			// Text and text boxes snap to their extent corners, edge midpoints and centre, rather
 			// than to primitive geometry.
@@ -164,7 +164,7 @@ namespace GalriVia
 
 				switch( prim._f27a1_)
 				{
-					case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line:
+					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line:
 						if( (snap_mode & _f2020_.Intersection) != 0)
 							_f21a6_( c, x1, y1, x2, y2, segments);
 
@@ -178,7 +178,7 @@ namespace GalriVia
 							_f21a3_( c, (x1+x2)/2, (y1+y2)/2, x_points, y_points, static_comp_points);
 						break;
 
-					case FTComponent.ComponentGraphics._c12c_._s23_._f279e_._e15e_:
+					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15e_:
 					{
 						if( prim._f27aa_ == null || prim._f27ab_ == null)
 							break;
@@ -209,10 +209,10 @@ namespace GalriVia
 						break;
 					}
 
-					case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Circle:
-					case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Arc:
-					case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Ellipse:
-					case FTComponent.ComponentGraphics._c12c_._s23_._f279e_._e160_:
+					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Circle:
+					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc:
+					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Ellipse:
+					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e160_:
 						if( (snap_mode & _f2020_.Center) != 0)
 							_f21a3_( c, x1, y1, x_points, y_points, static_comp_points);
 
@@ -263,7 +263,7 @@ namespace GalriVia
 						if( (snap_mode & _f2020_.Intersection) != 0)
 						{
 							// Explicitly construct an arc primitive
-							FTComponent.ComponentGraphics._c12c_._s23_		prim2 = new FTComponent.ComponentGraphics._c12c_._s23_();
+							FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim2 = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
 
 							// scaling, so add an offset to the origin
 							PointD	origin = _f21a2_(c, x1, y1, -5);
@@ -309,8 +309,8 @@ namespace GalriVia
 						}
 						break;
 
-					case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Rectangle:
-					case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Text:
+					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle:
+					case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text:
 					{
 						if( (snap_mode & _f2020_.Intersection) != 0)
 						{
@@ -347,11 +347,11 @@ namespace GalriVia
 
 		// Compute the snapping of moved_comps when moved by the given offset; the offset is
 		// adjusted and the horizontal and vertical guide segments are returned.
-		public bool _f21a9_( _cee_<FTComponent> moved_comps,
+		public bool _f21a9_( ComponentList<FTComponent> moved_comps,
 			ref double offset_x,
 			ref double offset_y,
-			out _s17_[] horizontal_segments,		// output -- horizontal segments
-			out _s17_[] vertical_segments,		// output -- vertical segments
+			out Segment[] horizontal_segments,		// output -- horizontal segments
+			out Segment[] vertical_segments,		// output -- vertical segments
 			double grid_width,			// width of the grid
 			double snap_distance,			// snap distance when not snapping to the grid
 			out bool on_line_start_point,
@@ -418,8 +418,8 @@ namespace GalriVia
 				}
 
 				// Find points from all primitives
-				List<FTComponent.ComponentGraphics._c12c_._s23_> segments =
-					new List<FTComponent.ComponentGraphics._c12c_._s23_>( Components.Count * 4);
+				List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> segments =
+					new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>( Components.Count * 4);
 
                 foreach (FTComponent c in Components )
 				{
@@ -454,7 +454,7 @@ namespace GalriVia
 												conn.connection.component != null &&
 												!moved_comps.Contains( conn.connection.component))
 											{
-												foreach( _s17_ seg in conn.line)
+												foreach( Segment seg in conn.line)
 												{
 													seg.Offset( conn.Origin);
 
@@ -519,7 +519,7 @@ namespace GalriVia
 									{
 										if( c._f26ae_)
 										{
-											FTComponent.ComponentGraphics._c12c_._s23_		prim = c.GraphProps.Layers[0]._f288f_[0];
+											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim = c.GraphProps.Layers[0]._f288f_[0];
 											_f21a7_( snap_mode,
 												x_points, y_points, static_comp_points, segments,
 												c, c.GraphProps.Layers[0], prim);
@@ -527,7 +527,7 @@ namespace GalriVia
 
 										if( c._f26ad_ == FTObject.ObjectType.Line)
 										{
-											FTComponent.ComponentGraphics._c12c_._s23_		prim = c.GraphProps.Layers[0]._f288f_[0];
+											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim = c.GraphProps.Layers[0]._f288f_[0];
 											_f21a7_( snap_mode,
 												x_points, y_points, static_comp_points, segments,
 												c, c.GraphProps.Layers[0], prim);
@@ -537,7 +537,7 @@ namespace GalriVia
 											c.GraphProps.Layers[0].get_prim_count > 1 &&
 											(snap_mode & _f2020_.EndPoint) != 0)
 										{
-											FTComponent.ComponentGraphics._c12c_._s23_		prim;
+											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
 											prim = c.GraphProps.Layers[0]._f288f_[0];
 											_f21a3_( c, prim.x1, prim.y1,
 												x_points, y_points, static_comp_points);
@@ -549,9 +549,9 @@ namespace GalriVia
 										if( c._f26ad_ == FTObject.ObjectType.Component &&
 											!c._f2a34_)
 										{
-											foreach( FTComponent.ComponentGraphics._c12c_ l in c.GraphProps.Layers)
+											foreach( FTComponent.ComponentGraphics.GraphicsLayer l in c.GraphProps.Layers)
 												if( l.get_prim_count > 0)
-													foreach( FTComponent.ComponentGraphics._c12c_._s23_ prim in l._f288f_)
+													foreach( FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in l._f288f_)
 														if (!prim._f27a2_ )
 															_f21a7_( snap_mode,
 																x_points, y_points, static_comp_points, segments,
@@ -561,7 +561,7 @@ namespace GalriVia
 										if( c._f26ad_ == FTObject.ObjectType._e135_ ||
 											c._f26ad_ == FTObject.ObjectType.Bitmap )
 										{
-											FTComponent.ComponentGraphics._c12c_._s23_		prim;
+											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
 											prim = c.GraphProps.Layers[0]._f288f_[0];
 											_f21a7_( snap_mode,
 												x_points, y_points, static_comp_points, segments,
@@ -571,11 +571,11 @@ namespace GalriVia
 										if( c._f26ad_ == FTObject.ObjectType.Text || c.GraphProps.text_box != null)
 											_f21a7_( snap_mode,
 												x_points, y_points, static_comp_points, segments,
-												c, null, new FTComponent.ComponentGraphics._c12c_._s23_());
+												c, null, new FTComponent.ComponentGraphics.GraphicsLayer.Primitive());
 
 										if( c._f26ad_ == FTObject.ObjectType._e137_)
 										{
-											FTComponent.ComponentGraphics._c12c_._s23_		prim;
+											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
 											prim = c.GraphProps.Layers[0]._f288f_[0];
 											_f21a7_( snap_mode,
 												x_points, y_points, static_comp_points, segments,
@@ -592,7 +592,7 @@ namespace GalriVia
 				if( (snap_mode & _f2020_.Intersection) != 0 && segments.Count > 1)
 				{
 					List<PointD>	intersections = new List<PointD>();
-					FTComponent.ComponentGraphics._c12c_._c12f_	options = new FTComponent.ComponentGraphics._c12c_._c12f_(
+					FTComponent.ComponentGraphics.GraphicsLayer._c12f_	options = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(
 						false, false, false, false, false, false, false);
 					// The collected segments are loaded into a temporary component so that the
 					// layer's intersection search can run over them. The search is centred on the
@@ -601,7 +601,7 @@ namespace GalriVia
 					ctmp.GraphProps._f2745_( "default");
 					ctmp.GraphProps.Layers[0]._f2893_( segments.ToArray());
 					PointD	nearest_point;
-					List<FTComponent.ComponentGraphics._c12c_._s23_> prims = ctmp.GraphProps.Layers[0]._f28a6_(
+					List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> prims = ctmp.GraphProps.Layers[0]._f28a6_(
 						new PointD( ((double)xts)/10000 + offset_x, ((double)yts)/10000 + offset_y),
 						new PointD( 0, 0), out nearest_point, intersections,
 						snap_dist, options);
@@ -679,7 +679,7 @@ namespace GalriVia
 							{
 								if( c._f26ae_)
 								{
-									FTComponent.ComponentGraphics._c12c_._s23_		prim = c.GraphProps.Layers[0]._f288f_[0];
+									FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim = c.GraphProps.Layers[0]._f288f_[0];
 									_f21a1_( c, prim.x1, prim.y1, offset_x, offset_y,grid_width,
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
 									_f21a1_( c, prim.x2, prim.y2, offset_x, offset_y,grid_width,
@@ -689,7 +689,7 @@ namespace GalriVia
 								if( c._f26ad_ == FTObject.ObjectType._e136_ &&
 									c.GraphProps.Layers[0].get_prim_count > 1)
 								{
-									FTComponent.ComponentGraphics._c12c_._s23_		prim;
+									FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
 									prim = c.GraphProps.Layers[0]._f288f_[0];
 									_f21a1_( c, prim.x1, prim.y1, offset_x, offset_y,grid_width,
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
@@ -701,7 +701,7 @@ namespace GalriVia
 								if( c._f26ad_ == FTObject.ObjectType._e135_ ||
 									c._f26ad_ == FTObject.ObjectType.Bitmap)
 								{
-									FTComponent.ComponentGraphics._c12c_._s23_		prim;
+									FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
 									prim = c.GraphProps.Layers[0]._f288f_[0];
 									_f21a1_( c, prim.x1, prim.y1, offset_x, offset_y,grid_width,
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
@@ -737,7 +737,7 @@ namespace GalriVia
 
 								if( c._f26ad_ == FTObject.ObjectType._e137_)
 								{
-									FTComponent.ComponentGraphics._c12c_._s23_		prim;
+									FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
 									prim = c.GraphProps.Layers[0]._f288f_[0];
 									_f21a1_( c, prim.x1, prim.y1, offset_x, offset_y,grid_width,
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
@@ -844,24 +844,24 @@ namespace GalriVia
 					// Rebuild guide segments in screen cordinates
 					if( vertical_min_y.Count > 0)
 					{
-						vertical_segments = new _s17_[vertical_min_y.Count];
+						vertical_segments = new Segment[vertical_min_y.Count];
 						int index=0;
 						foreach( int x in vertical_min_y.Keys)
 						{
 							double X = (double)x / 10;
                             // The +5 undoes the -5 shift that the stored points carry, giving
                             // screen coordinates.
-                            vertical_segments[index++] = new _s17_( new PointD( X + 5, (double)vertical_min_y[x] + 5), new PointD( X + 5, (double)vertical_max_y[x] + 5));
+                            vertical_segments[index++] = new Segment( new PointD( X + 5, (double)vertical_min_y[x] + 5), new PointD( X + 5, (double)vertical_max_y[x] + 5));
 						}
 					}
 					if( horizontal_min_x.Count > 0)
 					{
-						horizontal_segments = new _s17_[horizontal_min_x.Count];
+						horizontal_segments = new Segment[horizontal_min_x.Count];
 						int index=0;
 						foreach( int y in horizontal_min_x.Keys)
 						{
 							double Y = (double) y / 10;
-							horizontal_segments[index++] = new _s17_( new PointD( (double)horizontal_min_x[y]+5, Y + 5),
+							horizontal_segments[index++] = new Segment( new PointD( (double)horizontal_min_x[y]+5, Y + 5),
 								new PointD( (double)horizontal_max_x[y]+5, Y + 5));
 						}
 					}

@@ -51,7 +51,7 @@ namespace GalriVia
     /// connector, wire segment or grid line within range, and fills guide lines for every match.
     /// Both axes are handled independently, so a point-like line can snap in both.
     /// </summary>
-    public	bool _f21a9_(_s17_ line,ref double offsetX,ref double offsetY,out _s17_[] horizontalGuides,out _s17_[] verticalGuides,double gridSize,double snapDistance,out bool multipleSnaps,_f2020_ snapMode)
+    public	bool _f21a9_(Segment line,ref double offsetX,ref double offsetY,out Segment[] horizontalGuides,out Segment[] verticalGuides,double gridSize,double snapDistance,out bool multipleSnaps,_f2020_ snapMode)
 	{
 		verticalGuides=horizontalGuides=null;
 		int snapCount=0;
@@ -74,12 +74,12 @@ namespace GalriVia
 					{
 						double d;
 						foreach (FTConnector _c in comp) if ((d=Math.Abs(_c.Origin.X-x))<=dx1) dx1=d;
-						foreach (FTConnector _c in comp) if (_c.line!=null) foreach (_s17_ el in _c.line)
+						foreach (FTConnector _c in comp) if (_c.line!=null) foreach (Segment el in _c.line)
 						{
 							// Segments are stored relative to the connector, so they are moved
 							// into circuit space (plus 5) before testing, then shifted by -5 into
 							// the comparison frame.
-							el.Offset(_c.Origin+new _s19_(5.0,5.0));
+							el.Offset(_c.Origin+new SizeD(5.0,5.0));
 							if (FTCompare._f2c3b_(el.p1.X,el.p2.X)) if (_c.line._f267b_(el.p1.X))
 							{
 								el.Offset(-5.0,-5.0);
@@ -128,9 +128,9 @@ namespace GalriVia
 							foreach (FTConnector _c in comp) if (_c.line!=null)
 							{
 								double lx=Math.Round(_c.Origin.X,15);
-								foreach (_s17_ el in _c.line)
+								foreach (Segment el in _c.line)
 								{
-									el.Offset(_c.Origin+new _s19_(5.0,5.0));
+									el.Offset(_c.Origin+new SizeD(5.0,5.0));
 									if (FTCompare._f2c3b_(el.p1.X,el.p2.X)) if (_c.line._f267b_(el.p1.X))
 									{
 										el.Offset(-5.0,-5.0);
@@ -149,13 +149,13 @@ namespace GalriVia
 					}
 					if (verticalStart.Count>0)
 					{
-						verticalGuides=new _s17_[verticalStart.Count];
+						verticalGuides=new Segment[verticalStart.Count];
 						int index=0;
 						foreach (double key in verticalStart.Keys)
 						{
 							double sx=(double)key;
-							ref _s17_ sr=ref verticalGuides[index++];
-							sr=new _s17_(new PointD(sx+5.0,(double)verticalStart[sx]+5.0),new PointD(sx+5.0,(double)verticalEnd[sx]+5.0));
+							ref Segment sr=ref verticalGuides[index++];
+							sr=new Segment(new PointD(sx+5.0,(double)verticalStart[sx]+5.0),new PointD(sx+5.0,(double)verticalEnd[sx]+5.0));
 						}
 					}
 					// The offset is applied only when something lay inside the range.
@@ -174,9 +174,9 @@ namespace GalriVia
 					{
 						double d;
 						foreach (FTConnector _c in comp) if ((d=Math.Abs(_c.Origin.Y-y))<=dy1) dy1=d;
-						foreach (FTConnector _c in comp) if (_c.line!=null) foreach (_s17_ el in _c.line)
+						foreach (FTConnector _c in comp) if (_c.line!=null) foreach (Segment el in _c.line)
 						{
-							el.Offset(_c.Origin+new _s19_(5.0,5.0));
+							el.Offset(_c.Origin+new SizeD(5.0,5.0));
 							if (FTCompare._f2c3b_(el.p1.Y,el.p2.Y)) if (_c.line._f267c_(el.p1.Y))
 							{
 								el.Offset(-5.0,-5.0);
@@ -214,9 +214,9 @@ namespace GalriVia
 							foreach (FTConnector _c in comp) if (_c.line!=null)
 							{
 								double ly=Math.Round(_c.Origin.Y,15);
-								foreach (_s17_ el in _c.line)
+								foreach (Segment el in _c.line)
 								{
-									el.Offset(_c.Origin+new _s19_(5.0,5.0));
+									el.Offset(_c.Origin+new SizeD(5.0,5.0));
 									if (FTCompare._f2c3b_(el.p1.Y,el.p2.Y)) if (_c.line._f267c_(el.p1.Y))
 									{
 										el.Offset(-5.0,-5.0);
@@ -235,13 +235,13 @@ namespace GalriVia
 					}
 					if (horizontalStart.Count>0)
 					{
-						horizontalGuides=new _s17_[horizontalStart.Count];
+						horizontalGuides=new Segment[horizontalStart.Count];
 						int index=0;
 						foreach (double key in horizontalStart.Keys)
 						{
 							double ox=(double)key;
-							ref _s17_ sr=ref horizontalGuides[index++];
-							sr=new _s17_(new PointD((double)horizontalStart[ox]+5.0,ox+5.0),new PointD((double)horizontalEnd[ox]+5.0,ox+5.0));
+							ref Segment sr=ref horizontalGuides[index++];
+							sr=new Segment(new PointD((double)horizontalStart[ox]+5.0,ox+5.0),new PointD((double)horizontalEnd[ox]+5.0,ox+5.0));
 						}
 					}
 					offsetY+=dy;
@@ -258,27 +258,27 @@ namespace GalriVia
 	/// Snaps a single point by wrapping it in a temporary 12x12 component with one 10x10 connector
 	/// centred on the point, then running the component snap.
 	/// </summary>
-	public	bool _f21a9_(double x,double y,double zoom,ref double offsetX,ref double offsetY,out _s17_[] horizontalGuides,out _s17_[] verticalGuides,double gridSize,double snapDistance,out bool multipleSnaps,_f2020_ snapMode,long context)
+	public	bool _f21a9_(double x,double y,double zoom,ref double offsetX,ref double offsetY,out Segment[] horizontalGuides,out Segment[] verticalGuides,double gridSize,double snapDistance,out bool multipleSnaps,_f2020_ snapMode,long context)
 	{
 		PointD org=new PointD(x/zoom,y/zoom);
 		FTComponent snap_comp=new FTComponent(FTObject.ObjectType.NA);
 		snap_comp.GraphProps._f2745_("default");
 		snap_comp.GraphProps.Layers[0]._f286c_=new FTConnector[1];
-		FTConnector _c=new FTConnector(FTObject._c297_.NA);
+		FTConnector _c=new FTConnector(FTObject.MediumType.NA);
 		snap_comp.GraphProps.Layers[0]._f286c_[0]=_c;
 		_c.component=snap_comp;
 		_c.layer=snap_comp.GraphProps.Layers[0];
 		_c.GraphProps._f2af3_=new PointD(0.0,0.0);
-		_c.GraphProps.extent=new _s19_(10.0,10.0);
+		_c.GraphProps.extent=new SizeD(10.0,10.0);
 		snap_comp.GraphProps.origin=org;
-		snap_comp.GraphProps.extent=new _s19_(12.0,12.0);
+		snap_comp.GraphProps.extent=new SizeD(12.0,12.0);
 		// Centres the temporary component on the point.
 		snap_comp.GraphProps.origin.Offset(-snap_comp.GraphProps.extent.Width/2.0,-snap_comp.GraphProps.extent.Height/2.0);
 		snap_comp.GraphProps._f2707_=snap_comp.GraphProps.origin;
 		snap_comp.GraphProps._f2708_=snap_comp.GraphProps.extent;
 		snap_comp.GraphProps._f2715_=snap_comp.GraphProps._f0_;
 		snap_comp.GraphProps._f2716_=snap_comp.GraphProps._f1_;
-		FTCircuit._cee_<FTComponent> comps=new FTCircuit._cee_<FTComponent>(1,_f1dc5_);
+		FTCircuit.ComponentList<FTComponent> comps=new FTCircuit.ComponentList<FTComponent>(1,_f1dc5_);
 		comps.Add(snap_comp);
 		bool res=_f21a9_(comps,ref offsetX,ref offsetY,out horizontalGuides,out verticalGuides,gridSize,snapDistance,out multipleSnaps,snapMode,context);
 		// Removes the fractional part beyond four decimals of the scaled point, so the result
@@ -297,7 +297,7 @@ namespace GalriVia
 			} catch {}
 		}
 		public	void _f21be_() { _f21be_(false); }
-		public static void _f21bf_(FTCircuit._cee_<FTComponent> comps)
+		public static void _f21bf_(FTCircuit.ComponentList<FTComponent> comps)
 		{
 			foreach (FTComponent comp in comps)
 			{
@@ -329,9 +329,9 @@ namespace GalriVia
 	/// Returns the selected components detached from everything outside the selection: links, lines
 	/// and references to unselected objects are cleared. Returns null when nothing is selected.
 	/// </summary>
-	public	FTCircuit._cee_<FTComponent> _f21c2_(bool combine_tri_lines,bool include_logo_box_comps)
+	public	FTCircuit.ComponentList<FTComponent> _f21c2_(bool combine_tri_lines,bool include_logo_box_comps)
 	{
-		FTCircuit._cee_<FTComponent> selected=_f24b2_();
+		FTCircuit.ComponentList<FTComponent> selected=_f24b2_();
 		if (selected.Count<1) return null;
 		// Holds every selected component, connector and line, so membership tests below decide
 		// what stays linked.
@@ -474,14 +474,14 @@ namespace GalriVia
 	/// Cuts the selection out of the circuit and also removes shield lines referenced by the wires
 	/// of removed cables. Returns null on failure or empty selection.
 	/// </summary>
-	public	FTCircuit._cee_<FTComponent> _f21c7_(bool include_logo_box_comps)
+	public	FTCircuit.ComponentList<FTComponent> _f21c7_(bool include_logo_box_comps)
 	{
 		try
 		{
-			FTCircuit._cee_<FTComponent> removed=_f21c2_(true,include_logo_box_comps);
+			FTCircuit.ComponentList<FTComponent> removed=_f21c2_(true,include_logo_box_comps);
 			if (removed!=null)
 			{
-				FTCircuit._cee_<FTComponent> shields=new FTCircuit._cee_<FTComponent>();
+				FTCircuit.ComponentList<FTComponent> shields=new FTCircuit.ComponentList<FTComponent>();
 				Hashtable souo_handles=_f211c_(),objects=souo_handles;
 				foreach (FTComponent c in removed)
 				{
@@ -507,6 +507,6 @@ namespace GalriVia
 		} catch {}
 		return null;
 	}
-	public	void _f21c8_(FTCircuit._cee_<FTComponent> new_comps,bool add_quotation_mark,bool do_auto_designation,bool consider_project,bool set_layer,bool change_selection,FTProject prj) { _f21c8_(new_comps,add_quotation_mark,do_auto_designation,consider_project,set_layer,change_selection,prj,10,10,10,false); }
+	public	void _f21c8_(FTCircuit.ComponentList<FTComponent> new_comps,bool add_quotation_mark,bool do_auto_designation,bool consider_project,bool set_layer,bool change_selection,FTProject prj) { _f21c8_(new_comps,add_quotation_mark,do_auto_designation,consider_project,set_layer,change_selection,prj,10,10,10,false); }
 }
 }

@@ -25,11 +25,11 @@ namespace GalriVia
         /// <summary>
 		/// Erstellt, aktualisiert die Tabelle der Schaltelemente.
 		/// </summary>
-		private static _cee_<FTComponent> _f2232_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable objectsById, SharedResources._c11f_ language, double fontSize, BackgroundWorker worker)
+		private static ComponentList<FTComponent> _f2232_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable objectsById, SharedResources.LanguageColumn language, double fontSize, BackgroundWorker worker)
         {
             try
             {
-				_cee_<FTComponent> newTables = new _cee_<FTComponent>();
+				ComponentList<FTComponent> newTables = new ComponentList<FTComponent>();
 				bool showTables = ref_circ._f200b_;
 
 				foreach (FTComponent comp in comps)
@@ -39,7 +39,7 @@ namespace GalriVia
 						if (comp._f2ac6_ != null && comp._f2ac6_._f2a10_)
 						{
 							FTConnector connector = comp._f2ae5_();
-							if (connector != null && connector._f1d51_ == FTObject._c297_._e1d4_)
+							if (connector != null && connector._f1d51_ == FTObject.MediumType._e1d4_)
                             {
 								FTComponent table = connector._f2b02_;
 								if (table != null)
@@ -65,7 +65,7 @@ namespace GalriVia
 									// circuit layer depending on the circuit setting.
 									table.GraphProps.layer = ref_circ._f2081_ ? comp.GraphProps.layer : ref_circ._f2080_;
 									string[] texts = { comp.designation + "SwitchingElementsTable" };
-									table.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(texts, "Arial", fontSize, FontStyle.Regular, 0, Color.Black, FTComponent.ComponentGraphics._f2721_.Center, FTComponent.ComponentGraphics._f2722_.Top, FTComponent.ComponentGraphics.FTTextBox.TextType.SwitchingElementsTable);
+									table.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(texts, "Arial", fontSize, FontStyle.Regular, 0, Color.Black, FTComponent.ComponentGraphics.HorizontalAlign.Center, FTComponent.ComponentGraphics.VerticalAlign.Top, FTComponent.ComponentGraphics.FTTextBox.TextType.SwitchingElementsTable);
 									table.GraphProps.text_box.SwitchingElementsTable._fadd_ = fontSize;
 									table.GraphProps.text_box._f276c_ = new long[] { connector.ID };
 									newTables.Add(table);
@@ -191,7 +191,7 @@ namespace GalriVia
 												wrs.Write("<style name=\"link\" ");
 												sb.Append("font=\"" + elementsTable.font_name + "\" ");
 												sb.Append("height=\"8\" ");
-												sb.Append("style=\"" + _c1eb_._f3746_(elementsTable._fade_) + "\" ");
+												sb.Append("style=\"" + FTFileIO._f3746_(elementsTable._fade_) + "\" ");
 												sb.Append("color=\"" + String.Format("#{0:X8}", elementsTable._fadf_.ToArgb()) + "\" ");
 												sb.Append("grid-color=\"" + String.Format("#{0:X8}", elementsTable._fae0_.ToArgb()) + "\" ");
 												wrs.Write(sb);
@@ -201,7 +201,7 @@ namespace GalriVia
 												wrs.Write("<style name=\"conn-descr\" ");
 												sb.Append("font=\"" + elementsTable.font_name + "\" ");
 												sb.Append("height=\"8\" ");
-												sb.Append("style=\"" + _c1eb_._f3746_(elementsTable._fade_) + "\" ");
+												sb.Append("style=\"" + FTFileIO._f3746_(elementsTable._fade_) + "\" ");
 												sb.Append("color=\"" + String.Format("#{0:X8}", elementsTable._fadf_.ToArgb()) + "\" ");
 												sb.Append("grid-color=\"" + String.Format("#{0:X8}", elementsTable._fae0_.ToArgb()) + "\" ");
 												wrs.Write(sb);
@@ -263,7 +263,7 @@ namespace GalriVia
 
 										if (xmlStream != null)
 										{
-											_c1eb_ reader = new _c1eb_(null);
+											FTFileIO reader = new FTFileIO(null);
 											reader._f3709_ = true;
 											reader._f3705_ = true;
 											if (reader._f3726_(xmlStream)) ccct = reader._f3830_(null, null);
@@ -295,7 +295,7 @@ namespace GalriVia
         }
 
 
-		private static string _f2239_(FTComponent comp, Hashtable objectsById, SharedResources._c11f_ language)
+		private static string _f2239_(FTComponent comp, Hashtable objectsById, SharedResources.LanguageColumn language)
         {
             try
 			{
@@ -322,11 +322,11 @@ namespace GalriVia
 		/// <summary>
 		/// Erstellt, aktualisiert die Grafik der Klemmenbelegung.
 		/// </summary>
-		private static _cee_<FTComponent> _f2224_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable objectsById, SharedResources._c11f_ language, BackgroundWorker worker)
+		private static ComponentList<FTComponent> _f2224_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable objectsById, SharedResources.LanguageColumn language, BackgroundWorker worker)
         {
             try
             {
-                _cee_<FTComponent> newTables = new _cee_<FTComponent>();
+                ComponentList<FTComponent> newTables = new ComponentList<FTComponent>();
 
                 //Inhalte bestimmen
                 foreach (FTComponent tableComp in comps)
@@ -574,7 +574,7 @@ namespace GalriVia
 												wrs.Write("<style name=\"head\" ");
 												sb.Append("font=\"" + diagram.font_name + "\" ");
 												sb.Append("height=\"8\" ");
-												sb.Append("style=\"" + _c1eb_._f3746_(diagram._fade_) + "\" ");
+												sb.Append("style=\"" + FTFileIO._f3746_(diagram._fade_) + "\" ");
 												sb.Append("color=\"" + String.Format("#{0:X8}", diagram._fadf_.ToArgb()) + "\" ");
 												sb.Append("fill-color=\"" + String.Format("#{0:X8}", diagram.header_bg_color.ToArgb()) + "\" ");
 												sb.Append("grid-color=\"" + String.Format("#{0:X8}", diagram._f1b14_.ToArgb()) + "\" ");
@@ -586,7 +586,7 @@ namespace GalriVia
 												wrs.Write("<style name=\"default\" ");
 												sb.Append("font=\"" + diagram.font_name + "\" ");
 												sb.Append("height=\"8\" ");
-												sb.Append("style=\"" + _c1eb_._f3746_(diagram._fade_) + "\" ");
+												sb.Append("style=\"" + FTFileIO._f3746_(diagram._fade_) + "\" ");
 												sb.Append("color=\"" + String.Format("#{0:X8}", diagram._fadf_.ToArgb()) + "\" ");
 												sb.Append("grid-color=\"" + String.Format("#{0:X8}", diagram._f1b14_.ToArgb()) + "\" ");
                                                 sb.Append("auto-wrap=\"true\" ");
@@ -776,7 +776,7 @@ namespace GalriVia
 
 										if (xmlStream != null)
 										{
-											_c1eb_ reader = new _c1eb_(null);
+											FTFileIO reader = new FTFileIO(null);
 											reader._f3709_ = true;
 											if (reader._f3726_(xmlStream)) ccct = reader._f3830_(null, null);
 										}
@@ -795,11 +795,11 @@ namespace GalriVia
 									FTComponent cgrp = new FTComponent(FTObject.ObjectType._e134_);
 									cgrp._f2a33_ = true;
 									FTComponent cshp = new FTComponent(FTObject.ObjectType.Component);
-									cgrp._f2a1d_ = new _cee_<FTComponent>(1, comps._f1dc5_);
+									cgrp._f2a1d_ = new ComponentList<FTComponent>(1, comps._f1dc5_);
 									cgrp._f2a1d_.Add(cshp);
 									cshp.GroupParent = cgrp;
 
-									ccct.Components = new _cee_<FTComponent>(2, comps._f1dc5_);
+									ccct.Components = new ComponentList<FTComponent>(2, comps._f1dc5_);
 									ccct.Components.Add(cshp);
 									ccct.Components.Add(cgrp);
 								}

@@ -63,7 +63,7 @@ namespace GalriVia {
           /// The data type comes from the linked parameter. The property is null when the output
           /// has no parameter.
           /// </summary>
-          public _c166_._c167_._c194_._c196_ _f20a2_ { // data type ({0|,|,|}, bit, plc_bit, bool, byte, char, numerical)
+          public ComponentLibrary.ComponentClass._c194_._c196_ _f20a2_ { // data type ({0|,|,|}, bit, plc_bit, bool, byte, char, numerical)
             get {
               if (param != null) return param._f20a2_;
               return null;
@@ -74,7 +74,7 @@ namespace GalriVia {
           public string _fe88_; // complete output text for gui
           public string display_name; // display name for channel (translation of param-display_name if available)
 
-          public _c166_._c167_._c194_ param; // direct reference to parameter (null if not parameter)
+          public ComponentLibrary.ComponentClass._c194_ param; // direct reference to parameter (null if not parameter)
           public double _f20a5_; // bit number (only used if this is sub-element of a bit-array)
           public List<PointD> _f20a6_ = new List<PointD>();
           public List<RectangleD> _f20a7_ = new List<RectangleD>();
@@ -196,7 +196,7 @@ namespace GalriVia {
             // 1. A parameter whose order value is outside that range is never added. Two
             // parameters with the same order value are both added.
             for (int order = 0; order < comp._f261a_.Parameter.Values.Count; order ++) { // loop through all outputs in ordered list
-              foreach (_c166_._c167_._c194_ param in comp._f261a_.Parameter.Values) {
+              foreach (ComponentLibrary.ComponentClass._c194_ param in comp._f261a_.Parameter.Values) {
                 if (param.index == order) { // add item
                   // The entry is created only once some parameter matches. A component with no
                   // matching parameters gives null and is not added to the list.
@@ -535,12 +535,12 @@ namespace GalriVia {
     /// end _c100_ 
     ///************************************************************************
     public class _c101_ { // class _c101_
-      public _cee_<FTComponent> _f2140_;
+      public ComponentList<FTComponent> _f2140_;
       public string _f2141_;
       public FTTreeNode _f2142_;
       public int _f500_ = -1; // circuit level
       public double _f1381_ = 1;
-      public _c101_(_cee_<FTComponent> comps, string description, FTProject prj, int level, double scale) { // throw();
+      public _c101_(ComponentList<FTComponent> comps, string description, FTProject prj, int level, double scale) { // throw();
         _f2140_ = comps;
         _f2141_ = description;
         // Only the project's circuit tree is kept here. It is null when no project is given.
@@ -554,10 +554,10 @@ namespace GalriVia {
     ///************************************************************************
     private class _c102_ { // class _c102_
       ///......................................................................
-      public _cee_<FTComponent> _f21bd_;
+      public ComponentList<FTComponent> _f21bd_;
       public double _f1dc5_ = 1;
       ///......................................................................
-      public _c102_(_cee_<FTComponent> comps, double scale) {
+      public _c102_(ComponentList<FTComponent> comps, double scale) {
         _f21bd_ = comps;
         _f1dc5_ = scale;
       }

@@ -36,7 +36,7 @@ namespace GalriVia
 
 		// This function replaces special strings in components with their definition in the language specified.
 		// It also returns true if any item has been changed to the new language!
-		public static bool _f2131_(_cee_<FTComponent> comps, List<_c1eb_._c1f1_> articles, string lang, BackgroundWorker worker)
+		public static bool _f2131_(ComponentList<FTComponent> comps, List<FTFileIO.CatalogArticle> articles, string lang, BackgroundWorker worker)
 		{
 			// Translation is refused while the debug menu is active, and also when no language is
 			// given, in both cases reporting no change.
@@ -48,13 +48,13 @@ namespace GalriVia
 			try
 			{
 				// Convert the article list into a dictionary
-				Dictionary<string, _c1eb_._c1f1_> parts = null;
+				Dictionary<string, FTFileIO.CatalogArticle> parts = null;
 				if (articles != null)
 				{
 					// Duplicate part numbers are dropped, so the first article with a given number
 					// wins the lookup.
-					parts = new Dictionary<string, _c1eb_._c1f1_>(articles.Count);
-					foreach (_c1eb_._c1f1_ p in articles)
+					parts = new Dictionary<string, FTFileIO.CatalogArticle>(articles.Count);
+					foreach (FTFileIO.CatalogArticle p in articles)
 						if (!parts.ContainsKey(p.partno))
 							parts.Add(p.partno, p);
 				}
@@ -111,7 +111,7 @@ namespace GalriVia
 								// from one language to another (ie. from Swedish to English), which wouldn't be
 								// detected by 'Translated' if syntax is strict!
 								FTComponent ph = c.Clone(false, false, true);
-								_c1eb_._c1f1_ part = parts[c.DKI.part_nr];
+								FTFileIO.CatalogArticle part = parts[c.DKI.part_nr];
 								// DKI fields	
 								// DKI_PART_ID 
 								c.DKI.SetAttribute(FTConst._f2f5b_, SharedResources._f259f_(FTConst._f2f5b_, lang), part.partno, "");
@@ -225,7 +225,7 @@ namespace GalriVia
 			catch { }
 			return changed;
 		}
-		public void _f6e3_(SharedResources._c11f_ designations, FTProject prj)
+		public void _f6e3_(SharedResources.LanguageColumn designations, FTProject prj)
 		{
 			if (designations != null)
 			{
@@ -237,7 +237,7 @@ namespace GalriVia
 		}
 		// This function replaces special designations in components with the definition from 'ref_circ', based on the language specified.
 		// It also returns true if any item has been changed to the new designation!
-		public static bool _f2131_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, SharedResources._c11f_ designations, BackgroundWorker worker)
+		public static bool _f2131_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, SharedResources.LanguageColumn designations, BackgroundWorker worker)
 		{
 			bool changed = false;
 			// Translate text-boxes
@@ -259,7 +259,7 @@ namespace GalriVia
 						{
 							bool set = false;
 							// Determine what the translation should be
-							SharedResources._c11f_ translation = designations;
+							SharedResources.LanguageColumn translation = designations;
 							// Component specific text-box companies (according to the designation format management) - name is formated
 							if (c.GraphProps.text_box._f110d_ != null)
 								translation = SharedResources._f2595_(c, ref_circ, prj);
@@ -339,7 +339,7 @@ namespace GalriVia
 			return changed;
 		}
 
-		private static void _f2137_(SharedResources._c11f_ designations, FTComponent.ComponentAttribute attrib)
+		private static void _f2137_(SharedResources.LanguageColumn designations, FTComponent.ComponentAttribute attrib)
 		{
 			if(designations != null && attrib.name != null)
 			{
@@ -404,7 +404,7 @@ namespace GalriVia
 				_f213a_[level]._f2138_ = null;
 			}
 		}
-		private _cee_<FTComponent> _f2145_(int level)
+		private ComponentList<FTComponent> _f2145_(int level)
 		{
 			if(_f213a_ == null)
 				return null;
@@ -418,7 +418,7 @@ namespace GalriVia
 					string path = _f213a_[level]._f124b_;
 					if(path != null && File.Exists(path))
 					{
-						FTCircuit circ = new _c1eb_(_f808_) { _f2532_ = SharedResources._f2532_, _f3704_ = true }._f3830_(path, (string)null);
+						FTCircuit circ = new FTFileIO(_f808_) { _f2532_ = SharedResources._f2532_, _f3704_ = true }._f3830_(path, (string)null);
 						if(circ != null)
 						{
 							_f213a_[level].Components = circ.Components;
@@ -428,7 +428,7 @@ namespace GalriVia
 							if(circ._f201d_)
 							{
 								_f201d_ = true;
-								_f213a_[level].Components = new _cee_<FTComponent>();
+								_f213a_[level].Components = new ComponentList<FTComponent>();
 							}
 						}
 						File.Delete(path);
@@ -452,7 +452,7 @@ namespace GalriVia
 					string path = _f213a_[level]._f124c_;
 					if(path != null && File.Exists(path))
 					{
-						FTProject proj = new _c1eb_(_f808_) { _f3704_ = true }._f385c_(path, (FTCircuit[])null);
+						FTProject proj = new FTFileIO(_f808_) { _f3704_ = true }._f385c_(path, (FTCircuit[])null);
 						if(proj != null)
 						{
 							if(proj._f3290_ != null)
@@ -483,11 +483,11 @@ namespace GalriVia
 				_f1dc5_ = _f213a_[level]._f1dc5_;
 			return _f213a_[level]._f2138_;
 		}
-		public string _f2147_(FTObject._c297_ domain, int n)
+		public string _f2147_(FTObject.MediumType domain, int n)
 		{
 			return null;
 		}
-		public static bool _f2148_(_cee_<FTComponent> components)
+		public static bool _f2148_(ComponentList<FTComponent> components)
 		{
 			bool changed = false;
 			foreach(FTComponent c in components)
@@ -522,7 +522,7 @@ namespace GalriVia
 		{
 			try
 			{
-				_cee_<FTComponent> removes = new _cee_<FTComponent>();
+				ComponentList<FTComponent> removes = new ComponentList<FTComponent>();
 				foreach(FTComponent c in Components)
 				{
 					// Grouped components, components without a text box, and those whose _f262c_
@@ -589,7 +589,7 @@ namespace GalriVia
 					{
 						foreach(FTComponent c in Components)
 							foreach(FTConnector conn in c)
-								if(conn._f1d51_ == FTObject._c297_.Rotational)
+								if(conn._f1d51_ == FTObject.MediumType.Rotational)
 									return true;
 					}
 				}
@@ -607,7 +607,7 @@ namespace GalriVia
 					{
 						foreach(FTComponent c in Components)
 							foreach(FTConnector conn in c)
-								if(conn._f1d51_ == FTObject._c297_.Electric)
+								if(conn._f1d51_ == FTObject.MediumType.Electric)
 									return true;
 					}
 				}
@@ -692,7 +692,7 @@ namespace GalriVia
 					if(Components != null)
 					{
 						foreach(FTComponent c in Components)
-							foreach(FTComponent.ComponentGraphics._c12c_ layer in c.GraphProps.Layers)
+							foreach(FTComponent.ComponentGraphics.GraphicsLayer layer in c.GraphProps.Layers)
 								if(layer.Hatching != null)
 									return true;
 					}
@@ -712,7 +712,7 @@ namespace GalriVia
 						foreach(FTComponent c in Components)
 							if(c._f26ad_ == FTObject.ObjectType._e137_)
 							{
-								FTComponent.ComponentGraphics._c12c_._s23_[] points = c.GraphProps.Layers[0]._f288f_;
+								FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] points = c.GraphProps.Layers[0]._f288f_;
 								if(points != null && c.GraphProps.Layers[0]._f288d_ == 1 && points[0]._f27a6_)
 									return true;
 							}
@@ -761,7 +761,7 @@ namespace GalriVia
 		{
 			get { return false; }
 		}
-		public int _f2156_(_c166_ kb)
+		public int _f2156_(ComponentLibrary kb)
 		{
 			// The result is never below 2, even with no knowledge base or components.
 			int highest = 2;
@@ -771,7 +771,7 @@ namespace GalriVia
 				{
 					foreach(FTComponent c in Components)
 					{
-						_c166_._c167_ entry = kb._f2dee_(c);
+						ComponentLibrary.ComponentClass entry = kb._f2dee_(c);
 						if(entry != null && entry._f2d08_ > highest)
 							highest = entry._f2d08_;
 					}
@@ -879,15 +879,15 @@ namespace GalriVia
 			Layers[0].description = "~LabelDrawingFrame";
 		}
 
-		public FTCircuit(string ct_file_name, _c166_ Kb)
+		public FTCircuit(string ct_file_name, ComponentLibrary Kb)
 		{
 			_f808_ = Kb;
 			_f2160_();
 			if(ct_file_name != null)
 			{
-				_c1a4_._s37_ head;
+				ForeignCircuitParser._s37_ head;
 				_c100_ plistset;
-				Components = _c1a4_._f2ea4_(
+				Components = ForeignCircuitParser._f2ea4_(
 					file_name = ct_file_name, _f808_,
 					Layers, out head, out _f1b8e_, out plistset, Kb != null ? Kb._f17b4_ : null);
 				// A circuit loaded from a file is flagged as an original and starts out marked
@@ -918,18 +918,18 @@ namespace GalriVia
 				_f2111_ = true;	// Is trivially changed (IS a change)
 			}
 			if(Components == null)
-				Components = new _cee_<FTComponent>(100, 1.0);
+				Components = new ComponentList<FTComponent>(100, 1.0);
 		}
 
-		public FTCircuit(Stream fs, _c166_ Kb, _c1bb_ pb = null)
+		public FTCircuit(Stream fs, ComponentLibrary Kb, _c1bb_ pb = null)
 		{
 			_f808_ = Kb;
 			_f2160_();
 			if(fs != null)
 			{
-				_c1a4_._s37_ head;
+				ForeignCircuitParser._s37_ head;
 				_c100_ plistset;
-				Components = _c1a4_._f2ea4_(fs, _f808_, Layers, out head, out _f1b8e_, out plistset, Kb != null ? Kb._f17b4_ : null, pb);
+				Components = ForeignCircuitParser._f2ea4_(fs, _f808_, Layers, out head, out _f1b8e_, out plistset, Kb != null ? Kb._f17b4_ : null, pb);
 				PartsListSettings = plistset;
 				if(head._f2e96_ != null && head._f2e96_.Length > 0)
 					description = head._f2e96_;
@@ -938,19 +938,19 @@ namespace GalriVia
 				_f2111_ = true;	// Is trivially changed (IS a change)
 			}
 			if(Components == null)
-				Components = new _cee_<FTComponent>(1, 1.0);
+				Components = new ComponentList<FTComponent>(1, 1.0);
 		}
 
-		public FTCircuit(_c166_ Kb)
+		public FTCircuit(ComponentLibrary Kb)
 		{
 			_f808_ = Kb;
 			_f2160_();
 			_f1b8e_._f2608_();	// Set default values
 			_f210f_._f25cd_(_f1b8e_._ff61_, _f1b8e_._ff62_, _f1b8e_._f2600_);
-			Components = new _cee_<FTComponent>(100, 1.0);
+			Components = new ComponentList<FTComponent>(100, 1.0);
 			file_name = "";
 		}
-		public FTCircuit(_c166_ Kb, _cee_<FTComponent> comps)
+		public FTCircuit(ComponentLibrary Kb, ComponentList<FTComponent> comps)
 		{
 			_f808_ = Kb;
 			_f2160_();
@@ -995,7 +995,7 @@ namespace GalriVia
 			bool changed = false;
 			if(Components != null && Components.Count > 0)
 			{
-				_cee_<FTComponent> removes = new _cee_<FTComponent>(Components.Count, Components._f1dc5_);
+				ComponentList<FTComponent> removes = new ComponentList<FTComponent>(Components.Count, Components._f1dc5_);
 				foreach(FTComponent c in Components)
 					if(c.GraphProps.layer == layer)
 						removes.Add(c);
@@ -1009,7 +1009,7 @@ namespace GalriVia
 		{
 			_f2162_(Components, comp);
 		}
-		public static void _f2162_(_cee_<FTComponent> comps, FTComponent comp)
+		public static void _f2162_(ComponentList<FTComponent> comps, FTComponent comp)
 		{
 			// The component is taken out of its group and disconnected on both sides before
 			// removal, so no connector still points at it.
@@ -1028,7 +1028,7 @@ namespace GalriVia
 				}
 			comps.Remove(comp);
 		}
-		public static bool _f2163_(_cee_<FTComponent> comps, string oldText, string newText)
+		public static bool _f2163_(ComponentList<FTComponent> comps, string oldText, string newText)
 		{
 			return false;
 		}
@@ -1055,9 +1055,9 @@ namespace GalriVia
 			return null;
 		}
 		public static RectangleD GetRealExtent(
-			_cee_<FTComponent> comps,
+			ComponentList<FTComponent> comps,
 			long filter,
-			FTComponent.ComponentGraphics._c12c_._c12f_ options)
+			FTComponent.ComponentGraphics.GraphicsLayer._c12f_ options)
 		{
 			// Start at +1E12 for the minimums and -1E12 for the maximums so that the first
 			// component seen replaces all four bounds.
@@ -1087,7 +1087,7 @@ namespace GalriVia
 							if (d.line != null)
 							{
 								// Add connection lines
-								foreach (_s17_ segment in d.line)
+								foreach (Segment segment in d.line)
 								{
 									// Line segments are stored relative to their connector, so
 									// each is shifted by the connector origin before it counts
@@ -1112,13 +1112,13 @@ namespace GalriVia
 			double too1 = lhelo - too;
 			return new RectangleD(oho, lolo, llen1, too1);
 		}
-		public RectangleD GetRealExtent(FTComponent.ComponentGraphics._c12c_._c12f_ options)
+		public RectangleD GetRealExtent(FTComponent.ComponentGraphics.GraphicsLayer._c12f_ options)
 		{
 			return GetRealExtent(Components, -1L, options);
 		}
 		public RectangleD GetRealExtent(
 			long filter,
-			FTComponent.ComponentGraphics._c12c_._c12f_ options)
+			FTComponent.ComponentGraphics.GraphicsLayer._c12f_ options)
 		{
 			// The flag chooses this circuit's components; otherwise the components of _f24b0_ are
 			// measured.
@@ -1129,7 +1129,7 @@ namespace GalriVia
 		}
 		public RectangleD GetRealExtent()
 		{
-			FTComponent.ComponentGraphics._c12c_._c12f_ options = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+			FTComponent.ComponentGraphics.GraphicsLayer._c12f_ options = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
 			return GetRealExtent(Components, -1L, options);
 		}
 	}

@@ -14,7 +14,7 @@ namespace GalriVia
         /// Records the pending snapshot as a new undo step and returns the new history count, or -1
         /// if the state check fails, the index is out of range or no snapshot is pending.
         /// </summary>
-        public int _f21f2_(string operation, bool _f1253_)
+        public int AddUndoStep(string operation, bool _f1253_)
         {
             if (this._f2023_ != _f2022_._f303f_)
                 return -1;
@@ -83,7 +83,7 @@ namespace GalriVia
             {
                 // Kept as a fallback in case the target slot has no components in memory or in its
                 // file.
-                _cee_<FTComponent> previousComponents = this.Components;
+                ComponentList<FTComponent> previousComponents = this.Components;
                 // The live state is written into the current slot before switching, so a redo can
                 // come back to it.
                 this._f213a_[this._f500_].Components = this.Components;
@@ -118,7 +118,7 @@ namespace GalriVia
         /// <summary>
         /// Restores the pending snapshot and discards it. Returns null when none is pending.
         /// </summary>
-        public _cee_<FTComponent> _f21f4_()
+        public ComponentList<FTComponent> _f21f4_()
         {
             if (this.pending_undo_data != null)
             {
@@ -140,7 +140,7 @@ namespace GalriVia
             {
                 lock (this)
                 {
-                    _cee_<FTComponent> previousComponents = this.Components;
+                    ComponentList<FTComponent> previousComponents = this.Components;
                     this._f213a_[this._f500_].Components = this.Components;
                     this._f213a_[this._f500_]._f1dc5_ = this._f1dc5_;
                     this._f213a_[this._f500_]._f1631_ = this._f215d_;
@@ -369,16 +369,16 @@ namespace GalriVia
         /// values in one row; the key is then added to unmerged_headers.
         /// </summary>
         public static bool _f21f9_(FTCircuit circ, int column_count, Dictionary<string, int> columns, Hashtable references, List<string[]> rows,
-            List<_c1eb_._c1f1_> articles, string lang, bool count_items, bool user_attribs_override_catalog_data, SharedResources._c11f_ props,
+            List<FTFileIO.CatalogArticle> articles, string lang, bool count_items, bool user_attribs_override_catalog_data, SharedResources.LanguageColumn props,
             bool merge_headers, Dictionary<string, bool> unmerged_headers)
         {
             if (circ == null || circ._f210a_._f2087_ == null || circ._f210a_.lines == null)
                 return true;
-            Dictionary<string, _c1eb_._c1f1_> part_nr_mapping = null;
+            Dictionary<string, FTFileIO.CatalogArticle> part_nr_mapping = null;
             if (articles != null)
             {
-                part_nr_mapping = new Dictionary<string, _c1eb_._c1f1_>(articles.Count);
-                foreach (_c1eb_._c1f1_ article in articles)
+                part_nr_mapping = new Dictionary<string, FTFileIO.CatalogArticle>(articles.Count);
+                foreach (FTFileIO.CatalogArticle article in articles)
                     if (article.partno != null && !part_nr_mapping.ContainsKey(article.partno))
                         part_nr_mapping.Add(article.partno, article);
             }
@@ -472,13 +472,13 @@ namespace GalriVia
         /// Looks up a catalogue field for a part number. Any exception is swallowed and null is
         /// returned, as for an unknown id.
         /// </summary>
-        public static string _f21f8_(string id, string part_nr, Dictionary<string, _c1eb_._c1f1_> part_nr_mapping)
+        public static string _f21f8_(string id, string part_nr, Dictionary<string, FTFileIO.CatalogArticle> part_nr_mapping)
         {
             try
             {
                 if (part_nr_mapping != null && part_nr != null && part_nr_mapping.ContainsKey(part_nr))
                 {
-                    _c1eb_._c1f1_ mapping = part_nr_mapping[part_nr];
+                    FTFileIO.CatalogArticle mapping = part_nr_mapping[part_nr];
                     if (id == FTConst._f2f5d_)
                         return mapping.type;
                     if (id == FTConst._f2f62_)
@@ -495,7 +495,7 @@ namespace GalriVia
             return null;
         }
 
-        public static _cee_<FTComponent> _f2207_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, string _f1387_, List<_c1eb_._c1f1_> _ff7d_, SharedResources._c11f_ _ff96_, out bool change, BackgroundWorker _f2380_)
+        public static ComponentList<FTComponent> _f2207_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, string _f1387_, List<FTFileIO.CatalogArticle> _ff7d_, SharedResources.LanguageColumn _ff96_, out bool change, BackgroundWorker _f2380_)
         {
             change = false;
             if (comps == null)
@@ -513,9 +513,9 @@ namespace GalriVia
 			return comps;
         }
 
-        public static _cee_<FTComponent> _f2208_(  _cee_<FTComponent> comps
+        public static ComponentList<FTComponent> _f2208_(  ComponentList<FTComponent> comps
                                                  , FTCircuit circ
-												 , _c166_ FtKb
+												 , ComponentLibrary FtKb
                                                  , BackgroundWorker _f2380_)
         {
             if (comps == null || _f2380_ != null && _f2380_.CancellationPending)
@@ -524,7 +524,7 @@ namespace GalriVia
             return comps;
         }
 
-        public static double[] _f220f_(_cee_<FTComponent> comps, FTCircuit circ, BackgroundWorker _f2380_)
+        public static double[] _f220f_(ComponentList<FTComponent> comps, FTCircuit circ, BackgroundWorker _f2380_)
         {
             return (double[])null;
         }
@@ -533,7 +533,7 @@ namespace GalriVia
         /// Rebuilds the text of every parts-list text box from its selected circuits. A failure in
         /// one box is swallowed so the others still update.
         /// </summary>
-        public static _cee_<FTComponent> _f2216_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, List<_c1eb_._c1f1_> _ff7d_, SharedResources._c11f_ _ff96_, string _f1387_, BackgroundWorker _f2380_)
+        public static ComponentList<FTComponent> _f2216_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, List<FTFileIO.CatalogArticle> _ff7d_, SharedResources.LanguageColumn _ff96_, string _f1387_, BackgroundWorker _f2380_)
         {
             foreach (FTComponent comp in comps)
             {
@@ -792,11 +792,11 @@ namespace GalriVia
                         comp.GraphProps.text_box.color = comp.GraphProps.text_box.PartsListSettings._fadf_;
                         // The alignment from the settings applies only during the layout call. It
                         // is then reset to Left/Top.
-                        comp.GraphProps.text_box._f2773_ = comp.GraphProps.text_box.PartsListSettings._f517_ ? FTComponent.ComponentGraphics._f2721_.Right : FTComponent.ComponentGraphics._f2721_.Left;
-                        comp.GraphProps.text_box._f2774_ = comp.GraphProps.text_box.PartsListSettings._f518_ ? FTComponent.ComponentGraphics._f2722_.Bottom : FTComponent.ComponentGraphics._f2722_.Top;
+                        comp.GraphProps.text_box._f2773_ = comp.GraphProps.text_box.PartsListSettings._f517_ ? FTComponent.ComponentGraphics.HorizontalAlign.Right : FTComponent.ComponentGraphics.HorizontalAlign.Left;
+                        comp.GraphProps.text_box._f2774_ = comp.GraphProps.text_box.PartsListSettings._f518_ ? FTComponent.ComponentGraphics.VerticalAlign.Bottom : FTComponent.ComponentGraphics.VerticalAlign.Top;
                         comp.GraphProps._f2740_();
-                        comp.GraphProps.text_box._f2773_ = FTComponent.ComponentGraphics._f2721_.Left;
-                        comp.GraphProps.text_box._f2774_ = FTComponent.ComponentGraphics._f2722_.Top;
+                        comp.GraphProps.text_box._f2773_ = FTComponent.ComponentGraphics.HorizontalAlign.Left;
+                        comp.GraphProps.text_box._f2774_ = FTComponent.ComponentGraphics.VerticalAlign.Top;
                     }
                 }
                 catch
@@ -849,7 +849,7 @@ namespace GalriVia
         /// whether the component count changed. A null from any step means cancellation and is
         /// passed on.
         /// </summary>
-        public static _cee_<FTComponent> _f222f_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, out bool _f69_, SharedResources._c11f_ _ff96_, Hashtable _f1389_, double contact_image_font_size, BackgroundWorker _f2380_)
+        public static ComponentList<FTComponent> _f222f_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, out bool _f69_, SharedResources.LanguageColumn _ff96_, Hashtable _f1389_, double contact_image_font_size, BackgroundWorker _f2380_)
         {
             _f69_ = false;
             if (_f1389_ == null)
@@ -865,7 +865,7 @@ namespace GalriVia
                     if (comp.GraphProps.text_box != null && comp.GraphProps.text_box._f2779_ && (comp._f2a1e_ != null && comp.GraphProps.text_box._f276f_ != null) && !comp.GraphProps.text_box._f276f_.update)
                         keptTables[comp._f2a1e_.ID] = true;
                 }
-                _cee_<FTComponent> toRemove = new _cee_<FTComponent>();
+                ComponentList<FTComponent> toRemove = new ComponentList<FTComponent>();
                 foreach (FTComponent comp in comps)
                 {
                     if (comp._f2a36_ && !keptTables.ContainsKey(comp.ID))
@@ -917,7 +917,7 @@ namespace GalriVia
         /// placed at comp's top-left corner with comp's mirroring, rotation and layer.
         /// </summary>
         private static void _f2231_(  FTCircuit ref_circ
-                                    , _cee_<FTComponent> new_comps
+                                    , ComponentList<FTComponent> new_comps
                                     , FTComponent comp
                                     , double _f2227_
                                     , double _f2228_

@@ -13,14 +13,14 @@ namespace GalriVia
         /// Update the graphics and connector offsets of the given components
         /// Return the components, or null if the worker was cancelled
         /// </summary>
-		public static _cee_<FTComponent> _f2448_ (_cee_<FTComponent> comps, out bool bChanged, BackgroundWorker worker)
+		public static ComponentList<FTComponent> _f2448_ (ComponentList<FTComponent> comps, out bool bChanged, BackgroundWorker worker)
         {
             bChanged = false;
 
             try
             {
                 // A list of capacity 2 is reused for every component in the loop.
-                List<FTComponent.ComponentGraphics._c12c_._s23_> prims = new List<FTComponent.ComponentGraphics._c12c_._s23_>(2);
+                List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> prims = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>(2);
 
                 // All components are processed while holding the lock on FTProject._f3292_.
                 lock (FTProject._f3292_)
@@ -85,47 +85,47 @@ namespace GalriVia
                                     // offset (0,0), nothing is set.
                                     if (Math.Abs(x + offset.X - compX) > 6 || Math.Abs(y + offset.Y - compY) > 6)
                                     {
-                                        FTComponent.ComponentGraphics._f2730_ direction = comp.GraphProps._f10fa_;
+                                        FTComponent.ComponentGraphics.ConnectorStyle direction = comp.GraphProps._f10fa_;
                                         // Each vertical direction sets only the X offset, toward
                                         // the side the attachment lies on. The stub runs from
                                         // (0,y1) to (x2,0). For SNW with x < compX this is a line
                                         // from (0,6) to (-6,0).
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.SNW && x < compX)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.SNW && x < compX)
                                         {
                                             conn.GraphProps._f2af3_.X = -6;
                                             y1 = 6; x2 = -6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.SNE && x > compX)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.SNE && x > compX)
                                         {
                                             conn.GraphProps._f2af3_.X = 6;
                                             y1 = 6; x2 = 6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.SWE && x > compX)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.SWE && x > compX)
                                         {
                                             conn.GraphProps._f2af3_.X = 6;
                                             y1 = 6; x2 = 6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.SEW && x < compX)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.SEW && x < compX)
                                         {
                                             conn.GraphProps._f2af3_.X = -6;
                                             y1 = 6; x2 = -6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.NSW && x < compX)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.NSW && x < compX)
                                         {
                                             conn.GraphProps._f2af3_.X = -6;
                                             y1 = -6; x2 = -6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.NSE && x > compX)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.NSE && x > compX)
                                         {
                                             conn.GraphProps._f2af3_.X = 6;
                                             y1 = -6; x2 = 6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.NWE && x > compX)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.NWE && x > compX)
                                         {
                                             conn.GraphProps._f2af3_.X = 6;
                                             y1 = -6; x2 = 6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.NEW && x < compX)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.NEW && x < compX)
                                         {
                                             conn.GraphProps._f2af3_.X = -6;
                                             y1 = -6; x2 = -6;
@@ -133,42 +133,42 @@ namespace GalriVia
 
                                         // Each horizontal direction sets only the Y offset. The
                                         // stub runs from (x1,0) to (0,y2).
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.WES && y > compY)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.WES && y > compY)
                                         {
                                             conn.GraphProps._f2af3_.Y = 6;
                                             x1 = -6; y2 = 6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.WEN && y < compY)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.WEN && y < compY)
                                         {
                                             conn.GraphProps._f2af3_.Y = -6;
                                             x1 = -6; y2 = -6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.WSN && y < compY)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.WSN && y < compY)
                                         {
                                             conn.GraphProps._f2af3_.Y = -6;
                                             x1 = -6; y2 = -6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.WNS && y > compY)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.WNS && y > compY)
                                         {
                                             conn.GraphProps._f2af3_.Y = 6;
                                             x1 = -6; y2 = 6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.EWS && y > compY)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.EWS && y > compY)
                                         {
                                             conn.GraphProps._f2af3_.Y = 6;
                                             x1 = 6; y2 = 6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.EWN && y < compY)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.EWN && y < compY)
                                         {
                                             conn.GraphProps._f2af3_.Y = -6;
                                             x1 = 6; y2 = -6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.ESN && y < compY)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.ESN && y < compY)
                                         {
                                             conn.GraphProps._f2af3_.Y = -6;
                                             x1 = 6; y2 = -6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.ENS && y > compY)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.ENS && y > compY)
                                         {
                                             conn.GraphProps._f2af3_.Y = 6;
                                             x1 = 6; y2 = 6;
@@ -177,41 +177,41 @@ namespace GalriVia
                                         // The INT directions set an offset on one axis only and
                                         // leave x1..y2 at zero, so they fall through to the
                                         // internal-connection branch below.
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.INTL || direction == FTComponent.ComponentGraphics._f2730_.INTR)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.INTL || direction == FTComponent.ComponentGraphics.ConnectorStyle.INTR)
                                             if (x < compX)
                                                 conn.GraphProps._f2af3_.X = -6;
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.INTL || direction == FTComponent.ComponentGraphics._f2730_.INTR)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.INTL || direction == FTComponent.ComponentGraphics.ConnectorStyle.INTR)
                                             if (x > compX)
                                                 conn.GraphProps._f2af3_.X = 6;
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.INTT || direction == FTComponent.ComponentGraphics._f2730_.INTB)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.INTT || direction == FTComponent.ComponentGraphics.ConnectorStyle.INTB)
                                             if (y < compY)
                                                 conn.GraphProps._f2af3_.Y = -6;
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.INTT || direction == FTComponent.ComponentGraphics._f2730_.INTB)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.INTT || direction == FTComponent.ComponentGraphics.ConnectorStyle.INTB)
                                             if (y > compY)
                                                 conn.GraphProps._f2af3_.Y = 6;
 
                                         // The BR directions set offsets on both axes. The Y offset
                                         // is fixed at 6 whenever y differs from the center,
                                         // whatever the sign.
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.BRS)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.BRS)
                                         {
                                             if (x < compX) { conn.GraphProps._f2af3_.X = -6; x1 = -6; y2 = 6; }
                                             if (x > compX) { conn.GraphProps._f2af3_.X = 6; x1 = 6; y2 = 6; }
                                             if (y > compY || y < compY) conn.GraphProps._f2af3_.Y = 6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.BRN)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.BRN)
                                         {
                                             if (x < compX) { conn.GraphProps._f2af3_.X = -6; x1 = -6; y2 = -6; }
                                             if (x > compX) { conn.GraphProps._f2af3_.X = 6; x1 = 6; y2 = -6; }
                                             if (y > compY || y < compY) conn.GraphProps._f2af3_.Y = -6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.BRE)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.BRE)
                                         {
                                             if (y < compY) { conn.GraphProps._f2af3_.Y = -6; y1 = -6; x2 = 6; }
                                             if (y > compY) { conn.GraphProps._f2af3_.Y = 6; y1 = 6; x2 = 6; }
                                             if (x > compX || x < compX) conn.GraphProps._f2af3_.X = 6;
                                         }
-                                        if (direction == FTComponent.ComponentGraphics._f2730_.BRW)
+                                        if (direction == FTComponent.ComponentGraphics.ConnectorStyle.BRW)
                                         {
                                             if (y < compY) { conn.GraphProps._f2af3_.Y = -6; y1 = -6; x2 = -6; }
                                             if (y > compY) { conn.GraphProps._f2af3_.Y = 6; y1 = 6; x2 = -6; }
@@ -224,7 +224,7 @@ namespace GalriVia
                                         if (!FTCompare._f2fc8_(x1) || !FTCompare._f2fc8_(y1) || !FTCompare._f2fc8_(x2) || !FTCompare._f2fc8_(y2))
                                         {
                                             // regular symbol outside of component border
-                                            FTComponent.ComponentGraphics._c12c_._s23_ p = new FTComponent.ComponentGraphics._c12c_._s23_();
+                                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive p = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                                             p.AddLine(x1, y1, x2, y2, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                                             prims.Add(p);
                                         }
@@ -233,18 +233,18 @@ namespace GalriVia
                                             // internal connection
                                             switch (direction)
                                             {
-                                                case FTComponent.ComponentGraphics._f2730_.INTL:
-                                                case FTComponent.ComponentGraphics._f2730_.INTR:
-                                                case FTComponent.ComponentGraphics._f2730_.INTT:
-                                                case FTComponent.ComponentGraphics._f2730_.INTB:
+                                                case FTComponent.ComponentGraphics.ConnectorStyle.INTL:
+                                                case FTComponent.ComponentGraphics.ConnectorStyle.INTR:
+                                                case FTComponent.ComponentGraphics.ConnectorStyle.INTT:
+                                                case FTComponent.ComponentGraphics.ConnectorStyle.INTB:
                                                     // The arrow spans 12 units across the center along
                                                     // the direction's axis, and its arrow cap sits at
                                                     // the second point.
-                                                    if (direction == FTComponent.ComponentGraphics._f2730_.INTL) { x1 = 6; x2 = -6; }
-                                                    if (direction == FTComponent.ComponentGraphics._f2730_.INTR) { x1 = -6; x2 = 6; }
-                                                    if (direction == FTComponent.ComponentGraphics._f2730_.INTT) { y1 = 6; y2 = -6; }
-                                                    if (direction == FTComponent.ComponentGraphics._f2730_.INTB) { y1 = -6; y2 = 6; }
-                                                    FTComponent.ComponentGraphics._c12c_._s23_ p = new FTComponent.ComponentGraphics._c12c_._s23_();
+                                                    if (direction == FTComponent.ComponentGraphics.ConnectorStyle.INTL) { x1 = 6; x2 = -6; }
+                                                    if (direction == FTComponent.ComponentGraphics.ConnectorStyle.INTR) { x1 = -6; x2 = 6; }
+                                                    if (direction == FTComponent.ComponentGraphics.ConnectorStyle.INTT) { y1 = 6; y2 = -6; }
+                                                    if (direction == FTComponent.ComponentGraphics.ConnectorStyle.INTB) { y1 = -6; y2 = 6; }
+                                                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive p = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                                                     p.AddLine(x1, y1, x2, y2, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_ARROW3);
                                                     prims.Add(p);
                                                     break;

@@ -16,7 +16,7 @@ namespace GalriVia
 	/// </summary>
 	public partial class FTCircuit
 	{
-		private static _cee_<FTComponent> _f2267_(_cee_<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable object_table, SharedResources._c11f_ dki_format, BackgroundWorker worker)
+		private static ComponentList<FTComponent> _f2267_(ComponentList<FTComponent> comps, FTCircuit ref_circ, FTProject prj, Hashtable object_table, SharedResources.LanguageColumn dki_format, BackgroundWorker worker)
 		{
 			try
 			{
@@ -142,7 +142,7 @@ namespace GalriVia
 				long[] wire_ids = new long[wire_lines.Keys.Count];
 				wire_lines.Keys.CopyTo(wire_ids, 0);
 				// Generate tables.
-                _cee_<FTComponent> new_comps = new _cee_<FTComponent>();
+                ComponentList<FTComponent> new_comps = new ComponentList<FTComponent>();
 				foreach (FTComponent comp in comps)
 				{
 					try
@@ -599,7 +599,7 @@ namespace GalriVia
 													sw.Write("<style name=\"head\" ");
 													sb.Append("font=\"" + conn_list.font_name + "\" ");
 													sb.Append("height=\"" + ((int)(8)).ToString() + "\" ");
-													sb.Append("style=\"" + _c1eb_._f3746_(conn_list._fade_) + "\" ");
+													sb.Append("style=\"" + FTFileIO._f3746_(conn_list._fade_) + "\" ");
 													sb.Append("color=\"" + (string.Format("#{0:X8}", conn_list._fadf_.ToArgb())) + "\" ");
 													sb.Append("fill-color=\"" + (string.Format("#{0:X8}", conn_list.header_bg_color.ToArgb())) + "\" ");
 													sb.Append("grid-color=\"" + (string.Format("#{0:X8}", conn_list._f1b14_.ToArgb())) + "\" ");
@@ -611,7 +611,7 @@ namespace GalriVia
 													sw.Write("<style name=\"default\" ");
 													sb.Append("font=\"" + conn_list.font_name + "\" ");
 													sb.Append("height=\"" + ((int)(8)).ToString() + "\" ");
-													sb.Append("style=\"" + _c1eb_._f3746_(conn_list._fade_) + "\" ");
+													sb.Append("style=\"" + FTFileIO._f3746_(conn_list._fade_) + "\" ");
 													sb.Append("color=\"" + (string.Format("#{0:X8}", conn_list._fadf_.ToArgb())) + "\" ");
 													sb.Append("grid-color=\"" + (string.Format("#{0:X8}", conn_list._f1b14_.ToArgb())) + "\" ");
 													sb.Append("auto-wrap=\"true\" ");
@@ -762,7 +762,7 @@ namespace GalriVia
 											MemoryStream tline_stream = table_serializer._f3bd8_(ms2, false);
 											if (tline_stream != null)
 											{
-												_c1eb_ model = new _c1eb_(null);
+												FTFileIO model = new FTFileIO(null);
 												model._f3709_ = true;
 												if (model._f3726_(tline_stream)) // Модель
 													table_circ = model._f3830_(null, null);
@@ -798,10 +798,10 @@ namespace GalriVia
 											FTComponent group_comp = new FTComponent(FTObject.ObjectType._e134_);
 											group_comp._f2a33_ = true;
 											FTComponent child_comp = new FTComponent(FTObject.ObjectType.Component);
-											group_comp._f2a1d_ = new _cee_<FTComponent>(1, comps._f1dc5_);
+											group_comp._f2a1d_ = new ComponentList<FTComponent>(1, comps._f1dc5_);
 											group_comp._f2a1d_.Add(child_comp);
 											child_comp.GroupParent = group_comp;
-											table_circ.Components = new _cee_<FTComponent>(2, comps._f1dc5_);
+											table_circ.Components = new ComponentList<FTComponent>(2, comps._f1dc5_);
 											table_circ.Components.Add(child_comp);
 											table_circ.Components.Add(group_comp);
 										}

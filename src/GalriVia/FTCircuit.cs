@@ -85,7 +85,7 @@ namespace GalriVia
 		public bool _f2104_;
 		private string _f2108_;
 		public string _f2109_;
-		public FTCircuit._cee_<FTComponent> Components;
+		public FTCircuit.ComponentList<FTComponent> Components;
 		public string _f13b6_;
 		public FTCircuit._s11_ _f210a_;
 		public FTCircuit._s14_ _f210b_;
@@ -223,7 +223,7 @@ namespace GalriVia
 					// while iterating the component would break the enumeration.
 					List<FTConnector> mechanical = new List<FTConnector>();
 					foreach (FTConnector con in comp)
-						if (con._f1d51_ == FTObject._c297_.Mechanical)
+						if (con._f1d51_ == FTObject.MediumType.Mechanical)
 							mechanical.Add(con);
 
 					foreach (FTConnector con in mechanical)
@@ -317,11 +317,11 @@ namespace GalriVia
 			{
 				try
 				{
-					_cee_<FTComponent> list = null;
+					ComponentList<FTComponent> list = null;
 					foreach (FTComponent comp in this.Components)
 						if (comp.is_cross_reference_object)
 						{
-							if (list == null) list = new _cee_<FTComponent>();
+							if (list == null) list = new ComponentList<FTComponent>();
 
 							// A cross-reference object counts when it has at least two links or,
 							// failing that, a text box.
@@ -345,11 +345,11 @@ namespace GalriVia
 			{
 				try
 				{
-					_cee_<FTComponent> list = new _cee_<FTComponent>();
+					ComponentList<FTComponent> list = new ComponentList<FTComponent>();
 					foreach (FTComponent comp in this.Components)
 						if (comp.is_cross_reference_object && comp._f26c8_ == label)
 						{
-							if (list == null) list = new _cee_<FTComponent>();
+							if (list == null) list = new ComponentList<FTComponent>();
 
 							if (comp._f2a1d_ != null && comp._f2a1d_.Count >= 2) list.Add(comp);
 							else if (comp.GraphProps.text_box != null) list.Add(comp);
@@ -386,7 +386,7 @@ namespace GalriVia
 			return descr;
 		}
 
-		public _c166_ _f808_;
+		public ComponentLibrary _f808_;
 
 		public bool _f124e_;
 		public int _f1568_;
@@ -720,8 +720,8 @@ namespace GalriVia
                     {
                         text = new FTComponent(FTObject.ObjectType.Text, term._f2a23_);
 
-                        FTComponent.ComponentGraphics._f2721_ hAlign = FTComponent.ComponentGraphics._f2721_.Left;
-                        FTComponent.ComponentGraphics._f2722_ vAlign = FTComponent.ComponentGraphics._f2722_.Bottom;
+                        FTComponent.ComponentGraphics.HorizontalAlign hAlign = FTComponent.ComponentGraphics.HorizontalAlign.Left;
+                        FTComponent.ComponentGraphics.VerticalAlign vAlign = FTComponent.ComponentGraphics.VerticalAlign.Bottom;
 
                         if (bottom_or_top)
                         {
@@ -731,8 +731,8 @@ namespace GalriVia
                         else
                         {
                             text.GraphProps.origin = term._f2670_(0.5, 0, 0, 0, 0, -1);
-                            hAlign = FTComponent.ComponentGraphics._f2721_.Center;
-                            vAlign = FTComponent.ComponentGraphics._f2722_.Bottom;
+                            hAlign = FTComponent.ComponentGraphics.HorizontalAlign.Center;
+                            vAlign = FTComponent.ComponentGraphics.VerticalAlign.Bottom;
 
                             text.GraphProps.origin.Offset(-15, -10);
                         }
@@ -784,8 +784,8 @@ namespace GalriVia
                     {
                         text = new FTComponent(FTObject.ObjectType.Text, term._f2a23_);
 
-                        FTComponent.ComponentGraphics._f2721_ hAlign = FTComponent.ComponentGraphics._f2721_.Right;
-                        FTComponent.ComponentGraphics._f2722_ vAlign = FTComponent.ComponentGraphics._f2722_.Top;
+                        FTComponent.ComponentGraphics.HorizontalAlign hAlign = FTComponent.ComponentGraphics.HorizontalAlign.Right;
+                        FTComponent.ComponentGraphics.VerticalAlign vAlign = FTComponent.ComponentGraphics.VerticalAlign.Top;
 
                         if (bottom_or_top)
                         {
@@ -795,8 +795,8 @@ namespace GalriVia
                         else
                         {
                             text.GraphProps.origin = term._f2670_(0.5, 1, 0, 10, 0, 1);
-                            hAlign = FTComponent.ComponentGraphics._f2721_.Center;
-                            vAlign = FTComponent.ComponentGraphics._f2722_.Top;
+                            hAlign = FTComponent.ComponentGraphics.HorizontalAlign.Center;
+                            vAlign = FTComponent.ComponentGraphics.VerticalAlign.Top;
 
                             text.GraphProps.origin.Offset(-5, -5);
                         }
@@ -842,7 +842,7 @@ namespace GalriVia
 
 			try
 			{
-				_cee_<FTComponent> list = new _cee_<FTComponent>();
+				ComponentList<FTComponent> list = new ComponentList<FTComponent>();
 
 				foreach (long link in links)
 				{
@@ -867,7 +867,7 @@ namespace GalriVia
 			{
 				if (prj != null)
 				{
-					_cee_<FTComponent> list = new _cee_<FTComponent>();
+					ComponentList<FTComponent> list = new ComponentList<FTComponent>();
                     FTProject._c1cd_ refs;
                     FTObject._c127_ refLists;
 					prj.CollectReferences(circ, out refs, out refLists, true, true, true, true, true, false, false);
@@ -912,7 +912,7 @@ namespace GalriVia
 
 				if (kb != null)
 				{
-					_c1eb_ writer = new _c1eb_(null);
+					FTFileIO writer = new FTFileIO(null);
 					// The components are serialized to a stream and read back from the start by
 					// the domain tool; a non-zero result from initialisation means no result.
 					MemoryStream mems = writer._f3866_(comps, null);
@@ -961,7 +961,7 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTComponent _f2055_(FTObject._c297_ domain, double x, double y, double rot, FTComponent parent)
+		public FTComponent _f2055_(FTObject.MediumType domain, double x, double y, double rot, FTComponent parent)
 		{
 			try
 			{
@@ -974,7 +974,7 @@ namespace GalriVia
 				comp._f64d_ = false;
 
 				// draw symbol
-				FTComponent.ComponentGraphics._c12c_._s23_[] lines = new FTComponent.ComponentGraphics._c12c_._s23_[3];
+				FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] lines = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[3];
 				double lineWidth = SharedResources._f252d_;
 
 				// round terminal symbol
@@ -990,7 +990,7 @@ namespace GalriVia
 					_f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
 
 				comp.GraphProps._f2893_(lines, 0);
-				comp.GraphProps.extent = new _s19_(12,24);
+				comp.GraphProps.extent = new SizeD(12,24);
 
 				// The origin centres the symbol on x and y; any rotation other than 0 swaps width
 				// and height, e.g. 90 places it at x-12, y-6.
@@ -1021,7 +1021,7 @@ namespace GalriVia
 				// The connectors sit at the stub ends, 12 below and above the centre.
 				con.GraphProps._f2af3_ = new PointD(0, -12);
 				con2.GraphProps._f2af3_ = new PointD(0, 12);
-				con.GraphProps.extent = con2.GraphProps.extent = new _s19_(10, 10);
+				con.GraphProps.extent = con2.GraphProps.extent = new SizeD(10, 10);
 
 				return comp;
 			}
@@ -1030,7 +1030,7 @@ namespace GalriVia
 			return null;
 		}
 
-		public static Dictionary<long,FTComponent> GetLogoBoxComponents(FTCircuit._cee_<FTComponent> comps)
+		public static Dictionary<long,FTComponent> GetLogoBoxComponents(FTCircuit.ComponentList<FTComponent> comps)
 		{
 			Dictionary<long, FTComponent> result = new Dictionary<long, FTComponent>();
 			try

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace GalriVia {
-	public partial class _c1eb_ {
+	public partial class FTFileIO {
 		/// <summary>
 		/// Writes every preset as a child of a single sets element and returns true only when the
 		/// whole document was written. A null filename or any exception during writing returns

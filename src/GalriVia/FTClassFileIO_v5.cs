@@ -13,7 +13,7 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 
 namespace GalriVia {
-	public partial class _c1eb_ {
+	public partial class FTFileIO {
 
 		// sets
 		public bool SaveXMLSets(string filename, Hashtable user_vars, Hashtable observed_gates, Hashtable observed_signals, Hashtable disabled_gates, Hashtable hilighted_gates, Hashtable controller_slots) {

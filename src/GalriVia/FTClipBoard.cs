@@ -12,11 +12,11 @@ using System.Security.Cryptography;
 using System.Text;
 
 namespace GalriVia {
-    public partial class _c1eb_ {
+    public partial class FTFileIO {
 
         #region Write
 
-        private void _f388b_(bool only_symbol_graphics, bool save_selection_flag, Dictionary<string, int> bin_ref, Dictionary<long, int> sel_conn_ref,  FTComponent.ComponentGraphics._c12c_ layer) {
+        private void _f388b_(bool only_symbol_graphics, bool save_selection_flag, Dictionary<string, int> bin_ref, Dictionary<long, int> sel_conn_ref,  FTComponent.ComponentGraphics.GraphicsLayer layer) {
             _f3754_(_f3573_);
             _f3751_(_f35b6_, layer.name);
             if (!String.IsNullOrEmpty(layer.description)) {
@@ -30,7 +30,7 @@ namespace GalriVia {
                 // The hatching fields are compared against a freshly built default hatching, and
                 // only the values that differ are written. This keeps the files small, so a reader
                 // must apply the same defaults.
-                FTComponent.ComponentGraphics._c12c_._c12e_ refH = new FTComponent.ComponentGraphics._c12c_._c12e_();
+                FTComponent.ComponentGraphics.GraphicsLayer._c12e_ refH = new FTComponent.ComponentGraphics.GraphicsLayer._c12e_();
                 if (!FTCompare._f2c3b_(refH.angle, layer.Hatching.angle)) {
                     _f3729_(_f36c5_, layer.Hatching.angle);
                 }
@@ -121,7 +121,7 @@ namespace GalriVia {
                         sel.Add(connector.ID, connector.name);
                     }
                 }
-                foreach (FTComponent.ComponentGraphics._c12c_._s23_ segment in layer._f288f_) {
+                foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive segment in layer._f288f_) {
                     _f386b_(segment, bin_ref, sel);
                 }
             }
@@ -417,20 +417,20 @@ namespace GalriVia {
                     dict = new Hashtable(selection.Count);
                     // Every layer array in the selection uses new reference dictionaries, so
                     // connector indices are numbered separately within each array.
-                    foreach (object sel_obj in selection) if (sel_obj is FTComponent.ComponentGraphics._c12c_[]) {
+                    foreach (object sel_obj in selection) if (sel_obj is FTComponent.ComponentGraphics.GraphicsLayer[]) {
                             Dictionary<string, int> bin_ref = new Dictionary<string,int>();
                             Dictionary<long, int> sel_conn_ref = new Dictionary<long, int>();
-                            foreach (FTComponent.ComponentGraphics._c12c_ layer in ((FTComponent.ComponentGraphics._c12c_[])sel_obj)) _f388b_(true, false, bin_ref, sel_conn_ref, (layer));
+                            foreach (FTComponent.ComponentGraphics.GraphicsLayer layer in ((FTComponent.ComponentGraphics.GraphicsLayer[])sel_obj)) _f388b_(true, false, bin_ref, sel_conn_ref, (layer));
                         }
 
                     // Only the first single layer in the selection gives its name and reference
                     // point. The break ignores any further layers.
-                    foreach (object sel_obj in selection) if (sel_obj is FTComponent.ComponentGraphics._c12c_) {
+                    foreach (object sel_obj in selection) if (sel_obj is FTComponent.ComponentGraphics.GraphicsLayer) {
                         _f3754_(_f35d6_);
-                        _f3751_(_f35d5_, ((FTComponent.ComponentGraphics._c12c_)sel_obj).name);
-                        _f3751_(_f35f9_, ((FTComponent.ComponentGraphics._c12c_)sel_obj).description);
-                        _f3729_(_f356d_, ((FTComponent.ComponentGraphics._c12c_)sel_obj).reference_x);
-                        _f3729_(_f356e_, ((FTComponent.ComponentGraphics._c12c_)sel_obj).reference_y);
+                        _f3751_(_f35d5_, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).name);
+                        _f3751_(_f35f9_, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).description);
+                        _f3729_(_f356d_, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).reference_x);
+                        _f3729_(_f356e_, ((FTComponent.ComponentGraphics.GraphicsLayer)sel_obj).reference_y);
                         output.WriteEndElement();
                         break;
                     }
@@ -451,8 +451,8 @@ namespace GalriVia {
                     // matches the name it was given in the loop above. This holds only if both
                     // loops visit the connectors in the same order.
                     count = 100000;
-                    foreach (object sel_obj in selection) if (sel_obj is FTComponent.ComponentGraphics._c12c_._s23_) {
-                        FTComponent.ComponentGraphics._c12c_._s23_ seg = (FTComponent.ComponentGraphics._c12c_._s23_)sel_obj;
+                    foreach (object sel_obj in selection) if (sel_obj is FTComponent.ComponentGraphics.GraphicsLayer.Primitive) {
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive seg = (FTComponent.ComponentGraphics.GraphicsLayer.Primitive)sel_obj;
                         _f386b_(seg, null, dict);
                     } else if (sel_obj is FTConnector) {
                         FTConnector sel_conn = (FTConnector)sel_obj;

@@ -141,7 +141,7 @@ namespace GalriVia
                     return false;
                 if (v1._f2aba_[0] != v2._f2aba_[0] || v1._f2aba_[1] != v2._f2aba_[1] || v1._f2aba_[2] != v2._f2aba_[2])
                     return false;
-                if (v1._c297_ != v2._c297_ || v1._f28e9_ != v2._f28e9_)
+                if (v1.MediumType != v2.MediumType || v1._f28e9_ != v2._f28e9_)
                     return false;
                 if (!_f2fc7_(v1._f28ea_, v2._f28ea_))
                     return false;
@@ -160,7 +160,7 @@ namespace GalriVia
         }
 
         /// <summary> Sind die Füllmuster-Attribute (Winkel, Farbe, Abstand, Stil, Stärke) gleich? </summary>
-        public static bool HatchEqual(FTComponent.ComponentGraphics._c12c_._c12e_ a, FTComponent.ComponentGraphics._c12c_._c12e_ b)
+        public static bool HatchEqual(FTComponent.ComponentGraphics.GraphicsLayer._c12e_ a, FTComponent.ComponentGraphics.GraphicsLayer._c12e_ b)
         {
             // Cast to object forces reference comparison in case the type overloads ==.
             if ((object)a == (object)b) return true;   //same pointer
@@ -179,7 +179,7 @@ namespace GalriVia
         }
 
         /// <summary> Sind die Zeichnungsattribute zweier Primitiven gleich? Mit allen Werten aber ohne Kontext. </summary>
-        public static bool _f2fbc_(FTComponent.ComponentGraphics._c12c_._s23_ p1, FTComponent.ComponentGraphics._c12c_._s23_ p2)
+        public static bool _f2fbc_(FTComponent.ComponentGraphics.GraphicsLayer.Primitive p1, FTComponent.ComponentGraphics.GraphicsLayer.Primitive p2)
         {
             try
             {
@@ -234,7 +234,7 @@ namespace GalriVia
             return false;
         }
 
-        public static bool PrimitivesEqual(FTComponent.ComponentGraphics._c12c_._s23_[] p1s, FTComponent.ComponentGraphics._c12c_._s23_[] p2s)
+        public static bool PrimitivesEqual(FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] p1s, FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] p2s)
         {
             try
             {
@@ -399,7 +399,7 @@ namespace GalriVia
                 return Math.Abs(a.Y - b.Y) < 0.0001;
             return false;
         }
-        public static bool _f2fc7_(_s19_ a, _s19_ b)
+        public static bool _f2fc7_(SizeD a, SizeD b)
         {
             if (Math.Abs(a.Width - b.Width) < 0.0001)
                 return (Math.Abs(a.Height - b.Height) < 0.0001);
@@ -426,7 +426,7 @@ namespace GalriVia
         }
 
         /// <summary> Near-equal sizes: width and height both nearly equal. </summary>
-        public static bool _f2c3b_(_s19_ a, _s19_ b)
+        public static bool _f2c3b_(SizeD a, SizeD b)
         {
             return _f2c3b_(a.Width, b.Width) && _f2c3b_(a.Height, b.Height);
         }
@@ -439,7 +439,7 @@ namespace GalriVia
         {
             return (Math.Abs(x) < 0.000001);
         }
-        public static bool _f2fc8_(_s19_ s)
+        public static bool _f2fc8_(SizeD s)
         {
             if (Math.Abs(s.Width) < 0.000001)
                 return (Math.Abs(s.Height) < 0.000001);
@@ -462,7 +462,7 @@ namespace GalriVia
             // Euclidean distance, so the tolerance is a radius, inclusive at the edge.
             return _f2fd3_(a, b) <= tolerance;
         }
-        public static bool _f2fc9_(_s19_ a, _s19_ b, double tolerance)
+        public static bool _f2fc9_(SizeD a, SizeD b, double tolerance)
         {
             // Strict < here, unlike the inclusive IsNear for scalars and points.
             if (Math.Abs(a.Width - b.Width) < tolerance)
@@ -550,10 +550,10 @@ namespace GalriVia
                     if (c1._f3907_.Count != c2._f3907_.Count) return false; // unequal number of references
                     // Entries are matched by name, so order in the two collections does not
                     // matter; equal Count plus every name of c1 found in c2 gives set equality.
-                    foreach (_c166_._c167_._c194_ obj in c1._f3907_.Values)
+                    foreach (ComponentLibrary.ComponentClass._c194_ obj in c1._f3907_.Values)
                     {
                         if (!c2._f3907_.ContainsKey(obj.name)) return false;
-                        _c166_._c167_._c194_ other = c2._f3907_[obj.name];
+                        ComponentLibrary.ComponentClass._c194_ other = c2._f3907_[obj.name];
                         if (obj.GetValueString() != other.GetValueString()) return false;
                     }
                 }
@@ -683,8 +683,8 @@ namespace GalriVia
                     // Primitive counts are compared first so layers of different size fail before
                     // element comparison.
                     if (t1.GraphProps.Layers[i].get_prim_count != t2.GraphProps.Layers[i].get_prim_count) return false;
-                    FTComponent.ComponentGraphics._c12c_._s23_[] prims1 = t1.GraphProps.Layers[i]._f288f_;
-                    FTComponent.ComponentGraphics._c12c_._s23_[] prims2 = t2.GraphProps.Layers[i]._f288f_;
+                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims1 = t1.GraphProps.Layers[i]._f288f_;
+                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prims2 = t2.GraphProps.Layers[i]._f288f_;
                     if (!PrimitivesEqual(prims1, prims2)) { return false; }
                 }
                 return true;
@@ -708,7 +708,7 @@ namespace GalriVia
         }
 
         /// <summary> Berechnet den Abstand vom Punkt zur geraden Linie. </summary>
-        public static double _f2fd3_(PointD p, _s17_ l)
+        public static double _f2fd3_(PointD p, Segment l)
         {
             double x1 = l.p1.X, y1 = l.p1.Y, x2 = l.p2.X, y2 = l.p2.Y,
                x3 = p.X, y3 = p.Y;
@@ -722,7 +722,7 @@ namespace GalriVia
         }
 
         /// <summary> Berechnet den Abstand vom Punkt zur Strecke. </summary>
-        public static double _f2fd5_(PointD p, _s17_ l)
+        public static double _f2fd5_(PointD p, Segment l)
         {
             double a = _f2fd3_(p, l.p1);
             double b = _f2fd3_(p, l.p2);

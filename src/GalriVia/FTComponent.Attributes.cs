@@ -33,23 +33,23 @@ namespace GalriVia
 					// The first layer is cloned before editing so the primitives changed below are
 					// not shared with other components that reference the same layer.
 					GraphProps.Layers[0] = GraphProps.Layers[0].Clone(true, false);
-					ComponentGraphics._c12c_._s23_[] primitives = GraphProps.Layers[0]._f288f_;
+					ComponentGraphics.GraphicsLayer.Primitive[] primitives = GraphProps.Layers[0]._f288f_;
 					if (primitives.Length > 0)
 					{
 						int last = primitives.Length - 1;
 						// When the last primitive is an arc the symbol is treated as an angular
 						// dimension: up to two leader lines followed by the arc.
-						if (primitives[last]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Arc)
+						if (primitives[last]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc)
 						{
 							double signY = (double)Math.Sign(scaleY);
-							if (primitives.Length > 1 && primitives[0]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line)
+							if (primitives.Length > 1 && primitives[0]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
 							{
 								primitives[0].x1 *= scaleX;
 								primitives[0].y1 *= scaleY;
 								primitives[0].x2 *= scaleX;
 								primitives[0].y2 *= scaleY;
 							}
-							if (primitives.Length > 2 && primitives[1]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line)
+							if (primitives.Length > 2 && primitives[1]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
 							{
 								primitives[1].x1 *= scaleX;
 								primitives[1].y1 *= scaleY;
@@ -80,7 +80,7 @@ namespace GalriVia
 								}
 								else
 								{
-									center = _c1b1_._f30e1_(new _s17_((double)primitives[0].x1, (double)primitives[0].y1, (double)primitives[0].x2, (double)primitives[0].y2), new _s17_((double)primitives[1].x1, (double)primitives[1].y1, (double)primitives[1].x2, (double)primitives[1].y2));
+									center = _c1b1_._f30e1_(new Segment((double)primitives[0].x1, (double)primitives[0].y1, (double)primitives[0].x2, (double)primitives[0].y2), new Segment((double)primitives[1].x1, (double)primitives[1].y1, (double)primitives[1].x2, (double)primitives[1].y2));
 								}
 								// The radius is recomputed as the distance from the centre to the
 								// end of the first leader, so the arc still meets the rescaled
@@ -100,7 +100,7 @@ namespace GalriVia
 							// This reads index 2 before any length check, so a non-arc symbol
 							// needs at least three primitives or the call throws and the catch
 							// below ignores it.
-							if (primitives[2]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line)
+							if (primitives[2]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
 							{
 								if (primitives.Length > 2)
 								{
@@ -148,7 +148,7 @@ namespace GalriVia
 						// The old origin and extent are kept because the dimension label is
 						// repositioned against the symbol's size before the scale.
 						PointD origin = GraphProps.origin;
-						_s19_ extent = GraphProps.extent;
+						SizeD extent = GraphProps.extent;
 						// The symbol is scaled about its centre: origin 0 with width 10 and factor
 						// 2 moves the origin to -5 and makes the width 20.
 						GraphProps.origin.X = GraphProps.origin.X + GraphProps.extent.Width / 2.0 - GraphProps.extent.Width / 2.0 * absScaleX;
@@ -236,13 +236,13 @@ namespace GalriVia
 					double x = comp.GraphProps.origin.X + comp.GraphProps.extent.Width / 2.0;
 					if (comp._f26ad_ == ObjectType.Text && comp.GraphProps.text_box != null)
 					{
-						if (comp.GraphProps.text_box._f2773_ == ComponentGraphics._f2721_.Left)
+						if (comp.GraphProps.text_box._f2773_ == ComponentGraphics.HorizontalAlign.Left)
 						{
 							x = comp.GraphProps.origin.X;
 						}
 						else
 						{
-							if (comp.GraphProps.text_box._f2773_ == ComponentGraphics._f2721_.Right)
+							if (comp.GraphProps.text_box._f2773_ == ComponentGraphics.HorizontalAlign.Right)
 							{
 								x = comp.GraphProps.origin.X + comp.GraphProps.extent.Width;
 							}
@@ -272,13 +272,13 @@ namespace GalriVia
 					double y = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height / 2.0;
 					if (comp._f26ad_ == ObjectType.Text && comp.GraphProps.text_box != null)
 					{
-						if (comp.GraphProps.text_box._f2774_ == ComponentGraphics._f2722_.Top)
+						if (comp.GraphProps.text_box._f2774_ == ComponentGraphics.VerticalAlign.Top)
 						{
 							y = comp.GraphProps.origin.Y;
 						}
 						else
 						{
-							if (comp.GraphProps.text_box._f2774_ == ComponentGraphics._f2722_.Bottom)
+							if (comp.GraphProps.text_box._f2774_ == ComponentGraphics.VerticalAlign.Bottom)
 							{
 								y = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height;
 							}
@@ -333,7 +333,7 @@ namespace GalriVia
 				// that start with "B" are collected.
 				if (DKI.sym_name == "CONFDV")
 				{
-					foreach (ComponentGraphics._c12c_ layer in GraphProps.Layers)
+					foreach (ComponentGraphics.GraphicsLayer layer in GraphProps.Layers)
 					{
 						if (layer.name.StartsWith("B"))
 							ret.Add(layer.name);
@@ -355,10 +355,10 @@ namespace GalriVia
 			{
 				if (_f261a_		!= null && _f261a_.Parameter != null) 
 				{
-					foreach (_c166_._c167_._c194_ p in _f261a_.Parameter.Values) 
+					foreach (ComponentLibrary.ComponentClass._c194_ p in _f261a_.Parameter.Values) 
 						if (p.popup != null)
 							if (p.popup == "slider" || p.popup == "wheel" || p.popup == "scope")
-								if (p is _c166_._c167_.FTParameterReal && (!_f261a_.Parameter.ContainsKey("use_F_const") || _f261a_._f2a07_("use_F_const")))
+								if (p is ComponentLibrary.ComponentClass.FTParameterReal && (!_f261a_.Parameter.ContainsKey("use_F_const") || _f261a_._f2a07_("use_F_const")))
 										return true;
 				}
 			}
@@ -483,10 +483,10 @@ namespace GalriVia
 			double offsetY = 0.0;
 			if (owner.GraphProps.Layers != null && owner.GraphProps.Layers.Length > 0 && owner.GraphProps.Layers[0].get_prim_count > 2)
 			{
-				ComponentGraphics._c12c_._s23_[] primitives = owner.GraphProps.Layers[0]._f288f_;
+				ComponentGraphics.GraphicsLayer.Primitive[] primitives = owner.GraphProps.Layers[0]._f288f_;
 				// The third primitive decides the placement: a line gives a vertical offset, while
 				// an arc places the label at the arc's mid angle.
-				if (primitives[2]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line)
+				if (primitives[2]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
 				{
 					offsetY = (double)primitives[2].y1 * signY;
 					// A negative line height flips the side, so the label sits on the outer side
@@ -508,8 +508,8 @@ namespace GalriVia
 				}
 			}
 			dimensionText = new FTComponent(FTObject.ObjectType.Text, owner._f2a22_);
-			ComponentGraphics._f2721_ horizontal_align = ComponentGraphics._f2721_.Center;
-			ComponentGraphics._f2722_ vertical_align = ComponentGraphics._f2722_.Center;
+			ComponentGraphics.HorizontalAlign horizontal_align = ComponentGraphics.HorizontalAlign.Center;
+			ComponentGraphics.VerticalAlign vertical_align = ComponentGraphics.VerticalAlign.Center;
 			// The label is moved two thirds of the font height to the chosen side, less a small
 			// baseline correction of height / 2.6.
 			dimensionText.GraphProps.origin = new PointD(centerX + offsetX, centerY + offsetY + font_height * 2.0 / 3.0 * signY - font_height / 2.6);
@@ -590,9 +590,9 @@ namespace GalriVia
 				if (con._f2b02_ != null) 
 					con._f2b02_._f2a4b_(new_state, sel_types, selection_active_layer_only, selection_layer);
 		}
-        public FTCircuit._cee_<FTComponent> _f2ad6_()
+        public FTCircuit.ComponentList<FTComponent> _f2ad6_()
 		{
-			FTCircuit._cee_<FTComponent> list = new FTCircuit._cee_<FTComponent>();
+			FTCircuit.ComponentList<FTComponent> list = new FTCircuit.ComponentList<FTComponent>();
 
 			try
 			{
@@ -608,9 +608,9 @@ namespace GalriVia
         /// <summary>
         /// Same as _f2ad6_ but also walks _f2a1d_ recursively, adding each child's linked objects.
         /// </summary>
-        public FTCircuit._cee_<FTComponent> _f2ad7_()
+        public FTCircuit.ComponentList<FTComponent> _f2ad7_()
 		{
-			FTCircuit._cee_<FTComponent> list = new FTCircuit._cee_<FTComponent>();
+			FTCircuit.ComponentList<FTComponent> list = new FTCircuit.ComponentList<FTComponent>();
 
 			try
 			{
@@ -685,12 +685,12 @@ namespace GalriVia
 		}
 
 		public int	_f2ad8_	{ get { int count = 0; foreach (FTConnector con in this) count++; return count; } }
-		public int	_f2ad9_(FTObject._c297_ kind) { int count = 0; foreach (FTConnector con in this) if (con._f1d51_ == kind) count++; return count; }
-		public bool	AddConnector(FTComponent.ComponentGraphics._c12c_ layer, FTConnector con)
+		public int	_f2ad9_(FTObject.MediumType kind) { int count = 0; foreach (FTConnector con in this) if (con._f1d51_ == kind) count++; return count; }
+		public bool	AddConnector(FTComponent.ComponentGraphics.GraphicsLayer layer, FTConnector con)
 		{
 			try
 			{
-				foreach (FTComponent.ComponentGraphics._c12c_ lay in GraphProps.Layers)
+				foreach (FTComponent.ComponentGraphics.GraphicsLayer lay in GraphProps.Layers)
 				{
 					if (lay == layer && layer.AddConnector(con))
 					{
@@ -714,7 +714,7 @@ namespace GalriVia
 		{
 			try
 			{
-				FTComponent.ComponentGraphics._c12c_ layer = con.layer;
+				FTComponent.ComponentGraphics.GraphicsLayer layer = con.layer;
 
 				if (con.connection != null)
 					con.connection.connection = null;
@@ -797,7 +797,7 @@ namespace GalriVia
 		/// <summary>
 		/// Returns the kind of the first connector, or NA if there are no connectors.
 		/// </summary>
-		public FTObject._c297_	_f2ae0_()	{ foreach (FTConnector con in this) return con._f1d51_; return FTObject._c297_.NA; }
+		public FTObject.MediumType	_f2ae0_()	{ foreach (FTConnector con in this) return con._f1d51_; return FTObject.MediumType.NA; }
 		public FTConnector[]	_f2ae1_(bool list_also_virtual_inherited_cons, bool normal_position)
 		{ 
 			// Store current settings
@@ -844,7 +844,7 @@ namespace GalriVia
 			{
 				string con_layer = name_arr[0];
 				string con_name  = name_arr[1];
-				foreach (ComponentGraphics._c12c_ layer in GraphProps.Layers) if (layer._f286c_ != null && layer.name == con_layer) foreach (FTConnector con in layer._f286c_) if (con.name == con_name) return con;
+				foreach (ComponentGraphics.GraphicsLayer layer in GraphProps.Layers) if (layer._f286c_ != null && layer.name == con_layer) foreach (FTConnector con in layer._f286c_) if (con.name == con_name) return con;
 			}
 
 			return null;
@@ -868,9 +868,9 @@ namespace GalriVia
 			public FTComponent.ComponentGraphics   _f2706_;    //undo symbol
 			public PointD			origin;			//position in the diagram of bottom left corner of symbol before mirroring
 			public PointD			_f2707_;		//undo origin
-			public _s19_			extent;			//extent of the symbol
-			public _s19_			_f2708_;		//undo extent
-			public List<FTComponent.ComponentGraphics._c12c_> animation_layers;		//list of animation layers
+			public SizeD			extent;			//extent of the symbol
+			public SizeD			_f2708_;		//undo extent
+			public List<FTComponent.ComponentGraphics.GraphicsLayer> animation_layers;		//list of animation layers
 			public _c129_[]			_f270e_;		//various properties of the symbol
 			private RectangleD		_f2713_;		//symbol extent before mirroring and rotation
 			public FTCircuit._cfa_	_e13b_;
@@ -891,9 +891,9 @@ namespace GalriVia
 			public int				snap_top		= 0;
 			public int				snap_right		= 0;
 			public int				snap_bottom		= 0;
-			public _f2730_			_f10fa_ = _f2730_.Normal;
+			public ConnectorStyle			_f10fa_ = ConnectorStyle.Normal;
 			private int				_f265e_ = 0;
-			public _c12c_[]			Layers			= null;
+			public GraphicsLayer[]			Layers			= null;
 			public FTTextBox		text_box		= null;
 
 			/// <summary>
@@ -921,7 +921,7 @@ namespace GalriVia
 				_f2656_ = state;
 				_f2718_ = rotation;
 
-				foreach (_c12c_ l in Layers)
+				foreach (GraphicsLayer l in Layers)
 				{
 					l._f286e_ = l.reference_x;
 					l.reference_y_before_move = l.reference_y;
@@ -949,7 +949,7 @@ namespace GalriVia
 				_f1_            = _f2716_;
 				rotation		= _f2718_;
 
-				foreach (_c12c_ l in Layers)
+				foreach (GraphicsLayer l in Layers)
 				{
 					l.reference_x = l._f286e_;
 					l.reference_y = l.reference_y_before_move;
@@ -970,7 +970,7 @@ namespace GalriVia
 			/// Entering state _e13e_ refreshes every layer; setting the same value again does
 			/// nothing.
 			/// </summary>
-			public _f271d_	_f271f_ { get { return _f271e_; } set { if (_f271e_ != value) { _f271e_ = value; if (_f271e_ == _f271d_._e13e_) if (Layers != null && Layers.Length > 0) foreach (_c12c_ l in Layers) l._f2765_(); } } }
+			public _f271d_	_f271f_ { get { return _f271e_; } set { if (_f271e_ != value) { _f271e_ = value; if (_f271e_ == _f271d_._e13e_) if (Layers != null && Layers.Length > 0) foreach (GraphicsLayer l in Layers) l._f2765_(); } } }
 			public bool		_f2724_ { get { if (_f272f_ != null) return _f272f_._f2724_; else return false; } set { if (_f272f_ == null) _f272f_ = new _c12b_(); _f272f_._f2724_ = value; } }
 		}
 

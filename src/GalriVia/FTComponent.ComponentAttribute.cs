@@ -590,7 +590,7 @@ namespace GalriVia
             public string part_nr { get => partNr; set => partNr = value; }
             public string sym_name { get => symName; set => symName = value; }
             public string description { get => descriptionText; set => descriptionText = value; }
-            public string _f2a94_(SharedResources._c11f_ resources)
+            public string _f2a94_(SharedResources.LanguageColumn resources)
             {
                 string text = descriptionText;
                 try
@@ -774,14 +774,14 @@ namespace GalriVia
         {
             public int _f2abc_;
             public bool _f2ac1_;
-            public _ce7_ _f28e9_;
+            public MeasuredQuantity _f28e9_;
             public string ErrorText;
             public bool _f2ac2_;
             public bool _f2ac3_ = true;
             public FTUnitTime _f2ac5_;
             public double _f28ea_;
-            public FTObject._c297_ _c297_;
-            public static string _f2ab3_(_ce7_ type)
+            public FTObject.MediumType MediumType;
+            public static string _f2ab3_(MeasuredQuantity type)
             {
                 try
                 {
@@ -792,37 +792,37 @@ namespace GalriVia
                 catch { }
                 return "";
             }
-            public static bool _f2ab5_(_ce7_ type)
+            public static bool _f2ab5_(MeasuredQuantity type)
             {
-                return (type == _ce7_.AbsolutePressure ||
-                    type == _ce7_.RelativePressure ||
-                    type == _ce7_.PressureDifference ||
-                    type == _ce7_.HydraulicFlow ||
-                    type == _ce7_.HydraulicVolume ||
-                    type == _ce7_.PneumaticMassFlow ||
-                    type == _ce7_.PneumaticMass);
+                return (type == MeasuredQuantity.AbsolutePressure ||
+                    type == MeasuredQuantity.RelativePressure ||
+                    type == MeasuredQuantity.PressureDifference ||
+                    type == MeasuredQuantity.HydraulicFlow ||
+                    type == MeasuredQuantity.HydraulicVolume ||
+                    type == MeasuredQuantity.PneumaticMassFlow ||
+                    type == MeasuredQuantity.PneumaticMass);
             }
-            public static bool _f2ab6_(_ce7_ type)
+            public static bool _f2ab6_(MeasuredQuantity type)
             {
                 // Every type that is neither None nor fluid counts as electric, so new types
                 // are electric unless added to _f2ab5_.
-                return (type != _ce7_.None && !_f2ab5_(type));
+                return (type != MeasuredQuantity.None && !_f2ab5_(type));
             }
-            public static bool _f2ab7_(_ce7_ type)
+            public static bool _f2ab7_(MeasuredQuantity type)
             {
-                return (type == _ce7_.CurrentVoltage ||
-                    type == _ce7_.RMSVoltageWithDC ||
-                    type == _ce7_.RMSVoltageWithoutDC ||
-                    type == _ce7_.AverageVoltage ||
-                    type == _ce7_.AbsolutePressure ||
-                    type == _ce7_.RelativePressure ||
-                    type == _ce7_.PressureDifference);
+                return (type == MeasuredQuantity.CurrentVoltage ||
+                    type == MeasuredQuantity.RMSVoltageWithDC ||
+                    type == MeasuredQuantity.RMSVoltageWithoutDC ||
+                    type == MeasuredQuantity.AverageVoltage ||
+                    type == MeasuredQuantity.AbsolutePressure ||
+                    type == MeasuredQuantity.RelativePressure ||
+                    type == MeasuredQuantity.PressureDifference);
             }
             /// <summary>
             /// Connector IDs above zero count as connected. A type missing from the mapping throws
             /// and makes the result false.
             /// </summary>
-            public static bool NeedsMoreConnectors(_ce7_ type, long con1ID, long con2ID, long con3ID)
+            public static bool NeedsMoreConnectors(MeasuredQuantity type, long con1ID, long con2ID, long con3ID)
             {
                 try
                 {
@@ -855,14 +855,14 @@ namespace GalriVia
                     return retval;
                 }
             }
-            public FTObject._c297_ Medium
+            public FTObject.MediumType Medium
             {
                 get
                 {
                     // The electric test is done first; None matches neither test and gives NA.
-                    if (_f2ab6_(_f28e9_)) return FTObject._c297_.Electric;
-                    if (_f2ab5_(_f28e9_)) return FTObject._c297_._e16b_;
-                    return FTObject._c297_.NA;
+                    if (_f2ab6_(_f28e9_)) return FTObject.MediumType.Electric;
+                    if (_f2ab5_(_f28e9_)) return FTObject.MediumType._e16b_;
+                    return FTObject.MediumType.NA;
                 }
             }
         };

@@ -23,7 +23,7 @@ namespace GalriVia
 			public ComponentGraphics.ZLocation _f272d_ = ComponentGraphics.ZLocation.Symbols;
 			public long _f265f_ = -1L;
 
-			public ComponentGraphics() => Layers = new ComponentGraphics._c12c_[0];
+			public ComponentGraphics() => Layers = new ComponentGraphics.GraphicsLayer[0];
 
 			/// <summary>
 			/// The getter gives 0 while no _c12b_ exists. The setter ignores 0, so once set this
@@ -120,44 +120,44 @@ namespace GalriVia
 			/// <summary>
 			/// An exact, case-sensitive name match. Unknown text gives None.
 			/// </summary>
-			public static _f2721_ _f2732_(string adj_str)
+			public static HorizontalAlign _f2732_(string adj_str)
 			{
-				foreach (_f2721_ adj in Enum.GetValues(typeof(_f2721_)))
+				foreach (HorizontalAlign adj in Enum.GetValues(typeof(HorizontalAlign)))
 					if (adj.ToString() == adj_str) return adj;
-				return _f2721_.None;
+				return HorizontalAlign.None;
 			}
 
 			/// <summary>
 			/// An exact, case-sensitive name match. Unknown text gives None.
 			/// </summary>
-			public static _f2722_ _f2733_(string adj_str)
+			public static VerticalAlign _f2733_(string adj_str)
 			{
-				foreach (_f2722_ adj in Enum.GetValues(typeof(_f2722_)))
+				foreach (VerticalAlign adj in Enum.GetValues(typeof(VerticalAlign)))
 					if (adj.ToString() == adj_str) return adj;
-				return _f2722_.None;
+				return VerticalAlign.None;
 			}
 
 			/// <summary>
 			/// Values that are not horizontal alignments map to Center.
 			/// </summary>
-			private static _f2721_ _f2734_(ADJUSTMENTTYPE adj)
+			private static HorizontalAlign _f2734_(ADJUSTMENTTYPE adj)
 			{
-				_f2721_ ret_val = _f2721_.Center;
-				if (adj == ADJUSTMENTTYPE.ADJ_LEFT) ret_val = _f2721_.Left;
-				if (adj == ADJUSTMENTTYPE.ADJ_RIGHT) ret_val = _f2721_.Right;
-				if (adj == ADJUSTMENTTYPE.ADJ_CENTER) ret_val = _f2721_.Center;
+				HorizontalAlign ret_val = HorizontalAlign.Center;
+				if (adj == ADJUSTMENTTYPE.ADJ_LEFT) ret_val = HorizontalAlign.Left;
+				if (adj == ADJUSTMENTTYPE.ADJ_RIGHT) ret_val = HorizontalAlign.Right;
+				if (adj == ADJUSTMENTTYPE.ADJ_CENTER) ret_val = HorizontalAlign.Center;
 				return ret_val;
 			}
 
 			/// <summary>
 			/// Values that are not vertical alignments, including ADJ_CENTER, map to Center.
 			/// </summary>
-			private static _f2722_ _f2735_(ADJUSTMENTTYPE adj)
+			private static VerticalAlign _f2735_(ADJUSTMENTTYPE adj)
 			{
-				_f2722_ ret_val = _f2722_.Center;
-				if (adj == ADJUSTMENTTYPE.ADJ_TOP) ret_val = _f2722_.Top;
-				if (adj == ADJUSTMENTTYPE.ADJ_BASELINE) ret_val = _f2722_.Baseline;
-				if (adj == ADJUSTMENTTYPE.ADJ_BOTTOM) ret_val = _f2722_.Bottom;
+				VerticalAlign ret_val = VerticalAlign.Center;
+				if (adj == ADJUSTMENTTYPE.ADJ_TOP) ret_val = VerticalAlign.Top;
+				if (adj == ADJUSTMENTTYPE.ADJ_BASELINE) ret_val = VerticalAlign.Baseline;
+				if (adj == ADJUSTMENTTYPE.ADJ_BOTTOM) ret_val = VerticalAlign.Bottom;
 				return ret_val;
 			}
 
@@ -187,13 +187,13 @@ namespace GalriVia
 					double tb_y = 0;
 					// Any vertical alignment other than Center, Top or Bottom, such as Baseline,
 					// leaves both values at 0, so there is no vertical shift.
-					if (this.text_box._f2774_ == _f2722_.Center) { symbol_y = cy; tb_y = text_cy; }
-					else if (this.text_box._f2774_ == _f2722_.Top)
+					if (this.text_box._f2774_ == VerticalAlign.Center) { symbol_y = cy; tb_y = text_cy; }
+					else if (this.text_box._f2774_ == VerticalAlign.Top)
 					{
 						symbol_y = y + cy - (this.extent.Height / 2.0) * sy;
 						tb_y = y + text_cy - (text_rect.Height / 2.0) * sy;
 					}
-					else if (this.text_box._f2774_ == _f2722_.Bottom)
+					else if (this.text_box._f2774_ == VerticalAlign.Bottom)
 					{
 						symbol_y = y + cy + (this.extent.Height / 2.0) * sy;
 						tb_y = y + text_cy + (text_rect.Height / 2.0) * sy;
@@ -201,13 +201,13 @@ namespace GalriVia
 
 					double symbol_x = 0;
 					double tb_x = 0;
-					if (this.text_box._f2773_ == _f2721_.Center) { symbol_x = cx;tb_x = text_cx; }
-					else if (this.text_box._f2773_ == _f2721_.Right)
+					if (this.text_box._f2773_ == HorizontalAlign.Center) { symbol_x = cx;tb_x = text_cx; }
+					else if (this.text_box._f2773_ == HorizontalAlign.Right)
 					{
 						symbol_x = x + cx + (this.extent.Width / 2.0) * sx;
 						tb_x = x + text_cx + (text_rect.Width / 2.0) * sx;
 					}
-					else if (this.text_box._f2773_ == _f2721_.Left)
+					else if (this.text_box._f2773_ == HorizontalAlign.Left)
 					{
 						symbol_x = x + cx - (this.extent.Width / 2.0) * sx;
 						tb_x = x + text_cx - (text_rect.Width / 2.0) * sx;
@@ -377,18 +377,18 @@ namespace GalriVia
 			/// <summary>
 			/// Appends a new named layer at the end. Null Layers is treated as empty.
 			/// </summary>
-			public ComponentGraphics._c12c_ _f2745_(string name)
+			public ComponentGraphics.GraphicsLayer _f2745_(string name)
 			{
-				ComponentGraphics._c12c_ new_layer = new ComponentGraphics._c12c_();
+				ComponentGraphics.GraphicsLayer new_layer = new ComponentGraphics.GraphicsLayer();
 				new_layer.name = name;
 				if (this.Layers == null)
 				{
-					this.Layers = new ComponentGraphics._c12c_[1];
+					this.Layers = new ComponentGraphics.GraphicsLayer[1];
 					this.Layers[0] = new_layer;
 				}
 				else
 				{
-					ComponentGraphics._c12c_[] temp = new ComponentGraphics._c12c_[this.Layers.Length + 1];
+					ComponentGraphics.GraphicsLayer[] temp = new ComponentGraphics.GraphicsLayer[this.Layers.Length + 1];
 					this.Layers.CopyTo(temp, 0);
 					this.Layers = temp;
 					this.Layers[this.Layers.Length - 1] = new_layer;
@@ -402,7 +402,7 @@ namespace GalriVia
 				try
 				{
 					PointD con_pt = con.GraphProps._f2af3_;
-					List<ComponentGraphics._c12c_._s23_> delete_arr = new List<ComponentGraphics._c12c_._s23_>();
+					List<ComponentGraphics.GraphicsLayer.Primitive> delete_arr = new List<ComponentGraphics.GraphicsLayer.Primitive>();
 					// Only the first plug found is removed: the loop stops as soon as one
 					// primitive set is queued, so each call deletes at most one plug.
 					for (int i = 0; i < this.Layers[0].get_prim_count; i++)
@@ -411,8 +411,8 @@ namespace GalriVia
 						//also append the connector jumper in this case too
 						if (delete_arr.Count > 0) break;
 
-						ComponentGraphics._c12c_._s23_ prim = this.Layers[0]._f288f_[i];
-						if (prim._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line)
+						ComponentGraphics.GraphicsLayer.Primitive prim = this.Layers[0]._f288f_[i];
+						if (prim._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line)
 						{
 							if (prim._f265d_ == _f2e83_.CAP_BLIND_PLUG0 || prim._f265d_ == _f2e83_.CAP_BLIND_PLUG1)
 							if (Math.Abs(prim.x1 - con_pt.X) < 0.0001 && Math.Abs(prim.y1 - con_pt.Y) < 0.0001)
@@ -432,11 +432,11 @@ namespace GalriVia
 						// array of the first layer.
 						if (i <= this.Layers[0].get_prim_count - 5)
 						{
-							if (prim._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Polyline && 
-								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Rectangle &&
+							if (prim._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
+								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle &&
 								Math.Abs(this.Layers[0]._f288f_[i + 4].w - 18.0) < 0.0001 && Math.Abs(this.Layers[0]._f288f_[i + 4].h - 9.0) < 0.0001 &&
 								prim._f27aa_.Length > 1)
 								if (Math.Abs(prim._f27ab_[1] - con_pt.Y) < 0.0001 || Math.Abs(prim._f27aa_[1] - con_pt.X) < 0.0001)
@@ -454,11 +454,11 @@ namespace GalriVia
 									delete_arr.Add(this.Layers[0]._f288f_[i + 4]);
 								}
 							}
-							if (prim._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Polyline && 
-								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Rectangle &&
+							if (prim._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
+								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle &&
 								Math.Abs(this.Layers[0]._f288f_[i + 4].w - 16.0) < 0.0001 && Math.Abs(this.Layers[0]._f288f_[i + 4].h - 32.0) < 0.0001 &&
 								prim._f27aa_.Length > 1)
 								if (Math.Abs(prim._f27ab_[1] - con_pt.Y) < 0.0001 || Math.Abs(prim._f27aa_[1] - con_pt.X) < 0.0001)
@@ -474,13 +474,13 @@ namespace GalriVia
 									delete_arr.Add(this.Layers[0]._f288f_[i + 4]);
 								}
 							}
-							if (prim._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Polyline && 
-								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Polyline)
+							if (prim._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
+								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline)
 								{
-								ComponentGraphics._c12c_._s23_ rect_prim = this.Layers[0]._f288f_[i + 4];
+								ComponentGraphics.GraphicsLayer.Primitive rect_prim = this.Layers[0]._f288f_[i + 4];
 								if (prim._f27aa_.Length > 1 && rect_prim._f27aa_.Length > 4)
 								{
 									bool delete = false;
@@ -521,15 +521,15 @@ namespace GalriVia
 									}
 								}
 							}
-							if (prim._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Polyline && 
-								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Polyline && 
+							if (prim._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
+								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
 								Math.Abs(this.Layers[0]._f288f_[i + 1].y1 - this.Layers[0]._f288f_[i + 1].y2) - 6.0 < 0.0001)
 							{
-								ComponentGraphics._c12c_._s23_ prim0 = this.Layers[0]._f288f_[i + 3];
-								ComponentGraphics._c12c_._s23_ prim1 = this.Layers[0]._f288f_[i + 4];
+								ComponentGraphics.GraphicsLayer.Primitive prim0 = this.Layers[0]._f288f_[i + 3];
+								ComponentGraphics.GraphicsLayer.Primitive prim1 = this.Layers[0]._f288f_[i + 4];
 								if (prim0._f27ab_.Length > 1 && prim1._f27aa_.Length > 3) 
 									if (Math.Abs(prim0._f27ab_[1] - con_pt.Y) < 0.0001 || Math.Abs(prim1._f27aa_[3] - con_pt.X) < 0.0001)
 								{
@@ -548,15 +548,15 @@ namespace GalriVia
 									}
 								}
 							}
-							if (prim._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Polyline && 
-								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line && 
-								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Polyline && 
+							if (prim._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
+								this.Layers[0]._f288f_[i + 1]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 2]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 3]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line && 
+								this.Layers[0]._f288f_[i + 4]._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline && 
 								Math.Abs(this.Layers[0]._f288f_[i + 2].y1 - this.Layers[0]._f288f_[i + 2].y2) - 6.0 < 0.0001)
 							{
-								ComponentGraphics._c12c_._s23_ prim0 = prim;
-								ComponentGraphics._c12c_._s23_ prim1 = this.Layers[0]._f288f_[i + 4];
+								ComponentGraphics.GraphicsLayer.Primitive prim0 = prim;
+								ComponentGraphics.GraphicsLayer.Primitive prim1 = this.Layers[0]._f288f_[i + 4];
 								if (prim0._f27ab_.Length > 1 && prim1._f27aa_.Length > 3) 
 									if (Math.Abs(prim0._f27ab_[1] - con_pt.Y) < 0.0001 || Math.Abs(prim1._f27aa_[3] - con_pt.X) < 0.0001)
 								{
@@ -597,17 +597,17 @@ namespace GalriVia
 			/// first layer is used. Only that one layer is left afterwards, and null is returned on
 			/// any exception.
 			/// </summary>
-			public ComponentGraphics._c12c_ _c244_(string target_layer_name)
+			public ComponentGraphics.GraphicsLayer _c244_(string target_layer_name)
 			{
 				//appends all layers to the target layer
 				try
 				{
-					ComponentGraphics._c12c_ target = null;
+					ComponentGraphics.GraphicsLayer target = null;
 					if (target_layer_name != null) target = this._f274a_(target_layer_name);
 					if (target == null) target = this.Layers[0];
-					List<ComponentGraphics._c12c_._s23_> arr_list = new List<ComponentGraphics._c12c_._s23_>();
+					List<ComponentGraphics.GraphicsLayer.Primitive> arr_list = new List<ComponentGraphics.GraphicsLayer.Primitive>();
 				    List<FTConnector> con_list = new List<FTConnector>();
-					foreach (ComponentGraphics._c12c_ layer_obj in this.Layers)
+					foreach (ComponentGraphics.GraphicsLayer layer_obj in this.Layers)
 					{
 						// Each layer is shifted by the difference between its reference point and
 						// the target's. For example, a reference of (10,5) against a target of
@@ -622,7 +622,7 @@ namespace GalriVia
 					}
 				    // Every other layer object is dropped here. Only their primitives and
 				    // connectors survive, copied into the target.
-				    this.Layers = new ComponentGraphics._c12c_[] {target};
+				    this.Layers = new ComponentGraphics.GraphicsLayer[] {target};
 					target._f2892_(arr_list.ToArray());
 				    // This replaces the target's own connector array with the collected list. The
 				    // list already contains the target's connectors, because the target is also
@@ -646,7 +646,7 @@ namespace GalriVia
 				if (scale == 1) return;
 				if (this.Layers != null)
 				{
-					foreach (ComponentGraphics._c12c_ layer_obj in this.Layers)
+					foreach (ComponentGraphics.GraphicsLayer layer_obj in this.Layers)
 						layer_obj._f289b_(scale, scale_line_segments);
 				}
 				if (this.text_box != null)
@@ -686,12 +686,12 @@ namespace GalriVia
 			/// The match ignores case. The first matching layer wins. A layer with a null name
 			/// throws here.
 			/// </summary>
-			public ComponentGraphics._c12c_ _f274a_(string name)
+			public ComponentGraphics.GraphicsLayer _f274a_(string name)
 			{
 				//find a top-level named layer
 				if (Layers != null)
 				{
-					foreach (ComponentGraphics._c12c_ layer_obj in this.Layers)
+					foreach (ComponentGraphics.GraphicsLayer layer_obj in this.Layers)
 						if (layer_obj.name.Equals(name, StringComparison.OrdinalIgnoreCase)) return layer_obj;
 				}
 				return null;
@@ -701,12 +701,12 @@ namespace GalriVia
 			/// Returns the first layer whose connector array holds a connector with this ID. Layers
 			/// without connectors are skipped.
 			/// </summary>
-			public ComponentGraphics._c12c_ _f274a_(long conID)
+			public ComponentGraphics.GraphicsLayer _f274a_(long conID)
 			{
 				//find a named layer containing a connector it matches "conID"
 				if (Layers != null)
 				{
-					foreach (ComponentGraphics._c12c_ layer_obj in this.Layers)
+					foreach (ComponentGraphics.GraphicsLayer layer_obj in this.Layers)
 					{
 						if (layer_obj._f286c_ != null)
 						{
@@ -722,7 +722,7 @@ namespace GalriVia
 			/// Removes only the first layer equal to the argument and keeps the order of the rest.
 			/// Returns false when no layer matches or Layers is null.
 			/// </summary>
-			public bool _f274b_(ComponentGraphics._c12c_ del_layer)
+			public bool _f274b_(ComponentGraphics.GraphicsLayer del_layer)
 			{
 				//delete the reference of a top-level named layer
 				if (del_layer == null) return false;
@@ -737,7 +737,7 @@ namespace GalriVia
 					    }
 					if (found >= 0)
 					{
-						ComponentGraphics._c12c_[] temp = new ComponentGraphics._c12c_[Layers.Length - 1];
+						ComponentGraphics.GraphicsLayer[] temp = new ComponentGraphics.GraphicsLayer[Layers.Length - 1];
 						int count = 0;
 						for (int i = 0; i < Layers.Length; i++)
 							if (i != found) temp[count++] = Layers[i];
@@ -756,17 +756,17 @@ namespace GalriVia
 			{
 				//translates the primitives of all layers by dx/dy, optionally mirrored vertically
 				if (this.text_box != null) return;
-				foreach (ComponentGraphics._c12c_ layer_obj in this.Layers)
+				foreach (ComponentGraphics.GraphicsLayer layer_obj in this.Layers)
 				{
-					_c12c_._s23_[] temp = new ComponentGraphics._c12c_._s23_[layer_obj.get_prim_count];
+					GraphicsLayer.Primitive[] temp = new ComponentGraphics.GraphicsLayer.Primitive[layer_obj.get_prim_count];
 					int count = 0;
-					foreach (ComponentGraphics._c12c_._s23_ _s23_ in layer_obj._f288f_)
+					foreach (ComponentGraphics.GraphicsLayer.Primitive Primitive in layer_obj._f288f_)
 					{
-						temp[count] = _s23_.Clone();
+						temp[count] = Primitive.Clone();
 						
-						switch (_s23_._f27a1_)
+						switch (Primitive._f27a1_)
 						{
-							case ComponentGraphics._c12c_._s23_._f279e_.Line:
+							case ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line:
 								temp[count].x1 += dx;
 								// Mirroring maps y to -y - dy. For example, y = 5 with dy = 10
 								// becomes -15. Without mirroring, y becomes y + dy.
@@ -782,7 +782,7 @@ namespace GalriVia
 									temp[count].y2 = temp[count].y2 + dy;
 								break;
 
-							case ComponentGraphics._c12c_._s23_._f279e_.Text:
+							case ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text:
 								temp[count].x1 = temp[count].x1 + dx;
 								if (flip_y)
 								{
@@ -790,16 +790,16 @@ namespace GalriVia
 									// mirrored side. For example, y1 = 5, h = 3 and dy = 10 give
 									// -18. Top and bottom alignment swap to match.
 									temp[count].y1 = -temp[count].y1 - temp[count].h - dy;
-									if (temp[count]._f2774_ == _f2722_.Top)
-										temp[count]._f2774_ = _f2722_.Bottom;
-									else if (temp[count]._f2774_ == _f2722_.Bottom)
-										temp[count]._f2774_ = _f2722_.Top;
+									if (temp[count]._f2774_ == VerticalAlign.Top)
+										temp[count]._f2774_ = VerticalAlign.Bottom;
+									else if (temp[count]._f2774_ == VerticalAlign.Bottom)
+										temp[count]._f2774_ = VerticalAlign.Top;
 								}
 								else
 									temp[count].y1 = temp[count].y1 + dy;
 								break;
 
-							case ComponentGraphics._c12c_._s23_._f279e_.Polyline:
+							case ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polyline:
 								for (int j = 0; j < temp[count]._f27aa_.Length; j++)
 								{
 									temp[count]._f27aa_[j] = temp[count]._f27aa_[j] + dx;
@@ -810,13 +810,13 @@ namespace GalriVia
 								}
 								break;
 
-							case ComponentGraphics._c12c_._s23_._f279e_.Rectangle:
-							case ComponentGraphics._c12c_._s23_._f279e_.Polygon:
-							case ComponentGraphics._c12c_._s23_._f279e_.Circle:
-							case ComponentGraphics._c12c_._s23_._f279e_.Arc:
-							case ComponentGraphics._c12c_._s23_._f279e_.Ellipse:
-							case ComponentGraphics._c12c_._s23_._f279e_.Chord:
-							case ComponentGraphics._c12c_._s23_._f279e_.Marker:
+							case ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle:
+							case ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Polygon:
+							case ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Circle:
+							case ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc:
+							case ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Ellipse:
+							case ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Chord:
+							case ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Marker:
 								// For these shapes only the first point moves. Their size fields
 								// are kept as they are.
 								temp[count].x1 = temp[count].x1 + dx;

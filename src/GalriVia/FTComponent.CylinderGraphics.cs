@@ -15,7 +15,7 @@ namespace GalriVia
 {
     public partial class FTComponent : FTObject, IEnumerable
     {
-        public void _f853_(FTCircuit._cee_<FTComponent> circ_comps,
+        public void _f853_(FTCircuit.ComponentList<FTComponent> circ_comps,
             bool remove_lost_connector_obects,
             double piston_pos, double piston_max_pos,
             bool is_single_acting_re, bool is_single_acting_ex, bool is_double_acting,
@@ -51,14 +51,14 @@ namespace GalriVia
 
                 RectangleD newcon = new RectangleD();
                 string conname = "";
-                foreach (ComponentGraphics._c12c_ grp in GraphProps.Layers)
+                foreach (ComponentGraphics.GraphicsLayer grp in GraphProps.Layers)
                     if (grp.name.StartsWith("CON"))
                     {
                         conname = grp.name;
                         newcon = grp.GetRealExtent();
                         break;
                     }
-                foreach (ComponentGraphics._c12c_ grp in container.GraphProps.Layers)
+                foreach (ComponentGraphics.GraphicsLayer grp in container.GraphProps.Layers)
                     if (grp.name == conname)
                     {
                         RectangleD oldcon = grp.GetRealExtent();
@@ -101,15 +101,15 @@ namespace GalriVia
                 FTComponent body_MC_small = null;
 
                 Hashtable new_layers = new Hashtable();
-                foreach (ComponentGraphics._c12c_ grp in container.GraphProps.Layers)
+                foreach (ComponentGraphics.GraphicsLayer grp in container.GraphProps.Layers)
                 {
                     FTComponent fc = new FTComponent(ObjectType.Component);
-                    fc.GraphProps.Layers = new ComponentGraphics._c12c_[1];
-                    ComponentGraphics._c12c_ grp2 = grp.Clone(true, true);
+                    fc.GraphProps.Layers = new ComponentGraphics.GraphicsLayer[1];
+                    ComponentGraphics.GraphicsLayer grp2 = grp.Clone(true, true);
                     fc.GraphProps.Layers[0] = grp2;
                     grp2.reference_x = grp2.reference_y = 0.0;
                     RectangleD ere = grp2.GetRealExtent();
-                    fc.GraphProps.extent = new _s19_(ere.Width, ere.Height);
+                    fc.GraphProps.extent = new SizeD(ere.Width, ere.Height);
                     new_layers.Add(grp.name, fc);
 
                     // Exactly one port layout should match the acting flags. If several flags are
@@ -175,7 +175,7 @@ namespace GalriVia
                         body_MC_small = fc;
                 }
 
-                List<ComponentGraphics._c12c_> layers = new List<ComponentGraphics._c12c_>();
+                List<ComponentGraphics.GraphicsLayer> layers = new List<ComponentGraphics.GraphicsLayer>();
 
                 bool is_tandem = false;
                 bool is_double = false;
@@ -210,7 +210,7 @@ namespace GalriVia
 
                 if (body_CON1 != null)
                 {
-                    ComponentGraphics._c12c_ grp = body_CON1.GraphProps.Layers[0].Clone(true, true);
+                    ComponentGraphics.GraphicsLayer grp = body_CON1.GraphProps.Layers[0].Clone(true, true);
                     // position connectors based on X position
                     if (grp._f286c_ != null)
                     {
@@ -234,13 +234,13 @@ namespace GalriVia
                             }
                             con._f2b08_ = c++.ToString();
                         }
-                        if (grp._f286c_[0]._f1d51_ == _c297_.Pneumatic)
+                        if (grp._f286c_[0]._f1d51_ == MediumType.Pneumatic)
                         {
                             _f261a_.MoName = "Pneu.Actuator.CYL_CONF";
                             _c1aa_.Verify(_f261a_._f2a0c_("connector_left", lefta) != null);
                             _c1aa_.Verify(_f261a_._f2a0c_("connector_right",rightb) != null);
                         }
-                        else if (grp._f286c_[0]._f1d51_ == _c297_.Hydraulic)
+                        else if (grp._f286c_[0]._f1d51_ == MediumType.Hydraulic)
                         {
                             _f261a_.MoName = "Hyd.Actuator.CYL_CONF";
                             _c1aa_.Verify(_f261a_._f2a0c_("connector_left", lefta) != null);
@@ -257,7 +257,7 @@ namespace GalriVia
                 }
                 if (body_CU_B != null)
                 {
-                    ComponentGraphics._c12c_ grp = body_CU_B.GraphProps.Layers[0].Clone(true, true);
+                    ComponentGraphics.GraphicsLayer grp = body_CU_B.GraphProps.Layers[0].Clone(true, true);
 
                     layers.Add(grp);
                 }
@@ -265,7 +265,7 @@ namespace GalriVia
 
                 if (piston != null)
                 {
-                    ComponentGraphics._c12c_ grp = piston.GraphProps.Layers[0].Clone(true, true);
+                    ComponentGraphics.GraphicsLayer grp = piston.GraphProps.Layers[0].Clone(true, true);
                     if (is_tandem)
                     {
                         // The tandem variant is looked up by turning every "S" in the name into
@@ -290,7 +290,7 @@ namespace GalriVia
                 }
                 if (body_CU4 != null)
                 {
-                    ComponentGraphics._c12c_ grp = body_CU4.GraphProps.Layers[0].Clone(true, true);
+                    ComponentGraphics.GraphicsLayer grp = body_CU4.GraphProps.Layers[0].Clone(true, true);
                     if (is_tandem)
                     {
                         string pis_t = grp.name.Replace("S", "T");
@@ -310,7 +310,7 @@ namespace GalriVia
 
                 if (piston_rod != null)
                 {
-                    ComponentGraphics._c12c_ grp = piston_rod.GraphProps.Layers[0].Clone(true, true);
+                    ComponentGraphics.GraphicsLayer grp = piston_rod.GraphProps.Layers[0].Clone(true, true);
                     try
                     {
                         // Rods ending in _3, _4 or _6 get a retaining ring. If the ring layer is
@@ -320,7 +320,7 @@ namespace GalriVia
                         {
                             FTComponent retaining_ring = null;
                             retaining_ring = new_layers[is_tandem ? "LC_T" : "LC_S"] as FTComponent;
-                            ComponentGraphics._c12c_ grp_rr = retaining_ring.GraphProps.Layers[0].Clone(true, true);
+                            ComponentGraphics.GraphicsLayer grp_rr = retaining_ring.GraphProps.Layers[0].Clone(true, true);
                             if (body_CU4 != null)
                                 grp_rr.reference_x += margin;
                             layers.Add(grp_rr);
@@ -336,7 +336,7 @@ namespace GalriVia
                             piston_rod = new_layers[pr_t] as FTComponent;
                             grp = piston_rod.GraphProps.Layers[0].Clone(true, true);
                             // modify end connector
-                            ComponentGraphics._c12c_ end = body_MC_small.GraphProps.Layers[0].Clone(true, true);
+                            ComponentGraphics.GraphicsLayer end = body_MC_small.GraphProps.Layers[0].Clone(true, true);
                             // The rod end fitting is placed like the rod itself: the left margin,
                             // plus the cushion margin, plus the piston width, plus travel.
                             end.reference_x += left_margin;
@@ -396,7 +396,7 @@ namespace GalriVia
 
                 if (body_SPL_S != null)
                 {
-                    ComponentGraphics._c12c_ grp = body_SPL_S.GraphProps.Layers[0].Clone(true, true); 
+                    ComponentGraphics.GraphicsLayer grp = body_SPL_S.GraphProps.Layers[0].Clone(true, true); 
                     if (is_tandem)
                     {
                         string spl_s = grp.name.Replace("_S", "_T");
@@ -421,7 +421,7 @@ namespace GalriVia
 
                 if (body_SPR_S != null)
                 {
-                    ComponentGraphics._c12c_ grp = body_SPR_S.GraphProps.Layers[0].Clone(true, true);
+                    ComponentGraphics.GraphicsLayer grp = body_SPR_S.GraphProps.Layers[0].Clone(true, true);
                     if (is_tandem)
                     {
                         string br_s = grp.name.Replace("_S", "_T");
@@ -449,12 +449,12 @@ namespace GalriVia
                 if (layers.Count > 0)
                 {
                     PointD con_1org = new PointD();
-                    Dictionary<string, ComponentGraphics._c12c_> prevlay = 
-                        new Dictionary<string, ComponentGraphics._c12c_>();
+                    Dictionary<string, ComponentGraphics.GraphicsLayer> prevlay = 
+                        new Dictionary<string, ComponentGraphics.GraphicsLayer>();
                     // Only old layers that carry connectors are remembered by name. A new layer
                     // with the same name takes over their connector objects, so wires and labels
                     // stay attached.
-                    foreach (ComponentGraphics._c12c_ grp in GraphProps.Layers)
+                    foreach (ComponentGraphics.GraphicsLayer grp in GraphProps.Layers)
                         if (grp._f286c_ != null && grp._f286c_.Length > 0)
                         {
                             prevlay.Add(grp.name, grp);
@@ -464,13 +464,13 @@ namespace GalriVia
                     FTConnector fc1 = null;
                     FTConnector fc2 = null;
                     int index = 0;
-                    GraphProps.Layers = new ComponentGraphics._c12c_[layers.Count];
-                    foreach (ComponentGraphics._c12c_ grp in layers)
+                    GraphProps.Layers = new ComponentGraphics.GraphicsLayer[layers.Count];
+                    foreach (ComponentGraphics.GraphicsLayer grp in layers)
                     {
                         GraphProps.Layers[index++] = grp;
                         if (prevlay.ContainsKey(grp.name))
                         {
-                            ComponentGraphics._c12c_ grp2 = prevlay[grp.name];
+                            ComponentGraphics.GraphicsLayer grp2 = prevlay[grp.name];
                             grp._f286c_ = grp2._f286c_;
                             grp._f286e_ = grp2._f286e_;
                             grp.reference_y_before_move = grp2.reference_y_before_move;
@@ -494,7 +494,7 @@ namespace GalriVia
                     // removed from the circuit and from any group.
                     if (remove_lost_connector_obects && prevlay.Count > 0)
                     {
-                        foreach (ComponentGraphics._c12c_ grp in prevlay.Values)
+                        foreach (ComponentGraphics.GraphicsLayer grp in prevlay.Values)
                             foreach (FTConnector con in grp._f286c_)
                                 if (con == grp._f286c_[0] && fc1 != null)
                                 {
@@ -573,9 +573,9 @@ namespace GalriVia
                     // _f2748_ rescales the whole graphics. The body and rod frames are saved and
                     // put back so that only the layers change size.
                     PointD bodyorg = GraphProps.origin;
-                    _s19_ bodymax = GraphProps.extent;
+                    SizeD bodymax = GraphProps.extent;
                     PointD rodorg = GraphProps._f2707_;
-                    _s19_ rodext = GraphProps._f2708_;
+                    SizeD rodext = GraphProps._f2708_;
 
                     GraphProps._f2748_(scale, true, false);
 
@@ -595,7 +595,7 @@ namespace GalriVia
                     double miny = 0;
                     double maxy = 0;
                     double connectXOffs = 0;
-                    foreach (ComponentGraphics._c12c_ grp in GraphProps.Layers)
+                    foreach (ComponentGraphics.GraphicsLayer grp in GraphProps.Layers)
                     {
                         RectangleD re = grp.GetRealExtent();
                         if (re.X < minx) minx = re.X;
@@ -607,7 +607,7 @@ namespace GalriVia
                     // point.
                     double cx = (minx + maxx) / 2.0;
                     double cy = (miny + maxy) / 2.0;
-                    foreach (ComponentGraphics._c12c_ grp in GraphProps.Layers)
+                    foreach (ComponentGraphics.GraphicsLayer grp in GraphProps.Layers)
                     {
                         grp.reference_x -= cx;
                         grp.reference_y -= cy;
@@ -634,7 +634,7 @@ namespace GalriVia
                     }
                     // The extent is set only after the origin maths, which still needs the
                     // previous extent.
-                    GraphProps.extent = new _s19_(actual.Width, actual.Height);
+                    GraphProps.extent = new SizeD(actual.Width, actual.Height);
                     // refresh connectors orgs - connectors could be moved if CON1 group is moved
                     foreach (FTConnector con in this)
                         if (con._f2b05_)
@@ -655,17 +655,17 @@ namespace GalriVia
         /// This clones the first layer of lc, shifts it by x, appends it to layers, and returns the
         /// clone for further adjustment.
         /// </summary>
-        private ComponentGraphics._c12c_ _f86c_(List<ComponentGraphics._c12c_> layers, FTComponent lc, double x)
+        private ComponentGraphics.GraphicsLayer _f86c_(List<ComponentGraphics.GraphicsLayer> layers, FTComponent lc, double x)
         {
-            ComponentGraphics._c12c_ grp = lc.GraphProps.Layers[0].Clone(true, true);
+            ComponentGraphics.GraphicsLayer grp = lc.GraphProps.Layers[0].Clone(true, true);
             grp.reference_x += x;
             layers.Add(grp);
             return grp;
         }
         // récszélesség visszaad
-        private static void _f86d_(FTComponent body, List<ComponentGraphics._c12c_> layers, ref double x, ref int count)
+        private static void _f86d_(FTComponent body, List<ComponentGraphics.GraphicsLayer> layers, ref double x, ref int count)
         {
-            ComponentGraphics._c12c_ grp = body.GraphProps.Layers[0].Clone(true, true);
+            ComponentGraphics.GraphicsLayer grp = body.GraphProps.Layers[0].Clone(true, true);
             grp.reference_x += x;
             RectangleD re = grp.GetRealExtent();
             layers.Add(grp);

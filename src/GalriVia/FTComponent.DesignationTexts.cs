@@ -16,11 +16,11 @@ namespace GalriVia
         /// </summary>
         private static PointD pl_calculate_tb_position(FTComponent comp, 
             FTConnector con, 
-            out ComponentGraphics._f2721_ horizontal, 
-            out ComponentGraphics._f2722_ vertical, 
+            out ComponentGraphics.HorizontalAlign horizontal, 
+            out ComponentGraphics.VerticalAlign vertical, 
             ref double font_size, 
             double circ_factor,
-            _c166_ desc_ref)
+            ComponentLibrary desc_ref)
         {
             try
             {
@@ -46,13 +46,13 @@ namespace GalriVia
                                 // The 10 and 5 shifts match the 10x10 text box extent used by the
                                 // callers; e.g. a centre of (100,50) with Right/Bottom alignment
                                 // gives (90,40) before the specification offset is added.
-                                if (horizontal == ComponentGraphics._f2721_.Right)
+                                if (horizontal == ComponentGraphics.HorizontalAlign.Right)
                                     pos_x -= 10;
-                                else if (horizontal == ComponentGraphics._f2721_.Center)
+                                else if (horizontal == ComponentGraphics.HorizontalAlign.Center)
                                     pos_x -= 5;
-                                if (vertical == ComponentGraphics._f2722_.Bottom)
+                                if (vertical == ComponentGraphics.VerticalAlign.Bottom)
                                     pos_y -= 10;
-                                else if (vertical == ComponentGraphics._f2722_.Center)
+                                else if (vertical == ComponentGraphics.VerticalAlign.Center)
                                     pos_y -= 5;
 
                                 return new PointD(pos_x + con_pos_def._f2df8_.X, pos_y + con_pos_def._f2df8_.Y);
@@ -69,8 +69,8 @@ namespace GalriVia
                 return comp._f2670_(desc_ref, con, out horizontal, out vertical, ref font_size, ref default_designation, true, circ_factor);
             }
             catch { }
-            horizontal = ComponentGraphics._f2721_.Center;
-            vertical = ComponentGraphics._f2722_.Center;
+            horizontal = ComponentGraphics.HorizontalAlign.Center;
+            vertical = ComponentGraphics.VerticalAlign.Center;
 
             FTConnector.Pos conpos = con._f2b1f_();
             var origin = con.Origin;
@@ -83,31 +83,31 @@ namespace GalriVia
 
             if (conpos == FTConnector.Pos.Left)
             {
-                horizontal = ComponentGraphics._f2721_.Right;
+                horizontal = ComponentGraphics.HorizontalAlign.Right;
                 x -= 5;
                 if (roty < 0)
                 {
-                    vertical = ComponentGraphics._f2722_.Bottom;
+                    vertical = ComponentGraphics.VerticalAlign.Bottom;
                     y += 10;
                 }
                 else
                 {
-                    vertical = ComponentGraphics._f2722_.Bottom;
+                    vertical = ComponentGraphics.VerticalAlign.Bottom;
                     y -= 10;
                 }
             }
             else if (conpos == FTConnector.Pos.Right)
             {
-                horizontal = ComponentGraphics._f2721_.Left;
+                horizontal = ComponentGraphics.HorizontalAlign.Left;
                 x += 5;
                 if (roty < 0)
                 {
-                    vertical = ComponentGraphics._f2722_.Bottom;
+                    vertical = ComponentGraphics.VerticalAlign.Bottom;
                     y += 10;
                 }
                 else
                 {
-                    vertical = ComponentGraphics._f2722_.Bottom;
+                    vertical = ComponentGraphics.VerticalAlign.Bottom;
                     y -= 10;
                 }
             }
@@ -115,31 +115,31 @@ namespace GalriVia
             // neither Left nor Right.
             if (conpos == FTConnector.Pos.Top)
             {
-                vertical = ComponentGraphics._f2722_.Bottom;
+                vertical = ComponentGraphics.VerticalAlign.Bottom;
                 y -= 5;
                 if (rotx < 0)
                 {
-                    horizontal = ComponentGraphics._f2721_.Right;
+                    horizontal = ComponentGraphics.HorizontalAlign.Right;
                     x -= 10;
                 }
                 else
                 {
-                    horizontal = ComponentGraphics._f2721_.Left;
+                    horizontal = ComponentGraphics.HorizontalAlign.Left;
                     x += 10;
                 }
             }
             else if (conpos == FTConnector.Pos.Bottom)
             {
-                vertical = ComponentGraphics._f2722_.Top;
+                vertical = ComponentGraphics.VerticalAlign.Top;
                 y += 5;
                 if (rotx < 0)
                 {
-                    horizontal = ComponentGraphics._f2721_.Right;
+                    horizontal = ComponentGraphics.HorizontalAlign.Right;
                     x -= 10;
                 }
                 else
                 {
-                    horizontal = ComponentGraphics._f2721_.Left;
+                    horizontal = ComponentGraphics.HorizontalAlign.Left;
                     x += 10;
                 }
             }
@@ -197,8 +197,8 @@ namespace GalriVia
                 if (gencmp)
                 {
                     gen_component = new FTComponent(ObjectType.Text, con.component._f2a22_);
-                    ComponentGraphics._f2721_ phorizontal = ComponentGraphics._f2721_.Right;
-                    ComponentGraphics._f2722_ pvertical = ComponentGraphics._f2722_.Center;
+                    ComponentGraphics.HorizontalAlign phorizontal = ComponentGraphics.HorizontalAlign.Right;
+                    ComponentGraphics.VerticalAlign pvertical = ComponentGraphics.VerticalAlign.Center;
 
                     gen_component.GraphProps.extent.Width = 10.0f;
                     gen_component.GraphProps.extent.Height = 10.0f;
@@ -259,9 +259,9 @@ namespace GalriVia
         /// Creates text components only for visible connectors that have a son_desc and no text
         /// yet. They are returned, not added to a circuit.
         /// </summary>
-        public FTComponent[] _f29b2_(double default_font_size, bool text_visible, double circ_factor, _c166_ desc_ref)
+        public FTComponent[] _f29b2_(double default_font_size, bool text_visible, double circ_factor, ComponentLibrary desc_ref)
         {
-            FTCircuit._cee_<FTComponent> tb_components = new FTCircuit._cee_<FTComponent>();
+            FTCircuit.ComponentList<FTComponent> tb_components = new FTCircuit.ComponentList<FTComponent>();
             foreach (FTConnector _ft_con in this)
             {
                 if (!_ft_con.GraphProps.visible) continue;
@@ -274,8 +274,8 @@ namespace GalriVia
                                 || !string.IsNullOrEmpty(_f261a_.MoName) || !string.IsNullOrEmpty(_ft_con.designation))) continue;
                 string default_designation = "";
                 double font_size = default_font_size;
-                ComponentGraphics._f2721_ pH = ComponentGraphics._f2721_.Right;
-                ComponentGraphics._f2722_ pV = ComponentGraphics._f2722_.Center;
+                ComponentGraphics.HorizontalAlign pH = ComponentGraphics.HorizontalAlign.Right;
+                ComponentGraphics.VerticalAlign pV = ComponentGraphics.VerticalAlign.Center;
                 var text_pos = _ft_con.Center;
 
                 var centered = true;
@@ -285,8 +285,8 @@ namespace GalriVia
                     !string.IsNullOrEmpty(_f26ac_))
                 {
                     text_pos.Offset(-5, -5);
-                    pH = ComponentGraphics._f2721_.Center;
-                    pV = ComponentGraphics._f2722_.Center;
+                    pH = ComponentGraphics.HorizontalAlign.Center;
+                    pV = ComponentGraphics.VerticalAlign.Center;
                 }
                 else
                 {
@@ -357,8 +357,8 @@ namespace GalriVia
             {
                 if (insert_comp == null) insert_comp = this;
 
-                ComponentGraphics._f2721_ pH = ComponentGraphics._f2721_.Center;
-                ComponentGraphics._f2722_ pV = ComponentGraphics._f2722_.Center;
+                ComponentGraphics.HorizontalAlign pH = ComponentGraphics.HorizontalAlign.Center;
+                ComponentGraphics.VerticalAlign pV = ComponentGraphics.VerticalAlign.Center;
                 FTComponent gen_component = new FTComponent(ObjectType.Text, insert_comp._f2a22_);
                 string defdes = "?";
                 gen_component.GraphProps.origin = insert_comp._f2670_(circ._f808_, null, out pH, out pV, ref font_size, ref defdes, true, circ._f1dc5_);
@@ -410,36 +410,36 @@ namespace GalriVia
         {
             get
             {
-                ComponentGraphics._f2730_ pSwagText = GraphProps._f10fa_;
+                ComponentGraphics.ConnectorStyle pSwagText = GraphProps._f10fa_;
                 return (_f26ad_ == ObjectType._e133_ && (
-                     pSwagText == ComponentGraphics._f2730_.SNW ||
-                     pSwagText == ComponentGraphics._f2730_.SNE ||
-                     pSwagText == ComponentGraphics._f2730_.SWE ||
-                     pSwagText == ComponentGraphics._f2730_.SEW ||
-                     pSwagText == ComponentGraphics._f2730_.NSW ||
-                     pSwagText == ComponentGraphics._f2730_.NSE ||
-                     pSwagText == ComponentGraphics._f2730_.NWE ||
-                     pSwagText == ComponentGraphics._f2730_.NEW ||
-                     pSwagText == ComponentGraphics._f2730_.WES ||
-                     pSwagText == ComponentGraphics._f2730_.WEN ||
-                     pSwagText == ComponentGraphics._f2730_.WSN ||
-                     pSwagText == ComponentGraphics._f2730_.WNS ||
-                     pSwagText == ComponentGraphics._f2730_.EWS ||
-                     pSwagText == ComponentGraphics._f2730_.EWN ||
-                     pSwagText == ComponentGraphics._f2730_.ESN ||
-                     pSwagText == ComponentGraphics._f2730_.ENS));
+                     pSwagText == ComponentGraphics.ConnectorStyle.SNW ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.SNE ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.SWE ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.SEW ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.NSW ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.NSE ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.NWE ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.NEW ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.WES ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.WEN ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.WSN ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.WNS ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.EWS ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.EWN ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.ESN ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.ENS));
             }
         }
         public bool _f29b4_
         {
             get
             {
-                ComponentGraphics._f2730_ pSwagText = GraphProps._f10fa_;
+                ComponentGraphics.ConnectorStyle pSwagText = GraphProps._f10fa_;
                 return (_f26ad_ == ObjectType._e133_ && (
-                     pSwagText == ComponentGraphics._f2730_.BRE ||
-                     pSwagText == ComponentGraphics._f2730_.BRN ||
-                     pSwagText == ComponentGraphics._f2730_.BRS ||
-                     pSwagText == ComponentGraphics._f2730_.BRW
+                     pSwagText == ComponentGraphics.ConnectorStyle.BRE ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.BRN ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.BRS ||
+                     pSwagText == ComponentGraphics.ConnectorStyle.BRW
                     ));
             }
         }
@@ -454,10 +454,10 @@ namespace GalriVia
             comp.GraphProps.origin = new PointD(0f, 0f);
             r = comp.GraphProps.GetRealExtent();
             Hashtable used_prims = new Hashtable();
-            List<ComponentGraphics._c12c_._s23_> lines = new List<ComponentGraphics._c12c_._s23_>();
+            List<ComponentGraphics.GraphicsLayer.Primitive> lines = new List<ComponentGraphics.GraphicsLayer.Primitive>();
             List<FTConnector> connectors = new List<FTConnector>();
             int prim_index = 0;
-            foreach (ComponentGraphics._c12c_ layer in comp.GraphProps.Layers)
+            foreach (ComponentGraphics.GraphicsLayer layer in comp.GraphProps.Layers)
             {
                 // Layers with no primitives and no connectors contribute nothing.
                 if (layer.get_prim_count <= 0 && layer._f288e_ <= 0)
@@ -481,16 +481,16 @@ namespace GalriVia
                 }
                 if (layer.get_prim_count <= 0)
                     continue;
-                foreach (ComponentGraphics._c12c_._s23_ prim in layer._f288f_)
+                foreach (ComponentGraphics.GraphicsLayer.Primitive prim in layer._f288f_)
                 {
                     // Markers are not carried into the merged layer.
-                    if (prim._f27a1_ != ComponentGraphics._c12c_._s23_._f279e_.Marker)
+                    if (prim._f27a1_ != ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Marker)
                     {
                         // Clones keep the source layers' primitives unchanged; used_prims drops
                         // duplicate clones by the primitive's equality.
-                        ComponentGraphics._c12c_._s23_ prim_copy = prim.Clone();
+                        ComponentGraphics.GraphicsLayer.Primitive prim_copy = prim.Clone();
 
-                        if (prim_copy._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Text)
+                        if (prim_copy._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text)
                         {
                             prim_copy._f97_ = prim._f97_;
                             prim_copy._f2785_ = prim._f2785_;
@@ -507,7 +507,7 @@ namespace GalriVia
                 }
             }
         
-            List<ComponentGraphics._c12c_._s23_> rsp = lines;
+            List<ComponentGraphics.GraphicsLayer.Primitive> rsp = lines;
 
             try
             {
@@ -520,13 +520,13 @@ namespace GalriVia
                     // by rounding share a key; e.g. x = 12.34567 becomes 123457, and so does
                     // 12.345665.
                     double precision = 10000;
-                    rsp = new List<ComponentGraphics._c12c_._s23_>(lines.Count);
+                    rsp = new List<ComponentGraphics.GraphicsLayer.Primitive>(lines.Count);
                     Hashtable rsrp_v = new Hashtable();
                     Hashtable rsrp_h = new Hashtable();
 
-                    foreach (ComponentGraphics._c12c_._s23_ l in lines)
+                    foreach (ComponentGraphics.GraphicsLayer.Primitive l in lines)
                     {
-                        if (l._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line &&
+                        if (l._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line &&
                             l._f265c_ == _f2e83_.CAP_NONE && l._f265d_ == _f2e83_.CAP_NONE)
                         {
                             long raw_x1 = (long)Math.Round(l.x1 * precision);
@@ -679,7 +679,7 @@ namespace GalriVia
                         List<_c130_> segments = (List<_c130_>)rsrp_v[x];
                         foreach (_c130_ segment in segments)
                         {
-                            ComponentGraphics._c12c_._s23_ line = new ComponentGraphics._c12c_._s23_();
+                            ComponentGraphics.GraphicsLayer.Primitive line = new ComponentGraphics.GraphicsLayer.Primitive();
                             line.AddLine(x / precision, segment._f21a8_ / precision, x / precision, segment.end / precision,
                                 segment._f29b5_ / precision, segment.color, segment.style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                             rsp.Add(line);
@@ -691,7 +691,7 @@ namespace GalriVia
                         List<_c130_> segments = (List<_c130_>)rsrp_h[y];
                         foreach (_c130_ segment in segments)
                         {
-                            ComponentGraphics._c12c_._s23_ line = new ComponentGraphics._c12c_._s23_();
+                            ComponentGraphics.GraphicsLayer.Primitive line = new ComponentGraphics.GraphicsLayer.Primitive();
                             line.AddLine(segment._f21a8_ / precision, y / precision, segment.end / precision, y / precision,
                                 segment._f29b5_ / precision, segment.color, segment.style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                             rsp.Add(line);
@@ -716,7 +716,7 @@ namespace GalriVia
             // All old layers are dropped and replaced by a single "default" layer holding the
             // merged primitives and every collected connector. Layers is cleared before the new
             // layer is created.
-            comp.GraphProps.extent = new _s19_(Math.Abs(r.Extent.Width), Math.Abs(r.Extent.Height));
+            comp.GraphProps.extent = new SizeD(Math.Abs(r.Extent.Width), Math.Abs(r.Extent.Height));
             comp.GraphProps.Layers = null;
             comp.GraphProps._f2745_("default");
             comp.GraphProps.Layers[0]._f2892_(rsp);
@@ -865,7 +865,7 @@ namespace GalriVia
 
         }
 
-        public void _f264c_(_c1eb_._c1f1_ dbs, string lang, bool with_price)
+        public void _f264c_(FTFileIO.CatalogArticle dbs, string lang, bool with_price)
         {
             FTComponent comp = this;
             comp.DKI._f133c_ = dbs._f2a93_;

@@ -7,11 +7,11 @@ namespace GalriVia
 {
 	public partial class FTComponent : FTObject, IEnumerable
 	{
-		private void DrawLabel(Graphics g, _c14b_ g2, double zoom, double scale, double fontSize, Point origin, string text, PointD offset, ComponentGraphics._f2721_ hAlign, ComponentGraphics._f2722_ vAlign, Color foreground_color, Color textColor, bool flip_text_pos, bool colorFlag, bool drawFrame)
+		private void DrawLabel(Graphics g, _c14b_ g2, double zoom, double scale, double fontSize, Point origin, string text, PointD offset, ComponentGraphics.HorizontalAlign hAlign, ComponentGraphics.VerticalAlign vAlign, Color foreground_color, Color textColor, bool flip_text_pos, bool colorFlag, bool drawFrame)
 		{
 			if (g == null && g2 == null) return;
-			ComponentGraphics._f2721_ horizontalAlignment = hAlign;
-			ComponentGraphics._f2722_ verticalAlignment = vAlign;
+			ComponentGraphics.HorizontalAlign horizontalAlignment = hAlign;
+			ComponentGraphics.VerticalAlign verticalAlignment = vAlign;
 
 			try
 			{
@@ -22,18 +22,18 @@ namespace GalriVia
 				// A negative horizontal factor mirrors the component, so Left and Right anchors
 				// swap to keep the label on the same visual side; Center is unchanged.
 				if (GraphProps._f0_ < 0.0)
-					if (hAlign == ComponentGraphics._f2721_.Left)
-						hAlign = ComponentGraphics._f2721_.Right;
-					else if (hAlign == ComponentGraphics._f2721_.Right)
-						hAlign = ComponentGraphics._f2721_.Left;
+					if (hAlign == ComponentGraphics.HorizontalAlign.Left)
+						hAlign = ComponentGraphics.HorizontalAlign.Right;
+					else if (hAlign == ComponentGraphics.HorizontalAlign.Right)
+						hAlign = ComponentGraphics.HorizontalAlign.Left;
 
 				// Same mirroring rule on the vertical axis: a negative vertical factor swaps Top
 				// and Bottom.
 				if (GraphProps._f1_ < 0.0)
-					if (vAlign == ComponentGraphics._f2722_.Top)
-						vAlign = ComponentGraphics._f2722_.Bottom;
-					else if (vAlign == ComponentGraphics._f2722_.Bottom)
-						vAlign = ComponentGraphics._f2722_.Top;
+					if (vAlign == ComponentGraphics.VerticalAlign.Top)
+						vAlign = ComponentGraphics.VerticalAlign.Bottom;
+					else if (vAlign == ComponentGraphics.VerticalAlign.Bottom)
+						vAlign = ComponentGraphics.VerticalAlign.Top;
 
 				double textAngle = GraphProps.rotation;
 				double adjustAngle = textAngle;
@@ -51,23 +51,23 @@ namespace GalriVia
 						// A centred anchor becomes a side anchor after the quarter turn, and the
 						// side depends on the vertical factor's sign and on which near-vertical
 						// band the rotation is in.
-						if (hAlign == ComponentGraphics._f2721_.Center)
+						if (hAlign == ComponentGraphics.HorizontalAlign.Center)
 						{
-							vAlign = ComponentGraphics._f2722_.Center;
+							vAlign = ComponentGraphics.VerticalAlign.Center;
 							if (textAngle > 45 && textAngle < 135)
-								hAlign = (GraphProps._f1_ > 0.0 ? ComponentGraphics._f2721_.Left : ComponentGraphics._f2721_.Right);
+								hAlign = (GraphProps._f1_ > 0.0 ? ComponentGraphics.HorizontalAlign.Left : ComponentGraphics.HorizontalAlign.Right);
 							else
-								hAlign = (GraphProps._f1_ > 0.0 ? ComponentGraphics._f2721_.Right : ComponentGraphics._f2721_.Left);
+								hAlign = (GraphProps._f1_ > 0.0 ? ComponentGraphics.HorizontalAlign.Right : ComponentGraphics.HorizontalAlign.Left);
 						}
 						else
 						{
 							// A side anchor becomes Top or Bottom after the quarter turn, and the
 							// horizontal anchor is then centred.
 							if (textAngle > 45 && textAngle < 135)
-								vAlign = (hAlign == ComponentGraphics._f2721_.Left ? ComponentGraphics._f2722_.Bottom : ComponentGraphics._f2722_.Top);
+								vAlign = (hAlign == ComponentGraphics.HorizontalAlign.Left ? ComponentGraphics.VerticalAlign.Bottom : ComponentGraphics.VerticalAlign.Top);
 							else
-								vAlign = (hAlign == ComponentGraphics._f2721_.Left ? ComponentGraphics._f2722_.Top : ComponentGraphics._f2722_.Bottom);
-							hAlign = ComponentGraphics._f2721_.Center;
+								vAlign = (hAlign == ComponentGraphics.HorizontalAlign.Left ? ComponentGraphics.VerticalAlign.Top : ComponentGraphics.VerticalAlign.Bottom);
+							hAlign = ComponentGraphics.HorizontalAlign.Center;
 						}
 					}
 				}
@@ -84,23 +84,23 @@ namespace GalriVia
 						textAngle += 180;
 					else
 					{
-						if (hAlign == ComponentGraphics._f2721_.Left)
-							hAlign = ComponentGraphics._f2721_.Right;
-						else if (hAlign == ComponentGraphics._f2721_.Right)
-							hAlign = ComponentGraphics._f2721_.Left;
-						if (vAlign == ComponentGraphics._f2722_.Top)
-							vAlign = ComponentGraphics._f2722_.Bottom;
-						else if (vAlign == ComponentGraphics._f2722_.Bottom)
-							vAlign = ComponentGraphics._f2722_.Top;
+						if (hAlign == ComponentGraphics.HorizontalAlign.Left)
+							hAlign = ComponentGraphics.HorizontalAlign.Right;
+						else if (hAlign == ComponentGraphics.HorizontalAlign.Right)
+							hAlign = ComponentGraphics.HorizontalAlign.Left;
+						if (vAlign == ComponentGraphics.VerticalAlign.Top)
+							vAlign = ComponentGraphics.VerticalAlign.Bottom;
+						else if (vAlign == ComponentGraphics.VerticalAlign.Bottom)
+							vAlign = ComponentGraphics.VerticalAlign.Top;
 					}
 				}
 
 				switch (hAlign)
 				{
-					case ComponentGraphics._f2721_.Left:
+					case ComponentGraphics.HorizontalAlign.Left:
 						format.Alignment = StringAlignment.Near;
 						break;
-					case ComponentGraphics._f2721_.Right:
+					case ComponentGraphics.HorizontalAlign.Right:
 						format.Alignment = StringAlignment.Far;
 						break;
 					default:
@@ -110,10 +110,10 @@ namespace GalriVia
 
 				switch (vAlign)
 				{
-					case ComponentGraphics._f2722_.Top:
+					case ComponentGraphics.VerticalAlign.Top:
 						format.LineAlignment = StringAlignment.Near;
 						break;
-					case ComponentGraphics._f2722_.Bottom:
+					case ComponentGraphics.VerticalAlign.Bottom:
 						format.LineAlignment = StringAlignment.Far;
 						break;
 					default:
@@ -174,13 +174,13 @@ namespace GalriVia
 
 				// These use the anchors as passed in, not the mirrored or rotated values above,
 				// because the cutout is built in unrotated local space around the reference point.
-				if (horizontalAlignment == ComponentGraphics._f2721_.Center)
+				if (horizontalAlignment == ComponentGraphics.HorizontalAlign.Center)
 					left_local_x = -textSize.Width / 2;
-				else if (horizontalAlignment == ComponentGraphics._f2721_.Right)
+				else if (horizontalAlignment == ComponentGraphics.HorizontalAlign.Right)
 					left_local_x = -textSize.Width;
-				if (verticalAlignment == ComponentGraphics._f2722_.Center)
+				if (verticalAlignment == ComponentGraphics.VerticalAlign.Center)
 					left_local_y = -textSize.Height / 2;
-				else if (verticalAlignment == ComponentGraphics._f2722_.Bottom)
+				else if (verticalAlignment == ComponentGraphics.VerticalAlign.Bottom)
 					left_local_y = -textSize.Height;
 
 				// Multiplying by the axis sign moves the box to the other side of the point when
@@ -250,7 +250,7 @@ namespace GalriVia
 					{
 						if (colorFlag)
 						{
-							ComponentGraphics._c12c_._s23_._f27dc_(g, text, font, fgBrush, (int)Math.Round(label_location.X), (int)Math.Round(label_location.Y), format);
+							ComponentGraphics.GraphicsLayer.Primitive._f27dc_(g, text, font, fgBrush, (int)Math.Round(label_location.X), (int)Math.Round(label_location.Y), format);
 						}
 						else
 						{
@@ -269,7 +269,7 @@ namespace GalriVia
 		{
 			// The short overload anchors the label at its centre and uses the window colour as the
 			// background.
-			DrawText(g, g2, zoom, scale, origin, text, offset, ComponentGraphics._f2721_.Center, ComponentGraphics._f2722_.Center, System.Drawing.Color.FromKnownColor(KnownColor.Window));
+			DrawText(g, g2, zoom, scale, origin, text, offset, ComponentGraphics.HorizontalAlign.Center, ComponentGraphics.VerticalAlign.Center, System.Drawing.Color.FromKnownColor(KnownColor.Window));
 		}
 
 		/// <summary>
@@ -359,7 +359,7 @@ namespace GalriVia
 				g.FillEllipse(brush, p1.ToInt().X, p1.ToInt().Y, (int)(2.0 * r * zoom), (int)(2.0 * r * zoom));
 		}
 
-		public void _f28da_(Graphics g, _c166_._c167_ graphicsDef, _c14b_ g2, double zoom, double scale, Point origin, bool is_screen, FTCircuit._f2022_ options, FTCircuit._f2013_ gfc_display, FTCircuit circ, bool simulating)
+		public void _f28da_(Graphics g, ComponentLibrary.ComponentClass graphicsDef, _c14b_ g2, double zoom, double scale, Point origin, bool is_screen, FTCircuit._f2022_ options, FTCircuit._f2013_ gfc_display, FTCircuit circ, bool simulating)
 		{
 			try
 			{
@@ -450,7 +450,7 @@ namespace GalriVia
 								lex = _f261a_._f2a0a_("cond-descr");
 
 							if (!string.IsNullOrEmpty(lex))
-								DrawText(g, g2, zoom, scale, origin, lex, new PointD(-GraphProps.extent.Width / 2 + 10 / Math.Abs(z_x), -GraphProps.extent.Height / 2 - 4 / Math.Abs(z_y)), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Bottom, Color.Transparent, false, true);
+								DrawText(g, g2, zoom, scale, origin, lex, new PointD(-GraphProps.extent.Width / 2 + 10 / Math.Abs(z_x), -GraphProps.extent.Height / 2 - 4 / Math.Abs(z_y)), ComponentGraphics.HorizontalAlign.Left, ComponentGraphics.VerticalAlign.Bottom, Color.Transparent, false, true);
 						}
 
 						string text = _f261a_._f2a0a_("allocation");
@@ -486,7 +486,7 @@ namespace GalriVia
 							text += string.Format(SharedResources._f3a_, " ({0:G3})", dvn);
 
 						if (!string.IsNullOrEmpty(text))
-							DrawText(g, g2, zoom, scale, origin, text, new PointD(-GraphProps.extent.Width / 2 + 4 / Math.Abs(z_x), 0), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Center, Color.Transparent, false, true);
+							DrawText(g, g2, zoom, scale, origin, text, new PointD(-GraphProps.extent.Width / 2 + 4 / Math.Abs(z_x), 0), ComponentGraphics.HorizontalAlign.Left, ComponentGraphics.VerticalAlign.Center, Color.Transparent, false, true);
 					}
 
 					if (_f26d3_)
@@ -520,11 +520,11 @@ namespace GalriVia
 							xname = 'M' + xname;
 
 						if (!string.IsNullOrEmpty(xname))
-							DrawText(g, g2, zoom, scale, origin, xname, new PointD(), ComponentGraphics._f2721_.Center, ComponentGraphics._f2722_.Bottom, Color.Transparent);
+							DrawText(g, g2, zoom, scale, origin, xname, new PointD(), ComponentGraphics.HorizontalAlign.Center, ComponentGraphics.VerticalAlign.Bottom, Color.Transparent);
 
 						// auto-linked flag:
 						if (flags.Contains("alink"))
-							DrawLabel(g, g2, zoom, scale, 14 * zoom, origin, "*", new PointD(-GraphProps.extent.Width / 2 - 15, 0), ComponentGraphics._f2721_.Center, ComponentGraphics._f2722_.Center, Color.Transparent, Color.Black, false, false, false);
+							DrawLabel(g, g2, zoom, scale, 14 * zoom, origin, "*", new PointD(-GraphProps.extent.Width / 2 - 15, 0), ComponentGraphics.HorizontalAlign.Center, ComponentGraphics.VerticalAlign.Center, Color.Transparent, Color.Black, false, false, false);
 
 						if (active == 1)
 							DrawStepDot(g, g2, ereal, 0, 0.25, 4, zoom, origin, is_screen, simulating);
@@ -565,7 +565,7 @@ namespace GalriVia
 							// Existing parentheses are stripped first so a name such as "(T1)" is
 							// not wrapped twice.
 							xname = xname.Trim(new char[] { '(', ')' });
-							DrawText(g, g2, zoom, scale, origin, "(" + xname + ")", new PointD(-GraphProps.extent.Width / 2 - 4, 0), ComponentGraphics._f2721_.Right, ComponentGraphics._f2722_.Center, Color.Transparent, true, false);
+							DrawText(g, g2, zoom, scale, origin, "(" + xname + ")", new PointD(-GraphProps.extent.Width / 2 - 4, 0), ComponentGraphics.HorizontalAlign.Right, ComponentGraphics.VerticalAlign.Center, Color.Transparent, true, false);
 						}
 						string lex = _f261a_._f2a0a_("condition");
 						bool show_descr = gfc_display == FTCircuit._f2013_.Description && !string.IsNullOrEmpty(_f261a_._f2a0a_("cond-descr"));
@@ -576,22 +576,22 @@ namespace GalriVia
 							lex = _f261a_._f2a0a_("cond-descr");
 
 						if (!string.IsNullOrEmpty(lex))
-							DrawText(g, g2, zoom, scale, origin, lex, new PointD(GraphProps.extent.Width / 2 + 4, 0), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Center, Color.Transparent, true, true);
+							DrawText(g, g2, zoom, scale, origin, lex, new PointD(GraphProps.extent.Width / 2 + 4, 0), ComponentGraphics.HorizontalAlign.Left, ComponentGraphics.VerticalAlign.Center, Color.Transparent, true, true);
 
 						string text = _f261a_._f2a0a_("target-info");
 						if (!string.IsNullOrEmpty(text))
-							DrawText(g, g2, zoom, scale, origin, text, new PointD(0, GraphProps.extent.Height / 2 + 8), ComponentGraphics._f2721_.Center, ComponentGraphics._f2722_.Top, Color.Transparent, false, false);
+							DrawText(g, g2, zoom, scale, origin, text, new PointD(0, GraphProps.extent.Height / 2 + 8), ComponentGraphics.HorizontalAlign.Center, ComponentGraphics.VerticalAlign.Top, Color.Transparent, false, false);
 					}
 
 					if (_f26d7_)
 					{
 						string xname = _f261a_._f2a0a_("name");
 						if (!string.IsNullOrEmpty(xname))
-							DrawText(g, g2, zoom, scale, origin, " G" + xname + " ", new PointD(-GraphProps.extent.Width / 2 + 10, GraphProps.extent.Height / 2), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Center, Color.White);
+							DrawText(g, g2, zoom, scale, origin, " G" + xname + " ", new PointD(-GraphProps.extent.Width / 2 + 10, GraphProps.extent.Height / 2), ComponentGraphics.HorizontalAlign.Left, ComponentGraphics.VerticalAlign.Center, Color.White);
 
 						string step = _f2ac7_("ActivatedByStep");
 						if (!string.IsNullOrEmpty(step))
-							DrawText(g, g2, zoom, scale, origin, step + " ", new PointD(-GraphProps.extent.Width / 2 + 10, -GraphProps.extent.Height / 2), ComponentGraphics._f2721_.Left, ComponentGraphics._f2722_.Center, Color.White);
+							DrawText(g, g2, zoom, scale, origin, step + " ", new PointD(-GraphProps.extent.Width / 2 + 10, -GraphProps.extent.Height / 2), ComponentGraphics.HorizontalAlign.Left, ComponentGraphics.VerticalAlign.Center, Color.White);
 					}
 				}
 			}
@@ -657,7 +657,7 @@ namespace GalriVia
 			return rect;
 		}
 
-		public void _f2984_(_c166_ library, double zoom, bool is_autosim)
+		public void _f2984_(ComponentLibrary library, double zoom, bool is_autosim)
 		{
 			try
 			{
@@ -678,7 +678,7 @@ namespace GalriVia
 
 				if (library != null)
 				{
-					_c166_._c167_ defaultGraphics = library._f2df3_(_f26ac_);
+					ComponentLibrary.ComponentClass defaultGraphics = library._f2df3_(_f26ac_);
 					if (defaultGraphics != null)
 					{
 						if (string.IsNullOrEmpty(image))

@@ -425,7 +425,7 @@ public partial class FTComponent : FTObject, IEnumerable
 	/// </summary>
 	public void _f208a_()
 	{
-		foreach (FTComponent.ComponentGraphics._c12c_ layer in GraphProps.Layers)
+		foreach (FTComponent.ComponentGraphics.GraphicsLayer layer in GraphProps.Layers)
 		{
 			layer._f2765_();
 		}
@@ -541,15 +541,15 @@ public partial class FTComponent : FTObject, IEnumerable
 		{
 			_f29c6_(0.0 - rotation, centerX, centerY, true);
 		}
-		FTComponent.ComponentGraphics._c12c_._c12f_ type = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+		FTComponent.ComponentGraphics.GraphicsLayer._c12f_ type = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
 		RectangleD realExtent = GraphProps.GetRealExtent(type);
 		GraphProps.origin = new PointD(realExtent.X, realExtent.Y);
-		GraphProps.extent = new _s19_(realExtent.Width, realExtent.Height);
+		GraphProps.extent = new SizeD(realExtent.Width, realExtent.Height);
 		try
 		{
 			if (GraphProps.Layers != null && GraphProps.Layers.Length > 0)
 			{
-				_s19_ oldExtent = GraphProps._f2708_;
+				SizeD oldExtent = GraphProps._f2708_;
 				// A zero stored width or height is skipped, since it would be a divisor below.
 				// Connectors are only touched when the size changed or a scale sign differs from
 				// the stored one.
@@ -754,11 +754,11 @@ public partial class FTComponent : FTObject, IEnumerable
 	/// domain-kb.xml on first use and kept in _f29cb_. The two out values always start as Center,
 	/// and any exception or missing anchor falls back to the default placement below.
 	/// </summary>
-	public PointD _f2670_(_c166_ _f808_, FTConnector con, out FTComponent.ComponentGraphics._f2721_ _f25b3_, out FTComponent.ComponentGraphics._f2722_ _f25b4_, ref double _f3d7_, ref string _f3d57_, bool consider_exceptions, double _f1dc5_)
+	public PointD _f2670_(ComponentLibrary _f808_, FTConnector con, out FTComponent.ComponentGraphics.HorizontalAlign _f25b3_, out FTComponent.ComponentGraphics.VerticalAlign _f25b4_, ref double _f3d7_, ref string _f3d57_, bool consider_exceptions, double _f1dc5_)
 	{
 		FTComponent comp = this;
-		_f25b3_ = FTComponent.ComponentGraphics._f2721_.Center;
-		_f25b4_ = FTComponent.ComponentGraphics._f2722_.Center;
+		_f25b3_ = FTComponent.ComponentGraphics.HorizontalAlign.Center;
+		_f25b4_ = FTComponent.ComponentGraphics.VerticalAlign.Center;
 		try
 		{
 			if (_f29cb_ == null)
@@ -776,7 +776,7 @@ public partial class FTComponent : FTObject, IEnumerable
 			if (con != null)
 			{
 				List<_c209_.FTConnector> list = new List<_c209_.FTConnector>();
-				foreach (FTComponent.ComponentGraphics._c12c_ layer in comp.GraphProps.Layers)
+				foreach (FTComponent.ComponentGraphics.GraphicsLayer layer in comp.GraphProps.Layers)
 				{
 					if (layer._f286c_ == null)
 					{
@@ -792,19 +792,19 @@ public partial class FTComponent : FTObject, IEnumerable
 						}
 						_c209_.FTConnector kbConnector = new _c209_.FTConnector();
 						kbConnector.ID = item.ID;
-						if (item._f1d51_ == _c297_.Electric)
+						if (item._f1d51_ == MediumType.Electric)
 						{
 							kbConnector.domain = _c209_.Domain.E;
 						}
-						else if (item._f1d51_ == _c297_._e1d4_)
+						else if (item._f1d51_ == MediumType._e1d4_)
 						{
 							kbConnector.domain = _c209_.Domain.M;
 						}
-						else if (item._f1d51_ == _c297_._e1d7_)
+						else if (item._f1d51_ == MediumType._e1d7_)
 						{
 							kbConnector.domain = _c209_.Domain.M;
 						}
-						else if (item._f1d51_ == _c297_.Hydraulic)
+						else if (item._f1d51_ == MediumType.Hydraulic)
 						{
 							kbConnector.domain = _c209_.Domain.H;
 						}
@@ -907,7 +907,7 @@ public partial class FTComponent : FTObject, IEnumerable
 					double y = comp.GraphProps.origin.Y;
 					if ((anchor.alignment & _c209_.Alignment.Left) == _c209_.Alignment.Left)
 					{
-						_f25b3_ = FTComponent.ComponentGraphics._f2721_.Left;
+						_f25b3_ = FTComponent.ComponentGraphics.HorizontalAlign.Left;
 					}
 					else if ((anchor.alignment & _c209_.Alignment.Right) == _c209_.Alignment.Right)
 					{
@@ -915,26 +915,26 @@ public partial class FTComponent : FTObject, IEnumerable
 						// right and 6 for centre horizontally, 10 for bottom and 5 for centre
 						// vertically.
 						x -= 12.0;
-						_f25b3_ = FTComponent.ComponentGraphics._f2721_.Right;
+						_f25b3_ = FTComponent.ComponentGraphics.HorizontalAlign.Right;
 					}
 					else
 					{
 						x -= 6.0;
-						_f25b3_ = FTComponent.ComponentGraphics._f2721_.Center;
+						_f25b3_ = FTComponent.ComponentGraphics.HorizontalAlign.Center;
 					}
 					if ((anchor.alignment & _c209_.Alignment.Top) == _c209_.Alignment.Top)
 					{
-						_f25b4_ = FTComponent.ComponentGraphics._f2722_.Top;
+						_f25b4_ = FTComponent.ComponentGraphics.VerticalAlign.Top;
 					}
 					else if ((anchor.alignment & _c209_.Alignment.Bottom) == _c209_.Alignment.Bottom)
 					{
 						y -= 10.0;
-						_f25b4_ = FTComponent.ComponentGraphics._f2722_.Bottom;
+						_f25b4_ = FTComponent.ComponentGraphics.VerticalAlign.Bottom;
 					}
 					else
 					{
 						y -= 5.0;
-						_f25b4_ = FTComponent.ComponentGraphics._f2722_.Center;
+						_f25b4_ = FTComponent.ComponentGraphics.VerticalAlign.Center;
 					}
 					if (!string.IsNullOrEmpty(anchor.text))
 					{
@@ -1034,8 +1034,8 @@ public partial class FTComponent : FTObject, IEnumerable
 				double left = 0.0;
 				double right = 0.0;
 				FTUnitLength unit = FTUnitLength.Unit_mm;
-				_c166_._c167_._c194_ startParam = _f261a_._f9b9_(name2);
-				_c166_._c167_.FTParameterReal startReal = startParam as _c166_._c167_.FTParameterReal;
+				ComponentLibrary.ComponentClass._c194_ startParam = _f261a_._f9b9_(name2);
+				ComponentLibrary.ComponentClass.FTParameterReal startReal = startParam as ComponentLibrary.ComponentClass.FTParameterReal;
 				// A mark is only added when both range ends are real parameters. The end is read
 				// in the start's unit, so both share one unit.
 				if (startParam != null && startReal != null)
@@ -1050,8 +1050,8 @@ public partial class FTComponent : FTObject, IEnumerable
 						left = startReal.GetValue(startParam.unit.GetUnitString());
 						unit = FTConvert.GetFTUnitLength(startParam.unit.GetUnitString());
 					}
-					_c166_._c167_._c194_ endParam = _f261a_._f9b9_(name3);
-					_c166_._c167_.FTParameterReal endReal = endParam as _c166_._c167_.FTParameterReal;
+					ComponentLibrary.ComponentClass._c194_ endParam = _f261a_._f9b9_(name3);
+					ComponentLibrary.ComponentClass.FTParameterReal endReal = endParam as ComponentLibrary.ComponentClass.FTParameterReal;
 					if (endParam != null && endReal != null)
 					{
 						right = endReal.GetValue(FTConvert.GetUnitLengthStr(unit));
@@ -1209,8 +1209,8 @@ public partial class FTComponent : FTObject, IEnumerable
 				double left = 0.0;
 				double right = 0.0;
 				FTUnitAngle unit = FTUnitAngle.Unit_deg;
-				_c166_._c167_._c194_ startParam = _f261a_._f9b9_(name2);
-				_c166_._c167_.FTParameterReal startReal = startParam as _c166_._c167_.FTParameterReal;
+				ComponentLibrary.ComponentClass._c194_ startParam = _f261a_._f9b9_(name2);
+				ComponentLibrary.ComponentClass.FTParameterReal startReal = startParam as ComponentLibrary.ComponentClass.FTParameterReal;
 				if (startParam != null && startReal != null)
 				{
 					if (_f4f4_)
@@ -1223,8 +1223,8 @@ public partial class FTComponent : FTObject, IEnumerable
 						left = startReal.GetValue(startParam.unit.GetUnitString());
 						unit = FTConvert._f2fff_(startParam.unit.GetUnitString());
 					}
-					_c166_._c167_._c194_ endParam = _f261a_._f9b9_(name3);
-					_c166_._c167_.FTParameterReal endReal = endParam as _c166_._c167_.FTParameterReal;
+					ComponentLibrary.ComponentClass._c194_ endParam = _f261a_._f9b9_(name3);
+					ComponentLibrary.ComponentClass.FTParameterReal endReal = endParam as ComponentLibrary.ComponentClass.FTParameterReal;
 					if (endParam != null && endReal != null)
 					{
 						right = endReal.GetValue(FTConvert._f3000_(unit));
@@ -1273,8 +1273,8 @@ public partial class FTComponent : FTObject, IEnumerable
 				double left = 0.0;
 				double right = 0.0;
 				FTUnitLength unit = FTUnitLength.Unit_mm;
-				_c166_._c167_._c194_ startParam = _f261a_._f9b9_(name2);
-				_c166_._c167_.FTParameterReal startReal = startParam as _c166_._c167_.FTParameterReal;
+				ComponentLibrary.ComponentClass._c194_ startParam = _f261a_._f9b9_(name2);
+				ComponentLibrary.ComponentClass.FTParameterReal startReal = startParam as ComponentLibrary.ComponentClass.FTParameterReal;
 				if (startParam != null && startReal != null)
 				{
 					if (_f4f4_)
@@ -1287,8 +1287,8 @@ public partial class FTComponent : FTObject, IEnumerable
 						left = startReal.GetValue(startParam.unit.GetUnitString());
 						unit = FTConvert.GetFTUnitLength(startParam.unit.GetUnitString());
 					}
-					_c166_._c167_._c194_ endParam = _f261a_._f9b9_(name3);
-					_c166_._c167_.FTParameterReal endReal = endParam as _c166_._c167_.FTParameterReal;
+					ComponentLibrary.ComponentClass._c194_ endParam = _f261a_._f9b9_(name3);
+					ComponentLibrary.ComponentClass.FTParameterReal endReal = endParam as ComponentLibrary.ComponentClass.FTParameterReal;
 					if (endParam != null && endReal != null)
 					{
 						right = endReal.GetValue(FTConvert.GetUnitLengthStr(unit));

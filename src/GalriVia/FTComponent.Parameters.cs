@@ -38,7 +38,7 @@ namespace GalriVia
         {
             if (GraphProps.Layers == null)
                 yield break;
-            foreach (ComponentGraphics._c12c_ layer in GraphProps.Layers)
+            foreach (ComponentGraphics.GraphicsLayer layer in GraphProps.Layers)
             {
                 if (layer._f286c_ == null)
                     continue;
@@ -78,24 +78,24 @@ namespace GalriVia
             public bool _f2abe_ = true;
             public bool _f2abf_ = true;
             public double Resolution = 0.1;
-            public _c166_._c167_.FTParameterReal param = new _c166_._c167_.FTParameterReal("param", (string)null, 0d, 0d, 0d);
+            public ComponentLibrary.ComponentClass.FTParameterReal param = new ComponentLibrary.ComponentClass.FTParameterReal("param", (string)null, 0d, 0d, 0d);
             /// <summary>
             /// These static tables are filled once in the static constructor and are public and
             /// mutable, so any change made at runtime is seen by every parameter. Every
-            /// _ce7_ value has an entry in each table.
+            /// MeasuredQuantity value has an entry in each table.
             /// </summary>
-            public static Dictionary<_c143_._ce7_, int> usedConnectorsMapping;
-            public static Dictionary<string, _c143_._ce7_> MeasuringTypeMapping;
-            public static Dictionary<_c143_._ce7_, string> MeasuringStringMapping;
-            public static Dictionary<_c143_._ce7_, string> MeasuringTypeString;
-            public static Dictionary<_c143_._ce7_, string> MeasuringMoUnitMapping;
-            public static Dictionary<_c143_._ce7_, string> MeasuringDisplayUnitMapping;
+            public static Dictionary<_c143_.MeasuredQuantity, int> usedConnectorsMapping;
+            public static Dictionary<string, _c143_.MeasuredQuantity> MeasuringTypeMapping;
+            public static Dictionary<_c143_.MeasuredQuantity, string> MeasuringStringMapping;
+            public static Dictionary<_c143_.MeasuredQuantity, string> MeasuringTypeString;
+            public static Dictionary<_c143_.MeasuredQuantity, string> MeasuringMoUnitMapping;
+            public static Dictionary<_c143_.MeasuredQuantity, string> MeasuringDisplayUnitMapping;
 
             /// <summary>
             /// Returns true when any of the three connector slots refers to a connector of the
             /// given connection type. Slots are tried in order 0, 1, 2 and the first match wins.
             /// </summary>
-            public bool _f2abd_(FTCircuit circ, FTObject._c297_ type)
+            public bool _f2abd_(FTCircuit circ, FTObject.MediumType type)
             {
                 // Any exception from a lookup, including a null connector returned for a stale id,
                 // is swallowed and the method falls through to false. A failure in slot 0
@@ -112,7 +112,7 @@ namespace GalriVia
                             return true;
                         // A query for _e16b_ also matches Pneumatic or Hydraulic connectors, so
                         // one call covers both fluid kinds; no other type gets this widening.
-                        if (type == FTObject._c297_._e16b_ && FTConnector._f1d51_ == FTObject._c297_.Pneumatic || (type == FTObject._c297_._e16b_ && FTConnector._f1d51_ == FTObject._c297_.Hydraulic))
+                        if (type == FTObject.MediumType._e16b_ && FTConnector._f1d51_ == FTObject.MediumType.Pneumatic || (type == FTObject.MediumType._e16b_ && FTConnector._f1d51_ == FTObject.MediumType.Hydraulic))
                             return true;
                     }
                     if (_f2aba_[1] > 0L)
@@ -120,7 +120,7 @@ namespace GalriVia
                         FTConnector ftTnnector = circ._f3f8_(_f2aba_[1]);
                         if (ftTnnector._f1d51_ == type)
                             return true;
-                        if (type == FTObject._c297_._e16b_ && ftTnnector._f1d51_ == FTObject._c297_.Pneumatic || (type == FTObject._c297_._e16b_ && ftTnnector._f1d51_ == FTObject._c297_.Hydraulic))
+                        if (type == FTObject.MediumType._e16b_ && ftTnnector._f1d51_ == FTObject.MediumType.Pneumatic || (type == FTObject.MediumType._e16b_ && ftTnnector._f1d51_ == FTObject.MediumType.Hydraulic))
                             return true;
                     }
                     if (_f2aba_[2] > 0L)
@@ -128,7 +128,7 @@ namespace GalriVia
                         FTConnector series = circ._f3f8_(_f2aba_[2]);
                         if (series._f1d51_ == type)
                             return true;
-                        if (type == FTObject._c297_._e16b_ && series._f1d51_ == FTObject._c297_.Pneumatic || (type == FTObject._c297_._e16b_ && series._f1d51_ == FTObject._c297_.Hydraulic))
+                        if (type == FTObject.MediumType._e16b_ && series._f1d51_ == FTObject.MediumType.Pneumatic || (type == FTObject.MediumType._e16b_ && series._f1d51_ == FTObject.MediumType.Hydraulic))
                             return true;
                     }
                 }
@@ -140,11 +140,11 @@ namespace GalriVia
 
             /// <summary>
             /// Copies at most three ids from the argument; extra entries are ignored and missing
-            /// ones stay 0. For example { 5 } gives { 5, 0, 0 }. The type argument is kept in _c297_.
+            /// ones stay 0. For example { 5 } gives { 5, 0, 0 }. The type argument is kept in MediumType.
             /// </summary>
-            public _c143_(long[] connectorIds, FTObject._c297_ type)
+            public _c143_(long[] connectorIds, FTObject.MediumType type)
             {
-                _c297_ = type;
+                MediumType = type;
                 try
                 {
                     if (connectorIds != null)
@@ -168,7 +168,7 @@ namespace GalriVia
                 }
                 // Runs after the try block, so param is always marked Variable even when copying
                 // the ids failed.
-                param._f2d64_ = _c166_._c167_._c194_._f2d63_.Variable;
+                param._f2d64_ = ComponentLibrary.ComponentClass._c194_._f2d63_.Variable;
             }
 
             public string MeasuringTypeText
@@ -207,13 +207,13 @@ namespace GalriVia
 
                 // A null param stays null on the clone instead of throwing.
                 if (param != null)
-                    _c335_.param = (_c166_._c167_.FTParameterReal)(object)param.Clone();
+                    _c335_.param = (ComponentLibrary.ComponentClass.FTParameterReal)(object)param.Clone();
 
                 return _c335_;
             }
 
             /// <summary>
-            /// Every table must list each _ce7_ value; adding an enum member without a row
+            /// Every table must list each MeasuredQuantity value; adding an enum member without a row
             /// makes lookups that do not check ContainsKey throw. MeasuringTypeMapping and
             /// MeasuringStringMapping must stay exact inverses so a type survives a round trip
             /// through its short key.
@@ -223,181 +223,181 @@ namespace GalriVia
                 // Number of connector slots each measuring type reads: 1 for current, absolute or
                 // relative pressure, and the flow and volume types; 2 for voltage, two-wire power,
                 // pressure difference and resistance; 3 for the three-phase lines types.
-                Dictionary<_ce7_, int> _c2d7_ = new Dictionary<_ce7_, int>();
-                _c2d7_[_ce7_.None] = 0;
-                _c2d7_[_ce7_.CurrentVoltage] = 2;
-                _c2d7_[_ce7_.RMSVoltageWithDC] = 2;
-                _c2d7_[_ce7_.RMSVoltageWithoutDC] = 2;
-                _c2d7_[_ce7_.AverageVoltage] = 2;
-                _c2d7_[_ce7_.CurrentCurrent] = 1;
-                _c2d7_[_ce7_.RMSCurrentWithDC] = 1;
-                _c2d7_[_ce7_.RMSCurrentWithoutDC] = 1;
-                _c2d7_[_ce7_.AverageCurrent] = 1;
-                _c2d7_[_ce7_.EffectivePower] = 2;
-                _c2d7_[_ce7_.ApparentPower] = 2;
-                _c2d7_[_ce7_.ReactivePower] = 2;
-                _c2d7_[_ce7_.PowerFactor] = 2;
-                _c2d7_[_ce7_.AbsolutePressure] = 1;
-                _c2d7_[_ce7_.RelativePressure] = 1;
-                _c2d7_[_ce7_.PressureDifference] = 2;
-                _c2d7_[_ce7_.HydraulicFlow] = 1;
-                _c2d7_[_ce7_.HydraulicVolume] = 1;
-                _c2d7_[_ce7_.PneumaticMassFlow] = 1;
-                _c2d7_[_ce7_.PneumaticMass] = 1;
-                _c2d7_[_ce7_.linesEffectivePower] = 3;
-                _c2d7_[_ce7_.linesApparentPower] = 3;
-                _c2d7_[_ce7_.linesReactivePower] = 3;
-                _c2d7_[_ce7_.linesPowerFactor] = 3;
-                _c2d7_[_ce7_.Resistance] = 2;
+                Dictionary<MeasuredQuantity, int> _c2d7_ = new Dictionary<MeasuredQuantity, int>();
+                _c2d7_[MeasuredQuantity.None] = 0;
+                _c2d7_[MeasuredQuantity.CurrentVoltage] = 2;
+                _c2d7_[MeasuredQuantity.RMSVoltageWithDC] = 2;
+                _c2d7_[MeasuredQuantity.RMSVoltageWithoutDC] = 2;
+                _c2d7_[MeasuredQuantity.AverageVoltage] = 2;
+                _c2d7_[MeasuredQuantity.CurrentCurrent] = 1;
+                _c2d7_[MeasuredQuantity.RMSCurrentWithDC] = 1;
+                _c2d7_[MeasuredQuantity.RMSCurrentWithoutDC] = 1;
+                _c2d7_[MeasuredQuantity.AverageCurrent] = 1;
+                _c2d7_[MeasuredQuantity.EffectivePower] = 2;
+                _c2d7_[MeasuredQuantity.ApparentPower] = 2;
+                _c2d7_[MeasuredQuantity.ReactivePower] = 2;
+                _c2d7_[MeasuredQuantity.PowerFactor] = 2;
+                _c2d7_[MeasuredQuantity.AbsolutePressure] = 1;
+                _c2d7_[MeasuredQuantity.RelativePressure] = 1;
+                _c2d7_[MeasuredQuantity.PressureDifference] = 2;
+                _c2d7_[MeasuredQuantity.HydraulicFlow] = 1;
+                _c2d7_[MeasuredQuantity.HydraulicVolume] = 1;
+                _c2d7_[MeasuredQuantity.PneumaticMassFlow] = 1;
+                _c2d7_[MeasuredQuantity.PneumaticMass] = 1;
+                _c2d7_[MeasuredQuantity.linesEffectivePower] = 3;
+                _c2d7_[MeasuredQuantity.linesApparentPower] = 3;
+                _c2d7_[MeasuredQuantity.linesReactivePower] = 3;
+                _c2d7_[MeasuredQuantity.linesPowerFactor] = 3;
+                _c2d7_[MeasuredQuantity.Resistance] = 2;
                 usedConnectorsMapping = _c2d7_;
-                Dictionary<string, _ce7_> _c2d8_ = new Dictionary<string, _ce7_>();
+                Dictionary<string, MeasuredQuantity> _c2d8_ = new Dictionary<string, MeasuredQuantity>();
                 // The empty key stands for None, so a blank stored string reads back as no
                 // measurement.
-                _c2d8_[""] = _ce7_.None;
-                _c2d8_["U"] = _ce7_.CurrentVoltage;
-                _c2d8_["U_rms2"] = _ce7_.RMSVoltageWithDC;
-                _c2d8_["U_rms"] = _ce7_.RMSVoltageWithoutDC;
-                _c2d8_["U_mean"] = _ce7_.AverageVoltage;
-                _c2d8_["I"] = _ce7_.CurrentCurrent;
-                _c2d8_["I_rms2"] = _ce7_.RMSCurrentWithDC;
-                _c2d8_["I_rms"] = _ce7_.RMSCurrentWithoutDC;
-                _c2d8_["I_mean"] = _ce7_.AverageCurrent;
+                _c2d8_[""] = MeasuredQuantity.None;
+                _c2d8_["U"] = MeasuredQuantity.CurrentVoltage;
+                _c2d8_["U_rms2"] = MeasuredQuantity.RMSVoltageWithDC;
+                _c2d8_["U_rms"] = MeasuredQuantity.RMSVoltageWithoutDC;
+                _c2d8_["U_mean"] = MeasuredQuantity.AverageVoltage;
+                _c2d8_["I"] = MeasuredQuantity.CurrentCurrent;
+                _c2d8_["I_rms2"] = MeasuredQuantity.RMSCurrentWithDC;
+                _c2d8_["I_rms"] = MeasuredQuantity.RMSCurrentWithoutDC;
+                _c2d8_["I_mean"] = MeasuredQuantity.AverageCurrent;
                 // The suffix :2 or :3 separates the two-connector power types from the three-phase
                 // ones that share the same letter.
-                _c2d8_["P:2"] = _ce7_.EffectivePower;
-                _c2d8_["S:2"] = _ce7_.ApparentPower;
-                _c2d8_["Q:2"] = _ce7_.ReactivePower;
-                _c2d8_["cos_phi:2"] = _ce7_.PowerFactor;
+                _c2d8_["P:2"] = MeasuredQuantity.EffectivePower;
+                _c2d8_["S:2"] = MeasuredQuantity.ApparentPower;
+                _c2d8_["Q:2"] = MeasuredQuantity.ReactivePower;
+                _c2d8_["cos_phi:2"] = MeasuredQuantity.PowerFactor;
                 // The suffixes :A/:R (absolute and relative pressure) and :H/:P (hydraulic and
                 // pneumatic) keep otherwise equal letters distinct as dictionary keys.
-                _c2d8_["p:A"] = _ce7_.AbsolutePressure;
-                _c2d8_["p:R"] = _ce7_.RelativePressure;
-                _c2d8_["dp"] = _ce7_.PressureDifference;
-                _c2d8_["q:H"] = _ce7_.HydraulicFlow;
-                _c2d8_["V:H"] = _ce7_.HydraulicVolume;
-                _c2d8_["q:P"] = _ce7_.PneumaticMassFlow;
-                _c2d8_["V:P"] = _ce7_.PneumaticMass;
-                _c2d8_["P:3"] = _ce7_.linesEffectivePower;
-                _c2d8_["S:3"] = _ce7_.linesApparentPower;
-                _c2d8_["Q:3"] = _ce7_.linesReactivePower;
-                _c2d8_["cos_phi:3"] = _ce7_.linesPowerFactor;
-                _c2d8_["R"] = _ce7_.Resistance;
+                _c2d8_["p:A"] = MeasuredQuantity.AbsolutePressure;
+                _c2d8_["p:R"] = MeasuredQuantity.RelativePressure;
+                _c2d8_["dp"] = MeasuredQuantity.PressureDifference;
+                _c2d8_["q:H"] = MeasuredQuantity.HydraulicFlow;
+                _c2d8_["V:H"] = MeasuredQuantity.HydraulicVolume;
+                _c2d8_["q:P"] = MeasuredQuantity.PneumaticMassFlow;
+                _c2d8_["V:P"] = MeasuredQuantity.PneumaticMass;
+                _c2d8_["P:3"] = MeasuredQuantity.linesEffectivePower;
+                _c2d8_["S:3"] = MeasuredQuantity.linesApparentPower;
+                _c2d8_["Q:3"] = MeasuredQuantity.linesReactivePower;
+                _c2d8_["cos_phi:3"] = MeasuredQuantity.linesPowerFactor;
+                _c2d8_["R"] = MeasuredQuantity.Resistance;
                 MeasuringTypeMapping = _c2d8_;
-                Dictionary<_ce7_, string> _c2d9_ = new Dictionary<_ce7_, string>();
-                _c2d9_[_ce7_.None] = "";
-                _c2d9_[_ce7_.CurrentVoltage] = "U";
-                _c2d9_[_ce7_.RMSVoltageWithDC] = "U_rms2";
-                _c2d9_[_ce7_.RMSVoltageWithoutDC] = "U_rms";
-                _c2d9_[_ce7_.AverageVoltage] = "U_mean";
-                _c2d9_[_ce7_.CurrentCurrent] = "I";
-                _c2d9_[_ce7_.RMSCurrentWithDC] = "I_rms2";
-                _c2d9_[_ce7_.RMSCurrentWithoutDC] = "I_rms";
-                _c2d9_[_ce7_.AverageCurrent] = "I_mean";
-                _c2d9_[_ce7_.EffectivePower] = "P:2";
-                _c2d9_[_ce7_.ApparentPower] = "S:2";
-                _c2d9_[_ce7_.ReactivePower] = "Q:2";
-                _c2d9_[_ce7_.PowerFactor] = "cos_phi:2";
-                _c2d9_[_ce7_.AbsolutePressure] = "p:A";
-                _c2d9_[_ce7_.RelativePressure] = "p:R";
-                _c2d9_[_ce7_.PressureDifference] = "dp";
-                _c2d9_[_ce7_.HydraulicFlow] = "q:H";
-                _c2d9_[_ce7_.HydraulicVolume] = "V:H";
-                _c2d9_[_ce7_.PneumaticMassFlow] = "q:P";
-                _c2d9_[_ce7_.PneumaticMass] = "V:P";
-                _c2d9_[_ce7_.linesEffectivePower] = "P:3";
-                _c2d9_[_ce7_.linesApparentPower] = "S:3";
-                _c2d9_[_ce7_.linesReactivePower] = "Q:3";
-                _c2d9_[_ce7_.linesPowerFactor] = "cos_phi:3";
-                _c2d9_[_ce7_.Resistance] = "R";
+                Dictionary<MeasuredQuantity, string> _c2d9_ = new Dictionary<MeasuredQuantity, string>();
+                _c2d9_[MeasuredQuantity.None] = "";
+                _c2d9_[MeasuredQuantity.CurrentVoltage] = "U";
+                _c2d9_[MeasuredQuantity.RMSVoltageWithDC] = "U_rms2";
+                _c2d9_[MeasuredQuantity.RMSVoltageWithoutDC] = "U_rms";
+                _c2d9_[MeasuredQuantity.AverageVoltage] = "U_mean";
+                _c2d9_[MeasuredQuantity.CurrentCurrent] = "I";
+                _c2d9_[MeasuredQuantity.RMSCurrentWithDC] = "I_rms2";
+                _c2d9_[MeasuredQuantity.RMSCurrentWithoutDC] = "I_rms";
+                _c2d9_[MeasuredQuantity.AverageCurrent] = "I_mean";
+                _c2d9_[MeasuredQuantity.EffectivePower] = "P:2";
+                _c2d9_[MeasuredQuantity.ApparentPower] = "S:2";
+                _c2d9_[MeasuredQuantity.ReactivePower] = "Q:2";
+                _c2d9_[MeasuredQuantity.PowerFactor] = "cos_phi:2";
+                _c2d9_[MeasuredQuantity.AbsolutePressure] = "p:A";
+                _c2d9_[MeasuredQuantity.RelativePressure] = "p:R";
+                _c2d9_[MeasuredQuantity.PressureDifference] = "dp";
+                _c2d9_[MeasuredQuantity.HydraulicFlow] = "q:H";
+                _c2d9_[MeasuredQuantity.HydraulicVolume] = "V:H";
+                _c2d9_[MeasuredQuantity.PneumaticMassFlow] = "q:P";
+                _c2d9_[MeasuredQuantity.PneumaticMass] = "V:P";
+                _c2d9_[MeasuredQuantity.linesEffectivePower] = "P:3";
+                _c2d9_[MeasuredQuantity.linesApparentPower] = "S:3";
+                _c2d9_[MeasuredQuantity.linesReactivePower] = "Q:3";
+                _c2d9_[MeasuredQuantity.linesPowerFactor] = "cos_phi:3";
+                _c2d9_[MeasuredQuantity.Resistance] = "R";
                 MeasuringStringMapping = _c2d9_;
                 // Entries beginning with ~ are text tokens rather than final wording and are shown
                 // as they stand only if nothing replaces them. Absolute and relative pressure
                 // share one text, as do the hydraulic and pneumatic flow types.
-                Dictionary<_ce7_, string> _c2da_ = new Dictionary<_ce7_, string>();
-                _c2da_[_ce7_.None] = "";
-                _c2da_[_ce7_.CurrentVoltage] = "~ElectricVoltage (~OptionInstantaneousValue)";
-                _c2da_[_ce7_.RMSVoltageWithDC] = "~OptionRMS_voltage";
-                _c2da_[_ce7_.RMSVoltageWithoutDC] = "~OptionRMS_voltage_without_DC";
-                _c2da_[_ce7_.AverageVoltage] = "~ElectricVoltage (~MeanValue)";
-                _c2da_[_ce7_.CurrentCurrent] = "~ElectricCurrent (~OptionInstantaneousValue)";
-                _c2da_[_ce7_.RMSCurrentWithDC] = "~OptionRMS_current";
-                _c2da_[_ce7_.RMSCurrentWithoutDC] = "~OptionRMS_current_without_DC";
-                _c2da_[_ce7_.AverageCurrent] = "~ElectricCurrent (~MeanValue)";
-                _c2da_[_ce7_.EffectivePower] = "~PhysicalEffectivePower";
-                _c2da_[_ce7_.ApparentPower] = "~PhysicalApparentPower";
-                _c2da_[_ce7_.ReactivePower] = "~PhysicalReactivePower";
-                _c2da_[_ce7_.PowerFactor] = "~PhysicalPowerFactor cos \u03C6";
-                _c2da_[_ce7_.AbsolutePressure] = "~PhysicalPressure";
-                _c2da_[_ce7_.RelativePressure] = "~PhysicalPressure";
-                _c2da_[_ce7_.PressureDifference] = "~PhysicalDifferentialPressure";
-                _c2da_[_ce7_.HydraulicFlow] = "~FluidicFlowRate";
-                _c2da_[_ce7_.HydraulicVolume] = "~PhysicalCumulativeFlow";
-                _c2da_[_ce7_.PneumaticMassFlow] = "~FluidicFlowRate";
-                _c2da_[_ce7_.PneumaticMass] = "~PhysicalCumulativeFlow";
-                _c2da_[_ce7_.linesEffectivePower] = "~PhysicalEffectivePower (~ElectricThreePhases)";
-                _c2da_[_ce7_.linesApparentPower] = "~PhysicalApparentPower (~ElectricThreePhases)";
-                _c2da_[_ce7_.linesReactivePower] = "~PhysicalReactivePower (~ElectricThreePhases)";
-                _c2da_[_ce7_.linesPowerFactor] = "~PhysicalPowerFactor cos \u03C6 (~ElectricThreePhases)";
-                _c2da_[_ce7_.Resistance] = "~ElectricResistance";
+                Dictionary<MeasuredQuantity, string> _c2da_ = new Dictionary<MeasuredQuantity, string>();
+                _c2da_[MeasuredQuantity.None] = "";
+                _c2da_[MeasuredQuantity.CurrentVoltage] = "~ElectricVoltage (~OptionInstantaneousValue)";
+                _c2da_[MeasuredQuantity.RMSVoltageWithDC] = "~OptionRMS_voltage";
+                _c2da_[MeasuredQuantity.RMSVoltageWithoutDC] = "~OptionRMS_voltage_without_DC";
+                _c2da_[MeasuredQuantity.AverageVoltage] = "~ElectricVoltage (~MeanValue)";
+                _c2da_[MeasuredQuantity.CurrentCurrent] = "~ElectricCurrent (~OptionInstantaneousValue)";
+                _c2da_[MeasuredQuantity.RMSCurrentWithDC] = "~OptionRMS_current";
+                _c2da_[MeasuredQuantity.RMSCurrentWithoutDC] = "~OptionRMS_current_without_DC";
+                _c2da_[MeasuredQuantity.AverageCurrent] = "~ElectricCurrent (~MeanValue)";
+                _c2da_[MeasuredQuantity.EffectivePower] = "~PhysicalEffectivePower";
+                _c2da_[MeasuredQuantity.ApparentPower] = "~PhysicalApparentPower";
+                _c2da_[MeasuredQuantity.ReactivePower] = "~PhysicalReactivePower";
+                _c2da_[MeasuredQuantity.PowerFactor] = "~PhysicalPowerFactor cos \u03C6";
+                _c2da_[MeasuredQuantity.AbsolutePressure] = "~PhysicalPressure";
+                _c2da_[MeasuredQuantity.RelativePressure] = "~PhysicalPressure";
+                _c2da_[MeasuredQuantity.PressureDifference] = "~PhysicalDifferentialPressure";
+                _c2da_[MeasuredQuantity.HydraulicFlow] = "~FluidicFlowRate";
+                _c2da_[MeasuredQuantity.HydraulicVolume] = "~PhysicalCumulativeFlow";
+                _c2da_[MeasuredQuantity.PneumaticMassFlow] = "~FluidicFlowRate";
+                _c2da_[MeasuredQuantity.PneumaticMass] = "~PhysicalCumulativeFlow";
+                _c2da_[MeasuredQuantity.linesEffectivePower] = "~PhysicalEffectivePower (~ElectricThreePhases)";
+                _c2da_[MeasuredQuantity.linesApparentPower] = "~PhysicalApparentPower (~ElectricThreePhases)";
+                _c2da_[MeasuredQuantity.linesReactivePower] = "~PhysicalReactivePower (~ElectricThreePhases)";
+                _c2da_[MeasuredQuantity.linesPowerFactor] = "~PhysicalPowerFactor cos \u03C6 (~ElectricThreePhases)";
+                _c2da_[MeasuredQuantity.Resistance] = "~ElectricResistance";
                 MeasuringTypeString = _c2da_;
-                Dictionary<_ce7_, string> _c2db_ = new Dictionary<_ce7_, string>();
-                _c2db_[_ce7_.None] = "";
-                _c2db_[_ce7_.CurrentVoltage] = "V";
-                _c2db_[_ce7_.RMSVoltageWithDC] = "V";
-                _c2db_[_ce7_.RMSVoltageWithoutDC] = "V";
-                _c2db_[_ce7_.AverageVoltage] = "V";
-                _c2db_[_ce7_.CurrentCurrent] = "A";
-                _c2db_[_ce7_.RMSCurrentWithDC] = "A";
-                _c2db_[_ce7_.RMSCurrentWithoutDC] = "A";
-                _c2db_[_ce7_.AverageCurrent] = "A";
-                _c2db_[_ce7_.EffectivePower] = "W";
-                _c2db_[_ce7_.ApparentPower] = "VA";
-                _c2db_[_ce7_.ReactivePower] = "var";
+                Dictionary<MeasuredQuantity, string> _c2db_ = new Dictionary<MeasuredQuantity, string>();
+                _c2db_[MeasuredQuantity.None] = "";
+                _c2db_[MeasuredQuantity.CurrentVoltage] = "V";
+                _c2db_[MeasuredQuantity.RMSVoltageWithDC] = "V";
+                _c2db_[MeasuredQuantity.RMSVoltageWithoutDC] = "V";
+                _c2db_[MeasuredQuantity.AverageVoltage] = "V";
+                _c2db_[MeasuredQuantity.CurrentCurrent] = "A";
+                _c2db_[MeasuredQuantity.RMSCurrentWithDC] = "A";
+                _c2db_[MeasuredQuantity.RMSCurrentWithoutDC] = "A";
+                _c2db_[MeasuredQuantity.AverageCurrent] = "A";
+                _c2db_[MeasuredQuantity.EffectivePower] = "W";
+                _c2db_[MeasuredQuantity.ApparentPower] = "VA";
+                _c2db_[MeasuredQuantity.ReactivePower] = "var";
                 // Power factor has no unit, so its unit text stays empty in this table and in the
                 // display table.
-                _c2db_[_ce7_.PowerFactor] = "";
-                _c2db_[_ce7_.AbsolutePressure] = "bar";
-                _c2db_[_ce7_.RelativePressure] = "bar";
-                _c2db_[_ce7_.PressureDifference] = "bar";
-                _c2db_[_ce7_.HydraulicFlow] = "l/min";
-                _c2db_[_ce7_.HydraulicVolume] = "l";
+                _c2db_[MeasuredQuantity.PowerFactor] = "";
+                _c2db_[MeasuredQuantity.AbsolutePressure] = "bar";
+                _c2db_[MeasuredQuantity.RelativePressure] = "bar";
+                _c2db_[MeasuredQuantity.PressureDifference] = "bar";
+                _c2db_[MeasuredQuantity.HydraulicFlow] = "l/min";
+                _c2db_[MeasuredQuantity.HydraulicVolume] = "l";
                 // Here the pneumatic types use mass units (g/s, g), while the display table below
                 // gives them l/min and l, so the two tables differ only for PneumaticMassFlow and
                 // PneumaticMass.
-                _c2db_[_ce7_.PneumaticMassFlow] = "g/s";
-                _c2db_[_ce7_.PneumaticMass] = "g";
-                _c2db_[_ce7_.linesEffectivePower] = "W";
-                _c2db_[_ce7_.linesApparentPower] = "VA";
-                _c2db_[_ce7_.linesReactivePower] = "var";
-                _c2db_[_ce7_.linesPowerFactor] = "";
-                _c2db_[_ce7_.Resistance] = "Ohm";
+                _c2db_[MeasuredQuantity.PneumaticMassFlow] = "g/s";
+                _c2db_[MeasuredQuantity.PneumaticMass] = "g";
+                _c2db_[MeasuredQuantity.linesEffectivePower] = "W";
+                _c2db_[MeasuredQuantity.linesApparentPower] = "VA";
+                _c2db_[MeasuredQuantity.linesReactivePower] = "var";
+                _c2db_[MeasuredQuantity.linesPowerFactor] = "";
+                _c2db_[MeasuredQuantity.Resistance] = "Ohm";
                 MeasuringMoUnitMapping = _c2db_;
-                Dictionary<_ce7_, string> _c2dc_ = new Dictionary<_ce7_, string>();
-                _c2dc_[_ce7_.None] = "";
-                _c2dc_[_ce7_.CurrentVoltage] = "V";
-                _c2dc_[_ce7_.RMSVoltageWithDC] = "V";
-                _c2dc_[_ce7_.RMSVoltageWithoutDC] = "V";
-                _c2dc_[_ce7_.AverageVoltage] = "V";
-                _c2dc_[_ce7_.CurrentCurrent] = "A";
-                _c2dc_[_ce7_.RMSCurrentWithDC] = "A";
-                _c2dc_[_ce7_.RMSCurrentWithoutDC] = "A";
-                _c2dc_[_ce7_.AverageCurrent] = "A";
-                _c2dc_[_ce7_.EffectivePower] = "W";
-                _c2dc_[_ce7_.ApparentPower] = "VA";
-                _c2dc_[_ce7_.ReactivePower] = "var";
-                _c2dc_[_ce7_.PowerFactor] = "";
-                _c2dc_[_ce7_.AbsolutePressure] = "bar";
-                _c2dc_[_ce7_.RelativePressure] = "bar";
-                _c2dc_[_ce7_.PressureDifference] = "bar";
-                _c2dc_[_ce7_.HydraulicFlow] = "l/min";
-                _c2dc_[_ce7_.HydraulicVolume] = "l";
-                _c2dc_[_ce7_.PneumaticMassFlow] = "l/min";
-                _c2dc_[_ce7_.PneumaticMass] = "l";
-                _c2dc_[_ce7_.linesEffectivePower] = "W";
-                _c2dc_[_ce7_.linesApparentPower] = "VA";
-                _c2dc_[_ce7_.linesReactivePower] = "var";
-                _c2dc_[_ce7_.linesPowerFactor] = "";
-                _c2dc_[_ce7_.Resistance] = "Ohm";
+                Dictionary<MeasuredQuantity, string> _c2dc_ = new Dictionary<MeasuredQuantity, string>();
+                _c2dc_[MeasuredQuantity.None] = "";
+                _c2dc_[MeasuredQuantity.CurrentVoltage] = "V";
+                _c2dc_[MeasuredQuantity.RMSVoltageWithDC] = "V";
+                _c2dc_[MeasuredQuantity.RMSVoltageWithoutDC] = "V";
+                _c2dc_[MeasuredQuantity.AverageVoltage] = "V";
+                _c2dc_[MeasuredQuantity.CurrentCurrent] = "A";
+                _c2dc_[MeasuredQuantity.RMSCurrentWithDC] = "A";
+                _c2dc_[MeasuredQuantity.RMSCurrentWithoutDC] = "A";
+                _c2dc_[MeasuredQuantity.AverageCurrent] = "A";
+                _c2dc_[MeasuredQuantity.EffectivePower] = "W";
+                _c2dc_[MeasuredQuantity.ApparentPower] = "VA";
+                _c2dc_[MeasuredQuantity.ReactivePower] = "var";
+                _c2dc_[MeasuredQuantity.PowerFactor] = "";
+                _c2dc_[MeasuredQuantity.AbsolutePressure] = "bar";
+                _c2dc_[MeasuredQuantity.RelativePressure] = "bar";
+                _c2dc_[MeasuredQuantity.PressureDifference] = "bar";
+                _c2dc_[MeasuredQuantity.HydraulicFlow] = "l/min";
+                _c2dc_[MeasuredQuantity.HydraulicVolume] = "l";
+                _c2dc_[MeasuredQuantity.PneumaticMassFlow] = "l/min";
+                _c2dc_[MeasuredQuantity.PneumaticMass] = "l";
+                _c2dc_[MeasuredQuantity.linesEffectivePower] = "W";
+                _c2dc_[MeasuredQuantity.linesApparentPower] = "VA";
+                _c2dc_[MeasuredQuantity.linesReactivePower] = "var";
+                _c2dc_[MeasuredQuantity.linesPowerFactor] = "";
+                _c2dc_[MeasuredQuantity.Resistance] = "Ohm";
                 MeasuringDisplayUnitMapping = _c2dc_;
             }
 
@@ -405,7 +405,7 @@ namespace GalriVia
             /// The order of members sets their integer values, so reordering or inserting changes
             /// any value stored as a number. Keep the five static tables in step with this list.
             /// </summary>
-            public enum _ce7_
+            public enum MeasuredQuantity
             {
                 None,
                 CurrentVoltage,

@@ -13,9 +13,9 @@ namespace GalriVia
 
 		public partial class ComponentGraphics
 		{
-			#region class _c12c_
+			#region class GraphicsLayer
 
-			public partial class _c12c_
+			public partial class GraphicsLayer
 			{
 				#region Internal Methods
 				public void _f2895_ ( int index , PointD new_point )
@@ -24,7 +24,7 @@ namespace GalriVia
 					{
 						// Only a single polyline shape can be edited. The new point goes right
 						// after index, so with 3 points and index 1 the result is p0, p1, new, p2.
-						if ( _f286a_ != null && _f286a_.Length == 1 && _f286a_[ 0 ]._f27a1_ == FTComponent . ComponentGraphics . _c12c_ . _s23_ . _f279e_ . _e15e_ )
+						if ( _f286a_ != null && _f286a_.Length == 1 && _f286a_[ 0 ]._f27a1_ == FTComponent . ComponentGraphics . GraphicsLayer . Primitive . ShapeType . _e15e_ )
 						{
 							double [ ] xs = _f286a_[ 0 ]._f27aa_;
 							double [ ] ys = _f286a_[ 0 ]._f27ab_;
@@ -56,7 +56,7 @@ namespace GalriVia
 				{
 					try
 					{
-						if ( _f286a_ != null && _f286a_.Length == 1 && _f286a_[ 0 ]._f27a1_ == FTComponent . ComponentGraphics . _c12c_ . _s23_ . _f279e_ . _e15e_ )
+						if ( _f286a_ != null && _f286a_.Length == 1 && _f286a_[ 0 ]._f27a1_ == FTComponent . ComponentGraphics . GraphicsLayer . Primitive . ShapeType . _e15e_ )
 						{
 							double [ ] xs = _f286a_[ 0 ]._f27aa_;
 							double [ ] ys = _f286a_[ 0 ]._f27ab_;
@@ -240,7 +240,7 @@ namespace GalriVia
 							for(int i = 0 ; i < _f286a_.Length ; i++)
 							{
 								bool res = false;
-								if(options._f2881_ || _f286a_[i]._f27a1_ != _s23_._f279e_.Marker)
+								if(options._f2881_ || _f286a_[i]._f27a1_ != Primitive.ShapeType.Marker)
 								{
 									if(!FTCompare._f2fca_(_f10f5_, Color.Transparent) || forcedThickness >= 0 || options._f36c_)
 									{
@@ -326,7 +326,7 @@ namespace GalriVia
 					return(_f286a_ != null);
 				}
 
-				public bool Draw(Graphics g, _s23_ prim, PointD ori_point, PointD ref_point, double _f860_, double _f861_,
+				public bool Draw(Graphics g, Primitive prim, PointD ori_point, PointD ref_point, double _f860_, double _f861_,
 					double c_rotation, double zoom, PointF _f2f2_, _c12f_ options)
 				{
 					if (options._f2880_)
@@ -513,13 +513,13 @@ namespace GalriVia
 					if(_f286c_ != null)
 					{
 						foreach(FTConnector c in _f286c_)
-							c.GraphProps._f2af3_ += new _s19_(_f3dc_, _f3dd_);
+							c.GraphProps._f2af3_ += new SizeD(_f3dc_, _f3dd_);
 					}
 					_f2871_ = false;
 					return(get_prim_count > 0);					
 				}
 
-				public FTConnector _f289d_(_c297_ type)
+				public FTConnector _f289d_(MediumType type)
 				{
 					try
 					{
@@ -621,12 +621,12 @@ namespace GalriVia
 					return(res);
 				}
 
-				public _s23_ _f274c_(_s17_ line, PointD o, out PointD hit_point, out int index, bool allow_line_crossing,
+				public Primitive _f274c_(Segment line, PointD o, out PointD hit_point, out int index, bool allow_line_crossing,
 					int max_allowed_poly_intersections, double _f2197_, _c12f_ options)
 				{
 					if(_f286a_ != null && this.visible)
 					{
-						foreach(_s23_ prim in _f286a_)
+						foreach(Primitive prim in _f286a_)
 						{
 							if(prim._f2818_(line, new PointD(o.X + reference_x, o.Y + reference_y), rotation, 
 								_f3dc_, _f3dd_, _f0_, _f1_, out hit_point, out index, allow_line_crossing, max_allowed_poly_intersections, _f2197_, options))
@@ -636,10 +636,10 @@ namespace GalriVia
 					hit_point = new PointD();
 					index = 0;
 					// A default shape value means nothing was hit.
-					return(new _s23_());
+					return(new Primitive());
 				}
 
-				public _s23_ _f28a4_(_s23_ prim, PointD point, PointD o, out PointD hit_point, out int index, double _f2197_, _c12f_ options)
+				public Primitive _f28a4_(Primitive prim, PointD point, PointD o, out PointD hit_point, out int index, double _f2197_, _c12f_ options)
 				{
 					bool hit_inside_box;
 					if(_f286a_ != null && this.visible)
@@ -650,14 +650,14 @@ namespace GalriVia
 					}
 					hit_point = new PointD();
 					index = 0;
-					return(new _s23_());
+					return(new Primitive());
 				}
 
-				public _s23_ _f274c_(PointD point, PointD o, out PointD hit_point, out int index, double _f2197_, _c12f_ options)
+				public Primitive _f274c_(PointD point, PointD o, out PointD hit_point, out int index, double _f2197_, _c12f_ options)
 				{
 					if(_f286a_ != null && this.visible)
 					{
-						foreach(_s23_ prim in _f286a_)
+						foreach(Primitive prim in _f286a_)
 						{
 							bool hit_inside_box;
 							if(prim._f2828_(point, new PointD(o.X + reference_x, o.Y + reference_y), this.rotation, 
@@ -667,14 +667,14 @@ namespace GalriVia
 					}
 					hit_point = new PointD();
 					index = 0;
-					return(new _s23_());
+					return(new Primitive());
 				}
 
 				/// <summary>
 				/// Of all the shapes hit, the one whose hit point is nearest to the query point is
 				/// chosen.
 				/// </summary>
-				public _s23_ _f274c_(PointD point, PointD o, bool consider_bounding_box, out PointD hit_point, double _f2197_, _c12f_ options)
+				public Primitive _f274c_(PointD point, PointD o, bool consider_bounding_box, out PointD hit_point, double _f2197_, _c12f_ options)
 				{
 					int index = 0;
 
@@ -682,8 +682,8 @@ namespace GalriVia
 					{
 						PointD nearest = new PointD(0, 0);
 						double mindist = 10000000;
-						_s23_ resprim = new _s23_();
-						foreach(_s23_ prim in _f286a_)
+						Primitive resprim = new Primitive();
+						foreach(Primitive prim in _f286a_)
 						{
 							bool hit_inside_box;
 							if(prim._f2828_(point, new PointD(o.X + reference_x, o.Y + reference_y), this.rotation, 
@@ -702,15 +702,15 @@ namespace GalriVia
 						return(resprim);
 					}
 					hit_point = new PointD();
-					return(new _s23_());
+					return(new Primitive());
 				}
 
-				public List<_s23_> _f28a5_(Graphics g, RectangleD rect, PointD o, _c12f_ options)
+				public List<Primitive> _f28a5_(Graphics g, RectangleD rect, PointD o, _c12f_ options)
 				{
-					List<_s23_> res = new List<_s23_>();
+					List<Primitive> res = new List<Primitive>();
 					if(_f286a_ != null && this.visible)
 					{
-						foreach(_s23_ ck in _f286a_)
+						foreach(Primitive ck in _f286a_)
 						{
 							RectangleD r = ck.GetRealExtent(0, 1, 1, Hatching != null);
 							// The layer offset is multiplied by zero, so it never shifts this
@@ -727,7 +727,7 @@ namespace GalriVia
 				/// point, within tolerance _f2197_. The crossing point is returned in hit_point,
 				/// and an empty list means no crossing was found.
 				/// </summary>
-				public List<_s23_> _f28a6_(PointD point, PointD o, out PointD hit_point,
+				public List<Primitive> _f28a6_(PointD point, PointD o, out PointD hit_point,
 					List<PointD> _f21af_, double _f2197_, _c12f_ options)
 				{
 					int index = 0;
@@ -737,11 +737,11 @@ namespace GalriVia
 					{
 						PointD crossPoint = new PointD(0, 0);
 						double mindist = _f2197_;
-						List<_s23_> resprim = new List<_s23_>(2);
+						List<Primitive> resprim = new List<Primitive>(2);
 						for(int i = 0 ; i < _f286a_.Length ; i++)
 						{
-							_s23_ prim1 = _f286a_[i];
-							if(prim1._f27a1_ != _s23_._f279e_.Text)
+							Primitive prim1 = _f286a_[i];
+							if(prim1._f27a1_ != Primitive.ShapeType.Text)
 							{
 								bool hit_inside_box;
 								if(prim1._f2828_(point, new PointD(o.X + reference_x, o.Y + reference_y), this.rotation,
@@ -751,8 +751,8 @@ namespace GalriVia
 									for(int j = i + 1 ; j < _f286a_.Length ; j++)
 									{
 										hit_point = hit_point1;
-										_s23_ prim2 = _f286a_[j];
-										if(prim2._f27a1_ != _s23_._f279e_.Text)
+										Primitive prim2 = _f286a_[j];
+										if(prim2._f27a1_ != Primitive.ShapeType.Text)
 										{
 											PointD hit_point2 = point;
 
@@ -764,7 +764,7 @@ namespace GalriVia
 											{
 												// Two straight lines with the same angle never cross
 												// at a single point, so they are skipped.
-												if(prim1._f27a1_ == _s23_._f279e_.Line && prim1._f27a1_ == prim2._f27a1_)
+												if(prim1._f27a1_ == Primitive.ShapeType.Line && prim1._f27a1_ == prim2._f27a1_)
 													if(FTCompare._f2c3b_(Math.Atan2(prim1.y1 - prim1.y2, prim1.x1 - prim1.x2), Math.Atan2(prim2.y1 - prim2.y2, prim2.x1 - prim2.x2)))
 														continue;
 												double dist = FTCompare._f2fd3_(hit_point, hit_point2);
@@ -908,7 +908,7 @@ namespace GalriVia
 						}
 					}
 					hit_point = new PointD();
-					return(new List<_s23_>());
+					return(new List<Primitive>());
 				}
 				#endregion
 			}

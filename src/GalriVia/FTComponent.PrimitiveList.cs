@@ -76,12 +76,12 @@ namespace GalriVia
             if (f != null)
             {
               StringFormat sf = new StringFormat();
-              if (_f2773_ == _f2721_.Left) sf.Alignment = StringAlignment.Near;
-              else if (_f2773_ == _f2721_.Right) sf.Alignment = StringAlignment.Far;
+              if (_f2773_ == HorizontalAlign.Left) sf.Alignment = StringAlignment.Near;
+              else if (_f2773_ == HorizontalAlign.Right) sf.Alignment = StringAlignment.Far;
               else sf.Alignment = StringAlignment.Center;
-              if (_f2774_ == _f2722_.Top) sf.LineAlignment = StringAlignment.Near;
-              else if (_f2774_ == _f2722_.Center) sf.LineAlignment = StringAlignment.Center;
-              else if (_f2774_ == _f2722_.Bottom) sf.LineAlignment = StringAlignment.Far;
+              if (_f2774_ == VerticalAlign.Top) sf.LineAlignment = StringAlignment.Near;
+              else if (_f2774_ == VerticalAlign.Center) sf.LineAlignment = StringAlignment.Center;
+              else if (_f2774_ == VerticalAlign.Bottom) sf.LineAlignment = StringAlignment.Far;
               int count = text.Length;
               if (_f2776_)
               {
@@ -145,17 +145,17 @@ namespace GalriVia
               double cx = cent.X;
               double cy = cent.Y;
               double scx = 1.0;
-              if ((height >= 0 && _f2773_ == _f2721_.Left) ||
-                  (scx < 0 && _f2773_ == _f2721_.Right)) x2 = cx;
-              else if ((height >= 0 && _f2773_ == _f2721_.Right) ||
-                       (scx < 0 && _f2773_ == _f2721_.Left)) x2 = cx - dx;
+              if ((height >= 0 && _f2773_ == HorizontalAlign.Left) ||
+                  (scx < 0 && _f2773_ == HorizontalAlign.Right)) x2 = cx;
+              else if ((height >= 0 && _f2773_ == HorizontalAlign.Right) ||
+                       (scx < 0 && _f2773_ == HorizontalAlign.Left)) x2 = cx - dx;
               else x2 = (cx - dx / 2);
-              if ((height >= 0 && _f2774_ == _f2722_.Top) ||
-                  (height < 0 && _f2774_ == _f2722_.Bottom))  y2 = cy;
-              else if ((height >= 0 && _f2774_ == _f2722_.Bottom) ||
-                       (height < 0 && _f2774_ == _f2722_.Top)) y2 = cy - dy;
-              else if (height >= 0 && _f2774_ == _f2722_.Baseline) y2 = cy - dy * (0.7);
-              else if (height < 0 && _f2774_ == _f2722_.Baseline) y2 = cy - dy * (0.3);
+              if ((height >= 0 && _f2774_ == VerticalAlign.Top) ||
+                  (height < 0 && _f2774_ == VerticalAlign.Bottom))  y2 = cy;
+              else if ((height >= 0 && _f2774_ == VerticalAlign.Bottom) ||
+                       (height < 0 && _f2774_ == VerticalAlign.Top)) y2 = cy - dy;
+              else if (height >= 0 && _f2774_ == VerticalAlign.Baseline) y2 = cy - dy * (0.7);
+              else if (height < 0 && _f2774_ == VerticalAlign.Baseline) y2 = cy - dy * (0.3);
               else y2 = (cy - dy / 2);
             }
             return new RectangleD(x2, y2, dx, dy);
@@ -166,7 +166,7 @@ namespace GalriVia
       }
 	
 
-      public void Draw(Graphics g, PointD ori_point, _s19_ box_size,
+      public void Draw(Graphics g, PointD ori_point, SizeD box_size,
 	                   double _f0_, double _f1_, double rotation, double zoom, System.Drawing.PointF _f2f2_,
 	                   Color _f10f5_, bool _f2888_)
       {
@@ -262,8 +262,8 @@ namespace GalriVia
                 }
                 double dx3 = width_abs / 2;
                 double dy3 = height_abs / 2 - height / 2;
-                if (_f2773_ == _f2721_.Left) dx3 = (width_abs / 2 - width / 2);
-                else if (_f2773_ == _f2721_.Right) dx3 = width + (width_abs / 2 - width / 2);
+                if (_f2773_ == HorizontalAlign.Left) dx3 = (width_abs / 2 - width / 2);
+                else if (_f2773_ == HorizontalAlign.Right) dx3 = width + (width_abs / 2 - width / 2);
                 if (_f276d_)
                 {
                   if(_f2771_ == null)
@@ -286,19 +286,19 @@ namespace GalriVia
                   }
                 }
                 else if (ellipsis)
-                     _c12c_._s23_._f27ed_(g, m, eb, (dx1 + width / 2 - width_abs / 2 + dx3) * zoom + _f2f2_.X,
+                     GraphicsLayer.Primitive._f27ed_(g, m, eb, (dx1 + width / 2 - width_abs / 2 + dx3) * zoom + _f2f2_.X,
                                     (dy1 + height / 2 - height_abs / 2 + dy3) * zoom + _f2f2_.Y, width * zoom, height * zoom,
                                     font_name, h * zoom, _f2773_, _f2774_, _fade_, _f2218_, ref _f277f_, false, true, _f2764_, dxp, dyp,
                                     _f2776_ ? PartsListSettings._f1b14_ : Color.Transparent,
                                     _f2776_ ? PartsListSettings.header_bg_color : Color.Transparent,
                                         new int[] {(int)(width * zoom)});
                   else if(_f2776_)
-                        _c12c_._s23_._f27ed_(g, m, eb, (dx1 + width / 2 - width_abs / 2 + dx3) * zoom + _f2f2_.X,
+                        GraphicsLayer.Primitive._f27ed_(g, m, eb, (dx1 + width / 2 - width_abs / 2 + dx3) * zoom + _f2f2_.X,
                                     (dy1 + height / 2 - height_abs / 2 + dy3) * zoom + _f2f2_.Y, width * zoom, height * zoom,
                                     font_name, h * zoom, _f2773_, _f2774_, _fade_, _f2218_, ref _f277f_, false, PartsListSettings._f20dd_, _f2764_, dxp, dyp,
                                     PartsListSettings._f1b14_ ,PartsListSettings.header_bg_color, PartsListSettings._f20da_);
                   else
-                         _c12c_._s23_._f27ed_(g, m, eb, (dx1 + width / 2 - width_abs / 2 + dx3) * zoom + _f2f2_.X,
+                         GraphicsLayer.Primitive._f27ed_(g, m, eb, (dx1 + width / 2 - width_abs / 2 + dx3) * zoom + _f2f2_.X,
                                     (dy1 + height / 2 - height_abs / 2 + dy3) * zoom + _f2f2_.Y, width * zoom, height * zoom,
                                     font_name, h * zoom, _f2773_, _f2774_, _fade_, _f2218_, ref _f277f_, false, false, _f2764_, dxp, dyp,
                                     Color.Transparent, Color.Transparent, null);
@@ -320,8 +320,8 @@ namespace GalriVia
                   }
                   double dx3 = width_abs / 2;
                   double dy3 = height_abs / 2 - height / 2;
-                  if (_f2773_ == _f2721_.Left) dx3 = (width_abs / 2 - width / 2);
-                  else if (_f2773_ == _f2721_.Right) dx3 = width + (width_abs / 2 - width / 2);
+                  if (_f2773_ == HorizontalAlign.Left) dx3 = (width_abs / 2 - width / 2);
+                  else if (_f2773_ == HorizontalAlign.Right) dx3 = width + (width_abs / 2 - width / 2);
                   if (_f276d_)
                   {
                     if (_f2771_ == null)
@@ -342,17 +342,17 @@ namespace GalriVia
                     }
                   }
                   else if (ellipsis)
-                      _c12c_._s23_._f27ed_(bg, m, eb, (dx3) * zoom, (dy3) * zoom, width * zoom, height * zoom,
+                      GraphicsLayer.Primitive._f27ed_(bg, m, eb, (dx3) * zoom, (dy3) * zoom, width * zoom, height * zoom,
                                        font_name, h * zoom, _f2773_, _f2774_, _fade_, _f2218_, ref _f277f_, false, true, _f2764_, dxp, dyp,
                                        _f2776_ ? PartsListSettings._f1b14_ : Color.Transparent,
                                        _f2776_ ? PartsListSettings.header_bg_color : Color.Transparent,
                                        new int[] { (int)(width * zoom)});
                   else if(_f2776_)
-                       _c12c_._s23_._f27ed_(bg, m, eb, (dx3) * zoom, (dy3) * zoom, width * zoom, height * zoom,
+                       GraphicsLayer.Primitive._f27ed_(bg, m, eb, (dx3) * zoom, (dy3) * zoom, width * zoom, height * zoom,
                                        font_name, h * zoom, _f2773_, _f2774_, _fade_, _f2218_, ref _f277f_, false, PartsListSettings._f20dd_, _f2764_, dxp, dyp,
                                        PartsListSettings._f1b14_, PartsListSettings.header_bg_color, PartsListSettings._f20da_);
                   else
-                       _c12c_._s23_._f27ed_(bg, m, eb, (dx3) * zoom, (dy3) * zoom, width * zoom, height * zoom,
+                       GraphicsLayer.Primitive._f27ed_(bg, m, eb, (dx3) * zoom, (dy3) * zoom, width * zoom, height * zoom,
                                        font_name, h * zoom, _f2773_, _f2774_, _fade_, _f2218_, ref _f277f_, false, false, _f2764_, dxp, dyp,
                                        Color.Transparent, Color.Transparent, null);
 
@@ -393,7 +393,7 @@ namespace GalriVia
                                   , (ori_point.Y + box_size.Height / 2 - height2 / 2) * zoom + _f2f2_.Y, width2 * zoom, height2 * zoom);
                 if (_f277e_)
                 {
-                  if (FTCompare._f2c3b_(rotation, 0.0f)) _c12c_._s23_.DrawEllipse(g, mb, hlr.X, hlr.Y,hlr.Width,hlr.Height);
+                  if (FTCompare._f2c3b_(rotation, 0.0f)) GraphicsLayer.Primitive.DrawEllipse(g, mb, hlr.X, hlr.Y,hlr.Width,hlr.Height);
                   else
                   {
                     double ae = hlr.Width / 2;
@@ -419,17 +419,17 @@ namespace GalriVia
                     PointD[] arc_points = new PointD[arc_pts];
                     for (int i = 0; i < arc_pts; i++) arc_points[i] = new PointD(ai[i], aj[i]);
                     arc_points = FTObject._f26b4_(arc_points, hlr.Center, rotation);
-                    _c12c_._s23_.DrawLines(g, mb, arc_points);
+                    GraphicsLayer.Primitive.DrawLines(g, mb, arc_points);
                   }
                 }
                 else
                 {
-                  if (FTCompare._f2c3b_(rotation, 0.0f)) _c12c_._s23_.DrawRectangle(g, mb, hlr);
+                  if (FTCompare._f2c3b_(rotation, 0.0f)) GraphicsLayer.Primitive.DrawRectangle(g, mb, hlr);
                   else
                   {
                     var kk = FTObject._f26b5_(hlr, rotation);
                     PointF[] jj = new PointF[] { kk[0]._f24ca_(), kk[1]._f24ca_(), kk[2]._f24ca_(), kk[3]._f24ca_(), kk[0]._f24ca_() };
-                    _c12c_._s23_.DrawLines(g, mb, jj);
+                    GraphicsLayer.Primitive.DrawLines(g, mb, jj);
                   }
                 }
                 if (SharedResources.PDF == (System.IntPtr)0) SharedResources._f2515_ = null;
@@ -453,12 +453,12 @@ namespace GalriVia
 
 
 		}// FTTextBox
-		public partial class _c12c_
+		public partial class GraphicsLayer
 		{
 		  public string name;
 		  public _c12d_ Animations;
 		  public _c12e_ Hatching;
-		  private _s23_[] _f286a_;
+		  private Primitive[] _f286a_;
 		  public double reference_x, reference_y, _f286e_, reference_y_before_move;
 		  private double _f2870_;
 		  private _c14b_ _f33e_ = SharedResources._f250d_ ? new _c14b_() : null;
@@ -520,21 +520,21 @@ namespace GalriVia
 		   if (Hatching != null)
 			{
 			 Hatching hatching = new Hatching();
-		     FTCircuit circuit = new FTCircuit((_c166_)null);
-		     circuit.Components = new FTCircuit._cee_<FTComponent>();
+		     FTCircuit circuit = new FTCircuit((ComponentLibrary)null);
+		     circuit.Components = new FTCircuit.ComponentList<FTComponent>();
 		     FTComponent component = new FTComponent(FTComponent.ObjectType.Component);
-		     component.GraphProps.Layers = new _c12c_[1];
+		     component.GraphProps.Layers = new GraphicsLayer[1];
 		     component.GraphProps.Layers[0] = Clone(true, false);
 		     circuit.Components.Add(component);
 		     var cct = new ArrayList(1);
 		     cct.Add(circuit);
-		     _c1eb_ exporter = new _c1eb_(null);
+		     FTFileIO exporter = new FTFileIO(null);
 		     string ss = exporter._f3897_(cct, true);
-		     _s17_[] cc = hatching.CreateHatching(ss, Hatching.angle, Hatching.spacing * 4 * _f463a_, fill_pie);
-		     _s23_[] ff = new _s23_[cc.Length];
+		     Segment[] cc = hatching.CreateHatching(ss, Hatching.angle, Hatching.spacing * 4 * _f463a_, fill_pie);
+		     Primitive[] ff = new Primitive[cc.Length];
 		     for (int i = 0; i < cc.Length; i++)
 		     {
-		       ff[i] = new _s23_();
+		       ff[i] = new Primitive();
 		       ff[i].AddLine(cc[i].p1.X,cc[i].p1.Y, cc[i].p2.X ,cc[i].p2.Y,
 		                     Hatching.thickness, Hatching.col, Hatching.style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
 		     }
@@ -577,8 +577,8 @@ namespace GalriVia
 		      if (_f286a_ == null) return 0;
 		      if (_f286a_.Length == 1) return 1;
 		      int count = 0;
-		      foreach (_s23_ aa in _f288f_)
-		        if (aa._f27a1_ != _s23_._f279e_.Line || !aa._f27a2_) count++;
+		      foreach (Primitive aa in _f288f_)
+		        if (aa._f27a1_ != Primitive.ShapeType.Line || !aa._f27a2_) count++;
 		      return count;
 		    }
 		  }
@@ -630,14 +630,14 @@ namespace GalriVia
 		    }
 		  }
 
-		  public _s23_[] _f288f_
+		  public Primitive[] _f288f_
 		  {
 		    get
 		    {
 		      return _f286a_;
 		    }
 		  }
-		  public bool _f2890_(_s23_ prim, int dir)
+		  public bool _f2890_(Primitive prim, int dir)
 		  {
 		    if (dir > 0)
 		    {
@@ -669,9 +669,9 @@ namespace GalriVia
 		    _f286a_ = null;
 		    _f2871_ = false;
 		  }
-		  public _c12c_ Clone(bool copy_primitives, bool new_id)
+		  public GraphicsLayer Clone(bool copy_primitives, bool new_id)
 		  {
-		    _c12c_ par = (_c12c_)MemberwiseClone();
+		    GraphicsLayer par = (GraphicsLayer)MemberwiseClone();
 		    Dictionary<long, int> id_list = null;
 		    if (copy_primitives)
 		    {
@@ -679,12 +679,12 @@ namespace GalriVia
 		      if(_f286a_ != null)
 			    {
             if (new_id) id_list = new Dictionary<long, int>(_f286a_.Length);
-		        par._f286a_ = new _s23_[_f286a_.Length];
+		        par._f286a_ = new Primitive[_f286a_.Length];
 			      for (int i = 0; i < _f286a_.Length; i++)
 			      {
 			        par._f286a_[i] = _f286a_[i].Clone();
                 if(id_list != null && par._f286a_[i]._fac4_ > 0 &&
-                   !id_list.ContainsKey(par._f286a_[i]._fac4_) && par._f286a_[i]._f27a1_ == _s23_._f279e_.Text)
+                   !id_list.ContainsKey(par._f286a_[i]._fac4_) && par._f286a_[i]._f27a1_ == Primitive.ShapeType.Text)
                   id_list.Add(par._f286a_[i]._fac4_, i);
               }
 			    }
@@ -712,26 +712,26 @@ namespace GalriVia
 		  /// <summary>
 		  /// Adds a set of primitives to the component.
 		  /// </summary>
-		  /// <param name="_f60d_"> _c12c_._s23_[] _f60d_ </param> 
+		  /// <param name="_f60d_"> GraphicsLayer.Primitive[] _f60d_ </param> 
 		  /// <param name="add_count"> int add_count </param> 
-		  public bool _f2892_(_s23_[] _f60d_, int add_count)
+		  public bool _f2892_(Primitive[] _f60d_, int add_count)
 		  {
-		    if (_f286a_ == null || _f286a_.Length < add_count) _f286a_ = new _s23_[add_count];
+		    if (_f286a_ == null || _f286a_.Length < add_count) _f286a_ = new Primitive[add_count];
 		    for (int i = 0; i < add_count; i++) _f286a_[i] = _f60d_[i];
 		    _f2871_ = false;
 		    return true;
 		  }
-      public bool _f2892_(_s23_[] _f60d_)
+      public bool _f2892_(Primitive[] _f60d_)
       {
         if (_f60d_ != null && _f60d_.Length >= 0)
         {
-          _f286a_ = (_s23_[])_f60d_.Clone();
+          _f286a_ = (Primitive[])_f60d_.Clone();
           _f2871_ = false;
           return true;
         }
         return false;
       }
-      public bool _f2892_(List<_s23_> _f2c9f_)
+      public bool _f2892_(List<Primitive> _f2c9f_)
       {
         if (_f2c9f_ != null && _f2c9f_.Count >= 0)
         {
@@ -741,17 +741,17 @@ namespace GalriVia
         }
         return false;
       }		  
-      public bool _f2893_(_s23_[] _f60d_)
+      public bool _f2893_(Primitive[] _f60d_)
 		  {
 		    if (_f286a_ == null || _f286a_.Length < 1) return _f2892_(_f60d_);
-		    _s23_[] newlines = new _s23_[_f286a_.Length + _f60d_.Length];
+		    Primitive[] newlines = new Primitive[_f286a_.Length + _f60d_.Length];
 		    _f286a_.CopyTo(newlines, 0);
 		    _f60d_.CopyTo(newlines, _f286a_.Length);
 		    _f286a_ = newlines;
 		    _f2871_ = false;
 		    return true;
 		  }
-		  public bool _f2894_(_s23_ prim) { return _f2893_(new _s23_[] { prim }); }
+		  public bool _f2894_(Primitive prim) { return _f2893_(new Primitive[] { prim }); }
 		} // layer
 	}
 	}

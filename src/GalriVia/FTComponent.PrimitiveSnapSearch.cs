@@ -11,7 +11,7 @@ namespace GalriVia
 	{
 		public partial class ComponentGraphics
 		{
-			public partial class _c12c_
+			public partial class GraphicsLayer
 			{
 				private _c14b_ _my_icomponentdlg = SharedResources._f250d_ ? new _c14b_() : null;
 				public string description = "";
@@ -30,7 +30,7 @@ namespace GalriVia
 				/// the click and closer than tolerance. On a tie the first primitive in array order
 				/// wins. On no hit the list is empty and hit_point is default.
 				/// </summary>
-				public List<_s23_> _f28b3_(PointD point, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
+				public List<Primitive> _f28b3_(PointD point, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
 				{
 					int segment = 0;
 					if (_f286a_ != null && visible)
@@ -39,14 +39,14 @@ namespace GalriVia
 						// Starting at tolerance means a hit exactly at tolerance distance is never
 						// accepted, because the comparison below is strict.
 						double best_distance = tolerance;
-						List<_s23_> found = new List<_s23_>(2);
+						List<Primitive> found = new List<Primitive>(2);
 						// Primitive coordinates are relative to the reference point, so the
 						// component origin plus the reference offset is the point rotation and
 						// scaling work around.
 						PointD center = new PointD(o.X + reference_x, o.Y + reference_y);
 						for (int k = 0; k < _f286a_.Length; k++)
 						{
-							_s23_ prim = _f286a_[k];
+							Primitive prim = _f286a_[k];
 							bool inside;
 							if (prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out inside, out segment, tolerance, options))
 							{
@@ -70,7 +70,7 @@ namespace GalriVia
 						}
 					}
 					hit_point = default(PointD);
-					return new List<_s23_>();
+					return new List<Primitive>();
 				}
 
 				/// <summary>
@@ -78,23 +78,23 @@ namespace GalriVia
 				/// tested even when the click is not on it; the click point itself is then the
 				/// start point for _f283c_.
 				/// </summary>
-				public List<_s23_> _f28b4_(PointD point, PointD o, out PointD hit_point, double tolerance, _c12f_ options)
+				public List<Primitive> _f28b4_(PointD point, PointD o, out PointD hit_point, double tolerance, _c12f_ options)
 				{
 					int segment = 0;
 					if (_f286a_ != null && visible)
 					{
 						PointD best_point = default(PointD);
 						double best_distance = tolerance;
-						List<_s23_> found = new List<_s23_>(2);
+						List<Primitive> found = new List<Primitive>(2);
 						PointD center = new PointD(o.X + reference_x, o.Y + reference_y);
 						for (int k = 0; k < _f286a_.Length; k++)
 						{
-							_s23_ prim = _f286a_[k];
+							Primitive prim = _f286a_[k];
 							bool inside, on_prim;
 							// The assignment inside the condition records whether the click was on
 							// the primitive before the type test short-circuits. This only works
 							// while the _f2828_ call stays on the left of the ||.
-							if ((on_prim = prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out inside, out segment, tolerance, options)) || prim._f27a1_ != _s23_._f279e_._e15e_)
+							if ((on_prim = prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out inside, out segment, tolerance, options)) || prim._f27a1_ != Primitive.ShapeType._e15e_)
 							{
 								// When the primitive was not hit, hit_point holds whatever _f2828_
 								// wrote, so it is reset to the click before it is passed on.
@@ -118,7 +118,7 @@ namespace GalriVia
 						}
 					}
 					hit_point = default(PointD);
-					return new List<_s23_>();
+					return new List<Primitive>();
 				}
 
 				/// <summary>
@@ -126,7 +126,7 @@ namespace GalriVia
 				/// should reach snap_points, except that while nothing is within tolerance yet,
 				/// points of every primitive the click is on are collected.
 				/// </summary>
-				public List<_s23_> _f28b5_(PointD point, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
+				public List<Primitive> _f28b5_(PointD point, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
 				{
 					int segment = 0;
 					if (_f286a_ != null && visible)
@@ -136,16 +136,16 @@ namespace GalriVia
 						bool has_points = false;
 						PointD best_point = default(PointD);
 						double best_distance = tolerance;
-						List<_s23_> found = new List<_s23_>(2);
+						List<Primitive> found = new List<Primitive>(2);
 						PointD center = new PointD(o.X + reference_x, o.Y + reference_y);
 						for (int k = 0; k < _f286a_.Length; k++)
 						{
-							_s23_ prim = _f286a_[k];
+							Primitive prim = _f286a_[k];
 							// prim_points is reused for each primitive, so it must be cleared or
 							// points from the previous primitive would leak into best_points.
 							prim_points.Clear();
 							bool inside, on_prim;
-							if ((on_prim = prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out inside, out segment, tolerance, options)) || prim._f27a1_ != _s23_._f279e_._e15e_)
+							if ((on_prim = prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out inside, out segment, tolerance, options)) || prim._f27a1_ != Primitive.ShapeType._e15e_)
 							{
 								if (!on_prim)
 									hit_point = point;
@@ -183,14 +183,14 @@ namespace GalriVia
 						}
 					}
 					hit_point = default(PointD);
-					return new List<_s23_>();
+					return new List<Primitive>();
 				}
 
 				/// <summary>
 				/// Same as the previous search, but _f2828_ gets true for its boolean argument and
 				/// snap points come from _f2840_.
 				/// </summary>
-				public List<_s23_> _f28b9_(PointD point, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
+				public List<Primitive> _f28b9_(PointD point, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
 				{
 					int segment = 0;
 					if (_f286a_ != null && visible)
@@ -200,14 +200,14 @@ namespace GalriVia
 						bool has_points = false;
 						PointD best_point = default(PointD);
 						double best_distance = tolerance;
-						List<_s23_> found = new List<_s23_>(2);
+						List<Primitive> found = new List<Primitive>(2);
 						PointD center = new PointD(o.X + reference_x, o.Y + reference_y);
 						for (int k = 0; k < _f286a_.Length; k++)
 						{
-							_s23_ prim = _f286a_[k];
+							Primitive prim = _f286a_[k];
 							prim_points.Clear();
 							bool inside, on_prim;
-							if ((on_prim = prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, true, out hit_point, out inside, out segment, tolerance, options)) || prim._f27a1_ != _s23_._f279e_._e15e_)
+							if ((on_prim = prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, true, out hit_point, out inside, out segment, tolerance, options)) || prim._f27a1_ != Primitive.ShapeType._e15e_)
 							{
 								if (!on_prim)
 									hit_point = point;
@@ -239,7 +239,7 @@ namespace GalriVia
 						}
 					}
 					hit_point = default(PointD);
-					return new List<_s23_>();
+					return new List<Primitive>();
 				}
 
 				/// <summary>
@@ -247,18 +247,18 @@ namespace GalriVia
 				/// it still lies on the same primitive. A projection that lands off the primitive
 				/// is dropped even when it is close to the click.
 				/// </summary>
-				public List<_s23_> _f28ba_(PointD point, PointD target, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
+				public List<Primitive> _f28ba_(PointD point, PointD target, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
 				{
 					int segment = 0;
 					if (_f286a_ != null && visible)
 					{
 						PointD best_point = default(PointD);
 						double best_distance = tolerance;
-						List<_s23_> found = new List<_s23_>(2);
+						List<Primitive> found = new List<Primitive>(2);
 						PointD center = new PointD(o.X + reference_x, o.Y + reference_y);
 						for (int k = 0; k < _f286a_.Length; k++)
 						{
-							_s23_ prim = _f286a_[k];
+							Primitive prim = _f286a_[k];
 							bool inside;
 							if (prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out inside, out segment, tolerance, options))
 							{
@@ -288,24 +288,24 @@ namespace GalriVia
 						}
 					}
 					hit_point = default(PointD);
-					return new List<_s23_>();
+					return new List<Primitive>();
 				}
 
 				/// <summary>
 				/// Same verification as the previous search, using _f2846_ for the projection.
 				/// </summary>
-				public List<_s23_> _f28bb_(PointD point, PointD target, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
+				public List<Primitive> _f28bb_(PointD point, PointD target, PointD o, out PointD hit_point, List<PointD> snap_points, double tolerance, _c12f_ options)
 				{
 					int segment = 0;
 					if (_f286a_ != null && visible)
 					{
 						PointD best_point = default(PointD);
 						double best_distance = tolerance;
-						List<_s23_> found = new List<_s23_>(2);
+						List<Primitive> found = new List<Primitive>(2);
 						PointD center = new PointD(o.X + reference_x, o.Y + reference_y);
 						for (int k = 0; k < _f286a_.Length; k++)
 						{
-							_s23_ prim = _f286a_[k];
+							Primitive prim = _f286a_[k];
 							bool inside;
 							if (prim._f2828_(point, center, rotation, _f3dc_, _f3dd_, _f0_, _f1_, false, out hit_point, out inside, out segment, tolerance, options))
 							{
@@ -331,7 +331,7 @@ namespace GalriVia
 						}
 					}
 					hit_point = default(PointD);
-					return new List<_s23_>();
+					return new List<Primitive>();
 				}
 
 				/// <summary>
@@ -339,16 +339,16 @@ namespace GalriVia
 				/// matching element, so a duplicate would survive. Returns true even when nothing
 				/// was removed or the array is null.
 				/// </summary>
-				public bool _f28bc_(_s23_ prim)
+				public bool _f28bc_(Primitive prim)
 				{
 					if (_f286a_ != null)
 					{
 						// The existing array is copied before _f2891_ runs, because that call
 						// comes first and _f2892_ then receives the new array.
-						List<_s23_> remaining = new List<_s23_>(get_prim_count);
+						List<Primitive> remaining = new List<Primitive>(get_prim_count);
 						remaining.AddRange(_f286a_);
 						remaining.Remove(prim);
-						_s23_[] result = new _s23_[remaining.Count];
+						Primitive[] result = new Primitive[remaining.Count];
 						remaining.CopyTo(result);
 						_f2891_();
 						_f2892_(result);
@@ -360,15 +360,15 @@ namespace GalriVia
 				/// Each entry in del_prims removes at most one matching element. An empty list
 				/// leaves the content unchanged but still rebuilds the array.
 				/// </summary>
-				public bool _f28be_(List<_s23_> del_prims)
+				public bool _f28be_(List<Primitive> del_prims)
 				{
 					if (_f286a_ != null)
 					{
-						List<_s23_> remaining = new List<_s23_>(get_prim_count);
+						List<Primitive> remaining = new List<Primitive>(get_prim_count);
 						remaining.AddRange(_f286a_);
-						foreach (_s23_ prim in del_prims)
+						foreach (Primitive prim in del_prims)
 							remaining.Remove(prim);
-						_s23_[] result = new _s23_[remaining.Count];
+						Primitive[] result = new Primitive[remaining.Count];
 						remaining.CopyTo(result);
 						_f2891_();
 						_f2892_(result);
@@ -384,12 +384,12 @@ namespace GalriVia
 				{
 					if (_f286a_ != null)
 					{
-						List<_s23_> remaining = new List<_s23_>(get_prim_count);
+						List<Primitive> remaining = new List<Primitive>(get_prim_count);
 						remaining.AddRange(_f286a_);
-						foreach (_s23_ prim in _f288f_)
-							if (prim._f27a1_ == _s23_._f279e_.Line && prim._f27a2_)
+						foreach (Primitive prim in _f288f_)
+							if (prim._f27a1_ == Primitive.ShapeType.Line && prim._f27a2_)
 								remaining.Remove(prim);
-						_s23_[] result = new _s23_[remaining.Count];
+						Primitive[] result = new Primitive[remaining.Count];
 						remaining.CopyTo(result);
 						_f2891_();
 						_f2892_(result);
@@ -433,7 +433,7 @@ namespace GalriVia
 					}
 				}
 
-				public partial struct _s23_
+				public partial struct Primitive
 				{
 					private double f1;
 					private double f2;
@@ -449,12 +449,12 @@ namespace GalriVia
 					public Color _f24eb_;
 					public Color _f20b0_;
 					public Color bg_color2;
-					private _f279e_ type;
+					private ShapeType type;
 					public LineStyle style;
 					public _f2e83_ _f265c_;
 					public _f2e83_ _f265d_;
-					public ComponentGraphics._f2721_ _f2773_;
-					public ComponentGraphics._f2722_ _f2774_;
+					public ComponentGraphics.HorizontalAlign _f2773_;
+					public ComponentGraphics.VerticalAlign _f2774_;
 					public string[] _f2218_;
 					public double[] _f102f_;
 					public string font_name;
@@ -511,7 +511,7 @@ namespace GalriVia
 						}
 					}
 
-					public _f279e_ _f27a1_
+					public ShapeType _f27a1_
 					{
 						get { return type; }
 					}
@@ -537,7 +537,7 @@ namespace GalriVia
 					{
 						get
 						{
-							if (type != _f279e_.Rectangle && type != _f279e_.Text && type != _f279e_._e15f_)
+							if (type != ShapeType.Rectangle && type != ShapeType.Text && type != ShapeType._e15f_)
 								return f3;
 							return f1 + f3;
 						}
@@ -550,7 +550,7 @@ namespace GalriVia
 					{
 						get
 						{
-							if (type != _f279e_.Rectangle && type != _f279e_.Text && type != _f279e_._e15f_)
+							if (type != ShapeType.Rectangle && type != ShapeType.Text && type != ShapeType._e15f_)
 								return f4;
 							return f2 + f4;
 						}
@@ -565,7 +565,7 @@ namespace GalriVia
 					{
 						get
 						{
-							if (type != _f279e_.Rectangle && type != _f279e_.Text && type != _f279e_._e15f_)
+							if (type != ShapeType.Rectangle && type != ShapeType.Text && type != ShapeType._e15f_)
 								return f3 - f1;
 							return f3;
 						}
@@ -589,13 +589,13 @@ namespace GalriVia
 						get
 						{
 							double x = x1;
-							if (type == _f279e_.Text)
+							if (type == ShapeType.Text)
 							{
-								if ((_f2785_ >= 0.0 && _f2773_ == ComponentGraphics._f2721_.Left) || (_f2785_ < 0.0 && _f2773_ == ComponentGraphics._f2721_.Right))
+								if ((_f2785_ >= 0.0 && _f2773_ == ComponentGraphics.HorizontalAlign.Left) || (_f2785_ < 0.0 && _f2773_ == ComponentGraphics.HorizontalAlign.Right))
 									x = x1;
-								else if ((_f2785_ >= 0.0 && _f2773_ == ComponentGraphics._f2721_.Right) || (_f2785_ < 0.0 && _f2773_ == ComponentGraphics._f2721_.Left))
+								else if ((_f2785_ >= 0.0 && _f2773_ == ComponentGraphics.HorizontalAlign.Right) || (_f2785_ < 0.0 && _f2773_ == ComponentGraphics.HorizontalAlign.Left))
 									x = x2;
-								else if (_f2773_ == ComponentGraphics._f2721_.Center)
+								else if (_f2773_ == ComponentGraphics.HorizontalAlign.Center)
 									x = x1 + w / 2.0;
 							}
 							return x;
@@ -607,15 +607,15 @@ namespace GalriVia
 						get
 						{
 							double y = y1;
-							if (type == _f279e_.Text)
+							if (type == ShapeType.Text)
 							{
-								if (_f2774_ == ComponentGraphics._f2722_.Top)
+								if (_f2774_ == ComponentGraphics.VerticalAlign.Top)
 									y = y1;
-								else if (_f2774_ == ComponentGraphics._f2722_.Bottom)
+								else if (_f2774_ == ComponentGraphics.VerticalAlign.Bottom)
 									y = y2;
-								else if (_f2774_ == ComponentGraphics._f2722_.Center)
+								else if (_f2774_ == ComponentGraphics.VerticalAlign.Center)
 									y = y1 + h / 2.0;
-								else if (_f2774_ == ComponentGraphics._f2722_.Baseline)
+								else if (_f2774_ == ComponentGraphics.VerticalAlign.Baseline)
 									y = y1 + h * 0.75;
 							}
 							return y;
@@ -626,7 +626,7 @@ namespace GalriVia
 					{
 						get
 						{
-							if (type == _f279e_.Line)
+							if (type == ShapeType.Line)
 								return Math.Round(f5) != 0.0;
 							return false;
 						}
@@ -640,7 +640,7 @@ namespace GalriVia
 							// The codes follow the digit layout of a numeric keypad, with 8
 							// meaning N and 6 meaning E. Any value that is not listed, including
 							// None, leaves f5 unchanged in the setter.
-							if (type == _f279e_.Rectangle)
+							if (type == ShapeType.Rectangle)
 							{
 								if (Math.Round(f5) == 6.0) return GratientDirection.E;
 								if (Math.Round(f5) == 9.0) return GratientDirection.NE;
@@ -704,7 +704,7 @@ namespace GalriVia
 					{
 						get
 						{
-							if (type == _f279e_.Line)
+							if (type == ShapeType.Line)
 								return Math.Round(f6) != 0.0;
 							return false;
 						}
@@ -794,9 +794,9 @@ namespace GalriVia
 					/// Copies the arrays so the clone does not share them with the original. Empty
 					/// or null arrays stay shared, and the image resource reference is also shared.
 					/// </summary>
-					public _s23_ Clone()
+					public Primitive Clone()
 					{
-						_s23_ copy = this;
+						Primitive copy = this;
 						if (_f27aa_ != null && _f27aa_.Length > 0)
 							copy._f27aa_ = (double[])_f27aa_.Clone();
 						if (_f27ab_ != null && _f27ab_.Length > 0)
@@ -868,7 +868,7 @@ namespace GalriVia
 
 					public bool AddLine(PointD p1, PointD p2, double line_width, Color col, LineStyle sty, _f2e83_ start, _f2e83_ end, bool hatch_line)
 					{
-						type = _f279e_.Line;
+						type = ShapeType.Line;
 						x1 = p1.X;
 						y1 = p1.Y;
 						x2 = p2.X;
@@ -892,7 +892,7 @@ namespace GalriVia
 
 					public bool AddLine(double start_x, double start_y, double end_x, double end_y, double line_width, Color col, LineStyle sty, _f2e83_ start, _f2e83_ end, bool hatch_line)
 					{
-						type = _f279e_.Line;
+						type = ShapeType.Line;
 						x1 = start_x;
 						y1 = start_y;
 						x2 = end_x;
@@ -915,7 +915,7 @@ namespace GalriVia
 
 					public bool _f27af_(PointD[] points, double line_width, Color pen_color, Color fill_color, LineStyle sty, _f2e83_ start, _f2e83_ end)
 					{
-						type = _f279e_._e15e_;
+						type = ShapeType._e15e_;
 						int count = points.Length;
 						// The points are copied into new arrays. The overload below keeps the
 						// caller's arrays by reference, so later changes to them show up in the
@@ -938,7 +938,7 @@ namespace GalriVia
 
 					public bool _f27af_(double[] x, double[] y, double line_width, Color pen_color, Color fill_color, LineStyle sty, _f2e83_ start, _f2e83_ end)
 					{
-						type = _f279e_._e15e_;
+						type = ShapeType._e15e_;
 						_f27aa_ = x;
 						_f27ab_ = y;
 						thickness = line_width;

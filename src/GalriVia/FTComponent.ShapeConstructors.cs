@@ -15,24 +15,24 @@ namespace GalriVia
     {
         public partial class ComponentGraphics
         {
-            public partial class _c12c_
+            public partial class GraphicsLayer
             {
-                public partial struct _s23_
+                public partial struct Primitive
                 {
                     /// <summary>
                     /// With this overload the second background colour is the same as the line
                     /// colour.
                     /// </summary>
-                    public bool _f27b0_(PointD p, _s19_ s, double thick, Color fill_col, Color line_col, LineStyle sty) { return _f27b0_(p, s, thick, fill_col, line_col, line_col, sty); }
+                    public bool _f27b0_(PointD p, SizeD s, double thick, Color fill_col, Color line_col, LineStyle sty) { return _f27b0_(p, s, thick, fill_col, line_col, line_col, sty); }
 
                     /// <summary>
                     /// Stores a rectangle with its origin at the top-left. A negative width or
                     /// height moves the origin and flips the sign, so w and h are never negative.
                     /// For example, x 10 with width -4 becomes x 6 with width 4.
                     /// </summary>
-                    public bool _f27b0_(PointD p, _s19_ s, double thick, Color fill_col, Color line_col, Color bg_col2, LineStyle sty, GratientDirection lin_grad = GratientDirection.None)
+                    public bool _f27b0_(PointD p, SizeD s, double thick, Color fill_col, Color line_col, Color bg_col2, LineStyle sty, GratientDirection lin_grad = GratientDirection.None)
                     {
-                        type = _f279e_.Rectangle;
+                        type = ShapeType.Rectangle;
                         x1 = p.X;
                         y1 = p.Y;
                         w = s.Width;
@@ -54,7 +54,7 @@ namespace GalriVia
                     /// The corners may be given in any order, since the size is the difference p2
                     /// minus p1 and the normalising above handles the negative case.
                     /// </summary>
-                    public bool _f27b0_(PointD p1, PointD p2, double thick, Color fill_col, Color line_col, LineStyle sty) { return _f27b0_(p1, new _s19_(p2.X - p1.X, p2.Y - p1.Y), thick, fill_col, line_col, line_col, sty); }
+                    public bool _f27b0_(PointD p1, PointD p2, double thick, Color fill_col, Color line_col, LineStyle sty) { return _f27b0_(p1, new SizeD(p2.X - p1.X, p2.Y - p1.Y), thick, fill_col, line_col, line_col, sty); }
 
                     public bool _f27b0_(RectangleD r, double thick, Color fill_col, Color line_col, LineStyle sty) { return _f27b0_(r.Origin, r.Extent, thick, fill_col, line_col, line_col, sty); }
 
@@ -62,9 +62,9 @@ namespace GalriVia
                     /// Stores an image placed with the same size normalising as a rectangle; the
                     /// fill stays transparent.
                     /// </summary>
-                    public bool _f27b1_(string image_file, PointD p, _s19_ s, bool link)
+                    public bool _f27b1_(string image_file, PointD p, SizeD s, bool link)
                     {
-                        type = _f279e_._e15f_;
+                        type = ShapeType._e15f_;
                         x1 = p.X;
                         y1 = p.Y;
                         w = s.Width;
@@ -77,7 +77,7 @@ namespace GalriVia
                         return (true);
                     }
 
-                    public bool _f27b1_(string image_file, PointD p1, PointD p2, bool link) { return _f27b1_(image_file, p1, new _s19_(p2.X - p1.X, p2.Y - p1.Y), link); }
+                    public bool _f27b1_(string image_file, PointD p1, PointD p2, bool link) { return _f27b1_(image_file, p1, new SizeD(p2.X - p1.X, p2.Y - p1.Y), link); }
 
                     /// <summary>
                     /// The radius is stored as its magnitude in both radius fields, and circles
@@ -85,7 +85,7 @@ namespace GalriVia
                     /// </summary>
                     public bool _f27b2_(PointD p, double rad, double thick, Color fill_col, Color line_col, LineStyle sty, bool hide_mark = true)
                     {
-                        type = _f279e_.Circle;
+                        type = ShapeType.Circle;
                         x1 = p.X;
                         y1 = p.Y;
                         r1 = Math.Abs(rad);
@@ -105,12 +105,12 @@ namespace GalriVia
                     /// </summary>
                     public bool _f27b3_(PointD p, double rad1, double rad2, double rot_ang, double thick, Color fill_col, Color line_col, LineStyle sty, bool hide_mark = true)
                     {
-                        type = _f279e_.Ellipse;
+                        type = ShapeType.Ellipse;
                         x1 = p.X;
                         y1 = p.Y;
                         r1 = Math.Abs(rad1);
                         _f2797_ = Math.Abs(rad2);
-                        if (FTCompare._f2fc7_(r1, _f2797_)) type = _f279e_.Circle;
+                        if (FTCompare._f2fc7_(r1, _f2797_)) type = ShapeType.Circle;
                         _f27a5_ = rot_ang;
                         thickness = thick;
                         _f24eb_ = fill_col;
@@ -128,7 +128,7 @@ namespace GalriVia
                     /// </summary>
                     public bool _f27b4_(PointD p, double rad, double start_ang, double end_ang, double thick, Color fill_col, Color line_col, LineStyle sty, _f2e83_ start, _f2e83_ end_c, bool hide_mark = true)
                     {
-                        type = _f279e_.Arc;
+                        type = ShapeType.Arc;
                         x1 = p.X;
                         y1 = p.Y;
                         r1 = rad;
@@ -160,7 +160,7 @@ namespace GalriVia
                     /// </summary>
                     public bool _f27b5_(PointD p, double rad1, double rad2, double start_ang, double end_ang, double rot_ang, double thick, Color fill_col, Color line_col, LineStyle sty, _f2e83_ start, _f2e83_ end_c, bool hide_mark = true)
                     {
-                        type = _f279e_._e160_;
+                        type = ShapeType._e160_;
                         x1 = p.X;
                         y1 = p.Y;
                         r1 = rad1;
@@ -196,7 +196,7 @@ namespace GalriVia
                                 while (end >= 360) end -= 360;
                                 rot_ang = 0;
                             }
-                            type = _f279e_.Arc;
+                            type = ShapeType.Arc;
                         }
                         _f27a5_ = rot_ang;
                         thickness = thick;
@@ -213,9 +213,9 @@ namespace GalriVia
                     /// Stores text. The position is handled by _f27f6_ after all other fields are
                     /// set, so any step there that reads those fields sees them filled.
                     /// </summary>
-                    public bool AddText(PointD p, string fname, FontStyle f_attribs, double height, _f2721_ hadj, _f2722_ vadj, double rot_ang, double t_stretch, double l_stretch, Color fill_col, Color line_col, string[] txt, long flags)
+                    public bool AddText(PointD p, string fname, FontStyle f_attribs, double height, HorizontalAlign hadj, VerticalAlign vadj, double rot_ang, double t_stretch, double l_stretch, Color fill_col, Color line_col, string[] txt, long flags)
                     {
-                        type = _f279e_.Text;
+                        type = ShapeType.Text;
                         font_name = fname;
                         _fade_ = f_attribs;
                         _f97_ = height;
@@ -244,7 +244,7 @@ namespace GalriVia
                     /// </summary>
                     public bool _f27b6_(PointD p, Color col, string str)
                     {
-                        type = _f279e_.Marker;
+                        type = ShapeType.Marker;
                         x1 = p.X;
                         y1 = p.Y;
                         color = col;
@@ -743,7 +743,7 @@ namespace GalriVia
                         e.FillPolygon(brush, points);
                     }
                 }
-            } // _c12c_
+            } // GraphicsLayer
         } // ComponentGraphics
     } //FTComponent
 } // FTLib

@@ -26,13 +26,13 @@ namespace GalriVia
             /// <summary>
             /// Définit l'ensemble des primitives de base permettant de tracer les composants Fluidraw
             /// </summary>
-            public partial class _c12c_
+            public partial class GraphicsLayer
             {
                 /// <summary>
                 /// Structure permettant de stocker les indications relatives aux caractéristiques de tracé
                 /// des composants
                 /// </summary>
-                public partial struct _s23_
+                public partial struct Primitive
                 {
                     /// <summary>
                     /// Remplit un polygone de la couleur courante défini par un ensemble de points
@@ -93,7 +93,7 @@ namespace GalriVia
 						double c_rotation,
 						double zoom,
 						System.Drawing.PointF offset,
-						_c12c_._c12f_ options,
+						GraphicsLayer._c12f_ options,
 						double compress_x,
 						double compress_y,
 						double l_deflection,
@@ -882,7 +882,7 @@ namespace GalriVia
                     private static double _f27cf_(
 						Graphics e,
 						double w,
-						_f2721_ h_align ,
+						HorizontalAlign h_align ,
 						string text,
 						Font drawFont,
 						StringFormat stringFormat,
@@ -898,7 +898,7 @@ namespace GalriVia
 						char_widths = new double[len];
 						int first = 0, last = len - 1;
                         // cas d'un alignement à droite du texte
-                        if (h_align == _f2721_.Right)
+                        if (h_align == HorizontalAlign.Right)
 						{
 							// For right alignment the measuring loop skips the first character
 							// and, for right and centre alignment, includes the last one. The
@@ -907,7 +907,7 @@ namespace GalriVia
 							first = first + 1;
 							last = last + 1;
 						}   // cas d'un alignement centré du texte
-						else if (h_align == _f2721_.Center)
+						else if (h_align == HorizontalAlign.Center)
 						{
 							last = last + 1;
 						}
@@ -930,14 +930,14 @@ namespace GalriVia
 						{
 							// pour le premier et/ou le dernier caractère, la taille doit être mesurée
 							// en fonction de l'alignement demandé
-							if (h_align == _f2721_.Left)
+							if (h_align == HorizontalAlign.Left)
 							{
 								SizeF size_two = e.MeasureString(text.Substring(len - 1, 1), drawFont, layout_size, stringFormat);
 								// With left alignment the last glyph is measured alone, padding
 								// included, because the text ends there.
 								end_width = char_widths[len - 1] = size_two.Width ;
 							}
-							else if (h_align == _f2721_.Right)
+							else if (h_align == HorizontalAlign.Right)
 							{
 								SizeF size_two = e.MeasureString(text.Substring(0, 1), drawFont, layout_size, stringFormat);
 								end_width = char_widths[0] = size_two.Width ;
@@ -974,7 +974,7 @@ namespace GalriVia
 						double x1,
 						double y1,
 						double w,
-						_f2721_ h_align,
+						HorizontalAlign h_align,
 						string text,
 						Font drawFont,
 						StringFormat stringFormat,
@@ -1005,7 +1005,7 @@ namespace GalriVia
 							}
 							// cas d'un alignement à gauche du texte :
 							// affichage du texte de gauche à droite
-							else if (h_align == _f2721_.Left)
+							else if (h_align == HorizontalAlign.Left)
 							{
 								for (int idx = 0; idx < len; idx++)
 								{
@@ -1018,7 +1018,7 @@ namespace GalriVia
 							}
 							// cas d'un alignement à droite du texte :
 							// affichage du texte de droite à gauche
-							else if (h_align == _f2721_.Right)
+							else if (h_align == HorizontalAlign.Right)
 							{
 								// For right-aligned text, x1 is the right edge and the characters
 								// are laid out from the last one back to the first.
@@ -1090,8 +1090,8 @@ namespace GalriVia
 						double h,
 						string font_name,
 						double height,
-                        _f2721_ h_align ,
-                        _f2722_ v_align ,
+                        HorizontalAlign h_align ,
+                        VerticalAlign v_align ,
                         System.Drawing.FontStyle attribs,
 						string text,
 						bool is_boxtext,
@@ -1119,19 +1119,19 @@ namespace GalriVia
 							if( _c1ac_.IsAnyCharacterRightToLeft( text ) )
 								stringFormat.FormatFlags |= StringFormatFlags.DirectionRightToLeft ;
                             // alignement du texte à gauche
-                            if (h_align == _f2721_.Left)
+                            if (h_align == HorizontalAlign.Left)
 								stringFormat.Alignment = StringAlignment.Near;
                             // alignement du texte à droite
-                            else if (h_align == _f2721_.Right)
+                            else if (h_align == HorizontalAlign.Right)
 								stringFormat.Alignment = StringAlignment.Far;
                             // alignement du texte au centre
                             else
 								stringFormat.Alignment = StringAlignment.Center;
                             // alignement du texte en haut
-                            if (v_align == _f2722_.Top)
+                            if (v_align == VerticalAlign.Top)
 								stringFormat.LineAlignment = StringAlignment.Near;
 							// alignement du texte en bas
-							else if (v_align == _f2722_.Bottom)
+							else if (v_align == VerticalAlign.Bottom)
 								stringFormat.LineAlignment = StringAlignment.Far;
                             // alignement du texte au centre
                             else

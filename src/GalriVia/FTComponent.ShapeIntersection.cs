@@ -9,9 +9,9 @@ namespace GalriVia
     {
         public partial class ComponentGraphics
         {
-            public partial class _c12c_
+            public partial class GraphicsLayer
             {
-                public partial struct _s23_
+                public partial struct Primitive
                 {
                     /// <summary>
                     /// This overload always applies the _f27a5_ axis rotation.
@@ -166,7 +166,7 @@ namespace GalriVia
                     /// Rather than transforming the shape, the line is carried back into the
                     /// shape's unrotated frame.
                     /// </summary>
-                    public bool _f2818_(_s17_ line, PointD pref, double rotation, double _f3dc_, double _f3dd_, double _f0_, double _f1_, out PointD hit_point, out int index, bool allow_line_crossing, int max_allowed_poly_intersections, double _f2197_, _c12f_ options)
+                    public bool _f2818_(Segment line, PointD pref, double rotation, double _f3dc_, double _f3dd_, double _f0_, double _f1_, out PointD hit_point, out int index, bool allow_line_crossing, int max_allowed_poly_intersections, double _f2197_, _c12f_ options)
                     {
                         PointD point = line.p1;
                         double lineX1 = point.X;
@@ -190,7 +190,7 @@ namespace GalriVia
                         hit_point = new PointD();
                         switch(type)
                         {
-                            case _f279e_.Marker:
+                            case ShapeType.Marker:
                             {
                                 double rotX1;
                                 double rotY1;
@@ -216,7 +216,7 @@ namespace GalriVia
 
                                 double pointX = (x + (x1 * scaleX)) + offsetX;
                                 double pointY = (y + (y1 * scaleY)) + offsetY;
-                                _s17_ lineRect = new _s17_(lineX1, lineY1, lineX2, lineY2);
+                                Segment lineRect = new Segment(lineX1, lineY1, lineX2, lineY2);
 
                                 // A marker is a single point. It hits when that point lies on the
                                 // line within tolerance _f2197_.
@@ -228,8 +228,8 @@ namespace GalriVia
 
                                 break;
                             }
-                            case _f279e_.Line:
-                            case _f279e_._e15e_:
+                            case ShapeType.Line:
+                            case ShapeType._e15e_:
                             {
 
                                 double rotX1;
@@ -257,7 +257,7 @@ namespace GalriVia
 
                                 while(true)
                                 {
-                                    if(type == _f279e_._e15e_)
+                                    if(type == ShapeType._e15e_)
                                     {
                                         // The segment endpoints are copied into the struct's own
                                         // x1..y2 fields, so the shared position code below serves
@@ -273,7 +273,7 @@ namespace GalriVia
                                     double endX = (x + (x2 * scaleX)) + offsetX;
                                     double endY = (y + (y2 * scaleY)) + offsetY;
 
-                                    if(type == _f279e_._e15e_)
+                                    if(type == ShapeType._e15e_)
                                     {
                                         // For polylines those fields are zeroed after use. This
                                         // leaves x1..y2 at zero after the call, whatever they held
@@ -281,11 +281,11 @@ namespace GalriVia
                                         x1 = y1 = x2 = y2 = 0.0;
                                     }
                                             
-                                    _s17_ lineRect = new _s17_(lineX1, lineY1, lineX2, lineY2);
+                                    Segment lineRect = new Segment(lineX1, lineY1, lineX2, lineY2);
 
-                                    if(lineRect.IntersectsWith(new _s17_(startX, startY, endX, endY)))
+                                    if(lineRect.IntersectsWith(new Segment(startX, startY, endX, endY)))
                                     {
-                                        _s17_ segmentRect = new _s17_(startX, startY, endX, endY);
+                                        Segment segmentRect = new Segment(startX, startY, endX, endY);
                                         hit_point = _c1b1_._f30e1_(lineRect, segmentRect);
 
                                         // Two parallel segments that touch (both horizontal or
@@ -306,27 +306,27 @@ namespace GalriVia
                                         // max_allowed_poly_intersections. With a limit of 0, the
                                         // first crossing is enough.
                                         if(
-                                            type == _f279e_._e15e_ && 
+                                            type == ShapeType._e15e_ && 
                                             ((++crossings) > max_allowed_poly_intersections))
                                         {
                                             return true;
                                         }
                                     }
 
-                                    if(type == _f279e_.Line)
+                                    if(type == ShapeType.Line)
                                         break;
 
                                     // The pre-increment moves on to the next segment. The loop
                                     // ends after the last pair of points.
-                                    if(type == _f279e_._e15e_ && ((++index) >= _f27aa_.Length))
+                                    if(type == ShapeType._e15e_ && ((++index) >= _f27aa_.Length))
                                         break;
                                 }
 
                                 break;
                             }
-                            case _f279e_.Rectangle:
-                            case _f279e_._e15f_:
-                            case _f279e_.Text:
+                            case ShapeType.Rectangle:
+                            case ShapeType._e15f_:
+                            case ShapeType.Text:
                             {
                                 double axisX1;
                                 double axisY1;
@@ -370,8 +370,8 @@ namespace GalriVia
                                 double top = (y + (y1 * scaleY)) + offsetY;
                                 double right = left + (w * scaleX);
                                 double bottom = top + (h * scaleY);
-                                _s17_ control1 = new _s17_(lineX1, lineY1, lineX2, lineY2);
-                                _s17_ control2 = new _s17_(left, top, left, bottom);
+                                Segment control1 = new Segment(lineX1, lineY1, lineX2, lineY2);
+                                Segment control2 = new Segment(left, top, left, bottom);
 
                                 // The edges are tried in a fixed order: left, bottom, right, top.
                                 // hit_point is the crossing on the first edge that meets the line,
@@ -382,21 +382,21 @@ namespace GalriVia
                                     return true;
                                 }
 
-                                _s17_ control3 = new _s17_(left, bottom, right, bottom);
+                                Segment control3 = new Segment(left, bottom, right, bottom);
                                 if(control1.IntersectsWith(control3))
                                 {
                                     hit_point = _c1b1_._f30e1_(control1, control3);
                                     return true;
                                 }
 
-                                _s17_ control4 = new _s17_(right, bottom, right, top);
+                                Segment control4 = new Segment(right, bottom, right, top);
                                 if(control1.IntersectsWith(control4))
                                 {
                                     hit_point = _c1b1_._f30e1_(control1, control4);
                                     return true;
                                 }
 
-                                _s17_ control5 = new _s17_(right, top, left, top);
+                                Segment control5 = new Segment(right, top, left, top);
                                 if(control1.IntersectsWith(control5))
                                 {
                                     hit_point = _c1b1_._f30e1_(control1, control5);
@@ -405,8 +405,8 @@ namespace GalriVia
 
                                 break;
                             }
-                            case _f279e_.Circle:
-                            case _f279e_.Arc:
+                            case ShapeType.Circle:
+                            case ShapeType.Arc:
                             {
                                 double rotX1;
                                 double rotY1;
@@ -430,7 +430,7 @@ namespace GalriVia
                                 // therefore turn it into an ellipse for the intersection.
                                 double radiusX = r1 * scaleX;
                                 double radiusY = r1 * scaleY;
-                                _s17_ rect1 = new _s17_(lineX1, lineY1, lineX2, lineY2);
+                                Segment rect1 = new Segment(lineX1, lineY1, lineX2, lineY2);
 
                                 PointD firstPoint;
                                 PointD secondPoint;
@@ -502,8 +502,8 @@ namespace GalriVia
 
                                 break;
                             }
-                            case _f279e_.Ellipse:
-                            case _f279e_._e160_:
+                            case ShapeType.Ellipse:
+                            case ShapeType._e160_:
                             {
                                 double axisX1;
                                 double axisY1;
@@ -547,7 +547,7 @@ namespace GalriVia
                                 // Unlike the circle case, the ellipse uses _f2797_ as its second
                                 // radius.
                                 double radiusY = _f2797_ * scaleY;
-                                _s17_ rect2 = new _s17_(lineX1, lineY1, lineX2, lineY2);
+                                Segment rect2 = new Segment(lineX1, lineY1, lineX2, lineY2);
 
                                 PointD firstPoint;
                                 PointD secondPoint;

@@ -6,9 +6,9 @@ public partial class FTComponent
 {
 	public partial class ComponentGraphics
 	{
-		public partial class _c12c_
+		public partial class GraphicsLayer
 		{
-			public partial struct _s23_
+			public partial struct Primitive
 			{
 				public bool _f2828_(PointD point, PointD pref, double rotation, double offset_x, double offset_y, double scale_x, double scale_y, bool check_outside, out PointD hit_point, out bool inside, out int index, double tolerance, _c12f_ options)
 				{
@@ -19,7 +19,7 @@ public partial class FTComponent
 
 					switch (type)
 					{
-						case _s23_._f279e_.Marker:
+						case Primitive.ShapeType.Marker:
 							// Undoes the shape rotation by turning the pointer by -rot around the
 							// reference point plus offset, so the shape can be tested unrotated.
 							// The angle times _f2704_ is truncated to int, so very small rotations
@@ -33,8 +33,8 @@ public partial class FTComponent
 							}
 							break;
 
-						case _s23_._f279e_.Line:
-						case _s23_._f279e_._e15e_:
+						case Primitive.ShapeType.Line:
+						case Primitive.ShapeType._e15e_:
 							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 							index = 1;
 							int index_min = 0;
@@ -48,7 +48,7 @@ public partial class FTComponent
 							{
 								inside = false;
 
-								if (type == _s23_._f279e_._e15e_)
+								if (type == Primitive.ShapeType._e15e_)
 								{
 									x1 = _f27aa_[index - 1];
 									y1 = _f27ab_[index - 1];
@@ -61,7 +61,7 @@ public partial class FTComponent
 
 								// For the _e15e_ type, x1..y2 are reused as scratch for the
 								// current segment and are reset to zero after each use.
-								if (type == _s23_._f279e_._e15e_)
+								if (type == Primitive.ShapeType._e15e_)
 									x1 = x2 = y1 = y2 = 0;
 
 								if ((x >= Math.Min(x1d, x2d) - tolerance && x <= Math.Max(x1d, x2d) + tolerance &&
@@ -108,13 +108,13 @@ public partial class FTComponent
 									}
 								}
 
-								if (type == _s23_._f279e_.Line)
+								if (type == Primitive.ShapeType.Line)
 									break;
 
 								// Segment index runs from 1 to _f27aa_.Length-1 and pairs point
 								// index-1 with point index. With fewer than two points the first
 								// read at index 1 would go out of range.
-								if (type == _s23_._f279e_._e15e_)
+								if (type == Primitive.ShapeType._e15e_)
 									if (++index >= _f27aa_.Length)
 										break;
 							}
@@ -128,9 +128,9 @@ public partial class FTComponent
 
 							break;
 
-						case _s23_._f279e_.Rectangle:
-						case _s23_._f279e_._e15f_:
-						case _s23_._f279e_.Text:
+						case Primitive.ShapeType.Rectangle:
+						case Primitive.ShapeType._e15f_:
+						case Primitive.ShapeType.Text:
 							// The rectangle's own rotation _f27a5_ turns around the anchor
 							// (_f5db_, _f5ea_) and is undone before the outer rotation. The order
 							// is the reverse of how the shape is placed.
@@ -174,7 +174,7 @@ public partial class FTComponent
 								hit_point = new((x1r + x2r) / 2, (y1r + y2r) / 2);
 								found = true;
 							}
-							else if (type == _s23_._f279e_.Text)
+							else if (type == Primitive.ShapeType.Text)
 								if (new RectangleD(x1r, y1r, x2r - x1r, y2r - y1r).Contains(new PointD(x, y)))
 								{
 									hit_point = new((x1r + x2r) / 2, (y1r + y2r) / 2);
@@ -193,8 +193,8 @@ public partial class FTComponent
 
 							break;
 
-						case _s23_._f279e_.Circle:
-						case _s23_._f279e_.Arc:
+						case Primitive.ShapeType.Circle:
+						case Primitive.ShapeType.Arc:
 							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 
 							double xc = x0 + x1 * sx + x_offset, yc = y0 + y1 * sy + y_offset;
@@ -208,7 +208,7 @@ public partial class FTComponent
 								// is then brought into 0..360 to compare with the start and end
 								// angles.
 								double a1 = _f21a8_, a2 = end, angle = -Math.Atan2(y - yc, x - xc) * 180 / Math.PI;
-								if (type == _s23_._f279e_.Circle)
+								if (type == Primitive.ShapeType.Circle)
 									inside = true;
 								else
 								{
@@ -239,7 +239,7 @@ public partial class FTComponent
 									}
 									// Outside the arc's span, the snap goes to whichever arc end
 									// point is nearer instead of the projection.
-									if (!check_outside && type != _s23_._f279e_.Circle)
+									if (!check_outside && type != Primitive.ShapeType.Circle)
 										if (angle < a1 || angle > a2)
 											if (!(a1 > a2) || angle < a1 && angle > a2)
 											{
@@ -266,8 +266,8 @@ public partial class FTComponent
 
 							break;
 
-						case _s23_._f279e_.Ellipse:
-						case _s23_._f279e_._e160_:
+						case Primitive.ShapeType.Ellipse:
+						case Primitive.ShapeType._e160_:
 							if ((int)(_f27a5_ * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -_f27a5_, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + x0 + x1 + x_offset, y_ = FTObject._f26b1_(0, -_f27a5_, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + y0 + y1 + y_offset; x = x_; y = y_; }
 							if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 
@@ -285,7 +285,7 @@ public partial class FTComponent
 							if (FTCompare._f2fc9_(2 * Math.Max(rxe, rye), FTCompare._f2fd3_(new PointD(x, y), new PointD(xef, yef)) + FTCompare._f2fd3_(new PointD(x, y), new PointD(xei, yei)), tolerance))
 							{
 								double a1 = _f21a8_, a2 = end, angle = -Math.Atan2(y - ye, x - xe) * 180 / Math.PI;
-								if (type == _s23_._f279e_.Ellipse)
+								if (type == Primitive.ShapeType.Ellipse)
 									inside = true;
 								else
 								{
@@ -309,7 +309,7 @@ public partial class FTComponent
 										y__ = rxe * rye * k__ / (rye * rye + rxe * rxe * k__ * k__) * Math.Sqrt(rxe * rxe * k__ * k__ + rye * rye);
 										if (x < xe) { x__ = -x__; y__ = -y__; }
 									}
-									if (!check_outside && type != _s23_._f279e_.Ellipse)
+									if (!check_outside && type != Primitive.ShapeType.Ellipse)
 										if (angle < a1 || angle > a2)
 											if (!(a1 > a2) || angle < a1 && angle > a2)
 											{
@@ -360,15 +360,15 @@ public partial class FTComponent
 
 						switch (type)
 						{
-							case _s23_._f279e_.Line:
-							case _s23_._f279e_._e15e_:
+							case Primitive.ShapeType.Line:
+							case Primitive.ShapeType._e15e_:
 								// A polyline index must address a segment whose point index-1
 								// exists.
-								if (type == _s23_._f279e_._e15e_)
+								if (type == Primitive.ShapeType._e15e_)
 									if (index < 1 || index >= _f27aa_.Length)
 									{ hit_point = new(); return false; }
 								if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
-								if (type == _s23_._f279e_._e15e_)
+								if (type == Primitive.ShapeType._e15e_)
 								{
 									x1 = _f27aa_[index - 1];
 									y1 = _f27ab_[index - 1];
@@ -379,7 +379,7 @@ public partial class FTComponent
 								double x1d = x0 + x1 * sx + x_offset, y1d = y0 + y1 * sy + y_offset;
 								double x2d = x0 + x2 * sx + x_offset, y2d = y0 + y2 * sy + y_offset;
 								double tmp;
-								if (type == _s23_._f279e_._e15e_)
+								if (type == Primitive.ShapeType._e15e_)
 									x1 = x2 = y1 = y2 = 0;
 								// The ends are ordered by x so the clamp below can use x1d as the
 								// minimum.
@@ -400,9 +400,9 @@ public partial class FTComponent
 								hit_point = new(xl, yl);
 								return true;
 
-							case _s23_._f279e_.Rectangle:
-							case _s23_._f279e_._e15f_:
-							case _s23_._f279e_.Text:
+							case Primitive.ShapeType.Rectangle:
+							case Primitive.ShapeType._e15f_:
+							case Primitive.ShapeType.Text:
 								if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 
 								double x1r = x0 + x1 * sx + x_offset, y1r = y0 + y1 * sy + y_offset;
@@ -424,8 +424,8 @@ public partial class FTComponent
 								hit_point = new(x__, y__);
 								return true;
 
-							case _s23_._f279e_.Circle:
-							case _s23_._f279e_.Arc:
+							case Primitive.ShapeType.Circle:
+							case Primitive.ShapeType.Arc:
 								if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 
 								double xc = x0 + x1 * sx + x_offset, yc = y0 + y1 * sy + y_offset;
@@ -446,8 +446,8 @@ public partial class FTComponent
 								hit_point = new(x_hit + xc, y_hit + yc);
 								return true;
 
-							case _s23_._f279e_.Ellipse:
-							case _s23_._f279e_._e160_:
+							case Primitive.ShapeType.Ellipse:
+							case Primitive.ShapeType._e160_:
 								if ((int)(_f27a5_ * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -_f27a5_, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + x0 + x1 + x_offset, y_ = FTObject._f26b1_(0, -_f27a5_, x - x0 - x1 - x_offset, y - y0 - y1 - y_offset) + y0 + y1 + y_offset; x = x_; y = y_; }
 								if ((int)(rot * _f2704_) != 0) { double x_ = FTObject._f26b1_(1, -rot, x - x0 - x_offset, y - y0 - y_offset) + x0 + x_offset, y_ = FTObject._f26b1_(0, -rot, x - x0 - x_offset, y - y0 - y_offset) + y0 + y_offset; x = x_; y = y_; }
 

@@ -11,9 +11,9 @@ namespace GalriVia
     {
         public partial class ComponentGraphics
         {
-            public partial class _c12c_
+            public partial class GraphicsLayer
             {
-                public partial struct _s23_
+                public partial struct Primitive
                 {
                     public static void _f27dc_(Graphics e, string text, Font font, SolidBrush _f3a0_, int x, int y, StringFormat _f2b6a_)
                     {
@@ -369,7 +369,7 @@ namespace GalriVia
                     /// per-character widths are kept in draw_cache and reused while w, h and the
                     /// absolute height stay the same.
                     /// </summary>
-                    public static void _f27ed_(Graphics e, Matrix myMatrix, System.Drawing.SolidBrush _f3a0_, double x1, double y1, double w, double h, string font_name, double height, _f2721_ _f2773_, _f2722_ _f2774_, FontStyle attribs, string[] text, ref FTTextBox._s21_ draw_cache, bool do_stretch, bool ldots, bool do_wrap, double _f2789_, double _f2c70_, Color _f1b14_, Color _f1b15_, int[] _f2784_)
+                    public static void _f27ed_(Graphics e, Matrix myMatrix, System.Drawing.SolidBrush _f3a0_, double x1, double y1, double w, double h, string font_name, double height, HorizontalAlign _f2773_, VerticalAlign _f2774_, FontStyle attribs, string[] text, ref FTTextBox._s21_ draw_cache, bool do_stretch, bool ldots, bool do_wrap, double _f2789_, double _f2c70_, Color _f1b14_, Color _f1b15_, int[] _f2784_)
                     {
                         // Nothing is drawn for null or empty text, or when the height, the width
                         // or the box height is zero.
@@ -484,9 +484,9 @@ namespace GalriVia
                             StringFormat string_format = new StringFormat();
                             Font string_font = null;
 
-                            if (_f2773_ == _f2721_.Left)
+                            if (_f2773_ == HorizontalAlign.Left)
                                 string_format.Alignment = StringAlignment.Near;
-                            else if (_f2773_ == _f2721_.Right)
+                            else if (_f2773_ == HorizontalAlign.Right)
                                 string_format.Alignment = StringAlignment.Far;
                             else
                                 string_format.Alignment = StringAlignment.Center;
@@ -496,9 +496,9 @@ namespace GalriVia
                             // Line alignment is set only for a single row. With several rows each
                             // row is placed explicitly at y1 + i*h/line_count.
                             if (line_count == 1)
-                                if (_f2774_ == _f2722_.Top)
+                                if (_f2774_ == VerticalAlign.Top)
                                     string_format.LineAlignment = StringAlignment.Near;
-                                else if (_f2774_ == _f2722_.Bottom)
+                                else if (_f2774_ == VerticalAlign.Bottom)
                                     string_format.LineAlignment = StringAlignment.Far;
                                 else
                                     string_format.LineAlignment = StringAlignment.Center;
@@ -698,9 +698,9 @@ namespace GalriVia
 
                                         double text_y = y1;
                                         if (line_count == 1)
-                                            if (_f2774_ == _f2722_.Bottom)
+                                            if (_f2774_ == VerticalAlign.Bottom)
                                                 text_y += text_rotation * h;
-                                            else if (_f2774_ == _f2722_.Center)
+                                            else if (_f2774_ == VerticalAlign.Center)
                                                 text_y += text_rotation * h / 2;
 
                                         double text_x = x1 + col_offset;
@@ -763,9 +763,9 @@ namespace GalriVia
                                                     // With DirectionRightToLeft, Near and Far are
                                                     // swapped by GDI+, so left and right are swapped
                                                     // here to keep the requested side.
-                                                    if (_f2773_ == _f2721_.Left)
+                                                    if (_f2773_ == HorizontalAlign.Left)
                                                         string_format.Alignment = StringAlignment.Far;
-                                                    else if (_f2773_ == _f2721_.Right)
+                                                    else if (_f2773_ == HorizontalAlign.Right)
                                                         string_format.Alignment = StringAlignment.Near;
                                                     else
                                                         string_format.Alignment = StringAlignment.Center;
@@ -773,9 +773,9 @@ namespace GalriVia
                                                 else
                                                 {
                                                     string_format.FormatFlags &= ~StringFormatFlags.DirectionRightToLeft;
-                                                    if (_f2773_ == _f2721_.Left)
+                                                    if (_f2773_ == HorizontalAlign.Left)
                                                         string_format.Alignment = StringAlignment.Near;
-                                                    else if (_f2773_ == _f2721_.Right)
+                                                    else if (_f2773_ == HorizontalAlign.Right)
                                                         string_format.Alignment = StringAlignment.Far;
                                                     else
                                                         string_format.Alignment = StringAlignment.Center;
@@ -812,7 +812,7 @@ namespace GalriVia
 
                         }
                     }
-                    public static void DrawString(Graphics e, System.Drawing.Brush _f3a0_, double x, double y, string font_name, double height, _f2721_ _f2773_, _f2722_ _f2774_, FontStyle attribs, string text)
+                    public static void DrawString(Graphics e, System.Drawing.Brush _f3a0_, double x, double y, string font_name, double height, HorizontalAlign _f2773_, VerticalAlign _f2774_, FontStyle attribs, string text)
                     {
                         // When _f250c_ is set, nothing is drawn.
                         if (_f250c_)
@@ -822,15 +822,15 @@ namespace GalriVia
                         {
                             Font string_font = SharedResources._f25ba_(e, font_name, height, attribs);
                             StringFormat string_format = new StringFormat();
-                            if (_f2773_ == _f2721_.Left)
+                            if (_f2773_ == HorizontalAlign.Left)
                                 string_format.Alignment = StringAlignment.Near;
-                            else if (_f2773_ == _f2721_.Right)
+                            else if (_f2773_ == HorizontalAlign.Right)
                                 string_format.Alignment = StringAlignment.Far;
                             else
                                 string_format.Alignment = StringAlignment.Center;
-                            if (_f2774_ == _f2722_.Top)
+                            if (_f2774_ == VerticalAlign.Top)
                                 string_format.LineAlignment = StringAlignment.Near;
-                            else if (_f2774_ == _f2722_.Bottom)
+                            else if (_f2774_ == VerticalAlign.Bottom)
                                 string_format.LineAlignment = StringAlignment.Far;
                             else
                                 string_format.LineAlignment = StringAlignment.Center;
@@ -866,17 +866,17 @@ namespace GalriVia
                                 if (tmpFont != null)
                                 {
                                     StringFormat tmp_format = new StringFormat();
-                                    if (_f2773_ == _f2721_.Left)
+                                    if (_f2773_ == HorizontalAlign.Left)
                                         tmp_format.Alignment = StringAlignment.Near;
-                                    else if (_f2773_ == _f2721_.Right)
+                                    else if (_f2773_ == HorizontalAlign.Right)
                                         tmp_format.Alignment = StringAlignment.Far;
                                     else
                                         tmp_format.Alignment = StringAlignment.Center;
-                                    if (_f2774_ == _f2722_.Top)
+                                    if (_f2774_ == VerticalAlign.Top)
                                         tmp_format.LineAlignment = StringAlignment.Near;
-                                    else if (_f2774_ == _f2722_.Center)
+                                    else if (_f2774_ == VerticalAlign.Center)
                                         tmp_format.LineAlignment = StringAlignment.Center;
-                                    else if (_f2774_ == _f2722_.Bottom)
+                                    else if (_f2774_ == VerticalAlign.Bottom)
                                         tmp_format.LineAlignment = StringAlignment.Far;
 
                                     int line_count = _f2218_.Length;
@@ -908,16 +908,16 @@ namespace GalriVia
 
                                     // A negative _f2785_ or _f97_ mirrors the text, so the anchor
                                     // sides are swapped: Left with Right, and Top with Bottom.
-                                    if ((_f2785_ >= 0 && _f2773_ == _f2721_.Left) || (_f2785_ < 0 && _f2773_ == _f2721_.Right))
+                                    if ((_f2785_ >= 0 && _f2773_ == HorizontalAlign.Left) || (_f2785_ < 0 && _f2773_ == HorizontalAlign.Right))
                                         x1 = point_x;
-                                    else if ((_f2785_ >= 0 && _f2773_ == _f2721_.Right) || (_f2785_ < 0 && _f2773_ == _f2721_.Left))
+                                    else if ((_f2785_ >= 0 && _f2773_ == HorizontalAlign.Right) || (_f2785_ < 0 && _f2773_ == HorizontalAlign.Left))
                                         x1 = point_x - w;
                                     else
                                         x1 = point_x - w / 2;
 
-                                    if ((_f97_ >= 0 && _f2774_ == _f2722_.Top) || (_f97_ < 0 && _f2774_ == _f2722_.Bottom))
+                                    if ((_f97_ >= 0 && _f2774_ == VerticalAlign.Top) || (_f97_ < 0 && _f2774_ == VerticalAlign.Bottom))
                                         y1 = point_y;
-                                    else if ((_f97_ >= 0 && _f2774_ == _f2722_.Bottom) || (_f97_ < 0 && _f2774_ == _f2722_.Top))
+                                    else if ((_f97_ >= 0 && _f2774_ == VerticalAlign.Bottom) || (_f97_ < 0 && _f2774_ == VerticalAlign.Top))
                                         y1 = point_y - h;
                                     else
                                         y1 = point_y - h / 2;
@@ -960,16 +960,16 @@ namespace GalriVia
                         bool closed = false;
                         switch (type)
                         {
-                            case _f279e_.Line:
+                            case ShapeType.Line:
                                 xs = new double[] { x1, x2 };
                                 ys = new double[] { y1, y2 };
                                 break;
-                            case _f279e_._e15e_:
+                            case ShapeType._e15e_:
                                 if (_f27aa_ == null || _f27ab_ == null || _f27aa_.Length < 2 || _f27ab_.Length < _f27aa_.Length) return false;
                                 xs = _f27aa_;
                                 ys = _f27ab_;
                                 break;
-                            case _f279e_._e15f_:
+                            case ShapeType._e15f_:
                                 // A link starting with a single backslash is relative to _f2563_, as FTCircuit.18.cs resolves it.
                                 string file = image_link;
                                 if (file != null && file.Length > 2 && file[0] == '\\' && file[1] != '\\')
@@ -978,7 +978,7 @@ namespace GalriVia
                                     ((y1 * compress_y + pivot.Y) * dilate_y + ori_point.Y + ref_point.Y) * zoom + _f2f2_.Y,
                                     w * compress_x * dilate_x * zoom, h * compress_y * dilate_y * zoom, file);
                                 return true;
-                            case _f279e_.Rectangle:
+                            case ShapeType.Rectangle:
                                 xs = new double[] { x1, x1 + w, x1 + w, x1, x1 };
                                 ys = new double[] { y1, y1, y1 + h, y1 + h, y1 };
                                 for (int i = 0; i < xs.Length; i++)
@@ -989,16 +989,16 @@ namespace GalriVia
                                 }
                                 closed = true;
                                 break;
-                            case _f279e_.Circle:
-                            case _f279e_.Ellipse:
-                            case _f279e_.Arc:
-                            case _f279e_._e160_:
+                            case ShapeType.Circle:
+                            case ShapeType.Ellipse:
+                            case ShapeType.Arc:
+                            case ShapeType._e160_:
                                 {
                                     double rx = r1;
-                                    double ry = type == _f279e_.Circle || FTCompare._f2fc8_(_f2797_) ? r1 : _f2797_;
-                                    double rot = type == _f279e_.Circle ? 0.0 : _f27a5_;
+                                    double ry = type == ShapeType.Circle || FTCompare._f2fc8_(_f2797_) ? r1 : _f2797_;
+                                    double rot = type == ShapeType.Circle ? 0.0 : _f27a5_;
                                     double start = 0.0, sweep = 360.0;
-                                    if (type == _f279e_.Arc || type == _f279e_._e160_)
+                                    if (type == ShapeType.Arc || type == ShapeType._e160_)
                                     {
                                         start = _f21a8_;
                                         sweep = end - _f21a8_;

@@ -10,8 +10,8 @@ using System.Windows.Forms;
 namespace GalriVia {
     public partial class FTComponent : FTObject, IEnumerable {
         public partial class ComponentGraphics {
-            public partial class _c12c_ {
-                public partial struct _s23_ {
+            public partial class GraphicsLayer {
+                public partial struct Primitive {
                     /// <summary>
                     /// Finds where the guide from _f1859_ meets this shape's outline near the
                     /// cursor at point. On success it returns true, sets hit_point and adds every
@@ -33,8 +33,8 @@ namespace GalriVia {
                         double xoffset = options._f2880_ ? _f3dc_ : 0;
                         double yoffset = options._f2880_ ? _f3dd_ : 0;
                         switch (type) {
-                            case _f279e_.Line:
-                            case _f279e_._e15e_: {
+                            case ShapeType.Line:
+                            case ShapeType._e15e_: {
                                     // The product is truncated to int, so a rotation whose product
                                     // with _f2704_ is below 1 in size counts as none and skips the
                                     // rotate step.
@@ -51,7 +51,7 @@ namespace GalriVia {
                                     // For the polyline type, the segment tested runs from vertex
                                     // index-1 to vertex index. index must be at least 1 and less
                                     // than the vertex count.
-                                    if (type == _f279e_._e15e_) {
+                                    if (type == ShapeType._e15e_) {
                                         x1 = _f27aa_[index - 1];
                                         y1 = _f27ab_[index - 1];
                                         x2 = _f27aa_[index];
@@ -68,7 +68,7 @@ namespace GalriVia {
 
                                     // The polyline borrowed x1..y2 for one segment. Clearing them
                                     // leaves those fields at zero for this type afterwards.
-                                    if (type == _f279e_._e15e_) {
+                                    if (type == ShapeType._e15e_) {
                                         y2 = x2 = y1 = x1 = 0;
                                     }
 
@@ -104,9 +104,9 @@ namespace GalriVia {
                                     break;
                                 }
 
-                            case _f279e_.Rectangle:
-                            case _f279e_._e15f_:
-                            case _f279e_.Text: {
+                            case ShapeType.Rectangle:
+                            case ShapeType._e15f_:
+                            case ShapeType.Text: {
                                     // Rectangle, its other type and text are tested in the frame
                                     // of their own rotation _f27a5_ around (_f5db_, _f5ea_), then
                                     // in the frame of the symbol rotation.
@@ -245,8 +245,8 @@ namespace GalriVia {
                                     break;
                                 }
 
-                            case _f279e_.Circle:
-                            case _f279e_.Arc: {
+                            case ShapeType.Circle:
+                            case ShapeType.Arc: {
                                     // Circle and arc undo only the symbol rotation. These shapes
                                     // carry no rotation of their own in this test.
                                     if ((int)(rot * _f2704_) != 0) {
@@ -399,8 +399,8 @@ namespace GalriVia {
 
                                     break;
                                 }
-                            case _f279e_.Ellipse:
-                            case _f279e_._e160_: {
+                            case ShapeType.Ellipse:
+                            case ShapeType._e160_: {
                                     // Ellipses undo the symbol rotation, then their own rotation
                                     // _f27a5_ about their centre. The guide origin _f1859_ is
                                     // rotated too, so both sit in the ellipse's axis-aligned
@@ -624,14 +624,14 @@ namespace GalriVia {
                     /// stored style. Every type ends by returning true.
                     /// </summary>
                     public bool _f2850_(double _f3c0_) {
-                        if (type == _f279e_.Circle || type == _f279e_.Arc || type == _f279e_.Ellipse || type == _f279e_._e160_) {
+                        if (type == ShapeType.Circle || type == ShapeType.Arc || type == ShapeType.Ellipse || type == ShapeType._e160_) {
                             // The centre is rotated, and the shape's own angle is combined with
                             // _f3c0_ below. Equal radii draw a plain circle, because rotating one
                             // changes nothing.
                             double xc = FTObject._f26b1_(1, _f3c0_, x1, y1);
                             double yc = FTObject._f26b1_(0, _f3c0_, x1, y1);
 
-                            if (type == _f279e_.Circle || type == _f279e_.Ellipse) {
+                            if (type == ShapeType.Circle || type == ShapeType.Ellipse) {
                                 if (FTCompare._f2c3b_(r1, _f2797_))
                                     _f27b2_(
                                         new PointD(xc, yc), r1,
@@ -648,7 +648,7 @@ namespace GalriVia {
                                 }
                             }
 
-                            if (type == _f279e_.Arc || type == _f279e_._e160_) {
+                            if (type == ShapeType.Arc || type == ShapeType._e160_) {
                                 if (FTCompare._f2c3b_(r1, _f2797_)) {
                                     // For a circular arc, the turn is applied to the start and end
                                     // angles instead of to an own rotation.
@@ -671,13 +671,13 @@ namespace GalriVia {
                             }
 
                         }
-                        if (type == _f279e_.Marker) {
+                        if (type == ShapeType.Marker) {
                             double xc = FTObject._f26b1_(1, _f3c0_, x1, y1);
                             double yc = FTObject._f26b1_(0, _f3c0_, x1, y1);
                             _f27b6_(
                                 new PointD(xc, yc), color, comment);
                         }
-                        if (type == _f279e_.Line) {
+                        if (type == ShapeType.Line) {
                             double x1_ = FTObject._f26b1_(1, _f3c0_, x1, y1);
                             double y1_ = FTObject._f26b1_(0, _f3c0_, x1, y1);
                             double x2_ = FTObject._f26b1_(1, _f3c0_, x2, y2);
@@ -685,7 +685,7 @@ namespace GalriVia {
                             AddLine(new PointD(x1_, y1_), new PointD(x2_, y2_),
                             thickness, _f24eb_, style, _f265c_, _f265d_);
                         }
-                        if (type == _f279e_._e15e_) {
+                        if (type == ShapeType._e15e_) {
                             int num = _f27aa_.Length;
                             PointD[] points = new PointD[num];
                             for (int i = 0; i < num; i++) {
@@ -697,7 +697,7 @@ namespace GalriVia {
                             _f27af_(points,
                                 thickness, _f24eb_, _f20b0_, style, _f265c_, _f265d_);
                         }
-                        if (type == _f279e_.Rectangle) {
+                        if (type == ShapeType.Rectangle) {
                             // The four corners are rotated one by one and the first is repeated to
                             // close the outline. A rotated rectangle is therefore drawn as a
                             // closed polyline, not an axis-aligned box.
@@ -716,7 +716,7 @@ namespace GalriVia {
                             _f27af_(points,
                             thickness, _f24eb_, _f20b0_, style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                         }
-                        if (type == _f279e_.Text) {
+                        if (type == ShapeType.Text) {
                             // Text is placed at its rotated anchor (_f5db_, _f5ea_), and its angle
                             // gains _f3c0_.
                             double xt = _f5db_, yt = _f5ea_;
@@ -738,13 +738,13 @@ namespace GalriVia {
                     public bool _f2854_(double _f0_, double _f1_) {
                         if (FTCompare._f2c3b_(_f0_, 1) && FTCompare._f2c3b_(_f1_, 1)) return false;
                         switch (type) {
-                            case _f279e_.Marker: {
+                            case ShapeType.Marker: {
                                     x1 *= _f0_;
                                     y1 *= _f1_;
                                     return true;
                                 }
 
-                            case _f279e_.Line: {
+                            case ShapeType.Line: {
                                     x1 *= _f0_;
                                     y1 *= _f1_;
                                     x2 *= _f0_;
@@ -752,7 +752,7 @@ namespace GalriVia {
                                     return true;
                                 }
 
-                            case _f279e_._e15e_: {
+                            case ShapeType._e15e_: {
                                     int num = _f27aa_.Length;
                                     for (int i = 0; i < num; i++) {
                                         _f27aa_[i] = _f27aa_[i] * _f0_;
@@ -761,8 +761,8 @@ namespace GalriVia {
                                     return true;
                                 }
 
-                            case _f279e_.Rectangle:
-                            case _f279e_._e15f_: {
+                            case ShapeType.Rectangle:
+                            case ShapeType._e15f_: {
                                     x1 *= _f0_;
                                     y1 *= _f1_;
                                     w *= _f0_;
@@ -770,7 +770,7 @@ namespace GalriVia {
                                     return true;
                                 }
 
-                            case _f279e_.Circle: {
+                            case ShapeType.Circle: {
                                     x1 *= _f0_;
                                     y1 *= _f1_;
                                     // Radii are kept non-negative, so a negative factor mirrors
@@ -780,31 +780,31 @@ namespace GalriVia {
                                     // Unequal radii after scaling turn the circle into an ellipse.
                                     // Equal radii turn an ellipse back into a circle.
                                     if (!FTCompare._f2fc7_(r1, _f2797_))
-                                        type = _f279e_.Ellipse;
+                                        type = ShapeType.Ellipse;
                                     return true;
                                 }
-                            case _f279e_.Ellipse: {
+                            case ShapeType.Ellipse: {
                                     x1 *= _f0_;
                                     y1 *= _f1_;
                                     r1 = System.Math.Abs(r1 * _f0_);
                                     _f2797_ = System.Math.Abs(_f2797_ * _f1_);
                                     if (FTCompare._f2fc7_(r1, _f2797_))
-                                        type = _f279e_.Circle;
+                                        type = ShapeType.Circle;
                                     return true;
                                 }
 
-                            case _f279e_.Arc: {
+                            case ShapeType.Arc: {
                                     x1 *= _f0_;
                                     y1 *= _f1_;
                                     r1 = System.Math.Abs(r1 * _f0_);
                                     _f2797_ = System.Math.Abs(_f2797_ * _f1_);
                                     // Unequal radii turn the arc into the elliptic-arc type.
                                     if (!FTCompare._f2c3b_(r1, _f2797_))
-                                        type = _f279e_._e160_;
+                                        type = ShapeType._e160_;
 
                                     return true;
                                 }
-                            case _f279e_._e160_: {
+                            case ShapeType._e160_: {
                                     x1 *= _f0_;
                                     y1 *= _f1_;
                                     r1 = System.Math.Abs(r1 * _f0_);
@@ -821,13 +821,13 @@ namespace GalriVia {
                                             while (end >= 360) end -= 360;
                                             _f27a5_ = 0;
                                         }
-                                        type = _f279e_.Arc;
+                                        type = ShapeType.Arc;
                                     }
 
                                     return true;
                                 }
 
-                            case _f279e_.Text: {
+                            case ShapeType.Text: {
                                     x1 *= _f0_;
                                     y1 *= _f1_;
                                     w *= _f0_;

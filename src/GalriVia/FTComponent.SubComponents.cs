@@ -27,7 +27,7 @@ namespace GalriVia
         /// of another component of comps that lies at the same position. True if a connection
         /// was made.
         /// </summary>
-        public bool TryConnect(FTConnector connector, FTCircuit._cee_<FTComponent> comps)
+        public bool TryConnect(FTConnector connector, FTCircuit.ComponentList<FTComponent> comps)
         {
             if (connector == null || connector.connection != null || connector.component != this) return false;
             List<FTConnector> at = connector._f2b0f_(comps);
@@ -61,7 +61,7 @@ namespace GalriVia
                     label.GraphProps.layer = comp.GraphProps.layer;
                     label.GraphProps.text_box = new ComponentGraphics.FTTextBox(new string[] { comp.designation + "." + con.designation + "." + FTConst._f2f83_ },
                         "Arial", text_height, System.Drawing.FontStyle.Regular, 0d, System.Drawing.Color.Black,
-                        ComponentGraphics._f2721_.Center, ComponentGraphics._f2722_.Center, ComponentGraphics.FTTextBox.TextType._e15a_);
+                        ComponentGraphics.HorizontalAlign.Center, ComponentGraphics.VerticalAlign.Center, ComponentGraphics.FTTextBox.TextType._e15a_);
                     label.GraphProps.text_box._f276c_ = new long[] { con.ID };
                     circ.Components.Add(label);
                     con._f2b02_ = label;
@@ -72,10 +72,10 @@ namespace GalriVia
                 {
                     PointD pos = con.Center;
                     FTConnector.Pos side = con._f2b27_(true);
-                    if (side == FTConnector.Pos.Left) { pos.Offset(-8d, 0d); label.GraphProps.text_box._f2773_ = ComponentGraphics._f2721_.Right; }
-                    else if (side == FTConnector.Pos.Right) { pos.Offset(8d, 0d); label.GraphProps.text_box._f2773_ = ComponentGraphics._f2721_.Left; }
-                    else if (side == FTConnector.Pos.Top) { pos.Offset(0d, -8d); label.GraphProps.text_box._f2774_ = ComponentGraphics._f2722_.Bottom; }
-                    else { pos.Offset(0d, 8d); label.GraphProps.text_box._f2774_ = ComponentGraphics._f2722_.Top; }
+                    if (side == FTConnector.Pos.Left) { pos.Offset(-8d, 0d); label.GraphProps.text_box._f2773_ = ComponentGraphics.HorizontalAlign.Right; }
+                    else if (side == FTConnector.Pos.Right) { pos.Offset(8d, 0d); label.GraphProps.text_box._f2773_ = ComponentGraphics.HorizontalAlign.Left; }
+                    else if (side == FTConnector.Pos.Top) { pos.Offset(0d, -8d); label.GraphProps.text_box._f2774_ = ComponentGraphics.VerticalAlign.Bottom; }
+                    else { pos.Offset(0d, 8d); label.GraphProps.text_box._f2774_ = ComponentGraphics.VerticalAlign.Top; }
                     label.GraphProps.origin = pos;
                 }
                 label.GraphProps.text_box._f2218_ = new string[] { text };

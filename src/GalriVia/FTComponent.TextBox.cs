@@ -232,8 +232,8 @@ namespace GalriVia {
                 public string font_name = "Arial";
                 public double height = 12;
                 public Color color = Color.Black;
-                public _f2721_ _f2773_ = _f2721_.Left;
-                public _f2722_ _f2774_ = _f2722_.Top;
+                public HorizontalAlign _f2773_ = HorizontalAlign.Left;
+                public VerticalAlign _f2774_ = VerticalAlign.Top;
                 public TextType text_type = TextType.Normal;
                 public bool _f651_;
                 private _s21_ _f277f_ = new _s21_();
@@ -245,7 +245,7 @@ namespace GalriVia {
                 /// <summary>
                 /// The rot argument is not stored by either constructor.
                 /// </summary>
-                public FTTextBox(string[] lines,string _f705_,double h,FontStyle style,double rot,Color col,_f2721_ hadj,_f2722_ vadj,FTComponent.ComponentGraphics.FTTextBox.TextType type) {
+                public FTTextBox(string[] lines,string _f705_,double h,FontStyle style,double rot,Color col,HorizontalAlign hadj,VerticalAlign vadj,FTComponent.ComponentGraphics.FTTextBox.TextType type) {
                     _f2218_ = lines;
                     // For any generated list the lines are also taken as the key array, so ids can
                     // later be matched to them.
@@ -369,7 +369,7 @@ namespace GalriVia {
             /// stored area see this latest result.
             /// </summary>
             public RectangleD _f2751_() {
-                _c12c_._c12f_ options = new _c12c_._c12f_(true,true,true,true,true,true,true);
+                GraphicsLayer._c12f_ options = new GraphicsLayer._c12f_(true,true,true,true,true,true,true);
                 _f2713_ = GetRealExtent(options);
                 return _f2713_;
             }
@@ -403,7 +403,7 @@ namespace GalriVia {
                     // Every layer's cache is invalidated so the measurement is not taken from a
                     // stale rendering.
                     for (Int32 i = 0; i < Layers.Length; i++) {
-                        _c12c_ layerItem = Layers[i];
+                        GraphicsLayer layerItem = Layers[i];
                         if (layerItem != null)
                             layerItem._f2765_();
                     }
@@ -451,7 +451,7 @@ namespace GalriVia {
             /// Finds the layer by name, creating it at the end if none has that name; "default0"
             /// and a null layer list always go to layer 0.
             /// </summary>
-            public bool _f2893_(_c12c_._s23_ [] _f60d_,string _f207a_,int add_count) {
+            public bool _f2893_(GraphicsLayer.Primitive [] _f60d_,string _f207a_,int add_count) {
                 if (Layers != null && _f207a_ != "default0")
                 {
                     for (int i = 0; i < Layers.Length; i++)
@@ -468,19 +468,19 @@ namespace GalriVia {
             /// Fills a layer only while it is empty; a layer that already has primitives is left
             /// alone and false is returned.
             /// </summary>
-            public bool _f2893_(_c12c_._s23_ [] _f60d_,int num,int add_count) {
+            public bool _f2893_(GraphicsLayer.Primitive [] _f60d_,int num,int add_count) {
                 if (Layers == null)
-                    Layers = new _c12c_ [num+1];
+                    Layers = new GraphicsLayer [num+1];
                 // The layer array grows to hold the requested index, keeping existing layers; gaps
                 // stay null.
                 if (Layers.Length < num+1)
                 {
-                    _c12c_[] grownLayers = new _c12c_[num+1];
+                    GraphicsLayer[] grownLayers = new GraphicsLayer[num+1];
                     Layers.CopyTo(grownLayers, 0);
                     Layers = grownLayers;
                 }
                 if (Layers[num] == null)
-                    Layers[num] = new _c12c_();
+                    Layers[num] = new GraphicsLayer();
                 if (Layers[num].get_prim_count > 0)
                     return false;
                 // Unnamed layers get "default", with the index appended from 1 upward, so layer 2
@@ -498,22 +498,22 @@ namespace GalriVia {
                 else
                     return Layers[num]._f2892_(_f60d_, add_count);
             }
-            public bool _f2893_(_c12c_._s23_ [] _f60d_,int num) {
+            public bool _f2893_(GraphicsLayer.Primitive [] _f60d_,int num) {
                 return _f2893_(_f60d_, num, _f60d_.Length);
             }
             /// <summary>
             /// Clears the layer first so the add below is not refused for being non-empty. It
             /// assumes Layers is not null.
             /// </summary>
-            public bool _f2892_(_c12c_._s23_ [] _f60d_,int num) {
+            public bool _f2892_(GraphicsLayer.Primitive [] _f60d_,int num) {
                 if (Layers.Length > num && Layers[num].get_prim_count > 0)
                     Layers[num]._f2891_();
                 return _f2893_(_f60d_, num, _f60d_.Length);
             }
-            public bool _f2892_(_c12c_._s23_ [] _f60d_,int num,Color col,double thickness) {
+            public bool _f2892_(GraphicsLayer.Primitive [] _f60d_,int num,Color col,double thickness) {
                 // Primitives are cloned before color and thickness are set, so the caller's array
                 // is not changed.
-                var arr = new System.Collections.Generic.List<_c12c_._s23_>(_f60d_.Length);
+                var arr = new System.Collections.Generic.List<GraphicsLayer.Primitive>(_f60d_.Length);
                 foreach (var item in _f60d_)
                 {
                     var newItem = item.Clone();
@@ -536,7 +536,7 @@ namespace GalriVia {
                     componentGraphics.text_box = this.text_box.Clone(copy_primitives);
                 else if(this.Layers != null)
                 {
-                    componentGraphics.Layers = new _c12c_[this.Layers.Length];
+                    componentGraphics.Layers = new GraphicsLayer[this.Layers.Length];
                     for(int layer = 0; layer < this.Layers.Length; ++layer)
                     {
                         if(this.Layers[layer] != null)
@@ -550,9 +550,9 @@ namespace GalriVia {
             /// <summary>
             /// The primitive's color is swapped in only for this one draw and then put back.
             /// </summary>
-            public bool _f28c0_(Graphics g,_c12c_ layer,_c12c_._s23_ prim,Color color,double zoom,PointF _f2f2_,_c12c_._c12f_ options) {
+            public bool _f28c0_(Graphics g,GraphicsLayer layer,GraphicsLayer.Primitive prim,Color color,double zoom,PointF _f2f2_,GraphicsLayer._c12f_ options) {
                 if (text_box != null) {
-                    text_box.Draw(g,origin,new _s19_(extent.Width,extent.Height),_f0_,_f1_,rotation,zoom,_f2f2_,color,options._f2888_);
+                    text_box.Draw(g,origin,new SizeD(extent.Width,extent.Height),_f0_,_f1_,rotation,zoom,_f2f2_,color,options._f2888_);
                 } else {
                     Color color2 = prim._f24eb_;
                     prim._f24eb_ = color;
@@ -561,14 +561,14 @@ namespace GalriVia {
                 }
                 return true;
             }
-            public bool _f28c1_(Graphics g,_c12c_ layer,double zoom,PointF _f2f2_,_c12c_._c12f_ options) {
+            public bool _f28c1_(Graphics g,GraphicsLayer layer,double zoom,PointF _f2f2_,GraphicsLayer._c12f_ options) {
                 if (text_box != null)
-                    text_box.Draw(g,origin,new _s19_(extent.Width,extent.Height),_f0_,_f1_,rotation,zoom,_f2f2_,color,options._f2888_);
+                    text_box.Draw(g,origin,new SizeD(extent.Width,extent.Height),_f0_,_f1_,rotation,zoom,_f2f2_,color,options._f2888_);
                 else
                     layer.Draw(g,origin,new PointD(extent.Width / 2,extent.Height / 2),_f0_,_f1_,rotation,zoom,_f2f2_,options,color);
                 return true;
             }
-            public bool Draw(Graphics g,double zoom,PointF _f2f2_,_c12c_._c12f_ options) {
+            public bool Draw(Graphics g,double zoom,PointF _f2f2_,GraphicsLayer._c12f_ options) {
                 if (!visible)
                     return false;
                 // A no-scroll component ignores the scroll offset, and a no-zoom one draws at
@@ -593,10 +593,10 @@ namespace GalriVia {
                         drawColor = options._f10f5_;
                     else if (options._f36c_ && FTCompare._f2fca_(text_box.color, Color.Black))
                         drawColor = Color.White;
-                    text_box.Draw(g,origin,new _s19_(extent.Width,extent.Height),_f0_,_f1_,rotation,zoom,_f2f2_,drawColor,options._f2888_);
+                    text_box.Draw(g,origin,new SizeD(extent.Width,extent.Height),_f0_,_f1_,rotation,zoom,_f2f2_,drawColor,options._f2888_);
                 } else if (Layers != null) {
                     for (int i = 0; i < Layers.Length; i++) {
-                        _c12c_ layerItem = Layers[i];
+                        GraphicsLayer layerItem = Layers[i];
                         if (layerItem != null && layerItem.visible) {
                             double scaleX = this._f0_;
                             double scaleY = this._f1_;
@@ -629,12 +629,12 @@ namespace GalriVia {
             public bool Draw(Graphics g,double zoom,PointF _f2f2_,double _f1dc5_) {
                 // The value is set on the shared default options only for this call and then reset
                 // to 1, so it does not leak into later draws.
-                _c12c_._f288c_._f1dc5_ = _f1dc5_;
-                bool result = Draw(g,zoom,_f2f2_,_c12c_._f288c_);
-                _c12c_._f288c_._f1dc5_ = 1;
+                GraphicsLayer._f288c_._f1dc5_ = _f1dc5_;
+                bool result = Draw(g,zoom,_f2f2_,GraphicsLayer._f288c_);
+                GraphicsLayer._f288c_._f1dc5_ = 1;
                 return result;
             }
-            public RectangleD GetRealExtent(_c12c_._c12f_ options) {
+            public RectangleD GetRealExtent(GraphicsLayer._c12f_ options) {
                 RectangleD rectangleD = new RectangleD();
                 // Start values of plus and minus 1e12 mean "nothing found yet"; left still near
                 // 1e12 after the loop means no layer contributed.
@@ -675,11 +675,11 @@ namespace GalriVia {
                         text_box.height = savedHeight;
                         textExtent.Width /= Math.Abs(_f0_);
                         if (textExtent.Width < width)
-                            if (text_box._f2773_ == _f2721_.Left)
+                            if (text_box._f2773_ == HorizontalAlign.Left)
                                 right = left + textExtent.Width;
-                            else if (text_box._f2773_ == _f2721_.Right)
+                            else if (text_box._f2773_ == HorizontalAlign.Right)
                                 left = right - textExtent.Width;
-                            else if (text_box._f2773_ == _f2721_.Center) {
+                            else if (text_box._f2773_ == HorizontalAlign.Center) {
                                 double margin = (width - textExtent.Width) / 2;
                                 left += margin;
                                 right -= margin;
@@ -758,14 +758,14 @@ namespace GalriVia {
                 return new RectangleD(left + origin.X + extent.Width / 2,top + origin.Y + extent.Height / 2,right - left,bottom - top);
             }
             public RectangleD GetRealExtent() {
-                _c12c_._c12f_ options = new _c12c_._c12f_(true,true,true,true,true,true,true);
+                GraphicsLayer._c12f_ options = new GraphicsLayer._c12f_(true,true,true,true,true,true,true);
                 return GetRealExtent(options);
             }
             /// <summary>
             /// Same as the full measurement, but also adds the four margins.
             /// </summary>
             public RectangleD _f28c8_() {
-                _c12c_._c12f_ options = new _c12c_._c12f_(true,true,true,true,true,true,true) {_f287a_ = true};
+                GraphicsLayer._c12f_ options = new GraphicsLayer._c12f_(true,true,true,true,true,true,true) {_f287a_ = true};
                 return GetRealExtent(options);
             }
         }

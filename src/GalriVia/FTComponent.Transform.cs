@@ -84,7 +84,7 @@ namespace GalriVia
         /// hanging off connectors, and to those hanging off attributes. The component itself is not
         /// transformed here.
         /// </summary>
-        public void _f2a4c_(double scale_x, double scale_y, double angle, double center_x, double center_y, FTCircuit._cee_<FTComponent> comps)
+        public void _f2a4c_(double scale_x, double scale_y, double angle, double center_x, double center_y, FTCircuit.ComponentList<FTComponent> comps)
         {
             if (_f262c_ != null) _f262c_._f2a43_(this, scale_x, scale_y, angle, center_x, center_y, false, false);
 
@@ -219,7 +219,7 @@ namespace GalriVia
             }
         }
 
-        public void _f2a40_(double scale_x, double scale_y, double angle, FTCircuit._cee_<FTComponent> comps)
+        public void _f2a40_(double scale_x, double scale_y, double angle, FTCircuit.ComponentList<FTComponent> comps)
         {
             // The center combines the stored origin with the current extent.
             double ccx = GraphProps._f2707_.X + GraphProps.extent.Width / 2.0;
@@ -269,7 +269,7 @@ namespace GalriVia
                 if (_f26ad_ != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
                 {
                     foreach (FTConnector conn in this)
-                        if (conn._f1d51_ == FTObject._c297_._e1d4_ || conn._f1d51_ == FTObject._c297_._e1d7_) return true;
+                        if (conn._f1d51_ == FTObject.MediumType._e1d4_ || conn._f1d51_ == FTObject.MediumType._e1d7_) return true;
                 }
                 else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
                 {
@@ -287,7 +287,7 @@ namespace GalriVia
                 if (_f26ad_ != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
                 {
                     foreach (FTConnector conn in this)
-                        if (conn._f1d51_ == FTObject._c297_.RotationalLabel) return true;
+                        if (conn._f1d51_ == FTObject.MediumType.RotationalLabel) return true;
                 }
                 else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
                 {
@@ -305,7 +305,7 @@ namespace GalriVia
 						if (_f26ad_ != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
 						{
 							foreach (FTConnector conn in this)
-								if (conn._f1d51_ == FTObject._c297_.Hydraulic) return true;
+								if (conn._f1d51_ == FTObject.MediumType.Hydraulic) return true;
 						}
 						else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
 						{
@@ -323,7 +323,7 @@ namespace GalriVia
 						if (_f26ad_ != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
 						{
 							foreach (FTConnector conn in this)
-								if (conn._f1d51_ == FTObject._c297_.Pneumatic) return true;
+								if (conn._f1d51_ == FTObject.MediumType.Pneumatic) return true;
 						}
 						else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
 						{
@@ -341,7 +341,7 @@ namespace GalriVia
 						if (_f26ad_ != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
 						{
 							foreach (FTConnector conn in this)
-								if (conn._f1d51_ == FTObject._c297_.Pneumatic || conn._f1d51_ == FTObject._c297_.Hydraulic) return true;
+								if (conn._f1d51_ == FTObject.MediumType.Pneumatic || conn._f1d51_ == FTObject.MediumType.Hydraulic) return true;
 						}
 						else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
 						{
@@ -362,7 +362,7 @@ namespace GalriVia
                 if (_f26ad_ != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
                 {
                     foreach (FTConnector conn in this)
-                        if (conn._f1d51_ != FTObject._c297_.Pneumatic && conn._f1d51_ != FTObject._c297_.Hydraulic) return false;
+                        if (conn._f1d51_ != FTObject.MediumType.Pneumatic && conn._f1d51_ != FTObject.MediumType.Hydraulic) return false;
                 }
                 else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
                 {
@@ -380,7 +380,7 @@ namespace GalriVia
                 if (_f26ad_ != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
                 {
                     foreach (FTConnector conn in this)
-                        if (conn._f1d51_ == FTObject._c297_.Digital) return true;
+                        if (conn._f1d51_ == FTObject.MediumType.Digital) return true;
                 }
                 else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
                 {
@@ -401,7 +401,7 @@ namespace GalriVia
                     if (_f26ad_ != ObjectType._e134_ && this._f2ad8_ > 0)
                     {
                         foreach (FTConnector conn in this)
-                            if (conn._f1d51_ == FTObject._c297_.Grafcet) return true;
+                            if (conn._f1d51_ == FTObject.MediumType.Grafcet) return true;
                     }
                     else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
                     {
@@ -760,7 +760,7 @@ namespace GalriVia
         {
             // The format check is reported through format_result. It does not stop the designation
             // from being built.
-            DesignationFormat format = src_circ._f2126_(prj);
+            DesignationFormat format = src_circ.GetDesignationFormat(prj);
             string plant_id = _f2a72_(src_circ, prj);
             string circ_id = _f2a73_(src_circ, prj);
             string loc_id = _f2a74_(src_circ, prj);
@@ -791,9 +791,9 @@ namespace GalriVia
         /// This builds a depth-first, pre-order list of all nested group members, not including
         /// this component. Any error returns the members collected so far.
         /// </summary>
-        public FTCircuit._cee_<FTComponent> _f2a9e_()
+        public FTCircuit.ComponentList<FTComponent> _f2a9e_()
         {
-            FTCircuit._cee_<FTComponent> comps = new FTCircuit._cee_<FTComponent>();
+            FTCircuit.ComponentList<FTComponent> comps = new FTCircuit.ComponentList<FTComponent>();
             try
             {
                 if (this._f2a1d_ != null)
@@ -822,9 +822,9 @@ namespace GalriVia
 
                 // The preview is drawn from clones placed in a throw-away circuit, so the placed
                 // component is never altered. Every clone is drawn as Selected.
-                FTCircuit _t_drawing_ = new FTCircuit((_c166_)null);
+                FTCircuit _t_drawing_ = new FTCircuit((ComponentLibrary)null);
                 _t_drawing_._f200d_ = false;
-                _t_drawing_.Components = new FTCircuit._cee_<FTComponent>();
+                _t_drawing_.Components = new FTCircuit.ComponentList<FTComponent>();
                 FTComponent _t_component_ = this.Clone(true, true, true);
                 _t_drawing_.Components.Add(_t_component_);
                 if (this._f2a1d_ != null) _t_drawing_.Components.AddRange(_t_component_._f2a9e_());
@@ -835,8 +835,8 @@ namespace GalriVia
                     _t_comps_.GraphProps.state = ComponentGraphics.State.Selected;
                 _t_drawing_.Components = _t_drawing_._f21c2_(false, false);
 
-                ComponentGraphics._c12c_._c12f_ _t_obj_regions_
-                    = new ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+                ComponentGraphics.GraphicsLayer._c12f_ _t_obj_regions_
+                    = new ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
 
                 // The real extent is computed before drawing, so the bitmap is framed around the
                 // content.
@@ -879,12 +879,12 @@ namespace GalriVia
                     // primitive is used instead of the width.
                     if (GraphProps.Layers != null && GraphProps.Layers.Length > 0 && GraphProps.Layers[0].get_prim_count > 2)
                     {
-                        ComponentGraphics._c12c_._s23_ _t_graph_obj_ = GraphProps.Layers[0]._f288f_[2];
-                        if (_t_graph_obj_._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Rectangle)
+                        ComponentGraphics.GraphicsLayer.Primitive _t_graph_obj_ = GraphProps.Layers[0]._f288f_[2];
+                        if (_t_graph_obj_._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle)
                         {
                             double _t_sc_x_ = Math.Abs(GraphProps._f0_);
                             double _t_sc_y_ = Math.Abs(GraphProps._f1_);
-                            ComponentGraphics._c12c_._s23_ _t_graph_obj1_ = GraphProps.Layers[0]._f288f_[0];
+                            ComponentGraphics.GraphicsLayer.Primitive _t_graph_obj1_ = GraphProps.Layers[0]._f288f_[0];
                             _t_px_ = FTCompare._f2fd3_(new PointD(_t_graph_obj1_.x1 * _t_sc_x_, _t_graph_obj1_.y1 * _t_sc_y_),
                                         new PointD(_t_graph_obj1_.x2 * _t_sc_x_, _t_graph_obj1_.y2 * _t_sc_y_));
                         }
@@ -940,8 +940,8 @@ namespace GalriVia
                     if (GraphProps.Layers != null && GraphProps.Layers.Length > 0 && GraphProps.Layers[0].get_prim_count > 0)
                     {
                         // Only the last primitive is examined, and only when it is an arc.
-                        ComponentGraphics._c12c_._s23_ _t_graph_obj_ = GraphProps.Layers[0]._f288f_[GraphProps.Layers[0].get_prim_count - 1];
-                        if (_t_graph_obj_._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Arc)
+                        ComponentGraphics.GraphicsLayer.Primitive _t_graph_obj_ = GraphProps.Layers[0]._f288f_[GraphProps.Layers[0].get_prim_count - 1];
+                        if (_t_graph_obj_._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc)
                         {
                             double _t_sc_x_ = Math.Abs(GraphProps._f0_);
                             double _t_sc_y_ = Math.Abs(GraphProps._f1_);

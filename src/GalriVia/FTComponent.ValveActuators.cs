@@ -19,7 +19,7 @@ namespace GalriVia
         /// <summary>
         /// Examines whether component is composed of one or several pieces
         /// </summary>
-        public void _f859_(FTCircuit._cee_<FTComponent> circ_comps, int pins, bool remove_lost_connector_obects, bool _gen_left_pilot_, bool _gen_right_pilot_, bool _gen_add_left_pilot_, bool _gen_add_right_pilot_, bool _gen_left_ex_up_, bool _gen_right_ex_up_, bool _gen_ex_dn_, bool _is_left_spring_connected_, bool _is_right_spring_connected_, bool graph_movement_left, bool graph_movement_right, bool add_first_dprc, bool add_second_dprc, bool add_third_dprc, bool add_fourth_dprc, FTComponent symLeftManualAct_selected_comp, FTComponent symRightManualAct_selected_comp, FTComponent symLeftElPneuAct_selected_comp, FTComponent symRightElPneuAct_selected_comp, FTComponent symLeftMechAct_selected_comp, FTComponent symRightMechAct_selected_comp, FTComponent symBody1_selected_comp, FTComponent symBody2_selected_comp, FTComponent symBody3_selected_comp, FTComponent symBody4_selected_comp)
+        public void _f859_(FTCircuit.ComponentList<FTComponent> circ_comps, int pins, bool remove_lost_connector_obects, bool _gen_left_pilot_, bool _gen_right_pilot_, bool _gen_add_left_pilot_, bool _gen_add_right_pilot_, bool _gen_left_ex_up_, bool _gen_right_ex_up_, bool _gen_ex_dn_, bool _is_left_spring_connected_, bool _is_right_spring_connected_, bool graph_movement_left, bool graph_movement_right, bool add_first_dprc, bool add_second_dprc, bool add_third_dprc, bool add_fourth_dprc, FTComponent symLeftManualAct_selected_comp, FTComponent symRightManualAct_selected_comp, FTComponent symLeftElPneuAct_selected_comp, FTComponent symRightElPneuAct_selected_comp, FTComponent symLeftMechAct_selected_comp, FTComponent symRightMechAct_selected_comp, FTComponent symBody1_selected_comp, FTComponent symBody2_selected_comp, FTComponent symBody3_selected_comp, FTComponent symBody4_selected_comp)
         {
             // The whole layout is worked out with rotation 0 and scales 1, so offsets such as _d_
             // and dy are in unscaled symbol units. The caller's rotation and scales are saved here
@@ -53,7 +53,7 @@ namespace GalriVia
                     connections.Add(comp_conn, comp_conn.GraphProps._f2af3_);
                 }
                 RectangleD new_main_connector_extent = new RectangleD();
-                foreach (ComponentGraphics._c12c_ geometry_layer in new_mirr.GraphProps.Layers)
+                foreach (ComponentGraphics.GraphicsLayer geometry_layer in new_mirr.GraphProps.Layers)
                 {
                     if (geometry_layer.name.Equals("CON" + pins.ToString()))
                     {
@@ -62,7 +62,7 @@ namespace GalriVia
                     }
                 }
 
-                foreach (ComponentGraphics._c12c_ geometry_layer in GraphProps.Layers)
+                foreach (ComponentGraphics.GraphicsLayer geometry_layer in GraphProps.Layers)
                 {
                     if (geometry_layer.name.Equals("CON" + pins.ToString()))
                     {
@@ -100,15 +100,15 @@ namespace GalriVia
                 FTComponent comp_dom_right = null;
                 FTComponent comp_conn_cyl = null;
 
-                foreach (ComponentGraphics._c12c_ geometry_layer in new_mirr.GraphProps.Layers)
+                foreach (ComponentGraphics.GraphicsLayer geometry_layer in new_mirr.GraphProps.Layers)
                 {
                     FTComponent new_menu_comp = new FTComponent(FTObject.ObjectType.Component);
-                    new_menu_comp.GraphProps.Layers = new ComponentGraphics._c12c_[1];
-                    ComponentGraphics._c12c_ layer_copy = geometry_layer.Clone(true, true);
+                    new_menu_comp.GraphProps.Layers = new ComponentGraphics.GraphicsLayer[1];
+                    ComponentGraphics.GraphicsLayer layer_copy = geometry_layer.Clone(true, true);
                     new_menu_comp.GraphProps.Layers[0] = layer_copy;
                     layer_copy.reference_y = (layer_copy.reference_x = 0.0);
                     RectangleD geometry_extent = layer_copy.GetRealExtent();
-                    new_menu_comp.GraphProps.extent = new _s19_(geometry_extent.Width, geometry_extent.Height);
+                    new_menu_comp.GraphProps.extent = new SizeD(geometry_extent.Width, geometry_extent.Height);
                     // The CON layer is captured separately and is not part of the else-if chain.
                     // Its name matches none of the names below, so it is never also assigned to
                     // another slot.
@@ -241,7 +241,7 @@ namespace GalriVia
                 _f261a_._f2a0c_("aFL", _gen_ex_dn_ && _is_right_spring_connected_ ? 5 : 10);
                 _f261a_._f2a0c_("aFR", _gen_ex_dn_ && _is_left_spring_connected_ ? 5 : 10);
 
-                List<ComponentGraphics._c12c_> final_component_layers = new List<ComponentGraphics._c12c_>();
+                List<ComponentGraphics.GraphicsLayer> final_component_layers = new List<ComponentGraphics.GraphicsLayer>();
                 double final_x = 0.0;
 
                 FTConnector outcon_mech = null;
@@ -264,9 +264,9 @@ namespace GalriVia
                     bool expd_left2 = false;
                     if (actL_mech != null)
                     {
-                        ComponentGraphics._c12c_ comp_mech_m1_comp = actL_mech.GraphProps.Layers[0].Clone(true, true);
+                        ComponentGraphics.GraphicsLayer comp_mech_m1_comp = actL_mech.GraphProps.Layers[0].Clone(true, true);
                         final_component_layers.Add(comp_mech_m1_comp);
-                        outcon_mech = comp_mech_m1_comp._f289d_(FTObject._c297_.Mechanical);
+                        outcon_mech = comp_mech_m1_comp._f289d_(FTObject.MediumType.Mechanical);
                         if (pilotL != null || actL_elpneu != null)
                         {
                             // A mechanical actuator that shares its side with a pilot or an
@@ -292,7 +292,7 @@ namespace GalriVia
                     }
                     if (pilotL != null)
                     {
-                        ComponentGraphics._c12c_ comp_left_m1_comp = pilotL.GraphProps.Layers[0].Clone(true, true);
+                        ComponentGraphics.GraphicsLayer comp_left_m1_comp = pilotL.GraphProps.Layers[0].Clone(true, true);
                         final_component_layers.Add(comp_left_m1_comp);
                         if (actL_elpneu != null)
                         {
@@ -316,11 +316,11 @@ namespace GalriVia
                         final_component_layers.Add(comp_ext_left1.GraphProps.Layers[0].Clone(true, true));
                     if (actL_elpneu != null)
                     {
-                        ComponentGraphics._c12c_ comp_el_m1 = actL_elpneu.GraphProps.Layers[0].Clone(true, true);
+                        ComponentGraphics.GraphicsLayer comp_el_m1 = actL_elpneu.GraphProps.Layers[0].Clone(true, true);
                         final_component_layers.Add(comp_el_m1);
-                        outcon_el = comp_el_m1._f289d_(FTObject._c297_.Electric);
-                        outcon_pneu = comp_el_m1._f289d_(FTObject._c297_.Pneumatic);
-                        outcon_hyd = comp_el_m1._f289d_(FTObject._c297_.Hydraulic);
+                        outcon_el = comp_el_m1._f289d_(FTObject.MediumType.Electric);
+                        outcon_pneu = comp_el_m1._f289d_(FTObject.MediumType.Pneumatic);
+                        outcon_hyd = comp_el_m1._f289d_(FTObject.MediumType.Hydraulic);
                         if (comp_manual != null)
                             comp_el_m1.reference_x -= _d_ * 3.0 / 4.0;
                     }
@@ -392,8 +392,8 @@ namespace GalriVia
 
                     if (actR_mech != null)
                     {
-                        ComponentGraphics._c12c_ comp_mech_m2 = _f86c_(final_component_layers, actR_mech, final_x);
-                        outcon_mech_r = comp_mech_m2._f289d_(FTObject._c297_.Mechanical);
+                        ComponentGraphics.GraphicsLayer comp_mech_m2 = _f86c_(final_component_layers, actR_mech, final_x);
+                        outcon_mech_r = comp_mech_m2._f289d_(FTObject.MediumType.Mechanical);
                         if (pilotR != null || actR_elpneu != null)
                         {
                             comp_mech_m2._f0_ = 0.7;
@@ -416,7 +416,7 @@ namespace GalriVia
 
                     if (pilotR != null)
                     {
-                        ComponentGraphics._c12c_ comp_manual_m2 = _f86c_(final_component_layers, pilotR, final_x);
+                        ComponentGraphics.GraphicsLayer comp_manual_m2 = _f86c_(final_component_layers, pilotR, final_x);
                         if (actR_elpneu != null)
                         {
                             comp_manual_m2._f0_ = 0.7;
@@ -437,10 +437,10 @@ namespace GalriVia
                         _f86c_(final_component_layers, comp_ext_right1, final_x);
                     if (actR_elpneu != null)
                     {
-                        ComponentGraphics._c12c_ comp_el_m2 = _f86c_(final_component_layers, actR_elpneu, final_x);
-                        outcon_el_r = comp_el_m2._f289d_(FTObject._c297_.Electric);
-                        outcon_pneu_r = comp_el_m2._f289d_(FTObject._c297_.Pneumatic);
-                        outcon_hyd_r = comp_el_m2._f289d_(FTObject._c297_.Hydraulic);
+                        ComponentGraphics.GraphicsLayer comp_el_m2 = _f86c_(final_component_layers, actR_elpneu, final_x);
+                        outcon_el_r = comp_el_m2._f289d_(FTObject.MediumType.Electric);
+                        outcon_pneu_r = comp_el_m2._f289d_(FTObject.MediumType.Pneumatic);
+                        outcon_hyd_r = comp_el_m2._f289d_(FTObject.MediumType.Hydraulic);
                         if (comp_eletr != null)
                             comp_el_m2.reference_x += _d_ * 3.0 / 4.0;
                     }
@@ -460,9 +460,9 @@ namespace GalriVia
                     // Only layers that carry connectors are recorded, keyed by name. A duplicate
                     // layer name or duplicate connector ID makes Add throw. The empty catch then
                     // abandons the rebuild, with the transform still restored.
-                    Dictionary<string, ComponentGraphics._c12c_> old_layers = new Dictionary<string, ComponentGraphics._c12c_>();
+                    Dictionary<string, ComponentGraphics.GraphicsLayer> old_layers = new Dictionary<string, ComponentGraphics.GraphicsLayer>();
                     Dictionary<long, PointD> old_connections = new Dictionary<long, PointD>();
-                    foreach (ComponentGraphics._c12c_ layer in GraphProps.Layers)
+                    foreach (ComponentGraphics.GraphicsLayer layer in GraphProps.Layers)
                     {
                         if (layer._f286c_ != null && layer._f286c_.Length > 0)
                         {
@@ -476,8 +476,8 @@ namespace GalriVia
                         }
                     }
                     int pos = 0;
-                    GraphProps.Layers = new ComponentGraphics._c12c_[final_component_layers.Count];
-                    foreach (ComponentGraphics._c12c_ layer in final_component_layers)
+                    GraphProps.Layers = new ComponentGraphics.GraphicsLayer[final_component_layers.Count];
+                    foreach (ComponentGraphics.GraphicsLayer layer in final_component_layers)
                     {
                         GraphProps.Layers[pos++] = layer;
                         // A new layer whose name matches an old one takes over the old connector
@@ -486,7 +486,7 @@ namespace GalriVia
                         // layers remain in it.
                         if (old_layers.ContainsKey(layer.name))
                         {
-                            ComponentGraphics._c12c_ old_layer = old_layers[layer.name];
+                            ComponentGraphics.GraphicsLayer old_layer = old_layers[layer.name];
                             layer._f286e_ = old_layer._f286e_;
                             layer.reference_y_before_move = old_layer.reference_y_before_move;
                             layer._f286c_ = old_layer._f286c_;
@@ -504,18 +504,18 @@ namespace GalriVia
                     // a new actuator or detached and have their objects deleted.
                     if (remove_lost_connector_obects && old_layers.Count > 0)
                     {
-                        foreach (ComponentGraphics._c12c_ layer in old_layers.Values)
+                        foreach (ComponentGraphics.GraphicsLayer layer in old_layers.Values)
                         {
                             foreach (FTConnector pt in layer._f286c_)
                             {
-                                if (pt._f1d51_ == FTObject._c297_.Pneumatic || pt._f1d51_ == FTObject._c297_.Hydraulic)
+                                if (pt._f1d51_ == FTObject.MediumType.Pneumatic || pt._f1d51_ == FTObject.MediumType.Hydraulic)
                                 {
                                     // The side is taken from the layer name. A name ending in "R"
                                     // maps to the right-side connectors, and anything else maps to
                                     // the left.
                                     FTConnector out_pneu2 = layer.name.ToUpper().EndsWith("R") ? outcon_pneu_r : outcon_pneu;
                                     FTConnector out_hyd2 = layer.name.ToUpper().EndsWith("R") ? outcon_hyd_r : outcon_hyd;
-                                    FTConnector out_pneuhyd2 = pt._f1d51_ == FTObject._c297_.Pneumatic ? out_pneu2 : out_hyd2;
+                                    FTConnector out_pneuhyd2 = pt._f1d51_ == FTObject.MediumType.Pneumatic ? out_pneu2 : out_hyd2;
                                     // Attachments are handed over only when the replacement
                                     // connector has the same pos. Otherwise the old attachments
                                     // are removed.
@@ -574,14 +574,14 @@ namespace GalriVia
                                         }
                                     }
                                 }
-                                else if (pt._f1d51_ == FTObject._c297_.Mechanical || pt._f1d51_ == FTObject._c297_.Electric)
+                                else if (pt._f1d51_ == FTObject.MediumType.Mechanical || pt._f1d51_ == FTObject.MediumType.Electric)
                                 {
                                     // The mechanical side is chosen by "MECHR" anywhere in the
                                     // name. The electrical side follows the same "R" suffix rule
                                     // as the pneumatic and hydraulic connectors.
                                     FTConnector out_mech2 = layer.name.ToUpper().Contains("MECHR") ? outcon_mech_r : outcon_mech;
                                     FTConnector out_el2 = layer.name.ToUpper().EndsWith("R") ? outcon_el_r : outcon_el;
-                                    FTConnector out_mechel2 = pt._f1d51_ == FTObject._c297_.Mechanical ? out_mech2 : out_el2;
+                                    FTConnector out_mechel2 = pt._f1d51_ == FTObject.MediumType.Mechanical ? out_mech2 : out_el2;
                                     if (out_mechel2 != null)
                                     {
                                         out_mechel2.designation = pt.designation;
@@ -608,9 +608,9 @@ namespace GalriVia
                     // saved and restored around it, so the symbol keeps its place on the sheet
                     // while its contents scale.
                     PointD conn_unzoomed_origin = GraphProps.origin;
-                    _s19_ conn_unzoomed_extent = GraphProps.extent;
+                    SizeD conn_unzoomed_extent = GraphProps.extent;
                     PointD conn_unzoomed_grp = GraphProps._f2707_;
-                    _s19_ conn_unzoomed_grp_xt = GraphProps._f2708_;
+                    SizeD conn_unzoomed_grp_xt = GraphProps._f2708_;
                     GraphProps._f2748_(psc, true, false);
                     GraphProps.origin = conn_unzoomed_origin;
                     GraphProps.extent = conn_unzoomed_extent;
@@ -628,7 +628,7 @@ namespace GalriVia
                     double min_y = 0.0;
                     double max_y = 0.0;
                     double lay_diff = 0.0;
-                    foreach (ComponentGraphics._c12c_ final_layer in GraphProps.Layers)
+                    foreach (ComponentGraphics.GraphicsLayer final_layer in GraphProps.Layers)
                     {
                         RectangleD layr_extent = final_layer.GetRealExtent();
                         if (layr_extent.X < min_x)
@@ -644,7 +644,7 @@ namespace GalriVia
                     // example, x from -30 to 50 gives x_shift = 10, and the result is -40 to 40.
                     double x_shift = (min_x + max_x) / 2.0;
                     double y_shift = (min_y + max_y) / 2.0;
-                    foreach (ComponentGraphics._c12c_ final_layer in GraphProps.Layers)
+                    foreach (ComponentGraphics.GraphicsLayer final_layer in GraphProps.Layers)
                     {
                         final_layer.reference_x -= x_shift;
                         final_layer.reference_y -= y_shift;
@@ -666,7 +666,7 @@ namespace GalriVia
                         double y_diff3 = FTObject._f26b1_(0, orig_rotation, lay_diff * orig_hscale, 0.0);
                         GraphProps.origin = new PointD(GraphProps.origin.X - x_diff3 + GraphProps.extent.Width / 2.0 - new_extent.Width / 2.0, GraphProps.origin.Y - y_diff3 + GraphProps.extent.Height / 2.0 - new_extent.Height / 2.0);
                     }
-                    GraphProps.extent = new _s19_(new_extent.Width, new_extent.Height);
+                    GraphProps.extent = new SizeD(new_extent.Width, new_extent.Height);
                     // A tube on a connector that existed before moves by that connector's own
                     // displacement, so it stays attached.
                     if (remove_lost_connector_obects)
@@ -766,7 +766,7 @@ namespace GalriVia
         /// right the dome goes first, next to the bodies. On the left it goes last, so it also ends
         /// up next to them.
         /// </summary>
-        private void ExamineActuatorAdj(double dir, double d, double dy, FTComponent pilot, FTComponent ext_3, FTComponent extv_1, FTComponent extv_2, FTComponent extsup, FTComponent dom, FTComponent act_man, FTComponent act_elpneu, FTComponent act_mech, int act_elpneu_y_pos, int spring_y_pos, int act_mech_y_pos, int act_man_y_pos, int act_elpneu_x_pos, int act_mech_x_pos, int act_man_x_pos, double act_mech_xy_scal, double act_man_xy_scal, FTComponent spring, List<ComponentGraphics._c12c_> layers, ref double x, ref FTConnector mech, ref FTConnector el, ref FTConnector pneu, ref FTConnector hyd)
+        private void ExamineActuatorAdj(double dir, double d, double dy, FTComponent pilot, FTComponent ext_3, FTComponent extv_1, FTComponent extv_2, FTComponent extsup, FTComponent dom, FTComponent act_man, FTComponent act_elpneu, FTComponent act_mech, int act_elpneu_y_pos, int spring_y_pos, int act_mech_y_pos, int act_man_y_pos, int act_elpneu_x_pos, int act_mech_x_pos, int act_man_x_pos, double act_mech_xy_scal, double act_man_xy_scal, FTComponent spring, List<ComponentGraphics.GraphicsLayer> layers, ref double x, ref FTConnector mech, ref FTConnector el, ref FTConnector pneu, ref FTConnector hyd)
         {
             if (dom != null && dir > 0.0)
             {
@@ -779,10 +779,10 @@ namespace GalriVia
                 _f86c_(layers, pilot, x);
             if (act_elpneu != null)
             {
-                ComponentGraphics._c12c_ comp_el = _f86c_(layers, act_elpneu, x);
-                el = comp_el._f289d_(FTObject._c297_.Electric);
-                pneu = comp_el._f289d_(FTObject._c297_.Pneumatic);
-                hyd = comp_el._f289d_(FTObject._c297_.Hydraulic);
+                ComponentGraphics.GraphicsLayer comp_el = _f86c_(layers, act_elpneu, x);
+                el = comp_el._f289d_(FTObject.MediumType.Electric);
+                pneu = comp_el._f289d_(FTObject.MediumType.Pneumatic);
+                hyd = comp_el._f289d_(FTObject.MediumType.Hydraulic);
                 // Each y slot raises the layer by dy / 2 (12 units), and each x slot moves it by
                 // 18 units in dir. For example, two y slots give -24.
                 comp_el.reference_y -= dy / 2.0 * act_elpneu_y_pos;
@@ -790,22 +790,22 @@ namespace GalriVia
             }
             if (act_mech != null)
             {
-                ComponentGraphics._c12c_ comp_mech = _f86c_(layers, act_mech, x);
-                mech = comp_mech._f289d_(FTObject._c297_.Mechanical);
+                ComponentGraphics.GraphicsLayer comp_mech = _f86c_(layers, act_mech, x);
+                mech = comp_mech._f289d_(FTObject.MediumType.Mechanical);
                 comp_mech.reference_y -= dy / 2.0 * act_mech_y_pos;
                 comp_mech.reference_x += dir * (d * 3.0 / 4.0 * act_mech_x_pos);
                 ResizeComponent(act_mech_xy_scal, comp_mech);
             }
             if (act_man != null)
             {
-                ComponentGraphics._c12c_ comp_man = _f86c_(layers, act_man, x);
+                ComponentGraphics.GraphicsLayer comp_man = _f86c_(layers, act_man, x);
                 comp_man.reference_y -= dy / 2.0 * act_man_y_pos;
                 comp_man.reference_x += dir * (d * 3.0 / 4.0 * act_man_x_pos);
                 ResizeComponent(act_man_xy_scal, comp_man);
             }
             if (spring != null)
             {
-                ComponentGraphics._c12c_ comp_spring = _f86c_(layers, spring, x);
+                ComponentGraphics.GraphicsLayer comp_spring = _f86c_(layers, spring, x);
                 comp_spring.reference_y -= dy / 2.0 * spring_y_pos;
                 // A spring raised more than two slots needs the long vertical extension, and one
                 // raised two slots needs the short one.
@@ -828,21 +828,21 @@ namespace GalriVia
         /// <summary>
         /// Both scales are set to act_xy_scal. At 1.0 the primitives are left untouched.
         /// </summary>
-        private static void ResizeComponent(double act_xy_scal, ComponentGraphics._c12c_ mirr_act)
+        private static void ResizeComponent(double act_xy_scal, ComponentGraphics.GraphicsLayer mirr_act)
         {
             mirr_act._f0_ = act_xy_scal;
             mirr_act._f1_ = act_xy_scal;
             if (!FTCompare._f2fc7_(act_xy_scal, 1.0))
             {
-                ComponentGraphics._c12c_._s23_[] prims = new ComponentGraphics._c12c_._s23_[mirr_act.get_prim_count];
+                ComponentGraphics.GraphicsLayer.Primitive[] prims = new ComponentGraphics.GraphicsLayer.Primitive[mirr_act.get_prim_count];
                 int pri_count = 0;
-                foreach (ComponentGraphics._c12c_._s23_ prim in mirr_act._f288f_)
+                foreach (ComponentGraphics.GraphicsLayer.Primitive prim in mirr_act._f288f_)
                 {
                     prims[pri_count] = prim.Clone();
                     // A vertical line that starts at the local origin gets its end divided by the
                     // scale. It therefore keeps its unscaled length after scaling. For example, 30
                     // / 0.75 = 40 is drawn as 30, so it still reaches the same point.
-                    if (prim._f27a1_ == ComponentGraphics._c12c_._s23_._f279e_.Line
+                    if (prim._f27a1_ == ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line
                         && FTCompare._f2fc7_(prims[pri_count].x1, prims[pri_count].x2)
                         && FTCompare._f2fc8_(prims[pri_count].x1)
                         && FTCompare._f2fc8_(prims[pri_count].y1))

@@ -20,10 +20,10 @@ namespace GalriVia
         public string _f2701_;
         private static TelriBex._c209_ _f29cb_;
         public List<_c135_> _f3911_;
-        public FTCircuit._cee_<FTComponent> _f2a1d_;
+        public FTCircuit.ComponentList<FTComponent> _f2a1d_;
         public FTComponent GroupParent;
         public FTComponent _f2a1e_;
-        public FTCircuit._cee_<FTComponent> _f2a1f_;
+        public FTCircuit.ComponentList<FTComponent> _f2a1f_;
         public long _f2a20_;
         public List<FTComponent> _f2ad3_;
         private FTComponent source_component;
@@ -197,7 +197,7 @@ namespace GalriVia
         public void _f26bd_(FTComponent obj)
         {
             if (_f2a1f_ == null)
-                _f2a1f_ = new FTCircuit._cee_<FTComponent>() { obj };
+                _f2a1f_ = new FTCircuit.ComponentList<FTComponent>() { obj };
             else if (!_f2a1f_.Contains(obj))
             {
                 _f2a1f_.Add(obj);
@@ -219,7 +219,7 @@ namespace GalriVia
                 bool power = false;
                 List<FTConnector> connectors = obj._f2ade_();
 
-                if (connectors != null && connectors.Count > 0 && connectors[0]._f1d51_ == FTObject._c297_.Electric) 
+                if (connectors != null && connectors.Count > 0 && connectors[0]._f1d51_ == FTObject.MediumType.Electric) 
                 {
                     if (obj._f2ac6_ != null && obj._f2ac6_._f2a0f_ || (obj._f261a_ != null && obj._f261a_.MoName != null && obj._f261a_.MoName.StartsWith("ET.Relay.")))
                         power = true;
@@ -478,7 +478,7 @@ namespace GalriVia
         /// equals positiveSideR, it becomes "line is held by con". Each change first reports to
         /// LockCircuit whether the flag really changes.
         /// </summary>
-        void SetLineDirection(Dictionary<FTCircuit, bool> circuits, FTCircuit circ, FTProject prj, FTConnector con, FTConnector con2, FTConnector line_con, int line_dir, ComponentGraphics._f2730_ positiveSide, ComponentGraphics._f2730_ positiveSideR)
+        void SetLineDirection(Dictionary<FTCircuit, bool> circuits, FTCircuit circ, FTProject prj, FTConnector con, FTConnector con2, FTConnector line_con, int line_dir, ComponentGraphics.ConnectorStyle positiveSide, ComponentGraphics.ConnectorStyle positiveSideR)
         {
             try
             {
@@ -559,34 +559,34 @@ namespace GalriVia
                                 // The four calls cover direction codes 4, 6, 8 and 2. Each pairs
                                 // an orientation with its opposite, so at most the branch whose
                                 // code matches con does anything.
-                                SetLineDirection(circuits, circ, prj, con, con2, line_con, 4, ComponentGraphics._f2730_.INTL, ComponentGraphics._f2730_.INTR);
-                                SetLineDirection(circuits, circ, prj, con, con2, line_con, 6, ComponentGraphics._f2730_.INTR, ComponentGraphics._f2730_.INTL);
-                                SetLineDirection(circuits, circ, prj, con, con2, line_con, 8, ComponentGraphics._f2730_.INTT, ComponentGraphics._f2730_.INTB);
-                                SetLineDirection(circuits, circ, prj, con, con2, line_con, 2, ComponentGraphics._f2730_.INTB, ComponentGraphics._f2730_.INTT);
+                                SetLineDirection(circuits, circ, prj, con, con2, line_con, 4, ComponentGraphics.ConnectorStyle.INTL, ComponentGraphics.ConnectorStyle.INTR);
+                                SetLineDirection(circuits, circ, prj, con, con2, line_con, 6, ComponentGraphics.ConnectorStyle.INTR, ComponentGraphics.ConnectorStyle.INTL);
+                                SetLineDirection(circuits, circ, prj, con, con2, line_con, 8, ComponentGraphics.ConnectorStyle.INTT, ComponentGraphics.ConnectorStyle.INTB);
+                                SetLineDirection(circuits, circ, prj, con, con2, line_con, 2, ComponentGraphics.ConnectorStyle.INTB, ComponentGraphics.ConnectorStyle.INTT);
                                 
 
                                 {
                                     bool xpos = 
-                                        GraphProps._f10fa_ == ComponentGraphics._f2730_.INTL ||
-                                        GraphProps._f10fa_ == ComponentGraphics._f2730_.INTR;
+                                        GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTL ||
+                                        GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTR;
 
                                     bool ypos =
-                                        GraphProps._f10fa_ == ComponentGraphics._f2730_.INTT ||
-                                        GraphProps._f10fa_ == ComponentGraphics._f2730_.INTB;
+                                        GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTT ||
+                                        GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTB;
 
                                     bool connected = false;
 
                                     if (xpos)
                                     {
-                                        if (con2.component.GraphProps._f10fa_ == ComponentGraphics._f2730_.INTL ||
-                                            con2.component.GraphProps._f10fa_ == ComponentGraphics._f2730_.INTR)
+                                        if (con2.component.GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTL ||
+                                            con2.component.GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTR)
                                                 connected = true;
                                     }
 
                                     if (ypos)
                                     {
-                                        if (con2.component.GraphProps._f10fa_ == ComponentGraphics._f2730_.INTT ||
-                                            con2.component.GraphProps._f10fa_ == ComponentGraphics._f2730_.INTB)
+                                        if (con2.component.GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTT ||
+                                            con2.component.GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTB)
                                         connected = true;
                                     }
 
@@ -608,10 +608,10 @@ namespace GalriVia
 
                     // Matching by shared id is done only for the four axis orientations. An empty
                     // id skips it, so potentials without an id are never joined this way.
-                    if (GraphProps._f10fa_ == ComponentGraphics._f2730_.INTL ||
-                        GraphProps._f10fa_ == ComponentGraphics._f2730_.INTR ||
-                        GraphProps._f10fa_ == ComponentGraphics._f2730_.INTT ||
-                        GraphProps._f10fa_ == ComponentGraphics._f2730_.INTB)
+                    if (GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTL ||
+                        GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTR ||
+                        GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTT ||
+                        GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTB)
                     {
 
                         string strPM_ID = _f2650_(FTConst._f2f92_);
@@ -626,18 +626,18 @@ namespace GalriVia
                                     {
                                         bool same_axis = false;
 
-                                        if (GraphProps._f10fa_ == ComponentGraphics._f2730_.INTL ||
-                                            GraphProps._f10fa_ == ComponentGraphics._f2730_.INTR)
+                                        if (GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTL ||
+                                            GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTR)
                                         {
-                                            if (comp.GraphProps._f10fa_ == ComponentGraphics._f2730_.INTL ||
-                                                comp.GraphProps._f10fa_ == ComponentGraphics._f2730_.INTR)
+                                            if (comp.GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTL ||
+                                                comp.GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTR)
                                                 same_axis = true;
                                         }
-                                        else if (GraphProps._f10fa_ == ComponentGraphics._f2730_.INTT ||
-                                            GraphProps._f10fa_ == ComponentGraphics._f2730_.INTB)
+                                        else if (GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTT ||
+                                            GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTB)
                                         {
-                                            if (comp.GraphProps._f10fa_ == ComponentGraphics._f2730_.INTT ||
-                                                comp.GraphProps._f10fa_ == ComponentGraphics._f2730_.INTB)
+                                            if (comp.GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTT ||
+                                                comp.GraphProps._f10fa_ == ComponentGraphics.ConnectorStyle.INTB)
                                                 same_axis = true;
                                         }
 
@@ -986,7 +986,7 @@ namespace GalriVia
         {
             // _f287a_ is set after construction on top of the seven constructor options. The
             // extent then grows by the extent of every object attached to a connector.
-            ComponentGraphics._c12c_._c12f_ extentOptions = new ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+            ComponentGraphics.GraphicsLayer._c12f_ extentOptions = new ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
 
             extentOptions._f287a_ = true;
 
@@ -1020,19 +1020,19 @@ namespace GalriVia
             return default_color;
         }
 
-        private void DrawText(System.Drawing.Graphics g, _c14b_ canvas, double zoom, double border, System.Drawing.Point canvasPoint, string text, PointD offset, ComponentGraphics._f2721_ alignX, ComponentGraphics._f2722_ alignY, Color back_color)
+        private void DrawText(System.Drawing.Graphics g, _c14b_ canvas, double zoom, double border, System.Drawing.Point canvasPoint, string text, PointD offset, ComponentGraphics.HorizontalAlign alignX, ComponentGraphics.VerticalAlign alignY, Color back_color)
         {
             // The short overloads use a font size of 7 scaled by zoom, black text by default, and
             // flip_text_pos true.
             DrawLabel(g, canvas, zoom, border, 7.0 * zoom, canvasPoint, text, offset, alignX, alignY, back_color, Color.Black, true, false, false);
         }
 
-        private void DrawText(System.Drawing.Graphics g, _c14b_ canvas, double zoom, double border, System.Drawing.Point canvasPoint, string text, PointD offset, ComponentGraphics._f2721_ alignX, ComponentGraphics._f2722_ alignY, Color back_color, Color color)
+        private void DrawText(System.Drawing.Graphics g, _c14b_ canvas, double zoom, double border, System.Drawing.Point canvasPoint, string text, PointD offset, ComponentGraphics.HorizontalAlign alignX, ComponentGraphics.VerticalAlign alignY, Color back_color, Color color)
         {
             DrawLabel(g, canvas, zoom, border, 7.0 * zoom, canvasPoint, text, offset, alignX, alignY, back_color, color, true, false, false);
         }
 
-        private void DrawText(System.Drawing.Graphics g, _c14b_ canvas, double zoom, double border, System.Drawing.Point canvasPoint, string text, PointD offset, ComponentGraphics._f2721_ alignX, ComponentGraphics._f2722_ alignY, Color back_color, bool flip_text_pos, bool emphasized)
+        private void DrawText(System.Drawing.Graphics g, _c14b_ canvas, double zoom, double border, System.Drawing.Point canvasPoint, string text, PointD offset, ComponentGraphics.HorizontalAlign alignX, ComponentGraphics.VerticalAlign alignY, Color back_color, bool flip_text_pos, bool emphasized)
         {
             DrawLabel(g, canvas, zoom, border, 7.0 * zoom, canvasPoint, text, offset, alignX, alignY, back_color, Color.Black, flip_text_pos, emphasized, false);
         }
@@ -1042,7 +1042,7 @@ namespace GalriVia
         /// offset (1,-2), border 3, zoom 2 and canvas point (100,100) give (106,88), then 2 more
         /// pixels down.
         /// </summary>
-        private void DrawTextLabel(System.Drawing.Graphics g, _c14b_ canvas, double zoom, double border, double fontSize, System.Drawing.Point canvasPoint, string text, PointD offset, ComponentGraphics._f2721_ alignX, ComponentGraphics._f2722_ alignY, Color back_color, Color color)
+        private void DrawTextLabel(System.Drawing.Graphics g, _c14b_ canvas, double zoom, double border, double fontSize, System.Drawing.Point canvasPoint, string text, PointD offset, ComponentGraphics.HorizontalAlign alignX, ComponentGraphics.VerticalAlign alignY, Color back_color, Color color)
         {
             if (g == null)
                 return;
@@ -1057,26 +1057,26 @@ namespace GalriVia
                 // alignment is swapped to keep the text on the same visual side.
                 if (GraphProps._f0_ < 0.0)
                 {
-                    if (alignX == ComponentGraphics._f2721_.Left)
-                        alignX = ComponentGraphics._f2721_.Right;
-                    else if (alignX == ComponentGraphics._f2721_.Right)
-                        alignX = ComponentGraphics._f2721_.Left;
+                    if (alignX == ComponentGraphics.HorizontalAlign.Left)
+                        alignX = ComponentGraphics.HorizontalAlign.Right;
+                    else if (alignX == ComponentGraphics.HorizontalAlign.Right)
+                        alignX = ComponentGraphics.HorizontalAlign.Left;
                 }
 
                 if (GraphProps._f1_ < 0.0)
                 {
-                    if (alignY == ComponentGraphics._f2722_.Top)
-                        alignY = ComponentGraphics._f2722_.Bottom;
-                    else if (alignY == ComponentGraphics._f2722_.Bottom)
-                        alignY = ComponentGraphics._f2722_.Top;
+                    if (alignY == ComponentGraphics.VerticalAlign.Top)
+                        alignY = ComponentGraphics.VerticalAlign.Bottom;
+                    else if (alignY == ComponentGraphics.VerticalAlign.Bottom)
+                        alignY = ComponentGraphics.VerticalAlign.Top;
                 }
 
                 switch (alignX)
                 {
-                    case ComponentGraphics._f2721_.Left:
+                    case ComponentGraphics.HorizontalAlign.Left:
                         format.Alignment = System.Drawing.StringAlignment.Near;
                         break;
-                    case ComponentGraphics._f2721_.Right:
+                    case ComponentGraphics.HorizontalAlign.Right:
                         format.Alignment = System.Drawing.StringAlignment.Far;
                         break;
                     default:
@@ -1086,10 +1086,10 @@ namespace GalriVia
 
                 switch (alignY)
                 {
-                    case ComponentGraphics._f2722_.Top:
+                    case ComponentGraphics.VerticalAlign.Top:
                         format.LineAlignment = System.Drawing.StringAlignment.Near;
                         break;
-                    case ComponentGraphics._f2722_.Bottom:
+                    case ComponentGraphics.VerticalAlign.Bottom:
                         format.LineAlignment = System.Drawing.StringAlignment.Far;
                         break;
                     default:
@@ -1110,14 +1110,14 @@ namespace GalriVia
                 // The background rectangle must start at the text's top-left corner. StringFormat
                 // alignment only moves the text, so the measured size is subtracted by hand for
                 // centre, right and bottom alignment.
-                if (alignX == ComponentGraphics._f2721_.Center)
+                if (alignX == ComponentGraphics.HorizontalAlign.Center)
                     rectLocation.X -= size.Width / 2;
-                else if (alignX == ComponentGraphics._f2721_.Right)
+                else if (alignX == ComponentGraphics.HorizontalAlign.Right)
                     rectLocation.X -= size.Width;
 
-                if (alignY == ComponentGraphics._f2722_.Center)
+                if (alignY == ComponentGraphics.VerticalAlign.Center)
                     rectLocation.Y -= size.Height / 2;
-                else if (alignY == ComponentGraphics._f2722_.Bottom)
+                else if (alignY == ComponentGraphics.VerticalAlign.Bottom)
                     rectLocation.Y -= size.Height;
 
                 if (canvas != null)

@@ -7,9 +7,9 @@ namespace GalriVia
 	{
 		public partial class ComponentGraphics
 		{
-			public partial class _c12c_
+			public partial class GraphicsLayer
 			{
-				public partial struct _s23_
+				public partial struct Primitive
 				{
 					/// <summary>
 					/// Endpoint snap for a line, a polyline segment, a rectangle-like shape or an
@@ -32,14 +32,14 @@ namespace GalriVia
 						double oy = options._f2880_ ? offsetY : 0;
 						switch (type)
 						{
-						case _f279e_.Line:
-						case _f279e_._e15e_:
+						case ShapeType.Line:
+						case ShapeType._e15e_:
 							{
 								// A polyline segment runs from vertex index-1 to vertex index, so
 								// index must lie in 1..Length-1; for example, 4 vertices give
 								// segments 1, 2 and 3. Any other index returns false before points
 								// is touched.
-								if (type == _f279e_._e15e_)
+								if (type == ShapeType._e15e_)
 								{ if (index < 1 || index >= _f27aa_.Length) { hit_point = new PointD(); return false; } }
 								// The angle is scaled by _f2704_ and truncated to int, so
 								// rotations too small to survive truncation are treated as none
@@ -55,7 +55,7 @@ namespace GalriVia
 									py = rotY;
 								}
 
-								if (type == _f279e_._e15e_)
+								if (type == ShapeType._e15e_)
 								{
 									// The segment vertices are written into the shared x1..x2
 									// fields so the endpoint code below serves lines and polylines
@@ -75,7 +75,7 @@ namespace GalriVia
 
 								// The borrowed fields are zeroed again, so a polyline never keeps
 								// a stale segment in x1..x2 for later callers.
-								if (type == _f279e_._e15e_) { x1 = y1 = x2 = y2 = 0; }
+								if (type == ShapeType._e15e_) { x1 = y1 = x2 = y2 = 0; }
 
 								// The endpoints are ordered by X so the start point is always the
 								// leftmost. Each Y moves with its X so the pair stays intact.
@@ -106,9 +106,9 @@ namespace GalriVia
 								hit_point = new PointD(nearX, nearY);
 								return true;
 							}
-						case _f279e_.Rectangle:
-						case _f279e_._e15f_:
-						case _f279e_.Text:
+						case ShapeType.Rectangle:
+						case ShapeType._e15f_:
+						case ShapeType.Text:
 							{
 								// The shape's own rotation is undone first, about its centre
 								// _f5db_/_f5ea_, and then the outer rotation. This is the reverse
@@ -185,7 +185,7 @@ namespace GalriVia
 								hit_point = new PointD(nearX, nearY);
 								return true;
 							}
-						case _f279e_.Arc:
+						case ShapeType.Arc:
 							{
 								if ((int)(angle * _f2704_) != 0)
 								{
@@ -221,7 +221,7 @@ namespace GalriVia
 								}
 								break;
 							}
-						case _f279e_._e160_:
+						case ShapeType._e160_:
 							{
 								if ((int)(_f27a5_ * _f2704_) != 0)
 								{
@@ -302,7 +302,7 @@ namespace GalriVia
 						double sy = options._f287e_ ? scaleY : 1;
 						double ox = options._f2880_ ? offsetX : 0;
 						double oy = options._f2880_ ? offsetY : 0;
-						if (type == _f279e_.Marker)
+						if (type == ShapeType.Marker)
 						{
 							if ((int)(angle * _f2704_) != 0)
 							{
@@ -342,8 +342,8 @@ namespace GalriVia
 						double oy = options._f2880_ ? offsetY : 0;
 						switch (type)
 						{
-						case _f279e_.Line:
-						case _f279e_._e15e_:
+						case ShapeType.Line:
+						case ShapeType._e15e_:
 							{
 								if ((int)(angle * _f2704_) != 0)
 								{
@@ -352,7 +352,7 @@ namespace GalriVia
 									px = rotX;
 									py = rotY;
 								}
-								if (type == _f279e_._e15e_)
+								if (type == ShapeType._e15e_)
 								{
 									x1 = _f27aa_[index - 1];
 									y1 = _f27ab_[index - 1];
@@ -367,7 +367,7 @@ namespace GalriVia
 								double endX = refX + x2 * sx + ox;
 								double endY = refY + y2 * sy + oy;
 
-								if (type == _f279e_._e15e_) { x1 = y1 = x2 = y2 = 0; }
+								if (type == ShapeType._e15e_) { x1 = y1 = x2 = y2 = 0; }
 
 								double midX = (startX + endX) / 2;
 								double midY = (startY + endY) / 2;
@@ -378,9 +378,9 @@ namespace GalriVia
 								{ hit_point = new PointD(midX, midY); return true; }
 								break;
 							}
-						case _f279e_.Rectangle:
-						case _f279e_._e15f_:
-						case _f279e_.Text:
+						case ShapeType.Rectangle:
+						case ShapeType._e15f_:
+						case ShapeType.Text:
 							{
 								if ((int)(_f27a5_ * _f2704_) != 0)
 								{
@@ -484,10 +484,10 @@ namespace GalriVia
 								}
 								break;
 							}
-						case _f279e_.Circle:
-						case _f279e_.Arc:
-						case _f279e_.Ellipse:
-						case _f279e_._e160_:
+						case ShapeType.Circle:
+						case ShapeType.Arc:
+						case ShapeType.Ellipse:
+						case ShapeType._e160_:
 							{
 								// For round shapes the outer rotation is undone before the shape's
 								// own, which is the reverse of the order used for rectangles.
@@ -645,10 +645,10 @@ namespace GalriVia
 						double oy = options._f2880_ ? offsetY : 0;
 						switch (type)
 						{
-						case _f279e_.Circle:
-						case _f279e_.Arc:
-						case _f279e_.Ellipse:
-						case _f279e_._e160_:
+						case ShapeType.Circle:
+						case ShapeType.Arc:
+						case ShapeType.Ellipse:
+						case ShapeType._e160_:
 							{
 								double centerX = refX + x1 * sx + ox;
 								double centerY = refY + y1 * sy + oy;

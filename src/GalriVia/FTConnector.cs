@@ -38,7 +38,7 @@ namespace GalriVia {
 		private bool m_show_p, m_show_q;
 		public bool _f2af0_, _f2af1_, _f2af2_;
 		
-		public _c297_ _f1d51_;
+		public MediumType _f1d51_;
 
 		private FTLine m_line;
     public FTConnector connection;
@@ -49,7 +49,7 @@ namespace GalriVia {
     
 	  public bool _f2b05_;
     
-	  public FTComponent.ComponentGraphics._c12c_ layer;
+	  public FTComponent.ComponentGraphics.GraphicsLayer layer;
     
 	  public string name, label;
 		private string m_designation;
@@ -68,12 +68,12 @@ namespace GalriVia {
 
     public bool _f2aed_ {
       get {
-        return _f1d51_ == _c297_.Pneumatic ||
-               _f1d51_ == _c297_.Hydraulic ||
-               _f1d51_ == _c297_.Electric  ||
-               _f1d51_ == _c297_.Digital   ||
-               _f1d51_ == _c297_.Grafcet   ||
-               _f1d51_ == _c297_.Rotational;
+        return _f1d51_ == MediumType.Pneumatic ||
+               _f1d51_ == MediumType.Hydraulic ||
+               _f1d51_ == MediumType.Electric  ||
+               _f1d51_ == MediumType.Digital   ||
+               _f1d51_ == MediumType.Grafcet   ||
+               _f1d51_ == MediumType.Rotational;
       }
     }
     
@@ -97,13 +97,13 @@ namespace GalriVia {
           designation.GraphProps.extent.Width = 10;
           designation.GraphProps.extent.Height = 10;
           PointD pos = FTObject._f26b3_(term.GraphProps.rotation, new GalriVia.PointD(0, (term.GraphProps.extent.Height/2)+8));
-          FTComponent.ComponentGraphics._f2721_ h_align = FTComponent.ComponentGraphics._f2721_.Center;
-          FTComponent.ComponentGraphics._f2722_ v_align = FTComponent.ComponentGraphics._f2722_.Center;
+          FTComponent.ComponentGraphics.HorizontalAlign h_align = FTComponent.ComponentGraphics.HorizontalAlign.Center;
+          FTComponent.ComponentGraphics.VerticalAlign v_align = FTComponent.ComponentGraphics.VerticalAlign.Center;
 
-          if(pos.X < -10) h_align = FTComponent.ComponentGraphics._f2721_.Right;
-          if(pos.X > 10) h_align = FTComponent.ComponentGraphics._f2721_.Left;
-          if(pos.Y < -10) v_align = FTComponent.ComponentGraphics._f2722_.Bottom;
-          if(pos.Y > 10) v_align = FTComponent.ComponentGraphics._f2722_.Top;
+          if(pos.X < -10) h_align = FTComponent.ComponentGraphics.HorizontalAlign.Right;
+          if(pos.X > 10) h_align = FTComponent.ComponentGraphics.HorizontalAlign.Left;
+          if(pos.Y < -10) v_align = FTComponent.ComponentGraphics.VerticalAlign.Bottom;
+          if(pos.Y > 10) v_align = FTComponent.ComponentGraphics.VerticalAlign.Top;
 
           pos.Offset(term.GraphProps.center);
           designation.GraphProps.origin = pos;
@@ -117,7 +117,7 @@ namespace GalriVia {
               "Arial", font_size, System.Drawing.FontStyle.Regular, 0f, System.Drawing.Color.Black,
               h_align, v_align, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_
           );
-          designation.GraphProps.text_box._f651_ = term._f29c3_(circ._f2126_(prj));
+          designation.GraphProps.text_box._f651_ = term._f29c3_(circ.GetDesignationFormat(prj));
           circ.Components.Add(designation);
           term._f262c_ = designation;
           designation._f2a5d_ = term;
@@ -170,11 +170,11 @@ namespace GalriVia {
 		/// far end toward the connector. For example, a vertical stub from y=0 to y=10 ending at
 		/// the connector gives y=6.
 		/// </summary>
-		private bool FindEndLine(FTComponent.ComponentGraphics._c12c_._s23_ p, out double x, out double y, out double bx, out double by, out bool vertical, double bus) {
+		private bool FindEndLine(FTComponent.ComponentGraphics.GraphicsLayer.Primitive p, out double x, out double y, out double bx, out double by, out bool vertical, double bus) {
 			x = y = bx = by = 0;
 			vertical = false;
 			try {
-				if (p._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line) {
+				if (p._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
 					PointD end = GraphProps._f2af3_;
           if(System.Math.Abs(p.x1-p.x2) < 15*bus && System.Math.Abs(p.y1-p.y2) < 15*bus) {
   					if (FTCompare._f2c3b_(p.x1, p.x2) && FTCompare._f2c3b_(p.x1, end.X)) {
@@ -230,17 +230,17 @@ namespace GalriVia {
 		/// a long line or rectangle edge (longer than 15*bus) perpendicular to the stub. The point
 		/// must be within 0.2*bus of it and at least 1*bus from its ends.
 		/// </summary>
-		private bool CrossesLine(FTComponent.ComponentGraphics._c12c_._s23_ p, PointD pt, double dx, double dy, bool vertical, double bus) {
+		private bool CrossesLine(FTComponent.ComponentGraphics.GraphicsLayer.Primitive p, PointD pt, double dx, double dy, bool vertical, double bus) {
 			try {
 				pt.Offset(dx, dy);
 				double tol_len = bus * 1;
 				double tol = bus * 0.2;
-				if (p._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line) {
+				if (p._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
 					if (vertical && FTCompare._f2c3b_(p.y1, p.y2) && System.Math.Abs(p.y1 - pt.Y) < tol &&
 						((p.x1 <= pt.X - tol_len && p.x2 >= pt.X + tol_len) || (p.x2 <= pt.X - tol_len && p.x1 >= pt.X + tol_len)) && System.Math.Abs(p.x1-p.x2) > 15*bus) {
 						return true;
 					}
-				} else if (p._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Rectangle) {
+				} else if (p._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle) {
 					if (vertical) {
 						if ((System.Math.Abs(p.y1 - pt.Y) < tol || System.Math.Abs(p.y1 + p.h - pt.Y) < tol) &&
 							((p.x1 <= pt.X - tol_len && p.x1 + p.w >= pt.X + tol_len) || (p.x1 + p.w <= pt.X - tol_len && p.x1 >= pt.X + tol_len))) {
@@ -249,12 +249,12 @@ namespace GalriVia {
 					}
 				}
 				if(!vertical) {
-					if (p._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line) {
+					if (p._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
 						if (FTCompare._f2c3b_(p.x1, p.x2) && System.Math.Abs(p.x1 - pt.X) < tol &&
 							((p.x1 <= pt.X - tol_len && p.x2 >= pt.X + tol_len) || (p.x2 <= pt.X - tol_len && p.x1 >= pt.X + tol_len)) && System.Math.Abs(p.x1-p.x2) > 15*bus) {
 							return true;
 						}
-					} else if (p._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Rectangle && !vertical) {
+					} else if (p._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle && !vertical) {
 						if ((System.Math.Abs(p.x1 - pt.X) < tol || System.Math.Abs(p.x1 + p.w - pt.X) < tol) &&
 							((p.y1 <= pt.Y - tol_len && p.y1 + p.h >= pt.Y + tol_len) || (p.y1 + p.h <= pt.Y - tol_len && p.y1 >= pt.Y + tol_len))) {
 							if(System.Math.Abs(p.h) > 15*bus) return true;
@@ -266,9 +266,9 @@ namespace GalriVia {
 			return false;
 		}
 		
-		private bool EndsAt(FTComponent.ComponentGraphics._c12c_._s23_ p, PointD pt) {
+		private bool EndsAt(FTComponent.ComponentGraphics.GraphicsLayer.Primitive p, PointD pt) {
 			try {
-				if (p._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line) {
+				if (p._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
 					if (FTCompare._f2c3b_(p.x1, pt.X) && FTCompare._f2c3b_(p.y1, pt.Y)) return true;
 					if (FTCompare._f2c3b_(p.x2, pt.X) && FTCompare._f2c3b_(p.y2, pt.Y)) return true;
 				}
@@ -288,17 +288,17 @@ namespace GalriVia {
 			try {
 				if (only_check) {
 					if (this._f2b05_) return true;
-					foreach (FTComponent.ComponentGraphics._c12c_ lay in component.GraphProps.Layers) {
+					foreach (FTComponent.ComponentGraphics.GraphicsLayer lay in component.GraphProps.Layers) {
 						if (lay.get_prim_count > 0) {
-							foreach (FTComponent.ComponentGraphics._c12c_._s23_ prim in lay._f288f_) {
+							foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in lay._f288f_) {
 								double x, y, bx, by;
 								bool vertical;
-								if(prim._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line) {
+								if(prim._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
 									if (FindEndLine(prim, out x, out y, out bx, out by, out vertical, scale)) {
-										foreach (FTComponent.ComponentGraphics._c12c_ lay2 in component.GraphProps.Layers) {
+										foreach (FTComponent.ComponentGraphics.GraphicsLayer lay2 in component.GraphProps.Layers) {
 											if (lay2.get_prim_count > 0) {
-												foreach (FTComponent.ComponentGraphics._c12c_._s23_ prim2 in lay2._f288f_) {
-													if (prim2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line || prim2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Rectangle) {
+												foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim2 in lay2._f288f_) {
+													if (prim2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line || prim2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle) {
 														if (CrossesLine(prim2, new GalriVia.PointD(bx, by), (lay.reference_x-lay2.reference_x),
 															(lay.reference_y-lay2.reference_y), vertical, scale)) {
 															return true;
@@ -313,19 +313,19 @@ namespace GalriVia {
 						}
 					}
 				} else if (!this._f2b05_ && this._f2b0b_) {
-					foreach (FTComponent.ComponentGraphics._c12c_ lay in component.GraphProps.Layers) {
+					foreach (FTComponent.ComponentGraphics.GraphicsLayer lay in component.GraphProps.Layers) {
 						if (lay.get_prim_count > 0) {
-							List<FTComponent.ComponentGraphics._c12c_._s23_> new_prims = new List<FTComponent.ComponentGraphics._c12c_._s23_>();
-							foreach (FTComponent.ComponentGraphics._c12c_._s23_ prim in lay._f288f_) {
-								FTComponent.ComponentGraphics._c12c_._s23_ new_prim = prim;
+							List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> new_prims = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
+							foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in lay._f288f_) {
+								FTComponent.ComponentGraphics.GraphicsLayer.Primitive new_prim = prim;
 								double x, y, bx, by;
 								bool vertical;
-								if(!this._f2b05_ && prim._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line) {
+								if(!this._f2b05_ && prim._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) {
 									if (FindEndLine(prim, out x, out y, out bx, out by, out vertical, scale)) {
-										foreach (FTComponent.ComponentGraphics._c12c_ lay2 in component.GraphProps.Layers) {
+										foreach (FTComponent.ComponentGraphics.GraphicsLayer lay2 in component.GraphProps.Layers) {
 											if(lay2.get_prim_count > 0) {
-												foreach (FTComponent.ComponentGraphics._c12c_._s23_ prim2 in lay2._f288f_) {
-													if (prim2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line || prim2._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Rectangle) {
+												foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim2 in lay2._f288f_) {
+													if (prim2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line || prim2._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle) {
 														if (!this._f2b05_ && CrossesLine(prim2, new PointD(bx, by), (lay.reference_x-lay2.reference_x),
 															(lay.reference_y-lay2.reference_y), vertical, scale)) {
 															_f2b04_ = _f2b03_.None;
@@ -395,10 +395,10 @@ namespace GalriVia {
 				if (this._f2b05_) {
 					_f2b05_ = false;
 					_f2b04_ = _f2b03_.None;
-					foreach (FTComponent.ComponentGraphics._c12c_ lay in component.GraphProps.Layers) {
-						List<FTComponent.ComponentGraphics._c12c_._s23_> new_prims = new List<FTComponent.ComponentGraphics._c12c_._s23_>();
-						foreach (FTComponent.ComponentGraphics._c12c_._s23_ prim in lay._f288f_) {
-							FTComponent.ComponentGraphics._c12c_._s23_ new_prim = prim;
+					foreach (FTComponent.ComponentGraphics.GraphicsLayer lay in component.GraphProps.Layers) {
+						List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> new_prims = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
+						foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim in lay._f288f_) {
+							FTComponent.ComponentGraphics.GraphicsLayer.Primitive new_prim = prim;
 							if (prim._f27a4_ && EndsAt(prim, GraphProps._f2af3_)
 							 || EndsAt(prim, GraphProps._f2af4_)) {
 								result = true;
@@ -472,14 +472,14 @@ namespace GalriVia {
 		
 		public _c145_ GraphProps = new _c145_();
 		
-	  public FTConnector(_c297_ type) {
+	  public FTConnector(MediumType type) {
 	  	_f26ad_ = ObjectType.Connector;
 	  	this._f1d51_ = type;
-      GraphProps.extent = new _s19_(10, 10);
+      GraphProps.extent = new SizeD(10, 10);
 	  }
 		
 		public bool _f2b0a_ { get  {
-			return _f1d51_ == _c297_._e1d5_ || _f1d51_ == _c297_._e1d4_ || _f1d51_ == _c297_._e1d6_ || _f1d51_ == _c297_._e1d7_ || _f1d51_ == _c297_.RotationalLabel;
+			return _f1d51_ == MediumType._e1d5_ || _f1d51_ == MediumType._e1d4_ || _f1d51_ == MediumType._e1d6_ || _f1d51_ == MediumType._e1d7_ || _f1d51_ == MediumType.RotationalLabel;
 		}}
 		
 		/// <summary>
@@ -496,7 +496,7 @@ namespace GalriVia {
 		/// example, "X" with "X1" taken becomes "X2". Otherwise the designation is marked
 		/// unresolved with a leading "?".
 		/// </summary>
-		public void _f2b0c_(FTComponent term, FTCircuit._cee_<FTComponent> comps) {
+		public void _f2b0c_(FTComponent term, FTCircuit.ComponentList<FTComponent> comps) {
 			try {
 				if(term != null && component != null) {
 					if(component._f2a6e_._f2a67_ && component._f2a6e_.designating_system == FTComponent.DesignatingSystem._e16b_) {
@@ -548,7 +548,7 @@ namespace GalriVia {
 		/// </summary>
 		public void _f2b0d_() {
 			try {
-				if(this._f1d51_ == FTObject._c297_._e1d4_) {
+				if(this._f1d51_ == FTObject.MediumType._e1d4_) {
 					if(_f2b00_ == null) _f2b00_ = new _c144_();
 					_f2b00_._f8e1_ = "solenoid-valve-coil-target";
 					bool left;
@@ -573,21 +573,21 @@ namespace GalriVia {
 						_f2b00_.description = "~ElectricValveActuation";
 						_f2b00_._f2aec_ = false;
 					}
-				} else if(this._f1d51_ == FTObject._c297_.Pneumatic) {
+				} else if(this._f1d51_ == FTObject.MediumType.Pneumatic) {
 					if(layer.name.ToUpper() == "EXTSUPL") _f2b08_ = "SEL";
 					else if(layer.name.ToUpper() == "EXTSUPR") _f2b08_ = "SER";
 					else if(layer.name.ToUpper() == "APNEUL") _f2b08_ = "PL";
 					else if(layer.name.ToUpper() == "APNEUR") _f2b08_ = "PR";
 					else if(layer.name.ToUpper() == "APNEUEML") _f2b08_ = "PL";
 					else if(layer.name.ToUpper() == "APNEUEMR") _f2b08_ = "PR";
-				} else if(this._f1d51_ == FTObject._c297_.Hydraulic) {
+				} else if(this._f1d51_ == FTObject.MediumType.Hydraulic) {
 					if(layer.name.ToUpper() == "EXTSUPL") _f2b08_ = "SEL";
 					else if(layer.name.ToUpper() == "EXTSUPR") _f2b08_ = "SER";
 					else if(layer.name.ToUpper() == "AHYDL") _f2b08_ = "HL";
 					else if(layer.name.ToUpper() == "AHYDR") _f2b08_ = "HR";
 					else if(layer.name.ToUpper() == "AHYDEML") _f2b08_ = "HL";
 					else if(layer.name.ToUpper() == "AHYDEMR") _f2b08_ = "HR";
-				} else if(this._f1d51_ == FTObject._c297_._e1d6_) {
+				} else if(this._f1d51_ == FTObject.MediumType._e1d6_) {
 					if(string.IsNullOrEmpty(_f2b08_) && layer.name.ToUpper().StartsWith("AMECHL")) _f2b08_ = "ML";
 					else if(string.IsNullOrEmpty(_f2b08_) && layer.name.ToUpper().StartsWith("AMECHR")) _f2b08_ = "MR";
 				}
@@ -597,7 +597,7 @@ namespace GalriVia {
 		}
 		
 		// only approximately equal coordinates:
-		public List<FTConnector> _f2b0f_(FTCircuit._cee_<FTComponent> comps) {
+		public List<FTConnector> _f2b0f_(FTCircuit.ComponentList<FTComponent> comps) {
 			// Returns null, not an empty list, when nothing lies within 1 unit or the connector is
 			// hidden. Callers must check for null.
 			List<FTConnector> term_list = null;
@@ -646,7 +646,7 @@ namespace GalriVia {
 		}
 
 		// approximately equal coordinates, consider only direction, not exact distance:
-		public bool _f2a52_(FTCircuit._cee_<FTComponent> comps) {
+		public bool _f2a52_(FTCircuit.ComponentList<FTComponent> comps) {
 			if(GraphProps.visible) {
 				try {
 					if(component._f26ad_ != default(ObjectType)) {
@@ -768,7 +768,7 @@ namespace GalriVia {
 		/// group and has _f2ad8_ equal to 1. It returns null if this connector is already connected
 		/// or if zero or several connectors are found.
 		/// </summary>
-		public FTComponent _f2b14_(FTCircuit._cee_<FTComponent> component_list) {
+		public FTComponent _f2b14_(FTCircuit.ComponentList<FTComponent> component_list) {
 			if(this.connection != null) return null;
 			List<FTConnector> found = _f2b0f_(component_list);
 			if(found == null || found.Count != 1) return null;
@@ -792,7 +792,7 @@ namespace GalriVia {
     /// if there is none. For example, con_pos Top with the terminal's connector on Top adds 180
     /// degrees.
     /// </summary>
-    public void _f2b16_(FTCircuit._cee_<FTComponent> new_comps, FTComponent term, Pos con_pos) {
+    public void _f2b16_(FTCircuit.ComponentList<FTComponent> new_comps, FTComponent term, Pos con_pos) {
 			FTComponent comp = this.component;
 			double rot = comp.GraphProps.rotation;
 			Pos c1 = con_pos;
@@ -832,7 +832,7 @@ namespace GalriVia {
 				// The terminal origin is its top-left corner. Its connector centre sits at the
 				// rotated, scaled offset from the terminal centre, and half the 10x10 connector
 				// extent is added back.
-				term.GraphProps.origin = this.Origin + new _s19_(
+				term.GraphProps.origin = this.Origin + new SizeD(
 						-(dx + term.GraphProps.extent.Width/2-5), 
 						-(dy + term.GraphProps.extent.Height/2-5));
 			}
@@ -844,7 +844,7 @@ namespace GalriVia {
 				group.GraphProps.layer = comp.GraphProps.layer;
 				new_comps.Add(group);
 				comp.GroupParent = group;
-				group._f2a1d_ = new FTCircuit._cee_<FTComponent>(2, new_comps._f1dc5_);
+				group._f2a1d_ = new FTCircuit.ComponentList<FTComponent>(2, new_comps._f1dc5_);
 				group._f2a1d_.Add(comp);
 			}
 			term.GroupParent = group;
@@ -852,7 +852,7 @@ namespace GalriVia {
 			group._f2478_();
     }
     
-    public void AttachTerminalMirrored(FTCircuit._cee_<FTComponent> new_comps, FTComponent term, Pos con_pos) {
+    public void AttachTerminalMirrored(FTCircuit.ComponentList<FTComponent> new_comps, FTComponent term, Pos con_pos) {
     	try {
   			FTComponent comp = this.component;
   			double rot = comp.GraphProps.rotation;
@@ -898,7 +898,7 @@ namespace GalriVia {
   					FTObject._f26b1_(0, rot, x, y);
   				term.GraphProps._f0_ = comp.GraphProps._f0_;
   				term.GraphProps._f1_ = comp.GraphProps._f1_;
-  				term.GraphProps.origin = this.Origin + new _s19_(
+  				term.GraphProps.origin = this.Origin + new SizeD(
   						-(dx + term.GraphProps.extent.Width/2-5), 
   						-(dy + term.GraphProps.extent.Height/2-5));
   			}
@@ -910,7 +910,7 @@ namespace GalriVia {
   				group.GraphProps.layer = comp.GraphProps.layer;
   				new_comps.Add(group);
   				comp.GroupParent = group;
-  				group._f2a1d_ = new FTCircuit._cee_<FTComponent>(2, new_comps._f1dc5_);
+  				group._f2a1d_ = new FTCircuit.ComponentList<FTComponent>(2, new_comps._f1dc5_);
   				group._f2a1d_.Add(comp);
   			}
   			term.GroupParent = group;
@@ -949,8 +949,8 @@ namespace GalriVia {
 				new PointD(x + 4 * zoom, y + 5 * zoom)
 			};
 			TransformPoints(center, rotation, scale_x, scale_y, pts);
-			FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, center, pts[0]);
-			FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, pts[1], pts[2]);
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, pen, center, pts[0]);
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, pen, pts[1], pts[2]);
 		}
 
 		public void DrawExhaust(System.Drawing.Graphics g, System.Drawing.Pen pen, double rotation, double scale_x, double scale_y, double zoom, System.Drawing.PointF offset) {
@@ -963,9 +963,9 @@ namespace GalriVia {
 				new PointD(x, y + 8 * zoom)
 			};
 			TransformPoints(center, rotation, scale_x, scale_y, pts);
-			FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, pts[0], pts[1]);
-			FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, pts[1], pts[2]);
-			FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, pts[2], pts[0]);
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, pen, pts[0], pts[1]);
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, pen, pts[1], pts[2]);
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, pen, pts[2], pts[0]);
 		}
 
 		public void DrawSilencer(System.Drawing.Graphics g, System.Drawing.Pen pen, double rotation, double scale_x, double scale_y, double zoom, System.Drawing.PointF offset) {
@@ -988,15 +988,15 @@ namespace GalriVia {
 				new PointD(x, y + 14.5 * zoom)
 			};
 			TransformPoints(center, rotation, scale_x, scale_y, pts);
-			FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, pts[0], pts[1]);
-			FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, pts[0], pts[2]);
-			FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, pts[1], pts[3]);
-			FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, pts[2], pts[3]);
-			FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, pts[4], pts[5]);
-			FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, pts[6], pts[7]);
-			FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, pts[8], pts[9]);
-			FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, pts[10], pts[12]);
-			FTComponent.ComponentGraphics._c12c_._s23_.DrawLine(g, pen, pts[11], pts[12]);
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, pen, pts[0], pts[1]);
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, pen, pts[0], pts[2]);
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, pen, pts[1], pts[3]);
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, pen, pts[2], pts[3]);
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, pen, pts[4], pts[5]);
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, pen, pts[6], pts[7]);
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, pen, pts[8], pts[9]);
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, pen, pts[10], pts[12]);
+			FTComponent.ComponentGraphics.GraphicsLayer.Primitive.DrawLine(g, pen, pts[11], pts[12]);
 		}
 
 		public void Draw(System.Drawing.Graphics g, double zoom, System.Drawing.PointF offset) {
@@ -1078,7 +1078,7 @@ namespace GalriVia {
 		public Pos _f2b1f_(bool exact_edge, bool consider_macro_parent) {
 			if(component._f26ad_ == default(ObjectType)) return Pos.Center;
 			if(component._f26ad_ == ObjectType._e133_) return Pos.Center;
-			FTComponent.ComponentGraphics._c12c_._c12f_ opts = new FTComponent.ComponentGraphics._c12c_._c12f_(true, true, true, true, true, true, true);
+			FTComponent.ComponentGraphics.GraphicsLayer._c12f_ opts = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
 			opts._f2878_ = false;
 			RectangleD bounds = component.GraphProps.GetRealExtent(opts);
 			// A component of at most 10x10 whose first layer has no primitives falls back to the
@@ -1223,7 +1223,7 @@ namespace GalriVia {
 							split_partner = split_con.connection;
 							split_con.line = line2.Clone(true, true);
 							split_con.line.connector = split_con;
-							split = split_con.line._f269e_(circ, sindex2, drop_center.X, drop_center.Y, color, thickness, style, FTComponent.ComponentGraphics._f2730_.None);
+							split = split_con.line._f269e_(circ, sindex2, drop_center.X, drop_center.Y, color, thickness, style, FTComponent.ComponentGraphics.ConnectorStyle.None);
 							if(split != null) {
 								comp2 = split;
 								drop_con = split._f2adb_();
@@ -1792,7 +1792,7 @@ namespace GalriVia {
 		  return ic;
 		}
 		
-		private unsafe static double LineCost(_s17_ line, RectangleD* rects, int rect_count) {
+		private unsafe static double LineCost(Segment line, RectangleD* rects, int rect_count) {
       double t = FTCompare._f2c3b_(line.p1.Y, line.p2.Y) ? System.Math.Abs(line.p1.X - line.p2.X) : System.Math.Abs(line.p1.Y - line.p2.Y);
       for(int j = 0; j < rect_count; j++) {
         RectangleD rect = rects[j];
@@ -1808,7 +1808,7 @@ namespace GalriVia {
       for(int i = 1; i < array_len; i++) {
         double pxx2 = p_array[i].X;
         double pyy2 = p_array[i].Y;
-        _s17_ line = new _s17_(new PointD(pxx, pyy), new PointD(pxx2, pyy2));
+        Segment line = new Segment(new PointD(pxx, pyy), new PointD(pxx2, pyy2));
         double t = FTCompare._f2c3b_(pyy, pyy2) ? System.Math.Abs(pxx - pxx2) : System.Math.Abs(pyy - pyy2);
         r += t;
         // test for collision with rectangles:
@@ -1834,7 +1834,7 @@ namespace GalriVia {
       for(int i = 1; i < p_array.Count; i++) {
         double pxx2 = offset.X + p_array[i].X;
         double pyy2 = offset.Y + p_array[i].Y;
-        _s17_ line = new _s17_(new PointD(pxx, pyy), new PointD(pxx2, pyy2));
+        Segment line = new Segment(new PointD(pxx, pyy), new PointD(pxx2, pyy2));
         double t = FTCompare._f2c3b_(pyy, pyy2) ? System.Math.Abs(pxx - pxx2) : System.Math.Abs(pyy - pyy2);
         r += t;
         // test for collision with rectangles:
@@ -1854,7 +1854,7 @@ namespace GalriVia {
       return true;
 		}
 
-		private static double IntersectsWith(RectangleD rect, _s17_ l) {
+		private static double IntersectsWith(RectangleD rect, Segment l) {
 			return IntersectsWith(rect, l.p1.X, l.p1.Y, l.p2.X, l.p2.Y);
 		}
 		
@@ -2060,11 +2060,11 @@ namespace GalriVia {
 		private unsafe static double CostMoveX(PointD* p_array, RectangleD* rects, int rect_count, double cost,
 				int i, double new_x) {
 			double r = cost
-        - LineCost(new _s17_(p_array[i], p_array[i-1]), rects, rect_count)
-        - LineCost(new _s17_(p_array[i], p_array[i+1]), rects, rect_count);
+        - LineCost(new Segment(p_array[i], p_array[i-1]), rects, rect_count)
+        - LineCost(new Segment(p_array[i], p_array[i+1]), rects, rect_count);
       p_array[i].X = new_x;
-      r += LineCost(new _s17_(p_array[i], p_array[i-1]), rects, rect_count)
-          + LineCost(new _s17_(p_array[i], p_array[i+1]), rects, rect_count);
+      r += LineCost(new Segment(p_array[i], p_array[i-1]), rects, rect_count)
+          + LineCost(new Segment(p_array[i], p_array[i+1]), rects, rect_count);
       return r;
 		}
 		
@@ -2081,11 +2081,11 @@ namespace GalriVia {
 		private unsafe static double CostMoveY(PointD* p_array, RectangleD* rects, int rect_count, double cost,
 				int i, double new_y) {
 			double r = cost
-        - LineCost(new _s17_(p_array[i], p_array[i-1]), rects, rect_count)
-        - LineCost(new _s17_(p_array[i], p_array[i+1]), rects, rect_count);
+        - LineCost(new Segment(p_array[i], p_array[i-1]), rects, rect_count)
+        - LineCost(new Segment(p_array[i], p_array[i+1]), rects, rect_count);
       p_array[i].Y = new_y;
-      r += LineCost(new _s17_(p_array[i], p_array[i-1]), rects, rect_count)
-          + LineCost(new _s17_(p_array[i], p_array[i+1]), rects, rect_count);
+      r += LineCost(new Segment(p_array[i], p_array[i-1]), rects, rect_count)
+          + LineCost(new Segment(p_array[i], p_array[i+1]), rects, rect_count);
 			return r;
 		}
 		
@@ -2102,13 +2102,13 @@ namespace GalriVia {
 		private unsafe static double CostMoveX2(PointD* p_array, RectangleD* rects, int rect_count, double cost,
 				int i, double new_x) {
 			double r = cost
-        - LineCost(new _s17_(p_array[i], p_array[i-1]), rects, rect_count)
-        - LineCost(new _s17_(p_array[i-1], p_array[i-2]), rects, rect_count)
-        - LineCost(new _s17_(p_array[i], p_array[i+1]), rects, rect_count);
+        - LineCost(new Segment(p_array[i], p_array[i-1]), rects, rect_count)
+        - LineCost(new Segment(p_array[i-1], p_array[i-2]), rects, rect_count)
+        - LineCost(new Segment(p_array[i], p_array[i+1]), rects, rect_count);
       p_array[i].X = p_array[i-1].X = new_x;
-      r += LineCost(new _s17_(p_array[i], p_array[i-1]), rects, rect_count)
-          + LineCost(new _s17_(p_array[i-1], p_array[i-2]), rects, rect_count)
-          + LineCost(new _s17_(p_array[i], p_array[i+1]), rects, rect_count);
+      r += LineCost(new Segment(p_array[i], p_array[i-1]), rects, rect_count)
+          + LineCost(new Segment(p_array[i-1], p_array[i-2]), rects, rect_count)
+          + LineCost(new Segment(p_array[i], p_array[i+1]), rects, rect_count);
 			return r;
 		}
 		
@@ -2126,13 +2126,13 @@ namespace GalriVia {
 		private unsafe static double CostMoveY2(PointD* p_array, RectangleD* rects, int rect_count, double cost,
 				int i, double new_y) {
 			double r = cost
-        - LineCost(new _s17_(p_array[i], p_array[i-1]), rects, rect_count)
-        - LineCost(new _s17_(p_array[i-1], p_array[i-2]), rects, rect_count)
-        - LineCost(new _s17_(p_array[i], p_array[i+1]), rects, rect_count);
+        - LineCost(new Segment(p_array[i], p_array[i-1]), rects, rect_count)
+        - LineCost(new Segment(p_array[i-1], p_array[i-2]), rects, rect_count)
+        - LineCost(new Segment(p_array[i], p_array[i+1]), rects, rect_count);
       p_array[i].Y = p_array[i-1].Y = new_y;
-      r += LineCost(new _s17_(p_array[i], p_array[i-1]), rects, rect_count)
-          + LineCost(new _s17_(p_array[i-1], p_array[i-2]), rects, rect_count)
-          + LineCost(new _s17_(p_array[i], p_array[i+1]), rects, rect_count);
+      r += LineCost(new Segment(p_array[i], p_array[i-1]), rects, rect_count)
+          + LineCost(new Segment(p_array[i-1], p_array[i-2]), rects, rect_count)
+          + LineCost(new Segment(p_array[i], p_array[i+1]), rects, rect_count);
 			return r;
 		}
 		
@@ -2148,7 +2148,7 @@ namespace GalriVia {
     /// Marks each grid cell whose padded area the segment touches. The cell geometry (10000/8 =
     /// 1250, padding 2 and 4) must match the grid built in _f2b57_.
     /// </summary>
-    private unsafe static void FlagGridCells(_s17_ line, RectangleD** rect_grid, bool* rects_flag) {
+    private unsafe static void FlagGridCells(Segment line, RectangleD** rect_grid, bool* rects_flag) {
 			int width = 10000;
 			int height = 10000;
       int ii = 0;
@@ -2223,7 +2223,7 @@ namespace GalriVia {
     		bool vertical = p.X == p1.X;
     		bool next_horizontal = p.Y == p2.Y;
     		bool next_vertical = p.X == p2.X;
-        _s17_ line = new _s17_(p, p1);
+        Segment line = new Segment(p, p1);
         // One flag per cell of the 8x8 obstacle grid. The buffer is filled fresh for each segment
         // by FlagGridCells, and it is stack memory that lives until Route returns.
         bool* rects_flag = stackalloc bool[64];
@@ -2508,7 +2508,7 @@ namespace GalriVia {
 			}
 			
 			public PointD _f2af3_, _f2af4_;
-			public _s19_ extent;
+			public SizeD extent;
 			public int Layer;
 			public State state, _f2656_;
 			private int flags = 0;

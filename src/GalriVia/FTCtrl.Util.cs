@@ -9,7 +9,7 @@ namespace GalriVia
   /// <summary>
 	///  FTファイルローダー
 	/// </summary>
-	public partial class _c1eb_
+	public partial class FTFileIO
   {
     #region XMLReader
 
@@ -99,7 +99,7 @@ namespace GalriVia
       return 0;
     }
     private PointD _f3758_(string internal_name1, double default_value1, string internal_name2, double default_value2) => new PointD(_f3755_(internal_name1, default_value1), _f3755_(internal_name2, default_value2));
-    private _s19_ _f3759_(string internal_name1, double default_value1, string internal_name2, double default_value2) => new _s19_(_f3755_(internal_name1, default_value1), _f3755_(internal_name2, default_value2));
+    private SizeD _f3759_(string internal_name1, double default_value1, string internal_name2, double default_value2) => new SizeD(_f3755_(internal_name1, default_value1), _f3755_(internal_name2, default_value2));
 
     /// <summary>
     /// Accepts space- or tab-separated values, and repeated separators are ignored. A single bad
@@ -150,7 +150,7 @@ namespace GalriVia
     /// A missing or empty attribute gives default_value. Any other unrecognised text gives
     /// Technology.NA, not default_value.
     /// </summary>
-    private FTObject._c297_ _f375d_(string internal_name, FTObject._c297_ default_value)
+    private FTObject.MediumType _f375d_(string internal_name, FTObject.MediumType default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (string.IsNullOrEmpty(attr)) return default_value;
@@ -168,22 +168,22 @@ namespace GalriVia
     /// A null value or any unmatched text maps to Technology.NA. The comparison is exact and
     /// case-sensitive.
     /// </summary>
-    public static FTObject._c297_ _f2ae0_(string value)
+    public static FTObject.MediumType _f2ae0_(string value)
     {
       if (value != null) {
-        if (value == _f3510_) return FTObject._c297_.Pneumatic;
-        else if (value == _f3511_) return FTObject._c297_.Hydraulic;
-        else if (value == _f3513_) return FTObject._c297_.Electric;
-        else if (value == _f3514_) return FTObject._c297_._e1d4_;
-        else if (value == _f3515_) return FTObject._c297_._e1d7_;
-        else if (value == _f3516_) return FTObject._c297_.Digital;
-        else if (value == _f3517_) return FTObject._c297_.Grafcet;
-        else if (value == _f3518_) return FTObject._c297_.Mechanical;
-        else if (value == _f3519_) return FTObject._c297_._e1d6_;
-        else if (value == _f34f6_) return FTObject._c297_.Rotational;
-        else if (value == _f36e2_) return FTObject._c297_.RotationalLabel;
+        if (value == _f3510_) return FTObject.MediumType.Pneumatic;
+        else if (value == _f3511_) return FTObject.MediumType.Hydraulic;
+        else if (value == _f3513_) return FTObject.MediumType.Electric;
+        else if (value == _f3514_) return FTObject.MediumType._e1d4_;
+        else if (value == _f3515_) return FTObject.MediumType._e1d7_;
+        else if (value == _f3516_) return FTObject.MediumType.Digital;
+        else if (value == _f3517_) return FTObject.MediumType.Grafcet;
+        else if (value == _f3518_) return FTObject.MediumType.Mechanical;
+        else if (value == _f3519_) return FTObject.MediumType._e1d6_;
+        else if (value == _f34f6_) return FTObject.MediumType.Rotational;
+        else if (value == _f36e2_) return FTObject.MediumType.RotationalLabel;
       }
-      return FTObject._c297_.NA;
+      return FTObject.MediumType.NA;
     }
     /// <summary>
     /// Unmatched values fall back to default_value, so adding a system here also needs a case in
@@ -214,18 +214,18 @@ namespace GalriVia
       }
       return default_value;
     }
-    private FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection _f3761_(string internal_name, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection default_value)
+    private FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection _f3761_(string internal_name, FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
-        if (attr == "0") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.E;
-        else if (attr == "45") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.NE;
-        else if (attr == "90") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.N;
-        else if (attr == "135") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.NW;
-        else if (attr == "180") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.W;
-        else if (attr == "225") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.SW;
-        else if (attr == "270") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.S;
-        else if (attr == "315") return FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.SE;
+        if (attr == "0") return FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.E;
+        else if (attr == "45") return FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.NE;
+        else if (attr == "90") return FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.N;
+        else if (attr == "135") return FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.NW;
+        else if (attr == "180") return FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.W;
+        else if (attr == "225") return FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.SW;
+        else if (attr == "270") return FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.S;
+        else if (attr == "315") return FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.SE;
       }
       return default_value;
     }
@@ -264,12 +264,12 @@ namespace GalriVia
     /// Matches the attribute against the enum member names, ignoring case, so renaming a member
     /// changes which stored text is accepted.
     /// </summary>
-    private FTComponent.ComponentGraphics._f2730_ _f3764_(string internal_name, FTComponent.ComponentGraphics._f2730_ default_value)
+    private FTComponent.ComponentGraphics.ConnectorStyle _f3764_(string internal_name, FTComponent.ComponentGraphics.ConnectorStyle default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
         attr = attr.ToLower();
-        foreach (FTComponent.ComponentGraphics._f2730_ v in Enum.GetValues(typeof(FTComponent.ComponentGraphics._f2730_))) {
+        foreach (FTComponent.ComponentGraphics.ConnectorStyle v in Enum.GetValues(typeof(FTComponent.ComponentGraphics.ConnectorStyle))) {
           if (v.ToString().ToLower() == attr) return v;
         }
       }
@@ -484,13 +484,13 @@ namespace GalriVia
       }
       return default_value;
     }
-    private FTComponent.ComponentGraphics._f2721_ _f377c_(string internal_name, FTComponent.ComponentGraphics._f2721_ default_value)
+    private FTComponent.ComponentGraphics.HorizontalAlign _f377c_(string internal_name, FTComponent.ComponentGraphics.HorizontalAlign default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
-        if (attr == _f350a_) return FTComponent.ComponentGraphics._f2721_.Left;
-        else if (attr == _f350b_) return FTComponent.ComponentGraphics._f2721_.Center;
-        else if (attr == _f350c_) return FTComponent.ComponentGraphics._f2721_.Right;
+        if (attr == _f350a_) return FTComponent.ComponentGraphics.HorizontalAlign.Left;
+        else if (attr == _f350b_) return FTComponent.ComponentGraphics.HorizontalAlign.Center;
+        else if (attr == _f350c_) return FTComponent.ComponentGraphics.HorizontalAlign.Right;
       }
       return default_value;
     }
@@ -499,14 +499,14 @@ namespace GalriVia
     /// The centre case compares against strHAlignCenter, so horizontal and vertical alignment share
     /// one "center" keyword.
     /// </summary>
-    private FTComponent.ComponentGraphics._f2722_ _f377d_(string internal_name, FTComponent.ComponentGraphics._f2722_ default_value)
+    private FTComponent.ComponentGraphics.VerticalAlign _f377d_(string internal_name, FTComponent.ComponentGraphics.VerticalAlign default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
-        if (attr == _f350d_) return FTComponent.ComponentGraphics._f2722_.Top;
-        else if (attr == _f350b_) return FTComponent.ComponentGraphics._f2722_.Center;
-        else if (attr == _f350e_) return FTComponent.ComponentGraphics._f2722_.Baseline;
-        else if (attr == _f350f_) return FTComponent.ComponentGraphics._f2722_.Bottom;
+        if (attr == _f350d_) return FTComponent.ComponentGraphics.VerticalAlign.Top;
+        else if (attr == _f350b_) return FTComponent.ComponentGraphics.VerticalAlign.Center;
+        else if (attr == _f350e_) return FTComponent.ComponentGraphics.VerticalAlign.Baseline;
+        else if (attr == _f350f_) return FTComponent.ComponentGraphics.VerticalAlign.Bottom;
       }
       return default_value;
     }
@@ -589,7 +589,7 @@ namespace GalriVia
     /// Connectors go straight into new_layer. Primitives are collected in temp_prim_list and added
     /// in one batch at the end.
     /// </summary>
-    private bool _f3782_(FTComponent.ComponentGraphics graphics, FTComponent.ComponentGraphics._c12c_ new_layer, List<_s4e_> connector_circuit_infos, Dictionary<string, string> labels, Dictionary<string, string> old_designation_mapping)
+    private bool _f3782_(FTComponent.ComponentGraphics graphics, FTComponent.ComponentGraphics.GraphicsLayer new_layer, List<_s4e_> connector_circuit_infos, Dictionary<string, string> labels, Dictionary<string, string> old_designation_mapping)
     {
       // Maps a text's UID to that text's index in temp_prim_list. It is used after the loop to
       // attach connector IDs to texts.
@@ -604,7 +604,7 @@ namespace GalriVia
         if (nodetype == XmlNodeType.Element) {
           #region Element
 
-          FTComponent.ComponentGraphics._c12c_._s23_ prim = new FTComponent.ComponentGraphics._c12c_._s23_();
+          FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
 
           if (name == _f3573_) {
             if (input.HasAttributes) {
@@ -673,7 +673,7 @@ namespace GalriVia
                 var color = _f3778_(_f352f_, Color.Black);
                 var color_fill = _f3778_(_f353d_, Color.Transparent);
                 var color_fill2 = _f3778_(_f36e3_, color_fill);
-                prim._f27b0_(pos, size, _f3755_(_f352e_, _f252d_), color, color_fill, color_fill2, _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3761_(_f36e1_, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.None));
+                prim._f27b0_(pos, size, _f3755_(_f352e_, _f252d_), color, color_fill, color_fill2, _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3761_(_f36e1_, FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.None));
               }
             }
           }
@@ -823,12 +823,12 @@ namespace GalriVia
               // getStringArray is the last argument because it reads the element content.
               // Arguments are evaluated left to right, so every attribute getter before it runs
               // first.
-              prim.AddText(pos, _f375b_(_f3551_, _f3552_), _f377e_(_f3537_, FontStyle.Regular), _f3755_(_f353c_, 10), _f377c_(_f3553_, FTComponent.ComponentGraphics._f2721_.Left), _f377d_(_f3554_, FTComponent.ComponentGraphics._f2722_.Center), _f3755_(_f354b_, 0), _f3755_(_f3555_, 1), _f3755_(_f36eb_, 1), color, _f3778_(_f353d_, Color.Transparent), _f375c_(_f354f_, new string[] { "" }), 0);
+              prim.AddText(pos, _f375b_(_f3551_, _f3552_), _f377e_(_f3537_, FontStyle.Regular), _f3755_(_f353c_, 10), _f377c_(_f3553_, FTComponent.ComponentGraphics.HorizontalAlign.Left), _f377d_(_f3554_, FTComponent.ComponentGraphics.VerticalAlign.Center), _f3755_(_f354b_, 0), _f3755_(_f3555_, 1), _f3755_(_f36eb_, 1), color, _f3778_(_f353d_, Color.Transparent), _f375c_(_f354f_, new string[] { "" }), 0);
             }
           }
           else if (name == _f3556_) {
             if (input.HasAttributes) {
-              FTObject._c297_ tech = _f375d_(_f355d_, FTObject._c297_.NA);
+              FTObject.MediumType tech = _f375d_(_f355d_, FTObject.MediumType.NA);
               PointD pos = _f3758_(_f3542_, 0, _f3543_, 0);
               double ext = _f3755_(_f3544_, 0);
               FTConnector con = new FTConnector(tech);
@@ -836,7 +836,7 @@ namespace GalriVia
               con.GraphProps._f2af3_ = new PointD(pos.X, pos.Y);
               // The diameter attribute is doubled for the extent, so a value of 1.5 gives a 3 by 3
               // box.
-              con.GraphProps.extent = new _s19_(ext * 2, ext * 2);
+              con.GraphProps.extent = new SizeD(ext * 2, ext * 2);
               var attr_name = _f375b_(_f35b6_, null);
               if (attr_name != null)
                 con._f2b08_ = attr_name;
@@ -858,7 +858,7 @@ namespace GalriVia
                   con._f2b00_._f8e1_ = pic;
                 }
               }
-              if (con._f1d51_ == FTObject._c297_.Pneumatic) {
+              if (con._f1d51_ == FTObject.MediumType.Pneumatic) {
                 // The stored flag means "manual", so it is inverted. A missing attribute gives
                 // true, which makes _pneuvzline false.
                 con._f2b05_ = !_f3777_(_f36d9_, true);
@@ -872,7 +872,7 @@ namespace GalriVia
           }
           else _f3856_();
 
-          if (prim._f27a1_ != FTComponent.ComponentGraphics._c12c_._s23_._f279e_.None) _f3710_.Add(prim);
+          if (prim._f27a1_ != FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.None) _f3710_.Add(prim);
           #endregion
         }
         else if (nodetype == XmlNodeType.EndElement) {

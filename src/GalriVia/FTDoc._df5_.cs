@@ -7,7 +7,7 @@ using System.Xml;
 
 namespace GalriVia
 {
-	public partial class _c1eb_
+	public partial class FTFileIO
 	{
 		/// <summary>
 		/// Returns the line stored under line_key, creating and registering an empty one on first
@@ -28,7 +28,7 @@ namespace GalriVia
 					line._f261a_ = new FTComponent._c132_();
 					line._f261a_.MoName = mo_name;
 				}
-				_c166_._c167_ libItem = null;
+				ComponentLibrary.ComponentClass libItem = null;
 				libItem = _f808_._f2dee_(line._f261a_.MoName);
 				// If the library has no item for this name, Parameter stays null or empty and the
 				// next call for the same key tries the lookup again.
@@ -243,15 +243,15 @@ namespace GalriVia
 					// non-empty primitive array.
 					if(new_component.GraphProps.Layers != null && new_component.GraphProps.Layers.Length == 1 && new_component.GraphProps.Layers[0]._f288d_ == 1)
 					{
-						FTComponent.ComponentGraphics._c12c_._s23_[] prim = new_component.GraphProps.Layers[0]._f288f_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Circle) new_component._f26ad_ = FTObject.ObjectType._e137_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Arc) new_component._f26ad_ = FTObject.ObjectType._e137_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Ellipse) new_component._f26ad_ = FTObject.ObjectType._e137_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.EllipticalArc) new_component._f26ad_ = FTObject.ObjectType._e137_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Rectangle) new_component._f26ad_ = FTObject.ObjectType._e135_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line) new_component._f26ad_ = FTObject.ObjectType._e138_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Path) new_component._f26ad_ = FTObject.ObjectType._e136_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Bitmap) new_component._f26ad_ = FTObject.ObjectType.Bitmap;
+						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prim = new_component.GraphProps.Layers[0]._f288f_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Circle) new_component._f26ad_ = FTObject.ObjectType._e137_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc) new_component._f26ad_ = FTObject.ObjectType._e137_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Ellipse) new_component._f26ad_ = FTObject.ObjectType._e137_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.EllipticalArc) new_component._f26ad_ = FTObject.ObjectType._e137_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle) new_component._f26ad_ = FTObject.ObjectType._e135_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) new_component._f26ad_ = FTObject.ObjectType._e138_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Path) new_component._f26ad_ = FTObject.ObjectType._e136_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Bitmap) new_component._f26ad_ = FTObject.ObjectType.Bitmap;
 					}
 				}
 			}
@@ -712,11 +712,11 @@ namespace GalriVia
 		/// is no data or no document could be built, and otherwise the list, which is empty if
 		/// parsing failed.
 		/// </summary>
-		public FTCircuit._cee_<FTComponent> _f3861_(double new_basic_scale)
+		public FTCircuit.ComponentList<FTComponent> _f3861_(double new_basic_scale)
 		{
 			if(!_f3860_())
 				return null;		
-			var clipboard_comp_list = new FTCircuit._cee_<FTComponent>();
+			var clipboard_comp_list = new FTCircuit.ComponentList<FTComponent>();
 			try
 			{
 				// Any non-XML data that is at least 5 characters long reaches the loop with the
@@ -1018,7 +1018,7 @@ namespace GalriVia
 			_f3729_(_f3543_,         con.GraphProps._f2af3_.Y);
 			_f3729_(_f3544_,           con_w_2);
 			
-			if(con._f1d51_ == FTObject._c297_.Pneumatic && con._f2b05_)
+			if(con._f1d51_ == FTObject.MediumType.Pneumatic && con._f2b05_)
 				_f372a_(_f36d9_, false);
 
 			if(!con.GraphProps.visible)

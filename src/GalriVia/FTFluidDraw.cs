@@ -15,11 +15,11 @@ using System.Security.Cryptography;
 
 namespace GalriVia
 {
-	public partial class _c1a4_
+	public partial class ForeignCircuitParser
 	{
         static void _f2ef0_(FTComponent comp,
             FTComponent templateWV,
-            FTCircuit._cee_<FTComponent> circ_comps)
+            FTCircuit.ComponentList<FTComponent> circ_comps)
         {
             try
             {
@@ -64,17 +64,17 @@ namespace GalriVia
                 Dictionary<string, FTConnector> comp_connectors = new Dictionary<string, FTConnector>();
                 Dictionary<FTConnector, PointD> comp_connector_centers = new Dictionary<FTConnector, PointD>();
                 double min_con_offset_x = 1000000;
-                foreach (FTComponent.ComponentGraphics._c12c_ lyr in templateWV.GraphProps.Layers)
+                foreach (FTComponent.ComponentGraphics.GraphicsLayer lyr in templateWV.GraphProps.Layers)
                     if (lyr.name == "CON" + num.ToString() && lyr._f286c_ != null)
                     {
                         foreach (FTConnector con in lyr._f286c_)
-                            if (con._f1d51_ == FTObject._c297_.Pneumatic || con._f1d51_ == FTObject._c297_.Hydraulic)
+                            if (con._f1d51_ == FTObject.MediumType.Pneumatic || con._f1d51_ == FTObject.MediumType.Hydraulic)
                                 if (con.GraphProps._f2af3_.X < min_con_offset_x)
                                     min_con_offset_x = con.GraphProps._f2af3_.X;
                         // Only the first layer with a matching name is used.
                         break;
                     }
-                foreach (FTComponent.ComponentGraphics._c12c_ lyr in comp.GraphProps.Layers)
+                foreach (FTComponent.ComponentGraphics.GraphicsLayer lyr in comp.GraphProps.Layers)
                     if (lyr._f286c_ != null)
                     {
                         List<FTConnector> lyr_connectors = new List<FTConnector>();
@@ -87,7 +87,7 @@ namespace GalriVia
                                 // AssignConnectorsToLayer. A duplicate number throws, and the
                                 // empty catch then abandons the whole conversion partway through.
                                 if (con.GraphProps.visible) comp_connectors.Add(con._f2b08_, con);
-                                if (con._f1d51_ == FTObject._c297_.Pneumatic || con._f1d51_ == FTObject._c297_.Hydraulic)
+                                if (con._f1d51_ == FTObject.MediumType.Pneumatic || con._f1d51_ == FTObject.MediumType.Hydraulic)
                                 {
                                     comp_connector_centers.Add(con, con.Center);
                                     if (con._f2b08_.StartsWith("C"))
@@ -174,7 +174,7 @@ namespace GalriVia
                             // AssignConnectorsToLayer.
                             lyr._f286c_ = lyr_connectors.ToArray();
 
-                            FTComponent.ComponentGraphics._c12c_._s23_ span = new FTComponent.ComponentGraphics._c12c_._s23_();
+                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive span = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                             // This overwrites the position count read from VALUECLASS and the
                             // reset position parsed from POS_RESET, so neither reaches the span.
                             rom = pos = 1;
@@ -182,7 +182,7 @@ namespace GalriVia
                             // single 36 by 48 box from (-12, -24) to (24, 24), whatever VALUECLASS
                             // held.
                             span._f27b0_(new RectangleD(-18 * rom + 6, -24, 36 * rom, 48), 0, System.Drawing.Color.Transparent, System.Drawing.Color.Black, LineStyle.STY_STDLINE);
-                            lyr._f2892_(new FTComponent.ComponentGraphics._c12c_._s23_[] { span });
+                            lyr._f2892_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { span });
                         }
                         else
                             lyr._f286c_ = null;
@@ -231,13 +231,13 @@ namespace GalriVia
                 if (string.Compare(comp._f2ac7_("EXT_L"), "T") == 0)
                 {
                     extl = true;
-                    FTComponent.ComponentGraphics._c12c_ lyr = comp.GraphProps._f274a_("EXTSUPL");
+                    FTComponent.ComponentGraphics.GraphicsLayer lyr = comp.GraphProps._f274a_("EXTSUPL");
                     AssignConnectorsToLayer("SEL", "EXTSUPL", comp_connectors, template_components, lyr);
                 }
                 if (string.Compare(comp._f2ac7_("EXT_R"), "T") == 0)
                 {
                     extr = true;
-                    FTComponent.ComponentGraphics._c12c_ lyr = comp.GraphProps._f274a_("EXTSUPR");
+                    FTComponent.ComponentGraphics.GraphicsLayer lyr = comp.GraphProps._f274a_("EXTSUPR");
                     AssignConnectorsToLayer("SER", "EXTSUPR", comp_connectors, template_components, lyr);
                 }
                 string dominant = comp._f2ac7_("DOMINANT");
@@ -331,7 +331,7 @@ namespace GalriVia
                         if (template_components.ContainsKey(soamel))
                         {
                             me_rl = template_components[soamel];
-                            FTComponent.ComponentGraphics._c12c_ lyr = comp.GraphProps._f274a_(soamel);
+                            FTComponent.ComponentGraphics.GraphicsLayer lyr = comp.GraphProps._f274a_(soamel);
                             AssignConnectorsToLayer("ML", soamel, comp_connectors, template_components, lyr);
                         }
                 }
@@ -349,7 +349,7 @@ namespace GalriVia
                         if (template_components.ContainsKey(soamer))
                         {
                             ml = template_components[soamer];
-                            FTComponent.ComponentGraphics._c12c_ lyr = comp.GraphProps._f274a_(soamer);
+                            FTComponent.ComponentGraphics.GraphicsLayer lyr = comp.GraphProps._f274a_(soamer);
                             AssignConnectorsToLayer("MR", soamer, comp_connectors, template_components, lyr);
                         }
                 }
@@ -367,7 +367,7 @@ namespace GalriVia
                         if (template_components.ContainsKey(oactell))
                         {
                             pilot_el_pn_rl = template_components[oactell];
-                            FTComponent.ComponentGraphics._c12c_ lyr = comp.GraphProps._f274a_(oactell);
+                            FTComponent.ComponentGraphics.GraphicsLayer lyr = comp.GraphProps._f274a_(oactell);
                             AssignConnectorsToLayer("PL", oactell, comp_connectors, template_components, lyr);
                             // The electrical pilot connector is renamed Y1 here, and Y2 on the
                             // right side. Only the left one is marked reversed.
@@ -387,7 +387,7 @@ namespace GalriVia
                         if (template_components.ContainsKey(oactrr))
                         {
                             pilot_el_pn_rl2 = template_components[oactrr];
-                            FTComponent.ComponentGraphics._c12c_ lyr = comp.GraphProps._f274a_(oactrr);
+                            FTComponent.ComponentGraphics.GraphicsLayer lyr = comp.GraphProps._f274a_(oactrr);
                             AssignConnectorsToLayer("PR", oactrr, comp_connectors, template_components, lyr);
                             AssignConnectorsToLayer("ER", "Y2", oactrr, comp_connectors, template_components, lyr);
                         }
@@ -422,7 +422,7 @@ namespace GalriVia
         /// connector new_con_name. Electrical connectors also get coil data and are renumbered to
         /// new_con_name. Any failure is silently ignored.
         /// </summary>
-        static void AssignConnectorsToLayer(string con_name, string new_con_name, string tpl_layer_name, Dictionary<string, FTConnector> connectors, Dictionary<string, FTComponent> layer_components, FTComponent.ComponentGraphics._c12c_ layer)
+        static void AssignConnectorsToLayer(string con_name, string new_con_name, string tpl_layer_name, Dictionary<string, FTConnector> connectors, Dictionary<string, FTComponent> layer_components, FTComponent.ComponentGraphics.GraphicsLayer layer)
         {
             try
             {
@@ -437,7 +437,7 @@ namespace GalriVia
                         FTConnector myconn = layer_components[tpl_layer_name]._f2ae4_(new_con_name);
                         if (myconn != null)
                             con.GraphProps._f2af3_ = myconn.GraphProps._f2af3_;
-                        if (con._f1d51_ == FTObject._c297_.Electric)
+                        if (con._f1d51_ == FTObject.MediumType.Electric)
                         {
                             if (con._f2b00_ == null) con._f2b00_ = new FTConnector._c144_();
                             con._f2b00_._f8e1_ = "solenoid-valve-coil-target";
@@ -456,7 +456,7 @@ namespace GalriVia
         /// <summary>
         /// This overload keeps the connector's own number as the template connector number.
         /// </summary>
-        static void AssignConnectorsToLayer(string con_name, string tpl_layer_name, Dictionary<string, FTConnector> connectors, Dictionary<string, FTComponent> layer_components, FTComponent.ComponentGraphics._c12c_ layer)
+        static void AssignConnectorsToLayer(string con_name, string tpl_layer_name, Dictionary<string, FTConnector> connectors, Dictionary<string, FTComponent> layer_components, FTComponent.ComponentGraphics.GraphicsLayer layer)
             => AssignConnectorsToLayer(con_name, con_name, tpl_layer_name, connectors, layer_components, layer);
 	}
 }

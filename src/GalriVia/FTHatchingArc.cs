@@ -19,7 +19,7 @@ namespace GalriVia
 
         #region Constructor
 
-        public FTHatchingArc(_s4c_ center, double radius, double startAngleDegrees, double endAngleDegrees)
+        public FTHatchingArc(Vector2D center, double radius, double startAngleDegrees, double endAngleDegrees)
         {
             Center = center;
             Radius = radius;
@@ -44,7 +44,7 @@ namespace GalriVia
             double endAngle = 0.0;
             if (!GetAttributeValue(circNode, "end", out endAngle))
                 endAngle = 0.0;
-            Center = new _s4c_(cx, cy);
+            Center = new Vector2D(cx, cy);
             Radius = radius;
             StartAngle = Math.PI * (beginAngle / 180.0);
             EndAngle = Math.PI * (endAngle / 180.0);
@@ -62,7 +62,7 @@ namespace GalriVia
         /// <summary>
         /// Center position of the arc
         /// </summary>
-        public _s4c_ Center
+        public Vector2D Center
         {
             get;
             set;
@@ -120,7 +120,7 @@ namespace GalriVia
 
         #region Public Override Methods
 
-        public override _s4c_ GetCenter()
+        public override Vector2D GetCenter()
         {
             // This returns the point on the arc at the start angle, not the circle's center.
             return rolerCircle(this.StartAngle);
@@ -136,7 +136,7 @@ namespace GalriVia
         /// <param name="line"></param>
         /// <param name="intersectionPoints"></param>
         /// <returns></returns>
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<_s4c_> intersectionPoints)
+        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
         {
             if (line == null)
                 return _f32f7_.InvalidArguments;
@@ -144,10 +144,10 @@ namespace GalriVia
                 return _f32f7_.InvalidArguments;
             try
             {
-                _s4c_ E = this.Center; // center of sphere
+                Vector2D E = this.Center; // center of sphere
                 double R = this.Radius; // radius of sphere
-                _s4c_ Ro = line.StartVector; // origin of the line
-                _s4c_ Rd = line.DirectionVector; // direction of the line
+                Vector2D Ro = line.StartVector; // origin of the line
+                Vector2D Rd = line.DirectionVector; // direction of the line
                 // L is the distance from the line start to the closest point
                 // on the line to the sphere center
                 double L = -1.0 * (Ro - E) * Rd;
@@ -160,11 +160,11 @@ namespace GalriVia
                     return _f32f7_.OK;
                 double l1 = L + Math.Sqrt(rootparam); // distance from intersection 1 to start of line
                 double l2 = L - Math.Sqrt(rootparam); // distance from intersection 2 to start of line
-                _s4c_ p1 = Ro + l1 * Rd; // intersection 1 position
-                _s4c_ p2 = Ro + l2 * Rd; // intersection 2 position
+                Vector2D p1 = Ro + l1 * Rd; // intersection 1 position
+                Vector2D p2 = Ro + l2 * Rd; // intersection 2 position
                 // see if the found intersection points are actually on the arc
-                _s4c_ p1a = p1 - this.Center;
-                _s4c_ p2a = p2 - this.Center;
+                Vector2D p1a = p1 - this.Center;
+                Vector2D p2a = p2 - this.Center;
                 // Atan2 gives angles in (-π, π]. Shifting them into [0, 2π) lets them be compared
                 // with the start and end angles.
                 double beta1 = Math.Atan2(p1a.Y, p1a.X);
@@ -194,15 +194,15 @@ namespace GalriVia
                 // special case: check intersection with the closing lines
                 if (isClosed)
                 {
-                    _s4c_ x1 = rolerCircle(this.StartAngle);
-                    _s4c_ y1 = rolerCircle(this.EndAngle);
+                    Vector2D x1 = rolerCircle(this.StartAngle);
+                    Vector2D y1 = rolerCircle(this.EndAngle);
                     if (this.show_radius_to_center)
                     {
                         FTHatchingLineSegment line1 = new FTHatchingLineSegment(x1, Center);
                         FTHatchingLineSegment line2 = new FTHatchingLineSegment(Center, y1);
-                        List<_s4c_> z1 = new List<_s4c_>();
+                        List<Vector2D> z1 = new List<Vector2D>();
                         _f32f7_ ok1 = line1.CalculateIntersectionPoints(line, z1);
-                        List<_s4c_> z2 = new List<_s4c_>();
+                        List<Vector2D> z2 = new List<Vector2D>();
                         _f32f7_ ok2 = line2.CalculateIntersectionPoints(line, z2);
                         // The two radii are added only when neither of them lies on the hatching
                         // line, and the radii are checked against a list of their own for that
@@ -278,12 +278,12 @@ namespace GalriVia
         /// calculate the point on the arc at the given angle
         /// </summary>
         /// <param name="angle">angle in radians</param>
-        /// <returns>_s4c_ point on the arc</returns>
-        private _s4c_ rolerCircle(double angle)
+        /// <returns>Vector2D point on the arc</returns>
+        private Vector2D rolerCircle(double angle)
         {
             // This returns Center + Radius * (cos a, sin a), measured counter-clockwise in y-up
             // space.
-            _s4c_ a = Radius * new _s4c_(Math.Cos(angle), Math.Sin(angle));
+            Vector2D a = Radius * new Vector2D(Math.Cos(angle), Math.Sin(angle));
             return a + Center;
         }
 

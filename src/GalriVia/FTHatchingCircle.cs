@@ -18,7 +18,7 @@ namespace GalriVia
 
         #region Constructor
 
-        public FTHatchingCircle(_s4c_ center, double radius)
+        public FTHatchingCircle(Vector2D center, double radius)
         {
             Center = center;
             Radius = radius;
@@ -36,7 +36,7 @@ namespace GalriVia
             double radius = 1.0;
             if (!GetAttributeValue(circNode, "r", out radius))
                 radius = 1.0;
-            Center = new _s4c_(cx, cy);
+            Center = new Vector2D(cx, cy);
             Radius = radius;
         }
 
@@ -46,7 +46,7 @@ namespace GalriVia
 
         #region Public Properties
 
-        public _s4c_ Center
+        public Vector2D Center
         {
             get;
             set;
@@ -62,7 +62,7 @@ namespace GalriVia
 
         #region Public Override Methods
 
-        public override _s4c_ GetCenter()
+        public override Vector2D GetCenter()
         {
             return Center;
         }
@@ -77,7 +77,7 @@ namespace GalriVia
         /// <param name="line"></param>
         /// <param name="intersectionPoints"></param>
         /// <returns></returns>
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<_s4c_> intersectionPoints)
+        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
         {
             if (line == null)
                 return _f32f7_.InvalidArguments;

@@ -19,7 +19,7 @@ namespace GalriVia
 
         #region Constructor
 
-        public FTHatchingEllipse(_s4c_ center, double xRadius, double yRadius)
+        public FTHatchingEllipse(Vector2D center, double xRadius, double yRadius)
         {
             Center = center;
             XRadius = xRadius;
@@ -40,7 +40,7 @@ namespace GalriVia
             double ry = 1.0;
             if (!GetAttributeValue(circNode, "ry", out ry))
                 ry = 1.0;
-            Center = new _s4c_(cx, cy);
+            Center = new Vector2D(cx, cy);
             XRadius = rx;
             YRadius = ry;
         }
@@ -51,7 +51,7 @@ namespace GalriVia
 
         #region Public Properties
 
-        public _s4c_ Center
+        public Vector2D Center
         {
             get;
             set;
@@ -73,7 +73,7 @@ namespace GalriVia
 
         #region Public Override Methods
 
-        public override _s4c_ GetCenter()
+        public override Vector2D GetCenter()
         {
             return Center;
         }
@@ -88,7 +88,7 @@ namespace GalriVia
         /// <param name="line"></param>
         /// <param name="intersectionPoints"></param>
         /// <returns></returns>
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<_s4c_> intersectionPoints)
+        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
         {
             // Unlike the other shapes, null arguments are not checked here and are passed straight
             // on to FTHatchingEllipseArc.

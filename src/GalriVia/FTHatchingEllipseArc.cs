@@ -11,7 +11,7 @@ namespace GalriVia
         /// when reading.
         /// </summary>
         public const string FT_HATCHING_SHAPE_CIRCLE = "ellipse-arc";
-        public _s4c_ Center { get; set; }
+        public Vector2D Center { get; set; }
         public double XRadius { get; set; }
         public double YRadius { get; set; }
         private double _startAngle;
@@ -27,7 +27,7 @@ namespace GalriVia
                                                     // don't do it already.
         public bool IncludeCenterPoint { get; set; } // If this parameter is true, then the pi segment will be closed weith a line 
                                                     // going (through their other points) to the center of the ecclipse
-        public FTHatchingEllipseArc(_s4c_ center, double xRadius, double yRadius, double startAngleDegrees, double endAngleDegrees)
+        public FTHatchingEllipseArc(Vector2D center, double xRadius, double yRadius, double startAngleDegrees, double endAngleDegrees)
         {
             // Angles arrive in degrees and are kept in radians, e.g. 90 becomes π/2 (about
             // 1.5708).
@@ -64,7 +64,7 @@ namespace GalriVia
             if (!GetAttributeValue(circNode, "end", out end))
                 end = 0.0;
 
-            this.Center = new _s4c_(cx, cy);
+            this.Center = new Vector2D(cx, cy);
             this.XRadius = rx;
             this.YRadius = ry;
             // Missing angles default to 0; with both at 0 the arc test further down accepts only
@@ -79,12 +79,12 @@ namespace GalriVia
         /// <summary>
         /// The defining point is the arc's start point on the ellipse, not the centre.
         /// </summary>
-        public override _s4c_ GetCenter() { return PointAtPolarAngle(_startAngle); }
+        public override Vector2D GetCenter() { return PointAtPolarAngle(_startAngle); }
         //P{}=\frac{ae^{2}}{\sqrt{1-e^{2}cos^{2}(\theta})}
         //P\left\{x=\frac{a\sqrt{a^{2}-b^{2}}}{a^{2}}\cdot\cos\left(\theta\right)\right\}
         //y=\frac{b}{\sqrt{1-\left(\frac{\sqrt{b^{2}-a^{2}}}{b^{2}}\right)^{2}\cdot\sin\left(\theta\right)^{2}}}\cdot\sin\left(\theta\right)
 
-        private _s4c_ PointAtPolarAngle(double polarAngle)
+        private Vector2D PointAtPolarAngle(double polarAngle)
         {
             // Polar form of the ellipse about its centre: r = minor / sqrt(1 - e²·cos²θ), using
             // cos for a wide ellipse and sin for a tall one. For example, XRadius 2 and YRadius 1
@@ -93,19 +93,19 @@ namespace GalriVia
             {
                 double e = Math.Sqrt((this.XRadius * this.XRadius) - (this.YRadius * this.YRadius)) / this.XRadius;
                 double r = this.YRadius / Math.Sqrt(1.0 - Math.Pow(e, 2) * Math.Pow(Math.Cos(polarAngle), 2));
-                _s4c_ pr = new _s4c_(r * Math.Cos(polarAngle), r * Math.Sin(polarAngle));
+                Vector2D pr = new Vector2D(r * Math.Cos(polarAngle), r * Math.Sin(polarAngle));
                 return pr + this.Center;
             }
 
             {
                 double e = Math.Sqrt((this.YRadius * this.YRadius) - (this.XRadius * this.XRadius)) / this.YRadius;
                 double r = this.XRadius / Math.Sqrt(1.0 - Math.Pow(e, 2) * Math.Pow(Math.Sin(polarAngle), 2));
-                _s4c_ pr = new _s4c_(r * Math.Cos(polarAngle), r * Math.Sin(polarAngle));
+                Vector2D pr = new Vector2D(r * Math.Cos(polarAngle), r * Math.Sin(polarAngle));
                 return pr + this.Center;
             }
         }
 
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<_s4c_> pointList)
+        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> pointList)
         {
             if (line == null)
                 return _f32f7_.InvalidArguments;
@@ -176,31 +176,31 @@ namespace GalriVia
                 if (this._startAngle <= this._endAngle)      // Normal order
                 {
                     if (startTheta >= this._startAngle && startTheta <= this._endAngle)
-                        pointList.Add(new _s4c_(thetaX1 + Center.X, thetaY1 + Center.Y));
+                        pointList.Add(new Vector2D(thetaX1 + Center.X, thetaY1 + Center.Y));
                     if (endTheta >= this._startAngle && endTheta <= this._endAngle)
-                        pointList.Add(new _s4c_(thetaX2 + Center.X, thetaY2 + Center.Y));
+                        pointList.Add(new Vector2D(thetaX2 + Center.X, thetaY2 + Center.Y));
                 }
                 else    // Inverted (circular) order
                 {
                     if (startTheta >= this._startAngle || startTheta <= this._endAngle)
-                        pointList.Add(new _s4c_(thetaX1 + Center.X, thetaY1 + Center.Y));
+                        pointList.Add(new Vector2D(thetaX1 + Center.X, thetaY1 + Center.Y));
                     if (endTheta >= this._startAngle || endTheta <= this._endAngle)
-                        pointList.Add(new _s4c_(thetaX2 + Center.X, thetaY2 + Center.Y));
+                        pointList.Add(new Vector2D(thetaX2 + Center.X, thetaY2 + Center.Y));
                 }
 
                 // A closed arc also has its boundary lines tested: either a chord between the
                 // endpoints, or two radii through the centre.
                 if (ClosedShape)
                 {
-                    _s4c_ startPoint = PointAtPolarAngle(this._startAngle);
-                    _s4c_ endPoint = PointAtPolarAngle(this._endAngle);
+                    Vector2D startPoint = PointAtPolarAngle(this._startAngle);
+                    Vector2D endPoint = PointAtPolarAngle(this._endAngle);
                     if (IncludeCenterPoint)
                     {
                         FTHatchingLineSegment line2Center = new FTHatchingLineSegment(startPoint, this.Center);
                         FTHatchingLineSegment center2Line = new FTHatchingLineSegment(this.Center, endPoint);
-                        List<_s4c_> line2CenterPointList = new List<_s4c_>();
+                        List<Vector2D> line2CenterPointList = new List<Vector2D>();
                         _f32f7_ line2CenterCalculationErrorCode = line2Center.CalculateIntersectionPoints(line, line2CenterPointList);
-                        List<_s4c_> center2LinePointList = new List<_s4c_>();
+                        List<Vector2D> center2LinePointList = new List<Vector2D>();
                         _f32f7_ center2LineCalculationErrorCode = center2Line.CalculateIntersectionPoints(line, center2LinePointList);
                         // If either radius lies along the hatch line, neither radius contributes
                         // any points. Otherwise the whole overlap would count as crossings.

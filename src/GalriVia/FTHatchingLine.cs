@@ -19,33 +19,33 @@ namespace GalriVia
 
         #region Constructor
 
-        public FTHatchingLine(_s4c_ startVector, double degrees)
+        public FTHatchingLine(Vector2D startVector, double degrees)
         {
             StartVector = startVector;
             // The four right angles are set exactly, so horizontal and vertical hatching gets
             // exact 0 and 1 components instead of values like cos(90°) ≈ 6e-17.
             if (degrees == 0.0)
             {
-                DirectionVector = new _s4c_(1.0, 0.0);
+                DirectionVector = new Vector2D(1.0, 0.0);
             }
             else if (degrees == 90.0)
             {
-                DirectionVector = new _s4c_(0.0, 1.0);
+                DirectionVector = new Vector2D(0.0, 1.0);
             }
             else if (degrees == 180.0)
             {
-                DirectionVector = new _s4c_(-1.0, 0.0);
+                DirectionVector = new Vector2D(-1.0, 0.0);
             }
             else if (degrees == 270.0)
             {
-                DirectionVector = new _s4c_(0.0, -1.0);
+                DirectionVector = new Vector2D(0.0, -1.0);
             }
             else
             {
                 // Any other angle gives a unit vector, e.g. 45° gives (0.7071, 0.7071).
                 // DirectionVector is always unit length.
                 double rad = Math.PI * degrees / 180.0;
-                DirectionVector = new _s4c_(Math.Cos(rad), Math.Sin(rad));
+                DirectionVector = new Vector2D(Math.Cos(rad), Math.Sin(rad));
             }
         }
 
@@ -53,13 +53,13 @@ namespace GalriVia
 
         #region Public Properties
 
-        public _s4c_ StartVector
+        public Vector2D StartVector
         {
             get;
             set;
         }
 
-        public _s4c_ DirectionVector
+        public Vector2D DirectionVector
         {
             get;
             set;
@@ -74,7 +74,7 @@ namespace GalriVia
         /// (for internal use only)
         /// </summary>
         /// <returns></returns>
-        public override _s4c_ GetCenter()
+        public override Vector2D GetCenter()
         {
             return StartVector;
         }
@@ -89,7 +89,7 @@ namespace GalriVia
         /// <param name="line"></param>
         /// <param name="intersectionPoints"></param>
         /// <returns></returns>
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<_s4c_> intersectionPoints)
+        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
         {
             if (line == null)
                 return _f32f7_.InvalidArguments;
@@ -97,10 +97,10 @@ namespace GalriVia
                 return _f32f7_.InvalidArguments;
             try
             {
-                _s4c_ Pa = StartVector;
-                _s4c_ Da = DirectionVector;
-                _s4c_ Pb = line.StartVector;
-                _s4c_ Db = line.DirectionVector;
+                Vector2D Pa = StartVector;
+                Vector2D Da = DirectionVector;
+                Vector2D Pb = line.StartVector;
+                Vector2D Db = line.DirectionVector;
 
                 // Compute denominator in order to find out whether there are an
                 // unlimited number of intersections or none at all
@@ -122,11 +122,11 @@ namespace GalriVia
                 }
 
                 // Compute intersection vector
-                _s4c_ AB = (Pb - Pa);
+                Vector2D AB = (Pb - Pa);
                 // By Cramer's rule, ta is the distance along this line to the crossing. The line
                 // has no ends, so ta is never range-checked.
                 double ta = (AB.Y * Db.X - AB.X * Db.Y) / d;
-                _s4c_ p = Pa + ta * Da;
+                Vector2D p = Pa + ta * Da;
                 intersectionPoints.Add(p);
                 return _f32f7_.OK;
             }

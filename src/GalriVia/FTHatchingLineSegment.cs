@@ -19,7 +19,7 @@ namespace GalriVia
 
         #region Constructor
 
-        public FTHatchingLineSegment(_s4c_ a, _s4c_ b)
+        public FTHatchingLineSegment(Vector2D a, Vector2D b)
         {
             A = a;
             B = b;
@@ -46,8 +46,8 @@ namespace GalriVia
                 y2 = y1;
             else
                 y2 *= -1.0;
-            A = new _s4c_(x1, y1);
-            B = new _s4c_(x2, y2);
+            A = new Vector2D(x1, y1);
+            B = new Vector2D(x2, y2);
         }
 
         #endregion
@@ -59,7 +59,7 @@ namespace GalriVia
         /// <summary>
         /// start point of the line segment
         /// </summary>
-        public _s4c_ A
+        public Vector2D A
         {
             get;
             set;
@@ -68,7 +68,7 @@ namespace GalriVia
         /// <summary>
         /// end point of the line segment
         /// </summary>
-        public _s4c_ B
+        public Vector2D B
         {
             get;
             set;
@@ -78,9 +78,9 @@ namespace GalriVia
 
         #region Public Override Methods
 
-        public override _s4c_ GetCenter()
+        public override Vector2D GetCenter()
         {
-            return new _s4c_(A.X + (B.X - A.X) / 2.0, A.Y + (B.Y - A.Y) / 2.0);
+            return new Vector2D(A.X + (B.X - A.X) / 2.0, A.Y + (B.Y - A.Y) / 2.0);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace GalriVia
         /// <param name="line"></param>
         /// <param name="intersectionPoints"></param>
         /// <returns></returns>
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<_s4c_> intersectionPoints)
+        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
         {
             if (line == null)
                 return _f32f7_.InvalidArguments;
@@ -101,10 +101,10 @@ namespace GalriVia
                 return _f32f7_.InvalidArguments;
             try
             {
-                _s4c_ Pa = this.A;
-                _s4c_ Da = this.B - this.A; // not a unit vector!!!
-                _s4c_ Pb = line.StartVector;
-                _s4c_ Db = line.DirectionVector;  // unit vector
+                Vector2D Pa = this.A;
+                Vector2D Da = this.B - this.A; // not a unit vector!!!
+                Vector2D Pb = line.StartVector;
+                Vector2D Db = line.DirectionVector;  // unit vector
 
                 // Compute denominator in order to find out whether there are an
                 // unlimited number of intersections or none at all
@@ -123,13 +123,13 @@ namespace GalriVia
                 }
 
                 // Compute intersection vector
-                _s4c_ AB = (Pb - Pa);
+                Vector2D AB = (Pb - Pa);
                 // tau is the position along the segment, from 0 at A to 1 at B. The small
                 // tolerance keeps crossings that fall exactly on an end point despite rounding.
                 double tau = (AB.Y * Db.X - AB.X * Db.Y) / d;
                 if (tau >= -0.00001 && tau <= 1.00001)
                 {
-                    _s4c_ p = Pa + tau * Da;
+                    Vector2D p = Pa + tau * Da;
                     intersectionPoints.Add(p);
                 }
                 return _f32f7_.OK;
@@ -150,7 +150,7 @@ namespace GalriVia
         /// <param name="line"></param>
         /// <param name="intersectionPoints"></param>
         /// <returns></returns>
-        public _f32f7_ CalculateIntersectionPoints(FTHatchingLineSegment line, List<_s4c_> intersectionPoints)
+        public _f32f7_ CalculateIntersectionPoints(FTHatchingLineSegment line, List<Vector2D> intersectionPoints)
         {
             if (line == null)
                 return _f32f7_.InvalidArguments;
@@ -158,10 +158,10 @@ namespace GalriVia
                 return _f32f7_.InvalidArguments;
             try
             {
-                _s4c_ Pa = this.A;
-                _s4c_ Da = this.B - this.A; // not a unit vector!!!
-                _s4c_ Pb = line.A;
-                _s4c_ Db = line.B - line.A; // not a unit vector!!!
+                Vector2D Pa = this.A;
+                Vector2D Da = this.B - this.A; // not a unit vector!!!
+                Vector2D Pb = line.A;
+                Vector2D Db = line.B - line.A; // not a unit vector!!!
 
                 // Compute denominator in order to find out whether there are an
                 // unlimited number of intersections or none at all
@@ -179,14 +179,14 @@ namespace GalriVia
                 }
 
                 // Compute intersection vector
-                _s4c_ AB = (Pb - Pa);
+                Vector2D AB = (Pb - Pa);
                 double ta = (AB.Y * Db.X - AB.X * Db.Y) / d;
                 // tb is the position along the other segment. A point is added only when it lies
                 // within both segments, within 0.0001.
                 double tb = (AB.Y * Da.X - AB.X * Da.Y) / d;
                 if (ta >= -0.0001 && ta <= 1.0001 && tb >= -0.0001 && tb <= 1.0001)
                 {
-                    _s4c_ p = Pa + ta * Da;
+                    Vector2D p = Pa + ta * Da;
                     intersectionPoints.Add(p);
                 }
                 return _f32f7_.OK;

@@ -11,19 +11,19 @@ namespace GalriVia
         /// </summary>
         public const string FT_HATCHING_SHAPE_POLYLINE = "polyline";
 
-        private List<_s4c_> _points;
+        private List<Vector2D> _points;
 
         /// <summary>
         /// Returns a copy, so changing the array does not change the polyline.
         /// </summary>
-        public _s4c_[] _f3314_ { get { return this._points.ToArray(); } }
+        public Vector2D[] _f3314_ { get { return this._points.ToArray(); } }
         public bool ClosedShape { get; set; }
 
-        public FTHatchingPolyline(_s4c_[] points)
+        public FTHatchingPolyline(Vector2D[] points)
         {
-            this._points = new List<_s4c_>();
+            this._points = new List<Vector2D>();
             if (points != null)
-                foreach (_s4c_ p in points)
+                foreach (Vector2D p in points)
                     this._points.Add(p);
         }
 
@@ -39,7 +39,7 @@ namespace GalriVia
 
         public FTHatchingPolyline(System.Xml.XmlNode circNode)
         {
-            _points = new List<_s4c_>();
+            _points = new List<Vector2D>();
             string pointsStr = GetAttributeValue(circNode, "points");
             // Points are separated by single spaces and written as "x,y". A token without exactly
             // one comma, such as an empty token left by a double space, is skipped.
@@ -61,7 +61,7 @@ namespace GalriVia
                             y *= -1.0;
                         else
                             y = 0.0;
-                        this._points.Add(new _s4c_(x, y));
+                        this._points.Add(new Vector2D(x, y));
                     }
                 }
             }
@@ -72,16 +72,16 @@ namespace GalriVia
         /// <summary>
         /// An out-of-range index returns a default point instead of throwing.
         /// </summary>
-        public _s4c_ _f3317_(int index) { if (this._points != null && index >= 0 && index < this._points.Count) return this._points[index]; return new _s4c_(); }
+        public Vector2D _f3317_(int index) { if (this._points != null && index >= 0 && index < this._points.Count) return this._points[index]; return new Vector2D(); }
 
-        public override _s4c_ GetCenter()
+        public override Vector2D GetCenter()
         {
             if (this._points != null && this._points.Count > 0)
                 return this._points[0];
-            return new _s4c_();
+            return new Vector2D();
         }
         
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<_s4c_> pointList)
+        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> pointList)
         {
             if (line == null)
                 return _f32f7_.InvalidArguments;
@@ -99,14 +99,14 @@ namespace GalriVia
                 if (this.ClosedShape)
                     if (this._points[this._points.Count - 1].X != this._points[0].X || this._points[this._points.Count - 1].Y != this._points[0].Y)
                         lines.Add(new FTHatchingLineSegment(this._points[this._points.Count - 1], this._points[0]));
-                List<_s4c_> tempPointList = new List<_s4c_>();
+                List<Vector2D> tempPointList = new List<Vector2D>();
                 _f32f7_ result = _f32f7_.OK;
                 // Every edge is still tested after an edge returns UnlimitedIntersections. The
                 // points found are kept, and the overall result reports the collinear case.
                 foreach (FTHatchingLineSegment l in lines)
                     if (l.CalculateIntersectionPoints(line, tempPointList) == _f32f7_.UnlimitedIntersections)
                         result = _f32f7_.UnlimitedIntersections;
-                foreach (_s4c_ p in tempPointList)
+                foreach (Vector2D p in tempPointList)
                     pointList.Add(p);
                 return result;
             }
@@ -134,7 +134,7 @@ namespace GalriVia
                 if (this._points != null && this._points.Count > 0)
                 {
                     bool firstTime = true;
-                    foreach (_s4c_ point in this._points)
+                    foreach (Vector2D point in this._points)
                     {
                         if (!firstTime)
                             attrib.Value += " ";
@@ -187,7 +187,7 @@ namespace GalriVia
                 {
                     FTHatchingLineSegment l = hatchingLine as FTHatchingLineSegment;
                     int firstGuyStartIndex = 0;
-                    _s4c_ intersectionPoint;
+                    Vector2D intersectionPoint;
                     if (CalculateIntersection(l, firstGuyStartIndex, out indexOfIntersectionStartPoint1, out indexOfIntersectionEndPoint1, out intersectionPoint))
                     {
                         // An end index of 0 means the first crossing was on the closing edge. No
@@ -198,9 +198,9 @@ namespace GalriVia
                             return false;
                         if (CalculateIntersection(l, firstGuyStartIndex, out indexOfIntersectionStartPoint2, out indexOfIntersectionEndPoint2, out intersectionPoint))
                         {
-                            _s4c_ p = l.GetCenter();
-                            _s4c_ prev = this._points[indexOfIntersectionStartPoint1];
-                            _s4c_ next = this._points[indexOfIntersectionEndPoint1];
+                            Vector2D p = l.GetCenter();
+                            Vector2D prev = this._points[indexOfIntersectionStartPoint1];
+                            Vector2D next = this._points[indexOfIntersectionEndPoint1];
                             // The z component of the cross product of edge × (p - prev). A
                             // negative z means p lies to the right, and the edge's indices are
                             // swapped so that p is on its left. For example, prev (0,0), next
@@ -246,7 +246,7 @@ namespace GalriVia
                 int firstGuyEndIndex;
                 int secondGuy2StartIndex;
                 int secondGuyEndIndex;
-                _s4c_ ip;
+                Vector2D ip;
                 if (this.GetNextInnerIntersection(out firstGuyStartIndex, out firstGuyEndIndex, out secondGuy2StartIndex, out secondGuyEndIndex, out ip))
                 {
                     int insertCorrection = 0;
@@ -277,10 +277,10 @@ namespace GalriVia
             }
         }
 
-        private bool GetNextInnerIntersection(out int indexOfIntersectionStartPoint1, out int indexOfIntersectionEndPoint1, out int indexOfIntersectionStartPoint2, out int indexOfIntersectionEndPoint2, out _s4c_ intersectionPoint)
+        private bool GetNextInnerIntersection(out int indexOfIntersectionStartPoint1, out int indexOfIntersectionEndPoint1, out int indexOfIntersectionStartPoint2, out int indexOfIntersectionEndPoint2, out Vector2D intersectionPoint)
         {
             indexOfIntersectionStartPoint1 = indexOfIntersectionEndPoint1 = indexOfIntersectionStartPoint2 = indexOfIntersectionEndPoint2 = 0;
-            intersectionPoint = new _s4c_();
+            intersectionPoint = new Vector2D();
 
             // With fewer than four points there are not enough non-adjacent edges for the polyline
             // to cross itself.
@@ -313,10 +313,10 @@ namespace GalriVia
         /// exactly one point away from the vertices. The out indices name that edge's endpoints;
         /// index 0 as the end means the closing edge.
         /// </summary>
-        private bool CalculateIntersection(FTHatchingLineSegment line, int firstGuyStartIndex, out int indexOfIntersectionStartPoint, out int indexOfIntersectionEndPoint, out _s4c_ intersectionPoint)
+        private bool CalculateIntersection(FTHatchingLineSegment line, int firstGuyStartIndex, out int indexOfIntersectionStartPoint, out int indexOfIntersectionEndPoint, out Vector2D intersectionPoint)
         {
             indexOfIntersectionStartPoint = indexOfIntersectionEndPoint = 0;
-            intersectionPoint = new _s4c_();
+            intersectionPoint = new Vector2D();
             try
             {
                 for (int i = firstGuyStartIndex; i < this._points.Count; i++)
@@ -340,7 +340,7 @@ namespace GalriVia
                         }
                     if (edgeLine != null)
                     {
-                        List<_s4c_> intersectionPointList = new List<_s4c_>();
+                        List<Vector2D> intersectionPointList = new List<Vector2D>();
                         // Only a single crossing point is accepted. Collinear overlaps and failed
                         // calculations are skipped.
                         if (line.CalculateIntersectionPoints(edgeLine, intersectionPointList) == _f32f7_.OK && intersectionPointList.Count == 1)
@@ -349,7 +349,7 @@ namespace GalriVia
                             _c1e4_ cmp = new _c1e4_(3);     // Arbitrary precision (1000)
                             // A hit that matches any vertex of the polyline, not only the
                             // endpoints of this edge, counts as a vertex hit.
-                            foreach (_s4c_ p in this._points)
+                            foreach (Vector2D p in this._points)
                                 if (cmp.Compare(p, intersectionPointList[0]) == 0)
                                 {
                                     intersectionIsVertex = true;

@@ -19,7 +19,7 @@ namespace GalriVia
 
         #region Constructor
 
-        public FTHatchingRectangle(_s4c_ topLeft, double width, double height)
+        public FTHatchingRectangle(Vector2D topLeft, double width, double height)
         {
             TopLeft = topLeft;
             Width = width;
@@ -45,7 +45,7 @@ namespace GalriVia
             double height = 1.0;
             if (!GetAttributeValue(circNode, "height", out height))
                 height = 1.0;
-            TopLeft = new _s4c_(x1, y1);
+            TopLeft = new Vector2D(x1, y1);
             Width = width;
             Height = height;
         }
@@ -56,7 +56,7 @@ namespace GalriVia
 
         #region Public Properties
 
-        public _s4c_ TopLeft
+        public Vector2D TopLeft
         {
             get;
             set;
@@ -78,10 +78,10 @@ namespace GalriVia
 
         #region Public Override Methods
 
-        public override _s4c_ GetCenter()
+        public override Vector2D GetCenter()
         {
             // The center lies below TopLeft, because y grows upward in shape space.
-            return new _s4c_(TopLeft.X + Width / 2.0, TopLeft.Y - Height / 2.0);
+            return new Vector2D(TopLeft.X + Width / 2.0, TopLeft.Y - Height / 2.0);
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace GalriVia
         /// <param name="line"></param>
         /// <param name="intersectionPoints"></param>
         /// <returns></returns>
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<_s4c_> intersectionPoints)
+        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
         {
             if (line == null)
                 return _f32f7_.InvalidArguments;
@@ -107,27 +107,27 @@ namespace GalriVia
                 // removed here.
                 List<FTHatchingLineSegment> sides = new List<FTHatchingLineSegment>();
                 sides.Add(new FTHatchingLineSegment(
-                    new _s4c_(TopLeft.X, TopLeft.Y - this.Height),
-                    new _s4c_(TopLeft.X + this.Width, TopLeft.Y - this.Height)));
+                    new Vector2D(TopLeft.X, TopLeft.Y - this.Height),
+                    new Vector2D(TopLeft.X + this.Width, TopLeft.Y - this.Height)));
                 sides.Add(new FTHatchingLineSegment(
-                    new _s4c_(TopLeft.X + this.Width, TopLeft.Y - this.Height),
-                    new _s4c_(TopLeft.X + this.Width, TopLeft.Y)));
+                    new Vector2D(TopLeft.X + this.Width, TopLeft.Y - this.Height),
+                    new Vector2D(TopLeft.X + this.Width, TopLeft.Y)));
                 sides.Add(new FTHatchingLineSegment(
-                    new _s4c_(TopLeft.X + this.Width, TopLeft.Y),
-                    new _s4c_(TopLeft.X, TopLeft.Y)));
+                    new Vector2D(TopLeft.X + this.Width, TopLeft.Y),
+                    new Vector2D(TopLeft.X, TopLeft.Y)));
                 sides.Add(new FTHatchingLineSegment(
-                    new _s4c_(TopLeft.X, TopLeft.Y),
-                    new _s4c_(TopLeft.X, TopLeft.Y - this.Height)));
+                    new Vector2D(TopLeft.X, TopLeft.Y),
+                    new Vector2D(TopLeft.X, TopLeft.Y - this.Height)));
 
                 // Crossings are gathered apart first, so a hatching line along one side returns
                 // UnlimitedIntersections and leaves the caller's list untouched.
-                List<_s4c_> intersections = new List<_s4c_>();
+                List<Vector2D> intersections = new List<Vector2D>();
                 foreach (FTHatchingLineSegment side in sides)
                 {
                     if (side.CalculateIntersectionPoints(line, intersections) == _f32f7_.UnlimitedIntersections)
                         return _f32f7_.UnlimitedIntersections;
                 }
-                foreach (_s4c_ p in intersections)
+                foreach (Vector2D p in intersections)
                     intersectionPoints.Add(p);
                 return _f32f7_.OK;
             }

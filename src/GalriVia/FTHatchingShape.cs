@@ -26,7 +26,7 @@ namespace GalriVia
         /// (for internal use only)
         /// </summary>
         /// <returns></returns>
-        public abstract _s4c_ GetCenter();
+        public abstract Vector2D GetCenter();
 
         /// <summary>
         /// Converts this shape to an XML element
@@ -48,7 +48,7 @@ namespace GalriVia
         /// <param name="line"></param>
         /// <param name="intersectionPoints"></param>
         /// <returns></returns>
-        public abstract _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<_s4c_> intersectionPoints);
+        public abstract _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints);
 
         #endregion
 
@@ -58,7 +58,7 @@ namespace GalriVia
         /// Remove a point from a list if there are similar points
         /// </summary>
         /// <param name="listWithDuplicates"></param>
-        public static void EraseDuplicates(List<_s4c_> listWithDuplicates, double threshold)
+        public static void EraseDuplicates(List<Vector2D> listWithDuplicates, double threshold)
         {
             // A null or empty list is left as it is.
             if (listWithDuplicates == null || listWithDuplicates.Count == 0)

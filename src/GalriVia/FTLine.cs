@@ -75,7 +75,7 @@ namespace GalriVia
         /// Copies part data into the DKI attributes. Optional fields are set only when present;
         /// price is set only if _f110f_ is true. Extra entries need at least a name and a value.
         /// </summary>
-        public void _f264c_(_c1eb_._c1f1_ dbs, string lang, bool _f110f_)
+        public void _f264c_(FTFileIO.CatalogArticle dbs, string lang, bool _f110f_)
         {
             DKI._f133c_ = dbs._f2a93_;
             DKI.part_nr = dbs.partno;
@@ -242,7 +242,7 @@ namespace GalriVia
                 // Segment indices start at 1, because segment i runs from point i-1 to point i.
                 if (line_segment < 1)
                     return null;
-                _s17_ segment = _f2679_(line_segment);
+                Segment segment = _f2679_(line_segment);
                 bool horizontal = segment.IsHorizontal;
                 List<FTConnector> nodes = new List<FTConnector>(2);
                 if (connector.component._f26ad_ == ObjectType._e133_
@@ -285,8 +285,8 @@ namespace GalriVia
                                 && branch.connection.component._f26ad_ == ObjectType._e133_
                                 && !tri_done.ContainsKey(branch.connection.component))
                             {
-                                _s17_ branch_segment;
-                                branch_segment = new _s17_();
+                                Segment branch_segment;
+                                branch_segment = new Segment();
                                 Int32 segment_index = 0;
 
                                 // The branch's own line starts at its connector, so its first
@@ -579,10 +579,10 @@ namespace GalriVia
                     if (connector.component._f26d5_ && connector.connection.component._f26d5_)
                         return  false;
 
-                    bool part1 = ((connector._f1d51_ == FTComponent._c297_.Grafcet)
+                    bool part1 = ((connector._f1d51_ == FTComponent.MediumType.Grafcet)
                                     && (connector.component._f26cd_ 
                                             || connector.component._f26ad_ == ObjectType._e133_));
-                    bool part2 = ((connector.connection._f1d51_ == FTComponent._c297_.Grafcet)
+                    bool part2 = ((connector.connection._f1d51_ == FTComponent.MediumType.Grafcet)
                                         && (connector.connection.component._f26ce_
                                                 || connector.connection.component._f26ad_ == ObjectType._e133_));
                     bool part3 = (connector._f2b13_() != 2) || connector.component._f26ad_ == ObjectType._e133_;
@@ -627,10 +627,10 @@ namespace GalriVia
                     if (connector.component._f26d5_ && connector.connection.component._f26d5_)
                         return false;
 
-                    bool part1 = (connector._f1d51_ == FTComponent._c297_.Grafcet)
+                    bool part1 = (connector._f1d51_ == FTComponent.MediumType.Grafcet)
                                     && (connector.component._f26ce_
                                             || connector.component._f26ad_ == ObjectType._e133_);
-                    bool part2 = (connector.connection._f1d51_ == FTComponent._c297_.Grafcet)
+                    bool part2 = (connector.connection._f1d51_ == FTComponent.MediumType.Grafcet)
                                     && (connector.connection.component._f26cd_
                                             || connector.connection.component._f26ad_ == ObjectType._e133_);
                     bool part3 = (connector._f2b13_() != 8) ||
@@ -656,7 +656,7 @@ namespace GalriVia
             get
             {
                 if (connector != null)
-                    return connector._f1d51_ == _c297_.Electric;
+                    return connector._f1d51_ == MediumType.Electric;
                 return false;
             }
         }
@@ -666,7 +666,7 @@ namespace GalriVia
             get
             {
                 if (connector != null)
-                    return connector._f1d51_ == _c297_.Pneumatic;
+                    return connector._f1d51_ == MediumType.Pneumatic;
                 return false;
             }
         }
@@ -676,7 +676,7 @@ namespace GalriVia
             get
             {
                 if (connector != null)
-                    return connector._f1d51_ == _c297_.Hydraulic;
+                    return connector._f1d51_ == MediumType.Hydraulic;
                 return false;
             }
         }
@@ -691,7 +691,7 @@ namespace GalriVia
             get
             {
                 if (connector != null)
-                    return connector._f1d51_ == _c297_.Digital;
+                    return connector._f1d51_ == MediumType.Digital;
                 return false;
             }
         }
@@ -701,7 +701,7 @@ namespace GalriVia
             get
             {
                 if (connector != null)
-                    return connector._f1d51_ == _c297_.Grafcet;
+                    return connector._f1d51_ == MediumType.Grafcet;
                 return false;
             }
         }
@@ -711,7 +711,7 @@ namespace GalriVia
             get
             {
                 if (connector != null)
-                    return connector._f1d51_ == _c297_.Rotational;
+                    return connector._f1d51_ == MediumType.Rotational;
                 return false;
             }
         }
@@ -791,7 +791,7 @@ namespace GalriVia
 
         public FTComponent _f262c_;
 
-        public bool _f262a_(_c166_ _f808_)
+        public bool _f262a_(ComponentLibrary _f808_)
         {
             return false;
         }
@@ -832,13 +832,13 @@ namespace GalriVia
             try
             {
                 FTComponent text_comp = new FTComponent(ObjectType.Text, connector.component._f2a23_);
-                FTComponent.ComponentGraphics._f2721_ adj;
+                FTComponent.ComponentGraphics.HorizontalAlign adj;
                 double rotation;
                 text_comp.GraphProps.origin = _f2670_(out adj, out rotation, GraphProps._f1046_, 10);
-                adj = FTComponent.ComponentGraphics._f2721_.Center;
+                adj = FTComponent.ComponentGraphics.HorizontalAlign.Center;
                 text_comp.GraphProps.extent.Width = text_comp.GraphProps.extent.Height = 10;
                 text_comp.GraphProps.layer = circ._f2081_ ? GraphProps.layer : circ._f2080_;
-                text_comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new string[] { designation + "." + FTConst._f2f83_ }, "Arial", _f1186_, System.Drawing.FontStyle.Regular, 0, System.Drawing.Color.Black, adj, FTComponent.ComponentGraphics._f2722_.Top, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
+                text_comp.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(new string[] { designation + "." + FTConst._f2f83_ }, "Arial", _f1186_, System.Drawing.FontStyle.Regular, 0, System.Drawing.Color.Black, adj, FTComponent.ComponentGraphics.VerticalAlign.Top, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
                 text_comp.GraphProps.text_box._f651_ = _f5b4_;
                 text_comp.GraphProps.text_box._f276c_ = new long[] { ID };
                 circ.Components.Add(text_comp);
@@ -874,11 +874,11 @@ namespace GalriVia
         /// rotated by 90 degrees. Both placement loops then step past any existing label box they
         /// overlap, plus a gap of 10, and repeat until nothing overlaps.
         /// </summary>
-        public PointD _f2670_(out FTComponent.ComponentGraphics._f2721_ adj, out double rotation, Int32 _f1046_, double distance)
+        public PointD _f2670_(out FTComponent.ComponentGraphics.HorizontalAlign adj, out double rotation, Int32 _f1046_, double distance)
         {
-            _s17_ segment = new _s17_();
+            Segment segment = new Segment();
             double length = -1;
-            adj = FTComponent.ComponentGraphics._f2721_.Center;
+            adj = FTComponent.ComponentGraphics.HorizontalAlign.Center;
             rotation = 0;
             // Index 0 and values of Count or more mean no segment is chosen, so the longest
             // segment is used.
@@ -890,7 +890,7 @@ namespace GalriVia
             else
                 for (int i = 1; i < GraphProps.point.Count; i++)
                 {
-                    _s17_ line_seg = _f2679_(i);
+                    Segment line_seg = _f2679_(i);
                     if (length < 0 || line_seg.Length > length)
                     {
                         length = line_seg.Length;
@@ -906,7 +906,7 @@ namespace GalriVia
                 if (segment.IsVertical)
                 {
                     rotation = 90;
-                    adj = FTComponent.ComponentGraphics._f2721_.Left;
+                    adj = FTComponent.ComponentGraphics.HorizontalAlign.Left;
                     x += distance;
                     bool placed = false;
                     while (!placed)
@@ -1024,18 +1024,18 @@ namespace GalriVia
         /// perpendicular distance is used; otherwise the distance to the nearer end is used. Null
         /// or empty input returns a default segment.
         /// </summary>
-        public static _s17_ _f2676_(PointD obj_center, PointD[] points_array) 
+        public static Segment _f2676_(PointD obj_center, PointD[] points_array) 
         {
             try
             {
                 if (points_array != null && points_array.Length > 0)
                 {
-                    _s17_ segment = new _s17_();
+                    Segment segment = new Segment();
                     double segment_length = -1;
                     for (int i = 1; i < points_array.Length; i++)
                     {
                         PointD point1 = points_array[i - 1], point2 = points_array[i];
-                        _s17_ line_seg = new _s17_(point1, point2);
+                        Segment line_seg = new Segment(point1, point2);
                         double length;
                         if (line_seg.IsVertical && obj_center.Y >= Math.Min(point1.Y, point2.Y) && obj_center.Y <= Math.Max(point1.Y, point2.Y))
                             length = FTCompare._f2fd3_(obj_center, line_seg);
@@ -1055,7 +1055,7 @@ namespace GalriVia
             catch
             {
             }
-            return new _s17_();
+            return new Segment();
         }
 
         public PointD _f2677_(Int32 index)
@@ -1077,12 +1077,12 @@ namespace GalriVia
             return ret;
         }
 
-        public _s17_ _f2679_(Int32 index)
+        public Segment _f2679_(Int32 index)
         {
             PointD point1, point2;
             point1 = _f2678_(index - 1);
             point2 = _f2678_(index);
-            return new _s17_(point1, point2);
+            return new Segment(point1, point2);
         }
 
         /// <summary>
@@ -1260,7 +1260,7 @@ namespace GalriVia
         /// by axis scale and zoom and shifted by the margin. Returns true even when the line has
         /// fewer than two points and nothing is drawn.
         /// </summary>
-        public bool Draw(System.Drawing.Graphics g, System.Drawing.Pen pen, _s19_ offset,
+        public bool Draw(System.Drawing.Graphics g, System.Drawing.Pen pen, SizeD offset,
                             double _f2742_, double _f2743_, double zoom, double _f1381_, SizeF _f2f2_, Int32 _f2b0_, System.Drawing.SolidBrush _f3a0_,
                             bool interrupt_first_line_segment, bool interrupt_last_line_segment, bool supprerss_flow_dir)
         {
@@ -1280,10 +1280,10 @@ namespace GalriVia
                 // quarter of the connector width plus 0.75. This keeps the line from drawing over
                 // the dot.
                 if (connector.component != null && connector.component._f26ad_ == ObjectType._e133_
-                    && connector.component.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.Circle)
+                    && connector.component.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.Circle)
                     grab_radius_first = connector.GraphProps.extent.Width / 4.0 + 0.75;
                 if (connector.connection != null && connector.connection.component != null && connector.connection.component._f26ad_ == ObjectType._e133_
-                    && connector.connection.component.GraphProps._f10fa_ == FTComponent.ComponentGraphics._f2730_.Circle)
+                    && connector.connection.component.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.Circle)
                     grab_radius_last = connector.GraphProps.extent.Width / 4.0 + 0.75;
             }
             catch
@@ -1357,13 +1357,13 @@ namespace GalriVia
                         {
                             int last = points.Length - 1;
                             double angle = -Math.Atan2(points[0].Y - points[last].Y, points[0].X - points[last].X) * 180.0 / Math.PI;
-                            FTComponent.ComponentGraphics._c12c_._s23_._f15bd_(g, pen, pen.Color, new PointD(points[0]), GraphProps._f265c_, 1, 1, 1, 1, pen.Width, zoom, angle, 0, 0, false, false, _f1381_);
+                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive._f15bd_(g, pen, pen.Color, new PointD(points[0]), GraphProps._f265c_, 1, 1, 1, 1, pen.Width, zoom, angle, 0, 0, false, false, _f1381_);
                         }
                         if (GraphProps._f265d_ != _f2e83_.CAP_NONE)
                         {
                             int last = points.Length - 1;
                             double angle = -Math.Atan2(points[last].Y - points[0].Y, points[last].X - points[0].X) * 180.0 / Math.PI;
-                            FTComponent.ComponentGraphics._c12c_._s23_._f15bd_(g, pen, pen.Color, new PointD(points[last]), GraphProps._f265d_, 1, 1, 1, 1, pen.Width, zoom, angle, 0, 0, false, false, _f1381_);
+                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive._f15bd_(g, pen, pen.Color, new PointD(points[last]), GraphProps._f265d_, 1, 1, 1, 1, pen.Width, zoom, angle, 0, 0, false, false, _f1381_);
                         }
                     }
                     return true;
@@ -1436,13 +1436,13 @@ namespace GalriVia
                     if (GraphProps._f265c_ != _f2e83_.CAP_NONE)
                     {
                         double angle = -Math.Atan2(points[0].Y - points[1].Y, points[0].X - points[1].X) * 180.0 / Math.PI;
-                        FTComponent.ComponentGraphics._c12c_._s23_._f15bd_(g, pen, pen.Color, new PointD(points[0]), GraphProps._f265c_, 1, 1, 1, 1, pen.Width, zoom, angle, 0, 0, false, false, _f1381_);
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive._f15bd_(g, pen, pen.Color, new PointD(points[0]), GraphProps._f265c_, 1, 1, 1, 1, pen.Width, zoom, angle, 0, 0, false, false, _f1381_);
                     }
                     if (GraphProps._f265d_ != _f2e83_.CAP_NONE)
                     {
                         int last = points.Length - 1;
                         double angle = -Math.Atan2(points[last].Y - points[last - 1].Y, points[last].X - points[last - 1].X) * 180.0 / Math.PI;
-                        FTComponent.ComponentGraphics._c12c_._s23_._f15bd_(g, pen, pen.Color, new PointD(points[last]), GraphProps._f265d_, 1, 1, 1, 1, pen.Width, zoom, angle, 0, 0, false, false, _f1381_);
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive._f15bd_(g, pen, pen.Color, new PointD(points[last]), GraphProps._f265d_, 1, 1, 1, 1, pen.Width, zoom, angle, 0, 0, false, false, _f1381_);
                     }
                 }
                 if (_f3a0_ != null)
@@ -1598,7 +1598,7 @@ namespace GalriVia
                     // one that keeps X and moves to the target's Y offset, then one that moves to
                     // the target's X. This closes the gap with an L-shaped tail.
                     if (connector.connection != null
-                            && !FTCompare._f2c3b_(connector.Center + new _s19_(last), connector.connection.Center))
+                            && !FTCompare._f2c3b_(connector.Center + new SizeD(last), connector.connection.Center))
                     {
                         double dy = connector.connection.Center.Y - connector.Center.Y;
                         points.Add(new PointD(last.X, dy));
@@ -1679,7 +1679,7 @@ namespace GalriVia
         /// (x,y). This line ends at one junction connector, and a new line runs from another
         /// junction connector to the old far end. Rotational lines are never split.
         /// </summary>
-        public FTComponent _f269e_(FTCircuit _f288_, Int32 _f2b0_, double x, double y, Color color, double thickness, LineStyle _f102e_, FTComponent.ComponentGraphics._f2730_ _f1f40_)
+        public FTComponent _f269e_(FTCircuit _f288_, Int32 _f2b0_, double x, double y, Color color, double thickness, LineStyle _f102e_, FTComponent.ComponentGraphics.ConnectorStyle _f1f40_)
         {
             try
             {
@@ -1688,7 +1688,7 @@ namespace GalriVia
                 PointD pt0 = Point(_f2b0_ - 1), pt1 = Point(_f2b0_);
                 bool vertical = Math.Abs(pt0.X - pt1.X) < Math.Abs(pt0.Y - pt1.Y);
                 FTConnector con1 = connector, con2 = con1.connection;
-                FTObject._c297_ medium = con1._f1d51_;
+                FTObject.MediumType medium = con1._f1d51_;
                 // A medium of 0 is treated as unset, so the far connector's medium is used
                 // instead.
                 if (medium == 0)
@@ -1701,7 +1701,7 @@ namespace GalriVia
                     comp.GraphProps.origin = new PointD(con1.Origin.X - 1 + pt0.X, y - 6);
                 else
                     comp.GraphProps.origin = new PointD(x - 6, con1.Origin.Y - 1 + pt0.Y);
-                comp.GraphProps.extent = new _s19_(12, 12);
+                comp.GraphProps.extent = new SizeD(12, 12);
                 FTConnector conn3, conn4, conn5, conn6;
                 conn3 = new FTConnector(medium);
                 conn4 = new FTConnector(medium);
@@ -1722,7 +1722,7 @@ namespace GalriVia
                     conn6._f2b08_ = _f288_._f2147_(medium, 3);
                 }
                 conn3.GraphProps._f2af3_ = conn4.GraphProps._f2af3_ = conn5.GraphProps._f2af3_ = conn6.GraphProps._f2af3_ = new PointD(0, 0);
-                conn3.GraphProps.extent = conn4.GraphProps.extent = conn5.GraphProps.extent = conn6.GraphProps.extent = new _s19_(10, 10);
+                conn3.GraphProps.extent = conn4.GraphProps.extent = conn5.GraphProps.extent = conn6.GraphProps.extent = new SizeD(10, 10);
                 PointD[] old_points = new PointD[GraphProps.point.Count];
                 GraphProps.point.CopyTo(old_points);
                 // Point offsets are relative to this line's connector origin. The new end point is
@@ -1822,7 +1822,7 @@ namespace GalriVia
                 }
 
                 FTConnector con1 = connector, con2 = con1.connection;
-                FTObject._c297_ medium = con1._f1d51_;
+                FTObject.MediumType medium = con1._f1d51_;
                 if (medium == 0)
                     medium = con2._f1d51_;
                 double angle = 0;
@@ -2081,7 +2081,7 @@ namespace GalriVia
                 for (int line_segment = 1; line_segment < GraphProps.point.Count; line_segment++)
                 {
                     PointD point0 = Point(line_segment - 1), point1 = Point(line_segment);
-                    yield return new _s17_(point0, point1);
+                    yield return new Segment(point0, point1);
                 }
         }
 

@@ -437,7 +437,7 @@ namespace GalriVia
 			return _f30e0_(n, a, 0, ref zreal, ref zimag, 0.125, 500);
 		}
 		// Compute the point of intersection of a 2 segments.
-		public static PointD _f30e1_(_s17_ l1, _s17_ l2)
+		public static PointD _f30e1_(Segment l1, Segment l2)
 		{
 			try
 			{
@@ -505,7 +505,7 @@ namespace GalriVia
 		//  1 : a single intersection
 		//  2 : two intersection points
 		// Intersect line and center with radius
-		public static int _f30e1_(_s17_ line, PointD center, double radius, out PointD pi1, out PointD pi2)
+		public static int _f30e1_(Segment line, PointD center, double radius, out PointD pi1, out PointD pi2)
 		{
 			pi1 = pi2 = new PointD();
 
@@ -591,7 +591,7 @@ namespace GalriVia
 			return 0;
 		}
 
-		public static int _f30e1_(_s17_ line, PointD center, double rx, double ry, out PointD pi1, out PointD pi2)
+		public static int _f30e1_(Segment line, PointD center, double rx, double ry, out PointD pi1, out PointD pi2)
 		{
 			pi1 = new PointD();
 			pi2 = new PointD();
@@ -674,7 +674,7 @@ namespace GalriVia
 		// Compute the angle in degrees between two segments.
 		// The angle between the two segments
 		// given by ((x2, y2) - (x1, y1)) and ((x4, y4) - (x3, y3)).
-		public static double GetAngleBetween2Lines(_s17_ la, _s17_ lb)
+		public static double GetAngleBetween2Lines(Segment la, Segment lb)
 		{
 			try
 			{

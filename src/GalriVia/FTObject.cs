@@ -36,7 +36,7 @@ namespace GalriVia {
             _e13c_
         }
 
-        public enum _c297_ {
+        public enum MediumType {
             NA,
             Pneumatic,
             Hydraulic,
@@ -101,30 +101,30 @@ namespace GalriVia {
         /// Returns the multi-pin symbol name for the type and domain; every other combination gives
         /// null.
         /// </summary>
-        public static string _f26af_(FTObject.ObjectType objectType, FTObject._c297_ domain) {
+        public static string _f26af_(FTObject.ObjectType objectType, FTObject.MediumType domain) {
             if (objectType == FTObject.ObjectType._e133_) {
                 switch (domain) {
-                    case FTObject._c297_.Digital: {
+                    case FTObject.MediumType.Digital: {
                             return "Digital.MultiPin";
                         }
 
-                    case FTObject._c297_.Electric: {
+                    case FTObject.MediumType.Electric: {
                             return "ET.Interface.MultiPin";
                         }
 
-                    case FTObject._c297_.Pneumatic: {
+                    case FTObject.MediumType.Pneumatic: {
                             return "Pneu.Interface.MultiPin";
                         }
 
-                    case FTObject._c297_.Hydraulic: {
+                    case FTObject.MediumType.Hydraulic: {
                             return "Hyd.Interface.MultiPin";
                         }
 
-                    case FTObject._c297_._e1d6_: {
+                    case FTObject.MediumType._e1d6_: {
                             return "Mech.Interface.MultiPin";
                         }
 
-                    case FTObject._c297_.Grafcet: {
+                    case FTObject.MediumType.Grafcet: {
                             return "Grafcet.MultiPin";
                         }
                 }

@@ -97,7 +97,7 @@ namespace GalriVia
             e.Graphics.Clear(DrawPanel.BackColor);
             if (circuit == null)
                 return;
-            circuit._f21dd_(e.Graphics, -1, new _s19_(0, 0), 1.0, true, true);
+            circuit._f21dd_(e.Graphics, -1, new SizeD(0, 0), 1.0, true, true);
         }
     }
 

@@ -164,7 +164,7 @@ namespace GalriVia
 		/// first three passes. Exceptions are swallowed, so a failure part-way leaves later
 		/// circuits unrefreshed.
 		/// </summary>
-		public void Update(_c166_ _f808_)
+		public void Update(ComponentLibrary _f808_)
 		{
 			try
 			{
@@ -192,7 +192,7 @@ namespace GalriVia
 						circ.Components = FTCircuit._f246d_(circ.Components, null);
 						if (!circ._f2009_)
 						{
-							SharedResources._c11f_ ref_props = null;
+							SharedResources.LanguageColumn ref_props = null;
 
 							circ.Components = FTCircuit._f22ba_(circ.Components,
 								circ, SharedResources._f11ac_, this, components_hash, ref changed, ref_props, null);
@@ -326,7 +326,7 @@ namespace GalriVia
 		/// Return the number of filed to save
 		/// </summary>
 		/// <returns>Number of fields that differ from saved as initialized</returns>
-		public int _f2156_(_c166_ kb)
+		public int _f2156_(ComponentLibrary kb)
 		{
 			// The floor is 2 for the extension and the circuit ID. The result is the largest count
 			// reported by any circuit, and never less than 2.
@@ -415,7 +415,7 @@ namespace GalriVia
 			}
 		}
 
-		public void _f743_(_c166_ _ff5d_)
+		public void _f743_(ComponentLibrary _ff5d_)
 		{
 			try
 			{
@@ -487,7 +487,7 @@ namespace GalriVia
 		/// <param name="circ">Circuit to replace</param>
 		/// <param name="file_name">New file name</param>
 		/// <returns>Success or failure</returns>
-		public bool _ff6e_(FTCircuit circ, string file_name, _c166_ _f808_)
+		public bool _ff6e_(FTCircuit circ, string file_name, ComponentLibrary _f808_)
 		{
 			if (_f3290_ != null)
 			{
@@ -510,7 +510,7 @@ namespace GalriVia
 		/// <summary>
 		/// This expects a non-null tree. new_circ takes the exact index old_circ held.
 		/// </summary>
-		public bool _ff6e_(FTCircuit old_circ, FTCircuit new_circ, _c166_ _f808_)
+		public bool _ff6e_(FTCircuit old_circ, FTCircuit new_circ, ComponentLibrary _f808_)
 		{
 
 			int index;
@@ -532,7 +532,7 @@ namespace GalriVia
 		/// <param name="_fcb9_">File name of the circuit to load</param>
 		/// <returns>Success or failure</returns>
 
-		public bool _ff6e_(string _f1492_, string _fcb9_, _c166_ _f808_)
+		public bool _ff6e_(string _f1492_, string _fcb9_, ComponentLibrary _f808_)
 		{
 			foreach (FTCircuit circ in _f3290_)
 			{
@@ -545,7 +545,7 @@ namespace GalriVia
 						node.Circuits.Remove(circ);
 						_f329e_(_f1492_);
 
-						_c1eb_ circ_data = new _c1eb_(_f808_);
+						FTFileIO circ_data = new FTFileIO(_f808_);
 						FTCircuit new_circ = circ_data._f3830_(_fcb9_,
 							Path.GetDirectoryName(file_name));
 						if (new_circ == null) new_circ = new FTCircuit(_fcb9_, _f808_);
@@ -562,7 +562,7 @@ namespace GalriVia
 		/// Reloads a circuit from the same file it was loaded from. The file watcher uses this when
 		/// a file changes.
 		/// </summary>
-		public bool _ff6e_(string file_name, _c166_ _f808_)
+		public bool _ff6e_(string file_name, ComponentLibrary _f808_)
 		{
 			return _ff6e_(file_name, file_name, _f808_);
 		}
@@ -753,11 +753,11 @@ namespace GalriVia
 					if (_f3290_ != null)
 					{
 						Dictionary<long, FTCircuit> key_circs = GetChangedIDCircuits(changed_circ);
-						Dictionary<string, FTCircuit._cee_<long>> designations = new Dictionary<string, FTCircuit._cee_<long>>();
+						Dictionary<string, FTCircuit.ComponentList<long>> designations = new Dictionary<string, FTCircuit.ComponentList<long>>();
 
 						// Collect all remote cross-references:
 						string designation;
-						FTCircuit._cee_<long> IDs;
+						FTCircuit.ComponentList<long> IDs;
 						foreach (FTCircuit circ in _f3290_)
 						{
 							foreach (FTComponent comp in circ.Components)
@@ -768,7 +768,7 @@ namespace GalriVia
 									if (!string.IsNullOrEmpty(designation))
 									{
 										if (!designations.ContainsKey(designation))
-											designations.Add(designation, new FTCircuit._cee_<long>(1, circ.Components._f1dc5_));
+											designations.Add(designation, new FTCircuit.ComponentList<long>(1, circ.Components._f1dc5_));
 										IDs = designations[designation];
 										IDs.Add(comp.ID);
 										// Cross-reference components are added to the changed map,
@@ -1397,7 +1397,7 @@ namespace GalriVia
 					{
 						lock (_f3292_)
 						{
-							FTCircuit circ = new FTCircuit(null as _c166_);
+							FTCircuit circ = new FTCircuit(null as ComponentLibrary);
 							circ.description = FTConst._f2f85_;
 							circ._f2106_ = "";
 							if (_f3289_(circ))
@@ -1469,7 +1469,7 @@ namespace GalriVia
 		/// and then as a directory node. A created directory is not added here; it sets _f2093_ so
 		/// the caller can rebuild.
 		/// </summary>
-		public bool _f32ab_(FileSystemEventArgs e, _c166_ ft_KB)
+		public bool _f32ab_(FileSystemEventArgs e, ComponentLibrary ft_KB)
 		{
 			if (_f3290_ == null)
 				return false;
@@ -1508,7 +1508,7 @@ namespace GalriVia
 		/// Handles a rename. If the circuit cannot be swapped in place, _f2093_ is set so the
 		/// caller can rebuild.
 		/// </summary>
-		public bool _f32ab_(string old_full_path, string new_full_path, _c166_ ft_KB)
+		public bool _f32ab_(string old_full_path, string new_full_path, ComponentLibrary ft_KB)
 		{
 			if (_f3290_ == null)
 				return false;
@@ -1522,7 +1522,7 @@ namespace GalriVia
 		}
 
 		//Set drawing frame components to circuits of nodes recursively
-		void SetFrameComponents(FTTreeNode node, FTCircuit._cee_<FTComponent> components, PageDivisionData pd, string frame_key)
+		void SetFrameComponents(FTTreeNode node, FTCircuit.ComponentList<FTComponent> components, PageDivisionData pd, string frame_key)
 		{
 			if (node.Circuits != null)
 			{
@@ -1563,11 +1563,11 @@ namespace GalriVia
 		}
 
 		//Get circuits from nodes recursively
-		public void _f32ac_(FTTreeNode node, _c166_ _f808_)
+		public void _f32ac_(FTTreeNode node, ComponentLibrary _f808_)
 		{
 			try
 			{
-				_c1eb_ data = new _c1eb_(_f808_);
+				FTFileIO data = new FTFileIO(_f808_);
 				data._f3709_ = true;
 				FTCircuit comps_circ = null;
 				string frame_file = node._f210e_.file_name;
@@ -1593,7 +1593,7 @@ namespace GalriVia
 		}
 
 		// Update tree root recursiv
-		void UpdateDrawingFrames(FTTreeNode node, _c166_ _f808_)
+		void UpdateDrawingFrames(FTTreeNode node, ComponentLibrary _f808_)
 		{
 			try
 			{
@@ -1610,7 +1610,7 @@ namespace GalriVia
 
 		// Subfolders with their own drawing frame are updated; below a folder that inherits its
 		// frame, deeper folders with their own frames are looked for
-		private void UpdateSubfolders(FTTreeNode node, _c166_ _f808_)
+		private void UpdateSubfolders(FTTreeNode node, ComponentLibrary _f808_)
 		{
 			if (node._f3249_ != null)
 			{
@@ -1622,7 +1622,7 @@ namespace GalriVia
 			}
 		}
 
-		public void _f32ae_(_c166_ _f808_)
+		public void _f32ae_(ComponentLibrary _f808_)
 		{
 			UpdateDrawingFrames(_f3290_, _f808_);
 		}
@@ -1631,7 +1631,7 @@ namespace GalriVia
 		/// Only circuits and subnodes whose _f110c_ is null are processed. Subtrees with a value
 		/// set are skipped entirely.
 		/// </summary>
-		public void _f32af_(FTTreeNode node, List<_c1eb_._c1f1_> _ff7d_, string lang)
+		public void _f32af_(FTTreeNode node, List<FTFileIO.CatalogArticle> _ff7d_, string lang)
 		{
 			try
 			{
@@ -1657,7 +1657,7 @@ namespace GalriVia
 		/// <summary>
 		/// Same pattern as the overload above, filtered on _f110d_.
 		/// </summary>
-		public void _f32af_(FTTreeNode node, SharedResources._c11f_ _ff96_)
+		public void _f32af_(FTTreeNode node, SharedResources.LanguageColumn _ff96_)
 		{
 			try
 			{

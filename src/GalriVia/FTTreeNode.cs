@@ -97,7 +97,7 @@ namespace GalriVia
     {
       // Sets the display tag of each node from the description table for its text. A node with no
       // entry gets null, which makes _f21ff_ fall back to the text.
-      SharedResources._c11f_ descriptions = SharedResources._f2595_(this, prj);
+      SharedResources.LanguageColumn descriptions = SharedResources._f2595_(this, prj);
       if (descriptions != null) {
         try {
           if (!string.IsNullOrEmpty(text) && descriptions._f190f_.ContainsKey(text))
@@ -205,7 +205,7 @@ namespace GalriVia
     /// components, so a title block can fill them in. Names beginning with "%" and names already
     /// present are skipped.
     /// </summary>
-    public void _f2173_(FTCircuit._cee_<FTComponent> frame_comps)
+    public void _f2173_(FTCircuit.ComponentList<FTComponent> frame_comps)
     {
       try {
         Dictionary<string, bool> existing_attribs = new Dictionary<string, bool>();
@@ -1265,14 +1265,14 @@ namespace GalriVia
         {
           // The list is created on the first hit, so a subtree with no matching components returns
           // null rather than an empty array.
-          FTCircuit._cee_<FTComponent> collect = null;
+          FTCircuit.ComponentList<FTComponent> collect = null;
           foreach (FTCircuit circ in this)
           {
             lock (circ) {
             FTComponent[] comps = circ._f11f2_();
             if (comps != null) {
               if (collect == null)
-                collect = new FTCircuit._cee_<FTComponent>();
+                collect = new FTCircuit.ComponentList<FTComponent>();
               collect.AddRange(comps);
             }
             } // lock(circ)
@@ -1321,13 +1321,13 @@ namespace GalriVia
       lock (lock_obj) {
       try {
         if (AllCircuits.Count > 0) {
-          FTCircuit._cee_<FTComponent> collect = null;
+          FTCircuit.ComponentList<FTComponent> collect = null;
           foreach (FTCircuit circ in this) {
             lock (circ) {
             foreach (FTComponent comp in circ.Components) {
               if (comp._f26ad_ == FTObject.ObjectType.Terminal) {
                 if (collect == null)
-                  collect = new FTCircuit._cee_<FTComponent>();
+                  collect = new FTCircuit.ComponentList<FTComponent>();
                 collect.Add(comp);
               }
             }
@@ -1349,13 +1349,13 @@ namespace GalriVia
       lock (lock_obj) {
       try {
         if (AllCircuits.Count > 0) {
-          FTCircuit._cee_<FTComponent> collect = null;
+          FTCircuit.ComponentList<FTComponent> collect = null;
           foreach (FTCircuit circ in this) {
             lock (circ) {
             foreach (FTComponent comp in circ.Components) {
               if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip) {
                 if (collect == null)
-                  collect = new FTCircuit._cee_<FTComponent>();
+                  collect = new FTCircuit.ComponentList<FTComponent>();
                 collect.Add(comp);
               }
             }
@@ -1377,13 +1377,13 @@ namespace GalriVia
       lock (lock_obj) {
       try {
         if (AllCircuits.Count > 0) {
-          FTCircuit._cee_<FTComponent> collect = null;
+          FTCircuit.ComponentList<FTComponent> collect = null;
           foreach (FTCircuit circ in this) {
             lock (circ) {
             foreach (FTComponent comp in circ.Components) {
               if (comp._f26ad_ == FTObject.ObjectType._e139_) {
                 if (collect == null)
-                  collect = new FTCircuit._cee_<FTComponent>();
+                  collect = new FTCircuit.ComponentList<FTComponent>();
                 collect.Add(comp);
               }
             }
@@ -1405,13 +1405,13 @@ namespace GalriVia
       lock (lock_obj) {
       try {
         if (AllCircuits.Count > 0) {
-          FTCircuit._cee_<FTComponent> collect = null;
+          FTCircuit.ComponentList<FTComponent> collect = null;
           foreach (FTCircuit circ in this) {
             lock (circ) {
             foreach (FTComponent comp in circ.Components) {
               if (comp._f26ad_ == FTObject.ObjectType.Cable) {
                 if (collect == null)
-                  collect = new FTCircuit._cee_<FTComponent>();
+                  collect = new FTCircuit.ComponentList<FTComponent>();
                 collect.Add(comp);
               }
             }
@@ -1433,13 +1433,13 @@ namespace GalriVia
       lock (lock_obj) {
       try {
         if (AllCircuits.Count > 0) {
-          FTCircuit._cee_<FTComponent> collect = null;
+          FTCircuit.ComponentList<FTComponent> collect = null;
           foreach (FTCircuit circ in this) {
             lock (circ) {
             foreach (FTComponent comp in circ.Components) {
               if (comp._f26cf_) {
                 if (collect == null)
-                  collect = new FTCircuit._cee_<FTComponent>();
+                  collect = new FTCircuit.ComponentList<FTComponent>();
                 collect.Add(comp);
               }
             }
@@ -1503,7 +1503,7 @@ namespace GalriVia
       lock (lock_obj) {
       try {
         if (this.AllCircuits.Count > 0) {
-          FTCircuit._cee_<FTComponent> collect = null;
+          FTCircuit.ComponentList<FTComponent> collect = null;
           foreach (FTCircuit circ in this) {
             // Circuits with _f2009_ set are skipped here; _f3289_ sets that flag for circuits
             // placed under the "objects to be placed" node.
@@ -1512,7 +1512,7 @@ namespace GalriVia
             foreach (FTComponent comp in circ.Components) {
               if (comp._f26ad_ == FTObject.ObjectType._e133_) {
                 if (collect == null)
-                  collect = new FTCircuit._cee_<FTComponent>();
+                  collect = new FTCircuit.ComponentList<FTComponent>();
                 collect.Add(comp);
               }
             }
@@ -1534,7 +1534,7 @@ namespace GalriVia
       lock (lock_obj) {
       try {
         if (this.AllCircuits.Count > 0) {
-          FTCircuit._cee_<FTComponent> collect = new FTCircuit._cee_<FTComponent>();
+          FTCircuit.ComponentList<FTComponent> collect = new FTCircuit.ComponentList<FTComponent>();
           foreach (FTCircuit circ in this) {
             // Same _f2009_ exclusion as above, but every component is collected, not just coils.
             if (circ._f2009_ == false) {
@@ -1574,7 +1574,7 @@ namespace GalriVia
       lock (lock_obj) {
       try {
         if (this.AllCircuits.Count > 0) {
-          FTCircuit._cee_<FTComponent> collect = new FTCircuit._cee_<FTComponent>();
+          FTCircuit.ComponentList<FTComponent> collect = new FTCircuit.ComponentList<FTComponent>();
           // Unlike _f327e_, this walk and the next one include circuits with _f2009_ set.
           foreach (FTCircuit circ in this) {
             lock (circ) {
@@ -1613,7 +1613,7 @@ namespace GalriVia
       lock (lock_obj) {
       try {
         if (this.AllCircuits.Count > 0) {
-          FTCircuit._cee_<FTComponent> collect = new FTCircuit._cee_<FTComponent>();
+          FTCircuit.ComponentList<FTComponent> collect = new FTCircuit.ComponentList<FTComponent>();
           foreach (FTCircuit circ in this) {
             lock (circ) {
             foreach (FTComponent comp in circ.Components) {
@@ -1878,7 +1878,7 @@ namespace GalriVia
       }
       return true; // assigned
     }
-    public FTCircuit _f3289_(string file_name, _c166_ _f808_, GalriVia._c1eb_.AskForPasswordDelegate ask_for_password = null, GalriVia._c1eb_.ShowValidationMessagesDelegate _f370e_ = null)
+    public FTCircuit _f3289_(string file_name, ComponentLibrary _f808_, GalriVia.FTFileIO.AskForPasswordDelegate ask_for_password = null, GalriVia.FTFileIO.ShowValidationMessagesDelegate _f370e_ = null)
     {
       try {
         if (this.Circuits != null) {
@@ -1889,7 +1889,7 @@ namespace GalriVia
               return null;
           }
         }
-        _c1eb_ ch = new _c1eb_(_f808_);
+        FTFileIO ch = new FTFileIO(_f808_);
         ch._f370d_ = ask_for_password;
         ch._f370e_ = _f370e_;
         bool is_text = Path.GetExtension(file_name).ToLower() == ".txt";

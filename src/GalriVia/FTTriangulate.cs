@@ -42,8 +42,8 @@ namespace GalriVia
             
             try
             {                
-                List<_s4c_> points = new List<_s4c_>();
-                foreach (_c1e1_ item in contour) points.Add(new _s4c_(item._f3497_(), item._f3498_()));
+                List<Vector2D> points = new List<Vector2D>();
+                foreach (_c1e1_ item in contour) points.Add(new Vector2D(item._f3497_(), item._f3498_()));
 
                 FTHatchingPolyline polyline = new FTHatchingPolyline(points.ToArray());
                 polyline.ClosedShape = true;
@@ -55,7 +55,7 @@ namespace GalriVia
                     /* convert to Polygon Points */
                     List<_c1e1_> polygonPoints = new List<_c1e1_>();
 
-                    foreach (_s4c_ polylinePoint in onePolyline._f3314_)
+                    foreach (Vector2D polylinePoint in onePolyline._f3314_)
                     {
                         polygonPoints.Add(new _c1e1_(polylinePoint.X, polylinePoint.Y));
                     }
@@ -192,7 +192,7 @@ namespace GalriVia
                 {
                     for (int j = 0; j < polygonVertexIndexesList[i].Count - 1; j++)
                     {
-                        _s4c_ lastPoint = polyline._f3317_(polygonVertexIndexesList[i][j].Second);
+                        Vector2D lastPoint = polyline._f3317_(polygonVertexIndexesList[i][j].Second);
 
                         List<int> matchingPointIndices = new List<int>();
                         for (int k = j + 1; k < polygonVertexIndexesList[i].Count; k++)
@@ -209,13 +209,13 @@ namespace GalriVia
                         }
                         else if (matchingPointIndices.Count > 1)
                         {
-                            _s4c_ direction = polyline._f3317_(polygonVertexIndexesList[i][j].Second) - polyline._f3317_(polygonVertexIndexesList[i][j].First);
+                            Vector2D direction = polyline._f3317_(polygonVertexIndexesList[i][j].Second) - polyline._f3317_(polygonVertexIndexesList[i][j].First);
 
                             double minAngle = 99999;
                             int bestIndex = 0;
                             for (int k = 0; k < matchingPointIndices.Count; k++)
                             {
-                                _s4c_ otherDirection =
+                                Vector2D otherDirection =
                                     polyline._f3317_(polygonVertexIndexesList[i][matchingPointIndices[k]].Second) -
                                     polyline._f3317_(polygonVertexIndexesList[i][matchingPointIndices[k]].First);
 
@@ -263,7 +263,7 @@ namespace GalriVia
                     int secondUsedIndex;
                     if (IsClosedPolygon(polyline, polygonVertexIndexesList[i], out secondUsedIndex))
                     {
-                        List<_s4c_> polygonPoints = new List<_s4c_>();
+                        List<Vector2D> polygonPoints = new List<Vector2D>();
                         // Each edge adds both of its endpoints, so shared vertices appear twice;
                         // the duplicate removal below collapses them.
                         for (int j = 0; j <= secondUsedIndex; j++)
@@ -291,20 +291,20 @@ namespace GalriVia
             index = vertexIndexesList.Count - 1;            
             try
             {
-                _s4c_ firstPoint = polyline._f3317_(vertexIndexesList[0].First);
+                Vector2D firstPoint = polyline._f3317_(vertexIndexesList[0].First);
                 _c1e4_ pointComparer = new _c1e4_(3);
                 
                 for (int i = 0; i < vertexIndexesList.Count - 1; i++)
                 {
-                    _s4c_ point1 = polyline._f3317_(vertexIndexesList[i].Second);
-                    _s4c_ point2 = polyline._f3317_(vertexIndexesList[i + 1].First);
+                    Vector2D point1 = polyline._f3317_(vertexIndexesList[i].Second);
+                    Vector2D point2 = polyline._f3317_(vertexIndexesList[i + 1].First);
                     if (pointComparer.Compare(point1, point2) != 0) return false;
                     
                     // Starting at i greater than 0 requires at least three edges before an early
                     // closure counts.
                     if (i > 0) // check cyclic closing
                     {
-                        _s4c_ lastPoint = polyline._f3317_(vertexIndexesList[i + 1].Second);
+                        Vector2D lastPoint = polyline._f3317_(vertexIndexesList[i + 1].Second);
                         if (pointComparer.Compare(firstPoint, lastPoint) == 0)
                         {
                             index = i + 1;
@@ -314,8 +314,8 @@ namespace GalriVia
                 }
 
                 // check also cyclic closing if last straight line's end point is equal to first polygon's start point
-                _s4c_ startPoint=firstPoint;
-                _s4c_ endPoint=polyline._f3317_(vertexIndexesList[vertexIndexesList.Count - 1].Second);
+                Vector2D startPoint=firstPoint;
+                Vector2D endPoint=polyline._f3317_(vertexIndexesList[vertexIndexesList.Count - 1].Second);
                 if (pointComparer.Compare(startPoint, endPoint) != 0) return false;
                 
                 return true;
@@ -331,7 +331,7 @@ namespace GalriVia
         /// polygonization needs polygon without duplicates
         /// e.g. (p0, p1, p2im, p2im, p2) becomes (p0, p1, p2im, p2)
         /// </summary>
-        private static void EraseConsecutiveDuplicates(List<_s4c_> polygonPoints)
+        private static void EraseConsecutiveDuplicates(List<Vector2D> polygonPoints)
         {
             try
             {
@@ -388,12 +388,12 @@ namespace GalriVia
                 {
                     for (int j = 0; j < polygonVertexIndexesList[i].Count; j++)
                     {
-                        _s4c_ currentFirstPoint = polyline._f3317_(polygonVertexIndexesList[i][j].Second);
+                        Vector2D currentFirstPoint = polyline._f3317_(polygonVertexIndexesList[i][j].Second);
                         for (int k = i + 1; k < polygonVertexIndexesList.Count; k++)
                         {
                             for (int l = 0; l < polygonVertexIndexesList[k].Count; l++)
                             {
-                                _s4c_ currentSecondPoint = polyline._f3317_(polygonVertexIndexesList[k][l].First);
+                                Vector2D currentSecondPoint = polyline._f3317_(polygonVertexIndexesList[k][l].First);
 
                                 if (pointComparer.Compare(currentFirstPoint, currentSecondPoint) == 0)
                                 {

@@ -5,9 +5,9 @@ namespace GalriVia
 	{
 		public partial class ComponentGraphics
 		{
-			public partial class _c12c_
+			public partial class GraphicsLayer
 			{
-				public partial struct _s23_
+				public partial struct Primitive
 				{
 					/// <summary>
 					/// Finds where a line from target touches the circle or ellipse tangentially.
@@ -31,8 +31,8 @@ namespace GalriVia
 						bool	on_edge;
 						int		part_index;
 						switch (type) {
-						case _f279e_.Circle:
-						case _f279e_.Arc:
+						case ShapeType.Circle:
+						case ShapeType.Arc:
 							// 逆时针旋转
 							if ((int)(fang * _f2704_) != 0) {
 								// Undoes the shape rotation on the cursor only, about pref plus
@@ -134,8 +134,8 @@ namespace GalriVia
 								return true;
 							}
 							break;
-						case _f279e_.Ellipse:
-						case _f279e_.Sector:
+						case ShapeType.Ellipse:
+						case ShapeType.Sector:
 							// 逆时针旋转
 							if ((int)(fang * _f2704_) != 0) {
 								var abs_x = _f26b1_(1, -fang, x - cx - offsetX, y - cy - offsetY) + cx + offsetX;

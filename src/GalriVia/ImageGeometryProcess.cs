@@ -24,7 +24,7 @@ namespace GalriVia
     public class ConnectorPlacement
     {
         public PointD Position;
-        public FTComponent.ComponentGraphics._f2721_ PinKind;
-        public FTComponent.ComponentGraphics._f2722_ PinDirection;
+        public FTComponent.ComponentGraphics.HorizontalAlign PinKind;
+        public FTComponent.ComponentGraphics.VerticalAlign PinDirection;
     }
 }

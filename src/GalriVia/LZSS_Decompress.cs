@@ -8,9 +8,9 @@ namespace GalriVia
     /// Reads a circuit from text packed by SharedResources.ZipBase64 (GZip, then Base64): the
     /// text is unpacked into the reader's input, and ReadCircuit reads it like an open file.
     /// </summary>
-    public class LZSS_Decompress : _c1eb_
+    public class LZSS_Decompress : FTFileIO
     {
-        public LZSS_Decompress(_c166_ kb) : base(kb)
+        public LZSS_Decompress(ComponentLibrary kb) : base(kb)
         {
         }
 

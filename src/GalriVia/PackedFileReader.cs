@@ -363,7 +363,7 @@ namespace GalriVia
 				{
 					if (fptr == null)
 					{
-						if (_c1a4_._f2e8d_ == 3L)
+						if (ForeignCircuitParser._f2e8d_ == 3L)
 						{
 							Decompress2(fptr, readBuff, 0, DecompressMode.Close);
 						}
@@ -374,7 +374,7 @@ namespace GalriVia
 				if (fptr == null)
 				{
 					readPos = (readLength = 0);
-					if (_c1a4_._f2e8d_ == 3L)
+					if (ForeignCircuitParser._f2e8d_ == 3L)
 					{
 						Decompress2(fptr, readBuff, 0, DecompressMode.Close);
 					}
@@ -387,7 +387,7 @@ namespace GalriVia
 					Decompress2(fptr, pending, readLength - readPos, DecompressMode.Init);
 					Buffer.BlockCopy(pending, 0, readBuff, readPos, readLength - readPos);
 					readPos = (readLength = 0);
-					_c1a4_._f2e8d_ = 3L;
+					ForeignCircuitParser._f2e8d_ = 3L;
 					return 0;
 				}
 				if (readPos >= readLength)
@@ -417,15 +417,15 @@ namespace GalriVia
 							{
 								ptr[count] = 0;
 								ptr[count + 1] = 0;
-								if (_c1a4_._f2e8d_ == 3L)
+								if (ForeignCircuitParser._f2e8d_ == 3L)
 								{
 									return 1;
 								}
-								if (_c1a4_._f2e8d_ == 2L)
+								if (ForeignCircuitParser._f2e8d_ == 2L)
 								{
-									return (_c1a4_._f2e8f_(vbuff) != null) ? 1 : 0;
+									return (ForeignCircuitParser._f2e8f_(vbuff) != null) ? 1 : 0;
 								}
-								if (_c1a4_._f2e8d_ != 1L)
+								if (ForeignCircuitParser._f2e8d_ != 1L)
 								{
 									return 0;
 								}
@@ -452,15 +452,15 @@ namespace GalriVia
 				}
 				if (text_mode)
 				{
-					if (_c1a4_._f2e8d_ == 3L)
+					if (ForeignCircuitParser._f2e8d_ == 3L)
 					{
 						return 1;
 					}
-					if (_c1a4_._f2e8d_ == 2L)
+					if (ForeignCircuitParser._f2e8d_ == 2L)
 					{
-						return (_c1a4_._f2e8f_(vbuff) != null) ? 1 : 0;
+						return (ForeignCircuitParser._f2e8f_(vbuff) != null) ? 1 : 0;
 					}
-					if (_c1a4_._f2e8d_ != 1L)
+					if (ForeignCircuitParser._f2e8d_ != 1L)
 					{
 						return 0;
 					}

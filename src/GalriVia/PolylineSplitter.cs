@@ -58,13 +58,13 @@ namespace GalriVia
                     return;
                 if (dashPattern == null || dashPattern.Length < 2)
                     return;
-                _s4c_ lineSegment = new _s4c_(endPoint.X - startPoint.X, endPoint.Y - startPoint.Y);
+                Vector2D lineSegment = new Vector2D(endPoint.X - startPoint.X, endPoint.Y - startPoint.Y);
                 double lineSegmentLength = lineSegment.Length;
-                List<_s4c_> dashes = new List<_s4c_>();
+                List<Vector2D> dashes = new List<Vector2D>();
                 // Only an even count of entries is used, and a trailing odd entry is ignored. For
                 // example, 5 entries give 4 dashes, and the index wraps after the fourth.
                 for (int i = 0; i < (dashPattern.Length - (dashPattern.Length % 2)); i++) {
-                    _s4c_ dash = new _s4c_(lineSegment);
+                    Vector2D dash = new Vector2D(lineSegment);
                     dash._f34b7_();
                     dash.Scale(dashPattern[i]);
                     dashes.Add(dash);
@@ -123,7 +123,7 @@ namespace GalriVia
         /// </summary>
 
         static private PointD HandleCarryovers(List<PointD[]> expandedPolyline,
-            _s4c_ lineSegment, PointD startPoint, PointD endPoint, 
+            Vector2D lineSegment, PointD startPoint, PointD endPoint, 
             ref double dashCarryover, ref double gapCarryover, out double localCarryover)
         {
             localCarryover = 0d;
@@ -134,7 +134,7 @@ namespace GalriVia
                 // piece across the vertex. That piece exists because dashCarryover is set only
                 // after a piece is added.
                 if (dashCarryover > 0) {
-                    _s4c_ localDash = new _s4c_(lineSegment);
+                    Vector2D localDash = new Vector2D(lineSegment);
                     localDash._f34b7_();
                     localDash.Scale(dashCarryover);
                     PointD newEnd;
@@ -161,7 +161,7 @@ namespace GalriVia
                 // A gap leftover only moves the start. It is skipped when the dash already used
                 // the whole segment.
                 if (gapCarryover > 0 && localCarryover < lineSegmentLength) {
-                    _s4c_ localGap = new _s4c_(lineSegment);
+                    Vector2D localGap = new Vector2D(lineSegment);
                     localGap._f34b7_();
                     localGap.Scale(gapCarryover);
                     PointD newEnd;

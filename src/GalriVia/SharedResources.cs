@@ -337,7 +337,7 @@ namespace GalriVia
         /// <summary>
         /// Zweck: List der Zubehoerdatenbankinhalte
         /// </summary>
-        public static List<_c1eb_._c1f1_> DKIAccessoryDB = null;
+        public static List<FTFileIO.CatalogArticle> DKIAccessoryDB = null;
 
         public static object _f2576_ = new object();
 
@@ -381,7 +381,7 @@ namespace GalriVia
         /// <summary>
         /// Die eingelesenen Translationsfiles
         /// </summary>
-        public static Dictionary<string, Dictionary<string, _c11f_>> TranslationFiles = new Dictionary<string, Dictionary<string, _c11f_>>();
+        public static Dictionary<string, Dictionary<string, LanguageColumn>> TranslationFiles = new Dictionary<string, Dictionary<string, LanguageColumn>>();
 
         /// <summary>
         /// FileSystemWatchers fuer die TranslationFiles.
@@ -482,7 +482,7 @@ namespace GalriVia
         /// <summary>
         /// One language column of a translation file, keyed by the text id.
         /// </summary>
-        public class _c11f_
+        public class LanguageColumn
         {
             public string source_file;
             public string lang;
@@ -494,12 +494,12 @@ namespace GalriVia
                 get { return string.IsNullOrEmpty(source_file) ? null : System.IO.Path.GetFileNameWithoutExtension(source_file); }
             }
 
-            public _c11f_()
+            public LanguageColumn()
             {
                 this._f190f_ = new Dictionary<string, string>();
             }
 
-            public _c11f_(int count)
+            public LanguageColumn(int count)
             {
                 this._f190f_ = new Dictionary<string, string>(count);
             }
@@ -650,9 +650,9 @@ namespace GalriVia
             /// </summary>
             public System.Drawing.Color color;
 
-            public FTComponent.ComponentGraphics._f2721_ alignment;
+            public FTComponent.ComponentGraphics.HorizontalAlign alignment;
 
-            public FTComponent.ComponentGraphics._f2722_ orientation;
+            public FTComponent.ComponentGraphics.VerticalAlign orientation;
         }
 
         /// <summary>
@@ -1201,16 +1201,16 @@ namespace GalriVia
 
                                             clone.DKI.sym_name = orientation.description;
 
-                                            List<FTComponent.ComponentGraphics._c12c_> layers = new List<FTComponent.ComponentGraphics._c12c_>();
+                                            List<FTComponent.ComponentGraphics.GraphicsLayer> layers = new List<FTComponent.ComponentGraphics.GraphicsLayer>();
 
                                             foreach (FTCircuit._cf2_._cf3_ layer_sym in orientation._f207d_)
                                             {
-                                                FTComponent.ComponentGraphics._c12c_ layer
+                                                FTComponent.ComponentGraphics.GraphicsLayer layer
                                                     = comp.GraphProps._f274a_(layer_sym._f207a_);
 
                                                 if (layer != null)
                                                 {
-                                                    FTComponent.ComponentGraphics._c12c_
+                                                    FTComponent.ComponentGraphics.GraphicsLayer
                                                         tlayer = layer.Clone(true, true);
 
                                                     tlayer.visible = true;
@@ -1233,7 +1233,7 @@ namespace GalriVia
                                             double width  = rect.Width;
                                             double height = rect.Height;
 
-                                            clone.GraphProps.extent = new _s19_(width, height);
+                                            clone.GraphProps.extent = new SizeD(width, height);
 
                                             SetTerminalConnectorName(clone);
 
@@ -1267,7 +1267,7 @@ namespace GalriVia
                 // The pneumatic connector furthest to the left is named "A". Without pneumatic
                 // connectors, the one returned by the component is named instead.
                 foreach (FTConnector con in term_comp)
-                    if (con._f1d51_ == FTObject._c297_.Pneumatic)
+                    if (con._f1d51_ == FTObject.MediumType.Pneumatic)
                     {
                         double x = con.GraphProps._f2af3_.X;
 
@@ -1552,11 +1552,11 @@ namespace GalriVia
             return null;
         }
 
-        private static Dictionary<string, _c11f_> LoadTranslationTableFile(string file_name)
+        private static Dictionary<string, LanguageColumn> LoadTranslationTableFile(string file_name)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
-            Dictionary<string, _c11f_> tables = null;
+            Dictionary<string, LanguageColumn> tables = null;
 
             try
             {
@@ -1575,7 +1575,7 @@ namespace GalriVia
 
                     // dt is used here before the null check below, so a file without that table
                     // throws and ends in the catch with a null result.
-                    tables = new Dictionary<string, _c11f_>(dt.Columns.Count - 1);
+                    tables = new Dictionary<string, LanguageColumn>(dt.Columns.Count - 1);
 
                     if (dt != null && dt.Columns.Contains(FTConst._f2f57_))
                     {
@@ -1592,7 +1592,7 @@ namespace GalriVia
                             else
                             {
                                 lang_cols[idx++] = col.Ordinal;
-                                tables[col.ColumnName] = new _c11f_(dt.Rows.Count);
+                                tables[col.ColumnName] = new LanguageColumn(dt.Rows.Count);
                                 tables[col.ColumnName].source_file = file_name;
                                 tables[col.ColumnName].lang = col.ColumnName;
                             }
@@ -1605,7 +1605,7 @@ namespace GalriVia
                         {
                             int col_idx = lang_cols[ii];
                             string lang = dt.Columns[col_idx].ToString();
-                            _c11f_ table = tables[lang];
+                            LanguageColumn table = tables[lang];
 
                             foreach (DataRow row in dt.Rows)
                             {
@@ -1656,13 +1656,13 @@ namespace GalriVia
         /// Returns the tables of one translation file, one per language. The result is cached by
         /// lower-cased path and evicted when a watcher sees the file change.
         /// </summary>
-        private static Dictionary<string, _c11f_> GetTranslationTableFile(string table_file, string local_path)
+        private static Dictionary<string, LanguageColumn> GetTranslationTableFile(string table_file, string local_path)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
             if (string.IsNullOrEmpty(table_file)) return null;
 
-            Dictionary<string, _c11f_> tables = null;
+            Dictionary<string, LanguageColumn> tables = null;
 
             lock (TranslationFiles)
             {
@@ -1738,7 +1738,7 @@ namespace GalriVia
 
             try
             {
-                Dictionary<string, _c11f_> tables = GetTranslationTableFile(table_file, lacal_path);
+                Dictionary<string, LanguageColumn> tables = GetTranslationTableFile(table_file, lacal_path);
 
                 if (tables != null && tables.Keys.Count > 0)
                 {
@@ -1809,7 +1809,7 @@ namespace GalriVia
             return null;
         }
 
-        public static _c11f_ _f2595_(FTComponent comp, FTCircuit circ, FTProject prj)
+        public static LanguageColumn _f2595_(FTComponent comp, FTCircuit circ, FTProject prj)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
@@ -1838,7 +1838,7 @@ namespace GalriVia
             }
         }
 
-        public static _c11f_ _f2595_(FTCircuit circ, FTProject prj)
+        public static LanguageColumn _f2595_(FTCircuit circ, FTProject prj)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
@@ -1859,7 +1859,7 @@ namespace GalriVia
             }
         }
 
-        public static _c11f_ _f2595_(FTTreeNode node, FTProject prj)
+        public static LanguageColumn _f2595_(FTTreeNode node, FTProject prj)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
@@ -1913,18 +1913,18 @@ namespace GalriVia
             }
         }
 
-        public static _c11f_ _f2595_(string table_file, string lang, string local_path)
+        public static LanguageColumn _f2595_(string table_file, string lang, string local_path)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
-            _c11f_ table = null;
+            LanguageColumn table = null;
 
             // A missing file name or language gives null rather than an empty table.
             if (!string.IsNullOrEmpty(table_file) && !string.IsNullOrEmpty(lang))
             {
                 try
                 {
-                    Dictionary<string, _c11f_> tables = GetTranslationTableFile(table_file, local_path);
+                    Dictionary<string, LanguageColumn> tables = GetTranslationTableFile(table_file, local_path);
 
                     if (tables != null && tables.ContainsKey(lang))
                         table = tables[lang];
@@ -1988,7 +1988,7 @@ namespace GalriVia
             {
                 try
                 {
-                    Dictionary<string, _c11f_> tables = GetTranslationTableFile(table_file, local_path);
+                    Dictionary<string, LanguageColumn> tables = GetTranslationTableFile(table_file, local_path);
 
                     if (tables != null && tables.Count > 0)
                     {

@@ -63,7 +63,7 @@ namespace GalriVia
     /// also imports the entities of layers that are off or frozen. Returns null when the file is
     /// no readable ASCII DXF or holds nothing to import.
     /// </summary>
-    public FTCircuit _f2ca2_(string filename, _c166_ kb, double scale, bool use_paper, bool use_modelspace, bool include_hidden)
+    public FTCircuit _f2ca2_(string filename, ComponentLibrary kb, double scale, bool use_paper, bool use_modelspace, bool include_hidden)
     {
       try
       {
@@ -197,7 +197,7 @@ namespace GalriVia
           min_x = limmin_x; min_y = limmin_y; max_x = limmax_x; max_y = limmax_y;
         }
 
-        FTCircuit._cee_<FTComponent> comps = new FTCircuit._cee_<FTComponent>();
+        FTCircuit.ComponentList<FTComponent> comps = new FTCircuit.ComponentList<FTComponent>();
         foreach (Ent e in visible)
         {
           FTComponent comp = MakeComponent(e, min_x, max_y, scale);
@@ -398,7 +398,7 @@ namespace GalriVia
       for (int k = 0; k < n; k++) pts.Add(new PointD((e.x[k] - min_x) * scale, (max_y - e.y[k]) * scale));
       if (pts.Count == 0) return null;
 
-      FTComponent.ComponentGraphics._c12c_._s23_ prim = new FTComponent.ComponentGraphics._c12c_._s23_();
+      FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
       FTObject.ObjectType obj_type = FTObject.ObjectType.Component;
       double r = e.r * scale;
       // the primitive is built around (0,0), the centre of the object's box
@@ -476,11 +476,11 @@ namespace GalriVia
       }
 
       FTComponent comp = new FTComponent(obj_type);
-      comp.GraphProps.Layers = new FTComponent.ComponentGraphics._c12c_[1];
-      comp.GraphProps.Layers[0] = new FTComponent.ComponentGraphics._c12c_();
-      comp.GraphProps._f2893_(new FTComponent.ComponentGraphics._c12c_._s23_[] { prim }, 0, 1);
+      comp.GraphProps.Layers = new FTComponent.ComponentGraphics.GraphicsLayer[1];
+      comp.GraphProps.Layers[0] = new FTComponent.ComponentGraphics.GraphicsLayer();
+      comp.GraphProps._f2893_(new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] { prim }, 0, 1);
       comp.GraphProps.origin = new PointD(left, top);
-      comp.GraphProps.extent = new _s19_(Math.Max(right - left, 0.5), Math.Max(bottom - top, 0.5));
+      comp.GraphProps.extent = new SizeD(Math.Max(right - left, 0.5), Math.Max(bottom - top, 0.5));
       return comp;
     }
 

@@ -12,8 +12,8 @@ namespace GalriVia
         /// Every step runs only when at least one new component was placed. Any exception ends the
         /// whole layout silently.
         /// </summary>
-        public void _f2f21_(FTCircuit._cee_<FTComponent> components, Dictionary<FTConnector, List<FTConnector>> multi_connect,
-            FTCircuit circuit, List<_c1eb_._c1ee_> componentTexts, List<_c1eb_._c1ef_> connectorTexts, _c166_ kb)
+        public void _f2f21_(FTCircuit.ComponentList<FTComponent> components, Dictionary<FTConnector, List<FTConnector>> multi_connect,
+            FTCircuit circuit, List<FTFileIO._c1ee_> componentTexts, List<FTFileIO._c1ef_> connectorTexts, ComponentLibrary kb)
         {
             try
             {
@@ -102,7 +102,7 @@ namespace GalriVia
                             }
                             // Connector labels are placed once, during the first pass, and the
                             // list is then cleared so later passes skip them.
-                            foreach (_c1eb_._c1ef_ text in connectorTexts)
+                            foreach (FTFileIO._c1ef_ text in connectorTexts)
                             {
                                 text.con.designation = text.designation;
                                 text.con._f2b00_._f2aea_ = -1;
@@ -159,7 +159,7 @@ namespace GalriVia
                             FTComponent source = null;
                             Dictionary<FTConnector, FTConnector> pairs = new Dictionary<FTConnector, FTConnector>();
                             bool aligned = true;
-                            _s19_ offset = default(_s19_);
+                            SizeD offset = default(SizeD);
                             foreach (FTConnector conA in c)
                                 if (conA.connection != null && conA.component != null)
                                 {
@@ -176,7 +176,7 @@ namespace GalriVia
                                             aligned = false;
                                             break;
                                         }
-                                        offset = new _s19_(conA.Center.X - connection.Center.X, conA.Center.Y - connection.Center.Y);
+                                        offset = new SizeD(conA.Center.X - connection.Center.X, conA.Center.Y - connection.Center.Y);
                                         source = connection.component;
                                         pairs[conA] = connection;
                                     }
@@ -213,7 +213,7 @@ namespace GalriVia
                             FTComponent source = null;
                             Dictionary<FTConnector, FTConnector> pairs = new Dictionary<FTConnector, FTConnector>();
                             bool aligned = true;
-                            _s19_ offset = default(_s19_);
+                            SizeD offset = default(SizeD);
                             foreach (FTConnector conA in c)
                                 if (conA.connection != null && conA.component != null)
                                 {
@@ -225,7 +225,7 @@ namespace GalriVia
                                             aligned = false;
                                             break;
                                         }
-                                        offset = new _s19_(conA.Center.X - connection.Center.X, conA.Center.Y - connection.Center.Y);
+                                        offset = new SizeD(conA.Center.X - connection.Center.X, conA.Center.Y - connection.Center.Y);
                                         source = connection.component;
                                         pairs[conA] = connection;
                                     }
@@ -393,7 +393,7 @@ namespace GalriVia
                                             retry = false;
                                             foreach (RectangleD usedBand in usedBands)
                                             {
-                                                if (usedBand.IntersectsWith(new _s17_(conA.Center.X, bendY, partner.Center.X, bendY)) > 0)
+                                                if (usedBand.IntersectsWith(new Segment(conA.Center.X, bendY, partner.Center.X, bendY)) > 0)
                                                 {
                                                     bendY += 18;
                                                     if (tries++ < 100)
@@ -408,7 +408,7 @@ namespace GalriVia
                                                 foreach (RectangleD r2 in obstacles)
                                                 {
                                                     if (r2.Height > 8)
-                                                        if (r2.IntersectsWith(new _s17_(bendX, partner.Center.Y + 6, bendX, bendY)) > 0)
+                                                        if (r2.IntersectsWith(new Segment(bendX, partner.Center.Y + 6, bendX, bendY)) > 0)
                                                         {
                                                             if (bendX - r2.Left > r2.Right - bendX)
                                                                 bendX = r2.Right + 6;
@@ -468,7 +468,7 @@ namespace GalriVia
                                             retry = false;
                                             foreach (RectangleD usedBand in usedBands)
                                             {
-                                                if (usedBand.IntersectsWith(new _s17_(conA.Center.X, bendY, partner.Center.X, bendY)) > 0)
+                                                if (usedBand.IntersectsWith(new Segment(conA.Center.X, bendY, partner.Center.X, bendY)) > 0)
                                                 {
                                                     bendY += 18;
                                                     if (bandTries++ < 100)
@@ -561,7 +561,7 @@ namespace GalriVia
                                         double bestDist = double.MaxValue;
                                         foreach (FTConnector branch in branches[anchor])
                                         {
-                                            _s17_ seg = new _s17_(branch.Center, branch.connection.Center);
+                                            Segment seg = new Segment(branch.Center, branch.connection.Center);
                                             // Branches with an end closer than 32 in both axes are
                                             // skipped.
                                             bool farY = Math.Abs(free.Center.Y - seg.p1.Y) > 32 && Math.Abs(free.Center.Y - seg.p2.Y) > 32;
@@ -727,7 +727,7 @@ namespace GalriVia
                                                                             PointD point2 = conB.line._f2678_(l2);
                                                                             if (Math.Abs(point.Y - point2.Y) < 1)
                                                                             {
-                                                                                _s17_ a3 = new _s17_(point, point2);
+                                                                                Segment a3 = new Segment(point, point2);
                                                                                 if (a3.IntersectsWith(new RectangleD(splitX - 6, splitY - 6, Math.Abs(splitX - free.Center.X), 12)))
                                                                                 {
                                                                                     splitY += step;
@@ -773,7 +773,7 @@ namespace GalriVia
                                                             {
                                                                 PointD point3 = conB.line._f2678_(l2 - 1);
                                                                 PointD point4 = conB.line._f2678_(l2);
-                                                                _s17_ a3 = new _s17_(point3, point4);
+                                                                Segment a3 = new Segment(point3, point4);
                                                                 if (a3.IntersectsWith(new RectangleD(splitX - 3, splitY - 3, 6, 6)))
                                                                 {
                                                                     splitY += 12;
@@ -836,7 +836,7 @@ namespace GalriVia
                                         }
                                     } while (shifted);
                                     bool splitVertical = splitLine._f2679_(segIndex).IsVertical;
-                                    FTComponent junction = splitLine._f269e_(circuit, segIndex, splitX, splitY, Color.Black, SharedResources._f252d_, LineStyle.STY_STDLINE, FTComponent.ComponentGraphics._f2730_.Normal);
+                                    FTComponent junction = splitLine._f269e_(circuit, segIndex, splitX, splitY, Color.Black, SharedResources._f252d_, LineStyle.STY_STDLINE, FTComponent.ComponentGraphics.ConnectorStyle.Normal);
                                     if (junction != null)
                                     {
                                         FTConnector junctionCon = junction.GraphProps.Layers[0]._f286c_[0];
@@ -926,7 +926,7 @@ namespace GalriVia
                     // is shifted so the extent starts at (6,6).
                     if (bounds.Left > -100 && bounds.Top > -200)
                     {
-                        FTCircuit._cee_<FTComponent> allComps = new FTCircuit._cee_<FTComponent>(circuit.Components.Count, circuit._f1dc5_);
+                        FTCircuit.ComponentList<FTComponent> allComps = new FTCircuit.ComponentList<FTComponent>(circuit.Components.Count, circuit._f1dc5_);
                         foreach (FTComponent comp in circuit.Components)
                             allComps.Add(comp);
                         FTCircuit._f5a3_(allComps, new PointD(-bounds.X + 6, -bounds.Y + 6));
@@ -942,7 +942,7 @@ namespace GalriVia
                         RectangleD band = new RectangleD(0, bandY, bounds.Width, bandHeight);
                         bool bandFree = true;
                         double nextTop = 10000000000.0;
-                        FTCircuit._cee_<FTComponent> toMove = new FTCircuit._cee_<FTComponent>();
+                        FTCircuit.ComponentList<FTComponent> toMove = new FTCircuit.ComponentList<FTComponent>();
                         List<RectangleD> segRects = new List<RectangleD>();
                         foreach (FTComponent c in circuit.Components)
                         {
@@ -952,7 +952,7 @@ namespace GalriVia
                                 {
                                     for (int k = 1; k < n.line.GraphProps.point.Count; k++)
                                     {
-                                        _s17_ a = n.line._f2679_(k);
+                                        Segment a = n.line._f2679_(k);
                                         if (a.IsHorizontal && a.Length > 8)
                                         {
                                             segRects.Add(new RectangleD(Math.Min(a.p1.X, a.p2.X), a.p1.Y - 3, a.Length, 6));
@@ -1098,7 +1098,7 @@ namespace GalriVia
                     // Builds a text label for each component attribute, relative to the owner's
                     // center. The alignment comes from the sign of the offsets unless one was
                     // given explicitly.
-                    foreach (_c1eb_._c1ee_ text2 in componentTexts)
+                    foreach (FTFileIO._c1ee_ text2 in componentTexts)
                     {
                         FTComponent owner = text2.comp;
                         if (owner != null)
@@ -1117,7 +1117,7 @@ namespace GalriVia
                             label.GraphProps.layer = (circuit._f2081_ ? owner.GraphProps.layer : circuit._f2080_);
                             string[] texts = new string[1];
                             texts[0] = owner.designation + "." + text2.attrib;
-                            FTComponent.ComponentGraphics._f2721_ horizAlign = FTComponent.ComponentGraphics._f2721_.Center;
+                            FTComponent.ComponentGraphics.HorizontalAlign horizAlign = FTComponent.ComponentGraphics.HorizontalAlign.Center;
                             if (text2.halign != 0)
                             {
                                 horizAlign = text2.halign;
@@ -1125,21 +1125,21 @@ namespace GalriVia
                             else
                             {
                                 if (text2.x_offset < 0)
-                                    horizAlign = FTComponent.ComponentGraphics._f2721_.Right;
+                                    horizAlign = FTComponent.ComponentGraphics.HorizontalAlign.Right;
                                 if (text2.x_offset > 0)
-                                    horizAlign = FTComponent.ComponentGraphics._f2721_.Left;
+                                    horizAlign = FTComponent.ComponentGraphics.HorizontalAlign.Left;
                             }
-                            if (horizAlign == FTComponent.ComponentGraphics._f2721_.Right)
+                            if (horizAlign == FTComponent.ComponentGraphics.HorizontalAlign.Right)
                                 if (text2.x_offset < 0)
                                     label.GraphProps.origin.X -= realExtent.Width / 2 + 10;
                                 else
                                     label.GraphProps.origin.X += realExtent.Width / 2;
-                            if (horizAlign == FTComponent.ComponentGraphics._f2721_.Left)
+                            if (horizAlign == FTComponent.ComponentGraphics.HorizontalAlign.Left)
                                 if (text2.x_offset > 0)
                                     label.GraphProps.origin.X += realExtent.Width / 2;
                                 else
                                     label.GraphProps.origin.X -= realExtent.Width / 2;
-                            FTComponent.ComponentGraphics._f2722_ vertAlign = FTComponent.ComponentGraphics._f2722_.Center;
+                            FTComponent.ComponentGraphics.VerticalAlign vertAlign = FTComponent.ComponentGraphics.VerticalAlign.Center;
                             if (text2.valign != 0)
                             {
                                 vertAlign = text2.valign;
@@ -1147,18 +1147,18 @@ namespace GalriVia
                             else
                             {
                                 if (text2._f3a7_ < 0 && text2._f37ac_ != 0)
-                                    vertAlign = FTComponent.ComponentGraphics._f2722_.Bottom;
+                                    vertAlign = FTComponent.ComponentGraphics.VerticalAlign.Bottom;
                                 if (text2._f3a7_ > 0 && text2._f37ac_ != 0)
-                                    vertAlign = FTComponent.ComponentGraphics._f2722_.Top;
+                                    vertAlign = FTComponent.ComponentGraphics.VerticalAlign.Top;
                             }
-                            if (vertAlign == FTComponent.ComponentGraphics._f2722_.Bottom)
+                            if (vertAlign == FTComponent.ComponentGraphics.VerticalAlign.Bottom)
                                 label.GraphProps.origin.Y -= realExtent.Height / 2;
-                            if (vertAlign == FTComponent.ComponentGraphics._f2722_.Top)
+                            if (vertAlign == FTComponent.ComponentGraphics.VerticalAlign.Top)
                                 label.GraphProps.origin.Y += realExtent.Height / 2 + text2.height;
                             if (text2.rotation > 0)
                             {
-                                horizAlign = FTComponent.ComponentGraphics._f2721_.Left;
-                                vertAlign = FTComponent.ComponentGraphics._f2722_.Top;
+                                horizAlign = FTComponent.ComponentGraphics.HorizontalAlign.Left;
+                                vertAlign = FTComponent.ComponentGraphics.VerticalAlign.Top;
                             }
                             label.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(texts, "Arial", text2.height, FontStyle.Regular, 0, Color.Black, horizAlign, vertAlign, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
                             label.GraphProps.text_box._f651_ = text2.frame;
@@ -1187,7 +1187,7 @@ namespace GalriVia
                         RectangleD column = new RectangleD(columnX, bounds.Top - 10, columnWidth, bounds.Height * 2);
                         double nextLeft = 10000000000.0;
                         bool columnFree = true;
-                        FTCircuit._cee_<FTComponent> toMove = new FTCircuit._cee_<FTComponent>();
+                        FTCircuit.ComponentList<FTComponent> toMove = new FTCircuit.ComponentList<FTComponent>();
                         List<RectangleD> segRects = new List<RectangleD>();
                         foreach (FTComponent c in circuit.Components)
                         {
@@ -1197,7 +1197,7 @@ namespace GalriVia
                                 {
                                     for (int k = 1; k < n.line.GraphProps.point.Count; k++)
                                     {
-                                        _s17_ a = n.line._f2679_(k);
+                                        Segment a = n.line._f2679_(k);
                                         if (a.IsVertical && a.Length > 8)
                                         {
                                             segRects.Add(new RectangleD(a.p1.X - 3, Math.Min(a.p1.Y, a.p2.Y), 6, a.Length));
@@ -1369,7 +1369,7 @@ namespace GalriVia
                     // Each line gets at most one attribute label, placed through _f2670_ on the
                     // connector line.
                     Dictionary<long, bool> seenLines = new Dictionary<long, bool>();
-                    foreach (_c1eb_._c1ee_ text in componentTexts)
+                    foreach (FTFileIO._c1ee_ text in componentTexts)
                     {
                         try
                         {
@@ -1396,7 +1396,7 @@ namespace GalriVia
                                         FTComponent label = new FTComponent(FTObject.ObjectType.Text, parentComp);
                                         if (line != null)
                                         {
-                                            FTComponent.ComponentGraphics._f2721_ orientation;
+                                            FTComponent.ComponentGraphics.HorizontalAlign orientation;
                                             double rotation;
                                             label.GraphProps.origin = line._f2670_(out orientation, out rotation, 0, 0);
                                             label.GraphProps.rotation = rotation;
@@ -1408,8 +1408,8 @@ namespace GalriVia
                                         label.GraphProps.layer = (circuit._f2081_ ? layer : circuit._f2080_);
                                         string[] texts = new string[1];
                                         texts[0] = line.designation + "." + text.attrib;
-                                        FTComponent.ComponentGraphics._f2721_ horizAlign = FTComponent.ComponentGraphics._f2721_.Center;
-                                        FTComponent.ComponentGraphics._f2722_ vertAlign = FTComponent.ComponentGraphics._f2722_.Top;
+                                        FTComponent.ComponentGraphics.HorizontalAlign horizAlign = FTComponent.ComponentGraphics.HorizontalAlign.Center;
+                                        FTComponent.ComponentGraphics.VerticalAlign vertAlign = FTComponent.ComponentGraphics.VerticalAlign.Top;
                                         label.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(texts, "Arial", text.height, FontStyle.Regular, 0, Color.Black, horizAlign, vertAlign, FTComponent.ComponentGraphics.FTTextBox.TextType._e15a_);
                                         circuit.Components.Add(label);
                                         if (text.attrib.EndsWith(FTConst._f2f83_))
@@ -1510,13 +1510,13 @@ namespace GalriVia
                                             {
                                                 for (int k = 1; k < firstLine.GraphProps.point.Count; k++)
                                                 {
-                                                    _s17_ a = firstLine._f2679_(k);
+                                                    Segment a = firstLine._f2679_(k);
                                                     if (a.IsVertical)
                                                     {
                                                         PointD splitPoint = new PointD(a.p1.X, firstPartner.component.GraphProps.GetRealExtent().Bottom + 12);
                                                         if (splitPoint.Y > Math.Min(a.p1.Y, a.p2.Y) && splitPoint.Y < Math.Max(a.p1.Y, a.p2.Y))
                                                         {
-                                                            FTComponent newJunction = firstLine._f269e_(circuit, k, splitPoint.X, splitPoint.Y, Color.Black, SharedResources._f252d_, LineStyle.STY_STDLINE, FTComponent.ComponentGraphics._f2730_.Normal);
+                                                            FTComponent newJunction = firstLine._f269e_(circuit, k, splitPoint.X, splitPoint.Y, Color.Black, SharedResources._f252d_, LineStyle.STY_STDLINE, FTComponent.ComponentGraphics.ConnectorStyle.Normal);
                                                             if (newJunction != null)
                                                             {
                                                                 FTComponent component = thirdPartner.connection.component;
@@ -1657,7 +1657,7 @@ namespace GalriVia
                                         {
                                             for (int k = 1; k < n.line.GraphProps.point.Count; k++)
                                             {
-                                                _s17_ a = n.line._f2679_(k);
+                                                Segment a = n.line._f2679_(k);
                                                 if (a.IntersectsWith(realExtent))
                                                 {
                                                     if (a.IsHorizontal)
@@ -1773,7 +1773,7 @@ namespace GalriVia
         /// _f2b0f_ returns, repeating until nothing new is found. Components are keyed by ID so
         /// each appears once. Returns null if anything throws.
         /// </summary>
-        private static List<FTComponent> CollectConnected(FTComponent c, FTCircuit._cee_<FTComponent> comps)
+        private static List<FTComponent> CollectConnected(FTComponent c, FTCircuit.ComponentList<FTComponent> comps)
         {
             try
             {
@@ -1829,7 +1829,7 @@ namespace GalriVia
             {
                 for (int i = 1; i < points.Count; i++)
                 {
-                    _s17_ a = new _s17_(points[i - 1], points[i]);
+                    Segment a = new Segment(points[i - 1], points[i]);
                     foreach (RectangleD r in obstacles)
                     {
                         if (r.IntersectsWith(a) > 0 && (!a.IsVertical || r.Height >= 8) && (!a.IsHorizontal || r.Width >= 8))
@@ -1908,7 +1908,7 @@ namespace GalriVia
                     }
                     for (int i = 1; i < points.Count && !restart; i++)
                     {
-                        _s17_ seg = new _s17_(points[i - 1], points[i]);
+                        Segment seg = new Segment(points[i - 1], points[i]);
                         foreach (RectangleD r in obstacles)
                         {
                             RectangleD r2 = r;
@@ -2062,7 +2062,7 @@ namespace GalriVia
                                     // heads to, and the route is rescanned from the start.
                                     if (!(seg.p1.Y >= r.Bottom && seg.p1.Y <= r.Top && seg.p2.Y >= r.Bottom && seg.p2.Y <= r.Top) && i + 1 < points.Count && seg.p1.Y <= r.Top && seg.p1.Y < seg.p2.Y && seg.p2.Y <= r.Bottom)
                                     {
-                                        _s17_ next = new _s17_(points[i], points[i + 1]);
+                                        Segment next = new Segment(points[i], points[i + 1]);
                                         if (next.IsHorizontal)
                                         {
                                             if (next.p2.X <= r.Left)

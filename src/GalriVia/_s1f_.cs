@@ -89,11 +89,11 @@ namespace GalriVia {
         /// <summary>
         /// Orientation flag set: the width and height go in swapped order.
         /// </summary>
-        public _s19_ _f2607_() {
+        public SizeD _f2607_() {
             if (this._f2600_) {
-                return new _s19_(this._ff62_, this._ff61_);
+                return new SizeD(this._ff62_, this._ff61_);
             }
-            return new _s19_(this._ff61_, this._ff62_);
+            return new SizeD(this._ff61_, this._ff62_);
         }
 
         /// <summary>

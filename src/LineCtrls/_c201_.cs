@@ -43,7 +43,7 @@ namespace LineCtrls {
                 e.Graphics.DrawLine(p, e.Bounds.X + d, e.Bounds.Y + e.Bounds.Height / 2, e.Bounds.Width - d + e.Bounds.X, e.Bounds.Y + e.Bounds.Height / 2);
                 int pos = e.Bounds.Width - d; pos += e.Bounds.X;
                 if (reverse) pos = e.Bounds.X + d; 
-                GalriVia.FTComponent.ComponentGraphics._c12c_._s23_._f15bd_(e.Graphics, p, c, new GalriVia.PointD(pos, e.Bounds.Y+ e.Bounds.Height / 2), item, reverse, true);
+                GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive._f15bd_(e.Graphics, p, c, new GalriVia.PointD(pos, e.Bounds.Y+ e.Bounds.Height / 2), item, reverse, true);
             } catch { }
         }
 

@@ -23,7 +23,7 @@ namespace ManageDataBase
 		private _c98_.AddCompLibDelegate addCompLib;
 		private _c98_.GetCompLibByFileNameDelegate getCompLibByFileName;
 		private _c98_.GetLibsDelegate getLibs;
-		private _c166_ ftKb;
+		private ComponentLibrary ftKb;
 		private FTProject prj;
 		private string currentFileName;
 		private bool isTranslationTable;
@@ -66,7 +66,7 @@ namespace ManageDataBase
 		private DataGridView dataGridViewWords;
 		private Button buttonExtractFromProject;
 		private Button buttonExtractFromPage;
-		public _c98_(_c166_ _FTKb, _c8b_ _data_base_options, _c98_.GetLastPathDelegate _GetLastPath, _c98_.SetLastPathDelegate _SetLastPath, _c98_.AddCompLibDelegate _AddCompLib, _c98_.GetCompLibByFileNameDelegate _GetCompLibByFileName, _c98_.GetLibsDelegate _GetLibs, FTProject current_prj, bool is_trans_table, _cec_._sd_[] dki_lngs, string sel_table, string _AppName, string _AppVersion, FTCircuit _circ_ref, bool _compress_files, FTProject _standard_sym_tree, bool _fuzzy_search, bool _search_window_minimized, bool _search_window_maximized, Point _search_window_position, Size _search_window_size)
+		public _c98_(ComponentLibrary _FTKb, _c8b_ _data_base_options, _c98_.GetLastPathDelegate _GetLastPath, _c98_.SetLastPathDelegate _SetLastPath, _c98_.AddCompLibDelegate _AddCompLib, _c98_.GetCompLibByFileNameDelegate _GetCompLibByFileName, _c98_.GetLibsDelegate _GetLibs, FTProject current_prj, bool is_trans_table, _cec_._sd_[] dki_lngs, string sel_table, string _AppName, string _AppVersion, FTCircuit _circ_ref, bool _compress_files, FTProject _standard_sym_tree, bool _fuzzy_search, bool _search_window_minimized, bool _search_window_maximized, Point _search_window_position, Size _search_window_size)
 		{
 			this.InitializeComponent();
 			this.ftKb = _FTKb;
@@ -480,8 +480,8 @@ namespace ManageDataBase
 		}
 		private void CreateNewFile(DataTable table, string def_file_name)
 		{
-			_c1eb_ bitmapLoader = new _c1eb_(this.ftKb);
-			_c163_ fileDialog = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(bitmapLoader._f2cbf_), true, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
+			FTFileIO bitmapLoader = new FTFileIO(this.ftKb);
+			_c163_ fileDialog = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(bitmapLoader.RenderFileBitmap), true, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
 			fileDialog._f310b_ = _f3117_.Bottom;
 			fileDialog._f311b_.AddExtension = true;
 			if (this.isTranslationTable)
@@ -746,8 +746,8 @@ namespace ManageDataBase
 		}
 		private void buttonOpen_Click(object sender, EventArgs e)
 		{
-			_c1eb_ bitmapLoader = new _c1eb_(this.ftKb);
-			_c163_ fileDialog = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(bitmapLoader._f2cbf_), false, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
+			FTFileIO bitmapLoader = new FTFileIO(this.ftKb);
+			_c163_ fileDialog = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(bitmapLoader.RenderFileBitmap), false, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
 			fileDialog._f310b_ = _f3117_.Bottom;
 			fileDialog._f310a_.AddExtension = true;
 			if (this.isTranslationTable)
@@ -878,8 +878,8 @@ namespace ManageDataBase
 		}
 		private void buttonImport_Click(object sender, EventArgs e)
 		{
-			_c1eb_ bitmapLoader = new _c1eb_(this.ftKb);
-			_c163_ fileDialog = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(bitmapLoader._f2cbf_), false, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
+			FTFileIO bitmapLoader = new FTFileIO(this.ftKb);
+			_c163_ fileDialog = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(bitmapLoader.RenderFileBitmap), false, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
 			fileDialog._f310b_ = _f3117_.Bottom;
 			fileDialog._f310a_.AddExtension = true;
 			fileDialog._f310a_.InitialDirectory = this.getLastPath(".txt");
@@ -935,8 +935,8 @@ namespace ManageDataBase
 					string[] lines = exportDataBase.result_text;
 					if (lines != null)
 					{
-						_c1eb_ bitmapLoader = new _c1eb_(this.ftKb);
-						_c163_ fileDialog = new _c163_(new _c1eb_.GetBitmapFromFileDelegate(bitmapLoader._f2cbf_), true, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
+						FTFileIO bitmapLoader = new FTFileIO(this.ftKb);
+						_c163_ fileDialog = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(bitmapLoader.RenderFileBitmap), true, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
 						fileDialog._f310b_ = _f3117_.Bottom;
 						fileDialog._f311b_.AddExtension = true;
 						fileDialog._f311b_.DefaultExt = "txt";
@@ -1061,7 +1061,7 @@ namespace ManageDataBase
 											ftproject._f3290_ = new FTTreeNode(null);
 											ftproject._f3290_.text = Path.GetFileNameWithoutExtension(text4);
 											ftproject._f14e7_ = true;
-											_c1eb_ projectWriter = new _c1eb_(this.ftKb)
+											FTFileIO projectWriter = new FTFileIO(this.ftKb)
 											{
 												_f2532_ = this.appName,
 												_f13b6_ = this.appVersion
@@ -1153,7 +1153,7 @@ namespace ManageDataBase
 		/// Records under which languages a text occurs. Only the first translation found per text
 		/// and language is kept.
 		/// </summary>
-		private void AddText(string text, string lang, Dictionary<string, List<string>> text_dic, Dictionary<string, SharedResources._c11f_> all_trans, SharedResources._c11f_ translations)
+		private void AddText(string text, string lang, Dictionary<string, List<string>> text_dic, Dictionary<string, SharedResources.LanguageColumn> all_trans, SharedResources.LanguageColumn translations)
 		{
 			if (!text_dic.ContainsKey(text))
 			{
@@ -1169,7 +1169,7 @@ namespace ManageDataBase
 				{
 					if (!all_trans.ContainsKey(text))
 					{
-						all_trans.Add(text, new SharedResources._c11f_());
+						all_trans.Add(text, new SharedResources.LanguageColumn());
 					}
 					if (!all_trans[text]._f190f_.ContainsKey(lang))
 					{
@@ -1181,7 +1181,7 @@ namespace ManageDataBase
 			{
 			}
 		}
-		private string GetTranslation(string text, string lang, Dictionary<string, SharedResources._c11f_> all_trans)
+		private string GetTranslation(string text, string lang, Dictionary<string, SharedResources.LanguageColumn> all_trans)
 		{
 			try
 			{
@@ -1195,12 +1195,12 @@ namespace ManageDataBase
 			}
 			return null;
 		}
-		private void CollectTreeNodeTexts(FTTreeNode node, Dictionary<string, List<string>> all_text, Dictionary<string, SharedResources._c11f_> all_trans)
+		private void CollectTreeNodeTexts(FTTreeNode node, Dictionary<string, List<string>> all_text, Dictionary<string, SharedResources.LanguageColumn> all_trans)
 		{
 			try
 			{
 				string lang = node._f326c_();
-				SharedResources._c11f_ translations = SharedResources._f2595_(node, this.prj);
+				SharedResources.LanguageColumn translations = SharedResources._f2595_(node, this.prj);
 				if (node._f2ad1_ != null)
 				{
 					foreach (FTComponent.ComponentAttribute componentAttribute in node._f2ad1_)
@@ -1254,7 +1254,7 @@ namespace ManageDataBase
 				if (this.dataGridViewWords.DataSource != null)
 				{
 					Dictionary<string, List<string>> dictionary = new Dictionary<string, List<string>>();
-					Dictionary<string, SharedResources._c11f_> all_trans = new Dictionary<string, SharedResources._c11f_>();
+					Dictionary<string, SharedResources.LanguageColumn> all_trans = new Dictionary<string, SharedResources.LanguageColumn>();
 					List<string> list = new List<string>();
 					List<FTCircuit> list2 = new List<FTCircuit>();
 					if (entire_project && this.prj != null && this.prj._f3290_ != null)
@@ -1274,7 +1274,7 @@ namespace ManageDataBase
 						if (!ftcircuit._f2009_)
 						{
 							string text = ftcircuit._f212a_(this.prj);
-							SharedResources._c11f_ translations = SharedResources._f2595_(ftcircuit, this.prj);
+							SharedResources.LanguageColumn translations = SharedResources._f2595_(ftcircuit, this.prj);
 							// A second call with the same arguments; the result is the same unless
 							// _f212a_ has side effects.
 							if (string.IsNullOrEmpty(text))

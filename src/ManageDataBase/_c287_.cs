@@ -13,7 +13,7 @@ namespace ManageDataBase
 	/// </summary>
 	public class _c287_ : Form
 	{
-		public _c287_(List <GalriVia.FTTreeNode> trees, bool _fuzzy_search, bool _search_window_minimized, bool _search_window_maximized, System.Drawing.Point _search_window_position, System.Drawing.Size _search_window_size, string selected_symbol, string library_name, string search_text, GalriVia.SharedResources._c11f_ translation, bool description_as_sym_name)
+		public _c287_(List <GalriVia.FTTreeNode> trees, bool _fuzzy_search, bool _search_window_minimized, bool _search_window_maximized, System.Drawing.Point _search_window_position, System.Drawing.Size _search_window_size, string selected_symbol, string library_name, string search_text, GalriVia.SharedResources.LanguageColumn translation, bool description_as_sym_name)
 		{
 			InitializeComponent();
 			
@@ -833,7 +833,7 @@ namespace ManageDataBase
 		private List <Dictionary <SymbolItem, TreeNode>> tree_views;
 		public FTCircuit result = null;
 		private Dictionary <FTCircuit, string> translated_descriptions = new Dictionary <FTCircuit, string>();
-		private GalriVia._c1dd_ smart_spell = new GalriVia._c1dd_();
+		private GalriVia.SmartSpell smart_spell = new GalriVia.SmartSpell();
 		private string [] dictionary_words;
 		
 		public bool _f115d_;
@@ -846,7 +846,7 @@ namespace ManageDataBase
 		private string selected_library;
 		private bool description_as_sym_name;
 		
-		private GalriVia.SharedResources._c11f_ translation;
+		private GalriVia.SharedResources.LanguageColumn translation;
 
 		private System.ComponentModel.IContainer components;
 		public System.Windows.Forms.Button ButtonCancel;

@@ -16,7 +16,7 @@ namespace ParamSliderCtrl
 
         readonly Label label;
         readonly TrackBar track;
-        _c166_._c167_._c194_ parameter;
+        ComponentLibrary.ComponentClass._c194_ parameter;
         string labelText;
 
         public ParameterSlider()
@@ -33,7 +33,7 @@ namespace ParamSliderCtrl
             set { labelText = value; UpdateControls(); }
         }
 
-        public _c166_._c167_._c194_ Parameter
+        public ComponentLibrary.ComponentClass._c194_ Parameter
         {
             get { return parameter; }
             set { parameter = value; UpdateControls(); }

@@ -74,9 +74,9 @@ namespace PartsListCtrl
                 {
                     // The origin is moved to the bottom or centre of the extent before the text
                     // box rectangle is worked out from it.
-                    if (c2.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics._f2722_.Bottom)
+                    if (c2.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics.VerticalAlign.Bottom)
                         dpt.Y += c2.GraphProps.extent.Height;
-                    else if (c2.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics._f2722_.Center)
+                    else if (c2.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics.VerticalAlign.Center)
                         dpt.Y += c2.GraphProps.extent.Height / 2.0;
                     drct = c2.GraphProps.text_box._f2781_(dpt);
                     c2.GraphProps.origin.Y = drct.Y;

@@ -30,8 +30,8 @@ namespace PartsListCtrl
         private FTCircuit._c100_ settings;
         private FTCircuit circ;
         private FTProject prj;
-        private List<_c1eb_._c1f1_> dkiDb;
-        private SharedResources._c11f_ translations;
+        private List<FTFileIO.CatalogArticle> dkiDb;
+        private SharedResources.LanguageColumn translations;
         /// <summary>
         /// Header cells first, then one array of cells per row; a cell may hold several lines.
         /// </summary>
@@ -56,7 +56,7 @@ namespace PartsListCtrl
         /// <summary>
         /// Builds the rows of the parts list of circ with the given settings and shows them.
         /// </summary>
-        public void Setup(FTCircuit._c100_ parts_list_settings, FTCircuit ref_circ, FTProject project, List<_c1eb_._c1f1_> dki_db, SharedResources._c11f_ translation)
+        public void Setup(FTCircuit._c100_ parts_list_settings, FTCircuit ref_circ, FTProject project, List<FTFileIO.CatalogArticle> dki_db, SharedResources.LanguageColumn translation)
         {
             settings = parts_list_settings;
             circ = ref_circ;
@@ -88,7 +88,7 @@ namespace PartsListCtrl
                 list_obj.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox();
                 list_obj.GraphProps.text_box._f2776_ = true;
                 list_obj.GraphProps.text_box.PartsListSettings = settings;
-                FTCircuit._cee_<FTComponent> comps = new FTCircuit._cee_<FTComponent>();
+                FTCircuit.ComponentList<FTComponent> comps = new FTCircuit.ComponentList<FTComponent>();
                 comps.Add(list_obj);
                 FTCircuit._f2216_(comps, circ, prj, dkiDb, translations, circ._f212a_(prj), null);
                 string[] lines = list_obj.GraphProps.text_box._f2218_;

@@ -81,7 +81,7 @@ namespace SymCtrl
 
 					GalriVia.RectangleD _gext_ = new GalriVia.RectangleD();
 
-					foreach(GalriVia.FTComponent.ComponentGraphics._c12c_ _lof_ in _ftobj_.GraphProps.Layers)
+					foreach(GalriVia.FTComponent.ComponentGraphics.GraphicsLayer _lof_ in _ftobj_.GraphProps.Layers)
 					{
 						_gext_ = _lof_.GetRealExtent();
 						if(_gext_.X < _gbound_.X) _gbound_.X = _gext_.X;
@@ -94,7 +94,7 @@ namespace SymCtrl
 					double _xref_ = (_gbound_.X+_gbound_.Width)/2;
 					double _yref_ = (_gbound_.Y+_gbound_.Height)/2;
 
-					foreach(GalriVia.FTComponent.ComponentGraphics._c12c_ _lof1_ in _ftobj_.GraphProps.Layers)
+					foreach(GalriVia.FTComponent.ComponentGraphics.GraphicsLayer _lof1_ in _ftobj_.GraphProps.Layers)
 					{
 						_lof1_.reference_x = _lof1_.reference_x - _xref_;
 						_lof1_.reference_y = _lof1_.reference_y - _yref_;	
@@ -105,7 +105,7 @@ namespace SymCtrl
 					double _w_ = _gextreal_.Width;
 					double _h_ = _gextreal_.Height;
 
-					_ftobj_.GraphProps.extent = new GalriVia._s19_(_w_, _h_);
+					_ftobj_.GraphProps.extent = new GalriVia.SizeD(_w_, _h_);
 
 					GalriVia.RectangleD _gextreal1_ = _ftobj_.GraphProps.GetRealExtent();
 

@@ -17,14 +17,14 @@ namespace GalriVia
         /// <summary> The user's warning flag; the caller copies it in before ShowDialog and back after (kept in the options). </summary>
         public bool _f11c9_;
 
-        private readonly _c1eb_.GetBitmapFromFileDelegate _f3118_;
+        private readonly FTFileIO.GetBitmapFromFileDelegate _f3118_;
         private readonly bool _f3119_;
 
-        public _c163_(_c1eb_.GetBitmapFromFileDelegate get_bitmap, bool save) : this(get_bitmap, save, null)
+        public _c163_(FTFileIO.GetBitmapFromFileDelegate get_bitmap, bool save) : this(get_bitmap, save, null)
         {
         }
 
-        public _c163_(_c1eb_.GetBitmapFromFileDelegate get_bitmap, bool save, string title)
+        public _c163_(FTFileIO.GetBitmapFromFileDelegate get_bitmap, bool save, string title)
         {
             _f3118_ = get_bitmap;
             _f3119_ = save;

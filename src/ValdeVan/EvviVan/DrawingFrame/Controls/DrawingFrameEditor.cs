@@ -684,7 +684,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
         if (GalriVia.SharedResources.reference_device == null)
           GalriVia.SharedResources.reference_device = this;
 
-        GalriVia._c1eb_ image = new GalriVia._c1eb_(null);
+        GalriVia.FTFileIO image = new GalriVia.FTFileIO(null);
         double width;
         double height;
         m_circpreview_factor = GetCircPreviewFactor(out width, out height);
@@ -695,7 +695,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
         double previewHeight = height / 0.99;
 
         // Generate image
-        using (Bitmap bmp = image._f2cbf_(previewDrawingFramePath, (int)previewWidth, (int)previewHeight))
+        using (Bitmap bmp = image.RenderFileBitmap(previewDrawingFramePath, (int)previewWidth, (int)previewHeight))
         {
           if (bmp != null)
           {

@@ -13,7 +13,7 @@ namespace ValdeVan.EvviVan.Table.Base {
     private Dictionary<long, FTCircuit> m_ComponentCircuits;
 
     private bool m_HasLoadedTranslationTable = false;
-    private SharedResources._c11f_ m_TranslationTable;
+    private SharedResources.LanguageColumn m_TranslationTable;
 
     private FTProject m_CurrentProject;
     private FTCircuit m_CurrentCircuit;
@@ -128,7 +128,7 @@ namespace ValdeVan.EvviVan.Table.Base {
         m_HasLoadedTranslationTable = false;
 
         // Attempt to load the translation table
-        SharedResources._c11f_ translationTable = SharedResources._f2595_(m_CurrentCircuit, m_CurrentProject);
+        SharedResources.LanguageColumn translationTable = SharedResources._f2595_(m_CurrentCircuit, m_CurrentProject);
 
         if (translationTable != null) {
           // A valid translation table was loaded

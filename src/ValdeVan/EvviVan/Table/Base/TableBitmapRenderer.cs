@@ -614,7 +614,7 @@ namespace ValdeVan.EvviVan.Table.Base
 				ftTextBox = new GalriVia.FTComponent.ComponentGraphics.FTTextBox(parts, style.FontFamily, style.FontHeightInPoints * m_FontSizeFactor * m_ZoomFactor, style.FontStyle, 0, textColor,
 				ftHorizontalAlignment, ftVerticalAlignment, GalriVia.FTComponent.ComponentGraphics.FTTextBox.TextType.Normal);
 
-			ftTextBox.Draw(m_Graphics, new GalriVia.PointD(area.Location), new GalriVia._s19_(area.Size), 1, 1, 0, 1, new PointF(), textColor, false);
+			ftTextBox.Draw(m_Graphics, new GalriVia.PointD(area.Location), new GalriVia.SizeD(area.Size), 1, 1, 0, 1, new PointF(), textColor, false);
 		}
 
 		private string[] GetFtTextBoxParts(TextCell textCell, string _content, CellStyle effectiveCellStyle, out Color textColor)

@@ -576,7 +576,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 					return;
 				String strTextID = null;
 				FTSearchListCtrl._c289_ searchInTransDialog = null;
-				SharedResources._c11f_ localBridge = 
+				SharedResources.LanguageColumn localBridge = 
 					SharedResources._f2595_(_currentCircuit, _currentProject);
 				// The local database is preferred. The public database is used only when there is
 				// no local one, and it is opened without the custom language.

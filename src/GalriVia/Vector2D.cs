@@ -6,18 +6,18 @@ namespace GalriVia
     /// A 2D vector with double coordinates, used by the hatching shapes for points and directions.
     /// The product of two vectors is their dot product.
     /// </summary>
-    public struct _s4c_
+    public struct Vector2D
     {
         public double X;
         public double Y;
 
-        public _s4c_(double x, double y)
+        public Vector2D(double x, double y)
         {
             X = x;
             Y = y;
         }
 
-        public _s4c_(_s4c_ v)
+        public Vector2D(Vector2D v)
         {
             X = v.X;
             Y = v.Y;
@@ -44,22 +44,22 @@ namespace GalriVia
             Y *= factor;
         }
 
-        public static _s4c_ operator +(_s4c_ a, _s4c_ b) => new _s4c_(a.X + b.X, a.Y + b.Y);
+        public static Vector2D operator +(Vector2D a, Vector2D b) => new Vector2D(a.X + b.X, a.Y + b.Y);
 
-        public static _s4c_ operator -(_s4c_ a, _s4c_ b) => new _s4c_(a.X - b.X, a.Y - b.Y);
+        public static Vector2D operator -(Vector2D a, Vector2D b) => new Vector2D(a.X - b.X, a.Y - b.Y);
 
-        public static _s4c_ operator *(double f, _s4c_ a) => new _s4c_(f * a.X, f * a.Y);
+        public static Vector2D operator *(double f, Vector2D a) => new Vector2D(f * a.X, f * a.Y);
 
-        public static _s4c_ operator *(_s4c_ a, double f) => new _s4c_(f * a.X, f * a.Y);
+        public static Vector2D operator *(Vector2D a, double f) => new Vector2D(f * a.X, f * a.Y);
 
-        public static double operator *(_s4c_ a, _s4c_ b) => a.X * b.X + a.Y * b.Y;
+        public static double operator *(Vector2D a, Vector2D b) => a.X * b.X + a.Y * b.Y;
     }
 
     /// <summary>
     /// Orders points by X and then by Y after rounding both to the given number of decimals; points
     /// that round to the same coordinates compare as equal.
     /// </summary>
-    public class _c1e4_ : System.Collections.Generic.IComparer<_s4c_>
+    public class _c1e4_ : System.Collections.Generic.IComparer<Vector2D>
     {
         private readonly int digits;
 
@@ -68,7 +68,7 @@ namespace GalriVia
             this.digits = digits;
         }
 
-        public int Compare(_s4c_ a, _s4c_ b)
+        public int Compare(Vector2D a, Vector2D b)
         {
             int c = Math.Round(a.X, digits).CompareTo(Math.Round(b.X, digits));
             if (c != 0)

@@ -6,7 +6,7 @@ using System.Xml;
 
 namespace GalriVia
 {
-	public partial class _c1eb_
+	public partial class FTFileIO
 	{
 		/// <summary>
 		/// Reads symbol specification groups from an XML stream into a table keyed by upper-case

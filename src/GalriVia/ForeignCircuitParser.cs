@@ -9,7 +9,7 @@ using GrafcetUserControl;
 
 namespace GalriVia 
 {
-   public partial class _c1a4_
+   public partial class ForeignCircuitParser
   {
      static bool used_old_text_encoding = false;
 
@@ -194,7 +194,7 @@ namespace GalriVia
       // branches of the high-bit test currently decode the same way.
       if (_f2e8d_ == (long)2)
       {
-        return _c1a4_._f2e8f_(str);
+        return ForeignCircuitParser._f2e8f_(str);
       }
       else
       {
@@ -587,8 +587,8 @@ namespace GalriVia
         if (image_path == null)
           image_path = file_name;
         
-        FTComponent.ComponentGraphics._c12c_._s23_[] graphics = { new FTComponent.ComponentGraphics._c12c_._s23_() };
-        FTComponent.ComponentGraphics._c12c_._s23_ empty = new FTComponent.ComponentGraphics._c12c_._s23_();
+        FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] graphics = { new FTComponent.ComponentGraphics.GraphicsLayer.Primitive() };
+        FTComponent.ComponentGraphics.GraphicsLayer.Primitive empty = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
         graphics[0] = empty;
         Size size = comp.GraphProps.extent.ToInt();
         try
@@ -618,11 +618,11 @@ namespace GalriVia
         comp.GraphProps.origin.X = comp.GraphProps.origin.X + comp.GraphProps.extent.Width / 2 - size.Width / 2f;
         comp.GraphProps.origin.Y = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height / 2 - size.Height / 2f;
 
-        _s19_ extent2d = new _s19_(size);
+        SizeD extent2d = new SizeD(size);
 
         graphics[0]._f27b1_(image_path, new PointD(-extent2d.Width / 2, -extent2d.Height / 2), extent2d, file_name == image_path);
 
-        comp.GraphProps.extent = new _s19_(size);
+        comp.GraphProps.extent = new SizeD(size);
         comp.GraphProps._f2893_(graphics, 0, 1);
       }
       catch
@@ -668,7 +668,7 @@ namespace GalriVia
             return null;
     }
 
-    public static FTCircuit._cee_<FTComponent> _f2ea4_(string filename, _c166_ Kb, FTCircuit._cf0_[] layers, out _s37_ circ_props, out _s1f_ drawing_props, out FTCircuit._c100_ parts_list_options, Dictionary<string, FTComponent> components)
+    public static FTCircuit.ComponentList<FTComponent> _f2ea4_(string filename, ComponentLibrary Kb, FTCircuit._cf0_[] layers, out _s37_ circ_props, out _s1f_ drawing_props, out FTCircuit._c100_ parts_list_options, Dictionary<string, FTComponent> components)
     {
       // A missing file gives empty properties and a null result instead of an exception.
       if (!System.IO.File.Exists(filename))

@@ -4,7 +4,7 @@ namespace GalriVia
     using System.Drawing;
     using System.Text;
 
-    public partial class _c1eb_
+    public partial class FTFileIO
     {
         /// <summary>
         /// Writes one element and, recursively, its child elements as a single XML element. The
@@ -336,7 +336,7 @@ namespace GalriVia
                     }
                 if (component._f261a_.Parameter != null)
                 {
-                    foreach (_c166_._c167_._c194_ parameter in component._f261a_.Parameter.Values)
+                    foreach (ComponentLibrary.ComponentClass._c194_ parameter in component._f261a_.Parameter.Values)
                     {
                         this._f386c_(parameter);
                     }
@@ -526,7 +526,7 @@ namespace GalriVia
                     // Converts the stored value into the unit given by _f2ac5_ before writing it;
                     // the unit itself is written next, so the file keeps the number and its unit
                     // together.
-                    _c166_._c167_.ParameterUnit.UnitKindB unitConverter = new _c166_._c167_.ParameterUnit.UnitKindB("s");
+                    ComponentLibrary.ComponentClass.ParameterUnit.UnitKindB unitConverter = new ComponentLibrary.ComponentClass.ParameterUnit.UnitKindB("s");
                     this._f3729_(_f35c7_, unitConverter.GetUnitValue(component._e13c_._f28ea_, FTConvert._f2fee_(component._e13c_._f2ac5_)));
                     this._f3741_(_f366c_, component._e13c_._f2ac5_);
                     this.output.WriteEndElement();

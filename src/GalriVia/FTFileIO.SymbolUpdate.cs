@@ -5,7 +5,7 @@ using System.IO.Compression;
 
 namespace GalriVia
 {
-  public partial class _c1eb_
+  public partial class FTFileIO
   {
     /// <summary>
     /// Reads the symbol specifications of a symbol update file (see XMLReadSymbolSpecs); the

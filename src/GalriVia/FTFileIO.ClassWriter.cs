@@ -15,7 +15,7 @@ namespace GalriVia
     /// <summary>
     /// XML encapsulation
     /// </summary>
-    public partial class _c1eb_
+    public partial class FTFileIO
     {
         private partial class _c1f3_
         {
@@ -689,7 +689,7 @@ namespace GalriVia
         /// <summary>
         /// delegate for asking user password
         /// </summary>
-        public delegate string AskForPasswordDelegate(_c1eb_ xml, string filename);
+        public delegate string AskForPasswordDelegate(FTFileIO xml, string filename);
         /// <summary>
         /// delegate for translating picture file URI to Bitmap
         /// </summary>
@@ -697,7 +697,7 @@ namespace GalriVia
         /// <summary>
         /// delegate for showing validation messages
         /// </summary>
-        public delegate string ShowValidationMessagesDelegate(_c1eb_ xml, string filename);
+        public delegate string ShowValidationMessagesDelegate(FTFileIO xml, string filename);
 
 #endregion
     }

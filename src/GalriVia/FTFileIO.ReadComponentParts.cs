@@ -6,14 +6,14 @@ using System.Xml.Serialization;
 
 namespace GalriVia
 {
-    public partial class _c1eb_
+    public partial class FTFileIO
     {
         private bool _f378a_(FTComponent.ComponentGraphics graphics, List<_s4e_> graphicLinks, Dictionary<string, string> idMapping, Dictionary<string, string> old_designation_mapping)
         {
             // An empty element still counts as success but adds no path.
             if (!input.IsEmptyElement)
             {
-                FTComponent.ComponentGraphics._c12c_ path = graphics._f2745_(_f375b_(_f35b6_, _f356c_));
+                FTComponent.ComponentGraphics.GraphicsLayer path = graphics._f2745_(_f375b_(_f35b6_, _f356c_));
 
                 if (input.HasAttributes)
                 {
@@ -53,7 +53,7 @@ namespace GalriVia
                     // attribute overrides only the value it is present for.
                     if (_f3777_(_f36c4_, false))
                     {
-                        FTComponent.ComponentGraphics._c12c_._c12e_ current = new FTComponent.ComponentGraphics._c12c_._c12e_();
+                        FTComponent.ComponentGraphics.GraphicsLayer._c12e_ current = new FTComponent.ComponentGraphics.GraphicsLayer._c12e_();
 
                         current.angle = _f3755_(_f36c5_, current.angle);
                         current.col = _f3778_(_f36c6_, current.col);
@@ -79,7 +79,7 @@ namespace GalriVia
                         {
                             // The animation container is created lazily, so a path with no usable
                             // animation keeps Animations null.
-                            if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics._c12c_._c12d_();
+                            if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics.GraphicsLayer._c12d_();
                             path.Animations.ScaleX._f279a_ = sx_key;
                             path.Animations.ScaleX.Multiplier = sx_val;
                         }
@@ -94,7 +94,7 @@ namespace GalriVia
                         double sy_val = _f3755_("multiplier-sy", 0);
                         if (!FTCompare._f2fc8_(sy_val))
                         {
-                            if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics._c12c_._c12d_();
+                            if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics.GraphicsLayer._c12d_();
                             path.Animations.ScaleY._f279a_ = sy_key;
                             path.Animations.ScaleY.Multiplier = sy_val;
                         }
@@ -107,7 +107,7 @@ namespace GalriVia
                         double rot_val = _f3755_("multiplier-rot", 0);
                         if (!FTCompare._f2fc8_(rot_val))
                         {
-                            if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics._c12c_._c12d_();
+                            if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics.GraphicsLayer._c12d_();
                             path.Animations.Rotation._f279a_ = rot_key;
                             path.Animations.Rotation.Multiplier = rot_val;
                         }
@@ -120,7 +120,7 @@ namespace GalriVia
                         double ox_val = _f3755_("multiplier-ox", 0);
                         if (!FTCompare._f2fc8_(ox_val))
                         {
-                            if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics._c12c_._c12d_();
+                            if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics.GraphicsLayer._c12d_();
                             path.Animations._f279b_._f279a_ = ox_key;
                             path.Animations._f279b_.Multiplier = ox_val;
                         }
@@ -133,7 +133,7 @@ namespace GalriVia
                         double oy_val = _f3755_("multiplier-oy", 0);
                         if (!FTCompare._f2fc8_(oy_val))
                         {
-                            if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics._c12c_._c12d_();
+                            if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics.GraphicsLayer._c12d_();
                             path.Animations._f279c_._f279a_ = oy_key;
                             path.Animations._f279c_.Multiplier = oy_val;
                         }
@@ -565,7 +565,7 @@ namespace GalriVia
                         if (FTComponent._c143_.MeasuringTypeMapping.ContainsKey(type)) vp._f28e9_ = FTComponent._c143_.MeasuringTypeMapping[type];
 
                         vp.param._f2d65_ = FTComponent._c143_._f2ab3_(vp._f28e9_);
-                        if (FTComponent._c143_.MeasuringMoUnitMapping.ContainsKey(vp._f28e9_)) vp.param.moUnit = _c166_._c167_.ParameterUnit.GetParameterUnit(FTComponent._c143_.MeasuringMoUnitMapping[vp._f28e9_]);
+                        if (FTComponent._c143_.MeasuringMoUnitMapping.ContainsKey(vp._f28e9_)) vp.param.moUnit = ComponentLibrary.ComponentClass.ParameterUnit.GetParameterUnit(FTComponent._c143_.MeasuringMoUnitMapping[vp._f28e9_]);
                     }
                     #endregion
 
@@ -575,7 +575,7 @@ namespace GalriVia
                     {
                         vp._f2ac5_ = _f376e_(_f366c_, vp._f2ac5_);
 
-                        _c166_._c167_.ParameterUnit.UnitKindB unit = new _c166_._c167_.ParameterUnit.UnitKindB("s");
+                        ComponentLibrary.ComponentClass.ParameterUnit.UnitKindB unit = new ComponentLibrary.ComponentClass.ParameterUnit.UnitKindB("s");
                         // The time value is converted from the unit read from the attribute into
                         // seconds.
                         unit.SetUnit(FTConvert._f2fee_(vp._f2ac5_));
@@ -604,7 +604,7 @@ namespace GalriVia
                         string unit_symbol = _f375b_(_f366c_, "");
                         // The unit is only replaced when a symbol is given, but the value is
                         // always set, using the symbol as given, even when it is empty.
-                        if (!string.IsNullOrEmpty(unit_symbol)) vp.param.unit = _c166_._c167_.ParameterUnit.GetParameterUnit(unit_symbol);
+                        if (!string.IsNullOrEmpty(unit_symbol)) vp.param.unit = ComponentLibrary.ComponentClass.ParameterUnit.GetParameterUnit(unit_symbol);
                         vp.param.SetValue(_f3755_(_f35c7_, 0), unit_symbol);
                     }
                     #endregion
@@ -720,8 +720,8 @@ namespace GalriVia
                                     bool frame_bottom = _f375e_("frame-type", _f353a_);
                                     double height = _f3755_(_f353c_, default_obj_height);
 
-                                    FTComponent.ComponentGraphics._f2721_ horz_align = _f377c_(_f3553_, FTComponent.ComponentGraphics._f2721_.None);
-                                    FTComponent.ComponentGraphics._f2722_ vert_align = _f377d_(_f3554_, FTComponent.ComponentGraphics._f2722_.None);
+                                    FTComponent.ComponentGraphics.HorizontalAlign horz_align = _f377c_(_f3553_, FTComponent.ComponentGraphics.HorizontalAlign.None);
+                                    FTComponent.ComponentGraphics.VerticalAlign vert_align = _f377d_(_f3554_, FTComponent.ComponentGraphics.VerticalAlign.None);
 
                                     if (!string.IsNullOrEmpty(text))
                                     {
@@ -765,7 +765,7 @@ namespace GalriVia
                                     // The horizontal placement grows with actuation and with
                                     // order. For example, actuation 20 and order 1 give 5 + 2 + 15
                                     // = 22. The label is placed at -15 and rotated 90 degrees.
-                                    if (!string.IsNullOrEmpty(text)) _f37ad_.Add(new _c1ee_(obj, text, 5.0 + actuation / 10.0 + order * 15, -15.0, 90.0, FTComponent.ComponentGraphics._f2721_.None, FTComponent.ComponentGraphics._f2722_.None, 0, 0, visible, frame_bottom, height));
+                                    if (!string.IsNullOrEmpty(text)) _f37ad_.Add(new _c1ee_(obj, text, 5.0 + actuation / 10.0 + order * 15, -15.0, 90.0, FTComponent.ComponentGraphics.HorizontalAlign.None, FTComponent.ComponentGraphics.VerticalAlign.None, 0, 0, visible, frame_bottom, height));
                                 }
                                 else if ((type_attr == "connection-designation") && (obj is FTComponent))
                                 {

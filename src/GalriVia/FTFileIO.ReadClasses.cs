@@ -5,7 +5,7 @@ using System.Xml;
 
 namespace GalriVia
 {
-  public partial class _c1eb_
+  public partial class FTFileIO
   {
     /// <summary>
     /// Reads one class ("file" element of a library's circuits section) into the library: the
@@ -18,7 +18,7 @@ namespace GalriVia
     /// <param name="enumerations">global enumerations of the library (type name to symbol values)</param>
     /// <param name="enumer">enumerations of parameters of the enclosing classes (parameter name to symbol values)</param>
     /// <param name="aliases">display texts of the library (text id to language texts)</param>
-    private _c166_._c167_ _f38e9_(XmlReader reader, _c166_._c167_ father, Dictionary<string, Dictionary<string, int>> enumerations, Dictionary<string, Dictionary<string, int>> enumer, Dictionary<string, Dictionary<string, string>> aliases)
+    private ComponentLibrary.ComponentClass _f38e9_(XmlReader reader, ComponentLibrary.ComponentClass father, Dictionary<string, Dictionary<string, int>> enumerations, Dictionary<string, Dictionary<string, int>> enumer, Dictionary<string, Dictionary<string, string>> aliases)
     {
       string ident = _f375b_(_f35b6_, null);
       if (string.IsNullOrEmpty(ident) || father == null)
@@ -27,7 +27,7 @@ namespace GalriVia
         return null;
       }
       int version = _f3772_("file-version", 100);
-      _c166_._c167_ c = _f808_._f2dee_(ident, father, version, true);
+      ComponentLibrary.ComponentClass c = _f808_._f2dee_(ident, father, version, true);
       // A class already read with a newer version keeps its definition.
       if (c._f2d08_ > version)
       {
@@ -105,7 +105,7 @@ namespace GalriVia
     /// One variable element of a class. With a name (MoName) it is a parameter of the kind its
     /// element names; without one it is a slot of the class under its id.
     /// </summary>
-    private void _f38ea_(_c166_._c167_ c, string element, Dictionary<string, Dictionary<string, int>> enumerations, Dictionary<string, Dictionary<string, int>> enumer)
+    private void _f38ea_(ComponentLibrary.ComponentClass c, string element, Dictionary<string, Dictionary<string, int>> enumerations, Dictionary<string, Dictionary<string, int>> enumer)
     {
       string name = _f375b_(_f35b6_, null);
       string old_name = _f375b_(_f35d5_, null);
@@ -116,7 +116,7 @@ namespace GalriVia
       }
       string type = _f375b_(_f355d_, "");
       string unit = _f375b_(_f366c_, null);
-      _c166_._c167_._c194_ param = null;
+      ComponentLibrary.ComponentClass._c194_ param = null;
       if (type == "Real")
         param = c.AddParam(name, old_name, unit, unit, _f3755_(_f35c7_, 0d), _f3755_(_f35ca_, 0d), _f3755_(_f35cb_, 0d));
       else if (type == "Integer")
@@ -173,7 +173,7 @@ namespace GalriVia
     /// A slot (or a facet stored as slot "slot:id") of a class with the value of the element the
     /// reader stands on. Lists are written comma separated.
     /// </summary>
-    private void _f38eb_(_c166_._c167_ c, string slot_name)
+    private void _f38eb_(ComponentLibrary.ComponentClass c, string slot_name)
     {
       string type = _f375b_(_f355d_, "");
       string value = _f375b_(_f35c7_, "");
@@ -192,14 +192,14 @@ namespace GalriVia
         double d;
         if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
         {
-          _c166_._c167_.FTSlot slot = c._f2de9_(slot_name, true);
-          slot.type = _c166_._c167_.FTSlot.SlotType.FLOAT;
+          ComponentLibrary.ComponentClass.FTSlot slot = c._f2de9_(slot_name, true);
+          slot.type = ComponentLibrary.ComponentClass.FTSlot.SlotType.FLOAT;
           slot.FloatValue = d;
         }
       }
       else
       {
-        _c166_._c167_.FTSlot slot = c._f2de9_(slot_name, true);
+        ComponentLibrary.ComponentClass.FTSlot slot = c._f2de9_(slot_name, true);
         slot.values.Clear();
         foreach (string s in value.Split(','))
           c.AddSlotString(slot_name, s);

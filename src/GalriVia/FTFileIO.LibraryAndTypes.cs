@@ -15,15 +15,15 @@ namespace GalriVia
   /// <summary>
   /// Export and import Fluid Power Tools XML files
   /// </summary>
-  public partial class _c1eb_
+  public partial class FTFileIO
   {
     #region FT XML Export/Import Methods
 
-    public _c166_ _f38f7_(string filename)
+    public ComponentLibrary _f38f7_(string filename)
     {
       try
       {
-        if (_f808_ == null) _f808_ = new _c166_();
+        if (_f808_ == null) _f808_ = new ComponentLibrary();
         // A null filename skips the open step, so the loop below reads whatever reader is already
         // assigned to input.
         if (filename != null && !_f3727_(filename)) return null;
@@ -84,7 +84,7 @@ namespace GalriVia
                               // The names may be separated by space, comma or semicolon.
                               // Consecutive separators produce empty entries, for example "a, b"
                               // gives "a", "" and "b".
-                              _c166_._c19c_ gc = new _c166_._c19c_(comp_type, new List<string>(names.Split(" ,;".ToCharArray())), action, cond);
+                              ComponentLibrary._c19c_ gc = new ComponentLibrary._c19c_(comp_type, new List<string>(names.Split(" ,;".ToCharArray())), action, cond);
                               _f808_._f2d02_.Add(gc);
                             }
                           }
@@ -174,7 +174,7 @@ namespace GalriVia
     /// </summary>
     /// <param name="embedded_str">XML embedded string</param>
     /// <returns></returns>
-    public _c166_ _f38e9_(string embedded_str)
+    public ComponentLibrary _f38e9_(string embedded_str)
     {
       try
       {
@@ -239,7 +239,7 @@ namespace GalriVia
     /// circuit, and finally any image format that Bitmap can open. The first one that yields
     /// content wins.
     /// </summary>
-    public Bitmap _f2cbf_(string filename, Graphics g, int w, int h, bool force_width, BackgroundWorker worker)
+    public Bitmap RenderFileBitmap(string filename, Graphics g, int w, int h, bool force_width, BackgroundWorker worker)
     {
       if (string.IsNullOrEmpty(filename)) return null;
       try
@@ -328,19 +328,19 @@ namespace GalriVia
       return null;
     }
 
-    public Bitmap _f2cbf_(string filename, int w, int h, BackgroundWorker worker) { return _f2cbf_(filename, null, w, h, false, worker); }
+    public Bitmap RenderFileBitmap(string filename, int w, int h, BackgroundWorker worker) { return RenderFileBitmap(filename, null, w, h, false, worker); }
 
-    public Bitmap _f2cbf_(string filename, Graphics g, int w, int h) { return _f2cbf_(filename, g, w, h, false, null); }
+    public Bitmap RenderFileBitmap(string filename, Graphics g, int w, int h) { return RenderFileBitmap(filename, g, w, h, false, null); }
 
-    public Bitmap _f2cbf_(string filename, int w, int h) { return _f2cbf_(filename, null, w, h, false, null); }
+    public Bitmap RenderFileBitmap(string filename, int w, int h) { return RenderFileBitmap(filename, null, w, h, false, null); }
 
     /// <summary>
     /// Requests a square box and sets force_width, which tells the bitmap renderer to fit to the
     /// width.
     /// </summary>
-    public Bitmap _f2cbf_(string filename, int w) { return _f2cbf_(filename, null, w, w, true, null); }
+    public Bitmap RenderFileBitmap(string filename, int w) { return RenderFileBitmap(filename, null, w, w, true, null); }
 
-    public Bitmap _f2cbf_(string filename, Graphics g) { return _f2cbf_(filename, g, -1, -1, false, null); }
+    public Bitmap RenderFileBitmap(string filename, Graphics g) { return RenderFileBitmap(filename, g, -1, -1, false, null); }
     #region Attribute Index
 
     /// <summary>
@@ -609,8 +609,8 @@ namespace GalriVia
       public FTObject obj;
       public string attrib;
       public double x_offset, _f3a7_, rotation;
-      public FTComponent.ComponentGraphics._f2721_ halign;
-      public FTComponent.ComponentGraphics._f2722_ valign;
+      public FTComponent.ComponentGraphics.HorizontalAlign halign;
+      public FTComponent.ComponentGraphics.VerticalAlign valign;
       public double height;
       public bool frame;
       public bool _f37aa_;
@@ -623,7 +623,7 @@ namespace GalriVia
       public FTLine line { get { if (!(obj is FTLine)) return null; return (FTLine) obj; } }
       public FTConnector con { get { if (!(obj is FTConnector)) return null; return (FTConnector) obj; } }
 
-      public _c1ee_(FTObject c, string a, double xOffset,double yOffset, double r, FTComponent.ComponentGraphics._f2721_ ha, FTComponent.ComponentGraphics._f2722_ va, double x_ins, double y_ins, bool f, bool fl, double h) { obj = c; attrib = a; x_offset = xOffset; _f3a7_=yOffset; rotation = r; halign = ha; valign = va; frame = f; _f37aa_ = fl; height = h; _f37ab_ = x_ins; _f37ac_ = y_ins; }
+      public _c1ee_(FTObject c, string a, double xOffset,double yOffset, double r, FTComponent.ComponentGraphics.HorizontalAlign ha, FTComponent.ComponentGraphics.VerticalAlign va, double x_ins, double y_ins, bool f, bool fl, double h) { obj = c; attrib = a; x_offset = xOffset; _f3a7_=yOffset; rotation = r; halign = ha; valign = va; frame = f; _f37aa_ = fl; height = h; _f37ab_ = x_ins; _f37ac_ = y_ins; }
 
     }
 
@@ -642,9 +642,9 @@ namespace GalriVia
     public class _c1f0_
     {
       public string file_name;
-      public List<_c1f1_> list;
+      public List<CatalogArticle> list;
 
-      public _c1f0_(string file, List<_c1f1_> l) { file_name = file; list = l; }
+      public _c1f0_(string file, List<CatalogArticle> l) { file_name = file; list = l; }
 
       /// <summary>
       /// A catalogue without a file name is shown under the translated product-catalogue label.
@@ -654,7 +654,7 @@ namespace GalriVia
     /// <summary>
     /// Product Catalogue Data
     /// </summary>
-    public class _c1f1_
+    public class CatalogArticle
     {
       public string _f2a93_;
       private string _f2ab4_;
@@ -789,7 +789,7 @@ namespace GalriVia
       /// <summary>
       /// This is a shallow copy, so the clone shares the list and array fields with the original.
       /// </summary>
-      public _c1f1_ Clone() { return (_c1f1_) MemberwiseClone(); }
+      public CatalogArticle Clone() { return (CatalogArticle) MemberwiseClone(); }
       #endregion IClonable members
 
       #region alternative localized catalog parameters
@@ -827,8 +827,8 @@ namespace GalriVia
     private partial class _c1f3_
     {
       public string name, _f1233_, _f13b1_;
-      public _c1eb_._c1f3_ _f2d0a_;
-      public List<_c1eb_._c1f3_> _f38b1_ = new List<_c1eb_._c1f3_>();
+      public FTFileIO._c1f3_ _f2d0a_;
+      public List<FTFileIO._c1f3_> _f38b1_ = new List<FTFileIO._c1f3_>();
       public List<KnowledgeBase.KbObject.KbSlot> _f3907_ = new List<KnowledgeBase.KbObject.KbSlot>();
       private ArrayList _f38b2_ = new ArrayList();
       public _c1f3_()
@@ -863,14 +863,14 @@ namespace GalriVia
       /// </summary>
       /// <param name="folderName"></param>
       /// <returns></returns>
-      public _c1eb_._c1f3_ _f38b5_(string folderName)
+      public FTFileIO._c1f3_ _f38b5_(string folderName)
       {
         // The search is depth-first and returns the first match in pre-order. The starting
         // folder's own name is never compared.
-        if (_f38b1_.Count > 0) foreach (_c1eb_._c1f3_ e in _f38b1_)
+        if (_f38b1_.Count > 0) foreach (FTFileIO._c1f3_ e in _f38b1_)
           {
             if (e.name == folderName) return e;
-            _c1eb_._c1f3_ r = e._f38b5_(folderName);
+            FTFileIO._c1f3_ r = e._f38b5_(folderName);
             if (r != null) return r;
           }
         return null;

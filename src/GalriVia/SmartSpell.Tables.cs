@@ -2,7 +2,7 @@ using System;
 
 namespace GalriVia
 {
-    public partial class _c1dd_
+    public partial class SmartSpell
     {
         private static readonly object TablesLock = new object();
 

@@ -10,9 +10,9 @@ namespace GalriVia
 {
   using static FTComponent.ComponentGraphics;
 
-  public partial class _c1a4_  // FluidSIM file parser
+  public partial class ForeignCircuitParser  // FluidSIM file parser
   {
-    public static FTCircuit._cee_<FTComponent> _f2ea4_(Stream fs, _c166_ Kb,
+    public static FTCircuit.ComponentList<FTComponent> _f2ea4_(Stream fs, ComponentLibrary Kb,
       FTCircuit._cf0_[] layers,                 // [out]
       out _s37_ circ_props,                     // [out]
       out _s1f_ _f1b8e_,                        // [out]
@@ -25,7 +25,7 @@ namespace GalriVia
         var enUS = new CultureInfo("en-US", false).NumberFormat;
         enUS.NumberDecimalSeparator = ".";
         if (Kb == null)
-          Kb = new _c166_();
+          Kb = new ComponentLibrary();
         circ_props = new _s37_();
         _f1b8e_ = new _s1f_();
         parts_list_options = new FTCircuit._c100_();
@@ -41,9 +41,9 @@ namespace GalriVia
         {
           if (fs == null)
             return null;
-          var graphics = new _c12c_._s23_[20000];
+          var graphics = new GraphicsLayer.Primitive[20000];
           _f2e88_ section = _f2e88_.Header;
-          var circuit = new FTCircuit._cee_<FTComponent>();
+          var circuit = new FTCircuit.ComponentList<FTComponent>();
           var dxfMap = new FTComponent[100];
           var dxfGroupMap = new FTComponent[18][];
           var dsdMap = new FTComponent[100];
@@ -79,7 +79,7 @@ namespace GalriVia
             fs.Seek(0, SeekOrigin.Begin);
             FTComponent current = null;
             FTConnector connector = null;
-            _c166_._c167_ descriptor = null;
+            ComponentLibrary.ComponentClass descriptor = null;
             string attribName = null;
             FTLine lastLine = null;
             var comp_gr = 0;
@@ -95,7 +95,7 @@ namespace GalriVia
             {
               if (conn_gr >= graphics.Length - 100)
               {
-                var enlarged = new _c12c_._s23_[conn_gr + 5000];
+                var enlarged = new GraphicsLayer.Primitive[conn_gr + 5000];
                 graphics.CopyTo(enlarged, 0);
                 graphics = enlarged;
               }
@@ -500,7 +500,7 @@ namespace GalriVia
                         var parameter = current._f261a_._f2a06_(slotName);
                         if (parameter != null)
                         {
-                          if (parameter is _c166_._c167_.FTParameterReal)
+                          if (parameter is ComponentLibrary.ComponentClass.FTParameterReal)
                           {
                             if (double.TryParse(tokens[4], NumberStyles.Float, enUS, out double realValue))
                             {
@@ -510,7 +510,7 @@ namespace GalriVia
                             }
                             continue;
                           }
-                          else if (parameter is _c166_._c167_.FTParameterInt)
+                          else if (parameter is ComponentLibrary.ComponentClass.FTParameterInt)
                           {
                             if (parameter.mo_value_mapping != null && parameter.mo_value_mapping.ContainsKey(tokens[4]))
                             {
@@ -535,7 +535,7 @@ namespace GalriVia
                             parameter.SetValue(intValue);
                             continue;
                           }
-                          else if (parameter is _c166_._c167_._c19a_)
+                          else if (parameter is ComponentLibrary.ComponentClass._c19a_)
                           {
                             if (slotName == "mod_flag")
                             {
@@ -550,7 +550,7 @@ namespace GalriVia
                               parameter.SetValue(tokens[4].ToUpper().StartsWith("T"));
                             continue;
                           }
-                          else if (parameter is _c166_._c167_._c199_)
+                          else if (parameter is ComponentLibrary.ComponentClass._c199_)
                           {
                             var yValues = "";
                             var valueText = tokens[4];
@@ -697,24 +697,24 @@ namespace GalriVia
                             var graphType = int.Parse(tokens[4]);
                             if (graphType == 3)
                             {
-                              graphics[0] = new _c12c_._s23_();
+                              graphics[0] = new GraphicsLayer.Primitive();
                               graphics[0].AddLine(new PointD(0, -current.GraphProps.extent.Height / 2), new PointD(0, current.GraphProps.extent.Height / 2), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-                              graphics[1] = new _c12c_._s23_();
+                              graphics[1] = new GraphicsLayer.Primitive();
                               graphics[1].AddLine(new PointD(-current.GraphProps.extent.Width / 2, 0), new PointD(current.GraphProps.extent.Width / 2, 0), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                               current.GraphProps._f2893_(graphics, 0, 2);
                             }
                             else if (graphType == 4)
                             {
-                              graphics[0] = new _c12c_._s23_();
+                              graphics[0] = new GraphicsLayer.Primitive();
                               graphics[0].AddLine(new PointD(-current.GraphProps.extent.Width / 2, current.GraphProps.extent.Height / 2), new PointD(current.GraphProps.extent.Width / 2, current.GraphProps.extent.Height / 2), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
-                              graphics[1] = new _c12c_._s23_();
+                              graphics[1] = new GraphicsLayer.Primitive();
                               graphics[1].AddLine(new PointD(-current.GraphProps.extent.Width / 2, -current.GraphProps.extent.Height / 2), new PointD(current.GraphProps.extent.Width / 2, -current.GraphProps.extent.Height / 2), SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                               current.GraphProps._f2893_(graphics, 0, 2);
                             }
                             else
                             {
-                              graphics[0] = new _c12c_._s23_();
-                              graphics[0]._f27b0_(new PointD(-current.GraphProps.extent.Width / 2, -current.GraphProps.extent.Height / 2), current.GraphProps.extent, SharedResources._f252d_, Color.Black, Color.Transparent, Color.Transparent, LineStyle.STY_STDLINE, _c12c_._s23_.GratientDirection.None);
+                              graphics[0] = new GraphicsLayer.Primitive();
+                              graphics[0]._f27b0_(new PointD(-current.GraphProps.extent.Width / 2, -current.GraphProps.extent.Height / 2), current.GraphProps.extent, SharedResources._f252d_, Color.Black, Color.Transparent, Color.Transparent, LineStyle.STY_STDLINE, GraphicsLayer.Primitive.GratientDirection.None);
                               current.GraphProps._f2893_(graphics, 0, 1);
                             }
                             current._f26ac_ += "_" + graphType.ToString();
@@ -735,7 +735,7 @@ namespace GalriVia
                           if (current.GraphProps.text_box == null)
                           {
                             current.GraphProps.text_box = new FTTextBox();
-                            current.GraphProps.text_box._f2774_ = _f2722_.Center;
+                            current.GraphProps.text_box._f2774_ = VerticalAlign.Center;
                           }
                           current.GraphProps.text_box._f2763_ = false;
                           if (tokens[2].StartsWith("text") && tokens[3].Equals("S"))
@@ -936,7 +936,7 @@ namespace GalriVia
                             graphics[0]._f21a8_ += 360;
                           if (FTCompare._f2fc8_(graphics[0]._f21a8_))
                             continue;
-                          if (graphics[0]._f27a1_ == _c12c_._s23_._f279e_.Circle)
+                          if (graphics[0]._f27a1_ == GraphicsLayer.Primitive.ShapeType.Circle)
                             graphics[0]._f27b4_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f21a8_, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
                           else
                             graphics[0]._f27b5_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f2797_, graphics[0]._f21a8_, 0, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
@@ -952,7 +952,7 @@ namespace GalriVia
                             graphics[0].end += 360;
                           if (!FTCompare._f2c3b_(graphics[0]._f21a8_, graphics[0].end))
                           {
-                            if (graphics[0]._f27a1_ == _c12c_._s23_._f279e_.Arc)
+                            if (graphics[0]._f27a1_ == GraphicsLayer.Primitive.ShapeType.Arc)
                               graphics[0]._f27b4_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f21a8_, graphics[0].end, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
                             else
                               graphics[0]._f27b5_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f2797_, graphics[0]._f21a8_, graphics[0].end, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
@@ -961,7 +961,7 @@ namespace GalriVia
                           }
                           else
                           {
-                            if (graphics[0]._f27a1_ == _c12c_._s23_._f279e_.Arc)
+                            if (graphics[0]._f27a1_ == GraphicsLayer.Primitive.ShapeType.Arc)
                               graphics[0]._f27b2_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, true);
                             else
                               graphics[0]._f27b3_(new PointD(graphics[0].x1, graphics[0].y1), graphics[0].r1, graphics[0]._f2797_, 0, graphics[0].thickness, graphics[0]._f24eb_, graphics[0]._f20b0_, graphics[0].style, true);
@@ -973,7 +973,7 @@ namespace GalriVia
                       else if (current._f26ad_ == FTObject.ObjectType._ea6_)
                       {
                         if (current.GraphProps.text_box == null)
-                          current.GraphProps.text_box = new FTTextBox(new string[] { "Parts List" }, "Arial", 12, System.Drawing.FontStyle.Regular, 0, System.Drawing.Color.Black, _f2721_.Left, _f2722_.Top, FTTextBox.TextType._ea6_);
+                          current.GraphProps.text_box = new FTTextBox(new string[] { "Parts List" }, "Arial", 12, System.Drawing.FontStyle.Regular, 0, System.Drawing.Color.Black, HorizontalAlign.Left, VerticalAlign.Top, FTTextBox.TextType._ea6_);
                         parts_list_options = current.GraphProps.text_box.PartsListSettings;
                         if (tokens[2].StartsWith("no_item_num") && tokens[3].Equals("B"))
                         {
@@ -1212,10 +1212,10 @@ namespace GalriVia
                         var connectorLabel = tokens[4] != "_" ? tokens[4] : "";
                         switch (connector._f1d51_)
                         {
-                          case FTObject._c297_._e1d4_:
-                          case FTObject._c297_._e1d6_:
-                          case FTObject._c297_._e1d5_:
-                          case FTObject._c297_._e1d7_:
+                          case FTObject.MediumType._e1d4_:
+                          case FTObject.MediumType._e1d6_:
+                          case FTObject.MediumType._e1d5_:
+                          case FTObject.MediumType._e1d7_:
                             connector.designation = connectorLabel;
                             break;
                           default:
@@ -1245,7 +1245,7 @@ namespace GalriVia
                       if (index < 0 || index >= objectCount)
                         continue;
                       if (current._f2a1d_ == null)
-                        current._f2a1d_ = new FTCircuit._cee_<FTComponent>();
+                        current._f2a1d_ = new FTCircuit.ComponentList<FTComponent>();
                       current._f2a1d_.Add((FTComponent)objects[index]);
                     }
                   }
@@ -1418,32 +1418,32 @@ namespace GalriVia
                   }
                   if (objectType == FTObject.ObjectType.Connector)
                   {
-                    var connectorType = FTObject._c297_.NA;
+                    var connectorType = FTObject.MediumType.NA;
                     if (tokens[0] == "PConnection")
-                      connectorType = FTObject._c297_.Pneumatic;
+                      connectorType = FTObject.MediumType.Pneumatic;
                     if (tokens[0] == "HConnection")
-                      connectorType = FTObject._c297_.Hydraulic;
+                      connectorType = FTObject.MediumType.Hydraulic;
                     if (tokens[0] == "EConnection")
-                      connectorType = FTObject._c297_.Electric;
+                      connectorType = FTObject.MediumType.Electric;
                     if (tokens[0] == "DConnection")
-                      connectorType = FTObject._c297_.Digital;
+                      connectorType = FTObject.MediumType.Digital;
                     if (tokens[0] == "GConnection")
-                      connectorType = FTObject._c297_.Grafcet;
+                      connectorType = FTObject.MediumType.Grafcet;
                     if (tokens[0] == "UEConnection")
-                      connectorType = FTObject._c297_._e1d4_;
+                      connectorType = FTObject.MediumType._e1d4_;
                     if (tokens[0] == "UMConnection")
-                      connectorType = FTObject._c297_._e1d6_;
+                      connectorType = FTObject.MediumType._e1d6_;
                     if (tokens[0] == "UPEConnection")
-                      connectorType = FTObject._c297_._e1d4_;
+                      connectorType = FTObject.MediumType._e1d4_;
                     if (tokens[0] == "UPAConnection")
-                      connectorType = FTObject._c297_._e1d4_;
+                      connectorType = FTObject.MediumType._e1d4_;
                     var newConnector = new FTConnector(connectorType);
                     newConnector._f26ac_ = tokens[0];
                     current = null;
                     descriptor = null;
                     connector = newConnector;
                     newConnector.GraphProps._f2af3_ = new PointD(long.Parse(tokens[2]) / 1024f, long.Parse(tokens[3]) / 1024f);
-                    newConnector.GraphProps.extent = new _s19_(long.Parse(tokens[4]) / 1024f, long.Parse(tokens[5]) / 1024f) - new _s19_(newConnector.GraphProps._f2af3_);
+                    newConnector.GraphProps.extent = new SizeD(long.Parse(tokens[4]) / 1024f, long.Parse(tokens[5]) / 1024f) - new SizeD(newConnector.GraphProps._f2af3_);
                     objects[objectCount++] = newConnector;
                   }
                   else
@@ -1474,7 +1474,7 @@ namespace GalriVia
                     aRLeft = aKRight = aK = aR = -1; // old adjustable drawings
                     newComp.GraphProps.rotation = double.Parse(tokens[6]);
                     newComp.GraphProps.origin = new PointD(long.Parse(tokens[2]) / 1024f, long.Parse(tokens[3]) / 1024f);
-                    newComp.GraphProps.extent = new _s19_(long.Parse(tokens[4]) / 1024f, long.Parse(tokens[5]) / 1024f) - new _s19_(newComp.GraphProps.origin);
+                    newComp.GraphProps.extent = new SizeD(long.Parse(tokens[4]) / 1024f, long.Parse(tokens[5]) / 1024f) - new SizeD(newComp.GraphProps.origin);
                     if (FTCompare._f2fc8_(newComp.GraphProps.extent.Width))
                       newComp.GraphProps.extent.Width = 0.5;
                     if (FTCompare._f2fc8_(newComp.GraphProps.extent.Height))
@@ -1494,7 +1494,7 @@ namespace GalriVia
                     {
                       var cref = new FTComponent(FTObject.ObjectType._e134_);
                       cref._f2a33_ = true;
-                      cref._f2a1d_ = new FTCircuit._cee_<FTComponent>(3, 1);
+                      cref._f2a1d_ = new FTCircuit.ComponentList<FTComponent>(3, 1);
                       cref._f2a1d_.Add(newComp);
                       newComp.GroupParent = cref;
                       cref.GraphProps.extent = newComp.GraphProps.extent;
@@ -1505,8 +1505,8 @@ namespace GalriVia
                       tref.GraphProps.text_box = new FTTextBox();
                       tref.GraphProps.text_box._f2218_ = new string[] { "" };
                       tref.GraphProps.text_box._f2775_ = false;
-                      tref.GraphProps.text_box._f2773_ = _f2721_.Center;
-                      tref.GraphProps.text_box._f2774_ = _f2722_.Bottom;
+                      tref.GraphProps.text_box._f2773_ = HorizontalAlign.Center;
+                      tref.GraphProps.text_box._f2774_ = VerticalAlign.Bottom;
                       tref.GraphProps.text_box.height = 7;
                       cref._f2a1d_.Add(tref);
                       tref.GroupParent = cref;
@@ -1521,8 +1521,8 @@ namespace GalriVia
                       fref.GraphProps.text_box = new FTTextBox();
                       fref.GraphProps.text_box._f2218_ = new string[] { "" };
                       fref.GraphProps.text_box._f2775_ = false;
-                      fref.GraphProps.text_box._f2773_ = _f2721_.Center;
-                      fref.GraphProps.text_box._f2774_ = _f2722_.Bottom;
+                      fref.GraphProps.text_box._f2773_ = HorizontalAlign.Center;
+                      fref.GraphProps.text_box._f2774_ = VerticalAlign.Bottom;
                       fref.GraphProps.text_box.height = 7;
                       fref.GraphProps.text_box.color = Color.DarkGray;
                       cref._f2a1d_.Add(fref);
@@ -1542,15 +1542,15 @@ namespace GalriVia
                     {
                       var left = -current.GraphProps.extent.Width / 2;
                       var top = -current.GraphProps.extent.Height / 2;
-                      graphics[0] = new _c12c_._s23_();
-                      graphics[0]._f27b0_(new PointD(left, top), current.GraphProps.extent, penWidth, Color.Black, Color.Transparent, Color.Transparent, LineStyle.STY_STDLINE, _c12c_._s23_.GratientDirection.None);
+                      graphics[0] = new GraphicsLayer.Primitive();
+                      graphics[0]._f27b0_(new PointD(left, top), current.GraphProps.extent, penWidth, Color.Black, Color.Transparent, Color.Transparent, LineStyle.STY_STDLINE, GraphicsLayer.Primitive.GratientDirection.None);
                       current.GraphProps._f2893_(graphics, 0, 1);
                     }
                     else if (objectType == FTObject.ObjectType._e137_)
                     {
                       var radiusX = current.GraphProps.extent.Width / 2;
                       var radiusY = current.GraphProps.extent.Height / 2;
-                      graphics[0] = new _c12c_._s23_();
+                      graphics[0] = new GraphicsLayer.Primitive();
                       if (FTCompare._f2c3b_(radiusX, radiusY))
                         graphics[0]._f27b2_(new PointD(0, 0), radiusX, penWidth, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, true);
                       else
@@ -1577,8 +1577,8 @@ namespace GalriVia
                     current.GraphProps._f0_ = current.GraphProps._f1_ = 1;
                     var diagramLeft = -current.GraphProps.extent.Width / 2;
                     var diagramTop = -current.GraphProps.extent.Height / 2;
-                    graphics[0] = new _c12c_._s23_();
-                    graphics[0]._f27b0_(new PointD(diagramLeft, diagramTop), current.GraphProps.extent, penWidth, Color.Black, Color.Transparent, Color.Transparent, LineStyle.STY_STDLINE, _c12c_._s23_.GratientDirection.None);
+                    graphics[0] = new GraphicsLayer.Primitive();
+                    graphics[0]._f27b0_(new PointD(diagramLeft, diagramTop), current.GraphProps.extent, penWidth, Color.Black, Color.Transparent, Color.Transparent, LineStyle.STY_STDLINE, GraphicsLayer.Primitive.GratientDirection.None);
                     current.GraphProps._f2893_(graphics, 0, 1);
                     current.GraphProps._e13b_ = new FTCircuit._cfa_();
                   }
@@ -1775,7 +1775,7 @@ namespace GalriVia
                     var halfH = current.GraphProps.extent.Height / 2;
                     var p1 = new PointD(long.Parse(tokens[1]) / 1024f - halfW, long.Parse(tokens[2]) / 1024f - halfH);
                     var p2 = new PointD(long.Parse(tokens[3]) / 1024f - halfW, long.Parse(tokens[4]) / 1024f - halfH);
-                    graphics[conn_gr] = new _c12c_._s23_();
+                    graphics[conn_gr] = new GraphicsLayer.Primitive();
                     graphics[conn_gr++].AddLine(p1.Round(3), p2.Round(3), penWidth, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                   }
                   else if (primitive == _f2e8b_.DXF_EXTLINE && tokens.Length >= 8)
@@ -1793,7 +1793,7 @@ namespace GalriVia
                     var lineStyle = (LineStyle)int.Parse(tokens[7]);
                     if (lineStyle == LineStyle.STY_DASH && FTCompare._f2fd3_(p1, p2) < 18)
                       lineStyle = LineStyle.STY_DOT;
-                    graphics[conn_gr] = new _c12c_._s23_();
+                    graphics[conn_gr] = new GraphicsLayer.Primitive();
                     graphics[conn_gr++].AddLine(p1, p2, lineWidth, _f2e8a_(color), lineStyle, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                   }
                   else if (primitive == _f2e8b_.DXF_SOLID && tokens.Length >= 9)
@@ -1818,7 +1818,7 @@ namespace GalriVia
                       var color = int.Parse(tokens[9]);
                       fillColor = _f2e8a_(color);
                     }
-                    graphics[conn_gr] = new _c12c_._s23_();
+                    graphics[conn_gr] = new GraphicsLayer.Primitive();
                     if (FTCompare._f2c3b_(p3, p4))
                     {
                       ref var g = ref graphics[conn_gr++];
@@ -1838,7 +1838,7 @@ namespace GalriVia
                     var radius = double.Parse(tokens[3]) / 1024.0;
                     var color = int.Parse(tokens[4]);
                     var lineStyle = (LineStyle)int.Parse(tokens[5]);
-                    graphics[conn_gr] = new _c12c_._s23_();
+                    graphics[conn_gr] = new GraphicsLayer.Primitive();
                     if (color != 12632256)  //  graygauge
                       graphics[conn_gr++]._f27b2_(center, radius, penWidth, _f2e8a_(color), Color.Transparent, lineStyle, true);
                     else
@@ -1852,7 +1852,7 @@ namespace GalriVia
                     var radius = double.Parse(tokens[3]) / 1024.0;
                     var color = int.Parse(tokens[4]);
                     var lineStyle = (LineStyle)int.Parse(tokens[5]);
-                    graphics[conn_gr] = new _c12c_._s23_();
+                    graphics[conn_gr] = new GraphicsLayer.Primitive();
                     graphics[conn_gr++]._f27b2_(center, radius, penWidth, _f2e8a_(color), _f2e8a_(color), lineStyle, true);
                   }
                   else if (primitive == _f2e8b_.DXF_ARC && tokens.Length >= 9)
@@ -1870,7 +1870,7 @@ namespace GalriVia
                       arcWidth /= 1024;
                     var color = int.Parse(tokens[7]);
                     var lineStyle = (LineStyle)int.Parse(tokens[8]);
-                    graphics[conn_gr] = new _c12c_._s23_();
+                    graphics[conn_gr] = new GraphicsLayer.Primitive();
                     graphics[conn_gr++]._f27b4_(center, radius, startAngle, endAngle, arcWidth, _f2e8a_(color), Color.Transparent, lineStyle, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
                   }
                   else if (primitive == _f2e8b_.DXF_TEXT && tokens.Length >= 9)
@@ -1921,7 +1921,7 @@ namespace GalriVia
                     var content = tokens[8];
                     for (var ix = 9; ix < tokens.Length; ++ix) content += " " + tokens[ix];
                     var contentLines = new[] { content };
-                    graphics[conn_gr] = new _c12c_._s23_();
+                    graphics[conn_gr] = new GraphicsLayer.Primitive();
                     if (current._f261a_ != null && !string.IsNullOrEmpty(current._f261a_.MoName) && horizontal == ADJUSTMENTTYPE.ADJ_LEFT)
                       position.Offset(-2, 0);
                     graphics[conn_gr++].AddText(position, "Arial", System.Drawing.FontStyle.Regular, fontHeight, horizontal, vertical, textWidth, _f2e8a_(color), Color.Transparent, contentLines);
@@ -2053,7 +2053,7 @@ namespace GalriVia
               try
               {
                 if (comp._f261a_.MoName == null || comp._f261a_.MoName != "Pneu.Proportional.MPYE")
-                  foreach (_c12c_ layer in comp.GraphProps.Layers)
+                  foreach (GraphicsLayer layer in comp.GraphProps.Layers)
                     if (layer.name != "default" && layer.name.StartsWith("default") && layer._f288e_ < 1)
                       layer.visible = false;
               }
@@ -2091,7 +2091,7 @@ namespace GalriVia
                     comp.GraphProps._f1_ = -comp.GraphProps._f1_;
                   if (comp._f26ad_ != FTObject.ObjectType.Bitmap)
                     if (!FTCompare._f2c3b_(comp.GraphProps._f0_, 1) || !FTCompare._f2c3b_(comp.GraphProps._f1_, 1))
-                      foreach (_c12c_ layer in comp.GraphProps.Layers)
+                      foreach (GraphicsLayer layer in comp.GraphProps.Layers)
                         layer._f289b_(comp.GraphProps._f0_, comp.GraphProps._f1_, true, false);
                 }
 
@@ -2109,7 +2109,7 @@ namespace GalriVia
                     FTConnector nodeConnector = new FTConnector(conn._f1d51_);
                     comp.AddConnector(comp.GraphProps.Layers[0], nodeConnector);
                     nodeConnector.GraphProps._f2af3_ = new PointD(0, 0);
-                    nodeConnector.GraphProps.extent = new _s19_(10, 10);
+                    nodeConnector.GraphProps.extent = new SizeD(10, 10);
                     break;
                   }
             foreach (var comp in circuit)
@@ -2124,7 +2124,7 @@ namespace GalriVia
                     var extraConnector = new FTConnector(conn._f1d51_);
                     comp.AddConnector(comp.GraphProps.Layers[0], extraConnector);
                     extraConnector.GraphProps._f2af3_ = new PointD(0, 0);
-                    extraConnector.GraphProps.extent = new _s19_(10, 10);
+                    extraConnector.GraphProps.extent = new SizeD(10, 10);
                     extraConnector._f2b08_ = "GC_T_A";
                     extraConnector.GraphProps.visible = false;
                     break;
@@ -2133,7 +2133,7 @@ namespace GalriVia
               else if (comp._f26d3_)
               {
                 var stepFlags = comp._f261a_._f2a0a_("flags");
-                var stepLayers = new List<_c12c_>();
+                var stepLayers = new List<GraphicsLayer>();
                 comp.GraphProps.Layers[0].name = "StaticLayer";
                 stepLayers.Add(comp.GraphProps.Layers[0]);
                 var re = comp.GraphProps.Layers[0].GetRealExtent();
@@ -2169,7 +2169,7 @@ namespace GalriVia
               else if (comp._f26d4_)
               {
                 comp._f261a_._f2a09_("actionType", out int actionType);
-                var actionLayers = new List<_c12c_>();
+                var actionLayers = new List<GraphicsLayer>();
                 comp.GraphProps.Layers[0].name = "StaticLayer";
                 actionLayers.Add(comp.GraphProps.Layers[0]);
                 var re = comp.GraphProps.Layers[0].GetRealExtent();
@@ -2437,7 +2437,7 @@ namespace GalriVia
                         var maxY = -1000.0;
                         var maxX = -1000.0;
                         foreach (var conn in comp.GraphProps.Layers[0]._f286c_)
-                          if ((conn._f1d51_ == FTObject._c297_.Pneumatic || conn._f1d51_ == FTObject._c297_.Hydraulic) && (int)Math.Abs(Math.Round(conn.GraphProps._f2af3_.Y)) > 12)
+                          if ((conn._f1d51_ == FTObject.MediumType.Pneumatic || conn._f1d51_ == FTObject.MediumType.Hydraulic) && (int)Math.Abs(Math.Round(conn.GraphProps._f2af3_.Y)) > 12)
                           {
                             count++;
                             if (conn.GraphProps._f2af3_.Y < minY)
@@ -2450,8 +2450,8 @@ namespace GalriVia
 
                         if (!isHydraulic && pinCount == 3 && count < pinCount)
                         {
-                          var silencer = new FTConnector(FTObject._c297_.Pneumatic);
-                          silencer.GraphProps.extent = new _s19_(10, 10);
+                          var silencer = new FTConnector(FTObject.MediumType.Pneumatic);
+                          silencer.GraphProps.extent = new SizeD(10, 10);
                           silencer.GraphProps._f2af3_ = new PointD(maxX + 12, maxY);
                           comp.AddConnector(comp.GraphProps.Layers[0], silencer);
                           silencer._f2b04_ = FTConnector._f2b03_._e190_; // silencer
@@ -2459,8 +2459,8 @@ namespace GalriVia
                         }
                         if (!isHydraulic && pinCount == 5 && count < pinCount)
                         {
-                          var silencer = new FTConnector(FTObject._c297_.Pneumatic);
-                          silencer.GraphProps.extent = new _s19_(10, 10);
+                          var silencer = new FTConnector(FTObject.MediumType.Pneumatic);
+                          silencer.GraphProps.extent = new SizeD(10, 10);
                           silencer.GraphProps._f2af3_ = new PointD(maxX - 12, maxY);
                           comp.AddConnector(comp.GraphProps.Layers[0], silencer);
                           silencer._f2b04_ = FTConnector._f2b03_._e190_; // silencer
@@ -2468,8 +2468,8 @@ namespace GalriVia
                           comp.GraphProps.Layers[0]._f286b_[2] = silencer;
                           comp.GraphProps.Layers[0]._f286b_[comp.GraphProps.Layers[0]._f288e_ - 1] = swapped;
                           // add another silencer
-                          var silencer2 = new FTConnector(FTObject._c297_.Pneumatic);
-                          silencer2.GraphProps.extent = new _s19_(10, 10);
+                          var silencer2 = new FTConnector(FTObject.MediumType.Pneumatic);
+                          silencer2.GraphProps.extent = new SizeD(10, 10);
                           silencer2.GraphProps._f2af3_ = new PointD(maxX + 0, maxY);
                           comp.AddConnector(comp.GraphProps.Layers[0], silencer2);
                           silencer2._f2b04_ = FTConnector._f2b03_._e190_; // silencer
@@ -2482,7 +2482,7 @@ namespace GalriVia
                           // correct offset
                           conn.GraphProps._f2af3_.Y += offsetY;
                           // rename connectors for adapter elements
-                          if (conn._f1d51_ == FTObject._c297_.Pneumatic || conn._f1d51_ == FTObject._c297_.Hydraulic)
+                          if (conn._f1d51_ == FTObject.MediumType.Pneumatic || conn._f1d51_ == FTObject.MediumType.Hydraulic)
                           {
                             if ((int)Math.Abs(Math.Round(conn.GraphProps._f2af3_.Y)) > 12)
                             {
@@ -2498,12 +2498,12 @@ namespace GalriVia
                             }
                           }
 
-                          if (conn._f1d51_ == FTObject._c297_._e1d6_)
+                          if (conn._f1d51_ == FTObject.MediumType._e1d6_)
                           {
                             if (conn.GraphProps._f2af3_.X < 0) conn._f2b08_ = "ML";
                             else conn._f2b08_ = "MR";
                           }
-                          if (conn._f1d51_ == FTObject._c297_._e1d4_)
+                          if (conn._f1d51_ == FTObject.MediumType._e1d4_)
                           {
                             if (conn.GraphProps._f2af3_.X < 0) conn._f2b08_ = "EL";
                             else conn._f2b08_ = "ER";
@@ -2577,7 +2577,7 @@ namespace GalriVia
                       comp._f2ac6_ = new FTComponent._c134_();
                     comp._f2ac6_._fe85_ = "proportional-valve";
                     var slide = comp._f2ae4_("S");
-                    if (slide != null && (slide._f1d51_ == FTObject._c297_._e1d7_ || slide._f1d51_ == FTObject._c297_._e1d4_))
+                    if (slide != null && (slide._f1d51_ == FTObject.MediumType._e1d7_ || slide._f1d51_ == FTObject.MediumType._e1d4_))
                     {
                       if (slide._f2b00_ == null)
                         slide._f2b00_ = new FTConnector._c144_();
@@ -2588,7 +2588,7 @@ namespace GalriVia
                         comp.GraphProps.Layers[1].AddConnector(slide);
                         comp.GraphProps.Layers[1].name = "Slide";
                         comp.GraphProps.Layers[1].visible = true;
-                        comp.GraphProps.Layers[1].Animations = new _c12c_._c12d_();
+                        comp.GraphProps.Layers[1].Animations = new GraphicsLayer._c12d_();
                         comp.GraphProps.Layers[1].Animations._f279b_._f279a_ = "PIC_DV_x";
                         comp.GraphProps.Layers[1].Animations._f279b_.Multiplier = 36;
                       }
@@ -2600,7 +2600,7 @@ namespace GalriVia
                       comp._f2ac6_ = new FTComponent._c134_();
                     comp._f2ac6_._fe85_ = "proportional-valve";
                     var slide = comp._f2ae4_("S");
-                    if (slide != null && (slide._f1d51_ == FTObject._c297_._e1d7_ || slide._f1d51_ == FTObject._c297_._e1d4_))
+                    if (slide != null && (slide._f1d51_ == FTObject.MediumType._e1d7_ || slide._f1d51_ == FTObject.MediumType._e1d4_))
                     {
                       _f2ed7_(comp, moDescriptor, slide);    // add _f2b00_ from descriptor info
                       if (slide._f2b00_ == null)
@@ -2622,7 +2622,7 @@ namespace GalriVia
                       comp._f2ac6_ = new FTComponent._c134_();
                     comp._f2ac6_._fe85_ = "proportional-valve";
                     var slide = comp._f2ae4_("S");
-                    if (slide != null && (slide._f1d51_ == FTObject._c297_._e1d7_ || slide._f1d51_ == FTObject._c297_._e1d4_))
+                    if (slide != null && (slide._f1d51_ == FTObject.MediumType._e1d7_ || slide._f1d51_ == FTObject.MediumType._e1d4_))
                     {
                       _f2ed7_(comp, moDescriptor, slide);    // add _f2b00_ from descriptor info
                       if (slide._f2b00_ == null)
@@ -2637,7 +2637,7 @@ namespace GalriVia
                         comp.GraphProps.Layers[1].AddConnector(slide);
                         comp.GraphProps.Layers[1].name = "Slide";
                         comp.GraphProps.Layers[1].visible = true;
-                        comp.GraphProps.Layers[1].Animations = new _c12c_._c12d_();
+                        comp.GraphProps.Layers[1].Animations = new GraphicsLayer._c12d_();
                         comp.GraphProps.Layers[1].Animations._f279b_._f279a_ = "PIC_x";
                         comp.GraphProps.Layers[1].Animations._f279b_.Multiplier = 24;
                       }
@@ -2649,7 +2649,7 @@ namespace GalriVia
                       comp._f2ac6_ = new FTComponent._c134_();
                     comp._f2ac6_._fe85_ = "proportional-valve";
                     var slide = comp._f2ae4_("S");
-                    if (slide != null && (slide._f1d51_ == FTObject._c297_._e1d7_ || slide._f1d51_ == FTObject._c297_._e1d4_))
+                    if (slide != null && (slide._f1d51_ == FTObject.MediumType._e1d7_ || slide._f1d51_ == FTObject.MediumType._e1d4_))
                     {
                       _f2ed7_(comp, moDescriptor, slide);    // add _f2b00_ from descriptor info
                       if (slide._f2b00_ == null)
@@ -2664,7 +2664,7 @@ namespace GalriVia
                         comp.GraphProps.Layers[1].AddConnector(slide);
                         comp.GraphProps.Layers[1].name = "Slide";
                         comp.GraphProps.Layers[1].visible = true;
-                        comp.GraphProps.Layers[1].Animations = new _c12c_._c12d_();
+                        comp.GraphProps.Layers[1].Animations = new GraphicsLayer._c12d_();
                         comp.GraphProps.Layers[1].Animations._f279b_._f279a_ = "PIC_x";
                         comp.GraphProps.Layers[1].Animations._f279b_.Multiplier = 24;
                       }
@@ -2678,7 +2678,7 @@ namespace GalriVia
                     var s1 = comp._f2ae4_("Y1"); // second solenoid
                     var s2 = comp._f2ae4_("Y2");
                     if (s1 != null && s2 != null)
-                      if (s1._f1d51_ == FTObject._c297_._e1d7_ || s1._f1d51_ == FTObject._c297_._e1d4_)
+                      if (s1._f1d51_ == FTObject.MediumType._e1d7_ || s1._f1d51_ == FTObject.MediumType._e1d4_)
                       {
                         _f2ed7_(comp, moDescriptor, s1);
                         if (s1._f2b00_ == null)
@@ -2702,7 +2702,7 @@ namespace GalriVia
                           comp.GraphProps.Layers[1].AddConnector(s2);
                           comp.GraphProps.Layers[1].name = "Slide";
                           comp.GraphProps.Layers[1].visible = true;
-                          comp.GraphProps.Layers[1].Animations = new _c12c_._c12d_();
+                          comp.GraphProps.Layers[1].Animations = new GraphicsLayer._c12d_();
                           comp.GraphProps.Layers[1].Animations._f279b_._f279a_ = "PIC_x";
                           comp.GraphProps.Layers[1].Animations._f279b_.Multiplier = 24;
                         }
@@ -2729,11 +2729,11 @@ namespace GalriVia
                 if (comp._f26ac_ != null)
                   if (comp._f26ac_ == "TimerOpenP")
                   {
-                    var timerLayers = new List<_c12c_>();
+                    var timerLayers = new List<GraphicsLayer>();
                     timerLayers.AddRange(comp.GraphProps.Layers);
                     var timerConnector = comp.GraphProps.Layers[0]._f286c_[2];
                     comp.GraphProps.Layers[0]._f4d9_(timerConnector);
-                    var conLayer = new _c12c_();
+                    var conLayer = new GraphicsLayer();
                     timerLayers.Add(conLayer);
                     conLayer.name = "con";
                     conLayer.AddConnector(timerConnector);
@@ -2760,7 +2760,7 @@ namespace GalriVia
                       comp.GraphProps.Layers[0]._f4d9_(conn);
 
                     // regroup layers (valves have an additional mechanical layer in v3.3
-                    var regrouped = new List<_c12c_>();
+                    var regrouped = new List<GraphicsLayer>();
                     var staticLayer = comp.GraphProps.Layers[1];
                     staticLayer.name = "StaticLayer";
                     var c1 = comp.GraphProps.Layers[0]._f286c_[0];
@@ -2776,7 +2776,7 @@ namespace GalriVia
                     var prim4 = staticLayer._f288f_[4];
                     staticLayer._f28bc_(prim3);
                     staticLayer._f28bc_(prim4);
-                    var bodyPrims = new List<_c12c_._s23_>(comp.GraphProps.Layers[0]._f288f_);
+                    var bodyPrims = new List<GraphicsLayer.Primitive>(comp.GraphProps.Layers[0]._f288f_);
                     bodyPrims.Add(prim4);
                     comp.GraphProps.Layers[0]._f2892_(bodyPrims.ToArray());
 
@@ -2789,7 +2789,7 @@ namespace GalriVia
                     pilot._f2b08_ = "PL";
                     selector._f2b08_ = "SEL";
                     comp.GraphProps.Layers[0].name = "BODY";
-                    comp.GraphProps.Layers[0].Animations = new _c12c_._c12d_();
+                    comp.GraphProps.Layers[0].Animations = new GraphicsLayer._c12d_();
                     comp.GraphProps.Layers[0].Animations._f279b_._f279a_ = "PIC_x";
                     comp.GraphProps.Layers[0].Animations._f279b_.Multiplier = 24;
                     regrouped.AddRange(comp.GraphProps.Layers);
@@ -2805,33 +2805,33 @@ namespace GalriVia
                 if ((object)comp._f26ac_ != null && comp._f26ac_.Contains("CylADVUP"))
                 {
                   // regroup layers
-                  var regrouped = new List<_c12c_>();
+                  var regrouped = new List<GraphicsLayer>();
                   comp.GraphProps.Layers[0].name = "StaticLayer";
                   regrouped.Add(comp.GraphProps.Layers[0]);
                   var prims = comp.GraphProps.Layers[1]._f288f_;
-                  var rod1 = new _c12c_();
-                  var rod1Prims = new _c12c_._s23_[5];
+                  var rod1 = new GraphicsLayer();
+                  var rod1Prims = new GraphicsLayer.Primitive[5];
                   rod1Prims[0] = prims[10];
                   rod1Prims[1] = prims[11];
                   rod1Prims[2] = prims[12];
                   rod1Prims[3] = prims[13];
                   rod1Prims[4] = prims[14];
                   rod1.name = "PistonRod1";
-                  rod1.Animations = new _c12c_._c12d_();
+                  rod1.Animations = new GraphicsLayer._c12d_();
                   rod1.Animations._f279b_._f279a_ = "PIC_x1";
                   rod1.Animations._f279b_.Multiplier = 45 / 2.0;
                   rod1.reference_x = -1.5;
                   rod1._f2893_(rod1Prims);
                   regrouped.Add(rod1);
 
-                  var rod2 = new _c12c_();
-                  var rod2Prims = new _c12c_._s23_[4];
+                  var rod2 = new GraphicsLayer();
+                  var rod2Prims = new GraphicsLayer.Primitive[4];
                   rod2Prims[0] = prims[15];
                   rod2Prims[1] = prims[16];
                   rod2Prims[2] = prims[17];
                   rod2Prims[3] = prims[18];
                   rod2.name = "PistonRod2";
-                  rod2.Animations = new _c12c_._c12d_();
+                  rod2.Animations = new GraphicsLayer._c12d_();
                   rod2.Animations._f279b_._f279a_ = "PIC_x";
                   rod2.Animations._f279b_.Multiplier = 45;
                   rod2.reference_x = -4;
@@ -2867,25 +2867,25 @@ namespace GalriVia
                   if (f2 != null)
                     labelComponents.Add(f2);
                   // reorder layers: circle on left side without mechanical parts
-                  var reordered = new List<_c12c_>();
+                  var reordered = new List<GraphicsLayer>();
                   reordered.Add(comp.GraphProps.Layers[0]);
 
-                  var mc = new _c12c_();
+                  var mc = new GraphicsLayer();
                   mc.name = "Indicator";
-                  mc.Animations = new _c12c_._c12d_();
+                  mc.Animations = new GraphicsLayer._c12d_();
                   mc.Animations.Rotation._f279a_ = "PIC_x";
                   mc.Animations.Rotation.Multiplier = -180;
                   mc.visible = false;
                   mc.reference_x = -4;
-                  var dp = new _c12c_._s23_[1];
+                  var dp = new GraphicsLayer.Primitive[1];
                   dp[0]._f27b2_(new PointD(0, -15), 3, SharedResources._f252d_, Color.Black, Color.Black, LineStyle.STY_STDLINE, true);
                   mc._f2893_(dp);
                   reordered.Add(mc);
                   if (comp._f261a_.MoName.Contains("Hyd."))
                   {
-                    var mc2 = new _c12c_();
+                    var mc2 = new GraphicsLayer();
                     mc2.name = "StaticLayer";
-                    dp = new _c12c_._s23_[2];
+                    dp = new GraphicsLayer.Primitive[2];
                     var o1 = new PointD(-4.5, -14);
                     var o2 = new PointD(1.5, -9);
                     var o3 = new PointD(-4.5, -4);
@@ -2913,7 +2913,7 @@ namespace GalriVia
                   var con = comp._f2ae4_("A");
                   comp.GraphProps._f2745_("con_line");
                   var layer = comp.GraphProps._f274a_("con_line");
-                  var g = new _c12c_._s23_[1];
+                  var g = new GraphicsLayer.Primitive[1];
                   var x = con.GraphProps._f2af3_.X;
                   var y = con.GraphProps._f2af3_.Y;
                   g[0].AddLine(x, y, -12, y, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
@@ -2926,7 +2926,7 @@ namespace GalriVia
                   var con = comp._f2ae4_("A");
                   comp.GraphProps._f2745_("con_line");
                   var layer = comp.GraphProps._f274a_("con_line");
-                  var g = new _c12c_._s23_[1];
+                  var g = new GraphicsLayer.Primitive[1];
                   var x = con.GraphProps._f2af3_.X;
                   var y = con.GraphProps._f2af3_.Y;
                   g[0].AddLine(x, y, 12, y, SharedResources._f252d_, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
@@ -2951,7 +2951,7 @@ namespace GalriVia
                   foreach (var g in comp.GraphProps.Layers)
                   {
                     var z = 0;
-                    var p = new List<_c12c_._s23_>();
+                    var p = new List<GraphicsLayer.Primitive>();
                     foreach (var ss in g._f288f_)
                     {
                       if (z == 0 || z == 3)
@@ -2966,7 +2966,7 @@ namespace GalriVia
                   foreach (var g in comp.GraphProps.Layers)
                   {
                     var z = 0;
-                    var p = new List<_c12c_._s23_>();
+                    var p = new List<GraphicsLayer.Primitive>();
                     foreach (var ss in g._f288f_)
                     {
                       if (z == 0 || z == 1)
@@ -3000,12 +3000,12 @@ namespace GalriVia
 
                   if (comp.GraphProps.Layers.Length < 4)
                   {
-                    var extended = new List<_c12c_>();
+                    var extended = new List<GraphicsLayer>();
                     extended.AddRange(comp.GraphProps.Layers);
                     foreach (var layer in SharedResources._f2537_.GraphProps.Layers)
                       if (layer.name.StartsWith("DC") || layer.name.StartsWith("Profile"))
                       {
-                        _c12c_ l2 = layer.Clone(true, true);
+                        GraphicsLayer l2 = layer.Clone(true, true);
                         l2._f2855_(-l2.reference_x, -l2.reference_y);
                         extended.Add(l2);
                         l2.visible = false;
@@ -3032,7 +3032,7 @@ namespace GalriVia
             }
 
             // KI-Simulator: add inputs (set values) and outputs (measure values)
-            var labelCircuit = new FTCircuit._cee_<FTComponent>();
+            var labelCircuit = new FTCircuit.ComponentList<FTComponent>();
             Dictionary<long, int> switchNumbers = new Dictionary<long, int>(); // connector ID to IO switch number
             foreach (FTComponent comp in circuit)
             {
@@ -3279,8 +3279,8 @@ namespace GalriVia
               {
                 foreach (var labelComp in labelComps)
                 {
-                  labelComp.GraphProps.text_box._f2773_ = _f2721_.Center;
-                  labelComp.GraphProps.text_box._f2774_ = _f2722_.Center;
+                  labelComp.GraphProps.text_box._f2773_ = HorizontalAlign.Center;
+                  labelComp.GraphProps.text_box._f2774_ = VerticalAlign.Center;
                   if (labelComp._f2a5d_ != null)
                     if ((object)labelComp._f2a5d_ is FTConnector)
                     {
@@ -3301,25 +3301,25 @@ namespace GalriVia
                           if (target.GraphProps._f2af3_.X <= 0 || target.component._f2ad8_ < 2)
                           {
                             dx += -(int)(labelComp.GraphProps.extent.Width / 2 + 2);
-                            labelComp.GraphProps.text_box._f2773_ = _f2721_.Right;
+                            labelComp.GraphProps.text_box._f2773_ = HorizontalAlign.Right;
                           }
                           else
                           {
                             dx += (int)(labelComp.GraphProps.extent.Width / 2 + 2);
-                            labelComp.GraphProps.text_box._f2773_ = _f2721_.Left;
+                            labelComp.GraphProps.text_box._f2773_ = HorizontalAlign.Left;
                           }
                         }
                         if (pos == FTConnector.Pos.Left)
                         {
                           dy += -6;
                           dx += -(int)(labelComp.GraphProps.extent.Width / 2 + 2);
-                          labelComp.GraphProps.text_box._f2773_ = _f2721_.Right;
+                          labelComp.GraphProps.text_box._f2773_ = HorizontalAlign.Right;
                         }
                         if (pos == FTConnector.Pos.Right)
                         {
                           dy += -6;
                           dx += (int)(labelComp.GraphProps.extent.Width / 2 + 2);
-                          labelComp.GraphProps.text_box._f2773_ = _f2721_.Left;
+                          labelComp.GraphProps.text_box._f2773_ = HorizontalAlign.Left;
                         }
                       }
 
@@ -3336,7 +3336,7 @@ namespace GalriVia
                         var offsetY = FTObject._f26b1_(0, rotation, dx, dy);
                         labelComp.GraphProps.origin.Offset(offsetX, offsetY);
                       }
-                      if (target._f1d51_ == FTObject._c297_._e1d6_)
+                      if (target._f1d51_ == FTObject.MediumType._e1d6_)
                         labelComp.GraphProps.text_box._f651_ = true;
                       if (target._f2b0a_)
                         labelComp.GraphProps.rotation = comp._f29c5_(comp.GraphProps.rotation);
@@ -3354,7 +3354,7 @@ namespace GalriVia
                 if (valve._f2ac6_._fe85_ == "directional-valve" || valve._f2ac6_._fe85_ == "proportional-valve")
                 {
                   foreach (FTConnector conn in valve)
-                    if (conn._f1d51_ == FTObject._c297_._e1d4_ || conn._f1d51_ == FTObject._c297_._e1d7_)
+                    if (conn._f1d51_ == FTObject.MediumType._e1d4_ || conn._f1d51_ == FTObject.MediumType._e1d7_)
                       if (conn._f2b00_ != null && !conn._f2b00_._f2ae9_)
                         _f2ed9_(valveCoils, conn);
                 }
@@ -3378,10 +3378,10 @@ namespace GalriVia
                   {
                     comp._f261a_.MoName = "Hyd.Sensor.Flowmeter03";
                     comp._f26ac_ = "FlowmeterH3";
-                    var prims = new List<_c12c_._s23_>();
+                    var prims = new List<GraphicsLayer.Primitive>();
                     foreach (var prim in comp.GraphProps.Layers[0]._f288f_)
                       prims.Add(prim);
-                    var volumeSymbol = new _c12c_._s23_();
+                    var volumeSymbol = new GraphicsLayer.Primitive();
                     volumeSymbol._f27af_(new[] { new PointD(-5, 4), new PointD(-5, -4), new PointD(0, 0), new PointD(5, -4), new PointD(5, 4) }, SharedResources._f252d_, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                     prims.Add(volumeSymbol);
                     comp.GraphProps.Layers[0]._f2892_(prims);
@@ -3395,10 +3395,10 @@ namespace GalriVia
                   {
                     comp._f261a_.MoName = "Pneu.Sensor.Flowmeter03";
                     comp._f26ac_ = "FlowmeterP3";
-                    var prims = new List<_c12c_._s23_>();
+                    var prims = new List<GraphicsLayer.Primitive>();
                     foreach (var prim in comp.GraphProps.Layers[0]._f288f_)
                       prims.Add(prim);
-                    var volumeSymbol = new _c12c_._s23_();
+                    var volumeSymbol = new GraphicsLayer.Primitive();
                     volumeSymbol._f27af_(new[] { new PointD(-5, 4), new PointD(-5, -4), new PointD(0, 0), new PointD(5, -4), new PointD(5, 4) }, SharedResources._f252d_, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                     prims.Add(volumeSymbol);
                     comp.GraphProps.Layers[0]._f2892_(prims);
@@ -3449,7 +3449,7 @@ namespace GalriVia
             {
               if (comp._f261a_.MoName != null && comp._f261a_.MoName.StartsWith("ET.Controller.PropAmplifier1Ch"))
               {
-                var output = new FTConnector(FTObject._c297_._e1d4_);
+                var output = new FTConnector(FTObject.MediumType._e1d4_);
                 output.designation = labels[comp];
                 output.GraphProps._f2af3_ = new PointD(comp.GraphProps.extent.Width / 2, 0);
                 output._f2b00_ = new FTConnector._c144_();
@@ -3460,7 +3460,7 @@ namespace GalriVia
               }
               else if (comp._f261a_.MoName != null && comp._f261a_.MoName.StartsWith("ET.Controller.PropAmplifier2Ch"))
               {
-                var outputA = new FTConnector(FTObject._c297_._e1d4_);
+                var outputA = new FTConnector(FTObject.MediumType._e1d4_);
                 if (labels.ContainsKey(comp))
                   outputA.designation = labels[comp];
                 outputA.GraphProps._f2af3_ = new PointD(comp.GraphProps.extent.Width / 2, -16);
@@ -3469,7 +3469,7 @@ namespace GalriVia
                 outputA._f2b00_._f8e1_ = "prop-solenoid-coil";
                 outputA._f2b08_ = "A";
                 comp.AddConnector(comp.GraphProps.Layers[0], outputA);
-                var outputB = new FTConnector(FTObject._c297_._e1d4_);
+                var outputB = new FTConnector(FTObject.MediumType._e1d4_);
                 if (labels2.ContainsKey(comp))
                   outputB.designation = labels2[comp];
                 outputB.GraphProps._f2af3_ = new PointD(comp.GraphProps.extent.Width / 2, 16);
@@ -3481,7 +3481,7 @@ namespace GalriVia
               }
               else if (comp._f261a_.MoName != null && comp._f2ae5_() == null)
               {
-                var contactType = FTObject._c297_._e1d4_;
+                var contactType = FTObject.MediumType._e1d4_;
                 var compDescriptor = Kb._f2df3_(comp._f26ac_);
                 string ident = null;
                 if (compDescriptor != null)
@@ -3496,7 +3496,7 @@ namespace GalriVia
                       var pair = conType.Split(':');
                       if (pair.Length == 2 && pair[0] == ident)
                       {
-                        contactType = _c1eb_._f2ae0_(pair[1]);
+                        contactType = FTFileIO._f2ae0_(pair[1]);
                         break;
                       }
                     }
@@ -3593,7 +3593,7 @@ namespace GalriVia
                     string l = "LabelIn" + ix;
                     if (comp._f261a_._f9b9_(l) != null)
                     {
-                      _c166_._c167_._c194_ input = comp._f261a_._f9b9_("in" + ix);
+                      ComponentLibrary.ComponentClass._c194_ input = comp._f261a_._f9b9_("in" + ix);
                       if (input != null)
                         input._f9d2_ = comp._f261a_._f2a0a_(l);
                     }
@@ -3603,7 +3603,7 @@ namespace GalriVia
                     string l = "LabelOut" + ix;
                     if (comp._f261a_._f9b9_(l) != null)
                     {
-                      _c166_._c167_._c194_ output = comp._f261a_._f9b9_("out" + ix);
+                      ComponentLibrary.ComponentClass._c194_ output = comp._f261a_._f9b9_("out" + ix);
                       if (output != null)
                         output._f9d2_ = comp._f261a_._f2a0a_(l);
                     }

@@ -3,7 +3,7 @@ namespace GalriVia
 	using System;
 	using System.Drawing;
 
-	public partial class _c1eb_
+	public partial class FTFileIO
 	{
 		/// <summary>
 		/// Writes one report element for a parts-list attribute set, and writes it only when the
@@ -225,7 +225,7 @@ namespace GalriVia
 					{
 						if (item._f3907_.Count > 0)
 						{
-							foreach (_c166_._c167_._c194_ element in item._f3907_.Values)
+							foreach (ComponentLibrary.ComponentClass._c194_ element in item._f3907_.Values)
 								_f386c_(element);
 						}
 					}

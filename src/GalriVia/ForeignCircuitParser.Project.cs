@@ -8,7 +8,7 @@ using System.IO;
 
 namespace GalriVia
 {
-    public partial class _c1a4_
+    public partial class ForeignCircuitParser
     {
         #region project open from ini and sub-functions
 
@@ -52,7 +52,7 @@ namespace GalriVia
         /// its link data. Entries have the form "connector:value"; an entry with no colon or more
         /// than one colon is skipped. A null style leaves the connector unchanged.
         /// </summary>
-        private static void _f2ed7_(FTComponent comp, _c166_._c167_ style, FTConnector label_con)
+        private static void _f2ed7_(FTComponent comp, ComponentLibrary.ComponentClass style, FTConnector label_con)
         {
             if (style != null)
             {
@@ -103,15 +103,15 @@ namespace GalriVia
         /// </summary>
         private static void _f2ed8_(FTComponent comp)
         {
-            foreach (FTComponent.ComponentGraphics._c12c_ item in comp.GraphProps.Layers)
+            foreach (FTComponent.ComponentGraphics.GraphicsLayer item in comp.GraphProps.Layers)
             {
                 // Survivors are gathered into a new list and set back afterwards, because removing
                 // from the collection during the foreach would break enumeration.
-                List<FTComponent.ComponentGraphics._c12c_._s23_> kept = new List<FTComponent.ComponentGraphics._c12c_._s23_>();
+                List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> kept = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
 
-                foreach (FTComponent.ComponentGraphics._c12c_._s23_ graphic in item._f288f_)
+                foreach (FTComponent.ComponentGraphics.GraphicsLayer.Primitive graphic in item._f288f_)
                 {
-                    if (graphic._f27a1_ != FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Text)
+                    if (graphic._f27a1_ != FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text)
                     {
                         kept.Add(graphic);
                     }
@@ -152,12 +152,12 @@ namespace GalriVia
         /// line, circle, polyline and arc records. Returns null when the folder does not exist, and
         /// an empty collection when it holds no *.pic files.
         /// </summary>
-        public static FTCircuit._cee_<FTComponent> LoadPicComponents(string path)
+        public static FTCircuit.ComponentList<FTComponent> LoadPicComponents(string path)
         {
-            FTCircuit._cee_<FTComponent> result = new FTCircuit._cee_<FTComponent>();
+            FTCircuit.ComponentList<FTComponent> result = new FTCircuit.ComponentList<FTComponent>();
             // A single buffer of 100000 slots is shared by all files; count restarts at 0 for each
             // file, so a file with more records than that overflows the array.
-            FTComponent.ComponentGraphics._c12c_._s23_[] graphics = new FTComponent.ComponentGraphics._c12c_._s23_[100000];
+            FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] graphics = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive[100000];
 
             // Numbers are parsed with a fixed "." decimal separator, so files read the same under
             // any regional setting.
@@ -212,7 +212,7 @@ namespace GalriVia
                         double y2 = double.Parse(wrds[4], nfi) + w_y - dy;
                         PointD p1 = new PointD(x1, y1);
                         PointD p2 = new PointD(x2, y2);
-                        graphics[count] = new FTComponent.ComponentGraphics._c12c_._s23_();
+                        graphics[count] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                         graphics[count++].AddLine(p1, p2, stroke, Color.Black, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                     }
                     else if (wrds.Length >= 5 && wrds[0] == "DASHEDLINE")
@@ -223,7 +223,7 @@ namespace GalriVia
                         double y2 = double.Parse(wrds[4], nfi) + w_y - dy;
                         PointD p1 = new PointD(x1, y1);
                         PointD p2 = new PointD(x2, y2);
-                        graphics[count] = new FTComponent.ComponentGraphics._c12c_._s23_();
+                        graphics[count] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                         graphics[count++].AddLine(p1, p2, stroke, Color.Black, LineStyle.STY_DASH, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                     }
                     else if (wrds.Length >= 5 && wrds[0] == "DOTTEDLINE")
@@ -234,7 +234,7 @@ namespace GalriVia
                         double y2 = double.Parse(wrds[4], nfi) + w_y - dy;
                         PointD p1 = new PointD(x1, y1);
                         PointD p2 = new PointD(x2, y2);
-                        graphics[count] = new FTComponent.ComponentGraphics._c12c_._s23_();
+                        graphics[count] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                         graphics[count++].AddLine(p1, p2, stroke, Color.Black, LineStyle.STY_DOT, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                     }
                     else if (wrds.Length >= 5 && wrds[0] == "DASHDOTTEDLINE")
@@ -245,7 +245,7 @@ namespace GalriVia
                         double y2 = double.Parse(wrds[4], nfi) + w_y - dy;
                         PointD p1 = new PointD(x1, y1);
                         PointD p2 = new PointD(x2, y2);
-                        graphics[count] = new FTComponent.ComponentGraphics._c12c_._s23_();
+                        graphics[count] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                         graphics[count++].AddLine(p1, p2, stroke, Color.Black, LineStyle.STY_DASHDOT, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE);
                     }
                     else if (wrds.Length >= 4 && wrds[0] == "CIRCLE")
@@ -256,7 +256,7 @@ namespace GalriVia
                         // position.
                         double rad = double.Parse(wrds[3], nfi);
                         PointD p = new PointD(x1, y1);
-                        graphics[count] = new FTComponent.ComponentGraphics._c12c_._s23_();
+                        graphics[count] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                         graphics[count++]._f27b2_(p, rad, stroke, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, true);
                     }
                     else if (wrds.Length >= 5 && wrds[0] == "FILLEDCIRCLE")
@@ -269,7 +269,7 @@ namespace GalriVia
                         // coordinates, and the fill and outline share that one colour.
                         int color_index = int.Parse(wrds[4]);
                         Color c = _f2e8a_(color_index);
-                        graphics[count] = new FTComponent.ComponentGraphics._c12c_._s23_();
+                        graphics[count] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                         graphics[count++]._f27b2_(p, rad, stroke, c, c, LineStyle.STY_STDLINE, true);
                     }
                     else if (wrds.Length >= 9 && wrds[0] == "POLYLINE")
@@ -287,7 +287,7 @@ namespace GalriVia
                         PointD p3 = new PointD(x3, y3);
                         PointD p4 = new PointD(x4, y4);
                         Color c = Color.Black;
-                        graphics[count] = new FTComponent.ComponentGraphics._c12c_._s23_();
+                        graphics[count] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                         // When the last two polyline points are the same, a three-point polyline
                         // is drawn instead of a four-point one.
                         if (FTCompare._f2c3b_(p3, p4))
@@ -304,7 +304,7 @@ namespace GalriVia
                         double sweep = double.Parse(wrds[5], nfi);
                         PointD p = new PointD(x1, y1);
 
-                        graphics[count] = new FTComponent.ComponentGraphics._c12c_._s23_();
+                        graphics[count] = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
                         graphics[count++]._f27b4_(p, rad, start, sweep, stroke, Color.Black, Color.Transparent, LineStyle.STY_STDLINE, _f2e83_.CAP_NONE, _f2e83_.CAP_NONE, true);
                     }
                 }
@@ -316,7 +316,7 @@ namespace GalriVia
                 // keeps its folders in the name.
                 c1._f26ac_ = name.Substring(name.LastIndexOf('\\') + 1);
                 c1.GraphProps.origin = new PointD(w_x, w_y);
-                c1.GraphProps.extent = new _s19_(length, height);
+                c1.GraphProps.extent = new SizeD(length, height);
                 // Only the first count entries of the buffer belong to this file; older entries
                 // past count are left over from earlier files.
                 c1.GraphProps._f2893_(graphics, 0, count);
@@ -331,7 +331,7 @@ namespace GalriVia
         /// following lines) and a [CIRCUIT DIAGRAMS] section (one path per line). Returns null when
         /// the file is missing or empty, or when any step throws.
         /// </summary>
-        public static FTProject OpenFromIni(string path, _c166_ Kb, string _f2567_, _c1ca_.SetProgressBarValueDelegate set_progress_val)
+        public static FTProject OpenFromIni(string path, ComponentLibrary Kb, string _f2567_, _c1ca_.SetProgressBarValueDelegate set_progress_val)
         {
             try
             {
@@ -348,7 +348,7 @@ namespace GalriVia
                         string projPath = Path.GetDirectoryName(path);
                         ArrayList circuitPaths = new ArrayList(content.Length);
 
-                        _c1a4_._f2ede_ section = _c1a4_._f2ede_.None;
+                        ForeignCircuitParser._f2ede_ section = ForeignCircuitParser._f2ede_.None;
 
                         foreach (string line in content)
                         {
@@ -361,22 +361,22 @@ namespace GalriVia
 
                             // The description lines are taken by position: the first three lines
                             // after the header, whatever they contain.
-                            if (section == _c1a4_._f2ede_._e1ac_)
+                            if (section == ForeignCircuitParser._f2ede_._e1ac_)
                             {
                                 projName = trimLine;
-                                section = _c1a4_._f2ede_._e1ad_;
+                                section = ForeignCircuitParser._f2ede_._e1ad_;
                             }
-                            else if (section == _c1a4_._f2ede_._e1ad_)
+                            else if (section == ForeignCircuitParser._f2ede_._e1ad_)
                             {
                                 user = trimLine;
-                                section = _c1a4_._f2ede_._e1ae_;
+                                section = ForeignCircuitParser._f2ede_._e1ae_;
                             }
-                            else if (section == _c1a4_._f2ede_._e1ae_)
+                            else if (section == ForeignCircuitParser._f2ede_._e1ae_)
                             {
                                 client = trimLine;
-                                section = _c1a4_._f2ede_.None;
+                                section = ForeignCircuitParser._f2ede_.None;
                             }
-                            else if (section == _c1a4_._f2ede_.Circuits)
+                            else if (section == ForeignCircuitParser._f2ede_.Circuits)
                             {
                                 // A circuit path is tried as given, then relative to the project
                                 // folder, then as a bare file name in that folder, then relative
@@ -410,8 +410,8 @@ namespace GalriVia
 
                             // Headers are checked after the line is handled, so a header line in
                             // the circuit section is also tried as a file path first.
-                            if (trimLine == "[DESCRIPTION]") section = _c1a4_._f2ede_._e1ac_;
-                            else if (trimLine == "[CIRCUIT DIAGRAMS]") section = _c1a4_._f2ede_.Circuits;
+                            if (trimLine == "[DESCRIPTION]") section = ForeignCircuitParser._f2ede_._e1ac_;
+                            else if (trimLine == "[CIRCUIT DIAGRAMS]") section = ForeignCircuitParser._f2ede_.Circuits;
                             else if (trimLine.StartsWith("["))
                             {
                                 // Any other bracketed header ends parsing, so sections after it
@@ -487,19 +487,19 @@ namespace GalriVia
         {
             Dictionary<string, FTComponent> result = new Dictionary<string, FTComponent>();
 
-            foreach (FTComponent.ComponentGraphics._c12c_ item in lib_wnd_SymbolTemplate.GraphProps.Layers)
+            foreach (FTComponent.ComponentGraphics.GraphicsLayer item in lib_wnd_SymbolTemplate.GraphProps.Layers)
             {
                 FTComponent comp = new FTComponent(FTObject.ObjectType.Component);
-                comp.GraphProps.Layers = new FTComponent.ComponentGraphics._c12c_[1];
+                comp.GraphProps.Layers = new FTComponent.ComponentGraphics.GraphicsLayer[1];
 
-                FTComponent.ComponentGraphics._c12c_ layer_clone = item.Clone(true, true);
+                FTComponent.ComponentGraphics.GraphicsLayer layer_clone = item.Clone(true, true);
                 comp.GraphProps.Layers[0] = layer_clone;
 
                 // The reference point is reset so the extent is measured from the layer's own
                 // origin.
                 layer_clone.reference_x = layer_clone.reference_y = 0;
                 RectangleD bounds = layer_clone.GetRealExtent();
-                comp.GraphProps.extent = new _s19_(bounds.Width, bounds.Height);
+                comp.GraphProps.extent = new SizeD(bounds.Width, bounds.Height);
 
                 result.Add(item.name, comp);
             }
@@ -512,7 +512,7 @@ namespace GalriVia
         /// failure, such as a missing template part or parameter, is swallowed and leaves the
         /// component partly rebuilt.
         /// </summary>
-        private static void _f2ee0_(FTComponent comp, FTComponent lib_wnd_SymbolTemplateCyl, FTCircuit._cee_<FTComponent> circ_comps)
+        private static void _f2ee0_(FTComponent comp, FTComponent lib_wnd_SymbolTemplateCyl, FTCircuit.ComponentList<FTComponent> circ_comps)
         {
             try
             {
@@ -521,7 +521,7 @@ namespace GalriVia
 
                 // Notes the first pneumatic or hydraulic connector and its position so the rebuilt
                 // cylinder can be moved back to match it.
-                foreach (FTComponent.ComponentGraphics._c12c_ item in comp.GraphProps.Layers)
+                foreach (FTComponent.ComponentGraphics.GraphicsLayer item in comp.GraphProps.Layers)
                 {
                     bool con_found = false;
 
@@ -529,7 +529,7 @@ namespace GalriVia
                     {
                         foreach (FTConnector con in item._f286c_)
                         {
-                            if (con._f1d51_ == FTObject._c297_.Pneumatic || con._f1d51_ == FTObject._c297_.Hydraulic)
+                            if (con._f1d51_ == FTObject.MediumType.Pneumatic || con._f1d51_ == FTObject.MediumType.Hydraulic)
                             {
                                 label_con_name = con.MoGateMapping;
                                 label_con_point = con.Center;
@@ -608,8 +608,8 @@ namespace GalriVia
 
                 // The casts assume both parameters are real-valued; another type throws into the
                 // outer catch.
-                _c166_._c167_.FTParameterReal fp_xStart = (_c166_._c167_.FTParameterReal)comp._f261a_._f9b9_("xStart");
-                _c166_._c167_.FTParameterReal fp_xMax = (_c166_._c167_.FTParameterReal)comp._f261a_._f9b9_("xMax");
+                ComponentLibrary.ComponentClass.FTParameterReal fp_xStart = (ComponentLibrary.ComponentClass.FTParameterReal)comp._f261a_._f9b9_("xStart");
+                ComponentLibrary.ComponentClass.FTParameterReal fp_xMax = (ComponentLibrary.ComponentClass.FTParameterReal)comp._f261a_._f9b9_("xMax");
 
                 comp._f853_(circ_comps, true, fp_xStart.GetMoUnitValue(), fp_xMax.GetMoUnitValue(),
                     fa, sa, da, spring_left, spring_right, damping_left, damping_left_adj, damping_mid_adj,

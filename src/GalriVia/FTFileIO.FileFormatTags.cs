@@ -16,7 +16,7 @@ namespace GalriVia
 	///
 	/// read/write document information in a specific file format.
 	/// </summary>
-	public partial class _c1eb_
+	public partial class FTFileIO
 	{
 		private string _f36ff_ { get { return _f35b5_; } }
 		public static string _f36c1_ { get { return _f34f7_[458]; } }
@@ -82,18 +82,18 @@ namespace GalriVia
 		public static string _f36fd_ { get { return _f34f7_[518]; } }
 		public static string _f36fe_ { get { return _f34f7_[519]; } }
 		private static string _f202b_(string label) { if (SharedResources._f252e_) return label.ToUpper(); return label; }
-		private static string _f13d0_(GalriVia._c1eb_ xml, string file_name) { return null; }
+		private static string _f13d0_(GalriVia.FTFileIO xml, string file_name) { return null; }
 		public AskForPasswordDelegate _f370d_ = _f13d0_;
 		private bool _f3700_ { get { return true; } set { } }
 
-		private List<FTComponent.ComponentGraphics._c12c_._s23_> _f3710_ = new List<FTComponent.ComponentGraphics._c12c_._s23_>();
+		private List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive> _f3710_ = new List<FTComponent.ComponentGraphics.GraphicsLayer.Primitive>();
 
-		public _c1eb_(_c166_ kb)
+		public FTFileIO(ComponentLibrary kb)
 		{
 			_f808_ = kb;
 
 			if (_f808_ == null)
-				_f808_ = new _c166_();
+				_f808_ = new ComponentLibrary();
 		}
 
 		private double _f252d_ = SharedResources._f252d_;
@@ -690,25 +690,25 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f3731_(string internal_name, FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection value)
+		private bool _f3731_(string internal_name, FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection value)
 		{
 			try
 			{
-				if (value == FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.E)
+				if (value == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.E)
 					output.WriteAttributeString(internal_name, "0");
-				else if (value == FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.NE)
+				else if (value == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.NE)
 					output.WriteAttributeString(internal_name, "45");
-				else if (value == FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.N)
+				else if (value == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.N)
 					output.WriteAttributeString(internal_name, "90");
-				else if (value == FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.NW)
+				else if (value == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.NW)
 					output.WriteAttributeString(internal_name, "135");
-				else if (value == FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.W)
+				else if (value == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.W)
 					output.WriteAttributeString(internal_name, "180");
-				else if (value == FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.SW)
+				else if (value == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.SW)
 					output.WriteAttributeString(internal_name, "225");
-				else if (value == FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.S)
+				else if (value == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.S)
 					output.WriteAttributeString(internal_name, "270");
-				else if (value == FTComponent.ComponentGraphics._c12c_._s23_.GratientDirection.SE)
+				else if (value == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.SE)
 					output.WriteAttributeString(internal_name, "315");
 			}
 			catch
@@ -719,7 +719,7 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f3732_(string internal_name, FTComponent.ComponentGraphics._f2730_ style)
+		private bool _f3732_(string internal_name, FTComponent.ComponentGraphics.ConnectorStyle style)
 		{
 			try
 			{
@@ -1097,15 +1097,15 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f3749_(string internal_name, FTComponent.ComponentGraphics._f2721_ value)
+		private bool _f3749_(string internal_name, FTComponent.ComponentGraphics.HorizontalAlign value)
 		{
 			try
 			{
-				if (value == FTComponent.ComponentGraphics._f2721_.Left)
+				if (value == FTComponent.ComponentGraphics.HorizontalAlign.Left)
 					output.WriteAttributeString(internal_name, _f350a_);
-				else if (value == FTComponent.ComponentGraphics._f2721_.Center)
+				else if (value == FTComponent.ComponentGraphics.HorizontalAlign.Center)
 					output.WriteAttributeString(internal_name, _f350b_);
-				else if (value == FTComponent.ComponentGraphics._f2721_.Right)
+				else if (value == FTComponent.ComponentGraphics.HorizontalAlign.Right)
 					output.WriteAttributeString(internal_name, _f350c_);
 			}
 			catch
@@ -1116,17 +1116,17 @@ namespace GalriVia
 			return true;
 		}
 
-		private bool _f374a_(string internal_name, FTComponent.ComponentGraphics._f2722_ value)
+		private bool _f374a_(string internal_name, FTComponent.ComponentGraphics.VerticalAlign value)
 		{
 			try
 			{
-				if (value == FTComponent.ComponentGraphics._f2722_.Top)
+				if (value == FTComponent.ComponentGraphics.VerticalAlign.Top)
 					output.WriteAttributeString(internal_name, _f350d_);
-				else if (value == FTComponent.ComponentGraphics._f2722_.Center)
+				else if (value == FTComponent.ComponentGraphics.VerticalAlign.Center)
 					output.WriteAttributeString(internal_name, _f350b_);
-				else if (value == FTComponent.ComponentGraphics._f2722_.Baseline)
+				else if (value == FTComponent.ComponentGraphics.VerticalAlign.Baseline)
 					output.WriteAttributeString(internal_name, _f350e_);
-				else if (value == FTComponent.ComponentGraphics._f2722_.Bottom)
+				else if (value == FTComponent.ComponentGraphics.VerticalAlign.Bottom)
 					output.WriteAttributeString(internal_name, _f350f_);
 			}
 			catch
@@ -1137,31 +1137,31 @@ namespace GalriVia
 			return true;
 		}
 
-		public static string _f374b_(FTObject._c297_ value)
+		public static string _f374b_(FTObject.MediumType value)
 		{
 			try
 			{
-				if (value == FTObject._c297_.Pneumatic)
+				if (value == FTObject.MediumType.Pneumatic)
 					return _f3510_;
-				else if (value == FTObject._c297_.Hydraulic)
+				else if (value == FTObject.MediumType.Hydraulic)
 					return _f3511_;
-				else if (value == FTObject._c297_.Electric)
+				else if (value == FTObject.MediumType.Electric)
 					return _f3513_;
-				else if (value == FTObject._c297_._e1d4_)
+				else if (value == FTObject.MediumType._e1d4_)
 					return _f3514_;
-				else if (value == FTObject._c297_._e1d7_)
+				else if (value == FTObject.MediumType._e1d7_)
 					return _f3515_;
-				else if (value == FTObject._c297_.Digital)
+				else if (value == FTObject.MediumType.Digital)
 					return _f3516_;
-				else if (value == FTObject._c297_.Grafcet)
+				else if (value == FTObject.MediumType.Grafcet)
 					return _f3517_;
-				else if (value == FTObject._c297_.Mechanical)
+				else if (value == FTObject.MediumType.Mechanical)
 					return _f3518_;
-				else if (value == FTObject._c297_._e1d6_)
+				else if (value == FTObject.MediumType._e1d6_)
 					return _f3519_;
-				else if (value == FTObject._c297_.Rotational)
+				else if (value == FTObject.MediumType.Rotational)
 					return _f34f6_;
-				else if (value == FTObject._c297_.RotationalLabel)
+				else if (value == FTObject.MediumType.RotationalLabel)
 					return _f36e2_;
 			}
 			catch
@@ -1171,7 +1171,7 @@ namespace GalriVia
 			return null;
 		}
 
-		private bool _f374c_(string internal_name, FTObject._c297_ value)
+		private bool _f374c_(string internal_name, FTObject.MediumType value)
 		{
 			try
 			{

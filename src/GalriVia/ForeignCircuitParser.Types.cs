@@ -4,7 +4,7 @@ using System.Text;
 namespace GalriVia
 {
   // Members of the legacy circuit file reader that its code uses but that no file declares.
-  public partial class _c1a4_
+  public partial class ForeignCircuitParser
   {
     /// <summary> Header texts of a legacy circuit file (description lines). </summary>
     public struct _s37_

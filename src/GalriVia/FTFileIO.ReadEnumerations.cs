@@ -3,7 +3,7 @@ using System.Xml;
 
 namespace GalriVia
 {
-    public partial class _c1eb_
+    public partial class FTFileIO
     {
         // Names of the sets file (user variables, observed, disabled and highlighted gates,
         // controller slots) written by SaveXMLSets and read by LoadXMLSets. No other file reads

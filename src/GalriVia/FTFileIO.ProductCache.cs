@@ -8,7 +8,7 @@ using System.Xml;
 
 namespace GalriVia
 {
-  public partial class _c1eb_
+  public partial class FTFileIO
   {
     // The product database cache: one element per catalogue record, its values as attributes.
     private const string product_db = "product-db";
@@ -22,7 +22,7 @@ namespace GalriVia
     /// Writes a product list (parsed catalogue) to the cache file, with the version string it
     /// was built for (null for none). Existing files are replaced.
     /// </summary>
-    public bool _f3807_(List<_c1f1_> list, string version, string filename)
+    public bool _f3807_(List<CatalogArticle> list, string version, string filename)
     {
       if (list == null || filename == null) return false;
       XmlWriterSettings settings = new XmlWriterSettings();
@@ -32,7 +32,7 @@ namespace GalriVia
         writer.WriteStartDocument();
         writer.WriteStartElement(product_db);
         if (version != null) writer.WriteAttributeString(product_db_version, version);
-        foreach (_c1f1_ rec in list)
+        foreach (CatalogArticle rec in list)
         {
           if (rec == null) continue;
           writer.WriteStartElement(product_item);
@@ -50,7 +50,7 @@ namespace GalriVia
               writer.WriteEndElement();
             }
           if (rec._fbf7_ != null)
-            foreach (_c1f1_._c1f2_ info in rec._fbf7_)
+            foreach (CatalogArticle._c1f2_ info in rec._fbf7_)
             {
               writer.WriteStartElement(product_info);
               if (info._f37d8_ != null) writer.WriteAttributeString("_f37d8_", info._f37d8_);
@@ -90,15 +90,15 @@ namespace GalriVia
     /// skip_empty is set; when unique is set a part number that came before is not added again.
     /// Returns null when the file cannot be read or the worker asks to stop.
     /// </summary>
-    public List<_c1f1_> _f38fe_(string filename, bool skip_empty, bool unique, BackgroundWorker worker)
+    public List<CatalogArticle> _f38fe_(string filename, bool skip_empty, bool unique, BackgroundWorker worker)
     {
-      List<_c1f1_> list = new List<_c1f1_>();
+      List<CatalogArticle> list = new List<CatalogArticle>();
       Dictionary<string, bool> seen = unique ? new Dictionary<string, bool>() : null;
       Dictionary<string, MemberInfo> members = new Dictionary<string, MemberInfo>();
       foreach (MemberInfo m in _f3808_()) members[m.Name] = m;
       using (XmlReader reader = XmlReader.Create(filename))
       {
-        _c1f1_ rec = null;
+        CatalogArticle rec = null;
         List<string> row = null;
         while (reader.Read())
         {
@@ -107,7 +107,7 @@ namespace GalriVia
             if (reader.Name == product_item)
             {
               if (worker != null && worker.CancellationPending) return null;
-              rec = new _c1f1_();
+              rec = new CatalogArticle();
               rec._fb42_();
               if (reader.MoveToFirstAttribute())
               {
@@ -130,11 +130,11 @@ namespace GalriVia
               row.Add(reader.IsEmptyElement ? "" : reader.ReadElementContentAsString());
             else if (reader.Name == product_info && rec != null)
             {
-              _c1f1_._c1f2_ info = new _c1f1_._c1f2_();
+              CatalogArticle._c1f2_ info = new CatalogArticle._c1f2_();
               info._f37d8_ = reader.GetAttribute("_f37d8_");
               info._f37d9_ = reader.GetAttribute("_f37d9_");
               info._f940_ = reader.GetAttribute("_f940_");
-              if (rec._fbf7_ == null) rec._fbf7_ = new List<_c1f1_._c1f2_>();
+              if (rec._fbf7_ == null) rec._fbf7_ = new List<CatalogArticle._c1f2_>();
               rec._fbf7_.Add(info);
             }
           }
@@ -148,7 +148,7 @@ namespace GalriVia
       return list;
     }
 
-    private static void _f380c_(List<_c1f1_> list, _c1f1_ rec, bool skip_empty, Dictionary<string, bool> seen)
+    private static void _f380c_(List<CatalogArticle> list, CatalogArticle rec, bool skip_empty, Dictionary<string, bool> seen)
     {
       if (skip_empty && string.IsNullOrEmpty(rec.partno)) return;
       if (seen != null && rec.partno != null)
@@ -167,9 +167,9 @@ namespace GalriVia
     private static List<MemberInfo> _f3808_()
     {
       List<MemberInfo> result = new List<MemberInfo>();
-      foreach (FieldInfo f in typeof(_c1f1_).GetFields(BindingFlags.Public | BindingFlags.Instance))
+      foreach (FieldInfo f in typeof(CatalogArticle).GetFields(BindingFlags.Public | BindingFlags.Instance))
         if (_f380d_(f.FieldType)) result.Add(f);
-      foreach (PropertyInfo p in typeof(_c1f1_).GetProperties(BindingFlags.Public | BindingFlags.Instance))
+      foreach (PropertyInfo p in typeof(CatalogArticle).GetProperties(BindingFlags.Public | BindingFlags.Instance))
         if (p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0 && _f380d_(p.PropertyType)) result.Add(p);
       return result;
     }
@@ -194,7 +194,7 @@ namespace GalriVia
       return Convert.ToString(v, CultureInfo.InvariantCulture);
     }
 
-    private static void _f380b_(_c1f1_ rec, MemberInfo m, string s)
+    private static void _f380b_(CatalogArticle rec, MemberInfo m, string s)
     {
       try
       {

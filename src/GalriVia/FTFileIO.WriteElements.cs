@@ -12,7 +12,7 @@ using System.Windows.Forms;
 
 namespace GalriVia
 {
-	public partial class _c1eb_
+	public partial class FTFileIO
 	{
 
 		/// <summary>
@@ -24,7 +24,7 @@ namespace GalriVia
 			FTComponent component = con.component;
 			if ( component != null )
 			{
-				FTComponent.ComponentGraphics._c12c_ layer = con.layer;
+				FTComponent.ComponentGraphics.GraphicsLayer layer = con.layer;
 				if ( layer != null )
 				{
 					_f3754_ ( _f3556_ );
@@ -140,7 +140,7 @@ namespace GalriVia
 			FTComponent partner_component = partner != null ? partner.component : null;
 			if ( component != null && partner != null && partner_component != null )
 			{
-				FTComponent.ComponentGraphics._c12c_ layer = con.layer;
+				FTComponent.ComponentGraphics.GraphicsLayer layer = con.layer;
 				if ( layer != null )
 				{
 					if ( con.line != null )
@@ -247,7 +247,7 @@ namespace GalriVia
 						}
 						if ( line._f261a_ != null && line._f261a_.Parameter != null )
 						{
-							foreach ( _c166_._c167_._c194_ param in line._f261a_.Parameter.Values )
+							foreach ( ComponentLibrary.ComponentClass._c194_ param in line._f261a_.Parameter.Values )
 								_f386c_ ( param );
 						}
 						output.WriteEndElement ( );
@@ -322,14 +322,14 @@ namespace GalriVia
 		/// equal to their defaults (black stroke, transparent fill, standard style, no caps,
 		/// default thickness) are left out, so a reader has to supply those same defaults.
 		/// </summary>
-		private void _f386b_ ( FTComponent.ComponentGraphics._c12c_._s23_ prim, Dictionary<string, int> bin_ref, Hashtable ref_names )
+		private void _f386b_ ( FTComponent.ComponentGraphics.GraphicsLayer.Primitive prim, Dictionary<string, int> bin_ref, Hashtable ref_names )
 		{
 			switch ( prim._f27a1_ )
 			{
 				default:
 					return;
 
-				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Line:
+				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line:
 					_f3754_ ( _f3528_ );
 					// Coordinates are written as attributes only when the compact binary mode
 					// (both _f3700_ and _f3702_) is off. Otherwise they go into the element
@@ -370,7 +370,7 @@ namespace GalriVia
 					output.WriteEndElement ( );
 					return;
 
-				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Marker:
+				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Marker:
 					_f3754_ ( _f3541_ );
 					_f3729_ ( _f352a_, prim.x1 );
 					_f3729_ ( _f352b_, prim.y1 );
@@ -381,7 +381,7 @@ namespace GalriVia
 					output.WriteEndElement ( );
 					return;
 
-				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Rectangle:
+				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle:
 					_f3754_ ( _f353a_ );
 					_f3729_ ( _f352a_, prim.x1 );
 					_f3729_ ( _f352b_, prim.y1 );
@@ -405,7 +405,7 @@ namespace GalriVia
 					output.WriteEndElement ( );
 					return;
 
-				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_._e15f_:
+				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15f_:
 					_f3754_ ( _f3583_ );
 					_f3729_ ( _f352a_, prim.x1 );
 					_f3729_ ( _f352b_, prim.y1 );
@@ -418,7 +418,7 @@ namespace GalriVia
 					output.WriteEndElement ( );
 					return;
 
-				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_._e15e_:
+				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15e_:
 					// A polyline needs at least two points in both arrays. A shorter one writes
 					// nothing and falls through to break. The code assumes both arrays have the
 					// same length.
@@ -463,7 +463,7 @@ namespace GalriVia
 					}
 					break;
 
-				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Circle:
+				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Circle:
 					_f3754_ ( _f3540_ );
 					_f3729_ ( _f3542_, prim.x1 );
 					_f3729_ ( _f3543_, prim.y1 );
@@ -482,7 +482,7 @@ namespace GalriVia
 					output.WriteEndElement ( );
 					return;
 
-				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Arc:
+				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc:
 					_f3754_ ( _f3545_ );
 					_f3729_ ( _f3542_, prim.x1 );
 					_f3729_ ( _f3543_, prim.y1 );
@@ -506,7 +506,7 @@ namespace GalriVia
 					output.WriteEndElement ( );
 					return;
 
-				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Ellipse:
+				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Ellipse:
 					_f3754_ ( _f3548_ );
 					_f3729_ ( _f3542_, prim.x1 );
 					_f3729_ ( _f3543_, prim.y1 );
@@ -527,7 +527,7 @@ namespace GalriVia
 					output.WriteEndElement ( );
 					return;
 
-				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_._e160_:
+				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e160_:
 					_f3754_ ( _f354c_ );
 					_f3729_ ( _f3542_, prim.x1 );
 					_f3729_ ( _f3543_, prim.y1 );
@@ -554,7 +554,7 @@ namespace GalriVia
 					output.WriteEndElement ( );
 					return;
 
-				case FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Text:
+				case FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text:
 					_f3754_ ( _f354f_ );
 					_f3729_ ( _f352a_, prim._f5db_ );
 					_f3729_ ( _f352b_, prim._f5ea_ );
@@ -562,9 +562,9 @@ namespace GalriVia
 					_f3751_ ( _f3551_, prim.font_name );
 					if ( prim._fade_ != 0 )
 						_f3747_ ( _f3537_, prim._fade_ );
-					if ( prim._f2773_ != FTComponent.ComponentGraphics._f2721_.Left )
+					if ( prim._f2773_ != FTComponent.ComponentGraphics.HorizontalAlign.Left )
 						_f3749_ ( _f3553_, prim._f2773_ );
-					if ( prim._f2774_ != FTComponent.ComponentGraphics._f2722_.Center )
+					if ( prim._f2774_ != FTComponent.ComponentGraphics.VerticalAlign.Center )
 						_f374a_ ( _f3554_, prim._f2774_ );
 					if ( !FTCompare._f2c3b_ ( prim._f27a5_, 0f ) )
 						_f3729_ ( _f354b_, prim._f27a5_ );
@@ -593,12 +593,12 @@ namespace GalriVia
 		/// Writes one parameter element. Static parameters are never written. An Output parameter
 		/// with no text, no unit and no _f9d2_ is also left out.
 		/// </summary>
-		private void _f386c_ ( _c166_._c167_._c194_ param )
+		private void _f386c_ ( ComponentLibrary.ComponentClass._c194_ param )
 		{
-			if ( param._f2d64_ == _c166_._c167_._c194_._f2d63_.Static )
+			if ( param._f2d64_ == ComponentLibrary.ComponentClass._c194_._f2d63_.Static )
 				return;
 
-			if ( param._f2d64_ == _c166_._c167_._c194_._f2d63_.Output
+			if ( param._f2d64_ == ComponentLibrary.ComponentClass._c194_._f2d63_.Output
 				&& string.IsNullOrEmpty ( param._f9d6_ )
 				&& string.IsNullOrEmpty ( param.unit.GetUnitString ( ) )
 				&& string.IsNullOrEmpty ( param._f9d2_ ) )
@@ -607,7 +607,7 @@ namespace GalriVia
 			output.WriteStartElement ( param._f2dc1_ ( ) );
 			output.WriteAttributeString ( _f35b6_, param.name );
 			// Output parameters get no value attribute.
-			if ( param._f2d64_ != _c166_._c167_._c194_._f2d63_.Output )
+			if ( param._f2d64_ != ComponentLibrary.ComponentClass._c194_._f2d63_.Output )
 				output.WriteAttributeString ( _f35c7_, param.GetValueString ( -1 ) );
 			string unit_string = param.unit.GetUnitString ( );
 			if ( !string.IsNullOrEmpty ( unit_string ) )
@@ -626,8 +626,8 @@ namespace GalriVia
 			{
 				// This writes the inverse of the flag, so it is always false here.
 				_f372a_ ( _f36cd_, !param._f2d6b_ );
-				if ( param is _c166_._c167_.FTParameterReal )
-					output.WriteAttributeString ( "recommended", ( (_c166_._c167_.FTParameterReal) param )._f2dd5_ ( -1 ) );
+				if ( param is ComponentLibrary.ComponentClass.FTParameterReal )
+					output.WriteAttributeString ( "recommended", ( (ComponentLibrary.ComponentClass.FTParameterReal) param )._f2dd5_ ( -1 ) );
 			}
 			// Slider limits are written only when the slider has a range, and only for a bound
 			// that differs from the parameter's own limit.

@@ -12,7 +12,7 @@ using System.Collections;
 
 namespace GalriVia
 {
-    public partial class _c1eb_
+    public partial class FTFileIO
     {
         /// <summary>
         /// Loads a circuit from a file, or from the already-open reader when filename is null. It
@@ -44,7 +44,7 @@ namespace GalriVia
                 if (input == null || input.IsEmptyElement) { return null; }
             }
             List<FTComponent.ComponentGraphics> graphics_list = new List<FTComponent.ComponentGraphics>();
-            FTCircuit._cee_<FTComponent> obj_comp_list = new FTCircuit._cee_<FTComponent>();
+            FTCircuit.ComponentList<FTComponent> obj_comp_list = new FTCircuit.ComponentList<FTComponent>();
             List<FTComponent.ComponentAttribute> circuit_attributes = new List<FTComponent.ComponentAttribute>();
             List<FTCircuit._cf2_> conditions = new List<FTCircuit._cf2_>();
 
@@ -829,7 +829,7 @@ namespace GalriVia
                                                                     {
                                                                         FTLine line_data = _f384d_(ht_line_data, ls_name, connected_to);
                                                                         string parameter_name = _f375b_(_f35b6_, "");
-                                                                        _c166_._c167_._c194_ parameter = line_data._f261a_._f9b9_(parameter_name);
+                                                                        ComponentLibrary.ComponentClass._c194_ parameter = line_data._f261a_._f9b9_(parameter_name);
                                                                         if (parameter != null)
                                                                         {
                                                                             string unit = _f375b_(_f366c_, "");
@@ -843,7 +843,7 @@ namespace GalriVia
                                                                             // The file stores the opposite sense, so a missing
                                                                             // attribute (true) gives false.
                                                                             parameter._f2d6b_ = !_f3777_(_f36cd_, true);
-                                                                            if (parameter is _c166_._c167_.FTParameterReal)
+                                                                            if (parameter is ComponentLibrary.ComponentClass.FTParameterReal)
                                                                             {
                                                                                 // The value is set before the slider bounds. The
                                                                                 // bounds default to the parameter's own min and max
@@ -852,12 +852,12 @@ namespace GalriVia
                                                                                 parameter.SetSliderMinValue(_f3755_(_f35d3_, parameter.GetMinValue(unit)), unit);
                                                                                 parameter.SetSliderMaxValue(_f3755_(_f35d4_, parameter.GetMaxValue(unit)), unit);
                                                                             }
-                                                                            if (parameter is _c166_._c167_.FTParameterInt)
+                                                                            if (parameter is ComponentLibrary.ComponentClass.FTParameterInt)
                                                                                 parameter.SetValue(_f3772_(_f35c7_, 0), unit);
 
-                                                                            if (parameter is _c166_._c167_._c19a_)
+                                                                            if (parameter is ComponentLibrary.ComponentClass._c19a_)
                                                                                 parameter.SetValue(_f3777_(_f35c7_, false));
-                                                                            if (parameter is _c166_._c167_._c199_)
+                                                                            if (parameter is ComponentLibrary.ComponentClass._c199_)
                                                                                 parameter.SetValue(_f375b_(_f35c7_, ""));
                                                                         }
                                                                     }
@@ -1468,7 +1468,7 @@ namespace GalriVia
                             FTConnector previous = null;
                             foreach (FTConnector connector in item)
                             {
-                                if (connector._f1d51_ == FTObject._c297_._e1d4_ && !connector.GraphProps.visible)
+                                if (connector._f1d51_ == FTObject.MediumType._e1d4_ && !connector.GraphProps.visible)
                                 {
                                     if (previous != null && previous._f2b00_ == null && connector._f2b00_ != null)
                                     {
@@ -1567,11 +1567,11 @@ namespace GalriVia
                             {
                                 if (comp != null)
                                 {
-                                    foreach (_c166_._c167_._c194_ par in comp._f261a_.Parameter.Values)
+                                    foreach (ComponentLibrary.ComponentClass._c194_ par in comp._f261a_.Parameter.Values)
                                     {
                                         if (par.name.Contains("_err"))
                                         {
-                                            if (data1._f3907_ == null) data1._f3907_ = new Dictionary<string, _c166_._c167_._c194_>();
+                                            if (data1._f3907_ == null) data1._f3907_ = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>();
                                             // A duplicate "_err" parameter name makes Add throw.
                                             // The catch then stops copying for that entry.
                                             data1._f3907_.Add(par.name, par.Clone());
@@ -1580,11 +1580,11 @@ namespace GalriVia
                                 }
                                 if (lin != null)
                                 {
-                                    foreach (_c166_._c167_._c194_ par in lin._f261a_.Parameter.Values)
+                                    foreach (ComponentLibrary.ComponentClass._c194_ par in lin._f261a_.Parameter.Values)
                                     {
                                         if (par.name.Contains("_err"))
                                         {
-                                            if (data1._f3907_ == null) data1._f3907_ = new Dictionary<string, _c166_._c167_._c194_>();
+                                            if (data1._f3907_ == null) data1._f3907_ = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>();
                                             data1._f3907_.Add(par.name, par.Clone());
                                         }
                                     }
@@ -1598,18 +1598,18 @@ namespace GalriVia
                                 {
                                     try
                                     {
-                                        _c166_._c167_._c194_ par = (comp != null) ? comp._f261a_._f9b9_(data0.ident) : lin._f261a_._f9b9_(data0.ident);
+                                        ComponentLibrary.ComponentClass._c194_ par = (comp != null) ? comp._f261a_._f9b9_(data0.ident) : lin._f261a_._f9b9_(data0.ident);
                                         if (par != null)
                                         {
-                                            _c166_._c167_._c194_ par2 = par.Clone();
+                                            ComponentLibrary.ComponentClass._c194_ par2 = par.Clone();
                                             // Real values are parsed with the loader's culture and
                                             // ints with the current culture. A parse failure skips
                                             // only that value.
-                                            if (par2 is _c166_._c167_.FTParameterReal) par2.SetValue(double.Parse(data0.value, _f3a_), data0.unit);
-                                            if (par2 is _c166_._c167_.FTParameterInt) par2.SetValue(int.Parse(data0.value), data0.unit);
-                                            if (par2 is _c166_._c167_._c19a_) par2.SetValue(bool.Parse(data0.value));
-                                            if (par2 is _c166_._c167_._c199_) par2.SetValue(data0.value);
-                                            if (data1._f3907_ == null) data1._f3907_ = new Dictionary<string, _c166_._c167_._c194_>();
+                                            if (par2 is ComponentLibrary.ComponentClass.FTParameterReal) par2.SetValue(double.Parse(data0.value, _f3a_), data0.unit);
+                                            if (par2 is ComponentLibrary.ComponentClass.FTParameterInt) par2.SetValue(int.Parse(data0.value), data0.unit);
+                                            if (par2 is ComponentLibrary.ComponentClass._c19a_) par2.SetValue(bool.Parse(data0.value));
+                                            if (par2 is ComponentLibrary.ComponentClass._c199_) par2.SetValue(data0.value);
+                                            if (data1._f3907_ == null) data1._f3907_ = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>();
                                             data1._f3907_[par2.name] = par2;
                                         }
                                     }
@@ -1679,7 +1679,7 @@ namespace GalriVia
                     }
             }
 
-            FTCircuit._cee_<FTComponent> components_to_be_deleted = new FTCircuit._cee_<FTComponent>();
+            FTCircuit.ComponentList<FTComponent> components_to_be_deleted = new FTCircuit.ComponentList<FTComponent>();
             foreach (FTComponent fct in obj_comp_list)
             {
                 // Hidden components that label nothing are dropped, except strips and _e139_
@@ -1814,7 +1814,7 @@ namespace GalriVia
 
             }
             FTCircuit._f2420_(circuit.Components, null);
-            FTCircuit._cee_<FTComponent> not_ref_list = new FTCircuit._cee_<FTComponent>();
+            FTCircuit.ComponentList<FTComponent> not_ref_list = new FTCircuit.ComponentList<FTComponent>();
 
             foreach (FTComponent comp in circuit.Components)
             {
@@ -1827,7 +1827,7 @@ namespace GalriVia
                     {
                         if (comp2.GraphProps.Layers != null && comp2.GraphProps.Layers.Length > 0)
                         {
-                            foreach (FTComponent.ComponentGraphics._c12c_ layer in comp2.GraphProps.Layers)
+                            foreach (FTComponent.ComponentGraphics.GraphicsLayer layer in comp2.GraphProps.Layers)
                             {
                                 if (layer.get_prim_count > 0) { all_empty_socket = false; break; }
                             }
@@ -1995,7 +1995,7 @@ namespace GalriVia
                 foreach (FTComponent comp in circuit.Components)
                 {
                     if (comp.GraphProps.Layers == null) continue;
-                    foreach (FTComponent.ComponentGraphics._c12c_ layer in comp.GraphProps.Layers)
+                    foreach (FTComponent.ComponentGraphics.GraphicsLayer layer in comp.GraphProps.Layers)
                     {
                         layer.reference_x *= circuit._f1dc5_;
                         layer.reference_y *= circuit._f1dc5_;

@@ -7,7 +7,7 @@ using System.Drawing;
 
 namespace GalriVia
 {
-   public partial class _c1eb_
+   public partial class FTFileIO
     {
         /// <summary>
         /// Reads the current element's children into a new format object, keeping its defaults for
@@ -271,7 +271,7 @@ namespace GalriVia
             
             // A throwaway reader is made only to hold the input stream; it is built before the
             // name check.
-            _c1eb_ reader = new _c1eb_(null);
+            FTFileIO reader = new FTFileIO(null);
 
             if (string.IsNullOrEmpty(filename)) return -1;
 

@@ -8,7 +8,7 @@ using System.Threading;
 
 namespace GalriVia
 {
-    public partial class _c1dd_ : IDisposable
+    public partial class SmartSpell : IDisposable
     {
         /// <summary>
         /// Each search term and dictionary word is compared in chunks of up to MaxChunk characters;
@@ -67,7 +67,7 @@ namespace GalriVia
         private static HashEntry[] hash_d = null;
         private static HashEntry[] hash_e = null;
 
-        public _c1dd_()
+        public SmartSpell()
         {
             _f3464_();
         }
@@ -96,7 +96,7 @@ namespace GalriVia
             cancelFlag = cancel_flag;
         }
 
-        ~_c1dd_()
+        ~SmartSpell()
         {
             Dispose();
         }
@@ -257,7 +257,7 @@ namespace GalriVia
             private int DicEnd;
             private int itemLength;
             private int cacheCount;
-            private _c1dd_ owner;
+            private SmartSpell owner;
             /// <summary>
             /// Indices of cache slots written during one word, so only those slots are reset
             /// afterwards instead of all 65536.
@@ -265,7 +265,7 @@ namespace GalriVia
             private int[] cacheUsed = new int[65536];
             private CacheEntry[] cache = new CacheEntry[65536];
 
-            public SearchRange(_c1dd_ ssd, int start, int end)
+            public SearchRange(SmartSpell ssd, int start, int end)
             {
                 owner = ssd;
                 dicStart = start;
@@ -476,7 +476,7 @@ namespace GalriVia
             public int End;
             public List<string>[] Result;
             public AutoResetEvent Done = new AutoResetEvent(false);
-            public _c1dd_ Owner;
+            public SmartSpell Owner;
         }
     }
 }

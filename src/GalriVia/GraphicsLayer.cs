@@ -8,15 +8,15 @@ namespace GalriVia
     {
         public partial class ComponentGraphics
         {
-            public partial class _c12c_
+            public partial class GraphicsLayer
             {
-                public partial struct _s23_
+                public partial struct Primitive
                 {
                     /// <summary>
                     /// The shape kinds that _f2855_ and GetRealExtent switch on; any kind they do
                     /// not list is neither moved nor measured.
                     /// </summary>
-                    public enum _f279e_ { None, Line, _e15e_, Rectangle, _e15f_, Circle, Arc, Ellipse, _e160_, Text, Marker, Polygon, Chord, Polyline = _e15e_, Path = _e15e_, Bitmap = _e15f_, EllipticalArc = _e160_, Sector = _e160_ };
+                    public enum ShapeType { None, Line, _e15e_, Rectangle, _e15f_, Circle, Arc, Ellipse, _e160_, Text, Marker, Polygon, Chord, Polyline = _e15e_, Path = _e15e_, Bitmap = _e15f_, EllipticalArc = _e160_, Sector = _e160_ };
                     public enum GratientDirection { None, E, NE, N, NW, W, SW, S, SE };
                     private static double _f27b7_ = 1.5;
                     private static double _f27b8_ = 5;
@@ -34,17 +34,17 @@ namespace GalriVia
                         // without comparing positions themselves.
                         if (FTCompare._f2c3b_(dx, 0) && FTCompare._f2c3b_(dy, 0)) return false;
                         switch (type) {
-                            case _f279e_.Marker:
+                            case ShapeType.Marker:
                                 x1 += dx;
                                 y1 += dy;
                                 return true;
-                            case _f279e_.Line:
+                            case ShapeType.Line:
                                 x1 += dx;
                                 y1 += dy;
                                 x2 += dx;
                                 y2 += dy;
                                 return true;
-                            case _f279e_._e15e_:
+                            case ShapeType._e15e_:
                                 // The point arrays _f27aa_ (x) and _f27ab_ (y) are walked in
                                 // parallel, so _f27ab_ must be at least as long as _f27aa_.
                                 for (int i = 0; i < _f27aa_.Length; ++i) {
@@ -52,19 +52,19 @@ namespace GalriVia
                                     _f27ab_[i] += dy;
                                 }
                                 return true;
-                            case _f279e_.Rectangle:
-                            case _f279e_._e15f_:
-                            case _f279e_.Circle:
-                            case _f279e_.Arc:
-                            case _f279e_.Ellipse:
+                            case ShapeType.Rectangle:
+                            case ShapeType._e15f_:
+                            case ShapeType.Circle:
+                            case ShapeType.Arc:
+                            case ShapeType.Ellipse:
                             // These kinds are positioned by their anchor point alone, so only
                             // x1/y1 move. Their size fields (x2/y2, radii, angles) stay as they
                             // are.
-                            case _f279e_._e160_:
+                            case ShapeType._e160_:
                                 x1 += dx;
                                 y1 += dy;
                                 return true;
-                            case _f279e_.Text:
+                            case ShapeType.Text:
                                 x1 += dx;
                                 y1 += dy;
                                 return true;
@@ -79,7 +79,7 @@ namespace GalriVia
                     /// </summary>
                     public RectangleD GetRealExtent(double rotation, double scale_x, double scale_y, bool hatching) {
                         switch (type) {
-                            case _f279e_.Marker:
+                            case ShapeType.Marker:
                                 double x = x1 * scale_x;
                                 double y = y1 * scale_y;
                                 // The product is truncated to int before the test, so a rotation
@@ -94,7 +94,7 @@ namespace GalriVia
                                     return new RectangleD(xx, yy, 1, 1);
                                 }
                                 return new RectangleD(x, y, 1, 1);
-                            case _f279e_.Line:
+                            case ShapeType.Line:
                                 double xstart = x1 * scale_x;
                                 double ystart = y1 * scale_y;
                                 double xend = x2 * scale_x;
@@ -114,7 +114,7 @@ namespace GalriVia
                                     return new RectangleD(left, top, right - left, bottom - top);
                                 }
                                 return new RectangleD(Math.Min(xstart, xend), Math.Min(ystart, yend), Math.Abs(xend - xstart), Math.Abs(yend - ystart));
-                            case _f279e_._e15e_:
+                            case ShapeType._e15e_:
                                 // Index 0 seeds the min/max values, so an empty point array throws
                                 // here.
                                 double firstx = _f27aa_[0] * scale_x;
@@ -138,9 +138,9 @@ namespace GalriVia
                                     if (yy < miny) miny = yy; else if (yy > maxy) maxy = yy;
                                 }
                                 return new RectangleD(minx, miny, maxx - minx, maxy - miny);
-                            case _f279e_.Rectangle:
-                            case _f279e_._e15f_:
-                            case _f279e_.Text:
+                            case ShapeType.Rectangle:
+                            case ShapeType._e15f_:
+                            case ShapeType.Text:
                                 // In this branch left1 and top1 hold x values and right1 and
                                 // bottom1 hold y values, whatever their names say. Corners are
                                 // (left1,right1) and (top1,bottom1).
@@ -184,8 +184,8 @@ namespace GalriVia
                                     double nbottom = Math.Max(Math.Max(rly, rty), Math.Max(rtrly, rbly));
                                     return new RectangleD(nleft, ntop, nright - nleft, nbottom - ntop);
                                 } else return new RectangleD(Math.Min(left1, top1), Math.Min(right1, bottom1), Math.Abs(top1 - left1), Math.Abs(bottom1 - right1));
-                            case _f279e_.Circle:
-                            case _f279e_.Ellipse:
+                            case ShapeType.Circle:
+                            case ShapeType.Ellipse:
                                 double xc = x1*scale_x;
                                 double yc = y1*scale_y;
                                 double left3, top3, left2, top2, angle, pointx, pointy, left4, top4, right2, bottom2;
@@ -218,8 +218,8 @@ namespace GalriVia
                                 // radius is negative. Example: centre (5,5), r1=3, _f2797_=2,
                                 // scale (2,1) gives (4, 3, 12, 4).
                                 return new RectangleD(xc - Math.Abs(r1*scale_x), yc - Math.Abs(_f2797_*scale_y), Math.Abs(2*x), Math.Abs(2*y));
-                            case _f279e_.Arc:
-                            case _f279e_._e160_:
+                            case ShapeType.Arc:
+                            case ShapeType._e160_:
                                 double xx2 = x1 * scale_x;
                                 double yy1 = y1 * scale_y;
                                 double rx = r1 * scale_x;

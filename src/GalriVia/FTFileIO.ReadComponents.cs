@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
 namespace GalriVia {
-    public partial class _c1eb_ {
+    public partial class FTFileIO {
         /// <summary>
         /// Reads one component element at the current reader position, including all nested
         /// content, and returns the built component, or null when the element has no attributes. It
@@ -9,7 +9,7 @@ namespace GalriVia {
         /// shared across the whole tree. The returned component is added to components and
         /// component_map only when its object type is not NA.
         /// </summary>
-        private FTComponent _f37be_(Dictionary<string, FTComponent.ComponentGraphics> graphics_map, Dictionary<string, string> flex_list_map, Dictionary<string, string> static_table_map, Dictionary<string, FTComponent._c132_._c133_> mod_map, Dictionary<string, FTComponent> component_map, FTCircuit._cee_<FTComponent> components, List<_c1eb_._s4f_> connector_refs, List<_c1eb_._s50_> group_refs, Dictionary<long, long> logo_box_refs, Dictionary<string, FTCircuit> sym_lib_graphics, Dictionary<string, string> image_map, Dictionary<string, string> old_designation_mapping) {
+        private FTComponent _f37be_(Dictionary<string, FTComponent.ComponentGraphics> graphics_map, Dictionary<string, string> flex_list_map, Dictionary<string, string> static_table_map, Dictionary<string, FTComponent._c132_._c133_> mod_map, Dictionary<string, FTComponent> component_map, FTCircuit.ComponentList<FTComponent> components, List<FTFileIO._s4f_> connector_refs, List<FTFileIO._s50_> group_refs, Dictionary<long, long> logo_box_refs, Dictionary<string, FTCircuit> sym_lib_graphics, Dictionary<string, string> image_map, Dictionary<string, string> old_designation_mapping) {
             // An element without attributes yields no component. Its content is not consumed here,
             // so the caller's reader stays on that element.
             if (input.HasAttributes) {
@@ -85,7 +85,7 @@ namespace GalriVia {
                     if (component._f261a_._f29e2_.version < 1) component._f261a_._f29e2_ = null;
                 }
                 string sym_lib_ref;
-                FTCircuit._cee_<FTComponent> lib_components;
+                FTCircuit.ComponentList<FTComponent> lib_components;
                 FTComponent best;
                 double vertical_position, offset_y;
                 string dock;
@@ -114,7 +114,7 @@ namespace GalriVia {
                                 // also carry the flag checked next, and have an empty symbol name,
                                 // a name equal to the reference, or no group parent. On equal
                                 // scores the first one found is kept.
-                                if (lib_component._f26ad_ == FTObject.ObjectType.Component && !lib_component._f2a3f_ || lib_component._f2a33_) if (lib_component._f2a5b_) if (string.IsNullOrEmpty(lib_component.DKI.sym_name) || lib_component.DKI.sym_name == sym_lib_ref || lib_component.GroupParent == null) if (best == null || lib_component._f2ad9_(FTObject._c297_.Pneumatic) > best._f2ad9_(FTObject._c297_.Pneumatic)) best = lib_component;
+                                if (lib_component._f26ad_ == FTObject.ObjectType.Component && !lib_component._f2a3f_ || lib_component._f2a33_) if (lib_component._f2a5b_) if (string.IsNullOrEmpty(lib_component.DKI.sym_name) || lib_component.DKI.sym_name == sym_lib_ref || lib_component.GroupParent == null) if (best == null || lib_component._f2ad9_(FTObject.MediumType.Pneumatic) > best._f2ad9_(FTObject.MediumType.Pneumatic)) best = lib_component;
                             }
                             if (best != null) {
                                 // The chosen library component replaces the freshly created one.
@@ -218,13 +218,13 @@ namespace GalriVia {
                     component._f261a_.MoName = mo_name;
                     _f37ce_(component);
                     component._f26ad_ = FTObject._f26b0_(mo_name);
-                    if (component._f26ad_ == FTObject.ObjectType._e133_) component.GraphProps._f10fa_ = _f3764_(_f3537_, FTComponent.ComponentGraphics._f2730_.Normal);
+                    if (component._f26ad_ == FTObject.ObjectType._e133_) component.GraphProps._f10fa_ = _f3764_(_f3537_, FTComponent.ComponentGraphics.ConnectorStyle.Normal);
                 }
                 long[] group_ids = _f3775_(_f36cf_, null);
                 if (group_ids != null) {
                     // Group membership is only recorded here, as a component and group-id pair, to
                     // be resolved later by the caller.
-                    foreach (long group_id in group_ids) group_refs.Add(new _c1eb_._s50_(component, group_id));
+                    foreach (long group_id in group_ids) group_refs.Add(new FTFileIO._s50_(component, group_id));
                 }
                 if (!input.IsEmptyElement) {
                     // Counter used to generate replacement connector ids ("tmp1", "tmp2", ...) for
@@ -270,7 +270,7 @@ namespace GalriVia {
                                 // the model. Entries have the form "connector:text", and only
                                 // entries split into exactly two parts are used. The first entry
                                 // that resolves to this connector wins.
-                                _c166_._c167_ model = null;
+                                ComponentLibrary.ComponentClass model = null;
                                 // The alternative name is tried first, then the model name, the
                                 // same order used in _f37ce_.
                                 if ((object)component._f26ac_ != null) model = _f808_._f2df3_(component._f26ac_);
@@ -336,7 +336,7 @@ namespace GalriVia {
                             // the named parameter can be found and overwritten.
                             _f37ce_(component);
                             string param_name = _f375b_(_f35b6_, "");
-                            _c166_._c167_._c194_ parameter = component._f261a_._f9b9_(param_name);
+                            ComponentLibrary.ComponentClass._c194_ parameter = component._f261a_._f9b9_(param_name);
                             if (parameter != null) {
                                 string unit = _f375b_(_f366c_, "");
                                 parameter._f9d6_ = _f375b_(_f356b_, null);
@@ -346,18 +346,18 @@ namespace GalriVia {
                                 parameter._f2d74_ = _f3755_(_f35d2_, double.NaN);
                                 parameter._f2d72_ = _f3777_(_f36d8_, false) ? 1 : 0;
                                 parameter._f2d6b_ = !_f3777_(_f36cd_, true);
-                                if ((object)parameter is _c166_._c167_.FTParameterReal) {
+                                if ((object)parameter is ComponentLibrary.ComponentClass.FTParameterReal) {
                                     // For real parameters the value is set before the slider
                                     // limits. Absent slider limits default to the parameter's own
                                     // min and max in the given unit.
                                     parameter.SetValue(_f3755_(_f35c7_, 0d), unit);
                                     parameter.SetSliderMinValue(_f3755_(_f35d3_, parameter.GetMinValue(unit)), unit);
                                     parameter.SetSliderMaxValue(_f3755_(_f35d4_, parameter.GetMaxValue(unit)), unit);
-                                    ((_c166_._c167_.FTParameterReal)parameter)._f2dd3_(_f3755_("recommended", 0d), unit);
+                                    ((ComponentLibrary.ComponentClass.FTParameterReal)parameter)._f2dd3_(_f3755_("recommended", 0d), unit);
                                 }
-                                if ((object)parameter is _c166_._c167_.FTParameterInt) parameter.SetValue(_f3772_(_f35c7_, 0), unit);
-                                if ((object)parameter is _c166_._c167_._c19a_) parameter.SetValue(_f3777_(_f35c7_, false));
-                                if ((object)parameter is _c166_._c167_._c199_) {
+                                if ((object)parameter is ComponentLibrary.ComponentClass.FTParameterInt) parameter.SetValue(_f3772_(_f35c7_, 0), unit);
+                                if ((object)parameter is ComponentLibrary.ComponentClass._c19a_) parameter.SetValue(_f3777_(_f35c7_, false));
+                                if ((object)parameter is ComponentLibrary.ComponentClass._c199_) {
                                     string text_value = _f375b_(_f35c7_, "");
                                     parameter.SetValue(text_value);
                                 }
@@ -419,7 +419,7 @@ namespace GalriVia {
                                 // _f37a4_ reads the content. The attribute values or those
                                 // defaults are then written back afterwards, so they win over
                                 // anything the content set.
-                                component._e13c_ = new FTComponent._c143_(null, FTObject._c297_.NA);
+                                component._e13c_ = new FTComponent._c143_(null, FTObject.MediumType.NA);
                                 bool flag_a = component._e13c_._f2abe_;
                                 bool show_unit = component._e13c_.ShowUnit;
                                 bool flag_b = component._e13c_._f2abf_;
@@ -451,7 +451,7 @@ namespace GalriVia {
                                     // itself. It may return null, which is still added to this
                                     // component's child list.
                                     FTComponent child = _f37be_(graphics_map, flex_list_map, static_table_map, mod_map, component_map, components, connector_refs, group_refs, logo_box_refs, sym_lib_graphics, image_map, old_designation_mapping);
-                                    if (component._f2a1d_ == null) component._f2a1d_ = new FTCircuit._cee_<FTComponent>();
+                                    if (component._f2a1d_ == null) component._f2a1d_ = new FTCircuit.ComponentList<FTComponent>();
                                     component._f2a1d_.Add(child);
                                 }
                             }
@@ -464,9 +464,9 @@ namespace GalriVia {
                 // below.
                 _f3855_(component);
                 if (component.GraphProps.Layers != null && component.GraphProps.Layers.Length > 0) {
-                    FTComponent.ComponentGraphics._c12c_ layer;
-                    FTComponent.ComponentGraphics._c12c_._s23_[] elements;
-                    FTComponent.ComponentGraphics._c12c_._s23_ element;
+                    FTComponent.ComponentGraphics.GraphicsLayer layer;
+                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] elements;
+                    FTComponent.ComponentGraphics.GraphicsLayer.Primitive element;
                     double width, height;
                     string image_path;
                     string image_key;
@@ -478,7 +478,7 @@ namespace GalriVia {
                     if (input.Name == _f355a_) {
                         layer = component.GraphProps.Layers[0];
                         elements = layer._f288f_;
-                        if (elements != null && elements[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Text) {
+                        if (elements != null && elements[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text) {
                             element = elements[0];
                             // A background image turns the text into a bitmap that fills the
                             // extent centered on the origin, for example a 200×100 extent spans
@@ -514,14 +514,14 @@ namespace GalriVia {
                                 if (text_values != null) component.GraphProps.text_box._f2767_ = text_values;
                                 if ((object)ref_id != null) component.GraphProps.text_box._f110d_ = ref_id;
                                 layer._f2891_();
-                                component.GraphProps.Layers = new FTComponent.ComponentGraphics._c12c_[0];
+                                component.GraphProps.Layers = new FTComponent.ComponentGraphics.GraphicsLayer[0];
                             }
                         }
                     } else if (input.Name == _f362c_) {
-                        FTComponent.ComponentGraphics._c12c_ list_layer = component.GraphProps.Layers[0];
-                        FTComponent.ComponentGraphics._c12c_._s23_[] list_elements = list_layer._f288f_;
-                        if (list_elements != null && list_elements[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Text) {
-                            FTComponent.ComponentGraphics._c12c_._s23_ list_element = list_elements[0];
+                        FTComponent.ComponentGraphics.GraphicsLayer list_layer = component.GraphProps.Layers[0];
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] list_elements = list_layer._f288f_;
+                        if (list_elements != null && list_elements[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text) {
+                            FTComponent.ComponentGraphics.GraphicsLayer.Primitive list_element = list_elements[0];
                             component.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(list_element._f2218_, list_element.font_name, list_element._f97_, list_element._fade_, list_element._f27a5_, list_element._f24eb_, list_element._f2773_, list_element._f2774_, FTComponent.ComponentGraphics.FTTextBox.TextType._ea6_);
                             if (list_element._f2218_ != null && list_element._f2218_.Length > 0) {
                                 FTComponent.ComponentGraphics.FTTextBox text_box = component.GraphProps.text_box;
@@ -531,19 +531,19 @@ namespace GalriVia {
                             }
                             if (parts_list_settings != null) component.GraphProps.text_box.PartsListSettings = parts_list_settings;
                             list_layer._f2891_();
-                            component.GraphProps.Layers = new FTComponent.ComponentGraphics._c12c_[0];
+                            component.GraphProps.Layers = new FTComponent.ComponentGraphics.GraphicsLayer[0];
                         }
                     } else if (input.Name == _f362d_) {
-                        FTComponent.ComponentGraphics._c12c_ table_layer = component.GraphProps.Layers[0];
-                        FTComponent.ComponentGraphics._c12c_._s23_[] table_elements = table_layer._f288f_;
+                        FTComponent.ComponentGraphics.GraphicsLayer table_layer = component.GraphProps.Layers[0];
+                        FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] table_elements = table_layer._f288f_;
                         if (table_elements != null) {
                             FTComponent.ComponentGraphics.FTTextBox.TextType text_type = FTComponent.ComponentGraphics.FTTextBox.TextType.Normal;
-                            if (table_elements[0]._f27a1_ == FTComponent.ComponentGraphics._c12c_._s23_._f279e_.Text) {
+                            if (table_elements[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Text) {
                                 // The first table section found sets the box type, in the order
                                 // checked. The assignment below follows the same order, so type
                                 // and content agree when several sections are present.
                                 if (terminal_diagram != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType.TerminalAssignmentDiagram; else if (switching_table != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType.SwitchingElementsTable; else if (cable_map != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType.CableMap; else if (cable_list != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType.CableList; else if (connection_list != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType._e15c_; else if (connection_list_alt != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType._e15b_; else if (flex_list != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType.FlexList; else if (static_table != null) text_type = FTComponent.ComponentGraphics.FTTextBox.TextType._e15d_;
-                                FTComponent.ComponentGraphics._c12c_._s23_ table_element = table_elements[0];
+                                FTComponent.ComponentGraphics.GraphicsLayer.Primitive table_element = table_elements[0];
                                 component.GraphProps.text_box = new FTComponent.ComponentGraphics.FTTextBox(table_element._f2218_, table_element.font_name, table_element._f97_, table_element._fade_, table_element._f27a5_, table_element._f24eb_, table_element._f2773_, table_element._f2774_, text_type);
                                 if (table_element._f2218_ != null && table_element._f2218_.Length > 0) {
                                     FTComponent.ComponentGraphics.FTTextBox text_box = component.GraphProps.text_box;
@@ -553,7 +553,7 @@ namespace GalriVia {
                                 }
                                 if (terminal_diagram != null) component.GraphProps.text_box.TerminalAssignmentDiagram = terminal_diagram; else if (switching_table != null) component.GraphProps.text_box.SwitchingElementsTable = switching_table; else if (cable_map != null) component.GraphProps.text_box.CableMap = cable_map; else if (cable_list != null) component.GraphProps.text_box.CableList = cable_list; else if (connection_list != null) component.GraphProps.text_box.ConnectionList = connection_list; else if (connection_list_alt != null) component.GraphProps.text_box.ConnectionList = connection_list_alt; else if (flex_list != null) component.GraphProps.text_box._f2770_ = flex_list; else if (static_table != null) component.GraphProps.text_box._f276f_ = static_table;
                                 table_layer._f2891_();
-                                component.GraphProps.Layers = new FTComponent.ComponentGraphics._c12c_[0];
+                                component.GraphProps.Layers = new FTComponent.ComponentGraphics.GraphicsLayer[0];
                             }
                         }
                     }
@@ -576,7 +576,7 @@ namespace GalriVia {
         private void _f37ce_(FTComponent component) {
             try {
                 if (component != null && component._f261a_ != null) if (component._f261a_.Parameter == null || component._f261a_.Parameter.Count < 1) {
-                    _c166_._c167_ model = null;
+                    ComponentLibrary.ComponentClass model = null;
                     if ((object)component._f26ac_ != null) model = _f808_._f2df3_(component._f26ac_);
                     if (model == null) model = _f808_._f2dee_(component._f261a_.MoName);
                     if (model != null) component._f261a_.Parameter = model._f3919_();
