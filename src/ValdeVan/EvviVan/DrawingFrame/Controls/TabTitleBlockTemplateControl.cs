@@ -23,7 +23,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
         public ValdeVan.EvviVan.Table.Base.Table2D Table
         {
             get { return this.tableView.Table; }
-            set { this.tableView._f4e99_(value, true); }
+            set { this.tableView.ShowTable(value, true); }
         }
 
         /// <summary>
@@ -358,7 +358,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
                 }
 
                 // update view
-                this.tableView._f4e99_(table, true);
+                this.tableView.ShowTable(table, true);
                 
                 // update model
                 if (isCustomTitleBlock)

@@ -31,7 +31,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 		}
 
 		/// <summary>
-		/// Shared terminal index keyed by component ID, kept until _f4c3e_ clears it.
+		/// Shared terminal index keyed by component ID, kept until ClearTerminals clears it.
 		/// </summary>
 		protected static Dictionary<long, TerminalEntry> m_Terminals;
 
@@ -133,7 +133,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 		/// <summary>
 		/// Clears the shared terminal index so it is rebuilt on the next request.
 		/// </summary>
-		public static void _f4c3e_()
+		public static void ClearTerminals()
 		{
 			m_Terminals = null;
 		}

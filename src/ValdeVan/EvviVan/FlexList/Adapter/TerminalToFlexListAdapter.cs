@@ -13,7 +13,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 	{
 		/// <summary>
 		/// Shared by every instance and filled once on first use. It goes stale when circuits
-		/// change until _f4c34_ clears it.
+		/// change until ClearConnectors clears it.
 		/// </summary>
 		protected static Dictionary<long, FTConnector> m_Connectors;
 
@@ -74,7 +74,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 	      }
 	    }
 
-	    public FTConnector _f4c3f_
+	    public FTConnector InternalConnector
 	    {
 	      get
 	      {
@@ -112,7 +112,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 	      }
 	    }
 
-	    public FTConnector _f4c40_
+	    public FTConnector ExternalConnector
 	    {
 	      get
 	      {
@@ -217,60 +217,60 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 				}
 				// If no connector or no wired component exists, the match falls through to later
 				// checks and finally to the base class, rather than returning empty.
-				if (propertyName.StartsWith(FlexListAdapterBase.Properties.ExternalComponent.Name, StringComparison.OrdinalIgnoreCase) && _f4c40_ != null && _f4c40_.component != null)
+				if (propertyName.StartsWith(FlexListAdapterBase.Properties.ExternalComponent.Name, StringComparison.OrdinalIgnoreCase) && ExternalConnector != null && ExternalConnector.component != null)
 				{
 					if (propertyName.Length == FlexListAdapterBase.Properties.ExternalComponent.Name.Length)
 					{
-						if (_f4c40_.component.Terminal != null)
+						if (ExternalConnector.component.Terminal != null)
 						{
-							return new FlexListPropertyValue(_f4c40_.component.Terminal._f2a83_, _f4c40_.component.ID);
+							return new FlexListPropertyValue(ExternalConnector.component.Terminal._f2a83_, ExternalConnector.component.ID);
 						}
-						return new FlexListPropertyValue(_f4c40_.component._f2a3a_().designation, _f4c40_.component.ID);
+						return new FlexListPropertyValue(ExternalConnector.component._f2a3a_().designation, ExternalConnector.component.ID);
 					}
 					string propertyName3 = propertyName.Substring(FlexListAdapterBase.Properties.ExternalComponent.Name.Length);
-					return new FTComponentToFlexListAdapter(ParentProject, _f4c40_.component._f2a3a_()).GetPropertyValue(propertyName3);
+					return new FTComponentToFlexListAdapter(ParentProject, ExternalConnector.component._f2a3a_()).GetPropertyValue(propertyName3);
 				}
-				if (propertyName.StartsWith(FlexListAdapterBase.Properties.ExternalConnector.Name, StringComparison.OrdinalIgnoreCase) && _f4c40_ != null && _f4c40_.component != null)
+				if (propertyName.StartsWith(FlexListAdapterBase.Properties.ExternalConnector.Name, StringComparison.OrdinalIgnoreCase) && ExternalConnector != null && ExternalConnector.component != null)
 				{
 					if (propertyName.Length == FlexListAdapterBase.Properties.ExternalConnector.Name.Length)
 					{
-						if (_f4c40_.component.Terminal != null)
+						if (ExternalConnector.component.Terminal != null)
 						{
-							return new FlexListPropertyValue(_f4c40_.component.Terminal.designation, _f4c40_.ID);
+							return new FlexListPropertyValue(ExternalConnector.component.Terminal.designation, ExternalConnector.ID);
 						}
 						// A wired part that is not a terminal reports this terminal's own
 						// outer-side value instead.
-						return new FlexListPropertyValue(Component.Terminal._f2635_, _f4c40_.ID);
+						return new FlexListPropertyValue(Component.Terminal._f2635_, ExternalConnector.ID);
 					}
 					string propertyName4 = propertyName.Substring(FlexListAdapterBase.Properties.ExternalConnector.Name.Length);
-					return new FTConnectorToFlexListAdapter(_f4c40_).GetPropertyValue(propertyName4);
+					return new FTConnectorToFlexListAdapter(ExternalConnector).GetPropertyValue(propertyName4);
 				}
-				if (propertyName.StartsWith(FlexListAdapterBase.Properties.InternalComponent.Name, StringComparison.OrdinalIgnoreCase) && _f4c3f_ != null && _f4c3f_.component != null)
+				if (propertyName.StartsWith(FlexListAdapterBase.Properties.InternalComponent.Name, StringComparison.OrdinalIgnoreCase) && InternalConnector != null && InternalConnector.component != null)
 				{
 					if (propertyName.Length == FlexListAdapterBase.Properties.InternalComponent.Name.Length)
 					{
-						if (_f4c3f_.component.Terminal != null)
+						if (InternalConnector.component.Terminal != null)
 						{
-							return new FlexListPropertyValue(_f4c3f_.component.Terminal._f2a83_, _f4c3f_.component.ID);
+							return new FlexListPropertyValue(InternalConnector.component.Terminal._f2a83_, InternalConnector.component.ID);
 						}
-						return new FlexListPropertyValue(_f4c3f_.component._f2a3a_().designation, _f4c3f_.component.ID);
+						return new FlexListPropertyValue(InternalConnector.component._f2a3a_().designation, InternalConnector.component.ID);
 					}
 					string propertyName5 = propertyName.Substring(FlexListAdapterBase.Properties.InternalComponent.Name.Length);
-					return new FTComponentToFlexListAdapter(ParentProject, _f4c3f_.component._f2a3a_()).GetPropertyValue(propertyName5);
+					return new FTComponentToFlexListAdapter(ParentProject, InternalConnector.component._f2a3a_()).GetPropertyValue(propertyName5);
 				}
-				if (propertyName.StartsWith(FlexListAdapterBase.Properties.InternalConnector.Name, StringComparison.OrdinalIgnoreCase) && _f4c3f_ != null && _f4c3f_.component != null)
+				if (propertyName.StartsWith(FlexListAdapterBase.Properties.InternalConnector.Name, StringComparison.OrdinalIgnoreCase) && InternalConnector != null && InternalConnector.component != null)
 				{
 					if (propertyName.Length == FlexListAdapterBase.Properties.InternalConnector.Name.Length)
 					{
-						if (_f4c3f_.component.Terminal != null)
+						if (InternalConnector.component.Terminal != null)
 						{
-							return new FlexListPropertyValue(_f4c3f_.component.Terminal.designation, _f4c3f_.ID);
+							return new FlexListPropertyValue(InternalConnector.component.Terminal.designation, InternalConnector.ID);
 						}
 						// The inner-side counterpart of the outer-side fallback above.
-						return new FlexListPropertyValue(Component.Terminal._f262f_, _f4c3f_.ID);
+						return new FlexListPropertyValue(Component.Terminal._f262f_, InternalConnector.ID);
 					}
 					string propertyName6 = propertyName.Substring(FlexListAdapterBase.Properties.InternalConnector.Name.Length);
-					return new FTConnectorToFlexListAdapter(_f4c3f_).GetPropertyValue(propertyName6);
+					return new FTConnectorToFlexListAdapter(InternalConnector).GetPropertyValue(propertyName6);
 				}
 				return base.GetPropertyValue(propertyName);
 			}
@@ -346,7 +346,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 		/// <summary>
 		/// Drops the shared connector index, which is rebuilt on the next lookup.
 		/// </summary>
-		public static void _f4c34_()
+		public static void ClearConnectors()
 		{
 			m_Connectors = null;
 		}

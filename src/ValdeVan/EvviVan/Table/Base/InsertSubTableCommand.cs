@@ -84,7 +84,7 @@ namespace ValdeVan.EvviVan.Table.Base
 
         #endregion
 
-        #region _f4bff_ Members
+        #region IUndoableCommand Members
 
         /// <summary>
         /// Undo the command.

@@ -194,7 +194,7 @@ namespace ValdeVan.EvviVan.Table.Controls
         }
 
         /// <summary>Shows the table (see <see cref="SetTable"/>).</summary>
-        public void _f4e99_(Table2D table, bool resetView)
+        public void ShowTable(Table2D table, bool resetView)
         {
             SetTable(table, resetView);
         }

@@ -7,11 +7,11 @@ namespace ValdeVan.EvviVan.Table.Base
     /// <summary> 
     /// Describes an area of the drawing frame that needs to be redrawn.
     /// </summary> 
-    public class _c2cb_ : EventArgs
+    public class RedrawAreaEventArgs : EventArgs
     {
         /// <summary> 
         /// Represents the area that needs to be redrawn. 
         /// </summary> 
-        public RectangleF _f4bfc_ { get; set; } 
+        public RectangleF Area { get; set; } 
     }
 }
