@@ -735,8 +735,8 @@ namespace EvviVan
 					{
 						if (c._f2a29_ || c._f2a2c_ || c._f2a25_)
 						{
-							FS5PropertyControlManual._c99_ t;
-							FS5PropertyControlManual._c3e_ p = _f9b9_("xStart", out t);
+							FS5PropertyControlManual.PropertyTable t;
+							FS5PropertyControlManual.PropertyParameter p = _f9b9_("xStart", out t);
 							if (p != null)
 							{
 								GalriVia.ComponentLibrary.ComponentClass._c194_ par = c._f261a_._f9b9_("xStart");
@@ -746,7 +746,7 @@ namespace EvviVan
 									GalriVia.FTConvert.GetFTUnitLength(par.moUnit.GetUnitString()),
 									GalriVia.FTConvert.GetFTUnitLength(p.Unit));
 								p.Value = string.Format(_f3a_, "{0:G5}", Math.Round(v, 4));
-								t._fc67_(p);
+								t.UpdateParameterLists(p);
 							}
 						}
 					}

@@ -821,7 +821,7 @@ namespace EvviVan
             }
         }
 
-        private FS5PropertyControlManual._c3e_ _f9b9_(string param, out FS5PropertyControlManual._c99_ dpt)
+        private FS5PropertyControlManual.PropertyParameter _f9b9_(string param, out FS5PropertyControlManual.PropertyTable dpt)
         {
             dpt = null;
             try
@@ -832,11 +832,11 @@ namespace EvviVan
                 if (_f821_ != null)
                 {
                     dpt = _f821_;
-                    FS5PropertyControlManual._c3e_ ret = _f821_._fc63_(param);
+                    FS5PropertyControlManual.PropertyParameter ret = _f821_.GetParameter(param);
                     if (ret == null && _f822_ != null)
                     {
                         dpt = _f822_;
-                        ret = _f822_._fc63_(param);
+                        ret = _f822_.GetParameter(param);
                     }
                     return ret;
                 }

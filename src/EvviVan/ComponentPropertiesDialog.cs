@@ -45,8 +45,8 @@ namespace EvviVan
         private TabPage TabPageExternalLoad;
         private TabPage TabPageSymbolVariants;
         private TabPage _f820_;
-        private FS5PropertyControlManual._c99_ _f821_;
-        private FS5PropertyControlManual._c99_ _f822_;
+        private FS5PropertyControlManual.PropertyTable _f821_;
+        private FS5PropertyControlManual.PropertyTable _f822_;
         private int _f823_;
         private int _f824_;
         private int _f825_;

@@ -117,16 +117,16 @@ namespace EvviVan
             // 
             this._grafcetUserControl.AutoSize = true;
             this._grafcetUserControl.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this._grafcetUserControl._f4458_ = "";
+            this._grafcetUserControl.TargetInfo = "";
             this._grafcetUserControl.Description = "";
             this._grafcetUserControl._e7e_ = "";
             this._grafcetUserControl.Location = new System.Drawing.Point(9, 155);
             this._grafcetUserControl.Name = "_grafcetUserControl";
             this._grafcetUserControl.ShowDescription = false;
-            this._grafcetUserControl._f4459_ = false;
+            this._grafcetUserControl.VerboseLabels = false;
             this._grafcetUserControl.Size = new System.Drawing.Size(354, 294);
             this._grafcetUserControl.TabIndex = 0;
-            this._grafcetUserControl._f4457_ = "";
+            this._grafcetUserControl.TransitionName = "";
             // 
             // DlgGrfEdgeDescr
             // 

@@ -153,13 +153,13 @@ namespace EvviVan
                 }
                 PopulateLayerList();
                 _grafcetUserControl.ShowDescription = c._f261a_._f2a07_("show-cond-descr");
-                _grafcetUserControl._f4457_ = c._f261a_._f2a0a_("name");
+                _grafcetUserControl.TransitionName = c._f261a_._f2a0a_("name");
                 _grafcetUserControl.Description = c._f261a_._f2a0a_("cond-descr");
                 _grafcetUserControl._e7e_ = c._f261a_._f2a0a_("condition");
-                _grafcetUserControl._f4458_ = c._f261a_._f2a0a_("target-info");
-                _grafcetUserControl._f43d8_ = new GetStringTreeDelegate(GetVariableTree);
-                _grafcetUserControl._f4456_ = new GetStringListDelegate(GetConditionVariables);
-                _grafcetUserControl._f43db_ = new LockDialogDelegate(LockDialog);
+                _grafcetUserControl.TargetInfo = c._f261a_._f2a0a_("target-info");
+                _grafcetUserControl.VariableTreeSource = new GetStringTreeDelegate(GetVariableTree);
+                _grafcetUserControl.VariableListSource = new GetStringListDelegate(GetConditionVariables);
+                _grafcetUserControl.LockHandler = new LockDialogDelegate(LockDialog);
 
                 // Keys in this table are the placeholder texts used inside the condition control;
                 // each maps to a program translation.
@@ -180,7 +180,7 @@ namespace EvviVan
                 trans.Add("~EndDelay", SharedResources.TransProg("~LabelGrafcetTimeOffDelay"));
                 trans.Add("~TimeRestriction", SharedResources.TransProg("~TitleGrafcetTimeLimit"));
                 trans.Add("~GrafcetTimeDependentConditionWindow", SharedResources.TransProg("~TitleGrafcetTimeDelay"));
-                _grafcetUserControl._f43f4_(trans);
+                _grafcetUserControl.SetTranslations(trans);
 
                 UpdatePreview(c);
             }
@@ -207,11 +207,11 @@ namespace EvviVan
             try
             {
                 comp._f261a_._f2a0c_("name",
-                    _grafcetUserControl._f4457_.Trim());
+                    _grafcetUserControl.TransitionName.Trim());
                 comp._f261a_._f2a0c_("cond-descr",
                     _grafcetUserControl.Description.Trim());
 
-                string tinfo = _grafcetUserControl._f4458_.Trim();
+                string tinfo = _grafcetUserControl.TargetInfo.Trim();
                 comp._f261a_._f2a0c_("target-info", tinfo);
                 FTConnector cout = comp._f2ae4_("GC_T_out");
                 if (cout != null)

@@ -19,7 +19,7 @@ namespace EvviVan
         private ApplicationWindow parentWnd;
         private FTCircuit circ;
         private System.ComponentModel.IContainer components;
-        private _c27e_ grafcetStepControl;
+        private GrafcetStepControl grafcetStepControl;
         private System.Windows.Forms.PictureBox pictureBox1;
         public System.Windows.Forms.Button buttonHelp;
         public System.Windows.Forms.Button ButtonApply;
@@ -125,8 +125,8 @@ namespace EvviVan
                 PopulateLayerList();
                 string flags = c._f261a_._f2a0a_("flags");
                 if (flags == null) flags = "";
-                grafcetStepControl._f4431_ = new GetStringListDelegate(circ._fe75_);
-                grafcetStepControl._f43db_ = new LockDialogDelegate(LockDialog);
+                grafcetStepControl.PartGrafcetNamesSource = new GetStringListDelegate(circ._fe75_);
+                grafcetStepControl.LockHandler = new LockDialogDelegate(LockDialog);
 
                 SharedResources.TranslateControls(this);
                 Dictionary<string, string> trans = new Dictionary<string,string>();
@@ -146,26 +146,26 @@ namespace EvviVan
                 trans.Add("~IncludedPartGrafcets", SharedResources.TransProg("~GrafcetEnclosedPartialGrafcets"));
                 trans.Add("~ActivationLink", SharedResources.TransProg("~GrafcetStepActivationLink"));
                 trans.Add("~PartGrafcet", SharedResources.TransProg("~GrafcetPartialGrafcet") + "...");
-                grafcetStepControl._f43f4_(trans);
+                grafcetStepControl.SetTranslations(trans);
                 // Order matters: "initial" plus "enclosing" must be tested before either alone, or
                 // the combined type would be read as a plain initial step.
                 if (flags.Contains("initial") && flags.Contains("enclosing"))
-                    grafcetStepControl._f4433_ = Steps.IESTep;
+                    grafcetStepControl.StepType = Steps.IESTep;
                 else if (flags.Contains("initial"))
-                    grafcetStepControl._f4433_ = Steps.InitialStep;
+                    grafcetStepControl.StepType = Steps.InitialStep;
                 else if (flags.Contains("enclosing"))
-                    grafcetStepControl._f4433_ = Steps.EnclosingStep;
+                    grafcetStepControl.StepType = Steps.EnclosingStep;
                 else if (flags.Contains("macro"))
-                    grafcetStepControl._f4433_ = Steps.MacroStep;
+                    grafcetStepControl.StepType = Steps.MacroStep;
                 else if (flags.Contains("mentry"))
-                    grafcetStepControl._f4433_ = Steps.MacroEntryStep;
+                    grafcetStepControl.StepType = Steps.MacroEntryStep;
                 else if (flags.Contains("mexit"))
-                    grafcetStepControl._f4433_ = Steps.MacroExitStep;
+                    grafcetStepControl.StepType = Steps.MacroExitStep;
                 else
-                    grafcetStepControl._f4433_ = Steps.SimpleStep;
+                    grafcetStepControl.StepType = Steps.SimpleStep;
 
                 grafcetStepControl.ActivationLink = flags.Contains("alink");
-                grafcetStepControl._f4432_ = c._f261a_._f2a0a_("name");
+                grafcetStepControl.StepName = c._f261a_._f2a0a_("name");
                 grafcetStepControl.PartGrafcet = c._f261a_._f2a0a_("enclosedSubs");
                 UpdatePreview(c);
             }
@@ -197,7 +197,7 @@ namespace EvviVan
             try
             {
                 string flags = "";
-                switch (grafcetStepControl._f4433_)
+                switch (grafcetStepControl.StepType)
                 {
                     case Steps.IESTep:
                         flags = "initial enclosing";
@@ -218,7 +218,7 @@ namespace EvviVan
                         flags = "mexit";
                         break;
                 }
-                comp._f261a_._f2a0c_("name", grafcetStepControl._f4432_.Trim());
+                comp._f261a_._f2a0c_("name", grafcetStepControl.StepName.Trim());
                 comp._f261a_._f2a0c_("enclosedSubs", grafcetStepControl.PartGrafcet.Trim());
                 // The leading space keeps "alink" separate from the type word; Trim removes it
                 // when there is no type word.
@@ -344,7 +344,7 @@ namespace EvviVan
             comboLayer = new ComboBox();
             label3 = new Label();
             pictureBox1 = new PictureBox();
-            grafcetStepControl = new _c27e_();
+            grafcetStepControl = new GrafcetStepControl();
             ((ISupportInitialize)pictureBox1).BeginInit();
             this.SuspendLayout();
             // 
@@ -425,13 +425,13 @@ namespace EvviVan
             // grafcetStepControl
             // 
             grafcetStepControl.ActivationLink = false;
-            grafcetStepControl._f4434_ = true;
+            grafcetStepControl.StepTypeEnabled = true;
             grafcetStepControl.Location = new Point(9, 159);
             grafcetStepControl.Name = "grafcetStepControl";
             grafcetStepControl.PartGrafcet = "";
             grafcetStepControl.Size = new Size(350, 204);
-            grafcetStepControl._f4433_ = Steps.SimpleStep;
-            grafcetStepControl._f4432_ = "";
+            grafcetStepControl.StepType = Steps.SimpleStep;
+            grafcetStepControl.StepName = "";
             grafcetStepControl.TabIndex = 0;
             // 
             // GrafcetStepDialog

@@ -28,8 +28,8 @@ namespace EvviVan
     private GalriVia.ComponentLibrary.ComponentClass componentClass;
     private GalriVia.FTCircuit circ;
     private GalriVia.FTProject prj;
-    private FS5PropertyControlManual._c99_ dynamicPropertyTable;
-    private FS5PropertyControlManual._c99_ errorModelPropertyTable;
+    private FS5PropertyControlManual.PropertyTable dynamicPropertyTable;
+    private FS5PropertyControlManual.PropertyTable errorModelPropertyTable;
     private int propertyTableIndex;
     private ManageDataBase._c98_ databaseDialog;
     private LinePropertiesDialog.StartTab tab;
@@ -630,9 +630,9 @@ namespace EvviVan
         _f72_();
       }
     }
-    private void ApplyDynamicProperties(GalriVia.FTLine line, FS5PropertyControlManual._c99_ dyn_prop_tab, List<string> existingIds, bool displayDesignation, bool displayVariable, bool displayUnit)
+    private void ApplyDynamicProperties(GalriVia.FTLine line, FS5PropertyControlManual.PropertyTable dyn_prop_tab, List<string> existingIds, bool displayDesignation, bool displayVariable, bool displayUnit)
     {
-      foreach (FS5PropertyControlManual._c3e_ property in dyn_prop_tab)
+      foreach (FS5PropertyControlManual.PropertyParameter property in dyn_prop_tab)
       {
         GalriVia.ComponentLibrary.ComponentClass._c194_ parameter = line._f261a_._f9b9_(property.Ident);
         if (parameter != null)

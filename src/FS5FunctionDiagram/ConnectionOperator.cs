@@ -3,7 +3,7 @@ namespace FS5FunctionDiagram
     /// <summary>
     /// Or is 0 and so is the default operator.
     /// </summary>
-    internal enum _f480a_
+    internal enum ConnectionOperator
     {
         Or = 0x0, 
 

@@ -439,38 +439,38 @@ namespace FS5FunctionDiagram
             // limit for the base state.
             if (NumberOfColumns == -1 || NumberOfColumns < 2 || NumberOfColumns > 20)
             {
-                MessageBox.Show(string.Format(_c2ad_._f4810_, 2, 20));
+                MessageBox.Show(string.Format(DialogMessages.WholeNumberOutOfRange, 2, 20));
                 textBoxNumber.Focus();
                 textBoxNumber.SelectAll();
             }
             else if (BaseState < 0 || BaseState >= NumberOfColumns)
             {
                 // The message gives the range in the 1-based form the user types.
-                MessageBox.Show(string.Format(_c2ad_._f4810_, 1, NumberOfColumns));
+                MessageBox.Show(string.Format(DialogMessages.WholeNumberOutOfRange, 1, NumberOfColumns));
                 textBoxBaseState.Focus();
                 textBoxBaseState.SelectAll();
             }
             else if (FirstColumn == -1 || FirstColumn < 1 || FirstColumn > 1000)
             {
-                MessageBox.Show(string.Format(_c2ad_._f4810_, 1, 1000));
+                MessageBox.Show(string.Format(DialogMessages.WholeNumberOutOfRange, 1, 1000));
                 textBoxFirstColumn.Focus();
                 textBoxFirstColumn.SelectAll();
             }
             else if (FirstNumber == -1 || FirstNumber < 0 || FirstNumber > 10000)
             {
-                MessageBox.Show(string.Format(_c2ad_._f4810_, 0, 10000));
+                MessageBox.Show(string.Format(DialogMessages.WholeNumberOutOfRange, 0, 10000));
                 textBoxFirstNumber.Focus();
                 textBoxFirstNumber.SelectAll();
             }
             else if (Number == -1 || Number < 0 || Number > 1000)
             {
-                MessageBox.Show(string.Format(_c2ad_._f4810_, 0, 1000));
+                MessageBox.Show(string.Format(DialogMessages.WholeNumberOutOfRange, 0, 1000));
                 textBoxNumber2.Focus();
                 textBoxNumber2.SelectAll();
             }
             else if (StepWidth == -1 || StepWidth < 1 || StepWidth > 10)
             {
-                MessageBox.Show(string.Format(_c2ad_._f4810_, 1, 10));
+                MessageBox.Show(string.Format(DialogMessages.WholeNumberOutOfRange, 1, 10));
                 textBoxStepWidth.Focus();
                 textBoxStepWidth.SelectAll();
             }

@@ -50,8 +50,8 @@ namespace FS5FunctionDiagram
         private DashStyle lineDash = DashStyle.Solid;
 
 
-        GraphicStyle diagramLineBold = DSD._c29f_.DiagramLineBold.Clone();
-        GraphicStyle diagramLineThin = DSD._c29f_.DiagramLineThin.Clone();
+        GraphicStyle diagramLineBold = DSD.Styles.DiagramLineBold.Clone();
+        GraphicStyle diagramLineThin = DSD.Styles.DiagramLineThin.Clone();
 
 
         internal int NumOfStates { get { return numOfStates; } }
@@ -69,13 +69,13 @@ namespace FS5FunctionDiagram
         {
             this.Moveable = false;
             this.Resizable = false;
-            this.diagramLineBold = DSD._c29f_.DiagramLineBold.Clone();
-            this.diagramLineThin = DSD._c29f_.DiagramLineThin.Clone();
+            this.diagramLineBold = DSD.Styles.DiagramLineBold.Clone();
+            this.diagramLineThin = DSD.Styles.DiagramLineThin.Clone();
             Resize();
         }
 
 
-        internal DiagramColumnGraphic() : base() { Moveable = false; Resizable = false; diagramLineBold = DSD._c29f_.DiagramLineBold.Clone(); diagramLineThin = DSD._c29f_.DiagramLineThin.Clone(); }
+        internal DiagramColumnGraphic() : base() { Moveable = false; Resizable = false; diagramLineBold = DSD.Styles.DiagramLineBold.Clone(); diagramLineThin = DSD.Styles.DiagramLineThin.Clone(); }
 
 
         // Clones this object
@@ -502,24 +502,24 @@ namespace FS5FunctionDiagram
                     Font font_new = new Font(numberFont.FontFamily, (float)(numberFont.Size / DSD.ScaleFactor), numberFont.Style); 
 
                     Size numSize = TextRenderer.MeasureText(num_string, font_new); 
-                    Primitives.Add(new _c2a9_(x + getStepX(startStepPos + it) - numSize.Width / 2, y + height - 1.5 * diagramOffset - (vertMove ? markOffset : 0), numSize.Width, numSize.Height,
+                    Primitives.Add(new PrimitiveText(x + getStepX(startStepPos + it) - numSize.Width / 2, y + height - 1.5 * diagramOffset - (vertMove ? markOffset : 0), numSize.Width, numSize.Height,
                         new GraphicStyle(1f, Color.Black, Color.Black, DashStyle.Solid), num_string, new Font(numberFont.FontFamily, (float)(numberFont.Size * (DSD.isFakeDPI ? 1 : DSD.ScaleFactor)), numberFont.Style), Dsd));
-                    if (vertMove) Primitives.Add(new _c2a5_(x + getStepX(startStepPos + it), y + height, x + getStepX(startStepPos + it), y + height - markOffset, 
+                    if (vertMove) Primitives.Add(new PrimitiveLine(x + getStepX(startStepPos + it), y + height, x + getStepX(startStepPos + it), y + height - markOffset, 
                         new GraphicStyle(1f, Color.Black, Color.Black, DashStyle.Solid)));
                 }
             }
             if (showArrows)
             {
-                Primitives.Add(new _c2a5_(x + arrowOffset, y + arrowOffset, x + arrowOffset + arrowXLength, y + arrowOffset, DSD._c29f_.BlackLine1));
-                Primitives.Add(new PrimitiveTriangle(x + arrowOffset + arrowXLength, y + arrowOffset - 3, x + arrowOffset + arrowXLength, y + arrowOffset + 3, x + arrowOffset + arrowXLength + 10, y + arrowOffset, DSD._c29f_.BlackLine1));
+                Primitives.Add(new PrimitiveLine(x + arrowOffset, y + arrowOffset, x + arrowOffset + arrowXLength, y + arrowOffset, DSD.Styles.BlackLine1));
+                Primitives.Add(new PrimitiveTriangle(x + arrowOffset + arrowXLength, y + arrowOffset - 3, x + arrowOffset + arrowXLength, y + arrowOffset + 3, x + arrowOffset + arrowXLength + 10, y + arrowOffset, DSD.Styles.BlackLine1));
 
-                Primitives.Add(new _c2a5_(x + arrowOffset, y + arrowOffset, x + arrowOffset, y + arrowOffset + arrowYLength, DSD._c29f_.BlackLine1));
+                Primitives.Add(new PrimitiveLine(x + arrowOffset, y + arrowOffset, x + arrowOffset, y + arrowOffset + arrowYLength, DSD.Styles.BlackLine1));
 
-                Primitives.Add(new PrimitiveTriangle(x + arrowOffset - 3, y + arrowOffset + arrowYLength, x + arrowOffset + 3, y + arrowOffset + arrowYLength, x + arrowOffset, y + arrowOffset + arrowYLength + 10, DSD._c29f_.BlackLine1));
+                Primitives.Add(new PrimitiveTriangle(x + arrowOffset - 3, y + arrowOffset + arrowYLength, x + arrowOffset + 3, y + arrowOffset + arrowYLength, x + arrowOffset, y + arrowOffset + arrowYLength + 10, DSD.Styles.BlackLine1));
             }
             // The selection frame is added only while this column is the selected object, so a
             // change in selection needs updatePrimitives to be called again.
-            if (Dsd.SelectedObject != null && this == Dsd.SelectedObject) Primitives.Add(new PrimitiveRectangle(x, y, Width, Height, DSD._c29f_.SelectionStyleBorder));
+            if (Dsd.SelectedObject != null && this == Dsd.SelectedObject) Primitives.Add(new PrimitiveRectangle(x, y, Width, Height, DSD.Styles.SelectionStyleBorder));
             dashedPrimitives.Clear();
             thin = diagramLineThin.Clone();
             thick = diagramLineBold.Clone();
@@ -534,7 +534,7 @@ namespace FS5FunctionDiagram
                     // A segment is drawn thin only when it is horizontal and lies on baseState;
                     // any other segment is drawn bold. Node positions are relative to the column,
                     // hence the added offsets.
-                    dashedPrimitives.Add(new _c2a5_(n.X + NodeGraphic.Radius + this.x, n.Y + NodeGraphic.Radius + this.y, n.NextNode.X + this.x + NodeGraphic.Radius,
+                    dashedPrimitives.Add(new PrimitiveLine(n.X + NodeGraphic.Radius + this.x, n.Y + NodeGraphic.Radius + this.y, n.NextNode.X + this.x + NodeGraphic.Radius,
                         n.NextNode.Y + NodeGraphic.Radius + this.y, (n.NextNode.Y == n.Y && getState(n.Y + NodeGraphic.Radius + this.y) == baseState) ? thin : thick));
                 }
             });
@@ -575,14 +575,14 @@ namespace FS5FunctionDiagram
                     double relativeX = x, relativeY = y;
                     // Converted only to find which column lies under the pointer; each mode below
                     // recomputes its own coordinates from the absolute values.
-                    Dsd._f4722_(ref relativeX, ref relativeY, parent);
+                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, parent);
                     DiagramColumnGraphic dcg=null;
                     try { dcg = Dsd.getColumnAt(relativeY);if (dcg == null) return; }
                     catch (Exception) { return; }
 
                     switch (Dsd.Mode)
                     {
-                        case _f4809_.DrawDiagramCurve:
+                        case EditMode.DrawDiagramCurve:
                             relativeX = x - this.x;
                             relativeY = y - this.y;
                             int stepOut, stateOut;
@@ -594,31 +594,31 @@ namespace FS5FunctionDiagram
                                     // spill into the next column.
                                     relativeX = getStepX(MaxStep);    // to prevent plotting of points in subsequent columns over limit
                                 }
-                                Dsd._f4722_(ref relativeX, ref relativeY, parent);     // preview position is relative to column!
-                                list.Add(new _c2a7_(relativeX + this.x - 2.5, relativeY + this.y - 2.5, 5, 5, new GraphicStyle(1f, Color.Red, Color.Red, DashStyle.Solid)));
+                                Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, parent);     // preview position is relative to column!
+                                list.Add(new PrimitiveEllipse(relativeX + this.x - 2.5, relativeY + this.y - 2.5, 5, 5, new GraphicStyle(1f, Color.Red, Color.Red, DashStyle.Solid)));
                             }
                             break;
-                        case _f4809_.AddSignal:
+                        case EditMode.AddSignal:
                             relativeX = x - X;
                             relativeY = y - Y;
                             double oriX = relativeX;
-                            relativeX -= SignalGraphic._f47b4_ / 2;
-                            relativeY -= SignalGraphic._f47b4_ / 2;
-                            Dsd._f4722_(ref relativeX, ref relativeY, this);
-                            SignalGraphic._f47ba_(list, relativeX, relativeY, SignalType.On, false, Color.Black, Dsd);
+                            relativeX -= SignalGraphic.SignSize / 2;
+                            relativeY -= SignalGraphic.SignSize / 2;
+                            Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, this);
+                            SignalGraphic.AddSignPrimitives(list, relativeX, relativeY, SignalType.On, false, Color.Black, Dsd);
                             break;
-                        case _f4809_.DrawSignalLine:
+                        case EditMode.DrawSignalLine:
                             relativeX = x - X;
                             relativeY = y - Y;
                             SignalLinePointGraphic slpg = Dsd.SelectedObject as SignalLinePointGraphic;
-                            if (slpg != null && slpg._f47eb_ != null)
+                            if (slpg != null && slpg.SignalLine != null)
                             {
                                 // No preview is drawn while the selected point is a free end of a
                                 // line that is neither connected to a signal nor a tap.
-                                if ((slpg._f47eb_.isFirstPoint(slpg) || slpg._f47eb_.isLastPoint(slpg)) && (!slpg._f47ea_ && !slpg._f47e9_)) return;
+                                if ((slpg.SignalLine.isFirstPoint(slpg) || slpg.SignalLine.isLastPoint(slpg)) && (!slpg.IsSignalConnector && !slpg.IsSignalLineConnectionPoint)) return;
                             }
-                            Dsd._f4722_(ref relativeX, ref relativeY, parent);
-                            list.Add(new _c2a7_(relativeX + this.x - SignalLinePointGraphic.PointDiameter / 2, relativeY + this.y - SignalLinePointGraphic.PointDiameter / 2, SignalLinePointGraphic.PointDiameter, SignalLinePointGraphic.PointDiameter, DSD._c29f_.SignalConnectorLine));
+                            Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, parent);
+                            list.Add(new PrimitiveEllipse(relativeX + this.x - SignalLinePointGraphic.PointDiameter / 2, relativeY + this.y - SignalLinePointGraphic.PointDiameter / 2, SignalLinePointGraphic.PointDiameter, SignalLinePointGraphic.PointDiameter, DSD.Styles.SignalConnectorLine));
                             break;
                     }
                 }
@@ -628,7 +628,7 @@ namespace FS5FunctionDiagram
                 protected internal override int MouseDoubleClick(double x, double y)
                 {
                     double relativeX = x, relativeY = y;
-                    Dsd._f4722_(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
+                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
                     DiagramColumnGraphic dcg=null;
                     try
                     {
@@ -641,11 +641,11 @@ namespace FS5FunctionDiagram
                     if (this != dcg) return 0;
                     else
                     {
-                        if (_f3938_(x, y))
+                        if (IsPointInside(x, y))
                         {
                             // The dialog opens only in Select mode, or in Move mode when the mouse
                             // has not moved and no curve is being drawn.
-                            if (Dsd.Mode != _f4809_.Select && (Dsd.Mode != _f4809_.Move || this.Dsd._f46cb_ || this.Dsd.CurveDrawing)) return 0;
+                            if (Dsd.Mode != EditMode.Select && (Dsd.Mode != EditMode.Move || this.Dsd.IsMouseMoving || this.Dsd.CurveDrawing)) return 0;
                             else
                             {
                                 DiagramColumnDialog dcd = new DiagramColumnDialog();
@@ -655,7 +655,7 @@ namespace FS5FunctionDiagram
                                 {
                                     // The state is saved before fields change, so undo returns to
                                     // the values before the dialog.
-                                    Dsd._f4709_();
+                                    Dsd.SaveUndoState();
                                     numOfStates = dcd.NumberOfColumns;
                                     baseState = dcd.BaseState;
                                     startStepPos = dcd.FirstColumn;
@@ -692,7 +692,7 @@ namespace FS5FunctionDiagram
                     DiagramColumnGraphic dcg = null;
                     try
                     {
-                        Dsd._f4722_(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
+                        Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
                         dcg = Dsd.getColumnAt(relativeY);    // get the right diagram column
                         if (dcg == null) return base.MouseMove(x, y);
                     }
@@ -705,7 +705,7 @@ namespace FS5FunctionDiagram
                         relativeY = y;
                         switch (Dsd.Mode)
                         {
-                            case _f4809_.Select:
+                            case EditMode.Select:
                                 Positions pst = getPosition(x, y);
                                 switch (pst)
                                 {
@@ -736,7 +736,7 @@ namespace FS5FunctionDiagram
                                         // handle; every other right edge or corner resizes the
                                         // width.
                                         if ((Parent as RowGraphic).RowIndex == Dsd.RowCount - 1 && pst == Positions.BottomRightCorner) return 0;
-                                        Dsd._f46e4_(Cursors.SizeWE);
+                                        Dsd.OnCursorChange(Cursors.SizeWE);
                                         return 1;
                                     case Positions.Inside:
                                         result = base.MouseMove(x, y);
@@ -749,11 +749,11 @@ namespace FS5FunctionDiagram
                                         return result;
                                 }
                                 return 0;
-                            case _f4809_.DrawDiagramCurve:
-                            case _f4809_.AddSignal:
+                            case EditMode.DrawDiagramCurve:
+                            case EditMode.AddSignal:
                                 updatePreviewPrimitives(x, y);
                                 return 1;
-                            case _f4809_.DrawSignalLine:
+                            case EditMode.DrawSignalLine:
                                 SignalLinePointGraphic selectedPoint = Dsd.SelectedObject as SignalLinePointGraphic;
                                 GraphicObject curr = FindClickedObject(relativeX, relativeY);
                                 if (curr == null) curr = dcg;
@@ -763,17 +763,17 @@ namespace FS5FunctionDiagram
                                 {
                                     //Cursor change shows possibility to connect
                                     NodeGraphic ng = curr as NodeGraphic;
-                                    Dsd._f46e4_(DSD.ConnectCursor);
+                                    Dsd.OnCursorChange(DSD.ConnectCursor);
                                     relativeX = ng.X + NodeGraphic.Radius;
                                     relativeY = ng.Y + NodeGraphic.Radius;
                                     cursorChange = true;
                                     updatePreviewPrimitives(relativeX + X, relativeY + Y);
-                                    Dsd._f4722_(ref relativeX, ref relativeY, ng.Parent);
+                                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, ng.Parent);
                                 }
                                 else if (curr == this || curr.GetType() == typeof(SignalLinePointGraphic))
                                 {
                                     double tar_tarX = relativeX, tar_tarY = relativeY; //target point of mouse
-                                    Dsd._f4722_(ref tar_tarX, ref tar_tarY, parent);
+                                    Dsd.ToViewportCoordinates(ref tar_tarX, ref tar_tarY, parent);
 
                                     bool connectable = false, openPoint = false;
                                     if (curr != this)
@@ -781,9 +781,9 @@ namespace FS5FunctionDiagram
                                         SignalLinePointGraphic hoveredPoint = curr as SignalLinePointGraphic;
                                         // A point can be connected when it has no line, lies
                                         // inside a line, or is already a signal connection or tap.
-                                        if (hoveredPoint._f47eb_ == null || 
-                                            ( ( !hoveredPoint._f47ef_ &&  !hoveredPoint._f47ee_ ) 
-                                            || hoveredPoint._f47ea_ || hoveredPoint._f47e9_) )
+                                        if (hoveredPoint.SignalLine == null || 
+                                            ( ( !hoveredPoint.IsLastPoint &&  !hoveredPoint.IsFirstPoint ) 
+                                            || hoveredPoint.IsSignalConnector || hoveredPoint.IsSignalLineConnectionPoint) )
                                         {
                                             openPoint = true;
                                         }
@@ -792,7 +792,7 @@ namespace FS5FunctionDiagram
                                     {
                                         if (openPoint) 
                                         {
-                                            Dsd._f46e4_(DSD.ConnectCursor);
+                                            Dsd.OnCursorChange(DSD.ConnectCursor);
                                             connectable = true;
                                         }
                                         else
@@ -803,22 +803,22 @@ namespace FS5FunctionDiagram
                                                 {
                                                     if (slg.isOnPathPoint(ref tar_tarX, ref tar_tarY))
                                                     {
-                                                        Dsd._f46e4_(DSD.ConnectCursor);
+                                                        Dsd.OnCursorChange(DSD.ConnectCursor);
                                                         connectable = true;
                                                         break;
                                                     }
                                                     // snapToLine may have moved the target, so it is
                                                     // reset before the next line is tried.
                                                     tar_tarX = relativeX; tar_tarY = relativeY;
-                                                    Dsd._f4722_(ref tar_tarX, ref tar_tarY, parent);
+                                                    Dsd.ToViewportCoordinates(ref tar_tarX, ref tar_tarY, parent);
                                                 }
                                             }
                                             catch (DataStructureCorruptedException) { System.Windows.Forms.MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard."); }
                                         }
                                     }
-                                    if (!connectable) Dsd._f46e4_(Cursors.Arrow);
+                                    if (!connectable) Dsd.OnCursorChange(Cursors.Arrow);
                                     Dsd.Viewport.calculateCoordinatesForGraphicObject(Parent, ref tar_tarX, ref tar_tarY);
-                                    if (!connectable && (selectedPoint == null || (selectedPoint._f47eb_ != null && !selectedPoint._f47eb_.isLastPoint(selectedPoint) && !selectedPoint._f47eb_.isFirstPoint(selectedPoint)) ||
+                                    if (!connectable && (selectedPoint == null || (selectedPoint.SignalLine != null && !selectedPoint.SignalLine.isLastPoint(selectedPoint) && !selectedPoint.SignalLine.isFirstPoint(selectedPoint)) ||
                                         System.Windows.Forms.Control.ModifierKeys != Keys.Shift || !SignalLineGraphic.allignPoint(ref tar_tarX, ref tar_tarY, selectedPoint)))
                                         updatePreviewPrimitives(tar_tarX, tar_tarY);
                                 }
@@ -844,7 +844,7 @@ namespace FS5FunctionDiagram
                 protected internal override int LeftMouseDown(double x, double y)
                 {
                     double relativeX = x, relativeY = y;
-                    Dsd._f4722_(ref relativeX, ref relativeY, Parent);    // convert X and Y to relative coordinates
+                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, Parent);    // convert X and Y to relative coordinates
                     DiagramColumnGraphic dcg=null;
                     try {
                         dcg = Dsd.getColumnAt(relativeY);
@@ -858,7 +858,7 @@ namespace FS5FunctionDiagram
                         Positions pst;
                         switch (Dsd.Mode)
                         {
-                            case _f4809_.Select:
+                            case EditMode.Select:
                                 pst = getPosition(x, y);
                                 switch (pst)
                                 {
@@ -867,7 +867,7 @@ namespace FS5FunctionDiagram
                                     default:
                                         return 0;
                                 }
-                            case _f4809_.DrawDiagramCurve:
+                            case EditMode.DrawDiagramCurve:
                                 relativeX = x - this.x;
                                 relativeY = y - this.y;
                                 if (snapToGrid(relativeX, relativeY, out relativeX, out relativeY, out stepOut, out stateOut))
@@ -876,18 +876,18 @@ namespace FS5FunctionDiagram
                                     // Clicking an existing node starts curve dragging from it in
                                     // Move mode instead of adding a node.
                                     NodeGraphic n = findNode(stepOut, stateOut);
-                                    if (n != null && n._f3938_(conX, conY))
+                                    if (n != null && n.IsPointInside(conX, conY))
                                     {
                                         Dsd.CurveDrawing = true;
                                         Dsd.SelectedObject = n;
-                                        Dsd.Mode = _f4809_.Move;
+                                        Dsd.Mode = EditMode.Move;
                                         Resize();
                                         return 1;
                                     }
                                     NodeGraphic newNode = new NodeGraphic(relativeX, relativeY, stateOut, stepOut, Dsd);
                                     // The state is saved before insertion so a rejected insert can
                                     // be rolled back with restoreState.
-                                    Dsd._f4709_();
+                                    Dsd.SaveUndoState();
                                     if (insertNode(stepOut, stateOut, newNode))
                                     {
                                         addSubObject(newNode);
@@ -906,18 +906,18 @@ namespace FS5FunctionDiagram
                                 }
                                 Resize();
                                 return 1;
-                            case _f4809_.AddSignal:
+                            case EditMode.AddSignal:
                                 relativeX = x-this.x;
                                 relativeY = y-this.y;
                                 double oriX = relativeX;
-                                Dsd._f4709_();
-                                SignalGraphic skunk = new SignalGraphic(relativeX, relativeY, SignalGraphic._f47b4_, SignalGraphic._f47b4_, Dsd, SignalType.On);
+                                Dsd.SaveUndoState();
+                                SignalGraphic skunk = new SignalGraphic(relativeX, relativeY, SignalGraphic.SignSize, SignalGraphic.SignSize, Dsd, SignalType.On);
                                 addSubObject(skunk);
                                 Dsd.SelectedObject = skunk;
-                                if (!Dsd.isDblClick) Dsd.Mode = _f4809_.Select; // mode back to standard in non-continuous mode
+                                if (!Dsd.isDblClick) Dsd.Mode = EditMode.Select; // mode back to standard in non-continuous mode
                                 Resize();
                                 return 1;
-                            case _f4809_.DrawSignalLine:
+                            case EditMode.DrawSignalLine:
                                 SignalLinePointGraphic sPt_1 = null;
                                 SignalLinePointGraphic s_start_pt = null;   // currently selected point
                                 SignalLinePointGraphic sPt_2 = null;
@@ -932,27 +932,27 @@ namespace FS5FunctionDiagram
                                 bool found_sLine = Dsd.FindSignalLineAt(relativeX, relativeY, this, out signalLine, out p1_x, out p1_y);
                                 bool slPoint = findSignalLinePoint(relativeX, relativeY, out sPt_2);
                                 int sm_index = 0;
-                                Dsd._f4709_();
+                                Dsd.SaveUndoState();
                                 s_start_pt = Dsd.SelectedObject as SignalLinePointGraphic;
                                 // Ctrl-click on a line inserts a point into it at the hit segment
                                 // instead of starting or extending a line.
                                 if (found_sLine && Control.ModifierKeys == Keys.Control) { // new item between existing ones
                                     p1_x = relativeX;
                                     p1_y = relativeY;
-                                    Dsd._f4722_(ref p1_x, ref p1_y, this);
+                                    Dsd.ToViewportCoordinates(ref p1_x, ref p1_y, this);
                                     signalLine.findPointOnPath(ref p1_x, ref p1_y, ref sm_index); // we need this method so we know exactly where to add the new one
                                     Dsd.Viewport.calculateCoordinatesForGraphicObject(this, ref p1_x, ref p1_y);
                                     sPt_1 = new SignalLinePointGraphic(p1_x, p1_y, Dsd);
                                     signal_tap = true;
                                 }
                                 // first one or after placing one
-                                else if (s_start_pt == null || (s_start_pt._f47eb_ != null && !s_start_pt._f47ee_ && !s_start_pt._f47ef_) ||
-                                    (s_start_pt._f47eb_ != null && (s_start_pt._f47e9_ || s_start_pt._f47ea_)))
+                                else if (s_start_pt == null || (s_start_pt.SignalLine != null && !s_start_pt.IsFirstPoint && !s_start_pt.IsLastPoint) ||
+                                    (s_start_pt.SignalLine != null && (s_start_pt.IsSignalLineConnectionPoint || s_start_pt.IsSignalConnector)))
                                 {
                                     if (found_sLine)
                                     {
                                         sPt_1 = new SignalLinePointGraphic(p1_x, p1_y, Dsd);
-                                        sPt_1._f47e9_ = true;
+                                        sPt_1.IsSignalLineConnectionPoint = true;
                                         tapsLine = true;
                                     }
                                     else if (isOnNode(relativeX, relativeY, out stepOut, out stateOut) && Control.ModifierKeys != Keys.Alt)
@@ -966,14 +966,14 @@ namespace FS5FunctionDiagram
                                         sPt_1 = new SignalLinePointGraphic(relativeX, relativeY, Dsd);
                                     }
                                 }
-                                else if (s_start_pt != null && s_start_pt._f47eb_ == null)
+                                else if (s_start_pt != null && s_start_pt.SignalLine == null)
                                 {
                                     // new signalline point needed
                                     if (!slPoint && !found_sLine)
                                     {
                                         p1_x = relativeX;
                                         p1_y = relativeY;
-                                        Dsd._f4722_(ref p1_x, ref p1_y, this);
+                                        Dsd.ToViewportCoordinates(ref p1_x, ref p1_y, this);
                                         // With Shift the point is aligned to the start point;
                                         // alignment is tried only when no point or line is under
                                         // the pointer.
@@ -997,7 +997,7 @@ namespace FS5FunctionDiagram
                                         }
                                         existingMountingPoint = true;
                                     }
-                                    else if (slPoint && sPt_2 != null && sPt_2._f47eb_ == null && sPt_2 != s_start_pt)
+                                    else if (slPoint && sPt_2 != null && sPt_2.SignalLine == null && sPt_2 != s_start_pt)
                                     {
                                         // new signalline point needed
                                         sPt_1 = sPt_2;
@@ -1008,13 +1008,13 @@ namespace FS5FunctionDiagram
                                     {
                                         // new signalline point needed
                                         sPt_1 = new SignalLinePointGraphic(p1_x, p1_y, Dsd);
-                                        sPt_1._f47e9_ = true;
+                                        sPt_1.IsSignalLineConnectionPoint = true;
                                         tapsLine = true;
                                         existingMountingPoint = true;
                                     }
                                 }
-                                else if (s_start_pt != null && s_start_pt._f47eb_ != null &&  (s_start_pt._f47ef_ || s_start_pt._f47ee_)
-                                    && !s_start_pt._f47e9_ && !s_start_pt._f47ea_)
+                                else if (s_start_pt != null && s_start_pt.SignalLine != null &&  (s_start_pt.IsLastPoint || s_start_pt.IsFirstPoint)
+                                    && !s_start_pt.IsSignalLineConnectionPoint && !s_start_pt.IsSignalConnector)
                                 {
                                     // Clicking the selected end point again ends drawing by
                                     // clearing the selection.
@@ -1024,12 +1024,12 @@ namespace FS5FunctionDiagram
                                         Dsd.SelectedObject = null;
                                         return 1;
                                     }
-                                    else if (!found_sLine || signalLine == s_start_pt._f47eb_)
+                                    else if (!found_sLine || signalLine == s_start_pt.SignalLine)
                                     {
                                         // new signalline point needed
                                         p1_x = relativeX;
                                         p1_y = relativeY;
-                                        Dsd._f4722_(ref p1_x, ref p1_y, this);
+                                        Dsd.ToViewportCoordinates(ref p1_x, ref p1_y, this);
                                         if (Control.ModifierKeys == Keys.Shift && SignalLineGraphic.allignPoint(ref p1_x, ref p1_y, s_start_pt)) // sometimes alignment can be wrong, better check end points first
                                         {
                                             Dsd.Viewport.calculateCoordinatesForGraphicObject(this, ref p1_x, ref p1_y);
@@ -1054,7 +1054,7 @@ namespace FS5FunctionDiagram
                                     {
                                         // new signalline point needed
                                         sPt_1 = new SignalLinePointGraphic(p1_x, p1_y, Dsd);
-                                        sPt_1._f47e9_ = true;
+                                        sPt_1.IsSignalLineConnectionPoint = true;
                                         tapsLine = true;
                                         extendLine = true;
                                     }
@@ -1082,20 +1082,20 @@ namespace FS5FunctionDiagram
                                     else if (extendLine)
                                     {
                                         // append point to signalline of selected signalline point
-                                        if (s_start_pt._f47ee_)
+                                        if (s_start_pt.IsFirstPoint)
                                         {
-                                            s_start_pt._f47eb_.prependPoint(sPt_1);
+                                            s_start_pt.SignalLine.prependPoint(sPt_1);
                                         }
-                                        else if (s_start_pt._f47ef_)
+                                        else if (s_start_pt.IsLastPoint)
                                         {
-                                            s_start_pt._f47eb_.appendPoint(sPt_1);
+                                            s_start_pt.SignalLine.appendPoint(sPt_1);
                                         }
                                     }
                                     else if (signal_tap)
                                     {
                                         signalLine.insertPoint(sPt_1, sm_index + 1);
                                     }
-                                    if (tapsLine) sPt_1._f47e8_ = signalLine; // if signal line tap set reference
+                                    if (tapsLine) sPt_1.ConnectionParentLine = signalLine; // if signal line tap set reference
                                     Dsd.SelectedObject = sPt_1;
                                     return 1;
                                 }
@@ -1114,7 +1114,7 @@ namespace FS5FunctionDiagram
             {
                 if (go is SignalLinePointGraphic)
                 {
-                    if (go._f3938_(x, y))
+                    if (go.IsPointInside(x, y))
                     {
                         slpg = go as SignalLinePointGraphic;
                         return true;
@@ -1128,7 +1128,7 @@ namespace FS5FunctionDiagram
                 protected internal override int LeftMouseUp(double x, double y)
                 {
                     double relativeX = x, relativeY = y;
-                    Dsd._f4722_(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
+                    Dsd.ToViewportCoordinates(ref relativeX, ref relativeY, Parent);  // convert X and Y to relative coordinates
                     DiagramColumnGraphic dcg = null;
                     try
                     {
@@ -1144,24 +1144,24 @@ namespace FS5FunctionDiagram
                         if (rg == null) return -1;
                         switch (Dsd.Mode)
                         {
-                            case _f4809_.DrawSignalLine:
-                                if (!_f3938_(x, y)) return 0;
+                            case EditMode.DrawSignalLine:
+                                if (!IsPointInside(x, y)) return 0;
                                 if (Dsd.SelectedObject != null && Dsd.SelectedObject.GetType() == typeof(SignalLinePointGraphic))
                                 {
                                     SignalLinePointGraphic sl = Dsd.SelectedObject as SignalLinePointGraphic;
                                     // Dragging out of a signal connection point with no line
                                     // builds a complete four-point line at once.
-                                    if (sl._f47ea_ && Dsd.IsMouseDown  && Dsd._f46cb_ && sl._f47eb_ == null)
+                                    if (sl.IsSignalConnector && Dsd.IsMouseDown  && Dsd.IsMouseMoving && sl.SignalLine == null)
                                     {
                                         // add a new one if the first one
                                         Dsd.SelectedObject = null;
-                                        Dsd._f4709_();
+                                        Dsd.SaveUndoState();
                                         Dsd.SelectedObject = sl;
                                         double conSlX, conSlY, conNewSlX, conNewSlY;
                                         conSlX = sl.X;
                                         conSlY = sl.Y;
                                         double tarX = x - this.x, tarY = y;
-                                        Dsd._f4722_(ref conSlX, ref conSlY, sl.Parent);
+                                        Dsd.ToViewportCoordinates(ref conSlX, ref conSlY, sl.Parent);
                                         int tarColumn, tarRow;
                                         snapToGrid(tarX, tarY, out conNewSlX, out conNewSlY, out tarColumn, out tarRow);
                                         SignalLinePointGraphic endPoint = new SignalLinePointGraphic(conNewSlX, conNewSlY, Dsd);
@@ -1175,7 +1175,7 @@ namespace FS5FunctionDiagram
                                         catch (DataStructureCorruptedException) { return -1; }
 
 
-                                        Dsd._f4722_(ref conNewSlX, ref conNewSlY, this);
+                                        Dsd.ToViewportCoordinates(ref conNewSlX, ref conNewSlY, this);
                                         double secondX = conSlX;
                                         // The second bend lies half the horizontal distance above
                                         // or below the end; when it would rise above the start,
@@ -1213,7 +1213,7 @@ namespace FS5FunctionDiagram
                                         slg.insertPoint(secondPoint, 2);
 
                                         try
-                                        { foreach (SignalLineGraphic slg2 in Dsd.SignalLines) slg2._f47dd_(); }
+                                        { foreach (SignalLineGraphic slg2 in Dsd.SignalLines) slg2.UpdateBounds(); }
                                         catch (DataStructureCorruptedException) { System.Windows.Forms.MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");}
 
                                         // The line is marked complete only after routing is
@@ -1225,10 +1225,10 @@ namespace FS5FunctionDiagram
                                     return base.LeftMouseUp(x, y);
                                 }
                                 return 0;
-                            case _f4809_.Move:
+                            case EditMode.Move:
                                     // A press and release without moving in curve mode places a
                                     // node instead of dragging.
-                                    if (!Dsd._f46cb_ && Dsd.CurveDrawing )
+                                    if (!Dsd.IsMouseMoving && Dsd.CurveDrawing )
                                     {
                                         // create a node and begin is drawing mode if mouse section left points to select mode
                                         // begin of drawing will be dummy node
@@ -1238,7 +1238,7 @@ namespace FS5FunctionDiagram
                                         if (snapToGrid(relativeX, relativeY, out relativeX, out relativeY, out step, out state))
                                         {
                                             NodeGraphic newNode = new NodeGraphic(relativeX, relativeY, state, step, Dsd);
-                                            Dsd._f4709_();
+                                            Dsd.SaveUndoState();
                                             if (insertNode(step, state, newNode))
                                             {
                                                 addSubObject(newNode);
@@ -1251,7 +1251,7 @@ namespace FS5FunctionDiagram
                                                 if (Dsd.TypeDic.ContainsKey(typeof(NodeGraphic))) Dsd.TypeDic[typeof(NodeGraphic)].Remove(newNode);
                                                 NodeGraphic existingNode;
                                                 if ((existingNode = findNode(step, state)) != null) Dsd.SelectedObject = existingNode;
-                                                if (Dsd.CurveDrawing) Dsd.Mode = _f4809_.DrawDiagramCurve;
+                                                if (Dsd.CurveDrawing) Dsd.Mode = EditMode.DrawDiagramCurve;
                                                 ret = 1;
                                             }
                                         }
@@ -1262,7 +1262,7 @@ namespace FS5FunctionDiagram
                                     }
                                     // After a curve drag, mode returns to drawing so the next
                                     // click keeps extending the curve.
-                                    if (ret == 1 && Dsd.CurveDrawing) Dsd.Mode = _f4809_.DrawDiagramCurve;
+                                    if (ret == 1 && Dsd.CurveDrawing) Dsd.Mode = EditMode.DrawDiagramCurve;
                                     return ret;
                         }
                         return base.LeftMouseUp(x, y);
@@ -1484,7 +1484,7 @@ namespace FS5FunctionDiagram
             {
                 // States are spread evenly between the two border offsets; with height 120, offset
                 // 10 and 3 states the spacing is 50.
-                double availableHeight = Dsd._f46d2_ - 2 * DiagramColumnGraphic.diagramOffset;    // space between diagram border and diagram lines
+                double availableHeight = Dsd.RowHeight - 2 * DiagramColumnGraphic.diagramOffset;    // space between diagram border and diagram lines
                 double de = availableHeight / (numOfStates - 1);
                 stateOut = getState(y);
                 // State 0 is the lowest line: in that example state 0 gives y 110 and state 2
@@ -1525,7 +1525,7 @@ namespace FS5FunctionDiagram
         {
             double difference = Double.MaxValue;
             int currentState = -1;
-            double de = (Dsd._f46d2_ - 2 * DiagramColumnGraphic.diagramOffset) / (numOfStates - 1);
+            double de = (Dsd.RowHeight - 2 * DiagramColumnGraphic.diagramOffset) / (numOfStates - 1);
             for (int i = 0; i < numOfStates; ++i)
             {
                 double tmp;
@@ -1549,7 +1549,7 @@ namespace FS5FunctionDiagram
         }
         internal double getStateY(int state)
         {
-            double de = (Dsd._f46d2_ - 2 * DiagramColumnGraphic.diagramOffset) / (numOfStates - 1);
+            double de = (Dsd.RowHeight - 2 * DiagramColumnGraphic.diagramOffset) / (numOfStates - 1);
             // The top state and any higher value map to the top line.
             return state >= numOfStates - 1 ? DiagramColumnGraphic.diagramOffset : (numOfStates - 1 - state) * de + diagramOffset;
         }
@@ -1560,7 +1560,7 @@ namespace FS5FunctionDiagram
             NodeGraphic ng = findNode(stepOut, stateOut);
             if (ng != null)
             {
-                if (ng._f3938_(x, y)) return true;
+                if (ng.IsPointInside(x, y)) return true;
             }
             return false;
         }
@@ -1571,7 +1571,7 @@ namespace FS5FunctionDiagram
         protected override int applyResize(double x, double y)
         {
             double xOut, yOut, widthOut, heightOut;
-            if (!Dsd.IsDragging || !Dsd._f46cb_ || !getNewDimensions(x, y, out xOut, out yOut, out widthOut, out heightOut))
+            if (!Dsd.IsDragging || !Dsd.IsMouseMoving || !getNewDimensions(x, y, out xOut, out yOut, out widthOut, out heightOut))
                 return base.applyResize(x, y);
             else
             {
@@ -1584,12 +1584,12 @@ namespace FS5FunctionDiagram
                         case Positions.Top:
                             if (yOut == this.y && heightOut == height) return base.applyResize(x, y);
                             // Height never drops below MinColumnHeight; it is set for all columns
-                            // through Dsd._f46d2_, not only this one.
+                            // through Dsd.RowHeight, not only this one.
                             if (yOut > this.y + height - DSD.MinimumArrowHeight || yOut + heightOut <= DSD.MinimumArrowHeight)
                             {
-                                Dsd._f46d2_ = DSD.MinimumArrowHeight;
+                                Dsd.RowHeight = DSD.MinimumArrowHeight;
                             }
-                            else  Dsd._f46d2_ = heightOut;
+                            else  Dsd.RowHeight = heightOut;
                             Dsd.UpdateRows(row);
                             break;
                         case Positions.Right:
@@ -1653,12 +1653,12 @@ namespace FS5FunctionDiagram
             foreach (Primitive foo in Primitives)
             {
                 gp = foo;
-                if (gp is _c2a9_)
+                if (gp is PrimitiveText)
                 {
                     // Text labels are written with the column's position relative to its parent
                     // and an x offset of 0, not with the passed offsets.
                     double xOld = x, yOld = Y;
-                    Dsd._f4722_(ref xOld, ref yOld, Parent);
+                    Dsd.ToViewportCoordinates(ref xOld, ref yOld, Parent);
                     gp.createCircString(0, yOld, ref builder);
                 } else
                 {
@@ -1675,15 +1675,15 @@ namespace FS5FunctionDiagram
         }
 
 
-        protected internal override bool _f3938_(double x, double y)
+        protected internal override bool IsPointInside(double x, double y)
         {
             foreach (GraphicObject go in Subobjects)
             {
                 // Hits on children count first, so points or labels outside the frame still hit
                 // the column.
-                if (go._f3938_(x - this.x, y - this.y)) return true;
+                if (go.IsPointInside(x - this.x, y - this.y)) return true;
             }
-            return base._f3938_(x, y);
+            return base.IsPointInside(x, y);
         }
     }
 

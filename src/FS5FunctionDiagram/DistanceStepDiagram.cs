@@ -23,7 +23,7 @@ namespace FS5FunctionDiagram
 			get { return false; }
 		}
 
-		internal static class _c29f_
+		internal static class Styles
 		{
 			internal static Color SelectionColor = Color.FromArgb(128, Color.Gray);
 			internal static Color TransparentErrorColor = Color.FromArgb(50, 249, 96, 11);
@@ -42,7 +42,7 @@ namespace FS5FunctionDiagram
 			}
 
 			private static GraphicStyle blackLine2 = new GraphicStyle(2, Color.Black, Color.Black, DashStyle.Solid);
-			public static GraphicStyle _f4691_ { get { return blackLine2; } }
+			public static GraphicStyle BlackLine2 { get { return blackLine2; } }
 
 			private static GraphicStyle blackLine1 = new GraphicStyle(1, Color.Black, Color.Black, DashStyle.Solid);
 			public static GraphicStyle BlackLine1
@@ -115,7 +115,7 @@ namespace FS5FunctionDiagram
 
 		#region translation
 		private static FTUnitLength unitLength = FTUnitLength.Unit_mm;
-		public static FTUnitLength _f46aa_
+		public static FTUnitLength UnitLength
 		{
 			get { return unitLength; }
 			set { unitLength = value; }
@@ -397,7 +397,7 @@ namespace FS5FunctionDiagram
 			set { help = value; }
 		}
 
-		private _f4809_ diagramMode = _f4809_.Select;
+		private EditMode diagramMode = EditMode.Select;
 		/// <summary>zoom steps of 0.5</summary>
 		private double zoom = 1;
 		private ViewportGraphic viewport;
@@ -484,7 +484,7 @@ namespace FS5FunctionDiagram
 		private System.Collections.Generic.List<DSD> undoList = new System.Collections.Generic.List<DSD>();
 		private System.Collections.Generic.List<DSD> redoList = new System.Collections.Generic.List<DSD>();
 
-		internal bool _f46c5_
+		internal bool IsEditable
 		{
 			get { return editable; }
 			set { editable = value; }
@@ -514,7 +514,7 @@ namespace FS5FunctionDiagram
 		}
 
 		/// <summary>Use this member do set the diagram mode.</summary>
-		internal _f4809_ Mode
+		internal EditMode Mode
 		{
 			get
 			{
@@ -527,7 +527,7 @@ namespace FS5FunctionDiagram
 			}
 		}
 
-		internal bool _f46cb_
+		internal bool IsMouseMoving
 		{
 			get { return mouseMoving; }
 			set { mouseMoving = value; }
@@ -583,7 +583,7 @@ namespace FS5FunctionDiagram
 			get { if (viewport != null) return viewport.RowCount; else return -1; }
 		}
 
-		internal double _f46d2_
+		internal double RowHeight
 		{
 			get { return rowHeight; }
 			set { rowHeight = value; }
@@ -817,7 +817,7 @@ namespace FS5FunctionDiagram
 			ignoreEvents = true;
 			xDragStart = e.X;
 			yDragStart = e.Y;
-			_f46cb_ = false;
+			IsMouseMoving = false;
 			IsMouseDown = true;
 			try
 			{
@@ -845,7 +845,7 @@ namespace FS5FunctionDiagram
 					callInvalidate = viewport.RightMouseDown((double)e.X / zoom - x + xOffset, (double)e.Y / zoom - y + yOffset);
 					// A right click that the viewport did not handle drops the selection, except
 					// while moving or resizing.
-					if (callInvalidate == 0 && Mode != _f4809_.Move && Mode != _f4809_.Resize)
+					if (callInvalidate == 0 && Mode != EditMode.Move && Mode != EditMode.Resize)
 					{
 						SelectedObject = null;
 					}
@@ -884,16 +884,16 @@ namespace FS5FunctionDiagram
 				// Only an unhandled release ends a move. It resets the mode to Select and clears
 				// the drag start.
 				if (callInvalidate == 0)
-					if (diagramMode == _f4809_.Move)
+					if (diagramMode == EditMode.Move)
 					{
-						diagramMode = _f4809_.Select;
+						diagramMode = EditMode.Select;
 						selectedObject = null;
 						xDragStart = 0d;
 						yDragStart = 0d;
 					}
 				Recalculate();
 				SharedTools.Log("MouseUp leave");
-				_f46cb_ = false;
+				IsMouseMoving = false;
 				IsMouseDown = false;
 				IsDragging = false;
 				OnInvalidate();
@@ -916,15 +916,15 @@ namespace FS5FunctionDiagram
 			}
 
 			// A move event at the same location returns without invalidating. Only real movement
-			// sets _f46cb_ and redraws.
+			// sets IsMouseMoving and redraws.
 			if (lastMouseLocation != e.Location)
 			{
-				_f46cb_ = true;
+				IsMouseMoving = true;
 				lastMouseLocation = e.Location;
 			}
 			else
 			{
-				_f46cb_ = false;
+				IsMouseMoving = false;
 				return;
 			}
 			int callInvalidate = 0;
@@ -939,7 +939,7 @@ namespace FS5FunctionDiagram
 		{
 			if (e.KeyCode == System.Windows.Forms.Keys.Escape)
 			{
-				Mode = _f4809_.Select;
+				Mode = EditMode.Select;
 				SelectedObject = null;
 				Recalculate();
 			}
@@ -1021,7 +1021,7 @@ namespace FS5FunctionDiagram
 		/// <summary>Can be used by external applications to get the actual Cursor.</summary>
 		public event EventHandler<CursorEventArgs> CursorChange;
 
-		internal void _f46e4_(System.Windows.Forms.Cursor c)
+		internal void OnCursorChange(System.Windows.Forms.Cursor c)
 		{
 			if (CursorChange != null)
 				CursorChange(this, new CursorEventArgs(c));
@@ -1070,36 +1070,36 @@ namespace FS5FunctionDiagram
 
 		public void addTextboxClicked()
 		{
-			Mode = _f4809_.AddTextbox;
-			_f46e4_(System.Windows.Forms.Cursors.Arrow);
+			Mode = EditMode.AddTextbox;
+			OnCursorChange(System.Windows.Forms.Cursors.Arrow);
 			Recalculate();
 			OnInvalidate();
 		}
 		public void addLineClicked()
 		{
-			Mode = _f4809_.DrawSignalLine;
-			_f46e4_(System.Windows.Forms.Cursors.Arrow);
+			Mode = EditMode.DrawSignalLine;
+			OnCursorChange(System.Windows.Forms.Cursors.Arrow);
 			Recalculate();
 			OnInvalidate();
 		}
 		public void addNodeClicked()
 		{
-			Mode = _f4809_.DrawDiagramCurve;
-			_f46e4_(System.Windows.Forms.Cursors.Arrow);
+			Mode = EditMode.DrawDiagramCurve;
+			OnCursorChange(System.Windows.Forms.Cursors.Arrow);
 			Recalculate();
 			OnInvalidate();
 		}
 		public void addSignalElementsClicked()
 		{
-			Mode = _f4809_.AddSignal;
-			_f46e4_(System.Windows.Forms.Cursors.Arrow);
+			Mode = EditMode.AddSignal;
+			OnCursorChange(System.Windows.Forms.Cursors.Arrow);
 			Recalculate();
 			OnInvalidate();
 		}
 
 		public void StartTransferFormat()
 		{
-			Mode = _f4809_.TransferFormat;
+			Mode = EditMode.TransferFormat;
 			TextFormatDialog dlg = null;
 
 			// The dialog starts from the selected textbox's format when there is one, otherwise
@@ -1127,14 +1127,14 @@ namespace FS5FunctionDiagram
 				currentFormat = new TextFormat(dlg.SelectedFont, dlg.TextColor, dlg.DrawFrame, dlg.HAlign, dlg.VAlign, dlg.AutoSize);
 				// Cancelling the dialog leaves transfer mode at once. OK keeps the mode and shows
 				// the format cursor.
-				_f46e4_(DSD.FormatCursor);
+				OnCursorChange(DSD.FormatCursor);
 			}
-			else Mode = _f4809_.Select;
+			else Mode = EditMode.Select;
 			Recalculate();
 			OnInvalidate();
 		}
 
-		public _f4809_ getSelectedMode()
+		public EditMode getSelectedMode()
 		{
 			return diagramMode;
 		}
@@ -1793,7 +1793,7 @@ namespace FS5FunctionDiagram
 							{
 								if (!double.TryParse(nextString, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out tmpDouble))
 									return false;
-								_f46d2_ = tmpDouble;
+								RowHeight = tmpDouble;
 							}
 							else
 								return false;
@@ -2340,10 +2340,10 @@ namespace FS5FunctionDiagram
 
 						double yy = sg.Y;
 						double xx = 0d;
-						dsdNew._f4722_(ref xx, ref yy, parent);
+						dsdNew.ToViewportCoordinates(ref xx, ref yy, parent);
 						GraphicObject column = dsdNew.getColumnAt(yy);
 
-						sg._f47bb_();
+						sg.RebindSubobjects();
 						// A signal is moved into a diagram column only when one is found. Its
 						// coordinates are rebased onto that column, and StepX/StepY store its
 						// centre in step and row units. For example, X 45 with Size 10 and
@@ -2356,12 +2356,12 @@ namespace FS5FunctionDiagram
 							sg.X = x2;
 							sg.Y = y2;
 							column.addSubObject(sg);
-							sg._f47b7_ = (sg.X + SignalGraphic._f47b4_ / 2d) / dsdNew.StepWidth;
-							sg._f47b6_ = (sg.Y + SignalGraphic._f47b4_ / 2d) / dsdNew._f46d2_;
+							sg.RelativeCenterX = (sg.X + SignalGraphic.SignSize / 2d) / dsdNew.StepWidth;
+							sg.RelativeCenterY = (sg.Y + SignalGraphic.SignSize / 2d) / dsdNew.RowHeight;
 						}
 						
 						//Unnecessary Textbox
-						if (!sg._fc7d_)
+						if (!sg.ShowText)
 							sg.Subobjects.RemoveAll(sObj => (sObj.GetType() == typeof(TextboxGraphic))?true:false);
 					}
 					else if (type == typeof(SignalLineGraphic))
@@ -2393,7 +2393,7 @@ namespace FS5FunctionDiagram
 						// The point list holds three values per point. Only the first two are
 						// used: the x position in steps and the y position in rows. For example,
 						// (2, 0.5) with StepWidth 30, one description column 120 wide and
-						// _f46d2_ 150 gives (180, 75) in viewport units.
+						// RowHeight 150 gives (180, 75) in viewport units.
 						List<double> pointList = dsdNew.idPointMap[item.Key];
 						GraphicObject parent = dsdNew.IdObjectMap[dsdNew.IdParentMap[item.Key]];
 						sllg.normalizePosition();
@@ -2411,12 +2411,12 @@ namespace FS5FunctionDiagram
 								newSllpg = dsdNew.IdObjectMap[skel.connection2] as SignalLinePointGraphic;
 
 							double x1 = pointList[idxPoints] * dsdNew.StepWidth + dsdNew.DescriptionColumnCount * dsdNew.DescriptionColumnWidth;
-							double y1 = pointList[idxPoints + 1] * dsdNew._f46d2_;
+							double y1 = pointList[idxPoints + 1] * dsdNew.RowHeight;
 							// A fixed connected end point keeps its position and is only linked to
 							// the line. A free point is rebased into the diagram column under it.
 							// A point that falls outside every diagram column is dropped from the
 							// line.
-							if (newSllpg == null || newSllpg != null && !newSllpg._f47ea_)
+							if (newSllpg == null || newSllpg != null && !newSllpg.IsSignalConnector)
 							{
 								GraphicObject column = parent.FindClickedObject(x1, y1);
 								if (column != null && (column.GetType() == typeof(DiagramColumnGraphic) || column.GetParent(typeof(DiagramColumnGraphic), out column)))
@@ -2436,14 +2436,14 @@ namespace FS5FunctionDiagram
 										newSllpg.Y = y1;
 									}
 
-									newSllpg._f47eb_ = sllg;
+									newSllpg.SignalLine = sllg;
 									column.addSubObject(newSllpg);
 									nadollist.Add(newSllpg);
 								}
 							}
 							else
 							{
-								newSllpg._f47eb_ = sllg;
+								newSllpg.SignalLine = sllg;
 								nadollist.Add(newSllpg);
 							}
 							// newSllpg is reset so that a connected end point chosen for one index
@@ -2619,7 +2619,7 @@ namespace FS5FunctionDiagram
 		}
 
 		/// <summary>Saves a clone of the current DSD into the undo list. Returns true if successful, else false.</summary>
-		internal bool _f4709_()
+		internal bool SaveUndoState()
 		{
 			try
 			{
@@ -2913,7 +2913,7 @@ namespace FS5FunctionDiagram
 		/// <summary>Adds a empty RowGraphic at the end.</summary>
 		public bool AddRow()
 		{
-			bool undoPossible = viewport._f470d_();
+			bool undoPossible = viewport.addRow();
 			if (undoPossible)
 			{
 				rebuildTypeDic();
@@ -2963,7 +2963,7 @@ namespace FS5FunctionDiagram
 				{
 					try
 					{
-						returnVal = viewport._f3c20_(row.RowIndex);
+						returnVal = viewport.insertRow(row.RowIndex);
 					}
 					catch (Exception e)
 					{
@@ -2998,7 +2998,7 @@ namespace FS5FunctionDiagram
 						{
 							// The undo state is saved before anything changes. Every failure path
 							// calls undo() to roll back to it.
-							_f4709_();
+							SaveUndoState();
 
 							RowGraphic rowUseful = null;
 							try
@@ -3051,7 +3051,7 @@ namespace FS5FunctionDiagram
 									y = tb.Y;
 									tb.Parent.calculateCoordinatesForGraphicObject(row.Parent, ref x, ref y);
 									//if inside row schedule for removal
-									if (row._f3938_(x, y))
+									if (row.IsPointInside(x, y))
 									{
 										tblist.Add(tb);
 									}
@@ -3161,13 +3161,13 @@ namespace FS5FunctionDiagram
 								var curPoint = (gObj as SignalLinePointGraphic);
 								// Fixed end points keep their coordinates. All other points are
 								// placed again from their step and row units.
-								if (curPoint._f47ea_ && curPoint.IsEndPoint)
+								if (curPoint.IsSignalConnector && curPoint.IsEndPoint)
 								{
 									continue;
 								}
 
-								curPoint.X = curPoint._f47e4_ * dsd.StepWidth;
-								curPoint.Y = curPoint._f47e5_ * dsd._f46d2_;
+								curPoint.X = curPoint.RelativeX * dsd.StepWidth;
+								curPoint.Y = curPoint.RelativeY * dsd.RowHeight;
 								
 								// An object pushed past the left or top edge of the viewport is
 								// moved back, and its step units are recomputed from the corrected
@@ -3176,8 +3176,8 @@ namespace FS5FunctionDiagram
 								{
 									curPoint.X += offsetX;
 									curPoint.Y += offsetY;
-									curPoint._f47e4_ = curPoint.X / dsd.StepWidth;
-									curPoint._f47e5_ = curPoint.Y / dsd._f46d2_;
+									curPoint.RelativeX = curPoint.X / dsd.StepWidth;
+									curPoint.RelativeY = curPoint.Y / dsd.RowHeight;
 								}
 							}
 							else if (t == typeof(SignalGraphic))
@@ -3186,23 +3186,23 @@ namespace FS5FunctionDiagram
 								// This is the inverse of the load conversion: StepX/StepY mark the
 								// centre, so half the signal size is subtracted to get the
 								// top-left corner.
-								curSignal.X = curSignal._f47b7_ * dsd.StepWidth - SignalGraphic._f47b4_/2;
-								curSignal.Y = curSignal._f47b6_ * dsd._f46d2_ - SignalGraphic._f47b4_/2;
+								curSignal.X = curSignal.RelativeCenterX * dsd.StepWidth - SignalGraphic.SignSize/2;
+								curSignal.Y = curSignal.RelativeCenterY * dsd.RowHeight - SignalGraphic.SignSize/2;
 
 								if (!dsd.CheckInsideViewport(curSignal, out offsetX, out offsetY))
 								{
 									curSignal.X += offsetX;
 									curSignal.Y += offsetY;
-									curSignal._f47b7_ = curSignal.X / dsd.StepWidth;
-									curSignal._f47b6_ = curSignal.Y / dsd._f46d2_;
+									curSignal.RelativeCenterX = curSignal.X / dsd.StepWidth;
+									curSignal.RelativeCenterY = curSignal.Y / dsd.RowHeight;
 								}
 
-								if (curSignal._fc7d_ && curSignal._f47b8_ != null)
+								if (curSignal.ShowText && curSignal.DescriptionBox != null)
 								{
-									if (!dsd.CheckInsideViewport(curSignal._f47b8_, out offsetX, out offsetY))
+									if (!dsd.CheckInsideViewport(curSignal.DescriptionBox, out offsetX, out offsetY))
 									{
-										curSignal._f47b8_.X += offsetX;
-										curSignal._f47b8_.Y += offsetY;
+										curSignal.DescriptionBox.X += offsetX;
+										curSignal.DescriptionBox.Y += offsetY;
 									}
 								}
 							}
@@ -3235,8 +3235,8 @@ namespace FS5FunctionDiagram
 					MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
 				}
 				viewport.Width = templateRow.Width;
-				// The viewport is sized to fit the rows exactly: _f46d2_ × RowCount.
-				viewport.Height = _f46d2_ * RowCount;
+				// The viewport is sized to fit the rows exactly: RowHeight × RowCount.
+				viewport.Height = RowHeight * RowCount;
 				// With one description column, the stored column width follows the template row's
 				// actual width.
 				if (DescriptionColumnCount == 1)
@@ -3264,7 +3264,7 @@ namespace FS5FunctionDiagram
 			if (selectedObject == null)
 				return false;
 
-			return viewport._f3c38_(up);
+			return viewport.moveSelectedRow(up);
 		}
 		#endregion object interaction - rows
 
@@ -3285,7 +3285,7 @@ namespace FS5FunctionDiagram
 			descriptionColumnCount = count;
 			if (viewport != null)
 			{
-				viewport._f4753_(count);
+				viewport.updateDescriptionColumns(count);
 				Recalculate();
 				OnInvalidate();
 			}
@@ -3307,21 +3307,21 @@ namespace FS5FunctionDiagram
 				if (StepCount != dlg.DiagramColumnCount)
 				{
 					if (!needsUndoSave)
-						_f4709_();
+						SaveUndoState();
 					needsUndoSave = true;
 					StepCount = dlg.DiagramColumnCount;
 				}
 				if (StepWidth != dlg.DiagramColumnWidth)
 				{
 					if (!needsUndoSave)
-						_f4709_();
+						SaveUndoState();
 					needsUndoSave = true;
 					StepWidth = dlg.DiagramColumnWidth;
 				}
 				if (DescriptionColumnCount != dlg.DescriptionColumnCount)
 				{
 					if (!needsUndoSave)
-						_f4709_();
+						SaveUndoState();
 					needsUndoSave = true;
 					DescriptionColumnCount = dlg.DescriptionColumnCount;
 				}
@@ -3330,22 +3330,22 @@ namespace FS5FunctionDiagram
 				if (dlg.DescriptionColumnWidth != (int)Math.Round(DescriptionColumnWidth, MidpointRounding.AwayFromZero))
 				{
 					if (!needsUndoSave)
-						_f4709_();
+						SaveUndoState();
 					needsUndoSave = true;
 					DescriptionColumnWidth = dlg.DescriptionColumnWidth;
 					changeDSD = true;
 				}
-				if (_f46d2_ != dlg._f46d2_)
+				if (RowHeight != dlg.RowHeight)
 				{
 					if (!needsUndoSave)
-						_f4709_();
+						SaveUndoState();
 					needsUndoSave = true;
-					_f46d2_ = dlg._f46d2_;
+					RowHeight = dlg.RowHeight;
 				}
 				if (GridColor != dlg.DiagramColor)
 				{
 					if (!needsUndoSave)
-						_f4709_();
+						SaveUndoState();
 					needsUndoSave = true;
 					GridColor = dlg.DiagramColor;
 				}
@@ -3374,11 +3374,11 @@ namespace FS5FunctionDiagram
 			try
 			{
 				//Initialisieren
-				_f4809_ oldMode = Mode;
+				EditMode oldMode = Mode;
 				GraphicObject oldSelection = SelectedObject;
 				// Mode and selection are reset so the export is drawn without selection marks.
 				// Both are restored before returning.
-				Mode = _f4809_.Select;
+				Mode = EditMode.Select;
 				SelectedObject = null;
 				Recalculate();
 
@@ -3512,7 +3512,7 @@ namespace FS5FunctionDiagram
 		/// <param name="y">Vertical coordinate.</param>
 		/// <param name="referenceObject">The DSD object the coordinates refer to.</param>
 		/// <returns>True if the conversion succeeded.</returns>
-		internal bool _f4722_(ref double x, ref double y, GraphicObject referenceObject)
+		internal bool ToViewportCoordinates(ref double x, ref double y, GraphicObject referenceObject)
 		{
 			if (referenceObject == null || viewport == null)
 				return false;
@@ -3529,7 +3529,7 @@ namespace FS5FunctionDiagram
 			// Rows are found by dividing y by the row height, and out-of-range results are clamped
 			// to the first or last row. For example, y 320 with height 150 gives row 2, and a
 			// negative y gives row 0.
-			int idx = (int)Math.Floor(yNew / _f46d2_);
+			int idx = (int)Math.Floor(yNew / RowHeight);
 			if (!(idx > 0))
 				idx = 0;
 			else if (idx >= this.RowCount)
@@ -3580,7 +3580,7 @@ namespace FS5FunctionDiagram
 			double y = 0d;
 			
 			// The object's origin (0,0) is converted, so only its top-left corner is checked.
-			if(!_f4722_(ref x, ref y, obj)) return false;
+			if(!ToViewportCoordinates(ref x, ref y, obj)) return false;
 			
 			//Left
 			if (x < Viewport.X - 10)
@@ -3601,7 +3601,7 @@ namespace FS5FunctionDiagram
 		{
 			// The search runs in viewport coordinates. A hit is converted back into the reference
 			// object's frame before returning.
-			_f4722_(ref x, ref y, referenceObject);
+			ToViewportCoordinates(ref x, ref y, referenceObject);
 			matchedSignalline = null;
 			hitX = 0d;
 			hitY = 0d;
@@ -3670,9 +3670,9 @@ namespace FS5FunctionDiagram
 									// Each signal contributes its connector to the connectors list
 									// as well as itself.
 									connectors.Add((dcColumnElement as SignalGraphic).Connector);
-									if ((dcColumnElement as SignalGraphic)._f47b8_ != null)
+									if ((dcColumnElement as SignalGraphic).DescriptionBox != null)
 									{
-										TextboxGraphic tmp = (dcColumnElement as SignalGraphic)._f47b8_;
+										TextboxGraphic tmp = (dcColumnElement as SignalGraphic).DescriptionBox;
 										tmp.getToplevelCoordinates(out minX, out maxX, out minY, out maxY);
 										boundingBoxDic.Add(tmp, new RectangleF((float)minX, (float)minY, (float)(maxX - minX), (float)(maxY - minY)));
 										

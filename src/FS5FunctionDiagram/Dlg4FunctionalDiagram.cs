@@ -15,7 +15,7 @@ namespace FS5FunctionDiagram
             {
                 // In millimetres the format shows at most one optional decimal (12 shows as "12",
                 // 12.5 as "12.5"). Any other unit always shows two decimals (0.5 shows as "0.50").
-                if (DSD._f46aa_ == GalriVia.FTUnitLength.Unit_mm)
+                if (DSD.UnitLength == GalriVia.FTUnitLength.Unit_mm)
                     return "0.#";
                 else
                     return "0.00";
@@ -25,10 +25,10 @@ namespace FS5FunctionDiagram
         {
             get
             {
-                // Lower bound of the length range. When (int)_f46aa_ is 0 it is 1 as written;
+                // Lower bound of the length range. When (int)UnitLength is 0 it is 1 as written;
                 // otherwise 1.0 is passed through _f2fe8_ and rounded to two places, so it matches
                 // what the text box can show.
-                return (int)DSD._f46aa_ == 0 ? 1 : Math.Round(GalriVia.FTConvert._f2fe8_(1.0, DSD._f46aa_), 2, MidpointRounding.AwayFromZero);
+                return (int)DSD.UnitLength == 0 ? 1 : Math.Round(GalriVia.FTConvert._f2fe8_(1.0, DSD.UnitLength), 2, MidpointRounding.AwayFromZero);
             }
         }
         static double MaxValue
@@ -36,7 +36,7 @@ namespace FS5FunctionDiagram
             get
             {
                 // Upper bound, built the same way as MinValue from 500.
-                return (int)DSD._f46aa_ == 0 ? 500 : Math.Round(GalriVia.FTConvert._f2fe8_(500.0, DSD._f46aa_), 2, MidpointRounding.AwayFromZero);
+                return (int)DSD.UnitLength == 0 ? 500 : Math.Round(GalriVia.FTConvert._f2fe8_(500.0, DSD.UnitLength), 2, MidpointRounding.AwayFromZero);
             }
         }
         /// <summary>
@@ -77,20 +77,20 @@ namespace FS5FunctionDiagram
                                 CultureInfo.InvariantCulture,
                                     out value);
                 // If the text no longer matches the stored value's display, it is rounded to 0
-                // places when (int)_f46aa_ is 0 and to 2 places otherwise, then passed through
+                // places when (int)UnitLength is 0 and to 2 places otherwise, then passed through
                 // Value2PX.
                 if (!ok)
                     return -1.0;
-                else if (GalriVia.FTConvert._f2fea_(descriptionColumnWidth, DSD._f46aa_).ToString(ValueFormat)
-                        == GalriVia.FTConvert._f2fea_(GalriVia.FTConvert.Value2PX(value, DSD._f46aa_), DSD._f46aa_).ToString(ValueFormat))
+                else if (GalriVia.FTConvert._f2fea_(descriptionColumnWidth, DSD.UnitLength).ToString(ValueFormat)
+                        == GalriVia.FTConvert._f2fea_(GalriVia.FTConvert.Value2PX(value, DSD.UnitLength), DSD.UnitLength).ToString(ValueFormat))
                     return descriptionColumnWidth;
                 else
-                    return GalriVia.FTConvert.Value2PX(Math.Round(value, (int)DSD._f46aa_ == 0 ? 0 : 2, MidpointRounding.AwayFromZero), DSD._f46aa_);
+                    return GalriVia.FTConvert.Value2PX(Math.Round(value, (int)DSD.UnitLength == 0 ? 0 : 2, MidpointRounding.AwayFromZero), DSD.UnitLength);
             }
             set
             {
                 descriptionColumnWidth = value;
-                textBoxTextColumnWidth.Text = GalriVia.FTConvert._f2fea_(descriptionColumnWidth, DSD._f46aa_).ToString(ValueFormat);
+                textBoxTextColumnWidth.Text = GalriVia.FTConvert._f2fea_(descriptionColumnWidth, DSD.UnitLength).ToString(ValueFormat);
             }
         }
         int diagramColumnCount; internal int DiagramColumnCount
@@ -124,22 +124,22 @@ namespace FS5FunctionDiagram
                                     out value);
                 if (!ok)
                     return -1.0;
-                else if (GalriVia.FTConvert._f2fea_(diagramColumnWidth, DSD._f46aa_).ToString(ValueFormat)
-                        == GalriVia.FTConvert._f2fea_(GalriVia.FTConvert.Value2PX(value, DSD._f46aa_), DSD._f46aa_).ToString(ValueFormat))
+                else if (GalriVia.FTConvert._f2fea_(diagramColumnWidth, DSD.UnitLength).ToString(ValueFormat)
+                        == GalriVia.FTConvert._f2fea_(GalriVia.FTConvert.Value2PX(value, DSD.UnitLength), DSD.UnitLength).ToString(ValueFormat))
                     return diagramColumnWidth;
                 else
-                    return GalriVia.FTConvert.Value2PX(Math.Round(value, (int)DSD._f46aa_ == 0 ? 0 : 2, MidpointRounding.AwayFromZero), DSD._f46aa_);
+                    return GalriVia.FTConvert.Value2PX(Math.Round(value, (int)DSD.UnitLength == 0 ? 0 : 2, MidpointRounding.AwayFromZero), DSD.UnitLength);
             }
             set
             {
                 diagramColumnWidth = value;
-                textBoxDiagramColumnWidth.Text = GalriVia.FTConvert._f2fea_(diagramColumnWidth, DSD._f46aa_).ToString(ValueFormat);
+                textBoxDiagramColumnWidth.Text = GalriVia.FTConvert._f2fea_(diagramColumnWidth, DSD.UnitLength).ToString(ValueFormat);
             }
         }
         /// <summary>
         /// Same parse, keep-or-round rule as DescriptionColumnWidth.
         /// </summary>
-        double rowHeight; internal double _f46d2_
+        double rowHeight; internal double RowHeight
         {
             get
             {
@@ -151,16 +151,16 @@ namespace FS5FunctionDiagram
                                     out value);
                 if (!ok)
                     return -1.0;
-                else if (GalriVia.FTConvert._f2fea_(rowHeight, DSD._f46aa_).ToString(ValueFormat)
-                        == GalriVia.FTConvert._f2fea_(GalriVia.FTConvert.Value2PX(value, DSD._f46aa_), DSD._f46aa_).ToString(ValueFormat))
+                else if (GalriVia.FTConvert._f2fea_(rowHeight, DSD.UnitLength).ToString(ValueFormat)
+                        == GalriVia.FTConvert._f2fea_(GalriVia.FTConvert.Value2PX(value, DSD.UnitLength), DSD.UnitLength).ToString(ValueFormat))
                     return rowHeight;
                 else
-                    return GalriVia.FTConvert.Value2PX(Math.Round(value, (int)DSD._f46aa_ == 0 ? 0 : 2, MidpointRounding.AwayFromZero), DSD._f46aa_);
+                    return GalriVia.FTConvert.Value2PX(Math.Round(value, (int)DSD.UnitLength == 0 ? 0 : 2, MidpointRounding.AwayFromZero), DSD.UnitLength);
             }
             set
             {
                 rowHeight = value;
-                textBoxRowHeight.Text = GalriVia.FTConvert._f2fea_(rowHeight, DSD._f46aa_).ToString(ValueFormat);
+                textBoxRowHeight.Text = GalriVia.FTConvert._f2fea_(rowHeight, DSD.UnitLength).ToString(ValueFormat);
             }
         }
         /// <summary>
@@ -190,14 +190,14 @@ namespace FS5FunctionDiagram
             DescriptionColumnWidth = descriptionColumnWidth;
             DiagramColumnCount = diagramColumnCount;
             DiagramColumnWidth = diagramColumnWidth;
-            _f46d2_ = rowHeight;
+            RowHeight = rowHeight;
             DiagramColor = diagramColor;
             DSD.ReplaceTildeTexts(this, DSD.TranslateDic, toolTip);
 
             this.openHelp = openHelp;
             // Only these two units relabel the fields. Any other value keeps the designer's "mm"
             // text.
-            switch (DSD._f46aa_)
+            switch (DSD.UnitLength)
             {
                 case GalriVia.FTUnitLength.Unit_in:
                 {
@@ -227,15 +227,15 @@ namespace FS5FunctionDiagram
             if (DescriptionColumnCount < 1 || DescriptionColumnCount > 30)
             {
                 // The title falls back to the raw key when it has no translation.
-                MessageBox.Show(string.Format(_c2ad_._f4810_, 1, 30),
+                MessageBox.Show(string.Format(DialogMessages.WholeNumberOutOfRange, 1, 30),
                     DSD.TranslateDic.ContainsKey(titleKey) ? DSD.TranslateDic[titleKey] : titleKey, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 textBoxTextColumnNumber.Focus();
                 textBoxTextColumnNumber.SelectAll();
                 return;
             }
-            else if (DescriptionColumnWidth < GalriVia.FTConvert.Value2PX(MinValue, DSD._f46aa_) || DescriptionColumnWidth > GalriVia.FTConvert.Value2PX(MaxValue, DSD._f46aa_))
+            else if (DescriptionColumnWidth < GalriVia.FTConvert.Value2PX(MinValue, DSD.UnitLength) || DescriptionColumnWidth > GalriVia.FTConvert.Value2PX(MaxValue, DSD.UnitLength))
             {
-                MessageBox.Show(string.Format(_c2ad_._f480f_, MinValue.ToString(ValueFormat), MaxValue.ToString(ValueFormat)),
+                MessageBox.Show(string.Format(DialogMessages.ValueOutOfRange, MinValue.ToString(ValueFormat), MaxValue.ToString(ValueFormat)),
                     DSD.TranslateDic.ContainsKey(titleKey) ? DSD.TranslateDic[titleKey] : titleKey, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 textBoxTextColumnWidth.Focus();
                 textBoxTextColumnWidth.SelectAll();
@@ -243,23 +243,23 @@ namespace FS5FunctionDiagram
             }
             else if (DiagramColumnCount < 1 || DiagramColumnCount > 1000)
             {
-                MessageBox.Show(string.Format(_c2ad_._f4810_, 1, 1000),
+                MessageBox.Show(string.Format(DialogMessages.WholeNumberOutOfRange, 1, 1000),
                     DSD.TranslateDic.ContainsKey(titleKey) ? DSD.TranslateDic[titleKey] : titleKey, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 textBoxDiagramColumnNumber.Focus();
                 textBoxDiagramColumnNumber.SelectAll();
                 return;
             }
-            else if (DiagramColumnWidth < GalriVia.FTConvert.Value2PX(MinValue, DSD._f46aa_) || DiagramColumnWidth > GalriVia.FTConvert.Value2PX(MaxValue, DSD._f46aa_))
+            else if (DiagramColumnWidth < GalriVia.FTConvert.Value2PX(MinValue, DSD.UnitLength) || DiagramColumnWidth > GalriVia.FTConvert.Value2PX(MaxValue, DSD.UnitLength))
             {
-                MessageBox.Show(string.Format(_c2ad_._f480f_, MinValue.ToString(ValueFormat), MaxValue.ToString(ValueFormat)),
+                MessageBox.Show(string.Format(DialogMessages.ValueOutOfRange, MinValue.ToString(ValueFormat), MaxValue.ToString(ValueFormat)),
                     DSD.TranslateDic.ContainsKey(titleKey) ? DSD.TranslateDic[titleKey] : titleKey, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 textBoxDiagramColumnWidth.Focus();
                 textBoxDiagramColumnWidth.SelectAll();
                 return;
             }
-            else if (_f46d2_ < GalriVia.FTConvert.Value2PX(MinValue, DSD._f46aa_) || _f46d2_ > GalriVia.FTConvert.Value2PX(MaxValue, DSD._f46aa_))
+            else if (RowHeight < GalriVia.FTConvert.Value2PX(MinValue, DSD.UnitLength) || RowHeight > GalriVia.FTConvert.Value2PX(MaxValue, DSD.UnitLength))
             {
-                MessageBox.Show(string.Format(_c2ad_._f480f_, MinValue.ToString(ValueFormat), MaxValue.ToString(ValueFormat)),
+                MessageBox.Show(string.Format(DialogMessages.ValueOutOfRange, MinValue.ToString(ValueFormat), MaxValue.ToString(ValueFormat)),
                     DSD.TranslateDic.ContainsKey(titleKey) ? DSD.TranslateDic[titleKey] : titleKey, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 textBoxRowHeight.Focus();
                 textBoxRowHeight.SelectAll();

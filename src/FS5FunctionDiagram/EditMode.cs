@@ -3,7 +3,7 @@ namespace FS5FunctionDiagram
     /// <summary>
     /// Values are implicit from 0, so reordering the members changes their numbers.
     /// </summary>
-    public enum _f4809_
+    public enum EditMode
     {
         Select, 
 

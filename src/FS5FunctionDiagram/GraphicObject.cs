@@ -86,9 +86,9 @@ namespace FS5FunctionDiagram
                     {
                         SignalLinePointGraphic slp1 = g1 as SignalLinePointGraphic;
                         SignalLinePointGraphic slp2 = g2 as SignalLinePointGraphic;
-                        if (slp1._f47ea_ && !slp2._f47ea_)
+                        if (slp1.IsSignalConnector && !slp2.IsSignalConnector)
                             return -1;
-                        if (!slp1._f47ea_ && slp2._f47ea_)
+                        if (!slp1.IsSignalConnector && slp2.IsSignalConnector)
                             return 1;
                     }
                     else if (t1 == typeof(RowGraphic))
@@ -1241,7 +1241,7 @@ namespace FS5FunctionDiagram
                 {
                     double _x1 = x;
                     double _y1 = y;
-                    if (dsd._f4722_(ref _x1, ref _y1, Parent))
+                    if (dsd.ToViewportCoordinates(ref _x1, ref _y1, Parent))
                     {
                         xmin = _x1; ymin = _y1;
                         xmax = _x1 + Width;
@@ -1362,7 +1362,7 @@ namespace FS5FunctionDiagram
 
             // Only Select mode starts a new resize or move. In other modes the event falls through
             // unhandled.
-            if (dsd.Mode != _f4809_.Select) return 0;
+            if (dsd.Mode != EditMode.Select) return 0;
 
 
             Positions p;
@@ -1412,7 +1412,7 @@ namespace FS5FunctionDiagram
                             break;
                     }
 
-                    dsd.Mode = _f4809_.Resize;
+                    dsd.Mode = EditMode.Resize;
                     dsd.ResizePosition = p;
                     return 1;
                 case Positions.Inside:
@@ -1437,11 +1437,11 @@ namespace FS5FunctionDiagram
                         dsd.AnchorX = x - this.x;
                         dsd.AnchorY = y - this.y;
 
-                        dsd.Mode = _f4809_.Move;
+                        dsd.Mode = EditMode.Move;
 
                         if (dsd.PreviewPrimitives && dsd.PreviewExists)
                         {
-                            dsd._f46e4_(Cursors.SizeAll);
+                            dsd.OnCursorChange(Cursors.SizeAll);
                             updatePreviewPrimitives(x, y);
                         }
 
@@ -1477,7 +1477,7 @@ namespace FS5FunctionDiagram
 
             switch (dsd.Mode)
             {
-                case (_f4809_.Move):
+                case (EditMode.Move):
                     {
                         if (dsd.SelectedObject != null && this == (GraphicObject)dsd.SelectedObject)
                         {
@@ -1498,16 +1498,16 @@ namespace FS5FunctionDiagram
 
                             Resize();
 
-                            dsd.Mode = _f4809_.Select;
+                            dsd.Mode = EditMode.Select;
 
-                            dsd._f46e4_(Cursors.Arrow);
+                            dsd.OnCursorChange(Cursors.Arrow);
                             
 
                             return 1;
                         }
                         else return 0;
                     }
-                case (_f4809_.Resize):
+                case (EditMode.Resize):
                     {
                         if (dsd.SelectedObject != null && this == (GraphicObject)dsd.SelectedObject)
                         {
@@ -1522,13 +1522,13 @@ namespace FS5FunctionDiagram
                         }
                         break;
                     }
-                case (_f4809_.CopyText):
+                case (EditMode.CopyText):
                     {
                         // CopyText mode ends when the release is inside this object, or on any
                         // object when previews are off.
-                        if (_f3938_(x, y) || dsd.PreviewPrimitives == false)
+                        if (IsPointInside(x, y) || dsd.PreviewPrimitives == false)
                         {
-                            dsd.Mode = _f4809_.Select;
+                            dsd.Mode = EditMode.Select;
                             Resize();
                             return 1;
                         }
@@ -1577,9 +1577,9 @@ namespace FS5FunctionDiagram
 
             switch (dsd.Mode)
             {
-                case (_f4809_.Select):
+                case (EditMode.Select):
                     {
-                        if (_f3938_(x, y))
+                        if (IsPointInside(x, y))
                         {
                             // For resizable objects the cursor shows the border under the mouse.
                             // Returning 1 claims the move event so that later siblings do not
@@ -1590,22 +1590,22 @@ namespace FS5FunctionDiagram
                                 {
                                     case Positions.Bottom:
                                     case Positions.Top:
-                                        dsd._f46e4_(Cursors.SizeNS);
+                                        dsd.OnCursorChange(Cursors.SizeNS);
                                         break;
                                     case Positions.Left:
                                     case Positions.Right:
-                                        dsd._f46e4_(Cursors.SizeWE);
+                                        dsd.OnCursorChange(Cursors.SizeWE);
                                         break;
                                     case Positions.BottomLeftCorner:
                                     case Positions.TopRightCorner:
-                                        dsd._f46e4_(Cursors.SizeNESW);
+                                        dsd.OnCursorChange(Cursors.SizeNESW);
                                         break;
                                     case Positions.BottomRightCorner:
                                     case Positions.TopLeftCorner:
-                                        dsd._f46e4_(Cursors.SizeNWSE);
+                                        dsd.OnCursorChange(Cursors.SizeNWSE);
                                         break;
                                     case Positions.Inside:
-                                        dsd._f46e4_(Cursors.Arrow);
+                                        dsd.OnCursorChange(Cursors.Arrow);
                                         {
                                             if (moveable == true)
                                                 return 1;
@@ -1618,7 +1618,7 @@ namespace FS5FunctionDiagram
                             }   
                             else
                             {
-                                dsd._f46e4_(Cursors.Arrow);
+                                dsd.OnCursorChange(Cursors.Arrow);
                                 updatePreviewPrimitives(x, y);
 
                                 if (moveable == true && getPosition(x, y) == Positions.Inside) return 1;
@@ -1627,7 +1627,7 @@ namespace FS5FunctionDiagram
                         return 0;
                     }
 
-                case (_f4809_.Move):
+                case (EditMode.Move):
                     {
                         if (dsd.SelectedObject != null && dsd.SelectedObject == this)
                         {
@@ -1636,7 +1636,7 @@ namespace FS5FunctionDiagram
                         }
                         return 0;
                     }
-                case (_f4809_.Resize):
+                case (EditMode.Resize):
                     {
                         if (dsd.SelectedObject != null && dsd.SelectedObject == this)
                         {
@@ -1704,7 +1704,7 @@ namespace FS5FunctionDiagram
         /// <param name="x">Horizontal coordinate of the point</param>
         /// <param name="y">Vertical coordinate of the point</param>
         /// <returns></returns>
-        protected internal virtual bool _f3938_(double x, double y)
+        protected internal virtual bool IsPointInside(double x, double y)
         {
             // The tolerance is at least 1 unit. Unlike getPosition, this check does not scale with
             // zoom.
@@ -1798,7 +1798,7 @@ namespace FS5FunctionDiagram
         protected virtual int applyResize(double x, double y)
         {
             //this mode can be overridden
-            dsd.Mode = _f4809_.Select;
+            dsd.Mode = EditMode.Select;
             dsd.AnchorX = 0;
             dsd.AnchorY = 0;
             dsd.ResizePosition = Positions.Outside;
@@ -2104,7 +2104,7 @@ namespace FS5FunctionDiagram
         protected internal virtual GraphicObject FindClickedObject(double x, double y)
         {
             GraphicObject o = null;
-            if (_f3938_(x, y))
+            if (IsPointInside(x, y))
             {
                 foreach (GraphicObject sObj in subObjects)
                 {

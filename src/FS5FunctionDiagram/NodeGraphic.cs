@@ -375,7 +375,7 @@ namespace FS5FunctionDiagram
             Primitives.Clear();
 
             // görberajzolási vagy mozgatási üzemmód
-            if (Dsd.Mode == _f4809_.DrawDiagramCurve | Dsd.Mode == _f4809_.Move)
+            if (Dsd.Mode == EditMode.DrawDiagramCurve | Dsd.Mode == EditMode.Move)
             {
                 // kijelölt csúcs: fekete nyomtáv, szürke kitöltés
                 if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
@@ -383,7 +383,7 @@ namespace FS5FunctionDiagram
                     // Kijelölt csúcs kirajzolása
                     Primitives.Add(new PrimitiveRectangle(x, y, width, height, new GraphicStyle(1.0f, Color.Black, Color.Gray, DashStyle.Solid)));
                 }
-                else if (Dsd.Mode == _f4809_.DrawDiagramCurve)
+                else if (Dsd.Mode == EditMode.DrawDiagramCurve)
                     // Nem kijelölt fokcsúcs rajzolása fekete nyomtávval, fehér kitöltéssel
                     Primitives.Add(new PrimitiveRectangle(x, y, width, height, new GraphicStyle(1.0f, Color.Black, Color.White, DashStyle.Solid)));
             }
@@ -410,7 +410,7 @@ namespace FS5FunctionDiagram
                 previewPrimitives = Dsd.Overlays;
                 // No preview while the list is missing or the last mouse move marked the position
                 // invalid.
-                if (previewPrimitives == null || !Dsd._f46c5_) return;
+                if (previewPrimitives == null || !Dsd.IsEditable) return;
             }
             catch (DsdException)
             {
@@ -421,7 +421,7 @@ namespace FS5FunctionDiagram
             if (Dsd.SelectedObject != null && Dsd.SelectedObject == this) // ha ez ki van jelölve
             {
                 // ha mozgatási üzemmód van
-                if (Dsd.Mode == _f4809_.Move) // mozgatás
+                if (Dsd.Mode == EditMode.Move) // mozgatás
                 {
                     d = x;
                     f = y;
@@ -431,22 +431,22 @@ namespace FS5FunctionDiagram
                     // is drawn.
                     if (((DiagramColumnGraphic)parent).snapToGrid(d, f, out d, out f, out stepNo, out stateNo))
                     {
-                        Dsd._f4722_(ref d, ref f, parent);
+                        Dsd.ToViewportCoordinates(ref d, ref f, parent);
                         // csúcs jelölése
                         previewPrimitives.Add(new PrimitiveRectangle(d - radius, f - radius, width, height, new GraphicStyle(1.0f, Color.Black, Color.White, DashStyle.Dash)));
                     }
                 }
             }
-            else if (Dsd.Mode == _f4809_.Move && _f3938_(x, y)) // ha ez nincs kijelölve, de mozgatási üzemmód van, ÉS az x,y koordináták alatta vannak
+            else if (Dsd.Mode == EditMode.Move && IsPointInside(x, y)) // ha ez nincs kijelölve, de mozgatási üzemmód van, ÉS az x,y koordináták alatta vannak
             {
                 // The node's own x and y are already its top-left corner, so no radius offset is
                 // needed here.
                 d = this.x;
                 f = this.y;
             
-                Dsd._f4722_(ref d, ref f, parent);
+                Dsd.ToViewportCoordinates(ref d, ref f, parent);
                 // csúcs kiemelése
-                previewPrimitives.Add(new PrimitiveRectangle(d, f, width, height, DSD._c29f_.SelectionStyleNoBorder));
+                previewPrimitives.Add(new PrimitiveRectangle(d, f, width, height, DSD.Styles.SelectionStyleNoBorder));
             }
         }
 
@@ -460,20 +460,20 @@ namespace FS5FunctionDiagram
         protected internal  override int LeftMouseDown(double x, double y)
         {
             // ha a jelenlegi fokcsúcson tartózkodik
-            if (this._f3938_(x, y))
+            if (this.IsPointInside(x, y))
             {
  
                 // The parent is assumed to be a DiagramColumnGraphic; any other parent leaves this
                 // null and the calls below would throw.
                 DiagramColumnGraphic diagramColumn = parent as DiagramColumnGraphic; // oszlop
                 // ha AKF-jelvezetékkészítési üzemmódban vagyunk
-                if (Dsd.Mode == _f4809_.DrawSignalLine)
+                if (Dsd.Mode == EditMode.DrawSignalLine)
                 {
                     // ha a kijelölt objektum AKF-vezetékpont, és nincs vezetéke, vagy a vezeték elején vagy végén van
                     if (Dsd.SelectedObject != null && Dsd.SelectedObject.GetType() == typeof(SignalLinePointGraphic))
                     {
                         SignalLinePointGraphic point = (SignalLinePointGraphic) Dsd.SelectedObject; // típuskonverzió
-                        if (point._f47eb_ == null || (point._f47eb_.isFirstPoint(point) || point._f47eb_.isLastPoint(point)))
+                        if (point.SignalLine == null || (point.SignalLine.isFirstPoint(point) || point.SignalLine.isLastPoint(point)))
                         {
                             // ha az oszlop ezen a helyen ezt a csúcsot adja vissza
                             if (diagramColumn.findNode(step, state) == this)
@@ -484,7 +484,7 @@ namespace FS5FunctionDiagram
                     }
                     // vezetékrajzolás indítása
                     Dsd.SignalLineInProgress = true;
-                    Dsd._f46e4_(Cursors.Arrow);
+                    Dsd.OnCursorChange(Cursors.Arrow);
 
                     Dsd.deselect();
 
@@ -511,14 +511,14 @@ namespace FS5FunctionDiagram
         {
             switch (Dsd.Mode)
             {
-                case _f4809_.Move: // mozgatás
+                case EditMode.Move: // mozgatás
                     if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
                     {   // csak ha ez van kijelölve
                         double tmpX = x;
                         double tmpY = y;
 
                         // DSD-koordináták kiszámolása (transzformáció)
-                        Dsd._f4722_(ref tmpX, ref tmpY, parent);
+                        Dsd.ToViewportCoordinates(ref tmpX, ref tmpY, parent);
 
                         DiagramColumnGraphic diagramColumn = null;
                         try
@@ -536,18 +536,18 @@ namespace FS5FunctionDiagram
                         Dsd.Viewport.calculateCoordinatesForGraphicObject(diagramColumn.Parent, ref tmpX, ref tmpY); 
 
                         // cursor rajzolás
-                        if (!diagramColumn._f3938_(tmpX, tmpY))
+                        if (!diagramColumn.IsPointInside(tmpX, tmpY))
                         {
                             // PositionValid set here is what updatePreviewPrimitives and
                             // LeftMouseUp check later, so the preview and drop depend on this
                             // order.
-                            Dsd._f46e4_(Cursors.No);
-                            Dsd._f46c5_ = false;
+                            Dsd.OnCursorChange(Cursors.No);
+                            Dsd.IsEditable = false;
                         }
                         else
                         {
-                            Dsd._f46e4_(Cursors.SizeAll);
-                            Dsd._f46c5_ = true;
+                            Dsd.OnCursorChange(Cursors.SizeAll);
+                            Dsd.IsEditable = true;
                         }
                         
                         // mozgatás előnézete
@@ -557,11 +557,11 @@ namespace FS5FunctionDiagram
                     }
                     return 0;
 
-                case _f4809_.DrawSignalLine:
+                case EditMode.DrawSignalLine:
                     // ha a csúcson van, nem folyik vezetékrajzolás és nincs lenyomva alt, akkor linkcursor jelenítődjön meg
-                    if (_f3938_(x, y) && !Dsd.SignalLineInProgress && Control.ModifierKeys != Keys.Alt) 
+                    if (IsPointInside(x, y) && !Dsd.SignalLineInProgress && Control.ModifierKeys != Keys.Alt) 
                     { 
-                        Dsd._f46e4_(DSD.ConnectCursor);
+                        Dsd.OnCursorChange(DSD.ConnectCursor);
                         
                         return 1; 
                     } 
@@ -582,7 +582,7 @@ namespace FS5FunctionDiagram
         protected internal override int LeftMouseUp(double x, double y)
         {
             // ha a csúcsmozgatás van bekapcsolva
-            if (Dsd.Mode == _f4809_.Move)
+            if (Dsd.Mode == EditMode.Move)
             {
                 // ha van kijelölt objektum, és az ez az objektum
                 if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
@@ -595,7 +595,7 @@ namespace FS5FunctionDiagram
                     NodeGraphic newNode;
                     // A move needs both a valid position and the left button still down; otherwise
                     // the adding-node branch may run.
-                    if (Dsd._f46c5_ && Dsd.IsLeftMouseDown)
+                    if (Dsd.IsEditable && Dsd.IsLeftMouseDown)
                     {
                         Dsd.deselect();
                         // koordináták kiszámolása
@@ -748,18 +748,18 @@ namespace FS5FunctionDiagram
                     // csúcskiadás után görberajzolási, egyébként kijelölési üzemmód
                     if (Dsd.CurveDrawing)
                     {
-                        Dsd.Mode = _f4809_.DrawDiagramCurve;
+                        Dsd.Mode = EditMode.DrawDiagramCurve;
                     }
                     else
                     {
-                        Dsd.Mode = _f4809_.Select;
+                        Dsd.Mode = EditMode.Select;
                     }
 
                     // az oszlop primitívjeinek frissítése
                     parent.Resize();
 
                     // kurzor visszaállítása
-                    Dsd._f46e4_(Cursors.Arrow);
+                    Dsd.OnCursorChange(Cursors.Arrow);
 
                     return 1;
                 }
@@ -767,10 +767,10 @@ namespace FS5FunctionDiagram
             }
             else
                 // AKF-jelvezeték rajzolási üzemmód
-                if (Dsd.Mode == _f4809_.DrawSignalLine)
+                if (Dsd.Mode == EditMode.DrawSignalLine)
                 {
                     // ha csúcson van
-                    if (this._f3938_(x, y))
+                    if (this.IsPointInside(x, y))
                     {
                         // ha AKF-vezetékpont van kijelölve
                         if (Dsd.SelectedObject != null && Dsd.SelectedObject.GetType() == typeof(SignalLinePointGraphic))
@@ -785,12 +785,12 @@ namespace FS5FunctionDiagram
                             double y2 = this.y + radius;
 
                             // DSD-koordináták meghatározása
-                            Dsd._f4722_(ref x1, ref y1, point.Parent);
-                            Dsd._f4722_(ref x2, ref y2, parent);
+                            Dsd.ToViewportCoordinates(ref x1, ref y1, point.Parent);
+                            Dsd.ToViewportCoordinates(ref x2, ref y2, parent);
 
                             // ha a pontnak még nincs vezetéke, folyik a vezetékrajzolás, le van nyomva a bal egérgomb,
                             // és a két pont nem esik egybe
-                            if (point._f47eb_ == null && Dsd.SignalLineInProgress && Dsd.IsLeftMouseDown && (x1 != x2 || y1 != y2))
+                            if (point.SignalLine == null && Dsd.SignalLineInProgress && Dsd.IsLeftMouseDown && (x1 != x2 || y1 != y2))
                             {
                                 // The coordinates were changed to DSD values above, so they are
                                 // reset to local values before being converted again below.
@@ -816,9 +816,9 @@ namespace FS5FunctionDiagram
                                 }
                                 
                                 // DSD-koordináták meghatározása
-                                if (!Dsd._f4722_(ref x1, ref y1, point.Parent))
+                                if (!Dsd.ToViewportCoordinates(ref x1, ref y1, point.Parent))
                                     return -1;
-                                if (!Dsd._f4722_(ref x2, ref y2, parent))
+                                if (!Dsd.ToViewportCoordinates(ref x2, ref y2, parent))
                                     return -1;
                                 // középpont kiszámolása
                                 double x3 = (x1 + x2) / 2.0;
@@ -869,7 +869,7 @@ namespace FS5FunctionDiagram
                                 line.insertPoint(newPoint2, 2);
 
                                 // vezetékek frissítése
-                                try { foreach (SignalLineGraphic actLine in Dsd.SignalLines) actLine._f47dd_(); }
+                                try { foreach (SignalLineGraphic actLine in Dsd.SignalLines) actLine.UpdateBounds(); }
                                 catch (DsdException)
                                 {
                                     MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard.");
@@ -956,7 +956,7 @@ namespace FS5FunctionDiagram
         {
             // A node is treated as one area with no edges or handles, which fits that it cannot be
             // resized.
-            if (_f3938_(x, y)) return Positions.Inside;
+            if (IsPointInside(x, y)) return Positions.Inside;
             return Positions.Outside;
         }
 

@@ -12,7 +12,7 @@ namespace FS5FunctionDiagram
     /// <summary>
     /// Represents a text. 
     /// </summary>
-    class _c2a9_ : Primitive
+    class PrimitiveText : Primitive
     {
         /// <summary>
         /// Shared by every TextElement; draw sets its trimming to EllipsisCharacter, so each later
@@ -31,7 +31,7 @@ namespace FS5FunctionDiagram
         const double smallerFontFactor = (0.85);    // factor for reducing font within labels
 
         //constructor
-        internal _c2a9_(double x, double y, double width, double height, GraphicStyle style, String text, System.Drawing.Font font, DSD dsd)
+        internal PrimitiveText(double x, double y, double width, double height, GraphicStyle style, String text, System.Drawing.Font font, DSD dsd)
         {
             // Resets the shared format to EllipsisPath; the next draw call switches it back to
             // EllipsisCharacter.

@@ -10,7 +10,7 @@ namespace FS5FunctionDiagram
     /// <summary>
     /// Draws an ellipse.
     /// </summary>
-    class _c2a7_ : Primitive
+    class PrimitiveEllipse : Primitive
     {
         /// <summary>
         /// Constructor of primitive ellipse.
@@ -20,7 +20,7 @@ namespace FS5FunctionDiagram
         /// <param name="width">Width of the ellipse.</param>
         /// <param name="height">Height of the ellipse.</param>
         /// <param name="style">Style.</param>
-        internal _c2a7_(double x, double y, double width, double height, GraphicStyle style)
+        internal PrimitiveEllipse(double x, double y, double width, double height, GraphicStyle style)
         {
             this.x = x;
             this.y = y;
@@ -29,7 +29,7 @@ namespace FS5FunctionDiagram
             Style = style;
         }
 
-        internal _c2a7_(double x, double y, double width, double height, GraphicStyle style, bool convertToCirc)
+        internal PrimitiveEllipse(double x, double y, double width, double height, GraphicStyle style, bool convertToCirc)
             : this(x, y, width, height, style)
         {
             ConvertToCirc = convertToCirc;

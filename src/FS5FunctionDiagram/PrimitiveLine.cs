@@ -12,7 +12,7 @@ namespace FS5FunctionDiagram
      /// <summary>
     /// Draws a line.
     /// </summary>
-    class _c2a5_ : Primitive
+    class PrimitiveLine : Primitive
     {
         private double x2;
         private double y2;
@@ -47,7 +47,7 @@ namespace FS5FunctionDiagram
         /// <param name="x2">X coordinate of the second point.</param>
         /// <param name="y2">Y coordinate of the second point.</param>
         /// <param name="style">Style of the line.</param>
-        internal _c2a5_(double x, double y, double x2, double y2, GraphicStyle style)
+        internal PrimitiveLine(double x, double y, double x2, double y2, GraphicStyle style)
         {
             this.x = x;
             this.y = y;

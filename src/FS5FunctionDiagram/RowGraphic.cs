@@ -45,9 +45,9 @@ namespace FS5FunctionDiagram
         internal RowGraphic(double x, double y, double width, double height, DSD dsd)
             : base(x,y,width,height, dsd)
         {
-            DescriptionColumnGraphic = new DescriptionColumnGraphic(x: x, y: 0, width: dsd.DescriptionColumnCount * dsd.DescriptionColumnWidth, height: dsd._f46d2_, dsd: dsd);
+            DescriptionColumnGraphic = new DescriptionColumnGraphic(x: x, y: 0, width: dsd.DescriptionColumnCount * dsd.DescriptionColumnWidth, height: dsd.RowHeight, dsd: dsd);
 
-            DiagramColumnGraphic = new DiagramColumnGraphic(x: x + dsd.DescriptionColumnCount * dsd.DescriptionColumnWidth, y: 0, width: dsd.StepCount * dsd.StepWidth, height: dsd._f46d2_, dsd: dsd);
+            DiagramColumnGraphic = new DiagramColumnGraphic(x: x + dsd.DescriptionColumnCount * dsd.DescriptionColumnWidth, y: 0, width: dsd.StepCount * dsd.StepWidth, height: dsd.RowHeight, dsd: dsd);
 
             Selectable = false;
             Moveable = false;
@@ -296,7 +296,7 @@ namespace FS5FunctionDiagram
                 else
                 {
                     for (int i = columns; i < value; i++)
-                        addSubObject(new TextboxGraphic(i * Dsd.DescriptionColumnWidth, 0, Dsd.DescriptionColumnWidth, Dsd._f46d2_, i, Dsd));
+                        addSubObject(new TextboxGraphic(i * Dsd.DescriptionColumnWidth, 0, Dsd.DescriptionColumnWidth, Dsd.RowHeight, i, Dsd));
 
                 }
                 this.Width = value * Dsd.DescriptionColumnWidth;
@@ -344,7 +344,7 @@ namespace FS5FunctionDiagram
             Selectable = false;
             for (int i = 0; i < dsd.DescriptionColumnCount; i++)
             {
-                TextboxGraphic tbox = new TextboxGraphic(i * dsd.DescriptionColumnWidth, 0, dsd.DescriptionColumnWidth, dsd._f46d2_, i, dsd);
+                TextboxGraphic tbox = new TextboxGraphic(i * dsd.DescriptionColumnWidth, 0, dsd.DescriptionColumnWidth, dsd.RowHeight, i, dsd);
                 addSubObject(tbox);
             }
             columns = dsd.DescriptionColumnCount;

@@ -24,7 +24,7 @@ namespace FS5FunctionDiagram
         private double xCenterRel, yCenterRel;
         //static general sign width, heigth
         private static double signSize = 20d;
-        public static double _f47b4_
+        public static double SignSize
         {
             get { return SignalGraphic.signSize; }
         }
@@ -32,17 +32,17 @@ namespace FS5FunctionDiagram
         {
             get { return slpConnector; }
         }
-        internal bool _fc7d_
+        internal bool ShowText
         {
             get { return showText; }
             set { showText = value; }
         }
-        internal double _f47b6_
+        internal double RelativeCenterY
         {
             get { return yCenterRel; }
             set { yCenterRel = value; }
         }
-        internal double _f47b7_
+        internal double RelativeCenterX
         {
             get { return xCenterRel; }
             set { xCenterRel = value; }
@@ -56,7 +56,7 @@ namespace FS5FunctionDiagram
             get { return hideBasicDescription; }
             set { hideBasicDescription = value; }
         }
-        internal TextboxGraphic _f47b8_
+        internal TextboxGraphic DescriptionBox
         {
             get { return descriptionBox; }
         }
@@ -71,22 +71,22 @@ namespace FS5FunctionDiagram
         }
         //construktor
         internal SignalGraphic(double x, double y, double width, double height, DSD dsd, SignalType type)
-            : base(x - _f47b4_ / 2, y - _f47b4_ / 2, width, height, dsd)
+            : base(x - SignSize / 2, y - SignSize / 2, width, height, dsd)
         {
             //pass type
             this.type = type;
             //not resizeable
             this.Resizable = false;
             //create connector
-            slpConnector = new SignalLinePointGraphic(_f47b4_ / 2, _f47b4_, dsd);
+            slpConnector = new SignalLinePointGraphic(SignSize / 2, SignSize, dsd);
             //add to subobject
             addSubObject(slpConnector);
             //set type to input
-            slpConnector._f47ea_ = true;
+            slpConnector.IsSignalConnector = true;
             //calc central x position
             xCenterRel = x / dsd.StepWidth;
             //calc central y position
-            yCenterRel = y / dsd._f46d2_;
+            yCenterRel = y / dsd.RowHeight;
         }
 
         #region clone, read/write, xml
@@ -137,12 +137,12 @@ namespace FS5FunctionDiagram
                     // This looks the sub object up in CloneDic, so every sub object clone must
                     // have registered itself there by this point. Otherwise the cast yields null
                     // and the clone loses its caption or connector reference.
-                    if (obj == _f47b8_) clone.descriptionBox = CloneDic[obj] as TextboxGraphic;
+                    if (obj == DescriptionBox) clone.descriptionBox = CloneDic[obj] as TextboxGraphic;
                     else if (obj == slpConnector) clone.slpConnector = CloneDic[obj] as SignalLinePointGraphic;
                 }
                 // Without cloneAll the clone's connector drops this link reference. The clone then
                 // is not tied to the original's signal line.
-                if (!cloneAll) clone.slpConnector._f47e8_ = null;
+                if (!cloneAll) clone.slpConnector.ConnectionParentLine = null;
                 // The clone is registered only after all sub objects are done. A cycle back to
                 // this object during the loop would therefore not find it.
                 CloneDic.Add(this, clone);
@@ -677,24 +677,24 @@ namespace FS5FunctionDiagram
                 // with signSize 20 gives the connector at (30, 24) and a 60 by 24 box.
                 if (this.type == SignalType.TwoHand)
                 {
-                    slpConnector.X = _f47b4_ * 1.5;
-                    slpConnector.Y = _f47b4_ * 1.2;
-                    Width = _f47b4_ * 3;
-                    Height = _f47b4_ * 1.2;
+                    slpConnector.X = SignSize * 1.5;
+                    slpConnector.Y = SignSize * 1.2;
+                    Width = SignSize * 3;
+                    Height = SignSize * 1.2;
                 }
                 else if (this.type == SignalType.Selection1 || this.type == SignalType.Selection2)
                 {
                     // Selection symbols keep their current width and height. The connector is at x
                     // 20 (Selection2: 19), and y is 30 minus two thirds of the point diameter,
                     // under the rim drawn shifted by the label size.
-                    slpConnector.X = (_f47b4_) + (this.type == SignalType.Selection2 ? -1 : 0);
-                    slpConnector.Y = _f47b4_ * 1.5 - (SignalLinePointGraphic.PointDiameter / 3 * 2);
+                    slpConnector.X = (SignSize) + (this.type == SignalType.Selection2 ? -1 : 0);
+                    slpConnector.Y = SignSize * 1.5 - (SignalLinePointGraphic.PointDiameter / 3 * 2);
                 }
                 else
                 {
-                    slpConnector.X = _f47b4_ / 2;
-                    slpConnector.Y = _f47b4_;
-                    Width = Height = _f47b4_;
+                    slpConnector.X = SignSize / 2;
+                    slpConnector.Y = SignSize;
+                    Width = Height = SignSize;
                 }
                 return true;
             }
@@ -713,21 +713,21 @@ namespace FS5FunctionDiagram
             // A click starts a signal line from this sign only while drawing lines, when the click
             // hits the sign and the connector has no line yet. Any current selection must also be
             // something other than a line point, or a line point whose owning line exists and that
-            // is either free of the _f47ee_ and _f47ef_ flags or flagged _f47ea_ or _f47e9_.
+            // is either free of the IsFirstPoint and IsLastPoint flags or flagged IsSignalConnector or IsSignalLineConnectionPoint.
             if (
-              Dsd.Mode == _f4809_.DrawSignalLine &&
-              _f3938_(x, y) &&
-              Connector._f47eb_ == null &&
+              Dsd.Mode == EditMode.DrawSignalLine &&
+              IsPointInside(x, y) &&
+              Connector.SignalLine == null &&
               (
                 Dsd.SelectedObject == null ||
                 !(Dsd.SelectedObject is SignalLinePointGraphic) ||
                 (
-                  (Dsd.SelectedObject as SignalLinePointGraphic)._f47eb_ != null &&
+                  (Dsd.SelectedObject as SignalLinePointGraphic).SignalLine != null &&
                   (
-                    (!(Dsd.SelectedObject as SignalLinePointGraphic)._f47ee_ &&
-                    !(Dsd.SelectedObject as SignalLinePointGraphic)._f47ef_) ||
-                      (Dsd.SelectedObject as SignalLinePointGraphic)._f47ea_ ||
-                      (Dsd.SelectedObject as SignalLinePointGraphic)._f47e9_
+                    (!(Dsd.SelectedObject as SignalLinePointGraphic).IsFirstPoint &&
+                    !(Dsd.SelectedObject as SignalLinePointGraphic).IsLastPoint) ||
+                      (Dsd.SelectedObject as SignalLinePointGraphic).IsSignalConnector ||
+                      (Dsd.SelectedObject as SignalLinePointGraphic).IsSignalLineConnectionPoint
                   )
                 )
               )
@@ -742,16 +742,16 @@ namespace FS5FunctionDiagram
 
         protected internal override int LeftMouseUp(double x, double y)
         {
-            if (Dsd.SelectedObject != null && Dsd.SelectedObject == this && Dsd.Mode == _f4809_.Move)
+            if (Dsd.SelectedObject != null && Dsd.SelectedObject == this && Dsd.Mode == EditMode.Move)
             {
                 // When the move is not confirmed, base handling takes over and the sign stays
                 // where it was.
-                if (!Dsd._f46cb_) return base.LeftMouseUp(x, y);
+                if (!Dsd.IsMouseMoving) return base.LeftMouseUp(x, y);
 
                 double xAbs = x, yAbs = y;
                 // This needs absolute coordinates. If the conversion against the parent fails, the
                 // drop is refused.
-                if (!Dsd._f4722_(ref xAbs, ref yAbs, this.parent)) return -1;
+                if (!Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this.parent)) return -1;
 
                 GraphicObject objOfY = null;
                 double absuluteYParentStep = .0;
@@ -764,13 +764,13 @@ namespace FS5FunctionDiagram
                 }
                 catch (Exception e)
                 {
-                    Dsd._f46c5_ = false;
+                    Dsd.IsEditable = false;
                     return -1;
                 }
 
                 // This call runs before any change to position or parent.
-                Dsd._f4709_();
-                if (Dsd._f46c5_ && Dsd._f46cb_)
+                Dsd.SaveUndoState();
+                if (Dsd.IsEditable && Dsd.IsMouseMoving)
                 {
                     // On a parent change, both parents' absolute Y values are taken. The sign's
                     // relative y is then reduced by their difference, so it stays at the dropped
@@ -780,8 +780,8 @@ namespace FS5FunctionDiagram
                     {//parent changed
                         double yold = parent.Y, ynew = objOfY.Y;
                         double dummy = 0;
-                        Dsd._f4722_(ref dummy, ref yold, this.parent);
-                        Dsd._f4722_(ref dummy, ref ynew, objOfY);
+                        Dsd.ToViewportCoordinates(ref dummy, ref yold, this.parent);
+                        Dsd.ToViewportCoordinates(ref dummy, ref ynew, objOfY);
                         if (Parent != null) Parent.Subobjects.Remove(this);
                         Parent = null;
                         objOfY.addSubObject(this);
@@ -795,13 +795,13 @@ namespace FS5FunctionDiagram
                     this.y += yPlus - Dsd.AnchorY;
                     this.y -= absuluteYParentStep;
 
-                    if (_fc7d_)
+                    if (ShowText)
                     {
-                        double __immediateXT = _f47b8_.X;
-                        double __immediateYT = _f47b8_.Y;
+                        double __immediateXT = DescriptionBox.X;
+                        double __immediateYT = DescriptionBox.Y;
                         double __dummy = 0.0;
 
-                        Dsd._f4722_(ref __immediateXT, ref __immediateYT, this);
+                        Dsd.ToViewportCoordinates(ref __immediateXT, ref __immediateYT, this);
 
                         // A caption dragged more than 10 units past the drawing origin is pulled
                         // back onto the origin, converted into this sign's coordinates.
@@ -809,34 +809,34 @@ namespace FS5FunctionDiagram
                         {
                             __immediateXT = Dsd.Viewport.X;
                             Dsd.Viewport.calculateCoordinatesForGraphicObject(this, ref __immediateXT, ref __dummy);
-                            _f47b8_.X = __immediateXT;
+                            DescriptionBox.X = __immediateXT;
                         }
                         if (__immediateYT < (Dsd.Viewport.Y - 10))
                         {
                             __immediateYT = Dsd.Viewport.Y;
                             Dsd.Viewport.calculateCoordinatesForGraphicObject(this, ref __dummy, ref __immediateYT);
-                            _f47b8_.Y = __immediateYT;
+                            DescriptionBox.Y = __immediateYT;
                         }
                     }
-                    Dsd._f46e4_(Cursors.Arrow);
+                    Dsd.OnCursorChange(Cursors.Arrow);
                 }
                 else return base.LeftMouseUp(x, y);
 
-                Dsd.Mode = _f4809_.Select;
+                Dsd.Mode = EditMode.Select;
                 // Primitives are rebuilt before the centres are refreshed. The centres always use
                 // half the base sign size, not the rebuilt width.
                 this.Resize();
-                xCenterRel = (this.x + _f47b4_ / 2) / Dsd.StepWidth;
-                yCenterRel = (this.y + _f47b4_ / 2) / Dsd._f46d2_;
+                xCenterRel = (this.x + SignSize / 2) / Dsd.StepWidth;
+                yCenterRel = (this.y + SignSize / 2) / Dsd.RowHeight;
 
                 // A connected line must follow the moved connector. All lines are then refreshed
                 // because other lines may depend on it.
-                if (slpConnector != null && slpConnector._f47eb_ != null)
+                if (slpConnector != null && slpConnector.SignalLine != null)
                 {
-                    slpConnector._f47eb_._f47dd_();
+                    slpConnector.SignalLine.UpdateBounds();
                     try
                     {
-                        Dsd.SignalLines.ForEach(slg => slg._f47dd_());
+                        Dsd.SignalLines.ForEach(slg => slg.UpdateBounds());
                     }
                     catch (DataStructureCorruptedException)
                     {
@@ -857,7 +857,7 @@ namespace FS5FunctionDiagram
             if (res != 0) return res;
             // The dialog opens on a double click inside the sign in mode 0, or in Move mode when
             // no move is confirmed.
-            if (_f3938_(x, y) && (Dsd.Mode == 0 || Dsd.Mode == _f4809_.Move && !Dsd._f46cb_))
+            if (IsPointInside(x, y) && (Dsd.Mode == 0 || Dsd.Mode == EditMode.Move && !Dsd.IsMouseMoving))
             {
                 if (Dsd.SelectedObject != null && Dsd.SelectedObject != this)
                 {
@@ -870,26 +870,26 @@ namespace FS5FunctionDiagram
                 // untouched.
                 if (dialog.ShowDialog() == DialogResult.OK && dialog.SignalType != SignalType.None)
                 {
-                    Dsd._f4709_();
+                    Dsd.SaveUndoState();
                     // The layout is chosen from the dialog's new type before the type field is
                     // overwritten. The sizes match those used in createFromXML.
                     if (dialog.SignalType == SignalType.TwoHand)
                     {
-                        slpConnector.X = _f47b4_ * 1.5;
-                        slpConnector.Y = _f47b4_ * 1.2;
-                        Width = _f47b4_ * 3;
-                        Height = _f47b4_ * 1.2;
+                        slpConnector.X = SignSize * 1.5;
+                        slpConnector.Y = SignSize * 1.2;
+                        Width = SignSize * 3;
+                        Height = SignSize * 1.2;
                     }
                     else if (dialog.SignalType == SignalType.Selection1 || dialog.SignalType == SignalType.Selection2)
                     {
-                        slpConnector.X = (_f47b4_) + (dialog.SignalType == SignalType.Selection2 ? -1 : 0);
-                        slpConnector.Y = _f47b4_ * 1.5 - (SignalLinePointGraphic.PointDiameter / 3 * 2);
+                        slpConnector.X = (SignSize) + (dialog.SignalType == SignalType.Selection2 ? -1 : 0);
+                        slpConnector.Y = SignSize * 1.5 - (SignalLinePointGraphic.PointDiameter / 3 * 2);
                     }
                     else
                     {
-                        slpConnector.X = _f47b4_ / 2;
-                        slpConnector.Y = _f47b4_;
-                        Width = Height = _f47b4_;
+                        slpConnector.X = SignSize / 2;
+                        slpConnector.Y = SignSize;
+                        Width = Height = SignSize;
                     }
                     this.type = dialog.SignalType;
                     showText = dialog.SignalValue;
@@ -904,11 +904,11 @@ namespace FS5FunctionDiagram
                             {
                                 // A new caption sits above the sign: with signSize 20 it starts at
                                 // (-10, -30) and is 40 by 20. The flag set next marks it as this
-                                // sign's caption for _f47bb_.
+                                // sign's caption for RebindSubobjects.
                                 descriptionBox = new TextboxGraphic(-SignalGraphic.signSize / 2, -SignalGraphic.signSize * 1.5, SignalGraphic.signSize * 2, SignalGraphic.signSize, -1, Dsd);
                                 descriptionBox.IsSignalDescription = true;
                             }
-                            addSubObject(_f47b8_);
+                            addSubObject(DescriptionBox);
                         }
                     }
                     else
@@ -932,41 +932,41 @@ namespace FS5FunctionDiagram
         {
             // This uses the same connect rule as LeftMouseDown, so the connect cursor appears
             // exactly where a click would start a line.
-            if (Dsd.Mode == _f4809_.DrawSignalLine &&
-              _f3938_(x, y) &&
-              Connector._f47eb_ == null &&
+            if (Dsd.Mode == EditMode.DrawSignalLine &&
+              IsPointInside(x, y) &&
+              Connector.SignalLine == null &&
                 (Dsd.SelectedObject == null ||
                 !(Dsd.SelectedObject is SignalLinePointGraphic) ||
                 (
-                  (Dsd.SelectedObject as SignalLinePointGraphic)._f47eb_ != null &&
+                  (Dsd.SelectedObject as SignalLinePointGraphic).SignalLine != null &&
                   (
-                    (!(Dsd.SelectedObject as SignalLinePointGraphic)._f47ee_ &&
-                    !(Dsd.SelectedObject as SignalLinePointGraphic)._f47ef_) ||
-                      (Dsd.SelectedObject as SignalLinePointGraphic)._f47ea_ ||
-                      (Dsd.SelectedObject as SignalLinePointGraphic)._f47e9_
+                    (!(Dsd.SelectedObject as SignalLinePointGraphic).IsFirstPoint &&
+                    !(Dsd.SelectedObject as SignalLinePointGraphic).IsLastPoint) ||
+                      (Dsd.SelectedObject as SignalLinePointGraphic).IsSignalConnector ||
+                      (Dsd.SelectedObject as SignalLinePointGraphic).IsSignalLineConnectionPoint
                   )
                 )
               ))
             {
-                Dsd._f46e4_(DSD.ConnectCursor);
+                Dsd.OnCursorChange(DSD.ConnectCursor);
                 return 1;
             }
-            else if (Dsd.Mode == _f4809_.Move)
+            else if (Dsd.Mode == EditMode.Move)
             {
                 if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
                 {
                     double xAbs = x - this.x, yAbs = y - this.y;
-                    Dsd._f4722_(ref xAbs, ref yAbs, this);
+                    Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this);
                     // The sign may not be dragged more than 10 units left of or above the drawing
                     // origin. Outside that, the move is flagged as not allowed and base handling
                     // runs.
                     if (xAbs < (Dsd.Viewport.X - 10) || yAbs < (Dsd.Viewport.Y - 10))
                     {
-                        Dsd._f46c5_ = false;
+                        Dsd.IsEditable = false;
                         return base.MouseMove(x, y);
                     }
-                    Dsd._f46c5_ = true;
-                    Dsd._f46e4_(Cursors.SizeAll);
+                    Dsd.IsEditable = true;
+                    Dsd.OnCursorChange(Cursors.SizeAll);
                     updatePreviewPrimitives(x, y);
                     return 1;
                 }
@@ -984,17 +984,17 @@ namespace FS5FunctionDiagram
                     // the type index.
                     if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)
                     {
-                        Dsd._f4709_();
+                        Dsd.SaveUndoState();
                         if (slpConnector != null)
                         {
-                            if (slpConnector._f47eb_ != null)
+                            if (slpConnector.SignalLine != null)
                             {
-                                slpConnector._f47eb_.deleteSignalLine();
+                                slpConnector.SignalLine.deleteSignalLine();
                             }
                             this.removeFromParent();
-                            if (_fc7d_ && Dsd.TypeDic.ContainsKey(_f47b8_.GetType()))
+                            if (ShowText && Dsd.TypeDic.ContainsKey(DescriptionBox.GetType()))
                             {
-                                Dsd.TypeDic[_f47b8_.GetType()].Remove(_f47b8_);
+                                Dsd.TypeDic[DescriptionBox.GetType()].Remove(DescriptionBox);
                             }
                             if (Dsd.TypeDic.ContainsKey(GetType()))
                             {
@@ -1043,7 +1043,7 @@ namespace FS5FunctionDiagram
         /// This adds the primitives for one symbol of the given type at x, y to prim. A null list
         /// draws nothing, and an unknown type adds nothing.
         /// </summary>
-        internal static void _f47ba_(List<Primitive> prim, double x, double y, SignalType sigType, bool selected, Color color, DSD dsd)
+        internal static void AddSignPrimitives(List<Primitive> prim, double x, double y, SignalType sigType, bool selected, Color color, DSD dsd)
         {
             if (prim == null) return;
 
@@ -1068,11 +1068,11 @@ namespace FS5FunctionDiagram
 
             // The shared styles are copied before their colours are set, so tinting one sign does
             // not recolour others.
-            GraphicStyle selectedStyle = DSD._c29f_.BlackFrameWhiteStyle.Clone();
+            GraphicStyle selectedStyle = DSD.Styles.BlackFrameWhiteStyle.Clone();
             selectedStyle.BorderColor = color;
-            GraphicStyle normalStyle = DSD._c29f_.GrayLine1.Clone();
+            GraphicStyle normalStyle = DSD.Styles.GrayLine1.Clone();
             normalStyle.BorderColor = color;
-            GraphicStyle fillStyle = DSD._c29f_.SelectionStyleBorder.Clone();
+            GraphicStyle fillStyle = DSD.Styles.SelectionStyleBorder.Clone();
             fillStyle.BorderColor = fillStyle._f3957_ = color;
 
             GraphicStyle rim = selected ? selectedStyle : normalStyle;
@@ -1080,96 +1080,96 @@ namespace FS5FunctionDiagram
             switch (sigType)
             {
                 case SignalType.On:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new _c2a5_(x + radius, y, x + radius, diameter + y, fillStyle));//arrow
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveLine(x + radius, y, x + radius, diameter + y, fillStyle));//arrow
                     break;
                 case SignalType.Off:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveEllipse(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
                     break;
                 case SignalType.OnOff:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
-                    prim.Add(new _c2a5_(x + radius, y + gap, x + radius, diameter + y - gap, fillStyle));//arrow
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveEllipse(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
+                    prim.Add(new PrimitiveLine(x + radius, y + gap, x + radius, diameter + y - gap, fillStyle));//arrow
                     break;
                 case SignalType.Touch:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
-                    prim.Add(new _c2a5_(x + radius, y + radius - chordY, x + radius, y + diameter - gap, fillStyle));//arrow
-                    prim.Add(new _c2a5_(x + radius - halfChord, y + radius - chordY, x + radius + halfChord, y + radius - chordY, fillStyle));//3 1 hand
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveEllipse(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle
+                    prim.Add(new PrimitiveLine(x + radius, y + radius - chordY, x + radius, y + diameter - gap, fillStyle));//arrow
+                    prim.Add(new PrimitiveLine(x + radius - halfChord, y + radius - chordY, x + radius + halfChord, y + radius - chordY, fillStyle));//3 1 hand
                     break;
                 case SignalType.Auto:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new _c2a5_(x + radius - hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat left
-                    prim.Add(new _c2a5_(x + radius + hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat right
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveLine(x + radius - hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat left
+                    prim.Add(new PrimitiveLine(x + radius + hatHalf, y + radius + hatY, x + radius, y, fillStyle));//hat right
                     // The hat sides are intersected with the horizontal line at 1.2 radius below
                     // the top. The two intersection points give the cross bar.
                     GraphicObject.intersectionPoint(x + radius - hatHalf, y + radius + hatY, x + radius, y, x, radius * 1.2 + y, diameter + x, y + radius * 1.2, ref x1, ref y1);
                     GraphicObject.intersectionPoint(x + radius + hatHalf, y + radius + hatY, x + radius, y, x, radius * 1.2 + y, diameter + x, y + radius * 1.2, ref x2, ref y2);
-                    prim.Add(new _c2a5_(x1, y1, x2, y2, fillStyle));//intersection line
+                    prim.Add(new PrimitiveLine(x1, y1, x2, y2, fillStyle));//intersection line
                     break;
                 case SignalType.TwoHand:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim1
-                    prim.Add(new _c2a7_(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle1
-                    prim.Add(new _c2a7_(x + radius * 4, y, diameter, diameter, rim));//rim2
-                    prim.Add(new _c2a7_(x + radius * 4 + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle2
-                    prim.Add(new _c2a5_(x + radius, y + radius - chordY, x + radius, y + diameter - gap, fillStyle));//arrow1
-                    prim.Add(new _c2a5_(x + radius - halfChord, y + radius - chordY, x + radius + halfChord, y + radius - chordY, fillStyle));//1 hand
-                    prim.Add(new _c2a5_(radius * 4 + x + radius, y + radius - chordY, radius * 4 + x + radius, y + diameter - gap, fillStyle));//arrow2
-                    prim.Add(new _c2a5_(radius * 4 + x + radius - halfChord, y + radius - chordY, radius * 4 + x + radius + halfChord, y + radius - chordY, fillStyle));//2 hand
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim1
+                    prim.Add(new PrimitiveEllipse(x + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle1
+                    prim.Add(new PrimitiveEllipse(x + radius * 4, y, diameter, diameter, rim));//rim2
+                    prim.Add(new PrimitiveEllipse(x + radius * 4 + gap, y + gap, diameter - gap * 2, diameter - gap * 2, rim));//inner circle2
+                    prim.Add(new PrimitiveLine(x + radius, y + radius - chordY, x + radius, y + diameter - gap, fillStyle));//arrow1
+                    prim.Add(new PrimitiveLine(x + radius - halfChord, y + radius - chordY, x + radius + halfChord, y + radius - chordY, fillStyle));//1 hand
+                    prim.Add(new PrimitiveLine(radius * 4 + x + radius, y + radius - chordY, radius * 4 + x + radius, y + diameter - gap, fillStyle));//arrow2
+                    prim.Add(new PrimitiveLine(radius * 4 + x + radius - halfChord, y + radius - chordY, radius * 4 + x + radius + halfChord, y + radius - chordY, fillStyle));//2 hand
 
                     // Both hats meet at one apex midway between the two rims: with signSize 20
                     // that is at (30, 24), relative to x, y.
                     x1 = diameter + radius;
                     y1 = diameter * 1.2;
-                    prim.Add(new _c2a5_(x + radius, y + diameter, x + x1, y + y1, fillStyle));//hat1
-                    prim.Add(new _c2a5_(radius * 4 + x + radius, y + diameter, x + x1, y + y1, fillStyle));//hat2
+                    prim.Add(new PrimitiveLine(x + radius, y + diameter, x + x1, y + y1, fillStyle));//hat1
+                    prim.Add(new PrimitiveLine(radius * 4 + x + radius, y + diameter, x + x1, y + y1, fillStyle));//hat2
                     break;
                 case SignalType.Selection1:
                     Size size = (TextRenderer.MeasureText("E", arrowFont));
                     // The whole selection symbol is shifted right and down by the label size to
                     // leave room for the labels at its left and top.
                     x += size.Width; y += (size.Height / 2);
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new _c2a5_(x + diameter - arrowInset, y + arrowInset, x + arrowInset, y + diameter - arrowInset, fillStyle));
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveLine(x + diameter - arrowInset, y + arrowInset, x + arrowInset, y + diameter - arrowInset, fillStyle));
                     GraphicObject.calcArrow(x + arrowInset, y + diameter - arrowInset, x + diameter - arrowInset, y + arrowInset, arrowInset * 2, arrowInset, out x1, out y1, out x2, out y2);
                     prim.Add(new PrimitiveTriangle(x + diameter - arrowInset, y + arrowInset, x1, y1, x2, y2, fillStyle));
-                    prim.Add(new _c2a9_(x - size.Width, y - size.Height, size.Width, size.Height, fillStyle, "E", arrowFont, dsd));
+                    prim.Add(new PrimitiveText(x - size.Width, y - size.Height, size.Width, size.Height, fillStyle, "E", arrowFont, dsd));
                     size = (TextRenderer.MeasureText("A", arrowFont));
-                    prim.Add(new _c2a9_(x + diameter, y - size.Height, size.Width, size.Height, fillStyle, "A", arrowFont, dsd));
+                    prim.Add(new PrimitiveText(x + diameter, y - size.Height, size.Width, size.Height, fillStyle, "A", arrowFont, dsd));
                     break;
                 case SignalType.Selection2:
                     size = (TextRenderer.MeasureText("1", arrowFont));
                     x += size.Width; y += (size.Height / 2);
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
-                    prim.Add(new _c2a5_(x + diameter - arrowInset, y + arrowInset, x + arrowInset, y + diameter - arrowInset, fillStyle));
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveLine(x + diameter - arrowInset, y + arrowInset, x + arrowInset, y + diameter - arrowInset, fillStyle));
                     GraphicObject.calcArrow(x + arrowInset, y + diameter - arrowInset, x + diameter - arrowInset, y + arrowInset, arrowInset * 2, arrowInset, out x1, out y1, out x2, out y2);
                     prim.Add(new PrimitiveTriangle(x + diameter - arrowInset / 1, y + arrowInset / 1, x1, y1, x2, y2, fillStyle));
-                    prim.Add(new _c2a9_(x - size.Width, y + radius - size.Height / 2, size.Width, size.Height, fillStyle, "1", arrowFont, dsd));
+                    prim.Add(new PrimitiveText(x - size.Width, y + radius - size.Height / 2, size.Width, size.Height, fillStyle, "1", arrowFont, dsd));
                     size = (TextRenderer.MeasureText("2", arrowFont));
-                    prim.Add(new _c2a9_(x - size.Width / 2, y + (radius) / 2 - size.Height, size.Width, size.Height, fillStyle, "2", arrowFont, dsd));
+                    prim.Add(new PrimitiveText(x - size.Width / 2, y + (radius) / 2 - size.Height, size.Width, size.Height, fillStyle, "2", arrowFont, dsd));
                     size = (TextRenderer.MeasureText("3", arrowFont));
-                    prim.Add(new _c2a9_(x + radius - size.Width / 2, y - size.Height, size.Width, size.Height, fillStyle, "3", arrowFont, dsd));
+                    prim.Add(new PrimitiveText(x + radius - size.Width / 2, y - size.Height, size.Width, size.Height, fillStyle, "3", arrowFont, dsd));
                     size = (TextRenderer.MeasureText("4", arrowFont));
-                    prim.Add(new _c2a9_(x + radius * 0.75 + size.Width, y + (radius) / 2 - size.Height, size.Width, size.Height, fillStyle, "4", arrowFont, dsd));
+                    prim.Add(new PrimitiveText(x + radius * 0.75 + size.Width, y + (radius) / 2 - size.Height, size.Width, size.Height, fillStyle, "4", arrowFont, dsd));
                     size = (TextRenderer.MeasureText("5", arrowFont));
-                    prim.Add(new _c2a9_(x + diameter * 1.05, y + radius - size.Height / 2, size.Width, size.Height, fillStyle, "5", arrowFont, dsd));
+                    prim.Add(new PrimitiveText(x + diameter * 1.05, y + radius - size.Height / 2, size.Width, size.Height, fillStyle, "5", arrowFont, dsd));
                     break;
                 case SignalType.EmergencyStop:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
                     // The filled dot is centred in the rim. With signSize 20 its offset is (10 +
                     // 3) / 2 = 6.5 and its size is 7, so its middle is at 6.5 + 3.5 = 10, the rim
                     // centre.
-                    prim.Add(new _c2a7_(x + (radius + 3) / 2, y + (radius + 3) / 2, radius - 3, radius - 3, fillStyle));//arrow
+                    prim.Add(new PrimitiveEllipse(x + (radius + 3) / 2, y + (radius + 3) / 2, radius - 3, radius - 3, fillStyle));//arrow
                     break;
                 case SignalType.EmergencyCircle:
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
                     break;
                 case SignalType.EmergencyFCircle:
                     // The filled circle copies its border colour into the fill only when
                     // unselected. The selection style keeps its own fill.
                     if (!selected) rim._f3957_ = rim.BorderColor;
-                    prim.Add(new _c2a7_(x, y, diameter, diameter, rim));//rim
+                    prim.Add(new PrimitiveEllipse(x, y, diameter, diameter, rim));//rim
                     break;
             }
         }
@@ -1178,32 +1178,32 @@ namespace FS5FunctionDiagram
         {
             // The sign also counts as selected while its own caption is selected and _f46cf_ is
             // set.
-            Boolean selected = Dsd.SelectedObject != null && (Dsd.SelectedObject == this || (_f47b8_ != null && Dsd.SelectedObject == _f47b8_ && Dsd.IsLeftMouseDown));
-            _f47ba_(prim, x, y, type, selected, color, Dsd);
+            Boolean selected = Dsd.SelectedObject != null && (Dsd.SelectedObject == this || (DescriptionBox != null && Dsd.SelectedObject == DescriptionBox && Dsd.IsLeftMouseDown));
+            AddSignPrimitives(prim, x, y, type, selected, color, Dsd);
         }
 
         private void createPrimitives(List<Primitive> prim, double xAbs, double yAbs) //for selection designation of input and output points must be sugested
         {
-            Boolean selected = Dsd.SelectedObject != null && (Dsd.SelectedObject == this || (_f47b8_ != null && Dsd.SelectedObject == _f47b8_ && Dsd.IsLeftMouseDown));
-            _f47ba_(prim, xAbs, yAbs, type, selected, color, Dsd);
+            Boolean selected = Dsd.SelectedObject != null && (Dsd.SelectedObject == this || (DescriptionBox != null && Dsd.SelectedObject == DescriptionBox && Dsd.IsLeftMouseDown));
+            AddSignPrimitives(prim, xAbs, yAbs, type, selected, color, Dsd);
         }
 
         protected internal override void updatePreviewPrimitives(double x, double y)
         {
-            _f4809_ drawMode = Dsd.Mode;
+            EditMode drawMode = Dsd.Mode;
             switch (drawMode)
             {
-                case _f4809_.Move:
+                case EditMode.Move:
                     if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)
                     {
                         double xAbs = x, yAbs = y;
                         // When the move is not allowed, the preview stays at the sign's current
                         // place and a "no" cursor is shown.
-                        if (!Dsd._f46c5_)  //dont move
+                        if (!Dsd.IsEditable)  //dont move
                         {
                             xAbs = this.x;
                             yAbs = this.y;
-                            Dsd._f4722_(ref xAbs, ref yAbs, this.parent);
+                            Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this.parent);
                             try
                             {
                                 createPrimitives(Dsd.Overlays, xAbs, yAbs);
@@ -1216,14 +1216,14 @@ namespace FS5FunctionDiagram
                             {
                                 sub.updatePreviewPrimitives(sub.X + Dsd.AnchorX, sub.Y + Dsd.AnchorY);
                             }
-                            Dsd._f46e4_(Cursors.No);
+                            Dsd.OnCursorChange(Cursors.No);
                         }
                         else
                         {
                             // This uses the absolute cursor minus the grab offset, so the preview
                             // follows the cursor the same way the drop will place the sign.
                             Primitives.Clear();
-                            Dsd._f4722_(ref xAbs, ref yAbs, this.parent);
+                            Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this.parent);
                             double xStart = xAbs, yStart = yAbs;
                             xAbs -= Dsd.AnchorX;
                             yAbs -= Dsd.AnchorY;
@@ -1251,7 +1251,7 @@ namespace FS5FunctionDiagram
                                 }
                                 else
                                 {
-                                    if (obj == _f47b8_)
+                                    if (obj == DescriptionBox)
                                     {
                                         Dsd.Viewport.calculateCoordinatesForGraphicObject(this.Parent, ref xAbs, ref yAbs);
                                         xAbs += -this.x + obj.X + Dsd.AnchorX;
@@ -1278,7 +1278,7 @@ namespace FS5FunctionDiagram
         /// example after loading. Only text boxes flagged by _f4793_ count as the caption. If
         /// several connectors exist, the last one wins.
         /// </summary>
-        internal void _f47bb_()
+        internal void RebindSubobjects()
         {
             this.descriptionBox = null;
             slpConnector = null;
@@ -1296,23 +1296,23 @@ namespace FS5FunctionDiagram
         }
         protected internal override Positions getPosition(double x, double y)
         {
-            if (_f3938_(x, y)) return Positions.Inside;
+            if (IsPointInside(x, y)) return Positions.Inside;
             return Positions.Outside;
         }
-        protected internal override Boolean _f3938_(double x, double y)
+        protected internal override Boolean IsPointInside(double x, double y)
         {
             Boolean res;
             // Ordinary signs are hit-tested on their own box, then on sub objects in local
             // coordinates.
             if (type != SignalType.Selection1 && type != SignalType.Selection2)
             {
-                res = base._f3938_(x, y);
+                res = base.IsPointInside(x, y);
                 if (res) return res;
                 else
                 {
                     foreach (GraphicObject obj in Subobjects)
                     {
-                        if (obj._f3938_((x - X), (y - Y))) return true;
+                        if (obj.IsPointInside((x - X), (y - Y))) return true;
                     }
                     return false;
                 }
@@ -1328,13 +1328,13 @@ namespace FS5FunctionDiagram
                     if (prim.X < mc.x) mc.x = prim.X;
                     if (prim.Y < mc.y) mc.y = prim.Y;
                 });
-                res = base._f3938_(x + (this.x - mc.x), y + (this.y - mc.y));
+                res = base.IsPointInside(x + (this.x - mc.x), y + (this.y - mc.y));
                 if (res) return res;
                 else
                 {
                     foreach (GraphicObject obj in Subobjects)
                     {
-                        if (obj._f3938_((x - this.x), (y - this.y))) return true;
+                        if (obj.IsPointInside((x - this.x), (y - this.y))) return true;
                     }
                     return false;
                 }
@@ -1349,10 +1349,10 @@ namespace FS5FunctionDiagram
         /// </summary>
         protected internal override void removeFromParent()
         {
-            if (slpConnector._f47eb_ != null)
-                slpConnector._f47eb_.deletePoint(slpConnector);
-            if (slpConnector._f47e8_ != null)
-                slpConnector._f47e8_.removeConnector(slpConnector);
+            if (slpConnector.SignalLine != null)
+                slpConnector.SignalLine.deletePoint(slpConnector);
+            if (slpConnector.ConnectionParentLine != null)
+                slpConnector.ConnectionParentLine.removeConnector(slpConnector);
             base.removeFromParent();
         }
         protected internal override void convertToCirc(double xOffset, double yOffset, ref StringBuilder builder)
@@ -1360,10 +1360,10 @@ namespace FS5FunctionDiagram
             foreach (Primitive prim in Primitives)
             {
                 //handle textboxes here
-                if (prim is _c2a9_)
+                if (prim is PrimitiveText)
                 {
                     double xAbs = X, yAbs = Y;
-                    Dsd._f4722_(ref xAbs, ref yAbs, this.Parent);
+                    Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, this.Parent);
                     prim.createCircString((xAbs - X), (yAbs - Y), ref builder);
                 }
                 else prim.createCircString(xOffset, yOffset, ref builder);
@@ -1388,7 +1388,7 @@ namespace FS5FunctionDiagram
                     double xAbs = x, yAbs = y;
                     // If the conversion fails, the bounds stay at zero while the method still
                     // returns true.
-                    if (Dsd._f4722_(ref xAbs, ref yAbs, Parent))
+                    if (Dsd.ToViewportCoordinates(ref xAbs, ref yAbs, Parent))
                     {
                         xmin = xAbs;
                         ymin = yAbs;

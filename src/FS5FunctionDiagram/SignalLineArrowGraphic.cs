@@ -370,14 +370,14 @@ namespace FS5FunctionDiagram
             // The base primitives are dropped, so the arrow is drawn only from its own triangle.
             Primitives.Clear();
 
-            Primitives.Add(new PrimitiveTriangle(x1, y1, x2, y2, x3, y3, DSD._c29f_.SelectionStyleBorder));
+            Primitives.Add(new PrimitiveTriangle(x1, y1, x2, y2, x3, y3, DSD.Styles.SelectionStyleBorder));
 
             // When this arrow is the active object, two extra triangles of other styles are drawn
             // over the normal one.
             if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
             {
-                Primitives.Add(new PrimitiveTriangle(x1, y1, x2, y2, x3, y3, DSD._c29f_.GrayLine1));
-                Primitives.Add(new PrimitiveTriangle(x1, y1, x2, y2, x3, y3, DSD._c29f_.BlackFrameTransparentStyle));
+                Primitives.Add(new PrimitiveTriangle(x1, y1, x2, y2, x3, y3, DSD.Styles.GrayLine1));
+                Primitives.Add(new PrimitiveTriangle(x1, y1, x2, y2, x3, y3, DSD.Styles.BlackFrameTransparentStyle));
             }
         }
                 
@@ -388,10 +388,10 @@ namespace FS5FunctionDiagram
         {
             // Special drawing for the SignalLineArrowGraphic, the grey arrow follows the mouse on the segment
             // during a move operation
-            if (Dsd.Mode == _f4809_.Move && Dsd.SelectedObject != null && Dsd.SelectedObject == this)
+            if (Dsd.Mode == EditMode.Move && Dsd.SelectedObject != null && Dsd.SelectedObject == this)
             {
                 // X, Y should always be inside a segment
-                if (!Dsd._f46cb_) 
+                if (!Dsd.IsMouseMoving) 
                     return;
 
                 /// Convert en absolute coordinates, search the closest segment of the parent SignalLineGraphic
@@ -403,7 +403,7 @@ namespace FS5FunctionDiagram
                 double yClicked = y;
                 // The mouse point is converted relative to the parent line before the closest
                 // segment is searched.
-                Dsd._f4722_(ref xClicked, ref yClicked, parent);
+                Dsd.ToViewportCoordinates(ref xClicked, ref yClicked, parent);
                 ((parent as SignalLineGraphic)).findPointOnPath(ref xClicked, ref yClicked, ref segmentIndex);
                 // parent is assumed to be a SignalLineGraphic here; otherwise slg is null.
                 SignalLineGraphic slg = parent as SignalLineGraphic;
@@ -427,8 +427,8 @@ namespace FS5FunctionDiagram
                         double absYEnd = point2.Y;
                         // Each vertex is converted with its own parent, since the points may
                         // belong to different containers.
-                        Dsd._f4722_(ref absXStart, ref absYStart, point1.Parent);
-                        Dsd._f4722_(ref absXEnd, ref absYEnd, point2.Parent);
+                        Dsd.ToViewportCoordinates(ref absXStart, ref absYStart, point1.Parent);
+                        Dsd.ToViewportCoordinates(ref absXEnd, ref absYEnd, point2.Parent);
 
                         apparentPosition = CalculateApparentPosition(xClicked, yClicked, absXStart, absYStart, absXEnd, absYEnd);
 
@@ -450,7 +450,7 @@ namespace FS5FunctionDiagram
                         // Create the arrow and add it to the previews
                         try
                         {
-                            Dsd.Overlays.Add(new PrimitiveTriangle(nx, ny, nxa1, nya1, nxa2, nya2, DSD._c29f_.BlackLine1));
+                            Dsd.Overlays.Add(new PrimitiveTriangle(nx, ny, nxa1, nya1, nxa2, nya2, DSD.Styles.BlackLine1));
                         }
                         catch (Exception)
                         {
@@ -476,8 +476,8 @@ namespace FS5FunctionDiagram
                         double absYStart = point2.Y;
                         double absXEnd = point1.X;
                         double absYEnd = point1.Y;
-                        Dsd._f4722_(ref absXStart, ref absYStart, point2.Parent);
-                        Dsd._f4722_(ref absXEnd, ref absYEnd, point1.Parent);
+                        Dsd.ToViewportCoordinates(ref absXStart, ref absYStart, point2.Parent);
+                        Dsd.ToViewportCoordinates(ref absXEnd, ref absYEnd, point1.Parent);
 
                         apparentPosition = CalculateApparentPosition(xClicked, yClicked, absXStart, absYStart, absXEnd, absYEnd);
 
@@ -497,7 +497,7 @@ namespace FS5FunctionDiagram
                         {
                             // A failed add leaves only this preview undrawn; the base preview
                             // below is then skipped as well.
-                            Dsd.Overlays.Add(new PrimitiveTriangle(nx, ny, nxa1, nya1, nxa2, nya2, DSD._c29f_.BlackLine1));
+                            Dsd.Overlays.Add(new PrimitiveTriangle(nx, ny, nxa1, nya1, nxa2, nya2, DSD.Styles.BlackLine1));
                         }
                         catch (Exception)
                         {
@@ -521,22 +521,22 @@ namespace FS5FunctionDiagram
         {
             // Returns 1 when this arrow handled the mouse-up, 0 otherwise so other objects may
             // handle it.
-            if (Dsd.Mode == _f4809_.Move && Dsd.SelectedObject != null && Dsd.SelectedObject == this)
+            if (Dsd.Mode == EditMode.Move && Dsd.SelectedObject != null && Dsd.SelectedObject == this)
             {
                 // If the clicked point isn't inside the body of the line (isn't selected), then arrow will able
                 // to follow mouse, but will be on graphical object in the Z order after that of the SignalLineGraphic
                 // body.  So the arrow would uselessly cover it.
                 /// Solution: test if it's a click to select or a click+drag+release.
-                if (!Dsd._f46cb_)
+                if (!Dsd.IsMouseMoving)
                 {
                     // If it's a click
-                    Dsd.Mode = _f4809_.Select;
+                    Dsd.Mode = EditMode.Select;
                     // A plain click only leaves move mode, so the arrow keeps its stored position.
                     return 1;
                 }
 
                 // Remove graphical preview of drawing
-                Dsd._f4709_();
+                Dsd.SaveUndoState();
 
                 // Convert SignalLineArrowGraphic position into two numbers (with the help of parent) : 
                 // the segment and the apparent position
@@ -546,7 +546,7 @@ namespace FS5FunctionDiagram
                 int segmentIndex = -1;
                 double xClicked = x;
                 double yClicked = y;
-                Dsd._f4722_(ref xClicked, ref yClicked, parent);
+                Dsd.ToViewportCoordinates(ref xClicked, ref yClicked, parent);
                 ((parent as SignalLineGraphic)).findPointOnPath(ref xClicked, ref yClicked, ref segmentIndex);
                 SignalLineGraphic slg = parent as SignalLineGraphic;
 
@@ -565,8 +565,8 @@ namespace FS5FunctionDiagram
                         double absYStart = point1.Y;
                         double absXEnd = point2.X;
                         double absYEnd = point2.Y;
-                        Dsd._f4722_(ref absXStart, ref absYStart, point1.Parent);
-                        Dsd._f4722_(ref absXEnd, ref absYEnd, point2.Parent);
+                        Dsd.ToViewportCoordinates(ref absXStart, ref absYStart, point1.Parent);
+                        Dsd.ToViewportCoordinates(ref absXEnd, ref absYEnd, point2.Parent);
 
 
                         apparentPosition = CalculateApparentPosition(xClicked, yClicked, absXStart, absYStart, absXEnd, absYEnd);
@@ -593,8 +593,8 @@ namespace FS5FunctionDiagram
                         double absYStart = point1.Y;
                         double absXEnd = point2.X;
                         double absYEnd = point2.Y;
-                        Dsd._f4722_(ref absXStart, ref absYStart, point1.Parent);
-                        Dsd._f4722_(ref absXEnd, ref absYEnd, point2.Parent);
+                        Dsd.ToViewportCoordinates(ref absXStart, ref absYStart, point1.Parent);
+                        Dsd.ToViewportCoordinates(ref absXEnd, ref absYEnd, point2.Parent);
 
                         apparentPosition = CalculateApparentPosition(xClicked, yClicked, absXStart, absYStart, absXEnd, absYEnd);
                         // The end arrow is stored against the segment's second point, hence index
@@ -605,12 +605,12 @@ namespace FS5FunctionDiagram
                 }
 
                 // Move mode ends before the redraw, so lines are rebuilt in select mode.
-                Dsd.Mode = _f4809_.Select;
+                Dsd.Mode = EditMode.Select;
 
                 try
                 {
                     // Redraw the SignalLineGraphic
-                    Dsd.SignalLines.ForEach(line => line._f47dd_());
+                    Dsd.SignalLines.ForEach(line => line.UpdateBounds());
                 }
                 catch (DataStructureCorruptedException)
                 {

@@ -79,7 +79,7 @@ namespace FS5FunctionDiagram
                 if (showEndArrow != value)
                 {
                     showEndArrow = value;
-                    _f47dd_();
+                    UpdateBounds();
                 }
             }
         }
@@ -92,7 +92,7 @@ namespace FS5FunctionDiagram
                 if (showStartArrow != value)
                 {
                     showStartArrow = value;
-                    _f47dd_();
+                    UpdateBounds();
                 }
             }
         }
@@ -168,8 +168,8 @@ namespace FS5FunctionDiagram
             this.start = start;
             this.end = end;
             this.Dsd = dsd;
-            end._f47eb_ = start._f47eb_ = this;
-            _f47dd_();
+            end.SignalLine = start.SignalLine = this;
+            UpdateBounds();
             Moveable = false;
             Selectable = false;
             Resizable = false;
@@ -210,12 +210,12 @@ namespace FS5FunctionDiagram
                     if (CloneDic.ContainsKey(item))
                     {
                         newSLG.points.Add(CloneDic[item] as SignalLinePointGraphic);
-                        (CloneDic[item] as SignalLinePointGraphic)._f47eb_ = newSLG;
+                        (CloneDic[item] as SignalLinePointGraphic).SignalLine = newSLG;
                     }
                     else
                     {
                         newSubObj = item.Clone(cloneAll);
-                        (newSubObj as SignalLinePointGraphic)._f47eb_ = newSLG;
+                        (newSubObj as SignalLinePointGraphic).SignalLine = newSLG;
                         newSLG.points.Add(newSubObj as SignalLinePointGraphic);
                     }
                 }
@@ -226,12 +226,12 @@ namespace FS5FunctionDiagram
                     if (CloneDic.ContainsKey(item))
                     {
                         newSLG.connectors.Add(CloneDic[item] as SignalLinePointGraphic);
-                        (CloneDic[item] as SignalLinePointGraphic)._f47f6_(newSLG);
+                        (CloneDic[item] as SignalLinePointGraphic).SetConnectionParentLine(newSLG);
                     }
                     else
                     {
                         newSubObj = item.Clone(cloneAll);
-                        (newSubObj as SignalLinePointGraphic)._f47f6_(newSLG);
+                        (newSubObj as SignalLinePointGraphic).SetConnectionParentLine(newSLG);
                         newSLG.connectors.Add(newSubObj as SignalLinePointGraphic);
                     }
                 }
@@ -1050,13 +1050,13 @@ namespace FS5FunctionDiagram
                 // turned-on arrow appears at the end of the line.
                 if (!showEndArrow) //The endarrow has to be updated if the end point is moved and it indicates the end of the signal line
                     endArrowPointNo = points.Count - 1;
-                point._f47eb_ = this;
+                point.SignalLine = this;
 
                 try
                 {
                     // All signal lines are updated, because connectors on other lines can depend
                     // on where this line's points are.
-                    Dsd.SignalLines.ForEach(slg => slg._f47dd_());
+                    Dsd.SignalLines.ForEach(slg => slg.UpdateBounds());
                 }
                 catch (DsdException)
                 {
@@ -1097,12 +1097,12 @@ namespace FS5FunctionDiagram
                     endArrowRelPos = 0.0;
                 foreach (SignalLinePointGraphic slpg in connectors)
                 {
-                    slpg._f47e6_ += 1;
+                    slpg.ConnectionPointNo += 1;
                 }
-                point._f47eb_ = this;
+                point.SignalLine = this;
                 try
                 {
-                    Dsd.SignalLines.ForEach(slg => slg._f47dd_());
+                    Dsd.SignalLines.ForEach(slg => slg.UpdateBounds());
                 }
                 catch (DsdException)
                 {
@@ -1132,9 +1132,9 @@ namespace FS5FunctionDiagram
 
                 //Change start or end if the deleted point is one of them
                 if (isLastPoint(point))
-                    end = point._f47ed_;
+                    end = point.PreviousPoint;
                 else if (isFirstPoint(point))
-                    start = point._f47ec_;
+                    start = point.NextPoint;
 
                 //Adoption of endArrowPointNo
                 int pointNo = getPointNo(point);
@@ -1166,12 +1166,12 @@ namespace FS5FunctionDiagram
                 {
                     // Connectors follow the same rule as the description, since connectorPointNo
                     // also names the start of a segment.
-                    if (connector._f47e6_ + 1 == pointNo && pointNo == points.Count - 1 ||
-                        pointNo <= connector._f47e6_)
+                    if (connector.ConnectionPointNo + 1 == pointNo && pointNo == points.Count - 1 ||
+                        pointNo <= connector.ConnectionPointNo)
                     {
-                        connector._f47e6_ -= 1;
-                        if (connector._f47e6_ < 0)
-                            connector._f47e6_ = 0;
+                        connector.ConnectionPointNo -= 1;
+                        if (connector.ConnectionPointNo < 0)
+                            connector.ConnectionPointNo = 0;
                     }
                 }
                 points.Remove(point);
@@ -1184,12 +1184,12 @@ namespace FS5FunctionDiagram
                 {
                     connectors.ForEach(delegate (SignalLinePointGraphic con)
                         {
-                            con._f47e9_ = false;
-                            con._f47e8_ = null;
+                            con.IsSignalLineConnectionPoint = false;
+                            con.ConnectionParentLine = null;
                         });
                     foreach (SignalLinePointGraphic item in points)
                     {
-                        item._f47eb_ = null;
+                        item.SignalLine = null;
                     }
                     try
                     {
@@ -1205,11 +1205,11 @@ namespace FS5FunctionDiagram
                 {
                     foreach (SignalLinePointGraphic item in connectors)
                     {
-                        item._f47f7_();
+                        item.UpdateConnectionPosition();
                     }
                     try
                     {
-                        Dsd.SignalLines.ForEach(slg => slg._f47dd_());
+                        Dsd.SignalLines.ForEach(slg => slg.UpdateBounds());
                     }
                     catch (DsdException)
                     {
@@ -1245,11 +1245,11 @@ namespace FS5FunctionDiagram
                     endArrowPointNo++;
                 foreach (SignalLinePointGraphic connector in connectors)
                 {
-                    if (connector._f47e6_ >= index)
-                        connector._f47e6_++;
+                    if (connector.ConnectionPointNo >= index)
+                        connector.ConnectionPointNo++;
                 }
 
-                point._f47eb_ = this;
+                point.SignalLine = this;
                 // The attachment points are worked out again from the current screen positions,
                 // because one segment has been split in two and a relative position on it would
                 // otherwise point at the wrong place.
@@ -1259,7 +1259,7 @@ namespace FS5FunctionDiagram
 
                 try
                 {
-                    Dsd.SignalLines.ForEach(slg => slg._f47dd_());
+                    Dsd.SignalLines.ForEach(slg => slg.UpdateBounds());
                 }
                 catch (DsdException) { MessageBox.Show("The DistanceStepDiagram data structure is corrupted. The current state of work is copied to the clipboard."); }
                 return true;
@@ -1330,7 +1330,7 @@ namespace FS5FunctionDiagram
             xmin = one.X;
             ymin = one.Y;
 
-            Dsd._f4722_(ref xmin, ref ymin, one.Parent);
+            Dsd.ToViewportCoordinates(ref xmin, ref ymin, one.Parent);
             double mindist = distance(x, y, xmin, ymin);
 
             //Inits nearest point
@@ -1346,7 +1346,7 @@ namespace FS5FunctionDiagram
                 double two_y = one.Y;
                 double cx = x;
                 double cy = y;
-                Dsd._f4722_(ref two_x, ref two_y, one.Parent);
+                Dsd.ToViewportCoordinates(ref two_x, ref two_y, one.Parent);
 
                 // get coordinates for projection
                 double cxtemp = intersectionPointByDirection(xmin, ymin, xmin - two_x, ymin - two_y, x, y, ymin - two_y, two_x - xmin, ref cx, ref cy);
@@ -1409,16 +1409,16 @@ namespace FS5FunctionDiagram
             if (point == null) return false;
             SignalLineGraphic parent = null;
             int array_pos = -1;
-            if (point._f47eb_ != null)
+            if (point.SignalLine != null)
             {
-                parent = point._f47eb_;
+                parent = point.SignalLine;
                 array_pos = parent.getPointNo(point);
             }
             bool do_it = false;
             double x_def = x;
             double y_def = y;
             double def = 1;
-            if (point.Dsd.Mode == _f4809_.Move)
+            if (point.Dsd.Mode == EditMode.Move)
              {
                 if (parent == null) return false;
                 int c = parent.points.Count;
@@ -1428,7 +1428,7 @@ namespace FS5FunctionDiagram
                     if (prev == null){ return false;}
                     double prev_x = prev.X;
                     double prev_y = prev.Y;
-                    point.Dsd._f4722_(ref prev_x, ref prev_y, prev.Parent);
+                    point.Dsd.ToViewportCoordinates(ref prev_x, ref prev_y, prev.Parent);
 
                     // This snaps to the neighbour's x when the segment is almost vertical, meaning
                     // dx is under 1 or the slope is over 10. It snaps to y when the slope is under
@@ -1452,7 +1452,7 @@ namespace FS5FunctionDiagram
                     if (succ == null) { return false; } //Must be successor (if exists)
                     double succ_x = succ.X;
                     double succ_y = succ.Y;
-                    point.Dsd._f4722_(ref succ_x, ref succ_y, succ.Parent);
+                    point.Dsd.ToViewportCoordinates(ref succ_x, ref succ_y, succ.Parent);
                     double def2;
 
                     // The successor only wins over the predecessor's snap when its slope is
@@ -1470,14 +1470,14 @@ namespace FS5FunctionDiagram
                     }
                 }
             }   
-            else if (point.Dsd.Mode == _f4809_.DrawSignalLine)
+            else if (point.Dsd.Mode == EditMode.DrawSignalLine)
             {
                // While drawing, the point passed in is the last fixed point, and the new position
                // snaps against it.
                SignalLinePointGraphic prev = point;
                 double prev_x = prev.X;
                 double prev_y = prev.Y;
-                point.Dsd._f4722_(ref prev_x, ref prev_y, prev.Parent);
+                point.Dsd.ToViewportCoordinates(ref prev_x, ref prev_y, prev.Parent);
 
                 if (Math.Abs(x - prev_x) < 1 || (def = Math.Abs((prev_y - y) / (prev_x - x))) > 10)
                 {
@@ -1525,7 +1525,7 @@ namespace FS5FunctionDiagram
 
             switch (Dsd.Mode)
             {
-                case _f4809_.Select:
+                case EditMode.Select:
                     if (isOnPathPoint(ref xx, ref yy))
                     {
                         Dsd.SelectedObject = this;
@@ -1533,7 +1533,7 @@ namespace FS5FunctionDiagram
                         return 1;
                     }
                     break;
-                case _f4809_.Move:
+                case EditMode.Move:
                     break;
                 default:
                     break;
@@ -1557,10 +1557,10 @@ namespace FS5FunctionDiagram
 
             switch (Dsd.Mode)
             {
-                case _f4809_.Select:
-                case _f4809_.Move:
-                case _f4809_.CopyText:
-                    if (Dsd.Mode == _f4809_.Move && Dsd.IsDragging)
+                case EditMode.Select:
+                case EditMode.Move:
+                case EditMode.CopyText:
+                    if (Dsd.Mode == EditMode.Move && Dsd.IsDragging)
                     {
                         ret = base.MouseDoubleClick(x, y);
                         return ret;
@@ -1587,7 +1587,7 @@ namespace FS5FunctionDiagram
                             double x_off, y_off;
                             foreach (SignalLinePointGraphic spg in points)
                             {
-                                if (spg._f47e9_)
+                                if (spg.IsSignalLineConnectionPoint)
                                 {
                                     x_off = xx;
                                     y_off = yy;
@@ -1610,7 +1610,7 @@ namespace FS5FunctionDiagram
                             showDescription, showAdditonalDescription, color, LineStyle, Dsd.Help);
                         if (cfg.ShowDialog() == DialogResult.OK)
                         {
-                            Dsd._f4709_();
+                            Dsd.SaveUndoState();
 
                             color = cfg.LineColor;
                             LineStyle = cfg.LineStyle;
@@ -1685,8 +1685,8 @@ namespace FS5FunctionDiagram
                                         double x2 = q.X;
                                         double y1 = p.Y;
                                         double y2 = q.Y;
-                                        Dsd._f4722_(ref x1, ref y1, p.Parent);
-                                        Dsd._f4722_(ref x2, ref y2, q.Parent);
+                                        Dsd.ToViewportCoordinates(ref x1, ref y1, p.Parent);
+                                        Dsd.ToViewportCoordinates(ref x2, ref y2, q.Parent);
 
                                         // The point is interpolated between p and q using relPos.
                                         // At 1.0 the arrow sits on p and at 0.0 it sits on q, so
@@ -1732,8 +1732,8 @@ namespace FS5FunctionDiagram
                                         double x2 = q.X;
                                         double y1 = p.Y;
                                         double y2 = q.Y;
-                                        Dsd._f4722_(ref x1, ref y1, p.Parent);
-                                        Dsd._f4722_(ref x2, ref y2, q.Parent);
+                                        Dsd.ToViewportCoordinates(ref x1, ref y1, p.Parent);
+                                        Dsd.ToViewportCoordinates(ref x2, ref y2, q.Parent);
 
                                         // The end arrow segment runs from endArrowPointNo-1 to
                                         // endArrowPointNo. With the default relPos of 0.0 the tip
@@ -1773,7 +1773,7 @@ namespace FS5FunctionDiagram
                         return ret;
                     }
                     break;
-                case _f4809_.Resize:
+                case EditMode.Resize:
                 default:
                     break;
             }
@@ -1785,9 +1785,9 @@ namespace FS5FunctionDiagram
         {
             double xx = x;
             double yy = y;
-            if (Dsd.Mode == _f4809_.Select && isOnPathPoint(ref xx, ref yy))
+            if (Dsd.Mode == EditMode.Select && isOnPathPoint(ref xx, ref yy))
             {
-                Dsd._f46e4_(Cursors.Arrow);
+                Dsd.OnCursorChange(Cursors.Arrow);
                 return 1;
             }
             else
@@ -1817,15 +1817,15 @@ namespace FS5FunctionDiagram
         {
             try
             {
-                Dsd._f4709_();
+                Dsd.SaveUndoState();
                 Dictionary<GraphicObject, bool> removeDic = null;
                 if (Dsd.TypeDic.ContainsKey(typeof(SignalLinePointGraphic)))
                     removeDic = Dsd.TypeDic[typeof(SignalLinePointGraphic)];
 
                 connectors.ForEach(delegate (SignalLinePointGraphic con)
                 {
-                    con._f47e9_ = false;
-                    con._f47e8_ = null;
+                    con.IsSignalLineConnectionPoint = false;
+                    con.ConnectionParentLine = null;
                 }
                 );
 
@@ -1833,14 +1833,14 @@ namespace FS5FunctionDiagram
                 {
                     // Points owned by another object only lose their link to this line. Only
                     // points that belong to the line itself are removed from the diagram.
-                    if (!point._f47ea_)
+                    if (!point.IsSignalConnector)
                     {
                         point.removeFromParent();
                         removeDic.Remove(point);
                     }
                     else
                     {
-                        point._f47eb_ = null;
+                        point.SignalLine = null;
                     }
                 });
                 if (Dsd.TypeDic.ContainsKey(GetType()))
@@ -1872,16 +1872,16 @@ namespace FS5FunctionDiagram
                 double rel = 0.5;
                 double middleX = description.X + description.Width / 2.0;
                 double middleY = description.Y + description.Height / 2.0;
-                Dsd._f4722_(ref middleX, ref middleY, this);
+                Dsd.ToViewportCoordinates(ref middleX, ref middleY, this);
                 findPointOnPath(ref middleX, ref middleY, ref i);
                 SignalLinePointGraphic v1 = getGraphicObject(i);
                 if (v1==null){return;}
                 double x1 = v1.X, y1 = v1.Y;
-                Dsd._f4722_(ref x1, ref y1, v1.Parent);
+                Dsd.ToViewportCoordinates(ref x1, ref y1, v1.Parent);
                 SignalLinePointGraphic v2 = getGraphicObject(i + 1);
                 if (v2==null){return;}
                 double x2 = v2.X, y2 = v2.Y;
-                Dsd._f4722_(ref x2, ref y2, v2.Parent);
+                Dsd.ToViewportCoordinates(ref x2, ref y2, v2.Parent);
                 // This inverts the interpolation used in updatePrimitives: rel = (m - x2) / (x1 -
                 // x2). It uses y when the segment is close to vertical, so it never divides by a
                 // near-zero dx. If both differences are 0.01 or less, rel stays at its default.
@@ -1896,7 +1896,7 @@ namespace FS5FunctionDiagram
         {
             foreach (SignalLinePointGraphic slpg in connectors)
             {
-                slpg._f47f7_();
+                slpg.UpdateConnectionPosition();
             }
         }
 
@@ -1915,7 +1915,7 @@ namespace FS5FunctionDiagram
                 rel = 1.0;
                 arrowX = startArrow.X1;
                 arrowY = startArrow.Y1;
-                Dsd._f4722_(ref arrowX, ref arrowY, this);
+                Dsd.ToViewportCoordinates(ref arrowX, ref arrowY, this);
                 findPointOnPath(ref arrowX, ref arrowY, ref pointNo);
                 p1 = getGraphicObject(pointNo);
                 p2 = getGraphicObject(pointNo + 1);
@@ -1923,10 +1923,10 @@ namespace FS5FunctionDiagram
                 {
                     x1 = p1.X;
                     y1 = p1.Y;
-                    Dsd._f4722_(ref x1, ref y1, p1.Parent);
+                    Dsd.ToViewportCoordinates(ref x1, ref y1, p1.Parent);
                     x2 = p2.X;
                     y2 = p2.Y;
-                    Dsd._f4722_(ref x2, ref y2, p2.Parent);
+                    Dsd.ToViewportCoordinates(ref x2, ref y2, p2.Parent);
                     if (Math.Abs(x1 - x2) > 0.01) rel = (double)(arrowX - x2) / (x1 - x2);
                     else if (Math.Abs(y1 - y2) > 0.01) rel = (double)(arrowY - y2) / (y1 - y2);
                     startArrowPointNo = pointNo;
@@ -1938,7 +1938,7 @@ namespace FS5FunctionDiagram
                 rel = 1.0;
                 arrowX = endArrow.X1;
                 arrowY = endArrow.Y1;
-                Dsd._f4722_(ref arrowX, ref arrowY, this);
+                Dsd.ToViewportCoordinates(ref arrowX, ref arrowY, this);
                 findPointOnPath(ref arrowX, ref arrowY, ref pointNo);
                 p1 = getGraphicObject(pointNo);
                 p2 = getGraphicObject(pointNo + 1);
@@ -1946,10 +1946,10 @@ namespace FS5FunctionDiagram
                 {
                     x1 = p1.X;
                     y1 = p1.Y;
-                    Dsd._f4722_(ref x1, ref y1, p1.Parent);
+                    Dsd.ToViewportCoordinates(ref x1, ref y1, p1.Parent);
                     x2 = p2.X;
                     y2 = p2.Y;
-                    Dsd._f4722_(ref x2, ref y2, p2.Parent);
+                    Dsd.ToViewportCoordinates(ref x2, ref y2, p2.Parent);
                     if (Math.Abs(x1 - x2) > 0.01) rel = (double)(arrowX - x2) / (x1 - x2);
                     else if (Math.Abs(y1 - y2) > 0.01) rel = (double)(arrowY - y2) / (y1 - y2);
                     // The end arrow index names the later point of its segment, so this stores one
@@ -2000,11 +2000,11 @@ namespace FS5FunctionDiagram
             return null;
         }
 
-        protected override internal bool _f3938_(double x, double y)
+        protected override internal bool IsPointInside(double x, double y)
         {
             if (showDescription && description != null)
             {
-                if (description._f3938_(x - this.x, y - this.y)) return true;
+                if (description.IsPointInside(x - this.x, y - this.y)) return true;
             }
             if (showStartArrow && startArrow != null)
             {
@@ -2016,7 +2016,7 @@ namespace FS5FunctionDiagram
                 if (x > this.x - endArrow.Width - BoundingBoxTolerance && x < this.x + endArrow.Width + width + BoundingBoxTolerance &&
                     y > this.y - endArrow.Height - BoundingBoxTolerance && y < this.y + endArrow.Height + height + BoundingBoxTolerance) return true;
             }
-            return base._f3938_(x, y);
+            return base.IsPointInside(x, y);
         }
 
         protected override internal bool getToplevelCoordinates(out double xmin, out double xmax, out double ymin, out double ymax)
@@ -2029,7 +2029,7 @@ namespace FS5FunctionDiagram
                     if (gpo1 == null)
                         return base.getToplevelCoordinates(out xmin, out xmax, out ymin, out ymax);
                     double tmpx = 0.0, tmpy = 0.0;
-                    Dsd._f4722_(ref tmpx, ref tmpy, gpo1);
+                    Dsd.ToViewportCoordinates(ref tmpx, ref tmpy, gpo1);
                     xmin = tmpx;
                     xmax = tmpx + gpo1.Width;
                     ymin = tmpy;
@@ -2042,7 +2042,7 @@ namespace FS5FunctionDiagram
             return base.getToplevelCoordinates(out xmin, out xmax, out ymin, out ymax);
         }
 
-        internal void _f47dd_()  //called every time something involving the rectangle changes
+        internal void UpdateBounds()  //called every time something involving the rectangle changes
         {
             //Get min/max x and y pos of all points
             double xmin = double.MaxValue;
@@ -2053,7 +2053,7 @@ namespace FS5FunctionDiagram
             {
                 double xx = point.X;
                 double yy = point.Y;
-                Dsd._f4722_(ref xx, ref yy, point.Parent);
+                Dsd.ToViewportCoordinates(ref xx, ref yy, point.Parent);
                 if (xx > xmax) xmax = xx;
                 if (xx < xmin) xmin = xx;
                 if (yy > ymax) ymax = yy;
@@ -2070,8 +2070,8 @@ namespace FS5FunctionDiagram
                 if (sp1 != null && sp0 != null)
                 {
                     double sx0 = sp0.X, sx1 = sp1.X, sy0 = sp0.Y, sy1 = sp1.Y;
-                    Dsd._f4722_(ref sx0, ref sy0, sp0.Parent);
-                    Dsd._f4722_(ref sx1, ref sy1, sp1.Parent);
+                    Dsd.ToViewportCoordinates(ref sx0, ref sy0, sp0.Parent);
+                    Dsd.ToViewportCoordinates(ref sx1, ref sy1, sp1.Parent);
                     double ddx = descriptionRelPos * sx0 + (1 - descriptionRelPos) * sx1;
                     double ddy = descriptionRelPos * sy0 + (1 - descriptionRelPos) * sy1;
                     description.X = ddx - x - description.Width / 2.0;
@@ -2100,8 +2100,8 @@ namespace FS5FunctionDiagram
                 if (sp1 != null && sp0 != null)
                 {
                     double sx0 = sp0.X, sx1 = sp1.X, sy0 = sp0.Y, sy1 = sp1.Y;
-                    Dsd._f4722_(ref sx0, ref sy0, sp0.Parent);
-                    Dsd._f4722_(ref sx1, ref sy1, sp1.Parent);
+                    Dsd.ToViewportCoordinates(ref sx0, ref sy0, sp0.Parent);
+                    Dsd.ToViewportCoordinates(ref sx1, ref sy1, sp1.Parent);
                     double middleX = startArrowRelPos * sx0 + (1 - startArrowRelPos) * sx1;
                     double middleY = startArrowRelPos * sy0 + (1 - startArrowRelPos) * sy1;
                     double ax, ay, bx, by;
@@ -2130,8 +2130,8 @@ namespace FS5FunctionDiagram
                 if (sp1 != null && sp0 != null)
                 {
                     double sx0 = sp0.X, sx1 = sp1.X, sy0 = sp0.Y, sy1 = sp1.Y;
-                    Dsd._f4722_(ref sx0, ref sy0, sp0.Parent);
-                    Dsd._f4722_(ref sx1, ref sy1, sp1.Parent);
+                    Dsd.ToViewportCoordinates(ref sx0, ref sy0, sp0.Parent);
+                    Dsd.ToViewportCoordinates(ref sx1, ref sy1, sp1.Parent);
                     double middleX = endArrowRelPos * sx0 + (1 - endArrowRelPos) * sx1;
                     double middleY = endArrowRelPos * sy0 + (1 - endArrowRelPos) * sy1;
                     double ax, ay, bx, by;
@@ -2152,15 +2152,15 @@ namespace FS5FunctionDiagram
             }
             foreach (SignalLinePointGraphic sp in connectors)
             {
-                SignalLinePointGraphic sp0 = getGraphicObject(sp._f47e6_);
-                SignalLinePointGraphic sp1 = getGraphicObject(sp._f47e6_ + 1);
+                SignalLinePointGraphic sp0 = getGraphicObject(sp.ConnectionPointNo);
+                SignalLinePointGraphic sp1 = getGraphicObject(sp.ConnectionPointNo + 1);
                 if (sp1 != null && sp0 != null)
                 {
                     double x0 = sp0.X, x1 = sp1.X, y0 = sp0.Y, y1 = sp1.Y;
-                    Dsd._f4722_(ref x0, ref y0, sp0.Parent);
-                    Dsd._f4722_(ref x1, ref y1, sp1.Parent);
-                    double signlineMiddleX = sp._f47e7_ * x0 + (1 - sp._f47e7_) * x1;
-                    double signlineMiddleY = sp._f47e7_ * y0 + (1 - sp._f47e7_) * y1;
+                    Dsd.ToViewportCoordinates(ref x0, ref y0, sp0.Parent);
+                    Dsd.ToViewportCoordinates(ref x1, ref y1, sp1.Parent);
+                    double signlineMiddleX = sp.ConnectionRelativePosition * x0 + (1 - sp.ConnectionRelativePosition) * x1;
+                    double signlineMiddleY = sp.ConnectionRelativePosition * y0 + (1 - sp.ConnectionRelativePosition) * y1;
                     // A connector moves to the column under its new y position, and its
                     // coordinates are then changed to be relative to that parent.
                     DiagramColumnGraphic newConnParent = Dsd.getColumnAt(signlineMiddleY);
@@ -2179,7 +2179,7 @@ namespace FS5FunctionDiagram
         {
             base.Resize();
             Primitives.Clear();
-            GraphicStyle pen = DSD._c29f_.SignalConnectorLine.Clone();
+            GraphicStyle pen = DSD.Styles.SignalConnectorLine.Clone();
             // The pen width is half the zoom, with a minimum of 1 pixel. It is doubled while the
             // line is selected.
             pen.Width = (float)(Dsd.Zoom * 0.5 < 1.0 ? 1.0 : Dsd.Zoom * 0.5);
@@ -2189,23 +2189,23 @@ namespace FS5FunctionDiagram
 
             if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)        //selected
             {
-                pen._f3957_ = c = DSD._c29f_.SelectionColor;
+                pen._f3957_ = c = DSD.Styles.SelectionColor;
                 pen.BorderColor = c;
                 pen.Width *= 2;
             }
             foreach (SignalLinePointGraphic slpg in points)     //connecting lines
             {
                 pen.DashStyle = LineStyle;
-                if (slpg._f47ec_ != null)
+                if (slpg.NextPoint != null)
                 {
-                    SignalLinePointGraphic node = slpg._f47ec_;
+                    SignalLinePointGraphic node = slpg.NextPoint;
                     double slpgx = slpg.X;
                     double slsgx = node.X;
                     double slpgy = slpg.Y;
                     double slsgy = node.Y;
-                    Dsd._f4722_(ref slpgx, ref slpgy, slpg.Parent);
-                    Dsd._f4722_(ref slsgx, ref slsgy, node.Parent);
-                    if (Dsd.Mode == _f4809_.Move && Dsd.SelectedObject != null && Dsd.IsDragging)
+                    Dsd.ToViewportCoordinates(ref slpgx, ref slpgy, slpg.Parent);
+                    Dsd.ToViewportCoordinates(ref slsgx, ref slsgy, node.Parent);
+                    if (Dsd.Mode == EditMode.Move && Dsd.SelectedObject != null && Dsd.IsDragging)
                     {
                         // While a column is being dragged, segments that touch the selected point
                         // or its parent column are drawn dashed.
@@ -2214,39 +2214,39 @@ namespace FS5FunctionDiagram
                     }
                     // The segment lines go in at the front of the list so that the point markers
                     // added afterwards are drawn over them.
-                    Primitives.Insert(0, new _c2a5_(slpgx, slpgy, slsgx, slsgy, pen));
+                    Primitives.Insert(0, new PrimitiveLine(slpgx, slpgy, slsgx, slsgy, pen));
                 }
             }
             foreach (SignalLinePointGraphic slpg in points)     //The previewpoints
             {
-                if (Dsd.SelectedObject != null && Dsd.SelectedObject == this || Dsd.Mode == _f4809_.DrawSignalLine)
+                if (Dsd.SelectedObject != null && Dsd.SelectedObject == this || Dsd.Mode == EditMode.DrawSignalLine)
                 {
                     double slpgx = slpg.X;
                     double slpgy = slpg.Y;
-                    Dsd._f4722_(ref slpgx, ref slpgy, slpg.Parent);
+                    Dsd.ToViewportCoordinates(ref slpgx, ref slpgy, slpg.Parent);
                     Primitives.Add(new PrimitiveRectangle(
                         slpgx - slpg.Width / 2.0,
                         slpgy - slpg.Height / 2.0,
                         slpg.Width,
                         slpg.Height,
-                        (Dsd.SelectedObject != null && Dsd.SelectedObject == slpg) ? DSD._c29f_.SelectionStyleBorder : DSD._c29f_.BlackFrameWhiteStyle));
+                        (Dsd.SelectedObject != null && Dsd.SelectedObject == slpg) ? DSD.Styles.SelectionStyleBorder : DSD.Styles.BlackFrameWhiteStyle));
                 }
                 else if (Dsd.SelectedObject != null && Dsd.SelectedObject == slpg && points.Contains(slpg))
                 {
                     double slpgx = slpg.X;
                     double slpgy = slpg.Y;
-                    Dsd._f4722_(ref slpgx, ref slpgy, slpg.Parent);
+                    Dsd.ToViewportCoordinates(ref slpgx, ref slpgy, slpg.Parent);
                     Primitives.Add(new PrimitiveRectangle(
                         slpgx - slpg.Width / 2.0,
                         slpgy - slpg.Height / 2.0,
                         slpg.Width,
                         slpg.Height,
-                        DSD._c29f_.BlackFrameWhiteStyle));
+                        DSD.Styles.BlackFrameWhiteStyle));
                     Primitives.Add(new PrimitiveRectangle(
                         slpgx - slpg.Width / 2.0,
                         slpgy - slpg.Height / 2.0,
                         slpg.Width,
-                        slpg.Height, DSD._c29f_.SelectionStyleBorder));
+                        slpg.Height, DSD.Styles.SelectionStyleBorder));
                 }
             }
         }
@@ -2264,7 +2264,7 @@ namespace FS5FunctionDiagram
         {
             // A hit covers the whole bounding box, including the description and arrow extensions,
             // not only the path itself.
-            return _f3938_(xx, yy) ? Positions.Inside : Positions.Outside;
+            return IsPointInside(xx, yy) ? Positions.Inside : Positions.Outside;
         }
         #endregion
     }

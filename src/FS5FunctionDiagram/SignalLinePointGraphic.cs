@@ -31,7 +31,7 @@ namespace FS5FunctionDiagram
         private bool isSignalConnector = false;
         private bool isSignalLineConnectionPoint = false;
 
-        private _f480a_ connectionType = _f480a_.Or;
+        private ConnectionOperator connectionType = ConnectionOperator.Or;
 
         private double connectionRelPos = 0.0;
         private double xRel = 0.0;
@@ -48,36 +48,36 @@ namespace FS5FunctionDiagram
             Selectable = true;
             Resizable = false;
             xRel = x / dsd.StepWidth;
-            yRel = y / dsd._f46d2_;
+            yRel = y / dsd.RowHeight;
         }
 
         #region properties
 
-        public double _f47e4_
+        public double RelativeX
         {
             get { return xRel; }
             set { xRel = value; }
         }
 
-        public double _f47e5_
+        public double RelativeY
         {
             get { return yRel; }
             set { yRel = value; }
         }
 
-        public int _f47e6_
+        public int ConnectionPointNo
         {
             get { return connectionPointNo; }
             set { connectionPointNo = value; }
         }
 
-        public double _f47e7_
+        public double ConnectionRelativePosition
         {
             get { return connectionRelPos; }
             set { connectionRelPos = value; }
         }
 
-        internal SignalLineGraphic _f47e8_
+        internal SignalLineGraphic ConnectionParentLine
         {
             get { return connectionParentLine; }
             set
@@ -89,14 +89,14 @@ namespace FS5FunctionDiagram
                     if (connectionParentLine != null) connectionParentLine.removeConnector(this);
                 connectionParentLine = value;
                 if (value == null) return;
-                // _f47f7_ reads connectionParentLine, so the field must already hold the new line
+                // UpdateConnectionPosition reads connectionParentLine, so the field must already hold the new line
                 // at this point.
-                _f47f7_();
+                UpdateConnectionPosition();
                 connectionParentLine.addNewConnector(this);
             }
         }
 
-        internal bool _f47e9_
+        internal bool IsSignalLineConnectionPoint
         {
             get { return isSignalLineConnectionPoint; }
             set
@@ -112,7 +112,7 @@ namespace FS5FunctionDiagram
             }
         }
 
-        internal bool _f47ea_
+        internal bool IsSignalConnector
         {
             get { return isSignalConnector; }
             set
@@ -122,7 +122,7 @@ namespace FS5FunctionDiagram
             }
         }
 
-        internal SignalLineGraphic _f47eb_
+        internal SignalLineGraphic SignalLine
         {
             get { return signalLine; }
             set
@@ -131,33 +131,33 @@ namespace FS5FunctionDiagram
             }
         }
 
-        internal SignalLinePointGraphic _f47ec_
+        internal SignalLinePointGraphic NextPoint
         {
             get
             {
-                if (_f47eb_ != null)
+                if (SignalLine != null)
                 {
-                    int i = _f47eb_.getPointNo(this);
+                    int i = SignalLine.getPointNo(this);
                     return signalLine.getGraphicObject(i + 1);
                 }
                 else return null;
             }
         }
 
-        internal SignalLinePointGraphic _f47ed_
+        internal SignalLinePointGraphic PreviousPoint
         {
             get
             {
-                if (_f47eb_ != null)
+                if (SignalLine != null)
                 {
-                    int i = _f47eb_.getPointNo(this);
+                    int i = SignalLine.getPointNo(this);
                     return signalLine.getGraphicObject(i - 1);
                 }
                 else return null;
             }
         }
 
-        internal bool _f47ee_
+        internal bool IsFirstPoint
         {
             get
             {
@@ -167,7 +167,7 @@ namespace FS5FunctionDiagram
             }
         }
 
-        internal bool _f47ef_
+        internal bool IsLastPoint
         {
             get
             {
@@ -181,7 +181,7 @@ namespace FS5FunctionDiagram
         /// </summary>
         internal bool IsEndPoint
         {
-            get { return _f47ee_ || _f47ef_; }
+            get { return IsFirstPoint || IsLastPoint; }
         }
         #endregion properties
 
@@ -249,7 +249,7 @@ namespace FS5FunctionDiagram
                 // connector and cannot be moved; any other owner is treated as the signal line
                 // this point connects to.
                 if (preObject.GetType() == typeof(SignalGraphic))
-                    _f47ea_ = true;
+                    IsSignalConnector = true;
                 else
                 {
                     isSignalLineConnectionPoint = true;
@@ -258,14 +258,14 @@ namespace FS5FunctionDiagram
                 // An unknown connection type value leaves the current type, which defaults to Or.
                 switch (GraphicObject.getInt(data, ref index))
                 {
-                    case (int)_f480a_.And:
-                        connectionType = _f480a_.And;
+                    case (int)ConnectionOperator.And:
+                        connectionType = ConnectionOperator.And;
                         break;
-                    case (int)_f480a_.Or:
-                        connectionType = _f480a_.Or;
+                    case (int)ConnectionOperator.Or:
+                        connectionType = ConnectionOperator.Or;
                         break;
-                    case (int)_f480a_.And2:
-                        connectionType = _f480a_.And2;
+                    case (int)ConnectionOperator.And2:
+                        connectionType = ConnectionOperator.And2;
                         break;
                 }
                 int ofunc = GraphicObject.getInt(data, ref index);
@@ -307,7 +307,7 @@ namespace FS5FunctionDiagram
                     int hfunc = dsdTop.IdParentMap[id];
                     GraphicObject preObject = dsdTop.IdObjectMap[hfunc];
                     if (preObject.GetType() == typeof(SignalGraphic))
-                        _f47ea_ = true;
+                        IsSignalConnector = true;
                     else
                     {
                         isSignalLineConnectionPoint = true;
@@ -326,11 +326,11 @@ namespace FS5FunctionDiagram
                         {
                             switch (lLineConnectionType)
                             {
-                                case (long)_f480a_.And: connectionType = _f480a_.And;
+                                case (long)ConnectionOperator.And: connectionType = ConnectionOperator.And;
                                     break;
-                                case (long)_f480a_.Or: connectionType = _f480a_.Or;
+                                case (long)ConnectionOperator.Or: connectionType = ConnectionOperator.Or;
                                     break;
-                                case (long)_f480a_.And2: connectionType = _f480a_.And2;
+                                case (long)ConnectionOperator.And2: connectionType = ConnectionOperator.And2;
                                     break;
                             }
                         }
@@ -565,7 +565,7 @@ namespace FS5FunctionDiagram
                 if (isSignalLineConnectionPoint && element.HasAttribute("signal-line-connection-type"))
                 {
                     var = element.GetAttribute("signal-line-connection-type");
-                    connectionType = (_f480a_)Enum.Parse(typeof(_f480a_), var);
+                    connectionType = (ConnectionOperator)Enum.Parse(typeof(ConnectionOperator), var);
                     var = element.GetAttribute("connection-signal-line-id");
                     slg = dsdTop.IdObjectMap[int.Parse(var)] as SignalLineGraphic;
                     // The point is registered with the parent line before the field is set,
@@ -628,36 +628,36 @@ namespace FS5FunctionDiagram
                     Primitives.Add(new PrimitiveRectangle(x - ConnectionDiameter / 2 - ConnectionDiameter / 4,
                         y - ConnectionDiameter / 2 - ConnectionDiameter / 4,
                         ConnectionDiameter + ConnectionDiameter / 2, ConnectionDiameter + ConnectionDiameter / 2,
-                        DSD._c29f_.GrayLine1));
+                        DSD.Styles.GrayLine1));
                 }
                 switch (connectionType)
                 {
-                    case _f480a_.Or: Primitives.Add(new _c2a7_(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2, 
-                        ConnectionDiameter, ConnectionDiameter, DSD._c29f_.SelectionStyleBorder)); break;
-                    case _f480a_.And: Primitives.Add(new _c2a5_(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2 + ConnectionDiameter,
+                    case ConnectionOperator.Or: Primitives.Add(new PrimitiveEllipse(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2, 
+                        ConnectionDiameter, ConnectionDiameter, DSD.Styles.SelectionStyleBorder)); break;
+                    case ConnectionOperator.And: Primitives.Add(new PrimitiveLine(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2 + ConnectionDiameter,
                         x - ConnectionDiameter / 2 + ConnectionDiameter, y - ConnectionDiameter / 2, 
-                        DSD._c29f_.DiagramLineBold)); break;
-                    case _f480a_.And2: Primitives.Add(new _c2a5_(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2, 
+                        DSD.Styles.DiagramLineBold)); break;
+                    case ConnectionOperator.And2: Primitives.Add(new PrimitiveLine(x - ConnectionDiameter / 2, y - ConnectionDiameter / 2, 
                         x - ConnectionDiameter / 2 + ConnectionDiameter, y - ConnectionDiameter / 2 + ConnectionDiameter,
-                        DSD._c29f_.DiagramLineBold)); break;
+                        DSD.Styles.DiagramLineBold)); break;
                 }
                 // The && operator binds tighter than ||, so the point is shown while in line
                 // drawing mode or when its own line is the selected object.
-                if (Dsd.Mode == _f4809_.DrawSignalLine || Dsd.SelectedObject != null && Dsd.SelectedObject == signalLine)
-                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, PointDiameter, PointDiameter,
-                        DSD._c29f_.GrayLine1));
+                if (Dsd.Mode == EditMode.DrawSignalLine || Dsd.SelectedObject != null && Dsd.SelectedObject == signalLine)
+                    Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, PointDiameter, PointDiameter,
+                        DSD.Styles.GrayLine1));
             }
             else
             {
                 // Show the control circle and the segment points of a selected signal line and the selection frame of a selected point
-                if (Dsd.Mode == _f4809_.DrawSignalLine || Dsd.SelectedObject != null && Dsd.SelectedObject == signalLine)
+                if (Dsd.Mode == EditMode.DrawSignalLine || Dsd.SelectedObject != null && Dsd.SelectedObject == signalLine)
                 {
-                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, PointDiameter, PointDiameter,
-                        DSD._c29f_.GrayLine1));
+                    Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, PointDiameter, PointDiameter,
+                        DSD.Styles.GrayLine1));
                     if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)
                     {
-                        Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, 
-                            PointDiameter, PointDiameter, DSD._c29f_.BlackFrameWhiteStyle));
+                        Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, 
+                            PointDiameter, PointDiameter, DSD.Styles.BlackFrameWhiteStyle));
                     }
                 }
                 // A selected free point gets its control circle and frame even when its line is
@@ -665,10 +665,10 @@ namespace FS5FunctionDiagram
                 if (Dsd.SelectedObject != null && this == Dsd.SelectedObject)
                 {
                     // Show control circle for this point in a selected line and a selection frame around
-                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, 
-                        PointDiameter, PointDiameter, DSD._c29f_.GrayLine1));
-                    Primitives.Add(new _c2a7_(x - PointDiameter / 2, y - PointDiameter / 2, 
-                        PointDiameter, PointDiameter, DSD._c29f_.BlackFrameWhiteStyle));
+                    Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, 
+                        PointDiameter, PointDiameter, DSD.Styles.GrayLine1));
+                    Primitives.Add(new PrimitiveEllipse(x - PointDiameter / 2, y - PointDiameter / 2, 
+                        PointDiameter, PointDiameter, DSD.Styles.BlackFrameWhiteStyle));
                 }
             }
         }
@@ -697,27 +697,27 @@ namespace FS5FunctionDiagram
             double y2 = y;
             switch (Dsd.Mode)
             {
-                case _f4809_.Select:
+                case EditMode.Select:
                     // check for double click - Mouse down did select the point so it must be ignored for preview
                     if (Dsd.SelectedObject == this) return;
                     x_ = this.x - PointDiameter / 2;
                     y_ = this.y - PointDiameter / 2;
-                    Dsd._f4722_(ref x_, ref y_, parent);
-                    previewPrimList.Add(new _c2a7_(x_, y_, PointDiameter, PointDiameter,
-                        DSD._c29f_.GrayLine1));
+                    Dsd.ToViewportCoordinates(ref x_, ref y_, parent);
+                    previewPrimList.Add(new PrimitiveEllipse(x_, y_, PointDiameter, PointDiameter,
+                        DSD.Styles.GrayLine1));
                     break;
-                case _f4809_.DrawSignalLine:
+                case EditMode.DrawSignalLine:
                     // preview drawing of signal line as a straight line
-                    if (signalLine != null && (_f47ea_ || _f47e9_)) return;
+                    if (signalLine != null && (IsSignalConnector || IsSignalLineConnectionPoint)) return;
                     x_ = this.x - PointDiameter / 2;
                     y_ = this.y - PointDiameter / 2;
                     x2 = x;
                     y2 = y;
-                    Dsd._f4722_(ref x2, ref y2, parent);
-                    Dsd._f4722_(ref x_, ref y_, parent);
+                    Dsd.ToViewportCoordinates(ref x2, ref y2, parent);
+                    Dsd.ToViewportCoordinates(ref x_, ref y_, parent);
                     // From a signal connector, with the flag set, the preview is a three-segment
                     // route to the grid node under the mouse instead of a straight line.
-                    if (_f47ea_ && Dsd.IsMouseDown)
+                    if (IsSignalConnector && Dsd.IsMouseDown)
                     {
                         DiagramColumnGraphic dcg;
                         try
@@ -731,7 +731,7 @@ namespace FS5FunctionDiagram
                         Dsd.Viewport.calculateCoordinatesForGraphicObject(dcg, ref x2, ref y2);
                         int a, b;
                         dcg.snapToGrid(x2, y2, out x2, out y2, out a, out b);
-                        Dsd._f4722_(ref x2, ref y2, dcg);
+                        Dsd.ToViewportCoordinates(ref x2, ref y2, dcg);
                         double x3 = x_;
                         // Offsets the bend vertically by half the horizontal distance, so the
                         // diagonal part runs at a 1:2 slope. Example: x_=0 and x2=100 give
@@ -754,20 +754,20 @@ namespace FS5FunctionDiagram
                             vyc = (y_ + y3) / 2;
                             hxc = x_;
                         }
-                        previewPrimList.Insert(0, new _c2a5_(x_ + PointDiameter / 2, y_ + PointDiameter / 2,
-                            hxc + PointDiameter / 2, vyc + PointDiameter / 2, DSD._c29f_._f4691_));
-                        previewPrimList.Insert(0, new _c2a5_(hxc + PointDiameter / 2, vyc + PointDiameter / 2,
-                            x3 + PointDiameter / 2, y3 + PointDiameter / 2, DSD._c29f_._f4691_));
-                        previewPrimList.Insert(0, new _c2a5_(x3 + PointDiameter / 2, y3 + PointDiameter / 2,
-                            x2, y2, DSD._c29f_._f4691_));
-                        Dsd._f46e4_(Cursors.Arrow);
+                        previewPrimList.Insert(0, new PrimitiveLine(x_ + PointDiameter / 2, y_ + PointDiameter / 2,
+                            hxc + PointDiameter / 2, vyc + PointDiameter / 2, DSD.Styles.BlackLine2));
+                        previewPrimList.Insert(0, new PrimitiveLine(hxc + PointDiameter / 2, vyc + PointDiameter / 2,
+                            x3 + PointDiameter / 2, y3 + PointDiameter / 2, DSD.Styles.BlackLine2));
+                        previewPrimList.Insert(0, new PrimitiveLine(x3 + PointDiameter / 2, y3 + PointDiameter / 2,
+                            x2, y2, DSD.Styles.BlackLine2));
+                        Dsd.OnCursorChange(Cursors.Arrow);
                         break;
                     }
-                    if (Dsd.IsDragging && Dsd._f46cb_)
+                    if (Dsd.IsDragging && Dsd.IsMouseMoving)
                     {
                         // Hold the point at the border of DistanceStepDiagram
                         double xt = x, yt = y;
-                        Dsd._f4722_(ref xt, ref yt, parent);
+                        Dsd.ToViewportCoordinates(ref xt, ref yt, parent);
                         DiagramColumnGraphic dcg = parent as DiagramColumnGraphic;
                         if (dcg == null)
                         {
@@ -795,13 +795,13 @@ namespace FS5FunctionDiagram
                         // A guide is drawn only when the node under the mouse differs from the
                         // node this point currently sits on.
                         if (mg != null && dcg.snapToGrid(this.x, this.y, out rx, out ry, out a, out b) &&
-                            mg != dcg.findNode(a, b) && mg._f3938_(xt, yt))
+                            mg != dcg.findNode(a, b) && mg.IsPointInside(xt, yt))
                         {
                             xt = X; yt = Y;
                             double x3 = mg.X + NodeGraphic.Radius;
                             double y3 = mg.Y + NodeGraphic.Radius;
-                            Dsd._f4722_(ref xt, ref yt, Parent);
-                            Dsd._f4722_(ref x3, ref y3, mg.Parent);
+                            Dsd.ToViewportCoordinates(ref xt, ref yt, Parent);
+                            Dsd.ToViewportCoordinates(ref x3, ref y3, mg.Parent);
                             double midy = (yt + y3) / 2;
                             double vxc = (xt + x3) / 2;
                             double vyc = (yt + midy) / 2;
@@ -810,13 +810,13 @@ namespace FS5FunctionDiagram
                             // direction, so the route does not overlap the straight line.
                             if (yt <= y3) vxc -= 20; else vxc += 20;
                             double hxc = vxc;
-                            previewPrimList.Insert(0, new _c2a5_(xt, yt, vxc, vyc, DSD._c29f_._f4691_));
-                            previewPrimList.Insert(0, new _c2a5_(vxc, vyc, hxc, hyc, DSD._c29f_._f4691_));
-                            previewPrimList.Insert(0, new _c2a5_(hxc, hyc, x3, y3, DSD._c29f_._f4691_));
-                            Dsd._f46e4_(DSD.ConnectCursor);
+                            previewPrimList.Insert(0, new PrimitiveLine(xt, yt, vxc, vyc, DSD.Styles.BlackLine2));
+                            previewPrimList.Insert(0, new PrimitiveLine(vxc, vyc, hxc, hyc, DSD.Styles.BlackLine2));
+                            previewPrimList.Insert(0, new PrimitiveLine(hxc, hyc, x3, y3, DSD.Styles.BlackLine2));
+                            Dsd.OnCursorChange(DSD.ConnectCursor);
                             break;
                         }
-                        Dsd._f46e4_(Cursors.Arrow);
+                        Dsd.OnCursorChange(Cursors.Arrow);
                     }
                     double d_x2 = x2;
                     double d_y2 = y2;
@@ -847,7 +847,7 @@ namespace FS5FunctionDiagram
                             {
                                 x3 = x;
                                 y3 = y;
-                                Dsd._f4722_(ref x3, ref y3, Parent);
+                                Dsd.ToViewportCoordinates(ref x3, ref y3, Parent);
                                 // search for a diagram column where a grid point would snap,
                                 // ignoring an parent to avoid exception if the mouse is outside an diagram column
                                 DiagramColumnGraphic dcg = null;
@@ -874,7 +874,7 @@ namespace FS5FunctionDiagram
                                     connectionPointFound = true;
                                     x3 = dcg.getStepX(i);
                                     y3 = dcg.getStateY(j);
-                                    Dsd._f4722_(ref x3, ref y3, dcg);
+                                    Dsd.ToViewportCoordinates(ref x3, ref y3, dcg);
                                 }
                                 else
                                 {
@@ -890,61 +890,61 @@ namespace FS5FunctionDiagram
                         }
                         if (!connectionPointFound)
                         {
-                            previewPrimList.Insert(0, new _c2a5_(x_ + PointDiameter / 2,
+                            previewPrimList.Insert(0, new PrimitiveLine(x_ + PointDiameter / 2,
                                 y_ + PointDiameter / 2,
-                                x2, y2, DSD._c29f_._f4691_));
-                            previewPrimList.Insert(0, new _c2a7_(x2 - PointDiameter / 2,
+                                x2, y2, DSD.Styles.BlackLine2));
+                            previewPrimList.Insert(0, new PrimitiveEllipse(x2 - PointDiameter / 2,
                                 y2 - PointDiameter / 2,
-                                PointDiameter, PointDiameter, DSD._c29f_.SignalConnectorLine));
-                            Dsd._f46e4_(Cursors.Arrow);
+                                PointDiameter, PointDiameter, DSD.Styles.SignalConnectorLine));
+                            Dsd.OnCursorChange(Cursors.Arrow);
                         }
                         else
                         {
-                            previewPrimList.Insert(0, new _c2a5_(x_ + ConnectionDiameter / 2,
+                            previewPrimList.Insert(0, new PrimitiveLine(x_ + ConnectionDiameter / 2,
                                 y_ + ConnectionDiameter / 2,
-                                x3, y3, DSD._c29f_._f4691_));
-                            previewPrimList.Insert(0, new _c2a7_(x3 - ConnectionDiameter / 2,
+                                x3, y3, DSD.Styles.BlackLine2));
+                            previewPrimList.Insert(0, new PrimitiveEllipse(x3 - ConnectionDiameter / 2,
                                 y3 - ConnectionDiameter / 2,
-                                ConnectionDiameter, ConnectionDiameter, DSD._c29f_.SignalConnectorLine));
-                            Dsd._f46e4_(DSD.ConnectCursor);
+                                ConnectionDiameter, ConnectionDiameter, DSD.Styles.SignalConnectorLine));
+                            Dsd.OnCursorChange(DSD.ConnectCursor);
                         }
                     }
                     break;
-                case _f4809_.Move:
+                case EditMode.Move:
                     // preview moving a selected signal line point
-                    if (!Dsd._f46cb_ || !Dsd._f46c5_) return;
+                    if (!Dsd.IsMouseMoving || !Dsd.IsEditable) return;
                     // Redrawing the line removes the red control points so that the preview does
                     // not show them twice.
                     if (signalLine != null) signalLine.Resize(); // remove red control points
                     x2 = x - Dsd.AnchorX;
                     y2 = y - Dsd.AnchorY;
-                    Dsd._f4722_(ref x2, ref y2, parent);
-                    if (_f47e9_ && _f47e8_ != null)
+                    Dsd.ToViewportCoordinates(ref x2, ref y2, parent);
+                    if (IsSignalLineConnectionPoint && ConnectionParentLine != null)
                     {
                         int n = 0;
                         // A connection point can only slide along its parent line, so the dragged
                         // position is projected onto that line.
-                        _f47e8_.findPointOnPath(ref x2, ref y2, ref n);
+                        ConnectionParentLine.findPointOnPath(ref x2, ref y2, ref n);
                         switch (connectionType)
                         {
-                            case _f480a_.Or: previewPrimList.Add(new _c2a7_(x2 - ConnectionDiameter / 2, y2 - ConnectionDiameter / 2,
-                                ConnectionDiameter, ConnectionDiameter, DSD._c29f_.SignalConnectorLine)); break;
-                            case _f480a_.And: previewPrimList.Add(new _c2a5_(x2 - ConnectionDiameter / 2,
+                            case ConnectionOperator.Or: previewPrimList.Add(new PrimitiveEllipse(x2 - ConnectionDiameter / 2, y2 - ConnectionDiameter / 2,
+                                ConnectionDiameter, ConnectionDiameter, DSD.Styles.SignalConnectorLine)); break;
+                            case ConnectionOperator.And: previewPrimList.Add(new PrimitiveLine(x2 - ConnectionDiameter / 2,
                                 y2 - ConnectionDiameter / 2 + ConnectionDiameter,
                                 x2 - ConnectionDiameter / 2 + ConnectionDiameter,
-                                y2 - ConnectionDiameter / 2, DSD._c29f_.DiagramLineBold)); break;
-                            case _f480a_.And2: previewPrimList.Add(new _c2a5_(x2 - ConnectionDiameter / 2,
+                                y2 - ConnectionDiameter / 2, DSD.Styles.DiagramLineBold)); break;
+                            case ConnectionOperator.And2: previewPrimList.Add(new PrimitiveLine(x2 - ConnectionDiameter / 2,
                                 y2 - ConnectionDiameter / 2,
                                 x2 - ConnectionDiameter / 2 + ConnectionDiameter,
-                                y2 - ConnectionDiameter / 2 + ConnectionDiameter, DSD._c29f_.DiagramLineBold)); break;
+                                y2 - ConnectionDiameter / 2 + ConnectionDiameter, DSD.Styles.DiagramLineBold)); break;
                         }
                     }
                     else
                     {
                         x2 = x - Dsd.AnchorX;
                         y2 = y - Dsd.AnchorY;
-                        Dsd._f4722_(ref x2, ref y2, parent);
-                        if (_f47eb_ != null && Control.ModifierKeys == Keys.Shift)
+                        Dsd.ToViewportCoordinates(ref x2, ref y2, parent);
+                        if (SignalLine != null && Control.ModifierKeys == Keys.Shift)
                         {
                             clickIsHolds = SignalLineGraphic.allignPoint(ref x2, ref y2, this);
                         }
@@ -965,49 +965,49 @@ namespace FS5FunctionDiagram
                                 int i = dcg.getStep(x_);
                                 int j = dcg.getState(y_);
                                 NodeGraphic mg = dcg.findNode(i, j);
-                                if (mg != null && mg._f3938_(x_, y_))
+                                if (mg != null && mg.IsPointInside(x_, y_))
                                 {
                                     x2 = dcg.getStepX(i);
                                     y2 = dcg.getStateY(j);
-                                    Dsd._f4722_(ref x2, ref y2, dcg);
-                                    Dsd._f46e4_(DSD.ConnectCursor);
+                                    Dsd.ToViewportCoordinates(ref x2, ref y2, dcg);
+                                    Dsd.OnCursorChange(DSD.ConnectCursor);
                                 }
-                                else Dsd._f46e4_(Cursors.Arrow);
+                                else Dsd.OnCursorChange(Cursors.Arrow);
                             }
                             catch (System.Exception)
                             { break; }
                         }
                         else
                         {
-                            Dsd._f46e4_(Cursors.Arrow);
+                            Dsd.OnCursorChange(Cursors.Arrow);
                         }
                         // A connector cannot be moved, so its preview stays at the mouse position.
-                        if (_f47ea_)
+                        if (IsSignalConnector)
                         {
                             x2 = x;
                             y2 = y;
                         }
-                        previewPrimList.Insert(0, new _c2a7_(x2 - PointDiameter / 2,
+                        previewPrimList.Insert(0, new PrimitiveEllipse(x2 - PointDiameter / 2,
                             y2 - PointDiameter / 2,
-                            PointDiameter, PointDiameter, DSD._c29f_.SignalConnectorLine));
+                            PointDiameter, PointDiameter, DSD.Styles.SignalConnectorLine));
                     }
                     // The segments to the neighbouring points are drawn to show how the line will
                     // be stretched.
-                    SignalLinePointGraphic spl = _f47ec_;
+                    SignalLinePointGraphic spl = NextPoint;
                     if (spl != null)
                     {
                         x_ = spl.x;
                         y_ = spl.y;
-                        Dsd._f4722_(ref x_, ref y_, spl.parent != parent ? spl.parent : parent);
-                        previewPrimList.Insert(0, new _c2a5_(x2, y2, x_, y_, DSD._c29f_._f4691_));
+                        Dsd.ToViewportCoordinates(ref x_, ref y_, spl.parent != parent ? spl.parent : parent);
+                        previewPrimList.Insert(0, new PrimitiveLine(x2, y2, x_, y_, DSD.Styles.BlackLine2));
                     }
-                    SignalLinePointGraphic spl2 = _f47ed_;
+                    SignalLinePointGraphic spl2 = PreviousPoint;
                     if (spl2 != null)
                     {
                         x_ = spl2.x;
                         y_ = spl2.y;
-                        Dsd._f4722_(ref x_, ref y_, spl2.parent != parent ? spl2.parent : parent);
-                        previewPrimList.Insert(0, new _c2a5_(x2, y2, x_, y_, DSD._c29f_._f4691_));
+                        Dsd.ToViewportCoordinates(ref x_, ref y_, spl2.parent != parent ? spl2.parent : parent);
+                        previewPrimList.Insert(0, new PrimitiveLine(x2, y2, x_, y_, DSD.Styles.BlackLine2));
                     }
                     break;
             }
@@ -1020,17 +1020,17 @@ namespace FS5FunctionDiagram
         {
             switch (Dsd.Mode)
             {
-                case _f4809_.DrawSignalLine:
+                case EditMode.DrawSignalLine:
                     // test on connector (point or line connection), allow selecting connectors of a new line only if
                     // no line is defined yet
                     SignalLinePointGraphic spg = Dsd.SelectedObject as SignalLinePointGraphic;
                     // A new line may start only at a free point or at an end point of an existing
                     // line, and only if the currently selected point is not already an inner
                     // point, a connector or a connection point of a defined line.
-                    if ((spg == null || spg._f47eb_ != null && (
-                        (!spg._f47ef_ && !spg._f47ee_) || spg._f47ea_ || spg._f47e9_)) &&
-                        _f3938_(x, y) && (_f47eb_ == null || 
-                        ((_f47ee_ || _f47ef_) && !_f47ea_ && !_f47e9_)))
+                    if ((spg == null || spg.SignalLine != null && (
+                        (!spg.IsLastPoint && !spg.IsFirstPoint) || spg.IsSignalConnector || spg.IsSignalLineConnectionPoint)) &&
+                        IsPointInside(x, y) && (SignalLine == null || 
+                        ((IsFirstPoint || IsLastPoint) && !IsSignalConnector && !IsSignalLineConnectionPoint)))
                     {
                         // accept only end or break or OR connection points of an undefined line
                         Dsd.SelectedObject = this;
@@ -1046,13 +1046,13 @@ namespace FS5FunctionDiagram
         {
             switch(Dsd.Mode) 
             {
-                case _f4809_.Move:
+                case EditMode.Move:
                     try
                     {
-                        if (Dsd.SelectedObject == null || this != Dsd.SelectedObject || !Dsd._f46cb_) break;
+                        if (Dsd.SelectedObject == null || this != Dsd.SelectedObject || !Dsd.IsMouseMoving) break;
                         double x_ = x;
                         double y_ = y;
-                        if (!Dsd._f4722_(ref x_, ref y_, parent))
+                        if (!Dsd.ToViewportCoordinates(ref x_, ref y_, parent))
                         {
                             break;
                         }
@@ -1075,26 +1075,26 @@ namespace FS5FunctionDiagram
                         }
                         bool isAlligned = false;
                         // Straighten the line
-                        if (_f47eb_ != null && Control.ModifierKeys == Keys.Shift)
+                        if (SignalLine != null && Control.ModifierKeys == Keys.Shift)
                         {
                             isAlligned = SignalLineGraphic.allignPoint(ref x_, ref y_, this);
                             l_dcg = (DiagramColumnGraphic)Dsd.getColumnAt(y_);
                         }
                         // A free point can move across columns and snap to nodes; a connection
                         // point stays on its parent line.
-                        if (!_f47e9_)
+                        if (!IsSignalLineConnectionPoint)
                         {
                             if (l_dcg == null)
                             {
-                                Dsd._f46c5_ = false;
+                                Dsd.IsEditable = false;
                                 break;
                             }
-                            if (!Dsd._f46cb_)
+                            if (!Dsd.IsMouseMoving)
                             {
                                 return base.LeftMouseUp(x, y);
                             }
                             // step up to new parent diagram column
-                            Dsd._f4709_();
+                            Dsd.SaveUndoState();
                             // Changing the parent changes the coordinate frame, so the coordinates
                             // are converted afterwards using the new parent.
                             if (l_dcg != parent) // a new diagram column
@@ -1110,7 +1110,7 @@ namespace FS5FunctionDiagram
                                 int i = l_dcg.getStep(x2);
                                 int j = l_dcg.getState(y2);
                                 NodeGraphic mg = l_dcg.findNode(i, j);
-                                if (mg != null && mg._f3938_(x2, y2) && Control.ModifierKeys != Keys.Alt)
+                                if (mg != null && mg.IsPointInside(x2, y2) && Control.ModifierKeys != Keys.Alt)
                                 {
                                     this.x = l_dcg.getStepX(i);
                                     this.y = l_dcg.getStateY(j);
@@ -1131,31 +1131,31 @@ namespace FS5FunctionDiagram
                             // Relative coordinates are kept as fractions of the diagram size so
                             // the point follows the diagram when it is resized.
                             xRel = this.x / Dsd.StepWidth;
-                            yRel = this.y / Dsd._f46d2_;
+                            yRel = this.y / Dsd.RowHeight;
                             if (signalLine != null)
                             {
                                 try 
                                 {
                                     // Every signal line is recalculated because connection points
                                     // on other lines may depend on this point.
-                                    Dsd.SignalLines.ForEach((slg) => slg._f47dd_());
+                                    Dsd.SignalLines.ForEach((slg) => slg.UpdateBounds());
                                 }
                                 catch (DataStructureCorruptedException)
                                 {
                                     return -1;
                                 }
                             }
-                            Dsd.Mode = _f4809_.Select;// set escape from move mode
+                            Dsd.Mode = EditMode.Select;// set escape from move mode
                             Resize();
-                            Dsd._f46e4_(Cursors.Arrow);
+                            Dsd.OnCursorChange(Cursors.Arrow);
                             return 1;
                         }
                         else
                         {   
                             x_ = x;
                             y_ = y;
-                            Dsd._f4722_(ref x_, ref y_, parent);
-                            if (_f47e8_ != null && Dsd._f46c5_)
+                            Dsd.ToViewportCoordinates(ref x_, ref y_, parent);
+                            if (ConnectionParentLine != null && Dsd.IsEditable)
                             {
                                 int a = -1;
                                 x_ -= Dsd.AnchorX;
@@ -1166,14 +1166,14 @@ namespace FS5FunctionDiagram
                                 l_dcg = (DiagramColumnGraphic)Dsd.getColumnAt(y_);
                                 if (l_dcg == null)
                                 {
-                                    Dsd._f46c5_ = false;
+                                    Dsd.IsEditable = false;
                                     break;
                                 }
-                                if (!Dsd._f46cb_)
+                                if (!Dsd.IsMouseMoving)
                                 {
                                     return base.LeftMouseUp(x, y);
                                 }
-                                Dsd._f4709_();
+                                Dsd.SaveUndoState();
                                 if (parent != l_dcg) // a new target diagram column
                                 {
                                     removeFromParent();
@@ -1184,12 +1184,12 @@ namespace FS5FunctionDiagram
                                 Y = y_;
                                 // The relative position and segment index are recomputed from the
                                 // new location.
-                                _f47f7_();
+                                UpdateConnectionPosition();
                                 if (signalLine != null)
                                 {
                                     try
                                     {
-                                        Dsd.SignalLines.ForEach((slg) => slg._f47dd_());
+                                        Dsd.SignalLines.ForEach((slg) => slg.UpdateBounds());
                                     }
                                     catch (DataStructureCorruptedException) 
                                     {
@@ -1197,8 +1197,8 @@ namespace FS5FunctionDiagram
                                             "The current state of work is copied to the clipboard.");
                                     }
                                 }
-                                Dsd.Mode = _f4809_.Select;// set escape from this move mode
-                                Dsd._f46e4_(Cursors.Arrow);
+                                Dsd.Mode = EditMode.Select;// set escape from this move mode
+                                Dsd.OnCursorChange(Cursors.Arrow);
                                 return 1;
                             }
                         }
@@ -1206,7 +1206,7 @@ namespace FS5FunctionDiagram
                     catch (System.Exception)
                     { return -1; }
                     break;
-                case _f4809_.DrawSignalLine:
+                case EditMode.DrawSignalLine:
                     // In line drawing mode with the flag set, the release keeps the point and
                     // creates nothing.
                     if (Dsd.IsDragging) return 0;// hold point, but nothing created
@@ -1222,21 +1222,21 @@ namespace FS5FunctionDiagram
             int ret = 0;
             switch (Dsd.Mode)
             {
-                case _f4809_.Select:
+                case EditMode.Select:
                     // for preview point
-                    if (_f3938_(x, y) && (Dsd.SelectedObject == null || (Dsd.SelectedObject != null && this != Dsd.SelectedObject)))
+                    if (IsPointInside(x, y) && (Dsd.SelectedObject == null || (Dsd.SelectedObject != null && this != Dsd.SelectedObject)))
                     {
                         updatePreviewPrimitives(x, y);
                         return 1;
                     }
                     break;
-                case _f4809_.DrawSignalLine:
-                case _f4809_.Move:
+                case EditMode.DrawSignalLine:
+                case EditMode.Move:
                     // for preview selected or moving point (preview on mouse down or move)
                     if (Dsd.SelectedObject != null && Dsd.SelectedObject == this)
                     {
-                        if (Dsd.Mode == _f4809_.DrawSignalLine && _f47eb_ != null &&
-                            ((!_f47ee_ && !_f47ef_) || _f47ea_ || _f47e9_)) return 0;// no start of defined lines supported
+                        if (Dsd.Mode == EditMode.DrawSignalLine && SignalLine != null &&
+                            ((!IsFirstPoint && !IsLastPoint) || IsSignalConnector || IsSignalLineConnectionPoint)) return 0;// no start of defined lines supported
                         updatePreviewPrimitives(x, y);
                         ret = 1;
                     }
@@ -1252,7 +1252,7 @@ namespace FS5FunctionDiagram
         {
             if (Dsd.SelectedObject != null && Dsd.SelectedObject == this && key == Keys.Delete)
             {
-                Dsd._f4709_();
+                Dsd.SaveUndoState();
                 // Deleting a connector only detaches it from its line; the connector stays with
                 // its owner, because deletePoint may remove it from its parent.
                 if (isSignalConnector)
@@ -1260,7 +1260,7 @@ namespace FS5FunctionDiagram
                     if (signalLine != null)
                     {
                         GraphicObject oldParent = parent;
-                        _f47eb_.deletePoint(this);
+                        SignalLine.deletePoint(this);
                         oldParent.addSubObject(this);
                         signalLine = null;
                     }
@@ -1269,14 +1269,14 @@ namespace FS5FunctionDiagram
                 {
                     // A connection point is unregistered from its parent line before it is
                     // removed.
-                    if (_f47e9_) _f47e8_.removeConnector(this);
-                    if (_f47eb_ == null)
+                    if (IsSignalLineConnectionPoint) ConnectionParentLine.removeConnector(this);
+                    if (SignalLine == null)
                     {
                         removeFromParent();
                     }
                     else
                     {
-                        _f47eb_.deletePoint(this);
+                        SignalLine.deletePoint(this);
                     }
                 }
                 Dsd.SelectedObject = null;
@@ -1288,23 +1288,23 @@ namespace FS5FunctionDiagram
         protected internal override int MouseDoubleClick(double x, double y)
         {
             int ret = 0;
-            if (!_f3938_(x, y)) return 0;
-            else if(_f47e9_ && (Dsd.Mode == _f4809_.Select || 
-                Dsd.Mode == _f4809_.Move && !Dsd._f46cb_))
+            if (!IsPointInside(x, y)) return 0;
+            else if(IsSignalLineConnectionPoint && (Dsd.Mode == EditMode.Select || 
+                Dsd.Mode == EditMode.Move && !Dsd.IsMouseMoving))
             {
                 SignalLinkDialog signallineconnectiontype = new SignalLinkDialog(connectionType, Dsd.Help);
                 if (signallineconnectiontype.ShowDialog() == DialogResult.OK)
                 {
                     if (connectionType != signallineconnectiontype.ConverterType)
                     {
-                        Dsd._f4709_();
+                        Dsd.SaveUndoState();
                         connectionType = signallineconnectiontype.ConverterType;
                         Resize();// update point representation
                     }
                 }
                 return 1;
             } 
-            else if (_f47ea_) 
+            else if (IsSignalConnector) 
             {
                 // A double click on a connector is passed on to its owner.
                 return Parent.MouseDoubleClick(Parent.X, Parent.Y);
@@ -1312,33 +1312,33 @@ namespace FS5FunctionDiagram
             return ret;
         }
 
-        protected internal override bool _f3938_(double x, double y)
+        protected internal override bool IsPointInside(double x, double y)
         {
             // Connectors are hit only inside their exact diameter; other points get the extra
             // bounding-box tolerance.
-            if (x > this.x - PointDiameter / 2 - (_f47ea_ ? 0 : BoundingBoxTolerance))
-                if (x < this.x + PointDiameter / 2 + (_f47ea_ ? 0 : BoundingBoxTolerance))
-                    if (y > this.y - PointDiameter / 2 - (_f47ea_ ? 0 : BoundingBoxTolerance))
-                        if (y < this.y + PointDiameter / 2 + (_f47ea_ ? 0 : BoundingBoxTolerance))
+            if (x > this.x - PointDiameter / 2 - (IsSignalConnector ? 0 : BoundingBoxTolerance))
+                if (x < this.x + PointDiameter / 2 + (IsSignalConnector ? 0 : BoundingBoxTolerance))
+                    if (y > this.y - PointDiameter / 2 - (IsSignalConnector ? 0 : BoundingBoxTolerance))
+                        if (y < this.y + PointDiameter / 2 + (IsSignalConnector ? 0 : BoundingBoxTolerance))
                             return true;
             return false;
         }
 
         protected internal override Positions getPosition(double x, double y)
         {
-            return this._f3938_(x, y) ? Positions.Inside : Positions.Outside;
+            return this.IsPointInside(x, y) ? Positions.Inside : Positions.Outside;
         }
 
         protected internal override bool getToplevelCoordinates(out double _f37e7_, out double _f37e8_, out double ymin,
-            out double _f46c2_)
+            out double ymax)
         {
             // The bounds are offset by half a diameter because x and y are the point's centre.
             _f37e7_ = -PointDiameter / 2;
             _f37e8_ = width - PointDiameter / 2;
             ymin = -PointDiameter / 2;
-            _f46c2_ = height - PointDiameter / 2;
-            Dsd._f4722_(ref _f37e7_, ref ymin, this);
-            Dsd._f4722_(ref _f37e8_, ref _f46c2_, this);
+            ymax = height - PointDiameter / 2;
+            Dsd.ToViewportCoordinates(ref _f37e7_, ref ymin, this);
+            Dsd.ToViewportCoordinates(ref _f37e8_, ref ymax, this);
             return true;
         }
 
@@ -1346,22 +1346,22 @@ namespace FS5FunctionDiagram
 
         #region private
 
-        internal void _f47f6_(SignalLineGraphic connLine)
+        internal void SetConnectionParentLine(SignalLineGraphic connLine)
         {
             connectionParentLine = connLine;
         }
 
-        internal void _f47f7_()
+        internal void UpdateConnectionPosition()
         {
             // Only connection points have a parent line to be measured against; for other points
             // connectionParentLine may be null.
-            if(!_f47e9_) return;
+            if(!IsSignalLineConnectionPoint) return;
             double x_ = x;
             double y_ = y;
             int i = -1;
             // The parent line works in top-level coordinates, so the local position is converted
             // before the nearest-segment search.
-            Dsd._f4722_(ref x_, ref y_, parent);
+            Dsd.ToViewportCoordinates(ref x_, ref y_, parent);
             connectionParentLine.findPointOnPath(ref x_, ref y_, ref i);
             // calculate the relative position and the previous point number
             double f = 0.5;
@@ -1371,15 +1371,15 @@ namespace FS5FunctionDiagram
             // position and point number are left unchanged.
             if (spg1 == null || spg2 == null) return;
             double x1 = spg1.X, x2 = spg2.X, y1 = spg1.Y, y2 = spg2.Y;
-            Dsd._f4722_(ref x1, ref y1, spg1.Parent);
-            Dsd._f4722_(ref x2, ref y2, spg2.Parent);
+            Dsd.ToViewportCoordinates(ref x1, ref y1, spg1.Parent);
+            Dsd.ToViewportCoordinates(ref x2, ref y2, spg2.Parent);
             // Relative position f is measured from the following point (x2,y2) toward the point
             // with index i (x1,y1): f=1 at point i, f=0 at point i+1. Example: x1=100, x2=200,
             // x_=150 gives f=(150-200)/(100-200)=0.5.
             if (Math.Abs(x1 - x2) > .01) f = (x_ - x2) / (x1 - x2);
             else if (Math.Abs(y1 - y2) > .01) f = (y_ - y2) / (y1 - y2);
-            _f47e7_ = f;// relative position here (0..1)
-            _f47e6_ = i;
+            ConnectionRelativePosition = f;// relative position here (0..1)
+            ConnectionPointNo = i;
         }
 
         #endregion private

@@ -10,7 +10,7 @@ namespace FS5FunctionDiagram
 {
 	/// <summary>
 	/// Modal dialog that picks how signal lines are joined. Each radio button carries its
-	/// _f480a_ in Tag, which ConverterType reads back.
+	/// ConnectionOperator in Tag, which ConverterType reads back.
 	/// </summary>
 	internal class SignalLinkDialog : Form
 	{
@@ -27,7 +27,7 @@ namespace FS5FunctionDiagram
 		private TableLayoutPanel tableLayoutPanelRepresentation;
 		private TableLayoutPanel tableLayoutPanelButtons;
 
-        internal _f480a_ ConverterType
+        internal ConnectionOperator ConverterType
         {
             get
             {
@@ -35,10 +35,10 @@ namespace FS5FunctionDiagram
                 // button moved elsewhere is never read and falls back to Or.
                 foreach (Control c in tableLayoutPanelRepresentation.Controls)
                     if (c.GetType() == typeof(RadioButton) && (c as RadioButton).Checked)
-                        return (_f480a_)c.Tag;
+                        return (ConnectionOperator)c.Tag;
                 // Or is returned when no button is checked, for example if the constructor matched
                 // none.
-                return _f480a_.Or;
+                return ConnectionOperator.Or;
             }
         }
 
@@ -46,19 +46,19 @@ namespace FS5FunctionDiagram
 
 		private System.ComponentModel.IContainer components = null;
 
-		internal SignalLinkDialog(_f480a_ conType, OpenHelp openHelp) : base()
+		internal SignalLinkDialog(ConnectionOperator conType, OpenHelp openHelp) : base()
         {
             InitializeComponent();
 
             // The tags must be set before the loop below, which selects the button whose tag
             // equals conType.
-            radioButtonOr.Tag = _f480a_.Or;
-            radioButtonAnd.Tag = _f480a_.And;
-            radioButtonAnd2.Tag = _f480a_.And2;
+            radioButtonOr.Tag = ConnectionOperator.Or;
+            radioButtonAnd.Tag = ConnectionOperator.And;
+            radioButtonAnd2.Tag = ConnectionOperator.And2;
 
             // set checked value
             foreach (Control c in tableLayoutPanelRepresentation.Controls)
-                if (c.GetType() == typeof(RadioButton) && c.Tag != null && c.Tag is _f480a_ && ((_f480a_)c.Tag).Equals(conType))
+                if (c.GetType() == typeof(RadioButton) && c.Tag != null && c.Tag is ConnectionOperator && ((ConnectionOperator)c.Tag).Equals(conType))
                     (c as RadioButton).Checked = true;
 
 

@@ -749,13 +749,13 @@ namespace FS5FunctionDiagram
 
                 // The shared styles are cloned before recoloring, so other objects using the same
                 // style are not changed.
-                var graphicBounds = DSD._c29f_.SelectionStyleBorder.Clone();
+                var graphicBounds = DSD.Styles.SelectionStyleBorder.Clone();
                 graphicBounds.BorderColor = this.color;
 
-                var frameStyle = DSD._c29f_.BlackFrameTransparentStyle.Clone();
+                var frameStyle = DSD.Styles.BlackFrameTransparentStyle.Clone();
                 frameStyle.BorderColor = this.color;
 
-                var textStyle = DSD._c29f_.BlackDashedFrame1.Clone();
+                var textStyle = DSD.Styles.BlackDashedFrame1.Clone();
                 textStyle.BorderColor = this.color;
 
                 // A free box that is empty and unframed still gets a placeholder rectangle so it
@@ -763,7 +763,7 @@ namespace FS5FunctionDiagram
                 if (!this.drawFrame && this.Text.Trim() == "" && this.position < 0)
                 {
                     this.Primitives.Add(new PrimitiveRectangle(x, y,
-                                                this.Width, this.Height, DSD._c29f_.BlackDashedFrame1));
+                                                this.Width, this.Height, DSD.Styles.BlackDashedFrame1));
                 }
                 else
                 {
@@ -775,7 +775,7 @@ namespace FS5FunctionDiagram
                     }
                     else
                         this.Primitives.Add(new PrimitiveRectangle(x, y,
-                                                this.Width, this.Height, DSD._c29f_.NoFrameWhiteStyle));
+                                                this.Width, this.Height, DSD.Styles.NoFrameWhiteStyle));
                 }
 
                 if (Dsd.SelectedObject != null)
@@ -795,7 +795,7 @@ namespace FS5FunctionDiagram
                             graphicBounds.BorderColor = Color.Black;
 
                         this.Primitives.Add(new PrimitiveRectangle(x, y,
-                            this.Width, this.Height, this.drawFrame ? graphicBounds : DSD._c29f_.SelectionStyleNoBorder));
+                            this.Width, this.Height, this.drawFrame ? graphicBounds : DSD.Styles.SelectionStyleNoBorder));
                     }
                 }
 
@@ -834,15 +834,15 @@ namespace FS5FunctionDiagram
             // Initial value; each branch below sets its own line height.
             double usedFontsize = this.font.Height;
 
-            if (this.Dsd._f46c5_)
+            if (this.Dsd.IsEditable)
             {
                 if ((this.Dsd.SelectedObject != null && this.Dsd.SelectedObject == this) || (this.Dsd.SelectedObject == parent && this.IsSignalDescription) || (this.Dsd.SelectedObject == parent && this.IsSignalLineAdditionalDescription))
                 {
-                    var graphicBounds = DSD._c29f_.BlackDashedFrame1.Clone();
+                    var graphicBounds = DSD.Styles.BlackDashedFrame1.Clone();
                     graphicBounds.BorderColor = this.color;
                     switch (Dsd.Mode)
                     {
-                        case _f4809_.Move:
+                        case EditMode.Move:
                             {
                                 Primitives.Clear();
                                 // Anchor coordinates are the offset of the grab point, so
@@ -874,7 +874,7 @@ namespace FS5FunctionDiagram
                                     newY += this.y + Dsd.AnchorY;
                                 }
 
-                                var pStyle = DSD._c29f_.BlackDashedFrame1.Clone();
+                                var pStyle = DSD.Styles.BlackDashedFrame1.Clone();
                                 pStyle.BorderColor = this.color;
                                 draw_text(previewPrimitives, isPreview, resizeing,
                                           newX, newY, width, height, pStyle);
@@ -887,13 +887,13 @@ namespace FS5FunctionDiagram
                                 // preview mode, so only the rectangle origin is converted here.
                                 if (isPreview && !this.IsSignalLineDescription && (!IsSignalLineAdditionalDescription || Dsd.SelectedObject != this.parent))
                                 {
-                                    Dsd._f4722_(ref newX, ref newY, this.parent);
+                                    Dsd.ToViewportCoordinates(ref newX, ref newY, this.parent);
                                 }
 
                                 previewPrimitives.Add(new PrimitiveRectangle(newX, newY,
-                                    this.Width, this.Height, this.drawFrame ? DSD._c29f_.SelectionStyleBorder : DSD._c29f_.SelectionStyleNoBorder));
+                                    this.Width, this.Height, this.drawFrame ? DSD.Styles.SelectionStyleBorder : DSD.Styles.SelectionStyleNoBorder));
                             } break;
-                        case _f4809_.Resize:
+                        case EditMode.Resize:
                             {
                                 resizeing = true;
 
@@ -923,16 +923,16 @@ namespace FS5FunctionDiagram
                                         }
                                         else
                                         {
-                                            this.Dsd._f4722_(ref newX, ref newY, this.parent);
+                                            this.Dsd.ToViewportCoordinates(ref newX, ref newY, this.parent);
                                         }
 
                                         // pStyle kann nicht das gleiche wie pStyle weiter unten sein. 
                                         // Sonst entstehen bei Aenderungen an der Schriftgroesse Artefakte
                                         // wenn man NACH Änderung der Schriftgroesse darueber hovert.
                                         previewPrimitives.Add(new PrimitiveRectangle(newX, newY,
-                                            widthNew, heightNew, this.drawFrame ? DSD._c29f_.SelectionStyleBorder : DSD._c29f_.SelectionStyleNoBorder));
+                                            widthNew, heightNew, this.drawFrame ? DSD.Styles.SelectionStyleBorder : DSD.Styles.SelectionStyleNoBorder));
 
-                                        var pStyle = DSD._c29f_.BlackDashedFrame1.Clone();
+                                        var pStyle = DSD.Styles.BlackDashedFrame1.Clone();
                                         pStyle.BorderColor = this.color;
 
                                         newX = xDim;
@@ -984,22 +984,22 @@ namespace FS5FunctionDiagram
 
                                                     double xIntern = 0;
                                                     double topY = firstRowGraphic.Y;
-                                                    this.Dsd._f4722_(ref xIntern, ref topY, firstRowGraphic.Parent);
+                                                    this.Dsd.ToViewportCoordinates(ref xIntern, ref topY, firstRowGraphic.Parent);
 
                                                     double bottomY = lastRowGraphic.Y;
-                                                    this.Dsd._f4722_(ref xIntern, ref bottomY, lastRowGraphic.Parent);
+                                                    this.Dsd.ToViewportCoordinates(ref xIntern, ref bottomY, lastRowGraphic.Parent);
 
 
                                                     // The band spans from the top of the first row to
                                                     // the bottom of the last. Example: rows at 100 and
                                                     // 400 with row height 25 give 325.
-                                                    heightNew = bottomY - topY + Dsd._f46d2_;
+                                                    heightNew = bottomY - topY + Dsd.RowHeight;
 
                                                     previewPrimitives.Add(new PrimitiveRectangle(xDim,
                                                         topY,
                                                         widthNew,
                                                         heightNew,
-                                                        DSD._c29f_.SelectionStyleBorder));
+                                                        DSD.Styles.SelectionStyleBorder));
                                                 }
                                                 catch (Exception)
                                                 {
@@ -1012,10 +1012,10 @@ namespace FS5FunctionDiagram
                                         return;
                                 }
                             } break;
-                        case _f4809_.CopyText:
+                        case EditMode.CopyText:
                             {
                                 double drawX = x, drawY = y;
-                                var pStyle = DSD._c29f_.BlackDashedFrame1.Clone();
+                                var pStyle = DSD.Styles.BlackDashedFrame1.Clone();
                                 pStyle.BorderColor = this.color;
 
                                 textX = 0;
@@ -1048,11 +1048,11 @@ namespace FS5FunctionDiagram
                                             textX = drawX + j * maxWidth;
                                             textY = drawY + (-neededSize.Height / 2) + (l * (usedFontsize));
 
-                                            this.Dsd._f4722_(ref textX, ref textY, this.parent);
+                                            this.Dsd.ToViewportCoordinates(ref textX, ref textY, this.parent);
 
                                             // Subtracting half the size centers the copied text on
                                             // the cursor.
-                                            previewPrimitives.Add(new _c2a9_(
+                                            previewPrimitives.Add(new PrimitiveText(
                                                 textX - Width / 2, textY - Height / 2,
                                                 this.Width, this.Height, pStyle, columnText, this.font, Dsd));
                                         }
@@ -1066,16 +1066,16 @@ namespace FS5FunctionDiagram
             {
                 double drawX = this.x;
                 double drawY = this.y;
-                this.Dsd._f4722_(ref drawX, ref drawY, this.parent);
+                this.Dsd.ToViewportCoordinates(ref drawX, ref drawY, this.parent);
 
                 if (this.IsSignalLineDescription && this.Subobjects.Count > 0)
                     Subobjects[0].updatePreviewPrimitives(drawX, drawY);
 
-                Dsd._f46e4_(Cursors.No);
+                Dsd.OnCursorChange(Cursors.No);
                 previewPrimitives.Add(new PrimitiveRectangle(drawX, drawY,
-                                        Width, Height, DSD._c29f_.SelectionStyleBorder));
+                                        Width, Height, DSD.Styles.SelectionStyleBorder));
 
-                var pStyle = DSD._c29f_.BlackDashedFrame1.Clone();
+                var pStyle = DSD.Styles.BlackDashedFrame1.Clone();
                 pStyle.BorderColor = this.color;
 
                 // Font sizes are stored scaled by DpiFactor; dividing gives the unscaled size used
@@ -1154,7 +1154,7 @@ namespace FS5FunctionDiagram
                             // gets 1 so the primitive is never zero-sized.
                             double fontheight = (neededSize.Height < height) ? neededSize.Height : ((height > 0) ? height : 1);
 
-                            previewPrimitives.Add(new _c2a9_(textX, textY,
+                            previewPrimitives.Add(new PrimitiveText(textX, textY,
                                 maxWidth, fontheight, pStyle, columnText, this.font, Dsd));
                         }
                     }
@@ -1306,18 +1306,18 @@ namespace FS5FunctionDiagram
                         // description, and for an additional description moved with its parent
                         // when not resizing; those callers already passed absolute values.
                         if (isPreview && !this.IsSignalLineDescription && (resizeing || (!IsSignalLineAdditionalDescription || Dsd.SelectedObject != this.parent)))
-                            this.Dsd._f4722_(ref drawX, ref drawY, this.parent);
+                            this.Dsd.ToViewportCoordinates(ref drawX, ref drawY, this.parent);
 
                         if (Negate)
                         {
                             // Negated text gets a line one pixel above it, no wider than its
                             // column slice.
-                            prim.Add(new _c2a5_(drawX, drawY - 1,
+                            prim.Add(new PrimitiveLine(drawX, drawY - 1,
                                 drawX + Math.Min((double)neededSize.Width, maxWidth), drawY - 1,
                                 new GraphicStyle(1f, Color, Color, DashStyle.Solid)));
                         }
 
-                        var newElem = new _c2a9_(drawX, drawY,
+                        var newElem = new PrimitiveText(drawX, drawY,
                             maxWidth, fontheight, pstyle, columnText,
                             new Font(this.font.FontFamily, (float)(this.font.Size * (isfakedpi ? 1 : Dsd.DpiFactor)), this.font.Style), Dsd);
 
@@ -1370,10 +1370,10 @@ namespace FS5FunctionDiagram
             int retVal = 0;
             if ((retVal = base.MouseDoubleClick(x, y)) != 0)
                 return retVal;
-            else if ((Dsd.Mode == _f4809_.Select
-                || (Dsd.Mode == _f4809_.Move && position < 0 && !Dsd._f46cb_)
-                || (Dsd.Mode == _f4809_.CopyText && !Dsd._f46cb_))
-                && _f3938_(x, y))
+            else if ((Dsd.Mode == EditMode.Select
+                || (Dsd.Mode == EditMode.Move && position < 0 && !Dsd.IsMouseMoving)
+                || (Dsd.Mode == EditMode.CopyText && !Dsd.IsMouseMoving))
+                && IsPointInside(x, y))
             {
                 this.editTextbox();
                 return 1;
@@ -1397,7 +1397,7 @@ namespace FS5FunctionDiagram
                 if (cgb.ShowDialog() == DialogResult.OK)
                 {
                     // The undo point is pushed only after OK, so cancelling leaves no undo entry.
-                    Dsd._f4709_();
+                    Dsd.SaveUndoState();
 
                     double widthOffset = 0;
                     bool htmlChange = false;
@@ -1432,7 +1432,7 @@ namespace FS5FunctionDiagram
                         // A column cell's height is the shared row height, so the change goes to
                         // all rows.
                         if (position >= 0)
-                            Dsd._f46d2_ = cgb.TextboxHeight;
+                            Dsd.RowHeight = cgb.TextboxHeight;
                         else
                             this.Height = cgb.TextboxHeight;
 
@@ -1511,7 +1511,7 @@ namespace FS5FunctionDiagram
             {
                 switch (Dsd.Mode)
                 {
-                    case _f4809_.Move:
+                    case EditMode.Move:
                         {
                             if (this.Dsd.SelectedObject != null
                                 && this.Dsd.SelectedObject == this
@@ -1519,19 +1519,19 @@ namespace FS5FunctionDiagram
                             {
                                 xNew = x - Dsd.AnchorX;
                                 yNew = y - Dsd.AnchorY;
-                                this.Dsd._f4722_(ref xNew, ref yNew, this.parent);
+                                this.Dsd.ToViewportCoordinates(ref xNew, ref yNew, this.parent);
 
                                 // Positions more than 10 units left of or above the format area
                                 // are rejected; the check is on the top-left corner only.
                                 if (xNew < this.Dsd.Viewport.X - 10 || yNew < this.Dsd.Viewport.Y - 10)
                                 {
-                                    Dsd._f46c5_ = false;
-                                    Dsd._f46e4_(Cursors.No);
+                                    Dsd.IsEditable = false;
+                                    Dsd.OnCursorChange(Cursors.No);
                                 }
                                 else
                                 {
-                                    Dsd._f46c5_ = true;
-                                    Dsd._f46e4_(Cursors.SizeAll);
+                                    Dsd.IsEditable = true;
+                                    Dsd.OnCursorChange(Cursors.SizeAll);
                                 }
 
                                 retVal = base.MouseMove(x, y);
@@ -1540,7 +1540,7 @@ namespace FS5FunctionDiagram
                             else
                                 retVal = base.MouseMove(x, y);
                         } break;
-                    case _f4809_.Resize:
+                    case EditMode.Resize:
                         {
                             if (this.Dsd.SelectedObject != null
                                 && this.Dsd.SelectedObject == this)
@@ -1549,32 +1549,32 @@ namespace FS5FunctionDiagram
                                 if (getNewDimensions(x, y,
                                     out xNew, out yNew, out widthNew, out heightNew))
                                 {
-                                    this.Dsd._f4722_(ref xNew, ref yNew, this.parent);
+                                    this.Dsd.ToViewportCoordinates(ref xNew, ref yNew, this.parent);
 
                                     if (xNew < this.Dsd.Viewport.X - 10 || yNew < this.Dsd.Viewport.Y - 10)
                                     {
-                                        Dsd._f46c5_ = false;
+                                        Dsd.IsEditable = false;
                                     }
                                     else
                                     {
-                                        Dsd._f46c5_ = true;
+                                        Dsd.IsEditable = true;
                                         switch (Dsd.ResizePosition)
                                         {
                                             case Positions.Bottom:
                                             case Positions.Top:
-                                                Dsd._f46e4_(Cursors.SizeNS);
+                                                Dsd.OnCursorChange(Cursors.SizeNS);
                                                 break;
                                             case Positions.Left:
                                             case Positions.Right:
-                                                Dsd._f46e4_(Cursors.SizeWE);
+                                                Dsd.OnCursorChange(Cursors.SizeWE);
                                                 break;
                                             case Positions.BottomRightCorner:
                                             case Positions.TopLeftCorner:
-                                                Dsd._f46e4_(Cursors.SizeNWSE);
+                                                Dsd.OnCursorChange(Cursors.SizeNWSE);
                                                 break;
                                             case Positions.BottomLeftCorner:
                                             case Positions.TopRightCorner:
-                                                Dsd._f46e4_(Cursors.SizeNESW);
+                                                Dsd.OnCursorChange(Cursors.SizeNESW);
                                                 break;
                                         }
                                     }
@@ -1599,7 +1599,7 @@ namespace FS5FunctionDiagram
             {
                 switch (Dsd.Mode)
                 {
-                    case _f4809_.Select:
+                    case EditMode.Select:
                         Positions rowclicked = getPosition(x, y);
                         switch (rowclicked)
                         {
@@ -1617,7 +1617,7 @@ namespace FS5FunctionDiagram
                                     }
                                     else
                                     {
-                                        Dsd._f46e4_(Cursors.SizeWE);
+                                        Dsd.OnCursorChange(Cursors.SizeWE);
                                         return 1;
                                     }
                                 }
@@ -1625,31 +1625,31 @@ namespace FS5FunctionDiagram
                                 {
                                     /* Wenn wir ueber dem Text sind, duerfen wir nicht mehr
                                        ein SizeWE Cursor schmeissen. */
-                                    Dsd._f46e4_(Cursors.Arrow);
+                                    Dsd.OnCursorChange(Cursors.Arrow);
                                     return 1;
                                 }
                             default:
                                 return 0;
                         }
-                    case _f4809_.Resize:
+                    case EditMode.Resize:
                         if (this.Dsd.SelectedObject != null
                             && this.Dsd.SelectedObject == this)
                         {
-                            Dsd._f46e4_(Cursors.SizeWE);
+                            Dsd.OnCursorChange(Cursors.SizeWE);
 
                             updatePreviewPrimitives(x, y);
 
                             return 1;
                         }
                         return 0;
-                    case _f4809_.CopyText:
+                    case EditMode.CopyText:
                         if (this.Dsd.SelectedObject != null
                             && this.Dsd.SelectedObject == this)
                         {
                             xNew = x;
                             yNew = y;
 
-                            this.Dsd._f4722_(ref xNew, ref yNew, this.parent);
+                            this.Dsd.ToViewportCoordinates(ref xNew, ref yNew, this.parent);
 
                             // Copy targets must be inside a description column; anything else
                             // marks the drop as invalid.
@@ -1658,11 +1658,11 @@ namespace FS5FunctionDiagram
                                 && (startObj.GetType() == typeof(DescriptionColumnGraphic)
                                 || startObj.GetParent(typeof(DescriptionColumnGraphic), out startObj)))
                             {
-                                Dsd._f46c5_ = true;
-                                Dsd._f46e4_(Cursors.Arrow);
+                                Dsd.IsEditable = true;
+                                Dsd.OnCursorChange(Cursors.Arrow);
                             }
                             else
-                                Dsd._f46c5_ = false;
+                                Dsd.IsEditable = false;
 
                             updatePreviewPrimitives(x, y);
 
@@ -1690,7 +1690,7 @@ namespace FS5FunctionDiagram
 
             switch (Dsd.Mode)
             {
-                case _f4809_.Select:
+                case EditMode.Select:
                     if (this.position >= 0)
                     {
                         Positions ret;
@@ -1702,7 +1702,7 @@ namespace FS5FunctionDiagram
                                 break;
                             case Positions.Inside:
                                 {
-                                    Dsd._f46e4_(Cursors.Arrow);
+                                    Dsd.OnCursorChange(Cursors.Arrow);
 
                                     // Empty column cells cannot start a copy. A non-selectable
                                     // cell clears the selection and swallows the click.
@@ -1715,7 +1715,7 @@ namespace FS5FunctionDiagram
                                             return 1;
                                         }
                                         
-                                        Dsd.Mode = _f4809_.CopyText;
+                                        Dsd.Mode = EditMode.CopyText;
 
                                         return 1;
                                     }
@@ -1726,10 +1726,10 @@ namespace FS5FunctionDiagram
                         }
                     }
                     break;
-                case _f4809_.TransferFormat:
-                    if (base._f3938_(x, y))
+                case EditMode.TransferFormat:
+                    if (base.IsPointInside(x, y))
                     {
-                        Dsd._f4709_();
+                        Dsd.SaveUndoState();
 
                         var tmpCTO = Dsd.CurrentFormat;
                         // The format is copied without the text. Free boxes also take the frame
@@ -1765,17 +1765,17 @@ namespace FS5FunctionDiagram
         {
             switch (Dsd.Mode)
             {
-                case _f4809_.Move:
+                case EditMode.Move:
                     if (this.Dsd.SelectedObject != null
                         && this == this.Dsd.SelectedObject)
                     {
                         // Only a moved signal line description is placed here; it snaps onto its
                         // line and the base class handles other moves.
                         if (IsSignalLineDescription
-                            && Dsd._f46c5_
-                            && Dsd._f46cb_)
+                            && Dsd.IsEditable
+                            && Dsd.IsMouseMoving)
                         {
-                            this.Dsd._f4709_();
+                            this.Dsd.SaveUndoState();
                             double xTmp = x;
                             double yTmp = y;
 
@@ -1793,7 +1793,7 @@ namespace FS5FunctionDiagram
                             this.Y = yTmp - Height / 2 - parent.Y;
 
                             parentObj.setConnectionPoint();
-                            Dsd._f46e4_(Cursors.Arrow);
+                            Dsd.OnCursorChange(Cursors.Arrow);
 
                             var additionalText = 
                                 this.subObjects.Find((GraphicObject sub) =>
@@ -1806,7 +1806,7 @@ namespace FS5FunctionDiagram
                                 xTmp = additionalText.X;
                                 yTmp = additionalText.Y;
 
-                                if (this.Dsd._f4722_(ref xTmp, ref yTmp, this))
+                                if (this.Dsd.ToViewportCoordinates(ref xTmp, ref yTmp, this))
                                 {
                                     bool recalc_x = false;
                                     bool recalc_y = false;
@@ -1832,20 +1832,20 @@ namespace FS5FunctionDiagram
 
                             this.Resize();
 
-                            this.Dsd.Mode = _f4809_.Select;
+                            this.Dsd.Mode = EditMode.Select;
 
                             return 1;
                         }
                     }
                     break;
-                case _f4809_.CopyText:
+                case EditMode.CopyText:
                     if (getPosition(x, y) == Positions.Inside)
                     {
-                        if (Dsd._f46c5_
+                        if (Dsd.IsEditable
                             && this.position >= 0
                             && Dsd.SelectedObject != null
                             && Dsd.SelectedObject.GetType() == typeof(TextboxGraphic)
-                            && Dsd._f46cb_)
+                            && Dsd.IsMouseMoving)
                         {
                             TextboxGraphic tbg = Dsd.SelectedObject as TextboxGraphic;
                             if (tbg.Position >= 0)
@@ -1854,7 +1854,7 @@ namespace FS5FunctionDiagram
                                 // something differs. The copy happens between column cells only.
                                 if (tbg.Text != "" && (this.text != tbg.text || !this.font.Equals(tbg.font)))
                                 {
-                                    Dsd._f4709_();
+                                    Dsd.SaveUndoState();
 
                                     this.text = tbg.text;
                                     this.font = tbg.font.Clone() as Font;
@@ -1876,7 +1876,7 @@ namespace FS5FunctionDiagram
                             }
                         }
 
-                        this.Dsd.Mode = _f4809_.Select;
+                        this.Dsd.Mode = EditMode.Select;
                         this.Resize();
 
                         return 1;
@@ -1897,7 +1897,7 @@ namespace FS5FunctionDiagram
             if (Dsd.SelectedObject == this)
             {
                 // An undo point is pushed first and taken back below if the key was not Delete.
-                Dsd._f4709_();
+                Dsd.SaveUndoState();
 
                 if (key == Keys.Delete)
                 {
@@ -1927,7 +1927,7 @@ namespace FS5FunctionDiagram
                             var parentObj = Parent as SignalGraphic;
                             parentObj.HideBasicDescription = false;
                             this.removeFromParent();
-                            parentObj._f47bb_();
+                            parentObj.RebindSubobjects();
                         }
                         else if (IsSignalLineDescription)
                         {
@@ -1983,8 +1983,8 @@ namespace FS5FunctionDiagram
         /// </summary>
         protected override int applyResize(double x, double y)
         {
-            if (!this.Dsd._f46c5_
-                || !Dsd._f46cb_)
+            if (!this.Dsd.IsEditable
+                || !Dsd.IsMouseMoving)
             {
                 Dsd.undoInternal();
                 return base.applyResize(x, y);
@@ -2183,11 +2183,11 @@ namespace FS5FunctionDiagram
             return true;
         }
 
-        protected internal override bool _f3938_(double x, double y)
+        protected internal override bool IsPointInside(double x, double y)
         {
             // A signal line description also counts as hit on its additional description, which
             // uses coordinates relative to this box.
-            if (base._f3938_(x, y))
+            if (base.IsPointInside(x, y))
                 return true;
             else if (this.IsSignalLineDescription)
             {
@@ -2195,7 +2195,7 @@ namespace FS5FunctionDiagram
                 {
                     if (sub_obj.GetType() == typeof(TextboxGraphic))
                         if ((sub_obj as TextboxGraphic).IsSignalLineAdditionalDescription)
-                            return sub_obj._f3938_(x - this.x, y - this.y);
+                            return sub_obj.IsPointInside(x - this.x, y - this.y);
                 }
 
                 return false;
@@ -2228,11 +2228,11 @@ namespace FS5FunctionDiagram
         {
             foreach (var primitive in Primitives)
             {
-                if (primitive is _c2a9_)
+                if (primitive is PrimitiveText)
                 {
                     double tempX = X;
                     double tempY = Y;
-                    Dsd._f4722_(ref tempX, ref tempY, Parent);
+                    Dsd.ToViewportCoordinates(ref tempX, ref tempY, Parent);
                     // Text primitives of attached boxes get the parent's absolute offset, and
                     // column cells get their absolute y. Free boxes get no offset. Other
                     // primitives use the offset passed in by the caller.

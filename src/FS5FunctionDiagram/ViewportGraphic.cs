@@ -105,7 +105,7 @@ namespace FS5FunctionDiagram
             Moveable = false;
             Selectable = false;
 
-            _f470d_();  // create a row at index 0
+            addRow();  // create a row at index 0
         }
 
         /// <summary>
@@ -173,9 +173,9 @@ namespace FS5FunctionDiagram
         {
             switch (Dsd.Mode)
             {
-                case _f4809_.AddTextbox:
+                case EditMode.AddTextbox:
                     // add a textbox to certain place
-                    Dsd._f4709_(); // add state to history
+                    Dsd.SaveUndoState(); // add state to history
                     // create a textbox with default size at the click of the mouse
                     TextboxGraphic t = new TextboxGraphic(
                         x - TextboxGraphic.DefaultSize / 2 - this.x,
@@ -187,7 +187,7 @@ namespace FS5FunctionDiagram
                     Dsd.SelectedObject = t; // select textbox
                     // if only add one textbox, set mousestate to select
                     if (!Dsd.isDblClick)
-                        Dsd.Mode = _f4809_.Select;
+                        Dsd.Mode = EditMode.Select;
                     // If _f47ac_ fails, the history state saved above is discarded with _f470a_;
                     // otherwise the new state is stored for redo.
                     if (t.editTextbox())
@@ -206,12 +206,12 @@ namespace FS5FunctionDiagram
         }
         protected internal override int LeftMouseUp(double x, double y)
         {
-            if (Dsd.Mode == _f4809_.Resize && Dsd.SelectedObject == null)
+            if (Dsd.Mode == EditMode.Resize && Dsd.SelectedObject == null)
             {
                 // resizing the row-height (with several rows in there)
                 try
                 {
-                    if (!Dsd._f46cb_)
+                    if (!Dsd.IsMouseMoving)
                     {
                         // row can't be resized - return
                         return 1;
@@ -236,7 +236,7 @@ namespace FS5FunctionDiagram
                     if (DSD.MinimumArrowHeight * Dsd.RowCount > rowHeight)
                         rowHeight = RowCount * DSD.MinimumArrowHeight;
                     // rowHeight is now the height of a single row, because every row shares
-                    // Dsd._f46d2_.
+                    // Dsd.RowHeight.
                     rowHeight /= RowCount;
                     // next if-part calculates the new column-count
                     int columnCount = 1;    // amount of new columns
@@ -256,7 +256,7 @@ namespace FS5FunctionDiagram
                             columnCount = 1;
                     }
                     // update DSD with new info
-                    if (Dsd.StepCount == columnCount && Dsd._f46d2_ == rowHeight)
+                    if (Dsd.StepCount == columnCount && Dsd.RowHeight == rowHeight)
                         return 1;       // nothing to change
                     bool heightChanged = false;   // true if the row height changed
                     // Only the edges that start a resize in handleViewportEvent are handled here;
@@ -265,22 +265,22 @@ namespace FS5FunctionDiagram
                     {
                         case Positions.Bottom: // allow variing height-size
                         case Positions.BottomLeftCorner:   // -> allow variing height-size
-                            if (Dsd._f46d2_ == rowHeight)
+                            if (Dsd.RowHeight == rowHeight)
                                 return 1;   // grafcet row height didn't change
-                            Dsd._f4709_(); // add state to history
-                            Dsd._f46d2_ = rowHeight;
+                            Dsd.SaveUndoState(); // add state to history
+                            Dsd.RowHeight = rowHeight;
                             heightChanged = true;
                             break;
                         case Positions.Right: // allow variing column-size
                         case Positions.TopRightCorner:   // -> allow variing column-size
                             if (Dsd.StepCount == columnCount)
                                 return 1;   // grafcet column count didn't change
-                            Dsd._f4709_(); // add state to history
+                            Dsd.SaveUndoState(); // add state to history
                             Dsd.StepCount = (int)columnCount;
                             break;
                         case Positions.BottomRightCorner: // allow variing height-/column-size
-                            Dsd._f4709_(); // add state to history
-                            Dsd._f46d2_ = rowHeight;
+                            Dsd.SaveUndoState(); // add state to history
+                            Dsd.RowHeight = rowHeight;
                             Dsd.StepCount = (int)columnCount;
                             heightChanged = true;
                             break;
@@ -305,14 +305,14 @@ namespace FS5FunctionDiagram
                     Dsd.UpdateRows(r);
 
                     // reset cursor to default
-                    Dsd._f46e4_(Cursors.Arrow);
+                    Dsd.OnCursorChange(Cursors.Arrow);
                     return 1;
                 }
                 finally
                 {
                     // The finally block returns to Select mode and repaints on every exit,
                     // including early returns and errors.
-                    Dsd.Mode = _f4809_.Select;
+                    Dsd.Mode = EditMode.Select;
                     Resize();
                 }
             }
@@ -330,9 +330,9 @@ namespace FS5FunctionDiagram
             // update preview primitives
             updatePreviewPrimitives(x, y);
 
-            // use Dsd._f46c5_ to 'lazy evaluate' - this saves unncessary
+            // use Dsd.IsEditable to 'lazy evaluate' - this saves unncessary
             // process-cycles
-            Dsd._f46c5_ = true;
+            Dsd.IsEditable = true;
 
             // standard return value - no subobject handled the event
             int retV = 0;
@@ -342,61 +342,61 @@ namespace FS5FunctionDiagram
 
             switch (Dsd.Mode)
             {
-                case _f4809_.AddTextbox:
+                case EditMode.AddTextbox:
                     updatePreviewPrimitives(x, y);
                     break;
-                case _f4809_.Select:
+                case EditMode.Select:
                     // The resize cursor is shown only when no subobject took the move, so items
                     // keep their own cursor.
-                    if (retV == 0 && Dsd._f46c5_)
+                    if (retV == 0 && Dsd.IsEditable)
                     {
                         // move cursor to resize-cursor
                         switch (getPosition(x, y))
                         {
                             case Positions.Bottom: // allow variing height-size
                             case Positions.BottomLeftCorner:   // -> allow variing height-size
-                                Dsd._f46e4_(Cursors.SizeNS);
+                                Dsd.OnCursorChange(Cursors.SizeNS);
                                 retVal = 1;
                                 break;
                             case Positions.Right: // allow variing column-size
                             case Positions.TopRightCorner:   // -> allow variing column-size
-                                Dsd._f46e4_(Cursors.SizeWE);
+                                Dsd.OnCursorChange(Cursors.SizeWE);
                                 retVal = 1;
                                 break;
                             case Positions.BottomRightCorner: // allow variing height-/column-size
-                                Dsd._f46e4_(Cursors.SizeNWSE);
+                                Dsd.OnCursorChange(Cursors.SizeNWSE);
                                 retVal = 1;
                                 break;
                             default:
-                                Dsd._f46e4_(Cursors.Arrow);
+                                Dsd.OnCursorChange(Cursors.Arrow);
                                 break;
                         }
                     }
                     break;
-                case _f4809_.Resize:
-                    // display proper image only if relevant bool (Dsd._f46c5_) is true
-                    if (Dsd._f46c5_)
+                case EditMode.Resize:
+                    // display proper image only if relevant bool (Dsd.IsEditable) is true
+                    if (Dsd.IsEditable)
                         switch (Dsd.ResizePosition)
                         {
                             case Positions.Bottom:
                             case Positions.Top:
-                                Dsd._f46e4_(Cursors.SizeNS);
+                                Dsd.OnCursorChange(Cursors.SizeNS);
                                 break;
                             case Positions.Left:
                             case Positions.Right:
-                                Dsd._f46e4_(Cursors.SizeWE);
+                                Dsd.OnCursorChange(Cursors.SizeWE);
                                 break;
                             case Positions.BottomRightCorner:
                             case Positions.TopLeftCorner:
-                                Dsd._f46e4_(Cursors.SizeNWSE);
+                                Dsd.OnCursorChange(Cursors.SizeNWSE);
                                 break;
                             case Positions.BottomLeftCorner:
                             case Positions.TopRightCorner:
-                                Dsd._f46e4_(Cursors.SizeNESW);
+                                Dsd.OnCursorChange(Cursors.SizeNESW);
                                 break;
                         }
                     break;
-                case _f4809_.Move:
+                case EditMode.Move:
                     break;
                 default:
                     break;
@@ -779,7 +779,7 @@ namespace FS5FunctionDiagram
             //   here because we need retVal for handling corresponding
             //   referenced objects
             if (retVal == 0 && vpEvent == ViewportEvent.LeftMouseDown)
-                if (Dsd.Mode == _f4809_.Select)
+                if (Dsd.Mode == EditMode.Select)
                 {
                     // get relative position
                     Positions relativePosition = getPosition(x, y);
@@ -793,7 +793,7 @@ namespace FS5FunctionDiagram
                         case Positions.BottomRightCorner: // allow variing height-/column-size
                         case Positions.TopRightCorner:   // -> allow variing column-size:
                             // set select mode to resize mode
-                            Dsd.Mode = _f4809_.Resize;
+                            Dsd.Mode = EditMode.Resize;
                             Dsd.AnchorX = x; // store x-position of mouse
                             Dsd.AnchorY = y; // store y-position of mouse
                             Dsd.ResizePosition = relativePosition; // store relative mouse-position
@@ -814,18 +814,18 @@ namespace FS5FunctionDiagram
         /// Adds a new row to this viewport and updates width and height of this viewport.
         /// </summary>
         /// <returns></returns>
-        internal bool _f470d_()
+        internal bool addRow()
         {
             RowGraphic r = null;
             // History is saved before the row is built, so an undo includes the row count at this
             // time.
-            Dsd._f4709_(); // save current state in history object
+            Dsd.SaveUndoState(); // save current state in history object
             // The new row is placed below the existing rows: y = rowCount times row height, width
             // = description columns times their width plus diagram columns times their width.
             r = new RowGraphic(0,
-                rowCount * Dsd._f46d2_,
+                rowCount * Dsd.RowHeight,
                 Dsd.DescriptionColumnCount * Dsd.DescriptionColumnWidth + Dsd.StepWidth * Dsd.StepCount,
-                Dsd._f46d2_, Dsd);
+                Dsd.RowHeight, Dsd);
             // RowIndex takes the old count and rowCount is then increased; rows stay numbered
             // 0..rowCount-1.
             r.RowIndex = rowCount++;
@@ -840,7 +840,7 @@ namespace FS5FunctionDiagram
                                   && (o as RowGraphic).RowIndex == 0)
                                   as RowGraphic);
             Width = r.DescriptionColumnGraphic.Width + Dsd.StepCount * Dsd.StepWidth;
-            Height = rowCount * Dsd._f46d2_;
+            Height = rowCount * Dsd.RowHeight;
             // repaint this viewport
             Dsd.Recalculate();
             return true;
@@ -878,9 +878,9 @@ namespace FS5FunctionDiagram
             clone.RowIndex += 1;
             // The clone goes directly below the source row; all rows below it are shifted by one
             // row height in the loop that follows.
-            clone.applyOffset(0, Dsd._f46d2_);
+            clone.applyOffset(0, Dsd.RowHeight);
 
-            Dsd._f4709_(); // save state in history
+            Dsd.SaveUndoState(); // save state in history
 
             // graphicObjects need to be recalculated in y-direction
             // reposition/change row-index of graphic-objects of rows that need to be moved
@@ -893,7 +893,7 @@ namespace FS5FunctionDiagram
                     // fills the gap.
                     if (r.RowIndex > rg.RowIndex)
                     {
-                        r.applyOffset(0, Dsd._f46d2_);
+                        r.applyOffset(0, Dsd.RowHeight);
                         r.RowIndex += 1;
                     }
                 }
@@ -904,7 +904,7 @@ namespace FS5FunctionDiagram
 
             // update
             RowCount = -1;	// -1 causes RowCount to be calculated
-            Height = rowCount * Dsd._f46d2_;
+            Height = rowCount * Dsd.RowHeight;
             // redraw everything that has changed
             Dsd.UpdateRows(rg);
             Dsd.Recalculate();
@@ -917,7 +917,7 @@ namespace FS5FunctionDiagram
         /// be inserted (starting with 0)</param>
         /// <exception cref="System.ArgumentOutOfRangeException">If rowIndex is out of range</exception>
         /// <returns></returns>
-        internal bool _f3c20_(int rowIndex)
+        internal bool insertRow(int rowIndex)
         {
             // check if rowIndex is valid
             if (rowIndex < 0 || rowIndex >= RowCount)
@@ -925,13 +925,13 @@ namespace FS5FunctionDiagram
                     "rowIndex",
                     "rowIndex has to be equal or greater than 0 and less than RowCount"
                     );
-            Dsd._f4709_();  // save state in history
+            Dsd.SaveUndoState();  // save state in history
             RowGraphic row = getRow(rowIndex);  // row at whose place the new row is inserted
             // create a new row
             RowGraphic r = new RowGraphic(0,
-                Dsd._f46d2_ * row.RowIndex, // row-index of row is 0-based - multiply by height
+                Dsd.RowHeight * row.RowIndex, // row-index of row is 0-based - multiply by height
                 Dsd.DescriptionColumnCount * Dsd.DescriptionColumnWidth + Dsd.StepWidth * Dsd.StepCount,
-                Dsd._f46d2_, Dsd);
+                Dsd.RowHeight, Dsd);
             r.RowIndex = row.RowIndex;
             // graphicObjects need to be recalculated in y-direction
             // reposition graphic-objects of rows from rowIndex on
@@ -945,7 +945,7 @@ namespace FS5FunctionDiagram
                     // row in y-direction
                     if (rg.RowIndex >= r.RowIndex)
                     {
-                        rg.applyOffset(0, Dsd._f46d2_);
+                        rg.applyOffset(0, Dsd.RowHeight);
                         // increase rowIndex
                         rg.RowIndex += 1;
                     }
@@ -956,7 +956,7 @@ namespace FS5FunctionDiagram
             addSubObject(r);
             // update
             RowCount = -1;	// -1 causes RowCount to be calculated
-            Height = RowCount * Dsd._f46d2_;
+            Height = RowCount * Dsd.RowHeight;
             // repaint the whole row below and above because we've changed the row-index
             // of the added row
             Dsd.UpdateRows(row);
@@ -1002,17 +1002,17 @@ namespace FS5FunctionDiagram
                     SignalLinePointGraphic slp = obj as SignalLinePointGraphic;
                     // Signal-line points in the row are first unlinked from their lines so that no
                     // line keeps a point that is deleted.
-                    if (slp._f47eb_ != null)
-                        slp._f47eb_.deletePoint(slp);
-                    if (slp._f47e8_ != null)
-                        slp._f47e8_.removeConnector(slp);
+                    if (slp.SignalLine != null)
+                        slp.SignalLine.deletePoint(slp);
+                    if (slp.ConnectionParentLine != null)
+                        slp.ConnectionParentLine.removeConnector(slp);
                 }
                 obj.removeFromParent();     // this will remove this object from subObjects of diagramColumnGraphic
             }
             // remove the row itself
             if (Subobjects.Remove(r))
             {
-                // rowCount is decreased by hand here, unlike copyRow and _f3c20_, which recount.
+                // rowCount is decreased by hand here, unlike copyRow and insertRow, which recount.
                 rowCount--;	// reduce rowcount
                 // readjust graphic-objects to fit the upper screen-place
                 // reposition graphic-objects of rows after rowIndex 
@@ -1024,12 +1024,12 @@ namespace FS5FunctionDiagram
                     {
                         // offset this row in y-direction
                         (g as RowGraphic).RowIndex -= 1;
-                        (g as RowGraphic).applyOffset(0, -Dsd._f46d2_);
+                        (g as RowGraphic).applyOffset(0, -Dsd.RowHeight);
                     }
 
                 }
                 // update
-                Height = Dsd._f46d2_ * rowCount;
+                Height = Dsd.RowHeight * rowCount;
                 Dsd.UpdateRows(getRow(0));
                 // reset selected item
                 Dsd.SelectedObject = null;
@@ -1065,7 +1065,7 @@ namespace FS5FunctionDiagram
                 return null;
             }
         }
-        public bool _f3c38_(bool up)
+        public bool moveSelectedRow(bool up)
         {
             // check if user selected a row
             GraphicObject obj;
@@ -1079,7 +1079,7 @@ namespace FS5FunctionDiagram
                     (r.RowIndex == RowCount - 1 && !up))
                     return false;
                 // ok, user selected a row
-                Dsd._f4709_(); // save state in history
+                Dsd.SaveUndoState(); // save state in history
                 RowGraphic r2 = null;
                 if (up)
                 {
@@ -1087,17 +1087,17 @@ namespace FS5FunctionDiagram
                     // The neighbour row and the selected row swap RowIndex and y-offset by one row
                     // height, e.g. with row height 40 rows 2 and 3 trade y 80 and y 120.
                     r2.RowIndex += 1;
-                    r2.applyOffset(0, Dsd._f46d2_);
+                    r2.applyOffset(0, Dsd.RowHeight);
                     r.RowIndex -= 1;
-                    r.applyOffset(0, -Dsd._f46d2_);
+                    r.applyOffset(0, -Dsd.RowHeight);
                 }
                 else
                 {
                     r2 = getRow(r.RowIndex + 1);
                     r2.RowIndex -= 1;
-                    r2.applyOffset(0, -Dsd._f46d2_);
+                    r2.applyOffset(0, -Dsd.RowHeight);
                     r.RowIndex += 1;
-                    r.applyOffset(0, Dsd._f46d2_);
+                    r.applyOffset(0, Dsd.RowHeight);
                 }
 
                 try
@@ -1112,14 +1112,14 @@ namespace FS5FunctionDiagram
                 }
                 // recalculate signal-lines and repaint everything
                 foreach (SignalLineGraphic sl in signalLines)
-                    sl._f47dd_();
+                    sl.UpdateBounds();
                 Resize();
                 Dsd.OnInvalidate();
                 return true;
             }
             return false;
         }
-        internal void _f4753_(int count)
+        internal void updateDescriptionColumns(int count)
         {
             subObjects.ForEach(delegate(GraphicObject sobj)
             {
@@ -1145,7 +1145,7 @@ namespace FS5FunctionDiagram
                 RowGraphic lastRow = null;       // first row of the current block of rows
                 RowGraphic r = null, tr = null;
                 int zoom = Dsd.StepCount;
-                GraphicStyle style = DSD._c29f_.GridStyle.Clone();
+                GraphicStyle style = DSD.Styles.GridStyle.Clone();
                 style.BorderColor = style._f3957_ = Dsd.GridColor;
 
                 // The loop depends on rows having contiguous indices 0..rowCount-1, because
@@ -1206,9 +1206,9 @@ namespace FS5FunctionDiagram
                             // horizontal position of the line
                             x2 = firstX + j * Dsd.StepWidth;
                             // the heights
-                            y2 += (i == rowCount - 1 ? Dsd._f46d2_ : 0);
+                            y2 += (i == rowCount - 1 ? Dsd.RowHeight : 0);
                             // add primitive to draw a line
-                            Primitives.Add(new _c2a5_(x2, y1, x2, y2, style));
+                            Primitives.Add(new PrimitiveLine(x2, y1, x2, y2, style));
                         }
                         lastRow = null;
                         tr = null;
@@ -1234,9 +1234,9 @@ namespace FS5FunctionDiagram
                             // horizontal position of the line
                             x2 = firstX + j * Dsd.StepWidth;
                             // the heights
-                            y2 += Dsd._f46d2_;
+                            y2 += Dsd.RowHeight;
                             // add primitive to draw a line
-                            Primitives.Add(new _c2a5_(x2, y1, x2, y2, style));
+                            Primitives.Add(new PrimitiveLine(x2, y1, x2, y2, style));
                         }
                         lastRow = null;
                         tr = null;
@@ -1247,11 +1247,11 @@ namespace FS5FunctionDiagram
 
                 // update signal-lines
                 foreach (SignalLineGraphic sl in signalLines)
-                    sl._f47dd_();
+                    sl.UpdateBounds();
 
                 // add border
                 Primitives.Add(
-                    new PrimitiveRectangle(x, y, width, height, DSD._c29f_.SelectionStyleNoBorder));
+                    new PrimitiveRectangle(x, y, width, height, DSD.Styles.SelectionStyleNoBorder));
             }
             catch (System.Exception)
             {
@@ -1269,14 +1269,14 @@ namespace FS5FunctionDiagram
             // Line spacing spreads _f4650_ lines over the row height minus a margin of _f4761_ at
             // top and bottom; with one line the divisor is kept at 1 to avoid dividing by zero.
             // E.g. height 60, margin 5 and 6 lines gives spacing 10.
-            lineDistance = (Dsd._f46d2_ - DiagramColumnGraphic.DiagramOffset * 2)
+            lineDistance = (Dsd.RowHeight - DiagramColumnGraphic.DiagramOffset * 2)
                       / (dcg.NumOfStates - 1 == 0 ? 1
                                               : dcg.NumOfStates - 1);
             dcg.Parent.calculateCoordinatesForGraphicObject(this,
                 ref xOffset, ref yOffset);
             for (int j = 0; j < dcg.NumOfStates; j++)
             {
-                Primitives.Add(new _c2a5_(xOffset, yOffset
+                Primitives.Add(new PrimitiveLine(xOffset, yOffset
                     + DiagramColumnGraphic.DiagramOffset
                     + j * lineDistance,
                     xOffset + dcg.Width,
@@ -1308,15 +1308,15 @@ namespace FS5FunctionDiagram
             }
             switch (Dsd.Mode)
             {
-                case _f4809_.AddTextbox:
+                case EditMode.AddTextbox:
                     // recalculate x and y so the mouse is in the center of
                     // this object
                     pList.Add(new PrimitiveRectangle(x - TextboxGraphic.DefaultSize / 2,
                                          y - TextboxGraphic.DefaultSize / 2,
                                          TextboxGraphic.DefaultSize,
-                                         TextboxGraphic.DefaultSize, DSD._c29f_.SignalConnectorLine));
+                                         TextboxGraphic.DefaultSize, DSD.Styles.SignalConnectorLine));
                     break;
-                case _f4809_.Resize:
+                case EditMode.Resize:
                     // only handle if no textbox (or one of its subobjects)
                     // is selected
                     if (Dsd.SelectedObject == null)
@@ -1367,7 +1367,7 @@ namespace FS5FunctionDiagram
                                 // paint dotted line around whole viewport
                                 pList.Add(new PrimitiveRectangle(X, Y,
                                             Width, yPos,
-                                            DSD._c29f_.BlackFrameWhiteStyle));
+                                            DSD.Styles.BlackFrameWhiteStyle));
                                 // paint dotted line around each row
                                 for (int i = 0; i < Dsd.RowCount; i++)
                                 {
@@ -1376,7 +1376,7 @@ namespace FS5FunctionDiagram
                                     pList.Add(new PrimitiveRectangle(this.x,
                                                      i * yPos / Dsd.RowCount,
                                                      Width, yPos / Dsd.RowCount,
-                                                DSD._c29f_.BlackFrameWhiteStyle));
+                                                DSD.Styles.BlackFrameWhiteStyle));
                                 }
                                 break;
                             case Positions.Right: // allow variing column-size
@@ -1384,20 +1384,20 @@ namespace FS5FunctionDiagram
                                 // paint dotted line around viewport with
                                 // values calculated above
                                 pList.Add(new PrimitiveRectangle(X, Y, xPos, Height,
-                                            DSD._c29f_.BlackFrameWhiteStyle));
+                                            DSD.Styles.BlackFrameWhiteStyle));
                                 break;
                             case Positions.BottomRightCorner: // allow variing height-/column-size
                                 // paint dotted line around viewport with
                                 // values calculated above
                                 pList.Add(new PrimitiveRectangle(X, Y, xPos, yPos,
-                                            DSD._c29f_.BlackFrameWhiteStyle));
+                                            DSD.Styles.BlackFrameWhiteStyle));
                                 // paint dotted line around each row
                                 for (int i = 0; i < Dsd.RowCount; i++)
                                 {
                                     pList.Add(new PrimitiveRectangle(this.x,
                                                      i * yPos / Dsd.RowCount,
                                                      xPos, yPos / Dsd.RowCount,
-                                                DSD._c29f_.BlackFrameWhiteStyle));
+                                                DSD.Styles.BlackFrameWhiteStyle));
                                 }
                                 break;
                         }
@@ -1432,7 +1432,7 @@ namespace FS5FunctionDiagram
                 {
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd._f4722_(ref xOff, ref yOff, dcg.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, dcg.Parent);
                     dcg.draw(g, xOff, yOff, zoom);
                 }
                 // Diagram columns and most lists are drawn last to first, so items earlier in a
@@ -1442,14 +1442,14 @@ namespace FS5FunctionDiagram
                     DiagramColumnGraphic dcg = diagramColumnList[i];
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd._f4722_(ref xOff, ref yOff, dcg.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, dcg.Parent);
                     dcg.draw(g, xOff, yOff, zoom);
                 }
                 foreach (NodeGraphic n in nodeList)
                 {
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd._f4722_(ref xOff, ref yOff, n.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, n.Parent);
                     n.draw(g, xOff, yOff, zoom);
                 }
                 for (int i = SignalLines.Count - 1; i >= 0; i--)
@@ -1464,7 +1464,7 @@ namespace FS5FunctionDiagram
                     SignalLinePointGraphic slpg = pointList[i];
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd._f4722_(ref xOff, ref yOff, slpg.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, slpg.Parent);
                     // each point can have a different parent
                     slpg.draw(g, xOff, yOff, zoom);
                 }
@@ -1473,7 +1473,7 @@ namespace FS5FunctionDiagram
                     SignalLinePointGraphic slpg = pointList2[i];
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd._f4722_(ref xOff, ref yOff, slpg.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, slpg.Parent);
                     // each point can have a different parent
                     slpg.draw(g, xOff, yOff, zoom);
                 }
@@ -1486,7 +1486,7 @@ namespace FS5FunctionDiagram
                         GraphicObject tbox = (slg.Subobjects[j]);
                         // calculate new offsets
                         xOff = offsetX; yOff = offsetY;
-                        Dsd._f4722_(ref xOff, ref yOff, slg as GraphicObject);
+                        Dsd.ToViewportCoordinates(ref xOff, ref yOff, slg as GraphicObject);
                         tbox.draw(g, xOff, yOff, zoom);
                     }
                 }
@@ -1495,7 +1495,7 @@ namespace FS5FunctionDiagram
                     SignalGraphic vpl = signalList[i];
                     // calculate new offsets
                     xOff = offsetX; yOff = offsetY;
-                    Dsd._f4722_(ref xOff, ref yOff, vpl.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, vpl.Parent);
                     // we need to calculate coordinates here because
                     // these signals aren't subobjects of this viewport
                     vpl.draw(g, xOff, yOff, zoom);
@@ -1505,7 +1505,7 @@ namespace FS5FunctionDiagram
                     TextboxGraphic tb = textboxList2[i];
                     xOff = offsetX; yOff = offsetY;
                     // calculate new offsets
-                    Dsd._f4722_(ref xOff, ref yOff, tb.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, tb.Parent);
 					// we need to calculate coordinates here because 
 					// these textboxes aren't subobjects of this viewport
                     tb.draw(g, xOff, yOff, zoom);
@@ -1515,7 +1515,7 @@ namespace FS5FunctionDiagram
                     TextboxGraphic tb = textboxList3[i];
                     xOff = offsetX; yOff = offsetY;
                     // calculate new offsets
-                    Dsd._f4722_(ref xOff, ref yOff, tb.Parent);
+                    Dsd.ToViewportCoordinates(ref xOff, ref yOff, tb.Parent);
 					// we need to calculate coordinates here because 
 					// these textboxes aren't subobjects of this viewport
                     tb.draw(g, xOff, yOff, zoom);
@@ -1544,7 +1544,7 @@ namespace FS5FunctionDiagram
                 foreach (RectangleF r in boundingBoxes)
                 {
                     Primitive p = new PrimitiveRectangle(r.X, r.Y, r.Width, r.Height,
-                        DSD._c29f_.BlackDashedFrame1);
+                        DSD.Styles.BlackDashedFrame1);
                     p.draw(g, offsetX, offsetY, zoom, null, null);
                 }
             }
@@ -1624,7 +1624,7 @@ namespace FS5FunctionDiagram
         {
             GraphicObject connectionToSearchFor = null;
             GraphicObject connectionByChance = null;
-            if (_f3938_(x, y))
+            if (IsPointInside(x, y))
             {
                 foreach (GraphicObject o in subObjects)
                 {

@@ -6,5 +6,5 @@ namespace FS5PropertyControlManual
     /// Draw callback for a grid cell; the bool result is the handler's outcome, and its meaning is
     /// set by the caller.
     /// </summary>
-    internal delegate bool DrawGrid(_cb5_ cell, PaintEventArgs e);
+    internal delegate bool DrawGrid(PropertyCell cell, PaintEventArgs e);
 }

@@ -8,7 +8,7 @@ namespace FS5PropertyControlManual
     /// Panel counterpart of the GroupBox shading. It is double-buffered, and its fills are shifted
     /// up by the top padding as well as left.
     /// </summary>
-    internal class _cb7_ : Panel
+    internal class CellPanel : Panel
     {
         private int lineWidth = 1;
         private int paddingLeft = 3;
@@ -18,7 +18,7 @@ namespace FS5PropertyControlManual
         private DrawGrid drawGridHandler;
 
 
-        public int _f1c4d_
+        public int PaddingBottom
         {
             get
             {
@@ -30,7 +30,7 @@ namespace FS5PropertyControlManual
             }
         }
 
-        public int _f1c4e_
+        public int PaddingTop
         {
             get
             {
@@ -42,7 +42,7 @@ namespace FS5PropertyControlManual
             }
         }
 
-        public int _f1c4f_
+        public int PaddingLeft
         {
             get
             {
@@ -79,7 +79,7 @@ namespace FS5PropertyControlManual
             }
         }
 
-        internal DrawGrid _f1c7d_
+        internal DrawGrid DrawGridHandler
         {
             get
             {
@@ -91,39 +91,39 @@ namespace FS5PropertyControlManual
             }
         }
 
-        internal _cb7_()
+        internal CellPanel()
         {
             // Every paint refills all inner cells, and double buffering keeps that from
             // flickering.
             this.DoubleBuffered = true;
         }
 
-        internal _cb7_(_cb5_ c)
+        internal CellPanel(PropertyCell c)
             : this()
         {
             this.cell = c;
         }
 
-        private _cb5_ cell;
+        private PropertyCell cell;
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
             // Without a cell, only the base panel is painted.
             if (this.cell == null) return;
-            _cb1_ table = this.cell._f1c56_;
+            PropertyCellTable table = this.cell.OwnerTable;
             // These are offsets past the outer column and row, which the loops skip. Example:
-            // RowIndex 1 with _f1c5b_ 4 visits rows 2 and 3.
+            // RowIndex 1 with RowSpan 4 visits rows 2 and 3.
             int x = table.Columns[this.cell.ColumnIndex].ColumnWidth, y = table.Rows[this.cell.RowIndex].RowHeight;
             for (int i = this.cell.RowIndex + 1; i < this.cell.RowIndex + this.cell.RowSpan - 1; i++)
             {
                 for (int j = this.cell.ColumnIndex + 1; j < this.cell.ColumnIndex + this.cell.ColumnSpan - 1; x += table.Columns[j].ColumnWidth, j++)
                 {
-                    _cb5_ tempCell = table[i, j];
+                    PropertyCell tempCell = table[i, j];
                     // Header cells are never shaded. Only value and show cells are filled: with
-                    // _f1c16_ when both enabled flags are set, otherwise with _fc4e_.
+                    // WindowBrush when both enabled flags are set, otherwise with ControlBrush.
                     if (tempCell.Type != CellType.HeaderCell)
-                        if (tempCell.headerCount == ColumnType.ValueCell || tempCell.headerCount == ColumnType.ShowCell)
+                        if (tempCell.Role == ColumnType.ValueCell || tempCell.Role == ColumnType.ShowCell)
                             if (tempCell.enabled && tempCell.enabledNew)
                             {
                                 // A spanning cell gets one rectangle over all its columns. j is
@@ -136,12 +136,12 @@ namespace FS5PropertyControlManual
                                         spanWidth += table.Columns[k].ColumnWidth;
                                     // Both paddings are subtracted, which moves the rectangle up
                                     // and left relative to the computed offsets.
-                                    e.Graphics.FillRectangle(_cb1_._f1c16_, x - this._f1c4f_, y - this._f1c4e_, spanWidth, table.Rows[i].RowHeight);
+                                    e.Graphics.FillRectangle(PropertyCellTable.WindowBrush, x - this.PaddingLeft, y - this.PaddingTop, spanWidth, table.Rows[i].RowHeight);
                                     j = j + tempCell.ColumnSpan - 1;
                                     x = x + spanWidth - table.Columns[j].ColumnWidth;
                                 }
                                 else
-                                    e.Graphics.FillRectangle(_cb1_._f1c16_, x - this._f1c4f_, y - this._f1c4e_, table.Columns[j].ColumnWidth, table.Rows[i].RowHeight);
+                                    e.Graphics.FillRectangle(PropertyCellTable.WindowBrush, x - this.PaddingLeft, y - this.PaddingTop, table.Columns[j].ColumnWidth, table.Rows[i].RowHeight);
                             }
                             else
                             {
@@ -150,12 +150,12 @@ namespace FS5PropertyControlManual
                                     int spanWidth = 0;
                                     for (int k = tempCell.ColumnIndex; k < tempCell.ColumnIndex + tempCell.ColumnSpan; k++)
                                         spanWidth += table.Columns[k].ColumnWidth;
-                                    e.Graphics.FillRectangle(_cb1_._fc4e_, x - this._f1c4f_, y - this._f1c4e_, spanWidth, table.Rows[i].RowHeight);
+                                    e.Graphics.FillRectangle(PropertyCellTable.ControlBrush, x - this.PaddingLeft, y - this.PaddingTop, spanWidth, table.Rows[i].RowHeight);
                                     j = j + tempCell.ColumnSpan - 1;
                                     x = x + spanWidth - table.Columns[tempCell.ColumnIndex].ColumnWidth;
                                 }
                                 else
-                                    e.Graphics.FillRectangle(_cb1_._fc4e_, x - this._f1c4f_, y - this._f1c4e_, table.Columns[j].ColumnWidth, table.Rows[i].RowHeight);
+                                    e.Graphics.FillRectangle(PropertyCellTable.ControlBrush, x - this.PaddingLeft, y - this.PaddingTop, table.Columns[j].ColumnWidth, table.Rows[i].RowHeight);
                             }
                 }
                 // Each row restarts at the outer column's width.
@@ -170,11 +170,11 @@ namespace FS5PropertyControlManual
     /// <summary>
     /// Parameterübergabeklasse zur Erkennung auf welche Zelle geklickt wurde.
     /// </summary>
-    internal class _cb8_ : EventArgs
+    internal class CellEventArgs : EventArgs
     {
-        private _cb5_ cell;
+        private PropertyCell cell;
         /// <summary>
-        /// False by default. _c3e_ treats a value-cell event with this flag set as a button click
+        /// False by default. PropertyParameter treats a value-cell event with this flag set as a button click
         /// and casts the sender to Button.
         /// </summary>
         private bool isButton = false;
@@ -191,7 +191,7 @@ namespace FS5PropertyControlManual
             }
         }
 
-        internal _cb5_ Cell
+        internal PropertyCell Cell
         {
             get
             {
@@ -199,7 +199,7 @@ namespace FS5PropertyControlManual
             }
         }
 
-        internal _cb8_(_cb5_ cell)
+        internal CellEventArgs(PropertyCell cell)
         {
             this.cell = cell;
         }
@@ -207,7 +207,7 @@ namespace FS5PropertyControlManual
         /// <summary>
         /// Used when the event comes from a button inside the cell.
         /// </summary>
-        internal _cb8_(_cb5_ cell, bool isButton): this(cell)
+        internal CellEventArgs(PropertyCell cell, bool isButton): this(cell)
         {
             this.isButton = isButton;
         }

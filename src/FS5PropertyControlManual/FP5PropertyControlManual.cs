@@ -7,7 +7,7 @@ namespace FS5PropertyControlManual {
     /// Column and row size limits read from one XML element. Each limit is -1 until an attribute
     /// provides a value.
     /// </summary>
-    class _cb2_ {
+    class SizeLimits {
         private int heightMin, heightMax, descriptionMin, descriptionMax, valueMin, valueMax;
         private int minMaxMin, minMaxMax, unitMin, unitMax, showMin, showMax, buttonMin, buttonMax;
 
@@ -151,7 +151,7 @@ namespace FS5PropertyControlManual {
             }
         }
 
-        public _cb2_(XmlAttributeCollection attCol) {
+        public SizeLimits(XmlAttributeCollection attCol) {
             // -1 marks every limit as unset. IsEmpty depends on this exact value, so a limit that
             // is given explicitly as -1 counts as unset too.
             heightMax = heightMin = descriptionMax = descriptionMin = valueMin = valueMax 
@@ -386,9 +386,9 @@ namespace FS5PropertyControlManual {
     /// Groups the property entries that share a row. Height starts at 0 and is maintained by the
     /// caller.
     /// </summary>
-    class _cb3_ {
+    class PropertyRow {
         private int rowIndex, height;
-        internal List<_cb5_> Properties;
+        internal List<PropertyCell> Properties;
 
         public int RowIndex {
             get {
@@ -414,9 +414,9 @@ namespace FS5PropertyControlManual {
         /// Properties is created here and never reassigned in this class, so it is non-null right
         /// after construction.
         /// </summary>
-        public _cb3_(int index) {
+        public PropertyRow(int index) {
             rowIndex = index;
-            Properties = new List<_cb5_>();
+            Properties = new List<PropertyCell>();
             height = 0;
         }
     }
@@ -425,9 +425,9 @@ namespace FS5PropertyControlManual {
     /// Groups the property entries that share a column. Width starts at 0 and is maintained by the
     /// caller.
     /// </summary>
-    class _cb4_ {
+    class PropertyColumn {
         private int columnIndex, width;
-        internal List<_cb5_> Properties;
+        internal List<PropertyCell> Properties;
 
         public int ColumnIndex {
             get {
@@ -449,9 +449,9 @@ namespace FS5PropertyControlManual {
             }
         }
 
-        public _cb4_(int index) {
+        public PropertyColumn(int index) {
             columnIndex = index;
-            Properties = new List<_cb5_>();
+            Properties = new List<PropertyCell>();
             width = 0;
         }
     }

@@ -220,7 +220,7 @@ namespace FunctionDiagramGUI
         {
             // unit is static on DSD and is set after the chained constructor has already loaded
             // the diagram.
-            DSD._f46aa_ = unit;
+            DSD.UnitLength = unit;
         }
 
         /// <summary>
@@ -257,7 +257,7 @@ namespace FunctionDiagramGUI
         public FormFunctionDiagramTNX(Dictionary<string, string> tildeDic, MemoryStream memStream, OpenHelp openHelp, string[] layernames, int layerIndex, Point location, GalriVia.FTUnitLength unit)
             : this(tildeDic, memStream, openHelp, layernames, layerIndex, location)
         {
-            DSD._f46aa_ = unit;
+            DSD.UnitLength = unit;
         }
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace FunctionDiagramGUI
                 updateScrollbars();
                 // When the diagram drops back to no active tool after a click, the toolbar shows
                 // edit mode as checked again.
-                if (distanceStepDiagram.getSelectedMode() == _f4809_.Select) resetToolStripButtons(toolStripButtonEditMode);
+                if (distanceStepDiagram.getSelectedMode() == EditMode.Select) resetToolStripButtons(toolStripButtonEditMode);
             }
         }
 
@@ -830,7 +830,7 @@ namespace FunctionDiagramGUI
             {
                 resetToolStripButtons(sender);
                 distanceStepDiagram.StartTransferFormat();
-                if (distanceStepDiagram.getSelectedMode() == _f4809_.Select) resetToolStripButtons(toolStripButtonEditMode);
+                if (distanceStepDiagram.getSelectedMode() == EditMode.Select) resetToolStripButtons(toolStripButtonEditMode);
             }
         }
 
@@ -1204,7 +1204,7 @@ namespace FunctionDiagramGUI
                 buttonRedo.Enabled = distanceStepDiagram.isRedoPossible;
                 // Escape from buttonEditMode and toolStripButtonEditMode comes through here, which
                 // puts edit mode back on the toolbar once the diagram leaves every tool.
-                if (distanceStepDiagram.getSelectedMode() == _f4809_.Select) resetToolStripButtons(toolStripButtonEditMode);
+                if (distanceStepDiagram.getSelectedMode() == EditMode.Select) resetToolStripButtons(toolStripButtonEditMode);
             }
         }
 

@@ -6,10 +6,10 @@ using System.Windows.Forms;
 namespace GrafcetUserControl
 {
     /// <summary>
-    /// Edits a GRAFCET transition: name (_f4457_), condition (_e7e_) with a variable browser
-    /// (_f43d8_, or the list _f4456_) and a time restriction window, a description shown instead
+    /// Edits a GRAFCET transition: name (TransitionName), condition (_e7e_) with a variable browser
+    /// (VariableTreeSource, or the list VariableListSource) and a time restriction window, a description shown instead
     /// of the formula when ShowDescription is set, and the connection or target information
-    /// (_f4458_). _f4459_ asks the variable browser for verbose labels.
+    /// (TargetInfo). VerboseLabels asks the variable browser for verbose labels.
     /// </summary>
     public class GrafcetCondUserControl : GrafcetControlBase
     {
@@ -19,8 +19,8 @@ namespace GrafcetUserControl
         readonly TextBox targetBox;
         readonly CheckBox showDescriptionBox;
 
-        public GetStringTreeDelegate _f43d8_;
-        public GetStringListDelegate _f4456_;
+        public GetStringTreeDelegate VariableTreeSource;
+        public GetStringListDelegate VariableListSource;
 
         public GrafcetCondUserControl()
         {
@@ -43,7 +43,7 @@ namespace GrafcetUserControl
             loading = false;
         }
 
-        public string _f4457_
+        public string TransitionName
         {
             get { return nameBox.Text; }
             set { SetQuiet(nameBox, value); }
@@ -61,7 +61,7 @@ namespace GrafcetUserControl
             set { SetQuiet(descriptionBox, value); }
         }
 
-        public string _f4458_
+        public string TargetInfo
         {
             get { return targetBox.Text; }
             set { SetQuiet(targetBox, value); }
@@ -73,15 +73,15 @@ namespace GrafcetUserControl
             set { SetQuiet(showDescriptionBox, value); }
         }
 
-        public bool _f4459_ { get; set; }
+        public bool VerboseLabels { get; set; }
 
-        public LockDialogDelegate _f43db_
+        public LockDialogDelegate LockHandler
         {
             get { return lockHandler; }
             set { lockHandler = value; }
         }
 
-        public void _f43f4_(Dictionary<string, string> dict)
+        public void SetTranslations(Dictionary<string, string> dict)
         {
             ApplyTranslations(dict);
         }
@@ -89,10 +89,10 @@ namespace GrafcetUserControl
         void conditionBox_Enter(object sender, EventArgs e)
         {
             // The variables of the list are offered while typing.
-            if (_f4456_ == null) return;
+            if (VariableListSource == null) return;
             try
             {
-                List<string> names = _f4456_();
+                List<string> names = VariableListSource();
                 AutoCompleteStringCollection source = new AutoCompleteStringCollection();
                 if (names != null) source.AddRange(names.ToArray());
                 conditionBox.AutoCompleteCustomSource = source;
@@ -106,7 +106,7 @@ namespace GrafcetUserControl
 
         void browse_Click(object sender, EventArgs e)
         {
-            string name = PickVariable(_f43d8_, _f4456_, _f4459_);
+            string name = PickVariable(VariableTreeSource, VariableListSource, VerboseLabels);
             if (name != null) Insert(conditionBox, name);
         }
 

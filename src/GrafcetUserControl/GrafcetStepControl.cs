@@ -6,11 +6,11 @@ using System.Windows.Forms;
 namespace GrafcetUserControl
 {
     /// <summary>
-    /// Edits a GRAFCET step: name (_f4432_), type (_f4433_, selectable while _f4434_ is set),
+    /// Edits a GRAFCET step: name (StepName), type (StepType, selectable while StepTypeEnabled is set),
     /// the enclosed partial GRAFCETs of an enclosing step (PartGrafcet, picked from the names
-    /// that _f4431_ returns) and the activation link.
+    /// that PartGrafcetNamesSource returns) and the activation link.
     /// </summary>
-    public class _c27e_ : GrafcetControlBase
+    public class GrafcetStepControl : GrafcetControlBase
     {
         static readonly Steps[] order = { Steps.SimpleStep, Steps.InitialStep, Steps.MacroStep, Steps.MacroEntryStep,
             Steps.MacroExitStep, Steps.EnclosingStep, Steps.IESTep };
@@ -22,9 +22,9 @@ namespace GrafcetUserControl
         readonly Button partButton;
         readonly CheckBox linkBox;
 
-        public GetStringListDelegate _f4431_;
+        public GetStringListDelegate PartGrafcetNamesSource;
 
-        public _c27e_()
+        public GrafcetStepControl()
         {
             loading = true;
             AddLabel(this, "~Name", 0, 3, 100);
@@ -40,19 +40,19 @@ namespace GrafcetUserControl
             loading = false;
         }
 
-        public string _f4432_
+        public string StepName
         {
             get { return nameBox.Text; }
             set { SetQuiet(nameBox, value); }
         }
 
-        public Steps _f4433_
+        public Steps StepType
         {
             get { return order[TypeIndex]; }
             set { TypeIndex = Array.IndexOf(order, value); }
         }
 
-        public bool _f4434_
+        public bool StepTypeEnabled
         {
             get { return typeBox.Enabled; }
             set { typeBox.Enabled = value; }
@@ -70,13 +70,13 @@ namespace GrafcetUserControl
             set { SetQuiet(linkBox, value); }
         }
 
-        public LockDialogDelegate _f43db_
+        public LockDialogDelegate LockHandler
         {
             get { return lockHandler; }
             set { lockHandler = value; }
         }
 
-        public void _f43f4_(Dictionary<string, string> dict)
+        public void SetTranslations(Dictionary<string, string> dict)
         {
             ApplyTranslations(dict);
         }
@@ -84,14 +84,14 @@ namespace GrafcetUserControl
         /// <summary>Only enclosing steps enclose partial GRAFCETs.</summary>
         internal override void UpdateEnabled()
         {
-            Steps s = _f4433_;
+            Steps s = StepType;
             bool enclosing = s == Steps.EnclosingStep || s == Steps.IESTep;
             partBox.Enabled = partButton.Enabled = enclosing;
         }
 
         void partButton_Click(object sender, EventArgs e)
         {
-            string names = PickNames(_f4431_, partBox.Text);
+            string names = PickNames(PartGrafcetNamesSource, partBox.Text);
             if (names != null) partBox.Text = names;
         }
     }

@@ -8,14 +8,14 @@ namespace FS5PropertyControlManual
     /// Wraps the six cells of one table row. Setters forward state to the cells, and cell events
     /// come back out as row events tagged with the row's ident.
     /// </summary>
-    public class _c3e_
+    public class PropertyParameter
     {
-        private _cb5_ descriptionCell;
-        private _cb5_ valueCell;
-        private _cb5_ minMaxCell;
-        private _cb5_ unitCell;
-        private _cb5_ showCell;
-        private _cb5_ buttonCell;
+        private PropertyCell descriptionCell;
+        private PropertyCell valueCell;
+        private PropertyCell minMaxCell;
+        private PropertyCell unitCell;
+        private PropertyCell showCell;
+        private PropertyCell buttonCell;
         private bool hasButton = false;
         private LayoutStyle layoutStyle = LayoutStyle.None;
         private bool valueEditable = true;
@@ -34,14 +34,14 @@ namespace FS5PropertyControlManual
             set
             {
                 // The flag is stored even when cells are missing. Each existing cell receives it
-                // through _f1c6a_; null cells are skipped.
+                // through SetEnabledNew; null cells are skipped.
                 this.enabledNew = value;
-                if (this.valueCell != null) this.valueCell._f1c6a_(value);
-                if (this.descriptionCell != null) this.descriptionCell._f1c6a_(value);
-                if (this.minMaxCell != null) this.minMaxCell._f1c6a_(value);
-                if (this.unitCell != null) this.unitCell._f1c6a_(value);
-                if (this.showCell != null) this.showCell._f1c6a_(value);
-                if (this.buttonCell != null) this.buttonCell._f1c6a_(value);
+                if (this.valueCell != null) this.valueCell.SetEnabledNew(value);
+                if (this.descriptionCell != null) this.descriptionCell.SetEnabledNew(value);
+                if (this.minMaxCell != null) this.minMaxCell.SetEnabledNew(value);
+                if (this.unitCell != null) this.unitCell.SetEnabledNew(value);
+                if (this.showCell != null) this.showCell.SetEnabledNew(value);
+                if (this.buttonCell != null) this.buttonCell.SetEnabledNew(value);
             }
         }
 
@@ -73,7 +73,7 @@ namespace FS5PropertyControlManual
             {
                 // Only the value cell is told. The flag above goes to all six cells.
                 this.hasButton = value;
-                if (this.valueCell != null) this.valueCell._f1c6b_(value);
+                if (this.valueCell != null) this.valueCell.SetShowValueButton(value);
             }
         }
 
@@ -85,14 +85,14 @@ namespace FS5PropertyControlManual
             }
             set
             {
-                // Reaches the value cell only, through _f1c69_; _f1c76_ is the setter that touches
+                // Reaches the value cell only, through SetEnabled; valueButtonEnabled is the setter that touches
                 // every cell.
                 this.enabled = value;
-                if (this.valueCell != null) this.valueCell._f1c69_(value);
+                if (this.valueCell != null) this.valueCell.SetEnabled(value);
             }
         }
 
-		public bool _fc72_
+		public bool ValueEditable
 		{
 			get
 			{
@@ -101,11 +101,11 @@ namespace FS5PropertyControlManual
 			set
 			{
 				this.valueEditable = value;
-				if (this.valueCell != null) this.valueCell._f1c67_(value);
+				if (this.valueCell != null) this.valueCell.SetValueValid(value);
 			}
 		}
 
-        public bool _f1c78_
+        public bool ValueCorrected
         {
             get
             {
@@ -114,7 +114,7 @@ namespace FS5PropertyControlManual
             set
             {
                 this.valueCorrected = value;
-                if (this.valueCell != null) this.valueCell._f1c68_(value);
+                if (this.valueCell != null) this.valueCell.SetValueCorrected(value);
             }
         }
 
@@ -174,12 +174,12 @@ namespace FS5PropertyControlManual
             {
                 // Like the accessors below, this returns null when the backing cell is missing,
                 // and the setter then does nothing.
-                if (this.unitCell != null) return this.unitCell._fc70_;
+                if (this.unitCell != null) return this.unitCell.Values;
                 else return null;
             }
             set
             {
-                if (this.unitCell != null) this.unitCell._fc70_ = value;
+                if (this.unitCell != null) this.unitCell.Values = value;
             }
         }
 
@@ -187,12 +187,12 @@ namespace FS5PropertyControlManual
         {
             get
             {
-                if (this.valueCell != null) return this.valueCell._f1c58_;
+                if (this.valueCell != null) return this.valueCell.ValueNames;
                 else return null;
             }
             set
             {
-                if (this.valueCell != null) this.valueCell._f1c58_ = value;
+                if (this.valueCell != null) this.valueCell.ValueNames = value;
             }
         }
 
@@ -200,12 +200,12 @@ namespace FS5PropertyControlManual
         {
             get
             {
-                if (this.valueCell != null) return this.valueCell._fc70_;
+                if (this.valueCell != null) return this.valueCell.Values;
                 else return null;
             }
             set
             {
-                if (this.valueCell != null) this.valueCell._fc70_ = value;
+                if (this.valueCell != null) this.valueCell.Values = value;
             }
         }
 
@@ -274,7 +274,7 @@ namespace FS5PropertyControlManual
             }
         }
 
-        internal _c3e_(string ident, _cb5_ descriptionCell, _cb5_ valueCell, _cb5_ minMaxCell, _cb5_ unitCell, _cb5_ showCell, _cb5_ buttonCell)
+        internal PropertyParameter(string ident, PropertyCell descriptionCell, PropertyCell valueCell, PropertyCell minMaxCell, PropertyCell unitCell, PropertyCell showCell, PropertyCell buttonCell)
         {
             this.ident = ident;
             this.descriptionCell = descriptionCell;
@@ -294,77 +294,77 @@ namespace FS5PropertyControlManual
             // Every cell is dereferenced here, so all six arguments must be non-null, even though
             // the property setters tolerate null cells. All six share one handler, which tells
             // them apart by reference.
-            descriptionCell.CellEvent += new EventHandler<_cb8_>(this.Cell_CellEvent);
-            valueCell.CellEvent += new EventHandler<_cb8_>(this.Cell_CellEvent);
-            minMaxCell.CellEvent += new EventHandler<_cb8_>(this.Cell_CellEvent);
-            unitCell.CellEvent += new EventHandler<_cb8_>(this.Cell_CellEvent);
-            showCell.CellEvent += new EventHandler<_cb8_>(this.Cell_CellEvent);
-            buttonCell.CellEvent += new EventHandler<_cb8_>(this.Cell_CellEvent);
+            descriptionCell.CellEvent += new EventHandler<CellEventArgs>(this.Cell_CellEvent);
+            valueCell.CellEvent += new EventHandler<CellEventArgs>(this.Cell_CellEvent);
+            minMaxCell.CellEvent += new EventHandler<CellEventArgs>(this.Cell_CellEvent);
+            unitCell.CellEvent += new EventHandler<CellEventArgs>(this.Cell_CellEvent);
+            showCell.CellEvent += new EventHandler<CellEventArgs>(this.Cell_CellEvent);
+            buttonCell.CellEvent += new EventHandler<CellEventArgs>(this.Cell_CellEvent);
         }
 
         /// <summary>
         /// Dispatches on the cell that raised the event. Events from the description or min/max
         /// cell raise nothing.
         /// </summary>
-        private void Cell_CellEvent(object sender, _cb8_ e)
+        private void Cell_CellEvent(object sender, CellEventArgs e)
         {
-            _cb5_ cell = e.Cell;
+            PropertyCell cell = e.Cell;
             if (cell == this.valueCell)
             {
                 // A value cell can carry an embedded button, and the event's _f1c77_ flag tells a
                 // click on it from a value edit.
                 if (!e._f1c77_)
                 {
-                    this.OnValueChanged(sender, new _c43_(this.ident, cell.Value));
+                    this.OnValueChanged(sender, new ValueChangedEventArgs(this.ident, cell.Value));
                 }
                 else
                 {
                     // When the button flag is set, the sender must be a Button, because its text
                     // becomes the event payload.
-                    this.OnButtonClicked(sender, new _c41_(this.ident, ((System.Windows.Forms.Button)sender).Text, true));
+                    this.OnButtonClicked(sender, new ButtonClickedEventArgs(this.ident, ((System.Windows.Forms.Button)sender).Text, true));
                 }
             }
             else if (cell == this.unitCell)
             {
-                // The sender must be a _c4a_. When _f1846_ is -1 the second text is null. The
+                // The sender must be a PreviousIndexComboBox. When PreviousSelectedIndex is -1 the second text is null. The
                 // value cell's current value travels along.
-                _c4a_ scb = (_c4a_)sender;
-                this.OnUnitChanged(sender, new _c44_(this.ident, scb.SelectedItem.ToString(), scb._f1846_ == -1 ? null : scb.Items[scb._f1846_].ToString(), this.valueCell.Value));
+                PreviousIndexComboBox scb = (PreviousIndexComboBox)sender;
+                this.OnUnitChanged(sender, new UnitChangedEventArgs(this.ident, scb.SelectedItem.ToString(), scb.PreviousSelectedIndex == -1 ? null : scb.Items[scb.PreviousSelectedIndex].ToString(), this.valueCell.Value));
             }
             else if (cell == showCell)
             {
                 // bool.Parse throws unless the show cell holds a boolean text, whereas the Show
                 // getter falls back to false instead.
-                this.OnShowChanged(sender, new _c46_(this.ident, bool.Parse(this.showCell.Value)));
+                this.OnShowChanged(sender, new ShowCheckedEventArgs(this.ident, bool.Parse(this.showCell.Value)));
             }
             else
             {
-                if (cell == this.buttonCell) this.OnButtonClicked(sender, new _c41_(this.ident, this.buttonCell.Value));
+                if (cell == this.buttonCell) this.OnButtonClicked(sender, new ButtonClickedEventArgs(this.ident, this.buttonCell.Value));
             }
         }
 
-        public event EventHandler<_c43_> ValueChanged;
-        public event EventHandler<_c44_> UnitChanged;
-        public event EventHandler<_c41_> ButtonClicked;
-        public event EventHandler<_c46_> ShowChecked;
+        public event EventHandler<ValueChangedEventArgs> ValueChanged;
+        public event EventHandler<UnitChangedEventArgs> UnitChanged;
+        public event EventHandler<ButtonClickedEventArgs> ButtonClicked;
+        public event EventHandler<ShowCheckedEventArgs> ShowChecked;
 
-        protected virtual void OnValueChanged(object sender, _c43_ e)
+        protected virtual void OnValueChanged(object sender, ValueChangedEventArgs e)
         {
             // A null sender is replaced by this row, so handlers always get a non-null sender.
             if (this.ValueChanged != null) this.ValueChanged(sender == null ? this : sender, e);
         }
 
-        protected virtual void OnUnitChanged(object sender, _c44_ e)
+        protected virtual void OnUnitChanged(object sender, UnitChangedEventArgs e)
         {
             if (this.UnitChanged != null) this.UnitChanged(sender == null ? this : sender, e);
         }
 
-        protected virtual void OnButtonClicked(object sender, _c41_ e)
+        protected virtual void OnButtonClicked(object sender, ButtonClickedEventArgs e)
         {
             if (this.ButtonClicked != null) this.ButtonClicked(sender == null ? this : sender, e);
         }
 
-        protected virtual void OnShowChanged(object sender, _c46_ e)
+        protected virtual void OnShowChanged(object sender, ShowCheckedEventArgs e)
         {
             if (this.ShowChecked != null) this.ShowChecked(sender == null ? this : sender, e);
         }
@@ -401,19 +401,19 @@ namespace FS5PropertyControlManual
         }
 
         /// <summary>
-        /// Calls _f1c72_ and then _f1c74_, first on the unit cell and then on the value cell.
+        /// Calls UpdateValues and then UpdateValueNames, first on the unit cell and then on the value cell.
         /// </summary>
-        public void _f1c7b_()
+        public void UpdateLists()
         {
             if (this.unitCell != null)
             {
-                this.unitCell._f1c72_();
-                this.unitCell._f1c74_();
+                this.unitCell.UpdateValues();
+                this.unitCell.UpdateValueNames();
             }
             if (this.valueCell != null)
             {
-                this.valueCell._f1c72_();
-                this.valueCell._f1c74_();
+                this.valueCell.UpdateValues();
+                this.valueCell.UpdateValueNames();
             }
         }
     }

@@ -3,7 +3,7 @@ namespace FS5FunctionDiagram
     /// <summary>
     /// Message texts of the dialogs, looked up in the assembly's resources.
     /// </summary>
-    internal class _c2ad_
+    internal class DialogMessages
     {
         private static global::System.Resources.ResourceManager resourceMan;
 
@@ -12,7 +12,7 @@ namespace FS5FunctionDiagram
             get
             {
                 if (object.ReferenceEquals(resourceMan, null))
-                    resourceMan = new global::System.Resources.ResourceManager("FS5FunctionDiagram._c2ad_", typeof(_c2ad_).Assembly);
+                    resourceMan = new global::System.Resources.ResourceManager("FS5FunctionDiagram.DialogMessages", typeof(DialogMessages).Assembly);
                 return resourceMan;
             }
         }
@@ -20,17 +20,17 @@ namespace FS5FunctionDiagram
         /// <summary>
         /// Format with the allowed minimum and maximum as {0} and {1}.
         /// </summary>
-        internal static string _f480f_
+        internal static string ValueOutOfRange
         {
-            get { return ResourceManager.GetString("_f480f_"); }
+            get { return ResourceManager.GetString("ValueOutOfRange"); }
         }
 
         /// <summary>
         /// Format with the allowed whole-number minimum and maximum as {0} and {1}.
         /// </summary>
-        internal static string _f4810_
+        internal static string WholeNumberOutOfRange
         {
-            get { return ResourceManager.GetString("_f4810_"); }
+            get { return ResourceManager.GetString("WholeNumberOutOfRange"); }
         }
     }
 }

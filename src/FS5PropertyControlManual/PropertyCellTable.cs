@@ -9,44 +9,44 @@ using System.Xml;
 
 namespace FS5PropertyControlManual
 {
-    internal class _cb1_
+    internal class PropertyCellTable
     {
-        public static Brush _f1c16_ = SystemBrushes.Window;
-        public static Brush _fc4e_ = SystemBrushes.Control;
-        public static Color _f1c17_ = SystemColors.Window;
+        public static Brush WindowBrush = SystemBrushes.Window;
+        public static Brush ControlBrush = SystemBrushes.Control;
+        public static Color WindowColor = SystemColors.Window;
         public static Color DISCOLOR = SystemColors.Control;
 
         private int rowCount;
         private int columnCount;
-        private _cb5_[,] cells;
+        private PropertyCell[,] cells;
 
         private HeaderNames headerNames = new HeaderNames();
         internal HeaderNames HeaderNames { get { return headerNames; } set { headerNames = value; } }
 
         private static List<string> nodeNames = new List<string>() { "description", "value", "unit", "show", "min-max", "button" };
 
-        private List<_cb4_> columns = new List<_cb4_>();
-        internal List<_cb4_> Columns { get { return columns; } set { columns = value; } }
-        private List<_cb3_> rows = new List<_cb3_>();
-        internal List<_cb3_> Rows { get { return rows; } set { rows = value; } }
+        private List<PropertyColumn> columns = new List<PropertyColumn>();
+        internal List<PropertyColumn> Columns { get { return columns; } set { columns = value; } }
+        private List<PropertyRow> rows = new List<PropertyRow>();
+        internal List<PropertyRow> Rows { get { return rows; } set { rows = value; } }
 
-        private Dictionary<string, _c3e_> parameterProperties = new Dictionary<string, _c3e_>();
-        internal Dictionary<string, _c3e_> ParameterProperties { get { return parameterProperties; } set { parameterProperties = value; } }
+        private Dictionary<string, PropertyParameter> parameterProperties = new Dictionary<string, PropertyParameter>();
+        internal Dictionary<string, PropertyParameter> ParameterProperties { get { return parameterProperties; } set { parameterProperties = value; } }
 
         public int ColumnCount { get { return columnCount; } set { columnCount = value; } }
         public int RowCount { get { return rowCount; } set { rowCount = value; } }
 
         private bool needReformat;
-        internal bool _f1c1e_ { get { return needReformat; } set { needReformat = value; } }
+        internal bool NeedReformat { get { return needReformat; } set { needReformat = value; } }
 
-        public _c99_ _f1c18_;
-        public _cb1_(_c99_ mpt)
+        public PropertyTable OwnerControl;
+        public PropertyCellTable(PropertyTable mpt)
         {
-            this._f1c18_ = mpt;
+            this.OwnerControl = mpt;
         }
 
         // Indexer für Datenzugriff über Row- und Column-Index
-        public _cb5_ this[int row, int col]
+        public PropertyCell this[int row, int col]
         {
             get
             {
@@ -57,7 +57,7 @@ namespace FS5PropertyControlManual
         }
 
         // Indexer für den Zugriff auf ParameterProperties
-        public _c3e_ this[string ident]
+        public PropertyParameter this[string ident]
         {
             get
             {
@@ -69,7 +69,7 @@ namespace FS5PropertyControlManual
         }
 
         // Reads the xml-File
-        internal Button _f1c1c_;
+        internal Button shownValueButton;
         internal bool formatingDone = false;
         public bool readXML(string xmlText, Control parent)
         {
@@ -95,30 +95,30 @@ namespace FS5PropertyControlManual
             this.Columns.Clear();
             this.Rows.Clear();
             this.ParameterProperties.Clear();
-            this._f1c1c_ = null;
+            this.shownValueButton = null;
 
             // Count the colums and Rows and create an Array with the dimensions
             int colCount = 0;
             int rowCount = 0;
             this.countColumns(doc.DocumentElement, ref colCount, ref rowCount);
 
-            this.cells = new _cb5_[rowCount, colCount];
+            this.cells = new PropertyCell[rowCount, colCount];
             this.rowCount = rowCount;
             this.columnCount = colCount;
 
             // Create new rows and Cells 
             for (int row = 0; row < this.rowCount; row++)
             {
-                this.Rows.Add(new _cb3_(row));
+                this.Rows.Add(new PropertyRow(row));
                 for (int col = 0; col < this.columnCount; col++)
                 {
-                    this.cells[row, col] = new _cb5_(row, col, this);
+                    this.cells[row, col] = new PropertyCell(row, col, this);
                 }
             }
 
             // Create new columns
             for (int col = 0; col < this.columnCount; col++)
-                this.Columns.Add(new _cb4_(col));
+                this.Columns.Add(new PropertyColumn(col));
 
             int tmpcol = 0; int tmprow = 0;
             if (!this.setValues(doc.DocumentElement, ref tmpcol, ref tmprow, parent, null))
@@ -164,7 +164,7 @@ namespace FS5PropertyControlManual
             nodeList = doc.SelectNodes("//parameter");
             foreach (XmlNode n in nodeList)
             {
-                _c3e_ paramProp = this[n.Attributes["ident"].Value];
+                PropertyParameter paramProp = this[n.Attributes["ident"].Value];
 
                 // if the parameter_properties contains a parameter with the ident of the xml, then reset it and set all nesessory atributes of this parameter
                 if (paramProp != null)
@@ -365,7 +365,7 @@ namespace FS5PropertyControlManual
                 if (att != null)
                 {
                     order = tmporder;
-                    foreach (_cb5_ groupCell in this.cells)
+                    foreach (PropertyCell groupCell in this.cells)
                     {
                         if ((groupCell != null) && (groupCell.Type == CellType.GroupCell))
                         {
@@ -397,11 +397,11 @@ namespace FS5PropertyControlManual
         {
             HeaderNames = names;
 
-            foreach (_cb5_ cell in this.cells)
+            foreach (PropertyCell cell in this.cells)
             {
                 if (cell != null && (cell.Type == CellType.HeaderCell))
                 {
-                    switch (cell.headerCount)
+                    switch (cell.Role)
                     {
                         case ColumnType.Nothing:
                             break;
@@ -506,15 +506,15 @@ namespace FS5PropertyControlManual
         }
 
         // Sets the values(named "rName") in the grid
-        private bool setValues(XmlNode node, ref int col, ref int row, Control parent, _cb2_ sizeColl)
+        private bool setValues(XmlNode node, ref int col, ref int row, Control parent, SizeLimits sizeColl)
         {
             if ((node == null) || (row >= this.rowCount) || (col >= this.columnCount)) return false;
 
             // if the node is a group, add a group-Cell
             if (node.Name == "group")
             {
-                this.cells[row, col] = new _cb5_(row, col, this);
-                _cb5_ groupCell = this.cells[row, col];
+                this.cells[row, col] = new PropertyCell(row, col, this);
+                PropertyCell groupCell = this.cells[row, col];
 
                 // first check if the node contains another group
                 bool nextGroup = false;
@@ -546,7 +546,7 @@ namespace FS5PropertyControlManual
                     for (int c = col; c < (col + groupCell.ColumnSpan - 1); c++)
                     {
                         if (row >= this.rowCount || c >= this.columnCount) return false;
-                        this.cells[row, c] = new _cb5_(row, c, this);
+                        this.cells[row, c] = new PropertyCell(row, c, this);
                         this.cells[row, c].Type = CellType.MultiCell;
                         if (c == col + groupCell.ColumnSpan - 2)
                             this.cells[row, c].Type = CellType.GroupCornerCell;
@@ -558,33 +558,33 @@ namespace FS5PropertyControlManual
                     for (int c = col; c < col + groupCell.ColumnSpan - 2; c++)
                     {
                         if (row >= this.rowCount || c >= this.columnCount) return false;
-                        this.cells[row, c] = new _cb5_(row, c, this);
+                        this.cells[row, c] = new PropertyCell(row, c, this);
 
                         switch (c - col)
                         {
                             case 0:
                                 this.cells[row, c].Value = this.HeaderNames.Description;
-                                this.cells[row, c].headerCount = ColumnType.DescriptionCell;
+                                this.cells[row, c].Role = ColumnType.DescriptionCell;
                                 break;
                             case 1:
                                 this.cells[row, c].Value = this.HeaderNames.Value;
-                                this.cells[row, c].headerCount = ColumnType.ValueCell;
+                                this.cells[row, c].Role = ColumnType.ValueCell;
                                 break;
                             case 2:
                                 this.cells[row, c].Value = this.HeaderNames.MinMax;
-                                this.cells[row, c].headerCount = ColumnType.MinMaxCell;
+                                this.cells[row, c].Role = ColumnType.MinMaxCell;
                                 break;
                             case 3:
                                 this.cells[row, c].Value = this.HeaderNames.Unit;
-                                this.cells[row, c].headerCount = ColumnType.UnitCell;
+                                this.cells[row, c].Role = ColumnType.UnitCell;
                                 break;
                             case 4:
                                 this.cells[row, c].Value = this.HeaderNames.Show;
-                                this.cells[row, c].headerCount = ColumnType.ShowCell;
+                                this.cells[row, c].Role = ColumnType.ShowCell;
                                 break;
                             case 5:
                                 this.cells[row, c].Value = this.HeaderNames.Button;
-                                this.cells[row, c].headerCount = ColumnType.ButtonCell;
+                                this.cells[row, c].Role = ColumnType.ButtonCell;
                                 break;
                         }
 
@@ -592,7 +592,7 @@ namespace FS5PropertyControlManual
                         this.cells[row, c].parent = groupCell.Control;
                     }
 
-                    _cb2_ sizeNew = new _cb2_(node.Attributes);
+                    SizeLimits sizeNew = new SizeLimits(node.Attributes);
 
                     // Calls recursively setValues to all child elements
                     foreach (XmlNode child in node.ChildNodes)
@@ -605,7 +605,7 @@ namespace FS5PropertyControlManual
                     for (int c = col; c < col + groupCell.ColumnSpan; c++)
                     {
                         if (row >= this.rowCount || c >= this.columnCount) return false;
-                        this.cells[row, c] = new _cb5_(row, c, this);
+                        this.cells[row, c] = new PropertyCell(row, c, this);
                         this.cells[row, c].Type = CellType.MultiCell;
                         if ((c == col + groupCell.ColumnSpan - 1) || (c == col))
                             this.cells[row, c].Type = CellType.GroupCornerCell;
@@ -638,8 +638,8 @@ namespace FS5PropertyControlManual
                 for (int i = 0; i < nodeNames.Count; i++)
                 {
                     if (row >= this.rowCount || col + i >= this.columnCount) return false;
-                    this.cells[row, col + i] = new _cb5_(row, col + i, this);
-                    _cb5_ curCell = this.cells[row, col + i];
+                    this.cells[row, col + i] = new PropertyCell(row, col + i, this);
+                    PropertyCell curCell = this.cells[row, col + i];
 
                     // if the right node exist, add/edit it with given values
                     switch (i)
@@ -659,13 +659,13 @@ namespace FS5PropertyControlManual
                                 // if there is a widthCollector, save the node-size of this collector
                                 if (sizeColl != null)
                                 {
-                                    curCell._f1c5e_ = sizeColl.HeightMin;
-                                    curCell._f1c43_ = sizeColl.HeightMax;
-                                    curCell._f1c46_ = sizeColl.DescriptionMax;
-                                    curCell._f1c5f_ = sizeColl.DescriptionMin;
+                                    curCell.MinHeight = sizeColl.HeightMin;
+                                    curCell.MaxHeight = sizeColl.HeightMax;
+                                    curCell.MaxWidth = sizeColl.DescriptionMax;
+                                    curCell.MinWidth = sizeColl.DescriptionMin;
                                 }
                                 curCell.Type = CellType.LabelCell;
-                                curCell.headerCount = ColumnType.DescriptionCell;
+                                curCell.Role = ColumnType.DescriptionCell;
                             }
                             break;
                         case 1: // value
@@ -684,9 +684,9 @@ namespace FS5PropertyControlManual
                                 if (node.Attributes["layout-style"] != null)
                                 {
                                     if (node.Attributes["value-range"] != null)
-                                        curCell._fc70_.AddRange(node.Attributes["value-range"].Value.Split(','));
+                                        curCell.Values.AddRange(node.Attributes["value-range"].Value.Split(','));
                                     if (node.Attributes["value-names"] != null)
-                                        curCell._f1c58_.AddRange(node.Attributes["value-names"].Value.Split(','));
+                                        curCell.ValueNames.AddRange(node.Attributes["value-names"].Value.Split(','));
 
                                     if (node.Attributes["layout-style"].Value == "RadioButton")
                                         curCell.Type = CellType.RadioButtonCell;
@@ -703,24 +703,24 @@ namespace FS5PropertyControlManual
                                     {
                                         bool valuebutton;
                                         if (bool.TryParse(node.Attributes["value-button"].Value, out valuebutton))
-                                            curCell._f1c54_ = valuebutton;
+                                            curCell.valueButtonShown = valuebutton;
                                     }
                                 }
                                 // if there is a widthCollector, save the node-size of this collector
                                 if (sizeColl != null)
                                 {
-                                    curCell._f1c5e_ = sizeColl.HeightMin;
-                                    curCell._f1c43_ = sizeColl.HeightMax;
-                                    curCell._f1c46_ = sizeColl.ValueMax;
-                                    curCell._f1c5f_ = sizeColl.ValueMin;
+                                    curCell.MinHeight = sizeColl.HeightMin;
+                                    curCell.MaxHeight = sizeColl.HeightMax;
+                                    curCell.MaxWidth = sizeColl.ValueMax;
+                                    curCell.MinWidth = sizeColl.ValueMin;
                                 }
-                                curCell.headerCount = ColumnType.ValueCell;
+                                curCell.Role = ColumnType.ValueCell;
                                 // now for the visible state of the value, check if there is an "enabled"-note
                                 if (node.Attributes["enabled"] != null)
                                 {
                                     bool en;
                                     if (bool.TryParse(node.Attributes["enabled"].Value, out en))
-                                        curCell._f1c69_(en);
+                                        curCell.SetEnabled(en);
                                 }
                             }
                             break;
@@ -739,13 +739,13 @@ namespace FS5PropertyControlManual
                                 // if there is a widthCollector, save the node-size of this collector
                                 if (sizeColl != null)
                                 {
-                                    curCell._f1c5e_ = sizeColl.HeightMin;
-                                    curCell._f1c43_ = sizeColl.HeightMax;
-                                    curCell._f1c46_ = sizeColl.MinMaxMax;
-                                    curCell._f1c5f_ = sizeColl.MinMaxMin;
+                                    curCell.MinHeight = sizeColl.HeightMin;
+                                    curCell.MaxHeight = sizeColl.HeightMax;
+                                    curCell.MaxWidth = sizeColl.MinMaxMax;
+                                    curCell.MinWidth = sizeColl.MinMaxMin;
                                 }
                                 curCell.Type = CellType.LabelCell;
-                                curCell.headerCount = ColumnType.MinMaxCell;
+                                curCell.Role = ColumnType.MinMaxCell;
                             }
                             break;
                         case 3: // unit
@@ -766,7 +766,7 @@ namespace FS5PropertyControlManual
                                     // if there are more then one unit avalilable, create a combobox
                                     if (node.Attributes["unit-range"].Value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length > 1)
                                     {
-                                        curCell._fc70_.AddRange(node.Attributes["unit-range"].Value.Split(','));
+                                        curCell.Values.AddRange(node.Attributes["unit-range"].Value.Split(','));
                                         curCell.Type = CellType.ComboBoxCell;
                                     }
                                     else
@@ -775,12 +775,12 @@ namespace FS5PropertyControlManual
                                 // if there is a widthCollector, save the node-size of this collector
                                 if (sizeColl != null)
                                 {
-                                    curCell._f1c5e_ = sizeColl.HeightMin;
-                                    curCell._f1c43_ = sizeColl.HeightMax;
-                                    curCell._f1c46_ = sizeColl.UnitMax;
-                                    curCell._f1c5f_ = sizeColl.UnitMin;
+                                    curCell.MinHeight = sizeColl.HeightMin;
+                                    curCell.MaxHeight = sizeColl.HeightMax;
+                                    curCell.MaxWidth = sizeColl.UnitMax;
+                                    curCell.MinWidth = sizeColl.UnitMin;
                                 }
-                                curCell.headerCount = ColumnType.UnitCell;
+                                curCell.Role = ColumnType.UnitCell;
                             }
                             break;
                         case 4: // show
@@ -798,13 +798,13 @@ namespace FS5PropertyControlManual
                                 // if there is a widthCollector, save the node-size of this collector
                                 if (sizeColl != null)
                                 {
-                                    curCell._f1c5e_ = sizeColl.HeightMin;
-                                    curCell._f1c43_ = sizeColl.HeightMax;
-                                    curCell._f1c46_ = sizeColl.ShowMax;
-                                    curCell._f1c5f_ = sizeColl.ShowMin;
+                                    curCell.MinHeight = sizeColl.HeightMin;
+                                    curCell.MaxHeight = sizeColl.HeightMax;
+                                    curCell.MaxWidth = sizeColl.ShowMax;
+                                    curCell.MinWidth = sizeColl.ShowMin;
                                 }
                                 curCell.Type = CellType.CheckBoxCell;
-                                curCell.headerCount = ColumnType.ShowCell;
+                                curCell.Role = ColumnType.ShowCell;
                             }
                             break;
                         case 5: // button
@@ -822,13 +822,13 @@ namespace FS5PropertyControlManual
                                 // if there is a widthCollector, save the node-size of this collector
                                 if (sizeColl != null)
                                 {
-                                    curCell._f1c5e_ = sizeColl.HeightMin;
-                                    curCell._f1c43_ = sizeColl.HeightMax;
-                                    curCell._f1c46_ = sizeColl.ButtonMax;
-                                    curCell._f1c5f_ = sizeColl.ButtonMin;
+                                    curCell.MinHeight = sizeColl.HeightMin;
+                                    curCell.MaxHeight = sizeColl.HeightMax;
+                                    curCell.MaxWidth = sizeColl.ButtonMax;
+                                    curCell.MinWidth = sizeColl.ButtonMin;
                                 }
                                 curCell.Type = CellType.ButtonCell;
-                                curCell.headerCount = ColumnType.ButtonCell;
+                                curCell.Role = ColumnType.ButtonCell;
                             }
                             break;
                     }
@@ -836,11 +836,11 @@ namespace FS5PropertyControlManual
                     curCell.parent = parent;
                     curCell.Ident = ident;
                 }
-                // create a _c3e_ class to edit this parameters further more (or let the user)
-                _c3e_ paramProp = new _c3e_(ident, this.cells[row, col], this.cells[row, col + 1], this.cells[row, col + 2],
+                // create a PropertyParameter class to edit this parameters further more (or let the user)
+                PropertyParameter paramProp = new PropertyParameter(ident, this.cells[row, col], this.cells[row, col + 1], this.cells[row, col + 2],
                                             this.cells[row, col + 3], this.cells[row, col + 4], this.cells[row, col + 5]);
 
-                if (_f1c18_ == null || paramProp == null)
+                if (OwnerControl == null || paramProp == null)
                     return false;
 
                 // If Enabled/Visible is presented, then set it in the paramProp
@@ -865,10 +865,10 @@ namespace FS5PropertyControlManual
                 }
 
                 // set the value button function, unit changed function and value changed function
-                paramProp.ButtonClicked += new EventHandler<_c41_>(this._f1c18_._f1840_);
-                paramProp.ShowChecked += new EventHandler<_c46_>(_f1c18_._f1843_);
-                paramProp.UnitChanged += new EventHandler<_c44_>(this._f1c18_._f1842_);
-                paramProp.ValueChanged += new EventHandler<_c43_>(this._f1c18_._f1841_);
+                paramProp.ButtonClicked += new EventHandler<ButtonClickedEventArgs>(this.OwnerControl.RelayButtonClicked);
+                paramProp.ShowChecked += new EventHandler<ShowCheckedEventArgs>(OwnerControl.RelayShowChanged);
+                paramProp.UnitChanged += new EventHandler<UnitChangedEventArgs>(this.OwnerControl.RelayUnitChanged);
+                paramProp.ValueChanged += new EventHandler<ValueChangedEventArgs>(this.OwnerControl.RelayValueChanged);
 
                 // and add the newly created paramProp manual to the list
                 try
@@ -896,7 +896,7 @@ namespace FS5PropertyControlManual
         internal void format(bool force)
         {
             if (!needReformat || force)
-                format(_f1c18_);
+                format(OwnerControl);
         }
 
         //sets the right colum- and rowspan
@@ -912,27 +912,27 @@ namespace FS5PropertyControlManual
                     return false;
 
                 // Set the height and width of the cells back to zero
-                foreach (_cb4_ column in this.Columns)
+                foreach (PropertyColumn column in this.Columns)
                 {
                     column.ColumnWidth = 0;
                 }
-                foreach (_cb3_ row in this.Rows)
+                foreach (PropertyRow row in this.Rows)
                 {
                     row.RowHeight = 0;
                 }
 
                 // Get the minimal width/height of each cell
-                _cb5_[,] cellsTmp = this.cells;
+                PropertyCell[,] cellsTmp = this.cells;
                 int upperBound1 = cellsTmp.GetUpperBound(0);
                 int upperBound2 = cellsTmp.GetUpperBound(1);
                 for (int row = cellsTmp.GetLowerBound(0); row <= upperBound1; row++)
                 {
                     for (int col = cellsTmp.GetLowerBound(1); col <= upperBound2; col++)
                     {
-                        _cb5_ groupCell = cellsTmp[row, col];
+                        PropertyCell groupCell = cellsTmp[row, col];
                         if (groupCell != null)
                         {
-                            Size cellSize = groupCell._f1c60_(graphics);
+                            Size cellSize = groupCell.GetNeededSize(graphics);
                             if ((groupCell.RowIndex >= this.rowCount) || (groupCell.ColumnIndex >= this.columnCount))
                                 return false;
 
@@ -945,12 +945,12 @@ namespace FS5PropertyControlManual
                 }
 
                 // Create a list with groupCells and count the pixels of the rows/columns
-                List<_cb5_> groupCells = new List<_cb5_>();
+                List<PropertyCell> groupCells = new List<PropertyCell>();
                 int totalColWidth = 0;
                 int collumWidthMod = 0;
                 int diffToFit = 0;
 
-                foreach (_cb4_ col in this.Columns)
+                foreach (PropertyColumn col in this.Columns)
                 {
                     totalColWidth += col.ColumnWidth;
                     if ((col.ColumnWidth != 0)
@@ -960,15 +960,15 @@ namespace FS5PropertyControlManual
                 }
 
                 int totalRowHeigth = 0;
-                foreach (_cb3_ row in this.rows)
+                foreach (PropertyRow row in this.rows)
                     totalRowHeigth += row.RowHeight;
-                if (this._f1c18_.VerticalScroll.Visible || (this._f1c18_.Size.Height <= totalRowHeigth))
+                if (this.OwnerControl.VerticalScroll.Visible || (this.OwnerControl.Size.Height <= totalRowHeigth))
                     totalColWidth += (SystemInformation.VerticalScrollBarWidth + 3);
                 diffToFit = (int)((double)(parent.Size.Width - totalColWidth - 3) / (double)collumWidthMod);
                 if (diffToFit < 0)
                     diffToFit = 0;
 
-                foreach (_cb4_ col in this.Columns)
+                foreach (PropertyColumn col in this.Columns)
                     if ((col.ColumnWidth > 0)
                         && (col.ColumnIndex != 0)
                         && (col.ColumnIndex != this.columns.Count - 1))
@@ -982,7 +982,7 @@ namespace FS5PropertyControlManual
                 {
                     for (int col = cellsTmp.GetLowerBound(1); col <= upperBound2; col++)
                     {
-                        _cb5_ curCell = cellsTmp[row, col];
+                        PropertyCell curCell = cellsTmp[row, col];
                         if (curCell != null)
                         {
                             int cellWidth = 0;
@@ -1000,7 +1000,7 @@ namespace FS5PropertyControlManual
                             for (int c = 0; c < curCell.ColumnSpan; c++)
                                 cellWidth += this.Columns[curCell.ColumnIndex + c].ColumnWidth;
 
-                            curCell._f1c62_(new Rectangle(leftMargin, topMargin, cellWidth, cellHeigth), this._f1c18_.HorizontalScroll.Value, this._f1c18_.VerticalScroll.Value);
+                            curCell.PlaceControl(new Rectangle(leftMargin, topMargin, cellWidth, cellHeigth), this.OwnerControl.HorizontalScroll.Value, this.OwnerControl.VerticalScroll.Value);
                             if ((curCell.Type == CellType.GroupCell)
                                 || (curCell.Type == CellType.PanelCell))
                                 groupCells.Add(curCell);
@@ -1016,18 +1016,18 @@ namespace FS5PropertyControlManual
                 {
                     for (int col = cellsTmp.GetLowerBound(1); col <= upperBound2; col++)
                     {
-                        _cb5_ curCell = cellsTmp[row, col];
-                        curCell._f1c65_();
+                        PropertyCell curCell = cellsTmp[row, col];
+                        curCell.AttachControl();
                     }
                 }
 
                 // Draw the grid
-                foreach (_cb5_ groupCell in groupCells)
+                foreach (PropertyCell groupCell in groupCells)
                 {
-                    if (groupCell.Control is _cb6_)
-                        (groupCell.Control as _cb6_).DrawGrid = true;
-                    else if (groupCell.Control is _cb7_)
-                        (groupCell.Control as _cb7_).DrawGrid = true;
+                    if (groupCell.Control is CellGroupBox)
+                        (groupCell.Control as CellGroupBox).DrawGrid = true;
+                    else if (groupCell.Control is CellPanel)
+                        (groupCell.Control as CellPanel).DrawGrid = true;
                 }
             }
 
@@ -1037,7 +1037,7 @@ namespace FS5PropertyControlManual
         }
 
         // draw the grid around the groupcell
-        internal bool _f1c2a_(_cb5_ groupCell, PaintEventArgs e)
+        internal bool drawGroupGrid(PropertyCell groupCell, PaintEventArgs e)
         {
             Graphics graphics = e.Graphics;
             using (Pen pen = new Pen(SystemBrushes.ControlDark, 1))
@@ -1069,7 +1069,7 @@ namespace FS5PropertyControlManual
             return true;
         }
         // draw a vertical Line for sub and mult-cells
-        private void drawHori(_cb5_ groupCell, Graphics graphics, Pen pen, int width, int sheight, int height, bool once)
+        private void drawHori(PropertyCell groupCell, Graphics graphics, Pen pen, int width, int sheight, int height, bool once)
         {
             int tmpsheigth = sheight;
             int onceline = 0;
@@ -1080,7 +1080,7 @@ namespace FS5PropertyControlManual
                 height = 0;
                 for (int newrow = groupCell.RowIndex + 1; newrow < groupCell.RowIndex + groupCell.RowSpan - 1; newrow++)
                 {
-                    _cb5_ thisCell = groupCell._f1c56_[newrow, newcol];
+                    PropertyCell thisCell = groupCell.OwnerTable[newrow, newcol];
                     if ((thisCell.ColumnSpan != 1) || (thisCell.Type == CellType.MultiCell))
                     {
                         graphics.DrawLine(pen, width + this.Columns[newcol].ColumnWidth + onceline, sheight + onceline, width + this.Columns[newcol].ColumnWidth + onceline, sheight + height + onceline);
@@ -1108,7 +1108,7 @@ namespace FS5PropertyControlManual
             }
         }
         // draw a horizontal Line for sub and mult-cells
-        private void drawVert(_cb5_ groupCell, Graphics graphics, Pen pen, int width, int sheight, int theight, bool once)
+        private void drawVert(PropertyCell groupCell, Graphics graphics, Pen pen, int width, int sheight, int theight, bool once)
         {
             // same function as drawHori, look there
             int onceline = 0;

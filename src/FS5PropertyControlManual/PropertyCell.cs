@@ -5,24 +5,24 @@ using System.Windows.Forms;
 
 namespace FS5PropertyControlManual
 {
-	#region _cb5_ class
+	#region PropertyCell class
 
 	/// <summary>
 	/// This class contains the cells of the <see cref="PropertyGrid"/>.
 	/// </summary>
-	internal class _cb5_
+	internal class PropertyCell
 	{
 
 
         #region Fields
 
-        #region _cb5_ class static fields
+        #region PropertyCell class static fields
         private static Label measureLabel = new Label();
         private static Panel measurePanel = new Panel();
         private static bool measureLabelReady = false;
-        #endregion // _cb5_ class static fields
+        #endregion // PropertyCell class static fields
 
-        #region instance fields of the _cb5_ class
+        #region instance fields of the PropertyCell class
 
         // next few are for temp GUI display issues - does not effect table topology at runtime.
         private int paddingRight = 2;
@@ -32,7 +32,7 @@ namespace FS5PropertyControlManual
         private string valueButtonText = "...";
 
         private Point location;
-        private _cb1_ ownerTable;
+        private PropertyCellTable ownerTable;
         private CellType type;
         private string value;
         private string ident;
@@ -53,7 +53,7 @@ namespace FS5PropertyControlManual
         private int neededHeight;
         private ColumnType role = ColumnType.Nothing;
         private Control control;
-        internal bool _f1c54_;
+        internal bool valueButtonShown;
         private bool visible;
 
         private List<string> valuesBkp;
@@ -65,19 +65,19 @@ namespace FS5PropertyControlManual
         /// <summary>
         /// Handles the <see cref="CellEvent"/> of the cell.
         /// </summary>
-        private EventHandler<_cb8_> cellEvent;
-        #endregion // instance fields of the _cb5_ class
+        private EventHandler<CellEventArgs> cellEvent;
+        #endregion // instance fields of the PropertyCell class
         #endregion // Fields
 
 
         #region Properties
 
-        #region Properties of _cb5_ class
+        #region Properties of PropertyCell class
 
         // next few are for temp GUI display issues - does not effect table topology at runtime.
-        public int _f1c4b_ { get { return paddingLeft + paddingRight; } }
-        public int _f1c4c_ { get { return paddingTop + paddingBottom; } }
-        public int _f1c4d_
+        public int HorizontalPadding { get { return paddingLeft + paddingRight; } }
+        public int VerticalPadding { get { return paddingTop + paddingBottom; } }
+        public int PaddingBottom
         {
             get { return paddingBottom; }
             set
@@ -85,7 +85,7 @@ namespace FS5PropertyControlManual
                 paddingBottom = value;
                 try
                 {
-                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    Graphics graphics = ownerTable.OwnerControl.CreateGraphics();
                     paddingBottom = (int)(paddingBottom * (graphics.DpiY / 96f));
                     graphics.Dispose();
                 }
@@ -94,7 +94,7 @@ namespace FS5PropertyControlManual
                 }
             }
         }
-        public int _f1c4e_
+        public int PaddingTop
         {
             get { return paddingTop; }
             set
@@ -102,7 +102,7 @@ namespace FS5PropertyControlManual
                 paddingTop = value;
                 try
                 {
-                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    Graphics graphics = ownerTable.OwnerControl.CreateGraphics();
                     paddingTop = (int)(paddingTop * (graphics.DpiY / 96f));
                     graphics.Dispose();
                 }
@@ -111,7 +111,7 @@ namespace FS5PropertyControlManual
                 }
             }
         }
-        public int _f1c4f_
+        public int PaddingLeft
         {
             get { return paddingLeft; }
             set
@@ -119,7 +119,7 @@ namespace FS5PropertyControlManual
                 paddingLeft = value;
                 try
                 {
-                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    Graphics graphics = ownerTable.OwnerControl.CreateGraphics();
                     paddingLeft = (int)(paddingLeft * (graphics.DpiX / 96f));
                     graphics.Dispose();
                 }
@@ -136,7 +136,7 @@ namespace FS5PropertyControlManual
                 paddingRight = value;
                 try
                 {
-                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    Graphics graphics = ownerTable.OwnerControl.CreateGraphics();
                     paddingRight = (int)(paddingRight * (graphics.DpiX / 96f));
                     graphics.Dispose();
                 }
@@ -146,9 +146,9 @@ namespace FS5PropertyControlManual
             }
         }
 
-        internal _cb1_ _f1c56_ { get { return ownerTable; } }
+        internal PropertyCellTable OwnerTable { get { return ownerTable; } }
 
-        public ColumnType headerCount
+        public ColumnType Role
         {
             get { return role; }
             set { role = value; }
@@ -167,20 +167,20 @@ namespace FS5PropertyControlManual
 
         #endregion Ident
 
-        #region _f1c58_
+        #region ValueNames
         /// <summary>
         /// Set this for a combobox, listbox, checkedlistbox, radiobutton or listview.
         /// </summary>
-        public List<string> _f1c58_
+        public List<string> ValueNames
         {
             get
             {
                 valueNamesBkp = new List<string>(valueNames);
                 return valueNames;
             }
-            // Both the setter and the getter refresh valueNamesBkp, so _f1c74_ compares the new
+            // Both the setter and the getter refresh valueNamesBkp, so UpdateValueNames compares the new
             // list with the copy taken at the last read or write. If the list returned by the
-            // getter is changed in place, _f1c74_ will still see a difference when it runs.
+            // getter is changed in place, UpdateValueNames will still see a difference when it runs.
             set
             {
                 // Assigning an equal list does nothing, so the radio buttons are not rebuilt and
@@ -190,24 +190,24 @@ namespace FS5PropertyControlManual
                 // The assigned list is stored as it is, not copied, so whoever assigned it and
                 // this cell share the same list.
                 this.valueNames = value;
-                // The backup is still the old snapshot at this point, so _f1c74_ sees the change
-                // and rebuilds. Refreshing the backup before this call would make _f1c74_ return
+                // The backup is still the old snapshot at this point, so UpdateValueNames sees the change
+                // and rebuilds. Refreshing the backup before this call would make UpdateValueNames return
                 // without doing anything.
-                _f1c74_();
+                UpdateValueNames();
                 valueNamesBkp = new List<string>(valueNames);
             }
         }
 
-        #endregion _f1c58_
+        #endregion ValueNames
 
-        #region _fc70_
+        #region Values
         /// <summary>
         /// Set this for a combobox, listbox, checkedlistbox, radiobutton or listview.
         /// </summary>
-        public List<string> _fc70_
+        public List<string> Values
         {
             // Each read takes a new snapshot into valuesBkp. A caller can then change the returned
-            // list in place and call _f1c72_, which will find a difference and rebuild the
+            // list in place and call UpdateValues, which will find a difference and rebuild the
             // controls.
             get
             {
@@ -220,14 +220,14 @@ namespace FS5PropertyControlManual
                 // are not rebuilt.
                 if (ListsEqual(values, value)) return;
                 this.values = value;
-                // The rebuild has to run before the backup is refreshed. Otherwise _f1c72_ would
+                // The rebuild has to run before the backup is refreshed. Otherwise UpdateValues would
                 // compare the new list with itself and return early.
-                _f1c72_();
+                UpdateValues();
                 valuesBkp = new List<string>(values);
             }
         }
 
-        #endregion _fc70_
+        #endregion Values
 
         #region Type
         /// <summary>
@@ -248,22 +248,22 @@ namespace FS5PropertyControlManual
                     case CellType.GroupCell:
                         // The padding setters below run the incoming values through DPI scaling
                         // again.
-                        control = new _cb6_(this);
-                        _cb6_ groupControl = control as _cb6_;
+                        control = new CellGroupBox(this);
+                        CellGroupBox groupControl = control as CellGroupBox;
                         groupControl.LocationChanged += OnGroupLocationChanged;
-                        if(ownerTable != null) groupControl._f1c7d_ = new DrawGrid(ownerTable._f1c2a_);
+                        if(ownerTable != null) groupControl.DrawGridHandler = new DrawGrid(ownerTable.drawGroupGrid);
                         // These go through the property setters, not the fields, so each value is
                         // multiplied by the DPI factor. Values that are already scaled get scaled
                         // a second time, for example 2 at 144 DPI becomes 3.
-                        _f1c4d_ = groupControl._f1c4d_;
-                        _f1c4f_ = groupControl._f1c4f_;
+                        PaddingBottom = groupControl.PaddingBottom;
+                        PaddingLeft = groupControl.PaddingLeft;
                         _f1c50_ = groupControl._f1c50_;
-                        _f1c4e_ = groupControl._f1c4e_;
+                        PaddingTop = groupControl.PaddingTop;
                         Visible = true;
                         break;
                     case CellType.PanelCell:
-                        control = new _cb7_(this);
-                        if(ownerTable != null) (control as _cb7_)._f1c7d_ = new DrawGrid(ownerTable._f1c2a_);
+                        control = new CellPanel(this);
+                        if(ownerTable != null) (control as CellPanel).DrawGridHandler = new DrawGrid(ownerTable.drawGroupGrid);
                         Visible = true;
                         break;
                     case CellType.MultiCell:
@@ -306,15 +306,15 @@ namespace FS5PropertyControlManual
                     case CellType.RadioButtonCell:
                         // With no values there is nothing to choose from, so no control is created
                         // and control stays null.
-                        if(_fc70_.Count == 0) break;
-                        control = new _cb7_();
-                        control.BackColor = _cb1_._f1c17_;
+                        if(Values.Count == 0) break;
+                        control = new CellPanel();
+                        control.BackColor = PropertyCellTable.WindowColor;
                         // When the value names do not line up one for one with the values, each
                         // value is shown as its own caption and Tag is left null. OnValueChanged
                         // then reads the caption instead.
-                        if(_f1c58_.Count != _fc70_.Count)
+                        if(ValueNames.Count != Values.Count)
                         {
-                            foreach(string item in _fc70_)
+                            foreach(string item in Values)
                             {
                                 RadioButton radioButton = new RadioButton();
                                 // This is needed because the Location is set relative to the tablest.Location which will be the overall grid control.Locatin.
@@ -329,45 +329,45 @@ namespace FS5PropertyControlManual
                         }
                         else
                         {
-                            for(int i = 0; i < _fc70_.Count; i++)
+                            for(int i = 0; i < Values.Count; i++)
                             {
                                 RadioButton radioButton = new RadioButton();
                                 // This is needed because the Location is set to 0, on the tablest.Location which will be the .Location of tablest which is semi-floating.
                                 // Need Anchor left and right in case of need for scroling.
                                 radioButton.Anchor = AnchorStyles.Left | AnchorStyles.Right;
-                                radioButton.Text = _f1c58_[i];
+                                radioButton.Text = ValueNames[i];
                                 radioButton.GotFocus += OnControlGotFocus;
                                 // Tag holds the stored value and Text holds the name shown to the
                                 // user. Both OnValueChanged and the Value setter rely on Tag when
                                 // it is set.
-                                radioButton.Tag = _fc70_[i];
+                                radioButton.Tag = Values[i];
                                 control.Controls.Add(radioButton);
-                                if(_fc70_[i] == this.value) radioButton.Checked = true;
+                                if(Values[i] == this.value) radioButton.Checked = true;
                                 radioButton.CheckedChanged += OnValueChanged;
                             }
                         }
                         break;
                     case CellType.ComboBoxCell:
-                        control = new _c4a_();
+                        control = new PreviousIndexComboBox();
                         // The fields are set directly here, so these paddings skip DPI scaling,
                         // unlike the values set through the properties.
                         paddingLeft = paddingTop = 2;
-                        _c4a_ comboBox = control as _c4a_;
+                        PreviousIndexComboBox comboBox = control as PreviousIndexComboBox;
                         control.GotFocus += OnControlGotFocus;
-                        comboBox.BackColor = _cb1_._f1c17_;
+                        comboBox.BackColor = PropertyCellTable.WindowColor;
                         comboBox.Format += OnComboBoxFormat;
                         comboBox.FormattingEnabled = true;
                         comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
                         // The items are the raw values. OnComboBoxFormat maps them to display
                         // names when the two lists have the same length.
-                        comboBox.Items.AddRange(_fc70_.ToArray());
+                        comboBox.Items.AddRange(Values.ToArray());
                         comboBox.SelectedItem = this.value;
                         comboBox.SelectedIndexChanged += new EventHandler(OnValueChanged);
                         break;
                     case CellType.CheckBoxCell:
                         control = new CheckBox();
                         control.GotFocus += OnControlGotFocus;
-                        control.BackColor = _cb1_._f1c17_;
+                        control.BackColor = PropertyCellTable.WindowColor;
                         (control as CheckBox).CheckedChanged += new EventHandler(OnValueChanged);
                         break;
                     case CellType.HeaderCell:
@@ -415,12 +415,12 @@ namespace FS5PropertyControlManual
                 this.value = value;
                 // This dereferences ownerTable before the null checks below, so a cell with no
                 // owner throws here.
-                ownerTable._f1c1e_ = false;
+                ownerTable.NeedReformat = false;
                 if(this.control == null) return;
                 // The flag stays raised while the control is updated, so the resulting
                 // TextChanged, CheckedChanged or SelectedIndexChanged events are dropped in
                 // OnCellEvent and do not come back as user edits.
-                if(this.ownerTable != null && this.ownerTable._f1c18_ != null) this.ownerTable._f1c18_._fc47_ = true;
+                if(this.ownerTable != null && this.ownerTable.OwnerControl != null) this.ownerTable.OwnerControl.SuppressEvents = true;
                 switch(type)
                 {
                     case CellType.GroupCell:
@@ -436,7 +436,7 @@ namespace FS5PropertyControlManual
                     case CellType.RadioButtonCell:
                         // A value that is not among the options leaves the current selection as it
                         // is.
-                        if(_fc70_.Contains(value))
+                        if(Values.Contains(value))
                         {
                             foreach(RadioButton radioButton in control.Controls)
                                 if(radioButton.Tag.ToString() == value)
@@ -447,7 +447,7 @@ namespace FS5PropertyControlManual
                         }
                         break;
                     case CellType.ComboBoxCell:
-                        if(_fc70_.Contains(value)) (control as ComboBox).SelectedItem = value;
+                        if(Values.Contains(value)) (control as ComboBox).SelectedItem = value;
                         break;
                     case CellType.CheckBoxCell:
                         bool state;
@@ -458,21 +458,21 @@ namespace FS5PropertyControlManual
                     default:
                         break;
                 }
-                // The flag is cleared unconditionally rather than restored, unlike _f1c72_ and
-                // _f1c74_. If it was already raised by the caller, it ends up cleared.
-                if(this.ownerTable != null && this.ownerTable._f1c18_ != null) this.ownerTable._f1c18_._fc47_ = false;
+                // The flag is cleared unconditionally rather than restored, unlike UpdateValues and
+                // UpdateValueNames. If it was already raised by the caller, it ends up cleared.
+                if(this.ownerTable != null && this.ownerTable.OwnerControl != null) this.ownerTable.OwnerControl.SuppressEvents = false;
             }
         }
 
         #endregion Value
 
-        #region _f1c5b_
+        #region RowSpan
         public int RowSpan
         {
             get { return rowSpan; }
             set { rowSpan = value; }
         }
-        #endregion _f1c5b_
+        #endregion RowSpan
 
         #region ColumnSpan
         /// <summary>
@@ -516,7 +516,7 @@ namespace FS5PropertyControlManual
         }
         #endregion RowIndex
 
-        #region _f1c5c_
+        #region CellHeight
         /// <summary>
         /// Used internally to paint the cells. This is the height (in pixels)
         /// that this cell would need if it were not resized.
@@ -526,9 +526,9 @@ namespace FS5PropertyControlManual
             get { return neededHeight; }
             set { neededHeight = value; }
         }
-        #endregion _f1c5c_
+        #endregion CellHeight
 
-        #region _f1c5d_
+        #region CellWidth
         /// <summary>
         /// Used internally to paint the cells. This is the width (in pixels)
         /// that this cell would need if it were not resized.
@@ -538,7 +538,7 @@ namespace FS5PropertyControlManual
             get { return neededWidth; }
             set { neededWidth = value; }
         }
-        #endregion _f1c5d_
+        #endregion CellWidth
 
         #region Control
         /// <summary>
@@ -551,11 +551,11 @@ namespace FS5PropertyControlManual
         }
         #endregion Control
 
-        #region _f1c5e_
+        #region MinHeight
         /// <summary>
         /// The minimum height (in pixels) of this cell.
         /// </summary>
-        public int _f1c5e_
+        public int MinHeight
         {
             get { return minHeight; }
             set
@@ -563,7 +563,7 @@ namespace FS5PropertyControlManual
                 minHeight = value;
                 try
                 {
-                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    Graphics graphics = ownerTable.OwnerControl.CreateGraphics();
                     // The incoming pixel value is treated as 96-DPI units and scaled. For example,
                     // 20 at 120 DPI is stored as 25.
                     minHeight = (int)(minHeight * (graphics.DpiY / 96f));
@@ -577,13 +577,13 @@ namespace FS5PropertyControlManual
                 }
             }
         }
-        #endregion _f1c5e_
+        #endregion MinHeight
 
-        #region _f1c43_
+        #region MaxHeight
         /// <summary>
         /// The maximum height (in pixels) of this cell or -1 for ignored.
         /// </summary>
-        public int _f1c43_
+        public int MaxHeight
         {
             get { return maxHeight; }
             set
@@ -591,7 +591,7 @@ namespace FS5PropertyControlManual
                 maxHeight = value;
                 try
                 {
-                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    Graphics graphics = ownerTable.OwnerControl.CreateGraphics();
                     maxHeight = (int)(maxHeight * (graphics.DpiY / 96f));
                     graphics.Dispose();
                     if(maxHeight < 0) maxHeight = -1;  // -1 = ignored
@@ -601,13 +601,13 @@ namespace FS5PropertyControlManual
                 }
             }
         }
-        #endregion _f1c43_
+        #endregion MaxHeight
 
-        #region _f1c5f_
+        #region MinWidth
         /// <summary>
         /// The minimum width (in pixels) of this cell or -1 for ignored.
         /// </summary>
-        public int _f1c5f_
+        public int MinWidth
         {
             get { return minWidth; }
             set
@@ -615,7 +615,7 @@ namespace FS5PropertyControlManual
                 minWidth = value;
                 try
                 {
-                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    Graphics graphics = ownerTable.OwnerControl.CreateGraphics();
                     minWidth = (int)(minWidth * (graphics.DpiX / 96f));
                     graphics.Dispose();
                     if(minWidth < 0) minWidth = -1;  // -1 = ignored
@@ -625,13 +625,13 @@ namespace FS5PropertyControlManual
                 }
             }
         }
-        #endregion _f1c5f_
+        #endregion MinWidth
 
-        #region _f1c46_
+        #region MaxWidth
         /// <summary>
         /// The maximum width (in pixels) of this cell or -1 for ignored.
         /// </summary>
-        public int _f1c46_
+        public int MaxWidth
         {
             get { return maxWidth; }
             set
@@ -639,7 +639,7 @@ namespace FS5PropertyControlManual
                 maxWidth = value;
                 try
                 {
-                    Graphics graphics = ownerTable._f1c18_.CreateGraphics();
+                    Graphics graphics = ownerTable.OwnerControl.CreateGraphics();
                     maxWidth = (int)(maxWidth * (graphics.DpiX / 96f));
                     graphics.Dispose();
                     if(maxWidth < 0) maxWidth = -1;  // -1 = ignored
@@ -649,7 +649,7 @@ namespace FS5PropertyControlManual
                 }
             }
         }
-        #endregion _f1c46_
+        #endregion MaxWidth
 
         #region Visible
         /// <summary>
@@ -669,7 +669,7 @@ namespace FS5PropertyControlManual
         }
         #endregion Visible
 
-        #endregion Properties of _cb5_ class
+        #endregion Properties of PropertyCell class
 
         #endregion Properties
 
@@ -682,7 +682,7 @@ namespace FS5PropertyControlManual
         /// <param name="row">The row to place this cell in.</param>
         /// <param name="col">The column to place this cell in.</param>
         /// <param name="tab">The table instance that owns this cell.</param>
-        public _cb5_(int row, int col, _cb1_ tab)
+        public PropertyCell(int row, int col, PropertyCellTable tab)
         {
             // measureLabelReady is never set to true here, so every new cell runs this block
             // again. The shared label is added to the shared panel each time, which in Windows
@@ -695,11 +695,11 @@ namespace FS5PropertyControlManual
             this.ownerTable = tab;
             this.rowIndex = row;
             this.columnIndex = col;
-            // If the table has no _f1c18_ yet, or CreateGraphics fails, the exception is swallowed
+            // If the table has no OwnerControl yet, or CreateGraphics fails, the exception is swallowed
             // and the paddings stay at their unscaled value of 2.
             try
             {
-                Graphics graphics = tab._f1c18_.CreateGraphics();
+                Graphics graphics = tab.OwnerControl.CreateGraphics();
                 paddingBottom = (int)(paddingBottom * (graphics.DpiY / 96f));
                 paddingLeft = (int)(paddingLeft * (graphics.DpiX / 96f));
                 paddingRight = (int)(paddingRight * (graphics.DpiX / 96f));
@@ -714,13 +714,13 @@ namespace FS5PropertyControlManual
         #endregion Constructor
 
 
-        #region _f1c60_
+        #region GetNeededSize
         /// <summary>
         /// This calculates the height (in pixels) this cell would need if it were not resized.
         /// </summary>
         /// <param name="g">The Graphics instance to use for calculating.</param>
         /// <returns>Returns the height (in pixels) this cell would need if it were not resized.</returns>
-        public Size _f1c60_(Graphics g)
+        public Size GetNeededSize(Graphics g)
         {
             // Invisible cells take up no space, which matches the summary of the Visible property.
             if(!Visible) return new Size(0, 0);
@@ -732,10 +732,10 @@ namespace FS5PropertyControlManual
             {
                 case CellType.GroupCell:
                 case CellType.PanelCell:
-                    // The width also adds the vertical paddings (_f1c4d_ and _f1c4e_). The result
+                    // The width also adds the vertical paddings (PaddingBottom and PaddingTop). The result
                     // is then scaled by DPI on top of paddings that were already scaled.
-                    size.Height = (type == CellType.PanelCell ? 0 : 10) + _f1c4d_ + _f1c4e_;
-                    size.Width = (type == CellType.PanelCell ? 0 : 5) + _f1c4d_ + _f1c4e_;
+                    size.Height = (type == CellType.PanelCell ? 0 : 10) + PaddingBottom + PaddingTop;
+                    size.Width = (type == CellType.PanelCell ? 0 : 5) + PaddingBottom + PaddingTop;
                     size.Height = (int)(size.Height * (g.DpiY / 96f));
                     size.Width = (int)(size.Width * (g.DpiX / 96f));
                     if(maxHeight != -1 && size.Height > maxHeight) size.Height = maxHeight;
@@ -761,8 +761,8 @@ namespace FS5PropertyControlManual
                     // a Label when its Type is set.
                     measureLabel.Font = control.Font;
                     Size size1 = measureLabel.Size;
-                    size1.Height += _f1c4c_;
-                    size1.Width += _f1c4b_;
+                    size1.Height += VerticalPadding;
+                    size1.Width += HorizontalPadding;
                     if(maxHeight != -1 && size1.Height > maxHeight) size1.Height = maxHeight;
                     if(maxWidth > -1 && size1.Width > maxWidth) size1.Width = maxWidth;
                     this.neededHeight = size1.Height;
@@ -799,7 +799,7 @@ namespace FS5PropertyControlManual
                     extraWidth = (int)(20f  * (g.DpiX / 96f));
                     break;
                 case CellType.CheckBoxCell:
-                    size.Height = size.Width = 15 + _f1c4e_ + _f1c4d_;  // the 15 is the size (in pixels) of a checkbox
+                    size.Height = size.Width = 15 + PaddingTop + PaddingBottom;  // the 15 is the size (in pixels) of a checkbox
                     if(maxHeight != -1 && size.Height > maxHeight) size.Height = maxHeight;
                     if(maxWidth > -1 && size.Width > maxWidth) size.Width = maxWidth;
                     size.Height = (int)(size.Height * (g.DpiY / 96f));
@@ -816,14 +816,14 @@ namespace FS5PropertyControlManual
             size = g.MeasureString(this.value, font).ToSize();
             if(type == CellType.ButtonCell && this.value == "")
                 size = new Size(0, g.MeasureString("X", font).ToSize().Height);
-            foreach(string text in _fc70_)
+            foreach(string text in Values)
             {
                 SizeF szf = g.MeasureString(text, font);
                 Size textSize = szf.ToSize();
                 if(textSize.Width > size.Width) size.Width = textSize.Width;
                 if(textSize.Height > size.Height) size.Height = textSize.Height;
             }
-            foreach(string text in _f1c58_)
+            foreach(string text in ValueNames)
             {
                 Size textSize = g.MeasureString(text, font).ToSize();
                 if(textSize.Width > size.Width) size.Width = textSize.Width;
@@ -834,36 +834,36 @@ namespace FS5PropertyControlManual
             // plus padding. The merged columns supply the rest.
             if(columnSpan > 1)
             {
-                size.Width = extraWidth + _f1c4b_;
-                size.Height += extraHeight + _f1c4c_;
-                if(type == CellType.RadioButtonCell) size.Height *= this._fc70_.Count;
+                size.Width = extraWidth + HorizontalPadding;
+                size.Height += extraHeight + VerticalPadding;
+                if(type == CellType.RadioButtonCell) size.Height *= this.Values.Count;
                 return size;
             }
             if(this.minWidth != -1 && size.Width < this.minWidth) size.Width = this.minWidth;
             size.Height += extraHeight;
             // Each radio button gets a row the height of the tallest option. With 3 options 20
             // pixels high, the height is 60 before padding.
-            if(type == CellType.RadioButtonCell) size.Height *= this._fc70_.Count;
-            size.Height += _f1c4c_;
+            if(type == CellType.RadioButtonCell) size.Height *= this.Values.Count;
+            size.Height += VerticalPadding;
             size.Width += extraWidth;
-            size.Width += _f1c4b_;
+            size.Width += HorizontalPadding;
             if(maxHeight != -1 && size.Height > maxHeight) size.Height = maxHeight;
             if(maxWidth > -1 && size.Width > maxWidth) size.Width = maxWidth;
-            // The needed size is stored before minHeight is applied, so _f1c62_ centres using the
+            // The needed size is stored before minHeight is applied, so PlaceControl centres using the
             // natural height while the row can still be made taller.
             this.neededHeight = size.Height;
             this.neededWidth = size.Width;
             if(size.Height < this.minHeight) size.Height = this.minHeight;
             return size;
         }
-        #endregion _f1c60_
+        #endregion GetNeededSize
 
-        #region _f1c62_
+        #region PlaceControl
         /// <summary>
         /// Draws a cell's control.
         /// </summary>
         /// <param name="rect">The rectangle to draw in.</param>
-        internal void _f1c62_(Rectangle rect, int offsetX, int offsetY)
+        internal void PlaceControl(Rectangle rect, int offsetX, int offsetY)
         {
             if(control == null) return;
             int totalWidth = rect.Width;
@@ -902,22 +902,22 @@ namespace FS5PropertyControlManual
                 size = new Size(totalWidth, totalHeight);
             // Padding is taken off both axes, and the control is moved by the left and top padding
             // further down.
-            size.Width -= this._f1c4b_;
-            size.Height -= this._f1c4c_;
+            size.Width -= this.HorizontalPadding;
+            size.Height -= this.VerticalPadding;
             // The size and location are only assigned when they change, which avoids extra layout
             // and resize events on every redraw.
             if(this.control.Size.Width != size.Width || this.control.Size.Height != size.Height) this.control.Size = size;
             Point location = new Point();
-            // If there is no align control, the location stays at (0,0). A _c99_ is taken as the
+            // If there is no align control, the location stays at (0,0). A PropertyTable is taken as the
             // coordinate origin itself, so its own location is not subtracted.
             if(controlToAlign != null)
-                if(controlToAlign.GetType() != typeof(_c99_))
-                    location = new Point(rectLocX - controlToAlign.Location.X + this._f1c4f_ + (this.type == CellType.CheckBoxCell ? extraWidth : 0) - offsetX,
-                                            rectLocY - controlToAlign.Location.Y + this._f1c4e_ + extraHeight - offsetY
+                if(controlToAlign.GetType() != typeof(PropertyTable))
+                    location = new Point(rectLocX - controlToAlign.Location.X + this.PaddingLeft + (this.type == CellType.CheckBoxCell ? extraWidth : 0) - offsetX,
+                                            rectLocY - controlToAlign.Location.Y + this.PaddingTop + extraHeight - offsetY
                                         );
                 else
-                    location = new Point(rectLocX + this._f1c4f_ + (this.type == CellType.CheckBoxCell ? extraWidth : 0) - offsetX,
-                                            rectLocY + this._f1c4e_ + extraHeight - offsetY
+                    location = new Point(rectLocX + this.PaddingLeft + (this.type == CellType.CheckBoxCell ? extraWidth : 0) - offsetX,
+                                            rectLocY + this.PaddingTop + extraHeight - offsetY
                                         );
             if(this.control.Location != location) this.control.Location = location;
             this.location = location;
@@ -941,12 +941,12 @@ namespace FS5PropertyControlManual
                         if(ctrl is Button)
                         {
                             Graphics graphics = this.control.CreateGraphics();
-                            ctrl.Size = new Size((int)(graphics.MeasureString(valueButtonText, ctrl.Font).Width + this._f1c4b_), control.Height);
+                            ctrl.Size = new Size((int)(graphics.MeasureString(valueButtonText, ctrl.Font).Width + this.HorizontalPadding), control.Height);
                             ctrl.Location = new Point(control.Width - ctrl.Size.Width, 0);
                             // If this cell's button is the one the table currently shows,
                             // re-running the focus handler keeps it visible after the layout
                             // changes.
-                            if(ownerTable._f1c1c_ == ctrl)
+                            if(ownerTable.shownValueButton == ctrl)
                             {
                                 OnValueTextBoxGotFocus(ctrl.Tag, null);
                                 focusButton = ctrl as Button;
@@ -970,7 +970,7 @@ namespace FS5PropertyControlManual
                     foreach(RadioButton radioButton in control.Controls)
                     {
                         int index = control.Controls.IndexOf(radioButton);
-                        if(radioButton.Location != new Point(_f1c4f_, index * rowHeight)) radioButton.Location = new Point(_f1c4f_, index * rowHeight);
+                        if(radioButton.Location != new Point(PaddingLeft, index * rowHeight)) radioButton.Location = new Point(PaddingLeft, index * rowHeight);
                         radioButton.Width = control.Width - 3;
                     }
                     break;
@@ -982,17 +982,17 @@ namespace FS5PropertyControlManual
             if(focusButton != null)
                 OnValueTextBoxGotFocus(focusButton.Tag, null);
         }
-        #endregion _f1c62_
+        #endregion PlaceControl
 
-        #region _f1c65_
+        #region AttachControl
         /// <summary>
         /// Assigns a control to it's final parent.
         /// </summary>
-        internal void _f1c65_()
+        internal void AttachControl()
         {
             if(this.control != null && this.controlToAlign != null && this.control.Parent != this.controlToAlign) this.control.Parent = this.controlToAlign;
         }
-        #endregion _f1c65_
+        #endregion AttachControl
 
         #region OnValueChanged
         /// <summary>
@@ -1016,53 +1016,53 @@ namespace FS5PropertyControlManual
             }
             else if(sender is TextBox)
                 this.value = (sender as TextBox).Text;
-            else if(sender is _c4a_)
-                this.value = (sender as _c4a_).SelectedItem.ToString();
+            else if(sender is PreviousIndexComboBox)
+                this.value = (sender as PreviousIndexComboBox).SelectedItem.ToString();
             else if(sender is CheckBox)
                 this.value = (sender as CheckBox).Checked.ToString();
             // This is raised for every change, but OnCellEvent swallows it while the table is
             // being filled.
-            OnCellEvent(sender, new _cb8_(this));
+            OnCellEvent(sender, new CellEventArgs(this));
         }
         #endregion OnValueChanged
 
-        #region _cb5_ class custom eventhandlers
+        #region PropertyCell class custom eventhandlers
 
         #region CellEvent
 
         /// <summary>
-        /// An event that clients can use to be notified whenever the value of a <see cref="_cb5_"/> changed.
+        /// An event that clients can use to be notified whenever the value of a <see cref="PropertyCell"/> changed.
         /// </summary>
-        public event EventHandler<_cb8_> CellEvent { add { EventHandler<_cb8_> twoEvents, onFirstEvent = this.cellEvent; do { twoEvents = onFirstEvent; EventHandler<_cb8_> combo = (EventHandler<_cb8_>)System.Delegate.Combine(twoEvents, value); onFirstEvent = System.Threading.Interlocked.CompareExchange<EventHandler<_cb8_>>(ref this.cellEvent, combo, twoEvents); } while(onFirstEvent != twoEvents); } remove { EventHandler<_cb8_> twoEvents, onFirstEvent = this.cellEvent; do { twoEvents = onFirstEvent; EventHandler<_cb8_> combo = (EventHandler<_cb8_>)System.Delegate.Remove(twoEvents, value); onFirstEvent = System.Threading.Interlocked.CompareExchange<EventHandler<_cb8_>>(ref this.cellEvent, combo, twoEvents); } while(onFirstEvent != twoEvents); } }
+        public event EventHandler<CellEventArgs> CellEvent { add { EventHandler<CellEventArgs> twoEvents, onFirstEvent = this.cellEvent; do { twoEvents = onFirstEvent; EventHandler<CellEventArgs> combo = (EventHandler<CellEventArgs>)System.Delegate.Combine(twoEvents, value); onFirstEvent = System.Threading.Interlocked.CompareExchange<EventHandler<CellEventArgs>>(ref this.cellEvent, combo, twoEvents); } while(onFirstEvent != twoEvents); } remove { EventHandler<CellEventArgs> twoEvents, onFirstEvent = this.cellEvent; do { twoEvents = onFirstEvent; EventHandler<CellEventArgs> combo = (EventHandler<CellEventArgs>)System.Delegate.Remove(twoEvents, value); onFirstEvent = System.Threading.Interlocked.CompareExchange<EventHandler<CellEventArgs>>(ref this.cellEvent, combo, twoEvents); } while(onFirstEvent != twoEvents); } }
 
         /// <summary>
-        /// Raises the <see cref="CellEvent"/> of the <see cref="_cb5_"/>.
+        /// Raises the <see cref="CellEvent"/> of the <see cref="PropertyCell"/>.
         /// </summary>
         /// <param name="sender">The control of the event.</param>
-        /// <param name="e">A <see cref="_cb8_"/> containing the event data.</param>
+        /// <param name="e">A <see cref="CellEventArgs"/> containing the event data.</param>
         /// <remarks>
         /// It raises the event by invoking the delegates. <see cref="OnCellEvent"/> can be overridden
         /// in a derived class.
         /// When overriding it you should call the base class method so the registered
         /// delegates will be invoked.
         /// </remarks>
-        protected virtual void OnCellEvent(object sender, _cb8_ e)
+        protected virtual void OnCellEvent(object sender, CellEventArgs e)
         {
             // While the table flag is raised, which happens during programmatic updates, no event
             // reaches subscribers.
-            if(this.ownerTable != null && this.ownerTable._f1c18_ != null && this.ownerTable._f1c18_._fc47_) return;
+            if(this.ownerTable != null && this.ownerTable.OwnerControl != null && this.ownerTable.OwnerControl.SuppressEvents) return;
             if(this.cellEvent != null) this.cellEvent(sender, e);
         }
         #endregion CellEvent
 
-        #endregion _cb5_ class custom eventhandlers
+        #endregion PropertyCell class custom eventhandlers
 
-        #region _f1c67_
+        #region SetValueValid
         /// <summary>
         /// Paints the text of the cell's control black - valid values.
         /// </summary>
         /// <param name="valid">Is it valid.</param>
-        internal void _f1c67_(bool valid)
+        internal void SetValueValid(bool valid)
         {
             if(valid && this.control != null)
             {
@@ -1080,14 +1080,14 @@ namespace FS5PropertyControlManual
                     this.control.ForeColor = Color.Red;
                 }
         }
-        #endregion _f1c67_
+        #endregion SetValueValid
 
-        #region _f1c68_
+        #region SetValueCorrected
         /// <summary>
         /// Paints the text of the cell's control orange - corrected values.
         /// </summary>
         /// <param name="corrected">Is it corrected.</param>
-        internal void _f1c68_(bool corrected)
+        internal void SetValueCorrected(bool corrected)
         {
             if(!corrected && this.control != null)
             {
@@ -1105,14 +1105,14 @@ namespace FS5PropertyControlManual
                     this.control.ForeColor = Color.OrangeRed;
                 }
         }
-        #endregion _f1c68_
+        #endregion SetValueCorrected
 
-        #region _f1c69_
+        #region SetEnabled
         /// <summary>
         /// Enables/disables the cell
         /// </summary>
         /// <param name="enabled"></param>
-        internal void _f1c69_(bool enabled)
+        internal void SetEnabled(bool enabled)
         {
             this.enabled = enabled;
             switch(this.role)
@@ -1125,7 +1125,7 @@ namespace FS5PropertyControlManual
                                 if(item is TextBox) (item as TextBox).ReadOnly = !enabled;
                                 // When a value cell becomes read-only while it owns the table's
                                 // visible "..." button, that button is hidden.
-                                if(!enabled && item is Button && this.ownerTable._f1c1c_ == item) OnControlGotFocus(null, null);
+                                if(!enabled && item is Button && this.ownerTable.shownValueButton == item) OnControlGotFocus(null, null);
                             }
                         else
                             this.control.Enabled = enabled;
@@ -1143,18 +1143,18 @@ namespace FS5PropertyControlManual
                 case ColumnType.Nothing:
                     break;
             }
-            // A redraw is skipped while the table's _f1c1d_ flag is set, which lets batch updates
+            // A redraw is skipped while the table's formatingDone flag is set, which lets batch updates
             // repaint only once.
             if(!ownerTable.formatingDone && controlToAlign != null) controlToAlign.Invalidate();
         }
-        #endregion _f1c69_
+        #endregion SetEnabled
 
-        #region _f1c6a_
+        #region SetEnabledNew
         /// <summary>
         /// Enables or disables cells with contents unrelated to their readonly status.
         /// </summary>
         /// <param name="enabledNew">The new enabled status.</param>
-        internal void _f1c6a_(bool enabledNew)
+        internal void SetEnabledNew(bool enabledNew)
         {
             this.enabledNew = enabledNew;
             if(this.control == null) return;
@@ -1177,33 +1177,33 @@ namespace FS5PropertyControlManual
                     break;
             }
         }
-        #endregion _f1c6a_
+        #endregion SetEnabledNew
 
-        internal void _f1c6b_(bool showValueButton)
+        internal void SetShowValueButton(bool showValueButton)
         {
             // The value button is only offered for value cells of the text-with-button type. For
             // any other cell the request is ignored.
-            if(headerCount == ColumnType.ValueCell
+            if(Role == ColumnType.ValueCell
                 && Type == CellType._c224_)
-                this._f1c54_ = showValueButton;
+                this.valueButtonShown = showValueButton;
         }
 
 
         #region OnComboBoxFormat
         /// <summary>
-        /// Handles the <see cref="ListControl.Format"/> event of the <see cref="_c4a_"/>.
+        /// Handles the <see cref="ListControl.Format"/> event of the <see cref="PreviousIndexComboBox"/>.
         /// </summary>
-        /// <param name="sender">The <see cref="_c4a_"/> of the event.</param>
+        /// <param name="sender">The <see cref="PreviousIndexComboBox"/> of the event.</param>
         /// <param name="e">A <see cref="ListControlConvertEventArgs"/> containing the event data.</param>
         private void OnComboBoxFormat(object sender, ListControlConvertEventArgs e)
         {
             // Names replace values only when the two lists have the same length. A value that is
             // not in the list gives IndexOf -1 and throws.
-            if(this._fc70_.Count == _f1c58_.Count
-                && this._fc70_.Count > 0
+            if(this.Values.Count == ValueNames.Count
+                && this.Values.Count > 0
             )
             {
-                e.Value = _f1c58_[this._fc70_.IndexOf(e.ListItem.ToString())];
+                e.Value = ValueNames[this.Values.IndexOf(e.ListItem.ToString())];
             }
             else
             {
@@ -1241,7 +1241,7 @@ namespace FS5PropertyControlManual
         /// <param name="e">A <see cref="EventArgs"/> containing the event data.</param>
         private void OnControlGotFocus(object sender, EventArgs e)
         {
-            Button button = this.ownerTable._f1c1c_;
+            Button button = this.ownerTable.shownValueButton;
             if(button != null) button.Visible = false;
         }
         #endregion OnControlGotFocus
@@ -1257,7 +1257,7 @@ namespace FS5PropertyControlManual
             Button button = sender as Button;
             // The second argument marks this event as a button click rather than a value change,
             // so subscribers can tell the two apart.
-            OnCellEvent(button, new _cb8_(this, true));
+            OnCellEvent(button, new CellEventArgs(this, true));
             // Focus goes back to the TextBox, which runs OnValueTextBoxGotFocus and shows the
             // button again.
             foreach(Control ctrl in button.Parent.Controls)
@@ -1279,18 +1279,18 @@ namespace FS5PropertyControlManual
         {
             // Only one "..." button is visible in the whole table at a time. The previous one is
             // hidden before this cell's button may be shown.
-            Button button = this.ownerTable._f1c1c_;
+            Button button = this.ownerTable.shownValueButton;
             if(button != null) button.Visible = false;
             TextBox textbox = sender as TextBox;
-            // The handler is also called with the button's Tag from _f1c62_, so the sender is
+            // The handler is also called with the button's Tag from PlaceControl, so the sender is
             // always this cell's TextBox.
-            if(!textbox.ReadOnly && this._f1c54_)
+            if(!textbox.ReadOnly && this.valueButtonShown)
             {
                 foreach(Control ctrl in textbox.Parent.Controls)
                     if(ctrl is Button)
                     {
                         ctrl.Visible = true;
-                        this.ownerTable._f1c1c_ = ctrl as Button;
+                        this.ownerTable.shownValueButton = ctrl as Button;
                     }
             }
         }
@@ -1314,51 +1314,51 @@ namespace FS5PropertyControlManual
         }
         #endregion ListsEqual
 
-        #region _f1c72_
+        #region UpdateValues
         /// <summary>
         /// Updates lists of values in comboboxes and radiobuttons when the value list has changed.
         /// </summary>
-        internal void _f1c72_()
+        internal void UpdateValues()
         {
             // This returns early when nothing has changed since the last snapshot. The first call,
             // with no snapshot yet, always rebuilds.
             if(valuesBkp != null
-                && this.ListsEqual<string>(_fc70_, valuesBkp)
+                && this.ListsEqual<string>(Values, valuesBkp)
             ) return;
             // This dereferences ownerTable before the null-safe checks that follow.
-            ownerTable._f1c1e_ = false;
+            ownerTable.NeedReformat = false;
             bool fillingProps = false;
-            if(ownerTable != null && ownerTable._f1c18_ != null)
+            if(ownerTable != null && ownerTable.OwnerControl != null)
             {
-                fillingProps = ownerTable._f1c18_._fc47_;
+                fillingProps = ownerTable.OwnerControl.SuppressEvents;
                 // The previous flag is saved and restored at the end, so nested refills do not
                 // clear the flag on an outer caller.
-                ownerTable._f1c18_._fc47_ = true;
+                ownerTable.OwnerControl.SuppressEvents = true;
             }
             if(this.type == CellType.ComboBoxCell)
             {
-                _c4a_ comboBox = this.control as _c4a_;
+                PreviousIndexComboBox comboBox = this.control as PreviousIndexComboBox;
                 comboBox.Items.Clear();
-                comboBox._f1847_();
-                comboBox.Items.AddRange(this._fc70_.ToArray());
+                comboBox.ResetSelectionHistory();
+                comboBox.Items.AddRange(this.Values.ToArray());
                 // A value that is not among the new options leaves the combo box with no
                 // selection.
-                if(_fc70_.Contains(value)) comboBox.SelectedItem = value;
+                if(Values.Contains(value)) comboBox.SelectedItem = value;
             }
             else if(this.type == CellType.RadioButtonCell)
             {
-                Panel panel = this.control as _cb7_;
+                Panel panel = this.control as CellPanel;
                 foreach(RadioButton item in panel.Controls)
                     item.CheckedChanged -= OnValueChanged;
                 panel.Controls.Clear();
-                if(this._f1c58_.Count != this._fc70_.Count)
+                if(this.ValueNames.Count != this.Values.Count)
                 {
-                    foreach(string item in this._fc70_)
+                    foreach(string item in this.Values)
                     {
                         RadioButton btn = new RadioButton();
                         btn.Text = item;
                         // Buttons rebuilt here get no anchor, focus handler or location. Their
-                        // location is set on the next _f1c62_ pass.
+                        // location is set on the next PlaceControl pass.
                         this.control.Controls.Add(btn);
                         if(item == this.value) btn.Checked = true;
                         btn.CheckedChanged += OnValueChanged;
@@ -1366,46 +1366,46 @@ namespace FS5PropertyControlManual
                 }
                 else
                 {
-                    for(int i = 0; i < this._fc70_.Count; i++)
+                    for(int i = 0; i < this.Values.Count; i++)
                     {
                         RadioButton btn = new RadioButton();
-                        btn.Text = this._f1c58_[i];
-                        btn.Tag = this._fc70_[i];
+                        btn.Text = this.ValueNames[i];
+                        btn.Tag = this.Values[i];
                         this.control.Controls.Add(btn);
-                        if(this._fc70_[i] == this.value) btn.Checked = true;
+                        if(this.Values[i] == this.value) btn.Checked = true;
                         btn.CheckedChanged += OnValueChanged;
                     }
                 }
             }
-            if(ownerTable != null && ownerTable._f1c18_ != null) ownerTable._f1c18_._fc47_ = fillingProps;
+            if(ownerTable != null && ownerTable.OwnerControl != null) ownerTable.OwnerControl.SuppressEvents = fillingProps;
         }
-        #endregion _f1c72_
+        #endregion UpdateValues
 
-        #region _f1c74_
+        #region UpdateValueNames
         /// <summary>
         /// Updates lists of values in comboboxes and RadioButtons when the value list has changed.
         /// </summary>
-        internal void _f1c74_()
+        internal void UpdateValueNames()
         {
             if(valueNamesBkp != null
-                && this.ListsEqual<string>(_f1c58_, valueNamesBkp)
+                && this.ListsEqual<string>(ValueNames, valueNamesBkp)
             ) return;
-            ownerTable._f1c1e_ = false;
+            ownerTable.NeedReformat = false;
             bool fillingProps = false;
-            if(ownerTable != null && ownerTable._f1c18_ != null)
+            if(ownerTable != null && ownerTable.OwnerControl != null)
             {
-                fillingProps = ownerTable._f1c18_._fc47_;
-                ownerTable._f1c18_._fc47_ = true;
+                fillingProps = ownerTable.OwnerControl.SuppressEvents;
+                ownerTable.OwnerControl.SuppressEvents = true;
             }
             if(this.type == CellType.RadioButtonCell)
             {
-                Panel panel = this.control as _cb7_;
+                Panel panel = this.control as CellPanel;
                 foreach(RadioButton item in panel.Controls)
                     item.CheckedChanged -= OnValueChanged;
                 panel.Controls.Clear();
-                if(this._f1c58_.Count != this._fc70_.Count)
+                if(this.ValueNames.Count != this.Values.Count)
                 {
-                    foreach(string item in this._fc70_)
+                    foreach(string item in this.Values)
                     {
                         RadioButton btn = new RadioButton();
                         btn.Text = item;
@@ -1416,29 +1416,29 @@ namespace FS5PropertyControlManual
                 }
                 else
                 {
-                    for(int i = 0; i < _fc70_.Count; i++)
+                    for(int i = 0; i < Values.Count; i++)
                     {
                         RadioButton btn = new RadioButton();
-                        btn.Text = this._f1c58_[i];
-                        btn.Tag = this._fc70_[i];
+                        btn.Text = this.ValueNames[i];
+                        btn.Tag = this.Values[i];
                         this.control.Controls.Add(btn);
-                        if(this._fc70_[i] == this.value) btn.Checked = true;
+                        if(this.Values[i] == this.value) btn.Checked = true;
                         btn.CheckedChanged += OnValueChanged;
                     }
                 }
             }
             else if(this.type == CellType.ComboBoxCell)
             {
-                _c4a_ comboBox = this.control as _c4a_;
+                PreviousIndexComboBox comboBox = this.control as PreviousIndexComboBox;
                 // Switching FormattingEnabled off and back on makes the combo box reformat its
                 // items, so OnComboBoxFormat picks up the new names.
                 comboBox.FormattingEnabled = false;
                 comboBox.FormattingEnabled = true;
             }
-            if(ownerTable != null && ownerTable._f1c18_ != null) ownerTable._f1c18_._fc47_ = fillingProps;
+            if(ownerTable != null && ownerTable.OwnerControl != null) ownerTable.OwnerControl.SuppressEvents = fillingProps;
         }
-    #endregion _f1c74_
+    #endregion UpdateValueNames
     }
 
-	#endregion _cb5_ class
+	#endregion PropertyCell class
 }

@@ -8,7 +8,7 @@ namespace FS5PropertyControlManual
     /// GroupBox that shades the value and show cells inside the block spanned by its owning cell,
     /// then hands grid drawing to a delegate.
     /// </summary>
-    internal class _cb6_ : GroupBox
+    internal class CellGroupBox : GroupBox
     {
         private int lineWidth = 1;
         private int paddingLeft = 3;
@@ -18,7 +18,7 @@ namespace FS5PropertyControlManual
         private DrawGrid drawGridHandler;
 
 
-        public int _f1c4d_
+        public int PaddingBottom
         {
             get
             {
@@ -30,7 +30,7 @@ namespace FS5PropertyControlManual
             }
         }
 
-        public int _f1c4e_
+        public int PaddingTop
         {
             get
             {
@@ -42,7 +42,7 @@ namespace FS5PropertyControlManual
             }
         }
 
-        public int _f1c4f_
+        public int PaddingLeft
         {
             get
             {
@@ -66,7 +66,7 @@ namespace FS5PropertyControlManual
             }
         }
 
-        internal DrawGrid _f1c7d_
+        internal DrawGrid DrawGridHandler
         {
             get
             {
@@ -93,38 +93,38 @@ namespace FS5PropertyControlManual
             }
         }
 
-        internal _cb6_()
+        internal CellGroupBox()
         {
 
         }
 
-        internal _cb6_(_cb5_ c)
+        internal CellGroupBox(PropertyCell c)
             : this()
         {
             this.cell = c;
         }
 
-        private _cb5_ cell;
+        private PropertyCell cell;
 
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
             // Built without a cell, the box paints only as a plain GroupBox.
             if (this.cell == null) return;
-            _cb1_ table = this.cell._f1c56_;
+            PropertyCellTable table = this.cell.OwnerTable;
             // x and y begin at the width of the first column and the height of the first row. The
-            // loops skip the outer ring of rows and columns. Example: RowIndex 2 with _f1c5b_ 5
+            // loops skip the outer ring of rows and columns. Example: RowIndex 2 with RowSpan 5
             // visits rows 3 to 5; ColumnIndex 0 with span 4 visits columns 1 and 2.
             int x = table.Columns[this.cell.ColumnIndex].ColumnWidth, y = table.Rows[this.cell.RowIndex].RowHeight;
             for (int i = this.cell.RowIndex + 1; i < this.cell.RowIndex + this.cell.RowSpan - 1; i++)
             {
                 for (int j = this.cell.ColumnIndex + 1; j < this.cell.ColumnIndex + this.cell.ColumnSpan - 1; x += table.Columns[j].ColumnWidth, j++)
                 {
-                    _cb5_ tempCell = table[i, j];
-                    // Header cells are never shaded. The _f1c16_ brush needs both enabled flags;
-                    // otherwise _fc4e_ is used.
+                    PropertyCell tempCell = table[i, j];
+                    // Header cells are never shaded. The WindowBrush brush needs both enabled flags;
+                    // otherwise ControlBrush is used.
                     if (tempCell.Type != CellType.HeaderCell)
-                        if (tempCell.headerCount == ColumnType.ValueCell || tempCell.headerCount == ColumnType.ShowCell)
+                        if (tempCell.Role == ColumnType.ValueCell || tempCell.Role == ColumnType.ShowCell)
                             if (tempCell.enabled && tempCell.enabledNew)
                             {
                                 // A spanning cell is filled once across the sum of its column
@@ -137,12 +137,12 @@ namespace FS5PropertyControlManual
                                         spanWidth += table.Columns[k].ColumnWidth;
                                     // Shifted left by the left padding; unlike the panel variant,
                                     // y is not shifted.
-                                    e.Graphics.FillRectangle(_cb1_._f1c16_, x - this._f1c4f_, y, spanWidth, table.Rows[i].RowHeight);
+                                    e.Graphics.FillRectangle(PropertyCellTable.WindowBrush, x - this.PaddingLeft, y, spanWidth, table.Rows[i].RowHeight);
                                     j = j + tempCell.ColumnSpan - 1;
                                     x = x + spanWidth - table.Columns[j].ColumnWidth;
                                 }
                                 else
-                                    e.Graphics.FillRectangle(_cb1_._f1c16_, x - this._f1c4f_, y, table.Columns[j].ColumnWidth, table.Rows[i].RowHeight);
+                                    e.Graphics.FillRectangle(PropertyCellTable.WindowBrush, x - this.PaddingLeft, y, table.Columns[j].ColumnWidth, table.Rows[i].RowHeight);
                             }
                             else
                             {
@@ -151,12 +151,12 @@ namespace FS5PropertyControlManual
                                     int spanWidth = 0;
                                     for (int k = tempCell.ColumnIndex; k < tempCell.ColumnIndex + tempCell.ColumnSpan; k++)
                                         spanWidth += table.Columns[k].ColumnWidth;
-                                    e.Graphics.FillRectangle(_cb1_._fc4e_, x - this._f1c4f_, y, spanWidth, table.Rows[i].RowHeight);
+                                    e.Graphics.FillRectangle(PropertyCellTable.ControlBrush, x - this.PaddingLeft, y, spanWidth, table.Rows[i].RowHeight);
                                     j = j + tempCell.ColumnSpan - 1;
                                     x = x + spanWidth - table.Columns[tempCell.ColumnIndex].ColumnWidth;
                                 }
                                 else
-                                    e.Graphics.FillRectangle(_cb1_._fc4e_, x - this._f1c4f_, y, table.Columns[j].ColumnWidth, table.Rows[i].RowHeight);
+                                    e.Graphics.FillRectangle(PropertyCellTable.ControlBrush, x - this.PaddingLeft, y, table.Columns[j].ColumnWidth, table.Rows[i].RowHeight);
                             }
                 }
                 // x returns to its starting offset for every row, while y accumulates row heights.

@@ -9,100 +9,100 @@ namespace FS5PropertyControlManual
 
     /// <summary>
     /// Property panel built from XML. Enumerating it yields the table's parameters. Its four public
-    /// events are raised only while _fc47_ is false.
+    /// events are raised only while SuppressEvents is false.
     /// </summary>
-    public class _c99_ : UserControl, IEnumerable
+    public class PropertyTable : UserControl, IEnumerable
     {
-        private _cb1_ table;
+        private PropertyCellTable table;
         /// <summary>
         /// While true, OnValueChanged, OnUnitChanged, OnButtonClicked and OnShowChanged raise
         /// nothing. The methods below set it around work that changes controls in code, so that
         /// work does not reach subscribers as user edits. It is public, so outside code can also
         /// mute the events.
         /// </summary>
-        public bool _fc47_;
+        public bool SuppressEvents;
         private System.ComponentModel.IContainer components;
 
-        public _c99_()
+        public PropertyTable()
         {
             this.InitializeComponent();
-            this.table = new _cb1_(this);
+            this.table = new PropertyCellTable(this);
         }
 
-        public void _fc4f_(string xmlText, System.Drawing.Size s)
+        public void LoadXml(string xmlText, System.Drawing.Size s)
         {
-            this._fc47_ = true;
+            this.SuppressEvents = true;
             this.Size = s;
             // Old controls go before readXML adds the new ones under this panel, so parameters
             // from an earlier load do not remain.
             this.Controls.Clear();
             this.table.readXML(xmlText, this);
-            this._fc47_ = false;
+            this.SuppressEvents = false;
         }
 
-        public _c3e_ _fc63_(string ident)
+        public PropertyParameter GetParameter(string ident)
         {
             return this[ident];
         }
 
-        public void _fc67_(_c3e_ parameter)
+        public void UpdateParameterLists(PropertyParameter parameter)
         {
-            this._fc47_ = true;
-            parameter._f1c7b_();
-            // The table's _f1c1e_ is cleared only after the parameter call has finished.
-            this.table._f1c1e_ = false;
-            this._fc47_ = false;
+            this.SuppressEvents = true;
+            parameter.UpdateLists();
+            // The table's NeedReformat is cleared only after the parameter call has finished.
+            this.table.NeedReformat = false;
+            this.SuppressEvents = false;
         }
 
-        public void _fc68_(HeaderNames headerNames)
+        public void UpdateGroupHead(HeaderNames headerNames)
         {
             this.table.updateGroupHead(headerNames);
         }
 
-        public void _f183f_(bool force)
+        public void Format(bool force)
         {
-            this._fc47_ = true;
+            this.SuppressEvents = true;
             this.table.format(force);
-            this._fc47_ = false;
+            this.SuppressEvents = false;
         }
 
-        public void _fc64_(string xmlText, bool resetFlags)
+        public void UpdateXml(string xmlText, bool resetFlags)
         {
-            this._fc47_ = true;
+            this.SuppressEvents = true;
             this.table.updateXML(xmlText, resetFlags);
-            this._fc47_ = false;
+            this.SuppressEvents = false;
         }
 
-        public HeaderNames _c3f_
+        public HeaderNames HeaderNames
         {
             get { return this.table.HeaderNames; }
         }
 
-        public _c3e_ this[string ident]
+        public PropertyParameter this[string ident]
         {
             get { return this.table[ident]; }
         }
 
         /// <summary>
         /// These internal relays pass the table's control events on to the public events, subject
-        /// to _fc47_.
+        /// to SuppressEvents.
         /// </summary>
-        internal void _f1840_(object sender, _c41_ e)
+        internal void RelayButtonClicked(object sender, ButtonClickedEventArgs e)
         {
             this.OnButtonClicked(sender, e);
         }
 
-        internal void _f1841_(object sender, _c43_ e)
+        internal void RelayValueChanged(object sender, ValueChangedEventArgs e)
         {
             this.OnValueChanged(sender, e);
         }
 
-        internal void _f1842_(object sender, _c44_ e)
+        internal void RelayUnitChanged(object sender, UnitChangedEventArgs e)
         {
             this.OnUnitChanged(sender, e);
         }
 
-        internal void _f1843_(object sender, _c46_ e)
+        internal void RelayShowChanged(object sender, ShowCheckedEventArgs e)
         {
             this.OnShowChanged(sender, e);
         }
@@ -113,7 +113,7 @@ namespace FS5PropertyControlManual
         }
 
         /// <summary>
-        /// Runs lazily and yields nothing while the table has no _c3e_ map. Parameters are read at
+        /// Runs lazily and yields nothing while the table has no PropertyParameter map. Parameters are read at
         /// enumeration time, not when the panel was loaded.
         /// </summary>
         IEnumerator IEnumerable.GetEnumerator()
@@ -124,24 +124,24 @@ namespace FS5PropertyControlManual
                 {
                     while (enumerator.MoveNext())
                     {
-                        _c3e_ parameter = enumerator.Current;
+                        PropertyParameter parameter = enumerator.Current;
                         yield return parameter;
                     }
                 }
             }
         }
 
-        public event EventHandler<_c43_> ValueChanged;
+        public event EventHandler<ValueChangedEventArgs> ValueChanged;
 
-        public event EventHandler<_c44_> UnitChanged;
+        public event EventHandler<UnitChangedEventArgs> UnitChanged;
 
-        public event EventHandler<_c41_> ButtonClicked;
+        public event EventHandler<ButtonClickedEventArgs> ButtonClicked;
 
-        public event EventHandler<_c46_> ShowChecked;
+        public event EventHandler<ShowCheckedEventArgs> ShowChecked;
 
-        protected virtual void OnValueChanged(object sender, _c43_ e)
+        protected virtual void OnValueChanged(object sender, ValueChangedEventArgs e)
         {
-            if (!this._fc47_)
+            if (!this.SuppressEvents)
             {
                 if (this.ValueChanged != null)
                 {
@@ -151,9 +151,9 @@ namespace FS5PropertyControlManual
             }
         }
 
-        protected virtual void OnUnitChanged(object sender, _c44_ e)
+        protected virtual void OnUnitChanged(object sender, UnitChangedEventArgs e)
         {
-            if (!this._fc47_)
+            if (!this.SuppressEvents)
             {
                 if (this.UnitChanged != null)
                 {
@@ -162,9 +162,9 @@ namespace FS5PropertyControlManual
             }
         }
 
-        protected virtual void OnButtonClicked(object sender, _c41_ e)
+        protected virtual void OnButtonClicked(object sender, ButtonClickedEventArgs e)
         {
-            if (!this._fc47_)
+            if (!this.SuppressEvents)
             {
                 if (this.ButtonClicked != null)
                 {
@@ -173,9 +173,9 @@ namespace FS5PropertyControlManual
             }
         }
 
-        protected virtual void OnShowChanged(object sender, _c46_ e)
+        protected virtual void OnShowChanged(object sender, ShowCheckedEventArgs e)
         {
-            if (!this._fc47_)
+            if (!this.SuppressEvents)
             {
                 if (this.ShowChecked != null)
                 {
@@ -200,12 +200,12 @@ namespace FS5PropertyControlManual
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.AutoScroll = true;
             this.DoubleBuffered = true;
-            this.Name = "_c99_";
+            this.Name = "PropertyTable";
             this.Size = new System.Drawing.Size(535, 453);
             this.ResumeLayout(false);
         }
     }
-    public class _c41_ : System.EventArgs
+    public class ButtonClickedEventArgs : System.EventArgs
     {
         private string ident;
         private string text;
@@ -215,7 +215,7 @@ namespace FS5PropertyControlManual
         /// The only settable member of these event arguments, so a handler may change it. It is
         /// false unless the three-argument constructor sets it.
         /// </summary>
-        public bool _f1845_
+        public bool IsValueButton
         {
             get { return this.flag; }
             set { this.flag = value; }
@@ -231,20 +231,20 @@ namespace FS5PropertyControlManual
             get { return this.text; }
         }
 
-        public _c41_(string ident, string buttonText)
+        public ButtonClickedEventArgs(string ident, string buttonText)
         {
             this.ident = ident;
             this.text = buttonText;
         }
 
-        public _c41_(string ident, string buttonText, bool _f1844_)
+        public ButtonClickedEventArgs(string ident, string buttonText, bool isValueButton)
             : this(ident, buttonText)
         {
-            this.flag = _f1844_;
+            this.flag = isValueButton;
         }
     }
 
-    public class _c43_ : System.EventArgs
+    public class ValueChangedEventArgs : System.EventArgs
     {
         private string ident;
         private string newValue;
@@ -259,14 +259,14 @@ namespace FS5PropertyControlManual
             get { return this.ident; }
         }
 
-        public _c43_(string ident, string _f4861_)
+        public ValueChangedEventArgs(string ident, string newValue)
         {
             this.ident = ident;
-            this.newValue = _f4861_;
+            this.newValue = newValue;
         }
     }
 
-    public class _c44_ : System.EventArgs
+    public class UnitChangedEventArgs : System.EventArgs
     {
         private string ident;
         private string newUnit;
@@ -276,17 +276,17 @@ namespace FS5PropertyControlManual
         /// </summary>
         private string oldValue;
 
-        public string _fc8a_
+        public string NewUnit
         {
             get { return this.newUnit; }
         }
 
-        public string _fc8b_
+        public string OldUnit
         {
             get { return this.oldUnit; }
         }
 
-        public string _fc8c_
+        public string OldValue
         {
             get { return this.oldValue; }
         }
@@ -296,7 +296,7 @@ namespace FS5PropertyControlManual
             get { return this.ident; }
         }
 
-        public _c44_(string ident, string newU, string oldU, string oldV)
+        public UnitChangedEventArgs(string ident, string newU, string oldU, string oldV)
         {
             this.ident = ident;
             this.newUnit = newU;
@@ -305,7 +305,7 @@ namespace FS5PropertyControlManual
         }
     }
 
-    public class _c46_ : System.EventArgs
+    public class ShowCheckedEventArgs : System.EventArgs
     {
         private string ident;
         private bool show;
@@ -315,74 +315,74 @@ namespace FS5PropertyControlManual
             get { return this.ident; }
         }
 
-        public bool _fc8f_
+        public bool Show
         {
             get { return this.show; }
         }
 
-        public _c46_(string ident, bool _fc8e_)
+        public ShowCheckedEventArgs(string ident, bool show)
         {
             this.ident = ident;
-            this.show = _fc8e_;
+            this.show = show;
         }
     }
 
-    public class _c48_ : System.EventArgs
+    public class PreviousIndexEventArgs : System.EventArgs
     {
         private int index;
 
-        public int _fc92_
+        public int PreviousIndex
         {
             get { return this.index; }
         }
 
-        public _c48_(int _fc91_)
+        public PreviousIndexEventArgs(int index)
         {
-            this.index = _fc91_;
+            this.index = index;
         }
     }
 
     /// <summary>
     /// ComboBox that tracks the selection before the current one. -1 means none.
     /// </summary>
-    public class _c4a_ : System.Windows.Forms.ComboBox
+    public class PreviousIndexComboBox : System.Windows.Forms.ComboBox
     {
         private int previousSelectedIndex = -1;
 
-        public int _f1846_
+        public int PreviousSelectedIndex
         {
             get { return this.previousSelectedIndex; }
         }
 
-        protected virtual void OnBeforeSelectedIndexChanged(_c48_ e)
+        protected virtual void OnBeforeSelectedIndexChanged(PreviousIndexEventArgs e)
         {
-            if (this._fc93_ != null)
+            if (this.BeforeSelectedIndexChanged != null)
             {
-                this._fc93_(this, e);
+                this.BeforeSelectedIndexChanged(this, e);
             }
         }
 
         protected override void OnSelectedIndexChanged(System.EventArgs e)
         {
-            // The argument carries _f1846_ before this change, which is the index two selections
+            // The argument carries PreviousSelectedIndex before this change, which is the index two selections
             // back. Starting from -1, selecting 0, 2 and then 1 raises -1, -1 and 0.
-            OnBeforeSelectedIndexChanged(new _c48_(this._f1846_));
+            OnBeforeSelectedIndexChanged(new PreviousIndexEventArgs(this.PreviousSelectedIndex));
             this.previousSelectedIndex = this.currentSelectedIndex;
             this.currentSelectedIndex = this.SelectedIndex;
-            // Base runs last, so SelectedIndexChanged handlers already see _f1846_ updated.
+            // Base runs last, so SelectedIndexChanged handlers already see PreviousSelectedIndex updated.
             base.OnSelectedIndexChanged(e);
         }
 
         /// <summary>
         /// A public field, not an event, so outside code can replace or invoke it directly.
         /// </summary>
-        public EventHandler<_c48_> _fc93_;
+        public EventHandler<PreviousIndexEventArgs> BeforeSelectedIndexChanged;
         private int currentSelectedIndex = -1;
 
         /// <summary>
         /// Makes the present SelectedIndex the baseline and forgets any previous index.
         /// </summary>
-        public void _f1847_()
+        public void ResetSelectionHistory()
         {
             this.currentSelectedIndex = this.SelectedIndex;
             this.previousSelectedIndex = -1;
