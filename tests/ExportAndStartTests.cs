@@ -359,26 +359,26 @@ namespace EvviVan.Tests
 
         #region Label positions from the knowledge base
 
-        static TelriBex._c209_ KnowledgeBase()
+        static TelriBex.TextPositioner KnowledgeBase()
         {
             string xml = "<evvivan><section type='symbol-specification'>" +
                 "<symbol name='VALVE1' domain='p' designation-pos='4/-8' designation='-V1' connectors='1,s;2,e'/>" +
                 "</section></evvivan>";
-            return new TelriBex._c209_(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)));
+            return new TelriBex.TextPositioner(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml)));
         }
 
-        static TelriBex._c209_.FTComponent Valve()
+        static TelriBex.TextPositioner.FTComponent Valve()
         {
-            return new TelriBex._c209_.FTComponent
+            return new TelriBex.TextPositioner.FTComponent
             {
-                ID = 5, symbolName = "Valve1", width = 20, height = 10, domain = TelriBex._c209_.Domain.P,
+                ID = 5, symbolName = "Valve1", width = 20, height = 10, domain = TelriBex.TextPositioner.Domain.P,
                 connectors = new[] {
-                    new TelriBex._c209_.FTConnector { ID = 11, x = 20, y = 5, domain = TelriBex._c209_.Domain.E },
-                    new TelriBex._c209_.FTConnector { ID = 10, x = 0, y = 2, domain = TelriBex._c209_.Domain.P } }
+                    new TelriBex.TextPositioner.FTConnector { ID = 11, x = 20, y = 5, domain = TelriBex.TextPositioner.Domain.E },
+                    new TelriBex.TextPositioner.FTConnector { ID = 10, x = 0, y = 2, domain = TelriBex.TextPositioner.Domain.P } }
             };
         }
 
-        static void AssertPosition(TelriBex._c209_.TextPosition p, long id, double x, double y, TelriBex._c209_.Alignment alignment, string text)
+        static void AssertPosition(TelriBex.TextPositioner.TextPosition p, long id, double x, double y, TelriBex.TextPositioner.Alignment alignment, string text)
         {
             Assert.Equal(id, p.ID);
             Assert.Equal(x, p.x, 6);
@@ -395,12 +395,12 @@ namespace EvviVan.Tests
         [Fact]
         public void KnowledgeBase_SymbolEntryPlacesLabels()
         {
-            TelriBex._c209_.TextPosition[] pos = KnowledgeBase().DetermineTextPositions(Valve(), 1.0, true);
+            TelriBex.TextPositioner.TextPosition[] pos = KnowledgeBase().DetermineTextPositions(Valve(), 1.0, true);
 
             Assert.Equal(3, pos.Length);
-            AssertPosition(pos[0], 5, 3, -6, TelriBex._c209_.Alignment.Right | TelriBex._c209_.Alignment.Bottom, "-V1");
-            AssertPosition(pos[1], 10, 0, 3, TelriBex._c209_.Alignment.CenterH | TelriBex._c209_.Alignment.Top, "1");
-            AssertPosition(pos[2], 11, 21, 5, TelriBex._c209_.Alignment.Left | TelriBex._c209_.Alignment.CenterV, "2");
+            AssertPosition(pos[0], 5, 3, -6, TelriBex.TextPositioner.Alignment.Right | TelriBex.TextPositioner.Alignment.Bottom, "-V1");
+            AssertPosition(pos[1], 10, 0, 3, TelriBex.TextPositioner.Alignment.CenterH | TelriBex.TextPositioner.Alignment.Top, "1");
+            AssertPosition(pos[2], 11, 21, 5, TelriBex.TextPositioner.Alignment.Left | TelriBex.TextPositioner.Alignment.CenterV, "2");
         }
 
         /// <summary>
@@ -410,12 +410,12 @@ namespace EvviVan.Tests
         [Fact]
         public void KnowledgeBase_OffUsesDomainRules()
         {
-            TelriBex._c209_.TextPosition[] pos = KnowledgeBase().DetermineTextPositions(Valve(), 2.0, false);
+            TelriBex.TextPositioner.TextPosition[] pos = KnowledgeBase().DetermineTextPositions(Valve(), 2.0, false);
 
             Assert.Equal(3, pos.Length);
-            AssertPosition(pos[0], 5, -2, 8, TelriBex._c209_.Alignment.Right | TelriBex._c209_.Alignment.Bottom, null);
-            AssertPosition(pos[1], 11, 22, 5, TelriBex._c209_.Alignment.Left | TelriBex._c209_.Alignment.CenterV, null);
-            AssertPosition(pos[2], 10, -2, 2, TelriBex._c209_.Alignment.Right | TelriBex._c209_.Alignment.CenterV, null);
+            AssertPosition(pos[0], 5, -2, 8, TelriBex.TextPositioner.Alignment.Right | TelriBex.TextPositioner.Alignment.Bottom, null);
+            AssertPosition(pos[1], 11, 22, 5, TelriBex.TextPositioner.Alignment.Left | TelriBex.TextPositioner.Alignment.CenterV, null);
+            AssertPosition(pos[2], 10, -2, 2, TelriBex.TextPositioner.Alignment.Right | TelriBex.TextPositioner.Alignment.CenterV, null);
         }
 
         /// <summary>A wrong root element, or a connector list ending in ';', stops the loading.</summary>
@@ -424,7 +424,7 @@ namespace EvviVan.Tests
         [InlineData("<evvivan><section type='symbol-specification'><symbol name='X' connectors='1,s;'/></section></evvivan>")]
         public void KnowledgeBase_BadFileIsRefused(string xml)
         {
-            Assert.ThrowsAny<Exception>(() => new TelriBex._c209_(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml))));
+            Assert.ThrowsAny<Exception>(() => new TelriBex.TextPositioner(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xml))));
         }
 
         #endregion

@@ -259,12 +259,12 @@ namespace EvviVan.Tests
             bool loaded = false;
             UiThread.Run(() =>
             {
-                using (var dlg = new ManageDataBase._c98_(null, new ManageDataBase._c8b_(null, null, null, null, null, null), null, null, null, null, null, null,
+                using (var dlg = new ManageDataBase.ManageDataBaseDialog(null, new ManageDataBase.DataBaseOptions(null, null, null, null, null, null), null, null, null, null, null, null,
                     false, null, null, "", "", null, false, null, false, false, false, Point.Empty, Size.Empty))
                 {
                     dlg.Show();
                     Application.DoEvents();
-                    loaded = (bool)typeof(ManageDataBase._c98_).GetMethod("LoadFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { file });
+                    loaded = (bool)typeof(ManageDataBase.ManageDataBaseDialog).GetMethod("LoadFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { file });
                     var grid = (DataGridView)Field(dlg, "dataGridViewProducts");
                     rows = grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
                     using (var bmp = new Bitmap(grid.Width, grid.Height))

@@ -39,7 +39,7 @@ namespace EvviVan.Tests
         [Fact]
         public void TableConverter_TemplateBecomesCircuitWithCellTextsSpansAndStyles()
         {
-            MemoryStream converted = new FTTable._c221_()._f3bd8_(Utf8(TableTemplate("")), false);
+            MemoryStream converted = new FTTable.TableIO().ConvertTable(Utf8(TableTemplate("")), false);
             Assert.NotNull(converted);
 
             // The circuit code reads the converter's output with the circuit reader.
@@ -73,7 +73,7 @@ namespace EvviVan.Tests
         [Fact]
         public void TableConverter_InsideBorderIsNotDrawnThroughASpannedCell()
         {
-            MemoryStream converted = new FTTable._c221_()._f3bd8_(Utf8(TableTemplate("")), false);
+            MemoryStream converted = new FTTable.TableIO().ConvertTable(Utf8(TableTemplate("")), false);
             XDocument doc = XDocument.Load(converted);
             // Symbol is centred: x runs from -100 to 100, y from -15 to 15.
             var lines = doc.Descendants("symbol").First(s => (string)s.Attribute("ident") == "sym0").Descendants("line")
@@ -92,7 +92,7 @@ namespace EvviVan.Tests
         [InlineData("line-space=\"0.5\"", 200.0, 45.0)]
         public void TableConverter_AppliesStoredScaleFactorsAndSpacing(string attributes, double width, double height)
         {
-            MemoryStream converted = new FTTable._c221_()._f3bd8_(Utf8(TableTemplate(attributes)), false);
+            MemoryStream converted = new FTTable.TableIO().ConvertTable(Utf8(TableTemplate(attributes)), false);
             XElement macro = XDocument.Load(converted).Descendants("macro").Single();
             Assert.Equal(width, double.Parse((string)macro.Attribute("width"), CultureInfo.InvariantCulture), 3);
             Assert.Equal(height, double.Parse((string)macro.Attribute("height"), CultureInfo.InvariantCulture), 3);
@@ -101,7 +101,7 @@ namespace EvviVan.Tests
         [Fact]
         public void TableConverter_ReturnsNullForUnreadableInput()
         {
-            Assert.Null(new FTTable._c221_()._f3bd8_(Utf8("<evvivan><section type=\"tables\"><table"), false));
+            Assert.Null(new FTTable.TableIO().ConvertTable(Utf8("<evvivan><section type=\"tables\"><table"), false));
         }
 
         [Fact]

@@ -14,13 +14,13 @@ namespace BririLio
 		public delegate void StopsChangedCallbackDelegate(object sender, double[] stops);
 		public StopsChangedCallbackDelegate StopChangedCallback;
 		private bool buttonsVisible = true;
-		public bool _f3996_  { get { return buttonsVisible;} set { buttonsVisible = value;} }
+		public bool CanMove  { get { return buttonsVisible;} set { buttonsVisible = value;} }
 		private bool spinHorizontal = true;
-		public bool _f3998_  { get { return spinHorizontal;} set { spinHorizontal = value;} }
+		public bool CanResize  { get { return spinHorizontal;} set { spinHorizontal = value;} }
 
 		// properties
 		private double[] currentStops;  // stops
-		public double[] _f3999_
+		public double[] Stops
 		{ 
 			get { return currentStops;} 
 			set { 
@@ -30,7 +30,7 @@ namespace BririLio
 				currentStops = value ;
 				if (changed)
 				{
-					viewport._f3979_ ();
+					viewport.BuildShapes ();
 					viewport.Invalidate ();
 				}
 			} 
@@ -44,7 +44,7 @@ namespace BririLio
 				aliasTexts = value ;
 				if (changed)
 				{
-					viewport._f3979_ ();
+					viewport.BuildShapes ();
 					viewport.Invalidate ();
 				}
 			} 
@@ -52,42 +52,42 @@ namespace BririLio
 		private double zoom = 1D;  // zoom factor
 		private bool horizontal = true;  // horizontal
 		private string fontName = "Microsoft Sans Serif";  // font name
-		public string FontName   { get { return fontName;   } set { fontName   = value; viewport._f3979_(); viewport.Invalidate();} }
+		public string FontName   { get { return fontName;   } set { fontName   = value; viewport.BuildShapes(); viewport.Invalidate();} }
 		private double fontSize = 8.25;  // font size in pt
-		public double FontSize    { get { return fontSize;    } set { fontSize    = value; viewport._f3979_(); viewport.Invalidate();} }
+		public double FontSize    { get { return fontSize;    } set { fontSize    = value; viewport.BuildShapes(); viewport.Invalidate();} }
 		private FontStyle fontStyle  = System.Drawing.FontStyle.Regular;  // font style
-		public FontStyle FontStyle  { get { return fontStyle;   }  set { fontStyle   = value; viewport._f3979_(); viewport.Invalidate(); } }
+		public FontStyle FontStyle  { get { return fontStyle;   }  set { fontStyle   = value; viewport.BuildShapes(); viewport.Invalidate(); } }
 		private Color textColor  = System.Drawing.Color.Black; // text color
-		public Color _f399d_   { get { return textColor;    } set { textColor    = value; viewport._f3979_(); viewport.Invalidate(); } }
-		public bool _f399e_    { get { return WellaZa._c1f5_._f396d_;  } }
+		public Color TextColor   { get { return textColor;    } set { textColor    = value; viewport.BuildShapes(); viewport.Invalidate(); } }
+		public bool IsDragging    { get { return WellaZa.GraphicObject.DragInProgress;  } }
 		public bool Horizontal { get { return horizontal;} set { horizontal = value;} }
 		/// <summary>
 		/// Differences below 1e-8 are ignored, so tiny rounding changes do not rebuild the view.
 		/// </summary>
-		public double Zoom   { get { return zoom;  } set { bool z = System.Math.Abs(zoom - value) > 1e-8; zoom = value; if (z) { viewport._f3979_ (); viewport.Invalidate ();}   } }
+		public double Zoom   { get { return zoom;  } set { bool z = System.Math.Abs(zoom - value) > 1e-8; zoom = value; if (z) { viewport.BuildShapes (); viewport.Invalidate ();}   } }
 		private double offset = 0;
-		public double Offset { get { return offset;  } set { bool z = System.Math.Abs(offset - value) > 1e-8; offset = value; if (z) { viewport._f3979_(); viewport.Invalidate(); } } }
+		public double Offset { get { return offset;  } set { bool z = System.Math.Abs(offset - value) > 1e-8; offset = value; if (z) { viewport.BuildShapes(); viewport.Invalidate(); } } }
 		
 		private System.ComponentModel.IContainer components;
-		public _c1fe_ viewport;
-		public System.Windows.Forms.ToolStrip _f39b4_;
+		public PaginatorPanel viewport;
+		public System.Windows.Forms.ToolStrip toolStrip;
 		public System.Windows.Forms.ToolStripButton plusButton;
 		public System.Windows.Forms.ToolStripButton minusButton;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-		public System.Windows.Forms.Panel _f39b5_;
+		public System.Windows.Forms.Panel buttonPanel;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
-		public System.Windows.Forms.ToolStripSeparator _f39b6_;
+		public System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 
 		public PageSplitter()
 		{
 			InitializeComponent();
-			_c1ff_ axis = new _c1ff_ (this);
+			Paginator axis = new Paginator (this);
 			// These flags are copied once, so later changes to the properties do not reach the
 			// axis.
-			axis.CanMove = _f3996_;
-			axis.CanResize = _f3998_;
-			viewport._f398d_ (axis);
-			viewport._f39b8_ = axis;
+			axis.CanMove = CanMove;
+			axis.CanResize = CanResize;
+			viewport.AddObject (axis);
+			viewport.Axis = axis;
 		}
 
 		protected override void OnLoad(EventArgs e)
@@ -105,7 +105,7 @@ namespace BririLio
 				fontStyle  = fnt.Style;
 				textColor  = System.Drawing.SystemColors.ControlText;
 			}
-			viewport._f3979_ ();
+			viewport.BuildShapes ();
 		}
 
 		private bool StopsChanged (double[] stops)
@@ -167,8 +167,8 @@ namespace BririLio
 			// before being scaled back to 20.
 			newStops[n] = 2*newStops[n-1] - newStops[n-2];
 			ScaleStops (newStops, total);
-			_f3999_ = newStops;
-			if (StopChangedCallback != null) StopChangedCallback (this, _f3999_);
+			Stops = newStops;
+			if (StopChangedCallback != null) StopChangedCallback (this, Stops);
 		}
 
 		private void minusButton_Click(object sender, System.EventArgs e)
@@ -181,8 +181,8 @@ namespace BririLio
 			double total = currentStops[n - 1];
 			for (int i = 0; i < n - 1; i++) newStops[i] = currentStops[i];
 			ScaleStops (newStops, total);
-			_f3999_ = newStops;
-			if (StopChangedCallback != null) StopChangedCallback (this, _f3999_);
+			Stops = newStops;
+			if (StopChangedCallback != null) StopChangedCallback (this, Stops);
 		}
 		
 		#region Cursor reset
@@ -228,61 +228,61 @@ namespace BririLio
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PageSplitter));
-			this.viewport = new _c1fe_();
-			this._f39b5_ = new System.Windows.Forms.Panel();
-			this._f39b4_ = new System.Windows.Forms.ToolStrip();
-			this._f39b6_ = new System.Windows.Forms.ToolStripSeparator();
+			this.viewport = new PaginatorPanel();
+			this.buttonPanel = new System.Windows.Forms.Panel();
+			this.toolStrip = new System.Windows.Forms.ToolStrip();
+			this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
 			this.plusButton = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
 			this.minusButton = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
 			this.viewport.SuspendLayout();
-			this._f39b5_.SuspendLayout();
-			this._f39b4_.SuspendLayout();
+			this.buttonPanel.SuspendLayout();
+			this.toolStrip.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// viewport
 			// 
-			this.viewport.Controls.Add(this._f39b5_);
+			this.viewport.Controls.Add(this.buttonPanel);
 			this.viewport.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.viewport.Location = new System.Drawing.Point(0, 0);
 			this.viewport.Name = "viewport";
-			this.viewport._f39b8_ = null;
+			this.viewport.Axis = null;
 			this.viewport.Size = new System.Drawing.Size(656, 78);
 			this.viewport.TabIndex = 0;
 			// 
-			// _f39b5_
+			// buttonPanel
 			// 
-			this._f39b5_.Controls.Add(this._f39b4_);
-			this._f39b5_.Location = new System.Drawing.Point(451, 0);
-			this._f39b5_.Margin = new System.Windows.Forms.Padding(0);
-			this._f39b5_.Name = "_f39b5_";
-			this._f39b5_.Size = new System.Drawing.Size(108, 78);
-			this._f39b5_.TabIndex = 1;
-			this._f39b5_.MouseMove += new System.Windows.Forms.MouseEventHandler(this.buttonPanel_MouseMove);
+			this.buttonPanel.Controls.Add(this.toolStrip);
+			this.buttonPanel.Location = new System.Drawing.Point(451, 0);
+			this.buttonPanel.Margin = new System.Windows.Forms.Padding(0);
+			this.buttonPanel.Name = "buttonPanel";
+			this.buttonPanel.Size = new System.Drawing.Size(108, 78);
+			this.buttonPanel.TabIndex = 1;
+			this.buttonPanel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.buttonPanel_MouseMove);
 			// 
-			// _f39b4_
+			// toolStrip
 			// 
-			this._f39b4_.Dock = System.Windows.Forms.DockStyle.Fill;
-			this._f39b4_.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-			this._f39b4_.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this._f39b6_,
+			this.toolStrip.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.toolStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
+			this.toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripSeparator2,
             this.plusButton,
             this.toolStripSeparator1,
             this.minusButton,
             this.toolStripSeparator3});
-			this._f39b4_.Location = new System.Drawing.Point(0, 0);
-			this._f39b4_.Name = "_f39b4_";
-			this._f39b4_.Padding = new System.Windows.Forms.Padding(0);
-			this._f39b4_.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
-			this._f39b4_.Size = new System.Drawing.Size(108, 78);
-			this._f39b4_.TabIndex = 0;
-			this._f39b4_.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolStrip_MouseMove);
+			this.toolStrip.Location = new System.Drawing.Point(0, 0);
+			this.toolStrip.Name = "toolStrip";
+			this.toolStrip.Padding = new System.Windows.Forms.Padding(0);
+			this.toolStrip.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
+			this.toolStrip.Size = new System.Drawing.Size(108, 78);
+			this.toolStrip.TabIndex = 0;
+			this.toolStrip.MouseMove += new System.Windows.Forms.MouseEventHandler(this.toolStrip_MouseMove);
 			// 
-			// _f39b6_
+			// toolStripSeparator2
 			// 
-			this._f39b6_.Name = "_f39b6_";
-			this._f39b6_.Size = new System.Drawing.Size(6, 78);
+			this.toolStripSeparator2.Name = "toolStripSeparator2";
+			this.toolStripSeparator2.Size = new System.Drawing.Size(6, 78);
 			// 
 			// plusButton
 			// 
@@ -331,27 +331,27 @@ namespace BririLio
 			this.Name = "PageSplitter";
 			this.Size = new System.Drawing.Size(656, 78);
 			this.viewport.ResumeLayout(false);
-			this._f39b5_.ResumeLayout(false);
-			this._f39b5_.PerformLayout();
-			this._f39b4_.ResumeLayout(false);
-			this._f39b4_.PerformLayout();
+			this.buttonPanel.ResumeLayout(false);
+			this.buttonPanel.PerformLayout();
+			this.toolStrip.ResumeLayout(false);
+			this.toolStrip.PerformLayout();
 			this.ResumeLayout(false);
 
 		}
-		public void _f3994_ (System.Windows.Forms.KeyPressEventArgs e) { viewport._f3994_ (e);}
-		public void _f399f_ ()
+		public void HandleKeyPress (System.Windows.Forms.KeyPressEventArgs e) { viewport.HandleKeyPress (e);}
+		public void CancelDrag ()
 		{
-			viewport._f3991_ ();
-			viewport._f3979_ ();
+			viewport.Abort ();
+			viewport.BuildShapes ();
 			viewport.Invalidate ();
-			WellaZa._c1f5_._f396d_ = false;
+			WellaZa.GraphicObject.DragInProgress = false;
 		}
 	}
 
-	public class _c1fe_ : WellaZa._c1fd_
+	public class PaginatorPanel : WellaZa.GraphicPanel
 	{
-		private _c1ff_ axis;
-		public _c1ff_ _f39b8_ { get { return axis;} set { axis = value;} }
+		private Paginator axis;
+		public Paginator Axis { get { return axis;} set { axis = value;} }
 
 		protected override void OnResize(System.EventArgs eventargs)
 		{
@@ -362,7 +362,7 @@ namespace BririLio
 			{
 				axis.Width  = this.Width;
 				axis.Height = this.Height;
-				axis._f3979_ ();
+				axis.BuildShapes ();
 			}
 		}
 	}

@@ -11,7 +11,7 @@ namespace BririLio
 	/// at (stop + Offset) * Zoom pixels. While a drag runs, the preview lives in _modifiedStops and
 	/// the splitter's stops change only on mouse up.
 	/// </summary>
-	public class _c1ff_ : WellaZa._c1f5_
+	public class Paginator : WellaZa.GraphicObject
 	{
 		private const double MinStopDistance = 4;          // minimum distance between two stops
 		private Color _edgeColor1;
@@ -27,14 +27,14 @@ namespace BririLio
 
 		public bool CanMove
 		{
-			get { return _splitter._f3996_; }
-			set { _splitter._f3996_ = value; }
+			get { return _splitter.CanMove; }
+			set { _splitter.CanMove = value; }
 		}
 
 		public bool CanResize
 		{
-			get { return _splitter._f3998_; }
-			set { _splitter._f3998_ = value; }
+			get { return _splitter.CanResize; }
+			set { _splitter.CanResize = value; }
 		}
 
 		public PageSplitter Splitter
@@ -47,7 +47,7 @@ namespace BririLio
 		private int _draggedIndex = -1;
 
 		//	----
-		public _c1ff_(PageSplitter splitter)
+		public Paginator(PageSplitter splitter)
 		{
 			_splitter = splitter;
 			Color cControlDark = SystemColors.ControlDark;
@@ -86,7 +86,7 @@ namespace BririLio
 		/// </summary>
 		public bool MoveStop(int index, double position)
 		{
-			double[] stops = _splitter._f3999_;
+			double[] stops = _splitter.Stops;
 
 			bool moved = true;
 			int endIndex = stops.Length - 1;
@@ -197,7 +197,7 @@ namespace BririLio
 		private bool HitStop(ref double z, out int i, double tolerance)
 		{
 			i = -1;
-			double[] stops = _splitter._f3999_;
+			double[] stops = _splitter.Stops;
 			if (stops == null)
 				return false;
 			double zoom = _splitter.Zoom;
@@ -217,25 +217,25 @@ namespace BririLio
 
 		/// <summary>
 		/// Pixel length of the button strip along the bar: two squares the thickness of the strip
-		/// plus three of the sizes of _f39b6_.
+		/// plus three of the sizes of toolStripSeparator2.
 		/// </summary>
 		private double ButtonsLength()
 		{
 			double r = 0;
 			if (_splitter.Horizontal)
-				r = 2 * Height + 3 * _splitter._f39b6_.Size.Width;
+				r = 2 * Height + 3 * _splitter.toolStripSeparator2.Size.Width;
 			else
-				r = 2 * Width + 3 * _splitter._f39b6_.Size.Height;
+				r = 2 * Width + 3 * _splitter.toolStripSeparator2.Size.Height;
 			return r;
 		}
 
-		public override void _f3979_()
+		public override void BuildShapes()
 		{
-			_f3939_();
+			ClearShapes();
 
 			// if this._modifiedStops then visualize during dragging on this.stops
 			// otherwise display the real values.
-			double[] stops = this._modifiedStops != null ? this._modifiedStops : _splitter._f3999_;
+			double[] stops = this._modifiedStops != null ? this._modifiedStops : _splitter.Stops;
 			if (stops == null)
 				return;		// null means full size, nothing to do
 
@@ -250,21 +250,21 @@ namespace BririLio
 			string fontName = _splitter.FontName;
 			double fontSize = _splitter.FontSize;
 			FontStyle fontStyle = _splitter.FontStyle;
-			Color foreColor = _splitter._f399d_;
+			Color foreColor = _splitter.TextColor;
 			double x, y;
 
 			if (_splitter.Horizontal)						//**---------------------horizontal
 			{
 				x = (stops[0] + offset) * zoom; y = (stops[endIndex - 1] + offset) * zoom;
-				_f393b_(x, 0, y - x, Height - 1, DashStyle.Solid, SystemColors.ControlDark, Color.Transparent, 1);
-				_f393b_(x + 1, 2, y - x - 2, Height - 7, DashStyle.Solid, SystemColors.Control, SystemColors.Control, 1);
-				_f393a_(x + 1, 1, y - 1, 1, 1, DashStyle.Solid, Color.White, 1);
+				AddRectangle(x, 0, y - x, Height - 1, DashStyle.Solid, SystemColors.ControlDark, Color.Transparent, 1);
+				AddRectangle(x + 1, 2, y - x - 2, Height - 7, DashStyle.Solid, SystemColors.Control, SystemColors.Control, 1);
+				AddLine(x + 1, 1, y - 1, 1, 1, DashStyle.Solid, Color.White, 1);
 
-				_f393a_(x + 1, Height - 4, y - 1, Height - 4, 1, DashStyle.Solid, this._edgeColor1, 1);
-				_f393a_(x + 1, Height - 3, y - 1, Height - 3, 1, DashStyle.Solid, this._edgeColor2, 1);
-				_f393a_(x + 1, Height - 2, y - 1, Height - 2, 1, DashStyle.Solid, this._edgeColor3, 1);
+				AddLine(x + 1, Height - 4, y - 1, Height - 4, 1, DashStyle.Solid, this._edgeColor1, 1);
+				AddLine(x + 1, Height - 3, y - 1, Height - 3, 1, DashStyle.Solid, this._edgeColor2, 1);
+				AddLine(x + 1, Height - 2, y - 1, Height - 2, 1, DashStyle.Solid, this._edgeColor3, 1);
 
-				_f393b_(y + 1, 0, 3, Height, DashStyle.Solid, SystemColors.Control, SystemColors.Control, 1);
+				AddRectangle(y + 1, 0, 3, Height, DashStyle.Solid, SystemColors.Control, SystemColors.Control, 1);
 				for (int i = 1; i < endIndex; i++)
 				{
 					x = (stops[i] + offset) * zoom;
@@ -272,8 +272,8 @@ namespace BririLio
 					// there.
 					if (i != endIndex - 1)
 					{
-						_f393a_(x - 1, 5, x - 1, Height - 6, 1, DashStyle.Solid, this._separatorColor, 1);
-						_f393a_(x, 5, x, Height - 6, 1, DashStyle.Solid, Color.White, 1);
+						AddLine(x - 1, 5, x - 1, Height - 6, 1, DashStyle.Solid, this._separatorColor, 1);
+						AddLine(x, 5, x, Height - 6, 1, DashStyle.Solid, Color.White, 1);
 					}
 					if (i > 0)
 					{
@@ -281,7 +281,7 @@ namespace BririLio
 						// Caption i-1 is centered between stops i-1 and i. Missing captions are
 						// skipped.
 						if (texts != null && texts.Length > i - 1)
-							_f393d_(y, 0, x - y, Height, texts[i - 1], fontName, fontSize, fontStyle, WellaZa._c1f5_._c1fb_.Alignment.Center, false, foreColor, Color.Transparent, 1, false, false, null);
+							AddText(y, 0, x - y, Height, texts[i - 1], fontName, fontSize, fontStyle, WellaZa.GraphicObject.TextShape.Alignment.Center, false, foreColor, Color.Transparent, 1, false, false, null);
 					}
 				}
 				_splitter.plusButton.Size = new Size((int)Height, (int)Height);
@@ -289,50 +289,50 @@ namespace BririLio
 
 				y = 5 + (stops[endIndex - 1] + offset) * zoom;
 				x = ButtonsLength();
-				_splitter._f39b5_.Location = new Point((int)Math.Round(y), 0);
-				_splitter._f39b5_.Size = new Size((int)x, (int)Height);
+				_splitter.buttonPanel.Location = new Point((int)Math.Round(y), 0);
+				_splitter.buttonPanel.Size = new Size((int)x, (int)Height);
 
-				_f393b_(y + x, 0, 3, Height, DashStyle.Solid, SystemColors.Control, SystemColors.Control, 1);
+				AddRectangle(y + x, 0, 3, Height, DashStyle.Solid, SystemColors.Control, SystemColors.Control, 1);
 
 			}
 			else						//**---------------------vertical
 			{
 				x = (stops[0] + offset) * zoom; y = (stops[endIndex - 1] + offset) * zoom;
-				_f393b_(0, x, Width - 1, y - x, DashStyle.Solid, SystemColors.ControlDark, Color.Transparent, 1);
-				_f393b_(2, x + 1, Width - 7, y - x - 2, DashStyle.Solid, SystemColors.Control, SystemColors.Control, 1);
-				_f393a_(1, x + 1, 1, y - 1, 1, DashStyle.Solid, Color.White, 1);
+				AddRectangle(0, x, Width - 1, y - x, DashStyle.Solid, SystemColors.ControlDark, Color.Transparent, 1);
+				AddRectangle(2, x + 1, Width - 7, y - x - 2, DashStyle.Solid, SystemColors.Control, SystemColors.Control, 1);
+				AddLine(1, x + 1, 1, y - 1, 1, DashStyle.Solid, Color.White, 1);
 
-				_f393a_(Width - 4, x + 1, Width - 4, y - 1, 1, DashStyle.Solid, this._edgeColor1, 1);
-				_f393a_(Width - 3, x + 1, Width - 3, y - 1, 1, DashStyle.Solid, this._edgeColor2, 1);
-				_f393a_(Width - 2, x + 1, Width - 2, y - 1, 1, DashStyle.Solid, this._edgeColor3, 1);
+				AddLine(Width - 4, x + 1, Width - 4, y - 1, 1, DashStyle.Solid, this._edgeColor1, 1);
+				AddLine(Width - 3, x + 1, Width - 3, y - 1, 1, DashStyle.Solid, this._edgeColor2, 1);
+				AddLine(Width - 2, x + 1, Width - 2, y - 1, 1, DashStyle.Solid, this._edgeColor3, 1);
 
-				_f393b_(0, y + 1, Width, 3, DashStyle.Solid, SystemColors.Control, SystemColors.Control, 1);
+				AddRectangle(0, y + 1, Width, 3, DashStyle.Solid, SystemColors.Control, SystemColors.Control, 1);
 				for (int i = 1; i < endIndex; i++)
 				{
 					x = (stops[i] + offset) * zoom;
 					if (i != endIndex - 1)
 					{
-						_f393a_(5, x - 1, Width - 6, x - 1, 1, DashStyle.Solid, this._separatorColor, 1);
-						_f393a_(5, x, Width - 6, x, 1, DashStyle.Solid, Color.White, 1);
+						AddLine(5, x - 1, Width - 6, x - 1, 1, DashStyle.Solid, this._separatorColor, 1);
+						AddLine(5, x, Width - 6, x, 1, DashStyle.Solid, Color.White, 1);
 					}
 					if (i > 0)
 					{
 						y = (stops[i - 1] + offset) * zoom;
 						if (texts != null && texts.Length > i - 1)
-							_f393d_(0, y, Width, x - y, texts[i - 1], fontName, fontSize, FontStyle.Regular, WellaZa._c1f5_._c1fb_.Alignment.Center, false, foreColor, Color.Transparent, 1, false, false, null);
+							AddText(0, y, Width, x - y, texts[i - 1], fontName, fontSize, FontStyle.Regular, WellaZa.GraphicObject.TextShape.Alignment.Center, false, foreColor, Color.Transparent, 1, false, false, null);
 					}
 				}
-				_splitter._f39b4_.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
+				_splitter.toolStrip.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
 
 				_splitter.plusButton.Size = new Size((int)Width, (int)Width);
 				_splitter.minusButton.Size = _splitter.plusButton.Size;
 
 				y = 5 + (stops[endIndex - 1] + offset) * zoom;
 				x = ButtonsLength();
-				_splitter._f39b5_.Location = new Point(0, (int)Math.Round(y));
-				_splitter._f39b5_.Size = new Size((int)Width, (int)x);
+				_splitter.buttonPanel.Location = new Point(0, (int)Math.Round(y));
+				_splitter.buttonPanel.Size = new Size((int)Width, (int)x);
 
-				_f393b_(0, y + x, Width, 3, DashStyle.Solid, SystemColors.Control, SystemColors.Control, 1);
+				AddRectangle(0, y + x, Width, 3, DashStyle.Solid, SystemColors.Control, SystemColors.Control, 1);
 
 			}
 
@@ -340,7 +340,7 @@ namespace BririLio
 			// there is always at least one page.
 			_splitter.plusButton.Enabled = endIndex < 100;
 			_splitter.minusButton.Enabled = endIndex > 2;
-			base._f3979_();
+			base.BuildShapes();
 		}
 
 		//---------------------------------------------------------
@@ -357,11 +357,11 @@ namespace BririLio
 			if ((localPositions & Positions.Inside) == 0)
 				return 0;
 
-			_f3928_ = Mode._e1db_;
+			CurrentMode = Mode._e1db_;
 			double z = _splitter.Horizontal ? args.X : args.Y;
-			WellaZa._c1fd_ control = this._f3970_;
+			WellaZa.GraphicPanel control = this.Host;
 
-			double[] stops = _splitter._f3999_;
+			double[] stops = _splitter.Stops;
 			if (stops == null)
 				return 0;
 
@@ -379,8 +379,8 @@ namespace BririLio
 					if ((_draggedIndex <= 0) || (this._modifiedStops.Length - 1 == _draggedIndex))
 						return 0;
 				}
-				this._f3934_(args.X, args.Y, localPositions);
-				_f396d_ = true;
+				this.SetDraggedObject(args.X, args.Y, localPositions);
+				DragInProgress = true;
 				return 1;
 			}
 
@@ -393,8 +393,8 @@ namespace BririLio
 				}
 				_draggedIndex = stops.Length;
 				_modifiedStops = (double[])stops.Clone();
-				this._f3934_(args.X, args.Y, localPositions);
-				_f396d_ = true;
+				this.SetDraggedObject(args.X, args.Y, localPositions);
+				DragInProgress = true;
 				return 1;
 			}
 
@@ -406,8 +406,8 @@ namespace BririLio
 				control.Cursor = _splitter.Horizontal ? Cursors.NoMoveHoriz : Cursors.NoMoveVert; 
 				_draggedIndex = -1;
 				_modifiedStops = (double[])stops.Clone();
-				this._f3934_(args.X, args.Y, localPositions);
-				_f396d_ = true;
+				this.SetDraggedObject(args.X, args.Y, localPositions);
+				DragInProgress = true;
 				return 1;
 			}
 			return 0;
@@ -416,12 +416,12 @@ namespace BririLio
 		//---------------------------------------------------------
 		public override int OnMouseUp_(MouseEventArgs args, ref bool handled)
 		{
-			if (_f3928_ == Mode._e1db_)
-				_f3928_ = Mode.Default;
+			if (CurrentMode == Mode._e1db_)
+				CurrentMode = Mode.Default;
 
 			double zz, z0;
 			Positions _mpos1;
-			WellaZa._c1f5_ @object = getDraggedObject(out zz, out z0, out _mpos1);
+			WellaZa.GraphicObject @object = getDraggedObject(out zz, out z0, out _mpos1);
 			if (@object != this)
 				return 0;
 
@@ -456,11 +456,11 @@ namespace BririLio
 			// A move of less than 1.5 pixels ends the drag without changing any stops.
 			if (Math.Abs(z0 - z) < 1.5)  // no move, i.e. simply a double click
 			{
-				_f3933_();
+				ClearDraggedObject();
 				this._modifiedStops = null;
-				_f3970_.Cursor = Cursors.Default;
-				_f3979_();
-				_f396d_ = false;
+				Host.Cursor = Cursors.Default;
+				BuildShapes();
+				DragInProgress = false;
 				return 1;
 			}
 
@@ -469,33 +469,33 @@ namespace BririLio
 			z0 /= _splitter.Zoom;
 
 			// user dragged pagination's stops.
-			if (!this.CanResize && _draggedIndex >= 0 && _draggedIndex < _splitter._f3999_.Length)
+			if (!this.CanResize && _draggedIndex >= 0 && _draggedIndex < _splitter.Stops.Length)
 			{
 				// forbid cross-overs.
-				double min = _splitter._f3999_[0] + 8;
-				double max = _splitter._f3999_[_splitter._f3999_.Length - 1] - 8;
-				double zzz = _splitter._f3999_[_draggedIndex] + z - z0;
+				double min = _splitter.Stops[0] + 8;
+				double max = _splitter.Stops[_splitter.Stops.Length - 1] - 8;
+				double zzz = _splitter.Stops[_draggedIndex] + z - z0;
 				if (zzz < min) zzz = min;
 				if (zzz > max) zzz = max;
 				this.MoveStop(_draggedIndex, zzz);
 			}
 			else if (_draggedIndex < 0)
 				this.MoveStop(_draggedIndex, z);                       // moves all
-			else if (_draggedIndex >= _splitter._f3999_.Length)
-				this.MoveStop(_draggedIndex, _splitter._f3999_[_draggedIndex - 1] + (ButtonsLength() + 8) + z - z0);	// On last bar
+			else if (_draggedIndex >= _splitter.Stops.Length)
+				this.MoveStop(_draggedIndex, _splitter.Stops[_draggedIndex - 1] + (ButtonsLength() + 8) + z - z0);	// On last bar
 			else
-				this.MoveStop(_draggedIndex, _splitter._f3999_[_draggedIndex] + z - z0);
+				this.MoveStop(_draggedIndex, _splitter.Stops[_draggedIndex] + z - z0);
 
 			// A copy is kept so that later edits to the preview array cannot change the committed
 			// stops given to the callback.
-			_splitter._f3999_ = (double[])_modifiedStops.Clone();
+			_splitter.Stops = (double[])_modifiedStops.Clone();
 			if (_splitter.StopChangedCallback != null)
-				_splitter.StopChangedCallback(_splitter, _splitter._f3999_);
-			_f3933_();
+				_splitter.StopChangedCallback(_splitter, _splitter.Stops);
+			ClearDraggedObject();
 			_modifiedStops = null;
-			_f3970_.Cursor = Cursors.Default;
-			_f3979_();
-			_f396d_ = false;
+			Host.Cursor = Cursors.Default;
+			BuildShapes();
+			DragInProgress = false;
 			return 1;
 		}
 
@@ -503,7 +503,7 @@ namespace BririLio
 		{
 			double zz, z0;
 			Positions _mpos1;
-			WellaZa._c1f5_ dragged = getDraggedObject(out zz, out z0, out _mpos1);
+			WellaZa.GraphicObject dragged = getDraggedObject(out zz, out z0, out _mpos1);
 
 			double z, start;
 			Cursor cursor, cursor2;
@@ -521,8 +521,8 @@ namespace BririLio
 				cursor = Cursors.HSplit;
 				cursor2 = Cursors.NoMoveVert; // move splitter
 			}
-			WellaZa._c1fd_ control = this._f3970_;
-			double[] stops = _splitter._f3999_;
+			WellaZa.GraphicPanel control = this.Host;
+			double[] stops = _splitter.Stops;
 
 			if (dragged == this)
 			{
@@ -539,7 +539,7 @@ namespace BririLio
 					// Here z - start is already in stop units, so it is the offset for the whole
 					// bar.
 					bool b7 = this.MoveStop(this._draggedIndex, z - start);
-					this._f3979_();
+					this.BuildShapes();
 					if (b7)
 					{
 						if (control.Cursor != cursor2)
@@ -558,17 +558,17 @@ namespace BririLio
 				bool b8;
 				// Each step starts again from the committed stops plus the total travel since the
 				// drag began, so the preview never builds up error.
-				if (this._draggedIndex >= _splitter._f3999_.Length)       // we are a stop on the ( inactive ) last bar
-					b8 = this.MoveStop(this._draggedIndex, (_splitter._f3999_[this._draggedIndex - 1] + (ButtonsLength() + 8) + z) - start);
+				if (this._draggedIndex >= _splitter.Stops.Length)       // we are a stop on the ( inactive ) last bar
+					b8 = this.MoveStop(this._draggedIndex, (_splitter.Stops[this._draggedIndex - 1] + (ButtonsLength() + 8) + z) - start);
 				else if ((this.CanResize == false)
-					&& _splitter._f3999_[this._draggedIndex] + z - start < _splitter._f3999_[0] + 8)     // too close to the first stop
-					b8 = this.MoveStop(this._draggedIndex, _splitter._f3999_[0] + 8);
+					&& _splitter.Stops[this._draggedIndex] + z - start < _splitter.Stops[0] + 8)     // too close to the first stop
+					b8 = this.MoveStop(this._draggedIndex, _splitter.Stops[0] + 8);
 				else if ((this.CanResize == false)
-					&& _splitter._f3999_[this._draggedIndex] + z - start > _splitter._f3999_[_splitter._f3999_.Length - 1] - 8) // too close to the end
-					b8 = this.MoveStop(this._draggedIndex, _splitter._f3999_[_splitter._f3999_.Length - 1] - 8);
+					&& _splitter.Stops[this._draggedIndex] + z - start > _splitter.Stops[_splitter.Stops.Length - 1] - 8) // too close to the end
+					b8 = this.MoveStop(this._draggedIndex, _splitter.Stops[_splitter.Stops.Length - 1] - 8);
 				else
-					b8 = this.MoveStop(this._draggedIndex, _splitter._f3999_[this._draggedIndex] + z - start);                     // dragging any stop between first and last
-				this._f3979_();
+					b8 = this.MoveStop(this._draggedIndex, _splitter.Stops[this._draggedIndex] + z - start);                     // dragging any stop between first and last
+				this.BuildShapes();
 				if (b8)
 				{
 					if (control.Cursor != cursor)
@@ -605,13 +605,13 @@ namespace BririLio
 			return 0;
 		}
 
-		public override void _f3991_()
+		public override void Abort()
 		{
-			_f3933_();
+			ClearDraggedObject();
 			this._modifiedStops = null;
 		}
 
-		public override int _f3994_(KeyPressEventArgs @event, ref bool handled)
+		public override int HandleKeyPress(KeyPressEventArgs @event, ref bool handled)
 		{
 			switch (@event.KeyChar)
 			{
@@ -619,15 +619,15 @@ namespace BririLio
 				case (char)27:
 					double _mouseX, _mouseY;
 					Positions positions;
-					WellaZa._c1f5_ dragged = getDraggedObject(out _mouseX,
+					WellaZa.GraphicObject dragged = getDraggedObject(out _mouseX,
 						out _mouseY, out positions);
 					if (dragged == this)
 					{
-						_f3933_();
+						ClearDraggedObject();
 						this._modifiedStops = null;
-						_f3970_.Cursor = Cursors.Default;
-						_f3979_();
-						_f396d_ = false;
+						Host.Cursor = Cursors.Default;
+						BuildShapes();
+						DragInProgress = false;
 						return 1;
 					}
 					break;

@@ -12,7 +12,7 @@ namespace BrowseObjectsCtrl
 	{
 		public long _f91c_;
 		public string _f6d_;
-		public string _f902_;
+		public string SelectedValue;
 
 		private GalriVia.FTProject prj;
 		private GalriVia.FTCircuit circ;
@@ -370,7 +370,7 @@ namespace BrowseObjectsCtrl
 
 				_f91c_ = _att_.ID;
 				_f6d_ = _att_.name;
-				_f902_ = _att_.value;
+				SelectedValue = _att_.value;
 			}
 			catch
 			{
@@ -394,7 +394,7 @@ namespace BrowseObjectsCtrl
 
 					_f91c_ = _att_.ID;
 					_f6d_ = _att_.name;
-					_f902_ = _att_.value;
+					SelectedValue = _att_.value;
 				}
 				else
 				{

@@ -34,7 +34,7 @@ namespace DsgnCtrl
             InitializeComponent();
         }
 
-        public string _f3afb_
+        public string InheritSourceText
         {
             set
             {
@@ -114,7 +114,7 @@ namespace DsgnCtrl
             labelDisplayedIdentification.Visible = textBoxDisplayedIdentification.Visible = labelEntireIdentification.Visible = textBoxEntireIdentification.Visible = false;
         }
 
-        public void Setup(FTComponent._c137_ c_dsg, string c_designation, long componentId, FTCircuit circuit, FTProject project, UpdateFullComponentIDPreviewDelegate updatePreview, TextBox textBoxFullId, TextBox designationTextBox, TelriBex._c210_ lkb, OpenDesgOptsCallBackDelegate OpenDesgOptsCallBack, DesignationSystemChangedCallbackDelegate DesignationSystemChanged)
+        public void Setup(FTComponent._c137_ c_dsg, string c_designation, long componentId, FTCircuit circuit, FTProject project, UpdateFullComponentIDPreviewDelegate updatePreview, TextBox textBoxFullId, TextBox designationTextBox, TelriBex.ConnectionKnowledgeBase lkb, OpenDesgOptsCallBackDelegate OpenDesgOptsCallBack, DesignationSystemChangedCallbackDelegate DesignationSystemChanged)
         {
             // This flag stays set until the fields are filled. Setting SelectedIndex below raises
             // SelectedIndexChanged, and without the flag that handler would overwrite

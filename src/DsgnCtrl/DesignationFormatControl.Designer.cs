@@ -1,6 +1,6 @@
 namespace DsgnCtrl
 {
-    partial class _c212_
+    partial class DesignationFormatControl
     {
         /// <summary> 
         /// Variable nécessaire au concepteur.

@@ -7,9 +7,9 @@ using GalriVia;
 
 namespace DsgnCtrl
 {
-	public partial class _c212_ : UserControl
+	public partial class DesignationFormatControl : UserControl
 	{
-		public bool _fcf0_
+		public bool ShowResetButton
 		{
 			set
 			{
@@ -31,7 +31,7 @@ namespace DsgnCtrl
 		string circuitId = "2";
 		string connectorId = "4";
 
-		public _c212_() 
+		public DesignationFormatControl() 
 		{
 			InitializeComponent();
 
@@ -68,7 +68,7 @@ namespace DsgnCtrl
 		/// <summary>
 		/// A null argument keeps the current sample id, so callers can change only some of them.
 		/// </summary>
-		public void _f3ab3_(string in_id, string lc_id, string cm_id, string ct_id, string cn_id)
+		public void SetExampleIds(string in_id, string lc_id, string cm_id, string ct_id, string cn_id)
 		{
 			if (in_id != null) installationId = in_id;
 			if (lc_id != null) locationId = lc_id;
@@ -142,7 +142,7 @@ namespace DsgnCtrl
 			if (format_designation_user_defined != null) SetFormat(format_designation_user_defined, textBoxUserDefinedPre1, comboBoxUserDefined1, textBoxUserDefinedPost1, textBoxUserDefinedPre2, comboBoxUserDefined2, textBoxUserDefinedPost2, textBoxUserDefinedPre3, comboBoxUserDefined3, textBoxUserDefinedPost3, textBoxUserDefinedPre4, comboBoxUserDefined4, textBoxUserDefinedPost4);
 		}
 
-		public void _f3ab9_(DesignationFormat designationFormat)
+		public void SetDesignationFormat(DesignationFormat designationFormat)
 		{
 			// A null format leaves every control untouched.
 			if (designationFormat != null)
@@ -191,7 +191,7 @@ namespace DsgnCtrl
 				textBoxUserDefinedPre4, comboBoxUserDefined4, textBoxUserDefinedPost4);
 		}
 
-		public bool _f3abc_
+		public bool FluidicFrameDesignation
 		{
 			get
 			{
@@ -202,7 +202,7 @@ namespace DsgnCtrl
 				checkBoxFluidicFrameDesignation.Checked = value;
 			}
 		}
-		public bool _f3abd_
+		public bool ElectricFrameDesignation
 		{
 			get
 			{
@@ -214,7 +214,7 @@ namespace DsgnCtrl
 			}
 		}
 
-		public bool _f3abe_
+		public bool UserDefinedFrameDesignation
 		{
 			get
 			{
@@ -226,7 +226,7 @@ namespace DsgnCtrl
 			}
 		}
 
-		public bool _f3abf_
+		public bool FreeInputFrameDesignation
 		{
 			get
 			{
@@ -256,7 +256,7 @@ namespace DsgnCtrl
 			return format;
 		}
 
-		public string _f3ac1_()
+		public string GetFluidicFormat()
 		{
 			return GetFormat(
 				textBoxFluidicPre1, comboBoxFluidic1, textBoxFluidicPost1,
@@ -265,7 +265,7 @@ namespace DsgnCtrl
 				textBoxFluidicPre4, comboBoxFluidic4, textBoxFluidicPost4);
 		}
 
-		public string _f3ac2_()
+		public string GetElectricFormat()
 		{
 			return GetFormat(
 				textBoxElectricPre1, comboBoxElectric1, textBoxElectricPost1,
@@ -274,7 +274,7 @@ namespace DsgnCtrl
 				textBoxElectricPre4, comboBoxElectric4, textBoxElectricPost4);
 		}
 
-		public string _f3ac3_()
+		public string GetUserDefinedFormat()
 		{
 			return GetFormat(
 				textBoxUserDefinedPre1, comboBoxUserDefined1, textBoxUserDefinedPost1,
@@ -297,9 +297,9 @@ namespace DsgnCtrl
 			string designation = string.Empty;
 			// Only the format on the selected tab is previewed, so switching tabs must refresh the
 			// preview as well.
-			if (tabControl.SelectedTab == tabPageFluidics) designation = _f3ac1_();
-			else if (tabControl.SelectedTab == tabPageElectric) designation = _f3ac2_();
-			else if (tabControl.SelectedTab == tabPageUserDefined) designation = _f3ac3_();
+			if (tabControl.SelectedTab == tabPageFluidics) designation = GetFluidicFormat();
+			else if (tabControl.SelectedTab == tabPageElectric) designation = GetElectricFormat();
+			else if (tabControl.SelectedTab == tabPageUserDefined) designation = GetUserDefinedFormat();
 			// An empty format, for example when every row is blank, is still passed through the
 			// formatter.
 			textBoxExample.Text = FormatExample(designation);

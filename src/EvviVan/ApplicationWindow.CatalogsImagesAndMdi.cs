@@ -42,9 +42,9 @@ namespace EvviVan
 						return(null);
 					var item0 = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang];
 					List<GalriVia.FTFileIO._c1f0_> all_tables = new List<GalriVia.FTFileIO._c1f0_>(
-						_f11e5_._f11e1_.Count + 1);
+						_f11e5_.DataBaseFiles.Count + 1);
 					all_tables.Add(new GalriVia.FTFileIO._c1f0_(null, item0));
-					foreach(string pdf_file in _f11e5_._f11e1_)
+					foreach(string pdf_file in _f11e5_.DataBaseFiles)
 					{
 						try
 						{
@@ -83,10 +83,10 @@ namespace EvviVan
 						return(null);
 					var item0 = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang];
 					List<GalriVia.FTFileIO._c1f0_> all_tables = new List<GalriVia.FTFileIO._c1f0_>(
-						_f11e5_._f11e1_.Count + 1);
+						_f11e5_.DataBaseFiles.Count + 1);
 					all_tables.Add(new GalriVia.FTFileIO._c1f0_(null, item0));
 					int ii = 1;
-					foreach(string pdf_file in _f11e5_._f11e1_)
+					foreach(string pdf_file in _f11e5_.DataBaseFiles)
 					{
 						try
 						{

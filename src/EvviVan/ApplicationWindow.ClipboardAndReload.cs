@@ -273,7 +273,7 @@ namespace EvviVan
 				}
 				else if (ActiveSheet._f2a0_ == CircuitWindow.ViewMode._e36_)
 				{
-					ActiveSheet.PartsListControl._f3a1e_(null, false, false, '\t', true, Encoding.Default);
+					ActiveSheet.PartsListControl.ExportText(null, false, false, '\t', true, Encoding.Default);
 				}
 				CheckCurrentMenuCommands();
 				return;

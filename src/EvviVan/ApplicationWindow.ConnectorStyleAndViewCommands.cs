@@ -737,8 +737,8 @@ namespace EvviVan
             try
             {
                 GalriVia.FTCircuit circ = ActiveSheet != null ? ActiveSheet._f288_ : null;
-                ManageDataBase._c98_ dlg = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase._c98_.SetLastPathDelegate(RememberLastFile),
-                    new ManageDataBase._c98_.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase._c98_.GetLibsDelegate(ComponentLibraryWindow._f719_), null, false, null, null,
+                ManageDataBase.ManageDataBaseDialog dlg = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(RememberLastFile),
+                    new ManageDataBase.ManageDataBaseDialog.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase.ManageDataBaseDialog.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase.ManageDataBaseDialog.GetLibsDelegate(ComponentLibraryWindow._f719_), null, false, null, null,
                     _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                 dlg.ShowDialog(this);
                 _f1302_();
@@ -764,8 +764,8 @@ namespace EvviVan
             try
             {
                 GalriVia.FTCircuit circ = ActiveSheet != null ? ActiveSheet._f288_ : null;
-                ManageDataBase._c98_ dlg = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase._c98_.SetLastPathDelegate(RememberLastFile),
-                    new ManageDataBase._c98_.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase._c98_.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, initialSelection,
+                ManageDataBase.ManageDataBaseDialog dlg = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(RememberLastFile),
+                    new ManageDataBase.ManageDataBaseDialog.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase.ManageDataBaseDialog.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase.ManageDataBaseDialog.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, initialSelection,
                     _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                 dlg.ShowDialog();
                 SetChangedFlag();

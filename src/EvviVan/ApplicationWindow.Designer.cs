@@ -28,7 +28,7 @@ namespace EvviVan
         public LibraryWindow ComponentLibraryWindow;
         public GalriVia.FTProject CurrentProject;
         public GalriVia.FTProject _f6d6_;
-        public ManageDataBase._c8b_ _f11e5_;
+        public ManageDataBase.DataBaseOptions _f11e5_;
         public LibraryTabOptions LibraryTabs;
         public WindowLayout _f11ee_;
         public ArrayList Sheets = new ArrayList();
@@ -73,7 +73,7 @@ namespace EvviVan
         public GalriVia._c1ca_ _f6d9_;
         public GalriVia._c1e5_ _f10d2_, _f10d3_, _f10d4_, _f10d5_, _f10d6_;
         public NavigationPane _f10d7_;
-        public TelriBex._c210_ _f10ad_;
+        public TelriBex.ConnectionKnowledgeBase _f10ad_;
         public GalriVia._cec_._sd_[] _f127e_, _f80c_;
         #endregion
 

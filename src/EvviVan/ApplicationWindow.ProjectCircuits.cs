@@ -269,11 +269,11 @@ namespace EvviVan
                 }
                 if (node != null)
                 {
-                    ManageDataBase._c98_ database = null;
+                    ManageDataBase.ManageDataBaseDialog database = null;
                     SharedResources.LanguageColumn t = SharedResources._f2595_(node, Project);
                     string reportsLabel = (t != null) ? t.source_file : null;
                     FTCircuit ref_circ = (ActiveSheet != null) ? ActiveSheet._f288_ : null;
-                    database = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase._c98_.SetLastPathDelegate(RememberLastFile), new ManageDataBase._c98_.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase._c98_.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, ref_circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+                    database = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(RememberLastFile), new ManageDataBase.ManageDataBaseDialog.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase.ManageDataBaseDialog.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase.ManageDataBaseDialog.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, ref_circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                     CircuitSettingsDialog dialog = new CircuitSettingsDialog(null, node, Project, _f808_, this, selected_tab, selected_row, _f80c_, this._f11e5_._f11e2_.ToArray(), database);
                     if (dialog.ShowDialog(ParentDlg) == DialogResult.OK)
                     {
@@ -404,10 +404,10 @@ namespace EvviVan
                         oldFrameFile = "";
                     }
                     DesignationFormat designationFormat = circ._f2025_.Clone();
-                    ManageDataBase._c98_ database = null;
+                    ManageDataBase.ManageDataBaseDialog database = null;
                     SharedResources.LanguageColumn t = SharedResources._f2595_(circ, prj);
                     string reportsLabel = (t != null) ? t.source_file : null;
-                    database = new ManageDataBase._c98_(_f808_, _f11e5_, new ManageDataBase._c98_.GetLastPathDelegate(this.GetInitialDirectory), new ManageDataBase._c98_.SetLastPathDelegate(this.RememberLastFile), new ManageDataBase._c98_.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase._c98_.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase._c98_.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+                    database = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, new ManageDataBase.ManageDataBaseDialog.GetLastPathDelegate(this.GetInitialDirectory), new ManageDataBase.ManageDataBaseDialog.SetLastPathDelegate(this.RememberLastFile), new ManageDataBase.ManageDataBaseDialog.AddCompLibDelegate(ComponentLibraryWindow._f71b_), new ManageDataBase.ManageDataBaseDialog.GetCompLibByFileNameDelegate(ComponentLibraryWindow._f72d_), new ManageDataBase.ManageDataBaseDialog.GetLibsDelegate(ComponentLibraryWindow._f719_), CurrentProject, true, _f80c_, reportsLabel, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                     double dcOperatingPointResults = circ._f1dc5_;
                     PageDivisionData._f25ca_ oldDivisionMode = circ._f210f_._f25cb_;
                     string str6 = circ._f210f_.ToString();
@@ -673,7 +673,7 @@ namespace EvviVan
             return list;
         }
 
-        public void _f1437_(_c205_ partsList, FTComponent pl_obj, FTCircuit ref_circ)
+        public void _f1437_(PartsListControl partsList, FTComponent pl_obj, FTCircuit ref_circ)
         {
             if (pl_obj != null)
             {
@@ -742,12 +742,12 @@ namespace EvviVan
             _f309_(ref_circ, true);
         }
 
-        public bool EditPartsList(FTCircuit._c100_ settings, _c205_ partsList, FTCircuit ref_circ, FTComponent partsListObject)
+        public bool EditPartsList(FTCircuit._c100_ settings, PartsListControl partsList, FTCircuit ref_circ, FTComponent partsListObject)
         {
             return this.EditPartsList(settings, partsList, ref_circ, partsListObject, PartsListProperties.StartTab.TabPages);
         }
 
-        public bool EditPartsList(FTCircuit._c100_ settings, _c205_ partsList, FTCircuit ref_circ, FTComponent partsListObject, PartsListProperties.StartTab selected_tab)
+        public bool EditPartsList(FTCircuit._c100_ settings, PartsListControl partsList, FTCircuit ref_circ, FTComponent partsListObject, PartsListProperties.StartTab selected_tab)
         {
             try
             {
@@ -883,7 +883,7 @@ namespace EvviVan
             return false;
         }
 
-        public void ExportPartsList(_c205_ partsList, FTCircuit ref_circ)
+        public void ExportPartsList(PartsListControl partsList, FTCircuit ref_circ)
         {
             if ((partsList != null) && (ref_circ != null))
             {
@@ -905,7 +905,7 @@ namespace EvviVan
                     TextExportOptionsDialog encodingDialog = new TextExportOptionsDialog(SharedSettings);
                     if (encodingDialog.ShowDialog(partsList) == DialogResult.OK)
                     {
-                        partsList._f3a1e_(drawing_file_name, SharedSettings._f11af_, SharedSettings._f11b0_, SharedSettings._f11b1_, false, encodingDialog.encoding);
+                        partsList.ExportText(drawing_file_name, SharedSettings._f11af_, SharedSettings._f11b0_, SharedSettings._f11b1_, false, encodingDialog.encoding);
                     }
                 }
                 partsList.Parent.BringToFront();

@@ -331,9 +331,9 @@ namespace EvviVan
                     // The in-memory list for the language comes first, followed by one file-backed
                     // entry for each extra database path.
                     List<GalriVia.FTFileIO._c1f0_> db_lists
-                        = new List<GalriVia.FTFileIO._c1f0_>(_f11e5_._f11e1_.Count + 1);
+                        = new List<GalriVia.FTFileIO._c1f0_>(_f11e5_.DataBaseFiles.Count + 1);
                     db_lists.Add(new GalriVia.FTFileIO._c1f0_(null, (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang]));
-                    foreach (string path in _f11e5_._f11e1_)
+                    foreach (string path in _f11e5_.DataBaseFiles)
                         db_lists.Add(new GalriVia.FTFileIO._c1f0_(path, null));
                     FormInsertFromDKI box = new FormInsertFromDKI(db_lists.ToArray(), 0, sym_name, -1, null, null, ComponentLibraryWindow,
                         lang, this, null, ActiveSheet._f288_);
@@ -800,9 +800,9 @@ namespace EvviVan
             List<GalriVia.FTFileIO.CatalogArticle> db_list = (List<GalriVia.FTFileIO.CatalogArticle>)_f10df_[lang];
 
             List<FTFileIO._c1f0_> list
-                = new List<FTFileIO._c1f0_>(_f11e5_._f11e1_.Count + 1);
+                = new List<FTFileIO._c1f0_>(_f11e5_.DataBaseFiles.Count + 1);
             list.Add(new FTFileIO._c1f0_(null, db_list));
-            foreach (string path in _f11e5_._f11e1_)
+            foreach (string path in _f11e5_.DataBaseFiles)
                 list.Add(new FTFileIO._c1f0_(path, null));
 
             return list;
@@ -868,8 +868,8 @@ namespace EvviVan
 
 
                     bool selection_for_placement = false;
-                    ManageDataBase._c287_ box 
-                              = new ManageDataBase._c287_(
+                    ManageDataBase.FindSymbolDialog box 
+                              = new ManageDataBase.FindSymbolDialog(
                               root_nodes,
                               SharedSettings._f115d_,
                               SharedSettings._f1172_,

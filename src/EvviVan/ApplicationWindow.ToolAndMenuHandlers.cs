@@ -89,10 +89,10 @@ namespace EvviVan
 
 					if( circ == null )
 					{
-						BrowseObjectsCtrl._c22b_ browse_dlg;
-						browse_dlg = new BrowseObjectsCtrl._c22b_( prj, "~MessageAssignTerminalStripToCircuit", false );
+						BrowseObjectsCtrl.CircuitSelectionDialog browse_dlg;
+						browse_dlg = new BrowseObjectsCtrl.CircuitSelectionDialog( prj, "~MessageAssignTerminalStripToCircuit", false );
 						if( browse_dlg.ShowDialog( _f11fe_ ) == DialogResult.OK )
-							circ = browse_dlg._fdff_;
+							circ = browse_dlg.SelectedCircuit;
 					}
 				}
 
@@ -237,10 +237,10 @@ namespace EvviVan
 
 					if( circ == null )
 					{
-						BrowseObjectsCtrl._c22b_ browse_dlg;
-						browse_dlg = new BrowseObjectsCtrl._c22b_( prj, "~MessageAssignCableToCircuit", true );
+						BrowseObjectsCtrl.CircuitSelectionDialog browse_dlg;
+						browse_dlg = new BrowseObjectsCtrl.CircuitSelectionDialog( prj, "~MessageAssignCableToCircuit", true );
 						if( browse_dlg.ShowDialog( _f11fe_ ) == DialogResult.OK )
-							circ = browse_dlg._fdff_;
+							circ = browse_dlg.SelectedCircuit;
 					}
 				}
 

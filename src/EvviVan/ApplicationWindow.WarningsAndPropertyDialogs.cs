@@ -742,11 +742,11 @@ namespace EvviVan {
 							// Without a MoName, no original library entry is passed, and the
 							// dialog works without library data.
 							GalriVia.ComponentLibrary.ComponentClass origComponentLib = mo_name != null ? circ._f808_._f2dee_(mo_name) : null;
-							ManageDataBase._c98_ man_db = null;
+							ManageDataBase.ManageDataBaseDialog man_db = null;
 							{
 								SharedResources.LanguageColumn db_info = SharedResources._f2595_(c, circ, _f7d5_(circ));
 								string db_name = db_info != null ? db_info.source_file : null;
-								man_db = new ManageDataBase._c98_(_f808_, _f11e5_, this.GetInitialDirectory, this.RememberLastFile, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+								man_db = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, this.GetInitialDirectory, this.RememberLastFile, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
 							}
 							ComponentPropertiesDialog dialog = new ComponentPropertiesDialog(circ, c.ID, origComponentLib, _f808_, this, ComponentLibraryWindow, _f80c_, activated_tab, man_db, insert_circ, insert_comp == null ? 0 : insert_comp.ID);
 							// The general dialog is shown only when _f72_ returns true. The other
@@ -809,11 +809,11 @@ namespace EvviVan {
 							return;
 						}
 					}
-					ManageDataBase._c98_ man_db = null;
+					ManageDataBase.ManageDataBaseDialog man_db = null;
 					{
 						SharedResources.LanguageColumn db_info = SharedResources._f2595_(circ, _f7d5_(circ));
 						string db_name = db_info != null ? db_info.source_file : null;
-						man_db = new ManageDataBase._c98_(_f808_, _f11e5_, this.GetInitialDirectory, this.RememberLastFile, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+						man_db = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, this.GetInitialDirectory, this.RememberLastFile, this.ComponentLibraryWindow._f71b_, this.ComponentLibraryWindow._f72d_, this.ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, db_name, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
 					}
 					string mo_name = l._f261a_ != null ? l._f261a_.MoName : null;
 					GalriVia.ComponentLibrary.ComponentClass origComponentLib = mo_name != null ? circ._f808_._f2dee_(mo_name) : null;

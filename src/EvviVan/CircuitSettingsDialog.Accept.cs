@@ -871,15 +871,15 @@ namespace EvviVan
 
                     if (SharedResources._f24ff_(SharedResources._f24f9_._c137_))
                     {
-                        circ._f2025_.fluidic = _f1951_._f3ac1_();
-                        circ._f2025_.electric = _f1951_._f3ac2_();
-                        circ._f2025_._f2616_ = _f1951_._f3ac3_();
+                        circ._f2025_.fluidic = _f1951_.GetFluidicFormat();
+                        circ._f2025_.electric = _f1951_.GetElectricFormat();
+                        circ._f2025_._f2616_ = _f1951_.GetUserDefinedFormat();
                         circ._f2025_.inherit = _f1ee9_.Checked;
 
-                        circ._f2025_._f11ab_ = _f1951_._f3abc_;
-                        circ._f2025_._f11ac_ = _f1951_._f3abd_;
-                        circ._f2025_._f124f_ = _f1951_._f3abe_;
-                        circ._f2025_._f1250_ = _f1951_._f3abf_;
+                        circ._f2025_._f11ab_ = _f1951_.FluidicFrameDesignation;
+                        circ._f2025_._f11ac_ = _f1951_.ElectricFrameDesignation;
+                        circ._f2025_._f124f_ = _f1951_.UserDefinedFrameDesignation;
+                        circ._f2025_._f1250_ = _f1951_.FreeInputFrameDesignation;
 
                         // A checked box stores null instead of the typed text.
                         circ._f667_ = _f1eee_.Checked ? null : _f1eef_.Text;
@@ -891,8 +891,8 @@ namespace EvviVan
 
                     if (SharedResources._f24ff_(SharedResources._f24f9_.CrossReferences))
                     {
-                        circ._f1108_ = _f1ef5_._f3ac0_();
-                        circ._f1109_ = _f1ef5_._f3cc5_();
+                        circ._f1108_ = _f1ef5_.GetFormat();
+                        circ._f1109_ = _f1ef5_.IsInheritedDataSuppressed();
                         circ._f2026_ = _f1ef4_.Checked;
                     }
 
@@ -911,15 +911,15 @@ namespace EvviVan
 
                     if (SharedResources._f24ff_(SharedResources._f24f9_._c137_))
                     {
-                        node._f2025_.fluidic = _f1951_._f3ac1_();
-                        node._f2025_.electric = _f1951_._f3ac2_();
-                        node._f2025_._f2616_ = _f1951_._f3ac3_();
+                        node._f2025_.fluidic = _f1951_.GetFluidicFormat();
+                        node._f2025_.electric = _f1951_.GetElectricFormat();
+                        node._f2025_._f2616_ = _f1951_.GetUserDefinedFormat();
                         node._f2025_.inherit = _f1ee9_.Checked;
 
-                        node._f2025_._f11ab_ = _f1951_._f3abc_;
-                        node._f2025_._f11ac_ = _f1951_._f3abd_;
-                        node._f2025_._f124f_ = _f1951_._f3abe_;
-                        node._f2025_._f1250_ = _f1951_._f3abf_;
+                        node._f2025_._f11ab_ = _f1951_.FluidicFrameDesignation;
+                        node._f2025_._f11ac_ = _f1951_.ElectricFrameDesignation;
+                        node._f2025_._f124f_ = _f1951_.UserDefinedFrameDesignation;
+                        node._f2025_._f1250_ = _f1951_.FreeInputFrameDesignation;
 
                         // A checked box stores null for each of the three texts.
                         node._f667_ = _f1eee_.Checked ? null : _f1eef_.Text;
@@ -982,8 +982,8 @@ namespace EvviVan
 
                     if (SharedResources._f24ff_(SharedResources._f24f9_.CrossReferences))
                     {
-                        node._f1108_ = _f1ef5_._f3ac0_();
-                        node._f1109_ = _f1ef5_._f3cc5_();
+                        node._f1108_ = _f1ef5_.GetFormat();
+                        node._f1109_ = _f1ef5_.IsInheritedDataSuppressed();
                         node._f2026_ = _f1ef4_.Checked;
                     }
                 }

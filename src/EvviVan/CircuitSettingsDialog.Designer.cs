@@ -100,11 +100,11 @@ this._faee_ = new System.Windows.Forms.GroupBox();
 this._f1eee_ = new System.Windows.Forms.CheckBox();
 this._f1eef_ = new System.Windows.Forms.TextBox();
 this._f1ee9_ = new System.Windows.Forms.CheckBox();
-this._f1951_ = new DsgnCtrl._c212_();
+this._f1951_ = new DsgnCtrl.DesignationFormatControl();
 this._f195f_ = new System.Windows.Forms.TabPage();
 this._f1f0e_ = new System.Windows.Forms.Button();
 this._f1f07_ = new System.Windows.Forms.Button();
-this._f1ef5_ = new RefCtrl._c22c_();
+this._f1ef5_ = new RefCtrl.ReferenceFormatControl();
 this._f1ef4_ = new System.Windows.Forms.CheckBox();
 this._f1edc_ = new System.Windows.Forms.TabPage();
 this._f1f12_ = new System.Windows.Forms.Button();
@@ -1210,10 +1210,10 @@ this._f1ee9_.CheckedChanged += new System.EventHandler(this._f1e8a_);
 // 
 // _f1951_
 // 
-this._f1951_._f3abd_ = false;
-this._f1951_._f3abc_ = false;
-this._f1951_._f3abf_ = false;
-this._f1951_._f3abe_ = false;
+this._f1951_.ElectricFrameDesignation = false;
+this._f1951_.FluidicFrameDesignation = false;
+this._f1951_.FreeInputFrameDesignation = false;
+this._f1951_.UserDefinedFrameDesignation = false;
 this._f1951_.Location = new System.Drawing.Point(242, 63);
 this._f1951_.Margin = new System.Windows.Forms.Padding(0);
 this._f1951_.Name = "_f1951_";

@@ -42,7 +42,7 @@ namespace EvviVan
 
             // The cross-reference control is loaded from the circuit when there is one, otherwise
             // from the node.
-            if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.CrossReferences)) if (circ != null) _f1ef5_._f3ab5_(circ._f1108_, circ._f1109_); else _f1ef5_._f3ab5_(node._f1108_, node._f1109_);
+            if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.CrossReferences)) if (circ != null) _f1ef5_.SetFormat(circ._f1108_, circ._f1109_); else _f1ef5_.SetFormat(node._f1108_, node._f1109_);
 
             if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.CustomLanguages)) _f876_();
             if (circ != null)
@@ -170,7 +170,7 @@ namespace EvviVan
                 if (!circ._f211b_ && !settingsAreReadOnly) _f1f03_.Enabled = false;
                 else if (circ._f211b_) _f1f03_.Checked = true;
 
-                _f1951_._f3ab9_(circ._f2025_);
+                _f1951_.SetDesignationFormat(circ._f2025_);
                 _f1ee9_.Checked = circ._f2025_.inherit;
                 _f1951_.Enabled = !circ._f2025_.inherit;
 
@@ -346,7 +346,7 @@ namespace EvviVan
                     else if (node._f211b_) _f1f03_.Checked = true;
                 }
 
-                _f1951_._f3ab9_(node._f2025_);
+                _f1951_.SetDesignationFormat(node._f2025_);
                 if (!_f3c_.SharedSettings._f1110_ && !node._f2025_.inherit && node.Parent == null) _f1ee9_.Visible = false;
                 _f1ee9_.Checked = node._f2025_.inherit;
                 _f1951_.Enabled = !node._f2025_.inherit;

@@ -258,7 +258,7 @@ namespace EvviVan
                 node._f2025_.inherit = b;
             }
 
-            _f1951_._f3ab9_(df);
+            _f1951_.SetDesignationFormat(df);
             _f1951_.Enabled = !_f1ee9_.Checked;
         }
         private void _f1e8b_(object sender, System.EventArgs e)
@@ -957,7 +957,7 @@ namespace EvviVan
         {
             // Updates the designation preview with the current project id, name and code; the
             // other parts are passed as null.
-            _f1951_._f3ab3_(_f1eef_.Text, _f1eed_.Text, null, _f1eeb_.Text, null);
+            _f1951_.SetExampleIds(_f1eef_.Text, _f1eed_.Text, null, _f1eeb_.Text, null);
         }
         private void _f1ea5_(object sender, System.EventArgs e)
         {

@@ -26,7 +26,7 @@ namespace EvviVan
 		private string _f1e67_ = null;			// Name of a selected attribute (bold text)
 		private GalriVia._cec_._sd_[] _f80c_;		// the dialog languages
 		private string[] _f11e2_;				// the translation files
-		private ManageDataBase._c98_ _f829_;	// database manager
+		private ManageDataBase.ManageDataBaseDialog _f829_;	// database manager
 	
 		public bool _f1cf1_ = false;			// True, when the group and date button is pressed
 		private System.Drawing.Color _f1e68_;	// the light grey for the attributes
@@ -110,7 +110,7 @@ namespace EvviVan
 		private System.Windows.Forms.RadioButton _f1ee7_;
 		private System.Windows.Forms.CheckBox _f1ee8_;
 		private System.Windows.Forms.TabPage _f1950_;
-		private DsgnCtrl._c212_ _f1951_;
+		private DsgnCtrl.DesignationFormatControl _f1951_;
 		private System.Windows.Forms.CheckBox _f1ee9_;
 		private System.Windows.Forms.GroupBox _fa22_;
 		private System.Windows.Forms.CheckBox _f1eea_;
@@ -136,7 +136,7 @@ namespace EvviVan
 		private System.Windows.Forms.GroupBox _f195e_;
 		private System.Windows.Forms.TabPage _f195f_;
 		private System.Windows.Forms.CheckBox _f1ef4_;
-		private RefCtrl._c22c_ _f1ef5_;
+		private RefCtrl.ReferenceFormatControl _f1ef5_;
 		private System.Windows.Forms.TextBox _f1ef6_;
 		private System.Windows.Forms.Label _f1ef7_;
 		private System.Windows.Forms.TabPage _f1ef8_;
@@ -309,7 +309,7 @@ namespace EvviVan
 			}
 		}
 		private System.Collections.Generic.List<TabPage> _f5f_ = new System.Collections.Generic.List<TabPage>();
-		public CircuitSettingsDialog(GalriVia.FTCircuit circuit, GalriVia.FTTreeNode tree_node, GalriVia.FTProject project, GalriVia.ComponentLibrary kb, ApplicationWindow _f11fe_, CircuitSettingsDialog.StartTab activated_tab, string selected_attrib, GalriVia._cec_._sd_[] dlangs, string[] trans_files, ManageDataBase._c98_ Dlg)
+		public CircuitSettingsDialog(GalriVia.FTCircuit circuit, GalriVia.FTTreeNode tree_node, GalriVia.FTProject project, GalriVia.ComponentLibrary kb, ApplicationWindow _f11fe_, CircuitSettingsDialog.StartTab activated_tab, string selected_attrib, GalriVia._cec_._sd_[] dlangs, string[] trans_files, ManageDataBase.ManageDataBaseDialog Dlg)
 		{
 			_ff_();
 			if (circuit!=null)
@@ -546,7 +546,7 @@ namespace EvviVan
 				node._f2026_ = d;
 				is_abs = node._f3268_;
 			}
-			_f1ef5_._f3ab5_(abs_path, is_abs);
+			_f1ef5_.SetFormat(abs_path, is_abs);
 			// The reference path control is editable only while the check box is cleared.
 			_f1ef5_.Enabled = !_f1ef4_.Checked;
 		}

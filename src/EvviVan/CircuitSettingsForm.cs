@@ -170,7 +170,7 @@ namespace EvviVan
 						else
 							key = _faaf_.Text;
 					}
-					FTSearchListCtrl._c289_ searchForm = new FTSearchListCtrl._c289_(table, key, _f829_);
+					FTSearchListCtrl.TranslationIdDialog searchForm = new FTSearchListCtrl.TranslationIdDialog(table, key, _f829_);
 					// The chosen value is written only when the dialog returns OK with a non-empty
 					// string and a grid cell is being edited; otherwise the cell keeps its text.
 					if (searchForm.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(searchForm.str) && _f1ecf_.EditingControl != null)
@@ -178,7 +178,7 @@ namespace EvviVan
 				}
 				else if (list != null)
 				{
-					FTSearchListCtrl._c289_ listForm = new FTSearchListCtrl._c289_(list, _f829_);
+					FTSearchListCtrl.TranslationIdDialog listForm = new FTSearchListCtrl.TranslationIdDialog(list, _f829_);
 					if (listForm.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(listForm.str) && _f1ecf_.EditingControl != null)
 					{
 						try
@@ -191,7 +191,7 @@ namespace EvviVan
 					}
 					// The project is marked changed whenever the list dialog reports a change,
 					// even if it was cancelled or no value was written back.
-					if (listForm._f44e3_)
+					if (listForm.TableChanged)
 						_f3c_.SetChangedFlag();
 				}
 			}
@@ -315,7 +315,7 @@ namespace EvviVan
 			{
 				_f1ee9_.Checked = false;
 				DesignationFormat format = new DesignationFormat(_f3c_.SharedSettings._f1100_, _f3c_.SharedSettings._f1101_, _f3c_.SharedSettings._f1102_, _f3c_.SharedSettings._f11ab_, _f3c_.SharedSettings._f11ac_, _f3c_.SharedSettings._f11ad_, _f3c_.SharedSettings._f11ae_);
-				_f1951_._f3ab9_(format);
+				_f1951_.SetDesignationFormat(format);
 			}
 			catch
 			{
@@ -407,7 +407,7 @@ namespace EvviVan
 			try
 			{
 				_f1ef4_.Checked = false;
-				_f1ef5_._f3ab5_(_f3c_.SharedSettings._f1108_, _f3c_.SharedSettings._f1109_);
+				_f1ef5_.SetFormat(_f3c_.SharedSettings._f1108_, _f3c_.SharedSettings._f1109_);
 			}
 			catch
 			{

@@ -352,15 +352,15 @@ namespace EvviVan
 			// highlights and all pending edit flags.
 			if (key == (char)27)
 			{
-				if (pageSplitterH._f399e_)
+				if (pageSplitterH.IsDragging)
 				{
-					pageSplitterH._f3994_(e);
+					pageSplitterH.HandleKeyPress(e);
 					return;
 				}
 
-				if (pageSplitterV._f399e_)
+				if (pageSplitterV.IsDragging)
 				{
-					pageSplitterV._f3994_(e);
+					pageSplitterV.HandleKeyPress(e);
 					return;
 				}
 

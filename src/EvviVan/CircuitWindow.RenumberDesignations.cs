@@ -1034,7 +1034,7 @@ namespace EvviVan
                     Point pos = _f2fb_;
                     pageSplitterH.Offset = pos.X / zoom;
                     pageSplitterH.Zoom = zoom;
-                    pageSplitterH._f3999_ = _f288_._f210f_._f25c8_;
+                    pageSplitterH.Stops = _f288_._f210f_._f25c8_;
                     pageSplitterH.StopTexts = _f288_._f210f_._f25c9_;
                 }
                 if (SplitterPanelV.Visible)
@@ -1042,7 +1042,7 @@ namespace EvviVan
                     Point pos = _f2fb_;
                     pageSplitterV.Offset = pos.Y / zoom;
                     pageSplitterV.Zoom = zoom;
-                    pageSplitterV._f3999_ = _f288_._f210f_._f25c6_;
+                    pageSplitterV.Stops = _f288_._f210f_._f25c6_;
                     pageSplitterV.StopTexts = _f288_._f210f_._f25c7_;
                 }
             }

@@ -156,7 +156,7 @@ namespace EvviVan
 					SharedResources.LanguageColumn partsLib = SharedResources._f2595_(_f288_, ParentWnd._f7d5_(_f288_));
 					string partsLibName = partsLib != null ? partsLib._f258d_ : null;
 
-					var manageDatabase = new ManageDataBase._c98_(
+					var manageDatabase = new ManageDataBase.ManageDataBaseDialog(
 												this.ParentWnd._f808_,
 												this.ParentWnd._f11e5_,
 												this.ParentWnd.GetInitialDirectory, //GetLastPath
@@ -180,7 +180,7 @@ namespace EvviVan
 												this.ParentWnd.SharedSettings._f1170_
 											);
 
-					PartsListControl = new PartsListCtrl._c205_(
+					PartsListControl = new PartsListCtrl.PartsListControl(
 												this.ParentWnd.CheckCurrentMenuCommands,
 												this.ParentWnd.InvalidateAllViews,
 												this.ParentWnd.EditPartsList,
@@ -406,13 +406,13 @@ namespace EvviVan
 			toolStripButtonDividerProps.ToolTipText = SharedResources.TransProg("~TabPageDividerProps");
 
 			pageSplitterH.StopChangedCallback = new PageSplitter.StopsChangedCallbackDelegate(StopsChanged);
-			pageSplitterH._f3999_ = _f288_._f210f_._f25c8_;
+			pageSplitterH.Stops = _f288_._f210f_._f25c8_;
 			pageSplitterH.StopTexts = _f288_._f210f_._f25c9_;
 			pageSplitterH.FontName = pageSplitterV.Font.Name;
 			pageSplitterH.FontSize = pageSplitterV.Font.Size;
 
 			pageSplitterV.StopChangedCallback = new PageSplitter.StopsChangedCallbackDelegate(StopsChanged);
-			pageSplitterV._f3999_ = _f288_._f210f_._f25c6_;
+			pageSplitterV.Stops = _f288_._f210f_._f25c6_;
 			pageSplitterV.StopTexts = _f288_._f210f_._f25c7_;
 			pageSplitterV.FontName = pageSplitterV.Font.Name;
 			pageSplitterV.FontSize = pageSplitterV.Font.Size;

@@ -30,26 +30,26 @@ namespace EvviVan
 		/// </summary>
 		public System.Windows.Forms.GroupBox outputIntervalGroupBox;
 		public System.Windows.Forms.Button resetButton;
-		public LineCtrls._c200_ hydraulicPressurelessColorCtrl;
-		public LineCtrls._c200_ hydraulicVaporPressureColorCtrl;
-		public LineCtrls._c200_ hydraulicUnderPressureColorCtrl;
+		public LineCtrls.ColorPicker hydraulicPressurelessColorCtrl;
+		public LineCtrls.ColorPicker hydraulicVaporPressureColorCtrl;
+		public LineCtrls.ColorPicker hydraulicUnderPressureColorCtrl;
 		/// <summary>
 		/// Both electric radio buttons sit on the same tab page, so WinForms makes them mutually
 		/// exclusive; neither is checked by the designer, so the host must set one.
 		/// </summary>
 		public System.Windows.Forms.RadioButton electricColorByPotentialRadioButton;
 		public System.Windows.Forms.RadioButton electricColorByCurrentRadioButton;
-		public LineCtrls._c200_ pneumaticVacuumColorCtrl;
-		public LineCtrls._c200_ pneumaticUnderPressureColorCtrl;
-		public LineCtrls._c200_ pneumaticPressurelessColorCtrl;
-		public LineCtrls._c200_ electricUnderCurrentColorCtrl;
-		public LineCtrls._c200_ electricCurrentlessColorCtrl;
-		public LineCtrls._c200_ digitalHiColorCtrl;
+		public LineCtrls.ColorPicker pneumaticVacuumColorCtrl;
+		public LineCtrls.ColorPicker pneumaticUnderPressureColorCtrl;
+		public LineCtrls.ColorPicker pneumaticPressurelessColorCtrl;
+		public LineCtrls.ColorPicker electricUnderCurrentColorCtrl;
+		public LineCtrls.ColorPicker electricCurrentlessColorCtrl;
+		public LineCtrls.ColorPicker digitalHiColorCtrl;
 		/// <summary>
 		/// Every line colour control starts as Color.Black; the host is expected to load the real
 		/// colours after construction.
 		/// </summary>
-		public LineCtrls._c200_ digitalLoColorCtrl;
+		public LineCtrls.ColorPicker digitalLoColorCtrl;
 		/// <summary>
 		/// TextBox for simulation output sample interval
 		/// </summary>
@@ -131,28 +131,28 @@ namespace EvviVan
             this.pneumaticVacuumLabel = new System.Windows.Forms.Label();
             this.pneumaticUnderPressureLabel = new System.Windows.Forms.Label();
             this.pneumaticPressurelessLabel = new System.Windows.Forms.Label();
-            this.pneumaticVacuumColorCtrl = new LineCtrls._c200_();
-            this.pneumaticUnderPressureColorCtrl = new LineCtrls._c200_();
-            this.pneumaticPressurelessColorCtrl = new LineCtrls._c200_();
+            this.pneumaticVacuumColorCtrl = new LineCtrls.ColorPicker();
+            this.pneumaticUnderPressureColorCtrl = new LineCtrls.ColorPicker();
+            this.pneumaticPressurelessColorCtrl = new LineCtrls.ColorPicker();
             this.tabPage1 = new System.Windows.Forms.TabPage();
             this.hydraulicVaporPressureLabel = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.hydraulicVaporPressureColorCtrl = new LineCtrls._c200_();
-            this.hydraulicUnderPressureColorCtrl = new LineCtrls._c200_();
-            this.hydraulicPressurelessColorCtrl = new LineCtrls._c200_();
+            this.hydraulicVaporPressureColorCtrl = new LineCtrls.ColorPicker();
+            this.hydraulicUnderPressureColorCtrl = new LineCtrls.ColorPicker();
+            this.hydraulicPressurelessColorCtrl = new LineCtrls.ColorPicker();
             this.electricTabPage = new System.Windows.Forms.TabPage();
             this.electricUnderCurrentLabel = new System.Windows.Forms.Label();
             this.electricCurrentlessLabel = new System.Windows.Forms.Label();
-            this.electricUnderCurrentColorCtrl = new LineCtrls._c200_();
-            this.electricCurrentlessColorCtrl = new LineCtrls._c200_();
+            this.electricUnderCurrentColorCtrl = new LineCtrls.ColorPicker();
+            this.electricCurrentlessColorCtrl = new LineCtrls.ColorPicker();
             this.electricColorByPotentialRadioButton = new System.Windows.Forms.RadioButton();
             this.electricColorByCurrentRadioButton = new System.Windows.Forms.RadioButton();
             this.digitalTabPage = new System.Windows.Forms.TabPage();
             this.digitalHiLabel = new System.Windows.Forms.Label();
             this.digitalLoLabel = new System.Windows.Forms.Label();
-            this.digitalHiColorCtrl = new LineCtrls._c200_();
-            this.digitalLoColorCtrl = new LineCtrls._c200_();
+            this.digitalHiColorCtrl = new LineCtrls.ColorPicker();
+            this.digitalLoColorCtrl = new LineCtrls.ColorPicker();
             this.slowMotionGroupBox = new System.Windows.Forms.GroupBox();
             this.slowMotionFactorTextBox = new System.Windows.Forms.TextBox();
             this.slowMotionPrefixLabel = new System.Windows.Forms.Label();

@@ -12,7 +12,7 @@ namespace EvviVan
     public class ColorPickerControl : UserControl
     {
         private IContainer components;
-        public LineCtrls._c200_ colorSelector;
+        public LineCtrls.ColorPicker colorSelector;
         public Label labelSignalColor;
 
         public ColorPickerControl()
@@ -35,7 +35,7 @@ namespace EvviVan
 
         private void InitializeComponent()
         {
-            this.colorSelector = new LineCtrls._c200_();
+            this.colorSelector = new LineCtrls.ColorPicker();
             this.labelSignalColor = new Label();
             this.SuspendLayout();
             // 

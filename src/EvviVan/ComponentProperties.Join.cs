@@ -23,13 +23,13 @@ namespace EvviVan
 		long symbolObjectId { get { return _f801_; } set { _f801_ = value; } }
 
 		// Drawing properties tab.
-		LineCtrls._c200_ lineColor { get { return _fa77_; } }
-		LineCtrls._c200_ fillColor { get { return _f6b9_; } }
-		LineCtrls._c203_ lineWidth { get { return _f68b_; } }
+		LineCtrls.ColorPicker lineColor { get { return _fa77_; } }
+		LineCtrls.ColorPicker fillColor { get { return _f6b9_; } }
+		LineCtrls.WidthSelector lineWidth { get { return _f68b_; } }
 		LineCtrls.LineStyleControl lineStyle { get { return _f693_; } }
 		FTHatchingControl.HatchingControl fillStyle { get { return _f6be_; } }
-		LineCtrls._c201_ theLineBeginEndCapControl { get { return _f68e_; } }
-		LineCtrls._c201_ theLineEndCapControl { get { return _f694_; } }
+		LineCtrls.CapSelector theLineBeginEndCapControl { get { return _f68e_; } }
+		LineCtrls.CapSelector theLineEndCapControl { get { return _f694_; } }
 		RadioButton iconPictureBox { get { return _f6c0_; } }
 		RadioButton changeIconListBox { get { return _f6c1_; } }
 		TextBox lineWidthTextBox { get { return _f6a0_; } }

@@ -12,9 +12,9 @@ using LineCtrls;
 using LabelCtrl;
 using GalriVia.Controls;
 using FTLibrary = GalriVia;
-using LabelControl = LabelCtrl._c208_;
-using LineWidthControl = LineCtrls._c203_;
-using LineBeginEndCapControl = LineCtrls._c201_;
+using LabelControl = LabelCtrl.LabelControl;
+using LineWidthControl = LineCtrls.WidthSelector;
+using LineBeginEndCapControl = LineCtrls.CapSelector;
 
 namespace EvviVan
 {
@@ -23,16 +23,16 @@ namespace EvviVan
 #region Events
 		private void ComponentProperties_Load(object sender, EventArgs e)
 		{
-			lineColor._f39d0_ = new LineCtrls.ActivateCallBackDelegate(CheckChanged);
-			lineColor._f39cf_ = new ColorCallBackDelegate(color_fixed);
-			fillColor._f39d0_ = new LineCtrls.ActivateCallBackDelegate(CheckChanged);
-			fillColor._f39cf_ = new ColorCallBackDelegate(color_fixed);
+			lineColor.ActivateCallBack = new LineCtrls.ActivateCallBackDelegate(CheckChanged);
+			lineColor.ColorCallBack = new ColorCallBackDelegate(color_fixed);
+			fillColor.ActivateCallBack = new LineCtrls.ActivateCallBackDelegate(CheckChanged);
+			fillColor.ColorCallBack = new ColorCallBackDelegate(color_fixed);
 			lineWidth.WidthCallBack = new LineWidthControl.WidthCallBackDelegate(width_fixed);
 			lineStyle.StyleCallBack = new LineStyleControl.StyleCallBackDelegate(style_fixed);
 			fillStyle.ActivateCallBack = new FTHatchingControl.ActivateCallBackDelegate(CheckChanged);
 			fillStyle.HatchingCallBack = new FTHatchingControl.HatchingCallBackDelegate(mode_selected);
-			theLineBeginEndCapControl._f39d7_ = new LineBeginEndCapControl.LineEndCapCallBackDelegate(cap_clicked);
-			theLineEndCapControl._f39d7_ = new LineBeginEndCapControl.LineEndCapCallBackDelegate(cap_clicked);
+			theLineBeginEndCapControl.CapCallBack = new LineBeginEndCapControl.LineEndCapCallBackDelegate(cap_clicked);
+			theLineEndCapControl.CapCallBack = new LineBeginEndCapControl.LineEndCapCallBackDelegate(cap_clicked);
 
 			foreach (Control c in labelTabPage.Controls)
 				if (c is LabelControl)
@@ -786,7 +786,7 @@ namespace EvviVan
 				{
 					FTCircuit ccirc = circ;
 					FTComponent dc = null;
-					symbolSettings._f3afb_ = comboBoxSymbolType.SelectedIndex == 1 ? "~OptionInheritFromPrimarySymbol" : "~OptionInheritFromParentObject";
+					symbolSettings.InheritSourceText = comboBoxSymbolType.SelectedIndex == 1 ? "~OptionInheritFromPrimarySymbol" : "~OptionInheritFromParentObject";
 
 					if (this.symbolObjectId <= 0)
 					{

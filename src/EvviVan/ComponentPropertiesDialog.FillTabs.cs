@@ -857,11 +857,11 @@ namespace EvviVan
                 bool isrealvalve = false;
                 try
                 {
-                    LabelCtrl._c208_ label;
+                    LabelCtrl.LabelControl label;
                     foreach (Control control in _fa8e_.Controls)
-                        if (control is LabelCtrl._c208_)
+                        if (control is LabelCtrl.LabelControl)
                         {
-                            label = (LabelCtrl._c208_)control;
+                            label = (LabelCtrl.LabelControl)control;
                             // All label controls are reset and hidden first. curr_con_id < 1 marks a
                             // free slot.
                             label.curr_con_id = 0;
@@ -945,9 +945,9 @@ namespace EvviVan
                     _f60_(_fa85_);
                 else
                     foreach (Control control in _fa8e_.Controls)
-                        if (control is LabelCtrl._c208_)
+                        if (control is LabelCtrl.LabelControl)
                         {
-                            LabelCtrl._c208_ label = (LabelCtrl._c208_)control;
+                            LabelCtrl.LabelControl label = (LabelCtrl.LabelControl)control;
                             label.HandleSetCompCallback(component);
                         }
             }

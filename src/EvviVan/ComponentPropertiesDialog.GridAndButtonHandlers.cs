@@ -431,7 +431,7 @@ namespace EvviVan
             GalriVia.SharedResources.LanguageColumn transl = GalriVia.SharedResources._f2595_(comp_copy, circ, prj);
             if (transl != null)
             {
-                FTSearchListCtrl._c289_ goff = new FTSearchListCtrl._c289_(transl, dObjName, _f829_);
+                FTSearchListCtrl.TranslationIdDialog goff = new FTSearchListCtrl.TranslationIdDialog(transl, dObjName, _f829_);
                 if (goff.ShowDialog() == DialogResult.OK)
                 {
                     if (!string.IsNullOrEmpty(goff.str)) AppendLine(goff.str, -1);
@@ -442,14 +442,14 @@ namespace EvviVan
                 GalriVia.SharedResources.TranslationIds data = GalriVia.SharedResources._f2596_(circ, prj);
                 if (data != null)
                 {
-                    FTSearchListCtrl._c289_ goff = new FTSearchListCtrl._c289_(data, _f829_);
+                    FTSearchListCtrl.TranslationIdDialog goff = new FTSearchListCtrl.TranslationIdDialog(data, _f829_);
                     if (goff.ShowDialog() == DialogResult.OK)
                     {
                         if (!string.IsNullOrEmpty(goff.str)) AppendLine(goff.str, -1);
                     }
                     // The search dialog may have edited shared data. In that case the drawing is
                     // marked changed.
-                    if (goff._f44e3_) _f3c_.SetChangedFlag();
+                    if (goff.TableChanged) _f3c_.SetChangedFlag();
                 }
             }
             _f59_ = false;
@@ -509,7 +509,7 @@ namespace EvviVan
                     // Everything up to and including the first dot is removed, so "A.B" becomes
                     // "B". A dot at position 0 is kept.
                     if (idx > 0) attribs._f6d_ = attribs._f6d_.Remove(0, idx + 1);
-                    _fa99_.Text = attribs._f902_;
+                    _fa99_.Text = attribs.SelectedValue;
                     try
                     {
                         GalriVia.FTCircuit primaryCirc = null;
@@ -641,7 +641,7 @@ namespace EvviVan
                 GalriVia.SharedResources.LanguageColumn transl = GalriVia.SharedResources._f2595_(circ, prj);
                 if (transl != null)
                 {
-                    FTSearchListCtrl._c289_ goff = new FTSearchListCtrl._c289_(transl, dObjName, _f829_);
+                    FTSearchListCtrl.TranslationIdDialog goff = new FTSearchListCtrl.TranslationIdDialog(transl, dObjName, _f829_);
                     if (goff.ShowDialog() == DialogResult.OK)
                     {
                         if (!string.IsNullOrEmpty(goff.str) && _f9eb_.EditingControl != null)
@@ -661,7 +661,7 @@ namespace EvviVan
                     GalriVia.SharedResources.TranslationIds data = GalriVia.SharedResources._f2596_(circ, prj);
                     if (data != null)
                     {
-                        FTSearchListCtrl._c289_ goff = new FTSearchListCtrl._c289_(data, _f829_);
+                        FTSearchListCtrl.TranslationIdDialog goff = new FTSearchListCtrl.TranslationIdDialog(data, _f829_);
                         if (goff.ShowDialog() == DialogResult.OK)
                         {
                             if (!string.IsNullOrEmpty(goff.str) && _f9eb_.EditingControl != null)
@@ -675,7 +675,7 @@ namespace EvviVan
                                 }
                             }
                         }
-                        if (goff._f44e3_) _f3c_.SetChangedFlag();
+                        if (goff.TableChanged) _f3c_.SetChangedFlag();
                     }
                 }
             }
@@ -696,7 +696,7 @@ namespace EvviVan
                 if (_faa9_.SelectedIndex == 0)
                 {
                     _faaa_.Visible = false;
-                    _f6c3_._f3afb_ = null;
+                    _f6c3_.InheritSourceText = null;
                     _fa98_.Enabled = false;
                     _fa99_.Enabled = false;
                     _f6c3_.checkBoxSuppressInherited.Checked = _f826_;
@@ -705,7 +705,7 @@ namespace EvviVan
                 {
                     _faaa_.Text = GalriVia.SharedResources.TransProg("~PrimarySymbol");
                     _faaa_.Visible = true;
-                    _f6c3_._f3afb_ = "~OptionInheritFromPrimarySymbol";
+                    _f6c3_.InheritSourceText = "~OptionInheritFromPrimarySymbol";
                     _fa98_.Enabled = true;
                     _fa99_.Enabled = true;
                     _f6c3_.checkBoxSuppressInherited.Checked = _f826_;
@@ -714,7 +714,7 @@ namespace EvviVan
                 {
                     _faaa_.Text = GalriVia.SharedResources.TransProg("~ParentObject");
                     _faaa_.Visible = true;
-                    _f6c3_._f3afb_ = "~OptionInheritFromParentObject";
+                    _f6c3_.InheritSourceText = "~OptionInheritFromParentObject";
                     _fa98_.Enabled = true;
                     _fa99_.Enabled = true;
                     _f826_ = _f6c3_.checkBoxSuppressInherited.Checked;

@@ -40,7 +40,7 @@ namespace EvviVan
 				_fa48_._f25_ = new ArrayList();
 				_fa48_._f1f16_ = new CallBackDelegate(_f849_);
 
-				_fa4d_._f513_ = _fa47_._f513_ = _fa48_._f513_ = null;
+				_fa4d_.CurrentSymbol = _fa47_.CurrentSymbol = _fa48_.CurrentSymbol = null;
                 _fa4b_.Checked = _fa4a_.Checked = false;
                 _fa51_.Checked = _fa50_.Checked = _fab3_.Checked = false;
 				_fa4f_.Checked = true;
@@ -110,7 +110,7 @@ namespace EvviVan
 							foreach (FTComponent fc in _fa47_._f25_)
 								if (fc.GraphProps.Layers[0].name == plate)
 								{
-									_fa47_._f513_ = fc;
+									_fa47_.CurrentSymbol = fc;
 									break;
 								}
 						}
@@ -124,7 +124,7 @@ namespace EvviVan
 							string body = item_gc.name.Replace("PRT_", "PRS_");
 							body = body.Replace("_D", "");
 							body = body.Replace("_C", "");
-							if (layer_to_comp_dict.ContainsKey(body)) _fa48_._f513_ = layer_to_comp_dict[body];
+							if (layer_to_comp_dict.ContainsKey(body)) _fa48_.CurrentSymbol = layer_to_comp_dict[body];
 						}
 					}
 				}
@@ -132,20 +132,20 @@ namespace EvviVan
 				try
 				{
 					if (!HAS_SPLIT_POS)
-						_fa4d_._f513_ = layer_to_comp_dict["CT_S_0"];
+						_fa4d_.CurrentSymbol = layer_to_comp_dict["CT_S_0"];
 					else if (!HAS_T_PLATE && !PRES_VALVE_2POS)
-						_fa4d_._f513_ = layer_to_comp_dict["CT_S_1"];
+						_fa4d_.CurrentSymbol = layer_to_comp_dict["CT_S_1"];
 					else if (!HAS_T_PLATE && PRES_VALVE_2POS)
-						_fa4d_._f513_ = layer_to_comp_dict["CT_S_2"];
+						_fa4d_.CurrentSymbol = layer_to_comp_dict["CT_S_2"];
 					else if (HAS_T_PLATE && !PRES_VALVE_2POS)
-						_fa4d_._f513_ = layer_to_comp_dict["CT_T_1"];
+						_fa4d_.CurrentSymbol = layer_to_comp_dict["CT_T_1"];
 					else if (HAS_T_PLATE)
 					{
 						if (PRES_VALVE_2POS)
 							if (!PRES_VALVE_3POS)
-								_fa4d_._f513_ = layer_to_comp_dict["CT_T_2_1"];
+								_fa4d_.CurrentSymbol = layer_to_comp_dict["CT_T_2_1"];
 							else
-								_fa4d_._f513_ = layer_to_comp_dict["CT_T_2_2"];
+								_fa4d_.CurrentSymbol = layer_to_comp_dict["CT_T_2_2"];
 					}
 				}
 				catch { }
@@ -160,8 +160,8 @@ namespace EvviVan
                     _fa50_.Checked = _fab3_.Checked = false;
                 _fa50_.Enabled = _fab3_.Enabled = _fa51_.Checked;
 
-                if (_fa4d_._f513_ == null) _fa4d_._f513_ = (FTComponent)_fa4d_._f25_[0];
-                if (_fa47_._f513_ == null) _fa47_._f513_ = (FTComponent)_fa47_._f25_[0];
+                if (_fa4d_.CurrentSymbol == null) _fa4d_.CurrentSymbol = (FTComponent)_fa4d_._f25_[0];
+                if (_fa47_.CurrentSymbol == null) _fa47_.CurrentSymbol = (FTComponent)_fa47_._f25_[0];
 
                 // update graphic symbol
                 _fa4d_.Setup();
@@ -183,7 +183,7 @@ namespace EvviVan
 			if (_f59_) return;
 
             c._f853_(circ.Components, remove_lost_connector_obects, _fa52_.Value, _fa52_.Maximum, _fa4f_.Checked, _fab2_.Checked, _fa4e_.Checked, _fa4b_.Checked, _fa4a_.Checked, _fa51_.Checked, _fa50_.Checked, _fab3_.Checked,
-                _fa4d_._f513_, _fa47_._f513_, _fa48_._f513_);
+                _fa4d_.CurrentSymbol, _fa47_.CurrentSymbol, _fa48_.CurrentSymbol);
             try
 			{
                 // cylinder movement
@@ -215,7 +215,7 @@ namespace EvviVan
 				_fa26_._f25_ = new ArrayList();
 				_fa26_._f25_.Add(null);
 
-				_fa1e_._f513_ = _fa1f_._f513_ = _fa27_._f513_ = _fa26_._f513_ = null;
+				_fa1e_.CurrentSymbol = _fa1f_.CurrentSymbol = _fa27_.CurrentSymbol = _fa26_.CurrentSymbol = null;
 				_fa1e_._f1f16_ = _fa1f_._f1f16_ = _fa27_._f1f16_ = _fa26_._f1f16_
 					= new CallBackDelegate(_f86f_);
 
@@ -240,8 +240,8 @@ namespace EvviVan
                 _fa2a_._f25_ = new ArrayList();
 				_fa2a_._f25_.Add(null);
 
-				_fa20_._f513_ = _fa25_._f513_ = _fa2b_._f513_ = null;
-                _fa21_._f513_ = _fa24_._f513_ = _fa2a_._f513_ = null;
+				_fa20_.CurrentSymbol = _fa25_.CurrentSymbol = _fa2b_.CurrentSymbol = null;
+                _fa21_.CurrentSymbol = _fa24_.CurrentSymbol = _fa2a_.CurrentSymbol = null;
 
 				_fa29_.Checked = _fa35_.Checked = _fa2d_.Checked = _fa37_.Checked = false;
 				_fa28_.Checked = _fa34_.Checked = _fa2c_.Checked = _fa36_.Checked = false;
@@ -312,22 +312,22 @@ namespace EvviVan
 						{
 							if (body_index == 1)
 							{
-								_fa1e_._f513_ = layer_to_comp_dict[item_gc.name];
+								_fa1e_.CurrentSymbol = layer_to_comp_dict[item_gc.name];
 								_fa32_.Checked = Math.Abs(item_gc.reference_x - JOINT_POS) < 2;
 							}
 							else if (body_index == 2)
 							{
-								_fa1f_._f513_ = layer_to_comp_dict[item_gc.name];
+								_fa1f_.CurrentSymbol = layer_to_comp_dict[item_gc.name];
 								_fa31_.Checked = Math.Abs(item_gc.reference_x - JOINT_POS) < 2;
 							}
 							else if (body_index == 3)
 							{
-								_fa27_._f513_ = layer_to_comp_dict[item_gc.name];
+								_fa27_.CurrentSymbol = layer_to_comp_dict[item_gc.name];
 								_fa30_.Checked = Math.Abs(item_gc.reference_x - JOINT_POS) < 2;
 							}
 							else if (body_index == 4)
 							{
-								_fa26_._f513_ = layer_to_comp_dict[item_gc.name];
+								_fa26_.CurrentSymbol = layer_to_comp_dict[item_gc.name];
 								_fa2f_.Checked = Math.Abs(item_gc.reference_x - JOINT_POS) < 2;
 							}
 
@@ -335,13 +335,13 @@ namespace EvviVan
 						}
 
 						else if (item_gc.name.StartsWith("AMANL"))
-							_fa20_._f513_ = layer_to_comp_dict[item_gc.name];
+							_fa20_.CurrentSymbol = layer_to_comp_dict[item_gc.name];
 
 						else if (item_gc.name.StartsWith("APNEUL") || item_gc.name.StartsWith("AEML") || item_gc.name.StartsWith("APNEUEML") || item_gc.name.StartsWith("AHYDL") || item_gc.name.StartsWith("AHYDEML"))
-							_fa25_._f513_ = layer_to_comp_dict[item_gc.name];
+							_fa25_.CurrentSymbol = layer_to_comp_dict[item_gc.name];
 						
 						else if (item_gc.name.StartsWith("AMECHL"))
-							_fa2b_._f513_ = layer_to_comp_dict[item_gc.name];
+							_fa2b_.CurrentSymbol = layer_to_comp_dict[item_gc.name];
 
 						else if (item_gc.name.StartsWith("SPL"))
 							_fa29_.Checked = true;
@@ -362,13 +362,13 @@ namespace EvviVan
                                 _fa39_.Checked = true;
 						}
 						else if (item_gc.name.StartsWith("AMANR"))
-							_fa21_._f513_ = layer_to_comp_dict[item_gc.name];
+							_fa21_.CurrentSymbol = layer_to_comp_dict[item_gc.name];
 
 						else if (item_gc.name.StartsWith("APNEUR") || item_gc.name.StartsWith("AEMR") || item_gc.name.StartsWith("APNEUEMR") || item_gc.name.StartsWith("AHYDR") || item_gc.name.StartsWith("AHYDEMR"))
-							_fa24_._f513_ = layer_to_comp_dict[item_gc.name];
+							_fa24_.CurrentSymbol = layer_to_comp_dict[item_gc.name];
 						
 						else if (item_gc.name.StartsWith("AMECHR"))
-							_fa2a_._f513_ = layer_to_comp_dict[item_gc.name];
+							_fa2a_.CurrentSymbol = layer_to_comp_dict[item_gc.name];
 
 						else if (item_gc.name.StartsWith("SPR"))
 							_fa28_.Checked = true;
@@ -399,22 +399,22 @@ namespace EvviVan
                         switch (pos_no_init)
                         {
                             case 1:
-                                _fa32_.Checked = _fa1e_._f513_ != null;
+                                _fa32_.Checked = _fa1e_.CurrentSymbol != null;
                                 break;
                             case 2:
-                                _fa31_.Checked = _fa1f_._f513_ != null;
+                                _fa31_.Checked = _fa1f_.CurrentSymbol != null;
                                 break;
                             case 3:
-                                _fa30_.Checked = _fa27_._f513_ != null;
+                                _fa30_.Checked = _fa27_.CurrentSymbol != null;
                                 break;
                             case 4:
-                                _fa2f_.Checked = _fa26_._f513_ != null;
+                                _fa2f_.Checked = _fa26_.CurrentSymbol != null;
                                 break;
                         }
                     }
                 }
 
-				if (_fa1e_._f513_ == null) _fa1e_._f513_ = (FTComponent)_fa1e_._f25_[0];
+				if (_fa1e_.CurrentSymbol == null) _fa1e_.CurrentSymbol = (FTComponent)_fa1e_._f25_[0];
                 _fa37_.Enabled = _fa2d_.Checked || _fa35_.Checked;
                 _fa36_.Enabled = _fa2c_.Checked || _fa34_.Checked;
 
@@ -425,11 +425,11 @@ namespace EvviVan
 				}
 				_fa3a_.Enabled = _f858_();
                 
-                _fa31_.Enabled = _fa1f_._f513_ != null;
-				_fa30_.Enabled = _fa27_._f513_ != null;
-                _fa2f_.Enabled = _fa26_._f513_ != null;
+                _fa31_.Enabled = _fa1f_.CurrentSymbol != null;
+				_fa30_.Enabled = _fa27_.CurrentSymbol != null;
+                _fa2f_.Enabled = _fa26_.CurrentSymbol != null;
 
-                if (_fa1e_._f513_ == null) _fa1e_._f513_ = (FTComponent)_fa1e_._f25_[0];
+                if (_fa1e_.CurrentSymbol == null) _fa1e_.CurrentSymbol = (FTComponent)_fa1e_._f25_[0];
 				
                 // update graphic symbol
                 _fa1e_.Setup();
@@ -458,9 +458,9 @@ namespace EvviVan
 			{
                 if (_fa2d_.Checked || _fa2c_.Checked)
                     return true;
-                if (_fa25_._f513_ != null && _fa25_._f513_._f2a57_)
+                if (_fa25_.CurrentSymbol != null && _fa25_.CurrentSymbol._f2a57_)
                     return true;
-                return _fa24_._f513_ != null && _fa24_._f513_._f2a57_;
+                return _fa24_.CurrentSymbol != null && _fa24_.CurrentSymbol._f2a57_;
 			}
 			catch
 			{
@@ -486,8 +486,8 @@ namespace EvviVan
 			c._f859_(circ.Components, pins,
                 remove_lost_connector_obects, _fa2d_.Checked, _fa2c_.Checked, _fa35_.Checked, _fa34_.Checked, _fa37_.Checked, _fa36_.Checked,
                 _fa3a_.Checked, _fa39_.Checked, _fa38_.Checked, _fa29_.Checked, _fa28_.Checked,
-                aux_a, aux_b, aux_d, aux_e, _fa20_._f513_, _fa21_._f513_, _fa25_._f513_, _fa24_._f513_, _fa2b_._f513_, _fa2a_._f513_,
-                _fa1e_._f513_, _fa1f_._f513_, _fa27_._f513_, _fa26_._f513_);
+                aux_a, aux_b, aux_d, aux_e, _fa20_.CurrentSymbol, _fa21_.CurrentSymbol, _fa25_.CurrentSymbol, _fa24_.CurrentSymbol, _fa2b_.CurrentSymbol, _fa2a_.CurrentSymbol,
+                _fa1e_.CurrentSymbol, _fa1f_.CurrentSymbol, _fa27_.CurrentSymbol, _fa26_.CurrentSymbol);
         }
 
 		/// <summary>
@@ -558,25 +558,25 @@ namespace EvviVan
 		/// Actualiza los símbolos dependiendo de las características
 		/// </summary>
 		/// <param name="body">Referencia grafica</param>
-		private void _f86f_(_c207_ body)
+		private void _f86f_(SymbolsCombo body)
 		{
             if (ReferenceEquals(body, _fa1f_))
             {
-                if(body._f513_ == null)
+                if(body.CurrentSymbol == null)
                     _fa31_.Checked = false;
-                _fa31_.Enabled = _fa1f_._f513_ != null;
+                _fa31_.Enabled = _fa1f_.CurrentSymbol != null;
             }
             else if (ReferenceEquals(body, _fa27_))
             {
-                if (body._f513_ == null)
+                if (body.CurrentSymbol == null)
                     _fa30_.Checked = false;
-                _fa30_.Enabled = _fa27_._f513_ != null;
+                _fa30_.Enabled = _fa27_.CurrentSymbol != null;
             }
             else if (ReferenceEquals(body, _fa26_))
 			{
-                if (body._f513_ == null)
+                if (body.CurrentSymbol == null)
                     _fa2f_.Checked = false;
-                _fa2f_.Enabled = _fa26_._f513_ != null;
+                _fa2f_.Enabled = _fa26_.CurrentSymbol != null;
             }
 
             if (!_fa31_.Checked && !_fa30_.Checked && !_fa2f_.Checked)
@@ -590,7 +590,7 @@ namespace EvviVan
 		/// Actualiza los símbolos dependiendo de las características
 		/// </summary>
 		/// <param name="body">Referencia grafica</param>
-		private void _f870_(_c207_ body)
+		private void _f870_(SymbolsCombo body)
 		{
 			// actualizar dibujo y objeto
 			_f86e_();

@@ -51,7 +51,7 @@ namespace EvviVan
         private int _f824_;
         private int _f825_;
         private bool _f828_;
-        private ManageDataBase._c98_ _f829_;
+        private ManageDataBase.ManageDataBaseDialog _f829_;
         private GalriVia.FTCircuit _f56_;
         private long _f990_;
         private int _f76_;
@@ -128,20 +128,20 @@ namespace EvviVan
         private CheckBox _f6a5_;
         private TabPage _fa1c_;
         private GroupBox _fa1d_;
-        private SymCtrl._c207_ _fa1e_;
-        private SymCtrl._c207_ _fa1f_;
-        private SymCtrl._c207_ _fa20_;
-        private SymCtrl._c207_ _fa21_;
+        private SymCtrl.SymbolsCombo _fa1e_;
+        private SymCtrl.SymbolsCombo _fa1f_;
+        private SymCtrl.SymbolsCombo _fa20_;
+        private SymCtrl.SymbolsCombo _fa21_;
         private GroupBox _fa22_;
         private GroupBox _fa23_;
-        private SymCtrl._c207_ _fa24_;
-        private SymCtrl._c207_ _fa25_;
-        private SymCtrl._c207_ _fa26_;
-        private SymCtrl._c207_ _fa27_;
+        private SymCtrl.SymbolsCombo _fa24_;
+        private SymCtrl.SymbolsCombo _fa25_;
+        private SymCtrl.SymbolsCombo _fa26_;
+        private SymCtrl.SymbolsCombo _fa27_;
         private CheckBox _fa28_;
         private CheckBox _fa29_;
-        private SymCtrl._c207_ _fa2a_;
-        private SymCtrl._c207_ _fa2b_;
+        private SymCtrl.SymbolsCombo _fa2a_;
+        private SymCtrl.SymbolsCombo _fa2b_;
         private CheckBox _fa2c_;
         private CheckBox _fa2d_;
         private GroupBox _fa2e_;
@@ -169,13 +169,13 @@ namespace EvviVan
         private GroupBox _fa44_;
         private GroupBox _fa45_;
         private GroupBox _fa46_;
-        private SymCtrl._c207_ _fa47_;
-        private SymCtrl._c207_ _fa48_;
+        private SymCtrl.SymbolsCombo _fa47_;
+        private SymCtrl.SymbolsCombo _fa48_;
         private GroupBox _fa49_;
         private CheckBox _fa4a_;
         private CheckBox _fa4b_;
         private GroupBox _fa4c_;
-        private SymCtrl._c207_ _fa4d_;
+        private SymCtrl.SymbolsCombo _fa4d_;
         private RadioButton _fa4e_;
         private RadioButton _fa4f_;
         private CheckBox _fa50_;
@@ -249,11 +249,11 @@ namespace EvviVan
         private CheckBox _f69a_;
         private Button _f689_;
         private CheckBox _f6a2_;
-        private LineCtrls._c201_ _f694_;
-        private LineCtrls._c201_ _f68e_;
-        private LineCtrls._c203_ _f68b_;
+        private LineCtrls.CapSelector _f694_;
+        private LineCtrls.CapSelector _f68e_;
+        private LineCtrls.WidthSelector _f68b_;
         private LineCtrls.LineStyleControl _f693_;
-        private LineCtrls._c200_ _fa77_;
+        private LineCtrls.ColorPicker _fa77_;
         private GroupBox _fa78_;
         private TextBox _f69c_;
         private Label _fa79_;
@@ -288,12 +288,12 @@ namespace EvviVan
         private TabPage _fa85_;
         private DataGridViewComboBoxColumn _fa86_;
         private DataGridViewComboBoxColumn _fa87_;
-        private LabelCtrl._c208_ _fa88_;
-        private LabelCtrl._c208_ _fa89_;
-        private LabelCtrl._c208_ _fa8a_;
-        private LabelCtrl._c208_ _fa8b_;
-        private LabelCtrl._c208_ _fa8c_;
-        private LabelCtrl._c208_ _fa8d_;
+        private LabelCtrl.LabelControl _fa88_;
+        private LabelCtrl.LabelControl _fa89_;
+        private LabelCtrl.LabelControl _fa8a_;
+        private LabelCtrl.LabelControl _fa8b_;
+        private LabelCtrl.LabelControl _fa8c_;
+        private LabelCtrl.LabelControl _fa8d_;
         private Panel _fa8e_;
         private Label _fa8f_;
         private Button _fa90_;
@@ -308,7 +308,7 @@ namespace EvviVan
         private ToolStripSeparator toolStripSeparator8;
         private ToolStripButton toolStripButton8;
         private ToolStripButton toolStripButton9;
-        private LineCtrls._c200_ _f6b9_;
+        private LineCtrls.ColorPicker _f6b9_;
         private Label _f642_;
         private TabPage _fa94_;
         private ConnectionStylePicker _f6aa_;
@@ -424,7 +424,7 @@ namespace EvviVan
         /// in its list when it opens, and activated_tab chooses the page shown first. ic and is_id
         /// are optional and default to null and 0.
         /// </summary>
-        public ComponentPropertiesDialog(GalriVia.FTCircuit ref_circ, long id, GalriVia.ComponentLibrary.ComponentClass cls, GalriVia.ComponentLibrary kb, ApplicationWindow parent_wnd, LibraryWindow parent_lib_wnd, GalriVia._cec_._sd_[] dlangs, ComponentPropertiesDialog.StartTab activated_tab, ManageDataBase._c98_ Dlg, GalriVia.FTCircuit ic = null, long is_id = 0L)
+        public ComponentPropertiesDialog(GalriVia.FTCircuit ref_circ, long id, GalriVia.ComponentLibrary.ComponentClass cls, GalriVia.ComponentLibrary kb, ApplicationWindow parent_wnd, LibraryWindow parent_lib_wnd, GalriVia._cec_._sd_[] dlangs, ComponentPropertiesDialog.StartTab activated_tab, ManageDataBase.ManageDataBaseDialog Dlg, GalriVia.FTCircuit ic = null, long is_id = 0L)
         {
             // The designer controls have to exist before the try block, because the block below
             // changes their properties.
@@ -435,7 +435,7 @@ namespace EvviVan
             try
             {
                 GalriVia.SharedResources.ReplaceHelpButton(this, _f29_, new CancelEventHandler(_f9e0_));
-                _f68b_._f39e9_ = GalriVia.SharedResources.thickness_list();
+                _f68b_.Widths = GalriVia.SharedResources.thickness_list();
 
                 _f3c_       = parent_wnd;
                 circ        = ref_circ;

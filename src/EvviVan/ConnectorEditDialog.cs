@@ -148,16 +148,16 @@ namespace EvviVan
                     }
                     // A connector already flagged open preselects the open entry. A placed
                     // terminator found next can still override it.
-                    if (conn._f2b05_) symbolSelector._f513_ = terminating_open;
+                    if (conn._f2b05_) symbolSelector.CurrentSymbol = terminating_open;
                     GalriVia.FTComponent conn_comp = conn._f2b14_(circ.Components);
                     if (conn_comp != null)
                     {
-                        if (GalriVia.FTCompare._f2fd2_(terminating, conn_comp)) symbolSelector._f513_ = terminating;
-                        else if (terminating_closed != null && GalriVia.FTCompare._f2fd2_(terminating_closed, conn_comp)) symbolSelector._f513_ = terminating_closed;
-                        else if (terminating_closed_wopin != null && GalriVia.FTCompare._f2fd2_(terminating_closed_wopin, conn_comp)) symbolSelector._f513_ = terminating_closed;
-                        else if (silencer != null && GalriVia.FTCompare._f2fd2_(silencer, conn_comp)) symbolSelector._f513_ = silencer;
-                        else if (source != null && GalriVia.FTCompare._f2fd2_(source, conn_comp)) symbolSelector._f513_ = source;
-                        else if (sink != null && GalriVia.FTCompare._f2fd2_(sink, conn_comp)) symbolSelector._f513_ = sink;
+                        if (GalriVia.FTCompare._f2fd2_(terminating, conn_comp)) symbolSelector.CurrentSymbol = terminating;
+                        else if (terminating_closed != null && GalriVia.FTCompare._f2fd2_(terminating_closed, conn_comp)) symbolSelector.CurrentSymbol = terminating_closed;
+                        else if (terminating_closed_wopin != null && GalriVia.FTCompare._f2fd2_(terminating_closed_wopin, conn_comp)) symbolSelector.CurrentSymbol = terminating_closed;
+                        else if (silencer != null && GalriVia.FTCompare._f2fd2_(silencer, conn_comp)) symbolSelector.CurrentSymbol = silencer;
+                        else if (source != null && GalriVia.FTCompare._f2fd2_(source, conn_comp)) symbolSelector.CurrentSymbol = source;
+                        else if (sink != null && GalriVia.FTCompare._f2fd2_(sink, conn_comp)) symbolSelector.CurrentSymbol = sink;
                         buttonProperties.Enabled = true;
                     }
                     // Rotation is applied to the prototypes before the radio buttons are set, and
@@ -180,7 +180,7 @@ namespace EvviVan
                     radioButtonRight.Checked = (conn_pos == GalriVia.FTConnector.Pos.Right);
                     radioButtonTop.Checked = (conn_pos == GalriVia.FTConnector.Pos.Top);
                     radioButtonBottom.Checked = (conn_pos == GalriVia.FTConnector.Pos.Bottom);
-                    // The callback is attached only after the preselection, so setting _f513_
+                    // The callback is attached only after the preselection, so setting CurrentSymbol
                     // above does not run SymbolSelector_Changed.
                     symbolSelector._f1f16_ = new SymCtrl.CallBackDelegate(SymbolSelector_Changed);
                 }
@@ -250,11 +250,11 @@ namespace EvviVan
         /// Properties applies only to a real terminator type. The open entry, the NA placeholder
         /// and unknown entries disable it.
         /// </summary>
-        private void SymbolSelector_Changed(SymCtrl._c207_ body)
+        private void SymbolSelector_Changed(SymCtrl.SymbolsCombo body)
         {
             try
             {
-                GalriVia.FTComponent comp = symbolSelector._f513_;
+                GalriVia.FTComponent comp = symbolSelector.CurrentSymbol;
                 if (comp != null && TermType.ContainsKey(comp))
                     if (TermType[comp] == GalriVia.FTConnector._f2b03_._e194_) buttonProperties.Enabled = false;
                     else buttonProperties.Enabled = true;
@@ -363,16 +363,16 @@ namespace EvviVan
 
                 // A clone is inserted, so the selector prototypes stay out of the circuit and can
                 // be reused on later applies.
-                GalriVia.FTComponent term_comp = (symbolSelector._f513_ != null) ? symbolSelector._f513_.Clone(true, true, true) : null;
+                GalriVia.FTComponent term_comp = (symbolSelector.CurrentSymbol != null) ? symbolSelector.CurrentSymbol.Clone(true, true, true) : null;
                 if (term_comp != null)
                 {
 					// For the closed terminator the pin-less variant from Term_wo_Pin is inserted
 					// instead of the displayed one, so the circuit receives that variant while the
 					// selector keeps showing the pinned symbol.
-					if (Term_wo_Pin.ContainsKey(symbolSelector._f513_)) term_comp = Term_wo_Pin[symbolSelector._f513_].Clone(true, true, true);
+					if (Term_wo_Pin.ContainsKey(symbolSelector.CurrentSymbol)) term_comp = Term_wo_Pin[symbolSelector.CurrentSymbol].Clone(true, true, true);
 					// Choosing anything other than the open entry clears the connector's open
 					// state first.
-					if (conn._f2b05_ &&  (!TermType.ContainsKey(symbolSelector._f513_) || TermType[symbolSelector._f513_] != GalriVia.FTConnector._f2b03_._e194_)) conn._f2aff_();
+					if (conn._f2b05_ &&  (!TermType.ContainsKey(symbolSelector.CurrentSymbol) || TermType[symbolSelector.CurrentSymbol] != GalriVia.FTConnector._f2b03_._e194_)) conn._f2aff_();
                     GalriVia.FTComponent lastcomp = conn._f2b14_(circ.Components);
                     // Nothing changes when the chosen symbol equals the placed one, so the
                     // existing instance keeps its position and data.
@@ -413,7 +413,7 @@ namespace EvviVan
                             term_comp._f2a6e_ = lastcomp._f2a6e_;
                             term_comp.designation = lastcomp.designation;
                         }
-						if (TermType.ContainsKey(symbolSelector._f513_) && TermType[symbolSelector._f513_] == GalriVia.FTConnector._f2b03_._e194_)
+						if (TermType.ContainsKey(symbolSelector.CurrentSymbol) && TermType[symbolSelector.CurrentSymbol] == GalriVia.FTConnector._f2b03_._e194_)
                         {
                             // The open entry places no component: the connector is marked None and
                             // set open instead.
@@ -423,7 +423,7 @@ namespace EvviVan
                         else if (term_comp._f26ad_ != GalriVia.FTObject.ObjectType.NA)
                         {
                             GalriVia.FTCircuit._f247e_(circ.Components, circ._f1dc5_, null);
-                            if (TermType.ContainsKey(symbolSelector._f513_)) conn._f2b04_ = TermType[symbolSelector._f513_];
+                            if (TermType.ContainsKey(symbolSelector.CurrentSymbol)) conn._f2b04_ = TermType[symbolSelector.CurrentSymbol];
                             else conn._f2b04_ = GalriVia.FTConnector._f2b03_._e18f_;
                             // Bottom is the default when no direction button is checked. _f2af8_
                             // may adjust the chosen side before placement.
@@ -620,10 +620,10 @@ namespace EvviVan
             this.ButtonOK = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.textBoxDesignation = new System.Windows.Forms.TextBox();
-            this.symbolSelector = new SymCtrl._c207_();
+            this.symbolSelector = new SymCtrl.SymbolsCombo();
             this.checkBoxShowDesignation = new System.Windows.Forms.CheckBox();
             this._f29_ = new System.Windows.Forms.Button();
-            this.labelControl = new LabelCtrl._c208_();
+            this.labelControl = new LabelCtrl.LabelControl();
             this.groupBoxTerminator = new System.Windows.Forms.GroupBox();
             this.radioButtonBottom = new System.Windows.Forms.RadioButton();
             this.radioButtonLeft = new System.Windows.Forms.RadioButton();
@@ -698,7 +698,7 @@ namespace EvviVan
             // 
             this.symbolSelector.Location = new System.Drawing.Point(68, 37);
             this.symbolSelector.Name = "symbolSelector";
-            this.symbolSelector._f513_ = null;
+            this.symbolSelector.CurrentSymbol = null;
             this.symbolSelector.Size = new System.Drawing.Size(68, 38);
             this.symbolSelector.TabIndex = 0;
             // 
@@ -915,10 +915,10 @@ namespace EvviVan
         public System.Windows.Forms.Button ButtonOK;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.TextBox textBoxDesignation;
-        private SymCtrl._c207_ symbolSelector;
+        private SymCtrl.SymbolsCombo symbolSelector;
         private System.Windows.Forms.CheckBox checkBoxShowDesignation;
         public System.Windows.Forms.Button _f29_;
-        private LabelCtrl._c208_ labelControl;
+        private LabelCtrl.LabelControl labelControl;
         private System.Windows.Forms.GroupBox groupBoxTerminator;
         public System.Windows.Forms.CheckBox _fad4_;
         private System.Windows.Forms.TextBox textBoxDescription;

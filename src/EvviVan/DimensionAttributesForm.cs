@@ -37,9 +37,9 @@ namespace EvviVan
 		private System.Windows.Forms.Label labelLayer;
 		private System.Windows.Forms.Label labelLineStyle;
 		private System.Windows.Forms.Label labelLineWidth;
-		private LineCtrls._c200_ lineColor;
+		private LineCtrls.ColorPicker lineColor;
 		private LineCtrls.LineStyleControl lineStyle;
-		private LineCtrls._c203_ lineWidth;
+		private LineCtrls.WidthSelector lineWidth;
 		private System.Windows.Forms.GroupBox groupBox1;
 		private System.Windows.Forms.CheckBox checkBoxOverrideColor;
 
@@ -70,7 +70,7 @@ namespace EvviVan
 			
 			try
 			{
-				lineWidth._f39e9_ = SharedResources.thickness_list();
+				lineWidth.Widths = SharedResources.thickness_list();
 
 				callback = f;
 				
@@ -100,7 +100,7 @@ namespace EvviVan
 		{
             // This lets the colour control set hold, which stops Activated and Apply from
             // reloading the fields.
-            lineColor._f39d0_ = new LineCtrls.ActivateCallBackDelegate(Hold);
+            lineColor.ActivateCallBack = new LineCtrls.ActivateCallBackDelegate(Hold);
 		}
 
 		private void PopulateLayerList(FTComponent c) 
@@ -587,9 +587,9 @@ namespace EvviVan
 			this.labelLayer = new System.Windows.Forms.Label();
 			this.labelLineStyle = new System.Windows.Forms.Label();
 			this.labelLineWidth = new System.Windows.Forms.Label();
-			this.lineColor = new LineCtrls._c200_();
+			this.lineColor = new LineCtrls.ColorPicker();
 			this.lineStyle = new LineCtrls.LineStyleControl();
-			this.lineWidth = new LineCtrls._c203_();
+			this.lineWidth = new LineCtrls.WidthSelector();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.checkBoxOverrideColor = new System.Windows.Forms.CheckBox();
 			((System.ComponentModel.ISupportInitialize)(this.nudDecimals)).BeginInit();

@@ -700,9 +700,9 @@ namespace EvviVan
                     if (_f9e6_.TabPages.Contains(_fa85_))
                     {
                         foreach (Control ctrl in _fa8e_.Controls)
-                            if (ctrl is LabelCtrl._c208_)
+                            if (ctrl is LabelCtrl.LabelControl)
                             {
-                                LabelCtrl._c208_ conn_label = (LabelCtrl._c208_)ctrl;
+                                LabelCtrl.LabelControl conn_label = (LabelCtrl.LabelControl)ctrl;
                                 if (conn_label.Focused) MarkConnector(c, preview_comp, conn_label.curr_con_id);
                             }
                     }
@@ -810,11 +810,11 @@ namespace EvviVan
             catch { }
         }
 
-        void _f849_(SymCtrl._c207_ body)
+        void _f849_(SymCtrl.SymbolsCombo body)
         {
             if (body == _fa4d_)
             {
-                FTComponent body_comp = _fa4d_._f513_;
+                FTComponent body_comp = _fa4d_.CurrentSymbol;
                 if (body_comp != null && body_comp.GraphProps.Layers != null && body_comp.GraphProps.Layers.Length > 0)
                 {
                     String layer_name = body_comp.GraphProps.Layers[0].name;
@@ -823,14 +823,14 @@ namespace EvviVan
                     // if nothing is set.
                     if (layer_name.EndsWith("0"))
                     {
-                        _fa48_._f513_ = null;
+                        _fa48_.CurrentSymbol = null;
                         _fa48_.Enabled = false;
                     }
                     else
                     {
                         _fa48_.Enabled = true;
-                        if (_fa48_._f513_ == null)
-                            _fa48_._f513_ = (FTComponent)_fa48_._f25_[0];
+                        if (_fa48_.CurrentSymbol == null)
+                            _fa48_.CurrentSymbol = (FTComponent)_fa48_._f25_[0];
                     }
                 }
             }

@@ -52,7 +52,7 @@ namespace EvviVan
         private System.Windows.Forms.CheckedListBox circuitListBox;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.GroupBox previewGroupBox;
-        private LineCtrls._c200_ linkColorControl;
+        private LineCtrls.ColorPicker linkColorControl;
         private System.Windows.Forms.CheckBox exportLinksCheckBox;
         private System.Windows.Forms.GroupBox linksGroupBox;
         private System.Windows.Forms.CheckBox overrideColorCheckBox;
@@ -125,7 +125,7 @@ namespace EvviVan
             this.circuitListBox = new System.Windows.Forms.CheckedListBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.previewGroupBox = new System.Windows.Forms.GroupBox();
-            this.linkColorControl = new LineCtrls._c200_();
+            this.linkColorControl = new LineCtrls.ColorPicker();
             this.exportLinksCheckBox = new System.Windows.Forms.CheckBox();
             this.linksGroupBox = new System.Windows.Forms.GroupBox();
             this.overrideColorCheckBox = new System.Windows.Forms.CheckBox();

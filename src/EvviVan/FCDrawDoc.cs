@@ -114,7 +114,7 @@ namespace EvviVan
 		Cursor _f2fd_;		// temporary to determine if cursor is a pointing Hand -> pointer is above a component
 		public int _f2ea_=1;	// page number of this drawing canvas
 		bool use_cached_bitmaps;			// true if caches bitmaps are used - highly increases speed if true
-		public PartsListCtrl._c205_ PartsListControl;
+		public PartsListCtrl.PartsListControl PartsListControl;
 
 		bool pan_mode=false; // Pan Mode (true) or Select Mode (false)
 		PointD page_offset=new PointD(0,0);	// custom offset used to adjust drawing points for doc by a page canvas move offset

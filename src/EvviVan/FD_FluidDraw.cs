@@ -540,7 +540,7 @@ namespace EvviVan
                 // The lookup is reopened when none exists or when the database file is missing.
                 if (Ident == null || !File.Exists(dbPath)) Ident = new FTIdent.IdentSql(dbPath, "ZalleviaSymbols", false);
                 string symbols
-                    = Ident._f3b17_(identCode);
+                    = Ident.GetSymbols(identCode);
                 if (symbols != null && symbols.Length > 0) {
                     return true;
                 }
@@ -574,9 +574,9 @@ namespace EvviVan
                     {
                         string db_path = Path.Combine(SharedResources._f1fc2_,"X_VARIANTS2D.db");
                         if (_f795_ == null || !File.Exists(db_path)) _f795_ = new FTIdent.IdentSql(db_path, "ZalleviaSymbols2D", false);
-                        string symbol_list2D = _f795_._f3b17_(identCode, domain);
+                        string symbol_list2D = _f795_.GetSymbols(identCode, domain);
                         if (symbol_list2D != null && symbol_list2D.Length > 0) { 
-                            string tos = _f795_._f3b19_();
+                            string tos = _f795_.GetLastTypeOfSymbol();
                             FTCircuit.ComponentList<FTComponent> result = assemble_sym(symbol_list2D, set_used_layer_debug, show_message, out warnings);
                             if (result != null) { FTCircuit._f212f_(result, zoom); return result; }
                         }
@@ -586,10 +586,10 @@ namespace EvviVan
                         string dbPath = Path.Combine(SharedResources._f1fc2_, "X_VARIANTS.db");
                         if (Ident == null || !File.Exists(dbPath)) Ident = new FTIdent.IdentSql(dbPath, "ZalleviaSymbols", false);
                         string symbol_list
-                            = Ident._f3b17_(identCode);
+                            = Ident.GetSymbols(identCode);
                         if (symbol_list != null && symbol_list.Length > 0)
                         {
-                            string tos = Ident._f3b19_();
+                            string tos = Ident.GetLastTypeOfSymbol();
                             FTCircuit.ComponentList<FTComponent> result = assemble_sym(symbol_list, set_used_layer_debug, show_message, out warnings);
                             if (result != null)
                             {

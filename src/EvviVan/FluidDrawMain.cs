@@ -683,7 +683,7 @@ public partial class ApplicationWindow : Form
 
 
     LibraryTabs = new LibraryTabOptions(null);
-    _f11e5_ = new ManageDataBase._c8b_(null, null, null, null, null, null);
+    _f11e5_ = new ManageDataBase.DataBaseOptions(null, null, null, null, null, null);
 
 
     _f10df_ = new Hashtable();

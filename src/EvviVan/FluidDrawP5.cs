@@ -46,7 +46,7 @@ namespace EvviVan
         {
             // Each custom database path is paired with a ".lib" file of the same name, which is
             // loaded only if it exists and is not loaded already.
-            foreach (string st in _f11e5_._f11e1_)
+            foreach (string st in _f11e5_.DataBaseFiles)
             {
                 string fn = System.IO.Path.ChangeExtension(st, ".lib");
                 if (System.IO.File.Exists(fn) && ComponentLibraryWindow._f72d_(fn) == null)
@@ -61,11 +61,11 @@ namespace EvviVan
                 // The menu stays empty when the custom product database feature is not available.
                 if (!SharedResources._f24ff_(SharedResources._f24f9_.CustomProductDataBase))
                     return;
-                if (_f11e5_ != null && _f11e5_._f11e1_ != null && _f11e5_._f11e1_.Count > 0)
+                if (_f11e5_ != null && _f11e5_.DataBaseFiles != null && _f11e5_.DataBaseFiles.Count > 0)
                 {
-                    System.Windows.Forms.ToolStripItem[] tsi_arr = new System.Windows.Forms.ToolStripItem[_f11e5_._f11e1_.Count];
+                    System.Windows.Forms.ToolStripItem[] tsi_arr = new System.Windows.Forms.ToolStripItem[_f11e5_.DataBaseFiles.Count];
                     int i_it = 0;
-                    foreach (string st in _f11e5_._f11e1_)
+                    foreach (string st in _f11e5_.DataBaseFiles)
                     {
                         System.Windows.Forms.ToolStripMenuItem mi = new System.Windows.Forms.ToolStripMenuItem();
                         mi.Text = System.IO.Path.GetFileNameWithoutExtension(st) + "...";

@@ -65,7 +65,7 @@ namespace EvviVan
             GalriVia.SharedResources.ReplaceHelpButton(this, buttonHelp, new System.ComponentModel.CancelEventHandler(FluidPropertyDlg_HelpButtonClicked));
             // The thickness list must be assigned before Load sets any thickness value on the
             // control.
-            lineThicknessControl._f39e9_ = GalriVia.SharedResources.thickness_list();
+            lineThicknessControl.Widths = GalriVia.SharedResources.thickness_list();
             parentWnd = parent_wnd;
             circ = ref_circ;
             prj = parentWnd._f7d5_(circ);

@@ -355,14 +355,14 @@ namespace EvviVan
             // otherwise nothing happens.
             if (c.GraphProps.text_box != null && c.GraphProps.text_box.PartsListSettings != null)
             {           
-                ManageDataBase._c98_ manDB= null;
+                ManageDataBase.ManageDataBaseDialog manDB= null;
 
                 SharedResources.AdditionalAttributesInfo aa = SharedResources.LibraryDatabasePath(circ, _f7d5_(circ));
                 string path = aa != null ? aa._path : null;
-                manDB = new ManageDataBase._c98_(_f808_, _f11e5_, GetInitialDirectory, RememberLastFile, ComponentLibraryWindow._f71b_, ComponentLibraryWindow._f72d_, ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, path, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+                manDB = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, GetInitialDirectory, RememberLastFile, ComponentLibraryWindow._f71b_, ComponentLibraryWindow._f72d_, ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, path, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
                 
 
-                PartsListCtrl._c205_ plistForm = new PartsListCtrl._c205_(CheckCurrentMenuCommands, InvalidateAllViews, ShowPartsListProperties, ExportPartsList, ShowCircuitView, ResetAllPartsLists, AddRequiredShoppingBasketAttribs, SetChangedFlag, _f10a6_, c.ID, _f10ad_, manDB);
+                PartsListCtrl.PartsListControl plistForm = new PartsListCtrl.PartsListControl(CheckCurrentMenuCommands, InvalidateAllViews, ShowPartsListProperties, ExportPartsList, ShowCircuitView, ResetAllPartsLists, AddRequiredShoppingBasketAttribs, SetChangedFlag, _f10a6_, c.ID, _f10ad_, manDB);
                 PartsListView plv = new PartsListView(this, circ, c.ID, plistForm);
                 List<GalriVia.DxfImport.DKIDBAttribute> require_attribs = null;
                 GalriVia.SharedResources.AdditionalAttributesInfo aa2 = null;
@@ -635,11 +635,11 @@ namespace EvviVan
                 circ._f21be_();
                 circ.SetAsIsMode(true);
 
-                ManageDataBase._c98_ manDB = null;
+                ManageDataBase.ManageDataBaseDialog manDB = null;
 
                 SharedResources.AdditionalAttributesInfo aa = SharedResources.LibraryDatabasePath(circ, prj);
                 string path = aa != null ? aa._path : null;
-                manDB = new ManageDataBase._c98_(_f808_, _f11e5_, GetInitialDirectory, RememberLastFile, ComponentLibraryWindow._f71b_, ComponentLibraryWindow._f72d_, ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, path, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
+                manDB = new ManageDataBase.ManageDataBaseDialog(_f808_, _f11e5_, GetInitialDirectory, RememberLastFile, ComponentLibraryWindow._f71b_, ComponentLibraryWindow._f72d_, ComponentLibraryWindow._f719_, CurrentProject, true, _f80c_, path, _f10a6_, _f10a8_, circ, SharedSettings._f114f_, ComponentLibraryWindow._f6ca_, SharedSettings._f115d_, SharedSettings._f1172_, SharedSettings._f1171_, SharedSettings._f116f_, SharedSettings._f1170_);
 
                 ValdeVan.EvviVan.Table.Controls.EditTableDialog frm;
                 string dbpath1 = ActiveSheet.Circuit.get_pathname_without_ext(prj);

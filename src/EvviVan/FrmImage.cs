@@ -110,11 +110,11 @@ namespace EvviVan
 
                 try
                 {
-                    if (ParentWnd._f11e5_ != null && ParentWnd._f11e5_._f11e1_ != null && ParentWnd._f11e5_._f11e1_.Count > 0)
+                    if (ParentWnd._f11e5_ != null && ParentWnd._f11e5_.DataBaseFiles != null && ParentWnd._f11e5_.DataBaseFiles.Count > 0)
                     {
-                        ToolStripItem[] userdb_menu_array = new ToolStripItem[ParentWnd._f11e5_._f11e1_.Count];
+                        ToolStripItem[] userdb_menu_array = new ToolStripItem[ParentWnd._f11e5_.DataBaseFiles.Count];
                         int udb_index = 0;
-                        foreach (string s in ParentWnd._f11e5_._f11e1_)
+                        foreach (string s in ParentWnd._f11e5_.DataBaseFiles)
                         {
                             ToolStripMenuItem mi = new ToolStripMenuItem();
                             mi.Text = Path.GetFileNameWithoutExtension(s) + "...";

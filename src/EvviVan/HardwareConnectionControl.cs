@@ -135,9 +135,9 @@ namespace EvviVan {
 
         private System.ComponentModel.IContainer components;
         
-        private LineCtrls._c200_ connectedColorPicker;
+        private LineCtrls.ColorPicker connectedColorPicker;
         
-        private LineCtrls._c200_ disconnectedColorPicker;
+        private LineCtrls.ColorPicker disconnectedColorPicker;
         
         private System.Windows.Forms.ComboBox comPortComboBox;
         
@@ -338,8 +338,8 @@ namespace EvviVan {
             }
             
             // The same callback is given to both colour pickers and kept in LockDialogOPC.
-            this.connectedColorPicker._f39d0_ = activateCallback;
-            this.disconnectedColorPicker._f39d0_ = activateCallback;
+            this.connectedColorPicker.ActivateCallBack = activateCallback;
+            this.disconnectedColorPicker.ActivateCallBack = activateCallback;
             LockDialogOPC = activateCallback;
             // The main window reference is stored as passed. No null check is made.
             mainWindow = mwnd;
@@ -678,8 +678,8 @@ namespace EvviVan {
             this.connectorColorGroupBox = new System.Windows.Forms.GroupBox();
             this.noConnectionLabel = new System.Windows.Forms.Label();
             this.connectionEstablishedLabel = new System.Windows.Forms.Label();
-            this.disconnectedColorPicker = new LineCtrls._c200_();
-            this.connectedColorPicker = new LineCtrls._c200_();
+            this.disconnectedColorPicker = new LineCtrls.ColorPicker();
+            this.connectedColorPicker = new LineCtrls.ColorPicker();
             this.opcPortsTabControl = new System.Windows.Forms.TabControl();
             this.opcPort1Page = new System.Windows.Forms.TabPage();
             this.opcItemLabel1 = new System.Windows.Forms.Label();

@@ -188,8 +188,8 @@ namespace EvviVan
         private FTTreeNode _f739_;
         private FTTreeNode _f740_;
 
-        private _c215_ Ident;
-        private _c215_ _f795_;
+        private IdentDatabase Ident;
+        private IdentDatabase _f795_;
 
         public void _f7a_(Object state, EventArgs myEventArgs)
         {

@@ -31,7 +31,7 @@ namespace EvviVan
     private FS5PropertyControlManual.PropertyTable dynamicPropertyTable;
     private FS5PropertyControlManual.PropertyTable errorModelPropertyTable;
     private int propertyTableIndex;
-    private ManageDataBase._c98_ databaseDialog;
+    private ManageDataBase.ManageDataBaseDialog databaseDialog;
     private LinePropertiesDialog.StartTab tab;
     private bool hasTranslationTable;
     private List<TabPage> visibleTabPages = new List<TabPage>();
@@ -41,12 +41,12 @@ namespace EvviVan
     private IContainer components;
     private ComboBox comboBoxLayer;
     private Label label3;
-    private LineCtrls._c200_ colorControl;
+    private LineCtrls.ColorPicker colorControl;
     private Label label1;
     private LineCtrls.LineStyleControl lineStyleControl;
     private Label label2;
     private Label labelLineWidth;
-    private LineCtrls._c203_ thicknessControl;
+    private LineCtrls.WidthSelector thicknessControl;
     public Button ButtonApply;
     public Button ButtonCancel;
     public Button ButtonOK;
@@ -130,8 +130,8 @@ namespace EvviVan
     private DataGridViewComboBoxColumn columnErrorUnit;
     private DataGridViewCheckBoxColumn columnErrorDisplay;
     private DataGridViewTextBoxColumn columnErrorVariable;
-    private LineCtrls._c201_ endCapControl;
-    private LineCtrls._c201_ startCapControl;
+    private LineCtrls.CapSelector endCapControl;
+    private LineCtrls.CapSelector startCapControl;
     private Label labelEndCap;
     private Label labelStartCap;
     protected override void Dispose(bool disposing)
@@ -150,11 +150,11 @@ namespace EvviVan
       foreach (TabPage page in removedTabPages)
         page.Dispose();
     }
-    public LinePropertiesDialog(GalriVia.FTCircuit ref_circ, long id, GalriVia.ComponentLibrary.ComponentClass cls, ApplicationWindow parent_wnd, LinePropertiesDialog.StartTab activated_tab, ManageDataBase._c98_ Dlg)
+    public LinePropertiesDialog(GalriVia.FTCircuit ref_circ, long id, GalriVia.ComponentLibrary.ComponentClass cls, ApplicationWindow parent_wnd, LinePropertiesDialog.StartTab activated_tab, ManageDataBase.ManageDataBaseDialog Dlg)
     {
       InitializeComponent();
       GalriVia.SharedResources.ReplaceHelpButton(this, _f29_, new CancelEventHandler(Form_HelpButtonClicked));
-      thicknessControl._f39e9_ = GalriVia.SharedResources.thickness_list();
+      thicknessControl.Widths = GalriVia.SharedResources.thickness_list();
       parentWindow = parent_wnd;
       circ = ref_circ;
       prj = parentWindow._f7d5_(circ);
@@ -755,7 +755,7 @@ namespace EvviVan
       else
               if (line._f2640_)
         this.Text = GalriVia.SharedResources.TransProg("~GrafcetConnectionLine");
-      colorControl._f39d0_ = new LineCtrls.ActivateCallBackDelegate(_f951_);
+      colorControl.ActivateCallBack = new LineCtrls.ActivateCallBackDelegate(_f951_);
       if (line._f263b_)
         checkBoxDisplayInTubeLists.Text = GalriVia.SharedResources.TransProg("~OptionDoDisplayInWiringLists");
       HideTabPage(tabPageIdentification);
@@ -1195,7 +1195,7 @@ namespace EvviVan
       GalriVia.SharedResources.LanguageColumn translation = GalriVia.SharedResources._f2595_(circ, prj);
       if (translation != null)
       {
-        FTSearchListCtrl._c289_ dlg = new FTSearchListCtrl._c289_(translation, prj_context, databaseDialog);
+        FTSearchListCtrl.TranslationIdDialog dlg = new FTSearchListCtrl.TranslationIdDialog(translation, prj_context, databaseDialog);
         if (dlg.ShowDialog() == DialogResult.OK)
         {
           if (!string.IsNullOrEmpty(dlg.str))
@@ -1213,7 +1213,7 @@ namespace EvviVan
           }
         }
 
-        if (dlg._f44e3_)
+        if (dlg.TableChanged)
           parentWindow.SetChangedFlag();
       }
       else
@@ -1221,7 +1221,7 @@ namespace EvviVan
         GalriVia.SharedResources.TranslationIds translationTable = GalriVia.SharedResources._f2596_(circ, prj);
         if (translationTable != null)
         {
-          FTSearchListCtrl._c289_ dlg = new FTSearchListCtrl._c289_(translationTable, databaseDialog);
+          FTSearchListCtrl.TranslationIdDialog dlg = new FTSearchListCtrl.TranslationIdDialog(translationTable, databaseDialog);
           if (dlg.ShowDialog() == DialogResult.OK)
           {
             if (!string.IsNullOrEmpty(dlg.str))
@@ -1239,7 +1239,7 @@ namespace EvviVan
             }
           }
 
-          if (dlg._f44e3_)
+          if (dlg.TableChanged)
             parentWindow.SetChangedFlag();
         }
       }
@@ -1429,9 +1429,9 @@ namespace EvviVan
       columnUserComment = new DataGridViewTextBoxColumn();
       tabPageDrawing = new TabPage();
       checkBoxStraightLine = new CheckBox();
-      colorControl = new LineCtrls._c200_();
+      colorControl = new LineCtrls.ColorPicker();
       lineStyleControl = new LineCtrls.LineStyleControl();
-      thicknessControl = new LineCtrls._c203_();
+      thicknessControl = new LineCtrls.WidthSelector();
       tabPageErrorModel = new TabPage();
       checkBoxErrorDisplayVariable = new CheckBox();
       checkBoxErrorDisplayUnit = new CheckBox();
@@ -1468,8 +1468,8 @@ namespace EvviVan
       columnSpareDisplay1 = new DataGridViewCheckBoxColumn();
       columnSpareDisplay2 = new DataGridViewCheckBoxColumn();
       columnSpareDisplay3 = new DataGridViewCheckBoxColumn();
-      startCapControl = new LineCtrls._c201_();
-      endCapControl = new LineCtrls._c201_();
+      startCapControl = new LineCtrls.CapSelector();
+      endCapControl = new LineCtrls.CapSelector();
       labelEndCap = new Label();
       labelStartCap = new Label();
       tabControl.SuspendLayout();

@@ -79,7 +79,7 @@ namespace EvviVan
             Application.DoEvents();
             SharedSettings = new ApplicationOptions(this, RegKeyOptions, RegKeyOptionsProf);
             LibraryTabs = new LibraryTabOptions(RegKeyCompLib);
-            _f11e5_ = new ManageDataBase._c8b_(RegKeyDataBase, SubKeyDb, RegStringFileName, SubKeyTrans, RegStringDataBase, RegStringTranslationTable);
+            _f11e5_ = new ManageDataBase.DataBaseOptions(RegKeyDataBase, SubKeyDb, RegStringFileName, SubKeyTrans, RegStringDataBase, RegStringTranslationTable);
             _f11ee_ = new WindowLayout(RegKeyWindowLayout);
             InitializeComponent();
             // The main window is the reference device for measurements made in SharedResources
@@ -213,7 +213,7 @@ namespace EvviVan
 
 
             // The permitted-links knowledge base (PermittedLinks.xml in the program folder).
-            _f10ad_ = new TelriBex._c210_();
+            _f10ad_ = new TelriBex.ConnectionKnowledgeBase();
             string kb_file = Path.Combine(SharedResources._f2563_, "PermittedLinks.xml");
             if (File.Exists(kb_file))
                 _f10ad_.intitialize(kb_file);

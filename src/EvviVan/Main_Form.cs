@@ -220,7 +220,7 @@ namespace EvviVan
 														_f37e_ = (((double)Dlg.res) / 100) * scale;
 														Dlg.res = old_res;
 													}
-													has_bl = view.PartsListControl._f20f0_(circ.PartsListSettings, circ._f2105_, g, ref _f146e_, ref _f146f_, draw_rect, _f37e_, false);
+													has_bl = view.PartsListControl.DrawPage(circ.PartsListSettings, circ._f2105_, g, ref _f146e_, ref _f146f_, draw_rect, _f37e_, false);
 													if (is_pdf_export)
 													{
 														if (GalriVia.SharedResources._f2510_ && GalriVia.SharedResources.PDFObjectRefPages != null && GalriVia.SharedResources._f250e_ != null)

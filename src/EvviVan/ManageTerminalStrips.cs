@@ -292,7 +292,7 @@ namespace EvviVan {
                                   // SelectCableForm. Cancelling restores the old designation and
                                   // marks the identification valid again.
                                   if(!comp_clone._f2a6e_._f2a67_) {
-                                    PartsListCtrl._c204_ wnd_sel = new PartsListCtrl._c204_(comp_clone, 
+                                    PartsListCtrl.DetailedDesignationDialog wnd_sel = new PartsListCtrl.DetailedDesignationDialog(comp_clone, 
                                       srcCirc, prj, mainForm._f10ad_);
                                     insideEditTermStrips = true;
                                     DialogResult res = wnd_sel.ShowDialog();

@@ -112,7 +112,7 @@ namespace EvviVan
 		private Button buttonBrowseDatabaseFiles;
 		private TextBox textBoxDatabaseFiles;
 		private TabPage tabPageDesignation;
-		private DsgnCtrl._c212_ designationControl;
+		private DsgnCtrl.DesignationFormatControl designationControl;
 		private CheckBox checkBoxEnumerateAutomatically;
 		private GroupBox groupBoxDesignationDefaults;
 		private CheckBox checkBoxConsiderAllProjectFiles;
@@ -131,7 +131,7 @@ namespace EvviVan
 		private GroupBox groupBoxTranslationTable;
 		private TabPage tabPageReferences;
 		private GroupBox groupBoxReferenceDefaults;
-		private RefCtrl._c22c_ referenceControl;
+		private RefCtrl.ReferenceFormatControl referenceControl;
 		private TabPage tabPageConnections;
 		private GroupBox groupBoxConnectAutomatically;
 		private CheckBox checkBoxSameTypeOnly;
@@ -331,8 +331,8 @@ namespace EvviVan
 			checkBoxActuatedMakeContact.Visible = false;
 			checkBoxElectricContactNumber.Visible = false;
 
-			designationControl._fcf0_ = true;
-			referenceControl._fcf0_ = true;
+			designationControl.ShowResetButton = true;
+			referenceControl.ShowResetButton = true;
 
 			if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.Dimensioning))
 				RemoveTabPage(tabPageDimension);
@@ -385,11 +385,11 @@ namespace EvviVan
 			// round-trip.
 			if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_) ||
 				GalriVia.SharedResources._f2500_(GalriVia.SharedResources._f24f9_._c137_))
-				designationControl._f3ab9_(new GalriVia.DesignationFormat(options._f1100_, options._f1101_, options._f1102_, options._f11ab_, options._f11ac_, options._f11ad_, options._f11ae_));
+				designationControl.SetDesignationFormat(new GalriVia.DesignationFormat(options._f1100_, options._f1101_, options._f1102_, options._f11ab_, options._f11ac_, options._f11ad_, options._f11ae_));
 
 			if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.CrossReferences) ||
 				GalriVia.SharedResources._f2500_(GalriVia.SharedResources._f24f9_.CrossReferences))
-				referenceControl._f3ab5_(options._f1108_, options._f1109_);
+				referenceControl.SetFormat(options._f1108_, options._f1109_);
 
 			if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_) ||
 				GalriVia.SharedResources._f2500_(GalriVia.SharedResources._f24f9_._c137_))
@@ -458,10 +458,10 @@ namespace EvviVan
 				// designationControl instead of this check box. OK mirrors the same branch.
 				checkBoxFrameDesignation.Visible = false;
 
-				designationControl._f3abc_ = options._f11ab_;
-				designationControl._f3abd_ = options._f11ac_;
-				designationControl._f3abe_ = options._f11ad_;
-				designationControl._f3abf_ = options._f11ae_;
+				designationControl.FluidicFrameDesignation = options._f11ab_;
+				designationControl.ElectricFrameDesignation = options._f11ac_;
+				designationControl.UserDefinedFrameDesignation = options._f11ad_;
+				designationControl.FreeInputFrameDesignation = options._f11ae_;
 			}
 			else
 			{
@@ -751,9 +751,9 @@ namespace EvviVan
 			if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_) ||
 				GalriVia.SharedResources._f2500_(GalriVia.SharedResources._f24f9_._c137_))
 			{
-				options._f1100_ = designationControl._f3ac1_();
-				options._f1101_ = designationControl._f3ac2_();
-				options._f1102_ = designationControl._f3ac3_();
+				options._f1100_ = designationControl.GetFluidicFormat();
+				options._f1101_ = designationControl.GetElectricFormat();
+				options._f1102_ = designationControl.GetUserDefinedFormat();
 				options._f1103_ = checkBoxEnumerateAutomatically.Checked;
 				options._f1104_ = checkBoxConsiderAllProjectFiles.Checked;
 			}
@@ -761,8 +761,8 @@ namespace EvviVan
 			if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.CrossReferences) ||
 				GalriVia.SharedResources._f2500_(GalriVia.SharedResources._f24f9_.CrossReferences))
 			{
-				options._f1108_ = referenceControl._f3ac0_();
-				options._f1109_ = referenceControl._f3cc5_();
+				options._f1108_ = referenceControl.GetFormat();
+				options._f1109_ = referenceControl.IsInheritedDataSuppressed();
 			}
 
 			if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._fe20_) ||
@@ -833,10 +833,10 @@ namespace EvviVan
 			if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_._c137_) ||
 				GalriVia.SharedResources._f2500_(GalriVia.SharedResources._f24f9_._c137_))
 			{
-				options._f11ab_ = designationControl._f3abc_;
-				options._f11ac_ = designationControl._f3abd_;
-				options._f11ad_ = designationControl._f3abe_;
-				options._f11ae_ = designationControl._f3abf_;
+				options._f11ab_ = designationControl.FluidicFrameDesignation;
+				options._f11ac_ = designationControl.ElectricFrameDesignation;
+				options._f11ad_ = designationControl.UserDefinedFrameDesignation;
+				options._f11ae_ = designationControl.FreeInputFrameDesignation;
 			}
 			else options._f11ae_ = checkBoxFrameDesignation.Checked;
 
@@ -1409,11 +1409,11 @@ namespace EvviVan
 			tabPageDesignation = new TabPage();
 			checkBoxConsiderAllProjectFiles = new CheckBox();
 			groupBoxDesignationDefaults = new GroupBox();
-			designationControl = new DsgnCtrl._c212_();
+			designationControl = new DsgnCtrl.DesignationFormatControl();
 			checkBoxEnumerateAutomatically = new CheckBox();
 			tabPageReferences = new TabPage();
 			groupBoxReferenceDefaults = new GroupBox();
-			referenceControl = new RefCtrl._c22c_();
+			referenceControl = new RefCtrl.ReferenceFormatControl();
 			tabPageConnections = new TabPage();
 			groupBoxConnectAutomatically = new GroupBox();
 			groupBoxGrafcetConnector = new GroupBox();
@@ -2291,10 +2291,10 @@ namespace EvviVan
 			// 
 			// designationControl
 			// 
-			designationControl._f3abd_ = false;
-			designationControl._f3abc_ = false;
-			designationControl._f3abf_ = false;
-			designationControl._f3abe_ = false;
+			designationControl.ElectricFrameDesignation = false;
+			designationControl.FluidicFrameDesignation = false;
+			designationControl.FreeInputFrameDesignation = false;
+			designationControl.UserDefinedFrameDesignation = false;
 			designationControl.Location = new Point(6, 15);
 			designationControl.Margin = new Padding(0);
 			designationControl.Name = "designationControl";

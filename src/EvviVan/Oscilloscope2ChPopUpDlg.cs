@@ -81,10 +81,10 @@ namespace EvviVan {
         CheckBox modeCh2Check;
         CheckBox modeCh1Check;
         CheckBox modeAddCheck;
-        LineCtrls._c202_ lineCh1;
-        LineCtrls._c202_ lineXY;
-        LineCtrls._c202_ lineAdd;
-        LineCtrls._c202_ lineCh2;
+        LineCtrls.ColorSelectButton lineCh1;
+        LineCtrls.ColorSelectButton lineXY;
+        LineCtrls.ColorSelectButton lineAdd;
+        LineCtrls.ColorSelectButton lineCh2;
         
 
         GalriVia.ComponentLibrary.ComponentClass.FTParameterReal param;
@@ -1099,10 +1099,10 @@ namespace EvviVan {
             this.ch2PositionWheel = new SteeringWheelCtrl._c279_();
             this.ch2AutoButton = new System.Windows.Forms.Button();
             this.modeGroup = new System.Windows.Forms.GroupBox();
-            this.lineXY = new LineCtrls._c202_();
-            this.lineAdd = new LineCtrls._c202_();
-            this.lineCh2 = new LineCtrls._c202_();
-            this.lineCh1 = new LineCtrls._c202_();
+            this.lineXY = new LineCtrls.ColorSelectButton();
+            this.lineAdd = new LineCtrls.ColorSelectButton();
+            this.lineCh2 = new LineCtrls.ColorSelectButton();
+            this.lineCh1 = new LineCtrls.ColorSelectButton();
             this.invertCh2Check = new System.Windows.Forms.CheckBox();
             this.modeAddCheck = new System.Windows.Forms.CheckBox();
             this.modeXYCheck = new System.Windows.Forms.CheckBox();

@@ -30,7 +30,7 @@ namespace EvviVan
 	    private System.Windows.Forms.TabPage tabPagePrintOptions;
 	    private System.Windows.Forms.CheckedListBox attributesList;
 	    public System.Windows.Forms.RadioButton radioButtonSelectedAttributes;
-	    private PartsListCtrl._c205_ partsListRenderer;
+	    private PartsListCtrl.PartsListControl partsListRenderer;
 	    public System.Windows.Forms.RadioButton radioButtonAllAttributes;
 	    private System.Windows.Forms.TextBox textBoxCellSpacing;
 	    private System.Windows.Forms.Label label2;
@@ -38,7 +38,7 @@ namespace EvviVan
 	    private System.Windows.Forms.Label label1;
 	    private System.Windows.Forms.Button buttonFont;
 	    private System.Windows.Forms.CheckBox checkBoxDrawLattice;
-	    private LineCtrls._c200_ latticeColorCtrl;
+	    private LineCtrls.ColorPicker latticeColorCtrl;
 	    private System.Windows.Forms.GroupBox groupBoxLattice;
 	    private System.Windows.Forms.Label label3;
 	    private System.Windows.Forms.GroupBox groupBox1;
@@ -85,7 +85,7 @@ namespace EvviVan
 	    private System.Windows.Forms.RadioButton radioButtonLeft;
 	    private System.Windows.Forms.Button buttonReset;
 	    private GroupBox groupBoxColumnHeader;
-	    private LineCtrls._c200_ headerColorCtrl;
+	    private LineCtrls.ColorPicker headerColorCtrl;
 	    private System.Windows.Forms.Label labelBackgroundColor;
 	    private ComboBox comboBoxLayer;
 	    private Label labelLayer;
@@ -139,7 +139,7 @@ namespace EvviVan
 
         public PartsListProperties(GalriVia.FTCircuit._c100_ dpl, GalriVia.FTCircuit circuit, 
             GalriVia.FTComponent pl_obj, GalriVia.FTProject project, 
-            PartsListCtrl._c205_ plf, GalriVia._cec_._sd_[] dlangs, StartTab selected_tab)
+            PartsListCtrl.PartsListControl plf, GalriVia._cec_._sd_[] dlangs, StartTab selected_tab)
         {
 			InitializeComponent();
 			SharedResources.TranslateControls(this);
@@ -325,9 +325,9 @@ namespace EvviVan
             }
             latticeColorCtrl.Enabled = checkBoxDrawLattice.Checked;
 			
-		    latticeColorCtrl._f39cf_ = new LineCtrls.ColorCallBackDelegate(this.LatticeColorChanged);
+		    latticeColorCtrl.ColorCallBack = new LineCtrls.ColorCallBackDelegate(this.LatticeColorChanged);
             headerColorCtrl.color = header_bg_color;
-            headerColorCtrl._f39cf_ = new LineCtrls.ColorCallBackDelegate(this.HeaderColorChanged);
+            headerColorCtrl.ColorCallBack = new LineCtrls.ColorCallBackDelegate(this.HeaderColorChanged);
 
             // With a placed component the language tab and page header are removed and the
             // lines-per-page controls move into the space left by the repeat-header box. Without
@@ -608,7 +608,7 @@ namespace EvviVan
 
 			    // The renderer draws from the origin into the whole preview rectangle at scale 1;
 			    // Xst and Yst start at zero for each call.
-			    partsListRenderer._f20f0_(partsListData, ref_circ._f2105_, 
+			    partsListRenderer.DrawPage(partsListData, ref_circ._f2105_, 
 				    gr, ref Xst, ref Yst, PreviewBox.ClientRectangle, 1, false);
 
 			    partsListData.font_name = fN;
@@ -889,7 +889,7 @@ namespace EvviVan
             this.checkBoxLinesPerPage = new System.Windows.Forms.CheckBox();
             this.numericUpDownLinesPerPage = new System.Windows.Forms.NumericUpDown();
             this.groupBoxColumnHeader = new System.Windows.Forms.GroupBox();
-            this.headerColorCtrl = new LineCtrls._c200_();
+            this.headerColorCtrl = new LineCtrls.ColorPicker();
             this.labelBackgroundColor = new System.Windows.Forms.Label();
             this.groupBoxPageHeader = new System.Windows.Forms.GroupBox();
             this.checkBoxAdoptDescription = new System.Windows.Forms.CheckBox();
@@ -900,7 +900,7 @@ namespace EvviVan
             this.groupBoxLattice = new System.Windows.Forms.GroupBox();
             this.checkBoxDrawLattice = new System.Windows.Forms.CheckBox();
             this.label3 = new System.Windows.Forms.Label();
-            this.latticeColorCtrl = new LineCtrls._c200_();
+            this.latticeColorCtrl = new LineCtrls.ColorPicker();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.labelPercent2 = new System.Windows.Forms.Label();
             this.labelPercent1 = new System.Windows.Forms.Label();

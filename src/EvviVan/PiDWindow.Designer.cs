@@ -421,10 +421,10 @@ namespace EvviVan
       // 
       // pageSplitterH
       // 
-      pageSplitterH._f3996_ = true;
-      pageSplitterH._f3998_ = true;
+      pageSplitterH.CanMove = true;
+      pageSplitterH.CanResize = true;
       resources.ApplyResources(pageSplitterH, "pageSplitterH");
-      pageSplitterH._f399d_ = SystemColors.ControlText;
+      pageSplitterH.TextColor = SystemColors.ControlText;
       pageSplitterH.FontSize = 8.25D;
       pageSplitterH.FontName = "Microsoft Sans Serif";
       pageSplitterH.FontStyle = FontStyle.Regular;
@@ -446,10 +446,10 @@ namespace EvviVan
       // 
       // pageSplitterV
       // 
-      pageSplitterV._f3996_ = true;
-      pageSplitterV._f3998_ = true;
+      pageSplitterV.CanMove = true;
+      pageSplitterV.CanResize = true;
       resources.ApplyResources(pageSplitterV, "pageSplitterV");
-      pageSplitterV._f399d_ = SystemColors.ControlText;
+      pageSplitterV.TextColor = SystemColors.ControlText;
       pageSplitterV.FontSize = 8.25D;
       pageSplitterV.FontName = "Microsoft Sans Serif";
       pageSplitterV.FontStyle = FontStyle.Regular;

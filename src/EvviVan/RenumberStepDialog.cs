@@ -90,7 +90,7 @@ namespace EvviVan
 		/// circuit, project, designation tools and the two designation options of the caller are
 		/// accepted for the same call as the designation controls take; the step needs none of them.
 		/// </summary>
-		public void Setup(string prev, FTComponent comp, FTCircuit circ, FTProject prj, TelriBex._c210_ kb, bool option1, bool option2)
+		public void Setup(string prev, FTComponent comp, FTCircuit circ, FTProject prj, TelriBex.ConnectionKnowledgeBase kb, bool option1, bool option2)
 		{
 			this.comp = comp;
 			_f18fd_ = false;

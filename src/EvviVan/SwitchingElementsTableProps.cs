@@ -49,7 +49,7 @@ namespace EvviVan
 		private System.Windows.Forms.TabControl tabControl;
 		private System.Windows.Forms.TabPage tabPagePrintOptions;
 		private System.Windows.Forms.GroupBox groupBoxSwitchingTable;
-		private LineCtrls._c200_ colorComboTable;
+		private LineCtrls.ColorPicker colorComboTable;
 		private System.Windows.Forms.Label labelColor;
 		private System.Windows.Forms.PictureBox PreviewBox;
 		private System.Windows.Forms.Button buttonColor;
@@ -241,7 +241,7 @@ namespace EvviVan
 			fontDialog.Font = SharedResources._f25ba_( null, font_name, font_size, font_style );
 			colorDialog.Color = font_color;
 			colorComboTable.color = stamp_color;
-			colorComboTable._f39cf_ = new LineCtrls.ColorCallBackDelegate( ColorChanged );
+			colorComboTable.ColorCallBack = new LineCtrls.ColorCallBackDelegate( ColorChanged );
 
 			anchor_hcenter = comp.GraphProps.text_box.SwitchingElementsTable._f517_;
 			anchor_vcenter = comp.GraphProps.text_box.SwitchingElementsTable._f518_;
@@ -506,7 +506,7 @@ namespace EvviVan
 		private void SwitchingElementsTableProps_Load( object sender, EventArgs e )
 		{
 			// The colour combo calls LockUpdates so its drop-down can hold the lock while open.
-			colorComboTable._f39d0_ = new LineCtrls.ActivateCallBackDelegate( LockUpdates );
+			colorComboTable.ActivateCallBack = new LineCtrls.ActivateCallBackDelegate( LockUpdates );
 			HideTabPage( tabPageAppearance );
 		}
 
@@ -685,7 +685,7 @@ namespace EvviVan
 			this.ColumnFindTarget = new System.Windows.Forms.DataGridViewButtonColumn();
 			this.tabPagePrintOptions = new System.Windows.Forms.TabPage();
 			this.groupBoxSwitchingTable = new System.Windows.Forms.GroupBox();
-			this.colorComboTable = new LineCtrls._c200_();
+			this.colorComboTable = new LineCtrls.ColorPicker();
 			this.labelColor = new System.Windows.Forms.Label();
 			this.PreviewBox = new System.Windows.Forms.PictureBox();
 			this.buttonColor = new System.Windows.Forms.Button();

@@ -150,8 +150,8 @@ namespace EvviVan {
 
             // Colour boxes call _f951_ to set lock_update while their own picker is open, for the
             // same reason as the font and colour buttons.
-            colorBoxHeaderBackground._f39d0_ = new LineCtrls.ActivateCallBackDelegate(_f951_);
-            colorBoxLattice._f39d0_ = new LineCtrls.ActivateCallBackDelegate(_f951_);
+            colorBoxHeaderBackground.ActivateCallBack = new LineCtrls.ActivateCallBackDelegate(_f951_);
+            colorBoxLattice.ActivateCallBack = new LineCtrls.ActivateCallBackDelegate(_f951_);
             // The general appearance page is always hidden. The included-files page is kept only
             // for cable, tube and wiring lists, which cover several circuits instead of one
             // terminal strip.
@@ -455,9 +455,9 @@ namespace EvviVan {
                 colorBoxLattice.color = _f1b14_;
             }
             colorBoxLattice.Enabled = checkBoxDrawLattice.Checked;
-            colorBoxLattice._f39cf_ = new LineCtrls.ColorCallBackDelegate(_f1b2c_);
+            colorBoxLattice.ColorCallBack = new LineCtrls.ColorCallBackDelegate(_f1b2c_);
             colorBoxHeaderBackground.color = header_bg_color;
-            colorBoxHeaderBackground._f39cf_ = new LineCtrls.ColorCallBackDelegate(_fae3_);
+            colorBoxHeaderBackground.ColorCallBack = new LineCtrls.ColorCallBackDelegate(_fae3_);
 
             _f0_ = comp.GraphProps._f0_;
             _f1_ = comp.GraphProps._f1_;
@@ -1253,7 +1253,7 @@ namespace EvviVan {
         private TabControl tabControl;
         private TabPage tabPageAppearance;
         private GroupBox groupBoxColumnHeader;
-        private LineCtrls._c200_ colorBoxHeaderBackground;
+        private LineCtrls.ColorPicker colorBoxHeaderBackground;
         private Label labelBackgroundColor;
         private GroupBox groupBoxPageHeader;
         public CheckBox _f1b4e_;
@@ -1264,7 +1264,7 @@ namespace EvviVan {
         private GroupBox groupBoxLattice;
         private CheckBox checkBoxDrawLattice;
         private Label label3;
-        private LineCtrls._c200_ colorBoxLattice;
+        private LineCtrls.ColorPicker colorBoxLattice;
         private GroupBox groupBox1;
         private Label labelPercent2;
         private Label labelPercent1;
@@ -1327,7 +1327,7 @@ namespace EvviVan {
             this.checkBoxLinesPerPage = new System.Windows.Forms.CheckBox();
             this.numericUpDownLinesPerPage = new System.Windows.Forms.NumericUpDown();
             this.groupBoxColumnHeader = new System.Windows.Forms.GroupBox();
-            this.colorBoxHeaderBackground = new LineCtrls._c200_();
+            this.colorBoxHeaderBackground = new LineCtrls.ColorPicker();
             this.labelBackgroundColor = new System.Windows.Forms.Label();
             this.groupBoxPageHeader = new System.Windows.Forms.GroupBox();
             this._f1b4e_ = new System.Windows.Forms.CheckBox();
@@ -1338,7 +1338,7 @@ namespace EvviVan {
             this.groupBoxLattice = new System.Windows.Forms.GroupBox();
             this.checkBoxDrawLattice = new System.Windows.Forms.CheckBox();
             this.label3 = new System.Windows.Forms.Label();
-            this.colorBoxLattice = new LineCtrls._c200_();
+            this.colorBoxLattice = new LineCtrls.ColorPicker();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.labelPercent2 = new System.Windows.Forms.Label();
             this.labelPercent1 = new System.Windows.Forms.Label();

@@ -27,9 +27,9 @@ namespace FTHatchingControl
             this.textBoxHatchingAngle = new System.Windows.Forms.TextBox();
             this.textBoxHatchingSpacing = new System.Windows.Forms.TextBox();
             this.unitsComboBox = new System.Windows.Forms.ComboBox();
-            this.lineColorControl = new LineCtrls._c200_();
+            this.lineColorControl = new LineCtrls.ColorPicker();
             this.lineStyleControl = new LineCtrls.LineStyleControl();
-            this.lineThicknessControl = new LineCtrls._c203_();
+            this.lineThicknessControl = new LineCtrls.WidthSelector();
             this.pictureBoxPreview = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxPreview)).BeginInit();
             this.SuspendLayout();
@@ -221,9 +221,9 @@ namespace FTHatchingControl
         private System.Windows.Forms.TextBox textBoxHatchingAngle;
         private System.Windows.Forms.TextBox textBoxHatchingSpacing;
         private System.Windows.Forms.ComboBox unitsComboBox;
-        private LineCtrls._c200_ lineColorControl;
+        private LineCtrls.ColorPicker lineColorControl;
         private LineCtrls.LineStyleControl lineStyleControl;
-        private LineCtrls._c203_ lineThicknessControl;
+        private LineCtrls.WidthSelector lineThicknessControl;
         private System.Windows.Forms.PictureBox pictureBoxPreview;
     }
 }

@@ -47,7 +47,7 @@ namespace FTHatchingControl
             try
             {
                 SharedResources.TranslateControls(this);
-                lineThicknessControl._f39e9_ = SharedResources.thickness_list();
+                lineThicknessControl.Widths = SharedResources.thickness_list();
                 string[] units = FTConvert.GetUnitLengthList();
                 foreach (string unit in units)
                     unitsComboBox.Items.Add(unit);

@@ -13,7 +13,7 @@ namespace FTIdent
     /// The database is opened through the ADO.NET SQLite provider the runtime registers
     /// (System.Data.SQLite, or Mono.Data.Sqlite under Mono).
     /// </summary>
-    public class _c215_
+    public class IdentDatabase
     {
         static readonly string[] providers = { "System.Data.SQLite", "Mono.Data.Sqlite" };
 
@@ -22,7 +22,7 @@ namespace FTIdent
         string lastTos;
 
         /// <summary>A missing database file throws FileNotFoundException unless create is set.</summary>
-        public _c215_(string db_path, string table_name, bool create)
+        public IdentDatabase(string db_path, string table_name, bool create)
         {
             if (!create && !File.Exists(db_path))
                 throw new FileNotFoundException("Variants database not found.", db_path);
@@ -54,16 +54,16 @@ namespace FTIdent
         }
 
         /// <summary>Symbol list of the ident code in the main database, or null.</summary>
-        public string _f3b17_(string ident_code)
+        public string GetSymbols(string ident_code)
         {
-            return _f3b17_(ident_code, "");
+            return GetSymbols(ident_code, "");
         }
 
         /// <summary>
         /// Symbol list of the ident code for the domain, or null. The type of symbol of the row
-        /// found is kept for _f3b19_.
+        /// found is kept for GetLastTypeOfSymbol.
         /// </summary>
-        public string _f3b17_(string ident_code, string domain)
+        public string GetSymbols(string ident_code, string domain)
         {
             lastTos = null;
             if (string.IsNullOrEmpty(ident_code)) return null;
@@ -83,7 +83,7 @@ namespace FTIdent
         }
 
         /// <summary>Type of symbol of the last ident code found, or null.</summary>
-        public string _f3b19_()
+        public string GetLastTypeOfSymbol()
         {
             return lastTos;
         }
@@ -98,7 +98,7 @@ namespace FTIdent
         }
     }
 
-    public class IdentSql : _c215_
+    public class IdentSql : IdentDatabase
     {
         public IdentSql(string db_path, string table_name, bool create)
             : base(db_path, table_name, create)

@@ -14,7 +14,7 @@ namespace FTTable
         private const double UNITS_SPACE = 3;
         private Contact m_contact;
 
-        public Contact _f3c51_ { get { return m_contact; } }
+        public Contact Contact { get { return m_contact; } }
 
         /// <summary>
         /// Defines a Condenser
@@ -30,11 +30,11 @@ namespace FTTable
         /// </summary>
         /// <param name="style">style</param>
         /// <param name="lineColor">color</param>
-        public void _f3c55_(TableCell.Style style, Color lineColor)
+        public void DrawMakeContact(TableCell.Style style, Color lineColor)
         {
             double fontHeight = style.FontHeight;
             if (fontHeight < 0)
-                fontHeight = _c1f5_._c1fb_.FONT_HEIGHT_DEFAULT;
+                fontHeight = GraphicObject.TextShape.FONT_HEIGHT_DEFAULT;
             // A third of the font height widens the right-hand label; with the default used when
             // the style height is negative.
             int spcL = (int)(fontHeight / 3);
@@ -56,16 +56,16 @@ namespace FTTable
             double txthy = 15 * unitY;
 
             // Orizontale
-            _f393a_(0, y3, x2, y3, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
+            AddLine(0, y3, x2, y3, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
             // Verticale
-            _f393a_(x2, y3, x4, y2, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
+            AddLine(x2, y3, x4, y2, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
             // Orizontale destra
-            _f393a_(x3, y3, x5, y3, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
+            AddLine(x3, y3, x5, y3, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
 
             // Sistema .. iniziale
-            _f393d_(0, y1, txtwy, txthy, this._f3c51_.Pin1, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Left | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            AddText(0, y1, txtwy, txthy, this.Contact.Pin1, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Left | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style._f3957_, 2, true, false, null, "", null);
             // peding .. finale
-            _f393d_(txtwx, y1, txtwy + spcL, txthy, _f3c51_.Pin2, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Right | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            AddText(txtwx, y1, txtwy + spcL, txthy, Contact.Pin2, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Right | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style._f3957_, 2, true, false, null, "", null);
         }
 
         /// <summary>
@@ -73,11 +73,11 @@ namespace FTTable
         /// </summary>
         /// <param name="style">style</param>
         /// <param name="lineColor">color</param>
-        public void _f3c5c_(TableCell.Style style, Color lineColor)
+        public void DrawBreakContact(TableCell.Style style, Color lineColor)
         {
             double fontHeight = style.FontHeight;
             if (fontHeight < 0)
-                fontHeight = _c1f5_._c1fb_.FONT_HEIGHT_DEFAULT;
+                fontHeight = GraphicObject.TextShape.FONT_HEIGHT_DEFAULT;
             int spcL = (int)(fontHeight / 3);
             double unitX = Width / UNITS_X;
             double x2 = 15.0 * unitX;
@@ -94,18 +94,18 @@ namespace FTTable
             double txthy = 15 * unitY;
 
             // Orizontale
-            _f393a_(0, y2, x2, y2, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
+            AddLine(0, y2, x2, y2, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
             // Verticale
-            _f393a_(x2, y2, x4, y3, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
+            AddLine(x2, y2, x4, y3, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
             // Orizontale destra
-            _f393a_(x3, y2, x5, y2, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
+            AddLine(x3, y2, x5, y2, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
             // Verticale parallela all'asse delle  y
-            _f393a_(x3, y2, x3, y4, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
+            AddLine(x3, y2, x3, y4, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
 
             // Sistema .. iniziale
-            _f393d_(0, y1, txtwy, txthy, this._f3c51_.Pin1, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Left | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            AddText(0, y1, txtwy, txthy, this.Contact.Pin1, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Left | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style._f3957_, 2, true, false, null, "", null);
             // peding .. finale
-            _f393d_(txtwx, y1, txtwy + spcL, txthy, this._f3c51_.Pin2, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Right | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            AddText(txtwx, y1, txtwy + spcL, txthy, this.Contact.Pin2, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Right | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style._f3957_, 2, true, false, null, "", null);
         }
 
         /// <summary>
@@ -113,11 +113,11 @@ namespace FTTable
         /// </summary>
         /// <param name="style">style</param>
         /// <param name="lineColor">color</param>
-        public void _f3c5d_(TableCell.Style style, Color lineColor)
+        public void DrawChangeoverContact(TableCell.Style style, Color lineColor)
         {
             double fontHeight = style.FontHeight;
             if (fontHeight < 0)
-                fontHeight = _c1f5_._c1fb_.FONT_HEIGHT_DEFAULT;
+                fontHeight = GraphicObject.TextShape.FONT_HEIGHT_DEFAULT;
             int spcL = (int)(fontHeight / 3);
             double unitX = Width / UNITS_X;
             double x2 = 15.0 * unitX;
@@ -134,21 +134,21 @@ namespace FTTable
             double txthy = 15 * unitY;
 
             // Orizontale
-            _f393a_(0, y4, x2, y4, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
+            AddLine(0, y4, x2, y4, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
             // Verticale
-            _f393a_(x2, y4, x4, y2, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
+            AddLine(x2, y4, x4, y2, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
             // Orizontale destra
-            _f393a_(x3, y1, x5, y1, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
+            AddLine(x3, y1, x5, y1, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
             // Verticale parallela all'asse delle  y
-            _f393a_(x3, y1, x3, y3, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
+            AddLine(x3, y1, x3, y3, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
             // Orizontale destra
-            _f393a_(x3, y4, x5, y4, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
+            AddLine(x3, y4, x5, y4, 1.0, System.Drawing.Drawing2D.DashStyle.Solid, lineColor, 1);
 
             // Sistema .. iniziale
-            _f393d_(0, y1, txtwy, txthy, this._f3c51_.Pin1, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Left | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            AddText(0, y1, txtwy, txthy, this.Contact.Pin1, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Left | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style._f3957_, 2, true, false, null, "", null);
             // peding .. finale
-            _f393d_(txtwx, 0, txtwy + spcL, txthy, _f3c51_.Pin2, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Right | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
-            _f393d_(txtwx, y1, txtwy + spcL, txthy, _f3c51_.Pin3, style.FontName, style.FontHeight, style.FontStyle, _c1f5_._c1fb_.Alignment.Right | _c1f5_._c1fb_.Alignment.Bottom, style._f3956_, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            AddText(txtwx, 0, txtwy + spcL, txthy, Contact.Pin2, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Right | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style._f3957_, 2, true, false, null, "", null);
+            AddText(txtwx, y1, txtwy + spcL, txthy, Contact.Pin3, style.FontName, style.FontHeight, style.FontStyle, GraphicObject.TextShape.Alignment.Right | GraphicObject.TextShape.Alignment.Bottom, style.WordWrap, style.FontColor, style._f3957_, 2, true, false, null, "", null);
         }
 
         // Ritorna la distanza dell'inizio dell'incidenza, dal bordo superiore della cella
@@ -160,13 +160,13 @@ namespace FTTable
 
             // An unknown contact type leaves the offset at 0, so the dashed line starts at the top
             // of the cell.
-            if (_f3c51_._f3be5_ == Contact.Type.Make)
+            if (Contact.ContactType == Contact.Type.Make)
                 // Partendo dall'alto la linea inizia a 16,8333333333
                 dim = 16.8333333333;
-            else if (_f3c51_._f3be5_ == Contact.Type.Break)
+            else if (Contact.ContactType == Contact.Type.Break)
                 // Partendo dall'alto la linea inizia a 22,16666666667
                 dim = 22.1666666667;
-            else if (_f3c51_._f3be5_ == Contact.Type.Changeover)
+            else if (Contact.ContactType == Contact.Type.Changeover)
                 // Partendo dall'alto la linea inizia a 25,8333333333
                 dim = 25.8333333333;
 
@@ -176,9 +176,9 @@ namespace FTTable
         /// <summary>
         /// Draws a cell using the specified graphics
         /// </summary>
-        public override void _f3979_()
+        public override void BuildShapes()
         {
-            _f3939_();
+            ClearShapes();
 
             // Setting the style
             Style descrCompEffective = parentTable.GetStyle("conn-descr");
@@ -191,19 +191,19 @@ namespace FTTable
             Color lineColor = (descrCompEffective.GridColor != Color.Transparent ? descrCompEffective.GridColor : Color.Black);
 
             // Multifilare, Normalmente Aperto
-            if (_f3c51_._f3be5_ == Contact.Type.Make)
-                _f3c55_(descrCompEffective, lineColor);
-            else if (_f3c51_._f3be5_ == Contact.Type.Break)
-                _f3c5c_(descrCompEffective, lineColor);
-            else if (_f3c51_._f3be5_ == Contact.Type.Changeover)
-                _f3c5d_(descrCompEffective, lineColor);
+            if (Contact.ContactType == Contact.Type.Make)
+                DrawMakeContact(descrCompEffective, lineColor);
+            else if (Contact.ContactType == Contact.Type.Break)
+                DrawBreakContact(descrCompEffective, lineColor);
+            else if (Contact.ContactType == Contact.Type.Changeover)
+                DrawChangeoverContact(descrCompEffective, lineColor);
 
-            if ((!_c1f5_._f392d_ && (_f392c_ || RubberMarked)) ||
-                (_c1f5_._f392d_ && !_f392c_ && RubberMarked) ||
-                (_c1f5_._f392d_ && _f392c_ && !RubberMarked))
+            if ((!GraphicObject.GlobalOption && (Marked || RubberMarked)) ||
+                (GraphicObject.GlobalOption && !Marked && RubberMarked) ||
+                (GraphicObject.GlobalOption && Marked && !RubberMarked))
             {
                 Color clr = Color.FromArgb(128, 128, 128, 128);
-                _f393b_(0, 0, Width, Height, System.Drawing.Drawing2D.DashStyle.Solid, Color.Transparent, clr, 2);
+                AddRectangle(0, 0, Width, Height, System.Drawing.Drawing2D.DashStyle.Solid, Color.Transparent, clr, 2);
             }
 
             Table t = parentTable;
@@ -233,11 +233,11 @@ namespace FTTable
                 {
                     endY += ((CellContact)t.getCell(i, this.Column)).GetDependencyStartY();
 
-                    this._f393a_(Width / 2, startY, Width / 2, endY, 1, System.Drawing.Drawing2D.DashStyle.Dash, lineColor, 1);
+                    this.AddLine(Width / 2, startY, Width / 2, endY, 1, System.Drawing.Drawing2D.DashStyle.Dash, lineColor, 1);
                 }
             }
 
-            _f3c7c_(descrCompEffective);
+            DrawBorders(descrCompEffective);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace FTTable
     {
         private static int s_instanceCounter = 0;
         private int m_instanceId;
-        private _c1f5_._c1fb_ m_textbox;
+        private GraphicObject.TextShape m_textbox;
 
         public string m_content;
         public string m_variable;
@@ -27,12 +27,12 @@ namespace FTTable
             m_instanceId = ++s_instanceCounter;
             this.m_properties.Row = row;
             this.m_properties.Column = column;
-            m_textbox = new _c1f5_._c1fb_(0, 0, 0, 0, "", null, -1, FontStyle.Regular, 0, false, Color.Black, Color.Transparent, 1, false, false, null, "", null);
+            m_textbox = new GraphicObject.TextShape(0, 0, 0, 0, "", null, -1, FontStyle.Regular, 0, false, Color.Black, Color.Transparent, 1, false, false, null, "", null);
         }
 
-        public _c1f5_._c1fb_ Textbox { get { return m_textbox; } }
+        public GraphicObject.TextShape Textbox { get { return m_textbox; } }
 
-        public string m_text { get { return m_textbox._f3953_; } set { m_textbox._f3953_ = value; } }
+        public string m_text { get { return m_textbox.Text; } set { m_textbox.Text = value; } }
 
         public string FontName { get { return m_textbox.FontName; } set { m_textbox.FontName = value; } }
 
@@ -46,21 +46,21 @@ namespace FTTable
 
         public Color m_fillColor { get { return m_textbox._f3957_; } set { m_textbox._f3957_ = value; } }
 
-        public _c1f5_._c1fb_.Alignment Alignment { get { return m_textbox._f3955_; } set { m_textbox._f3955_ = value; } }
+        public GraphicObject.TextShape.Alignment Alignment { get { return m_textbox.TextAlignment; } set { m_textbox.TextAlignment = value; } }
 
-        public bool m_autoWrap { get { return m_textbox._f3956_; } set { m_textbox._f3956_ = value; } }
+        public bool m_autoWrap { get { return m_textbox.WordWrap; } set { m_textbox.WordWrap = value; } }
 
-        public bool m_autoSize { get { return m_textbox._f3958_; } set { m_textbox._f3958_ = value; } }
+        public bool m_autoSize { get { return m_textbox.AutoSize; } set { m_textbox.AutoSize = value; } }
 
-        public string _f3c46_ { get { return m_textbox._f3951_; } set { m_textbox._f3951_ = value; } }
+        public string LinkRefs { get { return m_textbox._f3951_; } set { m_textbox._f3951_ = value; } }
 
-        public bool m_isLink { get { return m_textbox._f3959_; } set { m_textbox._f3959_ = value; } }
+        public bool m_isLink { get { return m_textbox.Editable; } set { m_textbox.Editable = value; } }
 
-        public string _f395b_ { get { return m_textbox._f395b_; } set { m_textbox._f395b_ = value; } }
+        public string Tag { get { return m_textbox.Tag; } set { m_textbox.Tag = value; } }
 
-        public override void _f3979_()
+        public override void BuildShapes()
         {
-            _f3939_();
+            ClearShapes();
 
             // A zero width or height leaves nothing to draw, so the text and outline are skipped
             // as well.
@@ -80,37 +80,37 @@ namespace FTTable
                     backColor = compEffective._f3957_;
 
                 if (backColor != Color.Transparent)
-                    _f393b_(0, 0, Width, Height, System.Drawing.Drawing2D.DashStyle.Solid, Color.Transparent, backColor, 1);
+                    AddRectangle(0, 0, Width, Height, System.Drawing.Drawing2D.DashStyle.Solid, Color.Transparent, backColor, 1);
 
                 string fontName = (m_textbox.FontName != null ? m_textbox.FontName : compEffective.FontName);
                 // A negative font height means unset, so the style's height is taken; the -0.5
                 // threshold keeps a deliberate height of 0 as a cell value.
                 double fontHeight = (m_textbox.FontHeight > -0.5 ? m_textbox.FontHeight : compEffective.FontHeight);
                 FontStyle fontStyle = (m_textbox._f3954_ != 0 ? m_textbox._f3954_ : compEffective.FontStyle);
-                _c1f5_._c1fb_.Alignment alignment = (m_textbox._f3955_ != 0 ? m_textbox._f3955_ : compEffective.Alignment);
+                GraphicObject.TextShape.Alignment alignment = (m_textbox.TextAlignment != 0 ? m_textbox.TextAlignment : compEffective.Alignment);
                 // Black is the textbox default from the constructor, so an explicit black in the
                 // cell cannot override a non-black style colour.
                 Color fontColor = (m_textbox.FontColor != Color.Black ? m_textbox.FontColor : compEffective.FontColor);
                 // Word wrapping can only be switched on per cell; a false cell value always defers
                 // to the style.
-                bool wordWrapping = (m_textbox._f3956_ ? m_textbox._f3956_ : compEffective._f3956_);
+                bool wordWrapping = (m_textbox.WordWrap ? m_textbox.WordWrap : compEffective.WordWrap);
 
-                _f393d_(m_textbox.X, m_textbox.Y, m_textbox.Width, m_textbox.Height, m_textbox._f3953_, fontName, fontHeight, fontStyle, alignment, wordWrapping, fontColor, backColor, m_textbox._f2e58_, m_textbox._f3958_, m_textbox._f3959_, m_textbox._f395a_, m_textbox._f3951_, m_textbox._f395b_);
+                AddText(m_textbox.X, m_textbox.Y, m_textbox.Width, m_textbox.Height, m_textbox.Text, fontName, fontHeight, fontStyle, alignment, wordWrapping, fontColor, backColor, m_textbox.Layer, m_textbox.AutoSize, m_textbox.Editable, m_textbox._f395a_, m_textbox._f3951_, m_textbox.Tag);
             }
 
             // The outline is drawn when exactly one of the selection flag or the rubber mark is
-            // set while _f392d_ is set, and when either is set while it is not; both set under
-            // _f392d_ cancels out.
-            if ((!_c1f5_._f392d_ && (_f392c_ || RubberMarked)) ||
-                (_c1f5_._f392d_ && !_f392c_ && RubberMarked) ||
-                (_c1f5_._f392d_ && _f392c_ && !RubberMarked))
+            // set while GlobalOption is set, and when either is set while it is not; both set under
+            // GlobalOption cancels out.
+            if ((!GraphicObject.GlobalOption && (Marked || RubberMarked)) ||
+                (GraphicObject.GlobalOption && !Marked && RubberMarked) ||
+                (GraphicObject.GlobalOption && Marked && !RubberMarked))
             {
                 Color lineColor = Color.FromArgb(128, 128, 128, 128);
-                _f393b_(0, 0, Width, Height, System.Drawing.Drawing2D.DashStyle.Solid, Color.Transparent, lineColor, 2);
+                AddRectangle(0, 0, Width, Height, System.Drawing.Drawing2D.DashStyle.Solid, Color.Transparent, lineColor, 2);
             }
 
             // Runs last so its output is painted over the fill and text.
-            _f3c7c_(compEffective);
+            DrawBorders(compEffective);
         }
     }
 }

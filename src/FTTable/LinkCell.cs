@@ -53,9 +53,9 @@ namespace FTTable
             return h;
         }
 
-        public override void _f3979_()
+        public override void BuildShapes()
         {
-            _f3939_();
+            ClearShapes();
 
             Table table = parentTable;
 
@@ -94,11 +94,11 @@ namespace FTTable
             int order = 0;
 
             foreach (Link link in linkTable.Links)
-                if (link._f3bde_ == m_type)
+                if (link.PinType == m_type)
                 {
                     // Plug links use their own Level as slot; the others are
                     // numbered 1, 2, 3 in list order.
-                    order = (link._f3bde_ == Link.Type.Plug) ? link.Level : order + 1;
+                    order = (link.PinType == Link.Type.Plug) ? link.Level : order + 1;
                     x = order * linkWidth;
                     Color color = link._f3bdf_;
                     // A negative y marks that no dot has been drawn yet for this link.
@@ -117,13 +117,13 @@ namespace FTTable
                             // to the bottom may be needed instead.
                             if (height[row - 1] > 0.001)
                             {
-                                _f393c_(x, y1, 4, 4, System.Drawing.Drawing2D.DashStyle.Solid, color, color, 2);
+                                AddEllipse(x, y1, 4, 4, System.Drawing.Drawing2D.DashStyle.Solid, color, color, 2);
                                 mustDrawVert = false;
                                 if (y > -1)
-                                    _f393a_(x, y, x, y1, 3, System.Drawing.Drawing2D.DashStyle.Solid, color, 2);
+                                    AddLine(x, y, x, y1, 3, System.Drawing.Drawing2D.DashStyle.Solid, color, 2);
                                 else if (!first)
                                     // Agganciamento In basso
-                                    _f393a_(x, 0, x, y1, 3, System.Drawing.Drawing2D.DashStyle.Solid, color, 2);
+                                    AddLine(x, 0, x, y1, 3, System.Drawing.Drawing2D.DashStyle.Solid, color, 2);
                                 y = y1;
                             }
                             else
@@ -137,11 +137,11 @@ namespace FTTable
                     {
                         // Disegno verticale ai collegamenti superiori
                         if (y < 0.001) y = 0;
-                        _f393a_(x, y, x, GetTotalHeight(height), 3, System.Drawing.Drawing2D.DashStyle.Solid, color, 2);
+                        AddLine(x, y, x, GetTotalHeight(height), 3, System.Drawing.Drawing2D.DashStyle.Solid, color, 2);
                     }
                 }
 
-            _f3c7c_(CurrentStyle);
+            DrawBorders(CurrentStyle);
         }
     }
 }

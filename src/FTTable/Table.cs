@@ -8,7 +8,7 @@ namespace FTTable {
     using System.Reflection;
     using WellaZa;
     using Drawing = System.Drawing;
-    using TextBox = WellaZa._c1f5_._c1fb_;
+    using TextBox = WellaZa.GraphicObject.TextShape;
 
     public class Table : TableCell {
 
@@ -118,7 +118,7 @@ namespace FTTable {
             FileStream fist = null;
             try {
                 fist = new FileStream(filename, FileMode.Open, FileAccess.Read);
-                ret = _f3bfc_(fist);
+                ret = Load(fist);
                 fist.Close();
                 fist = null;
                 if (ret == null) {
@@ -290,7 +290,7 @@ namespace FTTable {
                 ypos += cellHeight;
             }
             
-            base._f3979_();
+            base.BuildShapes();
         }
 
         public int Columns {
@@ -553,7 +553,7 @@ namespace FTTable {
                 }
             }
 
-            if (doDraw) _f3979_();
+            if (doDraw) BuildShapes();
         }
 
         /// <summary>
@@ -566,7 +566,7 @@ namespace FTTable {
         private void moveLinks()
         {
             if (m_contacts == null || m_contacts.Count == 0 || Rows != 1) {
-                _f3979_();
+                BuildShapes();
                 return;
             }
 
@@ -587,7 +587,7 @@ namespace FTTable {
 
                     textCell = (CellText)getCell(rowNum, contactColumn);
                     textCell.m_text = contact.Link;
-                    textCell._f3c46_ = contact.LinkRefs;
+                    textCell.LinkRefs = contact.LinkRefs;
                     textCell.m_autoSize = true;
                 }
 
@@ -596,7 +596,7 @@ namespace FTTable {
                 deleteRow(0, false);
             }
 
-            _f3979_();
+            BuildShapes();
         }
 
 
@@ -610,7 +610,7 @@ namespace FTTable {
 
             Table ret = new Table(subRows, subColumns, this, row, column);
 
-            _f3979_();
+            BuildShapes();
 
             return ret;
         }
@@ -636,7 +636,7 @@ namespace FTTable {
             removeAt(index);  // child cell will delete this cell
             insert(index, cell);
 
-            _f3979_();
+            BuildShapes();
 
             return 0;
         }
@@ -664,7 +664,7 @@ namespace FTTable {
             removeAt(index);  // child cell will delete this cell
             insert(index, cell);
 
-            if (doDraw) _f3979_();
+            if (doDraw) BuildShapes();
 
             return cell;
         }
@@ -727,7 +727,7 @@ namespace FTTable {
                 }
             }
 
-            if (doDraw) _f3979_();
+            if (doDraw) BuildShapes();
 
             return retCode;
         }
@@ -1368,15 +1368,15 @@ namespace FTTable {
         /// Draws the cell's own content first and then the inner grid lines. A table that is
         /// covered by another cell's span draws nothing.
         /// </summary>
-        public override void _f3979_() {
+        public override void BuildShapes() {
 
-            _f3939_();
+            ClearShapes();
 
             // A span of zero marks a cell covered by the left-top cell of a span, so it has no
             // graphics of its own.
             if (m_rowSpan == 0 || m_colSpan == 0) return;  // are spanned by another cell
 
-            base._f3979_();
+            base.BuildShapes();
 
             Style style = CurrentStyle;
 
@@ -1402,7 +1402,7 @@ namespace FTTable {
                         // then resumes after that run. Runs that are not drawn come from cells
                         // whose drawGeometry flags were cleared by setSpan.
                         while (getVerticalBorderPos(ref row, column, ref yStart, ref yEnd)) {
-                            _f393a_(x, yStart, x, yEnd, 1.0, DashStyle.Solid, color, 2);
+                            AddLine(x, yStart, x, yEnd, 1.0, DashStyle.Solid, color, 2);
                             // The next search starts at the end of the previous run.
                             // getVerticalBorderPos then adds the heights of any skipped rows to
                             // this value.
@@ -1425,14 +1425,14 @@ namespace FTTable {
                         y += getRowHeight(row);
 
                         while (getHorizontalBorderPos(row, ref column, ref xStart, ref xEnd)) {
-                            _f393a_(xStart, y, xEnd, y, 1.0, DashStyle.Solid, color, 2);
+                            AddLine(xStart, y, xEnd, y, 1.0, DashStyle.Solid, color, 2);
                             xStart = xEnd;
                         }
                     }
                 }
             }
 
-            _f3c7c_(style);
+            DrawBorders(style);
         }
 
 
@@ -1615,32 +1615,32 @@ namespace FTTable {
             if (s != null) {
                 s = s.Trim();
                 if (s == "left")
-                    ctext.Textbox._f3955_ |= TextBox.Alignment.Left;
+                    ctext.Textbox.TextAlignment |= TextBox.Alignment.Left;
                 else if (s == "center")
-                    ctext.Textbox._f3955_ |= TextBox.Alignment.CenterH;
+                    ctext.Textbox.TextAlignment |= TextBox.Alignment.CenterH;
                 else if (s == "right")
-                    ctext.Textbox._f3955_ |= TextBox.Alignment.Right;
+                    ctext.Textbox.TextAlignment |= TextBox.Alignment.Right;
             }
 
             s = reader.GetAttribute("valign");
             if (s != null) {
                 s = s.Trim();
                 if (s == "top")
-                    ctext.Textbox._f3955_ |= TextBox.Alignment.Top;
+                    ctext.Textbox.TextAlignment |= TextBox.Alignment.Top;
                 else if (s == "center")
-                    ctext.Textbox._f3955_ |= TextBox.Alignment.CenterV;
+                    ctext.Textbox.TextAlignment |= TextBox.Alignment.CenterV;
                 else if (s == "bottom")
-                    ctext.Textbox._f3955_ |= TextBox.Alignment.Bottom;
+                    ctext.Textbox.TextAlignment |= TextBox.Alignment.Bottom;
             }
 
             s = reader.GetAttribute("auto-wrap");
-            if (s != null && s.ToLower() == "true") ctext.Textbox._f3956_ = true;
+            if (s != null && s.ToLower() == "true") ctext.Textbox.WordWrap = true;
 
             s = reader.GetAttribute("auto-size");
-            if (s != null && s.ToLower() == "true") ctext.Textbox._f3958_ = true;
+            if (s != null && s.ToLower() == "true") ctext.Textbox.AutoSize = true;
 
             s = reader.GetAttribute("is-link");
-            if (s != null && s.ToLower() == "true") ctext.Textbox._f3959_ = true;
+            if (s != null && s.ToLower() == "true") ctext.Textbox.Editable = true;
 
             String background2 = reader.GetAttribute("background-image");
             if (background2 != null && background2.Length != 0) ctext.Textbox._f395a_ = background2;
@@ -1668,7 +1668,7 @@ namespace FTTable {
             if (s != null) ctext.m_variable = s;
 
             s = reader.GetAttribute("object-ids");
-            if (s != null && !String.IsNullOrEmpty(s)) ctext.Textbox._f395b_ = s;
+            if (s != null && !String.IsNullOrEmpty(s)) ctext.Textbox.Tag = s;
 
             // ReadString reads up to the end tag or the next child. The loop below then moves to
             // the end tag at this depth.
@@ -2147,7 +2147,7 @@ namespace FTTable {
                 }
 
                 value = reader.GetAttribute("auto-wrap");
-                if (value != null && value.ToLower() == "true") style._f3956_ = true;
+                if (value != null && value.ToLower() == "true") style.WordWrap = true;
     
             }
 
@@ -2385,7 +2385,7 @@ namespace FTTable {
         /// Any exception while reading or laying out gives null. Positions are fixed before
         /// moveLinks, because moveLinks inserts and deletes rows of the laid-out table.
         /// </summary>
-        public static Table _f3bfc_(Stream stream)
+        public static Table Load(Stream stream)
         {
             Table table = new Table();
             XmlReader reader = null;
@@ -2466,7 +2466,7 @@ namespace FTTable {
             if ((style.Alignment & TextBox.Alignment.Bottom) != 0)
                 writer.WriteAttributeString("valign", "bottom");
 
-            if (style._f3956_) writer.WriteAttributeString("auto-wrap", "true");
+            if (style.WordWrap) writer.WriteAttributeString("auto-wrap", "true");
 
             writer.WriteEndElement();
         }
@@ -2703,7 +2703,7 @@ namespace FTTable {
                         writer.WriteEndElement();
                     }
                     else if (cell is CellContact) {
-                        Contact contact = ((CellContact)cell)._f3c51_;
+                        Contact contact = ((CellContact)cell).Contact;
                         writer.WriteStartElement("contact");
                         // The contact type is written as the lower-case enum name.
                         writer.WriteAttributeString("type", contact.m_type.ToString().ToLower());
@@ -2784,27 +2784,27 @@ namespace FTTable {
         /// along the parent chain. While doing so it records layerMax and the smallest layer above
         /// the current one in nextLayer. Child objects come before the object's own primitives.
         /// </summary>
-        private static void putEagleSymbolLayer(XmlWriter writer, _c1f5_ obj, double offsetX, double offsetY, ref int layer, ref int nextLayer, ref int layerMax) {
+        private static void putEagleSymbolLayer(XmlWriter writer, GraphicObject obj, double offsetX, double offsetY, ref int layer, ref int nextLayer, ref int layerMax) {
             offsetX += obj.X;
             offsetY += obj.Y;
 
             // First of all this routine calls itself recursively with all subordinary objects,
             // ie. the submodules.
-            foreach (_c1f5_ subObj in obj.Successors) {
+            foreach (GraphicObject subObj in obj.Successors) {
                 putEagleSymbolLayer(writer, subObj, offsetX, offsetY, ref layer, ref nextLayer, ref layerMax);
             }
 
             // After that the own primitives of the current layer are written.
             // Text boxes are written separately.
-            foreach (_c1f5_.Shape prim in obj.Shapes) {
+            foreach (GraphicObject.Shape prim in obj.Shapes) {
                 if (!(prim is TextBox)) {
-                    if (layer == prim._f2e58_) {
+                    if (layer == prim.Layer) {
                         prim.WriteXml(writer, offsetX, offsetY);
                     }
                     else {
-                        if (prim._f2e58_ > layerMax) layerMax = prim._f2e58_;
+                        if (prim.Layer > layerMax) layerMax = prim.Layer;
 
-                        if (prim._f2e58_ > layer && prim._f2e58_ < nextLayer) nextLayer = prim._f2e58_;
+                        if (prim.Layer > layer && prim.Layer < nextLayer) nextLayer = prim.Layer;
                     }
                 }
             }
@@ -2812,17 +2812,17 @@ namespace FTTable {
 
         // The following function puts each text box into an own <symbol> element.
         // This is necessary for EAGLE. Textboxes may not be empty to be written unless requested.
-        private static void putEagleSymbolTexts(XmlWriter writer, _c1f5_ obj, ref int symbolNo, bool outputEmptyText = false) {
+        private static void putEagleSymbolTexts(XmlWriter writer, GraphicObject obj, ref int symbolNo, bool outputEmptyText = false) {
 
-            foreach (_c1f5_ subObj in obj.Successors) {
+            foreach (GraphicObject subObj in obj.Successors) {
                 putEagleSymbolTexts(writer, subObj, ref symbolNo, outputEmptyText);
             }
 
-            foreach (_c1f5_.Shape prim in obj.Shapes) {
+            foreach (GraphicObject.Shape prim in obj.Shapes) {
                 if (prim is TextBox) {
                     TextBox textbox = (TextBox)prim;
 
-                    if (outputEmptyText || textbox._f3953_ != null && textbox._f3953_.Trim() != "") {
+                    if (outputEmptyText || textbox.Text != null && textbox.Text.Trim() != "") {
                         putEagleSymbolBeg(writer, obj.Width, obj.Height, "sym" + symbolNo++);
                         writer.WriteStartElement("symbol-layer");
                         prim.WriteXml(writer, 0.0, 0.0);
@@ -2835,21 +2835,21 @@ namespace FTTable {
 
         // The following function puts each text box into an own <text-box> element.
         // This is necessary for EAGLE.
-        private static void putEagleTextBoxes(XmlWriter writer, _c1f5_ obj, double offsetX, double offsetY, ref int objectNo, ref int symbolNo, bool outputEmptyText = false) {
+        private static void putEagleTextBoxes(XmlWriter writer, GraphicObject obj, double offsetX, double offsetY, ref int objectNo, ref int symbolNo, bool outputEmptyText = false) {
 
             offsetX += obj.X;
             offsetY += obj.Y;
 
-            foreach (_c1f5_ subObj in obj.Successors) {
+            foreach (GraphicObject subObj in obj.Successors) {
                 putEagleTextBoxes(writer, subObj, offsetX, offsetY, ref objectNo, ref symbolNo, outputEmptyText);
             }
 
             // The other textbox issue: Empty textboxes must be removed as they would be written as a "text" element.
-            foreach (_c1f5_.Shape prim in obj.Shapes) {
+            foreach (GraphicObject.Shape prim in obj.Shapes) {
                 if (prim is TextBox) {
                     TextBox textbox = (TextBox)prim;
 
-                    if (outputEmptyText || textbox._f3953_ != null && textbox._f3953_.Trim() != "") {
+                    if (outputEmptyText || textbox.Text != null && textbox.Text.Trim() != "") {
                         writer.WriteStartElement("text-box");
                         writer.WriteAttributeString("ident", "O" + objectNo++);
                         writer.WriteAttributeString("x1", Tools.FormatDouble(offsetX + textbox.X));
@@ -2857,9 +2857,9 @@ namespace FTTable {
                         writer.WriteAttributeString("width", Tools.FormatDouble(textbox.Width));
                         writer.WriteAttributeString("height", Tools.FormatDouble(textbox.Height));
                         writer.WriteAttributeString("symbol-ref", "sym" + symbolNo++);
-                        writer.WriteAttributeString("auto-size", textbox._f3958_ ? "true" : "false");
-                        writer.WriteAttributeString("is-link", textbox._f3959_ ? "true" : "false");
-                        if (textbox._f3956_) writer.WriteAttributeString("auto-wrap", "true");
+                        writer.WriteAttributeString("auto-size", textbox.AutoSize ? "true" : "false");
+                        writer.WriteAttributeString("is-link", textbox.Editable ? "true" : "false");
+                        if (textbox.WordWrap) writer.WriteAttributeString("auto-wrap", "true");
                         if (textbox._f395a_!= null) writer.WriteAttributeString("bg-image", textbox._f395a_);
                         writer.WriteAttributeString("parts-list", "false");
 
@@ -2867,11 +2867,11 @@ namespace FTTable {
                         if (textbox._f3951_ != null && textbox._f3951_ != "")
                             writer.WriteAttributeString("link-refs", textbox._f3951_);
 
-                        if (!string.IsNullOrEmpty(textbox._f395b_)) {
+                        if (!string.IsNullOrEmpty(textbox.Tag)) {
                             writer.WriteStartElement("user-data");
                             writer.WriteStartElement("attribute");
                             writer.WriteAttributeString("name", "link-refs");
-                            writer.WriteAttributeString("value", textbox._f395b_);
+                            writer.WriteAttributeString("value", textbox.Tag);
                             writer.WriteEndElement();
                             writer.WriteEndElement();
                         }
@@ -2882,7 +2882,7 @@ namespace FTTable {
             }
         }
 
-        public int _f3ca8_(Stream stream, bool outputEmptyText = false) {
+        public int Save(Stream stream, bool outputEmptyText = false) {
 
             int retCode = 0;
             XmlWriter writer = null;
@@ -2891,7 +2891,7 @@ namespace FTTable {
                 // The table is rebuilt and redrawn before export, so the primitives reflect the
                 // current layout.
                 this.fixTable(false);
-                _f3979_();
+                BuildShapes();
                 XmlWriterSettings xws = new XmlWriterSettings();
                 xws.Indent = true;
                 xws.CheckCharacters = false;

@@ -2,14 +2,14 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using FTTable;
-using TextElement = WellaZa._c1f5_._c1fb_;
+using TextElement = WellaZa.GraphicObject.TextShape;
 
 namespace FTTable
 {
     /// <summary>
     /// A table cell.
     /// </summary>
-    public class TableCell : WellaZa._c1f5_
+    public class TableCell : WellaZa.GraphicObject
     {
         /// <summary>
         /// The cell's own style. In CurrentStyle it is merged last, so its set fields win.
@@ -169,7 +169,7 @@ namespace FTTable
             set { this.Properties.ColumnSpan = value; }
         }
 
-        public void _f3c7c_(Style style)
+        public void DrawBorders(Style style)
         {
             // Cells with a zero span, and cells in hidden rows, draw no borders.
             if (this.m_rowSpan == 0 || this.m_colSpan == 0)
@@ -190,27 +190,27 @@ namespace FTTable
                 // as Transparent.
                 actColor = Properties.m_topBorder.Color != Color.Black ? Properties.m_topBorder.Color : style.GridColor;
                 if (actColor != Color.Transparent)
-                    _f393a_(0, 0, actWidth, 0, 1, DashStyle.Solid, actColor, 2);
+                    AddLine(0, 0, actWidth, 0, 1, DashStyle.Solid, actColor, 2);
             }
 
             if (Properties.m_leftBorder != null)
             {
                 actColor = Properties.m_leftBorder.Color != Color.Black ? Properties.m_leftBorder.Color : style.GridColor;
                 if (actColor != Color.Transparent)
-                    _f393a_(0, 0, 0, actHeight, 1, DashStyle.Solid, actColor, 2);
+                    AddLine(0, 0, 0, actHeight, 1, DashStyle.Solid, actColor, 2);
             }
 
             if (Properties.m_rightBorder != null)
             {
                 actColor = Properties.m_rightBorder.Color != Color.Black ? Properties.m_rightBorder.Color : style.GridColor;
                 if (actColor != Color.Transparent)
-                    _f393a_(actWidth, 0, actWidth, actHeight, 1, DashStyle.Solid, actColor, 2);
+                    AddLine(actWidth, 0, actWidth, actHeight, 1, DashStyle.Solid, actColor, 2);
             }
             if (Properties.m_bottomBorder != null)
             {
                 actColor = Properties.m_bottomBorder.Color != Color.Black ? Properties.m_bottomBorder.Color : style.GridColor;
                 if (actColor != Color.Transparent)
-                    _f393a_(0, actHeight, actWidth, actHeight, 1, DashStyle.Solid, actColor, 2);
+                    AddLine(0, actHeight, actWidth, actHeight, 1, DashStyle.Solid, actColor, 2);
             }
         }
 
@@ -394,7 +394,7 @@ namespace FTTable
             }
 
             private bool m_wordWrap;
-            public bool _f3956_
+            public bool WordWrap
             {
                 get { return this.m_wordWrap; }
                 set { this.m_wordWrap = value; }

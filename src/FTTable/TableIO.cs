@@ -7,13 +7,13 @@ namespace FTTable
     /// Converts a serialised table. It either exchanges it through files, or reads it, applies the
     /// stored scale factors and offsets, and writes it out again.
     /// </summary>
-    public class _c221_
+    public class TableIO
     {
         /// <summary>
         /// Returns null when reading fails or yields no table. In the file branch it also returns
         /// null unless the whole output file was read.
         /// </summary>
-        public MemoryStream _f3bd8_(MemoryStream InputTable, bool CreateFiles)
+        public MemoryStream ConvertTable(MemoryStream InputTable, bool CreateFiles)
         {
             MemoryStream outStream = null;
 
@@ -50,7 +50,7 @@ namespace FTTable
                 try
                 {
                     bool doFix = false;
-                    Table te = Table._f3bfc_(InputTable);
+                    Table te = Table.Load(InputTable);
 
                     if (te == null)
                         return null;
@@ -84,7 +84,7 @@ namespace FTTable
                     outStream = new MemoryStream(100000);
                     if (outStream != null)
                     {
-                        te._f3ca8_(outStream, false);
+                        te.Save(outStream, false);
                         // Rewinds so the caller reads from the start.
                         outStream.Position = 0;
                    }

@@ -24,7 +24,7 @@ namespace FTTable
         /// <summary>
         /// access to the type. This must be one of Make, Break, Changeover.
         /// </summary>
-        public Type _f3be5_
+        public Type ContactType
         {
             get { return this.m_type; }
             set { this.m_type = value; }

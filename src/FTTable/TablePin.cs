@@ -21,7 +21,7 @@ namespace FTTable
         /// <summary>
         /// access to the pin's type
         /// </summary>
-        public Type _f3bde_
+        public Type PinType
         {
             get { return this.m_type;  }
         }

@@ -822,8 +822,8 @@ namespace GalriVia
                                         // Rewind the stream before conversion, otherwise the
                                         // converter reads from the end.
                                         mem.Position = 0L;
-                                        FTTable._c221_ converter = new FTTable._c221_();
-                                        MemoryStream memoryStream2 = converter._f3bd8_(mem, false);
+                                        FTTable.TableIO converter = new FTTable.TableIO();
+                                        MemoryStream memoryStream2 = converter.ConvertTable(mem, false);
                                         if (memoryStream2 != null)
                                         {
                                             FTFileIO job2 = new FTFileIO(null);

@@ -614,8 +614,8 @@ namespace GalriVia
 										// generated template from the start.
 										memstream.Position = 0;
 
-										FTTable._c221_ converter = new FTTable._c221_();
-										MemoryStream table_stream = converter._f3bd8_(memstream, false);
+										FTTable.TableIO converter = new FTTable.TableIO();
+										MemoryStream table_stream = converter.ConvertTable(memstream, false);
 
 										if (table_stream != null)
 										{

@@ -19,7 +19,7 @@ namespace GalriVia
     public partial class FTCircuit
     {
         // sets the connector warnings for all components
-        public static ComponentList<FTComponent> _f2427_(ComponentList<FTComponent> comps, FTCircuit ref_circ, TelriBex._c210_ kb, SizeD max_circuit_size, FTProject prj, _c11a_ warnings, BackgroundWorker worker)
+        public static ComponentList<FTComponent> _f2427_(ComponentList<FTComponent> comps, FTCircuit ref_circ, TelriBex.ConnectionKnowledgeBase kb, SizeD max_circuit_size, FTProject prj, _c11a_ warnings, BackgroundWorker worker)
         {
             // Runs every design check in a fixed order over the given components and returns the
             // same list. A null return means the worker asked to cancel; the list itself comes
@@ -546,7 +546,7 @@ namespace GalriVia
 
                                 temp_stream.Position = 0;
 
-                                TelriBex._c211_ ftdt1 = new TelriBex._c211_();
+                                TelriBex.ProjectKnowledgeBase ftdt1 = new TelriBex.ProjectKnowledgeBase();
                                 // Only a result of 0 from intitialize lets the grounding queries
                                 // run. Any other value skips them quietly.
                                 if (ftdt1.intitialize(temp_stream) == 0)

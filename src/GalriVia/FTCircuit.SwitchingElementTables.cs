@@ -258,8 +258,8 @@ namespace GalriVia
 									{
 										ms.Position = 0;
 
-										FTTable._c221_ converter = new FTTable._c221_();
-										MemoryStream xmlStream = converter._f3bd8_(ms, false);
+										FTTable.TableIO converter = new FTTable.TableIO();
+										MemoryStream xmlStream = converter.ConvertTable(ms, false);
 
 										if (xmlStream != null)
 										{
@@ -771,8 +771,8 @@ namespace GalriVia
 									{
 										ms.Position = 0;
 
-										FTTable._c221_ converter = new FTTable._c221_();
-										MemoryStream xmlStream = converter._f3bd8_(ms, false);
+										FTTable.TableIO converter = new FTTable.TableIO();
+										MemoryStream xmlStream = converter.ConvertTable(ms, false);
 
 										if (xmlStream != null)
 										{

@@ -755,11 +755,11 @@ namespace GalriVia
 											} // while
 											sw.Flush();
 											ms2.Position = 0;
-											FTTable._c221_ table_serializer = new FTTable._c221_();
+											FTTable.TableIO table_serializer = new FTTable.TableIO();
 											// If the serializer returns null, table_circ stays
 											// null and only the header and row attributes are
 											// written to the component.
-											MemoryStream tline_stream = table_serializer._f3bd8_(ms2, false);
+											MemoryStream tline_stream = table_serializer.ConvertTable(ms2, false);
 											if (tline_stream != null)
 											{
 												FTFileIO model = new FTFileIO(null);

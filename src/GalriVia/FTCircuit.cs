@@ -896,7 +896,7 @@ namespace GalriVia
 			return null;
 		}
 
-		public static FTConnector[] _f2053_(FTComponent comp, FTConnector con, TelriBex._c210_ kb)
+		public static FTConnector[] _f2053_(FTComponent comp, FTConnector con, TelriBex.ConnectionKnowledgeBase kb)
 		{
 			// Only the given component and the connector's owner are handed to the connection
 			// search.
@@ -904,7 +904,7 @@ namespace GalriVia
 			return _f2053_(components, con.ID, kb);
 		}
 
-		public static FTConnector[] _f2053_(FTComponent[] comps, long connectorId, TelriBex._c210_ kb)
+		public static FTConnector[] _f2053_(FTComponent[] comps, long connectorId, TelriBex.ConnectionKnowledgeBase kb)
 		{
 			try
 			{
@@ -918,7 +918,7 @@ namespace GalriVia
 					MemoryStream mems = writer._f3866_(comps, null);
 					
 					mems.Position = 0;
-					TelriBex._c211_ dt = new TelriBex._c211_();
+					TelriBex.ProjectKnowledgeBase dt = new TelriBex.ProjectKnowledgeBase();
 
 					if (dt.intitialize(mems) == 0)
 					{
@@ -946,7 +946,7 @@ namespace GalriVia
 			return null;
 		}
 
-		public FTConnector[] _f2053_(FTConnector con, TelriBex._c210_ kb)
+		public FTConnector[] _f2053_(FTConnector con, TelriBex.ConnectionKnowledgeBase kb)
 		{
 			try
 			{

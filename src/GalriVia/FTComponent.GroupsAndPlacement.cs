@@ -763,19 +763,19 @@ public partial class FTComponent : FTObject, IEnumerable
 		{
 			if (_f29cb_ == null)
 			{
-				_f29cb_ = new _c209_(SharedResources._f2589_(Path.Combine(SharedResources._f257f_, "domain-kb.xml")));
+				_f29cb_ = new TextPositioner(SharedResources._f2589_(Path.Combine(SharedResources._f257f_, "domain-kb.xml")));
 			}
-			_c209_.FTComponent kbComponent = new _c209_.FTComponent();
+			TextPositioner.FTComponent kbComponent = new TextPositioner.FTComponent();
 			// Only a designation that passes _f2a67_ and uses the electric system marks the
 			// component as ET. Everything else is sent as E.
-			kbComponent.domain = ((comp._f2a6e_ != null && comp._f2a6e_._f2a67_ && comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.Electric) ? _c209_.Domain.ET : _c209_.Domain.E);
+			kbComponent.domain = ((comp._f2a6e_ != null && comp._f2a6e_._f2a67_ && comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.Electric) ? TextPositioner.Domain.ET : TextPositioner.Domain.E);
 			kbComponent.width = comp.GraphProps.extent.Width;
 			kbComponent.height = comp.GraphProps.extent.Height;
 			kbComponent.ID = comp.ID;
 			kbComponent.symbolName = comp.DKI.sym_name;
 			if (con != null)
 			{
-				List<_c209_.FTConnector> list = new List<_c209_.FTConnector>();
+				List<TextPositioner.FTConnector> list = new List<TextPositioner.FTConnector>();
 				foreach (FTComponent.ComponentGraphics.GraphicsLayer layer in comp.GraphProps.Layers)
 				{
 					if (layer._f286c_ == null)
@@ -790,27 +790,27 @@ public partial class FTComponent : FTObject, IEnumerable
 						{
 							continue;
 						}
-						_c209_.FTConnector kbConnector = new _c209_.FTConnector();
+						TextPositioner.FTConnector kbConnector = new TextPositioner.FTConnector();
 						kbConnector.ID = item.ID;
 						if (item._f1d51_ == MediumType.Electric)
 						{
-							kbConnector.domain = _c209_.Domain.E;
+							kbConnector.domain = TextPositioner.Domain.E;
 						}
 						else if (item._f1d51_ == MediumType._e1d4_)
 						{
-							kbConnector.domain = _c209_.Domain.M;
+							kbConnector.domain = TextPositioner.Domain.M;
 						}
 						else if (item._f1d51_ == MediumType._e1d7_)
 						{
-							kbConnector.domain = _c209_.Domain.M;
+							kbConnector.domain = TextPositioner.Domain.M;
 						}
 						else if (item._f1d51_ == MediumType.Hydraulic)
 						{
-							kbConnector.domain = _c209_.Domain.H;
+							kbConnector.domain = TextPositioner.Domain.H;
 						}
 						else
 						{
-							kbConnector.domain = _c209_.Domain.P;
+							kbConnector.domain = TextPositioner.Domain.P;
 						}
 						// Connector offsets are stored relative to the component centre. Adding
 						// half the size and the layer reference turns them into coordinates from
@@ -823,7 +823,7 @@ public partial class FTComponent : FTObject, IEnumerable
 						{
 							kbConnector.MoGateMapping = item._f2b08_;
 						}
-						else if (kbConnector.domain == _c209_.Domain.E)
+						else if (kbConnector.domain == TextPositioner.Domain.E)
 						{
 							if (layer.name.ToUpper() == "EXTSUPL")
 							{
@@ -850,7 +850,7 @@ public partial class FTComponent : FTObject, IEnumerable
 								kbConnector.MoGateMapping = "PR";
 							}
 						}
-						else if (kbConnector.domain == _c209_.Domain.H)
+						else if (kbConnector.domain == TextPositioner.Domain.H)
 						{
 							if (layer.name.ToUpper() == "EXTSUPL")
 							{
@@ -882,15 +882,15 @@ public partial class FTComponent : FTObject, IEnumerable
 				}
 				kbComponent.connectors = list.ToArray();
 			}
-			_c209_.TextPosition[] anchors = _f29cb_.DetermineTextPositions(kbComponent, _f1dc5_, consider_exceptions);
+			TextPositioner.TextPosition[] anchors = _f29cb_.DetermineTextPositions(kbComponent, _f1dc5_, consider_exceptions);
 			if (anchors != null && anchors.Length > 0)
 			{
-				_c209_.TextPosition anchor = anchors[0];
+				TextPositioner.TextPosition anchor = anchors[0];
 				// When several anchors come back, the one whose ID matches the given connector is
 				// preferred. Otherwise the first one is used.
 				if (con != null && anchors.Length > 1)
 				{
-					foreach (_c209_.TextPosition candidate in anchors)
+					foreach (TextPositioner.TextPosition candidate in anchors)
 					{
 						if (candidate.ID == con.ID)
 						{
@@ -905,11 +905,11 @@ public partial class FTComponent : FTObject, IEnumerable
 				{
 					double x = comp.GraphProps.origin.X;
 					double y = comp.GraphProps.origin.Y;
-					if ((anchor.alignment & _c209_.Alignment.Left) == _c209_.Alignment.Left)
+					if ((anchor.alignment & TextPositioner.Alignment.Left) == TextPositioner.Alignment.Left)
 					{
 						_f25b3_ = FTComponent.ComponentGraphics.HorizontalAlign.Left;
 					}
-					else if ((anchor.alignment & _c209_.Alignment.Right) == _c209_.Alignment.Right)
+					else if ((anchor.alignment & TextPositioner.Alignment.Right) == TextPositioner.Alignment.Right)
 					{
 						// Moves the reference point by a fixed amount for each alignment: 12 for
 						// right and 6 for centre horizontally, 10 for bottom and 5 for centre
@@ -922,11 +922,11 @@ public partial class FTComponent : FTObject, IEnumerable
 						x -= 6.0;
 						_f25b3_ = FTComponent.ComponentGraphics.HorizontalAlign.Center;
 					}
-					if ((anchor.alignment & _c209_.Alignment.Top) == _c209_.Alignment.Top)
+					if ((anchor.alignment & TextPositioner.Alignment.Top) == TextPositioner.Alignment.Top)
 					{
 						_f25b4_ = FTComponent.ComponentGraphics.VerticalAlign.Top;
 					}
-					else if ((anchor.alignment & _c209_.Alignment.Bottom) == _c209_.Alignment.Bottom)
+					else if ((anchor.alignment & TextPositioner.Alignment.Bottom) == TextPositioner.Alignment.Bottom)
 					{
 						y -= 10.0;
 						_f25b4_ = FTComponent.ComponentGraphics.VerticalAlign.Bottom;

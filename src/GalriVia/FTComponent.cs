@@ -18,7 +18,7 @@ namespace GalriVia
         public _c128_ _f26e2_;
         public long _f2700_;
         public string _f2701_;
-        private static TelriBex._c209_ _f29cb_;
+        private static TelriBex.TextPositioner _f29cb_;
         public List<_c135_> _f3911_;
         public FTCircuit.ComponentList<FTComponent> _f2a1d_;
         public FTComponent GroupParent;

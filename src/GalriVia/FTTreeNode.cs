@@ -1555,7 +1555,7 @@ namespace GalriVia
       } // lock(lock_obj)
     }
 
-    public FTConnector[] _f2053_(FTConnector con, TelriBex._c210_ kb)
+    public FTConnector[] _f2053_(FTConnector con, TelriBex.ConnectionKnowledgeBase kb)
     {
       lock (lock_obj) {
       try {

@@ -1,6 +1,6 @@
 namespace LabelCtrl
 {
-	partial class _c208_
+	partial class LabelControl
 	{
 		private System.ComponentModel.IContainer components = null;
 

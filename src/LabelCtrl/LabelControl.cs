@@ -5,12 +5,12 @@ using GalriVia;
 
 namespace LabelCtrl
 {
-	public partial class _c208_ : UserControl
+	public partial class LabelControl : UserControl
 	{
 		public long set_id_to_component = 0;    // from where this was set
 		public long curr_con_id = 0;
 		public TextBox text_box_to_update;
-		public TelriBex._c210_ tools;
+		public TelriBex.ConnectionKnowledgeBase tools;
 
 		public long curr_lbl_target_id = 0;
 		public FTProject prj = null;
@@ -58,7 +58,7 @@ namespace LabelCtrl
 			}
 		}
 
-		public _c208_()
+		public LabelControl()
 		{
 			InitializeComponent();
 		}
@@ -666,7 +666,7 @@ namespace LabelCtrl
 							dlg._f6d_ = dlg._f6d_.Remove(0, tmp + 1);
 						if (dlg._f6d_.StartsWith("."))
 							dlg._f6d_ = dlg._f6d_.Substring(1);
-						this.comboBox_label.Text = dlg._f902_;
+						this.comboBox_label.Text = dlg.SelectedValue;
 						// The browse dialog may return a label component's id; it is mapped to its
 						// owning connector so the target is always stored in the same form.
 						this.curr_lbl_target_id = FindCompPinIdFromLabelId(dlg._f91c_);

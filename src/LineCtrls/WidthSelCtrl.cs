@@ -10,7 +10,7 @@ namespace LineCtrls
     /// Offers the entries of Widths. The list items are indices into Widths, so Widths must be set
     /// before Load and must not change afterwards.
     /// </summary>
-    public class _c203_ : UserControl
+    public class WidthSelector : UserControl
     {
         public delegate void WidthCallBackDelegate(double thickness);
         public WidthCallBackDelegate WidthCallBack;
@@ -33,9 +33,9 @@ namespace LineCtrls
         /// Must be replaced by the host before Load. FindIndex and the clamp in Load assume the
         /// values ascend.
         /// </summary>
-        public double[] _f39e9_ = new double[1];
+        public double[] Widths = new double[1];
 
-        public _c203_()
+        public WidthSelector()
         {
             InitializeComponent();
         }
@@ -57,7 +57,7 @@ namespace LineCtrls
                     return;
 
                 int index = e.Index;
-                double actWidth = _f39e9_[index];
+                double actWidth = Widths[index];
                 // Never below 1, so the offsets grow only above 96 DPI. At 144 DPI the scale is
                 // 1.5.
                 double dpi_scale = Math.Max(1, e.Graphics.DpiX/96);
@@ -112,9 +112,9 @@ namespace LineCtrls
         private int FindIndex(double thickness)
         {
             int result = -1;
-            for (int i = 0; i < _f39e9_.Length; i++)
+            for (int i = 0; i < Widths.Length; i++)
             {
-                if (thickness >= _f39e9_[i] - 1e-10)
+                if (thickness >= Widths[i] - 1e-10)
                     result = i;
             }
             return result;
@@ -126,15 +126,15 @@ namespace LineCtrls
         private void WidthSelCtrl_Load(object sender, EventArgs e)
         {
             thicknessBox.SuspendLayout();
-            for (int i = 0; i < _f39e9_.Length; i++)
+            for (int i = 0; i < Widths.Length; i++)
             {
                 // Items store indices, which the change handler parses back to look up Widths.
                 thicknessBox.Items.Add(i);
             }
             // Values above the largest width are clamped to it. Any negative thickness means no
             // selection.
-            if (thickness > _f39e9_[_f39e9_.Length - 1])
-                thickness = _f39e9_[_f39e9_.Length - 1];
+            if (thickness > Widths[Widths.Length - 1])
+                thickness = Widths[Widths.Length - 1];
             if (thickness < 0)
                 thicknessBox.SelectedIndex = -1;
             else
@@ -157,7 +157,7 @@ namespace LineCtrls
                     int nSelEntry = int.Parse( thicknessBox.SelectedItem.ToString());
                     // Assigning through the property reruns UpdateSelection. With distinct
                     // ascending Widths it finds the same index, so no second change event follows.
-                    thickness = _f39e9_[nSelEntry];
+                    thickness = Widths[nSelEntry];
                 }
 
                 if (WidthCallBack != null)

@@ -9,12 +9,12 @@ namespace ManageDataBase
     /// Keeps the lists of opened database and translation files in numbered registry subkeys under
     /// one path. The current selections are stored as values on that path itself.
     /// </summary>
-    public class _c8b_
+    public class DataBaseOptions
     {
         // Public objects 
         public string CurrentDataBase;
         public string CurrentTranslationTable;
-        public List<string> _f11e1_ = new List<string>();
+        public List<string> DataBaseFiles = new List<string>();
         public List<string> _f11e2_ = new List<string>();
 
         // Private
@@ -25,7 +25,7 @@ namespace ManageDataBase
         string regStringTranslationTable;
 
         // Load settings 
-        public _c8b_(string reg_path, string _SubKeyDb, string _RegStringFileName, string _SubKeyTrans, string _RegStringDataBase, string _RegStringTranslationTable)
+        public DataBaseOptions(string reg_path, string _SubKeyDb, string _RegStringFileName, string _SubKeyTrans, string _RegStringDataBase, string _RegStringTranslationTable)
         {
             // Save private members for load/save of the file lists
             subKeyDb = _SubKeyDb;
@@ -53,7 +53,7 @@ namespace ManageDataBase
                             // Because saving renumbers from zero, the stored list is compacted on
                             // the next save.
                             if (File.Exists(path))
-                                _f11e1_.Add(path);
+                                DataBaseFiles.Add(path);
                             reg1.Close();
                         }
                     }
@@ -123,7 +123,7 @@ namespace ManageDataBase
             { }
 
             int i = 0;
-            foreach (string path in _f11e1_)
+            foreach (string path in DataBaseFiles)
             {
                 try
                 {
@@ -181,7 +181,7 @@ namespace ManageDataBase
                     {
                         // A selection is saved only if it is still one of the listed files.
                         // Otherwise no value is written and the next load leaves it null.
-                        if (!string.IsNullOrEmpty(CurrentDataBase) && _f11e1_.Contains(CurrentDataBase))
+                        if (!string.IsNullOrEmpty(CurrentDataBase) && DataBaseFiles.Contains(CurrentDataBase))
                             regKey.SetValue(regStringDataBase, CurrentDataBase);
                         if (!string.IsNullOrEmpty(CurrentTranslationTable) && _f11e2_.Contains(CurrentTranslationTable))
                             regKey.SetValue(regStringTranslationTable, CurrentTranslationTable);

@@ -11,18 +11,18 @@ using GalriVia.Controls;
 
 namespace ManageDataBase
 {
-	public class _c98_ : Form
+	public class ManageDataBaseDialog : Form
 	{
 		public delegate string GetLastPathDelegate(string ext);
 		public delegate void SetLastPathDelegate(string ext);
 		public delegate FTProject AddCompLibDelegate(string file_name);
 		public delegate FTProject GetCompLibByFileNameDelegate(string file_name);
 		public delegate FTProject[] GetLibsDelegate();
-		private _c98_.GetLastPathDelegate getLastPath;
-		private _c98_.SetLastPathDelegate setLastPath;
-		private _c98_.AddCompLibDelegate addCompLib;
-		private _c98_.GetCompLibByFileNameDelegate getCompLibByFileName;
-		private _c98_.GetLibsDelegate getLibs;
+		private ManageDataBaseDialog.GetLastPathDelegate getLastPath;
+		private ManageDataBaseDialog.SetLastPathDelegate setLastPath;
+		private ManageDataBaseDialog.AddCompLibDelegate addCompLib;
+		private ManageDataBaseDialog.GetCompLibByFileNameDelegate getCompLibByFileName;
+		private ManageDataBaseDialog.GetLibsDelegate getLibs;
 		private ComponentLibrary ftKb;
 		private FTProject prj;
 		private string currentFileName;
@@ -33,7 +33,7 @@ namespace ManageDataBase
 		private string appName;
 		private string appVersion;
 		private FTCircuit circuitRef;
-		private _c8b_ dataBaseOptions;
+		private DataBaseOptions dataBaseOptions;
 		private List<TabPage> removedPages = new List<TabPage>();
 		private bool compressFiles;
 		private FTProject standardSymbolTree;
@@ -66,7 +66,7 @@ namespace ManageDataBase
 		private DataGridView dataGridViewWords;
 		private Button buttonExtractFromProject;
 		private Button buttonExtractFromPage;
-		public _c98_(ComponentLibrary _FTKb, _c8b_ _data_base_options, _c98_.GetLastPathDelegate _GetLastPath, _c98_.SetLastPathDelegate _SetLastPath, _c98_.AddCompLibDelegate _AddCompLib, _c98_.GetCompLibByFileNameDelegate _GetCompLibByFileName, _c98_.GetLibsDelegate _GetLibs, FTProject current_prj, bool is_trans_table, _cec_._sd_[] dki_lngs, string sel_table, string _AppName, string _AppVersion, FTCircuit _circ_ref, bool _compress_files, FTProject _standard_sym_tree, bool _fuzzy_search, bool _search_window_minimized, bool _search_window_maximized, Point _search_window_position, Size _search_window_size)
+		public ManageDataBaseDialog(ComponentLibrary _FTKb, DataBaseOptions _data_base_options, ManageDataBaseDialog.GetLastPathDelegate _GetLastPath, ManageDataBaseDialog.SetLastPathDelegate _SetLastPath, ManageDataBaseDialog.AddCompLibDelegate _AddCompLib, ManageDataBaseDialog.GetCompLibByFileNameDelegate _GetCompLibByFileName, ManageDataBaseDialog.GetLibsDelegate _GetLibs, FTProject current_prj, bool is_trans_table, _cec_._sd_[] dki_lngs, string sel_table, string _AppName, string _AppVersion, FTCircuit _circ_ref, bool _compress_files, FTProject _standard_sym_tree, bool _fuzzy_search, bool _search_window_minimized, bool _search_window_maximized, Point _search_window_position, Size _search_window_size)
 		{
 			this.InitializeComponent();
 			this.ftKb = _FTKb;
@@ -270,10 +270,10 @@ namespace ManageDataBase
 						this.dataBaseOptions._f11e2_.Add(file_name);
 					}
 				}
-				else if (!this.dataBaseOptions._f11e1_.Contains(file_name))
+				else if (!this.dataBaseOptions.DataBaseFiles.Contains(file_name))
 				{
 					this.comboBoxFiles.Items.Add(file_name);
-					this.dataBaseOptions._f11e1_.Add(file_name);
+					this.dataBaseOptions.DataBaseFiles.Add(file_name);
 				}
 				this.ShowDataSet(dataSet);
 				// Set only after display succeeds, so a failed load never becomes the target of
@@ -393,7 +393,7 @@ namespace ManageDataBase
 					dataSet = (DataSet)this.dataGridViewWords.DataSource;
 				}
 				string key = (string)this.tabControl.SelectedTab.Tag;
-				_c284_ dialog = new _c284_(dataSet.Tables[key], this.isTranslationTable);
+				AttributePropertiesDialog dialog = new AttributePropertiesDialog(dataSet.Tables[key], this.isTranslationTable);
 				dialog.ShowDialog();
 			}
 			catch
@@ -803,7 +803,7 @@ namespace ManageDataBase
 				}
 				else
 				{
-					foreach (string text2 in this.dataBaseOptions._f11e1_)
+					foreach (string text2 in this.dataBaseOptions.DataBaseFiles)
 					{
 						if (File.Exists(text2))
 						{
@@ -865,7 +865,7 @@ namespace ManageDataBase
 				}
 				else
 				{
-					this.dataBaseOptions._f11e1_.Remove(item);
+					this.dataBaseOptions.DataBaseFiles.Remove(item);
 				}
 			}
 			catch
@@ -1027,7 +1027,7 @@ namespace ManageDataBase
 					{
 						text3 = ftproject._f3290_.text;
 					}
-					_c287_ searchDialog = new _c287_(list, this.fuzzySearch, this.searchWindowMinimized, this.searchWindowMaximized, this.searchWindowPosition, this.searchWindowSize, name, text3, null, null, false);
+					FindSymbolDialog searchDialog = new FindSymbolDialog(list, this.fuzzySearch, this.searchWindowMinimized, this.searchWindowMaximized, this.searchWindowPosition, this.searchWindowSize, name, text3, null, null, false);
 					if (searchDialog.ShowDialog() == DialogResult.OK)
 					{
 						FTCircuit ftcircuit = searchDialog.result;

@@ -9,7 +9,7 @@ using GalriVia;
 
 namespace RefCtrl
 {
-    public class _c22c_ : UserControl
+    public class ReferenceFormatControl : UserControl
     {
         /// <summary>
         /// Each segment is "[prefix%XX%suffix]", and the field code is exactly two characters
@@ -43,12 +43,12 @@ namespace RefCtrl
         private Label label1;
         private CheckBox suppressInheritedDataCheckBox;
 
-        public bool _fcf0_
+        public bool ShowResetButton
         {
             set { resetButton.Visible = value; }
         }
 
-        public _c22c_()
+        public ReferenceFormatControl()
         {
             InitializeComponent();
 
@@ -178,7 +178,7 @@ namespace RefCtrl
         /// <summary>
         /// A null designation leaves all rows and the checkbox unchanged.
         /// </summary>
-        public void _f3ab5_(string designation, bool suppressInheritedData)
+        public void SetFormat(string designation, bool suppressInheritedData)
         {
             if (designation != null)
                 LoadFormat(designation, suppressInheritedData,
@@ -207,7 +207,7 @@ namespace RefCtrl
             return "";
         }
 
-        public string _f3ac0_()
+        public string GetFormat()
         {
             string format_designation = "";
             // A row whose field box shows no text is left out of the format, together with its
@@ -246,7 +246,7 @@ namespace RefCtrl
             return format_designation;
         }
 
-        public bool _f3cc5_()
+        public bool IsInheritedDataSuppressed()
         {
             return suppressInheritedDataCheckBox.Checked;
         }
@@ -258,7 +258,7 @@ namespace RefCtrl
         void UpdateExample()
         {
 
-            string sample = _f3ac0_();
+            string sample = GetFormat();
             exampleTextBox.Text = FTCircuit._f2409_(
                 sample, false,
                 sampleIdentification,
@@ -279,7 +279,7 @@ namespace RefCtrl
 
         void ResetFormat(string designation, bool suppressInheritedData)
         {
-            _f3ab5_(designation, suppressInheritedData);
+            SetFormat(designation, suppressInheritedData);
         }
         void fieldComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
         {

@@ -3,5 +3,5 @@ namespace SymCtrl
 	/// <summary>
 	/// Called when a symbol is selected; the argument is the combo box, which gives the new value.
 	/// </summary>
-	public delegate void CallBackDelegate(_c207_ sender);
+	public delegate void CallBackDelegate(SymbolsCombo sender);
 }

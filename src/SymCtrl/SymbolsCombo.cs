@@ -8,7 +8,7 @@ namespace SymCtrl
 	/// <summary>
 	/// Combo box for visual selection of symbols
 	/// </summary>
-	public class _c207_ : System.Windows.Forms.UserControl
+	public class SymbolsCombo : System.Windows.Forms.UserControl
 	{
 		/// <summary>
 		/// List of symbols
@@ -23,7 +23,7 @@ namespace SymCtrl
 		/// <summary>
 		/// Current symbol
 		/// </summary>
-		public GalriVia.FTComponent _f513_ 
+		public GalriVia.FTComponent CurrentSymbol 
 		{
 			get { return currentSymbol; }
 			set 
@@ -44,7 +44,7 @@ namespace SymCtrl
 		/// <summary>
 		/// Create new instance
 		/// </summary>
-		public _c207_()
+		public SymbolsCombo()
 		{
 			InitializeComponent(); // Required designer support
 
@@ -150,7 +150,7 @@ namespace SymCtrl
 			if(comboSymbols.SelectedItem is GalriVia.FTComponent)
 			{
 				currentSymbol = (GalriVia.FTComponent)comboSymbols.SelectedItem;
-				if(_f513_.GraphProps.visible)
+				if(CurrentSymbol.GraphProps.visible)
 				{
 					// allow only visible symbols
 				}

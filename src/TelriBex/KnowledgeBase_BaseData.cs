@@ -12,7 +12,7 @@ namespace TelriBex
    /// <para>Return information about component types inside a site, that can be connected to the given connector.
    /// This shall allow intelligent connection in a later stage (auto-connetions when a draw tool is selected).</para>
    /// <para>ATTENTION: still experimental.</para></remarks>
-   public class _c210_
+   public class ConnectionKnowledgeBase
    {
       /// <summary>Returns the hashtable linking each connector to a list of possible connections.</summary>
       public Hashtable hashKnowledge
@@ -33,7 +33,7 @@ namespace TelriBex
       int connectorTypes = 0;
 
       /// <summary>Default constructor.</summary>
-      public _c210_()
+      public ConnectionKnowledgeBase()
       {
       }
 

@@ -9,7 +9,7 @@ namespace TelriBex
    /// <summary>Contains the connectors and components and finds permitted connections. Does not correspond with the geometry in the drawing
    /// because not the whole site has to be in the drawing. The components of the drawn geometry
    /// are stored in a object of Site.</summary>
-   public class _c211_
+   public class ProjectKnowledgeBase
    {
       /// <summary>The hashtable that contains the connectors with the same designation.</summary>
       public Hashtable hashKnowledge
@@ -30,7 +30,7 @@ namespace TelriBex
       Hashtable connIndex = new Hashtable(1000);
 
       /// <summary>Default constructor.</summary>
-      public _c211_()
+      public ProjectKnowledgeBase()
       {
       }
 
@@ -85,7 +85,7 @@ namespace TelriBex
       /// <param name="kb">Reference.</param>
       /// <param name="connectors">Available connectors.</param>
       /// <returns>0 when succeeded, any else when failed.</returns>
-      private static int canUseComponent(_c210_ kb, List<Connector> connectors)
+      private static int canUseComponent(ConnectionKnowledgeBase kb, List<Connector> connectors)
       {
          // The check succeeds only for a permitted connection in which every connector of the
          // group appears, so its counter must equal the group size.
@@ -160,7 +160,7 @@ namespace TelriBex
       /// <summary>Method to determine the permitted components in the actual drawing, which are not present in the drawing.</summary>
       /// <param name="kb">Reference.</param>
       /// <returns>Null when failed, else the unique IDs of permitted elements.</returns>
-      public long[] _f3aa1_(_c210_ kb)
+      public long[] _f3aa1_(ConnectionKnowledgeBase kb)
       {
          try
          {
@@ -188,7 +188,7 @@ namespace TelriBex
       /// <summary>Method to determine the permitted components in the actual drawing which are not unique.</summary>
       /// <param name="kb">Reference.</param>
       /// <returns>Null when failed, else the unique IDs of permitted elements.</returns>
-      public long[] _f3aa9_(_c210_ kb)
+      public long[] _f3aa9_(ConnectionKnowledgeBase kb)
       {//for all components, but leave secondary ones (connections and reactors) out
          try
          {
@@ -230,7 +230,7 @@ namespace TelriBex
       /// <param name="connectorId">The element ID.</param>
       /// <param name="kb">Reference.</param>
       /// <returns>Null when failed, else the unique IDs of permitted elements.</returns>
-      public long[] _f3aac_(long connectorId, _c210_ kb)
+      public long[] _f3aac_(long connectorId, ConnectionKnowledgeBase kb)
       {
          try
          {

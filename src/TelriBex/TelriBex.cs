@@ -11,7 +11,7 @@ namespace TelriBex
     /// Computes label positions for a component's identifier and its connectors, either from the
     /// symbol description file or from built-in defaults.
     /// </summary>
-    public class _c209_
+    public class TextPositioner
     {
         /// <summary>
         /// P, H, E and M are the domains used throughout; parseDomain maps any unrecognised domain
@@ -45,7 +45,7 @@ namespace TelriBex
         /// Loading the description file throws if the root element is not "evvivan" or if a
         /// symbol entry has a syntax error.
         /// </summary>
-        public _c209_(Stream domainKbStream)
+        public TextPositioner(Stream domainKbStream)
         {
             errorMessage = "";
 

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace WellaZa
 {
-	public partial class _c1f5_
+	public partial class GraphicObject
 	{
 		/// <summary>
 		/// Interaction state is static, so every object tree in the process shares one current
@@ -21,7 +21,7 @@ namespace WellaZa
 		}
 		protected static	Mode	s_mode;
 		
-		public static	Mode _f3928_
+		public static	Mode CurrentMode
 		{
 			get { return s_mode; }
 			// Any mode change clears the pending drag offset; leaving rubber-band mode also
@@ -40,9 +40,9 @@ namespace WellaZa
 			}
 		}
 		
-		protected static	_c1f5_	s_draggedObject = null;
-		private				_c1f5_	m_pre;
-		protected			_c1f5_	Pre
+		protected static	GraphicObject	s_draggedObject = null;
+		private				GraphicObject	m_pre;
+		protected			GraphicObject	Pre
 		{
 			get { return m_pre; }
 			set { m_pre = value; }
@@ -50,10 +50,10 @@ namespace WellaZa
 		/// <summary>
 		/// Child objects; their X and Y are relative to this object, whose parent is Pre.
 		/// </summary>
-		public System.Collections.Generic.List<_c1f5_> Successors { get { return m_succs; } }
+		public System.Collections.Generic.List<GraphicObject> Successors { get { return m_succs; } }
 		
 		
-		public System.Collections.Generic.List<_c1f5_.Shape> Shapes { get { return m_shapes; } }
+		public System.Collections.Generic.List<GraphicObject.Shape> Shapes { get { return m_shapes; } }
 		protected			double	m_x;
 		public double X
 		{
@@ -128,7 +128,7 @@ namespace WellaZa
 			}
 		}
 		protected			bool		m_marked = false;
-		public				bool		_f392c_
+		public				bool		Marked
 		{
 			get { return m_marked; }
 			set
@@ -144,17 +144,17 @@ namespace WellaZa
 		}
 		
 		protected static	bool		s_globalOption = false;
-		protected static	bool		_f392d_
+		protected static	bool		GlobalOption
 		{
 			get { return s_globalOption; }
 			set { s_globalOption = value; }
 		}
-		public static	bool		_f396d_ = false;
+		public static	bool		DragInProgress = false;
 		public static	ToolStripStatusLabel	StatusLabel = null;
 		
 		
-		public _c1fd_ m_host = null;
-		public			_c1fd_	_f3970_
+		public GraphicPanel m_host = null;
+		public			GraphicPanel	Host
 		{
 			// Reads the host stored on the root, so a host set on a non-root object is never
 			// returned.
@@ -175,7 +175,7 @@ namespace WellaZa
 			foreach (Shape shape in m_shapes)
 				shape.WriteXml(writer, offsetX, offsetY);
 			
-			foreach (_c1f5_ obj in Successors)
+			foreach (GraphicObject obj in Successors)
 				obj.WriteXml(writer, offsetX, offsetY);
 			return 0;
 		}
@@ -183,7 +183,7 @@ namespace WellaZa
 		{
 			// Adds this object's position and those of all its ancestors, turning local
 			// coordinates into root coordinates.
-			for (_c1f5_ obj = this; obj != null; obj = obj.Pre)
+			for (GraphicObject obj = this; obj != null; obj = obj.Pre)
 			{
 				x += obj.X;
 				y += obj.Y;
@@ -191,7 +191,7 @@ namespace WellaZa
 		}
 		public void ToRelative(ref double x, ref double y)
 		{
-			for (_c1f5_ obj = this; obj != null; obj = obj.Pre)
+			for (GraphicObject obj = this; obj != null; obj = obj.Pre)
 			{
 				x -= obj.X;
 				y -= obj.Y;
@@ -201,7 +201,7 @@ namespace WellaZa
 		/// Moves a point by the difference in absolute origin between obj2 and this object. If this
 		/// object sits at absolute (10,0) and obj2 at (4,0), x grows by 6.
 		/// </summary>
-		public void ToObjectCoordinates(ref double x, ref double y, _c1f5_ obj2)
+		public void ToObjectCoordinates(ref double x, ref double y, GraphicObject obj2)
 		{
 			double	x1 = x;
 			double	y1 = y;
@@ -216,7 +216,7 @@ namespace WellaZa
 		/// The drag start is kept in absolute coordinates; it is returned relative to this object
 		/// whenever a drag is active.
 		/// </summary>
-		protected _c1f5_ getDraggedObject(out double x, out double y,  out Positions pos)
+		protected GraphicObject getDraggedObject(out double x, out double y,  out Positions pos)
 		{
 			x	= s_dragStartX;
 			y	= s_dragStartY;
@@ -231,18 +231,18 @@ namespace WellaZa
 			}
 			return s_draggedObject;
 		}
-		public static bool _f3932_()
+		public static bool HasDraggedObject()
 		{
 			return s_draggedObject != null;
 		}
-		public static void _f3933_()
+		public static void ClearDraggedObject()
 		{
 			s_draggedObject	= null;
 			s_dragStartX	= 0;
 			s_dragStartY	= 0;
 			s_dragPositions	= 0;
 		}
-		public void _f3934_(double x, double y, Positions pos)
+		public void SetDraggedObject(double x, double y, Positions pos)
 		{
 			// The start point is converted to absolute coordinates, so any object in the tree can
 			// later measure against it.
@@ -255,12 +255,12 @@ namespace WellaZa
 		/// <summary>
 		/// Also sets the parent link, which the coordinate conversions, GetRoot and Host depend on.
 		/// </summary>
-		public void add(_c1f5_ obj)
+		public void add(GraphicObject obj)
 		{
 			m_succs.Add(obj);
 			obj.Pre	= this;
 		}
-		public void insert(int index, _c1f5_ obj)
+		public void insert(int index, GraphicObject obj)
 		{
 			m_succs.Insert(index, obj);
 			obj.Pre	= this;
@@ -298,52 +298,52 @@ namespace WellaZa
 		}
 		public virtual void OnRubberMarkedChanged()
 		{
-			foreach (_c1f5_ obj in Successors)
+			foreach (GraphicObject obj in Successors)
 				obj.OnRubberMarkedChanged();
 		}
 		/// <summary>
 		/// Rebuilds the shapes of every child; an object that draws its own shapes overrides this,
 		/// builds them and then calls the base.
 		/// </summary>
-		public virtual void _f3979_()
+		public virtual void BuildShapes()
 		{
-			foreach (_c1f5_ obj in Successors)
-				obj._f3979_();
+			foreach (GraphicObject obj in Successors)
+				obj.BuildShapes();
 		}
-		public void _f3939_()
+		public void ClearShapes()
 		{
 			m_shapes.Clear();
 		}
 		
-		public void _f393a_(double x1, double y1, double x2, double y2, double penWidth, DashStyle style, Color color, int layer)
+		public void AddLine(double x1, double y1, double x2, double y2, double penWidth, DashStyle style, Color color, int layer)
 		{
 			m_shapes.Add(new LineShape(x1, y1, x2, y2, penWidth, style, color, layer));
 		}
-		public void _f393b_(double x, double y, double width, double height, DashStyle style, Color color, Color fillColor, int layer)
+		public void AddRectangle(double x, double y, double width, double height, DashStyle style, Color color, Color fillColor, int layer)
 		{
 			m_shapes.Add(new RectShape(x, y, width, height, style, color, fillColor, layer));
 		}
-		public void _f393c_(double cx, double cy, double rx, double ry, DashStyle style, Color color, Color fillingColor, int layer)
+		public void AddEllipse(double cx, double cy, double rx, double ry, DashStyle style, Color color, Color fillingColor, int layer)
 		{
 			m_shapes.Add(new EllipseShape(cx, cy, rx, ry, style, color, fillingColor, layer));
 		}
-		public void _f393d_(_c1fb_ box)
+		public void AddText(TextShape box)
 		{
 			m_shapes.Add(box);
 		}
-		public void _f393d_(double x, double y, double width, double height, string txt, string fontName, double fontHeight, FontStyle style, _c1fb_.Alignment alignment, bool wrap, Color fontColor, Color fillColor, int layer, bool autoSize, bool editable, string key, string format, string tag)
+		public void AddText(double x, double y, double width, double height, string txt, string fontName, double fontHeight, FontStyle style, TextShape.Alignment alignment, bool wrap, Color fontColor, Color fillColor, int layer, bool autoSize, bool editable, string key, string format, string tag)
 		{
-			m_shapes.Add(new _c1fb_(x, y, width, height, txt, fontName, fontHeight, style, alignment, wrap, fontColor, fillColor, layer, autoSize, editable, key, format, tag));
+			m_shapes.Add(new TextShape(x, y, width, height, txt, fontName, fontHeight, style, alignment, wrap, fontColor, fillColor, layer, autoSize, editable, key, format, tag));
 		}
-		public void _f393d_(double x, double y, double width, double height, string txt, string fontName, double fontHeight, FontStyle style, _c1fb_.Alignment alignment, bool wrap, Color fontColor, Color fillColor, int layer, bool autoSize, bool editable, string key)
+		public void AddText(double x, double y, double width, double height, string txt, string fontName, double fontHeight, FontStyle style, TextShape.Alignment alignment, bool wrap, Color fontColor, Color fillColor, int layer, bool autoSize, bool editable, string key)
 		{
-			m_shapes.Add(new _c1fb_(x, y, width, height, txt, fontName, fontHeight, style, alignment, wrap, fontColor, fillColor, layer, autoSize, editable, key, "", null));
+			m_shapes.Add(new TextShape(x, y, width, height, txt, fontName, fontHeight, style, alignment, wrap, fontColor, fillColor, layer, autoSize, editable, key, "", null));
 		}
 		
 		
-		public _c1f5_	GetRoot()
+		public GraphicObject	GetRoot()
 		{
-			_c1f5_	obj = this;
+			GraphicObject	obj = this;
 			while (obj.Pre != null)
 				obj = obj.Pre;
 			return obj;
@@ -351,19 +351,19 @@ namespace WellaZa
 		/// <summary>
 		/// Returns 1 if any object in the whole tree was marked, 0 otherwise.
 		/// </summary>
-		public int _f393f_()
+		public int UnmarkAll()
 		{
 			return	GetRoot().Unmark();
 		}
 		public int Unmark()
 		{
 			int ret = 0;
-			if (_f392c_)
+			if (Marked)
 			{
-				_f392c_	= false;
+				Marked	= false;
 				ret		= 1;
 			}
-			foreach (_c1f5_ obj in Successors)
+			foreach (GraphicObject obj in Successors)
 			{
 				// Every child is visited even after a change is found, so the whole subtree ends
 				// up unmarked.
@@ -419,7 +419,7 @@ namespace WellaZa
 		}
 		
 		
-		protected System.Collections.Generic.List<_c1f5_> m_succs = new System.Collections.Generic.List<_c1f5_>();
+		protected System.Collections.Generic.List<GraphicObject> m_succs = new System.Collections.Generic.List<GraphicObject>();
 		protected System.Collections.Generic.List<Shape> m_shapes = new System.Collections.Generic.List<Shape>();
 		
 	}

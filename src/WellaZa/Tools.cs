@@ -14,12 +14,12 @@ namespace WellaZa{
 			double rv = double.NaN;
 			if (str != null && str != "")
 				try {
-					rv = Double.Parse (str, _f3a6b_);
+					rv = Double.Parse (str, EnglishNumberFormat);
 				} catch { };
 			return rv;
 		}
 		public static string FormatDouble (double d){
-			return d.ToString (_f3a6b_);
+			return d.ToString (EnglishNumberFormat);
 		}
 		/// <summary>
 		/// int.MinValue stands for unparsable input, so callers must test for it.
@@ -89,7 +89,7 @@ namespace WellaZa{
 		/// lines, and 1 otherwise, with the crossing point in crossX/crossY. On 0 the
 		/// output is the first point.
 		/// </summary>
-		public static int _f3982_ (double a1x, double a1y, double b1x, double b1y, double a2x, double a2y, double b2x, double b2y, out double crossX, out double crossY){
+		public static int IntersectLines (double a1x, double a1y, double b1x, double b1y, double a2x, double a2y, double b2x, double b2y, out double crossX, out double crossY){
 			int ret = 1;
 
 			crossX = a1x;
@@ -110,10 +110,10 @@ namespace WellaZa{
 			}
 			return ret;
 		}
-		public static int _f3983_ (double x11, double y11, double x12, double y12, double x21, double y21, double x22, double y22, out double crossX, out double crossY){
+		public static int IntersectLinesThroughPoints (double x11, double y11, double x12, double y12, double x21, double y21, double x22, double y22, out double crossX, out double crossY){
 			// Converts end points to point-plus-direction form. For example, (0,0)-(4,2) becomes
 			// direction (4,2).
-			return _f3982_ (x11, y11, x12 - x11, y12 - y11, x21, y21, x22 - x21, y22 - y21, out crossX, out crossY);
+			return IntersectLines (x11, y11, x12 - x11, y12 - y11, x21, y21, x22 - x21, y22 - y21, out crossX, out crossY);
 		}
 
 		/// <summary>
@@ -125,7 +125,7 @@ namespace WellaZa{
 		/// <param name="yL2">Y coordinate of the end point of a line</param>
 		/// <param name="rect">The rectangle</param>
 		/// <returns>Returns true if a line and the rectangle cross</returns>
-		public static bool _f3984_ (double xL1, double yL1, double xL2, double yL2, ref RectangleF rect){
+		public static bool LineCrossesRectangle (double xL1, double yL1, double xL2, double yL2, ref RectangleF rect){
 			// If either end point lies inside, the line crosses and no edge test is needed.
 			if (rect.Contains ((float)xL1, (float)yL1) || rect.Contains ((float)xL2, (float)yL2))
 				return true;
@@ -139,22 +139,22 @@ namespace WellaZa{
 			double bb = tt + rect.Height - 1;
 
 			double cx, cy;
-			if (_f3983_ (xL1, yL1, xL2, yL2, ll, tt, rr, tt, out cx, out cy) != 0)
+			if (IntersectLinesThroughPoints (xL1, yL1, xL2, yL2, ll, tt, rr, tt, out cx, out cy) != 0)
 				if (rect.Contains ((float)cx, (float)cy))
 					if ((((xL1 - cx) * (xL2 - cx)) <= 0.001) && (((yL1 - cy) * (yL2 - cy)) <= 0.001))
 						return true;
 
-			if (_f3983_ (xL1, yL1, xL2, yL2, ll, tt, ll, bb, out cx, out cy) != 0)
+			if (IntersectLinesThroughPoints (xL1, yL1, xL2, yL2, ll, tt, ll, bb, out cx, out cy) != 0)
 				if (rect.Contains ((float)cx, (float)cy))
 					if ((((xL1 - cx) * (xL2 - cx)) <= 0.001) && (((yL1 - cy) * (yL2 - cy)) <= 0.001))
 						return true;
 
-			if (_f3983_ (xL1, yL1, xL2, yL2, rr, tt, rr, bb, out cx, out cy) != 0)
+			if (IntersectLinesThroughPoints (xL1, yL1, xL2, yL2, rr, tt, rr, bb, out cx, out cy) != 0)
 				if (rect.Contains ((float)cx, (float)cy))
 					if ((((xL1 - cx) * (xL2 - cx)) <= 0.001) && (((yL1 - cy) * (yL2 - cy)) <= 0.001))
 						return true;
 
-			if (_f3983_ (xL1, yL1, xL2, yL2, ll, bb, rr, bb, out cx, out cy) != 0)
+			if (IntersectLinesThroughPoints (xL1, yL1, xL2, yL2, ll, bb, rr, bb, out cx, out cy) != 0)
 				if (rect.Contains ((float)cx, (float)cy))
 					if ((((xL1 - cx) * (xL2 - cx)) <= 0.001) && (((yL1 - cy) * (yL2 - cy)) <= 0.001))
 						return true;
@@ -166,7 +166,7 @@ namespace WellaZa{
 		/// fewer than two points there is no segment and the result is false. An odd count would
 		/// read past the end.
 		/// </summary>
-		public static bool _f3989_ (List<double> points, double xR, double yR, double wR, double hR){
+		public static bool PolylineCrossesRectangle (List<double> points, double xR, double yR, double wR, double hR){
 			int count = points.Count;
 			if (count < 4) return false;
 
@@ -180,7 +180,7 @@ namespace WellaZa{
 				x1 = points[i++];
 				y1 = points[i++];
 				
-				if (_f3984_ (x0, y0, x1, y1, ref rect))
+				if (LineCrossesRectangle (x0, y0, x1, y1, ref rect))
 					return true;
 			}
 
@@ -195,7 +195,7 @@ namespace WellaZa{
 		/// Snaps (x,y) to a vertex within maxDist, or to its perpendicular foot on a segment. The
 		/// first match along the list wins.
 		/// </summary>
-		public static bool _f398a_ (List<double> points, ref double x, ref double y, int maxDist){
+		public static bool SnapToPolyline (List<double> points, ref double x, ref double y, int maxDist){
 			int count = points.Count;
 			if (count < 4) return false ;
 			
@@ -219,7 +219,7 @@ namespace WellaZa{
 				double kx, ky;
 				// This intersects the segment with a perpendicular through (x,y). It uses the
 				// segment's direction rotated 90 degrees.
-				int cross = _f3982_ (x0, y0, x0 - x1, y0 - y1, x, y, y0 - y1, x1 - x0, out kx, out ky);
+				int cross = IntersectLines (x0, y0, x0 - x1, y0 - y1, x, y, y0 - y1, x1 - x0, out kx, out ky);
 				
 				// The y tolerance is much tighter than the x tolerance, so on near-horizontal
 				// segments a foot just past an end can be rejected.
@@ -236,7 +236,7 @@ namespace WellaZa{
 		/// Returns the vertex index within maxDist or -1. On a miss, x and y are left as the last
 		/// vertex, not the input.
 		/// </summary>
-		public static int _f398c_ (List<double> points, ref double x, ref double y, int maxDist){
+		public static int FindVertex (List<double> points, ref double x, ref double y, int maxDist){
 			int count = points.Count;
 			if (count < 2) return -1;
 			
@@ -256,7 +256,7 @@ namespace WellaZa{
 		/// <summary>
 		/// A fixed culture keeps the number text in files the same across locales.
 		/// </summary>
-		public static NumberFormatInfo _f3a6b_ = new CultureInfo ("en-US", false).NumberFormat;
+		public static NumberFormatInfo EnglishNumberFormat = new CultureInfo ("en-US", false).NumberFormat;
 		public static char[] STRING2FONTSTYLE_DELIMITERS = @"., ".ToCharArray ();
 		public static char[] STRING2COLOR_DELIMITERS = @"# ".ToCharArray ();
 	}

@@ -76,8 +76,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 		[Description("Defines the tab stops for the horizontal page splitter at 100% zoom. All values are pixel values. The first value defines the left margin.")]
 		public double[] PageSplitterHorizontalTabStops
 		{
-			get { return pageSplitterHorizontal._f3999_; }
-			set { pageSplitterHorizontal._f3999_ = value; }
+			get { return pageSplitterHorizontal.Stops; }
+			set { pageSplitterHorizontal.Stops = value; }
 		}
 		[Description("Defines the texts for the horizontal page splitter.")]
 		public string[] PageSplitterHorizontalStopTexts
@@ -89,8 +89,8 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 		[Description("Defines the tab stops for the vertical page splitter at 100% zoom. All values are pixel values. The first value defines the top margin.")]
 		public double[] PageSplitterVerticalTabStops
 		{
-			get { return pageSplitterVertical._f3999_; }
-			set { pageSplitterVertical._f3999_ = value; }
+			get { return pageSplitterVertical.Stops; }
+			set { pageSplitterVertical.Stops = value; }
 		}
 		[Description("Defines the texts for the vertical page splitter.")]
 		public string[] PageSplitterVerticalStopTexts
@@ -760,7 +760,7 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 			//
 			this.pageSplitterVertical.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
 				| System.Windows.Forms.AnchorStyles.Left)));
-			this.pageSplitterVertical._f399d_ = System.Drawing.SystemColors.ControlText;
+			this.pageSplitterVertical.TextColor = System.Drawing.SystemColors.ControlText;
 			this.pageSplitterVertical.FontSize = 8.25;
 			this.pageSplitterVertical.FontName = "Microsoft Sans Serif";
 			this.pageSplitterVertical.FontStyle = System.Drawing.FontStyle.Regular;
@@ -770,18 +770,18 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 			this.pageSplitterVertical.Name = "pageSplitterVertical";
 			this.pageSplitterVertical.Offset = 0D;
 			this.pageSplitterVertical.Size = new System.Drawing.Size(18, 175);
-			this.pageSplitterVertical._f3999_ = new double[] { 0D, 40D, 80D };
+			this.pageSplitterVertical.Stops = new double[] { 0D, 40D, 80D };
 			this.pageSplitterVertical.TabIndex = 2;
 			this.pageSplitterVertical.StopTexts = new string[] { "A", "B", "C", "D", "E" };
 			this.pageSplitterVertical.Zoom = 1D;
-			this.pageSplitterVertical._f3996_ = false;
-			this.pageSplitterVertical._f3998_ = false;
+			this.pageSplitterVertical.CanMove = false;
+			this.pageSplitterVertical.CanResize = false;
 			//
 			// pageSplitterHorizontal
 			//
 			this.pageSplitterHorizontal.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
 				| System.Windows.Forms.AnchorStyles.Right)));
-			this.pageSplitterHorizontal._f399d_ = System.Drawing.SystemColors.ControlText;
+			this.pageSplitterHorizontal.TextColor = System.Drawing.SystemColors.ControlText;
 			this.pageSplitterHorizontal.FontSize = 8.25;
 			this.pageSplitterHorizontal.FontName = "Microsoft Sans Serif";
 			this.pageSplitterHorizontal.FontStyle = System.Drawing.FontStyle.Regular;
@@ -791,12 +791,12 @@ namespace ValdeVan.EvviVan.DrawingFrame.Controls
 			this.pageSplitterHorizontal.Name = "pageSplitterHorizontal";
 			this.pageSplitterHorizontal.Offset = 0D;
 			this.pageSplitterHorizontal.Size = new System.Drawing.Size(283, 20);
-			this.pageSplitterHorizontal._f3999_ = new double[] { 20D, 80D, 160D };
+			this.pageSplitterHorizontal.Stops = new double[] { 20D, 80D, 160D };
 			this.pageSplitterHorizontal.TabIndex = 1;
 			this.pageSplitterHorizontal.StopTexts = new string[] { "1", "2", "3", "4", "5" };
 			this.pageSplitterHorizontal.Zoom = 1D;
-			this.pageSplitterHorizontal._f3996_ = false;
-			this.pageSplitterHorizontal._f3998_ = false;
+			this.pageSplitterHorizontal.CanMove = false;
+			this.pageSplitterHorizontal.CanResize = false;
 			//
 			// pictureBoxPreview
 			//

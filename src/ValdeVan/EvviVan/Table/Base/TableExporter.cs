@@ -171,7 +171,7 @@ namespace ValdeVan.EvviVan.Table.Base
         // Rewinds the stream so the table loader reads from the start.
         ms.Position = 0;
         // load the stream as a FTTable
-        return FTTable.Table._f3bfc_(ms);
+        return FTTable.Table.Load(ms);
       }
     }
 
@@ -215,7 +215,7 @@ namespace ValdeVan.EvviVan.Table.Base
               // Only text cells in the exported table get the reference string; other cell kinds
               // are skipped.
               if (tcCell != null)
-                tcCell._f3c46_ = tc.GetLinkReferencesAsString();
+                tcCell.LinkRefs = tc.GetLinkReferencesAsString();
             }
           }
         }
@@ -286,7 +286,7 @@ namespace ValdeVan.EvviVan.Table.Base
       using (MemoryStream ms = new MemoryStream())
       {
         // export to memory
-        marcusTable._f3ca8_(ms, exportEmptyCells);
+        marcusTable.Save(ms, exportEmptyCells);
         ms.Position = 0;
         // load the xml-doc in memory
         circDoc.Load(ms);

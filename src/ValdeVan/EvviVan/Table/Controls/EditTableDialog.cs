@@ -33,7 +33,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 		private FTCircuit _currentCircuit;
 		private string _s_dbindex;
 		private string _s_custom_language_str;
-		private ManageDataBase._c98_ _manageTranslationsDialog;
+		private ManageDataBase.ManageDataBaseDialog _manageTranslationsDialog;
 
 		private bool _ws_is_db_translation = false;
 		private ReferencesResolverForProjects _referencesResolver = null;
@@ -232,7 +232,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 				FTCircuit currentCircuit, 
 				string _s_working_dir, 
 				string customLanguage, 
-				ManageDataBase._c98_ manageTranslationsDialog,
+				ManageDataBase.ManageDataBaseDialog manageTranslationsDialog,
 				SetChangedFlagCallBackDelegate setChangedFlagCallBack)
 		{
 			//
@@ -575,14 +575,14 @@ namespace ValdeVan.EvviVan.Table.Controls
 				if (this.tableView1.CurrentCell == null)
 					return;
 				String strTextID = null;
-				FTSearchListCtrl._c289_ searchInTransDialog = null;
+				FTSearchListCtrl.TranslationIdDialog searchInTransDialog = null;
 				SharedResources.LanguageColumn localBridge = 
 					SharedResources._f2595_(_currentCircuit, _currentProject);
 				// The local database is preferred. The public database is used only when there is
 				// no local one, and it is opened without the custom language.
 				if (localBridge != null)
 				{
-					searchInTransDialog = new FTSearchListCtrl._c289_(
+					searchInTransDialog = new FTSearchListCtrl.TranslationIdDialog(
 						localBridge, 
 						_s_custom_language_str, 
 						this._manageTranslationsDialog);
@@ -592,7 +592,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 					SharedResources.TranslationIds publicBridge = 
 						SharedResources._f2596_(_currentCircuit, _currentProject);
 					if (publicBridge != null)
-						searchInTransDialog = new FTSearchListCtrl._c289_(publicBridge, this._manageTranslationsDialog);
+						searchInTransDialog = new FTSearchListCtrl.TranslationIdDialog(publicBridge, this._manageTranslationsDialog);
 				}
 				if (searchInTransDialog != null)
 				{
@@ -601,7 +601,7 @@ namespace ValdeVan.EvviVan.Table.Controls
 						strTextID = searchInTransDialog.str;
 					// The changed flag is raised even when the user cancels, as long as the
 					// translation table itself was edited.
-					if (this.setChangedFlagCallBack != null && searchInTransDialog._f44e3_)
+					if (this.setChangedFlagCallBack != null && searchInTransDialog.TableChanged)
 						this.setChangedFlagCallBack();
 				}
 

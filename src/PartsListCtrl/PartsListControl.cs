@@ -13,15 +13,15 @@ namespace PartsListCtrl
     /// (FTCircuit._f2216_, the same text a parts-list object in the drawing gets), draws them as a
     /// table page by page and exports them as delimited text.
     /// </summary>
-    public class _c205_ : UserControl
+    public class PartsListControl : UserControl
     {
         public delegate void UpdateGuiDelegate();
         public delegate void InvalidateAllViewsDelegate(FTCircuit circ, bool force_refresh);
-        public delegate bool EditPartsListDelegate(FTCircuit._c100_ settings, _c205_ parts_list, FTCircuit ref_circ, FTComponent parts_list_object);
-        public delegate void ExportPartsListDelegate(_c205_ parts_list, FTCircuit ref_circ);
+        public delegate bool EditPartsListDelegate(FTCircuit._c100_ settings, PartsListControl parts_list, FTCircuit ref_circ, FTComponent parts_list_object);
+        public delegate void ExportPartsListDelegate(PartsListControl parts_list, FTCircuit ref_circ);
         public delegate void SetCircuitViewDelegate(FTCircuit circ);
         public delegate bool UpdateCircuitDelegate(FTCircuit circ, bool force_refresh);
-        public delegate void SetupPartsListDelegate(_c205_ parts_list, FTComponent parts_list_object, FTCircuit ref_circ);
+        public delegate void SetupPartsListDelegate(PartsListControl parts_list, FTComponent parts_list_object, FTCircuit ref_circ);
         public delegate void SetChangedFlagDelegate();
 
         private EditPartsListDelegate editPartsList;
@@ -42,11 +42,11 @@ namespace PartsListCtrl
         private ToolStripButton buttonExport;
         private DataGridView grid;
 
-        public _c205_(UpdateGuiDelegate update_gui, InvalidateAllViewsDelegate invalidate_all_views,
+        public PartsListControl(UpdateGuiDelegate update_gui, InvalidateAllViewsDelegate invalidate_all_views,
             EditPartsListDelegate edit_parts_list, ExportPartsListDelegate export_parts_list,
             SetCircuitViewDelegate set_circuit_view, UpdateCircuitDelegate update_circuit,
             SetupPartsListDelegate setup_parts_list, SetChangedFlagDelegate set_changed_flag,
-            string app_name, int page_index, TelriBex._c210_ lkb, ManageDataBase._c98_ manage_data_base)
+            string app_name, int page_index, TelriBex.ConnectionKnowledgeBase lkb, ManageDataBase.ManageDataBaseDialog manage_data_base)
         {
             editPartsList = edit_parts_list;
             exportPartsList = export_parts_list;
@@ -150,7 +150,7 @@ namespace PartsListCtrl
         /// quotes, with the header line first when with_header is set. to_clipboard puts the text
         /// on the clipboard instead of into file_name.
         /// </summary>
-        public void _f3a1e_(string file_name, bool with_header, bool quote, char delimiter, bool to_clipboard, Encoding encoding)
+        public void ExportText(string file_name, bool with_header, bool quote, char delimiter, bool to_clipboard, Encoding encoding)
         {
             try
             {
@@ -186,7 +186,7 @@ namespace PartsListCtrl
         /// the result is true while rows or columns remain for further pages. The title is the
         /// settings' title lines or, without them, title.
         /// </summary>
-        public bool _f20f0_(FTCircuit._c100_ parts_list_settings, string title, Graphics g, ref int column_start, ref int row_start, Rectangle rect, double scale, bool flag)
+        public bool DrawPage(FTCircuit._c100_ parts_list_settings, string title, Graphics g, ref int column_start, ref int row_start, Rectangle rect, double scale, bool flag)
         {
             if (parts_list_settings != null && !object.ReferenceEquals(parts_list_settings, settings) && circ != null)
             {
@@ -340,7 +340,7 @@ namespace PartsListCtrl
             grid.BackgroundColor = SystemColors.Window;
             Controls.Add(grid);
             Controls.Add(toolStrip);
-            Name = "_c205_";
+            Name = "PartsListControl";
             Size = new Size(600, 400);
             ResumeLayout(false);
             PerformLayout();

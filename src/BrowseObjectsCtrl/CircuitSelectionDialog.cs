@@ -6,11 +6,11 @@ namespace BrowseObjectsCtrl
 {
 	/// <summary>
 	/// Dialog for choosing one circuit of the project tree. After OK the chosen circuit is in
-	/// _fdff_.
+	/// SelectedCircuit.
 	/// </summary>
-	public class _c22b_ : System.Windows.Forms.Form
+	public class CircuitSelectionDialog : System.Windows.Forms.Form
 	{
-		public GalriVia.FTCircuit _fdff_;
+		public GalriVia.FTCircuit SelectedCircuit;
 
 		private TreeView treeCircuits;
 		private Label labelMessage;
@@ -20,7 +20,7 @@ namespace BrowseObjectsCtrl
 		/// <param name="project">Project whose circuits are offered.</param>
 		/// <param name="message">Text shown above the tree (translated).</param>
 		/// <param name="for_cable">True when a cable is assigned, false for a terminal strip.</param>
-		public _c22b_(GalriVia.FTProject project, string message, bool for_cable)
+		public CircuitSelectionDialog(GalriVia.FTProject project, string message, bool for_cable)
 		{
 			InitializeComponent();
 			labelMessage.Text = message;
@@ -53,13 +53,13 @@ namespace BrowseObjectsCtrl
 
 		private void treeCircuits_AfterSelect(object sender, TreeViewEventArgs e)
 		{
-			_fdff_ = e.Node != null ? e.Node.Tag as GalriVia.FTCircuit : null;
-			buttonOK.Enabled = _fdff_ != null;
+			SelectedCircuit = e.Node != null ? e.Node.Tag as GalriVia.FTCircuit : null;
+			buttonOK.Enabled = SelectedCircuit != null;
 		}
 
 		private void treeCircuits_DoubleClick(object sender, EventArgs e)
 		{
-			if (_fdff_ != null)
+			if (SelectedCircuit != null)
 			{
 				DialogResult = DialogResult.OK;
 				Close();

@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 
 namespace WellaZa
 {
-	public partial class _c1f5_
+	public partial class GraphicObject
 	{
 		public int draw(Graphics g, double offsetX, double offsetY, double zoom, int drawMode)
 		{
@@ -15,23 +15,23 @@ namespace WellaZa
 			offsetY	+= this.Y;
 			double	x0 = 0, y0 = 0;
 			Positions	pos;
-			_c1f5_	obj = getDraggedObject(out x0, out y0, out pos);
+			GraphicObject	obj = getDraggedObject(out x0, out y0, out pos);
 			// While a drag is active in default mode, marked objects are drawn moved by the
 			// offset, and their children with them.
-			if (obj != null  &&  _f3928_ == Mode.Default  &&  _f392c_)
+			if (obj != null  &&  CurrentMode == Mode.Default  &&  Marked)
 			{
 				offsetX	+= s_dragOffsetX;
 				offsetY	+= s_dragOffsetY;
 			}
 			// Children are drawn before this object's own shapes, so the shapes appear on top.
-			foreach (_c1f5_ son in Successors)
+			foreach (GraphicObject son in Successors)
 				son.draw(g, offsetX, offsetY, zoom, drawMode);
 			foreach (Shape shape in m_shapes)
 				shape.draw(g, offsetX, offsetY, zoom, drawMode);
 
 			// The rubber band is drawn only by the root, so it appears once, after everything
 			// else.
-			if (this.Pre == null  &&  _f3928_ == Mode.RubberBand)
+			if (this.Pre == null  &&  CurrentMode == Mode.RubberBand)
 			{
 				RectShape rubber = new RectShape(s_rubberX, s_rubberY, s_rubberWidth, s_rubberHeight, DashStyle.Dot, Color.Black, Color.Transparent, 1);
 				rubber.draw(g, offsetX, offsetY, zoom, drawMode);

@@ -6,14 +6,14 @@ using System.Xml;
 
 namespace WellaZa
 {
-	public partial class _c1f5_
+	public partial class GraphicObject
 	{
 		/// <summary>
 		/// Base class for drawable elements; the base draw and WriteXml do nothing.
 		/// </summary>
 		public class	Shape
 		{
-			public int _f2e58_
+			public int Layer
 			{
 				get { return m_symbolLayer; }
 			}
@@ -69,7 +69,7 @@ namespace WellaZa
 			{
 				// The pen is shared and cached, and its DashStyle is reassigned on every draw, so
 				// every shape must set it before drawing.
-				Pen	pen = _c1f5_.SHARED_RESOURCES.GetPen(m_color, m_penWidth);
+				Pen	pen = GraphicObject.SHARED_RESOURCES.GetPen(m_color, m_penWidth);
 				pen.DashStyle	= m_style;
 				g.DrawLine(pen, (float)(m_x1 + offsetX),
 										(float)(m_y1 + offsetY),
@@ -120,13 +120,13 @@ namespace WellaZa
 			{
 				if (m_fillColor != Color.Transparent)
 				{
-					SolidBrush	brush	= _c1f5_.SHARED_RESOURCES.GetBrush(m_fillColor);
+					SolidBrush	brush	= GraphicObject.SHARED_RESOURCES.GetBrush(m_fillColor);
 					// GDI+ takes a bounding box, so the center and radii become the top-left
 					// corner and 2r. Center (10,10) with r 4 gives a box from (6,6) of size 8.
 					g.FillEllipse(brush, (float)(m_cx - m_rx + offsetX), (float)(m_cy - m_ry + offsetY), (float)(2*m_rx), (float)(2*m_ry));
 				}
 
-				Pen	pen = _c1f5_.SHARED_RESOURCES.GetPen(m_color, m_penWidth);
+				Pen	pen = GraphicObject.SHARED_RESOURCES.GetPen(m_color, m_penWidth);
 				pen.DashStyle	= m_style;
 				g.DrawEllipse(pen, (float)(m_cx - m_rx + offsetX), (float)(m_cy - m_ry + offsetY), (float)(2*m_rx), (float)(2*m_ry));
 			}
@@ -171,14 +171,14 @@ namespace WellaZa
 				// The fill is drawn first so the outline stays visible above it.
 				if (m_fillColor != Color.Transparent)
 				{
-					SolidBrush	brush	= _c1f5_.SHARED_RESOURCES.GetBrush(m_fillColor);
+					SolidBrush	brush	= GraphicObject.SHARED_RESOURCES.GetBrush(m_fillColor);
 					g.FillRectangle(brush, (float)(m_x + offsetX),
 											(float)(m_y + offsetY),
 											(float)m_width,
 											(float)m_height);
 				}
 
-				Pen	pen = _c1f5_.SHARED_RESOURCES.GetPen(m_color, m_penWidth);
+				Pen	pen = GraphicObject.SHARED_RESOURCES.GetPen(m_color, m_penWidth);
 				pen.DashStyle	= m_style;
 				g.DrawRectangle(pen,	(float)(m_x + offsetX),
 											(float)(m_y + offsetY),
@@ -192,7 +192,7 @@ namespace WellaZa
 			{
 			}
 		}
-		public class	_c1fb_ : Shape
+		public class	TextShape : Shape
 		{
 			public static string		FONT_DEFAULT		= "Arial";
 			public static double		FONT_HEIGHT_DEFAULT	= 10d;
@@ -228,7 +228,7 @@ namespace WellaZa
 				set { m_height = value; }
 			}
 			private string						m_text;
-			public string						_f3953_
+			public string						Text
 			{
 				get { return m_text; }
 				set { m_text = value; }
@@ -263,13 +263,13 @@ namespace WellaZa
 				Center = (1<<1) | (1<<4),
 			}
 			private Alignment				m_alignment;
-			public Alignment					_f3955_
+			public Alignment					TextAlignment
 			{
 				get { return m_alignment; }
 				set { m_alignment = value; }
 			}
 			private bool						m_wrap;
-			public bool							_f3956_
+			public bool							WordWrap
 			{
 				get { return m_wrap; }
 				set { m_wrap = value; }
@@ -289,13 +289,13 @@ namespace WellaZa
 			
 			
 			private bool						m_autoSize;
-			public bool							_f3958_
+			public bool							AutoSize
 			{
 				get { return m_autoSize; }
 				set { m_autoSize = value; }
 			}
 			private bool						m_editable;
-			public bool							_f3959_
+			public bool							Editable
 			{
 				get { return m_editable; }
 				set { m_editable = value; }
@@ -308,13 +308,13 @@ namespace WellaZa
 			}
 			public string						_f3951_	= "";
 			private string						m_tag;
-			public string						_f395b_
+			public string						Tag
 			{
 				get { return m_tag; }
 				set { m_tag = value; }
 			}
 			
-			public _c1fb_(double x, double y, double width, double height, string txt, string fontName, double fontHeight,
+			public TextShape(double x, double y, double width, double height, string txt, string fontName, double fontHeight,
 							FontStyle style, Alignment alignment, bool wrap, Color fontColor, Color fillColor,
 							int layer, bool autoSize, bool editable, string key, string format, string tag)
 			{
@@ -368,16 +368,16 @@ namespace WellaZa
 			}
 			public override void draw(Graphics g, double offsetX, double offsetY, double zoom, int drawMode)
 			{
-				Font	font	= _c1f5_.SHARED_RESOURCES.GetFont(m_fontName, m_fontHeight, m_fontStyle != FontStyle.Regular ? m_fontStyle : FontStyle.Regular);
-				SolidBrush	brush	= _c1f5_.SHARED_RESOURCES.GetBrush(m_fontColor);
+				Font	font	= GraphicObject.SHARED_RESOURCES.GetFont(m_fontName, m_fontHeight, m_fontStyle != FontStyle.Regular ? m_fontStyle : FontStyle.Regular);
+				SolidBrush	brush	= GraphicObject.SHARED_RESOURCES.GetBrush(m_fontColor);
 				// The format is shared and cached, so it must not be changed here.
-				StringFormat	allignment		= _c1f5_.SHARED_RESOURCES.GetStringFormat(m_alignment, m_wrap);
+				StringFormat	allignment		= GraphicObject.SHARED_RESOURCES.GetStringFormat(m_alignment, m_wrap);
 				g.DrawString(m_text, font, brush, new RectangleF((float)(m_x + offsetX), (float)(m_y + offsetY), (float)m_width, (float)m_height), allignment);
 			}
 		}
 	}
 
-	public partial class _c1f5_
+	public partial class GraphicObject
 	{
 		/// <summary>
 		/// Caches GDI+ objects by their parameters and also remembers the last one returned, so
@@ -428,9 +428,9 @@ namespace WellaZa
 			private		StringFormat	m_lastFormat;
 			public struct FormatKey
 			{
-				_c1fb_.Alignment	allignment;
+				TextShape.Alignment	allignment;
 				bool						wrap;
-				public FormatKey(_c1fb_.Alignment a, bool w)
+				public FormatKey(TextShape.Alignment a, bool w)
 				{
 					allignment	= a;
 					wrap		= w;
@@ -490,8 +490,8 @@ namespace WellaZa
 			{
 				// Defaults are applied before the key is built, so a null name and "Arial" share
 				// one cache entry.
-				font	= font == null ? _c1fb_.FONT_DEFAULT : font;
-				height	= height > -0.5 ? height : _c1fb_.FONT_HEIGHT_DEFAULT;
+				font	= font == null ? TextShape.FONT_DEFAULT : font;
+				height	= height > -0.5 ? height : TextShape.FONT_HEIGHT_DEFAULT;
 				FontKey	val = new FontKey(font, height, style);
 				if (m_lastFont != null  &&  val.Equals(m_lastFontKey))
 					return m_lastFont;
@@ -504,7 +504,7 @@ namespace WellaZa
 				}
 				return m_lastFont;
 			}
-			public StringFormat GetStringFormat(_c1fb_.Alignment allignment, bool wrap)
+			public StringFormat GetStringFormat(TextShape.Alignment allignment, bool wrap)
 			{
 				FormatKey	val	= new FormatKey(allignment, wrap);
 				if (m_lastFormat != null  &&  val.Equals(m_lastFormatKey))
@@ -519,17 +519,17 @@ namespace WellaZa
 					// over CenterV over Top.
 					if (!wrap)
 						m_lastFormat.FormatFlags |= StringFormatFlags.NoWrap;
-					if ( (allignment & _c1fb_.Alignment.Left) != 0)
+					if ( (allignment & TextShape.Alignment.Left) != 0)
 						m_lastFormat.Alignment = StringAlignment.Near;
-					if ( (allignment & _c1fb_.Alignment.CenterH) != 0)
+					if ( (allignment & TextShape.Alignment.CenterH) != 0)
 						m_lastFormat.Alignment = StringAlignment.Center;
-					if ( (allignment & _c1fb_.Alignment.Right) != 0)
+					if ( (allignment & TextShape.Alignment.Right) != 0)
 						m_lastFormat.Alignment = StringAlignment.Far;
-					if ( (allignment & _c1fb_.Alignment.Top) != 0)
+					if ( (allignment & TextShape.Alignment.Top) != 0)
 						m_lastFormat.LineAlignment = StringAlignment.Near;
-					if ( (allignment & _c1fb_.Alignment.CenterV) != 0)
+					if ( (allignment & TextShape.Alignment.CenterV) != 0)
 						m_lastFormat.LineAlignment = StringAlignment.Center;
-					if ( (allignment & _c1fb_.Alignment.Bottom) != 0)
+					if ( (allignment & TextShape.Alignment.Bottom) != 0)
 						m_lastFormat.LineAlignment = StringAlignment.Far;
 					// Text that does not fit the box is cut off with an ellipsis.
 					m_lastFormat.Trimming |= StringTrimming.EllipsisCharacter;

@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace LineCtrls {
-    public class _c201_ : UserControl {
-        public _c201_() { InitializeComponent();}
+    public class CapSelector : UserControl {
+        public CapSelector() { InitializeComponent();}
 
         public delegate void LineEndCapCallBackDelegate(GalriVia._f2e83_ cap);
 
@@ -14,17 +14,17 @@ namespace LineCtrls {
         /// </summary>
         public bool reverse = false;
 
-        public LineEndCapCallBackDelegate _f39d7_;
+        public LineEndCapCallBackDelegate CapCallBack;
 
         private IContainer components;
         private ComboBox capComboBox;
 
-        public GalriVia._f2e83_ _f39d6_ = GalriVia._f2e83_.CAP_NONE;
+        public GalriVia._f2e83_ m_cap = GalriVia._f2e83_.CAP_NONE;
         public GalriVia._f2e83_ cap {
-            get { return _f39d6_; }
+            get { return m_cap; }
             // Setting the value also moves the combo box. That in turn raises SelectedIndexChanged
             // and the callback.
-            set { _f39d6_ = value;
+            set { m_cap = value;
                 UpdateSelection();
             }
         }
@@ -77,25 +77,25 @@ namespace LineCtrls {
                 // later.
                 if (capComboBox.Items.Count > 0)
                     if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.FluidDrawV6)) {
-                        if (_f39d6_ == GalriVia._f2e83_.CAP_NONE) capComboBox.SelectedIndex = 0;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_ARROW1) capComboBox.SelectedIndex = 1;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_ARROW2) capComboBox.SelectedIndex = 2;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_ARROW3) capComboBox.SelectedIndex = 3;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_ARROW1R) capComboBox.SelectedIndex = 4;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_ARROW2R) capComboBox.SelectedIndex = 5;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_ARROW3R) capComboBox.SelectedIndex = 6;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_BLIND_PLUG0) capComboBox.SelectedIndex = 7;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_BLIND_PLUG1) capComboBox.SelectedIndex = 8;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_BLIND_PLUG2) capComboBox.SelectedIndex = 9;
+                        if (m_cap == GalriVia._f2e83_.CAP_NONE) capComboBox.SelectedIndex = 0;
+                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW1) capComboBox.SelectedIndex = 1;
+                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW2) capComboBox.SelectedIndex = 2;
+                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW3) capComboBox.SelectedIndex = 3;
+                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW1R) capComboBox.SelectedIndex = 4;
+                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW2R) capComboBox.SelectedIndex = 5;
+                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW3R) capComboBox.SelectedIndex = 6;
+                        else if (m_cap == GalriVia._f2e83_.CAP_BLIND_PLUG0) capComboBox.SelectedIndex = 7;
+                        else if (m_cap == GalriVia._f2e83_.CAP_BLIND_PLUG1) capComboBox.SelectedIndex = 8;
+                        else if (m_cap == GalriVia._f2e83_.CAP_BLIND_PLUG2) capComboBox.SelectedIndex = 9;
                         else capComboBox.SelectedIndex = -1;
                     } else {
-                        if (_f39d6_ == GalriVia._f2e83_.CAP_NONE) capComboBox.SelectedIndex = 0;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_ARROW1) capComboBox.SelectedIndex = 1;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_ARROW2) capComboBox.SelectedIndex = 2;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_ARROW3) capComboBox.SelectedIndex = 3;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_BLIND_PLUG0) capComboBox.SelectedIndex = 4;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_BLIND_PLUG1) capComboBox.SelectedIndex = 5;
-                        else if (_f39d6_ == GalriVia._f2e83_.CAP_BLIND_PLUG2) capComboBox.SelectedIndex = 6;
+                        if (m_cap == GalriVia._f2e83_.CAP_NONE) capComboBox.SelectedIndex = 0;
+                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW1) capComboBox.SelectedIndex = 1;
+                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW2) capComboBox.SelectedIndex = 2;
+                        else if (m_cap == GalriVia._f2e83_.CAP_ARROW3) capComboBox.SelectedIndex = 3;
+                        else if (m_cap == GalriVia._f2e83_.CAP_BLIND_PLUG0) capComboBox.SelectedIndex = 4;
+                        else if (m_cap == GalriVia._f2e83_.CAP_BLIND_PLUG1) capComboBox.SelectedIndex = 5;
+                        else if (m_cap == GalriVia._f2e83_.CAP_BLIND_PLUG2) capComboBox.SelectedIndex = 6;
                         else capComboBox.SelectedIndex = -1;
                     }
             } catch { }
@@ -103,9 +103,9 @@ namespace LineCtrls {
         private void capComboBox_SelectedIndexChanged(object sender, EventArgs e) {
             try {
                 // No selection maps to CAP_NO_VALUE, not CAP_NONE.
-                if (capComboBox.SelectedIndex < 0) _f39d6_ = GalriVia._f2e83_.CAP_NO_VALUE;
-                else _f39d6_ = (GalriVia._f2e83_)capComboBox.SelectedItem;
-                if (_f39d7_ != null) _f39d7_(_f39d6_);
+                if (capComboBox.SelectedIndex < 0) m_cap = GalriVia._f2e83_.CAP_NO_VALUE;
+                else m_cap = (GalriVia._f2e83_)capComboBox.SelectedItem;
+                if (CapCallBack != null) CapCallBack(m_cap);
             } catch { }
         }
 
@@ -131,12 +131,12 @@ namespace LineCtrls {
             this.capComboBox.DrawItem += new DrawItemEventHandler(this.capComboBox_DrawItem);
             this.capComboBox.SelectedIndexChanged += new EventHandler(this.capComboBox_SelectedIndexChanged);
             // 
-            // _c201_
+            // CapSelector
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.capComboBox);
-            this.Name = "_c201_";
+            this.Name = "CapSelector";
             this.Size = new Size(128, 21);
             this.Load += new EventHandler(this.CapSelector_Load);
             this.ResumeLayout(false);

@@ -1,12 +1,12 @@
 namespace WellaZa
 {
-	public partial class _c1f5_
+	public partial class GraphicObject
 	{
 		protected int OnMoveDraggedObject(double x, double y)
 		{
 			double x0, y0;
 			Positions pos;
-			_c1f5_ obj = getDraggedObject(out x0, out y0, out pos);
+			GraphicObject obj = getDraggedObject(out x0, out y0, out pos);
 			if (obj == this)
 			{
 				// Only the dragged object records the offset between the pointer and the drag
@@ -24,12 +24,12 @@ namespace WellaZa
 				return ret;
 			// Only the root updates the rubber band, using the root's coordinates, which match the
 			// absolute drag start.
-			if (this.Pre == null  &&  _f3928_ == Mode.RubberBand)
+			if (this.Pre == null  &&  CurrentMode == Mode.RubberBand)
 			{
 				UpdateRubberRect(x, y);
 				ret = 1;
 			}
-			foreach (_c1f5_ obj in Successors)
+			foreach (GraphicObject obj in Successors)
 			{
 				if (obj.Hidden)
 					continue;

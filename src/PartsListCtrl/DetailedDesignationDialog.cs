@@ -8,12 +8,12 @@ using DsgnCtrl;
 
 namespace PartsListCtrl
 {
-    public class _c204_ : Form
+    public class DetailedDesignationDialog : Form
     {
         FTComponent c;
         FTCircuit circ;
         FTProject prj;
-        TelriBex._c210_ linkBank;
+        TelriBex.ConnectionKnowledgeBase linkBank;
 
         private IContainer components;
         private DsgnCtrl.DetailedDesignationControl detailedDesignationControl;
@@ -29,14 +29,14 @@ namespace PartsListCtrl
         /// Only this constructor hooks the title bar help button; the other one leaves it in its
         /// default state.
         /// </summary>
-        public _c204_()
+        public DetailedDesignationDialog()
         {
             InitializeComponent();
             SharedResources.TranslateControls(this);
             SharedResources.ReplaceHelpButton(this, this._f29_, new CancelEventHandler(this.HelpButton_Clicked));
         }
 
-        public _c204_(FTComponent comp, FTCircuit circuit, FTProject project, TelriBex._c210_ lkb)
+        public DetailedDesignationDialog(FTComponent comp, FTCircuit circuit, FTProject project, TelriBex.ConnectionKnowledgeBase lkb)
         {
             InitializeComponent();
             SharedResources.TranslateControls(this);
@@ -239,7 +239,7 @@ namespace PartsListCtrl
             this.textBoxObjectId.Size = new Size(137, 20);
             this.textBoxObjectId.TabIndex = 1;
             // 
-            // _c204_
+            // DetailedDesignationDialog
             // 
             this.AcceptButton = this.ButtonOK;
             this.AutoScaleDimensions = new SizeF(6F, 13F);
@@ -257,7 +257,7 @@ namespace PartsListCtrl
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "_c204_";
+            this.Name = "DetailedDesignationDialog";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;

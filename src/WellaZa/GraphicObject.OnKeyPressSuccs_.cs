@@ -2,20 +2,20 @@ using System.Windows.Forms;
 
 namespace WellaZa
 {
-	public partial class _c1f5_
+	public partial class GraphicObject
 	{
 		protected int OnKeyPressSuccs(KeyPressEventArgs e, ref bool handled)
 		{
 			int ret = 0;
 			if (Hidden)
 				return ret;
-			foreach (_c1f5_ obj in Successors)
+			foreach (GraphicObject obj in Successors)
 			{
 				if (obj.Hidden)
 					continue;
 				// Key events go to children unchanged and stop at the first child that sets
 				// handled.
-				int result = obj._f3994_(e, ref handled);
+				int result = obj.HandleKeyPress(e, ref handled);
 				if (result != 0)
 					ret = result;
 				if (handled)
@@ -23,7 +23,7 @@ namespace WellaZa
 			}
 			return ret;
 		}
-		public virtual int _f3994_(KeyPressEventArgs e, ref bool handled)
+		public virtual int HandleKeyPress(KeyPressEventArgs e, ref bool handled)
 		{
 			return OnKeyPressSuccs(e, ref handled);
 		}

@@ -4,14 +4,14 @@ using System.Drawing;
 using System.Windows.Forms;
 
 namespace LineCtrls {
-    public class _c200_ : UserControl {
+    public class ColorPicker : UserControl {
 
-        public _c200_() { InitializeComponent();}
+        public ColorPicker() { InitializeComponent();}
 
         public event EventHandler ValueChanged;
 
-        public ColorCallBackDelegate _f39cf_;
-        public ActivateCallBackDelegate _f39d0_;
+        public ColorCallBackDelegate ColorCallBack;
+        public ActivateCallBackDelegate ActivateCallBack;
 
         private IContainer components;
         private Panel colorPanel;
@@ -39,15 +39,15 @@ namespace LineCtrls {
             colorDialog.Color = color_;
             // The callback is told true before the modal dialog and false after it, even when the
             // dialog is cancelled.
-            if (_f39d0_ != null) _f39d0_(true);
+            if (ActivateCallBack != null) ActivateCallBack(true);
             if (colorDialog.ShowDialog(this) == DialogResult.OK) {
                 // Listeners are notified only when the user confirms.
                 color_ = colorDialog.Color;
                 colorPanel.BackColor = color_;
-                if (_f39cf_ != null) _f39cf_(color_);
+                if (ColorCallBack != null) ColorCallBack(color_);
                 if (ValueChanged != null) ValueChanged(this, new EventArgs());
             }
-            if (_f39d0_ != null) _f39d0_(false);
+            if (ActivateCallBack != null) ActivateCallBack(false);
         }
 
         private void ColorPicker_EnabledChanged(object sender, EventArgs e) {
@@ -89,13 +89,13 @@ namespace LineCtrls {
             this.colorButton.UseVisualStyleBackColor = true;
             this.colorButton.Click += new EventHandler(this.colorButton_Click);
             // 
-            // _c200_
+            // ColorPicker
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.colorButton);
             this.Controls.Add(this.colorPanel);
-            this.Name = "_c200_";
+            this.Name = "ColorPicker";
             this.Size = new Size(128, 21);
             this.Load += new EventHandler(this.ColorPicker_Load);
             this.EnabledChanged += new EventHandler(this.ColorPicker_EnabledChanged);

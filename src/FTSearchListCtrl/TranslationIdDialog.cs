@@ -10,16 +10,16 @@ namespace FTSearchListCtrl
     /// Lets the user pick a text id of a translation table. The ids (with their texts when one
     /// language of the table is given) are listed in a FTSearchListCtrl; OK, or a double click,
     /// returns the chosen id in str. The table can be edited with the translation manager the
-    /// caller passes; _f44e3_ then tells the caller that the table changed, even on Cancel.
+    /// caller passes; TableChanged then tells the caller that the table changed, even on Cancel.
     /// </summary>
-    public class _c289_ : Form
+    public class TranslationIdDialog : Form
     {
         public string str = null;
-        public bool _f44e3_ = false;
+        public bool TableChanged = false;
 
         private SharedResources.LanguageColumn translation = null;
         private SharedResources.TranslationIds translationIds = null;
-        private ManageDataBase._c98_ manageDialog;
+        private ManageDataBase.ManageDataBaseDialog manageDialog;
 
         private FTSearchListCtrl searchList;
         private Button buttonEdit;
@@ -29,7 +29,7 @@ namespace FTSearchListCtrl
         /// <summary>
         /// Lists the ids of one language column with their texts; lang heads the text column.
         /// </summary>
-        public _c289_(SharedResources.LanguageColumn translation, string lang, ManageDataBase._c98_ manageDialog)
+        public TranslationIdDialog(SharedResources.LanguageColumn translation, string lang, ManageDataBase.ManageDataBaseDialog manageDialog)
         {
             this.translation = translation;
             this.manageDialog = manageDialog;
@@ -41,7 +41,7 @@ namespace FTSearchListCtrl
         /// <summary>
         /// Lists the ids of the table only.
         /// </summary>
-        public _c289_(SharedResources.TranslationIds translationIds, ManageDataBase._c98_ manageDialog)
+        public TranslationIdDialog(SharedResources.TranslationIds translationIds, ManageDataBase.ManageDataBaseDialog manageDialog)
         {
             this.translationIds = translationIds;
             this.manageDialog = manageDialog;
@@ -91,7 +91,7 @@ namespace FTSearchListCtrl
         {
             if (this.manageDialog.ShowDialog(this) == DialogResult.OK)
             {
-                this._f44e3_ = true;
+                this.TableChanged = true;
                 ReloadTable();
             }
         }
@@ -165,7 +165,7 @@ namespace FTSearchListCtrl
             this.ButtonCancel.TabIndex = 3;
             this.ButtonCancel.Text = "~ButtonCancel";
             // 
-            // _c289_
+            // TranslationIdDialog
             // 
             this.AcceptButton = this.ButtonOK;
             this.CancelButton = this.ButtonCancel;
@@ -176,7 +176,7 @@ namespace FTSearchListCtrl
             this.Controls.Add(this.ButtonCancel);
             this.MinimizeBox = false;
             this.MaximizeBox = false;
-            this.Name = "_c289_";
+            this.Name = "TranslationIdDialog";
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "~LabelTranslationTable";

@@ -1,13 +1,13 @@
 namespace WellaZa
 {
-	public partial class _c1f5_
+	public partial class GraphicObject
 	{
 		protected int OnMouseDoubleClickSuccs(double x, double y, ref bool handled)
 		{
 			int ret = 0;
 			if (Hidden)
 				return ret;
-			foreach (_c1f5_ obj in Successors)
+			foreach (GraphicObject obj in Successors)
 			{
 				if (obj.Hidden)
 					continue;

@@ -9,22 +9,22 @@ namespace WellaZa{
 	/// A canvas that relays mouse and key input to its objects in order and paints them through an
 	/// off-screen bitmap.
 	/// </summary>
-	public class _c1fd_ :Panel{
-		protected List<_c1f5_> m_gobjects = null;
-		public void _f398d_ (_c1f5_ obj){
+	public class GraphicPanel :Panel{
+		protected List<GraphicObject> m_gobjects = null;
+		public void AddObject (GraphicObject obj){
 			if (m_gobjects == null)
-				m_gobjects = new List<_c1f5_> ();
+				m_gobjects = new List<GraphicObject> ();
 			
 			m_gobjects.Add (obj);
 			// The object is given the canvas as its back-reference so that it can reach the
 			// canvas.
-			obj._f3970_ = this;
+			obj.Host = this;
 		}
 
-		public void _f398e_ () { m_gobjects = null; }
+		public void ClearObjects () { m_gobjects = null; }
 
 		Bitmap buffer;
-		~_c1fd_(){
+		~GraphicPanel(){
 			if (buffer != null){
 				buffer.Dispose();
 			}
@@ -36,13 +36,13 @@ namespace WellaZa{
 			
 			// A drag still pending after the mouse capture is lost is aborted. Every object is
 			// reset and redrawn, and false is returned so callers skip the event.
-			if (!Capture && _c1f5_._f3932_ ()){
-				_c1f5_._f396d_ = false;
+			if (!Capture && GraphicObject.HasDraggedObject ()){
+				GraphicObject.DragInProgress = false;
 				Cursor = Cursors.Default;
 				
-				foreach (_c1f5_ gobj in m_gobjects){
-					gobj._f3991_ ();
-					gobj._f3979_ ();
+				foreach (GraphicObject gobj in m_gobjects){
+					gobj.Abort ();
+					gobj.BuildShapes ();
 				}
 				Invalidate ();
 				return false;
@@ -68,7 +68,7 @@ namespace WellaZa{
                 vGraph.Clear(SystemColors.Window);
 
                 if (m_gobjects != null){
-                    foreach (_c1f5_ gobj in m_gobjects)
+                    foreach (GraphicObject gobj in m_gobjects)
                         gobj.draw (vGraph, 0.0, 0.0, 1.0, 0);
                 }
             }
@@ -89,33 +89,33 @@ namespace WellaZa{
             base.OnResize(eventargs);
         }
 					
-		public void _f3979_ (){
+		public void BuildShapes (){
 			if (m_gobjects == null)
 				return ;
 			
-			foreach(_c1f5_ gobj in m_gobjects)
+			foreach(GraphicObject gobj in m_gobjects)
 				if (!gobj.Hidden)
-					gobj._f3979_ ();
+					gobj.BuildShapes ();
 		}
-		public void _f3991_ (){
+		public void Abort (){
 			if (m_gobjects == null)
 				return ;
 			
-			foreach(_c1f5_ gobj in m_gobjects)
+			foreach(GraphicObject gobj in m_gobjects)
 				if (!gobj.Hidden)
-					gobj._f3991_ ();
+					gobj.Abort ();
 		}
 		
 		protected override void OnMouseDown (MouseEventArgs args){
 			if (m_gobjects == null)
 				return ;
 			
-			_c1f5_._f3933_ ();
+			GraphicObject.ClearDraggedObject ();
 			
 			bool joinCall = false;
 			int c = 0;
 			
-			foreach(_c1f5_ gobj in m_gobjects)
+			foreach(GraphicObject gobj in m_gobjects)
 				if (!gobj.Hidden){
 					// Every object sees the click, not just the first hit, so several handles may
 					// change selection together.
@@ -135,7 +135,7 @@ namespace WellaZa{
 			bool joinCall = false;
 			int c = 0;
 			
-			foreach (_c1f5_ gobj in m_gobjects)
+			foreach (GraphicObject gobj in m_gobjects)
 				if (!gobj.Hidden){
 					int redraw = gobj.OnMouseUp_ (args, ref joinCall);
 					if (redraw != 0)
@@ -144,11 +144,11 @@ namespace WellaZa{
 			
 			// This runs after all objects have handled the up event, so they still see the drag
 			// state while processing it.
-			_c1f5_._f3933_ ();
+			GraphicObject.ClearDraggedObject ();
 			if (c != 0)
 				Invalidate ();
 			
-			_c1f5_._f396d_ = false;
+			GraphicObject.DragInProgress = false;
 		}
 		
 		protected override void OnMouseDoubleClick (MouseEventArgs e){
@@ -158,7 +158,7 @@ namespace WellaZa{
 			bool joinCall = false;
 			int c = 0;
 			
-			foreach (_c1f5_ gobj in m_gobjects)
+			foreach (GraphicObject gobj in m_gobjects)
 				if (!gobj.Hidden){
 					int redraw = gobj.OnMouseDoubleClick_ (e.X, e.Y, ref joinCall);
 					if (redraw != 0)
@@ -171,7 +171,7 @@ namespace WellaZa{
 			if (c != 0)
 				this.Invalidate ();
 			
-			_c1f5_._f396d_ = false;
+			GraphicObject.DragInProgress = false;
 		}
 		
 		protected override void OnMouseMove (MouseEventArgs args){
@@ -184,7 +184,7 @@ namespace WellaZa{
 			bool joinCall = false;
 			int c = 0;
 			
-			foreach (_c1f5_ gobj in m_gobjects)
+			foreach (GraphicObject gobj in m_gobjects)
 				if (!gobj.Hidden){
 					int redraw = gobj.OnMouseMove_ (args.X, args.Y, ref joinCall);
 					if (redraw != 0)
@@ -195,7 +195,7 @@ namespace WellaZa{
 				this.Invalidate ();
 		}
 		
-		public void _f3994_ (KeyPressEventArgs e){
+		public void HandleKeyPress (KeyPressEventArgs e){
 			// Lets a host forward key presses it received to the canvas.
 			this.OnKeyPress (e);
 		}
@@ -207,9 +207,9 @@ namespace WellaZa{
 			bool joinCall = false;
 			int c = 0;
 			
-			foreach (_c1f5_ gobj in m_gobjects)
+			foreach (GraphicObject gobj in m_gobjects)
 				if (!gobj.Hidden){
-					int redraw = gobj._f3994_ (e, ref joinCall);
+					int redraw = gobj.HandleKeyPress (e, ref joinCall);
 					if (redraw != 0)
 						c = redraw;
 				}

@@ -2,14 +2,14 @@ using System.Windows.Forms;
 
 namespace WellaZa
 {
-	public partial class _c1f5_
+	public partial class GraphicObject
 	{
 		protected int OnMouseDownSuccs(MouseEventArgs args, ref bool handled)
 		{
 			int ret = 0;
 			if (Hidden)
 				return ret;
-			foreach (_c1f5_ obj in Successors)
+			foreach (GraphicObject obj in Successors)
 			{
 				if (obj.Hidden)
 					continue;

@@ -1,20 +1,20 @@
 namespace WellaZa
 {
-	public partial class _c1f5_
+	public partial class GraphicObject
 	{
 		protected void OnAbortSuccs()
 		{
 			if (Hidden)
 				return;
 			// Abort reaches every visible child; handled has no effect here.
-			foreach (_c1f5_ obj in Successors)
+			foreach (GraphicObject obj in Successors)
 			{
 				if (obj.Hidden)
 					continue;
-				obj._f3991_();
+				obj.Abort();
 			}
 		}
-		public virtual void _f3991_()
+		public virtual void Abort()
 		{
 			OnAbortSuccs();
 		}

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace WellaZa
 {
-	public partial class _c1f5_
+	public partial class GraphicObject
 	{
 		void	UpdateRubberRect(double x, double y)
 		{
@@ -19,7 +19,7 @@ namespace WellaZa
 		/// Returns 1 only when the rubber-mark state changes, so callers can repaint only on a
 		/// change.
 		/// </summary>
-		public int		_f3975_()
+		public int		UpdateRubberMarked()
 		{
 			double x0 = 0, y0 = 0;
 			ToAbsolute(ref x0, ref y0);
@@ -47,7 +47,7 @@ namespace WellaZa
 			}
 			return 0;
 		}
-		public static bool		_f3977_()
+		public static bool		IsControlPressed()
 		{
 			// This is an exact comparison, so Control together with Shift or Alt reports false.
 			return Control.ModifierKeys != Keys.Control ? false : true;

@@ -11,9 +11,9 @@ namespace ManageDataBase
 	/// <summary>
 	/// Find Symbol Dialog
 	/// </summary>
-	public class _c287_ : Form
+	public class FindSymbolDialog : Form
 	{
-		public _c287_(List <GalriVia.FTTreeNode> trees, bool _fuzzy_search, bool _search_window_minimized, bool _search_window_maximized, System.Drawing.Point _search_window_position, System.Drawing.Size _search_window_size, string selected_symbol, string library_name, string search_text, GalriVia.SharedResources.LanguageColumn translation, bool description_as_sym_name)
+		public FindSymbolDialog(List <GalriVia.FTTreeNode> trees, bool _fuzzy_search, bool _search_window_minimized, bool _search_window_maximized, System.Drawing.Point _search_window_position, System.Drawing.Size _search_window_size, string selected_symbol, string library_name, string search_text, GalriVia.SharedResources.LanguageColumn translation, bool description_as_sym_name)
 		{
 			InitializeComponent();
 			
@@ -758,7 +758,7 @@ namespace ManageDataBase
 			this.textBoxSymbolName.Size = new System.Drawing.Size(299, 20);
 			this.textBoxSymbolName.TabIndex = 2;
 			// 
-			// _c287_
+			// FindSymbolDialog
 			// 
 			this.AcceptButton = this.ButtonOK;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -776,7 +776,7 @@ namespace ManageDataBase
 			this.Controls.Add(this.ButtonOK);
 			this.MinimizeBox = false;
 			this.MinimumSize = new System.Drawing.Size(600, 400);
-			this.Name = "_c287_";
+			this.Name = "FindSymbolDialog";
 			this.ShowIcon = false;
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;

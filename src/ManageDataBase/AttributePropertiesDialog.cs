@@ -14,7 +14,7 @@ using StringBuilder = System.Text.StringBuilder;
 
 namespace ManageDataBase
 {
-	public class _c284_ : Form
+	public class AttributePropertiesDialog : Form
 	{
 		#region Fields
 
@@ -35,7 +35,7 @@ namespace ManageDataBase
 		private System.Windows.Forms.DataGridViewComboBoxColumn AttribType;
 		#endregion // Form Controls
 
-		public _c284_(DataTable Table, bool is_trans_table)
+		public AttributePropertiesDialog(DataTable Table, bool is_trans_table)
 		{
 			InitializeComponent();
 			GalriVia.SharedResources.ReplaceHelpButton(this, this._f29_, new CancelEventHandler(buttonHelp_Help));
@@ -403,7 +403,7 @@ namespace ManageDataBase
             this.buttonDelete.UseVisualStyleBackColor = true;
             this.buttonDelete.Click += new System.EventHandler(this.buttonDelete_Click);
             // 
-            // _c284_
+            // AttributePropertiesDialog
             // 
             this.AcceptButton = this.ButtonOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -417,7 +417,7 @@ namespace ManageDataBase
             this.Controls.Add(this.gridAttributes);
             this.MinimizeBox = false;
             this.MinimumSize = new System.Drawing.Size(400, 350);
-            this.Name = "_c284_";
+            this.Name = "AttributePropertiesDialog";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace WellaZa
 {
-	public partial class _c1f5_
+	public partial class GraphicObject
 	{
 		protected int OnMouseUpSuccs(MouseEventArgs args, ref bool handled)
 		{
@@ -13,7 +13,7 @@ namespace WellaZa
 			int ret = 0;
 			if (Hidden)
 				return ret;
-			foreach (_c1f5_ child in Successors)
+			foreach (GraphicObject child in Successors)
 			{
 				if (child.Hidden)
 					continue;

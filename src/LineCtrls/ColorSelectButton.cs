@@ -6,9 +6,9 @@ namespace LineCtrls {
     /// <summary>
     /// Button that shows a colour as its face; a click lets the user pick another one.
     /// </summary>
-    public class _c202_ : Button {
+    public class ColorSelectButton : Button {
 
-        public _c202_() {
+        public ColorSelectButton() {
             this.FlatStyle = FlatStyle.Flat;
             this.Click += new EventHandler(this.colorButton_Click);
         }
@@ -36,6 +36,6 @@ namespace LineCtrls {
     /// <summary>
     /// The colour button under the name the oscilloscope dialogs use.
     /// </summary>
-    public class ColorButton : _c202_ {
+    public class ColorButton : ColorSelectButton {
     }
 }
