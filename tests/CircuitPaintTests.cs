@@ -13,7 +13,7 @@ namespace EvviVan.Tests
     public class CircuitPaintTests
     {
         /// <summary>
-        /// Draw > Draw image makes a Bitmap object whose one primitive links the file (CircuitWindow.12.cs);
+        /// Draw > Draw image makes a Bitmap object whose one primitive links the file (CircuitWindow.MouseUp.cs);
         /// drawing the circuit paints the picture in its box, a link starting with \ taken from
         /// the program folder (_f2563_).
         /// </summary>

@@ -6,7 +6,7 @@ namespace EvviVan
 {
 	// ComponentProperties.cs (a piece of the component dialog) names the dialog's controls, fields
 	// and helpers by the names its handlers carry; these are the members of ComponentPropertiesDialog they stand for
-	// (the designer wires the handlers to those controls, see ComponentPropertiesDialog.6.cs).
+	// (the designer wires the handlers to those controls, see ComponentPropertiesDialog.DesignerHandlers.cs).
 	public partial class ComponentPropertiesDialog
 	{
 		System.Windows.Forms.RichTextBox textBoxDescription { get { return _f9f8_; } }

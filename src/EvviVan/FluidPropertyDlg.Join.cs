@@ -23,7 +23,7 @@ namespace EvviVan
 			return connector != null && connector._f2b00_ != null && (!string.IsNullOrEmpty(connector._f2b00_._f8e1_) || connector._f2b00_._f2ae9_);
 		}
 		// A text object is listed in parts lists when the parts-list pass of the circuit
-		// (FTCircuit.19.cs) takes it: it has a designation or catalogue attributes.
+		// (FTCircuit.CleanupAndBillOfMaterials.cs) takes it: it has a designation or catalogue attributes.
 		private static bool ShowsInPartsList(GalriVia.FTComponent comp)
 		{
 			return comp.designation != null || comp.DKI._f2a95_ > 0;

@@ -970,7 +970,7 @@ namespace GalriVia
                                 ys = _f27ab_;
                                 break;
                             case ShapeType._e15f_:
-                                // A link starting with a single backslash is relative to _f2563_, as FTCircuit.18.cs resolves it.
+                                // A link starting with a single backslash is relative to _f2563_, as FTCircuit.ConnectorCheck.cs resolves it.
                                 string file = image_link;
                                 if (file != null && file.Length > 2 && file[0] == '\\' && file[1] != '\\')
                                     file = System.IO.Path.Combine(SharedResources._f2563_, file.Substring(1));

@@ -126,7 +126,7 @@ namespace GalriVia.OS
         }
     }
 
-    /// <summary> The kind kept in the program settings' os_version (MainForm.6.cs); only Default is used, set where the document class has no shell extension. </summary>
+    /// <summary> The kind kept in the program settings' os_version (ApplicationWindow.ProgramSettings.cs); only Default is used, set where the document class has no shell extension. </summary>
     public enum _f2cb1_
     {
         Default
