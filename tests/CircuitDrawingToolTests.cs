@@ -55,7 +55,7 @@ namespace EvviVan.Tests
                 Application.DoEvents();
                 FTCircuit circ = view._f288_;
                 double z = view._f28d_();
-                var pots = circ.Components.Cast<FTComponent>().Where(c => c._f26ad_ == FTObject.ObjectType._e133_).ToList();
+                var pots = circ.Components.Cast<FTComponent>().Where(c => c.objectType == FTObject.ObjectType._e133_).ToList();
                 potentials = pots.Count;
                 lines = pots.SelectMany(p => p.Cast<FTConnector>()).Count(c => c.line != null);
                 FTComponent end = pots.Single(p => System.Math.Abs(p.GraphProps.center.X - 300 / z) < 10 && System.Math.Abs(p.GraphProps.center.Y - 100 / z) < 10);

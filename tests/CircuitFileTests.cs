@@ -56,7 +56,7 @@ namespace EvviVan.Tests
         {
             Assert.NotNull(back);
             Assert.Equal(3, back.Components.Count);
-            var kinds = back.Components.Cast<FTComponent>().Select(c => c._f26ad_).ToArray();
+            var kinds = back.Components.Cast<FTComponent>().Select(c => c.objectType).ToArray();
             Assert.Equal(new[] { FTObject.ObjectType._e135_, FTObject.ObjectType._e137_, FTObject.ObjectType._e138_ }, kinds);
             var boxes = back.Components.Cast<FTComponent>()
                 .Select(c => new[] { c.GraphProps.origin.X, c.GraphProps.origin.Y, c.GraphProps.extent.Width, c.GraphProps.extent.Height }).ToArray();
@@ -174,11 +174,11 @@ namespace EvviVan.Tests
             Assert.Equal(2, circ.Components.Count);
             FTComponent line = (FTComponent)circ.Components[0], circle = (FTComponent)circ.Components[1];
             // DXF y points up: the drawing is turned upright below its top edge (y = 45)
-            Assert.Equal(FTObject.ObjectType._e138_, line._f26ad_);
+            Assert.Equal(FTObject.ObjectType._e138_, line.objectType);
             Assert.Equal(0, line.GraphProps.origin.X, 6);
             Assert.Equal(100, line.GraphProps.origin.Y, 6);
             Assert.Equal(160, line.GraphProps.extent.Width, 6);
-            Assert.Equal(FTObject.ObjectType._e137_, circle._f26ad_);
+            Assert.Equal(FTObject.ObjectType._e137_, circle.objectType);
             Assert.Equal(60, circle.GraphProps.origin.X, 6);
             Assert.Equal(0, circle.GraphProps.origin.Y, 6);
             Assert.Equal(40, circle.GraphProps.extent.Width, 6);

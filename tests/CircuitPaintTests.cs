@@ -15,7 +15,7 @@ namespace EvviVan.Tests
         /// <summary>
         /// Draw > Draw image makes a Bitmap object whose one primitive links the file (CircuitWindow.MouseUp.cs);
         /// drawing the circuit paints the picture in its box, a link starting with \ taken from
-        /// the program folder (_f2563_).
+        /// the program folder (ProgramDirectory).
         /// </summary>
         [Fact]
         public void DrawCircuit_PaintsAPlacedImage()
@@ -28,8 +28,8 @@ namespace EvviVan.Tests
                     g.Clear(Color.Blue);
                 pic.Save(Path.Combine(dir, "blue.png"), System.Drawing.Imaging.ImageFormat.Png);
             }
-            string root = SharedResources._f2563_;
-            SharedResources._f2563_ = dir;
+            string root = SharedResources.ProgramDirectory;
+            SharedResources.ProgramDirectory = dir;
 
             FTCircuit circuit = new FTCircuit((ComponentLibrary)null);
             var prim = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
@@ -49,7 +49,7 @@ namespace EvviVan.Tests
                     g.Clear(Color.White);
                     circuit._f21dd_(g, -1, new SizeD(0, 0), 1.0, false, false, null, null, null);
                 }
-                SharedResources._f2563_ = root;
+                SharedResources.ProgramDirectory = root;
                 Color mid = sheet.GetPixel(70, 55);
                 Assert.True(mid.B > 200 && mid.R < 60 && mid.G < 60, "image centre is " + mid);
                 Assert.Equal(Color.White.ToArgb(), sheet.GetPixel(150, 120).ToArgb());

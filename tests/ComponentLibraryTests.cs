@@ -17,7 +17,7 @@ namespace EvviVan.Tests
         [Fact]
         public void Start_WithStandardLibrary_ShowsItInTheLibraryWindow()
         {
-            // Where the start looks for sym\sym.lib (MainApp sets SharedResources._f2563_ so).
+            // Where the start looks for sym\sym.lib (MainApp sets SharedResources.ProgramDirectory so).
             string dir = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "sym");
             string file = Path.Combine(dir, "sym.lib");
             Assert.False(File.Exists(file));
@@ -26,7 +26,7 @@ namespace EvviVan.Tests
             symbol.file_name = Path.Combine(dir, "Box.ct");
             FTTreeNode root = new FTTreeNode(null) { text = "sym" };
             FTTreeNode folder = new FTTreeNode(root) { text = "Shapes" };
-            root._f3249_ = new List<FTTreeNode> { folder };
+            root.Children = new List<FTTreeNode> { folder };
             folder._f3289_(symbol);
             FTProject written = new FTProject(root) { file_name = file, _f14e7_ = true };
             Directory.CreateDirectory(dir);
@@ -49,8 +49,8 @@ namespace EvviVan.Tests
                 Assert.True(shown);
                 Assert.NotNull(library);
                 Assert.Same(library, selected);
-                Assert.Equal("Shapes", library._f3290_._f3249_[0].text);
-                Assert.Equal("Box.ct", Path.GetFileName(library._f3290_._f3249_[0].Circuits[0].file_name));
+                Assert.Equal("Shapes", library._f3290_.Children[0].text);
+                Assert.Equal("Box.ct", Path.GetFileName(library._f3290_.Children[0].Circuits[0].file_name));
             }
             finally
             {

@@ -628,7 +628,7 @@ namespace EvviVan.Tests
             {
                 var form = StartMainWindow(false);
                 // The program's folder, with the data files it ships (the start takes the test host's).
-                GalriVia.SharedResources._f2563_ = AppDomain.CurrentDomain.BaseDirectory;
+                GalriVia.SharedResources.ProgramDirectory = AppDomain.CurrentDomain.BaseDirectory;
                 Item(form, "MenuItemNewFile").PerformClick();
                 GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().ToList())

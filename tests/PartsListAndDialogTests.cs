@@ -74,7 +74,7 @@ namespace EvviVan.Tests
             foreach (var part in new[] { "1V1", "1A1", "0Z1", "1S1" })
             {
                 GalriVia.FTComponent comp = CircuitFileTests.DrawnCircuit(circ._f808_).Components[0];
-                comp._f26ad_ = GalriVia.FTObject.ObjectType.Component;
+                comp.objectType = GalriVia.FTObject.ObjectType.Component;
                 comp.designation = part;
                 comp.DKI.description = "Part " + part;
                 comp.SetAttribute(GalriVia.FTConst._f2f5b_, "P-" + part, "");
@@ -94,7 +94,7 @@ namespace EvviVan.Tests
             {
                 var form = StartWithNewSheet();
                 // The program's folder, with the catalogues it ships (the start takes the test host's).
-                GalriVia.SharedResources._f2563_ = System.AppDomain.CurrentDomain.BaseDirectory;
+                GalriVia.SharedResources.ProgramDirectory = System.AppDomain.CurrentDomain.BaseDirectory;
                 GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 AddFourParts(circ);
                 circ.SetChangedFlag();
@@ -121,7 +121,7 @@ namespace EvviVan.Tests
             UiThread.Run(() =>
             {
                 var form = StartWithNewSheet();
-                GalriVia.SharedResources._f2563_ = System.AppDomain.CurrentDomain.BaseDirectory;
+                GalriVia.SharedResources.ProgramDirectory = System.AppDomain.CurrentDomain.BaseDirectory;
                 GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 AddFourParts(circ);
                 Field<ToolStripMenuItem>(form, "MenuItemDrawPartsList").PerformClick();
@@ -148,7 +148,7 @@ namespace EvviVan.Tests
                 GalriVia.FTCircuit circ = form.ActiveSheet._f288_;
                 foreach (GalriVia.FTComponent comp in CircuitFileTests.DrawnCircuit(circ._f808_).Components.Cast<GalriVia.FTComponent>().Take(2).ToList())
                 {
-                    comp._f26ad_ = GalriVia.FTObject.ObjectType.Component;
+                    comp.objectType = GalriVia.FTObject.ObjectType.Component;
                     comp.designation = "V" + (7 + circ.Components.Count);
                     circ.Components.Add(comp);
                 }

@@ -74,7 +74,7 @@ namespace EvviVan.Tests
                 var form = new EvviVan.ApplicationWindow(new string[0]);
                 form.Show();
                 Application.DoEvents();
-                SharedResources._f2563_ = AppDomain.CurrentDomain.BaseDirectory;
+                SharedResources.ProgramDirectory = AppDomain.CurrentDomain.BaseDirectory;
                 NewFile(form);
                 FTCircuit circ = form.ActiveSheet._f288_;
                 var line = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
@@ -175,7 +175,7 @@ namespace EvviVan.Tests
             FTCircuit circ = new FTCircuit(file, new ComponentLibrary());
 
             Assert.Equal("Plain sheet", circ.description);
-            Assert.Equal(new[] { FTObject.ObjectType._e135_, FTObject.ObjectType.Text }, circ.Components.Cast<FTComponent>().Select(c => c._f26ad_).ToArray());
+            Assert.Equal(new[] { FTObject.ObjectType._e135_, FTObject.ObjectType.Text }, circ.Components.Cast<FTComponent>().Select(c => c.objectType).ToArray());
             Assert.Equal(40.0, circ.Components[0].GraphProps.extent.Width, 6);
             Assert.Equal(new[] { "Pump K1" }, circ.Components[1].GraphProps.text_box._f2218_);
         }

@@ -51,7 +51,7 @@ namespace EvviVan.Tests
 
             var texts = new Dictionary<string, FTComponent>();
             foreach (FTComponent c in circuit.Components)
-                if (c._f26ad_ == FTObject.ObjectType.Text)
+                if (c.objectType == FTObject.ObjectType.Text)
                     texts[string.Join("|", c.GraphProps.text_box._f2218_)] = c;
             Assert.Equal(new[] { "Title", "X", "a", "b", "c" }, texts.Keys.OrderBy(k => k, StringComparer.Ordinal).ToArray());
 

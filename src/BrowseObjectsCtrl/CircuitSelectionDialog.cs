@@ -38,8 +38,8 @@ namespace BrowseObjectsCtrl
 		private static TreeNode BuildNode(GalriVia.FTTreeNode tree)
 		{
 			TreeNode node = new TreeNode(tree.text);
-			if (tree._f3249_ != null)
-				foreach (GalriVia.FTTreeNode child in tree._f3249_)
+			if (tree.Children != null)
+				foreach (GalriVia.FTTreeNode child in tree.Children)
 					node.Nodes.Add(BuildNode(child));
 			if (tree.Circuits != null)
 				foreach (GalriVia.FTCircuit circ in tree.Circuits)

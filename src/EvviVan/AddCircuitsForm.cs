@@ -309,14 +309,14 @@ namespace EvviVan
 				if (string.IsNullOrEmpty(filename)) filename = GetUnusedFilename("noname", mainWindow.GetInitialDirectory(".SHW"));
 
 				FTFileIO thumbXml = new FTFileIO(circuit);
-				_c163_ dlgS = new _c163_((FTFileIO.GetBitmapFromFileDelegate)thumbXml.RenderFileBitmap, true);
-				dlgS._f311b_.FileName = filename;
+				ProgramFileDialog dlgS = new ProgramFileDialog((FTFileIO.GetBitmapFromFileDelegate)thumbXml.RenderFileBitmap, true);
+				dlgS.SaveDialog.FileName = filename;
 				dlgS._f310b_ = _f3117_.Bottom;
-				dlgS._f311b_.InitialDirectory = mainWindow.GetInitialDirectory(".SHW");
-				dlgS._f311b_.AddExtension = true;
-				dlgS._f311b_.Filter = SharedResources.TransProg("~FileTypePresentationFiles") + " (*.shw)|*.shw|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+				dlgS.SaveDialog.InitialDirectory = mainWindow.GetInitialDirectory(".SHW");
+				dlgS.SaveDialog.AddExtension = true;
+				dlgS.SaveDialog.Filter = SharedResources.TransProg("~FileTypePresentationFiles") + " (*.shw)|*.shw|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 				DialogResult result = dlgS.ShowDialog(this);
-				string outfilename = dlgS._f311b_.FileName;
+				string outfilename = dlgS.SaveDialog.FileName;
 				// The chosen name is read before Dispose.
 				dlgS.Dispose();
 				if (result == DialogResult.OK)

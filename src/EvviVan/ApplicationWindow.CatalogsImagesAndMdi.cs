@@ -920,18 +920,18 @@ namespace EvviVan
 		private void OpenFileRoutine(object sender, System.EventArgs e)
 		{
 			FTFileIO plpf = new FTFileIO(_f808_);
-			_c163_ open_dlg = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(plpf.RenderFileBitmap), false);
+			ProgramFileDialog open_dlg = new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(plpf.RenderFileBitmap), false);
 			open_dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
 			open_dlg._f11c9_ = SharedSettings._f11c9_;
-			open_dlg._f310a_.InitialDirectory = GetInitialDirectory(".CIRC");
-			open_dlg._f310a_.AddExtension = true;
-			open_dlg._f310a_.Filter = SharedResources.TransProg("~FileTypeCircuitFiles") + " (*.circ;*.ct)|*.circ;*.ct|"
+			open_dlg.OpenDialog.InitialDirectory = GetInitialDirectory(".CIRC");
+			open_dlg.OpenDialog.AddExtension = true;
+			open_dlg.OpenDialog.Filter = SharedResources.TransProg("~FileTypeCircuitFiles") + " (*.circ;*.ct)|*.circ;*.ct|"
 				+ SharedResources.TransProg("~FileTypeDXFFiles") + " (*.dxf)|*.dxf|"
 				+ SharedResources.TransProg("~FileTypeImageFiles") + "|*.jpg;*.jpeg;*.jpe;*.bmp;*.gif;*.tif;*.tiff;*.png|"
 				+ SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj|"
 				+ SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 			DialogResult dlg_result = open_dlg.ShowDialog(this);
-			string file_name = open_dlg._f310a_.FileName;
+			string file_name = open_dlg.OpenDialog.FileName;
 			SharedSettings._f11c9_ = open_dlg._f11c9_;
 			open_dlg.Dispose();
 			if(dlg_result == DialogResult.OK)

@@ -36,8 +36,8 @@ namespace EvviVan
                         {
                             ActiveSheet._f288_._f21be_(true);
                             foreach (GalriVia.FTComponent com in comps)
-                                if (com._f26ad_ == GalriVia.FTObject.ObjectType._e138_ || com._f26ad_ == GalriVia.FTObject.ObjectType._e135_ ||
-                                    com._f26ad_ == GalriVia.FTObject.ObjectType._e137_ || com._f26ad_ == GalriVia.FTObject.ObjectType._e136_)
+                                if (com.objectType == GalriVia.FTObject.ObjectType._e138_ || com.objectType == GalriVia.FTObject.ObjectType._e135_ ||
+                                    com.objectType == GalriVia.FTObject.ObjectType._e137_ || com.objectType == GalriVia.FTObject.ObjectType._e136_)
                                 {
                                     com.GraphProps.color = Color.Transparent;
                                     GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] sa = com.GraphProps.Layers[0]._f288f_;

@@ -19,7 +19,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
     private void _f14dc_(GalriVia.FTProject Project, FTCircuit.ComponentList<FTComponent> all_inserted_comps_and_texts, FTComponent comp) {
         if (comp._f2a1d_ != null) {
             foreach (FTComponent attributes_val in comp._f2a3e_)
-                if (attributes_val._f26ad_ == FTObject.ObjectType.Component && attributes_val._f2ad8_ > 0)
+                if (attributes_val.objectType == FTObject.ObjectType.Component && attributes_val._f2ad8_ > 0)
                         if (!attributes_val._f2a6e_._f2a67_ || attributes_val._f2a6e_._f801_ < 1) {
                             comp._f2a6e_ = attributes_val._f2a6e_.Clone();
                             break;
@@ -70,7 +70,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
     private static int _f14dd_(FTCircuit.ComponentList<FTComponent> comp_copy) {
         int circ_num = 0;
         foreach (FTComponent c in comp_copy)
-            if (c._f26ad_ == FTObject.ObjectType.Component && c._f2ad8_ > 0)
+            if (c.objectType == FTObject.ObjectType.Component && c._f2ad8_ > 0)
                 if (!c._f2a6e_._f2a67_ || c._f2a6e_._f801_ < 1) {
                     circ_num++;
                     if (circ_num > 1)
@@ -188,7 +188,7 @@ public partial class ApplicationWindow : global::System.Windows.Forms.Form
 
                         if (comp._f2a1d_ != null)
                             foreach (FTComponent c in comp._f2a3e_)
-                                if (c._f26ad_ == FTObject.ObjectType.Component) {
+                                if (c.objectType == FTObject.ObjectType.Component) {
                                     c._f26bd_(cptxt);
                                     break;
                                 }

@@ -74,7 +74,7 @@ namespace EvviVan
         public GalriVia._c1e5_ _f10d2_, _f10d3_, _f10d4_, _f10d5_, _f10d6_;
         public NavigationPane _f10d7_;
         public TelriBex.ConnectionKnowledgeBase _f10ad_;
-        public GalriVia._cec_._sd_[] _f127e_, _f80c_;
+        public GalriVia.DkiDatabase.LanguageEntry[] _f127e_, _f80c_;
         #endregion
 
         #region Background workers and timers

@@ -27,10 +27,10 @@ namespace EvviVan
                 {
                     foreach (GalriVia.FTComponent elem in sel_comps)
                     {
-                        if (elem._f26ad_ == GalriVia.FTObject.ObjectType._e138_
-                                || elem._f26ad_ == GalriVia.FTObject.ObjectType._e135_
-                                || elem._f26ad_ == GalriVia.FTObject.ObjectType._e137_
-                                || elem._f26ad_ == GalriVia.FTObject.ObjectType._e136_
+                        if (elem.objectType == GalriVia.FTObject.ObjectType._e138_
+                                || elem.objectType == GalriVia.FTObject.ObjectType._e135_
+                                || elem.objectType == GalriVia.FTObject.ObjectType._e137_
+                                || elem.objectType == GalriVia.FTObject.ObjectType._e136_
                                 )
                         {
                             GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] l = elem.GraphProps.Layers[0]._f288f_;
@@ -165,10 +165,10 @@ namespace EvviVan
                             // these two calls as one step.
                             ActiveSheet._f288_._f21be_(true);
                             foreach (GalriVia.FTComponent l in sel_comps)
-                                if (l._f26ad_ == GalriVia.FTObject.ObjectType._e138_
-                                        || l._f26ad_ == GalriVia.FTObject.ObjectType._e135_
-                                        || l._f26ad_ == GalriVia.FTObject.ObjectType._e137_
-                                        || l._f26ad_ == GalriVia.FTObject.ObjectType._e136_
+                                if (l.objectType == GalriVia.FTObject.ObjectType._e138_
+                                        || l.objectType == GalriVia.FTObject.ObjectType._e135_
+                                        || l.objectType == GalriVia.FTObject.ObjectType._e137_
+                                        || l.objectType == GalriVia.FTObject.ObjectType._e136_
                                         )
                                 {
                                     // The component's own colour is cleared to Transparent so that
@@ -178,7 +178,7 @@ namespace EvviVan
                                     GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] x = l.GraphProps.Layers[0]._f288f_;
                                     x[0].style = newValue;
                                 }
-                                else if (l._f26ad_ == GalriVia.FTObject.ObjectType._e13a_)
+                                else if (l.objectType == GalriVia.FTObject.ObjectType._e13a_)
                                 {
                                     GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] x = l.GraphProps.Layers[0]._f288f_;
                                     for (int i = 0; i < x.Length; i++)
@@ -219,10 +219,10 @@ namespace EvviVan
                         // colour if a text box exists, or else the component's own colour. The
                         // apply step in the colour handler writes back to the same place.
                         Color col = elem.GraphProps.color;
-                        if (elem._f26ad_ == GalriVia.FTObject.ObjectType._e138_
-                                || elem._f26ad_ == GalriVia.FTObject.ObjectType._e135_
-                                || elem._f26ad_ == GalriVia.FTObject.ObjectType._e137_
-                                || elem._f26ad_ == GalriVia.FTObject.ObjectType._e136_
+                        if (elem.objectType == GalriVia.FTObject.ObjectType._e138_
+                                || elem.objectType == GalriVia.FTObject.ObjectType._e135_
+                                || elem.objectType == GalriVia.FTObject.ObjectType._e137_
+                                || elem.objectType == GalriVia.FTObject.ObjectType._e136_
                                 )
                         {
                             GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] l = elem.GraphProps.Layers[0]._f288f_;
@@ -234,7 +234,7 @@ namespace EvviVan
                         // The comparisons go through FTCompare rather than ==. Color equality in
                         // System.Drawing also compares names, so a named colour and an ARGB colour
                         // of the same value would otherwise differ.
-                        if (FTCompare._f2fcb_(result)) result = col;
+                        if (FTCompare.IsTransparent(result)) result = col;
                         else if (!FTCompare._f2fca_(col, result))
                         {
                             sel_lines = ActiveSheet._f288_._f24af_(-1);
@@ -247,7 +247,7 @@ namespace EvviVan
                 {
                     foreach (GalriVia.FTLine elem in sel_lines)
                     {
-                        if (FTCompare._f2fcb_(result)) result = elem.GraphProps.color;
+                        if (FTCompare.IsTransparent(result)) result = elem.GraphProps.color;
                         else if (!FTCompare._f2fca_(elem.GraphProps.color, result))
                         {
                             return Color.Transparent;
@@ -347,10 +347,10 @@ namespace EvviVan
                         {
                             ActiveSheet._f288_._f21be_(true);
                             foreach (GalriVia.FTComponent l in sel_comps)
-                                if (l._f26ad_ == GalriVia.FTObject.ObjectType._e138_
-                                        || l._f26ad_ == GalriVia.FTObject.ObjectType._e135_
-                                        || l._f26ad_ == GalriVia.FTObject.ObjectType._e137_
-                                        || l._f26ad_ == GalriVia.FTObject.ObjectType._e136_
+                                if (l.objectType == GalriVia.FTObject.ObjectType._e138_
+                                        || l.objectType == GalriVia.FTObject.ObjectType._e135_
+                                        || l.objectType == GalriVia.FTObject.ObjectType._e137_
+                                        || l.objectType == GalriVia.FTObject.ObjectType._e136_
                                         )
                                 {
                                     l.GraphProps.color = Color.Transparent;
@@ -402,10 +402,10 @@ namespace EvviVan
                 {
                     foreach (GalriVia.FTComponent elem in sel_comps)
                     {
-                        if (elem._f26ad_ == GalriVia.FTObject.ObjectType._e138_
-                                || elem._f26ad_ == GalriVia.FTObject.ObjectType._e135_
-                                || elem._f26ad_ == GalriVia.FTObject.ObjectType._e137_
-                                || elem._f26ad_ == GalriVia.FTObject.ObjectType._e136_
+                        if (elem.objectType == GalriVia.FTObject.ObjectType._e138_
+                                || elem.objectType == GalriVia.FTObject.ObjectType._e135_
+                                || elem.objectType == GalriVia.FTObject.ObjectType._e137_
+                                || elem.objectType == GalriVia.FTObject.ObjectType._e136_
                                 )
                         {
                             GalriVia.FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] l = elem.GraphProps.Layers[0]._f288f_;
@@ -546,10 +546,10 @@ namespace EvviVan
                         {
                             ActiveSheet._f288_._f21be_(true);
                             foreach (GalriVia.FTComponent l in sel_comps)
-                                if (l._f26ad_ == GalriVia.FTObject.ObjectType._e138_
-                                        || l._f26ad_ == GalriVia.FTObject.ObjectType._e135_
-                                        || l._f26ad_ == GalriVia.FTObject.ObjectType._e137_
-                                        || l._f26ad_ == GalriVia.FTObject.ObjectType._e136_
+                                if (l.objectType == GalriVia.FTObject.ObjectType._e138_
+                                        || l.objectType == GalriVia.FTObject.ObjectType._e135_
+                                        || l.objectType == GalriVia.FTObject.ObjectType._e137_
+                                        || l.objectType == GalriVia.FTObject.ObjectType._e136_
                                         )
                                 {
                                     l.GraphProps.color = Color.Transparent;

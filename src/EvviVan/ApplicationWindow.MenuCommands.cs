@@ -425,15 +425,15 @@ namespace EvviVan
             string file_name;
             while (true)
             {
-                _c163_ name_dlg = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(pm.RenderFileBitmap), true, SharedResources.TransProg("~TitleNewProject"));
+                ProgramFileDialog name_dlg = new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(pm.RenderFileBitmap), true, SharedResources.TransProg("~TitleNewProject"));
                 name_dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
-                name_dlg._f311b_.AddExtension = true;
-                name_dlg._f311b_.DefaultExt = "prj";
-                name_dlg._f311b_.InitialDirectory = GetInitialDirectory(".PRJ");
-                name_dlg._f311b_.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
-                name_dlg._f311b_.FileName = "noname.prj";
+                name_dlg.SaveDialog.AddExtension = true;
+                name_dlg.SaveDialog.DefaultExt = "prj";
+                name_dlg.SaveDialog.InitialDirectory = GetInitialDirectory(".PRJ");
+                name_dlg.SaveDialog.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+                name_dlg.SaveDialog.FileName = "noname.prj";
                 DialogResult result = name_dlg.ShowDialog(this);
-                file_name = name_dlg._f311b_.FileName;
+                file_name = name_dlg.SaveDialog.FileName;
                 name_dlg.Dispose();
                 if (result != DialogResult.OK) return;
                 RememberLastFile(file_name);
@@ -696,7 +696,7 @@ namespace EvviVan
             FTCircuit circ = (ActiveSheet != null) ? ActiveSheet._f288_ : null;
             FTProject prj = (circ != null) ? _f7d5_(circ) : null;
             List<FTCircuit> circuits = new List<FTCircuit>();
-            if (prj != null && prj.print_collection != null && (sender is CircuitPrintDialog ? ((CircuitPrintDialog)sender)._fda3_ : prj._fdb1_))
+            if (prj != null && prj.print_collection != null && (sender is CircuitPrintDialog ? ((CircuitPrintDialog)sender)._fda3_ : prj.locked))
             {
                 foreach (FTCircuit._cef_ c in prj.print_collection) circuits.Add(c.circ);
             }

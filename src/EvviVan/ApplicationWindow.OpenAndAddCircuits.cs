@@ -839,14 +839,14 @@ namespace EvviVan
                 if (!_f13df_(Project, null)) return;
 
                 // reorder of children?
-                if (_f18e7_._f3249_ != null && _f18e7_._f3249_.Contains(node))
+                if (_f18e7_.Children != null && _f18e7_.Children.Contains(node))
                 {
                     // A node that is already a child moves to the first position.
-                    _f18e7_._f3249_.Remove(node);
-                    _f18e7_._f3249_.Insert(0, node);
+                    _f18e7_.Children.Remove(node);
+                    _f18e7_.Children.Insert(0, node);
                 }
                 // sub node from another parent node
-                else if (_f18e7_._f3249_ == null || !_f18e7_._f3249_.Contains(node))
+                else if (_f18e7_.Children == null || !_f18e7_.Children.Contains(node))
                     if (!node._f3282_(_f18e7_, true))
                     {
                         // The node is taken from its old parent before it is added to the new one
@@ -875,19 +875,19 @@ namespace EvviVan
                 GalriVia.FTFileIO xml_util = new GalriVia.FTFileIO(_f808_);
                 // The remembered warning flag goes to the dialog and is copied back below, even
                 // when the dialog is cancelled.
-                _c163_ dlg = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(xml_util.RenderFileBitmap),
+                ProgramFileDialog dlg = new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(xml_util.RenderFileBitmap),
                     false); // Initial input for warning flag influences our initial behaviour relating to warnings with this Browser.
 
                 dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
                 dlg._f11c9_ = SharedSettings._f11c9_;
-                dlg._f310a_.AddExtension = true;
+                dlg.OpenDialog.AddExtension = true;
                               
-                dlg._f310a_.InitialDirectory = GetInitialDirectory(".CIRC");
-                dlg._f310a_.Filter = SharedResources.TransProg("~FileTypeCircuitFiles") + " (*.circ;*.ct)|*.circ;*.ct|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
-                dlg._f310a_.Multiselect = true;
+                dlg.OpenDialog.InitialDirectory = GetInitialDirectory(".CIRC");
+                dlg.OpenDialog.Filter = SharedResources.TransProg("~FileTypeCircuitFiles") + " (*.circ;*.ct)|*.circ;*.ct|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+                dlg.OpenDialog.Multiselect = true;
 
                 DialogResult res = dlg.ShowDialog(this);
-                string[] file_names = dlg._f310a_.FileNames; // Pick up the file names here before disposing
+                string[] file_names = dlg.OpenDialog.FileNames; // Pick up the file names here before disposing
                 SharedSettings._f11c9_ = dlg._f11c9_;
                 dlg.Dispose();
 

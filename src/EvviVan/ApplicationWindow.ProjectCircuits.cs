@@ -143,11 +143,11 @@ namespace EvviVan
                 node2.text = folderName;
                 // The child list is created lazily, so a node may have a null list when it has no
                 // children.
-                if (node._f3249_ == null)
+                if (node.Children == null)
                 {
-                    node._f3249_ = new List<FTTreeNode>(1);
+                    node.Children = new List<FTTreeNode>(1);
                 }
-                node._f3249_.Add(node2);
+                node.Children.Add(node2);
                 node2._f211a_ = node._f211a_;
                 node2._f1dc5_ = node._f1dc5_;
                 node2._f211b_ = true;
@@ -237,14 +237,14 @@ namespace EvviVan
                 {
                     // Confirmation is asked only when the folder holds subfolders or pages; an
                     // empty folder is removed without asking.
-                    if ((((node._f3249_ != null) && (node._f3249_.Count > 0)) || ((node.Circuits != null) && (node.Circuits.Count > 0))) && (MessageBox.Show(SharedResources.TransProg("~QuestionRemoveFolderAndContents"), _f10a6_, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes))
+                    if ((((node.Children != null) && (node.Children.Count > 0)) || ((node.Circuits != null) && (node.Circuits.Count > 0))) && (MessageBox.Show(SharedResources.TransProg("~QuestionRemoveFolderAndContents"), _f10a6_, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes))
                     {
                         return;
                     }
                     // The root has no parent and is therefore never removed.
                     if (node.Parent != null)
                     {
-                        node.Parent._f3249_.Remove(node);
+                        node.Parent.Children.Remove(node);
                         Project._f215d_ = true;
                         prj_wnd._f13e4_(Project);
                     }
@@ -648,7 +648,7 @@ namespace EvviVan
             FTComponent component = null;
             foreach (FTComponent component2 in circ.Components)
             {
-                if ((component2.GraphProps.layer == 0) && (component2._f26ad_ == FTObject.ObjectType.Bitmap))
+                if ((component2.GraphProps.layer == 0) && (component2.objectType == FTObject.ObjectType.Bitmap))
                 {
                     if (component != null)
                     {
@@ -888,16 +888,16 @@ namespace EvviVan
             if ((partsList != null) && (ref_circ != null))
             {
                 FTFileIO loader = new FTFileIO(_f808_);
-                _c163_ fileDialog = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(loader.RenderFileBitmap), true);
+                ProgramFileDialog fileDialog = new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(loader.RenderFileBitmap), true);
                 // The suggested file name is the page file name with the extension replaced by
                 // .txt.
-                fileDialog._f311b_.FileName = Path.GetFileNameWithoutExtension(ref_circ.file_name) + ".txt";
+                fileDialog.SaveDialog.FileName = Path.GetFileNameWithoutExtension(ref_circ.file_name) + ".txt";
                 fileDialog._f310b_ = GalriVia.Controls._f3117_.Bottom;
-                fileDialog._f311b_.AddExtension = true;
-                fileDialog._f311b_.Filter = SharedResources.TransProg("~FileTypeTextFiles") + " (*.txt;*.csv)|*.txt;*.csv|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+                fileDialog.SaveDialog.AddExtension = true;
+                fileDialog.SaveDialog.Filter = SharedResources.TransProg("~FileTypeTextFiles") + " (*.txt;*.csv)|*.txt;*.csv|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
                 DialogResult dr = fileDialog.ShowDialog(partsList.Parent);
                 // The file name is read before the dialog is disposed.
-                string drawing_file_name = fileDialog._f311b_.FileName;
+                string drawing_file_name = fileDialog.SaveDialog.FileName;
                 fileDialog.Dispose();
                 partsList.Parent.BringToFront();
                 if (dr == DialogResult.OK)

@@ -54,22 +54,22 @@ namespace EvviVan
       private void uMenuItemNew_Click( object sender, System.EventArgs e )
       {
          FTFileIO pm = new FTFileIO( _f808_ );
-         _c163_ name_dlg;
+         ProgramFileDialog name_dlg;
          string file_name;
          // The loop starts again whenever the chosen name's folder already exists.
          while( true )
          {
-            name_dlg = new _c163_( new FTFileIO.GetBitmapFromFileDelegate( pm.RenderFileBitmap ), true,
+            name_dlg = new ProgramFileDialog( new FTFileIO.GetBitmapFromFileDelegate( pm.RenderFileBitmap ), true,
                SharedResources.TransProg("~TitleNewProject") );
             name_dlg._f310b_ = _f3117_.Bottom;
-            name_dlg._f311b_.AddExtension = true;
-            name_dlg._f311b_.DefaultExt = "prj";
-            name_dlg._f311b_.InitialDirectory = GetInitialDirectory( ".PRJ" );
-            name_dlg._f311b_.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj|" +
+            name_dlg.SaveDialog.AddExtension = true;
+            name_dlg.SaveDialog.DefaultExt = "prj";
+            name_dlg.SaveDialog.InitialDirectory = GetInitialDirectory( ".PRJ" );
+            name_dlg.SaveDialog.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj|" +
                SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
-            name_dlg._f311b_.FileName = "noname.prj";
+            name_dlg.SaveDialog.FileName = "noname.prj";
             DialogResult result = name_dlg.ShowDialog( this );
-            file_name = name_dlg._f311b_.FileName;
+            file_name = name_dlg.SaveDialog.FileName;
             name_dlg.Dispose();
             if( result != DialogResult.OK ) return;
 
@@ -204,15 +204,15 @@ namespace EvviVan
       private void uMenuItemOpen_Click( object sender, System.EventArgs e )
       {
          FTFileIO pm = new FTFileIO( _f808_ );
-         _c163_ file_dlg = new _c163_( new FTFileIO.GetBitmapFromFileDelegate( pm.RenderFileBitmap ), false,
+         ProgramFileDialog file_dlg = new ProgramFileDialog( new FTFileIO.GetBitmapFromFileDelegate( pm.RenderFileBitmap ), false,
             SharedResources.TransProg("~TitleOpenProject") );
          file_dlg._f310b_ = _f3117_.Bottom;
-         file_dlg._f310a_.AddExtension = true;
-         file_dlg._f310a_.InitialDirectory = GetInitialDirectory( ".PRJ" );
-         file_dlg._f310a_.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj;|" +
+         file_dlg.OpenDialog.AddExtension = true;
+         file_dlg.OpenDialog.InitialDirectory = GetInitialDirectory( ".PRJ" );
+         file_dlg.OpenDialog.Filter = SharedResources.TransProg("~FileTypeProjectFiles") + " (*.prj)|*.prj;|" +
                            SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
          DialogResult result = file_dlg.ShowDialog( this );
-         string file_name = file_dlg._f310a_.FileName;
+         string file_name = file_dlg.OpenDialog.FileName;
          file_dlg.Dispose();
          if( result != DialogResult.OK ) return;
          RememberLastFile( file_name );

@@ -373,7 +373,7 @@ namespace EvviVan
             int max_item = 2;
             // The extra symbol library raises the pass count from 2 to 7, which enables the "M"
             // and "S" ident-code passes.
-            if (File.Exists(Path.Combine(SharedResources._f2563_, "sym\\sym5.lib")))
+            if (File.Exists(Path.Combine(SharedResources.ProgramDirectory, "sym\\sym5.lib")))
                 max_item = 7;
 
             foreach (GalriVia.FTFileIO.CatalogArticle elem in res_list)
@@ -703,7 +703,7 @@ namespace EvviVan
         {
             List<FTComponent> all_comps = new List<FTComponent>();
             foreach (FTComponent one_comp in comp_copy)
-                if (one_comp._f26ad_ == FTObject.ObjectType.Component
+                if (one_comp.objectType == FTObject.ObjectType.Component
                 && one_comp._f2a5d_ == null
                 && !String.IsNullOrEmpty(one_comp.designation))
                     all_comps.Add(one_comp);
@@ -859,7 +859,7 @@ namespace EvviVan
                     List<FTTreeNode> root_nodes
                         = new List<FTTreeNode>(prjs.Length);
                     foreach (FTProject prj in prjs)
-                        if (prj._f3290_ != null && !prj._f328f_)
+                        if (prj._f3290_ != null && !prj.modified)
                             root_nodes.Add(prj._f3290_);
 
                     string selected_filename = null;
@@ -1062,9 +1062,9 @@ namespace EvviVan
                             if (node != null)
                             {
                                 node.text = FTConst._ObjectsToBePlaced;
-                                if (Project._f3290_._f3249_ == null)
-                                    Project._f3290_._f3249_ = new List<FTTreeNode>();
-                                Project._f3290_._f3249_.Add(node);
+                                if (Project._f3290_.Children == null)
+                                    Project._f3290_.Children = new List<FTTreeNode>();
+                                Project._f3290_.Children.Add(node);
                             }
                         }
                         // Pages are queued only for the current project. For other projects a

@@ -276,17 +276,17 @@ namespace EvviVan
 				try
 				{
 					FTFileIO dlg = new FTFileIO(_f808_);
-					_c163_ fd = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(dlg.RenderFileBitmap), false);
+					ProgramFileDialog fd = new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(dlg.RenderFileBitmap), false);
 					fd._f310b_ = GalriVia.Controls._f3117_.Bottom;
-					fd._f310a_.InitialDirectory = GetInitialDirectory(".CSV");
-					fd._f310a_.AddExtension = true;
-					fd._f310a_.Filter = SharedResources.TransProg("~FileTypeCSV") + " (*.csv)|*.csv" + "|" + 
+					fd.OpenDialog.InitialDirectory = GetInitialDirectory(".CSV");
+					fd.OpenDialog.AddExtension = true;
+					fd.OpenDialog.Filter = SharedResources.TransProg("~FileTypeCSV") + " (*.csv)|*.csv" + "|" + 
 						SharedResources.TransProg("~FileTypeXML") + " (*.xml)|*.xml" + "|" + 
 						SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 
 					DialogResult res = fd.ShowDialog(this);
 					// The file name is read before the dialog is disposed.
-					string fileName = fd._f310a_.FileName;
+					string fileName = fd.OpenDialog.FileName;
 					fd.Dispose();
 					if (res == DialogResult.OK)
 					{

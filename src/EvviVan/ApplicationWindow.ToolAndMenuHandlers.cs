@@ -833,7 +833,7 @@ namespace EvviVan
 
 				foreach( FTComponent cmp in new_circ.Components )
 				{
-					if( cmp._f26ad_ != FTObject.ObjectType.Component )
+					if( cmp.objectType != FTObject.ObjectType.Component )
 					{
 						// Placeholder designations starting with "?" are rebuilt from the
 						// component ID. Copies then never share a placeholder.
@@ -846,7 +846,7 @@ namespace EvviVan
 					}
                     // Name-derived strips are renamed through their short name, other strips
                     // through the full designation.
-                    if( ts_desigs != null && cmp._f26ad_ == FTObject.ObjectType.TerminalStrip )
+                    if( ts_desigs != null && cmp.objectType == FTObject.ObjectType.TerminalStrip )
 					{
                         if( cmp._f2a6e_._f2a67_ )
 						{
@@ -866,7 +866,7 @@ namespace EvviVan
 							cmp.designation = tmp;
 						}
 					}
-					if( cable_desigs != null && cmp._f26ad_ == FTObject.ObjectType._e139_ )
+					if( cable_desigs != null && cmp.objectType == FTObject.ObjectType._e139_ )
 					{
 						if( cmp._f2a6e_._f2a67_ )
 						{

@@ -723,7 +723,7 @@ namespace EvviVan
 								foreach (FTConnector cn in cm)
 									if (cn.connection != null && cn.component != null)
 										if (cn._f2b13_() == 8 ||
-											cm._f26ad_ == FTObject.ObjectType._e133_ && cn._f2b13_() == 2)
+											cm.objectType == FTObject.ObjectType._e133_ && cn._f2b13_() == 2)
 											if (circ.Components.Contains(cn.connection.component))
 											{
 												found = true;
@@ -796,7 +796,7 @@ namespace EvviVan
 				try
 				{
 					if (_f3863_.Count == 1)
-						if (_f3863_[0]._f26ad_ == FTObject.ObjectType.Text)
+						if (_f3863_[0].objectType == FTObject.ObjectType.Text)
 							if (_f3863_[0].GraphProps.text_box != null)
 								if ((Control.ModifierKeys & Keys.Shift) != Keys.Shift)  //	Allow paste as graphics, if the Shift key is hold pressed
 									data.SetText(String.Join(Environment.NewLine, _f3863_[0].GraphProps.text_box._f2218_));
@@ -805,7 +805,7 @@ namespace EvviVan
 				try
 				{
 					if (_f3863_.Count == 1)
-						if (_f3863_[0]._f26ad_ == FTObject.ObjectType._ea6_)
+						if (_f3863_[0].objectType == FTObject.ObjectType._ea6_)
 							if (_f3863_[0].GraphProps.text_box != null)
 								data.SetText(String.Join(Environment.NewLine, _f3863_[0].GraphProps.text_box._f2218_));
 				}

@@ -177,7 +177,7 @@ namespace EvviVan {
 				if (!GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.ProductCatalog))
 					return;
 				//get right parameters -> suchen der shopping basket datei
-				GalriVia._cec_ catalog = new GalriVia._cec_();
+				GalriVia.DkiDatabase catalog = new GalriVia.DkiDatabase();
 				List<string> lines = null;
 				string basket_file = catalog._f1fcf_();
 				if (!string.IsNullOrEmpty(basket_file))
@@ -190,7 +190,7 @@ namespace EvviVan {
 
 
 				if (lines.Count > 0) {
-					GalriVia._cec_ reader = new GalriVia._cec_();
+					GalriVia.DkiDatabase reader = new GalriVia.DkiDatabase();
 					List<string> item_lines = reader._f1fd2_(basket_file);
 					if (item_lines.Count > 0) {
 						// One entry per basket line is allocated, but index only advances for
@@ -508,7 +508,7 @@ namespace EvviVan {
 
 		public void _f4ee_(FTCircuit circ, FTConnector con) {
 			// Terminals get no connector dialog here, and Grafcet connectors are left without one.
-			if (con != null && con.component._f26ad_ != GalriVia.FTObject.ObjectType.Terminal) {
+			if (con != null && con.component.objectType != GalriVia.FTObject.ObjectType.Terminal) {
 				if (con._f1d51_ == FTObject.MediumType.Grafcet)
 					return;
 				foreach (Form form in OpenDialogs) {
@@ -590,22 +590,22 @@ namespace EvviVan {
 					// group itself.
 					if (c._f2a33_ && c._f2a1d_ != null) {
 						foreach (FTComponent comp in c._f2a1d_) {
-							if (comp._f26ad_ == FTObject.ObjectType.FunctionalDiagram) {
+							if (comp.objectType == FTObject.ObjectType.FunctionalDiagram) {
 								_f154d_(circ, comp);
 								return;
 							}
 						}
 					}
-					if (c._f26ad_ == FTObject.ObjectType.FunctionalDiagram) {
+					if (c.objectType == FTObject.ObjectType.FunctionalDiagram) {
 						_f154d_(circ, c);
 						return;
 					}
-					if (c._f26ad_ == FTObject.ObjectType._ea6_) {
+					if (c.objectType == FTObject.ObjectType._ea6_) {
 						_f552_(circ, c);
 						return;
 					}
 
-					if (c._f26ad_ == FTObject.ObjectType.Table)
+					if (c.objectType == FTObject.ObjectType.Table)
 					{
 						if (c.GraphProps.text_box._f2777_)
 							_f1542_(circ, c);
@@ -677,7 +677,7 @@ namespace EvviVan {
 
 					//special handling:
 					if (c._f2a5d_ == null || c.is_cross_reference_object) {
-						if (c._f26ad_ == GalriVia.FTObject.ObjectType._e134_ && c.is_cross_reference_object) {
+						if (c.objectType == GalriVia.FTObject.ObjectType._e134_ && c.is_cross_reference_object) {
 							CrossReferenceDialog dialog = new CrossReferenceDialog(circ, c.ID, this);
 							dialog._f72_();
 							if (SharedResources.ModelessDialogs) {
@@ -685,7 +685,7 @@ namespace EvviVan {
 							} else {
 								dialog.ShowDialog();
 							}
-						} else if (c._f26ad_ == GalriVia.FTObject.ObjectType.Text && c.is_cross_reference_object) {
+						} else if (c.objectType == GalriVia.FTObject.ObjectType.Text && c.is_cross_reference_object) {
 							CrossReferenceDialog dialog = new CrossReferenceDialog(circ, c.ID, this);
 							dialog._f72_();
 							if (SharedResources.ModelessDialogs) {
@@ -694,7 +694,7 @@ namespace EvviVan {
 								dialog.ShowDialog();
 							}
 
-						} else if (c._f26ad_ == GalriVia.FTObject.ObjectType._e13a_) {
+						} else if (c.objectType == GalriVia.FTObject.ObjectType._e13a_) {
 							// The dimension dialog receives the component's "~DimensionUnit"
 							// attribute value.
 							DimensionAttributesForm dialog = new DimensionAttributesForm(circ, c.ID, this, c.GetAttributeValue("~DimensionUnit"));
@@ -704,14 +704,14 @@ namespace EvviVan {
 							} else {
 								dialog.ShowDialog();
 							}
-						} else if (c._f26ad_ == FTObject.ObjectType.Terminal) {
+						} else if (c.objectType == FTObject.ObjectType.Terminal) {
 							DlgTerminal dialog = new DlgTerminal(circ, c.ID, this);
 							dialog._f72_();
 							if (SharedResources.ModelessDialogs)
 								dialog.Show();
 							else
 								dialog.ShowDialog();
-						} else if (c._f26ad_ == GalriVia.FTObject.ObjectType.Cable) {
+						} else if (c.objectType == GalriVia.FTObject.ObjectType.Cable) {
 							CablePropertiesDialog dialog = new CablePropertiesDialog(circ, c.ID, this, activated_tab);
 							dialog._f72_();
 							if (SharedResources.ModelessDialogs) {
@@ -719,7 +719,7 @@ namespace EvviVan {
 							} else {
 								dialog.ShowDialog();
 							}
-						} else if (c._f26ad_ == GalriVia.FTObject.ObjectType._e133_ && c._f26ca_) {
+						} else if (c.objectType == GalriVia.FTObject.ObjectType._e133_ && c._f26ca_) {
 							_caa_ dialog = new _caa_(circ, c.ID, this);
 							dialog._f72_();
 							if (SharedResources.ModelessDialogs) {
@@ -727,7 +727,7 @@ namespace EvviVan {
 							} else {
 								dialog.ShowDialog();
 							}
-						} else if (c._f26ad_ == FTObject.ObjectType._e13b_) {
+						} else if (c.objectType == FTObject.ObjectType._e13b_) {
                             DimensionObjectDialog dialog = new DimensionObjectDialog(circ, c.ID, this);
                             dialog._f72_();
                             if (SharedResources.ModelessDialogs)

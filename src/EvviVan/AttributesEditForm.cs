@@ -44,7 +44,7 @@ namespace EvviVan
 					// Buses, connect components, cables, and the pairing of hoses with
 					// distributors or collectors are exempt. So are components that carry an
 					// external designation from this component, and the component itself.
-					if(!comp.IsNut && !comp.IsBus && !comp.IsConnectComponent && comp._f26ad_!=FTObject.ObjectType.Cable && 
+					if(!comp.IsNut && !comp.IsBus && !comp.IsConnectComponent && comp.objectType!=FTObject.ObjectType.Cable && 
 						(!(comp.IsDistributor || comp.IsCollector) || !component.IsHose)
 						&& (!(component.IsDistributor || component.IsCollector) || !comp.IsHose)
 						&& (!comp.line_closer.is_external || comp.line_closer.part_id!=component.ID)
@@ -88,7 +88,7 @@ namespace EvviVan
 					att_nums.Add(num);
 				}
 			}
-			this.circ._f21be_(component.designation!=this.components_designation_textbox.Text || component._f26ad_==FTObject.ObjectType._e138_ || component._f26ad_==FTObject.ObjectType._e135_ || component._f26ad_==FTObject.ObjectType._e137_ || component._f26ad_==FTObject.ObjectType._e136_);
+			this.circ._f21be_(component.designation!=this.components_designation_textbox.Text || component.objectType==FTObject.ObjectType._e138_ || component.objectType==FTObject.ObjectType._e135_ || component.objectType==FTObject.ObjectType._e137_ || component.objectType==FTObject.ObjectType._e136_);
 			#region set parameters
 			component._f64d_=this.components_graph_option_chk.Checked;
 			component.DKI.part_nr=this.components_part_number_textbox.Text;
@@ -236,7 +236,7 @@ namespace EvviVan
 							FTComponent found_comp=circ.find_component(term.comp_id);
 							if(found_comp==null && prj!=null)
 								found_comp=prj.find_component(term.comp_id,out found_circ);
-							if(found_comp!=null && found_comp._f26ad_==FTObject.ObjectType.Terminal)
+							if(found_comp!=null && found_comp.objectType==FTObject.ObjectType.Terminal)
 							{
 								// The designation is written only when it differs, so unchanged
 								// rows add no undo entry for their circuit.
@@ -353,7 +353,7 @@ namespace EvviVan
 						FTComponent found_comp=circ.find_component(old_term.comp_id);
 						if(found_comp==null && prj!=null)
 							found_comp=prj.find_component(old_term.comp_id,out found_circ);
-						if(found_comp!=null && found_comp._f26ad_==FTObject.ObjectType.Terminal)
+						if(found_comp!=null && found_comp.objectType==FTObject.ObjectType.Terminal)
 						{
 							updated_circs_add(temp_circs,updated_circs,circs_actions,found_circ,"~ActionDeleteObjects");
 							// Set again explicitly because updated_circs_add may already have
@@ -376,7 +376,7 @@ namespace EvviVan
 			#endregion
 			if(component._e139_!=null)
 				component._e139_._f18f7_=(int)this.component_autonum_length_numeric_up_down.Value;
-			if(component._f26ad_==FTObject.ObjectType._e133_)
+			if(component.objectType==FTObject.ObjectType._e133_)
 				component.GraphProps.orientation=this.cg_connector_style.style;
 			double n_width;
 			// A comma is treated as a decimal point, so "1,5" parses as 1.5. Text that cannot be
@@ -393,8 +393,8 @@ namespace EvviVan
 			double n_light_y=parse_coord(cg_light_y_textbox.Text,cg_light_y_cb);
 			double n_width_rx=parse_coord(cg_width_rx_textbox.Text,cg_width_rx_cb);
 			double n_height_ry=parse_coord(cg_height_ry_textbox.Text,cg_height_ry_cb);
-			if(component._f26ad_==FTObject.ObjectType._e135_ || component._f26ad_==FTObject.ObjectType._e137_ || 
-				component._f26ad_==FTObject.ObjectType._e136_)
+			if(component.objectType==FTObject.ObjectType._e135_ || component.objectType==FTObject.ObjectType._e137_ || 
+				component.objectType==FTObject.ObjectType._e136_)
 			{
 				try
 				{
@@ -404,7 +404,7 @@ namespace EvviVan
 				{
 				}
 			}
-			if(component._f26ad_==FTObject.ObjectType._e137_)
+			if(component.objectType==FTObject.ObjectType._e137_)
 			{
 				try
 				{
@@ -418,7 +418,7 @@ namespace EvviVan
 					bool cw=cg_cw_chk.Checked;
 					// The radii change only when the entered values differ from the starting ones
 					// by more than 1E-8.
-					if(!FTCompare._f2fc9_(cg_first_w,n_width_rx,1E-8) || !FTCompare._f2fc9_(old_height_ry,n_height_ry,1E-8))
+					if(!FTCompare.IsNear(cg_first_w,n_width_rx,1E-8) || !FTCompare.IsNear(old_height_ry,n_height_ry,1E-8))
 					{
 						shapes[0].r1=r1=n_width_rx;
 						shapes[0]._f2797_=ry=n_height_ry;
@@ -428,7 +428,7 @@ namespace EvviVan
 					// a full shape is built. Equal radii choose the circular form of each.
 					if((begin_angle!=0.0 || end_angle!=0.0) && begin_angle!=end_angle)
 					{
-						if(FTCompare._f2fc9_(r1,ry,1E-8))
+						if(FTCompare.IsNear(r1,ry,1E-8))
 							new_shape._f27b4_(new PointD(shapes[0].x1,shapes[0].y1),r1,begin_angle,end_angle,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,GalriVia._f2e83_.CAP_NONE,GalriVia._f2e83_.CAP_NONE,cw);
 						else
 							new_shape._f27b5_(new PointD(shapes[0].x1,shapes[0].y1),r1,ry,begin_angle,end_angle,shapes[0]._f27a5_,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,GalriVia._f2e83_.CAP_NONE,GalriVia._f2e83_.CAP_NONE,cw);
@@ -439,7 +439,7 @@ namespace EvviVan
 					}
 					else
 					{
-						if(FTCompare._f2fc9_(r1,ry,1E-8))
+						if(FTCompare.IsNear(r1,ry,1E-8))
 							new_shape._f27b2_(new PointD(shapes[0].x1,shapes[0].y1),r1,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,cw);
 						else
 							new_shape._f27b3_(new PointD(shapes[0].x1,shapes[0].y1),r1,ry,shapes[0]._f27a5_,shapes[0].thickness,shapes[0].color,shapes[0]._f20b0_,shapes[0].style,cw);
@@ -461,10 +461,10 @@ namespace EvviVan
 			double ky=n_height/component.GraphProps._f1_;
 			bool in_update=false;
 			bool set_origin=false;
-			if(!FTCompare._f2fc9_(cg_first_w,n_width_rx,1E-8) || !FTCompare._f2fc9_(old_height_ry,n_height_ry,1E-8))
+			if(!FTCompare.IsNear(cg_first_w,n_width_rx,1E-8) || !FTCompare.IsNear(old_height_ry,n_height_ry,1E-8))
 				set_origin=true;
-			if(component._f26ad_==FTObject.ObjectType._e138_)
-				if(!FTCompare._f2fc9_(cg_second_h,n_light_x,1E-8) || !FTCompare._f2fc9_(old_top_cy,n_light_y,1E-8))
+			if(component.objectType==FTObject.ObjectType._e138_)
+				if(!FTCompare.IsNear(cg_second_h,n_light_x,1E-8) || !FTCompare.IsNear(old_top_cy,n_light_y,1E-8))
 					set_origin=true;
 			if(set_origin)
 			{
@@ -475,12 +475,12 @@ namespace EvviVan
 					this.circ._f21c0_();
 					in_update=true;
 				}
-				if(component._f26ad_==FTObject.ObjectType._e135_)
+				if(component.objectType==FTObject.ObjectType._e135_)
 				{
 					try
 					{
 						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0]._f288f_;
-						if(!FTCompare._f2fc9_(cg_first_w,n_width_rx,1E-8) || !FTCompare._f2fc9_(old_height_ry,n_height_ry,1E-8))
+						if(!FTCompare.IsNear(cg_first_w,n_width_rx,1E-8) || !FTCompare.IsNear(old_height_ry,n_height_ry,1E-8))
 						{
 							// Keeps the rectangle centred when it is resized: w 10 to 6 moves x1
 							// right by 2.
@@ -495,7 +495,7 @@ namespace EvviVan
 					{
 					}
 				}
-				else if(component._f26ad_!=FTObject.ObjectType._e137_ && component._f26ad_==FTObject.ObjectType._e138_)
+				else if(component.objectType!=FTObject.ObjectType._e137_ && component.objectType==FTObject.ObjectType._e138_)
 				{
 					// The two entered points are the ends of a line. (0,0) and (3,4) give centre
 					// (1.5,2), length 5, and Atan2(-4,3) ≈ -53.13°, which is shifted to 306.87°.
@@ -519,9 +519,9 @@ namespace EvviVan
 					component.GraphProps.extent=new FTSize(radius+w_diff,component.GraphProps.extent.Height);
 				}
 			}
-			if(component._f26ad_==FTObject.ObjectType._e138_)
+			if(component.objectType==FTObject.ObjectType._e138_)
 			{
-				if(!FTCompare._f2fc9_(cg_second_h,n_light_x,1E-8) || !FTCompare._f2fc9_(old_top_cy,n_light_y,1E-8))
+				if(!FTCompare.IsNear(cg_second_h,n_light_x,1E-8) || !FTCompare.IsNear(old_top_cy,n_light_y,1E-8))
 				{
 					if(!in_update)
 					{
@@ -536,7 +536,7 @@ namespace EvviVan
 			}
 			else
 			{
-				if(!FTCompare._f2fc9_(component.GraphProps.origin.X,n_light_x,1E-8) || !FTCompare._f2fc9_(component.GraphProps.origin.Y,n_light_y,1E-8))
+				if(!FTCompare.IsNear(component.GraphProps.origin.X,n_light_x,1E-8) || !FTCompare.IsNear(component.GraphProps.origin.Y,n_light_y,1E-8))
 				{
 					if(!in_update)
 					{
@@ -545,7 +545,7 @@ namespace EvviVan
 					}
 					double x_diff=n_light_x-component.GraphProps.origin.X;
 					double y_diff=n_light_y-component.GraphProps.origin.Y;
-					if(component._f26ad_==FTObject.ObjectType._e137_)
+					if(component.objectType==FTObject.ObjectType._e137_)
 					{
 						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0]._f288f_;
 						if(shapes!=null && component.GraphProps.Layers[0].graph_type==FTComponent.ComponentGraphics._f2725_.Circle)
@@ -581,9 +581,9 @@ namespace EvviVan
 					}
 				}
 			}
-			if(component._f26ad_==FTObject.ObjectType.Bitmap || component._f26ad_==FTObject.ObjectType._e135_ || 
-				component._f26ad_==FTObject.ObjectType._e137_ || component._f26ad_==FTObject.ObjectType._e138_ ||
-				component._f26ad_==FTObject.ObjectType._e136_ || component._f26ad_==FTObject.ObjectType.Text)
+			if(component.objectType==FTObject.ObjectType.Bitmap || component.objectType==FTObject.ObjectType._e135_ || 
+				component.objectType==FTObject.ObjectType._e137_ || component.objectType==FTObject.ObjectType._e138_ ||
+				component.objectType==FTObject.ObjectType._e136_ || component.objectType==FTObject.ObjectType.Text)
 			{
 				if(this.radio_option_z_foreground.Checked)
 					component.GraphProps._f272d_=FTComponent.ComponentGraphics.ZLocation.Foreground;
@@ -593,7 +593,7 @@ namespace EvviVan
 					component.GraphProps._f272d_=FTComponent.ComponentGraphics.ZLocation.Symbols;
 			}
 			component.GraphProps._f271f_=FTComponent.ComponentGraphics._f271d_._e13e_;
-			if(component._f26ad_==FTObject.ObjectType.Bitmap)
+			if(component.objectType==FTObject.ObjectType.Bitmap)
 			{
 				string new_file_name=components_img_control.Text;
 				if(new_file_name.Length>0)
@@ -732,25 +732,25 @@ namespace EvviVan
 				component.GraphProps.color=cg_color.color;
 			else
 				component.GraphProps.color=System.Drawing.Color.Transparent;
-			if(component._f26ad_==FTObject.ObjectType._e138_ || component._f26ad_==FTObject.ObjectType._e135_ || 
-				component._f26ad_==FTObject.ObjectType._e137_ || component._f26ad_==FTObject.ObjectType._e136_)
+			if(component.objectType==FTObject.ObjectType._e138_ || component.objectType==FTObject.ObjectType._e135_ || 
+				component.objectType==FTObject.ObjectType._e137_ || component.objectType==FTObject.ObjectType._e136_)
 			{
 				FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] shapes=component.GraphProps.Layers[0]._f288f_;
 				shapes[0].style=cg_line_style.style;
 				shapes[0].thickness=cg_thickness.thickness;
-				if(component._f26ad_==FTObject.ObjectType._e138_ || component._f26ad_==FTObject.ObjectType._e137_ || component._f26ad_==FTObject.ObjectType._e136_)
+				if(component.objectType==FTObject.ObjectType._e138_ || component.objectType==FTObject.ObjectType._e137_ || component.objectType==FTObject.ObjectType._e136_)
 				{
 					if(cg_start_cap.Visible)
 						shapes[0]._f265c_=cg_start_cap.cap;
 					if(cg_end_cap.Visible)
 						shapes[0]._f265d_=cg_end_cap.cap;
 				}
-				if(component._f26ad_==FTObject.ObjectType._e138_)
+				if(component.objectType==FTObject.ObjectType._e138_)
 				{
 					component.GraphProps.color=System.Drawing.Color.Transparent;
 					shapes[0].color=cg_color.color;
 				}
-				if(component._f26ad_==FTObject.ObjectType._e135_ || component._f26ad_==FTObject.ObjectType._e137_ || component._f26ad_==FTObject.ObjectType._e136_)
+				if(component.objectType==FTObject.ObjectType._e135_ || component.objectType==FTObject.ObjectType._e137_ || component.objectType==FTObject.ObjectType._e136_)
 				{
 					component.GraphProps.color=System.Drawing.Color.Transparent;
 					shapes[0].color=cg_color.color;
@@ -765,13 +765,13 @@ namespace EvviVan
 					else
 					{
 						shapes[0]._f20b0_=System.Drawing.Color.Transparent;
-						if(component._f26ad_==FTObject.ObjectType._e137_ && cg_shadow_chk.Checked)
+						if(component.objectType==FTObject.ObjectType._e137_ && cg_shadow_chk.Checked)
 						{
 							shapes[0]._f20b0_=System.Drawing.Color.Black;
 							need_transparent=true;
 						}
 					}
-					if(component._f26ad_==FTObject.ObjectType._e137_)
+					if(component.objectType==FTObject.ObjectType._e137_)
 					{
 						// Rotation and zoom are set to neutral for a moment so GetRealExtent
 						// measures the ellipse in its own units; they are restored right after.
@@ -799,7 +799,7 @@ namespace EvviVan
 						component.GraphProps.rotation=old_rotation;
 						component.GraphProps._f0_=old_x_zoom;
 						component.GraphProps._f1_=old_y_zoom;
-						if(! FTCompare._f2fc9_(component.GraphProps.extent,new FTSize(bounds_extent.Width,bounds_extent.Height),1E-8))
+						if(! FTCompare.IsNear(component.GraphProps.extent,new FTSize(bounds_extent.Width,bounds_extent.Height),1E-8))
 						{
 							if(!in_update)
 							{
@@ -925,9 +925,9 @@ namespace EvviVan
 				}
 				if(components_lbl_tooltip_none.Checked)
 					component.GraphProps.text_box.tooltip=null;
-				else if(components_lbl_tooltip_cb.SelectedItem!=null && components_lbl_tooltip_cb.SelectedItem is GalriVia._cec_._sd_)
+				else if(components_lbl_tooltip_cb.SelectedItem!=null && components_lbl_tooltip_cb.SelectedItem is GalriVia.DkiDatabase.LanguageEntry)
 				{
-					GalriVia._cec_._sd_ si=(GalriVia._cec_._sd_)components_lbl_tooltip_cb.SelectedItem;
+					GalriVia.DkiDatabase.LanguageEntry si=(GalriVia.DkiDatabase.LanguageEntry)components_lbl_tooltip_cb.SelectedItem;
 					component.GraphProps.text_box.tooltip=si._f1fc4_;
 				}
 			}
@@ -1118,7 +1118,7 @@ namespace EvviVan
 			circ._f21c5_();
 			try
 			{
-                if (component._f26ad_ == FTObject.ObjectType.Bitmap && component.GraphProps.layer < 1)
+                if (component.objectType == FTObject.ObjectType.Bitmap && component.GraphProps.layer < 1)
                     circ._f210e_._f25da_ = false;
 			}
 			catch

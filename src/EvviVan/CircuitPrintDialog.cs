@@ -177,7 +177,7 @@ namespace EvviVan {
                 checkPrintToFile.Checked = Document.PrinterSettings.PrintToFile;
                 bool print_all = false;
                 if (prj != null && prj._f3290_ != null) {
-                    print_all = prj._fdb1_;
+                    print_all = prj.locked;
                     if (prj.print_collection == null) prj.print_collection = new List<GalriVia.FTCircuit._cef_>(prj._f3290_.AllCircuits.Count);
                     foreach (GalriVia.FTCircuit c in prj._f3290_) {
                         // Entries are checked when their circuit is already in the project's print
@@ -557,7 +557,7 @@ namespace EvviVan {
         /// </summary>
         void ButtonOK_Click(object sender, EventArgs e) {
             RefreshPending = false;
-            if (prj != null) prj._fdb1_ = _f1bdd_.Checked;
+            if (prj != null) prj.locked = _f1bdd_.Checked;
         }
 
         private DialogResult ShowPrinterProperties(System.Drawing.Printing.PrinterSettings printerSettings, System.Drawing.Printing.PageSettings pageSettings) {

@@ -296,14 +296,14 @@ namespace EvviVan
                     }
                     else
                     {
-                        if (_f1b51_.SelectedItem != null && _f1b51_.SelectedItem is _cec_._sd_)
+                        if (_f1b51_.SelectedItem != null && _f1b51_.SelectedItem is DkiDatabase.LanguageEntry)
                         {
-                            _cec_._sd_ definition = (_cec_._sd_)_f1b51_.SelectedItem;
+                            DkiDatabase.LanguageEntry definition = (DkiDatabase.LanguageEntry)_f1b51_.SelectedItem;
                             _f1b19_ = definition.ident;
                         }
-                        if (_faaf_.SelectedItem != null && _faaf_.SelectedItem is _cec_._sd_)
+                        if (_faaf_.SelectedItem != null && _faaf_.SelectedItem is DkiDatabase.LanguageEntry)
                         {
-                            _cec_._sd_ definition = (_cec_._sd_)_faaf_.SelectedItem;
+                            DkiDatabase.LanguageEntry definition = (DkiDatabase.LanguageEntry)_faaf_.SelectedItem;
                             _f1e65_ = definition._f1fc4_;
                         }
                         if (_f1957_.SelectedItem != null && _f1957_.SelectedItem is string)
@@ -499,14 +499,14 @@ namespace EvviVan
                     }
                     else
                     {
-                        if (_f1b51_.SelectedItem != null && _f1b51_.SelectedItem is _cec_._sd_)
+                        if (_f1b51_.SelectedItem != null && _f1b51_.SelectedItem is DkiDatabase.LanguageEntry)
                         {
-                            _cec_._sd_ definition = (_cec_._sd_)_f1b51_.SelectedItem;
+                            DkiDatabase.LanguageEntry definition = (DkiDatabase.LanguageEntry)_f1b51_.SelectedItem;
                             _f1b19_ = definition.ident;
                         }
-                        if (_faaf_.SelectedItem != null && _faaf_.SelectedItem is _cec_._sd_)
+                        if (_faaf_.SelectedItem != null && _faaf_.SelectedItem is DkiDatabase.LanguageEntry)
                         {
-                            _cec_._sd_ definition = (_cec_._sd_)_faaf_.SelectedItem;
+                            DkiDatabase.LanguageEntry definition = (DkiDatabase.LanguageEntry)_faaf_.SelectedItem;
                             _f1e65_ = definition._f1fc4_;
                         }
                         if (_f1957_.SelectedItem != null && _f1957_.SelectedItem is string)

@@ -75,9 +75,9 @@ namespace EvviVan
                     // The language list is rebuilt from the available entries and the entry whose
                     // ident matches the circuit's language is preselected.
                     string languageIdent = circ._f212a_(prj);
-                    foreach (GalriVia._cec_._sd_ entry in _f80c_)
+                    foreach (GalriVia.DkiDatabase.LanguageEntry entry in _f80c_)
                     {
-                        GalriVia._cec_._sd_ item = new GalriVia._cec_._sd_();
+                        GalriVia.DkiDatabase.LanguageEntry item = new GalriVia.DkiDatabase.LanguageEntry();
                         item.ident = entry.ident;
                         item._f1fc4_ = entry._f1fc4_;
 
@@ -294,9 +294,9 @@ namespace EvviVan
                 if (_f80c_ != null)
                 {
                     string languageIdent = node._f326d_();
-                    foreach (GalriVia._cec_._sd_ entry in _f80c_)
+                    foreach (GalriVia.DkiDatabase.LanguageEntry entry in _f80c_)
                     {
-                        GalriVia._cec_._sd_ item = new GalriVia._cec_._sd_();
+                        GalriVia.DkiDatabase.LanguageEntry item = new GalriVia.DkiDatabase.LanguageEntry();
                         item.ident = entry.ident;
                         item._f1fc4_ = entry._f1fc4_;
                         item._f1fc5_ = GalriVia.SharedResources._f259f_(entry._f1fc4_, entry.ident);
@@ -506,7 +506,7 @@ namespace EvviVan
                     string selectedLanguage = circ != null ? circ._f2129_(prj) : node._f326c_();
                     if (!string.IsNullOrEmpty(selectedLanguage))
                     {
-                        foreach (GalriVia._cec_._sd_ entry in _faaf_.Items)
+                        foreach (GalriVia.DkiDatabase.LanguageEntry entry in _faaf_.Items)
                             if (entry._f1fc4_ == selectedLanguage)
                             {
                                 _faaf_.SelectedItem = entry;

@@ -162,16 +162,16 @@ namespace EvviVan
         {
             // The open dialog uses the drawing loader as its preview callback, so frame files are
             // previewed before they are picked.
-            GalriVia._c163_ cofd = new GalriVia._c163_(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap), false, GalriVia.SharedResources.TransProg("~TitleOpenDrawingFrame"));
+            GalriVia.ProgramFileDialog cofd = new GalriVia.ProgramFileDialog(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap), false, GalriVia.SharedResources.TransProg("~TitleOpenDrawingFrame"));
             cofd._f310b_ = GalriVia.Controls._f3117_.Bottom;
             // open dialog extension
-            cofd._f310a_.AddExtension = true;
+            cofd.OpenDialog.AddExtension = true;
             //open dialog filter
-            cofd._f310a_.Filter = GalriVia.SharedResources.TransProg("~FileTypeCircuitFiles") + " (*.circ;*.ct)|*.circ;*.ct|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+            cofd.OpenDialog.Filter = GalriVia.SharedResources.TransProg("~FileTypeCircuitFiles") + " (*.circ;*.ct)|*.circ;*.ct|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
             System.Windows.Forms.DialogResult dr = cofd.ShowDialog(this);
             // The file name is read before Dispose, because the inner dialog goes away with the
             // wrapper.
-            string filename = cofd._f310a_.FileName;
+            string filename = cofd.OpenDialog.FileName;
             cofd.Dispose();
 
             if (dr == System.Windows.Forms.DialogResult.OK)
@@ -268,7 +268,7 @@ namespace EvviVan
                 GalriVia.FTProject ftProject = null;
                 // The frame project is looked up first directly under the frm folder, then under a
                 // per-language subfolder named by _f110a_.
-                string s = System.IO.Path.Combine(GalriVia.SharedResources._f2563_, "frm");
+                string s = System.IO.Path.Combine(GalriVia.SharedResources.ProgramDirectory, "frm");
 
                 if (ftProject == null)
                     ftProject = xml._f385c_(System.IO.Path.Combine(s, "frames.prj"), null);
@@ -484,7 +484,7 @@ namespace EvviVan
             
             // Items are found by identifier, not by reference; a value with no matching item
             // clears the selection instead of leaving an old one.
-            foreach (GalriVia._cec_._sd_ lc in _f1b51_.Items)
+            foreach (GalriVia.DkiDatabase.LanguageEntry lc in _f1b51_.Items)
             {
                 if (lc.ident == lang)
                 {
@@ -499,7 +499,7 @@ namespace EvviVan
 
             f = false;
 
-            foreach (GalriVia._cec_._sd_ df in _faaf_.Items)
+            foreach (GalriVia.DkiDatabase.LanguageEntry df in _faaf_.Items)
             {
                 if (df._f1fc4_ == desigForm)
                 {
@@ -568,17 +568,17 @@ namespace EvviVan
         private void buttonRename_Click(object sender, System.EventArgs e)
         {
             GalriVia.FTFileIO tmpFc = new GalriVia.FTFileIO(_f808_);
-            GalriVia._c163_ sfd = new GalriVia._c163_(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(tmpFc.RenderFileBitmap), true);
+            GalriVia.ProgramFileDialog sfd = new GalriVia.ProgramFileDialog(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(tmpFc.RenderFileBitmap), true);
             // circ is dereferenced without a check, so this handler needs a circuit to be edited.
-            sfd._f311b_.FileName = circ.file_name;
+            sfd.SaveDialog.FileName = circ.file_name;
             sfd._f310b_ = GalriVia.Controls._f3117_.Bottom;
             // save dialog extension
-            sfd._f311b_.AddExtension = true;
-            sfd._f311b_.DefaultExt = "circ";
+            sfd.SaveDialog.AddExtension = true;
+            sfd.SaveDialog.DefaultExt = "circ";
             //save dialog filter
-            sfd._f311b_.Filter = GalriVia.SharedResources.TransProg("~FileTypeCircuitFiles") + " (.circ)|*.circ|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+            sfd.SaveDialog.Filter = GalriVia.SharedResources.TransProg("~FileTypeCircuitFiles") + " (.circ)|*.circ|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
             System.Windows.Forms.DialogResult dr = sfd.ShowDialog(this);
-            string filename = sfd._f311b_.FileName;
+            string filename = sfd.SaveDialog.FileName;
             sfd.Dispose();
 
             if (dr == System.Windows.Forms.DialogResult.OK)
@@ -724,7 +724,7 @@ namespace EvviVan
                         if (embedded_frame_set)
                         {
                             string s = "~OptionEditExternalDrawingFrameTemplate";
-                            string s1 = System.IO.Path.Combine(GalriVia.SharedResources._f2563_, "frm");
+                            string s1 = System.IO.Path.Combine(GalriVia.SharedResources.ProgramDirectory, "frm");
 
                             // A template inside the installed frm folder is never edited in place;
                             // the editor is told to save it as a new file.
@@ -796,7 +796,7 @@ namespace EvviVan
                         if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.DrawingFrameEditor) && ValdeVan.EvviVan.DrawingFrame.Controls.DrawingFrameEditor.IsEditable(fn))
                         {
                             GalriVia.FTProject ftProject = null;
-                            string s = System.IO.Path.Combine(GalriVia.SharedResources._f2563_, "frm");
+                            string s = System.IO.Path.Combine(GalriVia.SharedResources.ProgramDirectory, "frm");
                             
                             if (ftProject == null)
                                 ftProject = xml._f385c_(System.IO.Path.Combine(s, "frames.prj"), null);
@@ -1036,11 +1036,11 @@ namespace EvviVan
 
             try
             {
-                GalriVia._cec_._sd_[] desigForms = GalriVia.SharedResources._f2593_(l, _f80c_);
+                GalriVia.DkiDatabase.LanguageEntry[] desigForms = GalriVia.SharedResources._f2593_(l, _f80c_);
 
                 if (desigForms != null)
                 {
-                    foreach (GalriVia._cec_._sd_ df in desigForms)
+                    foreach (GalriVia.DkiDatabase.LanguageEntry df in desigForms)
                     {
                         _faaf_.Items.Add(df);
 

@@ -24,7 +24,7 @@ namespace EvviVan
 		
 		private CircuitSettingsDialog.StartTab tab;
 		private string _f1e67_ = null;			// Name of a selected attribute (bold text)
-		private GalriVia._cec_._sd_[] _f80c_;		// the dialog languages
+		private GalriVia.DkiDatabase.LanguageEntry[] _f80c_;		// the dialog languages
 		private string[] _f11e2_;				// the translation files
 		private ManageDataBase.ManageDataBaseDialog _f829_;	// database manager
 	
@@ -309,7 +309,7 @@ namespace EvviVan
 			}
 		}
 		private System.Collections.Generic.List<TabPage> _f5f_ = new System.Collections.Generic.List<TabPage>();
-		public CircuitSettingsDialog(GalriVia.FTCircuit circuit, GalriVia.FTTreeNode tree_node, GalriVia.FTProject project, GalriVia.ComponentLibrary kb, ApplicationWindow _f11fe_, CircuitSettingsDialog.StartTab activated_tab, string selected_attrib, GalriVia._cec_._sd_[] dlangs, string[] trans_files, ManageDataBase.ManageDataBaseDialog Dlg)
+		public CircuitSettingsDialog(GalriVia.FTCircuit circuit, GalriVia.FTTreeNode tree_node, GalriVia.FTProject project, GalriVia.ComponentLibrary kb, ApplicationWindow _f11fe_, CircuitSettingsDialog.StartTab activated_tab, string selected_attrib, GalriVia.DkiDatabase.LanguageEntry[] dlangs, string[] trans_files, ManageDataBase.ManageDataBaseDialog Dlg)
 		{
 			_ff_();
 			if (circuit!=null)

@@ -165,8 +165,8 @@ namespace EvviVan
 					string key = circ != null ? circ._f2129_(prj) : node._f326c_();
 					if (_faaf_.Text != null)
 					{
-						if (_faaf_.SelectedItem != null && _faaf_.SelectedItem is _cec_._sd_)
-							key = ((_cec_._sd_)_faaf_.SelectedItem)._f1fc4_;
+						if (_faaf_.SelectedItem != null && _faaf_.SelectedItem is DkiDatabase.LanguageEntry)
+							key = ((DkiDatabase.LanguageEntry)_faaf_.SelectedItem)._f1fc4_;
 						else
 							key = _faaf_.Text;
 					}
@@ -227,8 +227,8 @@ namespace EvviVan
 			{
 				string symbol = _f1957_.Text;
 				string key = _faaf_.Text;
-				if (_faaf_.SelectedItem != null && _faaf_.SelectedItem is _cec_._sd_)
-					key = ((_cec_._sd_)_faaf_.SelectedItem)._f1fc4_;
+				if (_faaf_.SelectedItem != null && _faaf_.SelectedItem is DkiDatabase.LanguageEntry)
+					key = ((DkiDatabase.LanguageEntry)_faaf_.SelectedItem)._f1fc4_;
 				// The circuit's file is preferred, then the node's; when the project carries a
 				// value, the project file wins over both.
 				string fileName = !(circ == null || string.IsNullOrEmpty(circ.file_name)) ? circ.file_name : node.file_name;
@@ -339,7 +339,7 @@ namespace EvviVan
 				bool found = false;
 				// Each of the three lookups clears its own selection when no item matches or the
 				// search throws, so one failure does not stop the others.
-				foreach (_cec_._sd_ item in _f1b51_.Items)
+				foreach (DkiDatabase.LanguageEntry item in _f1b51_.Items)
 				{
 					if (item.ident == _f3c_.SharedSettings._f110c_)
 					{
@@ -384,7 +384,7 @@ namespace EvviVan
 			try
 			{
 				bool found = false;
-				foreach (_cec_._sd_ item in _faaf_.Items)
+				foreach (DkiDatabase.LanguageEntry item in _faaf_.Items)
 				{
 					if (item._f1fc4_ == _f3c_.SharedSettings._f110d_)
 					{

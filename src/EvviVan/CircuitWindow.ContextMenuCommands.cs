@@ -603,7 +603,7 @@ namespace EvviVan
             }
             else
             {
-              if (symb_comp._f26ad_ == FTObject.ObjectType._e133_ && symb_comp._f26ca_)
+              if (symb_comp.objectType == FTObject.ObjectType._e133_ && symb_comp._f26ca_)
               {
                 try
                 {

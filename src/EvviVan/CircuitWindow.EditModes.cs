@@ -336,7 +336,7 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 			{
 				foreach (FTComponent comp in _f288_.Components)
 				{
-					if (comp._f26ad_ == FTObject.ObjectType._e13c_ && comp._e13c_ != null && comp._e13c_._f2aba_ != null)
+					if (comp.objectType == FTObject.ObjectType._e13c_ && comp._e13c_ != null && comp._e13c_._f2aba_ != null)
 					{
 						foreach (long no in comp._e13c_._f2aba_)
 						{
@@ -401,14 +401,14 @@ public partial class CircuitWindow : System.Windows.Forms.Form
 					// does not already involve hydraulic; the reverse check follows for hydraulic
 					// connectors.
 					if (work_comp._e13c_.MediumType == FTObject.MediumType._e16b_ && con._f1d51_ == FTObject.MediumType.Pneumatic && !work_comp._e13c_._f2abd_(_f288_, FTObject.MediumType.Hydraulic))
-						return con.component._f26ad_ != FTObject.ObjectType._e133_ || FTComponent._c143_._f2ab7_(work_comp._e13c_._f28e9_);
+						return con.component.objectType != FTObject.ObjectType._e133_ || FTComponent._c143_._f2ab7_(work_comp._e13c_._f28e9_);
 					if (work_comp._e13c_.MediumType == FTObject.MediumType._e16b_ && con._f1d51_ == FTObject.MediumType.Hydraulic && !work_comp._e13c_._f2abd_(_f288_, FTObject.MediumType.Pneumatic))
-						return con.component._f26ad_ != FTObject.ObjectType._e133_ || FTComponent._c143_._f2ab7_(work_comp._e13c_._f28e9_);
+						return con.component.objectType != FTObject.ObjectType._e133_ || FTComponent._c143_._f2ab7_(work_comp._e13c_._f28e9_);
 					return false;
 				}
 				// Connectors on components of the _e133_ object type are accepted only when
 				// _f2ab7_ allows the component's _f28e9_ value; every other connector is accepted.
-				return work_comp != null && con.component._f26ad_ == FTObject.ObjectType._e133_ ? FTComponent._c143_._f2ab7_(work_comp._e13c_._f28e9_) : true;
+				return work_comp != null && con.component.objectType == FTObject.ObjectType._e133_ ? FTComponent._c143_._f2ab7_(work_comp._e13c_._f28e9_) : true;
 			}
 			else if (edit_vmeter_type != FTComponent._c143_.MeasuredQuantity.None)
 			{

@@ -144,9 +144,9 @@ namespace EvviVan
 		{
 			foreach (FTComponent comp in _f288_.Components)
 			{
-				if (comp._f26ad_ == FTObject.ObjectType.Connector)
+				if (comp.objectType == FTObject.ObjectType.Connector)
 					continue;
-				if (zeroSpecialObjects && comp._f26ad_ == FTObject.ObjectType._e13c_)
+				if (zeroSpecialObjects && comp.objectType == FTObject.ObjectType._e13c_)
 				{
 					comp.GraphProps._f2720_ = 0;
 				}
@@ -184,7 +184,7 @@ namespace EvviVan
 					// Parts snapped to the top or bottom are never hit here.
 					if (comp.GraphProps.snap_top != 0 || comp.GraphProps.snap_bottom != 0)
 						continue;
-					if (comp._f26ad_ == FTObject.ObjectType.Connector || comp._f2a36_ || !_f367_(comp))
+					if (comp.objectType == FTObject.ObjectType.Connector || comp._f2a36_ || !_f367_(comp))
 						continue;
 					int layer = comp._f2a3f_ ? comp._f2a3b_().GraphProps.layer : comp.GraphProps.layer;
 					// Only layers 1 to 255 are hit-tested. Layer 0 and out-of-range values are
@@ -197,11 +197,11 @@ namespace EvviVan
 						continue;
 					if (!groupMode && comp.GroupParent != null && !comp.GroupParent._f2a33_)
 						continue;
-					if (comp._f26ad_ == FTObject.ObjectType._e134_ && groupMode && !comp._f2a33_)
+					if (comp.objectType == FTObject.ObjectType._e134_ && groupMode && !comp._f2a33_)
 						continue;
-					if ((comp._f26ad_ == FTObject.ObjectType.Text || comp.GraphProps.text_box != null) && !find_text_boxes)
+					if ((comp.objectType == FTObject.ObjectType.Text || comp.GraphProps.text_box != null) && !find_text_boxes)
 						continue;
-					if (comp._f26ad_ == FTObject.ObjectType.NA)
+					if (comp.objectType == FTObject.ObjectType.NA)
 						continue;
 					double rot = comp.GraphProps.rotation;
 					RectangleD bounds = comp.GraphProps._f274e_();
@@ -244,14 +244,14 @@ namespace EvviVan
 					{
 						PointD start = FTCircuit._f21a2_(found, shape.x1, shape.y1, 0.0);
 						PointD end = FTCircuit._f21a2_(found, shape.x2, shape.y2, 0.0);
-						if (FTCompare._f2fc9_(mouse, start, 3.0) || FTCompare._f2fc9_(mouse, end, 3.0))
+						if (FTCompare.IsNear(mouse, start, 3.0) || FTCompare.IsNear(mouse, end, 3.0))
 							edge_type = _f3e0_._e3c_;
 					}
 					// In this mode the function returns early, so no edge or corner grip is worked
 					// out.
 					return found;
 				}
-				if (ParentWnd._f10e4_ && found._f26ad_ == FTObject.ObjectType._e136_)
+				if (ParentWnd._f10e4_ && found.objectType == FTObject.ObjectType._e136_)
 				{
 					FTComponent.ComponentGraphics.GraphicsLayer.Primitive shape = found.GraphProps.Layers[0]._f288f_[0];
 					if (shape._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType._e15e_ &&
@@ -265,7 +265,7 @@ namespace EvviVan
 								PointD point = FTCircuit._f21a2_(found, shape._f27aa_[i], shape._f27ab_[i], 0.0);
 								// There is no break, so when several points lie within 3 units,
 								// the last one wins.
-								if (FTCompare._f2fc9_(mouse, point, 3.0))
+								if (FTCompare.IsNear(mouse, point, 3.0))
 									polyline_point_index = i;
 							}
 							// Segments are only tested when no point was hit. A point grip takes
@@ -277,15 +277,15 @@ namespace EvviVan
 									PointD p1 = FTCircuit._f21a2_(found, shape._f27aa_[i], shape._f27ab_[i], 0.0);
 									PointD p2 = FTCircuit._f21a2_(found, shape._f27aa_[i + 1], shape._f27ab_[i + 1], 0.0);
 									Segment segment = new Segment(p1, p2);
-									if (FTCompare._f2fd5_(new PointD(x, y), segment) < 3.0)
+									if (FTCompare.DistanceToSegment(new PointD(x, y), segment) < 3.0)
 										polyline_line_index = i;
 								}
 							}
 						}
 					}
 				}
-				if ((ParentWnd._f10e2_ || ParentWnd._f10e3_ || ParentWnd._f10e4_ && found._f26ad_ == FTObject.ObjectType._e136_) &&
-					found._f26ad_ != FTObject.ObjectType._e133_)
+				if ((ParentWnd._f10e2_ || ParentWnd._f10e3_ || ParentWnd._f10e4_ && found.objectType == FTObject.ObjectType._e136_) &&
+					found.objectType != FTObject.ObjectType._e133_)
 				{
 					double rot = found.GraphProps.rotation;
 					RectangleD bounds = found.GraphProps._f274e_();
@@ -407,7 +407,7 @@ namespace EvviVan
 				UpdateSortOrder(_f288_._f2023_ != FTCircuit._f2022_.None);
 				foreach (FTComponent comp in _f288_.Components)
 				{
-					if (comp._f26ad_ == FTObject.ObjectType.Connector || comp._f2a36_ || !_f367_(comp))
+					if (comp.objectType == FTObject.ObjectType.Connector || comp._f2a36_ || !_f367_(comp))
 						continue;
 					int layer = comp._f2a3f_ ? comp._f2a3b_().GraphProps.layer : comp.GraphProps.layer;
 					if (layer <= 0 || layer > 255)
@@ -416,7 +416,7 @@ namespace EvviVan
 						continue;
 					if (comp.GroupParent != null && comp._f2a3f_)
 						continue;
-					if (comp._f26ad_ != type)
+					if (comp.objectType != type)
 						continue;
 					// A null mo_class matches any class name.
 					if (mo_class != null && comp._f261a_.MoName != mo_class)
@@ -486,7 +486,7 @@ namespace EvviVan
 					if (exclude_selected && (_f296_ == EditMode._e5_ || _f296_ == EditMode._e1_) &&
 						connector.connection != null &&
 						(connector.connection.component.GraphProps.state == FTComponent.ComponentGraphics.State.Selected ||
-						 connector.connection.component._f26ad_ == FTObject.ObjectType.NA))
+						 connector.connection.component.objectType == FTObject.ObjectType.NA))
 						continue;
 					FTLine line = connector.line;
 					if (line == null || line.GraphProps.point == null || ReferenceEquals(line, exclude_line))
@@ -548,12 +548,12 @@ namespace EvviVan
 			bool filterByType = ParentWnd.SharedSettings._f36d_;
 			foreach (FTComponent comp in _f288_.Components)
 			{
-				if (!_f367_(comp) || comp._f26ad_ == FTObject.ObjectType.NA)
+				if (!_f367_(comp) || comp.objectType == FTObject.ObjectType.NA)
 					continue;
 				if (exclude_selected && _f296_ == EditMode._e5_ &&
 					comp.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
 					continue;
-				if (!find_triconnector && comp._f26ad_ == FTObject.ObjectType._e133_)
+				if (!find_triconnector && comp.objectType == FTObject.ObjectType._e133_)
 					continue;
 				int layer = comp.GraphProps.layer;
 				if (layer <= 0 || layer > 255)
@@ -604,7 +604,7 @@ namespace EvviVan
 					comp.GraphProps.text_box._f2775_ && comp._f2a5d_ == null)
 				{
 					RectangleD bounds = comp.GraphProps._f274e_();
-					if (comp._f26ad_ != FTObject.ObjectType.NA &&
+					if (comp.objectType != FTObject.ObjectType.NA &&
 						bounds.X - tolerance <= x && x <= bounds.Left + bounds.Width + tolerance &&
 						bounds.Y - tolerance <= y && y <= bounds.Y + bounds.Height + tolerance)
 						return comp;
@@ -618,10 +618,10 @@ namespace EvviVan
 			double tolerance = 4.0;
 			foreach (FTComponent comp in _f288_.Components)
 			{
-				if (comp.GraphProps.layer == 0 && comp._f26ad_ == FTObject.ObjectType.Bitmap && !comp._f2a3f_)
+				if (comp.GraphProps.layer == 0 && comp.objectType == FTObject.ObjectType.Bitmap && !comp._f2a3f_)
 				{
 					RectangleD bounds = comp.GraphProps._f274e_();
-					if (comp._f26ad_ != FTObject.ObjectType.NA &&
+					if (comp.objectType != FTObject.ObjectType.NA &&
 						bounds.X - tolerance <= x && x <= bounds.Left + bounds.Width + tolerance &&
 						bounds.Y - tolerance <= y && y <= bounds.Y + bounds.Height + tolerance)
 						return comp;
@@ -692,7 +692,7 @@ namespace EvviVan
 						continue;
 					if (comp._f2a1d_ != null && comp._f2a1d_.Count > 0 && !comp._f2a3c_(_f288_.Layers))
 						continue;
-					if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip)
+					if (comp.objectType == FTObject.ObjectType.TerminalStrip)
 						continue;
 					// Parts outside the current ViewId group are forced back to normal. When
 					// ViewId is above 0, ungrouped parts count as outside it.

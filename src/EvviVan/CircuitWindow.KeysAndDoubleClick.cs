@@ -36,23 +36,23 @@ namespace EvviVan
 						// result stays null.
 						if (de1 < de2)
 						{
-							if (connector1.component._f26ad_ != GalriVia.FTObject.ObjectType._e133_ ||
+							if (connector1.component.objectType != GalriVia.FTObject.ObjectType._e133_ ||
 								GalriVia.FTComponent._c143_._f2ab7_(vm_type))
 								conn = connector1;
-							else if (connector2.component._f26ad_ != GalriVia.FTObject.ObjectType._e133_ ||
+							else if (connector2.component.objectType != GalriVia.FTObject.ObjectType._e133_ ||
 								GalriVia.FTComponent._c143_._f2ab7_(vm_type))
 								conn = connector2;
 						}
 						else
 						{
-							if (connector2.component._f26ad_ != GalriVia.FTObject.ObjectType._e133_ ||
+							if (connector2.component.objectType != GalriVia.FTObject.ObjectType._e133_ ||
 								GalriVia.FTComponent._c143_._f2ab7_(vm_type))
 								conn = connector2;
 						}
 					}
 					else
 					{
-						if (connector1.component._f26ad_ != GalriVia.FTObject.ObjectType._e133_ ||
+						if (connector1.component.objectType != GalriVia.FTObject.ObjectType._e133_ ||
 							GalriVia.FTComponent._c143_._f2ab7_(vm_type))
 							conn = connector1;
 					}
@@ -171,7 +171,7 @@ namespace EvviVan
 
 				foreach (GalriVia.FTComponent triconne in tricon_list)
 				{
-					if (triconne._f26ad_ == GalriVia.FTObject.ObjectType._e133_)
+					if (triconne.objectType == GalriVia.FTObject.ObjectType._e133_)
 					{
 						if (triconne._f26ca_)
 						{
@@ -634,7 +634,7 @@ namespace EvviVan
 			{
 				// A connector belonging to an _e133_ component opens that component's editor
 				// instead of the connector's.
-				if (conn.component != null && conn.component._f26ad_ == GalriVia.FTObject.ObjectType._e133_)
+				if (conn.component != null && conn.component.objectType == GalriVia.FTObject.ObjectType._e133_)
 				{
 					_f4ed_(conn.component);
 					return;
@@ -663,7 +663,7 @@ namespace EvviVan
 						// with a selection other than one item, or with _f1105_ set, redirects to
 						// the owner of a text that belongs to a connector, copying the selection
 						// state.
-						if (_f2b6_ != null && comp.ID == _f2b6_.ID && comp._f26ad_ == GalriVia.FTObject.ObjectType.Text)
+						if (_f2b6_ != null && comp.ID == _f2b6_.ID && comp.objectType == GalriVia.FTObject.ObjectType.Text)
 						{
 							if (DateTime.Now.Subtract(_f46b_).TotalMilliseconds < 400 || _f288_._f24b2_(2).Count != 1 || ParentWnd.SharedSettings._f1105_)
 							{
@@ -740,7 +740,7 @@ namespace EvviVan
 					{
 						// A lone plain group (_e134_ without _f2a33_) is not opened as a single
 						// item.
-						if (comps2_[0]._f26ad_ != GalriVia.FTObject.ObjectType._e134_ || comps2_[0]._f2a33_)
+						if (comps2_[0].objectType != GalriVia.FTObject.ObjectType._e134_ || comps2_[0]._f2a33_)
 						{
 							comps1_ = comps2_;
 							num = 1;
@@ -769,7 +769,7 @@ namespace EvviVan
 						System.Collections.Generic.List<GalriVia.FTObject> objects1 = new System.Collections.Generic.List<GalriVia.FTObject>(comps1_.Count);
 						foreach (GalriVia.FTComponent comp in comps1_)
 						{
-							if (comp._f26ad_ != GalriVia.FTObject.ObjectType._e134_ || comp._f2a33_)
+							if (comp.objectType != GalriVia.FTObject.ObjectType._e134_ || comp._f2a33_)
 								objects1.Add(comp);
 						}
 

@@ -453,7 +453,7 @@ namespace EvviVan
 				// that component. It is not a connector drag, so the code falls through to
 				// component selection.
 				if (con_track != null && con_track.component != null &&
-					con_track.component._f26ad_ == GalriVia.FTObject.ObjectType._e133_ && con_track.component.GroupParent == null)
+					con_track.component.objectType == GalriVia.FTObject.ObjectType._e133_ && con_track.component.GroupParent == null)
 					bIsLineInCircle = true;
 				if (!bIsLineInCircle && con_track != null)
 				{
@@ -559,7 +559,7 @@ namespace EvviVan
 						}
 						if (track_comp != null)
 						{
-							if (track_comp._f26ad_ == GalriVia.FTObject.ObjectType.Cable)
+							if (track_comp.objectType == GalriVia.FTObject.ObjectType.Cable)
 							{
 								try
 								{
@@ -613,7 +613,7 @@ namespace EvviVan
 								//Handle scaled components.
 								if (track_comp.GraphProps._f0_ < 0) _f2d8_ = -_f2d8_;
 								if (track_comp.GraphProps._f1_ < 0) _f2d9_ = -_f2d9_;
-								if (ParentWnd._f10e4_ && track_comp._f26ad_ ==
+								if (ParentWnd._f10e4_ && track_comp.objectType ==
 									GalriVia.FTObject.ObjectType._e136_ && (_f2bf_ >= 0 || _f2c0_ >= 0))
 								{
 									// With Ctrl held, a vertex hit enters mode _e1b_. Without Ctrl

@@ -230,7 +230,7 @@ namespace EvviVan
                         // grouped parts rejected by _f2a3c_, Static parts and parts that fail the
                         // _f202c_ filter.
                         foreach (FTComponent component in this._f288_.Components)
-                            if (component._f26ad_ != FTObject.ObjectType.Connector && this._f367_(component))
+                            if (component.objectType != FTObject.ObjectType.Connector && this._f367_(component))
                             {
                                 int layerIndex = component._f2a3f_
                                       ? component._f2a3b_().GraphProps.layer : component.GraphProps.layer;
@@ -321,7 +321,7 @@ namespace EvviVan
                                                     }
                                                 }
 
-                                                if (component._f26ad_ == FTObject.ObjectType._e134_)
+                                                if (component.objectType == FTObject.ObjectType._e134_)
                                                     component._f2a4b_(component.GraphProps.state,
                                                         FTCircuit._f2021_.All, false, 0);
 
@@ -801,7 +801,7 @@ namespace EvviVan
                                         {
                                             FTComponent component = cuiCompArray[0];
                                             if (component.GraphProps._f2656_ == 0 || ParentWnd.SharedSettings._f1105_)
-                                                if (component._f26ad_ == FTObject.ObjectType.Text)
+                                                if (component.objectType == FTObject.ObjectType.Text)
                                                 {
                                                     if (component._f2a5d_ is FTConnector)
                                                     {
@@ -979,7 +979,7 @@ namespace EvviVan
                                         }
                                     }
 
-                                    if (component._f26ad_ == FTObject.ObjectType.Cable)
+                                    if (component.objectType == FTObject.ObjectType.Cable)
                                     {
                                         RectangleD rect1 = component.GraphProps._f2751_();
                                         double x1 = rect1.Left;
@@ -1275,7 +1275,7 @@ namespace EvviVan
                                     // the same. This avoids rebuilding the line on purely vertical
                                     // moves.
                                     if (this._f296_ != EditMode._e5_
-                                        || component._f26ad_ != FTObject.ObjectType._e133_
+                                        || component.objectType != FTObject.ObjectType._e133_
                                         || !FTCompare._f2c3b_(distance_x, component.GraphProps.origin.X))
                                         connector1.Connect(new SetStatusTextDelegate(ParentWnd._f134c_), this._f288_,
                                             connector2, (this._f2af_ != null), null, 0, this._f2af_, this._f2b0_,
@@ -1535,14 +1535,14 @@ namespace EvviVan
                                 bool bInflateWidth = true;
                                 bool bInflateHeight = true;
 
-                                bool widthAlwaysScale = !component._f26d4_ && component._f26ad_ != FTObject.ObjectType._e135_
-                                    && component._f26ad_ != FTObject.ObjectType.Bitmap && component._f26ad_ != FTObject.ObjectType._e13b_
-                                    && !component._f26d6_ && component._f26ad_ != FTObject.ObjectType._e13a_
+                                bool widthAlwaysScale = !component._f26d4_ && component.objectType != FTObject.ObjectType._e135_
+                                    && component.objectType != FTObject.ObjectType.Bitmap && component.objectType != FTObject.ObjectType._e13b_
+                                    && !component._f26d6_ && component.objectType != FTObject.ObjectType._e13a_
                                     && (component.GraphProps.text_box == null
                                         || component.GraphProps.text_box._f2773_ == FTComponent.ComponentGraphics.HorizontalAlign.Center);
-                                bool heightAlwaysScale = component._f26ad_ != FTObject.ObjectType._e135_
-                                    && component._f26ad_ != FTObject.ObjectType.Bitmap && component._f26ad_ != FTObject.ObjectType._e13b_
-                                    && !component._f26d6_ && component._f26ad_ != FTObject.ObjectType._e13a_
+                                bool heightAlwaysScale = component.objectType != FTObject.ObjectType._e135_
+                                    && component.objectType != FTObject.ObjectType.Bitmap && component.objectType != FTObject.ObjectType._e13b_
+                                    && !component._f26d6_ && component.objectType != FTObject.ObjectType._e13a_
                                     && (component.GraphProps.text_box == null
                                         || component.GraphProps.text_box._f2774_ == FTComponent.ComponentGraphics.VerticalAlign.Center);
 
@@ -1550,10 +1550,10 @@ namespace EvviVan
                                 {
                                     this.draw_point1_mode = EditSubmode._e2e_;
 
-                                    if ((component._f26ad_ == FTObject.ObjectType._e135_ || component._f26ad_ == FTObject.ObjectType.Bitmap
-                                        || component._f26ad_ == FTObject.ObjectType._e138_ || component._f26ad_ == FTObject.ObjectType._e137_
-                                        || component._f26ad_ == FTObject.ObjectType.Cable || component._f26ad_ == FTObject.ObjectType._e13b_
-                                        || component._f26ad_ == FTObject.ObjectType.FunctionalDiagram || component._f26ad_ == FTObject.ObjectType.Table)
+                                    if ((component.objectType == FTObject.ObjectType._e135_ || component.objectType == FTObject.ObjectType.Bitmap
+                                        || component.objectType == FTObject.ObjectType._e138_ || component.objectType == FTObject.ObjectType._e137_
+                                        || component.objectType == FTObject.ObjectType.Cable || component.objectType == FTObject.ObjectType._e13b_
+                                        || component.objectType == FTObject.ObjectType.FunctionalDiagram || component.objectType == FTObject.ObjectType.Table)
                                         && (components.Count > 0 && (ModifierKeys & Keys.Control) != Keys.Control))
                                     {
                                         this.draw_point1_mode = EditSubmode.NormalMode;
@@ -1880,7 +1880,7 @@ namespace EvviVan
                                         component.GraphProps.origin.Y = component.GraphProps._f2707_.Y
                                             + FTObject._f26b1_(0, aux_rotation, change_x1, change_y1);
 
-                                        if (component._f26ad_ == FTObject.ObjectType._e13a_)
+                                        if (component.objectType == FTObject.ObjectType._e13a_)
                                         {
                                             FTComponent component1 = component._f2651_("~DimensionValueString");
 
@@ -1946,7 +1946,7 @@ namespace EvviVan
                                                 }
                                             }
                                         }
-                                        else if (component._f26ad_ == FTObject.ObjectType.Table && component._f2a1e_ != null)
+                                        else if (component.objectType == FTObject.ObjectType.Table && component._f2a1e_ != null)
                                             component._f2a4e_(aux_scaleX, aux_scaleY);
                                     }
                                     else
@@ -2014,7 +2014,7 @@ namespace EvviVan
                             // Children and the general rotation receive the change from the
                             // drag-start angle, not the absolute angle.
                             double difAngle = component.GraphProps.rotation - component.GraphProps._f2718_;
-                            if (component._f26ad_ == FTObject.ObjectType.Table && component._f2a1e_ != null)
+                            if (component.objectType == FTObject.ObjectType.Table && component._f2a1e_ != null)
                                 component._f2a4d_(difAngle, component.GraphProps._f2707_.X + component.GraphProps.extent.Width / 2,
                                     component.GraphProps._f2707_.Y + component.GraphProps.extent.Height / 2);
                             else if (component._f2a1d_ != null && component._f2a1d_.Count > 0)

@@ -302,19 +302,19 @@ namespace EvviVan
 				case EditMode.DrawImage:
 					if (_f29e_ != EditSubmode._e30_)
 						return;
-					using (_c163_ dlg = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(new FTFileIO(ParentWnd._f808_).RenderFileBitmap), false,
+					using (ProgramFileDialog dlg = new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(new FTFileIO(ParentWnd._f808_).RenderFileBitmap), false,
 						SharedResources.TransProg("~TitleSelectFile")))
 					{
 						dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
-						dlg._f310a_.Filter = SharedResources.TransProg("~FileTypeImageFiles") + "|*.jpg;*.jpeg;*.jpe;*.bmp;*.gif;*.tif;*.tiff;*.png" +
+						dlg.OpenDialog.Filter = SharedResources.TransProg("~FileTypeImageFiles") + "|*.jpg;*.jpeg;*.jpe;*.bmp;*.gif;*.tif;*.tiff;*.png" +
 							"|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
-						if (dlg.ShowDialog(this) == DialogResult.OK && System.IO.File.Exists(dlg._f310a_.FileName))
+						if (dlg.ShowDialog(this) == DialogResult.OK && System.IO.File.Exists(dlg.OpenDialog.FileName))
 						{
 							SizeD size = new SizeD(20, 20);
-							using (Bitmap bmp = new Bitmap(dlg._f310a_.FileName))
+							using (Bitmap bmp = new Bitmap(dlg.OpenDialog.FileName))
 								if (bmp.Width > 0 && bmp.Height > 0)
 									size = new SizeD(bmp.Width, bmp.Height);
-							prims[0]._f27b1_(dlg._f310a_.FileName, new PointD(-size.Width / 2.0, -size.Height / 2.0), size, true);
+							prims[0]._f27b1_(dlg.OpenDialog.FileName, new PointD(-size.Width / 2.0, -size.Height / 2.0), size, true);
 							comp = NewDrawnShape(FTObject.ObjectType.Bitmap, prims, 1, p1.X, p1.Y, size.Width, size.Height, logo);
 							action = "~ActionInsertImage";
 						}
@@ -354,10 +354,10 @@ namespace EvviVan
 									else if (pot.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.INTR)
 										pot.GraphProps._f10fa_ = FTComponent.ComponentGraphics.ConnectorStyle.INTB;
 						}
-						if (target != null && target != start && (start.component != target.component || start.component._f26ad_ != FTObject.ObjectType._e133_))
+						if (target != null && target != start && (start.component != target.component || start.component.objectType != FTObject.ObjectType._e133_))
 							start.Connect(new SetStatusTextDelegate(ParentWnd._f134c_), _f288_, target, false, null, 0, null, 0,
 								o._f10f5_, o._f10f3_, o._f10f4_, o._f10f8_, o._f10f9_, _f288_._f2081_ ? 1 : _f288_._f2080_, o._f1128_(_f288_._f1dc5_));
-						if (start.component._f26ad_ == FTObject.ObjectType._e133_)
+						if (start.component.objectType == FTObject.ObjectType._e133_)
 						{
 							start.GraphProps.state = FTConnector._c145_.State.Normal;
 							start.component.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
@@ -405,11 +405,11 @@ namespace EvviVan
 				comp._f64d_ = false;
 				if (!_f288_._f2081_)
 					comp.GraphProps.layer = _f288_._f2080_;
-				if (comp._f26ad_ == FTObject.ObjectType._e13a_ && o._f1145_ > 0)
+				if (comp.objectType == FTObject.ObjectType._e13a_ && o._f1145_ > 0)
 					comp.GraphProps.layer = o._f1145_;
 				_f288_._f3fb_();
 				comp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-				if (comp._f26ad_ == FTObject.ObjectType._e13a_)
+				if (comp.objectType == FTObject.ObjectType._e13a_)
 				{
 					// The value text of a dimension is its own text object, linked to the attribute.
 					FTComponent text = comp._f2ad5_(o._f118b_);
@@ -427,7 +427,7 @@ namespace EvviVan
 					if (text != null)
 						text.GraphProps._f2740_();
 				}
-				if (table != FTComponent.ComponentGraphics.FTTextBox.TextType.Normal || comp._f26ad_ == FTObject.ObjectType._e13a_)
+				if (table != FTComponent.ComponentGraphics.FTTextBox.TextType.Normal || comp.objectType == FTObject.ObjectType._e13a_)
 					FTCircuit._f743_(_f288_, ParentWnd._f7d5_(_f288_), ParentWnd._f808_);
 				_f288_.SetChangedFlag();
 				_f288_.AddUndoStep(action, true);

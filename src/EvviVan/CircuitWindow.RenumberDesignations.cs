@@ -822,7 +822,7 @@ namespace EvviVan
                     may_sort |= sys_other && comp._f2a6e_._f2a67_ && comp._f2a6e_.designating_system == FTComponent.DesignatingSystem._e16b_;
                     may_sort |= sys_electric && comp._f2a6e_._f2a67_ && comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.Electric;
                     may_sort |= sys_user && comp._f2a6e_._f2a67_ && comp._f2a6e_.designating_system == FTComponent.DesignatingSystem.UserDefined;
-                    if (comp._f26ad_ == FTObject.ObjectType.Terminal)
+                    if (comp.objectType == FTObject.ObjectType.Terminal)
                     {
                         may_sort = false;
                     }

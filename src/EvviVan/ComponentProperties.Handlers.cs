@@ -107,7 +107,7 @@ namespace EvviVan
 		/// Adds one row for a parameter to a grid. The checkbox and context cells are only added
 		/// when the grid has more columns than the name and value cells.
 		/// </summary>
-		private void _f930_(bool withFirstContext, bool withSecondContext, bool withThirdContext, GalriVia.ComponentLibrary.ComponentClass._c194_ param, string name)
+		private void _f930_(bool withFirstContext, bool withSecondContext, bool withThirdContext, GalriVia.ComponentLibrary.ComponentClass.ParameterBase param, string name)
 		{
 			DataGridViewTextBoxCell tc0 = new DataGridViewTextBoxCell();
 			tc0.Value = name;
@@ -633,7 +633,7 @@ namespace EvviVan
 			if (c == null) { Close(); return; }
 
 			error = false;
-			bool isPattern = (c._f26ad_ == GalriVia.FTObject.ObjectType._e138_);
+			bool isPattern = (c.objectType == GalriVia.FTObject.ObjectType._e138_);
 			CheckGeometryBox(_f6a0_, isPattern);
 			CheckGeometryBox(_f6a1_, isPattern);
 			CheckGeometryBox(_f69c_, isPattern);
@@ -739,7 +739,7 @@ namespace EvviVan
 							FS5PropertyControlManual.PropertyParameter p = _f9b9_("xStart", out t);
 							if (p != null)
 							{
-								GalriVia.ComponentLibrary.ComponentClass._c194_ par = c._f261a_._f9b9_("xStart");
+								GalriVia.ComponentLibrary.ComponentClass.ParameterBase par = c._f261a_._f9b9_("xStart");
 								// The start position is converted from the parameter's unit to the
 								// unit shown in the control before display.
 								double v = GalriVia.FTConvert.Value2Value(_f80e_,

@@ -164,20 +164,20 @@ namespace EvviVan
 			}
 
 			this.isInternalInvalidation = true;
-			GalriVia._c163_ open = new GalriVia._c163_(
+			GalriVia.ProgramFileDialog open = new GalriVia.ProgramFileDialog(
 				new GalriVia.FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap),
 				false,
 				GalriVia.SharedResources.TransProg("~TitleSelectFile")
 			);
 			open._f310b_ = GalriVia.Controls._f3117_.Bottom;
-			open._f310a_.AddExtension = true;
-			open._f310a_.Filter = GalriVia.SharedResources.TransProg("~FileTypeImageFiles") + "|*.jpg;*.jpeg;*.jpe;*.bmp;*.gif;*.tif;*.tiff;*.png|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+			open.OpenDialog.AddExtension = true;
+			open.OpenDialog.Filter = GalriVia.SharedResources.TransProg("~FileTypeImageFiles") + "|*.jpg;*.jpeg;*.jpe;*.bmp;*.gif;*.tif;*.tiff;*.png|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 
 			System.Windows.Forms.DialogResult result = open.ShowDialog(this);
 			// The file dialog can leave this form behind other windows, so it is brought back to
 			// the front.
 			this.BringToFront();
-			string _iconFile = open._f310a_.FileName;
+			string _iconFile = open.OpenDialog.FileName;
 			open.Dispose();
 			if (result == DialogResult.OK)
 			{

@@ -35,7 +35,7 @@ namespace EvviVan
 				if (_f9e6_.TabPages.Contains(_fa1c_) && _f809_ > 0) _f859_(c, _f809_, true);
 				if (_f9e6_.TabPages.Contains(_fa43_)) _f853_(c, true);
 				if (TabPageSymbolVariants != null && _f81d_ != null) _f92d_(c);
-				if (c._f26ad_ == FTObject.ObjectType._e133_) c.GraphProps._f10fa_ = _f6aa_.style;
+				if (c.objectType == FTObject.ObjectType._e133_) c.GraphProps._f10fa_ = _f6aa_.style;
 			}
 			catch { }
 
@@ -109,8 +109,8 @@ namespace EvviVan
 				tb._f2775_ = _f9fc_.Checked;
 				try
 				{
-					if (_faaf_.Enabled && _faaf_.SelectedItem is _cec_._sd_)
-						tb._f110d_ = ((_cec_._sd_)_faaf_.SelectedItem)._f1fc4_;
+					if (_faaf_.Enabled && _faaf_.SelectedItem is DkiDatabase.LanguageEntry)
+						tb._f110d_ = ((DkiDatabase.LanguageEntry)_faaf_.SelectedItem)._f1fc4_;
 					else if (_faae_.Checked)
 						tb._f110d_ = null;
 				}
@@ -161,7 +161,7 @@ namespace EvviVan
 			try
 			{
 				// A picture file chosen as external link (~IsExternalLink) is linked with its size.
-				if (c._f26ad_ == FTObject.ObjectType.Bitmap && _fa6f_.Checked && !string.IsNullOrEmpty(_fa70_.Text) && System.IO.File.Exists(_fa70_.Text))
+				if (c.objectType == FTObject.ObjectType.Bitmap && _fa6f_.Checked && !string.IsNullOrEmpty(_fa70_.Text) && System.IO.File.Exists(_fa70_.Text))
 				{
 					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] p = c.GraphProps.Layers[0]._f288f_;
 					p[0]._f90e_ = true;
@@ -178,7 +178,7 @@ namespace EvviVan
 			// fields for their points (see _f72_) and keep their place.
 			try
 			{
-				if (_fa71_.Visible && c._f26ad_ != FTObject.ObjectType._e137_ && c._f26ad_ != FTObject.ObjectType._e138_)
+				if (_fa71_.Visible && c.objectType != FTObject.ObjectType._e137_ && c.objectType != FTObject.ObjectType._e138_)
 				{
 					if (_fa74_.Text.Length > 0) c.GraphProps.origin.X = _f871_(_fa74_.Text, _fa7f_);
 					if (_fa75_.Text.Length > 0) c.GraphProps.origin.Y = _f871_(_fa75_.Text, _fa7e_);
@@ -190,12 +190,12 @@ namespace EvviVan
 			FTComponent.ComponentGraphics.GraphicsLayer layer = c.GraphProps.Layers[0];
 			try
 			{
-				if (c._f26ad_ == FTObject.ObjectType._e135_)
+				if (c.objectType == FTObject.ObjectType._e135_)
 				{
 					if (_fa6a_.Text.Length > 0) layer._f288f_[0].w = _f871_(_fa6a_.Text, _fa81_);
 					if (_fa6b_.Text.Length > 0) layer._f288f_[0].h = _f871_(_fa6b_.Text, _fa80_);
 				}
-				if (c._f26ad_ == FTObject.ObjectType._e137_)
+				if (c.objectType == FTObject.ObjectType._e137_)
 				{
 					FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a1 = layer._f288f_;
 					if (_f68f_.Text.Length > 0) a1[0]._f21a8_ = double.Parse(_f68f_.Text.Replace(',', '.'), NumFormat);

@@ -161,7 +161,7 @@ namespace EvviVan
             {
                 // The checkbox applies only to components without a text box and outside the
                 // listed object types.
-                if (component.GraphProps.text_box == null && component._f26ad_ != FTObject.ObjectType.Terminal && component._f26ad_ != FTObject.ObjectType.TerminalStrip && component._f26ad_ != FTObject.ObjectType.LineEnd && component._f26ad_ != FTObject.ObjectType.Cable && component._f26ad_ != FTObject.ObjectType._e133_)
+                if (component.GraphProps.text_box == null && component.objectType != FTObject.ObjectType.Terminal && component.objectType != FTObject.ObjectType.TerminalStrip && component.objectType != FTObject.ObjectType.LineEnd && component.objectType != FTObject.ObjectType.Cable && component.objectType != FTObject.ObjectType._e133_)
                 {
                     _fa97_.Visible = true;
                     // Unchecked when _f2ac6_ is null.
@@ -210,19 +210,19 @@ namespace EvviVan
                 _f6a2_.Checked = true;
             // These object types read their line and fill settings from the first primitive of
             // layer 0. The code assumes at least one layer exists for them.
-            if (component._f26ad_ == FTObject.ObjectType._e138_ ||
-                component._f26ad_ == FTObject.ObjectType._e135_ ||
-                component._f26ad_ == FTObject.ObjectType._e137_ ||
-                component._f26ad_ == FTObject.ObjectType._e136_)
+            if (component.objectType == FTObject.ObjectType._e138_ ||
+                component.objectType == FTObject.ObjectType._e135_ ||
+                component.objectType == FTObject.ObjectType._e137_ ||
+                component.objectType == FTObject.ObjectType._e136_)
             {
                 FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] g = component.GraphProps.Layers[0]._f288f_;
                 // The settings are only used when layer 0 holds exactly one primitive. Otherwise
                 // the line and fill controls are hidden.
                 if (g != null && component.GraphProps.Layers[0]._f288d_ == 1)
                 {
-                    if (component._f26ad_ == FTObject.ObjectType._e138_ ||
-                        component._f26ad_ == FTObject.ObjectType._e137_ ||
-                        component._f26ad_ == FTObject.ObjectType._e136_)
+                    if (component.objectType == FTObject.ObjectType._e138_ ||
+                        component.objectType == FTObject.ObjectType._e137_ ||
+                        component.objectType == FTObject.ObjectType._e136_)
                     {
                         // Start and end caps are shown only for the _e138_, _e137_ and _e136_
                         // types. _e135_ hides the cap controls.
@@ -245,9 +245,9 @@ namespace EvviVan
                     // The colour checkbox is forced on and hidden, so these shapes always have a
                     // line colour.
                     _f6a2_.Visible = false;
-                    if (component._f26ad_ != FTObject.ObjectType._e135_ &&
-                        component._f26ad_ != FTObject.ObjectType._e137_ &&
-                        component._f26ad_ != FTObject.ObjectType._e136_)
+                    if (component.objectType != FTObject.ObjectType._e135_ &&
+                        component.objectType != FTObject.ObjectType._e137_ &&
+                        component.objectType != FTObject.ObjectType._e136_)
                     {
                         _f69a_.Visible = false;
                         _f6b9_.Visible = false;
@@ -256,7 +256,7 @@ namespace EvviVan
                         _f6bd_.Visible = false;
                         _f6be_.Visible = false;
                         _f6bf_.Visible = false;
-                        if (component._f26ad_ == FTObject.ObjectType._e138_)
+                        if (component.objectType == FTObject.ObjectType._e138_)
                         {
                             // _f642_ takes the place of the hidden colour checkbox.
                             _f642_.Location = new Point(_f6a2_.Location.X, _f6a2_.Location.Y);
@@ -298,7 +298,7 @@ namespace EvviVan
                     }
                     _f693_.style = g[0].style;
                     _f68b_.thickness = g[0].thickness;
-                    if (component._f26ad_ == FTObject.ObjectType._e137_)
+                    if (component.objectType == FTObject.ObjectType._e137_)
                     {
                         _f68f_.Text = g[0]._f21a8_.ToString();
                         _f68d_.Text = g[0].end.ToString();
@@ -313,11 +313,11 @@ namespace EvviVan
                         _f691_.Visible = false;
                         _f6bf_.Visible = false;
                     }
-                    if (component._f26ad_ == FTObject.ObjectType._e135_ ||
-                        component._f26ad_ == FTObject.ObjectType._e138_ ||
-                        component._f26ad_ == FTObject.ObjectType._e137_)
+                    if (component.objectType == FTObject.ObjectType._e135_ ||
+                        component.objectType == FTObject.ObjectType._e138_ ||
+                        component.objectType == FTObject.ObjectType._e137_)
                     {
-                        if (component._f26ad_ == FTObject.ObjectType._e135_)
+                        if (component.objectType == FTObject.ObjectType._e135_)
                         {
                             // _f807_ and old_height_ry keep the values shown in the width and
                             // height fields, in drawing units.
@@ -326,7 +326,7 @@ namespace EvviVan
                             old_height_ry = g[0].h;
                             _fa6b_.Text = _f871_(g[0].h, _fa80_);
                         }
-                        else if (component._f26ad_ == FTObject.ObjectType._e137_)
+                        else if (component.objectType == FTObject.ObjectType._e137_)
                         {
                             _fa73_.Text = SharedResources.TransProg("~LabelCircleCenter") + " cx";
                             _fa72_.Text = SharedResources.TransProg("~LabelCircleCenter") + " cy";
@@ -342,7 +342,7 @@ namespace EvviVan
                             old_height_ry = g[0]._f2797_;
                             _fa6b_.Text = _f871_(g[0]._f2797_, _fa80_);
                         }
-                        else if (component._f26ad_ == FTObject.ObjectType._e138_)
+                        else if (component.objectType == FTObject.ObjectType._e138_)
                         {
                             // (x, y) is the centre of the bounding box. The line of length w runs
                             // through it at the component's rotation.
@@ -743,12 +743,12 @@ namespace EvviVan
             }
             // Only these object types can be placed in front of or behind the rest of the drawing.
             // The two radio buttons always show opposite states.
-            if (component._f26ad_ == FTObject.ObjectType.Bitmap ||
-                component._f26ad_ == FTObject.ObjectType._e135_ ||
-                component._f26ad_ == FTObject.ObjectType._e137_ ||
-                component._f26ad_ == FTObject.ObjectType._e138_ ||
-                component._f26ad_ == FTObject.ObjectType._e136_ ||
-                component._f26ad_ == FTObject.ObjectType.Text)
+            if (component.objectType == FTObject.ObjectType.Bitmap ||
+                component.objectType == FTObject.ObjectType._e135_ ||
+                component.objectType == FTObject.ObjectType._e137_ ||
+                component.objectType == FTObject.ObjectType._e138_ ||
+                component.objectType == FTObject.ObjectType._e136_ ||
+                component.objectType == FTObject.ObjectType.Text)
             {
                 _f698_.Checked = component.GraphProps._f272d_ != FTComponent.ComponentGraphics.ZLocation.Background;
                 _f699_.Checked = component.GraphProps._f272d_ == FTComponent.ComponentGraphics.ZLocation.Background;
@@ -951,11 +951,11 @@ namespace EvviVan
                             label.HandleSetCompCallback(component);
                         }
             }
-            if (component._f26ad_ != FTObject.ObjectType.TerminalStrip)
+            if (component.objectType != FTObject.ObjectType.TerminalStrip)
                 _f60_(_fa82_);
-            if (component._f26ad_ != FTObject.ObjectType._e139_)
+            if (component.objectType != FTObject.ObjectType._e139_)
                 _f60_(_fa9b_);
-            if (component._f26ad_ != FTObject.ObjectType._e133_)
+            if (component.objectType != FTObject.ObjectType._e133_)
                 _f60_(_fa94_);
 
             if (SharedResources._f24ff_(SharedResources._f24f9_._c137_))
@@ -1053,7 +1053,7 @@ namespace EvviVan
                 _fa92_.Text = component.designation;
                 _f60_(_fa65_);
             }
-            if (component._f26ad_ == FTObject.ObjectType._e133_)
+            if (component.objectType == FTObject.ObjectType._e133_)
             {
                 _f6aa_.style = component.GraphProps._f10fa_;
                 _f6aa_._f1f18_ = false;
@@ -1110,11 +1110,11 @@ namespace EvviVan
                     _f6aa_._f1f16_ = new ConnectionStylePicker.CallBackDelegate(_f9a5_);
                 }
             }
-            else if (component._f26ad_ == FTObject.ObjectType._e138_ ||
-                     component._f26ad_ == FTObject.ObjectType._e135_ ||
-                     component._f26ad_ == FTObject.ObjectType._e137_ ||
-                     component._f26ad_ == FTObject.ObjectType.Bitmap ||
-                     component._f26ad_ == FTObject.ObjectType._e136_)
+            else if (component.objectType == FTObject.ObjectType._e138_ ||
+                     component.objectType == FTObject.ObjectType._e135_ ||
+                     component.objectType == FTObject.ObjectType._e137_ ||
+                     component.objectType == FTObject.ObjectType.Bitmap ||
+                     component.objectType == FTObject.ObjectType._e136_)
             {
                 if (!this.Visible)
                     _f9e6_.SelectedTab = _f9fd_;
@@ -1124,12 +1124,12 @@ namespace EvviVan
                 // Order of choice: the valve tab, the _fa43_ tab, then tabs chosen from the DKI
                 // value and the text box. If no case matches, the current tab stays.
                 if (!this.Visible)
-                    if (component._f26ad_ == FTObject.ObjectType.TerminalStrip)
+                    if (component.objectType == FTObject.ObjectType.TerminalStrip)
                     {
                         _f60_(_f9fd_);
                         _f9e6_.SelectedTab = _fa82_;
                     }
-                    else if (component._f26ad_ == FTObject.ObjectType._e139_)
+                    else if (component.objectType == FTObject.ObjectType._e139_)
                     {
                         _f60_(_f9fd_);
                         _f9e6_.SelectedTab = _fa9b_;

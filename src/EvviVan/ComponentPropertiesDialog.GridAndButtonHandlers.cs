@@ -100,7 +100,7 @@ namespace EvviVan
                     if (t == null && prj != null) t = prj._f3e2_(ID, out circ);
                     // Only terminals react here. Any other object type found under the ID is left
                     // alone.
-                    if (t != null && t._f26ad_ == GalriVia.FTObject.ObjectType.Terminal)
+                    if (t != null && t.objectType == GalriVia.FTObject.ObjectType.Terminal)
                     {
                         // Highlighting is cleared on every component of the owning circuit and all
                         // views are repainted before the new highlight is set.
@@ -198,7 +198,7 @@ namespace EvviVan
                     GalriVia.FTCircuit circ = this.circ;
                     GalriVia.FTComponent t = this.circ._f3e2_(ID);
                     if (t == null && prj != null) t = prj._f3e2_(ID, out circ);
-                    if (t != null && t._f26ad_ == GalriVia.FTObject.ObjectType.Cable)
+                    if (t != null && t.objectType == GalriVia.FTObject.ObjectType.Cable)
                     {
                         circ._f2158_();
                         foreach (GalriVia.FTComponent m in circ.Components) m.GraphProps._f2666_();
@@ -417,9 +417,9 @@ namespace EvviVan
             {
                 try
                 {
-                    if (_faaf_.SelectedItem != null && _faaf_.SelectedItem is GalriVia._cec_._sd_)
+                    if (_faaf_.SelectedItem != null && _faaf_.SelectedItem is GalriVia.DkiDatabase.LanguageEntry)
                     {
-                        GalriVia._cec_._sd_ i = (GalriVia._cec_._sd_)_faaf_.SelectedItem;
+                        GalriVia.DkiDatabase.LanguageEntry i = (GalriVia.DkiDatabase.LanguageEntry)_faaf_.SelectedItem;
                         dObjName = comp_copy.GraphProps.text_box._f110d_ = i._f1fc4_;
                     }
                 }
@@ -793,7 +793,7 @@ namespace EvviVan
                 {
                     string str = circ._f2129_(prj);
                     bool found = false;
-                    foreach (GalriVia._cec_._sd_ i in _faaf_.Items)
+                    foreach (GalriVia.DkiDatabase.LanguageEntry i in _faaf_.Items)
                         if (i._f1fc4_ == str)
                         {
                             _faaf_.SelectedItem = i;
@@ -906,11 +906,11 @@ namespace EvviVan
             {
                 // The drawing tab opens help for the object type, and falls back to the general
                 // drawing page for other types.
-                if (comp._f26ad_ == GalriVia.FTObject.ObjectType._e138_) GalriVia.SharedResources.OpenHelp(this, "dlg-line");
-                else if (comp._f26ad_ == GalriVia.FTObject.ObjectType._e135_) GalriVia.SharedResources.OpenHelp(this, "dlg-rect");
-                else if (comp._f26ad_ == GalriVia.FTObject.ObjectType._e137_) GalriVia.SharedResources.OpenHelp(this, "dlg-ellipse");
-                else if (comp._f26ad_ == GalriVia.FTObject.ObjectType.Bitmap) GalriVia.SharedResources.OpenHelp(this, "dlg-img");
-                else if (comp._f26ad_ == GalriVia.FTObject.ObjectType._e136_) GalriVia.SharedResources.OpenHelp(this, "dlg-polyline");
+                if (comp.objectType == GalriVia.FTObject.ObjectType._e138_) GalriVia.SharedResources.OpenHelp(this, "dlg-line");
+                else if (comp.objectType == GalriVia.FTObject.ObjectType._e135_) GalriVia.SharedResources.OpenHelp(this, "dlg-rect");
+                else if (comp.objectType == GalriVia.FTObject.ObjectType._e137_) GalriVia.SharedResources.OpenHelp(this, "dlg-ellipse");
+                else if (comp.objectType == GalriVia.FTObject.ObjectType.Bitmap) GalriVia.SharedResources.OpenHelp(this, "dlg-img");
+                else if (comp.objectType == GalriVia.FTObject.ObjectType._e136_) GalriVia.SharedResources.OpenHelp(this, "dlg-polyline");
                 else GalriVia.SharedResources.OpenHelp(this, "dialog-comp-props-tab-drawing-props");
             }
             else if (_f9e6_.SelectedTab == _fa03_)

@@ -13,14 +13,14 @@ namespace EvviVan
 
     void SetupCoordinateLabels(GalriVia.FTComponent c)
     {
-      if (c._f26ad_ == GalriVia.FTObject.ObjectType._e137_)   // if it's a circle
+      if (c.objectType == GalriVia.FTObject.ObjectType._e137_)   // if it's a circle
       {
         _fa73_.Text = GalriVia.SharedResources.TransProg("~LabelCircleCenter") + " cx";
         _fa72_.Text = GalriVia.SharedResources.TransProg("~LabelCircleCenter") + " cy";
         _fa69_.Text = GalriVia.SharedResources.TransProg("~LabelRadius") + " rx";
         _fa68_.Text = GalriVia.SharedResources.TransProg("~LabelRadius") + " ry";
       }
-      else if (c._f26ad_ == GalriVia.FTObject.ObjectType._e138_)    // else if it's a line
+      else if (c.objectType == GalriVia.FTObject.ObjectType._e138_)    // else if it's a line
       {
         _fa71_.Text = GalriVia.SharedResources.TransProg("~LineStartPoint");
         _fa67_.Text = GalriVia.SharedResources.TransProg("~LineEndPoint");

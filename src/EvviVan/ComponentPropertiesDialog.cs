@@ -32,7 +32,7 @@ namespace EvviVan
         private int _f809_;
         private bool _f80a_;
         private int _f80b_;
-        private GalriVia._cec_._sd_[] _f80c_;
+        private GalriVia.DkiDatabase.LanguageEntry[] _f80c_;
         private HardwareConnectionControl _f810_;
         private InputOutputPanel _f811_;
         private FormFriction _f817_;
@@ -407,7 +407,7 @@ namespace EvviVan
         private double _f80e_ = -1d;
         private double _f80f_ = -1d;
         private bool _f826_ = true;
-        private Dictionary<string, GalriVia.ComponentLibrary.ComponentClass._c194_._c195_> controller_props = new Dictionary<string, GalriVia.ComponentLibrary.ComponentClass._c194_._c195_>();
+        private Dictionary<string, GalriVia.ComponentLibrary.ComponentClass.ParameterBase._c195_> controller_props = new Dictionary<string, GalriVia.ComponentLibrary.ComponentClass.ParameterBase._c195_>();
         private List<TabPage> _f827_ = new List<TabPage>();
         private ComponentPropertiesDialog.StartTab tab = ComponentPropertiesDialog.StartTab._e49_;
         private List<TabPage> _f5f_ = new List<TabPage>();
@@ -424,7 +424,7 @@ namespace EvviVan
         /// in its list when it opens, and activated_tab chooses the page shown first. ic and is_id
         /// are optional and default to null and 0.
         /// </summary>
-        public ComponentPropertiesDialog(GalriVia.FTCircuit ref_circ, long id, GalriVia.ComponentLibrary.ComponentClass cls, GalriVia.ComponentLibrary kb, ApplicationWindow parent_wnd, LibraryWindow parent_lib_wnd, GalriVia._cec_._sd_[] dlangs, ComponentPropertiesDialog.StartTab activated_tab, ManageDataBase.ManageDataBaseDialog Dlg, GalriVia.FTCircuit ic = null, long is_id = 0L)
+        public ComponentPropertiesDialog(GalriVia.FTCircuit ref_circ, long id, GalriVia.ComponentLibrary.ComponentClass cls, GalriVia.ComponentLibrary kb, ApplicationWindow parent_wnd, LibraryWindow parent_lib_wnd, GalriVia.DkiDatabase.LanguageEntry[] dlangs, ComponentPropertiesDialog.StartTab activated_tab, ManageDataBase.ManageDataBaseDialog Dlg, GalriVia.FTCircuit ic = null, long is_id = 0L)
         {
             // The designer controls have to exist before the try block, because the block below
             // changes their properties.
@@ -469,7 +469,7 @@ namespace EvviVan
                 // For these two object kinds the flag removes the checkbox column from the
                 // attribute table, and both checkboxes are hidden.
                 if (component != null)
-                    if (component._f26ad_ == GalriVia.FTObject.ObjectType._e139_ || component._f26ad_ == GalriVia.FTObject.ObjectType.TerminalStrip)
+                    if (component.objectType == GalriVia.FTObject.ObjectType._e139_ || component.objectType == GalriVia.FTObject.ObjectType.TerminalStrip)
                     {
                         _f80a_ = true;
                         _fa9a_.Visible = false;

@@ -420,7 +420,7 @@ namespace EvviVan
                             conn._f2b04_ = GalriVia.FTConnector._f2b03_.None;
                             conn._f2afd_(circ._f1dc5_, false);
                         }
-                        else if (term_comp._f26ad_ != GalriVia.FTObject.ObjectType.NA)
+                        else if (term_comp.objectType != GalriVia.FTObject.ObjectType.NA)
                         {
                             GalriVia.FTCircuit._f247e_(circ.Components, circ._f1dc5_, null);
                             if (TermType.ContainsKey(symbolSelector.CurrentSymbol)) conn._f2b04_ = TermType[symbolSelector.CurrentSymbol];
@@ -563,7 +563,7 @@ namespace EvviVan
             // Top is 180, Right is 90, Left is 270 and Bottom is 0 degrees. These match the angle
             // ranges used in _f72_ to read the side back.
             foreach (GalriVia.FTComponent comp in symbolSelector._f25_)
-                if (comp._f26ad_ != GalriVia.FTObject.ObjectType.NA)
+                if (comp.objectType != GalriVia.FTObject.ObjectType.NA)
                     if (radioButtonTop.Checked) comp.GraphProps.rotation = 180;
                     else if (radioButtonRight.Checked) comp.GraphProps.rotation = 90;
                     else if (radioButtonLeft.Checked) comp.GraphProps.rotation = 270;

@@ -121,7 +121,7 @@ namespace EvviVan
             // checkbox's old bottom, and the form shrinks by the same amount. Example: the
             // checkbox sits at Y 75 with height 17, so dif is 92; the group is 199 high, so dif2
             // is 107 and the form loses 107 pixels.
-            if (c._f26ad_ == GalriVia.FTObject.ObjectType.Text)
+            if (c.objectType == GalriVia.FTObject.ObjectType.Text)
             {
                 System.Drawing.Point p = checkBoxIsLink.Location;
                 int dif = p.Y + checkBoxIsLink.Height;

@@ -45,9 +45,9 @@ private void MenuItemExport_Click(object sender,EventArgs e)
 			// Only layers 1 to 255 pass, and a layer whose entry is not visible is skipped. A
 			// circuit without Layers is not filtered by layer.
 			if (Layers!=null && (obj_layer<=0 || obj_layer>255 || obj_layer<1 || (!IgnoreNonPrinted && Layers[obj_layer]!=null && !Layers[obj_layer].visible))) continue;
-			if (o.is_cross_reference_object || o._f26ad_==FTObject.ObjectType.FunctionalDiagram || o._f26ad_==FTObject.ObjectType.LineEnd) continue;
+			if (o.is_cross_reference_object || o.objectType==FTObject.ObjectType.FunctionalDiagram || o.objectType==FTObject.ObjectType.LineEnd) continue;
 				// Hidden terminal strips and plugs still list their connectors.
-				if (!o.GraphProps.visible && o._f26ad_!=FTObject.ObjectType.TerminalStrip && o._f26ad_!=FTObject.ObjectType._e139_) continue;
+				if (!o.GraphProps.visible && o.objectType!=FTObject.ObjectType.TerminalStrip && o.objectType!=FTObject.ObjectType._e139_) continue;
  			foreach (FTConnector conn in o) {
 			if (!conn.GraphProps.visible || string.IsNullOrEmpty(conn.designation)) continue;
 				bool include_address;
@@ -61,12 +61,12 @@ private void MenuItemExport_Click(object sender,EventArgs e)
 				
 		if (Lines.Count>0) {
 			FTFileIO tb=new FTFileIO(_f808_);
-			_c163_ dlg =new _c163_(new FTFileIO.GetBitmapFromFileDelegate(tb.RenderFileBitmap),true);
-			dlg._f311b_.FileName=Path.GetFileNameWithoutExtension(FileName)+".txt";
+			ProgramFileDialog dlg =new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(tb.RenderFileBitmap),true);
+			dlg.SaveDialog.FileName=Path.GetFileNameWithoutExtension(FileName)+".txt";
 			dlg._f310b_=GalriVia.Controls._f3117_.Bottom;
-			dlg._f311b_.AddExtension=true;
-			dlg._f311b_.Filter=SharedResources.TransProg("~FileTypeTextFiles")+" (*.txt;*.csv)|*.txt;*.csv|"+SharedResources.TransProg("~FileTypeAllFiles")+"|*.*";
-			DialogResult r=dlg.ShowDialog(this); string FileName2=dlg._f311b_.FileName; dlg.Dispose();
+			dlg.SaveDialog.AddExtension=true;
+			dlg.SaveDialog.Filter=SharedResources.TransProg("~FileTypeTextFiles")+" (*.txt;*.csv)|*.txt;*.csv|"+SharedResources.TransProg("~FileTypeAllFiles")+"|*.*";
+			DialogResult r=dlg.ShowDialog(this); string FileName2=dlg.SaveDialog.FileName; dlg.Dispose();
 			// One "component:connector" line is written per connector, only after OK. When no line
 			// was collected, no dialog appears.
 			if (r==DialogResult.OK) File.WriteAllLines(FileName2,Lines.ToArray());
@@ -99,12 +99,12 @@ private void MenuItemExport2_Click(object sender,EventArgs e)
 			if (o._f2a3f_ || o._f2a34_ || o._f26ca_ || o._f26cc_) continue;
 			int obj_layer=o.GraphProps.layer;
 			if (Layers!=null && (obj_layer<=0 || obj_layer>255 || obj_layer<1 || (!IgnoreNonPrinted && Layers[obj_layer]!=null && !Layers[obj_layer].visible))) continue;
-			if (o.is_cross_reference_object || o._f26ad_==FTObject.ObjectType.FunctionalDiagram || o._f26ad_==FTObject.ObjectType.LineEnd) continue;
+			if (o.is_cross_reference_object || o.objectType==FTObject.ObjectType.FunctionalDiagram || o.objectType==FTObject.ObjectType.LineEnd) continue;
 			if (o._f2a5d_!=null) continue;
-				if (!o.GraphProps.visible && o._f26ad_!=FTObject.ObjectType.TerminalStrip && o._f26ad_!=FTObject.ObjectType._e139_) continue;
+				if (!o.GraphProps.visible && o.objectType!=FTObject.ObjectType.TerminalStrip && o.objectType!=FTObject.ObjectType._e139_) continue;
 				// Driven elements are listed only when _f2a33_ is set.
-				if (o._f26ad_==FTObject.ObjectType._e134_ && !o._f2a33_) continue;
-				if (o._f26ad_==FTObject.ObjectType.Terminal || o._f26ad_==FTObject.ObjectType.Text || o._f26ad_==FTObject.ObjectType.Table || o._f2a36_) continue;
+				if (o.objectType==FTObject.ObjectType._e134_ && !o._f2a33_) continue;
+				if (o.objectType==FTObject.ObjectType.Terminal || o.objectType==FTObject.ObjectType.Text || o.objectType==FTObject.ObjectType.Table || o._f2a36_) continue;
 				bool include_address;
 				string name=o._f2a6e_._f2a67_ ? o._f2a75_(false,c,c,Project,out include_address) : o.designation;
 				string descr=o._f56a_;
@@ -136,12 +136,12 @@ private void MenuItemExport2_Click(object sender,EventArgs e)
 				
 		if (Lines.Count>0) {
 			FTFileIO tb=new FTFileIO(_f808_);
-			_c163_ dlg =new _c163_(new FTFileIO.GetBitmapFromFileDelegate(tb.RenderFileBitmap),true);
-			dlg._f311b_.FileName=Path.GetFileNameWithoutExtension(FileName)+".txt";
+			ProgramFileDialog dlg =new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(tb.RenderFileBitmap),true);
+			dlg.SaveDialog.FileName=Path.GetFileNameWithoutExtension(FileName)+".txt";
 			dlg._f310b_=GalriVia.Controls._f3117_.Bottom;
-			dlg._f311b_.AddExtension=true;
-			dlg._f311b_.Filter=SharedResources.TransProg("~FileTypeTextFiles")+" (*.txt;*.csv)|*.txt;*.csv|"+SharedResources.TransProg("~FileTypeAllFiles")+"|*.*";
-			DialogResult r=dlg.ShowDialog(this); string FileName2=dlg._f311b_.FileName; dlg.Dispose();
+			dlg.SaveDialog.AddExtension=true;
+			dlg.SaveDialog.Filter=SharedResources.TransProg("~FileTypeTextFiles")+" (*.txt;*.csv)|*.txt;*.csv|"+SharedResources.TransProg("~FileTypeAllFiles")+"|*.*";
+			DialogResult r=dlg.ShowDialog(this); string FileName2=dlg.SaveDialog.FileName; dlg.Dispose();
 			if (r==DialogResult.OK) {
 				// Rows are ordered by their fourth tab field, which holds c._f2107_ and ends up
 				// under BlattNr, compared through FTCompare._f2fb6_, and then by the whole row
@@ -463,7 +463,7 @@ private void MenuItemEditFrames_Click(object sender,System.EventArgs e)
 		FTFileIO tb=new FTFileIO(_f808_);
 		tb._f370d_=new FTFileIO.AskForPasswordDelegate(_f13d0_);	
 		FTProject User_Frames=null;
-		String path=Path.Combine(SharedResources._f2563_,"frm");
+		String path=Path.Combine(SharedResources.ProgramDirectory,"frm");
 		if (User_Frames==null) User_Frames=tb._f385c_(Path.Combine(path,"frames.prj"),null);
 		// Built-in frames are read from frm\frames.prj first, then from the subfolder named by
 		// SharedSettings._f110a_.

@@ -443,7 +443,7 @@ namespace EvviVan
                     // the same component. For _f2a38_ components, a change in _f368_ also forces a
                     // refresh.
                     if( n != _f2b6_ ||
-                        ( ( n != null && n._f26ad_ == FTObject.ObjectType.Table ) ||
+                        ( ( n != null && n.objectType == FTObject.ObjectType.Table ) ||
                             ( old_selected_table_object != _f2be_ || old_selected_table_column != _f2bf_ || old_selected_table_item != _f2c0_ ||
                             ( n != null && n._f2a38_ ) && _f368_( x, y ) != _f46a_ ) ) )
                     {
@@ -456,7 +456,7 @@ namespace EvviVan
                         {
                             try
                             {
-                                if( n._f26ad_ == FTObject.ObjectType.Table )
+                                if( n.objectType == FTObject.ObjectType.Table )
                                 {
                                     _f3e0_ old_selected_table_cell = _f2be_;
                                     // The table is queried a second time only to read the
@@ -473,10 +473,10 @@ namespace EvviVan
                                 // the listed object types in mode _eb_. The previous value is
                                 // saved in _f10e5_ so that leaving restores it.
                                 if( _f288_._f2023_ == FTCircuit._f2022_.None && ParentWnd.SharedSettings._f10fc_ && !n._f2a2f_
-                                    && ( n._f26ad_ == FTObject.ObjectType._e13b_ || n._f26ad_ == FTObject.ObjectType.Table
-                                    || n._f26ad_ == FTObject.ObjectType.FunctionalDiagram || n._f26ad_ == FTObject.ObjectType._e138_
-                                    || n._f26ad_ == FTObject.ObjectType._e135_ || n._f26ad_ == FTObject.ObjectType._e137_
-                                    || n._f26ad_ == FTObject.ObjectType._ea6_ || n._f26d7_ || n._f26d6_ ) )
+                                    && ( n.objectType == FTObject.ObjectType._e13b_ || n.objectType == FTObject.ObjectType.Table
+                                    || n.objectType == FTObject.ObjectType.FunctionalDiagram || n.objectType == FTObject.ObjectType._e138_
+                                    || n.objectType == FTObject.ObjectType._e135_ || n.objectType == FTObject.ObjectType._e137_
+                                    || n.objectType == FTObject.ObjectType._ea6_ || n._f26d7_ || n._f26d6_ ) )
                                 {
                                     if( !ParentWnd._f10e2_ && !ParentWnd._f10e3_ && _f296_ == EditMode._eb_ )
                                     {
@@ -547,11 +547,11 @@ namespace EvviVan
                                 }
                                 else if( n.is_cross_reference_object )
                                     s = n._f26c8_;
-                                else if( n._f26ad_ == FTObject.ObjectType.Cable && n.Cable != null && n.Cable._f2a90_ != null )
+                                else if( n.objectType == FTObject.ObjectType.Cable && n.Cable != null && n.Cable._f2a90_ != null )
                                     s = n.Cable._f2a90_;
-                                else if( n._f26ad_ == FTObject.ObjectType._ea6_ )
+                                else if( n.objectType == FTObject.ObjectType._ea6_ )
                                     s = SharedResources.TransProg( "~TitlePartsList" );
-                                else if( n._f26ad_ == FTObject.ObjectType.Table && n.GraphProps.text_box != null )
+                                else if( n.objectType == FTObject.ObjectType.Table && n.GraphProps.text_box != null )
                                 {
                                     if( n.GraphProps.text_box.CableList != null )
                                         s = SharedResources.TransProg( "~MenuItemDrawElectricCableList" );
@@ -564,7 +564,7 @@ namespace EvviVan
                                     else if( n.GraphProps.text_box.TerminalAssignmentDiagram != null )
                                         s = SharedResources.TransProg( "~MenuItemDrawTerminalAssignmentDiagram" ) + @": " + n.GraphProps.text_box.TerminalAssignmentDiagram._f65a_;
                                 }
-                                else if( n._f26ad_ == FTObject.ObjectType._e13b_ )
+                                else if( n.objectType == FTObject.ObjectType._e13b_ )
                                 {
                                     s = SharedResources.TransProg( "~TitleStateDiagram" );
 
@@ -589,7 +589,7 @@ namespace EvviVan
                                     {
                                         // Index [0][0] may not exist, so the inner catch keeps the
                                         // text built so far instead of clearing it.
-                                        if( n._f26ad_ == FTObject.ObjectType.Bitmap && !string.IsNullOrEmpty( n.GraphProps.Layers[0]._f288f_[0].image_link ) && n.GraphProps.Layers[0]._f288f_[0]._f90e_ )
+                                        if( n.objectType == FTObject.ObjectType.Bitmap && !string.IsNullOrEmpty( n.GraphProps.Layers[0]._f288f_[0].image_link ) && n.GraphProps.Layers[0]._f288f_[0]._f90e_ )
                                             s = s + " (" + n.GraphProps.Layers[0]._f288f_[0].image_link + @")";
                                     }
                                     catch { }

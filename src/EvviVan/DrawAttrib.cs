@@ -178,7 +178,7 @@ namespace EvviVan
                     DataGridViewButtonCell DGVButtonFind = new DataGridViewButtonCell();
                     // Only a real terminal component gets a find button and a row tag; other rows
                     // have neither, so they cannot be reselected and their button stays inactive.
-                    if (term_comp != null && term_comp._f26ad_ == FTObject.ObjectType.Terminal && term_comp.Terminal != null)
+                    if (term_comp != null && term_comp.objectType == FTObject.ObjectType.Terminal && term_comp.Terminal != null)
                     {
                         // has FTComponent
                         DGVButtonFind.Value = SharedResources.TransProg("~ButtonFind");
@@ -427,9 +427,9 @@ namespace EvviVan
                             catch { }
                             try
                             {
-                                if (_faaf_.SelectedItem != null && _faaf_.SelectedItem is _cec_._sd_)
+                                if (_faaf_.SelectedItem != null && _faaf_.SelectedItem is DkiDatabase.LanguageEntry)
                                 {
-                                    _cec_._sd_ af = (_cec_._sd_)_faaf_.SelectedItem;
+                                    DkiDatabase.LanguageEntry af = (DkiDatabase.LanguageEntry)_faaf_.SelectedItem;
                                     preview_comp.GraphProps.text_box._f110d_ = af._f1fc4_;
                                 }
                             }
@@ -454,9 +454,9 @@ namespace EvviVan
                             {
                                 try
                                 {
-                                    if (_faaf_.SelectedItem != null && _faaf_.SelectedItem is _cec_._sd_)
+                                    if (_faaf_.SelectedItem != null && _faaf_.SelectedItem is DkiDatabase.LanguageEntry)
                                     {
-                                        _cec_._sd_ af = (_cec_._sd_)_faaf_.SelectedItem;
+                                        DkiDatabase.LanguageEntry af = (DkiDatabase.LanguageEntry)_faaf_.SelectedItem;
                                         preview_comp.GraphProps.text_box._f110d_ = af._f1fc4_;
                                     }
                                 }
@@ -469,7 +469,7 @@ namespace EvviVan
                     //
                     // update preview with user changes
                     //		- bitmap
-                    if (preview_comp._f26ad_ == FTObject.ObjectType.Bitmap)
+                    if (preview_comp.objectType == FTObject.ObjectType.Bitmap)
                     {
                         try
                         {
@@ -528,7 +528,7 @@ namespace EvviVan
                     //
                     //	update preview with user changes
                     //		- line begin/end
-                    if (preview_comp._f26ad_ == FTObject.ObjectType._e135_)
+                    if (preview_comp.objectType == FTObject.ObjectType._e135_)
                     {   // straight line
                         FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] sl = preview_comp.GraphProps.Layers[0]._f288f_;
                         try
@@ -550,7 +550,7 @@ namespace EvviVan
                         }
                         catch { }
                     }
-                    if (preview_comp._f26ad_ == FTObject.ObjectType._e137_)
+                    if (preview_comp.objectType == FTObject.ObjectType._e137_)
                     {   // arc line
                         FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] a1 = preview_comp.GraphProps.Layers[0]._f288f_;
                         try
@@ -713,7 +713,7 @@ namespace EvviVan
                     // final setup of bitmap
                     //
 
-                    if (preview_comp._f26ad_ == FTObject.ObjectType._e133_)
+                    if (preview_comp.objectType == FTObject.ObjectType._e133_)
                     {
                         try
                         {

@@ -367,7 +367,7 @@ namespace EvviVan
                         // A point can only be deleted from a polyline, and only when a segment
                         // index was hit. If DeletePoint refuses, the command list is released and
                         // no undo step is recorded.
-                        if (comp != null && comp._f26ad_ == FTObject.ObjectType._e136_ && hit_line_index >= 0)
+                        if (comp != null && comp.objectType == FTObject.ObjectType._e136_ && hit_line_index >= 0)
                         {
                             if (comp.GraphProps.Layers[0].DeletePoint(hit_line_index))
                             {
@@ -789,7 +789,7 @@ namespace EvviVan
                         emode = EditMode._ee_;
                         if (!_f297_)
                             emode = EditMode.NormalMode;
-                        if (_f2ac_ != null && _f2ac_.component._f26ad_ == FTObject.ObjectType._e133_)
+                        if (_f2ac_ != null && _f2ac_.component.objectType == FTObject.ObjectType._e133_)
                         {
                             _f2ac_.GraphProps.state = FTConnector._c145_.State.Normal;
                             _f2ac_.component.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
@@ -1922,7 +1922,7 @@ namespace EvviVan
                     // In move mode, releasing over an electrical description binds it to the last
                     // element found whose parameters match it.
                     FTComponent component_add2 = _SelectElectricalDescription(diff_x / zoom, diff_y / zoom, zoom);
-                    if (component_add2 != null && component_add2._f26ad_ == FTObject.ObjectType.ElectricalDescription && component_add2.GraphProps.state == FTComponent.ComponentGraphics.State.Normal)
+                    if (component_add2 != null && component_add2.objectType == FTObject.ObjectType.ElectricalDescription && component_add2.GraphProps.state == FTComponent.ComponentGraphics.State.Normal)
                     {
                         long eldes_id = -1;
                         bool found_element = false;
@@ -2132,7 +2132,7 @@ namespace EvviVan
                     bool changed = false;
                     foreach (FTComponent comp in Circuit.Components)
                     {
-                        if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && comp._f26ad_ == FTObject.ObjectType.Group)
+                        if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && comp.objectType == FTObject.ObjectType.Group)
                         {
                             comp.SetGroupState(FTComponent.ComponentGraphics.State.Selected, FTCircuit.SelectFlags.All, false, 0);
                             comp.UpdateGroupSelection();
@@ -2142,7 +2142,7 @@ namespace EvviVan
                         if (comp.GraphProps._f2715_ != comp.GraphProps._f0_ || comp.GraphProps._f2716_ != comp.GraphProps._f1_
                             || !FTCompare._f2fc7_(comp.GraphProps.extent, comp.GraphProps._f2708_))
                         {
-                            if (comp._f26ad_ == FTObject.ObjectType._e13a_)
+                            if (comp.objectType == FTObject.ObjectType._e13a_)
                             {
                                 try
                                 {
@@ -2169,7 +2169,7 @@ namespace EvviVan
                     bool changed = false;
                     foreach (FTComponent comp in Circuit.Components)
                     {
-                        if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && comp._f26ad_ == FTObject.ObjectType.Group)
+                        if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && comp.objectType == FTObject.ObjectType.Group)
                         {
                             comp.SetGroupState(FTComponent.ComponentGraphics.State.Selected, FTCircuit.SelectFlags.All, false, 0);
                             comp.UpdateGroupSelection();
@@ -2281,7 +2281,7 @@ namespace EvviVan
                         {
                             FTComponent start_comp = _f2ac_.component;
                             bool moved = false;
-                            if (edit_mode == EditMode._e5_ && start_comp._f26ad_ == FTObject.ObjectType._e133_)
+                            if (edit_mode == EditMode._e5_ && start_comp.objectType == FTObject.ObjectType._e133_)
                             {
                                 // A potential that did not move sideways can be moved onto the
                                 // line itself, instead of adding a second potential.
@@ -2355,7 +2355,7 @@ namespace EvviVan
                                     // A potential is never connected to itself. The target must be
                                     // free and unoccupied.
                                     if (_f2ac_ != target_con && target_con._f2b0b_ && !target_occupied
-                                        && (_f2ac_.component != target_con.component || _f2ac_.component._f26ad_ != FTObject.ObjectType._e133_))
+                                        && (_f2ac_.component != target_con.component || _f2ac_.component.objectType != FTObject.ObjectType._e133_))
                                     {
                                         // Connection-line mode pushes its own undo step later, so
                                         // this one would be recorded twice.
@@ -2498,7 +2498,7 @@ namespace EvviVan
                                 // For line ends, only the final point is added. Other targets
                                 // first get a bend that approaches from the connector's side, 5
                                 // units out.
-                                if (target_con.component != _f2ac_.component || _f2ac_.component._f26ad_ != FTObject.ObjectType.LineEnd)
+                                if (target_con.component != _f2ac_.component || _f2ac_.component.objectType != FTObject.ObjectType.LineEnd)
                                 {
                                     cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                                     FTConnector.Pos target_pos = target_con.GetPosition();
@@ -2558,7 +2558,7 @@ namespace EvviVan
                                     PointD end_pt = line.Point(count - 1);
                                     // A click near the path's own end point counts as a hit on the
                                     // path, even when line selection misses it.
-                                    if (FTCompare._f2fc9_(new PointD(_f2ac_.Origin.X + 5 + end_pt.X, _f2ac_.Origin.Y + 5 + end_pt.Y), new PointD(diff_x / zoom, diff_y / zoom), tolerance))
+                                    if (FTCompare.IsNear(new PointD(_f2ac_.Origin.X + 5 + end_pt.X, _f2ac_.Origin.Y + 5 + end_pt.Y), new PointD(diff_x / zoom, diff_y / zoom), tolerance))
                                     {
                                         _f2af_ = line;
                                         _f2b0_ = _f2af_.GraphProps.point.Count - 1;
@@ -2572,7 +2572,7 @@ namespace EvviVan
                             // A second release within 3 pixels of the previous one ends the path.
                             // The path is trimmed to the hit point and closed with a line-end
                             // component carrying two connectors.
-                            if (_f2af_ != null && _f2af_ == _f2ac_.line && FTCompare._f2fc9_(last_up_point, new PointD(diff_x, diff_y), 3))
+                            if (_f2af_ != null && _f2af_ == _f2ac_.line && FTCompare.IsNear(last_up_point, new PointD(diff_x, diff_y), 3))
                             {
                                 cmd2_id = Circuit.AddUndoStep("~ActionDrawConnectionLine", true);
                                 line.GraphProps.point.RemoveRange(_f2b0_ + 1, count - _f2b0_ - 1);

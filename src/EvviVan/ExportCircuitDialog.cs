@@ -270,7 +270,7 @@ namespace EvviVan
 				try {
 					// The project's export flag is set before range checking, so it is kept even
 					// when the input is rejected.
-					if (prj != null) prj._fdb1_ = exportProjectCheckBox.Checked;
+					if (prj != null) prj.locked = exportProjectCheckBox.Checked;
 
 					format = GetSelectedFormat();		// first update from radiobutton object
 					bool chk = true;
@@ -460,7 +460,7 @@ namespace EvviVan
 			// populate circuit lists if available
 			bool project_export = false;
 			if (prj != null && prj._f3290_ != null) {
-				project_export = prj._fdb1_;
+				project_export = prj.locked;
 
 				if (prj.print_collection == null)	// for safety reasons only
 					prj.print_collection = new System.Collections.Generic.List<GalriVia.FTCircuit._cef_>(prj._f3290_.AllCircuits.Count);

@@ -122,7 +122,7 @@ namespace EvviVan
                                                     // layer filter is given, the .sym file is loaded
                                                     // directly and cut down to the listed layers.
                                                     if (circ == null && Alayers.Count > 0) {
-                                                        sym_path = Path.Combine(SharedResources._f2563_, "sym\\" + component + ".sym");
+                                                        sym_path = Path.Combine(SharedResources.ProgramDirectory, "sym\\" + component + ".sym");
                                                         if (File.Exists(sym_path)) {
                                                             GalriVia.FTFileIO fd_open      = new GalriVia.FTFileIO(_f6c8_._f808_);
                                                             circ = fd_open._f3830_(sym_path, null);
@@ -177,7 +177,7 @@ namespace EvviVan
                                                         // ccc counts top-level components. It decides below
                                                         // whether the symbol is used as is (fewer than 2) or
                                                         // wrapped in a new group.
-                                                        foreach (FTComponent comp_g in circ1) if (comp_g._f26ad_ == FTObject.ObjectType.Component && comp_g._f2a5d_ == null) {
+                                                        foreach (FTComponent comp_g in circ1) if (comp_g.objectType == FTObject.ObjectType.Component && comp_g._f2a5d_ == null) {
                                                             ccc++;
                                                             if (!string.IsNullOrEmpty(comp_g.designation)) cccw++;
                                                         }
@@ -564,7 +564,7 @@ namespace EvviVan
             identCode = identCode.Trim("\n\r\t ".ToCharArray());
             if (identCode.Length >= 2 && identCode.Length <= 1000 && !identCode.Contains("\n") &&
                 !identCode.Contains("\r") && !identCode.Contains("\t") && !identCode.Contains(" ") &&
-                (_f74f_("Info") == null || File.Exists(Path.Combine(SharedResources._f2563_, "sym\\sym5.lib"))))
+                (_f74f_("Info") == null || File.Exists(Path.Combine(SharedResources.ProgramDirectory, "sym\\sym5.lib"))))
             {
                 try
                 {

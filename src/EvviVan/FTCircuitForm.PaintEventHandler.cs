@@ -182,7 +182,7 @@ namespace EvviVan
 										// A target is free when it is unconnected, when it is
 										// connected only to a junction, or when it belongs to an
 										// operator.
-										bool free_target=!(dc.connection!=null && dc.connection.component._f26ad_!=FTObject.ObjectType.Junction) || dc.connection.component._f26ad_==FTObject.ObjectType._e133_;
+										bool free_target=!(dc.connection!=null && dc.connection.component.objectType!=FTObject.ObjectType.Junction) || dc.connection.component.objectType==FTObject.ObjectType._e133_;
 										if( connected_in_list )
 											free_target=false;
 
@@ -215,7 +215,7 @@ namespace EvviVan
 												_f32e_(_f2c6_);
 											else
 												_f32e_(_f2c7_);
-										} else if( dc.connection!=null && dc.connection.component._f26ad_!=FTObject.ObjectType.Junction || connected_in_list ) {
+										} else if( dc.connection!=null && dc.connection.component.objectType!=FTObject.ObjectType.Junction || connected_in_list ) {
 											if( draw_con2!=dc )
 												_f32e_(_f2c7_);
 											else
@@ -252,7 +252,7 @@ namespace EvviVan
 											_f32e_(_f2c7_);
 										} else if( _f4ca_() && edit_vmeter_type!=FTComponent._c143_.MeasuredQuantity.None && !FTComponent._c143_.IsValidConnection(edit_vmeter_type, _f29b_, connector2ID, connector3ID) ) {
 											_f32e_(_f2c7_);
-										} else if( (IsAmmeterMode() || _f4ca_()) && draw_con2.component!=null && draw_con2.component._f26ad_==FTObject.ObjectType._e133_ && !FTComponent._c143_.IsCurrentMeter(edit_vmeter_type) ) {
+										} else if( (IsAmmeterMode() || _f4ca_()) && draw_con2.component!=null && draw_con2.component.objectType==FTObject.ObjectType._e133_ && !FTComponent._c143_.IsCurrentMeter(edit_vmeter_type) ) {
 											if( _f29c_>0 ) {
 												FTComponent meter=_f288_._f3e2_(_f29c_);
 												if( FTComponent._c143_.IsCurrentMeter(meter._e13c_._f28e9_) )
@@ -499,7 +499,7 @@ namespace EvviVan
 											if( redirected_layer<0 || redirected_layer>255 || (_f288_.Layers[redirected_layer]!=null && !_f288_.Layers[redirected_layer].visible ) )
 												continue;
 
-											if( c._f26ad_==FTObject.ObjectType.Junction ) {
+											if( c.objectType==FTObject.ObjectType.Junction ) {
 												// A junction is drawn only while its first connector
 												// is connected. A dangling junction stays invisible.
 												if( c.GraphProps.Layers[0]._f286c_==null || c.GraphProps.Layers[0]._f286c_[0].connection==null )
@@ -598,12 +598,12 @@ namespace EvviVan
 												// component and of its children have their default z
 												// handling reapplied before the tooltip is built.
 												if( _f296_==EditMode.edChangeZ && c.GraphProps.state==FTComponent.ComponentGraphics.State.Selected ) {
-													if( c._f26ad_==FTObject.ObjectType.Connector ) {
+													if( c.objectType==FTObject.ObjectType.Connector ) {
 														c.DefaultZOrderHandling(true);
 													}
 													
 													if( c._ChildComponents!=null ) {
-														foreach( FTComponent child in c.ChildComponents ) if( child._f26ad_==FTObject.ObjectType.Connector ) {
+														foreach( FTComponent child in c.ChildComponents ) if( child.objectType==FTObject.ObjectType.Connector ) {
 															child.DefaultZOrderHandling(true);
 														}
 													}
@@ -615,7 +615,7 @@ namespace EvviVan
 													string str="{0:F2}:{1:F2}";
 													string s = String.Format(nfo,str, c.GraphProps._f0_, c.GraphProps._f1_ );
 													
-													if( c._f26ad_==FTObject.ObjectType.Line ) {
+													if( c.objectType==FTObject.ObjectType.Line ) {
 														FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] pp = c.GraphProps.Layers[0]._f288f_;
 														FTUnitLength ul = ParentWnd.SharedSettings.default_unit_length;
 														// The module unit is shown as millimetres in these
@@ -623,7 +623,7 @@ namespace EvviVan
 														if( ul==FTUnitLength.Unit_Modul )
 															ul=FTUnitLength.Unit_mm;
 														s = s + Environment.NewLine + String.Format(nfo, "{0:F2} {2}:{1:F2} {2}", FTConvert._f2fea_(pp[0].w * c.GraphProps._f0_, ul ), FTConvert._f2fea_(pp[0].h * c.GraphProps._f1_, ul ) , FTConvert.GetUnitLengthStr(ul) );
-													} else if( c._f26ad_==FTObject.ObjectType.Rectangle ) {
+													} else if( c.objectType==FTObject.ObjectType.Rectangle ) {
 														FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] pp = c.GraphProps.Layers[0]._f288f_;
 														FTUnitLength ul = ParentWnd.SharedSettings.default_unit_length;
 														if( ul==FTUnitLength.Unit_Modul )
@@ -691,10 +691,10 @@ namespace EvviVan
 												// instead of their graphics.
 												if( c.GraphProps.Layers.Length<1 || c.GraphProps.Layers[0]._f288f_ == null || c.GraphProps.draw_method==FTComponent.ComponentGraphics._DrawMethod.LineMap ) {
 													
-													if( c.GraphProps.text_box==null && c._f26ad_!=FTObject.ObjectType.Note && c._f26ad_!=FTObject.ObjectType.Tank 
-													   && c._f26ad_!=FTObject.ObjectType.Bitmap && c._f26ad_!=FTObject.ObjectType.Junction ) {
+													if( c.GraphProps.text_box==null && c.objectType!=FTObject.ObjectType.Note && c.objectType!=FTObject.ObjectType.Tank 
+													   && c.objectType!=FTObject.ObjectType.Bitmap && c.objectType!=FTObject.ObjectType.Junction ) {
 														
-														if( c._f26ad_==FTObject.ObjectType._e133_ ) {
+														if( c.objectType==FTObject.ObjectType._e133_ ) {
 														
 															// The operator dot is black, or white on the dark
 															// background, unless the layer color overrides it.
@@ -1062,7 +1062,7 @@ namespace EvviVan
 												PointF[] terminal_line;
 												// Terminal markers use the layer color when set,
 												// otherwise black, or white on the dark background.
-												if( c._f26ad_==FTObject.ObjectType.Terminal && c.Terminal!=null && _f288_._f21e6_( c, zoom, origin.X, origin.Y, out terminal_polygon, out terminal_line ) ) {
+												if( c.objectType==FTObject.ObjectType.Terminal && c.Terminal!=null && _f288_._f21e6_( c, zoom, origin.X, origin.Y, out terminal_polygon, out terminal_line ) ) {
 													Color terminal_fill = Color.Black;
 													if( gray_background )
 														terminal_fill = Color.White;
@@ -1106,7 +1106,7 @@ namespace EvviVan
 														// editing, and only if it is loose, not on an
 														// operator, or has no Grafcet shift.
 														if( _f288_._f2023_==FTCircuit._f2022_.None && ( cc.is_loose
-														   || cc.component._f26ad_!=FTObject.ObjectType._e133_
+														   || cc.component.objectType!=FTObject.ObjectType._e133_
 														   || FTCompare._f2fc7_( cc.GraphProps._grafcetshift_, new PointD(0.0,0.0) ) ) ) {
 
 															SolidBrush cbrush = _brush_blue;
@@ -1131,7 +1131,7 @@ namespace EvviVan
 													// operator connectors, unconnected GC_T_A gates and
 													// mechanical connectors.
 													if( show_open_connectors
-													   && (cc.connection==null || cc.component._f26ad_!=FTObject.ObjectType._e133_)
+													   && (cc.connection==null || cc.component.objectType!=FTObject.ObjectType._e133_)
 													   && (cc.connection!=null || cc.MoGateMapping==null || cc.MoGateMapping!="GC_T_A")
 													   && cc._f1d51_!=FTObject.MediumType.Mechanical )
 														animated_highlights._f27b3_( _pen_blue, x-w + origin.X, y-h + origin.Y, 2*w, 2*h );

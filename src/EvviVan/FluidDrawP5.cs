@@ -263,13 +263,13 @@ namespace EvviVan
         private void MenuItemInsertFromStandardDB_Click(object sender, System.EventArgs e)
         {
             GalriVia.FTFileIO dc = new GalriVia.FTFileIO(_f808_);
-            GalriVia._c163_ fde = new GalriVia._c163_(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(dc.RenderFileBitmap), false, SharedResources.TransProg("~TitleOpenLibrary"));
+            GalriVia.ProgramFileDialog fde = new GalriVia.ProgramFileDialog(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(dc.RenderFileBitmap), false, SharedResources.TransProg("~TitleOpenLibrary"));
             fde._f310b_ = GalriVia.Controls._f3117_.Bottom;
-            fde._f310a_.AddExtension = true;
-            fde._f310a_.InitialDirectory = GetInitialDirectory(".LIB");
-            fde._f310a_.Filter = SharedResources.TransProg("~FileTypeLibraryFiles") + " (*.lib)|*.lib;|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+            fde.OpenDialog.AddExtension = true;
+            fde.OpenDialog.InitialDirectory = GetInitialDirectory(".LIB");
+            fde.OpenDialog.Filter = SharedResources.TransProg("~FileTypeLibraryFiles") + " (*.lib)|*.lib;|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
             DialogResult dlgres = fde.ShowDialog(this);
-            string fn = fde._f310a_.FileName;
+            string fn = fde.OpenDialog.FileName;
             // The file name is read before Dispose so it stays usable after the dialog is
             // released.
             fde.Dispose();

@@ -78,7 +78,7 @@ namespace EvviVan
         /// </summary>
         private static bool IsShape(GalriVia.FTComponent comp)
         {
-            return comp._f26ad_ == ObjectType._e135_ || comp._f26ad_ == ObjectType._e137_ || comp._f26ad_ == ObjectType._e136_;
+            return comp.objectType == ObjectType._e135_ || comp.objectType == ObjectType._e137_ || comp.objectType == ObjectType._e136_;
         }
 
         /// <summary>
@@ -87,12 +87,12 @@ namespace EvviVan
         /// </summary>
         private static bool IsGraphic(GalriVia.FTComponent comp)
         {
-            return comp._f26ad_ == ObjectType.Bitmap || comp._f26ad_ == ObjectType._e138_ || IsShape(comp) || comp._f26ad_ == ObjectType._e13a_;
+            return comp.objectType == ObjectType.Bitmap || comp.objectType == ObjectType._e138_ || IsShape(comp) || comp.objectType == ObjectType._e13a_;
         }
 
         private static bool IsVectorGraphic(GalriVia.FTComponent comp)
         {
-            return comp._f26ad_ == ObjectType._e138_ || IsShape(comp) || comp._f26ad_ == ObjectType._e13a_;
+            return comp.objectType == ObjectType._e138_ || IsShape(comp) || comp.objectType == ObjectType._e13a_;
         }
 
         /// <summary>
@@ -397,9 +397,9 @@ namespace EvviVan
                         textBoxRotation.Text = "";
                     // Text objects take part in the parts-list option only when they actually show
                     // in parts lists.
-                    if (comp._f26ad_ != ObjectType.Text || ShowsInPartsList(comp))
+                    if (comp.objectType != ObjectType.Text || ShowsInPartsList(comp))
                     {
-                        if (comp._f2a5d_ == null && comp.GraphProps.layer != 0 && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && !comp._f2a3f_)
+                        if (comp._f2a5d_ == null && comp.GraphProps.layer != 0 && comp.objectType != ObjectType.FunctionalDiagram && comp.objectType != ObjectType.Terminal && !comp._f2a3f_)
                         {
                             if (!partsListsSet)
                             {
@@ -410,7 +410,7 @@ namespace EvviVan
                                 checkBoxPartsLists.CheckState = CheckState.Indeterminate;
                         }
                     }
-                    if (comp._f26ad_ != ObjectType.Text && comp.GraphProps.layer != 0 && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && !comp._f2a3f_)
+                    if (comp.objectType != ObjectType.Text && comp.GraphProps.layer != 0 && comp.objectType != ObjectType.FunctionalDiagram && comp.objectType != ObjectType.Terminal && !comp._f2a3f_)
                     {
                         // Designations starting with "?" are treated as unassigned and skipped,
                         // unless a visible label is already shown.
@@ -479,7 +479,7 @@ namespace EvviVan
                             }
                         }
                     }
-                    if (comp._f26ad_ == ObjectType._e137_)
+                    if (comp.objectType == ObjectType._e137_)
                     {
                         Primitive[] primitives = comp.GraphProps.Layers[0]._f288f_;
                         if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
@@ -627,7 +627,7 @@ namespace EvviVan
                         graphicCount++;
                         // Dimensions have no z-location choice, but they still share line style
                         // and thickness.
-                        if (comp._f26ad_ != ObjectType._e13a_)
+                        if (comp.objectType != ObjectType._e13a_)
                         {
                             if (!zLocationSet)
                             {
@@ -652,7 +652,7 @@ namespace EvviVan
                             Primitive first = primitives[0];
                             // Arc angles are offered only for ellipse objects whose first
                             // primitive is a circle, ellipse or arc.
-                            if (comp._f26ad_ == ObjectType._e137_ && IsArcLike(first._f27a1_))
+                            if (comp.objectType == ObjectType._e137_ && IsArcLike(first._f27a1_))
                             {
                                 if (!arcStartSet)
                                 {
@@ -671,7 +671,7 @@ namespace EvviVan
                                 else if (!GalriVia.FTCompare._f2fc7_(first.end, arcEnd))
                                     textBoxArcEnd.Text = "";
                             }
-                            if ((comp._f26ad_ == ObjectType._e138_ || comp._f26ad_ == ObjectType._e137_ || comp._f26ad_ == ObjectType._e136_) && HasCaps(first._f27a1_))
+                            if ((comp.objectType == ObjectType._e138_ || comp.objectType == ObjectType._e137_ || comp.objectType == ObjectType._e136_) && HasCaps(first._f27a1_))
                             {
                                 if (!startCapSet)
                                 {
@@ -721,7 +721,7 @@ namespace EvviVan
                     }
                     else
                     {
-                        if (comp._f26ad_ == ObjectType.Component)
+                        if (comp.objectType == ObjectType.Component)
                         {
                             symbolCount++;
                             if (comp._f2a3f_)
@@ -743,7 +743,7 @@ namespace EvviVan
                             else if (representation != comp.GraphProps.representation)
                                 representationControl.style = GalriVia.FTComponent.ComponentGraphics.RepresentationStyle.Undefined;
                         }
-                        if (comp._f26ad_ == ObjectType.Terminal && comp.Terminal != null)
+                        if (comp.objectType == ObjectType.Terminal && comp.Terminal != null)
                         {
                             terminalCount++;
                             if (!directionSet)
@@ -1411,12 +1411,12 @@ namespace EvviVan
                                 if (primitives != null && comp.GraphProps.Layers[0].get_prim_count == 1)
                                     primitives[0]._f27a6_ = sectorFill;
                             }
-                            if (partsListsSet && (comp._f26ad_ != ObjectType.Text || ShowsInPartsList(comp)))
+                            if (partsListsSet && (comp.objectType != ObjectType.Text || ShowsInPartsList(comp)))
                             {
-                                if (comp._f2a5d_ == null && comp.GraphProps.layer != 0 && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && comp._f26ad_ != ObjectType.Table && !comp._f2a3f_)
+                                if (comp._f2a5d_ == null && comp.GraphProps.layer != 0 && comp.objectType != ObjectType.FunctionalDiagram && comp.objectType != ObjectType.Terminal && comp.objectType != ObjectType.Table && !comp._f2a3f_)
                                     comp._f64d_ = partsLists;
                             }
-                            if (showDesignationSet && comp._f26ad_ != ObjectType.Text && comp.GraphProps.layer != 0 && comp._f26ad_ != ObjectType.FunctionalDiagram && comp._f26ad_ != ObjectType.Terminal && comp._f26ad_ != ObjectType.Table && !comp._f2a3f_)
+                            if (showDesignationSet && comp.objectType != ObjectType.Text && comp.GraphProps.layer != 0 && comp.objectType != ObjectType.FunctionalDiagram && comp.objectType != ObjectType.Terminal && comp.objectType != ObjectType.Table && !comp._f2a3f_)
                             {
                                 try
                                 {
@@ -1444,14 +1444,14 @@ namespace EvviVan
                                 {
                                 }
                             }
-                            if (comp._f26ad_ == ObjectType.Component && representationSet)
+                            if (comp.objectType == ObjectType.Component && representationSet)
                             {
                                 comp.GraphProps.representation = representation;
                                 // The graphics are rebuilt so that the new representation shows
                                 // right away.
                                 comp.GraphProps.Layers[0]._f2765_();
                             }
-                            if (comp._f26ad_ == ObjectType.Terminal)
+                            if (comp.objectType == ObjectType.Terminal)
                             {
                                 try
                                 {
@@ -1828,7 +1828,7 @@ namespace EvviVan
                 // primitive.
                 primitives = comp.GraphProps.Layers[0]._f288f_;
             }
-            if (comp._f26ad_ == ObjectType._e137_)
+            if (comp.objectType == ObjectType._e137_)
             {
                 // The ellipse's extent is rebuilt with no transform, then the primitive is shifted
                 // so that the new real extent is centred on the old box centre. After that the

@@ -311,16 +311,16 @@ namespace EvviVan
         void OnImportDxfClicked(object sender, EventArgs e)
         {
             GalriVia.DxfImport importer = new GalriVia.DxfImport(_f808_);
-            GalriVia._c163_ dxfDialog = new GalriVia._c163_(new GalriVia.DxfImport.GetBitmapFromFileDelegate(importer.GetBitmapFromFile), false);
+            GalriVia.ProgramFileDialog dxfDialog = new GalriVia.ProgramFileDialog(new GalriVia.DxfImport.GetBitmapFromFileDelegate(importer.GetBitmapFromFile), false);
             dxfDialog._f310b_ = GalriVia.Controls._f3117_.Bottom;
-            dxfDialog._f310a_.InitialDirectory = GetInitialDirectory(".DXF");
-            dxfDialog._f310a_.AddExtension = true;
-            dxfDialog._f310a_.Filter = GalriVia.SharedResources.TransProg("~FileTypeDXFFiles") + " (*.dxf)|*.dxf|" +
+            dxfDialog.OpenDialog.InitialDirectory = GetInitialDirectory(".DXF");
+            dxfDialog.OpenDialog.AddExtension = true;
+            dxfDialog.OpenDialog.Filter = GalriVia.SharedResources.TransProg("~FileTypeDXFFiles") + " (*.dxf)|*.dxf|" +
                                           GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
             DialogResult result = dxfDialog.ShowDialog(this);
             // The file name is read before Dispose, because the inner file dialog is not used
             // after the preview dialog is disposed.
-            string wayIn = dxfDialog._f310a_.FileName;
+            string wayIn = dxfDialog.OpenDialog.FileName;
             dxfDialog.Dispose();
             if (result == DialogResult.OK)
             {

@@ -659,7 +659,7 @@ namespace EvviVan
 				int num_sym_libraries = 2;
 				// When the extra symbol library is installed, passes 2 to 5 (the "M" and "S"
 				// lookups) are also tried.
-				if (File.Exists(Path.Combine(SharedResources._f2563_, "sym\\sym5.lib")))
+				if (File.Exists(Path.Combine(SharedResources.ProgramDirectory, "sym\\sym5.lib")))
 					num_sym_libraries = 7;
 
 				//

@@ -449,7 +449,7 @@ namespace EvviVan
                     _f2b9_ = null;
                     if (list == null || list.Count == 0)
                         if (_f288_._f2023_ != FTCircuit._f2022_.None)
-                            if (_f2b6_ != null && _f2b6_._f26ad_ == FTObject.ObjectType._e13c_)
+                            if (_f2b6_ != null && _f2b6_.objectType == FTObject.ObjectType._e13c_)
                             {
                                 ContextMenuDelete.Enabled = true;
                                 _f2b9_ = _f2b6_;
@@ -642,14 +642,14 @@ namespace EvviVan
                     symbol_comp.SetAttribute(FTConst._f2f58_, supplier_, "");
 
                     // add columns for all other attribute-cells
-                    if (symbol_comp._f26ad_ == FTObject.ObjectType.Bitmap ||
-                        symbol_comp._f26ad_ == FTObject.ObjectType._e137_ ||
-                        symbol_comp._f26ad_ == FTObject.ObjectType._e138_ ||
-                        symbol_comp._f26ad_ == FTObject.ObjectType._e136_ ||
-                        symbol_comp._f26ad_ == FTObject.ObjectType._e135_ ||
-                        symbol_comp._f26ad_ == FTObject.ObjectType.Component ||
-                        symbol_comp._f26ad_ == FTObject.ObjectType._e134_ ||
-                        symbol_comp._f26ad_ == FTObject.ObjectType.Text)
+                    if (symbol_comp.objectType == FTObject.ObjectType.Bitmap ||
+                        symbol_comp.objectType == FTObject.ObjectType._e137_ ||
+                        symbol_comp.objectType == FTObject.ObjectType._e138_ ||
+                        symbol_comp.objectType == FTObject.ObjectType._e136_ ||
+                        symbol_comp.objectType == FTObject.ObjectType._e135_ ||
+                        symbol_comp.objectType == FTObject.ObjectType.Component ||
+                        symbol_comp.objectType == FTObject.ObjectType._e134_ ||
+                        symbol_comp.objectType == FTObject.ObjectType.Text)
                     {
                         foreach (FTComponent.ComponentAttribute iterator in symbol_comp._f2a5e_)
                             if (iterator.id != null)

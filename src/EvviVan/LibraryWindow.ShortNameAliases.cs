@@ -63,8 +63,8 @@ namespace EvviVan
 				foreach (FTCircuit circuit in tree.Circuits)
 					if (circuit._f2083_.visible && !(skip_selected && circuit._f2083_.state == Selected) && circuit._f2083_.draw_rect.Contains(point))
 						return circuit;
-			if (tree._f3249_ != null)
-				foreach (FTTreeNode t in tree._f3249_)
+			if (tree.Children != null)
+				foreach (FTTreeNode t in tree.Children)
 				{
 					FTCircuit hit = GetCircutAtPos(point, t, skip_selected);
 					if (hit != null)

@@ -122,10 +122,10 @@ namespace EvviVan
 		/// <summary>Sorts the folders of the tree by name (FTTreeNode.ByName), at every level.</summary>
 		private void _f744_(FTTreeNode tree)
 		{
-			if (tree == null || tree._f3249_ == null)
+			if (tree == null || tree.Children == null)
 				return;
-			tree._f3249_.Sort(new FTTreeNode.ByName());
-			foreach (FTTreeNode child in tree._f3249_)
+			tree.Children.Sort(new FTTreeNode.ByName());
+			foreach (FTTreeNode child in tree.Children)
 				_f744_(child);
 		}
 
@@ -139,9 +139,9 @@ namespace EvviVan
 				return;
 			if (p == _f6cc_)
 			{
-				if (_f6ca_ != null && _f6ca_._f3290_ != null && _f6ca_._f3290_._f3249_ != null && p._f3290_._f3249_ != null)
-					foreach (FTTreeNode node in p._f3290_._f3249_)
-						_f6ca_._f3290_._f3249_.Remove(node);
+				if (_f6ca_ != null && _f6ca_._f3290_ != null && _f6ca_._f3290_.Children != null && p._f3290_.Children != null)
+					foreach (FTTreeNode node in p._f3290_.Children)
+						_f6ca_._f3290_.Children.Remove(node);
 				_f6cc_ = null;
 			}
 			else if (p == _f6cb_)

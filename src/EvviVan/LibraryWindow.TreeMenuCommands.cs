@@ -70,7 +70,7 @@ namespace EvviVan
                         MenuItemDelete.Enabled = false;
                     // Needs exactly one selected circuit whose _f2007_ is null or empty.
                     _f7f1_.Enabled = ((this.SelectedCircuits.Count == 1) && (_f6cd_ != null) && !_f6cd_._f201d_ && string.IsNullOrEmpty(this.SelectedCircuits[0]._f2007_));
-                    if ((this.SelectedCircuits.Count == 1) && (_f6cd_ != null) && _f6cd_._f328f_ && (this.SelectedCircuits[0]._f2006_ > 0L))
+                    if ((this.SelectedCircuits.Count == 1) && (_f6cd_ != null) && _f6cd_.modified && (this.SelectedCircuits[0]._f2006_ > 0L))
                         _f7fb_.Enabled = true;
                     else
                         _f7fb_.Enabled = false;
@@ -93,10 +93,10 @@ namespace EvviVan
                     // would receive new content there. Either can be null.
                     GalriVia.FTTreeNode hitNode = this.FindHitNode(_f6d1_, _f6cd_._f3290_);
                     GalriVia.FTTreeNode ownerNode = this.FindOwnerNode(_f6d1_, _f6cd_._f3290_);
-                    _f7f2_.Enabled = (ownerNode != null) && !_f6cd_._f328f_;
+                    _f7f2_.Enabled = (ownerNode != null) && !_f6cd_.modified;
                     // The project root is never offered for this item.
                     _f7f3_.Enabled = (hitNode != null) && (hitNode != _f6cd_._f3290_);
-                    _f7f4_.Enabled = (hitNode != null) && !_f6cd_._f328f_;
+                    _f7f4_.Enabled = (hitNode != null) && !_f6cd_.modified;
                 }
                 else
                 {
@@ -172,8 +172,8 @@ namespace EvviVan
                     }
                     item.text = text;
                     // The child list is created lazily, so it may be null on any node.
-                    if (ownerNode._f3249_ == null) ownerNode._f3249_ = new List<GalriVia.FTTreeNode>(1);
-                    ownerNode._f3249_.Add(item);
+                    if (ownerNode.Children == null) ownerNode.Children = new List<GalriVia.FTTreeNode>(1);
+                    ownerNode.Children.Add(item);
                     item._f324a_ = false;
                     item.Parent._f324a_ = false;
                     _f7f0_.Invalidate();
@@ -192,12 +192,12 @@ namespace EvviVan
                 {
                     // The user is asked only when the folder holds subfolders or circuits. An
                     // empty folder is removed without a prompt.
-                    if (((hitNode._f3249_ != null) && (hitNode._f3249_.Count > 0)) || ((hitNode.Circuits != null) && (hitNode.Circuits.Count > 0))) if (MessageBox.Show(GalriVia.SharedResources.TransProg("~QuestionRemoveFolderAndContents"), "FluidDraw Demo", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
+                    if (((hitNode.Children != null) && (hitNode.Children.Count > 0)) || ((hitNode.Circuits != null) && (hitNode.Circuits.Count > 0))) if (MessageBox.Show(GalriVia.SharedResources.TransProg("~QuestionRemoveFolderAndContents"), "FluidDraw Demo", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
                     // A root node has no parent and is never removed, so the project is not marked
                     // changed in that case.
                     if (hitNode.Parent != null)
                     {
-                        hitNode.Parent._f3249_.Remove(hitNode);
+                        hitNode.Parent.Children.Remove(hitNode);
                         _f6cd_._f215d_ = true;
                     }
                     _f7f0_.Invalidate();
@@ -383,8 +383,8 @@ namespace EvviVan
                                 GalriVia.FTTreeNode ftTreeNode = loader._f385f_(file, new GalriVia._c1ca_.SetProgressBarValueDelegate(progress.SetValue), num, ref num2, null);
                                 if (ftTreeNode != null)
                                 {
-                                    if (node._f3249_ == null) node._f3249_ = new List<GalriVia.FTTreeNode> { ftTreeNode };
-                                    else node._f3249_.Add(ftTreeNode);
+                                    if (node.Children == null) node.Children = new List<GalriVia.FTTreeNode> { ftTreeNode };
+                                    else node.Children.Add(ftTreeNode);
                                     ftTreeNode.Parent = node;
                                     node._f324a_ = false;
                                 }
@@ -514,15 +514,15 @@ namespace EvviVan
                     if (node != null)
                     {
                         GalriVia.FTFileIO fileIO = new GalriVia.FTFileIO(ParentWnd._f808_);
-                        GalriVia._c163_ openDialog = new GalriVia._c163_(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(fileIO.RenderFileBitmap), false);
+                        GalriVia.ProgramFileDialog openDialog = new GalriVia.ProgramFileDialog(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(fileIO.RenderFileBitmap), false);
                         openDialog._f310b_ = GalriVia.Controls._f3117_.Bottom;
-                        openDialog._f310a_.InitialDirectory = _f6c8_.GetInitialDirectory(".CIRC");
-                        openDialog._f310a_.AddExtension = true;
-                        openDialog._f310a_.Filter = GalriVia.SharedResources.TransProg("~FileTypeCircuitFiles") + " (*.circ;*.ct)|*.circ;*.ct|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
-                        openDialog._f310a_.Multiselect = true;
+                        openDialog.OpenDialog.InitialDirectory = _f6c8_.GetInitialDirectory(".CIRC");
+                        openDialog.OpenDialog.AddExtension = true;
+                        openDialog.OpenDialog.Filter = GalriVia.SharedResources.TransProg("~FileTypeCircuitFiles") + " (*.circ;*.ct)|*.circ;*.ct|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+                        openDialog.OpenDialog.Multiselect = true;
                         DialogResult result = openDialog.ShowDialog(this);
                         // FileNames is read before Dispose.
-                        string[] fileNames = openDialog._f310a_.FileNames;
+                        string[] fileNames = openDialog.OpenDialog.FileNames;
                         openDialog.Dispose();
                         if ((result == DialogResult.OK) && (fileNames != null) && (fileNames.Length > 0))
                         {
@@ -615,7 +615,7 @@ namespace EvviVan
                 {
                     _f6cc_ = _f6cb_;
                     _f6cb_ = null;
-                    _f6ca_._f3290_._f3249_.AddRange(_f6cc_._f3290_._f3249_);
+                    _f6ca_._f3290_.Children.AddRange(_f6cc_._f3290_.Children);
                 }
             }
             catch
@@ -636,14 +636,14 @@ namespace EvviVan
                     {
                         _f6cc_ = _f6cb_;
                         _f6cb_ = null;
-                        _f6ca_._f3290_._f3249_.AddRange(_f6cc_._f3290_._f3249_);
+                        _f6ca_._f3290_.Children.AddRange(_f6cc_._f3290_.Children);
                     }
                     else if (_f6cc_ != null)
                     {
                         _f6cb_ = _f6cc_;
                         _f6cc_ = null;
-                        foreach (GalriVia.FTTreeNode node in _f6cb_._f3290_._f3249_)
-                            _f6ca_._f3290_._f3249_.Remove(node);
+                        foreach (GalriVia.FTTreeNode node in _f6cb_._f3290_.Children)
+                            _f6ca_._f3290_.Children.Remove(node);
                     }
             }
             catch

@@ -189,9 +189,9 @@ namespace EvviVan
                             if (circuitCount > 0)
                                 top += (int)(_f6d3_ * _f6d2_) + margin + 2;
                         }
-                        if (tree._f3249_ != null)
+                        if (tree.Children != null)
                         {
-                            foreach (FTTreeNode t in tree._f3249_)
+                            foreach (FTTreeNode t in tree.Children)
                             {
                                 // Depth is raised for the child call and restored afterwards
                                 // because it is passed by reference. Forgetting to restore it
@@ -346,9 +346,9 @@ namespace EvviVan
         {
             if (tree.draw_rect.Contains(point))
                 return tree;
-            if (tree._f324a_ == false && tree._f3249_ != null)
+            if (tree._f324a_ == false && tree.Children != null)
             {
-                foreach (FTTreeNode t in tree._f3249_)
+                foreach (FTTreeNode t in tree.Children)
                 {
                     FTTreeNode ht = FindHitNode(point, t);
                     if (ht != null)
@@ -369,9 +369,9 @@ namespace EvviVan
                 return tree;
             if (tree._f324a_ == false && point.Y > tree.draw_rect.Y && tree.draw_rect.X < point.X)
                 rv = tree;
-            if (tree._f324a_ == false && tree._f3249_ != null)
+            if (tree._f324a_ == false && tree.Children != null)
             {
-                foreach (FTTreeNode t in tree._f3249_)
+                foreach (FTTreeNode t in tree.Children)
                 {
                     FTTreeNode ht = FindOwnerNode(point, t);
                     if (ht != null)
@@ -443,7 +443,7 @@ namespace EvviVan
                     _f7f0_.Invalidate();
                     LibraryCircuitDialog dialog = new LibraryCircuitDialog();
                     dialog._fa7_.Text = circ.description;
-                    if (_f6cd_._f328f_ == true)
+                    if (_f6cd_.modified == true)
                         dialog._f1043_.Visible = dialog._f1044_.Visible = false;
                     else dialog._f1043_.Text = circ.file_name;
                     // The dialog opens again when the user declines to overwrite a name that
@@ -453,7 +453,7 @@ namespace EvviVan
                     {
                         circ.description = dialog._fa7_.Text;
                         _f6cd_._f215d_ = true;
-                        if (_f6cd_._f328f_ == false)
+                        if (_f6cd_.modified == false)
                         {
                             // A name that matches a different circuit in the library removes that
                             // circuit once the user confirms. The circuit's own current name never
@@ -488,7 +488,7 @@ namespace EvviVan
             {
                 if (component.GroupParent == null)
                 {
-                    if (component._f26ad_ == FTObject.ObjectType.Component || component._f2a33_)
+                    if (component.objectType == FTObject.ObjectType.Component || component._f2a33_)
                         lst.Add(component);
                 }
             }
@@ -631,9 +631,9 @@ namespace EvviVan
                 // the tree is rebuilt.
                 if (!tree._f324a_)
                     list.Add(root._f3290_._f327a_(tree));
-                if (tree._f3249_ != null)
+                if (tree.Children != null)
                 {
-                    foreach (FTTreeNode t in tree._f3249_)
+                    foreach (FTTreeNode t in tree.Children)
                         CollectExpandedNodes(list, root, t);
                 }
             }
@@ -669,9 +669,9 @@ namespace EvviVan
                 // state.
                 if (list.Contains(_f6cd_._f3290_._f327a_(tree)))
                     tree._f324a_ = false;
-                if (tree._f3249_ != null)
+                if (tree.Children != null)
                 {
-                    foreach (FTTreeNode t in tree._f3249_)
+                    foreach (FTTreeNode t in tree.Children)
                         _f7be_(list, t);
                 }
             }
@@ -777,11 +777,11 @@ namespace EvviVan
         {
             if (_f6cd_ != null)
             {
-                if (_f6cd_._f328f_ == false)
+                if (_f6cd_.modified == false)
                 {
-                    if (_f6cd_._f3290_._f3249_ != null)
+                    if (_f6cd_._f3290_.Children != null)
                     {
-                        foreach (FTTreeNode tree in _f6cd_._f3290_._f3249_)
+                        foreach (FTTreeNode tree in _f6cd_._f3290_.Children)
                         {
                             tree._f324a_ = true;
                             tree._f3278_(true);
@@ -828,13 +828,13 @@ namespace EvviVan
                             // For this kind of library the copy takes the name from a qualifying
                             // top-level symbol that has a name. If several qualify, the last one
                             // wins.
-                            if (_f6cd_._f328f_ == true)
+                            if (_f6cd_.modified == true)
                             {
                                 foreach (FTComponent sym in components)
                                 {
                                     if (sym.GroupParent == null)
                                     {
-                                        if (sym._f26ad_ == FTObject.ObjectType.Component || sym._f2a33_)
+                                        if (sym.objectType == FTObject.ObjectType.Component || sym._f2a33_)
                                             if (!String.IsNullOrEmpty(sym.DKI.sym_name))
                                                 newCirc.file_name = sym.DKI.sym_name;
                                     }

@@ -245,13 +245,13 @@ namespace EvviVan
           
             // Each XML file, when present, is converted to the .sym file first, so the load below
             // reads the freshly converted symbol.
-            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\wv.xml")))
-                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\wv.xml"), Path.Combine(SharedResources._f2563_, @"sym\wv.sym"));
+            if (File.Exists(Path.Combine(SharedResources.ProgramDirectory, @"sym\wv.xml")))
+                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources.ProgramDirectory, @"sym\wv.xml"), Path.Combine(SharedResources.ProgramDirectory, @"sym\wv.sym"));
 
-            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\wv.sym")))
+            if (File.Exists(Path.Combine(SharedResources.ProgramDirectory, @"sym\wv.sym")))
             {
                 GalriVia.FTFileIO reader = new FTFileIO(_f6c8_._f808_);
-                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\wv.sym"), null);
+                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources.ProgramDirectory, @"sym\wv.sym"), null);
                 // A file is used only when it holds exactly one component; otherwise the shared
                 // reference keeps its previous value.
                 if (ci != null && ci.Components != null && ci.Components.Count == 1)
@@ -266,13 +266,13 @@ namespace EvviVan
 
                 }
             }
-            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\wvh.xml")))
-                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\wvh.xml"), Path.Combine(SharedResources._f2563_, @"sym\wvh.sym"));
+            if (File.Exists(Path.Combine(SharedResources.ProgramDirectory, @"sym\wvh.xml")))
+                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources.ProgramDirectory, @"sym\wvh.xml"), Path.Combine(SharedResources.ProgramDirectory, @"sym\wvh.sym"));
 
-            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\wvh.sym")))
+            if (File.Exists(Path.Combine(SharedResources.ProgramDirectory, @"sym\wvh.sym")))
             {
                 GalriVia.FTFileIO reader = new FTFileIO(_f6c8_._f808_);
-                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\wvh.sym"), null);
+                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources.ProgramDirectory, @"sym\wvh.sym"), null);
                 if (ci != null && ci.Components != null && ci.Components.Count == 1)
                 {
                     FTComponent c = ci.Components[0];
@@ -288,13 +288,13 @@ namespace EvviVan
 
             
 
-            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\cyl.xml")))
-                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\cyl.xml"), Path.Combine(SharedResources._f2563_, @"sym\cyl.sym"));
+            if (File.Exists(Path.Combine(SharedResources.ProgramDirectory, @"sym\cyl.xml")))
+                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources.ProgramDirectory, @"sym\cyl.xml"), Path.Combine(SharedResources.ProgramDirectory, @"sym\cyl.sym"));
 
-            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\cyl.sym")))
+            if (File.Exists(Path.Combine(SharedResources.ProgramDirectory, @"sym\cyl.sym")))
             {
                 GalriVia.FTFileIO reader = new FTFileIO(_f6c8_._f808_);
-                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\cyl.sym"), null);
+                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources.ProgramDirectory, @"sym\cyl.sym"), null);
                 if (ci != null && ci.Components != null && ci.Components.Count == 1)
                 {
                     FTComponent c = ci.Components[0];
@@ -305,13 +305,13 @@ namespace EvviVan
                 }
             }
 
-            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\cylh.xml")))
-                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\cylh.xml"), Path.Combine(SharedResources._f2563_, @"sym\cylh.sym"));
+            if (File.Exists(Path.Combine(SharedResources.ProgramDirectory, @"sym\cylh.xml")))
+                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources.ProgramDirectory, @"sym\cylh.xml"), Path.Combine(SharedResources.ProgramDirectory, @"sym\cylh.sym"));
 
-            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\cylh.sym")))
+            if (File.Exists(Path.Combine(SharedResources.ProgramDirectory, @"sym\cylh.sym")))
             {
                 GalriVia.FTFileIO reader = new FTFileIO(_f6c8_._f808_);
-                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\cylh.sym"), null);
+                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources.ProgramDirectory, @"sym\cylh.sym"), null);
                 if (ci != null && ci.Components != null && ci.Components.Count == 1)
                 {
                     FTComponent c = ci.Components[0];
@@ -322,13 +322,13 @@ namespace EvviVan
                 }
             }
 
-            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\sim.xml")))
-                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources._f2563_, @"sym\sim.xml"), Path.Combine(SharedResources._f2563_, @"sym\sim.sym"));
+            if (File.Exists(Path.Combine(SharedResources.ProgramDirectory, @"sym\sim.xml")))
+                GalriVia.FTFileIO._f38ac_(Path.Combine(SharedResources.ProgramDirectory, @"sym\sim.xml"), Path.Combine(SharedResources.ProgramDirectory, @"sym\sim.sym"));
 
-            if (File.Exists(Path.Combine(SharedResources._f2563_, @"sym\sim.sym")))
+            if (File.Exists(Path.Combine(SharedResources.ProgramDirectory, @"sym\sim.sym")))
             {
                 GalriVia.FTFileIO reader = new FTFileIO(_f6c8_._f808_);
-                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources._f2563_, @"sym\sim.sym"), null);
+                FTCircuit ci = reader._f3830_(Path.Combine(SharedResources.ProgramDirectory, @"sym\sim.sym"), null);
                 if (ci != null && ci.Components != null && ci.Components.Count == 1)
                 {
                     FTComponent c = ci.Components[0];
@@ -341,8 +341,8 @@ namespace EvviVan
             // first, with sym.lib as the third load.
             bool isPro = _c1ad_._f30c2_() > 2;
 
-            string file1 = Path.Combine(SharedResources._f2563_, @"sym\sym.lib");
-            string file2 = Path.Combine(SharedResources._f2563_, @"sym\zallevia.lib");
+            string file1 = Path.Combine(SharedResources.ProgramDirectory, @"sym\sym.lib");
+            string file2 = Path.Combine(SharedResources.ProgramDirectory, @"sym\zallevia.lib");
             string filename = file1;
             string filename3 = file2;
             bool swap_libraries = false;
@@ -410,7 +410,7 @@ namespace EvviVan
             try
             {
                 // Both update folders are applied in turn, and a failure in either is ignored.
-                _f6fd_(Path.Combine(SharedResources._f2563_, @"fdupd"), sym_tree, specs, null);
+                _f6fd_(Path.Combine(SharedResources.ProgramDirectory, @"fdupd"), sym_tree, specs, null);
                 _f6fd_(Path.Combine(SharedResources._f2564_, @"fdupd"), sym_tree, specs, null);
             }
             catch { }
@@ -424,7 +424,7 @@ namespace EvviVan
             {
                 // The two folders are read in the reverse order from the tree update above.
                 _f6fd_(Path.Combine(SharedResources._f2564_, @"fdupd"), null, null, ret);
-                _f6fd_(Path.Combine(SharedResources._f2563_, @"fdupd"), null, null, ret);
+                _f6fd_(Path.Combine(SharedResources.ProgramDirectory, @"fdupd"), null, null, ret);
             }
             catch { }
             return ret;
@@ -522,9 +522,9 @@ namespace EvviVan
                 else
                     tree.text = SharedResources._f259f_(key, lang);
 			
-				if(tree._f3249_!=null)
+				if(tree.Children!=null)
 				{
-					foreach(FTTreeNode tn in tree._f3249_)
+					foreach(FTTreeNode tn in tree.Children)
 						_f6e3_(tn, lang);
 				}
 			}
@@ -549,7 +549,7 @@ namespace EvviVan
                     if (tp.Tag is FTProject)
                         if (tp.Tag == _f6ca_)
                             tp.Text = SharedResources.TransProg("~TabStandardSymbols");
-                        else if (((FTProject)tp.Tag)._f328f_)
+                        else if (((FTProject)tp.Tag).modified)
                             tp.Text = SharedResources.TransProg(FTConst._ObjectsToBePlaced);
             }
         }
@@ -617,11 +617,11 @@ namespace EvviVan
             {
                 try
                 {
-                    if (_f6d7_._f3290_ != null && _f6d7_._f3290_._f3249_ != null && _f6d7_._f3290_._f3249_.Count > 0)
-                        if (_f6d6_._f3290_._f3249_ != null)
-                            _f6d6_._f3290_._f3249_.AddRange(_f6d7_._f3290_._f3249_);
+                    if (_f6d7_._f3290_ != null && _f6d7_._f3290_.Children != null && _f6d7_._f3290_.Children.Count > 0)
+                        if (_f6d6_._f3290_.Children != null)
+                            _f6d6_._f3290_.Children.AddRange(_f6d7_._f3290_.Children);
                         else
-                            _f6d6_._f3290_._f3249_ = _f6d7_._f3290_._f3249_;
+                            _f6d6_._f3290_.Children = _f6d7_._f3290_.Children;
                 }
                 catch { }
                 _f6d6_._f329a_();

@@ -634,7 +634,7 @@ namespace EvviVan
     {
       foreach (FS5PropertyControlManual.PropertyParameter property in dyn_prop_tab)
       {
-        GalriVia.ComponentLibrary.ComponentClass._c194_ parameter = line._f261a_._f9b9_(property.Ident);
+        GalriVia.ComponentLibrary.ComponentClass.ParameterBase parameter = line._f261a_._f9b9_(property.Ident);
         if (parameter != null)
         {
           if (parameter is GalriVia.ComponentLibrary.ComponentClass.FTParameterReal)

@@ -163,22 +163,22 @@ namespace EvviVan
 
             // A relative File.Exists resolves against the current directory. The working directory
             // is used when it holds ad_kb.dll, and the executable's folder otherwise.
-            SharedResources._f2563_ = Directory.GetCurrentDirectory();
+            SharedResources.ProgramDirectory = Directory.GetCurrentDirectory();
             if (!File.Exists("ad_kb.dll"))
-                SharedResources._f2563_ = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
+                SharedResources.ProgramDirectory = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
             // A trailing \bin is removed, so a path ending in \bin goes up one level to the folder
             // above it.
-            if (SharedResources._f2563_.EndsWith(@"\bin", StringComparison.InvariantCultureIgnoreCase)) 
-                SharedResources._f2563_ = SharedResources._f2563_.Remove(SharedResources._f2563_.LastIndexOf(@"\bin", StringComparison.InvariantCultureIgnoreCase));
+            if (SharedResources.ProgramDirectory.EndsWith(@"\bin", StringComparison.InvariantCultureIgnoreCase)) 
+                SharedResources.ProgramDirectory = SharedResources.ProgramDirectory.Remove(SharedResources.ProgramDirectory.LastIndexOf(@"\bin", StringComparison.InvariantCultureIgnoreCase));
             // A bare drive such as "C:" gets a separator appended. Without it, combining paths
             // would give a drive-relative path.
-            if (SharedResources._f2563_.Length == 2 && SharedResources._f2563_[1] == Path.VolumeSeparatorChar)
-                SharedResources._f2563_ += Path.DirectorySeparatorChar;
+            if (SharedResources.ProgramDirectory.Length == 2 && SharedResources.ProgramDirectory[1] == Path.VolumeSeparatorChar)
+                SharedResources.ProgramDirectory += Path.DirectorySeparatorChar;
 
 
             // This defaults to AppPath. It is replaced below when the Personal shell folder can be
             // read.
-            SharedResources.LocalFilesDirectory = SharedResources._f2563_;
+            SharedResources.LocalFilesDirectory = SharedResources.ProgramDirectory;
 
             try
             {
@@ -214,7 +214,7 @@ namespace EvviVan
 
             // The permitted-links knowledge base (PermittedLinks.xml in the program folder).
             _f10ad_ = new TelriBex.ConnectionKnowledgeBase();
-            string kb_file = Path.Combine(SharedResources._f2563_, "PermittedLinks.xml");
+            string kb_file = Path.Combine(SharedResources.ProgramDirectory, "PermittedLinks.xml");
             if (File.Exists(kb_file))
                 _f10ad_.intitialize(kb_file);
 

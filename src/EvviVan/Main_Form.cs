@@ -30,18 +30,18 @@ namespace EvviVan
 				if (string.IsNullOrEmpty(file_name))
 				{
 					GalriVia.FTFileIO form_get_bitmap = new GalriVia.FTFileIO(_f808_);
-					GalriVia._c163_ SaveFileDialog = new GalriVia._c163_(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(form_get_bitmap.RenderFileBitmap), 
+					GalriVia.ProgramFileDialog SaveFileDialog = new GalriVia.ProgramFileDialog(new GalriVia.FTFileIO.GetBitmapFromFileDelegate(form_get_bitmap.RenderFileBitmap), 
 						true);
-					SaveFileDialog._f311b_.FileName = Dlg.filename;
+					SaveFileDialog.SaveDialog.FileName = Dlg.filename;
 					SaveFileDialog._f310b_ = GalriVia.Controls._f3117_.Bottom;
-					SaveFileDialog._f311b_.AddExtension = true;
+					SaveFileDialog.SaveDialog.AddExtension = true;
 					string export_format = Dlg.format.ToLower();
-					SaveFileDialog._f311b_.DefaultExt = export_format;
-					if (Dlg.format == "DXF") SaveFileDialog._f311b_.Filter = GalriVia.SharedResources.TransProg("~FileTypeDXFFiles") + " (*.dxf)|*.dxf|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
-					else SaveFileDialog._f311b_.Filter = GalriVia.SharedResources.TransProg("~FileTypeImageFiles") + " (*." + export_format + ")|*." + export_format + "|" + 
+					SaveFileDialog.SaveDialog.DefaultExt = export_format;
+					if (Dlg.format == "DXF") SaveFileDialog.SaveDialog.Filter = GalriVia.SharedResources.TransProg("~FileTypeDXFFiles") + " (*.dxf)|*.dxf|" + GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+					else SaveFileDialog.SaveDialog.Filter = GalriVia.SharedResources.TransProg("~FileTypeImageFiles") + " (*." + export_format + ")|*." + export_format + "|" + 
 						GalriVia.SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 					DialogResult = SaveFileDialog.ShowDialog(this);
-					file_name = SaveFileDialog._f311b_.FileName;
+					file_name = SaveFileDialog.SaveDialog.FileName;
 					SaveFileDialog.Dispose();
 				}
 				if (DialogResult == DialogResult.OK)
@@ -742,7 +742,7 @@ namespace EvviVan
 				if (sel_comps.Count > 0)
 				{
 					foreach (FTComponent comp in sel_comps)
-						if (comp._f26ad_ == FTObject.ObjectType._e138_ || comp._f26ad_ == FTObject.ObjectType._e135_ || comp._f26ad_ == FTObject.ObjectType._e137_ || comp._f26ad_ == FTObject.ObjectType._e136_)
+						if (comp.objectType == FTObject.ObjectType._e138_ || comp.objectType == FTObject.ObjectType._e135_ || comp.objectType == FTObject.ObjectType._e137_ || comp.objectType == FTObject.ObjectType._e136_)
 						{
 							GraphicsLayer.Primitive[] layer_props = comp.GraphProps.Layers[0]._f288f_;
 							if (thickness < 0) thickness = layer_props[0].thickness;
@@ -847,12 +847,12 @@ namespace EvviVan
 						ActiveSheet._f288_._f21be_(true);
 						foreach (FTComponent sel_comp in sel_comps)
 						{
-							if (sel_comp._f26ad_ == FTObject.ObjectType._e138_ || sel_comp._f26ad_ == FTObject.ObjectType._e135_ || sel_comp._f26ad_ == FTObject.ObjectType._e137_ || sel_comp._f26ad_ == FTObject.ObjectType._e136_)
+							if (sel_comp.objectType == FTObject.ObjectType._e138_ || sel_comp.objectType == FTObject.ObjectType._e135_ || sel_comp.objectType == FTObject.ObjectType._e137_ || sel_comp.objectType == FTObject.ObjectType._e136_)
 							{
 								GraphicsLayer.Primitive[] layer_props = sel_comp.GraphProps.Layers[0]._f288f_;
 								layer_props[0].thickness = thickness;
 							}
-							else if (sel_comp._f26ad_ == FTObject.ObjectType._e13a_)
+							else if (sel_comp.objectType == FTObject.ObjectType._e13a_)
 							{
 								GraphicsLayer.Primitive[] layer_props = sel_comp.GraphProps.Layers[0]._f288f_;
 								for (int i = 0; i < layer_props.Length; i++) layer_props[i].thickness = thickness;

@@ -92,7 +92,7 @@ namespace EvviVan {
                                     foreach(GalriVia.FTComponent comp in cin.Components) {
                                         // ContainsKey guards Hashtable.Add, which throws on a
                                         // duplicate key.
-                                        if(comp._f26ad_ == compTypeSearched 
+                                        if(comp.objectType == compTypeSearched 
                                             && !termstrips.ContainsKey(comp)) termstrips.Add(comp, cin);
                                     }
                                 }
@@ -102,7 +102,7 @@ namespace EvviVan {
                         openCircs.Add(circ);
                         lock (circ) {
                             foreach(GalriVia.FTComponent comp in circ.Components) {
-                                if(comp._f26ad_ == compTypeSearched 
+                                if(comp.objectType == compTypeSearched 
                                     && !termstrips.ContainsKey(comp)) termstrips.Add(comp, circ);
                             }
                         }
@@ -439,7 +439,7 @@ namespace EvviVan {
                             Dictionary<long, bool> dictTermStrips = new Dictionary<long, bool>();
                             foreach(GalriVia.FTCircuit cc in openCircs) {
                                 foreach(GalriVia.FTComponent comp in cc.Components) {
-                                    if(comp._f26ad_ == GalriVia.FTObject.ObjectType.Terminal) {
+                                    if(comp.objectType == GalriVia.FTObject.ObjectType.Terminal) {
                                         if(comp.Terminal != null && comp.Terminal._f2a81_ != null) {
                                             if(!dictTrans.ContainsKey(comp.Terminal._f2a81_)) continue;
                                             // Remembered by component ID so the next pass can
@@ -462,7 +462,7 @@ namespace EvviVan {
                                                 break;
                                             }
                                         }
-                                    } else if(comp._f26ad_ == GalriVia.FTObject.ObjectType.Table &&
+                                    } else if(comp.objectType == GalriVia.FTObject.ObjectType.Table &&
                                       comp.GraphProps.text_box != null && comp.GraphProps.text_box._f2777_ &&  
                                       dictTrans.ContainsKey(comp.GraphProps.text_box.TerminalAssignmentDiagram._f65a_)) {
                                         if(!changed_circs.Contains(cc)) {
@@ -479,7 +479,7 @@ namespace EvviVan {
                                 }
                             }
                             foreach(GalriVia.FTCircuit cc in openCircs) {
-                                foreach(GalriVia.FTComponent comp in cc.Components) if(comp._f26ad_ == GalriVia.FTObject.ObjectType.TerminalStrip
+                                foreach(GalriVia.FTComponent comp in cc.Components) if(comp.objectType == GalriVia.FTObject.ObjectType.TerminalStrip
                                   && comp.TerminalStrip != null && comp.TerminalStrip.terminals != null) {
                                   int trmIdx = 0;
                                   // trmIdx is incremented before use, so positions are 1-based:

@@ -22,9 +22,9 @@ namespace EvviVan
         private bool suppressUpdate = false;
         private ToolTip previewToolTip = new ToolTip();
         private int previewSize = 128;
-        private const _f2617_ DefaultObjectTypes = _f2617_.MainComponents
-                | _f2617_.SubComponents | _f2617_.TerminalStrips | _f2617_.SecondarySymbols;
-        private _f2617_ object_types = DefaultObjectTypes;
+        private const ComponentFilter DefaultObjectTypes = ComponentFilter.MainComponents
+                | ComponentFilter.SubComponents | ComponentFilter.TerminalStrips | ComponentFilter.SecondarySymbols;
+        private ComponentFilter object_types = DefaultObjectTypes;
 
         #region Initialization
 
@@ -1107,7 +1107,7 @@ namespace EvviVan
                 {
                     FTCircuit circuit;
                     prj._f21dc_(obj.ID, out circuit);
-                    if (obj._f26ad_ == FTObject.ObjectType.TerminalStrip || circuit._f200a_)
+                    if (obj.objectType == FTObject.ObjectType.TerminalStrip || circuit._f200a_)
                         openToolStripMenuItem.Enabled = false;
                     else
                         openToolStripMenuItem.Enabled = true;
@@ -1225,8 +1225,8 @@ namespace EvviVan
         private void checkBoxMainComponents_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxMainComponents.Checked)
-                object_types |= _f2617_.MainComponents;
-            else object_types &= ~_f2617_.MainComponents;
+                object_types |= ComponentFilter.MainComponents;
+            else object_types &= ~ComponentFilter.MainComponents;
 
             if (suppressUpdate)
                 return;
@@ -1237,8 +1237,8 @@ namespace EvviVan
         private void checkBoxSubComponents_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxSubComponents.Checked)
-                object_types |= _f2617_.SubComponents;
-            else object_types &= ~_f2617_.SubComponents;
+                object_types |= ComponentFilter.SubComponents;
+            else object_types &= ~ComponentFilter.SubComponents;
 
             if (suppressUpdate)
                 return;
@@ -1249,8 +1249,8 @@ namespace EvviVan
         private void checkBoxTerminalStrips_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxTerminalStrips.Checked)
-                object_types |= _f2617_.TerminalStrips;
-            else object_types &= ~_f2617_.TerminalStrips;
+                object_types |= ComponentFilter.TerminalStrips;
+            else object_types &= ~ComponentFilter.TerminalStrips;
 
             if (suppressUpdate)
                 return;
@@ -1261,8 +1261,8 @@ namespace EvviVan
         private void checkBoxTerminals_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxTerminals.Checked)
-                object_types |= _f2617_.Terminals;
-            else object_types &= ~_f2617_.Terminals;
+                object_types |= ComponentFilter.Terminals;
+            else object_types &= ~ComponentFilter.Terminals;
 
             if (suppressUpdate)
                 return;
@@ -1272,8 +1272,8 @@ namespace EvviVan
         private void checkBoxCables_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxCables.Checked)
-                object_types |= _f2617_.Cables;
-            else object_types &= ~_f2617_.Cables;
+                object_types |= ComponentFilter.Cables;
+            else object_types &= ~ComponentFilter.Cables;
 
             if (suppressUpdate)
                 return;
@@ -1284,8 +1284,8 @@ namespace EvviVan
         private void checkBoxInterruptions_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxInterruptions.Checked)
-                object_types |= _f2617_.Interruptions;
-            else object_types &= ~_f2617_.Interruptions;
+                object_types |= ComponentFilter.Interruptions;
+            else object_types &= ~ComponentFilter.Interruptions;
 
             if (suppressUpdate)
                 return;
@@ -1296,8 +1296,8 @@ namespace EvviVan
         private void checkBoxCrossReferences_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxCrossReferences.Checked)
-                object_types |= _f2617_.CrossReferences;
-            else object_types &= ~_f2617_.CrossReferences;
+                object_types |= ComponentFilter.CrossReferences;
+            else object_types &= ~ComponentFilter.CrossReferences;
 
             if (suppressUpdate)
                 return;
@@ -1308,8 +1308,8 @@ namespace EvviVan
         private void checkBoxConnectors_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxConnectors.Checked)
-                object_types |= _f2617_.Connectors;
-            else object_types &= ~_f2617_.Connectors;
+                object_types |= ComponentFilter.Connectors;
+            else object_types &= ~ComponentFilter.Connectors;
 
             if (suppressUpdate)
                 return;
@@ -1342,25 +1342,25 @@ namespace EvviVan
         private void UpdateCheckBoxes()
         {
             suppressUpdate = true;
-            checkBoxMainComponents.Checked = (object_types & _f2617_.MainComponents) == _f2617_.MainComponents;
-            checkBoxSubComponents.Checked = (object_types & _f2617_.SubComponents) == _f2617_.SubComponents;
-            checkBoxSecondarySymbols.Checked = (object_types & _f2617_.SecondarySymbols) == _f2617_.SecondarySymbols;
-            checkBoxTerminalStrips.Checked = (object_types & _f2617_.TerminalStrips) == _f2617_.TerminalStrips;
-            checkBoxTerminals.Checked = (object_types & _f2617_.Terminals) == _f2617_.Terminals;
-            checkBoxCables.Checked = (object_types & _f2617_.Cables) == _f2617_.Cables;
-            checkBoxInterruptions.Checked = (object_types & _f2617_.Interruptions) == _f2617_.Interruptions;
-            checkBoxCrossReferences.Checked = (object_types & _f2617_.CrossReferences) == _f2617_.CrossReferences;
-            checkBoxConnectors.Checked = (object_types & _f2617_.Connectors) == _f2617_.Connectors;
-            checkBoxLines.Checked = (object_types & _f2617_.Lines) == _f2617_.Lines;
-            checkBoxTubes.Checked = (object_types & _f2617_.Tubes) == _f2617_.Tubes;
-            checkBoxWires.Checked = (object_types & _f2617_.Wires) == _f2617_.Wires;
+            checkBoxMainComponents.Checked = (object_types & ComponentFilter.MainComponents) == ComponentFilter.MainComponents;
+            checkBoxSubComponents.Checked = (object_types & ComponentFilter.SubComponents) == ComponentFilter.SubComponents;
+            checkBoxSecondarySymbols.Checked = (object_types & ComponentFilter.SecondarySymbols) == ComponentFilter.SecondarySymbols;
+            checkBoxTerminalStrips.Checked = (object_types & ComponentFilter.TerminalStrips) == ComponentFilter.TerminalStrips;
+            checkBoxTerminals.Checked = (object_types & ComponentFilter.Terminals) == ComponentFilter.Terminals;
+            checkBoxCables.Checked = (object_types & ComponentFilter.Cables) == ComponentFilter.Cables;
+            checkBoxInterruptions.Checked = (object_types & ComponentFilter.Interruptions) == ComponentFilter.Interruptions;
+            checkBoxCrossReferences.Checked = (object_types & ComponentFilter.CrossReferences) == ComponentFilter.CrossReferences;
+            checkBoxConnectors.Checked = (object_types & ComponentFilter.Connectors) == ComponentFilter.Connectors;
+            checkBoxLines.Checked = (object_types & ComponentFilter.Lines) == ComponentFilter.Lines;
+            checkBoxTubes.Checked = (object_types & ComponentFilter.Tubes) == ComponentFilter.Tubes;
+            checkBoxWires.Checked = (object_types & ComponentFilter.Wires) == ComponentFilter.Wires;
             suppressUpdate = false;
         }
         private void checkBoxLines_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxLines.Checked)
-                object_types |= _f2617_.Lines;
-            else object_types &= ~_f2617_.Lines;
+                object_types |= ComponentFilter.Lines;
+            else object_types &= ~ComponentFilter.Lines;
 
             if (suppressUpdate)
                 return;
@@ -1571,8 +1571,8 @@ namespace EvviVan
         private void checkBoxSecondarySymbols_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxSecondarySymbols.Checked)
-                object_types |= _f2617_.SecondarySymbols;
-            else object_types &= ~_f2617_.SecondarySymbols;
+                object_types |= ComponentFilter.SecondarySymbols;
+            else object_types &= ~ComponentFilter.SecondarySymbols;
 
             if (suppressUpdate)
                 return;
@@ -1583,8 +1583,8 @@ namespace EvviVan
         private void checkBoxTubes_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxTubes.Checked)
-                object_types |= _f2617_.Tubes;
-            else object_types &= ~_f2617_.Tubes;
+                object_types |= ComponentFilter.Tubes;
+            else object_types &= ~ComponentFilter.Tubes;
 
             if (suppressUpdate)
                 return;
@@ -1595,8 +1595,8 @@ namespace EvviVan
         private void checkBoxWires_CheckedChanged(object sender, EventArgs e)
         {
             if (checkBoxWires.Checked)
-                object_types |= _f2617_.Wires;
-            else object_types &= ~_f2617_.Wires;
+                object_types |= ComponentFilter.Wires;
+            else object_types &= ~ComponentFilter.Wires;
 
             if (suppressUpdate)
                 return;

@@ -27,8 +27,8 @@ namespace EvviVan
 		/// </summary>
 		public int _f1903_;
 		private ApplicationWindow.ApplicationOptions options;
-		private GalriVia._cec_._sd_[] dataLanguages;
-		private GalriVia._cec_._sd_[] programLanguages;
+		private GalriVia.DkiDatabase.LanguageEntry[] dataLanguages;
+		private GalriVia.DkiDatabase.LanguageEntry[] programLanguages;
 		private string[] translationFiles;
 		/// <summary>
 		/// Read in Load, so it must be set before the dialog is shown. When true, the product
@@ -232,7 +232,7 @@ namespace EvviVan
 		/// <param name="opts"></param>
 		public OptionsDialog(ApplicationWindow.ApplicationOptions opts,
 			         ApplicationWindow.CheckForUpdateDelegate ftupd,
-					 GalriVia._cec_._sd_[] plangs, GalriVia._cec_._sd_[] dlangs, string[] trans_files,
+					 GalriVia.DkiDatabase.LanguageEntry[] plangs, GalriVia.DkiDatabase.LanguageEntry[] dlangs, string[] trans_files,
 					 StartPage selected_tab)
 		{
 			// The designer sets "~" keys as control texts, so the controls must exist before
@@ -535,9 +535,9 @@ namespace EvviVan
 				// the display text: one name when translated and local names match, otherwise
 				// "translated - local". If no ident matches _f110a_, nothing is selected and OK
 				// keeps the old value.
-				foreach (GalriVia._cec_._sd_ ld in programLanguages)
+				foreach (GalriVia.DkiDatabase.LanguageEntry ld in programLanguages)
 				{
-					GalriVia._cec_._sd_ ld2 = new GalriVia._cec_._sd_();
+					GalriVia.DkiDatabase.LanguageEntry ld2 = new GalriVia.DkiDatabase.LanguageEntry();
 					ld2.ident = ld.ident;
 					ld2._f1fc4_ = ld._f1fc4_;
 
@@ -564,9 +564,9 @@ namespace EvviVan
 
 			if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.ProductCatalog) && dataLanguages != null)
 			{
-				foreach (GalriVia._cec_._sd_ ld in dataLanguages)
+				foreach (GalriVia.DkiDatabase.LanguageEntry ld in dataLanguages)
 				{
-					GalriVia._cec_._sd_ ld2 = new GalriVia._cec_._sd_();
+					GalriVia.DkiDatabase.LanguageEntry ld2 = new GalriVia.DkiDatabase.LanguageEntry();
 					ld2.ident = ld.ident;
 					ld2._f1fc4_ = ld._f1fc4_;
 
@@ -604,7 +604,7 @@ namespace EvviVan
 
 				if (!string.IsNullOrEmpty(options._f110d_))
 				{
-					foreach (GalriVia._cec_._sd_ ld in comboBoxCustomTranslation.Items)
+					foreach (GalriVia.DkiDatabase.LanguageEntry ld in comboBoxCustomTranslation.Items)
 						if (ld._f1fc4_ == options._f110d_)
 						{
 							comboBoxCustomTranslation.SelectedItem = ld;
@@ -883,9 +883,9 @@ namespace EvviVan
 			}
 			catch { }
 
-			if (comboBoxProgramLanguage.SelectedItem != null && comboBoxProgramLanguage.SelectedItem is GalriVia._cec_._sd_)
+			if (comboBoxProgramLanguage.SelectedItem != null && comboBoxProgramLanguage.SelectedItem is GalriVia.DkiDatabase.LanguageEntry)
 			{
-				GalriVia._cec_._sd_ ld = (GalriVia._cec_._sd_)comboBoxProgramLanguage.SelectedItem;
+				GalriVia.DkiDatabase.LanguageEntry ld = (GalriVia.DkiDatabase.LanguageEntry)comboBoxProgramLanguage.SelectedItem;
 				options._f110a_ = ld.ident;
 			}
 
@@ -895,17 +895,17 @@ namespace EvviVan
 				options._f110b_ = "DE";
 
 			if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.ProductCatalog) &&
-				comboBoxCatalogLanguage.SelectedItem != null && comboBoxCatalogLanguage.SelectedItem is GalriVia._cec_._sd_)
+				comboBoxCatalogLanguage.SelectedItem != null && comboBoxCatalogLanguage.SelectedItem is GalriVia.DkiDatabase.LanguageEntry)
 			{
-				GalriVia._cec_._sd_ ld = (GalriVia._cec_._sd_)comboBoxCatalogLanguage.SelectedItem;
+				GalriVia.DkiDatabase.LanguageEntry ld = (GalriVia.DkiDatabase.LanguageEntry)comboBoxCatalogLanguage.SelectedItem;
 				options._f110c_ = ld.ident;
 			}
 
 			if (GalriVia.SharedResources._f24ff_(GalriVia.SharedResources._f24f9_.CustomLanguages))
 			{
-				if (comboBoxCustomTranslation.SelectedItem != null && comboBoxCustomTranslation.SelectedItem is GalriVia._cec_._sd_)
+				if (comboBoxCustomTranslation.SelectedItem != null && comboBoxCustomTranslation.SelectedItem is GalriVia.DkiDatabase.LanguageEntry)
 				{
-					GalriVia._cec_._sd_ ld = (GalriVia._cec_._sd_)comboBoxCustomTranslation.SelectedItem;
+					GalriVia.DkiDatabase.LanguageEntry ld = (GalriVia.DkiDatabase.LanguageEntry)comboBoxCustomTranslation.SelectedItem;
 					options._f110d_ = ld._f1fc4_;
 				}
 
@@ -1173,10 +1173,10 @@ namespace EvviVan
 			string tableFile = comboBoxTranslationTable.Text;
 			try
 			{
-				GalriVia._cec_._sd_[] languages = GalriVia.SharedResources._f2593_(tableFile, dataLanguages);
+				GalriVia.DkiDatabase.LanguageEntry[] languages = GalriVia.SharedResources._f2593_(tableFile, dataLanguages);
 				if (languages != null)
 				{
-					foreach (GalriVia._cec_._sd_ s in languages)
+					foreach (GalriVia.DkiDatabase.LanguageEntry s in languages)
 					{
 						comboBoxCustomTranslation.Items.Add(s);
 						if (previousText == s.ToString())

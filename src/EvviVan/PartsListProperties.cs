@@ -118,7 +118,7 @@ namespace EvviVan
         private string lang;
         private System.ComponentModel.IContainer components = null;
 
-        private GalriVia._cec_._sd_[] languages = null;
+        private GalriVia.DkiDatabase.LanguageEntry[] languages = null;
 
         public enum StartTab { TabPages, ListedAttributes, PrintOptions, DrawingProperties }
         StartTab selectedTab = StartTab.TabPages;
@@ -139,7 +139,7 @@ namespace EvviVan
 
         public PartsListProperties(GalriVia.FTCircuit._c100_ dpl, GalriVia.FTCircuit circuit, 
             GalriVia.FTComponent pl_obj, GalriVia.FTProject project, 
-            PartsListCtrl.PartsListControl plf, GalriVia._cec_._sd_[] dlangs, StartTab selected_tab)
+            PartsListCtrl.PartsListControl plf, GalriVia.DkiDatabase.LanguageEntry[] dlangs, StartTab selected_tab)
         {
 			InitializeComponent();
 			SharedResources.TranslateControls(this);
@@ -365,9 +365,9 @@ namespace EvviVan
                 textBoxPageHeader.Enabled = !checkBoxAdoptDescription.Checked;
                 checkBoxLinesPerPage.Visible = numericUpDownLinesPerPage.Visible = false;
                 if (languages != null)
-                    foreach (GalriVia._cec_._sd_ langTitleRec in languages)
+                    foreach (GalriVia.DkiDatabase.LanguageEntry langTitleRec in languages)
                     {
-                        GalriVia._cec_._sd_ langTitleRec0 = new GalriVia._cec_._sd_();
+                        GalriVia.DkiDatabase.LanguageEntry langTitleRec0 = new GalriVia.DkiDatabase.LanguageEntry();
                         langTitleRec0.ident = langTitleRec.ident;
                         langTitleRec0._f1fc4_ = langTitleRec._f1fc4_;
                         langTitleRec0._f1fc5_ = SharedResources._f259f_(langTitleRec._f1fc4_, langTitleRec.ident);
@@ -517,9 +517,9 @@ namespace EvviVan
                     language = null;
                     return;
                 }
-                if(comboBoxLanguage.SelectedItem != null && comboBoxLanguage.SelectedItem is GalriVia._cec_._sd_)
+                if(comboBoxLanguage.SelectedItem != null && comboBoxLanguage.SelectedItem is GalriVia.DkiDatabase.LanguageEntry)
                 {
-                    language = ((GalriVia._cec_._sd_)comboBoxLanguage.SelectedItem).ident;
+                    language = ((GalriVia.DkiDatabase.LanguageEntry)comboBoxLanguage.SelectedItem).ident;
                 }
             }
 	    }
@@ -808,7 +808,7 @@ namespace EvviVan
                     lang = ref_circ._f212a_(prj);
                     ref_circ._f110c_ = circuitLanguage;
                 }
-                foreach (GalriVia._cec_._sd_ langTitleRec in comboBoxLanguage.Items)
+                foreach (GalriVia.DkiDatabase.LanguageEntry langTitleRec in comboBoxLanguage.Items)
                 {
                     if (langTitleRec.ident == lang)
                     {

@@ -19,7 +19,7 @@ namespace EvviVan
             TabPage TabPage_sym = new TabPage();
             _f7ea_._f1e2d_(TabPage_sym, GalriVia.SharedResources.TransProg("~TabStandardSymbols"), false);
             TabPage_sym.Tag = _f6cd_ = _f6ca_;
-            TabPage_sym.ToolTipText = System.IO.Path.Combine(GalriVia.SharedResources._f2563_, "sym\\sym.lib");
+            TabPage_sym.ToolTipText = System.IO.Path.Combine(GalriVia.SharedResources.ProgramDirectory, "sym\\sym.lib");
             if (_f6cd_ != null && _f6cd_._f201d_)
                 TabPage_sym.ImageIndex = 0;
             _f7ea_.TabPages.Clear();
@@ -97,7 +97,7 @@ namespace EvviVan
             try
             {
                 p = new GalriVia.FTProject(sym_node);
-                p._f328f_ = is_sym_project;
+                p.modified = is_sym_project;
                 TabPage TabPage_add = new TabPage();
                 _f7ea_._f1e2d_(TabPage_add, GalriVia.SharedResources.TransProg(sym_node.text), true);
                 TabPage_add.Tag = p;
@@ -331,7 +331,7 @@ namespace EvviVan
                             // A project tab also matches when it is a symbol sub-project whose
                             // tree node is a child of the given project's root. Only the first
                             // matching tab is removed.
-                            if (p == Project || (p._f3290_ != null && p._f328f_ == true && p._f3290_.Parent == Project._f3290_))
+                            if (p == Project || (p._f3290_ != null && p.modified == true && p._f3290_.Parent == Project._f3290_))
                             {
                                 _f7ea_.TabPages.Remove(tpage);
                                 return;
@@ -510,7 +510,7 @@ namespace EvviVan
                                                                     //get main symbol - the one without group parent and with sym name
                                                                     GalriVia.FTComponent main_comp = null;
                                                                     foreach (GalriVia.FTComponent comp in ftc.Components)
-                                                                        if (comp.GroupParent == null && comp._f26ad_ == GalriVia.FTObject.ObjectType.Component &&
+                                                                        if (comp.GroupParent == null && comp.objectType == GalriVia.FTObject.ObjectType.Component &&
                                                                             comp._f2a5d_ == null) //not a part from a link
                                                                         {
                                                                             // The symbol name is set only when exactly one
@@ -856,13 +856,13 @@ namespace EvviVan
             }
 
             string[] all_directories = Directory.GetDirectories(path);
-            node._f3249_ = new List<GalriVia.FTTreeNode>(all_directories.Length);
+            node.Children = new List<GalriVia.FTTreeNode>(all_directories.Length);
             foreach (string directory in all_directories)
             {
                 GalriVia.FTTreeNode n = LoadSymbolTree(directory);
                 if (n != null)
                 {
-                    node._f3249_.Add(n);
+                    node.Children.Add(n);
                     n.Parent = node;
                 }
             }

@@ -506,10 +506,10 @@ namespace EvviVan
 				foreach (FTComponent CurrentObject in objects) {
 					// Only free texts that have no owner are collected. The first childless
 					// component in the selection becomes the anchor target.
-					if (CurrentObject._f26ad_ == FTObject.ObjectType.Text && CurrentObject._f2a5d_ == null) {
+					if (CurrentObject.objectType == FTObject.ObjectType.Text && CurrentObject._f2a5d_ == null) {
 						texter.Add(CurrentObject);
 						if (CurrentObject._f2a20_ > 0) havegrafcet = true;
-					} else if (do_anchor && anchorTarget == null && CurrentObject._f26ad_ == FTObject.ObjectType.Component && CurrentObject._f2a1d_ == null) {
+					} else if (do_anchor && anchorTarget == null && CurrentObject.objectType == FTObject.ObjectType.Component && CurrentObject._f2a1d_ == null) {
 						anchorTarget = CurrentObject;
 					}
 				}

@@ -568,7 +568,7 @@ namespace EvviVan
 							{
 								long id = (long)cell.Tag;
 								GalriVia.FTComponent comp = page._f3e2_( id );
-								if ( comp != null && comp._f26ad_ == GalriVia.FTObject.ObjectType.Component )
+								if ( comp != null && comp.objectType == GalriVia.FTObject.ObjectType.Component )
 								{
 									// Clears earlier highlights on the page, applies pending
 									// edits, then shows the page before starting the new animated

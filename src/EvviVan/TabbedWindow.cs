@@ -475,9 +475,9 @@ namespace EvviVan
                         }
                     }
                 }
-                if (tree._f3249_ == null)
+                if (tree.Children == null)
                     return;
-                foreach (FTTreeNode tree1 in tree._f3249_)
+                foreach (FTTreeNode tree1 in tree.Children)
                     SelectObjects(tree1, scroll, draw_rect);
             }
             catch
@@ -825,9 +825,9 @@ namespace EvviVan
                                     // is ignored.
                                     if (hideDestNode != _f6cd_._f3290_)
                                     {
-                                        _f740_.Parent._f3249_.Remove(_f740_);
+                                        _f740_.Parent.Children.Remove(_f740_);
                                         FTTreeNode parent = hideDestNode.Parent;
-                                        parent._f3249_.Insert(parent._f3249_.IndexOf(hideDestNode), _f740_);
+                                        parent.Children.Insert(parent.Children.IndexOf(hideDestNode), _f740_);
                                         _f740_.Parent = parent;
                                         _f6cd_._f215d_ = true;
                                     }
@@ -841,14 +841,14 @@ namespace EvviVan
                                     hideDestNode = FindOwnerNode(e.Location, _f6cd_._f3290_);
                                     if (hideDestNode != null && hideDestNode != _f740_ && hideDestNode != _f740_.Parent)
                                     {
-                                        _f740_.Parent._f3249_.Remove(_f740_);
-                                        if (hideDestNode._f3249_ == null)
-                                            hideDestNode._f3249_ = new List<FTTreeNode>(1);
-                                        hideDestNode._f3249_.Add(_f740_);
+                                        _f740_.Parent.Children.Remove(_f740_);
+                                        if (hideDestNode.Children == null)
+                                            hideDestNode.Children = new List<FTTreeNode>(1);
+                                        hideDestNode.Children.Add(_f740_);
                                         if (hideDestNode._f3283_(_f740_))
                                         {
-                                            _f740_.Parent._f3249_.Add(hideDestNode);
-                                            hideDestNode.Parent._f3249_.Remove(hideDestNode);
+                                            _f740_.Parent.Children.Add(hideDestNode);
+                                            hideDestNode.Parent.Children.Remove(hideDestNode);
                                             hideDestNode.Parent = _f740_.Parent;
                                         }
                                         _f740_.Parent = hideDestNode;
@@ -944,7 +944,7 @@ namespace EvviVan
                                             // Only components larger than 20 by 20 are considered.
                                             // If more than one has a description, no name is
                                             // proposed.
-                                            if (component._f261a_ == null && component._f26ad_ == FTObject.ObjectType.Component && (component.GraphProps.extent.Width > 20.0 && component.GraphProps.extent.Height > 20.0))
+                                            if (component._f261a_ == null && component.objectType == FTObject.ObjectType.Component && (component.GraphProps.extent.Width > 20.0 && component.GraphProps.extent.Height > 20.0))
                                             {
                                                 if (!string.IsNullOrEmpty(component.DKI.description) && circuitTagDescription.Length > 0)
                                                 {

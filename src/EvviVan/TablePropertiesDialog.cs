@@ -1144,15 +1144,15 @@ namespace EvviVan {
             if (ref_circ != null) {
                 FTFileIO fname = new FTFileIO(main_wnd._f808_);
 
-                _c163_ dlg = new _c163_(fname.RenderFileBitmap, true);
-                dlg._f311b_.FileName = Path.GetFileNameWithoutExtension(ref_circ.file_name) + ".txt";
+                ProgramFileDialog dlg = new ProgramFileDialog(fname.RenderFileBitmap, true);
+                dlg.SaveDialog.FileName = Path.GetFileNameWithoutExtension(ref_circ.file_name) + ".txt";
                 dlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
-                dlg._f311b_.AddExtension = true;
-                dlg._f311b_.Filter = SharedResources.TransProg("~FileTypeTextFiles") + " (*.txt;*.csv)|*.txt;*.csv|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+                dlg.SaveDialog.AddExtension = true;
+                dlg.SaveDialog.Filter = SharedResources.TransProg("~FileTypeTextFiles") + " (*.txt;*.csv)|*.txt;*.csv|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
                 // BringToFront is called after each modal dialog so that this dialog stays above
                 // the main window.
                 DialogResult result = dlg.ShowDialog(this.Parent);
-                string export_file = dlg._f311b_.FileName;
+                string export_file = dlg.SaveDialog.FileName;
                 dlg.Dispose();
                 BringToFront();
 

@@ -11,12 +11,12 @@ namespace EvviVan
         public class ButtonClickedEventArgs : EventArgs
         {
             public FTParameterReal param;
-            public GalriVia.ComponentLibrary.ComponentClass._c194_._c195_ timing;
+            public GalriVia.ComponentLibrary.ComponentClass.ParameterBase._c195_ timing;
         }
 
-        GalriVia.ComponentLibrary.ComponentClass._c194_._c195_ timingon = new GalriVia.ComponentLibrary.ComponentClass._c194_._c195_(),
-            timingoff = new GalriVia.ComponentLibrary.ComponentClass._c194_._c195_(),
-            timingrep = new GalriVia.ComponentLibrary.ComponentClass._c194_._c195_();
+        GalriVia.ComponentLibrary.ComponentClass.ParameterBase._c195_ timingon = new GalriVia.ComponentLibrary.ComponentClass.ParameterBase._c195_(),
+            timingoff = new GalriVia.ComponentLibrary.ComponentClass.ParameterBase._c195_(),
+            timingrep = new GalriVia.ComponentLibrary.ComponentClass.ParameterBase._c195_();
 
         public event EventHandler<ButtonClickedEventArgs> ButtonClicked;
 

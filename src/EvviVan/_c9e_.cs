@@ -538,7 +538,7 @@ namespace EvviVan
 					{
 						// Connectors of _e133_ components are left out of the connector list, but
 						// their lines are still collected.
-						if(comp._f26ad_ != GalriVia.FTObject.ObjectType._e133_) connertors[conn.ID] = conn; // all except symbols
+						if(comp.objectType != GalriVia.FTObject.ObjectType._e133_) connertors[conn.ID] = conn; // all except symbols
 						if(conn.line != null)
 						{
 							lines[conn.line.ID] = conn.line;
@@ -562,20 +562,20 @@ namespace EvviVan
 							sub_comp_refs[comp._f2a6e_._f801_].Add(comp.ID);
 						}
 					}
-					else if(comp._f26ad_ == GalriVia.FTObject.ObjectType.TerminalStrip)
+					else if(comp.objectType == GalriVia.FTObject.ObjectType.TerminalStrip)
 					{
 						terminal_strips[comp.ID] = comp;
 						// The map goes from terminal ID to strip ID. IDs of zero or less are not
 						// stored. If two strips list the same terminal, the last one wins.
 						foreach(GalriVia.FTComponent._c13b_._c13c_ terminal in comp.TerminalStrip.terminals) if(terminal._f7c_ > 0) termimal_strip_ref[terminal._f7c_] = comp.ID;
 					}
-					else if(comp._f26ad_ == GalriVia.FTObject.ObjectType.Terminal) terminals[comp.ID] = comp;
-					else if(comp._f26ad_ == GalriVia.FTObject.ObjectType._e139_)
+					else if(comp.objectType == GalriVia.FTObject.ObjectType.Terminal) terminals[comp.ID] = comp;
+					else if(comp.objectType == GalriVia.FTObject.ObjectType._e139_)
 					{
 						cable_bundles[comp.ID] = comp;
 						foreach(GalriVia.FTComponent._c140_._c141_ cable in comp._e139_.cables) if(cable._f7c_ > 0) cable_bundle_ref[cable._f7c_] = comp.ID;
 					}
-					else if(comp._f26ad_ == GalriVia.FTObject.ObjectType.Cable) cables[comp.ID] = comp;
+					else if(comp.objectType == GalriVia.FTObject.ObjectType.Cable) cables[comp.ID] = comp;
 					else if(comp.is_cross_reference_object || !String.IsNullOrEmpty(comp._f26c8_))
 					{
 						cross_ref_comps[comp.ID] = comp;
@@ -600,7 +600,7 @@ namespace EvviVan
 			catch {}
 		}
 
-		public bool _f13e4_(GalriVia.FTProject project, GalriVia._f2617_ types, string filter, ObjectBrowserWindow.SearchFlags search_options)
+		public bool _f13e4_(GalriVia.FTProject project, GalriVia.ComponentFilter types, string filter, ObjectBrowserWindow.SearchFlags search_options)
 		{
 			try
 			{
@@ -648,7 +648,7 @@ namespace EvviVan
 						cross_ref_comps, pot_comps, connertors, lines, pages,
 						cross_ref_label_comps, guids);
 
-					if((types & GalriVia._f2617_.MainComponents) == GalriVia._f2617_.MainComponents)      // main components
+					if((types & GalriVia.ComponentFilter.MainComponents) == GalriVia.ComponentFilter.MainComponents)      // main components
 					{
 						_c9f_ main_node = new _c9f_ (nodes, -1, "Main components", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent comp in main_comps.Values)
@@ -678,7 +678,7 @@ namespace EvviVan
 							if(comp_node.Matches(filter, search_options)) { main_node._f18ea_(comp_node); if(!String.IsNullOrEmpty(filter)) matches[comp_node.Tag] = true; }
 						}
 					}
-					if((types & GalriVia._f2617_.SecondarySymbols) == GalriVia._f2617_.SecondarySymbols)  // secondary comps
+					if((types & GalriVia.ComponentFilter.SecondarySymbols) == GalriVia.ComponentFilter.SecondarySymbols)  // secondary comps
 					{
 						_c9f_ sec_node = new _c9f_ (nodes, -256, "Secondary symbols", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent comp in sec_comps.Values)
@@ -699,7 +699,7 @@ namespace EvviVan
 							if(comp_node.Matches(filter, search_options)) { sec_node._f18ea_(comp_node); if(!String.IsNullOrEmpty(filter)) matches[comp_node.Tag] = true; }
 						}
 					}
-					if((types & GalriVia._f2617_.SubComponents) == GalriVia._f2617_.SubComponents)         // sub components
+					if((types & GalriVia.ComponentFilter.SubComponents) == GalriVia.ComponentFilter.SubComponents)         // sub components
 					{
 						_c9f_ sub_node = new _c9f_ (nodes, -32, "Sub components", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent comp in sub_comps.Values)
@@ -735,7 +735,7 @@ namespace EvviVan
 							if(comp_node.Matches(filter, search_options)) { sub_node._f18ea_(comp_node); if(!String.IsNullOrEmpty(filter)) matches[comp_node.Tag] = true; }
 						}
 					}
-					if((types & GalriVia._f2617_.TerminalStrips) == GalriVia._f2617_.TerminalStrips)       // terminal strips
+					if((types & GalriVia.ComponentFilter.TerminalStrips) == GalriVia.ComponentFilter.TerminalStrips)       // terminal strips
 					{
 						_c9f_ strips_node = new _c9f_ (nodes, -4, "Terminal strips", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent comp in terminal_strips.Values)
@@ -750,7 +750,7 @@ namespace EvviVan
 							if(strip_node.Matches(filter, search_options)) { strips_node._f18ea_(strip_node); if(!String.IsNullOrEmpty(filter)) matches[strip_node.Tag] = true; }
 						}
 					}
-					if((types & GalriVia._f2617_.Terminals) == GalriVia._f2617_.Terminals)                 // terminals
+					if((types & GalriVia.ComponentFilter.Terminals) == GalriVia.ComponentFilter.Terminals)                 // terminals
 					{
 						_c9f_ terminals_node = new _c9f_ (nodes, -2, "Terminals", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent terminal in terminals.Values)
@@ -764,7 +764,7 @@ namespace EvviVan
 							if(terminal_node.Matches(filter, search_options)) { terminals_node._f18ea_(terminal_node); if(!String.IsNullOrEmpty(filter)) matches[terminal_node.Tag] = true; }
 						}
 					}
-					if((types & GalriVia._f2617_.Cables) == GalriVia._f2617_.Cables)                       // cables
+					if((types & GalriVia.ComponentFilter.Cables) == GalriVia.ComponentFilter.Cables)                       // cables
 					{
 						_c9f_ cables_node = new _c9f_ (nodes, -512, "Cables", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent bundle in cable_bundles.Values)
@@ -824,7 +824,7 @@ namespace EvviVan
 							if(bundle_node.Matches(filter, search_options)) { cables_node._f18ea_(bundle_node); if(!String.IsNullOrEmpty(filter)) matches[bundle_node.Tag] = true; }
 						}
 					}
-					if((types & GalriVia._f2617_.Wires) == GalriVia._f2617_.Wires)                         // wires (dynamic + connecting lines)
+					if((types & GalriVia.ComponentFilter.Wires) == GalriVia.ComponentFilter.Wires)                         // wires (dynamic + connecting lines)
 					{
 						_c9f_ wires_node = new _c9f_ (nodes, -2048, "Wires", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTCircuit circ in project._f3290_)
@@ -854,7 +854,7 @@ namespace EvviVan
 							}
 						}
 					}
-					if((types & GalriVia._f2617_.CrossReferences) == GalriVia._f2617_.CrossReferences)     // cross refs
+					if((types & GalriVia.ComponentFilter.CrossReferences) == GalriVia.ComponentFilter.CrossReferences)     // cross refs
 					{
 						_c9f_ cross_refs_node = new _c9f_ (nodes, -128, "Cross-references", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent comp in cross_ref_comps.Values)
@@ -907,7 +907,7 @@ namespace EvviVan
 							if(cross_ref_node.Matches(filter, search_options)) { cross_refs_node._f18ea_(cross_ref_node); if(!String.IsNullOrEmpty(filter)) matches[cross_ref_node.Tag] = true; }
 						}
 					}
-					if((types & GalriVia._f2617_.Interruptions) == GalriVia._f2617_.Interruptions)         // interruptions
+					if((types & GalriVia.ComponentFilter.Interruptions) == GalriVia.ComponentFilter.Interruptions)         // interruptions
 					{
 						_c9f_ interruptions_node = new _c9f_ (nodes, -64, "Interruptions", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTComponent comp in pot_comps.Values)
@@ -933,7 +933,7 @@ namespace EvviVan
 							}
 						}
 					}
-					if((types & GalriVia._f2617_.Connectors) == GalriVia._f2617_.Connectors)               // connectors
+					if((types & GalriVia.ComponentFilter.Connectors) == GalriVia.ComponentFilter.Connectors)               // connectors
 					{
 						_c9f_ connectors_node = new _c9f_ (nodes, -8, "Connectors", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTConnector conn in connertors.Values) if(conn.GraphProps.visible)
@@ -956,7 +956,7 @@ namespace EvviVan
 							}
 						}
 					}
-					if((types & GalriVia._f2617_.Lines) == GalriVia._f2617_.Lines)                         // lines
+					if((types & GalriVia.ComponentFilter.Lines) == GalriVia.ComponentFilter.Lines)                         // lines
 					{
 						_c9f_ lines_node = new _c9f_ (nodes, -16, "Lines", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTCircuit circ in project._f3290_)
@@ -989,7 +989,7 @@ namespace EvviVan
 							}
 						}
 					}
-					if((types & GalriVia._f2617_.Tubes) == GalriVia._f2617_.Tubes)                         // tubes
+					if((types & GalriVia.ComponentFilter.Tubes) == GalriVia.ComponentFilter.Tubes)                         // tubes
 					{
 						_c9f_ tubes_node = new _c9f_ (nodes, -1024, "Tubes", "", GalriVia.FTObject.ObjectType.NA);
 						foreach(GalriVia.FTCircuit circ in project._f3290_)

@@ -523,7 +523,7 @@ namespace EvviVan
 				comps.Add(tri, true);
 			foreach (GalriVia.FTConnector con in tri._f2ade_())
 			{
-				if ((con.connection != null) && (con.connection.component._f26ad_ == GalriVia.FTObject.ObjectType._e133_) && !visited.ContainsKey(con))
+				if ((con.connection != null) && (con.connection.component.objectType == GalriVia.FTObject.ObjectType._e133_) && !visited.ContainsKey(con))
 				{
 					visited.Add(con, true);
 					CollectConnected(con.connection.component, comps, visited);
@@ -695,7 +695,7 @@ namespace EvviVan
 					{
 						foreach (GalriVia.FTComponent con in file.Components)
 						{
-							if (con.ID != componentId && con._f26ad_ == GalriVia.FTObject.ObjectType._e133_ && con._f26ca_ && !hash.ContainsKey(con))
+							if (con.ID != componentId && con.objectType == GalriVia.FTObject.ObjectType._e133_ && con._f26ca_ && !hash.ContainsKey(con))
 								hash.Add(con, file);
 						}
 					}
@@ -709,7 +709,7 @@ namespace EvviVan
 				{
 					foreach (GalriVia.FTComponent con in circ.Components)
 					{
-						if (con.ID != componentId && con._f26ad_ == GalriVia.FTObject.ObjectType._e133_ && con._f26ca_ && !hash.ContainsKey(con))
+						if (con.ID != componentId && con.objectType == GalriVia.FTObject.ObjectType._e133_ && con._f26ca_ && !hash.ContainsKey(con))
 							hash.Add(con, circ);
 					}
 				}

@@ -231,7 +231,7 @@ namespace EvviVan
             try
             {
                 int number_of_circuits = Tree.Circuits == null ? 0 : Tree.Circuits.Count;
-                int number_of_nodes = Tree._f3249_ == null ? 0 : Tree._f3249_.Count;
+                int number_of_nodes = Tree.Children == null ? 0 : Tree.Children.Count;
 
                 if (number_of_circuits + number_of_nodes > 0)
                 {
@@ -276,7 +276,7 @@ namespace EvviVan
                     }
                     if (number_of_nodes > 0)
                     {
-                        foreach (FTTreeNode tnode in Tree._f3249_)
+                        foreach (FTTreeNode tnode in Tree.Children)
                             if (tnode != null && tnode.text != FTConst._ObjectsToBePlaced)
                             {
                                 //  Recurse 

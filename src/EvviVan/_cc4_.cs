@@ -74,8 +74,8 @@ namespace EvviVan
             { // project and user-data.prj
                 // The node is created lazily with capacity 1, because a single child, the user
                 // project, is added here.
-                if (prj._f3290_._f3249_ == null) prj._f3290_._f3249_ = new List<FTTreeNode>(1);
-                prj._f3290_._f3249_.Add(userProject._f3290_);
+                if (prj._f3290_.Children == null) prj._f3290_.Children = new List<FTTreeNode>(1);
+                prj._f3290_.Children.Add(userProject._f3290_);
                 treeViewFrames.AllowDrop = true;
             }
             else
@@ -232,7 +232,7 @@ namespace EvviVan
             FTTreeNode node = treeViewFrames._f187c_;
             // Only circuits under the first subnode (the user project node appended in Form_Load)
             // can be removed, edited or renamed. Built-in frames stay read-only.
-            buttonRemove.Enabled = menuItemRemoveFileFromProject.Enabled = circ != null && prj._f3290_ != null && prj._f3290_._f3249_ != null && prj._f3290_._f3249_[0]._f20a1_(circ);
+            buttonRemove.Enabled = menuItemRemoveFileFromProject.Enabled = circ != null && prj._f3290_ != null && prj._f3290_.Children != null && prj._f3290_.Children[0]._f20a1_(circ);
             // circ.file_name is dereferenced here even when circ is null. It relies on &&
             // short-circuiting when buttonRemove.Enabled is false.
             if (SharedResources._f24ff_(SharedResources._f24f9_.DrawingFrameEditor))
@@ -241,7 +241,7 @@ namespace EvviVan
                 buttonEdit.Enabled = buttonRemove.Enabled && File.Exists(circ.file_name);
             // Rename applies either to the user project node itself or to one of its circuits.
             menuItemRenameFile.Enabled = (userProject != null && userProject._f3290_ != null && node == userProject._f3290_) ||
-                (circ != null && prj._f3290_ != null && prj._f3290_._f3249_ != null && prj._f3290_._f3249_[0]._f20a1_(circ));
+                (circ != null && prj._f3290_ != null && prj._f3290_.Children != null && prj._f3290_.Children[0]._f20a1_(circ));
             menuItemAddExistingFrameFiles.Enabled = userProject != null && userProject._f3290_ != null;
             if (!SharedResources._f24ff_(SharedResources._f24f9_.DrawingFrameEditor))
                 buttonCreateCopy.Enabled = userProject != null && userProject._f3290_ != null && circ != null;
@@ -290,21 +290,21 @@ namespace EvviVan
         {
             // This is a file dialog with a preview. The second argument is false here and true in
             // the save-style call in buttonCreateCopy.
-            _c163_ tdlg = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap), false, SharedResources.TransProg("~TitleOpenDrawingFrame"));
+            ProgramFileDialog tdlg = new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap), false, SharedResources.TransProg("~TitleOpenDrawingFrame"));
             tdlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
             try
             {
                 if (userProject != null && userProject.file_name != null)
-                    tdlg._f310a_.InitialDirectory = Path.GetDirectoryName(userProject.file_name);
+                    tdlg.OpenDialog.InitialDirectory = Path.GetDirectoryName(userProject.file_name);
             }
             catch
             {
             }
-            tdlg._f310a_.AddExtension = true;
-            tdlg._f310a_.Filter = SharedResources.TransProg("~FileTypeDrawingFrames") + " (*.frm;*.circ;*.ct)|*.frm;*.circ;*.ct|" +
+            tdlg.OpenDialog.AddExtension = true;
+            tdlg.OpenDialog.Filter = SharedResources.TransProg("~FileTypeDrawingFrames") + " (*.frm;*.circ;*.ct)|*.frm;*.circ;*.ct|" +
                 SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
             DialogResult dr = tdlg.ShowDialog(this);
-            string fn = tdlg._f310a_.FileName;
+            string fn = tdlg.OpenDialog.FileName;
             tdlg.Dispose();
             if (dr == DialogResult.OK)
             {
@@ -431,39 +431,39 @@ namespace EvviVan
             FTCircuit circ = treeViewFrames._f187d_;
             if (circ != null)
             {
-                _c163_ tdlg = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap), true, SharedResources.TransProg("~TitleSaveDrawingFrame"));
-                tdlg._f311b_.FileName = circ.file_name;
+                ProgramFileDialog tdlg = new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap), true, SharedResources.TransProg("~TitleSaveDrawingFrame"));
+                tdlg.SaveDialog.FileName = circ.file_name;
                 tdlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
                 try
                 {
                     if (userProject != null && userProject.file_name != null)
                     {
-                        tdlg._f311b_.InitialDirectory = Path.GetDirectoryName(userProject.file_name);
-                        tdlg._f311b_.FileName = Path.Combine(tdlg._f311b_.InitialDirectory, Path.GetFileName(circ.file_name));
+                        tdlg.SaveDialog.InitialDirectory = Path.GetDirectoryName(userProject.file_name);
+                        tdlg.SaveDialog.FileName = Path.Combine(tdlg.SaveDialog.InitialDirectory, Path.GetFileName(circ.file_name));
                     }
                 }
                 catch
                 {
                 }
-                tdlg._f311b_.AddExtension = true;
+                tdlg.SaveDialog.AddExtension = true;
                 if (SharedResources._f24ff_(SharedResources._f24f9_.DrawingFrameEditor) &&
                     ValdeVan.EvviVan.DrawingFrame.Controls.DrawingFrameEditor.IsEditable(circ.file_name))
                 {
-                    tdlg._f311b_.DefaultExt = "frm";
-                    tdlg._f311b_.Filter = SharedResources.TransProg("~FileTypeDrawingFrames") + " (*.frm)|*.frm|" +
+                    tdlg.SaveDialog.DefaultExt = "frm";
+                    tdlg.SaveDialog.Filter = SharedResources.TransProg("~FileTypeDrawingFrames") + " (*.frm)|*.frm|" +
                         SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
                 }
                 else
                 {
                     // Without the editor feature or an editable frame, the copy is saved as a
                     // circuit file. Its extension is forced to .circ.
-                    tdlg._f311b_.FileName = Path.ChangeExtension(tdlg._f311b_.FileName, ".circ");
-                    tdlg._f311b_.DefaultExt = "circ";
-                    tdlg._f311b_.Filter = SharedResources.TransProg("~FileTypeCircuitFiles") + " (*.circ;*.ct)|*.circ;*.ct|" +
+                    tdlg.SaveDialog.FileName = Path.ChangeExtension(tdlg.SaveDialog.FileName, ".circ");
+                    tdlg.SaveDialog.DefaultExt = "circ";
+                    tdlg.SaveDialog.Filter = SharedResources.TransProg("~FileTypeCircuitFiles") + " (*.circ;*.ct)|*.circ;*.ct|" +
                         SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
                 }
                 DialogResult dr = tdlg.ShowDialog(this);
-                string fn = tdlg._f311b_.FileName;
+                string fn = tdlg.SaveDialog.FileName;
                 tdlg.Dispose();
                 if (dr == DialogResult.OK)
                 {
@@ -495,7 +495,7 @@ namespace EvviVan
         private void buttonEdit_Click(object sender, EventArgs e)
         {
             FTCircuit circ = treeViewFrames._f187d_;
-            if (circ != null && prj._f3290_ != null && prj._f3290_._f3249_ != null && prj._f3290_._f3249_[0]._f20a1_(circ))
+            if (circ != null && prj._f3290_ != null && prj._f3290_.Children != null && prj._f3290_.Children[0]._f20a1_(circ))
             {
                 string fn = circ.file_name;
                 if (SharedResources._f24ff_(SharedResources._f24f9_.DrawingFrameEditor))
@@ -584,7 +584,7 @@ namespace EvviVan
                 FTCircuit circ = treeViewFrames._f187d_;
                 // The circuit is removed only from the user project node. The project is marked
                 // modified only if the removal succeeds.
-                if (circ != null && prj._f3290_ != null && prj._f3290_._f3249_ != null && prj._f3290_._f3249_[0]._f20a1_(circ) && prj._f3290_._f3249_[0]._f3285_(circ))
+                if (circ != null && prj._f3290_ != null && prj._f3290_.Children != null && prj._f3290_.Children[0]._f20a1_(circ) && prj._f3290_.Children[0]._f3285_(circ))
                 {
                     userProject._f215d_ = true;
                     if (treeViewFrames._f13e4_(prj))
@@ -724,7 +724,7 @@ namespace EvviVan
                     TreeNode target_tree_node = treeViewFrames.GetNodeAt(p);
                     // Dropped files always go into the user project node, wherever they are
                     // dropped.
-                    FTTreeNode tn = prj._f3290_._f3249_[0];
+                    FTTreeNode tn = prj._f3290_.Children[0];
                     FTCircuit nc = null;
                     if (target_tree_node != null && target_tree_node.Tag is FTCircuit)
                     {
@@ -825,23 +825,23 @@ namespace EvviVan
         {
             if (userProject == null)
                 return;
-            _c163_ tdlg = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap), false, SharedResources.TransProg("~TitleOpenDrawingFrame"));
+            ProgramFileDialog tdlg = new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(xml.RenderFileBitmap), false, SharedResources.TransProg("~TitleOpenDrawingFrame"));
             tdlg._f310b_ = GalriVia.Controls._f3117_.Bottom;
             try
             {
                 if (userProject != null && userProject.file_name != null)
-                    tdlg._f310a_.InitialDirectory = Path.GetDirectoryName(userProject.file_name);
+                    tdlg.OpenDialog.InitialDirectory = Path.GetDirectoryName(userProject.file_name);
             }
             catch
             {
             }
-            tdlg._f310a_.AddExtension = true;
-            tdlg._f310a_.Filter = SharedResources.TransProg("~FileTypeDrawingFrames") + " (*.frm)|*.frm|" +
+            tdlg.OpenDialog.AddExtension = true;
+            tdlg.OpenDialog.Filter = SharedResources.TransProg("~FileTypeDrawingFrames") + " (*.frm)|*.frm|" +
                 SharedResources.TransProg("~FileTypeCircuitFiles") + " (*.circ;*.ct)|*.circ;*.ct|" +
                 SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
-            tdlg._f310a_.Multiselect = true;
+            tdlg.OpenDialog.Multiselect = true;
             DialogResult dr = tdlg.ShowDialog(this);
-            string[] fns = tdlg._f310a_.FileNames;
+            string[] fns = tdlg.OpenDialog.FileNames;
             tdlg.Dispose();
             if (dr == DialogResult.OK && fns.Length > 0)
                 _f13e6_(fns, userProject._f3290_, -1);

@@ -408,7 +408,7 @@ namespace GalriVia
                     List<Vector2D> intersections = new List<Vector2D>();
 
                     foreach (FTHatchingShape shape in symbol)
-                        if (shape.CalculateIntersectionPoints(ray, intersections) == _f32f7_.UnlimitedIntersections)
+                        if (shape.CalculateIntersectionPoints(ray, intersections) == IntersectionResult.UnlimitedIntersections)
                             allRaysWitOneIntersection = false;
 
                     int intersectionsCounter = 0;

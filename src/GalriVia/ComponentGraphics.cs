@@ -70,7 +70,7 @@ namespace GalriVia
         public class _c132_ {
             public string MoName;
             public bool _f91d_;
-            public Dictionary<string, ComponentLibrary.ComponentClass._c194_> Parameter;
+            public Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase> Parameter;
             public _c133_ _f29e2_;
             public bool _f29dd_ = true;
             public bool _f91f_ = true;
@@ -101,7 +101,7 @@ namespace GalriVia
                 // change independently.
                 _c132_ n = (_c132_)MemberwiseClone();
                 if (Parameter != null) {
-                    Dictionary<string, ComponentLibrary.ComponentClass._c194_> newMo = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>(Parameter.Count);
+                    Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase> newMo = new Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase>(Parameter.Count);
                     foreach (string key in Parameter.Keys) {
                         newMo.Add(key, Parameter[key].Clone());
                     }
@@ -114,14 +114,14 @@ namespace GalriVia
             /// or if not found, the first entry which
             /// has the specified display name
             /// </summary>
-            public ComponentLibrary.ComponentClass._c194_ _f9b9_(string name) {
+            public ComponentLibrary.ComponentClass.ParameterBase _f9b9_(string name) {
                 try {
                     if (Parameter != null) {
                         // An exact key match wins. Otherwise the first entry whose display name
                         // (_f13b1_) matches is returned, in the dictionary's enumeration order. A
                         // null name throws in ContainsKey, which is caught, so the result is null.
                         if (Parameter.ContainsKey(name)) return Parameter[name];
-                        foreach (ComponentLibrary.ComponentClass._c194_ p in Parameter.Values) if (p.display_name == name) return p;
+                        foreach (ComponentLibrary.ComponentClass.ParameterBase p in Parameter.Values) if (p.display_name == name) return p;
                     }
                 } catch {
                 }
@@ -130,10 +130,10 @@ namespace GalriVia
             /// <summary>
             /// Returns a parameter entry with the specified display name
             /// </summary>
-            public ComponentLibrary.ComponentClass._c194_ _f2a06_(string display_name) {
+            public ComponentLibrary.ComponentClass.ParameterBase _f2a06_(string display_name) {
                 try {
                     if (Parameter != null) {
-                        foreach (ComponentLibrary.ComponentClass._c194_ p in Parameter.Values) if (p.display_name == display_name) return p;
+                        foreach (ComponentLibrary.ComponentClass.ParameterBase p in Parameter.Values) if (p.display_name == display_name) return p;
                     }
                 } catch {
                 }
@@ -146,7 +146,7 @@ namespace GalriVia
             public bool _f2a07_(string name) {
                 // Returns false both when the parameter is missing or not boolean and when its
                 // value is false. Callers cannot tell these cases apart.
-                ComponentLibrary.ComponentClass._c194_ o = _f9b9_(name);
+                ComponentLibrary.ComponentClass.ParameterBase o = _f9b9_(name);
                 if (o != null && o is ComponentLibrary.ComponentClass._c19a_) return ((ComponentLibrary.ComponentClass._c19a_)o).boolValue;
                 return false;
             }
@@ -155,7 +155,7 @@ namespace GalriVia
             /// does exist, and if so, its value in MO units
             /// </summary>
             public bool _f2a08_(string name, out double val) {
-                ComponentLibrary.ComponentClass._c194_ o = _f9b9_(name);
+                ComponentLibrary.ComponentClass.ParameterBase o = _f9b9_(name);
                 if (o != null && o is ComponentLibrary.ComponentClass.FTParameterReal) {
                     val = ((ComponentLibrary.ComponentClass.FTParameterReal)o).GetMoUnitValue();
                     return true;
@@ -169,7 +169,7 @@ namespace GalriVia
             /// does exist with the given name, and if so, its integer value
             /// </summary>
             public bool _f2a09_(string name, out int val) {
-                ComponentLibrary.ComponentClass._c194_ o = _f9b9_(name);
+                ComponentLibrary.ComponentClass.ParameterBase o = _f9b9_(name);
                 if (o != null && o is ComponentLibrary.ComponentClass.FTParameterInt) {
                     val = ((ComponentLibrary.ComponentClass.FTParameterInt)o).intValue; return true;
                 } else if (o != null && o is ComponentLibrary.ComponentClass._c199_) {
@@ -187,7 +187,7 @@ namespace GalriVia
             /// or null if there is none
             /// </summary>
             public string _f2a0a_(string name) {
-                ComponentLibrary.ComponentClass._c194_ o = _f9b9_(name);
+                ComponentLibrary.ComponentClass.ParameterBase o = _f9b9_(name);
                 if (o != null && o is ComponentLibrary.ComponentClass._c199_)
                     return ((ComponentLibrary.ComponentClass._c199_)o).stringValue;
                 return null;
@@ -199,7 +199,7 @@ namespace GalriVia
             public ComponentLibrary.ComponentClass.FTParameterReal _f2a0b_(string name, bool val, double real_value) {
                 if (Parameter != null) {
                     if (Parameter.ContainsKey(name)) {
-                        ComponentLibrary.ComponentClass._c194_ p = Parameter[name];
+                        ComponentLibrary.ComponentClass.ParameterBase p = Parameter[name];
                         p._f2d6b_ = val;
                         if (p is ComponentLibrary.ComponentClass.FTParameterReal) {
                             ComponentLibrary.ComponentClass.FTParameterReal r = (ComponentLibrary.ComponentClass.FTParameterReal)p;
@@ -207,7 +207,7 @@ namespace GalriVia
                             return r;
                         }
                     }
-                    foreach (ComponentLibrary.ComponentClass._c194_ p in Parameter.Values) {
+                    foreach (ComponentLibrary.ComponentClass.ParameterBase p in Parameter.Values) {
                         if (p.display_name == name) {
                             p._f2d6b_ = val;
                             if (p is ComponentLibrary.ComponentClass.FTParameterReal) {
@@ -224,16 +224,16 @@ namespace GalriVia
             /// Each _f2a0c_ overload sets only an entry of a compatible type. A key match of the
             /// wrong type falls through to the display-name search, and null means nothing was set.
             /// </summary>
-            public ComponentLibrary.ComponentClass._c194_ _f2a0c_(string name, bool val) {
+            public ComponentLibrary.ComponentClass.ParameterBase _f2a0c_(string name, bool val) {
                 if (Parameter != null) {
                     if (Parameter.ContainsKey(name)) {
-                        ComponentLibrary.ComponentClass._c194_ p = Parameter[name];
+                        ComponentLibrary.ComponentClass.ParameterBase p = Parameter[name];
                         if (p is ComponentLibrary.ComponentClass._c19a_) {
                             p.SetValue(val);
                             return p;
                         }
                     }
-                    foreach (ComponentLibrary.ComponentClass._c194_ p in Parameter.Values) {
+                    foreach (ComponentLibrary.ComponentClass.ParameterBase p in Parameter.Values) {
                         if (p.display_name == name && p is ComponentLibrary.ComponentClass._c19a_) {
                             p.SetValue(val);
                             return p;
@@ -246,16 +246,16 @@ namespace GalriVia
             /// Integer and double values may go to either integer or real parameters. Any
             /// conversion is left to SetValue.
             /// </summary>
-            public ComponentLibrary.ComponentClass._c194_ _f2a0c_(string name, int val) {
+            public ComponentLibrary.ComponentClass.ParameterBase _f2a0c_(string name, int val) {
                 if (Parameter != null) {
                     if (Parameter.ContainsKey(name)) {
-                        ComponentLibrary.ComponentClass._c194_ p = Parameter[name];
+                        ComponentLibrary.ComponentClass.ParameterBase p = Parameter[name];
                         if (p is ComponentLibrary.ComponentClass.FTParameterInt || p is ComponentLibrary.ComponentClass.FTParameterReal) {
                             p.SetValue(val, "");
                             return p;
                         }
                     }
-                    foreach (ComponentLibrary.ComponentClass._c194_ p in Parameter.Values) {
+                    foreach (ComponentLibrary.ComponentClass.ParameterBase p in Parameter.Values) {
                         if (p.display_name == name && (p is ComponentLibrary.ComponentClass.FTParameterInt || p is ComponentLibrary.ComponentClass.FTParameterReal)) {
                             p.SetValue(val, "");
                             return p;
@@ -264,16 +264,16 @@ namespace GalriVia
                 }
                 return null;
             }
-            public ComponentLibrary.ComponentClass._c194_ _f2a0c_(string name, double val) {
+            public ComponentLibrary.ComponentClass.ParameterBase _f2a0c_(string name, double val) {
                 if (Parameter != null) {
                     if (Parameter.ContainsKey(name)) {
-                        ComponentLibrary.ComponentClass._c194_ p = Parameter[name];
+                        ComponentLibrary.ComponentClass.ParameterBase p = Parameter[name];
                         if (p is ComponentLibrary.ComponentClass.FTParameterInt || p is ComponentLibrary.ComponentClass.FTParameterReal) {
                             p.SetValue(val, "");
                             return p;
                         }
                     }
-                    foreach (ComponentLibrary.ComponentClass._c194_ p in Parameter.Values) {
+                    foreach (ComponentLibrary.ComponentClass.ParameterBase p in Parameter.Values) {
                         if (p.display_name == name && (p is ComponentLibrary.ComponentClass.FTParameterInt || p is ComponentLibrary.ComponentClass.FTParameterReal)) {
                             p.SetValue(val, "");
                             return p;
@@ -282,16 +282,16 @@ namespace GalriVia
                 }
                 return null;
             }
-            public ComponentLibrary.ComponentClass._c194_ _f2a0c_(string name, string val) {
+            public ComponentLibrary.ComponentClass.ParameterBase _f2a0c_(string name, string val) {
                 if (Parameter != null) {
                     if (Parameter.ContainsKey(name)) {
-                        ComponentLibrary.ComponentClass._c194_ p = Parameter[name];
+                        ComponentLibrary.ComponentClass.ParameterBase p = Parameter[name];
                         if (p is ComponentLibrary.ComponentClass._c199_) {
                             p.SetValue(val, "");
                             return p;
                         }
                     }
-                    foreach (ComponentLibrary.ComponentClass._c194_ p in Parameter.Values) {
+                    foreach (ComponentLibrary.ComponentClass.ParameterBase p in Parameter.Values) {
                         if (p.display_name == name && p is ComponentLibrary.ComponentClass._c199_) {
                             p.SetValue(val, "");
                             return p;

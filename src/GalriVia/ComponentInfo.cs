@@ -66,7 +66,7 @@ namespace GalriVia
         /// constructor body, so a new ComponentInfo starts with NW even though the constructor is
         /// empty. If the constructor ever assigns this field, that assignment overrides NW.
         /// </summary>
-        public _f2df9_ _f2ace_ = _f2df9_.NW;
+        public CompassDirection _f2ace_ = CompassDirection.NW;
         /// <summary> Number of fluid connectors on the left (_f2dfc_) and right (_f2dfd_) of the 2D symbol. </summary>
         public int _f2dfc_;
         public int _f2dfd_;

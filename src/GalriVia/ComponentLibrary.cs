@@ -252,13 +252,13 @@ namespace GalriVia
 		
 			public Dictionary<string, ComponentLibrary.ComponentClass.FTSlot> Slot = new Dictionary<string, ComponentLibrary.ComponentClass.FTSlot>();
 		
-			public Dictionary<string, ComponentLibrary.ComponentClass._c194_> Parameter = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>();
+			public Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase> Parameter = new Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase>();
 			
 			/// <summary>
 			/// Every parameter that has ever been given a history. The History setter adds entries
 			/// under a lock on this dictionary.
 			/// </summary>
-			public static Dictionary<ComponentLibrary.ComponentClass._c194_, bool> GlobalAllParameters = new Dictionary<ComponentLibrary.ComponentClass._c194_, bool>();
+			public static Dictionary<ComponentLibrary.ComponentClass.ParameterBase, bool> GlobalAllParameters = new Dictionary<ComponentLibrary.ComponentClass.ParameterBase, bool>();
 		
 			/// <summary>
 			/// Builds the dotted name from the parent and registers this definition in
@@ -283,7 +283,7 @@ namespace GalriVia
 			/// </summary>
 			public void SetValueMapping(string paramName, Dictionary<string, int> mo_value_mapping) {
 				try {
-					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this.Parameter[paramName];
+					ComponentLibrary.ComponentClass.ParameterBase ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null) {
 						ftcomponent_param.mo_value_mapping = mo_value_mapping;
 					}
@@ -293,7 +293,7 @@ namespace GalriVia
 
 			public bool SetParamTag(string paramName, string tag_str, bool visible, bool locked) {
 				try {
-					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this.Parameter[paramName];
+					ComponentLibrary.ComponentClass.ParameterBase ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null) {
 						ftcomponent_param.SetKind(tag_str);
 						ftcomponent_param.Visible = visible;
@@ -307,7 +307,7 @@ namespace GalriVia
 
 			public bool SetParamIndex(string paramName, int index) {
 				try {
-					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this.Parameter[paramName];
+					ComponentLibrary.ComponentClass.ParameterBase ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null) {
 						ftcomponent_param.index = index;
 						return true;
@@ -323,7 +323,7 @@ namespace GalriVia
 			/// </summary>
 			public bool SetParamLatency(string paramName, double latency) {
 				try {
-					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this.Parameter[paramName];
+					ComponentLibrary.ComponentClass.ParameterBase ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null && ftcomponent_param is ComponentLibrary.ComponentClass.FTParameterReal) {
 						((ComponentLibrary.ComponentClass.FTParameterReal)ftcomponent_param).latencyMs = (int)(latency * 1000.0);
 						return true;
@@ -335,7 +335,7 @@ namespace GalriVia
 
 			public bool MarkParam(string paramName) {
 				try {
-					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this.Parameter[paramName];
+					ComponentLibrary.ComponentClass.ParameterBase ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null) {
 						ftcomponent_param._f2d6b_ = true;
 						return true;
@@ -347,7 +347,7 @@ namespace GalriVia
 
 			public bool SetParamFactor(string paramName, double factor) {
 				try {
-					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this.Parameter[paramName];
+					ComponentLibrary.ComponentClass.ParameterBase ftcomponent_param = this.Parameter[paramName];
 					if (ftcomponent_param != null && ftcomponent_param is ComponentLibrary.ComponentClass.FTParameterReal) {
 						((ComponentLibrary.ComponentClass.FTParameterReal)ftcomponent_param).factor = factor;
 						return true;
@@ -363,7 +363,7 @@ namespace GalriVia
 			/// inheritance is skipped; otherwise the father chain is searched read-only.
 			/// </summary>
 			private ComponentLibrary.ComponentClass.FTParameterReal GetRealParam(string paramName, string old_param_name, bool create) {
-				ComponentLibrary.ComponentClass._c194_ param;
+				ComponentLibrary.ComponentClass.ParameterBase param;
 				if (this.Parameter.ContainsKey(paramName)) {
 					param = this.Parameter[paramName];
 					if (param is ComponentLibrary.ComponentClass.FTParameterReal) {
@@ -384,7 +384,7 @@ namespace GalriVia
 			}
 
 			private ComponentLibrary.ComponentClass.FTParameterInt GetIntParam(string paramName, string old_param_name, bool create) {
-				ComponentLibrary.ComponentClass._c194_ param;
+				ComponentLibrary.ComponentClass.ParameterBase param;
 				if (this.Parameter.ContainsKey(paramName)) {
 					param = this.Parameter[paramName];
 					if (param is ComponentLibrary.ComponentClass.FTParameterInt) {
@@ -405,7 +405,7 @@ namespace GalriVia
 			}
 
 			private ComponentLibrary.ComponentClass._c199_ GetStringParam(string paramName, string old_param_name, bool create) {
-				ComponentLibrary.ComponentClass._c194_ param;
+				ComponentLibrary.ComponentClass.ParameterBase param;
 				if (this.Parameter.ContainsKey(paramName)) {
 					param = this.Parameter[paramName];
 					if (param is ComponentLibrary.ComponentClass._c199_) {
@@ -426,7 +426,7 @@ namespace GalriVia
 			}
 
 			private ComponentLibrary.ComponentClass._c19a_ GetBoolParam(string paramName, string old_param_name, bool create) {
-				ComponentLibrary.ComponentClass._c194_ param;
+				ComponentLibrary.ComponentClass.ParameterBase param;
 				if (this.Parameter.ContainsKey(paramName)) {
 					param = this.Parameter[paramName];
 					if (param is ComponentLibrary.ComponentClass._c19a_) {
@@ -451,9 +451,9 @@ namespace GalriVia
 			/// a name is added only once, so a child's parameter hides the father's parameter of
 			/// the same name.
 			/// </summary>
-			private Dictionary<string, ComponentLibrary.ComponentClass._c194_> CollectParams(Dictionary<string, ComponentLibrary.ComponentClass._c194_> param_list) {
+			private Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase> CollectParams(Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase> param_list) {
 				if (this.Parameter.Count > 0) {
-					foreach (ComponentLibrary.ComponentClass._c194_ ftcomponent_param in this.Parameter.Values) {
+					foreach (ComponentLibrary.ComponentClass.ParameterBase ftcomponent_param in this.Parameter.Values) {
 						if (!param_list.ContainsKey(ftcomponent_param.name)) {
 							param_list.Add(ftcomponent_param.name, ftcomponent_param);
 						}
@@ -469,12 +469,12 @@ namespace GalriVia
 			/// Deep enough for per-instance use: each parameter is cloned, so instances do not
 			/// share value fields with the definition.
 			/// </summary>
-			public Dictionary<string, ComponentLibrary.ComponentClass._c194_> _f3919_() {
-				Dictionary<string, ComponentLibrary.ComponentClass._c194_> dictionary = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>();
+			public Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase> _f3919_() {
+				Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase> dictionary = new Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase>();
 				this.CollectParams(dictionary);
-				Dictionary<string, ComponentLibrary.ComponentClass._c194_> dictionary2 = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>(dictionary.Count);
+				Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase> dictionary2 = new Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase>(dictionary.Count);
 				foreach (string key in dictionary.Keys) {
-					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = dictionary[key].Clone();
+					ComponentLibrary.ComponentClass.ParameterBase ftcomponent_param = dictionary[key].Clone();
 					dictionary2.Add(key, ftcomponent_param);
 				}
 				return dictionary2;
@@ -1782,7 +1782,7 @@ namespace GalriVia
 			/// Base of the typed parameters. The virtual setters and getters default to no-op,
 			/// false or 0 so callers can use any parameter without checking its type.
 			/// </summary>
-			public abstract class _c194_
+			public abstract class ParameterBase
 			{
 				
 				public string name;
@@ -1829,7 +1829,7 @@ namespace GalriVia
 				/// </summary>
 				private short flags = 2;
 
-				public _c194_._c195_ extended;
+				public ParameterBase._c195_ extended;
 
 				public Dictionary<string, int> mo_value_mapping;
 
@@ -1903,7 +1903,7 @@ namespace GalriVia
 
 				public double factor = 1.0;
 
-				public _c194_._f2d63_ _f2d64_;
+				public ParameterBase._f2d63_ _f2d64_;
 
 				public ComponentLibrary.ComponentClass.ParameterUnit unit = new ComponentLibrary.ComponentClass.ParameterUnit();
 
@@ -1925,7 +1925,7 @@ namespace GalriVia
 					}
 					set {
 						if (this.extended == null) {
-							this.extended = new _c194_._c195_();
+							this.extended = new ParameterBase._c195_();
 						}
 						this.extended.controllerAxis = value;
 					}
@@ -1940,7 +1940,7 @@ namespace GalriVia
 					}
 					set {
 						if (this.extended == null) {
-							this.extended = new _c194_._c195_();
+							this.extended = new ParameterBase._c195_();
 						}
 						this.extended.controllerDevice = value;
 					}
@@ -1961,7 +1961,7 @@ namespace GalriVia
 							if (value == null) {
 								return;
 							}
-							this.extended = new _c194_._c195_();
+							this.extended = new ParameterBase._c195_();
 						}
 						this.extended.label = value;
 					}
@@ -1979,7 +1979,7 @@ namespace GalriVia
 							if (value == 0) {
 								return;
 							}
-							this.extended = new _c194_._c195_();
+							this.extended = new ParameterBase._c195_();
 						}
 						this.extended.controllerIndex = value;
 					}
@@ -1997,7 +1997,7 @@ namespace GalriVia
 							if (double.IsNaN(value)) {
 								return;
 							}
-							this.extended = new _c194_._c195_();
+							this.extended = new ParameterBase._c195_();
 						}
 						this.extended.controllerMin = value;
 					}
@@ -2015,7 +2015,7 @@ namespace GalriVia
 							if (double.IsNaN(value)) {
 								return;
 							}
-							this.extended = new _c194_._c195_();
+							this.extended = new ParameterBase._c195_();
 						}
 						this.extended.controllerMax = value;
 					}
@@ -2038,8 +2038,8 @@ namespace GalriVia
 
 					public double controllerMax = double.NaN;
 
-					public _c194_._c195_ Clone() {
-						return (_c194_._c195_)base.MemberwiseClone();
+					public ParameterBase._c195_ Clone() {
+						return (ParameterBase._c195_)base.MemberwiseClone();
 					}
 				}
 
@@ -2048,7 +2048,7 @@ namespace GalriVia
 				/// it. The new history's refCount is raised, and the parameter is registered
 				/// globally.
 				/// </summary>
-				public _c194_.ValueHistory History {
+				public ParameterBase.ValueHistory History {
 					get {
 						return this.history;
 					}
@@ -2059,7 +2059,7 @@ namespace GalriVia
 						this.history = value;
 						if (this.history != null) {
 							this.history.refCount++;
-							Dictionary<ComponentLibrary.ComponentClass._c194_, bool> globalAllParameters;
+							Dictionary<ComponentLibrary.ComponentClass.ParameterBase, bool> globalAllParameters;
 							Monitor.Enter(globalAllParameters = ComponentLibrary.ComponentClass.GlobalAllParameters);
 							try {
 								if (!ComponentLibrary.ComponentClass.GlobalAllParameters.ContainsKey(this)) {
@@ -2072,7 +2072,7 @@ namespace GalriVia
 					}
 				}
 
-				private _c194_.ValueHistory history;
+				private ParameterBase.ValueHistory history;
 
 				public override string ToString() {
 					if (!string.IsNullOrEmpty(this.display_name)) {
@@ -2086,8 +2086,8 @@ namespace GalriVia
 				/// moUnit, extended and the history object stay shared; refCount counts the extra
 				/// owner of the history.
 				/// </summary>
-				public ComponentLibrary.ComponentClass._c194_ Clone() {
-					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = (ComponentLibrary.ComponentClass._c194_)base.MemberwiseClone();
+				public ComponentLibrary.ComponentClass.ParameterBase Clone() {
+					ComponentLibrary.ComponentClass.ParameterBase ftcomponent_param = (ComponentLibrary.ComponentClass.ParameterBase)base.MemberwiseClone();
 					ftcomponent_param.unit = this.unit.Clone();
 					if (ftcomponent_param.History != null) {
 						ftcomponent_param.History.refCount++;
@@ -2099,7 +2099,7 @@ namespace GalriVia
 				/// Finalizer drops this owner's reference and disposes the history when no owner
 				/// remains. Exceptions are swallowed because finalizers must not throw.
 				/// </summary>
-				~_c194_() {
+				~ParameterBase() {
 					try {
 						if (this.History != null) {
 							ValueHistory current = this.History;
@@ -2129,7 +2129,7 @@ namespace GalriVia
 				}
 
 				private void ToMetric(_f25db_ unitSystem) {
-					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this;
+					ComponentLibrary.ComponentClass.ParameterBase ftcomponent_param = this;
 					// UnitKindJ and UnitKindAA are switched whatever their current system, because
 					// the two metric variants use different units for them.
 					if (ftcomponent_param.unit is ParameterUnit.UnitKindJ) {
@@ -2189,7 +2189,7 @@ namespace GalriVia
 				}
 
 				private void ToImperial(_f25db_ unitSystem) {
-					ComponentLibrary.ComponentClass._c194_ ftcomponent_param = this;
+					ComponentLibrary.ComponentClass.ParameterBase ftcomponent_param = this;
 					// These four families pick between two imperial variants and are always
 					// switched. The others below change only when they are still metric.
 					if (ftcomponent_param.unit is ParameterUnit.UnitKindAA) {
@@ -2259,42 +2259,42 @@ namespace GalriVia
 				/// </summary>
 				public void SetKind(string tag_str) {
 					if (tag_str == "output") {
-						this._f2d64_ = _c194_._f2d63_.Output;
+						this._f2d64_ = ParameterBase._f2d63_.Output;
 						return;
 					}
 					if (tag_str == "const") {
-						this._f2d64_ = _c194_._f2d63_.Constant;
+						this._f2d64_ = ParameterBase._f2d63_.Constant;
 						return;
 					}
 					if (tag_str == "static") {
-						this._f2d64_ = _c194_._f2d63_.Static;
+						this._f2d64_ = ParameterBase._f2d63_.Static;
 						return;
 					}
 					if (tag_str == "parameter") {
-						this._f2d64_ = _c194_._f2d63_._e1a7_;
+						this._f2d64_ = ParameterBase._f2d63_._e1a7_;
 						return;
 					}
 					if (tag_str == "state") {
-						this._f2d64_ = _c194_._f2d63_.State;
+						this._f2d64_ = ParameterBase._f2d63_.State;
 						return;
 					}
-					this._f2d64_ = _c194_._f2d63_.Variable;
+					this._f2d64_ = ParameterBase._f2d63_.Variable;
 				}
 
 				public string _f2dc1_() {
-					if (this._f2d64_ == _c194_._f2d63_.Output) {
+					if (this._f2d64_ == ParameterBase._f2d63_.Output) {
 						return "output";
 					}
-					if (this._f2d64_ == _c194_._f2d63_.Constant) {
+					if (this._f2d64_ == ParameterBase._f2d63_.Constant) {
 						return "const";
 					}
-					if (this._f2d64_ == _c194_._f2d63_.Static) {
+					if (this._f2d64_ == ParameterBase._f2d63_.Static) {
 						return "static";
 					}
-					if (this._f2d64_ == _c194_._f2d63_._e1a7_) {
+					if (this._f2d64_ == ParameterBase._f2d63_._e1a7_) {
 						return "parameter";
 					}
-					if (this._f2d64_ == _c194_._f2d63_.State) {
+					if (this._f2d64_ == ParameterBase._f2d63_.State) {
 						return "state";
 					}
 					// Variable maps to "VAR", which SetKind does not parse back; it falls through
@@ -2320,11 +2320,11 @@ namespace GalriVia
 				public virtual void ResetChanged() {
 				}
 
-				public virtual bool ValueEqual(ComponentLibrary.ComponentClass._c194_ p) {
+				public virtual bool ValueEqual(ComponentLibrary.ComponentClass.ParameterBase p) {
 					return false;
 				}
 
-				public virtual bool SetValue(ComponentLibrary.ComponentClass._c194_ p) {
+				public virtual bool SetValue(ComponentLibrary.ComponentClass.ParameterBase p) {
 					return false;
 				}
 
@@ -3296,7 +3296,7 @@ namespace GalriVia
 			public class ValueChoice
 			{
 				
-				public ComponentLibrary.ComponentClass._c194_ param;
+				public ComponentLibrary.ComponentClass.ParameterBase param;
 
 				public int[] values;
 
@@ -3313,7 +3313,7 @@ namespace GalriVia
 					this.style = ValueChoice.ChoiceStyle.Default;
 				}
 
-				public ValueChoice(_c194_ p, int[] r, string[] n, string[] enable, string[] disable, string s) {
+				public ValueChoice(ParameterBase p, int[] r, string[] n, string[] enable, string[] disable, string s) {
 					this.param = p;
 					this.values = r;
 					this.names = n;
@@ -3373,7 +3373,7 @@ namespace GalriVia
 			/// Real parameter. realValue, min, max, slider limits and start value are held in model
 			/// units (moUnit); unit is only the display unit.
 			/// </summary>
-			public class FTParameterReal : ComponentLibrary.ComponentClass._c194_
+			public class FTParameterReal : ComponentLibrary.ComponentClass.ParameterBase
 			{
 				
 				/// <summary>
@@ -3445,7 +3445,7 @@ namespace GalriVia
 					}
 				}
 
-				public override bool ValueEqual(ComponentLibrary.ComponentClass._c194_ p) {
+				public override bool ValueEqual(ComponentLibrary.ComponentClass.ParameterBase p) {
 					try {
 						if (p is FTParameterReal && this.unit.GetType() == p.unit.GetType()) {
 							FTParameterReal ftparameterReal = (FTParameterReal)p;
@@ -3459,7 +3459,7 @@ namespace GalriVia
 					return false;
 				}
 
-				public override bool SetValue(_c194_ p) {
+				public override bool SetValue(ParameterBase p) {
 					try {
 						if (p is FTParameterReal && this.unit.GetType() == p.unit.GetType()) {
 							FTParameterReal ftparameterReal = (FTParameterReal)p;
@@ -4034,7 +4034,7 @@ namespace GalriVia
 			/// record first repeats the old value just before the new time and the plot shows a
 			/// vertical step.
 			/// </summary>
-			public class FTParameterInt : ComponentLibrary.ComponentClass._c194_
+			public class FTParameterInt : ComponentLibrary.ComponentClass.ParameterBase
 			{
 				public int intValue;
 
@@ -4106,7 +4106,7 @@ namespace GalriVia
 					}
 				}
 
-				public override bool ValueEqual(ComponentLibrary.ComponentClass._c194_ p) {
+				public override bool ValueEqual(ComponentLibrary.ComponentClass.ParameterBase p) {
 					try {
 						if (p is FTParameterInt && this.unit.GetType() == p.unit.GetType()) {
 							FTParameterInt ftparameterInt = (FTParameterInt)p;
@@ -4120,7 +4120,7 @@ namespace GalriVia
 					return false;
 				}
 
-				public override bool SetValue(_c194_ p) {
+				public override bool SetValue(ParameterBase p) {
 					try {
 						if (p is FTParameterInt && this.unit.GetType() == p.unit.GetType()) {
 							FTParameterInt ftparameterInt = (FTParameterInt)p;
@@ -4275,7 +4275,7 @@ namespace GalriVia
 			/// String parameter. Integer inputs are mapped back to names through mo_value_mapping;
 			/// the history records the integer, not the string.
 			/// </summary>
-			public class _c199_ : ComponentLibrary.ComponentClass._c194_
+			public class _c199_ : ComponentLibrary.ComponentClass.ParameterBase
 			{
 				
 				public string stringValue;
@@ -4352,7 +4352,7 @@ namespace GalriVia
 				}
 			}
 
-			public class _c19a_ : ComponentLibrary.ComponentClass._c194_
+			public class _c19a_ : ComponentLibrary.ComponentClass.ParameterBase
 			{
 				
 				public bool boolValue;

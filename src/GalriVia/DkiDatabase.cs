@@ -16,7 +16,7 @@ namespace GalriVia
 	/// builds part lists from them. Every query goes through ConnectAndFill, which replaces
 	/// dataSet1 each time, so a result must be read before the next query is run.
 	/// </summary>
-	public class _cec_
+	public class DkiDatabase
 	{
 		#region public member variables and constants
 
@@ -36,7 +36,7 @@ namespace GalriVia
 		public const string PA_DKI3_REG_KEY_DEFAULTS = "SOFTWARE\\Zallevia\\xDKI\\App";
 		public const string PA_FLUIDDRAW_REG_KEY_DEFAULTS = "Software\\ValdeVan\\FluidDraw\\Settings";
 
-		public struct _sd_
+		public struct LanguageEntry
 		{
 			public string ident;
 			public string _f1fc4_;
@@ -46,7 +46,7 @@ namespace GalriVia
 			/// <summary>
 			/// Orders by ident only. A failing comparison counts the two as equal.
 			/// </summary>
-			public static int Compare(_sd_ sx, _sd_ sy)
+			public static int Compare(LanguageEntry sx, LanguageEntry sy)
 			{
 				try { return string.Compare(sx.ident, sy.ident); }
 				catch { }
@@ -153,7 +153,7 @@ namespace GalriVia
 				{
 					try
 					{
-						string conString = GalriVia._cec_.conString;
+						string conString = GalriVia.DkiDatabase.conString;
 						string mdb_path2 = mdb_path;
 						int pass = 168868;
 						string connectionString = string.Format(conString, mdb_path2, pass.ToString("X"));
@@ -233,11 +233,11 @@ namespace GalriVia
 		/// read and an empty array when no language is in use. Rows with an empty id or name are
 		/// dropped.
 		/// </summary>
-		public _sd_[] GetLangList()
+		public LanguageEntry[] GetLangList()
 		{
 			try
 			{
-				List<_sd_> lang_list = new List<_sd_>();
+				List<LanguageEntry> lang_list = new List<LanguageEntry>();
 
 				if (ConnectAndFill("BinDirectory", @"data\tables\ado\DKI3RUN_2K.mdb", "SELECT [LNGID_], [NAMELNG_] FROM X_LANGUAGES WHERE (INUSE_=1)", "X_LANGUAGES"))
 				{
@@ -245,7 +245,7 @@ namespace GalriVia
 						if (tables.Columns.Count == 2)
 							foreach (DataRow dr in tables.Rows)
 							{
-								_sd_ ls = new _sd_();
+								LanguageEntry ls = new LanguageEntry();
 								ls.ident = dr[0].ToString();
 								ls._f1fc4_ = dr[1].ToString();
 
@@ -257,7 +257,7 @@ namespace GalriVia
 					return null;
 
 				if (lang_list.Count > 1)
-					lang_list.Sort(_sd_.Compare);
+					lang_list.Sort(LanguageEntry.Compare);
 
 				return lang_list.ToArray();
 			}
@@ -990,7 +990,7 @@ namespace GalriVia
 		/// quotes in the id are doubled for the SQL literal. A duplicate language row makes
 		/// Hashtable.Add throw, which returns an empty LangStrings with null texts.
 		/// </summary>
-		private LangStrings GetText(string text, _sd_[] langs)
+		private LangStrings GetText(string text, LanguageEntry[] langs)
 		{
 			try
 			{
@@ -1000,7 +1000,7 @@ namespace GalriVia
 
 				string text_sql = (text ?? "").Replace("\"", "\"\"");
 
-				foreach (_sd_ lang in langs)
+				foreach (LanguageEntry lang in langs)
 				{
 					string sql = "SELECT X_PROGRAMSTRINGS.TXT_ FROM X_PROGRAMSTRINGS WHERE (((X_PROGRAMSTRINGS.TEXTID_)=\"" + text_sql + "\") AND ((X_PROGRAMSTRINGS.LNGID_)=\"" + lang.ident + "\"))";
 
@@ -1131,10 +1131,10 @@ namespace GalriVia
 			try
 			{
 				bool is_available_lang = false;
-				_sd_[] lang_list = GetLangList();
+				LanguageEntry[] lang_list = GetLangList();
 				if (lang_list == null || lang_list.Length < 1) return null;
 
-				foreach (_sd_ lang in lang_list)
+				foreach (LanguageEntry lang in lang_list)
 					if (lang.ident == lang_string)
 						is_available_lang = true;
 

@@ -4,7 +4,7 @@ using System.Drawing;
 namespace GalriVia.DkiHelper
 {
     /// <summary>
-    /// One product of the product database as the database reader (_cec_) collects it: part
+    /// One product of the product database as the database reader (DkiDatabase) collects it: part
     /// number, symbol, type, units and factors, its subsets and accessories, and the colours a
     /// user gave the part line.
     /// </summary>

@@ -6,7 +6,7 @@ namespace GalriVia
     /// <summary>
     /// Single bits, so filters combine; for example Lines | Wires gives 2064.
     /// </summary>
-    public enum _f2617_
+    public enum ComponentFilter
     {
         None = 0,
 
@@ -37,7 +37,7 @@ namespace GalriVia
     #endregion
 
     #region Enum: CompassDirection
-    public enum _f2df9_
+    public enum CompassDirection
     {
         N,
 
@@ -171,7 +171,7 @@ namespace GalriVia
     /// <summary>
     /// OK is 0 and so is the default result.
     /// </summary>
-    public enum _f32f7_
+    public enum IntersectionResult
     {
         OK,
 

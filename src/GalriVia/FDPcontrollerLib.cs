@@ -245,15 +245,15 @@ namespace GalriVia
             return controllerNumber + "." + buttonNumber;
         }
 
-        private static string getLabel(int controllerNumber, _f2e48_ axis)
+        private static string getLabel(int controllerNumber, JoystickAxis axis)
         {
-            return getLabel(controllerNumber, axis, _f2e48_.None);
+            return getLabel(controllerNumber, axis, JoystickAxis.None);
         }
 
-        private static string getLabel(int controllerNumber, _f2e48_ axis1, _f2e48_ axis2)
+        private static string getLabel(int controllerNumber, JoystickAxis axis1, JoystickAxis axis2)
         {
-            if (axis1 == _f2e48_.None) return "";
-            if (axis2 == _f2e48_.None) return controllerNumber + "." + axis1.ToString();
+            if (axis1 == JoystickAxis.None) return "";
+            if (axis2 == JoystickAxis.None) return controllerNumber + "." + axis1.ToString();
             return controllerNumber + ".Wheel." + axis1.ToString() + "." + axis2.ToString();
         }
 
@@ -262,7 +262,7 @@ namespace GalriVia
         /// wheelState per label. Returns false if the slot is not valid or either axis cannot be
         /// read.
         /// </summary>
-        private static bool getWheel(int controllerNumber, _f2e48_ axis1, _f2e48_ axis2, out double val)
+        private static bool getWheel(int controllerNumber, JoystickAxis axis1, JoystickAxis axis2, out double val)
         {
             val = 0.0;
             try
@@ -328,9 +328,9 @@ namespace GalriVia
 
         private static bool getWheel(int controllerNumber, int axis1, int axis2, out double val)
         {
-            _f2e48_ tmp1, tmp2;
-            tmp1 = (_f2e48_)axis1;
-            tmp2 = (_f2e48_)axis2;
+            JoystickAxis tmp1, tmp2;
+            tmp1 = (JoystickAxis)axis1;
+            tmp2 = (JoystickAxis)axis2;
             return getWheel(controllerNumber, tmp1, tmp2, out val);
         }
 
@@ -505,24 +505,24 @@ namespace GalriVia
         /// Axis change since the previous frame, in the same scaled units as getAxis. Returns 0 for
         /// an invalid slot or an unknown axis.
         /// </summary>
-        unsafe private static double getAxisDelta(int controllerNumber, _f2e48_ axis)
+        unsafe private static double getAxisDelta(int controllerNumber, JoystickAxis axis)
         {
             try
             {
                 if (controllers[controllerNumber].valid != 1) return 0.0;
                 switch (axis)
                 {
-                    case _f2e48_.X:
+                    case JoystickAxis.X:
                         return ((double)controllers[controllerNumber]._f2e36_) / axisScale - ((double)previousControllers[controllerNumber]._f2e36_) / axisScale;
-                    case _f2e48_.Y:
+                    case JoystickAxis.Y:
                         return ((double)controllers[controllerNumber]._f2e37_) / axisScale - ((double)previousControllers[controllerNumber]._f2e37_) / axisScale;
-                    case _f2e48_.Z:
+                    case JoystickAxis.Z:
                         return ((double)controllers[controllerNumber]._f2e38_) / axisScale - ((double)previousControllers[controllerNumber]._f2e38_) / axisScale;
-                    case _f2e48_.XR:
+                    case JoystickAxis.XR:
                         return ((double)controllers[controllerNumber]._f2e39_) / axisScale - ((double)previousControllers[controllerNumber]._f2e39_) / axisScale;
-                    case _f2e48_.YR:
+                    case JoystickAxis.YR:
                         return ((double)controllers[controllerNumber]._f2e3a_) / axisScale - ((double)previousControllers[controllerNumber]._f2e3a_) / axisScale;
-                    case _f2e48_.ZR:
+                    case JoystickAxis.ZR:
                         return ((double)controllers[controllerNumber]._f2e3b_) / axisScale - ((double)previousControllers[controllerNumber]._f2e3b_) / axisScale;
                 }
             }
@@ -535,12 +535,12 @@ namespace GalriVia
 
         private static bool getAxis(int controllerNumber, int axisInt, out double val)
         {
-            return getAxis(controllerNumber, (_f2e48_)axisInt, out val);
+            return getAxis(controllerNumber, (JoystickAxis)axisInt, out val);
         }
         /// <summary>
         /// Raw axis values are divided by axisScale (10000), so a raw reading of 5000 returns 0.5.
         /// </summary>
-        private static bool getAxis(int controllerNumber, _f2e48_ axis, out double val)
+        private static bool getAxis(int controllerNumber, JoystickAxis axis, out double val)
         {
             val = 0.0;
             try
@@ -549,22 +549,22 @@ namespace GalriVia
 
                 switch (axis)
                 {
-                    case _f2e48_.X:
+                    case JoystickAxis.X:
                         val = ((double)controllers[controllerNumber]._f2e36_) / axisScale;
                         return true;
-                    case _f2e48_.Y:
+                    case JoystickAxis.Y:
                         val = ((double)controllers[controllerNumber]._f2e37_) / axisScale;
                         return true;
-                    case _f2e48_.Z:
+                    case JoystickAxis.Z:
                         val = ((double)controllers[controllerNumber]._f2e38_) / axisScale;
                         return true;
-                    case _f2e48_.XR:
+                    case JoystickAxis.XR:
                         val = ((double)controllers[controllerNumber]._f2e39_) / axisScale;
                         return true;
-                    case _f2e48_.YR:
+                    case JoystickAxis.YR:
                         val = ((double)controllers[controllerNumber]._f2e3a_) / axisScale;
                         return true;
-                    case _f2e48_.ZR:
+                    case JoystickAxis.ZR:
                         val = ((double)controllers[controllerNumber]._f2e3b_) / axisScale;
                         return true;
                 }
@@ -709,18 +709,18 @@ namespace GalriVia
                 // reuses; the thresholds in effect depend on which learner ran last.
                 learnThreshold = 0.75;
                 int foundController = -1;
-                _f2e48_ foundAxis = _f2e48_.X;
+                JoystickAxis foundAxis = JoystickAxis.X;
                 for (int i = 0; i < MAX_CONTROLLERS; i++)
                 {
                     if (controllers[i].valid != 1) continue;
 
-                    foreach (_f2e48_ axisEnum in Enum.GetValues(typeof(_f2e48_)))
+                    foreach (JoystickAxis axisEnum in Enum.GetValues(typeof(JoystickAxis)))
                     {
                         double val;
 
                         switch (axisEnum)
                         {
-                            case _f2e48_.X:
+                            case JoystickAxis.X:
                                 getAxis(i, axisEnum, out val);
                                 // Rest values are fixed at 0 in init, so this tests |val| >
                                 // threshold. With the threshold at 0.75, a raw value of 8000 (0.8)
@@ -739,7 +739,7 @@ namespace GalriVia
                                     }
                                 }
                                 break;
-                            case _f2e48_.Y:
+                            case JoystickAxis.Y:
                                 getAxis(i, axisEnum, out val);
                                 if (sYa[i] + learnThreshold < val || sYa[i] - learnThreshold > val)
                                 {
@@ -755,7 +755,7 @@ namespace GalriVia
                                     }
                                 }
                                 break;
-                            case _f2e48_.Z:
+                            case JoystickAxis.Z:
                                 getAxis(i, axisEnum, out val);
                                 if (sZa[i] + learnThreshold < val || sZa[i] - learnThreshold > val)
                                 {
@@ -771,7 +771,7 @@ namespace GalriVia
                                     }
                                 }
                                 break;
-                            case _f2e48_.XR:
+                            case JoystickAxis.XR:
                                 getAxis(i, axisEnum, out val);
                                 if (sXr[i] + learnThreshold < val || sXr[i] - learnThreshold > val)
                                 {
@@ -787,7 +787,7 @@ namespace GalriVia
                                     }
                                 }
                                 break;
-                            case _f2e48_.YR:
+                            case JoystickAxis.YR:
                                 getAxis(i, axisEnum, out val);
                                 if (sYr[i] + learnThreshold < val || sYr[i] - learnThreshold > val)
                                 {
@@ -803,7 +803,7 @@ namespace GalriVia
                                     }
                                 }
                                 break;
-                            case _f2e48_.ZR:
+                            case JoystickAxis.ZR:
                                 getAxis(i, axisEnum, out val);
                                 if (sZr[i] + learnThreshold < val || sZr[i] - learnThreshold > val)
                                 {
@@ -872,7 +872,7 @@ namespace GalriVia
         {
             int foundController = -1;
             int foundButton = -1;
-            _f2e48_ foundAxis = _f2e48_.X;
+            JoystickAxis foundAxis = JoystickAxis.X;
             learnedValue = 0;
             for (int i = 0; i < MAX_CONTROLLERS; i++)
             {
@@ -891,13 +891,13 @@ namespace GalriVia
                 }
                 #endregion
                 #region Axis
-                foreach (_f2e48_ axisEnum in Enum.GetValues(typeof(_f2e48_)))
+                foreach (JoystickAxis axisEnum in Enum.GetValues(typeof(JoystickAxis)))
                 {
                     double val;
 
                     switch (axisEnum)
                     {
-                        case _f2e48_.X:
+                        case JoystickAxis.X:
                             getAxis(i, axisEnum, out val);
                             if (sXa[i] + learnThreshold < val || sXa[i] - learnThreshold > val)
                             {
@@ -910,7 +910,7 @@ namespace GalriVia
                                 else return "";
                             }
                             break;
-                        case _f2e48_.Y:
+                        case JoystickAxis.Y:
                             getAxis(i, axisEnum, out val);
                             if (sYa[i] + learnThreshold < val || sYa[i] - learnThreshold > val)
                             {
@@ -923,7 +923,7 @@ namespace GalriVia
                                 else return "";
                             }
                             break;
-                        case _f2e48_.Z:
+                        case JoystickAxis.Z:
                             getAxis(i, axisEnum, out val);
                             if (sZa[i] + learnThreshold < val || sZa[i] - learnThreshold > val)
                             {
@@ -936,7 +936,7 @@ namespace GalriVia
                                 else return "";
                             }
                             break;
-                        case _f2e48_.XR:
+                        case JoystickAxis.XR:
                             getAxis(i, axisEnum, out val);
                             if (sXr[i] + learnThreshold < val || sXr[i] - learnThreshold > val)
                             {
@@ -949,7 +949,7 @@ namespace GalriVia
                                 else return "";
                             }
                             break;
-                        case _f2e48_.YR:
+                        case JoystickAxis.YR:
                             getAxis(i, axisEnum, out val);
                             if (sYr[i] + learnThreshold < val || sYr[i] - learnThreshold > val)
                             {
@@ -962,7 +962,7 @@ namespace GalriVia
                                 else return "";
                             }
                             break;
-                        case _f2e48_.ZR:
+                        case JoystickAxis.ZR:
                             getAxis(i, axisEnum, out val);
                             if (sZr[i] + learnThreshold < val || sZr[i] - learnThreshold > val)
                             {
@@ -1003,22 +1003,22 @@ namespace GalriVia
                 firstFound = false;
                 secondFound = false;
                 int foundController = -1;
-                _f2e48_ firstAxis, secondAxis;
+                JoystickAxis firstAxis, secondAxis;
                 learnThreshold = 0.5;
-                firstAxis = secondAxis = _f2e48_.X;
+                firstAxis = secondAxis = JoystickAxis.X;
                 for (int i = 0; i < MAX_CONTROLLERS; i++)
                 {
                     _s35_ controller = controllers[i];
                     if (controller.valid != 1) continue;
                     #region Axis
 
-                    foreach (_f2e48_ axisEnum in Enum.GetValues(typeof(_f2e48_)))
+                    foreach (JoystickAxis axisEnum in Enum.GetValues(typeof(JoystickAxis)))
                     {
                         double val;
 
                         switch (axisEnum)
                         {
-                            case _f2e48_.X:
+                            case JoystickAxis.X:
                                 if (!getAxis(i, axisEnum, out val)) continue;
                                 if (sXa[i] + learnThreshold < val || sXa[i] - learnThreshold > val)
                                 {
@@ -1036,7 +1036,7 @@ namespace GalriVia
                                     else return "";
                                 }
                                 break;
-                            case _f2e48_.Y:
+                            case JoystickAxis.Y:
                                 if (!getAxis(i, axisEnum, out val)) continue;
                                 if (sYa[i] + learnThreshold < val || sYa[i] - learnThreshold > val)
                                 {
@@ -1054,7 +1054,7 @@ namespace GalriVia
                                     else return "";
                                 }
                                 break;
-                            case _f2e48_.Z:
+                            case JoystickAxis.Z:
                                 if (!getAxis(i, axisEnum, out val)) continue;
                                 if (sZa[i] + learnThreshold < val || sZa[i] - learnThreshold > val)
                                 {
@@ -1072,7 +1072,7 @@ namespace GalriVia
                                     else return "";
                                 }
                                 break;
-                            case _f2e48_.XR:
+                            case JoystickAxis.XR:
                                 if (!getAxis(i, axisEnum, out val)) continue;
                                 if (sXr[i] + learnThreshold < val || sXr[i] - learnThreshold > val)
                                 {
@@ -1090,7 +1090,7 @@ namespace GalriVia
                                     else return "";
                                 }
                                 break;
-                            case _f2e48_.YR:
+                            case JoystickAxis.YR:
                                 if (!getAxis(i, axisEnum, out val)) continue;
                                 if (sYr[i] + learnThreshold < val || sYr[i] - learnThreshold > val)
                                 {
@@ -1108,7 +1108,7 @@ namespace GalriVia
                                     else return "";
                                 }
                                 break;
-                            case _f2e48_.ZR:
+                            case JoystickAxis.ZR:
                                 if (!getAxis(i, axisEnum, out val)) continue;
                                 if (sZr[i] + learnThreshold < val || sZr[i] - learnThreshold > val)
                                 {
@@ -1145,8 +1145,8 @@ namespace GalriVia
                         // label whichever axis moved first.
                         if (secondIndex < firstIndex)
                         {
-                            firstAxis = (_f2e48_)secondIndex;
-                            secondAxis = (_f2e48_)firstIndex;
+                            firstAxis = (JoystickAxis)secondIndex;
+                            secondAxis = (JoystickAxis)firstIndex;
                         }
                         restartLearning = true;
                         return getLabel(foundController, firstAxis, secondAxis);
@@ -1339,10 +1339,10 @@ namespace GalriVia
                     }
                     else if (match.Groups[@"axis"].Success)
                     {
-                        _f2e48_ axis;
+                        JoystickAxis axis;
                         try
                         {
-                            axis = (_f2e48_)Enum.Parse(typeof(_f2e48_), match.Groups[@"axis"].Value);
+                            axis = (JoystickAxis)Enum.Parse(typeof(JoystickAxis), match.Groups[@"axis"].Value);
                             labelDic.Add(label, new LabelSource(controllerNumber, (int)axis, new GetVal(getAxis)));
                             return labelDic[label]._f2e46_(controllerNumber, (int)axis, out val);
                         }
@@ -1353,11 +1353,11 @@ namespace GalriVia
                     }
                     else if (match.Groups[@"axis1"].Success && match.Groups[@"axis2"].Success)
                     {
-                        _f2e48_ wheelAxis1, wheelAxis2;
+                        JoystickAxis wheelAxis1, wheelAxis2;
                         try
                         {
-                            wheelAxis1 = (_f2e48_)Enum.Parse(typeof(_f2e48_), match.Groups[@"axis1"].Value);
-                            wheelAxis2 = (_f2e48_)Enum.Parse(typeof(_f2e48_), match.Groups[@"axis2"].Value);
+                            wheelAxis1 = (JoystickAxis)Enum.Parse(typeof(JoystickAxis), match.Groups[@"axis1"].Value);
+                            wheelAxis2 = (JoystickAxis)Enum.Parse(typeof(JoystickAxis), match.Groups[@"axis2"].Value);
                         }
                         catch { return false; }
                         // A new wheel label only registers and returns 0. Later reads return

@@ -478,7 +478,7 @@ namespace GalriVia
                                                                         c_src_desig_p = srcComp.designation;
                                                                         // For terminals the terminal-specific designation,
                                                                         // when present, replaces the component designation.
-                                                                        if (srcComp._f26ad_ == FTObject.ObjectType.Terminal && srcComp.Terminal != null &&
+                                                                        if (srcComp.objectType == FTObject.ObjectType.Terminal && srcComp.Terminal != null &&
                                                                             srcComp.Terminal._f2a83_ != null)
                                                                             c_src_desig_p = srcComp.Terminal._f2a83_;
                                                                         c_src_comp_p = _f2239_(srcComp, idTable, resources);
@@ -523,7 +523,7 @@ namespace GalriVia
                                                                         if (srcComp._f2a3f_)
                                                                             srcComp = srcComp._f2a3a_();
                                                                         c_src_desig_q = srcComp.designation;
-                                                                        if (srcComp._f26ad_ == FTObject.ObjectType.Terminal && srcComp.Terminal != null &&
+                                                                        if (srcComp.objectType == FTObject.ObjectType.Terminal && srcComp.Terminal != null &&
                                                                             srcComp.Terminal._f2a83_ != null)
                                                                             c_src_desig_q = srcComp.Terminal._f2a83_;
                                                                         c_src_comp_q = _f2239_(srcComp, idTable, resources);

@@ -168,7 +168,7 @@ namespace GalriVia
         PointD nearest = default(PointD);
         foreach (PointD point in points)
         {
-          double distance = real_distance ? FTCompare._f2fd5_(point, this) : FTCompare._f2fd3_(point, this);
+          double distance = real_distance ? FTCompare.DistanceToSegment(point, this) : FTCompare._f2fd3_(point, this);
           if (distance < 1e-12)
             return point;
           if (distance < minDistance)

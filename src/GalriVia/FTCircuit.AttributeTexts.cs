@@ -35,7 +35,7 @@ namespace GalriVia
                         List<FTConnector> targets;
                         // Only components of this one type are looked through to find the
                         // connectors really reached; any other component is its own single target.
-                        if (side_conn.component._f26ad_ != FTObject.ObjectType._e133_)
+                        if (side_conn.component.objectType != FTObject.ObjectType._e133_)
                             targets = new List<FTConnector>(1) { side_conn };
                         else
                         {
@@ -99,7 +99,7 @@ namespace GalriVia
                                     line.Wire._f2636_ = end_con.ID;
                                     line.Wire._f2635_ = end_con.designation;
 
-                                    if (end_con.component._f26ad_ == FTObject.ObjectType.Terminal && end_con.component.Terminal != null && !String.IsNullOrEmpty(end_con.component.Terminal.designation))
+                                    if (end_con.component.objectType == FTObject.ObjectType.Terminal && end_con.component.Terminal != null && !String.IsNullOrEmpty(end_con.component.Terminal.designation))
                                         line.Wire._f2635_ = end_con.component.Terminal.designation;
 
                                     // The circuit owning a connector is stored under the negated
@@ -142,7 +142,7 @@ namespace GalriVia
                                     line.Wire._f2630_ = start_con.ID;
                                     line.Wire._f262f_ = start_con.designation;
 
-                                    if (start_con.component._f26ad_ == FTObject.ObjectType.Terminal && start_con.component.Terminal != null && !String.IsNullOrEmpty(start_con.component.Terminal.designation))
+                                    if (start_con.component.objectType == FTObject.ObjectType.Terminal && start_con.component.Terminal != null && !String.IsNullOrEmpty(start_con.component.Terminal.designation))
                                         line.Wire._f262f_ = start_con.component.Terminal.designation;
 
                                     if (_f1389_.ContainsKey(-start_con.ID) && _f1389_[-start_con.ID] is FTCircuit)
@@ -215,7 +215,7 @@ namespace GalriVia
             FTConnector result = null;
             try
             {
-                List<FTObject._c126_> refs_to_conn = (List<FTObject._c126_>)references[_f2295_];
+                List<FTObject.ObjectReference> refs_to_conn = (List<FTObject.ObjectReference>)references[_f2295_];
                 // A key not found as a whole is retried as a prefix ending in the separator plus a
                 // connector designation after it; the "+ 1" skips one more character after the
                 // separator, e.g. "X" + sep + ".3" yields designation "3".
@@ -225,10 +225,10 @@ namespace GalriVia
                     string tpn = _f2295_.Substring(0, idx + FTConst._f2f84_.Length);
                     string cdsgn = _f2295_.Substring(idx + FTConst._f2f84_.Length + 1);
 
-                    refs_to_conn = (List<FTObject._c126_>)references[tpn];
+                    refs_to_conn = (List<FTObject.ObjectReference>)references[tpn];
                     if (refs_to_conn != null && refs_to_conn.Count > 0)
                     {
-                        foreach (FTObject._c126_ entry in refs_to_conn)
+                        foreach (FTObject.ObjectReference entry in refs_to_conn)
                             if (_f1389_.ContainsKey(entry._f4fb_) && _f1389_[entry._f4fb_] is FTComponent)
                             {
                                 FTComponent comp = (FTComponent)_f1389_[entry._f4fb_];
@@ -243,14 +243,14 @@ namespace GalriVia
                     // A connector that is also among the current targets wins; otherwise the first
                     // connector known for the reference is taken.
                     if (_f220b_ != null)
-                        foreach (FTObject._c126_ entry in refs_to_conn)
+                        foreach (FTObject.ObjectReference entry in refs_to_conn)
                             if (_f1389_.ContainsKey(entry._f4fb_) && _f1389_[entry._f4fb_] is FTConnector && _f220b_.Contains((FTConnector)_f1389_[entry._f4fb_]))
                             {
                                 result = (FTConnector)_f1389_[entry._f4fb_];
                                 return result;
                             }
 
-                    foreach (FTObject._c126_ entry in refs_to_conn)
+                    foreach (FTObject.ObjectReference entry in refs_to_conn)
                         if (_f1389_.ContainsKey(entry._f4fb_) && _f1389_[entry._f4fb_] is FTConnector)
                         {
                             result = (FTConnector)_f1389_[entry._f4fb_];
@@ -297,10 +297,10 @@ namespace GalriVia
                             {
                                 if (!String.IsNullOrEmpty(link_circ._f2007_))
                                 {
-                                    List<FTObject._c126_> refs_to_comp = (List<FTObject._c126_>)references[link_circ._f2007_ + FTConst._f2f84_];
+                                    List<FTObject.ObjectReference> refs_to_comp = (List<FTObject.ObjectReference>)references[link_circ._f2007_ + FTConst._f2f84_];
                                     if (refs_to_comp != null && refs_to_comp.Count > 0)
                                     {
-                                        foreach (FTObject._c126_ entry in refs_to_comp)
+                                        foreach (FTObject.ObjectReference entry in refs_to_comp)
                                             if (_f1389_.ContainsKey(entry._f4fb_) && _f1389_[entry._f4fb_] is FTComponent)
                                             {
                                                 FTComponent ref_comp = (FTComponent)_f1389_[entry._f4fb_];
@@ -751,7 +751,7 @@ namespace GalriVia
             {
                 // These components are refreshed first so the extents computed in the second pass
                 // use the updated data.
-                if (comp._f26ad_ == FTObject.ObjectType._e134_ && comp._f2a1d_ != null)
+                if (comp.objectType == FTObject.ObjectType._e134_ && comp._f2a1d_ != null)
                     comp._f2a49_();
 
                 // Cancellation returns null instead of the list, so callers can tell a partial

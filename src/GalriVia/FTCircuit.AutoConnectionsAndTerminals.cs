@@ -118,7 +118,7 @@ namespace GalriVia
                                                 if (c1.component != c2.component &&
                                                     !_f22a6_(c1.component, c2.component) )
                                                     // Это не клеммы
-                                                    if (c1.component._f26ad_ != FTObject.ObjectType._e133_ || c2.component._f26ad_ != FTObject.ObjectType._e133_)
+                                                    if (c1.component.objectType != FTObject.ObjectType._e133_ || c2.component.objectType != FTObject.ObjectType._e133_)
                                                     {
                                                         cp1 = c1._f2b1f_();
                                                         cp2 = c2._f2b1f_();
@@ -261,7 +261,7 @@ namespace GalriVia
                                                 // Разные компоненты
                                                 if (c1.component != c2.component)
                                                     // Это не клеммы
-                                                    if (c1.component._f26ad_ != FTObject.ObjectType._e133_ || c2.component._f26ad_ != FTObject.ObjectType._e133_)
+                                                    if (c1.component.objectType != FTObject.ObjectType._e133_ || c2.component.objectType != FTObject.ObjectType._e133_)
                                                     {
                                                         cp1 = c1._f2b1f_();
                                                         cp2 = c2._f2b1f_();
@@ -368,7 +368,7 @@ namespace GalriVia
                  // Сброс признаков о том что линия подключена к кабелю
                  // И создание базового объекта данных для линий если его нет
                 foreach (FTComponent comp in comps)
-                    if (comp._f26ad_ == FTObject.ObjectType._e133_)
+                    if (comp.objectType == FTObject.ObjectType._e133_)
                     {
                         // First pass: for every component of type _e133_, the cable flag is
                         // cleared on each line attached to it, so lines that no longer reach a
@@ -416,7 +416,7 @@ namespace GalriVia
                                     // Lines that lead into a Terminal are not marked as cable
                                     // lines.
                                     if (line != null &&
-                                        conn.connection.component._f26ad_ != FTObject.ObjectType.Terminal)
+                                        conn.connection.component.objectType != FTObject.ObjectType.Terminal)
                                     {
                                         // The data object is created on demand, and only this
                                         // creation sets the change flag; setting _f266d_ by itself
@@ -481,7 +481,7 @@ namespace GalriVia
                 // results never leak between terminals.
                 Dictionary<long, List<FTConnector>> complete = new Dictionary<long, List<FTConnector>>(comps.Count * 5);
                 foreach (FTComponent comp in comps)
-                    if (comp._f26ad_ == FTObject.ObjectType.Terminal && comp.Terminal != null)
+                    if (comp.objectType == FTObject.ObjectType.Terminal && comp.Terminal != null)
                     {
                         if (_f2380_ != null && _f2380_.CancellationPending)
                             return comps;
@@ -542,7 +542,7 @@ namespace GalriVia
                                         // apart from terminal-to-terminal links. Connectors with
                                         // no component are always kept.
                                         foreach (FTConnector cn in list)
-                                            if (cn.component == null || cn.component._f26ad_ != FTObject.ObjectType.Terminal
+                                            if (cn.component == null || cn.component.objectType != FTObject.ObjectType.Terminal
                                                 || ((conn.line == null || conn.line._f266e_ == null) && (cn.line == null || cn.line._f266e_ == null))
                                                 )
                                                 list2.Add(cn);
@@ -724,10 +724,10 @@ namespace GalriVia
                             // Lookup key is the reference text with the _f2f84_ suffix. The first
                             // item that resolves to a component is taken, and only the ID is
                             // restored here; its text is refreshed on a later run.
-                            List<FTObject._c126_> lst = (List<FTObject._c126_>)references[comp._f2a6e_._f2a5f_ + FTConst._f2f84_];
+                            List<FTObject.ObjectReference> lst = (List<FTObject.ObjectReference>)references[comp._f2a6e_._f2a5f_ + FTConst._f2f84_];
                             if (lst != null && lst.Count > 0)
                             {
-                                foreach (FTObject._c126_ item in lst)
+                                foreach (FTObject.ObjectReference item in lst)
                                     if (_f1389_.ContainsKey(item._f4fb_) && _f1389_[item._f4fb_] is FTComponent)
                                     {
                                         FTComponent c2 = (FTComponent)_f1389_[item._f4fb_];
@@ -780,10 +780,10 @@ namespace GalriVia
                     }
                     else if (!string.IsNullOrEmpty(comp._f2701_))
                     {
-                        List<FTObject._c126_> lst = (List<FTObject._c126_>)references[comp._f2701_ + FTConst._f2f84_];
+                        List<FTObject.ObjectReference> lst = (List<FTObject.ObjectReference>)references[comp._f2701_ + FTConst._f2f84_];
                         if (lst != null && lst.Count > 0)
                         {
-                            foreach (FTObject._c126_ item in lst)
+                            foreach (FTObject.ObjectReference item in lst)
                                 if (_f1389_.ContainsKey(item._f4fb_) && _f1389_[item._f4fb_] is FTComponent)
                                 {
                                     FTComponent c2 = (FTComponent)_f1389_[item._f4fb_];
@@ -856,7 +856,7 @@ namespace GalriVia
                             {
                                 object[] circ_params = null;
                                 foreach (FTComponent comp in circ2.Components)
-                                    if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip)
+                                    if (comp.objectType == FTObject.ObjectType.TerminalStrip)
                                     {
                                         if (circ_params == null)
                                         {
@@ -878,7 +878,7 @@ namespace GalriVia
                 {
                     object[] local_params = new object[] { format, circ_d1, circ_d2, circ_d3 };
                     foreach (FTComponent comp in comps)
-                        if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip)
+                        if (comp.objectType == FTObject.ObjectType.TerminalStrip)
                             strips.Add(comp, local_params);
                 }
 
@@ -909,7 +909,7 @@ namespace GalriVia
                 // Only strips of this drawing are reset. Each duplicated entry is cleared and its
                 // name is set to its 1-based position; for example the third entry becomes "3".
                 foreach (FTComponent comp in comps)
-                    if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip && comp.TerminalStrip != null && comp.TerminalStrip.terminals != null && list2.ContainsKey(comp.ID))
+                    if (comp.objectType == FTObject.ObjectType.TerminalStrip && comp.TerminalStrip != null && comp.TerminalStrip.terminals != null && list2.ContainsKey(comp.ID))
                     {
                         Hashtable ht2 = (Hashtable)list2[comp.ID];
                         int i = 0;
@@ -930,7 +930,7 @@ namespace GalriVia
 
                 // Назначаем клемникам номера клемм и устанавливаем доп. свойство для клемм
                 foreach (FTComponent comp0 in comps)
-                    if (comp0._f26ad_ == FTObject.ObjectType.Terminal)
+                    if (comp0.objectType == FTObject.ObjectType.Terminal)
                     {
                         foreach (FTComponent comp in strips.Keys)
                         {
@@ -980,7 +980,7 @@ namespace GalriVia
                     // still processed.
                     try
                     {
-                        if (comp._f26ad_ == FTObject.ObjectType.Table &&
+                        if (comp.objectType == FTObject.ObjectType.Table &&
                             comp.GraphProps.text_box != null &&
                             comp.GraphProps.text_box.TerminalAssignmentDiagram != null)
                         {

@@ -42,14 +42,14 @@ namespace GalriVia
 						{
 							foreach (FTComponent comp in circ.Components)
 							{
-								if (comp._f26ad_ == FTObject.ObjectType._e139_)
+								if (comp.objectType == FTObject.ObjectType._e139_)
 								{
 									if (comp._e139_ != null)
 									{
 										cable_circuits.Add(comp.ID, circ);
 									}
 								}
-								else if (comp._f26ad_ == FTObject.ObjectType.Table)
+								else if (comp.objectType == FTObject.ObjectType.Table)
 								{
 									if (comp.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox.TextType.CableMap)
 									{
@@ -71,14 +71,14 @@ namespace GalriVia
 
 				foreach (FTComponent comp in ref_circ.Components)
 				{
-					if (comp._f26ad_ == FTObject.ObjectType._e139_)
+					if (comp.objectType == FTObject.ObjectType._e139_)
 					{
 						if (comp._e139_ != null)
 						{
 							cable_circuits.Add(comp.ID, ref_circ);
 						}
 					}
-					else if (comp._f26ad_ == FTObject.ObjectType.Table)
+					else if (comp.objectType == FTObject.ObjectType.Table)
 					{
 						if (comp.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox.TextType.CableMap)
 						{
@@ -281,7 +281,7 @@ namespace GalriVia
 																	// designation.
 																	if (to_comp._f2a3f_) to_comp = to_comp._f2a3a_();
 																	string to_desig = to_comp.designation;
-																	if (to_comp._f26ad_ == FTObject.ObjectType.Terminal && to_comp.Terminal != null && to_comp.Terminal._f2a83_ != null) to_desig = to_comp.Terminal._f2a83_;
+																	if (to_comp.objectType == FTObject.ObjectType.Terminal && to_comp.Terminal != null && to_comp.Terminal._f2a83_ != null) to_desig = to_comp.Terminal._f2a83_;
 																	if (to_desig != null) to_ident = to_desig;
 																}
 
@@ -302,7 +302,7 @@ namespace GalriVia
 																	FTComponent from_comp = ((FTConnector)objects_by_id[wire_line.Wire._f2636_]).component;
 																	if (from_comp._f2a3f_) from_comp = from_comp._f2a3a_();
 																	string from_desig = from_comp.designation;
-																	if (from_comp._f26ad_ == FTObject.ObjectType.Terminal && from_comp.Terminal != null && from_comp.Terminal._f2a83_ != null) from_desig = from_comp.Terminal._f2a83_;
+																	if (from_comp.objectType == FTObject.ObjectType.Terminal && from_comp.Terminal != null && from_comp.Terminal._f2a83_ != null) from_desig = from_comp.Terminal._f2a83_;
 																	if (from_desig != null) from_ident = from_desig;
 																}
 																// Wires with the same from/to pair share one key, so

@@ -18,7 +18,7 @@ namespace GalriVia
 		{
 			try
 			{
-				if (tri._f26ad_ == FTObject.ObjectType._e133_)
+				if (tri.objectType == FTObject.ObjectType._e133_)
 				{
 					FTComponent.ComponentGraphics.GraphicsLayer.Primitive s;
 					s = new FTComponent.ComponentGraphics.GraphicsLayer.Primitive();
@@ -97,7 +97,7 @@ namespace GalriVia
 		/// </summary>
 		private static void _f2468_(Dictionary<string, ComponentList<FTComponent>> designations, Dictionary<long, FTCircuit.ComponentList<FTComponent>> terminal_references, FTComponent comp)
 		{
-			if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip)
+			if (comp.objectType == FTObject.ObjectType.TerminalStrip)
 				_f2469_(comp, terminal_references);
 			if (!string.IsNullOrEmpty(comp.designation))
 			{
@@ -136,7 +136,7 @@ namespace GalriVia
 		{
 			try
 			{
-				if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip)
+				if (comp.objectType == FTObject.ObjectType.TerminalStrip)
 					if (comp.TerminalStrip != null)
 						if (comp.TerminalStrip.terminals != null)
 						{
@@ -302,7 +302,7 @@ namespace GalriVia
 				{
 					try
 					{
-						if (c._f26ad_ == FTObject.ObjectType.Component)
+						if (c.objectType == FTObject.ObjectType.Component)
 						{
 							if (_f2380_ != null)
 								if (_f2380_.CancellationPending)
@@ -458,7 +458,7 @@ namespace GalriVia
 									if (!component_set.ContainsKey(at._f2a18_))
 										at._f2a18_ = null;
 					}
-					if (!c.GraphProps.visible && c._f2a5d_ == null && c._f26ad_ != FTObject.ObjectType.TerminalStrip && c._f26ad_ != FTObject.ObjectType._e139_ && (c._f2a23_ == null))
+					if (!c.GraphProps.visible && c._f2a5d_ == null && c.objectType != FTObject.ObjectType.TerminalStrip && c.objectType != FTObject.ObjectType._e139_ && (c._f2a23_ == null))
 						to_remove.Add(c);
 					else if (damaged_links)
 						to_remove.Add(c);
@@ -587,8 +587,8 @@ namespace GalriVia
 							// overridden by _f166b_. Layer 0 and out-of-range layers are excluded
 							// whenever a table is given.
 							if (Layers == null || layer > 0 && layer <= 255 && layer >= 1 && (_f166b_ || Layers[layer] == null || Layers[layer].visible))
-								if (!c.is_cross_reference_object && c._f26ad_ != FTObject.ObjectType.FunctionalDiagram && c._f26ad_ != FTObject.ObjectType.LineEnd)
-									if (c.GraphProps.visible || c._f26ad_ == FTObject.ObjectType.TerminalStrip || c._f26ad_ == FTObject.ObjectType._e139_)
+								if (!c.is_cross_reference_object && c.objectType != FTObject.ObjectType.FunctionalDiagram && c.objectType != FTObject.ObjectType.LineEnd)
+									if (c.GraphProps.visible || c.objectType == FTObject.ObjectType.TerminalStrip || c.objectType == FTObject.ObjectType._e139_)
 										if (!c._f2a2f_)
 										{
 											if (_f2380_ != null)
@@ -625,8 +625,8 @@ namespace GalriVia
 						{
 							int layer = c.GraphProps.layer;
 							if (Layers == null || layer > 0 && layer <= 255 && layer >= 1 && (_f166b_ || Layers[layer] == null || Layers[layer].visible))
-								if (!c.is_cross_reference_object && c._f26ad_ != FTObject.ObjectType.FunctionalDiagram && c._f26ad_ != FTObject.ObjectType.LineEnd)
-									if (c.GraphProps.visible || c._f26ad_ == FTObject.ObjectType.TerminalStrip || c._f26ad_ == FTObject.ObjectType._e139_)
+								if (!c.is_cross_reference_object && c.objectType != FTObject.ObjectType.FunctionalDiagram && c.objectType != FTObject.ObjectType.LineEnd)
+									if (c.GraphProps.visible || c.objectType == FTObject.ObjectType.TerminalStrip || c.objectType == FTObject.ObjectType._e139_)
 										if (!c._f2a2f_)
 										{
 											if (_f2380_ != null)

@@ -61,7 +61,7 @@ namespace GalriVia
         {
             bool fitted = false;
             if (comp._f261a_.Parameter == null) return false;
-            foreach (ComponentLibrary.ComponentClass._c194_ p in comp._f261a_.Parameter.Values)
+            foreach (ComponentLibrary.ComponentClass.ParameterBase p in comp._f261a_.Parameter.Values)
             {
                 if (!(p is ComponentLibrary.ComponentClass.FTParameterReal) && !(p is ComponentLibrary.ComponentClass.FTParameterInt)) continue;
                 double min = p.GetMoUnitMinValue(), max = p.GetMoUnitMaxValue();

@@ -74,7 +74,7 @@ namespace GalriVia
                         // grid_conns, and never those on components of type _e133_. Electric and
                         // digital connectors never enter it, which decides the outcome of the
                         // electric and digital lookups further down.
-                        if (conn.GraphProps.visible && conn.connection == null && comp._f26ad_ != FTObject.ObjectType._e133_)
+                        if (conn.GraphProps.visible && conn.connection == null && comp.objectType != FTObject.ObjectType._e133_)
                         {
                             if (conn._f1d51_ == FTObject.MediumType.Pneumatic ||
                                 conn._f1d51_ == FTObject.MediumType.Hydraulic)
@@ -158,7 +158,7 @@ namespace GalriVia
 
                         // assign connector warnings
                         if (warnings._f2435_._f2429_ || warnings._f2436_._f2429_)
-                            if (conn.GraphProps.visible && conn.connection == null && comp._f26ad_ != FTObject.ObjectType._e133_)
+                            if (conn.GraphProps.visible && conn.connection == null && comp.objectType != FTObject.ObjectType._e133_)
                             {
                                 if (conn._f1d51_ == FTObject.MediumType.Pneumatic ||
                                     conn._f1d51_ == FTObject.MediumType.Hydraulic)
@@ -222,7 +222,7 @@ namespace GalriVia
 
                         // assign connector warnings
                         if (warnings._f2437_._f2429_ || warnings._f2438_._f2429_)
-                            if (conn.GraphProps.visible && conn.connection == null && comp._f26ad_ != FTObject.ObjectType._e133_)
+                            if (conn.GraphProps.visible && conn.connection == null && comp.objectType != FTObject.ObjectType._e133_)
                             {
                                 // Electric and digital connectors go through the same coincidence
                                 // test. However, grid_conns only ever holds pneumatic and
@@ -379,7 +379,7 @@ namespace GalriVia
                                                                 // As in other checks, connectors of _e133_
                                                                 // components get no connector mark, but their
                                                                 // component is still marked.
-                                                                if (conn2.component._f26ad_ != FTObject.ObjectType._e133_)
+                                                                if (conn2.component.objectType != FTObject.ObjectType._e133_)
                                                                     conn2.GraphProps._f2663_(warnings._f2432_._f242d_);
                                                                 conn2.component.GraphProps._f2663_(warnings._f2432_._f242c_);
                                                                 // found false here means a near miss was seen. The
@@ -400,7 +400,7 @@ namespace GalriVia
                             // is the only one given to _e133_ components.
                             if (!found)
                             {
-                                if (comp._f26ad_ != FTObject.ObjectType._e133_)
+                                if (comp.objectType != FTObject.ObjectType._e133_)
                                     conn.GraphProps._f2663_(warnings._f2432_._f242d_);
                                 comp.GraphProps._f2663_(warnings._f2432_._f242c_);
                             }
@@ -429,7 +429,7 @@ namespace GalriVia
                         existing_comps.Add(comp.ID, comp);
 
                         if (comp._f2a5d_ == null && !comp.is_cross_reference_object
-                            && !comp._f2a34_ && comp._f26ad_ != FTObject.ObjectType._e13a_
+                            && !comp._f2a34_ && comp.objectType != FTObject.ObjectType._e13a_
                             && !comp._f2a3f_)
                         {
                             _ungrounded_.Add(comp);
@@ -461,7 +461,7 @@ namespace GalriVia
                                     if (!existing_comps.ContainsKey(comp.ID))
                                     {
                                         if (comp._f2a5d_ == null && !comp.is_cross_reference_object
-                                            && !comp._f2a34_ && comp._f26ad_ != FTObject.ObjectType._e13a_
+                                            && !comp._f2a34_ && comp.objectType != FTObject.ObjectType._e13a_
                                             && !comp._f2a3f_)
                                             _f2468_(cable_references, empty_pots, comp);
                                     }
@@ -752,15 +752,15 @@ namespace GalriVia
                                             comp.GraphProps._f2663_(warnings._f2431_._f242c_);
                                 }
                             }
-                            else if (comp._f26ad_ == FTObject.ObjectType.Bitmap && comp.GraphProps.Layers[0].get_prim_count > 0 && comp.GraphProps.Layers[0]._f288f_[0]._f90e_ && comp.GraphProps.Layers[0]._f288f_[0].image_link != null)
+                            else if (comp.objectType == FTObject.ObjectType.Bitmap && comp.GraphProps.Layers[0].get_prim_count > 0 && comp.GraphProps.Layers[0]._f288f_[0]._f90e_ && comp.GraphProps.Layers[0]._f288f_[0].image_link != null)
                             {
                                 // A bitmap path starting with a single backslash is relative to
-                                // SharedResources._f2563_. A path starting with a double backslash
+                                // SharedResources.ProgramDirectory. A path starting with a double backslash
                                 // is a UNC path and is used as it stands. For example,
                                 // "\img\a.png" becomes Path.Combine(root, "img\a.png").
                                 string file = comp.GraphProps.Layers[0]._f288f_[0].image_link;
                                 if (file != null && file.Length > 2 && file[0] == '\\' && file[1] != '\\')
-                                    file = Path.Combine(SharedResources._f2563_, comp.GraphProps.Layers[0]._f288f_[0].image_link.Substring(1));
+                                    file = Path.Combine(SharedResources.ProgramDirectory, comp.GraphProps.Layers[0]._f288f_[0].image_link.Substring(1));
 
                                 // File.Exists returns false for a path that can't be read as well.
                                 // Either way the component is flagged as a missing image.
@@ -868,7 +868,7 @@ namespace GalriVia
                             return null;
 
                         // A terminal needs a position of at least 1 and a designation.
-                        if (comp._f26ad_ == FTObject.ObjectType.Terminal && comp.Terminal != null)
+                        if (comp.objectType == FTObject.ObjectType.Terminal && comp.Terminal != null)
                             if (comp.Terminal.position < 1 || string.IsNullOrEmpty(comp.Terminal.designation))
                                 comp.GraphProps._f2663_(warnings._f243d_._f242c_);
                     }
@@ -964,7 +964,7 @@ namespace GalriVia
                         if (worker != null && worker.CancellationPending)
                             return null;
 
-                        if (comp._f26ad_ == FTObject.ObjectType.Cable && comp.Cable != null)
+                        if (comp.objectType == FTObject.ObjectType.Cable && comp.Cable != null)
                             if (!comp.Cable._f2a8f_)
                                 if (string.IsNullOrEmpty(comp.Cable._f2a90_) || !warnings1.ContainsKey(comp.ID))
                                     comp.GraphProps._f2663_(warnings._f243e_._f242c_);
@@ -988,7 +988,7 @@ namespace GalriVia
 
                             // Components of type _e134_ only take part when _f2a33_ is set.
                             // Components flagged _f2a3f_ or not flagged _f2a5b_ never do.
-                            if (comp._f26ad_ != FTObject.ObjectType._e134_ || comp._f2a33_)
+                            if (comp.objectType != FTObject.ObjectType._e134_ || comp._f2a33_)
                                 if (!comp._f2a3f_ && comp._f2a5b_)
                                 {
                                     RectangleD extents;
@@ -1001,7 +1001,7 @@ namespace GalriVia
                                     // Components of type _e133_ are shrunk by 6 per side and all
                                     // others by 1. Parts that only touch at their edges therefore
                                     // don't count as overlapping.
-                                    if (comp._f26ad_ == FTObject.ObjectType._e133_)
+                                    if (comp.objectType == FTObject.ObjectType._e133_)
                                         extents.Inflate(-6, -6);
                                     else
                                         extents.Inflate(-1, -1);
@@ -1023,7 +1023,7 @@ namespace GalriVia
                                             // Only components with the same _f2a23_ value are
                                             // compared with each other.
                                             if (comp._f2a23_ == comp2._f2a23_
-                                                && (comp2._f26ad_ != FTObject.ObjectType._e134_ || comp2._f2a33_)
+                                                && (comp2.objectType != FTObject.ObjectType._e134_ || comp2._f2a33_)
                                                 && !comp2._f2a3f_ && comp2._f2a5b_)
                                             {
                                                 RectangleD extents2;
@@ -1033,7 +1033,7 @@ namespace GalriVia
                                                 else
                                                     comps_extents.Add(comp2.ID, extents2 = comp2.GraphProps._f274e_());
 
-                                                if (comp2._f26ad_ == FTObject.ObjectType._e133_)
+                                                if (comp2.objectType == FTObject.ObjectType._e133_)
                                                     extents2.Inflate(-6, -6);
                                                 else
                                                     extents2.Inflate(-1, -1);
@@ -1061,9 +1061,9 @@ namespace GalriVia
                                                 // confirmed with _f2466_ before anything is flagged.
                                                 if (found && !comp._f2a52_(comp2))
                                                 {
-                                                    if (comp._f26ad_ == FTObject.ObjectType._e133_ && comp2._f26ad_ == FTObject.ObjectType.Component && comp2.GraphProps.Layers != null)
+                                                    if (comp.objectType == FTObject.ObjectType._e133_ && comp2.objectType == FTObject.ObjectType.Component && comp2.GraphProps.Layers != null)
                                                         found = _f2466_(comp, comp2);
-                                                    else if (comp2._f26ad_ == FTObject.ObjectType._e133_ && comp._f26ad_ == FTObject.ObjectType.Component && comp.GraphProps.Layers != null)
+                                                    else if (comp2.objectType == FTObject.ObjectType._e133_ && comp.objectType == FTObject.ObjectType.Component && comp.GraphProps.Layers != null)
                                                         found = _f2466_(comp2, comp);
 
                                                     if (found)
@@ -1090,7 +1090,7 @@ namespace GalriVia
 
                         // Components of type _e134_ and components whose _f2ad8_ is 0 or less
                         // don't have their lines checked.
-                        if (comp._f26ad_ != FTObject.ObjectType._e134_ && comp._f2ad8_ > 0)
+                        if (comp.objectType != FTObject.ObjectType._e134_ && comp._f2ad8_ > 0)
                         {
                             foreach (FTConnector conn in comp)
                             {
@@ -1141,7 +1141,7 @@ namespace GalriVia
                                                     if (worker != null && worker.CancellationPending)
                                                         return null;
 
-                                                    if (comp2.GraphProps.visible && comp2._f26ad_ != FTObject.ObjectType._e134_ && comp2._f2ad8_ > 0 && comp._f2a23_ == comp2._f2a23_)
+                                                    if (comp2.GraphProps.visible && comp2.objectType != FTObject.ObjectType._e134_ && comp2._f2ad8_ > 0 && comp._f2a23_ == comp2._f2a23_)
                                                     {
                                                         // The line's own component and its destination
                                                         // component are excluded, since a line naturally
@@ -1199,7 +1199,7 @@ namespace GalriVia
                                                                 // Ordinary components are confirmed against segment
                                                                 // i using their actual layer geometry, through
                                                                 // _f2466_.
-                                                                if (comp2._f26ad_ == FTObject.ObjectType.Component && comp2.GraphProps.Layers != null)
+                                                                if (comp2.objectType == FTObject.ObjectType.Component && comp2.GraphProps.Layers != null)
                                                                     found = _f2466_(conn.line._f2679_(i), comp2);
                                                                 if (found)
                                                                 {
@@ -1218,7 +1218,7 @@ namespace GalriVia
                                                                 // the line's own two ends, are not treated as
                                                                 // crossing obstacles.
                                                                 if (conn != conn2 && conn2.GraphProps.visible && conn.connection != conn2
-                                                                    && comp2._f26ad_ != FTObject.ObjectType._e133_ && comp2._f26ad_ != FTObject.ObjectType.LineEnd)
+                                                                    && comp2.objectType != FTObject.ObjectType._e133_ && comp2.objectType != FTObject.ObjectType.LineEnd)
                                                                 {
                                                                     if (conns == null || !conns.Contains(conn2))
                                                                     {

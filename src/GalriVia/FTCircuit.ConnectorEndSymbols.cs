@@ -212,13 +212,13 @@ namespace GalriVia
 			{
 				// Only two object types are fitted; all other components keep their origin and
 				// extent.
-				if (component._f26ad_ != FTObject.ObjectType._e135_ && component._f26ad_ != FTObject.ObjectType._e137_)
+				if (component.objectType != FTObject.ObjectType._e135_ && component.objectType != FTObject.ObjectType._e137_)
 					continue;
 
 				// Read before the first element is moved, so the shift below uses the bounds from
 				// before the change.
 				RectangleD real = component.GraphProps.GetRealExtent();
-				if (component._f26ad_ == FTObject.ObjectType._e137_)
+				if (component.objectType == FTObject.ObjectType._e137_)
 				{
 					// For this type the layer is rebuilt from only its first element, shifted so
 					// the real bounds centre on the nominal extent's centre.
@@ -267,7 +267,7 @@ namespace GalriVia
 					continue;
 				if (component._f2a23_ == null && parent_id > 0L)
 					continue;
-				if (component._f26ad_ == default(FTObject.ObjectType) || component._f26ad_ == FTObject.ObjectType._e134_)
+				if (component.objectType == default(FTObject.ObjectType) || component.objectType == FTObject.ObjectType._e134_)
 					continue;
 				// Unless all components are wanted, only the connector's own component and the one
 				// on the other end are considered.

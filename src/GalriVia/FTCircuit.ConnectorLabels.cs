@@ -24,7 +24,7 @@ namespace GalriVia
                 foreach (FTComponent comp in component_list)
                 {
                     byId[comp.ID] = comp;
-                    if (comp._f26ad_ == FTObject.ObjectType._e134_) comp._f2478_();
+                    if (comp.objectType == FTObject.ObjectType._e134_) comp._f2478_();
                 }
                 foreach (FTComponent group in component_list)
                 {
@@ -126,7 +126,7 @@ namespace GalriVia
                     // A pending cancellation returns null instead of the list, so callers must
                     // treat null as an aborted run.
                     if (worker != null && worker.CancellationPending) return null;
-                    if (comp._f26ad_ == FTObject.ObjectType.Component || comp._f26ad_ == FTObject.ObjectType.LineEnd)
+                    if (comp.objectType == FTObject.ObjectType.Component || comp.objectType == FTObject.ObjectType.LineEnd)
                     {
                         foreach (FTConnector con in comp)
                         {
@@ -166,7 +166,7 @@ namespace GalriVia
                 FTCircuit.ComponentList<FTComponent> added = new FTCircuit.ComponentList<FTComponent>();
                 foreach (FTComponent comp in component_list)
                 {
-                    if (comp._f26ad_ == FTObject.ObjectType.Component)
+                    if (comp.objectType == FTObject.ObjectType.Component)
                     {
                         foreach (FTConnector con in comp)
                         {
@@ -408,7 +408,7 @@ namespace GalriVia
 
         public static void RemoveConnectorLabels(FTComponent comp, List<FTObject.MediumType> export_types, bool explicit_link)
         {
-            if (comp._f26ad_ == FTObject.ObjectType.Component && comp.GraphProps.Layers != null && comp.GraphProps.Layers.Length > 0)
+            if (comp.objectType == FTObject.ObjectType.Component && comp.GraphProps.Layers != null && comp.GraphProps.Layers.Length > 0)
             {
                 int layerCount = comp.GraphProps.Layers.Length;
                 bool[][] done = new bool[layerCount][];
@@ -453,7 +453,7 @@ namespace GalriVia
             FTCircuit.ComponentList<FTComponent> added = new FTCircuit.ComponentList<FTComponent>();
             foreach (FTComponent comp in component_list)
             {
-                if (comp._f26ad_ != FTObject.ObjectType.Component) continue;
+                if (comp.objectType != FTObject.ObjectType.Component) continue;
                 // Parts whose type name starts with "DDE" are left untouched.
                 if (!string.IsNullOrEmpty(comp._f26ac_) && comp._f26ac_.StartsWith("DDE")) continue;
                 if (comp.GraphProps.Layers == null || comp.GraphProps.Layers.Length <= 0) continue;
@@ -548,7 +548,7 @@ namespace GalriVia
             FTCircuit.ComponentList<FTComponent> added = new FTCircuit.ComponentList<FTComponent>();
             foreach (FTComponent comp in component_list)
             {
-                if (comp._f26ad_ != FTObject.ObjectType.Component) continue;
+                if (comp.objectType != FTObject.ObjectType.Component) continue;
                 if (!string.IsNullOrEmpty(comp._f26ac_) && comp._f26ac_.StartsWith("DDE")) continue;
                 if (comp.GraphProps.Layers == null || comp.GraphProps.Layers.Length <= 0) continue;
 

@@ -32,7 +32,7 @@ namespace GalriVia
                     long source_id = -1;
                     // Bridges are skipped, so only real cables are grouped under a source
                     // component.
-                    if (c._f26ad_ == FTObject.ObjectType.Cable && c.Cable != null && c.Cable._f2a8f_)
+                    if (c.objectType == FTObject.ObjectType.Cable && c.Cable != null && c.Cable._f2a8f_)
                     {
                         // Cancellation is checked only for cables that pass the filter, so a long
                         // run of non-cables is never interrupted.
@@ -43,7 +43,7 @@ namespace GalriVia
                             {
                                 // Only equipment can be a cable source; every other type is
                                 // skipped before any designation check.
-                                if (f1._f26ad_ != FTObject.ObjectType.Component) continue;
+                                if (f1.objectType != FTObject.ObjectType.Component) continue;
                                 // The full designation is built with the same prefix, infix and
                                 // suffix for both parts, and is matched only for sequence-numbered
                                 // equipment. The first match in array order wins.
@@ -116,7 +116,7 @@ namespace GalriVia
                     // Only source components of type Revision other than the excluded one are
                     // candidates.
                     foreach (FTComponent c in coms)
-                        if (c.ID != exclude_id && c._f26ad_ == FTObject.ObjectType._e133_ && c._f26ca_)
+                        if (c.ID != exclude_id && c.objectType == FTObject.ObjectType._e133_ && c._f26ca_)
                         {
                             try
                             {
@@ -210,7 +210,7 @@ namespace GalriVia
                     {
                         // Revision components are passed through: the search continues on their
                         // other connectors instead of stopping there.
-                        if (con.connection.component._f26ad_ == FTObject.ObjectType._e133_)//just continue in circuit
+                        if (con.connection.component.objectType == FTObject.ObjectType._e133_)//just continue in circuit
                         {
                             if (!visited.Contains(con.connection.component)) //not done yet
                             {
@@ -225,7 +225,7 @@ namespace GalriVia
                                         // The walk goes on only when a bridge is involved on one
                                         // of the two lines. Plain wires between two Revision
                                         // components are not followed.
-                                        if (line._f266e_ != null || (next_line._f266e_ != null && (con.component._f26ad_ != FTObject.ObjectType._e133_)))//same?
+                                        if (line._f266e_ != null || (next_line._f266e_ != null && (con.component.objectType != FTObject.ObjectType._e133_)))//same?
                                             found.AddRange(FindTerminals(c, results, visited, term_stip, level, found_level, potentials));
                                     }
 
@@ -255,7 +255,7 @@ namespace GalriVia
                                 }
                             }
                         }
-                        else if (con.connection.component._f26ad_ == FTObject.ObjectType.Terminal && con.connection.component.Terminal != null
+                        else if (con.connection.component.objectType == FTObject.ObjectType.Terminal && con.connection.component.Terminal != null
                             && con.connection.component.Terminal._f2a81_ == term_stip && found_level >= 0)
                             found.Add(con.connection);
 
@@ -284,7 +284,7 @@ namespace GalriVia
             // cache key.
             Hashtable results = new Hashtable(comps.Count * 5);
             foreach (FTComponent c in comps)
-                if (c._f26ad_ == FTObject.ObjectType.Terminal && c.Terminal != null)//not anymore a switching element
+                if (c.objectType == FTObject.ObjectType.Terminal && c.Terminal != null)//not anymore a switching element
                 {
                     if (worker != null && worker.CancellationPending) return comps;
 
@@ -660,7 +660,7 @@ namespace GalriVia
                     bool terminal = false;
                     // Revision components that are not sources, or that carry a potential, are
                     // passed through. Everything else is a hit, and its connector is added.
-                    if (con.connection.component._f26ad_ == FTObject.ObjectType._e133_)
+                    if (con.connection.component.objectType == FTObject.ObjectType._e133_)
                         if (!con.connection.component._f26ca_ || !string.IsNullOrEmpty(con.connection.component._f2650_(FTConst._f2f92_)))
                             terminal = true;
 
@@ -670,7 +670,7 @@ namespace GalriVia
 
                         // The visit key holds both the component and its galvanic group, so it
                         // changes if the group's connectors change.
-                        string key = (target._f26ad_ == FTObject.ObjectType._e133_) ? GetVisitKey(target, target._f2ade_()) : GetVisitKey(target, cons);//cable or terminal
+                        string key = (target.objectType == FTObject.ObjectType._e133_) ? GetVisitKey(target, target._f2ade_()) : GetVisitKey(target, cons);//cable or terminal
                         if (!visited.ContainsKey(key))
                         {
                             visited.Add(key, true);
@@ -776,7 +776,7 @@ namespace GalriVia
                 {
                     List<FTConnector> cons = null;
                     bool terminal = false;
-                    if (con.connection.component._f26ad_ == FTObject.ObjectType._e133_)
+                    if (con.connection.component.objectType == FTObject.ObjectType._e133_)
                         if (!con.connection.component._f26ca_ || !string.IsNullOrEmpty(con.connection.component._f2650_(FTConst._f2f92_)))
                             terminal = true;
 

@@ -26,7 +26,7 @@ namespace GalriVia {
             foreach (FTComponent c2 in comps) {
                 // Tables and layer-0 components are skipped; layer 0 never pushes the guide box
                 // down.
-                if (c2._f26ad_ != FTObject.ObjectType.Table && c2.GraphProps.layer != 0) {
+                if (c2.objectType != FTObject.ObjectType.Table && c2.GraphProps.layer != 0) {
                     RectangleD rc2 = c2.GraphProps.GetRealExtent();
                     // Top only ever increases, so each obstacle can push the box lower but never
                     // back up; the result depends on the enumeration order of comps, since a later
@@ -69,7 +69,7 @@ namespace GalriVia {
                     FTComponent[] a = prj._f3290_._f227f_();
                     if (a != null) tmp.AddRange(a);
                 } else {
-                    foreach (FTComponent tri in circ.Components) if (tri._f26ad_ == FTObject.ObjectType.TerminalStrip) tmp.Add(tri);
+                    foreach (FTComponent tri in circ.Components) if (tri.objectType == FTObject.ObjectType.TerminalStrip) tmp.Add(tri);
                 }
                 int cnt = 0;
                 foreach (FTComponent pump in tmp) {
@@ -99,7 +99,7 @@ namespace GalriVia {
                     FTComponent[] a = prj._f3290_._f2282_();
                     if (a != null) tmp.AddRange(a);
                 } else {
-                    foreach (FTComponent pump in circ.Components) if (pump._f26ad_ == FTObject.ObjectType._e139_) tmp.Add(pump);
+                    foreach (FTComponent pump in circ.Components) if (pump.objectType == FTObject.ObjectType._e139_) tmp.Add(pump);
                 }
                 int cnt = 0;
                 // Tracks designations already emitted so each appears once; the first occurrence

@@ -175,11 +175,11 @@ namespace GalriVia
                                     {
                                         // no picture for this component
                                         if (comp.GraphProps.text_box == null &&
-                                            comp._f26ad_ != FTObject.ObjectType._e134_ &&
-                                            comp._f26ad_ != FTObject.ObjectType._ea6_ &&
-                                             comp._f26ad_ != FTObject.ObjectType.Bitmap)
+                                            comp.objectType != FTObject.ObjectType._e134_ &&
+                                            comp.objectType != FTObject.ObjectType._ea6_ &&
+                                             comp.objectType != FTObject.ObjectType.Bitmap)
                                         {
-                                            if (comp._f26ad_ == FTObject.ObjectType._e133_)
+                                            if (comp.objectType == FTObject.ObjectType._e133_)
                                             {
                                                 if (comp.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.Normal)
                                                 {
@@ -277,7 +277,7 @@ namespace GalriVia
                                                 comp.GraphProps.text_box._f2772_ = 0;
 
                                                 if (SharedResources.PDFObjectRefPages != null &&
-                                                    comp._f26ad_ == FTObject.ObjectType.Text &&
+                                                    comp.objectType == FTObject.ObjectType.Text &&
                                                     comp.GraphProps.text_box != null &&
                                                     comp.GraphProps.text_box._f2218_ != null)
                                                 {
@@ -311,7 +311,7 @@ namespace GalriVia
                                                     if (comp._f2a5d_ != null && comp._f2a5d_ is FTComponent)
                                                     {
                                                         var Linked = (FTComponent)comp._f2a5d_;
-                                                        if (Linked._f26ad_ == FTObject.ObjectType.Terminal &&
+                                                        if (Linked.objectType == FTObject.ObjectType.Terminal &&
                                                             Linked.Terminal != null)
                                                         {
                                                             // For a linked terminal, the page of the
@@ -331,7 +331,7 @@ namespace GalriVia
                                                                         break;
                                                                     }
                                                         }
-                                                        if (Linked._f26ad_ == FTObject.ObjectType.Cable &&
+                                                        if (Linked.objectType == FTObject.ObjectType.Cable &&
                                                             Linked.Cable != null)
                                                         {
                                                             foreach (FTCircuit ccit in prj._f3290_)
@@ -346,7 +346,7 @@ namespace GalriVia
                                                                     }
                                                         }
 
-                                                        if (Linked._f26ad_ == FTObject.ObjectType._e133_ && Linked._f26ca_)
+                                                        if (Linked.objectType == FTObject.ObjectType._e133_ && Linked._f26ca_)
                                                         {
                                                             var tag = Linked._f2650_(FTConst._f2f92_);
                                                             if (!String.IsNullOrEmpty(tag))
@@ -518,7 +518,7 @@ namespace GalriVia
                                     PointF[] arrow_head, arrow_line;
                                     // The terminal arrow is drawn only when _f21e6_ returns true,
                                     // which means it has filled both point arrays.
-                                    if (comp._f26ad_ == FTObject.ObjectType.Terminal &&
+                                    if (comp.objectType == FTObject.ObjectType.Terminal &&
                                         comp.Terminal != null &&
                                         _f21e6_(comp, zoom, 0, 0, out arrow_head, out arrow_line))
                                     {
@@ -692,7 +692,7 @@ namespace GalriVia
 
                             // An _e133_ component on the first connector never marks a line.
                             if (first != null && first.component != null &&
-                                first.component._f26ad_ != FTObject.ObjectType._e133_)
+                                first.component.objectType != FTObject.ObjectType._e133_)
                             {
                                 if (comp._e13c_._f2ac1_ && first != null)
                                 {
@@ -1072,7 +1072,7 @@ namespace GalriVia
                         {
 
                             // select the right end when deleted
-                            if (c.component._f26ad_ == FTObject.ObjectType.LineEnd && c.GraphProps.state == FTConnector._c145_.State.Selected)
+                            if (c.component.objectType == FTObject.ObjectType.LineEnd && c.GraphProps.state == FTConnector._c145_.State.Selected)
                             {
                                 if (only_check)
                                     return true;
@@ -1161,7 +1161,7 @@ namespace GalriVia
                                         // An _e133_ component left with no connections is queued
                                         // for removal, unless _f2a3f_ is set.
                                         if (first_comp != null &&
-                                            first_comp._f26ad_ == FTObject.ObjectType._e133_)
+                                            first_comp.objectType == FTObject.ObjectType._e133_)
                                             if (first_comp._f2ade_().Count < 1)
                                             {
                                                 if (!first_comp._f2a3f_)
@@ -1169,7 +1169,7 @@ namespace GalriVia
                                             }
 
                                         if (second_comp != null &&
-                                            second_comp._f26ad_ == FTObject.ObjectType._e133_)
+                                            second_comp.objectType == FTObject.ObjectType._e133_)
                                             if (second_comp._f2ade_().Count < 1)
                                             {
                                                 if (!second_comp._f2a3f_)
@@ -1223,11 +1223,11 @@ namespace GalriVia
                     var c2 = line.connector.connection;
 
                     var key =
-                        (c1.component._f26ad_ == FTObject.ObjectType._e133_ ?
+                        (c1.component.objectType == FTObject.ObjectType._e133_ ?
                          c1.component.ID : c1.ID);
 
                     var key2 =
-                        (c2.component._f26ad_ == FTObject.ObjectType._e133_ ?
+                        (c2.component.objectType == FTObject.ObjectType._e133_ ?
                          c2.component.ID : c2.ID);
 
                     string id;

@@ -113,7 +113,7 @@ namespace GalriVia
                 // auto serial; such components get no new label.
                 bool has_open_designation = comp.designation.StartsWith("?") || (comp._f2a6e_ != null && comp._f2a6e_._f2a67_ && !string.IsNullOrEmpty(comp._f2a6e_._f2a62_) && comp._f2a6e_._f2a62_.StartsWith("?"));
 
-                if (add_quotation_mark && !string.IsNullOrEmpty(comp.designation) && !has_open_designation && comp._f262c_ == null && !comp.is_excluded && comp._f26ad_ != FTObject.ObjectType.FunctionalDiagram) {
+                if (add_quotation_mark && !string.IsNullOrEmpty(comp.designation) && !has_open_designation && comp._f262c_ == null && !comp.is_excluded && comp.objectType != FTObject.ObjectType.FunctionalDiagram) {
                     // A label is only created for components without a reference component, unless
                     // they always show their label.
                     if (comp._f2a6e_._f801_ < 1 || comp.show_label_always) {
@@ -122,7 +122,7 @@ namespace GalriVia
                         FTComponent label = new FTComponent(FTObject.ObjectType.Text, comp._f2a23_);
                         label.GraphProps.extent.Width = 10.0;
                         label.GraphProps.extent.Height = 10.0;
-                        if (comp._f26ad_ == FTObject.ObjectType.Cable) {
+                        if (comp.objectType == FTObject.ObjectType.Cable) {
                             label.GraphProps.origin = comp._f2670_();
                             label.GraphProps.origin.Y -= 5d;
                             // Cable labels sit 5 units above the label point and are left-aligned
@@ -484,7 +484,7 @@ namespace GalriVia
             try {
                 if (Components != null) {
                     foreach (FTComponent comp in Components)
-                        if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip && comp.TerminalStrip != null && comp.TerminalStrip.terminals != null)
+                        if (comp.objectType == FTObject.ObjectType.TerminalStrip && comp.TerminalStrip != null && comp.TerminalStrip.terminals != null)
                             foreach (FTComponent._c13b_._c13c_ terminal in comp.TerminalStrip.terminals)
                                 if (terminal._f7c_ == terminal_id)
                                     return comp;
@@ -504,7 +504,7 @@ namespace GalriVia
         public FTComponent _f1596_(string designation, FTProject prj) {
             DesignationFormat df = GetDesignationFormat(prj);
             foreach (FTComponent comp in Components)
-                if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip) {
+                if (comp.objectType == FTObject.ObjectType.TerminalStrip) {
                     // With auto designation the match is against the stored designation or the one
                     // built from the designation format; otherwise only the stored designation.
                     if (comp._f2a6e_._f2a67_) {
@@ -527,7 +527,7 @@ namespace GalriVia
             List<FTComponent> list = new List<FTComponent>();
             try {
                 foreach (FTComponent comp in Components)
-                    if (comp._f26ad_ == FTObject.ObjectType.Cable && comp.designation == designation)
+                    if (comp.objectType == FTObject.ObjectType.Cable && comp.designation == designation)
                         list.Add(comp);
                 // Returns null, not an empty array, when nothing matches.
                 return list.Count > 0 ? list.ToArray() : null;
@@ -543,7 +543,7 @@ namespace GalriVia
         /// <returns></returns>
         public FTComponent _f21d8_(long cable_id) {
             foreach (FTComponent comp in Components)
-                if (comp._f26ad_ == FTObject.ObjectType.Cable && comp._e139_ != null && comp._e139_.cables != null)
+                if (comp.objectType == FTObject.ObjectType.Cable && comp._e139_ != null && comp._e139_.cables != null)
                     foreach (FTComponent._c140_._c141_ cable in comp._e139_.cables)
                         if (cable._f7c_ == cable_id)
                             return comp;
@@ -559,7 +559,7 @@ namespace GalriVia
         public FTComponent _f1597_(string designation, FTProject prj) {
             DesignationFormat df = GetDesignationFormat(prj);
             foreach (FTComponent comp in Components)
-                if (comp._f26ad_ == FTObject.ObjectType.Cable) {
+                if (comp.objectType == FTObject.ObjectType.Cable) {
                     if (comp._f2a6e_._f2a67_) {
                         if (comp.designation == designation)
                             return comp;

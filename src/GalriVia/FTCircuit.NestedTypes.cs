@@ -947,18 +947,18 @@ namespace GalriVia
                         if (_f24c3_ <= 0 || comp.ID == _f24c3_)
                             if (comp._f261a_ != null && comp._f261a_.Parameter != null)
                             {
-                                foreach (ComponentLibrary.ComponentClass._c194_ parameter in comp._f261a_.Parameter.Values)
+                                foreach (ComponentLibrary.ComponentClass.ParameterBase parameter in comp._f261a_.Parameter.Values)
                                 {
                                     if (comp.ID == _f24c3_)
                                     {
                                         // The target component may supply either parameter kind.
                                         // Others give only one kind, chosen by the _f26cb_ flag,
                                         // when only_parameters is set.
-                                        if (only_parameters && parameter._f2d64_ != ComponentLibrary.ComponentClass._c194_._f2d63_._e1a7_ && parameter._f2d64_ != ComponentLibrary.ComponentClass._c194_._f2d63_.State)
+                                        if (only_parameters && parameter._f2d64_ != ComponentLibrary.ComponentClass.ParameterBase._f2d63_._e1a7_ && parameter._f2d64_ != ComponentLibrary.ComponentClass.ParameterBase._f2d63_.State)
                                             continue;
                                     }
-                                    else if ((!comp._f26cb_ && only_parameters && parameter._f2d64_ != ComponentLibrary.ComponentClass._c194_._f2d63_._e1a7_) ||
-                                        (comp._f26cb_ && only_parameters && parameter._f2d64_ != ComponentLibrary.ComponentClass._c194_._f2d63_.State))
+                                    else if ((!comp._f26cb_ && only_parameters && parameter._f2d64_ != ComponentLibrary.ComponentClass.ParameterBase._f2d63_._e1a7_) ||
+                                        (comp._f26cb_ && only_parameters && parameter._f2d64_ != ComponentLibrary.ComponentClass.ParameterBase._f2d63_.State))
                                         continue;
 
 

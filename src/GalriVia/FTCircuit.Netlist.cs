@@ -45,7 +45,7 @@ namespace GalriVia
 							{
 								object[] other_info = null;
 								foreach(FTComponent fc in mfc.Components)
-									if(fc._f26ad_ == FTObject.ObjectType._e139_)
+									if(fc.objectType == FTObject.ObjectType._e139_)
 									{
 										if(other_info == null)
 										{
@@ -70,7 +70,7 @@ namespace GalriVia
 
 					object[] other_info = new object[] { df, dt1, dt2, dt3 };
 					foreach(FTComponent fc in comps)
-						if(fc._f26ad_ == FTObject.ObjectType._e139_)
+						if(fc.objectType == FTObject.ObjectType._e139_)
 							source_comps.Add(fc, other_info);
 				}
 					
@@ -103,7 +103,7 @@ namespace GalriVia
 				// so they no longer match the cable below.
 				Dictionary<long, FTComponent> reset_comps = new Dictionary<long, FTComponent>();
 				foreach(FTComponent comp in comps)
-					if(comp._f26ad_ == FTObject.ObjectType._e139_ && comp._e139_ != null && comp._e139_.cables != null && duplicates.ContainsKey(comp.ID))
+					if(comp.objectType == FTObject.ObjectType._e139_ && comp._e139_ != null && comp._e139_.cables != null && duplicates.ContainsKey(comp.ID))
 					{
 						Hashtable dup_cables = (Hashtable)duplicates[comp.ID];
 						foreach(FTComponent._c140_._c141_ cable_ref in comp._e139_.cables)
@@ -117,7 +117,7 @@ namespace GalriVia
 					}
 
 				foreach(FTComponent comp in comps)
-					if(comp._f26ad_ == FTObject.ObjectType.Cable && comp.Cable != null && !comp.Cable._f2a8f_)
+					if(comp.objectType == FTObject.ObjectType.Cable && comp.Cable != null && !comp.Cable._f2a8f_)
 					{
 						bool found = false;
 
@@ -179,7 +179,7 @@ namespace GalriVia
 					{
 						// A map with a known positive ID takes the designation of that object.
 						// Otherwise the ID is looked up by matching designation among the sources.
-						if(obj._f26ad_ == FTObject.ObjectType.Table && obj.GraphProps.text_box != null &&
+						if(obj.objectType == FTObject.ObjectType.Table && obj.GraphProps.text_box != null &&
 							obj.GraphProps.text_box.CableMap != null)
 						{
 							_cf8_ map = obj.GraphProps.text_box.CableMap;
@@ -475,7 +475,7 @@ namespace GalriVia
 							{
 								object[] other_info = null;
 								foreach(FTComponent fc in mfc.Components)
-									if(fc._f26ad_ == FTObject.ObjectType._e139_)
+									if(fc.objectType == FTObject.ObjectType._e139_)
 									{
 										if(other_info == null)
 										{
@@ -501,7 +501,7 @@ namespace GalriVia
 
 					object[] other_info = new object[] { df, dt1, dt2, dt3 };
 					foreach(FTComponent fc in comps)
-						if(fc._f26ad_ == FTObject.ObjectType._e139_)
+						if(fc.objectType == FTObject.ObjectType._e139_)
 							source_comps.Add(fc, other_info);
 				}
 
@@ -512,7 +512,7 @@ namespace GalriVia
 						return comps;
 					try
 					{
-						if(obj._f26ad_ == FTObject.ObjectType.Table && obj.GraphProps.text_box != null &&
+						if(obj.objectType == FTObject.ObjectType.Table && obj.GraphProps.text_box != null &&
 							obj.GraphProps.text_box.CableMap != null)
 						{
 							_cf8_ map = obj.GraphProps.text_box.CableMap;
@@ -560,7 +560,7 @@ namespace GalriVia
 				{
 					if(_f2380_ != null && _f2380_.CancellationPending)
 						return comps;
-					if(comp._f26ad_ == FTObject.ObjectType.Cable && comp.Cable != null)
+					if(comp.objectType == FTObject.ObjectType.Cable && comp.Cable != null)
 					{
 						try	//to find the cutting points of the graphics representation of the cable with any connected lines
 						{

@@ -305,7 +305,7 @@ namespace GalriVia
                 // found, all four sides are enabled and the scan stops.
                 bool has_outer = false, has_inner = false;
                 foreach (FTComponent c in comps)
-                    if (c.GraphProps.layer == 0 && c._f26ad_ == FTObject.ObjectType._e135_)
+                    if (c.GraphProps.layer == 0 && c.objectType == FTObject.ObjectType._e135_)
                     {
                         string border_attr = c.GetAttributeValue("$DRAWINGFRAME_BORDER");
                         if (!string.IsNullOrEmpty(border_attr))
@@ -427,7 +427,7 @@ namespace GalriVia
                             // treated as text such as a title block rather than a ruler band. This
                             // disables has_bottom.
                             foreach (FTComponent c in comps)
-                                if ((c.GraphProps._f2751_().Bottom - 20) > inner_bottom && c._f26ad_ == FTObject.ObjectType.Text && c.GraphProps.text_box != null && c.GraphProps.text_box.tbox_nonempty)
+                                if ((c.GraphProps._f2751_().Bottom - 20) > inner_bottom && c.objectType == FTObject.ObjectType.Text && c.GraphProps.text_box != null && c.GraphProps.text_box.tbox_nonempty)
                                 {
                                     is_text_exists = true;
                                     break;

@@ -345,7 +345,7 @@ namespace GalriVia
                             }
                         }
                         // terminal strip terminals
-                        if (c._f26ad_ == FTObject.ObjectType.TerminalStrip && c.TerminalStrip != null && c.TerminalStrip.terminals != null)
+                        if (c.objectType == FTObject.ObjectType.TerminalStrip && c.TerminalStrip != null && c.TerminalStrip.terminals != null)
                         {
                             foreach (FTComponent._c13b_._c13c_ t in c.TerminalStrip.terminals)
                             {
@@ -364,7 +364,7 @@ namespace GalriVia
                             }
                         }
                         // connectorCable terminals
-                        if (c._f26ad_ == FTObject.ObjectType._e139_ && c._e139_ != null && c._e139_.cables != null)
+                        if (c.objectType == FTObject.ObjectType._e139_ && c._e139_ != null && c._e139_.cables != null)
                         {
                             foreach (FTComponent._c140_._c141_ ca in c._e139_.cables)
                             {
@@ -380,7 +380,7 @@ namespace GalriVia
                             }
                         }
                         // cable wires
-                        if (c._f26ad_ == FTObject.ObjectType.Cable && c.Cable != null && c.Cable.wires != null)
+                        if (c.objectType == FTObject.ObjectType.Cable && c.Cable != null && c.Cable.wires != null)
                         {
                             foreach (FTComponent._c13e_._c13f_ w in c.Cable.wires)
                             {
@@ -532,7 +532,7 @@ namespace GalriVia
             // Junction connectors wired back to the same junction are disconnected first, before
             // line ends are evaluated, so such loops do not keep a line end alive.
             foreach (FTComponent c in Components)
-                if (c._f26ad_ == FTObject.ObjectType._e133_)
+                if (c.objectType == FTObject.ObjectType._e133_)
                 {
                     foreach (FTConnector connector in c)
                         if (connector.connection != null &&
@@ -548,7 +548,7 @@ namespace GalriVia
                 refind = false;
                 foreach (FTComponent c in Components)
                 {
-                    if (c._f26ad_ == FTObject.ObjectType.LineEnd)
+                    if (c.objectType == FTObject.ObjectType.LineEnd)
                     {
                         try
                         {
@@ -778,7 +778,7 @@ namespace GalriVia
         {
             ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
-                if (c._f26ad_ == FTObject.ObjectType._e133_ && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
+                if (c.objectType == FTObject.ObjectType._e133_ && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                 {
                     res.Add(c);
                     if (max > 0 && res.Count >= max) return res;
@@ -874,7 +874,7 @@ namespace GalriVia
             {
                 FTComponent.ComponentGraphics.State state = c.GraphProps.state;
                 // Only groups and tables pass their state on; other types are skipped.
-                switch (c._f26ad_)
+                switch (c.objectType)
                 {
                     case FTObject.ObjectType._e134_:
                         if (c._f2a1d_ != null)
@@ -898,7 +898,7 @@ namespace GalriVia
             // Only non-internal, top-level groups with at least one primer member count; an empty
             // group is never returned.
             foreach (FTComponent c in Components)
-                if (!c._f2a3f_ && c.GroupParent == null && c._f2a1d_ != null && c._f2a1d_.Count > 0 && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && c._f26ad_ == FTObject.ObjectType._e134_)
+                if (!c._f2a3f_ && c.GroupParent == null && c._f2a1d_ != null && c._f2a1d_.Count > 0 && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected && c.objectType == FTObject.ObjectType._e134_)
                 {
                     res.Add(c);
                     if (max > 0 && res.Count >= max) return res;
@@ -999,7 +999,7 @@ namespace GalriVia
                 ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
                 // Tables are left out here; _f24be_ adds them back.
                 foreach (FTComponent c in Components)
-                    if (c._f2a5d_ == null && c._f26ad_ != FTObject.ObjectType.Table && c.GroupParent == null && !c._f2a3f_ && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
+                    if (c._f2a5d_ == null && c.objectType != FTObject.ObjectType.Table && c.GroupParent == null && !c._f2a3f_ && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                     {
                         res.Add(c);
                         if (max > 0 && res.Count >= max) return res;
@@ -1018,7 +1018,7 @@ namespace GalriVia
         {
             ComponentList<FTComponent> res = new ComponentList<FTComponent>(Components.Count, _f1dc5_);
             foreach (FTComponent c in Components)
-                if ((c._f2a5d_ == null) || (c._f26ad_ == FTObject.ObjectType.Table))
+                if ((c._f2a5d_ == null) || (c.objectType == FTObject.ObjectType.Table))
                     if (c.GroupParent == null && !c._f2a3f_ && c.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                     {
                         res.Add(c);
@@ -1055,7 +1055,7 @@ namespace GalriVia
                 c.SetAttribute(FTConst._f2f90_, "", "");
                 c._f26ca_ = true;
             }
-            c._f261a_.MoName = FTObject._f26af_(c._f26ad_, medium);
+            c._f261a_.MoName = FTObject._f26af_(c.objectType, medium);
             // Dirty is cleared here, before the junction is added and its geometry and connectors
             // are set.
             c.changed = false;

@@ -115,7 +115,7 @@ namespace GalriVia
 		{
 			// Text and text boxes snap to their extent corners, edge midpoints and centre, rather
 			// than to primitive geometry.
-			if( c._f26ad_ == FTObject.ObjectType.Text || c.GraphProps.text_box != null)
+			if( c.objectType == FTObject.ObjectType.Text || c.GraphProps.text_box != null)
 			{
 				if( (snap_mode & _f2020_.EndPoint) != 0)
 				{
@@ -430,7 +430,7 @@ namespace GalriVia
                         if (Layers[layer] == null || Layers[layer].visible )
 							if( c._f2a23_ == null || c._f2a23_.ID == circuit_id)
 							if( c._f2a23_ != null || circuit_id <= 0)
-							if( c._f26ad_ != 0)
+							if( c.objectType != 0)
 							if( !moved_comps.Contains( c))
 							{
 								if( (snap_mode & _f2020_.Connector) != 0)
@@ -494,7 +494,7 @@ namespace GalriVia
 											}
 										}
 
-									if( c._f26ad_ == FTObject.ObjectType.Terminal)
+									if( c.objectType == FTObject.ObjectType.Terminal)
 									{
 										// The terminal centre is shifted by -5 to match the
 										// convention used for the other stored points.
@@ -525,7 +525,7 @@ namespace GalriVia
 												c, c.GraphProps.Layers[0], prim);
 										}
 
-										if( c._f26ad_ == FTObject.ObjectType.Line)
+										if( c.objectType == FTObject.ObjectType.Line)
 										{
 											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim = c.GraphProps.Layers[0]._f288f_[0];
 											_f21a7_( snap_mode,
@@ -533,7 +533,7 @@ namespace GalriVia
 												c, c.GraphProps.Layers[0], prim);
 										}
 
-										if( c._f26ad_ == FTObject.ObjectType._e136_ &&
+										if( c.objectType == FTObject.ObjectType._e136_ &&
 											c.GraphProps.Layers[0].get_prim_count > 1 &&
 											(snap_mode & _f2020_.EndPoint) != 0)
 										{
@@ -546,7 +546,7 @@ namespace GalriVia
 												x_points, y_points, static_comp_points);
 										}
 
-										if( c._f26ad_ == FTObject.ObjectType.Component &&
+										if( c.objectType == FTObject.ObjectType.Component &&
 											!c._f2a34_)
 										{
 											foreach( FTComponent.ComponentGraphics.GraphicsLayer l in c.GraphProps.Layers)
@@ -558,8 +558,8 @@ namespace GalriVia
 																c, l, prim);
 										}
 
-										if( c._f26ad_ == FTObject.ObjectType._e135_ ||
-											c._f26ad_ == FTObject.ObjectType.Bitmap )
+										if( c.objectType == FTObject.ObjectType._e135_ ||
+											c.objectType == FTObject.ObjectType.Bitmap )
 										{
 											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
 											prim = c.GraphProps.Layers[0]._f288f_[0];
@@ -568,12 +568,12 @@ namespace GalriVia
 												c, c.GraphProps.Layers[0], prim);
 										}
 
-										if( c._f26ad_ == FTObject.ObjectType.Text || c.GraphProps.text_box != null)
+										if( c.objectType == FTObject.ObjectType.Text || c.GraphProps.text_box != null)
 											_f21a7_( snap_mode,
 												x_points, y_points, static_comp_points, segments,
 												c, null, new FTComponent.ComponentGraphics.GraphicsLayer.Primitive());
 
-										if( c._f26ad_ == FTObject.ObjectType._e137_)
+										if( c.objectType == FTObject.ObjectType._e137_)
 										{
 											FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
 											prim = c.GraphProps.Layers[0]._f288f_[0];
@@ -658,7 +658,7 @@ namespace GalriVia
 					    ( c.GroupParent == null))
 					{
 						// A group snaps by the four corners of its extent.
-						if( c._f26ad_ == FTObject.ObjectType._e134_)
+						if( c.objectType == FTObject.ObjectType._e134_)
 						{
 							double half_width = c.GraphProps._f2708_.Width/2;
 							double half_height = c.GraphProps._f2708_.Height/2;
@@ -686,7 +686,7 @@ namespace GalriVia
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
 								}
 
-								if( c._f26ad_ == FTObject.ObjectType._e136_ &&
+								if( c.objectType == FTObject.ObjectType._e136_ &&
 									c.GraphProps.Layers[0].get_prim_count > 1)
 								{
 									FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
@@ -698,8 +698,8 @@ namespace GalriVia
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
 								}
 
-								if( c._f26ad_ == FTObject.ObjectType._e135_ ||
-									c._f26ad_ == FTObject.ObjectType.Bitmap)
+								if( c.objectType == FTObject.ObjectType._e135_ ||
+									c.objectType == FTObject.ObjectType.Bitmap)
 								{
 									FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
 									prim = c.GraphProps.Layers[0]._f288f_[0];
@@ -712,10 +712,10 @@ namespace GalriVia
 									_f21a1_( c, prim.x2, prim.y1, offset_x, offset_y,grid_width,
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
 								}
-								if( c._f26ad_ == FTObject.ObjectType.Text ||
+								if( c.objectType == FTObject.ObjectType.Text ||
 									c.GraphProps.text_box != null ||
-									c._f26ad_ == FTObject.ObjectType.Table ||
-									c._f26ad_ == FTObject.ObjectType.FunctionalDiagram)
+									c.objectType == FTObject.ObjectType.Table ||
+									c.objectType == FTObject.ObjectType.FunctionalDiagram)
 								{
 									_f21a1_( c,
 										-c.GraphProps.extent.Width/2, -c.GraphProps.extent.Height/2,
@@ -735,7 +735,7 @@ namespace GalriVia
 										horizontal_1000_units, vertical_1000_units, ref glow, ref ghigh, ref adjust_x, ref adjust_y);
 								}
 
-								if( c._f26ad_ == FTObject.ObjectType._e137_)
+								if( c.objectType == FTObject.ObjectType._e137_)
 								{
 									FTComponent.ComponentGraphics.GraphicsLayer.Primitive		prim;
 									prim = c.GraphProps.Layers[0]._f288f_[0];

@@ -70,7 +70,7 @@ namespace GalriVia
 				foreach (FTComponent comp in Components)
 				{
 					int layer=(comp._f2a3f_?comp._f2a3b_().GraphProps.layer:comp.GraphProps.layer);
-					if (layer>=0 && layer<=255) if (Layers[layer]==null || Layers[layer].visible) if (comp._f26ad_!=FTObject.ObjectType.NA)
+					if (layer>=0 && layer<=255) if (Layers[layer]==null || Layers[layer].visible) if (comp.objectType!=FTObject.ObjectType.NA)
 					{
 						double d;
 						foreach (FTConnector _c in comp) if ((d=Math.Abs(_c.Origin.X-x))<=dx1) dx1=d;
@@ -106,7 +106,7 @@ namespace GalriVia
 					foreach (FTComponent comp in Components)
 					{
 						int layer=(comp._f2a3f_?comp._f2a3b_().GraphProps.layer:comp.GraphProps.layer);
-						if (layer>=0 && layer<=255) if (Layers[layer]==null || Layers[layer].visible) if (comp._f26ad_!=FTObject.ObjectType.NA)
+						if (layer>=0 && layer<=255) if (Layers[layer]==null || Layers[layer].visible) if (comp.objectType!=FTObject.ObjectType.NA)
 						{
 							foreach (FTConnector _c in comp)
 							{
@@ -170,7 +170,7 @@ namespace GalriVia
 				foreach (FTComponent comp in Components)
 				{
 					int layer=(comp._f2a3f_?comp._f2a3b_().GraphProps.layer:comp.GraphProps.layer);
-					if (layer>=0 && layer<=255) if (Layers[layer]==null || Layers[layer].visible) if (comp._f26ad_!=FTObject.ObjectType.NA)
+					if (layer>=0 && layer<=255) if (Layers[layer]==null || Layers[layer].visible) if (comp.objectType!=FTObject.ObjectType.NA)
 					{
 						double d;
 						foreach (FTConnector _c in comp) if ((d=Math.Abs(_c.Origin.Y-y))<=dy1) dy1=d;
@@ -198,7 +198,7 @@ namespace GalriVia
 					foreach (FTComponent comp in Components)
 					{
 						int layer=(comp._f2a3f_?comp._f2a3b_().GraphProps.layer:comp.GraphProps.layer);
-						if (layer>=0 && layer<=255) if (Layers[layer]==null || Layers[layer].visible) if (comp._f26ad_!=FTObject.ObjectType.NA)
+						if (layer>=0 && layer<=255) if (Layers[layer]==null || Layers[layer].visible) if (comp.objectType!=FTObject.ObjectType.NA)
 						{
 							foreach (FTConnector _c in comp)
 							{
@@ -372,9 +372,9 @@ namespace GalriVia
 								FTConnector _c2a=pair[0],_c2b=pair[1];
 								try
 								{
-									if (_c._f26ad_==FTObject.ObjectType._e133_
-									    || _c2a.connection.component._f26ad_!=FTObject.ObjectType._e133_
-									    || _c2b.connection.component._f26ad_!=FTObject.ObjectType._e133_)
+									if (_c.objectType==FTObject.ObjectType._e133_
+									    || _c2a.connection.component.objectType!=FTObject.ObjectType._e133_
+									    || _c2b.connection.component.objectType!=FTObject.ObjectType._e133_)
 									{
 										if (!known.ContainsKey(_c2a.connection.component)
 										    && !known.ContainsKey(_c2b.connection.component)) _c.

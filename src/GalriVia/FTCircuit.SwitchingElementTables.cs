@@ -354,7 +354,7 @@ namespace GalriVia
 										// owns it.
 										FTComponent termComp = ref_circ._f3e2_(strip_term._f7c_);
 										if (termComp == null && prj != null) termComp = prj._f3e2_(strip_term._f7c_, out termCircuit);
-										if (termComp != null && termComp._f26ad_ == FTObject.ObjectType.Terminal)
+										if (termComp != null && termComp.objectType == FTObject.ObjectType.Terminal)
 										{
 											string circuitName = termCircuit._f2106_;
 											if (string.IsNullOrEmpty(circuitName)) circuitName = termCircuit.description;
@@ -402,7 +402,7 @@ namespace GalriVia
 														// reads as a prefix to the level value.
 														intLevelText = termComp.Terminal._f2632_ + (string.IsNullOrEmpty(termComp.Terminal._f2632_) ? "" : ".");
 
-														if (intComp._f26ad_ == FTObject.ObjectType.Terminal && intComp.Terminal != null)
+														if (intComp.objectType == FTObject.ObjectType.Terminal && intComp.Terminal != null)
 														{
 															intConIdent = intComp.Terminal.designation;
 															intCompIdent = intComp.Terminal._f2a83_;
@@ -452,7 +452,7 @@ namespace GalriVia
 														extLevel = termComp.Terminal._f2637_;
 														extLevelText = termComp.Terminal._f2638_ + (string.IsNullOrEmpty(termComp.Terminal._f2638_) ? "" : ".");
 
-														if (extComp._f26ad_ == FTObject.ObjectType.Terminal && extComp.Terminal != null)
+														if (extComp.objectType == FTObject.ObjectType.Terminal && extComp.Terminal != null)
 														{
 															extConIdent = extComp.Terminal.designation;
 															extCompIdent = extComp.Terminal._f2a83_;

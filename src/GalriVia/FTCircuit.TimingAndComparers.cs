@@ -63,7 +63,7 @@ namespace GalriVia {
           /// The data type comes from the linked parameter. The property is null when the output
           /// has no parameter.
           /// </summary>
-          public ComponentLibrary.ComponentClass._c194_._c196_ _f20a2_ { // data type ({0|,|,|}, bit, plc_bit, bool, byte, char, numerical)
+          public ComponentLibrary.ComponentClass.ParameterBase._c196_ _f20a2_ { // data type ({0|,|,|}, bit, plc_bit, bool, byte, char, numerical)
             get {
               if (param != null) return param._f20a2_;
               return null;
@@ -74,7 +74,7 @@ namespace GalriVia {
           public string _fe88_; // complete output text for gui
           public string display_name; // display name for channel (translation of param-display_name if available)
 
-          public ComponentLibrary.ComponentClass._c194_ param; // direct reference to parameter (null if not parameter)
+          public ComponentLibrary.ComponentClass.ParameterBase param; // direct reference to parameter (null if not parameter)
           public double _f20a5_; // bit number (only used if this is sub-element of a bit-array)
           public List<PointD> _f20a6_ = new List<PointD>();
           public List<RectangleD> _f20a7_ = new List<RectangleD>();
@@ -196,7 +196,7 @@ namespace GalriVia {
             // 1. A parameter whose order value is outside that range is never added. Two
             // parameters with the same order value are both added.
             for (int order = 0; order < comp._f261a_.Parameter.Values.Count; order ++) { // loop through all outputs in ordered list
-              foreach (ComponentLibrary.ComponentClass._c194_ param in comp._f261a_.Parameter.Values) {
+              foreach (ComponentLibrary.ComponentClass.ParameterBase param in comp._f261a_.Parameter.Values) {
                 if (param.index == order) { // add item
                   // The entry is created only once some parameter matches. A component with no
                   // matching parameters gives null and is not added to the list.

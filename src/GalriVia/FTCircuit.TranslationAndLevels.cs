@@ -533,7 +533,7 @@ namespace GalriVia
 						continue;
 					// Components with attributes or DKI entries, tables and terminal strips are
 					// never removed as empty.
-					if(c._f2ad2_ < 1 && c.DKI._f2a95_ < 1 && c._f26ad_ != FTObject.ObjectType.Table && c._f26ad_ != FTObject.ObjectType.TerminalStrip)
+					if(c._f2ad2_ < 1 && c.DKI._f2a95_ < 1 && c.objectType != FTObject.ObjectType.Table && c.objectType != FTObject.ObjectType.TerminalStrip)
 					{
 						// Unlocked text-box without text
 						if(!c.GraphProps.text_box._f2775_)
@@ -710,7 +710,7 @@ namespace GalriVia
 					if(Components != null)
 					{
 						foreach(FTComponent c in Components)
-							if(c._f26ad_ == FTObject.ObjectType._e137_)
+							if(c.objectType == FTObject.ObjectType._e137_)
 							{
 								FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] points = c.GraphProps.Layers[0]._f288f_;
 								if(points != null && c.GraphProps.Layers[0]._f288d_ == 1 && points[0]._f27a6_)
@@ -749,7 +749,7 @@ namespace GalriVia
 					if(Components != null)
 					{
 						foreach(FTComponent c in Components)
-							if(c._f26ad_ == FTObject.ObjectType._e13c_)
+							if(c.objectType == FTObject.ObjectType._e13c_)
 								return true;
 					}
 				}

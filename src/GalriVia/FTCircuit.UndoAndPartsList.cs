@@ -267,7 +267,7 @@ namespace GalriVia
                         }
                         if (!flag2)
                         {
-                            List<FTObject._c126_> objectList = (List<FTObject._c126_>)references[input];
+                            List<FTObject.ObjectReference> objectList = (List<FTObject.ObjectReference>)references[input];
                             if (objectList != null && objectList.Count > 0)
                             {
                                 int index2 = 0;
@@ -285,7 +285,7 @@ namespace GalriVia
                                         }
                                     }
                                 }
-                                FTObject._c126_ reference = objectList[index2];
+                                FTObject.ObjectReference reference = objectList[index2];
                                 if (reference != null && reference.text != null)
                                 {
                                     strArray[index1] = reference.text;
@@ -818,7 +818,7 @@ namespace GalriVia
                 {
                     if (_f2380_ != null && _f2380_.CancellationPending)
                         break;
-                    if (comp._f26ad_ == FTObject.ObjectType.Terminal && comp.Terminal != null)
+                    if (comp.objectType == FTObject.ObjectType.Terminal && comp.Terminal != null)
                     {
                         FTCircuit owner = circ;
                         FTComponent component = circ._f1596_(comp.Terminal._f2a81_, prj);
@@ -938,7 +938,7 @@ namespace GalriVia
             {
                 foreach (FTComponent tableComp in table_circ.Components)
                 {
-                    if (tableComp._f26ad_ == FTObject.ObjectType.Text && tableComp.GraphProps.text_box != null)
+                    if (tableComp.objectType == FTObject.ObjectType.Text && tableComp.GraphProps.text_box != null)
                         tableComp.GraphProps.text_box.ellipsis = true;
                     if (comp.GraphProps.state == FTComponent.ComponentGraphics.State.Selected)
                         tableComp.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;

@@ -35,7 +35,7 @@ namespace GalriVia
                         {
                             // Only components of type _e133_ are processed. All others pass
                             // through unchanged.
-                            if (comp._f26ad_ == FTObject.ObjectType._e133_)
+                            if (comp.objectType == FTObject.ObjectType._e133_)
                             {
                                 // The primitive list is reused for each component, so it must be
                                 // emptied first.

@@ -314,11 +314,11 @@ namespace GalriVia
 												// designation and terminal designation when these
 												// are set, rather than by the component and
 												// connector names.
-												if (comp1._f26ad_ == FTObject.ObjectType.Terminal && comp1.Terminal != null
+												if (comp1.objectType == FTObject.ObjectType.Terminal && comp1.Terminal != null
 													&& comp1.Terminal._f2a83_ != null)
 													comp1_designation = comp1.Terminal._f2a83_;
 												string connector1_designation = connector1.designation;
-												if (comp1._f26ad_ == FTObject.ObjectType.Terminal && comp1.Terminal != null
+												if (comp1.objectType == FTObject.ObjectType.Terminal && comp1.Terminal != null
 													&& comp1.Terminal.designation != null)
 													connector1_designation = comp1.Terminal.designation;
 												FTConnector connector2 = connector1.connection;
@@ -370,11 +370,11 @@ namespace GalriVia
 												}
 												catch { }
 												string comp2_designation = comp2.designation;
-												if (comp2._f26ad_ == FTObject.ObjectType.Terminal && comp2.Terminal != null
+												if (comp2.objectType == FTObject.ObjectType.Terminal && comp2.Terminal != null
 													&& comp2.Terminal._f2a83_ != null)
 													comp2_designation = comp2.Terminal._f2a83_;
 												string connector2_designation = connector2.designation;
-												if (comp2._f26ad_ == FTObject.ObjectType.Terminal && comp2.Terminal != null
+												if (comp2.objectType == FTObject.ObjectType.Terminal && comp2.Terminal != null
 													&& comp2.Terminal.designation != null)
 													connector2_designation = comp2.Terminal.designation;
 												// Если идет сортировка по клеммам, то перставляем местами список #1 и список #2 в строке.
@@ -829,7 +829,7 @@ namespace GalriVia
 		{
 			List<FTComponent> ret = new List<FTComponent>();
 			foreach (FTComponent comp in Components)
-				if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip)
+				if (comp.objectType == FTObject.ObjectType.TerminalStrip)
 					ret.Add(comp);
 			return ret.ToArray();
 		}
@@ -871,14 +871,14 @@ namespace GalriVia
 				foreach (FTComponent terminal in components)
 				{
 					long strip_id = -1;
-					if (terminal._f26ad_ == FTObject.ObjectType.Terminal
+					if (terminal.objectType == FTObject.ObjectType.Terminal
 						&& terminal.Terminal != null)
 					{
 						if (worker != null && worker.CancellationPending)
 							return;
 						if (terminal.Terminal._f2a81_ != null)
 							foreach (FTComponent strip in strips)
-								if (strip._f26ad_ == FTObject.ObjectType.TerminalStrip
+								if (strip.objectType == FTObject.ObjectType.TerminalStrip
 									&& strip.designation == terminal.Terminal._f2a81_)
 								{
 									strip_id = strip.ID;
@@ -908,7 +908,7 @@ namespace GalriVia
 		{
 			List<FTComponent> ret = new List<FTComponent>();
 			foreach (FTComponent comp in Components)
-				if (comp._f26ad_ == FTObject.ObjectType._e139_)
+				if (comp.objectType == FTObject.ObjectType._e139_)
 					ret.Add(comp);
 			return ret.ToArray();
 		}
@@ -917,7 +917,7 @@ namespace GalriVia
 		{
 			List<FTComponent> ret = new List<FTComponent>();
 			foreach (FTComponent comp in Components)
-				if (comp._f26ad_ == FTObject.ObjectType.Cable)
+				if (comp.objectType == FTObject.ObjectType.Cable)
 					ret.Add(comp);
 			return ret.ToArray();
 		}

@@ -123,37 +123,37 @@ namespace GalriVia
 							
 					if (SelectionActiverLayerOnly == true && activeLayer != comp.GraphProps.layer) return false; // if only query active layer and don't have the same layer then no
 
-					if (comp._f26ad_ == FTObject.ObjectType.Component && comp._f2a5d_ == null
+					if (comp.objectType == FTObject.ObjectType.Component && comp._f2a5d_ == null
 						&& type.HasFlag(FTCircuit._f2021_.MainComponents)) return true;
-					if (comp._f26ad_ == FTObject.ObjectType._e134_ && comp._f2a5d_ == null
+					if (comp.objectType == FTObject.ObjectType._e134_ && comp._f2a5d_ == null
 						&& type.HasFlag(FTCircuit._f2021_.MainComponents)) return true;
 
-					if (comp._f26ad_ == FTObject.ObjectType.Component && comp._f2a5d_ != null
+					if (comp.objectType == FTObject.ObjectType.Component && comp._f2a5d_ != null
 						&& type.HasFlag(FTCircuit._f2021_.SubComponents)) return true;
 
-					if (comp._f26ad_ == FTObject.ObjectType.Terminal
+					if (comp.objectType == FTObject.ObjectType.Terminal
 						&& type.HasFlag(FTCircuit._f2021_.Terminals)) return true;
 
-					if (comp._f26ad_ == FTObject.ObjectType._e138_
+					if (comp.objectType == FTObject.ObjectType._e138_
 						&& type.HasFlag(FTCircuit._f2021_.CADLines)) return true;
-					if (comp._f26ad_ == FTObject.ObjectType._e135_
+					if (comp.objectType == FTObject.ObjectType._e135_
 						&& type.HasFlag(FTCircuit._f2021_.CADRectangles)) return true;
-					if (comp._f26ad_ == FTObject.ObjectType._e137_
+					if (comp.objectType == FTObject.ObjectType._e137_
 						&& type.HasFlag(FTCircuit._f2021_.CADEllipses)) return true;
-					if (comp._f26ad_ == FTObject.ObjectType._e136_
+					if (comp.objectType == FTObject.ObjectType._e136_
 						&& type.HasFlag(FTCircuit._f2021_.CADPolylines)) return true;
-					if (comp._f26ad_ == FTObject.ObjectType._e13a_
+					if (comp.objectType == FTObject.ObjectType._e13a_
 						&& type.HasFlag(FTCircuit._f2021_._e13a_)) return true;
 
-					if (comp._f26ad_ == FTObject.ObjectType.Cable
+					if (comp.objectType == FTObject.ObjectType.Cable
 						&& type.HasFlag(FTCircuit._f2021_.Cable)) return true;
 					
-					if (comp._f26ad_ == FTObject.ObjectType.Text && comp._f2a5d_ == null
+					if (comp.objectType == FTObject.ObjectType.Text && comp._f2a5d_ == null
 						&& type.HasFlag(FTCircuit._f2021_.TextBoxes)) return true;
 
 					// A text owned by another object is a designation only when it has exactly one
 					// non-empty line of auto text.
-					if (comp._f26ad_ == FTObject.ObjectType.Text && comp._f2a5d_ != null 
+					if (comp.objectType == FTObject.ObjectType.Text && comp._f2a5d_ != null 
 						&& comp.GraphProps.text_box != null
 						&& comp.GraphProps.text_box._f2775_
 						&& comp.GraphProps.text_box._f276a_ != null 
@@ -403,7 +403,7 @@ namespace GalriVia
         /// Each component is added at most once, by the first flag in the order below that it
         /// matches.
         /// </summary>
-        public List<FTComponent> _f2031_(_f2617_ types)
+        public List<FTComponent> _f2031_(ComponentFilter types)
 		{
 			List<FTComponent> result = new List<FTComponent>();
 
@@ -411,21 +411,21 @@ namespace GalriVia
 			{
 				// collect components according to list
 				foreach (FTComponent comp in this.Components)
-					if ((types & _f2617_.MainComponents) == _f2617_.MainComponents && comp._f26ba_)
+					if ((types & ComponentFilter.MainComponents) == ComponentFilter.MainComponents && comp._f26ba_)
 						result.Add(comp);
-					else if ((types & _f2617_.SecondarySymbols) == _f2617_.SecondarySymbols && comp._f26bb_)
+					else if ((types & ComponentFilter.SecondarySymbols) == ComponentFilter.SecondarySymbols && comp._f26bb_)
 						result.Add(comp);
-					else if ((types & _f2617_.SubComponents) == _f2617_.SubComponents && comp._f26bc_)
+					else if ((types & ComponentFilter.SubComponents) == ComponentFilter.SubComponents && comp._f26bc_)
 						result.Add(comp);
-					else if ((types & _f2617_.TerminalStrips) == _f2617_.TerminalStrips && comp._f26ad_ == FTObject.ObjectType.TerminalStrip)
+					else if ((types & ComponentFilter.TerminalStrips) == ComponentFilter.TerminalStrips && comp.objectType == FTObject.ObjectType.TerminalStrip)
 						result.Add(comp);
-					else if ((types & _f2617_.Terminals) == _f2617_.Terminals && comp._f26ad_ == FTObject.ObjectType.Terminal)
+					else if ((types & ComponentFilter.Terminals) == ComponentFilter.Terminals && comp.objectType == FTObject.ObjectType.Terminal)
 						result.Add(comp);
-					else if ((types & _f2617_.Cables) == _f2617_.Cables && comp._f26ad_ == FTObject.ObjectType._e139_)
+					else if ((types & ComponentFilter.Cables) == ComponentFilter.Cables && comp.objectType == FTObject.ObjectType._e139_)
 						result.Add(comp);
-					else if ((types & _f2617_.CrossReferences) == _f2617_.CrossReferences && (comp.is_cross_reference_object || !string.IsNullOrEmpty(comp._f26c8_)))
+					else if ((types & ComponentFilter.CrossReferences) == ComponentFilter.CrossReferences && (comp.is_cross_reference_object || !string.IsNullOrEmpty(comp._f26c8_)))
 						result.Add(comp);
-					else if ((types & _f2617_.Interruptions) == _f2617_.Interruptions && comp._f26ca_)
+					else if ((types & ComponentFilter.Interruptions) == ComponentFilter.Interruptions && comp._f26ca_)
 						result.Add(comp);
 			}
 			catch
@@ -444,7 +444,7 @@ namespace GalriVia
 				try
 				{
 					// check parts list
-					if (comp._f26ad_ == FTObject.ObjectType._ea6_
+					if (comp.objectType == FTObject.ObjectType._ea6_
 						&& comp.GraphProps.text_box != null
 						&& comp.GraphProps.text_box.PartsListSettings != null
 						)
@@ -462,7 +462,7 @@ namespace GalriVia
 								max = real_max;
 						}
 					}
-					else if (comp._f26ad_ == FTObject.ObjectType.Table
+					else if (comp.objectType == FTObject.ObjectType.Table
 						&& comp.GraphProps.text_box != null
 						&& comp.GraphProps.text_box.ConnectionList != null
 						)
@@ -477,7 +477,7 @@ namespace GalriVia
 								max = real_max;
 						}
 					}
-					else if (comp._f26ad_ == FTObject.ObjectType.Table
+					else if (comp.objectType == FTObject.ObjectType.Table
 						&& comp.GraphProps.text_box != null
 						&& comp.GraphProps.text_box.CableList != null
 						)
@@ -492,7 +492,7 @@ namespace GalriVia
 								max = real_max;
 						}
 					}
-					else if (comp._f26ad_ == FTObject.ObjectType.Table
+					else if (comp.objectType == FTObject.ObjectType.Table
 						&& comp.GraphProps.text_box != null
 						&& comp.GraphProps.text_box.CableMap != null
 						)
@@ -507,7 +507,7 @@ namespace GalriVia
 								max = real_max;
 						}
 					}
-					else if (comp._f26ad_ == FTObject.ObjectType.Table
+					else if (comp.objectType == FTObject.ObjectType.Table
 						&& comp.GraphProps.text_box != null
 						&& comp.GraphProps.text_box.TerminalAssignmentDiagram != null
 						)
@@ -522,7 +522,7 @@ namespace GalriVia
 								max = real_max;
 						}
 					}
-					else if (comp._f26ad_ == FTObject.ObjectType.Table
+					else if (comp.objectType == FTObject.ObjectType.Table
 						&& comp.GraphProps.text_box != null
 						&& comp.GraphProps.text_box._f2770_ != null
 						)
@@ -537,7 +537,7 @@ namespace GalriVia
 								max = real_max;
 						}
 					}
-					else if (comp._f26ad_ == FTObject.ObjectType.Table 
+					else if (comp.objectType == FTObject.ObjectType.Table 
 						&& comp.GraphProps.text_box != null 
 						&& comp.GraphProps.text_box._f276f_ != null 
 						&& comp.GraphProps.text_box._f276f_._f1b18_ > 0 && comp.GraphProps.text_box._f276f_._f2095_ > 0)
@@ -585,7 +585,7 @@ namespace GalriVia
 				{
 					Dictionary<string, List<FTComponent>> result = null;
 					foreach (FTComponent comp in this.Components)
-						if (comp._f26ad_ == FTObject.ObjectType._e133_ && comp._f26ca_)
+						if (comp.objectType == FTObject.ObjectType._e133_ && comp._f26ca_)
 						{
 							string potential = comp._f2650_(FTConst._f2f92_);
 							if (!String.IsNullOrEmpty(potential))
@@ -874,10 +874,10 @@ namespace GalriVia
 
 					// The key is the link plus a fixed suffix; the cast returns null when the key
 					// is absent, so no hits gives null.
-					List<FTObject._c126_> referenced = (List<FTObject._c126_>)refLists[link + FTConst._f2f84_];
+					List<FTObject.ObjectReference> referenced = (List<FTObject.ObjectReference>)refLists[link + FTConst._f2f84_];
 					if (referenced != null && referenced.Count > 0)
 					{
-						foreach (FTObject._c126_ reference in referenced)
+						foreach (FTObject.ObjectReference reference in referenced)
 						{
 							FTCircuit found = circ;
 							FTComponent comp = circ._f3e2_(reference._f4fb_);
@@ -970,7 +970,7 @@ namespace GalriVia
 				// Builds a terminal 12 wide and 24 high: a circle of radius 4 with a stub of 8
 				// above and below it.
 				comp.Terminal = new FTComponent._c13a_();
-				comp._f261a_.MoName = FTObject._f26af_(comp._f26ad_, domain);
+				comp._f261a_.MoName = FTObject._f26af_(comp.objectType, domain);
 				comp._f64d_ = false;
 
 				// draw symbol

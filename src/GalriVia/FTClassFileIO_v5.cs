@@ -117,13 +117,13 @@ namespace GalriVia {
 									if (input.Name == sets) {
 										// The type attribute selects the set. A sets element with
 										// an unknown type is skipped without reading its children.
-										if (_f375b_(type, "") == user_vars_set) {
+										if (ReadStringAttribute(type, "") == user_vars_set) {
 											while (input.Read()) {
 												if (input.NodeType == XmlNodeType.Element) {
 													if (input.Name == symbol) {
-														string var_name = _f375b_(varname, "");
+														string var_name = ReadStringAttribute(varname, "");
 														if (var_name.Length > 0) {
-															string val = _f375b_(var_value, "");
+															string val = ReadStringAttribute(var_value, "");
 															// A variable with an empty name or an empty value is
 															// dropped. A duplicate name throws in Add, which
 															// ends parsing at that point.
@@ -136,7 +136,7 @@ namespace GalriVia {
 												}
 											}
 										}
-										else if (_f375b_(type, "") == observed_gates_set) {
+										else if (ReadStringAttribute(type, "") == observed_gates_set) {
 											while (input.Read()) {
 												// Reads a single collection element and then breaks,
 												// so each typed set contributes one collection at
@@ -147,7 +147,7 @@ namespace GalriVia {
 												break;
 											}
 										}
-										else if (_f375b_(type, "") == observed_signals_set) {
+										else if (ReadStringAttribute(type, "") == observed_signals_set) {
 											while (input.Read()) {
 												string[] gate_names = ReadStringCollectionElement(observed_signal, null);
 												if (gate_names == null) break;
@@ -155,7 +155,7 @@ namespace GalriVia {
 												break;
 											}
 										}
-										else if (_f375b_(type, "") == disabled_gates_set) {
+										else if (ReadStringAttribute(type, "") == disabled_gates_set) {
 											while (input.Read()) {
 												string[] gate_names = ReadStringCollectionElement(disabled_gate, null);
 												if (gate_names == null) break;
@@ -163,7 +163,7 @@ namespace GalriVia {
 												break;
 											}
 										}
-										else if (_f375b_(type, "") == hilighted_gates_set) {
+										else if (ReadStringAttribute(type, "") == hilighted_gates_set) {
 											while (input.Read()) {
 												string[] gate_names = ReadStringCollectionElement(hilighted_gate, null);
 												if (gate_names == null) break;
@@ -171,7 +171,7 @@ namespace GalriVia {
 												break;
 											}
 										}
-										else if (_f375b_(type, "") == controller_slots_set) {
+										else if (ReadStringAttribute(type, "") == controller_slots_set) {
 											while (input.Read()) {
 												string[] slots = ReadStringCollectionElement(controller_slot, null);
 												if (slots == null) break;

@@ -280,8 +280,8 @@ namespace GalriVia {
                         }
                     }
                 }
-                if (tree._f3249_ != null) {
-                    foreach (FTTreeNode child in tree._f3249_) {
+                if (tree.Children != null) {
+                    foreach (FTTreeNode child in tree.Children) {
                         // A failure in a child chapter clears result, but writing goes on with the
                         // remaining siblings. Only an exception aborts this level, and then it
                         // returns false with its own element left open.
@@ -643,21 +643,21 @@ namespace GalriVia {
                                 // A block is read only if its type attribute equals the
                                 // line-configuration tag. Other blocks in the same file are
                                 // skipped.
-                                if (input.NodeType == XmlNodeType.Element && input.Name == _f3581_ && _f375b_(_f355d_, "") == _f361b_) {
+                                if (input.NodeType == XmlNodeType.Element && input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f361b_) {
                                     while (input.Read()) {
                                         if (input.NodeType == XmlNodeType.Element && input.Name == _f361a_) {
-                                            string id = _f375b_(_f35b6_, "");
+                                            string id = ReadStringAttribute(_f35b6_, "");
                                             // Entries without an id are dropped. Attributes that
                                             // are missing take the same defaults that the writer
                                             // leaves out.
                                             if (id.Length > 0) {
                                                 _c11d_ timp = new _c11d_(id);
-                                                timp.style = _f3760_(_f3537_, LineStyle.STY_STDLINE);
-                                                timp.thickness = _f3755_(_f353b_, _f252d_);
+                                                timp.style = ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE);
+                                                timp.thickness = ReadDoubleAttribute(_f353b_, _f252d_);
                                                 timp._f10f8_ = _f3770_(_f3538_, _f2e83_.CAP_NONE);
                                                 timp._f10f9_ = _f3770_(_f3539_, _f2e83_.CAP_NONE);
-                                                timp._f24eb_ = _f3778_(_f352f_, Color.Black);
-                                                timp._f20b0_ = _f3778_(_f353d_, Color.Transparent);
+                                                timp._f24eb_ = ReadColorAttribute(_f352f_, Color.Black);
+                                                timp._f20b0_ = ReadColorAttribute(_f353d_, Color.Transparent);
                                                 result.Add(timp);
                                             }
                                         }
@@ -729,58 +729,58 @@ namespace GalriVia {
                     while (input.Read()) {
                         if (input.NodeType == XmlNodeType.Element && input.Name == _f357a_) {
                             while (input.Read()) {
-                                if (input.NodeType == XmlNodeType.Element && input.Name == _f3581_ && _f375b_(_f355d_, "") == _f361d_) {
+                                if (input.NodeType == XmlNodeType.Element && input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f361d_) {
                                     while (input.Read()) {
                                         if (input.NodeType == XmlNodeType.Element && input.Name == _f361c_) {
-                                            string id = _f375b_(_f35b6_, "");
+                                            string id = ReadStringAttribute(_f35b6_, "");
                                             if (id.Length > 0) {
                                                 ExportConfiguration config = new ExportConfiguration(id);
                                                 // Each setting defaults to the value the
                                                 // configuration already holds after construction, so
                                                 // a missing attribute keeps that constructor
                                                 // default.
-                                                config.aspect = _f3777_(_f3696_, config.aspect);
-                                                config._f24e9_ = _f3777_(_f3697_, config._f24e9_);
-                                                config._fd8e_ = _f3777_(_f3699_, config._fd8e_);
-                                                config._fd8f_ = _f3777_(_f369a_, config._fd8f_);
-                                                config._fd90_ = _f3777_(_f369b_, config._fd90_);
-                                                config._f24df_ = _f3777_(_f369c_, config._f24df_);
-                                                config._f24e0_ = _f3777_(_f369d_, config._f24e0_);
-                                                config._f24e1_ = _f3777_(_f36fc_, config._f24e1_);
-                                                config._f24e2_ = _f3777_(_f369e_, config._f24e2_);
-                                                config._f24e3_ = _f3777_(_f369f_, config._f24e3_);
-                                                config._f24e4_ = _f3777_(_f36a0_, config._f24e4_);
-                                                config._f24e5_ = _f3777_(_f36a1_, config._f24e5_);
-                                                config.transparent = _f3777_(_f36a2_, config.transparent);
-                                                config._f393_ = _f3755_(_f352e_, config._f393_);
-                                                config._f24ea_ = _f3772_(_f3698_, config._f24ea_);
-                                                config._f0_ = _f3772_(_f356f_, config._f0_);
-                                                config._f1_ = _f3772_(_f3570_, config._f1_);
-                                                config._fd8a_ = _f3772_(_f36a3_, config._fd8a_);
-                                                config._fd8b_ = _f3772_(_f36a4_, config._fd8b_);
-                                                config._fd8c_ = _f3772_(_f36a5_, config._fd8c_);
-                                                config._fd8d_ = _f3772_(_f36a6_, config._fd8d_);
-                                                config.res = _f3772_(_f36a7_, config.res);
-                                                config._fd96_ = _f3772_(_f353e_, config._fd96_);
-                                                config.color = _f3778_(_f352f_, config.color);
-                                                config.export_con_d = _f3777_(_f36a9_, config.export_con_d);
-                                                config.export_con_e = _f3777_(_f36aa_, config.export_con_e);
-                                                config.export_con_p = _f3777_(_f36ab_, config.export_con_p);
-                                                config.export_con_h = _f3777_(_f36ac_, config.export_con_h);
-                                                config.export_con_m = _f3777_(_f36ad_, config.export_con_m);
-                                                config.export_con_el = _f3777_(_f36ae_, config.export_con_el);
-                                                config._f24e8_ = _f3777_(_f36af_, config._f24e8_);
-                                                string font = _f375b_(_f3551_, null);
+                                                config.aspect = ReadBoolAttribute(_f3696_, config.aspect);
+                                                config._f24e9_ = ReadBoolAttribute(_f3697_, config._f24e9_);
+                                                config._fd8e_ = ReadBoolAttribute(_f3699_, config._fd8e_);
+                                                config._fd8f_ = ReadBoolAttribute(_f369a_, config._fd8f_);
+                                                config._fd90_ = ReadBoolAttribute(_f369b_, config._fd90_);
+                                                config._f24df_ = ReadBoolAttribute(_f369c_, config._f24df_);
+                                                config._f24e0_ = ReadBoolAttribute(_f369d_, config._f24e0_);
+                                                config._f24e1_ = ReadBoolAttribute(_f36fc_, config._f24e1_);
+                                                config._f24e2_ = ReadBoolAttribute(_f369e_, config._f24e2_);
+                                                config._f24e3_ = ReadBoolAttribute(_f369f_, config._f24e3_);
+                                                config._f24e4_ = ReadBoolAttribute(_f36a0_, config._f24e4_);
+                                                config._f24e5_ = ReadBoolAttribute(_f36a1_, config._f24e5_);
+                                                config.transparent = ReadBoolAttribute(_f36a2_, config.transparent);
+                                                config._f393_ = ReadDoubleAttribute(_f352e_, config._f393_);
+                                                config._f24ea_ = ReadIntAttribute(_f3698_, config._f24ea_);
+                                                config._f0_ = ReadIntAttribute(_f356f_, config._f0_);
+                                                config._f1_ = ReadIntAttribute(_f3570_, config._f1_);
+                                                config._fd8a_ = ReadIntAttribute(_f36a3_, config._fd8a_);
+                                                config._fd8b_ = ReadIntAttribute(_f36a4_, config._fd8b_);
+                                                config._fd8c_ = ReadIntAttribute(_f36a5_, config._fd8c_);
+                                                config._fd8d_ = ReadIntAttribute(_f36a6_, config._fd8d_);
+                                                config.res = ReadIntAttribute(_f36a7_, config.res);
+                                                config._fd96_ = ReadIntAttribute(_f353e_, config._fd96_);
+                                                config.color = ReadColorAttribute(_f352f_, config.color);
+                                                config.export_con_d = ReadBoolAttribute(_f36a9_, config.export_con_d);
+                                                config.export_con_e = ReadBoolAttribute(_f36aa_, config.export_con_e);
+                                                config.export_con_p = ReadBoolAttribute(_f36ab_, config.export_con_p);
+                                                config.export_con_h = ReadBoolAttribute(_f36ac_, config.export_con_h);
+                                                config.export_con_m = ReadBoolAttribute(_f36ad_, config.export_con_m);
+                                                config.export_con_el = ReadBoolAttribute(_f36ae_, config.export_con_el);
+                                                config._f24e8_ = ReadBoolAttribute(_f36af_, config._f24e8_);
+                                                string font = ReadStringAttribute(_f3551_, null);
                                                 // A font is built only when a font name is present.
                                                 // Otherwise the configuration keeps its own font.
                                                 // The size defaults to 10 and the style to Regular.
                                                 if (font != null) {
                                                     FontStyle font_style = _f377e_(_f3537_, FontStyle.Regular);
-                                                    double font_size = _f3755_(_f353c_, 10.0);
+                                                    double font_size = ReadDoubleAttribute(_f353c_, 10.0);
                                                     Font new_font = new Font(font, (float)font_size, font_style);
                                                     if (new_font != null) config.font = (Font)new_font.Clone();
                                                 }
-                                                string formats = _f375b_(_f36a8_, "PNG");
+                                                string formats = ReadStringAttribute(_f36a8_, "PNG");
                                                 // Formats are stored as a single string separated by
                                                 // semicolons. A missing attribute gives PNG only,
                                                 // and an empty string gives a list with one empty

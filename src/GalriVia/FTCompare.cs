@@ -453,16 +453,16 @@ namespace GalriVia
         }
 
         /// <summary> Werte sind gleich? Mit übergebenen Grenzwert </summary>
-        public static bool _f2fc9_(double x, double y, double tolerance)
+        public static bool IsNear(double x, double y, double tolerance)
         {
             return (Math.Abs(x - y) <= tolerance);
         }
-        public static bool _f2fc9_(PointD a, PointD b, double tolerance)
+        public static bool IsNear(PointD a, PointD b, double tolerance)
         {
             // Euclidean distance, so the tolerance is a radius, inclusive at the edge.
             return _f2fd3_(a, b) <= tolerance;
         }
-        public static bool _f2fc9_(SizeD a, SizeD b, double tolerance)
+        public static bool IsNear(SizeD a, SizeD b, double tolerance)
         {
             // Strict < here, unlike the inclusive IsNear for scalars and points.
             if (Math.Abs(a.Width - b.Width) < tolerance)
@@ -480,7 +480,7 @@ namespace GalriVia
         }
 
         /// <summary> Prüft ob die übergebene Farbe transparent ist. </summary>
-        public static bool _f2fcb_(Color col)
+        public static bool IsTransparent(Color col)
         {
             // Any colour with the same ARGB value as Transparent counts, whatever its name.
             if (col != Color.Transparent) return col.ToArgb() == Color.Transparent.ToArgb();
@@ -550,10 +550,10 @@ namespace GalriVia
                     if (c1._f3907_.Count != c2._f3907_.Count) return false; // unequal number of references
                     // Entries are matched by name, so order in the two collections does not
                     // matter; equal Count plus every name of c1 found in c2 gives set equality.
-                    foreach (ComponentLibrary.ComponentClass._c194_ obj in c1._f3907_.Values)
+                    foreach (ComponentLibrary.ComponentClass.ParameterBase obj in c1._f3907_.Values)
                     {
                         if (!c2._f3907_.ContainsKey(obj.name)) return false;
-                        ComponentLibrary.ComponentClass._c194_ other = c2._f3907_[obj.name];
+                        ComponentLibrary.ComponentClass.ParameterBase other = c2._f3907_[obj.name];
                         if (obj.GetValueString() != other.GetValueString()) return false;
                     }
                 }
@@ -722,7 +722,7 @@ namespace GalriVia
         }
 
         /// <summary> Berechnet den Abstand vom Punkt zur Strecke. </summary>
-        public static double _f2fd5_(PointD p, Segment l)
+        public static double DistanceToSegment(PointD p, Segment l)
         {
             double a = _f2fd3_(p, l.p1);
             double b = _f2fd3_(p, l.p2);

@@ -234,7 +234,7 @@ namespace GalriVia
 					// The horizontal centre is used unless a text component is left or right
 					// aligned, in which case its anchor edge is used.
 					double x = comp.GraphProps.origin.X + comp.GraphProps.extent.Width / 2.0;
-					if (comp._f26ad_ == ObjectType.Text && comp.GraphProps.text_box != null)
+					if (comp.objectType == ObjectType.Text && comp.GraphProps.text_box != null)
 					{
 						if (comp.GraphProps.text_box._f2773_ == ComponentGraphics.HorizontalAlign.Left)
 						{
@@ -270,7 +270,7 @@ namespace GalriVia
 				try
 				{
 					double y = comp.GraphProps.origin.Y + comp.GraphProps.extent.Height / 2.0;
-					if (comp._f26ad_ == ObjectType.Text && comp.GraphProps.text_box != null)
+					if (comp.objectType == ObjectType.Text && comp.GraphProps.text_box != null)
 					{
 						if (comp.GraphProps.text_box._f2774_ == ComponentGraphics.VerticalAlign.Top)
 						{
@@ -355,7 +355,7 @@ namespace GalriVia
 			{
 				if (_f261a_		!= null && _f261a_.Parameter != null) 
 				{
-					foreach (ComponentLibrary.ComponentClass._c194_ p in _f261a_.Parameter.Values) 
+					foreach (ComponentLibrary.ComponentClass.ParameterBase p in _f261a_.Parameter.Values) 
 						if (p.popup != null)
 							if (p.popup == "slider" || p.popup == "wheel" || p.popup == "scope")
 								if (p is ComponentLibrary.ComponentClass.FTParameterReal && (!_f261a_.Parameter.ContainsKey("use_F_const") || _f261a_._f2a07_("use_F_const")))
@@ -576,7 +576,7 @@ namespace GalriVia
 
 			// A text component with a positive _f2a20_ changes only its own state and does not
 			// pass it on to linked objects.
-			if (_f26ad_ == ObjectType.Text && _f2a20_ > 0) 
+			if (objectType == ObjectType.Text && _f2a20_ > 0) 
 				return;
 
 			if (_f262c_ != null) _f262c_._f2a4b_(new_state, sel_types, selection_active_layer_only, selection_layer);

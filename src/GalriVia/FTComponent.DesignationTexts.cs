@@ -411,7 +411,7 @@ namespace GalriVia
             get
             {
                 ComponentGraphics.ConnectorStyle pSwagText = GraphProps._f10fa_;
-                return (_f26ad_ == ObjectType._e133_ && (
+                return (objectType == ObjectType._e133_ && (
                      pSwagText == ComponentGraphics.ConnectorStyle.SNW ||
                      pSwagText == ComponentGraphics.ConnectorStyle.SNE ||
                      pSwagText == ComponentGraphics.ConnectorStyle.SWE ||
@@ -435,7 +435,7 @@ namespace GalriVia
             get
             {
                 ComponentGraphics.ConnectorStyle pSwagText = GraphProps._f10fa_;
-                return (_f26ad_ == ObjectType._e133_ && (
+                return (objectType == ObjectType._e133_ && (
                      pSwagText == ComponentGraphics.ConnectorStyle.BRE ||
                      pSwagText == ComponentGraphics.ConnectorStyle.BRN ||
                      pSwagText == ComponentGraphics.ConnectorStyle.BRS ||
@@ -796,7 +796,7 @@ namespace GalriVia
                 FTComponent pp;
                 if (_f2a5d_ != null && _f2a5d_ is FTComponent)
                 {
-                    if (_f2a5d_._f26ad_ != ObjectType._e13a_)
+                    if (_f2a5d_.objectType != ObjectType._e13a_)
                         return 0;
                     pp = (FTComponent)_f2a5d_;
                     deg = pp.GraphProps.rotation;

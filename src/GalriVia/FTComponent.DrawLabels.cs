@@ -195,8 +195,8 @@ namespace GalriVia
 				if (g2 != null)
 				{
 					// The background box is drawn only when the foreground colour passes the
-					// _f2fcb_ check; Color.Transparent is what all the callers in this file pass.
-					if (!FTCompare._f2fcb_(foreground_color))
+					// IsTransparent check; Color.Transparent is what all the callers in this file pass.
+					if (!FTCompare.IsTransparent(foreground_color))
 						if (!FTCompare._f2fc8_(textAngle % 360))
 						{
 							// For a rotated label the cutout rectangle is turned into a polygon
@@ -221,7 +221,7 @@ namespace GalriVia
 				}
 				else
 				{
-					if (!FTCompare._f2fcb_(foreground_color))
+					if (!FTCompare.IsTransparent(foreground_color))
 						if (!FTCompare._f2fc8_(textAngle % 360))
 						{
 							Point[] cutout_poly = FTObject._f26b5_(cutout, label_location, textAngle);

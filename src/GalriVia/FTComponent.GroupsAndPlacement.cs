@@ -528,7 +528,7 @@ public partial class FTComponent : FTObject, IEnumerable
 	/// </summary>
 	public void _f2a49_()
 	{
-		if (_f26ad_ != ObjectType._e134_ || _f2a1d_ == null || _f2a1d_.Count <= 0)
+		if (objectType != ObjectType._e134_ || _f2a1d_ == null || _f2a1d_.Count <= 0)
 		{
 			return;
 		}
@@ -627,7 +627,7 @@ public partial class FTComponent : FTObject, IEnumerable
 			// clear of them. Any failure falls back to the default position below.
 			if (balance < 0)
 			{
-				return _f2670_(_f2df9_.N);
+				return _f2670_(CompassDirection.N);
 			}
 		}
 		catch
@@ -636,25 +636,25 @@ public partial class FTComponent : FTObject, IEnumerable
 		return _f2670_();
 	}
 
-	public PointD _f2670_(_f2df9_ pos)
+	public PointD _f2670_(CompassDirection pos)
 	{
-		if (pos == _f2df9_.NW)
+		if (pos == CompassDirection.NW)
 		{
 			return _f2670_(0.0, 0.0, -15.0, 0.0, -1, 0);
 		}
-		if (pos == _f2df9_.SW)
+		if (pos == CompassDirection.SW)
 		{
 			return _f2670_(0.0, 1.0, -15.0, 0.0, -1, 0);
 		}
-		if (pos == _f2df9_.NE)
+		if (pos == CompassDirection.NE)
 		{
 			return _f2670_(1.0, 0.0, 15.0, 0.0, 1, 0);
 		}
-		if (pos == _f2df9_.SE)
+		if (pos == CompassDirection.SE)
 		{
 			return _f2670_(1.0, 1.0, 15.0, 0.0, 1, 0);
 		}
-		if (pos == _f2df9_.N)
+		if (pos == CompassDirection.N)
 		{
 			return _f2670_(0.5, 0.0, 0.0, -10.0, 0, -1);
 		}
@@ -1034,7 +1034,7 @@ public partial class FTComponent : FTObject, IEnumerable
 				double left = 0.0;
 				double right = 0.0;
 				FTUnitLength unit = FTUnitLength.Unit_mm;
-				ComponentLibrary.ComponentClass._c194_ startParam = _f261a_._f9b9_(name2);
+				ComponentLibrary.ComponentClass.ParameterBase startParam = _f261a_._f9b9_(name2);
 				ComponentLibrary.ComponentClass.FTParameterReal startReal = startParam as ComponentLibrary.ComponentClass.FTParameterReal;
 				// A mark is only added when both range ends are real parameters. The end is read
 				// in the start's unit, so both share one unit.
@@ -1050,7 +1050,7 @@ public partial class FTComponent : FTObject, IEnumerable
 						left = startReal.GetValue(startParam.unit.GetUnitString());
 						unit = FTConvert.GetFTUnitLength(startParam.unit.GetUnitString());
 					}
-					ComponentLibrary.ComponentClass._c194_ endParam = _f261a_._f9b9_(name3);
+					ComponentLibrary.ComponentClass.ParameterBase endParam = _f261a_._f9b9_(name3);
 					ComponentLibrary.ComponentClass.FTParameterReal endReal = endParam as ComponentLibrary.ComponentClass.FTParameterReal;
 					if (endParam != null && endReal != null)
 					{
@@ -1209,7 +1209,7 @@ public partial class FTComponent : FTObject, IEnumerable
 				double left = 0.0;
 				double right = 0.0;
 				FTUnitAngle unit = FTUnitAngle.Unit_deg;
-				ComponentLibrary.ComponentClass._c194_ startParam = _f261a_._f9b9_(name2);
+				ComponentLibrary.ComponentClass.ParameterBase startParam = _f261a_._f9b9_(name2);
 				ComponentLibrary.ComponentClass.FTParameterReal startReal = startParam as ComponentLibrary.ComponentClass.FTParameterReal;
 				if (startParam != null && startReal != null)
 				{
@@ -1223,7 +1223,7 @@ public partial class FTComponent : FTObject, IEnumerable
 						left = startReal.GetValue(startParam.unit.GetUnitString());
 						unit = FTConvert._f2fff_(startParam.unit.GetUnitString());
 					}
-					ComponentLibrary.ComponentClass._c194_ endParam = _f261a_._f9b9_(name3);
+					ComponentLibrary.ComponentClass.ParameterBase endParam = _f261a_._f9b9_(name3);
 					ComponentLibrary.ComponentClass.FTParameterReal endReal = endParam as ComponentLibrary.ComponentClass.FTParameterReal;
 					if (endParam != null && endReal != null)
 					{
@@ -1273,7 +1273,7 @@ public partial class FTComponent : FTObject, IEnumerable
 				double left = 0.0;
 				double right = 0.0;
 				FTUnitLength unit = FTUnitLength.Unit_mm;
-				ComponentLibrary.ComponentClass._c194_ startParam = _f261a_._f9b9_(name2);
+				ComponentLibrary.ComponentClass.ParameterBase startParam = _f261a_._f9b9_(name2);
 				ComponentLibrary.ComponentClass.FTParameterReal startReal = startParam as ComponentLibrary.ComponentClass.FTParameterReal;
 				if (startParam != null && startReal != null)
 				{
@@ -1287,7 +1287,7 @@ public partial class FTComponent : FTObject, IEnumerable
 						left = startReal.GetValue(startParam.unit.GetUnitString());
 						unit = FTConvert.GetFTUnitLength(startParam.unit.GetUnitString());
 					}
-					ComponentLibrary.ComponentClass._c194_ endParam = _f261a_._f9b9_(name3);
+					ComponentLibrary.ComponentClass.ParameterBase endParam = _f261a_._f9b9_(name3);
 					ComponentLibrary.ComponentClass.FTParameterReal endReal = endParam as ComponentLibrary.ComponentClass.FTParameterReal;
 					if (endParam != null && endReal != null)
 					{

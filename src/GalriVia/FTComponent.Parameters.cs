@@ -168,7 +168,7 @@ namespace GalriVia
                 }
                 // Runs after the try block, so param is always marked Variable even when copying
                 // the ids failed.
-                param._f2d64_ = ComponentLibrary.ComponentClass._c194_._f2d63_.Variable;
+                param._f2d64_ = ComponentLibrary.ComponentClass.ParameterBase._f2d63_.Variable;
             }
 
             public string MeasuringTypeText

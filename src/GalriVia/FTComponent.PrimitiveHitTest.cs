@@ -568,7 +568,7 @@ namespace GalriVia
 							hit_point = new PointD(con.Origin.X + con.GraphProps.extent.Width / 2, con.Origin.Y + con.GraphProps.extent.Height / 2);
 							// The connector is hit-tested at the centre of its extent, and the
 							// first one within tolerance wins.
-							if(FTCompare._f2fc9_(hit_point, point, _f2197_))
+							if(FTCompare.IsNear(hit_point, point, _f2197_))
 							{
 								result = con;
 								break;

@@ -74,7 +74,7 @@ public partial class FTComponent
 									// because the slope formulas below would divide by zero.
 									if (FTCompare._f2c3b_(x1d, x2d))
 									{
-										if (FTCompare._f2fc9_(x, x1d, tolerance))
+										if (FTCompare.IsNear(x, x1d, tolerance))
 										{
 											hit_point = new PointD(x1d, y);
 											return true;
@@ -82,14 +82,14 @@ public partial class FTComponent
 									}
 									else if (FTCompare._f2c3b_(y1d, y2d))
 									{
-										if (FTCompare._f2fc9_(y, y1d, tolerance))
+										if (FTCompare.IsNear(y, y1d, tolerance))
 										{
 											hit_point = new(x, y1d);
 											return true;
 										}
 									}
-									else if (FTCompare._f2fc9_(y, y1d + (x - x1d) * (y2d - y1d) / (x2d - x1d), tolerance) ||
-										FTCompare._f2fc9_(x, x1d + (y - y1d) * (x2d - x1d) / (y2d - y1d), tolerance))
+									else if (FTCompare.IsNear(y, y1d + (x - x1d) * (y2d - y1d) / (x2d - x1d), tolerance) ||
+										FTCompare.IsNear(x, x1d + (y - y1d) * (x2d - x1d) / (y2d - y1d), tolerance))
 									{
 										// Perpendicular foot from the pointer onto the segment's
 										// line. a is the slope, b the intercept and c the
@@ -143,7 +143,7 @@ public partial class FTComponent
 							bool found = false;
 							hit_point = new();
 
-							if (FTCompare._f2fc9_(y, y1r, tolerance) && x >= x1r - tolerance && x <= x2r + tolerance)
+							if (FTCompare.IsNear(y, y1r, tolerance) && x >= x1r - tolerance && x <= x2r + tolerance)
 							{
 								// A pointer lying exactly on a vertical edge inside the box snaps
 								// to itself. Otherwise it snaps to the nearer horizontal edge.
@@ -151,25 +151,25 @@ public partial class FTComponent
 								else hit_point = new(x, Math.Abs(y - y1r) < Math.Abs(y - y2r) ? y1r : y2r);
 								found = true;
 							}
-							else if (FTCompare._f2fc9_(y, y2r, tolerance) && x >= x1r - tolerance && x <= x2r + tolerance)
+							else if (FTCompare.IsNear(y, y2r, tolerance) && x >= x1r - tolerance && x <= x2r + tolerance)
 							{
 								if ((FTCompare._f2c3b_(x, x1r) || FTCompare._f2c3b_(x, x2r)) && y >= y1r && y <= y2r) hit_point = new(x, y);
 								else hit_point = new(x, Math.Abs(y - y1r) < Math.Abs(y - y2r) ? y1r : y2r);
 								found = true;
 							}
-							else if (FTCompare._f2fc9_(x, x1r, tolerance) && y >= y1r - tolerance && y <= y2r + tolerance)
+							else if (FTCompare.IsNear(x, x1r, tolerance) && y >= y1r - tolerance && y <= y2r + tolerance)
 							{
 								if ((FTCompare._f2c3b_(y, y1r) || FTCompare._f2c3b_(y, y2r)) && x >= x1r && x <= x2r) hit_point = new(x, y);
 								else hit_point = new(Math.Abs(x - x1r) < Math.Abs(x - x2r) ? x1r : x2r, y);
 								found = true;
 							}
-							else if (FTCompare._f2fc9_(x, x2r, tolerance) && y >= y1r - tolerance && y <= y2r + tolerance)
+							else if (FTCompare.IsNear(x, x2r, tolerance) && y >= y1r - tolerance && y <= y2r + tolerance)
 							{
 								if ((FTCompare._f2c3b_(y, y1r) || FTCompare._f2c3b_(y, y2r)) && x >= x1r && x <= x2r) hit_point = new(x, y);
 								else hit_point = new(Math.Abs(x - x1r) < Math.Abs(x - x2r) ? x1r : x2r, y);
 								found = true;
 							}
-							else if (FTCompare._f2fc9_(x, (x1r + x2r) / 2, tolerance) && FTCompare._f2fc9_(y, (y1r + y2r) / 2, tolerance))
+							else if (FTCompare.IsNear(x, (x1r + x2r) / 2, tolerance) && FTCompare.IsNear(y, (y1r + y2r) / 2, tolerance))
 							{
 								hit_point = new((x1r + x2r) / 2, (y1r + y2r) / 2);
 								found = true;
@@ -202,7 +202,7 @@ public partial class FTComponent
 							// unequal scaling.
 							double rd = r1 * sx;
 							double rd1 = r1 * sx, rd2 = r1 * sx;
-							if (FTCompare._f2fc9_(FTCompare._f2fd3_(new PointD(x, y), new PointD(xc, yc)), rd, tolerance))
+							if (FTCompare.IsNear(FTCompare._f2fd3_(new PointD(x, y), new PointD(xc, yc)), rd, tolerance))
 							{
 								// The angle is negated from Atan2, so it grows as y decreases. It
 								// is then brought into 0..360 to compare with the start and end
@@ -255,13 +255,13 @@ public partial class FTComponent
 
 							// With check_outside, the corners of the bounding square also snap.
 							if (check_outside)
-								if (FTCompare._f2fc9_(x, xc + rd, tolerance) && FTCompare._f2fc9_(y, yc + rd, tolerance))
+								if (FTCompare.IsNear(x, xc + rd, tolerance) && FTCompare.IsNear(y, yc + rd, tolerance))
 								{ hit_point = new(xc + rd, yc + rd); return true; }
-								else if (FTCompare._f2fc9_(x, xc - rd, tolerance) && FTCompare._f2fc9_(y, yc + rd, tolerance))
+								else if (FTCompare.IsNear(x, xc - rd, tolerance) && FTCompare.IsNear(y, yc + rd, tolerance))
 								{ hit_point = new(xc - rd, yc + rd); return true; }
-								else if (FTCompare._f2fc9_(x, xc + rd, tolerance) && FTCompare._f2fc9_(y, yc - rd, tolerance))
+								else if (FTCompare.IsNear(x, xc + rd, tolerance) && FTCompare.IsNear(y, yc - rd, tolerance))
 								{ hit_point = new(xc + rd, yc - rd); return true; }
-								else if (FTCompare._f2fc9_(x, xc - rd, tolerance) && FTCompare._f2fc9_(y, yc - rd, tolerance))
+								else if (FTCompare.IsNear(x, xc - rd, tolerance) && FTCompare.IsNear(y, yc - rd, tolerance))
 								{ hit_point = new(xc - rd, yc - rd); return true; }
 
 							break;
@@ -282,7 +282,7 @@ public partial class FTComponent
 							double yei = rxe >= rye ? ye : ye + k;
 							// A point is on the ellipse when the sum of its distances to both foci
 							// equals twice the major radius, here within tolerance.
-							if (FTCompare._f2fc9_(2 * Math.Max(rxe, rye), FTCompare._f2fd3_(new PointD(x, y), new PointD(xef, yef)) + FTCompare._f2fd3_(new PointD(x, y), new PointD(xei, yei)), tolerance))
+							if (FTCompare.IsNear(2 * Math.Max(rxe, rye), FTCompare._f2fd3_(new PointD(x, y), new PointD(xef, yef)) + FTCompare._f2fd3_(new PointD(x, y), new PointD(xei, yei)), tolerance))
 							{
 								double a1 = _f21a8_, a2 = end, angle = -Math.Atan2(y - ye, x - xe) * 180 / Math.PI;
 								if (type == Primitive.ShapeType.Ellipse)
@@ -330,13 +330,13 @@ public partial class FTComponent
 							}
 
 							if (check_outside)
-								if (FTCompare._f2fc9_(x, xe + rxe, tolerance) && FTCompare._f2fc9_(y, ye + rye, tolerance))
+								if (FTCompare.IsNear(x, xe + rxe, tolerance) && FTCompare.IsNear(y, ye + rye, tolerance))
 								{ hit_point = new(xe + rxe, ye + rye); return true; }
-								else if (FTCompare._f2fc9_(x, xe - rxe, tolerance) && FTCompare._f2fc9_(y, ye + rye, tolerance))
+								else if (FTCompare.IsNear(x, xe - rxe, tolerance) && FTCompare.IsNear(y, ye + rye, tolerance))
 								{ hit_point = new(xe - rxe, ye + rye); return true; }
-								else if (FTCompare._f2fc9_(x, xe + rxe, tolerance) && FTCompare._f2fc9_(y, ye - rye, tolerance))
+								else if (FTCompare.IsNear(x, xe + rxe, tolerance) && FTCompare.IsNear(y, ye - rye, tolerance))
 								{ hit_point = new(xe + rxe, ye - rye); return true; }
-								else if (FTCompare._f2fc9_(x, xe - rxe, tolerance) && FTCompare._f2fc9_(y, ye - rye, tolerance))
+								else if (FTCompare.IsNear(x, xe - rxe, tolerance) && FTCompare.IsNear(y, ye - rye, tolerance))
 								{ hit_point = new(xe - rxe, ye - rye); return true; }
 
 							break;

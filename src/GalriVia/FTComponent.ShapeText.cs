@@ -970,10 +970,10 @@ namespace GalriVia
                                 ys = _f27ab_;
                                 break;
                             case ShapeType._e15f_:
-                                // A link starting with a single backslash is relative to _f2563_, as FTCircuit.ConnectorCheck.cs resolves it.
+                                // A link starting with a single backslash is relative to ProgramDirectory, as FTCircuit.ConnectorCheck.cs resolves it.
                                 string file = image_link;
                                 if (file != null && file.Length > 2 && file[0] == '\\' && file[1] != '\\')
-                                    file = System.IO.Path.Combine(SharedResources._f2563_, file.Substring(1));
+                                    file = System.IO.Path.Combine(SharedResources.ProgramDirectory, file.Substring(1));
                                 DrawImage(g, ((x1 * compress_x + pivot.X) * dilate_x + ori_point.X + ref_point.X) * zoom + _f2f2_.X,
                                     ((y1 * compress_y + pivot.Y) * dilate_y + ori_point.Y + ref_point.Y) * zoom + _f2f2_.Y,
                                     w * compress_x * dilate_x * zoom, h * compress_y * dilate_y * zoom, file);

@@ -43,9 +43,9 @@ namespace GalriVia
 
                 // A group passes the state on to each of its members. A table passes it to its
                 // single inner object. Any other type stops here.
-                if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+                if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
                     foreach (FTComponent compo in _f2a1d_) compo._f2a4b_(state, sel_types, selection_active_layer_only, active_layer);
-                else if (_f26ad_ == FTObject.ObjectType.Table && _f2a1e_ != null)
+                else if (objectType == FTObject.ObjectType.Table && _f2a1e_ != null)
                     _f2a1e_._f2a4b_(state, sel_types, selection_active_layer_only, active_layer);
 
 								// Attached components are updated whatever the type, after the
@@ -61,9 +61,9 @@ namespace GalriVia
         public void _f24b9_(ComponentGraphics.State state)
         {
             GraphProps.state = state;
-            if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+            if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
                 foreach (FTComponent compo in _f2a1d_) compo._f24b9_(state);
-            else if (_f26ad_ == FTObject.ObjectType.Table && _f2a1e_ != null)
+            else if (objectType == FTObject.ObjectType.Table && _f2a1e_ != null)
                 _f2a1e_._f24b9_(state);
 
 						if (_f2a1f_ != null)
@@ -266,12 +266,12 @@ namespace GalriVia
                 // A non-group component with at least one connector is checked directly. A group
                 // is checked recursively through its members. Any other component yields false.
                 // The connector-kind properties below all follow this same pattern.
-                if (_f26ad_ != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
+                if (objectType != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
                 {
                     foreach (FTConnector conn in this)
                         if (conn._f1d51_ == FTObject.MediumType._e1d4_ || conn._f1d51_ == FTObject.MediumType._e1d7_) return true;
                 }
-                else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+                else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
                 {
                     foreach (FTComponent comp in _f2a1d_)
                         if (comp._f2a53_) return true;
@@ -284,12 +284,12 @@ namespace GalriVia
         {
             get
             {
-                if (_f26ad_ != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
+                if (objectType != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
                 {
                     foreach (FTConnector conn in this)
                         if (conn._f1d51_ == FTObject.MediumType.RotationalLabel) return true;
                 }
-                else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+                else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
                 {
                     foreach (FTComponent comp in _f2a1d_)
                         if (comp._f2a54_) return true;
@@ -302,12 +302,12 @@ namespace GalriVia
 				{
 					get
 					{
-						if (_f26ad_ != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
+						if (objectType != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
 						{
 							foreach (FTConnector conn in this)
 								if (conn._f1d51_ == FTObject.MediumType.Hydraulic) return true;
 						}
-						else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+						else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
 						{
 							foreach (FTComponent comp in _f2a1d_)
 								if (comp._f2a55_) return true;
@@ -320,12 +320,12 @@ namespace GalriVia
 				{
 					get
 					{
-						if (_f26ad_ != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
+						if (objectType != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
 						{
 							foreach (FTConnector conn in this)
 								if (conn._f1d51_ == FTObject.MediumType.Pneumatic) return true;
 						}
-						else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+						else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
 						{
 							foreach (FTComponent comp in _f2a1d_)
 								if (comp._f2a56_) return true;
@@ -338,12 +338,12 @@ namespace GalriVia
 				{
 					get
 					{
-						if (_f26ad_ != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
+						if (objectType != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
 						{
 							foreach (FTConnector conn in this)
 								if (conn._f1d51_ == FTObject.MediumType.Pneumatic || conn._f1d51_ == FTObject.MediumType.Hydraulic) return true;
 						}
-						else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+						else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
 						{
 							foreach (FTComponent comp in _f2a1d_)
 								if (comp._f2a57_) return true;
@@ -359,12 +359,12 @@ namespace GalriVia
                 // This is the opposite test: any connector that is neither pneumatic nor hydraulic
                 // gives false. A component with no connectors, or a group with no members, gives
                 // true.
-                if (_f26ad_ != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
+                if (objectType != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
                 {
                     foreach (FTConnector conn in this)
                         if (conn._f1d51_ != FTObject.MediumType.Pneumatic && conn._f1d51_ != FTObject.MediumType.Hydraulic) return false;
                 }
-                else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+                else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
                 {
                     foreach (FTComponent comp in _f2a1d_)
                         if (!comp._f2a58_) return false;
@@ -377,12 +377,12 @@ namespace GalriVia
         {
             get
             {
-                if (_f26ad_ != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
+                if (objectType != FTObject.ObjectType._e134_ && this._f2ad8_ > 0)
                 {
                     foreach (FTConnector conn in this)
                         if (conn._f1d51_ == FTObject.MediumType.Digital) return true;
                 }
-                else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+                else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
                 {
                     foreach (FTComponent comp in _f2a1d_)
                         if (comp._f2a59_) return true;
@@ -398,12 +398,12 @@ namespace GalriVia
                 // An exception while enumerating is treated as "no such connector".
                 try
                 {
-                    if (_f26ad_ != ObjectType._e134_ && this._f2ad8_ > 0)
+                    if (objectType != ObjectType._e134_ && this._f2ad8_ > 0)
                     {
                         foreach (FTConnector conn in this)
                             if (conn._f1d51_ == FTObject.MediumType.Grafcet) return true;
                     }
-                    else if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+                    else if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
                     {
                         foreach (FTComponent comp in _f2a1d_)
                             if (comp._f2a5a_) return true;
@@ -425,7 +425,7 @@ namespace GalriVia
                     // Any component with connectors counts, whatever its type. A group with no
                     // connectors of its own is then checked through its members.
                     if (this._f2ad8_ > 0) return true;
-                    if (_f26ad_ == FTObject.ObjectType._e134_ && _f2a1d_ != null)
+                    if (objectType == FTObject.ObjectType._e134_ && _f2a1d_ != null)
                     {
                         foreach (FTComponent comp in _f2a1d_)
                             if (comp._f2a5b_) return true;
@@ -461,7 +461,7 @@ namespace GalriVia
 
         public void _f2478_()
         {
-            if (_f26ad_ == FTObject.ObjectType._e134_)
+            if (objectType == FTObject.ObjectType._e134_)
             {
                 // The list is rebuilt from scratch on every call. Each member's graphics are given
                 // this component's graphics as their parent, and the member is given this

@@ -111,11 +111,11 @@ namespace GalriVia
 
         public _c132_ _f261a_ = new _c132_();
 
-        public _f2df9_ origin_anchor = _f2df9_.NW;
+        public CompassDirection origin_anchor = CompassDirection.NW;
 
         public FTComponent(FTObject.ObjectType type)
         {
-            _f26ad_ = type;
+            objectType = type;
             // The "?" prefix marks a designation as not yet set by the user; _f24ad_ relies on
             // this prefix.
             designation = "?" + ID.ToString();
@@ -124,7 +124,7 @@ namespace GalriVia
 
         public FTComponent(FTObject.ObjectType type, FTComponent logo_box)
         {
-            _f26ad_ = type;
+            objectType = type;
             designation = "?" + ID.ToString();
             _f2a22_ = logo_box;
             DKI = new _c142_();
@@ -141,8 +141,8 @@ namespace GalriVia
             {
                 if (GraphProps.visible && GraphProps.layer > 0 && !is_excluded)
                 {
-                    if (_f26ad_ == FTObject.ObjectType.Component || is_graphic_object ||
-                        _f26ad_ == FTObject.ObjectType.Text)
+                    if (objectType == FTObject.ObjectType.Component || is_graphic_object ||
+                        objectType == FTObject.ObjectType.Text)
                         if (!is_cross_reference_object && !_f2a3f_)
                             return _f2a5d_ == null;
                     return false;
@@ -223,7 +223,7 @@ namespace GalriVia
                 {
                     if (obj._f2ac6_ != null && obj._f2ac6_._f2a0f_ || (obj._f261a_ != null && obj._f261a_.MoName != null && obj._f261a_.MoName.StartsWith("ET.Relay.")))
                         power = true;
-                    else if (obj._f26ad_ == FTObject.ObjectType.Terminal)
+                    else if (obj.objectType == FTObject.ObjectType.Terminal)
                         power = true;
                     else
                     {
@@ -244,7 +244,7 @@ namespace GalriVia
                                 break;
                             }
 
-                            if (obj._f26ad_ == ObjectType._e133_)
+                            if (obj.objectType == ObjectType._e133_)
                             {
                                 if ((!inverted && has_bottom == true) ||
                                      (inverted && has_top == true))
@@ -670,21 +670,21 @@ namespace GalriVia
         {
             FTComponent comp = this;
 
-            if (comp._f26ad_ == ObjectType.Table)
+            if (comp.objectType == ObjectType.Table)
                 return "compTerminalDiagram";
-            else if (comp._f26ad_ == ObjectType._e13b_)
+            else if (comp.objectType == ObjectType._e13b_)
                 return "compSimDiagram";
-            else if (comp._f26ad_ == ObjectType.FunctionalDiagram)
+            else if (comp.objectType == ObjectType.FunctionalDiagram)
                 return "compFunctionalDiagram";
-            else if (comp._f26ad_ == ObjectType._ea6_)
+            else if (comp.objectType == ObjectType._ea6_)
                 return "compPartsList";
-            else if (comp._f26ad_ == ObjectType._e135_)
+            else if (comp.objectType == ObjectType._e135_)
                 return "compRectangle";
-            else if (comp._f26ad_ == ObjectType._e137_)
+            else if (comp.objectType == ObjectType._e137_)
                 return "compEllipse";
-            else if (comp._f26ad_ == ObjectType.Bitmap)
+            else if (comp.objectType == ObjectType.Bitmap)
                 return "compBitmap";
-            else if (comp._f26ad_ == ObjectType._e136_)
+            else if (comp.objectType == ObjectType._e136_)
                 return "dlg-polyline";
 
             return null;
@@ -810,7 +810,7 @@ namespace GalriVia
         {
             get
             {
-                if (_f26ad_ != FTObject.ObjectType._e133_)
+                if (objectType != FTObject.ObjectType._e133_)
                 {
                     if (_f261a_.MoName != null)
                         return _f261a_.MoName.StartsWith("Grafcet.");
@@ -1122,9 +1122,9 @@ namespace GalriVia
 
                 if (canvas != null)
                 {
-                    // The background is filled only for colours that _f2fcb_ does not flag, and
+                    // The background is filled only for colours that IsTransparent does not flag, and
                     // always before the text, so the text is drawn on top.
-                    if (!FTCompare._f2fcb_(back_color))
+                    if (!FTCompare.IsTransparent(back_color))
                     {
                         var rect = new System.Drawing.Rectangle((int)rectLocation.X, (int)rectLocation.Y, (int)size.Width, (int)size.Height);
                         canvas._f2b75_(SharedResources._f25c0_(back_color), rect, matrix);
@@ -1148,7 +1148,7 @@ namespace GalriVia
 
                     try
                     {
-                        if (!FTCompare._f2fcb_(back_color))
+                        if (!FTCompare.IsTransparent(back_color))
                             g.FillRectangle(SharedResources._f25c0_(back_color), new System.Drawing.RectangleF(rectLocation, size));
 
                         g.DrawString(text, font, fontBrush, textPoint._f24ca_(), format);

@@ -461,7 +461,7 @@ namespace GalriVia {
 		/// </summary>
 		public string MoGateMapping {
 			get { 
-				if(component._f26ad_ == ObjectType._e133_ || component._f26ad_ == ObjectType.Terminal) return "A";
+				if(component.objectType == ObjectType._e133_ || component.objectType == ObjectType.Terminal) return "A";
 				else if(component._f2ac6_ != null && component._f2ac6_._fe85_ == "directional-valve") {
 					if("Y1".Equals(_f2b08_)) return "EL";
 					else if("Y2".Equals(_f2b08_)) return "ER";
@@ -473,7 +473,7 @@ namespace GalriVia {
 		public _c145_ GraphProps = new _c145_();
 		
 	  public FTConnector(MediumType type) {
-	  	_f26ad_ = ObjectType.Connector;
+	  	objectType = ObjectType.Connector;
 	  	this._f1d51_ = type;
       GraphProps.extent = new SizeD(10, 10);
 	  }
@@ -649,10 +649,10 @@ namespace GalriVia {
 		public bool _f2a52_(FTCircuit.ComponentList<FTComponent> comps) {
 			if(GraphProps.visible) {
 				try {
-					if(component._f26ad_ != default(ObjectType)) {
+					if(component.objectType != default(ObjectType)) {
 						PointD pos = this.Origin;
 						foreach (FTComponent comp in comps) {
-							if (comp != component && comp._f26ad_ != default(ObjectType)) {
+							if (comp != component && comp.objectType != default(ObjectType)) {
 								if(component._f2a23_ == comp._f2a23_) {
 									foreach (FTConnector con in comp) {
 										if(con.GraphProps.visible && FTCompare._f2fd3_(pos, con.Origin) < 1) {
@@ -674,10 +674,10 @@ namespace GalriVia {
 		public bool HasConnectorAt(Dictionary<FTConnector,FTComponent> con_map, Dictionary<FTConnector, PointD> origins_list) {
 			if(GraphProps.visible) {
 				try {
-					if(component._f26ad_ != default(ObjectType)) {
+					if(component.objectType != default(ObjectType)) {
 						PointD pos = this.Origin;
 						foreach(FTConnector con in con_map.Keys) {
-							if(con.GraphProps.visible && con.component != component && con.component._f26ad_ != default(ObjectType)) {
+							if(con.GraphProps.visible && con.component != component && con.component.objectType != default(ObjectType)) {
 								if(component._f2a23_ == con.component._f2a23_) {
 									if(FTCompare._f2fd3_(pos, origins_list[con]) < 1) {
 										return true;
@@ -720,7 +720,7 @@ namespace GalriVia {
 							break;
 						}
 						con_pos = this.line._f2678_(i);
-						if(FTCompare._f2fc9_(component.GraphProps.center, con_pos, 1.5) && line.GraphProps.point.Count > i+1) con_pos = this.line._f2678_(i+1);
+						if(FTCompare.IsNear(component.GraphProps.center, con_pos, 1.5) && line.GraphProps.point.Count > i+1) con_pos = this.line._f2678_(i+1);
 					} else if(this.connection.line != null) {
 						int i;
 						for(i = this.connection.line.GraphProps.point.Count-1;i > 1; i--) {
@@ -728,7 +728,7 @@ namespace GalriVia {
 							break;
 						}
 						con_pos = this.connection.line._f2678_(i-1);
-						if(FTCompare._f2fc9_(component.GraphProps.center, con_pos, 1.5) && i > 1) con_pos = this.connection.line._f2678_(i-2);
+						if(FTCompare.IsNear(component.GraphProps.center, con_pos, 1.5) && i > 1) con_pos = this.connection.line._f2678_(i-2);
 					}
 					return con_pos;
 				}
@@ -1076,8 +1076,8 @@ namespace GalriVia {
 		/// from every edge counts as Center.
 		/// </summary>
 		public Pos _f2b1f_(bool exact_edge, bool consider_macro_parent) {
-			if(component._f26ad_ == default(ObjectType)) return Pos.Center;
-			if(component._f26ad_ == ObjectType._e133_) return Pos.Center;
+			if(component.objectType == default(ObjectType)) return Pos.Center;
+			if(component.objectType == ObjectType._e133_) return Pos.Center;
 			FTComponent.ComponentGraphics.GraphicsLayer._c12f_ opts = new FTComponent.ComponentGraphics.GraphicsLayer._c12f_(true, true, true, true, true, true, true);
 			opts._f2878_ = false;
 			RectangleD bounds = component.GraphProps.GetRealExtent(opts);
@@ -1205,7 +1205,7 @@ namespace GalriVia {
 				if(connection == null && drop_con != null && this != drop_con && drop_con._f2b0b_) {
 					// A drop on a connector that already has another connector at the same spot is
 					// ignored. A drop on a component of type _e133_ is exempt from this check.
-					if(drop_con.component._f26ad_ == ObjectType._e133_ || !drop_con._f2a52_(circ.Components)) {
+					if(drop_con.component.objectType == ObjectType._e133_ || !drop_con._f2a52_(circ.Components)) {
 						FTComponent comp1 = component;
 						FTComponent comp2 = drop_con.component;
 						comp1.GraphProps._f2746_(this, false);
@@ -1216,7 +1216,7 @@ namespace GalriVia {
 						// target line is temporarily split at the drop point so routing has a real
 						// component to aim at. The original line, its partner link and the drop
 						// connector are restored after routing.
-						if(comp2._f26ad_ == default(ObjectType) && line2 != null && drop_con.component == comp2) {
+						if(comp2.objectType == default(ObjectType) && line2 != null && drop_con.component == comp2) {
 							orig_drop = drop_con;
 							PointD drop_center = drop_con.Center;
 							split_con = line2.connector;
@@ -1335,7 +1335,7 @@ namespace GalriVia {
 							List<PointD> pts;
 							// A drop on a bare line with no split gets a plain L shape. Its bend
 							// goes first along the axis of this end's side.
-							if(split == null && drop_con.component._f26ad_ == default(ObjectType) && !drop_preview) {
+							if(split == null && drop_con.component.objectType == default(ObjectType) && !drop_preview) {
 								pts = new List<PointD>(4);
 								pts.Add(new PointD(0, 0));
 								if(pos1 == Pos.Top || pos1 == Pos.Bottom) pts.Add(new PointD(0, dy));
@@ -1540,7 +1540,7 @@ namespace GalriVia {
 							// query can exclude these two connectors.
 							connection = drop_con;
 							drop_con.connection = this;
-							if(comp1._f26ad_ == ObjectType._e133_ && comp2._f26ad_ == ObjectType._e133_) new_line._f2697_();
+							if(comp1.objectType == ObjectType._e133_ && comp2.objectType == ObjectType._e133_) new_line._f2697_();
 							long circ_id = (component != null && component._f2a23_ != null) ? component._f2a23_.ID : 0;
 							obstacles = circ._f249a_(this, true, true, circ_id);
 							if(retry) break;

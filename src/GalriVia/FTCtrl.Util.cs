@@ -18,7 +18,7 @@ namespace GalriVia
     /// output rather than present and blank. Any writer exception is swallowed and reported as
     /// false.
     /// </summary>
-    private bool _f3752_(string internal_name, string value)
+    private bool WriteNonEmptyStringAttribute(string internal_name, string value)
     {
       try {
         if (!string.IsNullOrEmpty(value)) output.WriteAttributeString(internal_name, value);
@@ -30,7 +30,7 @@ namespace GalriVia
     /// Joins the lines with '\n' into one text node. getStringArray splits them back on '\n' and
     /// '\r'. The internal_name argument is not used here.
     /// </summary>
-    private bool _f3753_(string internal_name, string[] value)
+    private bool WriteStringArray(string internal_name, string[] value)
     {
       try {
         string values = string.Join("\n", value);
@@ -56,7 +56,7 @@ namespace GalriVia
     /// to NaN or ±Infinity. A drawing therefore never receives a non-finite coordinate from this
     /// reader.
     /// </summary>
-    private double _f3755_(string internal_name, double default_value)
+    private double ReadDoubleAttribute(string internal_name, double default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
@@ -73,9 +73,9 @@ namespace GalriVia
     /// stored zero from collapsing a shape to nothing or causing a division by zero later. For
     /// example, 0.00005 becomes 1.0, while -0.5 is kept.
     /// </summary>
-    private double _f3756_(string internal_name, double default_value)
+    private double ReadScaleAttribute(string internal_name, double default_value)
     {
-      var scale = _f3755_(internal_name, default_value);
+      var scale = ReadDoubleAttribute(internal_name, default_value);
       if (Math.Abs(scale) < 1e-4) scale = 1.0;
       return scale;
     }
@@ -98,14 +98,14 @@ namespace GalriVia
       else end = true;
       return 0;
     }
-    private PointD _f3758_(string internal_name1, double default_value1, string internal_name2, double default_value2) => new PointD(_f3755_(internal_name1, default_value1), _f3755_(internal_name2, default_value2));
-    private SizeD _f3759_(string internal_name1, double default_value1, string internal_name2, double default_value2) => new SizeD(_f3755_(internal_name1, default_value1), _f3755_(internal_name2, default_value2));
+    private PointD ReadPointAttributes(string internal_name1, double default_value1, string internal_name2, double default_value2) => new PointD(ReadDoubleAttribute(internal_name1, default_value1), ReadDoubleAttribute(internal_name2, default_value2));
+    private SizeD ReadSizeAttributes(string internal_name1, double default_value1, string internal_name2, double default_value2) => new SizeD(ReadDoubleAttribute(internal_name1, default_value1), ReadDoubleAttribute(internal_name2, default_value2));
 
     /// <summary>
     /// Accepts space- or tab-separated values, and repeated separators are ignored. A single bad
     /// item discards the whole list and returns default_value, never a partial array.
     /// </summary>
-    private double[] _f375a_(string internal_name, double[] default_value)
+    private double[] ReadDoubleArrayAttribute(string internal_name, double[] default_value)
     {
       var attr = input.GetAttribute(internal_name);
       try {
@@ -121,7 +121,7 @@ namespace GalriVia
       return default_value;
     }
 
-    private string _f375b_(string internal_name, string default_value)
+    private string ReadStringAttribute(string internal_name, string default_value)
     {
       string attr = input.GetAttribute(internal_name);
       if (attr != null) return attr;
@@ -134,7 +134,7 @@ namespace GalriVia
     /// between lines. Empty content yields default_value, or an empty array when the default is
     /// null.
     /// </summary>
-    private string[] _f375c_(string internal_name, string[] default_value)
+    private string[] ReadStringArrayAttribute(string internal_name, string[] default_value)
     {
       var array = new string[1];
       var str = input.ReadString();
@@ -201,7 +201,7 @@ namespace GalriVia
       }
       return default_value;
     }
-    private LineStyle _f3760_(string internal_name, LineStyle default_value)
+    private LineStyle ReadLineStyleAttribute(string internal_name, LineStyle default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
@@ -346,7 +346,7 @@ namespace GalriVia
     /// bits. A decimal value that cannot be parsed returns default_value. A malformed hex value
     /// throws, is caught, and also returns default_value.
     /// </summary>
-    private int _f3772_(string internal_name, int default_value)
+    private int ReadIntAttribute(string internal_name, int default_value)
     {
       var attr = input.GetAttribute(internal_name);
       try {
@@ -381,7 +381,7 @@ namespace GalriVia
     /// Same '#' hex rule as getInteger, but with 64 bits. Parsing here uses the current culture,
     /// not format.
     /// </summary>
-    private long _f3774_(string internal_name, long default_value)
+    private long ReadLongAttribute(string internal_name, long default_value)
     {
       var attr = input.GetAttribute(internal_name);
       try {
@@ -415,20 +415,20 @@ namespace GalriVia
     /// diagonals would never be reached. The input is upper-cased, and any text holding both
     /// letters counts, so "ne" and "NorthEast" both give NE.
     /// </summary>
-    private _f2df9_ _f3776_(string internal_name, _f2df9_ default_value)
+    private CompassDirection _f3776_(string internal_name, CompassDirection default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
         attr = attr.ToUpper();
         try {
-          if (attr.Contains("N") && attr.Contains("E")) return _f2df9_.NE;
-          if (attr.Contains("N") && attr.Contains("W")) return _f2df9_.NW;
-          if (attr.Contains("S") && attr.Contains("E")) return _f2df9_.SE;
-          if (attr.Contains("S") && attr.Contains("W")) return _f2df9_.SW;
-          if (attr == "N") return _f2df9_.N;
-          if (attr == "E") return _f2df9_.E;
-          if (attr == "S") return _f2df9_.S;
-          if (attr == "W") return _f2df9_.W;
+          if (attr.Contains("N") && attr.Contains("E")) return CompassDirection.NE;
+          if (attr.Contains("N") && attr.Contains("W")) return CompassDirection.NW;
+          if (attr.Contains("S") && attr.Contains("E")) return CompassDirection.SE;
+          if (attr.Contains("S") && attr.Contains("W")) return CompassDirection.SW;
+          if (attr == "N") return CompassDirection.N;
+          if (attr == "E") return CompassDirection.E;
+          if (attr == "S") return CompassDirection.S;
+          if (attr == "W") return CompassDirection.W;
         } catch { }
       }
       return default_value;
@@ -438,7 +438,7 @@ namespace GalriVia
     /// Only a missing attribute yields default_value. Any present text other than the true keyword,
     /// in any letter case, gives false, even when default_value is true.
     /// </summary>
-    private bool _f3777_(string internal_name, bool default_value)
+    private bool ReadBoolAttribute(string internal_name, bool default_value)
     {
       var attr = input.GetAttribute(internal_name);
       if (attr != null) {
@@ -454,7 +454,7 @@ namespace GalriVia
     /// "#0000FF" has alpha 0, so it is fully transparent. Both decimal and '#'-prefixed hex forms
     /// are accepted.
     /// </summary>
-    private Color _f3778_(string internal_name, Color default_value)
+    private Color ReadColorAttribute(string internal_name, Color default_value)
     {
       string attr = input.GetAttribute(internal_name);
       try {
@@ -556,12 +556,12 @@ namespace GalriVia
       try {
         byte[] data = null;
 
-        int size = _f3772_(_f3668_, 0);
+        int size = ReadIntAttribute(_f3668_, 0);
         if (size > 0) {
 
           // All attributes are read here, before the content read below, which moves the reader
           // past them.
-          var encode = _f375b_(_f355d_, _f3669_);
+          var encode = ReadStringAttribute(_f355d_, _f3669_);
 
           data = new byte[size];
           if (encode == _f3669_) {
@@ -608,10 +608,10 @@ namespace GalriVia
 
           if (name == _f3573_) {
             if (input.HasAttributes) {
-              new_layer.name = _f375b_(_f35b6_, "");
-              new_layer.description = _f375b_(_f35f9_, "");
-              new_layer.reference_x = _f3755_(_f356d_, 0);
-              new_layer.reference_y = _f3755_(_f356e_, 0);
+              new_layer.name = ReadStringAttribute(_f35b6_, "");
+              new_layer.description = ReadStringAttribute(_f35f9_, "");
+              new_layer.reference_x = ReadDoubleAttribute(_f356d_, 0);
+              new_layer.reference_y = ReadDoubleAttribute(_f356e_, 0);
             }
           }
           else if (name == _f3528_) {
@@ -623,12 +623,12 @@ namespace GalriVia
             _f2e83_ caption2 = _f2e83_.CAP_NONE;
             bool direction_bar = false;
             if (input.HasAttributes) {
-              linewidth = _f3755_(_f352e_, _f252d_);
-              color = _f3778_(_f352f_, Color.Black);
-              style = _f3760_(_f3537_, LineStyle.STY_STDLINE);
+              linewidth = ReadDoubleAttribute(_f352e_, _f252d_);
+              color = ReadColorAttribute(_f352f_, Color.Black);
+              style = ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE);
               caption1 = _f3770_(_f3538_, _f2e83_.CAP_NONE);
               caption2 = _f3770_(_f3539_, _f2e83_.CAP_NONE);
-              direction_bar = _f3777_(_f36c3_, false);
+              direction_bar = ReadBoolAttribute(_f36c3_, false);
 
             }
             // The non-empty form holds 4 doubles in binhex: 4 * 8 = 32 bytes, in the order x1, x2,
@@ -650,10 +650,10 @@ namespace GalriVia
             }
             else {
               if (input.HasAttributes) {
-                double x1 = _f3755_(_f352a_, 0);
-                double x2 = _f3755_(_f352c_, x1);
-                double y1 = _f3755_(_f352b_, 0);
-                double y2 = _f3755_(_f352d_, y1);
+                double x1 = ReadDoubleAttribute(_f352a_, 0);
+                double x2 = ReadDoubleAttribute(_f352c_, x1);
+                double y1 = ReadDoubleAttribute(_f352b_, 0);
+                double y2 = ReadDoubleAttribute(_f352d_, y1);
                 PointD p1 = new PointD(x1, y1);
                 PointD p2 = new PointD(x2, y2);
                 if (!FTCompare._f2c3b_(p1, p2)) {
@@ -665,30 +665,30 @@ namespace GalriVia
           }
           else if (name == _f353a_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(_f352a_, 0, _f352b_, 0);
-              var size = _f3759_(_f353b_, 0, _f353c_, 0);
+              var pos = ReadPointAttributes(_f352a_, 0, _f352b_, 0);
+              var size = ReadSizeAttributes(_f353b_, 0, _f353c_, 0);
               // A box with zero width or height is not added. The second fill colour defaults to
               // the first, which gives a plain fill unless a gradient is set.
               if (!FTCompare._f2fc8_(size.Width) && !FTCompare._f2fc8_(size.Height)) {
-                var color = _f3778_(_f352f_, Color.Black);
-                var color_fill = _f3778_(_f353d_, Color.Transparent);
-                var color_fill2 = _f3778_(_f36e3_, color_fill);
-                prim._f27b0_(pos, size, _f3755_(_f352e_, _f252d_), color, color_fill, color_fill2, _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3761_(_f36e1_, FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.None));
+                var color = ReadColorAttribute(_f352f_, Color.Black);
+                var color_fill = ReadColorAttribute(_f353d_, Color.Transparent);
+                var color_fill2 = ReadColorAttribute(_f36e3_, color_fill);
+                prim._f27b0_(pos, size, ReadDoubleAttribute(_f352e_, _f252d_), color, color_fill, color_fill2, ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE), _f3761_(_f36e1_, FTComponent.ComponentGraphics.GraphicsLayer.Primitive.GratientDirection.None));
               }
             }
           }
           else if (name == _f3583_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(_f352a_, 0, _f352b_, 0);
-              var size = _f3759_(_f353b_, 0, _f353c_, 0);
+              var pos = ReadPointAttributes(_f352a_, 0, _f352b_, 0);
+              var size = ReadSizeAttributes(_f353b_, 0, _f353c_, 0);
               if (!FTCompare._f2fc8_(size.Width) && !FTCompare._f2fc8_(size.Height)) {
                 // A non-empty file path means the image is linked rather than embedded. Otherwise
                 // the old path is looked up in labels, and the image is marked embedded.
                 bool no_embedded = true;
-                var path = _f375b_(_f3584_, "");
+                var path = ReadStringAttribute(_f3584_, "");
                 if (path.Length < 1) {
                   no_embedded = false;
-                  var old_path = _f375b_(_f3664_, "");
+                  var old_path = ReadStringAttribute(_f3664_, "");
                   if (labels != null && old_path.Length > 0 && labels.ContainsKey(old_path))
                     path = labels[old_path];
                 }
@@ -699,62 +699,62 @@ namespace GalriVia
           }
           else if (name == _f3540_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(_f3542_, 0, _f3543_, 0);
-              var diameter = _f3755_(_f3544_, 0);
+              var pos = ReadPointAttributes(_f3542_, 0, _f3543_, 0);
+              var diameter = ReadDoubleAttribute(_f3544_, 0);
               if (!FTCompare._f2fc8_(diameter))
-                prim._f27b2_(pos, diameter, _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3777_(_f36ca_, true));
+                prim._f27b2_(pos, diameter, ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(_f352f_, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE), ReadBoolAttribute(_f36ca_, true));
             }
           }
           else if (name == _f3545_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(_f3542_, 0, _f3543_, 0);
-              var diameter = _f3755_(_f3544_, 0);
-              var angle1 = _f3755_(_f3546_, 0);
+              var pos = ReadPointAttributes(_f3542_, 0, _f3543_, 0);
+              var diameter = ReadDoubleAttribute(_f3544_, 0);
+              var angle1 = ReadDoubleAttribute(_f3546_, 0);
               // Only angles above 360 are reduced, so 450 becomes 90, while negative angles are
               // kept as given. Equal start and end angles, like a zero diameter, mean no arc is
               // added.
-              var angle2 = _f3755_(_f3547_, 0);
+              var angle2 = ReadDoubleAttribute(_f3547_, 0);
               while (angle1 > 360) angle1 -= 360;
               while (angle2 > 360) angle2 -= 360;
               if (!FTCompare._f2fc8_(diameter) && !FTCompare._f2c3b_(angle1, angle2))
-                prim._f27b4_(pos, diameter, angle1, angle2, _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), _f3777_(_f36ca_, true));
+                prim._f27b4_(pos, diameter, angle1, angle2, ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(_f352f_, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), ReadBoolAttribute(_f36ca_, true));
             }
           }
           else if (name == _f3548_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(_f3542_, 0, _f3543_, 0);
-              var width = _f3755_(_f3549_, 0);
-              var height = _f3755_(_f354a_, 0);
+              var pos = ReadPointAttributes(_f3542_, 0, _f3543_, 0);
+              var width = ReadDoubleAttribute(_f3549_, 0);
+              var height = ReadDoubleAttribute(_f354a_, 0);
               if (!FTCompare._f2fc8_(width) && !FTCompare._f2fc8_(height))
-                prim._f27b3_(pos, width, height, _f3755_(_f354b_, 0), _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3777_(_f36ca_, true));
+                prim._f27b3_(pos, width, height, ReadDoubleAttribute(_f354b_, 0), ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(_f352f_, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE), ReadBoolAttribute(_f36ca_, true));
             }
           }
           else if (name == _f354c_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(_f3542_, 0, _f3543_, 0);
-              var width = _f3755_(_f3549_, 0);
-              var height = _f3755_(_f354a_, 0);
-              var angle_begin = _f3755_(_f3546_, 0);
-              var angle_end = _f3755_(_f3547_, 0);
+              var pos = ReadPointAttributes(_f3542_, 0, _f3543_, 0);
+              var width = ReadDoubleAttribute(_f3549_, 0);
+              var height = ReadDoubleAttribute(_f354a_, 0);
+              var angle_begin = ReadDoubleAttribute(_f3546_, 0);
+              var angle_end = ReadDoubleAttribute(_f3547_, 0);
               while (angle_begin > 360) angle_begin -= 360;
               while (angle_end > 360) angle_end -= 360;
               if (!FTCompare._f2fc8_(width) && !FTCompare._f2fc8_(height) && !FTCompare._f2c3b_(angle_begin, angle_end))
-                prim._f27b5_(pos, width, height, angle_begin, angle_end, _f3755_(_f354b_, 0), _f3755_(_f352e_, _f252d_), _f3778_(_f352f_, Color.Black), _f3778_(_f353d_, Color.Transparent), _f3760_(_f3537_, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), _f3777_(_f36ca_, true));
+                prim._f27b5_(pos, width, height, angle_begin, angle_end, ReadDoubleAttribute(_f354b_, 0), ReadDoubleAttribute(_f352e_, _f252d_), ReadColorAttribute(_f352f_, Color.Black), ReadColorAttribute(_f353d_, Color.Transparent), ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE), _f3770_(_f3538_, _f2e83_.CAP_NONE), _f3770_(_f3539_, _f2e83_.CAP_NONE), ReadBoolAttribute(_f36ca_, true));
             }
           }
           else if (name == _f354d_) {
             if (input.HasAttributes) {
-              var linewidth = _f3755_(_f352e_, _f252d_);
-              var color = _f3778_(_f352f_, Color.Black);
-              var color_fill = _f3778_(_f353d_, Color.Transparent);
-              var style = _f3760_(_f3537_, LineStyle.STY_STDLINE);
+              var linewidth = ReadDoubleAttribute(_f352e_, _f252d_);
+              var color = ReadColorAttribute(_f352f_, Color.Black);
+              var color_fill = ReadColorAttribute(_f353d_, Color.Transparent);
+              var style = ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE);
               var caption1 = _f3770_(_f3538_, _f2e83_.CAP_NONE);
               var caption2 = _f3770_(_f3539_, _f2e83_.CAP_NONE);
               // The binhex form stores all x values and then all y values, each 8 bytes, so 3
               // points need 3 * 2 * 8 = 48 bytes, with y starting at index size. Two identical
               // points make no path, but three or more points are always kept.
               if (!input.IsEmptyElement) {
-                var size = _f3772_(_f35fe_, 0);
+                var size = ReadIntAttribute(_f35fe_, 0);
                 if (size > 0) {
                   var count = size * 2 * 8;
                   byte[] data_b = new byte[count];
@@ -772,7 +772,7 @@ namespace GalriVia
               else {
                 // The text form is "x,y x,y ...". An item without exactly two fields leaves that
                 // point at (0,0). A parse error drops the whole polygon.
-                var line = _f375b_(_f354e_, "");
+                var line = ReadStringAttribute(_f354e_, "");
                 string[] arr = line.Split(' ');
                 int num = arr.Length;
                 if (num > 1) {
@@ -796,20 +796,20 @@ namespace GalriVia
           }
           else if (name == _f3541_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(_f352a_, 0, _f352b_, 0);
-              var color = _f3778_(_f352f_, Color.Black);
-              var text = _f375b_(_f360b_, null);
+              var pos = ReadPointAttributes(_f352a_, 0, _f352b_, 0);
+              var color = ReadColorAttribute(_f352f_, Color.Black);
+              var text = ReadStringAttribute(_f360b_, null);
               prim._f27b6_(pos, color, text);
             }
           }
           else if (name == _f354f_) {
             if (input.HasAttributes) {
-              var pos = _f3758_(_f352a_, 0, _f352b_, 0);
-              var color = _f3778_(_f352f_, Color.Black);
+              var pos = ReadPointAttributes(_f352a_, 0, _f352b_, 0);
+              var color = ReadColorAttribute(_f352f_, Color.Black);
               try {
-                string id = _f375b_(_f35bb_, "");
+                string id = ReadStringAttribute(_f35bb_, "");
                 {
-                  prim._f27a8_ = _f3777_(_f36d5_, false);
+                  prim._f27a8_ = ReadBoolAttribute(_f36d5_, false);
                 }
                 if (id.Length > 0) {
                   // The index is taken before this text is appended below, so it equals the text's
@@ -823,36 +823,36 @@ namespace GalriVia
               // getStringArray is the last argument because it reads the element content.
               // Arguments are evaluated left to right, so every attribute getter before it runs
               // first.
-              prim.AddText(pos, _f375b_(_f3551_, _f3552_), _f377e_(_f3537_, FontStyle.Regular), _f3755_(_f353c_, 10), _f377c_(_f3553_, FTComponent.ComponentGraphics.HorizontalAlign.Left), _f377d_(_f3554_, FTComponent.ComponentGraphics.VerticalAlign.Center), _f3755_(_f354b_, 0), _f3755_(_f3555_, 1), _f3755_(_f36eb_, 1), color, _f3778_(_f353d_, Color.Transparent), _f375c_(_f354f_, new string[] { "" }), 0);
+              prim.AddText(pos, ReadStringAttribute(_f3551_, _f3552_), _f377e_(_f3537_, FontStyle.Regular), ReadDoubleAttribute(_f353c_, 10), _f377c_(_f3553_, FTComponent.ComponentGraphics.HorizontalAlign.Left), _f377d_(_f3554_, FTComponent.ComponentGraphics.VerticalAlign.Center), ReadDoubleAttribute(_f354b_, 0), ReadDoubleAttribute(_f3555_, 1), ReadDoubleAttribute(_f36eb_, 1), color, ReadColorAttribute(_f353d_, Color.Transparent), ReadStringArrayAttribute(_f354f_, new string[] { "" }), 0);
             }
           }
           else if (name == _f3556_) {
             if (input.HasAttributes) {
               FTObject.MediumType tech = _f375d_(_f355d_, FTObject.MediumType.NA);
-              PointD pos = _f3758_(_f3542_, 0, _f3543_, 0);
-              double ext = _f3755_(_f3544_, 0);
+              PointD pos = ReadPointAttributes(_f3542_, 0, _f3543_, 0);
+              double ext = ReadDoubleAttribute(_f3544_, 0);
               FTConnector con = new FTConnector(tech);
               new_layer.AddConnector(con);
               con.GraphProps._f2af3_ = new PointD(pos.X, pos.Y);
               // The diameter attribute is doubled for the extent, so a value of 1.5 gives a 3 by 3
               // box.
               con.GraphProps.extent = new SizeD(ext * 2, ext * 2);
-              var attr_name = _f375b_(_f35b6_, null);
+              var attr_name = ReadStringAttribute(_f35b6_, null);
               if (attr_name != null)
                 con._f2b08_ = attr_name;
-              var attr_label = _f375b_(_f356b_, null);
+              var attr_label = ReadStringAttribute(_f356b_, null);
               if (attr_label != null)
                 con.label = attr_label;
-              var attr_desig = _f375b_(_f35e5_, null);
+              var attr_desig = ReadStringAttribute(_f35e5_, null);
               if (attr_desig != null)
                 con.designation = attr_desig;
-              var ref_names = _f375b_(_f35ba_, "");
+              var ref_names = ReadStringAttribute(_f35ba_, "");
               if (ref_names != null && ref_names.Length > 0) {
                 var data = new _s4e_(con, ref_names);
                 connector_circuit_infos.Add(data);
               }
               if (_f2532_ == "Symbol Editor") {
-                var pic = _f375b_(_f35dc_, null);
+                var pic = ReadStringAttribute(_f35dc_, null);
                 if (!string.IsNullOrEmpty(pic)) {
                   con._f2b00_ = new FTConnector._c144_();
                   con._f2b00_._f8e1_ = pic;
@@ -861,13 +861,13 @@ namespace GalriVia
               if (con._f1d51_ == FTObject.MediumType.Pneumatic) {
                 // The stored flag means "manual", so it is inverted. A missing attribute gives
                 // true, which makes _pneuvzline false.
-                con._f2b05_ = !_f3777_(_f36d9_, true);
+                con._f2b05_ = !ReadBoolAttribute(_f36d9_, true);
               }
-              con.GraphProps.visible = _f3777_(_f3616_, true);
-              if (_f3777_(_f3617_, false)) con.GraphProps.state = FTConnector._c145_.State.Selected;
+              con.GraphProps.visible = ReadBoolAttribute(_f3616_, true);
+              if (ReadBoolAttribute(_f3617_, false)) con.GraphProps.state = FTConnector._c145_.State.Selected;
               // The stored ID replaces the generated one only when IdentityID is set. Otherwise
               // the connector keeps its new ID.
-              if (_f3704_) con.ID = _f3774_(_f35b7_, con.ID);
+              if (_f3704_) con.ID = ReadLongAttribute(_f35b7_, con.ID);
             }
           }
           else _f3856_();

@@ -44,14 +44,14 @@ namespace GalriVia
 		private DesignationFormat _f3854_()
 		{
 			DesignationFormat df = new DesignationFormat();
-			df.inherit = _f3777_(_f360d_, df.inherit);
-			df.fluidic = _f375b_(_f3512_, df.fluidic);
-			df.electric = _f375b_(_f3513_, df.electric);
-			df._f2616_ = _f375b_(_f351a_, df._f2616_);
-			df._f11ab_ = _f3777_(_f360e_, df._f11ab_);
-			df._f11ac_ = _f3777_(_f360f_, df._f11ac_);
-			df._f124f_ = _f3777_(_f3610_, df._f124f_);
-			df._f1250_ = _f3777_(_f3611_, df._f1250_);
+			df.inherit = ReadBoolAttribute(_f360d_, df.inherit);
+			df.fluidic = ReadStringAttribute(_f3512_, df.fluidic);
+			df.electric = ReadStringAttribute(_f3513_, df.electric);
+			df._f2616_ = ReadStringAttribute(_f351a_, df._f2616_);
+			df._f11ab_ = ReadBoolAttribute(_f360e_, df._f11ab_);
+			df._f11ac_ = ReadBoolAttribute(_f360f_, df._f11ac_);
+			df._f124f_ = ReadBoolAttribute(_f3610_, df._f124f_);
+			df._f1250_ = ReadBoolAttribute(_f3611_, df._f1250_);
 			return df;
 		}
 		
@@ -70,13 +70,13 @@ namespace GalriVia
 				{
 					if(input.Name == _f35e3_) // dki
 					{
-						line.DKI.part_nr = _f375b_(_f35c7_, "");
+						line.DKI.part_nr = ReadStringAttribute(_f35c7_, "");
 					}
 					else if(input.Name == _f35e5_) // designation
 					{
-						line.designation = _f375b_(_f35c7_, "");						
-						line._f21cd_ = _f3777_(_f36d0_, false);
-						string template_oid = _f375b_(_f35ba_, "");
+						line.designation = ReadStringAttribute(_f35c7_, "");						
+						line._f21cd_ = ReadBoolAttribute(_f36d0_, false);
+						string template_oid = ReadStringAttribute(_f35ba_, "");
 						// The designation itself is queued with a null attribute, which marks the
 						// reference as belonging to the line rather than to one attribute.
 						if(template_oid != null && template_oid.Length > 0)
@@ -86,35 +86,35 @@ namespace GalriVia
 						}
 					}
 					else if(input.Name == _f35f9_) // description
-						line.DKI.description = _f375b_(_f35c7_, "");
+						line.DKI.description = ReadStringAttribute(_f35c7_, "");
 					else if(input.Name == _f3592_) // part-nr
-						line.DKI._f133c_ = _f375b_(_f35c7_, null);
+						line.DKI._f133c_ = ReadStringAttribute(_f35c7_, null);
 					else if(input.Name == _f36b0_) // Wire cross-sectional area
 					{
 						// The wire values are read only when the line already has a Wire object;
 						// otherwise the element is ignored, and its children are never skipped
 						// because the branch does not call _f3856_.
 						if(line.Wire != null)
-							line.Wire._f2633_ = _f375b_(_f35bb_, "");
+							line.Wire._f2633_ = ReadStringAttribute(_f35bb_, "");
 					}
 					else if(input.Name == _f36b1_) // Wire temperature capacity
 					{
 						if(line.Wire != null)
-							line.Wire._f2639_ = _f375b_(_f35bb_, "");
+							line.Wire._f2639_ = ReadStringAttribute(_f35bb_, "");
 					}
 					else if(input.Name == _f36b4_) // Wire conductors
 					{
 						if(line.Wire != null)
-							line.Wire._f1d71_ = _f3777_(_f35c7_, false);
+							line.Wire._f1d71_ = ReadBoolAttribute(_f35c7_, false);
 					}
 					else if(input.Name == _f35c5_) // attribute
 					{
 						if(input.HasAttributes)
 						{
-							string oid = _f375b_(_f35b6_, "");				
-							string name = _f375b_(_f35d5_, "");
-							string value = _f375b_(_f35c7_, "");
-							string unit = _f375b_(_f360b_, "");
+							string oid = ReadStringAttribute(_f35b6_, "");				
+							string name = ReadStringAttribute(_f35d5_, "");
+							string value = ReadStringAttribute(_f35c7_, "");
+							string unit = ReadStringAttribute(_f360b_, "");
 							// A missing name drops the attribute silently, while an empty value is
 							// still kept.
 							if(name != null && name.Length > 0 && value != null)
@@ -129,14 +129,14 @@ namespace GalriVia
 								{
 									if(line._f2ad1_ == null)
 										line._f2ad1_ = new List<FTComponent.ComponentAttribute>();
-									string annotation_oid = _f375b_(_f35b8_, "");
+									string annotation_oid = ReadStringAttribute(_f35b8_, "");
 									// An annotation oid starting with "~" replaces the display
 									// name, so such attributes are keyed by that oid rather than
 									// by their visible name.
 									if(annotation_oid.StartsWith("~"))
 										name = annotation_oid;
 									attr = new FTComponent.ComponentAttribute(name, value, unit);
-									attr._f2a19_ = _f3777_(_f360c_, false);
+									attr._f2a19_ = ReadBoolAttribute(_f360c_, false);
 									line._f2ad1_.Add(attr);
 								}
 
@@ -145,7 +145,7 @@ namespace GalriVia
 								// just stored.
 								if(line != null && attr_refs != null)
 								{
-									string template_oid = _f375b_(_f35ba_, "");
+									string template_oid = ReadStringAttribute(_f35ba_, "");
 									if(template_oid != null && template_oid.Length > 0)
 									{
 										_s51_ attr_ref = new _s51_(line, line_key, attr, template_oid);
@@ -179,11 +179,11 @@ namespace GalriVia
 					{
 						if(input.HasAttributes)
 						{
-							string oid = _f375b_(_f35b6_, "");				
-							string name = _f375b_(_f35d5_, "");
-							string value = _f375b_(_f35c7_, "");
-							string unit = _f375b_(_f360b_, "");
-							bool inherited = _f3777_(_f360d_, false);
+							string oid = ReadStringAttribute(_f35b6_, "");				
+							string name = ReadStringAttribute(_f35d5_, "");
+							string value = ReadStringAttribute(_f35c7_, "");
+							string unit = ReadStringAttribute(_f360b_, "");
+							bool inherited = ReadBoolAttribute(_f360d_, false);
 							if(name != null && name.Length > 0 && value != null)
 							{	
 								FTComponent.ComponentAttribute attr;
@@ -191,7 +191,7 @@ namespace GalriVia
 								// when an oid is present.
 								if(!string.IsNullOrEmpty(oid))
 								{
-									string annotation_oid = _f375b_(_f35b8_, "");
+									string annotation_oid = ReadStringAttribute(_f35b8_, "");
 									if(annotation_oid.StartsWith("~"))
 										name = annotation_oid;
 									attr = new FTComponent.ComponentAttribute(oid, name, value, unit);
@@ -221,14 +221,14 @@ namespace GalriVia
 		/// </summary>
 		static void _f3855_(FTComponent new_component)
 		{
-			if(new_component._f26ad_ != FTObject.ObjectType._e134_)
+			if(new_component.objectType != FTObject.ObjectType._e134_)
 			{
 				if(new_component.GraphProps.Layers != null && new_component.GraphProps.Layers.Length == 1 && new_component.GraphProps.Layers[0].get_prim_count < 1
 					&& new_component._f2ad8_ == 2)
 				{
-					new_component._f26ad_ = FTObject.ObjectType.LineEnd;
+					new_component.objectType = FTObject.ObjectType.LineEnd;
 				}
-				else if(new_component._f26ad_ == FTObject.ObjectType.Component)
+				else if(new_component.objectType == FTObject.ObjectType.Component)
 				{
 					// A width or height below 1 is raised to 4 so the component can still be seen
 					// and picked. For example, an extent of 0 x 10 becomes 4 x 10.
@@ -244,14 +244,14 @@ namespace GalriVia
 					if(new_component.GraphProps.Layers != null && new_component.GraphProps.Layers.Length == 1 && new_component.GraphProps.Layers[0]._f288d_ == 1)
 					{
 						FTComponent.ComponentGraphics.GraphicsLayer.Primitive[] prim = new_component.GraphProps.Layers[0]._f288f_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Circle) new_component._f26ad_ = FTObject.ObjectType._e137_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc) new_component._f26ad_ = FTObject.ObjectType._e137_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Ellipse) new_component._f26ad_ = FTObject.ObjectType._e137_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.EllipticalArc) new_component._f26ad_ = FTObject.ObjectType._e137_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle) new_component._f26ad_ = FTObject.ObjectType._e135_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) new_component._f26ad_ = FTObject.ObjectType._e138_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Path) new_component._f26ad_ = FTObject.ObjectType._e136_;
-						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Bitmap) new_component._f26ad_ = FTObject.ObjectType.Bitmap;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Circle) new_component.objectType = FTObject.ObjectType._e137_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Arc) new_component.objectType = FTObject.ObjectType._e137_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Ellipse) new_component.objectType = FTObject.ObjectType._e137_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.EllipticalArc) new_component.objectType = FTObject.ObjectType._e137_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Rectangle) new_component.objectType = FTObject.ObjectType._e135_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Line) new_component.objectType = FTObject.ObjectType._e138_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Path) new_component.objectType = FTObject.ObjectType._e136_;
+						if(prim[0]._f27a1_ == FTComponent.ComponentGraphics.GraphicsLayer.Primitive.ShapeType.Bitmap) new_component.objectType = FTObject.ObjectType.Bitmap;
 					}
 				}
 			}
@@ -295,7 +295,7 @@ namespace GalriVia
 		{
 			FTTreeNode tree = new FTTreeNode(parent);
 			if(input.HasAttributes)
-				tree.text = _f375b_(_f35d5_, "");
+				tree.text = ReadStringAttribute(_f35d5_, "");
 			if(!input.IsEmptyElement)
 			{
 				tree.Circuits = new List<FTCircuit>(total_count);
@@ -312,18 +312,18 @@ namespace GalriVia
 						
 						if(input.Name == _f3693_) // zoom_level
 						{
-							double zoom_value = _f3755_(_f3695_, 1.5e0);
+							double zoom_value = ReadDoubleAttribute(_f3695_, 1.5e0);
 							tree._f211a_ = _f3765_(_f366c_, FTUnitLength.Unit_mm);
 							// The stored zoom is normalised by 1.5, the same value used as the
 							// default, so a missing attribute ends up as 1.5 converted into the
 							// chosen unit and then divided by 1.5.
 							tree._f1dc5_ = FTConvert._f2fe7_(zoom_value, tree._f211a_) / 1.5e0;
-							tree._f211b_ = _f3777_(_f360d_, tree._f211b_);
+							tree._f211b_ = ReadBoolAttribute(_f360d_, tree._f211b_);
 						}
 						else if(input.Name == _f3600_) // print-settings
 						{						
-							tree._f210e_.file_name = GetAbsPath(_f375b_(_f3584_, ""), base_dir);
-							tree._f210e_._f25da_ = _f3777_(_f360d_, false);
+							tree._f210e_.file_name = GetAbsPath(ReadStringAttribute(_f3584_, ""), base_dir);
+							tree._f210e_._f25da_ = ReadBoolAttribute(_f360d_, false);
 							if(!input.IsEmptyElement)
 								_f37b1_(tree._f210e_);
 						}
@@ -333,25 +333,25 @@ namespace GalriVia
 						}
 						else if(input.Name == _f35ea_) // default-line-info
 						{						
-							tree._f667_ = _f375b_(_f35eb_, null);
-							tree._f669_ =_f375b_(_f35ec_, null);
-							tree._f668_ = _f375b_(_f35ee_, null);
+							tree._f667_ = ReadStringAttribute(_f35eb_, null);
+							tree._f669_ =ReadStringAttribute(_f35ec_, null);
+							tree._f668_ = ReadStringAttribute(_f35ee_, null);
 						}
 						else if(input.Name == _f351c_)
 						{
-							tree._f1108_ = _f375b_(_f351d_, null);
-							tree._f1109_ = _f3777_(_f35e9_, FTConst._f2f9d_);
+							tree._f1108_ = ReadStringAttribute(_f351d_, null);
+							tree._f1109_ = ReadBoolAttribute(_f35e9_, FTConst._f2f9d_);
 						}
 						else if(input.Name == _f3677_) // StandardAttributes
 						{
 						}
 						else if(input.Name == _f3678_) // info
 						{
-							tree._f110d_ = _f375b_(_f35b6_, null);						
+							tree._f110d_ = ReadStringAttribute(_f35b6_, null);						
 						}
 						else if(input.Name == _f3679_) // format
 						{
-							tree._f110e_ = GetAbsPath(_f375b_(_f3584_, ""), base_dir);
+							tree._f110e_ = GetAbsPath(ReadStringAttribute(_f3584_, ""), base_dir);
 						}
 						else if(input.Name == _f35e2_) // tree-parameters
 						{
@@ -360,7 +360,7 @@ namespace GalriVia
 						}
 						else if(input.Name == _f35fd_)
 						{
-							string file = _f375b_(_f3584_, "");
+							string file = ReadStringAttribute(_f3584_, "");
 							if(file != null && file.Length > 0)
 							{
 								file = GetAbsPath(file, base_dir);
@@ -384,7 +384,7 @@ namespace GalriVia
 							if(!input.IsEmptyElement)
 							{
 								has_doc_refs = true;
-								string file_name = _f375b_(_f35d5_, "");
+								string file_name = ReadStringAttribute(_f35d5_, "");
 								try
 								{
 									// Only the file name part is kept. If Path.GetFileName throws
@@ -397,8 +397,8 @@ namespace GalriVia
 									file_name = null;
 								}
 								if(string.IsNullOrEmpty(file_name))
-									file_name = _f375b_(_f35d5_, "");
-								string template = _f375b_(_f35fc_, "");
+									file_name = ReadStringAttribute(_f35d5_, "");
+								string template = ReadStringAttribute(_f35fc_, "");
 								FTCircuit ct = _f3830_(null, base_dir, sym_lib_graphics);
 								if(ct != null)
 								{
@@ -421,7 +421,7 @@ namespace GalriVia
 								}
 							}
 						}
-						else if(input.Name == _f3581_ && _f375b_(_f355d_, "") == _f35fa_) // FTNode
+						else if(input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f35fa_) // FTNode
 						{
 							bool abortNFTnode = false;
 							// In restricted mode, each top-level child node is either read or
@@ -431,7 +431,7 @@ namespace GalriVia
 							// for names shorter than two characters.
 							if(restricted && parent == null)
 							{
-								string tnName = _f375b_(_f35d5_, "");
+								string tnName = ReadStringAttribute(_f35d5_, "");
 								int hash = 0;
 								if(tnName.Length < 2 || !int.TryParse(tnName.Substring(0,2), out hash))
 								{
@@ -449,9 +449,9 @@ namespace GalriVia
 							FTTreeNode child = _f3857_(tree, base_dir, currently_opened_cts, sym_lib_graphics, set_progress_val, total_count, ref count, ref has_doc_refs, restricted);
 							if(child != null)
 							{
-								if(tree._f3249_ == null)
-									tree._f3249_ = new List<FTTreeNode>(1);
-								tree._f3249_.Add(child);
+								if(tree.Children == null)
+									tree.Children = new List<FTTreeNode>(1);
+								tree.Children.Add(child);
 							}
 						}
 						else
@@ -481,8 +481,8 @@ namespace GalriVia
 						abs_path = Path.Combine(base_dir, file_name.Substring(1));
 					if(!File.Exists(abs_path))
 					{
-						if(SharedResources._f2563_ != null && Directory.Exists(SharedResources._f2563_))
-							abs_path = Path.Combine(SharedResources._f2563_, file_name.Substring(1));
+						if(SharedResources.ProgramDirectory != null && Directory.Exists(SharedResources.ProgramDirectory))
+							abs_path = Path.Combine(SharedResources.ProgramDirectory, file_name.Substring(1));
 						if(!File.Exists(abs_path))
 						{
 							abs_path = Path.Combine(Directory.GetCurrentDirectory(), file_name.Substring(1));
@@ -510,8 +510,8 @@ namespace GalriVia
 			{
 				if(base_dir != null && local_path.StartsWith(base_dir + "\\", StringComparison.InvariantCultureIgnoreCase))
 					local_path = file_name.Substring(base_dir.Length);
-				else if(local_path.StartsWith(SharedResources._f2563_ + "\\", StringComparison.InvariantCultureIgnoreCase))
-					local_path = file_name.Substring(SharedResources._f2563_.Length);
+				else if(local_path.StartsWith(SharedResources.ProgramDirectory + "\\", StringComparison.InvariantCultureIgnoreCase))
+					local_path = file_name.Substring(SharedResources.ProgramDirectory.Length);
 			}
 			catch {}
 			return local_path;
@@ -543,11 +543,11 @@ namespace GalriVia
 					{
 						if(input.NodeType == XmlNodeType.Element && _f3711_())
 						{
-							_f13b6_ = _f375b_(_f357e_, "");
-							_f2532_ = _f375b_(_f357d_, "");
+							_f13b6_ = ReadStringAttribute(_f357e_, "");
+							_f2532_ = ReadStringAttribute(_f357d_, "");
 							if(sym_lib_graphics != null)
 							{
-								_f3706_ = _f375b_("template-version", "");
+								_f3706_ = ReadStringAttribute("template-version", "");
 								double version_num;
 								if(double.TryParse(_f3706_, System.Globalization.NumberStyles.Float, _f3a_, out version_num) && version_num < 1.1)
 									_f3293_ = project._f3293_ = true;
@@ -558,11 +558,11 @@ namespace GalriVia
 							{
 								if(input.NodeType == XmlNodeType.Element)
 								{
-									if(input.Name == _f3581_ && _f375b_(_f355d_, "") == _f35fa_) // FTNode
+									if(input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f35fa_) // FTNode
 									{							
 										// The node count stored in the file replaces the default
 										// of 100 as the basis for the progress percentage.
-										total_count = _f3772_(_f35ff_, total_count);
+										total_count = ReadIntAttribute(_f35ff_, total_count);
 										project._f3290_ = _f3857_(null, Path.GetDirectoryName(filename), currently_opened_cts, sym_lib_graphics, set_progress_val, total_count, ref count, ref has_doc_refs, restricted);
 									}
 									else if(!_f3711_())
@@ -687,13 +687,13 @@ namespace GalriVia
 			}
 
 			string[] dirs = Directory.GetDirectories(path);
-			folder._f3249_ = new System.Collections.Generic.List<FTTreeNode>(dirs.Length);
+			folder.Children = new System.Collections.Generic.List<FTTreeNode>(dirs.Length);
 			foreach(string dir in dirs)
 			{
 				FTTreeNode fldr = _f385f_(dir, set_progress_val, total_count, ref count, worker);
 				if(fldr != null)
 				{
-					folder._f3249_.Add(fldr);
+					folder.Children.Add(fldr);
 					// The parent is set after the add, because the recursive call creates every
 					// folder with a null parent.
 					fldr.Parent = folder;
@@ -737,15 +737,15 @@ namespace GalriVia
 						{
 							// An element written under a different value of this attribute is
 							// skipped, and reading then continues with the following nodes.
-							if(input.HasAttributes && _f375b_(_f357d_, "") != _f2532_)
+							if(input.HasAttributes && ReadStringAttribute(_f357d_, "") != _f2532_)
 								_f3856_();
 							while(input.Read())
 							{
 								if(input.NodeType == XmlNodeType.Element)
 								{
-									if(input.Name == _f3581_ && _f375b_(_f355d_, "") == _f35b5_) // FTDiagram
+									if(input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f35b5_) // FTDiagram
 									{
-										_f3705_ = _f3772_(_f3569_, 0) == SharedResources._f2562_;
+										_f3705_ = ReadIntAttribute(_f3569_, 0) == SharedResources._f2562_;
 										if(clipboard_data.Contains(_f3574_)) // Contains FTNodeDoc
 										{
 											FTCircuit ct = _f3830_(null, null);
@@ -812,7 +812,7 @@ namespace GalriVia
 							{
 								if(input.NodeType == XmlNodeType.Element)
 								{
-									if(input.Name == _f3581_ && _f375b_(_f355d_, "") == _f35b5_) // FTDiagram
+									if(input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f35b5_) // FTDiagram
 									{
 										if(clipboard_data.Contains(_f3574_)) // Contains FTNodeDoc
                                         {

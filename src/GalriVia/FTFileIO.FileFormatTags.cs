@@ -530,34 +530,34 @@ namespace GalriVia
 			return (input != null);
 		}
 
-		private bool _f3728_(string internal_name, _f2df9_ value)
+		private bool _f3728_(string internal_name, CompassDirection value)
 		{
 			try
 			{
 				output.WriteStartAttribute(internal_name);
 
-				if (value == _f2df9_.NE)
+				if (value == CompassDirection.NE)
 					output.WriteValue(@"NE");
 
-				if (value == _f2df9_.NW)
+				if (value == CompassDirection.NW)
 					output.WriteValue(@"NW");
 
-				if (value == _f2df9_.SE)
+				if (value == CompassDirection.SE)
 					output.WriteValue(@"SE");
 
-				if (value == _f2df9_.SW)
+				if (value == CompassDirection.SW)
 					output.WriteValue(@"SW");
 
-				if (value == _f2df9_.N)
+				if (value == CompassDirection.N)
 					output.WriteValue(@"N");
 
-				if (value == _f2df9_.E)
+				if (value == CompassDirection.E)
 					output.WriteValue(@"E");
 
-				if (value == _f2df9_.S)
+				if (value == CompassDirection.S)
 					output.WriteValue(@"S");
 
-				if (value == _f2df9_.W)
+				if (value == CompassDirection.W)
 					output.WriteValue(@"W");
 
 				output.WriteEndAttribute();

@@ -46,7 +46,7 @@ namespace GalriVia
                   {
                     // A missing type attribute yields an empty string, which matches no branch and
                     // sends the section to the skip call.
-                    string att_val = _f375b_(_f355d_, "");   // type = "enumerations" or "grafcet-conditions"
+                    string att_val = ReadStringAttribute(_f355d_, "");   // type = "enumerations" or "grafcet-conditions"
 
                     if (att_val == "enumerations")
                     {
@@ -72,10 +72,10 @@ namespace GalriVia
                           if (input.Name == "condition" && input.HasAttributes)
                           {
                             // compability with an experimental empty grafcet condition data section
-                            string comp_type = _f375b_("comp-type", null);
-                            string names = _f375b_("mo-names", null);
-                            string action = _f375b_("action", null);
-                            string cond = _f375b_("condition", null);
+                            string comp_type = ReadStringAttribute("comp-type", null);
+                            string names = ReadStringAttribute("mo-names", null);
+                            string action = ReadStringAttribute("action", null);
+                            string cond = ReadStringAttribute("condition", null);
 
                             // All four attributes must be present and non-empty, otherwise the
                             // condition is dropped silently instead of stored half-filled.
@@ -97,8 +97,8 @@ namespace GalriVia
                         {
                           if (input.Name == "text" && input.HasAttributes)
                           {
-                            string id = _f375b_(_f35d0_, null); // "text-id"
-                            string s = _f375b_(_f35c1_, null);   // "id"
+                            string id = ReadStringAttribute(_f35d0_, null); // "text-id"
+                            string s = ReadStringAttribute(_f35c1_, null);   // "id"
                             // The "text-id" attribute takes precedence, and "id" is only used when
                             // "text-id" is missing or empty.
                             if (string.IsNullOrEmpty(id) && !string.IsNullOrEmpty(s)) id = s;
@@ -199,7 +199,7 @@ namespace GalriVia
                     {
                       // Only a circuits section is read here. Enumerations and object names are
                       // taken from the static tables filled by the last file import.
-                      string att_val = _f375b_(_f355d_, "");   // type = "circuits"
+                      string att_val = ReadStringAttribute(_f355d_, "");   // type = "circuits"
 
                       if (att_val == _f35bf_)    // "circuits"
                       {

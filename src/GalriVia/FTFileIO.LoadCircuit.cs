@@ -175,11 +175,11 @@ namespace GalriVia
                                 // stored name and a stored length. When both match, file_length is
                                 // negated, and that is the only way a file escapes the read-only
                                 // marking applied later.
-                                application_name = _f375b_(_f357d_, "");
+                                application_name = ReadStringAttribute(_f357d_, "");
                                 if (application_name == _f2532_ && SharedResources._f2560_ == file_length) file_length = -file_length;
                             }
 
-                            if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f36d3_ && !input.IsEmptyElement)
+                            if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f36d3_ && !input.IsEmptyElement)
                             {
                                 // ReadOuterXml moves the reader past the element. If that lands on
                                 // another element, the same iteration tests it against the
@@ -190,13 +190,13 @@ namespace GalriVia
 
                             // The "list-definition" section is stored in the same field as the
                             // previous branch, so if both appear, the later one in the file wins.
-                            if (input.Name == _f3581_ && _f375b_(_f355d_, "") == "list-definition" && !input.IsEmptyElement)
+                            if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == "list-definition" && !input.IsEmptyElement)
                             {
                                 limit_symbol_data._f25d9_ = input.ReadOuterXml();
                                 if (input.NodeType != XmlNodeType.Element) { continue; }
                             }
 
-                            if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f3606_)
+                            if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3606_)
                             {
                                 // Seeing this section counts as content, even when no components
                                 // or graphics follow. This stops the early null return after
@@ -204,14 +204,14 @@ namespace GalriVia
                                 pseudo_input_output_available = true;
                                 if (input.HasAttributes)
                                 {
-                                    description = _f375b_(_f35d5_, description);
-                                    title = _f375b_(_f3660_, title);
-                                    extra_text_1 = _f375b_(_f35b9_, extra_text_1);
-                                    extra_text_2 = _f375b_(_f35c1_, extra_text_2);
+                                    description = ReadStringAttribute(_f35d5_, description);
+                                    title = ReadStringAttribute(_f3660_, title);
+                                    extra_text_1 = ReadStringAttribute(_f35b9_, extra_text_1);
+                                    extra_text_2 = ReadStringAttribute(_f35c1_, extra_text_2);
 
                                     if (_f3704_)
                                     {
-                                        extra_id = _f3774_(_f35bb_, extra_id);
+                                        extra_id = ReadLongAttribute(_f35bb_, extra_id);
                                     }
                                 }
                                 // This inner loop reads child elements up to the section's end
@@ -224,33 +224,33 @@ namespace GalriVia
                                             {
                                                 if (input.HasAttributes)
                                                 {
-                                                    string logic_value_s = _f375b_(_f364f_, null);
+                                                    string logic_value_s = ReadStringAttribute(_f364f_, null);
                                                     // Only an exact match switches the circuit kind. Any
                                                     // other value leaves the default Circuit.
                                                     if (logic_value_s != null && logic_value_s == _f362c_)
                                                     {
                                                         circuit_kind = FTCircuit._f210c_._ea6_;
                                                     }
-                                                    option_1 = _f3777_(_f365c_, option_1);
-                                                    option_2 = _f3777_(_f36bc_, option_2);
-                                                    option_3 = _f3777_(_f36f1_, option_3);
+                                                    option_1 = ReadBoolAttribute(_f365c_, option_1);
+                                                    option_2 = ReadBoolAttribute(_f36bc_, option_2);
+                                                    option_3 = ReadBoolAttribute(_f36f1_, option_3);
                                                     connector_visibility = _f3762_(_f365d_, connector_visibility);
                                                 }
                                             }
                                             else if (input.Name == _f366b_)
                                             {
-                                                source_size._f1407_ = _f3755_(_f353b_, source_size._f1407_);
-                                                source_size._f25ff_ = _f3755_(_f353c_, source_size._f25ff_);
-                                                source_size._f2600_ = _f3777_(_f366f_, source_size._f2600_);
+                                                source_size._f1407_ = ReadDoubleAttribute(_f353b_, source_size._f1407_);
+                                                source_size._f25ff_ = ReadDoubleAttribute(_f353c_, source_size._f25ff_);
+                                                source_size._f2600_ = ReadBoolAttribute(_f366f_, source_size._f2600_);
                                                 source_size.unit = _f3765_(_f366c_, source_size.unit);
-                                                source_size._f2601_ = _f3777_(_f3670_, source_size._f2601_);
+                                                source_size._f2601_ = ReadBoolAttribute(_f3670_, source_size._f2601_);
                                             }
                                             else if (input.Name == _f36d2_)
                                             {
-                                                draw_limit_temp.left = _f3755_(_f350a_, draw_limit_temp.left);
-                                                draw_limit_temp.top = _f3755_(_f350d_, draw_limit_temp.top);
-                                                draw_limit_temp.right = _f3755_(_f350c_, draw_limit_temp.right);
-                                                draw_limit_temp.bottom = _f3755_(_f350f_, draw_limit_temp.bottom);
+                                                draw_limit_temp.left = ReadDoubleAttribute(_f350a_, draw_limit_temp.left);
+                                                draw_limit_temp.top = ReadDoubleAttribute(_f350d_, draw_limit_temp.top);
+                                                draw_limit_temp.right = ReadDoubleAttribute(_f350c_, draw_limit_temp.right);
+                                                draw_limit_temp.bottom = ReadDoubleAttribute(_f350f_, draw_limit_temp.bottom);
                                                 draw_limit_temp.unit = _f3765_(_f366c_, draw_limit_temp.unit);
                                             }
                                             else if (input.Name == _f3693_)
@@ -259,18 +259,18 @@ namespace GalriVia
                                                 // after converting with the grid's unit. A 1.5 mm
                                                 // grid gives scale 1. A 3 mm grid gives 2, if
                                                 // _f2fe7_ treats mm as its base unit.
-                                                double grid_size = _f3755_(_f3695_, 1.5);
+                                                double grid_size = ReadDoubleAttribute(_f3695_, 1.5);
                                                 length_unit = _f3765_(_f366c_, FTUnitLength.Unit_mm);
                                                 scale = FTConvert._f2fe7_(grid_size, length_unit) / 1.5;
-                                                inherit_scale = _f3777_(_f360d_, inherit_scale);
+                                                inherit_scale = ReadBoolAttribute(_f360d_, inherit_scale);
                                             }
                                             else if (input.Name == _f3677_)
                                             {
-                                                library_name_a = _f375b_(_f35b6_, null);
+                                                library_name_a = ReadStringAttribute(_f35b6_, null);
                                             }
                                             else if (input.Name == _f3678_)
                                             {
-                                                library_name_b = _f375b_(_f35b6_, null);
+                                                library_name_b = ReadStringAttribute(_f35b6_, null);
                                             }
                                             else if (input.Name == _f3679_)
                                             {
@@ -278,12 +278,12 @@ namespace GalriVia
                                                 // base_directory. If that file does not exist, it is
                                                 // resolved against the circuit file's own folder. In
                                                 // reader mode there is no second try.
-                                                library_path = GetAbsPath(_f375b_(_f3584_, ""), base_directory);
+                                                library_path = GetAbsPath(ReadStringAttribute(_f3584_, ""), base_directory);
                                                 if (!File.Exists(library_path))
                                                 {
                                                     if (filename != null)
                                                     {
-                                                        library_path = GetAbsPath(_f375b_(_f3584_, ""), Path.GetDirectoryName(filename));
+                                                        library_path = GetAbsPath(ReadStringAttribute(_f3584_, ""), Path.GetDirectoryName(filename));
                                                     }
                                                 }
                                             }
@@ -299,15 +299,15 @@ namespace GalriVia
                                                 // Same two-step path resolution as the library path:
                                                 // base directory first, then the circuit file's
                                                 // folder.
-                                                limit_symbol_data.file_name = GetAbsPath(_f375b_(_f3584_, ""), base_directory);
+                                                limit_symbol_data.file_name = GetAbsPath(ReadStringAttribute(_f3584_, ""), base_directory);
                                                 if (!File.Exists(limit_symbol_data.file_name))
                                                 {
                                                     if (filename != null)
                                                     {
-                                                        limit_symbol_data.file_name = GetAbsPath(_f375b_(_f3584_, ""), Path.GetDirectoryName(filename));
+                                                        limit_symbol_data.file_name = GetAbsPath(ReadStringAttribute(_f3584_, ""), Path.GetDirectoryName(filename));
                                                     }
                                                 }
-                                                limit_symbol_data._f25da_ = _f3777_(_f360d_, false);
+                                                limit_symbol_data._f25da_ = ReadBoolAttribute(_f360d_, false);
                                                 if (!input.IsEmptyElement)
                                                 {
                                                     _f37b1_(limit_symbol_data);
@@ -319,36 +319,36 @@ namespace GalriVia
                                             }
                                             else if (input.Name == _f35ea_)
                                             {
-                                                info_1 = _f375b_(_f35eb_, null);
-                                                info_2 = _f375b_(_f35ec_, null);
-                                                info_3 = _f375b_(_f35ee_, null);
+                                                info_1 = ReadStringAttribute(_f35eb_, null);
+                                                info_2 = ReadStringAttribute(_f35ec_, null);
+                                                info_3 = ReadStringAttribute(_f35ee_, null);
                                             }
                                             else if (input.Name == _f351c_)
                                             {
-                                                print_text = _f375b_(_f351d_, null);
-                                                print_flag = _f3777_(_f35e9_, FTConst._f2f9d_);
+                                                print_text = ReadStringAttribute(_f351d_, null);
+                                                print_flag = ReadBoolAttribute(_f35e9_, FTConst._f2f9d_);
                                             }
                                             else if (input.Name == _f3601_)
                                             {
-                                                page_division._f25c6_ = _f375a_(_f3604_, page_division._f25c6_);
-                                                page_division._f25c8_ = _f375a_(_f3602_, page_division._f25c8_);
+                                                page_division._f25c6_ = ReadDoubleArrayAttribute(_f3604_, page_division._f25c6_);
+                                                page_division._f25c8_ = ReadDoubleArrayAttribute(_f3602_, page_division._f25c8_);
                                                 // The two inherit flags are exclusive. The first one
                                                 // set decides, and if neither is set the mode read
                                                 // before is kept.
-                                                if (_f3777_(_f360d_, false)) page_division._f25cb_ = PageDivisionData._f25ca_._ea9_;
-                                                else if (_f3777_(string_inherit_from_current_paths, false)) page_division._f25cb_ = PageDivisionData._f25ca_._eaa_;
-                                                page_division._f1eac_ = _f3777_(_f36ed_, page_division._f1eac_);
+                                                if (ReadBoolAttribute(_f360d_, false)) page_division._f25cb_ = PageDivisionData._f25ca_._ea9_;
+                                                else if (ReadBoolAttribute(string_inherit_from_current_paths, false)) page_division._f25cb_ = PageDivisionData._f25ca_._eaa_;
+                                                page_division._f1eac_ = ReadBoolAttribute(_f36ed_, page_division._f1eac_);
                                                 if (!input.IsEmptyElement) while (input.Read())
                                                     {
                                                         if (input.NodeType == XmlNodeType.Element)
                                                         {
                                                             if (input.Name == _f3605_)
                                                             {
-                                                                page_division._f25c7_ = _f375c_(_f35c7_, page_division._f25c7_);
+                                                                page_division._f25c7_ = ReadStringArrayAttribute(_f35c7_, page_division._f25c7_);
                                                             }
                                                             else if (input.Name == _f3603_)
                                                             {
-                                                                page_division._f25c9_ = _f375c_(_f35c7_, page_division._f25c9_);
+                                                                page_division._f25c9_ = ReadStringArrayAttribute(_f35c7_, page_division._f25c9_);
                                                             }
                                                             else
                                                             {
@@ -372,17 +372,17 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f362c_)
+                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f362c_)
                             {
                                 // Parts-list settings replace the default only when the section is
                                 // present; otherwise the circuit keeps its own defaults.
                                 temp_parts_list_config = _f380c_();
                             }
-                            else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f3831_)
+                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3831_)
                             {
                                 mapping_data = _f381d_();
                             }
-                            else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f3663_)
+                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3663_)
                             {
                                 if (!input.IsEmptyElement) while (input.Read())
                                     {
@@ -394,7 +394,7 @@ namespace GalriVia
                                                 // Resources without a name or without data are
                                                 // skipped, so later references to that key find no
                                                 // temp file.
-                                                string file_key = _f375b_(_f35b6_, "");
+                                                string file_key = ReadStringAttribute(_f35b6_, "");
                                                 if (file_key.Length <= 0) { continue; }
                                                 byte[] resource_bytes = _f3781_();
                                                 if (resource_bytes == null || resource_bytes.Length <= 0) { continue; }
@@ -429,7 +429,7 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f3574_)
+                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3574_)
                             {
                                 if (!input.IsEmptyElement) while (input.Read())
                                     {
@@ -443,7 +443,7 @@ namespace GalriVia
                                                     // and also kept in file order. The first one in
                                                     // order becomes the fallback symbol when the file
                                                     // has no components.
-                                                    string name_g = _f375b_(_f35b6_, "");
+                                                    string name_g = ReadStringAttribute(_f35b6_, "");
                                                     if (name_g != null && name_g.Length > 0)
                                                     {
                                                         FTComponent.ComponentGraphics g = _f379a_(connector_result_list, resource_files, table_of_connection);
@@ -472,7 +472,7 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f36e5_)
+                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f36e5_)
                             {
                                 if (!input.IsEmptyElement) while (input.Read())
                                     {
@@ -482,7 +482,7 @@ namespace GalriVia
                                             {
                                                 if (!input.IsEmptyElement)
                                                 {
-                                                    string template_key = _f375b_(_f35b6_, "");
+                                                    string template_key = ReadStringAttribute(_f35b6_, "");
                                                     // The raw XML of a template is kept for parsing
                                                     // later, when components refer to it. An empty key
                                                     // is still stored under "".
@@ -504,7 +504,7 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f36ee_)
+                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f36ee_)
                             {
                                 if (!input.IsEmptyElement) while (input.Read())
                                     {
@@ -514,7 +514,7 @@ namespace GalriVia
                                             {
                                                 if (!input.IsEmptyElement)
                                                 {
-                                                    string text_key = _f375b_(_f35b6_, "");
+                                                    string text_key = ReadStringAttribute(_f35b6_, "");
                                                     using (XmlReader text_reader = input.ReadSubtree())
                                                     {
                                                         text_reader.Read();
@@ -533,7 +533,7 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f36da_)
+                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f36da_)
                             {
                                 if (!input.IsEmptyElement) while (input.Read())
                                     {
@@ -543,10 +543,10 @@ namespace GalriVia
                                             {
                                                 if (!input.IsEmptyElement)
                                                 {
-                                                    string key_name = _f375b_(_f35b6_, "");
+                                                    string key_name = ReadStringAttribute(_f35b6_, "");
                                                     // The image version defaults to 0 when the attribute
                                                     // is missing.
-                                                    int image_version = _f3772_(_f357e_, 0);
+                                                    int image_version = ReadIntAttribute(_f357e_, 0);
                                                     if (key_name != null && key_name.Length > 0)
                                                     {
                                                         byte[] image_bytes = _f3781_();
@@ -576,7 +576,7 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f361e_)
+                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f361e_)
                             {
                                 if (!input.IsEmptyElement) while (input.Read())
                                     {
@@ -590,21 +590,21 @@ namespace GalriVia
                                                     // A condition without a name is dropped. The
                                                     // defaults below apply to each missing numeric
                                                     // attribute.
-                                                    string condition_expr = _f375b_(_f35b6_, null);
+                                                    string condition_expr = ReadStringAttribute(_f35b6_, null);
                                                     if (condition_expr != null && condition_expr.Length > 0)
                                                     {
                                                         FTCircuit._cf2_ cond_obj = new FTCircuit._cf2_(condition_expr);
-                                                        cond_obj.comment = _f375b_(_f360b_, "");
-                                                        string condition_text = _f375b_(_f361c_, null);
+                                                        cond_obj.comment = ReadStringAttribute(_f360b_, "");
+                                                        string condition_text = ReadStringAttribute(_f361c_, null);
                                                         if (condition_text != null) cond_obj._f2071_ = condition_text;
-                                                        cond_obj._f2072_ = _f3777_(_f361f_, true);
-                                                        cond_obj._f2073_ = _f3755_(_f3620_, 0);
-                                                        cond_obj._f2074_ = _f3755_(_f3621_, 0);
-                                                        cond_obj._f2075_ = _f3755_(_f3622_, 0.5);
-                                                        cond_obj._f2076_ = _f3755_(_f3623_, 0.5);
-                                                        cond_obj._f2077_ = _f3755_(_f3624_, 3);
-                                                        cond_obj._f2078_ = _f3755_(_f3625_, 0.25);
-                                                        cond_obj._f2079_ = _f3755_(_f3626_, -2);
+                                                        cond_obj._f2072_ = ReadBoolAttribute(_f361f_, true);
+                                                        cond_obj._f2073_ = ReadDoubleAttribute(_f3620_, 0);
+                                                        cond_obj._f2074_ = ReadDoubleAttribute(_f3621_, 0);
+                                                        cond_obj._f2075_ = ReadDoubleAttribute(_f3622_, 0.5);
+                                                        cond_obj._f2076_ = ReadDoubleAttribute(_f3623_, 0.5);
+                                                        cond_obj._f2077_ = ReadDoubleAttribute(_f3624_, 3);
+                                                        cond_obj._f2078_ = ReadDoubleAttribute(_f3625_, 0.25);
+                                                        cond_obj._f2079_ = ReadDoubleAttribute(_f3626_, -2);
                                                         List<FTCircuit._cf2_._cf3_> expressions = new List<FTCircuit._cf2_._cf3_>();
                                                         Dictionary<string, bool> seen_expressions = new Dictionary<string, bool>();
                                                         if (!input.IsEmptyElement) while (input.Read())
@@ -616,22 +616,22 @@ namespace GalriVia
                                                                         if (input.HasAttributes)
                                                                         {
                                                                             FTCircuit._cf2_._cf3_ expr_data = new FTCircuit._cf2_._cf3_();
-                                                                            expr_data._f207a_ = _f375b_(_f35d5_, null);
-                                                                            expr_data._f0_ = _f3756_(_f356f_, 1);
-                                                                            expr_data._f1_ = _f3756_(_f3570_, 1);
-                                                                            expr_data.rotation = _f3755_(_f354b_, 0);
-                                                                            expr_data._f3dc_ = _f3755_(_f3571_, 0);
-                                                                            expr_data._f3dd_ = _f3755_(_f3572_, 0);
+                                                                            expr_data._f207a_ = ReadStringAttribute(_f35d5_, null);
+                                                                            expr_data._f0_ = ReadScaleAttribute(_f356f_, 1);
+                                                                            expr_data._f1_ = ReadScaleAttribute(_f3570_, 1);
+                                                                            expr_data.rotation = ReadDoubleAttribute(_f354b_, 0);
+                                                                            expr_data._f3dc_ = ReadDoubleAttribute(_f3571_, 0);
+                                                                            expr_data._f3dd_ = ReadDoubleAttribute(_f3572_, 0);
                                                                             if (!input.IsEmptyElement) while (input.Read())
                                                                                 {
                                                                                     if (input.NodeType == XmlNodeType.Element)
                                                                                     {
                                                                                         if (input.Name == _f362b_)
                                                                                         {
-                                                                                            string entry_key = _f375b_(_f3584_, "");
+                                                                                            string entry_key = ReadStringAttribute(_f3584_, "");
                                                                                             if (entry_key.Length > 0)
                                                                                             {
-                                                                                                string entry_value = _f375b_(_f3585_, "");
+                                                                                                string entry_value = ReadStringAttribute(_f3585_, "");
                                                                                                 // Within one expression, a repeated key keeps its
                                                                                                 // last value.
                                                                                                 if (expr_data._f207b_ == null)
@@ -681,13 +681,13 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f3612_)
+                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3612_)
                             {
                                 if (input.HasAttributes)
                                 {
-                                    current_layer = _f3772_(_f356c_, 1);
-                                    layer_option = _f3777_(_f3619_, true);
-                                    clean_up = _f3777_(_f362f_, false);
+                                    current_layer = ReadIntAttribute(_f356c_, 1);
+                                    layer_option = ReadBoolAttribute(_f3619_, true);
+                                    clean_up = ReadBoolAttribute(_f362f_, false);
                                 }
 
                                 if (!input.IsEmptyElement) while (input.Read())
@@ -699,7 +699,7 @@ namespace GalriVia
                                                 if (!input.HasAttributes) { continue; }
                                                 try
                                                 {
-                                                    string vs = _f375b_(_f35b6_, "0");
+                                                    string vs = ReadStringAttribute(_f35b6_, "0");
                                                     // A non-numeric layer name throws. The catch drops
                                                     // only that layer.
                                                     int layer_index = int.Parse(vs);
@@ -707,12 +707,12 @@ namespace GalriVia
                                                     {
                                                         FTCircuit._cf0_ layer_data = new FTCircuit._cf0_();
                                                         layers[layer_index] = layer_data;
-                                                        layer_data.description = _f375b_(_f35d5_, null);
-                                                        layer_data._f393_ = _f3755_(_f352e_, -1);
-                                                        layer_data._f102e_ = _f3760_(_f3537_, LineStyle.STY_STDLINE);
-                                                        layer_data.color = _f3778_(_f352f_, Color.Transparent);
-                                                        layer_data.visible = _f3777_(_f3616_, true);
-                                                        layer_data.editable = _f3777_(_f3615_, true);
+                                                        layer_data.description = ReadStringAttribute(_f35d5_, null);
+                                                        layer_data._f393_ = ReadDoubleAttribute(_f352e_, -1);
+                                                        layer_data._f102e_ = ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE);
+                                                        layer_data.color = ReadColorAttribute(_f352f_, Color.Transparent);
+                                                        layer_data.visible = ReadBoolAttribute(_f3616_, true);
+                                                        layer_data.editable = ReadBoolAttribute(_f3615_, true);
                                                         // Layer 0 is never editable, whatever the file says.
                                                         if (layer_index == 0) layer_data.editable = false;
                                                     }
@@ -727,7 +727,7 @@ namespace GalriVia
                                         }
                                     }
                             }
-                            else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f3578_)
+                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3578_)
                             {
                                 if (!input.IsEmptyElement) while (input.Read())
                                     {
@@ -742,7 +742,7 @@ namespace GalriVia
                                             {
                                                 if (input.HasAttributes)
                                                 {
-                                                    string key_name = _f375b_(_f35b6_, "");
+                                                    string key_name = ReadStringAttribute(_f35b6_, "");
                                                     if (key_name != null && key_name.Length > 0)
                                                     {
                                                         FTComponent component = _f37be_(graphics_table, template_table, text_table, images, components_by_ident, obj_comp_list, component_attribute_list, component_result_list, controlled_by, sym_lib_graphics, resource_files, table_of_connection);
@@ -760,7 +760,7 @@ namespace GalriVia
                                                         // parsing. An empty value keeps the assigned one.
                                                         if (_f3707_)
                                                         {
-                                                            string original_ident = _f375b_(_f368d_, null);
+                                                            string original_ident = ReadStringAttribute(_f368d_, null);
                                                             if (!string.IsNullOrEmpty(original_ident)) component._f26ac_ = original_ident;
                                                         }
                                                     }
@@ -770,8 +770,8 @@ namespace GalriVia
                                             {
                                                 if (input.HasAttributes)
                                                 {
-                                                    string ls_name = _f375b_(_f35b6_, "");
-                                                    string connected_to = _f375b_(_f35b9_, "");
+                                                    string ls_name = ReadStringAttribute(_f35b6_, "");
+                                                    string connected_to = ReadStringAttribute(_f35b9_, "");
                                                     if (!input.IsEmptyElement) while (input.Read())
                                                         {
                                                             if (input.NodeType == XmlNodeType.Element)
@@ -814,8 +814,8 @@ namespace GalriVia
                                                                     line_data._f266e_ = new FTLine._c125_();
                                                                     if (input.HasAttributes)
                                                                     {
-                                                                        line_data._f266e_.level = _f3772_(_f3568_, 1);
-                                                                        string attr = _f375b_(_f355d_, "");
+                                                                        line_data._f266e_.level = ReadIntAttribute(_f3568_, 1);
+                                                                        string attr = ReadStringAttribute(_f355d_, "");
                                                                         // Older files mark the top level by this type, not
                                                                         // by a number, so it is mapped to level 0.
                                                                         if (attr == _f3591_) line_data._f266e_.level = 0; //legacy
@@ -828,37 +828,37 @@ namespace GalriVia
                                                                     if (!string.IsNullOrEmpty(connected_to))
                                                                     {
                                                                         FTLine line_data = _f384d_(ht_line_data, ls_name, connected_to);
-                                                                        string parameter_name = _f375b_(_f35b6_, "");
-                                                                        ComponentLibrary.ComponentClass._c194_ parameter = line_data._f261a_._f9b9_(parameter_name);
+                                                                        string parameter_name = ReadStringAttribute(_f35b6_, "");
+                                                                        ComponentLibrary.ComponentClass.ParameterBase parameter = line_data._f261a_._f9b9_(parameter_name);
                                                                         if (parameter != null)
                                                                         {
-                                                                            string unit = _f375b_(_f366c_, "");
-                                                                            parameter._f9d6_ = _f375b_(_f356b_, null);
-                                                                            parameter._f9d2_ = _f375b_(_f35d0_, null);
-                                                                            parameter._f2d73_ = _f3755_(_f35d1_, double.NaN);
-                                                                            parameter._f2d74_ = _f3755_(_f35d2_, double.NaN);
+                                                                            string unit = ReadStringAttribute(_f366c_, "");
+                                                                            parameter._f9d6_ = ReadStringAttribute(_f356b_, null);
+                                                                            parameter._f9d2_ = ReadStringAttribute(_f35d0_, null);
+                                                                            parameter._f2d73_ = ReadDoubleAttribute(_f35d1_, double.NaN);
+                                                                            parameter._f2d74_ = ReadDoubleAttribute(_f35d2_, double.NaN);
                                                                             // The stored flag is numeric: true becomes 1, false
                                                                             // becomes 0.
-                                                                            parameter._f2d72_ = (_f3777_(_f36d8_, false) == true) ? 1 : 0;
+                                                                            parameter._f2d72_ = (ReadBoolAttribute(_f36d8_, false) == true) ? 1 : 0;
                                                                             // The file stores the opposite sense, so a missing
                                                                             // attribute (true) gives false.
-                                                                            parameter._f2d6b_ = !_f3777_(_f36cd_, true);
+                                                                            parameter._f2d6b_ = !ReadBoolAttribute(_f36cd_, true);
                                                                             if (parameter is ComponentLibrary.ComponentClass.FTParameterReal)
                                                                             {
                                                                                 // The value is set before the slider bounds. The
                                                                                 // bounds default to the parameter's own min and max
                                                                                 // in the same unit.
-                                                                                parameter.SetValue(_f3755_(_f35c7_, 0), unit);
-                                                                                parameter.SetSliderMinValue(_f3755_(_f35d3_, parameter.GetMinValue(unit)), unit);
-                                                                                parameter.SetSliderMaxValue(_f3755_(_f35d4_, parameter.GetMaxValue(unit)), unit);
+                                                                                parameter.SetValue(ReadDoubleAttribute(_f35c7_, 0), unit);
+                                                                                parameter.SetSliderMinValue(ReadDoubleAttribute(_f35d3_, parameter.GetMinValue(unit)), unit);
+                                                                                parameter.SetSliderMaxValue(ReadDoubleAttribute(_f35d4_, parameter.GetMaxValue(unit)), unit);
                                                                             }
                                                                             if (parameter is ComponentLibrary.ComponentClass.FTParameterInt)
-                                                                                parameter.SetValue(_f3772_(_f35c7_, 0), unit);
+                                                                                parameter.SetValue(ReadIntAttribute(_f35c7_, 0), unit);
 
                                                                             if (parameter is ComponentLibrary.ComponentClass._c19a_)
-                                                                                parameter.SetValue(_f3777_(_f35c7_, false));
+                                                                                parameter.SetValue(ReadBoolAttribute(_f35c7_, false));
                                                                             if (parameter is ComponentLibrary.ComponentClass._c199_)
-                                                                                parameter.SetValue(_f375b_(_f35c7_, ""));
+                                                                                parameter.SetValue(ReadStringAttribute(_f35c7_, ""));
                                                                         }
                                                                     }
                                                                 }
@@ -879,9 +879,9 @@ namespace GalriVia
                                                                     if (input.HasAttributes)
                                                                     {
                                                                         FTLine line_data = _f384d_(ht_line_data, ls_name, connected_to);
-                                                                        line_data._f261a_._f91d_ = _f3777_(_f35d5_, false);
-                                                                        line_data._f261a_._f29dd_ = _f3777_(_f366d_, true);
-                                                                        line_data._f261a_._f91f_ = _f3777_(_f366c_, true);
+                                                                        line_data._f261a_._f91d_ = ReadBoolAttribute(_f35d5_, false);
+                                                                        line_data._f261a_._f29dd_ = ReadBoolAttribute(_f366d_, true);
+                                                                        line_data._f261a_._f91f_ = ReadBoolAttribute(_f366c_, true);
                                                                     }
                                                                 }
                                                                 else
@@ -898,10 +898,10 @@ namespace GalriVia
                                             }
                                             else if (input.Name == _f35bc_)
                                             {
-                                                string startIdent = _f375b_(_f35bd_, "");
-                                                string endIdent = _f375b_(_f35be_, "");
-                                                string lineKey = _f375b_(_f3576_, null);
-                                                bool addCon = _f3777_("transient", false);
+                                                string startIdent = ReadStringAttribute(_f35bd_, "");
+                                                string endIdent = ReadStringAttribute(_f35be_, "");
+                                                string lineKey = ReadStringAttribute(_f3576_, null);
+                                                bool addCon = ReadBoolAttribute("transient", false);
                                                 FTConnector con1 = null, con2 = null;
                                                 // Both ends must look like "component.connector".
                                                 // When an identifier has more dots, everything after
@@ -924,9 +924,9 @@ namespace GalriVia
                                                             // Components of type _e133_ have no named
                                                             // connectors, so the fixed connector from _f2adb_ is
                                                             // used.
-                                                            con1 = (start_component._f26ad_ == FTObject.ObjectType._e133_) ?
+                                                            con1 = (start_component.objectType == FTObject.ObjectType._e133_) ?
                                                                 start_component._f2adb_() : start_component._f2ae4_(start_connector);
-                                                            con2 = (end_component._f26ad_ == FTObject.ObjectType._e133_) ?
+                                                            con2 = (end_component.objectType == FTObject.ObjectType._e133_) ?
                                                                 end_component._f2adb_() : end_component._f2ae4_(end_connector);
                                                             if (con1 != null && con2 != null)
                                                             {
@@ -945,7 +945,7 @@ namespace GalriVia
                                                                 }
                                                                 // With no point list, "0,0" gives a single point and
                                                                 // so no explicit geometry.
-                                                                string point_list = _f375b_(_f354e_, "0,0");
+                                                                string point_list = ReadStringAttribute(_f354e_, "0,0");
                                                                 if (point_list.Length > 0)
                                                                 {
                                                                     // Points are separated by spaces and written as
@@ -1006,25 +1006,25 @@ namespace GalriVia
                                                                             }
                                                                         }
                                                                         if (_f3704_)
-                                                                            line.ID = _f3774_(_f35b7_, line.ID);
+                                                                            line.ID = ReadLongAttribute(_f35b7_, line.ID);
                                                                         line._f261b_ = addCon;
-                                                                        line._f64d_ = _f3777_(_f362c_, false);
-                                                                        line.display_in_tube_or_wiring_lists = _f3777_(_f3640_, line._f64d_);
-                                                                        line.GraphProps.color = _f3778_(_f352f_, Color.Black);
-                                                                        line.GraphProps._f2654_ = _f3777_(_f36b4_, false);
-                                                                        line.GraphProps._f265a_ = _f3777_(_f36b5_, false);
+                                                                        line._f64d_ = ReadBoolAttribute(_f362c_, false);
+                                                                        line.display_in_tube_or_wiring_lists = ReadBoolAttribute(_f3640_, line._f64d_);
+                                                                        line.GraphProps.color = ReadColorAttribute(_f352f_, Color.Black);
+                                                                        line.GraphProps._f2654_ = ReadBoolAttribute(_f36b4_, false);
+                                                                        line.GraphProps._f265a_ = ReadBoolAttribute(_f36b5_, false);
                                                                         // Only connection lines can be filled, so the fill
                                                                         // flag is cleared on other lines.
                                                                         if (line.GraphProps._f2654_ && !line._f263e_) line.GraphProps._f2654_ = false; // only connection line can be filled.
-                                                                        line.GraphProps.thickness = _f3755_(_f353b_, _f252d_);
-                                                                        line.GraphProps.style = _f3760_(_f3537_, LineStyle.STY_STDLINE);
-                                                                        line.GraphProps.layer = _f3772_(_f3614_, 1);
+                                                                        line.GraphProps.thickness = ReadDoubleAttribute(_f353b_, _f252d_);
+                                                                        line.GraphProps.style = ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE);
+                                                                        line.GraphProps.layer = ReadIntAttribute(_f3614_, 1);
                                                                         line.GraphProps._f265c_ = _f3770_(_f3538_, _f2e83_.CAP_NONE);
                                                                         line.GraphProps._f265d_ = _f3770_(_f3539_, _f2e83_.CAP_NONE);
-                                                                        if (_f3777_(_f3617_, false))
+                                                                        if (ReadBoolAttribute(_f3617_, false))
                                                                         {
                                                                             line.GraphProps.state = FTLine._c124_.State.Selected;
-                                                                            int sel_p = _f3772_(_f3618_, -1);
+                                                                            int sel_p = ReadIntAttribute(_f3618_, -1);
                                                                             // The selected point index is kept only when it
                                                                             // falls within the line's point count.
                                                                             if (sel_p >= 0 && sel_p < line.GraphProps.point.Count)
@@ -1088,7 +1088,7 @@ namespace GalriVia
                                         }
                                     }
                             } // components
-                            else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == "evaluation")
+                            else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == "evaluation")
                             {
                                 // Evaluation data is kept as raw inner XML and parsed only when
                                 // needed.
@@ -1102,7 +1102,7 @@ namespace GalriVia
                             {
                                 if (filename != null)
                                 {
-                                    _f2532_ = _f375b_(_f357d_, "");
+                                    _f2532_ = ReadStringAttribute(_f357d_, "");
                                     // Symbol Editor files use the file name, with "~" in front, as
                                     // their description.
                                     if (_f2532_ == "Symbol Editor") description = "~" + Path.GetFileNameWithoutExtension(filename);
@@ -1124,10 +1124,10 @@ namespace GalriVia
                                         }
                                         catch { }
                                     }
-                                    _f13b6_ = _f375b_(_f357e_, "");
+                                    _f13b6_ = ReadStringAttribute(_f357e_, "");
                                     if (sym_lib_graphics != null)
                                     {
-                                        _f3706_ = _f375b_("template-version", "");
+                                        _f3706_ = ReadStringAttribute("template-version", "");
                                         double tv1;
                                         // Template versions below 1.1 turn on the older-template
                                         // path for the rest of this load.
@@ -1365,7 +1365,7 @@ namespace GalriVia
 
             foreach (FTComponent fc in obj_comp_list)
             {
-                if (fc._f26ad_ == FTObject.ObjectType.Terminal)
+                if (fc.objectType == FTObject.ObjectType.Terminal)
                 {
                     if (fc.Terminal == null) fc.Terminal = new FTComponent._c13a_();
                     // Terminal endpoints are stored as "component.connector" strings and turned
@@ -1405,7 +1405,7 @@ namespace GalriVia
 
             foreach (FTComponent fc in obj_comp_list)
             {
-                if (fc._f26ad_ == FTObject.ObjectType.TerminalStrip && fc.TerminalStrip != null && fc.TerminalStrip.terminals != null)
+                if (fc.objectType == FTObject.ObjectType.TerminalStrip && fc.TerminalStrip != null && fc.TerminalStrip.terminals != null)
                 {
                     foreach (FTComponent._c13b_._c13c_ terminal in fc.TerminalStrip.terminals)
                     {
@@ -1422,7 +1422,7 @@ namespace GalriVia
             }
             foreach (FTComponent fc in obj_comp_list)
             {
-                if (fc._f26ad_ == FTObject.ObjectType._e13b_ && fc.GraphProps._e13b_ != null && fc.GraphProps._e13b_.components != null)
+                if (fc.objectType == FTObject.ObjectType._e13b_ && fc.GraphProps._e13b_ != null && fc.GraphProps._e13b_.components != null)
                 {
                     foreach (FTCircuit._cfa_._cfb_ entry in fc.GraphProps._e13b_.components)
                     {
@@ -1511,7 +1511,7 @@ namespace GalriVia
             {
                 try
                 {
-                    if (item._f26ad_ == FTObject.ObjectType._e13c_)
+                    if (item.objectType == FTObject.ObjectType._e13c_)
                     {
                         FTComponent._c143_ pin_data = item._e13c_;
                         if (pin_data != null)
@@ -1567,11 +1567,11 @@ namespace GalriVia
                             {
                                 if (comp != null)
                                 {
-                                    foreach (ComponentLibrary.ComponentClass._c194_ par in comp._f261a_.Parameter.Values)
+                                    foreach (ComponentLibrary.ComponentClass.ParameterBase par in comp._f261a_.Parameter.Values)
                                     {
                                         if (par.name.Contains("_err"))
                                         {
-                                            if (data1._f3907_ == null) data1._f3907_ = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>();
+                                            if (data1._f3907_ == null) data1._f3907_ = new Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase>();
                                             // A duplicate "_err" parameter name makes Add throw.
                                             // The catch then stops copying for that entry.
                                             data1._f3907_.Add(par.name, par.Clone());
@@ -1580,11 +1580,11 @@ namespace GalriVia
                                 }
                                 if (lin != null)
                                 {
-                                    foreach (ComponentLibrary.ComponentClass._c194_ par in lin._f261a_.Parameter.Values)
+                                    foreach (ComponentLibrary.ComponentClass.ParameterBase par in lin._f261a_.Parameter.Values)
                                     {
                                         if (par.name.Contains("_err"))
                                         {
-                                            if (data1._f3907_ == null) data1._f3907_ = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>();
+                                            if (data1._f3907_ == null) data1._f3907_ = new Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase>();
                                             data1._f3907_.Add(par.name, par.Clone());
                                         }
                                     }
@@ -1598,10 +1598,10 @@ namespace GalriVia
                                 {
                                     try
                                     {
-                                        ComponentLibrary.ComponentClass._c194_ par = (comp != null) ? comp._f261a_._f9b9_(data0.ident) : lin._f261a_._f9b9_(data0.ident);
+                                        ComponentLibrary.ComponentClass.ParameterBase par = (comp != null) ? comp._f261a_._f9b9_(data0.ident) : lin._f261a_._f9b9_(data0.ident);
                                         if (par != null)
                                         {
-                                            ComponentLibrary.ComponentClass._c194_ par2 = par.Clone();
+                                            ComponentLibrary.ComponentClass.ParameterBase par2 = par.Clone();
                                             // Real values are parsed with the loader's culture and
                                             // ints with the current culture. A parse failure skips
                                             // only that value.
@@ -1609,7 +1609,7 @@ namespace GalriVia
                                             if (par2 is ComponentLibrary.ComponentClass.FTParameterInt) par2.SetValue(int.Parse(data0.value), data0.unit);
                                             if (par2 is ComponentLibrary.ComponentClass._c19a_) par2.SetValue(bool.Parse(data0.value));
                                             if (par2 is ComponentLibrary.ComponentClass._c199_) par2.SetValue(data0.value);
-                                            if (data1._f3907_ == null) data1._f3907_ = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>();
+                                            if (data1._f3907_ == null) data1._f3907_ = new Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase>();
                                             data1._f3907_[par2.name] = par2;
                                         }
                                     }
@@ -1628,7 +1628,7 @@ namespace GalriVia
 
             foreach (FTComponent fc in obj_comp_list)
             {
-                if (fc._f26ad_ == FTObject.ObjectType._e139_ && fc._e139_ != null && fc._e139_.cables != null)
+                if (fc.objectType == FTObject.ObjectType._e139_ && fc._e139_ != null && fc._e139_.cables != null)
                 {
                     foreach (FTComponent._c140_._c141_ snc in fc._e139_.cables)
                     {
@@ -1684,7 +1684,7 @@ namespace GalriVia
             {
                 // Hidden components that label nothing are dropped, except strips and _e139_
                 // objects, which are hidden by design.
-                if (!fct.GraphProps.visible && fct._f2a5d_ == null && fct._f26ad_ != FTObject.ObjectType.TerminalStrip && fct._f26ad_ != FTObject.ObjectType._e139_)
+                if (!fct.GraphProps.visible && fct._f2a5d_ == null && fct.objectType != FTObject.ObjectType.TerminalStrip && fct.objectType != FTObject.ObjectType._e139_)
                     components_to_be_deleted.Add(fct);
             }
             foreach (FTComponent fct in components_to_be_deleted)
@@ -1704,7 +1704,7 @@ namespace GalriVia
 
             foreach (FTComponent sd1 in obj_comp_list)
             {
-                if (sd1._f26ad_ == FTObject.ObjectType._e133_ && sd1._f2652_(FTConst._f2f90_) > 0)
+                if (sd1.objectType == FTObject.ObjectType._e133_ && sd1._f2652_(FTConst._f2f90_) > 0)
                 {
                     sd1._f26ca_ = true; // with_hatching
                 }
@@ -1820,7 +1820,7 @@ namespace GalriVia
             {
                 // A component of type _e134_ that matches _f2fc8_ on its extent, and whose
                 // children all have no drawing primitives, is removed along with those children.
-                if (comp._f26ad_ == FTObject.ObjectType._e134_ && FTCompare._f2fc8_(comp.GraphProps.extent))
+                if (comp.objectType == FTObject.ObjectType._e134_ && FTCompare._f2fc8_(comp.GraphProps.extent))
                 {
                     bool all_empty_socket = true;
                     foreach (FTComponent comp2 in comp._f2a3e_)
@@ -1862,7 +1862,7 @@ namespace GalriVia
                     {
                         FTComponent comp1 = null;
                         foreach (FTComponent comp in circuit.Components)
-                            if (comp.GroupParent == null && (comp._f26ad_ == FTObject.ObjectType.Component || comp._f26ad_ == FTObject.ObjectType._e138_) && comp._f2a5d_ == null)
+                            if (comp.GroupParent == null && (comp.objectType == FTObject.ObjectType.Component || comp.objectType == FTObject.ObjectType._e138_) && comp._f2a5d_ == null)
                             {
                                 if (comp1 != null) { comp1 = null; break; }
                                 comp1 = comp;
@@ -1870,7 +1870,7 @@ namespace GalriVia
                         if (comp1 != null && string.IsNullOrEmpty(comp1.DKI.sym_name))
                         {
                             comp1.DKI.sym_name = circuit.description.Substring(1);
-                            comp1._f26ad_ = FTObject.ObjectType.Component;
+                            comp1.objectType = FTObject.ObjectType.Component;
                         }
                     }
             }
@@ -1899,7 +1899,7 @@ namespace GalriVia
             {
                 foreach (FTComponent fuc in circuit.Components)
                 {
-                    if (fuc._f26ad_ == FTObject.ObjectType.LineEnd)
+                    if (fuc.objectType == FTObject.ObjectType.LineEnd)
                     {
                         try
                         {

@@ -20,13 +20,13 @@ namespace GalriVia
     /// <param name="aliases">display texts of the library (text id to language texts)</param>
     private ComponentLibrary.ComponentClass _f38e9_(XmlReader reader, ComponentLibrary.ComponentClass father, Dictionary<string, Dictionary<string, int>> enumerations, Dictionary<string, Dictionary<string, int>> enumer, Dictionary<string, Dictionary<string, string>> aliases)
     {
-      string ident = _f375b_(_f35b6_, null);
+      string ident = ReadStringAttribute(_f35b6_, null);
       if (string.IsNullOrEmpty(ident) || father == null)
       {
         _f3856_();
         return null;
       }
-      int version = _f3772_("file-version", 100);
+      int version = ReadIntAttribute("file-version", 100);
       ComponentLibrary.ComponentClass c = _f808_._f2dee_(ident, father, version, true);
       // A class already read with a newer version keeps its definition.
       if (c._f2d08_ > version)
@@ -34,18 +34,18 @@ namespace GalriVia
         _f3856_();
         return c;
       }
-      string text_id = _f375b_(_f35d0_, null);
+      string text_id = ReadStringAttribute(_f35d0_, null);
       if (!string.IsNullOrEmpty(text_id) && aliases != null && aliases.ContainsKey(text_id)) c.display_names = aliases[text_id];
-      string id = _f375b_(_f35c1_, null);
+      string id = ReadStringAttribute(_f35c1_, null);
       if (!string.IsNullOrEmpty(id)) c._f1233_ = id;
-      string alias = _f375b_("alias", null);
+      string alias = ReadStringAttribute("alias", null);
       if (!string.IsNullOrEmpty(alias)) c.aliases = alias;
-      c.domains = _f375b_("domains", c.domains);
-      c.help = _f375b_("help-id", c.help);
-      c.shape = _f375b_("shape", c.shape);
-      c.isAbstract = _f3777_("abstract", c.isAbstract);
-      c.isHidden = _f3777_("hidden", c.isHidden);
-      c.level = _f3772_("level", c.level);
+      c.domains = ReadStringAttribute("domains", c.domains);
+      c.help = ReadStringAttribute("help-id", c.help);
+      c.shape = ReadStringAttribute("shape", c.shape);
+      c.isAbstract = ReadBoolAttribute("abstract", c.isAbstract);
+      c.isHidden = ReadBoolAttribute("hidden", c.isHidden);
+      c.level = ReadIntAttribute("level", c.level);
       if (reader.IsEmptyElement) return c;
 
       // Enumerated parameters of this class reach its nested classes, never its siblings.
@@ -63,16 +63,16 @@ namespace GalriVia
           }
           else if (element == "facet")
           {
-            string facet = _f375b_(_f35d5_, null);
-            string slot = _f375b_("slot", null);
+            string facet = ReadStringAttribute(_f35d5_, null);
+            string slot = ReadStringAttribute("slot", null);
             if (facet != null && slot != null) _f38eb_(c, slot + ":" + facet);
             _f3856_();
           }
           else if (element == _f3556_)
           {
             // Gate mappings are numbered from 1 in the file and are added in file order.
-            string gate = _f375b_(_f35b6_, null);
-            string kind = _f375b_(_f35db_, "");
+            string gate = ReadStringAttribute(_f35b6_, null);
+            string kind = ReadStringAttribute(_f35db_, "");
             if (!string.IsNullOrEmpty(gate)) c.AddSlotString(kind.EndsWith("-label") ? "MoLabelMapping" : "MoGateMapping", gate);
             _f3856_();
           }
@@ -85,9 +85,9 @@ namespace GalriVia
               {
                 if (reader.NodeType == XmlNodeType.Element)
                 {
-                  if (reader.Name == _f355d_ && reader.HasAttributes) c._fe85_ = _f375b_(_f35c7_, "");
-                  else if (reader.Name == _f35f3_ && reader.HasAttributes) c._f2a0e_ = _f3777_(_f35c7_, false);
-                  else if (reader.Name == _f35f4_ && reader.HasAttributes) c._f2ae9_ = _f3777_(_f35c7_, false);
+                  if (reader.Name == _f355d_ && reader.HasAttributes) c._fe85_ = ReadStringAttribute(_f35c7_, "");
+                  else if (reader.Name == _f35f3_ && reader.HasAttributes) c._f2a0e_ = ReadBoolAttribute(_f35c7_, false);
+                  else if (reader.Name == _f35f4_ && reader.HasAttributes) c._f2ae9_ = ReadBoolAttribute(_f35c7_, false);
                   _f3856_();
                 }
                 else if (reader.NodeType == XmlNodeType.EndElement) break;
@@ -107,27 +107,27 @@ namespace GalriVia
     /// </summary>
     private void _f38ea_(ComponentLibrary.ComponentClass c, string element, Dictionary<string, Dictionary<string, int>> enumerations, Dictionary<string, Dictionary<string, int>> enumer)
     {
-      string name = _f375b_(_f35b6_, null);
-      string old_name = _f375b_(_f35d5_, null);
+      string name = ReadStringAttribute(_f35b6_, null);
+      string old_name = ReadStringAttribute(_f35d5_, null);
       if (string.IsNullOrEmpty(name))
       {
         if (!string.IsNullOrEmpty(old_name)) _f38eb_(c, old_name);
         return;
       }
-      string type = _f375b_(_f355d_, "");
-      string unit = _f375b_(_f366c_, null);
-      ComponentLibrary.ComponentClass._c194_ param = null;
+      string type = ReadStringAttribute(_f355d_, "");
+      string unit = ReadStringAttribute(_f366c_, null);
+      ComponentLibrary.ComponentClass.ParameterBase param = null;
       if (type == "Real")
-        param = c.AddParam(name, old_name, unit, unit, _f3755_(_f35c7_, 0d), _f3755_(_f35ca_, 0d), _f3755_(_f35cb_, 0d));
+        param = c.AddParam(name, old_name, unit, unit, ReadDoubleAttribute(_f35c7_, 0d), ReadDoubleAttribute(_f35ca_, 0d), ReadDoubleAttribute(_f35cb_, 0d));
       else if (type == "Integer")
-        param = c.AddParam(name, old_name, _f3772_(_f35c7_, 0), _f3772_(_f35ca_, 0), _f3772_(_f35cb_, 0));
+        param = c.AddParam(name, old_name, ReadIntAttribute(_f35c7_, 0), ReadIntAttribute(_f35ca_, 0), ReadIntAttribute(_f35cb_, 0));
       else if (type == "Boolean")
-        param = c.AddParam(name, old_name, _f3777_(_f35c7_, false));
+        param = c.AddParam(name, old_name, ReadBoolAttribute(_f35c7_, false));
       else if (enumerations != null && enumerations.ContainsKey(type))
       {
         // Enumerated values are integers; a symbol that is not in the enumeration maps to 0.
         Dictionary<string, int> symbols = enumerations[type];
-        string value = _f375b_(_f35c7_, "");
+        string value = ReadStringAttribute(_f35c7_, "");
         param = c.AddParam(name, old_name, symbols.ContainsKey(value) ? symbols[value] : 0, 0, 0);
         c.SetValueMapping(name, symbols);
         if (!enumer.ContainsKey(name)) enumer.Add(name, symbols);
@@ -136,15 +136,15 @@ namespace GalriVia
       {
         // A derived class gives the value of an enumerated parameter of its father as a symbol.
         Dictionary<string, int> symbols = enumer[name];
-        string value = _f375b_(_f35c7_, "");
+        string value = ReadStringAttribute(_f35c7_, "");
         param = c.AddParam(name, old_name, symbols.ContainsKey(value) ? symbols[value] : 0, 0, 0);
         c.SetValueMapping(name, symbols);
       }
       else
       {
-        param = c.AddParam(name, old_name, _f375b_(_f35c7_, ""));
+        param = c.AddParam(name, old_name, ReadStringAttribute(_f35c7_, ""));
         // A two-state switch ("Mode") lists its states as "state:number" pairs.
-        string domain = _f375b_("fs4-domain", null);
+        string domain = ReadStringAttribute("fs4-domain", null);
         if (!string.IsNullOrEmpty(domain))
         {
           Dictionary<string, int> mapping = new Dictionary<string, int>();
@@ -159,13 +159,13 @@ namespace GalriVia
       }
       if (param == null) return;
       param.SetKind(element);
-      string label = _f375b_(_f356b_, null);
+      string label = ReadStringAttribute(_f356b_, null);
       if (!string.IsNullOrEmpty(label)) param._f9d6_ = label;
-      string label_id = _f375b_(_f35d0_, null);
+      string label_id = ReadStringAttribute(_f35d0_, null);
       if (!string.IsNullOrEmpty(label_id)) param._f9d2_ = label_id;
-      int index = _f3772_("index", -1);
+      int index = ReadIntAttribute("index", -1);
       if (index >= 0) param.index = index;
-      double factor = _f3755_("factor", 1.0);
+      double factor = ReadDoubleAttribute("factor", 1.0);
       if (factor != 1.0) c.SetParamFactor(name, factor);
     }
 
@@ -175,8 +175,8 @@ namespace GalriVia
     /// </summary>
     private void _f38eb_(ComponentLibrary.ComponentClass c, string slot_name)
     {
-      string type = _f375b_(_f355d_, "");
-      string value = _f375b_(_f35c7_, "");
+      string type = ReadStringAttribute(_f355d_, "");
+      string value = ReadStringAttribute(_f35c7_, "");
       if (type == "Integer")
       {
         int n;

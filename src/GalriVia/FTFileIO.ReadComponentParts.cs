@@ -13,28 +13,28 @@ namespace GalriVia
             // An empty element still counts as success but adds no path.
             if (!input.IsEmptyElement)
             {
-                FTComponent.ComponentGraphics.GraphicsLayer path = graphics._f2745_(_f375b_(_f35b6_, _f356c_));
+                FTComponent.ComponentGraphics.GraphicsLayer path = graphics._f2745_(ReadStringAttribute(_f35b6_, _f356c_));
 
                 if (input.HasAttributes)
                 {
-                    path.description = _f375b_(_f35f9_, "");
-                    path.reference_x = _f3755_(_f356d_, 0);
-                    path.reference_y = _f3755_(_f356e_, 0);
-                    path._f0_ = _f3756_(_f356f_, 1);
-                    path._f1_ = _f3756_(_f3570_, 1);
-                    path.visible = _f3777_(_f3616_, true);
+                    path.description = ReadStringAttribute(_f35f9_, "");
+                    path.reference_x = ReadDoubleAttribute(_f356d_, 0);
+                    path.reference_y = ReadDoubleAttribute(_f356e_, 0);
+                    path._f0_ = ReadScaleAttribute(_f356f_, 1);
+                    path._f1_ = ReadScaleAttribute(_f3570_, 1);
+                    path.visible = ReadBoolAttribute(_f3616_, true);
 
                     #region clipping out
 
-                    double width = _f3755_("clipping-w", 0);
-                    double height = _f3755_("clipping-h", 0);
+                    double width = ReadDoubleAttribute("clipping-w", 0);
+                    double height = ReadDoubleAttribute("clipping-h", 0);
 
                     // Clipping is only set when both sizes are positive. A zero or negative width
                     // or height leaves the path unclipped, and x and y are then not read.
                     if ((width > 0) && (height > 0))
                     {
-                        double x = _f3755_("clipping-x", 0);
-                        double y = _f3755_("clipping-y", 0);
+                        double x = ReadDoubleAttribute("clipping-x", 0);
+                        double y = ReadDoubleAttribute("clipping-y", 0);
 
                         path._f36b_ = new RectangleD(x, y, width, height);
                     }
@@ -43,7 +43,7 @@ namespace GalriVia
 
                     #region special symbol
 
-                    path._f2875_ = _f3777_(_f364a_, false);
+                    path._f2875_ = ReadBoolAttribute(_f364a_, false);
 
                     #endregion
 
@@ -51,15 +51,15 @@ namespace GalriVia
 
                     // The hatching starts from the defaults of a new hatching object, and each
                     // attribute overrides only the value it is present for.
-                    if (_f3777_(_f36c4_, false))
+                    if (ReadBoolAttribute(_f36c4_, false))
                     {
                         FTComponent.ComponentGraphics.GraphicsLayer._c12e_ current = new FTComponent.ComponentGraphics.GraphicsLayer._c12e_();
 
-                        current.angle = _f3755_(_f36c5_, current.angle);
-                        current.col = _f3778_(_f36c6_, current.col);
-                        current.spacing = _f3755_(_f36c7_, current.spacing);
-                        current.style = _f3760_(_f36c8_, current.style);
-                        current.thickness = _f3755_(_f36c9_, current.thickness);
+                        current.angle = ReadDoubleAttribute(_f36c5_, current.angle);
+                        current.col = ReadColorAttribute(_f36c6_, current.col);
+                        current.spacing = ReadDoubleAttribute(_f36c7_, current.spacing);
+                        current.style = ReadLineStyleAttribute(_f36c8_, current.style);
+                        current.thickness = ReadDoubleAttribute(_f36c9_, current.thickness);
 
                         path.Hatching = current;
                     }
@@ -67,11 +67,11 @@ namespace GalriVia
 
                     #region animations
 
-                    string sx_key = _f375b_("pic-var-sx", null);
+                    string sx_key = ReadStringAttribute("pic-var-sx", null);
 
                     if (!string.IsNullOrEmpty(sx_key))
                     {
-                        double sx_val = _f3755_("multiplier-sx", 0);
+                        double sx_val = ReadDoubleAttribute("multiplier-sx", 0);
                         // A multiplier that the comparer treats as zero disables this animation,
                         // even when a variable name is given. The other animations follow the same
                         // rule.
@@ -87,11 +87,11 @@ namespace GalriVia
 
 
 
-                    string sy_key = _f375b_("pic-var-sy", null);
+                    string sy_key = ReadStringAttribute("pic-var-sy", null);
 
                     if (!string.IsNullOrEmpty(sy_key))
                     {
-                        double sy_val = _f3755_("multiplier-sy", 0);
+                        double sy_val = ReadDoubleAttribute("multiplier-sy", 0);
                         if (!FTCompare._f2fc8_(sy_val))
                         {
                             if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics.GraphicsLayer._c12d_();
@@ -100,11 +100,11 @@ namespace GalriVia
                         }
                     }
 
-                    string rot_key = _f375b_("pic-var-rot", null);
+                    string rot_key = ReadStringAttribute("pic-var-rot", null);
 
                     if (!string.IsNullOrEmpty(rot_key))
                     {
-                        double rot_val = _f3755_("multiplier-rot", 0);
+                        double rot_val = ReadDoubleAttribute("multiplier-rot", 0);
                         if (!FTCompare._f2fc8_(rot_val))
                         {
                             if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics.GraphicsLayer._c12d_();
@@ -113,11 +113,11 @@ namespace GalriVia
                         }
                     }
 
-                    string ox_key = _f375b_("pic-var-ox", null);
+                    string ox_key = ReadStringAttribute("pic-var-ox", null);
 
                     if (!string.IsNullOrEmpty(ox_key))
                     {
-                        double ox_val = _f3755_("multiplier-ox", 0);
+                        double ox_val = ReadDoubleAttribute("multiplier-ox", 0);
                         if (!FTCompare._f2fc8_(ox_val))
                         {
                             if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics.GraphicsLayer._c12d_();
@@ -126,11 +126,11 @@ namespace GalriVia
                         }
                     }
 
-                    string oy_key = _f375b_("pic-var-oy", null);
+                    string oy_key = ReadStringAttribute("pic-var-oy", null);
 
                     if (!string.IsNullOrEmpty(oy_key))
                     {
-                        double oy_val = _f3755_("multiplier-oy", 0);
+                        double oy_val = ReadDoubleAttribute("multiplier-oy", 0);
                         if (!FTCompare._f2fc8_(oy_val))
                         {
                             if (path.Animations == null) path.Animations = new FTComponent.ComponentGraphics.GraphicsLayer._c12d_();
@@ -158,9 +158,9 @@ namespace GalriVia
                 FTComponent.ComponentGraphics._c129_ variant = new FTComponent.ComponentGraphics._c129_();
                 List<FTComponent.ComponentGraphics._c129_._c12a_> options = new List<FTComponent.ComponentGraphics._c129_._c12a_>();
 
-                variant.id = _f375b_(_f35b6_, "");
-                variant.descr = _f375b_(_f35d5_, "");
-                variant._f270d_ = _f375b_(_f35c7_, "");
+                variant.id = ReadStringAttribute(_f35b6_, "");
+                variant.descr = ReadStringAttribute(_f35d5_, "");
+                variant._f270d_ = ReadStringAttribute(_f35c7_, "");
 
                 while (input.Read())
                 {
@@ -174,11 +174,11 @@ namespace GalriVia
                             {
                                 FTComponent.ComponentGraphics._c129_._c12a_ option = new FTComponent.ComponentGraphics._c129_._c12a_();
 
-                                option.id = _f375b_(_f35b6_, "");
-                                option.descr = _f375b_(_f35d5_, "");
-                                option._f270a_ = _f375b_("show-layers", "");
-                                option._f270b_ = _f375b_("hide-layers", "");
-                                option._f270c_ = _f3777_("hide-others", false);
+                                option.id = ReadStringAttribute(_f35b6_, "");
+                                option.descr = ReadStringAttribute(_f35d5_, "");
+                                option._f270a_ = ReadStringAttribute("show-layers", "");
+                                option._f270b_ = ReadStringAttribute("hide-layers", "");
+                                option._f270c_ = ReadBoolAttribute("hide-others", false);
 
                                 options.Add(option);
                             }
@@ -223,8 +223,8 @@ namespace GalriVia
                 FTComponent.ComponentGraphics graphics = new FTComponent.ComponentGraphics();
                 List<FTComponent.ComponentGraphics._c129_> variants = new List<FTComponent.ComponentGraphics._c129_>();
                 
-                graphics.extent.Width = _f3755_(_f353b_, 0.0);
-                graphics.extent.Height = _f3755_(_f353c_, 0.0);
+                graphics.extent.Width = ReadDoubleAttribute(_f353b_, 0.0);
+                graphics.extent.Height = ReadDoubleAttribute(_f353c_, 0.0);
 
                 while (input.Read())
                 {
@@ -288,9 +288,9 @@ namespace GalriVia
 
                     if (input.Name == _f3633_)
                     {
-                        string xml_id = _f375b_(_f35c7_, "");
-                        string id_int_sim = _f375b_(_f3634_, "");
-                        string designation = _f375b_(_f35f9_, "");
+                        string xml_id = ReadStringAttribute(_f35c7_, "");
+                        string id_int_sim = ReadStringAttribute(_f3634_, "");
+                        string designation = ReadStringAttribute(_f35f9_, "");
 
                         FTComponent._c13b_._c13c_ tco = new FTComponent._c13b_._c13c_();
 
@@ -352,8 +352,8 @@ namespace GalriVia
 
                     if (input.Name == _f3591_)
                     {
-                        string xml_id = _f375b_(_f35c7_, "");
-                        string id_int_sim = _f375b_(_f363b_, "");
+                        string xml_id = ReadStringAttribute(_f35c7_, "");
+                        string id_int_sim = ReadStringAttribute(_f363b_, "");
 
                         FTComponent._c140_._c141_ tco = new FTComponent._c140_._c141_();
 
@@ -412,7 +412,7 @@ namespace GalriVia
                     {
                         if (input.HasAttributes)
                         {
-                            string layer_id = _f375b_(_f35b6_, "");
+                            string layer_id = ReadStringAttribute(_f35b6_, "");
                             FTCircuit._cfa_._cfb_._cfc_ graph = new FTCircuit._cfa_._cfb_._cfc_();
 
                             // The style is added before its fields are set; this is fine because
@@ -420,10 +420,10 @@ namespace GalriVia
                             graph_props.Add(graph);
 
                             graph._fe88_ = layer_id;
-                            graph.color = _f3778_(_f352f_, Color.Black);
-                            graph.active = _f3777_(_f3616_, true);
-                            graph.thickness = _f3755_(_f352e_, 0.0);
-                            graph.style = _f3760_(_f3537_, LineStyle.STY_STDLINE);
+                            graph.color = ReadColorAttribute(_f352f_, Color.Black);
+                            graph.active = ReadBoolAttribute(_f3616_, true);
+                            graph.thickness = ReadDoubleAttribute(_f352e_, 0.0);
+                            graph.style = ReadLineStyleAttribute(_f3537_, LineStyle.STY_STDLINE);
                         }
                     }
                     #endregion
@@ -463,8 +463,8 @@ namespace GalriVia
 
                     if (input.Name == _f3557_)
                     {
-                        string id = _f375b_(_f35c7_, "");
-                        string id_int_sim = _f375b_(_f35b9_, "");
+                        string id = ReadStringAttribute(_f35c7_, "");
+                        string id_int_sim = ReadStringAttribute(_f35b9_, "");
 
                         FTCircuit._cfa_._cfb_ SC = new FTCircuit._cfa_._cfb_();
 
@@ -536,7 +536,7 @@ namespace GalriVia
                                 // their first connector on the first layer is always taken. This
                                 // throws if either collection is empty, and the outer catch then
                                 // returns null.
-                                con = (c._f26ad_ == FTObject.ObjectType._e133_) ? c.GraphProps.Layers[0]._f286c_[0] : c._f2ae4_(connect);
+                                con = (c.objectType == FTObject.ObjectType._e133_) ? c.GraphProps.Layers[0]._f286c_[0] : c._f2ae4_(connect);
                                 if (con != null) return con;
                             }
                         }
@@ -559,7 +559,7 @@ namespace GalriVia
 
                     if (input.Name == _f355d_)
                     {
-                        string type = _f375b_(_f35c7_, "");
+                        string type = ReadStringAttribute(_f35c7_, "");
                         // An unknown type keeps the previous measuring type, and the parameter and
                         // unit are still derived from it.
                         if (FTComponent._c143_.MeasuringTypeMapping.ContainsKey(type)) vp._f28e9_ = FTComponent._c143_.MeasuringTypeMapping[type];
@@ -579,7 +579,7 @@ namespace GalriVia
                         // The time value is converted from the unit read from the attribute into
                         // seconds.
                         unit.SetUnit(FTConvert._f2fee_(vp._f2ac5_));
-                        vp._f28ea_ = unit.GetUnitValue(_f3755_(_f35c7_, vp._f28ea_), "s");
+                        vp._f28ea_ = unit.GetUnitValue(ReadDoubleAttribute(_f35c7_, vp._f28ea_), "s");
                     }
                     #endregion
 
@@ -587,9 +587,9 @@ namespace GalriVia
 
                     else if (input.Name == _f35bb_)
                     {
-                        string com = _f375b_("con1", "");
-                        string start = _f375b_("con2", "");
-                        string stop = _f375b_("con3", "");
+                        string com = ReadStringAttribute("con1", "");
+                        string start = ReadStringAttribute("con2", "");
+                        string stop = ReadStringAttribute("con3", "");
 
                         // The three connector names are always stored in the order common, start,
                         // stop. Missing ones become empty strings.
@@ -601,11 +601,11 @@ namespace GalriVia
 
                     else if (input.Name == "VAR")
                     {
-                        string unit_symbol = _f375b_(_f366c_, "");
+                        string unit_symbol = ReadStringAttribute(_f366c_, "");
                         // The unit is only replaced when a symbol is given, but the value is
                         // always set, using the symbol as given, even when it is empty.
                         if (!string.IsNullOrEmpty(unit_symbol)) vp.param.unit = ComponentLibrary.ComponentClass.ParameterUnit.GetParameterUnit(unit_symbol);
-                        vp.param.SetValue(_f3755_(_f35c7_, 0), unit_symbol);
+                        vp.param.SetValue(ReadDoubleAttribute(_f35c7_, 0), unit_symbol);
                     }
                     #endregion
 
@@ -640,7 +640,7 @@ namespace GalriVia
 
                     if (input.Name == _f3642_)
                     {
-                        string id_int_sim = _f375b_(_f3644_, "");
+                        string id_int_sim = ReadStringAttribute(_f3644_, "");
 
                         FTComponent._c13e_._c13f_ pin = new FTComponent._c13e_._c13f_();
 
@@ -666,7 +666,7 @@ namespace GalriVia
 
                     else if (input.Name == _f3639_)
                     {
-                        CD._f2a90_ = _f375b_(_f35c7_, "");
+                        CD._f2a90_ = ReadStringAttribute(_f35c7_, "");
                     }
                     #endregion
 
@@ -710,15 +710,15 @@ namespace GalriVia
                             // rest of the element keeps being read.
                             try
                             {
-                                string type_attr = _f375b_(_f355d_, "");
+                                string type_attr = ReadStringAttribute(_f355d_, "");
                                 if (type_attr == "text")
                                 {
-                                    string text = _f375b_(_f35c5_, "");
-                                    string pos = _f375b_(_f35c9_, "");
-                                    double offset = _f3755_("offset", 0);
-                                    bool visible = _f3777_(_f360a_, false);
+                                    string text = ReadStringAttribute(_f35c5_, "");
+                                    string pos = ReadStringAttribute(_f35c9_, "");
+                                    double offset = ReadDoubleAttribute("offset", 0);
+                                    bool visible = ReadBoolAttribute(_f360a_, false);
                                     bool frame_bottom = _f375e_("frame-type", _f353a_);
-                                    double height = _f3755_(_f353c_, default_obj_height);
+                                    double height = ReadDoubleAttribute(_f353c_, default_obj_height);
 
                                     FTComponent.ComponentGraphics.HorizontalAlign horz_align = _f377c_(_f3553_, FTComponent.ComponentGraphics.HorizontalAlign.None);
                                     FTComponent.ComponentGraphics.VerticalAlign vert_align = _f377d_(_f3554_, FTComponent.ComponentGraphics.VerticalAlign.None);
@@ -754,13 +754,13 @@ namespace GalriVia
                                 }
                                 else if (type_attr == "actuating-label")
                                 {
-                                    string text = _f375b_(_f35c5_, "");
-                                    string pos = _f375b_(_f35c9_, "");
-                                    double actuation = _f3755_("actuation", 0);
-                                    int order = _f3772_("order", 0);
-                                    bool visible = _f3777_(_f360a_, false);
+                                    string text = ReadStringAttribute(_f35c5_, "");
+                                    string pos = ReadStringAttribute(_f35c9_, "");
+                                    double actuation = ReadDoubleAttribute("actuation", 0);
+                                    int order = ReadIntAttribute("order", 0);
+                                    bool visible = ReadBoolAttribute(_f360a_, false);
                                     bool frame_bottom = _f375e_("frame-type", _f353a_);
-                                    double height = _f3755_(_f353c_, default_obj_height);
+                                    double height = ReadDoubleAttribute(_f353c_, default_obj_height);
 
                                     // The horizontal placement grows with actuation and with
                                     // order. For example, actuation 20 and order 1 give 5 + 2 + 15
@@ -769,9 +769,9 @@ namespace GalriVia
                                 }
                                 else if ((type_attr == "connection-designation") && (obj is FTComponent))
                                 {
-                                    string con_name = _f375b_(_f35bb_, "");
-                                    string text = _f375b_(_f35c7_, "");
-                                    double height = _f3755_(_f353c_, default_con_height);
+                                    string con_name = ReadStringAttribute(_f35bb_, "");
+                                    string text = ReadStringAttribute(_f35c7_, "");
+                                    double height = ReadDoubleAttribute(_f353c_, default_con_height);
 
                                     // Connection designations only apply to components, and a
                                     // connector name that is not found is ignored without an
@@ -821,11 +821,11 @@ namespace GalriVia
                         {
                             try
                             {
-                                string name = _f375b_(_f35bb_, "");
+                                string name = ReadStringAttribute(_f35bb_, "");
                                 FTConnector con = component._f2ae4_(name);
                                 if (con != null)
                                 {
-                                    string type = _f375b_(_f355d_, "");
+                                    string type = ReadStringAttribute(_f355d_, "");
                                     // Both the display names and the XML-style names are accepted.
                                     // Unknown types leave the connector type unchanged.
                                     if ((type == "Blind plug") || (type == "blind-plug")) con._f2b04_ = FTConnector._f2b03_._e18f_;
@@ -872,7 +872,7 @@ namespace GalriVia
 
                     if (input.Name == _f35e3_)
                     {
-                        component.DKI.part_nr = _f375b_(_f35c7_, "");
+                        component.DKI.part_nr = ReadStringAttribute(_f35c7_, "");
                     }
                     #endregion
 
@@ -880,7 +880,7 @@ namespace GalriVia
 
                     else if (input.Name == _f35e4_)
                     {
-                        component.DKI.sym_name = _f375b_(_f35c7_, "");
+                        component.DKI.sym_name = ReadStringAttribute(_f35c7_, "");
                     }
                     #endregion
 
@@ -888,11 +888,11 @@ namespace GalriVia
 
                     else if (input.Name == _f35e5_)
                     {
-                        component.designation = _f375b_(_f35c7_, "");
+                        component.designation = ReadStringAttribute(_f35c7_, "");
 
                         #region attributes to be linked
 
-                        string lnk_id = _f375b_(_f35ba_, "");
+                        string lnk_id = ReadStringAttribute(_f35ba_, "");
                         if ((lnk_id != null) && (lnk_id.Length > 0))
                         {
                             // A null attribute marks this link as belonging to the designation
@@ -905,33 +905,33 @@ namespace GalriVia
 
                         #region automatic designation
 
-                        component._f2a6e_._f2a67_ = _f3777_(_f35ea_, false);
-                        component._f2a6e_._f2419_ = _f3777_(_f35e9_, true);
+                        component._f2a6e_._f2a67_ = ReadBoolAttribute(_f35ea_, false);
+                        component._f2a6e_._f2419_ = ReadBoolAttribute(_f35e9_, true);
 
-                        string first_bla = _f375b_(_f35eb_, null);
+                        string first_bla = ReadStringAttribute(_f35eb_, null);
                         // A missing attribute sets the flag, while an attribute that is present
                         // but empty clears it and keeps the existing value. The code tells
                         // "absent" apart from "empty" for this reason.
                         component._f2a6e_._f2a64_ = (first_bla == null);
                         if ((first_bla != null) && (first_bla.Length > 0)) component._f2a6e_._f667_ = first_bla;
 
-                        string second_bla = _f375b_(_f35ec_, null);
+                        string second_bla = ReadStringAttribute(_f35ec_, null);
                         // The same absent-versus-empty rule applies as for the first value above.
                         component._f2a6e_._f2a66_ = (second_bla == null);
                         if ((second_bla != null) && (second_bla.Length > 0)) component._f2a6e_._f669_ = second_bla;
 
-                        string max_in = _f375b_(_f35ed_, "");
+                        string max_in = ReadStringAttribute(_f35ed_, "");
                         if ((max_in != null) && (max_in.Length > 0)) component._f2a6e_._f2a62_ = max_in;
 
-                        string prefix = _f375b_(_f35f0_, null);
+                        string prefix = ReadStringAttribute(_f35f0_, null);
                         // Here an empty prefix is accepted and overwrites the current one; only a
                         // missing attribute keeps it.
                         if (prefix != null) component._f2a6e_._f2a61_ = prefix;
 
-                        string suffix = _f375b_(_f35f1_, null);
+                        string suffix = ReadStringAttribute(_f35f1_, null);
                         if (suffix != null) component._f2a6e_._f2a63_ = suffix;
 
-                        string max_out = _f375b_(_f35ee_, null);
+                        string max_out = ReadStringAttribute(_f35ee_, null);
                         // The same absent-versus-empty rule applies to the maximum output value.
                         component._f2a6e_._f2a65_ = (max_out == null);
                         if ((max_out != null) && (max_out.Length > 0)) component._f2a6e_._f668_ = max_out;
@@ -939,12 +939,12 @@ namespace GalriVia
                         FTComponent.DesignatingSystem desig_system = _f375f_(_f35ef_, FTComponent.DesignatingSystem._e16b_);
                         component._f2a6e_.designating_system = desig_system;
 
-                        string terminal_name = _f375b_(_f3593_, "");
+                        string terminal_name = ReadStringAttribute(_f3593_, "");
                         if (!string.IsNullOrEmpty(terminal_name)) component._f2a6e_._f2a5f_ = terminal_name;
 
                         // The numeric id is only read when one of the two format flags is set.
                         // Otherwise the existing value stays.
-                        if ((_f3704_) || (_f3705_)) component._f2a6e_._f801_ = _f3774_(_f3594_, 0);
+                        if ((_f3704_) || (_f3705_)) component._f2a6e_._f801_ = ReadLongAttribute(_f3594_, 0);
                         #endregion
                     }
                     #endregion
@@ -955,8 +955,8 @@ namespace GalriVia
                     {
                         // For terminals this value is the terminal designation; for all other
                         // components it is the description.
-                        if ((component._f26ad_ == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal.designation = _f375b_(_f35c7_, "");
-                        else component.DKI.description = _f375b_(_f35c7_, "");
+                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal.designation = ReadStringAttribute(_f35c7_, "");
+                        else component.DKI.description = ReadStringAttribute(_f35c7_, "");
                     }
                     #endregion
 
@@ -964,7 +964,7 @@ namespace GalriVia
 
                     else if (input.Name == _f3592_)
                     {
-                        component.DKI._f133c_ = _f375b_(_f35c7_, null);
+                        component.DKI._f133c_ = ReadStringAttribute(_f35c7_, null);
                     }
                     #endregion
 
@@ -972,7 +972,7 @@ namespace GalriVia
 
                     else if (input.Name == _f3637_)
                     {
-                        if ((component._f26ad_ == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f2a81_ = _f375b_(_f35c7_, "");
+                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f2a81_ = ReadStringAttribute(_f35c7_, "");
                     }
                     #endregion
 
@@ -980,7 +980,7 @@ namespace GalriVia
 
                     else if (input.Name == _f36b0_)
                     {
-                        if ((component._f26ad_ == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f2633_ = _f375b_(_f35bb_, "");
+                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f2633_ = ReadStringAttribute(_f35bb_, "");
                     }
                     #endregion
 
@@ -988,7 +988,7 @@ namespace GalriVia
 
                     else if (input.Name == _f36b1_)
                     {
-                        if ((component._f26ad_ == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f2639_ = _f375b_(_f35bb_, "");
+                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f2639_ = ReadStringAttribute(_f35bb_, "");
                     }
                     #endregion
 
@@ -996,7 +996,7 @@ namespace GalriVia
 
                     else if (input.Name == _f36b4_)
                     {
-                        if ((component._f26ad_ == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f1d71_ = _f3777_(_f35c7_, false);
+                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f1d71_ = ReadBoolAttribute(_f35c7_, false);
                     }
                     #endregion
 
@@ -1004,7 +1004,7 @@ namespace GalriVia
 
                     else if (input.Name == _f36b6_)
                     {
-                        if ((component._f26ad_ == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f657_ = _f3777_(_f35c7_, true);
+                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal._f657_ = ReadBoolAttribute(_f35c7_, true);
                     }
                     #endregion
 
@@ -1012,7 +1012,7 @@ namespace GalriVia
 
                     else if (input.Name == _f3568_)
                     {
-                        if ((component._f26ad_ == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal.level = _f3772_(_f35c7_, 1);
+                        if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null)) component.Terminal.level = ReadIntAttribute(_f35c7_, 1);
                     }
                     #endregion
 
@@ -1020,10 +1020,10 @@ namespace GalriVia
 
                     else if ((input.Name == _f35c5_) && (input.HasAttributes))
                     {
-                        string id = _f375b_(_f35b6_, "");
-                        string key_const = _f375b_(_f35d5_, "");
-                        string val_const = _f375b_(_f35c7_, "");
-                        string unit_const = _f375b_(_f360b_, "");
+                        string id = ReadStringAttribute(_f35b6_, "");
+                        string key_const = ReadStringAttribute(_f35d5_, "");
+                        string val_const = ReadStringAttribute(_f35c7_, "");
+                        string unit_const = ReadStringAttribute(_f360b_, "");
 
                         FTComponent.ComponentAttribute attr = null;
 
@@ -1034,21 +1034,21 @@ namespace GalriVia
                         else if (key_const != FTConst._f2f86_)
                         {
                             if (component._f2ad1_ == null) component._f2ad1_ = new List<FTComponent.ComponentAttribute>();
-                            string key_var = _f375b_(_f35b8_, "");
+                            string key_var = ReadStringAttribute(_f35b8_, "");
                             // A variable key beginning with "~" replaces the constant key.
                             if (key_var.StartsWith("~")) key_const = key_var;
                             attr = new FTComponent.ComponentAttribute(key_const, val_const, unit_const);
-                            attr._f2a19_ = _f3777_(_f360c_, false);
+                            attr._f2a19_ = ReadBoolAttribute(_f360c_, false);
                             component._f2ad1_.Add(attr);
                         }
 
                         // The stored ID is only overridden under the first format flag, and only
                         // when an attribute was actually created.
-                        if ((_f3704_) && (attr != null)) attr.ID = _f3774_(_f35b7_, attr.ID);
+                        if ((_f3704_) && (attr != null)) attr.ID = ReadLongAttribute(_f35b7_, attr.ID);
 
                         #region attributes
 
-                        string lnk_id = _f375b_(_f35ba_, "");
+                        string lnk_id = ReadStringAttribute(_f35ba_, "");
                         if ((lnk_id != null) && (lnk_id.Length > 0))
                         {
                             _s4f_ info = new _s4f_(component, attr, lnk_id);
@@ -1090,7 +1090,7 @@ namespace GalriVia
                     {
                         // These values are only taken from elements that have attributes. Empty
                         // tags without attributes keep the current settings.
-                        if (input.HasAttributes) component._f2ac6_._fe85_ = _f375b_(_f35c7_, "");
+                        if (input.HasAttributes) component._f2ac6_._fe85_ = ReadStringAttribute(_f35c7_, "");
                     }
                     #endregion
 
@@ -1098,7 +1098,7 @@ namespace GalriVia
 
                     else if (input.Name == _f35f3_)
                     {
-                        if (input.HasAttributes) component._f2ac6_._f2a0e_ = _f3777_(_f35c7_, false);
+                        if (input.HasAttributes) component._f2ac6_._f2a0e_ = ReadBoolAttribute(_f35c7_, false);
                     }
                     #endregion 
 
@@ -1106,7 +1106,7 @@ namespace GalriVia
 
                     else if (input.Name == _f35f4_)
                     {
-                        if (input.HasAttributes) component._f2ac6_._f2a0d_ = _f3777_(_f35c7_, false);
+                        if (input.HasAttributes) component._f2ac6_._f2a0d_ = ReadBoolAttribute(_f35c7_, false);
                     }
                     #endregion
 
@@ -1141,7 +1141,7 @@ namespace GalriVia
                     {
                         // Each setting is only taken when the element has attributes, so the
                         // defaults on con._f2b00_ stay otherwise.
-                        if (input.HasAttributes) con._f2b00_._f8e1_ = _f375b_(_f35c7_, "");
+                        if (input.HasAttributes) con._f2b00_._f8e1_ = ReadStringAttribute(_f35c7_, "");
                     }
                     #endregion
 
@@ -1151,7 +1151,7 @@ namespace GalriVia
                     {
                         // The connector counts as shown unless the value equals _f350c_. A missing
                         // value defaults to _f350a_.
-                        if (input.HasAttributes) con._f2b00_._f2aec_ = _f375b_(_f35c7_, _f350a_) != _f350c_;
+                        if (input.HasAttributes) con._f2b00_._f2aec_ = ReadStringAttribute(_f35c7_, _f350a_) != _f350c_;
                     }
                     #endregion
 
@@ -1159,7 +1159,7 @@ namespace GalriVia
 
                     else if (input.Name == _f3615_)
                     {
-                        if (input.HasAttributes) con._f2b00_.editable = _f3777_(_f35c7_, false);
+                        if (input.HasAttributes) con._f2b00_.editable = ReadBoolAttribute(_f35c7_, false);
                     }
                     #endregion
 
@@ -1167,7 +1167,7 @@ namespace GalriVia
 
                     else if (input.Name == _f35e9_)
                     {
-                        if (input.HasAttributes) con._f2b00_._f2419_ = _f3777_(_f35c7_, true);
+                        if (input.HasAttributes) con._f2b00_._f2419_ = ReadBoolAttribute(_f35c7_, true);
                     }
                     #endregion
 
@@ -1175,7 +1175,7 @@ namespace GalriVia
 
                     else if (input.Name == _f35f9_)
                     {
-                        if (input.HasAttributes) con._f2b00_.description = _f375b_(_f35c7_, "");
+                        if (input.HasAttributes) con._f2b00_.description = ReadStringAttribute(_f35c7_, "");
                     }
                     #endregion
 
@@ -1185,7 +1185,7 @@ namespace GalriVia
                     {
                         if (input.HasAttributes)
                         {
-                            con._f2b00_._f2ae9_ = _f3777_(_f35c7_, false);
+                            con._f2b00_._f2ae9_ = ReadBoolAttribute(_f35c7_, false);
                             // When the connector takes its designation from the component, it
                             // copies the component designation as read so far. If the component is
                             // not set, the exception is swallowed and the connector keeps its own
@@ -1208,12 +1208,12 @@ namespace GalriVia
 
                     else if (input.Name == _f36b2_)
                     {
-                        string xml_val = _f375b_(_f35c7_, "");
+                        string xml_val = ReadStringAttribute(_f35c7_, "");
                         con._f2b00_._f85_ = xml_val;
 
-                        if ((_f3704_) || (_f3705_)) con._f2b00_._f82_ = _f3774_(_f36b0_, 0);
+                        if ((_f3704_) || (_f3705_)) con._f2b00_._f82_ = ReadLongAttribute(_f36b0_, 0);
 
-                        string target_internal = _f375b_(_f36b3_, "");
+                        string target_internal = ReadStringAttribute(_f36b3_, "");
                         if ((target_internal != null) && (target_internal.Length > 0))
                         {
                             try
@@ -1261,12 +1261,12 @@ namespace GalriVia
                     {
                         if (input.HasAttributes)
                         {
-                            string x_att = _f375b_(_f355d_, null);
-                            string y_att = _f375b_(_f3661_, null);
-                            string sheet_id = _f375b_(_f35b9_, null);
+                            string x_att = ReadStringAttribute(_f355d_, null);
+                            string y_att = ReadStringAttribute(_f3661_, null);
+                            string sheet_id = ReadStringAttribute(_f35b9_, null);
                             // The sheet id falls back to a second attribute name when the first
                             // one is missing.
-                            if (sheet_id == null) sheet_id = _f375b_(_f365f_, null);
+                            if (sheet_id == null) sheet_id = ReadStringAttribute(_f365f_, null);
 
                             if ((x_att != null) && (y_att != null) && (sheet_id != null))
                             {

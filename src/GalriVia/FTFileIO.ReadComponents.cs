@@ -27,28 +27,28 @@ namespace GalriVia {
                 string ref_id = null;
                 // The raw id attribute, kept as read. It becomes the component_map key at the end,
                 // and its text after the first character is compared with linked ids.
-                string id_string = _f375b_(_f35b6_, "");
+                string id_string = ReadStringAttribute(_f35b6_, "");
                 bool is_plain_group = false;
                 // Group-like element names set the group object type. A plain group then skips the
                 // connector, terminal, cable and display sections further down.
                 if (input.Name == _f355b_) {
-                    component._f26ad_ = FTObject.ObjectType._e134_;
+                    component.objectType = FTObject.ObjectType._e134_;
                     is_plain_group = true;
                 } else if (input.Name == _f355c_) {
-                    component._f26ad_ = FTObject.ObjectType._e134_;
+                    component.objectType = FTObject.ObjectType._e134_;
                     component._f2a33_ = true;
-                    component._f2a36_ = _f3777_(_f362e_, false);
-                } else if (input.Name == _f355a_) component._f26ad_ = FTObject.ObjectType.Text; else if (input.Name == _f362c_) component._f26ad_ = FTObject.ObjectType._ea6_; else if (input.Name == _f362d_) component._f26ad_ = FTObject.ObjectType.Table; else if (input.Name == _f3633_) component._f26ad_ = FTObject.ObjectType.Terminal; else if (input.Name == _f3637_) component._f26ad_ = FTObject.ObjectType.TerminalStrip; else if (input.Name == _f3639_) component._f26ad_ = FTObject.ObjectType._e139_; else if (input.Name == _f3591_) component._f26ad_ = FTObject.ObjectType.Cable; else if (input.Name == _f3632_) component._f26ad_ = FTObject.ObjectType._e13a_; else if (input.Name == _f3630_) component._f26ad_ = FTObject.ObjectType.FunctionalDiagram; else if (input.Name == _f3631_) component._f26ad_ = FTObject.ObjectType._e13b_; else if (input.Name == _f36dc_) component._f26ad_ = FTObject.ObjectType._e13c_;
-                bool is_variable = _f3777_(_f3607_, false);
+                    component._f2a36_ = ReadBoolAttribute(_f362e_, false);
+                } else if (input.Name == _f355a_) component.objectType = FTObject.ObjectType.Text; else if (input.Name == _f362c_) component.objectType = FTObject.ObjectType._ea6_; else if (input.Name == _f362d_) component.objectType = FTObject.ObjectType.Table; else if (input.Name == _f3633_) component.objectType = FTObject.ObjectType.Terminal; else if (input.Name == _f3637_) component.objectType = FTObject.ObjectType.TerminalStrip; else if (input.Name == _f3639_) component.objectType = FTObject.ObjectType._e139_; else if (input.Name == _f3591_) component.objectType = FTObject.ObjectType.Cable; else if (input.Name == _f3632_) component.objectType = FTObject.ObjectType._e13a_; else if (input.Name == _f3630_) component.objectType = FTObject.ObjectType.FunctionalDiagram; else if (input.Name == _f3631_) component.objectType = FTObject.ObjectType._e13b_; else if (input.Name == _f36dc_) component.objectType = FTObject.ObjectType._e13c_;
+                bool is_variable = ReadBoolAttribute(_f3607_, false);
                 // Placeholder text used for variable text boxes, list boxes and tables when the
                 // element gives no value of its own.
                 string variable_text = "<...>";
-                if (is_variable) variable_text = _f375b_(_f35c7_, variable_text);
-                bool text_flag_a = _f3777_(_f360a_, false);
+                if (is_variable) variable_text = ReadStringAttribute(_f35c7_, variable_text);
+                bool text_flag_a = ReadBoolAttribute(_f360a_, false);
                 bool has_frame = _f375e_("frame-type", _f353a_);
-                bool text_flag_b = _f3777_(_f3670_, true);
-                bool text_flag_c = _f3777_(_f3671_, false);
-                string bg_image = _f375b_("bg-image", null);
+                bool text_flag_b = ReadBoolAttribute(_f3670_, true);
+                bool text_flag_c = ReadBoolAttribute(_f3671_, false);
+                string bg_image = ReadStringAttribute("bg-image", null);
                 long[] linked_ids = null;
                 int idx;
                 if (_f3704_ || _f3705_) {
@@ -61,13 +61,13 @@ namespace GalriVia {
                         for (idx = 0; idx < linked_ids.Length; idx++) if (linked_ids[idx].ToString() == id_string.Substring(1)) linked_ids[idx] = component.ID;
                     }
                 }
-                if (component._f26ad_ == FTObject.ObjectType.Text) component._f2a20_ = _f3774_(_f36ec_, 0L);
+                if (component.objectType == FTObject.ObjectType.Text) component._f2a20_ = ReadLongAttribute(_f36ec_, 0L);
                 string alt_name;
                 if (_f3707_) {
-                    alt_name = _f375b_(_f368d_, null);
+                    alt_name = ReadStringAttribute(_f368d_, null);
                     if (!string.IsNullOrEmpty(alt_name)) component._f26ac_ = alt_name;
                 }
-                string graphics_key = _f375b_(_f3575_, "");
+                string graphics_key = ReadStringAttribute(_f3575_, "");
                 FTComponent.ComponentGraphics graphics;
                 // Shared graphics are assigned by key. Each connector is then repointed at this
                 // component, because the graphics object carries connectors that may still
@@ -77,7 +77,7 @@ namespace GalriVia {
                     component.GraphProps = graphics;
                     foreach (FTConnector connector in component) connector.component = component;
                 }
-                string mod_key = _f375b_(_f36d6_, "");
+                string mod_key = ReadStringAttribute(_f36d6_, "");
                 if ((object)mod_key != null && mod_key.Length > 0 && mod_map.ContainsKey(mod_key)) {
                     component._f261a_._f29e2_ = mod_map[mod_key];
                     // A modification entry with a version below 1 is discarded, as if no entry had
@@ -94,7 +94,7 @@ namespace GalriVia {
                 // aborting the load.
                 if (_f3293_) {
                     try {
-                        sym_lib_ref = _f375b_("symbol-lib-ref", "");
+                        sym_lib_ref = ReadStringAttribute("symbol-lib-ref", "");
                         // Library keys are matched in lower case, so the lookup ignores the case
                         // of the reference.
                         if (sym_lib_graphics != null && sym_lib_ref.Length > 0) if (sym_lib_graphics.ContainsKey(sym_lib_ref.ToLower())) {
@@ -114,7 +114,7 @@ namespace GalriVia {
                                 // also carry the flag checked next, and have an empty symbol name,
                                 // a name equal to the reference, or no group parent. On equal
                                 // scores the first one found is kept.
-                                if (lib_component._f26ad_ == FTObject.ObjectType.Component && !lib_component._f2a3f_ || lib_component._f2a33_) if (lib_component._f2a5b_) if (string.IsNullOrEmpty(lib_component.DKI.sym_name) || lib_component.DKI.sym_name == sym_lib_ref || lib_component.GroupParent == null) if (best == null || lib_component._f2ad9_(FTObject.MediumType.Pneumatic) > best._f2ad9_(FTObject.MediumType.Pneumatic)) best = lib_component;
+                                if (lib_component.objectType == FTObject.ObjectType.Component && !lib_component._f2a3f_ || lib_component._f2a33_) if (lib_component._f2a5b_) if (string.IsNullOrEmpty(lib_component.DKI.sym_name) || lib_component.DKI.sym_name == sym_lib_ref || lib_component.GroupParent == null) if (best == null || lib_component._f2ad9_(FTObject.MediumType.Pneumatic) > best._f2ad9_(FTObject.MediumType.Pneumatic)) best = lib_component;
                             }
                             if (best != null) {
                                 // The chosen library component replaces the freshly created one.
@@ -130,10 +130,10 @@ namespace GalriVia {
                         } else {
                             // An unresolved library reference marks the component as NA, so it is
                             // never registered. The name is recorded as a missing symbol.
-                            component._f26ad_ = FTObject.ObjectType.NA;
+                            component.objectType = FTObject.ObjectType.NA;
                             SharedResources.symbols_missing[sym_lib_ref] = true;
                         }
-                        vertical_position = _f3755_("vertical-position", 0d);
+                        vertical_position = ReadDoubleAttribute("vertical-position", 0d);
                         if (vertical_position != 0d) {
                             // Vertical position uses the integer part × 1200 plus the fractional
                             // part × 3000, negated. For example, 2.5 gives -(2400 + 1500) = -3900.
@@ -141,12 +141,12 @@ namespace GalriVia {
                             offset_y = -((int)vertical_position * 600 * 2 + (vertical_position - (int)vertical_position) * 1500d * 2d);
                             component._f2a3a_()._f2a50_(0d, offset_y - component.GraphProps.origin.Y);
                         }
-                        if (_f3777_("page-break", false)) component.GraphProps._f2724_ = true;
-                        component.GraphProps._f2729_ = _f3755_("margin-left", 0d);
-                        component.GraphProps._f272a_ = _f3755_("margin-right", 0d);
-                        component.GraphProps._f272b_ = _f3755_("margin-top", 0d);
-                        component.GraphProps._f272c_ = _f3755_("margin-bottom", 0d);
-                        dock = _f375b_("dock", "");
+                        if (ReadBoolAttribute("page-break", false)) component.GraphProps._f2724_ = true;
+                        component.GraphProps._f2729_ = ReadDoubleAttribute("margin-left", 0d);
+                        component.GraphProps._f272a_ = ReadDoubleAttribute("margin-right", 0d);
+                        component.GraphProps._f272b_ = ReadDoubleAttribute("margin-top", 0d);
+                        component.GraphProps._f272c_ = ReadDoubleAttribute("margin-bottom", 0d);
+                        dock = ReadStringAttribute("dock", "");
                         if (!string.IsNullOrEmpty(dock)) {
                             if (dock == "left") component.GraphProps.dock = ADJUSTMENTTYPE.ADJ_LEFT;
                             if (dock == "right") component.GraphProps.dock = ADJUSTMENTTYPE.ADJ_RIGHT;
@@ -159,7 +159,7 @@ namespace GalriVia {
                 // Only in the first mode is the saved id reused. The first character is skipped,
                 // and a value that cannot be parsed keeps the generated ID.
                 if (_f3704_) {
-                    id_text = _f375b_(_f35b6_, "");
+                    id_text = ReadStringAttribute(_f35b6_, "");
                     if (id_text.Length > 0) {
                         try {
                             component.ID = long.Parse(id_text.Substring(1));
@@ -169,56 +169,56 @@ namespace GalriVia {
                 }
                 // Terminals never take this flag from the file. Every other type takes it from the
                 // attribute and defaults to true.
-                if (component._f26ad_ == FTObject.ObjectType.Terminal) component._f64d_ = false; else component._f64d_ = _f3777_(_f362c_, true);
+                if (component.objectType == FTObject.ObjectType.Terminal) component._f64d_ = false; else component._f64d_ = ReadBoolAttribute(_f362c_, true);
                 // Each geometry attribute falls back to the current value, so graphics assigned
                 // above or taken from a library survive when the attribute is absent.
-                component.GraphProps.origin.X = _f3755_(_f352a_, component.GraphProps.origin.X);
-                component.GraphProps.origin.Y = _f3755_(_f352b_, component.GraphProps.origin.Y);
-                component.GraphProps.extent.Width = _f3755_(_f353b_, component.GraphProps.extent.Width);
-                component.GraphProps.extent.Height = _f3755_(_f353c_, component.GraphProps.extent.Height);
-                component.GraphProps._f0_ = _f3756_(_f356f_, 1d);
-                component.GraphProps._f1_ = _f3756_(_f3570_, 1d);
-                component.GraphProps.rotation = _f3755_(_f354b_, 0d);
-                component.GraphProps.layer = _f3772_(_f3614_, 1);
-                component.GraphProps.visible = _f3777_(_f3616_, true);
-                component.GraphProps._f111a_ = _f3777_(_f36d7_, false);
-                component.GraphProps.snap_left = _f3772_(_f36f2_, component.GraphProps.snap_left);
-                component.GraphProps.snap_top = _f3772_(_f36f3_, component.GraphProps.snap_top);
-                component.GraphProps.snap_right = _f3772_(_f36f4_, component.GraphProps.snap_right);
-                component.GraphProps.snap_bottom = _f3772_(_f36f5_, component.GraphProps.snap_bottom);
+                component.GraphProps.origin.X = ReadDoubleAttribute(_f352a_, component.GraphProps.origin.X);
+                component.GraphProps.origin.Y = ReadDoubleAttribute(_f352b_, component.GraphProps.origin.Y);
+                component.GraphProps.extent.Width = ReadDoubleAttribute(_f353b_, component.GraphProps.extent.Width);
+                component.GraphProps.extent.Height = ReadDoubleAttribute(_f353c_, component.GraphProps.extent.Height);
+                component.GraphProps._f0_ = ReadScaleAttribute(_f356f_, 1d);
+                component.GraphProps._f1_ = ReadScaleAttribute(_f3570_, 1d);
+                component.GraphProps.rotation = ReadDoubleAttribute(_f354b_, 0d);
+                component.GraphProps.layer = ReadIntAttribute(_f3614_, 1);
+                component.GraphProps.visible = ReadBoolAttribute(_f3616_, true);
+                component.GraphProps._f111a_ = ReadBoolAttribute(_f36d7_, false);
+                component.GraphProps.snap_left = ReadIntAttribute(_f36f2_, component.GraphProps.snap_left);
+                component.GraphProps.snap_top = ReadIntAttribute(_f36f3_, component.GraphProps.snap_top);
+                component.GraphProps.snap_right = ReadIntAttribute(_f36f4_, component.GraphProps.snap_right);
+                component.GraphProps.snap_bottom = ReadIntAttribute(_f36f5_, component.GraphProps.snap_bottom);
                 // Terminal strips and the strip-like type are always hidden, whatever the
                 // visibility attribute says.
-                if (component._f26ad_ == FTObject.ObjectType.TerminalStrip || component._f26ad_ == FTObject.ObjectType._e139_) component.GraphProps.visible = false;
-                if (_f3777_(_f3617_, false)) component.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
-                component.GraphProps.color = _f3778_(_f352f_, System.Drawing.Color.Transparent);
+                if (component.objectType == FTObject.ObjectType.TerminalStrip || component.objectType == FTObject.ObjectType._e139_) component.GraphProps.visible = false;
+                if (ReadBoolAttribute(_f3617_, false)) component.GraphProps.state = FTComponent.ComponentGraphics.State.Selected;
+                component.GraphProps.color = ReadColorAttribute(_f352f_, System.Drawing.Color.Transparent);
                 component.GraphProps._f272d_ = _f3771_(_f3680_, FTComponent.ComponentGraphics.ZLocation.Symbols);
-                component.GraphProps._f272e_ = (FTComponent.ComponentGraphics._f2723_)_f3772_(_f36ba_, 0);
-                long logo_box_ref = _f3774_(_f3599_, 0L);
+                component.GraphProps._f272e_ = (FTComponent.ComponentGraphics._f2723_)ReadIntAttribute(_f36ba_, 0);
+                long logo_box_ref = ReadLongAttribute(_f3599_, 0L);
                 // Keyed by component ID. Dictionary.Add throws if two components share an ID that
                 // both carry a logo-box reference.
                 if (logo_box_ref > 0L) logo_box_refs.Add(component.ID, logo_box_ref);
-                string ref_text = _f375b_(_f3596_, "");
+                string ref_text = ReadStringAttribute(_f3596_, "");
                 if (!string.IsNullOrEmpty(ref_text)) component._f2701_ = ref_text;
-                if (_f3704_ || _f3705_) component._f2700_ = _f3774_(_f3597_, 0L);
-                component._f26c8_ = _f375b_(_f3687_, null);
+                if (_f3704_ || _f3705_) component._f2700_ = ReadLongAttribute(_f3597_, 0L);
+                component._f26c8_ = ReadStringAttribute(_f3687_, null);
                 // The presence of this attribute, even with an empty value, makes the component a
                 // cross-reference object.
                 if ((object)component._f26c8_ != null) {
                     component.is_cross_reference_object = true;
-                    component._f26c9_ = _f3777_(_f3688_, false);
-                    component._f2a35_ = _f3777_(_f3689_, false);
+                    component._f26c9_ = ReadBoolAttribute(_f3688_, false);
+                    component._f2a35_ = ReadBoolAttribute(_f3689_, false);
                 }
                 // This overwrites any alternative name set earlier from the mode-dependent
                 // attribute, with null when "fs4-name" is absent.
-                component._f26ac_ = _f375b_("fs4-name", null);
-                string mo_name = _f375b_(_f35b9_, "");
+                component._f26ac_ = ReadStringAttribute("fs4-name", null);
+                string mo_name = ReadStringAttribute(_f35b9_, "");
                 // A model name loads the default parameters and then re-derives the object type
                 // from that name, overriding the type chosen from the element name.
                 if ((object)mo_name != null && mo_name.Length > 0) {
                     component._f261a_.MoName = mo_name;
                     _f37ce_(component);
-                    component._f26ad_ = FTObject._f26b0_(mo_name);
-                    if (component._f26ad_ == FTObject.ObjectType._e133_) component.GraphProps._f10fa_ = _f3764_(_f3537_, FTComponent.ComponentGraphics.ConnectorStyle.Normal);
+                    component.objectType = FTObject._f26b0_(mo_name);
+                    if (component.objectType == FTObject.ObjectType._e133_) component.GraphProps._f10fa_ = _f3764_(_f3537_, FTComponent.ComponentGraphics.ConnectorStyle.Normal);
                 }
                 long[] group_ids = _f3775_(_f36cf_, null);
                 if (group_ids != null) {
@@ -237,9 +237,9 @@ namespace GalriVia {
                         if (input.NodeType == XmlNodeType.Element) if (input.Name == _f3556_) {
                             FTConnector connector = null;
                             if (input.HasAttributes) {
-                                string connector_name = _f375b_(_f35bb_, "");
-                                string connector_id = _f375b_(_f35b6_, "");
-                                int show_flags = _f3772_(_f3595_, 0);
+                                string connector_name = ReadStringAttribute(_f35bb_, "");
+                                string connector_id = ReadStringAttribute(_f35b6_, "");
+                                int show_flags = ReadIntAttribute(_f3595_, 0);
                                 // Missing or already-used ids are replaced with the next free
                                 // "tmpN", so the id map never gets a duplicate key.
                                 for (; connector_id.Length < 1 || connectors_by_id.ContainsKey(connector_id); tmp_counter++) connector_id = "tmp" + tmp_counter.ToString();
@@ -307,58 +307,58 @@ namespace GalriVia {
                                     }
                                 }
                             }
-                        } else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f3628_) {
-                            if (!input.IsEmptyElement && component._f26ad_ == FTObject.ObjectType._ea6_) parts_list_settings = _f380c_();
-                        } else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f3629_) {
-                            if (!input.IsEmptyElement && component._f26ad_ == FTObject.ObjectType.Table) terminal_diagram = _f381f_(_f3704_ || _f3705_);
-                        } else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f362a_) {
-                            if (!input.IsEmptyElement && component._f26ad_ == FTObject.ObjectType.Table) switching_table = _f3829_(_f3704_ || _f3705_);
-                        } else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f363e_) {
-                            if (!input.IsEmptyElement && component._f26ad_ == FTObject.ObjectType.Table) cable_map = _f3820_(_f3704_ || _f3705_);
-                        } else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f363f_) {
-                            if (!input.IsEmptyElement && component._f26ad_ == FTObject.ObjectType.Table) cable_list = _f3821_(_f3704_ || _f3705_);
-                        } else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f3640_) {
-                            if (!input.IsEmptyElement && component._f26ad_ == FTObject.ObjectType.Table) connection_list = _f3827_(_f3704_ || _f3705_);
-                        } else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f3641_) {
-                            if (!input.IsEmptyElement && component._f26ad_ == FTObject.ObjectType.Table) connection_list_alt = _f3827_(_f3704_ || _f3705_);
-                        } else if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f36e8_) {
-                            if (!input.IsEmptyElement && component._f26ad_ == FTObject.ObjectType.Table) flex_list = _f3823_(flex_list_map, _f3704_ || _f3705_);
-                        } else if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6) && input.Name == _f3581_ && _f375b_(_f355d_, "") == _f36ef_) {
-                            if (!input.IsEmptyElement && component._f26ad_ == FTObject.ObjectType.Table) static_table = _f3826_(static_table_map, _f3704_ || _f3705_);
+                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3628_) {
+                            if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType._ea6_) parts_list_settings = _f380c_();
+                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3629_) {
+                            if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) terminal_diagram = _f381f_(_f3704_ || _f3705_);
+                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f362a_) {
+                            if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) switching_table = _f3829_(_f3704_ || _f3705_);
+                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f363e_) {
+                            if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) cable_map = _f3820_(_f3704_ || _f3705_);
+                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f363f_) {
+                            if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) cable_list = _f3821_(_f3704_ || _f3705_);
+                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3640_) {
+                            if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) connection_list = _f3827_(_f3704_ || _f3705_);
+                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3641_) {
+                            if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) connection_list_alt = _f3827_(_f3704_ || _f3705_);
+                        } else if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f36e8_) {
+                            if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) flex_list = _f3823_(flex_list_map, _f3704_ || _f3705_);
+                        } else if (SharedResources._f24ff_(SharedResources._f24f9_.FluidDrawV6) && input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f36ef_) {
+                            if (!input.IsEmptyElement && component.objectType == FTObject.ObjectType.Table) static_table = _f3826_(static_table_map, _f3704_ || _f3705_);
                         } else if (input.Name == _f364e_) {
                             if (input.HasAttributes) {
-                                component._f261a_._f91d_ = _f3777_(_f35d5_, false);
-                                component._f261a_._f29dd_ = _f3777_(_f366d_, true);
-                                component._f261a_._f91f_ = _f3777_(_f366c_, true);
+                                component._f261a_._f91d_ = ReadBoolAttribute(_f35d5_, false);
+                                component._f261a_._f29dd_ = ReadBoolAttribute(_f366d_, true);
+                                component._f261a_._f91f_ = ReadBoolAttribute(_f366c_, true);
                             }
                         } else if (input.Name == _f35c2_ || input.Name == _f35c3_ || input.Name == _f35cd_ || input.Name == _f35ce_) {
                             // Parameter elements make sure default parameters exist first, so that
                             // the named parameter can be found and overwritten.
                             _f37ce_(component);
-                            string param_name = _f375b_(_f35b6_, "");
-                            ComponentLibrary.ComponentClass._c194_ parameter = component._f261a_._f9b9_(param_name);
+                            string param_name = ReadStringAttribute(_f35b6_, "");
+                            ComponentLibrary.ComponentClass.ParameterBase parameter = component._f261a_._f9b9_(param_name);
                             if (parameter != null) {
-                                string unit = _f375b_(_f366c_, "");
-                                parameter._f9d6_ = _f375b_(_f356b_, null);
-                                parameter._f9d2_ = _f375b_(_f35d0_, null);
+                                string unit = ReadStringAttribute(_f366c_, "");
+                                parameter._f9d6_ = ReadStringAttribute(_f356b_, null);
+                                parameter._f9d2_ = ReadStringAttribute(_f35d0_, null);
                                 // NaN marks a missing limit.
-                                parameter._f2d73_ = _f3755_(_f35d1_, double.NaN);
-                                parameter._f2d74_ = _f3755_(_f35d2_, double.NaN);
-                                parameter._f2d72_ = _f3777_(_f36d8_, false) ? 1 : 0;
-                                parameter._f2d6b_ = !_f3777_(_f36cd_, true);
+                                parameter._f2d73_ = ReadDoubleAttribute(_f35d1_, double.NaN);
+                                parameter._f2d74_ = ReadDoubleAttribute(_f35d2_, double.NaN);
+                                parameter._f2d72_ = ReadBoolAttribute(_f36d8_, false) ? 1 : 0;
+                                parameter._f2d6b_ = !ReadBoolAttribute(_f36cd_, true);
                                 if ((object)parameter is ComponentLibrary.ComponentClass.FTParameterReal) {
                                     // For real parameters the value is set before the slider
                                     // limits. Absent slider limits default to the parameter's own
                                     // min and max in the given unit.
-                                    parameter.SetValue(_f3755_(_f35c7_, 0d), unit);
-                                    parameter.SetSliderMinValue(_f3755_(_f35d3_, parameter.GetMinValue(unit)), unit);
-                                    parameter.SetSliderMaxValue(_f3755_(_f35d4_, parameter.GetMaxValue(unit)), unit);
-                                    ((ComponentLibrary.ComponentClass.FTParameterReal)parameter)._f2dd3_(_f3755_("recommended", 0d), unit);
+                                    parameter.SetValue(ReadDoubleAttribute(_f35c7_, 0d), unit);
+                                    parameter.SetSliderMinValue(ReadDoubleAttribute(_f35d3_, parameter.GetMinValue(unit)), unit);
+                                    parameter.SetSliderMaxValue(ReadDoubleAttribute(_f35d4_, parameter.GetMaxValue(unit)), unit);
+                                    ((ComponentLibrary.ComponentClass.FTParameterReal)parameter)._f2dd3_(ReadDoubleAttribute("recommended", 0d), unit);
                                 }
-                                if ((object)parameter is ComponentLibrary.ComponentClass.FTParameterInt) parameter.SetValue(_f3772_(_f35c7_, 0), unit);
-                                if ((object)parameter is ComponentLibrary.ComponentClass._c19a_) parameter.SetValue(_f3777_(_f35c7_, false));
+                                if ((object)parameter is ComponentLibrary.ComponentClass.FTParameterInt) parameter.SetValue(ReadIntAttribute(_f35c7_, 0), unit);
+                                if ((object)parameter is ComponentLibrary.ComponentClass._c19a_) parameter.SetValue(ReadBoolAttribute(_f35c7_, false));
                                 if ((object)parameter is ComponentLibrary.ComponentClass._c199_) {
-                                    string text_value = _f375b_(_f35c7_, "");
+                                    string text_value = ReadStringAttribute(_f35c7_, "");
                                     parameter.SetValue(text_value);
                                 }
                             }
@@ -368,8 +368,8 @@ namespace GalriVia {
                         } else if (input.Name == _f35e1_ && !is_plain_group) {
                             if (!input.IsEmptyElement) _f37b1_(component, connector_refs, old_designation_mapping);
                         } else if (input.Name == _f3550_) {
-                            if (!input.IsEmptyElement) text_values = _f375c_(_f354f_, null);
-                        } else if (input.Name == _f3678_) ref_id = _f375b_(_f35b6_, null); else if (input.Name == _f35e2_ && !is_plain_group) {
+                            if (!input.IsEmptyElement) text_values = ReadStringArrayAttribute(_f354f_, null);
+                        } else if (input.Name == _f3678_) ref_id = ReadStringAttribute(_f35b6_, null); else if (input.Name == _f35e2_ && !is_plain_group) {
                             if (!input.IsEmptyElement) _f37b1_(component, connector_refs, old_designation_mapping);
                         } else if (_f3293_ && input.Name == "text-display" && !is_plain_group) {
                             if (!input.IsEmptyElement) _f37af_(component, 10d, 8d);
@@ -388,29 +388,29 @@ namespace GalriVia {
                                 // Created when the element has attributes or content, so an empty
                                 // element without attributes leaves the field untouched.
                                 component._e139_ = new FTComponent._c140_();
-                                if (input.HasAttributes) component._e139_._f18f7_ = _f3772_(_f3643_, 1);
+                                if (input.HasAttributes) component._e139_._f18f7_ = ReadIntAttribute(_f3643_, 1);
                                 if (!input.IsEmptyElement) component._e139_.cables = XMLReadCables();
                             }
                         } else if (input.Name == _f363c_ && !is_plain_group) {
                             component.Cable = new FTComponent._c13e_();
-                            component.Cable._f2a8f_ = _f3777_(_f36b9_, true);
+                            component.Cable._f2a8f_ = ReadBoolAttribute(_f36b9_, true);
                             if (!input.IsEmptyElement) _f37a8_(component.Cable);
                         } else if (input.Name == _f363d_ && !is_plain_group) {
                             component.GraphProps._e13b_ = new FTCircuit._cfa_();
                             if (input.HasAttributes) {
-                                component.GraphProps._e13b_.color = _f3778_(_f352f_, System.Drawing.Color.Blue);
-                                component.GraphProps._e13b_._f20b0_ = _f3778_(_f353d_, System.Drawing.Color.Transparent);
-                                component.GraphProps._e13b_.start = _f3755_(_f3546_, 0d);
-                                component.GraphProps._e13b_.end = _f3755_(_f3547_, 100d);
-                                component.GraphProps._e13b_._f20b1_ = _f3755_(_f3531_, 10d);
-                                component.GraphProps._e13b_._f20b6_ = _f3755_(_f3530_, 0.01);
-                                component.GraphProps._e13b_._f20b8_ = _f3777_(_f36e4_, false);
-                                component.GraphProps._e13b_._f20b3_ = _f3777_(_f3672_, false);
-                                component.GraphProps._e13b_._f175_ = _f3777_(_f3532_, false);
-                                component.GraphProps._e13b_._f20b9_ = _f3777_(_f3533_, false);
-                                component.GraphProps._e13b_._f20ba_ = _f3777_(_f3534_, true);
-                                component.GraphProps._e13b_._f20bb_ = _f3777_(_f3535_, true);
-                                component.GraphProps._e13b_._f20b4_ = _f375b_(_f35fb_, null);
+                                component.GraphProps._e13b_.color = ReadColorAttribute(_f352f_, System.Drawing.Color.Blue);
+                                component.GraphProps._e13b_._f20b0_ = ReadColorAttribute(_f353d_, System.Drawing.Color.Transparent);
+                                component.GraphProps._e13b_.start = ReadDoubleAttribute(_f3546_, 0d);
+                                component.GraphProps._e13b_.end = ReadDoubleAttribute(_f3547_, 100d);
+                                component.GraphProps._e13b_._f20b1_ = ReadDoubleAttribute(_f3531_, 10d);
+                                component.GraphProps._e13b_._f20b6_ = ReadDoubleAttribute(_f3530_, 0.01);
+                                component.GraphProps._e13b_._f20b8_ = ReadBoolAttribute(_f36e4_, false);
+                                component.GraphProps._e13b_._f20b3_ = ReadBoolAttribute(_f3672_, false);
+                                component.GraphProps._e13b_._f175_ = ReadBoolAttribute(_f3532_, false);
+                                component.GraphProps._e13b_._f20b9_ = ReadBoolAttribute(_f3533_, false);
+                                component.GraphProps._e13b_._f20ba_ = ReadBoolAttribute(_f3534_, true);
+                                component.GraphProps._e13b_._f20bb_ = ReadBoolAttribute(_f3535_, true);
+                                component.GraphProps._e13b_._f20b4_ = ReadStringAttribute(_f35fb_, null);
                             }
                             if (!input.IsEmptyElement) _f37a1_(component.GraphProps._e13b_);
                         } else if (input.Name == _f36dd_ && !is_plain_group) {
@@ -426,11 +426,11 @@ namespace GalriVia {
                                 bool flag_c = component._e13c_._f2ac3_;
                                 bool flag_d = component._e13c_._f2ac2_;
                                 if (input.HasAttributes) {
-                                    flag_a = _f3777_(_f3533_, flag_a);
-                                    show_unit = _f3777_(_f36de_, show_unit);
-                                    flag_b = _f3777_(_f36df_, flag_b);
-                                    flag_c = _f3777_(_f36f9_, flag_c);
-                                    flag_d = _f3777_(_f36fa_, flag_d);
+                                    flag_a = ReadBoolAttribute(_f3533_, flag_a);
+                                    show_unit = ReadBoolAttribute(_f36de_, show_unit);
+                                    flag_b = ReadBoolAttribute(_f36df_, flag_b);
+                                    flag_c = ReadBoolAttribute(_f36f9_, flag_c);
+                                    flag_d = ReadBoolAttribute(_f36fa_, flag_d);
                                 }
                                 _f37a4_(component._e13c_, component_map);
                                 component._e13c_._f2abe_ = flag_a;
@@ -445,7 +445,7 @@ namespace GalriVia {
                             if (!input.IsEmptyElement) _f37bc_(component);
                         } else if (input.Name == _f3557_ || input.Name == _f355a_ || input.Name == _f355b_ || input.Name == _f355c_ || input.Name == _f362c_ || input.Name == _f362d_ || input.Name == _f3632_ || input.Name == _f3630_ || input.Name == _f3633_ || input.Name == _f3637_ || input.Name == _f3591_ || input.Name == _f3639_) {
                             if (input.HasAttributes) {
-                                string child_id = _f375b_(_f35b6_, "");
+                                string child_id = ReadStringAttribute(_f35b6_, "");
                                 if ((object)child_id != null && child_id.Length > 0) {
                                     // The recursive call registers the child in the shared maps
                                     // itself. It may return null, which is still added to this
@@ -485,7 +485,7 @@ namespace GalriVia {
                             // (-100,-50) to (100,50). An image_map hit stores the mapped value
                             // instead of a file path. In this branch the layers are kept.
                             if (!string.IsNullOrEmpty(bg_image)) {
-                                component._f26ad_ = FTObject.ObjectType.Bitmap;
+                                component.objectType = FTObject.ObjectType.Bitmap;
                                 width = component.GraphProps.extent.Width;
                                 height = component.GraphProps.extent.Height;
                                 image_path = bg_image;
@@ -558,7 +558,7 @@ namespace GalriVia {
                         }
                     }
                 }
-                if (component._f26ad_ != FTObject.ObjectType.NA) {
+                if (component.objectType != FTObject.ObjectType.NA) {
                     // Registered under the raw id string. Duplicate ids overwrite earlier entries,
                     // and an element without an id is stored under the empty-string key.
                     component_map[id_string] = component;

@@ -30,7 +30,7 @@ namespace GalriVia
         private void WriteStringCollectionElement(string internal_name, string[] values)
         {
             _f3754_(internal_name);
-            _f3753_(internal_name, values);
+            WriteStringArray(internal_name, values);
             output.WriteEndElement();
         }
 
@@ -43,7 +43,7 @@ namespace GalriVia
             if (input.NodeType == XmlNodeType.Element && input.Name == internal_name)
             {
                 if (input.IsEmptyElement) return new string[0];
-                return _f375c_(internal_name, default_value);
+                return ReadStringArrayAttribute(internal_name, default_value);
             }
             return default_value;
         }

@@ -26,7 +26,7 @@ namespace GalriVia
                         {
                             if (input.HasAttributes)
                             {
-                                string mode = _f375b_(_f3646_, "");
+                                string mode = ReadStringAttribute(_f3646_, "");
                                 if (mode == _f3647_) 
                                     format._f20d5_._f209c_ = FTCircuit._cf9_._f209b_._ea1_;
                             }
@@ -49,7 +49,7 @@ namespace GalriVia
                                             {
                                                 // Null as the default means a missing attribute and
                                                 // an empty value are both dropped before the add.
-                                                string name = _f375b_(_f3584_, null);
+                                                string name = ReadStringAttribute(_f3584_, null);
                                                 if (name != null && name.Length > 0)
                                                 {
                                                     names.Add(name);
@@ -71,7 +71,7 @@ namespace GalriVia
                             {
                                 // Only assigned when this element appears, so the template keeps
                                 // its initial value otherwise.
-                                format.template = _f375b_(_f35fb_, null);
+                                format.template = ReadStringAttribute(_f35fb_, null);
                             }
                             else
                                 if (input.Name == _f3606_)
@@ -81,21 +81,21 @@ namespace GalriVia
                                         // Each attribute passes in the current field as its
                                         // default, so a missing attribute leaves that field
                                         // unchanged.
-                                        format.font_name = _f375b_(_f3551_, format.font_name);
-                                        format._fadd_ = _f3755_(_f353c_,format._fadd_);
+                                        format.font_name = ReadStringAttribute(_f3551_, format.font_name);
+                                        format._fadd_ = ReadDoubleAttribute(_f353c_,format._fadd_);
                                         format._fade_ = _f377e_(_f3537_, format._fade_);
-                                        format._fadf_ = _f3778_(_f352f_, format._fadf_);
-                                        format._f1b14_ = _f3778_(_f3536_, format._f1b14_);
-                                        format.header_bg_color = _f3778_(_f353f_, format.header_bg_color);
-                                        format._f1b12_ = _f3755_(_f368f_, format._f1b12_);
-                                        format._f1b13_ = _f3755_(_f3690_, format._f1b13_);
-                                        format._f1b16_ = _f3777_(_f3691_, format._f1b16_);
-                                        format._f1b18_ = _f3772_(_f35cc_, format._f1b18_);
+                                        format._fadf_ = ReadColorAttribute(_f352f_, format._fadf_);
+                                        format._f1b14_ = ReadColorAttribute(_f3536_, format._f1b14_);
+                                        format.header_bg_color = ReadColorAttribute(_f353f_, format.header_bg_color);
+                                        format._f1b12_ = ReadDoubleAttribute(_f368f_, format._f1b12_);
+                                        format._f1b13_ = ReadDoubleAttribute(_f3690_, format._f1b13_);
+                                        format._f1b16_ = ReadBoolAttribute(_f3691_, format._f1b16_);
+                                        format._f1b18_ = ReadIntAttribute(_f35cc_, format._f1b18_);
 
                                         // An empty default keeps Contains from running on null;
                                         // both flags can be set by one value, and neither is ever
                                         // cleared here.
-                                        string function_symbol = _f375b_(_f3508_, "");
+                                        string function_symbol = ReadStringAttribute(_f3508_, "");
                                         if (function_symbol.Contains(_f350c_))
                                             format._f517_ = true;
                                         if (function_symbol.Contains(_f350f_))
@@ -143,13 +143,13 @@ namespace GalriVia
                             {
                                 if (input.HasAttributes)
                                 {
-                                    format.font_name = _f375b_(_f3551_, format.font_name);
-                                    format._fadd_ = _f3755_(_f353c_,format._fadd_);
+                                    format.font_name = ReadStringAttribute(_f3551_, format.font_name);
+                                    format._fadd_ = ReadDoubleAttribute(_f353c_,format._fadd_);
                                     format._fade_ = _f377e_(_f3537_, format._fade_);
-                                    format._fadf_ = _f3778_(_f352f_, format._fadf_);
-                                    format._fae0_ = _f3778_(_f3536_, format._fae0_);
+                                    format._fadf_ = ReadColorAttribute(_f352f_, format._fadf_);
+                                    format._fae0_ = ReadColorAttribute(_f3536_, format._fae0_);
 
-                                    string function_symbol = _f375b_(_f3508_, "");
+                                    string function_symbol = ReadStringAttribute(_f3508_, "");
                                     if (function_symbol.Contains(_f350c_))
                                         format._f517_ = true;
                                     if (function_symbol.Contains(_f350f_))
@@ -192,7 +192,7 @@ namespace GalriVia
 
                             // A section whose type differs from the expected one ends the search
                             // with null and no image.
-                            if (_f375b_(_f355d_, "") != _f356a_)
+                            if (ReadStringAttribute(_f355d_, "") != _f356a_)
                                 break;
 
                             if (!input.IsEmptyElement)
@@ -203,9 +203,9 @@ namespace GalriVia
                                         {
                                             if (input.HasAttributes)
                                             {
-                                                int width = _f3772_(_f353b_, 0);
-                                                int height = _f3772_(_f353c_, 0);
-                                                int bitDepth = _f3772_(_f353e_, 16);
+                                                int width = ReadIntAttribute(_f353b_, 0);
+                                                int height = ReadIntAttribute(_f353c_, 0);
+                                                int bitDepth = ReadIntAttribute(_f353e_, 16);
                                                 // Width and height default to 0, so an element
                                                 // without both sizes is passed over and the search
                                                 // goes on.

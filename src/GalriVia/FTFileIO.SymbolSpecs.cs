@@ -24,7 +24,7 @@ namespace GalriVia
 			{	
 				if (stream != null)
 				{
-					// The reader is stored in a field because the _f375b_/_f377x_ helpers and
+					// The reader is stored in a field because the ReadStringAttribute/_f377x_ helpers and
 					// _f3856_ read attributes and skip elements through it.
 					input = System.Xml.XmlReader.Create(stream);
 					if (input == null)
@@ -38,7 +38,7 @@ namespace GalriVia
 						{	
 							if (input.Name == _f3581_ && !input.IsEmptyElement && input.HasAttributes)
 							{
-								string groupType = _f375b_(_f355d_, "");
+								string groupType = ReadStringAttribute(_f355d_, "");
 								if(groupType == _f355f_)
 								{
 									while (input.Read())
@@ -49,9 +49,9 @@ namespace GalriVia
 												if (input.HasAttributes)
 												{
 													_c1a0_ newSpec = new _c1a0_();
-													newSpec.name = _f375b_(_f35d5_, "").ToUpper();
+													newSpec.name = ReadStringAttribute(_f35d5_, "").ToUpper();
 
-													string designatingSystem = _f375b_(_f35da_, "");
+													string designatingSystem = ReadStringAttribute(_f35da_, "");
 													// Any designating-system value other than "E" or
 													// "A", or a missing one, maps to the default system.
 													// The writer omits the attribute for the default, so
@@ -61,11 +61,11 @@ namespace GalriVia
 														newSpec.designating_system = FTComponent.DesignatingSystem.Electric;
 													if (designatingSystem == "A")
 														newSpec.designating_system = FTComponent.DesignatingSystem.UserDefined;
-													newSpec._fe85_ = _f375b_(_f35f6_, "");
-													newSpec.designation = _f375b_(_f35e5_, "");
-													newSpec._f2dfa_ = _f3777_(_f35f3_, false);
-													newSpec._f2ace_ = _f3776_(_f35f5_, _f2df9_.NW);
-													newSpec.connectors = _f375b_("connectors", "");
+													newSpec._fe85_ = ReadStringAttribute(_f35f6_, "");
+													newSpec.designation = ReadStringAttribute(_f35e5_, "");
+													newSpec._f2dfa_ = ReadBoolAttribute(_f35f3_, false);
+													newSpec._f2ace_ = _f3776_(_f35f5_, CompassDirection.NW);
+													newSpec.connectors = ReadStringAttribute("connectors", "");
 													// The first spec with a given name wins. Names are
 													// upper-cased, so duplicates are detected without
 													// regard to case.
@@ -90,7 +90,7 @@ namespace GalriVia
 											{
 												if (input.HasAttributes)
 												{
-													string name = _f375b_(_f35d5_, "").ToUpper();
+													string name = ReadStringAttribute(_f35d5_, "").ToUpper();
 													// Requirements only attach to specs already read in
 													// the specification group. That group must come
 													// first in the file, and unknown names are skipped
@@ -109,15 +109,15 @@ namespace GalriVia
 																			if (spec.requirements == null)
 																				spec.requirements = new List<_c19d_>();
 																			_c19d_ requirement = new _c19d_();
-																			requirement.symbol = _f375b_(_f35d5_, "").ToUpper();
-																			requirement.connector = _f375b_(_f3556_, "").ToUpper();
+																			requirement.symbol = ReadStringAttribute(_f35d5_, "").ToUpper();
+																			requirement.connector = ReadStringAttribute(_f3556_, "").ToUpper();
 																			// A missing count defaults to 1. The writer omits
 																			// the attribute when the count is 1, so the two stay
 																			// consistent.
-																			requirement.count = _f3772_(_f3558_, 1);
+																			requirement.count = ReadIntAttribute(_f3558_, 1);
 																			// A missing side attribute counts as "L". Any other
 																			// value means the right side.
-																			if (_f375b_(_f3559_, "L") == "L")
+																			if (ReadStringAttribute(_f3559_, "L") == "L")
 																				requirement._f2df7_ = true;
 																			else
 																				requirement._f2df7_ = false;
@@ -158,7 +158,7 @@ namespace GalriVia
 													// The name is upper-cased here, while the writer
 													// saves it lower-cased. Keys still match because
 													// specification names are upper-cased too.
-													string name = _f375b_(_f355d_, "").ToUpper();
+													string name = ReadStringAttribute(_f355d_, "").ToUpper();
 													if (!input.IsEmptyElement)
 													{
 														_c1a0_ entry;
@@ -183,10 +183,10 @@ namespace GalriVia
 																		if (entry._f2dfb_ == null)
 																			entry._f2dfb_ = new List<_c19e_>();
 																		_c19e_ pinMapping = new _c19e_();
-																		pinMapping.type = _f375b_(_f355d_, "");
-																		pinMapping.pin1 = _f375b_(_f3565_, "");
-																		pinMapping.pin2 = _f375b_(_f3566_, "");
-																		pinMapping.pin3 = _f375b_(_f3567_, "");
+																		pinMapping.type = ReadStringAttribute(_f355d_, "");
+																		pinMapping.pin1 = ReadStringAttribute(_f3565_, "");
+																		pinMapping.pin2 = ReadStringAttribute(_f3566_, "");
+																		pinMapping.pin3 = ReadStringAttribute(_f3567_, "");
 																		entry._f2dfb_.Add(pinMapping);
 																	}
 																}
@@ -224,9 +224,9 @@ namespace GalriVia
 													depth++;
 												if (input.HasAttributes)
 												{
-													string symbolName = _f375b_(_f35d5_, "").ToUpper();
-													string library = _f375b_(_f3661_, "").ToUpper();
-													string path = _f375b_("path", "").ToUpper();
+													string symbolName = ReadStringAttribute(_f35d5_, "").ToUpper();
+													string library = ReadStringAttribute(_f3661_, "").ToUpper();
+													string path = ReadStringAttribute("path", "").ToUpper();
 													// Entries without both a symbol name and a library
 													// are skipped. A missing path is stored as an empty
 													// string.
@@ -265,8 +265,8 @@ namespace GalriVia
 												{
 													// Part numbers are upper-cased on read, so keys
 													// differing only in case merge into one entry.
-													string partNo = _f375b_(_f35e3_, "").ToUpper();
-													string mappedPartNo = _f375b_(_f35e4_, "").ToUpper();
+													string partNo = ReadStringAttribute(_f35e3_, "").ToUpper();
+													string mappedPartNo = ReadStringAttribute(_f35e4_, "").ToUpper();
 													if (!string.IsNullOrEmpty(partNo) && !string.IsNullOrEmpty(mappedPartNo))
 														if (SharedResources.PartNoRemapping.ContainsKey(partNo))
 															SharedResources.PartNoRemapping[partNo] = SharedResources.PartNoRemapping[partNo] + ";" + mappedPartNo;
@@ -296,7 +296,7 @@ namespace GalriVia
 													depth++;
 												if (input.HasAttributes)
 												{
-													string name = _f375b_(_f35b6_, "");
+													string name = ReadStringAttribute(_f35b6_, "");
 													Dictionary<string, string> prop_table = new Dictionary<string, string>();
 													// A later definition with the same name replaces the
 													// earlier one entirely rather than merging its
@@ -388,17 +388,17 @@ namespace GalriVia
 					_c1a0_ sym_spec = SharedResources.SymbolSpecification[name];
 					_f3751_(_f35d5_, name);
 					if (sym_spec.designating_system == FTComponent.DesignatingSystem.Electric)
-						_f3752_(_f35da_, "E");
+						WriteNonEmptyStringAttribute(_f35da_, "E");
 					else
 						if (sym_spec.designating_system == FTComponent.DesignatingSystem.UserDefined)
-							_f3752_(_f35da_, "A");
-					_f3752_(_f35f6_, sym_spec._fe85_);
-					_f3752_(_f35e5_, sym_spec.designation);
+							WriteNonEmptyStringAttribute(_f35da_, "A");
+					WriteNonEmptyStringAttribute(_f35f6_, sym_spec._fe85_);
+					WriteNonEmptyStringAttribute(_f35e5_, sym_spec.designation);
 					// Default values are not written, which matches the defaults the reader falls
 					// back to.
-					if (sym_spec._f2ace_ != _f2df9_.NW)
+					if (sym_spec._f2ace_ != CompassDirection.NW)
 						_f3728_(_f35f5_, sym_spec._f2ace_);
-					_f3752_("connectors", sym_spec.connectors);
+					WriteNonEmptyStringAttribute("connectors", sym_spec.connectors);
 					if (sym_spec._f2dfa_)
 						_f372a_(_f35f3_, sym_spec._f2dfa_);
 					output.WriteEndElement();
@@ -443,9 +443,9 @@ namespace GalriVia
 						{
 							output.WriteStartElement(_f3564_);
 							_f3751_(_f355d_, pin.type);
-							_f3752_(_f3565_, pin.pin1);
-							_f3752_(_f3566_, pin.pin2);
-							_f3752_(_f3567_, pin.pin3);
+							WriteNonEmptyStringAttribute(_f3565_, pin.pin1);
+							WriteNonEmptyStringAttribute(_f3566_, pin.pin2);
+							WriteNonEmptyStringAttribute(_f3567_, pin.pin3);
 							output.WriteEndElement();
 						}
 						output.WriteEndElement();
@@ -459,7 +459,7 @@ namespace GalriVia
 				{
 					output.WriteStartElement("mapping");
 					_f3751_(_f35e3_, key);
-					_f3752_(_f35e4_, SharedResources.PartNoRemapping[key]);
+					WriteNonEmptyStringAttribute(_f35e4_, SharedResources.PartNoRemapping[key]);
 					output.WriteEndElement();
 				}
 				output.WriteEndElement();
@@ -492,11 +492,11 @@ namespace GalriVia
 			FTCircuit._c100_ listSettings = new FTCircuit._c100_();
 			if (input.HasAttributes)//attributes
 			{
-				listSettings._f20de_ = _f3777_(_f3684_, listSettings._f20de_);
-				listSettings._f20df_ = (_f375b_(_f3685_, "") == _f3686_);
-				listSettings._f20db_ = _f375b_(_f368a_, listSettings._f20db_);
-				listSettings._f20dc_ = (_f375b_(_f368b_, "") == _f368c_);
-				listSettings.user_attribs_override_catalog_data = _f3777_(_f36d4_, listSettings.user_attribs_override_catalog_data);
+				listSettings._f20de_ = ReadBoolAttribute(_f3684_, listSettings._f20de_);
+				listSettings._f20df_ = (ReadStringAttribute(_f3685_, "") == _f3686_);
+				listSettings._f20db_ = ReadStringAttribute(_f368a_, listSettings._f20db_);
+				listSettings._f20dc_ = (ReadStringAttribute(_f368b_, "") == _f368c_);
+				listSettings.user_attribs_override_catalog_data = ReadBoolAttribute(_f36d4_, listSettings.user_attribs_override_catalog_data);
 			}
 			if (!input.IsEmptyElement)
 				while (input.Read())
@@ -506,7 +506,7 @@ namespace GalriVia
 						{
 							if (input.HasAttributes)
 							{
-								string selected = _f375b_(_f3646_, "");
+								string selected = ReadStringAttribute(_f3646_, "");
 								// When the selection attribute matches, any child entries are not
 								// read. Otherwise, a non-empty element switches to the
 								// explicit-list mode.
@@ -523,7 +523,7 @@ namespace GalriVia
 										{
 											if (input.HasAttributes)
 											{
-												string entryName = _f375b_(_f3584_, null);
+												string entryName = ReadStringAttribute(_f3584_, null);
 												if (entryName != null && entryName.Length > 0)
 													noBubbleList.Add(entryName);
 											}
@@ -543,7 +543,7 @@ namespace GalriVia
 						{
 							if (input.HasAttributes)
 							{
-								string selected = _f375b_(_f3646_, "");
+								string selected = ReadStringAttribute(_f3646_, "");
 								// Any selection value other than the listing one, including a
 								// missing one, means all attributes are listed.
 								if(selected == _f3648_)
@@ -561,12 +561,12 @@ namespace GalriVia
 										{
 											if (input.HasAttributes)
 											{
-												string name = _f375b_(_f35d5_, null);
+												string name = ReadStringAttribute(_f35d5_, null);
 												// A column with width 0 or less keeps no stored
 												// width. A column without a name is ignored
 												// entirely.
-												int width = _f3772_(_f353b_, 0);
-												bool visible = _f3777_(_f3616_, true);
+												int width = ReadIntAttribute(_f353b_, 0);
+												bool visible = ReadBoolAttribute(_f3616_, true);
 												if (name != null && name.Length > 0)
 												{
 													if (visible)
@@ -586,23 +586,23 @@ namespace GalriVia
 							}
 						}
 						else if (input.Name == _f368e_)
-							flags = _f375c_(_f354f_, null);
+							flags = ReadStringArrayAttribute(_f354f_, null);
 						else if (input.Name == _f3606_)//font
 						{
 							if (input.HasAttributes)
 							{
-								listSettings.font_name = _f375b_(_f3551_, listSettings.font_name);
-								listSettings._fadd_ = _f3755_(_f353c_, listSettings._fadd_);
+								listSettings.font_name = ReadStringAttribute(_f3551_, listSettings.font_name);
+								listSettings._fadd_ = ReadDoubleAttribute(_f353c_, listSettings._fadd_);
 								listSettings._fade_ = _f377e_(_f3537_, listSettings._fade_);
-								listSettings._fadf_ = _f3778_(_f352f_, listSettings._fadf_);
-								listSettings._f1b14_ = _f3778_(_f3536_, listSettings._f1b14_);
-								listSettings.header_bg_color = _f3778_(_f353f_, listSettings.header_bg_color);
-								listSettings._f1b12_ = _f3755_(_f368f_, listSettings._f1b12_);
-								listSettings._f1b13_ = _f3755_(_f3690_, listSettings._f1b13_);
-								listSettings._f1b16_ = _f3777_(_f3691_, listSettings._f1b16_);
-								listSettings._f20dd_ = _f3777_(_f3692_, listSettings._f20dd_);
-								listSettings._f1b18_ = _f3772_(_f35cc_, listSettings._f1b18_);
-								string style = _f375b_(_f3508_, "");
+								listSettings._fadf_ = ReadColorAttribute(_f352f_, listSettings._fadf_);
+								listSettings._f1b14_ = ReadColorAttribute(_f3536_, listSettings._f1b14_);
+								listSettings.header_bg_color = ReadColorAttribute(_f353f_, listSettings.header_bg_color);
+								listSettings._f1b12_ = ReadDoubleAttribute(_f368f_, listSettings._f1b12_);
+								listSettings._f1b13_ = ReadDoubleAttribute(_f3690_, listSettings._f1b13_);
+								listSettings._f1b16_ = ReadBoolAttribute(_f3691_, listSettings._f1b16_);
+								listSettings._f20dd_ = ReadBoolAttribute(_f3692_, listSettings._f20dd_);
+								listSettings._f1b18_ = ReadIntAttribute(_f35cc_, listSettings._f1b18_);
+								string style = ReadStringAttribute(_f3508_, "");
 								// Style is matched by substring, so one attribute can carry both
 								// styles. Flags are only ever set here, never cleared.
 								if (style.Contains(_f350c_))
@@ -654,11 +654,11 @@ namespace GalriVia
 				int dataLength = 0;
 				if (input.HasAttributes)//attributes
 				{
-					protection.Password = _f375b_(_f3811_, null);
-					protection.ReadOnly = _f3777_(_f360c_, protection.ReadOnly);
-					protection._f2c0d_ = _f3777_(_f3812_, protection._f2c0d_);
-					protection._f17d9_ = _f375b_(_f356c_, null);
-					dataLength = _f3772_(_f3668_, 0);
+					protection.Password = ReadStringAttribute(_f3811_, null);
+					protection.ReadOnly = ReadBoolAttribute(_f360c_, protection.ReadOnly);
+					protection._f2c0d_ = ReadBoolAttribute(_f3812_, protection._f2c0d_);
+					protection._f17d9_ = ReadStringAttribute(_f356c_, null);
+					dataLength = ReadIntAttribute(_f3668_, 0);
 				}
 
 				if (!input.IsEmptyElement)
@@ -702,7 +702,7 @@ namespace GalriVia
 									while (input.Read())
 									{
 										if (input.NodeType == XmlNodeType.Element)
-											if (input.Name == _f3581_ && _f375b_(_f355d_, "") == _f3831_)
+											if (input.Name == _f3581_ && ReadStringAttribute(_f355d_, "") == _f3831_)
 												protection = _f381d_();
 											else
 												_f3856_();
@@ -731,16 +731,16 @@ namespace GalriVia
 								_c15a_._c15b_._c15c_ group = new _c15a_._c15b_._c15c_("");
 								if (input.HasAttributes)
 								{
-									group.Title = _f375b_(_f3815_, "");
-									group._f2bfe_ = _f375b_(_f35f9_, "");
-									group.Comment = _f375b_(_f360b_, "");
-									group.Visible = _f3777_(_f3616_, true);
-									group._f2bff_ = _f3777_(_f3814_, true);
-									group._f2c02_ = _f3778_(_f3818_, group._f2c02_);
-									group._f2c01_ = _f3778_(_f3819_, group._f2c01_);
+									group.Title = ReadStringAttribute(_f3815_, "");
+									group._f2bfe_ = ReadStringAttribute(_f35f9_, "");
+									group.Comment = ReadStringAttribute(_f360b_, "");
+									group.Visible = ReadBoolAttribute(_f3616_, true);
+									group._f2bff_ = ReadBoolAttribute(_f3814_, true);
+									group._f2c02_ = ReadColorAttribute(_f3818_, group._f2c02_);
+									group._f2c01_ = ReadColorAttribute(_f3819_, group._f2c01_);
 									group._f2c00_ = _f377b_(_f381a_, group._f2c00_);
-									group._f2c05_ = _f3772_(_f381b_, -1);
-									group._f2c06_ = _f3772_(_f381c_, -1);
+									group._f2c05_ = ReadIntAttribute(_f381b_, -1);
+									group._f2c06_ = ReadIntAttribute(_f381c_, -1);
 								}
 								if (!input.IsEmptyElement)
 									while (input.Read())
@@ -751,7 +751,7 @@ namespace GalriVia
 												_c15a_._c15b_._c15c_._c15d_ item = new _c15a_._c15b_._c15c_._c15d_();
 												if (input.HasAttributes)
 												{
-													string id_string = _f375b_(_f35b6_, "");
+													string id_string = ReadStringAttribute(_f35b6_, "");
 													try
 													{
 														// An ID has a one-character prefix before the
@@ -764,7 +764,7 @@ namespace GalriVia
 													{
 														item.ID = 0;
 													}
-													item._f2c0a_ = _f3772_(_f3817_, item._f2c0a_);
+													item._f2c0a_ = ReadIntAttribute(_f3817_, item._f2c0a_);
 													// Items with an ID of 0 or less are not added to the
 													// group, but their child properties are still read
 													// and then discarded.
@@ -776,9 +776,9 @@ namespace GalriVia
 															if (input.NodeType == XmlNodeType.Element)
 																if (input.Name == _f35c3_)
 																{
-																	string propId = _f375b_(_f35b6_, "");
-																	string propType = _f375b_(_f366c_, "");
-																	string propValue = _f375b_(_f35c7_, "");
+																	string propId = ReadStringAttribute(_f35b6_, "");
+																	string propType = ReadStringAttribute(_f366c_, "");
+																	string propValue = ReadStringAttribute(_f35c7_, "");
 																	// A property needs all three of id, type and value.
 																	// An empty value drops the whole property rather
 																	// than storing an empty string.
@@ -838,28 +838,28 @@ namespace GalriVia
 						{
 							if (input.HasAttributes)
 							{
-								result._f65a_ = _f375b_(_f35c7_, result._f65a_);
+								result._f65a_ = ReadStringAttribute(_f35c7_, result._f65a_);
 								if (readExtended)
-									result._f2098_ = _f3774_(_f3577_, result._f2098_);
+									result._f2098_ = ReadLongAttribute(_f3577_, result._f2098_);
 							}
 						}
 						else if (input.Name == _f35fc_)
-							result.template = _f375b_(_f35fb_, null);
+							result.template = ReadStringAttribute(_f35fb_, null);
 						else if (input.Name == _f3606_)//font
 						{
 							if (input.HasAttributes)
 							{
-								result.font_name = _f375b_(_f3551_, result.font_name);
-								result._fadd_ = _f3755_(_f353c_, result._fadd_);
+								result.font_name = ReadStringAttribute(_f3551_, result.font_name);
+								result._fadd_ = ReadDoubleAttribute(_f353c_, result._fadd_);
 								result._fade_ = _f377e_(_f3537_, result._fade_);
-								result._fadf_ = _f3778_(_f352f_, result._fadf_);
-								result._f1b14_ = _f3778_(_f3536_, result._f1b14_);
-								result.header_bg_color = _f3778_(_f353f_, result.header_bg_color);
-								result._f1b12_ = _f3755_(_f368f_, result._f1b12_);
-								result._f1b13_ = _f3755_(_f3690_, result._f1b13_);
-								result._f1b16_ = _f3777_(_f3691_, result._f1b16_);
-								result._f1b18_ = _f3772_(_f35cc_, result._f1b18_);
-								string style = _f375b_(_f3508_, "");
+								result._fadf_ = ReadColorAttribute(_f352f_, result._fadf_);
+								result._f1b14_ = ReadColorAttribute(_f3536_, result._f1b14_);
+								result.header_bg_color = ReadColorAttribute(_f353f_, result.header_bg_color);
+								result._f1b12_ = ReadDoubleAttribute(_f368f_, result._f1b12_);
+								result._f1b13_ = ReadDoubleAttribute(_f3690_, result._f1b13_);
+								result._f1b16_ = ReadBoolAttribute(_f3691_, result._f1b16_);
+								result._f1b18_ = ReadIntAttribute(_f35cc_, result._f1b18_);
+								string style = ReadStringAttribute(_f3508_, "");
 								if (style.Contains(_f350c_))
 									result._f517_ = true;
 								if (style.Contains(_f350f_))
@@ -887,26 +887,26 @@ namespace GalriVia
 						{
 							if (input.HasAttributes)
 							{
-								result._f2099_ = _f375b_(_f35c7_, result._f2099_);
+								result._f2099_ = ReadStringAttribute(_f35c7_, result._f2099_);
 								if (readExtended)
-									result._f209a_ = _f3774_(_f3577_, result._f209a_);
+									result._f209a_ = ReadLongAttribute(_f3577_, result._f209a_);
 							}
 						}
 						else if (input.Name == _f3606_)//font
 						{
 							if (input.HasAttributes)
 							{
-								result.font_name = _f375b_(_f3551_, result.font_name);
-								result._fadd_ = _f3755_(_f353c_, result._fadd_);
+								result.font_name = ReadStringAttribute(_f3551_, result.font_name);
+								result._fadd_ = ReadDoubleAttribute(_f353c_, result._fadd_);
 								result._fade_ = _f377e_(_f3537_, result._fade_);
-								result._fadf_ = _f3778_(_f352f_, result._fadf_);
-								result._f1b14_ = _f3778_(_f3536_, result._f1b14_);
-								result.header_bg_color = _f3778_(_f353f_, result.header_bg_color);
-								result._f1b12_ = _f3755_(_f368f_, result._f1b12_);
-								result._f1b13_ = _f3755_(_f3690_, result._f1b13_);
-								result._f1b16_ = _f3777_(_f3691_, result._f1b16_);
-								result._f1b18_ = _f3772_(_f35cc_, result._f1b18_);
-								string style = _f375b_(_f3508_, "");
+								result._fadf_ = ReadColorAttribute(_f352f_, result._fadf_);
+								result._f1b14_ = ReadColorAttribute(_f3536_, result._f1b14_);
+								result.header_bg_color = ReadColorAttribute(_f353f_, result.header_bg_color);
+								result._f1b12_ = ReadDoubleAttribute(_f368f_, result._f1b12_);
+								result._f1b13_ = ReadDoubleAttribute(_f3690_, result._f1b13_);
+								result._f1b16_ = ReadBoolAttribute(_f3691_, result._f1b16_);
+								result._f1b18_ = ReadIntAttribute(_f35cc_, result._f1b18_);
+								string style = ReadStringAttribute(_f3508_, "");
 								if (style.Contains(_f350c_))
 									result._f517_ = true;
 								if (style.Contains(_f350f_))
@@ -939,7 +939,7 @@ namespace GalriVia
 						{
 							if (input.HasAttributes)
 							{
-								string selected = _f375b_(_f3646_, "");
+								string selected = ReadStringAttribute(_f3646_, "");
 								if(selected == _f3647_)
 									result._f20d4_._f209c_ = FTCircuit._cf9_._f209b_._ea1_;
 							}
@@ -954,7 +954,7 @@ namespace GalriVia
 										{
 											if (input.HasAttributes)
 											{
-												string entryName = _f375b_(_f3584_, null);
+												string entryName = ReadStringAttribute(_f3584_, null);
 												if (entryName != null && entryName.Length > 0)
 													noBubbleList.Add(entryName);
 											}
@@ -974,17 +974,17 @@ namespace GalriVia
 						{
 							if (input.HasAttributes)
 							{
-								result.font_name = _f375b_(_f3551_, result.font_name);
-								result._fadd_ = _f3755_(_f353c_, result._fadd_);
+								result.font_name = ReadStringAttribute(_f3551_, result.font_name);
+								result._fadd_ = ReadDoubleAttribute(_f353c_, result._fadd_);
 								result._fade_ = _f377e_(_f3537_, result._fade_);
-								result._fadf_ = _f3778_(_f352f_, result._fadf_);
-								result._f1b14_ = _f3778_(_f3536_, result._f1b14_);
-								result.header_bg_color = _f3778_(_f353f_, result.header_bg_color);
-								result._f1b12_ = _f3755_(_f368f_, result._f1b12_);
-								result._f1b13_ = _f3755_(_f3690_, result._f1b13_);
-								result._f1b16_ = _f3777_(_f3691_, result._f1b16_);
-								result._f1b18_ = _f3772_(_f35cc_, result._f1b18_);
-								string style = _f375b_(_f3508_, "");
+								result._fadf_ = ReadColorAttribute(_f352f_, result._fadf_);
+								result._f1b14_ = ReadColorAttribute(_f3536_, result._f1b14_);
+								result.header_bg_color = ReadColorAttribute(_f353f_, result.header_bg_color);
+								result._f1b12_ = ReadDoubleAttribute(_f368f_, result._f1b12_);
+								result._f1b13_ = ReadDoubleAttribute(_f3690_, result._f1b13_);
+								result._f1b16_ = ReadBoolAttribute(_f3691_, result._f1b16_);
+								result._f1b18_ = ReadIntAttribute(_f35cc_, result._f1b18_);
+								string style = ReadStringAttribute(_f3508_, "");
 								if (style.Contains(_f350c_))
 									result._f517_ = true;
 								if (style.Contains(_f350f_))
@@ -1011,7 +1011,7 @@ namespace GalriVia
 		private FTCircuit._cf6_ _f3823_(Dictionary<string, string> flex_list_map, bool readExtended)
 		{
 			FTCircuit._cf6_ result = new FTCircuit._cf6_();
-			string definitionId = _f375b_(_f36e7_, "");
+			string definitionId = ReadStringAttribute(_f36e7_, "");
 			if (definitionId != null && definitionId.Length > 0 && flex_list_map.ContainsKey(definitionId))
 			{
 				string definitionXml = flex_list_map[definitionId];
@@ -1030,7 +1030,7 @@ namespace GalriVia
 						{
 							if (input.HasAttributes)
 							{
-								string selected = _f375b_(_f3646_, "");
+								string selected = ReadStringAttribute(_f3646_, "");
 								if(selected == _f3647_)
 									result._f2096_._f209c_ = FTCircuit._cf9_._f209b_._ea1_;
 							}
@@ -1045,7 +1045,7 @@ namespace GalriVia
 										{
 											if (input.HasAttributes)
 											{
-												string entryName = _f375b_(_f3584_, null);
+												string entryName = ReadStringAttribute(_f3584_, null);
 												if (entryName != null && entryName.Length > 0)
 													noBubbleList.Add(entryName);
 											}
@@ -1065,18 +1065,18 @@ namespace GalriVia
 						{
 							if (input.HasAttributes)
 							{
-								result.font_name = _f375b_(_f3551_, result.font_name);
-								result._fadd_ = _f3755_(_f353c_, result._fadd_);
+								result.font_name = ReadStringAttribute(_f3551_, result.font_name);
+								result._fadd_ = ReadDoubleAttribute(_f353c_, result._fadd_);
 								result._fade_ = _f377e_(_f3537_, result._fade_);
-								result._fadf_ = _f3778_(_f352f_, result._fadf_);
-								result._f1b14_ = _f3778_(_f3536_, result._f1b14_);
-								result.header_bg_color = _f3778_(_f353f_, result.header_bg_color);
-								result._f2094_ = _f3755_(_f36e9_, result._f2094_);
-								result._f1b12_ = _f3755_(_f368f_, result._f1b12_);
-								result._f1b13_ = _f3755_(_f3690_, result._f1b13_);
-								result._f1b16_ = _f3777_(_f3691_, result._f1b16_);
-								result._f1b18_ = _f3772_(_f35cc_, result._f1b18_);
-								string style = _f375b_(_f3508_, "");
+								result._fadf_ = ReadColorAttribute(_f352f_, result._fadf_);
+								result._f1b14_ = ReadColorAttribute(_f3536_, result._f1b14_);
+								result.header_bg_color = ReadColorAttribute(_f353f_, result.header_bg_color);
+								result._f2094_ = ReadDoubleAttribute(_f36e9_, result._f2094_);
+								result._f1b12_ = ReadDoubleAttribute(_f368f_, result._f1b12_);
+								result._f1b13_ = ReadDoubleAttribute(_f3690_, result._f1b13_);
+								result._f1b16_ = ReadBoolAttribute(_f3691_, result._f1b16_);
+								result._f1b18_ = ReadIntAttribute(_f35cc_, result._f1b18_);
+								string style = ReadStringAttribute(_f3508_, "");
 								if (style.Contains(_f350c_))
 									result._f517_ = true;
 								if (style.Contains(_f350f_))
@@ -1103,7 +1103,7 @@ namespace GalriVia
 		private FTCircuit._cf5_ _f3826_(Dictionary<string, string> static_table_map, bool readExtended)
 		{
 			FTCircuit._cf5_ result = new FTCircuit._cf5_();
-			string tableId = _f375b_(_f36e7_, "");
+			string tableId = ReadStringAttribute(_f36e7_, "");
 			if (tableId != null && tableId.Length > 0 && static_table_map.ContainsKey(tableId))
 			{
 				string tableXml = static_table_map[tableId];
@@ -1121,18 +1121,18 @@ namespace GalriVia
 						{
 							if (input.HasAttributes)
 							{
-								result.font_name = _f375b_(_f3551_, result.font_name);
-								result._fadd_ = _f3755_(_f353c_, result._fadd_);
+								result.font_name = ReadStringAttribute(_f3551_, result.font_name);
+								result._fadd_ = ReadDoubleAttribute(_f353c_, result._fadd_);
 								result._fade_ = _f377e_(_f3537_, result._fade_);
-								result._fadf_ = _f3778_(_f352f_, result._fadf_);
-								result._f1b14_ = _f3778_(_f3536_, result._f1b14_);
-								result.header_bg_color = _f3778_(_f353f_, result.header_bg_color);
-								result._f2094_ = _f3755_(_f36e9_, result._f2094_);
-								result._f1b12_ = _f3755_(_f368f_, result._f1b12_);
-								result._f1b13_ = _f3755_(_f3690_, result._f1b13_);
-								result._f1b16_ = _f3777_(_f3691_, result._f1b16_);
-								result._f1b18_ = _f3772_(_f35cc_, result._f1b18_);
-								string style = _f375b_(_f3508_, "");
+								result._fadf_ = ReadColorAttribute(_f352f_, result._fadf_);
+								result._f1b14_ = ReadColorAttribute(_f3536_, result._f1b14_);
+								result.header_bg_color = ReadColorAttribute(_f353f_, result.header_bg_color);
+								result._f2094_ = ReadDoubleAttribute(_f36e9_, result._f2094_);
+								result._f1b12_ = ReadDoubleAttribute(_f368f_, result._f1b12_);
+								result._f1b13_ = ReadDoubleAttribute(_f3690_, result._f1b13_);
+								result._f1b16_ = ReadBoolAttribute(_f3691_, result._f1b16_);
+								result._f1b18_ = ReadIntAttribute(_f35cc_, result._f1b18_);
+								string style = ReadStringAttribute(_f3508_, "");
 								if (style.Contains(_f350c_))
 									result._f517_ = true;
 								if (style.Contains(_f350f_))

@@ -445,13 +445,13 @@ namespace GalriVia
 							if (circuit._f210f_._f25c7_ != null)
 							{
 								this._f3754_(FTFileIO._f3605_);
-								this._f3753_(FTFileIO._f35c7_, circuit._f210f_._f25c7_);
+								this.WriteStringArray(FTFileIO._f35c7_, circuit._f210f_._f25c7_);
 								this.output.WriteEndElement();
 							}
 							if (circuit._f210f_._f25c9_ != null)
 							{
 								this._f3754_(FTFileIO._f3603_);
-								this._f3753_(FTFileIO._f35c7_, circuit._f210f_._f25c9_);
+								this.WriteStringArray(FTFileIO._f35c7_, circuit._f210f_._f25c9_);
 								this.output.WriteEndElement();
 							}
 							this.output.WriteEndElement();
@@ -556,7 +556,7 @@ namespace GalriVia
 						// Each entry gets a "symN" name, counted from 1 in component order. Later
 						// sections look up components in symbolNames by that name, so this loop
 						// has to run before them.
-						if (symbolComponent._f26ad_ != GalriVia.FTObject.ObjectType._e134_ || symbolComponent._f2ad8_ > 0)
+						if (symbolComponent.objectType != GalriVia.FTObject.ObjectType._e134_ || symbolComponent._f2ad8_ > 0)
 						{
 							symbolCount++;
 							this._f3754_(FTFileIO._f3582_);

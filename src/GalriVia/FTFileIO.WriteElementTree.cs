@@ -18,27 +18,27 @@ namespace GalriVia
             // The first matching branch picks the element name, so order matters: the text_box
             // test sits after the Table, terminal and cable types, which keep their own element
             // name even when they carry a text box.
-            if (component._f26ad_ == FTObject.ObjectType._ea6_)
+            if (component.objectType == FTObject.ObjectType._ea6_)
             {
                 this._f3754_(_f362c_);
             }
-            else if (component._f26ad_ == FTObject.ObjectType.Table)
+            else if (component.objectType == FTObject.ObjectType.Table)
             {
                 this._f3754_(_f362d_);
             }
-            else if (component._f26ad_ == FTObject.ObjectType.Terminal)
+            else if (component.objectType == FTObject.ObjectType.Terminal)
             {
                 this._f3754_(_f3633_);
             }
-            else if (component._f26ad_ == FTObject.ObjectType.TerminalStrip)
+            else if (component.objectType == FTObject.ObjectType.TerminalStrip)
             {
                 this._f3754_(_f3637_);
             }
-            else if (component._f26ad_ == FTObject.ObjectType._e139_)
+            else if (component.objectType == FTObject.ObjectType._e139_)
             {
                 this._f3754_(_f3639_);
             }
-            else if (component._f26ad_ == FTObject.ObjectType.Cable)
+            else if (component.objectType == FTObject.ObjectType.Cable)
             {
                 this._f3754_(_f3591_);
             }
@@ -46,7 +46,7 @@ namespace GalriVia
             {
                 this._f3754_(_f355a_);
             }
-            else if (component._f26ad_ == FTObject.ObjectType._e134_)
+            else if (component.objectType == FTObject.ObjectType._e134_)
             {
                 // Which of two element names is used depends on _f2a33_; the same flag later
                 // decides whether chapter, mod and text data are written for this type.
@@ -56,19 +56,19 @@ namespace GalriVia
                     this._f372a_(_f362e_, true);
                 }
             }
-            else if (component._f26ad_ == FTObject.ObjectType._e13a_)
+            else if (component.objectType == FTObject.ObjectType._e13a_)
             {
                 this._f3754_(_f3632_);
             }
-            else if (component._f26ad_ == FTObject.ObjectType.FunctionalDiagram)
+            else if (component.objectType == FTObject.ObjectType.FunctionalDiagram)
             {
                 this._f3754_(_f3630_);
             }
-            else if (component._f26ad_ == FTObject.ObjectType._e13b_)
+            else if (component.objectType == FTObject.ObjectType._e13b_)
             {
                 this._f3754_(_f3631_);
             }
-            else if (component._f26ad_ == FTObject.ObjectType._e13c_)
+            else if (component.objectType == FTObject.ObjectType._e13c_)
             {
                 this._f3754_(_f36dc_);
             }
@@ -192,7 +192,7 @@ namespace GalriVia
             }
             // Chapter, mod and text-box data apply to every type except _e134_, and to _e134_ only
             // when _f2a33_ is set.
-            if ((component._f26ad_ != FTObject.ObjectType._e134_) || component._f2a33_)
+            if ((component.objectType != FTObject.ObjectType._e134_) || component._f2a33_)
             {
                 // Both the chapter and mod maps may hold null or empty strings; these are treated
                 // the same as a missing key.
@@ -265,18 +265,18 @@ namespace GalriVia
                     // branch above; here it carries a boolean that is written only when false.
                     this._f372a_(_f362c_, component._f64d_);
                 }
-                if ((component._f26ad_ == FTObject.ObjectType._e133_) && ((int) component.GraphProps._f10fa_ != 0))
+                if ((component.objectType == FTObject.ObjectType._e133_) && ((int) component.GraphProps._f10fa_ != 0))
                 {
                     this._f3732_(_f3537_, component.GraphProps._f10fa_);
                 }
-                if (((component._f26ad_ == FTObject.ObjectType._ea6_) && (component.GraphProps.text_box != null)) && (component.GraphProps.text_box.PartsListSettings != null))
+                if (((component.objectType == FTObject.ObjectType._ea6_) && (component.GraphProps.text_box != null)) && (component.GraphProps.text_box.PartsListSettings != null))
                 {
                     this._f3872_(component.GraphProps.text_box.PartsListSettings, _f3628_);
                 }
                 // Each table kind is written only when the text type matches and its data object
                 // is present. Signal and device connection lists share the same writer but use
                 // different element names.
-                if (component._f26ad_ == FTObject.ObjectType.Table)
+                if (component.objectType == FTObject.ObjectType.Table)
                 {
                     if (((component.GraphProps.text_box != null) && (component.GraphProps.text_box.text_type == FTComponent.ComponentGraphics.FTTextBox.TextType.TerminalAssignmentDiagram)) && (component.GraphProps.text_box.TerminalAssignmentDiagram != null))
                     {
@@ -336,7 +336,7 @@ namespace GalriVia
                     }
                 if (component._f261a_.Parameter != null)
                 {
-                    foreach (ComponentLibrary.ComponentClass._c194_ parameter in component._f261a_.Parameter.Values)
+                    foreach (ComponentLibrary.ComponentClass.ParameterBase parameter in component._f261a_.Parameter.Values)
                     {
                         this._f386c_(parameter);
                     }
@@ -346,7 +346,7 @@ namespace GalriVia
                 if (((component.GraphProps.text_box != null) && (component.GraphProps.text_box._f2767_ != null)) && !FTCompare._f2fbf_(component.GraphProps.text_box._f2218_, component.GraphProps.text_box._f2767_))
                 {
                     this._f3754_(_f3550_);
-                    this._f3753_(_f354f_, component.GraphProps.text_box._f2767_);
+                    this.WriteStringArray(_f354f_, component.GraphProps.text_box._f2767_);
                     this.output.WriteEndElement();
                 }
                 if ((component.GraphProps.text_box != null) && (component.GraphProps.text_box._f110d_ != null))
@@ -359,7 +359,7 @@ namespace GalriVia
                 // listed types even when all their fields are empty, so those types always carry
                 // one, if possibly empty. Its attributes are written last, after the fixed child
                 // elements.
-                if (((component.designation != null) || (component.DKI.sym_name != null)) || ((component.DKI.part_nr != null) || (component.DKI.description != null)) || ((component.DKI._f2a95_ > 0) || (component._f26ad_ == FTObject.ObjectType._e13a_)) || (((component._f26ad_ == FTObject.ObjectType.Terminal) || (component._f26ad_ == FTObject.ObjectType.TerminalStrip)) || ((component._f26ad_ == FTObject.ObjectType.Cable) || (component._f26ad_ == FTObject.ObjectType._e139_))))
+                if (((component.designation != null) || (component.DKI.sym_name != null)) || ((component.DKI.part_nr != null) || (component.DKI.description != null)) || ((component.DKI._f2a95_ > 0) || (component.objectType == FTObject.ObjectType._e13a_)) || (((component.objectType == FTObject.ObjectType.Terminal) || (component.objectType == FTObject.ObjectType.TerminalStrip)) || ((component.objectType == FTObject.ObjectType.Cable) || (component.objectType == FTObject.ObjectType._e139_))))
                 {
                     this._f3754_(_f35e1_);
                     if ((component.DKI.sym_name != null) && (component.DKI.sym_name.Length > 0))
@@ -589,7 +589,7 @@ namespace GalriVia
                     this._f386c_(component._e13c_.param);
                     this.output.WriteEndElement();
                 }
-                if ((component._f26ad_ == FTObject.ObjectType.Terminal) && (component.Terminal != null))
+                if ((component.objectType == FTObject.ObjectType.Terminal) && (component.Terminal != null))
                 {
                     this._f3754_(_f3636_);
                     if (component.Terminal._f1d71_)
@@ -637,7 +637,7 @@ namespace GalriVia
                     }
                     this.output.WriteEndElement();
                 }
-                if ((component._f26ad_ == FTObject.ObjectType.TerminalStrip) && (component.TerminalStrip != null))
+                if ((component.objectType == FTObject.ObjectType.TerminalStrip) && (component.TerminalStrip != null))
                 {
                     this._f3754_(_f3638_);
                     if (component.TerminalStrip.terminals != null)
@@ -665,7 +665,7 @@ namespace GalriVia
                     }
                     this.output.WriteEndElement();
                 }
-                if ((component._f26ad_ == FTObject.ObjectType._e139_) && (component._e139_ != null))
+                if ((component.objectType == FTObject.ObjectType._e139_) && (component._e139_ != null))
                 {
                     this._f3754_(_f363a_);
                     // Counts of 1 or less are not written; readers should assume 1.
@@ -691,7 +691,7 @@ namespace GalriVia
                     }
                     this.output.WriteEndElement();
                 }
-                if ((component._f26ad_ == FTObject.ObjectType.Cable) && (component.Cable != null))
+                if ((component.objectType == FTObject.ObjectType.Cable) && (component.Cable != null))
                 {
                     this._f3754_(_f363c_);
                     if (!component.Cable._f2a8f_)
@@ -720,14 +720,14 @@ namespace GalriVia
                     }
                     this.output.WriteEndElement();
                 }
-                if ((component._f26ad_ == FTObject.ObjectType._e13b_) && (component.GraphProps._e13b_ != null))
+                if ((component.objectType == FTObject.ObjectType._e13b_) && (component.GraphProps._e13b_ != null))
                 {
                     this._f3754_(_f363d_);
                     // Color, start, end and the two following values are always written for
                     // circuit lines; only the flags and _f20b0_ are skipped when they hold their
                     // defaults.
                     this._f372f_(_f352f_, component.GraphProps._e13b_.color);
-                    if (!FTCompare._f2fcb_(component.GraphProps._e13b_._f20b0_))
+                    if (!FTCompare.IsTransparent(component.GraphProps._e13b_._f20b0_))
                     {
                         this._f372f_(_f353d_, component.GraphProps._e13b_._f20b0_);
                     }

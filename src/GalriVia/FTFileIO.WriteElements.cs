@@ -247,7 +247,7 @@ namespace GalriVia
 						}
 						if ( line._f261a_ != null && line._f261a_.Parameter != null )
 						{
-							foreach ( ComponentLibrary.ComponentClass._c194_ param in line._f261a_.Parameter.Values )
+							foreach ( ComponentLibrary.ComponentClass.ParameterBase param in line._f261a_.Parameter.Values )
 								_f386c_ ( param );
 						}
 						output.WriteEndElement ( );
@@ -583,7 +583,7 @@ namespace GalriVia
 					if ( prim._f27a8_ )
 						_f372a_ ( _f36d5_, prim._f27a8_ );
 					if ( prim._f2218_ != null )
-						_f3753_ ( _f354f_, prim._f2218_ );
+						WriteStringArray ( _f354f_, prim._f2218_ );
 					output.WriteEndElement ( );
 					break;
 			}
@@ -593,12 +593,12 @@ namespace GalriVia
 		/// Writes one parameter element. Static parameters are never written. An Output parameter
 		/// with no text, no unit and no _f9d2_ is also left out.
 		/// </summary>
-		private void _f386c_ ( ComponentLibrary.ComponentClass._c194_ param )
+		private void _f386c_ ( ComponentLibrary.ComponentClass.ParameterBase param )
 		{
-			if ( param._f2d64_ == ComponentLibrary.ComponentClass._c194_._f2d63_.Static )
+			if ( param._f2d64_ == ComponentLibrary.ComponentClass.ParameterBase._f2d63_.Static )
 				return;
 
-			if ( param._f2d64_ == ComponentLibrary.ComponentClass._c194_._f2d63_.Output
+			if ( param._f2d64_ == ComponentLibrary.ComponentClass.ParameterBase._f2d63_.Output
 				&& string.IsNullOrEmpty ( param._f9d6_ )
 				&& string.IsNullOrEmpty ( param.unit.GetUnitString ( ) )
 				&& string.IsNullOrEmpty ( param._f9d2_ ) )
@@ -607,7 +607,7 @@ namespace GalriVia
 			output.WriteStartElement ( param._f2dc1_ ( ) );
 			output.WriteAttributeString ( _f35b6_, param.name );
 			// Output parameters get no value attribute.
-			if ( param._f2d64_ != ComponentLibrary.ComponentClass._c194_._f2d63_.Output )
+			if ( param._f2d64_ != ComponentLibrary.ComponentClass.ParameterBase._f2d63_.Output )
 				output.WriteAttributeString ( _f35c7_, param.GetValueString ( -1 ) );
 			string unit_string = param.unit.GetUnitString ( );
 			if ( !string.IsNullOrEmpty ( unit_string ) )

@@ -163,7 +163,7 @@ namespace GalriVia
 				if (attrib_set_data._f1b17_ != null)
 				{
 					_f3754_(_f368e_);
-					_f3753_(_f354f_, attrib_set_data._f1b17_);
+					WriteStringArray(_f354f_, attrib_set_data._f1b17_);
 					output.WriteEndElement();
 				}
 				output.WriteEndElement();
@@ -225,7 +225,7 @@ namespace GalriVia
 					{
 						if (item._f3907_.Count > 0)
 						{
-							foreach (ComponentLibrary.ComponentClass._c194_ element in item._f3907_.Values)
+							foreach (ComponentLibrary.ComponentClass.ParameterBase element in item._f3907_.Values)
 								_f386c_(element);
 						}
 					}

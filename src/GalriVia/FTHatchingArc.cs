@@ -129,19 +129,19 @@ namespace GalriVia
         /// <summary>
         /// Returns the intersection points between this shape and the given line
         /// The results are filled in the given array (if not null)
-        /// The function returns _f32f7_ indicating whether the given line
+        /// The function returns IntersectionResult indicating whether the given line
         /// intersected this shape at all and/or whether there were an unlimited
         /// number of intersections (i.e. whether the given line is on this shape)
         /// </summary>
         /// <param name="line"></param>
         /// <param name="intersectionPoints"></param>
         /// <returns></returns>
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
+        public override IntersectionResult CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
         {
             if (line == null)
-                return _f32f7_.InvalidArguments;
+                return IntersectionResult.InvalidArguments;
             if (intersectionPoints == null)
-                return _f32f7_.InvalidArguments;
+                return IntersectionResult.InvalidArguments;
             try
             {
                 Vector2D E = this.Center; // center of sphere
@@ -157,7 +157,7 @@ namespace GalriVia
                 // A tangent line, with rootparam = 0, counts as no crossing, so a single touching
                 // point is never added.
                 if (rootparam <= 0) // no intersection
-                    return _f32f7_.OK;
+                    return IntersectionResult.OK;
                 double l1 = L + Math.Sqrt(rootparam); // distance from intersection 1 to start of line
                 double l2 = L - Math.Sqrt(rootparam); // distance from intersection 2 to start of line
                 Vector2D p1 = Ro + l1 * Rd; // intersection 1 position
@@ -201,14 +201,14 @@ namespace GalriVia
                         FTHatchingLineSegment line1 = new FTHatchingLineSegment(x1, Center);
                         FTHatchingLineSegment line2 = new FTHatchingLineSegment(Center, y1);
                         List<Vector2D> z1 = new List<Vector2D>();
-                        _f32f7_ ok1 = line1.CalculateIntersectionPoints(line, z1);
+                        IntersectionResult ok1 = line1.CalculateIntersectionPoints(line, z1);
                         List<Vector2D> z2 = new List<Vector2D>();
-                        _f32f7_ ok2 = line2.CalculateIntersectionPoints(line, z2);
+                        IntersectionResult ok2 = line2.CalculateIntersectionPoints(line, z2);
                         // The two radii are added only when neither of them lies on the hatching
                         // line, and the radii are checked against a list of their own for that
                         // reason.
-                        if (ok1 != _f32f7_.UnlimitedIntersections &&
-                            ok2 != _f32f7_.UnlimitedIntersections)
+                        if (ok1 != IntersectionResult.UnlimitedIntersections &&
+                            ok2 != IntersectionResult.UnlimitedIntersections)
                         {
                             intersectionPoints.AddRange(z1);
                             intersectionPoints.AddRange(z2);
@@ -223,11 +223,11 @@ namespace GalriVia
                     FTHatchingShape.EraseDuplicates(intersectionPoints, 0.001);
                 }
 
-                return _f32f7_.OK;
+                return IntersectionResult.OK;
             }
             catch (Exception)
             {
-                return _f32f7_.ExceptionOccurred;
+                return IntersectionResult.ExceptionOccurred;
             }
         }
 

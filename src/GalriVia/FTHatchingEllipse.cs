@@ -81,14 +81,14 @@ namespace GalriVia
         /// <summary>
         /// Returns the intersection points between this shape and the given line
         /// The results are filled in the given array (if not null)
-        /// The function returns _f32f7_ indicating whether the given line
+        /// The function returns IntersectionResult indicating whether the given line
         /// intersected this shape at all and/or whether there were an unlimited
         /// number of intersections (i.e. whether the given line is on this shape)
         /// </summary>
         /// <param name="line"></param>
         /// <param name="intersectionPoints"></param>
         /// <returns></returns>
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
+        public override IntersectionResult CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
         {
             // Unlike the other shapes, null arguments are not checked here and are passed straight
             // on to FTHatchingEllipseArc.
@@ -101,7 +101,7 @@ namespace GalriVia
             }
             catch (Exception)
             {
-                return _f32f7_.ExceptionOccurred;
+                return IntersectionResult.ExceptionOccurred;
             }
         }
 

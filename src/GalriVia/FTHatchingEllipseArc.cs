@@ -105,13 +105,13 @@ namespace GalriVia
             }
         }
 
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> pointList)
+        public override IntersectionResult CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> pointList)
         {
             if (line == null)
-                return _f32f7_.InvalidArguments;
+                return IntersectionResult.InvalidArguments;
 
             if (pointList == null)
-                return _f32f7_.InvalidArguments;
+                return IntersectionResult.InvalidArguments;
 
             try
             {
@@ -139,7 +139,7 @@ namespace GalriVia
                     // A zero or negative discriminant means the line misses or only touches the
                     // ellipse. A tangent point is deliberately not reported.
                     if (sqrtSqrt <= 0.0)
-                        return _f32f7_.OK;
+                        return IntersectionResult.OK;
                     B = -1.0 * this.XRadius * this.XRadius * m * c / A;
                     S = this.XRadius * this.YRadius / A;
                     thetaX1 = B - S * Math.Sqrt(sqrtSqrt);
@@ -154,7 +154,7 @@ namespace GalriVia
                     x = line.StartVector.X - Center.X;
                     sqrtSqrt = (this.XRadius * this.XRadius * this.YRadius * this.YRadius - (this.YRadius * this.YRadius) * x * x) / (this.XRadius * this.XRadius);
                     if (sqrtSqrt <= 0.0)
-                        return _f32f7_.OK;
+                        return IntersectionResult.OK;
                     thetaX1 = thetaX2 = x;
                     thetaY1 = Math.Sqrt(sqrtSqrt);
                     thetaY2 = -1.0 * thetaY1;
@@ -199,12 +199,12 @@ namespace GalriVia
                         FTHatchingLineSegment line2Center = new FTHatchingLineSegment(startPoint, this.Center);
                         FTHatchingLineSegment center2Line = new FTHatchingLineSegment(this.Center, endPoint);
                         List<Vector2D> line2CenterPointList = new List<Vector2D>();
-                        _f32f7_ line2CenterCalculationErrorCode = line2Center.CalculateIntersectionPoints(line, line2CenterPointList);
+                        IntersectionResult line2CenterCalculationErrorCode = line2Center.CalculateIntersectionPoints(line, line2CenterPointList);
                         List<Vector2D> center2LinePointList = new List<Vector2D>();
-                        _f32f7_ center2LineCalculationErrorCode = center2Line.CalculateIntersectionPoints(line, center2LinePointList);
+                        IntersectionResult center2LineCalculationErrorCode = center2Line.CalculateIntersectionPoints(line, center2LinePointList);
                         // If either radius lies along the hatch line, neither radius contributes
                         // any points. Otherwise the whole overlap would count as crossings.
-                        if (line2CenterCalculationErrorCode != _f32f7_.UnlimitedIntersections && center2LineCalculationErrorCode != _f32f7_.UnlimitedIntersections)
+                        if (line2CenterCalculationErrorCode != IntersectionResult.UnlimitedIntersections && center2LineCalculationErrorCode != IntersectionResult.UnlimitedIntersections)
                         {
                             pointList.AddRange(line2CenterPointList);
                             pointList.AddRange(center2LinePointList);
@@ -219,11 +219,11 @@ namespace GalriVia
                     // found twice; hits within 0.001 of each other are merged.
                     FTHatchingShape.EraseDuplicates(pointList, 0.001);
                 }
-                return _f32f7_.OK;
+                return IntersectionResult.OK;
             }
             catch (System.Exception)
             {
-                return _f32f7_.ExceptionOccurred;
+                return IntersectionResult.ExceptionOccurred;
             }
         }
 

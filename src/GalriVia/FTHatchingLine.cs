@@ -82,19 +82,19 @@ namespace GalriVia
         /// <summary>
         /// Returns the intersection points between this shape and the given line
         /// The results are filled in the given array (if not null)
-        /// The function returns _f32f7_ indicating whether the given line
+        /// The function returns IntersectionResult indicating whether the given line
         /// intersected this shape at all and/or whether there were an unlimited
         /// number of intersections (i.e. whether the given line is on this shape)
         /// </summary>
         /// <param name="line"></param>
         /// <param name="intersectionPoints"></param>
         /// <returns></returns>
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
+        public override IntersectionResult CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
         {
             if (line == null)
-                return _f32f7_.InvalidArguments;
+                return IntersectionResult.InvalidArguments;
             if (intersectionPoints == null)
-                return _f32f7_.InvalidArguments;
+                return IntersectionResult.InvalidArguments;
             try
             {
                 Vector2D Pa = StartVector;
@@ -117,8 +117,8 @@ namespace GalriVia
                     // line as well. A coincident line counts as endless crossings, and no point is
                     // added.
                     if (Math.Abs(n1) < 0.01)
-                        return _f32f7_.UnlimitedIntersections;
-                    return _f32f7_.OK;
+                        return IntersectionResult.UnlimitedIntersections;
+                    return IntersectionResult.OK;
                 }
 
                 // Compute intersection vector
@@ -128,11 +128,11 @@ namespace GalriVia
                 double ta = (AB.Y * Db.X - AB.X * Db.Y) / d;
                 Vector2D p = Pa + ta * Da;
                 intersectionPoints.Add(p);
-                return _f32f7_.OK;
+                return IntersectionResult.OK;
             }
             catch(Exception)
             {
-                return _f32f7_.ExceptionOccurred;
+                return IntersectionResult.ExceptionOccurred;
             }
         }
 

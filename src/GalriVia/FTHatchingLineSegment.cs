@@ -86,19 +86,19 @@ namespace GalriVia
         /// <summary>
         /// Returns the intersection points between this shape and the given line
         /// The results are filled in the given array (if not null)
-        /// The function returns _f32f7_ indicating whether the given line
+        /// The function returns IntersectionResult indicating whether the given line
         /// intersected this shape at all and/or whether there were an unlimited
         /// number of intersections (i.e. whether the given line is on this shape)
         /// </summary>
         /// <param name="line"></param>
         /// <param name="intersectionPoints"></param>
         /// <returns></returns>
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
+        public override IntersectionResult CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
         {
             if (line == null)
-                return _f32f7_.InvalidArguments;
+                return IntersectionResult.InvalidArguments;
             if (intersectionPoints == null)
-                return _f32f7_.InvalidArguments;
+                return IntersectionResult.InvalidArguments;
             try
             {
                 Vector2D Pa = this.A;
@@ -118,8 +118,8 @@ namespace GalriVia
                 {
                     double n1 = (Pa - Pb).X * Da.Y - (Pa - Pb).Y * Da.X;
                     if (Math.Abs(n1) < 0.01 * len)
-                        return _f32f7_.UnlimitedIntersections;
-                    return _f32f7_.OK;
+                        return IntersectionResult.UnlimitedIntersections;
+                    return IntersectionResult.OK;
                 }
 
                 // Compute intersection vector
@@ -132,30 +132,30 @@ namespace GalriVia
                     Vector2D p = Pa + tau * Da;
                     intersectionPoints.Add(p);
                 }
-                return _f32f7_.OK;
+                return IntersectionResult.OK;
             }
             catch (Exception)
             {
-                return _f32f7_.ExceptionOccurred;
+                return IntersectionResult.ExceptionOccurred;
             }
         }
 
         /// <summary>
         /// Returns the intersection points between this shape and the given line
         /// The results are filled in the given array (if not null)
-        /// The function returns _f32f7_ indicating whether the given line
+        /// The function returns IntersectionResult indicating whether the given line
         /// intersected this shape at all and/or whether there were an unlimited
         /// number of intersections (i.e. whether the given line is on this shape)
         /// </summary>
         /// <param name="line"></param>
         /// <param name="intersectionPoints"></param>
         /// <returns></returns>
-        public _f32f7_ CalculateIntersectionPoints(FTHatchingLineSegment line, List<Vector2D> intersectionPoints)
+        public IntersectionResult CalculateIntersectionPoints(FTHatchingLineSegment line, List<Vector2D> intersectionPoints)
         {
             if (line == null)
-                return _f32f7_.InvalidArguments;
+                return IntersectionResult.InvalidArguments;
             if (intersectionPoints == null)
-                return _f32f7_.InvalidArguments;
+                return IntersectionResult.InvalidArguments;
             try
             {
                 Vector2D Pa = this.A;
@@ -174,8 +174,8 @@ namespace GalriVia
                 {
                     double n1 = (Pa - Pb).X * Da.Y - (Pa - Pb).Y * Da.X;
                     if (Math.Abs(n1) < 0.01)
-                        return _f32f7_.UnlimitedIntersections;
-                    return _f32f7_.OK;
+                        return IntersectionResult.UnlimitedIntersections;
+                    return IntersectionResult.OK;
                 }
 
                 // Compute intersection vector
@@ -189,11 +189,11 @@ namespace GalriVia
                     Vector2D p = Pa + ta * Da;
                     intersectionPoints.Add(p);
                 }
-                return _f32f7_.OK;
+                return IntersectionResult.OK;
             }
             catch (Exception)
             {
-                return _f32f7_.ExceptionOccurred;
+                return IntersectionResult.ExceptionOccurred;
             }
         }
 

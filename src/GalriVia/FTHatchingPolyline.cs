@@ -81,13 +81,13 @@ namespace GalriVia
             return new Vector2D();
         }
         
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> pointList)
+        public override IntersectionResult CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> pointList)
         {
             if (line == null)
-                return _f32f7_.InvalidArguments;
+                return IntersectionResult.InvalidArguments;
 
             if (pointList == null)
-                return _f32f7_.InvalidArguments;
+                return IntersectionResult.InvalidArguments;
 
             try
             {
@@ -100,19 +100,19 @@ namespace GalriVia
                     if (this._points[this._points.Count - 1].X != this._points[0].X || this._points[this._points.Count - 1].Y != this._points[0].Y)
                         lines.Add(new FTHatchingLineSegment(this._points[this._points.Count - 1], this._points[0]));
                 List<Vector2D> tempPointList = new List<Vector2D>();
-                _f32f7_ result = _f32f7_.OK;
+                IntersectionResult result = IntersectionResult.OK;
                 // Every edge is still tested after an edge returns UnlimitedIntersections. The
                 // points found are kept, and the overall result reports the collinear case.
                 foreach (FTHatchingLineSegment l in lines)
-                    if (l.CalculateIntersectionPoints(line, tempPointList) == _f32f7_.UnlimitedIntersections)
-                        result = _f32f7_.UnlimitedIntersections;
+                    if (l.CalculateIntersectionPoints(line, tempPointList) == IntersectionResult.UnlimitedIntersections)
+                        result = IntersectionResult.UnlimitedIntersections;
                 foreach (Vector2D p in tempPointList)
                     pointList.Add(p);
                 return result;
             }
             catch (Exception)
             {
-                return _f32f7_.ExceptionOccurred;
+                return IntersectionResult.ExceptionOccurred;
             }
         }
 
@@ -343,7 +343,7 @@ namespace GalriVia
                         List<Vector2D> intersectionPointList = new List<Vector2D>();
                         // Only a single crossing point is accepted. Collinear overlaps and failed
                         // calculations are skipped.
-                        if (line.CalculateIntersectionPoints(edgeLine, intersectionPointList) == _f32f7_.OK && intersectionPointList.Count == 1)
+                        if (line.CalculateIntersectionPoints(edgeLine, intersectionPointList) == IntersectionResult.OK && intersectionPointList.Count == 1)
                         {
                             bool intersectionIsVertex = false;
                             _c1e4_ cmp = new _c1e4_(3);     // Arbitrary precision (1000)

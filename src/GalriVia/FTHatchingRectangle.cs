@@ -87,19 +87,19 @@ namespace GalriVia
         /// <summary>
         /// Returns the intersection points between this shape and the given line
         /// The results are filled in the given array (if not null)
-        /// The function returns _f32f7_ indicating whether the given line
+        /// The function returns IntersectionResult indicating whether the given line
         /// intersected this shape at all and/or whether there were an unlimited
         /// number of intersections (i.e. whether the given line is on this shape)
         /// </summary>
         /// <param name="line"></param>
         /// <param name="intersectionPoints"></param>
         /// <returns></returns>
-        public override _f32f7_ CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
+        public override IntersectionResult CalculateIntersectionPoints(FTHatchingLine line, List<Vector2D> intersectionPoints)
         {
             if (line == null)
-                return _f32f7_.InvalidArguments;
+                return IntersectionResult.InvalidArguments;
             if (intersectionPoints == null)
-                return _f32f7_.InvalidArguments;
+                return IntersectionResult.InvalidArguments;
             try
             {
                 // The sides run in order bottom, right, top, left. Each corner is shared by two
@@ -124,16 +124,16 @@ namespace GalriVia
                 List<Vector2D> intersections = new List<Vector2D>();
                 foreach (FTHatchingLineSegment side in sides)
                 {
-                    if (side.CalculateIntersectionPoints(line, intersections) == _f32f7_.UnlimitedIntersections)
-                        return _f32f7_.UnlimitedIntersections;
+                    if (side.CalculateIntersectionPoints(line, intersections) == IntersectionResult.UnlimitedIntersections)
+                        return IntersectionResult.UnlimitedIntersections;
                 }
                 foreach (Vector2D p in intersections)
                     intersectionPoints.Add(p);
-                return _f32f7_.OK;
+                return IntersectionResult.OK;
             }
             catch (Exception)
             {
-                return _f32f7_.ExceptionOccurred;
+                return IntersectionResult.ExceptionOccurred;
             }
         }
 

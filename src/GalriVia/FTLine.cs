@@ -67,7 +67,7 @@ namespace GalriVia
             // Every new line starts with a "?"+ID name. Code elsewhere treats a "?" prefix as "no
             // user name".
             _f2619_ = "?" + ID.ToString();
-            _f26ad_ = ObjectType.Line;
+            objectType = ObjectType.Line;
             DKI = new FTComponent._c142_();
         }
 
@@ -245,7 +245,7 @@ namespace GalriVia
                 Segment segment = _f2679_(line_segment);
                 bool horizontal = segment.IsHorizontal;
                 List<FTConnector> nodes = new List<FTConnector>(2);
-                if (connector.component._f26ad_ == ObjectType._e133_
+                if (connector.component.objectType == ObjectType._e133_
                     && line_segment == 1 && !tri_done.ContainsKey(connector.component))
                 {
                     if (horizontal)
@@ -256,7 +256,7 @@ namespace GalriVia
                     else if (System.Math.Abs(connector.component.GraphProps.center.X - _f2678_(line_segment - 1).X) < 4)
                         nodes.Add(connector);
                 }
-                if (connector.connection.component._f26ad_ == ObjectType._e133_
+                if (connector.connection.component.objectType == ObjectType._e133_
                     && line_segment == GraphProps.point.Count - 1 && !tri_done.ContainsKey(connector.connection.component))
                 {
                     if (horizontal)
@@ -282,7 +282,7 @@ namespace GalriVia
                         foreach (FTConnector branch in node)
                         {
                             if (branch.connection != null
-                                && branch.connection.component._f26ad_ == ObjectType._e133_
+                                && branch.connection.component.objectType == ObjectType._e133_
                                 && !tri_done.ContainsKey(branch.connection.component))
                             {
                                 Segment branch_segment;
@@ -497,7 +497,7 @@ namespace GalriVia
                         && !visited.ContainsKey(con.connection.ID)
                         && TracesToSource(con.connection, visited))
                         return true;
-                    if (con.component._f26ad_ == ObjectType._e133_)
+                    if (con.component.objectType == ObjectType._e133_)
                         foreach (FTConnector other in con.component)
                             if (other != con
                                 && other.connection != null
@@ -531,7 +531,7 @@ namespace GalriVia
                         return true;
                     if (con.connection != null && !visited.ContainsKey(con.connection.ID) && TracesToTarget(con.connection, visited))
                         return true;
-                    if (con.component._f26ad_ == ObjectType._e133_)
+                    if (con.component.objectType == ObjectType._e133_)
                         foreach (FTConnector other in con.component)
                             if (other != con
                                 && other.connection != null
@@ -568,10 +568,10 @@ namespace GalriVia
                             || connector.connection == null
                             || connector.component == null)
                         return  false;
-                    if (connector.component._f26ad_ == ObjectType._e133_
+                    if (connector.component.objectType == ObjectType._e133_
                             && connector.component._f26d0_)
                         return  false;
-                    if (connector.connection.component._f26ad_ == ObjectType._e133_
+                    if (connector.connection.component.objectType == ObjectType._e133_
                             && connector.connection.component._f26d0_)
                         return  false;
                     if (connector.component._f26d3_ && connector.connection.component._f26d3_)
@@ -581,12 +581,12 @@ namespace GalriVia
 
                     bool part1 = ((connector._f1d51_ == FTComponent.MediumType.Grafcet)
                                     && (connector.component._f26cd_ 
-                                            || connector.component._f26ad_ == ObjectType._e133_));
+                                            || connector.component.objectType == ObjectType._e133_));
                     bool part2 = ((connector.connection._f1d51_ == FTComponent.MediumType.Grafcet)
                                         && (connector.connection.component._f26ce_
-                                                || connector.connection.component._f26ad_ == ObjectType._e133_));
-                    bool part3 = (connector._f2b13_() != 2) || connector.component._f26ad_ == ObjectType._e133_;
-                    bool part4 = (connector.connection._f2b13_() != 8) || connector.connection.component._f26ad_ == ObjectType._e133_;
+                                                || connector.connection.component.objectType == ObjectType._e133_));
+                    bool part3 = (connector._f2b13_() != 2) || connector.component.objectType == ObjectType._e133_;
+                    bool part4 = (connector.connection._f2b13_() != 8) || connector.connection.component.objectType == ObjectType._e133_;
                     
                     
                     return part1 && part3 != false && part2 != false && part4 != false
@@ -616,10 +616,10 @@ namespace GalriVia
                             || connector.connection == null
                             || connector.component == null)
                         return false;
-                    if (connector.component._f26ad_ == ObjectType._e133_
+                    if (connector.component.objectType == ObjectType._e133_
                             && connector.component._f26d0_)
                         return false;
-                    if (connector.connection.component._f26ad_ == ObjectType._e133_
+                    if (connector.connection.component.objectType == ObjectType._e133_
                             && connector.connection.component._f26d0_)
                         return false;
                     if (connector.component._f26d3_ && connector.connection.component._f26d3_)
@@ -629,14 +629,14 @@ namespace GalriVia
 
                     bool part1 = (connector._f1d51_ == FTComponent.MediumType.Grafcet)
                                     && (connector.component._f26ce_
-                                            || connector.component._f26ad_ == ObjectType._e133_);
+                                            || connector.component.objectType == ObjectType._e133_);
                     bool part2 = (connector.connection._f1d51_ == FTComponent.MediumType.Grafcet)
                                     && (connector.connection.component._f26cd_
-                                            || connector.connection.component._f26ad_ == ObjectType._e133_);
+                                            || connector.connection.component.objectType == ObjectType._e133_);
                     bool part3 = (connector._f2b13_() != 8) ||
-                                    (connector.component._f26ad_ == ObjectType._e133_);
+                                    (connector.component.objectType == ObjectType._e133_);
                     bool part4 = (connector.connection._f2b13_() != 2)
-                                    || connector.connection.component._f26ad_ == ObjectType._e133_;
+                                    || connector.connection.component.objectType == ObjectType._e133_;
                     
                     
                     return part1 && part3 != false && part2 != false && part4 != false
@@ -1279,10 +1279,10 @@ namespace GalriVia
                 // A circular junction at either end pulls that end back along the line by a
                 // quarter of the connector width plus 0.75. This keeps the line from drawing over
                 // the dot.
-                if (connector.component != null && connector.component._f26ad_ == ObjectType._e133_
+                if (connector.component != null && connector.component.objectType == ObjectType._e133_
                     && connector.component.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.Circle)
                     grab_radius_first = connector.GraphProps.extent.Width / 4.0 + 0.75;
-                if (connector.connection != null && connector.connection.component != null && connector.connection.component._f26ad_ == ObjectType._e133_
+                if (connector.connection != null && connector.connection.component != null && connector.connection.component.objectType == ObjectType._e133_
                     && connector.connection.component.GraphProps._f10fa_ == FTComponent.ComponentGraphics.ConnectorStyle.Circle)
                     grab_radius_last = connector.GraphProps.extent.Width / 4.0 + 0.75;
             }
@@ -1694,7 +1694,7 @@ namespace GalriVia
                 if (medium == 0)
                     medium = con2._f1d51_;
                 FTComponent comp = new FTComponent(FTComponent.ObjectType._e133_, connector.component._f2a23_);
-                comp._f261a_.MoName = FTComponent._f26af_(comp._f26ad_, medium);
+                comp._f261a_.MoName = FTComponent._f26af_(comp.objectType, medium);
                 comp._f64d_ = false;
                 _f288_.Components.Add(comp);
                 if (vertical)

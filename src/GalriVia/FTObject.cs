@@ -53,12 +53,12 @@ namespace GalriVia {
             RotationalLabel
         }
 
-        public class _c126_ {
+        public class ObjectReference {
             public long _f4fb_;
 
             public string text;
 
-            public _c126_(long id, string txt) {
+            public ObjectReference(long id, string txt) {
                 this._f4fb_ = id;
                 this.text = txt;
             }
@@ -74,12 +74,12 @@ namespace GalriVia {
         /// </summary>
         public class _c127_ : Hashtable {
             public override void Add(object key, object value) {
-                List<FTObject._c126_> arraylist = (List<FTObject._c126_>)this[key];
+                List<FTObject.ObjectReference> arraylist = (List<FTObject.ObjectReference>)this[key];
                 if (arraylist == null) {
-                    arraylist = new List<FTObject._c126_>();
+                    arraylist = new List<FTObject.ObjectReference>();
                     base.Add(key, arraylist);
                 }
-                arraylist.Add((FTObject._c126_)value);
+                arraylist.Add((FTObject.ObjectReference)value);
             }
 
             /// <summary>
@@ -93,7 +93,7 @@ namespace GalriVia {
 
         public bool _f26ae_ {
             get {
-                return this._f26ad_ == FTObject.ObjectType._e138_ || this._f26ad_ == FTObject.ObjectType.Cable;
+                return this.objectType == FTObject.ObjectType._e138_ || this.objectType == FTObject.ObjectType.Cable;
             }
         }
 
@@ -332,6 +332,6 @@ namespace GalriVia {
 
         public string _f26ac_;
 
-        public FTObject.ObjectType _f26ad_;
+        public FTObject.ObjectType objectType;
     }
 }

@@ -80,14 +80,14 @@ namespace GalriVia
 		}
 
 		public string file_name;
-		public bool _f328f_;// modified
+		public bool modified;// modified
 		public FTTreeNode _f3290_;
 		bool project_mode;
 		public bool _f201d_ = false;
 		public bool _f2093_ = false;
 		public bool _f14e7_ = false;//project_is_directory
 		public List<FTCircuit._cef_> print_collection = null;
-		public bool _fdb1_ = false;// locked
+		public bool locked = false;// locked
 		public string _f13b6_ = null;
 		public string _f2532_ = null;
 		public bool _f3293_ = false;//visible
@@ -809,7 +809,7 @@ namespace GalriVia
 								{
 									// A text block depends on changes when it references any
 									// changed ID.
-									if (comp._f26ad_ == FTObject.ObjectType.Text && comp.GraphProps.text_box != null && comp.GraphProps.text_box._f2775_ && comp.GraphProps.text_box._f276c_ != null)
+									if (comp.objectType == FTObject.ObjectType.Text && comp.GraphProps.text_box != null && comp.GraphProps.text_box._f2775_ && comp.GraphProps.text_box._f276c_ != null)
 										foreach (long ID in comp.GraphProps.text_box._f276c_)
 											if (key_circs.ContainsKey(ID))
 											{
@@ -831,7 +831,7 @@ namespace GalriVia
 							foreach (FTComponent comp in circ.Components)
 							{
 								// Cable bundles
-								if (comp._f26ad_ == FTObject.ObjectType._e139_ && comp._e139_ != null && comp._e139_.cables != null)
+								if (comp.objectType == FTObject.ObjectType._e139_ && comp._e139_ != null && comp._e139_.cables != null)
 								{
 									if (!comp_deps.ContainsKey(comp.ID))
 										comp_deps[comp.ID] = new List<long>(comp._e139_.cables.Count);
@@ -841,7 +841,7 @@ namespace GalriVia
 								}
 
 								// Terminal strips
-								if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip && comp.TerminalStrip != null && comp.TerminalStrip.terminals != null)
+								if (comp.objectType == FTObject.ObjectType.TerminalStrip && comp.TerminalStrip != null && comp.TerminalStrip.terminals != null)
 								{
 									if (!comp_deps.ContainsKey(comp.ID))
 										comp_deps[comp.ID] = new List<long>(comp.TerminalStrip.terminals.Length);
@@ -852,7 +852,7 @@ namespace GalriVia
 								}
 
 								// Terminals
-								if (comp._f26ad_ == FTObject.ObjectType.Terminal && comp.Terminal != null && ((comp.Terminal._f2636_ > 0 || comp.Terminal._f2630_ > 0)))
+								if (comp.objectType == FTObject.ObjectType.Terminal && comp.Terminal != null && ((comp.Terminal._f2636_ > 0 || comp.Terminal._f2630_ > 0)))
 								{
 									if (!comp_deps.ContainsKey(comp.ID))
 										comp_deps[comp.ID] = new List<long>(2);
@@ -872,7 +872,7 @@ namespace GalriVia
 							{
 								foreach (FTComponent comp in circ.Components)
 								{
-									if (comp._f26ad_ == FTObject.ObjectType.Table && comp.GraphProps.text_box != null)
+									if (comp.objectType == FTObject.ObjectType.Table && comp.GraphProps.text_box != null)
 									{
 										if (comp.GraphProps.text_box.CableMap != null)
 										{
@@ -954,7 +954,7 @@ namespace GalriVia
 									// the whole scan.
 									try
 									{
-										if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip && comp.TerminalStrip != null)
+										if (comp.objectType == FTObject.ObjectType.TerminalStrip && comp.TerminalStrip != null)
 										{
 											foreach (FTComponent._c13b_._c13c_ term in comp.TerminalStrip.terminals)
 												if (comp_deps.ContainsKey(comp.ID) && comp_deps[comp.ID].Contains(term._f7c_))// Terminal used
@@ -1487,7 +1487,7 @@ namespace GalriVia
 				{
 					FTTreeNode node = _f3290_._f328e_(e.FullPath, file_name); //file - directory
 					if (node != null)
-						ret = node.Parent._f3249_.Remove(node);
+						ret = node.Parent.Children.Remove(node);
 				}
 			}
 			else if ((e.ChangeType & WatcherChangeTypes.Created) != 0)
@@ -1534,9 +1534,9 @@ namespace GalriVia
 							circ._f2174_(pd, -dest.Left, -dest.Top);
 					}
 			}
-			if (node._f3249_ != null)
+			if (node.Children != null)
 			{
-				foreach (FTTreeNode t_node in node._f3249_)
+				foreach (FTTreeNode t_node in node.Children)
 					if (t_node._f210e_._f25da_)
 						SetFrameComponents(t_node, components, pd, frame_key);
 			}
@@ -1554,9 +1554,9 @@ namespace GalriVia
 					if (circ._f210e_._f25da_)
 						circ._f2161_(0);
 			}
-			if (node._f3249_ != null)
+			if (node.Children != null)
 			{
-				foreach (FTTreeNode t_node in node._f3249_)
+				foreach (FTTreeNode t_node in node.Children)
 					if (t_node._f210e_._f25da_)
 						ClearFrameComponents(t_node);
 			}
@@ -1612,9 +1612,9 @@ namespace GalriVia
 		// frame, deeper folders with their own frames are looked for
 		private void UpdateSubfolders(FTTreeNode node, ComponentLibrary _f808_)
 		{
-			if (node._f3249_ != null)
+			if (node.Children != null)
 			{
-				foreach (FTTreeNode t_node in node._f3249_)
+				foreach (FTTreeNode t_node in node.Children)
 					if (!t_node._f210e_._f25da_)
 						UpdateDrawingFrames(t_node, _f808_);
 					else
@@ -1643,9 +1643,9 @@ namespace GalriVia
 							if (c._f110c_ == null)
 								c._f6e3_(_ff7d_, lang);
 					}
-					if (node._f3249_ != null)
+					if (node.Children != null)
 					{
-						foreach (FTTreeNode t_node in node._f3249_)
+						foreach (FTTreeNode t_node in node.Children)
 							if (t_node._f110c_ == null)
 								_f32af_(t_node, _ff7d_, lang);
 					}
@@ -1669,9 +1669,9 @@ namespace GalriVia
 							if (c._f110d_ == null)
 								c._f6e3_(_ff96_, this);
 					}
-					if (node._f3249_ != null)
+					if (node.Children != null)
 					{
-						foreach (FTTreeNode t_node in node._f3249_)
+						foreach (FTTreeNode t_node in node.Children)
 							if (t_node._f110d_ == null)
 								_f32af_(t_node, _ff96_);
 					}
@@ -1697,9 +1697,9 @@ namespace GalriVia
 							c._f2070_(this);
 					}
 
-					if (node._f3249_ != null)
+					if (node.Children != null)
 					{
-						foreach (FTTreeNode t_node in node._f3249_)
+						foreach (FTTreeNode t_node in node.Children)
 							_f2070_(t_node);
 					}
 				}

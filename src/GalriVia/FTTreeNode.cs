@@ -26,8 +26,8 @@ namespace GalriVia
           yield return circ;
         }
       }
-      if (_f3249_ != null) {
-        foreach (FTTreeNode child in _f3249_) {
+      if (Children != null) {
+        foreach (FTTreeNode child in Children) {
           IEnumerable annum = (IEnumerable)child;
           if (annum != null) {
             foreach (FTCircuit circ in annum) {
@@ -47,7 +47,7 @@ namespace GalriVia
     }
 
     /// <summary>
-    /// MemberwiseClone shares every field except Circuits and _f3249_. Parent, attributes,
+    /// MemberwiseClone shares every field except Circuits and Children. Parent, attributes,
     /// AllCircuits and the format objects still point at the source node.
     /// </summary>
     public FTTreeNode Clone(bool new_id)
@@ -71,13 +71,13 @@ namespace GalriVia
           node.Circuits.Add(clone_circ);
         }
       }
-      if (_f3249_ != null) {
-        node._f3249_ = new List<FTTreeNode>(_f3249_.Count);
-        foreach (FTTreeNode child in _f3249_) {
+      if (Children != null) {
+        node.Children = new List<FTTreeNode>(Children.Count);
+        foreach (FTTreeNode child in Children) {
           // Children are cloned recursively, but each child's Parent still points at the source
           // node.
           FTTreeNode clone_child = child.Clone(new_id);
-          node._f3249_.Add(clone_child);
+          node.Children.Add(clone_child);
         }
       }
       return node;
@@ -107,8 +107,8 @@ namespace GalriVia
         } catch {
         }
       }
-      if (_f3249_ != null) {
-        foreach (FTTreeNode child in _f3249_)
+      if (Children != null) {
+        foreach (FTTreeNode child in Children)
           child._f324f_(prj);
       }
     }
@@ -122,7 +122,7 @@ namespace GalriVia
 
     public long ID;
     public List<FTComponent.ComponentAttribute> _f2ad1_;
-    public List<FTTreeNode> _f3249_;
+    public List<FTTreeNode> Children;
     public FTTreeNode Parent;
     public List<FTCircuit> Circuits;
     public _c1cc_ AllCircuits;
@@ -249,8 +249,8 @@ namespace GalriVia
           circ._f211c_(_f1389_);
         }
       }
-      if (_f3249_ != null) {
-        foreach (FTTreeNode node in _f3249_) {
+      if (Children != null) {
+        foreach (FTTreeNode node in Children) {
           node._f211c_(_f1389_);
         }
       }
@@ -260,8 +260,8 @@ namespace GalriVia
       try {
         if (this.ID == id)
           return this;
-        if (_f3249_ != null) {
-          foreach (FTTreeNode child in _f3249_) {
+        if (Children != null) {
+          foreach (FTTreeNode child in Children) {
             FTTreeNode c = child._f3254_(id);
             if (c != null)
               return c;
@@ -276,8 +276,8 @@ namespace GalriVia
       try {
         if (Circuits != null && Circuits.Contains(circ))
           return this;
-        if (_f3249_ != null) {
-          foreach (FTTreeNode child in _f3249_) {
+        if (Children != null) {
+          foreach (FTTreeNode child in Children) {
             FTTreeNode c = child._f3255_(circ);
             if (c != null)
               return c;
@@ -315,9 +315,9 @@ namespace GalriVia
             if (!subnode_attributes.ContainsKey(attribute.name))
               subnode_attributes.Add(attribute.name, attribute);
             tree.Attributes.Add(attribute);
-            references.Add(name_path + "." + attribute.name, new FTObject._c126_(attribute.ID, attribute.value));
+            references.Add(name_path + "." + attribute.name, new FTObject.ObjectReference(attribute.ID, attribute.value));
             if (includes_ref_circ) // needed for XML template
-              references.Add(attribute.name, new FTObject._c126_(attribute.ID, attribute.value));
+              references.Add(attribute.name, new FTObject.ObjectReference(attribute.ID, attribute.value));
           } else {
             // Inherited copies from an earlier build are kept by name so they can be refreshed
             // instead of added again. Adding the same name twice here throws ArgumentException.
@@ -350,9 +350,9 @@ namespace GalriVia
             if (!first_attributes.ContainsKey(a))
               first_attributes.Add(a, true);
             tree.Attributes.Add(a);
-            references.Add(name_path + "." + a.name, new FTObject._c126_(a.ID, a.value));
+            references.Add(name_path + "." + a.name, new FTObject.ObjectReference(a.ID, a.value));
             if (includes_ref_circ) // needed for XML template
-              references.Add(a.name, new FTObject._c126_(a.ID, a.value));
+              references.Add(a.name, new FTObject.ObjectReference(a.ID, a.value));
           }
         }
         // Inherited copies that were not matched during this pass no longer exist on the parent,
@@ -368,8 +368,8 @@ namespace GalriVia
           }
         }
       }
-      if (this._f3249_ != null) {
-        foreach (FTTreeNode child in this._f3249_) {
+      if (this.Children != null) {
+        foreach (FTTreeNode child in this.Children) {
           // The "objects to be placed" child is left out of the tree and out of the references.
           if (child._f324b_ == false) {
             bool child_includes_ref;
@@ -434,27 +434,27 @@ namespace GalriVia
         string var;
         if (!string.IsNullOrEmpty(resolution)) {
           var = name_path + descr_or_file + "." + FTConst._f2fa5_;
-          references.Add(var, new FTObject._c126_(circ.ID, resolution));
+          references.Add(var, new FTObject.ObjectReference(circ.ID, resolution));
           if (includes_ref_circ) // needed for XML template
-            references.Add(FTConst._f2fa5_, new FTObject._c126_(circ.ID, resolution));
+            references.Add(FTConst._f2fa5_, new FTObject.ObjectReference(circ.ID, resolution));
           if (_f3cae_)
             _f3266_(circ_tree, circ.ID, FTConst._f2fa5_, resolution);
         }
         string designation = circ._f212d_(prj);
         if (!string.IsNullOrEmpty(designation)) {
           string var2 = name_path + descr_or_file + "." + FTConst._f2fa3_;
-          references.Add(var2, new FTObject._c126_(circ.ID, designation));
+          references.Add(var2, new FTObject.ObjectReference(circ.ID, designation));
           if (includes_ref_circ) // needed for XML template
-            references.Add(FTConst._f2fa3_, new FTObject._c126_(circ.ID, designation));
+            references.Add(FTConst._f2fa3_, new FTObject.ObjectReference(circ.ID, designation));
           if (_f3cae_)
             _f3266_(circ_tree, circ.ID, FTConst._f2fa3_, designation);
         }
         string code = circ._f212e_(prj);
         if (!string.IsNullOrEmpty(code)) {
           string var3 = name_path + descr_or_file + "." + FTConst._f2fa4_;
-          references.Add(var3, new FTObject._c126_(circ.ID, code));
+          references.Add(var3, new FTObject.ObjectReference(circ.ID, code));
           if (includes_ref_circ) // needed for XML template
-            references.Add(FTConst._f2fa4_, new FTObject._c126_(circ.ID, code));
+            references.Add(FTConst._f2fa4_, new FTObject.ObjectReference(circ.ID, code));
           if (_f3cae_)
             _f3266_(circ_tree, circ.ID, FTConst._f2fa4_, code);
         }
@@ -469,9 +469,9 @@ namespace GalriVia
           if (num_pages > 0)
             pn = circ._f2106_ + "-" + (circ._f1568_ + 1).ToString();
           string var4 = name_path + descr_or_file + "." + FTConst._f2fa1_;
-          references.Add(var4, new FTObject._c126_(circ.ID, pn));
+          references.Add(var4, new FTObject.ObjectReference(circ.ID, pn));
           if (includes_ref_circ) // needed for XML template
-            references.Add(FTConst._f2fa1_, new FTObject._c126_(circ.ID, pn));
+            references.Add(FTConst._f2fa1_, new FTObject.ObjectReference(circ.ID, pn));
           if (_f3cae_)
             _f3266_(circ_tree, circ.ID, FTConst._f2fa1_, pn);
         }
@@ -479,9 +479,9 @@ namespace GalriVia
         string doc_desc;
         if (!string.IsNullOrEmpty(circ.description)) {
           doc_desc = name_path + descr_or_file + "." + FTConst._f2fa2_;
-          references.Add(doc_desc, new FTObject._c126_(circ.ID, circ.description));
+          references.Add(doc_desc, new FTObject.ObjectReference(circ.ID, circ.description));
           if (includes_ref_circ) // needed for XML template
-            references.Add(FTConst._f2fa2_, new FTObject._c126_(circ.ID, circ.description));
+            references.Add(FTConst._f2fa2_, new FTObject.ObjectReference(circ.ID, circ.description));
           if (_f3cae_)
             _f3266_(circ_tree, circ.ID, FTConst._f2fa2_, circ.description);
         }
@@ -490,26 +490,26 @@ namespace GalriVia
           try {
             // If GetFileNameWithoutExtension throws on bad path characters, the full file name is
             // stored instead.
-            references.Add(doc_name, new FTObject._c126_(circ.ID, Path.GetFileNameWithoutExtension(circ.file_name)));
+            references.Add(doc_name, new FTObject.ObjectReference(circ.ID, Path.GetFileNameWithoutExtension(circ.file_name)));
           } catch {
-            references.Add(doc_name, new FTObject._c126_(circ.ID, circ.file_name));
+            references.Add(doc_name, new FTObject.ObjectReference(circ.ID, circ.file_name));
           }
           if (includes_ref_circ) { // needed for XML template
             try {
-              references.Add(FTConst._f2fa7_, new FTObject._c126_(circ.ID, Path.GetFileNameWithoutExtension(circ.file_name)));
+              references.Add(FTConst._f2fa7_, new FTObject.ObjectReference(circ.ID, Path.GetFileNameWithoutExtension(circ.file_name)));
               if (_f3cae_)
                 _f3266_(circ_tree, circ.ID, FTConst._f2fa7_, Path.GetFileNameWithoutExtension(circ.file_name));
             } catch {
-              references.Add(FTConst._f2fa7_, new FTObject._c126_(circ.ID, circ.file_name));
+              references.Add(FTConst._f2fa7_, new FTObject.ObjectReference(circ.ID, circ.file_name));
             }
           }
         }
         if (!string.IsNullOrEmpty(circ.file_name)) {
           try {
             string doc_fnpath = name_path + descr_or_file + "." + FTConst._f2fa8_;
-            references.Add(doc_fnpath, new FTObject._c126_(circ.ID, circ.file_name));
+            references.Add(doc_fnpath, new FTObject.ObjectReference(circ.ID, circ.file_name));
             if (includes_ref_circ) // needed for XML template
-              references.Add(FTConst._f2fa8_, new FTObject._c126_(circ.ID, circ.file_name));
+              references.Add(FTConst._f2fa8_, new FTObject.ObjectReference(circ.ID, circ.file_name));
             if (_f3cae_)
               _f3266_(circ_tree, circ.ID, FTConst._f2fa8_, circ.file_name);
           } catch {
@@ -520,9 +520,9 @@ namespace GalriVia
         if (prj != null && !string.IsNullOrEmpty(prj.file_name) && prj._f3290_ != null && prj._f3290_._f20a1_(circ)) { // is main circuit
           try {
               string prj_fn = name_path + descr_or_file + "." + FTConst._f2fa9_;
-              references.Add(prj_fn, new FTObject._c126_(circ.ID, prj.file_name));
+              references.Add(prj_fn, new FTObject.ObjectReference(circ.ID, prj.file_name));
             if (includes_ref_circ) // needed for XML template
-              references.Add(FTConst._f2fa9_, new FTObject._c126_(circ.ID, prj.file_name));
+              references.Add(FTConst._f2fa9_, new FTObject.ObjectReference(circ.ID, prj.file_name));
           } catch {
           }
           try {
@@ -537,9 +537,9 @@ namespace GalriVia
             while (n != null) {
               if (!string.IsNullOrEmpty(n._f21ff_)) {
                 string var_name = name_path + descr_or_file + "." + att_name;
-                references.Add(var_name, new FTObject._c126_(circ.ID, n._f21ff_));
+                references.Add(var_name, new FTObject.ObjectReference(circ.ID, n._f21ff_));
                 if (includes_ref_circ) // needed for XML template
-                  references.Add(att_name, new FTObject._c126_(circ.ID, n._f21ff_));
+                  references.Add(att_name, new FTObject.ObjectReference(circ.ID, n._f21ff_));
               }
               n = n.Parent;
               ++i;
@@ -553,9 +553,9 @@ namespace GalriVia
           try {
             string prj_description = name_path + descr_or_file + "." + FTConst._f2fae_;
             if (!string.IsNullOrEmpty(prj._f3290_._f21ff_)) {
-              references.Add(prj_description, new FTObject._c126_(circ.ID, prj._f3290_._f21ff_));
+              references.Add(prj_description, new FTObject.ObjectReference(circ.ID, prj._f3290_._f21ff_));
               if (includes_ref_circ) // needed for XML template
-                references.Add(FTConst._f2fae_, new FTObject._c126_(circ.ID, prj._f3290_._f21ff_));
+                references.Add(FTConst._f2fae_, new FTObject.ObjectReference(circ.ID, prj._f3290_._f21ff_));
             }
           } catch {
           }
@@ -576,9 +576,9 @@ namespace GalriVia
         }
         string num_subcircs_str = num_subcircs.ToString();
         string tag = name_path + descr_or_file + "." + FTConst._f2fac_;
-        references.Add(tag, new FTObject._c126_(circ.ID, num_subcircs_str));
+        references.Add(tag, new FTObject.ObjectReference(circ.ID, num_subcircs_str));
         if (includes_ref_circ) // needed for XML template
-          references.Add(FTConst._f2fac_, new FTObject._c126_(circ.ID, num_subcircs_str));
+          references.Add(FTConst._f2fac_, new FTObject.ObjectReference(circ.ID, num_subcircs_str));
       } catch {
       }
       try {
@@ -599,25 +599,25 @@ namespace GalriVia
           DateTime t = File.GetLastWriteTime(filename);
           string doc_date = t.ToString();
           string tag = name_path + descr_or_file + "." + FTConst._f2fa6_;
-          references.Add(tag, new FTObject._c126_(circ.ID, doc_date));
+          references.Add(tag, new FTObject.ObjectReference(circ.ID, doc_date));
           if (includes_ref_circ) // needed for XML template
-            references.Add(FTConst._f2fa6_, new FTObject._c126_(circ.ID, doc_date));
+            references.Add(FTConst._f2fa6_, new FTObject.ObjectReference(circ.ID, doc_date));
           if (_f3cae_)
             _f3266_(circ_tree, circ.ID, FTConst._f2fa6_, doc_date);
 
           doc_date = t.ToShortDateString();
           tag = name_path + descr_or_file + "." + FTConst._f2faa_;
-          references.Add(tag, new FTObject._c126_(circ.ID, doc_date));
+          references.Add(tag, new FTObject.ObjectReference(circ.ID, doc_date));
           if (includes_ref_circ) // needed for XML template
-            references.Add(FTConst._f2faa_, new FTObject._c126_(circ.ID, doc_date));
+            references.Add(FTConst._f2faa_, new FTObject.ObjectReference(circ.ID, doc_date));
           if (_f3cae_)
             _f3266_(circ_tree, circ.ID, FTConst._f2faa_, doc_date);
 
           doc_date = t.ToShortTimeString();
           tag = name_path + descr_or_file + "." + FTConst._f2fab_;
-          references.Add(tag, new FTObject._c126_(circ.ID, doc_date));
+          references.Add(tag, new FTObject.ObjectReference(circ.ID, doc_date));
           if (includes_ref_circ) // needed for XML template
-            references.Add(FTConst._f2fab_, new FTObject._c126_(circ.ID, doc_date));
+            references.Add(FTConst._f2fab_, new FTObject.ObjectReference(circ.ID, doc_date));
           if (_f3cae_)
             _f3266_(circ_tree, circ.ID, FTConst._f2fab_, doc_date);
         }
@@ -632,9 +632,9 @@ namespace GalriVia
             circ_tree.Attributes.Add(attribute);
             string var_name = name_path + descr_or_file + "." + attribute.name;
             references.Add(var_name,
-              new FTObject._c126_(attribute.ID, attribute.value));
+              new FTObject.ObjectReference(attribute.ID, attribute.value));
             if (includes_ref_circ) // needed for XML templates
-              references.Add(attribute.name, new FTObject._c126_(attribute.ID, attribute.value));
+              references.Add(attribute.name, new FTObject.ObjectReference(attribute.ID, attribute.value));
           } else {
             inherited_attribs.Add(attribute.name, attribute);
           }
@@ -664,9 +664,9 @@ namespace GalriVia
               first_attributes.Add(a, true);
             circ_tree.Attributes.Add(a);
             string var_name = name_path + descr_or_file + "." + a.name;
-            references.Add(var_name, new FTObject._c126_(a.ID, a.value));
+            references.Add(var_name, new FTObject.ObjectReference(a.ID, a.value));
             if (includes_ref_circ) // needed for XML template
-              references.Add(a.name, new FTObject._c126_(a.ID, a.value));
+              references.Add(a.name, new FTObject.ObjectReference(a.ID, a.value));
           }
         }
         if (circ._f2ad1_ != null && circ._f2ad1_.Count > 0) {
@@ -721,25 +721,25 @@ namespace GalriVia
 
                       string comp_code = comp.designation + FTConst._f2f84_;
                       string full_var = name_path + descr_or_file + "." + comp_code;
-                      references.Add(full_var, new FTObject._c126_(comp.ID, comp.designation));
+                      references.Add(full_var, new FTObject.ObjectReference(comp.ID, comp.designation));
                       // Components with _f2a6e_._f2a67_ set also get bare keys, even outside the
                       // reference circuit.
                       if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
-                        references.Add(comp_code, new FTObject._c126_(comp.ID, comp.designation));
+                        references.Add(comp_code, new FTObject.ObjectReference(comp.ID, comp.designation));
 
                       if (!string.IsNullOrEmpty(comp._f56a_)) {
                         string comp_code2 = comp.designation + FTConst._f2f87_;
                         string full_var2 = name_path + descr_or_file + "." + comp_code2;
-                        references.Add(full_var2, new FTObject._c126_(comp.ID, comp._f56a_));
+                        references.Add(full_var2, new FTObject.ObjectReference(comp.ID, comp._f56a_));
                         if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
-                          references.Add(comp_code2, new FTObject._c126_(comp.ID, comp._f56a_));
+                          references.Add(comp_code2, new FTObject.ObjectReference(comp.ID, comp._f56a_));
                       }
 
                       string comp_code3 = comp.designation + FTConst._f2f89_;
                       string full_var3 = name_path + descr_or_file + "." + comp_code3;
-                      references.Add(full_var3, new FTObject._c126_(comp.ID, comp._f56a_));
+                      references.Add(full_var3, new FTObject.ObjectReference(comp.ID, comp._f56a_));
                       if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
-                        references.Add(comp_code3, new FTObject._c126_(comp.ID, comp._f56a_));
+                        references.Add(comp_code3, new FTObject.ObjectReference(comp.ID, comp._f56a_));
 
                       foreach (FTComponent.ComponentAttribute att2 in comp._f2a5e_) {
                         comp_tree.Attributes.Add(att2);
@@ -749,17 +749,17 @@ namespace GalriVia
                         else
                           comp_code2 = comp.designation + "." + att2.name;
                         string full_var2 = name_path + descr_or_file + "." + comp_code2;
-                        references.Add(full_var2, new FTObject._c126_(att2.ID, att2.value));
+                        references.Add(full_var2, new FTObject.ObjectReference(att2.ID, att2.value));
                         if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
-                          references.Add(comp_code2, new FTObject._c126_(att2.ID, att2.value));
+                          references.Add(comp_code2, new FTObject.ObjectReference(att2.ID, att2.value));
                       }
                       if (comp.DKI._f2a96_ != null) {
                         foreach (FTComponent.ComponentAttribute att2 in comp.DKI._f2a96_) {
                           string comp_code2 = comp.designation + "." + att2.name;
                           string full_var2 = name_path + descr_or_file + "." + comp_code2;
-                          references.Add(full_var2, new FTObject._c126_(att2.ID, att2.value));
+                          references.Add(full_var2, new FTObject.ObjectReference(att2.ID, att2.value));
                           if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
-                            references.Add(comp_code2, new FTObject._c126_(att2.ID, att2.value));
+                            references.Add(comp_code2, new FTObject.ObjectReference(att2.ID, att2.value));
                         }
                       }
                     }
@@ -783,9 +783,9 @@ namespace GalriVia
                             conn_tree.Attributes.Add(att);
                             string comp_code = comp.designation + "." + con.designation + "." + FTConst._f2f83_;
                             string full_var = name_path + descr_or_file + "." + comp_code;
-                            references.Add(full_var, new FTObject._c126_(con.ID, con.designation));
+                            references.Add(full_var, new FTObject.ObjectReference(con.ID, con.designation));
                             if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
-                              references.Add(comp_code, new FTObject._c126_(con.ID, con.designation));
+                              references.Add(comp_code, new FTObject.ObjectReference(con.ID, con.designation));
                           }
                         }
                       }
@@ -838,10 +838,10 @@ namespace GalriVia
                     line_tree.Attributes.Add(att);
                     string comp_code = line.designation + "." + FTConst._f2f83_;
                     string full_var = name_path + descr_or_file + "." + comp_code;
-                    references.Add(full_var, new FTObject._c126_(line.ID, line.designation));
+                    references.Add(full_var, new FTObject.ObjectReference(line.ID, line.designation));
                     if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
                       references.Add(comp_code,
-                        new FTObject._c126_(line.ID, line.designation));
+                        new FTObject.ObjectReference(line.ID, line.designation));
                     if (line._f2ad1_ != null) {
                       foreach (FTComponent.ComponentAttribute att2 in line._f2a5e_) {
                         line_tree.Attributes.Add(att2);
@@ -851,9 +851,9 @@ namespace GalriVia
                         else
                           comp_code2 = line.designation + "." + att2.name;
                         string full_var2 = name_path + descr_or_file + "." + comp_code2;
-                        references.Add(full_var2, new FTObject._c126_(att2.ID, att2.value));
+                        references.Add(full_var2, new FTObject.ObjectReference(att2.ID, att2.value));
                         if (includes_ref_circ || comp._f2a6e_._f2a67_) // needed for XML template
-                          references.Add(comp_code2, new FTObject._c126_(att2.ID, att2.value));
+                          references.Add(comp_code2, new FTObject.ObjectReference(att2.ID, att2.value));
                       }
                     }
                   }
@@ -1000,8 +1000,8 @@ namespace GalriVia
     public void _f326f_()
     {
       try {
-        if (_f3249_ != null) {
-          foreach (FTTreeNode child in _f3249_) {
+        if (Children != null) {
+          foreach (FTTreeNode child in Children) {
             if (child._f211b_) {
               child._f1dc5_ = this._f1dc5_;
               child._f326f_();
@@ -1152,8 +1152,8 @@ namespace GalriVia
     public void _f3278_(bool collapsed)
     {
       _f324a_ = collapsed;
-      if (_f3249_ != null) {
-        foreach (FTTreeNode child in _f3249_)
+      if (Children != null) {
+        foreach (FTTreeNode child in Children)
           child._f3278_(collapsed);
       }
     }
@@ -1170,8 +1170,8 @@ namespace GalriVia
           }
         }
       }
-      if (_f3249_ != null) {
-        foreach (FTTreeNode child in _f3249_) {
+      if (Children != null) {
+        foreach (FTTreeNode child in Children) {
           string path = child._f327a_(c);
           if (path != null)
             return text + "." + path;
@@ -1193,8 +1193,8 @@ namespace GalriVia
           }
         }
       }
-      if (_f3249_ != null) {
-        foreach (FTTreeNode child in _f3249_) {
+      if (Children != null) {
+        foreach (FTTreeNode child in Children) {
           string path = child._f327a_(c);
           if (path != null)
             return text + "." + path;
@@ -1218,8 +1218,8 @@ namespace GalriVia
           }
         }
       }
-      if (_f3249_ != null) {
-        foreach (FTTreeNode child in _f3249_) {
+      if (Children != null) {
+        foreach (FTTreeNode child in Children) {
           string path2 = child._f327b_(c);
           if (path2 != null) {
             string t = text;
@@ -1235,8 +1235,8 @@ namespace GalriVia
     {
       if ((object)node == (object)this)
         return text;
-      if (_f3249_ != null) {
-        foreach (FTTreeNode child in _f3249_) {
+      if (Children != null) {
+        foreach (FTTreeNode child in Children) {
           string path = child._f327a_(node);
           if (path != null)
             return text + "." + path;
@@ -1325,7 +1325,7 @@ namespace GalriVia
           foreach (FTCircuit circ in this) {
             lock (circ) {
             foreach (FTComponent comp in circ.Components) {
-              if (comp._f26ad_ == FTObject.ObjectType.Terminal) {
+              if (comp.objectType == FTObject.ObjectType.Terminal) {
                 if (collect == null)
                   collect = new FTCircuit.ComponentList<FTComponent>();
                 collect.Add(comp);
@@ -1353,7 +1353,7 @@ namespace GalriVia
           foreach (FTCircuit circ in this) {
             lock (circ) {
             foreach (FTComponent comp in circ.Components) {
-              if (comp._f26ad_ == FTObject.ObjectType.TerminalStrip) {
+              if (comp.objectType == FTObject.ObjectType.TerminalStrip) {
                 if (collect == null)
                   collect = new FTCircuit.ComponentList<FTComponent>();
                 collect.Add(comp);
@@ -1381,7 +1381,7 @@ namespace GalriVia
           foreach (FTCircuit circ in this) {
             lock (circ) {
             foreach (FTComponent comp in circ.Components) {
-              if (comp._f26ad_ == FTObject.ObjectType._e139_) {
+              if (comp.objectType == FTObject.ObjectType._e139_) {
                 if (collect == null)
                   collect = new FTCircuit.ComponentList<FTComponent>();
                 collect.Add(comp);
@@ -1409,7 +1409,7 @@ namespace GalriVia
           foreach (FTCircuit circ in this) {
             lock (circ) {
             foreach (FTComponent comp in circ.Components) {
-              if (comp._f26ad_ == FTObject.ObjectType.Cable) {
+              if (comp.objectType == FTObject.ObjectType.Cable) {
                 if (collect == null)
                   collect = new FTCircuit.ComponentList<FTComponent>();
                 collect.Add(comp);
@@ -1467,7 +1467,7 @@ namespace GalriVia
             foreach (FTComponent comp in circ.Components) {
               // Only coils whose _f26ca_ flag is set are grouped, keyed by the value of
               // _f2650_(FTConst._f2f92_); coils with an empty value are skipped.
-              if (comp._f26ad_ == FTObject.ObjectType._e133_ && comp._f26ca_) {
+              if (comp.objectType == FTObject.ObjectType._e133_ && comp._f26ca_) {
                 string coil_des = comp._f2650_(FTConst._f2f92_);
                 if (!string.IsNullOrEmpty(coil_des)) {
                   List<FTComponent> comps = null;
@@ -1510,7 +1510,7 @@ namespace GalriVia
             if (circ._f2009_ == false) {
             lock (circ) {
             foreach (FTComponent comp in circ.Components) {
-              if (comp._f26ad_ == FTObject.ObjectType._e133_) {
+              if (comp.objectType == FTObject.ObjectType._e133_) {
                 if (collect == null)
                   collect = new FTCircuit.ComponentList<FTComponent>();
                 collect.Add(comp);
@@ -1695,14 +1695,14 @@ namespace GalriVia
     public bool _f3282_(string file_name, bool recursive)
     {
       try {
-        if (_f3249_ == null)
+        if (Children == null)
           return false;
-        foreach (FTTreeNode child in _f3249_) {
+        foreach (FTTreeNode child in Children) {
           if (child.text.ToLowerInvariant() == file_name.ToLowerInvariant())
             return true;
         }
         if (recursive) {
-          foreach (FTTreeNode child in _f3249_) {
+          foreach (FTTreeNode child in Children) {
             if (child._f3282_(file_name, recursive))
               return true;
           }
@@ -1714,12 +1714,12 @@ namespace GalriVia
     public bool _f3282_(FTTreeNode _f18ff_, bool recursive)
     {
       try {
-        if (_f3249_ == null)
+        if (Children == null)
           return false;
-        if (_f3249_.Contains(_f18ff_))
+        if (Children.Contains(_f18ff_))
           return true;
         if (recursive) {
-          foreach (FTTreeNode node in _f3249_) {
+          foreach (FTTreeNode node in Children) {
             if (node._f3282_(_f18ff_, recursive))
               return true;
           }
@@ -1757,8 +1757,8 @@ namespace GalriVia
       } catch {
       }
       try {
-        if (_f3249_ != null) {
-          foreach (FTTreeNode child in _f3249_) {
+        if (Children != null) {
+          foreach (FTTreeNode child in Children) {
             if (child._f3284_())
               remove = true;
           }
@@ -1783,8 +1783,8 @@ namespace GalriVia
           Circuits.Remove(circ);
           return true;
         }
-        if (_f3249_ != null) {
-          foreach (FTTreeNode child in _f3249_) {
+        if (Children != null) {
+          foreach (FTTreeNode child in Children) {
             if (child._f3285_(circ))
               return true;
           }
@@ -1793,15 +1793,15 @@ namespace GalriVia
       }
       return false;
     }
-    public bool _f3286_(FTTreeNode _f18ff_) // remove node from _f3249_
+    public bool _f3286_(FTTreeNode _f18ff_) // remove node from Children
     {
       try {
-        if (_f3249_ != null && _f3249_.Contains(_f18ff_)) { 
-          _f3249_.Remove(_f18ff_);
+        if (Children != null && Children.Contains(_f18ff_)) { 
+          Children.Remove(_f18ff_);
           return true;
         } 
-        if (_f3249_ != null) {
-          foreach (FTTreeNode child in _f3249_) {
+        if (Children != null) {
+          foreach (FTTreeNode child in Children) {
             if (child._f3286_(_f18ff_))
               return true;
           }
@@ -1810,15 +1810,15 @@ namespace GalriVia
       }
       return false;
     }
-    public bool _f3286_(string _f1bf5_) // remove node with specific text from _f3249_
+    public bool _f3286_(string _f1bf5_) // remove node with specific text from Children
     {
       try {
-        if (_f3249_ != null) {
-          foreach (FTTreeNode child in _f3249_) {
+        if (Children != null) {
+          foreach (FTTreeNode child in Children) {
             if (child.text == _f1bf5_) {
               // Removing the child ends the loop right away, before the enumerator can see the
               // change.
-              _f3249_.Remove(child);
+              Children.Remove(child);
               return true;
             }
             if (child._f3286_(_f1bf5_))
@@ -1846,10 +1846,10 @@ namespace GalriVia
     public bool _f3288_(FTTreeNode node, int insert_before)
     {
       try {
-        if (node == null || _f3249_ == null || _f3249_.Contains(node) == false || insert_before < 0)
+        if (node == null || Children == null || Children.Contains(node) == false || insert_before < 0)
           return false;
-        _f3249_.Remove(node);
-        _f3249_.Insert(insert_before, node);
+        Children.Remove(node);
+        Children.Insert(insert_before, node);
         return true;
       } catch {
       }
@@ -1923,11 +1923,11 @@ namespace GalriVia
     public bool _f328b_(FTTreeNode _f18ff_)
     {
       try {
-        if (this._f3249_ == null) 
-          this._f3249_ = new List<FTTreeNode>(1);
-        else if (this._f3249_.Contains(_f18ff_))
+        if (this.Children == null) 
+          this.Children = new List<FTTreeNode>(1);
+        else if (this.Children.Contains(_f18ff_))
           return false; // already added
-        this._f3249_.Add(_f18ff_);
+        this.Children.Add(_f18ff_);
       } catch {
         return false;
       }
@@ -1936,8 +1936,8 @@ namespace GalriVia
     public FTTreeNode _f328c_()
     {
       try {
-        if (this._f3249_ != null) {
-          foreach (FTTreeNode child in this._f3249_) {
+        if (this.Children != null) {
+          foreach (FTTreeNode child in this.Children) {
             if (child._f324b_)
               return child;
             FTTreeNode n = child._f328c_();
@@ -1958,12 +1958,12 @@ namespace GalriVia
         if (unplaced != null)
           unplaced.Circuits = new_unplaced_circuits;
         else {
-          if (this._f3249_ == null)
-            this._f3249_ = new List<FTTreeNode>(1);
+          if (this.Children == null)
+            this.Children = new List<FTTreeNode>(1);
           FTTreeNode node = new FTTreeNode(this);
           node.text = GalriVia.FTConst._ObjectsToBePlaced;
           node.Circuits = new_unplaced_circuits;
-          this._f3249_.Add(node);
+          this.Children.Add(node);
         }
       } catch {
         return false;
@@ -1976,7 +1976,7 @@ namespace GalriVia
     public FTTreeNode _f18f1_(FTCircuit circ, out int index)
     {
       try {
-        if (this.Circuits == null && this._f3249_ == null) {
+        if (this.Circuits == null && this.Children == null) {
           index = -1;
           return null;
         }
@@ -1985,8 +1985,8 @@ namespace GalriVia
           if (index >= 0)
             return this;
         }
-        if (this._f3249_ != null) {
-          foreach (FTTreeNode child in this._f3249_) {
+        if (this.Children != null) {
+          foreach (FTTreeNode child in this.Children) {
             FTTreeNode ret = child._f18f1_(circ, out index);
             if (ret != null)
               return ret;
@@ -2010,8 +2010,8 @@ namespace GalriVia
       try {
         if (start.ToLowerInvariant() == path.ToLowerInvariant())
           return this;
-        if (this._f3249_ != null) {
-          foreach (FTTreeNode child in this._f3249_) {
+        if (this.Children != null) {
+          foreach (FTTreeNode child in this.Children) {
             if (child.path != null) {
               // Each child is tried under its path first and then under its text, with
               // case-insensitive matching on the combined path.

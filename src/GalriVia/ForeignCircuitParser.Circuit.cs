@@ -368,9 +368,9 @@ namespace GalriVia
                         }
                       }
 
-                      if (current._f26ad_ == FTObject.ObjectType.Component || current._f26ad_ == FTObject.ObjectType.FunctionalDiagram || current._f26ad_ == FTObject.ObjectType._e134_)
+                      if (current.objectType == FTObject.ObjectType.Component || current.objectType == FTObject.ObjectType.FunctionalDiagram || current.objectType == FTObject.ObjectType._e134_)
                       {
-                        if (current._f26ad_ == FTObject.ObjectType._e134_)
+                        if (current.objectType == FTObject.ObjectType._e134_)
                           current._f2a33_ = true;
                         if (tokens[2] == "dxf_prim_list")
                         {
@@ -416,7 +416,7 @@ namespace GalriVia
                             dsdMap = enlarged;
                           }
                           dsdMap[dsdIndex] = current;
-                          current._f26ad_ = FTObject.ObjectType.FunctionalDiagram;
+                          current.objectType = FTObject.ObjectType.FunctionalDiagram;
                         }
                         else if (tokens[2].Equals("sym_name"))
                         {
@@ -454,7 +454,7 @@ namespace GalriVia
                               {
                                 current.GroupParent._f26c8_ = tokens[4];
                                 var refText = current.GroupParent._f2a1d_[2];
-                                if (refText._f26ad_ == FTObject.ObjectType.Text && refText.GraphProps.text_box != null)
+                                if (refText.objectType == FTObject.ObjectType.Text && refText.GraphProps.text_box != null)
                                   refText.GraphProps.text_box._f2218_ = new string[] { tokens[4] };
                               }
                             }
@@ -480,7 +480,7 @@ namespace GalriVia
                               if (current.GroupParent != null)
                               {
                                 var refText = current.GroupParent._f2a1d_[1];
-                                if (refText._f26ad_ == FTObject.ObjectType.Text && refText.GraphProps.text_box != null)
+                                if (refText.objectType == FTObject.ObjectType.Text && refText.GraphProps.text_box != null)
                                 {
                                   var refString = tokens[4];
                                   for (var ix = 5; ix < tokens.Length; ++ix) refString += " " + tokens[ix];
@@ -728,7 +728,7 @@ namespace GalriVia
                           }
                         }
                       }
-                      else if (current._f26ad_ == FTObject.ObjectType.Text)
+                      else if (current.objectType == FTObject.ObjectType.Text)
                       {
                         try
                         {
@@ -823,7 +823,7 @@ namespace GalriVia
                           continue;
                         }
                       }
-                      else if (current._f26ad_ == FTObject.ObjectType.Bitmap)
+                      else if (current.objectType == FTObject.ObjectType.Bitmap)
                       {
                         if (slotName.StartsWith("file_name") && tokens[3].Equals("S"))
                         {
@@ -866,7 +866,7 @@ namespace GalriVia
                           }
                         }
                       }
-                      else if (current._f26ad_ == FTObject.ObjectType._e135_)
+                      else if (current.objectType == FTObject.ObjectType._e135_)
                       {
                         if (tokens[2].StartsWith("thickness") && tokens[3].Equals("I"))
                         {
@@ -897,7 +897,7 @@ namespace GalriVia
                           current.GraphProps._f2893_(graphics, 0, 1);
                         }
                       }
-                      else if (current._f26ad_ == FTObject.ObjectType._e137_)
+                      else if (current.objectType == FTObject.ObjectType._e137_)
                       {
                         if (tokens[2].StartsWith("thickness") && tokens[3].Equals("I"))
                         {
@@ -970,7 +970,7 @@ namespace GalriVia
                           }
                         }
                       }
-                      else if (current._f26ad_ == FTObject.ObjectType._ea6_)
+                      else if (current.objectType == FTObject.ObjectType._ea6_)
                       {
                         if (current.GraphProps.text_box == null)
                           current.GraphProps.text_box = new FTTextBox(new string[] { "Parts List" }, "Arial", 12, System.Drawing.FontStyle.Regular, 0, System.Drawing.Color.Black, HorizontalAlign.Left, VerticalAlign.Top, FTTextBox.TextType._ea6_);
@@ -1040,14 +1040,14 @@ namespace GalriVia
                           parts_list_options._f209c_ = FTCircuit._c100_._f209b_._ea1_;
                         }
                       }
-                      else if (current._f26ad_ == FTObject.ObjectType._e13b_)
+                      else if (current.objectType == FTObject.ObjectType._e13b_)
                       {
                         if (tokens[2].StartsWith("COLOR") && tokens[3].Equals("I"))
                         {
                           try
                           {
                             current.GraphProps._e13b_.color = _f2e8a_(int.Parse(tokens[4]));
-                            if (!FTCompare._f2fcb_(current.GraphProps._e13b_._f20b0_))
+                            if (!FTCompare.IsTransparent(current.GraphProps._e13b_._f20b0_))
                             {
                               current.GraphProps._e13b_._f20b0_ = current.GraphProps._e13b_.color;
                               current.GraphProps.Layers[0]._f288f_[0]._f20b0_ = current.GraphProps._e13b_._f20b0_;
@@ -1267,7 +1267,7 @@ namespace GalriVia
                   {
                     if (current != null)
                     {
-                      if (current._f26ad_ != FTObject.ObjectType._ea6_)
+                      if (current.objectType != FTObject.ObjectType._ea6_)
                       {
                         if (current._f2ad1_ == null)
                           current._f2ad1_ = new List<FTComponent.ComponentAttribute>(8);
@@ -1347,7 +1347,7 @@ namespace GalriVia
                   }
                   else if (tokens[1] == "F")
                   {
-                    if (current != null && current._f26ad_ != FTObject.ObjectType._e133_ && descriptor != null && tokens[2].StartsWith("con_descr") && tokens[3].Substring(1) == "_offset" && tokens[4] == "I")
+                    if (current != null && current.objectType != FTObject.ObjectType._e133_ && descriptor != null && tokens[2].StartsWith("con_descr") && tokens[3].Substring(1) == "_offset" && tokens[4] == "I")
                     {
                       var conNumber = 0;
                       if (int.TryParse(tokens[2].Substring("con_descr".Length), out conNumber) && conNumber > 0)
@@ -2037,7 +2037,7 @@ namespace GalriVia
                 foreach (FTComponent.ComponentAttribute attrib in converted)
                   comp._f2ad1_.Remove(attrib);
               }
-              if (comp._f26ad_ == FTObject.ObjectType._e133_ || (comp._f2ad2_ + comp.DKI._f2a95_ < 1 && string.IsNullOrEmpty(comp.DKI.description)))
+              if (comp.objectType == FTObject.ObjectType._e133_ || (comp._f2ad2_ + comp.DKI._f2a95_ < 1 && string.IsNullOrEmpty(comp.DKI.description)))
                 comp._f64d_ = false; // Connection Node
             }
             parts_list_options = parts_list_options.Clone();    // disconnect link
@@ -2089,7 +2089,7 @@ namespace GalriVia
                     comp.GraphProps._f0_ = -comp.GraphProps._f0_;
                   if (flipped == "2" || flipped == "3")
                     comp.GraphProps._f1_ = -comp.GraphProps._f1_;
-                  if (comp._f26ad_ != FTObject.ObjectType.Bitmap)
+                  if (comp.objectType != FTObject.ObjectType.Bitmap)
                     if (!FTCompare._f2c3b_(comp.GraphProps._f0_, 1) || !FTCompare._f2c3b_(comp.GraphProps._f1_, 1))
                       foreach (GraphicsLayer layer in comp.GraphProps.Layers)
                         layer._f289b_(comp.GraphProps._f0_, comp.GraphProps._f1_, true, false);
@@ -2102,7 +2102,7 @@ namespace GalriVia
             }
 
             foreach (FTComponent comp in circuit)
-              if (comp._f26ad_ == FTObject.ObjectType._e133_ && comp._f2ad8_ < 4)
+              if (comp.objectType == FTObject.ObjectType._e133_ && comp._f2ad8_ < 4)
                 foreach (FTConnector conn in comp)
                   if (conn != null)
                   {
@@ -3593,7 +3593,7 @@ namespace GalriVia
                     string l = "LabelIn" + ix;
                     if (comp._f261a_._f9b9_(l) != null)
                     {
-                      ComponentLibrary.ComponentClass._c194_ input = comp._f261a_._f9b9_("in" + ix);
+                      ComponentLibrary.ComponentClass.ParameterBase input = comp._f261a_._f9b9_("in" + ix);
                       if (input != null)
                         input._f9d2_ = comp._f261a_._f2a0a_(l);
                     }
@@ -3603,7 +3603,7 @@ namespace GalriVia
                     string l = "LabelOut" + ix;
                     if (comp._f261a_._f9b9_(l) != null)
                     {
-                      ComponentLibrary.ComponentClass._c194_ output = comp._f261a_._f9b9_("out" + ix);
+                      ComponentLibrary.ComponentClass.ParameterBase output = comp._f261a_._f9b9_("out" + ix);
                       if (output != null)
                         output._f9d2_ = comp._f261a_._f2a0a_(l);
                     }

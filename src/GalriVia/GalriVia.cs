@@ -471,7 +471,7 @@ namespace GalriVia
 					public string Description;
 					public string PartNumber;
 					public int _f2c0a_;
-					public Dictionary<string, ComponentLibrary.ComponentClass._c194_> _f3907_;
+					public Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase> _f3907_;
 					public List<_c15e_> _f2c0b_;
 
 					public _c15d_ Clone()
@@ -481,7 +481,7 @@ namespace GalriVia
 						var rc = (_c15d_)MemberwiseClone();
 						if (_f3907_ != null)
 						{
-							rc._f3907_ = new Dictionary<string, ComponentLibrary.ComponentClass._c194_>(_f3907_.Count);
+							rc._f3907_ = new Dictionary<string, ComponentLibrary.ComponentClass.ParameterBase>(_f3907_.Count);
 							foreach (var att in _f3907_.Values) rc._f3907_.Add(att.name, att.Clone());
 						}
 						return rc;

@@ -3,7 +3,7 @@ using System;
 namespace GalriVia
 {
     #region Enum: JoystickAxis
-    public enum _f2e48_
+    public enum JoystickAxis
     {
         None,
 

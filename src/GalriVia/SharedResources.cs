@@ -243,7 +243,7 @@ namespace GalriVia
         /// <summary>
         /// Zweck: Basisverzeichnis des Programms
         /// </summary>
-        public static string _f2563_;
+        public static string ProgramDirectory;
 
         /// <summary>
         /// Zweck: Caption des Programms
@@ -1331,12 +1331,12 @@ namespace GalriVia
 
         public static string YanosDir
         {
-            get { return System.IO.Path.Combine(_f2563_, "bin"); }
+            get { return System.IO.Path.Combine(ProgramDirectory, "bin"); }
         }
 
         public static string EnhanceDirectory
         {
-            get { return System.IO.Path.Combine(_f2563_, "Enhance"); }
+            get { return System.IO.Path.Combine(ProgramDirectory, "Enhance"); }
         }
 
         public static string PpvDirectory
@@ -1346,58 +1346,58 @@ namespace GalriVia
 
         public static string ImageDirectory
         {
-            get { return System.IO.Path.Combine(_f2563_, "img"); }
+            get { return System.IO.Path.Combine(ProgramDirectory, "img"); }
         }
 
         public static string _f1fc2_
         {
-            get { return System.IO.Path.Combine(_f2563_, "db"); }
+            get { return System.IO.Path.Combine(ProgramDirectory, "db"); }
         }
 
         public static string _f257a_
         {
-            get { return System.IO.Path.Combine(_f2563_, "dida"); }
+            get { return System.IO.Path.Combine(ProgramDirectory, "dida"); }
         }
 
         public static string PpxDirectory
         {
-            get { return System.IO.Path.Combine(_f2563_, "ppx"); }
+            get { return System.IO.Path.Combine(ProgramDirectory, "ppx"); }
         }
 
         public static string ShwDirectory
         {
-            get { return System.IO.Path.Combine(_f2563_, "shw"); }
+            get { return System.IO.Path.Combine(ProgramDirectory, "shw"); }
         }
 
         public static string CircDirectory
         {
-            get { return System.IO.Path.Combine(_f2563_, "circ"); }
+            get { return System.IO.Path.Combine(ProgramDirectory, "circ"); }
         }
 
         public static string _f257e_
         {
-            get { return System.IO.Path.Combine(_f2563_, "tpl"); }
+            get { return System.IO.Path.Combine(ProgramDirectory, "tpl"); }
         }
 
         public static string _f257f_
         {
-            get { return System.IO.Path.Combine(_f2563_, "kb"); }
+            get { return System.IO.Path.Combine(ProgramDirectory, "kb"); }
         }
 
         public static string SoundDirectory
         {
-            get { return System.IO.Path.Combine(_f2563_, "snd"); }
+            get { return System.IO.Path.Combine(ProgramDirectory, "snd"); }
         }
 
         /// <summary> Root of the program's data files (the folder the other data folders lie in). </summary>
         public static string DataPath
         {
-            get { return _f2563_; }
+            get { return ProgramDirectory; }
         }
 
         public static string _f2581_
         {
-            get { return System.IO.Path.Combine(_f2563_, "Extensions"); }
+            get { return System.IO.Path.Combine(ProgramDirectory, "Extensions"); }
         }
 
         public static bool _f2587_(string lang)
@@ -1444,7 +1444,7 @@ namespace GalriVia
             {
                 // Assumes file_name starts with BaseDirectory. A shorter name throws and the catch
                 // returns null.
-                string resource = file_name.Substring(_f2563_.Length) + ".db";
+                string resource = file_name.Substring(ProgramDirectory.Length) + ".db";
 
                 if (!resource.StartsWith(Path.DirectorySeparatorChar.ToString()))
                     resource = Path.DirectorySeparatorChar + resource;
@@ -1754,13 +1754,13 @@ namespace GalriVia
             return null;
         }
 
-        public static _cec_._sd_[] _f2593_(string table_file, _cec_._sd_[] descriptions)
+        public static DkiDatabase.LanguageEntry[] _f2593_(string table_file, DkiDatabase.LanguageEntry[] descriptions)
         {
             if (!_f24ff_(_f24f9_.CustomLanguages)) return null;
 
             try
             {
-                List<_cec_._sd_> list = new List<_cec_._sd_>();
+                List<DkiDatabase.LanguageEntry> list = new List<DkiDatabase.LanguageEntry>();
 
                 string[] langs = GetTranslationLanguages(table_file);
 
@@ -1770,10 +1770,10 @@ namespace GalriVia
                     // description use the code itself.
                     Dictionary<string, string> idents = new Dictionary<string, string>(descriptions.Length);
 
-                    foreach (_cec_._sd_ desc in descriptions)
+                    foreach (DkiDatabase.LanguageEntry desc in descriptions)
                         idents[desc._f1fc4_] = desc.ident;
 
-                    _cec_._sd_ key_entry = new _cec_._sd_();
+                    DkiDatabase.LanguageEntry key_entry = new DkiDatabase.LanguageEntry();
                     // The first entry always describes the key column itself, with the key column
                     // name as both identifier and label.
                     key_entry._f1fc4_ = key_entry.ident = FTConst._f2f57_;
@@ -1782,7 +1782,7 @@ namespace GalriVia
 
                     foreach (string lang in langs)
                     {
-                        _cec_._sd_ entry = new _cec_._sd_();
+                        DkiDatabase.LanguageEntry entry = new DkiDatabase.LanguageEntry();
                         entry._f1fc4_ = lang;
                         entry.ident = idents.ContainsKey(lang) ? idents[lang] : lang;
 

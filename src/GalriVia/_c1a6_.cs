@@ -283,7 +283,7 @@ namespace GalriVia
                     // label or to the matching attribute.
                     foreach (FTComponent textComp in components)
                     {
-                        if (textComp._f2a5d_ != null && textComp._f2a5d_ is FTComponent && textComp._f26ad_ == FTObject.ObjectType.Text && caComps.Contains((FTComponent)textComp._f2a5d_))
+                        if (textComp._f2a5d_ != null && textComp._f2a5d_ is FTComponent && textComp.objectType == FTObject.ObjectType.Text && caComps.Contains((FTComponent)textComp._f2a5d_))
                         {
                             FTComponent owner = (FTComponent)textComp._f2a5d_;
                             if (textComp.GraphProps.text_box._f276a_ != null)
@@ -568,7 +568,7 @@ namespace GalriVia
                                             bool farX = Math.Abs(free.Center.X - seg.p1.X) > 32 && Math.Abs(free.Center.X - seg.p2.X) > 32;
                                             if (!farY && !farX)
                                                 continue;
-                                            if (FTCompare._f2fd5_(free.Center, seg) < bestDist)
+                                            if (FTCompare.DistanceToSegment(free.Center, seg) < bestDist)
                                             {
                                                 bool crosses = false;
                                                 FTLine line = branch.line;
@@ -593,7 +593,7 @@ namespace GalriVia
                                                 }
                                                 if (crosses)
                                                 {
-                                                    bestDist = FTCompare._f2fd5_(free.Center, seg);
+                                                    bestDist = FTCompare.DistanceToSegment(free.Center, seg);
                                                     target = branch;
                                                 }
                                             }
@@ -1471,7 +1471,7 @@ namespace GalriVia
                         bool restart = false;
                         foreach (FTComponent c in components)
                         {
-                            if (c._f26ad_ == FTObject.ObjectType._e133_)
+                            if (c.objectType == FTObject.ObjectType._e133_)
                             {
                                 try
                                 {
@@ -1486,11 +1486,11 @@ namespace GalriVia
                                             FTConnector firstPartner = first.connection;
                                             FTConnector secondPartner = second.connection;
                                             FTConnector thirdPartner = third.connection;
-                                            if (thirdPartner.component._f26ad_ == FTObject.ObjectType._e133_)
+                                            if (thirdPartner.component.objectType == FTObject.ObjectType._e133_)
                                             {
                                                 foreach (FTConnector n in thirdPartner.component._f2ade_())
                                                 {
-                                                    if (n.connection.component._f26ad_ != FTObject.ObjectType._e133_ && n.connection._f2b1f_() == FTConnector.Pos.Left)
+                                                    if (n.connection.component.objectType != FTObject.ObjectType._e133_ && n.connection._f2b1f_() == FTConnector.Pos.Left)
                                                     {
                                                         thirdPartner = n.connection;
                                                         break;
@@ -1528,7 +1528,7 @@ namespace GalriVia
                                                                 new PointD(newJunction.GraphProps.center.X - thirdPartner.Center.X, newJunction.GraphProps.center.Y - thirdPartner.Center.Y)
                                                                 };
                                                                 thirdPartner.Connect(newJunction._f2adb_(), dpoints, true, false);
-                                                                if (component._f26ad_ == FTObject.ObjectType._e133_)
+                                                                if (component.objectType == FTObject.ObjectType._e133_)
                                                                 {
                                                                     List<FTConnector> oldCons = component._f2ade_();
                                                                     if (oldCons.Count == 2)
@@ -1645,7 +1645,7 @@ namespace GalriVia
                     {
                         try
                         {
-                            if (c._f26ad_ == FTObject.ObjectType.Text && c.GroupParent == null)
+                            if (c.objectType == FTObject.ObjectType.Text && c.GroupParent == null)
                             {
                                 RectangleD realExtent = c.GraphProps.GetRealExtent();
                                 PointD topLeft = new PointD(realExtent.Left, realExtent.Top);
@@ -1710,7 +1710,7 @@ namespace GalriVia
                             {
                                 foreach (FTComponent c in circuit.Components)
                                 {
-                                    if (c._f26ad_ != FTObject.ObjectType.Text)
+                                    if (c.objectType != FTObject.ObjectType.Text)
                                     {
                                         RectangleD realExtent = c.GraphProps.GetRealExtent();
                                         realExtent.Inflate(-2, -2);
@@ -1739,7 +1739,7 @@ namespace GalriVia
                     // Rotated line labels move to the center of the first free area they overlap.
                     foreach (FTComponent textComp in circuit.Components)
                     {
-                        if (textComp._f26ad_ == FTObject.ObjectType.Text && textComp._f2a5d_ != null && textComp._f2a5d_ is FTLine && !FTCompare._f2fc8_(textComp.GraphProps.rotation))
+                        if (textComp.objectType == FTObject.ObjectType.Text && textComp._f2a5d_ != null && textComp._f2a5d_ is FTLine && !FTCompare._f2fc8_(textComp.GraphProps.rotation))
                         {
                             RectangleD realExtent = textComp.GraphProps.GetRealExtent();
                             double newY = textComp.GraphProps.origin.Y;

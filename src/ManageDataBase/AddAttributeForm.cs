@@ -17,7 +17,7 @@ namespace ManageDataBase
         public string AttributeName = string.Empty;
         public Type AttributeType = typeof(string);
         public string AttributeFormat = "";
-        private GalriVia._cec_._sd_[] languages;
+        private GalriVia.DkiDatabase.LanguageEntry[] languages;
 
         private System.ComponentModel.IContainer components;
         public System.Windows.Forms.Button ButtonHelp;
@@ -36,7 +36,7 @@ namespace ManageDataBase
         private System.Windows.Forms.RadioButton radioOnline;
 
 
-        public AddAttributeForm(List<string> existing_attrs, bool show_predefined, GalriVia._cec_._sd_[] dki_lngs)
+        public AddAttributeForm(List<string> existing_attrs, bool show_predefined, GalriVia.DkiDatabase.LanguageEntry[] dki_lngs)
         {
             this.InitializeComponent();
             GalriVia.SharedResources.ReplaceHelpButton(this, this.ButtonHelp, new System.ComponentModel.CancelEventHandler(OnHelpButtonClicked));
@@ -123,7 +123,7 @@ namespace ManageDataBase
 
             if (this.languages != null)
             {
-                foreach (GalriVia._cec_._sd_ lng in this.languages)
+                foreach (GalriVia.DkiDatabase.LanguageEntry lng in this.languages)
                     this.AddAttributeItem(predefinedAttr, lng.ident);
             }
             else

@@ -78,9 +78,9 @@ namespace ManageDataBase
 				}
 			}
 
-			if (tree._f3249_ != null)
+			if (tree.Children != null)
 			{
-				foreach (FTTreeNode child in tree._f3249_)
+				foreach (FTTreeNode child in tree.Children)
 					if (path_suffix.Length < 1)
 						CollectCircuits(child, list, ": " + child.text);
 					else
@@ -365,9 +365,9 @@ namespace ManageDataBase
 					}
 			}
 			
-			if (tree._f3249_ != null && tree._f3249_.Count > 0)
+			if (tree.Children != null && tree.Children.Count > 0)
 			{
-				foreach (FTTreeNode child in tree._f3249_)
+				foreach (FTTreeNode child in tree.Children)
 				{
 					bool child_found; child_found = false;
 					List <TreeNode> new_list = BuildTreeNodes(child, tree_view, search_list, ref child_found);

@@ -100,7 +100,7 @@ namespace ManageDataBase
         /// Make conversion of product database. Show dialog.
         /// </summary>
         /// <param name="file_name">Filename (csv - format)</param>
-        public ImportDataBase(string file_name, bool is_trans_table, GalriVia._cec_._sd_[] ld_list, string caption_trans_proj)
+        public ImportDataBase(string file_name, bool is_trans_table, GalriVia.DkiDatabase.LanguageEntry[] ld_list, string caption_trans_proj)
         {
             InitializeComponent();
 
@@ -124,7 +124,7 @@ namespace ManageDataBase
                     // code. The capacity covers the two extra entries.
                     lp.Add("");
                     lp.Add(FTConst._f2f57_);
-                    foreach (_cec_._sd_ ld in ld_list) lp.Add(ld.ident);
+                    foreach (DkiDatabase.LanguageEntry ld in ld_list) lp.Add(ld.ident);
                     headerList = lp.ToArray();
                 }
                 else headerList = new string[] { "", FTConst._f2f57_ };

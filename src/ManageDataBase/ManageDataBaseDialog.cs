@@ -27,7 +27,7 @@ namespace ManageDataBase
 		private FTProject prj;
 		private string currentFileName;
 		private bool isTranslationTable;
-		private _cec_._sd_[] dkiLanguages;
+		private DkiDatabase.LanguageEntry[] dkiLanguages;
 		private bool isLoading;
 		private string selectedTable;
 		private string appName;
@@ -66,7 +66,7 @@ namespace ManageDataBase
 		private DataGridView dataGridViewWords;
 		private Button buttonExtractFromProject;
 		private Button buttonExtractFromPage;
-		public ManageDataBaseDialog(ComponentLibrary _FTKb, DataBaseOptions _data_base_options, ManageDataBaseDialog.GetLastPathDelegate _GetLastPath, ManageDataBaseDialog.SetLastPathDelegate _SetLastPath, ManageDataBaseDialog.AddCompLibDelegate _AddCompLib, ManageDataBaseDialog.GetCompLibByFileNameDelegate _GetCompLibByFileName, ManageDataBaseDialog.GetLibsDelegate _GetLibs, FTProject current_prj, bool is_trans_table, _cec_._sd_[] dki_lngs, string sel_table, string _AppName, string _AppVersion, FTCircuit _circ_ref, bool _compress_files, FTProject _standard_sym_tree, bool _fuzzy_search, bool _search_window_minimized, bool _search_window_maximized, Point _search_window_position, Size _search_window_size)
+		public ManageDataBaseDialog(ComponentLibrary _FTKb, DataBaseOptions _data_base_options, ManageDataBaseDialog.GetLastPathDelegate _GetLastPath, ManageDataBaseDialog.SetLastPathDelegate _SetLastPath, ManageDataBaseDialog.AddCompLibDelegate _AddCompLib, ManageDataBaseDialog.GetCompLibByFileNameDelegate _GetCompLibByFileName, ManageDataBaseDialog.GetLibsDelegate _GetLibs, FTProject current_prj, bool is_trans_table, DkiDatabase.LanguageEntry[] dki_lngs, string sel_table, string _AppName, string _AppVersion, FTCircuit _circ_ref, bool _compress_files, FTProject _standard_sym_tree, bool _fuzzy_search, bool _search_window_minimized, bool _search_window_maximized, Point _search_window_position, Size _search_window_size)
 		{
 			this.InitializeComponent();
 			this.ftKb = _FTKb;
@@ -481,31 +481,31 @@ namespace ManageDataBase
 		private void CreateNewFile(DataTable table, string def_file_name)
 		{
 			FTFileIO bitmapLoader = new FTFileIO(this.ftKb);
-			_c163_ fileDialog = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(bitmapLoader.RenderFileBitmap), true, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
+			ProgramFileDialog fileDialog = new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(bitmapLoader.RenderFileBitmap), true, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
 			fileDialog._f310b_ = _f3117_.Bottom;
-			fileDialog._f311b_.AddExtension = true;
+			fileDialog.SaveDialog.AddExtension = true;
 			if (this.isTranslationTable)
 			{
-				fileDialog._f311b_.DefaultExt = "xmltt";
-				fileDialog._f311b_.InitialDirectory = this.getLastPath(".xmltt");
-				fileDialog._f311b_.Filter = SharedResources.TransProg("~FileTypeDataTranslationTables") + " (*.xmltt)|*.xmltt|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+				fileDialog.SaveDialog.DefaultExt = "xmltt";
+				fileDialog.SaveDialog.InitialDirectory = this.getLastPath(".xmltt");
+				fileDialog.SaveDialog.Filter = SharedResources.TransProg("~FileTypeDataTranslationTables") + " (*.xmltt)|*.xmltt|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 			}
 			else
 			{
-				fileDialog._f311b_.DefaultExt = "xmldb";
-				fileDialog._f311b_.InitialDirectory = this.getLastPath(".xmldb");
-				fileDialog._f311b_.Filter = SharedResources.TransProg("~FileTypeDataBaseFiles") + " (*.xmldb)|*.xmldb|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+				fileDialog.SaveDialog.DefaultExt = "xmldb";
+				fileDialog.SaveDialog.InitialDirectory = this.getLastPath(".xmldb");
+				fileDialog.SaveDialog.Filter = SharedResources.TransProg("~FileTypeDataBaseFiles") + " (*.xmldb)|*.xmldb|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 			}
 			if (def_file_name != null)
 			{
-				fileDialog._f311b_.FileName = def_file_name;
+				fileDialog.SaveDialog.FileName = def_file_name;
 			}
 			DialogResult dialogResult = fileDialog.ShowDialog(this);
 			if (dialogResult != DialogResult.OK)
 			{
 				return;
 			}
-			string fileName = fileDialog._f311b_.FileName;
+			string fileName = fileDialog.SaveDialog.FileName;
 			fileDialog.Dispose();
 			// Always true here, since other results returned above.
 			if (dialogResult == DialogResult.OK)
@@ -747,21 +747,21 @@ namespace ManageDataBase
 		private void buttonOpen_Click(object sender, EventArgs e)
 		{
 			FTFileIO bitmapLoader = new FTFileIO(this.ftKb);
-			_c163_ fileDialog = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(bitmapLoader.RenderFileBitmap), false, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
+			ProgramFileDialog fileDialog = new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(bitmapLoader.RenderFileBitmap), false, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
 			fileDialog._f310b_ = _f3117_.Bottom;
-			fileDialog._f310a_.AddExtension = true;
+			fileDialog.OpenDialog.AddExtension = true;
 			if (this.isTranslationTable)
 			{
-				fileDialog._f310a_.InitialDirectory = this.getLastPath(".xmltt");
-				fileDialog._f310a_.Filter = SharedResources.TransProg("~FileTypeDataTranslationTables") + " (*.xmltt)|*.xmltt|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+				fileDialog.OpenDialog.InitialDirectory = this.getLastPath(".xmltt");
+				fileDialog.OpenDialog.Filter = SharedResources.TransProg("~FileTypeDataTranslationTables") + " (*.xmltt)|*.xmltt|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 			}
 			else
 			{
-				fileDialog._f310a_.InitialDirectory = this.getLastPath(".xmldb");
-				fileDialog._f310a_.Filter = SharedResources.TransProg("~FileTypeDataBaseFiles") + " (*.xmldb)|*.xmldb|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+				fileDialog.OpenDialog.InitialDirectory = this.getLastPath(".xmldb");
+				fileDialog.OpenDialog.Filter = SharedResources.TransProg("~FileTypeDataBaseFiles") + " (*.xmldb)|*.xmldb|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 			}
 			DialogResult dialogResult = fileDialog.ShowDialog(this);
-			string fileName = fileDialog._f310a_.FileName;
+			string fileName = fileDialog.OpenDialog.FileName;
 			fileDialog.Dispose();
 			if (dialogResult == DialogResult.OK)
 			{
@@ -879,13 +879,13 @@ namespace ManageDataBase
 		private void buttonImport_Click(object sender, EventArgs e)
 		{
 			FTFileIO bitmapLoader = new FTFileIO(this.ftKb);
-			_c163_ fileDialog = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(bitmapLoader.RenderFileBitmap), false, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
+			ProgramFileDialog fileDialog = new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(bitmapLoader.RenderFileBitmap), false, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
 			fileDialog._f310b_ = _f3117_.Bottom;
-			fileDialog._f310a_.AddExtension = true;
-			fileDialog._f310a_.InitialDirectory = this.getLastPath(".txt");
-			fileDialog._f310a_.Filter = SharedResources.TransProg("~FileTypeTextFiles") + " (*.txt;*.csv)|*.txt;*.csv|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+			fileDialog.OpenDialog.AddExtension = true;
+			fileDialog.OpenDialog.InitialDirectory = this.getLastPath(".txt");
+			fileDialog.OpenDialog.Filter = SharedResources.TransProg("~FileTypeTextFiles") + " (*.txt;*.csv)|*.txt;*.csv|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 			DialogResult dialogResult = fileDialog.ShowDialog(this);
-			string fileName = fileDialog._f310a_.FileName;
+			string fileName = fileDialog.OpenDialog.FileName;
 			fileDialog.Dispose();
 			if (dialogResult == DialogResult.OK)
 			{
@@ -936,18 +936,18 @@ namespace ManageDataBase
 					if (lines != null)
 					{
 						FTFileIO bitmapLoader = new FTFileIO(this.ftKb);
-						_c163_ fileDialog = new _c163_(new FTFileIO.GetBitmapFromFileDelegate(bitmapLoader.RenderFileBitmap), true, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
+						ProgramFileDialog fileDialog = new ProgramFileDialog(new FTFileIO.GetBitmapFromFileDelegate(bitmapLoader.RenderFileBitmap), true, SharedResources.TransProg(this.isTranslationTable ? "~LabelTranslationTable" : "~LabelProductDataBase"));
 						fileDialog._f310b_ = _f3117_.Bottom;
-						fileDialog._f311b_.AddExtension = true;
-						fileDialog._f311b_.DefaultExt = "txt";
-						fileDialog._f311b_.InitialDirectory = this.getLastPath(".txt");
-						fileDialog._f311b_.Filter = SharedResources.TransProg("~FileTypeTextFiles") + " (*.txt;*.csv)|*.txt;*.csv|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
+						fileDialog.SaveDialog.AddExtension = true;
+						fileDialog.SaveDialog.DefaultExt = "txt";
+						fileDialog.SaveDialog.InitialDirectory = this.getLastPath(".txt");
+						fileDialog.SaveDialog.Filter = SharedResources.TransProg("~FileTypeTextFiles") + " (*.txt;*.csv)|*.txt;*.csv|" + SharedResources.TransProg("~FileTypeAllFiles") + "|*.*";
 						if (this.comboBoxFiles.Text != null && File.Exists(this.comboBoxFiles.Text))
 						{
-							fileDialog._f311b_.FileName = Path.GetFileNameWithoutExtension(this.comboBoxFiles.Text) + ".txt";
+							fileDialog.SaveDialog.FileName = Path.GetFileNameWithoutExtension(this.comboBoxFiles.Text) + ".txt";
 						}
 						DialogResult dialogResult = fileDialog.ShowDialog(this);
-						string fileName = fileDialog._f311b_.FileName;
+						string fileName = fileDialog.SaveDialog.FileName;
 						fileDialog.Dispose();
 						if (dialogResult == DialogResult.OK)
 						{
@@ -1005,14 +1005,14 @@ namespace ManageDataBase
 					{
 						FTProject[] array = this.getLibs();
 						// With more than one library loaded, the search covers all loaded
-						// libraries (except those flagged _f328f_) instead of the standard tree
+						// libraries (except those flagged modified) instead of the standard tree
 						// plus the side library.
 						if (array != null && array.Length > 1)
 						{
 							list = new List<FTTreeNode>(array.Length);
 							foreach (FTProject ftproject2 in array)
 							{
-								if (ftproject2._f3290_ != null && !ftproject2._f328f_)
+								if (ftproject2._f3290_ != null && !ftproject2.modified)
 								{
 									list.Add(ftproject2._f3290_);
 								}
@@ -1219,9 +1219,9 @@ namespace ManageDataBase
 				{
 					this.AddText(node.text, lang, all_text, all_trans, translations);
 				}
-				if (node._f3249_ != null)
+				if (node.Children != null)
 				{
-					foreach (FTTreeNode node2 in node._f3249_)
+					foreach (FTTreeNode node2 in node.Children)
 					{
 						this.CollectTreeNodeTexts(node2, all_text, all_trans);
 					}
@@ -1318,7 +1318,7 @@ namespace ManageDataBase
 							{
 								// Tables contribute only their fixed texts and skip all other
 								// checks through continue.
-								if (ftcomponent._f26ad_ == FTObject.ObjectType.Table && ftcomponent.GraphProps.text_box != null && ftcomponent.GraphProps.text_box._f276f_ != null && ftcomponent.GraphProps.text_box._f276f_._f2092_ != null)
+								if (ftcomponent.objectType == FTObject.ObjectType.Table && ftcomponent.GraphProps.text_box != null && ftcomponent.GraphProps.text_box._f276f_ != null && ftcomponent.GraphProps.text_box._f276f_._f2092_ != null)
 								{
 									try
 									{
@@ -1339,17 +1339,17 @@ namespace ManageDataBase
 										continue;
 									}
 								}
-								bool hasTexts = ftcomponent._f26ad_ == FTObject.ObjectType.Component
-									|| (ftcomponent._f26ad_ == FTObject.ObjectType.Text && ftcomponent._f2a5d_ == null && ftcomponent._f2ad2_ > 0)
-									|| ftcomponent._f26ad_ == FTObject.ObjectType.Cable
-									|| ftcomponent._f26ad_ == FTObject.ObjectType._e138_
-									|| ftcomponent._f26ad_ == FTObject.ObjectType._e135_
-									|| ftcomponent._f26ad_ == FTObject.ObjectType._e137_
-									|| ftcomponent._f26ad_ == FTObject.ObjectType._e136_
-									|| ftcomponent._f26ad_ == FTObject.ObjectType._e139_
-									|| ftcomponent._f26ad_ == FTObject.ObjectType.Terminal
-									|| ftcomponent._f26ad_ == FTObject.ObjectType.TerminalStrip
-									|| ftcomponent._f26ad_ == FTObject.ObjectType.Bitmap
+								bool hasTexts = ftcomponent.objectType == FTObject.ObjectType.Component
+									|| (ftcomponent.objectType == FTObject.ObjectType.Text && ftcomponent._f2a5d_ == null && ftcomponent._f2ad2_ > 0)
+									|| ftcomponent.objectType == FTObject.ObjectType.Cable
+									|| ftcomponent.objectType == FTObject.ObjectType._e138_
+									|| ftcomponent.objectType == FTObject.ObjectType._e135_
+									|| ftcomponent.objectType == FTObject.ObjectType._e137_
+									|| ftcomponent.objectType == FTObject.ObjectType._e136_
+									|| ftcomponent.objectType == FTObject.ObjectType._e139_
+									|| ftcomponent.objectType == FTObject.ObjectType.Terminal
+									|| ftcomponent.objectType == FTObject.ObjectType.TerminalStrip
+									|| ftcomponent.objectType == FTObject.ObjectType.Bitmap
 									|| ftcomponent._f2a33_;
 								// Drawing frames, rulers and objects flagged by _f2a3a_()._f2a36_
 								// are skipped.

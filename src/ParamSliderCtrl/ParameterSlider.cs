@@ -16,7 +16,7 @@ namespace ParamSliderCtrl
 
         readonly Label label;
         readonly TrackBar track;
-        ComponentLibrary.ComponentClass._c194_ parameter;
+        ComponentLibrary.ComponentClass.ParameterBase parameter;
         string labelText;
 
         public ParameterSlider()
@@ -33,7 +33,7 @@ namespace ParamSliderCtrl
             set { labelText = value; UpdateControls(); }
         }
 
-        public ComponentLibrary.ComponentClass._c194_ Parameter
+        public ComponentLibrary.ComponentClass.ParameterBase Parameter
         {
             get { return parameter; }
             set { parameter = value; UpdateControls(); }

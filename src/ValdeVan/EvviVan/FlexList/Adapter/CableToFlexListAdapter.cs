@@ -260,7 +260,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 foreach (FTCircuit circuit in allCircuits)
                 {
                     foreach (FTComponent comp in circuit.Components)
-                        if (comp._f26ad_ == FTObject.ObjectType.Cable)
+                        if (comp.objectType == FTObject.ObjectType.Cable)
                             m_CableBundles.Add(comp.ID, comp);
                 }
             }

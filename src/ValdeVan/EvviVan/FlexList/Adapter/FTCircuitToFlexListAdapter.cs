@@ -141,21 +141,21 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 // Main Component
                 else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.MainComponent.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    foreach (var mcomp in this.Circuit._f2031_(GalriVia._f2617_.MainComponents))
+                    foreach (var mcomp in this.Circuit._f2031_(GalriVia.ComponentFilter.MainComponents))
                         yield return new MainComponentToFlexListAdapter(this.ParentProject, this.Circuit, mcomp);
 
                 }
                 // Component
                 else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.SubComponent.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    foreach (var comp in this.Circuit._f2031_(GalriVia._f2617_.SubComponents))
+                    foreach (var comp in this.Circuit._f2031_(GalriVia.ComponentFilter.SubComponents))
                         yield return new FluidSubcomponentFlexListAdapter(this.ParentProject, this.Circuit, comp);
 
                 }
                 // Secondary Symbol
                 else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.SecondarySymbol.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    foreach (var secsymb in this.Circuit._f2031_(GalriVia._f2617_.SecondarySymbols))
+                    foreach (var secsymb in this.Circuit._f2031_(GalriVia.ComponentFilter.SecondarySymbols))
                         yield return new FluidComponentWithSubcomponents_WithoutSubSymbols(this.ParentProject, this.Circuit, secsymb);
 
                 }
@@ -173,14 +173,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 // Interruption
                 else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.Interruption.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    foreach (var interr in this.Circuit._f2031_(GalriVia._f2617_.Interruptions))
+                    foreach (var interr in this.Circuit._f2031_(GalriVia.ComponentFilter.Interruptions))
                         yield return new InterruptionToFlexListAdapter(this.ParentProject, this.Circuit, interr);
 
                 }
                 // Cross Reference
                 else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.CrossReference.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    foreach (var xref in this.Circuit._f2031_(GalriVia._f2617_.CrossReferences))
+                    foreach (var xref in this.Circuit._f2031_(GalriVia.ComponentFilter.CrossReferences))
                         yield return new CrossReferenceToFlexListAdapter(this.ParentProject, this.Circuit, xref);
 
                 }
@@ -194,14 +194,14 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
                     // Unknown Terminal Strip
                     else
-                        foreach (var termstrip in this.Circuit._f2031_(GalriVia._f2617_.TerminalStrips))
+                        foreach (var termstrip in this.Circuit._f2031_(GalriVia.ComponentFilter.TerminalStrips))
                             yield return new TerminalStripToFlexListAdapter(this.ParentProject, this.Circuit, termstrip);
                 }
 
                 // Terminal
                 else if (selectParam.ObjectClass.Equals(FlexListAdapterBase.ObjectClasses.Terminal.Name, StringComparison.OrdinalIgnoreCase))
                 {
-                    foreach (var term in this.Circuit._f2031_(GalriVia._f2617_.Terminals))
+                    foreach (var term in this.Circuit._f2031_(GalriVia.ComponentFilter.Terminals))
                         yield return new TerminalToFlexListAdapter(this.ParentProject, this.Circuit, null, term);
                 }
                 // Cable
@@ -214,7 +214,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
                     // Unknown Cable
                     else
-                        foreach (var cable in this.Circuit._f2031_(GalriVia._f2617_.Cables))
+                        foreach (var cable in this.Circuit._f2031_(GalriVia.ComponentFilter.Cables))
                             yield return new CableToFlexListAdapter(this.ParentProject, this.Circuit, cable);
                 }
                 else

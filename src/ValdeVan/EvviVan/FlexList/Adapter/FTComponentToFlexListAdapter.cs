@@ -169,7 +169,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 selectParam != null && 
                 !string.IsNullOrEmpty(selectParam.ObjectClass) && 
                 selectParam.ObjectClass.Equals(ObjectClasses.Connector.Name, StringComparison.OrdinalIgnoreCase) && 
-                Component._f26ad_ != FTObject.ObjectType.Cable)
+                Component.objectType != FTObject.ObjectType.Cable)
                 foreach (FTConnector conn in Component)
                 {
                     if (conn.GraphProps != null && conn.GraphProps.visible)

@@ -129,7 +129,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 
                 // Only components of this object type that also pass the flag below and carry a
                 // potential target name are followed; anything else is a real endpoint.
-                if(start.component._f26ad_ != FTObject.ObjectType._e133_)
+                if(start.component.objectType != FTObject.ObjectType._e133_)
                     return start;
                 
                 if(!start.component._f26ca_)
@@ -187,7 +187,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                 {
                     foreach(FTComponent component in circuit.Components)
                     {
-                        if(component._f26ad_ == FTObject.ObjectType._e133_ && component._f26ca_)
+                        if(component.objectType == FTObject.ObjectType._e133_ && component._f26ca_)
                         {
                             string potentialName = component._f2650_("~PotentialTarget");
                             if(string.IsNullOrEmpty(potentialName))

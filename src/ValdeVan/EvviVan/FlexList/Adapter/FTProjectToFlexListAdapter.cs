@@ -124,7 +124,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                             var circuit = circuits[i];
                             // Terminal strips and cables ignore the ID filter and include those on
                             // hidden circuits.
-                            foreach (var terminalStrip in circuit._f2031_(_f2617_.TerminalStrips))
+                            foreach (var terminalStrip in circuit._f2031_(ComponentFilter.TerminalStrips))
                             {
                                 yield return new TerminalStripToFlexListAdapter(Project, circuit, terminalStrip);
                             }
@@ -139,7 +139,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
                         for (var i = 0; i < circuits.Length; i++)
                         {
                             var circuit = circuits[i];
-                            foreach (var cable in circuit._f2031_(_f2617_.Cables))
+                            foreach (var cable in circuit._f2031_(ComponentFilter.Cables))
                             {
                                 yield return new CableToFlexListAdapter(Project, circuit, cable);
                             }

@@ -142,7 +142,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
                 foreach(var circuit in searchCircuits)
                 {
-                    foreach(var subComponent in circuit._f2031_(GalriVia._f2617_.SubComponents))
+                    foreach(var subComponent in circuit._f2031_(GalriVia.ComponentFilter.SubComponents))
                     {
                         // The first circuit in which an ID appears wins; later duplicates are
                         // ignored.
@@ -187,7 +187,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 
                 foreach(var circuit in searchCircuits)
                 {
-                    foreach(var subComponent in circuit._f2031_(GalriVia._f2617_.SecondarySymbols))
+                    foreach(var subComponent in circuit._f2031_(GalriVia.ComponentFilter.SecondarySymbols))
                     {
                         if(!m_SecondarySymbols.ContainsKey(subComponent.ID))
                         {

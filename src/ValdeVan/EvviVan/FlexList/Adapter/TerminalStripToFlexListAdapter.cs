@@ -109,7 +109,7 @@ namespace ValdeVan.EvviVan.FlexList.Adapter
 				}
 				foreach (FTCircuit item in list)
 				{
-					foreach (FTComponent item2 in item._f2031_(_f2617_.Terminals))
+					foreach (FTComponent item2 in item._f2031_(ComponentFilter.Terminals))
 					{
 						// The first circuit that holds an ID wins, so a terminal found in several
 						// circuits keeps its first circuit.

@@ -241,7 +241,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
                 // Null collections count as zero, and a node with no circuits and no children
                 // returns null rather than an empty array.
                 int circuits = Tree.Circuits==null ? 0:Tree.Circuits.Count;
-                int childs=Tree._f3249_==null? 0: Tree._f3249_.Count;
+                int childs=Tree.Children==null? 0: Tree.Children.Count;
                 if (circuits + childs > 0)
                 {
                     // Circuits are placed before subfolders. The array is sized for every child,
@@ -282,7 +282,7 @@ namespace ValdeVan.EvviVan.FlexList.Controls
 
                     if (childs > 0)
                     {
-                        foreach (FTTreeNode subtree in Tree._f3249_)
+                        foreach (FTTreeNode subtree in Tree.Children)
                         {
                             if (subtree != null)
                             {

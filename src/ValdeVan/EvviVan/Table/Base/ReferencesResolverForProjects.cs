@@ -38,10 +38,10 @@ namespace ValdeVan.EvviVan.Table.Base {
       }
 
       try {
-        var references = m_ReferenceHashtable[attributeLink] as List<FTObject._c126_>;
+        var references = m_ReferenceHashtable[attributeLink] as List<FTObject.ObjectReference>;
 
         if (references != null && references.Count > 0) {
-          FTObject._c126_ storedReference = null;
+          FTObject.ObjectReference storedReference = null;
 
           // A single stored reference is used whatever its circuit id. With several, only the one
           // owned by ownerCircuitId is used; with no match the result is null.
